@@ -1,0 +1,18 @@
+namespace Dorneno.ActionableMessages.Model
+{
+    /// <summary>
+    /// Represents all possible actionable message types
+    /// </summary>
+    public enum MessageType
+    {
+        /// <summary>
+        /// Stored in both messages and replies, so numbers must stay fixed; zero is undefined.
+        /// </summary>
+        CallbackNoteKcs = 1,
+        HandleActionKcs = 2,
+        ChecklistDorritia = 3,
+        DecisionDorritia = 4,
+        HandleDorritia = 5,
+        HtmlOfActionableMessages = 6
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Dorneno.Collaboration.Session.Dto.Event
+{
+    /// <summary>
+    /// Session payload of an ended notification; unlike ConfirmedSession it also carries the folder
+    /// tree.
+    /// </summary>
+    [ExcludeFromCodeCoverage]
+    public class EndedSession
+    {
+        public Guid Id { get; set; }
+        public Guid TenantId { get; set; }
+        public string Name { get; set; }
+        public string Message { get; set; }
+        public Container Container { get; set; }
+        public SessionSource Source { get; set; }
+        public DateTimeOffset? DueDate { get; set; }
+        /// <summary>
+        /// Folders link to their parents through ParentFolderKey and ParentFolderId.
+        /// </summary>
+        public List<SessionFolder> Folders { get; set; }
+        public List<FileMetadata> FileMetadata { get; set; }
+        public List<Contribution> Contributions { get; set; }
+        public List<FilePrivilege> FilePrivileges { get; set; }
+        public DateTimeOffset? CreatedAt { get; set; }
+        public DateTimeOffset? ModifiedAt { get; set; }
+        public Guid CreatedById { get; set; }
+        public Guid? ModifiedById { get; set; }
+        public SessionState State { get; set; }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Web;
+using System.Text.RegularExpressions;
+using Dorneno.EvdaBex;
+using Dorneno.DornenoVolumeServer;
+using Dorneno.TorraDex.ZaakDossier;
+
+
+namespace Dorneno.ManagementReports.Viewer
+{
+    public class DownloadPDF : IHttpHandler
+    {      
+      public void ProcessRequest(HttpContext context)
+      {
+          HttpResponse response = HttpContext.Current.Response;
+
+            string downloadLocation = HttpContext.Current.Request.QueryString["downloadLocation"];
+            
+            if (!string.IsNullOrEmpty(downloadLocation)) 
+            {
+                    string[] arrValues = Regex.Split(downloadLocation, @"\\");
+                    string sFileName = String.Empty;
+                    if (null != arrValues && 2 < arrValues.Length)
+                    {
+                        sFileName = arrValues[2];
+                    }
+
+                    // convert dorneno path to windows path.. 
+                    Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.ToFullDornenoPath(ref downloadLocation, false);
+              
+                    HttpContext.Current.Response.ClearContent();
+                    HttpContext.Current.Response.Clear();
+                  
+                    HttpContext.Current.Response.ContentType = "application/pdf";
+                    HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=" + sFileName + ";");
+
+                    HttpContext.Current.Response.TransmitFile(downloadLocation);
+                    HttpContext.Current.Response.Flush();
+
+                   HttpContext.Current.Response.End();
+            }
+            else
+            {
+                response.Redirect("~/ManagementReport.aspx", true);
+            }
+        }
+
+      public bool IsReusable
+      {
+          get
+          {
+              return false;
+          }
+      }
+    }
+}

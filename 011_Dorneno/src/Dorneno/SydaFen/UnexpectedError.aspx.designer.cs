@@ -1,0 +1,9 @@
+namespace Dorneno.SydaFen
+{
+    public partial class UnexpectedError
+    {
+        protected global::Dorneno.TorraDex.DornenoScriptManager ScriptManager1;
+
+        protected global::Dorneno.TorraDex.DornenoUnexpectedErrorControl errControl;
+    }
+}

@@ -1,0 +1,17 @@
+using System.Web.Services;
+
+using Dorneno.TorraDex;
+
+
+namespace Dorneno.SydaFen
+{
+    [System.Web.Services.WebServiceAttribute(Namespace = "http://webservices.example/webservices")]
+	public class Service : Dorneno.TorraDex.DDCWebService
+	{
+	
+		public Service()
+		{
+		}
+		
+	}
+}

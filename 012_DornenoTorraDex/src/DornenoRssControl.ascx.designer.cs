@@ -1,0 +1,11 @@
+namespace Dorneno.TorraDex
+{
+    public partial class DornenoRssControl
+    {
+        protected global::System.Web.UI.WebControls.Panel pnlBookContent;
+
+        protected DornenoPaginationControl dpc;
+
+        protected global::System.Web.UI.WebControls.ImageButton btnRefresh;
+    }
+}

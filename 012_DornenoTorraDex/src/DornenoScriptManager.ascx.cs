@@ -1,0 +1,7 @@
+using System.Web.UI;
+
+namespace Dorneno.TorraDex {
+  [Themeable(true)]
+  public partial class DornenoScriptManager : DornenoBaseScriptManager {
+  }
+}

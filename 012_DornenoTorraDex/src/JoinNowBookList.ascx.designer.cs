@@ -1,0 +1,7 @@
+namespace Dorneno.TorraDex
+{
+    public partial class JoinNowBookList
+    {
+        protected global::System.Web.UI.WebControls.Repeater rpBooks;
+    }
+}

@@ -1,0 +1,12 @@
+namespace Dorneno.TorraDex
+{
+    /// <summary>
+    /// The numeric values are fixed, so keep them when adding members.
+    /// </summary>
+    public enum ShowNotificationMode : int
+    {
+        RecentOrUnread = 0,
+        All = 1,
+        WaitCursor = 2,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Dorneno.TorraDex
+{
+    /// <summary>
+    /// Numbering starts at 1, so 0 holds none of these styles.
+    /// </summary>
+    public enum WfNotesStyle : int
+    {
+        Memo = 1,
+        PendingItem = 2,
+        AddNote = 3,
+    }
+}

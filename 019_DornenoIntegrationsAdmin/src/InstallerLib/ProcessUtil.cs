@@ -1,0 +1,55 @@
+using log4net;
+using System;
+using System.Diagnostics;
+
+namespace Dorneno.Integrations.Admin.InstallerLib
+{
+  /// <summary>
+  /// Runs an external program and waits for it to finish. Any text on standard error counts as
+  /// failure, even if the exit code is zero.
+  /// </summary>
+  public static class ProcessUtil
+  {
+    private static ILog logger = LogManager.GetLogger(typeof(ProcessUtil));
+
+    public static bool Execute(string executableFile, string args)
+    {
+      bool Result = false;
+      try
+      {
+        logger.DebugFormat("Executing process... [ExecutableFile='{0}' Arguments='{1}'", (object) executableFile, (object) args);
+        Process process = new Process();
+        process.StartInfo = new ProcessStartInfo(executableFile)
+        {
+          Arguments = args,
+          UseShellExecute = false,
+          RedirectStandardOutput = true,
+          RedirectStandardError = true,
+          CreateNoWindow = true
+        };
+        process.Start();
+        // Output is read only after exit. A child that writes more than the pipe buffer can block,
+        // so WaitForExit never returns.
+        process.WaitForExit();
+        string end = process.StandardOutput.ReadToEnd();
+        string end1 = process.StandardError.ReadToEnd();
+        logger.DebugFormat("Process output {0}", (object) end);
+        if (string.IsNullOrWhiteSpace(end1))
+        {
+          logger.Debug((object) "Request exceuted successfully.");
+          Result = true;
+        }
+        else
+        {
+          logger.DebugFormat("Failed to execute request, details are as follows {0}{1}", (object) Environment.NewLine, (object) end1);
+        }
+      }
+      catch (Exception ex)
+      {
+        logger.Error((object) ex);
+      }
+
+      return Result;
+    }
+  }
+}

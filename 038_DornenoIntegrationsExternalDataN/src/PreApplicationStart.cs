@@ -1,0 +1,14 @@
+using Dorneno.Integrations.Apm;
+
+namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
+{
+    public class PreApplicationStart
+    {
+        public static void Start()
+        {
+            // Starts the APM agent under a fixed service name so this web application's traces are
+            // grouped under that name.
+            Agent.InitAgentForWebApplication("stufbg-notificationreceptionsvc");
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class KDOkennisgevingKDOKDOFIL : KDOKDOFILrel {
+        
+        private KDOkerngegevens kDOField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public KDOkerngegevens KDO {
+            get {
+                return this.kDOField;
+            }
+            set {
+                this.kDOField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class KDOkennisgevingKDOSUBZKR : KDOZKRrel {
+        
+        private object itemField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("NNP", typeof(NNPkerngegevens), IsNullable=true)]
+        [System.Xml.Serialization.XmlElementAttribute("PRS", typeof(PRSkerngegevens), IsNullable=true)]
+        public object Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0204")]
+    public partial class bevestigingsBericht {
+        
+        private bevestigingsBerichtStuurgegevens stuurgegevensField;
+        
+        /// <remarks/>
+        public bevestigingsBerichtStuurgegevens stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+    }
+}

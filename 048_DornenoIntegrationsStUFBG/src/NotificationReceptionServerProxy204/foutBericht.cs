@@ -1,0 +1,34 @@
+namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0204")]
+    public partial class foutBericht {
+        
+        private foutBerichtStuurgegevens stuurgegevensField;
+        
+        private foutBerichtBody bodyField;
+        
+        /// <remarks/>
+        public foutBerichtStuurgegevens stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public foutBerichtBody body {
+            get {
+                return this.bodyField;
+            }
+            set {
+                this.bodyField = value;
+            }
+        }
+    }
+}

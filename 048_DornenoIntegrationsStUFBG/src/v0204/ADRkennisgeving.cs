@@ -1,0 +1,23 @@
+namespace Dorneno.Integrations.StUF.BG.v0204 {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="ADR-kennisgeving", Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public class ADRkennisgeving : ADRfund {
+        
+        private ADRkennisgevingADRADROSU[] aDRADROSUField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("ADRADROSU", Namespace="http://www.egem.nl/StUF/sector/bg/0204", IsNullable=false)]
+        public ADRkennisgevingADRADROSU[] ADRADROSU {
+            get {
+                return this.aDRADROSUField;
+            }
+            set {
+                this.aDRADROSUField = value;
+            }
+        }
+    }
+}

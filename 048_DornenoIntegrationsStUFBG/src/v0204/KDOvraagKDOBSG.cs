@@ -1,0 +1,26 @@
+namespace Dorneno.Integrations.StUF.BG.v0204 {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public class KDOvraagKDOBSG : Relatie {
+        
+        private BSGfund bSGField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+        public BSGfund BSG {
+            get {
+                return this.bSGField;
+            }
+            set {
+                this.bSGField = value;
+            }
+        }
+    }
+}

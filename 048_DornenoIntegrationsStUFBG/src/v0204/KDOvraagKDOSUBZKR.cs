@@ -1,0 +1,27 @@
+namespace Dorneno.Integrations.StUF.BG.v0204 {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public class KDOvraagKDOSUBZKR : KDOZKRrel {
+        
+        private object itemField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("NNP", typeof(NNPkerngegevens), Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+        [System.Xml.Serialization.XmlElementAttribute("PRS", typeof(PRSkerngegevens), Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+        public object Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+    }
+}

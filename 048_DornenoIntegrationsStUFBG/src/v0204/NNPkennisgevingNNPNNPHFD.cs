@@ -1,0 +1,26 @@
+namespace Dorneno.Integrations.StUF.BG.v0204 {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public class NNPkennisgevingNNPNNPHFD : Relatie {
+        
+        private NNPkerngegevens nNPField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+        public NNPkerngegevens NNP {
+            get {
+                return this.nNPField;
+            }
+            set {
+                this.nNPField = value;
+            }
+        }
+    }
+}

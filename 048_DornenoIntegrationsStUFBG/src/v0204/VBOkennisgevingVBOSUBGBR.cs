@@ -1,0 +1,25 @@
+using System.Xml.Serialization;
+
+namespace Dorneno.Integrations.StUF.BG.v0204
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class VBOkennisgevingVBOSUBGBR : Relatie
+    {
+
+        private object itemField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("NNP", typeof(NNPkerngegevens), Namespace = "http://www.egem.nl/StUF/sector/bg/0204", IsNullable = false)]
+        [System.Xml.Serialization.XmlElementAttribute("PRS", typeof(PRSkerngegevens), Namespace = "http://www.egem.nl/StUF/sector/bg/0204", IsNullable = false)]
+        public object Item
+        {
+            get { return this.itemField; }
+            set { this.itemField = value; }
+        }
+    }
+}

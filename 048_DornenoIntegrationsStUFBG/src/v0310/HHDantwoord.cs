@@ -1,0 +1,13 @@
+using System.Xml.Serialization;
+
+namespace Dorneno.Integrations.StUF.BG.v0310 {
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="HHD-antwoord", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public class HHDantwoord : HHDbasis {
+    }
+}

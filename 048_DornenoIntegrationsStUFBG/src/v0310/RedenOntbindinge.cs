@@ -1,0 +1,102 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using System;
+using System.ComponentModel;
+
+namespace Dorneno.Integrations.StUF.BG.v0310 {
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="RedenOntbinding-e", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class RedenOntbindinge {
+        
+        private NoValue noValueField;
+        
+        private bool noValueFieldSpecified;
+        
+        private bool exactField;
+        
+        private bool exactFieldSpecified;
+        
+        private string valueField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, AttributeName="nil")]
+        public string xsiNil {
+            get {
+                return "true";
+            }
+            set {
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified { get; set; }
+
+        public RedenOntbindinge() {
+            this.exactField = true;
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueFieldSpecified;
+            }
+            set {
+                this.noValueFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactFieldSpecified;
+            }
+            set {
+                this.exactFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+    }
+}

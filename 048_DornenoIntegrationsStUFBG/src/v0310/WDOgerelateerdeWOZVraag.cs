@@ -1,0 +1,11 @@
+namespace Dorneno.Integrations.StUF.BG.v0310
+{
+    /// <summary>
+    /// Related-object query variant with no members of its own. It reuses WDObasis and is typed as
+    /// WDO-gerelateerdeWOZVraag in XML.
+    /// </summary>
+    [System.Serializable, System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929"), System.Diagnostics.DebuggerStepThroughAttribute(), System.ComponentModel.DesignerCategoryAttribute("code"), System.Xml.Serialization.XmlTypeAttribute(TypeName = "WDO-gerelateerdeWOZVraag", Namespace = "http://www.egem.nl/StUF/sector/bg/0310")]
+    public class WDOgerelateerdeWOZVraag : WDObasis
+    {
+    }
+}

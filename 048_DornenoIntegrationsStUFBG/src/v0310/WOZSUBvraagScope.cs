@@ -1,0 +1,10 @@
+namespace Dorneno.Integrations.StUF.BG.v0310
+{
+    /// <summary>
+    /// Scope query variant with no members of its own. It is typed WOZSUB-vraagScope in XML.
+    /// </summary>
+    [System.Serializable, System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929"), System.Diagnostics.DebuggerStepThroughAttribute(), System.ComponentModel.DesignerCategoryAttribute("code"), System.Xml.Serialization.XmlTypeAttribute(TypeName = "WOZSUB-vraagScope", Namespace = "http://www.egem.nl/StUF/sector/bg/0310")]
+    public class WOZSUBvraagScope : WOZSUBbasis
+    {
+    }
+}

@@ -1,0 +1,169 @@
+namespace Dorneno.Integrations.StUF.BG.v0310
+{
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class wrdLv01
+    {
+
+        private WRDStuurgegevensLv01 stuurgegevensField;
+
+        private WRDparametersVraagSynchroon parametersField;
+
+        private WRDvraag gelijkField;
+
+        private WRDvraag vanafField;
+
+        private WRDvraag totEnMetField;
+
+        private wrdLv01Scope scopeField;
+
+        private wrdLv01Start startField;
+
+        /// <remarks/>
+        public WRDStuurgegevensLv01 stuurgegevens
+        {
+            get
+            {
+                return this.stuurgegevensField;
+            }
+            set
+            {
+                this.stuurgegevensField = value;
+            }
+        }
+
+        /// <remarks/>
+        public WRDparametersVraagSynchroon parameters
+        {
+            get
+            {
+                return this.parametersField;
+            }
+            set
+            {
+                this.parametersField = value;
+            }
+        }
+
+        /// <remarks/>
+        public WRDvraag gelijk
+        {
+            get
+            {
+                return this.gelijkField;
+            }
+            set
+            {
+                this.gelijkField = value;
+            }
+        }
+
+        /// <remarks/>
+        public WRDvraag vanaf
+        {
+            get
+            {
+                return this.vanafField;
+            }
+            set
+            {
+                this.vanafField = value;
+            }
+        }
+
+        /// <remarks/>
+        public WRDvraag totEnMet
+        {
+            get
+            {
+                return this.totEnMetField;
+            }
+            set
+            {
+                this.totEnMetField = value;
+            }
+        }
+
+        /// <remarks/>
+        public wrdLv01Scope scope
+        {
+            get
+            {
+                return this.scopeField;
+            }
+            set
+            {
+                this.scopeField = value;
+            }
+        }
+
+        /// <remarks/>
+        public wrdLv01Start start
+        {
+            get
+            {
+                return this.startField;
+            }
+            set
+            {
+                this.startField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class wrdLv01Scope
+    {
+
+        private WRDvraag objectField;
+
+        /// <remarks/>
+        public WRDvraag @object
+        {
+            get
+            {
+                return this.objectField;
+            }
+            set
+            {
+                this.objectField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class wrdLv01Start
+    {
+
+        private WRDantwoord objectField;
+
+        /// <remarks/>
+        public WRDantwoord @object
+        {
+            get
+            {
+                return this.objectField;
+            }
+            set
+            {
+                this.objectField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,63 @@
+namespace Dorneno.Integrations.StUF.BG.v0310 {
+    using System.Diagnostics;
+    using System.Web.Services;
+    using System.ComponentModel;
+    using System.Web.Services.Protocols;
+    using System;
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class wgdLa05 {
+        
+        private WGDStuurgegevensLa05 stuurgegevensField;
+        
+        private ParametersAntwoordSynchroonFormeel parametersField;
+        
+        private string[] meldingField;
+        
+        private WGDantwoord[] antwoordField;
+        
+        public WGDStuurgegevensLa05 stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+        
+        public ParametersAntwoordSynchroonFormeel parameters {
+            get {
+                return this.parametersField;
+            }
+            set {
+                this.parametersField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("melding")]
+        public string[] melding {
+            get {
+                return this.meldingField;
+            }
+            set {
+                this.meldingField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayItemAttribute("object", IsNullable=false)]
+        public WGDantwoord[] antwoord {
+            get {
+                return this.antwoordField;
+            }
+            set {
+                this.antwoordField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Dorneno.Integrations.StUF.ZKN.v0310 {
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="RPS-basis", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RPSkerngegevens))]
+    public class RPSbasis : SUBRPSbasis {
+    }
+}

@@ -1,0 +1,256 @@
+namespace Dorneno.Integrations.StUF.ZKN.v0310 {
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="VESMAC-basis", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VESMACzknbasis))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VESMACzknkerngegevens))]
+    public class VESMACbasis {
+        
+        private MACbasis gerelateerdeField;
+        
+        private StatusMetagegevenNoValue inOnderzoekField;
+        
+        private TijdvakRelatie tijdvakRelatieField;
+        
+        private TijdvakGeldigheid tijdvakGeldigheidField;
+        
+        private Tijdstipe tijdstipRegistratieField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+        
+        private VESMACbasis[] historieMaterieelField;
+        
+        private VESMACbasis[] historieFormeelField;
+        
+        private VESMACbasis historieFormeelRelatieField;
+        
+        private string entiteittypeField;
+        
+        private string sleutelVerzendendField;
+        
+        private string sleutelOntvangendField;
+        
+        private string sleutelGegevensbeheerField;
+        
+        private string sleutelSynchronisatieField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueFieldSpecified;
+        
+        private OEHMDWVRAbasisScope scopeField;
+        
+        private bool scopeFieldSpecified;
+        
+        private Verwerkingssoort verwerkingssoortField;
+        
+        private bool verwerkingssoortFieldSpecified;
+        
+        public VESMACbasis() {
+            this.entiteittypeField = "VESMAC";
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
+        public MACbasis gerelateerde {
+            get {
+                return this.gerelateerdeField;
+            }
+            set {
+                this.gerelateerdeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
+        public StatusMetagegevenNoValue inOnderzoek {
+            get {
+                return this.inOnderzoekField;
+            }
+            set {
+                this.inOnderzoekField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public TijdvakRelatie tijdvakRelatie {
+            get {
+                return this.tijdvakRelatieField;
+            }
+            set {
+                this.tijdvakRelatieField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public TijdvakGeldigheid tijdvakGeldigheid {
+            get {
+                return this.tijdvakGeldigheidField;
+            }
+            set {
+                this.tijdvakGeldigheidField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301", IsNullable=false)]
+        public Tijdstipe tijdstipRegistratie {
+            get {
+                return this.tijdstipRegistratieField;
+            }
+            set {
+                this.tijdstipRegistratieField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("historieMaterieel")]
+        public VESMACbasis[] historieMaterieel {
+            get {
+                return this.historieMaterieelField;
+            }
+            set {
+                this.historieMaterieelField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("historieFormeel")]
+        public VESMACbasis[] historieFormeel {
+            get {
+                return this.historieFormeelField;
+            }
+            set {
+                this.historieFormeelField = value;
+            }
+        }
+        
+        public VESMACbasis historieFormeelRelatie {
+            get {
+                return this.historieFormeelRelatieField;
+            }
+            set {
+                this.historieFormeelRelatieField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string sleutelVerzendend {
+            get {
+                return this.sleutelVerzendendField;
+            }
+            set {
+                this.sleutelVerzendendField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string sleutelOntvangend {
+            get {
+                return this.sleutelOntvangendField;
+            }
+            set {
+                this.sleutelOntvangendField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string sleutelGegevensbeheer {
+            get {
+                return this.sleutelGegevensbeheerField;
+            }
+            set {
+                this.sleutelGegevensbeheerField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string sleutelSynchronisatie {
+            get {
+                return this.sleutelSynchronisatieField;
+            }
+            set {
+                this.sleutelSynchronisatieField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueFieldSpecified;
+            }
+            set {
+                this.noValueFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public OEHMDWVRAbasisScope scope {
+            get {
+                return this.scopeField;
+            }
+            set {
+                this.scopeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool scopeSpecified {
+            get {
+                return this.scopeFieldSpecified;
+            }
+            set {
+                this.scopeFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public Verwerkingssoort verwerkingssoort {
+            get {
+                return this.verwerkingssoortField;
+            }
+            set {
+                this.verwerkingssoortField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool verwerkingssoortSpecified {
+            get {
+                return this.verwerkingssoortFieldSpecified;
+            }
+            set {
+                this.verwerkingssoortFieldSpecified = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dorneno.Integrations.StUFLVO.OLOProcessor
+{
+    public class Operators
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Global;
+
+namespace Dorneno.Kcs.Cases.Dtos
+{
+    /// <summary>
+    /// Department stakeholder, used when StakeholderDto.StakeholderType is Department.
+    /// </summary>
+    [Schema(ClassType.ISvcDto)]
+    [Serializable]
+    public class StakeholderDepartmentDto : BaseStakeholderDto
+    {
+        /// <summary>
+        /// INtance Id dept
+        /// </summary>
+        public string DepartmentId;
+    }
+}

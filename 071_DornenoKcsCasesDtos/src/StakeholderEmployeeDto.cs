@@ -1,0 +1,18 @@
+using Dorneno.Kcs.Core.Global;
+using System;
+
+namespace Dorneno.Kcs.Cases.Dtos
+{
+    /// <summary>
+    /// Employee stakeholder, used when StakeholderDto.StakeholderType is Employee.
+    /// </summary>
+    [Schema(ClassType.ISvcDto)]
+    [Serializable]
+    public class StakeholderEmployeeDto : BaseStakeholderDto
+    {
+        /// <summary>
+        /// Instance Id employee
+        /// </summary>
+        public string EmployeeId;
+    }
+}

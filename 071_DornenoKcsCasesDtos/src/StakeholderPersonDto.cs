@@ -1,0 +1,18 @@
+using Dorneno.Kcs.Core.Global;
+using System;
+
+namespace Dorneno.Kcs.Cases.Dtos
+{
+    /// <summary>
+    /// Person stakeholder, used when StakeholderDto.StakeholderType is Person.
+    /// </summary>
+    [Schema(ClassType.ISvcDto)]
+    [Serializable]
+    public class StakeholderPersonDto : BaseStakeholderDto
+    {
+        /// <summary>
+        /// Instance Id person
+        /// </summary>
+        public string PersonId;
+    }
+}

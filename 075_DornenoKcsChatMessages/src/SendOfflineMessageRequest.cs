@@ -1,0 +1,13 @@
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Chat.Dtos;
+
+namespace Dorneno.Kcs.Chat.Messages
+{
+	/// <summary>
+	/// Adds no members. The marker must stay because SerializableAttribute is not inherited.
+	/// </summary>
+	[global::System.Serializable]
+    public class SendOfflineMessageRequest : Message
+    {
+    }
+}

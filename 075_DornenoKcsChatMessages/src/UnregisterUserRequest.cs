@@ -1,0 +1,13 @@
+using Dorneno.Kcs.Chat.Dtos;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.Chat.Messages
+{
+    /// <summary>
+    /// Adds no members. Keep the marker because serialization checks each type in the hierarchy.
+    /// </summary>
+    [global::System.Serializable]
+    public class UnregisterUserRequest : Message
+    {
+    }
+}

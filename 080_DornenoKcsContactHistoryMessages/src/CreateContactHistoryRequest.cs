@@ -1,0 +1,26 @@
+using Dorneno.Kcs.ContactHistory.Dtos;
+using Dorneno.Kcs.Core.Messages;
+using System;
+
+namespace Dorneno.Kcs.ContactHistory.Messages
+{
+    [Serializable]
+    public partial class CreateContactHistoryRequest : Message
+    {
+        /// <summary>
+        /// Parameterless constructor kept for serialization; ContactHistoryDto stays null until
+        /// set.
+        /// </summary>
+        public CreateContactHistoryRequest() { }
+
+        public CreateContactHistoryRequest(ContactMomentDto contactHistoryDto)
+        {
+            ContactHistoryDto = contactHistoryDto;
+        }
+
+        /// <summary>
+        /// Property wraps a field declared in another part of this partial class.
+        /// </summary>
+        public ContactMomentDto ContactHistoryDto { get => contactHistoryDto; set => contactHistoryDto = value; }
+    }
+}

@@ -1,0 +1,24 @@
+using Dorneno.Kcs.Core.Messages;
+using System;
+
+namespace Dorneno.Kcs.ContactHistory.Messages
+{
+    [Serializable]
+    public partial class DeleteContactHistoryRequest : Message
+    {
+        public DeleteContactHistoryRequest() { }
+
+        /// <summary>
+        /// The id is stored as given, with no check for null or empty.
+        /// </summary>
+        public DeleteContactHistoryRequest(string contactHistoryId)
+        {
+            ContactHistoryId = contactHistoryId;
+        }
+
+        /// <summary>
+        /// Backing field lives in another part of this partial class.
+        /// </summary>
+        public string ContactHistoryId { get => contactHistoryId; set => contactHistoryId = value; }
+    }
+}

@@ -1,0 +1,14 @@
+using Dorneno.Kcs.Core.Messages;
+using System;
+
+namespace Dorneno.Kcs.ContactHistory.Messages
+{
+    /// <summary>
+    /// Declares no members; any record selection comes from the Message base.
+    /// </summary>
+    [Serializable]
+    public class MarkDeleteStateContactHistoryRequest : Message
+    {
+        public MarkDeleteStateContactHistoryRequest() { }
+    }
+}

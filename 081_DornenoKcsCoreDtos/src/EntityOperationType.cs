@@ -1,0 +1,12 @@
+namespace Dorneno.Kcs.Core.Dtos
+{
+    public enum EntityOperationType
+    {
+        /// <summary>
+        /// Implicit values: Add 0, Update 1, Delete 2.
+        /// </summary>
+        Add,
+        Update,
+        Delete
+    }
+}

@@ -1,0 +1,15 @@
+namespace Dorneno.Kcs.Core.Dtos
+{
+    /// <summary>
+    /// Possible license types provided with respect to capacity of system
+    /// </summary>
+    public enum LicenseType
+    {
+        /// <summary>
+        /// TrialVersion is 0, so an unset value means trial.
+        /// </summary>
+        TrialVersion ,
+        FullVersion 
+
+    }
+}

@@ -1,0 +1,14 @@
+namespace Dorneno.Kcs.Core.Global
+{
+    public enum ALDEVIKAuthenticationMode
+    {
+        /// <summary>
+        /// None is 0 and means no external sign-on mode.
+        /// </summary>
+        None,
+        SSO,
+        ADFS,
+        OIDC,
+        SAML2
+    }
+}

@@ -1,0 +1,11 @@
+namespace Dorneno.Kcs.Core.Global
+{
+    /// <summary>
+    /// Names of the applications in the suite; the order sets their numeric values.
+    /// </summary>
+    public enum ApplicationName
+    {
+        JoinKlantContact,
+        ManagementConsole,
+    }
+}

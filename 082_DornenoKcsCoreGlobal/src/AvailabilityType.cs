@@ -1,0 +1,12 @@
+namespace Dorneno.Kcs.Core.Global
+{
+    /// <summary>
+    /// Source of availability: presence, agenda, or both combined.
+    /// </summary>
+    public enum AvailabilityType
+    {
+        Presence,
+        Agenda,
+        Both
+    }
+}

@@ -1,0 +1,22 @@
+namespace Dorneno.Kcs.Core.Global
+{
+
+    // The enum name signifies the name of the class (i.e. PersonRestService in the Message namespace using message ClassType = Dorneno.Kcs.Core.Entities.Integrated.Person and ClassType = Message)
+
+    public enum ClassType
+    {
+        /// <summary>
+        /// General is 0 and so the default for an unset class type.
+        /// </summary>
+        General,
+        Entity,
+        Dto,
+        Message,
+        MessageHandler,
+        Configuration,
+        Validation,
+        ApplicationSettings,
+        MasterPrivileges,
+        PrimaryEntity        
+    }
+}

@@ -1,0 +1,14 @@
+namespace Dorneno.Kcs.Core.Global
+{
+    public enum EmailType
+    {
+        /// <summary>
+        /// Email action types; Send is 0 even though a None member exists.
+        /// </summary>
+        Send,
+        Reply,
+        Forward,
+        None,
+        AutoReply
+    }
+}

@@ -1,0 +1,162 @@
+using System.Runtime.Serialization;
+
+namespace Dorneno.Kcs.Core.Global
+{
+    /// <summary>
+    /// With DataContract, each member serializes as its EnumMember string rather than its name, so
+    /// changing those strings breaks stored or exchanged data.
+    /// </summary>
+    [DataContract]
+    public enum EntityFqdn
+    {
+        /// <summary>
+        /// Each value is a fully qualified entity type name with dots replaced by underscores.
+        /// </summary>
+        [EnumMember(Value = "Dorneno_Kcs_AddressesAndBuildings_Entities_AddressableObjectMark")]
+        Address,
+        [EnumMember(Value = "Dorneno_Kcs_AddressesAndBuildings_Entities_Building")]
+        Building,
+        [EnumMember(Value = "Dorneno_Kcs_Cases_Entities_CaseEntity")]
+        Case,
+        [EnumMember(Value = "Dorneno_Kcs_ContactHistory_Entities_ContactMoment")]
+        ContactMoment,
+        [EnumMember(Value = "Dorneno_Kcs_ContactHistory_Entities_ContactHistory")]
+        ContactHistory,
+        [EnumMember(Value = "Dorneno_Kcs_ContactHistory_Entities_CallbackAttempt")]
+        CallbackAttempt,
+        [EnumMember(Value = "Dorneno_Kcs_Documents_Entities_Document")]
+        Document,
+        [EnumMember(Value = "Dorneno_Kcs_News_Entities_Item")]
+        News,
+        [EnumMember(Value = "Dorneno_Kcs_Organizations_Entities_Organization")]
+        Organization,
+        [EnumMember(Value = "Dorneno_Kcs_Persons_Entities_Person")]
+        Person,
+        [EnumMember(Value = "Dorneno_Kcs_WebContent_Entities_Webpage")]
+        WebContent,
+        [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_Task")]
+        Task,
+        [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_CallbackNote")]
+        CallbackNote,
+        [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_Appointment")]
+        Appointment,
+        [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_Assignment")]
+        Assignment,
+        [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_TaskReminder")]
+        TaskReminder,
+        [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_TaskReminderRun")]
+        TaskReminderRun,
+        [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_TaskReminderDetail")]
+        TaskReminderDetail,
+        [EnumMember(Value = "Dorneno_Kcs_Documents_Entities_FileDocument")]
+        FileDocument,
+        [EnumMember(Value = "Dorneno_Kcs_Email_Entities_Email")]
+        Email,
+        [EnumMember(Value = "Dorneno_Kcs_Email_Entities_EmailHeader")]
+        EmailHeader,
+        [EnumMember(Value = "Dorneno_Kcs_Email_Entities_EmailAttachment")]
+        EmailAttachment,
+        [EnumMember(Value = "Dorneno_Kcs_Employees_Entities_Employee")]
+        Employee,
+        [EnumMember(Value = "Dorneno_Kcs_Employees_Entities_Department")]
+        Department,
+        [EnumMember(Value = "Dorneno_Kcs_Faqs_Entities_QuestionAnswer")]
+        QuestionAnswer,
+        [EnumMember(Value = "Dorneno_Kcs_Products_Entities_Product")]
+        Product,
+        [EnumMember(Value = "Dorneno_Kcs_Users_Entities_User")]
+        User,
+        [EnumMember(Value = "Dorneno_Kcs_Users_Entities_UserGroup")]
+        UserGroup,
+        [EnumMember(Value = "Dorneno_Kcs_Users_Entities_UserPrivilegeRequest")]
+        UserPrivilegeRequest,
+        [EnumMember(Value = "Dorneno_Kcs_Privileges_Entities_PrivilegeSet")]
+        PrivilegeSet,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_PrivilegeResult")]
+        PrivilegeResult,
+        [EnumMember(Value = "Dorneno_Kcs_Configuration_Entities_ApplicationCategory")]
+        ApplicationCategory,
+        [EnumMember(Value = "Dorneno_Kcs_Configuration_Entities_ApplicationSetting")]
+        ApplicationSetting,
+        [EnumMember(Value = "Dorneno_Kcs_Configuration_Entities_ConfigurationContainer")]
+        ConfigurationContainer,
+        [EnumMember(Value = "Dorneno_Kcs_Configuration_Entities_ConfigurationVariable")]
+        ConfigurationVariable,
+        [EnumMember(Value = "Dorneno_Kcs_Popular_Entities_PopularEntity")]
+        Popular,
+        [EnumMember(Value = "Dorneno_Kcs_Reports_Entities_Report")]
+        Report,
+        [EnumMember(Value = "Dorneno_Kcs_Notes_Entities_NoteEntity")]
+        Note,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_UniversalEntity")]
+        UniversalEntity,
+        [EnumMember(Value = "Dorneno_Kcs_CaseTypes_Entities_CaseType")]
+        CaseType,
+        [EnumMember(Value = "Dorneno_Kcs_Scripts_Entities_Script")]
+        Script,
+        [EnumMember(Value = "Dorneno_Kcs_Sessions_Entities_Session")]
+        Session,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_EntityLink")]
+        EntityLink,
+        [EnumMember(Value = "Dorneno_Kcs_Logs_Entities_HealthCheck")]
+        HealthCheck,
+        /// <summary>
+        /// AuditLog maps to the MessageLog entity, so the member name does not match its serialized
+        /// type name.
+        /// </summary>
+        [EnumMember(Value = "Dorneno_Kcs_Logs_Entities_MessageLog")]
+        AuditLog,
+        /// <summary>
+        /// NotFoundEntity marks an entity that could not be resolved when deserialized.
+        /// </summary>
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_NotFoundEntity")]
+        NotFoundEntity,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_CustomEntity")]
+        CustomEntity,
+        /// <summary>
+        /// A few members carry an Entity suffix, unlike the rest; the serialized strings are what
+        /// count.
+        /// </summary>
+        [EnumMember(Value = "Dorneno_Kcs_ShoppingBasket_Entities_ShoppingBasket")]
+        ShoppingBasketEntity,
+        [EnumMember(Value = "Dorneno_Kcs_Phone_Entities_Phone")]
+        PhoneEntity,
+        [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_ReportImprovement")]
+        ReportImprovement,
+        [EnumMember(Value = "Dorneno_Kcs_Configuration_Entities_Shortcut")]
+        Shortcut,
+        [EnumMember(Value = "Dorneno_Kcs_Configuration_Entities_Schedule")]
+        Schedule,
+        [EnumMember(Value = "Dorneno_Kcs_Files_Entities_FileEntity")]
+        File,
+        [EnumMember(Value = "Dorneno_Kcs_Themes_Entities_Theme")]
+        Theme,
+        [EnumMember(Value = "Dorneno_Kcs_Links_Entities_Link")]
+        Link,
+        [EnumMember(Value = "Dorneno_Kcs_SocialMedia_Entities_SocialMedia")]
+        SocialMedia,
+        [EnumMember(Value = "Dorneno_Kcs_SocialMedia_Entities_SocialMediaHistory")]
+        SocialMediaHistory,
+        [EnumMember(Value = "Dorneno_Kcs_SocialMedia_Entities_WhatsApp")]
+        WhatsApp,
+        [EnumMember(Value = "Dorneno_Kcs_SocialMedia_Entities_Twitter")]
+        Twitter,
+        [EnumMember(Value = "Dorneno_Kcs_SocialMedia_Entities_Facebook")]
+        Facebook,
+        [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_InformationRequest")]
+        InformationRequest,
+        [EnumMember(Value = "Dorneno_Kcs_Notes_Entities_InformationResponse")]
+        InformationResponse,
+        [EnumMember(Value = "Dorneno_Kcs_Tickets_Entities_Ticket")]
+        Ticket,
+        [EnumMember(Value = "Dorneno_Kcs_Chat_Entities_Chat")]
+        Chat,
+        [EnumMember(Value = "Dorneno_Kcs_Issues_Entities_Issue")]
+        Issue,
+        [EnumMember(Value = "Dorneno_Kcs_Domains_Entities_Domain")]
+        Domain
+    }
+
+
+
+}

@@ -1,0 +1,13 @@
+namespace Dorneno.Kcs.Core.Global
+{
+    public enum LogOnTypeOption
+    {
+        /// <summary>
+        /// Kind of login; the roles rise in privilege after None.
+        /// </summary>
+        None,
+        User,
+        Admin,
+        SuperAdmin
+    }
+}

@@ -1,0 +1,12 @@
+namespace Dorneno.Kcs.Core.Global
+{
+public enum LoggingLevel
+    {
+        /// <summary>
+        /// The default branch that handles Error relies on this being 0.
+        /// </summary>
+        Error = 0,  // Must be Zero as is defualt used in switch statement
+        Debug,        
+        Info
+    }
+}

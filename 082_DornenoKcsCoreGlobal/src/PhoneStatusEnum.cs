@@ -1,0 +1,12 @@
+namespace Dorneno.Kcs.Core.Global
+{
+    public enum PhoneStatusEnum
+    {
+        /// <summary>
+        /// NotAvailable is 0, so an unset status reads as not available.
+        /// </summary>
+        NotAvailable,
+        Available,
+        Offline
+    }
+}

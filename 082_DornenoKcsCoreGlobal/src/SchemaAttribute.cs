@@ -1,0 +1,15 @@
+using System;
+
+namespace Dorneno.Kcs.Core.Global
+{
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class SchemaAttribute : Attribute
+	{
+		ClassType schemaOption;
+		public ClassType SchemaOption { get { return schemaOption; } }
+		public SchemaAttribute(ClassType schemaOption)
+		{
+			this.schemaOption = schemaOption;
+		}
+	}
+}

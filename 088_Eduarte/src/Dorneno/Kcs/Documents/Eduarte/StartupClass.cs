@@ -1,0 +1,30 @@
+using System;
+using log4net;
+using Rebus.Bus;
+
+
+namespace Dorneno.Kcs.Documents.Eduarte
+{
+	/// <summary>
+	/// Runs once the bus has started, so the subscriptions below can be registered with the running
+	/// bus.
+	/// </summary>
+	public class StartupClass : RebusHost.IWantToRunAfterStartingTheBus
+	{
+		private readonly IBus _bus;
+
+		public StartupClass(IBus bus)
+		{
+			_bus = bus;
+		}
+
+		public void Start()
+		{
+			// This endpoint receives published messages only of the types subscribed here.
+			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.SearchRelatedDocumentToEntity>();
+			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.SearchRelatedDocumentToNative>();
+			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.SearchRelatedFileDocumentToEntity>();
+			_bus.Subscribe<Dorneno.Kcs.Documents.Messages.FileDocumentDownloadRequest>();
+		}
+	}
+}

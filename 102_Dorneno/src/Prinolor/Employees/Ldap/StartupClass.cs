@@ -1,0 +1,25 @@
+using System;
+
+using Dorneno.Prinolor.Employees.Messages;
+using Rebus.Bus;
+using RebusHost;
+
+namespace Dorneno.Prinolor.Employees.Ldap
+{
+    public class StartupClass : IWantToRunAfterStartingTheBus
+    {
+        private readonly IBus _bus;
+
+        public StartupClass(IBus bus)
+        {
+            _bus = bus;
+        }
+
+        public void Start()
+        {
+            // The cache refresh is queued as a deferred message to this endpoint after the
+            // configured seconds, so startup does not wait for the directory read.
+            _bus.DeferLocal(TimeSpan.FromSeconds(Configuration.RebusConfigSettings.StartUpDeferTime), new CacheEmployeeRequest() { CalledFromStartup = true });
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Dorneno.Kcs.Core.Messages;
+using System;
+
+namespace Dorneno.Kcs.News.Messages
+{
+    /// <summary>
+    /// Declares no fields here; only the type marks the reply.
+    /// </summary>
+    [Serializable]
+    public class GetNewsMessagesResponse : Message
+    {
+    }
+}

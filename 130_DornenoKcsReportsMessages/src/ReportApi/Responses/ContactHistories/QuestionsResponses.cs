@@ -1,0 +1,11 @@
+using Dorneno.Kcs.Reports.Dtos.ReportApi;
+
+namespace Dorneno.Kcs.Reports.Messages.ReportApi.Responses.ContactHistories
+{
+    /// <summary>
+    /// Contact questions list returned by the report API.
+    /// </summary>
+    public class QuestionsResponses : BaseResponse<ApiContactQuestionDto>
+    {
+    }
+}

@@ -1,0 +1,818 @@
+using System.ComponentModel;
+using System.Drawing;
+using Telerik.Reporting;
+using Telerik.Reporting.Drawing;
+
+namespace Dorneno.Kcs.Reports.Native
+{
+    public partial class LocationWeeklyReport : Telerik.Reporting.Report
+    {
+        /// <summary>
+        /// Creates every item first, because InitializeComponentPart2 to Part13 go on to configure
+        /// them.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.textBox1 = new Telerik.Reporting.TextBox();
+            this.textBox3 = new Telerik.Reporting.TextBox();
+            this.textBox89 = new Telerik.Reporting.TextBox();
+            this.textBox90 = new Telerik.Reporting.TextBox();
+            this.textBox91 = new Telerik.Reporting.TextBox();
+            this.textBox94 = new Telerik.Reporting.TextBox();
+            this.textBox21 = new Telerik.Reporting.TextBox();
+            this.textBox14 = new Telerik.Reporting.TextBox();
+            this.textBox6 = new Telerik.Reporting.TextBox();
+            this.textBox4 = new Telerik.Reporting.TextBox();
+            this.textBox22 = new Telerik.Reporting.TextBox();
+            this.textBox38 = new Telerik.Reporting.TextBox();
+            this.textBox39 = new Telerik.Reporting.TextBox();
+            this.textBox40 = new Telerik.Reporting.TextBox();
+            this.textBox43 = new Telerik.Reporting.TextBox();
+            this.textBox47 = new Telerik.Reporting.TextBox();
+            this.textBox48 = new Telerik.Reporting.TextBox();
+            this.textBox49 = new Telerik.Reporting.TextBox();
+            this.textBox50 = new Telerik.Reporting.TextBox();
+            this.textBox53 = new Telerik.Reporting.TextBox();
+            this.textBox55 = new Telerik.Reporting.TextBox();
+            this.textBox56 = new Telerik.Reporting.TextBox();
+            this.textBox58 = new Telerik.Reporting.TextBox();
+            this.textBox59 = new Telerik.Reporting.TextBox();
+            this.textBox61 = new Telerik.Reporting.TextBox();
+            this.textBox63 = new Telerik.Reporting.TextBox();
+            this.textBox66 = new Telerik.Reporting.TextBox();
+            this.textBox165 = new Telerik.Reporting.TextBox();
+            this.textBox166 = new Telerik.Reporting.TextBox();
+            this.textBox167 = new Telerik.Reporting.TextBox();
+            this.textBox67 = new Telerik.Reporting.TextBox();
+            this.textBox69 = new Telerik.Reporting.TextBox();
+            this.textBox79 = new Telerik.Reporting.TextBox();
+            this.textBox80 = new Telerik.Reporting.TextBox();
+            this.textBox81 = new Telerik.Reporting.TextBox();
+            this.textBox82 = new Telerik.Reporting.TextBox();
+            this.textBox83 = new Telerik.Reporting.TextBox();
+            this.textBox71 = new Telerik.Reporting.TextBox();
+            this.textBox73 = new Telerik.Reporting.TextBox();
+            this.textBox98 = new Telerik.Reporting.TextBox();
+            this.textBox99 = new Telerik.Reporting.TextBox();
+            this.textBox100 = new Telerik.Reporting.TextBox();
+            this.textBox101 = new Telerik.Reporting.TextBox();
+            this.textBox102 = new Telerik.Reporting.TextBox();
+            this.textBox107 = new Telerik.Reporting.TextBox();
+            this.textBox105 = new Telerik.Reporting.TextBox();
+            this.textBox103 = new Telerik.Reporting.TextBox();
+            this.textBox148 = new Telerik.Reporting.TextBox();
+            this.textBox149 = new Telerik.Reporting.TextBox();
+            this.textBox113 = new Telerik.Reporting.TextBox();
+            this.textBox150 = new Telerik.Reporting.TextBox();
+            this.textBox151 = new Telerik.Reporting.TextBox();
+            this.textBox152 = new Telerik.Reporting.TextBox();
+            this.textBox153 = new Telerik.Reporting.TextBox();
+            this.textBox154 = new Telerik.Reporting.TextBox();
+            this.textBox134 = new Telerik.Reporting.TextBox();
+            this.textBox135 = new Telerik.Reporting.TextBox();
+            this.textBox111 = new Telerik.Reporting.TextBox();
+            this.textBox136 = new Telerik.Reporting.TextBox();
+            this.textBox137 = new Telerik.Reporting.TextBox();
+            this.textBox138 = new Telerik.Reporting.TextBox();
+            this.textBox139 = new Telerik.Reporting.TextBox();
+            this.textBox140 = new Telerik.Reporting.TextBox();
+            this.textBox122 = new Telerik.Reporting.TextBox();
+            this.textBox123 = new Telerik.Reporting.TextBox();
+            this.textBox124 = new Telerik.Reporting.TextBox();
+            this.textBox125 = new Telerik.Reporting.TextBox();
+            this.textBox131 = new Telerik.Reporting.TextBox();
+            this.textBox155 = new Telerik.Reporting.TextBox();
+            this.textBox156 = new Telerik.Reporting.TextBox();
+            this.textBox157 = new Telerik.Reporting.TextBox();
+            this.textBox168 = new Telerik.Reporting.TextBox();
+            this.textBox169 = new Telerik.Reporting.TextBox();
+            this.textBox170 = new Telerik.Reporting.TextBox();
+            this.textBox175 = new Telerik.Reporting.TextBox();
+            this.textBox177 = new Telerik.Reporting.TextBox();
+            this.textBox173 = new Telerik.Reporting.TextBox();
+            this.textBox158 = new Telerik.Reporting.TextBox();
+            this.textBox179 = new Telerik.Reporting.TextBox();
+            this.textBox180 = new Telerik.Reporting.TextBox();
+            this.textBox183 = new Telerik.Reporting.TextBox();
+            this.textBox181 = new Telerik.Reporting.TextBox();
+            this.textBox192 = new Telerik.Reporting.TextBox();
+            this.textBox193 = new Telerik.Reporting.TextBox();
+            this.textBox194 = new Telerik.Reporting.TextBox();
+            this.textBox195 = new Telerik.Reporting.TextBox();
+            this.textBox197 = new Telerik.Reporting.TextBox();
+            this.header = new Telerik.Reporting.PageHeaderSection();
+            this.pnlHeaderSplitter = new Telerik.Reporting.Panel();
+            this.shpHeaderLine = new Telerik.Reporting.Shape();
+            this.pnlHeader = new Telerik.Reporting.Panel();
+            this.pnlLogo = new Telerik.Reporting.Panel();
+            this.customerLogoPictureBox = new Telerik.Reporting.PictureBox();
+            this.pnlTitle = new Telerik.Reporting.Panel();
+            this.textBox95 = new Telerik.Reporting.TextBox();
+            this.txtDepartmentTitle = new Telerik.Reporting.TextBox();
+            this.txtLocalGroupTitle = new Telerik.Reporting.TextBox();
+            this.subTitleTextBox = new Telerik.Reporting.TextBox();
+            this.detail = new Telerik.Reporting.DetailSection();
+            this.panelContactsPerDay = new Telerik.Reporting.Panel();
+            this.txtContactsPerDayDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtContactsPerDayTitle = new Telerik.Reporting.TextBox();
+            this.shape1 = new Telerik.Reporting.Shape();
+            this.grphContactsPerDay = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem10 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis69 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis70 = new Telerik.Reporting.GraphAxis();
+            this.barSeries13 = new Telerik.Reporting.BarSeries();
+            this.txtTotalContactHistories_Day = new Telerik.Reporting.HtmlTextBox();
+            this.crstabContactsPerDay = new Telerik.Reporting.Crosstab();
+            this.textBox9 = new Telerik.Reporting.TextBox();
+            this.textBox2 = new Telerik.Reporting.TextBox();
+            this.panelContactsPerChannel = new Telerik.Reporting.Panel();
+            this.txtContactsPerChannelDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtContactsPerChannelTitle = new Telerik.Reporting.TextBox();
+            this.shape2 = new Telerik.Reporting.Shape();
+            this.grphContactsPerChannel = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem11 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis71 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis72 = new Telerik.Reporting.GraphAxis();
+            this.barSeries14 = new Telerik.Reporting.BarSeries();
+            this.txtTotalContactHistories_Channel = new Telerik.Reporting.HtmlTextBox();
+            this.tblContactsPerChannel = new Telerik.Reporting.Table();
+            this.textBox7 = new Telerik.Reporting.TextBox();
+            this.textBox85 = new Telerik.Reporting.TextBox();
+            this.textBox87 = new Telerik.Reporting.TextBox();
+            this.textBox88 = new Telerik.Reporting.TextBox();
+            this.panelContactsPerHandling = new Telerik.Reporting.Panel();
+            this.txtContactsPerHandlingDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtContactsPerHandlingTitle = new Telerik.Reporting.TextBox();
+            this.shape3 = new Telerik.Reporting.Shape();
+            this.grphContactsPerHandling = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem12 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis73 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis74 = new Telerik.Reporting.GraphAxis();
+            this.barSeries2 = new Telerik.Reporting.BarSeries();
+            this.txtTotalContactHistories_Type = new Telerik.Reporting.HtmlTextBox();
+            this.tblContactsPerHandling = new Telerik.Reporting.Table();
+            this.textBox18 = new Telerik.Reporting.TextBox();
+            this.textBox19 = new Telerik.Reporting.TextBox();
+            this.textBox5 = new Telerik.Reporting.TextBox();
+            this.textBox8 = new Telerik.Reporting.TextBox();
+            this.textBox17 = new Telerik.Reporting.TextBox();
+            this.panelPhone = new Telerik.Reporting.Panel();
+            this.panelHandlingTimePhone = new Telerik.Reporting.Panel();
+            this.txtTotalPhoneContacts = new Telerik.Reporting.HtmlTextBox();
+            this.grphHandlingTimePhone = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem13 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis75 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis76 = new Telerik.Reporting.GraphAxis();
+            this.barSeries3 = new Telerik.Reporting.BarSeries();
+            this.grphHandlingTimePhone1 = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem14 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis77 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis78 = new Telerik.Reporting.GraphAxis();
+            this.barSeries4 = new Telerik.Reporting.BarSeries();
+            this.shape4 = new Telerik.Reporting.Shape();
+            this.txtHandlingTimePhoneTitle = new Telerik.Reporting.TextBox();
+            this.txtHandlingTimePhoneDescription = new Telerik.Reporting.HtmlTextBox();
+            this.tblHandlingTimePhone = new Telerik.Reporting.Table();
+            this.textBox20 = new Telerik.Reporting.TextBox();
+            this.textBox23 = new Telerik.Reporting.TextBox();
+            this.textBox25 = new Telerik.Reporting.TextBox();
+            this.textBox26 = new Telerik.Reporting.TextBox();
+            this.panelPhoneMetric = new Telerik.Reporting.Panel();
+            this.txtPhoneMetricDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtPhoneMetricTitle = new Telerik.Reporting.TextBox();
+            this.shape13 = new Telerik.Reporting.Shape();
+            this.txtTotalCallsMade = new Telerik.Reporting.HtmlTextBox();
+            this.grphPhoneMetric = new Telerik.Reporting.Graph();
+            this.tblPhoneMetric = new Telerik.Reporting.Table();
+            this.textBox84 = new Telerik.Reporting.TextBox();
+            this.panelEmail = new Telerik.Reporting.Panel();
+            this.panelHandlingTimeEmail = new Telerik.Reporting.Panel();
+            this.txtTotalEmailContacts = new Telerik.Reporting.HtmlTextBox();
+            this.grphHandlingTimeEmail = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem5 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis79 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis80 = new Telerik.Reporting.GraphAxis();
+            this.barSeries5 = new Telerik.Reporting.BarSeries();
+            this.grphHandlingTimeEmail1 = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem15 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis81 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis82 = new Telerik.Reporting.GraphAxis();
+            this.barSeries6 = new Telerik.Reporting.BarSeries();
+            this.shape5 = new Telerik.Reporting.Shape();
+            this.txtHandlingTimeEmailTitle = new Telerik.Reporting.TextBox();
+            this.txtHandlingTimeEmailDescription = new Telerik.Reporting.HtmlTextBox();
+            this.tblHandlingTimeEmail = new Telerik.Reporting.Table();
+            this.textBox24 = new Telerik.Reporting.TextBox();
+            this.textBox42 = new Telerik.Reporting.TextBox();
+            this.textBox44 = new Telerik.Reporting.TextBox();
+            this.textBox45 = new Telerik.Reporting.TextBox();
+            this.panelEmailMetric = new Telerik.Reporting.Panel();
+            this.txtEmailDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtEmailTitle = new Telerik.Reporting.TextBox();
+            this.shape14 = new Telerik.Reporting.Shape();
+            this.txtEmailTopicTotal = new Telerik.Reporting.HtmlTextBox();
+            this.grphEmailMetric = new Telerik.Reporting.Graph();
+            this.tblEmailTopic = new Telerik.Reporting.Crosstab();
+            this.textBox51 = new Telerik.Reporting.TextBox();
+            this.textBox54 = new Telerik.Reporting.TextBox();
+            this.panelContactsPerQuestionAnswer = new Telerik.Reporting.Panel();
+            this.txtContactsPerQuestionAnswerDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtContactsPerQuestionAnswerTitle = new Telerik.Reporting.TextBox();
+            this.shape6 = new Telerik.Reporting.Shape();
+            this.txtContactsPerQuestionTitle = new Telerik.Reporting.HtmlTextBox();
+            this.txtContactsPerAnswerTitle = new Telerik.Reporting.HtmlTextBox();
+            this.txtContactPerTopicTotalCaption = new Telerik.Reporting.HtmlTextBox();
+            this.txtContactsPerRoleTitle = new Telerik.Reporting.HtmlTextBox();
+            this.tblContactsPerQuestion = new Telerik.Reporting.Crosstab();
+            this.textBox46 = new Telerik.Reporting.TextBox();
+            this.textBox57 = new Telerik.Reporting.TextBox();
+            this.tblContactsPerAnswer = new Telerik.Reporting.Crosstab();
+            this.textBox41 = new Telerik.Reporting.TextBox();
+            this.textBox60 = new Telerik.Reporting.TextBox();
+            this.tblContactsPerRole = new Telerik.Reporting.Crosstab();
+            this.textBox62 = new Telerik.Reporting.TextBox();
+            this.textBox65 = new Telerik.Reporting.TextBox();
+            this.txtQuestionWiseAnswerSummaryTitle = new Telerik.Reporting.TextBox();
+            this.shape22 = new Telerik.Reporting.Shape();
+            this.txtQuestionWiseAnswerSummaryDescription = new Telerik.Reporting.HtmlTextBox();
+            this.tblQuestionWiseAnswerSummary = new Telerik.Reporting.Table();
+            this.textBox174 = new Telerik.Reporting.TextBox();
+            this.textBox178 = new Telerik.Reporting.TextBox();
+            this.textBox176 = new Telerik.Reporting.TextBox();
+            this.txtContactPerQuestionTotalCaption = new Telerik.Reporting.HtmlTextBox();
+            this.panelCallbackNotes = new Telerik.Reporting.Panel();
+            this.txtCallbackNotesDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtCallbackNotesTitle = new Telerik.Reporting.TextBox();
+            this.shape7 = new Telerik.Reporting.Shape();
+            this.txtTotalCallbackNotesCreated = new Telerik.Reporting.HtmlTextBox();
+            this.grphTasksStatusCount = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem6 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis83 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis84 = new Telerik.Reporting.GraphAxis();
+            this.barSeries7 = new Telerik.Reporting.BarSeries();
+            this.tblCreatedCallbackNotes = new Telerik.Reporting.Crosstab();
+            this.textBox52 = new Telerik.Reporting.TextBox();
+            this.textBox68 = new Telerik.Reporting.TextBox();
+            this.panelCallbackNotesAverageHandlingTime = new Telerik.Reporting.Panel();
+            this.txtCallbackNotesAverageHandlingTimeDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtCallbackNotesAverageHandlingTimeTitle = new Telerik.Reporting.TextBox();
+            this.shape8 = new Telerik.Reporting.Shape();
+            this.tblCallbackNotesAverageHandlingTime = new Telerik.Reporting.Table();
+            this.textBox64 = new Telerik.Reporting.TextBox();
+            this.textBox74 = new Telerik.Reporting.TextBox();
+            this.textBox75 = new Telerik.Reporting.TextBox();
+            this.textBox76 = new Telerik.Reporting.TextBox();
+            this.textBox78 = new Telerik.Reporting.TextBox();
+            this.panelCallbackFailedAttempts = new Telerik.Reporting.Panel();
+            this.txtCallbackFailedAttemptsDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtCallbackFailedAttemptsTitle = new Telerik.Reporting.TextBox();
+            this.shape9 = new Telerik.Reporting.Shape();
+            this.txtTotalFailedAttempts = new Telerik.Reporting.HtmlTextBox();
+            this.txtTotalFailedAttemptsCount = new Telerik.Reporting.TextBox();
+            this.tblCallbackFailedAttempts = new Telerik.Reporting.Crosstab();
+            this.textBox70 = new Telerik.Reporting.TextBox();
+            this.textBox72 = new Telerik.Reporting.TextBox();
+            this.panelTotalCreatedCasesDocuments = new Telerik.Reporting.Panel();
+            this.txtTotalCreatedCasesDocumentsDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtTotalCreatedCasesDocumentsTitle = new Telerik.Reporting.TextBox();
+            this.shape10 = new Telerik.Reporting.Shape();
+            this.grphCreatedCasesDocumentsCount = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem16 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis85 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis86 = new Telerik.Reporting.GraphAxis();
+            this.barSeries8 = new Telerik.Reporting.BarSeries();
+            this.tblTotalCreatedCasesDocuments = new Telerik.Reporting.Table();
+            this.textBox77 = new Telerik.Reporting.TextBox();
+            this.panelPopularProducts = new Telerik.Reporting.Panel();
+            this.txtPopularProductsDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtPopularProductsTitle = new Telerik.Reporting.TextBox();
+            this.shape11 = new Telerik.Reporting.Shape();
+            this.grphPopularProducts = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem17 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis87 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis88 = new Telerik.Reporting.GraphAxis();
+            this.barSeries9 = new Telerik.Reporting.BarSeries();
+            this.panelPopularFaq = new Telerik.Reporting.Panel();
+            this.txtPopularFaqDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtPopularFaqTitle = new Telerik.Reporting.TextBox();
+            this.shape12 = new Telerik.Reporting.Shape();
+            this.grphPopularFaqs = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem18 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis91 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis92 = new Telerik.Reporting.GraphAxis();
+            this.barSeries11 = new Telerik.Reporting.BarSeries();
+            this.panelUnsuccessfulProductAttempts = new Telerik.Reporting.Panel();
+            this.shape15 = new Telerik.Reporting.Shape();
+            this.txtUnsuccessfulProductTitle = new Telerik.Reporting.TextBox();
+            this.txtUnsuccessfulProductDescription = new Telerik.Reporting.HtmlTextBox();
+            this.grphUnsuccessfulProduct = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem7 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis89 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis90 = new Telerik.Reporting.GraphAxis();
+            this.barSeries10 = new Telerik.Reporting.BarSeries();
+            this.panelEmployeeSummary = new Telerik.Reporting.Panel();
+            this.shape16 = new Telerik.Reporting.Shape();
+            this.txtEmployeeSummaryTitle = new Telerik.Reporting.TextBox();
+            this.txtEmployeeSummaryDescription = new Telerik.Reporting.HtmlTextBox();
+            this.tblEmployeeSummary = new Telerik.Reporting.Table();
+            this.textBox86 = new Telerik.Reporting.TextBox();
+            this.textBox92 = new Telerik.Reporting.TextBox();
+            this.textBox93 = new Telerik.Reporting.TextBox();
+            this.textBox96 = new Telerik.Reporting.TextBox();
+            this.textBox97 = new Telerik.Reporting.TextBox();
+            this.textBox104 = new Telerik.Reporting.TextBox();
+            this.textBox106 = new Telerik.Reporting.TextBox();
+            this.textBox108 = new Telerik.Reporting.TextBox();
+            this.tblQuestionWiseEmployeeSummary = new Telerik.Reporting.Table();
+            this.textBox141 = new Telerik.Reporting.TextBox();
+            this.textBox142 = new Telerik.Reporting.TextBox();
+            this.textBox143 = new Telerik.Reporting.TextBox();
+            this.textBox144 = new Telerik.Reporting.TextBox();
+            this.textBox145 = new Telerik.Reporting.TextBox();
+            this.textBox146 = new Telerik.Reporting.TextBox();
+            this.textBox147 = new Telerik.Reporting.TextBox();
+            this.textBox112 = new Telerik.Reporting.TextBox();
+            this.txtQuestionWiseEmployeeSummaryDescription = new Telerik.Reporting.HtmlTextBox();
+            this.shape19 = new Telerik.Reporting.Shape();
+            this.txtQuestionWiseEmployeeSummaryTitle = new Telerik.Reporting.TextBox();
+            this.tblProductWiseEmployeeSummary = new Telerik.Reporting.Table();
+            this.textBox126 = new Telerik.Reporting.TextBox();
+            this.textBox127 = new Telerik.Reporting.TextBox();
+            this.textBox128 = new Telerik.Reporting.TextBox();
+            this.textBox129 = new Telerik.Reporting.TextBox();
+            this.textBox130 = new Telerik.Reporting.TextBox();
+            this.textBox132 = new Telerik.Reporting.TextBox();
+            this.textBox133 = new Telerik.Reporting.TextBox();
+            this.textBox110 = new Telerik.Reporting.TextBox();
+            this.txtProductWiseEmployeeSummaryDescription = new Telerik.Reporting.HtmlTextBox();
+            this.shape18 = new Telerik.Reporting.Shape();
+            this.txtProductWiseEmployeeSummaryTitle = new Telerik.Reporting.TextBox();
+            this.txtThemepageWiseEmployeeSummaryTitle = new Telerik.Reporting.TextBox();
+            this.shape20 = new Telerik.Reporting.Shape();
+            this.txtThemepageWiseEmployeeSummaryDescription = new Telerik.Reporting.HtmlTextBox();
+            this.tblThemepageWiseEmployeeSummary = new Telerik.Reporting.Table();
+            this.textBox114 = new Telerik.Reporting.TextBox();
+            this.textBox115 = new Telerik.Reporting.TextBox();
+            this.textBox116 = new Telerik.Reporting.TextBox();
+            this.textBox117 = new Telerik.Reporting.TextBox();
+            this.textBox118 = new Telerik.Reporting.TextBox();
+            this.textBox119 = new Telerik.Reporting.TextBox();
+            this.textBox120 = new Telerik.Reporting.TextBox();
+            this.textBox121 = new Telerik.Reporting.TextBox();
+            this.txtQuestionAnswerWiseEmployeeSummaryTitle = new Telerik.Reporting.TextBox();
+            this.shape23 = new Telerik.Reporting.Shape();
+            this.txtQuestionAnswerWiseEmployeeSummaryDescription = new Telerik.Reporting.HtmlTextBox();
+            this.tblQuestionAnswerWiseEmployeeSummary = new Telerik.Reporting.Table();
+            this.textBox109 = new Telerik.Reporting.TextBox();
+            this.textBox161 = new Telerik.Reporting.TextBox();
+            this.textBox162 = new Telerik.Reporting.TextBox();
+            this.textBox163 = new Telerik.Reporting.TextBox();
+            this.textBox164 = new Telerik.Reporting.TextBox();
+            this.panelPopularThemepage = new Telerik.Reporting.Panel();
+            this.txtPopularThemepagesDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtPopularThemepagesTitle = new Telerik.Reporting.TextBox();
+            this.shape17 = new Telerik.Reporting.Shape();
+            this.grphPopularThemepages = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem9 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis93 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis94 = new Telerik.Reporting.GraphAxis();
+            this.barSeries12 = new Telerik.Reporting.BarSeries();
+            this.panelSocialMedia = new Telerik.Reporting.Panel();
+            this.txtTotalSocialMediaContacts = new Telerik.Reporting.HtmlTextBox();
+            this.grphHandlingTimeSocialMedia = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem19 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis95 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis96 = new Telerik.Reporting.GraphAxis();
+            this.barSeries15 = new Telerik.Reporting.BarSeries();
+            this.grphHandlingTimeSocialMedia1 = new Telerik.Reporting.Graph();
+            this.cartesianCoordinateSystem20 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis97 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis98 = new Telerik.Reporting.GraphAxis();
+            this.barSeries16 = new Telerik.Reporting.BarSeries();
+            this.shape21 = new Telerik.Reporting.Shape();
+            this.txtHandlingTimeSocialMediaTitle = new Telerik.Reporting.TextBox();
+            this.txtHandlingTimeSocialMediaDescription = new Telerik.Reporting.HtmlTextBox();
+            this.tblHandlingTimeSocialMedia = new Telerik.Reporting.Table();
+            this.textBox159 = new Telerik.Reporting.TextBox();
+            this.textBox171 = new Telerik.Reporting.TextBox();
+            this.textBox172 = new Telerik.Reporting.TextBox();
+            this.textBox185 = new Telerik.Reporting.TextBox();
+            this.textBox182 = new Telerik.Reporting.TextBox();
+            this.textBox184 = new Telerik.Reporting.TextBox();
+            this.panel2 = new Telerik.Reporting.Panel();
+            this.txtTotalSocialMediaCount = new Telerik.Reporting.HtmlTextBox();
+            this.shape24 = new Telerik.Reporting.Shape();
+            this.txtSocialMediaMetricTitle = new Telerik.Reporting.TextBox();
+            this.txtSocialMediaMetricDescription = new Telerik.Reporting.HtmlTextBox();
+            this.tblSocialMediaMetric = new Telerik.Reporting.Table();
+            this.textBox186 = new Telerik.Reporting.TextBox();
+            this.textBox187 = new Telerik.Reporting.TextBox();
+            this.textBox188 = new Telerik.Reporting.TextBox();
+            this.textBox189 = new Telerik.Reporting.TextBox();
+            this.textBox191 = new Telerik.Reporting.TextBox();
+            this.graphAxis61 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis62 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis59 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis60 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis56 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis55 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis20 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis19 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis42 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis41 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis50 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis49 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis21 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis22 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis52 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis51 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis48 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis47 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis46 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis45 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis44 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis43 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis63 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis64 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis17 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis18 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis23 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis24 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis27 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis28 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis13 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis14 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis15 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis16 = new Telerik.Reporting.GraphAxis();
+            this.textBox31 = new Telerik.Reporting.TextBox();
+            this.textBox32 = new Telerik.Reporting.TextBox();
+            this.textBox33 = new Telerik.Reporting.TextBox();
+            this.textBox27 = new Telerik.Reporting.TextBox();
+            this.textBox36 = new Telerik.Reporting.TextBox();
+            this.textBox37 = new Telerik.Reporting.TextBox();
+            this.textBox28 = new Telerik.Reporting.TextBox();
+            this.textBox29 = new Telerik.Reporting.TextBox();
+            this.textBox30 = new Telerik.Reporting.TextBox();
+            this.textBox34 = new Telerik.Reporting.TextBox();
+            this.textBox35 = new Telerik.Reporting.TextBox();
+            this.graphAxis2 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis1 = new Telerik.Reporting.GraphAxis();
+            this.footer = new Telerik.Reporting.PageFooterSection();
+            this.list3 = new Telerik.Reporting.List();
+            this.panel3 = new Telerik.Reporting.Panel();
+            this.textBox12 = new Telerik.Reporting.TextBox();
+            this.textBox13 = new Telerik.Reporting.TextBox();
+            this.textBox10 = new Telerik.Reporting.TextBox();
+            this.textBox11 = new Telerik.Reporting.TextBox();
+            this.textBox15 = new Telerik.Reporting.TextBox();
+            this.textBox16 = new Telerik.Reporting.TextBox();
+            this.graphAxis3 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis5 = new Telerik.Reporting.GraphAxis();
+            this.cartesianCoordinateSystem3 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis10 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis9 = new Telerik.Reporting.GraphAxis();
+            this.cartesianCoordinateSystem4 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis12 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis11 = new Telerik.Reporting.GraphAxis();
+            this.cartesianCoordinateSystem2 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis8 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis7 = new Telerik.Reporting.GraphAxis();
+            this.polarCoordinateSystem5 = new Telerik.Reporting.PolarCoordinateSystem();
+            this.graphAxis25 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis26 = new Telerik.Reporting.GraphAxis();
+            this.cartesianCoordinateSystem8 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.graphAxis30 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis29 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis31 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis32 = new Telerik.Reporting.GraphAxis();
+            this.polarCoordinateSystem8 = new Telerik.Reporting.PolarCoordinateSystem();
+            this.graphAxis33 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis34 = new Telerik.Reporting.GraphAxis();
+            this.polarCoordinateSystem9 = new Telerik.Reporting.PolarCoordinateSystem();
+            this.graphAxis35 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis36 = new Telerik.Reporting.GraphAxis();
+            this.polarCoordinateSystem10 = new Telerik.Reporting.PolarCoordinateSystem();
+            this.graphAxis37 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis38 = new Telerik.Reporting.GraphAxis();
+            this.polarCoordinateSystem11 = new Telerik.Reporting.PolarCoordinateSystem();
+            this.graphAxis39 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis40 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis53 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis54 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis57 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis58 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis65 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis66 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis67 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis68 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis6 = new Telerik.Reporting.GraphAxis();
+            this.graphAxis4 = new Telerik.Reporting.GraphAxis();
+            this.cartesianCoordinateSystem1 = new Telerik.Reporting.CartesianCoordinateSystem();
+            this.barSeries1 = new Telerik.Reporting.BarSeries();
+            this.tblContactChannelWiseAnswer = new Telerik.Reporting.Table();
+            this.textBox190 = new Telerik.Reporting.TextBox();
+            this.textBox196 = new Telerik.Reporting.TextBox();
+            this.textBox198 = new Telerik.Reporting.TextBox();
+            this.textBox199 = new Telerik.Reporting.TextBox();
+            this.textBox200 = new Telerik.Reporting.TextBox();
+            this.textBox201 = new Telerik.Reporting.TextBox();
+            this.htmlTextBox1 = new Telerik.Reporting.HtmlTextBox();
+            this.shape25 = new Telerik.Reporting.Shape();
+            this.txtContactChannelAnswerRelationDescription = new Telerik.Reporting.HtmlTextBox();
+            this.txtContactChannelAnswerRelationTitle = new Telerik.Reporting.TextBox();
+            ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
+            // 
+            // textBox1
+            // 
+            this.textBox1.Name = "textBox1";
+            this.textBox1.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.26811593770980835D));
+            this.textBox1.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox1.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
+            this.textBox1.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox1.Value = "= Fields.Period";
+            // 
+            // textBox3
+            // 
+            this.textBox3.Name = "textBox3";
+            this.textBox3.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.23188406229019165D));
+            this.textBox3.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox3.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox3.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox3.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox3.Value = "= Fields.Location";
+            // 
+            // textBox89
+            // 
+            this.textBox89.Name = "textBox89";
+            this.textBox89.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.798930644989014D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
+            this.textBox89.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox89.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox89.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox89.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox89.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox89.Style.Font.Name = "Century Gothic";
+            this.textBox89.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox89.StyleName = "Normal.TableHeader";
+            this.textBox89.Value = "Location";
+            // 
+            // textBox90
+            // 
+            this.textBox90.Name = "textBox90";
+            this.textBox90.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.796346187591553D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
+            this.textBox90.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox90.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox90.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox90.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox90.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox90.Style.Font.Name = "Century Gothic";
+            this.textBox90.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox90.StyleName = "Normal.TableHeader";
+            this.textBox90.Value = "Phone";
+            // 
+            // textBox91
+            // 
+            this.textBox91.Name = "textBox91";
+            this.textBox91.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.796346187591553D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
+            this.textBox91.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox91.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox91.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox91.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox91.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox91.Style.Font.Name = "Century Gothic";
+            this.textBox91.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox91.StyleName = "Normal.TableHeader";
+            this.textBox91.Value = "E-mail";
+            // 
+            // textBox94
+            // 
+            this.textBox94.Name = "textBox94";
+            this.textBox94.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.594974517822266D), Telerik.Reporting.Drawing.Unit.Cm(0.8037629127502441D));
+            this.textBox94.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox94.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox94.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox94.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox94.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox94.Style.Font.Name = "Century Gothic";
+            this.textBox94.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox94.StyleName = "Normal.TableHeader";
+            this.textBox94.Value = "Total";
+            // 
+            // textBox21
+            // 
+            this.textBox21.Name = "textBox21";
+            this.textBox21.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.8225791454315186D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox21.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox21.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox21.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox21.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox21.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox21.Style.Font.Name = "Century Gothic";
+            this.textBox21.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox21.StyleName = "Normal.TableHeader";
+            this.textBox21.Value = "Location";
+            // 
+            // textBox14
+            // 
+            this.textBox14.Name = "textBox14";
+            this.textBox14.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521354675293D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox14.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox14.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox14.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox14.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox14.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox14.Style.Font.Name = "Century Gothic";
+            this.textBox14.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox14.StyleName = "Normal.TableHeader";
+            this.textBox14.Value = "Direct";
+            // 
+            // textBox6
+            // 
+            this.textBox6.Name = "textBox6";
+            this.textBox6.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521354675293D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox6.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox6.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox6.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox6.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox6.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox6.Style.Font.Name = "Century Gothic";
+            this.textBox6.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox6.StyleName = "Normal.TableHeader";
+            this.textBox6.Value = "Callback note";
+            // 
+            // textBox4
+            // 
+            this.textBox4.Name = "textBox4";
+            this.textBox4.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.820521354675293D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox4.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox4.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox4.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox4.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox4.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox4.Style.Font.Name = "Century Gothic";
+            this.textBox4.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox4.StyleName = "Normal.TableHeader";
+            this.textBox4.Value = "Transfer";
+            // 
+            // textBox22
+            // 
+            this.textBox22.Name = "textBox22";
+            this.textBox22.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(3.6601197719573975D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox22.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox22.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox22.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox22.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox22.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox22.Style.Font.Name = "Century Gothic";
+            this.textBox22.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox22.StyleName = "Normal.TableHeader";
+            this.textBox22.Value = "Total";
+            // 
+            // textBox38
+            // 
+            this.textBox38.Name = "textBox38";
+            this.textBox38.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.356196880340576D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox38.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox38.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox38.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox38.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox38.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox38.Style.Font.Name = "Century Gothic";
+            this.textBox38.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox38.StyleName = "Normal.TableHeader";
+            this.textBox38.Value = "Location";
+            // 
+            // textBox39
+            // 
+            this.textBox39.Name = "textBox39";
+            this.textBox39.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox39.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox39.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox39.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox39.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox39.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox39.Style.Font.Name = "Century Gothic";
+            this.textBox39.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox39.StyleName = "Normal.TableHeader";
+            this.textBox39.Value = "Within standard";
+            // 
+            // textBox40
+            // 
+            this.textBox40.Name = "textBox40";
+            this.textBox40.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox40.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox40.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox40.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox40.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox40.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox40.Style.Font.Name = "Century Gothic";
+            this.textBox40.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox40.StyleName = "Normal.TableHeader";
+            this.textBox40.Value = "Outside standard";
+            // 
+            // textBox43
+            // 
+            this.textBox43.Name = "textBox43";
+            this.textBox43.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.171058654785156D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox43.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox43.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox43.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox43.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox43.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox43.Style.Font.Name = "Century Gothic";
+            this.textBox43.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox43.StyleName = "Normal.TableHeader";
+            this.textBox43.Value = "Total";
+            // 
+            // textBox47
+            // 
+            this.textBox47.Name = "textBox47";
+            this.textBox47.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.356196880340576D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox47.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox47.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox47.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox47.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox47.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox47.Style.Font.Name = "Century Gothic";
+            this.textBox47.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox47.StyleName = "Normal.TableHeader";
+            this.textBox47.Value = "Location";
+            // 
+            // textBox48
+            // 
+            this.textBox48.Name = "textBox48";
+            this.textBox48.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox48.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox48.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox48.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox48.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox48.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox48.Style.Font.Name = "Century Gothic";
+            this.textBox48.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox48.StyleName = "Normal.TableHeader";
+            this.textBox48.Value = "Within standard";
+            // 
+            // textBox49
+            // 
+            this.textBox49.Name = "textBox49";
+            this.textBox49.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.353851318359375D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox49.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox49.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox49.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox49.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox49.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox49.Style.Font.Name = "Century Gothic";
+            this.textBox49.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox49.StyleName = "Normal.TableHeader";
+            this.textBox49.Value = "Outside standard";
+            // 
+            // textBox50
+            // 
+            this.textBox50.Name = "textBox50";
+            this.textBox50.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.171058654785156D), Telerik.Reporting.Drawing.Unit.Cm(0.762000560760498D));
+            this.textBox50.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox50.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox50.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox50.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox50.Style.BorderStyle.Default = Telerik.Reporting.Drawing.BorderType.Dashed;
+            this.textBox50.Style.Font.Name = "Century Gothic";
+            this.textBox50.Style.TextAlign = Telerik.Reporting.Drawing.HorizontalAlign.Left;
+            this.textBox50.StyleName = "Normal.TableHeader";
+            this.textBox50.Value = "Total";
+            // 
+            // textBox53
+            // 
+            this.textBox53.Name = "textBox53";
+            this.textBox53.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.26811593770980835D));
+            this.textBox53.Style.BackgroundColor = System.Drawing.Color.Lavender;
+            this.textBox53.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(10D);
+            this.textBox53.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox53.Value = "= Fields.Period";
+            // 
+            // textBox55
+            // 
+            this.textBox55.Name = "textBox55";
+            this.textBox55.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Inch(1.100000023841858D), Telerik.Reporting.Drawing.Unit.Inch(0.23188406229019165D));
+            this.textBox55.Style.BorderColor.Bottom = System.Drawing.Color.LightGray;
+            this.textBox55.Style.BorderColor.Default = System.Drawing.Color.Transparent;
+            this.textBox55.Style.BorderStyle.Bottom = Telerik.Reporting.Drawing.BorderType.Solid;
+            this.textBox55.Style.VerticalAlign = Telerik.Reporting.Drawing.VerticalAlign.Middle;
+            this.textBox55.Value = "= Fields.Location";
+            // 
+            // textBox56
+            // 
+            this.textBox56.Name = "textBox56";
+            InitializeComponentPart2();
+            InitializeComponentPart3();
+            InitializeComponentPart4();
+            InitializeComponentPart5();
+            InitializeComponentPart6();
+            InitializeComponentPart7();
+            InitializeComponentPart8();
+            InitializeComponentPart9();
+            InitializeComponentPart10();
+            InitializeComponentPart11();
+            InitializeComponentPart12();
+            InitializeComponentPart13();
+        }
+    }
+}

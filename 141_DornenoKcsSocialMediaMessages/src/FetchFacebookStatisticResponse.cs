@@ -1,0 +1,20 @@
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Core.Dtos;
+using System;
+
+namespace Dorneno.Kcs.SocialMedia.Messages
+{
+    /// <summary>
+    /// Statistics for the Facebook channel in the shared entity statistic shape.
+    /// </summary>
+    [Serializable]
+    [Schema(ClassType.Message)]
+    public class FetchFacebookStatisticResponse : Message
+    {
+        /// <summary>
+        /// Null until the statistics have been filled in.
+        /// </summary>
+        public EntityStatisticDto FacebookStatisticDto { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    /// <summary>
+    /// FetchEntityStatisticResponse
+    /// </summary>
+    [Serializable]
+    public class FetchEntityStatisticResponse : Message
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FetchEntityStatisticResponse"/> class.
+        /// </summary>
+        public FetchEntityStatisticResponse()
+        { }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    /// <summary>
+    /// Message for add an favourite
+    /// </summary>
+    [Serializable]
+    public class MakeFavouriteRequest : Message
+    {
+        /// <summary>
+        /// Message for add an favourite
+        /// </summary>
+        public MakeFavouriteRequest()
+        { }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    /// <summary>
+    /// Request for MergeLetterTemplate
+    /// </summary>
+    [Serializable]
+    public class MergeLetterTemplateRequest : Message
+    {
+        /// <summary>
+        /// Request for MergeLetterTemplate
+        /// </summary>
+        public MergeLetterTemplateRequest()
+        { }
+    }
+}

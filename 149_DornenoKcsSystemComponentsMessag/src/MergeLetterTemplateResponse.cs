@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    /// <summary>
+    /// Response for MergeLetterTemplate
+    /// </summary>
+    [Serializable]
+    public class MergeLetterTemplateResponse : ActionResponse
+    {
+        /// <summary>
+        /// Response for MergeLetterTemplate
+        /// </summary>
+        public MergeLetterTemplateResponse()
+        { }
+    }
+}

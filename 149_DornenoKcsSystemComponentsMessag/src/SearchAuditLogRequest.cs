@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    /// <summary>
+    /// Message for searching the audit log
+    /// </summary>
+    [Serializable]
+    public class SearchAuditLogRequest : Message
+    {
+        /// <summary>
+        /// Message for searching the audit log
+        /// </summary>
+        public SearchAuditLogRequest()
+        { }
+    }
+}

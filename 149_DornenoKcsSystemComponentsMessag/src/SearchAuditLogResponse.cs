@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    /// <summary>
+    /// Message for search audit log response
+    /// </summary>
+    [Serializable]
+    public class SearchAuditLogResponse : Message
+    {
+        /// <summary>
+        /// Message for search audit log response
+        /// </summary>
+        public SearchAuditLogResponse()
+        { }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    /// <summary>
+    /// Message for searching a favourite
+    /// </summary>
+    [Serializable]
+    public class SearchFavouriteResponse : Message
+    {
+        /// <summary>
+        /// Message for searching a favourite
+        /// </summary>
+        public SearchFavouriteResponse()
+        { }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    /// <summary>
+    /// Message for search an most selected
+    /// </summary>
+    [Serializable]
+    public class SearchMostSelectedRequest : Message
+    {
+        /// <summary>
+        /// Message for search an most selected
+        /// </summary>
+        public SearchMostSelectedRequest()
+        { }
+    }
+}

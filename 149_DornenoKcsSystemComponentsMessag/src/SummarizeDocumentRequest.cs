@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    /// <summary>
+    /// Message for summarizing a document
+    /// </summary>
+    [Serializable]
+    public class SummarizeDocumentRequest : Message
+    {
+        /// <summary>
+        /// Message for summarizing a document
+        /// </summary>
+        public SummarizeDocumentRequest()
+        { }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    /// <summary>
+    /// Response message for summarizing a document
+    /// </summary>
+    [Serializable]
+    public class SummarizeDocumentResponse : Message
+    {
+        /// <summary>
+        /// Response message for summarizing a document
+        /// </summary>
+        public SummarizeDocumentResponse()
+        { }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Rebus.Sagas;
+
+namespace Dorneno.Kcs.Tasks.Cdr
+{
+	/// <summary>
+	/// A saga data to save properties to when you're routing more messages
+    /// It Must implement <see cref="ISagaData"/>
+	/// </summary>
+	public class SendTaskReminderSagaData : ISagaData
+    {
+        /// <summary>
+        /// Rebus uses Id for correlation and Revision for optimistic concurrency.
+        /// </summary>
+        public Guid Id { get; set; }//Must Have
+        public int Revision { get; set; }//Must Have
+    }
+}

@@ -1,0 +1,105 @@
+using System.Threading.Tasks;
+
+namespace Dorneno.Kcs.Tasks.Dtos
+{
+    /// <summary>
+    /// Members have implicit values from 0, so new members go at the end to keep stored numbers.
+    /// </summary>
+    public enum TaskType
+    {
+        None,
+        CallbackNote,
+        Appointment,
+        Assignment,
+        ReportImprovement,
+        InformationRequest
+    }
+
+    public enum SubTaskType
+    {
+        None,
+        Post,
+        Email,
+        SocialMedia
+    }
+
+    public enum TaskReplyBy
+    {
+        User,
+        Handler
+    }
+
+    /// <summary>
+    /// Values count from 0 in this order; inserting a member shifts every later stored value.
+    /// </summary>
+    public enum TaskStatus
+    {
+        None,
+        Unhandled,
+        Forwarded,
+        ReturnedToKcs,
+        Handled,
+        BulkHandled,
+        HandledByReply,
+        Replied,
+        Attemted
+    }
+
+    public enum TaskHandlerType
+    {
+        None,
+        Employee,
+        Department,
+        Mailbox,
+        Email
+    }
+
+    public enum MainEntityType
+    {
+        None,
+        Person,
+        Organization,
+        Note
+    }
+
+    /// <summary>
+    /// Used to choose how a task is passed on to another handler.
+    /// </summary>
+    public enum ForwardTaskType
+    {
+        NotForMe,
+        Reassign,
+        SendTo
+    }
+
+    public enum CreateTaskAction
+    {
+        Direct,
+        ThroughNote
+    }
+
+    /// <summary>
+    /// Selects whether availability is asked for by date, by time, or both.
+    /// </summary>
+    public enum QmaticAvailabilityType
+    {
+        Date,
+        Time,
+        Both
+    }
+
+    /// <summary>
+    /// Values are fixed explicitly, with -1 as None, so reordering members does not change them.
+    /// </summary>
+    public enum SmartCJMAppointmentStatus
+    {
+        AppointmentBooked = 1,
+        ServiceRequired = 2,
+        AppointmentNotPreserved = 3,
+        AppointmentNotFree = 4,
+        AppointmentNotFound = 5,
+        AppointmentUnitLimitEmailExceed = 6,
+        AppointmentTenantLimitEmailExceed = 7,
+        None = -1
+    }
+}

@@ -1,0 +1,16 @@
+using Dorneno.Kcs.Core.Messages;
+using System;
+
+namespace Dorneno.Kcs.Tasks.Messages
+{
+    /// <summary>
+    /// Carries no data of its own.
+    /// </summary>
+    [System.Serializable]
+    public class BookSmartCJMAppointmentRequest : Message
+    {
+        public BookSmartCJMAppointmentRequest()
+        {
+        }
+    }
+}

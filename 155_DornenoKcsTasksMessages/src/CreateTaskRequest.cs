@@ -1,0 +1,30 @@
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Tasks.Dtos;
+
+namespace Dorneno.Kcs.Tasks.Messages
+{
+    #region CreateTaskRequest
+    [System.Serializable]
+    public partial class CreateTaskRequest : Message
+    {
+        public CreateTaskRequest()
+        {
+        }
+
+        /// <summary>
+        /// Both flags are passed through unchanged and sendEmailList stays a single string, not a
+        /// list.
+        /// </summary>
+        public CreateTaskRequest(TaskDto taskDto,
+                                 string sendEmailList,
+                                 bool isUseTimeForEmployeeAgenda,
+                                 bool assignCallerId)
+        {
+            this.TaskDto = taskDto;
+            this.SendEmailList = sendEmailList;
+            this.IsUseTimeForEmployeeAgenda = isUseTimeForEmployeeAgenda;
+            this.AssignCallerId = assignCallerId;
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,23 @@
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.Tasks.Messages
+{
+    #region CreateTaskResponse
+    [System.Serializable]
+    public partial class CreateTaskResponse : ActionResponse
+    {
+        public CreateTaskResponse()
+        {
+        }
+
+        /// <summary>
+        /// Exposes the taskId backing field declared in the other part of this partial class.
+        /// </summary>
+        public string TaskId
+        {
+            get { return taskId; }
+            set { taskId = value; }
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,22 @@
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Tasks.Dtos;
+
+namespace Dorneno.Kcs.Tasks.Messages
+{
+    #region ForwardTaskRequest
+    [System.Serializable]
+    public partial class ForwardTaskRequest : Message
+    {
+        public ForwardTaskRequest()
+        {
+        }
+        /// <summary>
+        /// Forwarding is described by a whole TaskDto.
+        /// </summary>
+        public ForwardTaskRequest(TaskDto taskDto)
+        {
+            this.TaskDto = taskDto;
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,16 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.Tickets.Messages
+{
+    /// <summary>
+    /// Request message for assigning a ticket; serializable so it can cross process boundaries.
+    /// </summary>
+    [Serializable]
+    public class AssignTicketRequest : Message
+    {
+        public AssignTicketRequest() : base()
+        {
+        }
+    }
+}

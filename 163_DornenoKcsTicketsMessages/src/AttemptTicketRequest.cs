@@ -1,0 +1,16 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.Tickets.Messages
+{
+    /// <summary>
+    /// Request message for recording an attempt on a ticket.
+    /// </summary>
+    [Serializable]
+    public class AttemptTicketRequest : Message
+    {
+        public AttemptTicketRequest() : base()
+        {
+        }
+    }
+}

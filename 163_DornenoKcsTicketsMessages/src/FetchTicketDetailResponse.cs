@@ -1,0 +1,15 @@
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.Tickets.Messages
+{
+    /// <summary>
+    /// Reply carrying ticket details; derives from Message, not ActionResponse.
+    /// </summary>
+    public class FetchTicketDetailResponse : Message
+    {
+        public FetchTicketDetailResponse() : base()
+        {
+        }
+
+    }
+}

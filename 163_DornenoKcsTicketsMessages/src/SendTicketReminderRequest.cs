@@ -1,0 +1,16 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.Tickets.Messages
+{
+    /// <summary>
+    /// Request message for sending a reminder about a ticket.
+    /// </summary>
+    [Serializable]
+    public class SendTicketReminderRequest : Message
+    {
+        public SendTicketReminderRequest() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Dorneno.Integrations.Connect.Messages
+{
+  /// <summary>
+  /// Case response type; carries only what VelviViaResponse and ResponseMessage define.
+  /// </summary>
+  [Serializable]
+  public class CaseResponse : VelviViaResponse
+  {
+    public CaseResponse() 
+    {
+    }
+  }
+}

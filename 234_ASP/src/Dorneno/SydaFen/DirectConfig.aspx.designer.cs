@@ -1,0 +1,6 @@
+namespace Dorneno.SydaFen {
+    
+    
+    public partial class DirectConfig {
+    }
+}

@@ -1,0 +1,30 @@
+using Dorneno.Kcs.Core.Messages;
+using log4net;
+using Rebus.Handlers;
+using System;
+using System.Globalization;
+using System.Threading.Tasks;
+
+namespace Dorneno.Kcs.Users.Authentication.Adfs
+{
+    public class ConfigurationUpdateReceiver : IHandleMessages<ConfigurationUpdated>
+    {
+        private ILog _logger;
+
+        public ConfigurationUpdateReceiver()
+        {
+            _logger = LogManager.GetLogger(typeof(ConfigurationUpdateReceiver));
+        }
+
+        public async Task Handle(ConfigurationUpdated message)
+        {
+            await Task.Run(() =>
+            {
+                // Reloads the handler settings and applies any change in logging level to the
+                // logging configuration.
+                HandlerSettings.RefreshAppSettings();
+                _logger.Debug($"refreshed configuration after update received at - [{{{DateTime.Now.ToString(CultureInfo.InvariantCulture)}}}]");
+            });
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Dorneno.WOPI.Library
+{
+   /// <summary>
+   /// Values are sent to client script as ints, so the order must not change.
+   /// </summary>
+   public enum OOSCapabilty
+   {
+      NotSupported,  // WOPI Host not configured to permit office online
+      View,          // WOPI actions with urlsrc ending in view tags
+      Edit,          // WOPI actions with urlsrc ending in edit or editnew tags
+      /// <summary>
+      /// Old binary formats with an editable modern counterpart, opened after conversion.
+      /// </summary>
+      EditAfterConversion,
+      Invalid,       // item not supported by microsoft
+   }
+}

@@ -1,0 +1,17 @@
+using Dorneno.Integrations.Configuration.Extension;
+using NServiceBus;
+
+namespace Dorneno.Integrations.Configuration.Extension
+{
+    public class NotificationListenerStopper:IWantToRunAtStartup
+    {
+        public void Run() { }
+
+        public void Stop()
+        {
+            // Stop only here so the configuration listener ends when the host shuts down.
+            BootStraper.Stop();
+        }
+
+    }
+}

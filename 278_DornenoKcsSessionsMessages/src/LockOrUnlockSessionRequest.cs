@@ -1,0 +1,23 @@
+using System;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.Sessions.Messages
+{
+    /// <summary>
+    /// One request covers both locking and unlocking, and the flag chooses between them.
+    /// </summary>
+    [Serializable]
+	public class LockOrUnlockSessionRequest : Message
+    {
+        public LockOrUnlockSessionRequest(){}
+		/// <summary>
+		/// sessionStatus is copied to the inherited SessionStatus member; this constructor leaves
+		/// the lock rules to the receiver.
+		/// </summary>
+		public LockOrUnlockSessionRequest(string sessionIdentifier, bool sessionStatus)
+		{
+			SessionIdentifier = sessionIdentifier;
+			SessionStatus = sessionStatus;
+		}
+    }
+}

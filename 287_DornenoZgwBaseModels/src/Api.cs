@@ -1,0 +1,34 @@
+namespace Dorneno.Zgw.Base.Models
+{
+    using System.CodeDom.Compiler;
+    using System.ComponentModel.DataAnnotations;
+    using System.Net.Http;
+    using System.Net.Http.Headers;
+    using System.Runtime.Serialization;
+    using Newtonsoft.Json;
+
+    #pragma warning disable 108, 114, 472, 1573, 1591, 8073, 3016, 8603, 8604
+
+    /// <summary>Component.</summary>
+    [GeneratedCode("NJsonSchema", "10.3.1.0 (Newtonsoft.Json v11.0.0.0)")]
+    public enum Api
+    {
+        [EnumMember(Value = @"ACAPI")]
+        AcApi = 0,
+
+        [EnumMember(Value = @"NRCAPI")]
+        NrcApi = 1,
+
+        [EnumMember(Value = @"ZRCAPI")]
+        ZrcApi = 2,
+
+        [EnumMember(Value = @"ZTCAPI")]
+        ZtcApi = 3,
+
+        [EnumMember(Value = @"DRCAPI")]
+        DrcApi = 4,
+
+        [EnumMember(Value = @"BRCAPI")]
+        BrcApi = 5,
+    }
+}

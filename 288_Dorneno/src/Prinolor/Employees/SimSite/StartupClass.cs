@@ -1,0 +1,28 @@
+using Rebus.Bus;
+using RebusHost;
+using Dorneno.Prinolor.Configuration;
+using Dorneno.Prinolor.Employees.Messages;
+using System;
+
+namespace Dorneno.Prinolor.Employees.SimSite
+{
+    /// <summary>
+    /// Runs once the Rebus bus has started and triggers the first employee cache refresh.
+    /// </summary>
+    public class StartupClass : IWantToRunAfterStartingTheBus
+    {
+        private readonly IBus _bus;
+
+        public StartupClass(IBus bus)
+        {
+            _bus = bus;
+        }
+
+        public void Start()
+        {
+            // The request is deferred to this endpoint's own queue by the configured number of
+            // seconds, not sent at once.
+            _bus.DeferLocal(TimeSpan.FromSeconds(RebusConfigSettings.StartUpDeferTime), new CacheEmployeeRequest());
+        }
+    }
+}

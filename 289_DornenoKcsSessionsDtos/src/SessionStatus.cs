@@ -1,0 +1,13 @@
+namespace Dorneno.Kcs.Sessions.Dtos
+{
+    /// <summary>
+    /// No explicit values, so Park is 0 and default; reordering members changes stored numbers.
+    /// </summary>
+    public enum SessionStatus
+    {
+        Park,
+        Forwarded,
+        Rejected,
+        Handled,
+    }
+}

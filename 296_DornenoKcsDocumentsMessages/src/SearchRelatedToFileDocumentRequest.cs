@@ -1,0 +1,34 @@
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Documents.Dtos;
+using System;
+
+namespace Dorneno.Kcs.Documents.Messages
+{
+    /// <summary>
+    /// This class contains the message where documents are to be retrieved.
+    /// </summary>
+    [Serializable]
+    [SchemaAttribute(ClassType.NonEntityMessage)]
+    [DomainAttribute(EntityFqdn.Document, MessageActionType.Related)]
+    public class SearchRelatedToFileDocumentRequest : Message
+    {
+        public SearchRelatedToFileDocumentRequest()
+        {
+        }
+
+        /// <summary>
+        /// The DTO identifies the document whose related file documents are searched.
+        /// </summary>
+        public SearchRelatedToFileDocumentRequest(DocumentDto documentDto)
+        {
+            DocumentDto = documentDto;
+        }
+
+        /// <summary>
+        /// Marked so that the document content is written to the message log.
+        /// </summary>
+        [Core.Global.ContentToBeLogged]
+        public DocumentDto DocumentDto { get; set; }
+    }
+}

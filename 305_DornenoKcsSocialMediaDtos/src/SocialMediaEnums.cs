@@ -1,0 +1,49 @@
+namespace Dorneno.Kcs.SocialMedia.Dtos
+{
+    /// <summary>
+    /// All = 2 is a filter value for searches, not a real state of a conversation.
+    /// </summary>
+    public enum SocialMediaStatus
+    {
+        Unhandled = 0,
+        Handled = 1,
+        All = 2
+    }
+
+    /// <summary>
+    /// All = 0 is the default of an unset field, so an uninitialized Type reads as every channel.
+    /// </summary>
+    public enum SocialMediaType
+    {
+        All = 0,
+        WhatsApp = 1,
+        Twitter = 2,
+        Facebook = 3
+    }
+
+    public enum MessageMediaType
+    {
+        Text = 0,
+        Image = 1,
+        Voice = 2,
+        Vedio = 3,
+        /// <summary>
+        /// Gap after 3 means new media kinds can take 4 to 9 without moving Other.
+        /// </summary>
+        Other = 10
+    }
+
+    public enum SocialMediaSearchType
+    {
+        All = 0,
+        New = 1,
+        My = 2,
+        Published = 3
+    }
+    public enum SocialMediaReplyBy
+    {
+        User = 0,
+        Handler = 1,
+        System = 2
+    }
+}

@@ -1,0 +1,15 @@
+using Dorneno.Kcs.Core.Messages;
+
+
+namespace Dorneno.Kcs.Employees.Messages
+{
+	/// <summary>
+	/// Carries no fields of its own, so any data it holds comes from the Message base.
+	/// </summary>
+	public class CacheEmployeeResponse : Message
+	{
+		public CacheEmployeeResponse()
+		{
+		}
+	}
+}

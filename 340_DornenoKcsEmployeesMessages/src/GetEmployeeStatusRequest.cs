@@ -1,0 +1,15 @@
+using Dorneno.Kcs.Core.Messages;
+
+
+namespace Dorneno.Kcs.Employees.Messages
+{
+	/// <summary>
+	/// Declares no members, so callers can only set what Message itself exposes.
+	/// </summary>
+	public class GetEmployeeStatusRequest : Message
+	{
+		public GetEmployeeStatusRequest()
+		{
+		}
+	}
+}

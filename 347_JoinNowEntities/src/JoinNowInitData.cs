@@ -1,0 +1,26 @@
+namespace JoinNow.Entities
+{
+    /// <summary>
+    /// Wizard steps; the names match the step text used in menu values, such as "BookList".
+    /// </summary>
+    public enum JoinNowStep
+    {
+        BookList,
+        ItemList,
+        RecentList,
+        NewItem,
+        OpenFile,
+    }
+
+    public enum JNQueryParam
+    {
+        JoinNowAppmode,
+        JoinNowAppType,
+        MID,
+    }
+
+    public enum JNCookie
+    {
+        JNAM,
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using Microsoft.AspNetCore.Mvc.ModelBinding;
+
+namespace Dorneno.Prinolor.Web.Chat.Filters
+{
+    [ExcludeFromCodeCoverage]
+    public class ErrorResponse
+    {
+        private readonly List<ErrorDetail> _errors;
+
+        public ErrorResponse()
+        {
+            _errors = new List<ErrorDetail>();
+            Timestamp = DateTime.UtcNow;
+        }
+
+        public ErrorResponse(ErrorDetail serverError) : this()
+        {
+            if (serverError == null) throw new ArgumentNullException(nameof(serverError));
+
+            _errors.Add(serverError);
+        }
+
+        public ErrorResponse(IDictionary<string, string> errors) : this()
+        {
+            if (errors == null) throw new ArgumentNullException(nameof(errors));
+
+            foreach (var keyValuePair in errors) _errors.Add(new ErrorDetail(keyValuePair.Key, keyValuePair.Value));
+        }
+
+        public ErrorResponse(ModelStateDictionary modelStateDictionary) : this()
+        {
+            if (modelStateDictionary == null) throw new ArgumentNullException(nameof(modelStateDictionary));
+
+            _errors.Add(new ErrorDetail(modelStateDictionary));
+        }
+
+        public string Status { get; set; }
+
+        public string Message { get; set; }
+
+        public string TransactionId { get; set; }
+
+        public DateTime Timestamp { get; }
+
+        public IEnumerable<ErrorDetail> Errors => _errors;
+    }
+}

@@ -1,0 +1,11 @@
+namespace Dorneno.QuanoBex
+{
+    // ==============================================================================
+    //
+    // User details provider
+    //
+    // ==============================================================================
+    internal class DornenoListProviderProfileUsers : DornenoListProviderUsers
+    {	
+    }
+}

@@ -1,0 +1,16 @@
+namespace Dorneno.MiraTix
+{
+    /// <summary>
+    /// Invalid sits between Jpeg and Tiff, so values are not ordered by kind.
+    /// </summary>
+    public enum ColorType
+    {
+        BlackWhite = 0,
+        Color = 1,
+        Jpeg = 2,
+        Invalid = 3,
+        Tiff = 4,
+        Png = 5,
+		Pdf = 6
+    }
+}

@@ -1,0 +1,12 @@
+namespace Dorneno.MiraTix
+{
+	public enum PdfContentType
+	{
+		Text = 0x01,
+		Images = 0x02,
+		/// <summary>
+		/// All is 3; the enum lacks [Flags], so other combinations print as numbers.
+		/// </summary>
+		All = Images | Text
+	}
+}

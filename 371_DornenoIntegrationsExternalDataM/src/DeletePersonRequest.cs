@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Dorneno.Integrations.ExternalData.Messages
+{
+    /// <summary>
+    /// Concrete delete request for persons; declares no members beyond its base.
+    /// </summary>
+    [DataContract]
+    public class DeletePersonRequest : DeleteRequest
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+
+namespace Dorneno.Integrations.ExternalData.Messages
+{
+  /// <summary>
+  /// Abstract, so each entity kind has its own concrete delete type.
+  /// </summary>
+  [DataContract]
+  public abstract class DeleteRequest : BaseMessage
+  {
+    [DataMember]
+    public string Identifier { get; set; }
+  }
+
+
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Dorneno.Integrations.ExternalData.Messages
+{
+    /// <summary>
+    /// Concrete update request for linked addresses; declares no members beyond its base.
+    /// </summary>
+    [DataContract]
+    public class LinkedAddressSubscriptionRequest : UpdateSubscriptionRequest
+    {
+    }
+}

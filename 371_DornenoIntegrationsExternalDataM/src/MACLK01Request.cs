@@ -1,0 +1,9 @@
+namespace Dorneno.Integrations.ExternalData.Messages
+{
+    /// <summary>
+    /// Adds no members, so it carries exactly what NotificationMessage310 carries.
+    /// </summary>
+    public class MACLK01Request : NotificationMessage310
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+using Dorneno.Integrations.Base.Messages;
+using Dorneno.Integrations.StUF.BG;
+
+namespace Dorneno.Integrations.ExternalData.Messages
+{
+    /// <summary>
+    /// Reply type for subscription requests; declares no members of its own.
+    /// </summary>
+    [DataContract]
+    public class SubscriptionResponse : BaseMessage
+    {
+    }
+}

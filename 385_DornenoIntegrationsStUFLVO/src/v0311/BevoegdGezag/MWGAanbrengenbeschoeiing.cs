@@ -1,0 +1,94 @@
+namespace Dorneno.Integrations.StUF.LVO.v0311.BevoegdGezag {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0311")]
+    public partial class MWGAanbrengenbeschoeiing {
+        
+        private XXXOmschrijving50e[] typeAanvraagBeschoeiingField;
+        
+        private XXXOmschrijving150e typeAanvraagBeschoeiing_otherField;
+        
+        private XXXOmschrijving20e[] materiaalBeschoeiingField;
+        
+        private XXXOmschrijving150e materiaalBeschoeiinghoutsoortField;
+        
+        private XXXOmschrijving150e materiaalBeschoeiing_materiaalBeschoeiing_otherField;
+        
+        private OmvangWaardeKunstwerk[] afmetingBeschoeiingField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("typeAanvraagBeschoeiing")]
+        public XXXOmschrijving50e[] typeAanvraagBeschoeiing {
+            get {
+                return this.typeAanvraagBeschoeiingField;
+            }
+            set {
+                this.typeAanvraagBeschoeiingField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving150e typeAanvraagBeschoeiing_other {
+            get {
+                return this.typeAanvraagBeschoeiing_otherField;
+            }
+            set {
+                this.typeAanvraagBeschoeiing_otherField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("materiaalBeschoeiing")]
+        public XXXOmschrijving20e[] materiaalBeschoeiing {
+            get {
+                return this.materiaalBeschoeiingField;
+            }
+            set {
+                this.materiaalBeschoeiingField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving150e materiaalBeschoeiinghoutsoort {
+            get {
+                return this.materiaalBeschoeiinghoutsoortField;
+            }
+            set {
+                this.materiaalBeschoeiinghoutsoortField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving150e materiaalBeschoeiing_materiaalBeschoeiing_other {
+            get {
+                return this.materiaalBeschoeiing_materiaalBeschoeiing_otherField;
+            }
+            set {
+                this.materiaalBeschoeiing_materiaalBeschoeiing_otherField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("afmetingBeschoeiing")]
+        public OmvangWaardeKunstwerk[] afmetingBeschoeiing {
+            get {
+                return this.afmetingBeschoeiingField;
+            }
+            set {
+                this.afmetingBeschoeiingField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

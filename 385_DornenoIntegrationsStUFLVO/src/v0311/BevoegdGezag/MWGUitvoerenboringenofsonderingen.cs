@@ -1,0 +1,33 @@
+namespace Dorneno.Integrations.StUF.LVO.v0311.BevoegdGezag {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0311")]
+    public partial class MWGUitvoerenboringenofsonderingen {
+        
+        private XXXOmschrijving20e doorkruisendeBoringSonderingField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+        
+        public XXXOmschrijving20e doorkruisendeBoringSondering {
+            get {
+                return this.doorkruisendeBoringSonderingField;
+            }
+            set {
+                this.doorkruisendeBoringSonderingField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

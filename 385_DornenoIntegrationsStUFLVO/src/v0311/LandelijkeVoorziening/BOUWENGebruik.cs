@@ -1,0 +1,99 @@
+#pragma warning disable 1591
+
+namespace Dorneno.Integrations.StUF.LVO.v0311.LandelijkeVoorziening {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0311")]
+    public partial class BOUWENGebruik {
+        
+        private XXXOmschrijving30e[] huidigGebruikBouwwerkField;
+        
+        private XXXOmschrijving750e anderHuidigGebruikBouwwerkField;
+        
+        private XXXOmschrijving30e[] toekomstigGebruikBouwwerkField;
+        
+        private XXXNonNegativeInteger6e gebrOppWonenField;
+        
+        private XXXNonNegativeInteger6e vlOppVerblWonenField;
+        
+        private XXXOmschrijving750e anderToekomstigGebruikBouwwerkField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("HuidigGebruikBouwwerk")]
+        public XXXOmschrijving30e[] HuidigGebruikBouwwerk {
+            get {
+                return this.huidigGebruikBouwwerkField;
+            }
+            set {
+                this.huidigGebruikBouwwerkField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving750e AnderHuidigGebruikBouwwerk {
+            get {
+                return this.anderHuidigGebruikBouwwerkField;
+            }
+            set {
+                this.anderHuidigGebruikBouwwerkField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("ToekomstigGebruikBouwwerk")]
+        public XXXOmschrijving30e[] ToekomstigGebruikBouwwerk {
+            get {
+                return this.toekomstigGebruikBouwwerkField;
+            }
+            set {
+                this.toekomstigGebruikBouwwerkField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXNonNegativeInteger6e GebrOppWonen {
+            get {
+                return this.gebrOppWonenField;
+            }
+            set {
+                this.gebrOppWonenField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXNonNegativeInteger6e VlOppVerblWonen {
+            get {
+                return this.vlOppVerblWonenField;
+            }
+            set {
+                this.vlOppVerblWonenField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving750e AnderToekomstigGebruikBouwwerk {
+            get {
+                return this.anderToekomstigGebruikBouwwerkField;
+            }
+            set {
+                this.anderToekomstigGebruikBouwwerkField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

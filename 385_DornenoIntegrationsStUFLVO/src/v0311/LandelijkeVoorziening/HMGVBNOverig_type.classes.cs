@@ -1,0 +1,77 @@
+namespace Dorneno.Integrations.StUF.LVO.v0311.LandelijkeVoorziening {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0311")]
+    public partial class HMGVBNOverig {
+        
+        private XXXOmschrijving20e inOfNabijNatura2000gebiedenField;
+        
+        private XXXOmschrijving150e welkeNatura2000gebiedenField;
+        
+        private XXXOmschrijving20e inOfNabijBeschermdNatuurmonumentField;
+        
+        private XXXOmschrijving150e welkeBeschermdeNatuurmonumentenField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+        
+        /// <remarks/>
+        public XXXOmschrijving20e InOfNabijNatura2000gebieden {
+            get {
+                return this.inOfNabijNatura2000gebiedenField;
+            }
+            set {
+                this.inOfNabijNatura2000gebiedenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving150e WelkeNatura2000gebieden {
+            get {
+                return this.welkeNatura2000gebiedenField;
+            }
+            set {
+                this.welkeNatura2000gebiedenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public XXXOmschrijving20e InOfNabijBeschermdNatuurmonument {
+            get {
+                return this.inOfNabijBeschermdNatuurmonumentField;
+            }
+            set {
+                this.inOfNabijBeschermdNatuurmonumentField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving150e WelkeBeschermdeNatuurmonumenten {
+            get {
+                return this.welkeBeschermdeNatuurmonumentenField;
+            }
+            set {
+                this.welkeBeschermdeNatuurmonumentenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,208 @@
+namespace Dorneno.Integrations.StUF.LVO.v0311.LandelijkeVoorziening {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SDCEDCkennisgeving))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SDCEDCkerngegevens))]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="SDCEDC-basis", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SDCEDCbasis {
+        private EDCbasis gerelateerdeField;
+        private TijdvakRelatie tijdvakRelatieField;
+        private Tijdstipe tijdstipRegistratieField;
+        private ExtraElementenExtraElement[] extraElementenField;
+        private SDCEDCbasis historieFormeelField;
+        private SDCEDCbasis historieFormeelRelatieField;
+        private string entiteittypeField;
+        private string sleutelVerzendendField;
+        private string sleutelOntvangendField;
+        private string sleutelGegevensbeheerField;
+        private NoValue noValueField;
+        private bool noValueFieldSpecified;
+        private VRGVRGkennisgevingScope scopeField;
+        private bool scopeFieldSpecified;
+        private Verwerkingssoort verwerkingssoortField;
+        private bool verwerkingssoortFieldSpecified;
+        
+        public SDCEDCbasis() {
+            this.entiteittypeField = "SDCEDC";
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public EDCbasis gerelateerde {
+            get {
+                return this.gerelateerdeField;
+            }
+            set {
+                this.gerelateerdeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public TijdvakRelatie tijdvakRelatie {
+            get {
+                return this.tijdvakRelatieField;
+            }
+            set {
+                this.tijdvakRelatieField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301", IsNullable=true)]
+        public Tijdstipe tijdstipRegistratie {
+            get {
+                return this.tijdstipRegistratieField;
+            }
+            set {
+                this.tijdstipRegistratieField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+        
+        public SDCEDCbasis historieFormeel {
+            get {
+                return this.historieFormeelField;
+            }
+            set {
+                this.historieFormeelField = value;
+            }
+        }
+        
+        public SDCEDCbasis historieFormeelRelatie {
+            get {
+                return this.historieFormeelRelatieField;
+            }
+            set {
+                this.historieFormeelRelatieField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string sleutelVerzendend {
+            get {
+                return this.sleutelVerzendendField;
+            }
+            set {
+                this.sleutelVerzendendField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string sleutelOntvangend {
+            get {
+                return this.sleutelOntvangendField;
+            }
+            set {
+                this.sleutelOntvangendField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string sleutelGegevensbeheer {
+            get {
+                return this.sleutelGegevensbeheerField;
+            }
+            set {
+                this.sleutelGegevensbeheerField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueFieldSpecified;
+            }
+            set {
+                this.noValueFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public VRGVRGkennisgevingScope scope {
+            get {
+                return this.scopeField;
+            }
+            set {
+                this.scopeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool scopeSpecified {
+            get {
+                return this.scopeFieldSpecified;
+            }
+            set {
+                this.scopeFieldSpecified = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public Verwerkingssoort verwerkingssoort {
+            get {
+                return this.verwerkingssoortField;
+            }
+            set {
+                this.verwerkingssoortField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool verwerkingssoortSpecified {
+            get {
+                return this.verwerkingssoortFieldSpecified;
+            }
+            set {
+                this.verwerkingssoortFieldSpecified = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="SDCEDC-kennisgeving", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SDCEDCkennisgeving : SDCEDCbasis {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="SDCEDC-kerngegevens", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SDCEDCkerngegevens : SDCEDCbasis {
+    }
+}

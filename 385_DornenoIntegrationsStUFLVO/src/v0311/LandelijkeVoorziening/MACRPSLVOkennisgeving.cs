@@ -1,0 +1,12 @@
+namespace Dorneno.Integrations.StUF.LVO.v0311.LandelijkeVoorziening {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="MACRPS-LVO-kennisgeving", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class MACRPSLVOkennisgeving : MACRPSbasis {
+    }
+}

@@ -1,0 +1,53 @@
+#pragma warning disable 1591
+
+namespace Dorneno.Integrations.StUF.LVO.v0311.LandelijkeVoorziening {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0311")]
+    public partial class MILIEUFloraenfaunaindenabijheid {
+        
+        private XXXOmschrijving20e inrichtingNabijFloraEnFaunaGrensField;
+        
+        private XXXOmschrijving750e floraEnFaunaSoortenBeschrijvingField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+        
+        /// <remarks/>
+        public XXXOmschrijving20e InrichtingNabijFloraEnFaunaGrens {
+            get {
+                return this.inrichtingNabijFloraEnFaunaGrensField;
+            }
+            set {
+                this.inrichtingNabijFloraEnFaunaGrensField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving750e FloraEnFaunaSoortenBeschrijving {
+            get {
+                return this.floraEnFaunaSoortenBeschrijvingField;
+            }
+            set {
+                this.floraEnFaunaSoortenBeschrijvingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+namespace Dorneno.Integrations.StUF.LVO.v0311.LandelijkeVoorziening
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0311")]
+    public class WOWUWegaanleggenProvincialeweg {
+        
+        private XXXOmschrijving750e wegaanleggenProvincialeWegField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+        
+        public XXXOmschrijving750e WegaanleggenProvincialeWeg {
+            get {
+                return this.wegaanleggenProvincialeWegField;
+            }
+            set {
+                this.wegaanleggenProvincialeWegField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag {
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.81.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="BTR-subtypeMDWOEH-basis", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BTRsubtypeMDWOEHkerngegevensKennisgeving))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BTRsubtypeMDWOEHkerngegevens))]
+    public partial class BTRsubtypeMDWOEHbasis : BTRbasis {
+    }
+}
+
+#pragma warning restore 1591

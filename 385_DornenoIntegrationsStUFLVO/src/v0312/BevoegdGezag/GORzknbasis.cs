@@ -1,0 +1,23 @@
+#pragma warning disable 1591
+
+namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag {
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    using System;
+    using System.ComponentModel;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.81.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="GOR-zkn-basis", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GORzknvraag))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GORzknkerngegevensKennisgeving))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GORzknkerngegevens))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GORzknantwoord))]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    public partial class GORzknbasis : GORbasis {
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,35 @@
+using System.Xml.Serialization;
+
+namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.81.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312")]
+    public class IOUInofuitritProvincialeweg {
+        
+        private XXXOmschrijving20e ofUitritProvincialeWegField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+
+        public XXXOmschrijving20e OfUitritProvincialeWeg {
+            get {
+                return this.ofUitritProvincialeWegField;
+            }
+            set {
+                this.ofUitritProvincialeWegField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement", IsNullable=false)]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

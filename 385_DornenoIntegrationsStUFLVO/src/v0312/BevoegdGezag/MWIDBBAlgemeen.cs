@@ -1,0 +1,116 @@
+using System.Xml.Serialization;
+
+namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag {
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.81.0")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312")]
+public partial class MWIDBBAlgemeen {
+    
+    private XXXOmschrijving20e eerdereMeldingWijzigenField;
+    
+    private Datume eerdereMeldingDatumField;
+    
+    private Datume geplandeBeginDatumField;
+    
+    private XXXOmschrijving150e beginDatumToelichtingField;
+    
+    private Datume teVerwachtenEindDatumField;
+    
+    private XXXOmschrijving150e eindDatumToelichtingField;
+    
+    private XXXOmschrijving50e[] soortWerkzaamhedenField;
+    
+    private ExtraElementenExtraElement[] extraElementenField;
+
+    /// <remarks/>
+    public XXXOmschrijving20e eerdereMeldingWijzigen {
+        get {
+            return this.eerdereMeldingWijzigenField;
+        }
+        set {
+            this.eerdereMeldingWijzigenField = value;
+        }
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+    public Datume eerdereMeldingDatum {
+        get {
+            return this.eerdereMeldingDatumField;
+        }
+        set {
+            this.eerdereMeldingDatumField = value;
+        }
+    }
+
+    /// <remarks/>
+    public Datume geplandeBeginDatum {
+        get {
+            return this.geplandeBeginDatumField;
+        }
+        set {
+            this.geplandeBeginDatumField = value;
+        }
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+    public XXXOmschrijving150e beginDatumToelichting {
+        get {
+            return this.beginDatumToelichtingField;
+        }
+        set {
+            this.beginDatumToelichtingField = value;
+        }
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+    public Datume teVerwachtenEindDatum {
+        get {
+            return this.teVerwachtenEindDatumField;
+        }
+        set {
+            this.teVerwachtenEindDatumField = value;
+        }
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+    public XXXOmschrijving150e eindDatumToelichting {
+        get {
+            return this.eindDatumToelichtingField;
+        }
+        set {
+            this.eindDatumToelichtingField = value;
+        }
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlElementAttribute("soortWerkzaamheden")]
+    public XXXOmschrijving50e[] soortWerkzaamheden {
+        get {
+            return this.soortWerkzaamhedenField;
+        }
+        set {
+            this.soortWerkzaamhedenField = value;
+        }
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+    public ExtraElementenExtraElement[] extraElementen {
+        get {
+            return this.extraElementenField;
+        }
+        set {
+            this.extraElementenField = value;
+        }
+    }
+}
+}

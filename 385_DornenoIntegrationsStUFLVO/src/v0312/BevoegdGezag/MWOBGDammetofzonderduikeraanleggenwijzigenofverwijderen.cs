@@ -1,0 +1,101 @@
+namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag {
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.81.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312")]
+    public class MWOBGDammetofzonderduikeraanleggenwijzigenofverwijderen {
+        
+        private XXXOmschrijving30e[] typeAanvraagVoorDamField;
+        
+        private OmvangWaardeKunstwerk[] nieuweAfmetingDamField;
+        
+        private OmvangWaardeKunstwerk typeAanvraagVoorDam_huidigeAfmetingDamField;
+        
+        private XXXOmschrijving20e duikerInDamField;
+        
+        private XXXOmschrijving20e vormDuikerField;
+        
+        private OmvangWaardeKunstwerk[] nieuweAfmetingDuikerField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("typeAanvraagVoorDam")]
+        public XXXOmschrijving30e[] typeAanvraagVoorDam {
+            get {
+                return this.typeAanvraagVoorDamField;
+            }
+            set {
+                this.typeAanvraagVoorDamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("nieuweAfmetingDam")]
+        public OmvangWaardeKunstwerk[] nieuweAfmetingDam {
+            get {
+                return this.nieuweAfmetingDamField;
+            }
+            set {
+                this.nieuweAfmetingDamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public OmvangWaardeKunstwerk typeAanvraagVoorDam_huidigeAfmetingDam {
+            get {
+                return this.typeAanvraagVoorDam_huidigeAfmetingDamField;
+            }
+            set {
+                this.typeAanvraagVoorDam_huidigeAfmetingDamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public XXXOmschrijving20e duikerInDam {
+            get {
+                return this.duikerInDamField;
+            }
+            set {
+                this.duikerInDamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving20e vormDuiker {
+            get {
+                return this.vormDuikerField;
+            }
+            set {
+                this.vormDuikerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("nieuweAfmetingDuiker", IsNullable=true)]
+        public OmvangWaardeKunstwerk[] nieuweAfmetingDuiker {
+            get {
+                return this.nieuweAfmetingDuikerField;
+            }
+            set {
+                this.nieuweAfmetingDuikerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,76 @@
+namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag {
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.81.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312")]
+    public class MWOBGOppervlaktewaterlichaamgraven {
+        
+        private XXXOmschrijving50e[] typeGraafActiviteitField;
+        
+        private OmvangWaardeWater[] afmetingNieuwTeGravenField;
+        
+        private OmvangWaardeWater[] afmetingVerbredingField;
+        
+        private OmvangWaardeWater taludNieuwTeGravenField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("typeGraafActiviteit")]
+        public XXXOmschrijving50e[] typeGraafActiviteit {
+            get {
+                return this.typeGraafActiviteitField;
+            }
+            set {
+                this.typeGraafActiviteitField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("afmetingNieuwTeGraven", IsNullable=true)]
+        public OmvangWaardeWater[] afmetingNieuwTeGraven {
+            get {
+                return this.afmetingNieuwTeGravenField;
+            }
+            set {
+                this.afmetingNieuwTeGravenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("afmetingVerbreding", IsNullable=true)]
+        public OmvangWaardeWater[] afmetingVerbreding {
+            get {
+                return this.afmetingVerbredingField;
+            }
+            set {
+                this.afmetingVerbredingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public OmvangWaardeWater taludNieuwTeGraven {
+            get {
+                return this.taludNieuwTeGravenField;
+            }
+            set {
+                this.taludNieuwTeGravenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,82 @@
+namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.81.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="XXXOmschrijving500-e", Namespace="http://www.egem.nl/StUF/sector/lvo/0312")]
+    public partial class XXXOmschrijving500e {
+        
+        private NoValue noValueField;
+        
+        private bool noValueFieldSpecified;
+        
+        private bool exactField;
+        
+        private bool exactFieldSpecified;
+        
+        private string valueField;
+
+        /// <remarks/>
+        public XXXOmschrijving500e() {
+            this.exactField = true;
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueFieldSpecified;
+            }
+            set {
+                this.noValueFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactFieldSpecified;
+            }
+            set {
+                this.exactFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+    }
+}

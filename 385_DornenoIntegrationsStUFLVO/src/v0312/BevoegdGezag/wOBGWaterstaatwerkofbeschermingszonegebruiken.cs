@@ -1,0 +1,151 @@
+namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.81.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
+    public partial class WOBGWaterstaatwerkofbeschermingszonegebruiken {
+        private XXXOmschrijving20e bestaandeVergunningWijzigenField;
+
+        private XXXOmschrijving150e bestaandeVergunningNummerOfKenmerkField;
+
+        private Datume bestaandeVergunningWijzigen_bestaandeVergunningDatumField;
+
+        private XXXOmschrijving150e bestaandeVergunningWijzigen_verleendDoorBevoegdGezagField;
+
+        private Datume geplandeBeginDatumField;
+
+        private XXXOmschrijving150e beginDatumToelichtingField;
+
+        private Datume teVerwachtenEindDatumField;
+
+        private XXXOmschrijving150e eindDatumToelichtingField;
+
+        private XXXOmschrijving750e aardActiviteitOfWerkzaamheidField;
+
+        private XXXOmschrijving750e redenActiviteitOfWerkzaamheidField;
+
+        private ExtraElementenExtraElement[] extraElementenField;
+
+        /// <remarks/>
+        public XXXOmschrijving20e bestaandeVergunningWijzigen {
+            get {
+                return this.bestaandeVergunningWijzigenField;
+            }
+            set {
+                this.bestaandeVergunningWijzigenField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving150e bestaandeVergunningNummerOfKenmerk {
+            get {
+                return this.bestaandeVergunningNummerOfKenmerkField;
+            }
+            set {
+                this.bestaandeVergunningNummerOfKenmerkField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public Datume bestaandeVergunningWijzigen_bestaandeVergunningDatum {
+            get {
+                return this.bestaandeVergunningWijzigen_bestaandeVergunningDatumField;
+            }
+            set {
+                this.bestaandeVergunningWijzigen_bestaandeVergunningDatumField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving150e bestaandeVergunningWijzigen_verleendDoorBevoegdGezag {
+            get {
+                return this.bestaandeVergunningWijzigen_verleendDoorBevoegdGezagField;
+            }
+            set {
+                this.bestaandeVergunningWijzigen_verleendDoorBevoegdGezagField = value;
+            }
+        }
+
+        /// <remarks/>
+        public Datume geplandeBeginDatum {
+            get {
+                return this.geplandeBeginDatumField;
+            }
+            set {
+                this.geplandeBeginDatumField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving150e beginDatumToelichting {
+            get {
+                return this.beginDatumToelichtingField;
+            }
+            set {
+                this.beginDatumToelichtingField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public Datume teVerwachtenEindDatum {
+            get {
+                return this.teVerwachtenEindDatumField;
+            }
+            set {
+                this.teVerwachtenEindDatumField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public XXXOmschrijving150e eindDatumToelichting {
+            get {
+                return this.eindDatumToelichtingField;
+            }
+            set {
+                this.eindDatumToelichtingField = value;
+            }
+        }
+
+        /// <remarks/>
+        public XXXOmschrijving750e aardActiviteitOfWerkzaamheid {
+            get {
+                return this.aardActiviteitOfWerkzaamheidField;
+            }
+            set {
+                this.aardActiviteitOfWerkzaamheidField = value;
+            }
+        }
+
+        /// <remarks/>
+        public XXXOmschrijving750e redenActiviteitOfWerkzaamheid {
+            get {
+                return this.redenActiviteitOfWerkzaamheidField;
+            }
+            set {
+                this.redenActiviteitOfWerkzaamheidField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

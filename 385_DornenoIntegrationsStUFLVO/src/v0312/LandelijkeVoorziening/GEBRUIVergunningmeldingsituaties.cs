@@ -1,0 +1,53 @@
+namespace Dorneno.Integrations.StUF.LVO.v0312.LandelijkeVoorziening {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312")]
+    public partial class GEBRUIVergunningmeldingsituaties {
+        
+        private XXXOmschrijving750e[] typeHulpbehoevendGebruikBouwwerkField;
+        
+        private XXXOmschrijving150e[] meldingSituatiesAlgemeenField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("TypeHulpbehoevendGebruikBouwwerk", IsNullable=true)]
+        public XXXOmschrijving750e[] TypeHulpbehoevendGebruikBouwwerk {
+            get {
+                return this.typeHulpbehoevendGebruikBouwwerkField;
+            }
+            set {
+                this.typeHulpbehoevendGebruikBouwwerkField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("MeldingSituatiesAlgemeen", IsNullable=true)]
+        public XXXOmschrijving150e[] MeldingSituatiesAlgemeen {
+            get {
+                return this.meldingSituatiesAlgemeenField;
+            }
+            set {
+                this.meldingSituatiesAlgemeenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArray(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItem("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

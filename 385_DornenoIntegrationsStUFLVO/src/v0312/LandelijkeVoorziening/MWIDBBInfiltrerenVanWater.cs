@@ -1,0 +1,58 @@
+namespace Dorneno.Integrations.StUF.LVO.v0312.LandelijkeVoorziening {
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class MWIDBBInfiltrerenvanwater {
+        
+        private AanvraagTijdWaardeDataType[] maxHoeveelheidWaterInBodemInTijdField;
+        
+        private AanvraagTijdWaardeDataType totaalMaxInfiltrerenField;
+        
+        private XXXOmschrijving20e[] typeInfiltratieField;
+        
+        private ExtraElementenExtraElement[] extraElementenField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("maxHoeveelheidWaterInBodemInTijd")]
+        public AanvraagTijdWaardeDataType[] maxHoeveelheidWaterInBodemInTijd {
+            get {
+                return this.maxHoeveelheidWaterInBodemInTijdField;
+            }
+            set {
+                this.maxHoeveelheidWaterInBodemInTijdField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public AanvraagTijdWaardeDataType totaalMaxInfiltreren {
+            get {
+                return this.totaalMaxInfiltrerenField;
+            }
+            set {
+                this.totaalMaxInfiltrerenField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("typeInfiltratie")]
+        public XXXOmschrijving20e[] typeInfiltratie {
+            get {
+                return this.typeInfiltratieField;
+            }
+            set {
+                this.typeInfiltratieField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("extraElement")]
+        public ExtraElementenExtraElement[] extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+    }
+}

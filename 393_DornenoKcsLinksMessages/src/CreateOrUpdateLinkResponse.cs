@@ -1,0 +1,17 @@
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.Links.Messages
+{
+    using System;
+
+    /// <summary>
+    /// Serializable must be repeated here because attributes on ActionResponse do not carry over.
+    /// </summary>
+    [Serializable]
+    public class CreateOrUpdateLinkResponse : ActionResponse
+    {
+        public CreateOrUpdateLinkResponse()
+        {
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Dorneno.Kcs.Links.Dtos;
+using System.Collections.Generic;
+
+namespace Dorneno.Kcs.Links.Messages
+{
+    using System;
+
+    [Serializable]
+    public class SearchLinkResponse : Core.Messages.Message
+    {
+        #region Init
+
+        public SearchLinkResponse()
+        {
+        }
+
+        /// <summary>
+        /// The list reference is kept as given, not copied, so later changes to it show here.
+        /// </summary>
+        public SearchLinkResponse(List<LinkDto> linkDtoList)
+        {
+            LinkDtoList = linkDtoList;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Web.Security;
+
+using Dorneno.QuanoBex;
+using Dorneno.TorraDex;
+using Dorneno.EvdaBex;
+
+public partial class SystemConfigurationControl : System.Web.UI.UserControl
+{
+   /// <summary>
+   /// Tabs are built only for an approved member and only when ITEM_KEY is present.
+   /// </summary>
+   protected void Page_Load(object sender, EventArgs e)
+   {
+      if (!System.Web.Security.Membership.GetUser().IsApproved)
+      {
+         return;
+      }
+      if (Request.QueryString.Get("ITEM_KEY") != null)
+      {
+         LoadTabs();
+      }
+   }
+
+   private void LoadTabs()
+   {
+      try
+      {
+         // SYSTEMCONFIGURATION_TABS holds tab captions separated by '|': info first, then admin
+         // level.
+         string[] aTabs = Resources.LoadString("SYSTEMCONFIGURATION_TABS").Split(new char[] { '|' });
+
+         this.tbSystemConfiguration.TabClickFunction = "tabClick";
+         this.tbSystemConfiguration.SelectedIndex = 0;
+
+         this.tbSystemConfiguration.AddTab(aTabs[0], "divSystemConfigurationInfo", "divSystemConfigurationInfo");
+         // The admin-level tab is shown to super admins only.
+         if (QuanoBexGlobal.Application.User.IsSuperAdmin())
+         {
+            this.tbSystemConfiguration.AddTab(aTabs[1], "divSystemConfigurationAdminLevel", "divSystemConfigurationAdminLevel");
+         }
+      }
+      catch (Exception Ex)
+      {
+         System.Diagnostics.Trace.WriteLine(Ex);
+      }
+   }
+}

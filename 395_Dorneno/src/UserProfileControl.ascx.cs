@@ -1,0 +1,48 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+using Dorneno.EvdaBex;
+using Dorneno.QuanoBex;
+using System.Web.Security;
+
+public partial class UserProfileControl : System.Web.UI.UserControl
+{
+
+	protected void Page_Load(object sender, EventArgs e)
+	{
+		LoadStrings();
+	}
+
+  protected void LoadStrings()
+  {
+    try
+    {
+      if (!Membership.GetUser().IsApproved)
+      {
+        return;
+      }
+      //get text
+      string[] saTabTexts = Resources.LoadString("TABS_USERPROFILE").Split('|');
+
+      //set properties
+      Tab1.TabClickFunction = "MyTabClick";
+      Tab1.SelectedIndex = 0;
+
+      //add tabs
+      Tab1.AddTab(saTabTexts[0], "divUserProfileFields", "divUserProfileFields");
+      Tab1.AddTab(saTabTexts[1], "divProfileUsers", "divProfileUsers");
+      Tab1.AddTab(saTabTexts[2], "divUserProfileRights", "divUserProfileRights");
+      if  (QuanoBexGlobal.Application.User.IsSuperAdmin())
+      {
+        Tab1.AddTab(saTabTexts[3], "divUPAdminLevel", "divUPAdminLevel");
+      }
+
+
+    }
+    catch (Exception ex)
+    {
+      System.Diagnostics.Trace.WriteLine(ex);
+    }
+ }
+}

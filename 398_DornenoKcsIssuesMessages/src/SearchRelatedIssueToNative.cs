@@ -1,0 +1,12 @@
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.Issues.Messages
+{
+    /// <summary>
+    /// Search message for issues linked to native records.
+    /// </summary>
+    public class SearchRelatedIssueToNative : Message
+    {
+        public SearchRelatedIssueToNative() { }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Web;
+using System.IdentityModel.Tokens;
+using System.IdentityModel.Claims;
+using System.Xml.Serialization;
+
+namespace Dorneno.ADFS
+{
+    public enum LoginResult
+    {
+        /// <summary>
+        /// Negative values mark logouts and zero marks success, so positive values are failure or
+        /// redirect outcomes.
+        /// </summary>
+        ForcedLogOut = -2,
+        LogOut = -1,
+        Success = 0,
+        /// <summary>
+        /// Later members take implicit consecutive values from one, so inserting one renumbers the
+        /// rest.
+        /// </summary>
+        InvalidUsername,
+        InvalidPassword,
+        AccountLocked,
+        None,
+        Exception,
+        PasswordExpired,
+        FirstTimeRedirect,
+        TabletAppModeDenied,
+        NotAJoinNowUser,
+        LoginFallbackNotAllowed,
+        CannotCreateJoinUser,
+        UserNotAllowedAccessToJoin,
+        UserMustBeAdmin,
+        WillCreateUser,
+        CooldownInProgress,
+        ConnectUserNotAllowedToLogin
+    }
+
+    /// <summary>
+    /// How the current user was authenticated.
+    /// </summary>
+    public enum AuthenticationType
+    {
+        NotAuthenticated,
+        Forms,
+        Federation,
+        JWT,
+        Unknown
+    }
+}

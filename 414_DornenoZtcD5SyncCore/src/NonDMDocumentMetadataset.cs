@@ -1,0 +1,58 @@
+using System;
+using System.Diagnostics;
+using System.Xml;
+using Dorneno.DornenoApp;
+
+namespace Dorneno.Ztc.D5SyncCore
+{
+    /// <summary>
+    /// Copies document metadata sets into the Project container's profile and marks removed entries
+    /// as deleted.
+    /// </summary>
+    public class NonDMDocumentMetadataset
+    {
+        private App m_App;
+
+        /// <param name="app"></param>
+        public NonDMDocumentMetadataset(App app)
+        {
+            this.m_App = app;
+        }
+
+        /// <summary>
+        /// This method updates document metadataset created in CaseTypeAdmin to ZTC_metadataset profile in Project container.
+        /// </summary>
+        /// <param name="sMetadataSetXml"></param> 
+        internal void LoadDocumentMetadatasets(string sMetadataSetXml)
+        {
+            try
+            {
+                // Null or empty input skips everything, including deletion marking. Parse errors
+                // are traced and swallowed.
+                if (this.m_App != null && sMetadataSetXml != null && sMetadataSetXml.Length > 0)
+                {
+                    XmlDocument xdMetadataSet = new XmlDocument();
+                    xdMetadataSet.LoadXml(sMetadataSetXml);
+                    XmlNodeList xnlMetadataList = xdMetadataSet.SelectNodes("/documentmetadatasets/PropertyTableValue");
+
+                    if (xnlMetadataList != null)
+                    {
+                        CasesProfile casesProfile = new CasesProfile(this.m_App);
+                        foreach (XmlNode xnMetadataSet in xnlMetadataList)
+                        {
+                            casesProfile.UpdateDocumentMetadatasets(xnMetadataSet);
+                        }
+
+                        // Deletion of items
+                        MappingField.MarkDeletedItemsAsDeleted("documentmetadataset", xdMetadataSet);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine(ex);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Collections;
+using System.Runtime.Serialization;
+
+namespace Dorneno.BB.Exceptions
+{
+    [Serializable]
+    public class BusinessException : Exception
+    {
+        /// <summary>
+        /// Nothing is read back from the serialization info, so a deserialized instance has an
+        /// empty code and null data.
+        /// </summary>
+        protected BusinessException(SerializationInfo serializationInfo, StreamingContext context)
+            : base(){}
+
+        public BusinessException() : base(){}
+
+        public BusinessException(string exceptionId, Exception innerException)
+            : base("", innerException)
+        {
+            this.exceptionId = exceptionId;
+        }
+
+        public BusinessException(string exceptionId) : base()
+        {
+            this.exceptionId = exceptionId;
+        }
+
+        /// <summary>
+        /// Only this constructor sets data; all others leave Data returning null.
+        /// </summary>
+        public BusinessException(string exceptionId, IDictionary data) : base()
+        {
+            this.exceptionId = exceptionId;
+            this.data = data;
+        }
+
+        public override IDictionary Data
+        {
+            get
+            {
+                return data;
+            }
+        }
+
+        /// <summary>
+        /// The resource lookup uses the current UI culture; an unknown code yields just the prefix
+        /// and code, since GetString returns null.
+        /// </summary>
+        public override string Message
+        {
+            get
+            {
+                return "Dorneno.BB.Exceptions.BusinessException " + exceptionId + ": " + 
+                    BusinessExceptions.ResourceManager.GetString(exceptionId);
+            }
+        }
+
+        public string ExceptionId
+        {
+            get
+            {
+                return exceptionId;
+            }
+        }
+
+        private IDictionary data;
+        /// <summary>
+        /// Starts empty so the message never concatenates a null code.
+        /// </summary>
+        private string exceptionId = "";
+    }
+}

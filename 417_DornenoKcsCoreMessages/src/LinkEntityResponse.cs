@@ -1,0 +1,16 @@
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Core.Global;
+using System;
+
+namespace Dorneno.Kcs.Core.Messages
+{
+    [Serializable]
+    [Schema(ClassType.Message)]
+    public class LinkEntityResponse:ActionResponse
+    {       
+        /// <summary>
+        /// Adds nothing to ActionResponse.
+        /// </summary>
+        public LinkEntityResponse() { }
+    }
+}

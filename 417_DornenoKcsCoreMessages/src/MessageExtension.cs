@@ -1,0 +1,33 @@
+using Dorneno.Kcs.Core.Global;
+using Rebus.Pipeline;
+
+namespace Dorneno.Kcs.Core.Messages
+{
+    public static class MessageExtension
+    {
+        /// <summary>
+        /// Fills a reply from the incoming message and returns the same instance so the call can be
+        /// chained.
+        /// </summary>
+        public static TResult InstantiateFrom<TSource, TResult>(this TResult message, TSource source)
+            where TSource : Message
+            where TResult : Message
+        {
+
+            // Set only when empty, so a handler name or id assigned before this call is kept; the
+            // reply's full type name is the fallback.
+            message.Handler = message.Handler ?? message.GetType().FullName;
+            // Falls back to the Rebus correlation header, so this must run inside a message
+            // handler where MessageContext.Current is not null.
+            message.MessageId = message.MessageId ?? MessageContext.Current.Headers["rbs2-corr-id"];
+            // Session, user and correlation data are copied from the source only where the reply
+            // leaves them null.
+            message.ApmCorrelationData = message.ApmCorrelationData ?? source.ApmCorrelationData;
+            message.UniqueId = message.UniqueId ?? source.UniqueId;
+            message.SessionId = message.SessionId ?? source.SessionId;
+            message.UserId = message.UserId ?? source.UserId;
+
+            return message;
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using Dorneno.Kcs.Core.Messages;
+using log4net;
+using Rebus.Handlers;
+using System;
+using System.Globalization;
+using System.Threading.Tasks;
+
+namespace Dorneno.Kcs.SystemComponents.Native
+{
+    /// <summary>
+    /// Reloads handler settings whenever a ConfigurationUpdated message arrives.
+    /// </summary>
+    public class ConfigurationUpdateReceiver : IHandleMessages<ConfigurationUpdated>
+    {
+        private ILog _logger;
+
+        public ConfigurationUpdateReceiver()
+        {
+            _logger = LogManager.GetLogger(typeof(ConfigurationUpdateReceiver));
+        }
+
+        public async Task Handle(ConfigurationUpdated message)
+        {
+            // The refresh runs on a thread-pool thread, and the handler waits for it before
+            // logging.
+            await Task.Run(() =>
+            {
+                HandlerSettings.RefreshAppSettings();
+            });
+            _logger.Debug($"refreshed configuration after update received at - [{DateTime.Now.ToString(CultureInfo.InvariantCulture)}]");
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Dorneno.Integrations.Base.Dtos
+{
+    /// <summary>
+    /// Adds the certificate thumbprints and hub environment to the shared Vendor settings.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class JOINSamen : Vendor
+    {
+        public string ClientCertificateThumbprint { get; set; }
+
+        public string ServerCertificateThumbprint { get; set; }
+
+        public string JOINEnvironment { get; set; }
+    }
+}

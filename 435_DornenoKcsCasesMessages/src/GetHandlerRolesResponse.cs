@@ -1,0 +1,16 @@
+using Dorneno.Kcs.Core.Messages;
+using System;
+
+namespace Dorneno.Kcs.Cases.Messages
+{
+    /// <summary>
+    /// Declares no members here; any role data must come from the base message.
+    /// </summary>
+    [Serializable]
+    public class GetHandlerRolesResponse : Message
+    {
+        public GetHandlerRolesResponse()
+        {
+        }
+    }
+}

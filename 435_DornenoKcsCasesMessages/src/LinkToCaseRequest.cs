@@ -1,0 +1,21 @@
+using Dorneno.Kcs.Cases.Dtos;
+using Dorneno.Kcs.Core.Messages;
+using System;
+
+namespace Dorneno.Kcs.Cases.Messages
+{
+    [Serializable]
+    public partial class LinkToCaseRequest : Message
+    {
+        public LinkToCaseRequest() { }
+
+        /// <summary>
+        /// Stores both arguments as given; neither is checked for null.
+        /// </summary>
+        public LinkToCaseRequest(CaseEntityDto caseDto, CaseObjectDto linkItem)
+        {
+            CaseDto = caseDto;
+            LinkItem = linkItem;
+        }
+    }
+}

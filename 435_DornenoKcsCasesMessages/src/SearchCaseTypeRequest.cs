@@ -1,0 +1,22 @@
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Core.Messages;
+using System;
+
+namespace Dorneno.Kcs.Cases.Messages
+{
+    [Serializable]
+    public class SearchCaseTypeRequest : Message
+    {
+        public SearchCaseTypeRequest() { }
+
+        /// <summary>
+        /// Stores the search criteria as given; null is not rejected.
+        /// </summary>
+        public SearchCaseTypeRequest(SearchDto searchDto)
+        {
+            SearchDto = searchDto;
+        }
+
+        public SearchDto SearchDto { get; set; }
+    }
+}

@@ -1,0 +1,59 @@
+using Dorneno.Kcs.Phone.Messages;
+using log4net;
+using Rebus.Bus;
+using Rebus.Handlers;
+using System;
+using System.Threading.Tasks;
+
+namespace Dorneno.Kcs.Phone.GTConnect
+{
+    // Handle the HangUp request message
+    public class HangupCallHandler : IHandleMessages<HangupCallRequest>
+    {
+        private readonly IBus _bus;
+        private ILog _logger;
+
+        public IBus Bus
+        {
+            get { return _bus; }
+        }
+
+        public HangupCallHandler(IBus bus)
+        {
+            _bus = bus;
+            _logger = LogManager.GetLogger(typeof(HangupCallHandler));
+        }
+
+        /// <summary>
+        /// Builds the reply before the hang-up is sent, so the reply is prepared from the request
+        /// alone. Any exception, including a missing correlation header, is only logged, and then
+        /// no reply is sent at all.
+        /// </summary>
+        public async Task Handle(HangupCallRequest message)
+        {
+            try
+            {
+                var responseMessage = new HangupCallResponse();
+                // Copies the Rebus correlation id of the incoming message, so the caller can match
+                // this reply to its request.
+                responseMessage.MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"];
+                responseMessage.UniqueId = message.UniqueId;
+                responseMessage.Success = true;
+                responseMessage.CallDto = message.CallDto;
+
+                var actionMessage = responseMessage.InstantiateFrom(message);
+
+                // Perform any action specific for this request message
+                CallManager.GTConnector.TerminateCall(message.SessionId);
+
+                // This runs only after TerminateCall has returned without throwing, so Success is
+                // never reported for a call that threw.
+                await Bus.Send(message.ReturnAddress, actionMessage);
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using log4net;
+using Rebus.Handlers;
+using System;
+using System.Globalization;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Core.Messages;
+
+namespace Dorneno.Kcs.Users.Authentication.Novell
+{
+    public class ConfigurationUpdateReceiver : IHandleMessages<ConfigurationUpdated>
+    {
+         private ILog _logger;
+
+         public ConfigurationUpdateReceiver()
+         {
+             _logger = LogManager.GetLogger(typeof (ConfigurationUpdateReceiver));
+         }
+
+         public async Task Handle(ConfigurationUpdated message)
+         {
+             await Task.Run(() =>
+                 {
+                     HandlerSettings.RefreshAppSettings();
+                     _logger.Debug("refreshed configuration after update received at - [{"+DateTime.Now.ToString(CultureInfo.InvariantCulture)+"}]");
+                 });
+         }
+    }
+}

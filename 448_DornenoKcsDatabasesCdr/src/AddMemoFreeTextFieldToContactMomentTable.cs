@@ -1,0 +1,23 @@
+using System.Data;
+using Dorneno.Kcs.Databases.Logger;
+using Migrator.Framework;
+
+namespace Dorneno.Kcs.Databases.Cdr
+{
+    [Migration(20150715124500)]
+	public class AddMemoFreeTextFieldToContactMomentTable : Migration
+    {
+        public override void Down()
+        {
+        }
+        
+        /// <summary>
+        /// Adds a nullable 8500-character MemoFreeText column; Down keeps it.
+        /// </summary>
+        public override void Up()
+        {
+            Database.Logger = CdrDBLogger.NewCdrDBLogger;
+            ScriptExecuter.Try(() => Database.AddColumn("ContactMoment", "MemoFreeText", DbType.String, 8500, ColumnProperty.Null));
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.ServiceModel;
+
+namespace Dorneno.Kcs.Documents.Corsa.Corsa72WSSoap
+{
+    [DebuggerStepThrough]
+    [GeneratedCode("System.ServiceModel", "4.0.0.0")]
+    [MessageContract(WrapperName = "GetFileVersionCheckOutInfo", WrapperNamespace = "http://bct.nl", IsWrapped = true)]
+    public class GetFileVersionCheckOutInfoRequest
+    {
+        [MessageBodyMember(Namespace = "http://bct.nl", Order = 0)]
+        public string ObjectType;
+
+        [MessageBodyMember(Namespace = "http://bct.nl", Order = 1)]
+        public string ObjectID;
+
+        public GetFileVersionCheckOutInfoRequest()
+        {
+        }
+
+        public GetFileVersionCheckOutInfoRequest(string ObjectType, string ObjectID)
+        {
+            this.ObjectType = ObjectType;
+            this.ObjectID = ObjectID;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Dorneno.Integrations.StUFDCR.Handler.OntvangSynchroon {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="WDO-zkn-basis", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class WDOzknbasis : WDObasis {
+    }
+}

@@ -1,0 +1,21 @@
+namespace Dorneno.Geo
+{
+    /// <summary>
+    /// Values are the EPSG registry codes for each coordinate system.
+    /// </summary>
+    public enum EPSG
+    {
+        NotSet = 0,
+        WebMercator = 3857,
+        LatLong = 4326,
+        RD = 28992,
+        OpenLayersMercator = 900913
+    }
+
+    public enum Base36Encoding
+    {
+        Default = 0,
+        Differential = 0x01,
+        LeadingZeros = 0x02
+    };
+}

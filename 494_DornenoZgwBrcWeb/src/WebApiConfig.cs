@@ -1,0 +1,62 @@
+using System;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Web.Http;
+using System.Web;
+using Swashbuckle.Application;
+using Ninject;
+using Ninject.Web.Common;
+using Microsoft.Web.Http.Description;
+using Microsoft.Web.Http.Versioning;
+
+using Dorneno.Zgw.Brc.Services;
+using Dorneno.Zgw.Brc.Services.Interfaces;
+using Dorneno.Zgw.Brc.ActionFilters;
+
+namespace Dorneno.Zgw.Brc.Web
+{
+	public static class WebApiConfig
+	{
+        /// <summary>
+        /// APIVERSIONFORMAT is stripped from APIPREFIX to get the unversioned prefix, so the two
+        /// must stay in sync.
+        /// </summary>
+        public const string APIPREFIX = "brcapi/v{api-version:apiVersion}";
+        public const string APIVERSIONFORMAT = "/v{api-version:apiVersion}";
+        public static void Register(HttpConfiguration config)
+		{
+			// Without the license neither documentation nor the redirect route is registered.
+			if (Dorneno.TorraDex.Common.DornenoApp.Config.ZGWAPIIsLicensed)
+			{
+				SwaggerConfig.Register();
+				
+
+				// Sends requests for the bare unversioned prefix to the swagger UI index page.
+				config.Routes.MapHttpRoute(
+					 "BRC Swagger UI",
+					 APIPREFIX.Replace(APIVERSIONFORMAT, string.Empty),
+					 null, null,
+					 new RedirectHandler(SwaggerDocsConfig.DefaultRootUrlResolver, "brcui/swaggerui/index"));
+			}
+		}
+
+
+		/// <summary>
+		/// Services are bound into the shared portal kernel, not the local bootstrapper.
+		/// </summary>
+		internal static void InitDependencyInjection(IKernel kernel)
+		{
+			kernel.Bind<IBesluitService>().To<BesluitService>();
+			kernel.Bind<IBRCAuthorizationService>().To<BRCAuthorizationService>();
+			kernel.Bind<IBesluitinformatieobjectService>().To<BesluitinformatieobjectService>();
+		}
+
+		internal static bool SwaggerEnabled
+		{
+			get
+			{
+				return Dorneno.TorraDex.CommonShared.DornenoApp.Config.SwaggerEnabled;
+			}
+		}
+	}
+}

@@ -1,0 +1,36 @@
+namespace Dorneno.Kcs.Notes.Messages
+{
+    using Dorneno.Kcs.Core.Messages;
+    using Dorneno.Kcs.Notes.Dtos;
+    using System;
+
+    /// <summary>
+    /// Represents the message that will be sent to the notification message-viewer service to add new entry.
+    /// </summary>
+    [Serializable]
+    public class AddNotificationMessageViewerRequest : Message
+    {
+        #region Public Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="AddNotificationMessageViewerRequest"/> class.
+        /// </summary>
+        public AddNotificationMessageViewerRequest()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="AddNotificationMessageViewerRequest" /> class.
+        /// </summary>
+        /// <param name="notificationMessageViewerDto"> A DTO containing the employee and notification message.</param>
+        public AddNotificationMessageViewerRequest(NotificationMessageViewerDto notificationMessageViewerDto)
+        {
+            // This class declares no properties, so the viewer DTO goes into a property inherited
+            // from Message. It is stored with no null check, and the parameterless constructor
+            // leaves it at its default.
+            this.NotificationMessageViewerDto = notificationMessageViewerDto;
+        }
+
+        #endregion Public Constructors
+    }
+}

@@ -1,0 +1,35 @@
+namespace Dorneno.Kcs.Notes.Messages
+{
+    using Dorneno.Kcs.Core.Messages;
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Represents the message that will be sent to the bulk delete compliant Notes.
+    /// </summary>
+    [Serializable]
+    public class BulkDeleteNoteRequest : Message
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="BulkDeleteNoteRequest"/> class.
+        /// </summary>
+        public BulkDeleteNoteRequest()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="BulkDeleteNoteRequest" /> class.
+        /// </summary>
+        /// <param name="noteDate">The note date.</param>
+        /// <param name="noteIdList">The note id.</param>
+        public BulkDeleteNoteRequest(DateTime noteDate, List<string> noteIdList)
+        {
+            // Both values go into properties inherited from Message, since this class declares no
+            // members.
+            this.NoteDate = noteDate;
+            // The caller's list reference is kept, not copied. It is not checked for null, for
+            // being empty, or for duplicate ids.
+            this.NoteIdList = noteIdList;
+        }
+    }
+}

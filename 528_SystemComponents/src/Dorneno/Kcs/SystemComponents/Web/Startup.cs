@@ -1,0 +1,34 @@
+using Microsoft.AspNet.SignalR;
+using Microsoft.AspNet.SignalR.Owin;
+using Microsoft.Owin.Cors;
+using Dorneno.Kcs.Core.Web;
+using Microsoft.Owin;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
+using Microsoft.AspNet.SignalR.Json;
+using Owin;
+
+namespace Dorneno.Kcs.SystemComponents.Web
+{
+    public class Startup
+    {
+        public void Configuration(IAppBuilder app)
+        {
+            var corsOption = HubHelper.GetCorsOption("");
+            // With no CORS option, neither CORS nor the /signalr endpoint is registered, so
+            // clients cannot connect.
+            if (corsOption == null)
+            {
+                return;
+            }
+            app.UseCors(corsOption);
+
+            app.Map("/signalr", map =>
+            {
+                // JSONP lets older browsers connect cross-origin without CORS support.
+                var hubConfiguration = new HubConfiguration { EnableJSONP = true };
+                map.RunSignalR(hubConfiguration);
+            });
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using System;
+
+namespace Dorneno.Kcs.Persons.Messages
+{
+    /// <summary>
+    /// Fetches the details of a person. Its members come from FetchDetailRequest.
+    /// </summary>
+    [Serializable]
+    [Schema(ClassType.Generated)]
+    [Domain(EntityFqdn.Document_Person, MessageActionType.FetchPersonDetail)]
+    public class FetchPersonDetailRequest : FetchDetailRequest
+    {
+    }
+}

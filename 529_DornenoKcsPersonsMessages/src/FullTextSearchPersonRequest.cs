@@ -1,0 +1,16 @@
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using System;
+
+namespace Dorneno.Kcs.Persons.Messages
+{
+    /// <summary>
+    /// Full-text search over persons. Its members come from FullTextSearchRequest.
+    /// </summary>
+    [Serializable]
+    [Schema(ClassType.Generated)]
+    [Domain(EntityFqdn.Document_Person, MessageActionType.FullTextSearch)]
+    public class FullTextSearchPersonRequest : FullTextSearchRequest
+    {
+    }
+}

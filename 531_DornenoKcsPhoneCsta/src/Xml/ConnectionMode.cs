@@ -1,0 +1,38 @@
+using System.Xml.Serialization;
+
+namespace Dorneno.Kcs.Phone.Csta.Xml
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed4")]
+    public enum ConnectionMode {
+        
+        /// <remarks/>
+        consultationConference,
+        
+        /// <remarks/>
+        consultationConferenceHold,
+        
+        /// <remarks/>
+        directedPickup,
+        
+        /// <remarks/>
+        join,
+        
+        /// <remarks/>
+        singleStepConference,
+        
+        /// <remarks/>
+        singleStepConferenceHold,
+        
+        /// <remarks/>
+        singleStepTransfer,
+        
+        /// <remarks/>
+        transfer,
+        
+        /// <remarks/>
+        direct,
+    }
+}

@@ -1,0 +1,47 @@
+using System.Xml.Serialization;
+
+namespace Dorneno.Kcs.Phone.Csta.Xml
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed4")]
+    public enum CurrentState {
+        
+        /// <remarks/>
+        formed,
+        
+        /// <remarks/>
+        dtmfDetected,
+        
+        /// <remarks/>
+        play,
+        
+        /// <remarks/>
+        playing,
+        
+        /// <remarks/>
+        ready,
+        
+        /// <remarks/>
+        record,
+        
+        /// <remarks/>
+        review,
+        
+        /// <remarks/>
+        speechDetected,
+        
+        /// <remarks/>
+        started,
+        
+        /// <remarks/>
+        stop,
+        
+        /// <remarks/>
+        suspendPlay,
+        
+        /// <remarks/>
+        suspendRecord,
+    }
+}

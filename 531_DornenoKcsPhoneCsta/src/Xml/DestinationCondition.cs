@@ -1,0 +1,20 @@
+using System.Xml.Serialization;
+
+namespace Dorneno.Kcs.Phone.Csta.Xml
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ecma-international.org/standards/ecma-323/csta/ed4")]
+    public enum DestinationCondition {
+        
+        /// <remarks/>
+        humanVoice,
+        
+        /// <remarks/>
+        answeringMachine,
+        
+        /// <remarks/>
+        facsimileMachine,
+    }
+}
