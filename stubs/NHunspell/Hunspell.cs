@@ -1,0 +1,32 @@
+// Stand-in for NHunspell, which is not served here: checks and suggests words with the served WeCantSpell.Hunspell.
+namespace NHunspell
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using WeCantSpell.Hunspell;
+
+    public class Hunspell : IDisposable
+    {
+        private readonly WordList _wordList;
+
+        public Hunspell(string affFile, string dictFile)
+        {
+            _wordList = WordList.CreateFromFiles(dictFile, affFile);
+        }
+
+        public bool Spell(string word)
+        {
+            return _wordList.Check(word);
+        }
+
+        public List<string> Suggest(string word)
+        {
+            return _wordList.Suggest(word).ToList();
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
