@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Web;
 using System.Xml;
-using Dorneno.Integrations.Base.Properties;
 using Dorneno.Integrations.DataLayer;
 using System.IO;
 using Dorneno.Integrations.Configuration.ConfigurationService;

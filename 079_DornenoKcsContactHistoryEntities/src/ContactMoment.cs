@@ -262,9 +262,9 @@ namespace Dorneno.Kcs.ContactHistory.Entities
                         contactMomentDto = new ContactHistoryDto();
                         contactMomentDto.ContactHistoryType = ContactHistoryType.ContactHistory;
                         break;
-                    case ContactHistoryType.Callback:    
+                    case ContactHistoryType.CallbackAttempt:    
                         contactMomentDto = new CallbackAttemptDto();
-                        contactMomentDto.ContactHistoryType = ContactHistoryType.Callback;
+                        contactMomentDto.ContactHistoryType = ContactHistoryType.CallbackAttempt;
                         // Only callback attempts get this resource text; the other two branches
                         // leave it unset.
                         contactMomentDto.StringRepresentationStaticText = global::Dorneno.Kcs.Core.Resources.Resources.ToString("CallbackAttemptDto_RepresentationStaticText");
@@ -375,9 +375,9 @@ namespace Dorneno.Kcs.ContactHistory.Entities
                 // back.
                 switch (contactMomentDto.ContactHistoryType)
                 {
-                    case ContactHistoryType.Callback:
+                    case ContactHistoryType.CallbackAttempt:
                         contactMoment = new CallbackAttempt();
-                        contactMoment.ContactHistoryType = ContactHistoryType.Callback;
+                        contactMoment.ContactHistoryType = ContactHistoryType.CallbackAttempt;
                         break;
                     case ContactHistoryType.ContactHistory:
                         contactMoment = new ContactHistory();

@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     [Serializable]
     public partial class CreateContactHistoryRequest : Message
     {
+        private ContactMomentDto contactHistoryDto;
+
         /// <summary>
         /// Parameterless constructor kept for serialization; ContactHistoryDto stays null until
         /// set.

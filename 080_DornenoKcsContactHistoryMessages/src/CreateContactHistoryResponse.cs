@@ -6,10 +6,14 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     [Serializable]
     public class CreateContactHistoryResponse : Message
     {
+        public ActionResult Result { get; set; }
+        public bool IsEditMode { get; set; }
+        public string CallId { get; set; }
+
         public CreateContactHistoryResponse() { }
 
         /// <summary>
-        /// Stores the outcome in the Result member of the Message base; the parameterless form
+        /// Stores the outcome in Result; the parameterless form
         /// leaves it unset.
         /// </summary>
         public CreateContactHistoryResponse(ActionResult result)

@@ -6,6 +6,8 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     [Serializable]
     public partial class DeleteContactHistoryRequest : Message
     {
+        private string contactHistoryId;
+
         public DeleteContactHistoryRequest() { }
 
         /// <summary>

@@ -8,6 +8,9 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     [Serializable]
     public class LinkAddressToContactHistoryRequest : Message
     {
+        public ContactMomentDto ContactHistoryDto { get; set; }
+        public AddressDto AddressDto { get; set; }
+
         public LinkAddressToContactHistoryRequest() { }
 
         /// <summary>

@@ -7,6 +7,9 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     [Serializable]
     public class LinkCaseToContactHistoryRequest : Message
     {
+        public ContactMomentDto ContactHistoryDto { get; set; }
+        public string CaseId { get; set; }
+
         public LinkCaseToContactHistoryRequest() { }
 
         /// <summary>

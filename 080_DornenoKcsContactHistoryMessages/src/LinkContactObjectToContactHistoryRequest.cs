@@ -8,6 +8,9 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     [Serializable]
     public partial class LinkContactObjectToContactHistoryRequest : Message
     {
+        private string contactHistoryId;
+        private List<ContactObjectDto> contactObjectDtoList;
+
         /// <summary>
         /// Starts with an empty list so callers can add items without a null check.
         /// </summary>

@@ -7,6 +7,9 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     [Serializable]
     public class LinkPersonToContactHistoryRequest : Message
     {
+        public ContactMomentDto ContactHistoryDto { get; set; }
+        public string PersonId { get; set; }
+
         public LinkPersonToContactHistoryRequest() { }
 
         /// <summary>

@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     [Serializable]
     public class SearchContactHistoryResponse : Message
     {
+        public List<ContactMomentDto> ContactHistoryDtoList { get; set; }
+
         public SearchContactHistoryResponse() { }
 
         /// <summary>

@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     [Serializable]
     public class SearchRelatedCallbackAttemptToEntityRequest : Message
     {
+        public string ContentType { get; set; }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="SearchRelatedCallbackAttemptToEntityRequest"/> class.
         /// </summary>
@@ -17,7 +19,7 @@ namespace Dorneno.Kcs.ContactHistory.Messages
         }
 
         /// <summary>
-        /// Both values go to members of the Message base; no extra state is kept here.
+        /// EntityId goes to the Message base, ContentType to this request.
         /// </summary>
         public SearchRelatedCallbackAttemptToEntityRequest(string entityId, string contentType)
         {

@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     [Serializable]
     public partial class UpdateContactHistoryRequest : Message
     {
+        private ContactMomentDto contactHistoryDto;
+
         public UpdateContactHistoryRequest() { }
 
         /// <summary>

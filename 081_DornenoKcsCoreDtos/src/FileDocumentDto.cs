@@ -67,7 +67,7 @@ namespace Dorneno.Kcs.Core.Dtos
         /// Gets or sets related entity FQDN
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Domain_Common_FileDocument;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.FileDocument;
 
         /// <summary>
         /// Aditional to define wether attachment actual uploaded or not

@@ -23,6 +23,6 @@ namespace Dorneno.Kcs.Core.Dtos
         /// <summary>
         /// The EntityFqdn.
         /// </summary>
-        public EntityFqdn EntityFqdn = EntityFqdn.Domain_Common_Privilege;
+        public EntityFqdn EntityFqdn = EntityFqdn.PrivilegeResult;
     }
 }

@@ -17,6 +17,19 @@ namespace Dorneno.Kcs.Core.Global
         Validation,
         ApplicationSettings,
         MasterPrivileges,
-        PrimaryEntity        
+        PrimaryEntity,
+        ClassArray,
+        Class,
+        DTO,
+        Data,
+        File,
+        Otl,
+        POJO,
+        References,
+        Response,
+        Table,
+        Physical,
+        ChContactMoment,
+        ChContactObject
     }
 }

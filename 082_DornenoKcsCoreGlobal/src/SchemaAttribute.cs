@@ -7,9 +7,9 @@ namespace Dorneno.Kcs.Core.Global
 	{
 		ClassType schemaOption;
 		public ClassType SchemaOption { get { return schemaOption; } }
-		public SchemaAttribute(ClassType schemaOption)
+		public SchemaAttribute(ClassType classType)
 		{
-			this.schemaOption = schemaOption;
+			this.schemaOption = classType;
 		}
 	}
 }

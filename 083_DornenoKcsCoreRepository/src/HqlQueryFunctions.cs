@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Core.Repository
         {
             string compareType = ":Start%FIELD%";
             string op = GetOperator(dateCriteria.CompareType.ToString());
-            if (dateCriteria.CompareType == DateCompareType.Between || dateCriteria.CompareType == DateCompareType.Is)
+            if (dateCriteria.CompareType == DateCompareType.Between || dateCriteria.CompareType == DateCompareType.EqualsTo)
             {
                 op = "Between";
                 compareType += " and :End%FIELD%";
@@ -146,16 +146,16 @@ namespace Dorneno.Kcs.Core.Repository
                     switch (dateCriteria.CompareType)
                     {
                         case DateCompareType.Between:
-                        case DateCompareType.Is:
+                        case DateCompareType.EqualsTo:
                             query.SetParameter("START" + fieldName, fromDate);
                             query.SetParameter("END" + fieldName, toDate);
                             break;
-                        case DateCompareType.Before:
-                        case DateCompareType.On:
+                        case DateCompareType.LessThan:
+                        case DateCompareType.GreaterThanEqualsTo:
                             query.SetParameter("START" + fieldName, fromDate);
                             break;
-                        case DateCompareType.After:
-                        case DateCompareType.OnOrBefore:
+                        case DateCompareType.GreaterThan:
+                        case DateCompareType.LessThanEqualsTo:
                             query.SetParameter("START" + fieldName, toDate);
                             break;
                     }

@@ -93,7 +93,7 @@ namespace Dorneno.Kcs.Core.Repository
 
                     _dummySqlQuery = settings["connection.driver_class"].ToUpperInvariant().Contains("ORACLE") ? "select 1 from dual" : "select 1";
 
-                    databaseType = settings["connection.driver_class"].ToUpperInvariant().Contains("ORACLE") ? DatabaseType.Oracle : DatabaseType.SQLite;
+                    databaseType = settings["connection.driver_class"].ToUpperInvariant().Contains("ORACLE") ? DatabaseType.Oracle : settings["connection.driver_class"].ToUpperInvariant().Contains("MYSQL") ? DatabaseType.MySql : DatabaseType.SqlServer;
 
                     //config the settings 
                     ConfigureNHibernate(tempSettings);

@@ -33,7 +33,7 @@ namespace Dorneno.Kcs.Databases.Native
             {
                 // Failures are only logged, so a partly run sequence can leave SettingValue1 in
                 // place.
-                Database.Logger = Logger.NativeDBLogger.NewNativeDBLogger;
+                Database.Logger = NativeDBLogger.NewNativeDBLogger;
                 Database.Logger.Exception(ex.Message, ex);
             }
         }

@@ -43,7 +43,7 @@ namespace Dorneno.Kcs.Databases.Native
                 Database.AddForeignKey("FK_AppSet_CategoryId", "ApplicationSettings",
                                        "ApplicationSettingsCategoryId",
                                        "ApplicationSettingsCategory",
-                                       "ApplicationSettingsCategoryId", ForeignKeyConstraint.NoAction));
+                                       "ApplicationSettingsCategoryId", Migrator.Framework.ForeignKeyConstraint.NoAction));
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Databases.Native
     {
         public override void Down()
         {
-            Database.Logger = Logger.NativeDBLogger.NewNativeDBLogger;
+            Database.Logger = NativeDBLogger.NewNativeDBLogger;
             Dorneno.Kcs.Databases.Logger.ScriptExecuter.Try(() =>
             {
                 Database.RemoveTable("CultureString");
@@ -22,7 +22,7 @@ namespace Dorneno.Kcs.Databases.Native
 
         public override void Up()
         {
-            Database.Logger = Logger.NativeDBLogger.NewNativeDBLogger;
+            Database.Logger = NativeDBLogger.NewNativeDBLogger;
             Dorneno.Kcs.Databases.Logger.ScriptExecuter.Try(() =>
             {
                 // LanguageId is limited to 20 characters and Description to 8500 characters.

@@ -38,7 +38,7 @@ namespace Dorneno.Kcs.Databases.Native
                 Database.AddForeignKey("FK_CCMA_MenuId", "CustomContextMenuAction",
                                        "CustomContextMenuContentId",
                                        "CustomContextMenuContent",
-                                       "CustomContextMenuContentId", ForeignKeyConstraint.NoAction));
+                                       "CustomContextMenuContentId", Migrator.Framework.ForeignKeyConstraint.NoAction));
         }
     }
 }

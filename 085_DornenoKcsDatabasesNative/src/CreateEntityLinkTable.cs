@@ -34,11 +34,11 @@ namespace Dorneno.Kcs.Databases.Native
 
             // NoAction means a referenced EntityLinkDetail row cannot be deleted while a link
             // still points to it.
-            ScriptExecuter.Try(() => Database.AddForeignKey("FK_EL_SourceId", "EntityLink", "SourceId", "EntityLinkDetail", "EntityLinkDetailId", ForeignKeyConstraint.NoAction));
+            ScriptExecuter.Try(() => Database.AddForeignKey("FK_EL_SourceId", "EntityLink", "SourceId", "EntityLinkDetail", "EntityLinkDetailId", Migrator.Framework.ForeignKeyConstraint.NoAction));
 
             // SourceId and TargetId both reference EntityLinkDetailId, so a link joins two detail
             // rows.
-            ScriptExecuter.Try(() => Database.AddForeignKey("FK_EL_TargetId", "EntityLink", "TargetId", "EntityLinkDetail", "EntityLinkDetailId", ForeignKeyConstraint.NoAction));
+            ScriptExecuter.Try(() => Database.AddForeignKey("FK_EL_TargetId", "EntityLink", "TargetId", "EntityLinkDetail", "EntityLinkDetailId", Migrator.Framework.ForeignKeyConstraint.NoAction));
 
         }
     }

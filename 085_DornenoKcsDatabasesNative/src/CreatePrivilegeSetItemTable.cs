@@ -49,18 +49,18 @@ namespace Dorneno.Kcs.Databases.Native
 
             ScriptExecuter.Try(delegate()
             {
-                Database.AddForeignKey("FK_PSI_PrivilegeId", "PrivilegeSetItem", "PrivilegeId", "Privilege", "PrivilegeId", ForeignKeyConstraint.NoAction);
+                Database.AddForeignKey("FK_PSI_PrivilegeId", "PrivilegeSetItem", "PrivilegeId", "Privilege", "PrivilegeId", Migrator.Framework.ForeignKeyConstraint.NoAction);
             });
 
             ScriptExecuter.Try(delegate()
             {
-                Database.AddForeignKey("FK_PSI_PrivilegeSetId", "PrivilegeSetItem", "PrivilegeSetId", "PrivilegeSet", "PrivilegeSetId", ForeignKeyConstraint.NoAction);
+                Database.AddForeignKey("FK_PSI_PrivilegeSetId", "PrivilegeSetItem", "PrivilegeSetId", "PrivilegeSet", "PrivilegeSetId", Migrator.Framework.ForeignKeyConstraint.NoAction);
             });
 
             ScriptExecuter.Try(delegate()
             {
                 // This needs an Entity table with an EntityId column to exist already.
-                Database.AddForeignKey("FK_PSI_EntityId", "PrivilegeSetItem", "EntityId", "Entity", "EntityId", ForeignKeyConstraint.NoAction);
+                Database.AddForeignKey("FK_PSI_EntityId", "PrivilegeSetItem", "EntityId", "Entity", "EntityId", Migrator.Framework.ForeignKeyConstraint.NoAction);
             });
 
         }

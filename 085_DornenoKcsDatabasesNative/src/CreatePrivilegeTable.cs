@@ -48,7 +48,7 @@ namespace Dorneno.Kcs.Databases.Native
             {
                 // The Entity table must already exist; with NoAction, deleting a referenced Entity
                 // row is refused.
-                Database.AddForeignKey("FK_Privilege_EntityId", "Privilege", "EntityId", "Entity", "EntityId", ForeignKeyConstraint.NoAction);
+                Database.AddForeignKey("FK_Privilege_EntityId", "Privilege", "EntityId", "Entity", "EntityId", Migrator.Framework.ForeignKeyConstraint.NoAction);
             });
 
         }

@@ -46,7 +46,7 @@ namespace Dorneno.Kcs.Databases.Native
                 "SessionId",
                 "Sessions",
                 "SessionId",
-                ForeignKeyConstraint.NoAction
+                Migrator.Framework.ForeignKeyConstraint.NoAction
             ));
         }
     }

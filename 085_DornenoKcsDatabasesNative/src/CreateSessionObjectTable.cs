@@ -48,7 +48,7 @@ namespace Dorneno.Kcs.Databases.Native
                 "SessionId",
                 "Sessions",
                 "SessionId",
-                ForeignKeyConstraint.NoAction
+                Migrator.Framework.ForeignKeyConstraint.NoAction
             ));
         }
     }

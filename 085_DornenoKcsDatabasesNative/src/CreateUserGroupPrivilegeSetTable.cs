@@ -42,7 +42,7 @@ namespace Dorneno.Kcs.Databases.Native
             {
                 // With NoAction, a PrivilegeSet cannot be deleted while any group still points to
                 // it.
-                Database.AddForeignKey("FK_UGPS_PrivilegeSetId", "UserGroupPrivilegeSet", "PrivilegeSetId", "PrivilegeSet", "PrivilegeSetId", ForeignKeyConstraint.NoAction);
+                Database.AddForeignKey("FK_UGPS_PrivilegeSetId", "UserGroupPrivilegeSet", "PrivilegeSetId", "PrivilegeSet", "PrivilegeSetId", Migrator.Framework.ForeignKeyConstraint.NoAction);
             });
         }
     }

@@ -44,13 +44,13 @@ namespace Dorneno.Kcs.Databases.Native
 
             ScriptExecuter.Try(delegate()
             {
-                Database.AddForeignKey("FK_UGP_PrivilegeId", "UserGroupPrivilege", "PrivilegeId", "Privilege", "PrivilegeId", ForeignKeyConstraint.NoAction);
+                Database.AddForeignKey("FK_UGP_PrivilegeId", "UserGroupPrivilege", "PrivilegeId", "Privilege", "PrivilegeId", Migrator.Framework.ForeignKeyConstraint.NoAction);
             });
 
             ScriptExecuter.Try(delegate()
             {
                 // The Entity table must already exist when this runs.
-                Database.AddForeignKey("FK_UGP_EntityId", "UserGroupPrivilege", "EntityId", "Entity", "EntityId", ForeignKeyConstraint.NoAction);
+                Database.AddForeignKey("FK_UGP_EntityId", "UserGroupPrivilege", "EntityId", "Entity", "EntityId", Migrator.Framework.ForeignKeyConstraint.NoAction);
             });
 
         }

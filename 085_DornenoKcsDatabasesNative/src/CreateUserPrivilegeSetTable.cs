@@ -42,7 +42,7 @@ namespace Dorneno.Kcs.Databases.Native
             {
                 // With NoAction, a PrivilegeSet cannot be deleted while any user still points to
                 // it.
-                Database.AddForeignKey("FK_UPS_PrivilegeSetId", "UserPrivilegeSet", "PrivilegeSetId", "PrivilegeSet", "PrivilegeSetId", ForeignKeyConstraint.NoAction);
+                Database.AddForeignKey("FK_UPS_PrivilegeSetId", "UserPrivilegeSet", "PrivilegeSetId", "PrivilegeSet", "PrivilegeSetId", Migrator.Framework.ForeignKeyConstraint.NoAction);
             });
         }
     }

@@ -52,7 +52,7 @@ namespace Dorneno.Kcs.Databases.Native
             {
                 // Needs Users to exist, which holds because migration ...18 runs before ...19;
                 // NoAction means deleting a user with settings fails.
-                Database.AddForeignKey("FK_UserSettings_UserId", "UserSettings", "UserId", "Users", "UserId", ForeignKeyConstraint.NoAction);
+                Database.AddForeignKey("FK_UserSettings_UserId", "UserSettings", "UserId", "Users", "UserId", Migrator.Framework.ForeignKeyConstraint.NoAction);
             });
 
             ScriptExecuter.Try(() =>

@@ -125,7 +125,7 @@ namespace Dorneno.Kcs.Databases.Native
 			{
 				// Errors are logged rather than rethrown, so the migration counts as applied even
 				// if the inserts failed.
-				Database.Logger = Logger.NativeDBLogger.NewNativeDBLogger;
+				Database.Logger = NativeDBLogger.NewNativeDBLogger;
 				Database.Logger.Exception(ex.Message, ex);
 			}
 		}

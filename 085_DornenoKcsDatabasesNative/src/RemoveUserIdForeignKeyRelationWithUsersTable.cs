@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.Databases.Native
 			ScriptExecuter.Try(() =>
 			{
 				// Down adds the key back; this fails if orphaned settings now exist.
-				Database.AddForeignKey("FK_UserSettings_UserId", "UserSettings", "UserId", "Users", "UserId", ForeignKeyConstraint.NoAction);
+				Database.AddForeignKey("FK_UserSettings_UserId", "UserSettings", "UserId", "Users", "UserId", Migrator.Framework.ForeignKeyConstraint.NoAction);
 			});
 		}
 

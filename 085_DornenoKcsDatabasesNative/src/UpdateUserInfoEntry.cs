@@ -43,7 +43,7 @@ namespace Dorneno.Kcs.Databases.Native
 			catch (Exception ex)
 			{
 				// Failures are only logged, so the migration version is still recorded.
-				Database.Logger = Logger.NativeDBLogger.NewNativeDBLogger;
+				Database.Logger = NativeDBLogger.NewNativeDBLogger;
 				Database.Logger.Exception(ex.Message, ex);
 			}
 		}

@@ -1,5 +1,4 @@
 using Dorneno.Integrations.Configuration.Extension;
-using NServiceBus;
 
 namespace Dorneno.Integrations.Configuration.Extension
 {

@@ -1,10 +1,10 @@
 using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using Dorneno.Prinolor.Core.Global;
-using Dorneno.Prinolor.Core.Dtos;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Dtos;
 
-namespace Dorneno.Prinolor.Files.Dtos
+namespace Dorneno.Kcs.Files.Dtos
 {
     [Serializable]
 
@@ -31,7 +31,7 @@ namespace Dorneno.Prinolor.Files.Dtos
         /// member changes the JSON. Each new instance defaults to the file entity.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.ALFINEntities_Alfin_File;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.File;
     }
 
     /// <summary>
@@ -42,6 +42,10 @@ namespace Dorneno.Prinolor.Files.Dtos
     {
         UPLOAD,
         LINK,
-        BOTH
+        BOTH,
+        NotDefined,
+        FromDisk,
+        Upload = UPLOAD,
+        Link = LINK
     }
 }

@@ -1,4 +1,4 @@
-namespace Dorneno.Prinolor.Files.Dtos
+namespace Dorneno.Kcs.Files.Dtos
 {
     /// <summary>
     /// Values serialize as numbers; append new members only.
@@ -11,6 +11,12 @@ namespace Dorneno.Prinolor.Files.Dtos
 
         PATHNOTCONFIGURE,
 
-        FAILEDTOFETCH
+        FAILEDTOFETCH,
+
+        Success = SUCCESS,
+
+        AppSettingEmptyException = PATHNOTCONFIGURE,
+
+        SharedPathNotFound = FAILEDTOFETCH
     }
 }

@@ -32,7 +32,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
         /// <summary>
         /// FQDN of related BaseDto
         /// </summary>
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Configuration_ApplicationSettingCategory;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.ApplicationCategory;
 
     }
 }

@@ -75,6 +75,6 @@ namespace Dorneno.Kcs.Configuration.Dtos
         /// <summary>
         /// RelatedEntityFqdn
         /// </summary>
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Configuration_ApplicationSetting;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.ApplicationSetting;
     }
 }

@@ -31,6 +31,6 @@ namespace Dorneno.Kcs.Configuration.Dtos
         /// <summary>
         /// FQDN of related BaseDto
         /// </summary>
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Configuration_ConfigurationContainer;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.ConfigurationContainer;
     }
 }

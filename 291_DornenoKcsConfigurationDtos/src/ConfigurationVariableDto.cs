@@ -85,7 +85,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
         /// <summary>
         /// FQDN of related BaseDto
         /// </summary>
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Configuration_ConfigurationVariable;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.ConfigurationVariable;
 
     }
 }

@@ -56,7 +56,7 @@ namespace Dorneno.Kcs.Persons.Dtos
         /// input leaves it out.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Zaak;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Person;
 
         public NationalityDto Nationality;
 

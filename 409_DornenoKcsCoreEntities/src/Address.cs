@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Core.Entities
     /// Domain address with a nested Country. Every string field starts as an empty string, so a new
     /// instance has no null text.
     /// </summary>
-    [Schema(ClassType.PROCESSOR)]
+    [Schema(ClassType.Entity)]
     public class Address : BaseEntity
     {
         #region Fields

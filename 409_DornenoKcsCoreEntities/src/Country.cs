@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Core.Entities
     /// <summary>
     /// Country reference data with a numeric code, an ISO code and a validity window.
     /// </summary>
-    [Schema(ClassType.PROCESSOR)]
+    [Schema(ClassType.Entity)]
     public class Country : BaseEntity
     {
         #region Fields

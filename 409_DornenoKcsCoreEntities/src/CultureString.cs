@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Core.Entities
     /// A translated text, identified by a string id and a language id. It does not derive from
     /// BaseEntity, so it has no Id, Disabled or change date.
     /// </summary>
-    [Schema(ClassType.PROCESSOR)]
+    [Schema(ClassType.Entity)]
     public class CultureString
     {
         #region Fields

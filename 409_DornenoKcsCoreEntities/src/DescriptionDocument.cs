@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Core.Entities
     /// A document description linked to another record through EntityId. Title, description and
     /// download ticket are plain strings that are copied as is.
     /// </summary>
-    [Schema(ClassType.PROCESSOR)]
+    [Schema(ClassType.Entity)]
     public class DescriptionDocument : BaseEntity
     {
         #region Fields

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Core.Entities
     /// <summary>
     /// An electronic form reference with an object id, URL, level and a flag for prefilling.
     /// </summary>
-    [Schema(ClassType.PROCESSOR)]
+    [Schema(ClassType.Entity)]
     public class EForm : BaseEntity
     {
         #region Fields

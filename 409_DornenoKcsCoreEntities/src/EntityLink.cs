@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Core.Entities
     /// <summary>
     /// A link between a source object and a target object, each described by an EntityLinkDetail.
     /// </summary>
-    [Schema(ClassType.PROCESSOR)]
+    [Schema(ClassType.Entity)]
     public class EntityLink : BaseEntity
     {
         #region Fields

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Core.Entities
     /// One end of an EntityLink, made of the object id, source, content type, raw data and a flag
     /// for importance.
     /// </summary>
-    [Schema(ClassType.PROCESSOR)]
+    [Schema(ClassType.Entity)]
     public class EntityLinkDetail : BaseEntity
     {
         #region Fields

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Core.Entities
     /// A lock on one entity. It holds the entity id and type, who took the lock and when. It does
     /// not derive from BaseEntity and declares its own Id.
     /// </summary>
-    [Schema(ClassType.PROCESSOR)]
+    [Schema(ClassType.Entity)]
     public class EntityLock
     {
         #region Properties

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Core.Entities
 	/// <summary>
 	/// This class defines a Location type.
 	/// </summary>
-	[Schema(ClassType.Abstract)]
+	[Schema(ClassType.Entity)]
 	public class LocationType : BaseEntity
 	{
 		#region Public Properties

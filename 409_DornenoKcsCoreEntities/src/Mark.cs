@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Core.Entities
 	/// <summary>
 	/// This class defines a Mark 
 	/// </summary>
-	[Schema(ClassType.Abstract)]
+	[Schema(ClassType.Entity)]
 	public class Mark
 	{
 		#region Public Properties

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Core.Entities
     /// <summary>
     /// This class defines a Message.
     /// </summary>
-    [Schema(ClassType.Abstract)]
+    [Schema(ClassType.Entity)]
     public class MessageLog : BaseEntity
     {      
         #region Public Properties

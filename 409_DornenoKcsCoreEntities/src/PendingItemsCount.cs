@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Core.Entities
     /// <summary>
     /// This class defines a Pending Items Count
     /// </summary>
-    [Schema(ClassType.Abstract)]
+    [Schema(ClassType.Entity)]
     public class PendingItemsCount : BaseEntity
     {
         #region Public Properties

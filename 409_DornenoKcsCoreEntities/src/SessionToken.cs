@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Core.Entities
 	/// <summary>
 	/// Pending session tokens
 	/// </summary>
-	[Schema(ClassType.Abstract)]
+	[Schema(ClassType.Entity)]
 	public class ExternalSessionToken : BaseEntity
 	{
 		/// <summary>
@@ -39,7 +39,7 @@ namespace Dorneno.Kcs.Core.Entities
 	/// <summary>
 	/// This class defines a session token.
 	/// </summary>
-	[Schema(ClassType.Abstract)]
+	[Schema(ClassType.Entity)]
 	public class SessionToken : BaseEntity
 	{
 		/// <summary>

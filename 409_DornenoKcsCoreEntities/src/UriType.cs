@@ -59,12 +59,12 @@ namespace Dorneno.Kcs.Core.Entities
 		/// Retrieve an instance of the mapped class from a IDataReader.  Implementors
 		/// should handle possibility of null values.
 		/// </summary>
-		public object NullSafeGet(IDataReader rs, string[] names, object owner)
+		public object NullSafeGet(System.Data.Common.DbDataReader rs, string[] names, NHibernate.Engine.ISessionImplementor session, object owner)
 		{
 			// With no column names the string stays empty, so the result is null.
 			string uriString = string.Empty;
 			if (names != null && names.Length > 0)
-				uriString = (string)NHibernateUtil.String.NullSafeGet(rs, names[0]);
+				uriString = (string)NHibernateUtil.String.NullSafeGet(rs, names[0], session);
 			// A null or empty column value reads back as a null Uri.
 			if (string.IsNullOrEmpty(uriString))
 			{
@@ -86,15 +86,15 @@ namespace Dorneno.Kcs.Core.Entities
 		/// <summary>
 		/// Write an instance of the mapped class to a IDbCommand, handling null values.
 		/// </summary>
-		public void NullSafeSet(IDbCommand cmd, object value, int index)
+		public void NullSafeSet(System.Data.Common.DbCommand cmd, object value, int index, NHibernate.Engine.ISessionImplementor session)
 		{
 			// A null Uri is written as a database null.
 			if (value == null)
-				NHibernateUtil.String.NullSafeSet(cmd, null, index);
+				NHibernateUtil.String.NullSafeSet(cmd, null, index, session);
 			else
 			{
 				value = value.ToString();
-				NHibernateUtil.String.NullSafeSet(cmd, value, index);
+				NHibernateUtil.String.NullSafeSet(cmd, value, index, session);
 			}
 		}
 

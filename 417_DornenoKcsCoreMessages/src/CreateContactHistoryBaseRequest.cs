@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Core.Messages
     /// Message based class CreateContactHistoryBaseRequest
     /// </summary>
     [Serializable]
-    [Schema(ClassType.MessageClass)]
+    [Schema(ClassType.Message)]
     public class CreateContactHistoryBaseRequest : Message
     {
         public string ContactType { get; set; }

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Core.Messages
     /// Message based class ReportExceptionRequest
     /// </summary>
     [Serializable]
-    [Schema(ClassType.MessageClass)]
+    [Schema(ClassType.Message)]
     public class ReportExceptionRequest : Message
     {
         /// <summary>

@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Core.Messages
     /// Message based class SendEmailBaseRequest
     /// </summary>
     [Serializable]
-    [Schema(ClassType.MessageClass)]
+    [Schema(ClassType.Message)]
     [NoAuthenticationRequired]
     [NoTransaction]
     public class SendEmailBaseRequest : Message

@@ -15,5 +15,15 @@ namespace Dorneno.Integrations.Base.Dtos
         public string ServerCertificateThumbprint { get; set; }
 
         public string JOINEnvironment { get; set; }
+
+        /// <summary>
+        /// A JOIN vendor can only be reached with its endpoint and both certificate thumbprints.
+        /// </summary>
+        public bool IsConfigured()
+        {
+            return !string.IsNullOrWhiteSpace(SubscriberEndPoint)
+                && !string.IsNullOrWhiteSpace(ClientCertificateThumbprint)
+                && !string.IsNullOrWhiteSpace(ServerCertificateThumbprint);
+        }
     }
 }

@@ -37,6 +37,10 @@ namespace Dorneno.Integrations.Base.Dtos
         public bool UseMarkAsCaseId { get; set; }
 
         public string HandoverCaseUrl { get; set; }
+
+        public bool SkipDocumentNotifications { get; set; }
+
+        public bool SendDeleteNotifications { get; set; }
     }
 
     /// <summary>

@@ -28,7 +28,7 @@ namespace Dorneno.Kcs.Databases.Cdr
       Database.Logger = CdrDBLogger.NewCdrDBLogger as ILogger;
 
       ScriptExecuter.Try(() => Database.AddColumn("Person", "PersonNationalityId", DbType.String, 32, ColumnProperty.Null));      
-      ScriptExecuter.Try(() => Database.AddForeignKey("FK_Person_PersonNationalityId", "Person", "PersonNationalityId", "PersonNationality", "PersonNationalityId", ForeignKeyConstraint.NoAction));
+      ScriptExecuter.Try(() => Database.AddForeignKey("FK_Person_PersonNationalityId", "Person", "PersonNationalityId", "PersonNationality", "PersonNationalityId", Migrator.Framework.ForeignKeyConstraint.NoAction));
     }
   }
 }

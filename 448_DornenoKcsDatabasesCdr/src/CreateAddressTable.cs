@@ -37,7 +37,7 @@ namespace Dorneno.Kcs.Databases.Cdr
             );
             ScriptExecuter.Try(() => Database.AddPrimaryKey("PK_Address", "Address", "AddressId"));
             // With NoAction, a Country row cannot be deleted while any address still refers to it.
-            ScriptExecuter.Try(() => Database.AddForeignKey("FK_Address_CountryId", "Address", "CountryId", "Country", "CountryId", ForeignKeyConstraint.NoAction));
+            ScriptExecuter.Try(() => Database.AddForeignKey("FK_Address_CountryId", "Address", "CountryId", "Country", "CountryId", Migrator.Framework.ForeignKeyConstraint.NoAction));
         }
     }
 }

@@ -35,7 +35,7 @@ namespace Dorneno.Kcs.Databases.Cdr
             ScriptExecuter.Try(() => Database.AddPrimaryKey("PK_ContactMoment", "ContactMoment", "ContactMomentId"));
             // NoAction means a ContactHandler row cannot be deleted while ContactMoment rows still
             // point at it.
-            ScriptExecuter.Try(() => Database.AddForeignKey("FK_ConMom_ContactHandlerId", "ContactMoment", "ContactHandlerId", "ContactHandler", "ContactHandlerId", ForeignKeyConstraint.NoAction));
+            ScriptExecuter.Try(() => Database.AddForeignKey("FK_ConMom_ContactHandlerId", "ContactMoment", "ContactHandlerId", "ContactHandler", "ContactHandlerId", Migrator.Framework.ForeignKeyConstraint.NoAction));
         }
     }
 }

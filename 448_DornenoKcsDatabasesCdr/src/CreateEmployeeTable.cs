@@ -38,7 +38,7 @@ namespace Dorneno.Kcs.Databases.Cdr
             // Department must already exist, which holds because its migration has a lower
             // version. NoAction means a department that employees still reference cannot be
             // deleted.
-            ScriptExecuter.Try(delegate { Database.AddForeignKey("FK_Employee_DepartmentId", "Employee", "DepartmentId", "Department", "DepartmentId", ForeignKeyConstraint.NoAction); });
+            ScriptExecuter.Try(delegate { Database.AddForeignKey("FK_Employee_DepartmentId", "Employee", "DepartmentId", "Department", "DepartmentId", Migrator.Framework.ForeignKeyConstraint.NoAction); });
         }
     }
 }

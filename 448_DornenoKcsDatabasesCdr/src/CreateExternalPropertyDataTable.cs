@@ -36,7 +36,7 @@ namespace Dorneno.Kcs.Databases.Cdr
             ScriptExecuter.Try(delegate { Database.AddPrimaryKey("PK_ExternalPropertyId", "ExternalPropertyData", new[] { "ExternalPropertyId" }); });
             // ExternalEntityData must already exist; its migration has a lower version. NoAction
             // blocks deleting an entity that still has properties.
-            ScriptExecuter.Try(delegate { Database.AddForeignKey("FK_ExPtData_ExternalEntityId", "ExternalPropertyData", "ExternalEntityId", "ExternalEntityData", "ExternalEntityId", ForeignKeyConstraint.NoAction); });
+            ScriptExecuter.Try(delegate { Database.AddForeignKey("FK_ExPtData_ExternalEntityId", "ExternalPropertyData", "ExternalEntityId", "ExternalEntityData", "ExternalEntityId", Migrator.Framework.ForeignKeyConstraint.NoAction); });
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Dorneno.Kcs.Databases.Cdr
         new Column("FirstName", DbType.String, ColumnProperty.Null)
         ));
 
-      ScriptExecuter.Try(() => Database.AddForeignKey("FK_FN_PANameId", "PersonFirstNames", "PersonAddressableNameId", "PersonAddressableName", "PersonAddressableNameId", ForeignKeyConstraint.NoAction));
+      ScriptExecuter.Try(() => Database.AddForeignKey("FK_FN_PANameId", "PersonFirstNames", "PersonAddressableNameId", "PersonAddressableName", "PersonAddressableNameId", Migrator.Framework.ForeignKeyConstraint.NoAction));
     }
   }
 }

@@ -36,13 +36,13 @@ namespace Dorneno.Kcs.Databases.Cdr
       // unique PersonAddressId.
       ScriptExecuter.Try(() => Database.AddPrimaryKey("PK_PersonAddress", "PersonAddress", "PersonAddressId"));
 
-      ScriptExecuter.Try(() => Database.AddForeignKey("FK_PA_PersonId", "PersonAddress", "PersonId", "Person", "PersonId", ForeignKeyConstraint.NoAction));
+      ScriptExecuter.Try(() => Database.AddForeignKey("FK_PA_PersonId", "PersonAddress", "PersonId", "Person", "PersonId", Migrator.Framework.ForeignKeyConstraint.NoAction));
 
-      ScriptExecuter.Try(() => Database.AddForeignKey("FK_PA_AddressId", "PersonAddress", "AddressId", "Address", "AddressId", ForeignKeyConstraint.NoAction));
+      ScriptExecuter.Try(() => Database.AddForeignKey("FK_PA_AddressId", "PersonAddress", "AddressId", "Address", "AddressId", Migrator.Framework.ForeignKeyConstraint.NoAction));
 
       // LocationTypeId is nullable, so a row may have no location type. The LocationType table
       // must exist before this step runs.
-      ScriptExecuter.Try(() => Database.AddForeignKey("FK_PA_LocationTypeId", "PersonAddress", "LocationTypeId", "LocationType", "LocationTypeId", ForeignKeyConstraint.NoAction));
+      ScriptExecuter.Try(() => Database.AddForeignKey("FK_PA_LocationTypeId", "PersonAddress", "LocationTypeId", "LocationType", "LocationTypeId", Migrator.Framework.ForeignKeyConstraint.NoAction));
 
     }
   }

@@ -37,7 +37,7 @@ namespace Dorneno.Kcs.Databases.Cdr
 
       // The PersonAddressableName table must already exist, or this foreign key step fails and
       // ScriptExecuter.Try absorbs the failure.
-      ScriptExecuter.Try(() => Database.AddForeignKey("FK_PD_PANameId", "PersonDetails", "PersonAddressableNameId", "PersonAddressableName", "PersonAddressableNameId", ForeignKeyConstraint.NoAction));
+      ScriptExecuter.Try(() => Database.AddForeignKey("FK_PD_PANameId", "PersonDetails", "PersonAddressableNameId", "PersonAddressableName", "PersonAddressableNameId", Migrator.Framework.ForeignKeyConstraint.NoAction));
     }
   }
 }

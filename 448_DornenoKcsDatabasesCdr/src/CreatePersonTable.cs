@@ -33,7 +33,7 @@ namespace Dorneno.Kcs.Databases.Cdr
 
       // The primary key must exist before PersonAddress can reference PersonId.
       ScriptExecuter.Try(() => Database.AddPrimaryKey("PK_Person", "Person", "PersonId"));    
-      ScriptExecuter.Try(() => Database.AddForeignKey("FK_Person_PersonDetailsId", "Person", "PersonDetailsId", "PersonDetails", "PersonDetailsId", ForeignKeyConstraint.NoAction));
+      ScriptExecuter.Try(() => Database.AddForeignKey("FK_Person_PersonDetailsId", "Person", "PersonDetailsId", "PersonDetails", "PersonDetailsId", Migrator.Framework.ForeignKeyConstraint.NoAction));
     }
   }
 }

@@ -29,7 +29,7 @@ namespace Dorneno.Kcs.Databases.Cdr
                 // the same connection.
                 using (IDataReader dreader = Database.Select("*", "Task"))
                 {
-                    dsTask = (DataSet)InsertTaskHandlerEntriesFromTaskHistory.DataReaderToDataSet(dreader);
+                    dsTask = (DataSet)UpdateNotificationEntries.DataReaderToDataSet(dreader);
                 }
                 int index = 1;
                 // Nothing is started and no transaction is opened when the Task table is empty.

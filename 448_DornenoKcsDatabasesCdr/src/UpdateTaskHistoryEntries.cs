@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.Databases.Cdr
             {                    
                 dreader = Database.Select("*", "Task");
                 string where;
-                DataSet dsTask = InsertTaskHandlerEntriesFromTaskHistory.DataReaderToDataSet(dreader);
+                DataSet dsTask = UpdateNotificationEntries.DataReaderToDataSet(dreader);
                 if (dreader != null)
                 {
                     // The reader must be closed before the updates, because they run on the same
@@ -46,7 +46,7 @@ namespace Dorneno.Kcs.Databases.Cdr
                 }
                 //Updating the TaskHistory entries ReOpen Histories for Already ReOpen Happened Task
                 dreader = Database.Select("*", "TaskHistory", "Status=4");
-                dsTask = InsertTaskHandlerEntriesFromTaskHistory.DataReaderToDataSet(dreader);
+                dsTask = UpdateNotificationEntries.DataReaderToDataSet(dreader);
                 if (dreader != null)
                 {
                     dreader.Close();

@@ -193,22 +193,22 @@ namespace Dorneno.Kcs.Core.Exceptions
 					switch (exceptionIdPrefix.Length >= 2 ? exceptionIdPrefix.Substring(0, 2) : "")
 					{
 						case "BE":
-							businessExceptionDto.ExceptionType = Exceptions.ExceptionType.BusinessException;
+							businessExceptionDto.ExceptionType = Dtos.ExceptionType.Error;
 							break;
 						case "VE":
-							businessExceptionDto.ExceptionType = Exceptions.ExceptionType.ValidationException;
+							businessExceptionDto.ExceptionType = Dtos.ExceptionType.ValidationError;
 							break;
 						case "IN":
-							businessExceptionDto.ExceptionType = Exceptions.ExceptionType.InfoMessage;
+							businessExceptionDto.ExceptionType = Dtos.ExceptionType.Notice;
 							break;
 						case "WA":
-							businessExceptionDto.ExceptionType = Exceptions.ExceptionType.Warning;
+							businessExceptionDto.ExceptionType = Dtos.ExceptionType.Warning;
 							break;
 						case "CE":
-							businessExceptionDto.ExceptionType = Exceptions.ExceptionType.CriticalException;
+							businessExceptionDto.ExceptionType = Dtos.ExceptionType.CriticalError;
 							break;
 						case "HC":
-							businessExceptionDto.ExceptionType = Exceptions.ExceptionType.HealthCheck;
+							businessExceptionDto.ExceptionType = Dtos.ExceptionType.HealthCheck;
 							break;
 						default:
 							break;
@@ -216,7 +216,7 @@ namespace Dorneno.Kcs.Core.Exceptions
 				}
 				else
 				{
-					businessExceptionDto.ExceptionType = businessException.ExceptionType;
+					businessExceptionDto.ExceptionType = (Dtos.ExceptionType)businessException.ExceptionType;
 				}
 			}
 

@@ -40,7 +40,7 @@ namespace Dorneno.Kcs.Databases.Cache
                         "ManagerId",
                         "Manager",
                         "ManagerId",
-                        ForeignKeyConstraint.NoAction);
+                        Migrator.Framework.ForeignKeyConstraint.NoAction);
                   });
         }
     }

@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Databases.Cache
                     "DepartmentId",
                     "Department",
                     "DepartmentId",
-                    ForeignKeyConstraint.NoAction);
+                    Migrator.Framework.ForeignKeyConstraint.NoAction);
             }));
         }
 

@@ -123,7 +123,7 @@ namespace Dorneno.Certificates.Client.Endpoints
         /// <param name="name">The name of the certificate.</param>
         /// <param name="version">The version number to return, or <c>null</c> if the latest version should be returned.</param>
         /// <param name="cancellationToken">A token to cancel the operation.</param>
-        public async Task<CertificateDetails?> GetAsync(string name, int? version, CancellationToken cancellationToken)
+        public async Task<CertificateDetails?> GetAsync(string name, int? version, CancellationToken cancellationToken = default)
         {
             // A null version maps to the literal segment "current", so a version of 3 gives
             // "certificates/name/3" and null gives "certificates/name/current".
@@ -201,7 +201,7 @@ namespace Dorneno.Certificates.Client.Endpoints
         /// </summary>
         /// <param name="thumbprint">The thumbprint of the certificate.</param>
         /// <param name="cancellationToken">A token to cancel the operation.</param>
-        public async Task<CertificateDetails?> GetAsync(string thumbprint, CancellationToken cancellationToken)
+        public async Task<CertificateDetails?> GetAsync(string thumbprint, CancellationToken cancellationToken = default)
         {
             // This overload uses a thumbprint as the single path segment, where the name overloads
             // add a version segment after it.
@@ -234,7 +234,7 @@ namespace Dorneno.Certificates.Client.Endpoints
         /// Looks up by thumbprint and streams the PKCS#12 export, including the private key, into
         /// the caller's stream.
         /// </summary>
-        public async Task ExportPfxAsync(string thumbprint, Stream destination, CancellationToken cancellationToken)
+        public async Task ExportPfxAsync(string thumbprint, Stream destination, CancellationToken cancellationToken = default)
         {
             var result = await _client.GetAsync($"certificates/{Uri.EscapeDataString(thumbprint)}/pfx", PfxContentType, cancellationToken).ConfigureAwait(false);
             await result.ExpectAsync(destination, HttpStatusCode.OK, cancellationToken).ConfigureAwait(false);
@@ -252,7 +252,7 @@ namespace Dorneno.Certificates.Client.Endpoints
         /// <summary>
         /// Looks up the password by thumbprint; a 404 yields null.
         /// </summary>
-        public async Task<PrivateKeyDetails?> GetPasswordAsync(string thumbprint, CancellationToken cancellationToken)
+        public async Task<PrivateKeyDetails?> GetPasswordAsync(string thumbprint, CancellationToken cancellationToken = default)
         {
             var result = await _client.GetAsync($"certificates/{Uri.EscapeDataString(thumbprint)}/password", cancellationToken).ConfigureAwait(false);
             return await result.ExpectAsync<PrivateKeyDetails>(HttpStatusCode.OK, NotFoundBehavior.ReturnDefault);

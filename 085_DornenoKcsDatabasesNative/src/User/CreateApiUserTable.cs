@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Databases.Native.User
     {
         public override void Down()
         {
-            Database.Logger = Dorneno.Kcs.Databases.Logger.NativeDBLogger.NewNativeDBLogger;
+            Database.Logger = NativeDBLogger.NewNativeDBLogger;
             Dorneno.Kcs.Databases.Logger.ScriptExecuter.Try(() =>
             {
                 Database.RemoveTable("ApiUsers");
@@ -21,7 +21,7 @@ namespace Dorneno.Kcs.Databases.Native.User
 
         public override void Up()
         {
-            Database.Logger = Dorneno.Kcs.Databases.Logger.NativeDBLogger.NewNativeDBLogger;
+            Database.Logger = NativeDBLogger.NewNativeDBLogger;
 
             Dorneno.Kcs.Databases.Logger.ScriptExecuter.Try(() =>
             {

@@ -1,4 +1,3 @@
-using Dorneno.Certificates.Client.Core;
 using log4net;
 using Microsoft.IdentityModel.Tokens;
 using System.IdentityModel.Selectors;

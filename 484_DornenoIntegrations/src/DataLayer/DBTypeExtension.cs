@@ -14,7 +14,7 @@ namespace Dorneno.Integrations.DataLayer
         /// Any non-empty string without "initial catalog" is taken as SQLite, even a SQL Server
         /// string that names its database with "Database=".
         /// </summary>
-        public static DBType GetDbType(string connectionString)
+        public static DBType GetDbType(this string connectionString)
         {
             if (string.IsNullOrEmpty(connectionString))
             {

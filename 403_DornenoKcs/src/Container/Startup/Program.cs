@@ -21,7 +21,18 @@ namespace Dorneno.Kcs.Container.Startup
     {
         private static ILog _logger = log4net.LogManager.GetLogger(typeof(Program));
 
-        private const string ALDEVIK_COMPONENT_PATH = "C:\\JOINKLANTCONTACT\\Components";
+        /// <summary>
+        /// The Components folder under ALDEVIK_Folder, as the startup tool finds it; without that
+        /// setting, the install folder's.
+        /// </summary>
+        private static string ALDEVIK_COMPONENT_PATH
+        {
+            get
+            {
+                string aldevikFolder = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_Folder");
+                return string.IsNullOrEmpty(aldevikFolder) ? "C:\\JOINKLANTCONTACT\\Components" : Path.Combine(aldevikFolder, "Components");
+            }
+        }
 
         static void Main(string[] args)
         {

@@ -435,13 +435,13 @@ namespace Dorneno.Integrations.DataLayer.SQLite
                 foreach (DataRow row in systemTable.Rows)
                 {
                     // Each listed column must exist in SystemConfig, or the row indexer throws. An
-                    // OrganizationType of "Web", in any case, maps to Inbox; every other value,
-                    // including an empty one, maps to Outbox.
+                    // OrganizationType of "Web", in any case, maps to Web; every other value,
+                    // including an empty one, maps to BackOffice.
                     var system = new Vendor()
                     {
                         Application = row["Application"].ToString(),
                         Organization = row["Organization"].ToString(),
-                        OrganizationType = string.Compare(row["OrganizationType"].ToString(), SQLiteUtility.WEB, StringComparison.OrdinalIgnoreCase) == 0 ? OrganizationType.Inbox : OrganizationType.Outbox,
+                        OrganizationType = string.Compare(row["OrganizationType"].ToString(), SQLiteUtility.WEB, StringComparison.OrdinalIgnoreCase) == 0 ? OrganizationType.Web : OrganizationType.BackOffice,
                         StUFVersion = row["StUFVersion"].ToString(),
                         Async = ToBoolean(row["SendAsyncNotification"].ToString()),
                         CertificateLocation = row["CertificateLocation"].ToString(),

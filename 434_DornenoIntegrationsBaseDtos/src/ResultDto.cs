@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Dorneno.Integrations.Base.Dtos
+{
+    [Serializable]
+    [DataContract]
+    public class ResultDto : BaseDto
+    {
+        [DataMember]
+        public string Code { get; set; }
+
+        [DataMember]
+        public string Description { get; set; }
+
+        [DataMember]
+        public string Explanation { get; set; }
+    }
+}

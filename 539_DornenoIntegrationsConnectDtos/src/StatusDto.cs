@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Dorneno.Integrations.Connect.Dtos
+{
+    [Serializable]
+    [DataContract]
+    public class StatusDto : BaseDto
+    {
+        [DataMember]
+        public string Code { get; set; }
+
+        [DataMember]
+        public string Description { get; set; }
+
+        [DataMember]
+        public string Explanation { get; set; }
+
+        [DataMember]
+        public int SequenceNumber { get; set; }
+
+        [DataMember]
+        public bool LastStatus { get; set; }
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Reflection;
+using System.Threading;
+using Dorneno.Kcs.Container.Startup;
+using Xunit;
+
+namespace Kcs.Container.Tests
+{
+    public class ContainerTests
+    {
+        private static readonly Type Program = typeof(ApiSelfHost).Assembly.GetType("Dorneno.Kcs.Container.Startup.Program", true);
+
+        static ContainerTests()
+        {
+            // The container's settings, in plain text, for the MariaDB on this machine.
+            Environment.SetEnvironmentVariable("ALDEVIK_EnvironmentType", "container");
+            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseType", "MYS");
+            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseServer", "127.0.0.1");
+            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNative", "information_schema");
+            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNativeUser", "kcs");
+            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNativePassword", "kcs");
+        }
+
+        private static object Invoke(string method, params object[] args)
+        {
+            return Program.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+        }
+
+        [Fact]
+        public void StartsTheAreasComponentFromTheComponentsFolderAndRestartsItWhenKilled()
+        {
+            using (var components = new Components())
+            {
+                Environment.SetEnvironmentVariable("ALDEVIK_Folder", components.Folder);
+                try
+                {
+                    var deployments = (List<string>)Invoke("GetDeployments", "chat");
+                    Assert.Equal(new[] { Components.Name }, deployments);
+
+                    Invoke("CheckDeploymentAreRunning", deployments);
+                    var first = components.WaitForRunning(1, TimeSpan.FromSeconds(10)).Single();
+
+                    // A component that runs is not started again.
+                    Invoke("CheckDeploymentAreRunning", deployments);
+                    Assert.Equal(first.Id, components.Running().Single().Id);
+
+                    first.Kill();
+                    first.WaitForExit(5000);
+                    Invoke("CheckDeploymentAreRunning", deployments);
+                    var second = components.WaitForRunning(1, TimeSpan.FromSeconds(10)).Single();
+                    Assert.NotEqual(first.Id, second.Id);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("ALDEVIK_Folder", null);
+                }
+            }
+        }
+
+        [Fact]
+        public void WithoutLicensedDeploymentsAnAreaGetsOnlyItsFixedComponents()
+        {
+            Environment.SetEnvironmentVariable("ALDEVIK_Deployments", null);
+
+            var deployments = (List<string>)Invoke("GetDeployments", "CONTACTHISTORY");
+
+            Assert.Equal(new[] { "Dorneno.Kcs.ContactHistory.Coordinator", "Dorneno.Kcs.ContactHistory.Cdr" }, deployments);
+        }
+
+        [Fact]
+        public void HealthEndpointsAnswerOnLoopback()
+        {
+            var host = new Thread(ApiSelfHost.Start) { IsBackground = true };
+            host.Start();
+            using (var client = new HttpClient())
+            {
+                HttpResponseMessage liveness = null;
+                for (int i = 0; i < 100 && liveness == null; i++)
+                {
+                    try { liveness = client.GetAsync("http://127.0.0.1/HealthCheck/Liveness").Result; }
+                    catch (AggregateException) { Thread.Sleep(200); }
+                }
+                Assert.NotNull(liveness);
+                Assert.Equal(HttpStatusCode.OK, liveness.StatusCode);
+
+                // Ready while the native database answers.
+                var readiness = client.GetAsync("http://127.0.0.1/HealthCheck/Readiness").Result;
+                Assert.Equal(HttpStatusCode.OK, readiness.StatusCode);
+            }
+        }
+    }
+}
