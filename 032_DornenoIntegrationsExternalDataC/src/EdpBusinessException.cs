@@ -1,5 +1,6 @@
 using System;
 using Dorneno.Integrations.Common;
+using Dorneno.Integrations.Messaging.Exception;
 
 namespace Dorneno.Integrations.ExternalData.Common
 {

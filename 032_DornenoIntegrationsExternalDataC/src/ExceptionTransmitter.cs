@@ -5,6 +5,7 @@ using log4net;
 using Rebus.Bus;
 using Dorneno.Integrations.Base.Messages;
 using Dorneno.Integrations.Common;
+using Dorneno.Integrations.Messaging.Exception;
 
 namespace Dorneno.Integrations.ExternalData.Common 
 { 

@@ -1,6 +1,6 @@
 using System;
 using System.Web;
-using Dorneno.CloudConfiguration.ConfigurationSettingsClient;
+using Dorneno.Integrations.Configuration;
 
 namespace Dorneno.Integrations.Security
 {

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Availability.Dtos
     /// <summary>
     /// Agenda item
     /// </summary>
-    [Schema(ClassType.Schema)]
+    [Schema(ClassType.Dto)]
     public class AgendaItemDto
     {
         /// <summary>

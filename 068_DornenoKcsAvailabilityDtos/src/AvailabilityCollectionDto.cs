@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Availability.Dtos
     /// <summary>
     /// Availability collection
     /// </summary>
-    [Schema(ClassType.Schema), System.Serializable]
+    [Schema(ClassType.Dto), System.Serializable]
     public class AvailabilityCollectionDto: BaseDto
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Availability.Dtos
     /// <summary>
     /// DTO for an availability
     /// </summary>
-    [Schema(ClassType.Schema), Serializable]
+    [Schema(ClassType.Dto), Serializable]
     public class AvailabilityDto
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Availability.Dtos
     /// <summary>
     /// DTO for employee availability
     /// </summary>
-    [Schema(ClassType.Schema), Serializable]
+    [Schema(ClassType.Dto), Serializable]
     public class EmployeeAvailabilityDto : BaseDto
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// Class BaseStakeholderDto
     /// 
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class BaseStakeholderDto : BaseDto
     {

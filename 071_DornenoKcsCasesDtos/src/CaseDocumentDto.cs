@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// Via that entity all details and file content can be retrieved.
     /// 
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class CaseDocumentDto : BaseDto
     {

@@ -13,7 +13,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// retrieved from a case. 
     /// 
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class CaseEntityDto : BaseDto
     {
@@ -168,7 +168,7 @@ namespace Dorneno.Kcs.Cases.Dtos
         /// Needed for appreg
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Zaak;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Case;
 
         /// <summary>
         /// The actual start date of the case (the start/submission of the case).

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// An object which is related to the case, i.e. something like an address.
     /// 
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class CaseObjectDto : BaseDto
     {

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// <summary>
     /// Class Stakeholders for Case
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class CaseStakeholderDto : BaseDto
     {

@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// Fields marked IsNullable are emitted as explicit nil elements in XML when null, while the
     /// other strings are left out.
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class CaseTypeDto : BaseDto
     {
@@ -104,7 +104,7 @@ namespace Dorneno.Kcs.Cases.Dtos
         /// Needed for appreg
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Zaaktype;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.CaseType;
 
         /// <summary>
         /// How long this case is valid: starting from the date.

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// A role describes the role something or someone has.
     /// 
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class RoleDto : BaseDto
     {

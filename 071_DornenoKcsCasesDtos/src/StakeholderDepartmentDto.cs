@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// <summary>
     /// Department stakeholder, used when StakeholderDto.StakeholderType is Department.
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class StakeholderDepartmentDto : BaseStakeholderDto
     {

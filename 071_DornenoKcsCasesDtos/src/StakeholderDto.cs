@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// <summary>
     /// Class StakeholderDto
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class StakeholderDto : BaseDto
     {

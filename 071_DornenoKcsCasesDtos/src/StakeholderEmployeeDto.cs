@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// <summary>
     /// Employee stakeholder, used when StakeholderDto.StakeholderType is Employee.
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class StakeholderEmployeeDto : BaseStakeholderDto
     {

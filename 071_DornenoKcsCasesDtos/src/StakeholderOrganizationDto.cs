@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// Organization stakeholder, used when StakeholderType is Organization; the contact person
     /// fields are separate from the inherited personal fields.
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class StakeholderOrganizationDto : BaseStakeholderDto
     {

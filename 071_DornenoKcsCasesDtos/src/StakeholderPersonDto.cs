@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// <summary>
     /// Person stakeholder, used when StakeholderDto.StakeholderType is Person.
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class StakeholderPersonDto : BaseStakeholderDto
     {

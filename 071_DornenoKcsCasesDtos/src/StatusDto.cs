@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// <summary>
     /// A custom field stored with the additional info of a case.
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class AdditionalInfoFieldusDto
     {
@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.Cases.Dtos
     /// <summary>
     /// Class StatusDto
     /// </summary>
-    [Schema(ClassType.ISvcDto)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class StatusDto : BaseDto
     {

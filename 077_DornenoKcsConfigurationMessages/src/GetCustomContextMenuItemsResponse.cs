@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Configuration.Messages
     [System.Serializable]
     public partial class GetCustomContextMenuItemsResponse : Message
     {
+        public List<CustomContextMenuContentDto> CustomContextMenuContentList { get; set; }
+
         /// <summary>
         /// Leaves the menu list unset so it can be filled later.
         /// </summary>

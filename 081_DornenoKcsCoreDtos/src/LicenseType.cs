@@ -9,7 +9,11 @@ namespace Dorneno.Kcs.Core.Dtos
         /// TrialVersion is 0, so an unset value means trial.
         /// </summary>
         TrialVersion ,
-        FullVersion 
+        FullVersion,
+        // The types that licence files name (read by name with Enum.Parse).
+        Base,
+        Limited,
+        NFR
 
     }
 }

@@ -30,6 +30,15 @@ namespace Dorneno.Kcs.Core.Global
         Table,
         Physical,
         ChContactMoment,
-        ChContactObject
+        ChContactObject,
+        Model,
+        Structure,
+        Detailed,
+        Object,
+        ENTITY,
+        VALUE_OBJECT,
+        Internal,
+        NonEntityMessage,
+        Element
     }
 }

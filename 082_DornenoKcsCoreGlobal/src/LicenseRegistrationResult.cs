@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Core.Global
         Success,
         LicensedCorrupted,
         MacAddressNotMatched,
-        LicenseExpired
+        LicenseExpired,
+        RegisteredContract,
+        NotExpired
     }
 }

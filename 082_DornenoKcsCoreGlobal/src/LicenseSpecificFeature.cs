@@ -29,6 +29,7 @@ namespace Dorneno.Kcs.Core.Global
         Role = 107,
         CallerRecentActivity = 108,
         PersonDeeplink = 109,
-        AI= 110
+        AI= 110,
+        Caching = 111
     }
 }

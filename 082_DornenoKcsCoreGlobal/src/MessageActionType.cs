@@ -17,6 +17,12 @@ namespace Dorneno.Kcs.Core.Global
         Prefetch,
         FetchDetail,
         LoginSuccessful,
-        LoginFailed
+        LoginFailed,
+        LogOn,
+        LogOnTimeBased,
+        Create,
+        Process,
+        Related,
+        Search
     }
 }

@@ -7,6 +7,9 @@ namespace Dorneno.Kcs.Core.Global
 	{
 		ClassType schemaOption;
 		public ClassType SchemaOption { get { return schemaOption; } }
+		public SchemaAttribute()
+		{
+		}
 		public SchemaAttribute(ClassType classType)
 		{
 			this.schemaOption = classType;

@@ -327,12 +327,12 @@ namespace Dorneno.Kcs.Core.Global
         #region Environment and database
 
         /// <summary>
-        /// Waits (at most a minute, once per process) until ALDEVIK_DatabaseType is set, so that
+        /// Waits (at most ten seconds, once per process) until ALDEVIK_DatabaseType is set, so that
         /// settings are not read before the environment is in place.
         /// </summary>
         public static void WaitForEnvironmentVariables()
         {
-            for (int i = 0; !_environmentVariablesAvailable && i < 60; i++)
+            for (int i = 0; !_environmentVariablesAvailable && i < 10; i++)
             {
                 if (Environment.GetEnvironmentVariable("ALDEVIK_DatabaseType") != null
                     || Environment.GetEnvironmentVariable("ALDEVIK_DatabaseType", EnvironmentVariableTarget.Machine) != null)

@@ -184,7 +184,15 @@ namespace Dorneno.Kcs.Deployment.Service
 
             // If no instance matched, the last instance name tried is used.
             PerformanceCounter parentProcess = new PerformanceCounter("Process", "Creating Process ID", foundInstanceName);
-            return Process.GetProcessById((int)parentProcess.NextValue()).Id;
+            int parentId = (int)parentProcess.NextValue();
+            // Where the process counters are not kept (Mono answers 0), Win32_Process gives the parent.
+            if (parentId == 0)
+            {
+                using (var searcher = new ManagementObjectSearcher("SELECT ParentProcessId FROM Win32_Process WHERE ProcessId = " + pid))
+                using (var results = searcher.Get())
+                    parentId = (int)(uint)results.Cast<ManagementObject>().First()["ParentProcessId"];
+            }
+            return Process.GetProcessById(parentId).Id;
         }
 
         private Process GetRunningProcess(string fullPath)

@@ -4,7 +4,7 @@ using System;
 
 namespace Dorneno.Kcs.Email.Dtos {
     [Serializable]
-    [Schema(ClassType.DTO)]
+    [Schema(ClassType.Dto)]
     public class EmailAttachmentDto : BaseDto
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Email.Dtos {
     /// MIME part metadata for one attachment, with every value held as a string.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.DTO)]
+    [Schema(ClassType.Dto)]
     public class EmailAttachmentHeaderDto : BaseDto
     {
         public string FileName;

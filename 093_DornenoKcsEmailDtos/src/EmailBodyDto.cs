@@ -6,7 +6,7 @@ using System.Text;
 
 namespace Dorneno.Kcs.Email.Dtos {
     [Serializable]
-    [Schema(ClassType.DTO)]
+    [Schema(ClassType.Dto)]
     public class EmailBodyDto : BaseDto
     {
         /// <summary>

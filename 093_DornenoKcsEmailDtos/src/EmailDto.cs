@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace Dorneno.Kcs.Email.Dtos {
     [Serializable]
-    [Schema(ClassType.DTO)]
+    [Schema(ClassType.Dto)]
     public class EmailDto : BaseDto
     {
         public List<EmailAttachmentDto> AttachmentList;

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// Composite schema entry for an authority, used as author, creator, contributor, publisher or
     /// ratifier.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class AuthorityDto : BaseDto
     {

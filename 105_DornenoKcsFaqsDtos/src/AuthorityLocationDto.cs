@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// <summary>
     /// Composite schema entry that ties an authority to a location identifier.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class AuthorityLocationDto : BaseDto
     {

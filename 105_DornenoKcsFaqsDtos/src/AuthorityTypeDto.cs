@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// Composite schema entry that classifies an authority, referenced from
     /// AuthorityDto.AuthorityType.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class AuthorityTypeDto : BaseDto
     {

@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// <summary>
     /// One question-and-answer variant for a single contact channel.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class ChannelQuestionAnswerDto : BaseDto
     {

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// Unlike its siblings this does not derive from BaseDto, so it carries none of the base
     /// members.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class InformationTypeDto
     {

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// <summary>
     /// Composite schema entry for a location known only by identifier.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class LocationDto : BaseDto
     {

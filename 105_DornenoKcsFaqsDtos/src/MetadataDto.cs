@@ -45,7 +45,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// <summary>
     /// Publication and editorial metadata for one question-and-answer entry.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class MetadataDto : BaseDto
     {

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// <summary>
     /// Extended publication metadata that builds on OwmsCoreDto.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class OwmsMantelDto : BaseDto
     {

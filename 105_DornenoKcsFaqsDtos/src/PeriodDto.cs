@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// <summary>
     /// A named time span; either bound may be null to leave that side open.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class PeriodDto : BaseDto
     {

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// <summary>
     /// Root DTO for a question-and-answer entry with its channel variants and relations.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class QuestionAnswerDto : BaseDto
     {
@@ -26,11 +26,11 @@ namespace Dorneno.Kcs.Faqs.Dtos
         public List<InformationObjectDto> RelatedProducts = new List<InformationObjectDto>() { };
 
         /// <summary>
-        /// Serialised as the enum name, not a number, and defaults to KcsFaqs when the JSON has no
+        /// Serialised as the enum name, not a number, and defaults to QuestionAnswer when the JSON has no
         /// value.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.KcsFaqs;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.QuestionAnswer;
 
         public List<EntityRelationDto> RelatedEntityList = new List<EntityRelationDto>() { };
 

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// <summary>
     /// One entry in MetadataDto.RevisionHistory.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class RevisionDto : BaseDto
     {

@@ -5,7 +5,7 @@ using Newtonsoft.Json;
 
 namespace Dorneno.Kcs.Faqs.Dtos
 {
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class SubjectDto : BaseDto
     {

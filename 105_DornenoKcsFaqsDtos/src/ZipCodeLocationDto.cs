@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Faqs.Dtos
     /// <summary>
     /// Address-based location from zip code and house number with optional additions.
     /// </summary>
-    [Schema(ClassType.Composite)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class ZipCodeLocationDto : BaseDto
     {

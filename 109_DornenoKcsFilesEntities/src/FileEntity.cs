@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Dorneno.Kcs.Files.Entities
 {
-    [Schema(ClassType.File)]
+    [Schema(ClassType.Entity)]
     public class FileEntity : BaseEntity
     {
         private String _title;

@@ -50,7 +50,7 @@ namespace Dorneno.Kcs.Products.Dtos
         /// is safe for this field.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Products_Products;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Product;
         public List<EntityRelationDto> RelatedEntityList = new List<EntityRelationDto>();
         /// <summary>
         /// No initializer, so this stays null unless assigned; callers must check it before use.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Reports.Dtos;
 

@@ -1,6 +1,7 @@
 namespace Dorneno.Kcs.Reports.Entities
 {
     using System;
+    using Dorneno.Kcs.Core.Entities;
     using System.Collections.Generic;
     using Dorneno.Kcs.Core.Global;
     using Dtos;

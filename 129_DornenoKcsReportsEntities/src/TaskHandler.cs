@@ -1,6 +1,7 @@
 namespace Dorneno.Kcs.Reports.Entities
 {
     using System.Collections.Generic;
+    using Core.Entities;
     using Core.Global;
     using Dtos;
     using Dtos.ReportApi;

@@ -56,7 +56,7 @@ namespace Dorneno.Kcs.Setup.Common
 
         public LicenseAuthenticationResult LoadFromDatabase()
         {
-            LicenseAuthenticationResult result = LicenseAuthenticationResult.Failure;
+            LicenseAuthenticationResult result = LicenseAuthenticationResult.Failed;
 
             try
             {
@@ -72,12 +72,12 @@ namespace Dorneno.Kcs.Setup.Common
                     }
                     else
                     {
-                        result = LicenseAuthenticationResult.CorruptedLicenseFile;
+                        result = LicenseAuthenticationResult.LicensedCorrupted;
                     }
                 }
                 else
                 {
-                    result = LicenseAuthenticationResult.LicenseFileNotExist;
+                    result = LicenseAuthenticationResult.Unlicensed;
                 }
             }
             catch(Exception ex)
@@ -90,7 +90,7 @@ namespace Dorneno.Kcs.Setup.Common
 
         public LicenseAuthenticationResult LoadFromFile(string licenseInfo)
         {
-            LicenseAuthenticationResult result = LicenseAuthenticationResult.Failure;
+            LicenseAuthenticationResult result = LicenseAuthenticationResult.Failed;
 
             try
             {
@@ -104,12 +104,12 @@ namespace Dorneno.Kcs.Setup.Common
                     }
                     else
                     {
-                        result = LicenseAuthenticationResult.CorruptedLicenseFile;
+                        result = LicenseAuthenticationResult.LicensedCorrupted;
                     }
                 }
                 else
                 {
-                    result = LicenseAuthenticationResult.LicenseFileNotExist;
+                    result = LicenseAuthenticationResult.Unlicensed;
                 }
             }
             catch(Exception ex)
@@ -122,7 +122,7 @@ namespace Dorneno.Kcs.Setup.Common
 
         public LicenseAuthenticationResult IsLicensed(string licenseInfo)
         {
-            LicenseAuthenticationResult result = LicenseAuthenticationResult.Failure;
+            LicenseAuthenticationResult result = LicenseAuthenticationResult.Failed;
 
             try
             {
@@ -132,7 +132,7 @@ namespace Dorneno.Kcs.Setup.Common
                 {
                     if (this.LicenseFile.LicenseInfo.LicenseType == Core.Dtos.LicenseType.NFR && this.IsLicenseExpired(this.LicenseFile.LicenseInfo.ExpiryInfo))
                     {
-                        result = LicenseAuthenticationResult.LicenseFileExpired;
+                        result = LicenseAuthenticationResult.LicenseExpired;
                     }
                     else
                     {
@@ -150,7 +150,7 @@ namespace Dorneno.Kcs.Setup.Common
 
         public LicenseAuthenticationResult IsLicensedFromDb()
         {
-            LicenseAuthenticationResult result = LicenseAuthenticationResult.Failure;
+            LicenseAuthenticationResult result = LicenseAuthenticationResult.Failed;
 
             try
             {
@@ -160,7 +160,7 @@ namespace Dorneno.Kcs.Setup.Common
                 {
                     if (this.LicenseFile.LicenseInfo.LicenseType == Core.Dtos.LicenseType.NFR && this.IsLicenseExpired(this.LicenseFile.LicenseInfo.ExpiryInfo))
                     {
-                        result = LicenseAuthenticationResult.LicenseFileExpired;
+                        result = LicenseAuthenticationResult.LicenseExpired;
                     }
                     else
                     {
@@ -190,7 +190,7 @@ namespace Dorneno.Kcs.Setup.Common
 
         public LicenseActivationResult Activate(string activationCode)
         {
-            LicenseActivationResult result = LicenseActivationResult.Failure;
+            LicenseActivationResult result = LicenseActivationResult.Failed;
 
             try
             {
@@ -231,12 +231,12 @@ namespace Dorneno.Kcs.Setup.Common
                             }
                             else
                             {
-                                result = LicenseActivationResult.ActivationCodeMismatch; ;
+                                result = LicenseActivationResult.IncorrectActivationCode; ;
                             }
                         }
                         else
                         {
-                            result = LicenseActivationResult.NfrLicenseCanNotActivated;
+                            result = LicenseActivationResult.AlreadyActivated;
                         }
                     }
                 }
@@ -251,7 +251,7 @@ namespace Dorneno.Kcs.Setup.Common
 
         public LicenseActivationResult CheckActivate(string activationCode)
         {
-            LicenseActivationResult result = LicenseActivationResult.Failure;
+            LicenseActivationResult result = LicenseActivationResult.Failed;
 
             try
             {
@@ -266,7 +266,7 @@ namespace Dorneno.Kcs.Setup.Common
                     }
                     else
                     {
-                        result = LicenseActivationResult.ActivationCodeMismatch;
+                        result = LicenseActivationResult.IncorrectActivationCode;
                     }
                 }
             }
@@ -280,7 +280,7 @@ namespace Dorneno.Kcs.Setup.Common
 
         public LicenseRegistrationResult Registration(string licenseInfo)
         {
-            LicenseRegistrationResult result = LicenseRegistrationResult.Failure;
+            LicenseRegistrationResult result = LicenseRegistrationResult.Failed;
 
             try
             {
@@ -327,7 +327,7 @@ namespace Dorneno.Kcs.Setup.Common
                         }
                         else
                         {
-                            result = LicenseRegistrationResult.CorruptedLicenseFile;
+                            result = LicenseRegistrationResult.LicensedCorrupted;
                         }
                     }
                 }

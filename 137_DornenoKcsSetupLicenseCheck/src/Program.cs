@@ -209,7 +209,7 @@ namespace Dorneno.Kcs.Setup.LicenseCheck
                 {
                     var licenseXml = File.ReadAllText(Settings["license_file"]);
                     LicenseAuthenticationResult result = kcsLicenseManager.IsLicensed(licenseXml);
-                    if (result != LicenseAuthenticationResult.OK)
+                    if (result != LicenseAuthenticationResult.Success)
                     {
                         logger.ErrorFormat("Failed to load new license, due to [{0}]", result.ToString());
                         kcsLicenseManager.LoadFromDatabase();
@@ -254,7 +254,7 @@ namespace Dorneno.Kcs.Setup.LicenseCheck
                     var licenseXml = File.ReadAllText(Settings["license_file"]);
                     var kcsLicenseManager = new KcsLicenseManager();
                     LicenseAuthenticationResult result = kcsLicenseManager.IsLicensed(licenseXml);
-                    if (result != LicenseAuthenticationResult.OK)
+                    if (result != LicenseAuthenticationResult.Success)
                     {
                         licenseCheckResult.Details = "Failed to verify license, due to [" + result.ToString() + "]";
                         licenseCheckResult.Success = false;
@@ -264,7 +264,7 @@ namespace Dorneno.Kcs.Setup.LicenseCheck
                         // An empty activation code skips activation; a missing key throws into the
                         // catch below.
                         if (!string.IsNullOrEmpty(Settings["activation_code"])
-                            && kcsLicenseManager.CheckActivate(Settings["activation_code"]) != LicenseActivationResult.OK)
+                            && kcsLicenseManager.CheckActivate(Settings["activation_code"]) != LicenseActivationResult.Success)
                         {
                             licenseCheckResult.Details = "Invalid activation code";
                             licenseCheckResult.Success = false;
@@ -276,7 +276,7 @@ namespace Dorneno.Kcs.Setup.LicenseCheck
                     var kcsLicenseManager = new KcsLicenseManager();
 
                     LicenseAuthenticationResult result = kcsLicenseManager.IsLicensedFromDb();
-                    if (result != LicenseAuthenticationResult.OK)
+                    if (result != LicenseAuthenticationResult.Success)
                     {
                         licenseCheckResult.Details = "Failed to verify license, due to [" + result.ToString() + "]";
                         licenseCheckResult.Success = false;
@@ -339,7 +339,7 @@ namespace Dorneno.Kcs.Setup.LicenseCheck
         private static string GetDeploymentServicePath()
         {
             // The environment variable takes precedence over the registry install folder.
-            string path = EnvironmentVariableManager.GetEnvironmentVariable("ALDEVIK_Folder");
+            string path = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_Folder");
             if (string.IsNullOrEmpty(path))
             {
                 RegistryKey localKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Dorneno\KCS");

@@ -14,9 +14,9 @@ namespace Dorneno.Kcs.Tasks.Dtos
     {
         /// <summary>
         /// This field hides TaskDto.RelatedEntityFqdn, so code holding a TaskDto reference reads
-        /// Kcs_Task instead.
+        /// Task instead.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Kcs_Task_Appointment;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Appointment;
     }
 }

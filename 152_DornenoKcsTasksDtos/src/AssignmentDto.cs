@@ -13,10 +13,10 @@ namespace Dorneno.Kcs.Tasks.Dtos
     public class AssignmentDto : TaskDto
     {
         /// <summary>
-        /// This field hides TaskDto.RelatedEntityFqdn, so a TaskDto reference reads Kcs_Task
+        /// This field hides TaskDto.RelatedEntityFqdn, so a TaskDto reference reads Task
         /// instead.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Kcs_Task_Assignment;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Assignment;
     }
 }

@@ -13,10 +13,10 @@ namespace Dorneno.Kcs.Tasks.Dtos
     public class CallbackNoteDto : TaskDto
     {
         /// <summary>
-        /// This field hides TaskDto.RelatedEntityFqdn, so a TaskDto reference reads Kcs_Task
+        /// This field hides TaskDto.RelatedEntityFqdn, so a TaskDto reference reads Task
         /// instead.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Kcs_Task_CallbackNote;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.CallbackNote;
     }
 }

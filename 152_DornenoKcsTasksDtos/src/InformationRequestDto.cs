@@ -16,6 +16,6 @@ namespace Dorneno.Kcs.Tasks.Dtos
         /// This field hides the base field; it is written to JSON as the enum name, not its number.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Kcs_Task_InformationRequest;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.InformationRequest;
     }
 }

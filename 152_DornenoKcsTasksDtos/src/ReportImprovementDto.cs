@@ -16,6 +16,6 @@ namespace Dorneno.Kcs.Tasks.Dtos
         /// This field hides TaskDto.RelatedEntityFqdn; JSON writes it as the enum name.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Kcs_Task_ReportImprovement;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.ReportImprovement;
     }
 }

@@ -104,7 +104,7 @@ namespace Dorneno.Kcs.Tasks.Dtos
         /// reference type.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Kcs_Task;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Task;
 
         public CreateTaskAction CreateTaskAction { get; set; } = CreateTaskAction.Direct;
         /// <summary>

@@ -7,7 +7,7 @@ using Newtonsoft.Json.Converters;
 
 namespace Dorneno.Kcs.Themes.Dtos
 {
-    [Serializable, Schema(ClassType.ConfigurationItem)]
+    [Serializable, Schema(ClassType.Dto)]
     public class ThemeDto : BaseDto
     {
         public string Title;
@@ -16,7 +16,7 @@ namespace Dorneno.Kcs.Themes.Dtos
         public List<string> Keywords;
         public string CreatedBy;
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.NotSet;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Theme;
         /// <summary>
         /// Headings starts empty, while Keywords and Settings stay null until assigned.
         /// </summary>

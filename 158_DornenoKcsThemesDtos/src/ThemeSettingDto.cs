@@ -4,7 +4,7 @@ using Dorneno.Kcs.Core.Global;
 
 namespace Dorneno.Kcs.Themes.Dtos
 {
-    [Serializable, Schema(ClassType.ConfigurationItem)]
+    [Serializable, Schema(ClassType.Dto)]
     public class ThemeSettingDto : BaseDto
     {
         public string ThemeId { get; set; }

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// Privilege definition. The name and description are held as keys rather than as display text.
     /// </summary>
-    [Schema(ClassType.Table)]
+    [Schema(ClassType.Entity)]
     public class Privilege : BaseEntity
     {
         public virtual PrivilegeType PrivilegeType { get; set; }

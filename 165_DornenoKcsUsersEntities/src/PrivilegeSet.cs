@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// Named set of privilege items. Users reference a set through UserIdList.
     /// </summary>
-    [Schema(ClassType.Table)]
+    [Schema(ClassType.Entity)]
     public class PrivilegeSet : Core.Entities.BaseEntity
     {
         private string name;

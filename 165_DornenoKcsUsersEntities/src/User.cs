@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// User account with log-on details, contact data, groups, settings and privileges.
     /// </summary>
-    [Schema(ClassType.Table)]
+    [Schema(ClassType.Entity)]
     public class User : BaseEntity
     {
         #region Properties

@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// User subtype stored in its own table.
     /// </summary>
-    [Schema(ClassType.Table)]
+    [Schema(ClassType.Entity)]
     public class UserCache : User
     {
         /// <summary>

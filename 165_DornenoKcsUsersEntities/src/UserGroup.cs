@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Users.Entities
   /// Group record: holds the group's direct privileges, its granted privilege sets and its member
   /// user names.
   /// </summary>
-  [Schema(classType: ClassType.References)]
+  [Schema(classType: ClassType.Entity)]
   public class UserGroup : BaseEntity
   {
     #region Private Members

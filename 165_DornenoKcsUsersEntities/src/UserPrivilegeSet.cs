@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Entities
   /// <summary>
   /// Link record that grants a whole privilege set to one user.
   /// </summary>
-  [Schema(classType: ClassType.References)]
+  [Schema(classType: ClassType.Entity)]
   public class UserPrivilegeSet : BaseEntity
   {
     #region Private Members

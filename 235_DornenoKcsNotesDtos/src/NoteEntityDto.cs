@@ -58,7 +58,7 @@ namespace Dorneno.Kcs.Notes.Dtos
         /// employee entity type.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.System_Root_People_Person_Employee;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Employee;
         public bool Locked;
 
         /// <summary>

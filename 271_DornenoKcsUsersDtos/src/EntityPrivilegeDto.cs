@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// that apply to that one entity.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Data)]
+    [Schema(ClassType.Dto)]
     public class EntityPrivilegeDto : BaseDto
     {
         #region Variables

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// One logon session of a user; either timestamp may be null when it was not recorded.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Data)]
+    [Schema(ClassType.Dto)]
     public class LogOnHistoryDto : BaseDto
     {
         #region Variables

@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.Users.Dtos
     }
 
     [System.Serializable()]
-    [Schema(ClassType.Data)]
+    [Schema(ClassType.Dto)]
     public class PrivilegeDto : BaseDto
     {
         #region Variables

@@ -18,7 +18,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// and deny.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Data)]
+    [Schema(ClassType.Dto)]
     public class PrivilegeSetItemDto : BaseDto
     {
         #region Variables

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// period.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Data)]
+    [Schema(ClassType.Dto)]
     public class UserPrivilegeDto : BaseDto
     {
         #region Variables

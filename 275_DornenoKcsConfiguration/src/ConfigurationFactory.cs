@@ -103,7 +103,7 @@ namespace Dorneno.Kcs.Configuration
                     result.NamespaceFqdn = settingsFqdn;
                     result.IsSettingVisible = true;
                     result.IsAdvanced = true;
-                    result.IsEnvironmentDependant = EnvironmentDependancyStatus.Optional;
+                    result.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
 
                     DefaultValueAttribute defaultValueAttribute = property.GetCustomAttribute<DefaultValueAttribute>(true);
                     if (defaultValueAttribute != null)

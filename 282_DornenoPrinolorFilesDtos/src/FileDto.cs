@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Files.Dtos
 {
     [Serializable]
 
-    [Schema(ClassType.Otl)]
+    [Schema(ClassType.Dto)]
     public class FileDto : BaseDto
     {
         public string Title;

@@ -38,7 +38,7 @@ namespace Dorneno.Integrations.Log.DB
                 connString = applicationLogConnectionString;
                 DBType dbType = connString!.GetDbType();
 
-                if (dbType == DBType.MSSQLServer)
+                if (dbType == DBType.SQLServer)
                 {
                     ConnectionType = "System.Data.SqlClient.SqlConnection, System.Data, Version=1.0.3300.0, Culture=neutral, PublicKeyToken=b77a5c561934e089";
                 }

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// ApplicationCategoryDto
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.POJO)]
+    [SchemaAttribute(ClassType.Dto)]
     public class ApplicationCategoryDto : BaseDto
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// ApplicationSettingCategoryDto
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.POJO)]
+    [SchemaAttribute(ClassType.Dto)]
     public class ApplicationSettingCategoryDto : BaseDto
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// ApplicationSettingDto
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.POJO)]
+    [SchemaAttribute(ClassType.Dto)]
     public class ApplicationSettingDto : BaseDto
     {
         /// <summary>

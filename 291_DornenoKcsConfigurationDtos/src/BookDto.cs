@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// Book
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.POJO)]
+    [SchemaAttribute(ClassType.Dto)]
     public class BookDto : BaseDto
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// BookField
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.POJO)]
+    [SchemaAttribute(ClassType.Dto)]
     public class BookFieldDto : BaseDto
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// ConfigurationContainerDto
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.POJO)]
+    [SchemaAttribute(ClassType.Dto)]
     public class ConfigurationContainerDto : BaseDto
     {      
         /// <summary>

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// ConfigurationVariableDto
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.POJO)]
+    [SchemaAttribute(ClassType.Dto)]
     public class ConfigurationVariableDto : BaseDto
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// Context menu entry; ActionList is not initialised here, so it may be null.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.POJO)]
+    [SchemaAttribute(ClassType.Dto)]
     public class CustomContextMenuContentDto : BaseDto
     {
         public String Caption;

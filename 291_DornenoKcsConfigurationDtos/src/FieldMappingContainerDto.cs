@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// Named group of field mappings; the list starts empty, never null.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.POJO)]
+    [SchemaAttribute(ClassType.Dto)]
     public class FieldMappingContainerDto : BaseDto
     {
         public string Title;

@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// </summary>
     [Serializable]
 
-    [SchemaAttribute(ClassType.POJO)]   
+    [SchemaAttribute(ClassType.Dto)]   
     public class FieldMappingDto : BaseDto
 
     {

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// Represents a task mailbox
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.POJO)]
+    [SchemaAttribute(ClassType.Dto)]
     public class TaskMailboxDto : BaseDto
     {
         public string Name

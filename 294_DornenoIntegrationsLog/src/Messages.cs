@@ -13,7 +13,8 @@ namespace Dorneno.Integrations.Log
         /// </summary>
         Request = 0,
         Response,
-        Fault
+        Fault,
+        Acknowledgement
     }
 
     /// <summary>

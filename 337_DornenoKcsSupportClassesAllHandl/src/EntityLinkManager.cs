@@ -1,7 +1,6 @@
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.Interfaces.Repository;
-using Dorneno.Kcs.Core.Interfaces.Service;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Core.Serialization;
 using log4net;

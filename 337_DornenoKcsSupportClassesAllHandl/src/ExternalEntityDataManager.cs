@@ -44,11 +44,11 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                         {
                             //Get fields of the dto which external data has to be stored
                             case "PERSONDTO":
-                                objectContentType = StringFunctions.ToString(EntityFqdn.PersonDto);
+                                objectContentType = StringFunctions.ToString(EntityFqdn.Person);
                                 propertyFullNameList = GetConfiguredProperties(objectContentType);
                                 break;
                             case "ORGANIZATIONDTO":
-                                objectContentType = StringFunctions.ToString(EntityFqdn.OrganizationDto);
+                                objectContentType = StringFunctions.ToString(EntityFqdn.Organization);
                                 propertyFullNameList = GetConfiguredProperties(objectContentType);
                                 break;
                         }
@@ -91,11 +91,11 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                         switch (dtoTypeName.ToUpperInvariant())
                         {
                             case "PERSONDTO":
-                                objectContentType = StringFunctions.ToString(EntityFqdn.PersonDto);
+                                objectContentType = StringFunctions.ToString(EntityFqdn.Person);
                                 propertyFullNameList = GetConfiguredProperties(objectContentType);
                                 break;
                             case "ORGANIZATIONDTO":
-                                objectContentType = StringFunctions.ToString(EntityFqdn.OrganizationDto);
+                                objectContentType = StringFunctions.ToString(EntityFqdn.Organization);
                                 propertyFullNameList = GetConfiguredProperties(objectContentType);
                                 break;
                         }

@@ -243,7 +243,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                             // Insert and Update take the same path, and CreatedOn is reset to the
                             // current local time on every save, including updates. Any other mode
                             // neither saves nor deletes, yet the method still returns true.
-                            if (recordOperationMode == RecordOperationMode.Insert || recordOperationMode == RecordOperationMode.Update)
+                            if (recordOperationMode == RecordOperationMode.New || recordOperationMode == RecordOperationMode.Edit)
                             {
                                 linkEmail.CreatedOn = DateTime.Now;
                                 persistenceManager.Save(linkEmail);
@@ -306,7 +306,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
             else
             {
                 linkEmailDto.SourceId = emailAddress;
-                SaveLinkEmail(linkEmailDto, RecordOperationMode.Update);
+                SaveLinkEmail(linkEmailDto, RecordOperationMode.Edit);
             }
         }
 

@@ -241,8 +241,8 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
 							}
 
 							var linkEmail = LinkEmail.FromDto(existingRecord);
-							if (recordOperationMode == Core.Global.RecordOperationMode.Insert ||
-								recordOperationMode == Core.Global.RecordOperationMode.InsertAndSave)
+							if (recordOperationMode == Core.Global.RecordOperationMode.New ||
+								recordOperationMode == Core.Global.RecordOperationMode.New)
 							{
 								linkEmail.CreatedOn = DateTime.Now;
 								// Both Insert and InsertAndSave go through Save and stamp
@@ -250,7 +250,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
 								// found.
 								trans.Save(linkEmail);
 							}
-							else if (recordOperationMode == Core.Global.RecordOperationMode.Remove)
+							else if (recordOperationMode == Core.Global.RecordOperationMode.Delete)
 							{
 								trans.Delete(linkEmail);
 							}
@@ -322,7 +322,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
 			else
 			{
 				linkEmailDto.SourceId = emailAddress;
-				SaveLinkEmail(linkEmailDto, Core.Global.RecordOperationMode.InsertAndSave);
+				SaveLinkEmail(linkEmailDto, Core.Global.RecordOperationMode.New);
 			}
 		}
 

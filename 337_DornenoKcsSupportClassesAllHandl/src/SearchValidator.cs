@@ -90,7 +90,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
             // in. The passed value affects only the single item.
             SearchValidationResultDto searchValidationResultDto = new SearchValidationResultDto()
             {
-                Result = SearchValidationResult.Invalid,
+                Result = SearchValidationResult.Error,
                 SearchValidationItemResultDtoList = new List<SearchValidationItemResultDto>()
             };
 
@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
         public static SearchValidationResultDto ParseAdvanceSearch(SearchDto requestedSearchDto, SearchDto supportedSearchDto, string sourceFqdn)
         {
             SearchValidationResultDto searchValidationResultDto = new SearchValidationResultDto();
-            searchValidationResultDto.Result = SearchValidationResult.Valid;
+            searchValidationResultDto.Result = SearchValidationResult.Success;
             searchValidationResultDto.SearchValidationItemResultDtoList = new List<SearchValidationItemResultDto>();
 
             // If either DTO is null, nothing is checked and an empty Valid result is returned.
@@ -167,11 +167,11 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
 
                     foreach (SearchValidationItemResultDto searchValidationItemResult in searchValidationResultDto.SearchValidationItemResultDtoList)
                     {
-                        if (searchValidationItemResult.Result == SearchValidationResult.PartialValid)
+                        if (searchValidationItemResult.Result == SearchValidationResult.Warning)
                         {
                             validSearchItemResultDtoList.Add(searchValidationItemResult);
                         }
-                        else if (searchValidationItemResult.Result == SearchValidationResult.Invalid)
+                        else if (searchValidationItemResult.Result == SearchValidationResult.Error)
                         {
                             invalidSearchItemResultDtoList.Add(searchValidationItemResult);
                         }
@@ -184,17 +184,17 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                     // search PartialValid, so it still runs on what remains.
                     if (invalidSearchItemResultDtoList.Count == searchValidationResultDto.SearchValidationItemResultDtoList.Count && !isValidSearchCriteriaFound)
                     {
-                        searchValidationResultDto.Result = SearchValidationResult.Invalid;
+                        searchValidationResultDto.Result = SearchValidationResult.Error;
                     }
                     else
                     {
-                        searchValidationResultDto.Result = SearchValidationResult.PartialValid;
+                        searchValidationResultDto.Result = SearchValidationResult.Warning;
 
                         //This will bind info message that will execute the search only based on supported search criteria
                         if (invalidSearchItemResultDtoList.Count > 0)
                         {
                             SearchValidationItemResultDto searchValidationItemResult = new SearchValidationItemResultDto();
-                            searchValidationItemResult.Result = SearchValidationResult.PartialValid;
+                            searchValidationItemResult.Result = SearchValidationResult.Warning;
 
                             //Get the message from resource
                             searchValidationItemResult.ValidationMessageText = Resources.ToString(SearchValidator.VALIDATION_MESSAGE_ARGUMENT_IGNORED).Replace("{SOURCE}", searchValidationResultDto.HandlerCaption) + ":";
@@ -252,7 +252,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                     foreach (StringCriteriaDto requestedStringCriteriaDto in requestedStringCriteriaDtoList)
                     {
                         searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_FIELD_NOTSUPPORTED, requestedStringCriteriaDto.Name, requestedStringCriteriaDto.DisplayName,
-                                                        requestedStringCriteriaDto.Value, handlerCaption, SearchValidationResult.Invalid);
+                                                        requestedStringCriteriaDto.Value, handlerCaption, SearchValidationResult.Error);
                         if (searchValidationItemResultDto != null)
                         {
                             searchValidationItemResultDtoList.Add(searchValidationItemResultDto);
@@ -276,7 +276,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                         else
                         {
                             searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_FIELD_NOTSUPPORTED, requestedStringCriteriaDto.Name, requestedStringCriteriaDto.DisplayName,
-                                                            requestedStringCriteriaDto.Value, handlerCaption, SearchValidationResult.Invalid);
+                                                            requestedStringCriteriaDto.Value, handlerCaption, SearchValidationResult.Error);
 
                             if (searchValidationItemResultDto != null)
                             {
@@ -293,12 +293,12 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                             // Only Contains and StartsWith are checked against the supported
                             // compare types. Any other compare type is accepted once the field
                             // name itself is supported.
-                            if (validStringCriteriaDto.CompareType == StringCompareType.Contains ||
+                            if (validStringCriteriaDto.CompareType == StringCompareType.Like ||
                                 validStringCriteriaDto.CompareType == StringCompareType.StartsWith)
                             {
                                 //Validate contains string comparison type
                                 bool isContainsSearchCriteriaDtoExists = IsStringCriteriaDtoExists(validStringCriteriaDto.Name, supportedStringCriteriaDtoList,
-                                                                            (int)StringCompareType.Contains);
+                                                                            (int)StringCompareType.Like);
 
                                 //Validate starts with string comparison type
                                 bool isStartsWithSearchCriteriaDtoExists = IsStringCriteriaDtoExists(validStringCriteriaDto.Name, supportedStringCriteriaDtoList,
@@ -311,10 +311,10 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                                     isValidSearchCriteriaFound = true;
                                 }
                                 else if (!isContainsSearchCriteriaDtoExists && isStartsWithSearchCriteriaDtoExists &&
-                                            validStringCriteriaDto.CompareType == StringCompareType.Contains)
+                                            validStringCriteriaDto.CompareType == StringCompareType.Like)
                                 {
                                     searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_CONTAINS_NOTSUPPORTED_AND_STARTSWITH_SUPPORTED, validStringCriteriaDto.Name,
-                                                                    validStringCriteriaDto.DisplayName, validStringCriteriaDto.Value, handlerCaption, SearchValidationResult.PartialValid);
+                                                                    validStringCriteriaDto.DisplayName, validStringCriteriaDto.Value, handlerCaption, SearchValidationResult.Warning);
 
                                     if (searchValidationItemResultDto != null)
                                     {
@@ -323,10 +323,10 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
 
                                     isValidSearchCriteriaFound = true;
                                 }
-                                else if (!isContainsSearchCriteriaDtoExists && validStringCriteriaDto.CompareType == StringCompareType.Contains)
+                                else if (!isContainsSearchCriteriaDtoExists && validStringCriteriaDto.CompareType == StringCompareType.Like)
                                 {
                                     searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_CONTAINS_NOTSUPPORTED, validStringCriteriaDto.Name,
-                                                                    validStringCriteriaDto.DisplayName, validStringCriteriaDto.Value, handlerCaption, SearchValidationResult.Invalid);
+                                                                    validStringCriteriaDto.DisplayName, validStringCriteriaDto.Value, handlerCaption, SearchValidationResult.Error);
 
                                     if (searchValidationItemResultDto != null)
                                     {
@@ -336,7 +336,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                                 else if (!isStartsWithSearchCriteriaDtoExists && validStringCriteriaDto.CompareType == StringCompareType.StartsWith)
                                 {
                                     searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_STARTSWITH_NOTSUPPORTED, validStringCriteriaDto.Name,
-                                                                    validStringCriteriaDto.DisplayName, validStringCriteriaDto.Value, handlerCaption, SearchValidationResult.Invalid);
+                                                                    validStringCriteriaDto.DisplayName, validStringCriteriaDto.Value, handlerCaption, SearchValidationResult.Error);
 
                                     if (searchValidationItemResultDto != null)
                                     {
@@ -384,7 +384,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                         // throws. The value is formatted as day-month-year with invariant digits,
                         // so 5 March 2024 becomes "05-03-2024".
                         searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_FIELD_NOTSUPPORTED, requestedDateCriteriaDto.Name, requestedDateCriteriaDto.DisplayName,
-                                                        requestedDateCriteriaDto.Value.Value.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Invalid);
+                                                        requestedDateCriteriaDto.Value.Value.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Error);
                         if (searchValidationItemResultDto != null)
                         {
                             searchValidationItemResultDtoList.Add(searchValidationItemResultDto);
@@ -401,7 +401,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                             // Only the field name is checked for dates. The compare type of the
                             // requested date criterion is not compared with the supported one.
                             searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_FIELD_NOTSUPPORTED, requestedDateCriteriaDto.Name, requestedDateCriteriaDto.DisplayName,
-                                                            requestedDateCriteriaDto.Value.Value.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Invalid);
+                                                            requestedDateCriteriaDto.Value.Value.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Error);
 
                             if (searchValidationItemResultDto != null)
                             {
@@ -446,7 +446,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                         // does not depend on the server's culture, for example "1.5" rather than
                         // "1,5".
                         searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_FIELD_NOTSUPPORTED, requestedNumericCriteriaDto.Name, requestedNumericCriteriaDto.DisplayName,
-                                                        requestedNumericCriteriaDto.Value.ToString(CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Invalid);
+                                                        requestedNumericCriteriaDto.Value.ToString(CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Error);
                         if (searchValidationItemResultDto != null)
                         {
                             searchValidationItemResultDtoList.Add(searchValidationItemResultDto);
@@ -462,7 +462,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                         if (!IsNumericCriteriaDtoExists(requestedNumericCriteriaDto.Name, supportedNumericCriteriaDtoList))
                         {
                             searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_FIELD_NOTSUPPORTED, requestedNumericCriteriaDto.Name, requestedNumericCriteriaDto.DisplayName,
-                                                            requestedNumericCriteriaDto.Value.ToString(CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Invalid);
+                                                            requestedNumericCriteriaDto.Value.ToString(CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Error);
 
                             if (searchValidationItemResultDto != null)
                             {
@@ -506,7 +506,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                         // The enum value is written into the message with the invariant culture,
                         // the same way as numeric values.
                         searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_FIELD_NOTSUPPORTED, requestedEnumCriteriaDto.Name, requestedEnumCriteriaDto.DisplayName,
-                                                        requestedEnumCriteriaDto.Value.ToString(CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Invalid);
+                                                        requestedEnumCriteriaDto.Value.ToString(CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Error);
                         if (searchValidationItemResultDto != null)
                         {
                             searchValidationItemResultDtoList.Add(searchValidationItemResultDto);
@@ -522,7 +522,7 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                         if (!IsEnumCriteriaDtoExists(requestedEnumCriteriaDto.Name, supportedEnumCriteriaDtoList))
                         {
                             searchValidationItemResultDto = GetValidationItemResultDto(VALIDATION_MESSAGE_FIELD_NOTSUPPORTED, requestedEnumCriteriaDto.Name, requestedEnumCriteriaDto.DisplayName,
-                                                            requestedEnumCriteriaDto.Value.ToString(CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Invalid);
+                                                            requestedEnumCriteriaDto.Value.ToString(CultureInfo.InvariantCulture), handlerCaption, SearchValidationResult.Error);
 
                             if (searchValidationItemResultDto != null)
                             {

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// Registry data for a person the municipality administers. Non-nullable DateTime fields
     /// default to DateTime.MinValue when not set, so "no date" is MinValue rather than null.
     /// </summary>
-    [Schema(ClassType.Class)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class AdministeredPersonDto
     {

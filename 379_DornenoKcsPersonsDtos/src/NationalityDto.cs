@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// Nationality of a person. The loss and obtain dates are nullable, so an open nationality has
     /// no loss date.
     /// </summary>
-    [Schema(ClassType.Class)]
+    [Schema(ClassType.Dto)]
     [Serializable]
     public class NationalityDto : BaseDto
     {

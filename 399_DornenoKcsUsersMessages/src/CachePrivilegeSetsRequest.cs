@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Cache privilege sets
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Response)]
+    [SchemaAttribute(ClassType.Message)]
     public class CachePrivilegeSetsRequest
     {
     }

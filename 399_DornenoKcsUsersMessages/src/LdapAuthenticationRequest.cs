@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// <summary>
     /// Ldap Authentication request.
     /// </summary>
-    [SchemaAttribute(ClassType.Response)]
+    [SchemaAttribute(ClassType.Message)]
     [Serializable]
     public class LdapAuthenticationRequest : Message
     {

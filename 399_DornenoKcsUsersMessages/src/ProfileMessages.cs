@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Messages
 	/// Update profile.
 	/// </summary>
 	[Serializable]
-	[SchemaAttribute(ClassType.Response)]
+	[SchemaAttribute(ClassType.Message)]
 	public class UpdateProfileRequest : Message
 	{
 		/// <summary>
@@ -57,7 +57,7 @@ namespace Dorneno.Kcs.Users.Messages
 	/// Update profile response.
 	/// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Response)]
+    [SchemaAttribute(ClassType.Message)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class UpdateProfileResponse : Message

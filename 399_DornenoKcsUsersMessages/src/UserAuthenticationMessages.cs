@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Authentication request.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Response)]
+    [SchemaAttribute(ClassType.Message)]
     [NoAuthenticationRequired]
     public class AuthenticationRequest : Message
     {
@@ -69,11 +69,11 @@ namespace Dorneno.Kcs.Users.Messages
     /// Authentication response..
 	/// </summary>
 	[Serializable]
-	[SchemaAttribute(ClassType.Response)]
+	[SchemaAttribute(ClassType.Message)]
 	[NoTransaction]
 	[NoAuthenticationRequired]
-	[Domain(EntityFqdn.UserUser ,MessageActionType.LogOn)]
-	[Domain(EntityFqdn.UserUser,MessageActionType.LogOnTimeBased)]
+	[Domain(EntityFqdn.User ,MessageActionType.LogOn)]
+	[Domain(EntityFqdn.User,MessageActionType.LogOnTimeBased)]
 	public class AuthenticationResponse : Message
 	{
 		/// <summary>

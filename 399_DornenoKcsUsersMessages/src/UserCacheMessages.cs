@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Message.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Response)]
+    [SchemaAttribute(ClassType.Message)]
     public class CacheUsersRequest
     {
         /// <summary>
@@ -26,7 +26,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// complete.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Response)]
+    [SchemaAttribute(ClassType.Message)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class CacheUsersResponse : Message

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// <summary>
     /// Create Update LogOn History request.
     /// </summary>
-    [SchemaAttribute(ClassType.Response)]
+    [SchemaAttribute(ClassType.Message)]
     [Serializable]
     public class CreateUpdateLogOnHistoryRequest : Message
     {
@@ -40,7 +40,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// <summary>
     /// Create Update LogOn History response.
     /// </summary>
-    [SchemaAttribute(ClassType.Response)]
+    [SchemaAttribute(ClassType.Message)]
     [Serializable]
     [NoTransaction]
     [NoAuthenticationRequired]

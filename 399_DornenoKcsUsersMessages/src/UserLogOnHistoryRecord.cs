@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// <summary>
     /// Create Update User Info request.
     /// </summary>
-    [SchemaAttribute(ClassType.Response)]
+    [SchemaAttribute(ClassType.Message)]
     [Serializable]
     public class CreateUpdateUserInfoRequest : Message
     {
@@ -40,7 +40,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// <summary>
     /// CreateUpdateUserInfoResponse response.
     /// </summary>
-    [SchemaAttribute(ClassType.Response)]
+    [SchemaAttribute(ClassType.Message)]
     [Serializable]
     [NoTransaction]
     [NoAuthenticationRequired]

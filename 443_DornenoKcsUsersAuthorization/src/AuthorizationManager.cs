@@ -127,19 +127,19 @@ namespace Dorneno.Kcs.Users.Authorization
                 {
                     switch (privilege.PrivilegeType)
                     {
-                        case PrivilegeType.GENERAL:
+                        case PrivilegeType.General:
                             PrivilegeSetItemDto generalPrivilegeItem = CreateGeneralPrivilegeItem(privilege);
                             privilegeDataDto.GeneralPrivileges.Add(generalPrivilegeItem);
                             break;
                         // A GENERAL_TO_ENTITY privilege yields one general item, plus one item on
                         // every primary entity. A grant can then apply either globally or to a
                         // single entity.
-                        case PrivilegeType.GENERAL_TO_ENTITY:
+                        case PrivilegeType.GeneralEntitySpecific:
                             PrivilegeSetItemDto generalToEntityPrivilegeItem = CreateGeneralPrivilegeItem(privilege);
                             privilegeDataDto.GeneralPrivileges.Add(generalToEntityPrivilegeItem);
                             CreateGeneralToEntityPrivilegeItem(privilege, privilegeDataDto.EntityPrivileges);
                             break;
-                        case PrivilegeType.ENTITY_SPECIFIC:
+                        case PrivilegeType.EntitySpecific:
                             CreateEntitySpecificPrivilegeItem(privilege, privilegeDataDto.EntityPrivileges);
                             break;
                     }
@@ -375,7 +375,7 @@ namespace Dorneno.Kcs.Users.Authorization
             {
                 switch (userPrivilegeDto.Privilege.PrivilegeType)
                 {
-                    case PrivilegeType.GENERAL:
+                    case PrivilegeType.General:
                         //Find will return privilege matching userPrivilege scope
                         if (string.IsNullOrEmpty(userPrivilegeDto.ObjectSource))
                         {
@@ -387,12 +387,12 @@ namespace Dorneno.Kcs.Users.Authorization
                                 // allow then deny also gives true.
                                 if (!privilegeSetItem.Allow.HasValue || userPrivilegeDto.Allow)
                                 {
-                                    UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.USER_PRIVILEGE);
+                                    UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.UserSpecific);
                                 }
                             }
                         }
                         break;
-                    case PrivilegeType.GENERAL_TO_ENTITY:
+                    case PrivilegeType.GeneralEntitySpecific:
                         if (string.IsNullOrEmpty(userPrivilegeDto.ObjectSource))
                         {
                             foreach (PrivilegeSetItemDto privilegeSetItem in privilegeDataDto.GeneralPrivileges.FindAll(delegate(PrivilegeSetItemDto item) { return (item.Privilege.Id == userPrivilegeDto.Privilege.Id); }))
@@ -401,7 +401,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                 {
                                     if (userPrivilegeDto.Entity == null)
                                     {
-                                        UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.USER_PRIVILEGE);
+                                        UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.UserSpecific);
                                     }
                                 }                                
                             }
@@ -435,7 +435,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                         // The override flag is set only when the grant names an
                                         // entity. This protects the item from the general grants
                                         // that come later because of the ordering above.
-                                        UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.USER_PRIVILEGE, userPrivilegeDto.Entity != null);
+                                        UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.UserSpecific, userPrivilegeDto.Entity != null);
                                     }
                                 }
                                 else if(privilegeSetItem.Entity != null)
@@ -455,7 +455,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                     {
                                         if (!privilegeSetItem.Allow.HasValue || userPrivilegeDto.Allow)
                                         {
-                                            UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.USER_PRIVILEGE);
+                                            UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.UserSpecific);
                                         }
                                     }
                                 }                               
@@ -487,7 +487,7 @@ namespace Dorneno.Kcs.Users.Authorization
                             }
                         }
                         break;
-                    case PrivilegeType.ENTITY_SPECIFIC:
+                    case PrivilegeType.EntitySpecific:
                         EntityPrivilegeDto entitySpecificPrivilege = privilegeDataDto.EntityPrivileges.Find(delegate(EntityPrivilegeDto entityPrivilege)
                             {
                                 return (userPrivilegeDto.Entity != null && entityPrivilege.EntityFqdn == userPrivilegeDto.Entity.FullyQualifiedName);
@@ -505,7 +505,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                 {
                                     if (!privilegeSetItem.Allow.HasValue || userPrivilegeDto.Allow)
                                     {
-                                        UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.USER_PRIVILEGE);
+                                        UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.UserSpecific);
                                     }
                                 }
                                 else if (string.IsNullOrEmpty(privilegeSetItem.ObjectSource))
@@ -519,7 +519,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                 {
                                     if (!privilegeSetItem.Allow.HasValue || userPrivilegeDto.Allow)
                                     {
-                                        UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.USER_PRIVILEGE);
+                                        UpdatePrivilegeSetItemDto(privilegeSetItem, userPrivilegeDto, PrivilegeScope.UserSpecific);
                                     }
                                 }
                             }
@@ -563,23 +563,23 @@ namespace Dorneno.Kcs.Users.Authorization
                     {                        
                         switch (privilegeSetItem.Privilege.PrivilegeType)
                         {
-                            case PrivilegeType.GENERAL:
+                            case PrivilegeType.General:
                                 foreach (PrivilegeSetItemDto generalPrivilege in privilegeDataDto.GeneralPrivileges.FindAll(delegate(PrivilegeSetItemDto item) { return (item.Privilege.Id == privilegeSetItem.Privilege.Id); }))
                                 {
                                     if (!generalPrivilege.Allow.HasValue || (privilegeSetItem.Allow.GetValueOrDefault() && generalPrivilege.isFromPrivilegeSet))
                                     {
-                                        UpdatePrivilegeSetItemDto(generalPrivilege, privilegeSetItem, PrivilegeScope.USER_PRIVILEGE, true);
+                                        UpdatePrivilegeSetItemDto(generalPrivilege, privilegeSetItem, PrivilegeScope.UserSpecific, true);
                                     }
                                 }                                
                                 break;
-                            case PrivilegeType.GENERAL_TO_ENTITY:
+                            case PrivilegeType.GeneralEntitySpecific:
                                 foreach (PrivilegeSetItemDto generalPrivilege in privilegeDataDto.GeneralPrivileges.FindAll(delegate(PrivilegeSetItemDto item) { return (item.Privilege.Id == privilegeSetItem.Privilege.Id); }))
                                 {
                                     if (!generalPrivilege.Allow.HasValue || (privilegeSetItem.Allow.GetValueOrDefault() && generalPrivilege.isFromPrivilegeSet))
                                     {
                                         if (privilegeSetItem.Entity == null)
                                         {
-                                            UpdatePrivilegeSetItemDto(generalPrivilege, privilegeSetItem, PrivilegeScope.USER_PRIVILEGE, true);
+                                            UpdatePrivilegeSetItemDto(generalPrivilege, privilegeSetItem, PrivilegeScope.UserSpecific, true);
                                         }
                                     }
                                 }
@@ -609,7 +609,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                             {
                                                 UpdatePrivilegeSetItemDto(generalToEntityPrivilege,
                                                                           privilegeSetItem,
-                                                                          PrivilegeScope.USER_PRIVILEGE, true,
+                                                                          PrivilegeScope.UserSpecific, true,
                                                                           privilegeSetItem.Entity != null);
                                             }
                                         }
@@ -617,7 +617,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                         {
                                             if (string.IsNullOrEmpty(generalToEntityPrivilege.ObjectSource))
                                             {
-                                                var newPrivilegeSetItem = AddObjectSourcePrivilegeSetItemDto(privilegeSetItem, PrivilegeScope.USER_PRIVILEGE);
+                                                var newPrivilegeSetItem = AddObjectSourcePrivilegeSetItemDto(privilegeSetItem, PrivilegeScope.UserSpecific);
                                                 newPrivilegeSetItem.Entity = generalToEntityPrivilege.Entity;
                                                 generalToEntityList.Add(newPrivilegeSetItem);                                                    
                                             }
@@ -628,7 +628,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                                 // existing value.
                                                 if (!generalToEntityPrivilege.Allow.HasValue)
                                                 {
-                                                    UpdatePrivilegeSetItemDto(generalToEntityPrivilege, privilegeSetItem, PrivilegeScope.USER_PRIVILEGE, true);
+                                                    UpdatePrivilegeSetItemDto(generalToEntityPrivilege, privilegeSetItem, PrivilegeScope.UserSpecific, true);
                                                 }
                                             }
                                         }
@@ -655,7 +655,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                     }
                                 }
                                 break;
-                            case PrivilegeType.ENTITY_SPECIFIC:
+                            case PrivilegeType.EntitySpecific:
                                 EntityPrivilegeDto entitySpecificPrivilege = privilegeDataDto.EntityPrivileges.Find(delegate(EntityPrivilegeDto entityPrivilege)
                                 {
                                     return (privilegeSetItem.Entity != null && entityPrivilege.EntityFqdn == privilegeSetItem.Entity.FullyQualifiedName);
@@ -672,21 +672,21 @@ namespace Dorneno.Kcs.Users.Authorization
                                                 privilegeSetItem.Allow.GetValueOrDefault()))
                                             {
                                                 UpdatePrivilegeSetItemDto(entitySpecific, privilegeSetItem,
-                                                                          PrivilegeScope.USER_PRIVILEGE, true);
+                                                                          PrivilegeScope.UserSpecific, true);
                                             }
                                         }
                                         else if (string.IsNullOrEmpty(entitySpecific.ObjectSource))
                                         {
                                             PrivilegeSetItemDto newPrivilegeSetItem =
                                                 AddObjectSourcePrivilegeSetItemDto(privilegeSetItem,
-                                                                                   PrivilegeScope.USER_PRIVILEGE);
+                                                                                   PrivilegeScope.UserSpecific);
                                             entitySpecificList.Add(newPrivilegeSetItem);
                                         }
                                         else if (string.Compare(entitySpecific.ObjectSource,privilegeSetItem.ObjectSource,StringComparison.InvariantCultureIgnoreCase) == 0)
                                         {
                                             if (!entitySpecific.Allow.HasValue)
                                             {
-                                                UpdatePrivilegeSetItemDto(entitySpecific, privilegeSetItem, PrivilegeScope.USER_PRIVILEGE, true);
+                                                UpdatePrivilegeSetItemDto(entitySpecific, privilegeSetItem, PrivilegeScope.UserSpecific, true);
                                             }
                                         }
                                     }
@@ -744,11 +744,11 @@ namespace Dorneno.Kcs.Users.Authorization
         private string UpdateAllowedData(PrivilegeSetItemDto privilegeSetItemDto, string allowedData, PrivilegeScope currentPrivilegeScope, string objectSource, bool isFromPrivilegeSet = false)
         {
             string resultAllowedData = allowedData;
-            if (privilegeSetItemDto.Privilege.AccessType == PrivilegeAccessType.DATA_AND_CONTROL)
+            if (privilegeSetItemDto.Privilege.AccessType == PrivilegeAccessType.Data)
             {
                 string currentAllowedData = privilegeSetItemDto.AllowedData;
                 PrivilegeScope currentScope = privilegeSetItemDto.PrivilegeScope;
-                if (privilegeSetItemDto.Privilege.OperationType == OperationType.VIEW)
+                if (privilegeSetItemDto.Privilege.OperationType == OperationType.View)
                 {
                     // A blank incoming string keeps the current data. A blank current string keeps
                     // the incoming data, because resultAllowedData was initialised to it.
@@ -954,7 +954,7 @@ namespace Dorneno.Kcs.Users.Authorization
                 Entity = userPrivilegeDto.Entity,
                 EntityId = userPrivilegeDto.EntityId,
                 isOverrideToGeneral = false,
-                PrivilegeScope = PrivilegeScope.USER_PRIVILEGE,
+                PrivilegeScope = PrivilegeScope.UserSpecific,
                 ValidFrom = userPrivilegeDto.ValidFrom,
                 ValidTo = userPrivilegeDto.ValidTo,
                 Privilege = userPrivilegeDto.Privilege,
@@ -974,7 +974,7 @@ namespace Dorneno.Kcs.Users.Authorization
                 isOverrideToGeneral = false,
                 Entity = userGroupPrivilegeDto.Entity,
                 EntityId = userGroupPrivilegeDto.EntityId,
-                PrivilegeScope = PrivilegeScope.USER_GROUP_PRIVILEGE,
+                PrivilegeScope = PrivilegeScope.UserGroupSpecific,
                 ValidFrom = userGroupPrivilegeDto.ValidFrom,
                 ValidTo = userGroupPrivilegeDto.ValidTo,
                 Privilege = userGroupPrivilegeDto.Privilege,
@@ -1112,7 +1112,7 @@ namespace Dorneno.Kcs.Users.Authorization
                 {                        
                     switch (userGroupPrivilegeDto.Privilege.PrivilegeType)
                     {
-                        case PrivilegeType.GENERAL:
+                        case PrivilegeType.General:
                             //Find will return privilege matching userPrivilege scope
                             if (string.IsNullOrEmpty(userGroupPrivilegeDto.ObjectSource))
                             {
@@ -1124,35 +1124,35 @@ namespace Dorneno.Kcs.Users.Authorization
                                         // slot only if the slot is not user-scoped. It must also
                                         // be an allow, or the slot must come from a set. This
                                         // keeps user-level decisions above group ones.
-                                        if (!privilegeSetItem.Allow.HasValue || ((userGroupPrivilegeDto.Allow && privilegeSetItem.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE)
-                                            || (privilegeSetItem.isFromPrivilegeSet && privilegeSetItem.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE)))
+                                        if (!privilegeSetItem.Allow.HasValue || ((userGroupPrivilegeDto.Allow && privilegeSetItem.PrivilegeScope != PrivilegeScope.UserSpecific)
+                                            || (privilegeSetItem.isFromPrivilegeSet && privilegeSetItem.PrivilegeScope != PrivilegeScope.UserSpecific)))
                                         {
-                                            UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto, PrivilegeScope.USER_GROUP_PRIVILEGE);
+                                            UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto, PrivilegeScope.UserGroupSpecific);
                                         }
                                     }
                                     else
                                     {
                                         if (!privilegeSetItem.Allow.HasValue || (userGroupPrivilegeDto.Allow))
                                         {
-                                            UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto, PrivilegeScope.USER_GROUP_PRIVILEGE);
+                                            UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto, PrivilegeScope.UserGroupSpecific);
                                         }
                                     }
                                 }
                             }
                             break;
-                        case PrivilegeType.GENERAL_TO_ENTITY:
+                        case PrivilegeType.GeneralEntitySpecific:
                             if (string.IsNullOrEmpty(userGroupPrivilegeDto.ObjectSource))
                             {
                                 foreach (PrivilegeSetItemDto generalPrivilege in privilegeDataDto.GeneralPrivileges.FindAll(delegate(PrivilegeSetItemDto item) { return (item.Privilege.Id == userGroupPrivilegeDto.Privilege.Id); }))
                                 {
                                     if (calledFromUser)
                                     {
-                                        if (!generalPrivilege.Allow.HasValue || ((userGroupPrivilegeDto.Allow && generalPrivilege.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE)
-                                            || (generalPrivilege.isFromPrivilegeSet && generalPrivilege.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE)))
+                                        if (!generalPrivilege.Allow.HasValue || ((userGroupPrivilegeDto.Allow && generalPrivilege.PrivilegeScope != PrivilegeScope.UserSpecific)
+                                            || (generalPrivilege.isFromPrivilegeSet && generalPrivilege.PrivilegeScope != PrivilegeScope.UserSpecific)))
                                         {
                                             if (userGroupPrivilegeDto.Entity == null)
                                             {
-                                                UpdatePrivilegeSetItemDto(generalPrivilege, userGroupPrivilegeDto, PrivilegeScope.USER_GROUP_PRIVILEGE);
+                                                UpdatePrivilegeSetItemDto(generalPrivilege, userGroupPrivilegeDto, PrivilegeScope.UserGroupSpecific);
                                             }
                                         }
                                     }
@@ -1162,7 +1162,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                         {
                                             if (userGroupPrivilegeDto.Entity == null)
                                             {
-                                                UpdatePrivilegeSetItemDto(generalPrivilege, userGroupPrivilegeDto, PrivilegeScope.USER_GROUP_PRIVILEGE);
+                                                UpdatePrivilegeSetItemDto(generalPrivilege, userGroupPrivilegeDto, PrivilegeScope.UserGroupSpecific);
                                             }
                                         }
                                     }
@@ -1192,12 +1192,12 @@ namespace Dorneno.Kcs.Users.Authorization
                                     {
                                         if (calledFromUser)
                                         {
-                                            if (!privilegeSetItem.Allow.HasValue || ((userGroupPrivilegeDto.Allow && privilegeSetItem.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE)
-                                                || (privilegeSetItem.isFromPrivilegeSet && privilegeSetItem.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE)))
+                                            if (!privilegeSetItem.Allow.HasValue || ((userGroupPrivilegeDto.Allow && privilegeSetItem.PrivilegeScope != PrivilegeScope.UserSpecific)
+                                                || (privilegeSetItem.isFromPrivilegeSet && privilegeSetItem.PrivilegeScope != PrivilegeScope.UserSpecific)))
                                             {
                                                 if (privilegeSetItem.Allow.HasValue && userGroupPrivilegeDto.Entity == null && privilegeSetItem.isOverrideToGeneral)
                                                     break;
-                                                UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto, PrivilegeScope.USER_GROUP_PRIVILEGE, userGroupPrivilegeDto.Entity != null);
+                                                UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto, PrivilegeScope.UserGroupSpecific, userGroupPrivilegeDto.Entity != null);
                                             }
                                         }
                                         else
@@ -1206,7 +1206,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                             {
                                                 if (privilegeSetItem.Allow.HasValue && userGroupPrivilegeDto.Entity == null && privilegeSetItem.isOverrideToGeneral)
                                                     break;
-                                                UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto, PrivilegeScope.USER_GROUP_PRIVILEGE, userGroupPrivilegeDto.Entity != null);
+                                                UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto, PrivilegeScope.UserGroupSpecific, userGroupPrivilegeDto.Entity != null);
                                             }
                                         }
                                     }
@@ -1223,11 +1223,11 @@ namespace Dorneno.Kcs.Users.Authorization
                                                                 userGroupPrivilegeDto.ObjectSource,
                                                                 StringComparison.InvariantCultureIgnoreCase) == 0)
                                         {
-                                            if ((privilegeSetItem.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE && userGroupPrivilegeDto.Allow) ||
+                                            if ((privilegeSetItem.PrivilegeScope != PrivilegeScope.UserSpecific && userGroupPrivilegeDto.Allow) ||
                                                 !privilegeSetItem.Allow.HasValue)
                                             {
                                                 UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto,
-                                                                          PrivilegeScope.USER_GROUP_PRIVILEGE);
+                                                                          PrivilegeScope.UserGroupSpecific);
                                             }
                                         }
                                     }
@@ -1263,7 +1263,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                 }
                             }
                             break;
-                        case PrivilegeType.ENTITY_SPECIFIC:
+                        case PrivilegeType.EntitySpecific:
                             EntityPrivilegeDto entitySpecificPrivilege =
                                 privilegeDataDto.EntityPrivileges.Find(delegate(EntityPrivilegeDto entityPrivilege)
                                                                            {
@@ -1291,19 +1291,19 @@ namespace Dorneno.Kcs.Users.Authorization
                                             // that local group view levels from every group get
                                             // merged. This happens even over user-scoped or denied
                                             // items. Allow is overwritten as well.
-                                            if (!privilegeSetItem.Allow.HasValue || ((userGroupPrivilegeDto.Allow && privilegeSetItem.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE)
-                                                || (privilegeSetItem.isFromPrivilegeSet && privilegeSetItem.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE))
-                                                || userGroupPrivilegeDto.Privilege.OperationType == OperationType.VIEW)
+                                            if (!privilegeSetItem.Allow.HasValue || ((userGroupPrivilegeDto.Allow && privilegeSetItem.PrivilegeScope != PrivilegeScope.UserSpecific)
+                                                || (privilegeSetItem.isFromPrivilegeSet && privilegeSetItem.PrivilegeScope != PrivilegeScope.UserSpecific))
+                                                || userGroupPrivilegeDto.Privilege.OperationType == OperationType.View)
                                             {
-                                                UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto,PrivilegeScope.USER_GROUP_PRIVILEGE);
+                                                UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto,PrivilegeScope.UserGroupSpecific);
                                             }
                                         }
                                         else
                                         {
                                             if (!privilegeSetItem.Allow.HasValue || (userGroupPrivilegeDto.Allow ||
-                                                userGroupPrivilegeDto.Privilege.OperationType == OperationType.VIEW))
+                                                userGroupPrivilegeDto.Privilege.OperationType == OperationType.View))
                                             {
-                                                UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto,PrivilegeScope.USER_GROUP_PRIVILEGE);
+                                                UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto,PrivilegeScope.UserGroupSpecific);
                                             }
                                         }
                                     }
@@ -1317,16 +1317,16 @@ namespace Dorneno.Kcs.Users.Authorization
                                     else if ((String.Compare(privilegeSetItem.ObjectSource,
                                                              userGroupPrivilegeDto.ObjectSource,
                                                              StringComparison.InvariantCultureIgnoreCase) == 0 &&
-                                              privilegeSetItem.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE &&
+                                              privilegeSetItem.PrivilegeScope != PrivilegeScope.UserSpecific &&
                                               (!privilegeSetItem.Allow.HasValue || userGroupPrivilegeDto.Allow)) ||
-                                             userGroupPrivilegeDto.Privilege.OperationType == OperationType.VIEW)
+                                             userGroupPrivilegeDto.Privilege.OperationType == OperationType.View)
                                     {
                                         UpdatePrivilegeSetItemDto(privilegeSetItem, userGroupPrivilegeDto,
-                                                                  PrivilegeScope.USER_GROUP_PRIVILEGE);
+                                                                  PrivilegeScope.UserGroupSpecific);
                                     }
-                                    else if (String.IsNullOrEmpty(userGroupPrivilegeDto.ObjectSource) && userGroupPrivilegeDto.Privilege.OperationType == OperationType.VIEW)
+                                    else if (String.IsNullOrEmpty(userGroupPrivilegeDto.ObjectSource) && userGroupPrivilegeDto.Privilege.OperationType == OperationType.View)
                                     {
-                                        privilegeSetItem.AllowedData = UpdateAllowedData(privilegeSetItem, userGroupPrivilegeDto.AllowedData, PrivilegeScope.USER_GROUP_PRIVILEGE, userGroupPrivilegeDto.ObjectSource);
+                                        privilegeSetItem.AllowedData = UpdateAllowedData(privilegeSetItem, userGroupPrivilegeDto.AllowedData, PrivilegeScope.UserGroupSpecific, userGroupPrivilegeDto.ObjectSource);
                                     }
                                 }
                                 if (entitySpecificList.Any())
@@ -1349,14 +1349,14 @@ namespace Dorneno.Kcs.Users.Authorization
                                         }
                                         else if ((calledFromUser && !existedPrivilegeItem.Allow.HasValue) ||
                                                  (!calledFromUser && (!existedPrivilegeItem.Allow.HasValue || (newObjectSourcePrivilegeItem.Allow.GetValueOrDefault()))) ||
-                                                 newObjectSourcePrivilegeItem.Privilege.OperationType == OperationType.VIEW)
+                                                 newObjectSourcePrivilegeItem.Privilege.OperationType == OperationType.View)
                                         {
                                             existedPrivilegeItem.Allow =
                                                 newObjectSourcePrivilegeItem.Allow;
                                             existedPrivilegeItem.AllowedData =
                                                 UpdateAllowedData(existedPrivilegeItem,
                                                                   newObjectSourcePrivilegeItem.AllowedData,
-                                                                  PrivilegeScope.USER_GROUP_PRIVILEGE,
+                                                                  PrivilegeScope.UserGroupSpecific,
                                                                   newObjectSourcePrivilegeItem.ObjectSource);
                                         }
                                     }
@@ -1384,7 +1384,7 @@ namespace Dorneno.Kcs.Users.Authorization
                     {                        
                         switch (privilegeSetItem.Privilege.PrivilegeType)
                         {
-                            case PrivilegeType.GENERAL:
+                            case PrivilegeType.General:
                                 // The group privilege set's own ObjectSource gates the general
                                 // part. Items with one skip the general list.
                                 if (string.IsNullOrEmpty(userGroupPrivilegeSetDto.ObjectSource))
@@ -1401,28 +1401,28 @@ namespace Dorneno.Kcs.Users.Authorization
                                         {
                                             if (!generalPrivilege.Allow.HasValue ||
                                                 (privilegeSetItem.Allow.GetValueOrDefault() &&
-                                                 generalPrivilege.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE &&
+                                                 generalPrivilege.PrivilegeScope != PrivilegeScope.UserSpecific &&
                                                  generalPrivilege.isFromPrivilegeSet))
                                             {
                                                 UpdatePrivilegeSetItemDto(generalPrivilege, privilegeSetItem,
-                                                                          PrivilegeScope.USER_GROUP_PRIVILEGE, true);
+                                                                          PrivilegeScope.UserGroupSpecific, true);
                                             }
                                         }
                                         else
                                         {
                                             if (!generalPrivilege.Allow.HasValue ||
                                                 (privilegeSetItem.Allow.GetValueOrDefault() &&
-                                                 generalPrivilege.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE &&
+                                                 generalPrivilege.PrivilegeScope != PrivilegeScope.UserSpecific &&
                                                  generalPrivilege.isFromPrivilegeSet))
                                             {
                                                 UpdatePrivilegeSetItemDto(generalPrivilege, privilegeSetItem,
-                                                                          PrivilegeScope.USER_GROUP_PRIVILEGE, true);
+                                                                          PrivilegeScope.UserGroupSpecific, true);
                                             }
                                         }
                                     }
                                 }
                                 break;
-                            case PrivilegeType.GENERAL_TO_ENTITY:
+                            case PrivilegeType.GeneralEntitySpecific:
                                 if (string.IsNullOrEmpty(userGroupPrivilegeSetDto.ObjectSource))
                                 {
                                     foreach (
@@ -1442,24 +1442,24 @@ namespace Dorneno.Kcs.Users.Authorization
                                             if ((!generalPrivilege.Allow.HasValue && privilegeSetItem.Entity == null) ||
                                                 (privilegeSetItem.Allow.GetValueOrDefault() &&
                                                  privilegeSetItem.Entity == null &&
-                                                 generalPrivilege.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE &&
+                                                 generalPrivilege.PrivilegeScope != PrivilegeScope.UserSpecific &&
                                                  generalPrivilege.isFromPrivilegeSet))
                                             {
                                                 UpdatePrivilegeSetItemDto(generalPrivilege, privilegeSetItem,
-                                                                          PrivilegeScope.USER_GROUP_PRIVILEGE, true);
+                                                                          PrivilegeScope.UserGroupSpecific, true);
                                             }
                                         }
                                         else
                                         {
                                             if (!generalPrivilege.Allow.HasValue ||
                                                 (privilegeSetItem.Allow.GetValueOrDefault() &&
-                                                 generalPrivilege.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE &&
+                                                 generalPrivilege.PrivilegeScope != PrivilegeScope.UserSpecific &&
                                                  generalPrivilege.isFromPrivilegeSet))
                                             {
                                                 if (privilegeSetItem.Entity == null)
                                                 {
                                                     UpdatePrivilegeSetItemDto(generalPrivilege, privilegeSetItem,
-                                                                              PrivilegeScope.USER_GROUP_PRIVILEGE, true);
+                                                                              PrivilegeScope.UserGroupSpecific, true);
                                                 }
                                             }
                                         }
@@ -1497,7 +1497,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                                     if ((!generalToEntityPrivilege.Allow.HasValue ||
                                                          (privilegeSetItem.Allow.GetValueOrDefault() &&
                                                           generalToEntityPrivilege.PrivilegeScope !=
-                                                          PrivilegeScope.USER_PRIVILEGE &&
+                                                          PrivilegeScope.UserSpecific &&
                                                           generalToEntityPrivilege.isFromPrivilegeSet) &&
                                                         ((privilegeSetItem.Entity != null ||
                                                           (privilegeSetItem.Entity == null &&
@@ -1505,7 +1505,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                                     {
                                                         UpdatePrivilegeSetItemDto(generalToEntityPrivilege,
                                                                                   privilegeSetItem,
-                                                                                  PrivilegeScope.USER_GROUP_PRIVILEGE,
+                                                                                  PrivilegeScope.UserGroupSpecific,
                                                                                   true, privilegeSetItem.Entity != null);
                                                     }
                                                 }
@@ -1514,7 +1514,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                                     if ((!generalToEntityPrivilege.Allow.HasValue ||
                                                          (privilegeSetItem.Allow.GetValueOrDefault() &&
                                                           generalToEntityPrivilege.PrivilegeScope !=
-                                                          PrivilegeScope.USER_PRIVILEGE &&
+                                                          PrivilegeScope.UserSpecific &&
                                                           generalToEntityPrivilege.isFromPrivilegeSet) &&
                                                         ((privilegeSetItem.Entity != null ||
                                                           (privilegeSetItem.Entity == null &&
@@ -1522,7 +1522,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                                     {
                                                         UpdatePrivilegeSetItemDto(generalToEntityPrivilege,
                                                                                   privilegeSetItem,
-                                                                                  PrivilegeScope.USER_GROUP_PRIVILEGE,
+                                                                                  PrivilegeScope.UserGroupSpecific,
                                                                                   true, privilegeSetItem.Entity != null);
                                                     }
                                                 }
@@ -1534,7 +1534,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                                     PrivilegeSetItemDto newPrivilegeSetItem =
                                                         AddObjectSourcePrivilegeSetItemDto(privilegeSetItem,
                                                                                            PrivilegeScope.
-                                                                                               USER_GROUP_PRIVILEGE);
+                                                                                               UserGroupSpecific);
                                                     newPrivilegeSetItem.Entity = generalToEntityPrivilege.Entity;
                                                     generalToEntityList.Add(newPrivilegeSetItem);                                                    
                                                 }
@@ -1546,13 +1546,13 @@ namespace Dorneno.Kcs.Users.Authorization
                                                     // only if it is empty, or if it came from a
                                                     // group-level set and the new value is an allow.
                                                     if (((generalToEntityPrivilege.isFromPrivilegeSet &&
-                                                        generalToEntityPrivilege.PrivilegeScope == PrivilegeScope.USER_GROUP_PRIVILEGE &&
+                                                        generalToEntityPrivilege.PrivilegeScope == PrivilegeScope.UserGroupSpecific &&
                                                         privilegeSetItem.Allow.GetValueOrDefault()) ||
                                                         !generalToEntityPrivilege.Allow.HasValue))
                                                     {
                                                         UpdatePrivilegeSetItemDto(generalToEntityPrivilege,
                                                                                   privilegeSetItem,
-                                                                                  PrivilegeScope.USER_GROUP_PRIVILEGE);
+                                                                                  PrivilegeScope.UserGroupSpecific);
                                                     }
                                                 }
                                             }
@@ -1578,7 +1578,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                     }
                                 }
                                 break;
-                            case PrivilegeType.ENTITY_SPECIFIC:
+                            case PrivilegeType.EntitySpecific:
                                 EntityPrivilegeDto entitySpecificPrivilege =
                                     privilegeDataDto.EntityPrivileges.Find(delegate(EntityPrivilegeDto entityPrivilege)
                                                                                {
@@ -1599,7 +1599,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                         // VIEW set items bypass the from-set guard so their local
                                         // group levels are always merged, the same as VIEW group
                                         // grants.
-                                        if (!entitySpecific.Allow.HasValue || entitySpecific.isFromPrivilegeSet || privilegeSetItem.Privilege.OperationType == OperationType.VIEW)
+                                        if (!entitySpecific.Allow.HasValue || entitySpecific.isFromPrivilegeSet || privilegeSetItem.Privilege.OperationType == OperationType.View)
                                         {
                                             if (String.IsNullOrEmpty(privilegeSetItem.ObjectSource) && String.IsNullOrEmpty(entitySpecific.ObjectSource))
                                             {
@@ -1607,13 +1607,13 @@ namespace Dorneno.Kcs.Users.Authorization
                                                 {
                                                     if ((!entitySpecific.Allow.HasValue ||
                                                          (privilegeSetItem.Allow.GetValueOrDefault() &&
-                                                          entitySpecific.PrivilegeScope != PrivilegeScope.USER_PRIVILEGE &&
+                                                          entitySpecific.PrivilegeScope != PrivilegeScope.UserSpecific &&
                                                           entitySpecific.isFromPrivilegeSet)) ||
-                                                        privilegeSetItem.Privilege.OperationType == OperationType.VIEW)
+                                                        privilegeSetItem.Privilege.OperationType == OperationType.View)
                                                     {
                                                         UpdatePrivilegeSetItemDto(entitySpecific,
                                                                                   privilegeSetItem,
-                                                                                  PrivilegeScope.USER_GROUP_PRIVILEGE,
+                                                                                  PrivilegeScope.UserGroupSpecific,
                                                                                   true);
                                                     }
                                                 }
@@ -1622,10 +1622,10 @@ namespace Dorneno.Kcs.Users.Authorization
                                                     if ((!entitySpecific.Allow.HasValue ||
                                                          (privilegeSetItem.Allow.GetValueOrDefault() &&
                                                           entitySpecific.isFromPrivilegeSet)) ||
-                                                        privilegeSetItem.Privilege.OperationType == OperationType.VIEW)
+                                                        privilegeSetItem.Privilege.OperationType == OperationType.View)
                                                     {
                                                         UpdatePrivilegeSetItemDto(entitySpecific, privilegeSetItem,
-                                                                                  PrivilegeScope.USER_GROUP_PRIVILEGE,
+                                                                                  PrivilegeScope.UserGroupSpecific,
                                                                                   true);
                                                     }
                                                 }
@@ -1635,7 +1635,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                                 PrivilegeSetItemDto newPrivilegeSetItem =
                                                     AddObjectSourcePrivilegeSetItemDto(privilegeSetItem,
                                                                                        PrivilegeScope.
-                                                                                           USER_GROUP_PRIVILEGE);
+                                                                                           UserGroupSpecific);
                                                 newPrivilegeSetItem.Entity = entitySpecific.Entity;
                                                 entitySpecificList.Add(newPrivilegeSetItem);
                                             }
@@ -1644,17 +1644,17 @@ namespace Dorneno.Kcs.Users.Authorization
                                                                     StringComparison.InvariantCultureIgnoreCase) == 0 &&
                                                      ((entitySpecific.isFromPrivilegeSet &&
                                                        entitySpecific.PrivilegeScope ==
-                                                       PrivilegeScope.USER_GROUP_PRIVILEGE &&
+                                                       PrivilegeScope.UserGroupSpecific &&
                                                        privilegeSetItem.Allow.GetValueOrDefault()) ||
                                                       !entitySpecific.Allow.HasValue ||
-                                                      privilegeSetItem.Privilege.OperationType == OperationType.VIEW))
+                                                      privilegeSetItem.Privilege.OperationType == OperationType.View))
                                             {
                                                 UpdatePrivilegeSetItemDto(entitySpecific, privilegeSetItem,
-                                                                          PrivilegeScope.USER_GROUP_PRIVILEGE, true);
+                                                                          PrivilegeScope.UserGroupSpecific, true);
                                             }
-                                            else if (String.IsNullOrEmpty(privilegeSetItem.ObjectSource) && privilegeSetItem.Privilege.OperationType == OperationType.VIEW)
+                                            else if (String.IsNullOrEmpty(privilegeSetItem.ObjectSource) && privilegeSetItem.Privilege.OperationType == OperationType.View)
                                             {
-                                                entitySpecific.AllowedData = UpdateAllowedData(entitySpecific, privilegeSetItem.AllowedData, PrivilegeScope.USER_GROUP_PRIVILEGE, privilegeSetItem.ObjectSource, true);
+                                                entitySpecific.AllowedData = UpdateAllowedData(entitySpecific, privilegeSetItem.AllowedData, PrivilegeScope.UserGroupSpecific, privilegeSetItem.ObjectSource, true);
                                             }
                                         }                                        
                                     }
@@ -1678,14 +1678,14 @@ namespace Dorneno.Kcs.Users.Authorization
                                             }
                                             else if ((calledFromUser && !existedPrivilegeItem.Allow.HasValue) ||
                                                      (!calledFromUser && (!existedPrivilegeItem.Allow.HasValue || (newObjectSourcePrivilegeItem.Allow.GetValueOrDefault()))) ||
-                                                     newObjectSourcePrivilegeItem.Privilege.OperationType == OperationType.VIEW)
+                                                     newObjectSourcePrivilegeItem.Privilege.OperationType == OperationType.View)
                                             {
                                                 existedPrivilegeItem.Allow =
                                                     newObjectSourcePrivilegeItem.Allow;
                                                 existedPrivilegeItem.AllowedData =
                                                     UpdateAllowedData(existedPrivilegeItem,
                                                                       newObjectSourcePrivilegeItem.AllowedData,
-                                                                      PrivilegeScope.USER_GROUP_PRIVILEGE,
+                                                                      PrivilegeScope.UserGroupSpecific,
                                                                       newObjectSourcePrivilegeItem.ObjectSource,
                                                                       true);
                                             }
@@ -1814,15 +1814,15 @@ namespace Dorneno.Kcs.Users.Authorization
                     // overrides only while the result is currently true. Any object-source item
                     // that holds a value overrides whatever came before, so the last such item
                     // wins.
-                    if ((!rights.HasValue) || (privilegeItem.PrivilegeScope == PrivilegeScope.USER_PRIVILEGE && privilegeItem.Allow == false) ||
-                        (privilegeItem.PrivilegeScope == PrivilegeScope.USER_GROUP_PRIVILEGE && rights.GetValueOrDefault()) ||
+                    if ((!rights.HasValue) || (privilegeItem.PrivilegeScope == PrivilegeScope.UserSpecific && privilegeItem.Allow == false) ||
+                        (privilegeItem.PrivilegeScope == PrivilegeScope.UserGroupSpecific && rights.GetValueOrDefault()) ||
                         (!String.IsNullOrEmpty(privilegeItem.ObjectSource) && privilegeItem.Allow.HasValue))
                     {
                         rights = privilegeItem.Allow;
                     }
                     // A VIEW item that carries AllowedData (local group levels) counts as granted
                     // and ends the scan, even if its Allow is false or null.
-                    if (privilegeItem.Privilege.OperationType == OperationType.VIEW && !string.IsNullOrEmpty(privilegeItem.AllowedData))
+                    if (privilegeItem.Privilege.OperationType == OperationType.View && !string.IsNullOrEmpty(privilegeItem.AllowedData))
                     {
                         rights = true;
                         break;
@@ -1931,7 +1931,7 @@ namespace Dorneno.Kcs.Users.Authorization
         /// result to true and has the requested access type. It returns null when none qualify. The
         /// precedence test is the same as in HasRight.
         /// </summary>
-        public List<string> GetAllowedDataAsPerRights(string fullyQualifiedName, OperationType operationType, string userId, UserDto userDto = null, string objectSourceFqdn = null, PrivilegeAccessType privilegeAccessType = PrivilegeAccessType.REGULAR)
+        public List<string> GetAllowedDataAsPerRights(string fullyQualifiedName, OperationType operationType, string userId, UserDto userDto = null, string objectSourceFqdn = null, PrivilegeAccessType privilegeAccessType = PrivilegeAccessType.Operation)
         {
             List<string> res = null;
             bool? rights = null;
@@ -1963,7 +1963,7 @@ namespace Dorneno.Kcs.Users.Authorization
                 {
                     // For the user-group entity, the object-source filter is skipped and items for
                     // every object source are considered.
-                    if (fullyQualifiedName == StringFunctions.ToString(EntityFqdn.CIT_UserGroup))
+                    if (fullyQualifiedName == StringFunctions.ToString(EntityFqdn.UserGroup))
                     {
                         privilegeItemList = entityPrivilege.privilegeItems.FindAll(delegate(PrivilegeSetItemDto item) { return (item.Privilege.OperationType == operationType); });
                     }
@@ -1978,8 +1978,8 @@ namespace Dorneno.Kcs.Users.Authorization
             {
                 foreach (PrivilegeSetItemDto privilegeItem in privilegeItemList)
                 {
-                    if ((!rights.HasValue) || (privilegeItem.PrivilegeScope == PrivilegeScope.USER_PRIVILEGE && privilegeItem.Allow == false) ||
-                        (privilegeItem.PrivilegeScope == PrivilegeScope.USER_GROUP_PRIVILEGE && rights.GetValueOrDefault()) ||
+                    if ((!rights.HasValue) || (privilegeItem.PrivilegeScope == PrivilegeScope.UserSpecific && privilegeItem.Allow == false) ||
+                        (privilegeItem.PrivilegeScope == PrivilegeScope.UserGroupSpecific && rights.GetValueOrDefault()) ||
                         (!String.IsNullOrEmpty(privilegeItem.ObjectSource) && privilegeItem.Allow.HasValue))
                     {
                         rights = privilegeItem.Allow;
@@ -2026,7 +2026,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                                                                        return
                                                                                            (item.Privilege.
                                                                                                 OperationType ==
-                                                                                            OperationType.VIEW);
+                                                                                            OperationType.View);
                                                                                    });
                 }
 
@@ -2139,7 +2139,7 @@ namespace Dorneno.Kcs.Users.Authorization
                 var entityPrivilege = privilegeDataDto.EntityPrivileges.Find(delegate (EntityPrivilegeDto item) { return (item.EntityFqdn == fullyQualifiedName); });
                 if (entityPrivilege != null)
                 {
-                    privilegeItemList = entityPrivilege.privilegeItems.FindAll(delegate (PrivilegeSetItemDto item) { return (item.Privilege.OperationType == OperationType.VIEW); });
+                    privilegeItemList = entityPrivilege.privilegeItems.FindAll(delegate (PrivilegeSetItemDto item) { return (item.Privilege.OperationType == OperationType.View); });
                 }
 
                 if (privilegeItemList != null)
@@ -2438,7 +2438,7 @@ namespace Dorneno.Kcs.Users.Authorization
                 {
                     privilegeItemList =
                         privilegeDataDto.GeneralPrivileges.FindAll(
-                            delegate(PrivilegeSetItemDto item) { return (item.Privilege.OperationType == OperationType.PRIVATE_FIELD_LIST); });
+                            delegate(PrivilegeSetItemDto item) { return (item.Privilege.OperationType == OperationType.PrivateField); });
                 }
                 else
                 {
@@ -2452,7 +2452,7 @@ namespace Dorneno.Kcs.Users.Authorization
                                 delegate(PrivilegeSetItemDto item)
                                 {
                                     return
-                                        (item.Privilege.OperationType == OperationType.PRIVATE_FIELD_LIST &&
+                                        (item.Privilege.OperationType == OperationType.PrivateField &&
                                          (String.IsNullOrEmpty(item.ObjectSource) ||
                                           string.Compare(item.ObjectSource, objectSource,
                                                          StringComparison.InvariantCultureIgnoreCase) == 0));

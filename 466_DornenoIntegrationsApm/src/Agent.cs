@@ -212,7 +212,7 @@ namespace Dorneno.Integrations.Apm
         private static bool ElasticApmUrlConfigured()
         {
             // Either the environment variable or the app setting is enough.
-            return !String.IsNullOrEmpty(Configuration.EnvironmentVariable.Get("ELASTIC_APM_SERVER_URLS")) || !String.IsNullOrEmpty(ConfigurationManager.AppSettings["ElasticApm:ServerUrls"]);
+            return !String.IsNullOrEmpty(Dorneno.Integrations.Configuration.EnvironmentVariable.Get("ELASTIC_APM_SERVER_URLS")) || !String.IsNullOrEmpty(ConfigurationManager.AppSettings["ElasticApm:ServerUrls"]);
         }
 
         private static readonly ILog logger = LogManager.GetLogger(typeof(Agent));
@@ -220,7 +220,7 @@ namespace Dorneno.Integrations.Apm
         private static bool ElasticApmEnabled()
         {
             // The agent stays off unless APM_ENABLED converts to true.
-            var z = Convert.ToBoolean(Configuration.EnvironmentVariable.Get("APM_ENABLED"));
+            var z = Convert.ToBoolean(Dorneno.Integrations.Configuration.EnvironmentVariable.Get("APM_ENABLED"));
             if (!z)
                 logger.Info("Elastic APM Agent is disabled via APM_ENABLED environment variable.");
             return z;

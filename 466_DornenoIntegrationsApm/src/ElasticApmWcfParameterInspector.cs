@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Remoting.Messaging;
 using Elastic.Apm.Api;
 using Response = Elastic.Apm.Api.Response;
+using Message = System.ServiceModel.Channels.Message;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;

@@ -238,7 +238,7 @@ namespace Dorneno.Integrations.Connect.Entities
         {
             // Relies on the AddressDto to AddressEntity map, which is registered in
             // MapperConfiguration.
-            return AutoMapper.Mapper.Map<AddressDto, AddressEntity>(addressDto);
+            return Mapper.Map<AddressDto, AddressEntity>(addressDto);
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Dorneno.Integrations.Connect.Entities
         {
             // Relies on the AddressEntity to AddressDto map, which is registered in
             // MapperConfiguration.
-            return AutoMapper.Mapper.Map<AddressEntity, AddressDto>(address);
+            return Mapper.Map<AddressEntity, AddressDto>(address);
         }
         #endregion
     }

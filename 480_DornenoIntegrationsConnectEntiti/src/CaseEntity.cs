@@ -440,7 +440,7 @@ namespace Dorneno.Integrations.Connect.Entities
         {
             // Nested documents, persons, companies, status, result, BAG object and sub-cases are
             // mapped through their own registered maps.
-            return AutoMapper.Mapper.Map<CaseDto, CaseEntity>(dto);
+            return Mapper.Map<CaseDto, CaseEntity>(dto);
         }
 
         /// <summary>
@@ -451,7 +451,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static CaseDto ToDto(CaseEntity entity)
         {
             // Nested objects are converted with their own entity-to-DTO maps.
-            return AutoMapper.Mapper.Map<CaseEntity, CaseDto>(entity);
+            return Mapper.Map<CaseEntity, CaseDto>(entity);
         }
 
         /// <summary>

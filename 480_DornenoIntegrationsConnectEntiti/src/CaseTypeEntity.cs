@@ -156,7 +156,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static CaseTypeEntity FromDto(CaseTypeDto dto)
         {
             // Relies on the CaseTypeDto to CaseTypeEntity map being registered.
-            return AutoMapper.Mapper.Map<CaseTypeDto, CaseTypeEntity>(dto);
+            return Mapper.Map<CaseTypeDto, CaseTypeEntity>(dto);
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static CaseTypeDto ToDto(CaseTypeEntity entity)
         {
             // Relies on the CaseTypeEntity to CaseTypeDto map being registered.
-            return AutoMapper.Mapper.Map<CaseTypeEntity, CaseTypeDto>(entity);
+            return Mapper.Map<CaseTypeEntity, CaseTypeDto>(entity);
         }
         #endregion
     }

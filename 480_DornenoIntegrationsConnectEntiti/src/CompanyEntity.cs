@@ -222,7 +222,7 @@ namespace Dorneno.Integrations.Connect.Entities
         {
             // Contact data inherited from CustomerEntity is mapped as well, because AutoMapper
             // includes members of the base type.
-            return AutoMapper.Mapper.Map<CompanyDto, CompanyEntity>(companyDto);
+            return Mapper.Map<CompanyDto, CompanyEntity>(companyDto);
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static CompanyDto ToDto(CompanyEntity company)
         {
             // Relies on the CompanyEntity to CompanyDto map being registered.
-            return AutoMapper.Mapper.Map<CompanyEntity, CompanyDto>(company);
+            return Mapper.Map<CompanyEntity, CompanyDto>(company);
         }
 
         /// <summary>

@@ -265,7 +265,7 @@ namespace Dorneno.Integrations.Connect.Entities
         {
              // Nested persons, companies, files and the document type are mapped through their own
              // registered maps.
-             return AutoMapper.Mapper.Map<DocumentDto, DocumentEntity>(dto);
+             return Mapper.Map<DocumentDto, DocumentEntity>(dto);
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static DocumentDto ToDto(DocumentEntity entity)
         {
             // Nested objects are converted with their own entity-to-DTO maps.
-            return AutoMapper.Mapper.Map<DocumentEntity, DocumentDto>(entity);
+            return Mapper.Map<DocumentEntity, DocumentDto>(entity);
         }
 
         /// <summary>

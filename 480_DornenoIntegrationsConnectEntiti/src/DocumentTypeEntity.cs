@@ -47,7 +47,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static DocumentTypeEntity FromDto(DocumentTypeDto dto)
         {
             // Relies on the DocumentTypeDto to DocumentTypeEntity map being registered.
-            return AutoMapper.Mapper.Map<DocumentTypeDto, DocumentTypeEntity>(dto);
+            return Mapper.Map<DocumentTypeDto, DocumentTypeEntity>(dto);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static DocumentTypeDto ToDto(DocumentTypeEntity entity)
         {
             // Relies on the DocumentTypeEntity to DocumentTypeDto map being registered.
-            return AutoMapper.Mapper.Map<DocumentTypeEntity, DocumentTypeDto>(entity);
+            return Mapper.Map<DocumentTypeEntity, DocumentTypeDto>(entity);
         }
         #endregion
     }

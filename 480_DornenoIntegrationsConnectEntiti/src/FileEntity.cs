@@ -94,7 +94,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static FileEntity FromDto(FileDto dto)
         {
             // Relies on the FileDto to FileEntity map being registered.
-            return AutoMapper.Mapper.Map<FileDto, FileEntity>(dto);
+            return Mapper.Map<FileDto, FileEntity>(dto);
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static FileDto ToDto(FileEntity entity)
         {
             // Relies on the FileEntity to FileDto map being registered.
-            return AutoMapper.Mapper.Map<FileEntity, FileDto>(entity);
+            return Mapper.Map<FileEntity, FileDto>(entity);
         }
         #endregion
     }

@@ -87,7 +87,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static FilterEntity FromDto(FilterDto filterDto)
         {
             // Relies on the FilterDto to FilterEntity map being registered.
-            return AutoMapper.Mapper.Map<FilterDto, FilterEntity>(filterDto);
+            return Mapper.Map<FilterDto, FilterEntity>(filterDto);
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static FilterDto ToDto(FilterEntity filterEntity)
         {
             // Relies on the FilterEntity to FilterDto map being registered.
-            return AutoMapper.Mapper.Map<FilterEntity, FilterDto>(filterEntity);
+            return Mapper.Map<FilterEntity, FilterDto>(filterEntity);
         }
 
         /// <summary>

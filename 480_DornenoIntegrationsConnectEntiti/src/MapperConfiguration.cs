@@ -24,37 +24,37 @@ namespace Dorneno.Integrations.Connect.Entities
             // registrations.
             if (!MappingsInitialized)
             {
-                AutoMapper.Mapper.CreateMap<PersonDto, PersonEntity>();
-                AutoMapper.Mapper.CreateMap<PersonEntity, PersonDto>();
-                AutoMapper.Mapper.CreateMap<CompanyDto, CompanyEntity>();
-                AutoMapper.Mapper.CreateMap<CompanyEntity, CompanyDto>();
-                AutoMapper.Mapper.CreateMap<SystemEntity, SystemDto>();
-                AutoMapper.Mapper.CreateMap<SystemDto, SystemEntity>();
+                Mapper.CreateMap<PersonDto, PersonEntity>();
+                Mapper.CreateMap<PersonEntity, PersonDto>();
+                Mapper.CreateMap<CompanyDto, CompanyEntity>();
+                Mapper.CreateMap<CompanyEntity, CompanyDto>();
+                Mapper.CreateMap<SystemEntity, SystemDto>();
+                Mapper.CreateMap<SystemDto, SystemEntity>();
                 // A second source type maps into SystemEntity. It comes from the Base namespace
                 // and has no reverse map.
-                AutoMapper.Mapper.CreateMap<Base.Dtos.SystemDto, SystemEntity>();
-                AutoMapper.Mapper.CreateMap<CaseTypeDto, CaseTypeEntity>();
-                AutoMapper.Mapper.CreateMap<CaseTypeEntity, CaseTypeDto>();
-                AutoMapper.Mapper.CreateMap<CaseDto, CaseEntity>();
-                AutoMapper.Mapper.CreateMap<CaseEntity, CaseDto>();
-                AutoMapper.Mapper.CreateMap<DocumentDto, DocumentEntity>();
-                AutoMapper.Mapper.CreateMap<DocumentEntity, DocumentDto>();
-                AutoMapper.Mapper.CreateMap<DocumentTypeDto, DocumentTypeEntity>();
-                AutoMapper.Mapper.CreateMap<DocumentTypeEntity, DocumentTypeDto>();
-                AutoMapper.Mapper.CreateMap<FileDto, FileEntity>();
-                AutoMapper.Mapper.CreateMap<FileEntity, FileDto>();
-                AutoMapper.Mapper.CreateMap<ResultDto, ResultEntity>();
-                AutoMapper.Mapper.CreateMap<ResultEntity, ResultDto>();
-                AutoMapper.Mapper.CreateMap<StatusDto, StatusEntity>();
-                AutoMapper.Mapper.CreateMap<StatusEntity, StatusDto>();
-                AutoMapper.Mapper.CreateMap<AddressDto, AddressEntity>();
-                AutoMapper.Mapper.CreateMap<AddressEntity, AddressDto>();
-                AutoMapper.Mapper.CreateMap<FilterEntity, FilterDto>();
-                AutoMapper.Mapper.CreateMap<FilterDto, FilterEntity>();
-                AutoMapper.Mapper.CreateMap<RoleDto, RoleEntity>();
-                AutoMapper.Mapper.CreateMap<RoleEntity, RoleDto>();
-                AutoMapper.Mapper.CreateMap<BAGDto, BAGEntity>();
-                AutoMapper.Mapper.CreateMap<BAGEntity, BAGDto>();
+                Mapper.CreateMap<Base.Dtos.SystemDto, SystemEntity>();
+                Mapper.CreateMap<CaseTypeDto, CaseTypeEntity>();
+                Mapper.CreateMap<CaseTypeEntity, CaseTypeDto>();
+                Mapper.CreateMap<CaseDto, CaseEntity>();
+                Mapper.CreateMap<CaseEntity, CaseDto>();
+                Mapper.CreateMap<DocumentDto, DocumentEntity>();
+                Mapper.CreateMap<DocumentEntity, DocumentDto>();
+                Mapper.CreateMap<DocumentTypeDto, DocumentTypeEntity>();
+                Mapper.CreateMap<DocumentTypeEntity, DocumentTypeDto>();
+                Mapper.CreateMap<FileDto, FileEntity>();
+                Mapper.CreateMap<FileEntity, FileDto>();
+                Mapper.CreateMap<ResultDto, ResultEntity>();
+                Mapper.CreateMap<ResultEntity, ResultDto>();
+                Mapper.CreateMap<StatusDto, StatusEntity>();
+                Mapper.CreateMap<StatusEntity, StatusDto>();
+                Mapper.CreateMap<AddressDto, AddressEntity>();
+                Mapper.CreateMap<AddressEntity, AddressDto>();
+                Mapper.CreateMap<FilterEntity, FilterDto>();
+                Mapper.CreateMap<FilterDto, FilterEntity>();
+                Mapper.CreateMap<RoleDto, RoleEntity>();
+                Mapper.CreateMap<RoleEntity, RoleDto>();
+                Mapper.CreateMap<BAGDto, BAGEntity>();
+                Mapper.CreateMap<BAGEntity, BAGDto>();
                 // The flag is set only after all maps exist. If a CreateMap throws, the next call
                 // starts over from the beginning.
                 MappingsInitialized = true;

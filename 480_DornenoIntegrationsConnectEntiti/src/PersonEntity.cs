@@ -257,7 +257,7 @@ namespace Dorneno.Integrations.Connect.Entities
         {
             // Contact data inherited from CustomerEntity and the nested addresses and role are
             // mapped as well.
-            return AutoMapper.Mapper.Map<PersonDto, PersonEntity>(personDto);
+            return Mapper.Map<PersonDto, PersonEntity>(personDto);
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace Dorneno.Integrations.Connect.Entities
         public static PersonDto ToDto(PersonEntity person)
         {
             // Relies on the PersonEntity to PersonDto map being registered.
-            return AutoMapper.Mapper.Map<PersonEntity, PersonDto>(person);
+            return Mapper.Map<PersonEntity, PersonDto>(person);
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ namespace Dorneno.Integrations.Connect.Entities
 
             if (resultDto != null)
             {
-                result = AutoMapper.Mapper.Map<ResultDto, ResultEntity>(resultDto);
+                result = Mapper.Map<ResultDto, ResultEntity>(resultDto);
             }
 
             return result;
@@ -83,7 +83,7 @@ namespace Dorneno.Integrations.Connect.Entities
             {
                 // This repeats the static-constructor call. It does nothing once the flag is set.
                 MapperConfiguration.InitializeMappings();
-                resultDto = AutoMapper.Mapper.Map<ResultEntity, ResultDto>(result);
+                resultDto = Mapper.Map<ResultEntity, ResultDto>(result);
             }
 
             return resultDto;

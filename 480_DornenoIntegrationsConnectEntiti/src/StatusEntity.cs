@@ -82,7 +82,7 @@ namespace Dorneno.Integrations.Connect.Entities
 
             if (statusDto != null)
             {
-                status = AutoMapper.Mapper.Map<StatusDto, StatusEntity>(statusDto);
+                status = Mapper.Map<StatusDto, StatusEntity>(statusDto);
             }
 
             return status;
@@ -100,7 +100,7 @@ namespace Dorneno.Integrations.Connect.Entities
 
             if (status != null)
             {
-                statusDto = AutoMapper.Mapper.Map<StatusEntity, StatusDto>(status);
+                statusDto = Mapper.Map<StatusEntity, StatusDto>(status);
             }
 
             return statusDto;

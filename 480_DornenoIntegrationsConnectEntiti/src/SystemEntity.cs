@@ -45,7 +45,7 @@ namespace Dorneno.Integrations.Connect.Entities
 
             if (systemDto != null)
             {
-                rtn = AutoMapper.Mapper.Map<Base.Dtos.SystemDto, SystemEntity>(systemDto);
+                rtn = Mapper.Map<Base.Dtos.SystemDto, SystemEntity>(systemDto);
             }
 
             return rtn;
@@ -79,7 +79,7 @@ namespace Dorneno.Integrations.Connect.Entities
 
             if (system != null)
             {
-                rtn = AutoMapper.Mapper.Map<SystemEntity, Base.Dtos.SystemDto>(system);
+                rtn = Mapper.Map<SystemEntity, Base.Dtos.SystemDto>(system);
             }
 
             return rtn;

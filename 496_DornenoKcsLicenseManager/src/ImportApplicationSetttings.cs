@@ -163,7 +163,7 @@ namespace Dorneno.Kcs.License.Manager
                 Type[] types = assembly.GetTypes();
                 foreach (Type type in types)
                 {
-                    if (IsValidClassType(type, ClassType.AppSettingValueOption))
+                    if (IsValidClassType(type, ClassType.ApplicationSettings))
                     {
                         applicationSettings.Add(type);
                         // Only the first matching type per assembly is taken.

@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.License.Manager
 
         private LicenseAuthenticationResult Initialize()
         {
-            var result = LicenseAuthenticationResult.UnknownError;
+            var result = LicenseAuthenticationResult.Failed;
 
             try
             {
@@ -77,17 +77,17 @@ namespace Dorneno.Kcs.License.Manager
                     _licenseFileManager = new LicenseFileManager();
                     if (_licenseFileManager.LoadLicense(licenseObj.LicenseInfo))
                     {
-                        result = LicenseAuthenticationResult.LicenseValid;
+                        result = LicenseAuthenticationResult.Success;
                     }
                     else
                     {
-                        result = LicenseAuthenticationResult.LicenseIntegrityErrors;
+                        result = LicenseAuthenticationResult.LicensedCorrupted;
                         _licenseFileManager = null;
                     }
                 }
                 else
                 {
-                    result = LicenseAuthenticationResult.MissingLicenseContent;
+                    result = LicenseAuthenticationResult.Unlicensed;
                 }
             }
             catch (Exception ex)
@@ -101,7 +101,7 @@ namespace Dorneno.Kcs.License.Manager
 
         public LicenseAuthenticationResult IsLicensed(string fqdn)
         {
-            var result = LicenseAuthenticationResult.LicenseValid;
+            var result = LicenseAuthenticationResult.Success;
 
             /*
              * Bypass if the input:
@@ -114,7 +114,7 @@ namespace Dorneno.Kcs.License.Manager
                     result = Initialize();
                 }
 
-                if (result == LicenseAuthenticationResult.LicenseValid)
+                if (result == LicenseAuthenticationResult.Success)
                 {
                     // checking if the handler is in the handler list
                     var handler = GetHandlerInfo(fqdn);
@@ -127,12 +127,12 @@ namespace Dorneno.Kcs.License.Manager
                         }
                         else
                         {
-                            result = LicenseAuthenticationResult.LicenseValid;
+                            result = LicenseAuthenticationResult.Success;
                         }
                     }
                     else
                     {
-                        result = LicenseAuthenticationResult.UnLicensedHandler;
+                        result = LicenseAuthenticationResult.UnlicensedHandler;
                     }
                 }
             }
@@ -142,13 +142,13 @@ namespace Dorneno.Kcs.License.Manager
 
         public LicenseAuthenticationResult IsLicensed()
         {
-            var result = LicenseAuthenticationResult.UnknownError;
+            var result = LicenseAuthenticationResult.Failed;
 
             try
             {
-                result = LicenseFile == null ? Initialize() : LicenseAuthenticationResult.LicenseValid;
+                result = LicenseFile == null ? Initialize() : LicenseAuthenticationResult.Success;
 
-                if (result == LicenseAuthenticationResult.LicenseValid && LicenseFile != null)
+                if (result == LicenseAuthenticationResult.Success && LicenseFile != null)
                 {
                     // check the license if it is expired
                     if (LicenseFile.LicenseInfo.LicenseType == LicenseType.Base && IsLicenseExpired(LicenseFile.LicenseInfo.ExpiryInfo))
@@ -161,7 +161,7 @@ namespace Dorneno.Kcs.License.Manager
                     }
                     else
                     {
-                        result = LicenseAuthenticationResult.LicenseValid;
+                        result = LicenseAuthenticationResult.Success;
                     }
                 }
             }
@@ -175,7 +175,7 @@ namespace Dorneno.Kcs.License.Manager
 
         public LicenseActivationResult Activate(string activationCode)
         {
-            var result = LicenseActivationResult.UnknownError;
+            var result = LicenseActivationResult.Failed;
 
             try
             {
@@ -213,7 +213,7 @@ namespace Dorneno.Kcs.License.Manager
                             }
                             else
                             {
-                                result = LicenseActivationResult.InvalidActivationCode;
+                                result = LicenseActivationResult.IncorrectActivationCode;
                             }
                         }
                         else
@@ -238,7 +238,7 @@ namespace Dorneno.Kcs.License.Manager
         /// <returns></returns>
         public LicenseRegistrationResult Registration(string licenseInfo)
         {
-            var result = LicenseRegistrationResult.UnknownError;
+            var result = LicenseRegistrationResult.Failed;
 
             try
             {
@@ -283,7 +283,7 @@ namespace Dorneno.Kcs.License.Manager
                         }
                         else
                         {
-                            result = LicenseRegistrationResult.LicenseIntegrityErrors;
+                            result = LicenseRegistrationResult.LicensedCorrupted;
                         }
                     }
                 }
@@ -313,11 +313,11 @@ namespace Dorneno.Kcs.License.Manager
                     var licenseSpecificFeatureDto = new LicenseSpecificFeatureDto
                     {
                         LicenseTypeFeature = item,
-                        LicenseSpecificFeatureResult = LicenseSpecificFeatureResult.Unlicensed
+                        LicenseSpecificFeatureResult = LicenseSpecificFeatureResult.UnLicensed
                     };
 
                     //License is for Scan Edition
-                    if (item == LicenseSpecificFeature.ScanEdition)
+                    if (item == LicenseSpecificFeature.AVGPrivacy)
                     {
                         var handlerList = licensedHandlerList.FindAll(h => h.Contains("AVG", StringComparison.InvariantCultureIgnoreCase));
 
@@ -355,7 +355,7 @@ namespace Dorneno.Kcs.License.Manager
                             licenseSpecificFeatureDto.LicenseSpecificFeatureResult = LicenseSpecificFeatureResult.Licensed;
                         }
                     }
-                    else if (item == LicenseSpecificFeature.ElasticSuggestion)
+                    else if (item == LicenseSpecificFeature.Suggestion)
                     {
                         var handlerList = licensedHandlerList.FindAll(h => h.Contains("SUGGESTION", StringComparison.InvariantCultureIgnoreCase));
 
@@ -373,7 +373,7 @@ namespace Dorneno.Kcs.License.Manager
                             licenseSpecificFeatureDto.LicenseSpecificFeatureResult = LicenseSpecificFeatureResult.Licensed;
                         }
                     }
-                    else if (item == LicenseSpecificFeature.SecureFilesViewer)
+                    else if (item == LicenseSpecificFeature.Viewer)
                     {
                         var handlerList = licensedHandlerList.FindAll(h => h.Contains("SECURE", StringComparison.InvariantCultureIgnoreCase));
 
@@ -382,7 +382,7 @@ namespace Dorneno.Kcs.License.Manager
                             licenseSpecificFeatureDto.LicenseSpecificFeatureResult = LicenseSpecificFeatureResult.Licensed;
                         }
                     }
-                    else if (item == LicenseSpecificFeature.RoleManagement)
+                    else if (item == LicenseSpecificFeature.Role)
                     {
                         var handlerList = licensedHandlerList.FindAll(h => h.Contains("ROLE", StringComparison.InvariantCultureIgnoreCase));
 
@@ -400,7 +400,7 @@ namespace Dorneno.Kcs.License.Manager
                             licenseSpecificFeatureDto.LicenseSpecificFeatureResult = LicenseSpecificFeatureResult.Licensed;
                         }
                     }
-                    else if (item == LicenseSpecificFeature.PersonsDeeplnk)
+                    else if (item == LicenseSpecificFeature.PersonDeeplink)
                     {
                         var handlerList = licensedHandlerList.FindAll(h => h.Contains("Persons.Deeplink", StringComparison.InvariantCultureIgnoreCase));
 
@@ -773,7 +773,7 @@ namespace Dorneno.Kcs.License.Manager
                 {
                     if (!string.IsNullOrEmpty(_handler.NamespaceFqdn))
                     {
-                        if (IsLicensed(_handler.NamespaceFqdn) != LicenseAuthenticationResult.LicenseValid
+                        if (IsLicensed(_handler.NamespaceFqdn) != LicenseAuthenticationResult.Success
                             && string.Compare(_handler.Value, "TRUE", StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             Logger.Debug("Fqdn which is unlicensed but enabled in the database : " +

@@ -11,6 +11,9 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class AddNoteRequest : Message
     {
+        public List<NoteRelatedEntityDto> RelatedEntities { get; set; }
+        public NotificationMessageDto NotificationMessageDto { get; set; }
+
         #region Public Constructors
 
         /// <summary>
@@ -28,8 +31,7 @@ namespace Dorneno.Kcs.Notes.Messages
         /// <param name="notificationMessageDto">Object of <see cref="NotificationMessageDto"/>.</param>
         public AddNoteRequest(NoteEntityDto noteEntityDto, List<NoteRelatedEntityDto> noteRelatedEntityDtoList, NotificationMessageDto notificationMessageDto)
         {
-            // This class declares only NoteEntityDto, so the other two properties set here are
-            // inherited from Message. All three are stored as given, with no null check.
+            // All three are stored as given, with no null check.
             this.NoteEntityDto = noteEntityDto;
             // The caller's list reference is kept, not copied, so changes made to that list after
             // construction also show in this request.

@@ -10,6 +10,10 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class AddNoteResponse : Message
     {
+        public NoteActionResult Result { get; set; }
+        public NoteEntityDto NoteEntityDto { get; set; }
+        public ActionResult NotificationMessageStatus { get; set; }
+
         #region Public Constructors
 
         /// <summary>
@@ -27,8 +31,7 @@ namespace Dorneno.Kcs.Notes.Messages
         /// <param name="notificationMessageStatus">An object of <see cref="ActionResult"/>.</param>
         public AddNoteResponse(NoteActionResult noteActionResult, NoteEntityDto noteEntityDto, ActionResult notificationMessageStatus)
         {
-            // This class declares no members, so Result, NoteEntityDto and
-            // NotificationMessageStatus are all inherited from Message. The note result and the
+            // The note result and the
             // notification status are separate arguments, and neither is derived from the other
             // here.
             this.Result = noteActionResult;

@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class AddNotificationMessageResponse : Message
     {
+        public ActionResult ActionResult { get; set; }
+
         #region Public Constructors
 
         /// <summary>
@@ -24,8 +26,7 @@ namespace Dorneno.Kcs.Notes.Messages
         /// <param name="actionResult">An object of <see cref="ActionResult" />.</param>
         public AddNotificationMessageResponse(ActionResult actionResult)
         {
-            // ActionResult is inherited from Message, since this class declares no members. The
-            // parameterless constructor leaves it at its default, so only this overload sets an
+            // The parameterless constructor leaves it at its default, so only this overload sets an
             // outcome.
             this.ActionResult = actionResult;
         }

@@ -10,6 +10,8 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class AddNotificationMessageViewerRequest : Message
     {
+        public NotificationMessageViewerDto NotificationMessageViewerDto { get; set; }
+
         #region Public Constructors
 
         /// <summary>
@@ -25,8 +27,7 @@ namespace Dorneno.Kcs.Notes.Messages
         /// <param name="notificationMessageViewerDto"> A DTO containing the employee and notification message.</param>
         public AddNotificationMessageViewerRequest(NotificationMessageViewerDto notificationMessageViewerDto)
         {
-            // This class declares no properties, so the viewer DTO goes into a property inherited
-            // from Message. It is stored with no null check, and the parameterless constructor
+            // The viewer DTO is stored with no null check, and the parameterless constructor
             // leaves it at its default.
             this.NotificationMessageViewerDto = notificationMessageViewerDto;
         }

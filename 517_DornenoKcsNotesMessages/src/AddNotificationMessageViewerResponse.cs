@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class AddNotificationMessageViewerResponse : Message
     {
+        public ActionResult ActionResult { get; set; }
+
         #region Public Constructors
 
         /// <summary>
@@ -24,7 +26,7 @@ namespace Dorneno.Kcs.Notes.Messages
         /// <param name="actionResult"> An enum containing a the result of creating a new notification message-viewer entry.</param>
         public AddNotificationMessageViewerResponse(ActionResult actionResult)
         {
-            // ActionResult is inherited from Message. In this class only this overload sets an
+            // Only this overload sets an
             // outcome. The value passed in is stored without any check.
             this.ActionResult = actionResult;
         }

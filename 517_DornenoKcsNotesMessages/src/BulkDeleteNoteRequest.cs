@@ -10,6 +10,9 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class BulkDeleteNoteRequest : Message
     {
+        public DateTime NoteDate { get; set; }
+        public List<string> NoteIdList { get; set; }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="BulkDeleteNoteRequest"/> class.
         /// </summary>
@@ -24,9 +27,7 @@ namespace Dorneno.Kcs.Notes.Messages
         /// <param name="noteIdList">The note id.</param>
         public BulkDeleteNoteRequest(DateTime noteDate, List<string> noteIdList)
         {
-            // Both values go into properties inherited from Message, since this class declares no
-            // members.
-            this.NoteDate = noteDate;
+                        this.NoteDate = noteDate;
             // The caller's list reference is kept, not copied. It is not checked for null, for
             // being empty, or for duplicate ids.
             this.NoteIdList = noteIdList;

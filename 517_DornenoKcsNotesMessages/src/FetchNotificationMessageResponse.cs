@@ -11,6 +11,8 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class FetchNotificationMessageResponse : Message
     {
+        public List<NotificationMessageDto> NotificationMessageDtoList { get; set; }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="FetchNotificationMessageResponse"/> class.
         /// </summary>
@@ -25,7 +27,7 @@ namespace Dorneno.Kcs.Notes.Messages
         /// <param name="notificationMessageDtoList">List object of <see cref="NotificationMessageDto" />.</param>
         public FetchNotificationMessageResponse(List<NotificationMessageDto> notificationMessageDtoList)
         {
-            // NotificationMessageDtoList is inherited from Message. The list reference is kept,
+            // The list reference is kept,
             // not copied, and a null list is stored as null. Without a constructor initializer,
             // the base constructor is still called implicitly.
             this.NotificationMessageDtoList = notificationMessageDtoList;

@@ -10,6 +10,8 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class SearchNoteRequest : Message
     {
+        public string NoteId { get; set; }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="SearchNoteRequest"/> class.
         /// </summary>
@@ -25,7 +27,6 @@ namespace Dorneno.Kcs.Notes.Messages
         public SearchNoteRequest(SearchDto searchDto, String noteId)
         {
             this.SearchDto = searchDto;
-            // NoteId is inherited from Message, and only SearchDto is declared in this class.
             // Neither value is checked, so a null note id is stored as passed.
             this.NoteId = noteId;
         }

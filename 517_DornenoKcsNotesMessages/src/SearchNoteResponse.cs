@@ -11,6 +11,8 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class SearchNoteResponse : Message
     {
+        public List<NoteEntityDto> NoteDtoList { get; set; }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="SearchNoteResponse" /> class.
         /// </summary>
@@ -24,7 +26,7 @@ namespace Dorneno.Kcs.Notes.Messages
         /// <param name="noteDtoList">A notelist object containing notes.</param>
         public SearchNoteResponse(List<NoteEntityDto> noteDtoList)
         {
-            // NoteDtoList is inherited from Message. The caller's list is stored by reference, not
+            // The caller's list is stored by reference, not
             // copied, and a null list stays null rather than being replaced by an empty one.
             this.NoteDtoList = noteDtoList;
         }

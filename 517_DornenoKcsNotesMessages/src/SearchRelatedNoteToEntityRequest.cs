@@ -9,6 +9,9 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class SearchRelatedNoteToEntityRequest : Message
     {
+        public string ContentType { get; set; }
+        public string EntitySource { get; set; }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="SearchRelatedNoteToEntityRequest" /> class.
         /// </summary>
@@ -24,7 +27,7 @@ namespace Dorneno.Kcs.Notes.Messages
         /// <param name="entitySource">Entity source for search.</param>
         public SearchRelatedNoteToEntityRequest(string entityId, string contentType, string entitySource)
         {
-            // All three values go into properties inherited from Message. They are all strings, so
+            // EntityId is inherited from Message; ContentType and EntitySource are declared here. They are all strings, so
             // swapped arguments still compile; keep the order entity id, content type, source.
             // None of them is validated.
             this.EntityId = entityId;

@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 
 namespace Dorneno.Kcs.Documents.Dtos
 {
-    [Schema(ClassType.Model)]
+    [Schema(ClassType.Dto)]
     [Serializable()]
     public class DocumentDto : BaseDto
     {
@@ -77,16 +77,16 @@ namespace Dorneno.Kcs.Documents.Dtos
         public List<DocumentObjectDto> DocumentObjects = new List<DocumentObjectDto>();
 
         /// <summary>
-        /// Written in JSON as the member name rather than its number; a missing value stays DMS.
+        /// Written in JSON as the member name rather than its number; a missing value stays Document.
         /// </summary>
         [JsonConverter(typeof(StringEnumConverter))]
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.DMS;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Document;
     }
 }
 
 namespace Dorneno.Kcs.Documents.Dtos
 {
-    [Schema(ClassType.Model)]
+    [Schema(ClassType.Dto)]
     [Serializable()]
     public class DocumentObjectDto : BaseDto
     {
@@ -97,7 +97,7 @@ namespace Dorneno.Kcs.Documents.Dtos
 
 namespace Dorneno.Kcs.Documents.Dtos
 {
-    [Schema(ClassType.Model)]
+    [Schema(ClassType.Dto)]
     [Serializable()]
     public class DocumentStakeholderDto : BaseDto
     {

@@ -4,6 +4,8 @@ namespace Dorneno.Kcs.License.Messages
 {
     public partial class ActivateLicenseRequest : Message
     {
+        public string ActivationCode { get; set; }
+
         public ActivateLicenseRequest()
         {
         }

@@ -4,6 +4,8 @@ namespace Dorneno.Kcs.License.Messages
 {
     public partial class RegisterLicenseRequest : Message
     {
+        public string LicenseInfo { get; set; }
+
         public RegisterLicenseRequest()
         {
         }

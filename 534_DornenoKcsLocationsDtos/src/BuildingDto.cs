@@ -56,9 +56,9 @@ namespace Dorneno.Kcs.Locations.Dtos
         public List<PointF> GeometryGroundLevel = new System.Collections.Generic.List<PointF>();
 
         /// <summary>
-        /// Unlike on AddressableObjectMarkDto, this defaults to AddressableObject instead of the
-        /// enum's zero value.
+        /// Unlike on AddressableObjectMarkDto, this defaults to Building instead of the enum's zero
+        /// value.
         /// </summary>
-        public EntityFqdn RelatedEntityFqdn = EntityFqdn.AddressableObject;
+        public EntityFqdn RelatedEntityFqdn = EntityFqdn.Building;
     }
 }

@@ -1,6 +1,9 @@
-// Stand-in for Topshelf, which is not served here: HostFactory.Run builds the service and runs it in the console until Ctrl+C stops it.
+// Stand-in for Topshelf, which is not served here: HostFactory.Run builds the service and runs it in the console until Ctrl+C (or, under Mono, SIGINT or SIGTERM) stops it.
 using System;
+using System.Runtime.CompilerServices;
 using System.Threading;
+using Mono.Unix;
+using Mono.Unix.Native;
 
 namespace Topshelf
 {
@@ -31,6 +34,7 @@ namespace Topshelf
                     stopped.Set();
                 };
                 Console.CancelKeyPress += onCancel;
+                WatchSignals(stopped);
                 try
                 {
                     Console.WriteLine("The {0} service is now running, press Control+C to exit.", configurator.ServiceName);
@@ -45,6 +49,32 @@ namespace Topshelf
                 }
             }
             return TopshelfExitCode.Ok;
+        }
+
+        /// <summary>
+        /// Under Mono, Ctrl+C reaches CancelKeyPress only from a terminal: SIGINT and SIGTERM are
+        /// watched here as well. Where Mono's signal library is not there, nothing is watched.
+        /// </summary>
+        private static void WatchSignals(ManualResetEvent stopped)
+        {
+            try
+            {
+                WatchUnixSignals(stopped);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void WatchUnixSignals(ManualResetEvent stopped)
+        {
+            var signals = new[] { new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGTERM) };
+            new Thread(() =>
+            {
+                UnixSignal.WaitAny(signals);
+                stopped.Set();
+            }) { IsBackground = true }.Start();
         }
     }
 }

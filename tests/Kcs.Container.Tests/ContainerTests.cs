@@ -16,13 +16,7 @@ namespace Kcs.Container.Tests
 
         static ContainerTests()
         {
-            // The container's settings, in plain text, for the MariaDB on this machine.
-            Environment.SetEnvironmentVariable("ALDEVIK_EnvironmentType", "container");
-            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseType", "MYS");
-            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseServer", "127.0.0.1");
-            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNative", "information_schema");
-            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNativeUser", "kcs");
-            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNativePassword", "kcs");
+            Settings.Apply();
         }
 
         private static object Invoke(string method, params object[] args)

@@ -1,5 +1,6 @@
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Common;
+using Dorneno.Integrations.Messaging.Exception;
 using System;
 
 namespace Dorneno.Integrations.ConnectCommon.BusinessExceptions

@@ -12,6 +12,9 @@ namespace Dorneno.Integrations.Common.IO
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(IOUtil));
 
+        // The characters a Windows file name cannot hold, whatever system the file is written on.
+        private static readonly char[] InvalidFileNameChars = "\\/:*?\"<>|".ToCharArray();
+
         /// <summary>
         /// Joins the non-empty parts with the separator and adds the extension. "%DATETIME%"
         /// becomes the current time (yyyyMMddHHmmssfff) and "%GUID%" a new guid; characters that
@@ -30,7 +33,7 @@ namespace Dorneno.Integrations.Common.IO
                 name += "." + extension;
             }
 
-            return new string(name.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c).ToArray());
+            return new string(name.Select(c => c < ' ' || InvalidFileNameChars.Contains(c) ? '_' : c).ToArray());
         }
 
         /// <summary>

@@ -13,12 +13,23 @@ namespace Dorneno.Integrations.Base.Messages
     {
         [DataMember]
         public string CorrelationId { get; set; }
+
+        /// <summary>
+        /// Trace context of the sender, so the receiver's APM transaction joins the same trace.
+        /// </summary>
+        [DataMember]
+        public string DistributedTracingData { get; set; }
     }
 
     [Serializable]
     [DataContract]
     public class RequestMessage : BaseMessage
     {
+        /// <summary>
+        /// The StUF message as received, kept for logging and for forwarding unchanged.
+        /// </summary>
+        [DataMember]
+        public string XmlMessage { get; set; }
     }
 
     [Serializable]

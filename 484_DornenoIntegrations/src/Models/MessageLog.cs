@@ -23,5 +23,7 @@ namespace Dorneno.Integrations.Models
         public int? Status { get; set; }
         public string ResponseTimeStamp { get; set; }
         public string Operation { get; set; }
+        public string RequestPath { get; set; }
+        public string ResponsePath { get; set; }
     }
 }

@@ -12,6 +12,18 @@ namespace Dorneno.Integrations.Models
         Invalid,
         Failed,
         Removing,
-        Pulled
+        Pulled,
+        InProgress,
+        Success,
+        Acknowledged,
+        Error,
+        Initiated,
+        Pending,
+        Logged,
+        Succeeded,
+        BrFailed,
+        ChildCreated,
+        ReadyForReProcess,
+        ResponseSend
     }
 }

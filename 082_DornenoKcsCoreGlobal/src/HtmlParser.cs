@@ -1,0 +1,39 @@
+using System.Net;
+using System.Text.RegularExpressions;
+
+namespace Dorneno.Kcs.Core.Global
+{
+    /// <summary>
+    /// Conversions between HTML and plain text.
+    /// </summary>
+    public static class HtmlParser
+    {
+        static readonly Regex LineBreaks = new Regex(@"<\s*(br|/p|/div|/li|/tr|/h[1-6])\s*/?\s*>", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+        static readonly Regex HiddenBlocks = new Regex(@"<\s*(script|style|head)[^>]*>.*?<\s*/\s*\1\s*>", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.Compiled);
+        static readonly Regex Tags = new Regex(@"<[^>]*>", RegexOptions.Compiled);
+
+        /// <summary>
+        /// Drops the markup of an HTML text and decodes its entities; line-ending elements become
+        /// new lines. Null stays null.
+        /// </summary>
+        public static string ToPlaintext(string html)
+        {
+            if (string.IsNullOrEmpty(html))
+            {
+                return html;
+            }
+            var text = HiddenBlocks.Replace(html, string.Empty);
+            text = LineBreaks.Replace(text, "\n");
+            text = Tags.Replace(text, string.Empty);
+            return WebUtility.HtmlDecode(text).Trim();
+        }
+
+        /// <summary>
+        /// Encodes a text for use inside HTML or XML. Null gives an empty text.
+        /// </summary>
+        public static string ToHtmlEncodedText(string text)
+        {
+            return string.IsNullOrEmpty(text) ? string.Empty : WebUtility.HtmlEncode(text);
+        }
+    }
+}
