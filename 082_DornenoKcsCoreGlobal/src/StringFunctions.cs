@@ -275,6 +275,15 @@ namespace Dorneno.Kcs.Core.Global
         }
 
         /// <summary>
+        /// The OData address of the system components web api under the application url
+        /// (ALDEVIK_ApplicationUrl), ending in a slash so that entity sets can be appended.
+        /// </summary>
+        public static string GetOdataUrl()
+        {
+            return (EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_ApplicationUrl") ?? string.Empty).TrimEnd('/') + "/Dorneno.Kcs.SystemComponents.WebApi/odata/";
+        }
+
+        /// <summary>
         /// The full path of a stored file in the upload folder, or an empty string when it is not
         /// there.
         /// </summary>

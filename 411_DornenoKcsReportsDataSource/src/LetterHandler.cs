@@ -1,4 +1,3 @@
-using Dorneno.Kcs.Core.Global.Constants;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Reports.Dtos;

@@ -434,7 +434,7 @@ namespace Dorneno.Kcs.StartupTool
                         args[4]);
 
             var process = new Process();
-            process.StartInfo = new ProcessStartInfo(Path.Combine(ConfigurationsFolder, "Dorneno.Kcs.Configuration.Manager"), "\"" + String.Join("\" \"", args) + "\"")
+            process.StartInfo = new ProcessStartInfo(Path.Combine(ConfigurationsFolder, "Dorneno.Kcs.Configuration.Manager.exe"), "\"" + String.Join("\" \"", args) + "\"")
             {
                 CreateNoWindow = true,
                 UseShellExecute = false,
@@ -489,7 +489,7 @@ namespace Dorneno.Kcs.StartupTool
             Logger.DebugFormat("Running config app to alter configuration setting, arguments: {0}, {1}", args[0], args[1]);
 
             var process = new Process();
-            process.StartInfo = new ProcessStartInfo(Path.Combine(ConfigurationsFolder, "Dorneno.Kcs.Configuration.Manager"), "\"" + String.Join("\" \"", args) + "\"")
+            process.StartInfo = new ProcessStartInfo(Path.Combine(ConfigurationsFolder, "Dorneno.Kcs.Configuration.Manager.exe"), "\"" + String.Join("\" \"", args) + "\"")
             {
                 CreateNoWindow = true,
                 UseShellExecute = false,

@@ -73,7 +73,7 @@ namespace Topshelf
             new Thread(() =>
             {
                 UnixSignal.WaitAny(signals);
-                stopped.Set();
+                try { stopped.Set(); } catch (ObjectDisposedException) { }
             }) { IsBackground = true }.Start();
         }
     }

@@ -2,6 +2,7 @@ namespace Kcs.Core.Tests
 {
     using System;
     using Dorneno.Kcs.Core.Global;
+    using Dorneno.Kcs.Core.Repository;
     using Dorneno.Kcs.Core.Resources;
     using MySql.Data.MySqlClient;
     using Xunit;
@@ -37,23 +38,27 @@ namespace Kcs.Core.Tests
             Assert.Equal("SERVER=127.0.0.1;DATABASE=kcs_report;UID=kcs;PWD=kcs;auto enlist=false;", EnvironmentVariablesManager.ReportConnectionString);
         }
 
-        [Fact]
-        public void ResourcesReadCultureStringsFromTheNativeDatabase()
+        private static object Sql(params string[] statements)
         {
+            object result = null;
             using (var connection = new MySqlConnection("SERVER=127.0.0.1;UID=kcs;PWD=kcs;"))
             {
                 connection.Open();
-                foreach (string sql in new[]
+                foreach (string sql in statements)
                 {
-                    "DROP DATABASE IF EXISTS kcs_core_tests",
-                    "CREATE DATABASE kcs_core_tests",
-                    "CREATE TABLE kcs_core_tests.CultureString (CultureStringId VARCHAR(32) NOT NULL PRIMARY KEY, StringId VARCHAR(255) NOT NULL, LanguageId VARCHAR(20) NOT NULL, Description TEXT NOT NULL)",
-                    "INSERT INTO kcs_core_tests.CultureString VALUES ('1', 'SAVE', 'nl-NL', 'Opslaan'), ('2', 'SAVE', 'en-US', 'Save')"
-                })
-                {
-                    new MySqlCommand(sql, connection).ExecuteNonQuery();
+                    result = new MySqlCommand(sql, connection).ExecuteScalar();
                 }
             }
+            return result;
+        }
+
+        [Fact]
+        public void ResourcesReadCultureStringsFromTheNativeDatabase()
+        {
+            Sql("DROP DATABASE IF EXISTS kcs_core_tests",
+                "CREATE DATABASE kcs_core_tests",
+                "CREATE TABLE kcs_core_tests.CultureString (CultureStringId VARCHAR(32) NOT NULL PRIMARY KEY, StringId VARCHAR(255) NOT NULL, LanguageId VARCHAR(20) NOT NULL, Description TEXT NOT NULL)",
+                "INSERT INTO kcs_core_tests.CultureString VALUES ('1', 'SAVE', 'nl-NL', 'Opslaan'), ('2', 'SAVE', 'en-US', 'Save')");
             SetDatabaseVariables("kcs_core_tests", "Native");
             EnvironmentVariablesManager.NativeConnectionString = null;
 
@@ -61,6 +66,30 @@ namespace Kcs.Core.Tests
 
             Assert.Equal("Opslaan", Resources.ToString("save"));
             Assert.True(StringFunctions.CheckDatabaseConnectionHealth());
+        }
+    
+
+        [Fact]
+        public void SessionTokensAreStoredAndDeletedInTheCacheDatabase()
+        {
+            Sql("DROP DATABASE IF EXISTS kcs_core_cache_tests",
+                "CREATE DATABASE kcs_core_cache_tests",
+                "CREATE TABLE kcs_core_cache_tests.SessionToken (SessionTokenId VARCHAR(255) NOT NULL PRIMARY KEY, Expires DATETIME NULL, UserId VARCHAR(255) NULL, LogOnName VARCHAR(255) NULL)");
+            SetDatabaseVariables("kcs_core_cache_tests", "Cache");
+            EnvironmentVariablesManager.CacheConnectionString = null;
+            var token = new SessionToken { Id = "token-1", Expires = new DateTime(2030, 1, 1), UserId = "user-1", LogOnName = "jansen" };
+
+            using (var pm = new PersistenceManager())
+            {
+                pm.CachePersistenceManager().Save(Dorneno.Kcs.Core.Entities.SessionToken.FromDto(token));
+            }
+            Assert.Equal("jansen", Sql("SELECT LogOnName FROM kcs_core_cache_tests.SessionToken WHERE SessionTokenId = 'token-1'"));
+
+            using (var pm = new PersistenceManager())
+            {
+                pm.CachePersistenceManager().Delete(Dorneno.Kcs.Core.Entities.SessionToken.FromDto(token));
+            }
+            Assert.Equal(0L, Sql("SELECT COUNT(*) FROM kcs_core_cache_tests.SessionToken"));
         }
     }
 }
