@@ -206,10 +206,17 @@ namespace Dorneno.Integrations.Configuration
 
             bool isContainer = false;
 
-            var cexecServiceController = ServiceController.GetServices().FirstOrDefault(s => s.ServiceName.Equals("cexecsvc"));
+            try
+            {
+                var cexecServiceController = ServiceController.GetServices().FirstOrDefault(s => s.ServiceName.Equals("cexecsvc"));
 
-            if (cexecServiceController != null)
-                isContainer = true;
+                if (cexecServiceController != null)
+                    isContainer = true;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono lists no Windows services: no cexecsvc, so no container.
+            }
 
             isContainerMode = isContainer;
 

@@ -115,7 +115,7 @@ public class RebusInstaller : IWindsorInstaller
                     o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                     // Failed messages go to the "error" queue after RetryAttempts tries, without
                     // second-level retries.
-                    o.SimpleRetryStrategy(
+                    o.RetryStrategy(
                         "error",
                         RebusConfigSettings.RetryAttempts,
                         false,

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.ContactHistory.Dtos;
 using Dorneno.Kcs.ContactHistory.Entities;

@@ -11,7 +11,6 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Reports.Dtos;
 using Dorneno.Kcs.Reports.Messages;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
 
 namespace Dorneno.Kcs.ContactHistory.Cdr
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using Dorneno.Kcs.SupportClasses.HttpServer;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.ContactHistory.Dtos;
 using Dorneno.Kcs.ContactHistory.Entities;
 using Dorneno.Kcs.Core.Global;

@@ -12,7 +12,6 @@ using Dorneno.Kcs.Core.Repository;
 using Rebus.Bus;
 using Rebus.Config;
 using System;
-using Rebus.Kcs;
 
 namespace Dorneno.Kcs.ContactHistory.Cdr
 {
