@@ -1,8 +1,3 @@
-using Rebus.CastleWindsor;
-using Rebus.Msmq;
-using Rebus.Log4Net;
-using Rebus.AzureServiceBus;
-using Rebus.Events;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using Dorneno.Kcs.Configuration;

@@ -75,12 +75,15 @@ namespace Kcs.ContactHistory.Tests
                     answered.TrySetResult(response);
                     return Task.CompletedTask;
                 });
+                // Under Mono the workers only stop at the shutdown timeout.
                 Configure.With(cdr)
+                    .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
                     .Transport(t => t.UseMsmq("test.cdr"))
                     .Subscriptions(s => s.StoreInNDb())
                     .Routing(r => r.TypeBased().MapAssemblyOf<SearchContactHistoryRequest>(CoordinatorQueue))
                     .Start();
                 Configure.With(web)
+                    .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
                     .Transport(t => t.UseMsmq("test.web"))
                     .Routing(r => r.TypeBased().MapAssemblyOf<SearchContactHistoryRequest>(CoordinatorQueue))
                     .Start();
