@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.Core.Dtos
         /// <param name="obj"></param>
         /// <param name="grammar"></param>
         /// <param name="stringRepresentationProperty"></param>
-        public static void SetStringRepresentationValue(object obj, string grammar, string stringRepresentationProperty)
+        public static void SetStringRepresentationValue(this object obj, string grammar, string stringRepresentationProperty)
         {
             SetStringRepresentation(obj, grammar, stringRepresentationProperty);
         }

@@ -39,6 +39,13 @@ namespace Dorneno.Kcs.Core.Global
         VALUE_OBJECT,
         Internal,
         NonEntityMessage,
-        Element
+        Element,
+        DataObject,
+        HANDLERSETTING,
+        Subtask,
+        SubtaskHelper,
+        Case,
+        ChildTable,
+        Product
     }
 }

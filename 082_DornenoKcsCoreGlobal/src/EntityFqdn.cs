@@ -154,7 +154,21 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Dorneno_Kcs_Issues_Entities_Issue")]
         Issue,
         [EnumMember(Value = "Dorneno_Kcs_Domains_Entities_Domain")]
-        Domain
+        Domain,
+        [EnumMember(Value = "NoteTicket")]
+        NoteTicket,
+        [EnumMember(Value = "Kcs_Person")]
+        Kcs_Person,
+        [EnumMember(Value = "Kcs_Ticket")]
+        Kcs_Ticket,
+        [EnumMember(Value = "Kcs_ContactMoment")]
+        Kcs_ContactMoment,
+        [EnumMember(Value = "Cor_Message")]
+        Cor_Message,
+        [EnumMember(Value = "Cor_Job")]
+        Cor_Job,
+        [EnumMember(Value = "Cor_JobAlert")]
+        Cor_JobAlert
     }
 
 

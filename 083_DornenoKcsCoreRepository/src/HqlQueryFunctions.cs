@@ -207,7 +207,7 @@ namespace Dorneno.Kcs.Core.Repository
             return fields;
         }
 
-        public static List<T> GetList<T>(IQuery query)
+        public static List<T> GetList<T>(this IQuery query)
         { 
             int chunckSize = 1000;
             int chunckCount = 0;

@@ -255,16 +255,16 @@ namespace Dorneno.Kcs.Reports.DataSource
             // the first assignment below then throws.
             switch (reportType)
             {
-                case ReportType.DailyReport:
+                case ReportType.Daily:
                     reportDataSource = new DailyReportDataSource();
                     break;
-                case ReportType.WeeklyReport:
+                case ReportType.Weekly:
                     reportDataSource = new WeeklyReportDataSource();
                     break;
-                case ReportType.MonthlyReport:
+                case ReportType.Monthly:
                     reportDataSource = new MonthlyReportDataSource();
                     break;
-                case ReportType.QuarterlyReport:
+                case ReportType.Quarterly:
                     reportDataSource = new QuarterlyReportDataSource();
                     break;
             }
@@ -274,8 +274,8 @@ namespace Dorneno.Kcs.Reports.DataSource
             List<ContactHistoryDto> contactHistoryDtoList = ContactHistoryHandler.GetContactsOfType(null, null);
             List<ContactHistoryDto> contactHistoryDtoListForPhone = ContactHistoryHandler.GetContactsOfType(ContactTypeOption.Phone, null);
             List<ContactHistoryDto> contactHistoryDtoListForEmail = ContactHistoryHandler.GetContactsOfType(ContactTypeOption.Email, null);
-            List<ContactHistoryDto> contactHistoryDtoListForLetter = ContactHistoryHandler.GetContactsOfType(ContactTypeOption.WrittenSpeech, null);
-            List<ContactHistoryDto> failedContactHistoryDtoList = ContactHistoryHandler.GetContactsOfType(ContactTypeOption.Failed, null);
+            List<ContactHistoryDto> contactHistoryDtoListForLetter = ContactHistoryHandler.GetContactsOfType(ContactTypeOption.Letter, null);
+            List<ContactHistoryDto> failedContactHistoryDtoList = ContactHistoryHandler.GetContactsOfType(ContactTypeOption.CallbackAttempt, null);
             List<ContactHistoryDto> contactHistoryDtoListForSocialMedia = ContactHistoryHandler.GetContactsOfSocialMediaType();
 
             reportDataSource.ContactsPerChannel = ContactHistoryHandler.GetContactsPerChannel(contactHistoryDtoList);
@@ -358,7 +358,7 @@ namespace Dorneno.Kcs.Reports.DataSource
             // cachedPhoneDtoList is filled by InitPhoneList when PhoneHandler is first read, which
             // already happened at line 221.
             reportDataSource.EmployeePhoneWiseSummary = reportSettings.Sections["EMPLOYEEPRODUCTIVITYSUMMARY"] ? EmployeeHandler.GetPhoneChannelWiseEmployeeSummary(PhoneHandler.cachedPhoneDtoList) : new List<ChannelWiseEmployeeSummary>();
-            reportDataSource.EmployeeLetterWiseSummary = reportSettings.Sections["EMPLOYEEPRODUCTIVITYSUMMARY"] ? EmployeeHandler.GetChannelWiseEmployeeSummary(ContactTypeOption.WrittenSpeech) : new List<ChannelWiseEmployeeSummary>();
+            reportDataSource.EmployeeLetterWiseSummary = reportSettings.Sections["EMPLOYEEPRODUCTIVITYSUMMARY"] ? EmployeeHandler.GetChannelWiseEmployeeSummary(ContactTypeOption.Letter) : new List<ChannelWiseEmployeeSummary>();
             reportDataSource.EmployeeWiseEmailHandlingData = reportSettings.Sections["EMPLOYEEPRODUCTIVITYSUMMARY"] ? EmployeeHandler.GetEmployeeWiseEmailHandlingData() : new List<EmployeeWiseEmailHandlingSummary>();
 
             reportDataSource.PhoneTopic = PhoneHandler.GetPhoneTopic(contactHistoryDtoListForPhone);

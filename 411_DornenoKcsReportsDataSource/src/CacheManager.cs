@@ -140,11 +140,11 @@ namespace Dorneno.Kcs.Reports.DataSource
                         // A timeout of -1 is passed to every query in this class, so loads are not
                         // cut short by a query timeout.
                         qryEmployeeList.SetTimeout(-1);
-                        var employeeList = qryEmployeeList.GetList<Employee>();
+                        var employeeList = qryEmployeeList.GetList<Entities.Employee>();
 
                         if (employeeList != null && employeeList.Count > 0)
                         {
-                            cachedEmployeeList = Employee.ToDto(employeeList);
+                            cachedEmployeeList = Entities.Employee.ToDto(employeeList);
 
                             logger.DebugFormat("Employee found in cache: {0}", cachedEmployeeList.Count);
 

@@ -358,16 +358,16 @@ namespace Dorneno.Kcs.Reports.DataSource
             CaseAndDocumentTopic topic = new CaseAndDocumentTopic();
             switch (reportType)
             {
-                case ReportType.ForDay:
+                case ReportType.Daily:
                     topic = GetGroupForDay(caseDtoList, documentDtoList, isLocationWise);
                     break;
-                case ReportType.ExceptWeekDay:
+                case ReportType.Weekly:
                     topic = GroupPerDay(caseDtoList, documentDtoList, isLocationWise);
                     break;
-                case ReportType.MonthByWeek:
+                case ReportType.Monthly:
                     topic = GroupPerWeek(caseDtoList, documentDtoList, isLocationWise);
                     break;
-                case ReportType.QuarterByMonth:
+                case ReportType.Quarterly:
                     topic = GroupPerMonth(caseDtoList, documentDtoList, isLocationWise);
                     break;
             }

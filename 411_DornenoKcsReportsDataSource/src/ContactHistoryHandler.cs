@@ -239,18 +239,18 @@ namespace Dorneno.Kcs.Reports.DataSource
         private Dictionary<string, List<ContactHistoryDto>> GetContactsPerPeriod(List<ContactHistoryDto> list, ReportType reportType)
         {
             Dictionary<string, List<ContactHistoryDto>> count = new Dictionary<string, List<ContactHistoryDto>>();
-            // Only Daily, Weekly, Quarterly and HalfYear are grouped here. Any other report type
+            // Only Weekly, Monthly, Quarterly and Custom are grouped here. Any other report type
             // returns the empty dictionary, and the callers then return an empty list.
             switch (reportType)
             {
-                case ReportType.Daily:
+                case ReportType.Weekly:
                     count = GetContactsPerWeekday(list);
                     break;
-                case ReportType.Weekly:
+                case ReportType.Monthly:
                     count = GetContactsPerWeek(list);
                     break;
                 case ReportType.Quarterly:
-                case ReportType.HalfYear:
+                case ReportType.Custom:
                     count = GetContactsPerQuarterMonths(list);
                     break;
             }
@@ -384,16 +384,16 @@ namespace Dorneno.Kcs.Reports.DataSource
                 // The base for every channel percentage is the filtered list, so percentages cover
                 // only these eight channel types. Facebook, Twitter and WhatsApp are merged into
                 // one social media row.
-                list = list.Where(c => ((c.ContactSource == ContactSourceOption.Received || c.ContactSource == ContactSourceOption.Collected) &&
-                (c.ContactType == ContactTypeOption.Telephone || c.ContactType == ContactTypeOption.Email ||
+                list = list.Where(c => ((c.ContactSource == ContactSourceOption.Manual || c.ContactSource == ContactSourceOption.ManualTransfer) &&
+                (c.ContactType == ContactTypeOption.Phone || c.ContactType == ContactTypeOption.Email ||
                 c.ContactType == ContactTypeOption.Letter || c.ContactType == ContactTypeOption.Counter || c.ContactType == ContactTypeOption.Facebook ||
-                c.ContactType == ContactTypeOption.Twitter || c.ContactType == ContactTypeOption.WhatsApp || c.ContactType == ContactTypeOption.Visitors))).ToList();
+                c.ContactType == ContactTypeOption.Twitter || c.ContactType == ContactTypeOption.WhatsApp || c.ContactType == ContactTypeOption.Visit))).ToList();
                 if (list != null && list.Count > 0)
                 {
                     ContactsPerChannel data = new ContactsPerChannel();
 
                     data.Channel = ReportResources.Phone;
-                    data.Total = list.Count(c => c.ContactType == ContactTypeOption.Telephone);
+                    data.Total = list.Count(c => c.ContactType == ContactTypeOption.Phone);
                     // For example, 25 phone contacts out of 200 gives 12.5. A zero total
                     // short-circuits to 0 without dividing.
                     data.Percentage = data.Total == 0 ? 0 : Math.Round((Convert.ToDouble(data.Total * 100) / Convert.ToDouble(list.Count)), 2);
@@ -425,7 +425,7 @@ namespace Dorneno.Kcs.Reports.DataSource
 
                     data = new ContactsPerChannel();
                     data.Channel = ReportResources.Visit;
-                    data.Total = list.Count(c => c.ContactType == ContactTypeOption.Visitors);
+                    data.Total = list.Count(c => c.ContactType == ContactTypeOption.Visit);
                     data.Percentage = data.Total == 0 ? 0 : Math.Round((Convert.ToDouble(data.Total * 100) / Convert.ToDouble(list.Count)), 2);
                     retValue.Add(data);
                 }
@@ -446,14 +446,14 @@ namespace Dorneno.Kcs.Reports.DataSource
                 {
                     SimpleValue data = new SimpleValue();
                     data.Location = location;
-                    // Only phone and email contacts from received or collected sources count
+                    // Only phone and email contacts from manual or manual-transfer sources count
                     // toward a location, so the phone and email percentages add up to about 100.
                     var filteredList = list.Where(c => (
-                     ((c.ContactSource == ContactSourceOption.Received || c.ContactSource == ContactSourceOption.Collected) &&
-                     (c.ContactType == ContactTypeOption.Telephone || c.ContactType == ContactTypeOption.Email)) &&
+                     ((c.ContactSource == ContactSourceOption.Manual || c.ContactSource == ContactSourceOption.ManualTransfer) &&
+                     (c.ContactType == ContactTypeOption.Phone || c.ContactType == ContactTypeOption.Email)) &&
                      string.Compare(c.Location, location, StringComparison.OrdinalIgnoreCase) == 0
                      )).ToList();
-                    data.Total1 = filteredList.Count(c => (c.ContactType == ContactTypeOption.Telephone));
+                    data.Total1 = filteredList.Count(c => (c.ContactType == ContactTypeOption.Phone));
                     // Integer percentage: the fraction is truncated, not rounded. For example, 2
                     // phone contacts out of 3 gives 66.
                     data.Total2 = data.Total1 == 0 ? 0 : (data.Total1 * 100) / (filteredList.Count);
@@ -481,13 +481,13 @@ namespace Dorneno.Kcs.Reports.DataSource
                     dataPerLocation.Location = location;
                     dataPerLocation.ContactsPerChannelList = new List<ContactsPerChannel>();
                     var filteredList = list.Where(c => (
-                     ((c.ContactSource == ContactSourceOption.Received || c.ContactSource == ContactSourceOption.Collected) &&
-                     (c.ContactType == ContactTypeOption.Telephone || c.ContactType == ContactTypeOption.Email)) &&
+                     ((c.ContactSource == ContactSourceOption.Manual || c.ContactSource == ContactSourceOption.ManualTransfer) &&
+                     (c.ContactType == ContactTypeOption.Phone || c.ContactType == ContactTypeOption.Email)) &&
                      string.Compare(c.Location, location, StringComparison.OrdinalIgnoreCase) == 0
                      )).ToList();
                     ContactsPerChannel data1 = new ContactsPerChannel();
                     data1.Channel = ReportResources.Phone;
-                    data1.Total = filteredList.Count(c => c.ContactType == ContactTypeOption.Telephone);
+                    data1.Total = filteredList.Count(c => c.ContactType == ContactTypeOption.Phone);
                     // Per-location percentages use that location's phone and email total as the
                     // base. For example, 3 phone out of 4 gives 75.
                     data1.Percentage = data1.Total == 0 ? 0 : Math.Round((Convert.ToDouble(data1.Total * 100) / Convert.ToDouble(filteredList.Count)), 2);
@@ -533,7 +533,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                     // their average is 0.
                     switch (contactType)
                     {
-                        case ContactTypeOption.Telephone:
+                        case ContactTypeOption.Phone:
                             entry.Value.ForEach(d => totalDuration += d.Duration);
                             break;
                         case ContactTypeOption.Email:
@@ -581,7 +581,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                             listCount = dtoList.Count;
                             switch (contactType)
                             {
-                                case ContactTypeOption.Telephone:
+                                case ContactTypeOption.Phone:
                                     dtoList.ForEach(d => totalDuration += d.Duration);
                                     break;
                                 case ContactTypeOption.Email:
@@ -617,7 +617,7 @@ namespace Dorneno.Kcs.Reports.DataSource
             {
                 // Only telephone and email are measured against the norm. For any other type,
                 // outsideNorm stays 0 and every contact counts as within the norm.
-                case ContactTypeOption.Telephone: outsideNorm = list.Count(x => x.Duration > normInMinutes); break;
+                case ContactTypeOption.Phone: outsideNorm = list.Count(x => x.Duration > normInMinutes); break;
                 case ContactTypeOption.Email: outsideNorm = list.Count(x => x.TotalDuration > normInMinutes); break;
             }
             withinNorm = list.Count - outsideNorm;
@@ -936,7 +936,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                     {
                         switch (contactTypeOption)
                         {
-                            case ContactTypeOption.Telephone: outsideNorm = dtoList.Count(x => x.Duration > normInMinutes); break;
+                            case ContactTypeOption.Phone: outsideNorm = dtoList.Count(x => x.Duration > normInMinutes); break;
                             case ContactTypeOption.Email: outsideNorm = dtoList.Count(x => x.TotalDuration > normInMinutes); break;
                         }
                         withinNorm = dtoList.Count - outsideNorm;
@@ -1021,7 +1021,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                     {
                         switch (contactTypeOption)
                         {
-                            case ContactTypeOption.Telephone: outsideNorm = dtoList.Count(x => x.Duration > normInMinutes); break;
+                            case ContactTypeOption.Phone: outsideNorm = dtoList.Count(x => x.Duration > normInMinutes); break;
                             case ContactTypeOption.Email: outsideNorm = dtoList.Count(x => x.TotalDuration > normInMinutes); break;
                         }
                         withinNorm = dtoList.Count - outsideNorm;
@@ -1053,7 +1053,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                 switch (reportType)
                 {
                     #region Day type
-                    case ReportType.Daily:
+                    case ReportType.Weekly:
                         //Week days
                         string[] weekDayNames = Helper.GetWeekDayNames();
                         for (int i = 1; i <= 5; i++)
@@ -1079,7 +1079,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                     #endregion
 
                     #region Week type
-                    case ReportType.Weekly:
+                    case ReportType.Monthly:
                         //Weeks
                         string key = string.Empty;
                         List<WeekDateRange> weeks = Helper.GetWeeks(startDate, endDate, _includeWeekend);
@@ -1106,7 +1106,7 @@ namespace Dorneno.Kcs.Reports.DataSource
 
                     #region Months type
                     case ReportType.Quarterly:
-                    case ReportType.HalfYear:
+                    case ReportType.Custom:
 
                         //Months
                         Dictionary<int, string> quaterMonthNames = Helper.GetQuarterMonthNames(startDate, endDate);
@@ -1130,9 +1130,9 @@ namespace Dorneno.Kcs.Reports.DataSource
                     #endregion
 
                     #region All type
-                    // AllItems puts the whole list under a single empty-string key. Callers then
+                    // Daily puts the whole list under a single empty-string key. Callers then
                     // produce one row with an empty period label.
-                    case ReportType.AllItems:
+                    case ReportType.Daily:
                         count.Add(string.Empty, list);
                         break;
                     #endregion
@@ -1399,9 +1399,9 @@ namespace Dorneno.Kcs.Reports.DataSource
                 // the order of the roles passed in matters.
                 string otherKey = roles[roles.Count - 1];
 
-                // Vote contacts are dropped before bucketing, so they never land in the catch-all
+                // Callback attempts are dropped before bucketing, so they never land in the catch-all
                 // role.
-                list = list.Where(ch => ch.ContactType != ContactTypeOption.Vote).ToList();
+                list = list.Where(ch => ch.ContactType != ContactTypeOption.CallbackAttempt).ToList();
                 list.ForEach(ch =>
                 {
                     // A null CustomerRole becomes an empty string. It only matches a bucket if a
@@ -1507,7 +1507,7 @@ namespace Dorneno.Kcs.Reports.DataSource
             String contactType = String.Empty;
             switch (contactTypeOption)
             {
-                case ContactTypeOption.Telephone:
+                case ContactTypeOption.Phone:
                     contactType = ReportResources.Phone;
                     break;
                 case ContactTypeOption.Email:
@@ -1534,7 +1534,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                 case ContactTypeOption.Chat:
                     contactType = ReportResources.Chat;
                     break;
-                case ContactTypeOption.Visitors:
+                case ContactTypeOption.Visit:
                     contactType = ReportResources.Visit;
                     break;
                 // Channels without a label map to an empty name.
@@ -1558,12 +1558,12 @@ namespace Dorneno.Kcs.Reports.DataSource
             if (list != null && list.Count > 0)
             {
                 ContactsHandling data = new ContactsHandling();
-                // Indirect means Selected handling and Direct means Direct handling, both only for
-                // received contacts. Every collected contact counts as a transfer whatever its
+                // Indirect means Indirect handling and Direct means Direct handling, both only for
+                // manual contacts. Every manual-transfer contact counts as a transfer whatever its
                 // handling type.
-                data.IndirectTotal = list.Count(c => c.ContactSource == ContactSourceOption.Received && c.HandleType == ContactHandleType.Selected);
-                data.DirectTotal = list.Count(c => c.ContactSource == ContactSourceOption.Received && c.HandleType == ContactHandleType.Direct);
-                data.TransferTotal = list.Count(c => c.ContactSource == ContactSourceOption.Collected);
+                data.IndirectTotal = list.Count(c => c.ContactSource == ContactSourceOption.Manual && c.HandleType == ContactHandleType.Indirect);
+                data.DirectTotal = list.Count(c => c.ContactSource == ContactSourceOption.Manual && c.HandleType == ContactHandleType.Direct);
+                data.TransferTotal = list.Count(c => c.ContactSource == ContactSourceOption.ManualTransfer);
                 data.Total = data.DirectTotal + data.IndirectTotal + data.TransferTotal;
 
                 retValue.Add(new ContactsHandlingType() { ContactType = ReportResources.Direct, Total = data.DirectTotal });
@@ -1589,11 +1589,11 @@ namespace Dorneno.Kcs.Reports.DataSource
                     var filteredList = list.Where(ch => string.Compare(ch.Location, location, StringComparison.OrdinalIgnoreCase) == 0).ToList();
                     if (filteredList.Count > 0)
                     {
-                        data.Total1 = filteredList.Count(c => c.ContactSource == ContactSourceOption.Received && c.HandleType == ContactHandleType.Direct);
-                        // Here Selected contacts are counted regardless of source, so a collected
-                        // Selected contact appears in both Total2 and Total3.
-                        data.Total2 = filteredList.Count(c => c.HandleType == ContactHandleType.Selected);
-                        data.Total3 = filteredList.Count(c => c.ContactSource == ContactSourceOption.Collected);
+                        data.Total1 = filteredList.Count(c => c.ContactSource == ContactSourceOption.Manual && c.HandleType == ContactHandleType.Direct);
+                        // Here Indirect contacts are counted regardless of source, so a manual-transfer
+                        // Indirect contact appears in both Total2 and Total3.
+                        data.Total2 = filteredList.Count(c => c.HandleType == ContactHandleType.Indirect);
+                        data.Total3 = filteredList.Count(c => c.ContactSource == ContactSourceOption.ManualTransfer);
                     }
                     data.Total = data.Total1 + data.Total2 + data.Total3;
                     retValue.Add(data);
@@ -1716,9 +1716,9 @@ namespace Dorneno.Kcs.Reports.DataSource
             if (cachedContactHistoryDtoList != null && cachedContactHistoryDtoList.Count > 0)
             {
                 list = cachedContactHistoryDtoList;
-                // With no contact type given, only Received and Collected sources are kept. With a
+                // With no contact type given, only Manual and ManualTransfer sources are kept. With a
                 // type given, the source is not restricted unless contactSource is also given.
-                list = contactType.HasValue ? list.Where(c => c.ContactType == contactType.Value).ToList() : list.Where(c => c.ContactSource == ContactSourceOption.Received || c.ContactSource == ContactSourceOption.Collected).ToList();
+                list = contactType.HasValue ? list.Where(c => c.ContactType == contactType.Value).ToList() : list.Where(c => c.ContactSource == ContactSourceOption.Manual || c.ContactSource == ContactSourceOption.ManualTransfer).ToList();
                 if (contactSource.HasValue)
                 {
                     list = list.Where(c => c.ContactSource == contactSource.Value).ToList();
@@ -1736,7 +1736,7 @@ namespace Dorneno.Kcs.Reports.DataSource
             List<ContactHistoryDto> list = new List<ContactHistoryDto>();
             if (cachedContactHistoryDtoList != null && cachedContactHistoryDtoList.Count > 0)
             {
-                list = cachedContactHistoryDtoList.Where(c => (c.ContactType == ContactTypeOption.Facebook || c.ContactType == ContactTypeOption.Twitter || c.ContactType == ContactTypeOption.WhatsApp) && (c.ContactSource == ContactSourceOption.Received || c.ContactSource == ContactSourceOption.Collected)).ToList();
+                list = cachedContactHistoryDtoList.Where(c => (c.ContactType == ContactTypeOption.Facebook || c.ContactType == ContactTypeOption.Twitter || c.ContactType == ContactTypeOption.WhatsApp) && (c.ContactSource == ContactSourceOption.Manual || c.ContactSource == ContactSourceOption.ManualTransfer)).ToList();
             }
             return list;
         }
@@ -1752,15 +1752,15 @@ namespace Dorneno.Kcs.Reports.DataSource
             if (cachedContactHistoryDtoList != null && cachedContactHistoryDtoList.Count > 0)
             {
                 list = cachedContactHistoryDtoList;
-                // With no type given, Vote and Monitoring contacts are excluded. The handling
-                // filter below then keeps direct received contacts, selected contacts of any
-                // source, and all collected contacts.
+                // With no type given, callback attempts and callback notes are excluded. The handling
+                // filter below then keeps direct manual contacts, indirect contacts of any
+                // source, and all manual-transfer contacts.
                 list = contactType.HasValue ? list.Where(c => c.ContactType == contactType.Value).ToList()
-                                            : list.Where(c => c.ContactType != ContactTypeOption.Vote && c.ContactType != ContactTypeOption.Monitoring).ToList();
+                                            : list.Where(c => c.ContactType != ContactTypeOption.CallbackAttempt && c.ContactType != ContactTypeOption.CallbackNote).ToList();
                 if (list != null && list.Count > 0)
                 {
-                    list = list.Where(c => (c.HandleType == ContactHandleType.Direct && c.ContactSource == ContactSourceOption.Received) || (c.HandleType == ContactHandleType.Selected)
-                    || (c.ContactSource == ContactSourceOption.Collected)).ToList();
+                    list = list.Where(c => (c.HandleType == ContactHandleType.Direct && c.ContactSource == ContactSourceOption.Manual) || (c.HandleType == ContactHandleType.Indirect)
+                    || (c.ContactSource == ContactSourceOption.ManualTransfer)).ToList();
                 }
             }
             return list;
@@ -1777,8 +1777,8 @@ namespace Dorneno.Kcs.Reports.DataSource
             if (cachedContactHistoryDtoList != null && cachedContactHistoryDtoList.Count > 0)
             {
                 list = cachedContactHistoryDtoList;
-                // Only Vote is excluded here when no type is given; Monitoring contacts stay in.
-                list = contactType.HasValue ? list.Where(c => c.ContactType == contactType.Value).ToList() : list.Where(c => c.ContactType != ContactTypeOption.Vote).ToList();
+                // Only callback attempts are excluded here when no type is given; callback notes stay in.
+                list = contactType.HasValue ? list.Where(c => c.ContactType == contactType.Value).ToList() : list.Where(c => c.ContactType != ContactTypeOption.CallbackAttempt).ToList();
                 if (contactSource.HasValue)
                 {
                     list = list.Where(c => c.ContactSource == contactSource.Value).ToList();
@@ -1800,7 +1800,7 @@ namespace Dorneno.Kcs.Reports.DataSource
             if (cachedContactHistoryDtoList != null && cachedContactHistoryDtoList.Count > 0)
             {
                 list = cachedContactHistoryDtoList;
-                list = contactType.HasValue ? list.Where(c => c.ContactType == contactType.Value).ToList() : list.Where(c => ((c.ContactType != ContactTypeOption.Vote) && (c.ContactType != ContactTypeOption.Monitoring))).ToList();
+                list = contactType.HasValue ? list.Where(c => c.ContactType == contactType.Value).ToList() : list.Where(c => ((c.ContactType != ContactTypeOption.CallbackAttempt) && (c.ContactType != ContactTypeOption.CallbackNote))).ToList();
                 if (contactSource.HasValue)
                 {
                     list = list.Where(c => c.ContactSource == contactSource.Value).ToList();
@@ -1879,10 +1879,10 @@ namespace Dorneno.Kcs.Reports.DataSource
                 // The cache is replaced, not appended to, so calling this method again reloads the
                 // data from scratch.
                 cachedContactHistoryDtoList = new List<ContactHistoryDto>();
-                // Only Received and Collected contacts whose EndDate falls inside [startDate,
+                // Only Manual and ManualTransfer contacts whose EndDate falls inside [startDate,
                 // endDate] are loaded, and the enum values are inlined as integers into the query.
                 // Contacts created by the excluded CreatedById are filtered out in the database.
-                NHibernate.IQuery query = persistenceManager.Session.CreateQuery("select c from Dorneno.Kcs.Reports.Entities.ContactHistory c where c.EndDate  >= :StartDate and c.EndDate <= :EndDate and c.CreatedById <> :CreatedById and c.ContactSource in (" + (Int32)ContactSourceOption.Received + "," + (Int32)ContactSourceOption.Collected + ")");
+                NHibernate.IQuery query = persistenceManager.Session.CreateQuery("select c from Dorneno.Kcs.Reports.Entities.ContactHistory c where c.EndDate  >= :StartDate and c.EndDate <= :EndDate and c.CreatedById <> :CreatedById and c.ContactSource in (" + (Int32)ContactSourceOption.Manual + "," + (Int32)ContactSourceOption.ManualTransfer + ")");
                 query.SetParameter<DateTime>("StartDate", startDate);
                 query.SetParameter<DateTime>("EndDate", endDate);
                 query.SetParameter<String>("CreatedById", "ac47b52f48d749168362245833f47307");
@@ -2010,7 +2010,7 @@ namespace Dorneno.Kcs.Reports.DataSource
             string retValue = string.Empty;
             switch (forwardedToType)
             {
-                case ContactHandlerType.User:
+                case ContactHandlerType.Employee:
                     // Name lookups assume the cache holds the id; the None type and unknown types
                     // give an empty name.
                     retValue = CacheManager.GetEmployeeById(forwardedTo).FullName;

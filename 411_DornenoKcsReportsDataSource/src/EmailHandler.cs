@@ -169,21 +169,21 @@ namespace Dorneno.Kcs.Reports.DataSource
 
             switch (reportType)
             {
-                case ReportType.WorkingData:
+                case ReportType.Daily:
                     emailsPerPeriod = this.GetEmails(list);
                     break;
-                case ReportType.LastDayReport:
+                case ReportType.Weekly:
                     emailsPerPeriod = this.GetEmailsPerDay(list);
                     break;
-                case ReportType.LastWeekReport:
+                case ReportType.Monthly:
                     emailsPerPeriod = this.GetEmailsPerWeek(list);
                     break;
-                case ReportType.LastMonthReport:
-                    // The monthly report and the custom-date report are both bucketed by the month
+                case ReportType.Quarterly:
+                    // The quarterly report and the custom-date report are both bucketed by the month
                     // names for the start-to-end range.
                     emailsPerPeriod = this.GetEmailsPerQuarterMonths(list);
                     break;
-                case ReportType.LastCustomDateReport:
+                case ReportType.Custom:
                     emailsPerPeriod = this.GetEmailsPerQuarterMonths(list);
                     break;
             }
@@ -369,7 +369,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 {
                                     Title = node.Attributes["Title"].Value,
                                     Answers = (!string.IsNullOrEmpty(node.Attributes["Answers"].Value)) ? node.Attributes["Answers"].Value.Split(';').ToList() : new List<string> { node.Attributes["Answers"].Value },
-                                    PresentationMode = (node.Attributes["PresentationMode"] != null) ? (PresentationMode)Enum.Parse(typeof(PresentationMode), node.Attributes["PresentationMode"].Value, true) : PresentationMode.CountAndPercentage
+                                    PresentationMode = (node.Attributes["PresentationMode"] != null) ? (PresentationMode)Enum.Parse(typeof(PresentationMode), node.Attributes["PresentationMode"].Value, true) : PresentationMode.Both
                                 });
                             }
                         }
@@ -412,7 +412,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                                     Title = node.Attributes["Title"].Value,
                                     Answers = (!string.IsNullOrEmpty(node.Attributes["Answers"].Value)) ? node.Attributes["Answers"].Value.Split(';').ToList() : new List<string> { node.Attributes["Answers"].Value },
                                     PresentationMode = (node.Attributes["PresentationMode"] != null) ?
-                                        (PresentationMode)Enum.Parse(typeof(PresentationMode), node.Attributes["PresentationMode"].Value, true) : PresentationMode.CountAndPercentage
+                                        (PresentationMode)Enum.Parse(typeof(PresentationMode), node.Attributes["PresentationMode"].Value, true) : PresentationMode.Both
                                 });
                             }
                         }
@@ -688,12 +688,12 @@ namespace Dorneno.Kcs.Reports.DataSource
 
             switch (presentationMode)
             {
-                case PresentationMode.CountAndPercentage:
+                case PresentationMode.Both:
                     // The percentage is rounded to two decimals. For example, 1 of 3 gives
                     // "1(33.33%)". The callers only pass a totalCount of 1 or more.
                     presentionData = titleCount.ToString() + "(" + Math.Round(Convert.ToDouble(titleCount * 100) / Convert.ToDouble(totalCount), 2).ToString() + "%)";
                     break;
-                case PresentationMode.Count:
+                case PresentationMode.Data:
                     presentionData = titleCount.ToString();
                     break;
                 case PresentationMode.Percentage:

@@ -93,26 +93,26 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 contactHistoryDtoList.Count(
                                     ch =>
                                     ch.ContactType == ContactTypeOption.Phone &&
-                                    ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                    ch.HandleType == ContactHandleType.Handle);
+                                    ch.ContactSource == ContactSourceOption.Manual &&
+                                    ch.HandleType == ContactHandleType.Direct);
 
 
 
-                            // A transfer is any phone session whose source is PhoneHandler,
+                            // A transfer is any phone session whose source is ManualTransfer,
                             // whatever its handle type.
                             employeeSummary.TotalTransferredPhoneSession =
                                contactHistoryDtoList.Count(
                                    ch =>
                                    ch.ContactType == ContactTypeOption.Phone &&
-                                   ch.ContactSource == ContactSourceOption.PhoneHandler);
+                                   ch.ContactSource == ContactSourceOption.ManualTransfer);
 
 
 
                             // Callback notes are counted on every channel, not only phone.
                             employeeSummary.TotalCallbackNoteCreated = contactHistoryDtoList.Count(
                                    c =>
-                                   c.ContactSource == ContactSourceOption.ContactZaak &&
-                                   c.HandleType == ContactHandleType.Callback);
+                                   c.ContactSource == ContactSourceOption.Manual &&
+                                   c.HandleType == ContactHandleType.Indirect);
 
                             if (employeeSummary.TotalPhoneSession > 0)
                             {
@@ -136,7 +136,7 @@ namespace Dorneno.Kcs.Reports.DataSource
 
                             employeeSummary.TotalEmailSession =
                                 contactHistoryDtoList.Count(
-                                    ch => ch.ContactType == ContactTypeOption.Mail);
+                                    ch => ch.ContactType == ContactTypeOption.Email);
                             if (employeeSummary.TotalEmailSession > 0)
                             {
                                 TimeSpan averageTimeSpan =
@@ -146,9 +146,9 @@ namespace Dorneno.Kcs.Reports.DataSource
                                                 contactHistoryDtoList.Where(
                                                     ch =>
                                                     ch.ContactType ==
-                                                    ContactTypeOption.Mail).Sum(ch => ch.Duration))/
+                                                    ContactTypeOption.Email).Sum(ch => ch.Duration))/
                                             contactHistoryDtoList.Where(
-                                                ch => ch.ContactType == ContactTypeOption.Mail).Count(), 2));
+                                                ch => ch.ContactType == ContactTypeOption.Email).Count(), 2));
                                 employeeSummary.AverageEmailSession = averageTimeSpan.ToString(@"mm\:ss");
                             }
                         }
@@ -250,19 +250,19 @@ namespace Dorneno.Kcs.Reports.DataSource
                                         contactHistoryDtoList.Count(
                                             ch =>
                                             ch.ContactType == ContactTypeOption.Phone &&
-                                            ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                            ch.HandleType == ContactHandleType.Handle);
+                                            ch.ContactSource == ContactSourceOption.Manual &&
+                                            ch.HandleType == ContactHandleType.Direct);
 
                                     employeeLocationSummary.TotalTransferredPhoneSession =
                                        contactHistoryDtoList.Count(
                                            ch =>
                                            ch.ContactType == ContactTypeOption.Phone &&
-                                           ch.ContactSource == ContactSourceOption.PhoneHandler);
+                                           ch.ContactSource == ContactSourceOption.ManualTransfer);
 
                                     employeeLocationSummary.TotalCallbackNoteCreated = contactHistoryDtoList.Count(
                                            c =>
-                                           c.ContactSource == ContactSourceOption.ContactZaak &&
-                                           c.HandleType == ContactHandleType.Callback);
+                                           c.ContactSource == ContactSourceOption.Manual &&
+                                           c.HandleType == ContactHandleType.Indirect);
 
                                     if (employeeLocationSummary.TotalPhoneSession > 0)
                                     {
@@ -280,7 +280,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                                     }
 
                                     employeeLocationSummary.TotalEmailSession = contactHistoryDtoList.Count(
-                                            ch => ch.ContactType == ContactTypeOption.Mail);
+                                            ch => ch.ContactType == ContactTypeOption.Email);
                                     if (employeeLocationSummary.TotalEmailSession > 0)
                                     {
                                         TimeSpan averageTimeSpan =
@@ -290,9 +290,9 @@ namespace Dorneno.Kcs.Reports.DataSource
                                                         contactHistoryDtoList.Where(
                                                             ch =>
                                                             ch.ContactType ==
-                                                            ContactTypeOption.Mail).Sum(ch => ch.Duration))/
+                                                            ContactTypeOption.Email).Sum(ch => ch.Duration))/
                                                     contactHistoryDtoList.Where(
-                                                        ch => ch.ContactType == ContactTypeOption.Mail).Count(), 2));
+                                                        ch => ch.ContactType == ContactTypeOption.Email).Count(), 2));
                                         employeeLocationSummary.AverageEmailSession = averageTimeSpan.ToString(@"mm\:ss");
                                     }
                                 }
@@ -875,13 +875,13 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 this._cachedContactHistoryDtoList.Where(
                                     ch =>
                                     string.Compare(ch.CreatedById, employee.Id, StringComparison.OrdinalIgnoreCase) ==
-                                    0 && ch.ContactType == ContactTypeOption.Mail);
+                                    0 && ch.ContactType == ContactTypeOption.Email);
 
 
                             if (employeeWiseEmailHandlingList1.Any())
                             {
                                 var sum = employeeWiseEmailHandlingList1.Where(
-                                        ch => ch.ContactType == ContactTypeOption.Mail && !string.IsNullOrEmpty(ch.SessionTime))
+                                        ch => ch.ContactType == ContactTypeOption.Email && !string.IsNullOrEmpty(ch.SessionTime))
                                         .Sum(t => Helper.GetSessionTicks(t.SessionTime));
 
                                 if (sum > 0)
@@ -1090,15 +1090,15 @@ namespace Dorneno.Kcs.Reports.DataSource
                             topicWiseEmployeeSummary.DirectHandling =
                                 item.ContactHistory.Count(
                                     ch =>
-                                    ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                    ch.HandleType == ContactHandleType.Handle);
+                                    ch.ContactSource == ContactSourceOption.Manual &&
+                                    ch.HandleType == ContactHandleType.Direct);
 
                             topicWiseEmployeeSummary.Transfer =
-                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.PhoneHandler);
+                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ManualTransfer);
 
                             topicWiseEmployeeSummary.CallbackNote =
-                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                                       ch.HandleType == ContactHandleType.Callback);
+                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.Manual &&
+                                                       ch.HandleType == ContactHandleType.Indirect);
                             // Total counts only these three categories, so it can be smaller than
                             // the group size used for the percentage.
                             topicWiseEmployeeSummary.Total = topicWiseEmployeeSummary.DirectHandling +
@@ -1180,15 +1180,15 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 topicWiseEmployeeSummary.DirectHandling =
                                     item.ContactHistory.Count(
                                         ch =>
-                                        ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                        ch.HandleType == ContactHandleType.Handle);
+                                        ch.ContactSource == ContactSourceOption.Manual &&
+                                        ch.HandleType == ContactHandleType.Direct);
 
                                 topicWiseEmployeeSummary.Transfer =
-                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.PhoneHandler);
+                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ManualTransfer);
 
                                 topicWiseEmployeeSummary.CallbackNote =
-                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                                           ch.HandleType == ContactHandleType.Callback);
+                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.Manual &&
+                                                           ch.HandleType == ContactHandleType.Indirect);
                                 topicWiseEmployeeSummary.Total = topicWiseEmployeeSummary.DirectHandling +
                                                                    topicWiseEmployeeSummary.Transfer +
                                                                    topicWiseEmployeeSummary.CallbackNote;
@@ -1256,15 +1256,15 @@ namespace Dorneno.Kcs.Reports.DataSource
                             topicWiseEmployeeSummary.DirectHandling =
                                 item.ContactHistory.Count(
                                     ch =>
-                                    ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                    ch.HandleType == ContactHandleType.Handle);
+                                    ch.ContactSource == ContactSourceOption.Manual &&
+                                    ch.HandleType == ContactHandleType.Direct);
 
                             topicWiseEmployeeSummary.Transfer =
-                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.PhoneHandler);
+                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ManualTransfer);
 
                             topicWiseEmployeeSummary.CallbackNote =
-                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                                       ch.HandleType == ContactHandleType.Callback);
+                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.Manual &&
+                                                       ch.HandleType == ContactHandleType.Indirect);
                             topicWiseEmployeeSummary.Total = topicWiseEmployeeSummary.DirectHandling +
                                                                topicWiseEmployeeSummary.Transfer +
                                                                topicWiseEmployeeSummary.CallbackNote;
@@ -1338,15 +1338,15 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 topicWiseEmployeeSummary.DirectHandling =
                                     item.ContactHistory.Count(
                                         ch =>
-                                        ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                        ch.HandleType == ContactHandleType.Handle);
+                                        ch.ContactSource == ContactSourceOption.Manual &&
+                                        ch.HandleType == ContactHandleType.Direct);
 
                                 topicWiseEmployeeSummary.Transfer =
-                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.PhoneHandler);
+                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ManualTransfer);
 
                                 topicWiseEmployeeSummary.CallbackNote =
-                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                                           ch.HandleType == ContactHandleType.Callback);
+                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.Manual &&
+                                                           ch.HandleType == ContactHandleType.Indirect);
                                 topicWiseEmployeeSummary.Total = topicWiseEmployeeSummary.DirectHandling +
                                                                    topicWiseEmployeeSummary.Transfer +
                                                                    topicWiseEmployeeSummary.CallbackNote;
@@ -1421,15 +1421,15 @@ namespace Dorneno.Kcs.Reports.DataSource
                             topicWiseEmployeeSummary.DirectHandling =
                                 item.ContactHistory.Count(
                                     ch =>
-                                    ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                    ch.HandleType == ContactHandleType.Handle);
+                                    ch.ContactSource == ContactSourceOption.Manual &&
+                                    ch.HandleType == ContactHandleType.Direct);
 
                             topicWiseEmployeeSummary.Transfer =
-                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.PhoneHandler);
+                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ManualTransfer);
 
                             topicWiseEmployeeSummary.CallbackNote =
-                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                                       ch.HandleType == ContactHandleType.Callback);
+                                item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.Manual &&
+                                                       ch.HandleType == ContactHandleType.Indirect);
                             topicWiseEmployeeSummary.Total = topicWiseEmployeeSummary.DirectHandling +
                                                                topicWiseEmployeeSummary.Transfer +
                                                                topicWiseEmployeeSummary.CallbackNote;
@@ -1510,15 +1510,15 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 topicWiseEmployeeSummary.DirectHandling =
                                     item.ContactHistory.Count(
                                         ch =>
-                                        ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                        ch.HandleType == ContactHandleType.Handle);
+                                        ch.ContactSource == ContactSourceOption.Manual &&
+                                        ch.HandleType == ContactHandleType.Direct);
 
                                 topicWiseEmployeeSummary.Transfer =
-                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.PhoneHandler);
+                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ManualTransfer);
 
                                 topicWiseEmployeeSummary.CallbackNote =
-                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.ContactZaak &&
-                                                           ch.HandleType == ContactHandleType.Callback);
+                                    item.ContactHistory.Count(ch => ch.ContactSource == ContactSourceOption.Manual &&
+                                                           ch.HandleType == ContactHandleType.Indirect);
                                 topicWiseEmployeeSummary.Total = topicWiseEmployeeSummary.DirectHandling +
                                                                    topicWiseEmployeeSummary.Transfer +
                                                                    topicWiseEmployeeSummary.CallbackNote;
@@ -2025,8 +2025,8 @@ namespace Dorneno.Kcs.Reports.DataSource
                                         case ContactTypeOption.Phone:
                                             this._cachedChannelList.Add(ContactTypeOption.Phone, ReportResources.Phone);
                                             break;
-                                        case ContactTypeOption.Mail:
-                                            this._cachedChannelList.Add(ContactTypeOption.Mail, ReportResources.Email);
+                                        case ContactTypeOption.Email:
+                                            this._cachedChannelList.Add(ContactTypeOption.Email, ReportResources.Email);
                                             break;
                                         case ContactTypeOption.Letter:
                                             this._cachedChannelList.Add(ContactTypeOption.Letter, ReportResources.Letter);
@@ -2040,8 +2040,8 @@ namespace Dorneno.Kcs.Reports.DataSource
                                         case ContactTypeOption.Voicemail:
                                             this._cachedChannelList.Add(ContactTypeOption.Voicemail, "Voicemail");
                                             break;
-                                        case ContactTypeOption.LiveChat:
-                                            this._cachedChannelList.Add(ContactTypeOption.LiveChat, "Chat");
+                                        case ContactTypeOption.Chat:
+                                            this._cachedChannelList.Add(ContactTypeOption.Chat, "Chat");
                                             break;
                                     }
 

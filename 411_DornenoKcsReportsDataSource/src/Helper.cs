@@ -474,7 +474,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                         departmentName = depDto.Name;
                     }
                 }
-                else if (taskHandlerDto.HandlerType == ForwardToEntityType.TaskMailBox)
+                else if (taskHandlerDto.HandlerType == ForwardToEntityType.Mailbox)
                 {
                     if (!string.IsNullOrEmpty(taskHandlerDto.DepartmentId))
                     {
@@ -622,11 +622,11 @@ namespace Dorneno.Kcs.Reports.DataSource
                             case ContactTypeOption.SocialMedia:
                                 channelList.Add(ContactTypeOption.SocialMedia, ReportResources.SocialMedia);
                                 break;
-                            case ContactTypeOption.VoiceMail:
-                                channelList.Add(ContactTypeOption.VoiceMail, "Voicemail");
+                            case ContactTypeOption.Voicemail:
+                                channelList.Add(ContactTypeOption.Voicemail, "Voicemail");
                                 break;
-                            case ContactTypeOption.Web_Chat:
-                                channelList.Add(ContactTypeOption.Web_Chat, "Chat");
+                            case ContactTypeOption.Chat:
+                                channelList.Add(ContactTypeOption.Chat, "Chat");
                                 break;
                         }
                     }

@@ -167,7 +167,7 @@ namespace Dorneno.Kcs.Reports.DataSource
         }
 
         /// <summary>
-        /// Number shows the count with its share, Count shows the count alone, and Percentage shows
+        /// Both shows the count with its share, Data shows the count alone, and Percentage shows
         /// the share alone. Shares are rounded to two decimals. An unknown mode returns an empty
         /// string.
         /// </summary>
@@ -176,11 +176,11 @@ namespace Dorneno.Kcs.Reports.DataSource
             string presentionData = string.Empty;
             switch (presentationMode)
             {
-                case PresentationMode.Number:
+                case PresentationMode.Both:
                     // The multiplication by 100 happens in int before the conversion to double.
                     presentionData = titleCount + "(" + Math.Round(Convert.ToDouble(titleCount * 100) / Convert.ToDouble(totalCount), 2) + "%)";
                     break;
-                case PresentationMode.Count:
+                case PresentationMode.Data:
                     presentionData = titleCount.ToString();
                     break;
                 case PresentationMode.Percentage:
@@ -287,7 +287,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 {
                                     Title = node.Attributes["Title"].Value,
                                     Answers = !string.IsNullOrEmpty(node.Attributes["Answers"].Value) ? node.Attributes["Answers"].Value.Split(';').ToList() : new List<string> { node.Attributes["Answers"].Value },
-                                    PresentationMode = node.Attributes["PresentationMode"] != null ? (PresentationMode)Enum.Parse(typeof(PresentationMode), node.Attributes["PresentationMode"].Value, true) : PresentationMode.Number
+                                    PresentationMode = node.Attributes["PresentationMode"] != null ? (PresentationMode)Enum.Parse(typeof(PresentationMode), node.Attributes["PresentationMode"].Value, true) : PresentationMode.Both
                                 });
                             }
                         }
@@ -327,7 +327,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 {
                                     Title = node.Attributes["Title"].Value,
                                     Answers = !string.IsNullOrEmpty(node.Attributes["Answers"].Value) ? node.Attributes["Answers"].Value.Split(';').ToList() : new List<string> { node.Attributes["Answers"].Value },
-                                    PresentationMode = node.Attributes["PresentationMode"] != null ? (PresentationMode)Enum.Parse(typeof(PresentationMode), node.Attributes["PresentationMode"].Value, true) : PresentationMode.Number
+                                    PresentationMode = node.Attributes["PresentationMode"] != null ? (PresentationMode)Enum.Parse(typeof(PresentationMode), node.Attributes["PresentationMode"].Value, true) : PresentationMode.Both
                                 });
                             }
                         }

@@ -278,7 +278,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                     }
             }
 
-            List<ContactHistoryDto> contactsPerLocation = this.ContactHistoryHandler.GetContactsOfType();
+            List<ContactHistoryDto> contactsPerLocation = this.ContactHistoryHandler.GetContactsOfType(null);
             // Rows without a location are dropped here. When the cached location list is empty,
             // the whole list becomes empty, so every per-location table and total built from it
             // reads zero.

@@ -236,9 +236,9 @@ namespace Dorneno.Kcs.Reports.DataSource
                                     callingTime = callActivities.ActionTime;
                                 }
 
-                                if (callActivities.Action ==  CallStatusEnum.Talking)
+                                if (callActivities.Action ==  CallStatusEnum.Active)
                                 {
-                                    // Talking and Hangup intervals both add to calling time, and
+                                    // Active and Terminated intervals both add to calling time, and
                                     // Hold intervals add to holding time. All are measured from
                                     // the current reset point, not from the previous activity.
                                     item.TotalCallingTime += callActivities.ActionTime.Subtract(callingTime.Value).Ticks;
@@ -247,10 +247,10 @@ namespace Dorneno.Kcs.Reports.DataSource
                                 {
                                     item.TotalHoldingTime += callActivities.ActionTime.Subtract(callingTime.Value).Ticks;
                                 }
-                                else if (callActivities.Action == CallStatusEnum.Hangup)
+                                else if (callActivities.Action == CallStatusEnum.Terminated)
                                 {
                                     item.TotalCallingTime += callActivities.ActionTime.Subtract(callingTime.Value).Ticks;
-                                    // Activities after the first Hangup are ignored, so a record's
+                                    // Activities after the first Terminated are ignored, so a record's
                                     // totals stop at its first hangup.
                                     break;
                                 }

@@ -38,12 +38,12 @@ namespace Dorneno.Kcs.Reports.DataSource
                 {
                     new SimpleValue
                     {
-                        Value = Resource.Reports.ReportResources.CreatedCasesTitle,
+                        Value = ReportResources.CreatedCasesTitle,
                         Total = caseAndDocument.TotalCaseCreated
                     },
                     new SimpleValue
                     {
-                        Value = Resource.Reports.ReportResources.CreatedDocumentsTitle,
+                        Value = ReportResources.CreatedDocumentsTitle,
                         Total = caseAndDocument.TotalDocumentCreated
                     }
                 };
@@ -75,7 +75,7 @@ namespace Dorneno.Kcs.Reports.DataSource
             WeeklyReportDataSource reportDataSourceModel = GetData(Dtos.ReportType.Weekly, startDate, endDate, departmentName, reportSettings, location, includeWeekend, role, localGroup, userRole) as WeeklyReportDataSource;
 
             reportDataSourceModel.ContactsPerDay = ContactHistoryHandler.GetContactsPerPeriod(Dtos.ReportType.Weekly);
-            reportDataSourceModel.ContactsPerHandlingTimeForPhone = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.Phonecall, Dtos.ReportType.Weekly);
+            reportDataSourceModel.ContactsPerHandlingTimeForPhone = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.Phone, Dtos.ReportType.Weekly);
             reportDataSourceModel.ContactsPerHandlingTimeForEmail = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.Email, Dtos.ReportType.Weekly);
             reportDataSourceModel.CallbackNotePerDay = TaskHandler.GetCallbackNotePerPeriod(Dtos.ReportType.Weekly, Dtos.TaskType.CallbackNote);
             reportDataSourceModel.ContactsPerHandlingTimeForSocialMedia = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.SocialMedia, Dtos.ReportType.Weekly);
@@ -92,12 +92,12 @@ namespace Dorneno.Kcs.Reports.DataSource
                 {
                     new SimpleValue
                     {
-                        Value = Resource.Reports.ReportResources.CreatedCasesTitle,
+                        Value = ReportResources.CreatedCasesTitle,
                         Total = caseAndDocument.TotalCaseCreated
                     },
                     new SimpleValue
                     {
-                        Value = Resource.Reports.ReportResources.CreatedDocumentsTitle,
+                        Value = ReportResources.CreatedDocumentsTitle,
                         Total = caseAndDocument.TotalDocumentCreated
                     }
                 };
@@ -126,7 +126,7 @@ namespace Dorneno.Kcs.Reports.DataSource
             MonthlyReportDataSource reportDataSourceModel = GetData(Dtos.ReportType.Monthly, startDate, endDate, departmentName, reportSettings, location, includeWeekend, role, localGroup, userRole) as MonthlyReportDataSource;
 
             reportDataSourceModel.ContactsPerWeek = ContactHistoryHandler.GetContactsPerPeriod(Dtos.ReportType.Monthly);
-            reportDataSourceModel.ContactsPerHandlingTimeForPhone = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.Phonecall, Dtos.ReportType.Monthly);
+            reportDataSourceModel.ContactsPerHandlingTimeForPhone = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.Phone, Dtos.ReportType.Monthly);
             reportDataSourceModel.ContactsPerHandlingTimeForEmail = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.Email, Dtos.ReportType.Monthly);
             reportDataSourceModel.CallbackNotePerWeek = TaskHandler.GetCallbackNotePerPeriod(Dtos.ReportType.Monthly, Dtos.TaskType.CallbackNote);
             reportDataSourceModel.ContactsPerHandlingTimeForSocialMedia = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.SocialMedia, Dtos.ReportType.Monthly);
@@ -143,12 +143,12 @@ namespace Dorneno.Kcs.Reports.DataSource
                 {
                     new SimpleValue
                     {
-                        Value = Resource.Reports.ReportResources.CreatedCasesTitle,
+                        Value = ReportResources.CreatedCasesTitle,
                         Total = caseAndDocument.TotalCaseCreated
                     },
                     new SimpleValue
                     {
-                        Value = Resource.Reports.ReportResources.CreatedDocumentsTitle,
+                        Value = ReportResources.CreatedDocumentsTitle,
                         Total = caseAndDocument.TotalDocumentCreated
                     }
                 };
@@ -178,7 +178,7 @@ namespace Dorneno.Kcs.Reports.DataSource
             QuarterlyReportDataSource reportDataSourceModel = GetData(Dtos.ReportType.Quarterly, startDate, endDate, departmentName, reportSettings, location, includeWeekend, role, localGroup, userRole) as QuarterlyReportDataSource;
 
             reportDataSourceModel.ContactsPerMonth = ContactHistoryHandler.GetContactsPerPeriod(Dtos.ReportType.Quarterly);
-            reportDataSourceModel.ContactsPerHandlingTimeForPhone = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.Phonecall, Dtos.ReportType.Quarterly);
+            reportDataSourceModel.ContactsPerHandlingTimeForPhone = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.Phone, Dtos.ReportType.Quarterly);
             reportDataSourceModel.ContactsPerHandlingTimeForEmail = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.Email, Dtos.ReportType.Quarterly);
             reportDataSourceModel.CallbackNotePerMonth = TaskHandler.GetCallbackNotePerPeriod(Dtos.ReportType.Quarterly, Dtos.TaskType.CallbackNote);
             reportDataSourceModel.ContactsPerHandlingTimeForSocialMedia = ContactHistoryHandler.GetHandlingTimesPerPeriod(ContactTypeOption.SocialMedia, Dtos.ReportType.Quarterly);
@@ -195,12 +195,12 @@ namespace Dorneno.Kcs.Reports.DataSource
                 {
                     new SimpleValue
                     {
-                        Value = Resource.Reports.ReportResources.CreatedCasesTitle,
+                        Value = ReportResources.CreatedCasesTitle,
                         Total = caseAndDocument.TotalCaseCreated
                     },
                     new SimpleValue
                     {
-                        Value = Resource.Reports.ReportResources.CreatedDocumentsTitle,
+                        Value = ReportResources.CreatedDocumentsTitle,
                         Total = caseAndDocument.TotalDocumentCreated
                     }
                 };

@@ -272,9 +272,9 @@ namespace Dorneno.Kcs.Reports.DataSource
 
             result.Value = ReportResources.Pending;
 
-            // Pending uses the current status only, with no date or department filter beyond what
+            // Pending uses the Unhandled status only, with no date or department filter beyond what
             // InitTaskList already applied.
-            result.Total = taskList.Count(x => x.CurrentStatus == CallbackNoteStatus.Pending);
+            result.Total = taskList.Count(x => x.CurrentStatus == CallbackNoteStatus.Unhandled);
 
             return result;
         }
@@ -440,10 +440,10 @@ namespace Dorneno.Kcs.Reports.DataSource
                         var outLimitCount = 0;
                         if (taskList != null && taskList.Any())
                         {
-                            // Here handled means Handled or Closed status, with no HandleDate
+                            // Here handled means Handled or HandledByReply status, with no HandleDate
                             // range, unlike the company-wide figure above. The per-location totals
                             // need not add up to it.
-                            List<TaskDto> handledTasks = locationTaskList.Where(t => t.CurrentStatus == CallbackNoteStatus.Handled || t.CurrentStatus == CallbackNoteStatus.Closed).ToList();
+                            List<TaskDto> handledTasks = locationTaskList.Where(t => t.CurrentStatus == CallbackNoteStatus.Handled || t.CurrentStatus == CallbackNoteStatus.HandledByReply).ToList();
                             if (handledTasks != null && handledTasks.Any())
                             {
                                 totalTaskCount = handledTasks.Count;
@@ -493,7 +493,7 @@ namespace Dorneno.Kcs.Reports.DataSource
         }
 
         /// <summary>
-        /// Monthly reports are grouped by week, and quarterly and six-month reports by month. Any
+        /// Monthly reports are grouped by week, and quarterly and custom reports by month. Any
         /// other report type yields an empty dictionary and so no rows.
         /// </summary>
         private Dictionary<string, int> GetTaskPerPeriod(List<TaskDto> list, ReportType reportType)
@@ -511,7 +511,7 @@ namespace Dorneno.Kcs.Reports.DataSource
                     returnValue = GetTaskPerWeek(list);
                     break;
                 case ReportType.Quarterly:
-                case ReportType.SixMonth:
+                case ReportType.Custom:
                     returnValue = GetTaskPerMonth(list);
                     break;
             }
@@ -672,9 +672,9 @@ namespace Dorneno.Kcs.Reports.DataSource
                         if(item.CreatedDate.Value.DayOfWeek == DayOfWeek.Saturday) continue;
                         if(item.CreatedDate.Value.DayOfWeek == DayOfWeek.Sunday) continue;
                     }
-                    // Tasks with BulkHandle status are dropped unless Helper.IncludeBulkHandle is
+                    // Tasks with BulkHandled status are dropped unless Helper.IncludeBulkHandle is
                     // set.
-                    if (Helper.IncludeBulkHandle || item.CurrentStatus != CallbackNoteStatus.BulkHandle)
+                    if (Helper.IncludeBulkHandle || item.CurrentStatus != CallbackNoteStatus.BulkHandled)
                     {
                         item.CreatedBy = CacheManager.GetEmployeeById(item.CreatedById);
                         // The creator is looked up again from the cache, replacing any CreatedBy

@@ -20,7 +20,7 @@ namespace Dorneno.Kcs.Tasks.Entities
 
         public Appointment()
         {
-            TaskType = TaskType.APPOINTMENT;
+            TaskType = TaskType.Appointment;
         }
 
         #endregion
@@ -84,7 +84,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 appointmentDto.CurrentStatusText = Resources.ToString(currentStatusResourceName);
                 appointmentDto.ContactPerson = appointment.ContactPerson;
                 appointmentDto.ContactPhoneNumber = appointment.ContactPhoneNumber;
-                appointmentDto.TaskType = TaskType.APPOINTMENT;
+                appointmentDto.TaskType = TaskType.Appointment;
                 appointmentDto.ReferenceNumber = appointment.ReferenceNumber;
             }
 
@@ -127,7 +127,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 appointment.TaskHistoryList = TaskHistory.FromDto(appointmentDto.TaskHistoryList);
                 appointment.ContactPerson = appointmentDto.ContactPerson;
                 appointment.ContactPhoneNumber = appointmentDto.ContactPhoneNumber;
-                appointment.TaskType = TaskType.APPOINTMENT;
+                appointment.TaskType = TaskType.Appointment;
                 appointment.ReferenceNumber = appointmentDto.ReferenceNumber;
             }
 

@@ -20,7 +20,7 @@ namespace Dorneno.Kcs.Tasks.Entities
 
         public Assignment()
         {
-            TaskType = TaskType.ASSIGNMENT;
+            TaskType = TaskType.Assignment;
         }
 
         #endregion
@@ -89,7 +89,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 assignmentDto.CurrentStatusText = Resources.ToString(currentStatusResourceName);
                 assignmentDto.ContactPerson = assignment.ContactPerson;
                 assignmentDto.ContactPhoneNumber = assignment.ContactPhoneNumber;
-                assignmentDto.TaskType = TaskType.ASSIGNMENT;
+                assignmentDto.TaskType = TaskType.Assignment;
                 assignmentDto.ReferenceNumber = assignment.ReferenceNumber;
             }
 
@@ -130,7 +130,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 assignment.TaskHistoryList = TaskHistory.FromDto(assignmentDto.TaskHistoryList);
                 assignment.ContactPerson = assignmentDto.ContactPerson;
                 assignment.ContactPhoneNumber = assignmentDto.ContactPhoneNumber;
-                assignment.TaskType = TaskType.ASSIGNMENT;
+                assignment.TaskType = TaskType.Assignment;
                 assignment.ReferenceNumber = assignmentDto.ReferenceNumber;
             }
 

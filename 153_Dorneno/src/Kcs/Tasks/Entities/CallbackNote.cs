@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.Tasks.Entities
         {
             // The type tag is fixed here so every callback task, including one built by FromDto,
             // starts out marked as a callback.
-            this.TaskType = TaskType.Callback;
+            this.TaskType = TaskType.CallbackNote;
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 returnCallbackNote.ContactPhoneNumber = callbackNote.ContactPhoneNumber;
                 // The type is set from this class rather than copied, so the DTO always says
                 // Callback.
-                returnCallbackNote.TaskType = TaskType.Callback;
+                returnCallbackNote.TaskType = TaskType.CallbackNote;
                 returnCallbackNote.ReferenceNumber = callbackNote.ReferenceNumber;
             }
 
@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 returnCallbackNote.ContactPerson = callbackNoteDto.ContactPerson;
                 returnCallbackNote.ContactPhoneNumber = callbackNoteDto.ContactPhoneNumber;
                 // The type tag from the DTO is ignored and forced to Callback.
-                returnCallbackNote.TaskType = TaskType.Callback;
+                returnCallbackNote.TaskType = TaskType.CallbackNote;
                 returnCallbackNote.ReferenceNumber = callbackNoteDto.ReferenceNumber;
             }
 

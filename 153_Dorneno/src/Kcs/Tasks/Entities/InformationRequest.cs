@@ -20,7 +20,7 @@ namespace Dorneno.Kcs.Tasks.Entities
 
         public InformationRequest()
         {
-            TaskType = TaskType.INFORMATIONREQUEST;
+            TaskType = TaskType.InformationRequest;
         }
 
         #endregion
@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 informationRequestDto.CurrentStatusText = Resources.ToString(currentStatusResourceName);
                 informationRequestDto.ContactPerson = informationRequest.ContactPerson;
                 informationRequestDto.ContactPhoneNumber = informationRequest.ContactPhoneNumber;
-                informationRequestDto.TaskType = TaskType.INFORMATIONREQUEST;
+                informationRequestDto.TaskType = TaskType.InformationRequest;
                 informationRequestDto.ReferenceNumber = informationRequest.ReferenceNumber;
             }
 
@@ -136,7 +136,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 informationRequest.TaskHistoryList = TaskHistory.FromDto(informationRequestDto.TaskHistoryList);
                 informationRequest.ContactPerson = informationRequestDto.ContactPerson;
                 informationRequest.ContactPhoneNumber = informationRequestDto.ContactPhoneNumber;
-                informationRequest.TaskType = TaskType.INFORMATIONREQUEST;
+                informationRequest.TaskType = TaskType.InformationRequest;
                 informationRequest.ReferenceNumber = informationRequestDto.ReferenceNumber;
             }
 

@@ -16,7 +16,7 @@ namespace Dorneno.Kcs.Tasks.Entities
         {
             // The type tag is fixed here so a new report, including one built by FromDto, is
             // marked MessageImprovement.
-            this.TaskType = TaskType.MessageImprovement;
+            this.TaskType = TaskType.ReportImprovement;
         }
 
         #region Mapping methods
@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 returnCallbackNote.ContactPerson = reportImprovement.ContactPerson;
                 returnCallbackNote.ContactPhoneNumber = reportImprovement.ContactPhoneNumber;
                 // The DTO type is always MessageImprovement, whatever the entity holds.
-                returnCallbackNote.TaskType = TaskType.MessageImprovement;
+                returnCallbackNote.TaskType = TaskType.ReportImprovement;
                 returnCallbackNote.ReferenceNumber = reportImprovement.ReferenceNumber;
             }
 
@@ -135,7 +135,7 @@ namespace Dorneno.Kcs.Tasks.Entities
                 callbackNote.ContactPerson = reportImprovementDto.ContactPerson;
                 callbackNote.ContactPhoneNumber = reportImprovementDto.ContactPhoneNumber;
                 // Any type tag in the DTO is ignored.
-                callbackNote.TaskType = TaskType.MessageImprovement;
+                callbackNote.TaskType = TaskType.ReportImprovement;
                 callbackNote.ReferenceNumber = reportImprovementDto.ReferenceNumber;
             }
 

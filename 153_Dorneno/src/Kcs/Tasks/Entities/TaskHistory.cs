@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Resources;

@@ -1,13 +1,13 @@
-namespace Dorneno.Prinolor.Tasks.Entities
+namespace Dorneno.Kcs.Tasks.Entities
 {
     using System;
     using System.Collections;
     using System.Collections.Generic;
 
-    using Dorneno.Prinolor.Core.Dtos;
-    using Dorneno.Prinolor.Core.Entities;
-    using Dorneno.Prinolor.Core.Global;
-    using Dorneno.Prinolor.Tasks.Dtos;
+    using Dorneno.Kcs.Core.Dtos;
+    using Dorneno.Kcs.Core.Entities;
+    using Dorneno.Kcs.Core.Global;
+    using Dorneno.Kcs.Tasks.Dtos;
 
     /// <summary>
     /// A task reminder is a dated reminder for one task, with one detail entry per handler.

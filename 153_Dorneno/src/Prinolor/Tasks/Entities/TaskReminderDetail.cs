@@ -1,12 +1,12 @@
-namespace Dorneno.Prinolor.Tasks.Entities
+namespace Dorneno.Kcs.Tasks.Entities
 {
     using System.Collections;
     using System.Collections.Generic;
 
-    using Dorneno.Prinolor.Core.Dtos;
-    using Dorneno.Prinolor.Core.Entities;
-    using Dorneno.Prinolor.Core.Global;
-    using Dorneno.Prinolor.Tasks.Dtos;
+    using Dorneno.Kcs.Core.Dtos;
+    using Dorneno.Kcs.Core.Entities;
+    using Dorneno.Kcs.Core.Global;
+    using Dorneno.Kcs.Tasks.Dtos;
 
     /// <summary>
     /// One handler's entry in a reminder. Status is the done flag and defaults to false.

@@ -7,7 +7,6 @@ using Rebus.Handlers;
 using Dorneno.Kcs.ContactHistory.Messages;
 using Dorneno.Kcs.Core.Global;
 using System.Linq;
-using Dorneno.Kcs.Core.Global.ExportUtilities;
 using System.Collections.Generic;
 using Dorneno.Kcs.Configuration.Dtos;
 using NHibernate;

@@ -1,4 +1,3 @@
-using Dorneno.Kcs.Core.Global.ExportUtilities;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Repository;
 using log4net;

@@ -324,7 +324,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 using (KcsWebClient client = new KcsWebClient())
                 {
                     IList<TaskMailboxDto> taskmailboxes = null;
-                    string url = EnvironmentVariable.ODataBaseURL + "TaskMailboxes?callback=?";
+                    string url = Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.ODataBaseURL + "TaskMailboxes?callback=?";
                     var response = client.DownloadString(url);
                     if (!string.IsNullOrEmpty(response))
                     {
@@ -397,7 +397,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 // Unlike the department and manager lookups, userId is put into the filter without
                 // URL encoding. Errors from the web call or from parsing are not caught here and
                 // reach the caller.
-                string url = string.Format("{0}Employees?$filter=ID%20eq%20%27{1}%27&callback=?", EnvironmentVariable.ODataBaseURL, userId);
+                string url = string.Format("{0}Employees?$filter=ID%20eq%20%27{1}%27&callback=?", Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.ODataBaseURL, userId);
 
                 var response = client.DownloadString(url);
 
@@ -429,7 +429,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 // Encodes the id so that characters like spaces or '&' cannot break the query
                 // string inside the quoted filter value.
                 departmentId = System.Net.WebUtility.UrlEncode(departmentId);
-                string url = string.Format("{0}Employees?$filter=DEPARTMENTID%20eq%20%27{1}%27&callback=?", EnvironmentVariable.ODataBaseURL, departmentId);
+                string url = string.Format("{0}Employees?$filter=DEPARTMENTID%20eq%20%27{1}%27&callback=?", Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.ODataBaseURL, departmentId);
 
                 var response = client.DownloadString(url);
 
@@ -473,7 +473,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     using (KcsWebClient client = new KcsWebClient())
                     {
                         managerId = System.Net.WebUtility.UrlEncode(managerId);
-                        string url = string.Format("{0}Managers?$filter=ID%20eq%20%27{1}%27&callback=?", EnvironmentVariable.ODataBaseURL, managerId);
+                        string url = string.Format("{0}Managers?$filter=ID%20eq%20%27{1}%27&callback=?", Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.ODataBaseURL, managerId);
 
                         var response = client.DownloadString(url);
 
@@ -511,7 +511,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             {
                 // managerId is not URL encoded here, unlike in GetManagerById. Service errors are
                 // not caught and reach the caller.
-                string url = string.Format("{0}Employees?$filter=MANAGERID%20eq%20%27{1}%27&callback=?", EnvironmentVariable.ODataBaseURL, managerId);
+                string url = string.Format("{0}Employees?$filter=MANAGERID%20eq%20%27{1}%27&callback=?", Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.ODataBaseURL, managerId);
 
                 var response = client.DownloadString(url);
 

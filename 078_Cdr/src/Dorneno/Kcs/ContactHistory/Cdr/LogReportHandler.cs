@@ -149,7 +149,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 
 			try {
 				using(KcsWebClient client = new KcsWebClient()) {
-				string servicePointName = string.Format ("{0}Employees?$filter=ID%20eq%20%27{1}%27&callback=?", EnvironmentVariable.ODataBaseURL, EscapeODataLiteral (id));
+				string servicePointName = string.Format ("{0}Employees?$filter=ID%20eq%20%27{1}%27&callback=?", Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.ODataBaseURL, EscapeODataLiteral (id));
 				string employee = client.DownloadString (servicePointName);
 				if (!string.IsNullOrEmpty (employee)) {
 					EmployeeDto[] employeeDto = JsonConvert.DeserializeObject<EmployeeDto[]> (employee.TrimStart ('?', '(').TrimEnd (')', ';'));
@@ -176,7 +176,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 			try {
 				using(KcsWebClient client = new KcsWebClient()) {
 				// Same JSONP request and unwrapping as the employee lookup, against Departments.
-				string servicePointName = string.Format ("{0}Departments?$filter=ID%20eq%20%27{1}%27&callback=?", EnvironmentVariable.ODataBaseURL, EscapeODataLiteral (id));
+				string servicePointName = string.Format ("{0}Departments?$filter=ID%20eq%20%27{1}%27&callback=?", Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.ODataBaseURL, EscapeODataLiteral (id));
 				string department = client.DownloadString (servicePointName);
 				if (!string.IsNullOrEmpty (department)) {
 					DepartmentDto[] departmentDto = JsonConvert.DeserializeObject<DepartmentDto[]> (department.TrimStart ('?', '(').TrimEnd (')', ';'));
@@ -199,7 +199,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 			try {
 				using(KcsWebClient client = new KcsWebClient()) {
 				// Same JSONP request and unwrapping as the employee lookup, against TaskMailboxes.
-				string servicePointName = string.Format ("{0}TaskMailboxes?$filter=ID%20eq%20%27{1}%27&callback=?", EnvironmentVariable.ODataBaseURL, EscapeODataLiteral (id));
+				string servicePointName = string.Format ("{0}TaskMailboxes?$filter=ID%20eq%20%27{1}%27&callback=?", Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.ODataBaseURL, EscapeODataLiteral (id));
 				string mailbox = client.DownloadString (servicePointName);
 				if (!string.IsNullOrEmpty (mailbox)) {
 					TaskMailboxDto[] mailboxDto = JsonConvert.DeserializeObject<TaskMailboxDto[]> (mailbox.TrimStart ('?', '(').TrimEnd (')', ';'));

@@ -9,7 +9,6 @@ using Dorneno.Kcs.ContactHistory.Dtos;
 using Dorneno.Kcs.ContactHistory.Entities;
 using Dorneno.Kcs.Core.Global;
 using Newtonsoft.Json;
-using Dorneno.Kcs.Core.Repository.Query;
 using Newtonsoft.Json.Linq;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Entities;
@@ -90,7 +89,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             StringBuilder builder = new StringBuilder();
             try
             {
-                string applicationUrl = EnvironmentVariable.ApplicationUrl.TrimEnd('/');
+                string applicationUrl = Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.ApplicationUrl.TrimEnd('/');
                 string uiBaseUrl = applicationUrl + @"/#/detail/contacthistory/";
                 builder.Append(@"<?xml version=""1.0"" encoding=""UTF-8"" ?>");
                 builder.Append(@"<rss version=""2.0"" xmlns:kcsItem=""http://kcs.example/kcsrss"">");
@@ -401,7 +400,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             Dictionary<string, string> allEmployees = new Dictionary<string, string>();
             using (var client = new KcsWebClient())
             {
-                var url = EnvironmentVariable.ODataBaseURL + "Employees?$select=ID,LOGONUSERNAME&callback=?";
+                var url = Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.ODataBaseURL + "Employees?$select=ID,LOGONUSERNAME&callback=?";
                 _logger.Debug("Url from GetAllEmployees " + url);
                 var data = client.DownloadString(url);
                 if (!string.IsNullOrEmpty(data))

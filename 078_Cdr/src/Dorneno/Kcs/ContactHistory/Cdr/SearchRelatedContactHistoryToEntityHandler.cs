@@ -1,7 +1,6 @@
 using log4net;
 using Newtonsoft.Json;
 using Dorneno.Kcs.Configuration.Dtos;
-using Dorneno.Kcs.ContactHistory.Business;
 using Dorneno.Kcs.ContactHistory.Dtos;
 using Dorneno.Kcs.ContactHistory.Entities;
 using Dorneno.Kcs.ContactHistory.Messages;

@@ -2,7 +2,6 @@ using log4net;
 using log4net.Util;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Configuration.Dtos;
-using Dorneno.Kcs.ContactHistory.Business;
 using Dorneno.Kcs.ContactHistory.Messages;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
