@@ -76,7 +76,7 @@ private void HandleMessage(object msg)
                 //zoeken is gebaseerd op zowel het domein
                 //als het berichttype, daarom wijzen we het
                 //berichttype alvast op.
-                if ((StringFunctions.ToEntityFqdn(domain) == EntityFqdn.AuditRequest) &&
+                if ((StringFunctions.ToEntityFqdn(domain) == EntityFqdn.AuditLog) &&
                     (messageAction == MessageActionType.Search))
                 {
                     // For an audit search the settings lookup uses the content type of the first

@@ -11,5 +11,7 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     public class AutoDeleteContactHistoryRequest : Message
     {
         public AutoDeleteContactHistoryRequest() { }
+
+        public bool CalledFromStartup { get; set; }
     }
 }

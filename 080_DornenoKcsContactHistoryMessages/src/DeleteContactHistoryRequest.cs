@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Dorneno.Kcs.Core.Messages;
 using System;
 
@@ -22,5 +23,9 @@ namespace Dorneno.Kcs.ContactHistory.Messages
         /// Backing field lives in another part of this partial class.
         /// </summary>
         public string ContactHistoryId { get => contactHistoryId; set => contactHistoryId = value; }
+
+        public List<string> ContactHistoryIdList { get; set; }
+
+        public bool IsSchedulerRequest { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Dorneno.Kcs.ContactHistory.Dtos;
 using Dorneno.Kcs.Core.Messages;
 using System;
 
@@ -10,5 +12,7 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     public class FetchContactQuestionAnswerResponse : Message
     {
         public FetchContactQuestionAnswerResponse() { }
+
+        public List<ContactQuestionAnswerDto> QuestionAnswerList { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Dorneno.Kcs.Core.Messages;
 using System;
 
@@ -10,5 +11,9 @@ namespace Dorneno.Kcs.ContactHistory.Messages
     public class MarkDeleteStateContactHistoryRequest : Message
     {
         public MarkDeleteStateContactHistoryRequest() { }
+
+        public List<string> ContactHistoryIdList { get; set; }
+
+        public bool DeleteState { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;
 
 namespace Dorneno.Kcs.ContactHistory.Messages
@@ -13,5 +14,7 @@ namespace Dorneno.Kcs.ContactHistory.Messages
         public SearchRelatedContactHistoryToEntity()
         {
         }
+
+        public SearchRelatedObject SearchRelatedObject { get; set; }
     }
 }

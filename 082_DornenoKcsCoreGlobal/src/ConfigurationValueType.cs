@@ -33,6 +33,10 @@ namespace Dorneno.Kcs.Core.Global
         ConnectionString,
         LabelType,
         HandlerType,
-        FieldMapping
+        FieldMapping,
+        ENTITY,
+        CONTACTQUESTION,
+        CONTACTANSWER,
+        CONTACTQUESTIONANSWERRELATIONSHIP
     }
 }

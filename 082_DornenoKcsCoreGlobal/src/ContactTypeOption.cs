@@ -27,6 +27,16 @@ namespace Dorneno.Kcs.Core.Global
         ReportImprovement = 17,
         Visit = 18,
         InformationResponse = 19,
-        Ticket = 20
+        Ticket = 20,
+        Fax = 21,
+        SocialMediaYoutube = 22,
+        SocialMediaMyGov = 23,
+        Task = 24,
+        TaskDone = 25,
+        TaskOpen = 26,
+        TaskReOpen = 27,
+        TaskAssign = 28,
+        TaskClose = 29,
+        TaskDelete = 30
     }
 }

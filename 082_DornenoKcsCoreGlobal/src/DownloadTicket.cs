@@ -26,7 +26,8 @@ namespace Dorneno.Kcs.Core.Global
         public string OriginalFileName { get; set; }
 
         /// <summary>
-        /// The name of the ticket's file, without its folder.
+        /// The ticket's file: its full path on a ticket just made, its name within
+        /// FileDirectoryPath on a ticket found.
         /// </summary>
         public string LocalFileName { get; set; }
 
@@ -43,7 +44,7 @@ namespace Dorneno.Kcs.Core.Global
                 return null;
             }
             DownloadTicket ticket = NewTicket(Guid.NewGuid().ToString(), sessionId, Path.GetFileName(fileName), directoryPath);
-            File.Copy(fileName, Path.Combine(ticket.FileDirectoryPath, ticket.LocalFileName));
+            File.Copy(fileName, ticket.LocalFileName);
             return ticket;
         }
 
@@ -55,7 +56,7 @@ namespace Dorneno.Kcs.Core.Global
         public static DownloadTicket CreateFromByteArray(byte[] content, string ticketId, string sessionId, string fileName, string directoryPath)
         {
             DownloadTicket ticket = NewTicket(ticketId, sessionId, fileName, directoryPath);
-            File.WriteAllBytes(Path.Combine(ticket.FileDirectoryPath, ticket.LocalFileName), content ?? new byte[0]);
+            File.WriteAllBytes(ticket.LocalFileName, content ?? new byte[0]);
             return ticket;
         }
 
@@ -109,7 +110,7 @@ namespace Dorneno.Kcs.Core.Global
                 TicketId = ticketId,
                 SessionId = sessionId ?? string.Empty,
                 OriginalFileName = fileName,
-                LocalFileName = ticketId + "_" + sessionId + "_" + DateTime.Now.ToString(TimestampFormat) + "_" + fileName,
+                LocalFileName = Path.Combine(directory, ticketId + "_" + sessionId + "_" + DateTime.Now.ToString(TimestampFormat) + "_" + fileName),
                 FileDirectoryPath = directory
             };
         }

@@ -168,7 +168,9 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Cor_Job")]
         Cor_Job,
         [EnumMember(Value = "Cor_JobAlert")]
-        Cor_JobAlert
+        Cor_JobAlert,
+        [EnumMember(Value = "Dorneno_Kcs_Email_Entities_EmailForProcessing")]
+        EmailForProcessing
     }
 
 

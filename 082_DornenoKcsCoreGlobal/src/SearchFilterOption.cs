@@ -23,6 +23,8 @@ namespace Dorneno.Kcs.Core.Global
         LastFiveHundred,
 
         LastThousand,
+        Custom,
+        CustomV2,
 
     }
 }

@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                             tempInputFileName += ".xps";
                             break;
 
-                        case DocumentFormat.TextFile:
+                        case DocumentFormat.Txt:
                             tempInputFileName += ".txt";
                             break;
 
@@ -139,7 +139,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
 
                     // Plain text is rebuilt line by line through a builder instead of being
                     // loaded, so each input line becomes its own paragraph.
-                    if (convertDocumentInfo.InputFormat == DocumentFormat.TextFile)
+                    if (convertDocumentInfo.InputFormat == DocumentFormat.Txt)
                     {
                         doc = LoadPlainTextFile(convertDocumentInfo.InputFileName, convertDocumentInfo.InputFormat);
                     }
@@ -207,7 +207,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                                 tempOutputFilename += ".xps";
                                 docModified.Save(tempOutputFilename, SaveFormat.Xps);
                                 break;
-                            case DocumentFormat.TextFile:
+                            case DocumentFormat.Txt:
                                 tempOutputFilename += ".txt";
                                 docModified.Save(tempOutputFilename, SaveFormat.Text);
                                 break;
@@ -215,7 +215,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                             // Two-format outputs save both files under the same temp base name
                             // with different extensions; only the first one becomes the download
                             // ticket and the second is moved next to it afterwards.
-                            case DocumentFormat.PdfXps:
+                            case DocumentFormat.XpsAndPdf:
                                 secondaryOutputFilename = tempOutputFilename;
 
                                 tempOutputFilename += ".xps";
@@ -225,7 +225,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                                 docModified.Save(secondaryOutputFilename, SaveFormat.Pdf);
                                 break;
                             
-                            case DocumentFormat.XpsDocx:
+                            case DocumentFormat.XpsAndDocx:
                                 secondaryOutputFilename = tempOutputFilename;
 
                                 tempOutputFilename += ".xps";
@@ -235,7 +235,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                                 docModified.Save(secondaryOutputFilename, SaveFormat.Docx);
                                 break;
 
-                            case DocumentFormat.DocxPdf:
+                            case DocumentFormat.PdfAndDocx:
                                 secondaryOutputFilename = tempOutputFilename;
 
                                 tempOutputFilename += ".pdf";
@@ -246,10 +246,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
 
                                 break;
 
-                            // PdfDocx and unlisted formats save nothing, so the ticket is created
-                            // for a path without an extension that was never written.
-                            case DocumentFormat.PdfDocx:
-                                break;
+                            // Unlisted formats save nothing.
                             default:
                                 break;
                         }
@@ -264,7 +261,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                     if (downloadTicket != null)
                     {
                         logger.Debug($"Generated download ticket: [{downloadTicket.TicketId}]");
-                        if (convertDocumentInfo.OutputFormat == DocumentFormat.PdfXps && !string.IsNullOrEmpty(secondaryOutputFilename))
+                        if (convertDocumentInfo.OutputFormat == DocumentFormat.XpsAndPdf && !string.IsNullOrEmpty(secondaryOutputFilename))
                         {
                             // The companion file is named by swapping the extension in the
                             // ticket's file name, so a download of either format uses the same
@@ -273,12 +270,12 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                             string destinationFile = downloadTicket.LocalFileName.Replace(".xps", ".pdf");
                             File.Move(secondaryOutputFilename, destinationFile);
                         }
-                        if (convertDocumentInfo.OutputFormat == DocumentFormat.XpsDocx && !string.IsNullOrEmpty(secondaryOutputFilename))
+                        if (convertDocumentInfo.OutputFormat == DocumentFormat.XpsAndDocx && !string.IsNullOrEmpty(secondaryOutputFilename))
                         {
                             string destinationFile = downloadTicket.LocalFileName.Replace(".xps", ".docx");
                             File.Move(secondaryOutputFilename, destinationFile);
                         }
-                        if (convertDocumentInfo.OutputFormat == DocumentFormat.DocxPdf && !string.IsNullOrEmpty(secondaryOutputFilename))
+                        if (convertDocumentInfo.OutputFormat == DocumentFormat.PdfAndDocx && !string.IsNullOrEmpty(secondaryOutputFilename))
                         {
                             string destinationFile = downloadTicket.LocalFileName.Replace(".pdf", ".docx");
                             File.Move(secondaryOutputFilename, destinationFile);
@@ -365,7 +362,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
         {
             DocumentBuilder docToReturn = new DocumentBuilder();
 
-            if ((!string.IsNullOrEmpty(fileName)) && (inputFormat == DocumentFormat.TextFile))
+            if ((!string.IsNullOrEmpty(fileName)) && (inputFormat == DocumentFormat.Txt))
             {
                 using (StreamReader sr = new StreamReader(fileName, Encoding.UTF8))
                 {
@@ -735,7 +732,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                             case DocumentFormat.Xps:
                                 outputDoc.Save(stm, SaveFormat.Xps);
                                 break;
-                            case DocumentFormat.TextFile:
+                            case DocumentFormat.Txt:
                                 outputDoc.Save(stm, SaveFormat.Text);
                                 break;
                             default:
@@ -771,7 +768,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
 
             new global::Aspose.Email.License().SetLicense("Aspose.Total.lic");
 
-            if (sourceFormat == DocumentFormat.EML)
+            if (sourceFormat == DocumentFormat.Eml)
             {
                 global::Aspose.Email.MailMessage inputDoc = global::Aspose.Email.MailMessage.Load(sourceFile, new global::Aspose.Email.EmlLoadOptions());
 
@@ -812,7 +809,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                 case DocumentFormat.WordML:
                     loadOption.LoadFormat = LoadFormat.WordML;
                     break;
-                case DocumentFormat.OpenDocument:
+                case DocumentFormat.Odt:
                     loadOption.LoadFormat = LoadFormat.Odt;
                     break;
                 case DocumentFormat.Mhtml:
@@ -821,7 +818,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                 case DocumentFormat.FlatOpc:
                     loadOption.LoadFormat = LoadFormat.FlatOpc;
                     break;
-                case DocumentFormat.DocPreWord60:
+                case DocumentFormat.DocPreWord97:
                     loadOption.LoadFormat = LoadFormat.DocPreWord60;
                     break;
                 case DocumentFormat.Dot:
@@ -863,7 +860,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
         /// </summary>
         private void AddObjectToTable(BaseDto objectToAdd, DataTable table)
         {
-            Stream s = ObjectSerializer.SerializeToStream(objectToAdd);
+            Stream s = ObjectSerializer.SerializeToStream(objectToAdd, null);
             var xml = new XmlDocument();
             xml.Load(s);
             var validElements = new Dictionary<string, string>();

@@ -100,20 +100,20 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                         case DocumentFormat.Docx:
                             tempInputFile = tempInputFile + ".docx";
                             break;
-                        case DocumentFormat.HTML:
+                        case DocumentFormat.Html:
                             if (convertDocumentInfo.ChangeHtmlStyle)
                             {
                                 convertDocumentInfo.InputString = ChangeStyle(convertDocumentInfo.InputString, convertDocumentInfo.HtmlStyle);
                             }
                             tempInputFile = tempInputFile + ".htm";
                             break;
-                        case DocumentFormat.PDF:
+                        case DocumentFormat.Pdf:
                             tempInputFile = tempInputFile + ".pdf";
                             break;
-                        case DocumentFormat.XPS:
+                        case DocumentFormat.Xps:
                             tempInputFile = tempInputFile + ".xps";
                             break;
-                        case DocumentFormat.Text:
+                        case DocumentFormat.Txt:
                             tempInputFile = tempInputFile + ".txt";
                             break;
                         default:

@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.SupportClasses.Aspose
                             outputFile += ".xps";
                             doc.Save(outputFile, SaveFormat.Xps);
                             break;
-                        case DocumentFormat.Text:
+                        case DocumentFormat.Txt:
                             outputFile += ".txt";
                             doc.Save(outputFile, SaveFormat.Text);
                             break;

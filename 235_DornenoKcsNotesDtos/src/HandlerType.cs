@@ -9,6 +9,7 @@ namespace Dorneno.Kcs.Notes.Dtos
         /// Employee is 0, so any unset non-nullable HandlerType means Employee.
         /// </summary>
         Employee,
-        Department
+        Department,
+        Recreate
     }
 }

@@ -21,6 +21,7 @@ namespace Dorneno.Kcs.ContactHistory.Dtos
 		Assignment,
 		ReportImprovement,
 		InformationResponse,
+		IncomingCall,
 	}
 
 	/// <summary>

@@ -32,7 +32,7 @@ namespace Dorneno.Kcs.Core.Exceptions
         /// Create a specific T-type that derives from BusinessExceptionMessage using the incoming
         /// message for some meta-data and the exception to get the details of the (in need of resolution) issue.
         /// </summary>
-        public static BusinessExceptionMessage GetMessageUsingException<T>(Message incomingMessage, Exception ex) where T : BusinessExceptionMessage, new()
+        public static T GetMessageUsingException<T>(Message incomingMessage, Exception ex) where T : BusinessExceptionMessage, new()
         {
             // Created before the try block so a message is always returned, even when building its
             // details fails.

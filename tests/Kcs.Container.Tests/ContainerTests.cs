@@ -56,6 +56,52 @@ namespace Kcs.Container.Tests
         }
 
         [Fact]
+        public void NightlyRestartStopsTheListedComponentOnceInThe22OClockHourAndTheNextPassStartsItAnew()
+        {
+            using (var components = new Components())
+            {
+                Environment.SetEnvironmentVariable("ALDEVIK_Folder", components.Folder);
+                // The match is exact: the upper-cased name is no component of the area.
+                Environment.SetEnvironmentVariable("ALDEVIK_AutoRestartDeployments", Components.Name + ";" + Components.Name.ToUpperInvariant());
+                try
+                {
+                    var deployments = (List<string>)Invoke("GetDeployments", "chat");
+                    var autoRestart = (List<string>)Invoke("GetAutoRestartDeployments", deployments);
+                    Assert.Equal(new[] { Components.Name }, autoRestart);
+
+                    Invoke("CheckDeploymentAreRunning", deployments);
+                    var first = components.WaitForRunning(1, TimeSpan.FromSeconds(10)).Single();
+
+                    // The pass restarts only between 22:00 and 22:59; at other hours it leaves the
+                    // component alone, and the restart itself is run directly.
+                    int hour = DateTime.Now.Hour;
+                    bool restarted = (bool)Invoke("IsEXERestarted", autoRestart, false);
+                    Assert.Equal(hour == 22, restarted);
+                    if (!restarted)
+                    {
+                        Assert.Equal(first.Id, components.Running().Single().Id);
+                        Invoke("RestartEXE", autoRestart);
+                    }
+                    Assert.Empty(components.WaitForRunning(0, TimeSpan.FromSeconds(10)));
+
+                    Invoke("CheckDeploymentAreRunning", deployments);
+                    var second = components.WaitForRunning(1, TimeSpan.FromSeconds(10)).Single();
+                    Assert.NotEqual(first.Id, second.Id);
+
+                    // A second pass after the restart does not restart again; from 23:00 it re-arms.
+                    bool again = (bool)Invoke("IsEXERestarted", autoRestart, true);
+                    Assert.Equal(DateTime.Now.Hour < 23, again);
+                    Assert.Equal(second.Id, components.Running().Single().Id);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("ALDEVIK_Folder", null);
+                    Environment.SetEnvironmentVariable("ALDEVIK_AutoRestartDeployments", null);
+                }
+            }
+        }
+
+        [Fact]
         public void WithoutLicensedDeploymentsAnAreaGetsOnlyItsFixedComponents()
         {
             Environment.SetEnvironmentVariable("ALDEVIK_Deployments", null);

@@ -123,10 +123,10 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 			var note = new NoteEntityDto
 			{
 				Description = privacySettings.NotificationMessage,
-                NoteType = NoteType.createOnQueue,
+                NoteType = NoteType.ContactHistoryPrivacy,
                 Title = privacySettings.NotificationMessage,
                 CreatedById = "ac47b52f48d749168362245833f47307",
-                Status = NoteStatus.Actual,
+                Status = NoteStatus.Active,
                 OnDateTime = DateTime.Now,
                 
 			};

@@ -68,7 +68,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                         MessageId = message.MessageId, IsEditMode = _isEditMode, CallId = message.ContactHistoryDto.CallId};
                     // EntityId stays unset on FAILED, and also in edit mode when no moment with
                     // that Id exists, because _contactMomentId is then left as it was.
-                    if (resultStatus == ActionResult.SUCCESS)
+                    if (resultStatus == ActionResult.Success)
                         response.EntityId = _contactMomentId;
                     // Requests without FromHandler answer through the contact history hub queue;
                     // requests from another handler get the response on this endpoint's own queue.
@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 
                     // Reporting is only logged when a stored Id is known, so failed or unmatched
                     // requests leave no report entry.
-                    if (resultStatus == ActionResult.SUCCESS && !string.IsNullOrEmpty(response.EntityId))
+                    if (resultStatus == ActionResult.Success && !string.IsNullOrEmpty(response.EntityId))
                     {
                         LogReportHandler logReportHandler = new LogReportHandler(Bus);
                         await logReportHandler.Handle(response);
@@ -107,7 +107,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         /// <param name="message">Contains Contact History and related data to be created.</param>
         private ActionResult CreateContactHistory(CreateContactHistoryRequest message)
         {
-            ActionResult result = ActionResult.FAILED;
+            ActionResult result = ActionResult.Failed;
             ContactMomentDto contactMomentDto = message.ContactHistoryDto;
             if (contactMomentDto != null)
             {
@@ -179,7 +179,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                             _contactMomentId = contactMoment.Id;
                             _logger.Debug("Id for Newly Created Contact Moment " + _contactMomentId);
                         }
-                        result = ActionResult.SUCCESS;
+                        result = ActionResult.Success;
                     }
                 }
             }

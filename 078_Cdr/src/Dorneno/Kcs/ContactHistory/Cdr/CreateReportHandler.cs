@@ -19,6 +19,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using System.Xml;
 using Rebus.Bus;
 using Rebus.Handlers;

@@ -46,14 +46,14 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.Value = "TRUE";
             handlerEnabled.NamespaceFqdn = GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION";
-            handlerEnabled.ValueType = ConfigurationValueType.BOOL;
+            handlerEnabled.ValueType = ConfigurationValueType.Boolean;
             handlerEnabled.LastChangedDate = DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = true;
             handlerEnabled.IsAdvanced = true;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             handlerEnabled.DisplayOrder = 1;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             // Hidden setting; the visible CONTACTANSWERS entry below shares its name key.
@@ -62,14 +62,14 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.Value = "";
             handlerEnabled.NamespaceFqdn = GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_CONTACTHISTORYHANDLERSCDR_DEFAULTANSWERS";
-            handlerEnabled.ValueType = ConfigurationValueType.ARRAY;
+            handlerEnabled.ValueType = ConfigurationValueType.List;
             handlerEnabled.LastChangedDate = DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = false;
             handlerEnabled.IsAdvanced = false;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_DEFAULTANSWERS";
             handlerEnabled.DisplayOrder = 4;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             // Hidden setting; the visible CONTACTQUESTIONS entry below shares its name key.
@@ -78,14 +78,14 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.Value = "";
             handlerEnabled.NamespaceFqdn = GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_CONTACTHISTORYHANDLERSCDR_DEFAULTQUESTIONS";
-            handlerEnabled.ValueType = ConfigurationValueType.ARRAY;
+            handlerEnabled.ValueType = ConfigurationValueType.List;
             handlerEnabled.LastChangedDate = DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = false;
             handlerEnabled.IsAdvanced = false;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_DEFAULTQUESTIONS";
             handlerEnabled.DisplayOrder = 3;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             handlerEnabled = new ConfigurationVariableDto();
@@ -95,14 +95,14 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.Value = "20";
             handlerEnabled.NamespaceFqdn = GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_CONTACTHISTORYHANDLERSCDR_RESULTPERRESPONSE";
-            handlerEnabled.ValueType = ConfigurationValueType.INT;
+            handlerEnabled.ValueType = ConfigurationValueType.Integer;
             handlerEnabled.LastChangedDate = DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = true;
             handlerEnabled.IsAdvanced = true;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
             handlerEnabled.DisplayOrder = 8;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
             
             handlerEnabled = new ConfigurationVariableDto();
@@ -110,14 +110,14 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.Value = "12312";
             handlerEnabled.NamespaceFqdn = GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_CONTACTHISTORYHANDLERSCDR_RSSSERVICEPORTNUMBER";
-            handlerEnabled.ValueType = ConfigurationValueType.INT;
+            handlerEnabled.ValueType = ConfigurationValueType.Integer;
             handlerEnabled.LastChangedDate = DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = true;
             handlerEnabled.IsAdvanced = true;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_RSSSERVICEPORTNUMBER";
             handlerEnabled.DisplayOrder = 9;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             handlerEnabled = new ConfigurationVariableDto();
@@ -132,7 +132,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.IsAdvanced = true;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_DEFAULTROLES";
             handlerEnabled.DisplayOrder = 7;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             // ENUM values are stored as the option's number, and VariableParameter names the
@@ -143,14 +143,14 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.NamespaceFqdn = GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_CONTACTHISTORYHANDLERSCDR_SEARCHFILTER";
             handlerEnabled.VariableParameter = "SearchFilterOption";
-            handlerEnabled.ValueType = ConfigurationValueType.ENUM;
+            handlerEnabled.ValueType = ConfigurationValueType.Enum;
             handlerEnabled.LastChangedDate = DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = true;
             handlerEnabled.IsAdvanced = true;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_SEARCHFILTER";
             handlerEnabled.DisplayOrder = 10;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             // The value is XML with one ContactQuestion element per question, each holding Id,
@@ -168,7 +168,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.IsAdvanced = false;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_DEFAULTQUESTIONS";
             handlerEnabled.DisplayOrder = 5;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             // Same shape as CONTACTQUESTIONS, with one ContactAnswer element and an Answer
@@ -185,7 +185,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.IsAdvanced = false;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_DEFAULTANSWERS";
             handlerEnabled.DisplayOrder = 6;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             // Empty by default, so no question is tied to an answer until it is configured.
@@ -201,7 +201,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.IsAdvanced = false;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_CONTACTQUESTIONANSWERRELATIONSHIPS";
             handlerEnabled.DisplayOrder = 2;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             handlerEnabled = new ConfigurationVariableDto();
@@ -211,7 +211,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.Value = "dd/MM/yyyy HH:mm:ss";
             handlerEnabled.NamespaceFqdn = GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_RSSDATETIMEFORMAT";
-            handlerEnabled.ValueType = ConfigurationValueType.STRING;
+            handlerEnabled.ValueType = ConfigurationValueType.String;
             handlerEnabled.LastChangedDate = DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = true;
@@ -220,7 +220,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             // Display orders are not unique: 7 is also used by DEFAULTROLES and 8 by
             // RESULTPERRESPONSE, so the order between those pairs is not fixed here.
             handlerEnabled.DisplayOrder = 7;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             handlerEnabled = new ConfigurationVariableDto();
@@ -228,14 +228,14 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.Value = "0";
             handlerEnabled.NamespaceFqdn = GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            handlerEnabled.ValueType = ConfigurationValueType.ENUM;
+            handlerEnabled.ValueType = ConfigurationValueType.Enum;
             handlerEnabled.LastChangedDate = DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = true;
             handlerEnabled.IsAdvanced = true;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             handlerEnabled.DisplayOrder = 8;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             // Uses the SearchDateRangeOption set, with option 0 as the default.
@@ -245,14 +245,14 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.NamespaceFqdn = GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_CONTACTHISTORYHANDLERSCDR_DEFAULTSEARCHDATERANGE";
             handlerEnabled.VariableParameter = "SearchDateRangeOption";
-            handlerEnabled.ValueType = ConfigurationValueType.ENUM;
+            handlerEnabled.ValueType = ConfigurationValueType.Enum;
             handlerEnabled.LastChangedDate = DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = true;
             handlerEnabled.IsAdvanced = true;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_DEFAULTSEARCHDATERANGE";
             handlerEnabled.DisplayOrder = 11;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
 
             handlerEnabled = new ConfigurationVariableDto();
@@ -261,14 +261,14 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             handlerEnabled.Value = "FALSE";
             handlerEnabled.NamespaceFqdn = GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_CONTACTHISTORY_ISALLOWTOREMOVECONTACTRELATIONS";
-            handlerEnabled.ValueType = ConfigurationValueType.BOOL;
+            handlerEnabled.ValueType = ConfigurationValueType.Boolean;
             handlerEnabled.LastChangedDate = DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = true;
             handlerEnabled.IsAdvanced = true;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_ISALLOWTOREMOVECONTACTRELATIONS";
             handlerEnabled.DisplayOrder = 12;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.NO;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(handlerEnabled);
         }
     }

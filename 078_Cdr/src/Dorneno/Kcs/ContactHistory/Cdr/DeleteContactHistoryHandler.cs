@@ -107,17 +107,17 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             var noteEntityDto = new NoteEntityDto
             {
                 Description = notificationMessage,
-                NoteType = NoteType.Automatically,
+                NoteType = NoteType.BulkDeleteNotification,
                 Title = notificationMessage,
                 CreatedById = request.UserId,
-                Status = NoteStatus.New,
+                Status = NoteStatus.Active,
                 OnDateTime = System.DateTime.Now
             };
 
             var notificationMessageDto = new NotificationMessageDto
             {
                 Publish = PublishTo.User,
-                HandlerType = HandlerType.User,
+                HandlerType = HandlerType.Employee,
                 NoteEntity = noteEntityDto,
                 HandlerId = request.UserId
             };

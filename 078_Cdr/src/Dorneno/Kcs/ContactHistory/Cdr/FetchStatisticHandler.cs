@@ -184,8 +184,8 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 // the SocialMediaYoutube type name. For example, 1 Facebook and 1 Twitter contact
                 // give a single SocialMediaYoutube item with Count 2.
                 count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.SocialMediaYoutube
-                || c.ContactType == ContactTypeOption.SocialMediaTwitter
-                || c.ContactType == ContactTypeOption.SocialMediaFacebook
+                || c.ContactType == ContactTypeOption.Twitter
+                || c.ContactType == ContactTypeOption.Facebook
                 || c.ContactType == ContactTypeOption.SocialMediaMyGov);
                 if (count > 0)
                 {
@@ -194,19 +194,19 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     item.Count = count;
                     result.StatisticItems.Add(item);
                 }
-                count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.WalkInCustomer);
+                count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.Counter);
                 if (count > 0)
                 {
                     var item = new StatisticItemDto();
-                    item.Type = ContactTypeOption.WalkInCustomer.ToString();
+                    item.Type = ContactTypeOption.Counter.ToString();
                     item.Count = count;
                     result.StatisticItems.Add(item);
                 }
-                count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.WhatsappChat);
+                count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.WhatsApp);
                 if (count > 0)
                 {
                     var item = new StatisticItemDto();
-                    item.Type = ContactTypeOption.WhatsappChat.ToString();
+                    item.Type = ContactTypeOption.WhatsApp.ToString();
                     item.Count = count;
                     result.StatisticItems.Add(item);
                 }
@@ -226,11 +226,11 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     item.Count = count;
                     result.StatisticItems.Add(item);
                 }
-                count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.Mail);
+                count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.Letter);
                 if (count > 0)
                 {
                     var item = new StatisticItemDto();
-                    item.Type = ContactTypeOption.Mail.ToString();
+                    item.Type = ContactTypeOption.Letter.ToString();
                     item.Count = count;
                     result.StatisticItems.Add(item);
                 }
@@ -306,19 +306,19 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             result.TotalCount = 0;
             if (contactMomentList != null && contactMomentList.Any())
             {
-                var count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.SocialMediaFacebook);
+                var count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.Facebook);
                 if (count > 0)
                 {
                     var item = new StatisticItemDto();
-                    item.Type = ContactTypeOption.SocialMediaFacebook.ToString();
+                    item.Type = ContactTypeOption.Facebook.ToString();
                     item.Count = count;
                     result.StatisticItems.Add(item);
                 }
-                count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.SocialMediaTwitter);
+                count = contactMomentList.Count(c => c.ContactType == ContactTypeOption.Twitter);
                 if (count > 0)
                 {
                     var item = new StatisticItemDto();
-                    item.Type = ContactTypeOption.SocialMediaTwitter.ToString();
+                    item.Type = ContactTypeOption.Twitter.ToString();
                     item.Count = count;
                     result.StatisticItems.Add(item);
                 }

@@ -190,23 +190,23 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             filterStartDate = filterEndDate;
             switch (searchFilterOption)
             {
-                case SearchFilterOption.Previous3Month:
+                case SearchFilterOption.LastThreeMonths:
                     // AddMonths clamps to the end of the shorter month. For example, on 31 May the
                     // start becomes 28 or 29 February, still at 23:59:59.
                     filterStartDate = filterStartDate.AddMonths(-3);
                     break;
-                case SearchFilterOption.Previous6Month:
+                case SearchFilterOption.LastSixMonths:
                     filterStartDate = filterStartDate.AddMonths(-6);
                     break;
-                case SearchFilterOption.Previous9Month:
+                case SearchFilterOption.LastNineMonths:
                     filterStartDate = filterStartDate.AddMonths(-9);
                     break;
-                case SearchFilterOption.LastYear:
+                case SearchFilterOption.LastOneYear:
                     // LastYear means the twelve months before today, not the previous calendar
                     // year. On 29 February it moves to 28 February.
                     filterStartDate = filterStartDate.AddYears(-1);
                     break;
-                case SearchFilterOption.Previous2Year:
+                case SearchFilterOption.LastTwoYears:
                     filterStartDate = filterStartDate.AddYears(-2);
                     break;
                 default:
@@ -229,7 +229,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     {
                         // HasRight returns bool?. A null answer counts as not authorized here and
                         // in the other checks below.
-                        bool? hasRight = authorizationManager.HasRight("Dorneno.Kcs.ContactHistory.Entities.ContactMoment", OperationType.ViewAll, requestMessage.UserId);
+                        bool? hasRight = authorizationManager.HasRight("Dorneno.Kcs.ContactHistory.Entities.ContactMoment", OperationType.CanViewAnyContactHistory, requestMessage.UserId);
 
                         if(!hasRight.HasValue){
                             return false;
@@ -253,7 +253,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 {
                     using (AuthorizationManager authorizationManager = new AuthorizationManager(apmEngine, requestMessage.UICulture))
                     {
-                        bool? hasRight = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.ContactMoment), OperationType.ViewLocalGroup, requestMessage.UserId);
+                        bool? hasRight = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.ContactMoment), OperationType.CanViewMyDepartmentContactHistory, requestMessage.UserId);
                         return hasRight.HasValue && hasRight.Value;
                     }
                 }
@@ -274,7 +274,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 {
                     using (AuthorizationManager authorizationManager = new AuthorizationManager(apmEngine, requestMessage.UICulture))
                     {
-                        bool? hasRight = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.ContactMoment), OperationType.ViewMyTeam, requestMessage.UserId);
+                        bool? hasRight = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.ContactMoment), OperationType.CanManageTeamContactHistory, requestMessage.UserId);
                         if (hasRight.HasValue && hasRight.Value)
                         {
                             // The ViewMyTeam right alone is not enough: the user must also be
@@ -302,7 +302,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 {
                     using (AuthorizationManager authorizationManager = new AuthorizationManager(apmEngine, requestMessage.UICulture))
                     {
-                        bool? hasRight = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.ContactMoment), OperationType.CanManageLocalGroup, requestMessage.UserId);
+                        bool? hasRight = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.ContactMoment), OperationType.ManageLocalGroup, requestMessage.UserId);
                         authorized = hasRight.HasValue && hasRight.Value;
                     }
                 }
@@ -632,7 +632,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                                         contactMessageDto.OnDateTime = taskHistory.DateRecorded;
                                         // Any reply source other than BySystem is mapped to
                                         // ByTaskSupplier.
-                                        contactMessageDto.ReplyBy = taskHistory.ReplyBy == TaskReplyBy.BySystem ? ReplyBy.BySystem : ReplyBy.ByTaskSupplier;
+                                        contactMessageDto.ReplyBy = taskHistory.ReplyBy == TaskReplyBy.User ? ReplyBy.User : ReplyBy.Handler;
                                         contactMessageDto.UserId = taskHistory.CreatedById;
                                         contactMessageDtos.Add(contactMessageDto);
                                     }
@@ -649,7 +649,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         {
             // A preset date range applies only for options other than None, Custom and CustomV2.
             // Those three take no range from GetSearchFilterDate.
-            return HandlerSettings.SearchFilterOption != SearchFilterOption.None && HandlerSettings.SearchFilterOption != SearchFilterOption.CustomV2 && HandlerSettings.SearchFilterOption != SearchFilterOption.Custom;
+            return HandlerSettings.SearchFilterOption != SearchFilterOption.All && HandlerSettings.SearchFilterOption != SearchFilterOption.CustomV2 && HandlerSettings.SearchFilterOption != SearchFilterOption.Custom;
         }
     }
 

@@ -38,7 +38,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 		{
 			// An edit and a new contact moment are reported with different actions so reporting
 			// can tell an update from a first entry.
-			LogReportAction action = (message.IsEditMode) ? LogReportAction.Edit : LogReportAction.Add;
+			LogReportAction action = (message.IsEditMode) ? LogReportAction.Update : LogReportAction.Insert;
 			// This returns null when the contact moment id no longer resolves, and the null
 			// request is still sent.
 			LogReportDataRequest logReportDataRequest = CreateLogReportDataRequest (message.EntityId, message.UserId, action, message.CallId);
@@ -52,13 +52,13 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 		/// </summary>
 		private ContactHandleType GetHandleType(ContactMomentDto contactMomentDto)
 		{
-			ContactHandleType contactHandleType = ContactHandleType.Complete;
+			ContactHandleType contactHandleType = ContactHandleType.Direct;
 			foreach (var obj in contactMomentDto.ObjectDtos) {
 				// The comparison ignores case. The loop stops at the first callback note even if
 				// it did not make the result Partial.
 				if (string.Compare (obj.ObjectType, "Dorneno.Kcs.Tasks.Entities.CallbackNote", true) == 0) {
 					if (Global.GetContactHistoryCount (obj.ObjectId) == 1)
-						contactHandleType = ContactHandleType.Partial;
+						contactHandleType = ContactHandleType.Indirect;
 					break;
 				}
 			}
@@ -71,10 +71,10 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 			var contactMomentDto = Global.GetContactHistoryById (Id);
 
 			if (contactMomentDto != null) {
-				ContactHistoryDto entityDto = new ContactHistoryDto ();
+				Dorneno.Kcs.Reports.Dtos.ContactHistoryDto entityDto = new Dorneno.Kcs.Reports.Dtos.ContactHistoryDto ();
 				entityDto.ContactHistoryId = Id;
 				entityDto.ContactType = contactMomentDto.ContactType;
-				entityDto.ContactSource = contactMomentDto.ContactSource;
+				entityDto.ContactSource = (Dorneno.Kcs.Reports.Dtos.ContactSourceOption)contactMomentDto.ContactSource;
 				entityDto.ReceivedDate = contactMomentDto.ReceivedDate;
 				entityDto.StartDate = contactMomentDto.StartDate;
 				entityDto.EndDate = contactMomentDto.EndDate;
@@ -121,7 +121,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 
 			if (!string.IsNullOrEmpty (id)) {
 				switch (contactHandlerType) {
-				case ContactHandlerType.Unknown:
+				case ContactHandlerType.None:
 					break;
 				case ContactHandlerType.Employee:
 					handlerName = GetEmployeeNameById (id);
@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 				case ContactHandlerType.Department:
 					handlerName = GetDepartmentNameById (id);
 					break;
-				case ContactHandlerType.TaskMailBox:
+				case ContactHandlerType.Mailbox:
 					handlerName = GetMailboxNameById (id);
 					break;
 				}

@@ -213,7 +213,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             {
                 foreach(ContactObjectDto objectDto in contactHistoryDto.ObjectDtos)
                 {
-                    if(!string.IsNullOrEmpty(objectDto.ObjectId) && objectDto.ObjectType.ToEntityFqdn() == EntityFqdn.Kcs_ContactHistory_Case)
+                    if(!string.IsNullOrEmpty(objectDto.ObjectId) && StringFunctions.ToEntityFqdn(objectDto.ObjectType) == EntityFqdn.Case)
                     {
                         using (PersistenceManager persistenceManager = new PersistenceManager())
                         {
@@ -245,7 +245,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     {
                         foreach(ContactObjectDto objectDto in contactHistoryDto.ObjectDtos)
                         {
-                            if (!string.IsNullOrEmpty(objectDto.ObjectId) && objectDto.ObjectType.ToEntityFqdn() == EntityFqdn.Kcs_Notes_NoteEntity)
+                            if (!string.IsNullOrEmpty(objectDto.ObjectId) && StringFunctions.ToEntityFqdn(objectDto.ObjectType) == EntityFqdn.Note)
                             {
                                 contactHistoryNotes.Add(contactHistoryDto.Id, objectDto.ObjectId);
                                 break;

@@ -150,7 +150,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             responseMessage.DtoList = contactHistoryDtoList;
             responseMessage.UserId = requestMessage.UserId;
             responseMessage.UICulture = requestMessage.UICulture;
-            responseMessage.ResponseEntityType = EntityFqdn.CONTACTHISTORY;
+            responseMessage.ResponseEntityType = EntityFqdn.ContactHistory;
             await AldevikBus.Send(Bus, HubQueueName.CONTACTHISTORY, responseMessage);
         }
 
@@ -162,7 +162,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         /// <param name="requestMessage">SearchRelatedCallbackAttemptToEntityRequest type message.</param> 
         private async Task SendSearchStartedNotification(SearchRelatedCallbackAttemptToEntityRequest requestMessage)
         {
-            var searchStartedMessage = new SearchStarted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.CONTACTHISTORY, MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId };
+            var searchStartedMessage = new SearchStarted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.ContactHistory, MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId };
             searchStartedMessage = searchStartedMessage.InstantiateFrom(requestMessage);
             // The flag is set before the send, so a failed SearchStarted send still lets the catch
             // block send SearchCompleted.
@@ -181,7 +181,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             // completion, and no completion goes out if the start was never sent.
             if(isSearchStartedMessageSent==true)
             {
-                var searchCompletedMessage = new SearchCompleted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.CONTACTHISTORY, MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId };
+                var searchCompletedMessage = new SearchCompleted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.ContactHistory, MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId };
                 searchCompletedMessage = searchCompletedMessage.InstantiateFrom(requestMessage);
                 isSearchStartedMessageSent = false;
                 await AldevikBus.Send(Bus, HubQueueName.CONTACTHISTORY, searchCompletedMessage);

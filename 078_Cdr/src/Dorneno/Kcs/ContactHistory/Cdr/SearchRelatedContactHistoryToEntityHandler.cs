@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                                 AuthorizationManager.HasPartialViewRights(localGroupPrivilegeList, itemDto.HandlerDto.UserId);
                             if ((localGroupPrivilegeList.Count == 0) || authorizedToViewContactHistory)
                             {
-                                string privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Dorneno_Kcs_ContactHistory_Entities_ContactHistory, requestMessage.UserId, GetType().Namespace);
+                                string privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.ContactHistory, requestMessage.UserId, GetType().Namespace);
                                 itemDto = ContactMoment.ToPrivateDto(itemDto, privateFieldList);
                             }
                             resultList.Add(itemDto);
@@ -139,7 +139,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 
                 // For email-for-processing objects, only moments whose linked objects include the
                 // same id used for the lookup are kept.
-                if (StringFunctions.ToEntityFqdn(requestMessage.SearchRelatedObject.ObjectType) == EntityFqdn.Dorneno_Kcs_Email_Entities_EmailForProcessing)
+                if (StringFunctions.ToEntityFqdn(requestMessage.SearchRelatedObject.ObjectType) == EntityFqdn.EmailForProcessing)
                 {
                     resultList = ParseContactHistoryList(resultList, tid);
                 }
@@ -193,7 +193,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     countQuery.SetMaxResults(5);
                     countQuery.SetParameterList("Ids", relatedEntitiesIds.Skip(tempCounter).Take(500).ToList());
                     
-                    List<ContactMoment> returnList = countQuery.List<ContactMoment>().Where(c => c.ContactHistoryType == Dtos.ContactHistoryType.Ch_Method).ToList();
+                    List<ContactMoment> returnList = countQuery.List<ContactMoment>().Where(c => c.ContactHistoryType == Dtos.ContactHistoryType.ContactHistory).ToList();
                     if (returnList.Any())
                     { entities.AddRange(returnList); }
                     tempCounter += 500;
@@ -298,7 +298,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         private bool IsSearchRelatedContactHistoryValid(string contentType)
         {
             bool searchRelated = true;
-            if (!string.IsNullOrEmpty(contentType) && StringFunctions.ToEntityFqdn(contentType) == EntityFqdn.Dorneno_Kcs_Task_Entities_Task)
+            if (!string.IsNullOrEmpty(contentType) && StringFunctions.ToEntityFqdn(contentType) == EntityFqdn.Task)
             {
                 searchRelated = false;
             }
@@ -309,7 +309,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         {
             // Results are split into chunks of ResultPerResponse, and one SearchRelatedResponse is
             // sent per chunk, all carrying the same correlation id.
-            List<List<BaseDto>> splittedDtosList = contactHistoryDtoList.Split(HandlerSettings.ResultPerResponse);
+            List<List<BaseDto>> splittedDtosList = contactHistoryDtoList.ChunkBy(HandlerSettings.ResultPerResponse).ToList();
 
             foreach (var splittedDtos in splittedDtosList)
             {
@@ -325,7 +325,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
 
-                responseMessage.ResponseEntityType = EntityFqdn.Dorneno_Kcs_ContactHistory_Entities_ContactHistory;
+                responseMessage.ResponseEntityType = EntityFqdn.ContactHistory;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
         }
@@ -333,7 +333,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         {
             var searchStartedMessage = new SearchStarted();
             searchStartedMessage.Handler = GetType().FullName;
-            searchStartedMessage.ContentType = EntityFqdn.Dorneno_Kcs_ContactHistory_Entities_ContactHistory;
+            searchStartedMessage.ContentType = EntityFqdn.ContactHistory;
             searchStartedMessage.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
             searchStartedMessage.UniqueId = requestMessage.UniqueId;
             SearchStarted tempSearchStartedMessage = searchStartedMessage.InstantiateFrom(requestMessage);
@@ -347,7 +347,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
             {
                 var searchCompletedMessage = new SearchCompleted();
                 searchCompletedMessage.Handler = GetType().FullName;
-                searchCompletedMessage.ContentType = EntityFqdn.Dorneno_Kcs_ContactHistory_Entities_ContactHistory;
+                searchCompletedMessage.ContentType = EntityFqdn.ContactHistory;
                 searchCompletedMessage.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
                 searchCompletedMessage.UniqueId = requestMessage.UniqueId;
                 SearchCompleted tempSearchCompletedMessage = searchCompletedMessage.InstantiateFrom(requestMessage);
