@@ -179,10 +179,12 @@ namespace Aspose.Cells
         internal string ToText()
         {
             StringBuilder text = new StringBuilder();
-            foreach (KeyValuePair<int, Dictionary<int, Cell>> row in _rows.OrderBy(r => r.Key))
+            int lastRow = _rows.Where(r => r.Value.Values.Any(c => c.Value != null)).Select(r => r.Key).DefaultIfEmpty(-1).Max();
+            for (int row = 0; row <= lastRow; row++)
             {
-                int last = row.Value.Keys.DefaultIfEmpty(-1).Max();
-                text.AppendLine(string.Join("\t", Enumerable.Range(0, last + 1).Select(c => row.Value.TryGetValue(c, out Cell cell) ? Convert.ToString(cell.Value) : string.Empty)));
+                Dictionary<int, Cell> cells = _rows.TryGetValue(row, out cells) ? cells : new Dictionary<int, Cell>();
+                int lastColumn = cells.Where(c => c.Value.Value != null).Select(c => c.Key).DefaultIfEmpty(-1).Max();
+                text.AppendLine(string.Join("\t", Enumerable.Range(0, lastColumn + 1).Select(c => cells.TryGetValue(c, out Cell cell) ? Convert.ToString(cell.Value) : string.Empty)));
             }
             return text.ToString();
         }

@@ -100,7 +100,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     SessionId = message.SessionId,
                     TableData = GetDataTable(message, contactHistoryList, message.DocumentFormat, employeeDtoList),
                     InputString = "",
-                    InputFormat = DocumentFormat.Data,
+                    InputFormat = DocumentFormat.Other,
                     OutputFormat = message.DocumentFormat,
                     ChangePageSize = false,
                     NewPageSize = "A4"
@@ -109,13 +109,13 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 // created above and still sends a response.
                 switch (message.DocumentFormat)
                 {
-                    case DocumentFormat.PDF:
+                    case DocumentFormat.Pdf:
                         Tuple<string, string, string, string> data1 = new Tuple<string, string, string, string>(Resources.ToString("ContactHistoryList"), message.LogOnName, DateTime.Now.ToString("dd MMM yyyy HH:mm", new CultureInfo(message.UICulture)), message.SearchQuery);
                         ticket = new ConvertDocument()
                             .ConvertToDownloadTicket(info, data1);
                         break;
-                    case DocumentFormat.XLS:
-                    case DocumentFormat.XLSX:
+                    case DocumentFormat.Xls:
+                    case DocumentFormat.Xlsx:
                         // The last cell reference moves one column right (N4 to O4) when local
                         // groups exist, because GetDataTable then adds the extra LocalGroup
                         // column.
@@ -157,7 +157,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                         // The 100-character limit is reused here as the batch size. For example,
                         // 250 ids give three queries of 100, 100 and 50 ids, which keeps each IN
                         // list bounded.
-                        List<List<string>> contactHistoryIdBatches = contactHistoryIdList.Split(NoOfCharactersToLimit);
+                        List<List<string>> contactHistoryIdBatches = contactHistoryIdList.ChunkBy(NoOfCharactersToLimit).ToList();
                         var privateMarkedFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.ContactHistory, userId, GetType().Namespace);
                         var localGroupPrivilegeDtos = Global.GetLocalGroupPrivilegeListFromUserId(userId);
                         foreach (List<string> ids in contactHistoryIdBatches)
@@ -287,7 +287,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 }
                 if (!string.IsNullOrEmpty(ch.Subject))
                 {
-                    if (documentFormat == DocumentFormat.XLS || documentFormat == DocumentFormat.XLSX)
+                    if (documentFormat == DocumentFormat.Xls || documentFormat == DocumentFormat.Xlsx)
                     {
                         // Text of limit length or more is cut to limit-1 characters plus "...".
                         // For example, a 150-character PDF subject becomes 99 characters and
@@ -308,7 +308,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                     // This overwrites the entity's own value with plain text before it is
                     // truncated, so the limit applies to the text without markup.
                     ch.SubjectFreeText = HtmlParser.ToPlaintext(ch.SubjectFreeText);
-                    if (documentFormat == DocumentFormat.XLS || documentFormat == DocumentFormat.XLSX)
+                    if (documentFormat == DocumentFormat.Xls || documentFormat == DocumentFormat.Xlsx)
                     {
                         row[col++] = ch.SubjectFreeText.Length < NoOfCharactersToLimitExcel ? ch.SubjectFreeText : ch.SubjectFreeText.Substring(0, NoOfCharactersToLimitExcel - 1) + "...";
                     }
@@ -323,7 +323,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 }
                 if (!string.IsNullOrEmpty(ch.Memo))
                 {
-                    if (documentFormat == DocumentFormat.XLS || documentFormat == DocumentFormat.XLSX)
+                    if (documentFormat == DocumentFormat.Xls || documentFormat == DocumentFormat.Xlsx)
                     {
                         row[col++] = ch.Memo.Length < NoOfCharactersToLimitExcel ? ch.Memo : ch.Memo.Substring(0, NoOfCharactersToLimitExcel - 1) + "...";
                     }
@@ -338,7 +338,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 }
                 if (!string.IsNullOrEmpty(ch.MemoFreeText))
                 {
-                    if (documentFormat == DocumentFormat.XLS || documentFormat == DocumentFormat.XLSX)
+                    if (documentFormat == DocumentFormat.Xls || documentFormat == DocumentFormat.Xlsx)
                     {
                         row[col++] = ch.MemoFreeText.Length < NoOfCharactersToLimitExcel ? ch.MemoFreeText : ch.MemoFreeText.Substring(0, NoOfCharactersToLimitExcel - 1) + "...";
                     }
@@ -380,7 +380,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
                 response.FileNameOnServer = ticket.LocalFileName;
                 response.DownloadTicketId = ticket.TicketId;
             }
-            await _bus.Send(HubQueueName.CONTACTHISTORY, response);
+            await AldevikBus.Send(_bus, HubQueueName.CONTACTHISTORY, response);
         }
 
 
