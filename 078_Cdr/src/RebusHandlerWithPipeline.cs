@@ -18,6 +18,7 @@ using Rebus.Events;
 using Rebus.Log4Net;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
+using Rebus.Serialization.Json;
 using Rebus.Routing;
 using Rebus.Transport;
 using Rebus.Handlers;
@@ -123,6 +124,9 @@ public class RebusInstaller : IWindsorInstaller
                         10);
                 })
                 .Logging(l => l.Log4Net())
+                // Rebus 8 serializes with System.Text.Json by default; the messages carry their
+                // types (BaseDto lists, fields), as Newtonsoft with type names did before.
+                .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
                 .Events(e =>
                 {

@@ -9,6 +9,7 @@ using Rebus.Handlers;
 using Rebus.NHibernate;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
+using Rebus.Serialization.Json;
 using Rebus.Topic;
 using System;
 using System.Reflection;
@@ -67,6 +68,7 @@ public class RebusHost
                         o.RetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Sagas(s => s.StoreInNDb())
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>

@@ -22,7 +22,16 @@ namespace Dorneno.Kcs.SupportClasses.HttpServer
         {
             var listener = new HttpListener();
             listener.Prefixes.Add(string.Format("http://*:{0}/", Port));
-            listener.Start();
+            try
+            {
+                listener.Start();
+            }
+            catch (Exception ex)
+            {
+                // Listen runs on a thread of its own: a port that is taken ends it with a log entry.
+                Logger.Error(ex);
+                return;
+            }
             while (listener.IsListening)
             {
                 var context = listener.GetContext();

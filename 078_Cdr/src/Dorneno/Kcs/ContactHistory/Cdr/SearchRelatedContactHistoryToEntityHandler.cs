@@ -236,7 +236,7 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
         /// Returns the user ids whose moments the caller may see. The ref lists are filled only
         /// under local-group rights and stay empty otherwise.
         /// </summary>
-        private List<string> GetAuthorizedHandlerList(Message message, ref List<LocalGroupPrivilege> localGroupPrivileges, ref List<string> roleIdList, ref List<string> partialAccessRoleIdList)
+        internal List<string> GetAuthorizedHandlerList(Message message, ref List<LocalGroupPrivilege> localGroupPrivileges, ref List<string> roleIdList, ref List<string> partialAccessRoleIdList)
         {
             List<string> employeeIdList = new List<string>();
             employeeIdList.Add(message.UserId);

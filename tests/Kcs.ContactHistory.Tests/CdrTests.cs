@@ -1,0 +1,356 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Entities;
+using Dorneno.Kcs.ContactHistory.Cdr;
+using Dorneno.Kcs.ContactHistory.Dtos;
+using Dorneno.Kcs.ContactHistory.Messages;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Core.Repository;
+using Dorneno.Kcs.Users.Dtos;
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.Routing.TypeBased;
+using Rebus.Serialization.Json;
+using Xunit;
+
+// The programs and the test buses share the queue folder named in this process's environment.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Kcs.ContactHistory.Tests
+{
+    /// <summary>
+    /// A fresh Native and Cdr database made by the migrator, the Cdr's default handler settings
+    /// imported, and the Cdr and the Coordinator programs running under Mono on one queue folder.
+    /// </summary>
+    public sealed class CdrPrograms : IDisposable
+    {
+        public const string CdrQueue = "dorneno.kcs.contacthistory.cdr";
+        public const string CoordinatorQueue = "dorneno.kcs.contacthistory.coordinator";
+        static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
+        readonly List<Process> _programs = new List<Process>();
+        readonly HttpListener _odata;
+
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-cdr-tests-" + Guid.NewGuid().ToString("N"));
+        public string NativeDatabase => "kcstest_chn_" + _suffix;
+        public string CdrDatabase => "kcstest_chc_" + _suffix;
+
+        public CdrPrograms()
+        {
+            var builder = new MySqlConnectionStringBuilder(Server);
+            var environment = new Dictionary<string, string>
+            {
+                ["REBUS_MSMQ_FOLDER"] = Folder,
+                ["ALDEVIK_DatabaseType"] = "MYS",
+                ["ALDEVIK_EnvironmentType"] = "container",
+                ["ALDEVIK_DatabaseServer"] = builder.Server,
+                ["ALDEVIK_DatabaseNative"] = NativeDatabase,
+                ["ALDEVIK_DatabaseNativeUser"] = builder.UserID,
+                ["ALDEVIK_DatabaseNativePassword"] = builder.Password,
+                ["ALDEVIK_DatabaseCdr"] = CdrDatabase,
+                ["ALDEVIK_DatabaseCdrUser"] = builder.UserID,
+                ["ALDEVIK_DatabaseCdrPassword"] = builder.Password,
+            };
+            foreach (var pair in environment)
+            {
+                Environment.SetEnvironmentVariable(pair.Key, pair.Value);
+            }
+            foreach (var database in new[] { NativeDatabase, CdrDatabase })
+            {
+                Execute(Server, "CREATE DATABASE " + database);
+            }
+            Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + NativeDatabase, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
+            Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + CdrDatabase, "Dorneno.Kcs.Databases.Cdr.dll", TextWriter.Null);
+
+            // The handler settings, as the configuration manager imports them at setup; the RSS
+            // service stays off so that no port is taken.
+            var settings = new DefaultConfigurationSettings().GetSettingsList();
+            settings.First(s => s.Name == "RSSSERVICEPORTNUMBER").Value = "0";
+            using (var persistenceManager = new PersistenceManager())
+            using (var native = persistenceManager.NativePersistenceManager())
+            {
+                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings));
+            }
+
+            // The web api's OData service, which the authorization reads the user's privileges
+            // from: no user has any privilege here.
+            _odata = new HttpListener();
+            int port = FreePort();
+            _odata.Prefixes.Add("http://127.0.0.1:" + port + "/odata/");
+            _odata.Start();
+            _odata.BeginGetContext(AnswerOData, null);
+            Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')");
+            using (var connection = new MySqlConnection(Server + ";database=" + NativeDatabase))
+            {
+                connection.Open();
+                var insert = new MySqlCommand("INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @url, 0)", connection);
+                insert.Parameters.AddWithValue("@url", "http://127.0.0.1:" + port + "/odata/");
+                insert.ExecuteNonQuery();
+            }
+
+            Start("Dorneno.Kcs.ContactHistory.Coordinator.exe", environment);
+            Start("Dorneno.Kcs.ContactHistory.Cdr.exe", environment);
+            // The Cdr is ready once its subscription to the searches is stored.
+            var subscriptions = Path.Combine(Folder, "subscriptions.json");
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains(CdrQueue)))
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+        }
+
+        public string Failure
+        {
+            get
+            {
+                var stopped = _programs.FirstOrDefault(p => p.HasExited);
+                return stopped == null ? null : stopped.StartInfo.Arguments + " stopped: " + stopped.StandardOutput.ReadToEnd();
+            }
+        }
+
+        /// <summary>
+        /// A bus on the web hub's contact history queue, which sends the contact history messages
+        /// to the Coordinator, and the creation to the Cdr.
+        /// </summary>
+        public BuiltinHandlerActivator StartHub(Action<BuiltinHandlerActivator> handlers)
+        {
+            var hub = new BuiltinHandlerActivator();
+            handlers(hub);
+            Configure.With(hub)
+                .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
+                .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                .Transport(t => t.UseMsmq(HubQueueName.CONTACTHISTORY))
+                .Routing(r => r.TypeBased().MapAssemblyOf<SearchContactHistoryRequest>(CoordinatorQueue)
+                    .Map<CreateContactHistoryRequest>(CdrQueue).Map<FetchContactHistoryDetailRequest>(CdrQueue))
+                .Start();
+            return hub;
+        }
+
+        public List<string> Column(string sql)
+        {
+            var values = new List<string>();
+            using (var connection = new MySqlConnection(Server + ";database=" + CdrDatabase))
+            {
+                connection.Open();
+                using (var reader = new MySqlCommand(sql, connection).ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        values.Add(Convert.ToString(reader.GetValue(0)));
+                    }
+                }
+            }
+            return values;
+        }
+
+        public void Dispose()
+        {
+            foreach (var program in _programs.Where(p => !p.HasExited))
+            {
+                program.StandardInput.WriteLine();
+                if (!program.WaitForExit(10000)) program.Kill();
+            }
+            _odata?.Close();
+            foreach (var database in new[] { NativeDatabase, CdrDatabase })
+            {
+                Execute(Server, "DROP DATABASE IF EXISTS " + database);
+            }
+            if (Environment.GetEnvironmentVariable("KCS_KEEP") == null) try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+
+        void AnswerOData(IAsyncResult result)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = _odata.EndGetContext(result);
+                _odata.BeginGetContext(AnswerOData, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            string body = "[]";
+            if (context.Request.Url.AbsolutePath.EndsWith("/UserPrivilegeData"))
+            {
+                var userId = context.Request.QueryString["$filter"].Split('\'')[1];
+                body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = JsonConvert.SerializeObject(new PrivilegeDataDto()) } });
+            }
+            var bytes = Encoding.UTF8.GetBytes(body);
+            context.Response.ContentType = "application/json";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        void Start(string exeName, Dictionary<string, string> environment)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            };
+            foreach (var pair in environment)
+            {
+                start.EnvironmentVariables[pair.Key] = pair.Value;
+            }
+            _programs.Add(Process.Start(start));
+        }
+
+        static string ReadShared(string path)
+        {
+            try
+            {
+                using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                using (var reader = new StreamReader(stream))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (IOException)
+            {
+                return string.Empty;
+            }
+        }
+
+        static void Execute(string connectionString, string sql)
+        {
+            using (var connection = new MySqlConnection(connectionString))
+            {
+                connection.Open();
+                new MySqlCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The Cdr's jobs as the web hub asks for them: create a contact history, find it through the
+    /// Coordinator's search, fetch its detail; each answer arrives on the hub's queue.
+    /// </summary>
+    public class CdrTests : IClassFixture<CdrPrograms>
+    {
+        const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
+        readonly CdrPrograms _programs;
+
+        public CdrTests(CdrPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task CreateStoresTheContactMomentWithItsHandlerAndObjects()
+        {
+            var subject = "Question about parking permit " + Guid.NewGuid().ToString("N");
+            var response = await Create(subject);
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            Assert.Equal("m-create", response.MessageId);
+            Assert.Equal(new[] { subject }, _programs.Column("select Subject from ContactMoment where ContactMomentId = '" + response.EntityId + "'"));
+            Assert.Equal(new[] { UserId }, _programs.Column("select h.UserId from ContactMoment m join ContactHandler h on h.ContactHandlerId = m.ContactHandlerId where m.ContactMomentId = '" + response.EntityId + "'"));
+            Assert.Equal(new[] { "P-42" }, _programs.Column("select o.ObjectId from MomentObjectRelationship r join ContactObject o on o.ContactObjectId = r.ContactObjectId where r.ContactMomentId = '" + response.EntityId + "'"));
+        }
+
+        [Fact]
+        public async Task SearchThroughTheCoordinatorFindsTheCreatedContactHistory()
+        {
+            var word = "Zoning" + Guid.NewGuid().ToString("N");
+            var created = await Create("Question about " + word + " rules");
+            await Create("Question about something else");
+            // Without privileges a user sees only the contact histories that the user handled.
+            await Create("Another question about " + word, "1f1e2d3c4b5a69788796a5b4c3d2e1f0");
+            var found = new TaskCompletionSource<SearchContactHistoryResponse>();
+
+            using (var hub = _programs.StartHub(h => h.Handle<SearchContactHistoryResponse>(r => { found.TrySetResult(r); return Task.CompletedTask; })))
+            {
+                await hub.Bus.Send(new SearchContactHistoryRequest(null, word.ToLowerInvariant()) { MessageId = "m-search", UserId = UserId, SessionId = "s1", UICulture = "nl-NL" });
+                var response = await WithTimeout(found.Task);
+
+                Assert.Equal("m-search", response.MessageId);
+                var item = Assert.Single(response.ContactHistoryDtoList);
+                Assert.Equal(created.EntityId, item.Id);
+                Assert.Equal(UserId, item.HandlerDto.UserId);
+            }
+        }
+
+        [Fact]
+        public async Task DetailOfTheCreatedContactHistoryReachesTheSender()
+        {
+            var subject = "Question about waste collection " + Guid.NewGuid().ToString("N");
+            var created = await Create(subject);
+            var detail = new TaskCompletionSource<FetchDetailResponse>();
+
+            using (var hub = _programs.StartHub(h => h.Handle<FetchDetailResponse>(r => { detail.TrySetResult(r); return Task.CompletedTask; })))
+            {
+                await hub.Bus.Send(new FetchContactHistoryDetailRequest
+                {
+                    PartialDto = new ContactMomentDto { Id = created.EntityId },
+                    ReturnAddress = HubQueueName.CONTACTHISTORY,
+                    UserId = UserId,
+                    SessionId = "s1",
+                    UICulture = "nl-NL",
+                });
+                var moment = Assert.IsAssignableFrom<ContactMomentDto>((await WithTimeout(detail.Task)).DetailDto);
+
+                Assert.Equal(created.EntityId, moment.Id);
+                Assert.Equal(subject, moment.Subject);
+                Assert.Equal("P-42", Assert.Single(moment.ObjectDtos).ObjectId);
+            }
+        }
+
+        async Task<CreateContactHistoryResponse> Create(string subject, string handlerUserId = UserId)
+        {
+            var answered = new TaskCompletionSource<CreateContactHistoryResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<CreateContactHistoryResponse>(r => { answered.TrySetResult(r); return Task.CompletedTask; })))
+            {
+                var moment = new ContactMomentDto
+                {
+                    ContactType = ContactTypeOption.Phone,
+                    ContactSource = ContactSourceOption.Manual,
+                    ContactHistoryType = ContactHistoryType.ContactHistory,
+                    Subject = subject,
+                    Memo = "Answered on the phone",
+                    StartDate = DateTime.Now.AddMinutes(-5),
+                    EndDate = DateTime.Now,
+                    LastChangedDate = DateTime.Now,
+                    HandlerDto = new ContactHandlerDto { UserId = handlerUserId },
+                    ObjectDtos = new List<ContactObjectDto> { new ContactObjectDto { ObjectId = "P-42", ObjectType = "Dorneno.Kcs.Persons.Entities.Person" } },
+                };
+                await hub.Bus.Send(new CreateContactHistoryRequest(moment) { MessageId = "m-create", UserId = UserId, SessionId = "s1", UICulture = "nl-NL" });
+                return await WithTimeout(answered.Task);
+            }
+        }
+
+        static async Task<T> WithTimeout<T>(Task<T> task)
+        {
+            if (await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(60))) != task)
+            {
+                throw new TimeoutException("No answer arrived within a minute");
+            }
+            return await task;
+        }
+    }
+}
