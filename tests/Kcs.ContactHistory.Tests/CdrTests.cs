@@ -53,6 +53,7 @@ namespace Kcs.ContactHistory.Tests
                 ["REBUS_MSMQ_FOLDER"] = Folder,
                 ["ALDEVIK_DatabaseType"] = "MYS",
                 ["ALDEVIK_EnvironmentType"] = "container",
+                ["ALDEVIK_Folder"] = Folder,
                 ["ALDEVIK_DatabaseServer"] = builder.Server,
                 ["ALDEVIK_DatabaseNative"] = NativeDatabase,
                 ["ALDEVIK_DatabaseNativeUser"] = builder.UserID,
@@ -93,7 +94,7 @@ namespace Kcs.ContactHistory.Tests
             using (var connection = new MySqlConnection(Server + ";database=" + NativeDatabase))
             {
                 connection.Open();
-                var insert = new MySqlCommand("INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @url, 0)", connection);
+                var insert = new MySqlCommand("INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @url, 0, 0)", connection);
                 insert.Parameters.AddWithValue("@url", "http://127.0.0.1:" + port + "/odata/");
                 insert.ExecuteNonQuery();
             }
@@ -128,7 +129,7 @@ namespace Kcs.ContactHistory.Tests
             var hub = new BuiltinHandlerActivator();
             handlers(hub);
             Configure.With(hub)
-                .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
+                .Options(o => { o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)); o.SetMaxParallelism(1); })
                 .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                 .Transport(t => t.UseMsmq(HubQueueName.CONTACTHISTORY))
                 .Routing(r => r.TypeBased().MapAssemblyOf<SearchContactHistoryRequest>(CoordinatorQueue)
@@ -166,7 +167,7 @@ namespace Kcs.ContactHistory.Tests
             {
                 Execute(Server, "DROP DATABASE IF EXISTS " + database);
             }
-            if (Environment.GetEnvironmentVariable("KCS_KEEP") == null) try { Directory.Delete(Folder, true); } catch (IOException) { }
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
 
         void AnswerOData(IAsyncResult result)

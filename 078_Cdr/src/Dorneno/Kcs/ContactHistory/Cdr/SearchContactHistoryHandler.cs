@@ -22,7 +22,8 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
     /// memo, contact person, e-mail, phone number or case number hold the query text (all of them
     /// for an empty query), newest first, limited to the handlers the user may see. SearchStarted,
     /// the results in chunks of ResultPerResponse and SearchCompleted go back to the coordinator
-    /// with the search's UniqueId.
+    /// with the search's UniqueId, sent together when the handler ends so that they arrive in this
+    /// order: the coordinator ends the search at SearchCompleted.
     /// </summary>
     public class SearchContactHistoryHandler : IHandleMessages<SearchContactHistoryRequest>
     {
@@ -36,21 +37,21 @@ namespace Dorneno.Kcs.ContactHistory.Cdr
 
         public async Task Handle(SearchContactHistoryRequest message)
         {
-            await AldevikBus.Reply(_bus, new SearchStarted { Handler = GetType().FullName, ContentType = EntityFqdn.ContactHistory, MessageId = message.MessageId, UniqueId = message.UniqueId });
+            await _bus.Reply(new SearchStarted { Handler = GetType().FullName, ContentType = EntityFqdn.ContactHistory, MessageId = message.MessageId, UniqueId = message.UniqueId });
             try
             {
                 List<ContactMomentDto> resultList = Search(message);
                 foreach (List<ContactMomentDto> chunk in resultList.ChunkBy(HandlerSettings.ResultPerResponse))
                 {
                     var response = new SearchContactHistoryResponse(chunk) { Handler = GetType().FullName, MessageId = message.MessageId }.InstantiateFrom(message);
-                    await AldevikBus.Reply(_bus, response);
+                    await _bus.Reply(response);
                 }
             }
             catch (Exception ex)
             {
                 _logger.Error(ex);
             }
-            await AldevikBus.Reply(_bus, new SearchCompleted { Handler = GetType().FullName, ContentType = EntityFqdn.ContactHistory, MessageId = message.MessageId, UniqueId = message.UniqueId });
+            await _bus.Reply(new SearchCompleted { Handler = GetType().FullName, ContentType = EntityFqdn.ContactHistory, MessageId = message.MessageId, UniqueId = message.UniqueId });
         }
 
         private List<ContactMomentDto> Search(SearchContactHistoryRequest message)
