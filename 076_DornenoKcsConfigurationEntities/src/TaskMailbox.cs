@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Configuration.Entities
     /// Properties are virtual, and a new field has to be added to both ToDto and FromDto or it will
     /// be lost on the round trip.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class TaskMailbox : BaseEntity
     {
         #region Fields

@@ -114,9 +114,6 @@ public class RebusInstaller : IWindsorInstaller
                         .First<AuthenticationHandler>();
 
                     o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                    // The file-system queues (the MSMQ stand-in) are read by one receive at a time, as the
-                    // Coordinator does.
-                    o.SetMaxParallelism(RebusConfigSettings.Workers);
                     // Failed messages go to the "error" queue after RetryAttempts tries, without
                     // second-level retries.
                     o.RetryStrategy(

@@ -20,9 +20,6 @@ namespace Dorneno.Kcs.ContactHistory.Messages
             ContactHistoryDto = contactHistoryDto;
         }
 
-        /// <summary>
-        /// Property wraps a field declared in another part of this partial class.
-        /// </summary>
         public ContactMomentDto ContactHistoryDto { get => contactHistoryDto; set => contactHistoryDto = value; }
     }
 }

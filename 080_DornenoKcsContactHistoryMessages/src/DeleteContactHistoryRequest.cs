@@ -19,9 +19,6 @@ namespace Dorneno.Kcs.ContactHistory.Messages
             ContactHistoryId = contactHistoryId;
         }
 
-        /// <summary>
-        /// Backing field lives in another part of this partial class.
-        /// </summary>
         public string ContactHistoryId { get => contactHistoryId; set => contactHistoryId = value; }
 
         public List<string> ContactHistoryIdList { get; set; }

@@ -4,7 +4,7 @@ using System;
 
 namespace Dorneno.Kcs.Email.Dtos {
     [Serializable]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.DTO)]
     public class EmailAttachmentDto : BaseDto
     {
         /// <summary>

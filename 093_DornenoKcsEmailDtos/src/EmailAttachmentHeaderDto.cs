@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Email.Dtos {
     /// MIME part metadata for one attachment, with every value held as a string.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.DTO)]
     public class EmailAttachmentHeaderDto : BaseDto
     {
         public string FileName;

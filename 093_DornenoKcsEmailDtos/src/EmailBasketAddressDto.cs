@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Email.Dtos {
     /// Wraps one address so it travels with BaseDto's common fields.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.DTO)]
     public class EmailBasketAddressDto : BaseDto
     {
         public string EmailAddress;

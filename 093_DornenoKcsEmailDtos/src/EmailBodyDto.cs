@@ -6,7 +6,7 @@ using System.Text;
 
 namespace Dorneno.Kcs.Email.Dtos {
     [Serializable]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.DTO)]
     public class EmailBodyDto : BaseDto
     {
         /// <summary>

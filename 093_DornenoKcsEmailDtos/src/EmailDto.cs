@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace Dorneno.Kcs.Email.Dtos {
     [Serializable]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.DTO)]
     public class EmailDto : BaseDto
     {
         public List<EmailAttachmentDto> AttachmentList;

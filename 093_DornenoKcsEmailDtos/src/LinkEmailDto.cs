@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Email.Dtos {
     /// Adds no members; exists as an email-specific name for LinkDataDto.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.DTO)]
     public class LinkEmailDto : LinkDataDto
     {
     }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Dorneno.Kcs.Email.Dtos {
     [Serializable]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.DTO)]
     public class TaskRelatedEmailDto : BaseDto
     {
         public string EmailUniqueId;

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Email.Dtos {
     /// Links one user to one email by their ids.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.DTO)]
     public class UserMailRelationshipDto : BaseDto
     {
         public string UserId;

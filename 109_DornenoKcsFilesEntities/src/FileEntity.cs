@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Dorneno.Kcs.Files.Entities
 {
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.File)]
     public class FileEntity : BaseEntity
     {
         private String _title;

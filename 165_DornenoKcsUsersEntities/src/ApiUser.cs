@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// API client record. It has no base entity and no DTO conversion.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class ApiUser
     {
         #region Properties

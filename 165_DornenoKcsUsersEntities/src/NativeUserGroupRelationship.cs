@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// Table row that links a user or user group to NativeUserGroupId by string ids.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class NativeUserGroupRelationship
     {
         /// <summary>

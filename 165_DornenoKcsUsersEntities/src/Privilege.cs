@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// Privilege definition. The name and description are held as keys rather than as display text.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class Privilege : BaseEntity
     {
         public virtual PrivilegeType PrivilegeType { get; set; }

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// Named set of privilege items. Users reference a set through UserIdList.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class PrivilegeSet : Core.Entities.BaseEntity
     {
         private string name;

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// One privilege inside a set, with an allow flag, an optional validity window and allowed
     /// data.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class PrivilegeSetItem : Core.Entities.BaseEntity
     {
         public virtual Privilege Privilege { get; set; }

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// Role with a name and description. Member ids are kept as single strings, not as lists.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class Role : BaseEntity
     {
         #region Properties

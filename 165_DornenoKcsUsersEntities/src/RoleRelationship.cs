@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// Table row linking a role to either a user or a user group through string ids.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class RoleRelationship
     {
         /// <summary>

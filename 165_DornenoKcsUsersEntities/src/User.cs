@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// User account with log-on details, contact data, groups, settings and privileges.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class User : BaseEntity
     {
         #region Properties

@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// User subtype stored in its own table.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class UserCache : User
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Users.Entities
   /// Group record: holds the group's direct privileges, its granted privilege sets and its member
   /// user names.
   /// </summary>
-  [Schema(classType: ClassType.Entity)]
+  [Schema(classType: ClassType.References)]
   public class UserGroup : BaseEntity
   {
     #region Private Members

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Users.Entities
   /// Privilege granted directly to a group, optionally scoped to an entity and bounded by
   /// ValidFrom/ValidTo.
   /// </summary>
-  [Schema(classType: ClassType.Entity)]
+  [Schema(classType: ClassType.References)]
   public class UserGroupPrivilege : BaseEntity
   {
     #region Public Properties

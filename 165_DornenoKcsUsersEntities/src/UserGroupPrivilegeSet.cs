@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Entities
   /// <summary>
   /// Link record that grants a whole privilege set to a group, identified by UserGroupId.
   /// </summary>
-  [Schema(classType: ClassType.Entity)]
+  [Schema(classType: ClassType.References)]
   public class UserGroupPrivilegeSet : BaseEntity
   {
     #region Private Members

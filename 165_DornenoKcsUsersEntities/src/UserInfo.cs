@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Users.Entities
   /// Per-user profile details: logon type, last logon time, image path and department, tied to a
   /// user by UserId.
   /// </summary>
-  [Schema(classType: ClassType.Entity)]
+  [Schema(classType: ClassType.References)]
   public class UserInfo : BaseEntity
   {
     #region Private Members

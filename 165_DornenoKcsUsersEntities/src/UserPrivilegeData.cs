@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Users.Entities
     /// <summary>
     /// Stores a user's combined privilege data as one string, used for fast checks.
     /// </summary>
-    [Schema(ClassType.Entity)]
+    [Schema(ClassType.Table)]
     public class UserPrivilegeData : BaseEntity
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Entities
   /// <summary>
   /// Link record that grants a whole privilege set to one user.
   /// </summary>
-  [Schema(classType: ClassType.Entity)]
+  [Schema(classType: ClassType.References)]
   public class UserPrivilegeSet : BaseEntity
   {
     #region Private Members

@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Users.Entities
   /// One key/value setting belonging to a user; the fields are named settingsKey and settingsValue
   /// to avoid clashing with the property names.
   /// </summary>
-  [Schema(classType: ClassType.Entity)]
+  [Schema(classType: ClassType.References)]
   public class UserSettings : BaseEntity
   {
     #region Private Members

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// that apply to that one entity.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class EntityPrivilegeDto : BaseDto
     {
         #region Variables

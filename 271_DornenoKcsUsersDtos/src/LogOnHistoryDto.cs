@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// One logon session of a user; either timestamp may be null when it was not recorded.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class LogOnHistoryDto : BaseDto
     {
         #region Variables

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// Splits privileges into those valid everywhere and those bound to a specific entity.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class PrivilegeDataDto : BaseDto
     {
         #region Variables

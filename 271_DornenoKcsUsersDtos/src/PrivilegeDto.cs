@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.Users.Dtos
     }
 
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class PrivilegeDto : BaseDto
     {
         #region Variables

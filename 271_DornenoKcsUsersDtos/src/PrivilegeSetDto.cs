@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// A named bundle of privileges that can be assigned to users and user groups.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class PrivilegeSetDto : BaseDto
     {
         #region Variables

@@ -18,7 +18,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// and deny.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class PrivilegeSetItemDto : BaseDto
     {
         #region Variables

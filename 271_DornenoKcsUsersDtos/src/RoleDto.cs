@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// A role reduced to its name and description.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class RoleDto : BaseDto
     {
         #region Variables

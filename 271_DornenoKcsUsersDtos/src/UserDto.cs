@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// Full user record with its privileges, sets, settings and groups in one carrier.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class UserDto : BaseDto
     {
         #region Variables

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// A group of users with its own direct privileges and privilege sets.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class UserGroupDto : BaseDto
     {
         #region Variables

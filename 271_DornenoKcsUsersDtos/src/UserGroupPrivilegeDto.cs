@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// period.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class UserGroupPrivilegeDto : BaseDto
     {
         #region Variables

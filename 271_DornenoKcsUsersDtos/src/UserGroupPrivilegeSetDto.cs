@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// Link between a group and a privilege set; either the object or its id may be filled.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class UserGroupPrivilegeSetDto : BaseDto
     {
         #region Variables

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// Logon details kept apart from the main user record.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class UserInfoDto : BaseDto
     {
         #region Variables

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Users.Dtos
     /// One personal setting stored as a key and value pair per user.
     /// </summary>
     [System.Serializable()]
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Data)]
     public class UserSettingsDto : BaseDto
     {
         #region Variables

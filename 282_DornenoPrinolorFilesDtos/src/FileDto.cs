@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Files.Dtos
 {
     [Serializable]
 
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Otl)]
     public class FileDto : BaseDto
     {
         public string Title;

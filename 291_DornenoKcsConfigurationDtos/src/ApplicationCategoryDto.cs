@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// ApplicationCategoryDto
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Dto)]
+    [SchemaAttribute(ClassType.POJO)]
     public class ApplicationCategoryDto : BaseDto
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// ApplicationSettingCategoryDto
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Dto)]
+    [SchemaAttribute(ClassType.POJO)]
     public class ApplicationSettingCategoryDto : BaseDto
     {
         /// <summary>

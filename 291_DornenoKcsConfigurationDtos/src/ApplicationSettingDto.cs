@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// ApplicationSettingDto
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Dto)]
+    [SchemaAttribute(ClassType.POJO)]
     public class ApplicationSettingDto : BaseDto
     {
         /// <summary>

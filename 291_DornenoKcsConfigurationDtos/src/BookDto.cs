@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// Book
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Dto)]
+    [SchemaAttribute(ClassType.POJO)]
     public class BookDto : BaseDto
     {
         /// <summary>

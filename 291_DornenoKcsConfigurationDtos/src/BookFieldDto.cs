@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// BookField
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Dto)]
+    [SchemaAttribute(ClassType.POJO)]
     public class BookFieldDto : BaseDto
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// ConfigurationContainerDto
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Dto)]
+    [SchemaAttribute(ClassType.POJO)]
     public class ConfigurationContainerDto : BaseDto
     {      
         /// <summary>

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// ConfigurationVariableDto
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Dto)]
+    [SchemaAttribute(ClassType.POJO)]
     public class ConfigurationVariableDto : BaseDto
     {
         /// <summary>

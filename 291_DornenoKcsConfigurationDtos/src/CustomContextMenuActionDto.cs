@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// Serializable action attached to a custom context menu item.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Dto)]
+    [SchemaAttribute(ClassType.POJO)]
     public class CustomContextMenuActionDto : BaseDto
     {
         public int ActionType;

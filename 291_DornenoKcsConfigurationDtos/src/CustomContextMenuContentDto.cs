@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// Context menu entry; ActionList is not initialised here, so it may be null.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Dto)]
+    [SchemaAttribute(ClassType.POJO)]
     public class CustomContextMenuContentDto : BaseDto
     {
         public String Caption;

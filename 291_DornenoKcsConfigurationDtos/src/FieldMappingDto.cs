@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// </summary>
     [Serializable]
 
-    [SchemaAttribute(ClassType.Dto)]   
+    [SchemaAttribute(ClassType.POJO)]   
     public class FieldMappingDto : BaseDto
 
     {

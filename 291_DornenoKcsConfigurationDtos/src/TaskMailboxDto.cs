@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Configuration.Dtos
     /// Represents a task mailbox
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Dto)]
+    [SchemaAttribute(ClassType.POJO)]
     public class TaskMailboxDto : BaseDto
     {
         public string Name

@@ -242,10 +242,10 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
 
 							var linkEmail = LinkEmail.FromDto(existingRecord);
 							if (recordOperationMode == Core.Global.RecordOperationMode.New ||
-								recordOperationMode == Core.Global.RecordOperationMode.New)
+								recordOperationMode == Core.Global.RecordOperationMode.Edit)
 							{
 								linkEmail.CreatedOn = DateTime.Now;
-								// Both Insert and InsertAndSave go through Save and stamp
+								// Both New and Edit go through Save and stamp
 								// CreatedOn with local time, also when an existing record was
 								// found.
 								trans.Save(linkEmail);

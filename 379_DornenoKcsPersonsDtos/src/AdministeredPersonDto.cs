@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// Registry data for a person the municipality administers. Non-nullable DateTime fields
     /// default to DateTime.MinValue when not set, so "no date" is MinValue rather than null.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class AdministeredPersonDto
     {

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// Nationality of a person. The loss and obtain dates are nullable, so an open nationality has
     /// no loss date.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class NationalityDto : BaseDto
     {

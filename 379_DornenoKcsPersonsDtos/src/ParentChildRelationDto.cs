@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// Links one parent to one child. Dates that are not set stay DateTime.MinValue, because they
     /// are not nullable.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class ParentChildRelationDto : BaseDto
     {

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// <summary>
     /// A partnership with its start and end. Partners starts as null, so check it before iterating.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class PartnershipDto : BaseDto
     {

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// <summary>
     /// An address tied to a role and period. Null dates mean the period is open on that side.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class PersonAddressDto : BaseDto
     {

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// Name as used when addressing the person, with initials and salutation on top of the formal
     /// name.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class PersonAddressableNameDto
     {

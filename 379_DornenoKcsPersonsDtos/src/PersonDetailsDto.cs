@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// <summary>
     /// Birth and name details. Null dates mean unknown or not supplied.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class PersonDetailsDto : BaseDto
     {

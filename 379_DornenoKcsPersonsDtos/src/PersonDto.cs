@@ -13,7 +13,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// Full person record exchanged between services as XML or JSON. Relation lists start as null,
     /// except AdditionalInfoFields, which starts empty.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class PersonDto : BaseDto
     {

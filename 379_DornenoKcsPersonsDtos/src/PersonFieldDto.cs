@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// An extra named field with its value held as a string. ValueType tells how to read that
     /// string.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class PersonFieldDto
     {

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// <summary>
     /// Formal name parts. Null prefix, surname or gender text are written as nil elements in XML.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class PersonNameDto : BaseDto
     {

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Persons.Dtos
     /// <summary>
     /// One travel document with its validity dates. Null dates mean the value is not known.
     /// </summary>
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Class)]
     [Serializable]
     public class PersonTravelDocumentDto
     {

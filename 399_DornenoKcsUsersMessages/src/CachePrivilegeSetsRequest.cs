@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Cache privilege sets
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     public class CachePrivilegeSetsRequest
     {
     }

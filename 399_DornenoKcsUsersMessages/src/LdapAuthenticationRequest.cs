@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// <summary>
     /// Ldap Authentication request.
     /// </summary>
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [Serializable]
     public class LdapAuthenticationRequest : Message
     {

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// OTP messages
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     public class SendOtpRequest : Message
     {
         /// <summary>
@@ -23,7 +23,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// user is logged on.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class SendOtpResponse : Message
@@ -39,7 +39,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// match the issued code.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     public class VerifyOtpRequest : Message
     {
         /// <summary>
@@ -54,7 +54,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// log-on.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class VerifyOtpResponse : Message

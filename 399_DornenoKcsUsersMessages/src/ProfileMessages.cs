@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Messages
 	/// Update profile.
 	/// </summary>
 	[Serializable]
-	[SchemaAttribute(ClassType.Message)]
+	[SchemaAttribute(ClassType.Response)]
 	public class UpdateProfileRequest : Message
 	{
 		/// <summary>
@@ -57,7 +57,7 @@ namespace Dorneno.Kcs.Users.Messages
 	/// Update profile response.
 	/// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class UpdateProfileResponse : Message

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Authentication request.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [NoAuthenticationRequired]
     public class AuthenticationRequest : Message
     {
@@ -69,7 +69,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Authentication response..
 	/// </summary>
 	[Serializable]
-	[SchemaAttribute(ClassType.Message)]
+	[SchemaAttribute(ClassType.Response)]
 	[NoTransaction]
 	[NoAuthenticationRequired]
 	[Domain(EntityFqdn.User ,MessageActionType.LogOn)]

@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Message.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     public class CacheUsersRequest
     {
         /// <summary>
@@ -26,7 +26,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// complete.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class CacheUsersResponse : Message

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// <summary>
     /// Create Update LogOn History request.
     /// </summary>
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [Serializable]
     public class CreateUpdateLogOnHistoryRequest : Message
     {
@@ -40,7 +40,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// <summary>
     /// Create Update LogOn History response.
     /// </summary>
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [Serializable]
     [NoTransaction]
     [NoAuthenticationRequired]

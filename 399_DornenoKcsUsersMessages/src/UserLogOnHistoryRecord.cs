@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// <summary>
     /// Create Update User Info request.
     /// </summary>
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [Serializable]
     public class CreateUpdateUserInfoRequest : Message
     {
@@ -40,7 +40,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// <summary>
     /// CreateUpdateUserInfoResponse response.
     /// </summary>
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [Serializable]
     [NoTransaction]
     [NoAuthenticationRequired]

@@ -14,7 +14,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// User business exception message.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class UserBusinessExceptionMessage : BusinessExceptionMessage
@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Search users request
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     public class SearchUserRequest : Message
     {
         /// <summary>
@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Search user response
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class SearchUserResponse : Message
@@ -81,7 +81,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Search roles request
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     public class SearchRoleRequest : Message
     {
         /// <summary>
@@ -94,7 +94,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Search roles response
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class SearchRoleResponse : Message
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Search User Group
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     public class FullTextSearchUserGroupRequest : FullTextSearchRequest
     {
     }
@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// Search User
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     public class FullTextSearchUserRequest : FullTextSearchRequest
     {
     }
@@ -127,7 +127,7 @@ namespace Dorneno.Kcs.Users.Messages
     /// UpdateUserSettings Request.
     /// </summary>
     [Serializable]
-    [SchemaAttribute(ClassType.Message)]
+    [SchemaAttribute(ClassType.Response)]
     public class UpdateUserSettingsRequest : Message
     {
         /// <summary>

@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 
 namespace Dorneno.Kcs.Documents.Dtos
 {
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Model)]
     [Serializable()]
     public class DocumentDto : BaseDto
     {
@@ -86,7 +86,7 @@ namespace Dorneno.Kcs.Documents.Dtos
 
 namespace Dorneno.Kcs.Documents.Dtos
 {
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Model)]
     [Serializable()]
     public class DocumentObjectDto : BaseDto
     {
@@ -97,7 +97,7 @@ namespace Dorneno.Kcs.Documents.Dtos
 
 namespace Dorneno.Kcs.Documents.Dtos
 {
-    [Schema(ClassType.Dto)]
+    [Schema(ClassType.Model)]
     [Serializable()]
     public class DocumentStakeholderDto : BaseDto
     {

@@ -3,7 +3,6 @@
 // processes on this machine (REBUS_MSMQ_FOLDER, default: rebus-msmq in the temp folder): one
 // saga folder per input queue, and one subscription file that all of them share, as they share
 // the database.
-using System;
 using System.IO;
 using Rebus.Config;
 using Rebus.Persistence.FileSystem;
@@ -17,11 +16,7 @@ namespace Rebus.NHibernate
     {
         static string Root
         {
-            get
-            {
-                var root = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
-                return string.IsNullOrWhiteSpace(root) ? Path.Combine(Path.GetTempPath(), "rebus-msmq") : root;
-            }
+            get { return MsmqTransportConfigurationExtensions.QueueFolder; }
         }
 
         public static void StoreInNDb(this StandardConfigurer<ISagaStorage> configurer)

@@ -129,7 +129,7 @@ namespace Kcs.ContactHistory.Tests
             var hub = new BuiltinHandlerActivator();
             handlers(hub);
             Configure.With(hub)
-                .Options(o => { o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)); o.SetMaxParallelism(1); })
+                .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
                 .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                 .Transport(t => t.UseMsmq(HubQueueName.CONTACTHISTORY))
                 .Routing(r => r.TypeBased().MapAssemblyOf<SearchContactHistoryRequest>(CoordinatorQueue)
@@ -138,13 +138,15 @@ namespace Kcs.ContactHistory.Tests
             return hub;
         }
 
-        public List<string> Column(string sql)
+        public List<string> Column(string sql, string id)
         {
             var values = new List<string>();
             using (var connection = new MySqlConnection(Server + ";database=" + CdrDatabase))
             {
                 connection.Open();
-                using (var reader = new MySqlCommand(sql, connection).ExecuteReader())
+                var command = new MySqlCommand(sql, connection);
+                command.Parameters.AddWithValue("@id", id);
+                using (var reader = command.ExecuteReader())
                 {
                     while (reader.Read())
                     {
@@ -270,9 +272,9 @@ namespace Kcs.ContactHistory.Tests
 
             Assert.Equal(ActionResult.Success, response.Result);
             Assert.Equal("m-create", response.MessageId);
-            Assert.Equal(new[] { subject }, _programs.Column("select Subject from ContactMoment where ContactMomentId = '" + response.EntityId + "'"));
-            Assert.Equal(new[] { UserId }, _programs.Column("select h.UserId from ContactMoment m join ContactHandler h on h.ContactHandlerId = m.ContactHandlerId where m.ContactMomentId = '" + response.EntityId + "'"));
-            Assert.Equal(new[] { "P-42" }, _programs.Column("select o.ObjectId from MomentObjectRelationship r join ContactObject o on o.ContactObjectId = r.ContactObjectId where r.ContactMomentId = '" + response.EntityId + "'"));
+            Assert.Equal(new[] { subject }, _programs.Column("select Subject from ContactMoment where ContactMomentId = @id", response.EntityId));
+            Assert.Equal(new[] { UserId }, _programs.Column("select h.UserId from ContactMoment m join ContactHandler h on h.ContactHandlerId = m.ContactHandlerId where m.ContactMomentId = @id", response.EntityId));
+            Assert.Equal(new[] { "P-42" }, _programs.Column("select o.ObjectId from MomentObjectRelationship r join ContactObject o on o.ContactObjectId = r.ContactObjectId where r.ContactMomentId = @id", response.EntityId));
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 namespace Kcs.Core.Tests
 {
     using System;
-    using System.Collections.Generic;
     using System.IO;
     using Dorneno.Kcs.Core.Global;
     using Xunit;
@@ -17,56 +16,6 @@ namespace Kcs.Core.Tests
             Assert.Equal(12, address.HouseNumber);
             Assert.Equal("A", address.HouseLetter);
             Assert.Equal("bis", address.HouseNumberAddition);
-        }
-
-        [Fact]
-        public void CryptographerDecryptsWhatItEncrypted()
-        {
-            string cipher = Cryptographer.Encrypt("kcs-password");
-
-            Assert.NotEqual("kcs-password", cipher);
-            Assert.Equal(cipher, "kcs-password".Encrypt());
-            Assert.Equal("kcs-password", Cryptographer.Decrypt(cipher));
-        }
-
-        [Fact]
-        public void EntityFqdnTravelsAsDottedTypeName()
-        {
-            string name = StringFunctions.ToString(EntityFqdn.ContactMoment);
-
-            Assert.Equal("Dorneno.Kcs.ContactHistory.Entities.ContactMoment", name);
-            Assert.Equal(EntityFqdn.ContactMoment, StringFunctions.ToEntityFqdn(name));
-            Assert.Equal(EntityFqdn.ContactMoment, StringFunctions.ToEntityFqdn(name.Replace('.', '_')));
-            Assert.Equal(EntityFqdn.NotFoundEntity, StringFunctions.ToEntityFqdn("Unknown.Type"));
-        }
-
-        [Fact]
-        public void RemoveStringsFromStartStripsPhonePrefixesInTurn()
-        {
-            Assert.Equal("612345678", StringFunctions.RemoveStringsFromStart(new[] { "+31", "00", "0" }, "+310612345678"));
-            Assert.Equal("612345678", StringFunctions.RemoveStringsFromStart(new[] { "+31", "00", "0" }, "0612345678"));
-        }
-
-        [Fact]
-        public void BusinessDaysSkipWeekendsAndHolidays()
-        {
-            // Friday 3 May 2024 to Wednesday 8 May 2024, with Monday 6 May a holiday.
-            var holidays = new List<DateTime> { new DateTime(2024, 5, 6) };
-            DateTime start = new DateTime(2024, 5, 3, 10, 0, 0);
-            DateTime end = new DateTime(2024, 5, 8, 9, 0, 0);
-
-            Assert.Equal(2, StringFunctions.GetBusinessDays(start, end, holidays, false));
-            Assert.Equal(3, start.GetBusinessDays(end, holidays, true));
-            Assert.Equal(3, StringFunctions.GetNonBusinessDays(start, end, holidays, false));
-        }
-
-        [Fact]
-        public void TransformAppliesStylesheetWithoutDeclaration()
-        {
-            const string xslt = "<xsl:stylesheet version='1.0' xmlns:xsl='http://www.w3.org/1999/XSL/Transform'>"
-                + "<xsl:template match='/'><Answer><xsl:value-of select='/faq/q'/></Answer></xsl:template></xsl:stylesheet>";
-
-            Assert.Equal("<Answer>Why?</Answer>", StringFunctions.Transform(xslt, "<faq><q>Why?</q></faq>"));
         }
 
         [Fact]

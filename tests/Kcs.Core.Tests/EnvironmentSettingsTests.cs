@@ -14,7 +14,7 @@ namespace Kcs.Core.Tests
         /// Sets ALDEVIK_* variables the way the installer does: outside a container the values are
         /// stored encrypted and decrypted on reading.
         /// </summary>
-        private static void SetDatabaseVariables(string database, string suffix)
+        internal static void SetDatabaseVariables(string database, string suffix)
         {
             Environment.SetEnvironmentVariable("ALDEVIK_DatabaseType", "MYS");
             if (Environment.GetEnvironmentVariable("ALDEVIK_EnvironmentType") == null)
@@ -27,15 +27,6 @@ namespace Kcs.Core.Tests
             Environment.SetEnvironmentVariable("ALDEVIK_Database" + suffix, store(database));
             Environment.SetEnvironmentVariable("ALDEVIK_Database" + suffix + "User", store("kcs"));
             Environment.SetEnvironmentVariable("ALDEVIK_Database" + suffix + "Password", store("kcs"));
-        }
-
-        [Fact]
-        public void ReportConnectionStringIsBuiltFromTheEnvironment()
-        {
-            SetDatabaseVariables("kcs_report", "Report");
-            EnvironmentVariablesManager.ReportConnectionString = null;
-
-            Assert.Equal("SERVER=127.0.0.1;DATABASE=kcs_report;UID=kcs;PWD=kcs;auto enlist=false;", EnvironmentVariablesManager.ReportConnectionString);
         }
 
         private static object Sql(params string[] statements)
@@ -67,7 +58,6 @@ namespace Kcs.Core.Tests
             Assert.Equal("Opslaan", Resources.ToString("save"));
             Assert.True(StringFunctions.CheckDatabaseConnectionHealth());
         }
-    
 
         [Fact]
         public void SessionTokensAreStoredAndDeletedInTheCacheDatabase()

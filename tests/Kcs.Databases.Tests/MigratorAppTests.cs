@@ -20,8 +20,8 @@ namespace Kcs.Databases.Tests
             {
                 Program.Run("MySql", database.ConnectionString, migrationsAssembly, TextWriter.Null);
 
-                string schemaQuery = "SELECT CONCAT(TABLE_NAME, '.', COLUMN_NAME, ' ', COLUMN_TYPE, ' ', IS_NULLABLE) FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = '"
-                    + database.Name + "' ORDER BY TABLE_NAME, ORDINAL_POSITION";
+                string schemaQuery = "SELECT CONCAT(TABLE_NAME, '.', COLUMN_NAME, ' ', COLUMN_TYPE, ' ', IS_NULLABLE) FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE()"
+                    + " ORDER BY TABLE_NAME, ORDINAL_POSITION";
                 var schema = database.Column(schemaQuery);
                 var versions = database.Column("SELECT Version FROM SchemaInfo ORDER BY Version");
                 Assert.Contains(database.Column("SHOW TABLES"), t => t == table);

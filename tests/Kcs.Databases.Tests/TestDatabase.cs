@@ -23,11 +23,6 @@ namespace Kcs.Databases.Tests
 
         public string ConnectionString { get; private set; }
 
-        public void Execute(string sql)
-        {
-            Execute(ConnectionString, sql);
-        }
-
         public List<string> Column(string sql)
         {
             var values = new List<string>();

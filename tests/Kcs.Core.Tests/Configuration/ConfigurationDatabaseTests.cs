@@ -44,17 +44,7 @@ namespace Kcs.Core.Tests.Configuration
             AddVariable("t3", "Dorneno.Kcs.Tests.Handler", "HANDLERENABLED", "True", false);
             AddVariable("t4", "Dorneno.Kcs.Tests.Other", "HANDLERENABLED", "False", false);
 
-            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseType", "MYS");
-            if (Environment.GetEnvironmentVariable("ALDEVIK_EnvironmentType") == null)
-            {
-                Environment.SetEnvironmentVariable("ALDEVIK_EnvironmentType", "OnPremise");
-            }
-            bool encrypted = EnvironmentVariablesManager.IsContainerEnvironment == false;
-            Func<string, string> store = v => encrypted ? Cryptographer.Encrypt(v) : v;
-            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseServer", store("127.0.0.1"));
-            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNative", store(Database));
-            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNativeUser", store("kcs"));
-            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNativePassword", store("kcs"));
+            EnvironmentSettingsTests.SetDatabaseVariables(Database, "Native");
             EnvironmentVariablesManager.NativeConnectionString = null;
 
             var settings = ConfigurationSettings.GetSettingsForHandler("dorneno.kcs.tests.handler");
