@@ -51,9 +51,6 @@ namespace Dorneno.Integrations.Base.Dtos
         public string ForPublication { get; set; }
 
         [DataMember]
-        public string InternalReference { get; set; }
-
-        [DataMember]
         public bool IsArchived { get; set; }
 
         [DataMember]

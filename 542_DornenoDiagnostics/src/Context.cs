@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Threading;
 
 namespace Dorneno.Diagnostics
@@ -16,8 +15,6 @@ namespace Dorneno.Diagnostics
         /// Defaults to the environment variable ALDEVIK_InstanceId.
         /// </summary>
         public static string InstanceId { get; set; } = Environment.GetEnvironmentVariable("ALDEVIK_InstanceId");
-
-        public static ConcurrentDictionary<string, object> Properties { get; } = new ConcurrentDictionary<string, object>();
     }
 
     /// <summary>

@@ -27,8 +27,6 @@ namespace Dorneno.Diagnostics
 
     public static class LogExtensions
     {
-        public static void Trace(this ILog log, string message) => log.Write(LogLevel.Trace, message);
-
         public static void Debug(this ILog log, string message) => log.Write(LogLevel.Debug, message);
 
         public static void Info(this ILog log, string message) => log.Write(LogLevel.Info, message);
@@ -40,9 +38,5 @@ namespace Dorneno.Diagnostics
         public static void Error(this ILog log, string message) => log.Write(LogLevel.Error, message);
 
         public static void Error(this ILog log, string message, Exception exception) => log.Write(LogLevel.Error, message, exception);
-
-        public static void Fatal(this ILog log, string message) => log.Write(LogLevel.Fatal, message);
-
-        public static void Fatal(this ILog log, string message, Exception exception) => log.Write(LogLevel.Fatal, message, exception);
     }
 }

@@ -38,7 +38,5 @@ namespace Dorneno.Diagnostics
     public static class LogFactoryExtensions
     {
         public static ILog Create<T>(this ILogFactory factory) => factory.Create(typeof(T).FullName);
-
-        public static ILog Create(this ILogFactory factory, Type type) => factory.Create(type.FullName);
     }
 }

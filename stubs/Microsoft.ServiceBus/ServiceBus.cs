@@ -1,7 +1,8 @@
 // Stand-in for Microsoft.ServiceBus (WindowsAzure.ServiceBus), which is not served here: topics and
 // subscriptions are folders under one root shared by all processes on the machine
-// (SERVICEBUS_ROOT, else <temp>/servicebus); a message is a file, and a subscription keeps the
-// messages whose correlation id matches its filter. The connection string is not used.
+// (SERVICEBUS_ROOT, else <temp>/servicebus); a message is a file (its text the correlation id) that
+// the sender drops into the subscription's folder, and the subscription's filter is kept there in
+// .filter. The connection string is not used.
 using System;
 using System.IO;
 using System.Threading;
@@ -39,7 +40,6 @@ namespace Microsoft.ServiceBus.Messaging
 {
     public enum ReceiveMode
     {
-        PeekLock,
         ReceiveAndDelete
     }
 
@@ -60,42 +60,6 @@ namespace Microsoft.ServiceBus.Messaging
     public class BrokeredMessage
     {
         public string CorrelationId { get; set; }
-
-        public string MessageId { get; set; } = Guid.NewGuid().ToString("N");
-    }
-
-    public class TopicClient
-    {
-        private readonly string topicPath;
-
-        private TopicClient(string topicPath)
-        {
-            this.topicPath = topicPath;
-        }
-
-        public static TopicClient CreateFromConnectionString(string connectionString, string path) => new TopicClient(path);
-
-        /// <summary>
-        /// Drops the message into every subscription of the topic whose filter it matches.
-        /// </summary>
-        public void Send(BrokeredMessage message)
-        {
-            foreach (string folder in Directory.GetDirectories(NamespaceManager.TopicPath(topicPath)))
-            {
-                string filterFile = Path.Combine(folder, ".filter");
-                string filter = File.Exists(filterFile) ? File.ReadAllText(filterFile) : string.Empty;
-                if (filter.Length == 0 || string.Equals(filter, message.CorrelationId, StringComparison.Ordinal))
-                {
-                    string tmp = Path.Combine(folder, message.MessageId + ".tmp");
-                    File.WriteAllText(tmp, message.CorrelationId ?? string.Empty);
-                    File.Move(tmp, Path.Combine(folder, DateTime.UtcNow.Ticks.ToString("D20") + "-" + message.MessageId + ".msg"));
-                }
-            }
-        }
-
-        public void Close()
-        {
-        }
     }
 
     public class SubscriptionClient
@@ -105,7 +69,6 @@ namespace Microsoft.ServiceBus.Messaging
 
         private SubscriptionClient(string topicPath, string name)
         {
-            TopicPath = topicPath;
             Name = name;
             folder = NamespaceManager.SubscriptionPath(topicPath, name);
         }
@@ -114,8 +77,6 @@ namespace Microsoft.ServiceBus.Messaging
             => new SubscriptionClient(topicPath, name);
 
         public string Name { get; }
-
-        public string TopicPath { get; }
 
         /// <summary>
         /// Takes the oldest message, waiting up to the timeout; null when none came or the client
@@ -138,8 +99,7 @@ namespace Microsoft.ServiceBus.Messaging
                             File.Delete(file);
                             return new BrokeredMessage
                             {
-                                CorrelationId = correlationId,
-                                MessageId = Path.GetFileNameWithoutExtension(file)
+                                CorrelationId = correlationId
                             };
                         }
                         catch (IOException)

@@ -21,22 +21,9 @@ namespace Ninject
 
         T Get<T>();
 
-        object Get(Type service);
-
-        IEnumerable<T> GetAll<T>();
-
         IEnumerable<object> GetAll(Type service);
 
         void Load(IEnumerable<INinjectModule> modules);
-
-        void Load(params INinjectModule[] modules);
-    }
-
-    public class ActivationException : Exception
-    {
-        public ActivationException(string message, Exception innerException) : base(message, innerException)
-        {
-        }
     }
 
     public class StandardKernel : IKernel
@@ -72,17 +59,8 @@ namespace Ninject
         public object Get(Type service)
         {
             Flush();
-            try
-            {
-                return container.Resolve(service);
-            }
-            catch (Exception ex)
-            {
-                throw new ActivationException($"Error activating {service}.", ex);
-            }
+            return container.Resolve(service);
         }
-
-        public IEnumerable<T> GetAll<T>() => GetAll(typeof(T)).Cast<T>();
 
         public IEnumerable<object> GetAll(Type service)
         {
@@ -96,11 +74,6 @@ namespace Ninject
             {
                 module.OnLoad(this);
             }
-        }
-
-        public void Load(params INinjectModule[] modules)
-        {
-            Load((IEnumerable<INinjectModule>)modules);
         }
 
         public void Dispose()
@@ -135,8 +108,6 @@ namespace Ninject.Syntax
     {
         IBindingWithSyntax<T> To<TImplementation>() where TImplementation : T;
 
-        IBindingWithSyntax<T> ToSelf();
-
         IBindingWithSyntax<T> ToConstant(T value);
 
         IBindingWithSyntax<T> ToMethod(Func<IKernel, T> method);
@@ -145,8 +116,6 @@ namespace Ninject.Syntax
     public interface IBindingWithSyntax<T>
     {
         IBindingWithSyntax<T> WithConstructorArgument(string name, object value);
-
-        IBindingWithSyntax<T> InSingletonScope();
     }
 
     internal class BindingBuilder<T> : IBindingToSyntax<T>, IBindingWithSyntax<T>
@@ -161,12 +130,6 @@ namespace Ninject.Syntax
         public IBindingWithSyntax<T> To<TImplementation>() where TImplementation : T
         {
             binding.Implementation = typeof(TImplementation);
-            return this;
-        }
-
-        public IBindingWithSyntax<T> ToSelf()
-        {
-            binding.Implementation = typeof(T);
             return this;
         }
 
@@ -187,12 +150,6 @@ namespace Ninject.Syntax
             binding.Arguments.Add(new ConstructorArgument(name, value));
             return this;
         }
-
-        public IBindingWithSyntax<T> InSingletonScope()
-        {
-            binding.Singleton = true;
-            return this;
-        }
     }
 
     internal class Binding
@@ -209,8 +166,6 @@ namespace Ninject.Syntax
         public object Constant { get; set; }
 
         public Func<IKernel, object> Method { get; set; }
-
-        public bool Singleton { get; set; }
 
         public List<ConstructorArgument> Arguments { get; } = new List<ConstructorArgument>();
 
@@ -236,7 +191,7 @@ namespace Ninject.Syntax
                 registration = registration.DependsOn(Dependency.OnValue(argument.Name, argument.Value));
             }
 
-            return Singleton ? registration.LifestyleSingleton() : registration.LifestyleTransient();
+            return registration.LifestyleTransient();
         }
     }
 }
@@ -281,8 +236,6 @@ namespace Ninject.Modules
 {
     public interface INinjectModule
     {
-        string Name { get; }
-
         void OnLoad(IKernel kernel);
     }
 
@@ -292,8 +245,6 @@ namespace Ninject.Modules
     public abstract class NinjectModule : INinjectModule
     {
         public IKernel Kernel { get; private set; }
-
-        public virtual string Name => GetType().FullName;
 
         public abstract void Load();
 

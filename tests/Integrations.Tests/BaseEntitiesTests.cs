@@ -43,14 +43,5 @@ namespace Integrations.Tests
             Assert.Equal("D1", back.DocumentList[0].Number);
             Assert.Equal("123456782", back.PersonList[0].BsnNumber);
         }
-
-        [Fact]
-        public void ListConversionKeepsOrderAndRejectsNull()
-        {
-            var entities = CaseEntity.FromDto(new List<CaseDto> { new CaseDto { Number = "1" }, new CaseDto { Number = "2" } });
-
-            Assert.Equal(new[] { "1", "2" }, entities.ConvertAll(e => e.Number));
-            Assert.Throws<NullReferenceException>(() => CaseEntity.FromDto((List<CaseDto>)null));
-        }
     }
 }

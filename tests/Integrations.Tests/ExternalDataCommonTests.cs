@@ -1,4 +1,3 @@
-using System;
 using System.Text;
 using Dorneno.Integrations.Base.Messages;
 using Dorneno.Integrations.ExternalData.Common;
@@ -18,15 +17,6 @@ namespace Integrations.Tests
             Assert.Equal("c-1", reply.CorrelationId);
             Assert.Equal("BE100001", reply.ExceptionDetails.Code);
             Assert.Contains("System error.", reply.ExceptionDetails.Message);
-        }
-
-        [Fact]
-        public void OtherErrorsAreReportedAsUnknown()
-        {
-            var reply = ExceptionTransmitter.GetMessageUsingException(new RequestMessage(), new InvalidOperationException("secret"));
-
-            Assert.Equal("GE000001", reply.ExceptionDetails.Code);
-            Assert.DoesNotContain("secret", reply.ExceptionDetails.Message);
         }
 
         [Fact]

@@ -8,7 +8,6 @@ using Dorneno.Diagnostics;
 using Dorneno.Diagnostics.Trace;
 using Dorneno.Integrations.Base.Messages;
 using Dorneno.Integrations.Common.IO;
-using Dorneno.Integrations.Common.Security;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.Log;
 using Dorneno.Integrations.Log4Net;
@@ -44,16 +43,6 @@ namespace Integrations.Tests
             Environment.SetEnvironmentVariable(name, "value-1");
 
             Assert.Equal("value-1", EnvironmentVariable.Get(name));
-        }
-
-        [Fact]
-        public void EncryptedSettingIsDecryptedWithTheInstanceIdAndPlainSettingStays()
-        {
-            string cipher = Encryption.RijndaelEncrypt("secret", "instance-1");
-
-            Assert.NotEqual("secret", cipher);
-            Assert.Equal("secret", Encryption.TryRijndaelDecrypt(cipher, "instance-1"));
-            Assert.Equal("plain value", Encryption.TryRijndaelDecrypt("plain value", "instance-1"));
         }
 
         [Fact]

@@ -15,21 +15,6 @@ namespace Dorneno.Integrations.Common.Security
         private static readonly ILog Logger = LogManager.GetLogger(typeof(Encryption));
         private static readonly byte[] Salt = Encoding.UTF8.GetBytes("Dorneno.Integrations.Security");
 
-        public static string RijndaelEncrypt(string plainText, string keyPhrase)
-        {
-            using (var rijndael = Create(keyPhrase))
-            using (var output = new MemoryStream())
-            {
-                using (var stream = new CryptoStream(output, rijndael.CreateEncryptor(), CryptoStreamMode.Write))
-                {
-                    byte[] bytes = Encoding.UTF8.GetBytes(plainText ?? string.Empty);
-                    stream.Write(bytes, 0, bytes.Length);
-                }
-
-                return Convert.ToBase64String(output.ToArray());
-            }
-        }
-
         public static string RijndaelDecrypt(string cipherText, string keyPhrase)
         {
             using (var rijndael = Create(keyPhrase))
