@@ -1,5 +1,4 @@
 using Dorneno.Kcs.Setup.Common;
-using Dorneno.Kcs.Setup.Installer.Properties;
 using System.Collections.Generic;
 using System.IO;
 using Dorneno.Kcs.Core.Global;

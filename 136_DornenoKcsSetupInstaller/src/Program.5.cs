@@ -1,6 +1,5 @@
 using Dorneno.Kcs.Core;
-using Dorneno.Kcs.Core.Extensions;
-using Dorneno.Kcs.Globals;
+using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Setup.Common;
 
 namespace Dorneno.Kcs.Setup.Installer

@@ -10,6 +10,7 @@ namespace Dorneno.Kcs.Setup.Installer
     using System.Xml;
 
     using Dorneno.Kcs.Setup.Common;
+    using Dorneno.Kcs.Core.Global;
 
     using log4net;
 

@@ -1,6 +1,7 @@
 using Microsoft.Win32;
 using log4net;
 using Dorneno.Kcs.Setup.Common;
+using Dorneno.Kcs.Core.Global;
 using System;
 
 namespace Dorneno.Kcs.Setup.Installer

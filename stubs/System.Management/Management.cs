@@ -42,6 +42,11 @@ namespace System.Management
     public class ManagementObject : ManagementBaseObject
     {
         internal ManagementObject(Dictionary<string, object> properties) : base(properties) { }
+
+        /// <summary>An object by WMI path (such as Win32_Service.Name='x'): there are no Windows services here, so it has no properties.</summary>
+        public ManagementObject(string path) : base(new Dictionary<string, object>()) { }
+
+        public object GetPropertyValue(string propertyName) { return this[propertyName]; }
     }
 
     public class ManagementObjectCollection : ICollection, IEnumerable, IDisposable

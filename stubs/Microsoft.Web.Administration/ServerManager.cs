@@ -1,0 +1,65 @@
+// Stand-in for Microsoft.Web.Administration, which is not served here: IIS is not on this machine, so the server manager knows no application pools (a pool looked up by name is null) and committing changes does nothing.
+using System;
+using System.Collections.Generic;
+
+namespace Microsoft.Web.Administration
+{
+    public enum ManagedPipelineMode
+    {
+        Integrated = 0,
+        Classic = 1
+    }
+
+    public enum ProcessModelIdentityType
+    {
+        LocalSystem = 0,
+        LocalService = 1,
+        NetworkService = 2,
+        SpecificUser = 3,
+        ApplicationPoolIdentity = 4
+    }
+
+    public sealed class ApplicationPoolProcessModel
+    {
+        public ProcessModelIdentityType IdentityType { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+    }
+
+    public sealed class ApplicationPool
+    {
+        public ApplicationPool(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+        public string ManagedRuntimeVersion { get; set; }
+        public ManagedPipelineMode ManagedPipelineMode { get; set; }
+        public ApplicationPoolProcessModel ProcessModel { get; } = new ApplicationPoolProcessModel();
+    }
+
+    public sealed class ApplicationPoolCollection
+    {
+        private readonly List<ApplicationPool> _pools = new List<ApplicationPool>();
+
+        /// <summary>The pool of that name (ignoring case), or null when there is none.</summary>
+        public ApplicationPool this[string name]
+        {
+            get { return _pools.Find(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)); }
+        }
+    }
+
+    public sealed class ServerManager : IDisposable
+    {
+        public ApplicationPoolCollection ApplicationPools { get; } = new ApplicationPoolCollection();
+
+        public void CommitChanges()
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
