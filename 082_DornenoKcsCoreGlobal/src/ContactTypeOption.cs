@@ -37,6 +37,7 @@ namespace Dorneno.Kcs.Core.Global
         TaskReOpen = 27,
         TaskAssign = 28,
         TaskClose = 29,
-        TaskDelete = 30
+        TaskDelete = 30,
+        Medewerker = 31
     }
 }

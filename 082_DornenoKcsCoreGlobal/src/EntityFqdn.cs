@@ -170,7 +170,19 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Cor_JobAlert")]
         Cor_JobAlert,
         [EnumMember(Value = "Dorneno_Kcs_Email_Entities_EmailForProcessing")]
-        EmailForProcessing
+        EmailForProcessing,
+        [EnumMember(Value = "None")]
+        None,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_EntityLinkDetail")]
+        Dorneno_Kcs_Core_Entities_EntityLinkDetail,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_ExternalProperty")]
+        Dorneno_Kcs_Core_Entities_ExternalProperty,
+        [EnumMember(Value = "Dorneno_Kcs_Phone_Entities_CallerId")]
+        Dorneno_Kcs_Phone_Entities_CallerId,
+        [EnumMember(Value = "Dorneno_Kcs_Reports_Entities_Product")]
+        Dorneno_Kcs_Reports_Entities_Product,
+        [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_RelatedEntity")]
+        Dorneno_Kcs_Tasks_Entities_RelatedEntity
     }
 
 

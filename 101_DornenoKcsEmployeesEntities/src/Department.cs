@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Employees.Entities
     /// Department record with an optional manager. Only the manager object is excluded from
     /// storage; the other properties are persisted.
     /// </summary>
-    [Schema(ClassType.Leidend)]
+    [Schema(ClassType.PrimaryEntity)]
     public class Department : Core.Entities.BaseEntity
     {
         private string name;

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Employees.Entities
     /// Employee record with contact details, department, manager and skills. It converts to and
     /// from EmployeeDto through the static methods below.
     /// </summary>
-    [Schema(ClassType.Coperatie)]
+    [Schema(ClassType.Entity)]
     public class Employee : Core.Entities.BaseEntity
     {
         private string logOnUserId;

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Employees.Entities
     /// Live agent status for one employee. The channel list is stored as a single text field with
     /// '|' as the separator.
     /// </summary>
-    [Schema(ClassType.Coperatie)]
+    [Schema(ClassType.Entity)]
     public class EmployeeStatus : Core.Entities.BaseEntity
     {
         public virtual string EmployeeId { get; set; }

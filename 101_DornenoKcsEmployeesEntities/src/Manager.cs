@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Employees.Entities
     /// <summary>
     /// Minimal manager reference holding only an Id and a Name.
     /// </summary>
-    [Schema(ClassType.Leidend)]
+    [Schema(ClassType.PrimaryEntity)]
     public class Manager : Core.Entities.BaseEntity
     {
         private string name;

@@ -42,7 +42,9 @@ namespace Dorneno.Kcs.Tasks.Dtos
         BulkHandled,
         HandledByReply,
         Replied,
-        Attemted
+        Attemted,
+        Cancelled,
+        Rejected
     }
 
     public enum TaskHandlerType
@@ -59,7 +61,8 @@ namespace Dorneno.Kcs.Tasks.Dtos
         None,
         Person,
         Organization,
-        Note
+        Note,
+        Task
     }
 
     /// <summary>

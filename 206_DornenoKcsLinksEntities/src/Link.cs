@@ -7,10 +7,10 @@ using Dorneno.Kcs.Links.Dtos;
 namespace Dorneno.Kcs.Links.Entities
 {
     /// <summary>
-    /// The Schema attribute ties this entity to ClassType.Link; keep it in step with that enum
+    /// The Schema attribute ties this entity to ClassType.Entity; keep it in step with that enum
     /// value.
     /// </summary>
-    [Schema(ClassType.Link)]
+    [Schema(ClassType.Entity)]
     public class Link : BaseEntity
     {
         private string _title;

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// Licence activation state. ActivationDate is nullable, so a null value means no activation
 	/// date is recorded.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class ActivationInfoDto : BaseDto
 	{

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// <summary>
 	/// Address book entry. Both lists start out empty rather than null.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class BookDto : BaseDto
 	{

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// <summary>
 	/// A single address book field. IsLikeSearch flags the field for partial matching.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class BookFieldDto : BaseDto
 	{

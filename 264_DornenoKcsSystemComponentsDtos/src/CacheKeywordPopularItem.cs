@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// Property-based variant of KeywordPopularItemDto. It is not derived from BaseDto and adds its
 	/// own Id.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class CacheKeywordPopularItem
 	{

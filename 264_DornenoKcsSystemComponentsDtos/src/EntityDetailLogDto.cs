@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// Detail of one access log entry. ObjectData carries text, and ObjectItem carries the object
 	/// itself.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class EntityDetailLogDto : BaseDto
 	{

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// Licence validity window. TotalDays is stored separately and is not computed here from
 	/// StartDate and EndDate.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class ExpiryInfoDto : BaseDto
 	{

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// <summary>
 	/// A user's favourite entity. It does not derive from BaseDto, so it declares its own Id.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class FavouriteDto
 	{

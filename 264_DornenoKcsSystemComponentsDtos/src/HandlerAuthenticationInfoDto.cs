@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// <summary>
 	/// Licence check result for one handler, identified by its Fqdn.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class HandlerAuthenticationInfoDto : BaseDto
 	{

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// <summary>
 	/// A popular search keyword. Count holds how often it occurred.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class KeywordPopularItemDto : BaseDto
 	{

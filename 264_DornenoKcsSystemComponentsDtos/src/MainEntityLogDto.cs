@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// <summary>
 	/// Main access log entry. Details are attached through EntityDetailLog, which may be null.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class MainEntityLogDto : BaseDto
 	{

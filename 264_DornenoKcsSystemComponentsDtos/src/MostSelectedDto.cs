@@ -20,7 +20,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// <summary>
 	/// Most Selected Dto
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class MostSelectedDto
 	{

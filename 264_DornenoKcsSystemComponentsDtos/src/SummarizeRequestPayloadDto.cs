@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.SystemComponents.Dtos
 	/// <summary>
 	/// Body sent to the summarisation service.
 	/// </summary>
-	[Schema(ClassType.LiveSchemaDto)]
+	[Schema(ClassType.Dto)]
 	[Serializable]
 	public class SummarizeRequestPayloadDto : BaseDto
 	{

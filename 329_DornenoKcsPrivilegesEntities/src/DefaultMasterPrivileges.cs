@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Privileges.Entities
     /// <summary>
     /// Master privileges. Used to create master privileges.
     /// </summary>
-    [Schema(ClassType.DefaultMasterPrivileges)]
+    [Schema(ClassType.MasterPrivileges)]
     public class DefaultMasterPrivileges : IDefaultMasterPrivileges
     {
         private IList<PrivilegeDto> privilegeList;
@@ -48,8 +48,8 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_AccessToKcs";
             privilege.DescriptionKey = "Privilege_General_ApplicationAccess_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
-            privilege.OperationType = OperationType.AccessToKcs;
+            privilege.AccessType = PrivilegeAccessType.Operation;
+            privilege.OperationType = OperationType.ApplicationAccess;
             privilege.Entity = null;
             privilegeList.Add(privilege);
 
@@ -58,8 +58,8 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_AccessToReportBrowser";
             privilege.DescriptionKey = "Privilege_General_ReportBrowserAccess_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
-            privilege.OperationType = OperationType.AccessToReportBrowser;
+            privilege.AccessType = PrivilegeAccessType.Operation;
+            privilege.OperationType = OperationType.ReportBrowserAccess;
             privilege.Entity = null;
             privilegeList.Add(privilege);
             //End ReportBrowser :7323
@@ -70,7 +70,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_View";
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_View_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.View;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Print";
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_Print_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Print;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Add";
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_Add_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Add;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -97,7 +97,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Delete";
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_Delete_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Delete;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_BulkDelete";
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_BulkDelete_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.BulkDelete;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Edit";
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_Edit_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Edit;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -127,7 +127,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Link";
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_Link_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Link;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -136,7 +136,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Unlink";
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_Unlink_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Unlink;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -145,7 +145,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Email";
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_Email_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Email;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -154,7 +154,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Reassign";
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_Reassign_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Reassign;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -165,7 +165,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             // From here on, the EntitySpecific scope requires an EntityDto. The name must be the
             // full type name, including namespace, of the entity the right targets.
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.SendEmail;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Email.Entities.Email";
@@ -175,7 +175,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ReplyEmail";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ReplyEmail_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ReplyEmail;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Email.Entities.Email";
@@ -185,7 +185,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ForwardEmail";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ForwardEmail_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ForwardEmail;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Email.Entities.Email";
@@ -197,7 +197,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanDeleteAnyEmail";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanDeleteAnyEmail_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanDeleteAnyEmail;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Email.Entities.Email";
@@ -207,7 +207,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ArchiveEmail";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ArchiveEmail_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ArchiveEmail;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Email.Entities.Email";
@@ -217,7 +217,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanArchiveAnyEmail";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanArchiveAnyEmail_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanArchiveAnyEmail;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Email.Entities.Email";
@@ -229,7 +229,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanHandleAnyTask";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanHandleAnyTask_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanHandleAnyTask;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -239,7 +239,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanDeleteAnyTask";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanDeleteAnyTask_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanDeleteAnyTask;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -249,7 +249,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_AssignTaskToMe";
             privilege.DescriptionKey = "Privilege_EntitySpecific_AssignTaskToMe_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.AssignTaskToMe;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -259,7 +259,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanBulkHandleTask";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanBulkHandleTask_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanBulkHandleTask;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -269,7 +269,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanBulkHandleAnyTask";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanBulkHandleAnyTask_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanBulkHandleAnyTask;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -281,7 +281,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ReplyNote";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ReplyNote_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ReplyNote;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Notes.Entities.NoteEntity";
@@ -291,7 +291,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanEditAnyTask";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanEditAnyTask_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanEditAnyTask;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -301,7 +301,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanEditAnyNote";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanEditAnyNote_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanEditAnyNote;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Notes.Entities.NoteEntity";
@@ -311,7 +311,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanDeleteAnyNote";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanDeleteAnyNote_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanDeleteAnyNote;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Notes.Entities.NoteEntity";
@@ -322,7 +322,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_PublishNotification";
             privilege.DescriptionKey = "Privilege_EntitySpecific_PublishNotification_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.PublishNotification;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Notes.Entities.NoteEntity";
@@ -334,7 +334,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanHandleAnySession";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanHandleAnySession_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanHandleAnySession;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Sessions.Entities.Session";
@@ -347,7 +347,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanHandleMyDepartmentSession";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanHandleMyDepartmentSession_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanHandleMyDepartmentSession;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Sessions.Entities.Session";
@@ -358,7 +358,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ForwardSession";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ForwardSession_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ForwardSession;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Sessions.Entities.Session";
@@ -371,7 +371,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_AddToDashboard";
             privilege.DescriptionKey = "Privilege_EntitySpecific_AddToDashboard_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.AddToDashboard;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Themes.Entities.Theme";
@@ -382,7 +382,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowTopHeader";
             privilege.DescriptionKey = "Privilege_General_ShowTopHeader_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowTopHeader;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -391,7 +391,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowWorkloadSection";
             privilege.DescriptionKey = "Privilege_General_ShowWorkloadSection_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowWorkloadSection;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -400,7 +400,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowPopularSection";
             privilege.DescriptionKey = "Privilege_General_ShowPopularSection_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowPopularSection;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -409,7 +409,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowNewsSection";
             privilege.DescriptionKey = "Privilege_General_ShowNewsSection_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowNewsSection;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -418,7 +418,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowQuickLinkSection";
             privilege.DescriptionKey = "Privilege_General_ShowQuickLinkSection_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowQuickLinkSection;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -427,7 +427,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowBirthdaySection";
             privilege.DescriptionKey = "Privilege_General_ShowBirthdaySection_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowBirthdaySection;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -438,7 +438,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanViewAnyContactHistory";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanViewAnyContactHistory_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanViewAnyContactHistory;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.ContactHistory.Entities.ContactMoment";
@@ -448,7 +448,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowThemeSection";
             privilege.DescriptionKey = "Privilege_General_ShowThemeSection_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowThemeSection;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -457,7 +457,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanHandleAnyTask";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanHandleAnyTask_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanHandleAnyTask;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -467,7 +467,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowAuditLog";
             privilege.DescriptionKey = "Privilege_General_ShowAuditLog_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowAuditLog;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -478,7 +478,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanHandleAnyTicket";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanHandleAnyTicket_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanHandleAnyTicket;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tickets.Entities.Ticket";
@@ -488,7 +488,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanDeleteAnyTicket";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanDeleteAnyTicket_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanDeleteAnyTicket;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tickets.Entities.Ticket";
@@ -498,7 +498,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanEditAnyTicket";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanEditAnyTicket_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanEditAnyTicket;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tickets.Entities.Ticket";
@@ -509,7 +509,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanBulkHandleTicket";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanBulkHandleTicket_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanBulkHandleTicket;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tickets.Entities.Ticket";
@@ -520,7 +520,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowChildren";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ShowChildren_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowChildren;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Persons.Entities.Person";
@@ -530,7 +530,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowParent";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ShowParent_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowParent;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Persons.Entities.Person";
@@ -540,7 +540,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowPartner";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ShowPartner_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowPartner;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Persons.Entities.Person";
@@ -550,7 +550,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowTravelDocument";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ShowTravelDocument_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowTravelDocument;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Persons.Entities.Person";
@@ -560,7 +560,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowHistoricAddress";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ShowHistoricAddress_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowHistoricAddress;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Persons.Entities.Person";
@@ -570,7 +570,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanHandleMyDepartmentTask";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanHandleMyDepartmentTask_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanHandleMyDepartmentTask;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -578,11 +578,11 @@ namespace Dorneno.Kcs.Privileges.Entities
 
             // End Suite:429
             privilege = new PrivilegeDto();
-            // Group access type, unlike the Standard entries before it.
+            // Data access type, unlike the Operation entries before it.
             privilege.NameKey = "Privilege_TemplateTypes";
             privilege.DescriptionKey = "Privilege_EntitySpecific_TemplateTypes_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.TemplateTypes;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Email.Entities.Email";
@@ -593,7 +593,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanViewMyDepartmentContactHistory";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanViewMyDepartmentContactHistory_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanViewMyDepartmentContactHistory;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.ContactHistory.Entities.ContactMoment";
@@ -601,11 +601,11 @@ namespace Dorneno.Kcs.Privileges.Entities
             //End Suite:143
 
             privilege = new PrivilegeDto();
-            // Mailbox rights also use the Group access type and are bound to the email entity.
+            // Mailbox rights also use the Data access type and are bound to the email entity.
             privilege.NameKey = "Privilege_Mailboxes";
             privilege.DescriptionKey = "Privilege_EntitySpecific_Mailboxes_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.Mailboxes;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Email.Entities.Email";
@@ -615,7 +615,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_SendTaskReminder";
             privilege.DescriptionKey = "Privilege_EntitySpecific_SendTaskReminder_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.SendTaskReminder;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -625,7 +625,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_SendTicketReminder";
             privilege.DescriptionKey = "Privilege_EntitySpecific_SendTicketReminder_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.SendTicketReminder;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tickets.Entities.Ticket";
@@ -636,7 +636,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanManageTeamTask";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanManageTeamTask_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanManageTeamTask;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -646,7 +646,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanManageTeamContactHistory";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanManageTeamContactHistory_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanManageTeamContactHistory;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.ContactHistory.Entities.ContactMoment";
@@ -660,7 +660,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_BulkReplySocialMessage";
             privilege.DescriptionKey = "Privilege_EntitySpecific_BulkReplySocialMessage_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.BulkReplySocialMessage;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.SocialMedia.Entities.SocialMedia";
@@ -671,7 +671,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanHandleAnyEmail";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanHandleAnyEmail_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanHandleAnyEmail;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Email.Entities.Email";
@@ -683,7 +683,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             // screen section right.
             privilege.DescriptionKey = "Privilege_GeneralEntitySpecific_ShowDashboardMenu_Description";
             privilege.PrivilegeType = PrivilegeType.GeneralEntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowDashboardMenu;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -692,8 +692,8 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_AccessToManagementConsole";
             privilege.DescriptionKey = "Privilege_General_ManagementConsoleAccess_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
-            privilege.OperationType = OperationType.AccessToManagementConsole;
+            privilege.AccessType = PrivilegeAccessType.Operation;
+            privilege.OperationType = OperationType.ManagementConsoleAccess;
             privilege.Entity = null;
             privilegeList.Add(privilege);
 
@@ -703,8 +703,8 @@ namespace Dorneno.Kcs.Privileges.Entities
             // entries. The key must match the resource exactly as written.
             privilege.DescriptionKey = "Privilege_Wallboard_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
-            privilege.OperationType = OperationType.Wallboard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
+            privilege.OperationType = OperationType.ConfigureWallboard;
             privilege.Entity = null;
             privilegeList.Add(privilege);
 
@@ -714,7 +714,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ArchiveSocialMedia";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ArchiveSocialMedia_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ArchiveSocialMedia;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.SocialMedia.Entities.SocialMedia";
@@ -724,7 +724,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanEditAnyEmployee";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanEditAnyEmployee_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanEditAnyEmployee;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Employees.Entities.Employee";
@@ -734,7 +734,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanViewEmployeeExtraInfo";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanViewEmployeeExtraInfo_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanViewEmployeeExtraInfo;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Employees.Entities.Employee";
@@ -745,11 +745,11 @@ namespace Dorneno.Kcs.Privileges.Entities
             // Suite:42148
             privilege = new PrivilegeDto();
             // Letter template merge is split per entity. Person and Organization each get their
-            // own Group entry.
+            // own Data entry.
             privilege.NameKey = "Privilege_MergeLetterTemplatePerson";
             privilege.DescriptionKey = "Privilege_EntitySpecific_MergeLetterTemplatePerson_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.MergeLetterTemplatePerson;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Persons.Entities.Person";
@@ -759,7 +759,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_MergeLetterTemplateOrganization";
             privilege.DescriptionKey = "Privilege_EntitySpecific_MergeLetterTemplateOrganization_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.MergeLetterTemplateOrganization;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Organizations.Entities.Organization";
@@ -769,7 +769,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanChangeContactChannel";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanChangeContactChannel_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanChangeContactChannel;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.ContactHistory.Entities.ContactMoment";
@@ -779,7 +779,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowIgnoreSessionButton";
             privilege.DescriptionKey = "Privilege_EntitySpecific_ShowIgnoreSessionButton_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowIgnoreSessionButton;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.ContactHistory.Entities.ContactMoment";
@@ -792,7 +792,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ManageLocalGroup_ContactHistory";
             privilege.DescriptionKey = "Privilege_ManageLocalGroup_ContactHistory_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.ManageLocalGroup;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.ContactHistory.Entities.ContactMoment";
@@ -804,7 +804,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ManageLocalGroup_Task";
             privilege.DescriptionKey = "Privilege_ManageLocalGroup_Task_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.ManageLocalGroup;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -816,7 +816,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_PrivateField_Person";
             privilege.DescriptionKey = "Privilege_PrivateField_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.PrivateField;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Persons.Entities.Person";
@@ -826,7 +826,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_PrivateField_Organization";
             privilege.DescriptionKey = "Privilege_PrivateField_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.PrivateField;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Organizations.Entities.Organization";
@@ -836,7 +836,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_PrivateField_Task";
             privilege.DescriptionKey = "Privilege_PrivateField_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.PrivateField;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -846,7 +846,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_PrivateField_ContactHistory";
             privilege.DescriptionKey = "Privilege_PrivateField_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.PrivateField;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.ContactHistory.Entities.ContactMoment";
@@ -856,7 +856,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_PrivateField_Employee";
             privilege.DescriptionKey = "Privilege_PrivateField_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Group;
+            privilege.AccessType = PrivilegeAccessType.Data;
             privilege.OperationType = OperationType.PrivateField;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Employees.Entities.Employee";
@@ -867,7 +867,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ShowImportantSection";
             privilege.DescriptionKey = "Privilege_General_ShowImportantSection_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ShowImportantSection;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -876,7 +876,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_ConfigureImportantSection";
             privilege.DescriptionKey = "Privilege_General_ConfigureImportantSection_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.ConfigureImportantSection;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -886,7 +886,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanHandleMyLocalGroupTask";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanHandleMyLocalGroupTask_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanHandleMyLocalGroupTask;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tasks.Entities.Task";
@@ -898,7 +898,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Viewer";
             privilege.DescriptionKey = "Privilege_Viewer_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Viewer;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -908,7 +908,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanHandleAnyDocument";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanHandleAnyDocument_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanHandleAnyDocument;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Documents.Entities.Document";
@@ -919,7 +919,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_LiveWallboard";
             privilege.DescriptionKey = "Privilege_LiveWallboard_Description";
             privilege.PrivilegeType = PrivilegeType.General;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.LiveWallboard;
             privilege.Entity = null;
             privilegeList.Add(privilege);
@@ -930,7 +930,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanEditClosedTicket";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanEditClosedTicket_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanEditClosedTicket;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tickets.Entities.Ticket";
@@ -941,7 +941,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanHandleMyDepartmentTicket";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanHandleMyDepartmentTicket_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanHandleMyDepartmentTicket;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tickets.Entities.Ticket";
@@ -951,7 +951,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanViewAllRelatedTicket";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanViewAllRelatedTicket_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanViewAllRelatedTicket;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tickets.Entities.Ticket";
@@ -965,7 +965,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_MergeData_Person";
             privilege.DescriptionKey = "Privilege_MergeData_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.MergeData;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Persons.Entities.Person";
@@ -975,7 +975,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_MergeData_Organization";
             privilege.DescriptionKey = "Privilege_MergeData_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.MergeData;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Organizations.Entities.Organization";
@@ -987,7 +987,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_CanViewRelatedMyDepartmentTicket";
             privilege.DescriptionKey = "Privilege_EntitySpecific_CanViewRelatedMyDepartmentTicket_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.CanViewRelatedMyDepartmentTicket;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Tickets.Entities.Ticket";
@@ -1000,7 +1000,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Summarize_Theme_Page";
             privilege.DescriptionKey = "Privilege_Summarize_Theme_Page_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Summarize;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Themes.Entities.Theme";
@@ -1010,7 +1010,7 @@ namespace Dorneno.Kcs.Privileges.Entities
             privilege.NameKey = "Privilege_Summarize_PDC";
             privilege.DescriptionKey = "Privilege_Summarize_PDC_Description";
             privilege.PrivilegeType = PrivilegeType.EntitySpecific;
-            privilege.AccessType = PrivilegeAccessType.Standard;
+            privilege.AccessType = PrivilegeAccessType.Operation;
             privilege.OperationType = OperationType.Summarize;
             privilege.Entity = new EntityDto();
             privilege.Entity.FullyQualifiedName = "Dorneno.Kcs.Products.Entities.Product";

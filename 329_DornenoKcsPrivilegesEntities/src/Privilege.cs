@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Privileges.Entities
   /// Entity holding one privilege: which operation it governs, on which entity, and with what
   /// access type. NameKey and DescriptionKey are stored as given.
   /// </summary>
-  [Schema(ClassType.CoreDbContext)]
+  [Schema(ClassType.Entity)]
   public class Privilege : BaseEntity
   {
     public virtual PrivilegeType PrivilegeType { get; set; }

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Privileges.Entities
   /// <summary>
   /// Named group of privilege items. It can be granted as a whole to a user or a user group.
   /// </summary>
-  [Schema(ClassType.CoreDbContext)]
+  [Schema(ClassType.Entity)]
   public class PrivilegeSet : BaseEntity
   {
     private string name;

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Privileges.Entities
   /// <summary>
   /// One privilege inside a set, carrying its own allow flag, validity window and target entity.
   /// </summary>
-  [Schema(ClassType.CoreDbContext)]
+  [Schema(ClassType.Entity)]
   public class PrivilegeSetItem : BaseEntity
   {
     private Privilege privilege;

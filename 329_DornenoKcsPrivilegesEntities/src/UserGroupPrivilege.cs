@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Privileges.Entities
   /// Grants a single privilege to a user group, with an allow flag, validity window and optional
   /// target entity.
   /// </summary>
-  [Schema(ClassType.CoreDbContext)]
+  [Schema(ClassType.Entity)]
   public class UserGroupPrivilege : BaseEntity
   {
     private Privilege privilege;

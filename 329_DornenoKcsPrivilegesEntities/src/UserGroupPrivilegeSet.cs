@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Privileges.Entities
   /// Grants a whole PrivilegeSet to a user group. It holds only the group id and the set, with no
   /// allow flag or dates of its own.
   /// </summary>
-  [Schema(ClassType.CoreDbContext)]
+  [Schema(ClassType.Entity)]
   public class UserGroupPrivilegeSet : BaseEntity
   {
     private string userGroupId;

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Privileges.Entities
   /// Grants a single privilege to one user, with an allow flag, validity window and optional target
   /// entity.
   /// </summary>
-  [Schema(ClassType.CoreDbContext)]
+  [Schema(ClassType.Entity)]
   public class UserPrivilege : BaseEntity
   {
     private Privilege privilege;

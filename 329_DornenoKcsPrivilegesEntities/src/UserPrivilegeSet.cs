@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Privileges.Entities
   /// <summary>
   /// Grants a whole PrivilegeSet to one user, with no allow flag or validity dates at this level.
   /// </summary>
-  [Schema(ClassType.CoreDbContext)]
+  [Schema(ClassType.Entity)]
   public class UserPrivilegeSet : BaseEntity
   {
     private string userId;

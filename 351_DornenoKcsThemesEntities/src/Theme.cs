@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Themes.Entities
 	/// Persisted entity for a theme; keywords are stored as one space-separated string while the
 	/// transfer object carries them as a list.
 	/// </summary>
-	[Schema(ClassType.Theme)]
+	[Schema(ClassType.Entity)]
   public class Theme : BaseEntity
   {
     #region Private fields

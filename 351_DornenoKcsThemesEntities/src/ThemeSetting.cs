@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Themes.Entities
 	/// <summary>
 	/// One section entry of a theme, linked back by theme id and positioned by its ordering value.
 	/// </summary>
-	[Schema(ClassType.Theme)]
+	[Schema(ClassType.Entity)]
   public class ThemeSetting : BaseEntity
   {
     #region Private fields

@@ -6,9 +6,9 @@ using System;
 namespace Dorneno.Kcs.Configuration.CloudSync.Entities
 {
     /// <summary>
-    /// The Schema attribute marks this class with ClassType.CloudSync.
+    /// The Schema attribute marks this class with ClassType.Entity.
     /// </summary>
-    [Schema(ClassType.CloudSync)]
+    [Schema(ClassType.Entity)]
     public class CloudSyncReportSchedular
     {
         public virtual Guid CloudId { get; set; }

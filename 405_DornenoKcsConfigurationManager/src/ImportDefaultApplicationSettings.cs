@@ -295,11 +295,11 @@ namespace Dorneno.Kcs.Configuration.Manager
                                             // user's values are kept. UpdateXmlSettingFileValue
                                             // replaces the value outright, and any other action
                                             // leaves it unchanged.
-                                            if (applicationSettingDto.ValueUpdateAction == SettingUpdateAction.KeepDbValue)
+                                            if (applicationSettingDto.ValueUpdateAction == SettingUpdateAction.UpdateXml)
                                             {
                                                 existingApplicationSetting.Value = UpdateXmlSettings(applicationSetting.Value, existingApplicationSetting.Value);
                                             }
-                                            else if (applicationSettingDto.ValueUpdateAction == SettingUpdateAction.UpdateXmlSettingFileValue)
+                                            else if (applicationSettingDto.ValueUpdateAction == SettingUpdateAction.Update)
                                             {
                                                 existingApplicationSetting.Value = applicationSetting.Value;
                                             }
@@ -444,7 +444,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 Type[] types = assembly.GetTypes();
                 foreach (Type type in types)
                 {
-                    if (SchemaHelper.IsValidClassType(type, ClassType.DefaultApplicationSettings) == true)
+                    if (SchemaHelper.IsValidClassType(type, ClassType.ApplicationSettings) == true)
                     {
                         applicationSettingsTypeList.Add(type);
                         // Only the first matching type in each assembly is taken; any further

@@ -473,7 +473,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 var assemblyTypes = assembly.GetTypes();
                 foreach (var assemblyType in assemblyTypes)
                 {
-                    if (SchemaHelper.IsValidClassType(assemblyType, ClassType.AssemblyConfigurationSettings))
+                    if (SchemaHelper.IsValidClassType(assemblyType, ClassType.HANDLERSETTING))
                     {
                         configurationTypeList.Add(assemblyType);
                         break;

@@ -197,7 +197,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 var assemblyTypes = assembly.GetTypes();
                 foreach (var assemblyType in assemblyTypes)
                 {
-                    if (SchemaHelper.IsValidClassType(assemblyType, ClassType.DefaultPrivileges))
+                    if (SchemaHelper.IsValidClassType(assemblyType, ClassType.MasterPrivileges))
                     {
                         masterPrivilegesTypeList.Add(assemblyType);
                         break;
@@ -268,14 +268,13 @@ namespace Dorneno.Kcs.Configuration.Manager
                 {
                     foreach (var masterPrivilegeType in masterPrivilegeTypeList)
                     {
-                        var defaultMasterPrivileges = (IDefaultPrivileges)Activator.CreateInstance(masterPrivilegeType);
-                        var privilegeTypeDtoList = defaultMasterPrivileges.GetList();
+                        var defaultMasterPrivileges = (IDefaultMasterPrivileges)Activator.CreateInstance(masterPrivilegeType);
+                        var privilegeTypeDtoList = defaultMasterPrivileges.GetPrivilegeList();
                         if (privilegeTypeDtoList != null)
                         {
                             foreach (var privilegeDto in privilegeTypeDtoList)
                             {
-                                var privilege = new Privilege();
-                                privilege.FromDto(privilegeDto);
+                                var privilege = Privilege.FromDto(privilegeDto);
 
                                 var key = GenerateKey(privilege);
                                 // The key is built before Entity is set, so it depends on whatever
@@ -283,7 +282,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                                 // name only for privileges that are going to be inserted.
                                 if (!string.IsNullOrEmpty(key) && !this.existingDbRecordList.ContainsKey(key))
                                 {
-                                    privilege.Entity = GetEntityByFqdn(privilegeDto.EntityFqdnIdentifier);
+                                    privilege.Entity = GetEntityByFqdn(privilegeDto.Entity == null ? null : privilegeDto.Entity.FullyQualifiedName);
 
                                     persistenceManager.Save(privilege);
                                     // Recording the key stops duplicate defaults within the same
@@ -302,7 +301,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 var be = ex as BusinessException;
                 if (be == null)
                 {
-                    be = new BusinessException(BUSINESS_ERROR.CODE_BE15042, ex);
+                    be = new BusinessException("BE15042", ex);
                 }
                 throw be;
             }

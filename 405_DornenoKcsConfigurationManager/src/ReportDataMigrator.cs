@@ -13,6 +13,9 @@ using Dorneno.Kcs.Reports.Dtos;
 using Dorneno.Kcs.SystemComponents.Entities;
 using Dorneno.Kcs.Core.Entities;
 using System.Xml;
+using TaskDto = Dorneno.Kcs.Tasks.Dtos.TaskDto;
+using TaskHandler = Dorneno.Kcs.Reports.Entities.TaskHandler;
+using TaskHandlerDto = Dorneno.Kcs.Tasks.Dtos.TaskHandlerDto;
 
 namespace Dorneno.Kcs.Configuration.Manager
 {
@@ -128,14 +131,14 @@ namespace Dorneno.Kcs.Configuration.Manager
                     {
                         ReportTask reportTask = new ReportTask();
                         reportTask.TaskId = item.Id;
-                        reportTask.TaskType = item.TaskType;
+                        reportTask.TaskType = (Dorneno.Kcs.Reports.Dtos.TaskType)item.TaskType;
                         reportTask.CreatedDate = item.CreatedDate;
                         reportTask.CreatedById = item.CreatedById;
                         reportTask.Question = item.CustomerQuestion;
-                        reportTask.CurrentStatus = item.CurrentStatus;
+                        reportTask.CurrentStatus = (CallbackNoteStatus)item.CurrentStatus;
                         reportTask.ContactPerson = item.ContactPerson;
                         reportTask.MainEntityId = item.MainEntityId;
-                        reportTask.MainEntityType = item.MainEntityType;
+                        reportTask.MainEntityType = (Dorneno.Kcs.Reports.Dtos.MainEntityType)item.MainEntityType;
                         reportTask.MainEntityDetail = item.ContactPerson;
                         TaskDto taskDto = Task.ToDto(item);
                         // CompareHistoryByDate sorts newest first, so index 0 below is the most
@@ -146,7 +149,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                             // HandleDate is set only for tasks in a final state. It takes the date
                             // of the latest history entry, which is taken to be when the task was
                             // closed. Open tasks keep the default.
-                            if (item.CurrentStatus == TaskStatus.Completed || item.CurrentStatus == TaskStatus.Cancelled || item.CurrentStatus == TaskStatus.Rejected)
+                            if (item.CurrentStatus == TaskStatus.Handled || item.CurrentStatus == TaskStatus.Cancelled || item.CurrentStatus == TaskStatus.Rejected)
                             {
                                 reportTask.HandleDate = taskDto.TaskHistoryList[0].DateRecorded;
                             }
@@ -164,7 +167,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                                         ObjectSource = item_TaskHandler.ObjectSource,
                                         TaskId = item.Id,
                                         HandlerId = item_TaskHandler.HandlerId,
-                                        HandlerType = item_TaskHandler.HandlerType
+                                        HandlerType = (ForwardToEntityType)item_TaskHandler.HandlerType
                                     });
                                 }
                             }
@@ -306,7 +309,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                         Dorneno.Kcs.Reports.Entities.ContactHistory reportContactHistory = new Dorneno.Kcs.Reports.Entities.ContactHistory();
                         reportContactHistory.ContactHistoryId = item.Id;
                         reportContactHistory.ContactType = item.ContactType;
-                        reportContactHistory.ContactSource = item.ContactSource;
+                        reportContactHistory.ContactSource = (Dorneno.Kcs.Reports.Dtos.ContactSourceOption)item.ContactSource;
                         reportContactHistory.StartDate = item.StartDate;
                         reportContactHistory.EndDate = item.EndDate;
                         reportContactHistory.Question = item.Subject;
@@ -360,12 +363,12 @@ namespace Dorneno.Kcs.Configuration.Manager
         /// </summary>
         private ContactHandleType GetHandleType(ContactMoment contactHistory)
         {
-            ContactHandleType handleType = ContactHandleType.None;
+            ContactHandleType handleType = ContactHandleType.Direct;
             foreach (Dorneno.Kcs.ContactHistory.Entities.ContactObject item in contactHistory.Objects)
             {
                 if (string.Compare(item.ObjectType, "Dorneno.Kcs.Tasks.Entities.CallbackNote", true) == 0 || string.Compare(item.ObjectType, "Dorneno.Kcs.Task.Entities.Task", true) == 0)
                 {
-                    handleType = ContactHandleType.TaskNote;
+                    handleType = ContactHandleType.Indirect;
                     break;
                 }
             }

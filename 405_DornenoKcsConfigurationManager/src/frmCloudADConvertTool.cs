@@ -229,7 +229,7 @@ namespace Dorneno.Kcs.Configuration.Manager
         {
             try
             {
-                cloudDbManager = new DatabaseManager(txbCloudConnectionString.Text, DatabaseType.SQL_SERVER);
+                cloudDbManager = new DatabaseManager(txbCloudConnectionString.Text, DatabaseType.SqlServer);
                 btnCloudTestConnection.BackColor = SystemColors.Control;
 
                 if (cloudDbManager.InitializeDatabase())

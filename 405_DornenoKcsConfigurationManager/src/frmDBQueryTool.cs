@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Dorneno.Kcs.ContactHistory.Entities;
 using NHibernate;
+using Dorneno.Kcs.Config;
 
 namespace Dorneno.Kcs.Configuration.Manager
 {

@@ -246,7 +246,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                                 task.Id = System.Guid.NewGuid().ToString().Replace("-", "");
                                 task.Priority = GetPriority();
 
-                                task.CurrentStatus = TaskStatus.New;
+                                task.CurrentStatus = TaskStatus.Unhandled;
                                 task.MainEntityType = MainEntityType.Task;
                                 task.ContactPerson = GetRandomCustomer();
                                 task.CustomerQuestion = GetRandomQuestioin();
@@ -266,7 +266,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                                 var taskHistory = new TaskHistory();
                                 taskHistory.TaskId = task.Id;
-                                taskHistory.Status = TaskStatus.New;
+                                taskHistory.Status = TaskStatus.Unhandled;
                                 taskHistory.DateRecorded = dateRecorded;
                                 taskHistory.CreatedById = userId;
                                 taskHistory.TaskHandlerList = null;
@@ -308,7 +308,7 @@ namespace Dorneno.Kcs.Configuration.Manager
         /// </summary>
         private TaskHandlerType GetHandlerType()
         {
-            TaskHandlerType type = TaskHandlerType.NoHandler;
+            TaskHandlerType type = TaskHandlerType.None;
             if (rbtEmployee.Checked)
             {
                 type = TaskHandlerType.Employee;

@@ -23,7 +23,7 @@ namespace Dorneno.Kcs.Configuration.Manager
         /// a check, so it never sees null.
         /// </summary>
         private List<Field> _unmaskedFields = null;
-        private DatabaseType _databaseType = DatabaseType.MicrosoftSQLServer;
+        private DatabaseType _databaseType = DatabaseType.SqlServer;
 
         public frmDataMaskingTool()
         {
@@ -202,7 +202,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                 // Columns are listed only for SQL Server databases where both checks passed.
                 // Otherwise the database adds no rows and no unmasked fields.
-                if (_nativeDatabaseManager.DatabaseType == DatabaseType.MicrosoftSQLServer && isLicenseAvailable == true && isPrivilegeAvailable == true)
+                if (_nativeDatabaseManager.DatabaseType == DatabaseType.SqlServer && isLicenseAvailable == true && isPrivilegeAvailable == true)
                     CheckMasking("Native", DataMaskingHelper.NativeTables, _nativeDatabaseManager, isPrivilegeAvailable);
             }
 
@@ -218,7 +218,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 var isPrivilegeAvailable = _cdrDatabaseManager.CheckPrivilegeForMasking();
                 lblStatusSchema.Text = (isLicenseAvailable == true && isPrivilegeAvailable == true) ? "" : "Please assign privilege " + _cdrDatabaseManager.dbUser + " using DBA login";
 
-                if (_cdrDatabaseManager.DatabaseType == DatabaseType.MicrosoftSQLServer && isLicenseAvailable == true && isPrivilegeAvailable == true)
+                if (_cdrDatabaseManager.DatabaseType == DatabaseType.SqlServer && isLicenseAvailable == true && isPrivilegeAvailable == true)
                     CheckMasking("Cdr", DataMaskingHelper.CdrTables, _cdrDatabaseManager, isPrivilegeAvailable);
             }
 
@@ -234,7 +234,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 var isPrivilegeAvailable = _cacheDatabaseManager.CheckPrivilegeForMasking();
                 lblStatusSchema.Text = (isLicenseAvailable == true && isPrivilegeAvailable == true) ? "" : "Please assign privilege " + _cacheDatabaseManager.dbUser + " using DBA login";
 
-                if (_cacheDatabaseManager.DatabaseType == DatabaseType.MicrosoftSQLServer && isLicenseAvailable == true && isPrivilegeAvailable == true)
+                if (_cacheDatabaseManager.DatabaseType == DatabaseType.SqlServer && isLicenseAvailable == true && isPrivilegeAvailable == true)
                     CheckMasking("Cache", DataMaskingHelper.CacheTables, _cacheDatabaseManager, isPrivilegeAvailable);
             }
 
@@ -249,7 +249,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 var isPrivilegeAvailable = _reportDatabaseManager.CheckPrivilegeForMasking();
                 lblStatusSchema.Text = (isLicenseAvailable == true && isPrivilegeAvailable == true) ? "" : "Please assign privilege " + _reportDatabaseManager.dbUser + " using DBA login";
 
-                if (_reportDatabaseManager.DatabaseType == DatabaseType.MicrosoftSQLServer && isLicenseAvailable == true && isPrivilegeAvailable == true)
+                if (_reportDatabaseManager.DatabaseType == DatabaseType.SqlServer && isLicenseAvailable == true && isPrivilegeAvailable == true)
                     CheckMasking("Report", DataMaskingHelper.ReportTables, _reportDatabaseManager, isPrivilegeAvailable);
             }
 

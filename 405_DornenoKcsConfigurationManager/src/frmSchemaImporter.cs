@@ -90,7 +90,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 if (txtImportLocation.Text.Trim() != string.Empty)
                 {
                     EnabledDisabled(false);
-                    Dorneno.Kcs.Configuration.ImportDefaultHandlerSettings importDefaultHandlerSettings = new Dorneno.Kcs.Configuration.ImportDefaultHandlerSettings(Dorneno.Kcs.Global.Utility.ImportLocationPath.ConfigUtility);                    
+                    ImportDefaultHandlerSettings importDefaultHandlerSettings = new ImportDefaultHandlerSettings(ImportLocationPath.ConfigUtility);                    
                     if (importDefaultHandlerSettings.Import(txtImportLocation.Text))
                     {
                         MessageBox.Show("Import done successfully!!", "Dorneno Kcs", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.Configuration.Manager
             try
             {
                 EnabledDisabled(false);
-                Dorneno.Kcs.Configuration.ImportDefaultApplicationSettings importDefaultApplicationSettings = new Dorneno.Kcs.Configuration.ImportDefaultApplicationSettings();
+                ImportDefaultApplicationSettings importDefaultApplicationSettings = new ImportDefaultApplicationSettings();
                 // Reads from the application's startup folder, not from the Import Location box,
                 // so this import works without choosing a folder.
                 if (importDefaultApplicationSettings.Import(Application.StartupPath))
@@ -152,7 +152,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                 // This second step runs even when the first import returned false, and it reports
                 // its own result. If the first step throws, this step is skipped.
-                Dorneno.Kcs.Configuration.ImportUpdatedXmlApplicationSettings importupdatesettings = new Dorneno.Kcs.Configuration.ImportUpdatedXmlApplicationSettings();
+                ImportUpdatedXmlApplicationSettings importupdatesettings = new ImportUpdatedXmlApplicationSettings();
                 if (importupdatesettings.ImportXml())
                 {
                     MessageBox.Show("Updation of application settings done successfully!!", "Dorneno Kcs", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -184,7 +184,7 @@ namespace Dorneno.Kcs.Configuration.Manager
             try
             {
                 EnabledDisabled(false);
-                Dorneno.Kcs.Configuration.ImportDefaultMasterPrivileges importDefaultMasterPrivileges = new Dorneno.Kcs.Configuration.ImportDefaultMasterPrivileges();
+                ImportDefaultMasterPrivileges importDefaultMasterPrivileges = new ImportDefaultMasterPrivileges();
                 // Like the application settings, this takes the startup folder, not the chosen
                 // import location.
                 if (importDefaultMasterPrivileges.Import(Application.StartupPath))
@@ -222,7 +222,7 @@ namespace Dorneno.Kcs.Configuration.Manager
             try
             {
                 EnabledDisabled(false);
-                Dorneno.Kcs.Configuration.ImportDefaultReportDetail importDefReportDetail = new Dorneno.Kcs.Configuration.ImportDefaultReportDetail();
+                ImportDefaultReportDetail importDefReportDetail = new ImportDefaultReportDetail();
                 if (importDefReportDetail.Import())
                 {
                     MessageBox.Show("Import done successfully!!", "Dorneno Kcs", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -258,7 +258,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 // The result is stored here so the importer can be disposed by the using block
                 // before the message box is shown.
                 bool isSuccessful;
-                using (Dorneno.Kcs.Configuration.ImportDefaultPrivilegeSets importDefaultPrivilegeSets = new Dorneno.Kcs.Configuration.ImportDefaultPrivilegeSets())
+                using (ImportDefaultPrivilegeSets importDefaultPrivilegeSets = new ImportDefaultPrivilegeSets())
                 {
                     isSuccessful = importDefaultPrivilegeSets.Import();
                 }
@@ -303,7 +303,7 @@ namespace Dorneno.Kcs.Configuration.Manager
             try
             {
                 EnabledDisabled(false);
-                Dorneno.Kcs.Configuration.ImportDefaultCultureStringSettings importCultureStrings = new Dorneno.Kcs.Configuration.ImportDefaultCultureStringSettings();
+                ImportDefaultCultureStringSettings importCultureStrings = new ImportDefaultCultureStringSettings();
                 if (importCultureStrings.Import())
                 {
                     MessageBox.Show("Import done successfully!!", "Dorneno Kcs", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -339,7 +339,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                 // The importer is given a native persistence manager made from a new
                 // PersistenceManager on each click.
-                Dorneno.Kcs.Configuration.ImportSchemaData importSchemaData = new Dorneno.Kcs.Configuration.ImportSchemaData(new PersistenceManager().NativePersistenceManager());
+                ImportSchemaData importSchemaData = new ImportSchemaData(new PersistenceManager().NativePersistenceManager());
                 if (importSchemaData.Import())
                 {
                     MessageBox.Show("Import done successfully!!", "Dorneno Kcs", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

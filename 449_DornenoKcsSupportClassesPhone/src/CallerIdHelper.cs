@@ -255,7 +255,7 @@ namespace Dorneno.Kcs.SupportClasses.Phone
                             callerIdEntity.ObjectType = linkEmailDto.TargetType;
                             callerIdEntity.ObjectSource = linkEmailDto.TargetSource;
 
-                            if (recordOperationMode == RecordOperationMode.Add || recordOperationMode == RecordOperationMode.Update)
+                            if (recordOperationMode == RecordOperationMode.New || recordOperationMode == RecordOperationMode.Edit)
                             {
                                 dm.Save(callerIdEntity);
                             }

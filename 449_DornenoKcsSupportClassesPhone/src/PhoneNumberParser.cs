@@ -1,6 +1,6 @@
 using System;
 using Dorneno.Kcs.Configuration;
-using libphonenumber;
+using PhoneNumbers;
 using log4net;
 
 namespace Dorneno.Kcs.SupportClasses.Phone
@@ -50,7 +50,7 @@ namespace Dorneno.Kcs.SupportClasses.Phone
                         }
                         else
                         {
-                            _countryCode = PhoneNumberUtil.Instance.GetRegionCodeForCountryCode(int.Parse(_countryCode));
+                            _countryCode = PhoneNumberUtil.GetInstance().GetRegionCodeForCountryCode(int.Parse(_countryCode));
                         }
                     }
                     catch
@@ -102,11 +102,11 @@ namespace Dorneno.Kcs.SupportClasses.Phone
                     // parsed.
                     if (!string.IsNullOrEmpty(rawInput) && rawInput.Length > PhoneNumberParser.INTERNALNUMBERMAXLENGTH)
                     {
-                        PhoneNumberUtil phoneNumberUtil = PhoneNumberUtil.Instance;
+                        PhoneNumberUtil phoneNumberUtil = PhoneNumberUtil.GetInstance();
 
                         var pn = phoneNumberUtil.Parse(rawInput, PhoneNumberParser.CountryCode);
 
-                        if (!pn.IsValidNumber)
+                        if (!phoneNumberUtil.IsValidNumber(pn))
                         {
                             rawInput = rawInput.Replace(" ", "");
                             if (rawInput.StartsWith("00", StringComparison.OrdinalIgnoreCase))
@@ -117,15 +117,15 @@ namespace Dorneno.Kcs.SupportClasses.Phone
                             pn = phoneNumberUtil.Parse(rawInput, PhoneNumberParser.CountryCode);
                             // Only numbers shorter than 10 characters get the area code prepended,
                             // since longer ones are assumed to already carry one.
-                            if (!pn.IsValidNumber && rawInput.Length < 10)
+                            if (!phoneNumberUtil.IsValidNumber(pn) && rawInput.Length < 10)
                             {
                                 rawInput = PhoneNumberParser.AreaCode + rawInput;
                             }
                             pn = phoneNumberUtil.Parse(rawInput, PhoneNumberParser.CountryCode);
                         }
-                        if (pn.IsValidNumber)
+                        if (phoneNumberUtil.IsValidNumber(pn))
                         {
-                            phoneNumber = pn.Format(PhoneNumberUtil.PhoneNumberFormat.E164);
+                            phoneNumber = phoneNumberUtil.Format(pn, PhoneNumberFormat.E164);
                         }
                     }
                 }

@@ -7,6 +7,12 @@ namespace Dorneno.Kcs.Phone.Entities
 {
     public partial class PhoneStatus : BaseEntity
     {
+        private Core.Global.PhoneStatusEnum status;
+        private System.String phoneId;
+        private System.String employeeId;
+        private System.String email;
+        private System.String extension;
+
         public virtual Core.Global.PhoneStatusEnum Status { get { return status; } set { status = value; } }
         public virtual System.String PhoneId { get { return phoneId; } set { phoneId = value; } }
         public virtual System.String EmployeeId { get { return employeeId; } set { employeeId = value; } }

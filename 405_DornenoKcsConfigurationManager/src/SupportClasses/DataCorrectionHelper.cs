@@ -26,10 +26,9 @@ using Dorneno.Kcs.SupportClasses.AllHandlers;
 using Dorneno.Kcs.Tasks.Entities;
 using Dorneno.Kcs.Themes.Entities;
 using HtmlAgilityPack;
-using Dorneno.Kcs.Configuration.Global;
 using Dorneno.Kcs.Links.Entities;
 using Dorneno.Kcs.SupportClasses.Jaldetro.OpusWebService;
-using libphonenumber;
+using PhoneNumbers;
 using Dorneno.Kcs.SupportClasses.Jaldetro;
 using NHibernate.Criterion;
 using NHibernate.SqlCommand;
@@ -493,7 +492,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                     if ((object)contactHistoryList != null && contactHistoryList.Count > 0)
                     {
-                        correctionDataList.Add(EntityFqdn.Dorneno_Kcs_ContactHistory_Entities_ContactHistory, contactHistoryList.ToList<BaseEntity>());
+                        correctionDataList.Add(EntityFqdn.ContactHistory, contactHistoryList.ToList<BaseEntity>());
                     }
 
                     //Note
@@ -508,7 +507,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                     if ((object)noteRelatedEntityList != null && noteRelatedEntityList.Count > 0)
                     {
-                        correctionDataList.Add(EntityFqdn.Dorneno_Kcs_Notes_Entities_Note, noteRelatedEntityList.ToList<BaseEntity>());
+                        correctionDataList.Add(EntityFqdn.Note, noteRelatedEntityList.ToList<BaseEntity>());
                     }
 
                     //Task
@@ -549,7 +548,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                             switch (entityFqdn)
                             {
-                                case EntityFqdn.Dorneno_Kcs_ContactHistory_Entities_ContactHistory:
+                                case EntityFqdn.ContactHistory:
                                     foreach (var entity in correctionDataList.Value)
                                     {
                                         var contactObject = (ContactObject)entity;
@@ -560,7 +559,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                                         cdrPersistenceManager.Save(contactObject);
                                     }
                                     break;
-                                case EntityFqdn.Dorneno_Kcs_Notes_Entities_Note:
+                                case EntityFqdn.Note:
                                     foreach (var entity in correctionDataList.Value)
                                     {
                                         var noteRelatedEntity = (NoteRelatedEntity)entity;
@@ -673,22 +672,22 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                             {
                                 case Dorneno.Kcs.Tasks.Dtos.TaskType.CallbackNote:
                                     {
-                                        result = EntityFqdn.Dorneno_Kcs_Tasks_Entities_CallbackNote;
+                                        result = EntityFqdn.CallbackNote;
                                         break;
                                     }
                                 case Dorneno.Kcs.Tasks.Dtos.TaskType.Appointment:
                                     {
-                                        result = EntityFqdn.Dorneno_Kcs_Tasks_Entities_Appointment;
+                                        result = EntityFqdn.Appointment;
                                         break;
                                     }
                                 case Dorneno.Kcs.Tasks.Dtos.TaskType.Assignment:
                                     {
-                                        result = EntityFqdn.Dorneno_Kcs_Tasks_Entities_Assignment;
+                                        result = EntityFqdn.Assignment;
                                         break;
                                     }
                                 case Dorneno.Kcs.Tasks.Dtos.TaskType.ReportImprovement:
                                     {
-                                        result = EntityFqdn.Dorneno_Kcs_Tasks_Entities_ReportImprovement;
+                                        result = EntityFqdn.ReportImprovement;
                                         break;
                                     }
                             }
@@ -722,7 +721,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                     if ((object)contactHistoryList != null && contactHistoryList.Count > 0)
                     {
-                        correctionDataList.Add(EntityFqdn.Dorneno_Kcs_ContactHistory_Entities_ContactHistory, contactHistoryList.ToList<BaseEntity>());
+                        correctionDataList.Add(EntityFqdn.ContactHistory, contactHistoryList.ToList<BaseEntity>());
                     }
                 }
             }
@@ -904,13 +903,13 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                 if (!String.IsNullOrEmpty(rawInput)
                     && rawInput.Length > 4)
                 {
-                    PhoneNumberUtil util = PhoneNumberUtil.Instance;
+                    PhoneNumberUtil util = PhoneNumberUtil.GetInstance();
                     // The first attempt uses the input as given. The rewrites below only run when
                     // this attempt does not give a valid number.
                     PhoneNumber parsedNumber = util.Parse(rawInput, "NL");
 
                     // Check if this number is NL fixed or mobile phone number
-                    if (!parsedNumber.IsValidNumber)
+                    if (!util.IsValidNumber(parsedNumber))
                     {
                         // Remove any spaces contained in the original input
                         rawInput = rawInput.Replace(" ", "");
@@ -924,7 +923,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                         parsedNumber = util.Parse(rawInput, "NL");
 
                         // Check if this number is NL local number, if so append national '071' and parse for a third time
-                        if (!parsedNumber.IsValidNumber
+                        if (!util.IsValidNumber(parsedNumber)
                             && rawInput.Length < 10)
                         {
                             rawInput = "071" + rawInput;
@@ -935,11 +934,11 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                         parsedNumber = util.Parse(rawInput, "NL");
                     }
 
-                    if (parsedNumber.IsValidNumber)
+                    if (util.IsValidNumber(parsedNumber))
                     {
                         // E.164 has no spaces and starts with + and the country code, which is the
                         // form the check compares against.
-                        retVal = parsedNumber.Format(PhoneNumberUtil.PhoneNumberFormat.E164);
+                        retVal = util.Format(parsedNumber, PhoneNumberFormat.E164);
                     }
                 }
             }
@@ -979,7 +978,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                     if (moments != null && moments.Count > 0)
                     {
-                        correctionDataList.Add(EntityFqdn.Dorneno_Kcs_ContactHistory_Entities_ContactHistory, moments.ToList<BaseEntity>());
+                        correctionDataList.Add(EntityFqdn.ContactHistory, moments.ToList<BaseEntity>());
                     }
                 }
             }
@@ -1002,7 +1001,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                         // The indexer throws KeyNotFoundException if this key is missing. The
                         // check only ever adds this key, so it is present whenever the dictionary
                         // is non-empty.
-                        List<BaseEntity> contactMomentList = dataCorrectionCheckResult.CorrectionDataList[EntityFqdn.Dorneno_Kcs_ContactHistory_Entities_ContactHistory];
+                        List<BaseEntity> contactMomentList = dataCorrectionCheckResult.CorrectionDataList[EntityFqdn.ContactHistory];
                         // Only the first linked object of each moment gives the task id. A moment
                         // whose first object is not the callback note will not match its task
                         // below.
@@ -1223,7 +1222,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                         if (contactHistoryProductIdList.Count > 0)
                         {
-                            correctionDataList.Add(EntityFqdn.Dorneno_Kcs_ContactHistory_Entities_ContactHistory, new List<BaseEntity>());
+                            correctionDataList.Add(EntityFqdn.ContactHistory, new List<BaseEntity>());
                         }
                     }
                 }
@@ -1388,7 +1387,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
             // makes TryGetValue set productName to null, not empty.
             try
             {
-                IDictionary<string, string> handlerSettings = Dorneno.Kcs.Configuration.Global.ConfigurationSettings.GetSettingsForHandler(productSource);
+                IDictionary<string, string> handlerSettings = Dorneno.Kcs.Configuration.ConfigurationSettings.GetSettingsForHandler(productSource);
                 switch (productSource.ToUpper())
                 {
                     case "DORNENO.KCS.PRODUCTS.DRUPALCMS":
@@ -2109,7 +2108,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                     if (notificationMessageList != null && notificationMessageList.Count > 0)
                     {
-                        correctionDataList.Add(EntityFqdn.Dorneno_Kcs_Notes_Entities_Note, notificationMessageList.ToList<BaseEntity>());
+                        correctionDataList.Add(EntityFqdn.Note, notificationMessageList.ToList<BaseEntity>());
                     }
                 }
             }
@@ -2128,7 +2127,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                 {
                     using (IPersistenceManager cdrPersistenceManager = persistenceManager.CdrPersistenceManager())
                     {
-                        foreach (var entity in dataCorrectionCheckResult.CorrectionDataList[EntityFqdn.Dorneno_Kcs_Notes_Entities_Note])
+                        foreach (var entity in dataCorrectionCheckResult.CorrectionDataList[EntityFqdn.Note])
                         {
                             var notificationMessageEntity = (NotificationMessageEntity)entity;
 
@@ -2160,7 +2159,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                     if (quickLinkList != null && quickLinkList.Count > 0 && !string.IsNullOrEmpty(quickLinkList[0].Value))
                     {
-                        correctionDataList.Add(EntityFqdn.Dorneno_Kcs_Configuration_Entities_ApplicationSetting, quickLinkList.ToList<BaseEntity>());
+                        correctionDataList.Add(EntityFqdn.ApplicationSetting, quickLinkList.ToList<BaseEntity>());
                     }
                 }
             }
@@ -2178,7 +2177,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
         {
             if ((object)dataCorrectionCheckResult != null && (object)dataCorrectionCheckResult.CorrectionDataList != null && dataCorrectionCheckResult.CorrectionDataList.Any())
             {
-                ApplicationSetting quickLinkApplicationSetting = dataCorrectionCheckResult.CorrectionDataList[EntityFqdn.Dorneno_Kcs_Configuration_Entities_ApplicationSetting][0] as ApplicationSetting;
+                ApplicationSetting quickLinkApplicationSetting = dataCorrectionCheckResult.CorrectionDataList[EntityFqdn.ApplicationSetting][0] as ApplicationSetting;
 
                 if (quickLinkApplicationSetting != null)
                 {
@@ -2249,7 +2248,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                     if (questionsAndanswersList != null && questionsAndanswersList.Count > 0 && !string.IsNullOrEmpty(questionsAndanswersList[0].Value))
                     {
-                        correctionDataList.Add(EntityFqdn.Dorneno_Kcs_Configuration_Entities_ConfigurationVariable, questionsAndanswersList.ToList<BaseEntity>());
+                        correctionDataList.Add(EntityFqdn.ConfigurationVariable, questionsAndanswersList.ToList<BaseEntity>());
                     }
                 }
             }
@@ -2270,7 +2269,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                 {
                     using (IPersistenceManager nativePersistenceManager = persistenceManager.NativePersistenceManager())
                     {
-                        foreach (var entity in dataCorrectionCheckResult.CorrectionDataList[EntityFqdn.Dorneno_Kcs_Configuration_Entities_ConfigurationVariable])
+                        foreach (var entity in dataCorrectionCheckResult.CorrectionDataList[EntityFqdn.ConfigurationVariable])
                         {
                             var variable = entity;
                             string tempName = ((ConfigurationVariable)variable).Name.ToUpperInvariant();
@@ -2397,7 +2396,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                         if (!string.IsNullOrEmpty(extDataProperties) && (extDataProperties.ToUpperInvariant().Contains("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.PHONENUMBERS[0].PHONENUMBER.NUMBER") || extDataProperties.ToUpperInvariant().Contains("DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.PHONENUMBERSDTOS[0].NUMBER")))
                         {
-                            correctionDataList.Add(EntityFqdn.Dorneno_Kcs_Configuration_Entities_ApplicationSetting, extDataPropertiesList.ToList<BaseEntity>());
+                            correctionDataList.Add(EntityFqdn.ApplicationSetting, extDataPropertiesList.ToList<BaseEntity>());
                         }
                     }
                     else
@@ -2423,7 +2422,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
                         if (externalPropertyList != null && externalPropertyList.Any())
                         {
-                            correctionDataList.Add(EntityFqdn.Dorneno_Kcs_Configuration_Entities_ConfigurationVariable, externalPropertyList.ToList<BaseEntity>());
+                            correctionDataList.Add(EntityFqdn.ConfigurationVariable, externalPropertyList.ToList<BaseEntity>());
                         }
                         else
                         {
@@ -2553,7 +2552,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                         var themesToFix = themesList.Where(t => t.Description.ToLowerInvariant().Contains(find)).ToList();
                         if (themesToFix.Any())
                         {
-                            correctionDataList.Add(EntityFqdn.Dorneno_Kcs_Themes_Entities_Theme, themesToFix.ToList<BaseEntity>());
+                            correctionDataList.Add(EntityFqdn.Theme, themesToFix.ToList<BaseEntity>());
                         }
                     }
                     else
@@ -2591,7 +2590,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                 {
                     using (IPersistenceManager cdrPersistenceManager = persistenceManager.CdrPersistenceManager())
                     {
-                        foreach (var entity in dataCorrectionCheckResult.CorrectionDataList[EntityFqdn.Dorneno_Kcs_Themes_Entities_Theme])
+                        foreach (var entity in dataCorrectionCheckResult.CorrectionDataList[EntityFqdn.Theme])
                         {
                             var queryString = "SELECT t FROM Dorneno.Kcs.Themes.Entities.Theme t WHERE t.Id=:Id";
                             var query = cdrPersistenceManager.Session.CreateQuery(queryString);
