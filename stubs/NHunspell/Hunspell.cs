@@ -22,7 +22,15 @@ namespace NHunspell
 
         public List<string> Suggest(string word)
         {
-            return _wordList.Suggest(word).ToList();
+            // Mono's first calls are slow: the library's default time limits would cut the suggestions short.
+            var options = new QueryOptions
+            {
+                TimeLimitSuggestGlobal = TimeSpan.FromSeconds(10),
+                TimeLimitSuggestStep = TimeSpan.FromSeconds(10),
+                TimeLimitCompoundSuggest = TimeSpan.FromSeconds(10),
+                TimeLimitCompoundCheck = TimeSpan.FromSeconds(10)
+            };
+            return _wordList.Suggest(word, options).ToList();
         }
 
         public void Dispose()
