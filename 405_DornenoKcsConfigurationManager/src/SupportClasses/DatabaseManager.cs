@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.Data.Common;
 using Dorneno.Kcs.Core.Global;
 
@@ -184,6 +186,48 @@ namespace Dorneno.Kcs.Configuration.Manager
             catch (Exception)
             {
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// The rows of a query.
+        /// </summary>
+        internal DataTable GetDataTable(string query)
+        {
+            using (var connection = OpenConnection())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = query;
+                var table = new DataTable();
+                using (var reader = command.ExecuteReader())
+                {
+                    table.Load(reader);
+                }
+                return table;
+            }
+        }
+
+        /// <summary>
+        /// Inserts the row into the table, its columns by name, its values as parameters.
+        /// </summary>
+        internal int InsertRow(string table, DataRow row)
+        {
+            using (var connection = OpenConnection())
+            using (var command = connection.CreateCommand())
+            {
+                string prefix = DatabaseType == DatabaseType.Oracle ? ":" : "@";
+                var columns = row.Table.Columns.Cast<DataColumn>().ToList();
+                command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", table,
+                    string.Join(", ", columns.Select(c => c.ColumnName)),
+                    string.Join(", ", columns.Select(c => prefix + "p" + c.Ordinal)));
+                foreach (var column in columns)
+                {
+                    var parameter = command.CreateParameter();
+                    parameter.ParameterName = "p" + column.Ordinal;
+                    parameter.Value = row[column];
+                    command.Parameters.Add(parameter);
+                }
+                return command.ExecuteNonQuery();
             }
         }
 

@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Dorneno.Kcs.Configuration.Manager;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Kcs.Configuration.Tests
+{
+    /// <summary>
+    /// A Native database made by the migrator, into which the configuration manager's program
+    /// imports the defaults as the installer runs it (its components folder: this test's
+    /// folder, which holds the ContactHistory Cdr). The settings of this process point at it.
+    /// </summary>
+    public sealed class ImportedNativeDatabase : IDisposable
+    {
+        public static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        public static readonly string[] ImportTypes = { "SchemaData", "ApplicationSettings", "HandlerSettings", "MasterPrivileges", "CultureString", "ReportDetail", "FullPrivilegeSet", "UpdateApplicationSettingsXml" };
+
+        public string Database { get; } = "kcstest_cm_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        public string ConnectionString => Server + ";database=" + Database;
+        public Dictionary<string, int> ExitCodes { get; } = new Dictionary<string, int>();
+        public string Output { get; private set; } = string.Empty;
+
+        public ImportedNativeDatabase()
+        {
+            var builder = new MySqlConnectionStringBuilder(Server);
+            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseType", "MYS");
+            Environment.SetEnvironmentVariable("ALDEVIK_EnvironmentType", "container");
+            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseServer", builder.Server);
+            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNative", Database);
+            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNativeUser", builder.UserID);
+            Environment.SetEnvironmentVariable("ALDEVIK_DatabaseNativePassword", builder.Password);
+            Query(Server, "CREATE DATABASE " + Database);
+            Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", ConnectionString, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
+            foreach (string type in ImportTypes)
+            {
+                ExitCodes[type] = RunManager("Import", "MySql", ConnectionString, type, AppDomain.CurrentDomain.BaseDirectory);
+            }
+        }
+
+        /// <summary>
+        /// Runs the program as the startup tool and the installer do: every argument quoted.
+        /// </summary>
+        public int RunManager(params string[] args)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dorneno.Kcs.Configuration.Manager.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            string arguments = "\"" + string.Join("\" \"", args) + "\"";
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var process = Process.Start(start))
+            {
+                var error = process.StandardError.ReadToEndAsync();
+                Output += process.StandardOutput.ReadToEnd() + error.Result;
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
+
+        public object Scalar(string sql, params object[] values)
+        {
+            return Query(ConnectionString, sql, values);
+        }
+
+        static object Query(string connectionString, string sql, params object[] values)
+        {
+            using (var connection = new MySqlConnection(connectionString))
+            {
+                connection.Open();
+                var command = new MySqlCommand(sql, connection);
+                for (int i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                return command.ExecuteScalar();
+            }
+        }
+
+        public void Dispose()
+        {
+            Query(Server, "DROP DATABASE " + Database);
+        }
+    }
+
+    [CollectionDefinition("Imported")]
+    public class ImportedCollection : ICollectionFixture<ImportedNativeDatabase>
+    {
+    }
+
+    [Collection("Imported")]
+    public class ConfigurationManagerTests
+    {
+        readonly ImportedNativeDatabase _db;
+
+        public ConfigurationManagerTests(ImportedNativeDatabase db)
+        {
+            _db = db;
+        }
+
+        [Fact]
+        public void ImportStoresTheDefaultApplicationHandlerCultureStringPrivilegeAndReportSettings()
+        {
+            Assert.True(_db.ExitCodes.Values.All(code => code == 0), string.Join(", ", _db.ExitCodes.Select(p => p.Key + "=" + p.Value)) + "\n" + _db.Output);
+            Assert.Equal(1L, _db.Scalar("SELECT COUNT(*) FROM Entity WHERE Fqdn = 'Dorneno.Kcs.ContactHistory.Entities.ContactMoment' AND IsPrimaryEntity = 1"));
+            Assert.Equal("", _db.Scalar("SELECT SettingValue FROM ApplicationSettings WHERE SettingKey = 'KcsApplicationUrl'"));
+            Assert.Equal("TRUE", _db.Scalar("SELECT Value FROM ConfigurationVariable WHERE Fqdn = 'Dorneno.Kcs.ContactHistory.Cdr' AND Name = 'HANDLERENABLED'"));
+            Assert.Equal("Weekly report", _db.Scalar("SELECT Description FROM CultureString WHERE StringId = 'REPORTNAME_GENERAL_WEEKLY' AND LanguageId = 'en-US'"));
+            Assert.Contains("<Mode BaseOnType=\"Employee\" />", (string)_db.Scalar("SELECT Settings FROM Report WHERE NameKey = 'REPORTNAME_GENERAL_WEEKLY'"));
+            // The full rights set holds every privilege.
+            long privileges = (long)_db.Scalar("SELECT COUNT(*) FROM Privilege");
+            Assert.True(privileges > 0);
+            Assert.Equal(privileges, _db.Scalar("SELECT COUNT(*) FROM PrivilegeSetItem WHERE PrivilegeSetId = '7b58cbb2836d5g02bce85641cd75d11b'"));
+        }
+
+        [Fact]
+        public void SecondImportAddsNothing()
+        {
+            long settings = (long)_db.Scalar("SELECT COUNT(*) FROM ConfigurationVariable"), privileges = (long)_db.Scalar("SELECT COUNT(*) FROM Privilege");
+            Assert.Equal(0, _db.RunManager("Import", "MySql", _db.ConnectionString, "HandlerSettings", AppDomain.CurrentDomain.BaseDirectory));
+            Assert.Equal(0, _db.RunManager("Import", "MySql", _db.ConnectionString, "MasterPrivileges", AppDomain.CurrentDomain.BaseDirectory));
+            Assert.Equal(settings, _db.Scalar("SELECT COUNT(*) FROM ConfigurationVariable"));
+            Assert.Equal(privileges, _db.Scalar("SELECT COUNT(*) FROM Privilege"));
+        }
+
+        [Fact]
+        public void UpdateConfigurationSetsTheValuesOfTheSettingsFile()
+        {
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, "<Settings><Setting fqdn=\"dorneno.kcs.contacthistory.cdr\" name=\"RssServicePortNumber\" value=\"12400\" /><ApplicationSetting name=\"ChatApplicationUrl\" value=\"http://127.0.0.1:9180/\" /></Settings>");
+            try
+            {
+                Assert.Equal(0, _db.RunManager("UpdateConfiguration", "MySql", _db.ConnectionString, file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            Assert.Equal("12400", _db.Scalar("SELECT Value FROM ConfigurationVariable WHERE Fqdn = 'Dorneno.Kcs.ContactHistory.Cdr' AND Name = 'RSSSERVICEPORTNUMBER'"));
+            Assert.Equal("http://127.0.0.1:9180/", _db.Scalar("SELECT SettingValue FROM ApplicationSettings WHERE SettingKey = 'ChatApplicationUrl'"));
+        }
+
+        [Fact]
+        public void UnknownArgumentsAreRefused()
+        {
+            Assert.Equal(2, _db.RunManager("Export", "MySql", _db.ConnectionString, "HandlerSettings"));
+        }
+    }
+
+    /// <summary>
+    /// The screens, on an X display: this process's DISPLAY, or an Xvfb started for the tests.
+    /// </summary>
+    public sealed class Display : IDisposable
+    {
+        readonly Process _xvfb;
+
+        public Display()
+        {
+            if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+            {
+                return;
+            }
+            string display = ":" + (190 + Process.GetCurrentProcess().Id % 100);
+            _xvfb = Process.Start(new ProcessStartInfo("Xvfb", display + " -nolisten tcp") { UseShellExecute = false });
+            Environment.SetEnvironmentVariable("DISPLAY", display);
+            System.Threading.Thread.Sleep(1500);
+        }
+
+        public void Dispose()
+        {
+            if (_xvfb != null && !_xvfb.HasExited)
+            {
+                _xvfb.Kill();
+            }
+        }
+    }
+
+    [Collection("Imported")]
+    public class ScreenTests : IClassFixture<Display>
+    {
+        readonly ImportedNativeDatabase _db;
+
+        public ScreenTests(ImportedNativeDatabase db, Display display)
+        {
+            _db = db;
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void CultureStringScreenShowsTheImportedRowsAndSavesAnEdit()
+        {
+            using (var form = new frmCultureString())
+            {
+                form.Show();
+                Application.DoEvents();
+                var weekly = form.Rows.Single(c => c.StringId == "REPORTNAME_GENERAL_WEEKLY" && c.LanguageId == "nl-NL");
+                Assert.Equal("Weekrapportage", weekly.Description);
+                weekly.Description = "Weekoverzicht";
+                form.SaveRows();
+                form.Close();
+            }
+            Assert.Equal("Weekoverzicht", _db.Scalar("SELECT Description FROM CultureString WHERE StringId = 'REPORTNAME_GENERAL_WEEKLY' AND LanguageId = 'nl-NL'"));
+        }
+
+        [Fact]
+        public void XsltParserTransformsTheXml()
+        {
+            using (var form = new frmXsltParser())
+            {
+                form.Show();
+                Find<TextBox>(form, "txtXml").Text = "<Settings><Setting name=\"HANDLERENABLED\" value=\"TRUE\" /></Settings>";
+                Find<TextBox>(form, "txtXslt").Text = "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"><xsl:output method=\"text\" /><xsl:template match=\"/\"><xsl:for-each select=\"Settings/Setting\"><xsl:value-of select=\"@name\" />=<xsl:value-of select=\"@value\" /></xsl:for-each></xsl:template></xsl:stylesheet>";
+                Find<Button>(form, "btnParse").PerformClick();
+                Assert.Equal("HANDLERENABLED=TRUE", Find<TextBox>(form, "txtResult").Text);
+                form.Close();
+            }
+        }
+    }
+}
