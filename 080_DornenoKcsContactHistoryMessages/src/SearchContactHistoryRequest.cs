@@ -22,5 +22,7 @@ namespace Dorneno.Kcs.ContactHistory.Messages
         public SearchDto SearchDto { get; set; }
 
         public string Query { get; set; }
+
+        public bool AvoidSearchFilterOption { get; set; }
     }
 }

@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.Core.Global
         /// Reads a fully qualified entity name, written with dots or with underscores, or an
         /// EntityFqdn member name. A name that matches no entity gives NotFoundEntity.
         /// </summary>
-        public static EntityFqdn ToEntityFqdn(string value)
+        public static EntityFqdn ToEntityFqdn(this string value)
         {
             if (!string.IsNullOrEmpty(value))
             {

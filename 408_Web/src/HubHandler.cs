@@ -5,6 +5,7 @@ using Dorneno.Kcs.ContactHistory.Messages;
 using Newtonsoft.Json;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Web;
+using Dorneno.Kcs.ContactHistory.Web;
 using System.Threading.Tasks;
 
 /// <summary>

@@ -520,7 +520,7 @@ namespace Dorneno.Kcs.Core.Web
     /// <summary>
     /// JConvert
     /// </summary>
-    public class JConvert
+    public static class JConvert
     {
         /// <summary>
         /// Deserializes the specified data.
@@ -528,7 +528,7 @@ namespace Dorneno.Kcs.Core.Web
         /// <typeparam name="T"></typeparam>
         /// <param name="data">The data.</param>
         /// <returns></returns>
-        public static T Deserialize<T>(string data)
+        public static T Deserialize<T>(this string data)
         {
             if (!string.IsNullOrEmpty(data))
             {

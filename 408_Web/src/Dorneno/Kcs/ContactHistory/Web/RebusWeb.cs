@@ -4,8 +4,8 @@ using Rebus.Activation;
 using Rebus.Bus;
 using Rebus.Compression;
 using Rebus.Config;
-using Rebus.Config.Outgoing;
 using Rebus.Retry.Simple;
+using Rebus.Serialization.Json;
 using System.Collections.Generic;
 using System.Web.Http;
 using Dorneno.Kcs.Core.Dtos;
@@ -56,9 +56,10 @@ namespace Dorneno.Kcs.ContactHistory.Web
                     .Options(o =>
                     {
                         o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(logging => logging.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(x =>
                     {

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.ContactHistory.Web.RebusWeb" Language="C#" %>
