@@ -82,7 +82,15 @@ namespace Microsoft.Owin
 
         public string RemoteIpAddress => _request.UserHostAddress;
 
-        public NameValueCollection ReadForm() => _request.Form;
+        /// <summary>The body read as a form, whatever its content type.</summary>
+        public NameValueCollection ReadForm()
+        {
+            _request.InputStream.Position = 0;
+            using (var reader = new StreamReader(_request.InputStream, System.Text.Encoding.UTF8, false, 1024, true))
+            {
+                return HttpUtility.ParseQueryString(reader.ReadToEnd());
+            }
+        }
     }
 
     public class OwinResponse : IOwinResponse
