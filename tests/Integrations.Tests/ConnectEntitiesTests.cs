@@ -57,5 +57,16 @@ namespace Integrations.Tests
             Assert.Equal("Z1", entity.Filters["CaseNumber"]);
             Assert.Equal("APP", back.Filters["ApplicationCode"]);
         }
+
+        [Fact]
+        public void RefusedConnectCallIsAnsweredWithTheTextOfItsCode()
+        {
+            // As the Connect request handler answers a call that the adapter refused.
+            var refused = new Dorneno.Integrations.ConnectCommon.BusinessExceptions.ConnectBusinessException("BE130106", "Z-1");
+            var answer = Dorneno.Integrations.ConnectCommon.BusinessExceptions.ConnectBusinessException.ToDto(refused);
+
+            Assert.Equal("BE130106", answer.Code);
+            Assert.Equal("Exception BE130106: Case Z-1 was not found in Connect.", answer.Message);
+        }
     }
 }

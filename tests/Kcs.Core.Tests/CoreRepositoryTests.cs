@@ -25,5 +25,27 @@ namespace Kcs.Core.Tests
             Assert.Equal(Dorneno.Kcs.Core.Dtos.ExceptionType.CriticalError, BusinessException.ToDto(new BusinessException("CE0001")).ExceptionType);
             Assert.Equal(Dorneno.Kcs.Core.Dtos.ExceptionType.Warning, BusinessException.ToDto(new BusinessException("WA0001") { ExceptionType = Dorneno.Kcs.Core.Exceptions.ExceptionType.Warning }).ExceptionType);
         }
+
+        [Fact]
+        public void RefusedRequestIsAnsweredWithTheTextOfItsCode()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                // As a handler answers a request that the authorization refused, and one that failed.
+                var request = new Dorneno.Kcs.Core.Messages.Message { UICulture = "nl-NL" };
+                var refused = ExceptionTransmitter.GetMessageUsingException<Dorneno.Kcs.Core.Messages.BusinessExceptionMessage>(request, new BusinessException("BE15004")).ExceptionDetails;
+                var failed = ExceptionTransmitter.GetMessageUsingException<Dorneno.Kcs.Core.Messages.BusinessExceptionMessage>(request, new InvalidOperationException()).ExceptionDetails;
+
+                Assert.Equal("No privilege data was found for the user. (Error code BE15004)", refused.Message);
+                Assert.StartsWith("Check that the user exists", refused.HelpText);
+                Assert.Equal("BE15000", failed.Code);
+                Assert.Equal("An unexpected error occurred while handling the request. (Error code BE15000)", failed.Message);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+            }
+        }
     }
 }
