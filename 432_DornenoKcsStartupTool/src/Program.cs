@@ -247,7 +247,20 @@ namespace Dorneno.Kcs.StartupTool
             String[] args = new String[3];
             try
             {
-                args[0] = "SqlServer";
+                // The migrator's provider follows the configured database type, as the installer
+                // passes it.
+                switch ((EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_DatabaseType") ?? "").ToUpperInvariant())
+                {
+                    case "ORA":
+                        args[0] = "Oracle";
+                        break;
+                    case "MYS":
+                        args[0] = "MySql";
+                        break;
+                    default:
+                        args[0] = "SqlServer";
+                        break;
+                }
                 //Native
                 args[1] = EnvironmentVariablesManager.NativeConnectionString;
                 args[2] = "Dorneno.Kcs.Databases.Native.dll";
@@ -255,21 +268,18 @@ namespace Dorneno.Kcs.StartupTool
                 RunMigrator(args);
 
                 //CDR
-                args[0] = "SqlServer";
                 args[1] = EnvironmentVariablesManager.CDRConnectionString;
                 args[2] = "Dorneno.Kcs.Databases.Cdr.dll";
                 Logger.Debug("arg[0] " + args[0] + " arg[2] " + args[2]);
                 RunMigrator(args);
 
                 //Cache
-                args[0] = "SqlServer";
                 args[1] = EnvironmentVariablesManager.CacheConnectionString;
                 args[2] = "Dorneno.Kcs.Databases.Cache.dll";
                 Logger.Debug("arg[0] " + args[0] + " arg[2] " + args[2]);
                 RunMigrator(args);
 
                 //Report
-                args[0] = "SqlServer";
                 args[1] = EnvironmentVariablesManager.ReportConnectionString;
                 args[2] = "Dorneno.Kcs.Databases.Report.dll";
                 Logger.Debug("arg[0] " + args[0] + " arg[2] " + args[2]);
