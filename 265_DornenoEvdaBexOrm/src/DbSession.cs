@@ -23,16 +23,6 @@ using Dorneno.Oracle.Regfix;
 
 namespace Dorneno.EvdaBex.Orm
 {
-	public enum CacheRegions
-	{
-		/// <summary>
-		/// Member names are used verbatim as cache region names and are evicted by name, so
-		/// renaming one changes the region it refers to.
-		/// </summary>
-		Quarter,
-		FiveMinutes,
-		SlidingThirtySeconds
-	}
 
 	/// <summary>
 	/// The DbSessions created using this overload will rely upon no direct transactional support from NHibernate

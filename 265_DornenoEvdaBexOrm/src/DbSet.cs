@@ -141,6 +141,12 @@ namespace Dorneno.EvdaBex.Orm
                 s.Evict(obj);
         }
 
+        public IQueryable<TEntity> ToList<TEntity>()
+        {
+            ISession s = m_dbSession.GetOrCreateCurrentSession();
+            return s == null ? null : s.Query<TEntity>();
+        }
+
         /// <summary>
         /// Return an IQueryable 
         /// </summary>
