@@ -1,0 +1,124 @@
+// Engine types that the first commit uses and declares nowhere; the members are those its callers use.
+using System;
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoUser
+	{
+		public enum DornenoUserType
+		{
+			Administrator,
+			Client,
+			ClientSystemUser,
+			DSP,
+			Direct,
+			DornenoDirectUser,
+			DspUser,
+			IsLdapAdmin,
+			Null,
+			Operator,
+			ReportingSystemUser,
+			Standalone,
+			System,
+			Unknown,
+			User,
+			UserRole,
+			View,
+			ViewClient,
+			ViewSystemUser,
+			Workstation
+		}
+	}
+
+	public partial class DornenoProfile
+	{
+		public enum ProfileType
+		{
+			ADMIN,
+			Admin,
+			BOOKDATA,
+			BOOKPROFILE,
+			Book,
+			Browser,
+			CUSTOM,
+			Checklist,
+			Container,
+			DOCUMENTANDFOLDER,
+			Document,
+			EDITFORMTEMPLATE,
+			Edit_Item_Profile,
+			Fields,
+			File,
+			Folder,
+			Form,
+			FormFields,
+			FormProfile,
+			ITEMPROFILE,
+			ImportCSV,
+			Item,
+			ItemFields,
+			ItemOnly,
+			ItemProfile,
+			List,
+			ListForm,
+			MAIN,
+			NoProfile,
+			None,
+			NormalProfile,
+			Parameters,
+			PrimaryOnly,
+			ProfileOnlyWithoutItem,
+			Standard,
+			TABLE,
+			Unknown,
+			User,
+			ptUndefined
+		}
+		public enum ValidateItemFormat
+		{
+			NotifyBookValidationErrors
+		}
+	}
+
+	public partial class DornenoField
+	{
+	}
+
+	public partial class DornenoRights
+	{
+	}
+
+	public partial class DornenoFilter
+	{
+	}
+
+	public partial class DornenoStringList
+	{
+	}
+}
+
+namespace Dorneno.EvdaBex.Ztc
+{
+	public partial class CaseType
+	{
+	}
+
+	public partial class CaseTypeRelation
+	{
+		public enum CaseTypeRelationType
+		{
+			Depends,
+			Hierarchy_Child_Exclusive,
+			Is_Cause,
+			Is_Substantiated,
+			MainCaseWithSharedDocuments,
+			None,
+			OptionalMutuallyExclusive,
+			Relates_To,
+			SubcaseWithSharedDocuments,
+			Substantiates,
+			ctrtMainCaseType,
+			ctrtSubCaseType
+		}
+	}
+}

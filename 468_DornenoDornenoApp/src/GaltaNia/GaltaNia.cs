@@ -1,0 +1,227 @@
+// Engine types that the first commit uses and declares nowhere; the members are those its callers use.
+using System;
+
+namespace Dorneno.GaltaNia
+{
+	public partial class GaltaNia
+	{
+		public enum ItemIncludeDeletedRecords
+		{
+			All,
+			Both,
+			DoNotInclude,
+			ExcludeDeletedRecords,
+			IncludeDeletedRecords,
+			IncludeOnlyDeleted,
+			IncludeOnlyExisting,
+			NOT_DEL_ONLY,
+			NotDeleted
+		}
+		public enum IncludeItemFieldType
+		{
+			All,
+			ExcludeItem,
+			Full,
+			HTML,
+			IncludeAll,
+			IncludeFew,
+			IncludeLink,
+			None,
+			SUBJECTFIELD,
+			Summary,
+			TEXT,
+			TEXTS
+		}
+		public enum ItemVisibleState
+		{
+			All,
+			Invisible,
+			None,
+			Partial,
+			Unspecified,
+			Visible
+		}
+		public enum ItemRelIncludeRecords
+		{
+			ACTIVE,
+			Both,
+			Default,
+			DeletedParentsAndItemRels,
+			Dependent,
+			DocumentsIncludeActiveAndInactiveRecords,
+			IncludeDelRecords,
+			IncludeNonDelRecords,
+			IncludeOnlyExistingReleations,
+			KeysAndExtension,
+			LatestBlob,
+			LinkedRecords,
+			MainOnly,
+			OnlyDeletedItemRels,
+			ParentOrChild,
+			Primary,
+			UnDeletedAndDeleted,
+			Undeleted,
+			Visible
+		}
+		public enum AuditHistoryFormat
+		{
+			Html,
+			OnlyFolder,
+			Standard
+		}
+		public class RelTypeInfo
+		{
+			public string RelTypeKey;
+			public string ParentType;
+			public string ParentKey;
+			public string ChildType;
+			public string ChildKey;
+			public bool PrimaryRel;
+		}
+	}
+
+	public partial class GaltaNiaAdminLevel
+	{
+		public enum AdminRightResult
+		{
+			Allow,
+			Deny,
+			NotDefined,
+			NotSet,
+			noResult
+		}
+		public enum AdminNodeType
+		{
+			Catchword,
+			ExcelReports,
+			Folders,
+			Formulas,
+			ItemProfiles,
+			None,
+			Reports,
+			Tablemenu,
+			TemplateBlock,
+			Templates,
+			UserProfiles,
+			UserRoles,
+			Users,
+			UsersRoot,
+			Workflows
+		}
+	}
+
+	public partial class GaltaNiaTable
+	{
+		public enum TableValueStyle
+		{
+			ApiStyle,
+			Normal,
+			TableValueKey,
+			TabletroonValueKey,
+			WorkFlowStyle
+		}
+	}
+
+	public partial class GaltaNiaRelExtension
+	{
+	}
+
+	public partial class Note
+	{
+		public enum enNoteType
+		{
+			EntryOnBlob,
+			InPerson,
+			NormalNote,
+			Note,
+			UserNote,
+			WfInternalNoteManualDecisionRemark,
+			WfInternalNoteResultRemark,
+			endCaseResultRemarks,
+			endManualDecisionRemark,
+			nType_General,
+			ntActivityMemoPreparation,
+			ntKcsNote,
+			ntManualDecisionRemark,
+			ntMarker,
+			ntNormal,
+			ntResult,
+			ntResultRemark
+		}
+	}
+
+	public partial class GetRelItemKeysParameters
+	{
+	}
+
+	public enum BlobError
+	{
+		DisallowedExtension,
+		EmptyFile,
+		EnQueued,
+		ErrBadUrl,
+		ErrNoCreateHtml,
+		ErrNoDst,
+		FileDoesNotExist,
+		ImageSizeUnexpected,
+		InvalidFileType,
+		MimeTypeNotAllowed,
+		NoFileExtension,
+		NoPublicUrlCreated,
+		None,
+		ScanError,
+		UploadFailed
+	}
+
+	public enum CanArchiveStatusCode
+	{
+		AlreadyArchived,
+		Archivable,
+		CAN_ARCHIVE,
+		CAN_NOT_ARCHIVE,
+		NO_RIGHTS,
+		OK,
+		Unarchivable
+	}
+
+	public enum ListStatus
+	{
+		Active,
+		Approved,
+		Confirmed,
+		Destroyed,
+		Generated,
+		New
+	}
+
+	public enum ApprovalMethod
+	{
+		All,
+		DualPortalSignature,
+		DualSignature,
+		ScannedForm,
+		onlineApproval
+	}
+
+	public enum ActionExecutionType
+	{
+		Parallel
+	}
+
+	public enum SeparateSignedBlob
+	{
+		None,
+		CouldNotDetermine,
+		SeparateSignature,
+		ThisBlobIsOriginal,
+		ThisBlobIsSigned
+	}
+
+	public enum DefaultWorklowASyncSettings
+	{
+		None,
+		Background
+	}
+
+	public delegate void DestructionListProgressChange(object sender, int iProgress, int iTotal);
+}
