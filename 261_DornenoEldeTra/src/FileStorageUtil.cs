@@ -170,7 +170,7 @@ namespace Dorneno.EldeTra
 		/// </summary>
 		/// <param name="enumValues">Array of enums</param>
 		/// <returns>A comma seperated string</returns>
-		static internal string GetCSVFromEnums(Enum[] enumValues)
+		static internal string GetCSVFromEnums(params Enum[] enumValues)
 		{
 			// Any failure, such as a null array, returns an empty string, not an exception.
 			string strCSV = string.Empty;

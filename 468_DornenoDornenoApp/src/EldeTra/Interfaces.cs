@@ -196,11 +196,10 @@ namespace Dorneno.EldeTra.Interfaces
 	}
 
 	/// <summary>Implemented by FileStorage.</summary>
-	public interface IDbFileStorageFileStorage
+	public interface IDbFileStorageFileStorage : IDisposable
 	{
 		IDbFileStoragePrimaryKeyContainer PrimaryKey { get; }
 		bool Exists { get; }
-		void Dispose();
 		void Init(IDbFileStorageConfig cfgFileStorage, IDornenoDataConn oDataConn, System.Enum enumPrimaryKey, string sPrimaryKeyValue);
 		void Init(IDbFileStorageConfig cfgFileStorage, IDornenoDataConn oDataConn, IDbFileStoragePrimaryKeyContainer lstPrimaryKey);
 		bool Delete();
@@ -235,7 +234,7 @@ namespace Dorneno.EldeTra.Interfaces
 	}
 
 	/// <summary>Implemented by PrimaryKeyContainer.</summary>
-	public interface IDbFileStoragePrimaryKeyContainer
+	public interface IDbFileStoragePrimaryKeyContainer : IList<KeyValuePair<Enum, string>>
 	{
 		bool Equals(IDbFileStoragePrimaryKeyContainer x, IDbFileStoragePrimaryKeyContainer y);
 		int GetHashCode(IDbFileStoragePrimaryKeyContainer lstPrimaryKey);

@@ -3,6 +3,12 @@ using System;
 
 namespace Dorneno.EvdaBex
 {
+	/// <summary>Creates a plug-in's objects by the interface name given first, with the arguments that follow.</summary>
+	public interface IDornenoObjectFactory
+	{
+		object CreateObject(params object[] oInitArgs);
+	}
+
 	public partial class DornenoUser
 	{
 		public enum DornenoUserType
