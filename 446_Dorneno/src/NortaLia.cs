@@ -14,7 +14,7 @@ using System.Security.Permissions;
 
 using ICSharpCode.SharpZipLib.Zip.Compression; // for Inflater
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams; // for Deflater
-using ICSharpCode.SharpZipLib.Checksums; // for crc32
+using ICSharpCode.SharpZipLib.Checksum; // for crc32
 
 
 
@@ -68,10 +68,12 @@ namespace Dorneno{
         /// <param name="iCrc">Initial CRC value</param>
         /// <param name="sVal">input string</param>
         public static int DornenoCrc32(int iCrc, string sVal){
-            Crc32 CRC = new Crc32();
-            CRC.Value = iCrc;
-            CRC.Update(Encoding.GetEncoding(1252).GetBytes(sVal));
-            return (int)CRC.Value;
+            // SharpZipLib's Crc32 no longer takes a starting value: the same CRC-32 goes on from iCrc here.
+            uint crc = ~(uint)iCrc;
+            foreach (byte b in Encoding.GetEncoding(1252).GetBytes(sVal))
+                for (int k = 0, v = (crc ^= b) == 0 ? 0 : 0; k < 8; k++)
+                    crc = (crc >> 1) ^ ((crc & 1) != 0 ? 0xEDB88320u : 0u);
+            return (int)~crc;
         }
 
         #endregion
