@@ -40,5 +40,18 @@ namespace Aspose.Email
             }
             throw new InvalidOperationException("The license is not valid for this product.");
         }
+
+        /// <summary>
+        /// A licence given as a stream: none (null) throws ArgumentNullException; any other is
+        /// refused, since this stand-in can verify no licence.
+        /// </summary>
+        public void SetLicense(Stream stream)
+        {
+            if (stream == null)
+            {
+                throw new ArgumentNullException(nameof(stream));
+            }
+            throw new InvalidOperationException("The license is not valid for this product.");
+        }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Aspose.Email, which is not served here: a message is loaded as the bytes of its
 // file and saved as they are; no conversion between mail formats is made.
+using System;
 using System.IO;
 
 namespace Aspose.Email
@@ -17,9 +18,21 @@ namespace Aspose.Email
         public static SaveOptions DefaultMsg { get; } = new SaveOptions();
     }
 
-    public class MailMessage
+    public class MailMessage : IDisposable
     {
         private byte[] _content;
+
+        public static MailMessage Load(string filePath)
+        {
+            return Load(filePath, null);
+        }
+
+        /// <summary>No mail format is parsed here: the HTML body is empty.</summary>
+        public string HtmlBody => string.Empty;
+
+        public void Dispose()
+        {
+        }
 
         public static MailMessage Load(string filePath, LoadOptions options)
         {
