@@ -9,7 +9,7 @@ namespace Dorneno.Diagnostics.Trace.Logstash.Extension
     /// </summary>
     public static class Program
     {
-        private static readonly ILog logger = LogManager.GetLogger(typeof(Program));
+        private static readonly log4net.ILog logger = LogManager.GetLogger(typeof(Program));
 
         /// <summary>
         /// The main entry point for the application.

@@ -16,6 +16,8 @@ namespace Dorneno.Diagnostics
         void Write(LogLevel level, string message, Exception exception);
 
         void Write(LogLevel level, string message, object data);
+
+        void Write(LogLevel level, string message, object data, LoggerContext context);
     }
 
     /// <summary>

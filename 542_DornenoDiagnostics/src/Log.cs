@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 namespace Dorneno.Diagnostics
 {
@@ -26,6 +27,8 @@ namespace Dorneno.Diagnostics
         public void Write(LogLevel level, string message, Exception exception) => inner.Write(level, message, exception);
 
         public void Write(LogLevel level, string message, object data) => inner.Write(level, message, data);
+
+        public void Write(LogLevel level, string message, object data, LoggerContext context) => inner.Write(level, message, data, context);
     }
 
     public interface ILogFactory
@@ -33,6 +36,9 @@ namespace Dorneno.Diagnostics
         ILog Create(string name);
 
         void Flush();
+
+        /// <summary>Flushes and closes the listeners once what was written has gone out.</summary>
+        Task ShutdownAsync();
     }
 
     public static class LogFactoryExtensions

@@ -11,6 +11,12 @@ namespace Dorneno.Diagnostics
         Warn,
         Error,
         Fatal,
-        Off
+        Off,
+
+        // The names the Microsoft.Extensions.Logging and log4net extensions (013, 249) use.
+        Verbose = Trace,
+        Information = Info,
+        Warning = Warn,
+        Critical = Fatal
     }
 }

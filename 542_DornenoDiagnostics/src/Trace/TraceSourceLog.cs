@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Threading.Tasks;
 
 namespace Dorneno.Diagnostics.Trace
 {
@@ -32,19 +33,41 @@ namespace Dorneno.Diagnostics.Trace
             return this;
         }
 
-        public ILogFactory Build() => new TraceSourceLogFactory(listeners.ToArray(), minimumLevel);
+        public TraceSourceLogFactoryBuilder SetStaticCustomerId(Guid customerId, bool overrideContext)
+        {
+            StaticCustomerId = customerId;
+            OverrideContextCustomerId = overrideContext;
+            return this;
+        }
+
+        /// <summary>The customer id every entry of the factory's logs carries, if set.</summary>
+        public Guid? StaticCustomerId { get; private set; }
+
+        /// <summary>True: the static customer id replaces the one of an entry's context.</summary>
+        public bool OverrideContextCustomerId { get; private set; }
+
+        public ILogFactory Build() => new TraceSourceLogFactory(listeners.ToArray(), minimumLevel, StaticCustomerId, OverrideContextCustomerId);
     }
 
     public class TraceSourceLogFactory : ILogFactory
     {
         private readonly TraceListener[] listeners;
         private readonly LogLevel minimumLevel;
+        private readonly Guid? staticCustomerId;
+        private readonly bool overrideContextCustomerId;
         private readonly ConcurrentDictionary<string, TraceSourceLog> logs = new ConcurrentDictionary<string, TraceSourceLog>();
 
         public TraceSourceLogFactory(TraceListener[] listeners, LogLevel minimumLevel)
+            : this(listeners, minimumLevel, null, false)
+        {
+        }
+
+        public TraceSourceLogFactory(TraceListener[] listeners, LogLevel minimumLevel, Guid? staticCustomerId, bool overrideContextCustomerId)
         {
             this.listeners = listeners;
             this.minimumLevel = minimumLevel;
+            this.staticCustomerId = staticCustomerId;
+            this.overrideContextCustomerId = overrideContextCustomerId;
         }
 
         public ILog Create(string name)
@@ -53,7 +76,17 @@ namespace Dorneno.Diagnostics.Trace
             {
                 var source = new TraceSource(n, ToSourceLevels(minimumLevel));
                 source.Listeners.AddRange(listeners);
-                return new TraceSourceLog(source, minimumLevel);
+                return new TraceSourceLog(source, minimumLevel, staticCustomerId, overrideContextCustomerId);
+            });
+        }
+
+        public Task ShutdownAsync()
+        {
+            return Task.Run(() =>
+            {
+                Flush();
+                foreach (var listener in listeners)
+                    listener.Close();
             });
         }
 
@@ -95,11 +128,20 @@ namespace Dorneno.Diagnostics.Trace
     public class TraceSourceLog : ILog
     {
         private readonly LogLevel minimumLevel;
+        private readonly Guid? staticCustomerId;
+        private readonly bool overrideContextCustomerId;
 
         public TraceSourceLog(TraceSource source, LogLevel minimumLevel)
+            : this(source, minimumLevel, null, false)
+        {
+        }
+
+        public TraceSourceLog(TraceSource source, LogLevel minimumLevel, Guid? staticCustomerId, bool overrideContextCustomerId)
         {
             Source = source;
             this.minimumLevel = minimumLevel;
+            this.staticCustomerId = staticCustomerId;
+            this.overrideContextCustomerId = overrideContextCustomerId;
         }
 
         public TraceSource Source { get; }
@@ -124,6 +166,20 @@ namespace Dorneno.Diagnostics.Trace
         {
             if (IsEnabled(level))
                 Source.TraceEvent(TraceSourceLogFactory.ToEventType(level), 0, data == null ? message : message + " " + data);
+        }
+
+        /// <summary>
+        /// Hands the entry to the listeners as a LogEntry (its text is message and data, as for
+        /// the other Write calls), so a listener that knows it reads data and context apart.
+        /// </summary>
+        public void Write(LogLevel level, string message, object data, LoggerContext context)
+        {
+            if (!IsEnabled(level))
+                return;
+            context = context ?? new LoggerContext();
+            if (staticCustomerId.HasValue && (overrideContextCustomerId || !context.CustomerId.HasValue))
+                context.CustomerId = staticCustomerId;
+            Source.TraceData(TraceSourceLogFactory.ToEventType(level), 0, new LogEntry(Name, level, message, data, context));
         }
     }
 }
