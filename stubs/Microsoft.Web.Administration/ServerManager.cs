@@ -37,9 +37,31 @@ namespace Microsoft.Web.Administration
         public string ManagedRuntimeVersion { get; set; }
         public ManagedPipelineMode ManagedPipelineMode { get; set; }
         public ApplicationPoolProcessModel ProcessModel { get; } = new ApplicationPoolProcessModel();
+
+        /// <summary>There is no worker process to restart here.</summary>
+        public ObjectState Recycle()
+        {
+            return ObjectState.Started;
+        }
     }
 
-    public sealed class ApplicationPoolCollection
+    public enum ObjectState
+    {
+        Starting = 0,
+        Started = 1,
+        Stopping = 2,
+        Stopped = 3,
+        Unknown = 4
+    }
+
+    public class ServerManagerException : Exception
+    {
+        public ServerManagerException(string message) : base(message)
+        {
+        }
+    }
+
+    public sealed class ApplicationPoolCollection : IEnumerable<ApplicationPool>
     {
         private readonly List<ApplicationPool> _pools = new List<ApplicationPool>();
 
@@ -48,6 +70,10 @@ namespace Microsoft.Web.Administration
         {
             get { return _pools.Find(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)); }
         }
+
+        public IEnumerator<ApplicationPool> GetEnumerator() => _pools.GetEnumerator();
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public sealed class ServerManager : IDisposable
