@@ -46,6 +46,9 @@ namespace Dorneno.Kcs.Core.Global
         SubtaskHelper,
         Case,
         ChildTable,
-        Product
+        Product,
+        STRUCT,
+        EntityWithoutTransaction,
+        ServiceResult
     }
 }

@@ -182,7 +182,11 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Dorneno_Kcs_Reports_Entities_Product")]
         Dorneno_Kcs_Reports_Entities_Product,
         [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_RelatedEntity")]
-        Dorneno_Kcs_Tasks_Entities_RelatedEntity
+        Dorneno_Kcs_Tasks_Entities_RelatedEntity,
+        [EnumMember(Value = "KcsNewsContext")]
+        KcsNewsContext,
+        [EnumMember(Value = "Invalid")]
+        Invalid
     }
 
 

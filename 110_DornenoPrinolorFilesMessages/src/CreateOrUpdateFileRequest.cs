@@ -1,12 +1,14 @@
 using System;
-using Dorneno.Prinolor.Core.Messages;
-using Dorneno.Prinolor.Files.Dtos;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Files.Dtos;
 
-namespace Dorneno.Prinolor.Files.Messages
+namespace Dorneno.Kcs.Files.Messages
 {
   [Serializable]
   public partial class CreateOrUpdateFileRequest : Message
   {
+      public FileDto FileDto { get; set; }
+
     /// <summary>
     /// The parameterless constructor lets a serializer or caller build the request first and set
     /// FileDto afterwards.

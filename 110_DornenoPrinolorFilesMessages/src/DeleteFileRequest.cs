@@ -1,12 +1,14 @@
 using System;
-using Dorneno.Prinolor.Core.Messages;
-using Dorneno.Prinolor.Files.Dtos;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Files.Dtos;
 
-namespace Dorneno.Prinolor.Files.Messages
+namespace Dorneno.Kcs.Files.Messages
 {
   [Serializable]
   public partial class DeleteFileRequest : Message
   {
+      public FileDto FileDto { get; set; }
+
     /// <summary>
     /// The parameterless constructor lets the request be built empty and filled in later.
     /// </summary>

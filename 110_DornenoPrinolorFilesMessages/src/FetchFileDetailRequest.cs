@@ -1,8 +1,8 @@
 using System;
-using Dorneno.Prinolor.Core.Messages;
-using Dorneno.Prinolor.Files.Dtos;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Files.Dtos;
 
-namespace Dorneno.Prinolor.Files.Messages
+namespace Dorneno.Kcs.Files.Messages
 {
   [Serializable]
   public class FetchFileDetailRequest : FetchDetailRequest

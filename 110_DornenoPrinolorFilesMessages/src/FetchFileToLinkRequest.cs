@@ -1,7 +1,7 @@
 using System;
-using Dorneno.Prinolor.Core.Messages;
+using Dorneno.Kcs.Core.Messages;
 
-namespace Dorneno.Prinolor.Files.Messages
+namespace Dorneno.Kcs.Files.Messages
 {
   [Serializable]
   public class FetchFileToLinkRequest : Message

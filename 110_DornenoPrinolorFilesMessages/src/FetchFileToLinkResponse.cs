@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Generic;
-using Dorneno.Prinolor.Core.Messages;
-using Dorneno.Prinolor.Files.Dtos;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Files.Dtos;
 
-namespace Dorneno.Prinolor.Files.Messages
+namespace Dorneno.Kcs.Files.Messages
 {
   [Serializable]
   public partial class FetchFileToLinkResponse : Message
   {
+      public List<FileDto> FileDtoList { get; set; }
+
     public FetchFileToLinkResponse() : base() { }
     /// <summary>
     /// Keeps the caller's list reference rather than a copy, so later changes to that list show

@@ -1,12 +1,15 @@
 using System;
-using Dorneno.Prinolor.Core.Dtos;
-using Dorneno.Prinolor.Core.Messages;
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Core.Messages;
 
-namespace Dorneno.Prinolor.Files.Messages
+namespace Dorneno.Kcs.Files.Messages
 {
   [Serializable]
   public partial class SearchFileRequest : Message
   {
+      public SearchDto SearchDto { get; set; }
+      public string FileId { get; set; }
+
     public SearchFileRequest() : base() { }
     /// <summary>
     /// Both values are stored unchanged, so a null SearchDto or fileId passes through.

@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Generic;
-using Dorneno.Prinolor.Core.Messages;
-using Dorneno.Prinolor.Files.Dtos;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Files.Dtos;
 
-namespace Dorneno.Prinolor.Files.Messages
+namespace Dorneno.Kcs.Files.Messages
 {
   [Serializable]
   public partial class SearchFileResponse : Message
   {
+      public List<FileDto> FileDtoList { get; set; }
+
     public SearchFileResponse() : base() { }
     /// <summary>
     /// Keeps the caller's list reference, so an empty or null list is returned as given.

@@ -1,7 +1,7 @@
-using Dorneno.Prinolor.Core.Messages;
-using Dorneno.Prinolor.Files.Dtos;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Files.Dtos;
 
-namespace Dorneno.Prinolor.Files.Messages
+namespace Dorneno.Kcs.Files.Messages
 {
   public class SearchRelatedFileToNative : Message
   {

@@ -8,8 +8,10 @@ namespace Dorneno.Kcs.Themes.Messages
     /// </summary>
     public partial class DeleteThemeRequest: Message
     {
+        public ThemeDto ThemeDto { get; set; }
+
         /// <summary>
-        /// ThemeDto is declared in another part of this partial class, not here.
+        /// The theme is stored as given.
         /// </summary>
         public DeleteThemeRequest()
         {

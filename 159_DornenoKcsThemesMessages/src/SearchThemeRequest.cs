@@ -10,6 +10,9 @@ namespace Dorneno.Kcs.Themes.Messages
     [Serializable]
     public partial class SearchThemeRequest : Message
     {
+        public SearchDto SearchDto { get; set; }
+        public string ThemeId { get; set; }
+
         /// <summary>
         /// search Request
         /// </summary>
@@ -22,7 +25,6 @@ namespace Dorneno.Kcs.Themes.Messages
         /// </summary>
         public SearchThemeRequest(SearchDto searchDto, string themeId)
         {
-            // SearchDto and ThemeId are declared in another part of this partial class.
             SearchDto = searchDto;
             // Both values are stored unchecked; either may be null.
             ThemeId = themeId;

@@ -11,8 +11,10 @@ namespace Dorneno.Kcs.Themes.Messages
     [Serializable]
     public partial class SearchThemeResponse : Message
     {
+        public List<ThemeDto> ThemeDtoList { get; set; }
+
         /// <summary>
-        /// ThemeDtoList is declared in another part of this partial class and stays null here.
+        /// The parameterless form leaves ThemeDtoList null.
         /// </summary>
         public SearchThemeResponse()
         {            

@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Sessions.Messages
     [Serializable]
 	public class CreateOrUpdateSessionResponse : ActionResponse
     {
+	    public string ReferenceNumber { get; set; }
+
         public CreateOrUpdateSessionResponse() { }
         /// <summary>
         /// referenceNumber is stored as given, and may be null or empty.

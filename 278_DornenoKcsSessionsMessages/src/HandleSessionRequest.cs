@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Sessions.Messages
     [Serializable]
 	public class HandleSessionRequest : Message
     {
+	    public string SessionIdentifier { get; set; }
+
         public HandleSessionRequest(){}
 		/// <summary>
 		/// The identifier is stored unchanged, with no check for null or empty.

@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Sessions.Messages
     [Serializable]
 	public class HandleSessionResponse : Message
     {
+	    public ActionResult ActionResult { get; set; }
+
         public HandleSessionResponse() { }
         /// <summary>
         /// actionResult is stored as given, so a null passes straight through.

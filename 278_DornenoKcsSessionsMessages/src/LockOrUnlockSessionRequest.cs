@@ -9,9 +9,12 @@ namespace Dorneno.Kcs.Sessions.Messages
     [Serializable]
 	public class LockOrUnlockSessionRequest : Message
     {
+	    public string SessionIdentifier { get; set; }
+	    public bool SessionStatus { get; set; }
+
         public LockOrUnlockSessionRequest(){}
 		/// <summary>
-		/// sessionStatus is copied to the inherited SessionStatus member; this constructor leaves
+		/// sessionStatus is copied to SessionStatus; this constructor leaves
 		/// the lock rules to the receiver.
 		/// </summary>
 		public LockOrUnlockSessionRequest(string sessionIdentifier, bool sessionStatus)

@@ -5,12 +5,13 @@ using Dorneno.Kcs.Core.Dtos;
 namespace Dorneno.Kcs.Sessions.Messages
 {
     /// <summary>
-    /// Search criteria live in SearchDto; the session identifier sits in a member inherited from
-    /// Message.
+    /// Search criteria live in SearchDto; the session identifier in SessionIdentifier.
     /// </summary>
     [Serializable]
     public class SearchSessionRequest : Message
     {
+        public string SessionIdentifier { get; set; }
+
         public SearchDto SearchDto { get; set; }
 
         public SearchSessionRequest() { }

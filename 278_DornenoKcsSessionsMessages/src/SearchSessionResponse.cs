@@ -11,6 +11,8 @@ namespace Dorneno.Kcs.Sessions.Messages
     [Serializable]
 	public class SearchSessionResponse : Message
     {
+	    public List<SessionEntityDto> SessionDtoList { get; set; }
+
         public SearchSessionResponse() { }
 
         /// <summary>

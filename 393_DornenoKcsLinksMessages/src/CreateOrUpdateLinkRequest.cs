@@ -11,6 +11,8 @@ namespace Dorneno.Kcs.Links.Messages
     [Serializable]
     public class CreateOrUpdateLinkRequest : Message
     {
+        public LinkDto LinkDto { get; set; }
+
         public CreateOrUpdateLinkRequest()
         {
         }

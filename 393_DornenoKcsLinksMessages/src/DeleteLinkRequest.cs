@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Links.Messages
     [Serializable]
     public class DeleteLinkRequest : Message
     {
+        public LinkDto LinkDto { get; set; }
+
         public DeleteLinkRequest()
         {
         }

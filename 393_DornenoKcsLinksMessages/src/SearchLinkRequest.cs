@@ -9,6 +9,9 @@ namespace Dorneno.Kcs.Links.Messages
     [Serializable]
     public class SearchLinkRequest : Message
     {
+        public SearchDto SearchDto { get; set; }
+        public string LinkId { get; set; }
+
         #region Init
 
         public SearchLinkRequest()

@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Links.Messages
     [Serializable]
     public class SearchLinkResponse : Core.Messages.Message
     {
+        public List<LinkDto> LinkDtoList { get; set; }
+
         #region Init
 
         public SearchLinkResponse()

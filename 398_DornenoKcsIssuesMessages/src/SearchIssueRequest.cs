@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Issues.Messages
     [Serializable]
     public class SearchIssueRequest : Message
     {
+        public SearchDto SearchDto { get; set; }
+
         public SearchIssueRequest() { }
 
         /// <summary>

@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Issues.Messages
     [Serializable]
     public class SearchIssueResponse : Message
     {
+        public List<IssueDto> IssueDtoList { get; set; }
+
         public SearchIssueResponse() { }
 
         /// <summary>
