@@ -184,7 +184,11 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_RelatedEntity")]
         Dorneno_Kcs_Tasks_Entities_RelatedEntity,
         [EnumMember(Value = "Dorneno_KCS_RelatedData_Dtos_RelatedActivityDto")]
-        Dorneno_KCS_RelatedData_Dtos_RelatedActivityDto
+        Dorneno_KCS_RelatedData_Dtos_RelatedActivityDto,
+        [EnumMember(Value = "KcsNewsContext")]
+        KcsNewsContext,
+        [EnumMember(Value = "Invalid")]
+        Invalid
     }
 
 
