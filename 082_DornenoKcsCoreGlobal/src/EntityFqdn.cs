@@ -182,7 +182,8 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Dorneno_Kcs_Reports_Entities_Product")]
         Dorneno_Kcs_Reports_Entities_Product,
         [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_RelatedEntity")]
-        Dorneno_Kcs_Tasks_Entities_RelatedEntity
+        Dorneno_Kcs_Tasks_Entities_RelatedEntity,
+        LinkToEntity
     }
 
 

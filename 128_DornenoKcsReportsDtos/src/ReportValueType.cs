@@ -9,6 +9,15 @@ namespace Dorneno.Kcs.Reports.Dtos
       AllSectionExcel,
       CallbackNoteExcel,
       EmailContactExcel,
-      PhoneContactExcel
+      PhoneContactExcel,
+      CallBackNote,
+      Contact,
+      Sale,
+      Phone,
+      ProcessAllReportSection,
+      PdfReport,
+      EXCEL,
+      DOWNLOAD,
+      BASEONCALLNOTE
    }
 }

@@ -9,6 +9,7 @@ using log4net;
 using Aspose.Cells;
 using Dorneno.Kcs.SupportClasses.Aspose;
 using Dorneno.Kcs.Reports.Entities;
+using LetterCount = Dorneno.Kcs.Reports.DataSource.LetterCount;
 
 namespace Dorneno.Kcs.Reports.Native
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Aspose.Cells;
-using Aspose.Cells.Charts;
 using Dorneno.Kcs.Reports.DataSource;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Configuration.Dtos;

@@ -1,9 +1,8 @@
 using Aspose.Cells;
-using Aspose.Cells.Drawing;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Core.Interfaces.Repositories;
 using Dorneno.Kcs.Reports.DataSource;
 using Dorneno.Kcs.Reports.Entities;
+using LetterCount = Dorneno.Kcs.Reports.DataSource.LetterCount;
 using log4net;
 using System;
 using System.Collections.Generic;

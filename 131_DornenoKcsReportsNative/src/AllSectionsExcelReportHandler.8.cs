@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Aspose.Cells;
-using Aspose.Cells.Rendering;
 using Dorneno.Kcs.Core.Interfaces;
 using Dorneno.Kcs.Reports.DataSource;
 using Dorneno.Kcs.Reports.Dtos;

@@ -1,4 +1,4 @@
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.ContactHistory.Entities;
 using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.Global;

@@ -9,7 +9,6 @@ namespace Dorneno.Kcs.Reports.Native
     ///</summary>
     public partial class GeneralDailyReport : Telerik.Reporting.Report
     {
-        private static log4net.ILog logger;
         
         /// <summary>
         /// The constructor's order matters. InitializeComponent must run before the label,

@@ -9,7 +9,6 @@ namespace Dorneno.Kcs.Reports.Native
 {
     public partial class GeneralMonthlyReport : Telerik.Reporting.Report
     {
-        private static readonly ILog logger = LogManager.GetLogger(typeof(GeneralMonthlyReport));
 
         /// <summary>
         /// Each report section panel is shown or hidden from its key in reportSettings.Sections,

@@ -4,10 +4,7 @@ namespace Dorneno.Kcs.Reports.Native
     using Telerik.Reporting;
     using Telerik.Reporting.Processing;
     using Telerik.Reporting.Drawing;
-    using Telerik.Reporting.Converters;
     using System.Collections.Generic;
-    using Telerik.Reporting.Charting;
-    using Telerik.Reporting.Charting.Styles;
     using System.ComponentModel;
     using System.Drawing;
     

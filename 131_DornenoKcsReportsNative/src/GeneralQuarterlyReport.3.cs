@@ -9,7 +9,6 @@ namespace Dorneno.Kcs.Reports.Native;
 
 public partial class GeneralQuarterlyReport : Telerik.Reporting.Report
 {
-    private static ILog logger;
 
     /// <summary>
     /// Visibility must be fully assigned before setReportHeight runs, because the height pass reads

@@ -4,7 +4,6 @@ namespace Dorneno.Kcs.Reports.Native {
     using System.Drawing;
     using Telerik.Reporting.Drawing;
     using Telerik.Reporting;
-    using Telerik.Reporting.Charting;
     using Dorneno.Kcs.Reports.DataSource;
     using Dorneno.Kcs.Reports.Entities;
     using log4net;

@@ -9,7 +9,6 @@ namespace Dorneno.Kcs.Reports.Native
 {
     public partial class GeneralWeeklyReport : Telerik.Reporting.Report
     {
-        private static ILog logger;
 
         /// <summary>
         /// Maps each report setting key to the panels it controls, then fits the body height to

@@ -3,7 +3,6 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Reports.DataSource;
 using Telerik.Reporting;
 using Telerik.Reporting.Drawing;
-using Dorneno.Kcs.Core.Reporting.Telerik;
 
 namespace Dorneno.Kcs.Reports.Native
 {

@@ -1,7 +1,6 @@
 using Dorneno.Kcs.Reports.DataSource;
 using log4net;
 using System;
-using Telerik.Reporting.XmlSerialization;
 using Telerik.Reporting.Processing;
 using Point = System.Drawing.Point;
 

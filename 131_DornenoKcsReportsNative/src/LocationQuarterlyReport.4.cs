@@ -1,13 +1,11 @@
 namespace Dorneno.Kcs.Reports.Native
 {
     using Dorneno.Kcs.Reports.DataSource;
-    using Dorneno.Kcs.Reports.DataSource.Logging;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
     using System.Linq;
     using Telerik.Reporting;
-    using Telerik.Reporting.Charting;
     using Telerik.Reporting.Drawing;
 
     public partial class LocationQuarterlyReport : Telerik.Reporting.Report

@@ -2,7 +2,6 @@ namespace Dorneno.Kcs.Reports.Native
 {
     using Telerik.Reporting;
     using Telerik.Reporting.Drawing;
-    using Telerik.Reporting.Drawing.Device;
     
     public partial class LocationQuarterlyReport : Telerik.Reporting.Report
     {

@@ -10,7 +10,6 @@ namespace Dorneno.Kcs.Reports.Native
 {
     public partial class LocationWeeklyReport : Report
     {
-        private static ILog logger;
 
         private void InitializeUIVisibility()
         {

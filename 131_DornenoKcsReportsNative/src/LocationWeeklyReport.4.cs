@@ -16,7 +16,6 @@ namespace Dorneno.Kcs.Reports.Native
 {
     public partial class LocationWeeklyReport : Report
     {
-        private static readonly log4net.ILog logger = LogHelper.GetLogger();
         /// <summary>
         /// Builds one header row and, per location, three body rows (location banner, case counts,
         /// document counts), then fills them with textboxes taken in order from the prepared header
@@ -25,7 +24,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// </summary>
         private void DrawCasesDocumentsTable()
         {
-            logger.Debug(">>" + nameof(tblTotalCreatedCasesDocuments_ItemDataBinding));
+            logger.Debug(">>" + "tblTotalCreatedCasesDocuments_ItemDataBinding");
             try
             {
                 var rows = weeklyReportDataSource.CreatedCasesAndDocumentsCount;
@@ -175,7 +174,7 @@ namespace Dorneno.Kcs.Reports.Native
             {
                 logger.Error(ex);
             }
-            logger.Debug("<<" + nameof(tblTotalCreatedCasesDocuments_ItemDataBinding));
+            logger.Debug("<<" + "tblTotalCreatedCasesDocuments_ItemDataBinding");
         }
 
         private TextBox GetTextboxForHeader(String textValue, double width, double angle = 0, double height = 0.4)

@@ -5,7 +5,6 @@ using System.Drawing;
 using Telerik.Reporting.Drawing;
 using Dorneno.Kcs.Core;
 
-using Dorneno.Kcs.Core.Log;
 using log4net.Repository.Hierarchy;
 
 

@@ -19,6 +19,7 @@ namespace Dorneno.Kcs.Reports.Native
     using log4net;
     using Newtonsoft.Json;
     using NHibernate;
+    using Employee = Dorneno.Kcs.Reports.Entities.Employee;
 
     #endregion
 

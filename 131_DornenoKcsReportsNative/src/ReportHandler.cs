@@ -5,6 +5,7 @@ using System;
 using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Reports.DataSource;
 using Dorneno.Kcs.Reports.Dtos;

@@ -125,6 +125,34 @@ namespace Aspose.Cells
             _rows = _rows.ToDictionary(r => r.Key >= rowIndex ? r.Key + totalRows : r.Key, r => r.Value);
         }
 
+        /// <summary>
+        /// Empties the cells of the area; with ShiftType.Up the rows below it move up by its height
+        /// in the area's columns. Other shifts are not used here and leave the area empty.
+        /// </summary>
+        public void DeleteRange(int startRow, int startColumn, int endRow, int endColumn, ShiftType shiftType)
+        {
+            int height = endRow - startRow + 1;
+            foreach (int row in _rows.Keys.Where(r => r >= startRow).OrderBy(r => r).ToList())
+            {
+                for (int column = startColumn; column <= endColumn; column++)
+                {
+                    if (!_rows.TryGetValue(row, out Dictionary<int, Cell> cells) || !cells.TryGetValue(column, out Cell cell))
+                    {
+                        continue;
+                    }
+                    cells.Remove(column);
+                    if (shiftType == ShiftType.Up && row > endRow)
+                    {
+                        if (!_rows.TryGetValue(row - height, out Dictionary<int, Cell> target))
+                        {
+                            _rows[row - height] = target = new Dictionary<int, Cell>();
+                        }
+                        target[column] = cell;
+                    }
+                }
+            }
+        }
+
         public void DeleteRow(int rowIndex)
         {
             _rows = _rows.Where(r => r.Key != rowIndex).ToDictionary(r => r.Key > rowIndex ? r.Key - 1 : r.Key, r => r.Value);

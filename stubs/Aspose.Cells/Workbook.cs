@@ -18,7 +18,14 @@ namespace Aspose.Cells
 
     public enum SaveFormat { Xlsx, Excel97To2003 }
 
-    public enum TextAlignmentType { General, Left, Center, Right }
+    public enum TextAlignmentType { General, Left, Center, Right, Justify }
+
+    public enum ShiftType { None, Up, Left, Down, Right }
+
+    public class StyleFlag
+    {
+        public bool All { get; set; }
+    }
 
     public enum BorderType { TopBorder, BottomBorder, LeftBorder, RightBorder }
 
@@ -127,6 +134,13 @@ namespace Aspose.Cells
             }
         }
 
+        public int ActiveSheetIndex { get; set; }
+
+        public void RemoveAt(int index)
+        {
+            _sheets.RemoveAt(index);
+        }
+
         public IEnumerator<Worksheet> GetEnumerator()
         {
             return _sheets.GetEnumerator();
@@ -157,6 +171,10 @@ namespace Aspose.Cells
         public bool IsRowColumnHeadersVisible { get; set; }
 
         public void AutoFitColumns(int firstColumn, int lastColumn)
+        {
+        }
+
+        public void AutoFitColumns()
         {
         }
 
@@ -284,6 +302,17 @@ namespace Aspose.Cells
                 {
                     _cells[r, c].SetStyle(style);
                 }
+            }
+        }
+
+        /// <summary>
+        /// With the flag's All set the style replaces each cell's style; otherwise nothing changes.
+        /// </summary>
+        public void ApplyStyle(Style style, StyleFlag flag)
+        {
+            if (flag.All)
+            {
+                SetStyle(style);
             }
         }
 

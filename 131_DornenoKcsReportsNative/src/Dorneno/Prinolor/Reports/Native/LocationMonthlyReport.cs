@@ -1,4 +1,4 @@
-namespace Dorneno.Prinolor.Reports.Native
+namespace Dorneno.Kcs.Reports.Native
 {
     using Telerik.Reporting;
 
