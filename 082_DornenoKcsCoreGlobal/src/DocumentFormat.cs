@@ -29,6 +29,8 @@ namespace Dorneno.Kcs.Core.Global
         Xlsx,
         Xls,
         Eml,
-        Msg
+        Msg,
+        CSV,
+        Browser
     }
 }

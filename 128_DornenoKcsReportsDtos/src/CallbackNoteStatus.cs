@@ -11,6 +11,9 @@ namespace Dorneno.Kcs.Reports.Dtos
       ReturnedToKcs = 3,
       Handled = 4,
       BulkHandled = 5,
-      HandledByReply = 6
+      HandledByReply = 6,
+      OUTBOUND_NEGATIVE = 11,
+      OUTBOUND_NOT_REACHABLE = 12,
+      OUTBOUND_POSITIVE = 13
    }
 }

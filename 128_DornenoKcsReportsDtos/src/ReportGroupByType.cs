@@ -6,6 +6,7 @@ namespace Dorneno.Kcs.Reports.Dtos
    public enum ReportGroupByType
    {
       None = 0,
-      Location
+      Location,
+      Employee
    }
 }

@@ -10,7 +10,11 @@ namespace Dorneno.Kcs.Reports.Dtos
       Quarterly,
       Custom,
       Yearly,
-      Daily
+      Daily,
+      MessageCountPerformanceReport,
+      WorkloadReport,
+      CallReport,
+      CapacityReport
 
    }
 }

@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.Reports.Native
                 var taskHandler = reportDataBuilder.TaskHandler;
                 if (taskHandler != null)
                 {
-                    List<TaskDto> fullTaskList = taskHandler.GetTasksOfType(TaskType.Callback);
+                    List<TaskDto> fullTaskList = taskHandler.GetTasksOfType(TaskType.CallbackNote);
                     if (fullTaskList != null && fullTaskList.Count > 0)
                     {
                         //Replace tag IDs with tag names 

@@ -1,4 +1,4 @@
-using Dorneno.Kcs.Configuration;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.ContactHistory.Entities;
 using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.Global;
@@ -196,14 +196,14 @@ namespace Dorneno.Kcs.Reports.Native
             var reportTaskEntity = new ReportTask
             {
                 TaskId = taskEntity.Id,
-                TaskType = taskEntity.TaskType,
+                TaskType = (TaskType)taskEntity.TaskType,
                 CreatedDate = taskEntity.CreatedDate,
                 CreatedById = taskEntity.CreatedById,
                 Question = taskEntity.CustomerQuestion,
-                CurrentStatus = taskEntity.CurrentStatus,
+                CurrentStatus = (CallbackNoteStatus)taskEntity.CurrentStatus,
                 ContactPerson = taskEntity.ContactPerson,
                 MainEntityId = taskEntity.MainEntityId,
-                MainEntityType = taskEntity.MainEntityType,
+                MainEntityType = (MainEntityType)taskEntity.MainEntityType,
                 MainEntityDetail = taskEntity.ContactPerson,
                 RequiredCallbackDate = taskEntity.RequiredCallbackDate,
                 Tags = taskEntity.Tags,
@@ -260,7 +260,7 @@ namespace Dorneno.Kcs.Reports.Native
                 {
                     TaskId = reportTaskEntity.Id,
                     HandlerId = taskHandler.HandlerId,
-                    HandlerType = taskHandler.HandlerType,
+                    HandlerType = (ForwardToEntityType)taskHandler.HandlerType,
                     AssignedToId = latestTaskHandler != null ? latestTaskHandler.HandlerId : string.Empty,
                     AssignedToType = latestTaskHandler != null ? (ForwardToEntityType)latestTaskHandler.HandlerType : default(ForwardToEntityType),
                     DepartmentId = taskHandler.DepartmentId
@@ -400,7 +400,7 @@ namespace Dorneno.Kcs.Reports.Native
                             {
                                 ContactHistoryId = item.Id,
                                 ContactType = item.ContactType,
-                                ContactSource = item.ContactSource,
+                                ContactSource = (ContactSourceOption)item.ContactSource,
                                 ReceivedDate = item.ReceivedDate,
                                 StartDate = item.StartDate,
                                 EndDate = item.EndDate,
@@ -475,7 +475,7 @@ namespace Dorneno.Kcs.Reports.Native
         /// </summary>
         private ContactHandleType GetHandleType(ContactMoment contactMomentDto)
         {
-            ContactHandleType handleType = ContactHandleType.INFORMATION;
+            ContactHandleType handleType = ContactHandleType.Direct;
             foreach (var obj in contactMomentDto.Objects)
             {
                 if (String.Compare(obj.ObjectType,
@@ -483,7 +483,7 @@ namespace Dorneno.Kcs.Reports.Native
                 {
                     if (contactMomentDto.Objects.Count(x => x.Id == obj.Id) == 1)
                     {
-                        handleType = ContactHandleType.COMPLAINT;
+                        handleType = ContactHandleType.Indirect;
                     }
                     break;
                 }
@@ -501,15 +501,15 @@ namespace Dorneno.Kcs.Reports.Native
             {
                 switch (contactHandlerType)
                 {
-                    case ContactHandlerType.NONE:
+                    case ContactHandlerType.None:
                         break;
-                    case ContactHandlerType.EMPLOYEE:
+                    case ContactHandlerType.Employee:
                         name = this.GetEmployeeNameById(id);
                         break;
-                    case ContactHandlerType.DEPARTMENT:
+                    case ContactHandlerType.Department:
                         name = this.GetDepartmentNameById(id);
                         break;
-                    case ContactHandlerType.TASKMAILBOX:
+                    case ContactHandlerType.Mailbox:
                         name = this.GetMailboxNameById(id);
                         break;
                     default:

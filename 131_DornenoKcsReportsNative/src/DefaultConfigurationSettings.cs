@@ -52,14 +52,14 @@ namespace Dorneno.Kcs.Reports.Native
                 Value = "8:00",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_REPORTHANDLERSNATIVE_WORKINGHOURSTARTTIME",
-                ValueType = ConfigurationValueType.FreeText,
+                ValueType = ConfigurationValueType.String,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_WORKINGHOURSTARTTIME",
                 DisplayOrder = 4,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             });
             // Together with the start time, this gives a default 10-hour working window: 8:00 to
             // 18:00.
@@ -69,14 +69,14 @@ namespace Dorneno.Kcs.Reports.Native
                 Value = "18:00",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_REPORTHANDLERSNATIVE_WORKINGHOURENDTIME",
-                ValueType = ConfigurationValueType.FreeText,
+                ValueType = ConfigurationValueType.String,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_WORKINGHOURENDTIME",
                 DisplayOrder = 5,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             });
             // The empty value leaves no default location selected. It is one of three
             // environment-dependent settings, alongside the two working-hour times.
@@ -86,14 +86,14 @@ namespace Dorneno.Kcs.Reports.Native
                 Value="",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_REPORTHANDLERSNATIVE_DEFAULTLOCATIONS",
-                ValueType = ConfigurationValueType.FreeList,
+                ValueType = ConfigurationValueType.StringList,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_DEFAULTLOCATIONS",
                 DisplayOrder = 3,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             });
             
             // HandlerSettings in this component has no reader for this key.
@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.Reports.Native
                                      IsAdvanced = true,
                                      NameKey = "HANDLERSETTINGNAME_HANDLERENABLED",
                                      DisplayOrder = 1,
-                                     IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
+                                     IsEnvironmentDependant = EnvironmentDependancyStatus.False
                                  });
 
             // The stored text must be accepted by Boolean.Parse, which ignores case.
@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.Reports.Native
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_INCLUDEWEEKEND",
                 DisplayOrder = 2,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             });
 
             // This default of TRUE matches the fallback in HandlerSettings.FirstDayAsBusinessDay,
@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.Reports.Native
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_FIRSTDAYASBUSINESSDAY",
                 DisplayOrder = 6,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             });
 
             // This is the integer value of a LoggingLevel enum member. "0" maps to whichever
@@ -165,7 +165,7 @@ namespace Dorneno.Kcs.Reports.Native
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL",
                 DisplayOrder = 7,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             });
 
             // HandlerSettings in this component has no reader for this key. The meaning of -1 is
@@ -183,7 +183,7 @@ namespace Dorneno.Kcs.Reports.Native
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_EXPORTCONTACTTYPE",
                 DisplayOrder = 9,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             });
             
             // The mixed-case "True" parses the same as "TRUE", because Boolean.Parse ignores case.
@@ -200,7 +200,7 @@ namespace Dorneno.Kcs.Reports.Native
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_INCLUDEBULKHANDLE",
                 DisplayOrder = 8,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             });
                         
             // This is an XML list of export fields. HandlerSettings reads each element's Name and
@@ -214,14 +214,14 @@ namespace Dorneno.Kcs.Reports.Native
                 Value = "<ExportContactSettings><ExportContactSetting DisplayName=\"_DEPARTMENT_ID_\" Name=\"DepartmentId\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"Dorneno.Kcs.ContactHistory.Dtos.ContactMomentDto.EndDate\" Name=\"HandledOn\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"_HANDLER_ID_\" Name=\"HandlerId\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"_PRODUCT_\" Name=\"Product\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"Dorneno.Kcs.ContactHistory.Dtos.ContactMomentDto.Subject\" Name=\"Question\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"Dorneno.Kcs.ContactHistory.Dtos.ContactMomentDto.Id\" Name=\"Id\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"Dorneno.Kcs.ContactHistory.Dtos.ContactMomentDto.ContactType\" Name=\"Channel\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"Dorneno.Kcs.ContactHistory.Dtos.ContactMomentDto.CaseNumber\" Name=\"CaseNumber\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"_FORWARDED_TO_TYPE_\" Name=\"ForwardedToType\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"_FORWARDED_TO_\" Name=\"ForwardedTo\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"_HANDLED_ON_BEHALF_TYPE_\" Name=\"HandledOnBehalfType\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"_HANDLED_ON_BEHALF_\" Name=\"HandledOnBehalf\" IsEnabled=\"True\"/><ExportContactSetting DisplayName=\"Dorneno.Kcs.ContactHistory.Dtos.ContactMomentDto.CustomerRole\" Name=\"CustomerRole\" IsEnabled=\"False\"/><ExportContactSetting DisplayName=\"Dorneno.Kcs.ContactHistory.Dtos.ContactMomentDto.TagList\" Name=\"Tags\" IsEnabled=\"False\"/></ExportContactSettings>",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CONFIGUREEXPORTCONTACT_CONFIGURATION",
-                ValueType = ConfigurationValueType.LongText,
+                ValueType = ConfigurationValueType.Text,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CONFIGUREEXPORTCONTACT",
                 DisplayOrder = 10,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             });
          
             // The default of false matches the fallback in
@@ -239,7 +239,7 @@ namespace Dorneno.Kcs.Reports.Native
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_USECREATEDDATEASCALLBACKDATE",
                 DisplayOrder = 11,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             });
         }
         #endregion

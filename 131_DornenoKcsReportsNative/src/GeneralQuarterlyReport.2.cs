@@ -461,7 +461,7 @@ namespace Dorneno.Kcs.Reports.Native
 
                 // One localized message is shared by every table and graph below. An empty data
                 // source then shows this text instead of a blank area.
-                string NoDataFoundMessage = DataSource.ReportResources.NoDataFoundMessage;
+                string NoDataFoundMessage = Dorneno.Kcs.Reports.DataSource.ReportResources.NoDataFoundMessage;
 
                 tblCallbackFailedAttempts.NoDataMessage = NoDataFoundMessage;
                 tblContactsPerDay.NoDataMessage = NoDataFoundMessage;

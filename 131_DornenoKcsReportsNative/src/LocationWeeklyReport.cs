@@ -419,7 +419,7 @@ namespace Dorneno.Kcs.Reports.Native
             {
                 // Any failure while resolving or assigning the logo is only logged, so the report
                 // is still built without the logo rather than failing construction.
-                this.logger.Error(ex);
+                logger.Error(ex);
             }
         }
     }

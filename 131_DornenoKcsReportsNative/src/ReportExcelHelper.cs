@@ -19,7 +19,8 @@ namespace Dorneno.Kcs.Reports.Native
     using log4net;
     using Newtonsoft.Json;
     using NHibernate;
-    using Employee = Dorneno.Kcs.Reports.Entities.Employee;
+    using Employee = Dorneno.Kcs.Reports.DataSource.Employee;
+    using TaskHandler = Dorneno.Kcs.Reports.Entities.TaskHandler;
 
     #endregion
 
@@ -63,7 +64,7 @@ namespace Dorneno.Kcs.Reports.Native
             string tempfilename = string.Empty;
             if (message != null)
             {
-                if (message.ExportType == DocumentFormat.Excel
+                if (message.ExportType == DocumentFormat.Xlsx
                     || message.ExportType == DocumentFormat.CSV)
                 {
                     reportType = message.ReportType;
@@ -164,13 +165,13 @@ namespace Dorneno.Kcs.Reports.Native
             string tempfilename = string.Empty;
             if (message != null)
             {
-                if (message.ExportType == DocumentFormat.Excel
+                if (message.ExportType == DocumentFormat.Xlsx
                     || message.ExportType == DocumentFormat.CSV)
                 {
                     // The custom report always uses the CUSTOM template, whatever reportType the
                     // message carries. Its labels still come from message.ReportType through
                     // GetTaskObjects.
-                    reportType = ReportType.CUSTOM;
+                    reportType = ReportType.Custom;
                     Resources.CultureLanguageId = message.UICulture;
                     var customDataList = new Dictionary<int, CustomObjects>();
                     DownloadTicket ticket = new DownloadTicket();
@@ -314,7 +315,7 @@ namespace Dorneno.Kcs.Reports.Native
             string tempfilename = string.Empty;
             if (message != null)
             {
-                if (message.ExportType == DocumentFormat.CSV || message.ExportType == DocumentFormat.Excel)
+                if (message.ExportType == DocumentFormat.CSV || message.ExportType == DocumentFormat.Xlsx)
                 {
                     reportType = message.ReportType;
                     Resources.CultureLanguageId = message.UICulture;
@@ -450,7 +451,7 @@ namespace Dorneno.Kcs.Reports.Native
                             // other status are skipped and do not count toward the created total.
                             if (reportTask.CurrentStatus == CallbackNoteStatus.Handled
                                 || reportTask.CurrentStatus == CallbackNoteStatus.HandledByReply
-                                || reportTask.CurrentStatus == CallbackNoteStatus.Open
+                                || reportTask.CurrentStatus == CallbackNoteStatus.Unhandled
                                 || reportTask.CurrentStatus == CallbackNoteStatus.BulkHandled)
                             {
                                 task.TaskId = reportTask.TaskId;
@@ -481,7 +482,7 @@ namespace Dorneno.Kcs.Reports.Native
                                 {
                                     if (reportTask.HandleDate > endDate)
                                     {
-                                        task.Status = CallbackNoteStatus.Open.ToString();
+                                        task.Status = CallbackNoteStatus.Unhandled.ToString();
                                         task.EndDate = task.StartDate;
                                     }
                                 }
@@ -630,7 +631,7 @@ namespace Dorneno.Kcs.Reports.Native
                                 {
                                     switch (reportType)
                                     {
-                                        case ReportType.DAY:
+                                        case ReportType.Daily:
                                             task.StartMonth = Helper.GetDayName(task.StartDate.Value);
                                             task.EndMonth = Helper.GetDayName(task.EndDate.Value);
                                             break;
@@ -638,7 +639,7 @@ namespace Dorneno.Kcs.Reports.Native
                                         // MONTH labels use the shared weekDateRangeList. This only
                                         // works if GetTaskObjects has already filled it for this
                                         // period before calling in.
-                                        case ReportType.MONTH:
+                                        case ReportType.Monthly:
                                             task.StartMonth =
                                                 Helper.GetMonthWiseWeekName(weekDateRangeList, task.StartDate.Value);
                                             task.EndMonth = Helper.GetMonthWiseWeekName(
@@ -646,12 +647,12 @@ namespace Dorneno.Kcs.Reports.Native
                                                 task.EndDate.Value);
                                             break;
 
-                                        case ReportType.WEEK:
+                                        case ReportType.Weekly:
                                             task.StartMonth = Helper.GetDayName(task.StartDate.Value);
                                             task.EndMonth = Helper.GetDayName(task.EndDate.Value);
                                             break;
 
-                                        case ReportType.QUARTER:
+                                        case ReportType.Quarterly:
                                             task.StartMonth = Helper.GetMonthYear(task.StartDate.Value);
                                             task.EndMonth = Helper.GetMonthYear(task.EndDate.Value);
                                             break;
@@ -901,7 +902,7 @@ namespace Dorneno.Kcs.Reports.Native
             var customObject = new CustomObjects();
             bool isCreateSummaryReport = false;
 
-            if (startDate.HasValue && endDate.HasValue && reportType == ReportType.MONTH)
+            if (startDate.HasValue && endDate.HasValue && reportType == ReportType.Monthly)
             {
                 weekDateRangeList = Helper.GetMonthWiseWeeks(startDate.Value, endDate.Value, HandlerSettings.IncludeWeekend);
             }
@@ -912,26 +913,26 @@ namespace Dorneno.Kcs.Reports.Native
             // 1 day gives DAY, 1 to 7 days gives WEEK, more than 7 and under 31 days gives MONTH,
             // and 31 days or more gives QUARTER. The switch below still uses the original CUSTOM
             // type for the titles.
-            if (reportType == ReportType.CUSTOM)
+            if (reportType == ReportType.Custom)
             {
                 if ((endDate.Value - startDate.Value).TotalDays <= 1)
                 {
-                    tempReportType = ReportType.DAY;
+                    tempReportType = ReportType.Daily;
                 }
                 else if ((endDate.Value - startDate.Value).TotalDays > 1 && (endDate.Value - startDate.Value).TotalDays <= 7)
                 {
-                    tempReportType = ReportType.WEEK;
+                    tempReportType = ReportType.Weekly;
                 }
                 else if ((endDate.Value - startDate.Value).TotalDays > 7 && (endDate.Value - startDate.Value).TotalDays < 31)
                 {
-                    tempReportType = ReportType.MONTH;
+                    tempReportType = ReportType.Monthly;
                     // The week ranges have to be built before FetchTaskList runs, because MONTH
                     // labels read this static list.
                     weekDateRangeList = Helper.GetMonthWiseWeeks(startDate.Value, endDate.Value, HandlerSettings.IncludeWeekend);
                 }
                 else if ((endDate.Value - startDate.Value).TotalDays > 7)
                 {
-                    tempReportType = ReportType.QUARTER;
+                    tempReportType = ReportType.Quarterly;
                 }
             }
 
@@ -961,7 +962,7 @@ namespace Dorneno.Kcs.Reports.Native
             // The titles are built from the requested reportType, not from tempReportType.
             switch (reportType)
             {
-                case ReportType.QUARTER:
+                case ReportType.Quarterly:
                     customObject.IsQuarterReportType = true;
                     if (startDate != null)
                     {
@@ -980,7 +981,7 @@ namespace Dorneno.Kcs.Reports.Native
                     }
                     customObject.PeriodTitle = "Maand";
                     break;
-                case ReportType.MONTH:
+                case ReportType.Monthly:
                     if (startDate != null)
                     {
                         DateTime date = startDate.Value;
@@ -991,7 +992,7 @@ namespace Dorneno.Kcs.Reports.Native
 
                     customObject.PeriodTitle = "Week";
                     break;
-                case ReportType.WEEK:
+                case ReportType.Weekly:
                     if (startDate != null)
                     {
                         DateTime date = startDate.Value;
@@ -1010,8 +1011,8 @@ namespace Dorneno.Kcs.Reports.Native
                     }
 
                     break;
-                case ReportType.CUSTOM:
-                case ReportType.DAY:
+                case ReportType.Custom:
+                case ReportType.Daily:
                     if (startDate != null && endDate != null)
                     {
                         string summaryTitle =
@@ -1129,7 +1130,7 @@ namespace Dorneno.Kcs.Reports.Native
             ReportValueType reportValueType,
             bool isReportYearlyType)
         {
-            if (startDate.HasValue && endDate.HasValue && reportType == ReportType.MONTH)
+            if (startDate.HasValue && endDate.HasValue && reportType == ReportType.Monthly)
             {
                 weekDateRangeList = Helper.GetMonthWiseWeeks(startDate.Value, endDate.Value, HandlerSettings.IncludeWeekend);
             }
@@ -1144,7 +1145,7 @@ namespace Dorneno.Kcs.Reports.Native
             customObject.CreateSummary = false;
             switch (reportType)
             {
-                case ReportType.QUARTER:
+                case ReportType.Quarterly:
                     customObject.IsQuarterReportType = true;
                     if (startDate != null)
                     {
@@ -1163,7 +1164,7 @@ namespace Dorneno.Kcs.Reports.Native
                     }
                     customObject.PeriodTitle = "Maand";
                     break;
-                case ReportType.MONTH:
+                case ReportType.Monthly:
                     if (startDate != null)
                     {
                         DateTime date = startDate.Value;
@@ -1174,7 +1175,7 @@ namespace Dorneno.Kcs.Reports.Native
 
                     customObject.PeriodTitle = "Week";
                     break;
-                case ReportType.WEEK:
+                case ReportType.Weekly:
                     if (startDate != null)
                     {
                         DateTime date = startDate.Value;
@@ -1191,8 +1192,8 @@ namespace Dorneno.Kcs.Reports.Native
                     }
 
                     break;
-                case ReportType.CUSTOM:
-                case ReportType.DAY:
+                case ReportType.Custom:
+                case ReportType.Daily:
                     if (startDate != null && endDate != null)
                     {
                         string summaryTitle =

@@ -595,13 +595,13 @@ namespace Dorneno.Kcs.Reports.Native
             {
                 case DocumentFormat.Pdf:
                     return "PDF";
-                case DocumentFormat.Word:
+                case DocumentFormat.Docx:
                     return "DOCX";
-                case DocumentFormat.Excel:
+                case DocumentFormat.Xlsx:
                     return "XLSX";
                 case DocumentFormat.Rtf:
                     return "RTF";
-                case DocumentFormat.ExcelXml:
+                case DocumentFormat.Xls:
                     return "XLS";
             }
             return string.Empty;

@@ -15,6 +15,8 @@ using Dorneno.Kcs.Reports.DataSource;
 using Dorneno.Kcs.Reports.Dtos;
 using Dorneno.Kcs.Reports.Entities;
 using Dorneno.Kcs.Reports.Messages;
+using CreateReportRequest = Dorneno.Kcs.Reports.Messages.CreateReportRequest;
+using EmailDto = Dorneno.Kcs.Email.Dtos.EmailDto;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
@@ -279,17 +281,17 @@ namespace Dorneno.Kcs.Reports.Native
                             StartDate = from,
                             EndDate = to,
                             UICulture = reportParam.LanguageId,
-                            Client = ClientType.WEB,                            
+                            Client = ClientType.Web,                            
                             Location = string.IsNullOrEmpty(rp.Location) ? "" : rp.Location,
                             Department = string.IsNullOrEmpty(rp.Department) ? "" : rp.Department,
                             Role = string.IsNullOrEmpty(rp.Role) ? "" : rp.Role,
                             LocalGroup = string.IsNullOrEmpty(rp.LocalGroup) ? "" : rp.LocalGroup,
                             UserRole = string.IsNullOrEmpty(rp.UserRole) ? "" : GetUserRoleNameById(rp.UserRole)
                         };
-                        if (rp.SendAs == SendReportType.Excel || rp.SendAs == SendReportType.Both)
+                        if (rp.SendAs == SendReportType.Excel || rp.SendAs == SendReportType.All)
                         {
                             reportRequest.ReportValueType = ReportValueType.EXCEL;
-                            reportRequest.ExportType = DocumentFormat.EXCEL_OPEN_XML;
+                            reportRequest.ExportType = DocumentFormat.Xlsx;
                             excelFile = ReportHelper.CreateAllSectionExcelReport(reportRequest, rp.Settings);
                             // The Excel path does not return the report entity, so it is fetched
                             // again to name the attachment. When the PDF step also runs, its out
@@ -297,14 +299,14 @@ namespace Dorneno.Kcs.Reports.Native
                             rp1 = FetchReport(reportFormat);
                         }
 
-                        if (rp.SendAs == SendReportType.PDF || rp.SendAs == SendReportType.Both)
+                        if (rp.SendAs == SendReportType.Pdf || rp.SendAs == SendReportType.All)
                         {
                             reportRequest.ReportValueType = ReportValueType.DOWNLOAD;
-                            reportRequest.ExportType = DocumentFormat.PDF;
+                            reportRequest.ExportType = DocumentFormat.Pdf;
                             pdfFile = ReportHelper.CreateReport(reportRequest, out rp1, rp.Settings);
                         }
 
-                        if (rp.SendAs == SendReportType.CallNoteOutcome)
+                        if (rp.SendAs == SendReportType.CallbackNote)
                         {
                             rp1 = FetchReport(reportFormat);
                             var reportSetting = new ReportSettings(rp1.Settings);
@@ -312,7 +314,7 @@ namespace Dorneno.Kcs.Reports.Native
                             reportSetting.LocalGroup = string.IsNullOrEmpty(rp.LocalGroup) ? "" : rp.LocalGroup;
                             reportSetting.BaseOnType = rp.Type;
                             reportRequest.ReportValueType = ReportValueType.BASEONCALLNOTE;
-                            reportRequest.ExportType = DocumentFormat.EXCEL_OPEN_XML;
+                            reportRequest.ExportType = DocumentFormat.Xlsx;
                             excelFile = reportFormat != ReportType.Daily
                                 ? ReportExcelHelper.CreateCallbackNoteReport(reportRequest,
                                     reportRequest.ReportValueType, reportSetting, false, reportRequest.Location, true)
@@ -352,9 +354,9 @@ namespace Dorneno.Kcs.Reports.Native
                 var sendEmailRequest = new SendEmailRequest();
                 List<EmailAttachmentDto> emailAttachmentDto = new List<EmailAttachmentDto>();
                 if (!string.IsNullOrEmpty(pdfFile))
-                    emailAttachmentDto.AddRange(GetEmailAttachmenDetail(pdfFile, report, DocumentFormat.PDF));
+                    emailAttachmentDto.AddRange(GetEmailAttachmenDetail(pdfFile, report, DocumentFormat.Pdf));
                 if (!string.IsNullOrEmpty(excelFile))
-                    emailAttachmentDto.AddRange(GetEmailAttachmenDetail(excelFile, report, DocumentFormat.EXCEL_OPEN_XML));
+                    emailAttachmentDto.AddRange(GetEmailAttachmenDetail(excelFile, report, DocumentFormat.Xlsx));
                 sendEmailRequest.EmailDetail = new EmailDto
                 {
                     Header = new EmailHeaderDto()
@@ -369,7 +371,7 @@ namespace Dorneno.Kcs.Reports.Native
                 // this needs a current Rebus message context.
                 sendEmailRequest.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 sendEmailRequest.SessionId = SessionTokenManager.StaticSystemSessionId;
-                sendEmailRequest.SendEmailRequestFrom = SendEmailRequestFrom.REPORT;
+                sendEmailRequest.SendEmailRequestFrom = SendEmailRequestFrom.Report;
                 await AldevikBus.Send(Bus, ComponentQueueName.EMAIL_COORDINATOR, sendEmailRequest);
             }
             catch (Exception ex)
@@ -393,7 +395,7 @@ namespace Dorneno.Kcs.Reports.Native
                 }
                 else
                 {
-                    emailAttachmentDto.Name = documentFormat == DocumentFormat.PDF ?
+                    emailAttachmentDto.Name = documentFormat == DocumentFormat.Pdf ?
                         attachmentName + ".pdf" : attachmentName + ".Xlsx";
                 }
             }

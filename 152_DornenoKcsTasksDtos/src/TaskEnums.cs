@@ -44,7 +44,10 @@ namespace Dorneno.Kcs.Tasks.Dtos
         Replied,
         Attemted,
         Cancelled,
-        Rejected
+        Rejected,
+        OUTBOUND_NEGATIVE,
+        OUTBOUND_NOT_REACHABLE,
+        OUTBOUND_POSITIVE
     }
 
     public enum TaskHandlerType

@@ -10,7 +10,7 @@ using Rebus.Bus;
 using Rebus.Handlers;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Core.Interfaces.Repository;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Reports.Entities;
 using Newtonsoft.Json;
 using EmployeeDto = Dorneno.Kcs.Employees.Dtos.EmployeeDto;

@@ -63,6 +63,8 @@ namespace Telerik.Reporting
         public bool Visible { get; set; } = true;
         public ItemList<Binding> Bindings { get; } = new ItemList<Binding>();
         public ItemList<FormattingRule> ConditionalFormatting { get; } = new ItemList<FormattingRule>();
+        public PointU Location { get; set; }
+        public SizeU Size { get; set; }
         public object DataSource { get; set; }
         public event EventHandler ItemDataBinding;
         public event EventHandler ItemDataBound;
@@ -71,8 +73,6 @@ namespace Telerik.Reporting
 
     public class ReportItem : ReportItemBase
     {
-        public PointU Location { get; set; }
-        public SizeU Size { get; set; }
         public Unit Width { get => Size.Width; set => Size = new SizeU(value, Size.Height); }
         public Unit Height { get => Size.Height; set => Size = new SizeU(Size.Width, value); }
         public Unit Left { get => Location.X; set => Location = new PointU(value, Location.Y); }
@@ -94,7 +94,10 @@ namespace Telerik.Reporting
         public string Format { get; set; }
     }
 
-    public class TextBox : TextItemBase { }
+    public class TextBox : TextItemBase
+    {
+        public double Angle { get; set; }
+    }
     public class HtmlTextBox : TextItemBase { }
 
     public class PictureBox : ReportItem
@@ -296,10 +299,9 @@ namespace Telerik.Reporting
         public Style MarkStyle { get; } = new Style();
     }
 
-    public class GraphLegend
+    public class GraphLegend : GraphItem
     {
         public GraphItemPosition Position { get; set; }
-        public Style Style { get; } = new Style();
         public Style TitleStyle { get; } = new Style();
     }
 
@@ -342,7 +344,7 @@ namespace Telerik.Reporting
     public class Graph : DataItem
     {
         public ItemList<GraphCoordinateSystem> CoordinateSystems { get; } = new ItemList<GraphCoordinateSystem>();
-        public ItemList<GraphSeriesBase> Series { get; } = new ItemList<GraphSeriesBase>();
+        public ItemList<GraphSeries> Series { get; } = new ItemList<GraphSeries>();
         public ItemList<GraphGroup> CategoryGroups { get; } = new ItemList<GraphGroup>();
         public ItemList<GraphGroup> SeriesGroups { get; } = new ItemList<GraphGroup>();
         public ItemList<GraphTitle> Titles { get; } = new ItemList<GraphTitle>();
@@ -365,6 +367,6 @@ namespace Telerik.Reporting
     public class PageFooterSection : ReportSectionBase { }
     public class ReportHeaderSection : ReportSectionBase { }
     public class ReportFooterSection : ReportSectionBase { }
-    public class DetailSection : ReportSectionBase { }
+    public class DetailSection : ReportSection { }
     public class ReportSection : ReportSectionBase { }
 }

@@ -1,0 +1,31 @@
+using System.Text.RegularExpressions;
+
+namespace Dorneno.Kcs.Core.Global
+{
+    /// <summary>
+    /// Recognises search texts by their shape.
+    /// </summary>
+    public static class SearchParser
+    {
+        private static readonly Regex MobileNumber = new Regex(@"(?:\+31|0031|0)6\d{8}");
+
+        /// <summary>
+        /// True when the text, without spaces, dashes, dots and brackets, holds a Dutch mobile
+        /// number (06, +316 or 00316 followed by eight digits); mobileNumber is that number.
+        /// </summary>
+        public static bool ContainsMobileNumber(string text, out string mobileNumber)
+        {
+            mobileNumber = null;
+            if (string.IsNullOrEmpty(text))
+            {
+                return false;
+            }
+            Match match = MobileNumber.Match(Regex.Replace(text, @"[\s\-\.\(\)]", string.Empty));
+            if (match.Success)
+            {
+                mobileNumber = match.Value;
+            }
+            return match.Success;
+        }
+    }
+}
