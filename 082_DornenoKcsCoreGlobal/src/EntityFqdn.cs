@@ -188,7 +188,8 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "KcsNewsContext")]
         KcsNewsContext,
         [EnumMember(Value = "Invalid")]
-        Invalid
+        Invalid,
+        LinkToEntity
     }
 
 
