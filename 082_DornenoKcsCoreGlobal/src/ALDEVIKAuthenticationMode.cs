@@ -9,6 +9,10 @@ namespace Dorneno.Kcs.Core.Global
         SSO,
         ADFS,
         OIDC,
-        SAML2
+        SAML2,
+        Oidc = OIDC,
+        Saml2 = SAML2,
+        TokenWithSSO,
+        TokenWithoutSSO,
     }
 }

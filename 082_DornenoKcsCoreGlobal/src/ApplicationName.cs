@@ -7,5 +7,7 @@ namespace Dorneno.Kcs.Core.Global
     {
         JoinKlantContact,
         ManagementConsole,
+        KCSWeb,
+        ALDEVIKClient,
     }
 }

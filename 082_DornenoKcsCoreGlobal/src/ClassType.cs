@@ -46,6 +46,14 @@ namespace Dorneno.Kcs.Core.Global
         SubtaskHelper,
         Case,
         ChildTable,
-        Product
+        Product,
+        Handler,
+        Setting,
+        DefaultConfigurationSettings,
+        Cacheable,
+        Library,
+        HandlerStartup,
+        HandlerService,
+        HandlerApplication,
     }
 }

@@ -37,6 +37,7 @@ namespace Dorneno.Kcs.Core.Global
         ENTITY,
         CONTACTQUESTION,
         CONTACTANSWER,
-        CONTACTQUESTIONANSWERRELATIONSHIP
+        CONTACTQUESTIONANSWERRELATIONSHIP,
+        Select,
     }
 }

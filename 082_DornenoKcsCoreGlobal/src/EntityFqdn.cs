@@ -60,6 +60,8 @@ namespace Dorneno.Kcs.Core.Global
         Employee,
         [EnumMember(Value = "Dorneno_Kcs_Employees_Entities_Department")]
         Department,
+        Authentication,
+        LinkToEntity,
         [EnumMember(Value = "Dorneno_Kcs_Faqs_Entities_QuestionAnswer")]
         QuestionAnswer,
         [EnumMember(Value = "Dorneno_Kcs_Products_Entities_Product")]

@@ -8,6 +8,9 @@ namespace Dorneno.Kcs.Core.Global
         None,
         User,
         Admin,
-        SuperAdmin
+        SuperAdmin,
+        AD,
+        AzureAD,
+        LoginWithoutPassword,
     }
 }

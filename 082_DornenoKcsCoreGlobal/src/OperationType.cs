@@ -95,6 +95,10 @@ namespace Dorneno.Kcs.Core.Global
         /// stable.
         /// </summary>
         CanViewRelatedMyDepartmentTicket, //CanViewRelatedMyDepartmentTicket
-        Summarize //Summarize
+        Summarize, //Summarize
+        Web_Login,
+        ALDEVIK_AUTHENTICATION,
+        ALDEVIK_Authentication_FA,
+        ALDEVIK_Authentication_VV,
     }
 }

@@ -28,6 +28,8 @@ namespace Dorneno.Kcs.Core.Global
         /// <summary>
         /// Sending from ticket
         /// </summary>
-        Ticket
+        Ticket,
+
+        ENGINE
     }
 }

@@ -14,7 +14,7 @@ using Rebus.Timeouts;
 using Rebus.Transport;
 using System;
 using System.Reflection;
-using Rebus.Log4net;
+
 using Rebus.Sagas;
 using Rebus.XmlConfig;
 using Rebus.Topic;
@@ -27,7 +27,8 @@ using Rebus.Msmq;
 using Rebus.AzureServiceBus;
 using Rebus.Compression;
 using Rebus.Persistence.InMem;
-using Dorneno.Kcs.Core.Interfaces.Dao;
+using Rebus.Serialization.Json;
+
 using Rebus.Handlers.Reordering;
 
 public class RebusHost
@@ -47,7 +48,7 @@ public class RebusHost
             GlobalContext.Properties["CustomerId"] = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_CustomerId");
             GlobalContext.Properties["InstanceId"] = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_InstanceId");
             GlobalContext.Properties["EnvironmentId"] = EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_EnvironmentId");
-            WindsorContainer windsorContainer = new WindsorContainer().Install(Castle.Windsor.Installer.FromAssembly.This());
+            IWindsorContainer windsorContainer = new WindsorContainer().Install(Castle.Windsor.Installer.FromAssembly.This());
             foreach (IWantToRunAfterStartingTheBus service in windsorContainer.ResolveAll<IWantToRunAfterStartingTheBus>())
             {
                 service.Start();
@@ -113,12 +114,13 @@ public class RebusHost
                             .First<Dorneno.Kcs.Core.ITOps.AuthenticationHandler>();
                             o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
-                            o.SimpleRetryStrategy(
-                                errorQueueAddress: "error",
+                            o.RetryStrategy(
+                                errorQueueName: "error",
                                 maxDeliveryAttempts: RebusConfigSettings.RetryAttempts,
                                 secondLevelRetriesEnabled: false);
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Sagas(m => m.StoreInNDb())
                         .Events(e =>
@@ -141,7 +143,7 @@ public class RebusHost
                         {
                             if (!string.IsNullOrEmpty(enableCompression) && string.Compare(enableCompression, "true", StringComparison.OrdinalIgnoreCase) == 0)
                             {
-                                o.EnableCompression(bodySizeThreshold: RebusConfigSettings.MessageCompressionSize);
+                                o.EnableCompression(RebusConfigSettings.MessageCompressionSize);
                             }
                             o.UseShortTopicNames();
                         })

@@ -14,7 +14,16 @@ namespace Dorneno.Kcs.Users.Messages
         Unknown = -1,
         Success = 0,
         UnknownLogOnPassword = 1,
-        LockedOut = 2
+        LockedOut = 2,
+        Successful = Success,
+        Authenticated = 3,
+        UnknownError = 4,
+        Forbidden = 5,
+        Failed = 6,
+        Failure = 7,
+        ServiceNotAvailable = 8,
+        BypassCheck = 9,
+        Ok = 10
     }
     
 

@@ -29,5 +29,15 @@ namespace Dorneno.Kcs.Core.Messages
 
             return message;
         }
+
+        /// <summary>
+        /// A new reply of the given type, filled from the incoming message as above.
+        /// </summary>
+        public static TResult InstantiateFrom<TSource, TResult>(this TSource source)
+            where TSource : Message
+            where TResult : Message, new()
+        {
+            return new TResult().InstantiateFrom(source);
+        }
     }
 }

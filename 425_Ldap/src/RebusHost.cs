@@ -5,6 +5,7 @@ using Rebus.Routing;
 using Rebus.Retry.Simple;
 using Rebus.Compression;
 using Rebus.Persistence.InMem;
+using Rebus.Serialization.Json;
 using System;
 using System.Reflection;
 using Castle.MicroKernel.Registration;
@@ -54,9 +55,10 @@ public class RebusHost
                     {
                         o.SetNumberOfWorkers(Dorneno.Kcs.Configuration.RebusConfigSettings.Workers);
                         o.SetMaxParallelism(Dorneno.Kcs.Configuration.RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy("error", Dorneno.Kcs.Configuration.RebusConfigSettings.RetryAttempts, false, Int32.MaxValue, 10);
+                        o.RetryStrategy("error", Dorneno.Kcs.Configuration.RebusConfigSettings.RetryAttempts, false, Int32.MaxValue, 10);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {

@@ -9,6 +9,7 @@ using NHibernate;
 using Rebus.Bus;
 using Rebus.Messages;
 using Rebus.Pipeline;
+using Message = Dorneno.Kcs.Core.Messages.Message;
 using System;
 using System.Globalization;
 using System.Threading;

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Users.Messages;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Repository;

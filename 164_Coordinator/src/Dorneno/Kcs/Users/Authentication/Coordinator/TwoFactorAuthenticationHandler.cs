@@ -18,6 +18,8 @@ using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Email.Messages;
 using Dorneno.Kcs.Email.Dtos;
 
+using SessionToken = Dorneno.Kcs.Core.Entities.SessionToken;
+
 namespace Dorneno.Kcs.Users.Authentication.Coordinator
 {
     [Schema(ClassType.Handler)]

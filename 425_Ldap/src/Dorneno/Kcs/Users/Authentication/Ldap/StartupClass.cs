@@ -2,12 +2,9 @@ using Castle.Windsor;
 using Dorneno.Kcs.Users.Messages;
 using Rebus.Bus;
 using Dorneno.Kcs.Configuration;
-using Dorneno.Kcs.Core.Facilities;
-using Rebus.Castle.Windsor;
 using Rebus.Config;
 using Rebus.Log4Net;
-using Rebus.Transports.Msmq;
-using RebusHost;
+using static RebusHost;
 
 
 namespace Dorneno.Kcs.Users.Authentication.Ldap
