@@ -49,6 +49,14 @@ namespace Dorneno.Kcs.Core.Global
         Product,
         STRUCT,
         EntityWithoutTransaction,
-        ServiceResult
+        ServiceResult,
+        Handler,
+        Setting,
+        DefaultConfigurationSettings,
+        Cacheable,
+        Library,
+        HandlerStartup,
+        HandlerService,
+        HandlerApplication,
     }
 }
