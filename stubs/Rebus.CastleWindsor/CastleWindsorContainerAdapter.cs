@@ -1,6 +1,8 @@
 // Stand-in for Rebus.CastleWindsor, which is not served here: the container adapter hands on to
-// Castle Windsor: handlers are resolved from the container and released after each message,
-// and the bus is registered in the container once it is started.
+// Castle Windsor: the handlers of the message's type and of each of its base types and interfaces
+// are resolved from the container and released after each message, and the bus is registered in
+// the container once it is started.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -26,15 +28,38 @@ namespace Rebus.Config
 
         public Task<IEnumerable<IHandleMessages<TMessage>>> GetHandlers<TMessage>(TMessage message, ITransactionContext transactionContext)
         {
-            var handlers = _container.ResolveAll<IHandleMessages<TMessage>>();
+            Type messageType = message?.GetType() ?? typeof(TMessage);
+            var resolved = GetTypes(messageType)
+                .Where(t => typeof(TMessage).IsAssignableFrom(t) || t.IsAssignableFrom(typeof(TMessage)))
+                .SelectMany(t => _container.ResolveAll(typeof(IHandleMessages<>).MakeGenericType(t)).Cast<object>())
+                .ToList();
             transactionContext.OnDisposed(context =>
             {
-                foreach (var handler in handlers)
+                foreach (var handler in resolved)
                 {
                     _container.Release(handler);
                 }
             });
-            return Task.FromResult<IEnumerable<IHandleMessages<TMessage>>>(handlers.ToList());
+            // A handler class registered for several of these types is handed the message once.
+            var handlers = resolved
+                .OfType<IHandleMessages<TMessage>>()
+                .GroupBy(h => h.GetType())
+                .Select(g => g.First())
+                .ToList();
+            return Task.FromResult<IEnumerable<IHandleMessages<TMessage>>>(handlers);
+        }
+
+        static IEnumerable<Type> GetTypes(Type type)
+        {
+            for (Type t = type; t != null; t = t.BaseType)
+            {
+                yield return t;
+            }
+
+            foreach (Type i in type.GetInterfaces())
+            {
+                yield return i;
+            }
         }
 
         public void SetBus(IBus bus)

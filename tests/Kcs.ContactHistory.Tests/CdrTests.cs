@@ -83,8 +83,9 @@ namespace Kcs.ContactHistory.Tests
                 native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings));
             }
 
-            // The web api's OData service, which the authorization reads the user's privileges
-            // from: no user has any privilege here.
+            // The web api's OData service, which the authentication reads the session from and the
+            // authorization the user's privileges: session "s1" is the test user's, and no user has
+            // any privilege here.
             _odata = new HttpListener();
             int port = FreePort();
             _odata.Prefixes.Add("http://127.0.0.1:" + port + "/odata/");
@@ -190,6 +191,10 @@ namespace Kcs.ContactHistory.Tests
                 var userId = context.Request.QueryString["$filter"].Split('\'')[1];
                 body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = JsonConvert.SerializeObject(new PrivilegeDataDto()) } });
             }
+            else if (context.Request.Url.AbsolutePath.EndsWith("/SessionTokens") && context.Request.QueryString["$filter"].Split('\'')[1] == CdrTests.SessionId)
+            {
+                body = JsonConvert.SerializeObject(new[] { new SessionToken { Id = CdrTests.SessionId, UserId = CdrTests.UserId, LogOnName = "tester", Expires = DateTime.UtcNow.AddHours(1) } });
+            }
             var bytes = Encoding.UTF8.GetBytes(body);
             context.Response.ContentType = "application/json";
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -255,7 +260,8 @@ namespace Kcs.ContactHistory.Tests
     /// </summary>
     public class CdrTests : IClassFixture<CdrPrograms>
     {
-        const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
+        internal const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
+        internal const string SessionId = "s1";
         readonly CdrPrograms _programs;
 
         public CdrTests(CdrPrograms programs)
@@ -278,6 +284,24 @@ namespace Kcs.ContactHistory.Tests
         }
 
         [Fact]
+        public async Task CreateWithoutSessionIsRefusedAndNotStored()
+        {
+            var subject = "Question without a session " + Guid.NewGuid().ToString("N");
+            var refused = new TaskCompletionSource<TokenFailedResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<TokenFailedResponse>(r => { refused.TrySetResult(r); return Task.CompletedTask; })))
+            {
+                var moment = new ContactMomentDto { Subject = subject, StartDate = DateTime.Now, EndDate = DateTime.Now, HandlerDto = new ContactHandlerDto { UserId = UserId } };
+                await hub.Bus.Send(new CreateContactHistoryRequest(moment) { MessageId = "m-refused", UserId = UserId, UICulture = "nl-NL" });
+
+                Assert.Equal("Dorneno.Kcs.Core.ITOps.AuthenticationHandler", (await WithTimeout(refused.Task)).Handler);
+            }
+            // The Cdr handles one message at a time: once the next create is answered, the refused
+            // one is done with.
+            await Create("Question with a session");
+            Assert.Empty(_programs.Column("select ContactMomentId from ContactMoment where Subject = @id", subject));
+        }
+
+        [Fact]
         public async Task SearchThroughTheCoordinatorFindsTheCreatedContactHistory()
         {
             var word = "Zoning" + Guid.NewGuid().ToString("N");
@@ -289,7 +313,7 @@ namespace Kcs.ContactHistory.Tests
 
             using (var hub = _programs.StartHub(h => h.Handle<SearchContactHistoryResponse>(r => { found.TrySetResult(r); return Task.CompletedTask; })))
             {
-                await hub.Bus.Send(new SearchContactHistoryRequest(null, word.ToLowerInvariant()) { MessageId = "m-search", UserId = UserId, SessionId = "s1", UICulture = "nl-NL" });
+                await hub.Bus.Send(new SearchContactHistoryRequest(null, word.ToLowerInvariant()) { MessageId = "m-search", UserId = UserId, SessionId = SessionId, UICulture = "nl-NL" });
                 var response = await WithTimeout(found.Task);
 
                 Assert.Equal("m-search", response.MessageId);
@@ -313,7 +337,7 @@ namespace Kcs.ContactHistory.Tests
                     PartialDto = new ContactMomentDto { Id = created.EntityId },
                     ReturnAddress = HubQueueName.CONTACTHISTORY,
                     UserId = UserId,
-                    SessionId = "s1",
+                    SessionId = SessionId,
                     UICulture = "nl-NL",
                 });
                 var moment = Assert.IsAssignableFrom<ContactMomentDto>((await WithTimeout(detail.Task)).DetailDto);
@@ -342,7 +366,7 @@ namespace Kcs.ContactHistory.Tests
                     HandlerDto = new ContactHandlerDto { UserId = handlerUserId },
                     ObjectDtos = new List<ContactObjectDto> { new ContactObjectDto { ObjectId = "P-42", ObjectType = "Dorneno.Kcs.Persons.Entities.Person" } },
                 };
-                await hub.Bus.Send(new CreateContactHistoryRequest(moment) { MessageId = "m-create", UserId = UserId, SessionId = "s1", UICulture = "nl-NL" });
+                await hub.Bus.Send(new CreateContactHistoryRequest(moment) { MessageId = "m-create", UserId = UserId, SessionId = SessionId, UICulture = "nl-NL" });
                 return await WithTimeout(answered.Task);
             }
         }
