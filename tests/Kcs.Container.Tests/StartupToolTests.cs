@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace Kcs.Container.Tests
@@ -10,6 +13,62 @@ namespace Kcs.Container.Tests
         static StartupToolTests()
         {
             Settings.Apply();
+        }
+
+        /// <summary>
+        /// The full run (no argument) on four empty databases, with the migrator installed under
+        /// Configurations/Database.Migrator: it migrates the four, then stops at the configuration
+        /// manager (not installed here) and saves how far it came.
+        /// </summary>
+        [Fact]
+        public void FullRunMigratesTheFourDatabasesAndSavesItsProgress()
+        {
+            string server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+            var builder = new MySqlConnectionStringBuilder(server);
+            string name = "kcstest_st_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            string folder = Path.Combine(Path.GetTempPath(), name);
+            string migrator = Path.Combine(folder, "Configurations", "Database.Migrator");
+            Directory.CreateDirectory(migrator);
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                File.Copy(file, Path.Combine(migrator, Path.GetFileName(file)));
+            var databases = new[] { "Native", "Cdr", "Cache", "Report" };
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dorneno.Kcs.StartupTool.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+            };
+            start.EnvironmentVariables["ALDEVIK_Folder"] = folder;
+            start.EnvironmentVariables["ALDEVIK_DatabaseServer"] = builder.Server;
+            foreach (string database in databases)
+            {
+                Execute(server, "CREATE DATABASE " + name + database);
+                start.EnvironmentVariables["ALDEVIK_Database" + database] = name + database;
+                start.EnvironmentVariables["ALDEVIK_Database" + database + "User"] = builder.UserID;
+                start.EnvironmentVariables["ALDEVIK_Database" + database + "Password"] = builder.Password;
+            }
+            try
+            {
+                using (Process tool = Process.Start(start))
+                {
+                    string output = tool.StandardOutput.ReadToEnd();
+                    Assert.True(tool.WaitForExit(300000), output);
+                    // The configuration manager step is the first that it cannot take.
+                    Assert.Contains("Dorneno.Kcs.Configuration.Manager.exe", output);
+                }
+
+                foreach (string database in databases)
+                    Assert.NotEmpty(Column(server + ";database=" + name + database, "SELECT Version FROM SchemaInfo"));
+                Assert.Equal(new[] { "True" }, Column(server + ";database=" + name + "Native", "SELECT IsDatabasesMigrated FROM ApplicationInfo"));
+            }
+            finally
+            {
+                foreach (string database in databases)
+                    Execute(server, "DROP DATABASE IF EXISTS " + name + database);
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]
@@ -36,6 +95,30 @@ namespace Kcs.Container.Tests
                 Environment.SetEnvironmentVariable("ALDEVIK_Folder", null);
                 Environment.SetEnvironmentVariable("ALDEVIK_Deployments", null);
                 Directory.Delete(folder, true);
+            }
+        }
+
+        private static List<string> Column(string connectionString, string sql)
+        {
+            var values = new List<string>();
+            using (var connection = new MySqlConnection(connectionString))
+            {
+                connection.Open();
+                using (var reader = new MySqlCommand(sql, connection).ExecuteReader())
+                {
+                    while (reader.Read())
+                        values.Add(Convert.ToString(reader.GetValue(0)));
+                }
+            }
+            return values;
+        }
+
+        private static void Execute(string connectionString, string sql)
+        {
+            using (var connection = new MySqlConnection(connectionString))
+            {
+                connection.Open();
+                new MySqlCommand(sql, connection).ExecuteNonQuery();
             }
         }
     }
