@@ -19,5 +19,7 @@ namespace Dorneno.Kcs.News.Messages
         {
             this.ItemDtoList = itemDtoList;
         }
+
+        public List<ItemDto> ItemDtoList { get; set; }
     }
 }
