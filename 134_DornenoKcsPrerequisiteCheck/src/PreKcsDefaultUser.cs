@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dorneno.Kcs.Core.SqlClient;
 using Dorneno.Kcs.Core;
 
 namespace Dorneno.Kcs.PrerequisiteCheck
@@ -33,7 +32,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
 					{
 							// Leading and trailing spaces are trimmed before the policy is
 							// applied, so they do not count toward its rules.
-							if (!Global.PasswordPolicy.IsValid((Settings["kcspassword"]).Trim()))
+							if (!Core.Global.PasswordPolicy.IsValid((Settings["kcspassword"]).Trim()))
 							{				
 								result.Details = "Password must use a following combination: <br/>* Minimum 8 character <br/>* Atleast 1 upper case letters (A to Z)<br/>* Atleast 1 lower case letters (a to z)<br/>* Atleast 1 number (0 to 9)<br/>* Atleast 1 special character";
 								result.Success = false;

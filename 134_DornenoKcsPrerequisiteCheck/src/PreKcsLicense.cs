@@ -41,7 +41,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
 
                 Dorneno.Kcs.Core.Global.LicenseAuthenticationResult authResult = licManager.IsLicensed(licenseFileContent);
                 // The activation code is checked only after the license content is accepted.
-                if (authResult == Dorneno.Kcs.Core.Global.LicenseAuthenticationResult.Ok)
+                if (authResult == Dorneno.Kcs.Core.Global.LicenseAuthenticationResult.Success)
                 {
                     if (licManager.CheckActivate(Settings["activation_code"]) != Core.Global.LicenseActivationResult.Success)
                     {

@@ -42,7 +42,7 @@ namespace Dorneno.Kcs.PrerequisiteCheck
                             // true; the probe failure below turns it back off.
                             result.Success = true;
                             StringWriter error = new StringWriter();
-                            if (!Dorneno.Kcs.Core.Global.CheckTcpConnectivity(Settings["exchangeServer"], port, error))
+                            if (!Global.CheckTcpConnectivity(Settings["exchangeServer"], port, error))
                             {
                                 result.Details = string.Format("Could not connect to <b>{0}</b> on port {1} (SMTP)<br/>{2}", Settings["exchangeServer"], port, error.ToString());
                                 result.Success = false;
