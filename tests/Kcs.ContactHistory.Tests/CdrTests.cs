@@ -73,15 +73,13 @@ namespace Kcs.ContactHistory.Tests
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + NativeDatabase, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + CdrDatabase, "Dorneno.Kcs.Databases.Cdr.dll", TextWriter.Null);
 
-            // The handler settings, as the configuration manager imports them at setup; the RSS
-            // service stays off so that no port is taken.
-            var settings = new DefaultConfigurationSettings().GetSettingsList();
-            settings.First(s => s.Name == "RSSSERVICEPORTNUMBER").Value = "0";
-            using (var persistenceManager = new PersistenceManager())
-            using (var native = persistenceManager.NativePersistenceManager())
-            {
-                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings));
-            }
+            // The handler settings, imported by the configuration manager as the setup runs it;
+            // the RSS service stays off so that no port is taken.
+            var settingsFile = Path.GetTempFileName();
+            File.WriteAllText(settingsFile, "<Settings><Setting fqdn=\"Dorneno.Kcs.ContactHistory.Cdr\" name=\"RSSSERVICEPORTNUMBER\" value=\"0\" /></Settings>");
+            RunConfigurationManager("Import", "MySql", Server + ";database=" + NativeDatabase, "HandlerSettings", AppDomain.CurrentDomain.BaseDirectory);
+            RunConfigurationManager("UpdateConfiguration", "MySql", Server + ";database=" + NativeDatabase, settingsFile);
+            File.Delete(settingsFile);
 
             // The web api's OData service, which the authorization reads the user's privileges
             // from: no user has any privilege here.
@@ -203,6 +201,28 @@ namespace Kcs.ContactHistory.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             return port;
+        }
+
+        static void RunConfigurationManager(params string[] args)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dorneno.Kcs.Configuration.Manager.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            string arguments = "\"" + string.Join("\" \"", args) + "\"";
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            };
+            using (var process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                {
+                    throw new InvalidOperationException(args[0] + " " + args[3] + ": " + output);
+                }
+            }
         }
 
         void Start(string exeName, Dictionary<string, string> environment)
