@@ -218,6 +218,49 @@ namespace Kcs.Configuration.Tests
         }
 
         [Fact]
+        public void AdminMenuOpensEachScreen()
+        {
+            var items = new Dictionary<string, string>
+            {
+                ["userToolStripMenuItem"] = "frmUser",
+                ["reportsToolStripMenuItem"] = "frmReport",
+                ["cultureStringsToolStripMenuItem"] = "frmCultureString",
+                ["customMenuToolStripMenuItem"] = "frmCustomMenuContent",
+                ["handlerSettingsToolStripMenuItem1"] = "frmHandlerSettings",
+                ["applicationSettingsToolStripMenuItem"] = "frmApplicationSettings",
+                ["applicationCategoryToolStripMenuItem"] = "frmApplicationCategory",
+                ["employeeImportExportToolStripMenuItem"] = "frmImportExportEmployee",
+                ["settingComparerToolToolStripMenuItem"] = "frmSettingsComparer",
+                ["dBMergeToolToolStripMenuItem"] = "frmDBMergetTool",
+                ["xsltParserToolStripMenuItem"] = "frmXsltParser",
+                ["socialMediaToolToolStripMenuItem"] = "frmFacebookTool",
+                ["licenseToolStripMenuItem"] = "frmLicense",
+                ["departmentIDCorrectToolToolStripMenuItem"] = "frmDepartmentIdCorrectionTool",
+                ["duplicateFinderToolStripMenuItem"] = "frmDuplicateFinderTool",
+                ["reportSyncToolToolStripMenuItem"] = "frmDataMigrationToRportTool",
+            };
+            _db.Scalar("INSERT INTO Users (UserId, LogOnName, LogOnPassword) VALUES ('u0000000000000000000000000000001', 'admin', @p0)", Dorneno.Kcs.Core.Global.Cryptographer.Encrypt("Secret#123"));
+            var login = new frmLogin();
+            login.Show();
+            Find<TextBox>(login, "txtUserName").Text = "admin";
+            Find<TextBox>(login, "txtPassword").Text = "Secret#123";
+            Find<Button>(login, "btnLogin").PerformClick();
+            Application.DoEvents();
+            var admin = Application.OpenForms.OfType<frmAdmin>().Single();
+            foreach (var item in items)
+            {
+                var menuItem = (ToolStripMenuItem)typeof(frmAdmin).GetField(item.Key, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(admin);
+                menuItem.PerformClick();
+                Application.DoEvents();
+                Assert.Contains(admin.MdiChildren, child => child.GetType().Name == item.Value && child.Visible);
+            }
+            // Without a licence the licence screen says so.
+            Assert.Equal("License: Unlicensed", admin.MdiChildren.Single(child => child is frmLicense).Controls.Find("lblStatus", true).Single().Text);
+            admin.Hide();
+            login.Dispose();
+        }
+
+        [Fact]
         public void XsltParserTransformsTheXml()
         {
             using (var form = new frmXsltParser())
