@@ -215,7 +215,7 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                         // Queue name example: "Dorneno.Kcs.Foo" in environment "-7" becomes
                         // "dorneno.kcs.foo-7", assuming EnvironmentId carries its own separator.
                         _log.Debug("Sending configuration update to: " + namespaceFqdn.ToLowerInvariant() + ComponentQueueName.EnvironmentId);
-                        await _bus.Send(namespaceFqdn.ToLowerInvariant() + ComponentQueueName.EnvironmentId, new ConfigurationUpdated());
+                        await _bus.Advanced.Routing.Send(namespaceFqdn.ToLowerInvariant() + ComponentQueueName.EnvironmentId, new ConfigurationUpdated());
                     }
 
                     // These checks also run for null or empty namespaces; String.Compare handles
@@ -224,12 +224,12 @@ namespace Dorneno.Kcs.Configuration.CloudSync
                         || String.Compare(namespaceFqdn, "Dorneno.Kcs.Email.EWS", StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         //send update to email schedule
-                        await _bus.Send(ComponentQueueName.EMAIL_SCHEDULE, new ConfigurationUpdated());
+                        await _bus.Advanced.Routing.Send(ComponentQueueName.EMAIL_SCHEDULE, new ConfigurationUpdated());
                     }
 
                     if (String.Compare(namespaceFqdn, "Dorneno.Kcs.ContactHistory.Cdr", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        await _bus.Send(ComponentQueueName.REPORTS_NATIVE, new ConfigurationUpdated { FromHandler = namespaceFqdn });
+                        await _bus.Advanced.Routing.Send(ComponentQueueName.REPORTS_NATIVE, new ConfigurationUpdated { FromHandler = namespaceFqdn });
                     }
                 }
             }

@@ -8,13 +8,11 @@ using Dorneno.Kcs.Core.Global;
 using Microsoft.ServiceBus;
 using Microsoft.ServiceBus.Messaging;
 using Dorneno.Kcs.Core.Dtos.Audit;
-using Dorneno.Kcs.Core.Constants;
 using Rebus.Bus;
 using Dorneno.Kcs.Core.Messages;
 using log4net;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Entities;
-using Dorneno.Kcs.Core.Extensions;
 using Dorneno.Kcs.Core.Interfaces;
 using Dorneno.Kcs.Reports.Entities;
 using Dorneno.Kcs.Core.Interfaces.Repository;
@@ -190,19 +188,19 @@ namespace Dorneno.Kcs.Configuration.CloudSync
         {
             if(nameKey.ToUpperInvariant() == "REPORTNAME_GENERAL_DAILY")
             {
-                await _bus.Send(ComponentQueueName.REPORTS_NATIVE, new ScheduledReportMessage { ReportType = ReportType.GeneralHoursOfOperationDaily });
+                await _bus.Advanced.Routing.Send(ComponentQueueName.REPORTS_NATIVE, new ScheduledReportMessage { ReportType = ReportType.Daily });
             }
             else if(nameKey.ToUpperInvariant() == "REPORTNAME_GENERAL_WEEKLY")
             {
-                await _bus.Send(ComponentQueueName.REPORTS_NATIVE, new ScheduledReportMessage { ReportType = ReportType.GeneralHoursOfOperationWeekly });
+                await _bus.Advanced.Routing.Send(ComponentQueueName.REPORTS_NATIVE, new ScheduledReportMessage { ReportType = ReportType.Weekly });
             }
             else if(nameKey.ToUpperInvariant() == "REPORTNAME_GENERAL_MONTHLY")
             {
-                await _bus.Send(ComponentQueueName.REPORTS_NATIVE, new ScheduledReportMessage { ReportType = ReportType.GeneralHoursOfOperationMonthly });
+                await _bus.Advanced.Routing.Send(ComponentQueueName.REPORTS_NATIVE, new ScheduledReportMessage { ReportType = ReportType.Monthly });
             }
             else if (nameKey.ToUpperInvariant() == "REPORTNAME_GENERAL_QUARTERLY")
             {
-                await _bus.Send(ComponentQueueName.REPORTS_NATIVE, new ScheduledReportMessage { ReportType = ReportType.GeneralHoursOfOperationQuarterly });
+                await _bus.Advanced.Routing.Send(ComponentQueueName.REPORTS_NATIVE, new ScheduledReportMessage { ReportType = ReportType.Quarterly });
             }
         }
     }

@@ -3,20 +3,15 @@ using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Dorneno.Kcs.Configuration.Messages;
-using Dorneno.Kcs.Core.Cloud;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Core.Interfaces.Cloud;
 using Dorneno.Kcs.Core.Interfaces;
 using Dorneno.Kcs.Core.Interfaces.Repository;
-using Dorneno.Kcs.Core.Migration;
-using Dorneno.Kcs.Core.Migration.Exceptions;
 
 using Rebus.Bus;
 using Rebus.Handlers;
-using RebusHost;
+using static RebusHost;
 using System.Net;
 using log4net;
-using Dorneno.Kcs.Core.Interfaces.ITOps;
 using Dorneno.Kcs.Core.Messages;
 
 namespace Dorneno.Kcs.Configuration.CloudSync

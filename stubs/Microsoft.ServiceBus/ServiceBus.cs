@@ -2,7 +2,9 @@
 // subscriptions are folders under one root shared by all processes on the machine
 // (SERVICEBUS_ROOT, else <temp>/servicebus); a message is a file (its text the correlation id) that
 // the sender drops into the subscription's folder, and the subscription's filter is kept there in
-// .filter. The connection string is not used.
+// .filter. The connection string is not used. A message's text is its correlation id and its body;
+// OnMessage hands each message to the callback on a background thread, and an abandoned message is
+// put back.
 using System;
 using System.IO;
 using System.Threading;
@@ -31,8 +33,10 @@ namespace Microsoft.ServiceBus
         {
             string folder = SubscriptionPath(topicPath, name);
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, ".filter"), (filter as CorrelationFilter)?.CorrelationId ?? string.Empty);
+            File.WriteAllText(Path.Combine(folder, ".filter"), (filter as CorrelationFilter)?.CorrelationId ?? (filter as SqlFilter)?.SqlExpression ?? string.Empty);
         }
+
+        public void DeleteSubscription(string topicPath, string name) => Directory.Delete(SubscriptionPath(topicPath, name), true);
     }
 }
 
@@ -57,9 +61,57 @@ namespace Microsoft.ServiceBus.Messaging
         public string CorrelationId { get; }
     }
 
+    public class SqlFilter : Filter
+    {
+        public SqlFilter(string sqlExpression)
+        {
+            SqlExpression = sqlExpression;
+        }
+
+        public string SqlExpression { get; }
+
+        public override string ToString() => SqlExpression;
+    }
+
     public class BrokeredMessage
     {
+        internal string Folder;
+
         public string CorrelationId { get; set; }
+
+        public System.Collections.Generic.IDictionary<string, object> Properties { get; } = new System.Collections.Generic.Dictionary<string, object>();
+
+        public T GetBody<T>() => (T)(object)CorrelationId;
+
+        public void Complete()
+        {
+        }
+
+        /// <summary>
+        /// Puts the message back into its subscription, to be received again.
+        /// </summary>
+        public void Abandon() => File.WriteAllText(Path.Combine(Folder, DateTime.UtcNow.Ticks.ToString("D20") + "-" + Guid.NewGuid().ToString("N") + ".msg"), CorrelationId);
+    }
+
+    public class ExceptionReceivedEventArgs : EventArgs
+    {
+        public ExceptionReceivedEventArgs(Exception exception)
+        {
+            Exception = exception;
+        }
+
+        public Exception Exception { get; }
+    }
+
+    public class OnMessageOptions
+    {
+        public bool AutoComplete { get; set; }
+
+        public TimeSpan AutoRenewTimeout { get; set; }
+
+        public event EventHandler<ExceptionReceivedEventArgs> ExceptionReceived;
+
+        internal void RaiseExceptionReceived(object sender, Exception exception) => ExceptionReceived?.Invoke(sender, new ExceptionReceivedEventArgs(exception));
     }
 
     public class SubscriptionClient
@@ -75,6 +127,34 @@ namespace Microsoft.ServiceBus.Messaging
 
         public static SubscriptionClient CreateFromConnectionString(string connectionString, string topicPath, string name, ReceiveMode mode)
             => new SubscriptionClient(topicPath, name);
+
+        public static SubscriptionClient CreateFromConnectionString(string connectionString, string topicPath, string name)
+            => new SubscriptionClient(topicPath, name);
+
+        /// <summary>
+        /// Hands each message to the callback, one at a time on a background thread, until the
+        /// client is closed.
+        /// </summary>
+        public void OnMessage(Action<BrokeredMessage> callback, OnMessageOptions options)
+        {
+            new Thread(() =>
+            {
+                while (!closed)
+                {
+                    var message = Receive(TimeSpan.FromSeconds(5));
+                    if (message == null)
+                        continue;
+                    try
+                    {
+                        callback(message);
+                    }
+                    catch (Exception exception)
+                    {
+                        options.RaiseExceptionReceived(this, exception);
+                    }
+                }
+            }) { IsBackground = true }.Start();
+        }
 
         public string Name { get; }
 
@@ -99,7 +179,8 @@ namespace Microsoft.ServiceBus.Messaging
                             File.Delete(file);
                             return new BrokeredMessage
                             {
-                                CorrelationId = correlationId
+                                CorrelationId = correlationId,
+                                Folder = folder
                             };
                         }
                         catch (IOException)
