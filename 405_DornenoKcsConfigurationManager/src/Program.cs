@@ -13,8 +13,9 @@ namespace Dorneno.Kcs.Configuration.Manager
     /// <summary>
     /// Start of the configuration manager. Without arguments it shows the login screen; the setup
     /// and the startup tool run it as "Import" &lt;provider&gt; &lt;connection string&gt; &lt;type&gt;
-    /// &lt;components folder&gt; or "UpdateConfiguration" &lt;provider&gt; &lt;connection string&gt;
-    /// &lt;settings file&gt;. Exit code 0 on success, 1 on a failure, 2 on arguments it does not know.
+    /// &lt;components folder&gt;, "UpdateConfiguration" &lt;provider&gt; &lt;connection string&gt;
+    /// &lt;settings file&gt; or "ExportConfiguration" &lt;provider&gt; &lt;connection string&gt;
+    /// &lt;backup folder&gt;. Exit code 0 on success, 1 on a failure, 2 on arguments it does not know.
     /// </summary>
     public static class Program
     {
@@ -33,10 +34,11 @@ namespace Dorneno.Kcs.Configuration.Manager
 
         public static int Run(string[] args)
         {
-            if (args.Length < 4 || (args[0] != "Import" && args[0] != "UpdateConfiguration"))
+            if (args.Length < 4 || (args[0] != "Import" && args[0] != "UpdateConfiguration" && args[0] != "ExportConfiguration"))
             {
                 Console.Error.WriteLine("Usage: Import <SqlServer|MySql|Oracle> <connection string> <type> <components folder>");
                 Console.Error.WriteLine("       UpdateConfiguration <SqlServer|MySql|Oracle> <connection string> <settings file>");
+                Console.Error.WriteLine("       ExportConfiguration <SqlServer|MySql|Oracle> <connection string> <backup folder>");
                 return 2;
             }
             try
@@ -45,6 +47,8 @@ namespace Dorneno.Kcs.Configuration.Manager
                 {
                     bool done = args[0] == "Import"
                         ? Import(persistenceManager, args[3], args.Length > 4 ? args[4] : string.Empty)
+                        : args[0] == "ExportConfiguration"
+                        ? ExportConfiguration(persistenceManager, args[3])
                         : UpdateConfiguration(persistenceManager, args[3]);
                     Console.WriteLine("{0} {1}: {2}", args[0], args[3], done ? "done" : "failed");
                     return done ? 0 : 1;
@@ -121,6 +125,32 @@ namespace Dorneno.Kcs.Configuration.Manager
                     }
                 }
             }
+            return true;
+        }
+
+        /// <summary>
+        /// Writes every handler setting and application setting, in the form UpdateConfiguration
+        /// reads (encrypted values in plain text), to Configuration.xml in the backup folder.
+        /// </summary>
+        private static bool ExportConfiguration(IPersistenceManager persistenceManager, string folder)
+        {
+            var document = new XmlDocument();
+            var root = (XmlElement)document.AppendChild(document.CreateElement("Settings"));
+            foreach (var variable in persistenceManager.Session.CreateQuery("select c from Dorneno.Kcs.Configuration.Entities.ConfigurationVariable c order by c.NamespaceFqdn, c.Name").List<ConfigurationVariable>())
+            {
+                var element = (XmlElement)root.AppendChild(document.CreateElement("Setting"));
+                element.SetAttribute("fqdn", variable.NamespaceFqdn);
+                element.SetAttribute("name", variable.Name);
+                element.SetAttribute("value", variable.IsEncrypted && !string.IsNullOrEmpty(variable.Value) ? Cryptographer.Decrypt(variable.Value) : variable.Value ?? string.Empty);
+            }
+            foreach (var setting in persistenceManager.Session.CreateQuery("select a from Dorneno.Kcs.Configuration.Entities.ApplicationSetting a order by a.Key").List<ApplicationSetting>())
+            {
+                var element = (XmlElement)root.AppendChild(document.CreateElement("ApplicationSetting"));
+                element.SetAttribute("name", setting.Key);
+                element.SetAttribute("value", setting.Value ?? string.Empty);
+            }
+            System.IO.Directory.CreateDirectory(folder);
+            document.Save(System.IO.Path.Combine(folder, "Configuration.xml"));
             return true;
         }
 

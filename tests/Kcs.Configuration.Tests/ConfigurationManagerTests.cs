@@ -152,6 +152,26 @@ namespace Kcs.Configuration.Tests
         }
 
         [Fact]
+        public void ExportConfigurationWritesTheSettingsForUpdateConfiguration()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "kcstest-backup-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Assert.Equal(0, _db.RunManager("ExportConfiguration", "MySql", _db.ConnectionString, folder));
+                var backup = System.Xml.Linq.XDocument.Load(Path.Combine(folder, "Configuration.xml")).Root;
+                Assert.Equal("TRUE", backup.Elements("Setting").Single(e => (string)e.Attribute("fqdn") == "Dorneno.Kcs.ContactHistory.Cdr" && (string)e.Attribute("name") == "HANDLERENABLED").Attribute("value").Value);
+                Assert.Single(backup.Elements("ApplicationSetting"), e => (string)e.Attribute("name") == "KcsApplicationUrl");
+            }
+            finally
+            {
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
+        [Fact]
         public void UnknownArgumentsAreRefused()
         {
             Assert.Equal(2, _db.RunManager("Export", "MySql", _db.ConnectionString, "HandlerSettings"));
