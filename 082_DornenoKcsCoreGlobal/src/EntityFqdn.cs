@@ -60,6 +60,8 @@ namespace Dorneno.Kcs.Core.Global
         Employee,
         [EnumMember(Value = "Dorneno_Kcs_Employees_Entities_Department")]
         Department,
+        Authentication,
+        LinkToEntity,
         [EnumMember(Value = "Dorneno_Kcs_Faqs_Entities_QuestionAnswer")]
         QuestionAnswer,
         [EnumMember(Value = "Dorneno_Kcs_Products_Entities_Product")]
@@ -182,7 +184,13 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Dorneno_Kcs_Reports_Entities_Product")]
         Dorneno_Kcs_Reports_Entities_Product,
         [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_RelatedEntity")]
-        Dorneno_Kcs_Tasks_Entities_RelatedEntity
+        Dorneno_Kcs_Tasks_Entities_RelatedEntity,
+        [EnumMember(Value = "Dorneno_KCS_RelatedData_Dtos_RelatedActivityDto")]
+        Dorneno_KCS_RelatedData_Dtos_RelatedActivityDto,
+        [EnumMember(Value = "KcsNewsContext")]
+        KcsNewsContext,
+        [EnumMember(Value = "Invalid")]
+        Invalid
     }
 
 

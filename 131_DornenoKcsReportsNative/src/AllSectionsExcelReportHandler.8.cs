@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Aspose.Cells;
-using Aspose.Cells.Rendering;
 using Dorneno.Kcs.Core.Interfaces;
 using Dorneno.Kcs.Reports.DataSource;
 using Dorneno.Kcs.Reports.Dtos;
@@ -67,7 +66,7 @@ namespace Dorneno.Kcs.Reports.Native
                 var taskHandler = reportDataBuilder.TaskHandler;
                 if (taskHandler != null)
                 {
-                    List<TaskDto> fullTaskList = taskHandler.GetTasksOfType(TaskType.Callback);
+                    List<TaskDto> fullTaskList = taskHandler.GetTasksOfType(TaskType.CallbackNote);
                     if (fullTaskList != null && fullTaskList.Count > 0)
                     {
                         //Replace tag IDs with tag names 
