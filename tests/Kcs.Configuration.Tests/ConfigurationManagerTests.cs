@@ -152,6 +152,26 @@ namespace Kcs.Configuration.Tests
         }
 
         [Fact]
+        public void ExportConfigurationWritesTheSettingsForUpdateConfiguration()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "kcstest-backup-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Assert.Equal(0, _db.RunManager("ExportConfiguration", "MySql", _db.ConnectionString, folder));
+                var backup = System.Xml.Linq.XDocument.Load(Path.Combine(folder, "Configuration.xml")).Root;
+                Assert.Equal("TRUE", backup.Elements("Setting").Single(e => (string)e.Attribute("fqdn") == "Dorneno.Kcs.ContactHistory.Cdr" && (string)e.Attribute("name") == "HANDLERENABLED").Attribute("value").Value);
+                Assert.Single(backup.Elements("ApplicationSetting"), e => (string)e.Attribute("name") == "KcsApplicationUrl");
+            }
+            finally
+            {
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
+        [Fact]
         public void UnknownArgumentsAreRefused()
         {
             Assert.Equal(2, _db.RunManager("Export", "MySql", _db.ConnectionString, "HandlerSettings"));
@@ -215,6 +235,49 @@ namespace Kcs.Configuration.Tests
                 form.Close();
             }
             Assert.Equal("Weekoverzicht", _db.Scalar("SELECT Description FROM CultureString WHERE StringId = 'REPORTNAME_GENERAL_WEEKLY' AND LanguageId = 'nl-NL'"));
+        }
+
+        [Fact]
+        public void AdminMenuOpensEachScreen()
+        {
+            var items = new Dictionary<string, string>
+            {
+                ["userToolStripMenuItem"] = "frmUser",
+                ["reportsToolStripMenuItem"] = "frmReport",
+                ["cultureStringsToolStripMenuItem"] = "frmCultureString",
+                ["customMenuToolStripMenuItem"] = "frmCustomMenuContent",
+                ["handlerSettingsToolStripMenuItem1"] = "frmHandlerSettings",
+                ["applicationSettingsToolStripMenuItem"] = "frmApplicationSettings",
+                ["applicationCategoryToolStripMenuItem"] = "frmApplicationCategory",
+                ["employeeImportExportToolStripMenuItem"] = "frmImportExportEmployee",
+                ["settingComparerToolToolStripMenuItem"] = "frmSettingsComparer",
+                ["dBMergeToolToolStripMenuItem"] = "frmDBMergetTool",
+                ["xsltParserToolStripMenuItem"] = "frmXsltParser",
+                ["socialMediaToolToolStripMenuItem"] = "frmFacebookTool",
+                ["licenseToolStripMenuItem"] = "frmLicense",
+                ["departmentIDCorrectToolToolStripMenuItem"] = "frmDepartmentIdCorrectionTool",
+                ["duplicateFinderToolStripMenuItem"] = "frmDuplicateFinderTool",
+                ["reportSyncToolToolStripMenuItem"] = "frmDataMigrationToRportTool",
+            };
+            _db.Scalar("INSERT INTO Users (UserId, LogOnName, LogOnPassword) VALUES ('u0000000000000000000000000000001', 'admin', @p0)", Dorneno.Kcs.Core.Global.Cryptographer.Encrypt("Secret#123"));
+            var login = new frmLogin();
+            login.Show();
+            Find<TextBox>(login, "txtUserName").Text = "admin";
+            Find<TextBox>(login, "txtPassword").Text = "Secret#123";
+            Find<Button>(login, "btnLogin").PerformClick();
+            Application.DoEvents();
+            var admin = Application.OpenForms.OfType<frmAdmin>().Single();
+            foreach (var item in items)
+            {
+                var menuItem = (ToolStripMenuItem)typeof(frmAdmin).GetField(item.Key, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(admin);
+                menuItem.PerformClick();
+                Application.DoEvents();
+                Assert.Contains(admin.MdiChildren, child => child.GetType().Name == item.Value && child.Visible);
+            }
+            // Without a licence the licence screen says so.
+            Assert.Equal("License: Unlicensed", admin.MdiChildren.Single(child => child is frmLicense).Controls.Find("lblStatus", true).Single().Text);
+            admin.Hide();
+            login.Dispose();
         }
 
         [Fact]
