@@ -26,7 +26,8 @@ namespace Xsp4Host
                     default: Console.Error.WriteLine("Usage: Xsp4Host.exe --root <folder> --port <n> [--address <ip>]"); return 2;
                 }
             }
-            root = Path.GetFullPath(root);
+            // With its separator, as IIS gives the application's base directory.
+            root = Path.GetFullPath(root).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             // The application's domain loads this host from the application's bin/.
             var self = typeof(Program).Assembly.Location;
             var copy = Path.Combine(root, "bin", Path.GetFileName(self));
@@ -129,7 +130,7 @@ namespace Xsp4Host
 
         public override string GetAppPath() => "/";
 
-        public override string GetAppPathTranslated() => _root + Path.DirectorySeparatorChar;
+        public override string GetAppPathTranslated() => _root;
 
         public override string GetFilePathTranslated() => MapPath(GetFilePath());
 

@@ -22,7 +22,8 @@ namespace Kcs.Web.Tests
     /// The ContactHistory web part's hub as a browser calls it over SignalR: the hub sends the
     /// request on the bus, and the web part's HubHandler pushes the Cdr's answer to the caller.
     /// </summary>
-    public class ContactHistoryWebTests : IClassFixture<WebPrograms>
+    [Collection("web")]
+    public class ContactHistoryWebTests
     {
         readonly WebPrograms _programs;
 

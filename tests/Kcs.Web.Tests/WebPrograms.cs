@@ -22,8 +22,14 @@ namespace Kcs.Web.Tests
     /// <summary>
     /// Migrated Native and Cdr databases with the Cdr's handler settings, the ContactHistory
     /// Coordinator and Cdr, an OData service that knows one session of a user who may view every
-    /// contact history, and the ContactHistory web part (408) under the ASP.NET host.
+    /// contact history, and the ContactHistory web part (408) and the web API (167) under the
+    /// ASP.NET host.
     /// </summary>
+    [CollectionDefinition("web")]
+    public class WebCollection : ICollectionFixture<WebPrograms>
+    {
+    }
+
     public sealed class WebPrograms : IDisposable
     {
         public const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
@@ -35,14 +41,16 @@ namespace Kcs.Web.Tests
 
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-web-tests-" + Guid.NewGuid().ToString("N"));
         public string WebUrl { get; }
+        public string ApiUrl { get; }
         string NativeDatabase => "kcstest_whn_" + _suffix;
         string CdrDatabase => "kcstest_whc_" + _suffix;
 
         public WebPrograms()
         {
             var builder = new MySqlConnectionStringBuilder(Server);
-            int webPort = FreePort(), odataPort = FreePort();
+            int webPort = FreePort(), apiPort = FreePort(), odataPort = FreePort();
             WebUrl = "http://127.0.0.1:" + webPort + "/";
+            ApiUrl = "http://127.0.0.1:" + apiPort + "/";
             var environment = new Dictionary<string, string>
             {
                 ["REBUS_MSMQ_FOLDER"] = Folder,
@@ -85,13 +93,14 @@ namespace Kcs.Web.Tests
             var bin = AppDomain.CurrentDomain.BaseDirectory;
             Start(Path.Combine(bin, "Dorneno.Kcs.ContactHistory.Coordinator.exe"), "", environment);
             Start(Path.Combine(bin, "Dorneno.Kcs.ContactHistory.Cdr.exe"), "", environment);
-            var webPart = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "408_Web"));
-            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + webPart + "\" --port " + webPort, environment);
+            var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
+            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "408_Web") + "\" --port " + webPort, environment);
+            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "167_DornenoKcsWebApi") + "\" --port " + apiPort, environment);
             // Ready once the Cdr's subscription to the searches is stored and the web part answers.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && Failure == null
-                && !(File.Exists(subscriptions) && File.ReadAllText(subscriptions).Contains(CdrQueue) && Answers(WebUrl + "signalr/ping")))
+                && !(File.Exists(subscriptions) && File.ReadAllText(subscriptions).Contains(CdrQueue) && Answers(WebUrl + "signalr/ping") && Answers(ApiUrl + "AppData?param=versionNumber&sessionId=s")))
             {
                 System.Threading.Thread.Sleep(500);
             }

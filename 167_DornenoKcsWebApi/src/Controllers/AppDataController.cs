@@ -24,23 +24,23 @@ namespace Dorneno.Kcs.Web.Api.Controllers
                 var cookieValues = base.Request.Headers.GetCookies("sessionToken").FirstOrDefault();
 
                 // windows, ADFS, OIDC or SAML authentication
-                if(EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.WindowsAuthentication)
+                if(EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.SSO)
                 {
-                    resultValue = Core.Global.ALDEVIKAuthenticationMode.WindowsAuthentication + "|" + base.User.Identity.Name;
+                    resultValue = Core.Global.ALDEVIKAuthenticationMode.SSO + "|" + base.User.Identity.Name;
                 }
                 else if (cookieValues != null && cookieValues["IsAdmin"] == null)
                 {
-                    if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.ADFSAuthentication)
+                    if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.ADFS)
                     {
-                        resultValue = ALDEVIKAuthenticationMode.ADFSAuthentication + "|" + cookieValues["AdfsUser"].Value;
+                        resultValue = ALDEVIKAuthenticationMode.ADFS + "|" + cookieValues["AdfsUser"].Value;
                     }
-                    else if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.OIDCAuthentication)
+                    else if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.OIDC)
                     {
-                        resultValue = ALDEVIKAuthenticationMode.OIDCAuthentication + "|" + cookieValues["OidcUser"].Value;
+                        resultValue = ALDEVIKAuthenticationMode.OIDC + "|" + cookieValues["OidcUser"].Value;
                     }
-                    else if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.SAMLAuthentication)
+                    else if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.SAML2)
                     {
-                        resultValue = ALDEVIKAuthenticationMode.SAMLAuthentication + "|" + cookieValues["SamlUser"].Value;
+                        resultValue = ALDEVIKAuthenticationMode.SAML2 + "|" + cookieValues["SamlUser"].Value;
                     }
                 }
             }

@@ -30,7 +30,7 @@ namespace Dorneno.Kcs.Web.Api.Controllers
             // folder is used.
             if(string.Compare(source, "employeePicture", StringComparison.OrdinalIgnoreCase) == 0)
             {
-                path = Configuration.ApplicationSettings.EnvironmentVariable.EmployeePictureCachePath;
+                path = Dorneno.Kcs.Configuration.ApplicationSettings.EnvironmentVariable.EmployeePictureCachePath;
             }
 
             string sessionToken = HttpContext.Current.Request.Headers["sessionToken"];

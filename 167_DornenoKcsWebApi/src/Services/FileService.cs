@@ -1,5 +1,6 @@
 using Dorneno.Kcs.Web.Api.Helper;
 using Dorneno.Kcs.Web.Api.Models;
+using DownloadTicket = Dorneno.Kcs.Web.Api.Models.DownloadTicket;
 using System;
 using System.IO;
 using System.Threading.Tasks;

@@ -1,6 +1,7 @@
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Web.Api.Helper;
 using Dorneno.Kcs.Web.Api.Models;
+using DownloadTicket = Dorneno.Kcs.Web.Api.Models.DownloadTicket;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Web;
