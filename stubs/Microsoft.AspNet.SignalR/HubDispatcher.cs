@@ -281,7 +281,8 @@ namespace Microsoft.AspNet.SignalR.Hubs
             }
             if (connection == null)
             {
-                return path == "/abort" ? null : new JObject { ["Response"] = "started" };
+                // An ended connection: an abort has nothing left to do, other calls are refused.
+                return path == "/abort" ? null : new JObject { ["E"] = "Unrecognized connection: " + token };
             }
             switch (path)
             {
