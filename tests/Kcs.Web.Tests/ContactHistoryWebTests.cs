@@ -110,7 +110,7 @@ namespace Kcs.Web.Tests
         /// A browser's session: a SignalR connection to KcsHub, and the creation of contact
         /// histories on the bus (their answer reaches the session's connection through the web part).
         /// </summary>
-        sealed class Client : IDisposable
+        internal sealed class Client : IDisposable
         {
             readonly string _sessionId = Guid.NewGuid().ToString("N");
             HubConnection _connection;
@@ -133,7 +133,7 @@ namespace Kcs.Web.Tests
                 return client;
             }
 
-            public async Task<string> Create(string subject)
+            public async Task<string> Create(string subject, string objectId = "P-42")
             {
                 var answered = new TaskCompletionSource<JToken>();
                 using (Hub.On<string, string>("createContactHistoryResult", (result, json) => answered.TrySetResult(JToken.Parse(json))))
@@ -149,7 +149,7 @@ namespace Kcs.Web.Tests
                         EndDate = DateTime.Now,
                         LastChangedDate = DateTime.Now,
                         HandlerDto = new ContactHandlerDto { UserId = WebPrograms.UserId },
-                        ObjectDtos = new List<ContactObjectDto> { new ContactObjectDto { ObjectId = "P-42", ObjectType = "Dorneno.Kcs.Persons.Entities.Person" } },
+                        ObjectDtos = new List<ContactObjectDto> { new ContactObjectDto { ObjectId = objectId, ObjectType = "Dorneno.Kcs.Persons.Entities.Person" } },
                     };
                     await _bus.Bus.Send(new CreateContactHistoryRequest(moment) { UserId = WebPrograms.UserId, SessionId = _sessionId, UICulture = "nl-NL" },
                         new Dictionary<string, string> { ["rbs2-corr-id"] = _sessionId });

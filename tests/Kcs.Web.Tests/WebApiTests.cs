@@ -1,4 +1,8 @@
+using System;
 using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Xml.Linq;
 using Xunit;
 
 namespace Kcs.Web.Tests
@@ -28,6 +32,25 @@ namespace Kcs.Web.Tests
             {
                 var refused = Assert.Throws<WebException>(() => client.DownloadString(_programs.ApiUrl + "AppData?param=versionNumber"));
                 Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)refused.Response).StatusCode);
+            }
+        }
+
+        [Fact]
+        public async Task ContactHistoryFeedOfAnObjectIsWrittenByTheCdr()
+        {
+            var person = "P-" + Guid.NewGuid().ToString("N");
+            var subject = "Question about a passport " + Guid.NewGuid().ToString("N");
+            using (var hub = await ContactHistoryWebTests.Client.Connect(_programs.WebUrl))
+            {
+                await hub.Create(subject, person);
+            }
+            using (var client = new WebClient())
+            {
+                // The basic authentication as the web API's BasicAuth reads it.
+                client.Headers["AuthToken"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("kcs:<password>"));
+                var feed = XDocument.Parse(await client.DownloadStringTaskAsync(_programs.ApiUrl + "ContactHistory?objectType=Person&objectId=" + person));
+
+                Assert.Equal(subject, (string)Assert.Single(feed.Descendants("item")).Element("title"));
             }
         }
     }

@@ -48,7 +48,7 @@ namespace Kcs.Web.Tests
         public WebPrograms()
         {
             var builder = new MySqlConnectionStringBuilder(Server);
-            int webPort = FreePort(), apiPort = FreePort(), odataPort = FreePort();
+            int webPort = FreePort(), apiPort = FreePort(), odataPort = FreePort(), rssPort = FreePort();
             WebUrl = "http://127.0.0.1:" + webPort + "/";
             ApiUrl = "http://127.0.0.1:" + apiPort + "/";
             var environment = new Dictionary<string, string>
@@ -76,7 +76,7 @@ namespace Kcs.Web.Tests
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + NativeDatabase, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + CdrDatabase, "Dorneno.Kcs.Databases.Cdr.dll", TextWriter.Null);
             var settings = new DefaultConfigurationSettings().GetSettingsList();
-            settings.First(s => s.Name == "RSSSERVICEPORTNUMBER").Value = "0";
+            settings.First(s => s.Name == "RSSSERVICEPORTNUMBER").Value = rssPort.ToString();
             using (var persistenceManager = new PersistenceManager())
             using (var native = persistenceManager.NativePersistenceManager())
             {
@@ -89,13 +89,23 @@ namespace Kcs.Web.Tests
             Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')");
             Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @url, 0, 0)",
                 "http://127.0.0.1:" + odataPort + "/odata/");
+            Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000002', 'c0000000000000000000000000000001', 'KcsApplicationUrl', @url, 0, 0)", WebUrl);
 
             var bin = AppDomain.CurrentDomain.BaseDirectory;
             Start(Path.Combine(bin, "Dorneno.Kcs.ContactHistory.Coordinator.exe"), "", environment);
             Start(Path.Combine(bin, "Dorneno.Kcs.ContactHistory.Cdr.exe"), "", environment);
             var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
             Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "408_Web") + "\" --port " + webPort, environment);
-            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "167_DornenoKcsWebApi") + "\" --port " + apiPort, environment);
+            // The web API installed as the installer lays it out, its Web.config pointing at the Cdr's RSS service.
+            var api = Path.Combine(Folder, "Web", "Dorneno.Kcs.Web.Api");
+            Directory.CreateDirectory(Path.Combine(api, "bin"));
+            foreach (var file in Directory.GetFiles(Path.Combine(parts, "167_DornenoKcsWebApi", "bin")))
+            {
+                File.Copy(file, Path.Combine(api, "bin", Path.GetFileName(file)));
+            }
+            File.Copy(Path.Combine(parts, "167_DornenoKcsWebApi", "Global.asax"), Path.Combine(api, "Global.asax"));
+            File.WriteAllText(Path.Combine(api, "Web.config"), File.ReadAllText(Path.Combine(parts, "167_DornenoKcsWebApi", "Web.config")).Replace(":12312/", ":" + rssPort + "/"));
+            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + api + "\" --port " + apiPort, environment);
             // Ready once the Cdr's subscription to the searches is stored and the web part answers.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
