@@ -1,0 +1,57 @@
+using System;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+using Xunit;
+
+namespace Kcs.Web.Tests
+{
+    /// <summary>The web API (167) under the ASP.NET host: its session check asks the OData service.</summary>
+    [Collection("web")]
+    public class WebApiTests
+    {
+        readonly WebPrograms _programs;
+
+        public WebApiTests(WebPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public void AppDataAnswersASessionThatTheODataServiceKnowsAndRefusesOneWithout()
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers["sessionToken"] = "s-known";
+                var version = client.DownloadString(_programs.ApiUrl + "AppData?param=versionNumber");
+                Assert.Equal("\"" + typeof(Dorneno.Kcs.Web.Api.WebApiApplication).Assembly.GetName().Version + "\"", version);
+            }
+            using (var client = new WebClient())
+            {
+                var refused = Assert.Throws<WebException>(() => client.DownloadString(_programs.ApiUrl + "AppData?param=versionNumber"));
+                Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)refused.Response).StatusCode);
+            }
+        }
+
+        [Fact]
+        public async Task ContactHistoryFeedOfAnObjectIsWrittenByTheCdr()
+        {
+            var person = "P-" + Guid.NewGuid().ToString("N");
+            var subject = "Question about a passport " + Guid.NewGuid().ToString("N");
+            using (var hub = await ContactHistoryWebTests.Client.Connect(_programs.WebUrl))
+            {
+                await hub.Create(subject, person);
+            }
+            using (var client = new WebClient())
+            {
+                // The basic authentication as the web API's BasicAuth reads it.
+                client.Headers["AuthToken"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("kcs:<password>"));
+                var feed = XDocument.Parse(await client.DownloadStringTaskAsync(_programs.ApiUrl + "ContactHistory?objectType=Person&objectId=" + person));
+
+                Assert.Equal(subject, (string)Assert.Single(feed.Descendants("item")).Element("title"));
+            }
+        }
+    }
+}
