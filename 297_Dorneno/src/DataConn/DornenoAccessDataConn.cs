@@ -5,6 +5,7 @@ using System.Data.OleDb;
 using System.Diagnostics;
 using System.Text;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.DataConn
 {

@@ -6,7 +6,7 @@ using MySql.Data.MySqlClient;
 using System.Diagnostics;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
-using Dorneno.Diag;
+
 using Dorneno.EvdaBex;
 using System.Collections.Specialized;
 

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 using System.Collections.Specialized;
 using System.Text;
 

@@ -1,10 +1,166 @@
 // Engine types that the first commit uses and declares nowhere; the members are those its callers use.
 using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using Dorneno.EvdaBex;
+using Microsoft.Win32;
 
 namespace Dorneno.DornenoApp
 {
 	public partial class App
 	{
+		/// <summary>How an ITEM column stores its value; the second names stand for the same kind.</summary>
+		public enum FieldType
+		{
+			TEXT,
+			NUMERIC,
+			DATE,
+			BOOL,
+			MEMO,
+			STRING = TEXT,
+			Text = TEXT,
+			ftString = TEXT,
+			char_type = TEXT,
+			Char = TEXT,
+			SQLFieldString = TEXT,
+			SQLFieldStringNoSpace = TEXT,
+			Number = NUMERIC,
+			Numeric = NUMERIC,
+			Int = NUMERIC,
+			Float = NUMERIC,
+			Date = DATE,
+			DateTime = DATE,
+			DateField = DATE,
+			SQLFieldDate = DATE,
+			Bool = BOOL,
+			Largeobject = MEMO,
+			CharLargeTextOrRTF = MEMO
+		}
+
+		[Flags]
+		public enum InitFlags
+		{
+			NONE = 0,
+			DBONLY = 1,
+			ORM_REFRESH = 2,
+			OnlyOqlDriverSource = 4,
+			NoWatcher = 8
+		}
+
+		/// <summary>What the program asked for at start; DBONLY opens the database and nothing else.</summary>
+		public static InitFlags InitializationFlags = InitFlags.NONE;
+
+		private Config m_cfgConfig;
+		private IDornenoDataConn m_dcDataConn;
+		private readonly Item m_itItem;
+
+		/// <summary>
+		/// Opens the application from the CONNECT line of the given section of QuanoBex.ini (the
+		/// QuanoBex section when none is given): a MySQL ODBC, SQL Server or Oracle connect string,
+		/// with CONNECTUID and CONNECTPWD (encrypted) for its %UID% and %PWD% placeholders.
+		/// </summary>
+		public App(string sIniPath, string sSection)
+		{
+			if (String.IsNullOrEmpty(sSection))
+				sSection = QUANOBEX_SECTION;
+			m_cfgConfig = new Config(this, new IniFile(sIniPath, sSection));
+			m_itItem = new Item(this);
+			OpenDataConn(m_cfgConfig.S("CONNECT"), m_cfgConfig.S("CONNECTUID"), m_cfgConfig.S("CONNECTPWD"));
+		}
+
+		public App(string sIniPath) : this(sIniPath, null)
+		{
+		}
+
+		public const string QUANOBEX_SECTION = "QuanoBex";
+
+		private void OpenDataConn(string sConnect, string sUid, string sPwd)
+		{
+			if (String.IsNullOrEmpty(sConnect))
+				throw new InvalidOperationException("No CONNECT setting in " + m_cfgConfig.IniFile.Path + " [" + m_cfgConfig.IniFile.Section + "]");
+			m_dcDataConn = (IDornenoDataConn)DornenoObjectManager.InstantiatePluggableObject(typeof(IElsaRio));
+			if (m_dcDataConn == null)
+				throw new InvalidOperationException("No data connection (IElsaRio) found beside the program");
+			m_dcDataConn.InitDb(this, sConnect, sUid, sPwd);
+		}
+
+		/// <summary>The QuanoBex.ini named in the registry (AdminIniPath, else QuanoBex.exe's folder); null when none exists.</summary>
+		public static string GetQuanoBexIniPath()
+		{
+			string sIniPath = null;
+			using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Dorneno\Settings", false))
+			{
+				if (rk != null)
+					sIniPath = rk.GetValue("AdminIniPath") as string;
+			}
+			if (String.IsNullOrEmpty(sIniPath) || !File.Exists(sIniPath))
+			{
+				sIniPath = null;
+				using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\App Paths\QuanoBex.exe", false))
+				{
+					string sPath = rk == null ? null : rk.GetValue("Path") as string;
+					if (!String.IsNullOrEmpty(sPath) && File.Exists(Path.Combine(sPath, "QuanoBex.ini")))
+						sIniPath = Path.Combine(sPath, "QuanoBex.ini");
+				}
+			}
+			return sIniPath;
+		}
+
+		/// <summary>The name of the program or service using the application.</summary>
+		public string AppId { get; set; }
+
+		public bool IsAdminApp { get; set; }
+
+		public Config Config
+		{
+			get { return m_cfgConfig; }
+		}
+
+		public IDornenoDataConn DataConn
+		{
+			get { return m_dcDataConn; }
+		}
+
+		public Item Item
+		{
+			get { return m_itItem; }
+		}
+
+		public AppCache Cache { get; } = new AppCache();
+
+		public DornenoTraceLog dtl { get; } = new DornenoTraceLog();
+
+		/// <summary>A background task runs on a server unless BACKGROUNDSERVER names another one.</summary>
+		public bool BackgroundTaskValidForThisServer()
+		{
+			string sServer = m_cfgConfig.S("BACKGROUNDSERVER");
+			return String.IsNullOrEmpty(sServer) || String.Compare(sServer, Environment.MachineName, true) == 0;
+		}
+
+		/// <summary>The text of a string resource: the word list's customised text, else the key itself.</summary>
+		public string LoadString(string sKey)
+		{
+			string s = m_cfgConfig.S(sKey);
+			return String.IsNullOrEmpty(s) ? sKey : s;
+		}
+
+		/// <summary>The kind of an ITEM column, from its name: DATE*, NUM*, BOL*, MEMO*, else text.</summary>
+		public static FieldType ItemFieldType(string sColumnName)
+		{
+			string s = (sColumnName ?? String.Empty).Trim().ToUpperInvariant();
+			if (s.StartsWith("DATE"))
+				return FieldType.DATE;
+			if (s.StartsWith("NUM"))
+				return FieldType.NUMERIC;
+			if (s.StartsWith("BOL"))
+				return FieldType.BOOL;
+			if (s.StartsWith("MEMO"))
+				return FieldType.MEMO;
+			return FieldType.TEXT;
+		}
+
 		public enum BookProperty
 		{
 			ALLOW_ALTERNATIVE_LANG,
@@ -143,9 +299,18 @@ namespace Dorneno.DornenoApp
 		}
 	}
 
-	public partial class Item
+	/// <summary>The application's caches: per-process values kept until cleared.</summary>
+	public class AppCache
 	{
-		public delegate void ProgressChanged(object sender, int iProgress, int iTotal);
+		public Hashtable InMemoryCache { get; } = Hashtable.Synchronized(new Hashtable());
+		public Hashtable StaticCache { get; } = Hashtable.Synchronized(new Hashtable());
+	}
+
+	/// <summary>What the application writes to its trace about exceptions.</summary>
+	public class DornenoTraceLog
+	{
+		public bool LogExceptions { get; set; } = true;
+		public bool LogExceptionStackTrace { get; set; }
 	}
 }
 

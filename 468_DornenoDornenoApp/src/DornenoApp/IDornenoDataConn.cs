@@ -18,10 +18,9 @@ namespace Dorneno.DornenoApp
 	}
 
 	/// <summary>Implemented by DefaultDb.</summary>
-	public interface IDornenoDataConn
+	public interface IDornenoDataConn : IDisposable
 	{
 		Dorneno.DornenoApp.App Application { set; get; }
-		void Dispose();
 		void InitDb(App app, string sConnectionstring, DbProvider dbServerType);
 		void InitDb(App app, DbProvider dbServerType, string sDsnName);
 		void InitDb(App app, DbProvider dbServerType, string sDriver, string sServerName, string sDatabase, string sUser, string sPassWord);

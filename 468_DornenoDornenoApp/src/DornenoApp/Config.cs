@@ -1,0 +1,99 @@
+// The application's settings, which the first commit uses and declares nowhere: written from the
+// members its callers use. A setting is the key of that name in the application's QuanoBex.ini
+// section; global variables and memos are the GLOBAL_VAR and GLOBALMEMO rows of the database.
+using System;
+using System.Collections.Specialized;
+using System.Data;
+using Dorneno.EvdaBex;
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Config
+	{
+		private readonly App m_App;
+
+		public Config(App app, IniFile ifIni)
+		{
+			m_App = app;
+			IniFile = ifIni;
+			AppSettings = new NameValueCollection();
+		}
+
+		public IniFile IniFile { get; private set; }
+
+		public NameValueCollection AppSettings { get; set; }
+
+		public bool ConnectedWithIniFile
+		{
+			get { return IniFile != null; }
+		}
+
+		/// <summary>A setting's text: the application's settings first, then its ini section.</summary>
+		public string S(string sKey)
+		{
+			string s = AppSettings == null ? null : AppSettings[sKey];
+			if (s == null && IniFile != null)
+				s = IniFile.IniReadValue(sKey);
+			return s ?? String.Empty;
+		}
+
+		private bool B(string sKey)
+		{
+			return S(sKey).ConvertNullToBool();
+		}
+
+		public bool DisableSqlParameterParsing { get { return B("DISABLESQLPARAMETERPARSING"); } }
+		public bool IndexByUserProfile { get { return B("INDEXBYUSERPROFILE"); } }
+		public bool UseOracleDataClient { get { return B("USEORACLEDATACLIENT"); } }
+		public bool AlwaysWriteGlobalConfigVar { get { return B("ALWAYSWRITEGLOBALCONFIGVAR"); } }
+		public bool ThrowErrorOnTimeOut { get { return B("THROWERRORONTIMEOUT"); } }
+		public bool IsProfiling { get { return B("PROFILING"); } }
+		public bool ExternalSearchEngineConfigured { get { return S("EXTERNALSEARCHENGINEURL").Length > 0; } }
+		public bool KeepOutdatedCache { get { return B("KEEPOUTDATEDCACHE"); } }
+		public bool EnableUnicodeSupport { get { return B("ENABLEUNICODESUPPORT"); } }
+		public bool DisableIndexHints { get { return B("DISABLEINDEXHINTS"); } }
+		public bool DatabaseFileStorageEnabled { get { return B("DATABASEFILESTORAGE"); } }
+		public int MaxParameterCount { get { return S("MAXPARAMETERCOUNT").ConvertNullToInt32(); } }
+		public int MaxFileLockTime { get { return S("MAXFILELOCKTIME").ConvertNullToInt32(); } }
+		public string ConnectionStringAppendix { get { return S("CONNECTIONSTRINGAPPENDIX"); } }
+		public string SQLDirPath { get { return S("SQLDIRPATH"); } }
+		public string DllVersion { get { return typeof(Config).Assembly.GetName().Version.ToString(); } }
+		public string RequestUrl { get { return S("REQUESTURL"); } }
+		public string BaseUrl { get { return S("BASEURL"); } }
+		public string AzureStorageConnectionString { get { return S("AZURESTORAGECONNECTIONSTRING"); } }
+		public string S3ServiceUrl { get { return S("S3SERVICEURL"); } }
+		public string ExtraIndexes { get { return S("EXTRAINDEXES"); } }
+
+		public string GetGlobalVar(string sName)
+		{
+			IDbCommand cmd = Command("SELECT SESSION_VALUE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = @p0", sName);
+			return m_App.DataConn.SqlFirstString(cmd) ?? String.Empty;
+		}
+
+		public bool SetGlobalVar(string sName, string sValue)
+		{
+			m_App.DataConn.SqlExec(Command("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = @p0", sName));
+			return m_App.DataConn.SqlExec(Command("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES (@p0, @p1)", sName, sValue)) > 0;
+		}
+
+		public bool SetGlobalMemo(string sName, string sMemo)
+		{
+			m_App.DataConn.SqlExec(Command("DELETE FROM GLOBALMEMO WHERE SESSION_VARIABLE = @p0", sName));
+			return m_App.DataConn.SqlExec(Command("INSERT INTO GLOBALMEMO (SESSION_VARIABLE, SESSION_MEMO) VALUES (@p0, @p1)", sName, sMemo)) > 0;
+		}
+
+		private IDbCommand Command(string sSql, params object[] aoValues)
+		{
+			IDbCommand cmd = m_App.DataConn.Connection.CreateCommand();
+			cmd.CommandText = sSql;
+			for (int i = 0; i < aoValues.Length; i++)
+			{
+				IDbDataParameter par = cmd.CreateParameter();
+				par.ParameterName = "@p" + i;
+				par.Value = aoValues[i] ?? DBNull.Value;
+				cmd.Parameters.Add(par);
+			}
+			return cmd;
+		}
+	}
+}

@@ -1,0 +1,90 @@
+// The application's item helper, which the first commit uses and declares nowhere: written from the
+// members its callers use. Item memos are kept in ITEMMEMO (ITEM_KEY, ITEM_MEMO).
+using System;
+using System.Data;
+using System.Linq;
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Item
+	{
+		public delegate void ProgressChanged(object sender, int iProgress, int iTotal);
+
+		/// <summary>The ITEM columns every item has.</summary>
+		public const string ITEMFIELDS = "ITEM_KEY,ITEM_TYPE,ITEM_PARENT,ITEM_CREATED,ITEM_DELETED,ITEM_ARCHIVED,ITEM_TIMESTAMP";
+
+		private readonly App m_App;
+		private int m_iProgress;
+
+		public Item(App app)
+		{
+			m_App = app;
+		}
+
+		/// <summary>The status text of the running task (for instance a database upgrade).</summary>
+		public string Status { get; set; }
+
+		public event ProgressChanged OnProgressChanged;
+
+		public void SetProgress(int iProgress)
+		{
+			m_iProgress = iProgress;
+			OnProgressChanged?.Invoke(this, m_iProgress, 100);
+		}
+
+		public string ItemFields
+		{
+			get { return ITEMFIELDS; }
+		}
+
+		public bool IsItemField(string sField)
+		{
+			return !String.IsNullOrEmpty(sField) && ItemFields.Split(',').Any(s => String.Compare(s, sField.Trim(), true) == 0);
+		}
+
+		/// <summary>The condition for items that exist (not deleted), on the alias given ("" for none).</summary>
+		public string ItemCreatedCondition(string sTableAlias)
+		{
+			return Prefix(sTableAlias) + "ITEM_DELETED IS NULL";
+		}
+
+		/// <summary>The condition for items that are not archived.</summary>
+		public string ItemArchivedCond(string sTableAlias)
+		{
+			return Prefix(sTableAlias) + "ITEM_ARCHIVED IS NULL";
+		}
+
+		private static string Prefix(string sTableAlias)
+		{
+			return String.IsNullOrEmpty(sTableAlias) ? String.Empty : sTableAlias + ".";
+		}
+
+		public string GetItemMemo(string sItemKey)
+		{
+			IDbCommand cmd = Command("SELECT ITEM_MEMO FROM ITEMMEMO WHERE ITEM_KEY = {0}", sItemKey);
+			return m_App.DataConn.SqlFirstString(cmd) ?? String.Empty;
+		}
+
+		public bool SetItemMemo(string sItemKey, string sMemo)
+		{
+			m_App.DataConn.SqlExec(Command("DELETE FROM ITEMMEMO WHERE ITEM_KEY = {0}", sItemKey));
+			return m_App.DataConn.SqlExec(Command("INSERT INTO ITEMMEMO (ITEM_KEY, ITEM_MEMO) VALUES ({0}, {1})", sItemKey, sMemo)) > 0;
+		}
+
+		private IDbCommand Command(string sSql, params object[] aoValues)
+		{
+			IDbCommand cmd = m_App.DataConn.Connection.CreateCommand();
+			string[] asNames = new string[aoValues.Length];
+			for (int i = 0; i < aoValues.Length; i++)
+			{
+				IDbDataParameter par = cmd.CreateParameter();
+				par.ParameterName = "@p" + i;
+				par.Value = aoValues[i] ?? DBNull.Value;
+				cmd.Parameters.Add(par);
+				asNames[i] = par.ParameterName;
+			}
+			cmd.CommandText = String.Format(sSql, asNames);
+			return cmd;
+		}
+	}
+}

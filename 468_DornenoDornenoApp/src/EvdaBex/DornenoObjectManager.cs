@@ -1,0 +1,122 @@
+// The plug-in loader that the first commit uses and declares nowhere, written from its callers: an
+// object for an interface comes from the first plug-in factory (IDornenoObjectFactory) that makes
+// one under the interface's name, else from the default type the caller names.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace Dorneno.EvdaBex
+{
+	public static class DornenoObjectManager
+	{
+		private static List<IDornenoObjectFactory> m_lstFactories;
+		private static readonly object m_objLock = new object();
+
+		public static object InstantiatePluggableObject(Type tInterface)
+		{
+			return InstantiatePluggableObject(tInterface, (Type)null, null, null);
+		}
+
+		public static object InstantiatePluggableObject(Type tInterface, Type tDefault)
+		{
+			return InstantiatePluggableObject(tInterface, tDefault, null, null);
+		}
+
+		/// <summary>The factories are asked for the object type given (for instance "BAG").</summary>
+		public static object InstantiatePluggableObject(Type tInterface, string sObjectType)
+		{
+			return FromFactories(tInterface, new object[] { sObjectType });
+		}
+
+		public static object InstantiatePluggableObject(Type tInterface, string sInitMethod, object[] aoInitArgs)
+		{
+			return InstantiatePluggableObject(tInterface, null, sInitMethod, aoInitArgs);
+		}
+
+		/// <summary>
+		/// Creates the object and, when an init method is named, calls it with the arguments given.
+		/// Failures are traced and give null.
+		/// </summary>
+		public static object InstantiatePluggableObject(Type tInterface, Type tDefault, string sInitMethod, object[] aoInitArgs)
+		{
+			try
+			{
+				object obj = FromFactories(tInterface, new object[] { tInterface.Name });
+				if (obj == null)
+				{
+					Type t = tDefault ?? Implementers(tInterface).FirstOrDefault();
+					if (t == null)
+						return null;
+					obj = Activator.CreateInstance(t, true);
+				}
+				if (!String.IsNullOrEmpty(sInitMethod))
+				{
+					aoInitArgs = aoInitArgs ?? new object[0];
+					MethodInfo mi = obj.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+						.FirstOrDefault(m => m.Name == sInitMethod && m.GetParameters().Length == aoInitArgs.Length);
+					if (mi == null)
+						throw new MissingMethodException(obj.GetType().FullName, sInitMethod);
+					mi.Invoke(obj, aoInitArgs);
+				}
+				return obj;
+			}
+			catch (Exception e)
+			{
+				Trace.Write(e);
+			}
+			return null;
+		}
+
+		private static object FromFactories(Type tInterface, object[] aoArgs)
+		{
+			foreach (IDornenoObjectFactory f in Factories())
+			{
+				object obj = f.CreateObject(aoArgs);
+				if (obj != null && tInterface.IsInstanceOfType(obj))
+					return obj;
+			}
+			return null;
+		}
+
+		private static IEnumerable<Type> Implementers(Type tInterface)
+		{
+			return Assemblies().SelectMany(a => Types(a))
+				.Where(t => t.IsClass && !t.IsAbstract && tInterface.IsAssignableFrom(t));
+		}
+
+		private static List<IDornenoObjectFactory> Factories()
+		{
+			lock (m_objLock)
+			{
+				if (m_lstFactories == null)
+				{
+					m_lstFactories = Implementers(typeof(IDornenoObjectFactory))
+						.Where(t => t.GetConstructor(Type.EmptyTypes) != null)
+						.Select(t => (IDornenoObjectFactory)Activator.CreateInstance(t)).ToList();
+				}
+				return m_lstFactories;
+			}
+		}
+
+		/// <summary>The loaded assemblies and the Dorneno assemblies beside the program.</summary>
+		private static IEnumerable<Assembly> Assemblies()
+		{
+			string sDir = AppDomain.CurrentDomain.BaseDirectory;
+			foreach (string sFile in Directory.GetFiles(sDir, "Dorneno.*.dll"))
+			{
+				try { Assembly.LoadFrom(sFile); }
+				catch (Exception e) { Trace.Write(e); }
+			}
+			return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic);
+		}
+
+		private static IEnumerable<Type> Types(Assembly a)
+		{
+			try { return a.GetTypes(); }
+			catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); }
+		}
+	}
+}
