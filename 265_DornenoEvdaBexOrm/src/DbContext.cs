@@ -36,7 +36,9 @@ namespace Dorneno.EvdaBex.Orm
         Default,
         ThreadStaticContext,
         HttpContext,
-        WcfOperation
+        WcfOperation,
+        WEB = HttpContext,
+        SERVICE = ThreadStaticContext
     }
 
     /// <summary>
@@ -64,7 +66,8 @@ namespace Dorneno.EvdaBex.Orm
     {
         MySql,
         SqlServer,
-        Oracle
+        Oracle,
+        MsSql = SqlServer
     }
 
     internal static class NhibernateMappingLength

@@ -1,4 +1,5 @@
 using System;
+using Db = Dorneno.DornenoApp.Db;
 using System.Collections.Specialized;
 using System.Data;
 using Dorneno.DornenoApp.Db;

@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Data;
 using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.DataConn
 {

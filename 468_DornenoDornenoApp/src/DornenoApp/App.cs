@@ -121,6 +121,7 @@ namespace Dorneno.DornenoApp
 		public IDornenoDataConn DataConn
 		{
 			get { return m_dcDataConn; }
+			set { m_dcDataConn = value; }
 		}
 
 		public Item Item

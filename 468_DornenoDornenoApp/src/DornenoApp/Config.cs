@@ -42,10 +42,12 @@ namespace Dorneno.DornenoApp
 			return S(sKey).ConvertNullToBool();
 		}
 
-		public bool DisableSqlParameterParsing { get { return B("DISABLESQLPARAMETERPARSING"); } }
+		public bool DisableSqlParameterParsing { get { return m_bDisableSqlParameterParsing ?? B("DISABLESQLPARAMETERPARSING"); } set { m_bDisableSqlParameterParsing = value; } }
+		private bool? m_bDisableSqlParameterParsing;
 		public bool IndexByUserProfile { get { return B("INDEXBYUSERPROFILE"); } }
 		public bool UseOracleDataClient { get { return B("USEORACLEDATACLIENT"); } }
-		public bool AlwaysWriteGlobalConfigVar { get { return B("ALWAYSWRITEGLOBALCONFIGVAR"); } }
+		public bool AlwaysWriteGlobalConfigVar { get { return m_bAlwaysWriteGlobalConfigVar ?? B("ALWAYSWRITEGLOBALCONFIGVAR"); } set { m_bAlwaysWriteGlobalConfigVar = value; } }
+		private bool? m_bAlwaysWriteGlobalConfigVar;
 		public bool ThrowErrorOnTimeOut { get { return B("THROWERRORONTIMEOUT"); } }
 		public bool IsProfiling { get { return B("PROFILING"); } }
 		public bool ExternalSearchEngineConfigured { get { return S("EXTERNALSEARCHENGINEURL").Length > 0; } }
@@ -64,6 +66,18 @@ namespace Dorneno.DornenoApp
 		public string S3ServiceUrl { get { return S("S3SERVICEURL"); } }
 		public string ExtraIndexes { get { return S("EXTRAINDEXES"); } }
 
+		public string GetGlobalVar(string sName, bool bNoCache)
+		{
+			return GetGlobalVar(sName);
+		}
+
+		/// <summary>The variable's value, else the default given.</summary>
+		public string GetGlobalVar(string sName, string sDefault, string sUnused, bool bNoCache)
+		{
+			string s = GetGlobalVar(sName);
+			return String.IsNullOrEmpty(s) ? sDefault : s;
+		}
+
 		public string GetGlobalVar(string sName)
 		{
 			IDbCommand cmd = Command("SELECT SESSION_VALUE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = @p0", sName);
@@ -74,6 +88,16 @@ namespace Dorneno.DornenoApp
 		{
 			m_App.DataConn.SqlExec(Command("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = @p0", sName));
 			return m_App.DataConn.SqlExec(Command("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES (@p0, @p1)", sName, sValue)) > 0;
+		}
+
+		public bool SetGlobalVar(string sName, string sValue, string sUnused, bool bNoCache)
+		{
+			return SetGlobalVar(sName, sValue);
+		}
+
+		public bool SetGlobalMemo(string sName, string sMemo, bool bNoCache)
+		{
+			return SetGlobalMemo(sName, sMemo);
 		}
 
 		public bool SetGlobalMemo(string sName, string sMemo)

@@ -236,6 +236,13 @@ namespace Dorneno.DornenoApp.Db
 
 	public class CommandParameterCollection : List<CommandParameter>
 	{
+		public CommandParameter Add(string sParameterName, object oValue, DbDataType dataType, string sTableName)
+		{
+			var par = new CommandParameter { ParameterName = sParameterName, Value = oValue, DataType = dataType, TableName = sTableName };
+			Add(par);
+			return par;
+		}
+
 		public int Length
 		{
 			get { return Count; }

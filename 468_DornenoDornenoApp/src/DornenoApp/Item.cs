@@ -8,7 +8,7 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Item
 	{
-		public delegate void ProgressChanged(object sender, int iProgress, int iTotal);
+		public delegate void ProgressChanged(int iProgress, string sStatus);
 
 		/// <summary>The ITEM columns every item has.</summary>
 		public const string ITEMFIELDS = "ITEM_KEY,ITEM_TYPE,ITEM_PARENT,ITEM_CREATED,ITEM_DELETED,ITEM_ARCHIVED,ITEM_TIMESTAMP";
@@ -29,7 +29,7 @@ namespace Dorneno.DornenoApp
 		public void SetProgress(int iProgress)
 		{
 			m_iProgress = iProgress;
-			OnProgressChanged?.Invoke(this, m_iProgress, 100);
+			OnProgressChanged?.Invoke(m_iProgress, Status);
 		}
 
 		public string ItemFields

@@ -225,3 +225,26 @@ namespace Dorneno.GaltaNia
 
 	public delegate void DestructionListProgressChange(object sender, int iProgress, int iTotal);
 }
+
+namespace Dorneno.GaltaNia
+{
+	using System.Data;
+	using Dorneno.DornenoApp;
+	using Dorneno.EvdaBex;
+
+	/// <summary>A container item by its key: the item object comes from the GaltaNia plug-in (304).</summary>
+	public partial class GaltaNiaContainer
+	{
+		private readonly IGaltaNiaContainer m_diContainer;
+
+		public GaltaNiaContainer(string sItemKey, App app)
+		{
+			m_diContainer = (IGaltaNiaContainer)DornenoObjectManager.InstantiatePluggableObject(typeof(IGaltaNiaContainer), "Init", new object[] { sItemKey, app });
+		}
+
+		public DataRow ItemDataRow
+		{
+			get { return m_diContainer == null ? null : m_diContainer.ItemDataRow; }
+		}
+	}
+}
