@@ -1,11 +1,8 @@
 using System;
 using System.Diagnostics;
  
-using Dorneno.DornenoLibTrace;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoSearch;
-using Dorneno.DornenoSavedDB;
 using Dorneno.GaltaNia;
  
 namespace Dorneno.EvdaBex

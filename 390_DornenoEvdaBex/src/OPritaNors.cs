@@ -4,17 +4,10 @@ using System.Diagnostics;
 using System.Xml;
 using System.Text;
 using System.Collections.Generic;
-using Decos.DecosCore;
-using Decos.DecosApp;
-using Decos.DecosApp.Db;
+using Dorneno.DornenoApp;
+using Dorneno.DornenoApp.Db;
 using Dorneno.GaltaNia;
-using Decos.DecosEnv.Output;
-using Decos.DecosVarIni;
-using Decos.DecosRpt;
-using Decos.DecosVar;
-using Decos.DecosGSD;
-using Decos.DecosDE;
-using Decos.DecosErr;
+using Dorneno.DornenoRpt;
 using Dorneno.EvdaBex;
 using System.Runtime.InteropServices;
 
@@ -182,10 +175,10 @@ namespace Dorneno.EvdaBex
 
 	internal class OPritaNorMergeFilesFromCaseOverview : OPritaNor, IPritaNor
 	{
-		private Dorneno.DecosRpt.DocumentTypeDetails m_DocumentTypeDetails;
+		private Dorneno.DornenoRpt.DocumentTypeDetails m_DocumentTypeDetails;
 		private string m_sPrevCaseFolderBookKey;
 		private string m_sExclusiveDocBookKey;
-		private Dorneno.DecosApp.EditFormService m_EditFormService;
+		private Dorneno.DornenoApp.EditFormService m_EditFormService;
 		private const string ERROR_CODE = "ERROR";
 		private string m_sOutputUrl = null;
 
@@ -329,13 +322,13 @@ namespace Dorneno.EvdaBex
 			return null;
 		}
 
-		private Dorneno.DecosApp.EditFormService EditFormService
+		private Dorneno.DornenoApp.EditFormService EditFormService
 		{
 			get
 			{
 				if (this.m_EditFormService == null)
 				{
-					this.m_EditFormService = new Dorneno.DecosApp.EditFormService(base.Application);
+					this.m_EditFormService = new Dorneno.DornenoApp.EditFormService(base.Application);
 				}
 				return this.m_EditFormService;
 			}
@@ -524,7 +517,7 @@ namespace Dorneno.EvdaBex
                     // An empty details string keeps the previous document type details instead of
                     // clearing them.
                     if(sDocumentTypeDetails.Length > 0)
-                        m_DocumentTypeDetails = Dorneno.DecosRpt.DocumentTypeDetails.FromJson(sDocumentTypeDetails);
+                        m_DocumentTypeDetails = Dorneno.DornenoRpt.DocumentTypeDetails.FromJson(sDocumentTypeDetails);
 					SelectedItemKeys = GetPipeSeparatedItemKeysFromXml(1);
 					return true;
 				}

@@ -3,7 +3,7 @@
 using System;
 using System.IO;
 
-namespace Dorneno.DornenoApp
+namespace Dorneno.EvdaBex
 {
 	public class IniFile
 	{
@@ -11,6 +11,12 @@ namespace Dorneno.DornenoApp
 		{
 			Path = sPath;
 			Section = sSection;
+		}
+
+		/// <summary>A file of its own (a batch or signing settings file), read section by section.</summary>
+		public IniFile(string sPath, Dorneno.DornenoApp.Config cfg)
+		{
+			Path = sPath;
 		}
 
 		public string Path { get; private set; }

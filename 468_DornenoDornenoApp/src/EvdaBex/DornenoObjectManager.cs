@@ -70,7 +70,7 @@ namespace Dorneno.EvdaBex
 			return null;
 		}
 
-		private static object FromFactories(Type tInterface, object[] aoArgs)
+		internal static object FromFactories(Type tInterface, object[] aoArgs)
 		{
 			foreach (IDornenoObjectFactory f in Factories())
 			{

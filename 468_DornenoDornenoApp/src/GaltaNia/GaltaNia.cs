@@ -228,9 +228,38 @@ namespace Dorneno.GaltaNia
 
 namespace Dorneno.GaltaNia
 {
+	using System;
 	using System.Data;
 	using Dorneno.DornenoApp;
 	using Dorneno.EvdaBex;
+
+	public partial class GaltaNia
+	{
+		/// <summary>A new, empty item of the type given (DOCUMENT, BLOB, FOLDER, CONTAINER...), from the GaltaNia plug-in.</summary>
+		public static IGaltaNia GetIGaltaNiaFromType(string sItemType)
+		{
+			return DornenoObjectManager.FromFactories(typeof(IGaltaNia), new object[] { sItemType }) as IGaltaNia;
+		}
+
+		/// <summary>The item of that key and type, initialised on the application.</summary>
+		public static IGaltaNia GetIGaltaNiaFromKey(string sItemKey, App app, string sItemType)
+		{
+			return DornenoObjectManager.FromFactories(typeof(IGaltaNia), new object[] { sItemType, sItemKey, app }) as IGaltaNia;
+		}
+
+		/// <summary>The item of that key, its type read from its ITEM row; null when there is no such item.</summary>
+		public static IGaltaNia GetIGaltaNiaFromKey(string sItemKey, App app)
+		{
+			IDbCommand cmd = app.DataConn.Connection.CreateCommand();
+			cmd.CommandText = "SELECT ITEM_TYPE FROM ITEM WHERE ITEM_KEY = @p0";
+			IDbDataParameter par = cmd.CreateParameter();
+			par.ParameterName = "@p0";
+			par.Value = sItemKey;
+			cmd.Parameters.Add(par);
+			string sItemType = app.DataConn.SqlFirstString(cmd);
+			return String.IsNullOrEmpty(sItemType) ? null : GetIGaltaNiaFromKey(sItemKey, app, sItemType.Trim());
+		}
+	}
 
 	/// <summary>A container item by its key: the item object comes from the GaltaNia plug-in (304).</summary>
 	public partial class GaltaNiaContainer
