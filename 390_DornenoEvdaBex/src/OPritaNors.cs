@@ -153,10 +153,10 @@ namespace Dorneno.EvdaBex
         // catchword selection key; fewer leaves the action idle.
         if (this.Parameters != null && this.Parameters.Length >= 4)
         {
-          this.ReportKey = DecosGlobal.ConvertNullAndTrim(this.Parameters[0]);
-					m_sBulkAction = DecosGlobal.ConvertNullAndTrim(this.Parameters[1]);
+          this.ReportKey = DornenoGlobal.ConvertNullAndTrim(this.Parameters[0]);
+					m_sBulkAction = DornenoGlobal.ConvertNullAndTrim(this.Parameters[1]);
 					this.SelectedItemKeys = this.GetPipeSeparatedItemKeysFromXml(2);
-					m_sCWSelectionKey = DecosGlobal.ConvertNullAndTrim(this.Parameters[3]);
+					m_sCWSelectionKey = DornenoGlobal.ConvertNullAndTrim(this.Parameters[3]);
           bResult = true;
         }
 			}
@@ -294,7 +294,7 @@ namespace Dorneno.EvdaBex
 				{
 					base.Report.Layout.TemplateKey = m_sTemplateKey;
 					base.Report.Layout.LayoutType = DecosRptLayout.DecosLayoutType.FileFromQuery;
-                    string timestamp = DecosGlobal.TimestampString();
+                    string timestamp = DornenoGlobal.TimestampString();
                     base.Report.OutputFileName = base.Report.OutputFileNameForMailMerge(timestamp);
 					string outputfilename = base.Report.OutputFileName;
 					// The wildcard replaces the timestamp part of the name, so earlier mail-merge
@@ -489,7 +489,7 @@ namespace Dorneno.EvdaBex
 					m_sExclusiveDocBookKey = null;
 					string sql = string.Format("SELECT CHILD_KEY FROM ITEMREL WHERE PARENT_KEY={0} AND PARENT_TYPE='CONTAINER' AND {1} AND CHILD_TYPE='CONTAINER' AND RELTYPE_KEY='FOLDEXCLDOCBOOK' AND ITEMREL_DELETED IS NULL"
 						, Application.DataConn.SqlEncode(sParentCaseKey)
-						, DecosGlobal.GetFilterQueryFromKeyBatch(m_DocumentTypeDetails.BookKeys, Application.DataConn.DbType, true, "CHILD_KEY", DecosGlobal.FilterQueryOperator.Equal, string.Empty));
+						, DornenoGlobal.GetFilterQueryFromKeyBatch(m_DocumentTypeDetails.BookKeys, Application.DataConn.DbType, true, "CHILD_KEY", DornenoGlobal.FilterQueryOperator.Equal, string.Empty));
 					m_sExclusiveDocBookKey = Application.DataConn.SqlFirstString(sql, Index.oqi_ITEMREL__ByRelTypeKey_and_ParentItem);
 				}
 			}
@@ -508,12 +508,12 @@ namespace Dorneno.EvdaBex
                 // key and document type details as JSON.
                 if (Parameters != null && Parameters.Length >= 5)
                 {
-                    m_sReportKey = DecosGlobal.ConvertNullAndTrim(Parameters[0]);
-                    m_sItemKeysXml = DecosGlobal.ConvertNullAndTrim(Parameters[1]);
-                    m_sFormDataXml = DecosGlobal.ConvertNullAndTrim(Parameters[2]);
-                    m_sTemplateKey = DecosGlobal.ConvertNullAndTrim(Parameters[3]);
+                    m_sReportKey = DornenoGlobal.ConvertNullAndTrim(Parameters[0]);
+                    m_sItemKeysXml = DornenoGlobal.ConvertNullAndTrim(Parameters[1]);
+                    m_sFormDataXml = DornenoGlobal.ConvertNullAndTrim(Parameters[2]);
+                    m_sTemplateKey = DornenoGlobal.ConvertNullAndTrim(Parameters[3]);
 					Application.User.SetAppStatus(m_sReportKey, 0, "SELECTEDTEMPLATE", m_sTemplateKey); //Just to show in upper right corner "filled with"
-					string sDocumentTypeDetails = DecosGlobal.ConvertNullAndTrim(Parameters[4]);
+					string sDocumentTypeDetails = DornenoGlobal.ConvertNullAndTrim(Parameters[4]);
                     // An empty details string keeps the previous document type details instead of
                     // clearing them.
                     if(sDocumentTypeDetails.Length > 0)
@@ -678,13 +678,13 @@ namespace Dorneno.EvdaBex
 						// text entry.
 						sResult += "%LF% " + Application.LoadString("BULK_ACTION_MODIFYRECORDS_ARCHIVED_STATUS_" + Application.User.Mode.ToString().ToUpper());
 						sResult = sResult.Replace("%2", sPluralItemName);
-						sResult = sResult.Replace("%1", DecosGlobal.ConvertNumToStr(ArchiveSucceeded));
+						sResult = sResult.Replace("%1", DornenoGlobal.ConvertNumToStr(ArchiveSucceeded));
 					}
 					if (ArchiveFailed > 0)
 					{
 						sResult += "%LF% " + Application.LoadString("BULK_ACTION_MODIFYRECORDS_ARCHIVED_STATUS_FAIL_" + Application.User.Mode.ToString().ToUpper());
 						sResult = sResult.Replace("%2", sPluralItemName);
-						sResult = sResult.Replace("%1", DecosGlobal.ConvertNumToStr(ArchiveFailed));
+						sResult = sResult.Replace("%1", DornenoGlobal.ConvertNumToStr(ArchiveFailed));
 					}
 				}
 				catch (Exception oExc)
@@ -703,9 +703,9 @@ namespace Dorneno.EvdaBex
                 // this return false.
                 if (Parameters != null)
                 {
-                    m_sReportKey = DecosGlobal.ConvertNullAndTrim(Parameters[0]);
-                    m_sItemKeyXml = DecosGlobal.ConvertNullAndTrim(Parameters[1]);
-                    m_sControlXml = DecosGlobal.ConvertNullAndTrim(Parameters[2]);
+                    m_sReportKey = DornenoGlobal.ConvertNullAndTrim(Parameters[0]);
+                    m_sItemKeyXml = DornenoGlobal.ConvertNullAndTrim(Parameters[1]);
+                    m_sControlXml = DornenoGlobal.ConvertNullAndTrim(Parameters[2]);
                     SelectedItemKeys = GetPipeSeparatedItemKeysFromXml(1);
                     return true;
 				}
@@ -862,9 +862,9 @@ namespace Dorneno.EvdaBex
 			{
                 if (Parameters != null && Parameters.Length >= 4)
                 {
-                    ReportKey = DecosGlobal.ConvertNullAndTrim(Parameters[0]);
-                    m_bPrintMetaData = DecosGlobal.ConvertNullToBool(Parameters[1]);
-                    m_bPrintLinkFiles = DecosGlobal.ConvertNullToBool(Parameters[2]);
+                    ReportKey = DornenoGlobal.ConvertNullAndTrim(Parameters[0]);
+                    m_bPrintMetaData = DornenoGlobal.ConvertNullToBool(Parameters[1]);
+                    m_bPrintLinkFiles = DornenoGlobal.ConvertNullToBool(Parameters[2]);
                     SelectedItemKeys = GetPipeSeparatedItemKeysFromXml(3);
                     bResult = true;
                 }
@@ -901,12 +901,12 @@ namespace Dorneno.EvdaBex
 							{
 								if (m_bPrintMetaData)
 								{
-									DecosGlobal.AddStringToList(ref sMainItemKeys, xnItem.Attributes["Key"].Value, "|", false);
+									DornenoGlobal.AddStringToList(ref sMainItemKeys, xnItem.Attributes["Key"].Value, "|", false);
 								}
 								XmlNode xnSubItem = xnItem.SelectSingleNode("Items");
 								if (m_bPrintLinkFiles && xnSubItem != null)
 								{
-									DecosGlobal.AddStringToList(ref sBlobItemKeys, this.GetBlobKeys(xnSubItem), "|", false);
+									DornenoGlobal.AddStringToList(ref sBlobItemKeys, this.GetBlobKeys(xnSubItem), "|", false);
 								}
 							}
 						}
