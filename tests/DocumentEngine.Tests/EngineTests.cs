@@ -6,7 +6,10 @@ using Xunit;
 
 namespace DocumentEngine.Tests
 {
-	/// <summary>The engine opened as its callers open it: new App(QuanoBex.ini, section) on MariaDB.</summary>
+	/// <summary>
+	/// The engine opened as its callers open it, new App(QuanoBex.ini, section), on an empty MariaDB
+	/// database whose schema the engine's upgrade job creates from the shipped scripts.
+	/// </summary>
 	public class EngineTests : IDisposable
 	{
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
@@ -15,35 +18,42 @@ namespace DocumentEngine.Tests
 
 		public EngineTests()
 		{
-			using (var conn = new MySqlConnection(Server))
-			{
-				conn.Open();
-				new MySqlCommand("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database, conn).ExecuteNonQuery();
-			}
+			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
 			var csb = new MySqlConnectionStringBuilder(Server);
+			string sSqlDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql");
 			m_sIni = Path.Combine(Path.GetTempPath(), "i11a_QuanoBex.ini");
 			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
-				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\n");
+				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + sSqlDir + "\n");
 		}
 
 		public void Dispose()
 		{
-			using (var conn = new MySqlConnection(Server))
-			{
-				conn.Open();
-				new MySqlCommand("DROP DATABASE IF EXISTS " + Database, conn).ExecuteNonQuery();
-			}
+			Exec("DROP DATABASE IF EXISTS " + Database);
 			File.Delete(m_sIni);
 		}
 
+		private static void Exec(string sSql)
+		{
+			using (var conn = new MySqlConnection(Server))
+			{
+				conn.Open();
+				new MySqlCommand(sSql, conn).ExecuteNonQuery();
+			}
+		}
+
 		[Fact]
-		public void AppOpensTheDatabaseOfItsIniSection()
+		public void UpgradeCreatesTheSchemaOnceAndTheAppKeepsGlobalVariables()
 		{
 			var app = new App(m_sIni, null);
 			Assert.Equal(Dorneno.DornenoApp.Db.DbProvider.MYSQL, app.DataConn.DbType);
-			app.DataConn.SqlExec("CREATE TABLE GLOBAL_VAR (SESSION_VARIABLE VARCHAR(64) NOT NULL PRIMARY KEY, SESSION_VALUE VARCHAR(255))");
-			Assert.True(app.Config.SetGlobalVar("DATABASEVERSION", "2021.01.630"));
-			Assert.Equal("2021.01.630", app.Config.GetGlobalVar("DATABASEVERSION"));
+
+			Assert.Equal(0, app.DataConn.UpgradeDbVersion());
+			Assert.Equal("6.0.000", app.Config.GetGlobalVar("DECOSDB_VERSION"));
+			Assert.True(app.DataConn.TableExists("ITEM"));
+			Assert.Equal(1, app.DataConn.UpgradeDbVersion());
+
+			Assert.True(app.Config.SetGlobalVar("LASTRUN", "20261214"));
+			Assert.Equal("20261214", app.Config.GetGlobalVar("LASTRUN"));
 			Assert.Equal("", app.Config.GetGlobalVar("NOSUCHVAR"));
 		}
 	}

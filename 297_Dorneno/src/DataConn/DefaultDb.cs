@@ -4831,9 +4831,9 @@ namespace Dorneno.DataConn
 				string sFile = Path.GetFileNameWithoutExtension(sFilePath).ToUpper();
 
 				if (sFile.StartsWith("BELTALIN.") ||
-					sFile.StartsWith("DECOSD6."))
+					sFile.StartsWith("DORNENOD6."))
 				{
-					sResult = sFile.Substring("DECOSD".Length);
+					sResult = sFile.Substring("DORNENOD".Length);
 				}
 				else if (sFile.StartsWith("EVDABEX001."))
 				{
