@@ -5,6 +5,7 @@ using System.Collections.Specialized;
 using System.Data;
 using System.IO;
 using System.Xml;
+using System.Xml.Xsl;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.Ztc;
@@ -14,16 +15,78 @@ using Dorneno.EldeTra.Interfaces;
 
 namespace Dorneno.GaltaNia
 {
-	/// <summary>Implemented nowhere in the first commit; its callers use no member yet.</summary>
+	/// <summary>Implemented by GaltaNiaXml (429); its status event is the class's own.</summary>
 	public interface IGaltaNiaXml
 	{
+		void Init(IGaltaNia it);
+		string ImportBook { get; set; }
+		string TransformationFile { get; set; }
+		bool CreateXmlFromCSVOrText(string sFilePath, char cDelim, string sBookType);
+		bool CreateXmlFromCSVOrText(string sFilePath, char cDelim, string sBookType, out string sLogFile, bool bValidateItems);
+		int ImportFile(string sXmlFile);
+		int ImportFile(string sXmlFile, XsltArgumentList arglist);
+		int ImportFile(string sXmlFile, XsltArgumentList arglist, XslTransform xslt);
+		int Import(XmlDocument xdDoc);
+		int ImportNode(XmlNode xnNode, string sParentKey, string sItemType, string sLinkTo = "", string sLinkToRelType = "", bool bLinkFilesAsScan = false, bool bDeleteFiles = true, bool bUnlinkParent = false, string sUnlinkRelType = "", bool bUpdateOnly = false);
+		bool Validate(XmlDocument xdDoc);
+		string Export();
+		string Export(int iExportSub);
+		string Export(string sItemKey);
+		string Export(string sItemKey, int iExportSub);
+		string CreateItemPrintXML();
+		string CreateItemPrintXSL();
 	}
+	/// <summary>Implemented nowhere in the first commit; its callers' members are not written yet.</summary>
 
 	public interface IGaltaNiaTemplate : IGaltaNia
 	{
 	}
 
 	public interface IGaltaNiaDecisionLinkInstance : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaWFLinkInstance : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaWorkFlow : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaWFInstance : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaWFLink : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaChecklist : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaCheck : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaChapter : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaDecisionChapter : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaRule : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaActionLinkInstance : IGaltaNia
+	{
+	}
+
+	public interface IGaltaNiaWaitPointLinkInstance : IGaltaNia
 	{
 	}
 
