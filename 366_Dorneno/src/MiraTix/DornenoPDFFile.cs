@@ -1,6 +1,6 @@
-using iTextSharp535.text;
-using iTextSharp535.text.exceptions;
-using iTextSharp535.text.pdf;
+using iTextSharp.text;
+using iTextSharp.text.exceptions;
+using iTextSharp.text.pdf;
 
 using Aspose.Pdf.Devices;
 using System.Drawing.Imaging;
@@ -45,7 +45,7 @@ namespace Dorneno.MiraTix
             // The assembly version is appended to the fixed prefix and set for both iTextSharp
             // builds, so files written by either build carry the same Producer.
             var producer = DornenoITextSharpPdfProducerPrefix + Assembly.GetExecutingAssembly().GetName().Version?.ToString();
-            iTextSharp535.text.Version.Producer = producer;
+            iTextSharp.text.Version.Producer = producer;
             iTextSharp.text.Version.Producer = producer;
         }
 
