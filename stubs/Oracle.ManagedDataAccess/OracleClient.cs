@@ -136,6 +136,11 @@ namespace Oracle.ManagedDataAccess.Client
 			return (OracleDataReader)ExecuteDbDataReader(CommandBehavior.Default);
 		}
 
+		public new OracleDataReader ExecuteReader(CommandBehavior behavior)
+		{
+			return (OracleDataReader)ExecuteDbDataReader(behavior);
+		}
+
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
 		{
 			throw new NotSupportedException("There is no Oracle client here.");
@@ -156,8 +161,12 @@ namespace Oracle.ManagedDataAccess.Client
 		}
 	}
 
-	public sealed class OracleParameter : DbParameter
+	public sealed class OracleParameter : DbParameter, IDisposable
 	{
+		public void Dispose()
+		{
+		}
+
 		public OracleParameter()
 		{
 		}
