@@ -74,12 +74,20 @@ namespace Dorneno.DornenoApp
 		{
 		}
 
+		/// <summary>Opens the application from a program's settings (CONNECT, CONNECTUID, CONNECTPWD and the other keys), without an ini file.</summary>
+		public App(NameValueCollection appSettings)
+		{
+			m_cfgConfig = new Config(this, null) { AppSettings = appSettings };
+			m_itItem = new Item(this);
+			OpenDataConn(m_cfgConfig.S("CONNECT"), m_cfgConfig.S("CONNECTUID"), m_cfgConfig.S("CONNECTPWD"));
+		}
+
 		public const string QUANOBEX_SECTION = "QuanoBex";
 
 		private void OpenDataConn(string sConnect, string sUid, string sPwd)
 		{
 			if (String.IsNullOrEmpty(sConnect))
-				throw new InvalidOperationException("No CONNECT setting in " + m_cfgConfig.IniFile.Path + " [" + m_cfgConfig.IniFile.Section + "]");
+				throw new InvalidOperationException(m_cfgConfig.IniFile == null ? "No CONNECT setting" : "No CONNECT setting in " + m_cfgConfig.IniFile.Path + " [" + m_cfgConfig.IniFile.Section + "]");
 			m_dcDataConn = (IDornenoDataConn)DornenoObjectManager.InstantiatePluggableObject(typeof(IElsaRio));
 			if (m_dcDataConn == null)
 				throw new InvalidOperationException("No data connection (IElsaRio) found beside the program");
