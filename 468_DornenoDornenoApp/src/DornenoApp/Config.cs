@@ -49,12 +49,12 @@ namespace Dorneno.DornenoApp
 		public bool AlwaysWriteGlobalConfigVar { get { return m_bAlwaysWriteGlobalConfigVar ?? B("ALWAYSWRITEGLOBALCONFIGVAR"); } set { m_bAlwaysWriteGlobalConfigVar = value; } }
 		private bool? m_bAlwaysWriteGlobalConfigVar;
 		public bool ThrowErrorOnTimeOut { get { return B("THROWERRORONTIMEOUT"); } }
-		public bool IsProfiling { get { return B("PROFILING"); } }
+		public bool IsProfiling { get { return B("ISPROFILING"); } }
 		public bool ExternalSearchEngineConfigured { get { return S("EXTERNALSEARCHENGINEURL").Length > 0; } }
 		public bool KeepOutdatedCache { get { return B("KEEPOUTDATEDCACHE"); } }
 		public bool EnableUnicodeSupport { get { return B("ENABLEUNICODESUPPORT"); } }
 		public bool DisableIndexHints { get { return B("DISABLEINDEXHINTS"); } }
-		public bool DatabaseFileStorageEnabled { get { return B("DATABASEFILESTORAGE"); } }
+		public bool DatabaseFileStorageEnabled { get { return B("DATABASEFILESTORAGEENABLED"); } }
 		public int MaxParameterCount { get { return S("MAXPARAMETERCOUNT").ConvertNullToInt32(); } }
 		public int MaxFileLockTime { get { return S("MAXFILELOCKTIME").ConvertNullToInt32(); } }
 		public string ConnectionStringAppendix { get { return S("CONNECTIONSTRINGAPPENDIX"); } }
