@@ -10,7 +10,7 @@ using Dorneno.EvdaBex;
 namespace Dorneno.DornenoApp
 {
 	/// <summary>Whether this installation serves several customers online; a plain installation does not.</summary>
-	public static class ConfigDornenoOnline
+	public static partial class ConfigDornenoOnline
 	{
 		public static bool IsDornenoOnlineServer
 		{

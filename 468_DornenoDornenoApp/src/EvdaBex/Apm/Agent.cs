@@ -2,7 +2,7 @@
 // served Elastic APM agent is configured.
 namespace Dorneno.EvdaBex.Apm
 {
-	public static class Agent
+	public static partial class Agent
 	{
 		public static bool AgentConfigured
 		{
