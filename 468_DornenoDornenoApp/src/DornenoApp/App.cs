@@ -109,7 +109,7 @@ namespace Dorneno.DornenoApp
 		}
 
 		/// <summary>The name of the program or service using the application.</summary>
-		public string AppId { get; set; }
+		public string AppId { get; set; } = String.Empty;
 
 		public bool IsAdminApp { get; set; }
 
