@@ -49,6 +49,12 @@ namespace Dorneno.Kcs.Core.Global
         Product,
         STRUCT,
         EntityWithoutTransaction,
-        ServiceResult
+        ServiceResult,
+        Handler,
+        SettingsDto,
+        Core,
+        ConfigurationValues,
+        Others,
+        PUBLIC_SCHEMA
     }
 }

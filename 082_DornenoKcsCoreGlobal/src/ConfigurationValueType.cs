@@ -37,6 +37,10 @@ namespace Dorneno.Kcs.Core.Global
         ENTITY,
         CONTACTQUESTION,
         CONTACTANSWER,
-        CONTACTQUESTIONANSWERRELATIONSHIP
+        CONTACTQUESTIONANSWERRELATIONSHIP,
+        LookupValue,
+        NegativeDecimalNumber,
+        YesNo,
+        Decoslog_6934
     }
 }

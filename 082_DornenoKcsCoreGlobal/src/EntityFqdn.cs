@@ -186,7 +186,11 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "KcsNewsContext")]
         KcsNewsContext,
         [EnumMember(Value = "Invalid")]
-        Invalid
+        Invalid,
+        [EnumMember(Value = "Dorneno_Kcs_Sessions_Entities_Session")]
+        SessionSession,
+        [EnumMember(Value = "Dorneno_Kcs_Links_Entities_Link")]
+        Cdr_Link,
     }
 
 

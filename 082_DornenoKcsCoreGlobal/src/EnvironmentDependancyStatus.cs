@@ -7,6 +7,7 @@ namespace Dorneno.Kcs.Core.Global
 	{		
 			False,
 			True,
-			TrueAndSet
+			TrueAndSet,
+			No = False
 	}
 }

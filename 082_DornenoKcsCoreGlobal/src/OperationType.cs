@@ -95,6 +95,12 @@ namespace Dorneno.Kcs.Core.Global
         /// stable.
         /// </summary>
         CanViewRelatedMyDepartmentTicket, //CanViewRelatedMyDepartmentTicket
-        Summarize //Summarize
+        Summarize, //Summarize
+        Read = View,
+        Admin = CanHandleAnySession,
+        MyDepartment = CanHandleMyDepartmentSession,
+        USER_GROUPS,
+        VIEW_TEAM_ITEMS,
+        VIEW_HISTORY_WORKITEMS
     }
 }

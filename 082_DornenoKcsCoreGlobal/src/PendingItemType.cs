@@ -11,6 +11,6 @@ namespace Dorneno.Kcs.Core.Global
         Task,
         ArchiveEmail,
         Ticket,
-        Document
+        Document, SESSION = Session
     }
 }

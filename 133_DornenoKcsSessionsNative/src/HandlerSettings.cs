@@ -121,7 +121,7 @@ namespace Dorneno.Kcs.Sessions.Native
             }
 
             ///Here checking if something is changed in settings json then needs to update the config file as well.
-            XmlFunctions.ChangeLoggingLevel(currentLoggingLevel, LoggingLevel);
+            XmlFunctions.ChangeLoggingLevel(currentLoggingLevel, LoggingLevel, "logging.config");
         }
 
 

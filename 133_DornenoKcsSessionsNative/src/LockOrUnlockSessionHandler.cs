@@ -2,6 +2,7 @@ using Castle.Core.Internal;
 using Castle.Windsor;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Sessions.Entities;

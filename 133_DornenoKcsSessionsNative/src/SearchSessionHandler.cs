@@ -15,6 +15,8 @@ using System.Linq;
 using Dorneno.Kcs.Employees.Dtos;
 using Dorneno.Kcs.Sessions.Messages;
 using Dorneno.Kcs.Core.Exceptions;
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Core.Interfaces.Repository;
 
 namespace Dorneno.Kcs.Sessions.Native
 {

@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// </summary>
     public partial class LogEntityHistoryRequest : Message
     {
+        private List<EntityHistoryDto> _entityHistoryItems;
+
         #region Properties
 
         /// <summary>
@@ -16,7 +18,6 @@ namespace Dorneno.Kcs.SystemComponents.Messages
         /// </summary>
         public List<EntityHistoryDto> EntityHistoryItems
         {
-            // The backing field is declared outside this file, as the class is partial.
             get { return _entityHistoryItems; }
             // The setter accepts null, so a caller may replace the list created by the constructor
             // with null.

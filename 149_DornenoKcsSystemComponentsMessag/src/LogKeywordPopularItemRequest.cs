@@ -10,6 +10,8 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     [Serializable]
     public partial class LogKeywordPopularItemRequest : Message
     {
+        public KeywordPopularItemDto KeywordPopularItem { get; set; }
+
         /// <summary>
         /// Log KeywordPopularItem Request
         /// </summary>
@@ -21,7 +23,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
         /// </summary>
         public LogKeywordPopularItemRequest(KeywordPopularItemDto keywordPopularItemDto)
         {
-            // The property is declared outside this file; the dto reference is stored as given and
+            // The dto reference is stored as given and
             // may be null.
             KeywordPopularItem = keywordPopularItemDto;
         }

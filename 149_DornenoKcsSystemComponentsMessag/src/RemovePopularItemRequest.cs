@@ -9,6 +9,10 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     [Serializable]
     public partial class RemovePopularItemRequest : Message
     {
+        public string ObjectType { get; set; }
+        public string ObjectId { get; set; }
+        public string ObjectSource { get; set; }
+
         /// <summary>
         /// Message for removing a popular item
         /// </summary>
@@ -20,7 +24,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
         /// </summary>
         public RemovePopularItemRequest(string objectType, string objectId, string objectSource)
         {
-            // ObjectType, ObjectId and ObjectSource are declared outside this file; the strings
+            // The strings
             // are stored as given, with no null or empty check.
             ObjectType = objectType;
             ObjectId = objectId;

@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Sessions.Messages
     /// </summary>
     public class CheckIfAnyPendingSessionForUserResponse : Message
     {
+        public bool HasPendingSession { get; set; }
+
         public CheckIfAnyPendingSessionForUserResponse()
         { 
         }

@@ -1,5 +1,7 @@
 using System;
 using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Core.Dtos;
+using System.Collections.Generic;
 
 namespace Dorneno.Kcs.Sessions.Messages
 {
@@ -9,6 +11,8 @@ namespace Dorneno.Kcs.Sessions.Messages
     [Serializable]
     public class FetchPendingSessionCountResponse : Message
     {
+        public List<PendingItemsCountDto> PendingItemsCountDtoList { get; set; }
+
         public FetchPendingSessionCountResponse()
         {
         }

@@ -9,5 +9,7 @@ namespace Dorneno.Kcs.Sessions.Dtos
         Forwarded,
         Rejected,
         Handled,
+        HANDLED = Handled,
+        Error,
     }
 }
