@@ -187,10 +187,6 @@ namespace Dorneno.Kcs.Core.Global
         KcsNewsContext,
         [EnumMember(Value = "Invalid")]
         Invalid,
-        [EnumMember(Value = "Dorneno_Kcs_Sessions_Entities_Session")]
-        SessionSession,
-        [EnumMember(Value = "Dorneno_Kcs_Links_Entities_Link")]
-        Cdr_Link,
     }
 
 

@@ -24,7 +24,7 @@ namespace Dorneno.Kcs.Sessions.Native
         {
             using (var aman = new AuthorizationManager())
             {
-                bool? hasRight = aman.HasRight(StringFunctions.ToString(EntityFqdn.SessionSession), operation,
+                bool? hasRight = aman.HasRight(StringFunctions.ToString(EntityFqdn.Session), operation,
                                         requestMessage.UserId);
                 return hasRight.HasValue && hasRight.Value;
             }

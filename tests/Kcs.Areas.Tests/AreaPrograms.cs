@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Entities;
+using Dorneno.Kcs.Configuration.Dtos;
+using Dorneno.Kcs.Core.Repository;
+using Dorneno.Kcs.Users.Dtos;
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.Routing.TypeBased;
+using Rebus.Serialization.Json;
+using Xunit;
+
+// The programs and the test buses share the queue folder named in this process's environment.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Kcs.Areas.Tests
+{
+    /// <summary>
+    /// Fresh Native, Cdr and Cache databases made by the migrator, a valid session token for the
+    /// test user, the web API's OData privileges, and the area's components running under Mono on
+    /// one queue folder, each with its default handler settings imported.
+    /// </summary>
+    public abstract class AreaPrograms : IDisposable
+    {
+        public const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
+        public const string SessionId = "a1b2c3d4e5f60718293a4b5c6d7e8f90";
+        static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
+        readonly List<Process> _programs = new List<Process>();
+        readonly HttpListener _odata;
+
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-areas-tests-" + Guid.NewGuid().ToString("N"));
+        string[] Databases => new[] { "kcstest_arn_" + _suffix, "kcstest_arc_" + _suffix, "kcstest_ark_" + _suffix };
+        public string NativeDatabase => Databases[0];
+        public string CdrDatabase => Databases[1];
+
+        /// <param name="components">exe name and queue of each component</param>
+        /// <param name="settings">the components' default handler settings</param>
+        /// <param name="entityPrivileges">entity names on which the test user may view</param>
+        protected AreaPrograms(IEnumerable<(string Exe, string Queue)> components, IEnumerable<ConfigurationVariableDto> settings, params string[] entityPrivileges)
+        {
+            var builder = new MySqlConnectionStringBuilder(Server);
+            var environment = new Dictionary<string, string>
+            {
+                ["REBUS_MSMQ_FOLDER"] = Folder,
+                ["ALDEVIK_DatabaseType"] = "MYS",
+                ["ALDEVIK_EnvironmentType"] = "container",
+                ["ALDEVIK_Folder"] = Folder,
+                ["ALDEVIK_DatabaseServer"] = builder.Server,
+            };
+            var kinds = new[] { "Native", "Cdr", "Cache" };
+            for (int i = 0; i < kinds.Length; i++)
+            {
+                environment["ALDEVIK_Database" + kinds[i]] = Databases[i];
+                environment["ALDEVIK_Database" + kinds[i] + "User"] = builder.UserID;
+                environment["ALDEVIK_Database" + kinds[i] + "Password"] = builder.Password;
+                Execute(Server, "CREATE DATABASE " + Databases[i], null);
+            }
+            foreach (var pair in environment)
+            {
+                Environment.SetEnvironmentVariable(pair.Key, pair.Value);
+            }
+            Parallel.For(0, kinds.Length, i => Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + Databases[i], "Dorneno.Kcs.Databases." + kinds[i] + ".dll", TextWriter.Null));
+
+            // The handler settings, as the configuration manager imports them at setup.
+            using (var persistenceManager = new PersistenceManager())
+            using (var native = persistenceManager.NativePersistenceManager())
+            {
+                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings.ToList()));
+            }
+
+            // The web hub signs the user in: a session token that has not expired.
+            Execute(Server + ";database=" + Databases[2], "INSERT INTO SessionToken (SessionTokenId, Expires, UserId, LogOnName) VALUES (@id, @expires, @user, 'tester')",
+                new Dictionary<string, object> { ["@id"] = SessionId, ["@expires"] = DateTime.UtcNow.AddDays(1), ["@user"] = UserId });
+
+            // The web api's OData service, which the authorization reads the user's privileges from.
+            var privileges = new PrivilegeDataDto();
+            foreach (var entity in entityPrivileges)
+            {
+                var entityPrivilege = new EntityPrivilegeDto { EntityFqdn = entity };
+                entityPrivilege.privilegeItems.Add(new PrivilegeSetItemDto { Allow = true, Privilege = new PrivilegeDto { OperationType = Dorneno.Kcs.Core.Global.OperationType.View } });
+                privileges.EntityPrivileges.Add(entityPrivilege);
+            }
+            _privilegeData = JsonConvert.SerializeObject(privileges);
+            _odata = new HttpListener();
+            int port = FreePort();
+            _odata.Prefixes.Add("http://127.0.0.1:" + port + "/odata/");
+            _odata.Start();
+            _odata.BeginGetContext(AnswerOData, null);
+            Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')", null);
+            Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @url, 0, 0)",
+                new Dictionary<string, object> { ["@url"] = "http://127.0.0.1:" + port + "/odata/" });
+
+            foreach (var component in components)
+            {
+                Start(component.Exe, environment);
+            }
+            // A component is ready once its input queue exists.
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
+                && !components.All(c => Directory.Exists(Path.Combine(Folder, c.Queue))))
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+            System.Threading.Thread.Sleep(1000);
+        }
+
+        readonly string _privilegeData;
+
+        public string Failure
+        {
+            get
+            {
+                var stopped = _programs.FirstOrDefault(p => p.HasExited);
+                return stopped == null ? null : stopped.StartInfo.Arguments + " stopped: " + stopped.StandardOutput.ReadToEnd();
+            }
+        }
+
+        /// <summary>
+        /// A bus on a web hub's queue, as the web part sends.
+        /// </summary>
+        public BuiltinHandlerActivator StartHub(string hubQueue, Action<TypeBasedRouterConfigurationExtensions.TypeBasedRouterConfigurationBuilder> routes, Action<BuiltinHandlerActivator> handlers)
+        {
+            var hub = new BuiltinHandlerActivator();
+            handlers(hub);
+            Configure.With(hub)
+                .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
+                .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                .Transport(t => t.UseMsmq(hubQueue))
+                .Routing(r => routes(r.TypeBased()))
+                .Start();
+            return hub;
+        }
+
+        /// <summary>
+        /// Sends the request from the hub and waits for the first answer of type T.
+        /// </summary>
+        public async Task<T> Ask<T>(string hubQueue, string queue, Dorneno.Kcs.Core.Messages.Message request, Func<T, bool> match = null) where T : class
+        {
+            var answered = new TaskCompletionSource<T>();
+            request.SessionId = SessionId;
+            request.UserId = UserId;
+            request.UICulture = "nl-NL";
+            using (var hub = StartHub(hubQueue, r => r.Map(request.GetType(), queue), h => h.Handle<T>(m => { if (match == null || match(m)) answered.TrySetResult(m); return Task.CompletedTask; })))
+            {
+                await hub.Bus.Send(request);
+                if (await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(60))) != answered.Task)
+                {
+                    throw new TimeoutException("No " + typeof(T).Name + " arrived within a minute");
+                }
+                return await answered.Task;
+            }
+        }
+
+        public List<string> Column(string database, string sql, string id)
+        {
+            var values = new List<string>();
+            using (var connection = new MySqlConnection(Server + ";database=" + database))
+            {
+                connection.Open();
+                var command = new MySqlCommand(sql, connection);
+                command.Parameters.AddWithValue("@id", id);
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        values.Add(Convert.ToString(reader.GetValue(0)));
+                    }
+                }
+            }
+            return values;
+        }
+
+        public void Dispose()
+        {
+            foreach (var program in _programs.Where(p => !p.HasExited))
+            {
+                program.StandardInput.WriteLine();
+                if (!program.WaitForExit(10000)) program.Kill();
+            }
+            _odata?.Close();
+            foreach (var database in Databases)
+            {
+                Execute(Server, "DROP DATABASE IF EXISTS " + database, null);
+            }
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+
+        void AnswerOData(IAsyncResult result)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = _odata.EndGetContext(result);
+                _odata.BeginGetContext(AnswerOData, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            string body = "[]";
+            if (context.Request.Url.AbsolutePath.EndsWith("/UserPrivilegeData"))
+            {
+                var userId = context.Request.QueryString["$filter"].Split('\'')[1];
+                body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = _privilegeData } });
+            }
+            var bytes = Encoding.UTF8.GetBytes(body);
+            context.Response.ContentType = "application/json";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        void Start(string exeName, Dictionary<string, string> environment)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            };
+            foreach (var pair in environment)
+            {
+                start.EnvironmentVariables[pair.Key] = pair.Value;
+            }
+            _programs.Add(Process.Start(start));
+        }
+
+        static void Execute(string connectionString, string sql, Dictionary<string, object> parameters)
+        {
+            using (var connection = new MySqlConnection(connectionString))
+            {
+                connection.Open();
+                var command = new MySqlCommand(sql, connection);
+                foreach (var pair in parameters ?? new Dictionary<string, object>())
+                {
+                    command.Parameters.AddWithValue(pair.Key, pair.Value);
+                }
+                command.ExecuteNonQuery();
+            }
+        }
+    }
+}
