@@ -187,6 +187,10 @@ namespace Dorneno.Kcs.Core.Global
         KcsNewsContext,
         [EnumMember(Value = "Invalid")]
         Invalid,
+        [EnumMember(Value = "NOTECLASSLINK")]
+        NOTECLASSLINK,
+        [EnumMember(Value = "CareerDevelopment")]
+        CareerDevelopment,
     }
 
 

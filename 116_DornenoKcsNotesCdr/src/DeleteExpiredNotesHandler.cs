@@ -8,7 +8,6 @@ using Rebus.Bus;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Core.Interfaces.DTOs;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Repository;

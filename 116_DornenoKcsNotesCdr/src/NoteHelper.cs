@@ -1,4 +1,4 @@
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Interfaces.Repository;

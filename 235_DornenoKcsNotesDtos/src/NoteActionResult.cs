@@ -11,6 +11,7 @@ namespace Dorneno.Kcs.Notes.Dtos
         Success,
         FailedToCreateNote,
         FailedToCreateTask,
-        FailedToSendMail
+        FailedToSendMail,
+        Error
     }
 }

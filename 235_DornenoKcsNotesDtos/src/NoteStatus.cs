@@ -11,5 +11,6 @@ namespace Dorneno.Kcs.Notes.Dtos
         None = -1,
         Active,
         Closed,
+        Open = Active,
     }
 }

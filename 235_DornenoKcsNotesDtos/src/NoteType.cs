@@ -12,6 +12,11 @@ namespace Dorneno.Kcs.Notes.Dtos
         Improvement,
         InformationResponse,
         ContactHistoryPrivacy,
-        BulkDeleteNotification
+        BulkDeleteNotification,
+        InterneMededeling,
+        InterneMededelingFaseOverschrijdend,
+        ExterneMededeling,
+        ExterneMededelingFaseOverschrijdend,
+        Personal
     }
 }

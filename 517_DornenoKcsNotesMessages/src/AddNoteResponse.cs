@@ -10,6 +10,8 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class AddNoteResponse : Message
     {
+        public string TaskId { get; set; }
+
         public NoteActionResult Result { get; set; }
         public NoteEntityDto NoteEntityDto { get; set; }
         public ActionResult NotificationMessageStatus { get; set; }

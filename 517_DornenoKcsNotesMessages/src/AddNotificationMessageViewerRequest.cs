@@ -10,6 +10,8 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class AddNotificationMessageViewerRequest : Message
     {
+        public bool HideForEveryone { get; set; }
+
         public NotificationMessageViewerDto NotificationMessageViewerDto { get; set; }
 
         #region Public Constructors

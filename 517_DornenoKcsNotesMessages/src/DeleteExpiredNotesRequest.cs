@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Notes.Messages
     [Serializable]
     public class DeleteExpiredNotesRequest : Message
     {
+        public bool IsFromStartup { get; set; }
+
         /// <summary>
         /// Initializes a new instance of the <see cref="DeleteExpiredNotesRequest"/> class.
         /// </summary>

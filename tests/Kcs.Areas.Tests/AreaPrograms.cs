@@ -161,6 +161,28 @@ namespace Kcs.Areas.Tests
             }
         }
 
+        /// <summary>
+        /// Sends the request from the hub, for a job that answers nothing, and waits until the
+        /// query gives a row.
+        /// </summary>
+        public async Task<List<string>> SendAndWait(string hubQueue, string queue, Dorneno.Kcs.Core.Messages.Message request, string database, string sql, string id)
+        {
+            request.SessionId = SessionId;
+            request.UserId = UserId;
+            request.UICulture = "nl-NL";
+            using (var hub = StartHub(hubQueue, r => r.Map(request.GetType(), queue), h => { }))
+            {
+                await hub.Bus.Send(request);
+            }
+            var watch = Stopwatch.StartNew();
+            List<string> rows;
+            while ((rows = Column(database, sql, id)).Count == 0 && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(200);
+            }
+            return rows;
+        }
+
         public List<string> Column(string database, string sql, string id)
         {
             var values = new List<string>();
