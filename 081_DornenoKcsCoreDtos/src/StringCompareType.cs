@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Core.Dtos
         EqualsTo,
         Like,
         StartsWith,
-        NotEqualsTo
+        NotEqualsTo,
+        Equal,
+        Contains
     }
 }

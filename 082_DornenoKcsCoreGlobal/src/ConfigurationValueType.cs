@@ -41,6 +41,11 @@ namespace Dorneno.Kcs.Core.Global
         LookupValue,
         NegativeDecimalNumber,
         YesNo,
-        Decoslog_6934
+        Decoslog_6934,
+        WidgetStyleConf,
+        WidgetSourceConf,
+        TextType = Text,
+        BooleanType = Boolean,
+        IntegerType = Integer
     }
 }

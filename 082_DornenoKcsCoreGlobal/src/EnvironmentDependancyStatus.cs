@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Core.Global
 			False,
 			True,
 			TrueAndSet,
-			No = False
+			No = False,
+			NotRequired = False,
+			Recommended = True
 	}
 }

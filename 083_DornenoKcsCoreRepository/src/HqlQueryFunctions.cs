@@ -83,6 +83,7 @@ namespace Dorneno.Kcs.Core.Repository
                         op = "<> " + value.Trim();
                         break;
                     case "Like":
+                    case "Contains":
                         op = "like '%" + value.Trim() + "%'";
                         break;
                     case "NotLike":

@@ -1,5 +1,6 @@
 using System;
 using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Themes.Dtos;
 
 namespace Dorneno.Kcs.Themes.Messages
 {
@@ -9,6 +10,8 @@ namespace Dorneno.Kcs.Themes.Messages
     [Serializable]
     public class CreateOrUpdateThemeResponse: ActionResponse
     {
+        public ThemeDto ThemeDto { get; set; }
+
         /// <summary>
         /// Carries only the action result fields inherited from ActionResponse; no theme data.
         /// </summary>

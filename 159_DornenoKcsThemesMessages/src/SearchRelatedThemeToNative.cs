@@ -1,4 +1,6 @@
 using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Core.Dtos;
+using System.Collections.Generic;
 namespace Dorneno.Kcs.Themes.Messages
 {
     /// <summary>
@@ -6,6 +8,9 @@ namespace Dorneno.Kcs.Themes.Messages
     /// </summary>
     public class SearchRelatedThemeToNative : Message
     {
+        public SearchRelatedObject MainItem { get; set; }
+        public List<SearchRelatedObject> SearchRelatedObjectList { get; set; }
+
         public SearchRelatedThemeToNative()
         {
         }
