@@ -58,5 +58,10 @@ namespace Dorneno.Kcs.Core.Global
         HandlerStartup,
         HandlerService,
         HandlerApplication,
+        SettingsDto,
+        Core,
+        ConfigurationValues,
+        Others,
+        PUBLIC_SCHEMA
     }
 }

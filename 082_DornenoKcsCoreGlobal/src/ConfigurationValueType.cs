@@ -39,5 +39,14 @@ namespace Dorneno.Kcs.Core.Global
         CONTACTANSWER,
         CONTACTQUESTIONANSWERRELATIONSHIP,
         Select,
+        LookupValue,
+        NegativeDecimalNumber,
+        YesNo,
+        Decoslog_6934,
+        WidgetStyleConf,
+        WidgetSourceConf,
+        TextType = Text,
+        BooleanType = Boolean,
+        IntegerType = Integer
     }
 }

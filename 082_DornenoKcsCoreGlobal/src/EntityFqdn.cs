@@ -190,7 +190,11 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "KcsNewsContext")]
         KcsNewsContext,
         [EnumMember(Value = "Invalid")]
-        Invalid
+        Invalid,
+        [EnumMember(Value = "NOTECLASSLINK")]
+        NOTECLASSLINK,
+        [EnumMember(Value = "CareerDevelopment")]
+        CareerDevelopment,
     }
 
 

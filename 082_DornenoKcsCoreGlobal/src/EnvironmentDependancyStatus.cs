@@ -9,5 +9,8 @@ namespace Dorneno.Kcs.Core.Global
 			True,
 			TrueAndSet,
         NotApplicable,
-    }
+			No = False,
+			NotRequired = False,
+			Recommended = True
+	}
 }
