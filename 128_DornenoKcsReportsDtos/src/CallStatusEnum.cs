@@ -18,6 +18,8 @@ namespace Dorneno.Kcs.Reports.Dtos
         Failed,
         Busy,
         NotReachable,
-        Cancelled
+        Cancelled,
+        ATTACH,
+        DETACH
     }
 }

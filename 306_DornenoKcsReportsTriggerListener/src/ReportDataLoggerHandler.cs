@@ -12,6 +12,7 @@ using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Reports.Entities;
+using Dorneno.Kcs.Core.Entities;
 using Newtonsoft.Json;
 using EmployeeDto = Dorneno.Kcs.Employees.Dtos.EmployeeDto;
 using DepartmentDto = Dorneno.Kcs.Employees.Dtos.DepartmentDto;
@@ -20,11 +21,14 @@ using NHibernate.Linq;
 
 namespace Dorneno.Kcs.Reports.TriggerListener
 {
+    using ContactHistory = Dorneno.Kcs.Reports.Entities.ContactHistory;
+    using Email = Dorneno.Kcs.Reports.Entities.Email;
+
     /// <summary>
     /// Handles five report messages. Each handler does its work on a thread-pool task and logs any
     /// exception instead of rethrowing, so a failing message is not retried by the bus.
     /// </summary>
-    [Schema(Core.Global.ClassType.Handler)]
+    [Schema(Core.Global.ClassType.MessageHandler)]
     public sealed class ReportDataLoggerHandler : IHandleMessages<LogReportDataRequest>, IHandleMessages<LogUnsuccessfulAttemptsRequest>, IHandleMessages<LogEmployeeDataRequest>,
         IHandleMessages<LogNewPhoneCallIdRequest>, IHandleMessages<LogPhoneActivityRequest>
     {
@@ -119,7 +123,7 @@ namespace Dorneno.Kcs.Reports.TriggerListener
                             // Fallback for the other entity types, such as CaseEntity, Document,
                             // Phone, Email and PhoneActivity. It saves on Create or Update and
                             // silently drops Delete.
-                            if (action == LogReportAction.Create || action == LogReportAction.Update)
+                            if (action == LogReportAction.Insert || action == LogReportAction.Update)
                             {
                                 persistenceManager.Save(entity);
                             }
@@ -374,7 +378,7 @@ namespace Dorneno.Kcs.Reports.TriggerListener
         {
             try
             {
-                if (action == LogReportAction.Create || action == LogReportAction.Update)
+                if (action == LogReportAction.Insert || action == LogReportAction.Update)
                 {
                     // The day window runs from 00:00:00 to 23:59:59 local time. A view stamped
                     // during the final second (23:59:59.5, for example) falls outside it and
@@ -455,7 +459,7 @@ namespace Dorneno.Kcs.Reports.TriggerListener
         {
             try
             {
-                if (action == LogReportAction.Create || action == LogReportAction.Update)
+                if (action == LogReportAction.Insert || action == LogReportAction.Update)
                 {
                     DateTime startDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
                     DateTime endDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 59, 59);
@@ -690,7 +694,7 @@ namespace Dorneno.Kcs.Reports.TriggerListener
                 await Task.Run(() => {
                     if(message != null)
                     {
-                        Phone phoneEntity = (message.Action == LogReportAction.Create)? Phone.FromDto(message.PhoneDto) : GetPhoneEntityById(message.PhoneDto.CallId);
+                        Phone phoneEntity = (message.Action == LogReportAction.Insert)? Phone.FromDto(message.PhoneDto) : GetPhoneEntityById(message.PhoneDto.CallId);
                         if (phoneEntity != null)
                         {
                             using (var pm = new PersistenceManager())
@@ -705,7 +709,7 @@ namespace Dorneno.Kcs.Reports.TriggerListener
                                     {
                                         CallId = message.PhoneDto.CallId,
                                         ActionTime = DateTime.Now,
-                                        Action = (message.Action == LogReportAction.Create) ? CallStatusEnum.DETACH: CallStatusEnum.ATTACH,
+                                        Action = (message.Action == LogReportAction.Insert) ? CallStatusEnum.DETACH: CallStatusEnum.ATTACH,
                                         ActionData = "",
                                         PhoneId = phoneEntity.Id
                                     };
@@ -756,7 +760,7 @@ namespace Dorneno.Kcs.Reports.TriggerListener
                                     { 
                                         // Goes through the general path, so the activity is stored
                                         // by the fallback save for PhoneActivity.
-                                        CreateOrUpdateReportEntity(message.PhoneActivity, LogReportAction.Create); 
+                                        CreateOrUpdateReportEntity(message.PhoneActivity, LogReportAction.Insert); 
                                     }
                                 }
                             }
