@@ -183,13 +183,13 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Services
         {
             switch (options.TaskScope)
             {
-                case TaskScope.CreationDate:
+                case TaskScope.Created:
                     // Between is inclusive. The range runs from midnight of StartDate to the last
                     // tick of EndDate's day. An EndDate at 14:00 becomes 23:59:59.9999999 of that
                     // day.
                     query.Add(Restrictions.Between("CreatedDate", options.StartDate.Date, options.EndDate.Date.AddDays(1).AddTicks(-1)));
                     break;
-                case TaskScope.CompletionDate:
+                case TaskScope.Handled:
                     query.Add(Restrictions.Between("HandleDate", options.StartDate.Date, options.EndDate.Date.AddDays(1).AddTicks(-1)));
                     break;
                 case TaskScope.Both:
@@ -206,8 +206,8 @@ namespace Dorneno.Kcs.Reports.ApiDataSource.Services
                 query.Add(Restrictions.Eq("RoleId", options.UserRoleId));
             }
 
-            // TaskType.Unknown means no type filter.
-            if (options.TaskType != TaskType.Unknown)
+            // TaskType.None means no type filter.
+            if (options.TaskType != TaskType.None)
             {
                 query.Add(Restrictions.Eq("TaskType", options.TaskType));
             }

@@ -17,7 +17,7 @@ public class GetPopularItemsOptionValidator : AbstractValidator<GetPopularItemsO
         // Listing the three values explicitly rejects any other enum value, including undefined
         // integers cast to the enum.
         RuleFor(x => x.PopularEntityType)
-            .Must(field => field == PopularEntityType.Object || field == PopularEntityType.Question || field == PopularEntityType.Task )
+            .Must(field => field == PopularEntityType.Themepage || field == PopularEntityType.Faq || field == PopularEntityType.Product )
             .WithMessage("Entity type is not correct");
 
         RuleFor(x => x.SortField)
