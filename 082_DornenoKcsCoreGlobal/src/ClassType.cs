@@ -46,6 +46,17 @@ namespace Dorneno.Kcs.Core.Global
         SubtaskHelper,
         Case,
         ChildTable,
-        Product
+        Product,
+        STRUCT,
+        EntityWithoutTransaction,
+        ServiceResult,
+        Handler,
+        Setting,
+        DefaultConfigurationSettings,
+        Cacheable,
+        Library,
+        HandlerStartup,
+        HandlerService,
+        HandlerApplication,
     }
 }

@@ -28,7 +28,7 @@ namespace Dorneno.Kcs.Reports.TriggerListener
     /// Handles five report messages. Each handler does its work on a thread-pool task and logs any
     /// exception instead of rethrowing, so a failing message is not retried by the bus.
     /// </summary>
-    [Schema(Core.Global.ClassType.MessageHandler)]
+    [Schema(Core.Global.ClassType.Handler)]
     public sealed class ReportDataLoggerHandler : IHandleMessages<LogReportDataRequest>, IHandleMessages<LogUnsuccessfulAttemptsRequest>, IHandleMessages<LogEmployeeDataRequest>,
         IHandleMessages<LogNewPhoneCallIdRequest>, IHandleMessages<LogPhoneActivityRequest>
     {
