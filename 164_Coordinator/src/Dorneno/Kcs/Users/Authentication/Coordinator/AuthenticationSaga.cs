@@ -75,6 +75,7 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
 
                 Thread searchFirstThread = new Thread(() => { new AuthenticationHandler(Bus).Handle(message).Wait(); });
                 searchFirstThread.Start();
+                searchFirstThread.Join(); // under Rebus 8 the message context ends with this handler
             }
         }
 
@@ -308,7 +309,7 @@ namespace Dorneno.Kcs.Users.Authentication.Coordinator
 
             Dorneno.Kcs.Core.Entities.SessionToken sessionToken = new Dorneno.Kcs.Core.Entities.SessionToken
             {
-                Id = sessionTokenId,
+                Id = sessionTokenId ?? Guid.NewGuid().ToString("N"), // a new logon has no session yet: it gets one here
                 Expires = DateTime.UtcNow.AddHours(12), // Use UTC time because all servers are at different timezones
                 UserId = userId,
                 LogOnName = logonName,

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Users.Messages;
+using Xunit;
+
+namespace Kcs.Users.Tests
+{
+    /// <summary>
+    /// The Authentication Coordinator and its LDAP part running against a slapd directory that
+    /// holds one user; the web api's OData service knows that user and its employee.
+    /// </summary>
+    public sealed class AuthenticationPrograms : Programs
+    {
+        public const string CoordinatorQueue = "dorneno.kcs.users.authentication.coordinator";
+        public const string LdapQueue = "dorneno.kcs.users.authentication.ldap";
+        public const string UserDn = "uid=jdoe,ou=people," + LdapDirectory.BaseDn;
+        public const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
+        public const string Password = "s3cret-Pass";
+        readonly LdapDirectory _directory;
+
+        public AuthenticationPrograms()
+        {
+            _directory = new LdapDirectory(
+                "dn: " + UserDn + "\nobjectClass: inetOrgPerson\nuid: jdoe\ncn: Jane Doe\ngivenName: Jane\nsn: Doe\n" +
+                "employeeNumber: " + UserId + "\nuserPassword: " + Password + "\n");
+            ODataAnswers["Users"] = query => query.Contains("'" + UserId + "'")
+                ? "[{\"ID\":\"" + UserId + "\",\"FirstName\":\"Jane\",\"Surname\":\"Doe\"}]" : "[]";
+            ODataAnswers["Employees"] = query => query.Contains("'" + UserId + "'") ? "[{\"ID\":\"" + UserId + "\"}]" : "[]";
+            // The LDAP part's settings for this directory: users log on with their DN.
+            ImportSettings(new Dorneno.Kcs.Users.Authentication.Ldap.DefaultConfigurationSettings().GetSettingsList(), new Dictionary<string, string>
+            {
+                ["LDAPSERVERNAME"] = "LDAP://127.0.0.1:" + _directory.Port + "/ou=people," + LdapDirectory.BaseDn,
+                ["LDAPUSERSEARCHQUERY"] = "(&(objectClass=inetOrgPerson)(entryDN=%1%))",
+                ["LDAPOBJECTUNIQUEID"] = "employeeNumber",
+            });
+            Start("Dorneno.Kcs.Users.Authentication.Coordinator.exe", CoordinatorQueue);
+            Start("Dorneno.Kcs.Users.Authentication.Ldap.exe", LdapQueue);
+            WaitFor(() => Subscribed(LdapQueue));
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            _directory.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Logging in as the web hub asks for it: the request goes to the Coordinator, which publishes
+    /// it to the LDAP part; the answer with the session reaches the hub's queue.
+    /// </summary>
+    public class AuthenticationTests : IClassFixture<AuthenticationPrograms>
+    {
+        readonly AuthenticationPrograms _programs;
+
+        public AuthenticationTests(AuthenticationPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+            Assert.True(_programs.Subscribed(AuthenticationPrograms.LdapQueue), "the LDAP part did not subscribe");
+        }
+
+        [Fact]
+        public async Task LdapUserLogsOnAndGetsASession()
+        {
+            var response = await LogOn(AuthenticationPrograms.Password, false);
+
+            Assert.NotNull(response);
+            Assert.Equal(AuthenticationResult.Successful, response.Result);
+            Assert.Equal(AuthenticationPrograms.UserId, response.UserId);
+            Assert.False(string.IsNullOrEmpty(response.SessionToken?.Id));
+            Assert.Equal(new[] { AuthenticationPrograms.UserId }, _programs.Column(_programs.CacheDatabase, "select UserId from SessionToken where SessionTokenId = @id", response.SessionToken.Id));
+        }
+
+        [Fact]
+        public async Task WrongPasswordIsRefused()
+        {
+            Assert.Null(await LogOn("wrong-" + AuthenticationPrograms.Password, true));
+        }
+
+        /// <summary>
+        /// The answer; when refusal is expected, null once the search has ended and no answer
+        /// followed within a few seconds.
+        /// </summary>
+        async Task<AuthenticationResponse> LogOn(string password, bool refusalExpected)
+        {
+            var answered = new TaskCompletionSource<AuthenticationResponse>();
+            // Each log-on gets a queue of its own, so that no late answer of another reaches it.
+            using (var hub = _programs.StartHub(HubQueueName.USER + "-" + Guid.NewGuid().ToString("N"), h =>
+            {
+                h.Handle<AuthenticationResponse>(r => { answered.TrySetResult(r); return Task.CompletedTask; });
+                if (refusalExpected)
+                {
+                    h.Handle<SearchStatusUpdated>(async r => { await Task.Delay(3000); answered.TrySetResult(null); });
+                }
+            }, r => r.MapAssemblyOf<AuthenticationRequest>(AuthenticationPrograms.CoordinatorQueue)))
+            {
+                var request = new AuthenticationRequest(AuthenticationPrograms.UserDn, StringFunctions.EncryptOrDecryptUsingXOR(password))
+                {
+                    MessageId = "m-logon",
+                    UICulture = "nl-NL",
+                };
+                await hub.Bus.Send(request);
+                return await Programs.WithTimeout(answered.Task);
+            }
+        }
+    }
+}
