@@ -55,5 +55,12 @@ namespace Dorneno.Kcs.Core.Global
         HandlerStartup,
         HandlerService,
         HandlerApplication,
+        DataContract,
+        DefaultConfiguration,
+        DefaultSettings,
+        ExternalClient,
+        Datafix,
+        COMMAND,
+        Schema,
     }
 }

@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Employees.Messages
 	[Serializable]
 	public partial class UpdateEmployeeRequest : Message
 	{
+		public EmployeeDto EmployeeDto { get; set; }
+
 		/// <summary>
 		/// The parameterless form leaves EmployeeDto unset.
 		/// </summary>

@@ -8,6 +8,9 @@ namespace Dorneno.Kcs.Employees.Messages
 	[Serializable]
 	public partial class UpdateEmployeeResponse : Message
 	{
+		private EmployeeDto employeeDto;
+		private ActionResult result;
+
 		/// <summary>
 		/// The getter and setter pass values straight through, with no checks or copies.
 		/// </summary>
