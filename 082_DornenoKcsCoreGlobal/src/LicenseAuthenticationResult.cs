@@ -13,6 +13,7 @@ namespace Dorneno.Kcs.Core.Global
         LicenseExpired,
         LicenseExceeded,
         UnlicensedHandler,
-        HandlerLicenseExpired
+        HandlerLicenseExpired,
+        OK = Success,
     }
 }

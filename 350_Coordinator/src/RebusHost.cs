@@ -1,3 +1,4 @@
+using Rebus.Serialization.Json;
 using Castle.Windsor;
 using log4net;
 using Rebus.Config;
@@ -88,9 +89,10 @@ public class RebusHost
                     {
                         o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                     {
                         if (RebusConfigSettings.TimeToBeReceived != "-1")

@@ -38,7 +38,12 @@ namespace Dorneno.Kcs.Users.Messages
         PasswordNotMatch = 1,
         Error = 2,
         ExistingPassswordNotAllow = 3,
-        PasswordPolicyError = 4 
+        PasswordPolicyError = 4,
+        SUCCESS = Success,
+        EXCEPTION = Error,
+        INVALID_CURRENT_PASSWORD = PasswordNotMatch,
+        EXCEPTION_SAME_PASSWORD = ExistingPassswordNotAllow,
+        EXCEPTION_INVALID_PASSWORD = PasswordPolicyError
     }
 
     #endregion
