@@ -7,7 +7,8 @@ namespace Dorneno.Kcs.Employees.Coordinator
     using System.Threading.Tasks;
 
 
-    using Dorneno.Kcs.Configuration.ApplicationSettings;
+    using Dorneno.Kcs.Configuration;
+    using static Dorneno.Kcs.Configuration.ApplicationSettings;
     using Dorneno.Kcs.Core.Dtos;
     using Dorneno.Kcs.Core.Entities;
     using Dorneno.Kcs.Core.Global;
@@ -319,7 +320,7 @@ namespace Dorneno.Kcs.Employees.Coordinator
                 FirstName = "Administrator",
                 Surname = "",
                 ObjectSource = "Dorneno.Kcs.Employees.Native",
-                RelatedEntityFqdn = EntityFqdn.KcsUser,
+                RelatedEntityFqdn = EntityFqdn.User,
                 
                 Department = departmentDto
                

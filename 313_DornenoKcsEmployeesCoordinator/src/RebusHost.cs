@@ -1,3 +1,4 @@
+using ILog = log4net.ILog;
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Castle.Windsor;
@@ -108,9 +109,10 @@ namespace Dorneno.Kcs.Employees.Coordinator
                             o.SetMaxParallelism (RebusConfigSettings.Workers);
                             // Messages that still fail after the configured number of attempts are
                             // moved to the "error" queue.
-                            o.SimpleRetryStrategy ("error", RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy ("error", RebusConfigSettings.RetryAttempts);
                         })
                         .Logging (l => l.Log4Net ())
+                        .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing (r => r.TypeBasedRoutingFromAppConfig ())
                         .Events (e => e.BeforeMessageSent += (bus, headers, message, context) => {
                             // A setting of "-1" sends messages without time-to-be-received or

@@ -1,8 +1,9 @@
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using Dorneno.Kcs.Configuration;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
+using KcsWebClient = Dorneno.Kcs.Core.Global.KcsWebClient;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Core.ITOps.Messages;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Employees.Dtos;
 using Dorneno.Kcs.Employees.Messages;
@@ -36,7 +37,7 @@ namespace Dorneno.Kcs.Employees.Coordinator
             {
                 // Only the related objects this parser returns are searched; a null or empty list
                 // ends the handler without any reply.
-                var linkedEntityList = SearchValidator.ParseRelatedNativeObjects(EntityFqdn.Employees_Employee, message.MainItem, message.SearchRelatedObjectList);
+                var linkedEntityList = SearchValidator.ParseRelatedNativeObjects(EntityFqdn.Employee, message.MainItem, message.SearchRelatedObjectList);
                 if (linkedEntityList != null && linkedEntityList.Any())
                 {
                     var result = SearchRelatedEmployee(linkedEntityList, message.UserId);
@@ -146,7 +147,7 @@ namespace Dorneno.Kcs.Employees.Coordinator
                     response.DtoList = employeeDtoList;
                     response.UserId = requestMessage.UserId;
                     response.UICulture = requestMessage.UICulture;
-                    response.ResponseEntityType = EntityFqdn.Employees_Employee;
+                    response.ResponseEntityType = EntityFqdn.Employee;
                 };
                 await AldevikBus.Reply(Bus, response);
             }

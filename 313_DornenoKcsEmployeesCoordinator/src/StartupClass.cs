@@ -1,11 +1,9 @@
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Employees.Entities;
 using log4net;
 using Rebus.Bus;
-using RebusHost;
 using System;
 using System.Collections.Concurrent;
-using Dorneno.Kcs.Configuration.OHW;
 namespace Dorneno.Kcs.Employees.Coordinator
 {
     public class StartupClass : RebusHost.IWantToRunAfterStartingTheBus

@@ -8,6 +8,10 @@ namespace Dorneno.Kcs.Employees.Messages
 	/// </summary>
 	public class CacheEmployeeResponse : Message
 	{
+		public System.Collections.Generic.List<Dorneno.Kcs.Employees.Dtos.EmployeeDto> Employees { get; set; }
+
+		public Dorneno.Kcs.Employees.Dtos.CacheEmployeeDataType CacheEmployeeDataType { get; set; }
+
 		public CacheEmployeeResponse()
 		{
 		}

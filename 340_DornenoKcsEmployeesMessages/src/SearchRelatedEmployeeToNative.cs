@@ -8,6 +8,10 @@ namespace Dorneno.Kcs.Employees.Messages
 	/// </summary>
 	public class SearchRelatedEmployeeToNative : Message
 	{
+		public Dorneno.Kcs.Core.Dtos.SearchRelatedObject MainItem { get; set; }
+
+		public System.Collections.Generic.List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject> SearchRelatedObjectList { get; set; }
+
 		public SearchRelatedEmployeeToNative()
 		{
 		}
