@@ -39,5 +39,9 @@ namespace Dorneno.Kcs.Core.Global
         CONTACTANSWER,
         CONTACTQUESTIONANSWERRELATIONSHIP,
         Select,
+        IsChecked,
+        MultipleChoiceFromList,
+        EditEmployeeAvailabilityStatusDetails,
+        Options,
     }
 }

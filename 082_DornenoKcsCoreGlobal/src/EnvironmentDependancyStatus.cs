@@ -9,5 +9,7 @@ namespace Dorneno.Kcs.Core.Global
 			True,
 			TrueAndSet,
         NotApplicable,
+        NotDependant = False,
+        NotEnvironmentDependant = False,
     }
 }

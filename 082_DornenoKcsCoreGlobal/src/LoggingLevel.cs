@@ -7,6 +7,7 @@ public enum LoggingLevel
         /// </summary>
         Error = 0,  // Must be Zero as is defualt used in switch statement
         Debug,        
-        Info
+        Info,
+        Off,
     }
 }

@@ -23,6 +23,7 @@ namespace Dorneno.Kcs.Reports.Messages
     {
         Insert,
         Update,
-        Delete
+        Delete,
+        Create = Insert
     }
 }

@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Employees.Messages
 	/// </summary>
 	public class GetEmployeeStatusResponse : Message
 	{
+		public Dorneno.Kcs.Employees.Dtos.EmployeeStatusDto EmployeeStatus { get; set; }
+
 		public GetEmployeeStatusResponse()
 		{
 		}

@@ -10,7 +10,6 @@ using Rebus.Events;
 using Rebus.Log4Net;
 using Rebus.Persistence.InMem;
 using Rebus.Routing.TypeBased;
-using Rebus.Transport.Msmq;
 using System;
 using System.Reflection;
 using Rebus.AzureServiceBus;
@@ -87,9 +86,10 @@ public class RebusHandlerWithPipeline
                     {
                         // Failed messages go to the "error" queue after RetryAttempts tries;
                         // second-level retries are off.
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {
