@@ -7,6 +7,11 @@ namespace Dorneno.Kcs.Core.Global
     {
         Presence,
         Agenda,
-        Both
+        Both,
+        Users,
+        FreeBusy,
+        Planning,
+        BookedTimeSpot,
+        GS
     }
 }

@@ -43,5 +43,6 @@ namespace Dorneno.Kcs.Core.Global
         MultipleChoiceFromList,
         EditEmployeeAvailabilityStatusDetails,
         Options,
+        Level,
     }
 }

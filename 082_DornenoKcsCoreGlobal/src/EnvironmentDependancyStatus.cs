@@ -11,5 +11,7 @@ namespace Dorneno.Kcs.Core.Global
         NotApplicable,
         NotDependant = False,
         NotEnvironmentDependant = False,
+        No = False,
+        Yes = True,
     }
 }

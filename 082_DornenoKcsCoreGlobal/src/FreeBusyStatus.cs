@@ -28,6 +28,12 @@ namespace Dorneno.Kcs.Core.Global
         /// <summary>
         /// AuxCode is last; new states should be added after it to keep existing values.
         /// </summary>
-        AuxCode
+        AuxCode,
+        NonAvailableApposition,
+        PersonalAppointment,
+        AwayFromWork,
+        BusyIdle,
+        Available = Free,
+        OOF = OutOfOffice
     }
 }

@@ -9,5 +9,6 @@ public enum LoggingLevel
         Debug,        
         Info,
         Off,
+        NotDefinedSettings,
     }
 }

@@ -4,11 +4,11 @@ using Castle.Core.Logging;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using Castle.Windsor.Installer;
-using Dorneno.Prinolor.Core.Global;
+using Dorneno.Kcs.Core.Global;
 using log4net;
 using Rebus.Config;
-using Dorneno.Prinolor.Configuration;
-using Dorneno.Prinolor.Core.ITOps;
+using Dorneno.Kcs.Configuration;
+using Dorneno.Kcs.Core.ITOps;
 using Rebus.Compression;
 using Rebus.Handlers.Reordering;
 using Rebus.Retry.Simple;
@@ -145,9 +145,10 @@ public class RebusHost
                         // Parallelism equals the worker count, so each worker handles at most one
                         // message at a time.
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts); // Setting error queue name & number of retries
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts); // Setting error queue name & number of retries
                     })
                     .Logging(configurer => configurer.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r =>
                     {
                         r.TypeBasedRoutingFromAppConfig();

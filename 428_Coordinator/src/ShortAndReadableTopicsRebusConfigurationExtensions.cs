@@ -1,8 +1,8 @@
 using System;
-using Dorneno.Prinolor.Core.Global;
+using Dorneno.Kcs.Core.Global;
 using Rebus.Config;
 using Rebus.Topic;
-using Dorneno.Prinolor.Configuration;
+using Dorneno.Kcs.Configuration;
 
 /// <summary>
 /// This makes it possible to use the EnvironmentId in topic naming

@@ -1,8 +1,8 @@
-using Dorneno.Prinolor.Availability.Entities;
-using Dorneno.Prinolor.Availability.Messages;
-using Dorneno.Prinolor.Core.Global;
-using Dorneno.Prinolor.Core.Interfaces.Repository;
-using Dorneno.Prinolor.Core.Repository;
+using Dorneno.Kcs.Availability.Entities;
+using Dorneno.Kcs.Availability.Messages;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Interfaces.Repository;
+using Dorneno.Kcs.Core.Repository;
 using Newtonsoft.Json;
 using NHibernate;
 using Rebus.Handlers;
@@ -10,12 +10,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Dorneno.Prinolor.Availability.Dtos;
+using Dorneno.Kcs.Availability.Dtos;
 using log4net;
 
 namespace Dorneno.Prinolor.Availability.Coordinator
 {
-    using Availability = Dorneno.Prinolor.Availability.Entities.Availability;
+    using Availability = Dorneno.Kcs.Availability.Entities.Availability;
 
     /// <summary>
     /// CacheAvailabilityHandler

@@ -1,4 +1,4 @@
-using Dorneno.Prinolor.Availability.Messages;
+using Dorneno.Kcs.Availability.Messages;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
