@@ -1,3 +1,4 @@
+using ILog = log4net.ILog;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using Dorneno.Kcs.Core.Global;
@@ -6,7 +7,6 @@ using log4net;
 using log4net.Appender;
 using Rebus.Config;
 using Rebus.Persistence.InMem;
-using Rebus.Transport.Msmq;
 using Rebus.Compression;
 using Rebus.Logging;
 using Rebus.Messages;
@@ -98,12 +98,13 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // Once the retry attempts are used up, a message goes to the "error" queue
                         // instead of being retried again.
-                        o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
 
 
                     // Configure Logging
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
 
                     // Configure TypeBasedRouting
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())

@@ -44,5 +44,6 @@ namespace Dorneno.Kcs.Core.Global
         EditEmployeeAvailabilityStatusDetails,
         Options,
         Level,
+        SqlInt,
     }
 }

@@ -13,5 +13,6 @@ namespace Dorneno.Kcs.Core.Global
         NotEnvironmentDependant = False,
         No = False,
         Yes = True,
+        NO = False,
     }
 }
