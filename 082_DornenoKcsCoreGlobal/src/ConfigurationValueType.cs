@@ -45,5 +45,8 @@ namespace Dorneno.Kcs.Core.Global
         Options,
         Level,
         SqlInt,
+        DropdownList,
+        TimeSpan,
+        Long,
     }
 }

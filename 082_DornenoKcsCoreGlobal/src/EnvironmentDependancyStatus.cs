@@ -14,5 +14,6 @@ namespace Dorneno.Kcs.Core.Global
         No = False,
         Yes = True,
         NO = False,
+        false_Value = False,
     }
 }

@@ -139,10 +139,11 @@ public class RebusHost
                        o.SetMaxParallelism(RebusConfigSettings.Workers);
                        // Failed messages go to the "error" queue after RetryAttempts deliveries;
                        // second-level retries are off.
-                       o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false, maxRetryAttemptsForDeferredMessage: Int32.MaxValue, initialRetryWaitTimeInSec: 10);
+                       o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false, errorDetailsHeaderMaxLength: Int32.MaxValue, errorTrackingMaxAgeMinutes: 10);
 
                    })
                    .Logging(l => l.Log4Net())
+                   .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                    .Routing(r => r.TypeBasedRoutingFromAppConfig())
                    .Events(e =>
                    {

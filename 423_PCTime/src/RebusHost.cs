@@ -6,7 +6,6 @@ using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Rebus.Bus;
 using Rebus.Handlers;
-using Rebus.Transport.Msmq;
 using Rebus.Routing.TypeBased;
 using Rebus.Timeouts;
 using Rebus.Persistence.InMem;
@@ -14,6 +13,7 @@ using Rebus.CastleWindsor;
 using Castle.MicroKernel;
 using Rebus.Logging;
 using log4net;
+using ILog = log4net.ILog;
 using Rebus.AzureServiceBus;
 using Rebus.Compression;
 using Rebus.Config;
@@ -108,9 +108,10 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // After RetryAttempts failed deliveries a message is moved to the queue
                         // named "error".
-                        o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {

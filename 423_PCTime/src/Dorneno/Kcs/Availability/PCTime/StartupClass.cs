@@ -1,5 +1,5 @@
 using Dorneno.Kcs.Availability.Messages;
-using RebusHost;
+using static RebusHost;
 using Rebus.Bus;
 using System;
 using Dorneno.Kcs.Configuration;
