@@ -62,6 +62,13 @@ namespace Dorneno.Kcs.Core.Global
         Core,
         ConfigurationValues,
         Others,
-        PUBLIC_SCHEMA
+        PUBLIC_SCHEMA,
+        DataContract,
+        DefaultConfiguration,
+        DefaultSettings,
+        ExternalClient,
+        Datafix,
+        COMMAND,
+        Schema
     }
 }

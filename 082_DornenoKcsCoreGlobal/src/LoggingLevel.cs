@@ -8,6 +8,8 @@ public enum LoggingLevel
         Error = 0,  // Must be Zero as is defualt used in switch statement
         Debug,        
         Info,
+        Off,
+        NotDefinedSettings,
         ERROR = Error
     }
 }
