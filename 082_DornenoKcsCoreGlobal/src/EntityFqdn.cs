@@ -190,8 +190,7 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "KcsNewsContext")]
         KcsNewsContext,
         [EnumMember(Value = "Invalid")]
-        Invalid,
-        LinkToEntity
+        Invalid
     }
 
 
