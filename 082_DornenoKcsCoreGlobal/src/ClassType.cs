@@ -18,6 +18,7 @@ namespace Dorneno.Kcs.Core.Global
         ApplicationSettings,
         MasterPrivileges,
         PrimaryEntity,
+        AggregateRoot,
         ClassArray,
         Class,
         DTO,
