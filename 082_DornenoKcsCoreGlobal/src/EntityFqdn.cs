@@ -62,6 +62,9 @@ namespace Dorneno.Kcs.Core.Global
         Department,
         Authentication,
         LinkToEntity,
+        Facebooks,
+        Tweets,
+        WhatsApps,
         [EnumMember(Value = "Dorneno_Kcs_Faqs_Entities_QuestionAnswer")]
         QuestionAnswer,
         [EnumMember(Value = "Dorneno_Kcs_Products_Entities_Product")]

@@ -165,7 +165,7 @@ namespace Dorneno.Kcs.SocialMedia.Entities
 						// Only entries not written by us get a picture, and only on Facebook
 						// contacts. The link is built from each entry's UserId; a null UserId
 						// leaves that slot empty in the link.
-						if(socialMediaHistory.ReplyBy != SocialMediaReplyBy.Us)
+						if(socialMediaHistory.ReplyBy != SocialMediaReplyBy.Handler)
 						{
 							if(socialMedia.Type == SocialMediaType.Facebook)
 							{
