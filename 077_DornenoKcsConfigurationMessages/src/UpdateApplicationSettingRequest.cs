@@ -11,5 +11,10 @@ namespace Dorneno.Kcs.Configuration.Messages
         public UpdateApplicationSettingRequest()
         {
         }
+
+        /// <summary>
+        /// The setting whose value is sent to the cloud.
+        /// </summary>
+        public Dorneno.Kcs.Configuration.Dtos.ApplicationSettingDto ApplicationSettingDto { get; set; }
     }
 }

@@ -63,6 +63,9 @@ namespace Dorneno.Kcs.Core.Global
         Authentication,
         LinkToEntity,
         Facebooks,
+        SystemComponent,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
+        Dorneno_Kcs_Core_Entities_BaseEntity,
         Tweets,
         WhatsApps,
         [EnumMember(Value = "Dorneno_Kcs_Faqs_Entities_QuestionAnswer")]

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Cleanup Data request
     /// </summary>
     [Serializable]
-    public class CleanupDataRequest : Message
+    public partial class CleanupDataRequest : Message
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="CleanupDataRequest"/> class.

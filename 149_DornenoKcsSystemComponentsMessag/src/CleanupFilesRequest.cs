@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Cleanup Files request
     /// </summary>
     [Serializable]
-    public class CleanupFilesRequest : Message
+    public partial class CleanupFilesRequest : Message
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="CleanupFilesRequest"/> class.

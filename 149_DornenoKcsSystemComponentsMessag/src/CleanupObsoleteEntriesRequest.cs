@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Cleanup Obsolete Entries Request
     /// </summary>
     [Serializable]
-    public class CleanupObsoleteEntriesRequest : Message
+    public partial class CleanupObsoleteEntriesRequest : Message
     {
         #region Construction
 

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// is.
     /// </summary>
     [Serializable]
-    public class CleanupSagaDataRequest : Message
+    public partial class CleanupSagaDataRequest : Message
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="CleanupSagaDataRequest"/> class.

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Data Migration request
     /// </summary>
     [Serializable]
-    public class DataMigrationRequest : Message
+    public partial class DataMigrationRequest : Message
     {
         #region Construction
 

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Carries no members of its own; the type name alone identifies the request.
     /// </summary>
     [Serializable]
-    public class FetchEmploeeWiseEntityStatisticRequest : Message
+    public partial class FetchEmploeeWiseEntityStatisticRequest : Message
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="FetchEmploeeWiseEntityStatisticRequest"/> class.

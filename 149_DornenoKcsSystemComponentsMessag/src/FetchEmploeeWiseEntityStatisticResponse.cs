@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Carries no members of its own; the type name alone identifies the response.
     /// </summary>
     [Serializable]
-    public class FetchEmploeeWiseEntityStatisticResponse : Message
+    public partial class FetchEmploeeWiseEntityStatisticResponse : Message
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="FetchEmploeeWiseEntityStatisticResponse"/> class.

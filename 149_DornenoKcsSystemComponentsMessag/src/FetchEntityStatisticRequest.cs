@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// FetchEntityStatisticRequest
     /// </summary>
     [Serializable]
-    public class FetchEntityStatisticRequest : Message
+    public partial class FetchEntityStatisticRequest : Message
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="FetchEntityStatisticRequest"/> class.

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// FetchEntityStatisticResponse
     /// </summary>
     [Serializable]
-    public class FetchEntityStatisticResponse : Message
+    public partial class FetchEntityStatisticResponse : Message
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="FetchEntityStatisticResponse"/> class.

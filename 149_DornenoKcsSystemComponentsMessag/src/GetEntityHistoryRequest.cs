@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// <summary>
     /// Entity History
     /// </summary>
-    public class GetEntityHistoryRequest : Message
+    public partial class GetEntityHistoryRequest : Message
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="GetEntityHistoryRequest"/> class.

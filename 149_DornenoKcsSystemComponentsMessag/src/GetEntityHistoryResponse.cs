@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// <summary>
     /// Entity History
     /// </summary>
-    public class GetEntityHistoryResponse : Message
+    public partial class GetEntityHistoryResponse : Message
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="GetEntityHistoryResponse"/> class.

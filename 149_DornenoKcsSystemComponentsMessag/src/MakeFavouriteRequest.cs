@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Message for add an favourite
     /// </summary>
     [Serializable]
-    public class MakeFavouriteRequest : Message
+    public partial class MakeFavouriteRequest : Message
     {
         /// <summary>
         /// Message for add an favourite

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Request for MergeLetterTemplate
     /// </summary>
     [Serializable]
-    public class MergeLetterTemplateRequest : Message
+    public partial class MergeLetterTemplateRequest : Message
     {
         /// <summary>
         /// Request for MergeLetterTemplate

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Response for MergeLetterTemplate
     /// </summary>
     [Serializable]
-    public class MergeLetterTemplateResponse : ActionResponse
+    public partial class MergeLetterTemplateResponse : ActionResponse
     {
         /// <summary>
         /// Response for MergeLetterTemplate

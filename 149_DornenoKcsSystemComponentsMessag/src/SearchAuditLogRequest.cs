@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Message for searching the audit log
     /// </summary>
     [Serializable]
-    public class SearchAuditLogRequest : Message
+    public partial class SearchAuditLogRequest : Message
     {
         /// <summary>
         /// Message for searching the audit log

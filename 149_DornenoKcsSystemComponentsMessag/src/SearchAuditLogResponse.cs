@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Message for search audit log response
     /// </summary>
     [Serializable]
-    public class SearchAuditLogResponse : Message
+    public partial class SearchAuditLogResponse : Message
     {
         /// <summary>
         /// Message for search audit log response

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Message for searching a favourite
     /// </summary>
     [Serializable]
-    public class SearchFavouriteResponse : Message
+    public partial class SearchFavouriteResponse : Message
     {
         /// <summary>
         /// Message for searching a favourite

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Message for search an most selected
     /// </summary>
     [Serializable]
-    public class SearchMostSelectedRequest : Message
+    public partial class SearchMostSelectedRequest : Message
     {
         /// <summary>
         /// Message for search an most selected

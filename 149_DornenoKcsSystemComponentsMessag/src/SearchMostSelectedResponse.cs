@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Message for searching a most selected
     /// </summary>
     [Serializable]
-    public class SearchMostSelectedResponse : Message
+    public partial class SearchMostSelectedResponse : Message
     {
         /// <summary>
         /// Message for searching a most selected

@@ -3,5 +3,5 @@ namespace Dorneno.Kcs.Core.Messages
     /// <summary>
     /// Unknown is minus one, so a default value of zero means Success, not Unknown.
     /// </summary>
-    public enum ActionResult { Unknown=-1, Success = 0, Failed = 1, Exists = 2, Denied = 3, Processed = 4, Error = 5, Failure = Failed }
+    public enum ActionResult { Unknown=-1, Success = 0, Failed = 1, Exists = 2, Denied = 3, Processed = 4, Error = 5, Failure = Failed, Warning = 6 }
 }

@@ -57,7 +57,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
 
                                     // External tokens exist only for SAML and ADFS sign-in; other
                                     // modes stop after the delete.
-                                    if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.SAML || EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.ADFS)
+                                    if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.SAML2 || EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.ADFS)
                                     {
                                         // Only tokens that are still open, with ExpiredOn null,
                                         // are selected, so tokens already expired keep their first

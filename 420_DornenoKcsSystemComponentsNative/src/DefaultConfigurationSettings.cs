@@ -56,7 +56,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             // Display orders run 1, 4, 5, 6, 7; the gaps are kept as they are, and new settings
             // need an order that does not clash with these.
             configurationSetting.DisplayOrder = 1;
-            configurationSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
+            configurationSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationSetting);
 
             configurationSetting = new ConfigurationVariableDto();
@@ -65,14 +65,14 @@ namespace Dorneno.Kcs.SystemComponents.Native
             configurationSetting.Value = "19:00:00";
             configurationSetting.NamespaceFqdn = this.GetType().Namespace;
             configurationSetting.HelpContextKey = "HELP_SCHEDULETIME";
-            configurationSetting.ValueType = ConfigurationValueType.TimeString;
+            configurationSetting.ValueType = ConfigurationValueType.Time;
             configurationSetting.IsEncrypted = false;
             configurationSetting.IsSettingVisible = true;
             configurationSetting.IsAdvanced = true;
             configurationSetting.LastChangedDate = DateTime.Now;
             configurationSetting.NameKey = "HANDLERSETTINGNAME_SCHEDULETIME";
             configurationSetting.DisplayOrder = 4;
-            configurationSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
+            configurationSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationSetting);
 
             configurationSetting = new ConfigurationVariableDto();
@@ -89,7 +89,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             configurationSetting.IsAdvanced = true;
             configurationSetting.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             configurationSetting.DisplayOrder = 5;
-            configurationSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
+            configurationSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationSetting);
 
             configurationSetting = new ConfigurationVariableDto();
@@ -105,7 +105,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             configurationSetting.IsAdvanced = true;
             configurationSetting.NameKey = "HANDLERSETTINGNAME_SAGADATACLEANUPINTERVAL";
             configurationSetting.DisplayOrder = 6;
-            configurationSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
+            configurationSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationSetting);
 
             configurationSetting = new ConfigurationVariableDto();
@@ -114,14 +114,14 @@ namespace Dorneno.Kcs.SystemComponents.Native
             configurationSetting.Value = "22:00:00";
             configurationSetting.NamespaceFqdn = this.GetType().Namespace;
             configurationSetting.HelpContextKey = "HELP_SCHEDULETIME";
-            configurationSetting.ValueType = ConfigurationValueType.TimeString;
+            configurationSetting.ValueType = ConfigurationValueType.Time;
             configurationSetting.IsEncrypted = false;
             configurationSetting.IsSettingVisible = true;
             configurationSetting.IsAdvanced = true;
             configurationSetting.LastChangedDate = DateTime.Now;
             configurationSetting.NameKey = "HANDLERSETTINGNAME_SCHEDULETIMEFORCLEANUPFILE";
             configurationSetting.DisplayOrder = 7;
-            configurationSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
+            configurationSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationSetting);
         }
 

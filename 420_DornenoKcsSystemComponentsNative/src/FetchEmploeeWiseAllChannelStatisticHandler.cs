@@ -318,7 +318,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
 
                     // Only OPEN Facebook contacts count, and they are matched to an employee
                     // through HandlerId, not through the creator.
-                    query.SetParameter("CurrentStatus", SocialMediaStatus.OPEN);
+                    query.SetParameter("CurrentStatus", SocialMediaStatus.Unhandled);
                     query.SetParameter("Type", SocialMediaType.Facebook);
 
                     IList<SocialMediaContact> contactWiseSocialMedia = query.List<SocialMediaContact>();
@@ -384,7 +384,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     sqlQuery = "select sm from Dorneno.Kcs.SocialMedia.Entities.SocialMediaContact sm where sm.CurrentStatus =:CurrentStatus and sm.Type=:Type";
                     var query = ipm.Session.CreateQuery(sqlQuery + socialMediaContactIds);
                     query.SetTimeout(-1);
-                    query.SetParameter("CurrentStatus", SocialMediaStatus.OPEN);
+                    query.SetParameter("CurrentStatus", SocialMediaStatus.Unhandled);
                     query.SetParameter("Type", SocialMediaType.Twitter);
 
                     IList<SocialMediaContact> contactWiseSocialMedia = query.List<SocialMediaContact>();
@@ -447,7 +447,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     sqlQuery = "select sm from Dorneno.Kcs.SocialMedia.Entities.SocialMediaContact sm where sm.CurrentStatus =:CurrentStatus and sm.Type=:Type";
                     var query = ipm.Session.CreateQuery(sqlQuery + socialMediaContactIds);
                     query.SetTimeout(-1);
-                    query.SetParameter("CurrentStatus", SocialMediaStatus.OPEN);
+                    query.SetParameter("CurrentStatus", SocialMediaStatus.Unhandled);
                     query.SetParameter("Type", SocialMediaType.WhatsApp);
 
                     IList<SocialMediaContact> contactWiseSocialMedia = query.List<SocialMediaContact>();
@@ -583,7 +583,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 
                 switch (contactType)
                 {
-                 case ContactTypeOption.Notitie:
+                 case ContactTypeOption.CallbackNote:
                         // Open notes must be set before created notes. SetOpenCallBackNotes only
                         // fills an empty statistic, and SetCreatedCallBackNotes keeps an existing
                         // one, so the reverse order would lose Opened.
@@ -593,16 +593,16 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     case ContactTypeOption.Email:
                         SetOpenEmails(userIds, employeeWiseStatustics);
                         break;
-                    case ContactTypeOption.SocialMediaFacebook:
+                    case ContactTypeOption.Facebook:
                         SetOpenFacebookMessages(userIds, employeeWiseStatustics);
                         break;
-                    case ContactTypeOption.SocialMediaTwitter:
+                    case ContactTypeOption.Twitter:
                         SetOpenTwitterMessages(userIds, employeeWiseStatustics);
                         break;
-                    case ContactTypeOption.SocialMediaWhatsApp:
+                    case ContactTypeOption.WhatsApp:
                         SetOpenWhatsAppMessages(userIds, employeeWiseStatustics);
                         break;
-                    case ContactTypeOption.TicketCard:
+                    case ContactTypeOption.Ticket:
                         SetOpenTicketMessages(userIds, employeeWiseStatustics);
                         break;
                     default:
@@ -647,19 +647,19 @@ namespace Dorneno.Kcs.SystemComponents.Native
                                         // source is Transfer. For example, 10 handled with 4 of
                                         // them transferred in gives Handled = 10 and Transferred =
                                         // 4.
-                                        employeeWiseStatustics[index].PhoneStatisticDto.Transferred = list.Where(x => x.ContactSource == ContactSourceOption.Transfer).Count();
+                                        employeeWiseStatustics[index].PhoneStatisticDto.Transferred = list.Where(x => x.ContactSource == ContactSourceOption.ManualTransfer).Count();
                                     }
                                     else
                                     {
                                         employeeWiseStatustics[index].PhoneStatisticDto = new EntityStatisticDto()
                                         {
                                             Handled = list.Count(),
-                                            Transferred = list.Where(x => x.ContactSource == ContactSourceOption.Transfer).Count(),
+                                            Transferred = list.Where(x => x.ContactSource == ContactSourceOption.ManualTransfer).Count(),
                                         };
                                     }
 
                                     break;
-                                case ContactTypeOption.Notitie:
+                                case ContactTypeOption.CallbackNote:
                                     if (employeeWiseStatustics[index].CallbackNoteStatisticDto != null)
                                     {
                                         employeeWiseStatustics[index].CallbackNoteStatisticDto.Handled = list.Count();
@@ -688,7 +688,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                                     }
 
                                     break;
-                                case ContactTypeOption.SocialMediaFacebook:
+                                case ContactTypeOption.Facebook:
                                     if (employeeWiseStatustics[index].FacebookStatisticDto != null)
                                     {
                                         employeeWiseStatustics[index].FacebookStatisticDto.Handled = list.Count();
@@ -701,7 +701,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                                         };
                                     }
                                     break;
-                                case ContactTypeOption.SocialMediaTwitter:
+                                case ContactTypeOption.Twitter:
                                     if (employeeWiseStatustics[index].TwitterStatisticDto != null)
                                     {
                                         employeeWiseStatustics[index].TwitterStatisticDto.Handled = list.Count();
@@ -714,7 +714,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                                         };
                                     }
                                     break;
-                                case ContactTypeOption.SocialMediaWhatsApp:
+                                case ContactTypeOption.WhatsApp:
                                     if (employeeWiseStatustics[index].WhatsAppStatisticDto != null)
                                     {
                                         employeeWiseStatustics[index].WhatsAppStatisticDto.Handled = list.Count();
@@ -727,7 +727,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                                         };
                                     }
                                     break;
-                                case ContactTypeOption.Brief:
+                                case ContactTypeOption.Letter:
                                     if (employeeWiseStatustics[index].LettersStatisticDto != null)
                                     {
                                         employeeWiseStatustics[index].LettersStatisticDto.Handled = list.Count();
@@ -740,7 +740,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                                         };
                                     }
                                     break;
-                                case ContactTypeOption.Baliemelding:
+                                case ContactTypeOption.Counter:
                                     if (employeeWiseStatustics[index].CounterStatisticDto != null)
                                     {
                                         employeeWiseStatustics[index].CounterStatisticDto.Handled = list.Count();

@@ -22,6 +22,8 @@ using Rebus.Handlers;
 using Rebus.Pipeline;
 using Dorneno.Kcs.Sessions.Dtos;
 using Dorneno.Kcs.Sessions.Entities;
+using EntityStatisticDto = Dorneno.Kcs.Core.Dtos.EntityStatisticDto;
+using Task = Dorneno.Kcs.Tasks.Entities.Task;
 
 namespace Dorneno.Kcs.SystemComponents.Native
 {
@@ -54,7 +56,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 List<Session> parkedSessions = GetParkedSessions(employeeIdList);
                 // One settings object supplies the per-channel norms in minutes for the whole
                 // request.
-                var settings = new ReportSettings(Reports.Dtos.ReportType.DEFAULT);
+                var settings = new ReportSettings(Reports.Dtos.ReportType.Daily);
                 // Condition is a '|'-separated list of channel codes. Contains compares whole
                 // items, so "12" selects chat only and does not also select phone ("1"). Channels
                 // not listed leave their DTO null in the response.
@@ -62,22 +64,22 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 //Phone
                 if (conditionList.Contains("1"))
                 {
-                    response.PhoneStatisticDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.PHONE, settings.ContactsPerPhoneAverageTime);
+                    response.PhoneStatisticDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.Phone, settings.ContactsPerPhoneAverageTime);
                 }
                 // Email
                 if (conditionList.Contains("2"))
                 {
-                    response.EmailDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.EMAIL, settings.ContactsPerEmailAverageHandlingTime);
+                    response.EmailDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.Email, settings.ContactsPerEmailAverageHandlingTime);
                 }
                 // Letter
                 if (conditionList.Contains("3"))
                 {
-                    response.LetterStatisticDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.LETTER, settings.ContactsPerLetterAverageHandlingTime);
+                    response.LetterStatisticDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.Letter, settings.ContactsPerLetterAverageHandlingTime);
                 }
                 // Counter
                 if (conditionList.Contains("4"))
                 {
-                    response.CounterStatisticDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.FACE_TO_FACE, settings.ContactsPerCounterAverageHandlingTime);
+                    response.CounterStatisticDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.Counter, settings.ContactsPerCounterAverageHandlingTime);
                 }
                 // Chat
                 if (conditionList.Contains("12"))
@@ -85,22 +87,22 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     // Chat passes a norm of 0, and GetHandledWithinTime counts every item as
                     // within norm when the norm is 0. Chat therefore reports 100 % whenever it has
                     // handled contacts.
-                    response.ChatStatisticDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.CHAT, 0);
+                    response.ChatStatisticDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.Chat, 0);
                 }
                 // Facebook
                 if (conditionList.Contains("13"))
                 {
-                    response.FacebookDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.FACEBOOK, settings.ContactsPerFacebookAverageHandlingTime);
+                    response.FacebookDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.Facebook, settings.ContactsPerFacebookAverageHandlingTime);
                 }
                 // Twitter 
                 if (conditionList.Contains("14"))
                 {
-                    response.TwitterDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.TWITTER, settings.ContactsPerTwitterAverageHandlingTime);
+                    response.TwitterDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.Twitter, settings.ContactsPerTwitterAverageHandlingTime);
                 }
                 //WhatsApp
                 if (conditionList.Contains("15"))
                 {
-                    response.WhatsAppDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.WHATSAPP, settings.ContactsPerWhatsAppAverageHandlingTime);
+                    response.WhatsAppDto = GetEntityStatistic(contactMomentList, parkedSessions, ContactTypeOption.WhatsApp, settings.ContactsPerWhatsAppAverageHandlingTime);
                 }
                 // Callback Note
                 if (conditionList.Contains("8"))
@@ -135,7 +137,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 statistic = new EntityStatisticDto();
                 // For e-mail and the social channels, Created is left at its default, so those
                 // channels report no created count.
-                if (contactType != ContactTypeOption.EMAIL && contactType != ContactTypeOption.FACEBOOK && contactType != ContactTypeOption.TWITTER && contactType != ContactTypeOption.WHATSAPP)
+                if (contactType != ContactTypeOption.Email && contactType != ContactTypeOption.Facebook && contactType != ContactTypeOption.Twitter && contactType != ContactTypeOption.WhatsApp)
                 {
                     statistic.Created = handledList.Count;
                 }
@@ -152,13 +154,13 @@ namespace Dorneno.Kcs.SystemComponents.Native
             EntityStatisticDto statistic = null;
             if (contactMomentList != null && contactMomentList.Any())
             {
-                List<ContactMoment> handledList = contactMomentList.Where(c => c.ContactType == ContactTypeOption.CALLBACK_NOTE).ToList();
+                List<ContactMoment> handledList = contactMomentList.Where(c => c.ContactType == ContactTypeOption.CallbackNote).ToList();
                 statistic = new EntityStatisticDto();
                 statistic.Created = GetCreatedCallBackNotes(employeeIdList);
                 statistic.Opened = GetOpenedCallBackNotes(employeeIdList);
                 statistic.Handled = handledList.Count;
                 statistic.Parked = 0;
-                statistic.HandledWithinNorm = GetHandledWithinTime(handledList, ContactTypeOption.CALLBACK_NOTE, averageTime);
+                statistic.HandledWithinNorm = GetHandledWithinTime(handledList, ContactTypeOption.CallbackNote, averageTime);
                 statistic.AverageHandlingTime = GetAverageHandlingTimeBySrtartAndEndDate(handledList);
             }
             return statistic;
@@ -169,14 +171,14 @@ namespace Dorneno.Kcs.SystemComponents.Native
             EntityStatisticDto statistic = null;
             if (contactMomentList != null && contactMomentList.Any())
             {
-                List<ContactMoment> handledList = contactMomentList.Where(c => c.ContactType == ContactTypeOption.TICKET).ToList();
+                List<ContactMoment> handledList = contactMomentList.Where(c => c.ContactType == ContactTypeOption.Ticket).ToList();
                 statistic = new EntityStatisticDto();
                 statistic.Created = GetCreatedTickets(employeeIdList);
                 statistic.Opened = GetOpenedTickets(employeeIdList);
                 string averageHandlingTime;
                 statistic.Handled = GetHandledTickets(employeeIdList, out averageHandlingTime);
                 statistic.Parked = 0;
-                statistic.HandledWithinNorm = GetHandledWithinTime(handledList, ContactTypeOption.TICKET, averageTime);
+                statistic.HandledWithinNorm = GetHandledWithinTime(handledList, ContactTypeOption.Ticket, averageTime);
                 statistic.AverageHandlingTime = averageHandlingTime;
             }
             return statistic;
@@ -383,7 +385,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 {
                     IQuery query = nativePersistenceManager.Session.CreateQuery("select s from Dorneno.Kcs.Sessions.Entities.Session s where s.CurrentStatus =:CurrentStatus and s.LockedByUser =:LockedStatus and s.CreatedOn >=:TodayDate");
                     query.SetTimeout(-1);
-                    query.SetParameter("CurrentStatus", SessionStatus.PENDING);
+                    query.SetParameter("CurrentStatus", SessionStatus.Park);
                     query.SetParameter("LockedStatus", false);
                     query.SetParameter("TodayDate", DateTime.Today);
                     parkedSessions = query.List<Session>().ToList();
@@ -409,7 +411,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 if (handledList != null && handledList.Any())
                 {
                     long averageTicks = (long) handledList.Average(t => DateTimeFunctions.GetSessionTicks(t.SessionTime));
-                    if (contactType == ContactTypeOption.PHONE || contactType == ContactTypeOption.CHAT || contactType == ContactTypeOption.FACE_TO_FACE)
+                    if (contactType == ContactTypeOption.Phone || contactType == ContactTypeOption.Chat || contactType == ContactTypeOption.Counter)
                     {
                         averageHandlingTime = DateTimeFunctions.GetHHMMSSFromTicks(averageTicks);
                     }
@@ -474,7 +476,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                         // EndDate when a received date exists, and otherwise EndDate minus
                         // StartDate. Other channels always use EndDate minus StartDate. A null
                         // EndDate or StartDate throws here, and the whole result then becomes "-".
-                        if (contactType == ContactTypeOption.EMAIL || contactType == ContactTypeOption.FACEBOOK || contactType == ContactTypeOption.TWITTER || contactType == ContactTypeOption.WHATSAPP)
+                        if (contactType == ContactTypeOption.Email || contactType == ContactTypeOption.Facebook || contactType == ContactTypeOption.Twitter || contactType == ContactTypeOption.WhatsApp)
                         {
                             timespan = list.ReceivedDate == null ? list.EndDate.Value - list.StartDate.Value : list.ReceivedDate.Value - list.EndDate.Value;
                         }

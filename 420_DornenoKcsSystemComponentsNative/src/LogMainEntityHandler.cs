@@ -191,7 +191,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     // null.
                     var viewHistoryResponse = new Dorneno.Kcs.Reports.Messages.LogReportDataRequest()
                     {
-                        Action = Reports.Messages.LogReportAction.InsertOnly,
+                        Action = Reports.Messages.LogReportAction.Insert,
                         EntityDto = reportObjectDto
                     };
                     await AldevikBus.Send(_bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, viewHistoryResponse);

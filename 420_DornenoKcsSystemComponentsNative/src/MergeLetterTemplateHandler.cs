@@ -49,7 +49,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     // Merge data
                     switch (message.MergeTemplateType)
                     {
-                        case EntityFqdn.Organisation:
+                        case EntityFqdn.Organization:
                             letterContentBody = TemplateHelper.Generate(letterContentBody, message.MergeTemplateData as OrganizationDto);
                             break;
                         case EntityFqdn.Person:

@@ -92,7 +92,7 @@ public class RebusHost
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
                             // After the given number of failed attempts a message is moved to the
                             // "error" queue.
-                            o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                         })
                     .Logging(l => l.Log4Net())
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())

@@ -192,7 +192,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                         var dateCriteria = criteria.DateCriteriaList[0];
                         switch (dateCriteria.CompareType)
                         {
-                            case DateCompareType.Equal:
+                            case DateCompareType.EqualsTo:
                                 var date = dateCriteria.Value.Value;
                                 searchQuery.SetParameter<int>("Year", date.Year);
                                 searchQuery.SetParameter<int>("Month", date.Month);
@@ -269,7 +269,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                         operatorString = HqlQueryFunctions.GetOperator(dateCriteria.CompareType.ToString());
                         switch (dateCriteria.CompareType)
                         {
-                            case DateCompareType.Equal:
+                            case DateCompareType.EqualsTo:
                                 whereClause += (" (year(ml.OnDateTime) =:Year and month(ml.OnDateTime) =:Month and day(ml.OnDateTime)=:Day) and");
                                 break;
                             case DateCompareType.Between:
@@ -374,7 +374,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 UniqueId = requestMessage.UniqueId
             };
             var message = response.InstantiateFrom(requestMessage);
-            await _bus.Send(Core.Global.HubQueueName.SYSTEMCOMPONENT, message);
+            await _bus.Advanced.Routing.Send(Core.Global.HubQueueName.SYSTEMCOMPONENT, message);
         }
 
         /// <summary>
@@ -391,7 +391,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 UniqueId = message.UniqueId
             };
             var responseMessage = response.InstantiateFrom(message);
-            await _bus.Send(Core.Global.HubQueueName.SYSTEMCOMPONENT, responseMessage);
+            await _bus.Advanced.Routing.Send(Core.Global.HubQueueName.SYSTEMCOMPONENT, responseMessage);
         }
 
         /// <summary>
@@ -408,7 +408,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 UniqueId = message.UniqueId
             };
             var responseMessage = response.InstantiateFrom(message);
-            await _bus.Send(Core.Global.HubQueueName.SYSTEMCOMPONENT, responseMessage);
+            await _bus.Advanced.Routing.Send(Core.Global.HubQueueName.SYSTEMCOMPONENT, responseMessage);
         }
     }
 }

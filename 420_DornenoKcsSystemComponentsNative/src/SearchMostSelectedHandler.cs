@@ -108,12 +108,12 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     IQuery query = null;
                     // Any SearchBy other than ByUser or ByUserRole counts the log rows of all
                     // users.
-                    if (message.SearchBy == MostSelectedType.ByUser)
+                    if (message.SearchBy == MostSelectedType.ByMe)
                     {
                         query = manager.Session.CreateQuery(@"select l from Dorneno.Kcs.SystemComponents.Entities.MainEntityLog l where l.OnDateTime >= :weekDateTime and l.UserId =:userId");
                         query.SetParameter<string>("userId", message.UserId);
                     }
-                    else if (message.SearchBy == MostSelectedType.ByUserRole)
+                    else if (message.SearchBy == MostSelectedType.ByRole)
                     {
                         query = manager.Session.CreateQuery(@"select l from Dorneno.Kcs.SystemComponents.Entities.MainEntityLog l where l.OnDateTime >= :weekDateTime and l.RoleId =:roleId");
                         query.SetParameter<string>("roleId", message.RoleId);

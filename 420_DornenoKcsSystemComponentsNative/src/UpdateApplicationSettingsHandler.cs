@@ -13,7 +13,6 @@ using NHibernate;
 using System.Xml;
 using Dorneno.Kcs.Core.Global;
 using Rebus.Pipeline;
-using Dorneno.Kcs.Core.Repository.Entities;
 
 namespace Dorneno.Kcs.SystemComponents.Native
 {
@@ -63,7 +62,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 // cloud sync, and this happens after the reply has been sent.
                 if (message.ApplicationSettingDto != null && message.ApplicationSettingDto.Key != null && message.ApplicationSettingDto.Key.ToLowerInvariant() == "emailtemplates")
                 {
-                    await _bus.Send(ComponentQueueName.CONGIFURATION_CLOUDSYNC, message);
+                    await _bus.Advanced.Routing.Send(ComponentQueueName.CONGIFURATION_CLOUDSYNC, message);
                 }
             }
             catch (Exception exception)
@@ -108,7 +107,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                         }
 
                         nativePersistenceManager.Save<ApplicationSetting>(applicationSettingEntity);
-                        returnValue = ActionResult.Successful;
+                        returnValue = ActionResult.Success;
                     }
                 }
             }

@@ -8,9 +8,9 @@ namespace Dorneno.Kcs.License.Messages
     [Serializable]
     public class GetLicenseSpecificFeatureResponse : Message
     {
-        public List<LicenseSpecificFeatureDto> LicenseSpecificFeatureDtoList { get; }
+        public List<LicenseSpecificFeatureDto> LicenseSpecificFeatureDtoList { get; set; }
 
-        public LicenseDetailDto LicenseDetailDto { get; }
+        public LicenseDetailDto LicenseDetailDto { get; set; }
 
         /// <summary>
         /// This constructor leaves both properties null.
