@@ -25,6 +25,7 @@ namespace Dorneno.Kcs.Core.Global
         HandlerClass,
         Service,
         AllProperties,
+        ProcessRouting,
         Change,
         ClassArray,
         Class,

@@ -16,6 +16,7 @@ using Rebus.Bus;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.SystemComponents.Messages;
 using System.Net; 
+using CacheKeywordPopularItem = Dorneno.Kcs.SystemComponents.Entities.CacheKeywordPopularItem;
 
 namespace Dorneno.Kcs.SystemComponents.Cache
 {

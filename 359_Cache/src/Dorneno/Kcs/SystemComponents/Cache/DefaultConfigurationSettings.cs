@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.SystemComponents.Cache
             configurationSettings.IsAdvanced = true;
             configurationSettings.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             configurationSettings.DisplayOrder = 1;
-            configurationSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.DoNotManage;
+            configurationSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationSettings);
 
             configurationSettings = new ConfigurationVariableDto();
@@ -60,7 +60,7 @@ namespace Dorneno.Kcs.SystemComponents.Cache
             configurationSettings.IsAdvanced = true;
             configurationSettings.NameKey = "HANDLERSETTINGNAME_SHOWNUMBEROFPOPULARRECORDS";
             configurationSettings.DisplayOrder = 1;
-            configurationSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.DoNotManage;
+            configurationSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationSettings);
 
             configurationSettings = new ConfigurationVariableDto();
@@ -77,7 +77,7 @@ namespace Dorneno.Kcs.SystemComponents.Cache
             configurationSettings.IsAdvanced = true;
             configurationSettings.NameKey = "HANDLERSETTINGNAME_CACHEKEWORDPOPULARDEFERTIME";
             configurationSettings.DisplayOrder = 1;
-            configurationSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.DoNotManage;
+            configurationSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationSettings);
 
             configurationSettings = new ConfigurationVariableDto();
@@ -94,7 +94,7 @@ namespace Dorneno.Kcs.SystemComponents.Cache
             configurationSettings.IsAdvanced = true;
             configurationSettings.NameKey = "HANDLERSETTINGNAME_CACHEPOPULARDEFERTIME";
             configurationSettings.DisplayOrder = 1;
-            configurationSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.DoNotManage;
+            configurationSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationSettings);
 
             configurationSettings = new ConfigurationVariableDto();
@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.SystemComponents.Cache
             configurationSettings.IsAdvanced = true;
             configurationSettings.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             configurationSettings.DisplayOrder = 2;
-            configurationSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.DoNotManage;
+            configurationSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationSettings);
         }
     }

@@ -80,10 +80,10 @@ namespace Dorneno.Kcs.SystemComponents.Cache
         {
             get
             {
-                var value = Core.Global.LoggingLevel.Off;
+                var value = Core.Global.LoggingLevel.Error;
                 try
                 {
-                    // Any missing key or conversion failure leaves the level at Off.
+                    // Any missing key or conversion failure leaves the level at Error.
                     value = (LoggingLevel)(System.Convert.ToInt32(AppSettings["LoggingLevel"]));
                 }
                 catch
