@@ -154,3 +154,19 @@ namespace Dorneno.Kcs.SystemComponents.Messages
         public MostSelectedType MostSelectedResponseType { get; set; }
     }
 }
+
+namespace Dorneno.Kcs.SystemComponents.Messages
+{
+    public partial class SummarizeDocumentRequest
+    {
+        /// <summary>The text of the document to summarize.</summary>
+        public string Document { get; set; }
+    }
+
+    public partial class SummarizeDocumentResponse
+    {
+        public string SummarizedContent { get; set; }
+        public bool Success { get; set; }
+        public string ErrorMessage { get; set; }
+    }
+}

@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Message for summarizing a document
     /// </summary>
     [Serializable]
-    public class SummarizeDocumentRequest : Message
+    public partial class SummarizeDocumentRequest : Message
     {
         /// <summary>
         /// Message for summarizing a document

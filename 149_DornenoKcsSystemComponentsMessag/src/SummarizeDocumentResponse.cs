@@ -7,7 +7,7 @@ namespace Dorneno.Kcs.SystemComponents.Messages
     /// Response message for summarizing a document
     /// </summary>
     [Serializable]
-    public class SummarizeDocumentResponse : Message
+    public partial class SummarizeDocumentResponse : Message
     {
         /// <summary>
         /// Response message for summarizing a document

@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.SystemComponents.AI
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             configurationVariableDto.DisplayOrder = 1;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.KTEnvironment;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             Settings.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -57,14 +57,14 @@ namespace Dorneno.Kcs.SystemComponents.AI
                 "APIURL='{APIURL}' TokenURL='{TOKENURL}'></Configuration></Configurations>";
             configurationVariableDto.NamespaceFqdn = this.GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_DCPAICONFIGURATION_CONFIGURATION";
-            configurationVariableDto.ValueType = ConfigurationValueType.XML;
+            configurationVariableDto.ValueType = ConfigurationValueType.Xml;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_DCPAICONFIGURATION";
             configurationVariableDto.DisplayOrder = 2;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.KTEnvironment;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             Settings.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -80,7 +80,7 @@ namespace Dorneno.Kcs.SystemComponents.AI
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             configurationVariableDto.DisplayOrder = 3;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.KTEnvironment;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             Settings.Add(configurationVariableDto);
 
             return Settings;

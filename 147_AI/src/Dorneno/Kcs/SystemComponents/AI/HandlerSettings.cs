@@ -100,10 +100,10 @@ namespace Dorneno.Kcs.SystemComponents.AI
         {
             get
             {
-                LoggingLevel logginglevel = LoggingLevel.None;
+                LoggingLevel logginglevel = LoggingLevel.Error;
                 try
                 {
-                    // A missing key or a non-numeric value falls back to LoggingLevel.None,
+                    // A missing key or a non-numeric value falls back to LoggingLevel.Error,
                     // because the exception is swallowed.
                     logginglevel = (LoggingLevel)Convert.ToInt32(AppSettings["LoggingLevel"]);
                 }

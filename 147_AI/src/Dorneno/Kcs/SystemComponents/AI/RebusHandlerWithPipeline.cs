@@ -105,7 +105,7 @@ namespace Dorneno.Kcs.SystemComponents.AI
                                 .First<AuthenticationHandler>();
 
                             o.SetNumberOfWorkers(Configuration.RebusConfigSettings.Workers);
-                            o.SimpleRetryStrategy("error", Configuration.RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy("error", Configuration.RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
