@@ -97,6 +97,29 @@ namespace Kcs.Web.Tests
             }
         }
 
+        [Fact]
+        public async Task StatisticOfTheHubCountsTheContactHandledToday()
+        {
+            using (var client = await Client.Connect(_programs.WebUrl))
+            {
+                var before = await Statistic(client);
+                await client.Create("Question about a parking fine " + Guid.NewGuid().ToString("N"));
+                var after = await Statistic(client);
+
+                Assert.Equal((int)before["HandledContactByAll"]["TotalCount"] + 1, (int)after["HandledContactByAll"]["TotalCount"]);
+            }
+        }
+
+        static async Task<JToken> Statistic(Client client)
+        {
+            var answered = new TaskCompletionSource<JToken>();
+            using (client.Hub.On<JToken>("fetchStatisticResponse", response => answered.TrySetResult(response)))
+            {
+                await client.Hub.Invoke("FetchStatistic", "role-1");
+                return await WithTimeout(answered.Task);
+            }
+        }
+
         static async Task<T> WithTimeout<T>(Task<T> task)
         {
             if (await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(60))) != task)
