@@ -98,6 +98,34 @@ namespace Kcs.Web.Tests
         }
 
         [Fact]
+        public async Task DeleteOfTheHubRemovesTheContactHistoryFromTheSearch()
+        {
+            var word = "Pothole" + Guid.NewGuid().ToString("N");
+            using (var client = await Client.Connect(_programs.WebUrl))
+            {
+                var id = await client.Create("Question about a " + word);
+                var deleted = new TaskCompletionSource<JToken>();
+                client.Hub.On<JToken>("deleteContacthistoryEntityResponse", response => deleted.TrySetResult(response));
+
+                await client.Hub.Invoke("DeleteContactHistory", JsonConvert.SerializeObject(new { ContactHistoryId = id }));
+                var response = await WithTimeout(deleted.Task);
+
+                Assert.Equal((int)ActionResult.Success, (int)response["Result"]);
+                Assert.Equal(id, (string)response["EntityId"]);
+                int results = 0;
+                var ended = new TaskCompletionSource<bool>();
+                client.Hub.On<JArray, string>("searchResultFound", (list, messageId) => results++);
+                client.Hub.On<JToken>("updateSearchStatus", status =>
+                {
+                    if (!((JArray)status["ActiveHandlers"]).Any()) ended.TrySetResult(true);
+                });
+                await client.Hub.Invoke("Search", word, "m-deleted");
+                await WithTimeout(ended.Task);
+                Assert.Equal(0, results);
+            }
+        }
+
+        [Fact]
         public async Task StatisticOfTheHubCountsTheContactHandledToday()
         {
             using (var client = await Client.Connect(_programs.WebUrl))
