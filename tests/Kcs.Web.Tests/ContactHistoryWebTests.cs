@@ -43,7 +43,7 @@ namespace Kcs.Web.Tests
                 var second = await client.Create("Another question about " + word);
                 await client.Create("Question about something else");
                 var found = new List<JToken>();
-                var both = new TaskCompletionSource<bool>();
+                var both = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
                 client.Hub.On<JArray, string>("searchResultFound", (list, messageId) =>
                 {
                     lock (found) found.AddRange(list);
@@ -64,7 +64,7 @@ namespace Kcs.Web.Tests
             using (var client = await Client.Connect(_programs.WebUrl))
             {
                 int results = 0;
-                var ended = new TaskCompletionSource<JToken>();
+                var ended = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
                 client.Hub.On<JArray, string>("searchResultFound", (list, messageId) => results++);
                 client.Hub.On<JToken>("updateSearchStatus", status =>
                 {
@@ -85,7 +85,7 @@ namespace Kcs.Web.Tests
             using (var client = await Client.Connect(_programs.WebUrl))
             {
                 var id = await client.Create(subject);
-                var detail = new TaskCompletionSource<JToken>();
+                var detail = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
                 client.Hub.On<JToken>("detailResponse", dto => detail.TrySetResult(dto));
 
                 await client.Hub.Invoke("FetchDetail", new ContactMomentDto { Id = id });
@@ -104,7 +104,7 @@ namespace Kcs.Web.Tests
             using (var client = await Client.Connect(_programs.WebUrl))
             {
                 var id = await client.Create("Question about a " + word);
-                var deleted = new TaskCompletionSource<JToken>();
+                var deleted = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
                 client.Hub.On<JToken>("deleteContacthistoryEntityResponse", response => deleted.TrySetResult(response));
 
                 await client.Hub.Invoke("DeleteContactHistory", JsonConvert.SerializeObject(new { ContactHistoryId = id }));
@@ -113,7 +113,7 @@ namespace Kcs.Web.Tests
                 Assert.Equal((int)ActionResult.Success, (int)response["Result"]);
                 Assert.Equal(id, (string)response["EntityId"]);
                 int results = 0;
-                var ended = new TaskCompletionSource<bool>();
+                var ended = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
                 client.Hub.On<JArray, string>("searchResultFound", (list, messageId) => results++);
                 client.Hub.On<JToken>("updateSearchStatus", status =>
                 {
@@ -140,7 +140,7 @@ namespace Kcs.Web.Tests
 
         static async Task<JToken> Statistic(Client client)
         {
-            var answered = new TaskCompletionSource<JToken>();
+            var answered = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
             using (client.Hub.On<JToken>("fetchStatisticResponse", response => answered.TrySetResult(response)))
             {
                 await client.Hub.Invoke("FetchStatistic", "role-1");
@@ -186,7 +186,7 @@ namespace Kcs.Web.Tests
 
             public async Task<string> Create(string subject, string objectId = "P-42")
             {
-                var answered = new TaskCompletionSource<JToken>();
+                var answered = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
                 using (Hub.On<string, string>("createContactHistoryResult", (result, json) => answered.TrySetResult(JToken.Parse(json))))
                 {
                     var moment = new ContactMomentDto
