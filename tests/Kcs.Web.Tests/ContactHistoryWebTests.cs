@@ -126,6 +126,25 @@ namespace Kcs.Web.Tests
         }
 
         [Fact]
+        public async Task MarkOfTheHubKeepsTheContactHistoryFromAutomaticDeletion()
+        {
+            using (var client = await Client.Connect(_programs.WebUrl))
+            {
+                var id = await client.Create("Question about a building permit " + Guid.NewGuid().ToString("N"));
+                var marked = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                var detail = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                client.Hub.On<JToken>("MarkDeleteStateContactHistoryResponse", response => marked.TrySetResult(response));
+                client.Hub.On<JToken>("detailResponse", dto => detail.TrySetResult(dto));
+
+                await client.Hub.Invoke("MarkDeleteStateContactHistory", new List<string> { id }, true);
+                Assert.Equal((int)ActionResult.Success, (int)(await WithTimeout(marked.Task))["Result"]);
+                await client.Hub.Invoke("FetchDetail", new ContactMomentDto { Id = id });
+
+                Assert.True((bool)(await WithTimeout(detail.Task))["NeverDelete"]);
+            }
+        }
+
+        [Fact]
         public async Task StatisticOfTheHubCountsTheContactHandledToday()
         {
             using (var client = await Client.Connect(_programs.WebUrl))
