@@ -155,12 +155,13 @@ namespace Dorneno.Kcs.Configuration.Manager
         }
 
         /// <summary>
-        /// The Native database of the connection string, through the provider named (the database
-        /// type of ALDEVIK_DatabaseType when none is named).
+        /// The Native database of the connection string, through the installation's database type
+        /// (ALDEVIK_DatabaseType) where it is set, else the provider named: the startup tool names
+        /// SqlServer whatever the database is.
         /// </summary>
         private static IPersistenceManager OpenDatabase(string provider, string connectionString)
         {
-            if (string.IsNullOrEmpty(provider))
+            if (string.IsNullOrEmpty(provider) || !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("ALDEVIK_DatabaseType")))
             {
                 provider = Global.GetDatabaseType().ToString();
             }
