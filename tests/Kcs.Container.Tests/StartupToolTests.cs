@@ -17,11 +17,12 @@ namespace Kcs.Container.Tests
 
         /// <summary>
         /// The full run (no argument) on four empty databases, with the migrator installed under
-        /// Configurations/Database.Migrator: it migrates the four, then stops at the configuration
-        /// manager (not installed here) and saves how far it came.
+        /// Configurations/Database.Migrator and the configuration manager under Configurations: it
+        /// migrates the four, imports the defaults through the configuration manager (a component
+        /// folder holds the settings and privilege assemblies) and saves how far it came.
         /// </summary>
         [Fact]
-        public void FullRunMigratesTheFourDatabasesAndSavesItsProgress()
+        public void FullRunMigratesTheFourDatabasesImportsTheDefaultsAndSavesItsProgress()
         {
             string server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
             var builder = new MySqlConnectionStringBuilder(server);
@@ -29,8 +30,15 @@ namespace Kcs.Container.Tests
             string folder = Path.Combine(Path.GetTempPath(), name);
             string migrator = Path.Combine(folder, "Configurations", "Database.Migrator");
             Directory.CreateDirectory(migrator);
+            string component = Path.Combine(folder, "Components", "Dorneno.Kcs.ContactHistory.Cdr");
+            Directory.CreateDirectory(component);
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
                 File.Copy(file, Path.Combine(migrator, Path.GetFileName(file)));
+                File.Copy(file, Path.Combine(folder, "Configurations", Path.GetFileName(file)));
+                if (file.EndsWith(".Entities.dll"))
+                    File.Copy(file, Path.Combine(component, Path.GetFileName(file)));
+            }
             var databases = new[] { "Native", "Cdr", "Cache", "Report" };
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dorneno.Kcs.StartupTool.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
@@ -55,13 +63,15 @@ namespace Kcs.Container.Tests
                 {
                     string output = tool.StandardOutput.ReadToEnd();
                     Assert.True(tool.WaitForExit(300000), output);
-                    // The configuration manager step is the first that it cannot take.
-                    Assert.Contains("Dorneno.Kcs.Configuration.Manager.exe", output);
                 }
 
                 foreach (string database in databases)
                     Assert.NotEmpty(Column(server + ";database=" + name + database, "SELECT Version FROM SchemaInfo"));
                 Assert.Equal(new[] { "True" }, Column(server + ";database=" + name + "Native", "SELECT IsDatabasesMigrated FROM ApplicationInfo"));
+                Assert.Contains("ODataBaseURL", Column(server + ";database=" + name + "Native", "SELECT SettingKey FROM ApplicationSettings"));
+                Assert.NotEmpty(Column(server + ";database=" + name + "Native", "SELECT PrivilegeSetItemId FROM PrivilegeSetItem"));
+                Assert.Contains("REPORTNAME_GENERAL_WEEKLY", Column(server + ";database=" + name + "Native", "SELECT NameKey FROM Report"));
+                Assert.Equal(new[] { "True" }, Column(server + ";database=" + name + "Native", "SELECT IsPrivilegesImported FROM ApplicationInfo"));
             }
             finally
             {
