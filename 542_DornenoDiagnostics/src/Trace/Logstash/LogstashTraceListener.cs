@@ -42,7 +42,7 @@ namespace Dorneno.Diagnostics.Trace.Logstash
             var document = new Dictionary<string, object>
             {
                 ["@timestamp"] = (entry?.Timestamp ?? DateTimeOffset.Now).ToString("o"),
-                ["level"] = entry != null ? entry.Level.ToString() : eventType.ToString(),
+                ["level"] = eventType.ToString(),
                 ["source"] = entry?.Source ?? source,
                 ["message"] = entry != null ? entry.Message : data?.ToString(),
                 ["sourceName"] = GlobalContext.Source,
