@@ -9,8 +9,8 @@ using Rebus.NHibernate;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
 using Rebus.Sagas;
-using Rebus.Transport.Msmq;
-using Rebus.Utilities.Running;
+using Rebus.Serialization.Json;
+using Rebus.Msmq;
 using System;
 using Castle.Windsor;
 using Castle.Windsor.Installer;
@@ -81,10 +81,12 @@ public class RebusHost
                                                         // After RetryAttempts failed deliveries a message is
                                                         // moved to the "error" queue rather than retried
                                                         // again.
-                                                        o.SimpleRetryStrategy("error",
+                                                        o.RetryStrategy("error",
                                                                             maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                                                     })
                                                 .Logging(l => l.Log4Net())
+                                                // Rebus 8 serializes with System.Text.Json by default; the messages carry their types.
+                                                .Serialization(sz => sz.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                                                 .Sagas(m => m.StoreInNDb())
                                                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
                                                 .Events(e =>

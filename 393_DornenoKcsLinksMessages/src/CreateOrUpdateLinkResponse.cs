@@ -1,4 +1,5 @@
 using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Links.Dtos;
 
 namespace Dorneno.Kcs.Links.Messages
 {
@@ -10,6 +11,8 @@ namespace Dorneno.Kcs.Links.Messages
     [Serializable]
     public class CreateOrUpdateLinkResponse : ActionResponse
     {
+        public LinkDto LinkDto { get; set; }
+
         public CreateOrUpdateLinkResponse()
         {
         }

@@ -49,7 +49,7 @@ namespace Dorneno.Kcs.Links.Cdr
             {
                 // The parsed list replaces the incoming one, so everything after this point sees
                 // only related objects that apply to links.
-                message.SearchRelatedObjectList = SearchValidator.ParseRelatedNativeObjects(EntityFqdn.Cdr_Link, message.MainItem,
+                message.SearchRelatedObjectList = SearchValidator.ParseRelatedNativeObjects(EntityFqdn.Link, message.MainItem,
                     message.SearchRelatedObjectList);
 
                 // An empty or null list is not an error: no notices and no results are sent.
@@ -140,7 +140,7 @@ namespace Dorneno.Kcs.Links.Cdr
                 linkSearchResponse.UserId = requestMessage.UserId;
                 linkSearchResponse.UICulture = requestMessage.UICulture;
 
-                linkSearchResponse.ResponseEntityType = EntityFqdn.Cdr_Link;
+                linkSearchResponse.ResponseEntityType = EntityFqdn.Link;
                 await AldevikBus.Send(Bus, HubQueueName.LINK, linkSearchResponse);
             }
         }
@@ -150,7 +150,7 @@ namespace Dorneno.Kcs.Links.Cdr
             SearchStarted searchStartedMessage = new SearchStarted()
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Cdr_Link,
+                ContentType = EntityFqdn.Link,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             };
@@ -170,7 +170,7 @@ namespace Dorneno.Kcs.Links.Cdr
                 SearchCompleted searchCompletedMessage = new SearchCompleted()
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.Cdr_Link,
+                    ContentType = EntityFqdn.Link,
                     MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 };
