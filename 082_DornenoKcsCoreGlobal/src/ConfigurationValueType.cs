@@ -46,6 +46,10 @@ namespace Dorneno.Kcs.Core.Global
         WidgetSourceConf,
         TextType = Text,
         BooleanType = Boolean,
-        IntegerType = Integer
+        IntegerType = Integer,
+        INTEGER = Integer,
+        BOOLEAN = Boolean,
+        STRING = String,
+        PARAMETER
     }
 }

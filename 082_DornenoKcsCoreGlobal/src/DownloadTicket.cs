@@ -48,6 +48,15 @@ namespace Dorneno.Kcs.Core.Global
             return ticket;
         }
 
+        /// <summary>
+        /// A ticket for a stored file, under the file's original name; null when the file is not
+        /// there.
+        /// </summary>
+        public static DownloadTicket GetByteArrayForFile(string filePath, string sessionId, string fileName)
+        {
+            return File.Exists(filePath) ? CreateFromByteArray(File.ReadAllBytes(filePath), sessionId, fileName) : null;
+        }
+
         public static DownloadTicket CreateFromByteArray(byte[] content, string sessionId, string fileName, string directoryPath = "")
         {
             return CreateFromByteArray(content, Guid.NewGuid().ToString(), sessionId, fileName, directoryPath);

@@ -10,6 +10,7 @@ namespace Dorneno.Kcs.Core.Global
 			TrueAndSet,
 			No = False,
 			NotRequired = False,
-			Recommended = True
+			Recommended = True,
+			NONE = False
 	}
 }

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Core.Repository
 
     public static class HqlQueryFunctions
     {
-        public static string GetOperator(string compareType)
+        public static string GetOperator(this string compareType)
         {
             string op = string.Empty;
             switch (compareType)
@@ -54,7 +54,7 @@ namespace Dorneno.Kcs.Core.Repository
             return op;
         }
 
-        public static string GetOperatorWithValue(string compareType, string value)
+        public static string GetOperatorWithValue(this string compareType, string value)
         {
             string op = string.Empty;
             if (!string.IsNullOrEmpty(compareType) && !string.IsNullOrEmpty(value))

@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Files.Messages
   [Serializable]
   public partial class FetchFileToLinkResponse : Message
   {
+      public ResultStatus ResultStatus { get; set; }
+
       public List<FileDto> FileDtoList { get; set; }
 
     public FetchFileToLinkResponse() : base() { }

@@ -6,6 +6,7 @@ using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
 using Rebus.Messages;
+using Message = Dorneno.Kcs.Core.Messages.Message;
 using Rebus.Pipeline;
 using System;
 using System.Collections.Generic;

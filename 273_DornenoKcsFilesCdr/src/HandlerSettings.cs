@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.Files.Cdr
             _settings = null;
 
             FillSettings();
-            XmlFunctions.ChangeLoggingLevel(currentLoggingLevel, LoggingLevel);
+            XmlFunctions.ChangeLoggingLevel(currentLoggingLevel, LoggingLevel, "logging.config");
         }
     }
 }

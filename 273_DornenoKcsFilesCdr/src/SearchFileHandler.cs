@@ -16,6 +16,7 @@ using System.Globalization;
 using Rebus.Bus;
 using Rebus.Handlers;
 using Rebus.Messages;
+using Message = Dorneno.Kcs.Core.Messages.Message;
 using Rebus.Pipeline;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,3 @@
-using Dorneno.Kcs.Core.Configuration;
 using Rebus.Handlers;
 using Dorneno.Kcs.Files.Messages;
 using System;
@@ -53,7 +52,7 @@ namespace Dorneno.Kcs.Files.Cdr
                 {
                     // The parsed list replaces the incoming one, so everything after this works on
                     // the parsed objects, not the raw request.
-                    message.SearchRelatedObjectList = AllHandlers.SearchValidator.ParseRelatedNativeObjects(EntityFqdn.Kcs_Files_NativeFileEntity, message.MainItem, message.SearchRelatedObjectList);
+                    message.SearchRelatedObjectList = SearchValidator.ParseRelatedNativeObjects(EntityFqdn.File, message.MainItem, message.SearchRelatedObjectList);
 
                     // When parsing leaves no related objects, nothing is sent at all: no
                     // SearchStarted, results or SearchCompleted.
@@ -146,7 +145,7 @@ namespace Dorneno.Kcs.Files.Cdr
                 responseRelatedObject.DtoList = item;
                 responseRelatedObject.UserId = requestMessage.UserId;
                 responseRelatedObject.UICulture = requestMessage.UICulture;
-                responseRelatedObject.ResponseEntityType = EntityFqdn.Kcs_Files_FileEntity;
+                responseRelatedObject.ResponseEntityType = EntityFqdn.File;
                 await AldevikBus.Send(Bus, HubQueueName.FILE, responseRelatedObject);
             }
         }
@@ -155,7 +154,7 @@ namespace Dorneno.Kcs.Files.Cdr
         {
             SearchStarted search2Start = new SearchStarted();
             search2Start.Handler = GetType().FullName;
-            search2Start.ContentType = EntityFqdn.Kcs_Files_FileEntity;
+            search2Start.ContentType = EntityFqdn.File;
             search2Start.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             search2Start.UniqueId = requestMessage.UniqueId;
             var search2StartNotification = search2Start.InstantiateFrom<SearchRelatedFileToNative, SearchStarted>(requestMessage);
@@ -174,7 +173,7 @@ namespace Dorneno.Kcs.Files.Cdr
             {
                 SearchCompleted search2Done = new SearchCompleted();
                 search2Done.Handler = GetType().FullName;
-                search2Done.ContentType = EntityFqdn.Kcs_Files_FileEntity;
+                search2Done.ContentType = EntityFqdn.File;
                 search2Done.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 search2Done.UniqueId = requestMessage.UniqueId;
                 var search2DoneNotification = search2Done.InstantiateFrom<SearchRelatedFileToNative, SearchCompleted>(requestMessage);
