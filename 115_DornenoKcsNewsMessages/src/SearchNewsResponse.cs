@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.News.Messages
     [Serializable]
     public partial class SearchNewsResponse : Message
     {
+        public List<ItemDto> ItemDtoList { get; set; }
+
         public SearchNewsResponse()
         {
         }
