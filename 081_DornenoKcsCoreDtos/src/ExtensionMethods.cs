@@ -12,6 +12,23 @@ namespace Dorneno.Kcs.Core.Dtos
         const string StringRepresentationProperty = "StringRepresentation";
 
         /// <summary>
+        /// Cuts a result list into the chunks that the handlers send one response each for.
+        /// </summary>
+        public static List<List<T>> Split<T>(this List<T> list, int size)
+        {
+            var chunks = new List<List<T>>();
+            if (size <= 0)
+            {
+                size = int.MaxValue;
+            }
+            for (int i = 0; i < list.Count; i += size)
+            {
+                chunks.Add(list.GetRange(i, Math.Min(size, list.Count - i)));
+            }
+            return chunks;
+        }
+
+        /// <summary>
         /// This function  sets the Dtostring property of the dto to the value of the grammar after parsing
         /// </summary>
         /// <param name="obj"></param>

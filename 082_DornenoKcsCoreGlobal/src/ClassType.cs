@@ -55,6 +55,7 @@ namespace Dorneno.Kcs.Core.Global
         Core,
         ConfigurationValues,
         Others,
-        PUBLIC_SCHEMA
+        PUBLIC_SCHEMA,
+        Handlers
     }
 }

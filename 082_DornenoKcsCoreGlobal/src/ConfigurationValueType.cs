@@ -50,6 +50,8 @@ namespace Dorneno.Kcs.Core.Global
         INTEGER = Integer,
         BOOLEAN = Boolean,
         STRING = String,
-        PARAMETER
+        PARAMETER,
+        MultipleStrings,
+        RssFeeds
     }
 }

@@ -11,6 +11,7 @@ namespace Dorneno.Kcs.Core.Global
 			No = False,
 			NotRequired = False,
 			Recommended = True,
-			NONE = False
+			NONE = False,
+			None = False
 	}
 }

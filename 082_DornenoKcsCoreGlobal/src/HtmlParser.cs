@@ -31,6 +31,23 @@ namespace Dorneno.Kcs.Core.Global
         /// <summary>
         /// Encodes a text for use inside HTML or XML. Null gives an empty text.
         /// </summary>
+        /// <summary>
+        /// Escapes the ampersands that do not start an entity, so that a setting's text parses as
+        /// XML.
+        /// </summary>
+        public static string EncodeSpecialCharacters(string text)
+        {
+            return text == null ? null : System.Text.RegularExpressions.Regex.Replace(text, "&(?!(amp|lt|gt|quot|apos|#[0-9]+);)", "&amp;");
+        }
+
+        /// <summary>
+        /// Turns entities back into the characters they stand for.
+        /// </summary>
+        public static string DecodeSpecialCharacters(string text)
+        {
+            return System.Net.WebUtility.HtmlDecode(text);
+        }
+
         public static string ToHtmlEncodedText(string text)
         {
             return string.IsNullOrEmpty(text) ? string.Empty : WebUtility.HtmlEncode(text);

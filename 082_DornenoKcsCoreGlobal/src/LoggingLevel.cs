@@ -8,6 +8,7 @@ public enum LoggingLevel
         Error = 0,  // Must be Zero as is defualt used in switch statement
         Debug,        
         Info,
-        ERROR = Error
+        ERROR = Error,
+        NORMAL = Error
     }
 }

@@ -1,4 +1,6 @@
 using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.News.Dtos;
+using System.Collections.Generic;
 using System;
 
 namespace Dorneno.Kcs.News.Messages
@@ -9,5 +11,7 @@ namespace Dorneno.Kcs.News.Messages
     [Serializable]
     public class GetNewsMessagesResponse : Message
     {
+        public List<ItemDto> Items { get; set; }
+
     }
 }

@@ -1,4 +1,6 @@
 using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Core.Dtos;
+using System.Collections.Generic;
 
 namespace Dorneno.Kcs.News.Messages
 {
@@ -8,5 +10,8 @@ namespace Dorneno.Kcs.News.Messages
     /// </summary>
     public class SearchRelatedNewsToNative:Message
     {
+        public SearchRelatedObject MainItem { get; set; }
+        public List<SearchRelatedObject> SearchRelatedObjectList { get; set; }
+
     }
 }

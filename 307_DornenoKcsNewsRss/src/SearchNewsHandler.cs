@@ -1,6 +1,7 @@
 using Dorneno.Kcs.Configuration;
 using  Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.News.Dtos;
 using Dorneno.Kcs.News.Messages;

@@ -1,5 +1,5 @@
     using Dorneno.Kcs.News.Messages;
-    using RebusHost;
+    using static RebusHost;
     using Rebus.Bus;
 using Rebus.Config;
 

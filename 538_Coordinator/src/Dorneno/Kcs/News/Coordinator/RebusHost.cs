@@ -164,7 +164,7 @@ namespace Dorneno.Kcs.News.Coordinator
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
                             // After RetryAttempts failed deliveries a message moves to the "error"
                             // queue.
-                            o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
