@@ -4,6 +4,7 @@ using System.Reflection;
 using log4net;
 using Rebus.Activation;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.AzureServiceBus;
 using Rebus.Compression;
 using Rebus.Events;
@@ -127,6 +128,8 @@ public class RebusHost
                         o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    // Rebus 8 serializes with System.Text.Json by default; the messages carry their types.
+                    .Serialization(sz => sz.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {

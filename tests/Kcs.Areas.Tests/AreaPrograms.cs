@@ -34,12 +34,16 @@ namespace Kcs.Areas.Tests
         public const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
         public const string SessionId = "a1b2c3d4e5f60718293a4b5c6d7e8f90";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
-        readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
+        // The core caches the database names of the environment, so every area of this test
+        // process shares one set of databases and one queue folder.
+        static readonly string Suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
+        static readonly string[] Databases = { "kcstest_arn_" + Suffix, "kcstest_arc_" + Suffix, "kcstest_ark_" + Suffix };
+        static readonly Dictionary<string, string> SharedEnvironment = new Dictionary<string, string>();
+        static readonly List<string> EntityPrivileges = new List<string>();
+        static HttpListener _odata;
         readonly List<Process> _programs = new List<Process>();
-        readonly HttpListener _odata;
 
-        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-areas-tests-" + Guid.NewGuid().ToString("N"));
-        string[] Databases => new[] { "kcstest_arn_" + _suffix, "kcstest_arc_" + _suffix, "kcstest_ark_" + _suffix };
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-areas-tests-" + Suffix);
         public string NativeDatabase => Databases[0];
         public string CdrDatabase => Databases[1];
 
@@ -48,28 +52,14 @@ namespace Kcs.Areas.Tests
         /// <param name="entityPrivileges">entity names on which the test user may view</param>
         protected AreaPrograms(IEnumerable<(string Exe, string Queue)> components, IEnumerable<ConfigurationVariableDto> settings, params string[] entityPrivileges)
         {
-            var builder = new MySqlConnectionStringBuilder(Server);
-            var environment = new Dictionary<string, string>
+            lock (EntityPrivileges)
             {
-                ["REBUS_MSMQ_FOLDER"] = Folder,
-                ["ALDEVIK_DatabaseType"] = "MYS",
-                ["ALDEVIK_EnvironmentType"] = "container",
-                ["ALDEVIK_Folder"] = Folder,
-                ["ALDEVIK_DatabaseServer"] = builder.Server,
-            };
-            var kinds = new[] { "Native", "Cdr", "Cache" };
-            for (int i = 0; i < kinds.Length; i++)
-            {
-                environment["ALDEVIK_Database" + kinds[i]] = Databases[i];
-                environment["ALDEVIK_Database" + kinds[i] + "User"] = builder.UserID;
-                environment["ALDEVIK_Database" + kinds[i] + "Password"] = builder.Password;
-                Execute(Server, "CREATE DATABASE " + Databases[i], null);
+                if (_odata == null)
+                {
+                    CreateDatabases();
+                }
+                EntityPrivileges.AddRange(entityPrivileges);
             }
-            foreach (var pair in environment)
-            {
-                Environment.SetEnvironmentVariable(pair.Key, pair.Value);
-            }
-            Parallel.For(0, kinds.Length, i => Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + Databases[i], "Dorneno.Kcs.Databases." + kinds[i] + ".dll", TextWriter.Null));
 
             // The handler settings, as the configuration manager imports them at setup.
             using (var persistenceManager = new PersistenceManager())
@@ -78,31 +68,9 @@ namespace Kcs.Areas.Tests
                 native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings.ToList()));
             }
 
-            // The web hub signs the user in: a session token that has not expired.
-            Execute(Server + ";database=" + Databases[2], "INSERT INTO SessionToken (SessionTokenId, Expires, UserId, LogOnName) VALUES (@id, @expires, @user, 'tester')",
-                new Dictionary<string, object> { ["@id"] = SessionId, ["@expires"] = DateTime.UtcNow.AddDays(1), ["@user"] = UserId });
-
-            // The web api's OData service, which the authorization reads the user's privileges from.
-            var privileges = new PrivilegeDataDto();
-            foreach (var entity in entityPrivileges)
-            {
-                var entityPrivilege = new EntityPrivilegeDto { EntityFqdn = entity };
-                entityPrivilege.privilegeItems.Add(new PrivilegeSetItemDto { Allow = true, Privilege = new PrivilegeDto { OperationType = Dorneno.Kcs.Core.Global.OperationType.View } });
-                privileges.EntityPrivileges.Add(entityPrivilege);
-            }
-            _privilegeData = JsonConvert.SerializeObject(privileges);
-            _odata = new HttpListener();
-            int port = FreePort();
-            _odata.Prefixes.Add("http://127.0.0.1:" + port + "/odata/");
-            _odata.Start();
-            _odata.BeginGetContext(AnswerOData, null);
-            Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')", null);
-            Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @url, 0, 0)",
-                new Dictionary<string, object> { ["@url"] = "http://127.0.0.1:" + port + "/odata/" });
-
             foreach (var component in components)
             {
-                Start(component.Exe, environment);
+                Start(component.Exe, SharedEnvironment);
             }
             // A component is ready once its input queue exists.
             var watch = Stopwatch.StartNew();
@@ -114,7 +82,51 @@ namespace Kcs.Areas.Tests
             System.Threading.Thread.Sleep(1000);
         }
 
-        readonly string _privilegeData;
+        void CreateDatabases()
+        {
+            var builder = new MySqlConnectionStringBuilder(Server);
+            SharedEnvironment["REBUS_MSMQ_FOLDER"] = Folder;
+            SharedEnvironment["ALDEVIK_DatabaseType"] = "MYS";
+            SharedEnvironment["ALDEVIK_EnvironmentType"] = "container";
+            SharedEnvironment["ALDEVIK_Folder"] = Folder;
+            SharedEnvironment["ALDEVIK_DatabaseServer"] = builder.Server;
+            var kinds = new[] { "Native", "Cdr", "Cache" };
+            for (int i = 0; i < kinds.Length; i++)
+            {
+                SharedEnvironment["ALDEVIK_Database" + kinds[i]] = Databases[i];
+                SharedEnvironment["ALDEVIK_Database" + kinds[i] + "User"] = builder.UserID;
+                SharedEnvironment["ALDEVIK_Database" + kinds[i] + "Password"] = builder.Password;
+                Execute(Server, "CREATE DATABASE " + Databases[i], null);
+            }
+            foreach (var pair in SharedEnvironment)
+            {
+                Environment.SetEnvironmentVariable(pair.Key, pair.Value);
+            }
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
+            {
+                _odata.Close();
+                foreach (var database in Databases)
+                {
+                    Execute(Server, "DROP DATABASE IF EXISTS " + database, null);
+                }
+                try { Directory.Delete(Folder, true); } catch (IOException) { }
+            };
+            Parallel.For(0, kinds.Length, i => Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + Databases[i], "Dorneno.Kcs.Databases." + kinds[i] + ".dll", TextWriter.Null));
+
+            // The web hub signs the user in: a session token that has not expired.
+            Execute(Server + ";database=" + Databases[2], "INSERT INTO SessionToken (SessionTokenId, Expires, UserId, LogOnName) VALUES (@id, @expires, @user, 'tester')",
+                new Dictionary<string, object> { ["@id"] = SessionId, ["@expires"] = DateTime.UtcNow.AddDays(1), ["@user"] = UserId });
+
+            // The web api's OData service, which the authorization reads the user's privileges from.
+            _odata = new HttpListener();
+            int port = FreePort();
+            _odata.Prefixes.Add("http://127.0.0.1:" + port + "/odata/");
+            _odata.Start();
+            _odata.BeginGetContext(AnswerOData, null);
+            Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')", null);
+            Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @url, 0, 0)",
+                new Dictionary<string, object> { ["@url"] = "http://127.0.0.1:" + port + "/odata/" });
+        }
 
         public string Failure
         {
@@ -209,15 +221,9 @@ namespace Kcs.Areas.Tests
                 program.StandardInput.WriteLine();
                 if (!program.WaitForExit(10000)) program.Kill();
             }
-            _odata?.Close();
-            foreach (var database in Databases)
-            {
-                Execute(Server, "DROP DATABASE IF EXISTS " + database, null);
-            }
-            try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
 
-        void AnswerOData(IAsyncResult result)
+        static void AnswerOData(IAsyncResult result)
         {
             HttpListenerContext context;
             try
@@ -232,8 +238,18 @@ namespace Kcs.Areas.Tests
             string body = "[]";
             if (context.Request.Url.AbsolutePath.EndsWith("/UserPrivilegeData"))
             {
+                var privileges = new PrivilegeDataDto();
+                lock (EntityPrivileges)
+                {
+                    foreach (var entity in EntityPrivileges)
+                    {
+                        var entityPrivilege = new EntityPrivilegeDto { EntityFqdn = entity };
+                        entityPrivilege.privilegeItems.Add(new PrivilegeSetItemDto { Allow = true, Privilege = new PrivilegeDto { OperationType = Dorneno.Kcs.Core.Global.OperationType.View } });
+                        privileges.EntityPrivileges.Add(entityPrivilege);
+                    }
+                }
                 var userId = context.Request.QueryString["$filter"].Split('\'')[1];
-                body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = _privilegeData } });
+                body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = JsonConvert.SerializeObject(privileges) } });
             }
             var bytes = Encoding.UTF8.GetBytes(body);
             context.Response.ContentType = "application/json";

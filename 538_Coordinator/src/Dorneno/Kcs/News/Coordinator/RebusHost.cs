@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Topic;
 using log4net;
 using log4net.Config;
@@ -167,6 +168,8 @@ namespace Dorneno.Kcs.News.Coordinator
                             o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        // Rebus 8 serializes with System.Text.Json by default; the messages carry their types.
+                        .Serialization(sz => sz.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Sagas(m => m.StoreInNDb());
 
