@@ -56,6 +56,12 @@ namespace Dorneno.Kcs.Core.Global
         Long,
         TextType = Text,
         BooleanType = Boolean,
-        IntegerType = Integer
+        IntegerType = Integer,
+        INTEGER = Integer,
+        BOOLEAN = Boolean,
+        STRING = String,
+        PARAMETER,
+        MultipleStrings,
+        RssFeeds
     }
 }

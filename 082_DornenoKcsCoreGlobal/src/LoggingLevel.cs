@@ -10,6 +10,7 @@ public enum LoggingLevel
         Info,
         Off,
         NotDefinedSettings,
-        ERROR = Error
+        ERROR = Error,
+        NORMAL = Error
     }
 }
