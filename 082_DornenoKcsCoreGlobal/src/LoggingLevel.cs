@@ -10,5 +10,6 @@ public enum LoggingLevel
         Info,
         Off,
         NotDefinedSettings,
+        Verbose,
     }
 }
