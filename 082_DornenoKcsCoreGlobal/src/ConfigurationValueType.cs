@@ -48,5 +48,11 @@ namespace Dorneno.Kcs.Core.Global
         DropdownList,
         TimeSpan,
         Long,
+        DatabaseConnection,
+        LoggingLevelType,
+        StringType,
+        PasswordType,
+        Dictionary,
+        SQLConnectionString,
     }
 }

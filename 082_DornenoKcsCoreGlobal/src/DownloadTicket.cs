@@ -61,6 +61,17 @@ namespace Dorneno.Kcs.Core.Global
         }
 
         /// <summary>
+        /// Writes the content under the given name in the folder (the application's temp folder
+        /// when none is given), creating the folder when needed.
+        /// </summary>
+        public static void SaveFile(byte[] content, string fileName, string directoryPath)
+        {
+            string directory = string.IsNullOrEmpty(directoryPath) ? StringFunctions.GetApplicationTempFolderPath() : directoryPath;
+            Directory.CreateDirectory(directory);
+            File.WriteAllBytes(Path.Combine(directory, fileName), content ?? new byte[0]);
+        }
+
+        /// <summary>
         /// Finds the file of a ticket with the given extension (".*" for any); null when there is
         /// none or it has expired.
         /// </summary>

@@ -15,5 +15,7 @@ namespace Dorneno.Kcs.Core.Global
         Yes = True,
         NO = False,
         false_Value = False,
+        None = False,
+        FullyDependant = True,
     }
 }

@@ -11,5 +11,8 @@ public enum LoggingLevel
         Off,
         NotDefinedSettings,
         Verbose,
+        LogAll,
+        Minimal,
+        ErrorLog,
     }
 }

@@ -8,6 +8,15 @@ namespace Dorneno.Kcs.Employees.Dtos
         None, 
         Skill, 
         Note, 
-        Picture
+        Picture,
+        Skills = Skill,
+        PictureData = Picture,
+        Adfs,
+        CompleteCache,
+        Delta,
+        Email,
+        LyncPhoneNumbersAndNotes,
+        LyncPicture,
+        Native,
     }
 }

@@ -89,7 +89,7 @@ public class RebusHost
                     activator.SetMaxParallelism(RebusConfigSettings.Workers);
                     // Failed messages go to the "error" queue after RetryAttempts tries, with the
                     // full error details kept in the header.
-                    activator.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, errorDetailsHeaderMaxLength: int.MaxValue);
+                    activator.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, errorDetailsHeaderMaxLength: int.MaxValue);
                 }).Logging(l => l.Log4Net()).Routing(r => r.TypeBasedRoutingFromAppConfig()).Events(e =>
                 {
                     e.BeforeMessageSent += (bus, headers, message, context) =>
