@@ -54,5 +54,7 @@ namespace Dorneno.Kcs.Core.Global
         PasswordType,
         Dictionary,
         SQLConnectionString,
+        UserName,
+        Display,
     }
 }

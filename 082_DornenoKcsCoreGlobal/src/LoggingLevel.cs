@@ -14,5 +14,6 @@ public enum LoggingLevel
         LogAll,
         Minimal,
         ErrorLog,
+        None,
     }
 }

@@ -103,9 +103,10 @@ public class RebusHost
                         // Parallelism is set equal to the worker count, so each worker handles at
                         // most one message at a time.
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                     {
                         // The value "-1" turns the time-to-live off; any other value adds the
