@@ -3,6 +3,7 @@ using Castle.Windsor;
 using Castle.Windsor.Installer;
 using Dorneno.Kcs.Core.Global;
 using log4net;
+using ILog = log4net.ILog;
 using Rebus.Bus;
 using Rebus.CastleWindsor;
 using Rebus.Config;
@@ -111,9 +112,10 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // Failed messages are retried RetryAttempts times and then moved to the
                         // "error" queue. Second-level retries are off.
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {

@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Employees.Messages
 	/// </summary>
 	public class CacheEmployeeRequest : Message
 	{
+		public bool CalledFromStartup { get; set; }
+
 		public CacheEmployeeRequest()
 		{
 		}

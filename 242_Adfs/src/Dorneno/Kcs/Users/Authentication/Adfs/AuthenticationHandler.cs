@@ -163,7 +163,7 @@ namespace Dorneno.Kcs.Users.Authentication.Adfs
             SearchStarted searchStarted = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Roland_Users_Authentication_User,
+                ContentType = EntityFqdn.User,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = message.UniqueId,
                 UserId = message.UserId
@@ -177,7 +177,7 @@ namespace Dorneno.Kcs.Users.Authentication.Adfs
             SearchCompleted searchCompleted = new SearchCompleted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Roland_Users_Authentication_User,
+                ContentType = EntityFqdn.User,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = message.UniqueId,
                 UserId = message.UserId

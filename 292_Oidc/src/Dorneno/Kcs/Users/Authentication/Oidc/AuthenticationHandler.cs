@@ -142,7 +142,7 @@ namespace Dorneno.Kcs.Users.Authentication.Oidc
             var searchStarted = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Users_User,
+                ContentType = EntityFqdn.User,
                 MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = message.UniqueId,
                 UserId = message.UserId
@@ -156,7 +156,7 @@ namespace Dorneno.Kcs.Users.Authentication.Oidc
             var searchCompleted = new SearchCompleted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Users_User,
+                ContentType = EntityFqdn.User,
                 MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = message.UniqueId,
                 UserId = message.UserId
