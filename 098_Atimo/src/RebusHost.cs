@@ -99,7 +99,7 @@ public class RebusHost
                             {
                                 o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                                 o.SetMaxParallelism(RebusConfigSettings.Workers);
-                                o.SimpleRetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
+                                o.RetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
                             })                                
                             .Logging(l => l.Log4Net())                                
                             .Routing(r => r.TypeBasedRoutingFromAppConfig())

@@ -3,6 +3,7 @@
  * **********************END***************************************************
  */
 using System;
+using Dorneno.Kcs.Configuration;
 using System.Collections.Generic;
 using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Core.Global;

@@ -9,11 +9,12 @@ using Skill = Dorneno.Kcs.Employees.Dtos.SkillDto;
 using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
 using Newtonsoft.Json;
-using Dorneno.Kcs.Core.Dtos.Settings;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using Dorneno.Kcs.Configuration;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
+using KcsWebClient = Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient;
 
 namespace Dorneno.Kcs.Employees.BraneRa
 {
