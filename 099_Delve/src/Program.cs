@@ -93,7 +93,7 @@ public class RebusHost
                         // Parallelism equals the worker count, so each worker handles at most one
                         // message at a time.
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts); 
+                        o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts); 
                     }).Logging(l => l.Log4Net())
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>

@@ -13,7 +13,6 @@ using Rebus.Handlers;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
 using Rebus.Transport.InMem;
-using Rebus.Transport.Msmq;
 using Rebus.Routing;
 using Rebus.Timeouts;
 using Rebus.Transport;
@@ -114,9 +113,10 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // After RetryAttempts failed deliveries a message moves to the "error"
                         // queue; the false turns off second-level retries.
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                     {

@@ -111,9 +111,10 @@ public class RebusHost
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
                             // Failed messages are moved to the "error" queue after the configured
                             // number of delivery attempts.
-                            o.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                         {

@@ -112,10 +112,11 @@ namespace Dorneno.Kcs.Users.CloudSync
                               o.SetMaxParallelism(RebusConfigSettings.Workers);
                               // After RetryAttempts failed deliveries a message goes to the
                               // "error" queue.
-                              o.SimpleRetryStrategy(errorQueueAddress: "error",
+                              o.RetryStrategy(errorQueueName: "error",
                                   maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                           })
                           .Logging(l => l.Log4Net())
+                          .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                           .Routing(r => r.TypeBasedRoutingFromAppConfig())
                           .Events(e =>
                           {

@@ -5,7 +5,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Dorneno.Kcs.Employees.Dtos;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using Dorneno.Kcs.Configuration;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Core.Global;
 using System.Web;
 

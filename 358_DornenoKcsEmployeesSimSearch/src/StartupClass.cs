@@ -1,7 +1,7 @@
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Employees.Messages;
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 using System;
 
 namespace Dorneno.Kcs.Employees.SimSearch

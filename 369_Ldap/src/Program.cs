@@ -1,3 +1,4 @@
+using ILog = log4net.ILog;
 using Castle.Core;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
@@ -111,9 +112,10 @@ public class RebusHost
                                             o.SetMaxParallelism(RebusConfigSettings.Workers);
 
                                             //Set number of retries for a failed message, when it goes to the error queue
-                                            o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                                            o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                                         })
                                         .Logging(l => l.Log4Net())
+                                        .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                                         .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                                         {

@@ -112,9 +112,10 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // After RetryAttempts failed deliveries, a message is moved to the "error"
                         // queue.
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e => e.BeforeMessageSent += (IBus bus, Dictionary<string, string> headers, object message, Rebus.Pipeline.OutgoingStepContext context) =>
                     {

@@ -90,9 +90,10 @@ public class RebusHost
                     {
                         o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>  
                         {

@@ -2,8 +2,7 @@ using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Employees.Messages;
 using log4net;
 using Rebus.Bus;
-using Rebus.Transport.Msmq;
-using RebusHost;
+using static RebusHost;
 using System;
 
 namespace Dorneno.Kcs.Employees.Lync

@@ -93,9 +93,10 @@ public class RebusHost
                         c.SetMaxParallelism(RebusConfigSettings.Workers);
 
                         // For Retry
-                        c.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
+                        c.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig()).Events(e =>
                     {
                         // Runs for every outgoing message; a TimeToBeReceived of "-1" turns expiry

@@ -2,7 +2,7 @@ using System;
 
 using Dorneno.Prinolor.Employees.Messages;
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 
 namespace Dorneno.Prinolor.Employees.Ldap
 {

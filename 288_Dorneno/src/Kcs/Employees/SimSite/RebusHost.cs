@@ -113,10 +113,11 @@ public class RebusHost
                                      // Parallelism is capped at the worker count, so each worker
                                      // handles one message at a time.
                                      o.SetMaxParallelism(RebusConfigSettings.Workers);
-                                     o.SimpleRetryStrategy(errorQueueAddress: "error",
+                                     o.RetryStrategy(errorQueueName: "error",
                                                            maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                                  })
                          .Logging(l => l.Log4Net())
+                         .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                          .Routing(r => r.TypeBasedRoutingFromAppConfig())
                          .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                          {

@@ -10,9 +10,9 @@ using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Xml.XPath;
-using Dorneno.Prinolor.Core.Dtos;
-using Dorneno.Prinolor.Core.Global;
-using Dorneno.Prinolor.Employees.Dtos;
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Employees.Dtos;
 using HtmlAgilityPack;
 using log4net;
 

@@ -1,7 +1,7 @@
 using Rebus.Bus;
-using RebusHost;
-using Dorneno.Prinolor.Configuration;
-using Dorneno.Prinolor.Employees.Messages;
+using static RebusHost;
+using Dorneno.Kcs.Configuration;
+using Dorneno.Kcs.Employees.Messages;
 using System;
 
 namespace Dorneno.Prinolor.Employees.SimSite

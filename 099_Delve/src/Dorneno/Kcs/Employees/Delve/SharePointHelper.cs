@@ -1,4 +1,5 @@
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using Dorneno.Kcs.Configuration;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Configuration.ApplicationSettings.Sections;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;

@@ -7,7 +7,7 @@ using Rebus.Logging;
 using Rebus.Pipeline;
 using Rebus.Serialization;
 using Rebus.Transport;
-using RebusHost;
+using static RebusHost;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.SupportClasses.Ldap;
 using Dorneno.Kcs.Users.Messages;

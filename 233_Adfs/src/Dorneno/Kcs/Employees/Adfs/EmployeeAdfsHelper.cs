@@ -6,7 +6,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using Dorneno.Kcs.Configuration;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 
 namespace Dorneno.Kcs.Employees.Adfs
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Dorneno.Kcs.Configuration;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using Dorneno.Kcs.Configuration;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.SupportClasses.GraphApi;
 using System;

@@ -2,7 +2,7 @@ using System;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Availability.Messages;
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 
 namespace Dorneno.Kcs.Availability.Lync
 {
