@@ -39,6 +39,12 @@ namespace Dorneno.Kcs.Core.Global
         CONTACTANSWER,
         CONTACTQUESTIONANSWERRELATIONSHIP,
         Select,
+        LookupValue,
+        NegativeDecimalNumber,
+        YesNo,
+        Decoslog_6934,
+        WidgetStyleConf,
+        WidgetSourceConf,
         IsChecked,
         MultipleChoiceFromList,
         EditEmployeeAvailabilityStatusDetails,
@@ -56,5 +62,8 @@ namespace Dorneno.Kcs.Core.Global
         SQLConnectionString,
         UserName,
         Display,
+        TextType = Text,
+        BooleanType = Boolean,
+        IntegerType = Integer,
     }
 }

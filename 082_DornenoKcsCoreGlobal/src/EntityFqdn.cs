@@ -62,6 +62,12 @@ namespace Dorneno.Kcs.Core.Global
         Department,
         Authentication,
         LinkToEntity,
+        Facebooks,
+        SystemComponent,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
+        Dorneno_Kcs_Core_Entities_BaseEntity,
+        Tweets,
+        WhatsApps,
         [EnumMember(Value = "Dorneno_Kcs_Faqs_Entities_QuestionAnswer")]
         QuestionAnswer,
         [EnumMember(Value = "Dorneno_Kcs_Products_Entities_Product")]
@@ -184,7 +190,17 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Dorneno_Kcs_Reports_Entities_Product")]
         Dorneno_Kcs_Reports_Entities_Product,
         [EnumMember(Value = "Dorneno_Kcs_Tasks_Entities_RelatedEntity")]
-        Dorneno_Kcs_Tasks_Entities_RelatedEntity
+        Dorneno_Kcs_Tasks_Entities_RelatedEntity,
+        [EnumMember(Value = "Dorneno_KCS_RelatedData_Dtos_RelatedActivityDto")]
+        Dorneno_KCS_RelatedData_Dtos_RelatedActivityDto,
+        [EnumMember(Value = "KcsNewsContext")]
+        KcsNewsContext,
+        [EnumMember(Value = "Invalid")]
+        Invalid,
+        [EnumMember(Value = "NOTECLASSLINK")]
+        NOTECLASSLINK,
+        [EnumMember(Value = "CareerDevelopment")]
+        CareerDevelopment,
     }
 
 

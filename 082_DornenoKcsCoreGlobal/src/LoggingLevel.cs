@@ -15,5 +15,6 @@ public enum LoggingLevel
         Minimal,
         ErrorLog,
         None,
+        ERROR = Error,
     }
 }

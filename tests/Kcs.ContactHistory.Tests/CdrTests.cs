@@ -73,18 +73,17 @@ namespace Kcs.ContactHistory.Tests
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + NativeDatabase, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + CdrDatabase, "Dorneno.Kcs.Databases.Cdr.dll", TextWriter.Null);
 
-            // The handler settings, as the configuration manager imports them at setup; the RSS
-            // service stays off so that no port is taken.
-            var settings = new DefaultConfigurationSettings().GetSettingsList();
-            settings.First(s => s.Name == "RSSSERVICEPORTNUMBER").Value = "0";
-            using (var persistenceManager = new PersistenceManager())
-            using (var native = persistenceManager.NativePersistenceManager())
-            {
-                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings));
-            }
+            // The handler settings, imported by the configuration manager as the setup runs it;
+            // the RSS service stays off so that no port is taken.
+            var settingsFile = Path.GetTempFileName();
+            File.WriteAllText(settingsFile, "<Settings><Setting fqdn=\"Dorneno.Kcs.ContactHistory.Cdr\" name=\"RSSSERVICEPORTNUMBER\" value=\"0\" /></Settings>");
+            RunConfigurationManager("Import", "MySql", Server + ";database=" + NativeDatabase, "HandlerSettings", AppDomain.CurrentDomain.BaseDirectory);
+            RunConfigurationManager("UpdateConfiguration", "MySql", Server + ";database=" + NativeDatabase, settingsFile);
+            File.Delete(settingsFile);
 
-            // The web api's OData service, which the authorization reads the user's privileges
-            // from: no user has any privilege here.
+            // The web api's OData service, which the authentication reads the session from and the
+            // authorization the user's privileges: session "s1" is the test user's, and no user has
+            // any privilege here.
             _odata = new HttpListener();
             int port = FreePort();
             _odata.Prefixes.Add("http://127.0.0.1:" + port + "/odata/");
@@ -190,6 +189,10 @@ namespace Kcs.ContactHistory.Tests
                 var userId = context.Request.QueryString["$filter"].Split('\'')[1];
                 body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = JsonConvert.SerializeObject(new PrivilegeDataDto()) } });
             }
+            else if (context.Request.Url.AbsolutePath.EndsWith("/SessionTokens") && context.Request.QueryString["$filter"].Split('\'')[1] == CdrTests.SessionId)
+            {
+                body = JsonConvert.SerializeObject(new[] { new SessionToken { Id = CdrTests.SessionId, UserId = CdrTests.UserId, LogOnName = "tester", Expires = DateTime.UtcNow.AddHours(1) } });
+            }
             var bytes = Encoding.UTF8.GetBytes(body);
             context.Response.ContentType = "application/json";
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -203,6 +206,28 @@ namespace Kcs.ContactHistory.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             return port;
+        }
+
+        static void RunConfigurationManager(params string[] args)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dorneno.Kcs.Configuration.Manager.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            string arguments = "\"" + string.Join("\" \"", args) + "\"";
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            };
+            using (var process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                {
+                    throw new InvalidOperationException(args[0] + " " + args[3] + ": " + output);
+                }
+            }
         }
 
         void Start(string exeName, Dictionary<string, string> environment)
@@ -255,7 +280,8 @@ namespace Kcs.ContactHistory.Tests
     /// </summary>
     public class CdrTests : IClassFixture<CdrPrograms>
     {
-        const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
+        internal const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
+        internal const string SessionId = "s1";
         readonly CdrPrograms _programs;
 
         public CdrTests(CdrPrograms programs)
@@ -278,6 +304,24 @@ namespace Kcs.ContactHistory.Tests
         }
 
         [Fact]
+        public async Task CreateWithoutSessionIsRefusedAndNotStored()
+        {
+            var subject = "Question without a session " + Guid.NewGuid().ToString("N");
+            var refused = new TaskCompletionSource<TokenFailedResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<TokenFailedResponse>(r => { refused.TrySetResult(r); return Task.CompletedTask; })))
+            {
+                var moment = new ContactMomentDto { Subject = subject, StartDate = DateTime.Now, EndDate = DateTime.Now, HandlerDto = new ContactHandlerDto { UserId = UserId } };
+                await hub.Bus.Send(new CreateContactHistoryRequest(moment) { MessageId = "m-refused", UserId = UserId, UICulture = "nl-NL" });
+
+                Assert.Equal("Dorneno.Kcs.Core.ITOps.AuthenticationHandler", (await WithTimeout(refused.Task)).Handler);
+            }
+            // The Cdr handles one message at a time: once the next create is answered, the refused
+            // one is done with.
+            await Create("Question with a session");
+            Assert.Empty(_programs.Column("select ContactMomentId from ContactMoment where Subject = @id", subject));
+        }
+
+        [Fact]
         public async Task SearchThroughTheCoordinatorFindsTheCreatedContactHistory()
         {
             var word = "Zoning" + Guid.NewGuid().ToString("N");
@@ -289,7 +333,7 @@ namespace Kcs.ContactHistory.Tests
 
             using (var hub = _programs.StartHub(h => h.Handle<SearchContactHistoryResponse>(r => { found.TrySetResult(r); return Task.CompletedTask; })))
             {
-                await hub.Bus.Send(new SearchContactHistoryRequest(null, word.ToLowerInvariant()) { MessageId = "m-search", UserId = UserId, SessionId = "s1", UICulture = "nl-NL" });
+                await hub.Bus.Send(new SearchContactHistoryRequest(null, word.ToLowerInvariant()) { MessageId = "m-search", UserId = UserId, SessionId = SessionId, UICulture = "nl-NL" });
                 var response = await WithTimeout(found.Task);
 
                 Assert.Equal("m-search", response.MessageId);
@@ -313,7 +357,7 @@ namespace Kcs.ContactHistory.Tests
                     PartialDto = new ContactMomentDto { Id = created.EntityId },
                     ReturnAddress = HubQueueName.CONTACTHISTORY,
                     UserId = UserId,
-                    SessionId = "s1",
+                    SessionId = SessionId,
                     UICulture = "nl-NL",
                 });
                 var moment = Assert.IsAssignableFrom<ContactMomentDto>((await WithTimeout(detail.Task)).DetailDto);
@@ -342,7 +386,7 @@ namespace Kcs.ContactHistory.Tests
                     HandlerDto = new ContactHandlerDto { UserId = handlerUserId },
                     ObjectDtos = new List<ContactObjectDto> { new ContactObjectDto { ObjectId = "P-42", ObjectType = "Dorneno.Kcs.Persons.Entities.Person" } },
                 };
-                await hub.Bus.Send(new CreateContactHistoryRequest(moment) { MessageId = "m-create", UserId = UserId, SessionId = "s1", UICulture = "nl-NL" });
+                await hub.Bus.Send(new CreateContactHistoryRequest(moment) { MessageId = "m-create", UserId = UserId, SessionId = SessionId, UICulture = "nl-NL" });
                 return await WithTimeout(answered.Task);
             }
         }

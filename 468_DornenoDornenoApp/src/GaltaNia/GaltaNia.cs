@@ -1,0 +1,279 @@
+// Engine types that the first commit uses and declares nowhere; the members are those its callers use.
+using System;
+
+namespace Dorneno.GaltaNia
+{
+	public partial class GaltaNia
+	{
+		public enum ItemIncludeDeletedRecords
+		{
+			All,
+			Both,
+			DoNotInclude,
+			ExcludeDeletedRecords,
+			IncludeDeletedRecords,
+			IncludeOnlyDeleted,
+			IncludeOnlyExisting,
+			NOT_DEL_ONLY,
+			NotDeleted
+		}
+		public enum IncludeItemFieldType
+		{
+			All,
+			ExcludeItem,
+			Full,
+			HTML,
+			IncludeAll,
+			IncludeFew,
+			IncludeLink,
+			None,
+			SUBJECTFIELD,
+			Summary,
+			TEXT,
+			TEXTS
+		}
+		public enum ItemVisibleState
+		{
+			All,
+			Invisible,
+			None,
+			Partial,
+			Unspecified,
+			Visible
+		}
+		public enum ItemRelIncludeRecords
+		{
+			ACTIVE,
+			Both,
+			Default,
+			DeletedParentsAndItemRels,
+			Dependent,
+			DocumentsIncludeActiveAndInactiveRecords,
+			IncludeDelRecords,
+			IncludeNonDelRecords,
+			IncludeOnlyExistingReleations,
+			KeysAndExtension,
+			LatestBlob,
+			LinkedRecords,
+			MainOnly,
+			OnlyDeletedItemRels,
+			ParentOrChild,
+			Primary,
+			UnDeletedAndDeleted,
+			Undeleted,
+			Visible
+		}
+		public enum AuditHistoryFormat
+		{
+			Html,
+			OnlyFolder,
+			Standard
+		}
+		public class RelTypeInfo
+		{
+			public string RelTypeKey;
+			public string ParentType;
+			public string ParentKey;
+			public string ChildType;
+			public string ChildKey;
+			public bool PrimaryRel;
+		}
+	}
+
+	public partial class GaltaNiaAdminLevel
+	{
+		public enum AdminRightResult
+		{
+			Allow,
+			Deny,
+			NotDefined,
+			NotSet,
+			noResult
+		}
+		public enum AdminNodeType
+		{
+			Catchword,
+			ExcelReports,
+			Folders,
+			Formulas,
+			ItemProfiles,
+			None,
+			Reports,
+			Tablemenu,
+			TemplateBlock,
+			Templates,
+			UserProfiles,
+			UserRoles,
+			Users,
+			UsersRoot,
+			Workflows
+		}
+	}
+
+	public partial class GaltaNiaTable
+	{
+		public enum TableValueStyle
+		{
+			ApiStyle,
+			Normal,
+			TableValueKey,
+			TabletroonValueKey,
+			WorkFlowStyle
+		}
+	}
+
+	public partial class GaltaNiaRelExtension
+	{
+	}
+
+	public partial class Note
+	{
+		public enum enNoteType
+		{
+			EntryOnBlob,
+			InPerson,
+			NormalNote,
+			Note,
+			UserNote,
+			WfInternalNoteManualDecisionRemark,
+			WfInternalNoteResultRemark,
+			endCaseResultRemarks,
+			endManualDecisionRemark,
+			nType_General,
+			ntActivityMemoPreparation,
+			ntKcsNote,
+			ntManualDecisionRemark,
+			ntMarker,
+			ntNormal,
+			ntResult,
+			ntResultRemark
+		}
+	}
+
+	public partial class GetRelItemKeysParameters
+	{
+	}
+
+	public enum BlobError
+	{
+		DisallowedExtension,
+		EmptyFile,
+		EnQueued,
+		ErrBadUrl,
+		ErrNoCreateHtml,
+		ErrNoDst,
+		FileDoesNotExist,
+		ImageSizeUnexpected,
+		InvalidFileType,
+		MimeTypeNotAllowed,
+		NoFileExtension,
+		NoPublicUrlCreated,
+		None,
+		ScanError,
+		UploadFailed
+	}
+
+	public enum CanArchiveStatusCode
+	{
+		AlreadyArchived,
+		Archivable,
+		CAN_ARCHIVE,
+		CAN_NOT_ARCHIVE,
+		NO_RIGHTS,
+		OK,
+		Unarchivable
+	}
+
+	public enum ListStatus
+	{
+		Active,
+		Approved,
+		Confirmed,
+		Destroyed,
+		Generated,
+		New
+	}
+
+	public enum ApprovalMethod
+	{
+		All,
+		DualPortalSignature,
+		DualSignature,
+		ScannedForm,
+		onlineApproval
+	}
+
+	public enum ActionExecutionType
+	{
+		Parallel
+	}
+
+	public enum SeparateSignedBlob
+	{
+		None,
+		CouldNotDetermine,
+		SeparateSignature,
+		ThisBlobIsOriginal,
+		ThisBlobIsSigned
+	}
+
+	public enum DefaultWorklowASyncSettings
+	{
+		None,
+		Background
+	}
+
+	public delegate void DestructionListProgressChange(object sender, int iProgress, int iTotal);
+}
+
+namespace Dorneno.GaltaNia
+{
+	using System;
+	using System.Data;
+	using Dorneno.DornenoApp;
+	using Dorneno.EvdaBex;
+
+	public partial class GaltaNia
+	{
+		/// <summary>A new, empty item of the type given (DOCUMENT, BLOB, FOLDER, CONTAINER...), from the GaltaNia plug-in.</summary>
+		public static IGaltaNia GetIGaltaNiaFromType(string sItemType)
+		{
+			return DornenoObjectManager.FromFactories(typeof(IGaltaNia), new object[] { sItemType }) as IGaltaNia;
+		}
+
+		/// <summary>The item of that key and type, initialised on the application.</summary>
+		public static IGaltaNia GetIGaltaNiaFromKey(string sItemKey, App app, string sItemType)
+		{
+			return DornenoObjectManager.FromFactories(typeof(IGaltaNia), new object[] { sItemType, sItemKey, app }) as IGaltaNia;
+		}
+
+		/// <summary>The item of that key, its type read from its ITEM row; null when there is no such item.</summary>
+		public static IGaltaNia GetIGaltaNiaFromKey(string sItemKey, App app)
+		{
+			IDbCommand cmd = app.DataConn.Connection.CreateCommand();
+			cmd.CommandText = "SELECT ITEM_TYPE FROM ITEM WHERE ITEM_KEY = @p0";
+			IDbDataParameter par = cmd.CreateParameter();
+			par.ParameterName = "@p0";
+			par.Value = sItemKey;
+			cmd.Parameters.Add(par);
+			string sItemType = app.DataConn.SqlFirstString(cmd);
+			return String.IsNullOrEmpty(sItemType) ? null : GetIGaltaNiaFromKey(sItemKey, app, sItemType.Trim());
+		}
+	}
+
+	/// <summary>A container item by its key: the item object comes from the GaltaNia plug-in (304).</summary>
+	public partial class GaltaNiaContainer
+	{
+		private readonly IGaltaNiaContainer m_diContainer;
+
+		public GaltaNiaContainer(string sItemKey, App app)
+		{
+			m_diContainer = (IGaltaNiaContainer)DornenoObjectManager.InstantiatePluggableObject(typeof(IGaltaNiaContainer), "Init", new object[] { sItemKey, app });
+		}
+
+		public DataRow ItemDataRow
+		{
+			get { return m_diContainer == null ? null : m_diContainer.ItemDataRow; }
+		}
+	}
+}
