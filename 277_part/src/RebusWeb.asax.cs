@@ -47,9 +47,10 @@ public class RebusWeb : HttpApplication
 				.Options(o =>
 				{
 					o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-					o.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+					o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
 				})
 				.Logging(l => l.Log4Net())
+				.Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
 				.Routing(r => r.TypeBasedRoutingFromAppConfig())
 				.Events(
 					x => x.BeforeMessageSent += (bus, headers, message, context) =>

@@ -65,6 +65,24 @@ namespace Microsoft.AspNet.SignalR
         public string ConnectionId { get; }
 
         public INameValueCollection QueryString { get; }
+
+        public IRequest Request { get; set; }
+    }
+
+    public interface IRequest
+    {
+        IDictionary<string, object> Environment { get; }
+    }
+
+    /// <summary>The request of a hub call: its OWIN environment holds the client's address.</summary>
+    public class HubRequest : IRequest
+    {
+        public HubRequest(string remoteIpAddress)
+        {
+            Environment = new Dictionary<string, object> { ["server.RemoteIpAddress"] = remoteIpAddress };
+        }
+
+        public IDictionary<string, object> Environment { get; }
     }
 
     public interface IGroupManager

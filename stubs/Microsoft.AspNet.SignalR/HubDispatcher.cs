@@ -41,9 +41,12 @@ namespace Microsoft.AspNet.SignalR.Hubs
             return id != null && Connections.TryGetValue(id, out connection) ? connection : null;
         }
 
-        public static Connection Open(string id, IEnumerable<string> hubs, NameValueCollection query)
+        /// <summary>The address of the client that opened the connection.</summary>
+        public string RemoteIpAddress { get; private set; }
+
+        public static Connection Open(string id, IEnumerable<string> hubs, NameValueCollection query, string remoteIpAddress = null)
         {
-            return Connections.GetOrAdd(id, _ => new Connection { Id = id, Hubs = hubs.ToList(), QueryString = new NameValues(query) });
+            return Connections.GetOrAdd(id, _ => new Connection { Id = id, Hubs = hubs.ToList(), QueryString = new NameValues(query), RemoteIpAddress = remoteIpAddress });
         }
 
         public static IEnumerable<Connection> InGroup(string hub, string group)
@@ -184,7 +187,7 @@ namespace Microsoft.AspNet.SignalR.Hubs
             var type = Find(hubName);
             using (var hub = (Hub)Activator.CreateInstance(type))
             {
-                hub.Context = new HubCallerContext(connection.Id, connection.QueryString);
+                hub.Context = new HubCallerContext(connection.Id, connection.QueryString) { Request = new HubRequest(connection.RemoteIpAddress) };
                 hub.Clients = new HubConnectionContext(NameOf(type), connection.Id);
                 hub.Groups = new GroupManager(NameOf(type));
                 if (call != null)
@@ -266,7 +269,7 @@ namespace Microsoft.AspNet.SignalR.Hubs
             if (connection == null && (path == "/connect" || path == "/reconnect" || path == "/poll"))
             {
                 var hubs = JArray.Parse(request.Query["connectionData"] ?? "[]").Select(h => NameOf(Find((string)(h["Name"] ?? h["name"])))).Where(h => h != null);
-                connection = Connection.Open(token, hubs, request.Query);
+                connection = Connection.Open(token, hubs, request.Query, request.RemoteIpAddress);
                 foreach (var hub in connection.Hubs)
                 {
                     await Run(hub, connection, h => path == "/reconnect" ? h.OnReconnected() : h.OnConnected());

@@ -1,5 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
+using Newtonsoft.Json.Linq;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
@@ -39,6 +44,28 @@ namespace Kcs.Users.Tests
             Start("Dorneno.Kcs.Users.Authentication.Coordinator.exe", CoordinatorQueue);
             Start("Dorneno.Kcs.Users.Authentication.Ldap.exe", LdapQueue);
             WaitFor(() => Subscribed(LdapQueue));
+            // The users web part under the ASP.NET host, on the hub queue the Coordinator answers to.
+            int webPort = FreePort();
+            WebUrl = "http://127.0.0.1:" + webPort + "/";
+            Environment_["ALDEVIK_ApplicationUrl"] = WebUrl;
+            var parts = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+            Start("Xsp4Host.exe", HubQueueName.USER, "--root \"" + Path.Combine(parts, "277_part") + "\" --port " + webPort);
+            WaitFor(() => Answers(WebUrl + "signalr/ping"));
+        }
+
+        public string WebUrl { get; }
+
+        static bool Answers(string url)
+        {
+            try
+            {
+                using (var client = new WebClient()) client.DownloadString(url);
+                return true;
+            }
+            catch (WebException)
+            {
+                return false;
+            }
         }
 
         public override void Dispose()
@@ -73,6 +100,28 @@ namespace Kcs.Users.Tests
             Assert.Equal(AuthenticationPrograms.UserId, response.UserId);
             Assert.False(string.IsNullOrEmpty(response.SessionToken?.Id));
             Assert.Equal(new[] { AuthenticationPrograms.UserId }, _programs.Column(_programs.CacheDatabase, "select UserId from SessionToken where SessionTokenId = @id", response.SessionToken.Id));
+        }
+
+        [Fact]
+        public async Task LogOnThroughTheWebPartAnswersTheClientWithItsSession()
+        {
+            var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["UICulture"] = "nl-NL" });
+            var hub = connection.CreateHubProxy("KcsHub");
+            var answered = new TaskCompletionSource<JToken>();
+            hub.On<JToken, JToken>("searchResultFound", (response, session) => answered.TrySetResult(session));
+            try
+            {
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("Search", AuthenticationPrograms.UserDn, StringFunctions.EncryptOrDecryptUsingXOR(AuthenticationPrograms.Password), false, false, ApplicationName.JoinKlantContact, null);
+                var session = await Programs.WithTimeout(answered.Task);
+
+                Assert.Equal(AuthenticationPrograms.UserId, (string)session["UserId"]);
+                Assert.Equal(new[] { AuthenticationPrograms.UserId }, _programs.Column(_programs.CacheDatabase, "select UserId from SessionToken where SessionTokenId = @id", (string)session["Id"]));
+            }
+            finally
+            {
+                connection.Stop();
+            }
         }
 
         [Fact]

@@ -109,11 +109,11 @@ namespace Kcs.Users.Tests
         }
 
         /// <summary>Starts a component and waits until its input queue folder exists.</summary>
-        public void Start(string exeName, string inputQueue)
+        public void Start(string exeName, string inputQueue, string arguments = "")
         {
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
             bool mono = Type.GetType("Mono.Runtime") != null;
-            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
