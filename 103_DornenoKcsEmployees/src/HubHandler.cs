@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Dorneno.Kcs.Employees.Web;
 using Dorneno.Kcs.Availability.Messages;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;

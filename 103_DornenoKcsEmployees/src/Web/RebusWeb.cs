@@ -2,6 +2,7 @@ using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Employees.Messages;
 using log4net;
+using ILog = log4net.ILog;
 using log4net.Config;
 using Microsoft.AspNet.SignalR;
 using Newtonsoft.Json;
@@ -48,9 +49,10 @@ namespace Dorneno.Kcs.Employees.Web
                 .Options(o =>
                 {
                     o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                    o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                    o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                 })
                 .Logging(l => l.Log4Net())
+                .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                 .Routing(r => r.TypeBasedRoutingFromAppConfig()).Events(x =>
                 {
                     x.BeforeMessageSent += (bus, headers, message, context) =>

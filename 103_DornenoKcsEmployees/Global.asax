@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Employees.Web.RebusWeb" Language="C#" %>
