@@ -49,7 +49,8 @@ namespace Kcs.Users.Tests
             WebUrl = "http://127.0.0.1:" + webPort + "/";
             Environment_["ALDEVIK_ApplicationUrl"] = WebUrl;
             var parts = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
-            Start("Xsp4Host.exe", HubQueueName.USER, "--root \"" + Path.Combine(parts, "277_part") + "\" --port " + webPort);
+            // ASP.NET starts the web part, and so its bus, on the first request.
+            Start("Xsp4Host.exe", null, "--root \"" + Path.Combine(parts, "277_part") + "\" --port " + webPort);
             WaitFor(() => Answers(WebUrl + "signalr/ping"));
         }
 

@@ -108,7 +108,7 @@ namespace Kcs.Users.Tests
             }
         }
 
-        /// <summary>Starts a component and waits until its input queue folder exists.</summary>
+        /// <summary>Starts a program and waits until its input queue folder exists (when one is named).</summary>
         public void Start(string exeName, string inputQueue, string arguments = "")
         {
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
@@ -127,7 +127,10 @@ namespace Kcs.Users.Tests
             }
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             _programs.Add(Process.Start(start));
-            WaitFor(() => Directory.Exists(Path.Combine(Folder, inputQueue)));
+            if (inputQueue != null)
+            {
+                WaitFor(() => Directory.Exists(Path.Combine(Folder, inputQueue)));
+            }
         }
 
         public void WaitFor(Func<bool> condition)
