@@ -10,9 +10,9 @@ namespace Dorneno.Kcs.Core.Global
         ADFS,
         OIDC,
         SAML2,
-        Oidc = OIDC,
-        Saml2 = SAML2,
         TokenWithSSO,
         TokenWithoutSSO,
+        Oidc = OIDC,
+        Saml2 = SAML2
     }
 }

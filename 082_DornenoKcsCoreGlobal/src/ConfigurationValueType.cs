@@ -54,14 +54,22 @@ namespace Dorneno.Kcs.Core.Global
         DropdownList,
         TimeSpan,
         Long,
+        DatabaseConnection,
+        LoggingLevelType,
+        StringType,
+        PasswordType,
+        Dictionary,
+        SQLConnectionString,
+        UserName,
+        Display,
+        PARAMETER,
+        MultipleStrings,
+        RssFeeds,
         TextType = Text,
         BooleanType = Boolean,
         IntegerType = Integer,
         INTEGER = Integer,
         BOOLEAN = Boolean,
-        STRING = String,
-        PARAMETER,
-        MultipleStrings,
-        RssFeeds
+        STRING = String
     }
 }

@@ -200,7 +200,7 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "NOTECLASSLINK")]
         NOTECLASSLINK,
         [EnumMember(Value = "CareerDevelopment")]
-        CareerDevelopment,
+        CareerDevelopment
     }
 
 

@@ -4,7 +4,7 @@ namespace Dorneno.Kcs.Core.Global
 	/// Three states: False, True, and TrueAndSet, which is True plus a value having been set.
 	/// </summary>
 	public enum EnvironmentDependancyStatus
-	{		
+	{
 			False,
 			True,
 			TrueAndSet,
@@ -18,6 +18,7 @@ namespace Dorneno.Kcs.Core.Global
         NO = False,
         false_Value = False,
         NONE = False,
-        None = False
+        None = False,
+        FullyDependant = True
     }
 }

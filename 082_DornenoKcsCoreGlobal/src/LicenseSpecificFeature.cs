@@ -7,14 +7,13 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         ShoppingBasket = 0,
         Phone = 1,
-        Script = 2,      
+        Script = 2,
         Theme = 15,
         SocialMedia = 16,
-        Ticket = 17, 
-        Chat = 18, 
+        Ticket = 17,
+        Chat = 18,
         Issue = 19,
         Domain = 20,
-
         //For special features
         AVGPrivacy = 100,
         /// <summary>
