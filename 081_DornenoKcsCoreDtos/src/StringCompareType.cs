@@ -8,6 +8,7 @@ namespace Dorneno.Kcs.Core.Dtos
         EqualsTo,
         Like,
         StartsWith,
-        NotEqualsTo
+        NotEqualsTo,
+        Contains
     }
 }

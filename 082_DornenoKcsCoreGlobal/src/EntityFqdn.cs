@@ -190,7 +190,9 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "KcsNewsContext")]
         KcsNewsContext,
         [EnumMember(Value = "Invalid")]
-        Invalid
+        Invalid,
+        Faqs,
+        Products
     }
 
 

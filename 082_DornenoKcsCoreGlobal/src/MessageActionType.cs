@@ -23,6 +23,8 @@ namespace Dorneno.Kcs.Core.Global
         Create,
         Process,
         Related,
-        Search
+        Search,
+        Query,
+        NotSpecified
     }
 }

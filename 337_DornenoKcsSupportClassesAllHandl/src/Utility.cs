@@ -1,0 +1,27 @@
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Core.Global;
+
+namespace Dorneno.Kcs.SupportClasses.AllHandlers
+{
+    /// <summary>
+    /// Search helpers shared by the coordinators.
+    /// </summary>
+    public static class Utility
+    {
+        /// <summary>
+        /// Takes the stop words out of each text criterion, as the coordinators of the other
+        /// domains filter their free-text query.
+        /// </summary>
+        public static void FilterSearchDto(SearchDto searchDto)
+        {
+            if (searchDto == null || searchDto.StringCriteriaList == null)
+            {
+                return;
+            }
+            foreach (var criterion in searchDto.StringCriteriaList)
+            {
+                criterion.Value = StopWordsHelper.GetFilteredQuery(criterion.Value);
+            }
+        }
+    }
+}
