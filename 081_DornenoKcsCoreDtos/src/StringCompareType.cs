@@ -9,6 +9,7 @@ namespace Dorneno.Kcs.Core.Dtos
         Like,
         StartsWith,
         NotEqualsTo,
+        Equal,
         Contains
     }
 }

@@ -39,5 +39,23 @@ namespace Dorneno.Kcs.Core.Global
         CONTACTANSWER,
         CONTACTQUESTIONANSWERRELATIONSHIP,
         Select,
+        LookupValue,
+        NegativeDecimalNumber,
+        YesNo,
+        Decoslog_6934,
+        WidgetStyleConf,
+        WidgetSourceConf,
+        IsChecked,
+        MultipleChoiceFromList,
+        EditEmployeeAvailabilityStatusDetails,
+        Options,
+        Level,
+        SqlInt,
+        DropdownList,
+        TimeSpan,
+        Long,
+        TextType = Text,
+        BooleanType = Boolean,
+        IntegerType = Integer
     }
 }

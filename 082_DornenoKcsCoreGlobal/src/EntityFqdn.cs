@@ -62,6 +62,12 @@ namespace Dorneno.Kcs.Core.Global
         Department,
         Authentication,
         LinkToEntity,
+        Facebooks,
+        SystemComponent,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
+        Dorneno_Kcs_Core_Entities_BaseEntity,
+        Tweets,
+        WhatsApps,
         [EnumMember(Value = "Dorneno_Kcs_Faqs_Entities_QuestionAnswer")]
         QuestionAnswer,
         [EnumMember(Value = "Dorneno_Kcs_Products_Entities_Product")]
@@ -191,8 +197,12 @@ namespace Dorneno.Kcs.Core.Global
         KcsNewsContext,
         [EnumMember(Value = "Invalid")]
         Invalid,
+        [EnumMember(Value = "NOTECLASSLINK")]
+        NOTECLASSLINK,
+        [EnumMember(Value = "CareerDevelopment")]
+        CareerDevelopment,
         Faqs,
-        Products
+        Products,
     }
 
 

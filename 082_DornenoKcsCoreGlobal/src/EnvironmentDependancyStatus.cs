@@ -9,5 +9,13 @@ namespace Dorneno.Kcs.Core.Global
 			True,
 			TrueAndSet,
         NotApplicable,
+        No = False,
+        NotRequired = False,
+        Recommended = True,
+        NotDependant = False,
+        NotEnvironmentDependant = False,
+        Yes = True,
+        NO = False,
+        false_Value = False
     }
 }

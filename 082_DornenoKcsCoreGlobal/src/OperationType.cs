@@ -100,5 +100,11 @@ namespace Dorneno.Kcs.Core.Global
         ALDEVIK_AUTHENTICATION,
         ALDEVIK_Authentication_FA,
         ALDEVIK_Authentication_VV,
+        USER_GROUPS,
+        VIEW_TEAM_ITEMS,
+        VIEW_HISTORY_WORKITEMS,
+        Read = View,
+        Admin = CanHandleAnySession,
+        MyDepartment = CanHandleMyDepartmentSession
     }
 }
