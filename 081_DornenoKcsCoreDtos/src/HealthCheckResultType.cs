@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Core.Dtos
         /// </summary>
         Failed,
         Passed,
-        Aborted
+        Aborted,
+        Unknown,
+        Warning
     }
 }

@@ -78,6 +78,21 @@ namespace Dorneno.Kcs.Core.Global
         ExternalClient,
         Datafix,
         COMMAND,
-        Schema
+        Schema,
+        ConfigurationSettings,
+        Contractual,
+        Default,
+        FaqHandler,
+        Health,
+        HealthCheck,
+        InformationSystem,
+        Other,
+        PROD,
+        Processor,
+        SETTINGSCLASS,
+        TelemetryProcessor,
+        Type5,
+        configuration,
+        surface,
     }
 }

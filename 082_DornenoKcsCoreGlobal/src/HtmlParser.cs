@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using System.Text.RegularExpressions;
 
@@ -34,6 +35,28 @@ namespace Dorneno.Kcs.Core.Global
         public static string ToHtmlEncodedText(string text)
         {
             return string.IsNullOrEmpty(text) ? string.Empty : WebUtility.HtmlEncode(text);
+        }
+    
+        static readonly Regex LinkAttributes = new Regex("(href|src)\\s*=\\s*([\"'])(.*?)\\2", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.Compiled);
+
+        /// <summary>
+        /// Makes each relative link (href, src) of an HTML text absolute against the base URL;
+        /// absolute links, and everything when the base URL is no absolute URL, stay as they are.
+        /// </summary>
+        public static string ConvertRelativeToAboluteLinks(string html, string baseUrl)
+        {
+            Uri baseUri;
+            if (string.IsNullOrEmpty(html) || !Uri.TryCreate(baseUrl, UriKind.Absolute, out baseUri))
+            {
+                return html;
+            }
+            return LinkAttributes.Replace(html, match =>
+            {
+                Uri absolute;
+                return Uri.TryCreate(baseUri, WebUtility.HtmlDecode(match.Groups[3].Value), out absolute)
+                    ? match.Groups[1].Value + "=" + match.Groups[2].Value + absolute.AbsoluteUri + match.Groups[2].Value
+                    : match.Value;
+            });
         }
     }
 }

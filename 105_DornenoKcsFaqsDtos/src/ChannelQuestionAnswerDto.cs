@@ -19,7 +19,9 @@ namespace Dorneno.Kcs.Faqs.Dtos
         Sms,
         Phone,
         PostalMail,
-        Website
+        Website,
+        External,
+        SmartdeskParameters
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 
@@ -21,6 +22,23 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
             foreach (var criterion in searchDto.StringCriteriaList)
             {
                 criterion.Value = StopWordsHelper.GetFilteredQuery(criterion.Value);
+            }
+        }
+    
+        /// <summary>
+        /// True when a plain search (not itself an alternate one, nor aimed at one handler) should
+        /// be answered with the alternate sources, as the application setting EnableAlternateSearch
+        /// says for this handler.
+        /// </summary>
+        public static bool IsAlternateSearchEnabled(AlternateSearchType alternateSearchType, string handler, string objectSource)
+        {
+            if (alternateSearchType != AlternateSearchType.None || !string.IsNullOrEmpty(handler))
+            {
+                return false;
+            }
+            using (var applicationSettings = new ApplicationSettings())
+            {
+                return applicationSettings.IsAlternateSearchEnabled(objectSource);
             }
         }
     }

@@ -42,14 +42,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = "FALSE",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION",
-                ValueType = ConfigurationValueType.BOOLEAN,
+                ValueType = ConfigurationValueType.Boolean,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_HANDLERENABLED",
                 DisplayOrder = 1,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingsList.Add(typo3SiteLocationHandlerHandlerEnabledConfig);
@@ -61,14 +61,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = "http://www.municipality.example/digitale_balie/producten_en_diensten/kcs/zoek/opensearch/xml/vac/result/?tx_ncgovpdcopensearch_result[q]=%QUERY%",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_OPENSEARCHURL_CONFIGURATION",
-                ValueType = ConfigurationValueType.URL,
+                ValueType = ConfigurationValueType.Url,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_OPENSEARCHURL",
                 DisplayOrder = 2,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             };
             settingsList.Add(searchUrlHandler);
 
@@ -79,14 +79,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = "http://www.municipality.example/digitale_balie/producten_en_diensten/kcs/detail/opensearch/xml/vac/%ID%",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_XMLURL_CONFIGURATION",
-                ValueType = ConfigurationValueType.URL,
+                ValueType = ConfigurationValueType.Url,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_XMLURL",
                 DisplayOrder = 3,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             };
             settingsList.Add(xmlUrlHandler);
 
@@ -99,14 +99,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = @"<?xml version=""1.0"" encoding=""utf-8""?> <xsl:stylesheet version=""1.0"" xmlns:xsl=""http://www.w3.org/1999/XSL/Transform"" xmlns:msxsl=""urn:schemas-microsoft-com:xslt"" exclude-result-prefixes=""msxsl"">   <xsl:output method=""xml"" indent=""yes""/>   <xsl:template match=""frequentlyAskedQuestion"">     <xsl:for-each select=""frequentlyAskedQuestionChannels/frequentlyAskedQuestionChannel"">       <xsl:if test=""shortAnswer!= ''"">         <b>           <xsl:value-of select=""question"" disable-output-escaping=""yes""/>         </b>         <br/>         <br/>         <xsl:value-of select=""shortAnswer"" disable-output-escaping=""yes""/>         <br/>         <br/>       </xsl:if>     </xsl:for-each>   </xsl:template> </xsl:stylesheet>",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_XSLT_CONFIGURATION",
-                ValueType = ConfigurationValueType.TEXT,
+                ValueType = ConfigurationValueType.Text,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_XSLT",
                 DisplayOrder = 4,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             };
             settingsList.Add(typo3SiteLocationHandlerXsltConfig);
 
@@ -117,14 +117,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = @"",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_INTERNALXSLT_CONFIGURATION",
-                ValueType = ConfigurationValueType.TEXT,
+                ValueType = ConfigurationValueType.Text,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_INTERNALXSLT",
                 DisplayOrder = 5,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             };
             settingsList.Add(typo3SiteLocationHandlerInternalXsltConfig);
 
@@ -136,14 +136,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = "http://www.municipality.example",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_BASEURL_CONFIGURATION",
-                ValueType = ConfigurationValueType.URL,
+                ValueType = ConfigurationValueType.Url,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_BASEURL",
                 DisplayOrder = 8,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             };
             settingsList.Add(baseUrlHandler);
 
@@ -154,14 +154,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = "FALSE",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_LOCATIONHANDLERSBAG_ENABLEHEALTHCHECK",
-                ValueType = ConfigurationValueType.BOOLEAN,
+                ValueType = ConfigurationValueType.Boolean,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = false,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ENABLEHEALTHCHECK",
                 DisplayOrder = 9,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingsList.Add(typo3SiteLocationHandlerHealthCheckStatusConfig);
@@ -173,14 +173,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = "kind",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_SEARCHQUERYFORHEALTHCHECK_CONFIGURATION",
-                ValueType = ConfigurationValueType.STRING,
+                ValueType = ConfigurationValueType.String,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_SEARCHQUERYFORHEALTHCHECK",
                 DisplayOrder = 10,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
             
             settingsList.Add(typo3SiteLocationHandlerHealthCheckConfig);
@@ -191,14 +191,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = "20",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION",
-                ValueType = ConfigurationValueType.INTEGER,
+                ValueType = ConfigurationValueType.Integer,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE",
                 DisplayOrder = 5,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingsList.Add(typo3SiteResultsHandlerConfig);
@@ -210,14 +210,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = "180",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_HEALTHCHECKDEFERTIMEINMINUTES",
-                ValueType = ConfigurationValueType.INTEGER,
+                ValueType = ConfigurationValueType.Integer,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_HEALTHCHECKDEFERTIMEINMINUTES",
                 DisplayOrder = 6,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
             
             settingsList.Add(healthCheckDeferTimeInMinutesConfig);
@@ -229,14 +229,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 Value = "0",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION",
-                ValueType = ConfigurationValueType.CHOICE,
+                ValueType = ConfigurationValueType.DropDownList,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL",
                 DisplayOrder = 7,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
             
             settingsList.Add(typo3SiteLocationHandlerLoggingLevelConfig);

@@ -19,10 +19,10 @@ namespace Dorneno.Kcs.Faqs.Typo3
             logger = LogManager.GetLogger(typeof(FaqUtility));
         }
 
-        public static string GetXpathString(XmlNode node, string xPathQuery, XmlNamespaceManager nsm)
+        public static string GetXpathString(XmlNode node, string xPathQuery, XmlNamespaceManager nsm = null)
         {
             // A missing node gives an empty string instead of null.
-            XmlNode xmlNode = node.SelectSingleNode(xPathQuery, nsm);
+            XmlNode xmlNode = nsm == null ? node.SelectSingleNode(xPathQuery) : node.SelectSingleNode(xPathQuery, nsm);
             if (xmlNode == null)
                 return string.Empty;
             else

@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
             try
             {
                 exception.UICulture = uiCulture;
-                healthCheckResultDto.CheckType = HealthCheckType.Connectivity;
+                healthCheckResultDto.CheckType = HealthCheckType.CheckServiceConnection;
                 healthCheckResultDto.CheckResult = HealthCheckResultType.Unknown;
                 healthCheckResultDto.ExecutedOn = DateTime.Now;
                 // A null web client is passed here, so the helper is left to obtain its own.
@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
                     // and count are not used, only whether the call throws.
                     typo3Helper.SearchFaqsRelatedToQuery(HandlerSettings.SearchQueryForHealthCheck, -1, out totalNoOfFaqsFound);
                 }
-                healthCheckResultDto.CheckResult = HealthCheckResultType.Success;
+                healthCheckResultDto.CheckResult = HealthCheckResultType.Passed;
             }
             catch (Exception e)
             {
@@ -100,7 +100,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
             try
             {
                 exception.UICulture = uiCulture;
-                healthCheckResultDto.CheckType = HealthCheckType.ConfigurationSetting;
+                healthCheckResultDto.CheckType = HealthCheckType.CheckConfigurationSetting;
                 healthCheckResultDto.CheckResult = HealthCheckResultType.Unknown;
                 healthCheckResultDto.ExecutedOn = DateTime.Now;
 
@@ -114,7 +114,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 // only the description lists the keys.
                 if (string.IsNullOrEmpty(result))
                 {
-                    healthCheckResultDto.CheckResult = HealthCheckResultType.Success;
+                    healthCheckResultDto.CheckResult = HealthCheckResultType.Passed;
                 }
                 else
                 {

@@ -6,6 +6,7 @@ using log4net;
 using Rebus.Activation;
 using Rebus.Compression;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
@@ -91,9 +92,12 @@ namespace Dorneno.Kcs.Faqs.Typo3
                             // Workers and parallelism both use the same value, so each worker
                             // handles one message at a time.
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
-                            o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        // Rebus 8 serializes with System.Text.Json by default; the messages carry their types (BaseDto
+                        // lists), as Newtonsoft with type names did before.
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Events(e =>
                         {

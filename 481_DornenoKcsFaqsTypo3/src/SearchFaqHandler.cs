@@ -131,7 +131,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
             {
                 Handler = GetType().Namespace,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
-                AlternateSearchType = AlternateSearchType.Advice,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -200,7 +200,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
                     MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     SessionId = requestMessage.SessionId,
                     UserId = requestMessage.UserId,
-                    AlternateSearchType = AlternateSearchType.Suggestion,
+                    AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch,
                     Suggestions = suggestions,
                     UniqueId = requestMessage.UniqueId
                 };
@@ -264,7 +264,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
             SearchStarted caseSearchStarted = new SearchStarted();
             caseSearchStarted.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             caseSearchStarted.Handler = GetType().FullName;
-            caseSearchStarted.ContentType = EntityFqdn.QuestionAnswerDto;
+            caseSearchStarted.ContentType = EntityFqdn.QuestionAnswer;
             caseSearchStarted.UniqueId = message.UniqueId;
             SearchStarted caseSearchStartedMsg = caseSearchStarted.InstantiateFrom<Message, SearchStarted>(message);
             await AldevikBus.Reply(Bus, caseSearchStartedMsg);
@@ -279,7 +279,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
             SearchCompleted caseSearchCompleted = new SearchCompleted();
             caseSearchCompleted.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             caseSearchCompleted.Handler = GetType().FullName;
-            caseSearchCompleted.ContentType = EntityFqdn.QuestionAnswerDto;
+            caseSearchCompleted.ContentType = EntityFqdn.QuestionAnswer;
             caseSearchCompleted.UniqueId = message.UniqueId;
             SearchCompleted caseSearchStartedMsg = caseSearchCompleted.InstantiateFrom<Message, SearchCompleted>(message);
             await AldevikBus.Reply(Bus, caseSearchStartedMsg);

@@ -156,7 +156,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 searchRelatedResponse.DtoList = list;
                 searchRelatedResponse.UserId = requestMessage.UserId;
                 searchRelatedResponse.UICulture = requestMessage.UICulture;
-                searchRelatedResponse.ResponseEntityType = EntityFqdn.QuestionAnswerDto;
+                searchRelatedResponse.ResponseEntityType = EntityFqdn.QuestionAnswer;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchRelatedResponse);
 
             }
@@ -170,7 +170,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
         {
             SearchStarted caseSearchStarted = new SearchStarted();
             caseSearchStarted.Handler = GetType().FullName;
-            caseSearchStarted.ContentType = EntityFqdn.QuestionAnswerDto;
+            caseSearchStarted.ContentType = EntityFqdn.QuestionAnswer;
             caseSearchStarted.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             caseSearchStarted.UniqueId = requestMessage.UniqueId;
             SearchStarted caseSearchStartedMsg = caseSearchStarted.InstantiateFrom<SearchRelatedFaqToNative, SearchStarted>(requestMessage);
@@ -192,7 +192,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
             {
                 SearchCompleted caseSearchCompleted = new SearchCompleted();
                 caseSearchCompleted.Handler = GetType().FullName;
-                caseSearchCompleted.ContentType = EntityFqdn.QuestionAnswerDto;
+                caseSearchCompleted.ContentType = EntityFqdn.QuestionAnswer;
                 caseSearchCompleted.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 caseSearchCompleted.UniqueId = requestMessage.UniqueId;
                 SearchCompleted caseSearchStartedMsg = caseSearchCompleted.InstantiateFrom<SearchRelatedFaqToNative, SearchCompleted>(requestMessage);

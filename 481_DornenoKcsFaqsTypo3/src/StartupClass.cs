@@ -4,7 +4,7 @@ using Dorneno.Kcs.Faqs.Messages;
 
 using Rebus.Bus;
 
-using RebusHost;
+using static Dorneno.Kcs.Faqs.Typo3.RebusHost;
 
 using System;
 

@@ -50,7 +50,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
             // calls.
             if (_webClient == null)
             {
-                _webClient = new KcsWebClient();
+                _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
             }
 
             IgnoreCertification();
@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 result.ChannelQuestionAnswers[0].Question = FaqUtility.GetXpathString(entry, "owmsCoreTitle");
                 result.ObjectSource = GetType().Namespace;
                 result.SourceApplicationDeeplink = FaqUtility.GetXpathString(entry, "link");
-                result.RelatedEntityFqdn = EntityFqdn.Faq;
+                result.RelatedEntityFqdn = EntityFqdn.QuestionAnswer;
             }
 
             return result;
@@ -134,7 +134,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
             {
                 if (_webClient == null)
                 {
-                    _webClient = new KcsWebClient();
+                    _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
 
                 IgnoreCertification();
@@ -195,7 +195,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
             {
                 if (_webClient == null)
                 {
-                    _webClient = new KcsWebClient();
+                    _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
 
                 IgnoreCertification();
@@ -217,7 +217,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 };
                 result2.ChannelQuestionAnswers[0].Channel = ChannelType.External;
                 result2.ChannelQuestionAnswers[0].Question = FaqUtility.GetXpathString(xmldoc.DocumentElement, "owmsCoreTitle");
-                result2.RelatedEntityFqdn = EntityFqdn.Faq;
+                result2.RelatedEntityFqdn = EntityFqdn.QuestionAnswer;
                 result2.ObjectSource = GetType().Namespace;
                 result.Add(result2);
             }

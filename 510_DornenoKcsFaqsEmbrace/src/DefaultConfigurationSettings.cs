@@ -33,7 +33,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                     IsAdvanced = true,
                     NameKey = "HANDLERSETTINGNAME_OPENSEARCHURL",
                     DisplayOrder = 1,
-                    IsEnvironmentDependant = EnvironmentDependancyStatus.None
+                    IsEnvironmentDependant = EnvironmentDependancyStatus.NotApplicable
                 },
                 new ConfigurationVariableDto
                 {
@@ -46,7 +46,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                     IsAdvanced = true,
                     NameKey = "HANDLERSETTINGNAME_HANDLERENABLED",
                     DisplayOrder = 5,
-                    IsEnvironmentDependant = EnvironmentDependancyStatus.None
+                    IsEnvironmentDependant = EnvironmentDependancyStatus.NotApplicable
                 },
                 new ConfigurationVariableDto
                 {
@@ -59,7 +59,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                     IsAdvanced = true,
                     NameKey = "HANDLERSETTINGNAME_EMBRACEAPIKEY",
                     DisplayOrder = 6,
-                    IsEnvironmentDependant = EnvironmentDependancyStatus.None
+                    IsEnvironmentDependant = EnvironmentDependancyStatus.NotApplicable
                 },
                 new ConfigurationVariableDto
                 {
@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                     IsAdvanced = true,
                     NameKey = "HANDLERSETTINGNAME_BASEURL",
                     DisplayOrder = 7,
-                    IsEnvironmentDependant = EnvironmentDependancyStatus.Url
+                    IsEnvironmentDependant = EnvironmentDependancyStatus.True
                 },
                 new ConfigurationVariableDto
                 {
@@ -85,7 +85,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                     IsAdvanced = true,
                     NameKey = "HANDLERSETTINGNAME_ENABLEHEALTHCHECK",
                     DisplayOrder = 8,
-                    IsEnvironmentDependant = EnvironmentDependancyStatus.None
+                    IsEnvironmentDependant = EnvironmentDependancyStatus.NotApplicable
                 },
                 new ConfigurationVariableDto
                 {
@@ -98,7 +98,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                     IsAdvanced = true,
                     NameKey = "HANDLERSETTINGNAME_SEARCHQUERYFORHEALTHCHECK",
                     DisplayOrder = 9,
-                    IsEnvironmentDependant = EnvironmentDependancyStatus.None
+                    IsEnvironmentDependant = EnvironmentDependancyStatus.NotApplicable
                 },
                 new ConfigurationVariableDto
                 {
@@ -111,7 +111,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                     IsAdvanced = true,
                     NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE",
                     DisplayOrder = 10,
-                    IsEnvironmentDependant = EnvironmentDependancyStatus.None
+                    IsEnvironmentDependant = EnvironmentDependancyStatus.NotApplicable
                 },
                 new ConfigurationVariableDto
                 {
@@ -124,20 +124,20 @@ namespace Dorneno.Kcs.Faqs.Embrace
                     IsAdvanced = true,
                     NameKey = "HANDLERSETTINGNAME_HEALTHCHECKDEFERTIMEINMINUTES",
                     DisplayOrder = 11,
-                    IsEnvironmentDependant = EnvironmentDependancyStatus.None
+                    IsEnvironmentDependant = EnvironmentDependancyStatus.NotApplicable
                 },
                 new ConfigurationVariableDto
                 {
                     Name = "LOGGINGLEVEL", Value = "0", NamespaceFqdn = GetType().Namespace,
                     HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION",
-                    ValueType = ConfigurationValueType.Hint,
+                    ValueType = ConfigurationValueType.LoggingLevel,
                     LastChangedDate = DateTime.Now,
                     IsEncrypted = false,
                     IsSettingVisible = true,
                     IsAdvanced = true,
                     NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL",
                     DisplayOrder = 12,
-                    IsEnvironmentDependant = EnvironmentDependancyStatus.None
+                    IsEnvironmentDependant = EnvironmentDependancyStatus.NotApplicable
                 }
             };
 

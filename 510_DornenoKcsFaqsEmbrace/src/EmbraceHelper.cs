@@ -24,7 +24,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
         {
             // A null client falls back to a new KcsWebClient, so the helper always owns a client
             // it can dispose.
-            _webClient = webClient ?? new KcsWebClient();
+            _webClient = webClient ?? new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
             _logger = LogManager.GetLogger(typeof(EmbraceHelper));
         }
 
@@ -203,7 +203,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 // format GetFaqDetailById splits on.
                 document.Id = document.ChannelQuestionAnswers[0].Question.Split(' ')[0] + "|" + document.Id;
             }
-            document.RelatedEntityFqdn = EntityFqdn.ConfigurationItem;
+            document.RelatedEntityFqdn = EntityFqdn.QuestionAnswer;
             return document;
         }
 

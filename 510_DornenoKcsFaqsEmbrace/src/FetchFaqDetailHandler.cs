@@ -74,8 +74,8 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 _logger.Error(ex);
                 if (Bus != null)
                 {
-                    BusinessExceptionMessage businessExceptionMessage = message.GetMessageUsingException<FaqBusinessExceptionMessage>(ex);
-                    await Bus.Send(message.ReturnAddress, businessExceptionMessage);
+                    BusinessExceptionMessage businessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<FaqBusinessExceptionMessage>(message, ex);
+                    await Bus.Advanced.Routing.Send(message.ReturnAddress, businessExceptionMessage);
                 }
             }
         }
@@ -139,7 +139,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
 
 
 
-            await Bus.Send(requestMessage.ReturnAddress, fetchFaqDetailResponse);
+            await Bus.Advanced.Routing.Send(requestMessage.ReturnAddress, fetchFaqDetailResponse);
 
 
 

@@ -206,7 +206,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
         {
             get
             {
-                var loggingLevel = LoggingLevel.ExceptionOnly;
+                var loggingLevel = LoggingLevel.Error;
 
                 try
                 {

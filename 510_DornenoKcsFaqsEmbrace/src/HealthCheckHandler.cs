@@ -67,19 +67,19 @@ namespace Dorneno.Kcs.Faqs.Embrace
             try
             {
                 businessException.UICulture = uiCulture;
-                checkResultDto.CheckType = HealthCheckType.InternetConnection;
+                checkResultDto.CheckType = HealthCheckType.CheckInternetConnection;
                 checkResultDto.CheckResult = HealthCheckResultType.Warning;
                 checkResultDto.ExecutedOn = DateTime.Now;
 
                 EmbraceHelper embraceHelper = new EmbraceHelper(null);
                 embraceHelper.SearchFaqsByQuery(HandlerSettings.SearchQueryForHealthCheck);
-                checkResultDto.CheckResult = HealthCheckResultType.Successful;
+                checkResultDto.CheckResult = HealthCheckResultType.Passed;
             }
             catch (Exception ex)
             {
                 _logger.Error(businessException.MessageText, ex);
                 checkResultDto.ResultDescription = businessException.MessageText + " [Exception:" + ex.Message + "]";
-                checkResultDto.CheckResult = HealthCheckResultType.Unsuccessful;
+                checkResultDto.CheckResult = HealthCheckResultType.Failed;
             }
 
             return checkResultDto;
@@ -94,7 +94,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
             try
             {
                 businessException.UICulture = uiCulture;
-                checkResultDto.CheckType = HealthCheckType.ConfigurationSettings;
+                checkResultDto.CheckType = HealthCheckType.CheckConfigurationSetting;
                 checkResultDto.CheckResult = HealthCheckResultType.Warning;
                 checkResultDto.ExecutedOn = DateTime.Now;
 
@@ -102,7 +102,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
 
                 if (string.IsNullOrEmpty(emptyConfigurationSetting))
                 {
-                    checkResultDto.CheckResult = HealthCheckResultType.Successful;
+                    checkResultDto.CheckResult = HealthCheckResultType.Passed;
 
                 }
                 else
@@ -114,7 +114,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
             {
                 _logger.Error(businessException.MessageText, ex);
                 checkResultDto.ResultDescription = businessException.MessageText + " [Exception:" + ex.Message + "]";
-                checkResultDto.CheckResult = HealthCheckResultType.Unsuccessful;
+                checkResultDto.CheckResult = HealthCheckResultType.Failed;
             }
             return checkResultDto;
 

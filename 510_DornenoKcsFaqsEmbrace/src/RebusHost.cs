@@ -3,6 +3,7 @@ using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using log4net;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Compression;
 using Rebus.Handlers;
 using Rebus.Persistence.InMem;
@@ -104,9 +105,12 @@ namespace Dorneno.Kcs.Faqs.Embrace
                             // Parallelism equals the worker count, so each worker handles at most
                             // one message at a time.
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
-                            o.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);                            
+                            o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);                            
                         })
                         .Logging(l => l.Log4Net())
+                        // Rebus 8 serializes with System.Text.Json by default; the messages carry their types (BaseDto
+                        // lists), as Newtonsoft with type names did before.
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Events(e => e.BeforeMessageSent += (bus, headers, message, context) => {
                             // The value "-1" turns off both the time-to-be-received header and the

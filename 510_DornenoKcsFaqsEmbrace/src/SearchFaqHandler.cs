@@ -95,8 +95,8 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 _logger.Error(ex, null);
                 if (Bus != null)
                 {
-                    BusinessExceptionMessage businessExceptionMessage = message.GetMessageUsingException<FaqBusinessExceptionMessage>(ex);
-                    await Bus.Send(HubQueueName.FAQ, businessExceptionMessage);
+                    BusinessExceptionMessage businessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<FaqBusinessExceptionMessage>(message, ex);
+                    await Bus.Advanced.Routing.Send(HubQueueName.FAQ, businessExceptionMessage);
                     SendSearchFaqResponse(new List<QuestionAnswerDto>(), message);
                     SendSearchCompletedResponse(message);
                     
@@ -119,13 +119,13 @@ namespace Dorneno.Kcs.Faqs.Embrace
             {
                 Handler = this.GetType().Namespace,
                 MessageId = this.MessageContextObj.Headers[Headers.CorrelationId].ToString(),
-                AlternateSearchType = AlternateSearchType.HandlerAlternative,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(this.GetType().Namespace),
                 UserId = requestMessage.UserId,
                 UniqueId = requestMessage.UniqueId
             };
-            await Bus.Send(HubQueueName.FAQ, alternateSearchResponse);
+            await Bus.Advanced.Routing.Send(HubQueueName.FAQ, alternateSearchResponse);
 
         }
 
@@ -181,11 +181,11 @@ namespace Dorneno.Kcs.Faqs.Embrace
                     MessageId = this.MessageContextObj.Headers[Headers.CorrelationId].ToString(),
                     SessionId = requestMessage.SessionId,
                     UserId = requestMessage.UserId,
-                    AlternateSearchType = AlternateSearchType.Suggestion,
+                    AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch,
                     Suggestions = suggestions,
                     UniqueId = requestMessage.UniqueId
                 };
-                await Bus.Send(HubQueueName.FAQ, alternateSearchResponseMessageObj);
+                await Bus.Advanced.Routing.Send(HubQueueName.FAQ, alternateSearchResponseMessageObj);
             }
         }
 
@@ -224,7 +224,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 SessionId=message.SessionId,
                 UniqueId=message.UniqueId
             };
-            await Bus.Send(HubQueueName.FAQ, searchFaqResponse);
+            await Bus.Advanced.Routing.Send(HubQueueName.FAQ, searchFaqResponse);
         }
 
 
@@ -234,7 +234,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
             {
                 MessageId = this.MessageContextObj.Headers[Headers.CorrelationId].ToString(),
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.Core_DataStructures_QuestionsAndAnswers_QuestionsAndAnswers,
+                ContentType = EntityFqdn.QuestionAnswer,
                 UniqueId = message.UniqueId
             };
 
@@ -247,7 +247,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
             {
                 MessageId = this.MessageContextObj.Headers[Headers.CorrelationId].ToString(),
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.Core_DataStructures_QuestionsAndAnswers_QuestionsAndAnswers,
+                ContentType = EntityFqdn.QuestionAnswer,
                 UniqueId = message.UniqueId
             };
 

@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 searchResponse.DtoList = dtoList;
                 searchResponse.UserId = requestMessage.UserId;
                 searchResponse.UICulture = requestMessage.UICulture;
-                searchResponse.ResponseEntityType = EntityFqdn.Faq;
+                searchResponse.ResponseEntityType = EntityFqdn.QuestionAnswer;
 
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchResponse);
             }
@@ -154,7 +154,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
             SearchStarted searchStarted = new SearchStarted
             {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.Faq,
+                ContentType = EntityFqdn.QuestionAnswer,
                 MessageId = MessageContextObj.Headers["rbs2-corr-id"].ToString(), 
                 UniqueId = requestMessage.UniqueId
             };
@@ -172,7 +172,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                 SearchCompleted searchCompleted = new SearchCompleted
                 {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.Faq,
+                    ContentType = EntityFqdn.QuestionAnswer,
                     MessageId = MessageContextObj.Headers["rbs2-corr-id"].ToString(),
                     UniqueId = requestMessage.UniqueId
                 };

@@ -1,5 +1,5 @@
 using System;
-using RebusHost;
+using static Dorneno.Kcs.Faqs.Embrace.RebusHost;
 using Rebus.Log4Net;
 using Dorneno.Kcs.Faqs.Messages;
 using Rebus.Bus;
