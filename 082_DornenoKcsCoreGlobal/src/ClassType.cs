@@ -79,6 +79,21 @@ namespace Dorneno.Kcs.Core.Global
         Datafix,
         COMMAND,
         Schema,
-        Handlers
+        Handlers,
+        ConfigurationSettings,
+        Contractual,
+        Default,
+        FaqHandler,
+        Health,
+        HealthCheck,
+        InformationSystem,
+        Other,
+        PROD,
+        Processor,
+        SETTINGSCLASS,
+        TelemetryProcessor,
+        Type5,
+        configuration,
+        surface
     }
 }

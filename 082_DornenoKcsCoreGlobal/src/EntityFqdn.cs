@@ -200,7 +200,9 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "NOTECLASSLINK")]
         NOTECLASSLINK,
         [EnumMember(Value = "CareerDevelopment")]
-        CareerDevelopment
+        CareerDevelopment,
+        Faqs,
+        Products
     }
 
 

@@ -25,6 +25,8 @@ namespace Dorneno.Kcs.Core.Global
         Related,
         Search,
         Any,
-        CreateOrUpdateLink
+        CreateOrUpdateLink,
+        Query,
+        NotSpecified
     }
 }
