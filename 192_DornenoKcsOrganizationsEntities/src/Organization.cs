@@ -9,7 +9,7 @@ using Dorneno.Kcs.SupportClasses.Phone;
 
 namespace Dorneno.Kcs.Organizations.Entities
 {
-    [Schema(Dorneno.Kcs.Core.Global.ClassType.Organization)]
+    [Schema(Dorneno.Kcs.Core.Global.ClassType.Entity)]
     public class Organization : BaseEntity
     {
 

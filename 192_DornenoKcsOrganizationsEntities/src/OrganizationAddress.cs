@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Organizations.Entities
     /// Links a single address to an organization; the organization keeps a set of these but only
     /// one is ever exchanged with a DTO.
     /// </summary>
-    [Schema(Dorneno.Kcs.Core.Global.ClassType.OrganizationAddress)]
+    [Schema(Dorneno.Kcs.Core.Global.ClassType.Entity)]
     public class OrganizationAddress : BaseEntity
     {
         private Address address;

@@ -12,7 +12,7 @@ namespace Dorneno.Kcs.Persons.Entities
     /// <summary>
     /// A Person is a Person
     /// </summary>
-    [SchemaAttribute(ClassType.Person)]
+    [SchemaAttribute(ClassType.Entity)]
     public class Person : BaseEntity
     {
         #region Fields
@@ -397,9 +397,9 @@ namespace Dorneno.Kcs.Persons.Entities
                 {
                     Id = person.Id,
                     Identification = person.Identification,
-                    ResidentialAddress = PersonAddress.ToDto(person.PersonAddresses, AddressType.Residential),
-                    RegistrationAddress = PersonAddress.ToDto(person.PersonAddresses, AddressType.Registration),
-                    CorrespondenceAddress = PersonAddress.ToDto(person.PersonAddresses, AddressType.Correspondence),
+                    ResidentialAddress = PersonAddress.ToDto(person.PersonAddresses, AddressType.ResidentialAddress),
+                    RegistrationAddress = PersonAddress.ToDto(person.PersonAddresses, AddressType.RegistrationAddress),
+                    CorrespondenceAddress = PersonAddress.ToDto(person.PersonAddresses, AddressType.CorrespondenceAddress),
                     Details = GetPersonDetail(person),
                     FaxNumber = person.FaxNumber,
                     Name = person.Name,
@@ -490,7 +490,7 @@ namespace Dorneno.Kcs.Persons.Entities
             if (personDto.ResidentialAddress != null)
             {
                 personAddress = PersonAddress.FromDto(personDto.ResidentialAddress);
-                personAddress.AddressType = AddressType.Residential;
+                personAddress.AddressType = AddressType.ResidentialAddress;
                 personAddresses.Add(personAddress);
                 personAddress = null;
             }
@@ -499,7 +499,7 @@ namespace Dorneno.Kcs.Persons.Entities
             if (personDto.RegistrationAddress != null)
             {
                 personAddress = PersonAddress.FromDto(personDto.RegistrationAddress);
-                personAddress.AddressType = AddressType.Registration;
+                personAddress.AddressType = AddressType.RegistrationAddress;
                 personAddresses.Add(personAddress);
                 personAddress = null;
             }
@@ -508,7 +508,7 @@ namespace Dorneno.Kcs.Persons.Entities
             if (personDto.CorrespondenceAddress != null)
             {
                 personAddress = PersonAddress.FromDto(personDto.CorrespondenceAddress);
-                personAddress.AddressType = AddressType.Correspondence;
+                personAddress.AddressType = AddressType.CorrespondenceAddress;
                 personAddresses.Add(personAddress);
                 personAddress = null;
             }

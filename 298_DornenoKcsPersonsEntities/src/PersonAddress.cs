@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Dorneno.Kcs.Persons.Entities
 {
-    [Schema(ClassType.PersonAddress)]
+    [Schema(ClassType.Entity)]
     public class PersonAddress : BaseEntity
     {
         #region Fields

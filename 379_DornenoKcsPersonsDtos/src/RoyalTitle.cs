@@ -1,8 +1,5 @@
 namespace Dorneno.Kcs.Persons.Dtos
 {
-    /// <summary>
-    /// There is no "none" member, so any unset field of this type reads as Baron.
-    /// </summary>
     public enum RoyalTitle
     {
         Baron,
@@ -18,5 +15,6 @@ namespace Dorneno.Kcs.Persons.Dtos
         Prince,
         Princess,
         Knight,
+        Empty
     }
 }

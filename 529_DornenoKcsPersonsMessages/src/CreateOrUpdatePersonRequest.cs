@@ -10,8 +10,8 @@ namespace Dorneno.Kcs.Persons.Messages
     /// member at its default so the message can be built empty and filled in afterwards.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
-    [Domain(EntityFqdn.Document_Person, MessageActionType.CreateOrUpdate)]
+    [Schema(ClassType.Message)]
+    [Domain(EntityFqdn.Person, MessageActionType.Update)]
     public class CreateOrUpdatePersonRequest : Message
     {
         private PersonDto personDto;

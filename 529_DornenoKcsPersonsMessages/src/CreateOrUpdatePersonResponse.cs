@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Reply to a create or update request. It carries the resulting person and an action result.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
+    [Schema(ClassType.Message)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class CreateOrUpdatePersonResponse : Message

@@ -9,8 +9,8 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Request to delete a person. It is routed under the Delete action for the person entity.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
-    [Domain(EntityFqdn.Document_Person, MessageActionType.Delete)]
+    [Schema(ClassType.Message)]
+    [Domain(EntityFqdn.Person, MessageActionType.Delete)]
     public class DeletePersonRequest : Message
     {
         /// <summary>

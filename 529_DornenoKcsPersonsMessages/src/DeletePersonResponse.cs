@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Reply to a delete request. It adds no members to ActionResponse.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
+    [Schema(ClassType.Message)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class DeletePersonResponse : ActionResponse

@@ -8,8 +8,8 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Fetches the details of a person. Its members come from FetchDetailRequest.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
-    [Domain(EntityFqdn.Document_Person, MessageActionType.FetchPersonDetail)]
+    [Schema(ClassType.Message)]
+    [Domain(EntityFqdn.Person, MessageActionType.FetchDetail)]
     public class FetchPersonDetailRequest : FetchDetailRequest
     {
     }

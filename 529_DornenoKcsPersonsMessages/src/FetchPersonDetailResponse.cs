@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Detail reply for a person. It adds no members to FetchDetailResponse.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
+    [Schema(ClassType.Message)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class FetchPersonDetailResponse : FetchDetailResponse

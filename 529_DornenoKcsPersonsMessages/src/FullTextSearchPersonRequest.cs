@@ -8,8 +8,8 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Full-text search over persons. Its members come from FullTextSearchRequest.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
-    [Domain(EntityFqdn.Document_Person, MessageActionType.FullTextSearch)]
+    [Schema(ClassType.Message)]
+    [Domain(EntityFqdn.Person, MessageActionType.FullTextSearch)]
     public class FullTextSearchPersonRequest : FullTextSearchRequest
     {
     }

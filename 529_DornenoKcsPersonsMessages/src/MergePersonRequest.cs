@@ -10,8 +10,8 @@ namespace Dorneno.Kcs.Persons.Messages
     /// same action as DeletePersonRequest.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
-    [Domain(EntityFqdn.Document_Person, MessageActionType.Delete)]
+    [Schema(ClassType.Message)]
+    [Domain(EntityFqdn.Person, MessageActionType.Delete)]
     public class MergePersonRequest : Message
     {
         public string TargetId { get; set; }

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Persons.Messages
     /// BusinessExceptionMessage.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
+    [Schema(ClassType.Message)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class PersonBusinessExceptionMessage : BusinessExceptionMessage

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Reply to a prefetch request. The DTO is exposed as a public field rather than a property.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
+    [Schema(ClassType.Message)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class PrefetcPersonResponse : Message

@@ -8,8 +8,8 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Prefetch lookup that matches a single field name against a single value.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
-    [Domain(EntityFqdn.Document_Person, MessageActionType.Prefetch)]
+    [Schema(ClassType.Message)]
+    [Domain(EntityFqdn.Person, MessageActionType.Prefetch)]
     public class PrefetchPersonRequest : Message
     {
         public string SearchField { get; set; }

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Persons.Messages
     /// person requests.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
+    [Schema(ClassType.Message)]
 
    
     public class SearchPersonByEmailAddressRequest : Message

@@ -9,8 +9,8 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Structured person search. The parameterless constructor leaves SearchDto null.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
-    [Domain(EntityFqdn.Document_Person, MessageActionType.Search)]
+    [Schema(ClassType.Message)]
+    [Domain(EntityFqdn.Person, MessageActionType.Search)]
     public class SearchPersonRequest : Message
     {
         public SearchPersonRequest()

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Search reply. The list stays null when the parameterless constructor is used.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
+    [Schema(ClassType.Message)]
     [NoTransaction]
     [NoAuthenticationRequired]
     public class SearchPersonResponse : Message

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Searches persons related to the given entity.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
+    [Schema(ClassType.Message)]
     public class SearchRelatedPersonToEntity : Message
     {
         public SearchRelatedPersonToEntity()

@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Reply to a representative lookup. The DTO list holds base DTOs, so it can contain mixed
     /// entity types.
     /// </summary>
-    [Schema(ClassType.Generated)]
+    [Schema(ClassType.Message)]
     public class SearchRelatedRepresentativeResponse : Message
     {
         public List<BaseDto> DtoList

@@ -9,8 +9,8 @@ namespace Dorneno.Kcs.Persons.Messages
     /// Update-only request for a person, routed under the Update action.
     /// </summary>
     [Serializable]
-    [Schema(ClassType.Generated)]
-    [Domain(EntityFqdn.Document_Person, MessageActionType.Update)]
+    [Schema(ClassType.Message)]
+    [Domain(EntityFqdn.Person, MessageActionType.Update)]
 
     public class UpdatePersonRequest : Message
     {
