@@ -33,7 +33,7 @@ using log4net.Core;
 /// </summary>
 public class RebusHost
 {
-    private static readonly ILog _logger = LogManager.GetLogger(typeof(RebusHost));
+    private static readonly log4net.ILog _logger = LogManager.GetLogger(typeof(RebusHost));
 
     public static void Main(string[] args)
     {
@@ -116,7 +116,7 @@ public class RebusHost
 
                                               //Sets what is done when error handling is required.
                                               //In this code you can see that the messages are moved to the 'error' queue after the configured number of retries.
-                                              o.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
+                                              o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
                                           })
                                          .Logging(l => l.Log4Net())
                                          .Routing(r => r.TypeBasedRoutingFromAppConfig())

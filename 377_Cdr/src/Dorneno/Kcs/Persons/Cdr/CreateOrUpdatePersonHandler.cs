@@ -47,12 +47,12 @@ namespace Dorneno.Kcs.Persons.Cdr
             {
                 // 1. Only if message to add person
                 // 2. Or message to change person who was added by Persons Cdr only.
-                if (requestMessage.PersonDto != null && (HandlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.Add)
+                if (requestMessage.PersonDto != null && (HandlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.New)
                     || (requestMessage.Mode == RecordOperationMode.Edit && String.Compare(requestMessage.PersonDto.ObjectSource, this.GetType().Namespace, StringComparison.OrdinalIgnoreCase) == 0))
                 {
                     // Add mode is checked for the Add right; every other mode is checked for
                     // Change.
-                    if (AuthorizationManager.HasRights(EntityFqdn.ContactPersoon, requestMessage.UserId, this.GetType().Namespace, requestMessage.Mode == RecordOperationMode.Add ? OperationType.Add : OperationType.Change))
+                    if (AuthorizationManager.HasRights(EntityFqdn.Person, requestMessage.UserId, this.GetType().Namespace, requestMessage.Mode == RecordOperationMode.New ? OperationType.Add : OperationType.Edit))
                     {
                         CreateOrUpdatePerson(requestMessage);
                     }
@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Persons.Cdr
         {
             // Stays CdrError when the service number or identification is already used, so the
             // response reports a duplicate as a Cdr error.
-            ActionResult result = ActionResult.CdrError;
+            ActionResult result = ActionResult.Error;
 
             using (PersistenceManager persistenceManager = new PersistenceManager())
             using (IPersistenceManager uow = persistenceManager.CdrPersistenceManager())
@@ -99,11 +99,11 @@ namespace Dorneno.Kcs.Persons.Cdr
                     var person = SaveOrUpdatePerson(uow, requestMessage.PersonDto);
                     // An empty Id after saving means the insert produced no key, so the result is
                     // Failed.
-                    result = !string.IsNullOrEmpty(person.Id) ? ActionResult.Handled : ActionResult.Failed;
+                    result = !string.IsNullOrEmpty(person.Id) ? ActionResult.Processed : ActionResult.Failed;
                     requestMessage.PersonDto = Person.ToDto(person);
                 }
             }
-            if (result == ActionResult.Handled )
+            if (result == ActionResult.Processed )
             {
                 // Social media and email links are updated only when the request did not come from
                 // one of these coordinators; the phone coordinator is excluded here as well.
@@ -116,11 +116,11 @@ namespace Dorneno.Kcs.Persons.Cdr
                     LinkEmailManager.UpdateEmailLinkUnlinkForPerson(requestMessage.PersonDto);
                 }
                  //For Add Person and UpdatePerson only to suppress error toast on client
-                Phone.CallerIdHelper.DeleteAndAddCallerId(requestMessage.PersonDto.Id, StringFunctions.ToString(EntityFqdn.ContactPersoon), requestMessage.PersonDto.ObjectSource, requestMessage.PersonDto.PhoneNumber, requestMessage.PersonDto.MobileNumber);
+                Phone::CallerIdHelper.DeleteAndAddCallerId(requestMessage.PersonDto.Id, StringFunctions.ToString(EntityFqdn.Person), requestMessage.PersonDto.ObjectSource, requestMessage.PersonDto.PhoneNumber, requestMessage.PersonDto.MobileNumber);
 
                 // Private fields are masked for the requesting user before the person is sent
                 // back.
-                var propertyList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.ContactPersoon, requestMessage.UserId, this.GetType().Namespace);
+                var propertyList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, requestMessage.UserId, this.GetType().Namespace);
                 requestMessage.PersonDto = Person.ToPrivateDto(requestMessage.PersonDto, propertyList);
                 requestMessage.PersonDto.Partial = false;
                 requestMessage.PersonDto.ObjectSource = this.GetType().Namespace;
@@ -173,7 +173,7 @@ namespace Dorneno.Kcs.Persons.Cdr
             using (IPersistenceManager uow = persistenceManager.CdrPersistenceManager())
             {
                 string queryStr = string.Empty;
-                if (message.Mode == RecordOperationMode.Add)
+                if (message.Mode == RecordOperationMode.New)
                 {
                     // The service number is placed into the query text as a literal, while Id is
                     // bound as a parameter.
@@ -187,7 +187,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                         message.PersonDto.AdministeredPersonDto.ServiceNumber);
                 }
                 var query = uow.Session.CreateQuery(queryStr);
-                if (message.Mode != RecordOperationMode.Add)
+                if (message.Mode != RecordOperationMode.New)
                 {
                     query.SetParameter("Id", message.PersonDto.Id);
                 }
@@ -220,7 +220,7 @@ namespace Dorneno.Kcs.Persons.Cdr
             using (IPersistenceManager uow = persistenceManager.CdrPersistenceManager())
             {
                 string queryStr = string.Empty;
-                if (message.Mode == RecordOperationMode.Add)
+                if (message.Mode == RecordOperationMode.New)
                 {
                     queryStr =
                         "select p from Dorneno.Kcs.Persons.Entities.Person p WHERE p.Identification=:Identification";
@@ -232,7 +232,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                 }
                 var query = uow.Session.CreateQuery(queryStr);
                 query.SetParameter("Identification", message.PersonDto.Identification);
-                if (message.Mode != RecordOperationMode.Add)
+                if (message.Mode != RecordOperationMode.New)
                 {
                     query.SetParameter("Id", message.PersonDto.Id);
                 }

@@ -45,14 +45,14 @@ namespace Dorneno.Kcs.Persons.Cdr
             setting.Value = "TRUE";
             setting.NamespaceFqdn = this.GetType().Namespace;
             setting.HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.TrueOrFalse;
+            setting.ValueType = ConfigurationValueType.Boolean;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             setting.DisplayOrder = 1;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.Persons.Cdr
             setting.Value = "False";
             setting.NamespaceFqdn = this.GetType().Namespace;
             setting.HelpContextKey = "HELP_PERSONHANDLERSCDR_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.TrueOrFalse;
+            setting.ValueType = ConfigurationValueType.Boolean;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;
@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Persons.Cdr
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
             setting.DisplayOrder = 4;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -96,14 +96,14 @@ namespace Dorneno.Kcs.Persons.Cdr
             setting.Value = "0";
             setting.NamespaceFqdn = this.GetType().Namespace;
             setting.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.LoggingLevelList;
+            setting.ValueType = ConfigurationValueType.LoggingLevel;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             setting.DisplayOrder = 5;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(setting);
         }
     }

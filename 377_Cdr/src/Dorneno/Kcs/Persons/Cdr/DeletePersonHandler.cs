@@ -86,7 +86,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                     string.Compare(requestMessage.PersonDto.ObjectSource, GetType().Namespace, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     // Perform operation if the logged in user has privilege
-                    if (AuthorizationManager.HasRights(EntityFqdn.Persons_Person, requestMessage.UserId, GetType().Namespace, OperationType.DELETE))
+                    if (AuthorizationManager.HasRights(EntityFqdn.Person, requestMessage.UserId, GetType().Namespace, OperationType.Delete))
                     {
                         // DeletePerson returns Failure, not an error, when no person has the given
                         // Id.
@@ -94,7 +94,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                     }
                     else
                     {
-                        result = ActionResult.AccessDenied;
+                        result = ActionResult.Denied;
                         _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to delete person without having privilege of the operation", requestMessage.UserId);
                     }
                 }
@@ -179,7 +179,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                         LinkEmailManager.DeleteEmailEntityLinked(person.Id);
 
                         // Remove all Linked caller ids
-                        CallerIdHelper.DeleteCallerId(person.Id, StringFunctions.ToString(EntityFqdn.Persons_Person), GetType().Namespace);
+                        CallerIdHelper.DeleteCallerId(person.Id, StringFunctions.ToString(EntityFqdn.Person), GetType().Namespace);
 
                         // Success is set only after all linked removals return; a throw in any of
                         // them is handled in Handle, after the person may already be gone.

@@ -27,7 +27,7 @@ namespace Dorneno.Kcs.Persons.Cdr
     /// <summary>
     /// Provides a class for returning a Person added in the database with Person Dto based on the Person Id provided.
     /// </summary>    
-    [Schema(ClassType.REQUEST)]
+    [Schema(ClassType.Message)]
     public class FetchDetailHandler : IHandleMessages<FetchPersonDetailRequest>
     {
         #region Private Attributes
@@ -82,7 +82,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                 // Checked in this order: a missing DTO or empty Id stops before the rights lookup,
                 // and the source check comes last.
                 if (null == partialDto || string.IsNullOrEmpty(partialDto.Id) ||
-                        !AuthorizationManager.HasRights(EntityFqdn.Persons_Person, message.UserId, GetType().Namespace, OperationType.VIEW) ||
+                        !AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, GetType().Namespace, OperationType.View) ||
                         string.Compare(partialDto.ObjectSource, GetType().Namespace, StringComparison.OrdinalIgnoreCase) != 0)
                 {
                     // No response is sent at all when a check fails, unlike the delete handler,
@@ -154,7 +154,7 @@ namespace Dorneno.Kcs.Persons.Cdr
               
                     // Fields listed here are hidden in the DTO for this user, so two users can
                     // receive different details for one person.
-                    var privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Persons_Person, userId, GetType().Namespace);
+                    var privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, userId, GetType().Namespace);
                     fetchPersonDto = Person.ToDto(personList[0], privateFields);
                     // Stamps this layer as the source so that follow-up requests on the DTO are
                     // routed back here.

@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.Persons.Cdr
             {
                 // Falls back to normal when the key is missing or not numeric. Any integer is
                 // cast, even one that matches no named level.
-                var result = LoggingLevel.normal;
+                var result = LoggingLevel.Error;
                 try
                 {
                     result =

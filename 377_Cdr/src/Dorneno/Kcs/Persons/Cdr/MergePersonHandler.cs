@@ -41,22 +41,22 @@ namespace Dorneno.Kcs.Persons.Cdr
         }
         /// <summary>
         /// The authorization check runs before any data is read. An unauthorized caller gets
-        /// ActionResult.Unauthorized and nothing is touched.
+        /// ActionResult.Denied and nothing is touched.
         /// </summary>
         public async Task Handle(MergePersonRequest requestMessage)
         {
             try
             {
                 // Starts as Fail, so the response reports Fail unless the merge sets Success.
-                ActionResult result = ActionResult.Fail;
-                if (AuthorizationManager.HasRights(EntityFqdn.PersonPerson, requestMessage.UserId,
-                        GetType().Namespace,OperationType.MergePerson))
+                ActionResult result = ActionResult.Failed;
+                if (AuthorizationManager.HasRights(EntityFqdn.Person, requestMessage.UserId,
+                        GetType().Namespace,OperationType.MergeData))
                 {
                     result = MergePerson(requestMessage);
                 }
                 else
                 {
-                    result = ActionResult.Unauthorized;
+                    result = ActionResult.Denied;
                     _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to merge person without having privilege of the operation", requestMessage.UserId);
                 }
                 // The response is sent after the merge work returns, so the requester hears back
@@ -68,7 +68,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                 // Any exception is logged and turned into a Fail response instead of propagating,
                 // so the bus handler itself does not fail for merge errors.
                 _logger.Error(ex);
-                await SendMergePersonResponse(ActionResult.Fail, requestMessage);
+                await SendMergePersonResponse(ActionResult.Failed, requestMessage);
             }
         }
 
@@ -80,7 +80,7 @@ namespace Dorneno.Kcs.Persons.Cdr
         /// </summary>
         private ActionResult MergePerson(MergePersonRequest requestMessage)
         {
-            ActionResult result = ActionResult.Fail;
+            ActionResult result = ActionResult.Failed;
 
             using (PersistenceManager persistenceManager = new PersistenceManager())
             {

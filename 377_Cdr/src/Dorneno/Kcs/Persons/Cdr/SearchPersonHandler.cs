@@ -98,7 +98,7 @@ namespace Dorneno.Kcs.Persons.Cdr
             {
                 Handler = GetType().Namespace,
                 MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
-                AlternateSearchType = AlternateSearchType.LocalAlternate,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -347,22 +347,22 @@ namespace Dorneno.Kcs.Persons.Cdr
                         _endDate = _endDate.Add(timeSpan);
                         switch (searchCriteria.CompareType)
                         {
-                            case DateCompareType.Equal:
+                            case DateCompareType.EqualsTo:
                                 whereCondition += " ((year(p.DateOfBirth) =:Year and month(p.DateOfBirth) =:Month and day(p.DateOfBirth)=:Day)) or";
                                 break;
                             case DateCompareType.GreaterThan:
                                 whereCondition += " p.DateOfBirth " + searchOperator + " :StartDate or";
                                 break;
-                            case DateCompareType.LessThanOrEqual:
+                            case DateCompareType.LessThanEqualsTo:
                                 whereCondition += " p.DateOfBirth " + searchOperator + " :EndDate or";
                                 break;
                             case DateCompareType.LessThan:
                                 whereCondition += " p.DateOfBirth " + searchOperator + " :EndDate or";
                                 break;
-                            case DateCompareType.GreaterThanOrEqual:
+                            case DateCompareType.GreaterThanEqualsTo:
                                 whereCondition += " p.DateOfBirth " + searchOperator + " :StartDate or";
                                 break;
-                            case DateCompareType.NotEqual:
+                            case DateCompareType.Between:
                                 _endDate = Convert.ToDateTime(searchCriteria.ToDate, CultureInfo.InvariantCulture);
                                 _endDate = _endDate.Add(timeSpan);
                                 whereCondition += " p.DateOfBirth " + searchOperator + " :StartDate and :EndDate or";

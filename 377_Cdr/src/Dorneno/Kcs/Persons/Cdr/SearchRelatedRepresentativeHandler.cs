@@ -75,7 +75,7 @@ namespace Dorneno.Kcs.Persons.Cdr
         {
             // A user without view rights gets no error back, only a log entry. The handler still
             // sends started and completed with no results between them.
-            if (!AuthorizationManager.HasRights(EntityFqdn.Kcs_Persons_Person, message.UserId, GetType().Namespace, OperationType.View))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related representative person' without having privilege of the operation", message.UserId);
                 return;
@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                         List<BaseDto> resultsInBaseDtoFormat = new List<BaseDto>();
                         // The private-field list is fetched once per request and applied to every
                         // person, hiding fields this user may not see.
-                        var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Kcs_Persons_Person, message.UserId, GetType().Namespace);
+                        var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, message.UserId, GetType().Namespace);
 
                         foreach (Person personItem in personList)
                         {
@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                 response.DtoList = personDtoListItem;
                 response.UserId = requestMessage.UserId;
                 response.UICulture = requestMessage.UICulture;
-                response.ResponseEntityType = EntityFqdn.Kcs_Persons_Person;
+                response.ResponseEntityType = EntityFqdn.Person;
 
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, response);
             }
@@ -153,7 +153,7 @@ namespace Dorneno.Kcs.Persons.Cdr
         {
             SearchStarted searchStartedMessage = new SearchStarted();
             searchStartedMessage.Handler = GetType().FullName;
-            searchStartedMessage.ContentType = EntityFqdn.Kcs_Persons_Person;
+            searchStartedMessage.ContentType = EntityFqdn.Person;
             // This reads the current Rebus message context, so it must run inside message
             // handling.
             searchStartedMessage.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
@@ -171,7 +171,7 @@ namespace Dorneno.Kcs.Persons.Cdr
             {
                 SearchCompleted searchCompletedMessage = new SearchCompleted();
                 searchCompletedMessage.Handler = GetType().FullName;
-                searchCompletedMessage.ContentType = EntityFqdn.Kcs_Persons_Person;
+                searchCompletedMessage.ContentType = EntityFqdn.Person;
                 searchCompletedMessage.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 searchCompletedMessage.UniqueId = requestMessage.UniqueId;
                 SearchCompleted response = searchCompletedMessage.InstantiateFrom<SearchRelatedRepresentativeRequest, SearchCompleted>(requestMessage);

@@ -69,7 +69,7 @@ namespace Dorneno.Kcs.Persons.Cdr
 
         private async System.Threading.Tasks.Task SearchRelatedPerson(SearchRelatedPersonToNative message)
         {
-            if (!AuthorizationManager.HasRights(EntityFqdn.Kcs_Persons_Person, message.UserId, GetType().Namespace, OperationType.View))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related person' without having privilege of the operation", message.UserId);
                 // A missing right is only logged. The caller still sees started and completed,
@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                             List<BaseDto> resultsInBaseDtoFormat = new List<BaseDto>();
                             // Computed once per request. It decides which fields each DTO hides
                             // from this user.
-                            var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Kcs_Persons_Person, message.UserId, GetType().Namespace);
+                            var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, message.UserId, GetType().Namespace);
                             foreach (Person personItem in personList)
                             {
                                 PersonDto personDto = Person.ToDto(personItem, privateFieldList);
@@ -134,7 +134,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                 response.DtoList = personDtoListItem;
                 response.UserId = requestMessage.UserId;
                 response.UICulture = requestMessage.UICulture;
-                response.ResponseEntityType = EntityFqdn.Kcs_Persons_Person;
+                response.ResponseEntityType = EntityFqdn.Person;
 
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, response);
             }
@@ -145,7 +145,7 @@ namespace Dorneno.Kcs.Persons.Cdr
             SearchStarted searchStartedMessage = new SearchStarted();
 
             searchStartedMessage.Handler = GetType().FullName;
-            searchStartedMessage.ContentType = EntityFqdn.Kcs_Persons_Person;
+            searchStartedMessage.ContentType = EntityFqdn.Person;
             searchStartedMessage.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             searchStartedMessage.UniqueId = requestMessage.UniqueId;
 
@@ -164,7 +164,7 @@ namespace Dorneno.Kcs.Persons.Cdr
                 SearchCompleted searchCompletedMessage = new SearchCompleted();
 
                 searchCompletedMessage.Handler = GetType().FullName;
-                searchCompletedMessage.ContentType = EntityFqdn.Kcs_Persons_Person;
+                searchCompletedMessage.ContentType = EntityFqdn.Person;
                 searchCompletedMessage.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 searchCompletedMessage.UniqueId = requestMessage.UniqueId;
 

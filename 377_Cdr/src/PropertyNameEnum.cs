@@ -1,0 +1,9 @@
+/// <summary>
+/// Names of the log4net global context properties set at start.
+/// </summary>
+public enum PropertyNameEnum
+{
+    CustomerId,
+    InstanceId,
+    EnvironmentId
+}
