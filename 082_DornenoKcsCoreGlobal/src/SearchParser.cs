@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Core.Global
     /// <summary>
     /// Recognises search texts by their shape.
     /// </summary>
-    public static class SearchParser
+    public static partial class SearchParser
     {
         private static readonly Regex MobileNumber = new Regex(@"(?:\+31|0031|0)6\d{8}");
 

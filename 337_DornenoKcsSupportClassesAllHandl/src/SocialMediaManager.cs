@@ -48,6 +48,28 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
             }
         }
 
+        /// <summary>True when a social media id is linked to the entity.</summary>
+        public static bool IsEntitySocialLinked(string targetId)
+        {
+            if (string.IsNullOrEmpty(targetId))
+                return false;
+            try
+            {
+                using (PersistenceManager manager = new PersistenceManager())
+                using (var persistenceManager = manager.CdrPersistenceManager())
+                {
+                    var query = persistenceManager.Session.CreateQuery("select count(*) from " + typeof(LinkSocialMedia).FullName + " where TargetId=:TargetId");
+                    query.SetParameter("TargetId", targetId);
+                    return System.Convert.ToInt64(query.UniqueResult()) > 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+                return false;
+            }
+        }
+
         public static void DeleteSocialMediaLink(string targetId)
         {
             if (string.IsNullOrEmpty(targetId))

@@ -4,7 +4,6 @@ using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
-using Dorneno.Kcs.Core.Interfaces.Symphony;
 using Dorneno.Kcs.Persons.Dtos;
 using Dorneno.Kcs.Persons.Messages;
 using log4net;

@@ -160,7 +160,7 @@ namespace Dorneno.Kcs.Persons.Coordinator
         {
           StringCriteriaDto criteria = new StringCriteriaDto
           {
-            CompareType = StringCompareType.Equals,
+            CompareType = StringCompareType.EqualsTo,
             Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.EMAILADDRESS",
             Value = parsedString
           };
@@ -182,7 +182,7 @@ namespace Dorneno.Kcs.Persons.Coordinator
           {
             DateCriteriaDto criteria = new DateCriteriaDto
             {
-              CompareType = DateCompareType.Equals,
+              CompareType = DateCompareType.EqualsTo,
               Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.DETAILS.DATEOFBIRTH",
               Value = dateOfBirth,
               Query = fullTextQuery
@@ -198,7 +198,7 @@ namespace Dorneno.Kcs.Persons.Coordinator
           {
             StringCriteriaDto criteria = new StringCriteriaDto
             {
-              CompareType = StringCompareType.Equals,
+              CompareType = StringCompareType.EqualsTo,
               Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.ADMINISTEREDPERSONDTO.SERVICENUMBER",
               Value = parsedString
             };
@@ -238,7 +238,7 @@ namespace Dorneno.Kcs.Persons.Coordinator
           {
             StringCriteriaDto criteria = new StringCriteriaDto
             {
-              CompareType = StringCompareType.Equals,
+              CompareType = StringCompareType.EqualsTo,
               Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.ZIPCODE",
               Value = parsedString.Trim()
             };
@@ -256,7 +256,7 @@ namespace Dorneno.Kcs.Persons.Coordinator
               int.TryParse(housenumberMatch.Value, out parsedInt);
               StringCriteriaDto housenumberCriteria = new StringCriteriaDto
               {
-                CompareType = StringCompareType.Equals,
+                CompareType = StringCompareType.EqualsTo,
                 Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.HOUSENUMBER",
                 Value = parsedInt.ToString()
               };
@@ -267,7 +267,7 @@ namespace Dorneno.Kcs.Persons.Coordinator
               {
                 StringCriteriaDto housenumberadjunctcriteria = new StringCriteriaDto
                 {
-                  CompareType = StringCompareType.Equals,
+                  CompareType = StringCompareType.EqualsTo,
                   Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.HOUSENUMBERADJUNCT",
                   Value = fullTextQuery.Trim()
                 };
@@ -280,7 +280,7 @@ namespace Dorneno.Kcs.Persons.Coordinator
 
             StringCriteriaDto criteria = new StringCriteriaDto
             {
-              CompareType = StringCompareType.Equals,
+              CompareType = StringCompareType.EqualsTo,
               Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.HOUSENUMBER",
               Value = parsedInt.ToString()
             };
@@ -313,7 +313,7 @@ namespace Dorneno.Kcs.Persons.Coordinator
           {
             StringCriteriaDto criteria = new StringCriteriaDto
             {
-              CompareType = StringCompareType.Equals,
+              CompareType = StringCompareType.EqualsTo,
               Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.ID",
               Value = parsedString
             };
