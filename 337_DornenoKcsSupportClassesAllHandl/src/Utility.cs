@@ -26,13 +26,14 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
         }
     
         /// <summary>
-        /// True when a plain search (not itself an alternate one, nor aimed at one handler) should
-        /// be answered with the alternate sources, as the application setting EnableAlternateSearch
-        /// says for this handler.
+        /// True when a plain search (not itself an alternate one) for every handler or for this one
+        /// should be answered with the alternate sources, as the application setting
+        /// EnableAlternateSearch says for this handler.
         /// </summary>
         public static bool IsAlternateSearchEnabled(AlternateSearchType alternateSearchType, string handler, string objectSource)
         {
-            if (alternateSearchType != AlternateSearchType.None || !string.IsNullOrEmpty(handler))
+            if (alternateSearchType != AlternateSearchType.None
+                || (!string.IsNullOrEmpty(handler) && !string.Equals(handler, objectSource, System.StringComparison.OrdinalIgnoreCase)))
             {
                 return false;
             }
