@@ -78,6 +78,7 @@ namespace Dorneno.Kcs.Core.Global
         ExternalClient,
         Datafix,
         COMMAND,
-        Schema
+        Schema,
+        Concept
     }
 }

@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Tickets.Messages
     [Serializable]
     public partial class SearchTicketRequest : Message
     {
+        public SearchDto SearchDto { get; set; }
+
         public SearchTicketRequest() : base()
         {
         }

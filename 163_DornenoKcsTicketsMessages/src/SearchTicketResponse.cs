@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Tickets.Messages
     [Serializable]
     public partial class SearchTicketResponse : Message
     {
+        public List<TicketDto> TicketDtoList { get; set; }
+
         public SearchTicketResponse() : base()
         {
         }
