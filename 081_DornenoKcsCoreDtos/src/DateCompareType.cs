@@ -11,5 +11,6 @@ namespace Dorneno.Kcs.Core.Dtos
         /// Has the same members in the same order as NumericCompareType.
         /// </summary>
         Between,
+        EQUAL_INCLUDE,
     }
 }

@@ -10,6 +10,7 @@ namespace Dorneno.Kcs.Core.Dtos
         StartsWith,
         NotEqualsTo,
         Equal,
-        Contains
+        Contains,
+        CONTAINS_AND
     }
 }

@@ -201,6 +201,20 @@ namespace Dorneno.Kcs.Core.Global
         NOTECLASSLINK,
         [EnumMember(Value = "CareerDevelopment")]
         CareerDevelopment,
+        [EnumMember(Value = "ECS_GRP")]
+        ECS_GRP,
+        [EnumMember(Value = "PER_GRP")]
+        PER_GRP,
+        [EnumMember(Value = "PER_GRP2")]
+        PER_GRP2,
+        [EnumMember(Value = "CD_GRP")]
+        CD_GRP,
+        [EnumMember(Value = "CD_GRP2")]
+        CD_GRP2,
+        [EnumMember(Value = "CRD")]
+        CRD,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Dtos_EntityLinkDto")]
+        EntityLinkDto,
     }
 
 

@@ -23,6 +23,7 @@ namespace Dorneno.Kcs.Core.Global
         Create,
         Process,
         Related,
-        Search
+        Search,
+        Add
     }
 }

@@ -7,6 +7,10 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class BulkHandleTaskRequest : Message
     {
+        public string Answer { get; set; }
+        public string AnswerFreeText { get; set; }
+        public List<string> TaskIdList { get; set; }
+
         /// <summary>
         /// Parameterless constructor is kept for serializers that create the message before filling
         /// its properties.

@@ -7,6 +7,9 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class CallbackAttemptTaskRequest : Message
     {
+        public TaskDto TaskDto { get; set; }
+        public bool IsRescheduleRequired { get; set; }
+
         public CallbackAttemptTaskRequest()
         {
         }

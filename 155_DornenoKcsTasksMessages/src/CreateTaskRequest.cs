@@ -7,6 +7,11 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class CreateTaskRequest : Message
     {
+        public TaskDto TaskDto { get; set; }
+        public string SendEmailList { get; set; }
+        public bool IsUseTimeForEmployeeAgenda { get; set; }
+        public bool AssignCallerId { get; set; }
+
         public CreateTaskRequest()
         {
         }

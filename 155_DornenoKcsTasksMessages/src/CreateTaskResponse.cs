@@ -6,6 +6,8 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class CreateTaskResponse : ActionResponse
     {
+        string taskId;
+
         public CreateTaskResponse()
         {
         }

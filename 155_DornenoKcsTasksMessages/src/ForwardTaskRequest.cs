@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class ForwardTaskRequest : Message
     {
+        public TaskDto TaskDto { get; set; }
+
         public ForwardTaskRequest()
         {
         }

@@ -7,6 +7,10 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class GetAllMeetingRoomsRequest : Message
     {
+        public bool IsAvailabilityRequired { get; set; }
+        public DateTime StartDate { get; set; }
+        public DateTime EndDate { get; set; }
+
         public GetAllMeetingRoomsRequest()
         {
         }

@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class GetAllMeetingRoomsResponse : Message
     {
+        public List<MeetingRoomDto> MeetingRoomList { get; set; }
+
         public GetAllMeetingRoomsResponse()
         {
         }

@@ -7,6 +7,10 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class GetCBNLimitRequest : Message
     {
+        public string HandlerId { get; set; }
+        public string HandlerType { get; set; }
+        public DateTime StartTime { get; set; }
+
         public GetCBNLimitRequest()
         {
         }

@@ -9,6 +9,10 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class GetMeetingRoomPresenceRequest : Message
     {
+        public List<MeetingRoomDto> MeetingRoomDtoList { get; set; }
+        public DateTime StartDate { get; set; }
+        public DateTime EndDate { get; set; }
+
         public GetMeetingRoomPresenceRequest()
         {
         }

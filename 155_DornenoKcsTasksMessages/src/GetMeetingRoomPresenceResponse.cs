@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class GetMeetingRoomPresenceResponse : Message
     {
+        public List<MeetingRoomDto> MeetingRoomDtoList { get; set; }
+
         public GetMeetingRoomPresenceResponse()
         {
         }

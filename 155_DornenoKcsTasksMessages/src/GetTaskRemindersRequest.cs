@@ -6,6 +6,9 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class GetTaskRemindersRequest : Message
     {
+        public DateTime FromReminderDate { get; set; }
+        public DateTime ToReminderDate { get; set; }
+
         public GetTaskRemindersRequest()
         {
         }

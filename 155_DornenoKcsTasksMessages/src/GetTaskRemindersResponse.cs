@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class GetTaskRemindersResponse : Message
     {
+        public List<TaskReminderRunDto> TaskReminderRunList { get; set; }
+
         public GetTaskRemindersResponse()
         {
         }

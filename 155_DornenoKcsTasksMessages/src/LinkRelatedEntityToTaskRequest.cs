@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class LinkRelatedEntityToTaskRequest : Message
     {
+        public RelatedEntityDto RelatedEntityDto { get; set; }
+
         public LinkRelatedEntityToTaskRequest()
         {
         }

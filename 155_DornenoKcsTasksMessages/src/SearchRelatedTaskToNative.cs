@@ -5,10 +5,12 @@ namespace Dorneno.Kcs.Tasks.Messages
 {
     #region SearchRelatedTaskToNative
     /// <summary>
-    /// Carries no data and has no Serializable attribute.
+    /// Has no Serializable attribute.
     /// </summary>
     public class SearchRelatedTaskToNative : Message
     {
+        public System.Collections.Generic.List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject> SearchRelatedObjectList { get; set; }
+
         public SearchRelatedTaskToNative()
         {
         }

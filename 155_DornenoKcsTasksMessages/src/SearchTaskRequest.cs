@@ -7,6 +7,9 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class SearchTaskRequest : Message
     {
+        public SearchDto SearchDto { get; set; }
+        public string TaskId { get; set; }
+
         public SearchTaskRequest()
         {
         }

@@ -8,6 +8,9 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class SearchTaskResponse : Message
     {
+        public List<TaskDto> TaskDtoList { get; set; }
+        public bool AllowFullKcsMode { get; set; }
+
         public SearchTaskResponse()
         {
         }

@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class SendTaskReminderRequest : Message
     {
+        public List<string> TaskDtoIds { get; set; }
+
         public SendTaskReminderRequest()
         {
         }

@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Runtime.Serialization.DataContractAttribute]
     public partial class StartSessionRequest : Message
     {
+        public string XmlValue { get; set; }
+
         public StartSessionRequest()
         {
         }

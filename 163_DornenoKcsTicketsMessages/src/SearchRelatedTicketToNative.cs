@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Tickets.Messages
     /// </summary>
     public class SearchRelatedTicketToNative : Message
     {
+        public System.Collections.Generic.List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject> SearchRelatedObjectList { get; set; }
+
         public SearchRelatedTicketToNative() : base()
         {
         }

@@ -21,7 +21,7 @@ using Dorneno.Kcs.Configuration;
 
 public class RebusHost
 {
-    private static readonly ILog _logger = LogManager.GetLogger(typeof(RebusHost));
+    private static readonly log4net.ILog _logger = log4net.LogManager.GetLogger(typeof(RebusHost));
     public static void Main(string[] args)
     {
         try
@@ -110,7 +110,7 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // Failed messages are moved to the "error" queue after the configured
                         // number of attempts.
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
