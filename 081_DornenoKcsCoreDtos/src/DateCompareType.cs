@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Core.Dtos
         /// </summary>
         Between,
         EQUAL_INCLUDE,
+        Equal = EqualsTo,
     }
 }

@@ -11,6 +11,7 @@ namespace Dorneno.Kcs.Core.Dtos
         NotEqualsTo,
         Equal,
         Contains,
-        CONTAINS_AND
+        CONTAINS_AND,
+        EqualsIgnoreCase
     }
 }

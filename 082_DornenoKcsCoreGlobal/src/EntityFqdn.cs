@@ -215,6 +215,10 @@ namespace Dorneno.Kcs.Core.Global
         CRD,
         [EnumMember(Value = "Dorneno_Kcs_Core_Dtos_EntityLinkDto")]
         EntityLinkDto,
+        [EnumMember(Value = "Dorneno_Kcs_Documents_Dtos_DocumentDto")]
+        Documents,
+        [EnumMember(Value = "ContentObject")]
+        ContentObject,
     }
 
 

@@ -24,6 +24,7 @@ namespace Dorneno.Kcs.Core.Global
         Process,
         Related,
         Search,
-        Add
+        Add,
+        None
     }
 }

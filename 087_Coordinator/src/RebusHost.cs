@@ -33,7 +33,7 @@ public class RebusHost
     #region Private Fields
 
     // the local logger object.
-    private static readonly ILog _logger = LogManager.GetLogger(typeof(RebusHost));
+    private static readonly log4net.ILog _logger = log4net.LogManager.GetLogger(typeof(RebusHost));
 
     #endregion Private Fields
 
@@ -125,7 +125,7 @@ Classes.FromAssembly(Assembly.GetExecutingAssembly())
                     o.SpecifyOrderOfHandlers().First<AuthenticationHandler>();
                     o.SetMaxParallelism(RebusConfigSettings.Workers);
                     o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                    o.SimpleRetryStrategy(
+                    o.RetryStrategy(
                     "error",   // <-- name of error queue to move to after exhausted retries
                     RebusConfigSettings.RetryAttempts, // <-- number of delivery attempts
                     false, // <-- second level retries disabled

@@ -4,6 +4,9 @@ namespace Dorneno.Kcs.Documents.Entities
 {
     public partial class UserDocumentRelationship : BaseEntity
     {
+        private string _UserId;
+        private string _DocumentId;
+
         /// <summary>
         /// Virtual, so derived types can override how this identifier is read or stored.
         /// </summary>
