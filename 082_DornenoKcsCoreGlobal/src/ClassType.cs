@@ -79,6 +79,7 @@ namespace Dorneno.Kcs.Core.Global
         Datafix,
         COMMAND,
         Schema,
-        Concept
+        Concept,
+        Transactional
     }
 }

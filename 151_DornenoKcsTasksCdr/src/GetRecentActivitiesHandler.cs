@@ -21,6 +21,7 @@ using Dorneno.Kcs.Core.Resources;
 using Dorneno.Kcs.Tasks.Entities;
 using Dorneno.Kcs.Tasks.Dtos;
 using Dorneno.Kcs.Tasks.Messages;
+using Task = Dorneno.Kcs.Tasks.Entities.Task;
 
 using Dorneno.Kcs.Users.Authorization;
 using Dorneno.Kcs.Users.Dtos;
@@ -45,7 +46,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
         #region IHandleMessages<GetRecentActivities> Members
 
-        public async Task Handle(GetRecentActivities message)
+        public async System.Threading.Tasks.Task Handle(GetRecentActivities message)
         {
             try
             {
@@ -288,7 +289,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             }
         }
 
-        private async Task SendSearchTaskResponseMessage(IEnumerable<TaskDto> taskDtoList, string sessionId, string userId, string uniqueId)
+        private async System.Threading.Tasks.Task SendSearchTaskResponseMessage(IEnumerable<TaskDto> taskDtoList, string sessionId, string userId, string uniqueId)
 
         {
             _logger.Debug("Sending SearchTaskResponse");
@@ -305,7 +306,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             await AldevikBus.Send(_bus, HubQueueName.TASK, searchResponseMessage);
         }
 
-        private async Task SendSearchStartedNotification()
+        private async System.Threading.Tasks.Task SendSearchStartedNotification()
         {
             var notification = new SearchStarted
             {
@@ -317,7 +318,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             await AldevikBus.Reply(_bus, notification);
         }
 
-        private async Task SendSearchCompletedNotification()
+        private async System.Threading.Tasks.Task SendSearchCompletedNotification()
         {
             var notification = new SearchCompleted
             {

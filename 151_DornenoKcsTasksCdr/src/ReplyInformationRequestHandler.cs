@@ -17,7 +17,6 @@ using Rebus.Bus;
 using Rebus.Handlers;
 using Rebus.Pipeline;
 using System.IO;
-using Dorneno.Kcs.SupportClasses.Report;
 using Dorneno.Kcs.ContactHistory.Dtos;
 using Dorneno.Kcs.ContactHistory.Messages;
 

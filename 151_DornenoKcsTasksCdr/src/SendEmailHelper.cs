@@ -23,6 +23,7 @@ using Newtonsoft.Json.Linq;
 using Rebus.Bus;
 using Dorneno.Kcs.ContactHistory.Dtos;
 using Dorneno.Kcs.Reports.DataSource;
+using Task = Dorneno.Kcs.Tasks.Entities.Task;
 using Dorneno.ActionableMessages.Client.Interfaces;
 using System.Globalization;
 using Dorneno.ActionableMessages.Model;

@@ -235,6 +235,11 @@ namespace Kcs.Areas.Tests
                 var userId = context.Request.QueryString["$filter"].Split('\'')[1];
                 body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = _privilegeData } });
             }
+            else if (context.Request.Url.AbsolutePath.EndsWith("/SessionTokens") && context.Request.QueryString["$filter"].Split('\'')[1] == SessionId)
+            {
+                // The session that 497's AuthenticationHandler looks up for every message.
+                body = JsonConvert.SerializeObject(new[] { new { Id = SessionId, UserId = UserId, LogOnName = "tester", Expires = DateTime.UtcNow.AddHours(1) } });
+            }
             var bytes = Encoding.UTF8.GetBytes(body);
             context.Response.ContentType = "application/json";
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
