@@ -11,6 +11,8 @@ namespace Dorneno.Kcs.Core.Dtos
         /// Has the same members in the same order as NumericCompareType.
         /// </summary>
         Between,
+        EQUAL_INCLUDE,
         DuringAndIncluding = Between,
+        Equal = EqualsTo
     }
 }

@@ -11,6 +11,8 @@ namespace Dorneno.Kcs.Core.Dtos
         NotEqualsTo,
         Equal,
         Contains,
-        None
+        None,
+        CONTAINS_AND,
+        EqualsIgnoreCase
     }
 }

@@ -94,6 +94,8 @@ namespace Dorneno.Kcs.Core.Global
         TelemetryProcessor,
         Type5,
         configuration,
-        surface
+        surface,
+        Concept,
+        Transactional
     }
 }

@@ -27,6 +27,8 @@ namespace Dorneno.Kcs.Core.Global
         Any,
         CreateOrUpdateLink,
         Query,
-        NotSpecified
+        NotSpecified,
+        Add,
+        None
     }
 }
