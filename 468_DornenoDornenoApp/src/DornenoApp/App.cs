@@ -137,6 +137,31 @@ namespace Dorneno.DornenoApp
 			get { return m_itItem; }
 		}
 
+		private IDbFullText m_dftDbFullText;
+
+		/// <summary>The full-text set-up of the database (a plug-in beside the program, FullText of the data connection).</summary>
+		public IDbFullText DbFullText
+		{
+			get
+			{
+				if (m_dftDbFullText == null)
+					m_dftDbFullText = (IDbFullText)DornenoObjectManager.InstantiatePluggableObject(typeof(IDbFullText), "InitDbFullText", new object[] { this });
+				return m_dftDbFullText;
+			}
+		}
+
+		/// <summary>A "-name[value]" among the program's arguments; an empty string when none.</summary>
+		public static string ExtractParam(string[] asArgs, string sParameterName)
+		{
+			return ExtractParam(asArgs == null ? null : String.Join(" ", asArgs), sParameterName);
+		}
+
+		/// <summary>Traces this program to daily files "&lt;prefix&gt;_yyyyMMdd.log" in the folder.</summary>
+		public void AddDornenoTraceListener(string sPrefix, string sPath)
+		{
+			ConfigureTracing(sPrefix, sPath);
+		}
+
 		public AppCache Cache { get; } = new AppCache();
 
 		public DornenoTraceLog dtl { get; } = new DornenoTraceLog();
