@@ -9,7 +9,7 @@ namespace Dorneno.Integrations.Admin.Utility
 {
     public class Common
     {
-        private static ILog logger = LogManager.GetLogger(typeof(Common));
+        private static ILog logger = log4net.LogManager.GetLogger(typeof(Common));
         public enum Actions
         {
             INSTALL,

@@ -22,7 +22,7 @@ namespace Dorneno.Integrations.Admin.Utility
                 return dbContext;
             }
         }
-        ILog Logger = LogManager.GetLogger(typeof(DatabaseUpgradeUtility));
+        ILog Logger = log4net.LogManager.GetLogger(typeof(DatabaseUpgradeUtility));
 
         public DatabaseUpgradeUtility()
         {

@@ -12,7 +12,7 @@ namespace Dorneno.Integrations.Admin.Utility
 {
     public class IntegrationAdminDBUtility
     {
-        private static ILog logger = LogManager.GetLogger(typeof(IntegrationAdminDBUtility));
+        private static ILog logger = log4net.LogManager.GetLogger(typeof(IntegrationAdminDBUtility));
 
         private const string WEBSITEID = "WebSiteID";
         private const string SERVERNAME = "ServerName";
