@@ -58,7 +58,7 @@ namespace Dorneno.Integrations.NServiceBus
         /// <param name="message">
         ///     The <see cref="BaseMessage" /> message.
         /// </param>
-        public void Handle(BaseMessage message)
+        public System.Threading.Tasks.Task Handle(BaseMessage message, IMessageHandlerContext context)
         {
             if (message != null)
             {
@@ -75,6 +75,7 @@ namespace Dorneno.Integrations.NServiceBus
             {
                 Logger.Error("Received null response message.");
             }
+            return System.Threading.Tasks.Task.CompletedTask;
         }
 
         public BaseMessage WaitForResponse<T>(string id) where T : BaseMessage
