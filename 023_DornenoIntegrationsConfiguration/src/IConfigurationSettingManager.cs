@@ -10,6 +10,8 @@ namespace Dorneno.Integrations.Configuration {
     {
         ConfigMetadata Metadata { get; }
 
+        string ProductDirectoryPath { get; }
+
         /// <summary>
         /// Returns a bool, so callers can check whether setup succeeded.
         /// </summary>

@@ -41,7 +41,7 @@ namespace Dorneno.Integrations.DSO.Configurations
             this._configurationsSettingManager = configurationsSettingManager;
         }
 
-        public string InstanceId => this._configurationsSettingManager.InstanceId;
+        public string InstanceId => this._configurationsSettingManager.Metadata?.InstanceId;
         /// <summary>
         /// Always ends in '/' when set, so relative paths can be appended directly; null or
         /// whitespace values are returned unchanged.
@@ -53,7 +53,7 @@ namespace Dorneno.Integrations.DSO.Configurations
                 String url = _configurationsSettingManager.GetStringValue("DSOApiUrl");
                 if (!String.IsNullOrWhiteSpace(url))
                 {
-                    url = url.EndsWith('/') ? url : String.Format("{0}/", url);
+                    url = url.EndsWith("/") ? url : String.Format("{0}/", url);
 
                 }
 
@@ -97,7 +97,7 @@ namespace Dorneno.Integrations.DSO.Configurations
         /// </summary>
         public async Task<Boolean> Initialize()
         {
-            Boolean success = await _configurationsSettingManager.Initialize();
+            Boolean success = await Task.FromResult(_configurationsSettingManager.Initialize());
             if (!success)
             {
                 this._logger.Error("Failed to initialize configuration settings.");
