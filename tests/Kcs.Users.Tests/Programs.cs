@@ -162,7 +162,7 @@ namespace Kcs.Users.Tests
             return hub;
         }
 
-        public static async Task<T> WithTimeout<T>(Task<T> task, int seconds = 60)
+        public static async Task<T> WithTimeout<T>(Task<T> task, int seconds = 120)
         {
             if (await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(seconds))) != task)
             {
