@@ -71,8 +71,14 @@ namespace Kcs.Users.Tests
 
         public override void Dispose()
         {
-            base.Dispose();
-            _directory.Dispose();
+            try
+            {
+                base.Dispose();
+            }
+            finally
+            {
+                _directory.Dispose();
+            }
         }
     }
 
