@@ -255,7 +255,7 @@ namespace Dorneno.Integrations.DSO.RequestProcessor.Mappers
             string streetValue = string.Empty;
             switch (afwijkendAdres.AdresType)
             {
-                case AdresType.Postbusnummer:
+                case AdresType.PostbusNummer:
                     streetValue = "Postbus";
                     break;
                 case AdresType.Antwoordnummer:
