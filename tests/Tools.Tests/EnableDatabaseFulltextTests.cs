@@ -38,7 +38,7 @@ namespace Tools.Tests
 			new App(sIni, null).DataConn.UpgradeDbVersion();
 			if (String.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
 			{
-				string sDisplay = ":" + (240 + Process.GetCurrentProcess().Id % 50);
+				string sDisplay = ":" + (300 + Process.GetCurrentProcess().Id % 50);
 				m_xvfb = Process.Start(new ProcessStartInfo("Xvfb", sDisplay + " -nolisten tcp") { UseShellExecute = false });
 				Environment.SetEnvironmentVariable("DISPLAY", sDisplay);
 				System.Threading.Thread.Sleep(1500);
