@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Core.Dtos
         /// </summary>
         Between,
         DuringAndIncluding = Between,
+        Equal = EqualsTo,
     }
 }

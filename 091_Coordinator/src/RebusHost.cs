@@ -12,6 +12,7 @@ using log4net;
 
 using Rebus.Compression;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers.Reordering;
 using Rebus.NHibernate;
 using Rebus.Persistence.InMem;
@@ -106,9 +107,11 @@ public class RebusHost
                         options.SetNumberOfWorkers(RebusConfigSettings.Workers);
                         options.SetMaxParallelism(RebusConfigSettings.Workers);
 
-                        options.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        options.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    // Rebus 8 serializes with System.Text.Json by default; the messages carry their types.
+                    .Serialization(sz => sz.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Sagas(m => m.StoreInNDb());
 

@@ -1,5 +1,6 @@
 using System;
 using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Core.Dtos;
 
 namespace Dorneno.Kcs.Domains.Messages
 {
@@ -9,6 +10,8 @@ namespace Dorneno.Kcs.Domains.Messages
     [Serializable]
     public class SearchDomainRequest : Message
     {
+        public SearchDto SearchDto { get; set; }
+
         public SearchDomainRequest()
         {
         }

@@ -1,4 +1,6 @@
 using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Core.Dtos;
+using System.Collections.Generic;
 
 namespace Dorneno.Kcs.Domains.Messages
 {
@@ -7,6 +9,9 @@ namespace Dorneno.Kcs.Domains.Messages
     /// </summary>
     public class SearchRelatedDomainToNative : Message
     {
+        public SearchRelatedObject MainItem { get; set; }
+        public List<SearchRelatedObject> SearchRelatedObjectList { get; set; }
+
         public SearchRelatedDomainToNative()
         {
         }
