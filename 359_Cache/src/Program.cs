@@ -8,6 +8,7 @@ using Rebus.Handlers;
 using Dorneno.Kcs.Core.Global;
 using log4net;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Messages;
 using Rebus.Persistence.InMem;
 using Rebus.Compression;
@@ -109,6 +110,7 @@ public class RebusHost
                     o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                 })
                 .Logging(l => l.Log4Net())
+                .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
                 .Events(e =>
                  {

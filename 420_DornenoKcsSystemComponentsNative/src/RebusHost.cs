@@ -8,6 +8,7 @@ using Dorneno.Kcs.Core.ITOps;
 using log4net;
 using Rebus.Compression;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers.Reordering;
 using Rebus.NHibernate;
 using Rebus.Persistence.InMem;
@@ -95,6 +96,7 @@ public class RebusHost
                             o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                         })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Sagas(m => m.StoreInNDb())
                     .Events(e =>

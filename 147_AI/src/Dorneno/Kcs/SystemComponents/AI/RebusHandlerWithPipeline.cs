@@ -10,6 +10,7 @@ namespace Dorneno.Kcs.SystemComponents.AI
     using Dorneno.Kcs.Core.ITOps;
     using Rebus.Activation;
     using Rebus.Config;
+    using Rebus.Serialization.Json;
     using Rebus.Msmq;
     using Rebus.Retry.Simple;
     using Rebus.Handlers.Reordering;
@@ -108,6 +109,7 @@ namespace Dorneno.Kcs.SystemComponents.AI
                             o.RetryStrategy("error", Configuration.RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Events(e =>
                         {
