@@ -1,0 +1,297 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security;
+using System.Text;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Entities;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Repository;
+using Dorneno.Kcs.Faqs.Messages;
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.Routing.TypeBased;
+using Rebus.Serialization.Json;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Kcs.Faqs.Tests
+{
+    /// <summary>
+    /// The two knowledge bases that the connectors call, in place of the CMSs: each keeps the FAQs
+    /// it is given and answers the connector's search URL from them, Typo3 as its XML search
+    /// result, Embrace as an OpenSearch Atom feed (only with the API key it was given).
+    /// </summary>
+    public sealed class KnowledgeBases : IDisposable
+    {
+        readonly HttpListener _listener = new HttpListener();
+        public readonly ConcurrentDictionary<string, string> Typo3 = new ConcurrentDictionary<string, string>();
+        public readonly ConcurrentDictionary<string, string> Embrace = new ConcurrentDictionary<string, string>();
+        public const string EmbraceApiKey = "embrace-test-key";
+        public string BaseUrl { get; }
+
+        public KnowledgeBases()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            BaseUrl = "http://127.0.0.1:" + port + "/";
+            _listener.Prefixes.Add(BaseUrl);
+            _listener.Start();
+            _listener.BeginGetContext(Answer, null);
+        }
+
+        void Answer(IAsyncResult result)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = _listener.EndGetContext(result);
+                _listener.BeginGetContext(Answer, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            var query = (context.Request.QueryString["query"] ?? string.Empty).ToLowerInvariant();
+            string body;
+            if (context.Request.Url.AbsolutePath.StartsWith("/typo3/search"))
+            {
+                body = "<searchResult><frequentlyAskedQuestions>" + string.Concat(Typo3.Where(f => f.Value.ToLowerInvariant().Contains(query)).Select(f =>
+                    "<frequentlyAskedQuestion><id>" + f.Key + "</id><owmsCoreTitle>" + SecurityElement.Escape(f.Value) + "</owmsCoreTitle><link>" + BaseUrl + "typo3/faq/" + f.Key + "</link></frequentlyAskedQuestion>"))
+                    + "</frequentlyAskedQuestions></searchResult>";
+            }
+            else if (context.Request.Url.AbsolutePath.StartsWith("/embrace/search") && context.Request.Headers["embrace-apikey"] == EmbraceApiKey)
+            {
+                var found = Embrace.Where(f => f.Value.ToLowerInvariant().Contains(query)).ToList();
+                body = "<feed xmlns=\"http://www.w3.org/2005/Atom\" xmlns:os=\"http://a9.com/-/spec/opensearch/1.1/\"><os:totalResults>" + found.Count
+                    + "</os:totalResults><os:startIndex>0</os:startIndex><os:itemsPerPage>" + found.Count + "</os:itemsPerPage>"
+                    + string.Concat(found.Select(f => "<entry><id>" + f.Key + "</id><title>" + SecurityElement.Escape(f.Value) + "</title><content>Answer to " + SecurityElement.Escape(f.Value) + "</content></entry>"))
+                    + "</feed>";
+            }
+            else
+            {
+                context.Response.StatusCode = 404;
+                body = string.Empty;
+            }
+            var bytes = Encoding.UTF8.GetBytes(body);
+            context.Response.ContentType = "application/xml";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+        }
+    }
+
+    /// <summary>
+    /// A fresh Native database made by the migrator, the connectors' default handler settings
+    /// imported and pointed at the knowledge bases, and the FAQ Coordinator and the Typo3 and
+    /// Embrace connectors running under Mono on one queue folder.
+    /// </summary>
+    public sealed class FaqPrograms : IDisposable
+    {
+        public const string CoordinatorQueue = "dorneno.kcs.faqs.coordinator";
+        static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        readonly List<Process> _programs = new List<Process>();
+        public KnowledgeBases KnowledgeBases { get; } = new KnowledgeBases();
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-faq-tests-" + Guid.NewGuid().ToString("N"));
+        public string NativeDatabase { get; } = "kcstest_faq_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+
+        public FaqPrograms()
+        {
+            var builder = new MySqlConnectionStringBuilder(Server);
+            var environment = new Dictionary<string, string>
+            {
+                ["REBUS_MSMQ_FOLDER"] = Folder,
+                ["ALDEVIK_DatabaseType"] = "MYS",
+                ["ALDEVIK_EnvironmentType"] = "container",
+                ["ALDEVIK_Folder"] = Folder,
+                ["ALDEVIK_DatabaseServer"] = builder.Server,
+                ["ALDEVIK_DatabaseNative"] = NativeDatabase,
+                ["ALDEVIK_DatabaseNativeUser"] = builder.UserID,
+                ["ALDEVIK_DatabaseNativePassword"] = builder.Password,
+            };
+            foreach (var pair in environment)
+            {
+                Environment.SetEnvironmentVariable(pair.Key, pair.Value);
+            }
+            Execute(Server, "CREATE DATABASE " + NativeDatabase);
+            Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + NativeDatabase, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
+
+            // The handler settings, as the configuration manager imports them at setup, with each
+            // knowledge base's address pointing at this machine.
+            var typo3 = new Dorneno.Kcs.Faqs.Typo3.DefaultConfigurationSettings().GetSettingsList();
+            typo3.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
+            typo3.First(s => s.Name == "OPENSEARCHURL").Value = KnowledgeBases.BaseUrl + "typo3/search?query=%QUERY%";
+            typo3.First(s => s.Name == "XMLURL").Value = KnowledgeBases.BaseUrl + "typo3/faq/%ID%";
+            var embrace = new Dorneno.Kcs.Faqs.Embrace.DefaultConfigurationSettings().GetSettingsList();
+            embrace.First(s => s.Name == "OPENSEARCHURL").Value = KnowledgeBases.BaseUrl + "embrace/search?query=%query%&page=%page%&pageSize=%pageSize%";
+            embrace.First(s => s.Name == "EMBRACEAPIKEY").Value = KnowledgeBases.EmbraceApiKey;
+            var settings = typo3.Concat(embrace).ToList();
+            foreach (var setting in settings.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
+            {
+                // Stored encrypted, as the configuration manager's import does.
+                setting.Value = Cryptographer.Encrypt(setting.Value);
+            }
+            using (var persistenceManager = new PersistenceManager())
+            using (var native = persistenceManager.NativePersistenceManager())
+            {
+                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings));
+            }
+
+            Start("Dorneno.Kcs.Faqs.Coordinator.exe", environment);
+            Start("Dorneno.Kcs.Faqs.Typo3.exe", environment);
+            Start("Dorneno.Kcs.Faqs.Embrace.exe", environment);
+            // The connectors are ready once their subscriptions to the searches are stored.
+            var subscriptions = Path.Combine(Folder, "subscriptions.json");
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace")))
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+        }
+
+        public string Failure
+        {
+            get
+            {
+                var stopped = _programs.FirstOrDefault(p => p.HasExited);
+                return stopped == null ? null : stopped.StartInfo.Arguments + " stopped: " + stopped.StandardOutput.ReadToEnd();
+            }
+        }
+
+        /// <summary>
+        /// A bus on the web hub's FAQ queue, which sends the FAQ messages to the Coordinator.
+        /// </summary>
+        public BuiltinHandlerActivator StartHub(Action<BuiltinHandlerActivator> handlers)
+        {
+            var hub = new BuiltinHandlerActivator();
+            handlers(hub);
+            Configure.With(hub)
+                .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
+                .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                .Transport(t => t.UseMsmq(HubQueueName.FAQ))
+                .Routing(r => r.TypeBased().MapAssemblyOf<SearchFaqRequest>(CoordinatorQueue))
+                .Start();
+            return hub;
+        }
+
+        public void Dispose()
+        {
+            foreach (var program in _programs.Where(p => !p.HasExited))
+            {
+                program.StandardInput.WriteLine();
+                if (!program.WaitForExit(10000)) program.Kill();
+            }
+            KnowledgeBases.Dispose();
+            Execute(Server, "DROP DATABASE IF EXISTS " + NativeDatabase);
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+
+        void Start(string exeName, Dictionary<string, string> environment)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            };
+            foreach (var pair in environment)
+            {
+                start.EnvironmentVariables[pair.Key] = pair.Value;
+            }
+            _programs.Add(Process.Start(start));
+        }
+
+        static string ReadShared(string path)
+        {
+            try
+            {
+                using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                using (var reader = new StreamReader(stream))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (IOException)
+            {
+                return string.Empty;
+            }
+        }
+
+        static void Execute(string connectionString, string sql)
+        {
+            using (var connection = new MySqlConnection(connectionString))
+            {
+                connection.Open();
+                new MySqlCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+    }
+
+    /// <summary>
+    /// A FAQ search as the web hub sends it: the Coordinator publishes it to the connectors, and
+    /// the answers of both knowledge bases reach the hub's queue.
+    /// </summary>
+    public class FaqSearchTests : IClassFixture<FaqPrograms>
+    {
+        readonly FaqPrograms _programs;
+
+        public FaqSearchTests(FaqPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task SearchThroughTheCoordinatorGathersTheAnswersOfBothKnowledgeBases()
+        {
+            var word = "parking" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            _programs.KnowledgeBases.Typo3["t-1"] = "How do I apply for a " + word + " permit?";
+            _programs.KnowledgeBases.Typo3["t-2"] = "When is the waste collected?";
+            _programs.KnowledgeBases.Embrace["SD-1"] = "What does a " + word + " permit cost?";
+            var responses = new ConcurrentDictionary<string, SearchFaqResponse>();
+            var both = new TaskCompletionSource<bool>();
+
+            using (var hub = _programs.StartHub(h => h.Handle<SearchFaqResponse>(r =>
+            {
+                if (r.QuestionAnswerDtoList != null && r.QuestionAnswerDtoList.Count > 0)
+                {
+                    responses[r.Handler] = r;
+                }
+                if (responses.Count == 2) both.TrySetResult(true);
+                return Task.CompletedTask;
+            })))
+            {
+                await hub.Bus.Send(new FullTextSearchFaqRequest { Query = word, MessageId = "m-faq", UICulture = "nl-NL" });
+                if (await Task.WhenAny(both.Task, Task.Delay(TimeSpan.FromSeconds(60))) != both.Task)
+                {
+                    throw new TimeoutException("Answers arrived only from " + string.Join(", ", responses.Keys));
+                }
+            }
+
+            var typo3 = Assert.Single(responses["Dorneno.Kcs.Faqs.Typo3.SearchFaqHandler"].QuestionAnswerDtoList);
+            Assert.Equal("t-1", typo3.Id);
+            Assert.Equal(_programs.KnowledgeBases.Typo3["t-1"], typo3.ChannelQuestionAnswers[0].Question);
+            var embrace = Assert.Single(responses.Where(r => r.Key.StartsWith("Dorneno.Kcs.Faqs.Embrace")).Select(r => r.Value).Single().QuestionAnswerDtoList);
+            Assert.Equal("What|SD-1", embrace.Id);
+            Assert.Equal("Answer to " + _programs.KnowledgeBases.Embrace["SD-1"], embrace.ChannelQuestionAnswers[0].Answers[0].Description);
+        }
+    }
+}
