@@ -25,6 +25,8 @@ namespace Dorneno.Kcs.Core.Global
         Related,
         Search,
         Query,
-        NotSpecified
+        NotSpecified,
+        Any,
+        Report
     }
 }

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.SocialMedia.Messages
     /// </summary>
     [Serializable]
     [Schema(ClassType.Message)]
-    [Domain(EntityFqdn.SocialMedia_Message, MessageActionType.Fetch)]
+    [Domain(EntityFqdn.SocialMedia, MessageActionType.FetchDetail)]
     public class FetchSocialMediaDetailRequest : FetchDetailRequest
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.SocialMedia.Messages
     /// </summary>
     [Serializable]
     [Schema(ClassType.Message)]
-    [Domain(EntityFqdn.SocialMedia_Message, MessageActionType.FullTextSearch)]
+    [Domain(EntityFqdn.SocialMedia, MessageActionType.FullTextSearch)]
     public class FullTextSearchSocialMediaRequest : FullTextSearchRequest
     {
         /// <summary>

@@ -13,7 +13,7 @@ namespace Dorneno.Kcs.SocialMedia.Messages
     /// </summary>
     [Serializable]
     [Schema(ClassType.Message)]
-    [Domain(EntityFqdn.SocialMedia_Message, MessageActionType.Update)]
+    [Domain(EntityFqdn.SocialMedia, MessageActionType.Update)]
     public class LinkSocialMediaRequest : Message
     {
         /// <summary>

@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.SocialMedia.Messages
     /// </summary>
     [Serializable]
     [Schema(ClassType.Message)]
-    [Domain(EntityFqdn.SocialMedia_Message, MessageActionType.Search)]
+    [Domain(EntityFqdn.SocialMedia, MessageActionType.Search)]
     public class SearchSocialMediaRequest : Message
     {
         /// <summary>
