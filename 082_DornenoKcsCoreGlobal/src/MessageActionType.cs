@@ -29,6 +29,7 @@ namespace Dorneno.Kcs.Core.Global
         Query,
         NotSpecified,
         Add,
-        None
+        None,
+        Report
     }
 }
