@@ -78,6 +78,22 @@ namespace Dorneno.Kcs.Core.Global
         ExternalClient,
         Datafix,
         COMMAND,
-        Schema
+        Schema,
+        Handlers,
+        ConfigurationSettings,
+        Contractual,
+        Default,
+        FaqHandler,
+        Health,
+        HealthCheck,
+        InformationSystem,
+        Other,
+        PROD,
+        Processor,
+        SETTINGSCLASS,
+        TelemetryProcessor,
+        Type5,
+        configuration,
+        surface
     }
 }

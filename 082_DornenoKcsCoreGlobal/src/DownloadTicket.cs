@@ -48,6 +48,15 @@ namespace Dorneno.Kcs.Core.Global
             return ticket;
         }
 
+        /// <summary>
+        /// A ticket for a stored file, under the file's original name; null when the file is not
+        /// there.
+        /// </summary>
+        public static DownloadTicket GetByteArrayForFile(string filePath, string sessionId, string fileName)
+        {
+            return File.Exists(filePath) ? CreateFromByteArray(File.ReadAllBytes(filePath), sessionId, fileName) : null;
+        }
+
         public static DownloadTicket CreateFromByteArray(byte[] content, string sessionId, string fileName, string directoryPath = "")
         {
             return CreateFromByteArray(content, Guid.NewGuid().ToString(), sessionId, fileName, directoryPath);
@@ -58,6 +67,17 @@ namespace Dorneno.Kcs.Core.Global
             DownloadTicket ticket = NewTicket(ticketId, sessionId, fileName, directoryPath);
             File.WriteAllBytes(ticket.LocalFileName, content ?? new byte[0]);
             return ticket;
+        }
+
+        /// <summary>
+        /// Writes the content under the given name in the folder (the application's temp folder
+        /// when none is given), creating the folder when needed.
+        /// </summary>
+        public static void SaveFile(byte[] content, string fileName, string directoryPath)
+        {
+            string directory = string.IsNullOrEmpty(directoryPath) ? StringFunctions.GetApplicationTempFolderPath() : directoryPath;
+            Directory.CreateDirectory(directory);
+            File.WriteAllBytes(Path.Combine(directory, fileName), content ?? new byte[0]);
         }
 
         /// <summary>

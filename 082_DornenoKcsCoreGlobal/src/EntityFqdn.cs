@@ -201,6 +201,8 @@ namespace Dorneno.Kcs.Core.Global
         NOTECLASSLINK,
         [EnumMember(Value = "CareerDevelopment")]
         CareerDevelopment,
+        Faqs,
+        Products
     }
 
 

@@ -4,7 +4,7 @@ namespace Dorneno.Kcs.Core.Global
 	/// Three states: False, True, and TrueAndSet, which is True plus a value having been set.
 	/// </summary>
 	public enum EnvironmentDependancyStatus
-	{		
+	{
 			False,
 			True,
 			TrueAndSet,
@@ -16,6 +16,9 @@ namespace Dorneno.Kcs.Core.Global
         NotEnvironmentDependant = False,
         Yes = True,
         NO = False,
-        false_Value = False
+        false_Value = False,
+        NONE = False,
+        None = False,
+        FullyDependant = True
     }
 }

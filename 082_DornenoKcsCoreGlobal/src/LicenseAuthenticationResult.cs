@@ -14,6 +14,6 @@ namespace Dorneno.Kcs.Core.Global
         LicenseExceeded,
         UnlicensedHandler,
         HandlerLicenseExpired,
-        OK = Success,
+        OK = Success
     }
 }

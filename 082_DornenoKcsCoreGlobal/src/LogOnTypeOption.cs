@@ -11,6 +11,6 @@ namespace Dorneno.Kcs.Core.Global
         SuperAdmin,
         AD,
         AzureAD,
-        LoginWithoutPassword,
+        LoginWithoutPassword
     }
 }

@@ -2,14 +2,20 @@ namespace Dorneno.Kcs.Core.Global
 {
 public enum LoggingLevel
     {
-        /// <summary>
-        /// The default branch that handles Error relies on this being 0.
-        /// </summary>
-        Error = 0,  // Must be Zero as is defualt used in switch statement
-        Debug,        
+        Debug,
         Info,
         Off,
         NotDefinedSettings,
-        ERROR = Error
+        Verbose,
+        LogAll,
+        Minimal,
+        ErrorLog,
+        None,
+        /// <summary>
+        /// The default branch that handles Error relies on this being 0.
+        /// </summary>
+        Error = 0, // Must be Zero as is defualt used in switch statement
+        ERROR = Error,
+        NORMAL = Error
     }
 }

@@ -23,6 +23,10 @@ namespace Dorneno.Kcs.Core.Global
         Create,
         Process,
         Related,
-        Search
+        Search,
+        Any,
+        CreateOrUpdateLink,
+        Query,
+        NotSpecified
     }
 }

@@ -1,21 +1,45 @@
-using System;
 using Dorneno.Kcs.Configuration;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 
 namespace Dorneno.Kcs.SupportClasses.AllHandlers
 {
+    /// <summary>
+    /// Search helpers shared by the coordinators.
+    /// </summary>
     public static class Utility
     {
         /// <summary>
-        /// A search addressed to this handler itself (not yet an alternate search) gets the
-        /// alternate search when the EnableAlternateSearch application setting names the handler.
+        /// Takes the stop words out of each text criterion, as the coordinators of the other
+        /// domains filter their free-text query.
         /// </summary>
-        public static bool IsAlternateSearchEnabled(AlternateSearchType alternateSearchType, string handler, string handlerFqdn)
+        public static void FilterSearchDto(SearchDto searchDto)
         {
-            if (alternateSearchType != AlternateSearchType.None || !string.Equals(handler, handlerFqdn, StringComparison.OrdinalIgnoreCase))
+            if (searchDto == null || searchDto.StringCriteriaList == null)
+            {
+                return;
+            }
+            foreach (var criterion in searchDto.StringCriteriaList)
+            {
+                criterion.Value = StopWordsHelper.GetFilteredQuery(criterion.Value);
+            }
+        }
+    
+        /// <summary>
+        /// True when a plain search (not itself an alternate one, nor aimed at one handler) should
+        /// be answered with the alternate sources, as the application setting EnableAlternateSearch
+        /// says for this handler.
+        /// </summary>
+        public static bool IsAlternateSearchEnabled(AlternateSearchType alternateSearchType, string handler, string objectSource)
+        {
+            if (alternateSearchType != AlternateSearchType.None || !string.IsNullOrEmpty(handler))
+            {
                 return false;
-            using (ApplicationSettings applicationSettings = new ApplicationSettings())
-                return applicationSettings.IsAlternateSearchEnabled(handlerFqdn);
+            }
+            using (var applicationSettings = new ApplicationSettings())
+            {
+                return applicationSettings.IsAlternateSearchEnabled(objectSource);
+            }
         }
     }
 }

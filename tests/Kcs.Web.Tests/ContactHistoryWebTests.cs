@@ -43,7 +43,7 @@ namespace Kcs.Web.Tests
                 var second = await client.Create("Another question about " + word);
                 await client.Create("Question about something else");
                 var found = new List<JToken>();
-                var both = new TaskCompletionSource<bool>();
+                var both = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
                 client.Hub.On<JArray, string>("searchResultFound", (list, messageId) =>
                 {
                     lock (found) found.AddRange(list);
@@ -64,7 +64,7 @@ namespace Kcs.Web.Tests
             using (var client = await Client.Connect(_programs.WebUrl))
             {
                 int results = 0;
-                var ended = new TaskCompletionSource<JToken>();
+                var ended = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
                 client.Hub.On<JArray, string>("searchResultFound", (list, messageId) => results++);
                 client.Hub.On<JToken>("updateSearchStatus", status =>
                 {
@@ -85,7 +85,7 @@ namespace Kcs.Web.Tests
             using (var client = await Client.Connect(_programs.WebUrl))
             {
                 var id = await client.Create(subject);
-                var detail = new TaskCompletionSource<JToken>();
+                var detail = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
                 client.Hub.On<JToken>("detailResponse", dto => detail.TrySetResult(dto));
 
                 await client.Hub.Invoke("FetchDetail", new ContactMomentDto { Id = id });
@@ -94,6 +94,76 @@ namespace Kcs.Web.Tests
                 Assert.Equal(id, (string)moment["Id"]);
                 Assert.Equal(subject, (string)moment["Subject"]);
                 Assert.Equal("P-42", (string)moment["ObjectDtos"][0]["ObjectId"]);
+            }
+        }
+
+        [Fact]
+        public async Task DeleteOfTheHubRemovesTheContactHistoryFromTheSearch()
+        {
+            var word = "Pothole" + Guid.NewGuid().ToString("N");
+            using (var client = await Client.Connect(_programs.WebUrl))
+            {
+                var id = await client.Create("Question about a " + word);
+                var deleted = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                client.Hub.On<JToken>("deleteContacthistoryEntityResponse", response => deleted.TrySetResult(response));
+
+                await client.Hub.Invoke("DeleteContactHistory", JsonConvert.SerializeObject(new { ContactHistoryId = id }));
+                var response = await WithTimeout(deleted.Task);
+
+                Assert.Equal((int)ActionResult.Success, (int)response["Result"]);
+                Assert.Equal(id, (string)response["EntityId"]);
+                int results = 0;
+                var ended = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+                client.Hub.On<JArray, string>("searchResultFound", (list, messageId) => results++);
+                client.Hub.On<JToken>("updateSearchStatus", status =>
+                {
+                    if (!((JArray)status["ActiveHandlers"]).Any()) ended.TrySetResult(true);
+                });
+                await client.Hub.Invoke("Search", word, "m-deleted");
+                await WithTimeout(ended.Task);
+                Assert.Equal(0, results);
+            }
+        }
+
+        [Fact]
+        public async Task MarkOfTheHubKeepsTheContactHistoryFromAutomaticDeletion()
+        {
+            using (var client = await Client.Connect(_programs.WebUrl))
+            {
+                var id = await client.Create("Question about a building permit " + Guid.NewGuid().ToString("N"));
+                var marked = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                var detail = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                client.Hub.On<JToken>("MarkDeleteStateContactHistoryResponse", response => marked.TrySetResult(response));
+                client.Hub.On<JToken>("detailResponse", dto => detail.TrySetResult(dto));
+
+                await client.Hub.Invoke("MarkDeleteStateContactHistory", new List<string> { id }, true);
+                Assert.Equal((int)ActionResult.Success, (int)(await WithTimeout(marked.Task))["Result"]);
+                await client.Hub.Invoke("FetchDetail", new ContactMomentDto { Id = id });
+
+                Assert.True((bool)(await WithTimeout(detail.Task))["NeverDelete"]);
+            }
+        }
+
+        [Fact]
+        public async Task StatisticOfTheHubCountsTheContactHandledToday()
+        {
+            using (var client = await Client.Connect(_programs.WebUrl))
+            {
+                var before = await Statistic(client);
+                await client.Create("Question about a parking fine " + Guid.NewGuid().ToString("N"));
+                var after = await Statistic(client);
+
+                Assert.Equal((int)before["HandledContactByAll"]["TotalCount"] + 1, (int)after["HandledContactByAll"]["TotalCount"]);
+            }
+        }
+
+        static async Task<JToken> Statistic(Client client)
+        {
+            var answered = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+            using (client.Hub.On<JToken>("fetchStatisticResponse", response => answered.TrySetResult(response)))
+            {
+                await client.Hub.Invoke("FetchStatistic", "role-1");
+                return await WithTimeout(answered.Task);
             }
         }
 
@@ -135,7 +205,7 @@ namespace Kcs.Web.Tests
 
             public async Task<string> Create(string subject, string objectId = "P-42")
             {
-                var answered = new TaskCompletionSource<JToken>();
+                var answered = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
                 using (Hub.On<string, string>("createContactHistoryResult", (result, json) => answered.TrySetResult(JToken.Parse(json))))
                 {
                     var moment = new ContactMomentDto
