@@ -12,6 +12,11 @@ namespace Dorneno.Kcs.Core.Dtos
         /// </summary>
         Between,
         EQUAL_INCLUDE,
-        Equal = EqualsTo,
+        Equal,
+        After,
+        AtOn,
+        Before,
+        ExactDate,
+        OnOrBefore,
     }
 }

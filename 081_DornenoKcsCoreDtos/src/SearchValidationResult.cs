@@ -11,6 +11,8 @@ namespace Dorneno.Kcs.Core.Dtos
         /// </summary>
         Success = 0,
         Warning = 1,
-        Error = 2
+        Error = 2,
+        FAIL = Error,
+        SUCCES = Success
     }
 }

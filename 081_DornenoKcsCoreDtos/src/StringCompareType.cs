@@ -12,6 +12,7 @@ namespace Dorneno.Kcs.Core.Dtos
         Equal,
         Contains,
         CONTAINS_AND,
-        EqualsIgnoreCase
+        EqualsIgnoreCase,
+        StartWith
     }
 }

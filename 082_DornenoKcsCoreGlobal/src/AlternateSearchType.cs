@@ -9,6 +9,7 @@ public enum AlternateSearchType
         AlternateHandlerSearch,
         AlternateSuggestionSearch,
         AlternateStructuredSearch,
-        Ignore
+        Ignore,
+        ALTERNATE_SEARCH
     }
 }

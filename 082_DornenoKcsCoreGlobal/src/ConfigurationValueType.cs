@@ -7,8 +7,10 @@ namespace Dorneno.Kcs.Core.Global
     public enum ConfigurationValueType
     {
         String,
+        Character = String,
         Text,
         Boolean,
+        Bool = Boolean,
         Integer,
         Number,
         Double,

@@ -219,6 +219,12 @@ namespace Dorneno.Kcs.Core.Global
         Documents,
         [EnumMember(Value = "ContentObject")]
         ContentObject,
+        [EnumMember(Value = "DOCUMENT")]
+        DOCUMENT,
+        [EnumMember(Value = "CASE")]
+        CASE,
+        [EnumMember(Value = "FILEDOCUMENT")]
+        FILEDOCUMENT,
     }
 
 

@@ -16,6 +16,8 @@ namespace Dorneno.Kcs.Core.Global
         NotEnvironmentDependant = False,
         Yes = True,
         NO = False,
-        false_Value = False
+        false_Value = False,
+        Global = False,
+        Environment = True
     }
 }

@@ -38,6 +38,7 @@ namespace Dorneno.Kcs.Core.Global
         /// <summary>
         /// Smart CJM type
         /// </summary>
-        SmartCJM
+        SmartCJM,
+        TaskUi
     }
 }

@@ -47,7 +47,8 @@ namespace Dorneno.Kcs.Tasks.Dtos
         Rejected,
         OUTBOUND_NEGATIVE,
         OUTBOUND_NOT_REACHABLE,
-        OUTBOUND_POSITIVE
+        OUTBOUND_POSITIVE,
+        CallbackAttempt
     }
 
     public enum TaskHandlerType

@@ -33,7 +33,7 @@ using Dorneno.Kcs.Documents.Messages;
 /// </summary>
 public class RebusHost
 {
-    private static readonly ILog _logger = LogManager.GetLogger(typeof(RebusHost));
+    private static readonly log4net.ILog _logger = log4net.LogManager.GetLogger(typeof(RebusHost));
 
     public static void Main(string[] args)
     {
@@ -117,7 +117,7 @@ public class RebusHost
                        o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                        o.SetMaxParallelism(RebusConfigSettings.Workers);
                        // Failed messages go to the "error" queue after RetryAttempts deliveries.
-                       o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false);
+                       o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false);
                    }
                    )
                                 .Logging(l => l.Log4Net())

@@ -1,7 +1,6 @@
 using DotLiquid;
 using DotLiquid.NamingConventions;
 using Dorneno.Kcs.Configuration;
-using Dorneno.Kcs.Configuration.Path;
 using Dorneno.Kcs.ContactHistory.Dtos;
 using Dorneno.Kcs.Employees.Dtos;
 using Dorneno.Kcs.Tasks.Dtos;
