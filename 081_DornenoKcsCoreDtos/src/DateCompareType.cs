@@ -12,11 +12,12 @@ namespace Dorneno.Kcs.Core.Dtos
         /// </summary>
         Between,
         EQUAL_INCLUDE,
-        Equal,
         After,
         AtOn,
         Before,
         ExactDate,
         OnOrBefore,
+        DuringAndIncluding = Between,
+        Equal = EqualsTo
     }
 }

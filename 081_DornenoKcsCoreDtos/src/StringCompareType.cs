@@ -11,6 +11,7 @@ namespace Dorneno.Kcs.Core.Dtos
         NotEqualsTo,
         Equal,
         Contains,
+        None,
         CONTAINS_AND,
         EqualsIgnoreCase,
         StartWith

@@ -8,6 +8,6 @@ namespace Dorneno.Kcs.Core.Global
         JoinKlantContact,
         ManagementConsole,
         KCSWeb,
-        ALDEVIKClient,
+        ALDEVIKClient
     }
 }

@@ -22,7 +22,7 @@ namespace Dorneno.Kcs.Core.Global
         DocPreWord97,
         Dot,
         Docm,
-        Dotx,        
+        Dotx,
         Dotm,
         Ott,
         PdfAndDocx,

@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using System.Text.RegularExpressions;
 
@@ -31,9 +32,48 @@ namespace Dorneno.Kcs.Core.Global
         /// <summary>
         /// Encodes a text for use inside HTML or XML. Null gives an empty text.
         /// </summary>
+        /// <summary>
+        /// Escapes the ampersands that do not start an entity, so that a setting's text parses as
+        /// XML.
+        /// </summary>
+        public static string EncodeSpecialCharacters(string text)
+        {
+            return text == null ? null : System.Text.RegularExpressions.Regex.Replace(text, "&(?!(amp|lt|gt|quot|apos|#[0-9]+);)", "&amp;");
+        }
+
+        /// <summary>
+        /// Turns entities back into the characters they stand for.
+        /// </summary>
+        public static string DecodeSpecialCharacters(string text)
+        {
+            return System.Net.WebUtility.HtmlDecode(text);
+        }
+
         public static string ToHtmlEncodedText(string text)
         {
             return string.IsNullOrEmpty(text) ? string.Empty : WebUtility.HtmlEncode(text);
+        }
+    
+        static readonly Regex LinkAttributes = new Regex("(href|src)\\s*=\\s*([\"'])(.*?)\\2", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.Compiled);
+
+        /// <summary>
+        /// Makes each relative link (href, src) of an HTML text absolute against the base URL;
+        /// absolute links, and everything when the base URL is no absolute URL, stay as they are.
+        /// </summary>
+        public static string ConvertRelativeToAboluteLinks(string html, string baseUrl)
+        {
+            Uri baseUri;
+            if (string.IsNullOrEmpty(html) || !Uri.TryCreate(baseUrl, UriKind.Absolute, out baseUri))
+            {
+                return html;
+            }
+            return LinkAttributes.Replace(html, match =>
+            {
+                Uri absolute;
+                return Uri.TryCreate(baseUri, WebUtility.HtmlDecode(match.Groups[3].Value), out absolute)
+                    ? match.Groups[1].Value + "=" + match.Groups[2].Value + absolute.AbsoluteUri + match.Groups[2].Value
+                    : match.Value;
+            });
         }
     }
 }

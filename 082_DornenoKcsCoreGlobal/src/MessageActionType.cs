@@ -24,6 +24,10 @@ namespace Dorneno.Kcs.Core.Global
         Process,
         Related,
         Search,
+        Any,
+        CreateOrUpdateLink,
+        Query,
+        NotSpecified,
         Add,
         None
     }

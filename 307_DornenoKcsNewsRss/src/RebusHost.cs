@@ -4,6 +4,7 @@ using System.Reflection;
 using log4net;
 using Rebus.Activation;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.AzureServiceBus;
 using Rebus.Compression;
 using Rebus.Events;
@@ -124,9 +125,11 @@ public class RebusHost
                         // Parallelism equals the worker count, so each worker handles at most one
                         // message at a time.
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    // Rebus 8 serializes with System.Text.Json by default; the messages carry their types.
+                    .Serialization(sz => sz.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {

@@ -108,12 +108,12 @@ namespace Kcs.Users.Tests
             }
         }
 
-        /// <summary>Starts a component and waits until its input queue folder exists.</summary>
-        public void Start(string exeName, string inputQueue)
+        /// <summary>Starts a program and waits until its input queue folder exists (when one is named).</summary>
+        public void Start(string exeName, string inputQueue, string arguments = "")
         {
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
             bool mono = Type.GetType("Mono.Runtime") != null;
-            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
@@ -127,7 +127,10 @@ namespace Kcs.Users.Tests
             }
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             _programs.Add(Process.Start(start));
-            WaitFor(() => Directory.Exists(Path.Combine(Folder, inputQueue)));
+            if (inputQueue != null)
+            {
+                WaitFor(() => Directory.Exists(Path.Combine(Folder, inputQueue)));
+            }
         }
 
         public void WaitFor(Func<bool> condition)
