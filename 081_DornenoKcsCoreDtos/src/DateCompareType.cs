@@ -12,6 +12,11 @@ namespace Dorneno.Kcs.Core.Dtos
         /// </summary>
         Between,
         EQUAL_INCLUDE,
+        After,
+        AtOn,
+        Before,
+        ExactDate,
+        OnOrBefore,
         DuringAndIncluding = Between,
         Equal = EqualsTo
     }

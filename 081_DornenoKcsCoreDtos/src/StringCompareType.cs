@@ -13,6 +13,7 @@ namespace Dorneno.Kcs.Core.Dtos
         Contains,
         None,
         CONTAINS_AND,
-        EqualsIgnoreCase
+        EqualsIgnoreCase,
+        StartWith
     }
 }

@@ -19,6 +19,8 @@ namespace Dorneno.Kcs.Core.Global
         false_Value = False,
         NONE = False,
         None = False,
-        FullyDependant = True
+        FullyDependant = True,
+        Global = False,
+        Environment = True
     }
 }
