@@ -21,7 +21,5 @@ namespace Dorneno.Kcs.News.Messages
         {
             this.ItemDtoList = itemDtoList;
         }
-
-        public List<ItemDto> ItemDtoList { get; set; }
     }
 }
