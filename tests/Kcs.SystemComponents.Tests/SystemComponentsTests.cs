@@ -36,12 +36,14 @@ namespace Kcs.SystemComponents.Tests
     {
         public const string NativeQueue = "dorneno.kcs.systemcomponents.native";
         public const string CacheQueue = "dorneno.kcs.systemcomponents.cache";
+        public const string AiQueue = "dorneno.kcs.systemcomponents.ai";
         internal const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
         internal const string SessionId = "s1";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
         readonly List<Process> _programs = new List<Process>();
         readonly HttpListener _odata;
+        readonly DcpAiService.SummarizeService _summarize;
 
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-sc-tests-" + Guid.NewGuid().ToString("N"));
         public string NativeDatabase => "kcstest_scn_" + _suffix;
@@ -79,6 +81,13 @@ namespace Kcs.SystemComponents.Tests
             var settings = new List<ConfigurationVariableDto>();
             settings.AddRange(new Dorneno.Kcs.SystemComponents.Native.DefaultConfigurationSettings().GetSettingsList());
             settings.AddRange(new Dorneno.Kcs.SystemComponents.Cache.DefaultConfigurationSettings().GetSettingsList());
+            // The AI component's summarize service is the stand-in on this machine.
+            var dcp = "http://127.0.0.1:" + FreePort() + "/dcp/";
+            _summarize = new DcpAiService.SummarizeService(dcp);
+            var ai = new Dorneno.Kcs.SystemComponents.AI.DefaultConfigurationSettings().GetSettingsList();
+            ai.First(v => v.Name == "DCPAICONFIGURATION").Value = "<Configurations><Configuration Name='SUMMARIZE' ClientId='kcs' ClientSecret='secret' Scope='summarize'"
+                + " Model='plain' APIPayload='[\"summary\"]' APIURL='" + dcp + "summarize' TokenURL='" + dcp + "token'></Configuration></Configurations>";
+            settings.AddRange(ai);
             using (var persistenceManager = new PersistenceManager())
             using (var native = persistenceManager.NativePersistenceManager())
             {
@@ -97,10 +106,11 @@ namespace Kcs.SystemComponents.Tests
 
             Start("Dorneno.Kcs.SystemComponents.Native.exe", environment);
             Start("Dorneno.Kcs.SystemComponents.Cache.exe", environment);
+            Start("Dorneno.Kcs.SystemComponents.AI.exe", environment);
             // The components are ready once their input queues exist.
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !new[] { NativeQueue, CacheQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))))
+                && !new[] { NativeQueue, CacheQueue, AiQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -143,7 +153,7 @@ namespace Kcs.SystemComponents.Tests
                 .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                 .Transport(t => t.UseMsmq(HubQueueName.SYSTEMCOMPONENT))
                 .Routing(r => r.TypeBased().MapAssemblyOf<SearchFavouriteRequest>(NativeQueue)
-                    .Map<UpdateApplicationSettingRequest>(NativeQueue).Map<CacheKeywordPopularItemRequest>(CacheQueue))
+                    .Map<UpdateApplicationSettingRequest>(NativeQueue).Map<CacheKeywordPopularItemRequest>(CacheQueue).Map<SummarizeDocumentRequest>(AiQueue))
                 .Start();
             return hub;
         }
@@ -175,6 +185,7 @@ namespace Kcs.SystemComponents.Tests
                 if (!program.WaitForExit(10000)) program.Kill();
             }
             _odata?.Close();
+            _summarize?.Dispose();
             foreach (var kind in new[] { "Native", "Cdr", "Cache" })
             {
                 Execute(Server, "DROP DATABASE IF EXISTS " + Database(kind));
@@ -331,6 +342,24 @@ namespace Kcs.SystemComponents.Tests
                 await WaitFor(() => _programs.Column("Cache", "select Count from CacheKeywordPopularItems where Keyword = @p", keyword).Any());
             }
             Assert.Equal(new[] { "2" }, _programs.Column("Cache", "select Count from CacheKeywordPopularItems where Keyword = @p", keyword));
+        }
+
+        [Fact]
+        public async Task ADocumentIsSummarizedByTheAiService()
+        {
+            var answered = new TaskCompletionSource<SummarizeDocumentResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<SummarizeDocumentResponse>(r => { answered.TrySetResult(r); return Task.CompletedTask; })))
+            {
+                await hub.Bus.Send(new SummarizeDocumentRequest
+                {
+                    Document = "The parking permit is renewed each year. A renewal costs 40 euro.",
+                    UserId = UserId, SessionId = SessionId, UICulture = "nl-NL",
+                });
+                var response = await WithTimeout(answered.Task);
+
+                Assert.True(response.Success, response.ErrorMessage);
+                Assert.Equal("The parking permit is renewed each year.", response.SummarizedContent);
+            }
         }
 
         static async Task WaitFor(Func<bool> condition)
