@@ -62,12 +62,6 @@ namespace Dorneno.Kcs.Core.Global
         Department,
         Authentication,
         LinkToEntity,
-        Facebooks,
-        SystemComponent,
-        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
-        Dorneno_Kcs_Core_Entities_BaseEntity,
-        Tweets,
-        WhatsApps,
         [EnumMember(Value = "Dorneno_Kcs_Faqs_Entities_QuestionAnswer")]
         QuestionAnswer,
         [EnumMember(Value = "Dorneno_Kcs_Products_Entities_Product")]
@@ -196,7 +190,13 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "KcsNewsContext")]
         KcsNewsContext,
         [EnumMember(Value = "Invalid")]
-        Invalid
+        Invalid,
+        Facebooks,
+        Tweets,
+        WhatsApps,
+        SystemComponent,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
+        Dorneno_Kcs_Core_Entities_BaseEntity,
     }
 
 
