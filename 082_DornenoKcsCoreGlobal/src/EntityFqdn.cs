@@ -60,14 +60,6 @@ namespace Dorneno.Kcs.Core.Global
         Employee,
         [EnumMember(Value = "Dorneno_Kcs_Employees_Entities_Department")]
         Department,
-        Authentication,
-        LinkToEntity,
-        Facebooks,
-        SystemComponent,
-        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
-        Dorneno_Kcs_Core_Entities_BaseEntity,
-        Tweets,
-        WhatsApps,
         [EnumMember(Value = "Dorneno_Kcs_Faqs_Entities_QuestionAnswer")]
         QuestionAnswer,
         [EnumMember(Value = "Dorneno_Kcs_Products_Entities_Product")]
@@ -227,6 +219,14 @@ namespace Dorneno.Kcs.Core.Global
         CASE,
         [EnumMember(Value = "FILEDOCUMENT")]
         FILEDOCUMENT,
+        Facebooks,
+        Tweets,
+        WhatsApps,
+        SystemComponent,
+        [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
+        Dorneno_Kcs_Core_Entities_BaseEntity,
+        Authentication,
+        LinkToEntity
     }
 
 
