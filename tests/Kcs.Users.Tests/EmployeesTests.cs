@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Employees.Dtos;
 using Dorneno.Kcs.Employees.Messages;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace Kcs.Users.Tests
@@ -59,6 +63,72 @@ namespace Kcs.Users.Tests
             Assert.Equal(new[] { "Doe", "Roe" }, _programs.Column(_programs.CacheDatabase, "select Surname from Employee where DepartmentId = @id order by Surname", department.Id));
             Assert.Equal(new[] { "Publiekszaken" }, _programs.Column(_programs.CacheDatabase, "select Name from Department where DepartmentId = @id", department.Id));
             Assert.Empty(_programs.Column(_programs.CacheDatabase, "select EmployeeId from Employee where EmployeeId = @id", employees[2].Id));
+        }
+
+        /// <summary>
+        /// The web hub's SearchRelatedRequest: the Coordinator reads the named employees from the
+        /// web api (answered here from the cache database) and replies with those it finds; an
+        /// empty query or one that finds nobody gets no reply.
+        /// </summary>
+        [Fact]
+        public async Task EmployeesAreFoundByASearch()
+        {
+            _programs.ODataAnswers["Employees"] = q => CachedRows(q, "select concat_ws('|', EmployeeId, FirstName, Surname, DepartmentId) from Employee where EmployeeId = @id");
+            _programs.ODataAnswers["Departments"] = q => CachedRows(q, "select concat_ws('|', DepartmentId, Name) from Department where DepartmentId = @id");
+            var department = new DepartmentDto { Id = "d-" + Guid.NewGuid().ToString("N").Substring(0, 8), Name = "Burgerzaken" };
+            var ids = new[] { Guid.NewGuid().ToString("N"), Guid.NewGuid().ToString("N") };
+            var answers = new List<SearchRelatedResponse>();
+            var found = new TaskCompletionSource<bool>();
+            using (var hub = _programs.StartHub("dorneno.kcs.hub.employeesqueue",
+                h => h.Handle<SearchRelatedResponse>(m => { lock (answers) answers.Add(m); found.TrySetResult(true); return Task.CompletedTask; }),
+                r => r.MapAssemblyOf<SearchRelatedEmployeeToNative>(EmployeesPrograms.CoordinatorQueue)))
+            {
+                await hub.Bus.Send(new CacheEmployeeResponse
+                {
+                    Employees = new List<EmployeeDto>
+                    {
+                        new EmployeeDto { Id = ids[0], FirstName = "Anna", Surname = "Bakker", EmailAddress = "anna.bakker@kcs.test", Department = department },
+                        new EmployeeDto { Id = ids[1], FirstName = "Bram", Surname = "Visser", EmailAddress = "bram.visser@kcs.test", Department = department },
+                    },
+                    SessionId = SessionTokenManager.StaticSystemSessionId,
+                });
+                _programs.WaitFor(() => _programs.Column(_programs.CacheDatabase, "select EmployeeId from Employee where DepartmentId = @id", department.Id).Count >= 2);
+
+                // As the hub sends them, one after the other to the Coordinator's single worker.
+                Func<string, string[], Task> search = (messageId, employeeIds) =>
+                {
+                    var command = new SearchRelatedEmployeeToNative
+                    {
+                        SessionId = SessionTokenManager.StaticSystemSessionId,
+                        MainItem = new SearchRelatedObject { ObjectId = Guid.NewGuid().ToString("N"), ObjectType = "Person", ObjectSource = "KCS" },
+                        SearchRelatedObjectList = employeeIds.Select(id => new SearchRelatedObject { ObjectId = id, ObjectType = "Employee", ObjectSource = "KCS" }).ToList(),
+                    };
+                    return hub.Bus.Send(command, new Dictionary<string, string> { ["rbs2-corr-id"] = messageId });
+                };
+                await search("empty", new string[0]);
+                await search("nobody", new[] { Guid.NewGuid().ToString("N") });
+                await search("both", ids);
+                await Programs.WithTimeout(found.Task);
+                await Task.Delay(500);
+            }
+
+            var answer = Assert.Single(answers);
+            Assert.Equal("both", answer.MessageId);
+            var employees = answer.DtoList.Cast<EmployeeDto>().OrderBy(e => e.Surname).ToList();
+            Assert.Equal(new[] { "Bakker", "Visser" }, employees.Select(e => e.Surname));
+            Assert.All(employees, e => Assert.Equal("Burgerzaken", e.Department.Name));
+        }
+
+        /// <summary>The rows of the cache database that an OData $filter of "ID eq '...'" terms names, as the web api answers them.</summary>
+        string CachedRows(string query, string sql)
+        {
+            var rows = Regex.Matches(query, "ID eq '([^']*)'").Cast<Match>()
+                .SelectMany(m => _programs.Column(_programs.CacheDatabase, sql, m.Groups[1].Value))
+                .Select(row => row.Split('|'))
+                .Select(v => v.Length == 2
+                    ? (object)new { Id = v[0], Name = v[1] }
+                    : new { Id = v[0], FirstName = v[1], Surname = v[2], DepartmentId = v[3] });
+            return JsonConvert.SerializeObject(rows);
         }
     }
 }
