@@ -24,6 +24,16 @@ using Xunit;
 
 namespace Kcs.Areas.Tests
 {
+    [CollectionDefinition("Areas")]
+    public class AreasCollection : ICollectionFixture<AreasDatabases>
+    {
+    }
+
+    public sealed class AreasDatabases : IDisposable
+    {
+        public void Dispose() => AreaPrograms.DropShared();
+    }
+
     /// <summary>
     /// Fresh Native, Cdr and Cache databases made by the migrator, a valid session token for the
     /// test user, the web API's OData privileges, and the area's components running under Mono on
@@ -82,6 +92,23 @@ namespace Kcs.Areas.Tests
             System.Threading.Thread.Sleep(1000);
         }
 
+        /// <summary>
+        /// Drops the shared databases and queue folder once the last area's tests have run.
+        /// </summary>
+        internal static void DropShared()
+        {
+            if (_odata == null)
+            {
+                return;
+            }
+            _odata.Close();
+            foreach (var database in Databases)
+            {
+                Execute(Server, "DROP DATABASE IF EXISTS " + database, null);
+            }
+            try { Directory.Delete(Path.Combine(Path.GetTempPath(), "kcs-areas-tests-" + Suffix), true); } catch (IOException) { }
+        }
+
         void CreateDatabases()
         {
             var builder = new MySqlConnectionStringBuilder(Server);
@@ -102,15 +129,6 @@ namespace Kcs.Areas.Tests
             {
                 Environment.SetEnvironmentVariable(pair.Key, pair.Value);
             }
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
-            {
-                _odata.Close();
-                foreach (var database in Databases)
-                {
-                    Execute(Server, "DROP DATABASE IF EXISTS " + database, null);
-                }
-                try { Directory.Delete(Folder, true); } catch (IOException) { }
-            };
             Parallel.For(0, kinds.Length, i => Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + Databases[i], "Dorneno.Kcs.Databases." + kinds[i] + ".dll", TextWriter.Null));
 
             // The web hub signs the user in: a session token that has not expired.
@@ -191,6 +209,21 @@ namespace Kcs.Areas.Tests
             while ((rows = Column(database, sql, id)).Count == 0 && watch.Elapsed < TimeSpan.FromSeconds(60))
             {
                 await Task.Delay(200);
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// The query's rows once they equal the expected ones, or after ten seconds: a store may
+        /// answer before its transaction is committed.
+        /// </summary>
+        public List<string> ColumnOnceEqual(string database, string sql, string id, params string[] expected)
+        {
+            var watch = Stopwatch.StartNew();
+            List<string> rows;
+            while (!(rows = Column(database, sql, id)).SequenceEqual(expected) && watch.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                System.Threading.Thread.Sleep(100);
             }
             return rows;
         }

@@ -36,6 +36,7 @@ namespace Kcs.Areas.Tests
     /// The files store's jobs as the files hub sends them: store a file from the shared folder,
     /// search it by title, its detail, delete it.
     /// </summary>
+    [Collection("Areas")]
     public class FilesTests : IClassFixture<FilesPrograms>
     {
         readonly FilesPrograms _programs;

@@ -24,6 +24,7 @@ namespace Kcs.Areas.Tests
     /// The links store's jobs as the links hub sends them: store a link, change it, list the
     /// links related to an item.
     /// </summary>
+    [Collection("Areas")]
     public class LinksTests : IClassFixture<LinksPrograms>
     {
         readonly LinksPrograms _programs;
@@ -40,7 +41,7 @@ namespace Kcs.Areas.Tests
             var response = await Save(new LinkDto { Title = "Permits", Url = "http://127.0.0.1/permits" });
 
             Assert.Equal(ActionResult.Success, response.Result);
-            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.Column(_programs.CdrDatabase, "select CreatedById from Link where LinkId = @id", response.LinkDto.Id));
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select CreatedById from Link where LinkId = @id", response.LinkDto.Id, AreaPrograms.UserId));
         }
 
         [Fact]
@@ -51,7 +52,7 @@ namespace Kcs.Areas.Tests
 
             await Save(created);
 
-            Assert.Equal(new[] { "http://127.0.0.1/taxes-2" }, _programs.Column(_programs.CdrDatabase, "select Url from Link where LinkId = @id", created.Id));
+            Assert.Equal(new[] { "http://127.0.0.1/taxes-2" }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select Url from Link where LinkId = @id", created.Id, "http://127.0.0.1/taxes-2"));
         }
 
         [Fact]

@@ -86,6 +86,7 @@ namespace Kcs.Areas.Tests
     /// The news job as the news hub sends it: the coordinator hands the request to the Rss, which
     /// reads the configured feed and answers the hub with its items.
     /// </summary>
+    [Collection("Areas")]
     public class NewsTests : IClassFixture<NewsPrograms>
     {
         readonly NewsPrograms _programs;

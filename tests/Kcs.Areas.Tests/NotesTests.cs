@@ -26,6 +26,7 @@ namespace Kcs.Areas.Tests
     /// The notes store's jobs as the notes hub sends them: add a note to an employee, find the
     /// employee's notes, delete a note.
     /// </summary>
+    [Collection("Areas")]
     public class NotesTests : IClassFixture<NotesPrograms>
     {
         readonly NotesPrograms _programs;

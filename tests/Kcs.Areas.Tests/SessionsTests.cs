@@ -24,6 +24,7 @@ namespace Kcs.Areas.Tests
     /// <summary>
     /// The Sessions store's jobs as the tasks hub sends them: store a session, find it, handle it.
     /// </summary>
+    [Collection("Areas")]
     public class SessionsTests : IClassFixture<SessionsPrograms>
     {
         readonly SessionsPrograms _programs;

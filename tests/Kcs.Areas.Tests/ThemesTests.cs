@@ -25,6 +25,7 @@ namespace Kcs.Areas.Tests
     /// The themes store's jobs as the themes hub sends them: create, search by title, detail,
     /// delete.
     /// </summary>
+    [Collection("Areas")]
     public class ThemesTests : IClassFixture<ThemesPrograms>
     {
         readonly ThemesPrograms _programs;
