@@ -54,7 +54,7 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(ActionResult.Success, response.Result);
             Assert.Equal("pdf", response.FileDto.Type);
-            Assert.Equal(new[] { Path.Combine(FilesPrograms.SharedFolder, "permit.pdf") }, _programs.Column(_programs.CdrDatabase, "select Path from FileEntity where FileEntityId = @id", response.FileDto.Id));
+            Assert.Equal(new[] { Path.Combine(FilesPrograms.SharedFolder, "permit.pdf") }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select Path from FileEntity where FileEntityId = @id", response.FileDto.Id, Path.Combine(FilesPrograms.SharedFolder, "permit.pdf")));
         }
 
         [Fact]
@@ -89,7 +89,7 @@ namespace Kcs.Areas.Tests
             var response = await _programs.Ask<DeleteFileResponse>(HubQueueName.FILE, FilesPrograms.Queue, new DeleteFileRequest(new FileDto { Id = created.FileDto.Id, AttachmentType = AttachmentType.LINK }));
 
             Assert.Equal(ActionResult.Success, response.Result);
-            Assert.Empty(_programs.Column(_programs.CdrDatabase, "select Title from FileEntity where FileEntityId = @id", created.FileDto.Id));
+            Assert.Empty(_programs.ColumnOnceEqual(_programs.CdrDatabase, "select Title from FileEntity where FileEntityId = @id", created.FileDto.Id));
         }
 
         Task<CreateOrUpdateFileResponse> Create(string title, string name)

@@ -44,8 +44,8 @@ namespace Kcs.Areas.Tests
             var response = await Add(title, "E-1", NoteType.InterneMededeling);
 
             Assert.Equal(NoteActionResult.Success, response.Result);
-            Assert.Equal(new[] { title }, _programs.Column(_programs.CdrDatabase, "select Title from NoteEntity where NoteEntityId = @id", response.NoteEntityDto.Id));
-            Assert.Equal(new[] { "E-1" }, _programs.Column(_programs.CdrDatabase, "select EntityId from NoteRelatedEntity where NoteEntityId = @id", response.NoteEntityDto.Id));
+            Assert.Equal(new[] { title }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select Title from NoteEntity where NoteEntityId = @id", response.NoteEntityDto.Id, title));
+            Assert.Equal(new[] { "E-1" }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select EntityId from NoteRelatedEntity where NoteEntityId = @id", response.NoteEntityDto.Id, "E-1"));
         }
 
         [Fact]
@@ -72,7 +72,7 @@ namespace Kcs.Areas.Tests
             var response = await _programs.Ask<DeleteNoteResponse>(HubQueueName.NOTE, NotesPrograms.Queue, new DeleteNoteRequest(new NoteEntityDto { Id = added.NoteEntityDto.Id }));
 
             Assert.Equal(ActionResult.Success, response.Result);
-            Assert.Empty(_programs.Column(_programs.CdrDatabase, "select Title from NoteEntity where NoteEntityId = @id", added.NoteEntityDto.Id));
+            Assert.Empty(_programs.ColumnOnceEqual(_programs.CdrDatabase, "select Title from NoteEntity where NoteEntityId = @id", added.NoteEntityDto.Id));
         }
 
         Task<AddNoteResponse> Add(string title, string relatedEntityId, NoteType type)

@@ -43,8 +43,8 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(ActionResult.Success, response.Result);
             Assert.NotEqual("0", response.ReferenceNumber);
-            Assert.Equal(new[] { "{\"page\":\"permit\"}" }, _programs.Column(_programs.NativeDatabase, "select o.SessionData from SessionObject o where o.SessionId = @id", id));
-            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.Column(_programs.NativeDatabase, "select CreatedBy from SessionHistory where SessionId = @id", id));
+            Assert.Equal(new[] { "{\"page\":\"permit\"}" }, _programs.ColumnOnceEqual(_programs.NativeDatabase, "select o.SessionData from SessionObject o where o.SessionId = @id", id, "{\"page\":\"permit\"}"));
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.NativeDatabase, "select CreatedBy from SessionHistory where SessionId = @id", id, AreaPrograms.UserId));
         }
 
         [Fact]
@@ -68,7 +68,7 @@ namespace Kcs.Areas.Tests
             var response = await _programs.Ask<HandleSessionResponse>(HubQueueName.TASK, SessionsPrograms.Queue, new HandleSessionRequest(id));
 
             Assert.Equal(ActionResult.Success, response.ActionResult);
-            Assert.Equal(new[] { ((int)SessionStatus.Handled).ToString() }, _programs.Column(_programs.NativeDatabase, "select CurrentStatus from Sessions where SessionId = @id", id));
+            Assert.Equal(new[] { ((int)SessionStatus.Handled).ToString() }, _programs.ColumnOnceEqual(_programs.NativeDatabase, "select CurrentStatus from Sessions where SessionId = @id", id, ((int)SessionStatus.Handled).ToString()));
         }
 
         async Task<(CreateOrUpdateSessionResponse, string)> Create(string customer)

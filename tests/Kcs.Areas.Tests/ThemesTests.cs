@@ -43,7 +43,7 @@ namespace Kcs.Areas.Tests
             var response = await Create(title);
 
             Assert.Equal(ActionResult.Success, response.Result);
-            Assert.Equal(new[] { "parking permit" }, _programs.Column(_programs.CdrDatabase, "select Keywords from Theme where Title = @id", title));
+            Assert.Equal(new[] { "parking permit" }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select Keywords from Theme where Title = @id", title, "parking permit"));
             Assert.Equal(ActionResult.Exists, (await Create(title.ToUpperInvariant())).Result);
         }
 
@@ -81,7 +81,7 @@ namespace Kcs.Areas.Tests
             var response = await _programs.Ask<DeleteThemeResponse>(HubQueueName.THEME, ThemesPrograms.Queue, new DeleteThemeRequest(new ThemeDto { Id = created.ThemeDto.Id }));
 
             Assert.Equal(ActionResult.Success, response.Result);
-            Assert.Empty(_programs.Column(_programs.CdrDatabase, "select Title from Theme where Title = @id", title));
+            Assert.Empty(_programs.ColumnOnceEqual(_programs.CdrDatabase, "select Title from Theme where Title = @id", title));
         }
 
         Task<CreateOrUpdateThemeResponse> Create(string title)
