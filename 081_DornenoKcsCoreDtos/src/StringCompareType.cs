@@ -14,6 +14,7 @@ namespace Dorneno.Kcs.Core.Dtos
         None,
         CONTAINS_AND,
         EqualsIgnoreCase,
-        StartWith
+        StartWith,
+        StartsWithOrContains
     }
 }

@@ -203,6 +203,7 @@ namespace Dorneno.Kcs.Core.Global
         CareerDevelopment,
         Faqs,
         Products,
+        Domaindata_Contenttype,
         [EnumMember(Value = "ECS_GRP")]
         ECS_GRP,
         [EnumMember(Value = "PER_GRP")]

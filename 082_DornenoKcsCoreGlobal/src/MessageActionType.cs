@@ -30,6 +30,7 @@ namespace Dorneno.Kcs.Core.Global
         NotSpecified,
         Add,
         None,
-        Report
+        Report,
+        ObjectSave
     }
 }

@@ -4,16 +4,16 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
-using Dorneno.Prinolor.Core.Dtos;
-using Dorneno.Prinolor.Core.Entities;
-using Dorneno.Prinolor.Core.Global;
-using Dorneno.Prinolor.Core.Interfaces.Repository;
-using Dorneno.Prinolor.Core.Messages;
-using Dorneno.Prinolor.Core.Repository;
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Core.Entities;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Interfaces.Repository;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Core.Repository;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
-using Dorneno.Prinolor.Configuration;
+using Dorneno.Kcs.Configuration;
 
 	/// <summary>
 	///   This handler handles all requests to log.

@@ -2,8 +2,8 @@ using System;
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Castle.Windsor;
-using Dorneno.Prinolor.Configuration;
-using Dorneno.Prinolor.Core.Global;
+using Dorneno.Kcs.Configuration;
+using Dorneno.Kcs.Core.Global;
 using log4net;
 using Rebus.Activation;
 using Rebus.Bus;
@@ -20,14 +20,14 @@ using Rebus.Retry.Simple;
 using Rebus.Timeouts;
 using Rebus.Transport;
 using System.Reflection;
-using Dorneno.Prinolor.Core.ITOps;
+using Dorneno.Kcs.Core.ITOps;
 
 	/// <summary>
 	///   The program.
 	/// </summary>
 	public class RebusHost
 	{
-		private static readonly ILog _logger = LogManager.GetLogger( typeof ( RebusHost ) );
+		private static readonly log4net.ILog _logger = LogManager.GetLogger( typeof ( RebusHost ) );
 
 		/// <summary>
 		///   Defines the entry point of the application.
@@ -141,7 +141,7 @@ using Dorneno.Prinolor.Core.ITOps;
 				            o.SetMaxParallelism( RebusConfigSettings.Workers);
 
 				            //How many times retries to process a message before considers them as an error
-				            o.SimpleRetryStrategy( "error", RebusConfigSettings.RetryAttempts, false, Int32.MaxValue, 10 );
+				            o.RetryStrategy( "error", RebusConfigSettings.RetryAttempts, false, Int32.MaxValue, 10 );
 				        } ).
 				        Logging( l => l.Log4Net() ).
 				        Routing( r => r.TypeBasedRoutingFromAppConfig() )

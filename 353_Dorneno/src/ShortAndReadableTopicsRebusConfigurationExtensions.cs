@@ -1,6 +1,6 @@
 using System;
 
-using Dorneno.Prinolor.Core.Global;
+using Dorneno.Kcs.Core.Global;
 using Rebus.Config;
 using Rebus.Injection;
 using Rebus.Topic;

@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using Dorneno.Prinolor.Products.Messages;
+using Dorneno.Kcs.Products.Messages;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Dorneno.Prinolor.Core.Global;
-using Dorneno.Prinolor.Products.Messages;
-using Dorneno.Prinolor.SupportClasses.AllHandlers;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Products.Messages;
+using Dorneno.Kcs.SupportClasses.AllHandlers;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
@@ -41,7 +41,7 @@ namespace Dorneno.Prinolor.Products.Coordinator
         public async Task Handle( SearchRelatedProductToNative message )
         {
             //Factorize common parts of the ObjectRelateds Handles
-            message.SearchRelatedObjectList = SearchValidator.ParseRelatedNativeObjects( EntityFqdn.Product_Combination_ProductCombination, message.MainItem, message.SearchRelatedObjectList );
+            message.SearchRelatedObjectList = SearchValidator.ParseRelatedNativeObjects( EntityFqdn.Product, message.MainItem, message.SearchRelatedObjectList );
             if ( message.SearchRelatedObjectList != null && message.SearchRelatedObjectList.Any() )
             {
                 // A new id is used here instead of the correlation id, so the response is matched
