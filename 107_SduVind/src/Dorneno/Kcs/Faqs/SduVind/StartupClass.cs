@@ -3,7 +3,7 @@ using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Faqs.Messages;
 using log4net;
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 
 namespace Dorneno.Kcs.Faqs.SduVind
 {
