@@ -21,6 +21,7 @@ using Rebus.Persistence.InMem;
 using Rebus.Pipeline;
 using Rebus.Retry.Simple;
 using Rebus.Routing;
+using Rebus.Serialization.Json;
 using Rebus.Timeouts;
 using Rebus.Topic;
 using Rebus.AzureServiceBus;
@@ -119,6 +120,7 @@ public class RebusHost
                                               o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
                                           })
                                          .Logging(l => l.Log4Net())
+                                         .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                                          .Routing(r => r.TypeBasedRoutingFromAppConfig())
                                          .Events(e =>
                                          {

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Persons.Messages;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Kcs.Areas.Tests
+{
+    public sealed class PersonsPrograms : AreaPrograms
+    {
+        public const string Coordinator = "dorneno.kcs.persons.coordinator";
+        public const string Cdr = "dorneno.kcs.persons.cdr";
+
+        public PersonsPrograms()
+            : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Persons.Cdr.exe", Cdr) },
+                  new Dorneno.Kcs.Persons.Cdr.DefaultConfigurationSettings().GetSettingsList(),
+                  "Dorneno.Kcs.Persons.Entities.Person")
+        {
+            // The Cdr answers the Coordinator's searches once its subscription is stored.
+            var subscriptions = Path.Combine(Folder, "subscriptions.json");
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && Failure == null
+                && !(File.Exists(subscriptions) && Read(subscriptions).Contains(Cdr)))
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+        }
+
+        static string Read(string path)
+        {
+            try { return File.ReadAllText(path); } catch (IOException) { return ""; }
+        }
+
+        public void AddPerson(string surname, string firstName)
+        {
+            using (var connection = new MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + CdrDatabase))
+            {
+                connection.Open();
+                var insert = new MySqlCommand("INSERT INTO Person (PersonId, Surname, FirstName, ServiceNumber, ConfidentialityLevel, Gender, RoyalTitle, NameUsage, IsMerged) VALUES (@id, @surname, @first, 0, 0, 0, 0, 0, 0)", connection);
+                insert.Parameters.AddWithValue("@id", Guid.NewGuid().ToString("N"));
+                insert.Parameters.AddWithValue("@surname", surname);
+                insert.Parameters.AddWithValue("@first", firstName);
+                insert.ExecuteNonQuery();
+            }
+        }
+    }
+
+    /// <summary>
+    /// A person searched through the Coordinator, as the persons hub sends it: the saga publishes
+    /// the search, the Cdr answers from its store and the answer comes back to the hub.
+    /// </summary>
+    public class PersonsTests : IClassFixture<PersonsPrograms>
+    {
+        readonly PersonsPrograms _programs;
+
+        public PersonsTests(PersonsPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task FullTextSearchThroughTheCoordinatorGetsTheCdrsPersons()
+        {
+            var surname = "Jansen" + Guid.NewGuid().ToString("N").Substring(0, 8).Replace("0", "a").Replace("1", "b").Replace("2", "c").Replace("3", "d").Replace("4", "e").Replace("5", "f").Replace("6", "g").Replace("7", "h").Replace("8", "i").Replace("9", "j");
+            _programs.AddPerson(surname, "Anna");
+            _programs.AddPerson(surname, "Piet");
+            _programs.AddPerson("Other" + surname.Substring(6), "Kees");
+
+            var response = await _programs.Ask<SearchPersonResponse>(HubQueueName.PERSON, PersonsPrograms.Coordinator,
+                new FullTextSearchPersonRequest { Query = surname }, r => r.PersonDtoList != null && r.PersonDtoList.Count > 0);
+
+            Assert.Equal(new[] { "Anna", "Piet" }, response.PersonDtoList.Select(p => p.Details.FormalName.FirstNames[0]).OrderBy(n => n));
+        }
+    }
+}
