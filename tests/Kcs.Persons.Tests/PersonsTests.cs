@@ -77,5 +77,15 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(new[] { "Anna", "Piet" }, response.PersonDtoList.Select(p => p.Details.FormalName.FirstNames[0]).OrderBy(n => n));
         }
+
+        [Fact]
+        public async Task AnEmptyQueryIsAnsweredWithNoPersons()
+        {
+            _programs.AddPerson("Empty", "Query");
+
+            var response = await _programs.Ask<SearchPersonResponse>(HubQueueName.PERSON, PersonsPrograms.Coordinator, new FullTextSearchPersonRequest { Query = "" });
+
+            Assert.Empty(response.PersonDtoList);
+        }
     }
 }
