@@ -8,6 +8,14 @@ namespace Dorneno.Kcs.Organizations.Messages
     [Serializable]
 	public partial class CreateOrganizationRequest : Message
     {
+        private OrganizationDto organizationDto;
+        private RecordOperationMode mode;
+
+        /// <summary>
+        /// Whether the receiver registers the organization's numbers for caller identification.
+        /// </summary>
+        public bool AssignCallerId { get; set; }
+
         /// <summary>
         /// The parameterless constructor lets serializers and callers build the message empty and
         /// fill properties afterwards.

@@ -7,6 +7,9 @@ namespace Dorneno.Kcs.Organizations.Messages
     [Serializable]
 	public partial class CreateOrganizationResponse : Message
     {
+        private OrganizationDto organizationDto;
+        private ActionResult result;
+
         public CreateOrganizationResponse() { }
         /// <summary>
         /// The parameterless constructor leaves OrganizationDto unset, so readers should allow for

@@ -7,6 +7,10 @@ namespace Dorneno.Kcs.Organizations.Messages
     [Serializable]
 	public partial class CreateRepresentativeRequest : Message
     {
+        private string personDto;
+        private string organizationId;
+        private RecordOperationMode mode;
+
         public CreateRepresentativeRequest() { }
 
         /// <summary>

@@ -6,6 +6,10 @@ namespace Dorneno.Kcs.Organizations.Messages
     [Serializable]
 	public partial class CreateRepresentativeResponse : Message
     {
+        private ActionResult result;
+        private string newRepresentativeKey;
+        private string objectSource;
+
         /// <summary>
         /// Result reports the outcome; NewRepresentativeKey holds the key of the created record.
         /// </summary>

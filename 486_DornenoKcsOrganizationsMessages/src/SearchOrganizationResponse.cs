@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Organizations.Messages
     [Serializable]
 	public partial class SearchOrganizationResponse : Message
     {
+        public List<OrganizationDto> OrganizationDtoList { get; set; }
+
         public SearchOrganizationResponse() { }
 
         /// <summary>

@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Organizations.Messages
     [Serializable]
 	public partial class SearchRepresentativeToOrganizationResponse : Message
     {
+        private List<BaseDto> dtoList;
+
         public SearchRepresentativeToOrganizationResponse() { }
 
         /// <summary>
