@@ -18,5 +18,6 @@ namespace Dorneno.Kcs.Organizations.Messages
             SearchDto = searchDto;
         }
         public SearchDto SearchDto { get; set; }
+        public string SourceLocation { get; set; }
     }
 }

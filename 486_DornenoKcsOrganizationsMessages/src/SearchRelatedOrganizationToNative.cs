@@ -1,6 +1,8 @@
 namespace Dorneno.Kcs.Organizations.Messages
 {
     using System;
+    using System.Collections.Generic;
+    using Dorneno.Kcs.Core.Dtos;
     using Dorneno.Kcs.Core.Messages;
 
     /// <summary>
@@ -9,5 +11,7 @@ namespace Dorneno.Kcs.Organizations.Messages
     [Serializable]
 	public class SearchRelatedOrganizationToNative : Message
     {
+        public SearchRelatedObject MainItem { get; set; }
+        public List<SearchRelatedObject> SearchRelatedObjectList { get; set; }
     }
 }

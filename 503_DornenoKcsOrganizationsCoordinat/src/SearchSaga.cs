@@ -174,7 +174,7 @@ namespace Dorneno.Kcs.Organizations.Coordinator
             {
                 var stringCriteria = new StringCriteriaDto
                 {
-                    CompareType = StringCompareType.NumericInput,
+                    CompareType = StringCompareType.StartsWith,
                     Name = "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.MOBILENUMBER",
                     Value = PhoneNumberParser.ParseNumber(foundText)
                 };
@@ -184,7 +184,7 @@ namespace Dorneno.Kcs.Organizations.Coordinator
             {
                 var stringCriteria = new StringCriteriaDto
                                         {
-                                            CompareType = StringCompareType.NumericInput,
+                                            CompareType = StringCompareType.StartsWith,
                                             Name = "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.PHONENUMBER",
                                             Value = PhoneNumberParser.ParseNumber(foundText)
                                         };
@@ -216,13 +216,13 @@ namespace Dorneno.Kcs.Organizations.Coordinator
             {
                 // A query with a house number is searched as a street name, using the full query
                 // text.
-                var stringCriteria = new StringCriteriaDto { CompareType = StringCompareType.NumericInput, Name = "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.STREETNAME", Value = fullTextQuery };
+                var stringCriteria = new StringCriteriaDto { CompareType = StringCompareType.StartsWith, Name = "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.STREETNAME", Value = fullTextQuery };
                 searchDto.StringCriteriaList.Add(stringCriteria);
             }
             else
             {
                 // Anything not recognised above is treated as an organisation name.
-                var stringCriteria = new StringCriteriaDto { CompareType = StringCompareType.NumericInput, Name = "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.NAME", Value = fullTextQuery };
+                var stringCriteria = new StringCriteriaDto { CompareType = StringCompareType.StartsWith, Name = "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.NAME", Value = fullTextQuery };
                 searchDto.StringCriteriaList.Add(stringCriteria);
             }
 
