@@ -7,6 +7,9 @@ namespace Dorneno.Kcs.Cases.Messages
     [Serializable]
     public partial class LinkDocumentToCaseRequest : Message
     {
+        public string DocumentId { get; set; }
+        public CaseEntityDto CaseDto { get; set; }
+
         public LinkDocumentToCaseRequest() { }
 
         /// <summary>

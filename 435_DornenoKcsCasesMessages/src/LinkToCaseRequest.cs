@@ -7,6 +7,9 @@ namespace Dorneno.Kcs.Cases.Messages
     [Serializable]
     public partial class LinkToCaseRequest : Message
     {
+        public CaseEntityDto CaseDto { get; set; }
+        public CaseObjectDto LinkItem { get; set; }
+
         public LinkToCaseRequest() { }
 
         /// <summary>

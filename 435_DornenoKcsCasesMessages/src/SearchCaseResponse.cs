@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Cases.Messages
     [Serializable]
     public partial class SearchCaseResponse : Message
     {
+        public List<CaseEntityDto> CaseDtoList { get; set; }
+
         public SearchCaseResponse() { }
 
         /// <summary>

@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Cases.Messages
     [Serializable]
     public partial class SearchCaseTypeResponse : Message
     {
+        public List<CaseTypeDto> CaseTypeDtoList { get; set; }
+
         public SearchCaseTypeResponse() { }
 
         /// <summary>
