@@ -13,6 +13,8 @@ namespace Dorneno.Kcs.Prefill.Messages
     [Serializable]
     public class CreateOrUpdatePrefillEFormLinkRequest : Message
     {
+        public List<EFormDto> EFormDtoList { get; set; }
+
         #region Constructors
 
         public CreateOrUpdatePrefillEFormLinkRequest()

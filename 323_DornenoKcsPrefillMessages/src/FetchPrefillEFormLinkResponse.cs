@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Prefill.Messages
     [Serializable]
     public class FetchPrefillEFormLinkResponse : Message
     {
+        public List<EFormDto> EFormDtoList { get; set; }
+
         #region Constructors
 
         public FetchPrefillEFormLinkResponse()

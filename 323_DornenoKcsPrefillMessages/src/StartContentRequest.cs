@@ -9,6 +9,10 @@ namespace Dorneno.Kcs.Prefill.Messages
     [Serializable]
     public class StartContentRequest : Message
     {
+        public string LinkUrl { get; set; }
+        public List<BaseDto> BaseDtoList { get; set; }
+        public string ProudctId { get; set; }
+
         #region Constructors
 
         public StartContentRequest()

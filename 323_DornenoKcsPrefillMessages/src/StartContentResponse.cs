@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Prefill.Messages
     [Serializable]
     public class StartContentResponse : Message
     {
+        public string FormUrl { get; set; }
+
         #region Constructors
 
         public StartContentResponse()

@@ -7,6 +7,9 @@ namespace Dorneno.Kcs.Prefill.Messages
     [Serializable]
     public class StartPrefillRequest : Message
     {
+        public string UriText { get; set; }
+        public string FqdnType { get; set; }
+
         #region Constructors
 
         public StartPrefillRequest()

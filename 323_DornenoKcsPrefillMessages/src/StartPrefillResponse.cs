@@ -9,6 +9,8 @@ namespace Dorneno.Kcs.Prefill.Messages
     [Serializable]
     public class StartPrefillResponse : Message
     {
+        public List<BaseDto> BaseDtoList { get; set; }
+
         #region Constructors
 
         public StartPrefillResponse()
