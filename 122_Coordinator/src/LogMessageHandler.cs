@@ -114,7 +114,7 @@ public sealed class LogMessageHandler : IHandleMessages<Message>
                     // For a link insert the domain is replaced by the content type of the first
                     // link's source object, so settings are looked up per linked object type
                     // rather than for the generic link domain.
-                    if (StringFunctions.ToEntityFqdn(content) == EntityFqdn.Link && messageActionType == MessageActionType.LinkInsert)
+                    if (StringFunctions.ToEntityFqdn(content) == EntityFqdn.Link && messageActionType == MessageActionType.Link)
                     {
                         content = GetContentTypeFromEntityLinkAttibute(message);
                     }
@@ -381,13 +381,13 @@ public sealed class LogMessageHandler : IHandleMessages<Message>
             {
                 foreach (DateCriteriaDto value in searchDto.DateCriteriaList.Where(dateCriteria => dateCriteria != null))
                 {
-                    if (value.CompareType == DateCompareType.BetweenDates)
+                    if (value.CompareType == DateCompareType.Between)
                     {
                         if (value.Value.HasValue && value.ToDate.HasValue)
                         {
                             // Between-dates criteria are logged only when both ends are set, as
                             // "from BetweenDates to,".
-                            logContent = logContent + value.Value + " " + DateCompareType.BetweenDates + " " + value.ToDate + ",";
+                            logContent = logContent + value.Value + " " + DateCompareType.Between + " " + value.ToDate + ",";
                         }
                     }
                     else

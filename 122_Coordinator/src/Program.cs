@@ -21,6 +21,7 @@ using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
 using Rebus.Routing;
 using Rebus.Sagas;
+using Rebus.Serialization.Json;
 using Rebus.Topic;
 
 public class RebusHost
@@ -111,10 +112,11 @@ public class RebusHost
                                          o.SetMaxParallelism(RebusConfigSettings.Workers);
                                          // Failed messages move to the "error" queue after the
                                          // configured number of attempts.
-                                         o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                                         o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
 
                                      })
                                     .Logging(l => l.Log4Net())
+                                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                                     .Sagas(m => m.StoreInNDb())
                                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
