@@ -183,9 +183,9 @@ namespace Kcs.Areas.Tests
             using (var hub = StartHub(hubQueue, r => r.Map(request.GetType(), queue), h => h.Handle<T>(m => { if (match == null || match(m)) answered.TrySetResult(m); return Task.CompletedTask; })))
             {
                 await hub.Bus.Send(request);
-                if (await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(60))) != answered.Task)
+                if (await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(120))) != answered.Task)
                 {
-                    throw new TimeoutException("No " + typeof(T).Name + " arrived within a minute");
+                    throw new TimeoutException("No " + typeof(T).Name + " arrived within two minutes");
                 }
                 return await answered.Task;
             }

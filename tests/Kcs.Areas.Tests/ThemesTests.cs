@@ -94,7 +94,7 @@ namespace Kcs.Areas.Tests
                 CreatedBy = AreaPrograms.UserId,
                 Settings = new List<ThemeSettingDto>(),
             };
-            return _programs.Ask<CreateOrUpdateThemeResponse>(HubQueueName.THEME, ThemesPrograms.Queue, new CreateOrUpdateThemeRequest(theme));
+            return _programs.Ask<CreateOrUpdateThemeResponse>(HubQueueName.THEME, ThemesPrograms.Queue, new CreateOrUpdateThemeRequest(theme), m => m.ThemeDto != null && m.ThemeDto.Title == title);
         }
     }
 }
