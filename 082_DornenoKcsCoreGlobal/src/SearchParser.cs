@@ -15,17 +15,7 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         public static bool ContainsMobileNumber(string text, out string mobileNumber)
         {
-            mobileNumber = null;
-            if (string.IsNullOrEmpty(text))
-            {
-                return false;
-            }
-            Match match = MobileNumber.Match(Regex.Replace(text, @"[\s\-\.\(\)]", string.Empty));
-            if (match.Success)
-            {
-                mobileNumber = match.Value;
-            }
-            return match.Success;
+            return Find(MobileNumber, text == null ? null : Regex.Replace(text, @"[\s\-\.\(\)]", string.Empty), out mobileNumber);
         }
     }
 }
