@@ -161,7 +161,7 @@ namespace Dorneno.ADFS.Handlers
                     keyClause = new SecurityContextKeyIdentifierClause(contextId);
                 }
 
-                tokenResolver.TryReevvaNexken(keyClause, out sscToken);
+                tokenResolver.TryResolveToken(keyClause, out sscToken);
                 if (sscToken != null)
                 {
                     SecurityContextSecurityToken sctToken = sscToken as SecurityContextSecurityToken;
@@ -181,7 +181,7 @@ namespace Dorneno.ADFS.Handlers
                     keyClause = new SecurityContextKeyIdentifierClause(contextId);
                 }
 
-                tokenResolver.TryReevvaNexken(keyClause, out sctToken);
+                tokenResolver.TryResolveToken(keyClause, out sctToken);
                 if (sctToken == null)
                 {
                     wrappedKey = localReader.ReadElementContentAsBase64();
