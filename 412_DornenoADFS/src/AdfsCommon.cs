@@ -23,6 +23,31 @@ namespace Dorneno.ADFS
         private const string FederationMetadataSuffix = "FederationMetadata/2007-06/FederationMetadata.xml";
         private static readonly string[] AadHosts = { "login.microsoftonline.com", "login.windows.net", "sts.windows.net" };
 
+        /// <summary>Lets an authentication module add its user's claims to the list that the claims page shows.</summary>
+        public static event FillUserClaimsList OnFillUserClaimsList;
+
+        /// <summary>Adds a name and value to a claims list; an existing name gets the value unless bKeepExisting.</summary>
+        public static void AddToList(List<KeyValuePair<string, string>> list, string sName, string sValue, bool bKeepExisting)
+        {
+            int i = list.FindIndex(kv => string.Equals(kv.Key, sName, StringComparison.OrdinalIgnoreCase));
+            if (i < 0)
+                list.Add(new KeyValuePair<string, string>(sName, sValue));
+            else if (!bKeepExisting)
+                list[i] = new KeyValuePair<string, string>(sName, sValue);
+        }
+
+        /// <summary>The text of a directory property value: a list is joined with "; ", bytes as base64.</summary>
+        public static string LdapPropToString(object value)
+        {
+            if (value == null)
+                return string.Empty;
+            if (value is byte[])
+                return Convert.ToBase64String((byte[])value);
+            if (value is System.Collections.IEnumerable && !(value is string))
+                return string.Join("; ", ((System.Collections.IEnumerable)value).Cast<object>().Select(LdapPropToString));
+            return value.ToString();
+        }
+
         /// <summary>Scheme and authority of the site (no trailing slash); null until the application sets it.</summary>
         public static string SiteRootUrl { get; set; }
 
@@ -219,9 +244,13 @@ namespace Dorneno.ADFS
         public static string GetUserIdentityClaimsText(HttpContext hc)
         {
             StringBuilder sb = new StringBuilder();
+            List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
+            OnFillUserClaimsList?.Invoke(list);
+            foreach (KeyValuePair<string, string> kv in list)
+                sb.AppendLine(kv.Key + ": " + kv.Value);
             IClaimsIdentity identity = hc.User == null ? null : hc.User.Identity as IClaimsIdentity;
             if (identity == null)
-                return hc.User == null ? string.Empty : hc.User.Identity.Name;
+                return sb.Length > 0 || hc.User == null ? sb.ToString() : hc.User.Identity.Name;
             foreach (Claim claim in identity.Claims)
                 sb.AppendLine(claim.ClaimType + ": " + claim.Value);
             return sb.ToString();
@@ -354,6 +383,29 @@ namespace Dorneno.ADFS
                     hRegKey.SetValue(sFieldName, value == null ? string.Empty : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
             }
             return true;
+        }
+    }
+
+    /// <summary>The way the current user signed in, and the hook that adds a user's groups to its identity.</summary>
+    public static class UserIdentity
+    {
+        public static event AddGroupClaimsToUserIdentity OnAddGroupClaimsToUserIdentity;
+
+        public static AuthenticationType CurrentAuthenticationType
+        {
+            get
+            {
+                HttpContext hc = HttpContext.Current;
+                if (hc == null || hc.User == null || hc.User.Identity == null || !hc.User.Identity.IsAuthenticated)
+                    return AuthenticationType.NotAuthenticated;
+                switch (hc.User.Identity.AuthenticationType)
+                {
+                    case "Forms": return AuthenticationType.Forms;
+                    case "Federation": return AuthenticationType.Federation;
+                    case "JWT": return AuthenticationType.JWT;
+                    default: return AuthenticationType.Unknown;
+                }
+            }
         }
     }
 

@@ -46,6 +46,7 @@ namespace Dorneno.ADFS
         Forms,
         Federation,
         JWT,
-        Unknown
+        Unknown,
+        Oidc = JWT
     }
 }

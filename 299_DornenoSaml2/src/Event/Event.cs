@@ -18,6 +18,10 @@ namespace Dorneno.Saml2.Event {
         LogoutRedirectUrl,
         NameClaimType,
         ProtocolLogging,
+        TrustedIdp,
+        TrustedIdpEntityID,
+        TrustedIdpMetadataUrl,
+        SloEndpointPath,
     }
 
     /// <summary>
