@@ -12,6 +12,7 @@ namespace Dorneno.Kcs.Core.Global
         SAML2,
         TokenWithSSO,
         TokenWithoutSSO,
+        Adfs = ADFS,
         Oidc = OIDC,
         Saml2 = SAML2
     }

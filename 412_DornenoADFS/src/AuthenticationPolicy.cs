@@ -34,7 +34,8 @@ namespace Dorneno.ADFS
         UserMustBeAdmin,
         WillCreateUser,
         CooldownInProgress,
-        ConnectUserNotAllowedToLogin
+        ConnectUserNotAllowedToLogin,
+        Fallbacked
     }
 
     /// <summary>
