@@ -31,7 +31,9 @@ namespace Dorneno.Kcs.Web
                 cookie.Expires = DateTime.Now.AddMinutes(2);
                 cookie.HttpOnly = false;
                 cookie.Secure = true;
-                cookie.SameSite= System.Web.SameSiteMode.Lax;//To keep cookie available on redirection between sites
+                //To keep cookie available on redirection between sites (set by name: Mono's System.Web has no SameSite)
+                var sameSite = typeof(System.Web.HttpCookie).GetProperty("SameSite");
+                sameSite?.SetValue(cookie, Enum.Parse(sameSite.PropertyType, "Lax"));
                 Response.Cookies.Add(cookie);                
             }
 

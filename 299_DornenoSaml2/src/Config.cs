@@ -140,7 +140,8 @@ namespace Dorneno.Saml2 {
                 c.Path = HttpContext.Current.Request.ApplicationPath;
                 c.Value = sValue;
                 c.HttpOnly = true;
-                c.SameSite = SameSiteMode.Lax;
+                var sameSite = typeof(HttpCookie).GetProperty("SameSite"); // set by name: Mono's System.Web has no SameSite
+                sameSite?.SetValue(c, Enum.Parse(sameSite.PropertyType, "Lax"));
                 // Secure is set only on secure connections so the cookie still works over plain
                 // HTTP.
                 if (AdfsCommon.IsSecureConnection(HttpContext.Current.Request))
