@@ -35,7 +35,9 @@ namespace Dorneno.ADFS
         WillCreateUser,
         CooldownInProgress,
         ConnectUserNotAllowedToLogin,
-        Fallbacked
+        Fallbacked,
+        LoginFallbackFailedOnException,
+        NoLoginCertificates
     }
 
     /// <summary>

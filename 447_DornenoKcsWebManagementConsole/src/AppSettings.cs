@@ -1,4 +1,4 @@
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Core.Global;
 using log4net;
 using Newtonsoft.Json;

@@ -1,4 +1,4 @@
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Users.Authentication.Common;
@@ -7,7 +7,6 @@ using System;
 using System.Configuration;
 using System.Reflection;
 using System.Web.UI;
-using Dorneno.Kcs.Users.Authentication.Common.Adfs;
 
 namespace Dorneno.Kcs.Web.ManagementConsole
 {

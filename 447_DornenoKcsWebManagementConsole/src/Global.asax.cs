@@ -4,7 +4,7 @@ using System;
 using Microsoft.IdentityModel.Tokens;
 using log4net;
 using System.Diagnostics;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using log4net.Config;
 using Microsoft.IdentityModel.Configuration;
 

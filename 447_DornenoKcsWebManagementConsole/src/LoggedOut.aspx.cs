@@ -1,7 +1,6 @@
 using Dorneno.ADFS;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Users.Authentication.Common;
-using Dorneno.Kcs.Users.Authentication.Common.Adfs;
 using Dorneno.Saml2;
 using log4net;
 using System;

@@ -1,5 +1,5 @@
 using Dorneno.ADFS;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Users.Authentication.Common;
 using System;

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="Dorneno.Kcs.Web.ManagementConsole.FileUploader" %>

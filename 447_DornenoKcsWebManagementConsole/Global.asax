@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Web.ManagementConsole.KcsApplication" Language="C#" %>
