@@ -1,20 +1,26 @@
 using System.IdentityModel.Tokens.Jwt;
 using System.Web.Http;
 using Dorneno.Kcs.Web.ReportApi.Authorization;
-using Swashbuckle.Application;
 using Asp.Versioning;
-using Asp.Versioning.Builder;
 using Microsoft.Owin.Security.Jwt;
 using Microsoft.IdentityModel.Tokens;
 using System.Web.Http.Routing;
 using Microsoft.Owin.Security;
-using Asp.Versioning.ApiExplorer;
 using Dorneno.Kcs.Core.Global;
 
 namespace Dorneno.Kcs.Web.ReportApi;
 
 public static class WebApiConfig
 {
+    /// <summary>
+    /// The Web API set-up that the application starts with: versioning and the controllers' attribute routes.
+    /// </summary>
+    public static void Register(HttpConfiguration config)
+    {
+        Configure(config, null);
+        config.MapHttpAttributeRoutes();
+    }
+
     public static void Configure(HttpConfiguration config, GlobalSection? global)
     {
         config.AddApiVersioning(x =>
@@ -29,4 +35,11 @@ public static class WebApiConfig
             x.ApiVersionReader = new MediaTypeApiVersionReader("api-version");
         });
     }
+}
+
+/// <summary>
+/// The global section of the API's settings that <see cref="WebApiConfig.Configure"/> is handed; it reads none yet.
+/// </summary>
+public class GlobalSection
+{
 }

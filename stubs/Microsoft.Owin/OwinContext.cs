@@ -30,6 +30,9 @@ namespace Microsoft.Owin
 
         string RemoteIpAddress { get; }
 
+        /// <summary>The request's user: the principal that an authentication middleware signs in.</summary>
+        System.Security.Principal.IPrincipal User { get; set; }
+
         NameValueCollection ReadForm();
     }
 
@@ -81,6 +84,12 @@ namespace Microsoft.Owin
         public Stream Body => _request.InputStream;
 
         public string RemoteIpAddress => _request.UserHostAddress;
+
+        public System.Security.Principal.IPrincipal User
+        {
+            get => _request.RequestContext.HttpContext.User;
+            set => _request.RequestContext.HttpContext.User = value;
+        }
 
         /// <summary>The body read as a form, whatever its content type.</summary>
         public NameValueCollection ReadForm()

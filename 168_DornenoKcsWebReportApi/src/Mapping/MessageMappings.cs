@@ -7,14 +7,14 @@ using System.Collections.Generic;
 
 namespace Dorneno.Kcs.Web.ReportApi.Mapping
 {
-    public class MessageMappings
+    public static class MessageMappings
     {
         /// <summary>
         /// Copies the contact-history filters unchanged and derives the sort from SortBy. A null
         /// request yields an options object with no values set, so whatever defaults
         /// GetContactHistoriesOptions has will apply.
         /// </summary>
-        public static GetContactHistoriesOptions MapToGetContactHistoriesOptions(GetContactHistoriesRequest request)
+        public static GetContactHistoriesOptions MapToGetContactHistoriesOptions(this GetContactHistoriesRequest request)
         {
             // The sort prefix is read from SortBy: a leading "-" means descending, and anything
             // else that is not null means ascending. Trim('+', '-') strips every leading and
@@ -42,8 +42,8 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
                     SortOrder = request.SortBy == null
                     ? SortOrder.None
                     : request.SortBy.StartsWith("-")
-                        ? SortOrder.Des
-                        : SortOrder.Asc
+                        ? SortOrder.Descending
+                        : SortOrder.Ascending
                 }
             };
         }
@@ -51,7 +51,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// <summary>
         /// QuestionId is copied as is. A null request returns options without a question filter.
         /// </summary>
-        public static GetQuestionAnswerRelationsOptions MapToGetQuestionAnswerRelationOptions(GetQuestionAnswerRelationsRequest request)
+        public static GetQuestionAnswerRelationsOptions MapToGetQuestionAnswerRelationOptions(this GetQuestionAnswerRelationsRequest request)
         {
             return request switch
             {
@@ -66,8 +66,8 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
                     SortOrder = request.SortBy == null
                     ? SortOrder.None
                     : request.SortBy.StartsWith("-")
-                        ? SortOrder.Des
-                        : SortOrder.Asc
+                        ? SortOrder.Descending
+                        : SortOrder.Ascending
                 }
             };
         }
@@ -75,7 +75,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// <summary>
         /// Shared by the question, answer and tag endpoints, which take only paging and sorting.
         /// </summary>
-        public static GetContactBaseOptions MapToGetContactBaseOptions(BaseRequest request)
+        public static GetContactBaseOptions MapToGetContactBaseOptions(this BaseRequest request)
         {
             return request switch
             {
@@ -88,8 +88,8 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
                     SortOrder = request.SortBy == null
                     ? SortOrder.None
                     : request.SortBy.StartsWith("-")
-                        ? SortOrder.Des
-                        : SortOrder.Asc
+                        ? SortOrder.Descending
+                        : SortOrder.Ascending
                 }
             };
         }
@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// client sees the page that was actually applied. The options must not be null, or reading
         /// PageNumber throws.
         /// </summary>
-        public static QuestionsResponses MapToGetQuestionsResponse(IEnumerable<ApiContactQuestionDto> questions, GetContactBaseOptions options, int totalCount)
+        public static QuestionsResponses MapToGetQuestionsResponse(this IEnumerable<ApiContactQuestionDto> questions, GetContactBaseOptions options, int totalCount)
         {
             // TotalCount is the count across all pages, not the number of items in this page. For
             // example, a total of 45 with a page size of 20 means three pages, and the third holds
@@ -113,7 +113,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
             };
         }
 
-        public static AnswersResponses MapToGetAnswersResponse(IEnumerable<ApiContactAnswerDto> answerDtos, GetContactBaseOptions options, int totalCount)
+        public static AnswersResponses MapToGetAnswersResponse(this IEnumerable<ApiContactAnswerDto> answerDtos, GetContactBaseOptions options, int totalCount)
         {
             return new AnswersResponses()
             {
@@ -124,7 +124,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
             };
         }
 
-        public static QuestionAnswerRelationsResponses MapToGetQuestionAnswerRelationsResponse(IEnumerable<ApiContactQuestionAnswerRelationDto> qaRelationDtos, GetQuestionAnswerRelationsOptions options, int totalCount)
+        public static QuestionAnswerRelationsResponses MapToGetQuestionAnswerRelationsResponse(this IEnumerable<ApiContactQuestionAnswerRelationDto> qaRelationDtos, GetQuestionAnswerRelationsOptions options, int totalCount)
         {
             return new QuestionAnswerRelationsResponses()
             {
@@ -135,7 +135,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
             };
         }
 
-        public static TagsResponses MapToGetTagsResponse(IEnumerable<ApiContactTagDto> tagDtos, GetContactBaseOptions options, int totalCount)
+        public static TagsResponses MapToGetTagsResponse(this IEnumerable<ApiContactTagDto> tagDtos, GetContactBaseOptions options, int totalCount)
         {
             return new TagsResponses()
             {
@@ -150,7 +150,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// The paging shown in the response comes from the options passed in, not from the size of
         /// the item sequence.
         /// </summary>
-        public static ContactHistoriesResponses MapToGetContactHistoriesResponse(IEnumerable<ApiContactHistoryDto> contactAnswerDtos, GetContactHistoriesOptions options, int totalCount)
+        public static ContactHistoriesResponses MapToGetContactHistoriesResponse(this IEnumerable<ApiContactHistoryDto> contactAnswerDtos, GetContactHistoriesOptions options, int totalCount)
         {
             return new ContactHistoriesResponses()
             {
@@ -165,7 +165,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// Location is the only filter. The rest of the mapping is the shared paging and sort
         /// handling.
         /// </summary>
-        public static GetEmployeesOptions MapToGetEmployeesOptions(GetEmployeesRequest request)
+        public static GetEmployeesOptions MapToGetEmployeesOptions(this GetEmployeesRequest request)
         {
             return request switch
             {
@@ -179,13 +179,13 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
                     SortOrder = request.SortBy == null
                     ? SortOrder.None
                     : request.SortBy.StartsWith("-")
-                        ? SortOrder.Des
-                        : SortOrder.Asc
+                        ? SortOrder.Descending
+                        : SortOrder.Ascending
                 }
             };
         }
 
-        public static EmployeesResponse MapToGetEmployeesResponse(IEnumerable<ApiEmployeeDto> employeeResponses, GetEmployeesOptions options, int count)
+        public static EmployeesResponse MapToGetEmployeesResponse(this IEnumerable<ApiEmployeeDto> employeeResponses, GetEmployeesOptions options, int count)
         {
             return new EmployeesResponse()
             {
@@ -199,7 +199,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// <summary>
         /// Uses GetHandlersOptions, the same paging source as the role and local-group responses.
         /// </summary>
-        public static DepartmentsResponse MapToDepartmentsResponse(IEnumerable<ApiDepartmentDto> departmentResponses, GetHandlersOptions options, int count)
+        public static DepartmentsResponse MapToDepartmentsResponse(this IEnumerable<ApiDepartmentDto> departmentResponses, GetHandlersOptions options, int count)
         {
             return new DepartmentsResponse()
             {
@@ -210,7 +210,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
             };
         }
 
-        public static LocalGroupsReponse MapTLocalgroupsResponse(IEnumerable<ApiLocalGroupDto> localGroupResponses, GetHandlersOptions options, int count)
+        public static LocalGroupsReponse MapTLocalgroupsResponse(this IEnumerable<ApiLocalGroupDto> localGroupResponses, GetHandlersOptions options, int count)
         {
             return new LocalGroupsReponse()
             {
@@ -221,7 +221,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
             };
         }
 
-        public static RolesResponse MapToRolesResponse(IEnumerable<ApiRoleDto> roleResponses, GetHandlersOptions options, int count) 
+        public static RolesResponse MapToRolesResponse(this IEnumerable<ApiRoleDto> roleResponses, GetHandlersOptions options, int count) 
         {
             return new RolesResponse()
             {
@@ -237,7 +237,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// request leaves the defaults of GetHandlersOptions in place, unlike MapToGetBaseOptions,
         /// which sets page 1 and size 20.
         /// </summary>
-        public static GetHandlersOptions MapToGetHandlersOptions(BaseRequest request)
+        public static GetHandlersOptions MapToGetHandlersOptions(this BaseRequest request)
         {
             return request switch
             {
@@ -250,8 +250,8 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
                     SortOrder = request.SortBy == null
                     ? SortOrder.None
                     : request.SortBy.StartsWith("-")
-                        ? SortOrder.Des
-                        : SortOrder.Asc
+                        ? SortOrder.Descending
+                        : SortOrder.Ascending
                 }
             };
         }
@@ -260,7 +260,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// Copies the task filters and paging unchanged. Only the sort text is interpreted; no
         /// range check is done on PageNumber or PageSize here.
         /// </summary>
-        public static GetTasksOptions MapToGetTaskOptions(GetTasksRequest request)
+        public static GetTasksOptions MapToGetTaskOptions(this GetTasksRequest request)
         {
             // A null request here gets explicit paging of page 1 with 20 items. Some other option
             // mappers in this class instead return a bare options object and rely on its own
@@ -289,8 +289,8 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
                     SortOrder = request.SortBy == null
                     ? SortOrder.None
                     : request.SortBy.StartsWith("-")
-                        ? SortOrder.Des
-                        : SortOrder.Asc
+                        ? SortOrder.Descending
+                        : SortOrder.Ascending
                 }
             };
         }
@@ -298,7 +298,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// <summary>
         /// Null handling matches the task mapper, giving page 1 with 20 items.
         /// </summary>
-        public static GetTaskMailboxOptions MapToGetTaskMailboxOptions(GetTaskMailboxRequest request)
+        public static GetTaskMailboxOptions MapToGetTaskMailboxOptions(this GetTaskMailboxRequest request)
         {
             return request switch
             {
@@ -316,13 +316,13 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
                     SortOrder = request.SortBy == null
                     ? SortOrder.None
                     : request.SortBy.StartsWith("-")
-                        ? SortOrder.Des
-                        : SortOrder.Asc
+                        ? SortOrder.Descending
+                        : SortOrder.Ascending
                 }
             };
         }
 
-        public static TasksResponse MapToTasksResponse(IEnumerable<ApiTaskDto> taskDtos, GetTasksOptions options, int totalCount)
+        public static TasksResponse MapToTasksResponse(this IEnumerable<ApiTaskDto> taskDtos, GetTasksOptions options, int totalCount)
         {
             return new TasksResponse()
             {
@@ -333,7 +333,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
             };
         }
 
-        public static TaskMaiboxesResponse MapToTaskMailboxesResponse(IEnumerable<ApiTaskMailboxDto> taskMailboxDtos, GetTaskMailboxOptions options, int totalCount)
+        public static TaskMaiboxesResponse MapToTaskMailboxesResponse(this IEnumerable<ApiTaskMailboxDto> taskMailboxDtos, GetTaskMailboxOptions options, int totalCount)
         {
             return new TaskMaiboxesResponse()
             {
@@ -348,7 +348,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// Null handling matches the task mapper, giving page 1 with 20 items. PopularEntityType is
         /// passed through without a check.
         /// </summary>
-        public static GetPopularItemsOptions MapToGetPopularItemsOptions(GetPopularItemsRequest request)
+        public static GetPopularItemsOptions MapToGetPopularItemsOptions(this GetPopularItemsRequest request)
         {
             return request switch
             {
@@ -366,13 +366,13 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
                     SortOrder = request.SortBy == null
                         ? SortOrder.None
                         : request.SortBy.StartsWith("-")
-                            ? SortOrder.Des
-                            : SortOrder.Asc
+                            ? SortOrder.Descending
+                            : SortOrder.Ascending
                 }
             };
         }
 
-        public static PopularItemsResponse MapToPopularItemsResponse(IEnumerable<ApiPopularItemDto> popularItemDtos, GetPopularItemsOptions options, int totalCount)
+        public static PopularItemsResponse MapToPopularItemsResponse(this IEnumerable<ApiPopularItemDto> popularItemDtos, GetPopularItemsOptions options, int totalCount)
         {
             return new PopularItemsResponse()
             {
@@ -387,7 +387,7 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
         /// Fallback mapping for requests without their own filters. A null request becomes page 1
         /// with 20 items.
         /// </summary>
-        public static BaseOptions MapToGetBaseOptions(BaseRequest request)
+        public static BaseOptions MapToGetBaseOptions(this BaseRequest request)
         {
             return request switch
             {
@@ -404,8 +404,8 @@ namespace Dorneno.Kcs.Web.ReportApi.Mapping
                     SortOrder = request.SortBy == null
                     ? SortOrder.None
                     : request.SortBy.StartsWith("-")
-                        ? SortOrder.Des
-                        : SortOrder.Asc
+                        ? SortOrder.Descending
+                        : SortOrder.Ascending
                 }
             };
         }
