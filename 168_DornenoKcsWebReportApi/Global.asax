@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Web.ReportApi.WebApiApplication" Language="C#" %>
