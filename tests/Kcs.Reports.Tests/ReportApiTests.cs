@@ -1,0 +1,140 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Net.Sockets;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Kcs.Reports.Tests
+{
+    /// <summary>The report API (168) under the ASP.NET host, on the Report database above: a client's token, then its report call.</summary>
+    public sealed class ReportApiHost : IDisposable
+    {
+        public const string ClientId = "reporting";
+        public const string ClientSecret = "a-client-secret-of-at-least-32-bytes";
+        readonly Process _host;
+
+        public ReportDatabases Databases { get; } = new ReportDatabases();
+        public string Url { get; }
+
+        public ReportApiHost()
+        {
+            Databases.Execute("Native", "INSERT INTO ApiUsers (UserId, ClientId, ClientSecret, Claims, CreatedDate, ExpireDate) VALUES ('u1', @id, @secret, 'contacthistory.read', @now, @now)",
+                ("@id", ClientId), ("@secret", ClientSecret), ("@now", DateTime.Now));
+            foreach (var (id, day) in new[] { ("a1", 3), ("a2", 5) })
+            {
+                Databases.Execute("Report", "INSERT INTO Report_ContactHistory (Id, ContactHistoryId, ContactType, ContactSource, StartDate, EndDate, Question, CreatedById, ForwardedToType, HandledOnBehalfType) " +
+                    "VALUES (@id, @id, 1, 0, @start, @start, 'Parking permit', @handler, 0, 0)",
+                    ("@id", id), ("@start", new DateTime(2025, 6, day, 10, 0, 0)), ("@handler", ReportDatabases.HandlerId));
+            }
+
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Url = "http://127.0.0.1:" + port + "/";
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var root = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "168_DornenoKcsWebReportApi"));
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Xsp4Host.exe") + "\" --root \"" + root + "\" --port " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = bin,
+            };
+            foreach (var pair in Databases.Environment) start.EnvironmentVariables[pair.Key] = pair.Value;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            _host = Process.Start(start);
+        }
+
+        public HttpResponseMessage Send(HttpRequestMessage request)
+        {
+            using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) })
+            {
+                var watch = Stopwatch.StartNew();
+                while (true)
+                {
+                    try
+                    {
+                        return client.SendAsync(request).Result;
+                    }
+                    catch (AggregateException) when (watch.Elapsed < TimeSpan.FromSeconds(60) && !_host.HasExited)
+                    {
+                        // The host is still starting.
+                        System.Threading.Thread.Sleep(300);
+                        request = Copy(request);
+                    }
+                }
+            }
+        }
+
+        static HttpRequestMessage Copy(HttpRequestMessage request)
+        {
+            var copy = new HttpRequestMessage(request.Method, request.RequestUri) { Content = request.Content };
+            foreach (var header in request.Headers) copy.Headers.TryAddWithoutValidation(header.Key, header.Value);
+            return copy;
+        }
+
+        public void Dispose()
+        {
+            if (!_host.HasExited)
+            {
+                _host.StandardInput.WriteLine();
+                if (!_host.WaitForExit(10000)) _host.Kill();
+            }
+            Databases.Dispose();
+        }
+    }
+
+    public class ReportApiTests : IClassFixture<ReportApiHost>
+    {
+        readonly ReportApiHost _api;
+
+        public ReportApiTests(ReportApiHost api)
+        {
+            _api = api;
+        }
+
+        string Token(string claims)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Post, _api.Url + "api/token")
+            {
+                Content = new StringContent("{\"ClientId\":\"" + ReportApiHost.ClientId + "\",\"ClientSecret\":\"" + ReportApiHost.ClientSecret + "\",\"Claims\":\"" + claims + "\"}", Encoding.UTF8, "application/json"),
+            };
+            var answer = _api.Send(request);
+            return answer.IsSuccessStatusCode ? (string)JObject.Parse(answer.Content.ReadAsStringAsync().Result)["Data"] : null;
+        }
+
+        HttpResponseMessage ContactHistories(string token, string period)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Get, _api.Url + "api/ContactHistories?" + period);
+            if (token != null) request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+            return _api.Send(request);
+        }
+
+        [Fact]
+        public void ContactHistoriesOfAPeriodComeFromTheReportDatabaseForAClientWithAToken()
+        {
+            var token = Token("contacthistory.read");
+
+            var june = JObject.Parse(ContactHistories(token, "StartDate=2025-06-01&EndDate=2025-06-30").Content.ReadAsStringAsync().Result);
+            Assert.Equal(2, (int)june["TotalCount"]);
+            Assert.Equal(new[] { "a1", "a2" }, new[] { (string)june["Items"][0]["ContactHistoryId"], (string)june["Items"][1]["ContactHistoryId"] });
+            var july = JObject.Parse(ContactHistories(token, "StartDate=2025-07-01&EndDate=2025-07-31").Content.ReadAsStringAsync().Result);
+            Assert.Equal(0, (int)july["TotalCount"]);
+        }
+
+        [Fact]
+        public void ReportCallsNeedATokenOfTheRegisteredClaims()
+        {
+            Assert.Equal(HttpStatusCode.Unauthorized, ContactHistories(null, "StartDate=2025-06-01&EndDate=2025-06-30").StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, ContactHistories("not.a.token", "StartDate=2025-06-01&EndDate=2025-06-30").StatusCode);
+            // A client asking for other rights than it was given gets no token.
+            Assert.Null(Token("contacthistory.read|task.read"));
+        }
+    }
+}
