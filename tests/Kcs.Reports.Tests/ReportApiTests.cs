@@ -11,25 +11,31 @@ using Xunit;
 
 namespace Kcs.Reports.Tests
 {
-    /// <summary>The report API (168) under the ASP.NET host, on the Report database above: a client's token, then its report call.</summary>
+    [CollectionDefinition("reports")]
+    public class ReportsCollection : ICollectionFixture<ReportDatabases>
+    {
+    }
+
+    /// <summary>The report API (168) under the ASP.NET host, on the report databases: a client's token, then its report call.</summary>
     public sealed class ReportApiHost : IDisposable
     {
         public const string ClientId = "reporting";
         public const string ClientSecret = "a-client-secret-of-at-least-32-bytes";
-        readonly Process _host;
+        Process _host;
 
-        public ReportDatabases Databases { get; } = new ReportDatabases();
-        public string Url { get; }
+        public string Url { get; private set; }
 
-        public ReportApiHost()
+        /// <summary>Registers the client and two contact histories of March 2024, and starts the API; once.</summary>
+        public void Start(ReportDatabases databases)
         {
-            Databases.Execute("Native", "INSERT INTO ApiUsers (UserId, ClientId, ClientSecret, Claims, CreatedDate, ExpireDate) VALUES ('u1', @id, @secret, 'contacthistory.read', @now, @now)",
+            if (_host != null) return;
+            databases.Execute("Native", "INSERT INTO ApiUsers (UserId, ClientId, ClientSecret, Claims, CreatedDate, ExpireDate) VALUES ('u1', @id, @secret, 'contacthistory.read', @now, @now)",
                 ("@id", ClientId), ("@secret", ClientSecret), ("@now", DateTime.Now));
-            foreach (var (id, day) in new[] { ("a1", 3), ("a2", 5) })
+            foreach (var (id, day) in new[] { ("a1", 4), ("a2", 6) })
             {
-                Databases.Execute("Report", "INSERT INTO Report_ContactHistory (Id, ContactHistoryId, ContactType, ContactSource, StartDate, EndDate, Question, CreatedById, ForwardedToType, HandledOnBehalfType) " +
+                databases.Execute("Report", "INSERT INTO Report_ContactHistory (Id, ContactHistoryId, ContactType, ContactSource, StartDate, EndDate, Question, CreatedById, ForwardedToType, HandledOnBehalfType) " +
                     "VALUES (@id, @id, 1, 0, @start, @start, 'Parking permit', @handler, 0, 0)",
-                    ("@id", id), ("@start", new DateTime(2025, 6, day, 10, 0, 0)), ("@handler", ReportDatabases.HandlerId));
+                    ("@id", id), ("@start", new DateTime(2024, 3, day, 10, 0, 0)), ("@handler", ReportDatabases.HandlerId));
             }
 
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -46,7 +52,7 @@ namespace Kcs.Reports.Tests
                 RedirectStandardOutput = true,
                 WorkingDirectory = bin,
             };
-            foreach (var pair in Databases.Environment) start.EnvironmentVariables[pair.Key] = pair.Value;
+            foreach (var pair in databases.Environment) start.EnvironmentVariables[pair.Key] = pair.Value;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             _host = Process.Start(start);
         }
@@ -81,22 +87,23 @@ namespace Kcs.Reports.Tests
 
         public void Dispose()
         {
-            if (!_host.HasExited)
+            if (_host != null && !_host.HasExited)
             {
                 _host.StandardInput.WriteLine();
                 if (!_host.WaitForExit(10000)) _host.Kill();
             }
-            Databases.Dispose();
         }
     }
 
+    [Collection("reports")]
     public class ReportApiTests : IClassFixture<ReportApiHost>
     {
         readonly ReportApiHost _api;
 
-        public ReportApiTests(ReportApiHost api)
+        public ReportApiTests(ReportDatabases databases, ReportApiHost api)
         {
             _api = api;
+            _api.Start(databases);
         }
 
         string Token(string claims)
@@ -121,18 +128,18 @@ namespace Kcs.Reports.Tests
         {
             var token = Token("contacthistory.read");
 
-            var june = JObject.Parse(ContactHistories(token, "StartDate=2025-06-01&EndDate=2025-06-30").Content.ReadAsStringAsync().Result);
-            Assert.Equal(2, (int)june["TotalCount"]);
-            Assert.Equal(new[] { "a1", "a2" }, new[] { (string)june["Items"][0]["ContactHistoryId"], (string)june["Items"][1]["ContactHistoryId"] });
-            var july = JObject.Parse(ContactHistories(token, "StartDate=2025-07-01&EndDate=2025-07-31").Content.ReadAsStringAsync().Result);
-            Assert.Equal(0, (int)july["TotalCount"]);
+            var march = JObject.Parse(ContactHistories(token, "StartDate=2024-03-01&EndDate=2024-03-31").Content.ReadAsStringAsync().Result);
+            Assert.Equal(2, (int)march["TotalCount"]);
+            Assert.Equal(new[] { "a1", "a2" }, new[] { (string)march["Items"][0]["ContactHistoryId"], (string)march["Items"][1]["ContactHistoryId"] });
+            var april = JObject.Parse(ContactHistories(token, "StartDate=2024-04-01&EndDate=2024-04-30").Content.ReadAsStringAsync().Result);
+            Assert.Equal(0, (int)april["TotalCount"]);
         }
 
         [Fact]
         public void ReportCallsNeedATokenOfTheRegisteredClaims()
         {
-            Assert.Equal(HttpStatusCode.Unauthorized, ContactHistories(null, "StartDate=2025-06-01&EndDate=2025-06-30").StatusCode);
-            Assert.Equal(HttpStatusCode.Unauthorized, ContactHistories("not.a.token", "StartDate=2025-06-01&EndDate=2025-06-30").StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, ContactHistories(null, "StartDate=2024-03-01&EndDate=2024-03-31").StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, ContactHistories("not.a.token", "StartDate=2024-03-01&EndDate=2024-03-31").StatusCode);
             // A client asking for other rights than it was given gets no token.
             Assert.Null(Token("contacthistory.read|task.read"));
         }

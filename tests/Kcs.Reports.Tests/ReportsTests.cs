@@ -133,7 +133,8 @@ namespace Kcs.Reports.Tests
     /// <summary>
     /// The report component's and the trigger listener's jobs, on the databases above.
     /// </summary>
-    public class ReportsTests : IClassFixture<ReportDatabases>
+    [Collection("reports")]
+    public class ReportsTests
     {
         readonly ReportDatabases _databases;
 
