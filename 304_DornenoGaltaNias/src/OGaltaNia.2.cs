@@ -3,8 +3,8 @@
 /// </summary>
 
 
-using Decos.DecosApp;
-using Decos.DecosApp.Db;
+using Dorneno.DornenoApp;
+using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.CallFunctions;
 using Dorneno.EvdaBex.Container;
@@ -199,7 +199,7 @@ namespace Dorneno.GaltaNias
                             appstatus = Application.User.GetAppStatusAsDataRow("FOLDERCHECKOUT", 1, sFolderKey);
                             if (appstatus != null)
                             {
-                                sSessionUser = DecosGlobal.ConvertNullAndTrim(appstatus["USER_KEY"]);
+                                sSessionUser = DornenoGlobal.ConvertNullAndTrim(appstatus["USER_KEY"]);
                                 if (sSessionUser.Length > 0)
                                 {
                                     // When the folder check-out session belongs to the current
@@ -207,12 +207,12 @@ namespace Dorneno.GaltaNias
                                     // document only counts as in the checked-out folder if it
                                     // existed before the check-out time. A document added to the
                                     // folder after the check-out is not treated as checked out.
-                                    if (string.Compare(DecosGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_CREATED_BY"]), sSessionUserKey, true) == 0 || string.Compare(sSessionUser, sSessionUserKey, true) == 0)
+                                    if (string.Compare(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_CREATED_BY"]), sSessionUserKey, true) == 0 || string.Compare(sSessionUser, sSessionUserKey, true) == 0)
                                     {
                                         // An item with no creation date (DateTime.MinValue) never
                                         // matches here, so it is not reported as checked out by
                                         // the current user's folder session.
-                                        if (DecosGlobal.ConvertNullToDate(ItemDataRow["ITEM_CREATED"]) != DateTime.MinValue && DecosDate.StringToDate(appstatus["SESSION_VALUE"]) > DecosGlobal.ConvertNullToDate(ItemDataRow["ITEM_CREATED"]))
+                                        if (DornenoGlobal.ConvertNullToDate(ItemDataRow["ITEM_CREATED"]) != DateTime.MinValue && DornenoDate.StringToDate(appstatus["SESSION_VALUE"]) > DornenoGlobal.ConvertNullToDate(ItemDataRow["ITEM_CREATED"]))
                                         {
                                             sFolderCheckOutUser = sSessionUser;
                                         }
@@ -384,7 +384,7 @@ namespace Dorneno.GaltaNias
                     {
                         bOkToCheckInOutByUser = true;
                     }
-                    else if (Application.User.CheckInOrCheckOutButtonRight(DecosUser.DecosActionButtonRights.CheckInWhileCheckedoutByDelegate))
+                    else if (Application.User.CheckInOrCheckOutButtonRight(DornenoUser.DornenoActionButtonRights.CheckInWhileCheckedoutByDelegate))
                     {
                         // A non-owner can check in only with the delegate button right and only
                         // when delegating for the user who checked the item out.
@@ -415,7 +415,7 @@ namespace Dorneno.GaltaNias
                         // Deletes every check-out relation of this type for the item, including
                         // the link to the working item.
                         Application.DataConn.SqlExec("DELETE FROM ITEMREL WHERE CHILD_KEY = " + Application.DataConn.SqlEncode(ItemKey) + " AND RELTYPE_KEY = " + m_App.DataConn.SqlEncode(sCheckedOutByRelType));
-                        Application.Lock.DecrementLockValue("AB_WK" + ItemType + "_" + Application.User.UserKey18, ItemType, sCheckedOutByRelType, DecosGlobal.ConvertNullToInt64(ItemDataRow["IT_SEQUENCE"]));
+                        Application.Lock.DecrementLockValue("AB_WK" + ItemType + "_" + Application.User.UserKey18, ItemType, sCheckedOutByRelType, DornenoGlobal.ConvertNullToInt64(ItemDataRow["IT_SEQUENCE"]));
 
                         //Item event
                         m_App.ItemEvent("CHECKIN", ItemType, ItemKey, sDelegateItemKey);
@@ -569,9 +569,9 @@ namespace Dorneno.GaltaNias
                     foreach (DataRow drFile in dsFiles.Tables[0].Rows)
                     {
                         // #318 When the file size is 0 bytes, EvdaBex opens 2 edit windows.
-                        if (DecosGlobal.ConvertNullAndTrim(drFile["TEXT8"]).Length == 0)
+                        if (DornenoGlobal.ConvertNullAndTrim(drFile["TEXT8"]).Length == 0)
                         {
-                            IGaltaNiaBlob blobItem = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(DecosGlobal.ConvertNullAndTrim(drFile["ITEM_KEY"]), Application, "BLOB") as IGaltaNiaBlob;
+                            IGaltaNiaBlob blobItem = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(DornenoGlobal.ConvertNullAndTrim(drFile["ITEM_KEY"]), Application, "BLOB") as IGaltaNiaBlob;
 
 
                             if (Application.Config.DatabaseFileStorageEnabled)
@@ -589,54 +589,54 @@ namespace Dorneno.GaltaNias
                             }
                             else
                             {
-                                string sDocPath = DecosGlobal.AssemblePath(Application.Config.DocRoot, DecosGlobal.ConvertNullAndTrim(drFile["SUBJECT1"]));
-                                string sOutPath = DecosGlobal.AssemblePath(sDocPath, sCheckOutByUser);
-                                string sFileNameSource = DecosGlobal.AssemblePath(sDocPath, DecosGlobal.ConvertNullAndTrim(drFile["SUBJECT2"]));
-                                string sFileNameDest = DecosGlobal.AssemblePath(sOutPath, DecosGlobal.ConvertNullAndTrim(drFile["SUBJECT2"]));
+                                string sDocPath = DornenoGlobal.AssemblePath(Application.Config.DocRoot, DornenoGlobal.ConvertNullAndTrim(drFile["SUBJECT1"]));
+                                string sOutPath = DornenoGlobal.AssemblePath(sDocPath, sCheckOutByUser);
+                                string sFileNameSource = DornenoGlobal.AssemblePath(sDocPath, DornenoGlobal.ConvertNullAndTrim(drFile["SUBJECT2"]));
+                                string sFileNameDest = DornenoGlobal.AssemblePath(sOutPath, DornenoGlobal.ConvertNullAndTrim(drFile["SUBJECT2"]));
                                 // Nothing is checked in, audited or raised as an event when the
                                 // working copy is missing.
-                                if (DecosFSO.FileExists(sFileNameDest))
+                                if (DornenoFSO.FileExists(sFileNameDest))
                                 {
                                     bool bDoConvert;
                                     // If the stored file is missing, its folder is created so the
                                     // copy below can write the file.
-                                    if (!System.IO.DecosFso.FileExists(sFileNameSource))
+                                    if (!System.IO.DornenoFso.FileExists(sFileNameSource))
                                     {
-                                        if (!DecosFSO.DirectoryExists(sDocPath))
+                                        if (!DornenoFSO.DirectoryExists(sDocPath))
                                         {
-                                            DecosFSO.CreateDirectory(sDocPath);
+                                            DornenoFSO.CreateDirectory(sDocPath);
                                         }
                                     }
                                     // Versioning is enabled and with version management on element than check if the file needs to be versioned
-                                    else if (m_App.Config.UseVersionManagement && DecosGlobal.ConvertNullAndTrim(blobItem.ItemDataRow["BOL9"]) == "1" && System.IO.DecosFso.GetLastWriteTime(sFileNameDest) > System.IO.DecosFso.GetLastWriteTime(sFileNameSource))
+                                    else if (m_App.Config.UseVersionManagement && DornenoGlobal.ConvertNullAndTrim(blobItem.ItemDataRow["BOL9"]) == "1" && System.IO.DornenoFso.GetLastWriteTime(sFileNameDest) > System.IO.DornenoFso.GetLastWriteTime(sFileNameSource))
                                     {
                                         // The user-name folder segment is stripped so the version
                                         // path points into the shared document folder rather than
                                         // the user's working folder.
                                         string sVersionFilenameDest = blobItem.GetFileVersionName(1L).Replace("\\" + m_App.User.UserName + "\\", "\\");
-                                        if (sVersionFilenameDest.Length > 0 && !System.IO.DecosFso.FileExists(sVersionFilenameDest))
+                                        if (sVersionFilenameDest.Length > 0 && !System.IO.DornenoFso.FileExists(sVersionFilenameDest))
                                         {
-                                            if (!DecosFSO.DirectoryExists(DecosFSO.GetDirectoryName(sVersionFilenameDest)))
+                                            if (!DornenoFSO.DirectoryExists(DornenoFSO.GetDirectoryName(sVersionFilenameDest)))
                                             {
-                                                DecosFSO.CreateDirectory(DecosFSO.GetDirectoryName(sVersionFilenameDest));
+                                                DornenoFSO.CreateDirectory(DornenoFSO.GetDirectoryName(sVersionFilenameDest));
                                             }
-                                            if (System.IO.DecosFso.FileExists(sFileNameSource))
+                                            if (System.IO.DornenoFso.FileExists(sFileNameSource))
                                             {
-                                                DecosGlobal.SendCallToCreateVersionFile(sFileNameSource, sVersionFilenameDest, true, false, Application);
+                                                DornenoGlobal.SendCallToCreateVersionFile(sFileNameSource, sVersionFilenameDest, true, false, Application);
                                             }
                                         }
                                         if (sVersionFilenameDest.Length > 0)
                                         {
-                                            sVersionFilenameDest = blobItem.GetFileVersionName(DecosFSO.GetDirectoryName(sVersionFilenameDest), DecosGlobal.ConvertNullAndTrim(drFile["SUBJECT2"]));
+                                            sVersionFilenameDest = blobItem.GetFileVersionName(DornenoFSO.GetDirectoryName(sVersionFilenameDest), DornenoGlobal.ConvertNullAndTrim(drFile["SUBJECT2"]));
                                         }
                                         if (sVersionFilenameDest.Length > 0)
                                         {
-                                            DecosGlobal.SendCallToCreateVersionFile(sFileNameDest, sVersionFilenameDest, true, false, Application);
+                                            DornenoGlobal.SendCallToCreateVersionFile(sFileNameDest, sVersionFilenameDest, true, false, Application);
                                         }
                                     }
 
                                     // A missing stored file always forces the copy.
-                                    bDoConvert = !(System.IO.DecosFso.FileExists(sFileNameSource));
+                                    bDoConvert = !(System.IO.DornenoFso.FileExists(sFileNameSource));
                                     if (!bDoConvert)
                                     {
                                         // When tenant id is set and file server is used, the file sizes may be differ as the file server uploads a enhanced version of the pdf document
@@ -645,22 +645,22 @@ namespace Dorneno.GaltaNias
                                             // Connect compares only write times, because a file
                                             // server upload can change the size of the stored
                                             // file.
-                                            bDoConvert = (System.IO.DecosFso.GetLastWriteTime(sFileNameDest) > System.IO.DecosFso.GetLastWriteTime(sFileNameSource));
+                                            bDoConvert = (System.IO.DornenoFso.GetLastWriteTime(sFileNameDest) > System.IO.DornenoFso.GetLastWriteTime(sFileNameSource));
                                         }
                                         else
                                         {
                                             // Other applications copy whenever size or write time
                                             // differs in either direction.
-                                            bDoConvert = (System.IO.DecosFso.FileLength(sFileNameDest) != System.IO.DecosFso.FileLength(sFileNameSource) ||
-                                            System.IO.DecosFso.GetLastWriteTime(sFileNameDest) != System.IO.DecosFso.GetLastWriteTime(sFileNameSource));
+                                            bDoConvert = (System.IO.DornenoFso.FileLength(sFileNameDest) != System.IO.DornenoFso.FileLength(sFileNameSource) ||
+                                            System.IO.DornenoFso.GetLastWriteTime(sFileNameDest) != System.IO.DornenoFso.GetLastWriteTime(sFileNameSource));
                                         }
                                     }
                                     if (bDoConvert)
                                     {
-                                        System.IO.DecosFso.CopyFile(sFileNameDest, sFileNameSource, true);
+                                        System.IO.DornenoFso.CopyFile(sFileNameDest, sFileNameSource, true);
 
                                         // Check if the RenderPDF flag is still set, if so reset the flag and execute the needed actions
-                                        if (DecosGlobal.ConvertNullToBool(blobItem.ItemDataRow["BOL8"]))
+                                        if (DornenoGlobal.ConvertNullToBool(blobItem.ItemDataRow["BOL8"]))
                                         {
                                             // BOL8 is cleared and committed before the PDF
                                             // conversion is requested, so the flag is not acted on
@@ -676,7 +676,7 @@ namespace Dorneno.GaltaNias
                                             blobItem.Commit();
 
                                             // Render the new file to PDF format
-                                            DecosGlobal.SendCallToConvertToPdf(Application, blobItem.ItemKey, string.Empty, Application.User.UserName, false, false, false);
+                                            DornenoGlobal.SendCallToConvertToPdf(Application, blobItem.ItemKey, string.Empty, Application.User.UserName, false, false, false);
                                         }
                                     }
 
@@ -722,7 +722,7 @@ namespace Dorneno.GaltaNias
                     foreach (DataRow drFile in dsFiles.Tables[0].Rows)
                     {
                         // #318 When the file size is 0 bytes, EvdaBex opens 2 edit windows.
-                        if (DecosGlobal.ConvertNullAndTrim(drFile["TEXT8"]).Length == 0)
+                        if (DornenoGlobal.ConvertNullAndTrim(drFile["TEXT8"]).Length == 0)
                         {
                             if (Application.Config.DatabaseFileStorageEnabled)
                             {
@@ -761,22 +761,22 @@ namespace Dorneno.GaltaNias
                             }
                             else
                             {
-                                string sObjectFilename = DecosGlobal.ConvertNullAndTrim(drFile["SUBJECT2"]);
+                                string sObjectFilename = DornenoGlobal.ConvertNullAndTrim(drFile["SUBJECT2"]);
 
-                                string sDocPath = DecosGlobal.AssemblePath(Application.Config.DocRoot, DecosGlobal.ConvertNullAndTrim(drFile["SUBJECT1"]));
-                                string sOutPath = DecosGlobal.AssemblePath(sDocPath, Application.User.UserName);
+                                string sDocPath = DornenoGlobal.AssemblePath(Application.Config.DocRoot, DornenoGlobal.ConvertNullAndTrim(drFile["SUBJECT1"]));
+                                string sOutPath = DornenoGlobal.AssemblePath(sDocPath, Application.User.UserName);
                                 // The per-user working folder under the document's folder is
                                 // created even when the source file turns out to be missing.
-                                System.IO.DecosFso.CreateDirectory(sOutPath);
+                                System.IO.DornenoFso.CreateDirectory(sOutPath);
 
-                                string sFileNameSource = DecosGlobal.AssemblePath(sDocPath, sObjectFilename);
-                                if (System.IO.DecosFso.FileExists(sFileNameSource))
+                                string sFileNameSource = DornenoGlobal.AssemblePath(sDocPath, sObjectFilename);
+                                if (System.IO.DornenoFso.FileExists(sFileNameSource))
                                 {
                                     // The copy takes the stored file name into the user's folder;
                                     // check-in reads the same path back.
-                                    System.IO.DecosFso.CopyFile(sFileNameSource, DecosGlobal.AssemblePath(sOutPath, sObjectFilename));
+                                    System.IO.DornenoFso.CopyFile(sFileNameSource, DornenoGlobal.AssemblePath(sOutPath, sObjectFilename));
 
-                                    Application.AuditRecord("ITEM", DecosGlobal.ConvertNullAndTrim(drFile["ITEM_KEY"]), eAuditType, string.Empty, Index.None, sAuditMsg);
+                                    Application.AuditRecord("ITEM", DornenoGlobal.ConvertNullAndTrim(drFile["ITEM_KEY"]), eAuditType, string.Empty, Index.None, sAuditMsg);
                                 }
                                 else
                                 {
@@ -838,7 +838,7 @@ namespace Dorneno.GaltaNias
                         sCheckInDays = Application.Item.QueryField("NUM3", ParentItem);
                         if (sCheckInDays.Length > 0)
                         {
-                            iCheckInDays = (int)DecosGlobal.ConvertStrToNum(sCheckInDays);
+                            iCheckInDays = (int)DornenoGlobal.ConvertStrToNum(sCheckInDays);
                         }
 
                         if (iCheckInDays == 0)
@@ -852,7 +852,7 @@ namespace Dorneno.GaltaNias
                         {
                             DateTime dtValue = DateTime.Today.AddDays(iCheckInDays);
 
-                            ItemDataRow[sCheckInDateField] = DecosGlobal.Parse(sCheckInDateField, dtValue);
+                            ItemDataRow[sCheckInDateField] = DornenoGlobal.Parse(sCheckInDateField, dtValue);
 
                             Commit();
                         }
@@ -861,7 +861,7 @@ namespace Dorneno.GaltaNias
                     {
                         // The stored timestamp is what CheckCheckedOutFolder compares against
                         // document creation dates.
-                        m_App.User.SetAppStatus("FOLDERCHECKOUT", 1, ItemKey, DecosGlobal.TimestampString());
+                        m_App.User.SetAppStatus("FOLDERCHECKOUT", 1, ItemKey, DornenoGlobal.TimestampString());
                     }
                 }
             }
@@ -884,7 +884,7 @@ namespace Dorneno.GaltaNias
 
             try
             {
-                foreach (DecosField df in FormFields)
+                foreach (DornenoField df in FormFields)
                 {
                     // Assuming the field is a date field and the defaultvalue starts with % it is a macro
                     if (df.DefaultIsMacro && string.Compare(df.DefaultValue.ToUpper().Trim(), "%DATE_CHECKIN%") == 0 && df.FieldType == App.FieldType.DateField)
@@ -914,7 +914,7 @@ namespace Dorneno.GaltaNias
                 {
                     // Created on first access through the pluggable object manager, with this item
                     // passed to Init.
-                    m_Xml = (IGaltaNiaXml)DecosObjectManager.InstantiatePluggableObject(typeof(IGaltaNiaXml), "Init", new object[] { this });
+                    m_Xml = (IGaltaNiaXml)DornenoObjectManager.InstantiatePluggableObject(typeof(IGaltaNiaXml), "Init", new object[] { this });
                 }
                 return m_Xml;
             }
@@ -927,7 +927,7 @@ namespace Dorneno.GaltaNias
         /// <summary>Fields on the list form.
         /// </summary>
 
-        public virtual DecosProfile ListFields
+        public virtual DornenoProfile ListFields
         {
             get
             {
@@ -948,13 +948,13 @@ namespace Dorneno.GaltaNias
                     }
                     else if (ItemType != null && string.Compare(ItemType, "WORKFLOWLINKINSTANCE") == 0)
                     {
-                        sProfileKey = DecosProfile.GetDefaultProfileByType(ItemType);
+                        sProfileKey = DornenoProfile.GetDefaultProfileByType(ItemType);
                     }
                     else
                     {
                         sProfileKey = ItemProfileKey;
                     }
-                    m_ListFields = new DecosProfile(Application, sProfileKey, DecosProfile.ProfileType.ListForm);
+                    m_ListFields = new DornenoProfile(Application, sProfileKey, DornenoProfile.ProfileType.ListForm);
                     m_ListFields.SetMainItem(this);
                     m_ListFields.AddBookFieldsInList = AddBookFields;
 
@@ -987,7 +987,7 @@ namespace Dorneno.GaltaNias
                     {
                         if (ItemDataRow != null)
                         {
-                            m_sDeleted = DecosGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_DELETED"]);
+                            m_sDeleted = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_DELETED"]);
                         }
                         else
                         {
@@ -1010,7 +1010,7 @@ namespace Dorneno.GaltaNias
         /// </summary>
         /// <value>The boolean indicates if the documents is archived.</value>
 
-        public bool IsArchived => ItemDataRow != null && ItemDataRow.Table.Columns.Contains("ARCHIVED") && DecosGlobal.ConvertNullToBool(ItemDataRow["ARCHIVED"]);
+        public bool IsArchived => ItemDataRow != null && ItemDataRow.Table.Columns.Contains("ARCHIVED") && DornenoGlobal.ConvertNullToBool(ItemDataRow["ARCHIVED"]);
 
         /// <summary>Timestamp of the item.
         /// </summary>
@@ -1024,10 +1024,10 @@ namespace Dorneno.GaltaNias
                 {
                     if (ItemDataRow == null || !Exists)
                     {
-                        return DecosDate.DEFAULT_TIMESTAMP;
+                        return DornenoDate.DEFAULT_TIMESTAMP;
                     }
 
-                    string sTimestamp = DecosGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_TIMESTAMP"]);
+                    string sTimestamp = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_TIMESTAMP"]);
 
                     // Some items do have a timestamp longer then 14 characters, which results in exception and infinite loop
                     if (sTimestamp.Length > 14)
@@ -1037,9 +1037,9 @@ namespace Dorneno.GaltaNias
 
                     // A value shorter than 8 digits or non-numeric is replaced by the current
                     // timestamp and written back to the item.
-                    if (sTimestamp.Length < 8 || !DecosGlobal.IsNumeric(sTimestamp))
+                    if (sTimestamp.Length < 8 || !DornenoGlobal.IsNumeric(sTimestamp))
                     {
-                        sTimestamp = DecosGlobal.TimestampString();
+                        sTimestamp = DornenoGlobal.TimestampString();
 
                         SetTimestamp(sTimestamp);
                     }
@@ -1088,7 +1088,7 @@ namespace Dorneno.GaltaNias
                     if (m_dsItem.Tables.Count > 0 && m_dsItem.Tables[0].Rows.Count > 0)
                     {
                         // The main item has changed, update performance counter 
-                        m_App.Performance.IncrementPerformanceCounter(EvdaBex.PerformanceCounters.DecosPerformanceCounterType.WindowLoad);
+                        m_App.Performance.IncrementPerformanceCounter(EvdaBex.PerformanceCounters.DornenoPerformanceCounterType.WindowLoad);
 
                         m_drItem = m_dsItem.Tables[0].Rows[0];
 
@@ -1132,7 +1132,7 @@ namespace Dorneno.GaltaNias
                 bool isWorkflow = m_sItemType != null && "|WORKFLOWLINKINSTANCE|ACTIVITY|".IndexOf("|" + m_sItemType + "|") >= 0 && m_sParentItem.StartsWith("AB_");
                 bool mainItemIsParent = MainItemIsParent();
 
-                IDecosDataConn dataConn = GetDataConn();
+                IDornenoDataConn dataConn = GetDataConn();
                 var item = dataConn.Orm.Item.GetById(ItemKey);
 
                 if (isWorkflow == true)

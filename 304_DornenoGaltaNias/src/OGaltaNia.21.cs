@@ -748,28 +748,6 @@ namespace Dorneno.GaltaNias
         #endregion Letter Template
 
         #region Copy Contact
-        /// <summary>
-        /// Type item to copy
-        /// </summary>
-        enum ContactTypeToCopy
-        {
-            /// <summary>
-            /// Initial value 
-            /// </summary>
-            NONE = 0,
-            /// <summary>
-            /// Values after NONE take 1 to 4 in order; CLAER (5) is used to clear the current copy
-            /// state.
-            /// </summary>
-            COMPANY,
-            DEPARTMENT,
-            ADDRESS,
-            CONTACT,
-            /// <summary>
-            /// For clear
-            /// </summary>
-            CLAER
-        }
 
         /// <summary>
         /// Current type to copy for copy contact handling

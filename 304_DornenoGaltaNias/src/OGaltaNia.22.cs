@@ -5,7 +5,7 @@ namespace Dorneno.GaltaNias
     using System.Data;
     using System.Diagnostics;
     using System.Linq;
-    using Decos.DecosApp;
+    using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
     using Dorneno.EvdaBex.Apm;
     using Dorneno.EvdaBex.CacheManagement;
@@ -84,11 +84,11 @@ namespace Dorneno.GaltaNias
                     {
                         foreach (var entity in entityDefinitionRows)
                         {
-                            string mark = Dorneno.EvdaBex.DecosGlobal.ConvertNullAndTrim(entity["MARK"]);
+                            string mark = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(entity["MARK"]);
                             // The UNIQUE_FIELD column of the definition names which field of this
                             // item's own row holds the id sent to the contact centre.
-                            string entityId = Dorneno.EvdaBex.DecosGlobal.ConvertNullAndTrim(ItemDataRow[Dorneno.EvdaBex.DecosGlobal.ConvertNullAndTrim(entity["UNIQUE_FIELD"])]);
-                            string entityTypeKey = Dorneno.EvdaBex.DecosGlobal.ConvertNullAndTrim(entity["ENTITYTYPE_KEY"]);
+                            string entityId = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(ItemDataRow[Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(entity["UNIQUE_FIELD"])]);
+                            string entityTypeKey = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(entity["ENTITYTYPE_KEY"]);
 
                             if (!string.IsNullOrEmpty(entityId) && !string.IsNullOrEmpty(entityTypeKey))
                             {
@@ -141,7 +141,7 @@ namespace Dorneno.GaltaNias
                     {
                         if (dr != null)
                         {
-                            string strEntityType = Dorneno.EvdaBex.DecosGlobal.ConvertNullAndTrim(dr["ENTITYTYPE_KEY"]).ToUpper();
+                            string strEntityType = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(dr["ENTITYTYPE_KEY"]).ToUpper();
 
                             if (ItemType.ToUpper() == "FOLDER")
                             {
@@ -239,7 +239,7 @@ namespace Dorneno.GaltaNias
                         string cacheKey = "ActiveDecisionMakingDocumentLinked" + ItemKey + Timestamp;
                         if (Application.Cache.ExpiringCache[cacheKey] != null)
                         {
-                            return DecosGlobal.ConvertNullToBool(Application.Cache.ExpiringCache[cacheKey]);
+                            return DornenoGlobal.ConvertNullToBool(Application.Cache.ExpiringCache[cacheKey]);
                         }
                         // Only folders are examined and cached; for other item types the result is
                         // always false and nothing is cached.
@@ -356,7 +356,7 @@ namespace Dorneno.GaltaNias
                         // traced and ends the loop, so later images are left in place.
                         blob.ItemKey = imgKey;
                         // remove the temporary file
-                        System.IO.DecosFso.DeleteFile(blob.FileName);
+                        System.IO.DornenoFso.DeleteFile(blob.FileName);
                         // remove the data only, not the blob item itself
                         blob.DeleteItem(sSqlEncodedDateTime);
                     }
@@ -371,7 +371,7 @@ namespace Dorneno.GaltaNias
         /// <summary>
         /// Used by the DecosFolder document list
         /// </summary>
-        private class DecosSortByBooknameSequence : IComparer
+        private class DornenoSortByBooknameSequence : IComparer
         {
             int IComparer.Compare(Object x, Object y)
             {

@@ -9,6 +9,7 @@ using Dorneno.DornenoApp.Db;
 using Dorneno.DornenoApp.Wt;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex.Orm.Model;
+using Item = Dorneno.EvdaBex.Orm.Model.Item;
 using Dorneno.DornenoApp.User;
 using System.Linq;
 

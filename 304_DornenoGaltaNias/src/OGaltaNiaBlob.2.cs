@@ -44,7 +44,7 @@ namespace Dorneno.GaltaNias
 
             sRet = new List<string>();
             ItemDataRow["BOL1"] = "1";
-            bool bCreateScanCopy = DecosGlobal.ConvertNullToBool(DisplayContext["CreateScanCopy"]);
+            bool bCreateScanCopy = DornenoGlobal.ConvertNullToBool(DisplayContext["CreateScanCopy"]);
             int iTotalScanPages = GetTotalScanPages();
             if (m_iParentSequence < 0)
                m_iParentSequence = Application.DataConn.SqlFirstNum("SELECT IT_SEQUENCE FROM ITEM WHERE ITEM_KEY=" + Application.DataConn.SqlEncode(ParentItem));
@@ -62,7 +62,7 @@ namespace Dorneno.GaltaNias
                   // Page numbers continue after pages already stored, e.g. 4 existing pages make
                   // the first new page number 4.
                   int iPageNumber = iTotalScanPages + i;
-                  sHeader = DoTiffHeader(m_sShortPath, DecosGlobal.ConvertNumToStr(m_iParentSequence), "P", iPageNumber.ToString(), "0");
+                  sHeader = DoTiffHeader(m_sShortPath, DornenoGlobal.ConvertNumToStr(m_iParentSequence), "P", iPageNumber.ToString(), "0");
                   tiffHeaders.Add(sHeader);
                   lsTiffFiles.Add(sPages[i]);
                }
@@ -83,7 +83,7 @@ namespace Dorneno.GaltaNias
                   string sTiffFile = inserted.FilePath;
                   if (inserted.StartPos >= 0)
                   {
-                     string sNewItemKey = DecosGlobal.DecosGetUID();
+                     string sNewItemKey = DornenoGlobal.DornenoGetUID();
                      sRet.Add(sNewItemKey);
                      // Length and first start position are summed across pages so the parent blob
                      // records the whole span it covers in the container.
@@ -97,7 +97,7 @@ namespace Dorneno.GaltaNias
                      // the task.
                      return System.Threading.Tasks.Task.Run(() =>
                      {
-                        var diScan = DecosObjectManager.InstantiatePluggableObject(typeof(Dorneno.GaltaNia.IGaltaNiaScan)) as Dorneno.GaltaNia.IGaltaNiaScan;
+                        var diScan = DornenoObjectManager.InstantiatePluggableObject(typeof(Dorneno.GaltaNia.IGaltaNiaScan)) as Dorneno.GaltaNia.IGaltaNiaScan;
                         diScan.Application = Application;
                         diScan.DisableMathMacros = true;
                         diScan.DisableUpdateLinkedMathMacros = true;
@@ -109,7 +109,7 @@ namespace Dorneno.GaltaNias
                         diScan.NewItem(ItemKey, "SCAN", sNewItemKey);
                         // NewItem may not honour the requested sequence, so it is forced onto both
                         // the record and its relation.
-                        if (DecosGlobal.ConvertNullToInt32(diScan.ItemDataRow["IT_SEQUENCE"]) != iSequenceNumber)
+                        if (DornenoGlobal.ConvertNullToInt32(diScan.ItemDataRow["IT_SEQUENCE"]) != iSequenceNumber)
                         {
                            diScan.ItemDataRow["IT_SEQUENCE"] = iSequenceNumber;
                            Application.Item.UpdateItemRelSequence(ItemKey, diScan.ItemKey, iSequenceNumber);
@@ -137,15 +137,15 @@ namespace Dorneno.GaltaNias
                }
                return Task.CompletedTask;
             });
-            await DecosFSO.InsertTiffsAsync(dscFilePath, tiffHeaders, lsTiffFiles, InsertionCallback).ConfigureAwait(false);
+            await DornenoFSO.InsertTiffsAsync(dscFilePath, tiffHeaders, lsTiffFiles, InsertionCallback).ConfigureAwait(false);
             ItemDataRow["SUBJECT2"] = sDSCName;
 
             var lastGroup = LastScanGroupNumber(sParentItemType);
             // TEXT1 and NUM1/NUM2 are only filled when empty, so a blob that already has values
             // keeps them.
-            if (DecosGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]).Length == 0)
+            if (DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]).Length == 0)
                ItemDataRow["TEXT1"] = m_sShortPath + "/" + m_iParentSequence.ToString() + "/" + lastGroup.ToString() + Application.LoadString("SCAN_USER", Application.User.Language) + Application.UserNameOrAppId;
-            if (DecosGlobal.ConvertNullAndTrim(ItemDataRow["NUM1"]).Length == 0)
+            if (DornenoGlobal.ConvertNullAndTrim(ItemDataRow["NUM1"]).Length == 0)
             {
                ItemDataRow["NUM1"] = iStartPos;
                ItemDataRow["NUM2"] = lLength;
@@ -188,7 +188,7 @@ namespace Dorneno.GaltaNias
 
             sRet = new string[sPages.Length];
             ItemDataRow["BOL1"] = "1";
-            bool bCreateScanCopy = DecosGlobal.ConvertNullToBool(DisplayContext["CreateScanCopy"]);
+            bool bCreateScanCopy = DornenoGlobal.ConvertNullToBool(DisplayContext["CreateScanCopy"]);
             int iTotalScanPages = GetTotalScanPages();
             for (int i = 0; i < sPages.Length; i++)
             {
@@ -249,9 +249,9 @@ namespace Dorneno.GaltaNias
                else
                   ItemDataRow["SUBJECT2"] = sDSCName;
                int lastGroup = LastScanGroupNumber(sParentItemType);
-               if (DecosGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]).Length == 0)
+               if (DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]).Length == 0)
                   ItemDataRow["TEXT1"] = m_sShortPath + "/" + m_iParentSequence.ToString() + "/" + lastGroup.ToString() + Application.LoadString("SCAN_USER", Application.User.Language) + Application.UserNameOrAppId;
-               if (!Application.Config.DatabaseFileStorageEnabled && DecosGlobal.ConvertNullAndTrim(ItemDataRow["NUM1"]).Length == 0)
+               if (!Application.Config.DatabaseFileStorageEnabled && DornenoGlobal.ConvertNullAndTrim(ItemDataRow["NUM1"]).Length == 0)
                {
                   ItemDataRow["NUM1"] = iStartPos;
                   ItemDataRow["NUM2"] = lFilePosition;
@@ -263,7 +263,7 @@ namespace Dorneno.GaltaNias
                DisableUpdateLinkedMathMacros = false;
                Commit();
                if (Application.Config.MeasureDiskUsage)
-                  Application.DailyUsage.UpdateDailyUsage(DecosDailyUsage.UsageAction.SCAN, lFilePosition);
+                  Application.DailyUsage.UpdateDailyUsage(DornenoDailyUsage.UsageAction.SCAN, lFilePosition);
 
                string sParentType = Application.Item.GetItemType(ParentItem);
                Application.ItemEvent("LINK", sParentType, ParentItem, ItemType + "\u0002" + ItemKey + "\u0002" + Application.Item.GetBlobRelTypeKey(sParentType));
@@ -363,7 +363,7 @@ namespace Dorneno.GaltaNias
             lFileSize = fileInfo.Length;
 
             //create scan page record and file path for scan
-            Dorneno.GaltaNia.IGaltaNiaScan diScan = DecosObjectManager.InstantiatePluggableObject(typeof(Dorneno.GaltaNia.IGaltaNiaScan)) as Dorneno.GaltaNia.IGaltaNiaScan;
+            Dorneno.GaltaNia.IGaltaNiaScan diScan = DornenoObjectManager.InstantiatePluggableObject(typeof(Dorneno.GaltaNia.IGaltaNiaScan)) as Dorneno.GaltaNia.IGaltaNiaScan;
             diScan.Application = Application;
             diScan.DisableMathMacros = true;
             diScan.DisableUpdateLinkedMathMacros = true;
@@ -378,7 +378,7 @@ namespace Dorneno.GaltaNias
             var success = false;
             if (Application.Config.DatabaseFileStorageEnabled)
             {
-               success = InsertTiff(sSingleTIFF, diScan, DecosGlobal.ConvertNullToInt32(diScan.ItemDataRow["IT_SEQUENCE"]));
+               success = InsertTiff(sSingleTIFF, diScan, DornenoGlobal.ConvertNullToInt32(diScan.ItemDataRow["IT_SEQUENCE"]));
             }
             else
             {
@@ -393,10 +393,10 @@ namespace Dorneno.GaltaNias
                var pageNumberStr = iPageNumber.ToString();
                if (m_sShortPath.Length > 0)
                {
-                  string sTiffHeader = DoTiffHeader(m_sShortPath, DecosGlobal.ConvertNumToStr(m_iParentSequence), colorType, pageNumberStr, lFileSize.ToString());
+                  string sTiffHeader = DoTiffHeader(m_sShortPath, DornenoGlobal.ConvertNumToStr(m_iParentSequence), colorType, pageNumberStr, lFileSize.ToString());
                   var dscFilePath = GetDscFilePath(m_sShortPath, fileInfo.Length);
                   sDSCName = System.IO.Path.GetFileName(dscFilePath);
-                  DecosFSO.InsertTiff(dscFilePath, sTiffHeader, out iStartPos, fileInfo);
+                  DornenoFSO.InsertTiff(dscFilePath, sTiffHeader, out iStartPos, fileInfo);
                   // Only a successful insert marks the record for commit; otherwise no scan record
                   // is saved and an empty key is returned.
                   if (iStartPos >= 0)
@@ -430,7 +430,7 @@ namespace Dorneno.GaltaNias
       {
          try
          {
-            string sDir = System.IO.DecosFso.TrimPath(System.IO.Path.GetDirectoryName(sScanPageFileName));
+            string sDir = System.IO.DornenoFso.TrimPath(System.IO.Path.GetDirectoryName(sScanPageFileName));
             string sUserScanDir = Application.Config.ScanSourceUserDir(Application.User.UserName);
             // Settings files are only read for pages from the current user's scan folder; other
             // pages get the default.
@@ -438,11 +438,11 @@ namespace Dorneno.GaltaNias
             {
                // check for DSCInfo file
                String sDSIFileName = System.IO.Path.GetFileNameWithoutExtension(sScanPageFileName);
-               string sDSIPath = DecosGlobal.AssemblePath(sDir, sDSIFileName + ".DSI");
+               string sDSIPath = DornenoGlobal.AssemblePath(sDir, sDSIFileName + ".DSI");
                // The last opened settings file is reused while consecutive pages share it.
                if (m_ifLastUsedDsi == null || m_ifLastUsedDsi.path != sDSIPath)
                {
-                  if (!DecosFSO.FileExists(sDSIPath)) return sDefault;
+                  if (!DornenoFSO.FileExists(sDSIPath)) return sDefault;
 
                   m_ifLastUsedDsi = new IniFile(sDSIPath, Application.Config);
                }
@@ -467,15 +467,15 @@ namespace Dorneno.GaltaNias
             string cacheKey = "LastDSCFilePostfix" + sShortPath;
 
             Application.Cache.StaticCache.TryGetValue(cacheKey, out string lastDSCFilePostfix);
-            sDSCPostFix = DecosGlobal.ConvertNullAndTrim(lastDSCFilePostfix);
-            sShortPath = DecosGlobal.GetDscName(sShortPath);
+            sDSCPostFix = DornenoGlobal.ConvertNullAndTrim(lastDSCFilePostfix);
+            sShortPath = DornenoGlobal.GetDscName(sShortPath);
             // Walks container names from the cached postfix upward until one has room, e.g. with
             // an empty postfix the names are BOOK.DSC, BOOK001.DSC, BOOK002.DSC; "0" + postfix
             // makes an empty postfix parse as 0.
             while (true) //find correct DSC file
             {
                sDestination = Application.Config.ScanRoot;
-               sDestination = DecosGlobal.AssemblePath(sDestination, sShortPath + sDSCPostFix + ".DSC");
+               sDestination = DornenoGlobal.AssemblePath(sDestination, sShortPath + sDSCPostFix + ".DSC");
                long dscLength = 0;
                if (System.IO.File.Exists(sDestination))
                {
@@ -483,7 +483,7 @@ namespace Dorneno.GaltaNias
                   dscLength = dscInfo.Length;
 
                   //#39511
-                  DecosFSO.CurrentDSCFilePath = sDestination;
+                  DornenoFSO.CurrentDSCFilePath = sDestination;
                }
                // A page larger than MAX_DSC_SIZE cannot fit any container: it goes into the
                // current one only when that file is missing or empty, otherwise the postfix is
@@ -545,7 +545,7 @@ namespace Dorneno.GaltaNias
             else if (string.Compare(sDocumentItemKey, "HTMLMAILINGIMAGES", true) == 0)
             {
                fileFolderName = "MAILINGPICS";
-               rootPath = DecosGlobal.AssemblePath(rootPath, "Email" + "\\" + fileFolderName);
+               rootPath = DornenoGlobal.AssemblePath(rootPath, "Email" + "\\" + fileFolderName);
             }
             else
             {
@@ -558,7 +558,7 @@ namespace Dorneno.GaltaNias
                   if (fileFolderName.Length > 0)
                   {
                      //assemble the path based on the Application's doc root directory and the short path of the book specified
-                     rootPath = DecosGlobal.AssemblePath(rootPath, fileFolderName);
+                     rootPath = DornenoGlobal.AssemblePath(rootPath, fileFolderName);
                   }
                   else
                   {
@@ -584,15 +584,15 @@ namespace Dorneno.GaltaNias
          return false;
       }
 
-      public bool IsTemplate => string.Compare(DecosGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), "DOCUMENTTEMPLATE") == 0;
-      public bool IsXSDSchema => string.Compare(DecosGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), "XSDSCHEMATEMPLATE") == 0;
-      public bool IsPDFTemplate => string.Compare(DecosGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), "PDFDOCUMENTTEMPLATE", true) == 0;
+      public bool IsTemplate => string.Compare(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), "DOCUMENTTEMPLATE") == 0;
+      public bool IsXSDSchema => string.Compare(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), "XSDSCHEMATEMPLATE") == 0;
+      public bool IsPDFTemplate => string.Compare(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), "PDFDOCUMENTTEMPLATE", true) == 0;
 
       public bool UpdateTemplate(string sFileOnClient)
       {
          if (IsTemplate || IsXSDSchema)
          {
-            bool bEdit = DecosGlobal.ConvertNullToBool(ItemDataRow["BOL1"]);
+            bool bEdit = DornenoGlobal.ConvertNullToBool(ItemDataRow["BOL1"]);
             return Update(sFileOnClient, bEdit);
          }
          return false;
@@ -602,7 +602,7 @@ namespace Dorneno.GaltaNias
       {
          try
          {
-            if (DecosGlobal.IsValidContentControlFile(sFilePath, Application, out Dorneno.GaltaNia.IGaltaNiaBlob blob))
+            if (DornenoGlobal.IsValidContentControlFile(sFilePath, Application, out Dorneno.GaltaNia.IGaltaNiaBlob blob))
             {
                Dorneno.GaltaNia.IGaltaNia di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(blob.ParentItem, Application, null);
 
@@ -632,36 +632,36 @@ namespace Dorneno.GaltaNias
                var templateFile = Dorneno.EvdaBex.EvtaDorlateFile.GetInstance(System.IO.Path.GetExtension(sFilePath), true);
                if (templateFile != null)
                {
-                  fields = (templateFile as Dorneno.EvdaBex.DecosOpenXmlContentControlTemplate).GetContentControlFieldValues(sFilePath);
+                  fields = (templateFile as Dorneno.EvdaBex.DornenoOpenXmlContentControlTemplate).GetContentControlFieldValues(sFilePath);
                }
                var xmldoc = new XmlDocument();
                var docElement = xmldoc.CreateElement("ContentControlFields");
                xmldoc.AppendChild(docElement);
                foreach (DictionaryEntry e in fields)
                {
-                  var name = DecosMerge.RemoveMacroFromMergeField(DecosGlobal.ConvertNullAndTrim(e.Key));
+                  var name = DornenoMerge.RemoveMacroFromMergeField(DornenoGlobal.ConvertNullAndTrim(e.Key));
                   if (di.ItemDataRow.Table.Columns.Contains(name))
                   {
-                     String value = DecosGlobal.ConvertNullAndTrim(e.Value);
+                     String value = DornenoGlobal.ConvertNullAndTrim(e.Value);
                      // Dates are normalised before comparison so equal dates in another format
                      // don't count as changes; an unparsable date compares as empty.
-                     if (Dorneno.DecosApp.App.ItemFieldType(name) == Dorneno.DecosApp.App.FieldType.Date && value?.Length > 0)
+                     if (Dorneno.DornenoApp.App.ItemFieldType(name) == Dorneno.DornenoApp.App.FieldType.Date && value?.Length > 0)
                      {
-                        var dt = DecosGlobal.StringToDate(value);
+                        var dt = DornenoGlobal.StringToDate(value);
                         value = (dt == DateTime.MinValue) ? string.Empty : dt.ToString();
                      }
                      // Only changed fields are sent, compared case-insensitively; the raw control
                      // text is sent, not the normalised date.
-                     if (string.Compare(DecosGlobal.ConvertNullAndTrim(di.ItemDataRow[name]), value, true) != 0)
+                     if (string.Compare(DornenoGlobal.ConvertNullAndTrim(di.ItemDataRow[name]), value, true) != 0)
                      {
                         var fieldElement = xmldoc.CreateElement(name);
-                        fieldElement.InnerText = DecosGlobal.ConvertNullAndTrim(e.Value);
+                        fieldElement.InnerText = DornenoGlobal.ConvertNullAndTrim(e.Value);
                         docElement.AppendChild(fieldElement);
                      }
                   }
                   else if (string.Compare(name.ToUpper(), "MEMO", true) == 0)
                   {
-                     di.Memo = DecosGlobal.ConvertNullAndTrim(e.Value);
+                     di.Memo = DornenoGlobal.ConvertNullAndTrim(e.Value);
                   }
                }
                di.UpdateItemFromContentControl(xmldoc);
@@ -717,10 +717,10 @@ namespace Dorneno.GaltaNias
 
                string sSql = "SELECT COUNT(*) as FILESCOUNT FROM ITEM WHERE IT_PARENT_KEY = " + Application.DataConn.SqlEncode(ParentItem) +
                   " AND ITEMTYPE_KEY = 'BLOB' AND " + Application.DataConn.UpperWhenNeeded("SUBJECT2") + " LIKE " + Application.DataConn.SqlEncode(filename.ToUpper()) + " AND ITEM_DELETED IS NULL";
-               Application.DataConn.SqlQuery(sSql, ds, "ITEM", Dorneno.DecosApp.Db.Index.ITEM_IDX3);
+               Application.DataConn.SqlQuery(sSql, ds, "ITEM", Dorneno.DornenoApp.Db.Index.ITEM_IDX3);
                if (ds != null && ds.Tables.Count > 0)
                {
-                  int filecount = DecosGlobal.ConvertNullToInt32(ds.Tables["ITEM"].Rows[0]["FILESCOUNT"]);
+                  int filecount = DornenoGlobal.ConvertNullToInt32(ds.Tables["ITEM"].Rows[0]["FILESCOUNT"]);
                   if (filecount > 0)
                   {
                      sNewTargetFile = System.IO.Path.GetFileNameWithoutExtension(sTargetFile) + "_" + filecount.ToString() + System.IO.Path.GetExtension(sTargetFile);

@@ -9,8 +9,8 @@ namespace Dorneno.GaltaNias
 	using System.Text;
 	using System.Threading;
 	using System.Xml;
-	using DecosApp;
-	using Decos.DecosApp.Db;
+	using DornenoApp;
+	using Dorneno.DornenoApp.Db;
 	using Dorneno.EvdaBex;
 	using Dorneno.GaltaNia;
 	using Dorneno.EldeTra.Interfaces;
@@ -94,7 +94,7 @@ namespace Dorneno.GaltaNias
 					string sUsername = string.Empty;
 					// When file times are not requested, the current row gets DateTime.MinValue
 					// instead of touching the file system.
-					DateTime dModified = bGetFileTime ? DecosFSO.GetLastWriteTime(sFilePath) : DateTime.MinValue;
+					DateTime dModified = bGetFileTime ? DornenoFSO.GetLastWriteTime(sFilePath) : DateTime.MinValue;
 				
 					curRow["VersionMajor"] = iVersion;
 					curRow["LastModified"] = dModified;
@@ -111,7 +111,7 @@ namespace Dorneno.GaltaNias
 						curRow2["VersionMajor"] = iVersion;
 						curRow2["LastModified"] = dModified;
 						curRow2["Extension"] = extension;
-						curRow2[FileSize] = DecosFSO.FileLength(sFilePath);
+						curRow2[FileSize] = DornenoFSO.FileLength(sFilePath);
 						dtFileRepresentations.Rows.Add(curRow2);
 					}
 
@@ -127,9 +127,9 @@ namespace Dorneno.GaltaNias
 						// directory below.
 						if (String.Compare(ParentItem, "DOCUMENTTEMPLATE", true) == 0)
 						{
-							sVersionDirectory = DecosGlobal.AssemblePath(sDirectory, 
-								DecosGlobal.ConvertNullAndTrim(ItemDataRow["IT_SEQUENCE"]));
-							if(sVersionDirectory.Length > 0 && DecosFso.DirectoryExists(sVersionDirectory))
+							sVersionDirectory = DornenoGlobal.AssemblePath(sDirectory, 
+								DornenoGlobal.ConvertNullAndTrim(ItemDataRow["IT_SEQUENCE"]));
+							if(sVersionDirectory.Length > 0 && DornenoFso.DirectoryExists(sVersionDirectory))
 							{
 								bNoExistence = true;
 							}
@@ -140,7 +140,7 @@ namespace Dorneno.GaltaNias
 						sDirectory = GetVersionDirectory(sDirectory);
 					}
 
-					if (sDirectory.Length > 0 && DecosFSO.DirectoryExists(sDirectory))
+					if (sDirectory.Length > 0 && DornenoFSO.DirectoryExists(sDirectory))
 					{
 						bBlobPartExistence = true;
 					}
@@ -154,12 +154,12 @@ namespace Dorneno.GaltaNias
 							// Version files follow the pattern name_version_user.ext plus a
 							// suffix. For example, for "report.docx" this matches
 							// "report_3_JDOE.docx.dz-".
-							asVersions = DecosFSO.GetFiles(sDirectory, filename + "_*" + extension + "*");
+							asVersions = DornenoFSO.GetFiles(sDirectory, filename + "_*" + extension + "*");
 						}
 						
 						if (bNoExistence) 
 						{
-							string[] asVersions2 = DecosFSO.GetFiles(sVersionDirectory, filename + "_*" + extension + "*");
+							string[] asVersions2 = DornenoFSO.GetFiles(sVersionDirectory, filename + "_*" + extension + "*");
 
 							// The two lists are concatenated without removing duplicates. A file
 							// present in both directories would give two rows.
@@ -199,13 +199,13 @@ namespace Dorneno.GaltaNias
 								DataRow curVersionRow = dtVersions.NewRow();
 								// Without file times, dtVersionTime stays DateTime.MinValue for
 								// every row.
-								if (bGetFileTime) { dtVersionTime = DecosFSO.GetLastWriteTime(sCurVersion); }
+								if (bGetFileTime) { dtVersionTime = DornenoFSO.GetLastWriteTime(sCurVersion); }
 									
 								curVersionRow["VersionMajor"] = iVersion;
 								curVersionRow["UserName"] = sUsername;
 								curVersionRow["LastModified"] = dtVersionTime;
 								curVersionRow["DisplayValue"] = string.Format(sVersionDisplayFormat, 
-									iVersion, sUsername, DecosDate.DateFormat(dtVersionTime, true, true, Application.User.Language, false));
+									iVersion, sUsername, DornenoDate.DateFormat(dtVersionTime, true, true, Application.User.Language, false));
 									curVersionRow["FilePath"] = sCurVersion;
 								dtVersions.Rows.Add(curVersionRow);
 
@@ -215,7 +215,7 @@ namespace Dorneno.GaltaNias
 									curRow2["VersionMajor"] = iVersion;
 									curRow2["LastModified"] = dtVersionTime;
 									curRow2["Extension"] = extension;
-									curRow2[FileSize] = DecosFSO.FileLength(sCurVersion);
+									curRow2[FileSize] = DornenoFSO.FileLength(sCurVersion);
 									dtFileRepresentations.Rows.Add(curRow2);
 								}
 							}
@@ -304,7 +304,7 @@ namespace Dorneno.GaltaNias
 						versionDataRow["VersionMinor"]			= fv.Minor;
 					}
 					versionDataRow["UserName"]					= bFromFv ? fv.VersionCreator : string.Empty;					
-					versionDataRow["LastModified"]				= bFromFv ? fv.LastModified : DecosFSO.GetLastWriteTime(sFilePath);
+					versionDataRow["LastModified"]				= bFromFv ? fv.LastModified : DornenoFSO.GetLastWriteTime(sFilePath);
 					versionDataRow["DisplayValue"]				= bFromFv ? string.Format(sVersionDisplayFormat, fv.VersionNumber, fv.VersionCreator, fv.LastModified) : Path.GetFileName(sFilePath);
 				}
 			}
@@ -335,9 +335,9 @@ namespace Dorneno.GaltaNias
 						filerepresentationsDataRow["VersionMajor"]	= fv.Major;
 						filerepresentationsDataRow["VersionMinor"]	= fv.Minor;
 					}
-					filerepresentationsDataRow["LastModified"]		= bFileRepresentation ? fv.LastModified : DecosFSO.GetLastWriteTime(sFilePath);
+					filerepresentationsDataRow["LastModified"]		= bFileRepresentation ? fv.LastModified : DornenoFSO.GetLastWriteTime(sFilePath);
 					filerepresentationsDataRow["Extension"]			= bFileRepresentation ? repres.Extension : Path.GetExtension(sFilePath);
-					filerepresentationsDataRow[FileSize]			= bFileRepresentation ? repres.DBinary.FileSize : DecosFSO.FileLength(sFilePath);
+					filerepresentationsDataRow[FileSize]			= bFileRepresentation ? repres.DBinary.FileSize : DornenoFSO.FileLength(sFilePath);
 				}
 			}
 			#region Catch...
@@ -376,7 +376,7 @@ namespace Dorneno.GaltaNias
 								{
 									// Versions exist only if at least one representation has a
 									// size above zero. Zero-length or missing files do not count.
-									if (DecosGlobal.ConvertNullToInt32(row[iIndex]) > 0)
+									if (DornenoGlobal.ConvertNullToInt32(row[iIndex]) > 0)
 									{
 										return true;
 									}
@@ -443,9 +443,9 @@ namespace Dorneno.GaltaNias
 					// The next number is one above the highest found. With no directory or no
 					// matching files, the result is version 1.
 					long iVersion = 0;
-					if(DecosFSO.DirectoryExists(sDirectory))
+					if(DornenoFSO.DirectoryExists(sDirectory))
 					{
-						string[] asVersions = System.IO.DecosFso.GetFiles(sDirectory, filename + "_*" + System.IO.Path.GetExtension(sFileName) + "*");
+						string[] asVersions = System.IO.DornenoFso.GetFiles(sDirectory, filename + "_*" + System.IO.Path.GetExtension(sFileName) + "*");
 						foreach(string sFile in asVersions)
 						{
 							// Unparseable names return -1 and never raise the maximum.
@@ -462,7 +462,7 @@ namespace Dorneno.GaltaNias
 					filename = filename + "_" + VersionCreator( sFileName );
 					filename += System.IO.Path.GetExtension(sFileName);
 					filename += ".dz-";
-					filename = DecosGlobal.AssemblePath(sDirectory, filename);
+					filename = DornenoGlobal.AssemblePath(sDirectory, filename);
 					return filename;
 				}
 			}
@@ -539,9 +539,9 @@ namespace Dorneno.GaltaNias
 					DataRow[] drVersionFiles = dtVersions.Select(sQueryExpression, sSortOrder);
 					foreach (DataRow drVersionFile in drVersionFiles)
 					{
-						sVersionDisplayName = DecosGlobal.ConvertNullAndTrim(drVersionFile["DisplayValue"]);
-						string sFilePath = DecosGlobal.ConvertNullAndTrim(drVersionFile["FilePath"]);
-						if (DecosFso.FileLength(sFilePath) > 0)
+						sVersionDisplayName = DornenoGlobal.ConvertNullAndTrim(drVersionFile["DisplayValue"]);
+						string sFilePath = DornenoGlobal.ConvertNullAndTrim(drVersionFile["FilePath"]);
+						if (DornenoFso.FileLength(sFilePath) > 0)
 						{
 							return sFilePath;
 						}
@@ -598,7 +598,7 @@ namespace Dorneno.GaltaNias
 					else
 					{
 						string sFileName = GetFileNameInternal(false, true);
-						string sNewDir = DecosFSO.GetDirectoryName(sFileName);
+						string sNewDir = DornenoFSO.GetDirectoryName(sFileName);
 
 						long lSequence = -1;
 
@@ -615,12 +615,12 @@ namespace Dorneno.GaltaNias
 						// also returns an empty string.
 						if(lSequence > 0)
 						{
-							sNewDir = DecosGlobal.AssemblePath(sNewDir, System.Convert.ToString(lSequence));
+							sNewDir = DornenoGlobal.AssemblePath(sNewDir, System.Convert.ToString(lSequence));
 							string filename = System.IO.Path.GetFileNameWithoutExtension(sFileName);
 							long iVersion = 0;
-							if(DecosFSO.DirectoryExists(sNewDir))
+							if(DornenoFSO.DirectoryExists(sNewDir))
 							{
-								string[] asVersions = System.IO.DecosFso.GetFiles(sNewDir, filename + "_*" + System.IO.Path.GetExtension(sFileName) + "*");
+								string[] asVersions = System.IO.DornenoFso.GetFiles(sNewDir, filename + "_*" + System.IO.Path.GetExtension(sFileName) + "*");
 								foreach(string sFile in asVersions)
 								{
 									long iVersionCurrent = GetVersionOfFile(sFile, sFileName);
@@ -632,14 +632,14 @@ namespace Dorneno.GaltaNias
 							{
 								// The directory is created on demand, so the first version in it
 								// is always 1.
-								System.IO.DecosFso.CreateDirectory(sNewDir);
+								System.IO.DornenoFso.CreateDirectory(sNewDir);
 							}
 							iVersion++;
 							filename = filename + "_" + iVersion.ToString();
 							filename = filename + "_" + VersionCreator(sFileName);
 							filename += System.IO.Path.GetExtension(sFileName);
 							filename += ".dz-";
-							filename = DecosGlobal.AssemblePath(sNewDir, filename);
+							filename = DornenoGlobal.AssemblePath(sNewDir, filename);
 							return filename;
 						}
 					}
@@ -697,7 +697,7 @@ namespace Dorneno.GaltaNias
 		{
 			// Visibility belongs to the parent item. The blob reads it from, and writes it to, the
 			// cached parent object.
-			var parent = GaltaNia.GetIGaltaNiaFromExpiringCache(DecosGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), Application, null);
+			var parent = GaltaNia.GetIGaltaNiaFromExpiringCache(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), Application, null);
 			return parent.GetItemVisible();
 		}
 		
@@ -708,7 +708,7 @@ namespace Dorneno.GaltaNias
 		/// <param name="bVisible">Visibility indicator flag</param>
 		public override bool SetItemVisible(bool bVisible)
 		{
-			var parent = GaltaNia.GetIGaltaNiaFromExpiringCache(DecosGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), Application, null);
+			var parent = GaltaNia.GetIGaltaNiaFromExpiringCache(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), Application, null);
 			return parent.SetItemVisible(bVisible);
 		}
 		
@@ -748,7 +748,7 @@ namespace Dorneno.GaltaNias
 		{
 			get
 			{
-				return ItemDataRow != null && DecosGlobal.ConvertNullToBool(ItemDataRow["BOL1"]);
+				return ItemDataRow != null && DornenoGlobal.ConvertNullToBool(ItemDataRow["BOL1"]);
 			}
 		}
 
@@ -802,7 +802,7 @@ namespace Dorneno.GaltaNias
 						int counter = 0;
 						foreach(DataRow drScan in dataSetResult.Tables["SCAN"].Rows)
 						{
-							String sSubItemKey = DecosGlobal.ConvertNullAndTrim(drScan["ITEM_KEY"]);
+							String sSubItemKey = DornenoGlobal.ConvertNullAndTrim(drScan["ITEM_KEY"]);
 							if (sSubItemKey.Length > 0)
 							{
 								m_scanPages[counter] = new GaltaNiaScan(sSubItemKey, Application);
@@ -861,7 +861,7 @@ namespace Dorneno.GaltaNias
 						int counter = 0;
 						foreach(DataRow drBlobPart in dataSetResult.Tables["BLOBPART"].Rows)
 						{
-							String sSubItemKey = DecosGlobal.ConvertNullAndTrim(drBlobPart["ITEM_KEY"]);
+							String sSubItemKey = DornenoGlobal.ConvertNullAndTrim(drBlobPart["ITEM_KEY"]);
 							if (sSubItemKey.Length > 0)
 							{
 								m_diBlobParts[counter] = new GaltaNiaBlobPart(sSubItemKey, Application);
@@ -904,7 +904,7 @@ namespace Dorneno.GaltaNias
 				if (OriginalFileIsScan)
 					return _PDF.ToUpper();
 
-				return Path.GetExtension(DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"])).ToUpper();
+				return Path.GetExtension(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"])).ToUpper();
 			}
 		}
 
@@ -930,7 +930,7 @@ namespace Dorneno.GaltaNias
 				string sExistingMemoData	= string.Empty;
 				string sNewMemoData			= string.Empty;
 				// Remote files are not indexed, and this returns false before anything is touched.
-				if (DecosFso.IsRemote(sFileName))
+				if (DornenoFso.IsRemote(sFileName))
 				{
 					IndexingResult = "Can't retrieve the index contents of a remote file";
 					return false;
@@ -952,14 +952,14 @@ namespace Dorneno.GaltaNias
 					}
 				}
 
-				if (DecosFso.FileLength(sFileName) > 0)
+				if (DornenoFso.FileLength(sFileName) > 0)
 				{
 					StringBuilder sbSearchFiles = new StringBuilder();
 
-					DecosIFilter m_xfilter = new DecosIFilter();
+					DornenoIFilter m_xfilter = new DornenoIFilter();
 
 					// temporary rtf check with temp file needed for xfilter 
-					if ( sFileName.ToLower().EndsWith(".doc") && DecosGlobal.IsRtf(sFileName) )
+					if ( sFileName.ToLower().EndsWith(".doc") && DornenoGlobal.IsRtf(sFileName) )
 					{
 						bDeleteTempFile = true;
 						File.Copy(sFileName, sFileName + ".rtf", true);
@@ -971,7 +971,7 @@ namespace Dorneno.GaltaNias
 					if (bHasXFilter)
 					{
 						//Se utiliza todo lo del XFilter
-						Thread.CurrentThread.CurrentCulture = DecosGlobal.GetCultureInfoFromLanguage(Application.Config.DefaultLanguage);
+						Thread.CurrentThread.CurrentCulture = DornenoGlobal.GetCultureInfoFromLanguage(Application.Config.DefaultLanguage);
 						sIndexContents = m_xfilter.ExtractXFilter(Application, sFileName);
 					}
 
@@ -995,7 +995,7 @@ namespace Dorneno.GaltaNias
 					if (string.IsNullOrEmpty(sIndexContents)== false)
 					{
 
-						string sItemPatentKey2 = DecosGlobal.ConvertNullAndTrim(ItemDataRow["ITEMPROFILE_KEY2"]);
+						string sItemPatentKey2 = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["ITEMPROFILE_KEY2"]);
 						string sParentItemProfile = Application.Item.GetItemParent(ParentItem);
 						// The item's ITEMPROFILE_KEY2 is realigned to the parent's profile, and
 						// that correction is this method's return value.
@@ -1009,9 +1009,9 @@ namespace Dorneno.GaltaNias
 
 						//Limpiar la el texto
 						//Quitar caracteres <... >
-						sIndexContents = DecosGlobal.StripXSS(sIndexContents); 
+						sIndexContents = DornenoGlobal.StripXSS(sIndexContents); 
 						//Quitar caracteres no validos XML
-						sIndexContents = DecosGlobal.StripInvalidXmlChars(sIndexContents);
+						sIndexContents = DornenoGlobal.StripInvalidXmlChars(sIndexContents);
 						if (Application.Item.IsValidXMLMemo(sExistingMemoData))
 						{
 							XmlDataDocument xd = new XmlDataDocument();
@@ -1021,14 +1021,14 @@ namespace Dorneno.GaltaNias
 							}
 							catch (XmlException) 
 							{
-								xd.LoadXml(DecosGlobal.StripInvalidXmlChars(sExistingMemoData));
+								xd.LoadXml(DornenoGlobal.StripInvalidXmlChars(sExistingMemoData));
 							}
 							XmlNode xInfo = xd.SelectSingleNode("//memo/info");
 							if (xInfo != null)
 							{
 								if (xInfo.Attributes["preserve"] != null)
 									bPreserve = xInfo.Attributes["preserve"].Value == "0";
-								sExistingMemoData = DecosGlobal.XmlDecode(xInfo.InnerText);
+								sExistingMemoData = DornenoGlobal.XmlDecode(xInfo.InnerText);
 							}
 							else
 								sExistingMemoData = string.Empty;
@@ -1065,7 +1065,7 @@ namespace Dorneno.GaltaNias
 						{
 							StringBuilder sbl =  new StringBuilder(sFileName);
 							sbl.AppendLine(string.Format("\r\nbHasXFilter={0}", bHasXFilter));
-							long lFileSize = DecosFso.FileLength(sFileName);
+							long lFileSize = DornenoFso.FileLength(sFileName);
 							sbl.AppendLine(string.Format("File length={0}", lFileSize));
 
 							if (lFileSize > 0)
@@ -1260,9 +1260,9 @@ namespace Dorneno.GaltaNias
 				{
 					if (HasPDF || HasSignedPDF)
 					{
-						string sPathInDocRoot = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]);
-						string sFileNameInDocRoot = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]);
-						string sBasePath = DecosGlobal.AssemblePath(Application.Config.DocRoot, sPathInDocRoot);
+						string sPathInDocRoot = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]);
+						string sFileNameInDocRoot = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]);
+						string sBasePath = DornenoGlobal.AssemblePath(Application.Config.DocRoot, sPathInDocRoot);
 
 						string mainsFileName;
 						if (this.OriginalFileIsScan)
@@ -1273,8 +1273,8 @@ namespace Dorneno.GaltaNias
 						// We figured on an signed document check existence of signed
 						if (HasSignedPDF && Application.Config.SigningServiceEnabled)
 						{
-							string sSignedFileName = DecosGlobal.AssemblePath("PDF",System.IO.Path.GetFileNameWithoutExtension(mainsFileName) + "-signed.pdf");
-							if (DecosFSO.FileExists(DecosGlobal.AssemblePath(sBasePath, sSignedFileName)))
+							string sSignedFileName = DornenoGlobal.AssemblePath("PDF",System.IO.Path.GetFileNameWithoutExtension(mainsFileName) + "-signed.pdf");
+							if (DornenoFSO.FileExists(DornenoGlobal.AssemblePath(sBasePath, sSignedFileName)))
 							{
 								return sSignedFileName;
 							}
@@ -1282,27 +1282,27 @@ namespace Dorneno.GaltaNias
 
 						if (Application.Config.AnonymizerEnabled)
 						{
-							string sPDFDirectory = DecosGlobal.AssemblePath(sBasePath, "PDF");
+							string sPDFDirectory = DornenoGlobal.AssemblePath(sBasePath, "PDF");
 							string sAnonymizedFile = Anonymization.FindAnonymizedFile (mainsFileName, sPDFDirectory);						
 							if (!string.IsNullOrEmpty(sAnonymizedFile))
 							{
-								return  DecosGlobal.AssemblePath("PDF", System.IO.Path.GetFileName(sAnonymizedFile));
+								return  DornenoGlobal.AssemblePath("PDF", System.IO.Path.GetFileName(sAnonymizedFile));
 							}
 						}
 
-						sPDFFileName = DecosGlobal.AssemblePath("PDF", sFileNameInDocRoot);
+						sPDFFileName = DornenoGlobal.AssemblePath("PDF", sFileNameInDocRoot);
 
 						// A non-PDF source gets ".pdf" appended using the configured separator, so
 						// the original extension stays in the name.
 						if (string.Compare(System.IO.Path.GetExtension(sFileNameInDocRoot), _PDF, true) != 0)
-							sPDFFileName = DecosGlobal.AppendExtension(sPDFFileName, _PDF, Application.Config.OriginalExtensionSeparator);
+							sPDFFileName = DornenoGlobal.AppendExtension(sPDFFileName, _PDF, Application.Config.OriginalExtensionSeparator);
 
 						bool isConnectClient = Application.AppId.StartsWith("CONNECT-");
 
-						string sPDFFileNameFullPath = DecosGlobal.AssemblePath(sBasePath, sPDFFileName);
+						string sPDFFileNameFullPath = DornenoGlobal.AssemblePath(sBasePath, sPDFFileName);
 						// When the PDF is missing from the PDF subdirectory, the original file is
 						// returned. If a PDF sits next to the original, its name is used instead.
-						if (!DecosFSO.FileExists(sPDFFileNameFullPath))
+						if (!DornenoFSO.FileExists(sPDFFileNameFullPath))
 						{
 							if (isConnectClient)
 								System.Diagnostics.Trace.WriteLine("HasPDF - PDF doesn't exist: " + sPDFFileNameFullPath, "WARNING");
@@ -1310,13 +1310,13 @@ namespace Dorneno.GaltaNias
 							 * file if we missed the PDF file */
 							sPDFFileName = sFileNameInDocRoot;
 						  
-							sPDFFileNameFullPath = DecosGlobal.AppendExtension(DecosGlobal.AssemblePath(sBasePath, sFileNameInDocRoot),
+							sPDFFileNameFullPath = DornenoGlobal.AppendExtension(DornenoGlobal.AssemblePath(sBasePath, sFileNameInDocRoot),
 								_PDF, Application.Config.OriginalExtensionSeparator);
 
-							if (DecosFSO.FileExists(sPDFFileNameFullPath)) 
+							if (DornenoFSO.FileExists(sPDFFileNameFullPath)) 
 							{
 								System.Diagnostics.Trace.WriteLine("HasPDF - PDF found in wrong directory: " + sPDFFileNameFullPath, "WARNING");
-								sPDFFileName = DecosGlobal.AppendExtension(sFileNameInDocRoot, _PDF, Application.Config.OriginalExtensionSeparator);
+								sPDFFileName = DornenoGlobal.AppendExtension(sFileNameInDocRoot, _PDF, Application.Config.OriginalExtensionSeparator);
 							}
 						}
 					}

@@ -24,7 +24,7 @@ namespace Dorneno.GaltaNias
             // original never uses version management, even when BOL9 is set. If the row read
             // throws, the cache stays -1 and the getter returns false, so the lookup is tried
             // again on the next call.
-            m_iVersionMgmt = (!OriginalFileIsScan && ItemDataRow != null && DecosGlobal.ConvertNullToBool(ItemDataRow["BOL9"]))
+            m_iVersionMgmt = (!OriginalFileIsScan && ItemDataRow != null && DornenoGlobal.ConvertNullToBool(ItemDataRow["BOL9"]))
               ? 1
               : 0;
           }
@@ -63,7 +63,7 @@ namespace Dorneno.GaltaNias
             return false;
           // While the current user has the file checked out, the stored PDF counts as absent,
           // because it may no longer match the working copy.
-          return DecosGlobal.ConvertNullToBool(ItemDataRow["BOL8"]) && !CheckedOutByMe;
+          return DornenoGlobal.ConvertNullToBool(ItemDataRow["BOL8"]) && !CheckedOutByMe;
         }
         catch (Exception ex)
         {
@@ -96,17 +96,17 @@ namespace Dorneno.GaltaNias
       {
         // A missing temp file gives false with no change to the item. The finally block still
         // runs.
-        if (DecosFSO.FileExists(sTempPdfFile))
+        if (DornenoFSO.FileExists(sTempPdfFile))
         {
           bool newPdfVersion = false;
 
-          string sPdfFolder = DecosGlobal.AssemblePath(Application.Config.DocRoot,
-            DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]));
-          sPdfFolder = DecosGlobal.AssemblePath(sPdfFolder, "PDF");
-          if (!DecosFSO.DirectoryExists(sPdfFolder))
-            DecosFSO.CreateDirectory(sPdfFolder);
+          string sPdfFolder = DornenoGlobal.AssemblePath(Application.Config.DocRoot,
+            DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]));
+          sPdfFolder = DornenoGlobal.AssemblePath(sPdfFolder, "PDF");
+          if (!DornenoFSO.DirectoryExists(sPdfFolder))
+            DornenoFSO.CreateDirectory(sPdfFolder);
 
-          string sNewFileName = DecosGlobal.GetFileNameWithoutVerticalLinePrefix(sTempPdfFile);
+          string sNewFileName = DornenoGlobal.GetFileNameWithoutVerticalLinePrefix(sTempPdfFile);
 
           // A non-short-circuit & is used, but both operands are plain bools, so the result is the
           // same as &&. A signed PDF is named after the current file, for example "Report.docx"
@@ -117,17 +117,17 @@ namespace Dorneno.GaltaNias
             newPdfVersion = true;
           }
 
-          string sTargetPdfFile = DecosGlobal.AssemblePath(sPdfFolder, sNewFileName);
+          string sTargetPdfFile = DornenoGlobal.AssemblePath(sPdfFolder, sNewFileName);
 
           // Any earlier PDF with the same name is removed first, so the move below does not fail
           // on an existing target.
-          DecosFSO.DeleteFile(sTargetPdfFile);
+          DornenoFSO.DeleteFile(sTargetPdfFile);
 
           try
           {
             // If the move fails with an IOException, the code falls back to a copy that overwrites
             // the target. The temp file is then removed by the finally block.
-            DecosFSO.MoveFile(sTempPdfFile, sTargetPdfFile);
+            DornenoFSO.MoveFile(sTempPdfFile, sTargetPdfFile);
           }
           catch (IOException ioEx)
           {
@@ -136,7 +136,7 @@ namespace Dorneno.GaltaNias
               "WARNING");
             try
             {
-              DecosFSO.CopyFile(sTempPdfFile, sTargetPdfFile, true);
+              DornenoFSO.CopyFile(sTempPdfFile, sTargetPdfFile, true);
             }
             catch (Exception e)
             {
@@ -150,7 +150,7 @@ namespace Dorneno.GaltaNias
 
           // Success is judged only by whether the target file exists, not by which branch placed
           // it there.
-          if (DecosFSO.FileExists(sTargetPdfFile))
+          if (DornenoFSO.FileExists(sTargetPdfFile))
           {
             ItemDataRow["BOL8"] = "1";
             Commit();
@@ -178,8 +178,8 @@ namespace Dorneno.GaltaNias
       finally
       {
         // The temp PDF is always cleaned up: on success, on failure and after an exception.
-        if (DecosFSO.FileExists(sTempPdfFile))
-          DecosFSO.DeleteFile(sTempPdfFile);
+        if (DornenoFSO.FileExists(sTempPdfFile))
+          DornenoFSO.DeleteFile(sTempPdfFile);
       }
 
       return bSuccess;
@@ -215,7 +215,7 @@ namespace Dorneno.GaltaNias
               // on the client.
               bool bUsingClientMerge = diTemplate.CanUseClientMerge();
 
-              DecosMerge dmMerge = new DecosMerge(diTemplate);
+              DornenoMerge dmMerge = new DornenoMerge(diTemplate);
 
               // The name is computed before SUBJECT1 and SUBJECT2 are written, because
               // GetNewFileNameForItem reads this item's row.
@@ -268,13 +268,13 @@ namespace Dorneno.GaltaNias
                 }
                 else
                 {
-                  string sTempMergeFile = System.IO.DecosTempFile.GetTempFileName(Application.Config.TempPath, diTemplate.OutputFileExtension);
+                  string sTempMergeFile = System.IO.DornenoTempFile.GetTempFileName(Application.Config.TempPath, diTemplate.OutputFileExtension);
                   dmMerge.Merge(sTempMergeFile);
 
                   // A local merge writes to a temp file, which is then stored through Update. The
                   // temp file is deleted afterwards even if Update returned false.
                   bSuccess = Update(sTempMergeFile, Application.Config.UseVersionManagement);
-                  System.IO.DecosFso.DeleteFile(sTempMergeFile);
+                  System.IO.DornenoFso.DeleteFile(sTempMergeFile);
                 }
 
               }
@@ -300,13 +300,13 @@ namespace Dorneno.GaltaNias
                   }
                   else
                   {
-                    string strTargetDir = System.IO.DecosFso.GetDirectoryName(sTemplateFilePath);
+                    string strTargetDir = System.IO.DornenoFso.GetDirectoryName(sTemplateFilePath);
 
-                    if (!System.IO.DecosFso.DirectoryExists(strTargetDir))
+                    if (!System.IO.DornenoFso.DirectoryExists(strTargetDir))
                     {
-                      System.IO.DecosFso.CreateDirectory(strTargetDir);
+                      System.IO.DornenoFso.CreateDirectory(strTargetDir);
                     }
-                    DecosFSO.CopyFile(sDataSource, sTemplateFilePath);
+                    DornenoFSO.CopyFile(sDataSource, sTemplateFilePath);
                   }
                 }
                 else
@@ -336,13 +336,13 @@ namespace Dorneno.GaltaNias
                   // For WVD templates the data source is moved to a fixed LASTMRG.DOC in the
                   // user's merge folder. sDataSource is then cleared, so the caller gets no
                   // separate data file.
-                  string sMRGFile = DecosGlobal.AssemblePath(GetUserMailMergeDirectory(), "LASTMRG.DOC");
-                  if (System.IO.DecosFso.FileExists(sMRGFile))
+                  string sMRGFile = DornenoGlobal.AssemblePath(GetUserMailMergeDirectory(), "LASTMRG.DOC");
+                  if (System.IO.DornenoFso.FileExists(sMRGFile))
                   {
-                    System.IO.DecosFso.DeleteFile(sMRGFile);
+                    System.IO.DornenoFso.DeleteFile(sMRGFile);
                   }
 
-                  System.IO.DecosFso.MoveFile(sDataSource, sMRGFile);
+                  System.IO.DornenoFso.MoveFile(sDataSource, sMRGFile);
                   sDataSource = String.Empty;
                 }
 
@@ -350,8 +350,8 @@ namespace Dorneno.GaltaNias
                 {
                   // With database storage the caller's path gets a user-name subfolder, for
                   // example "C:\x\a.doc" becomes "C:\x\<user>\a.doc".
-                  string fileDir = DecosGlobal.AssemblePath(Dorneno.EvdaBex.DecosFSO.GetDirectoryName(sTemplateFilePath), Application.User.UserName), fileName = Path.GetFileName(sTemplateFilePath);
-                  sTemplateFilePath = DecosGlobal.AssemblePath(fileDir, fileName);
+                  string fileDir = DornenoGlobal.AssemblePath(Dorneno.EvdaBex.DornenoFSO.GetDirectoryName(sTemplateFilePath), Application.User.UserName), fileName = Path.GetFileName(sTemplateFilePath);
+                  sTemplateFilePath = DornenoGlobal.AssemblePath(fileDir, fileName);
                 }
 
                 // The first version file is created only with file storage. This check uses the
@@ -376,21 +376,21 @@ namespace Dorneno.GaltaNias
     public string GetTemplateDataSourcePath(string sParentItemKey, Dorneno.GaltaNia.IGaltaNiaTemplate diTemplate)
     {
       string fileExt = diTemplate.IsExternalTemplate() ? ".xml" : ".doc";
-      return DecosGlobal.AssemblePath(GetUserMailMergeDirectory(), $"{sParentItemKey}{fileExt}");
+      return DornenoGlobal.AssemblePath(GetUserMailMergeDirectory(), $"{sParentItemKey}{fileExt}");
     }
 
     private string GetUserMailMergeDirectory()
     {
       string strDir = Application.User.DotMergeUserDirectory;
-      if (!DecosFSO.DirectoryExists(strDir))
+      if (!DornenoFSO.DirectoryExists(strDir))
       {
-        DecosFSO.CreateDirectory(strDir);
+        DornenoFSO.CreateDirectory(strDir);
       }
 
       return strDir;
     }
 
-    private bool StartServerSideFileGenerator(DecosMerge dmMerge, Dorneno.GaltaNia.IGaltaNiaTemplate dit, out string sProceedUrl)
+    private bool StartServerSideFileGenerator(DornenoMerge dmMerge, Dorneno.GaltaNia.IGaltaNiaTemplate dit, out string sProceedUrl)
     {
       // Success stays true when the template has no generator, and also when an ERROR result
       // carries no message. Only an exception makes it false.
@@ -404,7 +404,7 @@ namespace Dorneno.GaltaNias
         {
           // This temp XML file is left behind if loading or generation throws, because the delete
           // below is skipped.
-          var sDataFile = System.IO.DecosTempFile.GetTempFileName(Application.Config.TempPath, ".xml");
+          var sDataFile = System.IO.DornenoTempFile.GetTempFileName(Application.Config.TempPath, ".xml");
 
           dmMerge.MergeDataFile = sDataFile;
           dmMerge.CreateMergeFile();
@@ -434,14 +434,14 @@ namespace Dorneno.GaltaNias
                 var sProgressId = fileGenerationResult.Result;
                 // The progress URL carries this item's key, the template's key and the progress
                 // id. Each one is URL-encoded.
-                sProceedUrl = $"DecosProgressWindow.aspx?TYPE=EXTFILEGEN&I={DecosGlobal.UrlEncode(ItemKey)}&T={DecosGlobal.UrlEncode((dit as Dorneno.GaltaNia.IGaltaNia).ItemKey)}&R={DecosGlobal.UrlEncode(sProgressId)}";
+                sProceedUrl = $"DecosProgressWindow.aspx?TYPE=EXTFILEGEN&I={DornenoGlobal.UrlEncode(ItemKey)}&T={DornenoGlobal.UrlEncode((dit as Dorneno.GaltaNia.IGaltaNia).ItemKey)}&R={DornenoGlobal.UrlEncode(sProgressId)}";
                 break;
               case FileGenerationType.URL:
                 sProceedUrl = fileGenerationResult.Result;
                 break;
             }
           }
-          System.IO.DecosFso.DeleteFile(sDataFile);
+          System.IO.DornenoFso.DeleteFile(sDataFile);
         }
       }
       catch (Exception ex)
@@ -461,7 +461,7 @@ namespace Dorneno.GaltaNias
       string sLanguage = string.Empty;
       string sLanguageField = string.Empty;
 
-      DecosField macroField = null;
+      DornenoField macroField = null;
       try
       {
         // If the form has no SIGNDT() macro field, the sign date goes to DOCUMENT_DATE. If it has
@@ -509,7 +509,7 @@ namespace Dorneno.GaltaNias
           ItemDataRow[sSignatureField] = sSignerFullName;
 
         // save OnlySign timestamp
-        ItemDataRow["ITEM_TIMESTAMP"] = DecosGlobal.TimestampString();
+        ItemDataRow["ITEM_TIMESTAMP"] = DornenoGlobal.TimestampString();
 
         Commit();
 
@@ -545,7 +545,7 @@ namespace Dorneno.GaltaNias
               if (bUsingVM)
               {
                 // An empty PDF template (SUBJECT2 still empty) gets no file-version lookup list.
-                if (IsPDFTemplate && DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]).Length == 0)
+                if (IsPDFTemplate && DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]).Length == 0)
                   drField["TABLE_KEY"] = string.Empty;
                 else
                   drField["TABLE_KEY"] = "FILEVERSION";
@@ -583,13 +583,13 @@ namespace Dorneno.GaltaNias
                 drField["TABLEVALUES"] = "0";
                 drField["FLAGS"] = 2;
                 // Renamed file names are capped at 100 characters in the form.
-                if (DecosGlobal.ConvertNullToInt32(drField["USED_LEN"]) > 100)
+                if (DornenoGlobal.ConvertNullToInt32(drField["USED_LEN"]) > 100)
                   drField["USED_LEN"] = 100;
                 if (!bUsingVM)
                   drField["TABLE_KEY"] = string.Empty;
               }
               else if ((IsTemplate || IsPDFTemplate || IsXSDSchema)
-                       && DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]).Length == 0)
+                       && DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]).Length == 0)
               {
                 drField["FLAGS"] = 0;
                 drField["TABLEVALUES"] = "0";
@@ -602,9 +602,9 @@ namespace Dorneno.GaltaNias
         case "SUBJECT1":
           if (IsTemplate || IsPDFTemplate || IsXSDSchema)
           {
-            if (DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]).Length == 0
+            if (DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]).Length == 0
                 &&
-                DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]).IndexOf("\\") < 0)
+                DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]).IndexOf("\\") < 0)
             {
               // An empty template with no folder yet gets "\" as its folder, but only with file
               // storage.
@@ -631,7 +631,7 @@ namespace Dorneno.GaltaNias
             if (("|TEXT1|BOL9|SUBJECT2|".IndexOf("|" + sFieldName + "|") == -1)
               || (string.Compare(sFieldName, "SUBJECT2", true) == 0
                   && !Application.Config.UseVersionManagement
-                  && DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]).Length > 0))
+                  && DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]).Length > 0))
             {
               drField["READONLY"] = "1";
             }
@@ -685,7 +685,7 @@ namespace Dorneno.GaltaNias
 
         // Without a name macro, the file is named "<parent sequence>_<own sequence><ext>", for
         // example "1234_5.DOCX".
-        sOrgFileName = DecosGlobal.ConvertNumToStr(Convert.ToInt64(diParent.ItemDataRow["IT_SEQUENCE"]));
+        sOrgFileName = DornenoGlobal.ConvertNumToStr(Convert.ToInt64(diParent.ItemDataRow["IT_SEQUENCE"]));
 
         sParentItem = diParent.ParentItem;
         long lSequence = System.Convert.ToInt64(ItemDataRow["IT_SEQUENCE"]);
@@ -708,8 +708,8 @@ namespace Dorneno.GaltaNias
         {
           sFileStoragePath = Application.Item.GetFileFolderNameForBook(sParentItem, false);
           long lCounter = 0;
-          sFileName = DecosGlobal.AssemblePath(
-            DecosGlobal.AssemblePath(Application.Config.DocRoot, sFileStoragePath), sNewFileName);
+          sFileName = DornenoGlobal.AssemblePath(
+            DornenoGlobal.AssemblePath(Application.Config.DocRoot, sFileStoragePath), sNewFileName);
           string sNameWithoutExtension = Path.GetFileNameWithoutExtension(sFileName);
           // With file storage, a counter is added until the name is free in the book folder. For
           // example, if "1234_5.DOCX" exists, "1234_5_1.DOCX" is tried next. A name that is free
@@ -718,8 +718,8 @@ namespace Dorneno.GaltaNias
           {
             lCounter++;
             sNewFileName = sNameWithoutExtension + "_" + lCounter.ToString() + sExtension;
-            sFileName = DecosGlobal.AssemblePath(
-              DecosGlobal.AssemblePath(Application.Config.DocRoot, sFileStoragePath), sNewFileName);
+            sFileName = DornenoGlobal.AssemblePath(
+              DornenoGlobal.AssemblePath(Application.Config.DocRoot, sFileStoragePath), sNewFileName);
           }
         }
       }
@@ -741,21 +741,21 @@ namespace Dorneno.GaltaNias
         ItemDataRow["SUBJECT2"] = ItemKey + ".html";
         ItemDataRow["ITEMTYPE_KEY2"] = "HTMLMAIL";
         ItemDataRow["ITEMPROFILE_KEY2"] = "SYSTEMMENU";
-        ItemDataRow["EMAIL1"] = Application.Email.DecosMailBoxAddress();
+        ItemDataRow["EMAIL1"] = Application.Email.DornenoMailBoxAddress();
         ItemDataRow["BOL9"] = (Application.Config.UseVersionManagement) ? "1" : "0";
         Commit();
 
-        string sFilePath = DecosGlobal.AssemblePath(Application.Config.DocRoot,
-          DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]));
-        if (!System.IO.DecosFso.DirectoryExists(sFilePath))
+        string sFilePath = DornenoGlobal.AssemblePath(Application.Config.DocRoot,
+          DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]));
+        if (!System.IO.DornenoFso.DirectoryExists(sFilePath))
         {
-          System.IO.DecosFso.CreateDirectory(sFilePath);
+          System.IO.DornenoFso.CreateDirectory(sFilePath);
         }
 
-        sFilePath = DecosGlobal.AssemblePath(sFilePath,
-          DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]));
-        DecosFSO.CreateTextFile(sFilePath);
-        return DecosFSO.FileExists(sFilePath);
+        sFilePath = DornenoGlobal.AssemblePath(sFilePath,
+          DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]));
+        DornenoFSO.CreateTextFile(sFilePath);
+        return DornenoFSO.FileExists(sFilePath);
       }
       catch (Exception ex)
       {
@@ -768,7 +768,7 @@ namespace Dorneno.GaltaNias
     {
       try{
         string sPrevDirectory = string.Empty;
-        bool bCreateScanCopy = DecosGlobal.ConvertNullToBool(DisplayContext["CreateScanCopy"]);
+        bool bCreateScanCopy = DornenoGlobal.ConvertNullToBool(DisplayContext["CreateScanCopy"]);
         DateTime itemDeleteDate = DateTime.Now;
         // A failure inside one entry is logged and the loop continues. A failed extract, however,
         // returns false at once, and entries already handled stay unlinked.
@@ -789,14 +789,14 @@ namespace Dorneno.GaltaNias
               if (String.Compare(sPrevDirectory, sOutputDirectory) != 0)
               {
                 //CREEER TARGET DIRECTORY
-                if (!System.IO.DecosFso.DirectoryExists(sOutputDirectory))
+                if (!System.IO.DornenoFso.DirectoryExists(sOutputDirectory))
                 {
-                  System.IO.DecosFso.CreateDirectory(sOutputDirectory);
+                  System.IO.DornenoFso.CreateDirectory(sOutputDirectory);
                 }
                 sPrevDirectory = sOutputDirectory;
               }
 
-              string sTempOutputFile = System.IO.DecosTempFile.GetTempFileName(Application.Config.TempPath);
+              string sTempOutputFile = System.IO.DornenoTempFile.GetTempFileName(Application.Config.TempPath);
 
               string sParentKey = diScan.ParentItem;
 
@@ -823,7 +823,7 @@ namespace Dorneno.GaltaNias
                 return false;
               }
 
-              System.IO.DecosFso.MoveFile(sTempOutputFile, sOutputFile);
+              System.IO.DornenoFso.MoveFile(sTempOutputFile, sOutputFile);
 
               // When the last scan under a parent is gone, the now-empty parent blob is deleted as
               // well. That parent may be this item.
@@ -869,7 +869,7 @@ namespace Dorneno.GaltaNias
       {
         if (Application.Config.DatabaseFileStorageEnabled)
         {
-          string sTempOutputFile = System.IO.DecosTempFile.GetTempFileName(Application.Config.TempPath);
+          string sTempOutputFile = System.IO.DornenoTempFile.GetTempFileName(Application.Config.TempPath);
           // With database storage, success is never set to true, so the method returns false even
           // after the file was written out, and the item is not deleted.
           if (!DatabaseBlob.WriteDefaultToDisk(sTempOutputFile))
@@ -879,7 +879,7 @@ namespace Dorneno.GaltaNias
 
           if (FileExistsWithLength(sTempOutputFile))
           {
-            System.IO.DecosFso.MoveFile(sTempOutputFile, sOutputFile);
+            System.IO.DornenoFso.MoveFile(sTempOutputFile, sOutputFile);
           }
           else
           {
@@ -900,11 +900,11 @@ namespace Dorneno.GaltaNias
             // Otherwise it is copied and the original stays.
             if (Application.Config.DeleteFiles || bNodeDrop)
             {
-              System.IO.DecosFso.MoveFile(FileName, sOutputFile);
+              System.IO.DornenoFso.MoveFile(FileName, sOutputFile);
             }
             else
             {
-              System.IO.DecosFso.CopyFile(FileName, sOutputFile);
+              System.IO.DornenoFso.CopyFile(FileName, sOutputFile);
             }
           }
           else
@@ -1048,16 +1048,16 @@ namespace Dorneno.GaltaNias
           }
 
           string sFile = GetFileName();
-          if (System.IO.DecosFso.FileExists(sFile) && !bDoNotDestroyFile && !IsSymbolicBlob)
-            System.IO.DecosFso.DeleteFile(sFile);
+          if (System.IO.DornenoFso.FileExists(sFile) && !bDoNotDestroyFile && !IsSymbolicBlob)
+            System.IO.DornenoFso.DeleteFile(sFile);
         }
         else
         {
           string sFile = GetFileName();
           // The file is kept when other items still refer to it.
-          if (System.IO.DecosFso.FileExists(sFile) && !bDoNotDestroyFile && !IsSymbolicBlob && !MultipleFileReferences())
+          if (System.IO.DornenoFso.FileExists(sFile) && !bDoNotDestroyFile && !IsSymbolicBlob && !MultipleFileReferences())
           {
-            System.IO.DecosFso.DeleteFile(sFile);
+            System.IO.DornenoFso.DeleteFile(sFile);
 
             // Delete files belonging to FileVersion
             string curVer = GetFileVersionName();
@@ -1066,9 +1066,9 @@ namespace Dorneno.GaltaNias
               // Version files live in their own folder, which is removed together with the main
               // file.
               curVer = Path.GetDirectoryName(curVer);
-              if (System.IO.DecosFso.DirectoryExists(curVer))
+              if (System.IO.DornenoFso.DirectoryExists(curVer))
               {
-                System.IO.DecosFso.DeleteDirectory(curVer);
+                System.IO.DornenoFso.DeleteDirectory(curVer);
               }
             }
           }

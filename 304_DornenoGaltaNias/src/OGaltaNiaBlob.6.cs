@@ -7,11 +7,11 @@ using System.Data;
 using System.IO;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using Decos.DecosApp;
-using Decos.DecosApp.Db;
+using Dorneno.DornenoApp;
+using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Decos.DecosFileTransfer.Interfaces;
+using Dorneno.DornenoFileTransfer.Interfaces;
 
 namespace Dorneno.GaltaNias
 {
@@ -27,8 +27,8 @@ namespace Dorneno.GaltaNias
         {
             try
             {
-                string sFile1 = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]);
-                string sFile2 = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]);
+                string sFile1 = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]);
+                string sFile2 = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]);
 
                 string sQuery = string.Format("SELECT IT_PARENT_KEY, ITEM_KEY FROM ITEM WHERE SUBJECT1={0} AND SUBJECT2={1} AND ITEMTYPE_KEY='BLOB' AND ITEM_KEY<>{2}",
                                               Application.DataConn.SqlEncode(sFile1),
@@ -44,8 +44,8 @@ namespace Dorneno.GaltaNias
 
                         foreach (DataRow dr in ds.Tables[0].Rows)
                         {
-                            string sParentKey = DecosGlobal.ConvertNullAndTrim(dr[0]);
-                            string sItemKey = DecosGlobal.ConvertNullAndTrim(dr[1]);
+                            string sParentKey = DornenoGlobal.ConvertNullAndTrim(dr[0]);
+                            string sItemKey = DornenoGlobal.ConvertNullAndTrim(dr[1]);
                             // Only rows that load as IGaltaNiaBlob are counted. Keys that fail to
                             // load are skipped silently.
                             IGaltaNiaBlob iDecosBlob = GaltaNia.GetIGaltaNiaFromKey(sItemKey, Application, BLOB) as IGaltaNiaBlob;
@@ -104,7 +104,7 @@ namespace Dorneno.GaltaNias
                     {
                         // Row 1 is read rather than row 0, on an unsorted dataset. With only one
                         // row or none, the result is "1".
-                        verNumber = DecosGlobal.ConvertNullAndTrim(ds.Tables[0].Rows[1]["VersionMajor"]);
+                        verNumber = DornenoGlobal.ConvertNullAndTrim(ds.Tables[0].Rows[1]["VersionMajor"]);
                     }
                     else
                     {
@@ -139,9 +139,9 @@ namespace Dorneno.GaltaNias
                 // blob. Unchanged rows go straight to the undelete and base commit steps.
                 if (ItemDataRow.RowState == DataRowState.Modified && IsUserBlob == false)
                 {
-                    string sOldName = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2", DataRowVersion.Original]);
-                    string sNewName = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]);
-                    string sSubPath = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]).Trim('\\');
+                    string sOldName = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2", DataRowVersion.Original]);
+                    string sNewName = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]);
+                    string sSubPath = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]).Trim('\\');
 
                     bool bFileIsTemplateOrEquivalent = (IsTemplate || IsXSDSchema || IsPDFTemplate);
                     // Bug 3-4445 Start
@@ -150,7 +150,7 @@ namespace Dorneno.GaltaNias
                                            Application.Config.IsAllowedSubPath(sSubPath) &&
                                            !sSubPath.StartsWith(".") &&
                                            (Application.IsAdminApp ||
-                                           (DecosGlobal.ConvertNullAndTrim(DisplayContext["ParentKey"]).EndsWith("TEMPLATE") && this.Rights.MayEdit))) ||
+                                           (DornenoGlobal.ConvertNullAndTrim(DisplayContext["ParentKey"]).EndsWith("TEMPLATE") && this.Rights.MayEdit))) ||
                                            this.CanRename; // Bug 3-4445 End
                     bool bShowMessageBoxAfterRename = false;
                     // SUBJECT2 is set back to its original value here so that the rename step
@@ -162,7 +162,7 @@ namespace Dorneno.GaltaNias
                         if (!bFileIsTemplateOrEquivalent) // Bug 3-3491: ignore sources that are NOT templates or equivalent
                         {
                             // Bug 3-3821 START: disallow renaming when original file does not exist
-                            string sInvalidOriginalFileName = DecosGlobal.ConvertNullAndTrim(ItemDataRow["TEXT6"]);
+                            string sInvalidOriginalFileName = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT6"]);
 
                             if (! string.IsNullOrEmpty(sInvalidOriginalFileName) )
                             {
@@ -210,7 +210,7 @@ namespace Dorneno.GaltaNias
                                 // still stored as a template file.
                                 if (!bIsTemplate && !Application.Config.DatabaseFileStorageEnabled)
                                 {
-                                    string sFilePath = DecosGlobal.AssemblePath(DecosGlobal.AssemblePath(Application.Config.DotRoot, DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"])), sNewName);
+                                    string sFilePath = DornenoGlobal.AssemblePath(DornenoGlobal.AssemblePath(Application.Config.DotRoot, DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"])), sNewName);
                                     bIsTemplate = !File.Exists(sFilePath);
                                 }
 
@@ -264,7 +264,7 @@ namespace Dorneno.GaltaNias
                     // When the context asks for it, the parent's created-date update is suppressed
                     // only for this one macro update. The flag is restored afterwards and the
                     // context key is removed, so it does not carry over to later commits.
-                    if (DisplayContext != null && DecosGlobal.ConvertNullToBool(DisplayContext["DoNotUpdateParentItemCreatedDate"]) && !string.IsNullOrEmpty(ParentItem))
+                    if (DisplayContext != null && DornenoGlobal.ConvertNullToBool(DisplayContext["DoNotUpdateParentItemCreatedDate"]) && !string.IsNullOrEmpty(ParentItem))
                     {
                         // This code block is used for two things:
                         // 1. Don't update parent item created date when creating sub-items of a letter when the sub-item is declared to be a "creator" as well.
@@ -343,7 +343,7 @@ namespace Dorneno.GaltaNias
 
             string sDir = Path.GetDirectoryName(FileName);
             string sOriginalFileFullName = Path.Combine(sDir, sOriginalFileName);
-            bool bIsSigned = DecosGlobal.ConvertNullToBool(ItemDataRow["BOL8"]);
+            bool bIsSigned = DornenoGlobal.ConvertNullToBool(ItemDataRow["BOL8"]);
             bool bOriginalFileDoesNotExist;
             if (bIsSigned)
             {
@@ -377,7 +377,7 @@ namespace Dorneno.GaltaNias
             string sNewExt = Path.GetExtension(sNewFileName);//for scans the newname would include the extention
 
             // First strip everything from the new file name that is NOT allowed in a file name (especially when using a Firefox browser)
-            sNewFileName = DecosGlobal.StripIlligalDirChars(Path.GetFileNameWithoutExtension(sNewFileName.Trim()));
+            sNewFileName = DornenoGlobal.StripIlligalDirChars(Path.GetFileNameWithoutExtension(sNewFileName.Trim()));
             // Stripping illegal characters can leave nothing. In that case the original name is
             // kept.
             if (sNewFileName.Length == 0)
@@ -421,7 +421,7 @@ namespace Dorneno.GaltaNias
 
                     foreach (DataRow dr in dsFileVersions.Tables[0].Rows)
                     {
-                        string sOldFilePath = DecosGlobal.ConvertNullAndTrim(dr["FilePath"]);
+                        string sOldFilePath = DornenoGlobal.ConvertNullAndTrim(dr["FilePath"]);
                         string sOldFileName = Path.GetFileName(sOldFilePath);
                         if (sOldFileName.StartsWith(sOldNamePrefix, StringComparison.InvariantCultureIgnoreCase))
                         {
@@ -434,7 +434,7 @@ namespace Dorneno.GaltaNias
                                 //at at a same target folder attach and attach as version version filename gets appened with 1 to make it unique.
                                 //thats fine , but when it tries to rename the version file it gets delted -When conversion is done for appending 1 and renaming called N or _N time it wont allow to rename as it get deleted already.
                                 //(Unique file name in db and at physical location will be different) after metadata is done
-                                System.IO.DecosFso.MoveFile(sOldFilePath, sNewFilePath);
+                                System.IO.DornenoFso.MoveFile(sOldFilePath, sNewFilePath);
                             }
                         }
                     }
@@ -453,12 +453,12 @@ namespace Dorneno.GaltaNias
                     string sSignFileSourceFullName = Path.Combine(sOldSignFileDir, sOriginalFileName);
                     if (File.Exists(sSignFileSourceFullName))
                     {
-                        System.IO.DecosFso.MoveFile(sSignFileSourceFullName, Path.Combine(sOldSignFileDir, sNewFileName));
+                        System.IO.DornenoFso.MoveFile(sSignFileSourceFullName, Path.Combine(sOldSignFileDir, sNewFileName));
                     }
                 }
                 else
                 {
-                    System.IO.DecosFso.MoveFile(sOriginalFileFullName, sNewFileFullName);
+                    System.IO.DornenoFso.MoveFile(sOriginalFileFullName, sNewFileFullName);
                 }
             }
          
@@ -468,7 +468,7 @@ namespace Dorneno.GaltaNias
             //(Unique file name in db and at physical location will be different) after metadata is done
             if (bIsSigned && File.Exists(sOriginalFileFullName + _PDF))
             {
-                System.IO.DecosFso.MoveFile(sOriginalFileFullName + _PDF, sNewFileFullName + _PDF);
+                System.IO.DornenoFso.MoveFile(sOriginalFileFullName + _PDF, sNewFileFullName + _PDF);
             }
            
             // Refresh file name
@@ -549,8 +549,8 @@ namespace Dorneno.GaltaNias
             string sCalculatedMacro = CalculateFileNameMacro(ParentItem.Trim());
             if (sCalculatedMacro.Length > 0)
             {
-                sFileName = sCalculatedMacro + "_" + DecosGlobal.ConvertNullAndTrim(ItemDataRow["IT_SEQUENCE"]) + _PDF;
-                sFileName = DecosGlobal.AssemblePath(Application.Config.ScanRoot, sFileName);
+                sFileName = sCalculatedMacro + "_" + DornenoGlobal.ConvertNullAndTrim(ItemDataRow["IT_SEQUENCE"]) + _PDF;
+                sFileName = DornenoGlobal.AssemblePath(Application.Config.ScanRoot, sFileName);
             }
             return sFileName;
         }
@@ -562,24 +562,24 @@ namespace Dorneno.GaltaNias
             string sDir = string.Empty;
             try
             {
-                string sorgDir = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]);
+                string sorgDir = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]);
 
                 // Keys starting with "AB_BLOB_" store a path in SUBJECT1 that is made full as it
                 // stands, ignoring all other rules.
                 if (ItemKey.StartsWith("AB_BLOB_"))
                 {
-                    Application.Config.ToFullDecosPath(ref sorgDir); // Bug2-13784
+                    Application.Config.ToFullDornenoPath(ref sorgDir); // Bug2-13784
                     return sorgDir;
                 }
 
-                if (string.Compare(sorgDir.Trim('\\'), "MAILINGPICS", true) == 0 && string.Compare(DecosGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), "HTMLMAILINGIMAGES") == 0)
+                if (string.Compare(sorgDir.Trim('\\'), "MAILINGPICS", true) == 0 && string.Compare(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]), "HTMLMAILINGIMAGES") == 0)
                 {
                     // CR#26658 - To differentate between the images added in 'New Document (With template)' and mailshot html images
-                    sorgDir = DecosGlobal.AssemblePath("EMAIL", sorgDir);
+                    sorgDir = DornenoGlobal.AssemblePath("EMAIL", sorgDir);
                 }
                 // Bug 3-3645 End
 
-                string sAlternativeDir = DecosGlobal.ConvertNullAndTrim(ItemDataRow["TEXT8"]);
+                string sAlternativeDir = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT8"]);
                 if (sAlternativeDir.Length == 0)
                 {
                     bool bDirIsSet = false;
@@ -589,15 +589,15 @@ namespace Dorneno.GaltaNias
                         // The check-out folder is used only when the parent document reports IN
                         // from MayCheckInOutItem. Otherwise the flag is cleared, and the template
                         // or document root is used.
-                        bIncludeCheckOutStatus = iEvdaBexument != null && iEvdaBexument.MayCheckInOutItem() == Dorneno.DecosApp.App.CheckInOutStatus.IN;
+                        bIncludeCheckOutStatus = iEvdaBexument != null && iEvdaBexument.MayCheckInOutItem() == Dorneno.DornenoApp.App.CheckInOutStatus.IN;
 
                         // The collaboration background service stores a checked-out file under the
                         // checking-out user's subfolder instead of the current user's.
                         if (string.Compare(Application.AppId, "BACKGROUNDSERVICE_COLLABORATION", /* ignoreCase = */ true) == 0
                             && CheckedOutBy.Length > 0)
                         { // Bug 3-3645: do not check in or out files, but store them in root/subdir/cco_user
-                            sDir = DecosGlobal.AssemblePath(Application.Config.DocRoot, sorgDir);
-                            sDir = DecosGlobal.AssemblePath(sDir, CheckedOutBy);
+                            sDir = DornenoGlobal.AssemblePath(Application.Config.DocRoot, sorgDir);
+                            sDir = DornenoGlobal.AssemblePath(sDir, CheckedOutBy);
                             bDirIsSet = true;
                         }
                     }
@@ -605,17 +605,17 @@ namespace Dorneno.GaltaNias
                     {
                         if (bIncludeCheckOutStatus)
                         {
-                            sDir = DecosGlobal.AssemblePath(Application.Config.DocRoot, sorgDir);
-                            sDir = DecosGlobal.AssemblePath(sDir, Application.User.UserName);
+                            sDir = DornenoGlobal.AssemblePath(Application.Config.DocRoot, sorgDir);
+                            sDir = DornenoGlobal.AssemblePath(sDir, Application.User.UserName);
                         }
                         else if (IsTemplate || IsXSDSchema || IsPDFTemplate) // this blob is a template -> dot
                         {
-                            sDir = DecosGlobal.AssemblePath(Application.Config.DotRoot, sorgDir);
+                            sDir = DornenoGlobal.AssemblePath(Application.Config.DotRoot, sorgDir);
                             // Bug 3-3645 End
                         }
                         else
                         {
-                            sDir = DecosGlobal.AssemblePath(Application.Config.DocRoot, sorgDir);
+                            sDir = DornenoGlobal.AssemblePath(Application.Config.DocRoot, sorgDir);
                             // Bug 3-3645 End
                         }
                     }
@@ -625,7 +625,7 @@ namespace Dorneno.GaltaNias
                     // TEXT8 names an alternative root. Its base path is read from the global
                     // variable whose name has "CD" replaced by "CDUNC", and the path is then
                     // combined with TEXT8 and SUBJECT1.
-                    sDir = DecosGlobal.AssemblePath(DecosGlobal.AssemblePath(Application.Config.GetGlobalVar(sAlternativeDir.Replace("CD", "CDUNC")), sAlternativeDir), sorgDir);
+                    sDir = DornenoGlobal.AssemblePath(DornenoGlobal.AssemblePath(Application.Config.GetGlobalVar(sAlternativeDir.Replace("CD", "CDUNC")), sAlternativeDir), sorgDir);
                 }
                 if (IsScan && !string.IsNullOrEmpty(sAlternativeDir))
                 {
@@ -652,15 +652,15 @@ namespace Dorneno.GaltaNias
                 {
                     //For scan image showing issue in ocx, because it is sending dot:/// to JRE objects, and jre object is passing them to iflow objects for path
                     //So c: is required, after all objects changes to avoid dot:/// appendign on scan blob folder we can revert this change
-                    return DecosGlobal.AssemblePath(sDir, PDFFileName);
+                    return DornenoGlobal.AssemblePath(sDir, PDFFileName);
                 }
             }
-            string sOrgFileName = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]);
-            string sFileName = DecosGlobal.AssemblePath(sDir, sOrgFileName);
+            string sOrgFileName = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]);
+            string sFileName = DornenoGlobal.AssemblePath(sDir, sOrgFileName);
             // An empty or missing file whose parent macro contains spaces may have been saved with
             // extra leading spaces. A matching file is searched for and moved to the expected
             // name.
-            if (System.IO.DecosFso.FileLength(sFileName) == 0)
+            if (System.IO.DornenoFso.FileLength(sFileName) == 0)
             {
                 IGaltaNia iDecosParent;
                 string sParentMacro = GetFileNameMacro(ParentItem, out iDecosParent);
@@ -683,7 +683,7 @@ namespace Dorneno.GaltaNias
                                     File.Move(sDFN, sFileName);
                                     if (Application.Config.EnablePredictingFileSizeAndFileLengthUsingDB)
                                     {
-                                        long fileSize = System.IO.DecosFso.FileLength(sFileName);
+                                        long fileSize = System.IO.DornenoFso.FileLength(sFileName);
                                         if (fileSize > 0)
                                         {
                                             Application.Item.UpdateItemField(ItemKey, Application.Config.FileSizeField, fileSize.ToString()); //QCW-7251-Continue : Add File Size Updates
@@ -708,16 +708,16 @@ namespace Dorneno.GaltaNias
         }
 
 
-        public override string DecosString(string sLanguage, string sStringType)
+        public override string DornenoString(string sLanguage, string sStringType)
         {
             // Return the display name for this item
 
-            string sTitle = DecosGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]);
+            string sTitle = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]);
 
             // The title comes from TEXT1, falling back to the stored file name.
             if (sTitle.Length == 0)
             {
-                sTitle = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]); // Blob filename 
+                sTitle = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]); // Blob filename 
             }
             return sTitle;
         }
@@ -829,8 +829,8 @@ namespace Dorneno.GaltaNias
                     iEvtaDorlateBlock.Application = this.Application;
                     iEvtaDorlateBlock.BlockName = "SCANHEADER";
                     iEvtaDorlateBlock.BlockContent = sMacroString;
-                    DecosMerge dm = new DecosMerge(iEvtaDorlateBlock);
-                    dm.MergeFieldValueEvent += new DecosMerge.MergeFieldValueEventHandler(dm_MergeFieldValueEvent);
+                    DornenoMerge dm = new DornenoMerge(iEvtaDorlateBlock);
+                    dm.MergeFieldValueEvent += new DornenoMerge.MergeFieldValueEventHandler(dm_MergeFieldValueEvent);
                     IGaltaNia iDecosParent = GaltaNia.GetIGaltaNiaFromExpiringCache(ParentItem, Application);
                     dm.AddItemToMergeData(iDecosParent);
                     dm.ParseTemplateBlocks();
@@ -900,7 +900,7 @@ namespace Dorneno.GaltaNias
                     iTotal = m_dsMergeItemDataset.Tables[0].Rows.Count;
                     for (int i = 0; i < iTotal; i++)
                     {
-                        if (string.Compare(DecosGlobal.ConvertNullAndTrim(m_dsMergeItemDataset.Tables[0].Rows[i]["ITEM_KEY"]), sItemKey) == 0)
+                        if (string.Compare(DornenoGlobal.ConvertNullAndTrim(m_dsMergeItemDataset.Tables[0].Rows[i]["ITEM_KEY"]), sItemKey) == 0)
                         {
                             iSequence = i + 1;
                             break;
@@ -1005,10 +1005,10 @@ namespace Dorneno.GaltaNias
         {
             try
             {
-                sUserName = DecosUser.ToUserKey18(sUserName);
+                sUserName = DornenoUser.ToUserKey18(sUserName);
                 string sUser = string.Empty;
                 string sTimeStamp = Application.DataConn.DateToSql(dtStartTime, includeTime: true);
-                sUser = DecosUser.ToUserKey18(LockedBy);
+                sUser = DornenoUser.ToUserKey18(LockedBy);
                 if (sUser.Length > 0 && string.Compare(sUser, "~DMD", /* ignoreCase = */ true) != 0)
                 {
                     // Already locked by somebody else...
@@ -1017,10 +1017,10 @@ namespace Dorneno.GaltaNias
                 // The lock row stores the time as a timestamp string, not the SQL date computed
                 // above.
                 string sQuery = "INSERT INTO WEBDAVLOCK (WEBDAVLOCK_KEY, ITEM_KEY, USER_NAME, WEBDAVLOCK_DATE) VALUES (" +
-                                Application.DataConn.SqlEncode(DecosGlobal.DecosGetUID()) + ", " +
+                                Application.DataConn.SqlEncode(DornenoGlobal.DornenoGetUID()) + ", " +
                                 Application.DataConn.SqlEncode(ItemKey) + ", " +
                                 Application.DataConn.SqlEncode(sUserName) + ", " +
-                                Application.DataConn.SqlEncode(DecosGlobal.TimestampString(dtStartTime)) + ")";
+                                Application.DataConn.SqlEncode(DornenoGlobal.TimestampString(dtStartTime)) + ")";
                 Application.DataConn.SqlExec(sQuery);
                 return true;
             }
@@ -1034,7 +1034,7 @@ namespace Dorneno.GaltaNias
         {
             try
             {
-                sCurrentUserName = DecosUser.ToUserKey18(sCurrentUserName);
+                sCurrentUserName = DornenoUser.ToUserKey18(sCurrentUserName);
                 string sLockUser = string.Empty;
                 string sLockKey = string.Empty;
 
@@ -1044,8 +1044,8 @@ namespace Dorneno.GaltaNias
                 DataRow dr = Application.DataConn.SqlFirstRow(sQuery, Index.WEBDAVLOCK_1);
                 if (dr != null)
                 {
-                    sLockKey  = DecosGlobal.ConvertNullAndTrim(dr["WEBDAVLOCK_KEY"]);
-                    sLockUser = DecosGlobal.ConvertNullAndTrim(dr["USER_NAME"]);
+                    sLockKey  = DornenoGlobal.ConvertNullAndTrim(dr["WEBDAVLOCK_KEY"]);
+                    sLockUser = DornenoGlobal.ConvertNullAndTrim(dr["USER_NAME"]);
                 }
 
                 if (sLockKey.Length > 0 && string.Compare(sLockUser, sCurrentUserName, /* ignoreCase = */ true) == 0)
@@ -1081,7 +1081,7 @@ namespace Dorneno.GaltaNias
                 DataRow dr = Application.DataConn.SqlFirstRow(sQuery, Index.WEBDAVLOCK_1);
                 if (dr != null)
                 {
-                    sLockKey = DecosGlobal.ConvertNullAndTrim(dr["WEBDAVLOCK_KEY"]);
+                    sLockKey = DornenoGlobal.ConvertNullAndTrim(dr["WEBDAVLOCK_KEY"]);
                 }
 
                 if (sLockKey.Length > 0)

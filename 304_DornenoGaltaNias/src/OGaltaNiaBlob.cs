@@ -4,11 +4,11 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EldeTra.Interfaces;
 using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.Orm.Model;
-using Decos.MiraTix;
+using Dorneno.MiraTix;
 using Dorneno.GaltaNia;
 
 namespace Dorneno.GaltaNias {
@@ -90,190 +90,26 @@ namespace Dorneno.GaltaNias {
     /// </summary>
     /// <param name="sItemKey">The blob item key.</param>
     /// <param name="app">The DecosApp instance to use.</param>
-    public OGaltaNiaBlob(string sItemKey, Dorneno.DecosApp.App app) : base(sItemKey, app) {
+    public OGaltaNiaBlob(string sItemKey, Dorneno.DornenoApp.App app) : base(sItemKey, app) {
     }
     #endregion Constructors
 
     #region Public properties
-    /// <summary>
-    /// Returns the DscFile for this instance
-    /// </summary>
-    public string DscFile {
-      get {
-        string sReturn = string.Empty;
-        try {
-          if (Application.Config.DatabaseFileStorageEnabled) {
-            sReturn = ScanPath;
-          }
-          else {
-            sReturn = DscFilePath(ItemFileName);
-            // When the name from ItemFileName is not a .DSC path, the DSC name is built from
-            // FileName with its extension swapped for .DSC. Any exception yields an empty string.
-            if (!sReturn.EndsWith(".DSC")) {
-              sReturn = DscFilePath(System.IO.Path.GetFileNameWithoutExtension(FileName) + ".DSC");
-            }
-          }
-        } catch (Exception ex) {
-          Debug.WriteLine(ex);
-        }
-        return sReturn;
-      }
-    }
-
-    /// <summary>
-    /// Returns true if the file of this blob exists physically on disk
-    /// </summary>
-    public bool FileExists {
-      get {
-        if (Application.Config.DatabaseFileStorageEnabled) {
-          return IsScan ? DatabaseScan.Exists : DatabaseBlob.Exists;
-        }
-        string sFile = GetFileName();
-        bool bExists =
-          sFile.Length > 0
-          && ((Application.Config.UseDisplayFileName && m_iFileExists == 1) || System.IO.DecosFso.FileExists(sFile));
-        return bExists;
-      }
-    }
-
-    /// <summary>
-    /// Returns true if the file of this blob resides on a remote filesystem
-    /// </summary>
-    public bool IsRemote {
-      get {
-        return Dorneno.EvdaBex.DecosFSO.IsRemote(GetFileName());
-      }
-    }
-
-    /// <summary>
-    /// Returns true if this blob is a template
-    /// </summary>
-    public bool IsTemplate {
-      get {
-        return FileRelType.ToUpper().EndsWith(OrmFileInfoConstants.TEMPLATE);
-      }
-    }
-
-    /// <summary>
-    /// Returns true if this blob is an XSD/XML-schema
-    /// </summary>
-    public bool IsXSDSchema {
-      get {
-        return FileRelType == OrmFileInfoConstants.XSDSCHEMATYPENAME;
-      }
-    }
-
-    /// <summary>
-    /// Returns true if this blob is a PDF template
-    /// </summary>
-    public bool IsPDFTemplate {
-      get {
-        return FileRelType == OrmFileInfoConstants.PDFTEMPLATETYPENAME;
-      }
-    }
-
-
-    /// <summary>
-    /// Returns the full path of the underlying file of this blobinstance on the local file system.
-    /// </summary>
-    public string LocalPath {
-      get {
-        // The path is cached after the first non-empty result; an empty result is looked up again
-        // on the next read.
-        if (m_sLocalPath == null || m_sLocalPath == string.Empty) {
-          m_sLocalPath = GetFileName();
-        }
-        return m_sLocalPath;
-      }
-    }
-
-    /// <summary>
-    /// Returns true if this blob is a list (array) of blobs.
-    /// </summary>
-    public bool IsScan {
-      get {
-        return (ItemType == "SCAN");
-      }
-    }
 
 
 
-    /// <summary>
-    /// Returns true if this original blob was a scan.
-    /// This property returns true if all of the below hold true:
-    ///  - The property <c>IsScan</c> is ture, or it is a symbolic link of a scan.
-    ///  - The symbolic links' parents has it set to SCAN type parent.
-    /// </summary>
-    private bool OriginalFileIsScan {
-      get {
-        if (IsScan) {
-          return true;
-        }
 
-        // A symlink counts as a scan when its parent item has type SCAN.
-        if (IsSymbolicBlob) {
-          if (string.Compare(Application.QueryField("ITEMTYPE_KEY", ParentItem), "SCAN", true) == 0) {
-            return true;
-          }
-        }
 
-        return false;
-      }
-    }
 
-    /// <summary>
-    /// Returns True when the blob has a pdf in the subject2 field and it exists in the itemblob cache in the decosapp blob folder, False otherwise
-    /// </summary>
-    public bool HasPDF {
-      get {
-        if (m_iHasPdfSet < 0) {
-          // The result is cached in m_iHasPdfSet on first read and is not refreshed when SUBJECT2
-          // changes later. The setter is empty, so assigning this property has no effect.
-          string sPDF = Dorneno.EvdaBex.DecosGlobal.ConvertNullAndTrim(this.ItemDataRow["SUBJECT2"]);
-          m_iHasPdfSet = sPDF.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
-        }
-        return m_iHasPdfSet == 1 ? true : false;
-      }
-      set {
-        // Note: Not sure why we need it anymore, but removing it might change backward  
-        // compatibility and nobody wants to mess around like that now, do they?  
-      }
-    }
 
-    /// <summary>
-    /// When this blob is a list, then it returns the folder in which the blob is located.
-    /// When it is a single blob, it returns the complete path of the blob.
-    /// </summary>
-    public string FileName {
-      get {
-        return GetFileName();
-      }
-    }
 
-    /// <summary>
-    /// Indicates whether the blob is a symbolic link to another blob
-    /// </summary>
-    public bool IsSymbolicBlob {
-      get {
-        if (!m_bIsSymbolicBlobChecked) {
-          // Only a non-empty key is checked. The check flag is never set, so the query runs again
-          // on every read.
-          if (m_sItemKey != string.Empty) {
-            m_bIsSymbolicBlob = Application.QueryActiveRel(Item.ItemType, m_sItemKey, ItemRelType.Blob, "SYMLINK").Length > 0;
-          }
-        }
-        return m_bIsSymbolicBlob;
-      }
-    }
 
-    /// <summary>
-    /// Indicates whether the blob has file parts
-    /// </summary>
-    private bool IsUsingFileParts {
-      get {
-        return m_dsFileInfo.Tables[0].Columns.Contains(OrmFileInfoConstants.SIZE);
-      }
-    }
+
+
+
+
+
+
     #endregion Public properties
 
     #region Public methods
@@ -290,7 +126,7 @@ namespace Dorneno.GaltaNias {
     /// <param name="sBlobItemKey">The blob item key.</param>
     /// <param name="app">The cur app.</param>
     /// <returns></returns>
-    public void Init(string sBlobItemKey, Dorneno.DecosApp.App app) {
+    public void Init(string sBlobItemKey, Dorneno.DornenoApp.App app) {
       Init(sBlobItemKey, string.Empty, app);
     }
 
@@ -300,7 +136,7 @@ namespace Dorneno.GaltaNias {
     /// <param name="sBlobItemKey">The (new) BLOB item key</param>
     /// <param name="sDocumentItemKey">The item (document)-key from which to load inherited properties (like permissions)</param>
     /// <param name="app">The DecosApp instance to use.</param>
-    public void Init(string sBlobItemKey, string sDocumentItemKey, Dorneno.DecosApp.App app) {
+    public void Init(string sBlobItemKey, string sDocumentItemKey, Dorneno.DornenoApp.App app) {
       m_enumBlobError = BlobError.None;
       ItemKey = sBlobItemKey;
       if (app != null) {
@@ -313,7 +149,7 @@ namespace Dorneno.GaltaNias {
       }
       else if (app != null) {
         if (sBlobItemKey != null && sBlobItemKey.Length > 0) {
-          ParentItem = Dorneno.EvdaBex.DecosGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]);
+          ParentItem = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]);
         }
       }
     }
@@ -422,16 +258,16 @@ namespace Dorneno.GaltaNias {
       // item.
       if (sItemKey.Length == 0) {
         bLinkFile = false;
-        sItemKey = DecosGlobal.DecosGetUID();
+        sItemKey = DornenoGlobal.DornenoGetUID();
       }
       // The upload is refused when it would exceed the allowed daily disk usage.
-      if (Application.Config.MeasureDiskUsage && !Application.DailyUsage.IsUsageAllowed(DecosDailyUsage.UsageAction.Upload, 0, DecosFSO.FileLength(sFilePath))) {
+      if (Application.Config.MeasureDiskUsage && !Application.DailyUsage.IsUsageAllowed(DornenoDailyUsage.UsageAction.Upload, 0, DornenoFSO.FileLength(sFilePath))) {
         return false;
       }
       if (NewItem(sDocumentItemKey, sItemType, sItemKey, true, bLinkFile, bCopyTags)) {
         // Without bCreateBlankFile the source must exist. Because this check comes after the inner
         // NewItem, a missing file leaves the created item behind and returns false.
-        if (!bCreateBlankFile && !DecosFSO.FileExists(sFilePath)) {
+        if (!bCreateBlankFile && !DornenoFSO.FileExists(sFilePath)) {
           Trace.WriteLine("File to be linked is not found: " + sFilePath);
           return false;
         }
@@ -477,8 +313,8 @@ namespace Dorneno.GaltaNias {
     /// </summary>
     public bool IsPasswordProtected {
       get {
-        return System.IO.DecosFso.FileExists(this.FileName)
-          && Dorneno.DecosApp.Config.IsFileEncrypted(this.FileName);
+        return System.IO.DornenoFso.FileExists(this.FileName)
+          && Dorneno.DornenoApp.Config.IsFileEncrypted(this.FileName);
       }
     }
 
@@ -507,8 +343,8 @@ namespace Dorneno.GaltaNias {
           // stored.
           ItemDataRow["IT_PARENT_KEY"] = System.DBNull.Value;
           this.Commit();
-          if (DecosFSO.FileExists(sFilePath) == true) {
-            DecosFSO.DeleteFile(sFilePath);
+          if (DornenoFSO.FileExists(sFilePath) == true) {
+            DornenoFSO.DeleteFile(sFilePath);
           }
 
           // m_iFileExists = 1 lets FileExists report true without a disk check when
@@ -538,7 +374,7 @@ namespace Dorneno.GaltaNias {
         // delete button flag; any other call returns before anything is touched.
         if (Application.Config.DoNotAllowUnlinkFiles
             && !IsScan
-            && !DecosGlobal.ConvertNullToBool(DisplayContext["WEBDELETEBUTTON"])) {
+            && !DornenoGlobal.ConvertNullToBool(DisplayContext["WEBDELETEBUTTON"])) {
           Trace.WriteLine(string.Format("Blocked attempt to delete file {0} with parent item {1} without clicking web delete button", ItemKey, ParentItem), "WARNING"); 
           return;
         }
@@ -551,7 +387,7 @@ namespace Dorneno.GaltaNias {
         // Disk usage is reduced by the file size before the file is gone, because GetFileSize
         // needs the file to still be there.
         if (Application.Config.MeasureDiskUsage) {
-          Application.DailyUsage.UpdateDailyUsage(DecosDailyUsage.UsageAction.Delete, GetFileSize());
+          Application.DailyUsage.UpdateDailyUsage(DornenoDailyUsage.UsageAction.Delete, GetFileSize());
         }
 
         if (OriginalFileIsScan) {
@@ -598,13 +434,13 @@ namespace Dorneno.GaltaNias {
             // On disk, a scan's PDF is named after SUBJECT2 without its extension plus "_" plus
             // the item key, inside ScanRoot. For example, "letter.tif" on item K1 gives
             // "letter_K1.PDF". Its size is also counted as freed.
-            string sPDFFileName = System.IO.Path.GetFileNameWithoutExtension(DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"])) + "_" + ItemKey + ".PDF";
-            sPDFFileName = DecosGlobal.AssemblePath(Application.Config.ScanRoot, sPDFFileName);
-            bPDFExists = DecosFSO.FileExists(sPDFFileName);
-            lPDFSize = DecosFSO.FileLength(sPDFFileName);
+            string sPDFFileName = System.IO.Path.GetFileNameWithoutExtension(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"])) + "_" + ItemKey + ".PDF";
+            sPDFFileName = DornenoGlobal.AssemblePath(Application.Config.ScanRoot, sPDFFileName);
+            bPDFExists = DornenoFSO.FileExists(sPDFFileName);
+            lPDFSize = DornenoFSO.FileLength(sPDFFileName);
           }
           if (bPDFExists && Application.Config.MeasureDiskUsage) {
-            Application.DailyUsage.UpdateDailyUsage(DecosDailyUsage.UsageAction.Delete, lPDFSize);
+            Application.DailyUsage.UpdateDailyUsage(DornenoDailyUsage.UsageAction.Delete, lPDFSize);
           }
         }
 
@@ -622,30 +458,30 @@ namespace Dorneno.GaltaNias {
           }
         }
         else if (Application.Config.DeleteFiles && !bSymLinks && !IsSymbolicBlob) {
-          sFileName = DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]);
+          sFileName = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]);
 
-          sFileName = Dorneno.EvdaBex.DecosGlobal.AssemblePath(Application.Config.DocRoot, sFileName);
-          sFileName = Dorneno.EvdaBex.DecosGlobal.AssemblePath(sFileName, Dorneno.EvdaBex.DecosGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]));
-          if (System.IO.DecosFso.FileExists(sFileName)) {
+          sFileName = Dorneno.EvdaBex.DornenoGlobal.AssemblePath(Application.Config.DocRoot, sFileName);
+          sFileName = Dorneno.EvdaBex.DornenoGlobal.AssemblePath(sFileName, Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT2"]));
+          if (System.IO.DornenoFso.FileExists(sFileName)) {
 
             // Files derived from this one live in a folder named after the parent's IT_SEQUENCE
             // next to the file. They match "<name>_*<ext>*" and are removed, and the folder goes
             // too once it is empty.
-            string sScanPath = Dorneno.EvdaBex.DecosGlobal.AssemblePath(Path.GetDirectoryName(LocalPath), Application.Item.QueryField("IT_SEQUENCE", this.ParentItem));
-            if (System.IO.DecosFso.DirectoryExists(sScanPath)) {
+            string sScanPath = Dorneno.EvdaBex.DornenoGlobal.AssemblePath(Path.GetDirectoryName(LocalPath), Application.Item.QueryField("IT_SEQUENCE", this.ParentItem));
+            if (System.IO.DornenoFso.DirectoryExists(sScanPath)) {
               string sPrefix = Path.GetFileNameWithoutExtension(!string.IsNullOrEmpty(sFileName) ? sFileName : LocalPath);
               string sExtension = Path.GetExtension(!string.IsNullOrEmpty(sFileName) ? sFileName : LocalPath);
-              foreach (string sFileToDelete in DecosFSO.GetFiles(sScanPath, sPrefix + "_*" + sExtension + "*")) {
-                if (System.IO.DecosFso.FileExists(sFileToDelete)) {
-                  System.IO.DecosFso.DeleteFile(sFileToDelete);
+              foreach (string sFileToDelete in DornenoFSO.GetFiles(sScanPath, sPrefix + "_*" + sExtension + "*")) {
+                if (System.IO.DornenoFso.FileExists(sFileToDelete)) {
+                  System.IO.DornenoFso.DeleteFile(sFileToDelete);
                 }
               }
-              if (System.IO.DecosFso.LocalDirectoryIsEmpty(sScanPath)) {
-                System.IO.DecosFso.DeleteDirectory(sScanPath);
+              if (System.IO.DornenoFso.LocalDirectoryIsEmpty(sScanPath)) {
+                System.IO.DornenoFso.DeleteDirectory(sScanPath);
               }
             }
 
-            if (!System.IO.DecosFso.DeleteFile(sFileName)) {
+            if (!System.IO.DornenoFso.DeleteFile(sFileName)) {
               Trace.WriteLine("Failed to delete the Blob (" + this.ItemKey + ") from file system with path " + sFileName);
             }
             else {
@@ -666,7 +502,7 @@ namespace Dorneno.GaltaNias {
         string parentRelSql = "SELECT ITEMREL_KEY FROM ITEMREL WHERE PARENT_KEY=" + Application.DataConn.SqlEncode(ParentItem)
           + " AND CHILD_TYPE='BLOB' AND CHILD_KEY=" + this.Application.DataConn.SqlEncode(ItemKey);
         string itemRelKey = Application.DataConn.SqlFirstString(parentRelSql, Db.Index.PRIM_15);
-        string auditTable = DecosGlobal.ConvertNullToBool(DisplayContext["FileDelete"]) ? "ITEM" : "ITEMREL";
+        string auditTable = DornenoGlobal.ConvertNullToBool(DisplayContext["FileDelete"]) ? "ITEM" : "ITEMREL";
         Application.AuditRecord(
           auditTable, itemRelKey, App.AuditType.A, string.Empty, Db.Index.PRIM_12,
           Application.Audit.AuditLinkUnlinkItemAttempts(ItemKey, BLOB, "Unlink"),
@@ -757,11 +593,11 @@ namespace Dorneno.GaltaNias {
                 paramItemKeys.Add(Application.DataConn.SqlEncode(sSymlinks[j]));
               }
               string itemQueryFilter =
-                  DecosGlobal.GetFilterQueryFromKeyBatch(
+                  DornenoGlobal.GetFilterQueryFromKeyBatch(
                       paramItemKeys,
                       batchSize,
                       "ITEM_KEY",
-                      DecosGlobal.FilterQueryOperator.Or,
+                      DornenoGlobal.FilterQueryOperator.Or,
                       string.Empty);
               // The same key filter is used on ITEMREL by renaming the column it tests.
               string relQueryFilter = itemQueryFilter.Replace("ITEM_KEY", "CHILD_KEY");
@@ -869,7 +705,7 @@ namespace Dorneno.GaltaNias {
       // An empty result from the convert call is taken to mean a conversion was queued. Completion
       // is then polled through BOL8 every 250 ms, up to 240 tries, which is about 60 seconds,
       // before giving up with an exception.
-      if (string.IsNullOrEmpty(DecosGlobal.SendCallToConvertToPdf(Application, ItemKey, string.Empty, Application.User.UserName, false, false, false))) {
+      if (string.IsNullOrEmpty(DornenoGlobal.SendCallToConvertToPdf(Application, ItemKey, string.Empty, Application.User.UserName, false, false, false))) {
         int iMaxAttempts = 240;
         int iAttempts = 0;
         bool bConverted = false;
@@ -879,7 +715,7 @@ namespace Dorneno.GaltaNias {
             throw new Exception("Pdf conversion not supported");
           }
           Thread.Sleep(250);
-          bConverted = DecosGlobal.ConvertNullToBool(Application.Item.QueryField("BOL8", ItemKey, false));
+          bConverted = DornenoGlobal.ConvertNullToBool(Application.Item.QueryField("BOL8", ItemKey, false));
         }
         if (bConverted) {
           // Clears the cached file name so that FileName resolves again and points at the
@@ -889,9 +725,9 @@ namespace Dorneno.GaltaNias {
           MemoryStream msPdf = new MemoryStream();
           // The converted file is copied into memory because it is deleted right after and BOL8 is
           // reset to '0'. Each call therefore converts again; the PDF is never kept.
-          DecosGlobal.CopyStream(new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), msPdf, true, false);
+          DornenoGlobal.CopyStream(new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), msPdf, true, false);
           msPdf.Position = 0L;
-          DecosFSO.DeleteFile(FileName);
+          DornenoFSO.DeleteFile(FileName);
           Application.DataConn.SqlExec("UPDATE ITEM SET BOL8 = '0' WHERE ITEM_KEY = " + Application.DataConn.SqlEncode(ItemKey));
           return msPdf;
         }
@@ -908,22 +744,22 @@ namespace Dorneno.GaltaNias {
         try {
           string sPdfFile = string.Empty;
           string sPdfTimestamp = string.Empty;
-          string sItemTimestamp = DecosGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_TIMESTAMP"]);
+          string sItemTimestamp = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_TIMESTAMP"]);
           if (Application.Config.DatabaseFileStorageEnabled) {
             if (DatabaseScan.ScanPages.Count > 0) {
               IDbFileStorageFileRepresentation frPdf = DatabaseScan.PDF;
               if (frPdf != null && frPdf.Exists) {
                 bExists = true;
-                sPdfTimestamp = DecosGlobal.TimestampString(frPdf.CreationDate);
+                sPdfTimestamp = DornenoGlobal.TimestampString(frPdf.CreationDate);
               }
             }
           }
           else {
             sPdfFile = FileName;
-            if (System.IO.DecosFso.FileExists(DscFile)) {
-              bExists = System.IO.DecosFso.FileExists(sPdfFile);
+            if (System.IO.DornenoFso.FileExists(DscFile)) {
+              bExists = System.IO.DornenoFso.FileExists(sPdfFile);
               if (bExists) {
-                sPdfTimestamp = DecosGlobal.TimestampString(System.IO.DecosFso.GetLastWriteTime(sPdfFile));
+                sPdfTimestamp = DornenoGlobal.TimestampString(System.IO.DornenoFso.GetLastWriteTime(sPdfFile));
               }
             }
           }
@@ -938,7 +774,7 @@ namespace Dorneno.GaltaNias {
               bDeleted = true;
             }
             else {
-              bDeleted = System.IO.DecosFso.DeleteFile(sPdfFile);
+              bDeleted = System.IO.DornenoFso.DeleteFile(sPdfFile);
             }
             if (!bDeleted) {
               Trace.WriteLine("Could not delete PDF (creation time " + sPdfTimestamp + "): " + sPdfFile);
@@ -962,12 +798,12 @@ namespace Dorneno.GaltaNias {
     /// <returns>The path of the PDF, or an empty string upon failure.</returns>
     public string ToPDF(string sLocalTargetFileName) {
       // The target must be local because the PDF is copied there with a plain file copy.
-      if (sLocalTargetFileName.Length > 0 && System.IO.DecosFso.IsRemote(sLocalTargetFileName)) {
+      if (sLocalTargetFileName.Length > 0 && System.IO.DornenoFso.IsRemote(sLocalTargetFileName)) {
         throw new Exception("Cannot specify a remote file name as sLocalTargetFileName parameter");
       }
       string sPdfFile = string.Empty;
       try {
-        string sItemTimestamp = DecosGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_TIMESTAMP"]);
+        string sItemTimestamp = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_TIMESTAMP"]);
         bool bScanFound = false;
         string sDscFile = string.Empty;
         if (Application.Config.DatabaseFileStorageEnabled) {
@@ -979,7 +815,7 @@ namespace Dorneno.GaltaNias {
         else {
           sPdfFile = FileName;
           sDscFile = DscFile;
-          if (DecosFSO.FileExists(sDscFile)) {
+          if (DornenoFSO.FileExists(sDscFile)) {
             bScanFound = true;
           }
         }
@@ -1025,13 +861,13 @@ namespace Dorneno.GaltaNias {
                     Application.Item.Status = sStatusMessage.Replace("%1", m_iCurrentScanPage.ToString());
                     Application.Item.SetProgress(iProgress);
                     DataRow drScan = dsScans.Tables[0].Rows[i];
-                    sDscFile = DscFilePath(DecosGlobal.ConvertNullAndTrim(drScan["SUBJECT2"]));
+                    sDscFile = DscFilePath(DornenoGlobal.ConvertNullAndTrim(drScan["SUBJECT2"]));
                     // A scan row whose SUBJECT2 gives no .DSC path falls back to the blob's own
                     // DSC file.
                     if (!sDscFile.EndsWith(".DSC")) {
                       sDscFile = DscFile;
                     }
-                    string sText8 = DecosGlobal.ConvertNullAndTrim(ItemDataRow["TEXT8"]);
+                    string sText8 = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT8"]);
                     // A blob that was originally a scan and has TEXT8 filled always uses its own
                     // DSC file, even when the row gives a different one.
                     if (OriginalFileIsScan && !string.IsNullOrEmpty(sText8)) {
@@ -1064,8 +900,8 @@ namespace Dorneno.GaltaNias {
                 // sees matching timestamps and reuses this file. When the timestamp does not parse
                 // to a date (MinValue), the file keeps its real write time and counts as stale on
                 // the next check.
-                if (DateTime.Compare(DecosGlobal.TimestampToDate(sItemTimestamp), DateTime.MinValue) != 0) {
-                  DecosFSO.SetLastWriteTime(sPdfFile, DecosGlobal.TimestampToDate(sItemTimestamp));
+                if (DateTime.Compare(DornenoGlobal.TimestampToDate(sItemTimestamp), DateTime.MinValue) != 0) {
+                  DornenoFSO.SetLastWriteTime(sPdfFile, DornenoGlobal.TimestampToDate(sItemTimestamp));
                 }
                 double dSeconds = Math.Round(DateTime.Now.Subtract(dtStart).TotalSeconds, 3);
                 Trace.WriteLine("PDF file " + sPdfFile + " created in " + dSeconds.ToString() + " seconds.");
@@ -1073,14 +909,14 @@ namespace Dorneno.GaltaNias {
                 // database and the temp file removed, so the returned path no longer exists on
                 // disk.
                 if (Application.Config.DatabaseFileStorageEnabled) {
-                  DatabaseScan.ReadPDFFromDisk(sPdfFile, DecosGlobal.TimestampToDate(sItemTimestamp));
-                  System.IO.DecosFso.DeleteFile(sPdfFile);
+                  DatabaseScan.ReadPDFFromDisk(sPdfFile, DornenoGlobal.TimestampToDate(sItemTimestamp));
+                  System.IO.DornenoFso.DeleteFile(sPdfFile);
                 }
               }
             }
           }
           if (sLocalTargetFileName.Length > 0 && System.IO.File.Exists(sPdfFile)) {
-            System.IO.DecosFso.CopyFile(sPdfFile, sLocalTargetFileName, true);
+            System.IO.DornenoFso.CopyFile(sPdfFile, sLocalTargetFileName, true);
           }
         }
         else if (sLocalTargetFileName.Length > 0) {
@@ -1088,7 +924,7 @@ namespace Dorneno.GaltaNias {
             DatabaseScan.WritePDFToDisk(sLocalTargetFileName);
           }
           else {
-            System.IO.DecosFso.CopyFile(sPdfFile, sLocalTargetFileName, true);
+            System.IO.DornenoFso.CopyFile(sPdfFile, sLocalTargetFileName, true);
           }
         }
         return sPdfFile;

@@ -5,7 +5,6 @@ using System.Data;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoFilter;
 using Dorneno.GaltaNia;
 
 namespace Dorneno.GaltaNias {

@@ -17,7 +17,7 @@ namespace Dorneno.GaltaNias
     using iTextSharp.text.pdf;
     using Index = Dorneno.DornenoApp.Db.Index;
 
-    public class OGaltaNiaDestructionList : GaltaNia, IGaltaNiaDestructionList, IGaltaNia
+    public class OGaltaNiaDestructionList : OGaltaNia, IGaltaNiaDestructionList, IGaltaNia
     {
         #region "Variables"
         private string m_sName;

@@ -1,8 +1,8 @@
 namespace Dorneno.GaltaNias {
 	using System;
 	using System.Data;
-	using Decos.DecosApp;
-	using Decos.DecosApp.Db;
+	using Dorneno.DornenoApp;
+	using Dorneno.DornenoApp.Db;
 	using Dorneno.EvdaBex;
 	using Dorneno.GaltaNia;
 
@@ -116,8 +116,8 @@ namespace Dorneno.GaltaNias {
 				// beside the one GetTempFileName created, which is then deleted.
 				int iDot = sTempFile.LastIndexOf(".");
 				sFile = sTempFile.Substring(0, iDot) + ".rtf";
-				System.IO.DecosFso.WriteText(sFile, sBlockContent);
-				System.IO.DecosFso.DeleteFile(sTempFile);
+				System.IO.DornenoFso.WriteText(sFile, sBlockContent);
+				System.IO.DornenoFso.DeleteFile(sTempFile);
 			}
 			catch(Exception exc) {
 				System.Diagnostics.Trace.WriteLine(exc);

@@ -331,6 +331,41 @@ namespace Dorneno.DornenoApp
 			ZTCMailBooks,
 			useXMLTags
 		}
+
+		/// <summary>What an audit record tells of; Config.AuditEnabled says which kinds are recorded.</summary>
+		public enum AuditType
+		{
+			General,
+			CreateItem,
+			Update,
+			ValueChange,
+			Replace,
+			Unlink,
+			RecordLinked,
+			RecordUnlinked,
+			CheckInFile,
+			CheckOutFile,
+			CheckInOutFileConnect,
+			FileAction,
+			UPDATEZIPFILE,
+			SortItem,
+			ReorganizeItems,
+			Signed,
+			Overrule,
+			SendAndReceive,
+			AUDIT_DOCVIEW,
+			ADVANCED_SEARCH,
+			UserQuery,
+			User,
+			AddUserEntry,
+			ModifyUserEntry,
+			DeleteUserEntry,
+			Security_Log,
+			Item_Change_History,
+			Dossier_Terms,
+			CollaborationSession_Update,
+			Logical
+		}
 	}
 
 	/// <summary>The application's caches: per-process values kept until cleared.</summary>

@@ -92,6 +92,17 @@ namespace Dorneno.EvdaBex
 
 	public partial class DornenoRights
 	{
+		/// <summary>The rights on an item, combined as flags; NoView is none.</summary>
+		[Flags]
+		public enum Rights
+		{
+			NoView = 0,
+			View = 1,
+			Edit = 2,
+			Add = 4,
+			Delete = 8,
+			AddEditDelete = Add | Edit | Delete
+		}
 	}
 
 	public partial class DornenoFilter
@@ -109,8 +120,10 @@ namespace Dorneno.EvdaBex.Ztc
 	{
 	}
 
-	public partial class CaseTypeRelation
-	{
+}
+
+namespace Dorneno.EvdaBex.Ztc.CaseTypeRelation
+{
 		public enum CaseTypeRelationType
 		{
 			Depends,
@@ -126,5 +139,4 @@ namespace Dorneno.EvdaBex.Ztc
 			ctrtMainCaseType,
 			ctrtSubCaseType
 		}
-	}
 }

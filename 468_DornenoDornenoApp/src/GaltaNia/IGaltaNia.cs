@@ -551,10 +551,10 @@ namespace Dorneno.GaltaNia
 	public interface IGaltaNiaCaseRelation : IGaltaNia
 	{
 		string Name { get; set; }
-		string NewCaseRelation(string sCaseRelationName, CaseTypeRelation.CaseTypeRelationType eCaseTypeRelation);
+		string NewCaseRelation(string sCaseRelationName, Dorneno.EvdaBex.Ztc.CaseTypeRelation.CaseTypeRelationType eCaseTypeRelation);
 		bool LinkCaseRelation(IGaltaNia diMainItem);
 		DataSet GetCaseRelations(bool bAddAllNode, bool bAddUnknownNode);
-		string GetCaseRelationByRelationType(CaseTypeRelation.CaseTypeRelationType eCaseTypeRelation);
+		string GetCaseRelationByRelationType(Dorneno.EvdaBex.Ztc.CaseTypeRelation.CaseTypeRelationType eCaseTypeRelation);
 		bool CaseRelationsExist();
 	}
 

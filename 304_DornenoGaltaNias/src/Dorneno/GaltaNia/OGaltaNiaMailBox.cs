@@ -7,7 +7,7 @@ namespace Dorneno.GaltaNia
 	/// Mailbox settings kept in the item's data row; most properties map one generic column to one
 	/// setting, so a column name must not be reused for another property.
 	/// </summary>
-	public class OGaltaNiaMailBox:GaltaNiaContainer, IGaltaNiaMailBox
+	public class OGaltaNiaMailBox:Dorneno.GaltaNias.OGaltaNiaContainer, IGaltaNiaMailBox
 	{
 		#region Constructor
 		public OGaltaNiaMailBox()
