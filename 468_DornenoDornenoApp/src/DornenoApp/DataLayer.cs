@@ -97,8 +97,12 @@ namespace Dorneno.DornenoApp
 		}
 	}
 
+}
+
+namespace Dorneno.EvdaBex
+{
 	/// <summary>File helpers.</summary>
-	public static class DornenoFSO
+	public static partial class DornenoFSO
 	{
 		public static bool FileExists(string sPath)
 		{

@@ -187,7 +187,7 @@ namespace Dorneno.EvdaBex
 		}
 	}
 
-	public static class DornenoDate
+	public partial class DornenoDate
 	{
 		public static string IsoDateTime(DateTime dt, bool bUseTime)
 		{

@@ -1,0 +1,139 @@
+// The application's settings that the object model (304) reads: each is the key of its name in capitals in the
+// application's settings or QuanoBex.ini section (see Config.S); a setting a caller sets holds that value for the
+// application from then on.
+using System;
+using Dorneno.EvdaBex;
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Config
+	{
+		public bool AllowAdminAccessDelegatedUserRoles { get { return B("ALLOWADMINACCESSDELEGATEDUSERROLES"); } }
+		public bool AllowInvisibleWorkflow { get { return B("ALLOWINVISIBLEWORKFLOW"); } }
+		public bool AllowMultiConBook { get { return B("ALLOWMULTICONBOOK"); } }
+		public bool AllowToRenameFiles { get { return B("ALLOWTORENAMEFILES"); } }
+		public bool AlwaysCopyLinkedFields { get { return B("ALWAYSCOPYLINKEDFIELDS"); } }
+		public bool AnonymizerEnabled { get { return B("ANONYMIZERENABLED"); } }
+		public bool AnswerBookUseRights { get { return B("ANSWERBOOKUSERIGHTS"); } }
+		public string AspxSite { get { return S("ASPXSITE"); } }
+		public bool AutoLinkFolderContacts { get { return B("AUTOLINKFOLDERCONTACTS"); } }
+		public int AutoOcrScanMaxPages { get { return S("AUTOOCRSCANMAXPAGES").ConvertNullToInt32(); } }
+		public bool CanSetRightOnNewTemplate { get { return B("CANSETRIGHTONNEWTEMPLATE"); } }
+		public int CharRange { get { return S("CHARRANGE").ConvertNullToInt32(); } }
+		public string ConnectMergeStatusField { get { return S("CONNECTMERGESTATUSFIELD"); } }
+		public bool CopyAddressOnFolderLink { get { return B("COPYADDRESSONFOLDERLINK"); } }
+		public int DataIndexerFileAgeInDays { get { return S("DATAINDEXERFILEAGEINDAYS").ConvertNullToInt32(); } }
+		public bool DbPaginationSupported { get { return B("DBPAGINATIONSUPPORTED"); } }
+		public bool DecisionMakingEnabled { get { return B("DECISIONMAKINGENABLED"); } }
+		public string DefaultExternalIdentifierPrefix { get { return S("DEFAULTEXTERNALIDENTIFIERPREFIX"); } }
+		public string DefaultLanguage { get { return S("DEFAULTLANGUAGE"); } }
+		public int DefaultRight { get { return S("DEFAULTRIGHT").ConvertNullToInt32(); } }
+		public int DefaultTableRight { get { return S("DEFAULTTABLERIGHT").ConvertNullToInt32(); } }
+		public int DefaultWorkflowRight { get { return S("DEFAULTWORKFLOWRIGHT").ConvertNullToInt32(); } }
+		public bool DeleteExclusiveLinkedDocuments { get { return B("DELETEEXCLUSIVELINKEDDOCUMENTS"); } }
+		public bool DeleteFiles { get { return B("DELETEFILES"); } }
+		public string DestructionListRoot { get { return S("DESTRUCTIONLISTROOT"); } }
+		public bool DisableAutomaticWorkflow { get { return m_bDisableAutomaticWorkflow ?? B("DISABLEAUTOMATICWORKFLOW"); } set { m_bDisableAutomaticWorkflow = value; } }
+		private bool? m_bDisableAutomaticWorkflow;
+		public bool DisableWriteFTIndex { get { return B("DISABLEWRITEFTINDEX"); } }
+		public string DocRoot { get { return S("DOCROOT"); } }
+		public int DocumentCheckOutDays { get { return S("DOCUMENTCHECKOUTDAYS").ConvertNullToInt32(); } }
+		public bool DoNotAllowUnlinkFiles { get { return m_bDoNotAllowUnlinkFiles ?? B("DONOTALLOWUNLINKFILES"); } set { m_bDoNotAllowUnlinkFiles = value; } }
+		private bool? m_bDoNotAllowUnlinkFiles;
+		public bool DoNotLinkAddressToMailingCodeIfSingle { get { return B("DONOTLINKADDRESSTOMAILINGCODEIFSINGLE"); } }
+		public bool DontUseIFilterWhenXFilterIsPresent { get { return B("DONTUSEIFILTERWHENXFILTERISPRESENT"); } }
+		public string DotRoot { get { return S("DOTROOT"); } }
+		public bool DSPEnabled { get { return B("DSPENABLED"); } }
+		public bool EmailEnabled { get { return B("EMAILENABLED"); } }
+		public bool EnableLinkingDocumentAutomaticWorkflow { get { return B("ENABLELINKINGDOCUMENTAUTOMATICWORKFLOW"); } }
+		public bool EnableNotifications { get { return B("ENABLENOTIFICATIONS"); } }
+		public bool EnablePredictingFileSizeAndFileLengthUsingDB { get { return B("ENABLEPREDICTINGFILESIZEANDFILELENGTHUSINGDB"); } }
+		public bool EnableUnicodeFilenames { get { return B("ENABLEUNICODEFILENAMES"); } }
+		public bool ExternalIdColumnExists { get { return B("EXTERNALIDCOLUMNEXISTS"); } }
+		public string FileHashAlgorithm { get { return S("FILEHASHALGORITHM"); } }
+		public string FileHashAlgorithmField { get { return S("FILEHASHALGORITHMFIELD"); } }
+		public string FileHashField { get { return S("FILEHASHFIELD"); } }
+		public string FileSizeField { get { return S("FILESIZEFIELD"); } }
+		public int FileViewerMaxFileSizeForLocalCopyKB { get { return S("FILEVIEWERMAXFILESIZEFORLOCALCOPYKB").ConvertNullToInt32(); } }
+		public bool FileViewerUseLocalCopyOfNetworkFile { get { return B("FILEVIEWERUSELOCALCOPYOFNETWORKFILE"); } }
+		public bool FolderLinkDoc { get { return B("FOLDERLINKDOC"); } }
+		public bool FullTextDirectUpdate { get { return B("FULLTEXTDIRECTUPDATE"); } }
+		public bool GenerateExcelDisposalList { get { return B("GENERATEEXCELDISPOSALLIST"); } }
+		public bool HandleLinkedDocuments { get { return B("HANDLELINKEDDOCUMENTS"); } }
+		public bool IgnoreCachedPdfFilesOfScans { get { return B("IGNORECACHEDPDFFILESOFSCANS"); } }
+		public bool IgnoreFolderCompanyMacro { get { return B("IGNOREFOLDERCOMPANYMACRO"); } }
+		public bool ImmediatelyDeleteItemKeysFromSearchIndex { get { return B("IMMEDIATELYDELETEITEMKEYSFROMSEARCHINDEX"); } }
+		public string IndexFieldList { get { return S("INDEXFIELDLIST"); } }
+		public bool IndexVerboseLogging { get { return B("INDEXVERBOSELOGGING"); } }
+		public string InheritFolderItemTypes { get { return S("INHERITFOLDERITEMTYPES"); } }
+		public bool IsJoinNow { get { return B("ISJOINNOW"); } }
+		public string ItemPageFullUrl { get { return S("ITEMPAGEFULLURL"); } }
+		public bool ItemRelExtensionExist { get { return B("ITEMRELEXTENSIONEXIST"); } }
+		public string KCSContactHistoryUrl { get { return S("KCSCONTACTHISTORYURL"); } }
+		public string KCSSystemCode { get { return S("KCSSYSTEMCODE"); } }
+		public bool KeepExtractedScanPages { get { return B("KEEPEXTRACTEDSCANPAGES"); } }
+		public string Languages { get { return S("LANGUAGES"); } }
+		public string LastWriteTimeField { get { return S("LASTWRITETIMEFIELD"); } }
+		public bool LibraryEnabled { get { return B("LIBRARYENABLED"); } }
+		public bool LinkFolderToHandledFolder { get { return B("LINKFOLDERTOHANDLEDFOLDER"); } }
+		public bool LogActivitiesIndexRequests { get { return B("LOGACTIVITIESINDEXREQUESTS"); } }
+		public string LogExtraInformationWhenItemUpdatesWith { get { return S("LOGEXTRAINFORMATIONWHENITEMUPDATESWITH"); } }
+		public bool MakeHandledReadOnly { get { return B("MAKEHANDLEDREADONLY"); } }
+		public int MaxRececntItems { get { return S("MAXRECECNTITEMS").ConvertNullToInt32(); } }
+		public int MaxRelatedDocumentItems { get { return S("MAXRELATEDDOCUMENTITEMS").ConvertNullToInt32(); } }
+		public bool MeasureDiskUsage { get { return B("MEASUREDISKUSAGE"); } }
+		public bool MessageQueuingEnabled { get { return m_bMessageQueuingEnabled ?? B("MESSAGEQUEUINGENABLED"); } set { m_bMessageQueuingEnabled = value; } }
+		private bool? m_bMessageQueuingEnabled;
+		public bool NoAccessHasPriority { get { return B("NOACCESSHASPRIORITY"); } }
+		public bool OidcValidConfiguration { get { return B("OIDCVALIDCONFIGURATION"); } }
+		public string OriginalExtensionSeparator { get { return S("ORIGINALEXTENSIONSEPARATOR"); } }
+		public bool RemoveExecutableCodeFromOfficeDoc { get { return B("REMOVEEXECUTABLECODEFROMOFFICEDOC"); } }
+		public bool RestrictAdminLevels { get { return B("RESTRICTADMINLEVELS"); } }
+		public string ScanFooter { get { return S("SCANFOOTER"); } }
+		public bool ScanFooterIsEmpty { get { return B("SCANFOOTERISEMPTY"); } }
+		public string ScanHeader { get { return S("SCANHEADER"); } }
+		public bool ScanHeaderIsEmpty { get { return B("SCANHEADERISEMPTY"); } }
+		public string ScanRoot { get { return S("SCANROOT"); } }
+		public int SearchMaxAutoCompleteResults { get { return S("SEARCHMAXAUTOCOMPLETERESULTS").ConvertNullToInt32(); } }
+		public bool SearchPostponeIndexDeletion { get { return B("SEARCHPOSTPONEINDEXDELETION"); } }
+		public int SearchPostponeIndexDeletionMinutes { get { return m_iSearchPostponeIndexDeletionMinutes ?? S("SEARCHPOSTPONEINDEXDELETIONMINUTES").ConvertNullToInt32(); } set { m_iSearchPostponeIndexDeletionMinutes = value; } }
+		private int? m_iSearchPostponeIndexDeletionMinutes;
+		public bool SetBookHandlersFromUserRights { get { return B("SETBOOKHANDLERSFROMUSERRIGHTS"); } }
+		public bool SetPdfInfo { get { return B("SETPDFINFO"); } }
+		public bool ShowContactBookAddressTypeSelection { get { return B("SHOWCONTACTBOOKADDRESSTYPESELECTION"); } }
+		public bool ShowFolderMap { get { return B("SHOWFOLDERMAP"); } }
+		public bool SigningServiceEnabled { get { return B("SIGNINGSERVICEENABLED"); } }
+		public string SigningServiceMobilePhoneFieldContact { get { return S("SIGNINGSERVICEMOBILEPHONEFIELDCONTACT"); } }
+		public string SigningServiceMobilePhoneFieldUser { get { return S("SIGNINGSERVICEMOBILEPHONEFIELDUSER"); } }
+		public bool SigningServiceMobilePhoneRequired { get { return B("SIGNINGSERVICEMOBILEPHONEREQUIRED"); } }
+		public string SkipSequenceForReltypes { get { return S("SKIPSEQUENCEFORRELTYPES"); } }
+		public int SMTPPort { get { return m_iSMTPPort ?? S("SMTPPORT").ConvertNullToInt32(); } set { m_iSMTPPort = value; } }
+		private int? m_iSMTPPort;
+		public bool SortOnDesc { get { return B("SORTONDESC"); } }
+		public bool SplitTiffInTempFolder { get { return B("SPLITTIFFINTEMPFOLDER"); } }
+		public bool StoreForwardedActions { get { return B("STOREFORWARDEDACTIONS"); } }
+		public string TempPath { get { return S("TEMPPATH"); } }
+		public bool UnlinkOldWorkflowOnMoveItem { get { return B("UNLINKOLDWORKFLOWONMOVEITEM"); } }
+		public bool UpdateCompletedWFMacros { get { return B("UPDATECOMPLETEDWFMACROS"); } }
+		public bool UseAdfs { get { return B("USEADFS"); } }
+		public bool UseDummyContainers { get { return B("USEDUMMYCONTAINERS"); } }
+		public bool UseExternalSearchEngine { get { return B("USEEXTERNALSEARCHENGINE"); } }
+		public bool UseLDAPAuthorization { get { return B("USELDAPAUTHORIZATION"); } }
+		public bool UseMark { get { return B("USEMARK"); } }
+		public bool UseOidc { get { return B("USEOIDC"); } }
+		public bool UseRightsOnWorkflows { get { return B("USERIGHTSONWORKFLOWS"); } }
+		public string UserSortOrder { get { return S("USERSORTORDER"); } }
+		public bool UseSearchToCollectDisposalData { get { return B("USESEARCHTOCOLLECTDISPOSALDATA"); } }
+		public bool UseVersionManagement { get { return B("USEVERSIONMANAGEMENT"); } }
+		public bool UseWorkflow { get { return B("USEWORKFLOW"); } }
+		public bool UseZtcFieldIndex { get { return B("USEZTCFIELDINDEX"); } }
+		public string UsingFilePartsField { get { return S("USINGFILEPARTSFIELD"); } }
+		public bool USLocale { get { return B("USLOCALE"); } }
+		public bool WFAllowStartByConnectSystem { get { return B("WFALLOWSTARTBYCONNECTSYSTEM"); } }
+		public string WorkflowDelayField { get { return S("WORKFLOWDELAYFIELD"); } }
+		public string ZtcCustomerId { get { return S("ZTCCUSTOMERID"); } }
+		public string ZTCDecisionListRootBook { get { return S("ZTCDECISIONLISTROOTBOOK"); } }
+		public string ZtcRootBookKey { get { return S("ZTCROOTBOOKKEY"); } }
+		public string ZtcRootExclusiveDocumentBookKey { get { return S("ZTCROOTEXCLUSIVEDOCUMENTBOOKKEY"); } }
+	}
+}
