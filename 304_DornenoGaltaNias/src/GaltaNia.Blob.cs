@@ -167,7 +167,7 @@ namespace Dorneno.GaltaNias
 					if (Application.Config.AutoOcrScanMaxPages > 0 && sMemo.Length == 0
                         && Application.Config.AutoOcrScanMaxPages >= iScanPagesCount)
 					{
-						IGaltaNiaScan aScan = new GaltaNiaScan(sScanKey, Application);
+						IGaltaNiaScan aScan = new OGaltaNiaScan(sScanKey, Application);
 						DornenoOcr aOcr = new DornenoOcr(Application);
 
 						//check PDF and convert to tiff

@@ -733,7 +733,7 @@ namespace Dorneno.GaltaNias
             break;
 
           case "FOLDERDOC1":
-            GaltaNiaFolderTab currentFolderTab = new GaltaNiaFolderTab(sItemKeyToUnlink, Application);
+            OGaltaNiaFolderTab currentFolderTab = new OGaltaNiaFolderTab(sItemKeyToUnlink, Application);
             currentFolderTab.UnLinkFolderTab(sItemKeyToUnlink, ItemKey);
 
             if (sChildType.Length == 0)

@@ -288,7 +288,7 @@ namespace Dorneno.GaltaNias
         /// </summary>
         public void LinkSelection(string sSelectionKey, bool bLinkAsParents, bool bClearSelection, bool bRecalcMacros, string sRelType, string sItemRelExtra)
         {
-            GaltaNiaSelection galtaNiaSelection = new GaltaNiaSelection(sSelectionKey, this.m_App);
+            OGaltaNiaSelection galtaNiaSelection = new OGaltaNiaSelection(sSelectionKey, this.m_App);
             string sLinkKey = string.Empty;
             if (galtaNiaSelection.Exists)
             {
@@ -622,7 +622,7 @@ namespace Dorneno.GaltaNias
         /// </summary>
         public void UnlinkSelection(string sSelectionKey, bool bWereLinkedAsParents, bool bClearSelection, string sRelTypeKey, out int iSucceededUnlinkedCount)
         {
-            GaltaNiaSelection galtaNiaSelection = new GaltaNiaSelection(sSelectionKey, this.m_App);
+            OGaltaNiaSelection galtaNiaSelection = new OGaltaNiaSelection(sSelectionKey, this.m_App);
             iSucceededUnlinkedCount = 0;
             if (galtaNiaSelection.Exists)
             {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Data;
 using System.Diagnostics;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using System.Collections;

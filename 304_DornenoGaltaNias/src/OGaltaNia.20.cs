@@ -53,7 +53,7 @@ namespace Dorneno.GaltaNias
                                 // one the tab is skipped silently.
                                 if (sParentKey.Length > 0)
                                 {
-                                    var folderTab = new Dorneno.GaltaNia.GaltaNiaFolderTab(sKeyToLink, Application);
+                                    var folderTab = new OGaltaNiaFolderTab(sKeyToLink, Application);
                                     folderTab.LinkFolderTab(ItemKey, sParentKey);
                                 }
                             }

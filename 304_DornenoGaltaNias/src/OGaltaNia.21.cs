@@ -14,6 +14,7 @@ using System.Xml;
 
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex.Ztc;
 using Dorneno.DornenoWF.Remote;

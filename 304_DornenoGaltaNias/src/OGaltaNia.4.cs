@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Diagnostics;
 using System.Data;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.Orm;
 using Dorneno.GaltaNia;

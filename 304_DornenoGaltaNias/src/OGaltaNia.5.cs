@@ -142,7 +142,7 @@ namespace Dorneno.GaltaNias
 				if (saDocumentKeys != null && saDocumentKeys.Length > 0)
 				{
 					//Archive/unarchive child documents
-					IGaltaNiaDocument itDocument = new GaltaNiaDocument();
+					IGaltaNiaDocument itDocument = new OGaltaNiaDocument();
 					itDocument.Application = Application;
 					for (int i = 0; i < saDocumentKeys.Length; i++)
 					{

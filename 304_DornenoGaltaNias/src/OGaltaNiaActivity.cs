@@ -656,7 +656,7 @@ namespace Dorneno.GaltaNias
                                 LinkItemByKey(sItemKey, "USERACT", true);
                                 bUpdateHandlerItems = true;
                                 DornenoMacro dm = new DornenoMacro(Application);
-                                GaltaNiaUser itUser = new GaltaNiaUser(sItemKey, Application);
+                                OGaltaNiaUser itUser = new OGaltaNiaUser(sItemKey, Application);
                                 dm.CopyMacroValues(itUser, this, true);
                             }
 

@@ -163,7 +163,7 @@ namespace Dorneno.GaltaNias
             {
                 if (sContactKey != null && sContactKey.Length > 0)
                 {
-                    GaltaNiaContact oContact = new GaltaNiaContact(sContactKey, this.Application);
+                    OGaltaNiaContact oContact = new OGaltaNiaContact(sContactKey, this.Application);
                     if (oContact != null)
                     {
                         Dorneno.GaltaNia.GaltaNia oContactItem = oContact;

@@ -805,7 +805,7 @@ namespace Dorneno.GaltaNias
 							String sSubItemKey = DornenoGlobal.ConvertNullAndTrim(drScan["ITEM_KEY"]);
 							if (sSubItemKey.Length > 0)
 							{
-								m_scanPages[counter] = new GaltaNiaScan(sSubItemKey, Application);
+								m_scanPages[counter] = new OGaltaNiaScan(sSubItemKey, Application);
 							}
 							// The counter advances even for an empty key, so that array slot stays
 							// null. Callers must allow null entries.
@@ -864,7 +864,7 @@ namespace Dorneno.GaltaNias
 							String sSubItemKey = DornenoGlobal.ConvertNullAndTrim(drBlobPart["ITEM_KEY"]);
 							if (sSubItemKey.Length > 0)
 							{
-								m_diBlobParts[counter] = new GaltaNiaBlobPart(sSubItemKey, Application);
+								m_diBlobParts[counter] = new OGaltaNiaBlobPart(sSubItemKey, Application);
 							}
 							counter++;
 						}

@@ -681,7 +681,7 @@ namespace Dorneno.GaltaNias
         sExtension = sExtension.ToUpper();
 
         Dorneno.GaltaNia.GaltaNia diParent =
-          new Dorneno.GaltaNia.GaltaNiaDocument(ParentItem, Application) as Dorneno.GaltaNia.GaltaNia;
+          new OGaltaNiaDocument(ParentItem, Application) as Dorneno.GaltaNia.GaltaNia;
 
         // Without a name macro, the file is named "<parent sequence>_<own sequence><ext>", for
         // example "1234_5.DOCX".

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 using Dorneno.EldeTra.Interfaces;
 using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.Orm.Model;

@@ -63,7 +63,7 @@ namespace Dorneno.GaltaNias {
 
 				string[]   saAddressItemkeys = GetParentAddressItemkeys();
 				if(rs != null && rs.Tables.Count > 0 && rs.Tables[0].Rows.Count > 0) {
-					GaltaNiaAddress itAddressItem = new GaltaNiaAddress(string.Empty, Application);
+					OGaltaNiaAddress itAddressItem = new OGaltaNiaAddress(string.Empty, Application);
 					string sMailingCodeItemkey = string.Empty;
 					string sAddressItemKey = string.Empty;
 					foreach(DataRow drRow in rs.Tables[0].Rows) {

@@ -456,7 +456,7 @@ namespace Dorneno.GaltaNias
                         case GaltaNiaTypes.DocumentItemType:
                             for ( int i = 0; i < arrKeys.Length; i++ )
                             {
-                                var doc = new GaltaNiaDocument( arrKeys[ i ], this.Application );
+                                var doc = new OGaltaNiaDocument( arrKeys[ i ], this.Application );
                                 doc.DeleteItem(sTimeStamp);
                             }
                             break;
@@ -470,7 +470,7 @@ namespace Dorneno.GaltaNias
                         case GaltaNiaTypes.FolderItemType:
                             for ( int i = 0; i < arrKeys.Length; i++ )
                             {
-                                var folder = new GaltaNiaFolder( arrKeys[ i ], this.Application );
+                                var folder = new OGaltaNiaFolder( arrKeys[ i ], this.Application );
                                 folder.DeleteItem(sTimeStamp);
                             }
                             break;

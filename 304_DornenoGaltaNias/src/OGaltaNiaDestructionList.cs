@@ -2982,7 +2982,7 @@ namespace Dorneno.GaltaNias
                     {
                         if (sKey.Length > 0)
                         {
-                            new GaltaNiaScan(sKey, Application).ExtractTiff(DestructionListTiff);
+                            new OGaltaNiaScan(sKey, Application).ExtractTiff(DestructionListTiff);
                             diScanBlob.StoreScan(DestructionListTiff, "DESTRUCTIONLIST");
                             DornenoFSO.DeleteFile(DestructionListTiff);
                         }

@@ -173,7 +173,7 @@ namespace Dorneno.GaltaNias
             // Example: if the postfix helper returns 2 for title "Reports", the name becomes
             // "Reports [2]" and NUM1 becomes 3; a result of 0 or below leaves the title unchanged
             // and sets NUM1 to 1.
-            int iMax = Math.Max(0, GaltaNiaFavorite.UniqueFavoritePostfixNumber(Application, sTitle));
+            int iMax = Math.Max(0, OGaltaNiaFavorite.UniqueFavoritePostfixNumber(Application, sTitle));
 
             if (iMax > 0)
                 sTitle += " [" + iMax + "]";

@@ -128,7 +128,7 @@ namespace Dorneno.GaltaNias
 				// for this folder, if any.
 				string sFolderTabKey = this.Application.User.GetAppStatus(this.ItemKey, 0, "SELECTEDFOLDERTAB");
 				
-				Dorneno.GaltaNia.GaltaNiaFolderTab s = new Dorneno.GaltaNia.GaltaNiaFolderTab("", this.Application);
+				OGaltaNiaFolderTab s = new OGaltaNiaFolderTab("", this.Application);
 
 				if ((s != null) && (sFolderTabKey.Length > 0))
 				{

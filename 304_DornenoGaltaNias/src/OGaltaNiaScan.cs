@@ -442,11 +442,11 @@ namespace Dorneno.GaltaNias
         if (DornenoFSO.FileExists(sTif) && DornenoFSO.FileLength(sTif) > 0)
         {
           // retrieve the blob item parent (main item).
-          GaltaNia.IGaltaNiaBlob blobItem = new GaltaNia.GaltaNiaBlob();
+          GaltaNia.IGaltaNiaBlob blobItem = new OGaltaNiaBlob();
           blobItem.Init(this.ParentItem, this.Application);
 
           // retrieve the main item parent (actual main / parent item)
-          GaltaNia.IGaltaNia diMainItem = new GaltaNia.GaltaNiaGeneral(blobItem.ParentItem, this.Application);
+          GaltaNia.IGaltaNia diMainItem = new OGaltaNia(blobItem.ParentItem, this.Application);
 
           // scan footer / header
 
@@ -833,7 +833,7 @@ namespace Dorneno.GaltaNias
       if (sKeys.Length > 0)
       {
         // process PrimaryRelatedItems
-        GaltaNia.IGaltaNia item = new GaltaNia.GaltaNiaGeneral();
+        GaltaNia.IGaltaNia item = new OGaltaNia();
         item.Application = this.Application;
         String[] arrKeys = sKeys.Split('|');
         // delete each related scanmark item

@@ -51,7 +51,7 @@ namespace Dorneno.GaltaNias
 				string sItemTypePlural = DornenoGlobal.FirstUpper(Application.GetDornenoStringFromTable("ITEMTYPE", sItemType, "PLURAL"));
 
                 string sUserKeyInCabinet = Application.User.AddUserBook("STR_M_SELECTIONS", "CONTAINER");
-				GaltaNiaGeneral item = new GaltaNiaGeneral(sUserKeyInCabinet, Application);
+				OGaltaNia item = new OGaltaNia(sUserKeyInCabinet, Application);
 				item.SetItemFromParent("CONTAINER");
 
 				// Selection of ItemType found?

@@ -1441,7 +1441,7 @@ namespace Dorneno.GaltaNias
 									string sIType = iDi.ItemType;
 									if (Application.Config.AllowMultiConBook && string.Compare(sIType, "CONTACT") == 0) // Overzichtslijst adressen multi-conbook
 									{
-										GaltaNiaContact diCon = new GaltaNiaContact(sTableKey, Application);
+										OGaltaNiaContact diCon = new OGaltaNiaContact(sTableKey, Application);
 										IGaltaNia idi = diCon;
 										iDi.ItemDataSet = idi.ItemDataRow.Table.DataSet;
 									}
@@ -2219,7 +2219,7 @@ namespace Dorneno.GaltaNias
 		{
 			try
 			{
-				GaltaNiaGeneral dItem = new GaltaNiaGeneral(string.Empty, Application);
+				OGaltaNia dItem = new OGaltaNia(string.Empty, Application);
 				if (dItem.NewItem(ItemKey, "TABLECON"))
 				{
 					dItem.ItemDataRow["SUBJECT1"] = sSubject1;
@@ -2240,7 +2240,7 @@ namespace Dorneno.GaltaNias
 		{
 			try
 			{
-				GaltaNiaGeneral dItem = new GaltaNiaGeneral(string.Empty, Application);
+				OGaltaNia dItem = new OGaltaNia(string.Empty, Application);
 				if (dItem.NewItem(ItemKey, "TABLECON"))
 				{
 					dItem.ItemDataRow["SUBJECT1"] = sSubject1;
@@ -2799,7 +2799,7 @@ namespace Dorneno.GaltaNias
 		{
 			try
 			{
-				GaltaNiaFolderTab dit = new GaltaNiaFolderTab(sFolderKey, Application);
+				OGaltaNiaFolderTab dit = new OGaltaNiaFolderTab(sFolderKey, Application);
 				ds = dit.GetFolderTabs(dit.ItemKey, sStartsWith);
 
 				if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Collections;
 using System.Collections.Generic;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 
@@ -75,7 +76,7 @@ namespace Dorneno.GaltaNias
 				// Names are stored upper-cased and trimmed with disallowed characters removed, so
 				// lookups and comparisons elsewhere rely on this form.
 				string sNewUserName = value.ToUpper().Trim();
-				sNewUserName = GaltaNia.GaltaNiaUser.RemoveDisallowedCharacters(sNewUserName);
+				sNewUserName = OGaltaNiaUser.RemoveDisallowedCharacters(sNewUserName);
 				if (string.Compare(m_sUserName,sNewUserName)!=0)
 				{	// New user name != current name
 					string sItemKey;
@@ -591,7 +592,7 @@ namespace Dorneno.GaltaNias
 										if (sNewUserName.Length > 0)
 											DornenoGlobal.AddStringToList(ref sDelUsers, sNewUserName, ";");
 									}
-									GaltaNiaUser oGaltaNia = new GaltaNiaUser(DornenoGlobal.ConvertNullAndTrim(oDr["ITEM_KEY"]), Application);
+									OGaltaNiaUser oGaltaNia = new OGaltaNiaUser(DornenoGlobal.ConvertNullAndTrim(oDr["ITEM_KEY"]), Application);
 									if (oGaltaNia == null)
 										break;
 									oGaltaNia.ItemDataRow["TEXT2"] = sDelUsers;
