@@ -11,7 +11,7 @@ namespace Dorneno.DornenoApp
 		public delegate void ProgressChanged(int iProgress, string sStatus);
 
 		/// <summary>The ITEM columns every item has.</summary>
-		public const string ITEMFIELDS = "ITEM_KEY,ITEM_TYPE,ITEM_PARENT,ITEM_CREATED,ITEM_DELETED,ITEM_ARCHIVED,ITEM_TIMESTAMP";
+		public const string ITEMFIELDS = "ITEM_KEY,ITEMTYPE_KEY,IT_PARENT_KEY,ITEM_CREATED,ITEM_DELETED,ITEM_ARCHIVED,ITEM_TIMESTAMP";
 
 		private readonly App m_App;
 		private int m_iProgress;

@@ -13,8 +13,8 @@ namespace Dorneno.EvdaBex
 		public const string Uninitialized = "UNINITIALIZED";
 
 		public const string ColumnItemKey = "ITEM_KEY";
-		public const string ColumnItemType = "ITEM_TYPE";
-		public const string ColumnItemType2 = "ITEMTYPE2";
+		public const string ColumnItemType = "ITEMTYPE_KEY";
+		public const string ColumnItemType2 = "ITEMTYPE_KEY2";
 		public const string ColumnItemDeleted = "ITEM_DELETED";
 		public const string ColumnItemTimestamp = "ITEM_TIMESTAMP";
 		public const string ColumnItemFullTextId = "ITEM_FULLTEXTID";
@@ -86,7 +86,7 @@ namespace Dorneno.EvdaBex
 
 namespace Dorneno.GaltaNia
 {
-	/// <summary>The item types (ITEM_TYPE, ITEMTYPE2) and item keys with a fixed meaning.</summary>
+	/// <summary>The item types (ITEMTYPE_KEY, ITEMTYPE_KEY2) and item keys with a fixed meaning.</summary>
 	public static class GaltaNiaTypes
 	{
 		public const string AddressItemType = "ADDRESS";

@@ -251,7 +251,7 @@ namespace Dorneno.GaltaNia
 		public static IGaltaNia GetIGaltaNiaFromKey(string sItemKey, App app)
 		{
 			IDbCommand cmd = app.DataConn.Connection.CreateCommand();
-			cmd.CommandText = "SELECT ITEM_TYPE FROM ITEM WHERE ITEM_KEY = @p0";
+			cmd.CommandText = "SELECT ITEMTYPE_KEY FROM ITEM WHERE ITEM_KEY = @p0";
 			IDbDataParameter par = cmd.CreateParameter();
 			par.ParameterName = "@p0";
 			par.Value = sItemKey;

@@ -724,7 +724,7 @@ namespace Dorneno.GaltaNia
 	}
 
 	/// <summary>Implemented by OGaltaNiaDisplayContext.</summary>
-	public interface IGaltaNiaDisplayContext
+	public interface IGaltaNiaDisplayContext : IDictionary
 	{
 		void CopyFrom(IGaltaNiaDisplayContext didcSource);
 	}
