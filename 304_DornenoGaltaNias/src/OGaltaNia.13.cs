@@ -801,7 +801,7 @@ namespace Dorneno.GaltaNias
             {
                 if (this.m_diParent == null)
                 {
-                    this.m_diParent = new GaltaNiaContainer(string.Empty, this.m_App);
+                    this.m_diParent = new OGaltaNiaContainer(string.Empty, this.m_App);
                 }
                 if (string.Compare(this.ParentItem, this.m_diParent.ItemKey) != 0)
                 {

@@ -884,7 +884,7 @@ namespace Dorneno.GaltaNias
                 var sUniqueValue = DornenoGlobal.ConvertNullAndTrim(drField["UNIQUEVALUE"]);
 
                 // Stash values are not accessible when adding objects to the container, violating the uniqueness rule
-                if (!m_App.IsAdminApp && string.Compare(sUniqueValue, "1") == 0 && (new GaltaNia.GaltaNiaContainer(ParentItem, m_App)).UseStrictFilterCondition)
+                if (!m_App.IsAdminApp && string.Compare(sUniqueValue, "1") == 0 && (new OGaltaNiaContainer(ParentItem, m_App)).UseStrictFilterCondition)
                 {
                     // For books based on Stash values the strict fields must also be present in the strict filter.
                     if (m_App.Config.IndexFieldList.IndexOf("|" + sFieldName + "|") < 0)

@@ -311,7 +311,7 @@ namespace Dorneno.GaltaNias {
 						if (diParent == null) {
 							// When no parent object is cached, the parent container is loaded by
 							// key so its hierarchical-book state can be checked.
-							diParent = new GaltaNiaContainer(sParentKey, Application);
+							diParent = new OGaltaNiaContainer(sParentKey, Application);
 						}
 
 						if (diParent.IsHierarchicalBook) {

@@ -515,7 +515,7 @@ namespace Dorneno.GaltaNias
                     string[] arrKeys = sSql.Split( '|' );
                     for (int i = 0; i < arrKeys.Length; i++)
                     {
-                        var cont = new GaltaNiaContainer( arrKeys[ i ], this.Application );
+                        var cont = new OGaltaNiaContainer( arrKeys[ i ], this.Application );
                         cont.DeleteItem(sTimeStamp);
                     }
 
@@ -581,7 +581,7 @@ namespace Dorneno.GaltaNias
             string[] bookKeys = GetAllExclusiveDocumentBookKeysWithName( sBookName ).Split( SpecialChar.PIP_CHAR, StringSplitOptions.RemoveEmptyEntries );
             foreach ( string sBookKey in bookKeys )
             {
-                GaltaNiaContainer itemContainer = new GaltaNiaContainer( sBookKey, Application );
+                OGaltaNiaContainer itemContainer = new OGaltaNiaContainer( sBookKey, Application );
                 // Only empty books with no remaining folder link that are still flagged exclusive
                 // qualify.
                 if ( Application.Item.CountChildren( sBookKey, "DOCUMENT", false ) == 0 &&
@@ -653,7 +653,7 @@ namespace Dorneno.GaltaNias
                 iCount = arrKeys.Length;
                 for (int i = 0; i < arrKeys.Length; i++)
                 {
-                    var cont = new GaltaNiaContainer( arrKeys[ i ], this.Application );
+                    var cont = new OGaltaNiaContainer( arrKeys[ i ], this.Application );
                     iCount += cont.CountChildContainers();
                 }
             }
@@ -808,7 +808,7 @@ namespace Dorneno.GaltaNias
             try
             {
                 if ( this.ItemKey.Length > 0 && String.Compare( this.ItemType, "CONTAINER" ) == 0 &&
-                    !GaltaNiaContainer.IsSpecialContainer( ItemKey, Application ) && !GaltaNiaContainer.IsAdminMenu( ItemKey ) )
+                    !OGaltaNiaContainer.IsSpecialContainer( ItemKey, Application ) && !OGaltaNiaContainer.IsAdminMenu( ItemKey ) )
                 {
                     App.BookProperty bp = this.BookProperties;
                     // A combined flag value is true only when all of its bits are present.
@@ -1157,7 +1157,7 @@ namespace Dorneno.GaltaNias
             {
                 if ( sChildBookKey.Length > 0 && sHierarchicalPath.Length > 0 )
                 {
-                    IGaltaNiaContainer diContainer = new GaltaNiaContainer( sChildBookKey, this.Application );
+                    IGaltaNiaContainer diContainer = new OGaltaNiaContainer( sChildBookKey, this.Application );
                     bSetChild = SetChildAsHierarchicalSubBook( diContainer, sHierarchicalPath, out sBookMadeHidden );
 
                 }
@@ -1239,7 +1239,7 @@ namespace Dorneno.GaltaNias
                 {
                     // One container object is reused for every key. Setting ItemKey reloads its
                     // row.
-                    GaltaNiaContainer cont = new GaltaNiaContainer();
+                    OGaltaNiaContainer cont = new OGaltaNiaContainer();
                     cont.Application = this.Application;
 
                     XmlDocument xDoc = new XmlDocument();
@@ -1422,7 +1422,7 @@ namespace Dorneno.GaltaNias
                     }
                     else if ( string.Compare( HierarchicalRootBookKey, this.ItemKey, true ) != 0 )
                     {
-                        diContainer = new GaltaNiaContainer( HierarchicalRootBookKey, Application );
+                        diContainer = new OGaltaNiaContainer( HierarchicalRootBookKey, Application );
                     }
                     else
                     {
@@ -1477,7 +1477,7 @@ namespace Dorneno.GaltaNias
                         scProfileKeys.Add( Application.DataConn.SqlEncode( DornenoGlobal.ConvertNullAndTrim( dr[ DornenoDataSet.ColumnItemProfileKey2 ] ) ) );
                         if ( !bExclusiveFolder )
                         {
-                            diSubContainer = new GaltaNiaContainer( DornenoGlobal.ConvertNullAndTrim( dr[ DornenoDataSet.ColumnItemKey ] ), Application );
+                            diSubContainer = new OGaltaNiaContainer( DornenoGlobal.ConvertNullAndTrim( dr[ DornenoDataSet.ColumnItemKey ] ), Application );
                             if ( diSubContainer != null )
                             {
                                 AddProfilesToCollection( diSubContainer, ref scProfileKeys );
@@ -1522,7 +1522,7 @@ namespace Dorneno.GaltaNias
             bool isFavorite = dr.Table.Columns.Contains( DornenoDataSet.ColumnItemType ) && String.Compare( DornenoGlobal.ConvertNullAndTrim( dr[ DornenoDataSet.ColumnItemType ] ), GaltaNiaTypes.FavoritesItemType, true ) == 0;
 
             // Special containers have fixed rules instead of rights records.
-            if ( GaltaNiaContainer.IsSpecialContainer( childKey, Application ) )
+            if ( OGaltaNiaContainer.IsSpecialContainer( childKey, Application ) )
             {
                 containerRight = ( EvdaBex.DornenoRights.Rights ) Rights.CalculateRightsForSpecialContainer( childKey );
             }
@@ -2807,7 +2807,7 @@ namespace Dorneno.GaltaNias
                         // book's own link.
                         if( CheckBookProperty( App.BookProperty.HierarchicalSubBook ) && String.Compare( this.ItemType2, GaltaNiaTypes.FolderItemType, true ) == 0 && !string.IsNullOrWhiteSpace( this.HierarchicalRootBookKey ) )
                         {
-                            IGaltaNiaContainer rootBook = new GaltaNiaContainer( HierarchicalRootBookKey, this.Application );
+                            IGaltaNiaContainer rootBook = new OGaltaNiaContainer( HierarchicalRootBookKey, this.Application );
                             if ( rootBook != null && !string.IsNullOrEmpty( rootBook.DefaultAnswerBook ) )
                             {
                                 m_sDefAnsBook = rootBook.DefaultAnswerBook;
@@ -2859,7 +2859,7 @@ namespace Dorneno.GaltaNias
                         // their own.
                         if ( CheckBookProperty( App.BookProperty.HierarchicalSubBook ) && !string.IsNullOrWhiteSpace( this.HierarchicalRootBookKey ) && m_sDefMailBook == string.Empty && HierarchicalRootBookKey != ItemKey )
                         {
-                            IGaltaNiaContainer rootBook = new GaltaNiaContainer( HierarchicalRootBookKey, this.Application );
+                            IGaltaNiaContainer rootBook = new OGaltaNiaContainer( HierarchicalRootBookKey, this.Application );
                             if ( rootBook != null && !string.IsNullOrEmpty( rootBook.DefaultMailBook ) )
                             {
                                 m_sDefMailBook = rootBook.DefaultMailBook;
@@ -3540,7 +3540,7 @@ namespace Dorneno.GaltaNias
                 DataView dvContainers = GetRelContainers( ItemType );
                 if ( dvContainers != null && dvContainers.Count > 0 )
                 {
-                    GaltaNiaContainer cont = new GaltaNiaContainer( string.Empty, Application );
+                    OGaltaNiaContainer cont = new OGaltaNiaContainer( string.Empty, Application );
                     for ( int i = 0; i < dvContainers.Count; i++ )
                     {
                         cont.ItemKey = DornenoGlobal.ConvertNullAndTrim( dvContainers[ i ][ DornenoDataSet.ColumnItemKey ] );
@@ -3630,7 +3630,7 @@ namespace Dorneno.GaltaNias
             {
                 if ( sExclusiveDocProfileKey.Length > 0 && String.Compare( this.ItemType2, GaltaNiaTypes.FolderItemType ) == 0 )
                 {
-                    diNewContainer = new GaltaNiaContainer();
+                    diNewContainer = new OGaltaNiaContainer();
                     diNewContainer.Application = this.Application;
                     if ( sBookName.Length == 0 )
                     {
@@ -3864,7 +3864,7 @@ namespace Dorneno.GaltaNias
                         {
                             if ( MetaDataBook == null )
                             {
-                                OGaltaNiaContainer diContainer = new GaltaNiaContainer();
+                                OGaltaNiaContainer diContainer = new OGaltaNiaContainer();
                                 diContainer.Application = this.Application;
                                 diContainer.NewItem( GaltaNiaTypes.BookDataItemType, GaltaNiaTypes.BookDataItemType, DornenoGlobal.DornenoGetUID(), Title + " - " + Application.LoadString( DornenoAppStrings.METADATA ) );
                                 diContainer.ItemDataRow[ DornenoDataSet.ColumnItemProfileKey2 ] = sProfileKey;
@@ -4163,7 +4163,7 @@ namespace Dorneno.GaltaNias
                         }
                         else if(CheckBookProperty( App.BookProperty.HierarchicalSubBook))
                         {
-                            IGaltaNiaContainer hierarchicalRootBook = new GaltaNiaContainer( this.HierarchicalRootBookKey, this.Application );
+                            IGaltaNiaContainer hierarchicalRootBook = new OGaltaNiaContainer( this.HierarchicalRootBookKey, this.Application );
                             if ( hierarchicalRootBook.DecisionBooks != null && hierarchicalRootBook.DecisionBooks.Count > 0 )
                             {
                                 IDictionaryEnumerator enumerator = hierarchicalRootBook.DecisionBooks.GetEnumerator();
@@ -4245,7 +4245,7 @@ namespace Dorneno.GaltaNias
             {
                 if (string.CompareOrdinal(this.ItemType2, GaltaNiaTypes.FolderItemType) == 0)
                 {
-                    diNewContainer = new GaltaNiaContainer();
+                    diNewContainer = new OGaltaNiaContainer();
                     diNewContainer.Application = this.Application;
                     if (sBookName.Length == 0)
                     {

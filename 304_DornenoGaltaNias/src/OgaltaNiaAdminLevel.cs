@@ -97,7 +97,7 @@ namespace Dorneno.GaltaNias
 				if ( nodeType == GaltaNiaAdminLevel.AdminNodeType.Users )
 				{
 					// Create the GaltaNia
-					GaltaNiaContainer itmUsermenu = new GaltaNiaContainer( "USERMENU", this.Application );
+					OGaltaNiaContainer itmUsermenu = new OGaltaNiaContainer( "USERMENU", this.Application );
 					itmUsermenu.SetItemFromParent( "USRINFO" );
 
 					// With no data set or tables an empty table is returned, so the caller loops

@@ -373,6 +373,12 @@ namespace Dorneno.DornenoApp
 	{
 		public Hashtable InMemoryCache { get; } = Hashtable.Synchronized(new Hashtable());
 		public Hashtable StaticCache { get; } = Hashtable.Synchronized(new Hashtable());
+
+		/// <summary>Values kept until they expire (absolute or sliding, as inserted): the ASP.NET cache of the process.</summary>
+		public System.Web.Caching.Cache ExpiringCache
+		{
+			get { return System.Web.HttpRuntime.Cache; }
+		}
 	}
 
 	/// <summary>What the application writes to its trace about exceptions.</summary>

@@ -247,6 +247,48 @@ namespace Dorneno.GaltaNia
 			return DornenoObjectManager.FromFactories(typeof(IGaltaNia), new object[] { sItemType, sItemKey, app }) as IGaltaNia;
 		}
 
+		public static IGaltaNia GetItemFromType(string sItemType)
+		{
+			return GetIGaltaNiaFromType(sItemType);
+		}
+
+		public static IGaltaNia GetItemFromKey(string sItemKey, App app, string sItemType)
+		{
+			return GetIGaltaNiaFromKey(sItemKey, app, sItemType);
+		}
+
+		private static string ExpiringCacheKey(string sItemKey)
+		{
+			return "IGALTANIA_" + sItemKey;
+		}
+
+		/// <summary>The item of that key from the application's expiring cache; read (and kept for a minute after its last use) when not there.</summary>
+		public static IGaltaNia GetIGaltaNiaFromExpiringCache(string sItemKey, App app)
+		{
+			return GetIGaltaNiaFromExpiringCache(sItemKey, app, null);
+		}
+
+		public static IGaltaNia GetIGaltaNiaFromExpiringCache(string sItemKey, App app, string sItemType)
+		{
+			if (String.IsNullOrEmpty(sItemKey))
+				return null;
+			IGaltaNia item = app.Cache.ExpiringCache[ExpiringCacheKey(sItemKey)] as IGaltaNia;
+			if (item == null)
+			{
+				item = String.IsNullOrEmpty(sItemType) ? GetIGaltaNiaFromKey(sItemKey, app) : GetIGaltaNiaFromKey(sItemKey, app, sItemType);
+				if (item != null)
+					app.Cache.ExpiringCache.Insert(ExpiringCacheKey(sItemKey), item, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(1));
+			}
+			return item;
+		}
+
+		/// <summary>Drops the item from the expiring cache, so that the next look-up reads it again.</summary>
+		public static void RemoveIGaltaNiaFromExpiringCache(string sItemKey, App app)
+		{
+			if (!String.IsNullOrEmpty(sItemKey))
+				app.Cache.ExpiringCache.Remove(ExpiringCacheKey(sItemKey));
+		}
+
 		/// <summary>The item of that key, its type read from its ITEM row; null when there is no such item.</summary>
 		public static IGaltaNia GetIGaltaNiaFromKey(string sItemKey, App app)
 		{
