@@ -109,8 +109,69 @@ namespace Dorneno.EvdaBex
 	{
 	}
 
+	/// <summary>A list of texts written out joined by its separator (a SELECT field list, an IN list of keys,
+	/// a pipe list); an entry already in it is added again only when duplicates are allowed.</summary>
 	public partial class DornenoStringList
 	{
+		private readonly System.Collections.Generic.List<string> m_lst = new System.Collections.Generic.List<string>();
+		private readonly bool m_bAllowDuplicates;
+		private readonly bool m_bIgnoreCase;
+		private readonly char m_cSeparator;
+
+		public DornenoStringList(bool bAllowDuplicates, bool bIgnoreCase, char cSeparator)
+		{
+			m_bAllowDuplicates = bAllowDuplicates;
+			m_bIgnoreCase = bIgnoreCase;
+			m_cSeparator = cSeparator;
+		}
+
+		public int Count
+		{
+			get { return m_lst.Count; }
+		}
+
+		public bool HasValues
+		{
+			get { return m_lst.Count > 0; }
+		}
+
+		public bool Contains(string s)
+		{
+			return IndexOf(s) >= 0;
+		}
+
+		private int IndexOf(string s)
+		{
+			return m_lst.FindIndex(x => string.Compare(x, s, m_bIgnoreCase) == 0);
+		}
+
+		/// <summary>Adds the text; an empty text is not added.</summary>
+		public void AddStringToList(string s)
+		{
+			s = (s ?? string.Empty).Trim();
+			if (s.Length > 0 && (m_bAllowDuplicates || !Contains(s)))
+				m_lst.Add(s);
+		}
+
+		/// <summary>Adds each entry of a list written with this list's separator.</summary>
+		public void AddRange(string sList)
+		{
+			foreach (string s in (sList ?? string.Empty).Split(m_cSeparator))
+				AddStringToList(s);
+		}
+
+		/// <summary>Puts the new text in place of the old one.</summary>
+		public void Replace(string sOld, string sNew)
+		{
+			int i = IndexOf(sOld);
+			if (i >= 0)
+				m_lst[i] = sNew;
+		}
+
+		public override string ToString()
+		{
+			return string.Join(m_cSeparator.ToString(), m_lst);
+		}
 	}
 }
 

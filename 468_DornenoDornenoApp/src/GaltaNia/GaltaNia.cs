@@ -126,8 +126,15 @@ namespace Dorneno.GaltaNia
 	{
 	}
 
+	/// <summary>A note on an item: who wrote it, when, and its text.</summary>
 	public partial class Note
 	{
+		public Guid Key { get; set; }
+		public enNoteType NoteType { get; set; }
+		public string UserName { get; set; }
+		public DateTime Date { get; set; }
+		public string Text { get; set; }
+
 		public enum enNoteType
 		{
 			EntryOnBlob,
