@@ -8,6 +8,29 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Config
 	{
+		/// <summary>True while the engine serves a web request.</summary>
+		public static bool IsHttpRequest()
+		{
+			return System.Web.HttpContext.Current != null;
+		}
+
+		/// <summary>True when the path is relative and stays inside the folder it is taken from (no root, drive or "..").</summary>
+		public bool IsAllowedSubPath(string sSubPath)
+		{
+			if (String.IsNullOrEmpty(sSubPath) || sSubPath.IndexOf(':') >= 0 || System.IO.Path.IsPathRooted(sSubPath))
+				return false;
+			foreach (string sPart in sSubPath.Split('/', '\\'))
+				if (sPart == "..")
+					return false;
+			return true;
+		}
+
+		/// <summary>The folder where the scans of a user arrive: the user's folder under the SCANSOURCE setting.</summary>
+		public string ScanSourceUserDir(string sUserName)
+		{
+			return DornenoGlobal.AssemblePath(S("SCANSOURCE"), sUserName);
+		}
+
 		public bool AllowAdminAccessDelegatedUserRoles { get { return B("ALLOWADMINACCESSDELEGATEDUSERROLES"); } }
 		public bool AllowInvisibleWorkflow { get { return B("ALLOWINVISIBLEWORKFLOW"); } }
 		public bool AllowMultiConBook { get { return B("ALLOWMULTICONBOOK"); } }
