@@ -164,6 +164,14 @@ namespace Dorneno.DornenoApp
 
 		public AppCache Cache { get; } = new AppCache();
 
+		/// <summary>The user the application works for; a user without a name until the caller sets one.</summary>
+		public DornenoUser User
+		{
+			get { return m_User ?? (m_User = new DornenoUser(this)); }
+			set { m_User = value; }
+		}
+		private DornenoUser m_User;
+
 		public DornenoTraceLog dtl { get; } = new DornenoTraceLog();
 
 		/// <summary>A background task runs on a server unless BACKGROUNDSERVER names another one.</summary>

@@ -1,0 +1,44 @@
+// The user the application works for: set by the caller (App.User = new DornenoUser(app, name)), as the
+// background processes and pages do; user names are kept upper-cased and trimmed, as the user items store them.
+using System;
+using Dorneno.DornenoApp;
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoUser
+	{
+		private readonly App m_App;
+		private string m_sLanguage;
+
+		/// <summary>No user yet: the name is empty until one is set.</summary>
+		public DornenoUser(App app)
+			: this(app, null)
+		{
+		}
+
+		public DornenoUser(App app, string sUserName)
+		{
+			m_App = app;
+			UserName = Normalize(sUserName);
+		}
+
+		public string UserName { get; private set; }
+
+		/// <summary>The user's language; the application's default language until one is set.</summary>
+		public string Language
+		{
+			get { return string.IsNullOrEmpty(m_sLanguage) && m_App != null ? m_App.Config.DefaultLanguage : m_sLanguage ?? string.Empty; }
+			set { m_sLanguage = value; }
+		}
+
+		public string GetLanguage()
+		{
+			return Language;
+		}
+
+		private static string Normalize(string sUserName)
+		{
+			return (sUserName ?? string.Empty).Trim().ToUpperInvariant();
+		}
+	}
+}
