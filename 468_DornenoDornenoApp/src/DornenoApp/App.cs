@@ -164,6 +164,14 @@ namespace Dorneno.DornenoApp
 
 		public AppCache Cache { get; } = new AppCache();
 
+		/// <summary>The user the application works for; a user without a name until the caller sets one.</summary>
+		public DornenoUser User
+		{
+			get { return m_User ?? (m_User = new DornenoUser(this)); }
+			set { m_User = value; }
+		}
+		private DornenoUser m_User;
+
 		public DornenoTraceLog dtl { get; } = new DornenoTraceLog();
 
 		/// <summary>A background task runs on a server unless BACKGROUNDSERVER names another one.</summary>
@@ -331,6 +339,41 @@ namespace Dorneno.DornenoApp
 			ZTCMailBooks,
 			useXMLTags
 		}
+
+		/// <summary>What an audit record tells of; Config.AuditEnabled says which kinds are recorded.</summary>
+		public enum AuditType
+		{
+			General,
+			CreateItem,
+			Update,
+			ValueChange,
+			Replace,
+			Unlink,
+			RecordLinked,
+			RecordUnlinked,
+			CheckInFile,
+			CheckOutFile,
+			CheckInOutFileConnect,
+			FileAction,
+			UPDATEZIPFILE,
+			SortItem,
+			ReorganizeItems,
+			Signed,
+			Overrule,
+			SendAndReceive,
+			AUDIT_DOCVIEW,
+			ADVANCED_SEARCH,
+			UserQuery,
+			User,
+			AddUserEntry,
+			ModifyUserEntry,
+			DeleteUserEntry,
+			Security_Log,
+			Item_Change_History,
+			Dossier_Terms,
+			CollaborationSession_Update,
+			Logical
+		}
 	}
 
 	/// <summary>The application's caches: per-process values kept until cleared.</summary>
@@ -338,6 +381,12 @@ namespace Dorneno.DornenoApp
 	{
 		public Hashtable InMemoryCache { get; } = Hashtable.Synchronized(new Hashtable());
 		public Hashtable StaticCache { get; } = Hashtable.Synchronized(new Hashtable());
+
+		/// <summary>Values kept until they expire (absolute or sliding, as inserted): the ASP.NET cache of the process.</summary>
+		public System.Web.Caching.Cache ExpiringCache
+		{
+			get { return System.Web.HttpRuntime.Cache; }
+		}
 	}
 
 	/// <summary>What the application writes to its trace about exceptions.</summary>
