@@ -450,7 +450,7 @@ namespace Dorneno.BB.Library
 
             try
             {
-                WriteLog(uniqueId, sContent, MessageType.REQUEST);
+                WriteLog(uniqueId, sContent, MessageType.Request);
                 byte[] data = Encoding.UTF8.GetBytes(sContent);
 
                 var webRequest = (HttpWebRequest)WebRequest.Create(Settings.BBServiceUrl);
@@ -491,7 +491,7 @@ namespace Dorneno.BB.Library
 
                 Logger.DebugFormat("Message sending response : {0}", retVal);
 
-                WriteLog(uniqueId, retVal, MessageType.RESPONSE);
+                WriteLog(uniqueId, retVal, MessageType.Response);
             }
             catch (WebException webEx)
             {
@@ -501,7 +501,7 @@ namespace Dorneno.BB.Library
                 // Fault bodies from the server are read and logged so the service's error detail
                 // is kept.
                 var errorResponse = WebUtil.GetWebResponseContent(webEx.Response);
-                WriteLog(uniqueId, errorResponse, MessageType.FAULT);
+                WriteLog(uniqueId, errorResponse, MessageType.Fault);
             }
             catch (Exception ex)
             {

@@ -89,7 +89,7 @@ namespace Dorneno.BB.Common
         {
             Bus = Configure.With(adapter)
                 .Logging(Log4Net)
-                    .Options(b => b.SimpleRetryStrategy(GetInstanceQueueName(INPUT_ERROR_QUEUE), 5))
+                    .Options(b => b.RetryStrategy(GetInstanceQueueName(INPUT_ERROR_QUEUE), 5))
                 .Transport(t =>
                  t.UseMsmqAsOneWayClient())
                 .Routing(r => r.TypeBased().MapAssemblyOf<UpdateFeedbackRequest>(GetInstanceQueueName(INPUT_QUEUE)))
@@ -104,7 +104,7 @@ namespace Dorneno.BB.Common
         {
             Bus = Configure.With(adapter)
                .Logging(Log4Net)
-                   .Options(b => b.SimpleRetryStrategy(GetInstanceQueueName(INPUT_ERROR_QUEUE), 5))
+                   .Options(b => b.RetryStrategy(GetInstanceQueueName(INPUT_ERROR_QUEUE), 5))
                .Transport(t =>
                 t.UseMsmq(GetInstanceQueueName(INPUT_QUEUE)))
                .Routing(r => r.TypeBased().MapAssemblyOf<UpdateFeedbackRequest>(GetInstanceQueueName(INPUT_QUEUE)))
@@ -115,7 +115,7 @@ namespace Dorneno.BB.Common
         {
             Bus = Configure.With(adapter)
                          .Logging(Log4Net)
-                             .Options(b => b.SimpleRetryStrategy(GetInstanceQueueName(INPUT_ERROR_QUEUE), 5))
+                             .Options(b => b.RetryStrategy(GetInstanceQueueName(INPUT_ERROR_QUEUE), 5))
                          .Transport(t =>
                           t.UseMsmqAsOneWayClient())
                          .Routing(r => r.TypeBased().MapAssemblyOf<UpdateFeedbackRequest>(GetInstanceQueueName(INPUT_QUEUE)))
