@@ -6,7 +6,8 @@ namespace Dorneno.Integrations.Common.Diagnostics
     {
         Application,
         Sysyem,
-        Security
+        Security,
+        Trace
     }
 
     public static class EventViewer
