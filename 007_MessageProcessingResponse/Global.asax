@@ -1,0 +1,1 @@
+<%@ Application Inherits="MessageProcessingResponse.Global" Language="C#" %>
