@@ -4,20 +4,19 @@ using System;
 
 namespace Dorneno.Integrations.NServiceBusHost
 {
-    public class EndpointConfig : IConfigureThisEndpoint, AsA_Server, IWantCustomInitialization
+    public class EndpointConfig
     {
         private const string REFRESHSECTIONS = "RefreshSections";
         private ConfigurationWatcher configurationWatcher;
 
+        public EndpointConfiguration Configuration { get; protected set; }
+
         public virtual void Init()
         {
-            Configure.With()
-                .SpringFrameworkBuilder()
-                .BinarySerializer()
-                .Log4Net();
+            Configuration = new EndpointConfiguration(GetType().Namespace);
+            Configuration.UseSerialization<XmlSerializer>();
 
             log4net.Config.XmlConfigurator.Configure();
-            SetLoggingLibrary.Log4Net();
 
             BootStraper.Start("rs");
         }
@@ -25,7 +24,6 @@ namespace Dorneno.Integrations.NServiceBusHost
         private void configurator_OnRefreshSectionHandled(object sender, EventArgs e)
         {
             log4net.Config.XmlConfigurator.Configure();
-            SetLoggingLibrary.Log4Net();
         }
     }
 }
