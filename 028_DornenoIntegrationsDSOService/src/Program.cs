@@ -63,14 +63,13 @@ namespace Dorneno.Integrations.DSO.Service
                services.AddSingleton<IConfigurationSettingManager, ConfigurationSettingManager>();
                services.AddSingleton<IDSOConfigurationSettings, DSOConfigurationSettings>();
                services.AddSingleton<IConfigurationCacheManager, ConfigurationCacheManager>();
-               services.AddSingleton<ICloudConfigurationService, CloudConfigurationService>();
 
                services.AddTransient<IRequestPullerService, RequestPullerService>();
-               services.AddTransient<IRequestPuller, RequestPuller>();
+               services.AddTransient<IRequestPuller, RequestPuller.RequestPuller>();
                services.AddTransient<IDSOApiService, DSOApiService>();
                services.AddTransient<IHttpService, HttpService>();
 
-               services.AddTransient<IRequestProcessor, RequestProcessor>();
+               services.AddTransient<IRequestProcessor, RequestProcessor.RequestProcessor>();
                services.AddTransient<IXmlHelper, XmlHelper>();
                services.AddTransient<IRequestProcessorService, RequestProcessorService>();
                services.AddTransient<IRestApiConnector, RestApiConnector>();
@@ -95,7 +94,7 @@ namespace Dorneno.Integrations.DSO.Service
       public static void ConfigureDbContext(IServiceCollection services)
       {
          // Retrieve the correct database connection string for the source.
-         var connectionString = ConnectionStringProvider.GetJIADbConnectionString();
+         var connectionString = ConnectionStringProvider.GetIntegrationAdminConnectionString();
 
          // Construct database type supported by the utility according to database type.
          var dbType = connectionString.GetDbType();
@@ -105,11 +104,11 @@ namespace Dorneno.Integrations.DSO.Service
          switch (dbType)
          {
             // Configure dbcontext for sqlite
-            case DBType.Sqlite:
+            case DBType.SQLite:
                services.AddDbContext<ServiceContext>(options => { options.UseSqlite(connectionString); },
                    ServiceLifetime.Scoped);
                break;
-            case DBType.SqlServer:
+            case DBType.SQLServer:
                //Configure dbcontext for Sql server
                services.AddDbContext<ServiceContext>(options => { options.UseSqlServer(connectionString); },
                    ServiceLifetime.Scoped);
@@ -128,7 +127,7 @@ namespace Dorneno.Integrations.DSO.Service
          LogManager.Initialize("DSO_SER");
 
          DbConnection dbConnection = null;
-         var connectionString = ConnectionStringProvider.GetJIADbConnectionString();
+         var connectionString = ConnectionStringProvider.GetIntegrationAdminConnectionString();
          var dbType = connectionString.GetDbType();
 
          // This must classify the connection string the same way ConfigureDbContext does, so the
@@ -136,7 +135,7 @@ namespace Dorneno.Integrations.DSO.Service
          // null and null is handed to the trace listener.
          switch (dbType)
          {
-            case DBType.Sqlite:
+            case DBType.SQLite:
                {
                   // Keeps everything before the last backslash and swaps in the log file name, so
                   // the log database sits next to the main one. For example, "Data
@@ -147,7 +146,7 @@ namespace Dorneno.Integrations.DSO.Service
                   dbConnection = new SqliteConnection(sqliteConnectionString);
                   break;
                }
-            case DBType.SqlServer:
+            case DBType.SQLServer:
                {
                   dbConnection = new SqlConnection(connectionString);
                   break;

@@ -1,6 +1,6 @@
 using System.Threading;
 
-namespace Dorneno.Integrations
+namespace Dorneno.Integrations.Logger
 {
     /// <summary>
     /// Provides methods and value storage for providing async-local context for <see cref="LogEvent"/>.

@@ -1,4 +1,4 @@
-namespace Dorneno.Integrations
+namespace Dorneno.Integrations.Logger
 {
     /// <summary>
     /// Provides global values for <see cref="LogEvent"/>s.

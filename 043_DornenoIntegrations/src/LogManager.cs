@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Xml.Linq;
 using Dorneno.Integrations.Configuration;
 
-namespace Dorneno.Integrations
+namespace Dorneno.Integrations.Logger
 {
     /// <summary>
     /// Provides methods for creating logging instances.

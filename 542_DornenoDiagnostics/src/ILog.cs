@@ -40,5 +40,7 @@ namespace Dorneno.Diagnostics
         public static void Error(this ILog log, string message) => log.Write(LogLevel.Error, message);
 
         public static void Error(this ILog log, string message, Exception exception) => log.Write(LogLevel.Error, message, exception);
+
+        public static void Critical(this ILog log, string message) => log.Write(LogLevel.Fatal, message);
     }
 }
