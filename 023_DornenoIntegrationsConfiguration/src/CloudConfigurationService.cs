@@ -126,7 +126,8 @@ namespace Dorneno.Integrations.Configuration
                     OpenTimeout = TimeSpan.FromMinutes(10),
                     MaxReceivedMessageSize = 2147483647,
                     MaxBufferSize = int.MaxValue,
-                    MaxBufferPoolSize = 0
+                    // Mono's binding refuses 0 (no pooling); 1 byte is the least pool it takes.
+                    MaxBufferPoolSize = 1
                 };
 
                 // Transport security only for https URLs, with no client credential. Any other
