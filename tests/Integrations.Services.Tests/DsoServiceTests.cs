@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Xml.Serialization;
+using Dorneno.Integrations.DSO.Entities;
+using Microsoft.Data.Sqlite;
+using Xunit;
+
+namespace Integrations.Services.Tests
+{
+    /// <summary>
+    /// The DSO service as installed: its program in a product folder (DSOService/bin) with the
+    /// settings file, product metadata and DSOConfigurations.json beside it, its settings at the cloud
+    /// configuration stand-in, the message log in SQLite, and the portal and back office stand-ins.
+    /// </summary>
+    public sealed class DsoService : IDisposable
+    {
+        public const string InstanceId = "7d0c2a9e-51b4-4c1e-9f0e-2b6f7a1c3d55";
+        public const string CaseTypeKey = "CT1";
+        readonly Process _program;
+
+        public string Root { get; } = Path.Combine(Path.GetTempPath(), "i22-dso-" + Guid.NewGuid().ToString("N"));
+        public string Database => Path.Combine(Root, "db") + "/\\DIA.s3db";
+        public CloudConfigurationService.ConfigurationService Configuration { get; }
+        public DsoServers.DsoPortal Portal { get; }
+        public DsoServers.JoinRestApi Api { get; }
+
+        public DsoService()
+        {
+            var product = Path.Combine(Root, "DSOService");
+            var bin = Path.Combine(product, "bin");
+            Directory.CreateDirectory(bin);
+            foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+            }
+            foreach (var folder in new[] { "runtimes" })
+            {
+                CopyFolder(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder), Path.Combine(bin, folder));
+            }
+
+            var configPrefix = "http://127.0.0.1:" + FreePort() + "/config/";
+            var config = Path.Combine(bin, "Dorneno.Integrations.DSO.Service.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9183/config/", configPrefix));
+            Configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
+            var portal = "http://127.0.0.1:" + FreePort() + "/dso/";
+            Portal = new DsoServers.DsoPortal(portal);
+            var api = "http://127.0.0.1:" + FreePort() + "/join/";
+            Api = new DsoServers.JoinRestApi(api, "system", "secret");
+            Api.Add(CaseTypeKey, "Container", new { text1 = "Bouwtekening" });
+
+            // The instance's settings, as the cloud configuration service holds them; the same
+            // file beside the product names the instance.
+            var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
+                + Setting("DSOApiUrl", portal) + Setting("ClientSecret", "none") + Setting("TenantName", "test")
+                + Setting("DelayTime", "1000") + Setting("ApiBaseUrl", api.TrimEnd('/')) + Setting("SystemId", "system")
+                + Setting("SystemPassword", "secret") + Setting("CitizenCollectionIdentifier", "CITIZENS")
+                + Setting("CompanyCollectionIdentifier", "COMPANIES") + "</Settings></root>";
+            Configuration.Settings[InstanceId.ToUpperInvariant()] = settings;
+            File.WriteAllText(Path.Combine(product, "DSO_Settings.xml"), settings);
+            File.WriteAllText(Path.Combine(product, "DSOService.ixml"), "<Product><Version>1.0.0</Version></Product>");
+            // The program names its files with a backslash after the product folder.
+            File.WriteAllText(product + "\\DSOConfigurations.json",
+                "{ \"CaseTypeConfiguration\": { \"AanvraagVergunning\": { \"Code\": \"" + CaseTypeKey + "\" } },"
+                + " \"AddressBookConfiguration\": { \"CitizenBookKey\": \"CITIZENS\", \"CompanyBookKey\": \"COMPANIES\" } }");
+
+            Directory.CreateDirectory(Path.Combine(Root, "db"));
+            var schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IntegrationAdmin.SQLite.sql"));
+            foreach (var database in new[] { Database, Path.Combine(Root, "db") + "/\\ApplicationLog.s3db" })
+            {
+                using (var connection = new SqliteConnection("Data Source=" + database))
+                {
+                    connection.Open();
+                    new SqliteCommand(schema, connection).ExecuteNonQuery();
+                }
+            }
+
+            var exe = Path.Combine(bin, "Dorneno.Integrations.DSO.Service.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                WorkingDirectory = bin,
+            };
+            start.EnvironmentVariables["StUF_DBConnectionString"] = "Data Source=" + Database;
+            _program = Process.Start(start);
+            _program.OutputDataReceived += (s, e) => { };
+            _program.ErrorDataReceived += (s, e) => { };
+            _program.BeginOutputReadLine();
+            _program.BeginErrorReadLine();
+        }
+
+        static string Setting(string key, string value) => "<add key=\"" + key + "\" value=\"" + value + "\" />";
+
+        static void CopyFolder(string source, string target)
+        {
+            if (!Directory.Exists(source))
+            {
+                return;
+            }
+            foreach (var file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(target, file.Substring(source.Length).TrimStart('/', '\\'));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>The status of the request's message log entry (null while there is none).</summary>
+        public long? Status(string organizationId, string requestId)
+        {
+            using (var connection = new SqliteConnection("Data Source=" + Database))
+            {
+                connection.Open();
+                var select = new SqliteCommand("SELECT l.Status FROM MessageLog l JOIN MessageLogDetail d ON d.MessageLogId = l.Id WHERE d.UniqueId2 = @key", connection);
+                select.Parameters.AddWithValue("@key", organizationId + "/" + requestId);
+                return select.ExecuteScalar() as long?;
+            }
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (!_program.HasExited)
+                {
+                    _program.Kill();
+                    _program.WaitForExit(10000);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            Portal.Dispose();
+            Api.Dispose();
+            Configuration.Dispose();
+            try
+            {
+                Directory.Delete(Root, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+
+    public class DsoServiceTests : IClassFixture<DsoService>
+    {
+        readonly DsoService _service;
+
+        public DsoServiceTests(DsoService service)
+        {
+            _service = service;
+        }
+
+        [Fact]
+        public void A_request_at_the_portal_becomes_a_case_with_its_documents_and_is_removed_from_the_portal()
+        {
+            var drawing = Encoding.ASCII.GetBytes("%PDF-1.4 drawing of the dormer");
+            var request = new VerzoekXML
+            {
+                stuurgegevens = new Stuurgegevens { zender = new Systeem { organisatie = "DSO", applicatie = "Omgevingsloket" }, referentienummer = "R1", tijdstipBericht = DateTime.Now },
+                verzoek = new Verzoek
+                {
+                    Type = TypeVerzoek.AanvraagVergunning,
+                    Verzoeknummer = "2026-0042",
+                    Naam = "Dormer",
+                    IndienDatum = DateTime.Today,
+                    Projectactiviteiten = new[]
+                    {
+                        new ProjectActiviteit
+                        {
+                            Specificaties = new[]
+                            {
+                                new Specificatie
+                                {
+                                    VraagId = "Q1",
+                                    GevraagdeBijlage = new GevraagdeBijlage
+                                    {
+                                        DocumentsoortDSO = "Bouwtekening",
+                                        Documenten = new[] { new Documenten { Bestandsnaam = "drawing.pdf", DocumentId = "D1" } },
+                                    },
+                                },
+                            },
+                        },
+                    },
+                },
+            };
+            using (var package = new MemoryStream())
+            {
+                using (var zip = new ZipArchive(package, ZipArchiveMode.Create, true))
+                {
+                    using (var xml = zip.CreateEntry("verzoek.xml").Open())
+                    {
+                        new XmlSerializer(typeof(VerzoekXML)).Serialize(xml, request);
+                    }
+                    using (var file = zip.CreateEntry("D1").Open())
+                    {
+                        file.Write(drawing, 0, drawing.Length);
+                    }
+                }
+                _service.Portal.Requests["ORG7/REQ42"] = package.ToArray();
+            }
+
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(150) && (_service.Portal.Requests.ContainsKey("ORG7/REQ42") || _service.Status("ORG7", "REQ42") != 1))
+            {
+                System.Threading.Thread.Sleep(500);
+            }
+
+            Assert.False(_service.Portal.Requests.ContainsKey("ORG7/REQ42"));
+            Assert.Equal(1L, _service.Status("ORG7", "REQ42"));
+            var @case = _service.Api.Items.Values.Single(i => i.Parent == DsoService.CaseTypeKey && i.Type == "Folder");
+            Assert.Equal("2026-0042", (string)@case.Fields["ExternalId"]);
+            var document = _service.Api.Items.Values.Single(i => i.Parent == @case.Key && i.Type == "Document");
+            var attachment = _service.Api.Items.Values.Single(i => i.Parent == document.Key && i.Type == "BLOB");
+            Assert.Equal("drawing.pdf", attachment.FileName);
+            Assert.Equal(drawing, attachment.Content);
+        }
+    }
+}
