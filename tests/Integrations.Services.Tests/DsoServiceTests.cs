@@ -151,12 +151,17 @@ namespace Integrations.Services.Tests
             Portal.Dispose();
             Api.Dispose();
             Configuration.Dispose();
-            try
+            // The program's files may still be closing just after it ended.
+            for (int attempt = 0; attempt < 5 && Directory.Exists(Root); attempt++)
             {
-                Directory.Delete(Root, true);
-            }
-            catch (IOException)
-            {
+                try
+                {
+                    Directory.Delete(Root, true);
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    System.Threading.Thread.Sleep(1000);
+                }
             }
         }
     }
