@@ -277,7 +277,7 @@ namespace Dorneno.Integrations.Configuration
                 var info = procetedData.Providers[2].ElementInformation.Properties[key];
                 if (info != null)
                     result = (string)info.Value;
-                else // Mono keeps a provider's own attributes in its Parameters only.
+                if (string.IsNullOrEmpty(result)) // Mono keeps a provider's own attributes in its Parameters only.
                     result = procetedData.Providers[2].Parameters[key] ?? "";
             }
             else
