@@ -123,15 +123,46 @@ namespace Integrations.Services.Tests
             return port;
         }
 
-        /// <summary>The status of the request's message log entry (null while there is none).</summary>
-        public long? Status(string organizationId, string requestId)
+        /// <summary>The statuses of the request's message log entries, one per time it was pulled.</summary>
+        public List<long> Statuses(string organizationId, string requestId)
         {
             using (var connection = new SqliteConnection("Data Source=" + Database))
             {
                 connection.Open();
-                var select = new SqliteCommand("SELECT l.Status FROM MessageLog l JOIN MessageLogDetail d ON d.MessageLogId = l.Id WHERE d.UniqueId2 = @key", connection);
+                var select = new SqliteCommand("SELECT l.Status FROM MessageLog l JOIN MessageLogDetail d ON d.MessageLogId = l.Id WHERE d.UniqueId2 = @key ORDER BY l.Id", connection);
                 select.Parameters.AddWithValue("@key", organizationId + "/" + requestId);
-                return select.ExecuteScalar() as long?;
+                var statuses = new List<long>();
+                using (var reader = select.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        statuses.Add(reader.IsDBNull(0) ? -1 : reader.GetInt64(0));
+                    }
+                }
+                return statuses;
+            }
+        }
+
+        /// <summary>A request's package as the portal hands it out: its verzoek XML and documents.</summary>
+        public static byte[] Package(VerzoekXML request, IDictionary<string, byte[]> documents)
+        {
+            using (var package = new MemoryStream())
+            {
+                using (var zip = new ZipArchive(package, ZipArchiveMode.Create, true))
+                {
+                    using (var xml = zip.CreateEntry("verzoek.xml").Open())
+                    {
+                        new XmlSerializer(typeof(VerzoekXML)).Serialize(xml, request);
+                    }
+                    foreach (var document in documents)
+                    {
+                        using (var file = zip.CreateEntry(document.Key).Open())
+                        {
+                            file.Write(document.Value, 0, document.Value.Length);
+                        }
+                    }
+                }
+                return package.ToArray();
             }
         }
 
@@ -170,9 +201,34 @@ namespace Integrations.Services.Tests
     {
         readonly DsoService _service;
 
+        static readonly long Processed = (long)Dorneno.Integrations.Models.MessageStatus.Processed;
+        static readonly long Error = (long)Dorneno.Integrations.Models.MessageStatus.Error;
+
         public DsoServiceTests(DsoService service)
         {
             _service = service;
+        }
+
+        [Fact]
+        public void A_request_without_activities_is_logged_as_an_error_and_stays_at_the_portal()
+        {
+            var request = new VerzoekXML
+            {
+                stuurgegevens = new Stuurgegevens { zender = new Systeem { organisatie = "DSO", applicatie = "Omgevingsloket" }, referentienummer = "R2", tijdstipBericht = DateTime.Now },
+                verzoek = new Verzoek { Type = TypeVerzoek.AanvraagVergunning, Verzoeknummer = "2026-0043", Naam = "Shed", IndienDatum = DateTime.Today },
+            };
+            _service.Portal.Requests["ORG7/REQ43"] = DsoService.Package(request, new Dictionary<string, byte[]>());
+
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(150) && !_service.Statuses("ORG7", "REQ43").Contains(Error))
+            {
+                System.Threading.Thread.Sleep(500);
+            }
+
+            Assert.Contains(Error, _service.Statuses("ORG7", "REQ43"));
+            Assert.DoesNotContain(Processed, _service.Statuses("ORG7", "REQ43"));
+            Assert.True(_service.Portal.Requests.ContainsKey("ORG7/REQ43"));
+            Assert.DoesNotContain(_service.Api.Items.Values, i => (string)i.Fields["ExternalId"] == "2026-0043");
         }
 
         [Fact]
@@ -208,30 +264,16 @@ namespace Integrations.Services.Tests
                     },
                 },
             };
-            using (var package = new MemoryStream())
-            {
-                using (var zip = new ZipArchive(package, ZipArchiveMode.Create, true))
-                {
-                    using (var xml = zip.CreateEntry("verzoek.xml").Open())
-                    {
-                        new XmlSerializer(typeof(VerzoekXML)).Serialize(xml, request);
-                    }
-                    using (var file = zip.CreateEntry("D1").Open())
-                    {
-                        file.Write(drawing, 0, drawing.Length);
-                    }
-                }
-                _service.Portal.Requests["ORG7/REQ42"] = package.ToArray();
-            }
+            _service.Portal.Requests["ORG7/REQ42"] = DsoService.Package(request, new Dictionary<string, byte[]> { ["D1"] = drawing });
 
             var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(150) && (_service.Portal.Requests.ContainsKey("ORG7/REQ42") || _service.Status("ORG7", "REQ42") != 1))
+            while (watch.Elapsed < TimeSpan.FromSeconds(150) && (_service.Portal.Requests.ContainsKey("ORG7/REQ42") || !_service.Statuses("ORG7", "REQ42").Contains(Processed)))
             {
                 System.Threading.Thread.Sleep(500);
             }
 
             Assert.False(_service.Portal.Requests.ContainsKey("ORG7/REQ42"));
-            Assert.Equal(1L, _service.Status("ORG7", "REQ42"));
+            Assert.Equal(new[] { Processed }, _service.Statuses("ORG7", "REQ42"));
             var @case = _service.Api.Items.Values.Single(i => i.Parent == DsoService.CaseTypeKey && i.Type == "Folder");
             Assert.Equal("2026-0042", (string)@case.Fields["ExternalId"]);
             var document = _service.Api.Items.Values.Single(i => i.Parent == @case.Key && i.Type == "Document");
