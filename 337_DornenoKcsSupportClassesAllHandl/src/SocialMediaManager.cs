@@ -1,5 +1,6 @@
 using System;
 using Dorneno.Kcs.Core.Repository;
+using Dorneno.Kcs.Organizations.Dtos;
 using Dorneno.Kcs.Persons.Dtos;
 using Dorneno.Kcs.SocialMedia.Dtos;
 using Dorneno.Kcs.SocialMedia.Entities;
@@ -17,15 +18,27 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
 
         public static void UpdateSocialMediaLinkUnlinkForPerson(PersonDto personDto)
         {
-            if (personDto == null || string.IsNullOrEmpty(personDto.Id))
+            if (personDto != null)
+                UpdateSocialMediaLinkUnlink(personDto.Id, personDto.StringRepresentation ?? personDto.Name, "Dorneno.Kcs.Persons.Entities.Person", personDto.ObjectSource, personDto.WhatsAppNumber, personDto.FacebookId, personDto.TwitterId);
+        }
+
+        public static void UpdateSocialMediaLinkUnlinkForOrganization(OrganizationDto organizationDto)
+        {
+            if (organizationDto != null)
+                UpdateSocialMediaLinkUnlink(organizationDto.Id, organizationDto.StringRepresentation ?? organizationDto.Name, "Dorneno.Kcs.Organizations.Entities.Organization", organizationDto.ObjectSource, organizationDto.WhatsAppNumber, organizationDto.FacebookId, organizationDto.TwitterId);
+        }
+
+        private static void UpdateSocialMediaLinkUnlink(string targetId, string targetDetail, string targetType, string targetSource, string whatsAppNumber, string facebookId, string twitterId)
+        {
+            if (string.IsNullOrEmpty(targetId))
                 return;
-            DeleteSocialMediaLink(personDto.Id);
+            DeleteSocialMediaLink(targetId);
             try
             {
                 using (PersistenceManager manager = new PersistenceManager())
                 using (var persistenceManager = manager.CdrPersistenceManager())
                 {
-                    foreach (var link in new[] { Tuple.Create(SocialMediaType.WhatsApp, personDto.WhatsAppNumber), Tuple.Create(SocialMediaType.Facebook, personDto.FacebookId), Tuple.Create(SocialMediaType.Twitter, personDto.TwitterId) })
+                    foreach (var link in new[] { Tuple.Create(SocialMediaType.WhatsApp, whatsAppNumber), Tuple.Create(SocialMediaType.Facebook, facebookId), Tuple.Create(SocialMediaType.Twitter, twitterId) })
                     {
                         if (string.IsNullOrEmpty(link.Item2))
                             continue;
@@ -33,10 +46,10 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
                         {
                             SourceId = link.Item2,
                             SourceType = link.Item1,
-                            TargetId = personDto.Id,
-                            TargetDetail = personDto.StringRepresentation ?? personDto.Name,
-                            TargetType = "Dorneno.Kcs.Persons.Entities.Person",
-                            TargetSource = personDto.ObjectSource,
+                            TargetId = targetId,
+                            TargetDetail = targetDetail,
+                            TargetType = targetType,
+                            TargetSource = targetSource,
                             CreatedOn = DateTime.Now
                         });
                     }

@@ -93,13 +93,13 @@ namespace Dorneno.Kcs.Organizations.Cdr
         {
             try
             {
-                if ((HandlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.Add)
+                if ((HandlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.New)
                     || (requestMessage.Mode == RecordOperationMode.Edit &&
                         string.Compare(requestMessage.OrganizationDto.ObjectSource, GetType().Namespace,
                             StringComparison.OrdinalIgnoreCase) == 0))
                 {
                     if (AuthorizationManager.HasRights(EntityFqdn.Organization, requestMessage.UserId, GetType().Namespace,
-                        requestMessage.Mode == RecordOperationMode.Add ? OperationType.Add : OperationType.Modify))
+                        requestMessage.Mode == RecordOperationMode.New ? OperationType.Add : OperationType.Edit))
                     {
                         CreateOrUpdateOrganization(requestMessage);
                     }
@@ -130,7 +130,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
             using (var persistenceManager = PersistenceManager.CdrPersistenceManager())
             {
                 //Add Organization
-                if (requestMessage.Mode == RecordOperationMode.Add)
+                if (requestMessage.Mode == RecordOperationMode.New)
                 {
                     organizationId = SaveOrUpdateOrganization(persistenceManager, requestMessage.OrganizationDto);
                     result = string.IsNullOrEmpty(organizationId) ? ActionResult.Failed : ActionResult.Success;

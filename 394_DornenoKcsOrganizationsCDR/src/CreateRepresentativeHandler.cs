@@ -86,7 +86,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
             // message ids are carried over so the reply can be matched to this request.
             CreateOrUpdatePersonRequest createOrUpdatePersonRequest = new CreateOrUpdatePersonRequest()
             {
-                Mode = RecordOperationMode.Create,
+                Mode = RecordOperationMode.New,
                 PersonDto = ToPersonDto(requestMessage.PersonDto),
                 SessionId = requestMessage.SessionId,
                 UICulture = requestMessage.UICulture,

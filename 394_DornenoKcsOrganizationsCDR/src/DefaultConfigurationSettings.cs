@@ -50,7 +50,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
             config.Value = "20";
             config.NamespaceFqdn = GetType().Namespace;
             config.HelpContextKey = "HELP_CONTACTHISTORYHANDLERSCDR_RESULTPERRESPONSE";
-            config.ValueType = ConfigurationValueType.Int;
+            config.ValueType = ConfigurationValueType.Integer;
             config.LastChangedDate = DateTime.Now;
             config.IsEncrypted = false;
             config.IsSettingVisible = true;

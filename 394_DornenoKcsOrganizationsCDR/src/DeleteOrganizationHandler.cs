@@ -84,20 +84,20 @@ namespace Dorneno.Kcs.Organizations.Cdr
         {
             try
             {
-                // The request stays Rejected, and a response is still sent, when the DTO is null
+                // The request stays Failed, and a response is still sent, when the DTO is null
                 // or its ObjectSource names another namespace.
-                ActionResult result = ActionResult.Rejected;
+                ActionResult result = ActionResult.Failed;
                 if (requestMessage.OrganizationDto != null && string.Compare(requestMessage.OrganizationDto.ObjectSource, GetType().Namespace, StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    if (AuthorizationManager.HasRights(EntityFqdn.KCS_Core_Organization, requestMessage.UserId, GetType().Namespace, OperationType.Delete))
+                    if (AuthorizationManager.HasRights(EntityFqdn.Organization, requestMessage.UserId, GetType().Namespace, OperationType.Delete))
                     {
                         result = DeleteOrganization(requestMessage);
                     }
                     else
                     {
-                        // Suspended, rather than Rejected, marks an authorization failure in the
+                        // Denied, rather than Failed, marks an authorization failure in the
                         // response.
-                        result = ActionResult.Suspended;
+                        result = ActionResult.Denied;
                         Logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to delete organization without having privilege of the operation", requestMessage.UserId);
                     }
                 }
@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
         }
         private ActionResult DeleteOrganization(DeleteOrganizationRequest requestMessage)
         {
-            ActionResult result = ActionResult.Rejected;
+            ActionResult result = ActionResult.Failed;
             // A new PersistenceManager is created here instead of the injected one, so an injected
             // mock does not cover this path.
             using (PersistenceManager persistenceManager = new PersistenceManager())
@@ -127,7 +127,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                     // A timeout of -1 is passed to the query unchanged.
                     query.SetTimeout(-1);
                     var organizationList = query.List<Organization>();
-                    // An unknown id deletes nothing and leaves the result as Rejected.
+                    // An unknown id deletes nothing and leaves the result as Failed.
                     if (organizationList != null && organizationList.Any())
                     {
                         var organization = organizationList[0];
@@ -151,8 +151,8 @@ namespace Dorneno.Kcs.Organizations.Cdr
                         // already deleted.
                         SocialMediaManager.DeleteSocialMediaLink(organization.Id);
                         LinkEmailManager.DeleteEmailEntityLinked(organization.Id);
-                        CallerIdHelper.DeleteCallerId(organization.Id, StringFunctions.ToString(EntityFqdn.KCS_Core_Organization), GetType().Namespace);
-                        result = ActionResult.Accepted;
+                        CallerIdHelper.DeleteCallerId(organization.Id, StringFunctions.ToString(EntityFqdn.Organization), GetType().Namespace);
+                        result = ActionResult.Success;
                     }
                 }
             }

@@ -85,10 +85,10 @@ namespace Dorneno.Kcs.Organizations.Cdr
         {
             get
             {
-                LoggingLevel loggingLevel = LoggingLevel.Default; // Default value
+                LoggingLevel loggingLevel = LoggingLevel.Error; // Default value
                 try
                 {
-                    // A missing key or a non-numeric value falls back to LoggingLevel.Default.
+                    // A missing key or a non-numeric value falls back to LoggingLevel.Error.
                     // Convert.ToInt32(null) gives 0.
                     loggingLevel = (LoggingLevel)(Convert.ToInt32(AppSettings["LoggingLevel"]));
                 }

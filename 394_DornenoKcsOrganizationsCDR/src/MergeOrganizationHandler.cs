@@ -49,14 +49,14 @@ namespace Dorneno.Kcs.Organizations.Cdr
             {
                 ActionResult actionResult = ActionResult.Failure;
                 // Rights are checked for a merge on organizations before any database work. A
-                // refusal is logged and still answered with NotAllowed.
-                if (AuthorizationManager.HasRights(EntityFqdn.Organization, requestMessage.UserId, GetType().Namespace, OperationType.Merge))
+                // refusal is logged and still answered with Denied.
+                if (AuthorizationManager.HasRights(EntityFqdn.Organization, requestMessage.UserId, GetType().Namespace, OperationType.MergeData))
                 {
                     actionResult = MergeOrganization(requestMessage);
                 }
                 else
                 {
-                    actionResult = ActionResult.NotAllowed;
+                    actionResult = ActionResult.Denied;
                     _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to merge person without having privilege of the operation", requestMessage.UserId);
                 }
 

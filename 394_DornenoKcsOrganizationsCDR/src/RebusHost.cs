@@ -21,6 +21,13 @@ using Rebus.Timeouts;
 using Rebus.Persistence.InMem;
 using Rebus.Routing;
 using Rebus.Transport;
+using Rebus.CastleWindsor;
+using Rebus.Log4Net;
+using Rebus.XmlConfig;
+using Rebus.Events;
+using Rebus.Msmq;
+using Rebus.AzureServiceBus;
+using Rebus.Serialization.Json;
 
     public class RebusHost
     {
@@ -87,10 +94,11 @@ using Rebus.Transport;
 						{
 							o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
-                            o.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
 						}
 						)
 						.Logging(l => l.Log4Net())
+						.Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
 						.Routing(r => r.TypeBasedRoutingFromAppConfig())
 						.Events(e =>
 						{

@@ -90,11 +90,11 @@ namespace Dorneno.Kcs.Organizations.Cdr
             // Only person lookups coming from the persons module are answered; any other object
             // type or source ends quietly with just the started and completed notices. The source
             // is compared without regard to case.
-            if (EntityFqdn.PersonEntity == message.SearchRelatedObject.ObjectType.ToEntityFqdn() &&
+            if (EntityFqdn.Person == message.SearchRelatedObject.ObjectType.ToEntityFqdn() &&
                 message.SearchRelatedObject.ObjectSource.ToLowerInvariant() == "Dorneno.Kcs.Persons.Cdr".ToLowerInvariant())
             {
                 // check for isAllowed
-                if (!AuthorizationManager.HasRights(EntityFqdn.GenericOrganization, message.UserId, GetType().Namespace, OperationType.Export))
+                if (!AuthorizationManager.HasRights(EntityFqdn.Organization, message.UserId, GetType().Namespace, OperationType.View))
                 {
                     _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related organizations' without having privilege of the operation", message.UserId);
                     // No error reaches the sender here; it still gets the completed notice from
@@ -148,7 +148,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                     _logger.Debug("No. of organization " + organizationDtoList.Count);
                     // Private fields are looked up only when there is something to send, and the
                     // list is applied to the DTOs before they go out.
-                    privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.GenericOrganization, message.UserId, GetType().Namespace);
+                    privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, message.UserId, GetType().Namespace);
                     organizationDtoList = Organization.ToPrivateDto(organizationDtoList, privateFieldList);
                     await SendResponseMessage(organizationDtoList.ToList<BaseDto>(), message);
                 }
@@ -186,7 +186,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                 searchResponseMessage.DtoList = dtoList;
                 searchResponseMessage.UserId = requestMessage.UserId;
                 searchResponseMessage.UICulture = requestMessage.UICulture;
-                searchResponseMessage.ResponseEntityType = EntityFqdn.GenericOrganization;
+                searchResponseMessage.ResponseEntityType = EntityFqdn.Organization;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchResponseMessage);
             }
         }
@@ -196,7 +196,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
             SearchStarted message = new SearchStarted()
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.GenericOrganization,
+                ContentType = EntityFqdn.Organization,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId,
             };
@@ -217,7 +217,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                 SearchCompleted message = new SearchCompleted()
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.GenericOrganization,
+                    ContentType = EntityFqdn.Organization,
                     MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId,
                 };

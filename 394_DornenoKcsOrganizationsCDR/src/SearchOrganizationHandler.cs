@@ -124,7 +124,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
             {
                 Handler = GetType().Namespace,
                 MessageId = CurrentMessageContext.Headers["rbs2-corr-id"].ToString(),
-                AlternateSearchType = AlternateSearchType.LimitedResult,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -188,7 +188,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
             string privateFieldList;
 
             if (string.Compare(message.FromHandler, "Dorneno.Kcs.Organizations.Tests", StringComparison.OrdinalIgnoreCase) != 0
-                && !AuthorizationManager.HasRights(EntityFqdn.Organization, message.UserId, GetType().Namespace, OperationType.READ))
+                && !AuthorizationManager.HasRights(EntityFqdn.Organization, message.UserId, GetType().Namespace, OperationType.Read))
             {
                 Logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view Organization without having privilege of the operation", message.UserId);
                 return organizationDtoList;
@@ -284,7 +284,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
 
                         case "DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.ZIPCODE":
 
-                            if (!RegularExpressionHelper.ParseZipcodeWithHouseNumber(stringCriteria.Value, ref filter, ref houseNumber))
+                            if (!RegularExpressionHelper.ParseZipcodeWithHouseNumber(stringCriteria.Value, out filter, out houseNumber))
                                 continue;
 
                             if (!fromQuery.Contains("Dorneno.Kcs.Organizations.Entities.OrganizationAddress oa"))

@@ -1,5 +1,6 @@
 #region USING_REGION
 
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Interfaces.Repository;
@@ -100,7 +101,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
         private async Task SearchRelatedOrganization(SearchRelatedOrganizationToNative message)
         {
             /* Check if the user is having privilege to view features of native router */
-            if (!AuthorizationManager.HasRights(EntityFqdn.OrganizationFqdn, message.UserId, this.GetType().Namespace, OperationType.Read))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Organization, message.UserId, this.GetType().Namespace, OperationType.Read))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related organizations' without having privilege of the operation", message.UserId);
                 // An unauthorized user gets no results and no error message, but Handle still
@@ -135,7 +136,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
 
                             // The list of fields this user may see is read once per request and
                             // applied to every organization converted below.
-                            string accessibleFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.OrganizationFqdn, message.UserId, this.GetType().Namespace);
+                            string accessibleFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, message.UserId, this.GetType().Namespace);
 
                             foreach (var fetchedOrganization in organizations)
                             {
@@ -179,7 +180,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                 responseMessage.DtoList = baseDtoList;
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.OrganizationFqdn;
+                responseMessage.ResponseEntityType = EntityFqdn.Organization;
 
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
@@ -194,7 +195,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
             SearchStarted searchStarted = new SearchStarted()
             {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.OrganizationFqdn,
+                ContentType = EntityFqdn.Organization,
                 MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             };
@@ -218,7 +219,7 @@ namespace Dorneno.Kcs.Organizations.Cdr
                 SearchCompleted searchCompleted = new SearchCompleted()
                 {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.OrganizationFqdn,
+                    ContentType = EntityFqdn.Organization,
                     MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 };

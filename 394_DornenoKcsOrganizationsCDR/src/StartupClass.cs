@@ -3,7 +3,7 @@
 using Dorneno.Kcs.Organizations;
 using Dorneno.Kcs.Organizations.Messages;
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 
 
 #endregion

@@ -2,12 +2,14 @@ namespace Dorneno.Kcs.Organizations.Messages
 {
     using System;
     using Dorneno.Kcs.Core.Messages;
+    using Dorneno.Kcs.Core.Dtos;
 
     /// <summary>
-    /// Carries no fields of its own; everything comes from Message.
+    /// Names the organization to delete; the rest comes from Message.
     /// </summary>
     [Serializable]
     public class DeleteOrganizationRequest :  Message
     {
+        public BaseDto OrganizationDto { get; set; }
     }
 }

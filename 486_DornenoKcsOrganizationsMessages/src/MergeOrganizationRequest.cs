@@ -2,12 +2,15 @@ namespace Dorneno.Kcs.Organizations.Messages
 {
     using System;
     using Dorneno.Kcs.Core.Messages;
+    using System.Collections.Generic;
 
     /// <summary>
-    /// Declares no fields; any merge input comes from Message.
+    /// Names the organization kept and the ones merged into it.
     /// </summary>
     [Serializable]
     public class MergeOrganizationRequest : Message
     {
+        public string TargetId { get; set; }
+        public List<string> SourceIds { get; set; }
     }
 }
