@@ -299,7 +299,7 @@ public class SearchSaga : Saga<SearchSagaData>,
 
                 // A query that parses as a date only searches on the case start date, with no text
                 // criteria.
-                var newDateCriteriaDto = new DateCriteriaDto { CompareType = DateCompareType.EqualTo, Name = "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.STARTDATE", Value = result };
+                var newDateCriteriaDto = new DateCriteriaDto { CompareType = DateCompareType.EqualsTo, Name = "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.STARTDATE", Value = result };
                 searchDto.DateCriteriaList.Add(newDateCriteriaDto);
             }
             // else execute various word search queries

@@ -18,5 +18,6 @@ namespace Dorneno.Kcs.Cases.Messages
         }
 
         public SearchDto SearchDto { get; set; }
+        public string SourceLocation { get; set; }
     }
 }
