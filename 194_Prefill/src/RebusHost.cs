@@ -10,6 +10,7 @@ using Rebus.Config;
 using Rebus.Retry.Simple;
 using Rebus.Compression;
 using Rebus.Persistence.InMem;
+using Rebus.Serialization.Json;
 using log4net;
 using Dorneno.Kcs.Core.Global;
 
@@ -100,9 +101,10 @@ public class RebusHost
                        // Parallelism is set to the worker count, so each worker handles at most
                        // one message at a time.
                        o.SetMaxParallelism(Dorneno.Kcs.Configuration.RebusConfigSettings.Workers);
-                       o.SimpleRetryStrategy(secondLevelRetriesEnabled:false, maxDeliveryAttempts:Dorneno.Kcs.Configuration.RebusConfigSettings.RetryAttempts);
+                       o.RetryStrategy(secondLevelRetriesEnabled:false, maxDeliveryAttempts:Dorneno.Kcs.Configuration.RebusConfigSettings.RetryAttempts);
                    })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())                        
                    .Events(e =>
                     {

@@ -22,25 +22,25 @@ namespace Dorneno.Kcs.Prefill
                 switch (objectType.ToUpperInvariant())
                 {
                     case "ADDRESSABLEOBJECTMARKDTO":
-                        baseDto.ObjectSource = EntityFqdn.AddressableObjectMarkDto.ToString();
+                        baseDto.ObjectSource = EntityFqdn.Address.ToString();
                         break;
                     case "CASEENTITYDTO":
-                        baseDto.ObjectSource = EntityFqdn.CaseEntityDto.ToString();
+                        baseDto.ObjectSource = EntityFqdn.Case.ToString();
                         break;
                     case "CASETYPEDTO":
-                        baseDto.ObjectSource = EntityFqdn.CaseTypeDto.ToString();
+                        baseDto.ObjectSource = EntityFqdn.CaseType.ToString();
                         break;
                     case "DOCUMENTDTO":
-                        baseDto.ObjectSource = EntityFqdn.DocumentDto.ToString();
+                        baseDto.ObjectSource = EntityFqdn.Document.ToString();
                         break;
                     case "ORGANIZATIONDTO":
-                        baseDto.ObjectSource = EntityFqdn.OrganizationDto.ToString();
+                        baseDto.ObjectSource = EntityFqdn.Organization.ToString();
                         break;
                     case "PERSONDTO":
-                        baseDto.ObjectSource = EntityFqdn.PersonDto.ToString();
+                        baseDto.ObjectSource = EntityFqdn.Person.ToString();
                         break;
                     case "PRODUCTDTO":
-                        baseDto.ObjectSource = EntityFqdn.ProductDto.ToString();
+                        baseDto.ObjectSource = EntityFqdn.Product.ToString();
                         break;
                 }
             }

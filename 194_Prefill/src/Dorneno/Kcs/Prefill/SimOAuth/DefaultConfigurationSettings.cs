@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
     /// <summary> 
 	/// DefaultConfigurationSettings
 	/// </summary>
-	[SchemaAttribute(ClassType.BOTH)]
+	[SchemaAttribute(ClassType.HANDLERSETTING)]
     public class DefaultConfigurationSettings : IDefaultConfigurationSettings
     {
         IList<ConfigurationVariableDto> settingsList;
@@ -96,7 +96,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
             requiredPrefilledEntityFqdn.Value = "Dorneno.Kcs.Persons.Dtos.PersonDto";
             requiredPrefilledEntityFqdn.NamespaceFqdn = this.GetType().Namespace;
             requiredPrefilledEntityFqdn.HelpContextKey = "HELP_PREFILLHANDLERSSIMOAUTH_REQUIREDPREFILLEDENTITYFQDN_CONFIGURATION";
-            requiredPrefilledEntityFqdn.ValueType = ConfigurationValueType.STRING_ARRAY;
+            requiredPrefilledEntityFqdn.ValueType = ConfigurationValueType.StringList;
             requiredPrefilledEntityFqdn.LastChangedDate = System.DateTime.Now;
             requiredPrefilledEntityFqdn.IsEncrypted = false;
             requiredPrefilledEntityFqdn.IsSettingVisible = true;
@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
             simFormEndpoint.NamespaceFqdn = this.GetType().Namespace;
             simFormEndpoint.HelpContextKey = "HELP_PREFILLHANDLERSSIMOAUTH_SIMFORMENDPOINT_CONFIGURATION";
             // The endpoints are stored encrypted, unlike the other settings here.
-            simFormEndpoint.ValueType = ConfigurationValueType.ENCRYPTED_BUFFER;
+            simFormEndpoint.ValueType = ConfigurationValueType.Encrypted;
             simFormEndpoint.LastChangedDate = System.DateTime.Now;
             simFormEndpoint.IsEncrypted = true;
             simFormEndpoint.IsSettingVisible = true;
@@ -127,7 +127,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
             simIdEndpoint.Value = "https://identity.example/connect/token";
             simIdEndpoint.NamespaceFqdn = this.GetType().Namespace;
             simIdEndpoint.HelpContextKey = "HELP_PREFILLHANDLERSSIMOAUTH_SIMIDENDPOINT_CONFIGURATION";
-            simIdEndpoint.ValueType = ConfigurationValueType.ENCRYPTED_BUFFER;
+            simIdEndpoint.ValueType = ConfigurationValueType.Encrypted;
             simIdEndpoint.LastChangedDate = System.DateTime.Now;
             simIdEndpoint.IsEncrypted = true;
             simIdEndpoint.IsSettingVisible = true;
@@ -174,7 +174,7 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
             loggingLevel.Value = "0";
             loggingLevel.NamespaceFqdn = this.GetType().Namespace;
             loggingLevel.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            loggingLevel.ValueType = ConfigurationValueType.ENUM;
+            loggingLevel.ValueType = ConfigurationValueType.LoggingLevel;
             loggingLevel.LastChangedDate = System.DateTime.Now;
             loggingLevel.IsEncrypted = false;
             loggingLevel.IsSettingVisible = true;

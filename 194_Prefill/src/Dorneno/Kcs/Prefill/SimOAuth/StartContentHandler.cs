@@ -22,11 +22,11 @@ namespace Dorneno.Kcs.Prefill.SimOAuth
     /// <summary>
 	/// Message handler for prefill for simoauth
 	/// </summary>
-	[SchemaAttribute(ClassType.BACKEND)]
+	[SchemaAttribute(ClassType.Handler)]
     public sealed class StartContentHandler : IHandleMessages<StartContentRequest>
     {
         private readonly IBus _bus;
-        ILog _logger;
+        log4net.ILog _logger;
 
         /// <summary>
         /// Constructor
