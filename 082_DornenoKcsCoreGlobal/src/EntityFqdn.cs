@@ -227,7 +227,9 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
         Dorneno_Kcs_Core_Entities_BaseEntity,
         Authentication,
-        LinkToEntity
+        LinkToEntity,
+        Dorneno_Kcs_Organizations_Specification_Dtos_OrganizationLocation,
+        Dorneno_Kcs_Publiekportaal_Dtos_Persons_Citizen
     }
 
 

@@ -133,10 +133,10 @@ public class KcsHub : Hub
             var entityFqdn = mainEntity.ObjectType.ToEntityFqdn();
             switch(entityFqdn)
             {
-                case EntityFqdn.Dorneno_Kcs_Organizations_Specification_Dtos_Organization:
+                case EntityFqdn.Organization:
                 case EntityFqdn.Dorneno_Kcs_Organizations_Specification_Dtos_OrganizationLocation:
                 case EntityFqdn.Dorneno_Kcs_Publiekportaal_Dtos_Persons_Citizen:
-                case EntityFqdn.Dorneno_Kcs_Persons_Specification_Dtos_Person:
+                case EntityFqdn.Person:
                     isValid = true;
                     break;
             }

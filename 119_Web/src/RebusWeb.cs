@@ -13,6 +13,8 @@ using Rebus.Handlers;
 using Rebus.Messages;
 using Rebus.Pipeline;
 using Rebus.Retry.Simple;
+using Rebus.Serialization.Json;
+using Dorneno.Kcs.Organizations.Web;
 using System;
 using System.Collections.Generic;
 using System.Web;
@@ -38,9 +40,10 @@ public class RebusWeb : HttpApplication
                 .Options(o =>
                 {
                     o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                    o.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                    o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                 })
                 .Logging(l => l.Log4Net())
+                .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
                 .Events(x =>
                 {
