@@ -1,17 +1,32 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Organizations.Messages;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
 using MySql.Data.MySqlClient;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Kcs.Areas.Tests
 {
-    public sealed class OrganizationsPrograms : AreaPrograms
+    /// <summary>
+    /// The organizations Coordinator and Cdr, and the organizations web part (119) under the
+    /// ASP.NET host, to whose hub queue they answer.
+    /// </summary>
+    public sealed class OrganizationsPrograms : AreaPrograms, IDisposable
     {
+        readonly Process _web;
+
+        /// <summary>The organizations web part (119) under the ASP.NET host.</summary>
+        public string WebUrl { get; }
+
         public const string Coordinator = "dorneno.kcs.organizations.coordinator";
         public const string Cdr = "dorneno.kcs.organizations.cdr";
 
@@ -28,6 +43,50 @@ namespace Kcs.Areas.Tests
             {
                 System.Threading.Thread.Sleep(200);
             }
+
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            WebUrl = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            Execute("INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000119', 'c0000000000000000000000000000001', 'KcsApplicationUrl', @value, 0, 0)", NativeDatabase, WebUrl);
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var host = Path.Combine(bin, "Xsp4Host.exe");
+            var arguments = "--root \"" + Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "119_Web")) + "\" --port " + new Uri(WebUrl).Port;
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            _web = Process.Start(new ProcessStartInfo(mono ? "mono" : host, mono ? "\"" + host + "\" " + arguments : arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = bin,
+            });
+            while (watch.Elapsed < TimeSpan.FromSeconds(120) && !_web.HasExited && !Answers(WebUrl + "signalr/ping"))
+            {
+                System.Threading.Thread.Sleep(500);
+            }
+        }
+
+        static bool Answers(string url)
+        {
+            try
+            {
+                using (var client = new WebClient()) client.DownloadString(url);
+                return true;
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+        }
+
+        void IDisposable.Dispose()
+        {
+            if (!_web.HasExited)
+            {
+                _web.StandardInput.WriteLine();
+                if (!_web.WaitForExit(10000)) _web.Kill();
+            }
+            Dispose();
         }
 
         static string Read(string path)
@@ -37,44 +96,49 @@ namespace Kcs.Areas.Tests
 
         public void AddOrganization(string name, string emailAddress)
         {
-            using (var connection = new MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + CdrDatabase))
+            Execute("INSERT INTO Organization (OrganizationId, Name, EmailAddress, IsMerged) VALUES (@id, @name, @value, 0)", CdrDatabase, emailAddress, name);
+        }
+
+        void Execute(string sql, string database, string value, string name = null)
+        {
+            using (var connection = new MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + database))
             {
                 connection.Open();
-                var insert = new MySqlCommand("INSERT INTO Organization (OrganizationId, Name, EmailAddress, IsMerged) VALUES (@id, @name, @email, 0)", connection);
-                insert.Parameters.AddWithValue("@id", Guid.NewGuid().ToString("N"));
-                insert.Parameters.AddWithValue("@name", name);
-                insert.Parameters.AddWithValue("@email", emailAddress);
-                insert.ExecuteNonQuery();
+                var command = new MySqlCommand(sql, connection);
+                command.Parameters.AddWithValue("@id", Guid.NewGuid().ToString("N"));
+                command.Parameters.AddWithValue("@name", name);
+                command.Parameters.AddWithValue("@value", value);
+                command.ExecuteNonQuery();
             }
         }
     }
 
     /// <summary>
-    /// An organization searched through the Coordinator, as the organizations hub sends it: the
-    /// saga publishes the search, the Cdr answers from its store and the answer comes back to the hub.
+    /// The organizations web part's hub as a browser calls it over SignalR: the hub sends the
+    /// search to the Coordinator, whose saga publishes it; the Cdr answers from its store, and
+    /// the web part pushes the answer to the caller.
     /// </summary>
-    public class OrganizationsTests : IClassFixture<OrganizationsPrograms>
+    public class OrganizationsWebTests : IClassFixture<OrganizationsPrograms>
     {
         readonly OrganizationsPrograms _programs;
 
-        public OrganizationsTests(OrganizationsPrograms programs)
+        public OrganizationsWebTests(OrganizationsPrograms programs)
         {
             _programs = programs;
             Assert.True(_programs.Failure == null, _programs.Failure);
         }
 
         [Fact]
-        public async Task FullTextSearchThroughTheCoordinatorGetsTheCdrsOrganizations()
+        public async Task SearchOfTheHubGetsTheCdrsOrganizations()
         {
             var name = "Bakkerij" + new string(Guid.NewGuid().ToString("N").Where(char.IsLetter).ToArray());
             _programs.AddOrganization(name + " Noord", "noord@example.org");
             _programs.AddOrganization(name + " Zuid", "zuid@example.org");
             _programs.AddOrganization("Slagerij " + name, "slager@example.org");
 
-            var response = await _programs.Ask<SearchOrganizationResponse>(HubQueueName.ORGANIZATION, OrganizationsPrograms.Coordinator,
-                new FullTextSearchOrganizationRequest { Query = name }, r => r.OrganizationDtoList != null && r.OrganizationDtoList.Count > 0);
+            var found = await Search(name, list => list.Count > 0);
 
-            Assert.Equal(new[] { name + " Noord", name + " Zuid" }, response.OrganizationDtoList.Select(o => o.Name).OrderBy(n => n));
+            Assert.Equal(new[] { name + " Noord", name + " Zuid" }, found.Select(o => (string)o["Name"]).OrderBy(n => n));
         }
 
         [Fact]
@@ -82,9 +146,29 @@ namespace Kcs.Areas.Tests
         {
             _programs.AddOrganization("Empty query", "empty@example.org");
 
-            var response = await _programs.Ask<SearchOrganizationResponse>(HubQueueName.ORGANIZATION, OrganizationsPrograms.Coordinator, new FullTextSearchOrganizationRequest { Query = "" });
+            var found = await Search("", list => true);
 
-            Assert.Empty(response.OrganizationDtoList);
+            Assert.Empty(found);
+        }
+
+        /// <summary>The first result list the hub pushes that matches.</summary>
+        async Task<JArray> Search(string query, Func<JArray, bool> match)
+        {
+            var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" });
+            var hub = connection.CreateHubProxy("KcsHub");
+            var found = new TaskCompletionSource<JArray>(TaskCreationOptions.RunContinuationsAsynchronously);
+            hub.On<JArray, string>("searchResultFound", (list, messageId) => { if (match(list)) found.TrySetResult(list); });
+            await connection.Start(new LongPollingTransport());
+            try
+            {
+                await hub.Invoke("Search", query, false, AlternateSearchType.None, null, null, Guid.NewGuid().ToString());
+                Assert.Same(found.Task, await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                return found.Task.Result;
+            }
+            finally
+            {
+                connection.Stop();
+            }
         }
     }
 }
