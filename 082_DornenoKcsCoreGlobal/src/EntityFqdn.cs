@@ -229,7 +229,12 @@ namespace Dorneno.Kcs.Core.Global
         Authentication,
         LinkToEntity,
         Dorneno_Kcs_Organizations_Specification_Dtos_OrganizationLocation,
-        Dorneno_Kcs_Publiekportaal_Dtos_Persons_Citizen
+        Dorneno_Kcs_Publiekportaal_Dtos_Persons_Citizen,
+        FamilyMember,
+        Contact,
+        PersonAddress,
+        PersonCase,
+        RelatedPerson
     }
 
 

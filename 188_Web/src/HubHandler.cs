@@ -9,6 +9,7 @@ using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Persons.Messages;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Persons.Dtos;
+using Dorneno.Kcs.Persons.Web;
 
 /// <summary>
 /// Rebus handler that forwards each bus reply to the KcsHub clients over SignalR. The client method

@@ -1,7 +1,6 @@
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Web;
-using Dorneno.Kcs.Persons.Globals;
 using Dorneno.Kcs.Persons.Messages;
 using log4net;
 using Microsoft.AspNet.SignalR;
@@ -11,6 +10,7 @@ using Rebus.Activation;
 using Rebus.Compression;
 using Rebus.Config;
 using Rebus.Retry.Simple;
+using Rebus.Serialization.Json;
 using System;
 using System.Collections.Generic;
 using System.Web;
@@ -41,9 +41,10 @@ namespace Dorneno.Kcs.Persons.Web
                .Options(o =>
                {
                  o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                 o.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                 o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                })
                .Logging(l => l.Log4Net())
+               .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
         .Routing(r => r.TypeBasedRoutingFromAppConfig())
         .Events(x => x.BeforeMessageSent += (bus, headers, message, stepContext) =>
         {

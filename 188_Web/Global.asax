@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Persons.Web.RebusWeb" Language="C#" %>
