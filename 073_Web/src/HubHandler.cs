@@ -7,6 +7,7 @@ using Dorneno.Kcs.Cases.Messages;
 using Dorneno.Kcs.Core.Web;
 using Microsoft.AspNet.SignalR;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Cases.Web;
 
 /// <summary>
 /// Rebus handler that relays back-end replies to browsers through the KcsHub SignalR hub. Each
@@ -96,7 +97,7 @@ public class HubHandler :
         // types go to updateSearchCaseTypeStatus. Any other content type is dropped with no client
         // call. SearchStatus is dereferenced without a null check, so a message lacking it throws
         // here.
-        if (message.SearchStatus.ContentType == EntityFqdn.CaseEntity)
+        if (message.SearchStatus.ContentType == EntityFqdn.Case)
         {
             dynamic client = HubHelper.GetClient<KcsHub>();
             await client.updateSearchStatus(message.SearchStatus);
@@ -121,7 +122,7 @@ public class HubHandler :
     /// </summary>
     public async Task Handle(SearchStarted message)
     {
-        if (message.ContentType == EntityFqdn.CaseEntity)
+        if (message.ContentType == EntityFqdn.Case)
         {
             dynamic client = HubHelper.GetClient<KcsHub>();
             await client.searchStartedNotification(message);
@@ -135,7 +136,7 @@ public class HubHandler :
 
     public async Task Handle(SearchCompleted message)
     {
-        if (message.ContentType == EntityFqdn.CaseEntity)
+        if (message.ContentType == EntityFqdn.Case)
         {
             dynamic client = HubHelper.GetClient<KcsHub>();
             await client.searchCompletedNotification(message);
@@ -149,7 +150,7 @@ public class HubHandler :
 
     public async Task Handle(SearchRelatedResponse message)
     {
-        if (message.ResponseEntityType == EntityFqdn.CaseEntity)
+        if (message.ResponseEntityType == EntityFqdn.Case)
         {
             dynamic client = HubHelper.GetClient<KcsHub>();
             await client.relatedCaseResultFound(message.DtoList, message.MessageId);

@@ -234,7 +234,12 @@ namespace Dorneno.Kcs.Core.Global
         Contact,
         PersonAddress,
         PersonCase,
-        RelatedPerson
+        RelatedPerson,
+        DORNENO_KCS_CASES_DTOS_CASEENTITYDTO,
+        DORNENO_KCS_CASES_DTOS_CONTACTENTITYDTO,
+        DORNENO_KCS_CASES_DTOS_CONTACTMEDIUMENTITYDTO,
+        DORNENO_KCS_CASES_DTOS_ORGANIZATIONENTITYDTO,
+        DORNENO_KCS_CASES_DTOS_CASERELATIONENTITYDTO
     }
 
 

@@ -9,6 +9,7 @@ namespace Dorneno.Kcs.Cases.Messages
     {
         public CaseEntityDto CaseDto { get; set; }
         public CaseObjectDto LinkItem { get; set; }
+        public string DocumentType { get; set; }
 
         public LinkToCaseRequest() { }
 

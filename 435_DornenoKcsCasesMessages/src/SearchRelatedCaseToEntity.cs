@@ -4,11 +4,12 @@ using System;
 namespace Dorneno.Kcs.Cases.Messages
 {
     /// <summary>
-    /// Declares no members; the type alone identifies the search.
+    /// Names the item whose related cases are searched.
     /// </summary>
     [Serializable]
     public class SearchRelatedCaseToEntity : Message
     {
         public SearchRelatedCaseToEntity() { }
+        public Dorneno.Kcs.Core.Dtos.SearchRelatedObject SearchRelatedObject { get; set; }
     }
 }

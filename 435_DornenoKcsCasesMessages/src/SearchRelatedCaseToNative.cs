@@ -8,5 +8,7 @@ namespace Dorneno.Kcs.Cases.Messages
     public class SearchRelatedCaseToNative : Message
     {
         public SearchRelatedCaseToNative() { }
+        public Dorneno.Kcs.Core.Dtos.SearchRelatedObject MainItem { get; set; }
+        public System.Collections.Generic.List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject> SearchRelatedObjectList { get; set; }
     }
 }

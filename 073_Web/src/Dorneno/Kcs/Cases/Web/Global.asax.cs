@@ -3,19 +3,18 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Http;
 using System.Web.Routing;
-using Dorneno.Kcs.Cases.Web.App_Start;
 using System.Web.SessionState;
 using Microsoft.AspNet.SignalR;
 using Rebus.Config;
 using Dorneno.Kcs.Cases.Messages;
 using Rebus.Activation;
-using Dorneno.Kcs.Cases.WebApi.Common;
 using Newtonsoft.Json;
 using Rebus.Routing.TypeBased;
 using Rebus.Compression;
 using Rebus.Log4Net;
 using Rebus.Messages;
 using Rebus.Retry.Simple;
+using Rebus.Serialization.Json;
 using log4net;
 using System.IO;
 using Dorneno.Kcs.Configuration;
@@ -55,9 +54,10 @@ namespace Dorneno.Kcs.Cases.Web
                     .Options(o =>
                     {
                         o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(
                         x =>
@@ -89,7 +89,7 @@ namespace Dorneno.Kcs.Cases.Web
                 }
                 else
                 {
-                    rebusListener.Transport(t => t.UseMsmq(inputQueueAddress: RebusConfigSettings.InputQueue)).Start();
+                    rebusListener.Transport(t => t.UseMsmq(RebusConfigSettings.InputQueue)).Start();
                 }
             } 
             catch (Exception ex)

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Cases.Web.RebusWeb" Language="C#" %>
