@@ -11,10 +11,16 @@ using Xunit;
 
 namespace Kcs.Areas.Tests
 {
-    public sealed class PersonsPrograms : AreaPrograms
+    /// <summary>
+    /// The persons Coordinator and Cdr, and the persons web part (188), to whose hub queue they
+    /// answer.
+    /// </summary>
+    public sealed class PersonsPrograms : AreaPrograms, IDisposable
     {
         public const string Coordinator = "dorneno.kcs.persons.coordinator";
         public const string Cdr = "dorneno.kcs.persons.cdr";
+
+        public WebPart Web { get; }
 
         public PersonsPrograms()
             : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Persons.Cdr.exe", Cdr) },
@@ -29,6 +35,13 @@ namespace Kcs.Areas.Tests
             {
                 System.Threading.Thread.Sleep(200);
             }
+            Web = new WebPart("188_Web", NativeDatabase);
+        }
+
+        void IDisposable.Dispose()
+        {
+            Web.Dispose();
+            Dispose();
         }
 
         static string Read(string path)
@@ -51,8 +64,9 @@ namespace Kcs.Areas.Tests
     }
 
     /// <summary>
-    /// A person searched through the Coordinator, as the persons hub sends it: the saga publishes
-    /// the search, the Cdr answers from its store and the answer comes back to the hub.
+    /// A person searched through the persons web part's hub, as a browser calls it over SignalR:
+    /// the hub sends the search to the Coordinator, whose saga publishes it; the Cdr answers from
+    /// its store, and the web part pushes the answer to the caller.
     /// </summary>
     public class PersonsTests : IClassFixture<PersonsPrograms>
     {
@@ -65,17 +79,16 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
-        public async Task FullTextSearchThroughTheCoordinatorGetsTheCdrsPersons()
+        public async Task SearchOfTheHubGetsTheCdrsPersons()
         {
             var surname = "Jansen" + Guid.NewGuid().ToString("N").Substring(0, 8).Replace("0", "a").Replace("1", "b").Replace("2", "c").Replace("3", "d").Replace("4", "e").Replace("5", "f").Replace("6", "g").Replace("7", "h").Replace("8", "i").Replace("9", "j");
             _programs.AddPerson(surname, "Anna");
             _programs.AddPerson(surname, "Piet");
             _programs.AddPerson("Other" + surname.Substring(6), "Kees");
 
-            var response = await _programs.Ask<SearchPersonResponse>(HubQueueName.PERSON, PersonsPrograms.Coordinator,
-                new FullTextSearchPersonRequest { Query = surname }, r => r.PersonDtoList != null && r.PersonDtoList.Count > 0);
+            var found = await _programs.Web.Search(surname, list => list.Count > 0);
 
-            Assert.Equal(new[] { "Anna", "Piet" }, response.PersonDtoList.Select(p => p.Details.FormalName.FirstNames[0]).OrderBy(n => n));
+            Assert.Equal(new[] { "Anna", "Piet" }, found.Select(p => (string)p["Details"]["FormalName"]["FirstNames"][0]).OrderBy(n => n));
         }
 
         [Fact]
@@ -83,9 +96,9 @@ namespace Kcs.Areas.Tests
         {
             _programs.AddPerson("Empty", "Query");
 
-            var response = await _programs.Ask<SearchPersonResponse>(HubQueueName.PERSON, PersonsPrograms.Coordinator, new FullTextSearchPersonRequest { Query = "" });
+            var found = await _programs.Web.Search("", list => true);
 
-            Assert.Empty(response.PersonDtoList);
+            Assert.Empty(found);
         }
     }
 }

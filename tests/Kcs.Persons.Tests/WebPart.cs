@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Core.Global;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Kcs.Areas.Tests
+{
+    /// <summary>
+    /// An area's web part under the ASP.NET host, with the areas' databases and queue folder
+    /// (the environment that AreaPrograms set), and its hub as a browser calls it over SignalR.
+    /// </summary>
+    public sealed class WebPart : IDisposable
+    {
+        readonly Process _host;
+
+        public string Url { get; }
+
+        public WebPart(string part, string nativeDatabase)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            // The hub's CORS policy allows the application's own address.
+            using (var connection = new MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + nativeDatabase))
+            {
+                connection.Open();
+                var command = new MySqlCommand("DELETE FROM ApplicationSettings WHERE SettingKey = 'KcsApplicationUrl'; INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES (@id, 'c0000000000000000000000000000001', 'KcsApplicationUrl', @url, 0, 0)", connection);
+                command.Parameters.AddWithValue("@id", Guid.NewGuid().ToString("N"));
+                command.Parameters.AddWithValue("@url", Url);
+                command.ExecuteNonQuery();
+            }
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var host = Path.Combine(bin, "Xsp4Host.exe");
+            var arguments = "--root \"" + Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", part)) + "\" --port " + new Uri(Url).Port;
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            _host = Process.Start(new ProcessStartInfo(mono ? "mono" : host, mono ? "\"" + host + "\" " + arguments : arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = bin,
+            });
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(120) && !_host.HasExited && !Answers(Url + "signalr/ping"))
+            {
+                System.Threading.Thread.Sleep(500);
+            }
+        }
+
+        static bool Answers(string url)
+        {
+            try
+            {
+                using (var client = new WebClient()) client.DownloadString(url);
+                return true;
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Calls the hub's full text search and gives the first result list that it pushes and
+        /// that matches.
+        /// </summary>
+        public async Task<JArray> Search(string query, Func<JArray, bool> match)
+        {
+            var connection = new HubConnection(Url, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" });
+            var hub = connection.CreateHubProxy("KcsHub");
+            var found = new TaskCompletionSource<JArray>(TaskCreationOptions.RunContinuationsAsynchronously);
+            hub.On<JArray, string>("searchResultFound", (list, messageId) => { if (match(list)) found.TrySetResult(list); });
+            await connection.Start(new LongPollingTransport());
+            try
+            {
+                await hub.Invoke("Search", query, false, AlternateSearchType.None, null, null, Guid.NewGuid().ToString());
+                Assert.Same(found.Task, await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                return found.Task.Result;
+            }
+            finally
+            {
+                connection.Stop();
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!_host.HasExited)
+            {
+                _host.StandardInput.WriteLine();
+                if (!_host.WaitForExit(10000)) _host.Kill();
+            }
+        }
+    }
+}
