@@ -15,6 +15,7 @@ namespace Dorneno.Kcs.Core.Dtos
         CONTAINS_AND,
         EqualsIgnoreCase,
         StartWith,
-        StartsWithOrContains
+        StartsWithOrContains,
+        EndsWith
     }
 }

@@ -30,9 +30,9 @@ namespace Dorneno.Kcs.Organizations.Kvk {
       /// </summary>
       public async Task Handle(CreateOrganizationRequest requestMessage) {
          if (requestMessage.OrganizationDto != null) {
-            if (requestMessage.Mode == RecordOperationMode.Create && AuthorizationManager.HasRights(EntityFqdn.Kvk_ORGANIZATION, requestMessage.UserId, this.GetType().Namespace, OperationType.Create)) {
+            if (requestMessage.Mode == RecordOperationMode.New && AuthorizationManager.HasRights(EntityFqdn.Organization, requestMessage.UserId, this.GetType().Namespace, OperationType.Add)) {
                await SendCreateOrganizationResponse(requestMessage.OrganizationDto, ActionResult.Failed, requestMessage);
-            } else if (requestMessage.Mode == RecordOperationMode.Update && AuthorizationManager.HasRights(EntityFqdn.Kvk_ORGANIZATION, requestMessage.UserId, this.GetType().Namespace, OperationType.Edit)) {
+            } else if (requestMessage.Mode == RecordOperationMode.Edit && AuthorizationManager.HasRights(EntityFqdn.Organization, requestMessage.UserId, this.GetType().Namespace, OperationType.Edit)) {
                await SendCreateOrganizationResponse(requestMessage.OrganizationDto, ActionResult.Success, requestMessage);
             } else {
                _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to Add/Edit organization without having privilege of the operation", requestMessage.UserId);
@@ -61,7 +61,7 @@ namespace Dorneno.Kcs.Organizations.Kvk {
             using (ExternalEntityDataManager objdata = new ExternalEntityDataManager()) {
                objdata.Save(organizationDto);
             }
-            CallerIdHelper.DeleteAndAddCallerId(organizationDto.Id, StringFunctions.ToString(EntityFqdn.Kvk_ORGANIZATION), organizationDto.ObjectSource, organizationDto.PhoneNumber, string.Empty);
+            CallerIdHelper.DeleteAndAddCallerId(organizationDto.Id, StringFunctions.ToString(EntityFqdn.Organization), organizationDto.ObjectSource, organizationDto.PhoneNumber, string.Empty);
             // Link updates are skipped when the request came from one of the coordinators,
             // comparing names without regard to case. This keeps an update from being echoed back
             // to the service that started it.

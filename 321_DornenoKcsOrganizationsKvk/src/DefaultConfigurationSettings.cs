@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Organizations.Kvk {
    /// <summary>
    /// Default handler settings, presumably read when the handler is first registered.
    /// </summary>
-   [Schema(ClassType.Source_Generated)]
+   [Schema(ClassType.HANDLERSETTING)]
    public class DefaultConfigurationSettings : IDefaultConfigurationSettings {
       private IList<ConfigurationVariableDto> settingsList;
       public DefaultConfigurationSettings() {
@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.Organizations.Kvk {
          configurationObject.DisplayOrder = 1;
          // None of these settings depend on the environment; all are advanced and visible, ordered
          // 1 to 7 by DisplayOrder.
-         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
          settingsList.Add(configurationObject);
 
          configurationObject = new ConfigurationVariableDto();
@@ -61,7 +61,7 @@ namespace Dorneno.Kcs.Organizations.Kvk {
          configurationObject.IsAdvanced = true;
          configurationObject.NameKey = "HANDLERSETTINGNAME_APIURL";
          configurationObject.DisplayOrder = 2;
-         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
          settingsList.Add(configurationObject);
 
          configurationObject = new ConfigurationVariableDto();
@@ -77,7 +77,7 @@ namespace Dorneno.Kcs.Organizations.Kvk {
          configurationObject.IsAdvanced = true;
          configurationObject.NameKey = "HANDLERSETTINGNAME_APIKEY";
          configurationObject.DisplayOrder = 3;
-         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
          settingsList.Add(configurationObject);
 
          configurationObject = new ConfigurationVariableDto();
@@ -93,7 +93,7 @@ namespace Dorneno.Kcs.Organizations.Kvk {
          configurationObject.IsAdvanced = true;
          configurationObject.NameKey = "HANDLERSETTINGNAME_IAMRESPONSIBLEFORADDOPERATION";
          configurationObject.DisplayOrder = 4;
-         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
          settingsList.Add(configurationObject);
 
          configurationObject = new ConfigurationVariableDto();
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Organizations.Kvk {
          configurationObject.IsAdvanced = true;
          configurationObject.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
          configurationObject.DisplayOrder = 5;
-         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
          settingsList.Add(configurationObject);
 
          configurationObject = new ConfigurationVariableDto();
@@ -124,7 +124,7 @@ namespace Dorneno.Kcs.Organizations.Kvk {
          configurationObject.IsAdvanced = true;
          configurationObject.NameKey = "HANDLERSETTINGNAME_SOURCELOCATION";
          configurationObject.DisplayOrder = 6;
-         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
          settingsList.Add(configurationObject);
 
          configurationObject = new ConfigurationVariableDto();
@@ -140,7 +140,7 @@ namespace Dorneno.Kcs.Organizations.Kvk {
          configurationObject.IsAdvanced = true;
          configurationObject.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
          configurationObject.DisplayOrder = 7;
-         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+         configurationObject.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
          settingsList.Add(configurationObject);
       }
    }

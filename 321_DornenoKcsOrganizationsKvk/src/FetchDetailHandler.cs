@@ -39,7 +39,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
             {
                 if (message != null)
                 {
-                    if (!AuthorizationManager.HasRights(EntityFqdn.ORGANIZATIONS_ORGANIZATION, message.UserId, this.GetType().Namespace, OperationType.View))
+                    if (!AuthorizationManager.HasRights(EntityFqdn.Organization, message.UserId, this.GetType().Namespace, OperationType.View))
                     {
                         _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view Organization without having privilege of the operation", message.UserId);
                         return;
@@ -58,7 +58,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
                             if (detailDto != null)
                                 detailDto.Partial = false;
 
-                            var privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.ORGANIZATIONS_ORGANIZATION, message.UserId, this.GetType().Namespace);
+                            var privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, message.UserId, this.GetType().Namespace);
 
                             detailDto = Organization.ToPrivateDto(detailDto as OrganizationDto, privateFields);
 

@@ -28,7 +28,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
             {
                 if (!String.IsNullOrEmpty(HandlerSettings.ApiUrl) && !String.IsNullOrEmpty(HandlerSettings.ApiKey) && !String.IsNullOrEmpty(organizationId))
                 {
-                    using (var webClient = new KcsWebClient())
+                    using (var webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
                     {
                         webClient.AddWebHeader("apikey", HandlerSettings.ApiKey);
 
@@ -65,7 +65,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
             {
                 if (!String.IsNullOrEmpty(HandlerSettings.ApiUrl) && !String.IsNullOrEmpty(HandlerSettings.ApiKey))
                 {
-                    using (var webClient = new KcsWebClient())
+                    using (var webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
                     {
                         webClient.AddWebHeader("apikey", HandlerSettings.ApiKey);
                         var searchParameter = GetSearchParameter(searchDto);

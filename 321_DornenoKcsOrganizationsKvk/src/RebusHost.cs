@@ -25,6 +25,8 @@ using Rebus.Transport;
 using Rebus.Injection;
 using Rebus.Routing;
 using Rebus.Topic;
+using Rebus.Serialization.Json;
+using Rebus.Retry.Simple;
 
 /// <summary>
 /// Process entry point and Windsor installers that wire handlers, startup runners and the Rebus bus
@@ -112,9 +114,10 @@ public class RebusHost {
                     o.SetMaxParallelism(RebusConfigSettings.Workers);
                     // Messages that still fail after RetryAttempts deliveries go to the "error"
                     // queue.
-                    o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, Int32.MaxValue);
+                    o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false, Int32.MaxValue);
                  })
                  .Logging(l => l.Log4Net())
+                 .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                  .Routing(r => r.TypeBasedRoutingFromAppConfig())
                  .Events(e => {
                     e.BeforeMessageSent += (IBus bus, Dictionary<string, string> headers, object message, OutgoingStepContext context) => {

@@ -118,8 +118,8 @@ namespace Dorneno.Kcs.Organizations.Kvk
             var response = new AlternateSearchResponse()
             {
                 Handler = GetType().Namespace,
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
-                AlternateSearchType = AlternateSearchType.ACTUAL_SEARCH,
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
 
             // Without FETCH rights the request is only logged. No response is sent beyond the
             // surrounding notices.
-            if (!AuthorizationManager.HasRights(EntityFqdn.ORGANIZATIONS_ENTITIES_ORGANIZATIONPRIVATE, searchOrganizationRequest.UserId, GetType().Namespace, OperationType.FETCH))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Organization, searchOrganizationRequest.UserId, GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view Organization without having privilege of the operation", searchOrganizationRequest.UserId);
                 return;
@@ -154,19 +154,19 @@ namespace Dorneno.Kcs.Organizations.Kvk
             // Checks the criteria against the fields and compare types listed in
             // SearchSupportedFields.
             SearchValidationResultDto searchValidationResultDto = SearchValidator.ParseAdvanceSearch(searchOrganizationRequest.SearchDto, SearchSupportedFields.SupportedSearchDto, GetType().Namespace);
-            // Any non-success result is reported back. Only NO_SEARCH_CRITERIA stops the search
+            // Any non-success result is reported back. Only Error (no supported criterion) stops the search
             // below; other failures are reported and the search still runs.
-            if (searchValidationResultDto.Result != SearchValidationResult.SUCCESS)
+            if (searchValidationResultDto.Result != SearchValidationResult.Success)
             {
                 // Found to be invalid so send response back
                 await SendSearchValidationResponseMessage(searchValidationResultDto, searchOrganizationRequest);
             }
 
-            if (searchValidationResultDto.Result != SearchValidationResult.NO_SEARCH_CRITERIA)
+            if (searchValidationResultDto.Result != SearchValidationResult.Error)
             {
                 // Names the fields this user may not see. An empty list means there are no
                 // restrictions, so the private-field check is skipped.
-                string searchedResponseFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.ORGANIZATIONS_ENTITIES_ORGANIZATIONPRIVATE, searchOrganizationRequest.UserId, GetType().Namespace);
+                string searchedResponseFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, searchOrganizationRequest.UserId, GetType().Namespace);
 
                 if (!string.IsNullOrEmpty(searchedResponseFieldList))
                 {
@@ -201,7 +201,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
         {
             var response = new SearchValidationResponse()
             {
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Handler = this.GetType().FullName,
                 SearchValidationResultDto = searchValidationResultDto,
                 SessionId = searchOrganizationRequest.SessionId,
@@ -218,7 +218,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
             var response = new SearchPrivateFieldValidationResponse()
             {
                 Handler = GetType().FullName,
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 SearchPrivateFieldValidationDto = searchPrivateFieldValidationDto,
                 UniqueId = message.UniqueId
             };
@@ -267,7 +267,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
 
             var response = new SearchOrganizationResponse()
             {
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Handler = GetType().FullName,
                 OrganizationDtoList = organizationDtoList,
                 SessionId = searchOrganizationRequest.SessionId,
@@ -287,9 +287,9 @@ namespace Dorneno.Kcs.Organizations.Kvk
         {
             var response = new SearchStarted()
             {
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.ORGANIZATIONS_ENTITIES_ORGANIZATIONPRIVATE,
+                ContentType = EntityFqdn.Organization,
                 UniqueId = message.UniqueId
             };
 
@@ -302,9 +302,9 @@ namespace Dorneno.Kcs.Organizations.Kvk
         {
             var response = new SearchCompleted()
             {
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.ORGANIZATIONS_ENTITIES_ORGANIZATIONPRIVATE,
+                ContentType = EntityFqdn.Organization,
                 UniqueId = message.UniqueId
             };
 

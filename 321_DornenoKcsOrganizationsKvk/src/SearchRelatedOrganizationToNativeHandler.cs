@@ -76,7 +76,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
 
         private async Task SearchRelatedOrganization(SearchRelatedOrganizationToNative message)
         {
-            if (!AuthorizationManager.HasRights(EntityFqdn.ORGANIZATIONS_ENTITIES_ORGANIZATIONPRIVATE, message.UserId, GetType().Namespace, OperationType.FETCH))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Organization, message.UserId, GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related organizations' without having privilege of the operation", message.UserId);
                 return;
@@ -93,7 +93,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
                     // entity are looked up. Other entries are skipped without a trace.
                     if (action != null && (!string.IsNullOrEmpty(action.ObjectId))
                         && (!string.IsNullOrEmpty(action.ObjectType))
-                        && (action.ObjectType.ToEntityFqdn() == EntityFqdn.ORGANIZATIONS_ENTITIES_ORGANIZATIONPRIVATE))
+                        && (action.ObjectType.ToEntityFqdn() == EntityFqdn.Organization))
                     {
                         var kvkHelper = new KvkHelper();
                         var retrivedOrgDto = kvkHelper.SearchOrganization(action.ObjectId);
@@ -104,7 +104,7 @@ namespace Dorneno.Kcs.Organizations.Kvk
 
                             // The private field list is fetched again for every entry, even though
                             // it depends only on the user.
-                            string searchedResponseFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.ORGANIZATIONS_ENTITIES_ORGANIZATIONPRIVATE, message.UserId, GetType().Namespace);
+                            string searchedResponseFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, message.UserId, GetType().Namespace);
 
                             retrivedOrgDto = Organization.ToPrivateDto(retrivedOrgDto, searchedResponseFieldList);
 
@@ -135,13 +135,13 @@ namespace Dorneno.Kcs.Organizations.Kvk
                 var response = new SearchRelatedResponse().InstantiateFrom(requestMessage);
 
                 response.Handler = GetType().FullName;
-                response.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+                response.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 response.SessionId = requestMessage.SessionId;
                 response.UniqueId = requestMessage.UniqueId;
                 response.DtoList = dtoList;
                 response.UserId = requestMessage.UserId;
                 response.UICulture = requestMessage.UICulture;
-                response.ResponseEntityType = EntityFqdn.ORGANIZATIONS_ENTITIES_ORGANIZATIONPRIVATE;
+                response.ResponseEntityType = EntityFqdn.Organization;
 
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, response);
             }
@@ -152,8 +152,8 @@ namespace Dorneno.Kcs.Organizations.Kvk
             var response = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.ORGANIZATIONS_ENTITIES_ORGANIZATIONPRIVATE,
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                ContentType = EntityFqdn.Organization,
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             };
 
@@ -173,8 +173,8 @@ namespace Dorneno.Kcs.Organizations.Kvk
                 var response = new SearchCompleted
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.ORGANIZATIONS_ENTITIES_ORGANIZATIONPRIVATE,
-                    MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                    ContentType = EntityFqdn.Organization,
+                    MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 };
 

@@ -42,23 +42,23 @@ namespace Dorneno.Kcs.Organizations.Kvk
 
             //DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO
             supportedSearchDtoBuilder.AddStringField(@"DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.NAME", new List<StringCompareType> { 
-                StringCompareType.CONTAINS, StringCompareType.STARTSWITH, StringCompareType.ENDSWITH }); //Entity
+                StringCompareType.Contains, StringCompareType.StartsWith, StringCompareType.EndsWith }); //Entity
             supportedSearchDtoBuilder.AddStringField(@"DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.ADMINISTEREDORGANIZATIONDTO.IDENTIFICATION", new List<StringCompareType> { 
-                StringCompareType.CONTAINS, StringCompareType.STARTSWITH });
+                StringCompareType.Contains, StringCompareType.StartsWith });
             // ID, zip code and RSI number allow CONTAINS only. Other compare types on these fields
             // fail validation.
             supportedSearchDtoBuilder.AddStringField(@"DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.ID", new List<StringCompareType> { 
-                StringCompareType.CONTAINS });
+                StringCompareType.Contains });
             supportedSearchDtoBuilder.AddStringField(@"DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.ZIPCODE", new List<StringCompareType> { 
-                StringCompareType.CONTAINS });
+                StringCompareType.Contains });
             supportedSearchDtoBuilder.AddStringField(@"DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.STREETNAME", new List<StringCompareType> { 
-                StringCompareType.CONTAINS, StringCompareType.STARTSWITH, StringCompareType.ENDSWITH });
+                StringCompareType.Contains, StringCompareType.StartsWith, StringCompareType.EndsWith });
             supportedSearchDtoBuilder.AddStringField(@"DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.RSINUMBER", new List<StringCompareType> { 
-                StringCompareType.CONTAINS });
+                StringCompareType.Contains });
             supportedSearchDtoBuilder.AddStringField(@"DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.STATUTORYNAME", new List<StringCompareType> { 
-                StringCompareType.CONTAINS, StringCompareType.STARTSWITH, StringCompareType.ENDSWITH });
+                StringCompareType.Contains, StringCompareType.StartsWith, StringCompareType.EndsWith });
             supportedSearchDtoBuilder.AddStringField(@"DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.BRANCHNUMBER", new List<StringCompareType> { 
-                StringCompareType.CONTAINS , StringCompareType.STARTSWITH});
+                StringCompareType.Contains , StringCompareType.StartsWith});
 
 
             // Assigned only after every field is added, so readers never see a half-built DTO.
