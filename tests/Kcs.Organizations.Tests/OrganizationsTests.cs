@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Dorneno.Kcs.Configuration.Dtos;
+using Dorneno.Kcs.Core.Global;
 using System.Threading.Tasks;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -8,30 +11,44 @@ using Xunit;
 namespace Kcs.Areas.Tests
 {
     /// <summary>
-    /// The organizations Coordinator and Cdr, and the organizations web part (119), to whose hub
-    /// queue they answer.
+    /// The organizations Coordinator, Cdr and KvK connector (pointed at the KvK register stand-in
+    /// on this machine), and the organizations web part (119), to whose hub queue they answer.
     /// </summary>
     public sealed class OrganizationsPrograms : AreaPrograms, IDisposable
     {
         public const string Coordinator = "dorneno.kcs.organizations.coordinator";
         public const string Cdr = "dorneno.kcs.organizations.cdr";
+        public const string Kvk = "dorneno.kcs.organizations.kvk";
+        static KvkRegister _kvk;
+
+        public KvkRegister KvkRegister => _kvk;
 
         public WebPart Web { get; }
 
         public OrganizationsPrograms()
-            : base(new[] { ("Dorneno.Kcs.Organizations.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Organizations.Cdr.exe", Cdr) },
-                  new Dorneno.Kcs.Organizations.Cdr.DefaultConfigurationSettings().GetSettingsList(),
+            : base(new[] { ("Dorneno.Kcs.Organizations.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Organizations.Cdr.exe", Cdr), ("Dorneno.Kcs.Organizations.Kvk.exe", Kvk) },
+                  Settings(),
                   "Dorneno.Kcs.Organizations.Entities.Organization")
         {
             // The Cdr answers the Coordinator's searches once its subscription is stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = System.Diagnostics.Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(60) && Failure == null
-                && !(File.Exists(subscriptions) && Read(subscriptions).Contains(Cdr)))
+                && !(File.Exists(subscriptions) && Read(subscriptions).Contains(Cdr) && Read(subscriptions).Contains(Kvk)))
             {
                 System.Threading.Thread.Sleep(200);
             }
             Web = new WebPart("119_Web", NativeDatabase);
+        }
+
+        /// <summary>The components' default handler settings, the KvK connector's pointed at the register stand-in.</summary>
+        static IEnumerable<ConfigurationVariableDto> Settings()
+        {
+            _kvk = new KvkRegister();
+            var kvk = new Dorneno.Kcs.Organizations.Kvk.DefaultConfigurationSettings().GetSettingsList();
+            kvk.First(s => s.Name == "APIURL").Value = Cryptographer.Encrypt(_kvk.ApiUrl);
+            kvk.First(s => s.Name == "APIKEY").Value = Cryptographer.Encrypt(KvkRegister.ApiKey);
+            return new Dorneno.Kcs.Organizations.Cdr.DefaultConfigurationSettings().GetSettingsList().Concat(kvk);
         }
 
         static string Read(string path)
@@ -43,6 +60,7 @@ namespace Kcs.Areas.Tests
         {
             Web.Dispose();
             Dispose();
+            _kvk.Dispose();
         }
 
         public void AddOrganization(string name, string emailAddress)
@@ -61,8 +79,8 @@ namespace Kcs.Areas.Tests
 
     /// <summary>
     /// The organizations web part's hub as a browser calls it over SignalR: the hub sends the
-    /// search to the Coordinator, whose saga publishes it; the Cdr answers from its store, and
-    /// the web part pushes the answer to the caller.
+    /// search to the Coordinator, whose saga publishes it; the Cdr answers from its store and the
+    /// KvK connector from the register, and the web part pushes each answer to the caller.
     /// </summary>
     public class OrganizationsWebTests : IClassFixture<OrganizationsPrograms>
     {
@@ -75,16 +93,19 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
-        public async Task SearchOfTheHubGetsTheCdrsOrganizations()
+        public async Task SearchOfTheHubGetsTheOrganizationsOfTheCdrAndOfTheKvkRegister()
         {
             var name = "Bakkerij" + new string(Guid.NewGuid().ToString("N").Where(char.IsLetter).ToArray());
             _programs.AddOrganization(name + " Noord", "noord@example.org");
             _programs.AddOrganization(name + " Zuid", "zuid@example.org");
             _programs.AddOrganization("Slagerij " + name, "slager@example.org");
+            _programs.KvkRegister.Add("12345678", name + " Oost", "Utrecht");
+            _programs.KvkRegister.Add("87654321", "Slagerij Oost", "Utrecht");
 
-            var found = await _programs.Web.Search(name, list => list.Count > 0);
+            var found = await _programs.Web.Search(name, all => all.Count >= 3);
 
-            Assert.Equal(new[] { name + " Noord", name + " Zuid" }, found.Select(o => (string)o["Name"]).OrderBy(n => n));
+            Assert.Equal(new[] { name + " Noord|Dorneno.Kcs.Organizations.Cdr", name + " Oost|Dorneno.Kcs.Organizations.Kvk", name + " Zuid|Dorneno.Kcs.Organizations.Cdr" },
+                found.Select(o => (string)o["Name"] + "|" + (string)o["ObjectSource"]).OrderBy(n => n));
         }
 
         [Fact]

@@ -71,15 +71,23 @@ namespace Kcs.Areas.Tests
         }
 
         /// <summary>
-        /// Calls the hub's full text search and gives the first result list that it pushes and
-        /// that matches.
+        /// Calls the hub's full text search and gathers the results that it pushes, until they are
+        /// complete.
         /// </summary>
-        public async Task<JArray> Search(string query, Func<JArray, bool> match)
+        public async Task<JArray> Search(string query, Func<JArray, bool> complete)
         {
             var connection = new HubConnection(Url, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" });
             var hub = connection.CreateHubProxy("KcsHub");
             var found = new TaskCompletionSource<JArray>(TaskCreationOptions.RunContinuationsAsynchronously);
-            hub.On<JArray, string>("searchResultFound", (list, messageId) => { if (match(list)) found.TrySetResult(list); });
+            var all = new JArray();
+            hub.On<JArray, string>("searchResultFound", (list, messageId) =>
+            {
+                lock (all)
+                {
+                    foreach (var item in list) all.Add(item);
+                    if (complete(all)) found.TrySetResult(all);
+                }
+            });
             await connection.Start(new LongPollingTransport());
             try
             {
