@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Dorneno.Kcs.Cases.InProces
 {
-    [Schema(ClassType.TraditionalComponent)]
+    [Schema(ClassType.HANDLERSETTING)]
     public class DefaultConfigurationSettings : IDefaultConfigurationSettings
     {
         private List<Configuration.Dtos.ConfigurationVariableDto> settingsList;
@@ -38,7 +38,7 @@ namespace Dorneno.Kcs.Cases.InProces
                 Value = "FALSE",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION",
-                ValueType = ConfigurationValueType.TrueFalse,
+                ValueType = ConfigurationValueType.Boolean,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
@@ -278,7 +278,7 @@ namespace Dorneno.Kcs.Cases.InProces
                 Value = "FALSE",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CASEHANDLERSINPROCESS_CONFIGURATION",
-                ValueType = ConfigurationValueType.TrueFalse,
+                ValueType = ConfigurationValueType.Boolean,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
@@ -334,7 +334,7 @@ namespace Dorneno.Kcs.Cases.InProces
                 Value = "0",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION",
-                ValueType = ConfigurationValueType.Logging,
+                ValueType = ConfigurationValueType.LoggingLevel,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
@@ -353,7 +353,7 @@ namespace Dorneno.Kcs.Cases.InProces
                 Value = "False",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_IAMRESPONSIBLEFORADDOPERATION_CONFIGURATION",
-                ValueType = ConfigurationValueType.TrueFalse,
+                ValueType = ConfigurationValueType.Boolean,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,

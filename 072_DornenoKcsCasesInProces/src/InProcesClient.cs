@@ -211,14 +211,14 @@ namespace Dorneno.Kcs.Cases.InProces
                 // no person object is present. At most one requester is added.
                 if (caseDto.Objects != null && caseDto.Objects.Any())
                 {
-                    CaseObjectDto person = caseDto.Objects.FirstOrDefault(o => o.ObjectType == StringFunctions.ToString(EntityFqdn.Kcs_Client_Person));
+                    CaseObjectDto person = caseDto.Objects.FirstOrDefault(o => o.ObjectType == StringFunctions.ToString(EntityFqdn.Person));
                     if(person != null)
                     {
                         url += "&&bsnnummerafzender=" + EscapeUrlValue(Convert.ToString(person.ObjectId));
                     }
                     else
                     {
-                        CaseObjectDto organization = caseDto.Objects.FirstOrDefault(o => o.ObjectType == StringFunctions.ToString(EntityFqdn.Kcs_Client_Organization));
+                        CaseObjectDto organization = caseDto.Objects.FirstOrDefault(o => o.ObjectType == StringFunctions.ToString(EntityFqdn.Organization));
                         if (organization != null)
                         {
                             url += "&&kvknummerafzender=" + EscapeUrlValue(Convert.ToString(organization.ObjectId));

@@ -42,7 +42,7 @@ namespace Dorneno.Kcs.Cases.InProces
                         CaseEntityId = message.CaseDto.Id,
                         CreatedDate = DateTime.Now
                     },
-                    Action = LogReportAction.Created
+                    Action = LogReportAction.Create
                 };
                 Bus.Advanced.Routing.Send(ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportDataRequest);
             }

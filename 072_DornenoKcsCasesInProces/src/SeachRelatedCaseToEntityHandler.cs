@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Cases.InProces
                             _logger.DebugFormat("Found no. of cases: {0}", caseDtoList.Count);
                             await SendResponseMessage(caseDtoList.ToList<BaseDto>(), message);
                         }
-                        else if (EntityFqdn.LegalEntity == message.SearchRelatedObject.ObjectType.ToEntityFqdn())
+                        else if (EntityFqdn.Organization == message.SearchRelatedObject.ObjectType.ToEntityFqdn())
                         {
                             List<CaseEntityDto> caseDtoList = inProcesClient.SearchByKvK(message.SearchRelatedObject.ObjectId);
                             _logger.DebugFormat("Found no. of cases: {0}", caseDtoList.Count);

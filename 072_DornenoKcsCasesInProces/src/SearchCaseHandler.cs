@@ -89,7 +89,7 @@ namespace Dorneno.Kcs.Cases.InProces
             {
                 Handler = this.GetType().Namespace,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
-                AlternateSearchType = AlternateSearchType.Handler,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(this.GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -121,7 +121,7 @@ namespace Dorneno.Kcs.Cases.InProces
             {
                 await SendSearchValidationResponseMessage(searchValidationResultDto, searchCaseRequest);
             }
-            if (searchValidationResultDto.Result != SearchValidationResult.Failed)
+            if (searchValidationResultDto.Result != SearchValidationResult.Error)
             {
                 _logger.Debug("Searching case in");
                 List<CaseEntityDto> caseDtoList = new List<CaseEntityDto>();

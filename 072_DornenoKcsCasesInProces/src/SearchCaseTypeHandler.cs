@@ -81,7 +81,7 @@ namespace Dorneno.Kcs.Cases.InProces
         /// Non-empty results are split into lists of at most HandlerSettings.ResultPerResponse;
         /// with 250 results and a setting of 100 that gives three responses of 100, 100 and 50.
         /// </summary>
-        private async Task SendResponseInChunks(List<CaseTypeDto> caseTypeDtoList, Message message)
+        private async Task SendResponseInChunks(List<CaseTypeDto> caseTypeDtoList, Dorneno.Kcs.Core.Messages.Message message)
         {
             if (caseTypeDtoList != null && caseTypeDtoList.Count > 0)
             {
@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.Cases.InProces
             }
         }
 
-        private async Task SendResponseMessage(List<CaseTypeDto> caseTypeDtoList, Message message)
+        private async Task SendResponseMessage(List<CaseTypeDto> caseTypeDtoList, Dorneno.Kcs.Core.Messages.Message message)
         {
             if (caseTypeDtoList != null && caseTypeDtoList.Count > 0)
             {
@@ -132,7 +132,7 @@ namespace Dorneno.Kcs.Cases.InProces
             SearchStatusDto searchStatusDto = new SearchStatusDto()
             {
                 ActiveHandlers = new List<string> { GetType().Namespace },
-                ContentType = EntityFqdn.DORNENO_KCS_CASES_DTOS_CASETYPEDTO
+                ContentType = EntityFqdn.CaseType
             };
             await UpdateSearchStatus(searchStatusDto);
         }
@@ -142,7 +142,7 @@ namespace Dorneno.Kcs.Cases.InProces
             SearchStatusDto searchStatusDto = new SearchStatusDto()
             {
                 ActiveHandlers = new List<string>(),
-                ContentType = EntityFqdn.DORNENO_KCS_CASES_DTOS_CASETYPEDTO
+                ContentType = EntityFqdn.CaseType
             };
             await UpdateSearchStatus(searchStatusDto);
         }

@@ -29,12 +29,12 @@ namespace Dorneno.Kcs.Cases.InProces
         private static void Initialize()
         {
             BuildSearchDto buildSearchDto = new BuildSearchDto();
-            buildSearchDto.AddStringField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.ID", new List<StringCompareType> { StringCompareType.Equals, StringCompareType.StartsWith, StringCompareType.Contains });
+            buildSearchDto.AddStringField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.ID", new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.StartsWith, StringCompareType.Contains });
             // Only the start date takes date comparisons, including Between; the text fields allow
             // Equals, StartsWith and Contains.
-            buildSearchDto.AddDateField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.STARTDATE", new List<DateCompareType> { DateCompareType.Between, DateCompareType.Equals, DateCompareType.GreaterEqual, DateCompareType.GreaterThan, DateCompareType.LessEqual, DateCompareType.LessThan });
-            buildSearchDto.AddStringField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.DESCRIPTION", new List<StringCompareType> { StringCompareType.Equals, StringCompareType.StartsWith, StringCompareType.Contains });
-            buildSearchDto.AddStringField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.PRIMARYSUBJECTNAME", new List<StringCompareType> { StringCompareType.Equals, StringCompareType.StartsWith, StringCompareType.Contains });
+            buildSearchDto.AddDateField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.STARTDATE", new List<DateCompareType> { DateCompareType.Between, DateCompareType.EqualsTo, DateCompareType.GreaterThanEqualsTo, DateCompareType.GreaterThan, DateCompareType.LessThanEqualsTo, DateCompareType.LessThan });
+            buildSearchDto.AddStringField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.DESCRIPTION", new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.StartsWith, StringCompareType.Contains });
+            buildSearchDto.AddStringField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.PRIMARYSUBJECTNAME", new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.StartsWith, StringCompareType.Contains });
             _supportedSearchDto = buildSearchDto.SearchDto;
         }
 
