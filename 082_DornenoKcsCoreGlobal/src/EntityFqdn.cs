@@ -227,7 +227,19 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
         Dorneno_Kcs_Core_Entities_BaseEntity,
         Authentication,
-        LinkToEntity
+        LinkToEntity,
+        Dorneno_Kcs_Organizations_Specification_Dtos_OrganizationLocation,
+        Dorneno_Kcs_Publiekportaal_Dtos_Persons_Citizen,
+        FamilyMember,
+        Contact,
+        PersonAddress,
+        PersonCase,
+        RelatedPerson,
+        DORNENO_KCS_CASES_DTOS_CASEENTITYDTO,
+        DORNENO_KCS_CASES_DTOS_CONTACTENTITYDTO,
+        DORNENO_KCS_CASES_DTOS_CONTACTMEDIUMENTITYDTO,
+        DORNENO_KCS_CASES_DTOS_ORGANIZATIONENTITYDTO,
+        DORNENO_KCS_CASES_DTOS_CASERELATIONENTITYDTO
     }
 
 
