@@ -29,6 +29,14 @@ namespace Dorneno.Kcs.Core.Dtos
         }
 
         /// <summary>
+        /// A deep copy of a DTO (through its JSON form), so that changing the copy leaves a cached original as it was.
+        /// </summary>
+        public static T Clone<T>(this T source)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(Newtonsoft.Json.JsonConvert.SerializeObject(source));
+        }
+
+        /// <summary>
         /// This function  sets the Dtostring property of the dto to the value of the grammar after parsing
         /// </summary>
         /// <param name="obj"></param>

@@ -39,7 +39,9 @@ namespace Dorneno.Kcs.Faqs.Dtos
     public enum QuestionType
     {
         QuestionAnswerCombination,
-        QuestionProductCombination
+        QuestionProductCombination,
+        QOnly,
+        Other
     }
 
     /// <summary>

@@ -13,6 +13,7 @@ using log4net;
 
 using Rebus.Compression;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
@@ -95,9 +96,12 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // Failed messages go to the "error" queue after RetryAttempts deliveries,
                         // with no second-level retries.
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
+                        o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    // Rebus 8 serializes with System.Text.Json by default; the messages carry their types (BaseDto
+                    // lists), as Newtonsoft with type names did before.
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {

@@ -37,7 +37,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             this._logger.DebugFormat("Faq Startup Caching Faq Data with searchmethod ...... {0}", HandlerSettings.SearchMethod);
             try
             {
-                if (HandlerSettings.SearchMethod == SearchMethod.SduVindFacetedSearch)
+                if (HandlerSettings.SearchMethod == SearchMethod.Cache)
                 {
                     TimeSpan deferDuration;
                     // A request sent at startup only schedules the first run; caching starts an

@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             settingDto.Value = "<?xml version=\"1.0\" encoding=\"utf-8\"?><xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\" xmlns:msxsl=\"urn:schemas-microsoft-com:xslt\" exclude-result-prefixes=\"msxsl\"  > <xsl:output method=\"html\" indent=\"yes\"/> <html><xsl:template match=\"/\"> <xsl:value-of select=\"page/antwoord\" disable-output-escaping=\"yes\"/> </xsl:template> </html></xsl:stylesheet>";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_FAQIXPERION_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.XSLT;
+            settingDto.ValueType = ConfigurationValueType.Xslt;
             settingDto.LastChangedDate = System.DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -78,7 +78,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             settingDto.Value = "<?xml version=\"1.0\" encoding=\"utf-8\"?><xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\" xmlns:msxsl=\"urn:schemas-microsoft-com:xslt\" exclude-result-prefixes=\"msxsl\"  > <xsl:output method=\"html\" indent=\"yes\"/> <html><xsl:template match=\"/\"> <xsl:value-of select=\"page/antwoord\" disable-output-escaping=\"yes\"/> </xsl:template> </html></xsl:stylesheet>";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_FAQIXPERION_INTERNALXSLT";
-            settingDto.ValueType = ConfigurationValueType.XSLT;
+            settingDto.ValueType = ConfigurationValueType.Xslt;
             settingDto.LastChangedDate = System.DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -95,7 +95,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             settingDto.Value = "FALSE";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.CHECKBOX;
+            settingDto.ValueType = ConfigurationValueType.Boolean;
             settingDto.LastChangedDate = System.DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -131,7 +131,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             settingDto.Value = "20";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.NUMBER;
+            settingDto.ValueType = ConfigurationValueType.Integer;
             settingDto.LastChangedDate = System.DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             settingDto.Value = "0";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.LOGGINGLEVEL;
+            settingDto.ValueType = ConfigurationValueType.LoggingLevel;
             settingDto.LastChangedDate = System.DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -162,7 +162,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             settingDto.Value = "0";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_FAQHANDLERSSDUVIND_SEARCHMETHOD";
-            settingDto.ValueType = ConfigurationValueType.LOGGINGLEVEL;
+            settingDto.ValueType = ConfigurationValueType.LoggingLevel;
             settingDto.LastChangedDate = System.DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -177,7 +177,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             settingDto.Value = "7";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_FAQHANDLERSSDUVIND_CACHESCHEDULETIME";
-            settingDto.ValueType = ConfigurationValueType.NUMBER;
+            settingDto.ValueType = ConfigurationValueType.Integer;
             settingDto.LastChangedDate = System.DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -194,7 +194,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             settingDto.Value = "";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_FAQHANDLERSSDUVIND_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.NUMBER;
+            settingDto.ValueType = ConfigurationValueType.Integer;
             settingDto.LastChangedDate = System.DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -209,7 +209,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             settingDto.Value = "";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_FAQHANDLERSSDUVIND_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.NUMBER;
+            settingDto.ValueType = ConfigurationValueType.Integer;
             settingDto.LastChangedDate = System.DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;

@@ -76,7 +76,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 string searchString = questionAnswerDto.Query;
                 _logger.Debug("Searching details for Faq from ID: " + questionAnswerDto.Id);
 
-                if (HandlerSettings.SearchMethod == SearchMethod.Caching)
+                if (HandlerSettings.SearchMethod == SearchMethod.Cache)
                 {
 
                     using (SduVindRestAPIHelper apiHelper = new SduVindRestAPIHelper())

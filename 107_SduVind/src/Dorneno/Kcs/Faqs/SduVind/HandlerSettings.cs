@@ -167,7 +167,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
         {
             get
             {
-                LoggingLevel _loggingLevel = LoggingLevel.InformationOff;
+                LoggingLevel _loggingLevel = LoggingLevel.Off;
                 try
                 {
                     // Convert.ToInt32 turns a null value into 0, and any integer is cast to the
@@ -177,7 +177,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 }
                 catch
                 {
-                    _loggingLevel = LoggingLevel.InformationOff;
+                    _loggingLevel = LoggingLevel.Off;
                 }
 
                 return _loggingLevel;
@@ -191,7 +191,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
         {
             get
             {
-                SearchMethod searchMethod = SearchMethod.Scratching;
+                SearchMethod searchMethod = SearchMethod.Url;
                 try
                 {
                     // A missing key gives a null value, and Convert turns that into 0. So the
@@ -201,7 +201,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 }
                 catch
                 {
-                    searchMethod = SearchMethod.Scratching;
+                    searchMethod = SearchMethod.Url;
                 }
 
                 return searchMethod;

@@ -214,7 +214,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
 
                         if (GetString(node, "vac:meta/vac:vacmeta/vac:typeVAC", namespaceManager).ToUpperInvariant() == "VRAAG-ANTWOORDCOMBINATIE")
                         {
-                            dto.Meta.QuestionType = QuestionType.QA;
+                            dto.Meta.QuestionType = QuestionType.QuestionAnswerCombination;
                         }
                         else
                         {
@@ -350,13 +350,13 @@ namespace Dorneno.Kcs.Faqs.SduVind
                                         qa.Channel = ChannelType.Chat;
                                         break;
                                     case "balie":
-                                        qa.Channel = ChannelType.FrontOffice;
+                                        qa.Channel = ChannelType.Counter;
                                         break;
                                     case "website":
-                                        qa.Channel = ChannelType.Internet;
+                                        qa.Channel = ChannelType.Website;
                                         break;
                                     case "post":
-                                        qa.Channel = ChannelType.Letter;
+                                        qa.Channel = ChannelType.PostalMail;
                                         break;
                                     case "telefoon":
                                         qa.Channel = ChannelType.Phone;
@@ -365,7 +365,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                                         qa.Channel = ChannelType.Sms;
                                         break;
                                     default:
-                                        qa.Channel = ChannelType.None;
+                                        qa.Channel = ChannelType.Generic;
                                         break;
                                 }
                                 // Order matters: the visible answer is added before the internal

@@ -106,7 +106,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 // _detailsWebClient directly, so it relies on this method having set it first.
                 if (_detailsWebClient == null)
                 {
-                    _detailsWebClient = new KcsWebClient();
+                    _detailsWebClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
                 _detailsWebClient.AddWebHeaderCollectionPart("");
                 var faqIdsXml = _detailsWebClient.DownloadString(uri);
@@ -465,7 +465,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 }
                 else if (editorialStatus == "TE VERWIJDEREN")
                 {
-                    qa.Meta.EditorialStatus = EditorialStatus.ToBeRemoved;
+                    qa.Meta.EditorialStatus = EditorialStatus.ToBeDeleted;
                 }
                 else
                 {
@@ -605,22 +605,22 @@ namespace Dorneno.Kcs.Faqs.SduVind
                             channelQuestionAnswer.Channel = ChannelType.Chat;
                             break;
                         case "balie":
-                            channelQuestionAnswer.Channel = ChannelType.Desk;
+                            channelQuestionAnswer.Channel = ChannelType.Counter;
                             break;
                         case "website":
                             channelQuestionAnswer.Channel = ChannelType.Website;
                             break;
                         case "post":
-                            channelQuestionAnswer.Channel = ChannelType.Post;
+                            channelQuestionAnswer.Channel = ChannelType.PostalMail;
                             break;
                         case "telefoon":
-                            channelQuestionAnswer.Channel = ChannelType.Telephone;
+                            channelQuestionAnswer.Channel = ChannelType.Phone;
                             break;
                         case "sms":
                             channelQuestionAnswer.Channel = ChannelType.Sms;
                             break;
                         default:
-                            channelQuestionAnswer.Channel = ChannelType.Unknown;
+                            channelQuestionAnswer.Channel = ChannelType.Generic;
                             break;
                     }
 

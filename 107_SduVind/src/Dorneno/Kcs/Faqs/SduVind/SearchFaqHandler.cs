@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Faqs.Messages;
 using Dorneno.Kcs.Faqs.Dtos;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Exceptions;
@@ -100,7 +101,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             {
                 Handler = GetType().Namespace,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
-                AlternateSearchType = AlternateSearchType.NotAuthorized,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -130,7 +131,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 {
                     // RestApiWithCache uses the other helper's cache; otherwise the XML cache is
                     // searched with no result limit.
-                    if (HandlerSettings.SearchMethod == SearchMethod.RestApiWithCache)
+                    if (HandlerSettings.SearchMethod == SearchMethod.Cache)
                     {
                         // perform search in memory
                         using (SduVindRestAPIHelper helper = new SduVindRestAPIHelper())
@@ -169,7 +170,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     SessionId = requestMessage.SessionId,
                     UserId = requestMessage.UserId, 
-                    AlternateSearchType = AlternateSearchType.SpellCheck,
+                    AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch,
                     Suggestions = suggestions,
                     UniqueId = requestMessage.UniqueId
                 }.InstantiateFrom<SearchFaqRequest, AlternateSearchSuggestionsResponse>(requestMessage);
@@ -217,7 +218,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 {
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.FaqQuestionAnswerDto,
+                ContentType = EntityFqdn.QuestionAnswer,
                 UniqueId = message.UniqueId
             }.InstantiateFrom<Message, SearchStarted>(message);
 
@@ -230,7 +231,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             {
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 Handler = GetType().FullName,
-                ContentType =  EntityFqdn.FaqQuestionAnswerDto,
+                ContentType =  EntityFqdn.QuestionAnswer,
                 UniqueId = message.UniqueId
             }.InstantiateFrom<Message, SearchCompleted>(message);
 

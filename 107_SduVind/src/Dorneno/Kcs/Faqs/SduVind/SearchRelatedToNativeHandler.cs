@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 {
                     // The setting picks one backend for the whole request: the REST helper reads
                     // from its cache, the other helper fetches each entry by id.
-                    if (HandlerSettings.SearchMethod == SearchMethod.RestAPI)
+                    if (HandlerSettings.SearchMethod == SearchMethod.Cache)
                     {
                         using (SduVindRestAPIHelper sduVindRestAPIHelper = new SduVindRestAPIHelper())
                         {
@@ -145,7 +145,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 responseMessage.DtoList = chunk;
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.SduVind;
+                responseMessage.ResponseEntityType = EntityFqdn.QuestionAnswer;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
         }
@@ -155,7 +155,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
             SearchStarted searchStarted = new SearchStarted()
             {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.SduVind,
+                ContentType = EntityFqdn.QuestionAnswer,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             };
@@ -173,7 +173,7 @@ namespace Dorneno.Kcs.Faqs.SduVind
                 SearchCompleted searchCompleted = new SearchCompleted()
                 {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.SduVind,
+                    ContentType = EntityFqdn.QuestionAnswer,
                     MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 };
