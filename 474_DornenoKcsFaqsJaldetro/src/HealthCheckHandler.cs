@@ -56,8 +56,8 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
             try
             {
                 businessException.UICulture = uiCulture;
-                result.CheckType = HealthCheckType.Internet;
-                result.CheckResult = HealthCheckResultType.Ok;
+                result.CheckType = HealthCheckType.CheckInternetConnection;
+                result.CheckResult = HealthCheckResultType.Unknown;
                 result.ExecutedOn = DateTime.Now;
 
                 using (var jaldetroHelper = new JaldetroHelper())
@@ -69,7 +69,7 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
                     // passed straight through as maxResults.
                     jaldetroHelper.SearchFaqsRelatedToQuery(HandlerSettings.SearchQueryForHealthCheck, -1);
                 }
-                result.CheckResult = HealthCheckResultType.Success;
+                result.CheckResult = HealthCheckResultType.Passed;
             }
             catch (Exception ex)
             {
@@ -95,8 +95,8 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
             try
             {               
                 businessException.UICulture = uiCulture;
-                result.CheckType = HealthCheckType.Configuration;
-                result.CheckResult = HealthCheckResultType.Ok;
+                result.CheckType = HealthCheckType.CheckConfigurationSetting;
+                result.CheckResult = HealthCheckResultType.Unknown;
                 result.ExecutedOn = DateTime.Now;
 
                 // Any key whose value is null or empty is listed as "KEY;" pairs. For example,
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
                 // description marks the problem.
                 if (string.IsNullOrEmpty(missingKeys))
                 {
-                    result.CheckResult = HealthCheckResultType.Success;
+                    result.CheckResult = HealthCheckResultType.Passed;
                 }
                 else
                 {
