@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Faqs.Ixperion
             try
             {
                 exceptionWrapper.UICulture = uiCulture;
-                resultDto.CheckType = HealthCheckType.InternetConnection;
+                resultDto.CheckType = HealthCheckType.CheckInternetConnection;
                 // Failed is the starting state. It is overwritten with Succeeded, or with Error in
                 // the catch.
                 resultDto.CheckResult = HealthCheckResultType.Failed;
@@ -81,14 +81,14 @@ namespace Dorneno.Kcs.Faqs.Ixperion
                 // A maxResults of -1 means no limit, so every result page of the health-check
                 // query is fetched. Any download or XML error marks the check as Error.
                 helper.SearchFaqsRelatedToQuery(HandlerSettings.SearchQueryForHealthCheck, -1, out _);
-                resultDto.CheckResult = HealthCheckResultType.Succeeded;
+                resultDto.CheckResult = HealthCheckResultType.Passed;
             }
 
             catch (Exception ex)
             {
                 _logger.Error(exceptionWrapper.MessageText, ex);
                 resultDto.ResultDescription = exceptionWrapper.MessageText + " [Exception:" + ex.Message + "]";
-                resultDto.CheckResult = HealthCheckResultType.Error;
+                resultDto.CheckResult = HealthCheckResultType.Failed;
             }
             return resultDto;
         }
@@ -100,7 +100,7 @@ namespace Dorneno.Kcs.Faqs.Ixperion
             try
             {
                 exceptionWrapper.UICulture = uiCulture;
-                resultDto.CheckType = HealthCheckType.ConfigurationSettings;
+                resultDto.CheckType = HealthCheckType.CheckConfigurationSetting;
                 resultDto.CheckResult = HealthCheckResultType.Failed;
                 resultDto.ExecutedOn = DateTime.Now;
                 // Joins the keys of all empty or null settings as "KEY;", e.g. "XSLT;BASEURL;". An
@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.Faqs.Ixperion
                     .Aggregate(string.Empty, (current, keyValue) => current + (keyValue.Key + ";"));
                 if (string.IsNullOrEmpty(emptyTypes))
                 {
-                    resultDto.CheckResult = HealthCheckResultType.Succeeded;
+                    resultDto.CheckResult = HealthCheckResultType.Passed;
                 }
                 else
                 {
@@ -121,7 +121,7 @@ namespace Dorneno.Kcs.Faqs.Ixperion
             {
                 _logger.Error(exceptionWrapper.MessageText, ex);
                 resultDto.ResultDescription = exceptionWrapper.MessageText + " [Exception:" + ex.Message + "]";
-                resultDto.CheckResult = HealthCheckResultType.Error;
+                resultDto.CheckResult = HealthCheckResultType.Failed;
             }
             return resultDto;
         }

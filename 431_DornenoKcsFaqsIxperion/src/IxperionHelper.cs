@@ -8,7 +8,6 @@ using Dorneno.Kcs.Core.Resources;
 using Dorneno.Kcs.Faqs.Dtos;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
 using log4net;
-using ContentType = Dorneno.Kcs.Core.Global.ContentType;
 
 namespace Dorneno.Kcs.Faqs.Ixperion
 {
@@ -44,7 +43,7 @@ namespace Dorneno.Kcs.Faqs.Ixperion
             // and then bounds the paging loop.
             totalResults = -1;
 
-            using (KcsWebClient client = new KcsWebClient())
+            using (var client = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
                 // Pages through the OpenSearch feed until maxResults items (unless -1) or
                 // totalResults items have been counted.
@@ -148,14 +147,14 @@ namespace Dorneno.Kcs.Faqs.Ixperion
             FixID(dto);
             dto.ChannelQuestionAnswers = new List<ChannelQuestionAnswerDto>();
             dto.ChannelQuestionAnswers.Add(new ChannelQuestionAnswerDto());
-            dto.ChannelQuestionAnswers[0].Channel = ChannelType.NotSpecified;
+            dto.ChannelQuestionAnswers[0].Channel = ChannelType.Generic;
             dto.ChannelQuestionAnswers[0].Question = FaqUtility.GetXpathString(entry, "atom:title", nsm);
             dto.ChannelQuestionAnswers[0].Answers.Add(new DescriptionDocumentDto());
             dto.ChannelQuestionAnswers[0].Answers[0].Description = FaqUtility.GetXpathString(entry, "atom:content", nsm);
             // Fixed answer title used for every entry.
             dto.ChannelQuestionAnswers[0].Answers[0].Title = "Antwoord";
             dto.ObjectSource = GetType().Namespace;
-            dto.RelatedEntityFqdn = EntityFqdn.KcsFaqIxperionQuestionAnswer;
+            dto.RelatedEntityFqdn = EntityFqdn.QuestionAnswer;
 
             return dto;
         }
@@ -167,7 +166,7 @@ namespace Dorneno.Kcs.Faqs.Ixperion
         /// <returns></returns>
         public QuestionAnswerDto GetFaqDetailFromPartial(QuestionAnswerDto partialDto)
         {
-            using (KcsWebClient client = new KcsWebClient())
+            using (var client = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
                 if (partialDto != null)
                 {
@@ -189,7 +188,7 @@ namespace Dorneno.Kcs.Faqs.Ixperion
                     {
                         new ChannelQuestionAnswerDto()
                     };
-                    partialDto.ChannelQuestionAnswers[0].Channel = ChannelType.NotSpecified;
+                    partialDto.ChannelQuestionAnswers[0].Channel = ChannelType.Generic;
                     // The absolute XPath is resolved from the document root, not from resultNode.
                     partialDto.ChannelQuestionAnswers[0].Question = FaqUtility.GetXpathString(resultNode, "/page/titel", nsm);
 
@@ -226,7 +225,7 @@ namespace Dorneno.Kcs.Faqs.Ixperion
         public QuestionAnswerDto GetFaqDetailById(string faqId)
         {
             QuestionAnswerDto partialDto = new QuestionAnswerDto();
-            using (KcsWebClient client = new KcsWebClient())
+            using (var client = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
                 string url = HandlerSettings.XmlUrl.Replace("%ID%", EscapeUrlValue(faqId));
                 string response = client.DownloadString(url);
@@ -246,7 +245,7 @@ namespace Dorneno.Kcs.Faqs.Ixperion
                 {
                     new ChannelQuestionAnswerDto()
                 };
-                partialDto.ChannelQuestionAnswers[0].Channel = ChannelType.NotSpecified;
+                partialDto.ChannelQuestionAnswers[0].Channel = ChannelType.Generic;
                 partialDto.ChannelQuestionAnswers[0].Question = FaqUtility.GetXpathString(resultNode, "/page/titel", nsm);
 
                 partialDto.ChannelQuestionAnswers[0].Answers = new List<DescriptionDocumentDto>();
