@@ -35,6 +35,8 @@ namespace Kcs.Faqs.Tests
         readonly HttpListener _listener = new HttpListener();
         public readonly ConcurrentDictionary<string, string> Typo3 = new ConcurrentDictionary<string, string>();
         public readonly ConcurrentDictionary<string, string> Embrace = new ConcurrentDictionary<string, string>();
+        public readonly ConcurrentDictionary<string, string> SduVind = new ConcurrentDictionary<string, string>();
+        public readonly TaskCompletionSource<bool> SduVindFeedServed = new TaskCompletionSource<bool>();
         public const string EmbraceApiKey = "embrace-test-key";
         public string BaseUrl { get; }
 
@@ -78,6 +80,15 @@ namespace Kcs.Faqs.Tests
                     + string.Concat(found.Select(f => "<entry><id>" + f.Key + "</id><title>" + SecurityElement.Escape(f.Value) + "</title><content>Answer to " + SecurityElement.Escape(f.Value) + "</content></entry>"))
                     + "</feed>";
             }
+            else if (context.Request.Url.AbsolutePath.StartsWith("/sduvind/feed"))
+            {
+                // The whole collection as a VAC feed, which the SduVind connector loads at its start.
+                body = "<vacs xmlns:vac=\"http://standaarden.overheid.nl/vac/\" xmlns:dcterms=\"http://purl.org/dc/terms/\">" + string.Concat(SduVind.Select(f =>
+                    "<vac:vac><vac:meta><vac:owmskern><dcterms:identifier>" + f.Key + "</dcterms:identifier><dcterms:title>" + SecurityElement.Escape(f.Value) + "</dcterms:title></vac:owmskern></vac:meta>"
+                    + "<vac:body><vac:kanaal type=\"website\"><vac:vraag>" + SecurityElement.Escape(f.Value) + "</vac:vraag><vac:antwoord>Answer to " + SecurityElement.Escape(f.Value) + "</vac:antwoord></vac:kanaal></vac:body></vac:vac>"))
+                    + "</vacs>";
+                SduVindFeedServed.TrySetResult(true);
+            }
             else
             {
                 context.Response.StatusCode = 404;
@@ -108,6 +119,7 @@ namespace Kcs.Faqs.Tests
         public KnowledgeBases KnowledgeBases { get; } = new KnowledgeBases();
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-faq-tests-" + Guid.NewGuid().ToString("N"));
         public string NativeDatabase { get; } = "kcstest_faq_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        public string SduVindWord { get; } = "boat" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         public FaqPrograms()
         {
@@ -139,7 +151,12 @@ namespace Kcs.Faqs.Tests
             var embrace = new Dorneno.Kcs.Faqs.Embrace.DefaultConfigurationSettings().GetSettingsList();
             embrace.First(s => s.Name == "OPENSEARCHURL").Value = KnowledgeBases.BaseUrl + "embrace/search?query=%query%&page=%page%&pageSize=%pageSize%";
             embrace.First(s => s.Name == "EMBRACEAPIKEY").Value = KnowledgeBases.EmbraceApiKey;
-            var settings = typo3.Concat(embrace).ToList();
+            var sduVind = new Dorneno.Kcs.Faqs.SduVind.DefaultConfigurationSettings().GetSettingsList();
+            sduVind.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
+            sduVind.First(s => s.Name == "FEEDURL").Value = KnowledgeBases.BaseUrl + "sduvind/feed";
+            // Stored encrypted: an empty value can't be read back, so the REST API's base is set too.
+            sduVind.First(s => s.Name == "BASEURL").Value = KnowledgeBases.BaseUrl + "sduvind";
+            var settings = typo3.Concat(embrace).Concat(sduVind).ToList();
             foreach (var setting in settings.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
             {
                 // Stored encrypted, as the configuration manager's import does.
@@ -154,11 +171,18 @@ namespace Kcs.Faqs.Tests
             Start("Dorneno.Kcs.Faqs.Coordinator.exe", environment);
             Start("Dorneno.Kcs.Faqs.Typo3.exe", environment);
             Start("Dorneno.Kcs.Faqs.Embrace.exe", environment);
+            // SduVind loads its whole collection once, StartUpDeferTime after its start: outside a
+            // container (5 s, not 60) with the database settings encrypted, as such a host keeps them.
+            KnowledgeBases.SduVind["sdu-1"] = "How do I register a " + SduVindWord + "?";
+            KnowledgeBases.SduVind["sdu-2"] = "Where do I park my car?";
+            var host = environment.Where(p => p.Key != "ALDEVIK_EnvironmentType").ToDictionary(p => p.Key,
+                p => p.Key.StartsWith("ALDEVIK_Database") && p.Key != "ALDEVIK_DatabaseType" ? Cryptographer.Encrypt(p.Value) : p.Value);
+            Start("Dorneno.Kcs.Faqs.SduVind.exe", host);
             // The connectors are ready once their subscriptions to the searches are stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace")))
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.sduvind")))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -212,6 +236,7 @@ namespace Kcs.Faqs.Tests
                 RedirectStandardOutput = true,
                 WorkingDirectory = Path.GetDirectoryName(exe),
             };
+            start.EnvironmentVariables.Remove("ALDEVIK_EnvironmentType");
             foreach (var pair in environment)
             {
                 start.EnvironmentVariables[pair.Key] = pair.Value;
@@ -292,6 +317,36 @@ namespace Kcs.Faqs.Tests
             var embrace = Assert.Single(responses.Where(r => r.Key.StartsWith("Dorneno.Kcs.Faqs.Embrace")).Select(r => r.Value).Single().QuestionAnswerDtoList);
             Assert.Equal("What|SD-1", embrace.Id);
             Assert.Equal("Answer to " + _programs.KnowledgeBases.Embrace["SD-1"], embrace.ChannelQuestionAnswers[0].Answers[0].Description);
+        }
+
+        [Fact]
+        public async Task SearchThroughTheCoordinatorFindsTheFaqsTheSduVindConnectorLoaded()
+        {
+            Assert.True(await Task.WhenAny(_programs.KnowledgeBases.SduVindFeedServed.Task, Task.Delay(TimeSpan.FromSeconds(60))) == _programs.KnowledgeBases.SduVindFeedServed.Task, "The SduVind connector never loaded its feed");
+            SearchFaqResponse found = null;
+            var answered = new TaskCompletionSource<bool>();
+            using (var hub = _programs.StartHub(h => h.Handle<SearchFaqResponse>(r =>
+            {
+                if (r.Handler == "Dorneno.Kcs.Faqs.SduVind.SearchFaqHandler" && r.QuestionAnswerDtoList != null && r.QuestionAnswerDtoList.Count > 0)
+                {
+                    found = r;
+                    answered.TrySetResult(true);
+                }
+                return Task.CompletedTask;
+            })))
+            {
+                // The feed is parsed just after it is served: ask again until the answer holds it.
+                for (int attempt = 0; attempt < 10 && !answered.Task.IsCompleted; attempt++)
+                {
+                    await hub.Bus.Send(new FullTextSearchFaqRequest { Query = _programs.SduVindWord, MessageId = "m-sdu-" + attempt, UICulture = "nl-NL" });
+                    await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(3)));
+                }
+            }
+
+            Assert.True(found != null, "No SduVind answer");
+            var faq = Assert.Single(found.QuestionAnswerDtoList);
+            Assert.Equal("sdu-1", faq.Id);
+            Assert.Equal(_programs.KnowledgeBases.SduVind["sdu-1"], faq.ChannelQuestionAnswers[0].Question);
         }
     }
 }
