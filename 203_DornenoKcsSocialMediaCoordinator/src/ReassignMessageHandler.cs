@@ -80,7 +80,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
             await SendReassignMessageResponse(message, resultCode);
         }
 
-        private async Task SendReassignMessageResponse(Message message, ActionResult result)
+        private async Task SendReassignMessageResponse(Dorneno.Kcs.Core.Messages.Message message, ActionResult result)
         {
             ReassignMessageResponse response = new ReassignMessageResponse();
             response.Handler = this.GetType().FullName;

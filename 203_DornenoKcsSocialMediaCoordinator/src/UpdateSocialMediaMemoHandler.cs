@@ -71,7 +71,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
             }            
         }
 
-        private async Task SendMemoMessageResponse(Message message, ActionResult result)
+        private async Task SendMemoMessageResponse(Dorneno.Kcs.Core.Messages.Message message, ActionResult result)
         {
             UpdateSocialMediaMemoResponse response = new UpdateSocialMediaMemoResponse();
             response.Handler = this.GetType().FullName;
