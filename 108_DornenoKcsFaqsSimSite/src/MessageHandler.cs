@@ -215,7 +215,7 @@ namespace Dorneno.Kcs.Faqs.SimSite
             bool disposeWebClient = _webClient == null;
             if (disposeWebClient)
             {
-                using (webClient = new KcsWebClient())
+                using (webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
                 {
                     _webClient = webClient;
                 }
@@ -317,7 +317,7 @@ namespace Dorneno.Kcs.Faqs.SimSite
                 bool disposeWebClient = _webClient == null;
                 if (disposeWebClient)
                 {
-                    using (var Web = new KcsWebClient())
+                    using (var Web = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
                     {
                         _webClient = Web;
                     }
@@ -338,7 +338,7 @@ namespace Dorneno.Kcs.Faqs.SimSite
 
                 partialDto.ChannelQuestionAnswers = new List<ChannelQuestionAnswerDto>();
                 partialDto.ChannelQuestionAnswers.Add(new ChannelQuestionAnswerDto());
-                partialDto.ChannelQuestionAnswers[0].Channel = ChannelType.General;
+                partialDto.ChannelQuestionAnswers[0].Channel = ChannelType.Generic;
 
                 partialDto.ChannelQuestionAnswers[0].Question = FaqUtility.GetXpathString(entryNode, "atom:title", nsm);
 
@@ -476,7 +476,7 @@ namespace Dorneno.Kcs.Faqs.SimSite
             bool disposeWebClient = _webClient == null;
             if (disposeWebClient)
             {
-                using (webClient = new KcsWebClient())
+                using (webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
                 {
                     _webClient = webClient;
                 }
@@ -544,7 +544,7 @@ namespace Dorneno.Kcs.Faqs.SimSite
 
             dto.ChannelQuestionAnswers = new List<ChannelQuestionAnswerDto>();
             dto.ChannelQuestionAnswers.Add(new ChannelQuestionAnswerDto());
-            dto.ChannelQuestionAnswers[0].Channel = ChannelType.General;
+            dto.ChannelQuestionAnswers[0].Channel = ChannelType.Generic;
             dto.ChannelQuestionAnswers[0].Question = FaqUtility.GetXpathString(entry, "atom:title", nsm);
 
             dto.ObjectSource = GetType().Namespace;
@@ -568,7 +568,7 @@ namespace Dorneno.Kcs.Faqs.SimSite
             bool disposeWebClient = _webClient == null;
             if (disposeWebClient)
             {
-                using (webClient = new KcsWebClient())
+                using (webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
                 {
                     _webClient = webClient;
                 }
@@ -589,7 +589,7 @@ namespace Dorneno.Kcs.Faqs.SimSite
             dto.Id = faqId;
             dto.ChannelQuestionAnswers = new List<ChannelQuestionAnswerDto>();
             dto.ChannelQuestionAnswers.Add(new ChannelQuestionAnswerDto());
-            dto.ChannelQuestionAnswers[0].Channel = ChannelType.General;
+            dto.ChannelQuestionAnswers[0].Channel = ChannelType.Generic;
 
             XmlNodeList entryNodes = xmlDocument.SelectNodes("atom:feed/atom:entry", nsm);
             if (entryNodes != null)
