@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Security;
 using System.Text;
 using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Configuration.Entities;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Repository;
@@ -17,6 +18,7 @@ using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using Rebus.Activation;
 using Rebus.Config;
+using Rebus.NHibernate;
 using Rebus.Routing.TypeBased;
 using Rebus.Serialization.Json;
 using Xunit;
@@ -37,6 +39,7 @@ namespace Kcs.Faqs.Tests
         public readonly ConcurrentDictionary<string, string> Embrace = new ConcurrentDictionary<string, string>();
         public readonly ConcurrentDictionary<string, string> SduVind = new ConcurrentDictionary<string, string>();
         public readonly TaskCompletionSource<bool> SduVindFeedServed = new TaskCompletionSource<bool>();
+        public readonly ConcurrentDictionary<string, string> SimSite = new ConcurrentDictionary<string, string>();
         public const string EmbraceApiKey = "embrace-test-key";
         public string BaseUrl { get; }
 
@@ -88,6 +91,14 @@ namespace Kcs.Faqs.Tests
                     + "<vac:body><vac:kanaal type=\"website\"><vac:vraag>" + SecurityElement.Escape(f.Value) + "</vac:vraag><vac:antwoord>Answer to " + SecurityElement.Escape(f.Value) + "</vac:antwoord></vac:kanaal></vac:body></vac:vac>"))
                     + "</vacs>";
                 SduVindFeedServed.TrySetResult(true);
+            }
+            else if (context.Request.Url.AbsolutePath.StartsWith("/simsite/faq/") && context.Request.QueryString["customer"] == "c-1")
+            {
+                // A FAQ's detail as the SimSite site serves it: a one-entry Atom feed.
+                var id = context.Request.Url.AbsolutePath.Substring("/simsite/faq/".Length);
+                string question;
+                body = "<feed xmlns=\"http://www.w3.org/2005/Atom\">" + (SimSite.TryGetValue(id, out question)
+                    ? "<entry><id>" + id + "</id><title>" + SecurityElement.Escape(question) + "</title><content>Answer to " + SecurityElement.Escape(question) + "</content></entry>" : "") + "</feed>";
             }
             else
             {
@@ -156,7 +167,21 @@ namespace Kcs.Faqs.Tests
             sduVind.First(s => s.Name == "FEEDURL").Value = KnowledgeBases.BaseUrl + "sduvind/feed";
             // Stored encrypted: an empty value can't be read back, so the REST API's base is set too.
             sduVind.First(s => s.Name == "BASEURL").Value = KnowledgeBases.BaseUrl + "sduvind";
-            var settings = typo3.Concat(embrace).Concat(sduVind).ToList();
+            // SimSite ships no default settings: its rows as an administrator enters them.
+            var simSite = new[]
+            {
+                new ConfigurationVariableDto { Name = "XMLURL", Value = KnowledgeBases.BaseUrl + "simsite/faq/%id%?customer=%customerid%" },
+                new ConfigurationVariableDto { Name = "CUSTOMERID", Value = "c-1" },
+                new ConfigurationVariableDto { Name = "XSLT", Value = "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\" xmlns:a=\"http://www.w3.org/2005/Atom\"><xsl:output method=\"text\"/><xsl:template match=\"/\"><xsl:value-of select=\"a:feed/a:entry/a:content\"/></xsl:template></xsl:stylesheet>" },
+                new ConfigurationVariableDto { Name = "RESULTPERRESPONSE", Value = "20" },
+            };
+            foreach (var setting in simSite)
+            {
+                setting.NamespaceFqdn = "Dorneno.Kcs.Faqs.SimSite";
+                setting.ValueType = ConfigurationValueType.String;
+                setting.LastChangedDate = DateTime.Now;
+            }
+            var settings = typo3.Concat(embrace).Concat(sduVind).Concat(simSite).ToList();
             foreach (var setting in settings.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
             {
                 // Stored encrypted, as the configuration manager's import does.
@@ -178,11 +203,12 @@ namespace Kcs.Faqs.Tests
             var host = environment.Where(p => p.Key != "ALDEVIK_EnvironmentType").ToDictionary(p => p.Key,
                 p => p.Key.StartsWith("ALDEVIK_Database") && p.Key != "ALDEVIK_DatabaseType" ? Cryptographer.Encrypt(p.Value) : p.Value);
             Start("Dorneno.Kcs.Faqs.SduVind.exe", host);
+            Start("Dorneno.Kcs.Faqs.SimSite.exe", environment);
             // The connectors are ready once their subscriptions to the searches are stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.sduvind")))
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.sduvind") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.simsite")))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -208,6 +234,7 @@ namespace Kcs.Faqs.Tests
                 .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
                 .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                 .Transport(t => t.UseMsmq(HubQueueName.FAQ))
+                .Subscriptions(s => s.StoreInNDb())
                 .Routing(r => r.TypeBased().MapAssemblyOf<SearchFaqRequest>(CoordinatorQueue))
                 .Start();
             return hub;
@@ -347,6 +374,36 @@ namespace Kcs.Faqs.Tests
             var faq = Assert.Single(found.QuestionAnswerDtoList);
             Assert.Equal("sdu-1", faq.Id);
             Assert.Equal(_programs.KnowledgeBases.SduVind["sdu-1"], faq.ChannelQuestionAnswers[0].Question);
+        }
+
+        [Fact]
+        public async Task RelatedSearchReachesTheSimSiteConnectorAndReturnsTheFaqFromTheSite()
+        {
+            _programs.KnowledgeBases.SimSite["s-1"] = "Can I pay the dog tax in parts?";
+            var answered = new TaskCompletionSource<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>(r =>
+            {
+                answered.TrySetResult(r);
+                return Task.CompletedTask;
+            })))
+            {
+                await hub.Bus.Publish(new SearchRelatedFaqToNative
+                {
+                    MessageId = "m-related",
+                    UICulture = "nl-NL",
+                    ReturnAddress = HubQueueName.FAQ,
+                    SearchRelatedObjectList = new List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject>
+                    {
+                        new Dorneno.Kcs.Core.Dtos.SearchRelatedObject { ObjectId = "s-1", ObjectSource = "Dorneno.Kcs.Faqs.SimSite" },
+                    },
+                });
+                Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(30))) == answered.Task, "No related answer from SimSite");
+            }
+
+            var faq = Assert.IsType<Dorneno.Kcs.Faqs.Dtos.QuestionAnswerDto>(Assert.Single(answered.Task.Result.DtoList));
+            Assert.Equal("s-1", faq.Id);
+            Assert.Equal(_programs.KnowledgeBases.SimSite["s-1"], faq.ChannelQuestionAnswers[0].Question);
+            Assert.Equal("Answer to " + _programs.KnowledgeBases.SimSite["s-1"], faq.ChannelQuestionAnswers[0].Answers[0].Description);
         }
     }
 }
