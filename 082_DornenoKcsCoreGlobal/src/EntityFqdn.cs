@@ -227,7 +227,10 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
         Dorneno_Kcs_Core_Entities_BaseEntity,
         Authentication,
-        LinkToEntity
+        LinkToEntity,
+        PersonEntity,
+        OrganizationEntity,
+        Links
     }
 
 

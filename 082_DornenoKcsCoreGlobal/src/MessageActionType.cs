@@ -31,6 +31,7 @@ namespace Dorneno.Kcs.Core.Global
         Add,
         None,
         Report,
-        ObjectSave
+        ObjectSave,
+        GetElementsByTargetLinkType
     }
 }

@@ -7,6 +7,10 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         NotAvailable,
         Available,
-        Offline
+        Offline,
+        PhoneIsOnline,
+        PhoneIsOnlineBusy,
+        PhoneIsOffline,
+        PhoneReady
     }
 }

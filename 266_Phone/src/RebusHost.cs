@@ -136,7 +136,7 @@ public class RebusHost
 
                             // Messages that still fail after RetryAttempts tries go to the "error"
                             // queue.
-                            o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
                         //Routing

@@ -2,6 +2,7 @@ using log4net;
 using System;
 using System.Threading;
 using Dorneno.Kcs.Core.Global;
+using System.Web.Http;
 using System.Web.Http.SelfHost;
 
 namespace Dorneno.Kcs.Phone.Basic

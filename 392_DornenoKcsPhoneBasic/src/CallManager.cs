@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.Phone.Basic
                 if (ext != null && !string.IsNullOrEmpty(ext.Id))
                 {
                     // Hang-ups send no caller lookup, only the raw caller id.
-                    PublishCallEnd(CreateCallDto(ext.Id, agentId, callerId, CallStatusEnum.Hangup));
+                    PublishCallEnd(CreateCallDto(ext.Id, agentId, callerId, CallStatusEnum.Terminated));
                 }
                 else
                 {

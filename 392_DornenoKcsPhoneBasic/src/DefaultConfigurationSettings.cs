@@ -19,7 +19,7 @@ namespace Dorneno.Kcs.Phone.Basic
             settingDto.Value = "FALSE";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.BooleanConfigurationValueType;
+            settingDto.ValueType = ConfigurationValueType.Boolean;
             settingDto.LastChangedDate = DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -34,7 +34,7 @@ namespace Dorneno.Kcs.Phone.Basic
             settingDto.Value = "23456";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_PORTNUMBER_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.IntegerConfigurationValueType;
+            settingDto.ValueType = ConfigurationValueType.Integer;
             settingDto.LastChangedDate = DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -49,7 +49,7 @@ namespace Dorneno.Kcs.Phone.Basic
             settingDto.Value = "1";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_INTEGRATIONTYPE_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.ListBoxType;
+            settingDto.ValueType = ConfigurationValueType.List;
             settingDto.LastChangedDate = DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -64,7 +64,7 @@ namespace Dorneno.Kcs.Phone.Basic
             settingDto.Value = "http://localhost:23456/api/phone/{phonetype}";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_CALLBACKURL_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.StringConfigurationValueType;
+            settingDto.ValueType = ConfigurationValueType.String;
             settingDto.LastChangedDate = DateTime.Now;
             settingDto.IsEncrypted = true;
             settingDto.IsSettingVisible = true;
@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.Phone.Basic
             settingDto.Value = "0";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.ListBoxType;
+            settingDto.ValueType = ConfigurationValueType.List;
             settingDto.LastChangedDate = DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -94,7 +94,7 @@ namespace Dorneno.Kcs.Phone.Basic
             settingDto.Value = "TRUE";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_ALLOWCALLFROMEXTENSION_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.BooleanConfigurationValueType;
+            settingDto.ValueType = ConfigurationValueType.Boolean;
             settingDto.LastChangedDate = DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Phone.Basic
             settingDto.Value = "";
             settingDto.NamespaceFqdn = this.GetType().Namespace;
             settingDto.HelpContextKey = "HELP_IGNORECALLFROMNUMBERSTARTWITH_CONFIGURATION";
-            settingDto.ValueType = ConfigurationValueType.StringListConfigurationValueType;
+            settingDto.ValueType = ConfigurationValueType.StringList;
             settingDto.LastChangedDate = DateTime.Now;
             settingDto.IsEncrypted = false;
             settingDto.IsSettingVisible = true;

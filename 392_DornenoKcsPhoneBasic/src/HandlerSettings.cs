@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.Phone.Basic
         {
             get
             {
-                Dorneno.Kcs.Core.Global.LoggingLevel value = LoggingLevel.NoLogging;
+                Dorneno.Kcs.Core.Global.LoggingLevel value = LoggingLevel.Off;
 
                 try
                 {

@@ -32,7 +32,7 @@ namespace Dorneno.Kcs.Phone.Basic
                 }.InstantiateFrom(message);
 
                 CallManager.ProcessCallEstablished(message);
-                await Bus.Send(message.ReturnAddress, response);
+                await Bus.Advanced.Routing.Send(message.ReturnAddress, response);
 
             }
             catch (Exception ex)

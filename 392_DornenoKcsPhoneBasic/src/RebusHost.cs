@@ -65,7 +65,7 @@ namespace Dorneno.Kcs.Phone.Basic
                             // one message at a time. With 4 workers, at most 4 messages run at
                             // once.
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
-                            o.SimpleRetryStrategy(secondLevelRetriesEnabled: false, maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy(secondLevelRetriesEnabled: false, maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())

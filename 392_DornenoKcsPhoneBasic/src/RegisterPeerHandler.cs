@@ -32,7 +32,7 @@ namespace Dorneno.Kcs.Phone.Basic
                     Success = CallManager.RegisterPeer(message.Extension, message.SessionId, message.LogOnName),
                 }.InstantiateFrom(message);
 
-                await Bus.Send(message.ReturnAddress, response);
+                await Bus.Advanced.Routing.Send(message.ReturnAddress, response);
 
             }
             catch (Exception ex)

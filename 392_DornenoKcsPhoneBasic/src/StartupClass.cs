@@ -1,5 +1,5 @@
 using Rebus.Bus;
-using RebusHost;
+using static Dorneno.Kcs.Phone.Basic.RebusHost;
 
 namespace Dorneno.Kcs.Phone.Basic
 {

@@ -31,7 +31,7 @@ namespace Dorneno.Kcs.Phone.Basic
                     Success = CallManager.UnregisterPeer(message.Extension, message.SessionId),
                 }.InstantiateFrom(message);
 
-                await Bus.Send(message.ReturnAddress, response);
+                await Bus.Advanced.Routing.Send(message.ReturnAddress, response);
 
             }
             catch (Exception ex)

@@ -51,7 +51,7 @@ namespace Dorneno.Kcs.Phone
                     Extension = requestMessage.CallDto.Id,
                     CallerId = requestMessage.CallDto.CallerId.RawCallerId
                 },                
-                Action = LogReportAction.Action
+                Action = LogReportAction.Insert
             };
 
             await AldevikBus.Send(bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportDataRequest);
@@ -67,7 +67,7 @@ namespace Dorneno.Kcs.Phone
                     Extension = CallDto.Id,
                     CallerId = CallDto.CallerId.RawCallerId
                 },
-                Action = LogReportAction.Action
+                Action = LogReportAction.Insert
             };
 
             await AldevikBus.Send(bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportDataRequest);

@@ -262,7 +262,7 @@ namespace Dorneno.Kcs.Phone.Coordinator
                         iPMgr.Session.CreateQuery(
                             "select cm from Dorneno.Kcs.ContactHistory.Entities.ContactMoment cm WHERE cm.EndDate >= :EndDate AND cm.ContactType= :ContactType");
                     query.SetParameter("EndDate", new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0));
-                    query.SetParameter("ContactType", ContactTypeOption.Inbound);
+                    query.SetParameter("ContactType", ContactTypeOption.Phone);
                     query.SetTimeout(-1);
                     var lstCM = query.List<ContactMoment>();
                     if (lstCM != null && lstCM.Any())

@@ -6,7 +6,6 @@ using Castle.MicroKernel;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Core.Logging;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Organizations.Messages;
 using Dorneno.Kcs.Persons.Messages;
@@ -86,7 +85,7 @@ namespace Dorneno.Kcs.Phone.Coordinator
                 string extension = string.Empty;
                 // A mobile number goes to MobileNumber and any other number goes to PhoneNumber;
                 // the extension output is not used.
-                if (SearchParser.ContainsMobileNumber(message.LinkPhoneNumberDto.SourceId, ref extension))
+                if (SearchParser.ContainsMobileNumber(message.LinkPhoneNumberDto.SourceId, out extension))
                 {
                     message.PersonDto.MobileNumber = message.LinkPhoneNumberDto.SourceId;
                 }
@@ -99,7 +98,7 @@ namespace Dorneno.Kcs.Phone.Coordinator
                 request.UICulture = message.UICulture;
                 request.UserId = message.UserId;
                 request.FromHandler = GetType().Namespace;
-                request.Mode = RecordOperationMode.Update;
+                request.Mode = RecordOperationMode.Edit;
 
                 // The update request goes to the queue named by TargetSource, not to the phone
                 // hub.
@@ -117,7 +116,7 @@ namespace Dorneno.Kcs.Phone.Coordinator
                 request.UICulture = message.UICulture;
                 request.UserId = message.UserId;
                 request.FromHandler = GetType().Namespace;
-                request.Mode = RecordOperationMode.Update;
+                request.Mode = RecordOperationMode.Edit;
                 await
                     AldevikBus.Send(Bus, message.LinkPhoneNumberDto.TargetSource, request);
 

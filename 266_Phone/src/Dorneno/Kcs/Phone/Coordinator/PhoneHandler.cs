@@ -2,7 +2,6 @@
 
 using System;
 using System.Threading.Tasks;
-using Dorneno.Kcs.Core.Logging;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Phone.Global;
 using Dorneno.Kcs.Phone.Messages;

@@ -310,7 +310,7 @@ namespace Dorneno.Kcs.Phone.Global
         /// </summary>
         /// <param name="targetNumber">The target number.</param>
         /// <returns>The prefixed number.</returns>
-        public static string ApplyPrefix(string targetNumber)
+        public static string ApplyPrefix(this string targetNumber)
         {
             string prefixedNumber = targetNumber;
             try

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Organizations.Dtos;
+using Dorneno.Kcs.Persons.Dtos;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Phone.Dtos;
+
+namespace Dorneno.Kcs.Phone.Messages
+{
+    [Serializable]
+    public class HangupCallResponse : Message
+    {
+    }
+}
