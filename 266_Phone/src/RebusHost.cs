@@ -8,6 +8,7 @@ using Castle.Windsor;
 using Castle.Windsor.Installer;
 using log4net;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers;
 using Rebus.NHibernate;
 using Rebus.Subscriptions;
@@ -139,6 +140,7 @@ public class RebusHost
                             o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         //Routing
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Sagas(m => m.StoreInNDb())

@@ -6,6 +6,7 @@ using Dorneno.Kcs.Configuration;
 using log4net;
 using log4net.Config;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers;
 using Rebus.Retry.Simple;
 using Rebus.Routing;
@@ -68,6 +69,7 @@ namespace Dorneno.Kcs.Phone.Basic
                             o.RetryStrategy(secondLevelRetriesEnabled: false, maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                         {

@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Dtos;
+using Dorneno.Kcs.Configuration.Entities;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Repository;
+using Dorneno.Kcs.Phone.Dtos;
+using Dorneno.Kcs.Phone.Messages;
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.Routing.TypeBased;
+using Rebus.Serialization.Json;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Kcs.Phone.Tests
+{
+    /// <summary>
+    /// Fresh Native, Cdr and Cache databases made by the migrator, the Basic connector's default
+    /// handler settings imported (its web endpoint on a free port, Communicativ integration), and
+    /// the phone Coordinator and the Basic connector running under Mono on one queue folder.
+    /// </summary>
+    public sealed class PhonePrograms : IDisposable
+    {
+        public const string CoordinatorQueue = "dorneno.kcs.phone.coordinator";
+        public const string BasicQueue = "dorneno.kcs.phone.basic";
+        static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
+        readonly List<Process> _programs = new List<Process>();
+
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-phone-tests-" + Guid.NewGuid().ToString("N"));
+        public int Port { get; } = FreePort();
+
+        public PhonePrograms()
+        {
+            var builder = new MySqlConnectionStringBuilder(Server);
+            var environment = new Dictionary<string, string>
+            {
+                ["REBUS_MSMQ_FOLDER"] = Folder,
+                ["ALDEVIK_DatabaseType"] = "MYS",
+                ["ALDEVIK_EnvironmentType"] = "container",
+                ["ALDEVIK_DatabaseServer"] = builder.Server,
+            };
+            foreach (var kind in new[] { "Native", "Cdr", "Cache" })
+            {
+                environment["ALDEVIK_Database" + kind] = Database(kind);
+                environment["ALDEVIK_Database" + kind + "User"] = builder.UserID;
+                environment["ALDEVIK_Database" + kind + "Password"] = builder.Password;
+            }
+            foreach (var pair in environment)
+            {
+                Environment.SetEnvironmentVariable(pair.Key, pair.Value);
+            }
+            foreach (var kind in new[] { "Native", "Cdr", "Cache" })
+            {
+                Execute(Server, "CREATE DATABASE " + Database(kind));
+                Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + Database(kind), "Dorneno.Kcs.Databases." + kind + ".dll", TextWriter.Null);
+            }
+
+            var settings = new Dorneno.Kcs.Phone.Basic.DefaultConfigurationSettings().GetSettingsList();
+            settings.First(v => v.Name == "PORTNUMBER").Value = Port.ToString();
+            settings.First(v => v.Name == "INTEGRATIONTYPE").Value = "2";
+            // The configuration manager stores the values of encrypted settings encrypted.
+            foreach (var setting in settings.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
+            using (var persistenceManager = new PersistenceManager())
+            using (var native = persistenceManager.NativePersistenceManager())
+            {
+                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings));
+            }
+
+            Start("Dorneno.Kcs.Phone.Coordinator.exe", environment);
+            // The connector runs from its own exe on an installed server, whose database settings
+            // are kept encrypted; there its web endpoint listens on PORTNUMBER.
+            var installed = environment.ToDictionary(p => p.Key, p => p.Key.StartsWith("ALDEVIK_Database") && p.Key != "ALDEVIK_DatabaseType" ? Cryptographer.Encrypt(p.Value) : p.Value);
+            installed["ALDEVIK_EnvironmentType"] = null;
+            Start("Dorneno.Kcs.Phone.Basic.exe", installed);
+            // The connector is ready once it has subscribed and its web endpoint answers.
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited) && !Ready())
+            {
+                System.Threading.Thread.Sleep(300);
+            }
+        }
+
+        bool Ready()
+        {
+            if (!new[] { CoordinatorQueue, BasicQueue }.All(q => Directory.Exists(Path.Combine(Folder, q)))) return false;
+            try
+            {
+                using (var client = new TcpClient())
+                {
+                    client.Connect(IPAddress.Loopback, Port);
+                    return true;
+                }
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        string Database(string kind) => "kcstest_ph" + kind.Substring(0, 2).ToLowerInvariant() + "_" + _suffix;
+
+        public void Execute(string database, string sql, params object[] values)
+        {
+            using (var connection = new MySqlConnection(Server + (database == null ? "" : ";database=" + Database(database))))
+            {
+                connection.Open();
+                var command = new MySqlCommand(sql, connection);
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        static void Execute(string connectionString, string sql)
+        {
+            using (var connection = new MySqlConnection(connectionString))
+            {
+                connection.Open();
+                new MySqlCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+
+        public string Failure
+        {
+            get
+            {
+                var stopped = _programs.FirstOrDefault(p => p.HasExited);
+                return stopped == null ? null : stopped.StartInfo.Arguments + " stopped: " + stopped.StandardOutput.ReadToEnd();
+            }
+        }
+
+        /// <summary>
+        /// A bus on the phone web hub's queue, which sends the phone requests to the Coordinator.
+        /// </summary>
+        public BuiltinHandlerActivator StartHub(Action<BuiltinHandlerActivator> handlers)
+        {
+            var hub = new BuiltinHandlerActivator();
+            handlers(hub);
+            Configure.With(hub)
+                .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
+                .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                .Transport(t => t.UseMsmq(HubQueueName.PHONE))
+                .Routing(r => r.TypeBased().MapAssemblyOf<RegisterPeerRequest>(CoordinatorQueue))
+                .Start();
+            return hub;
+        }
+
+        public void Dispose()
+        {
+            foreach (var program in _programs.Where(p => !p.HasExited))
+            {
+                program.StandardInput.WriteLine();
+                if (!program.WaitForExit(5000)) program.Kill();
+            }
+            foreach (var kind in new[] { "Native", "Cdr", "Cache" })
+            {
+                Execute(Server, "DROP DATABASE IF EXISTS " + Database(kind));
+            }
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        void Start(string exeName, Dictionary<string, string> environment)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            };
+            foreach (var pair in environment)
+            {
+                if (pair.Value == null) start.EnvironmentVariables.Remove(pair.Key);
+                else start.EnvironmentVariables[pair.Key] = pair.Value;
+            }
+            _programs.Add(Process.Start(start));
+        }
+    }
+
+    /// <summary>
+    /// A phone call as the exchange reports it to the Basic connector, after the web hub has
+    /// registered the agent's extension through the Coordinator.
+    /// </summary>
+    public class PhoneTests : IClassFixture<PhonePrograms>
+    {
+        readonly PhonePrograms _programs;
+
+        public PhoneTests(PhonePrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task AnIncomingCallReachesTheRegisteredAgentWithItsCallerAndEnds()
+        {
+            var registered = new TaskCompletionSource<RegisterPeerResponse>();
+            var newCall = new TaskCompletionSource<NewCallEvent>();
+            var endCall = new TaskCompletionSource<EndCallEvent>();
+            using (var hub = _programs.StartHub(h => h
+                .Handle<RegisterPeerResponse>(r => { registered.TrySetResult(r); return Task.CompletedTask; })
+                .Handle<NewCallEvent>(e => { newCall.TrySetResult(e); return Task.CompletedTask; })
+                .Handle<EndCallEvent>(e => { endCall.TrySetResult(e); return Task.CompletedTask; })))
+            using (var exchange = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + _programs.Port + "/api/phone/") })
+            {
+                await hub.Bus.Send(new RegisterPeerRequest
+                {
+                    Extension = new ExtensionDto { Id = "201" },
+                    SessionId = SessionTokenManager.StaticSystemSessionId, UserId = "agent", LogOnName = "agent", UICulture = "nl-NL",
+                });
+                Assert.True((await WithTimeout(registered.Task)).Success);
+
+                var rings = await exchange.GetAsync("Communicativ?number=0612345678&extension=201&action=1");
+                Assert.Equal(HttpStatusCode.OK, rings.StatusCode);
+                var call = (await WithTimeout(newCall.Task)).CallDto;
+                Assert.Equal(CallStatusEnum.Ringing, call.Status);
+                Assert.Equal("0612345678", call.CallerId.RawCallerId);
+
+                var ends = await exchange.GetAsync("Communicativ?number=0612345678&extension=201&action=2");
+                Assert.Equal(HttpStatusCode.OK, ends.StatusCode);
+                var ended = (await WithTimeout(endCall.Task)).CallDto;
+                Assert.Equal(CallStatusEnum.Terminated, ended.Status);
+                Assert.Equal("201", ended.Id);
+            }
+        }
+
+        static async Task<T> WithTimeout<T>(Task<T> task)
+        {
+            if (await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(120))) != task)
+            {
+                throw new TimeoutException("No answer arrived within two minutes");
+            }
+            return await task;
+        }
+    }
+}
