@@ -13,6 +13,7 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Phone.Dtos;
 using Dorneno.Kcs.Phone.Messages;
+using Dorneno.Kcs.SupportClasses.Phone;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using Rebus.Activation;
@@ -216,6 +217,9 @@ namespace Kcs.Phone.Tests
         [Fact]
         public async Task AnIncomingCallReachesTheRegisteredAgentWithItsCallerAndEnds()
         {
+            // The caller's number is linked to a person.
+            _programs.Execute("Cdr", "INSERT INTO CallerId (CallerIdId, PhoneNumber, ObjectId, ObjectType, ObjectSource) VALUES (@p0, @p1, 'person-17', 'Person', 'Dorneno.Kcs.Persons.Cdr')",
+                Guid.NewGuid().ToString("N"), PhoneNumberParser.ParseNumber("0612345678"));
             var registered = new TaskCompletionSource<RegisterPeerResponse>();
             var newCall = new TaskCompletionSource<NewCallEvent>();
             var endCall = new TaskCompletionSource<EndCallEvent>();
@@ -237,6 +241,8 @@ namespace Kcs.Phone.Tests
                 var call = (await WithTimeout(newCall.Task)).CallDto;
                 Assert.Equal(CallStatusEnum.Ringing, call.Status);
                 Assert.Equal("0612345678", call.CallerId.RawCallerId);
+                Assert.False(call.CallerId.Anonymous);
+                Assert.Equal("person-17", Assert.Single(call.CallerId.CallerDetails).ObjectId);
 
                 var ends = await exchange.GetAsync("Communicativ?number=0612345678&extension=201&action=2");
                 Assert.Equal(HttpStatusCode.OK, ends.StatusCode);
