@@ -11,6 +11,10 @@ namespace Dorneno.Kcs.Core.Global
         PhoneIsOnline,
         PhoneIsOnlineBusy,
         PhoneIsOffline,
-        PhoneReady
+        PhoneReady,
+        ONLINE,
+        AWAY,
+        OFFLINE,
+        Lined
     }
 }

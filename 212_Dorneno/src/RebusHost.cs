@@ -4,8 +4,9 @@ using Castle.Windsor.Installer;
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Rebus.Config;
-using Dorneno.Prinolor.Configuration;
-using Dorneno.Prinolor.Core.Global;
+using Rebus.Serialization.Json;
+using Dorneno.Kcs.Configuration;
+using Dorneno.Kcs.Core.Global;
 using Rebus.Bus;
 using Rebus.Handlers;
 using Rebus.Persistence.InMem;
@@ -99,11 +100,11 @@ public class RebusHost
 					// message at a time.
 					o.SetMaxParallelism(RebusConfigSettings.Workers);
 					// Failed messages go to the "error" queue after RetryAttempts tries.
-					o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, 2147483647, 10);
+					o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false, 2147483647, 10);
 				}).Logging(delegate (RebusLoggingConfigurer l)
 				{
 					l.Log4Net();
-				}).Routing(delegate (StandardConfigurer<Rebus.Routing.IRouter> r)
+				}).Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All })).Routing(delegate (StandardConfigurer<Rebus.Routing.IRouter> r)
 				{
 					r.TypeBasedRoutingFromAppConfig();
 				}).Events(delegate (EventConfigurer e)

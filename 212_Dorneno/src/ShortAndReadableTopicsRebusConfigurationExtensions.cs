@@ -28,7 +28,7 @@ public static class ShortAndReadableTopicsRebusConfigurationExtensions
 
 			#region Append environment Id, because Reports and ReportTrigger are on the same server
 			// The suffix keeps topics of environments sharing one server apart.
-			string environmentId = Dorneno.Prinolor.Core.Global.EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_EnvironmentId");
+			string environmentId = Dorneno.Kcs.Core.Global.EnvironmentVariablesManager.GetEnvironmentVariable("ALDEVIK_EnvironmentId");
 			if (!String.IsNullOrEmpty(environmentId))
 			{
 				topic += "-" + environmentId;

@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Phone.Messages
     public class UnregisterPeerResponse : Message
     {
         public bool Success { get; set; }
+        public bool LogoutBySystem { get; set; }
     }
 }

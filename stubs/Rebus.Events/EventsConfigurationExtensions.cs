@@ -13,9 +13,9 @@ namespace Rebus.Config
 {
     public static class EventsConfigurationExtensions
     {
-        public static RebusConfigurer Events(this RebusConfigurer configurer, Action<RebusEvents> configure)
+        public static RebusConfigurer Events(this RebusConfigurer configurer, Action<EventConfigurer> configure)
         {
-            var events = new RebusEvents();
+            var events = new EventConfigurer();
             configure(events);
             return configurer.Options(o => o.Decorate<IPipeline>(c =>
             {
@@ -27,10 +27,10 @@ namespace Rebus.Config
 
         class BeforeMessageSentStep : IOutgoingStep
         {
-            readonly RebusEvents _events;
+            readonly EventConfigurer _events;
             readonly Func<IBus> _bus;
 
-            public BeforeMessageSentStep(RebusEvents events, Func<IBus> bus)
+            public BeforeMessageSentStep(EventConfigurer events, Func<IBus> bus)
             {
                 _events = events;
                 _bus = bus;
@@ -49,8 +49,11 @@ namespace Rebus.Config
 namespace Rebus.Events
 {
     public delegate void MessageSentEventHandler(IBus bus, Dictionary<string, string> headers, object message, OutgoingStepContext context);
+}
 
-    public class RebusEvents
+namespace Rebus.Config
+{
+    public class EventConfigurer
     {
         public event MessageSentEventHandler BeforeMessageSent;
 

@@ -1,7 +1,7 @@
-using Dorneno.Prinolor.Core.Global;
-using Dorneno.Prinolor.Core.Messages;
-using Dorneno.Prinolor.Reports.Dtos;
-using Dorneno.Prinolor.Reports.Messages;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Reports.Dtos;
+using Dorneno.Kcs.Reports.Messages;
 using Rebus.Bus;
 using System;
 using System.Threading.Tasks;
@@ -25,7 +25,7 @@ namespace Dorneno.Prinolor.Phone
 		/// </summary>
 		internal static void CreateAndSend(IBus bus, Message requestMessage, string CallTransferedFromEmpId, string CallTransferedToEmpId)
 		{
-			Dorneno.Prinolor.Phone.Messages.TransferCallRequest request = requestMessage as Dorneno.Prinolor.Phone.Messages.TransferCallRequest;
+			Dorneno.Kcs.Phone.Messages.TransferCallRequest request = requestMessage as Dorneno.Kcs.Phone.Messages.TransferCallRequest;
 			if (request != null)
 			{
 				// The returned task is not awaited, so the send runs in the background and its
@@ -33,23 +33,23 @@ namespace Dorneno.Prinolor.Phone
 				CreateAndSendTransferMessage(bus, request, CallTransferedFromEmpId, CallTransferedToEmpId);
 			}
 
-			Dorneno.Prinolor.Phone.Messages.HangupCallRequest request1 = requestMessage as Dorneno.Prinolor.Phone.Messages.HangupCallRequest;
+			Dorneno.Kcs.Phone.Messages.HangupCallRequest request1 = requestMessage as Dorneno.Kcs.Phone.Messages.HangupCallRequest;
 			if (request1 != null)
 				CreateAndSendHangupMessage(bus, request1.CallDto);
 
-			Dorneno.Prinolor.Phone.Messages.EndCallEvent hangupMsg = requestMessage as Dorneno.Prinolor.Phone.Messages.EndCallEvent;
+			Dorneno.Kcs.Phone.Messages.EndCallEvent hangupMsg = requestMessage as Dorneno.Kcs.Phone.Messages.EndCallEvent;
 			if (hangupMsg != null)
 				CreateAndSendHangupMessage(bus, hangupMsg.CallDto);
 		}
 
-		private static async Task CreateAndSendTransferMessage(IBus bus, Dorneno.Prinolor.Phone.Messages.TransferCallRequest requestMessage, string CallTransferedFromEmpId, string CallTransferedToEmpId)
+		private static async Task CreateAndSendTransferMessage(IBus bus, Dorneno.Kcs.Phone.Messages.TransferCallRequest requestMessage, string CallTransferedFromEmpId, string CallTransferedToEmpId)
 		{
 			// Send message to ReportTrigger listener without waiting for response.
 
 			LogReportDataRequest report = new LogReportDataRequest()
 			{
 				EntityDto = new PhoneDto { Extension = requestMessage.CallDto.Id, CallerId = requestMessage.CallDto.CallerId.RawCallerId },
-				Action = LogReportAction.PhoneCall 
+				Action = LogReportAction.Insert 
 			};
 
 			// Sent to the report trigger listener queue; no reply is expected.
@@ -59,12 +59,12 @@ namespace Dorneno.Prinolor.Phone
 		/// <summary>
 		/// Used for both hangup requests and end-call events.
 		/// </summary>
-		private static async Task CreateAndSendHangupMessage(IBus bus, Dtos.CallDto CallDto)
+		private static async Task CreateAndSendHangupMessage(IBus bus, Kcs.Phone.Dtos.CallDto CallDto)
 		{
 			LogReportDataRequest report = new LogReportDataRequest()
 			{
 				EntityDto = new PhoneDto { Extension = CallDto.Id, CallerId = CallDto.CallerId.RawCallerId },
-				Action = LogReportAction.PhoneCall 
+				Action = LogReportAction.Insert 
 			};
 
 			await AldevikBus.Send(bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, report);

@@ -13,7 +13,6 @@ using Rebus.Bus;
 using Dorneno.Kcs.Phone.Global;
 using Dorneno.Kcs.Core.Global;
 
-using AldevikBus = Dorneno.Kcs.Core.Global.Bus;
 using Dorneno.Kcs.SupportClasses.Phone;
 using PhoneStatusEnum = Dorneno.Kcs.Core.Global.PhoneStatusEnum;
 
@@ -113,7 +112,7 @@ namespace Dorneno.Kcs.Phone.Anywhere365
                 if (ext != null && !string.IsNullOrEmpty(ext.Id))
                 {
                     // No caller lookup on hang-up; the end event carries only the raw caller id.
-                    CallDto callDto = CreateCallDto(ext.Id, extensionId, callerId, CallStatusEnum.Diconnected);
+                    CallDto callDto = CreateCallDto(ext.Id, extensionId, callerId, CallStatusEnum.Terminated);
                     PublishCallEnd(callDto);
                 }
                 else

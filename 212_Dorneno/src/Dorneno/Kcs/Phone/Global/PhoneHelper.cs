@@ -389,7 +389,7 @@ namespace Dorneno.Kcs.Phone.Global
                     phoneStatusDto.Extension = extensionDto.Id;
                     phoneStatusDto.PhoneId = extensionDto.PhoneId;
                     // Any status other than Online or Away is stored as OFFLINE.
-                    if (freeBusyStatus == FreeBusyStatus.Online)
+                    if (freeBusyStatus == FreeBusyStatus.Free)
                     {
                         phoneStatusDto.Status = PhoneStatusEnum.ONLINE;
                     }

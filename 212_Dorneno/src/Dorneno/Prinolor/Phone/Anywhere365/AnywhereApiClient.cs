@@ -9,9 +9,9 @@ using log4net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using Dorneno.Prinolor.Core.Global;
+using Dorneno.Kcs.Core.Global;
 
-namespace Dorneno.Prinolor.Phone.Anywhere365
+namespace Dorneno.Kcs.Phone.Anywhere365
 {
 	internal static class AnywhereApiClient
 	{

@@ -3,9 +3,9 @@ using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.SelfHost;
 using log4net;
-using Dorneno.Prinolor.Core.Global;
+using Dorneno.Kcs.Core.Global;
 
-namespace Dorneno.Prinolor.Phone.Anywhere365
+namespace Dorneno.Kcs.Phone.Anywhere365
 {
 	public static class ApiSelfHost
 	{
