@@ -97,6 +97,7 @@ namespace Dorneno.Kcs.Core.Global
         surface,
         Concept,
         Transactional,
-        Coordinator
+        Coordinator,
+        Dorneno
     }
 }

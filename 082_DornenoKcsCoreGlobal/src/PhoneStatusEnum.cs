@@ -15,6 +15,9 @@ namespace Dorneno.Kcs.Core.Global
         ONLINE,
         AWAY,
         OFFLINE,
-        Lined
+        Lined,
+        Free,
+        Busy,
+        Away
     }
 }

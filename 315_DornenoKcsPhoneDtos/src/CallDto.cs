@@ -7,7 +7,10 @@ namespace Dorneno.Kcs.Phone.Dtos
     [Serializable]
     public enum CallType {
         Incoming,
-        Outgoing
+        Outgoing,
+        INBOUND = Incoming,
+        OUTBOUND = Outgoing,
+        OUTGOING = Outgoing
     }
     /// <summary>
     /// Members take numbers by position from zero, so inserting or reordering members changes the
@@ -30,6 +33,12 @@ namespace Dorneno.Kcs.Phone.Dtos
         Busy,
         NotReachable,
         Cancelled,
+        Connected = Active,
+        OnHold = Hold,
+        Retrieved = Unhold,
+        Disconnected = Terminated,
+        DIALING = Dialing,
+        WARM_TRANSFERRING = AttendedTransfer,
     }
     [Serializable]
     [Dorneno.Kcs.Core.Global.Schema(Dorneno.Kcs.Core.Global.ClassType.Model)]

@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Phone.Messages;
 using log4net;
 using Rebus.Bus;

@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
             configVariable2.Value = "";
             configVariable2.NamespaceFqdn = this.GetType().Namespace;
             configVariable2.HelpContextKey = "HELP_APIURL_CONFIGURATION";
-            configVariable2.ValueType = ConfigurationValueType.URL;
+            configVariable2.ValueType = ConfigurationValueType.Url;
             configVariable2.LastChangedDate = DateTime.Now;
             configVariable2.IsEncrypted = true;
             configVariable2.IsSettingVisible = true;
@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
             configVariable7.Value = "";
             configVariable7.NamespaceFqdn = this.GetType().Namespace;
             configVariable7.HelpContextKey = "HELP_WEBHOOKURL_CONFIGURATION";
-            configVariable7.ValueType = ConfigurationValueType.URL;
+            configVariable7.ValueType = ConfigurationValueType.Url;
             configVariable7.LastChangedDate = DateTime.Now;
             configVariable7.IsEncrypted = true;
             configVariable7.IsSettingVisible = true;
@@ -239,7 +239,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
             configVariable12.Value = "0";
             configVariable12.NamespaceFqdn = this.GetType().Namespace;
             configVariable12.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            configVariable12.ValueType = ConfigurationValueType.Enum_LoggingLevel;
+            configVariable12.ValueType = ConfigurationValueType.LoggingLevel;
             configVariable12.LastChangedDate = DateTime.Now;
             configVariable12.IsEncrypted = false;
             configVariable12.IsSettingVisible = true;

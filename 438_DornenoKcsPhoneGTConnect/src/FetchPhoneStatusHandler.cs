@@ -1,4 +1,5 @@
 using Dorneno.Kcs.Phone.Global;
+using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Phone.Messages;
 using log4net;
 using Rebus.Bus;

@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Phone.Messages;
 using log4net;
 using Rebus.Bus;
@@ -48,7 +49,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
 
                 // This runs only after TerminateCall has returned without throwing, so Success is
                 // never reported for a call that threw.
-                await Bus.Send(message.ReturnAddress, actionMessage);
+                await Bus.Advanced.Routing.Send(message.ReturnAddress, actionMessage);
             }
             catch (Exception ex)
             {

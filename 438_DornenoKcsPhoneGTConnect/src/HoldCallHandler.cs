@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Phone.Messages;
 using log4net;
 using Rebus.Bus;
@@ -45,7 +46,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                 // Perform any action specific for this request message
                 CallManager.GTConnector.HoldCall(message.SessionId);
 
-                await Bus.Send(message.ReturnAddress, actionMessage);
+                await Bus.Advanced.Routing.Send(message.ReturnAddress, actionMessage);
             }
             catch (Exception ex)
             {

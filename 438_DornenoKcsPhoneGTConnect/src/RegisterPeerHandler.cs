@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Phone.Messages;
 using log4net;
 using Rebus.Bus;
@@ -58,7 +59,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                 responseMessage.Success = isPeerRegistered;
 
                 var actionMessage = responseMessage.InstantiateFrom(message);
-                await Bus.Send(message.ReturnAddress, actionMessage);
+                await Bus.Advanced.Routing.Send(message.ReturnAddress, actionMessage);
             }
             catch (Exception ex)
             {

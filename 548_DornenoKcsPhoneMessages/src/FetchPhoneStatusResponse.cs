@@ -11,5 +11,6 @@ namespace Dorneno.Kcs.Phone.Messages
     [Serializable]
     public class FetchPhoneStatusResponse : Message
     {
+        public List<PhoneStatusDto> StatusList { get; set; }
     }
 }

@@ -11,5 +11,7 @@ namespace Dorneno.Kcs.Phone.Messages
     [Serializable]
     public class HoldCallResponse : Message
     {
+        public bool Success { get; set; }
+        public CallDto CallDto { get; set; }
     }
 }

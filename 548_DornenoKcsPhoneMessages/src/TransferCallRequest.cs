@@ -13,5 +13,6 @@ namespace Dorneno.Kcs.Phone.Messages
     {
         public string Target { get; set; }
         public CallDto CallDto { get; set; }
+        public bool Attended { get; set; }
     }
 }

@@ -14,6 +14,7 @@ using Dorneno.Kcs.Reports.Messages;
 using log4net;
 using Rebus.CastleWindsor;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Activation;
 using Rebus.Handlers;
 using Rebus.Injection;
@@ -106,15 +107,16 @@ public class RebusHost
                         // After RetryAttempts failed deliveries, a message goes to the "error"
                         // queue. There is no second-level retry, and the error details header is
                         // never truncated.
-                        o.SimpleRetryStrategy
+                        o.RetryStrategy
                         (
-                            errorQueueAddress: "error",
+                            errorQueueName: "error",
                             maxDeliveryAttempts: RebusConfigSettings.RetryAttempts,
                             secondLevelRetriesEnabled: false,
                             errorDetailsHeaderMaxLength: int.MaxValue
                         );
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r =>
                     {
                         r.TypeBasedRoutingFromAppConfig();
@@ -150,7 +152,7 @@ public class RebusHost
                         // Any other value, or no value, leaves it off.
                         if (!string.IsNullOrEmpty(enableCompression) && string.Compare(enableCompression, "true", StringComparison.OrdinalIgnoreCase) == 0)
                         {
-                            o.EnableCompression(blockSizeBytes: RebusConfigSettings.MessageCompressionSize);
+                            o.EnableCompression(RebusConfigSettings.MessageCompressionSize);
                         }
                         o.UseShortTopicNames();
                     });
@@ -230,7 +232,7 @@ namespace Dorneno.Kcs.Phone
                     Extension = requestMessage.CallDto.Id,
                     CallerId = requestMessage.CallDto.CallerId.RawCallerId
                 },
-                Action = LogReportAction.Transfer,           
+                Action = LogReportAction.Insert,           
             };
 
             await AldevikBus.Send(bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, msg);
@@ -245,7 +247,7 @@ namespace Dorneno.Kcs.Phone
                     Extension = CallDto.Id,
                     CallerId = CallDto.CallerId.RawCallerId
                 },
-                Action = LogReportAction.Transfer,  // call end is not an option for report triggering, so transfer it is.       
+                Action = LogReportAction.Insert,  // call end is not an option for report triggering, so transfer it is.       
             };
             await AldevikBus.Send(bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, msg);
         }

@@ -21,7 +21,7 @@ using Dorneno.Kcs.Core.ITOps;
 using System.Web;
 using System.Web.Http;
 using System.Net.Http;
-using Dorneno.Kcs.Core.IntegrationHelpers;
+using SessionToken = Dorneno.Kcs.Core.Global.SessionToken;
 using System.Net.Http.Headers;
 using Dorneno.Kcs.Configuration;
 
@@ -427,7 +427,7 @@ namespace Dorneno.Kcs.Phone.Global
                     {
                         phoneStatusDto.Status = PhoneStatusEnum.Busy;
                     }
-                    else if (freeBusyStatus == FreeBusyStatus.BusyAway)
+                    else if (freeBusyStatus == FreeBusyStatus.Away)
                     {
                         phoneStatusDto.Status = PhoneStatusEnum.Away;
                     }
