@@ -18,6 +18,7 @@ namespace Dorneno.Kcs.Core.Global
         Lined,
         Free,
         Busy,
-        Away
+        Away,
+        Unknown
     }
 }

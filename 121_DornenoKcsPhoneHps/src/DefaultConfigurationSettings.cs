@@ -77,7 +77,7 @@ namespace Dorneno.Kcs.Phone.Hps
             dto.Value = "12345";
             dto.NamespaceFqdn = this.GetType().Namespace;
             dto.HelpContextKey = "HELP_PHONEHANDLERSHPS_CONFIGURATION";
-            dto.ValueType = ConfigurationValueType.Numeric;
+            dto.ValueType = ConfigurationValueType.Number;
             dto.LastChangedDate = DateTime.Now;
             dto.IsEncrypted = false;
             dto.IsSettingVisible = true;

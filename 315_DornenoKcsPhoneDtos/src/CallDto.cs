@@ -10,7 +10,8 @@ namespace Dorneno.Kcs.Phone.Dtos
         Outgoing,
         INBOUND = Incoming,
         OUTBOUND = Outgoing,
-        OUTGOING = Outgoing
+        OUTGOING = Outgoing,
+        Outbound = Outgoing
     }
     /// <summary>
     /// Members take numbers by position from zero, so inserting or reordering members changes the
@@ -39,6 +40,9 @@ namespace Dorneno.Kcs.Phone.Dtos
         Disconnected = Terminated,
         DIALING = Dialing,
         WARM_TRANSFERRING = AttendedTransfer,
+        Transferred = Transfer,
+        Established = Active,
+        Ended = Terminated,
     }
     [Serializable]
     [Dorneno.Kcs.Core.Global.Schema(Dorneno.Kcs.Core.Global.ClassType.Model)]

@@ -31,6 +31,26 @@ namespace Dorneno.Kcs.Core.Messages
         }
 
         /// <summary>
+        /// Fills a reply with the values of a prepared one (each property the two types share),
+        /// then from the incoming message as above.
+        /// </summary>
+        public static TResult InstantiateFrom<TPrepared, TSource, TResult>(this TResult message, TPrepared prepared, TSource source)
+            where TPrepared : Message
+            where TSource : Message
+            where TResult : Message
+        {
+            foreach (var property in typeof(TPrepared).GetProperties())
+            {
+                var target = typeof(TResult).GetProperty(property.Name);
+                if (target != null && target.CanWrite && property.CanRead && target.PropertyType.IsAssignableFrom(property.PropertyType))
+                {
+                    target.SetValue(message, property.GetValue(prepared));
+                }
+            }
+            return message.InstantiateFrom(source);
+        }
+
+        /// <summary>
         /// A new reply of the given type, filled from the incoming message as above.
         /// </summary>
         public static TResult InstantiateFrom<TSource, TResult>(this TSource source)

@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Phone.Messages
     public class UpdatePhoneStatus : Message
     {
         public PhoneStatusEnum PhoneStatusEnum { get; set; }
+        public string PhoneStatusCode { get; set; }
     }
 }

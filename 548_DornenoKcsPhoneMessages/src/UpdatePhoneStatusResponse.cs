@@ -13,5 +13,6 @@ namespace Dorneno.Kcs.Phone.Messages
     {
         public PhoneStatusEnum CurrentStatus { get; set; }
         public bool Result { get; set; }
+        public string PhoneStatusCode { get; set; }
     }
 }
