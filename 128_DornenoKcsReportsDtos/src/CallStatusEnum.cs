@@ -20,6 +20,8 @@ namespace Dorneno.Kcs.Reports.Dtos
         NotReachable,
         Cancelled,
         ATTACH,
-        DETACH
+        DETACH,
+        Speaking = Active,
+        Hangup = Terminated
     }
 }

@@ -6,6 +6,8 @@ namespace Dorneno.Kcs.Reports.Dtos
     public enum CallType
     {
         Incomoing = 0,
-        Outgoing
+        Outgoing,
+        Incoming = Incomoing,
+        Outbound = Outgoing
     }
 }

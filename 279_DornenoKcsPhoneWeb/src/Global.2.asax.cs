@@ -7,6 +7,8 @@ using Dorneno.Kcs.Reports.Messages;
 using Dorneno.Kcs.Phone.Dtos;
 using Dorneno.Kcs.Core.Web;
 using Dorneno.Kcs.Reports.Dtos;
+using CallType = Dorneno.Kcs.Reports.Dtos.CallType;
+using CallStatusEnum = Dorneno.Kcs.Reports.Dtos.CallStatusEnum;
 using Rebus.Bus;
 using Rebus.Events;
 using Rebus.Transport;
@@ -108,7 +110,7 @@ namespace Dorneno.Kcs.Phone.Web
                         OnDateTime = DateTime.Now,
                         HandlerId = handlerId
                     },
-                    Action = string.IsNullOrEmpty(handlerId) ? LogReportAction.New : LogReportAction.UpdateCalled
+                    Action = string.IsNullOrEmpty(handlerId) ? LogReportAction.Insert : LogReportAction.Update
                 };
 
                 // Each message gets a fresh GUID as its identifier.

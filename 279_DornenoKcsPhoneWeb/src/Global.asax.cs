@@ -15,6 +15,7 @@ using Newtonsoft.Json;
 using Rebus.Activation;
 using Rebus.Compression;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Msmq;
 using Rebus.Retry.Simple;
 using Rebus.Routing.TypeBased;
@@ -54,9 +55,10 @@ namespace Dorneno.Kcs.Phone.Web
                     .Options(o =>
                     {
                         o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts,false, Int32.MaxValue, 10);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts,false, Int32.MaxValue, 10);
                     })
                     .Logging(l =>l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                     .Routing(r =>r.TypeBasedRoutingFromAppConfig())
                     .Events(x =>
                     {

@@ -121,7 +121,7 @@ namespace Dorneno.Kcs.Phone.Web
 			{
 				// The status comes from the DTO, so any state the bus reports is logged as sent.
 				// The reason is left empty here, as in every activity log in this class.
-				ReportHelper.LogPhoneActivity(message.CallDto.CallId, "", message.CallDto.Status);
+				ReportHelper.LogPhoneActivity(message.CallDto.CallId, "", (CallStatusEnum)message.CallDto.Status);
 			}
 		}
 

@@ -13,5 +13,6 @@ namespace Dorneno.Kcs.Phone.Messages
     {
         public string FilterBy { get; set; }
         public string FilterOption { get; set; }
+        public string Condition { get; set; }
     }
 }

@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Phone.Messages
     public class PlaceCallRequest : Message
     {
         public string Target { get; set; }
+        public string SourceExtension { get; set; }
     }
 }

@@ -11,5 +11,6 @@ namespace Dorneno.Kcs.Phone.Messages
     [Serializable]
     public class PlaceCallResponse : Message
     {
+        public CallDto ResultCall { get; set; }
     }
 }

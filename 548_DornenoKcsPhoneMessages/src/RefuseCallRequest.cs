@@ -11,5 +11,6 @@ namespace Dorneno.Kcs.Phone.Messages
     [Serializable]
     public class RefuseCallRequest : Message
     {
+        public CallDto CallDto { get; set; }
     }
 }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Phone.Web.Global" Language="C#" %>
