@@ -12,14 +12,11 @@ using Dorneno.Kcs.Configuration.Entities;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Phone.Dtos;
-using Dorneno.Kcs.Phone.Messages;
 using Dorneno.Kcs.SupportClasses.Phone;
 using MySql.Data.MySqlClient;
-using Newtonsoft.Json;
-using Rebus.Activation;
-using Rebus.Config;
-using Rebus.Routing.TypeBased;
-using Rebus.Serialization.Json;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -41,6 +38,9 @@ namespace Kcs.Phone.Tests
 
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-phone-tests-" + Guid.NewGuid().ToString("N"));
         public int Port { get; } = FreePort();
+        public string WebUrl { get; } = "http://127.0.0.1:" + FreePort() + "/";
+        public const string SessionId = "agent-session";
+        readonly HttpListener _odata = new HttpListener();
 
         public PhonePrograms()
         {
@@ -51,6 +51,9 @@ namespace Kcs.Phone.Tests
                 ["ALDEVIK_DatabaseType"] = "MYS",
                 ["ALDEVIK_EnvironmentType"] = "container",
                 ["ALDEVIK_DatabaseServer"] = builder.Server,
+                ["ALDEVIK_ApplicationUrl"] = WebUrl,
+                ["ALDEVIK_Folder"] = Folder,
+                ["MONO_IOMAP"] = "all",
             };
             foreach (var kind in new[] { "Native", "Cdr", "Cache" })
             {
@@ -64,7 +67,7 @@ namespace Kcs.Phone.Tests
             }
             foreach (var kind in new[] { "Native", "Cdr", "Cache" })
             {
-                Execute(Server, "CREATE DATABASE " + Database(kind));
+                ExecuteOn(Server, "CREATE DATABASE " + Database(kind));
                 Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + Database(kind), "Dorneno.Kcs.Databases." + kind + ".dll", TextWriter.Null);
             }
 
@@ -79,13 +82,25 @@ namespace Kcs.Phone.Tests
                 native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings));
             }
 
-            Start("Dorneno.Kcs.Phone.Coordinator.exe", environment);
+            // The web api's OData service, where the Coordinator checks the agent's session.
+            int odataPort = FreePort();
+            _odata.Prefixes.Add("http://127.0.0.1:" + odataPort + "/odata/");
+            _odata.Start();
+            _odata.BeginGetContext(AnswerOData, null);
+            Execute("Native", "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')");
+            Execute("Native", "INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @p0, 0, 0)",
+                "http://127.0.0.1:" + odataPort + "/odata/");
+
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Coordinator.exe"), "", environment);
             // The connector runs from its own exe on an installed server, whose database settings
             // are kept encrypted; there its web endpoint listens on PORTNUMBER.
             var installed = environment.ToDictionary(p => p.Key, p => p.Key.StartsWith("ALDEVIK_Database") && p.Key != "ALDEVIK_DatabaseType" ? Cryptographer.Encrypt(p.Value) : p.Value);
             installed["ALDEVIK_EnvironmentType"] = null;
-            Start("Dorneno.Kcs.Phone.Basic.exe", installed);
-            // The connector is ready once it has subscribed and its web endpoint answers.
+            Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Basic.exe"), "", installed);
+            var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
+            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "279_DornenoKcsPhoneWeb") + "\" --port " + new Uri(WebUrl).Port, environment);
+            // Ready once the connector's web endpoint and the web part answer.
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited) && !Ready())
             {
@@ -101,10 +116,14 @@ namespace Kcs.Phone.Tests
                 using (var client = new TcpClient())
                 {
                     client.Connect(IPAddress.Loopback, Port);
-                    return true;
                 }
+                using (var web = new WebClient())
+                {
+                    web.DownloadString(WebUrl + "signalr/ping");
+                }
+                return true;
             }
-            catch (SocketException)
+            catch (Exception e) when (e is SocketException || e is WebException)
             {
                 return false;
             }
@@ -123,7 +142,7 @@ namespace Kcs.Phone.Tests
             }
         }
 
-        static void Execute(string connectionString, string sql)
+        static void ExecuteOn(string connectionString, string sql)
         {
             using (var connection = new MySqlConnection(connectionString))
             {
@@ -141,20 +160,28 @@ namespace Kcs.Phone.Tests
             }
         }
 
-        /// <summary>
-        /// A bus on the phone web hub's queue, which sends the phone requests to the Coordinator.
-        /// </summary>
-        public BuiltinHandlerActivator StartHub(Action<BuiltinHandlerActivator> handlers)
+        void AnswerOData(IAsyncResult result)
         {
-            var hub = new BuiltinHandlerActivator();
-            handlers(hub);
-            Configure.With(hub)
-                .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
-                .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
-                .Transport(t => t.UseMsmq(HubQueueName.PHONE))
-                .Routing(r => r.TypeBased().MapAssemblyOf<RegisterPeerRequest>(CoordinatorQueue))
-                .Start();
-            return hub;
+            HttpListenerContext context;
+            try
+            {
+                context = _odata.EndGetContext(result);
+                _odata.BeginGetContext(AnswerOData, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            string body = "[]";
+            var filter = context.Request.QueryString["$filter"] ?? string.Empty;
+            if (context.Request.Url.AbsolutePath.EndsWith("/SessionTokens") && filter.Contains("'" + SessionId + "'"))
+            {
+                body = Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new SessionToken { Id = SessionId, UserId = "agent", LogOnName = "agent", Expires = DateTime.UtcNow.AddHours(1) } });
+            }
+            var bytes = System.Text.Encoding.UTF8.GetBytes(body);
+            context.Response.ContentType = "application/json";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
         }
 
         public void Dispose()
@@ -164,9 +191,10 @@ namespace Kcs.Phone.Tests
                 program.StandardInput.WriteLine();
                 if (!program.WaitForExit(5000)) program.Kill();
             }
+            _odata.Close();
             foreach (var kind in new[] { "Native", "Cdr", "Cache" })
             {
-                Execute(Server, "DROP DATABASE IF EXISTS " + Database(kind));
+                ExecuteOn(Server, "DROP DATABASE IF EXISTS " + Database(kind));
             }
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
@@ -180,11 +208,10 @@ namespace Kcs.Phone.Tests
             return port;
         }
 
-        void Start(string exeName, Dictionary<string, string> environment)
+        void Start(string exe, string arguments, Dictionary<string, string> environment)
         {
-            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
             bool mono = Type.GetType("Mono.Runtime") != null;
-            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
@@ -201,8 +228,8 @@ namespace Kcs.Phone.Tests
     }
 
     /// <summary>
-    /// A phone call as the exchange reports it to the Basic connector, after the web hub has
-    /// registered the agent's extension through the Coordinator.
+    /// A phone call as the exchange reports it to the Basic connector, after the agent's browser
+    /// has registered its extension through the phone web part and the Coordinator.
     /// </summary>
     public class PhoneTests : IClassFixture<PhonePrograms>
     {
@@ -220,35 +247,35 @@ namespace Kcs.Phone.Tests
             // The caller's number is linked to a person.
             _programs.Execute("Cdr", "INSERT INTO CallerId (CallerIdId, PhoneNumber, ObjectId, ObjectType, ObjectSource) VALUES (@p0, @p1, 'person-17', 'Person', 'Dorneno.Kcs.Persons.Cdr')",
                 Guid.NewGuid().ToString("N"), PhoneNumberParser.ParseNumber("0612345678"));
-            var registered = new TaskCompletionSource<RegisterPeerResponse>();
-            var newCall = new TaskCompletionSource<NewCallEvent>();
-            var endCall = new TaskCompletionSource<EndCallEvent>();
-            using (var hub = _programs.StartHub(h => h
-                .Handle<RegisterPeerResponse>(r => { registered.TrySetResult(r); return Task.CompletedTask; })
-                .Handle<NewCallEvent>(e => { newCall.TrySetResult(e); return Task.CompletedTask; })
-                .Handle<EndCallEvent>(e => { endCall.TrySetResult(e); return Task.CompletedTask; })))
+            var registered = new TaskCompletionSource<JToken>();
+            var newCall = new TaskCompletionSource<JToken>();
+            var endCall = new TaskCompletionSource<JToken>();
+            // The agent's browser: a SignalR connection to the phone web part's KcsHub.
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
             using (var exchange = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + _programs.Port + "/api/phone/") })
             {
-                await hub.Bus.Send(new RegisterPeerRequest
-                {
-                    Extension = new ExtensionDto { Id = "201" },
-                    SessionId = SessionTokenManager.StaticSystemSessionId, UserId = "agent", LogOnName = "agent", UICulture = "nl-NL",
-                });
-                Assert.True((await WithTimeout(registered.Task)).Success);
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("registerPeerResponse", r => registered.TrySetResult(r));
+                hub.On<JToken>("newCallEvent", e => newCall.TrySetResult(e));
+                hub.On<JToken>("endCallEvent", e => endCall.TrySetResult(e));
+                await connection.Start(new LongPollingTransport());
+
+                await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "201" });
+                Assert.True((bool)(await WithTimeout(registered.Task))["Success"]);
 
                 var rings = await exchange.GetAsync("Communicativ?number=0612345678&extension=201&action=1");
                 Assert.Equal(HttpStatusCode.OK, rings.StatusCode);
-                var call = (await WithTimeout(newCall.Task)).CallDto;
+                var call = (await WithTimeout(newCall.Task))["CallDto"].ToObject<CallDto>();
                 Assert.Equal(CallStatusEnum.Ringing, call.Status);
-                Assert.Equal("0612345678", call.CallerId.RawCallerId);
+                Assert.Equal("201", call.Id);
                 Assert.False(call.CallerId.Anonymous);
                 Assert.Equal("person-17", Assert.Single(call.CallerId.CallerDetails).ObjectId);
 
                 var ends = await exchange.GetAsync("Communicativ?number=0612345678&extension=201&action=2");
                 Assert.Equal(HttpStatusCode.OK, ends.StatusCode);
-                var ended = (await WithTimeout(endCall.Task)).CallDto;
+                var ended = (await WithTimeout(endCall.Task))["CallDto"].ToObject<CallDto>();
                 Assert.Equal(CallStatusEnum.Terminated, ended.Status);
-                Assert.Equal("201", ended.Id);
+                Assert.Equal("0612345678", ended.CallerId.RawCallerId);
             }
         }
 
