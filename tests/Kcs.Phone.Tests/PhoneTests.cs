@@ -142,6 +142,22 @@ namespace Kcs.Phone.Tests
             }
         }
 
+        public List<string> Column(string database, string sql, string parameter)
+        {
+            var values = new List<string>();
+            using (var connection = new MySqlConnection(Server + ";database=" + Database(database)))
+            {
+                connection.Open();
+                var command = new MySqlCommand(sql, connection);
+                command.Parameters.AddWithValue("@p", parameter);
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read()) values.Add(Convert.ToString(reader.GetValue(0)));
+                }
+            }
+            return values;
+        }
+
         static void ExecuteOn(string connectionString, string sql)
         {
             using (var connection = new MySqlConnection(connectionString))
@@ -277,6 +293,29 @@ namespace Kcs.Phone.Tests
                 Assert.Equal(CallStatusEnum.Terminated, ended.Status);
                 Assert.Equal("0612345678", ended.CallerId.RawCallerId);
             }
+        }
+
+        [Fact]
+        public async Task CallerNumbersTheAgentLinksToAPersonAreStoredEachOnItsOwn()
+        {
+            var person = "person-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                await connection.Start(new LongPollingTransport());
+
+                // Two numbers of one person, as the browser sends them: separated by a slash.
+                await hub.Invoke("UpdateCallerIdRequest", new CallerInfoDto { PhoneNumber = "0201234567 / 0687654321", ObjectId = person, ObjectType = "Person", ObjectSource = "Dorneno.Kcs.Persons.Cdr" });
+
+                var watch = Stopwatch.StartNew();
+                while (_programs.Column("Cdr", "select PhoneNumber from CallerId where ObjectId = @p", person).Count < 2)
+                {
+                    if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The caller ids were not stored within two minutes");
+                    await Task.Delay(300);
+                }
+            }
+            Assert.Equal(new[] { PhoneNumberParser.ParseNumber("0201234567"), PhoneNumberParser.ParseNumber("0687654321") }.OrderBy(n => n),
+                _programs.Column("Cdr", "select PhoneNumber from CallerId where ObjectId = @p", person).OrderBy(n => n));
         }
 
         static async Task<T> WithTimeout<T>(Task<T> task)
