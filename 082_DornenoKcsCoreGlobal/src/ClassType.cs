@@ -96,6 +96,8 @@ namespace Dorneno.Kcs.Core.Global
         configuration,
         surface,
         Concept,
-        Transactional
+        Transactional,
+        Coordinator,
+        Dorneno
     }
 }

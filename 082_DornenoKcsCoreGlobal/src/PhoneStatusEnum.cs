@@ -7,6 +7,18 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         NotAvailable,
         Available,
-        Offline
+        Offline,
+        PhoneIsOnline,
+        PhoneIsOnlineBusy,
+        PhoneIsOffline,
+        PhoneReady,
+        ONLINE,
+        AWAY,
+        OFFLINE,
+        Lined,
+        Free,
+        Busy,
+        Away,
+        Unknown
     }
 }

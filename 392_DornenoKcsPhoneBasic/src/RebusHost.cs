@@ -6,6 +6,7 @@ using Dorneno.Kcs.Configuration;
 using log4net;
 using log4net.Config;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers;
 using Rebus.Retry.Simple;
 using Rebus.Routing;
@@ -65,9 +66,10 @@ namespace Dorneno.Kcs.Phone.Basic
                             // one message at a time. With 4 workers, at most 4 messages run at
                             // once.
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
-                            o.SimpleRetryStrategy(secondLevelRetriesEnabled: false, maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy(secondLevelRetriesEnabled: false, maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                         {
