@@ -268,7 +268,7 @@ namespace Dorneno.GaltaNias
                 }
                 else
                 {
-                  string sTempMergeFile = System.IO.DornenoTempFile.GetTempFileName(Application.Config.TempPath, diTemplate.OutputFileExtension);
+                  string sTempMergeFile = System.IO.EvtaDorFile.GetTempFileName(Application.Config.TempPath, diTemplate.OutputFileExtension);
                   dmMerge.Merge(sTempMergeFile);
 
                   // A local merge writes to a temp file, which is then stored through Update. The
@@ -404,7 +404,7 @@ namespace Dorneno.GaltaNias
         {
           // This temp XML file is left behind if loading or generation throws, because the delete
           // below is skipped.
-          var sDataFile = System.IO.DornenoTempFile.GetTempFileName(Application.Config.TempPath, ".xml");
+          var sDataFile = System.IO.EvtaDorFile.GetTempFileName(Application.Config.TempPath, ".xml");
 
           dmMerge.MergeDataFile = sDataFile;
           dmMerge.CreateMergeFile();
@@ -796,7 +796,7 @@ namespace Dorneno.GaltaNias
                 sPrevDirectory = sOutputDirectory;
               }
 
-              string sTempOutputFile = System.IO.DornenoTempFile.GetTempFileName(Application.Config.TempPath);
+              string sTempOutputFile = System.IO.EvtaDorFile.GetTempFileName(Application.Config.TempPath);
 
               string sParentKey = diScan.ParentItem;
 
@@ -869,7 +869,7 @@ namespace Dorneno.GaltaNias
       {
         if (Application.Config.DatabaseFileStorageEnabled)
         {
-          string sTempOutputFile = System.IO.DornenoTempFile.GetTempFileName(Application.Config.TempPath);
+          string sTempOutputFile = System.IO.EvtaDorFile.GetTempFileName(Application.Config.TempPath);
           // With database storage, success is never set to true, so the method returns false even
           // after the file was written out, and the item is not deleted.
           if (!DatabaseBlob.WriteDefaultToDisk(sTempOutputFile))
