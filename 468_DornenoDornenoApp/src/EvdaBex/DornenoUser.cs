@@ -36,6 +36,19 @@ namespace Dorneno.EvdaBex
 			return Language;
 		}
 
+		/// <summary>The user's name as the keys of the user's own items hold it ("AB_ACTIVE_" + key, "AB_FORWARDED_" + key):
+		/// upper-cased, at most 18 characters, so that prefix and key fit an item key.</summary>
+		public static string ToUserKey18(string sUserName)
+		{
+			string s = Normalize(sUserName);
+			return s.Length > 18 ? s.Substring(0, 18) : s;
+		}
+
+		public string UserKey18
+		{
+			get { return ToUserKey18(UserName); }
+		}
+
 		private static string Normalize(string sUserName)
 		{
 			return (sUserName ?? string.Empty).Trim().ToUpperInvariant();

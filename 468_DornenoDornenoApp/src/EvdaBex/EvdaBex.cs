@@ -92,6 +92,21 @@ namespace Dorneno.EvdaBex
 
 	public partial class DornenoRights
 	{
+		/// <summary>The relation types that link a container (book) to its special books and default items, as
+		/// the items' queries name them ("CONTAINER", "FOLDEXCLDOCBOOK"...).</summary>
+		public static class ContainerRelType
+		{
+			public const string FolderExclusiveDocBook = "FOLDEXCLDOCBOOK";
+			public const string FolderDecisionBook = "FOLDERDECISIONBOOK";
+			public const string HierarchicalBookData = "HIERARBOOKDATA";
+			public const string ContainerBookdata = "CONTBOOKDATA";
+			public const string ContainerDefaultAnswer = "CONTAINERDEFAULTANSWER";
+			public const string ContainerDefaultAddress = "CONTAINERDEFAULTADDRESS";
+			public const string ContainerDefaultContact = "CONTAINERDEFAULTCONTACT";
+			public const string ContainerDefaultDelivery = "CONTAINERDEFAULTDELIVERY";
+			public const string ContainerDefaultMailbook = "CONTAINERDEFAULTMAILBOOK";
+		}
+
 		/// <summary>The rights on an item, combined as flags; NoView is none.</summary>
 		[Flags]
 		public enum Rights
