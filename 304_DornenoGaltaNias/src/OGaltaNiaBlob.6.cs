@@ -48,7 +48,7 @@ namespace Dorneno.GaltaNias
                             string sItemKey = DornenoGlobal.ConvertNullAndTrim(dr[1]);
                             // Only rows that load as IGaltaNiaBlob are counted. Keys that fail to
                             // load are skipped silently.
-                            IGaltaNiaBlob iDecosBlob = GaltaNia.GetIGaltaNiaFromKey(sItemKey, Application, BLOB) as IGaltaNiaBlob;
+                            IGaltaNiaBlob iDecosBlob = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, Application, BLOB) as IGaltaNiaBlob;
                             if (iDecosBlob != null)
                             {
                                 // Symbolic blobs reference another blob's file and do not own the
@@ -270,7 +270,7 @@ namespace Dorneno.GaltaNias
                         // 1. Don't update parent item created date when creating sub-items of a letter when the sub-item is declared to be a "creator" as well.
                         // 2. Don't update parent item created date from CAB extraction process. This should be handled via code logic and not via arguments.
                         bool origVal = false;
-                        IGaltaNia iParentGaltaNia = GaltaNia.GetIGaltaNiaFromExpiringCache(ParentItem, Application);
+                        IGaltaNia iParentGaltaNia = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(ParentItem, Application);
                         origVal = iParentGaltaNia.DoNotUpdateItemCreatedNullValue;
                         iParentGaltaNia.DoNotUpdateItemCreatedNullValue = true;
                         UpdateParentMacros(iParentGaltaNia);
@@ -585,7 +585,7 @@ namespace Dorneno.GaltaNias
                     bool bDirIsSet = false;
                     if (bIncludeCheckOutStatus)
                     {
-                        IGaltaNiaDocument iEvdaBexument = GaltaNia.GetIGaltaNiaFromExpiringCache(ParentItem, Application) as IGaltaNiaDocument;
+                        IGaltaNiaDocument iEvdaBexument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(ParentItem, Application) as IGaltaNiaDocument;
                         // The check-out folder is used only when the parent document reports IN
                         // from MayCheckInOutItem. Otherwise the flag is cleared, and the template
                         // or document root is used.
@@ -825,13 +825,13 @@ namespace Dorneno.GaltaNias
                 if (sResult == null)
                 {
                     sResult = sMacroString;
-                    IGaltaNiaTemplateBlock iEvtaDorlateBlock = GaltaNia.GetIGaltaNiaFromType("TEMPLATEBLOCK") as IGaltaNiaTemplateBlock;
+                    IGaltaNiaTemplateBlock iEvtaDorlateBlock = GaltaNia.GaltaNia.GetIGaltaNiaFromType("TEMPLATEBLOCK") as IGaltaNiaTemplateBlock;
                     iEvtaDorlateBlock.Application = this.Application;
                     iEvtaDorlateBlock.BlockName = "SCANHEADER";
                     iEvtaDorlateBlock.BlockContent = sMacroString;
                     DornenoMerge dm = new DornenoMerge(iEvtaDorlateBlock);
                     dm.MergeFieldValueEvent += new DornenoMerge.MergeFieldValueEventHandler(dm_MergeFieldValueEvent);
-                    IGaltaNia iDecosParent = GaltaNia.GetIGaltaNiaFromExpiringCache(ParentItem, Application);
+                    IGaltaNia iDecosParent = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(ParentItem, Application);
                     dm.AddItemToMergeData(iDecosParent);
                     dm.ParseTemplateBlocks();
                     DataSet ds = dm.MergeDataSet;
@@ -976,7 +976,7 @@ namespace Dorneno.GaltaNias
 
                 for (int i = 0; i < sScanKeys.Length; i++)
                 {
-                    IGaltaNiaScan iDecosScan = GaltaNia.GetIGaltaNiaFromKey(sScanKeys[i], Application, "SCAN") as IGaltaNiaScan;
+                    IGaltaNiaScan iDecosScan = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sScanKeys[i], Application, "SCAN") as IGaltaNiaScan;
                     // A key that does not load as a scan causes a NullReferenceException here,
                     // which aborts the rest and returns false.
                     if (string.Compare(ItemKey, iDecosScan.ParentItem, true) == 0) // paranoia
