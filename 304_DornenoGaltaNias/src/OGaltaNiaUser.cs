@@ -17,6 +17,14 @@ namespace Dorneno.GaltaNias
 	public class OGaltaNiaUser : OGaltaNia, IGaltaNiaUser
 	{
 		#region private variables
+		// The item and relation types of a user's own items (user info, its mailbox, admin level, custom functions).
+		private const string TYPE_USRINFO = "USRINFO";
+		private const string TYPE_CONTAINER = "CONTAINER";
+		private const string TYPE_ADMINLEVEL = "ADMINLEVEL";
+		private const string TYPE_CUSTOMFUNCTION = "CUSTOMFUNCTION";
+		private const string REL_USREMAIL = "USREMAIL";
+		private const string REL_USERADMINLEVEL = "USERADMINLEVEL";
+		private const string REL_CFUSRINFO = "CFUSRINFO";
 		private bool m_bNewUser = false;
 		private string m_sUserName = string.Empty;
 		private ChangePasswordResult m_cprPasswordChangeResult;
