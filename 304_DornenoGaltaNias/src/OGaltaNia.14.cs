@@ -1,10 +1,8 @@
 using System;
 using System.Xml.Serialization;
 using System.Diagnostics;
-using Dorneno.Threading;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoMisc;
 using Dorneno.EvdaBex;
 
 

@@ -6,13 +6,6 @@
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.CallFunctions;
-using Dorneno.EvdaBex.Container;
-using Dorneno.EvdaBex.Errors;
-using Dorneno.EvdaBex.Forms;
-using Dorneno.EvdaBex.Html;
-using Dorneno.EvdaBex.Messaging;
-using Dorneno.EvdaBex.Orm.Extensions;
 using Dorneno.EvdaBex.Ztc;
 using Dorneno.GaltaNia;
 

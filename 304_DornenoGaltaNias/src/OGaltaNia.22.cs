@@ -8,19 +8,13 @@ namespace Dorneno.GaltaNias
     using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
     using Dorneno.EvdaBex.Apm;
-    using Dorneno.EvdaBex.CacheManagement;
-    using Dorneno.EvdaBex.Configuration;
-    using Dorneno.EvdaBex.Data;
-    using Dorneno.EvdaBex.ElasticSearch;
     using Dorneno.GaltaNia;
     using System.Web;
-    using Dorneno.EvdaBex.Threading;
     using Elastic.Apm.Api;
     using System.Collections;
     using Base = Dorneno.GaltaNia.GaltaNia;
     using Dorneno.EvdaBex.Orm;
     using Dorneno.KCS.Client;
-    using Dorneno.EvdaBex.Accessservice;
     using System.ComponentModel.Design;
 
     public partial class OGaltaNia : IGaltaNia

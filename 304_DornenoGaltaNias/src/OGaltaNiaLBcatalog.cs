@@ -7,7 +7,6 @@ namespace Dorneno.GaltaNias
 	using Dorneno.DornenoApp;
 	using Dorneno.DornenoApp.Db;
 	using Dorneno.GaltaNia;
-	using Dorneno.GaltaNia.Relation;
 
 	public class OGaltaNiaLBcatalog : OGaltaNia, IGaltaNiaLBcatalog
 	{

@@ -11,13 +11,8 @@ using System.Runtime;
 using System.Security.Cryptography.X509Certificates;
 using System.Web;
 using Dorneno.OpenXml;
-using DornenoHtmlParser.Editor;
-using DornenoHtmlParser;
-using EvdaBex.Ztc;
 using Dorneno.EvdaBex.Orm.Model;
-using Dorneno.EvdaBex.Orm.Persistence;
 using Dorneno.EvdaBex.Orm;
-using Dorneno.EvdaBex.Orm.Serialization;
 using Elastic.Apm;
 
 
