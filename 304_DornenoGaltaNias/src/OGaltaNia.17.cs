@@ -852,7 +852,7 @@ namespace Dorneno.GaltaNias
                 sNewBarcodeValue = "Z" + Convert.ToString(i + 1, 16).PadLeft(6, '0').ToUpper();
                 // The check code is a CRC32 over the new prefix plus this item's key. It is
                 // written in upper-case hex and padded on the right to at least four characters.
-                sCRC = Convert.ToString(DornenoGlobal.DornenoCrc32(sNewBarcodeValue + m_sItemKey), 16).ToUpper().PadRight(4, '0');
+                sCRC = Convert.ToString(NortaLia.DornenoCrc32(sNewBarcodeValue + m_sItemKey), 16).ToUpper().PadRight(4, '0');
                 // Only the first four hex characters are kept, so every barcode is "Z" + 6 counter
                 // digits + 4 check digits, 11 characters in total.
                 sCRC = sCRC.Substring(0, 4);

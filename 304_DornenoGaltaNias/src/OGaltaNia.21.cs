@@ -19,7 +19,6 @@ using Dorneno.GaltaNia;
 using Dorneno.EvdaBex.Ztc;
 using Dorneno.DornenoWF.Remote;
 using Dorneno.ADFS;
-using Dorneno.NortaLia;
 using Dorneno.DornenoWF;
 using System.ComponentModel;
 #endregion

@@ -6,7 +6,6 @@ using Dorneno.DornenoApp.Db;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
 using System.Data.Common;
-using Dorneno.NortaLia;
 using System.IO;
 using System.Xml;
 using System.Security.Cryptography;
@@ -42,7 +41,7 @@ namespace Dorneno.GaltaNias
                 bool bAdvancedConfigRight = iCurrentRight == 240;
                 // The key holds the right, a CRC32 of the profile key and the unit id, so users
                 // sharing all three share one cached result.
-                string sCacheKey = "AR_" + iCurrentRight.ToString() + "_" + DornenoGlobal.DornenoCrc32(sUserProfileKey) + "_" + sOrganizationalUnitId;
+                string sCacheKey = "AR_" + iCurrentRight.ToString() + "_" + NortaLia.DornenoCrc32(sUserProfileKey) + "_" + sOrganizationalUnitId;
                 // The in-memory expiring cache is checked first; the persistent per-user cache
                 // below is read only when it misses.
                 dsApprovalRoutes = Application.Cache.ExpiringCache[sCacheKey] as DataSet;

@@ -11,7 +11,6 @@ using Dorneno.EldeTra.Model;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoMisc;
-using Dorneno.NortaLia;
 using Dorneno.ObleRix;
 using Dorneno.Encryption;
 using Dorneno.FileComparers;

@@ -325,9 +325,9 @@ namespace Dorneno.GaltaNias
 					string sUserKcv = string.Empty;
 					string sItemKeyKey;
 					string sItemKcv = string.Empty;
-                    sUserKey = DornenoGlobal.DornenoEncrypt(sUserName, ref sUserKcv);
-                    sItemKeyKey = DornenoGlobal.DornenoEncrypt(sItemKey, ref sItemKcv);
-                    string sUserprofileKeyKey = DornenoGlobal.DornenoEncrypt("PROFILE1");
+                    sUserKey = NortaLia.DornenoEncrypt(sUserName, ref sUserKcv);
+                    sItemKeyKey = NortaLia.DornenoEncrypt(sItemKey, ref sItemKcv);
+                    string sUserprofileKeyKey = NortaLia.DornenoEncrypt("PROFILE1");
                     string sAccessCode = NortaLia.DornenoSetUserPassword(sUserName, "");
 					sSql = "INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ACCESS_CODE, USERPROFILE_KEY, ITEM_KEY, ITEM_KCV)"
 						+" VALUES ('" + sUserKey + "', '" + sUserKcv + "', '" + sAccessCode + "', '" + sUserprofileKeyKey + "', '" + sItemKeyKey + "', '" + sItemKcv + "')";
