@@ -132,8 +132,8 @@ namespace Dorneno.GaltaNias
                         sFieldList.AddStringToList("TEXT1");
                 }
 
-                if ((BookProperties & Dorneno.DornenoApp.App.BookProperties.BookOptimizeSortFilter) == Dorneno.DornenoApp.App.BookProperties.BookOptimizeSortFilter || 
-                    (BookProperties & Dorneno.DornenoApp.App.BookProperties.BookOptimizeFilterOnly) == Dorneno.DornenoApp.App.BookProperties.BookOptimizeFilterOnly
+                if ((BookProperties & Dorneno.DornenoApp.App.BookProperty.BookOptimizeSortFilter) == Dorneno.DornenoApp.App.BookProperty.BookOptimizeSortFilter || 
+                    (BookProperties & Dorneno.DornenoApp.App.BookProperty.BookOptimizeFilterOnly) == Dorneno.DornenoApp.App.BookProperty.BookOptimizeFilterOnly
                     )
                     bAllBookKeysFilter = true;
 
@@ -152,8 +152,8 @@ namespace Dorneno.GaltaNias
                 // later.
                 string sFields = sFieldList.ToString();
 
-                if ((BookProperties & Dorneno.DornenoApp.App.BookProperties.BookOptimizeSortFilter) == Dorneno.DornenoApp.App.BookProperties.BookOptimizeSortFilter ||
-                    (BookProperties & Dorneno.DornenoApp.App.BookProperties.BookOptimizeFilterOnly) == Dorneno.DornenoApp.App.BookProperties.BookOptimizeFilterOnly
+                if ((BookProperties & Dorneno.DornenoApp.App.BookProperty.BookOptimizeSortFilter) == Dorneno.DornenoApp.App.BookProperty.BookOptimizeSortFilter ||
+                    (BookProperties & Dorneno.DornenoApp.App.BookProperty.BookOptimizeFilterOnly) == Dorneno.DornenoApp.App.BookProperty.BookOptimizeFilterOnly
                     )
                 {
                     if (Filter.HasFilter())
@@ -289,8 +289,8 @@ namespace Dorneno.GaltaNias
                         }
                     }
 
-                    if ((BookProperties & Dorneno.DornenoApp.App.BookProperties.BookOptimizeSortFilter) == Dorneno.DornenoApp.App.BookProperties.BookOptimizeSortFilter ||
-                        (BookProperties & Dorneno.DornenoApp.App.BookProperties.BookOptimizeFilterOnly) == Dorneno.DornenoApp.App.BookProperties.BookOptimizeFilterOnly
+                    if ((BookProperties & Dorneno.DornenoApp.App.BookProperty.BookOptimizeSortFilter) == Dorneno.DornenoApp.App.BookProperty.BookOptimizeSortFilter ||
+                        (BookProperties & Dorneno.DornenoApp.App.BookProperty.BookOptimizeFilterOnly) == Dorneno.DornenoApp.App.BookProperty.BookOptimizeFilterOnly
                         )
                         bAllBookKeysFilter = true;
 

@@ -20,6 +20,7 @@ namespace Dorneno.DornenoApp
 			BOOL,
 			MEMO,
 			STRING = TEXT,
+			DORNENO_FIELD_TYPE_DATE = DATE,
 			Text = TEXT,
 			ftString = TEXT,
 			char_type = TEXT,
@@ -281,7 +282,9 @@ namespace Dorneno.DornenoApp
 			bpReadOnly,
 			mbrfDornenoSyncControlled,
 			mbrfSystem,
-			participents
+			participents,
+			BookOptimizeSortFilter,
+			BookOptimizeFilterOnly
 		}
 		public enum BTBookType
 		{

@@ -167,7 +167,13 @@ namespace Dorneno.DornenoApp.Db
 		WEBDAVLOCK_ITEM_KEY,
 		itmTheIndex,
 		xifitemrel_childkey,
-		xifitemrel_parentkey
+		xifitemrel_parentkey,
+		none = NONE,
+		idx_item_parentkey_itemtype_bol1_num2,
+		idx_item_parentkey_itemtype_num1_num2,
+		idx_itemrel_childkey_parenttype_childtype,
+		idx_itemrel_cp_ct,
+		idx_itemrel_parentkey_parenttype_childtype_relttype
 	}
 
 	public enum DbProvider

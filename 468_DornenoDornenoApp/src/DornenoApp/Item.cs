@@ -10,6 +10,31 @@ namespace Dorneno.DornenoApp
 	{
 		public delegate void ProgressChanged(int iProgress, string sStatus);
 
+		/// <summary>The nodes of an item's XML memo, each holding one kind of memo data.</summary>
+		public enum MemoNode
+		{
+			BuildUp,
+			Decision,
+			DisplayData,
+			Html,
+			ItemInfo,
+			ItemMemo,
+			ItemNotes,
+			Memo,
+			MemoOutlookFormattedNode,
+			NodeMailMergeMemo,
+			NodeWfInstLinkMemo,
+			NodeWfInstLinkScript,
+			NodeXmlData,
+			OCRTEXT,
+			Path,
+			PlainText,
+			StringList,
+			UserInfo,
+			gseMemoExtra,
+			mnSigning
+		}
+
 		/// <summary>The ITEM columns every item has.</summary>
 		public const string ITEMFIELDS = "ITEM_KEY,ITEMTYPE_KEY,IT_PARENT_KEY,ITEM_CREATED,ITEM_DELETED,ITEM_ARCHIVED,ITEM_TIMESTAMP";
 

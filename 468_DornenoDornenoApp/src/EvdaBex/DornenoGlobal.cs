@@ -11,6 +11,23 @@ namespace Dorneno.EvdaBex
 {
 	public static partial class DornenoGlobal
 	{
+		/// <summary>How the conditions of a filter on a list of keys are joined (AND, OR, an IN list, =, &lt;=, a
+		/// binary OR, EXCEPT...); the upper-case names are the same operators as their callers spell them.</summary>
+		public enum FilterQueryOperator
+		{
+			And,
+			Or,
+			In,
+			Equal,
+			Le,
+			Except,
+			BinaryOR,
+			fqoNotEqual,
+			AND = And,
+			OR = Or,
+			IN = In
+		}
+
 		/// <summary>The value as trimmed text; null and DBNull give an empty string.</summary>
 		public static string ConvertNullAndTrim(this object oValue)
 		{
