@@ -1,6 +1,7 @@
 // The user the application works for: set by the caller (App.User = new DornenoUser(app, name)), as the
 // background processes and pages do; user names are kept upper-cased and trimmed, as the user items store them.
 using System;
+using System.Data;
 using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
@@ -47,6 +48,58 @@ namespace Dorneno.EvdaBex
 		public string UserKey18
 		{
 			get { return ToUserKey18(UserName); }
+		}
+
+		/// <summary>Finds the user of that name among the users (DORNENO_USER, as OGaltaNiaUser stores them: name and
+		/// item key encrypted, each with its check value); true when found, with the user's item key.</summary>
+		public static bool FindUserByName(App app, string sUserName, out string sItemKey)
+		{
+			sItemKey = string.Empty;
+			DataTable dt = Users(app, "USER_KCV", NortaLia.DornenoGetKCV(Normalize(sUserName)));
+			if (dt.Rows.Count == 0)
+				return false;
+			sItemKey = Decrypt(dt.Rows[0]["ITEM_KEY"]);
+			return true;
+		}
+
+		public static bool FindUserByName(App app, string sUserName)
+		{
+			string sItemKey;
+			return FindUserByName(app, sUserName, out sItemKey);
+		}
+
+		/// <summary>Finds the user whose user item has that key; true when found, with the user's name (the user
+		/// item's TEXT7, where OGaltaNiaUser keeps it; the encrypted name holds its first 16 characters only).</summary>
+		public static bool FindUserByItemKey(App app, string sItemKey, out string sUserName)
+		{
+			sUserName = string.Empty;
+			sItemKey = (sItemKey ?? string.Empty).Trim();
+			DataTable dt = Users(app, "ITEM_KCV", NortaLia.DornenoGetKCV(sItemKey));
+			if (dt.Rows.Count == 0)
+				return false;
+			sUserName = app.Item.QueryField("TEXT7", sItemKey).ToUpperInvariant();
+			if (sUserName.Length == 0)
+				sUserName = Decrypt(dt.Rows[0]["USER_KEY"]);
+			return true;
+		}
+
+		private static DataTable Users(App app, string sKcvColumn, string sKcv)
+		{
+			IDbCommand cmd = app.DataConn.Connection.CreateCommand();
+			IDbDataParameter par = cmd.CreateParameter();
+			par.ParameterName = "@kcv";
+			par.Value = sKcv;
+			cmd.Parameters.Add(par);
+			cmd.CommandText = "SELECT USER_KEY, ITEM_KEY FROM DORNENO_USER WHERE " + sKcvColumn + " = @kcv";
+			DataSet ds = new DataSet();
+			app.DataConn.SqlQuery(cmd, ds, "DORNENO_USER");
+			return ds.Tables["DORNENO_USER"];
+		}
+
+		private static string Decrypt(object oValue)
+		{
+			string s = DornenoGlobal.ConvertNullAndTrim(oValue);
+			return s.Length == 0 ? s : NortaLia.DornenoDecrypt(s).Trim();
 		}
 
 		private static string Normalize(string sUserName)
