@@ -50,6 +50,69 @@ namespace Dorneno.EvdaBex
 			get { return ToUserKey18(UserName); }
 		}
 
+		/// <summary>The item key of the user's own user item; empty when the user is not known.</summary>
+		public string UserItemKey
+		{
+			get
+			{
+				string sItemKey;
+				FindUserByName(m_App, UserName, out sItemKey);
+				return sItemKey;
+			}
+		}
+
+		/// <summary>The name of the user whose user item has that key; empty when there is none.</summary>
+		public string UserNameFromItemKey(string sItemKey)
+		{
+			string sUserName;
+			FindUserByItemKey(m_App, sItemKey, out sUserName);
+			return sUserName;
+		}
+
+		public string GetUserVar(string sName)
+		{
+			return GetUserVar(UserName, sName, string.Empty);
+		}
+
+		public string GetUserVar(string sName, string sDefault)
+		{
+			return GetUserVar(UserName, sName, sDefault);
+		}
+
+		/// <summary>A variable of the user (USER_VAR, keyed by user name); the default when it is not set.</summary>
+		public string GetUserVar(string sUserName, string sName, string sDefault)
+		{
+			string s = m_App.DataConn.SqlFirstString(UserVarCommand("SELECT SESSION_VALUE FROM USER_VAR WHERE USER_KEY = @p0 AND SESSION_VARIABLE = @p1",
+				Normalize(sUserName), sName)).ConvertNullAndTrim();
+			return s.Length == 0 ? sDefault : s;
+		}
+
+		public bool SetUserVar(string sName, string sValue)
+		{
+			return SetUserVar(UserName, sName, sValue);
+		}
+
+		public bool SetUserVar(string sUserName, string sName, string sValue)
+		{
+			m_App.DataConn.SqlExec(UserVarCommand("DELETE FROM USER_VAR WHERE USER_KEY = @p0 AND SESSION_VARIABLE = @p1", Normalize(sUserName), sName));
+			return m_App.DataConn.SqlExec(UserVarCommand("INSERT INTO USER_VAR (USER_KEY, SESSION_VARIABLE, SESSION_VALUE) VALUES (@p0, @p1, @p2)",
+				Normalize(sUserName), sName, sValue ?? string.Empty)) > 0;
+		}
+
+		private IDbCommand UserVarCommand(string sSql, params object[] aoValues)
+		{
+			IDbCommand cmd = m_App.DataConn.Connection.CreateCommand();
+			cmd.CommandText = sSql;
+			for (int i = 0; i < aoValues.Length; i++)
+			{
+				IDbDataParameter par = cmd.CreateParameter();
+				par.ParameterName = "@p" + i;
+				par.Value = aoValues[i];
+				cmd.Parameters.Add(par);
+			}
+			return cmd;
+		}
+
 		/// <summary>Finds the user of that name among the users (DORNENO_USER, as OGaltaNiaUser stores them: name and
 		/// item key encrypted, each with its check value); true when found, with the user's item key.</summary>
 		public static bool FindUserByName(App app, string sUserName, out string sItemKey)
