@@ -157,6 +157,43 @@ namespace Dorneno.DornenoApp
 				sChildKey, sParentType, sRelType)).ConvertNullAndTrim();
 		}
 
+		public string FindParentItem(string sChildKey, string sParentType)
+		{
+			return FindParentItem(sChildKey, sParentType, String.Empty, String.Empty);
+		}
+
+		/// <summary>The key of the first parent of that type (by relation type, when given) that is not deleted and
+		/// meets the caller's condition on its ITEM columns, when given; empty when there is none.</summary>
+		public string FindParentItem(string sChildKey, string sParentType, string sRelType, string sCondition)
+		{
+			IDbCommand cmd = Command("SELECT R.PARENT_KEY FROM ITEMREL R JOIN ITEM I ON I.ITEM_KEY = R.PARENT_KEY"
+				+ " WHERE R.ITEMREL_DELETED IS NULL AND I.ITEM_DELETED IS NULL AND R.CHILD_KEY = {0}"
+				+ Filter("R.PARENT_TYPE", sParentType, 1) + Filter("R.RELTYPE_KEY", sRelType, 2), sChildKey, sParentType, sRelType);
+			cmd.CommandText += Condition(sCondition) + " ORDER BY R.SEQUENCE";
+			return m_App.DataConn.SqlFirstString(cmd).ConvertNullAndTrim();
+		}
+
+		public string FindChildItem(string sParentKey, string sChildType, string sCondition)
+		{
+			return FindChildItem(sParentKey, sChildType, sCondition, false);
+		}
+
+		/// <summary>The key of the first child of that type that meets the caller's condition on its ITEM columns,
+		/// when given (deleted children too with bIncludeDeleted); empty when there is none.</summary>
+		public string FindChildItem(string sParentKey, string sChildType, string sCondition, bool bIncludeDeleted)
+		{
+			IDbCommand cmd = Command("SELECT R.CHILD_KEY FROM ITEMREL R JOIN ITEM I ON I.ITEM_KEY = R.CHILD_KEY"
+				+ " WHERE R.PARENT_KEY = {0}" + (bIncludeDeleted ? "" : " AND R.ITEMREL_DELETED IS NULL AND I.ITEM_DELETED IS NULL")
+				+ Filter("R.CHILD_TYPE", sChildType, 1), sParentKey, sChildType);
+			cmd.CommandText += Condition(sCondition) + " ORDER BY R.SEQUENCE";
+			return m_App.DataConn.SqlFirstString(cmd).ConvertNullAndTrim();
+		}
+
+		private static string Condition(string sCondition)
+		{
+			return String.IsNullOrWhiteSpace(sCondition) ? String.Empty : " AND (" + sCondition + ")";
+		}
+
 		/// <summary>An equality condition on the column for the parameter given, or nothing when the value is empty.</summary>
 		private static string Filter(string sColumn, string sValue, int iParameter)
 		{
