@@ -157,6 +157,13 @@ namespace Dorneno.DornenoApp
 				sChildKey, sParentType, sRelType)).ConvertNullAndTrim();
 		}
 
+		/// <summary>The relation type (RELTYPE) that links items of the child type to a parent of that type; empty when none is defined.</summary>
+		public string GetRelType(string sParentType, string sChildType)
+		{
+			return m_App.DataConn.SqlFirstString(Command("SELECT RELTYPE_KEY FROM RELTYPE WHERE PARENT_TYPE = {0} AND CHILD_TYPE = {1}",
+				(sParentType ?? String.Empty).ToUpperInvariant(), (sChildType ?? String.Empty).ToUpperInvariant())).ConvertNullAndTrim();
+		}
+
 		public string FindParentItem(string sChildKey, string sParentType)
 		{
 			return FindParentItem(sChildKey, sParentType, String.Empty, String.Empty);
