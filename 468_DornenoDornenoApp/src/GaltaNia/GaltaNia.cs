@@ -157,8 +157,28 @@ namespace Dorneno.GaltaNia
 		}
 	}
 
+	/// <summary>The options of an item's GetRelItemKeys: which links and items count (deleted or not, a role, the
+	/// caller's condition on the items, a key filter), what is read with them and in which order, at most how many.</summary>
 	public partial class GetRelItemKeysParameters
 	{
+		public string OrderBy { get; set; }
+		public string ItemFilterCondition { get; set; }
+		public string FilterKeys { get; set; }
+		public string BookNameOrSubjectFilter { get; set; }
+		public string RoleKey { get; set; } = String.Empty;
+		public bool ApplyStandardFilterConditions { get; set; }
+		public bool IncludeBookNameAndSequence { get; set; }
+		public bool IncludeItemParent { get; set; }
+		public bool IncludeItemRelExtensionKey { get; set; }
+		public GaltaNia.ItemRelIncludeRecords IncludeRecords { get; set; } = GaltaNia.ItemRelIncludeRecords.IncludeOnlyExistingReleations;
+		public Dorneno.DornenoApp.Db.Index IndexHint { get; set; } = Dorneno.DornenoApp.Db.Index.NONE;
+		public string IndexTableAlias { get; set; }
+		public int MaxKeys { get; set; }
+
+		public GetRelItemKeysParameters Clone()
+		{
+			return (GetRelItemKeysParameters)MemberwiseClone();
+		}
 	}
 
 	public enum BlobError
