@@ -411,7 +411,24 @@ namespace Dorneno.DornenoApp.WorkFlow
 
 namespace Dorneno.DornenoApp.Email
 {
+	/// <summary>What an e-mail sent for an item holds: addresses, subject, plain and HTML body, the item it is
+	/// about, whether the sender gets a copy and whether images in the HTML body are embedded.</summary>
 	public partial class SendEmailParameter
 	{
+		public string To { get; set; }
+		public string Cc { get; set; }
+		public string Subject { get; set; }
+		public string BodyText { get; set; }
+		public string HtmlBodyText { get; set; }
+		public string ItemKey { get; set; }
+		public bool SendCopy { get; set; }
+		public bool ResolveSendEmailImages { get; set; }
+
+		/// <summary>Clears every value, as for a new e-mail.</summary>
+		public void Initialize()
+		{
+			To = Cc = Subject = BodyText = HtmlBodyText = ItemKey = string.Empty;
+			SendCopy = ResolveSendEmailImages = false;
+		}
 	}
 }
