@@ -1,6 +1,7 @@
 // The user the application works for: set by the caller (App.User = new DornenoUser(app, name)), as the
 // background processes and pages do; user names are kept upper-cased and trimmed, as the user items store them.
 using System;
+using System.Data;
 using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
@@ -34,6 +35,134 @@ namespace Dorneno.EvdaBex
 		public string GetLanguage()
 		{
 			return Language;
+		}
+
+		/// <summary>The user's name as the keys of the user's own items hold it ("AB_ACTIVE_" + key, "AB_FORWARDED_" + key):
+		/// upper-cased, at most 18 characters, so that prefix and key fit an item key.</summary>
+		public static string ToUserKey18(string sUserName)
+		{
+			string s = Normalize(sUserName);
+			return s.Length > 18 ? s.Substring(0, 18) : s;
+		}
+
+		public string UserKey18
+		{
+			get { return ToUserKey18(UserName); }
+		}
+
+		/// <summary>The item key of the user's own user item; empty when the user is not known.</summary>
+		public string UserItemKey
+		{
+			get
+			{
+				string sItemKey;
+				FindUserByName(m_App, UserName, out sItemKey);
+				return sItemKey;
+			}
+		}
+
+		/// <summary>The name of the user whose user item has that key; empty when there is none.</summary>
+		public string UserNameFromItemKey(string sItemKey)
+		{
+			string sUserName;
+			FindUserByItemKey(m_App, sItemKey, out sUserName);
+			return sUserName;
+		}
+
+		public string GetUserVar(string sName)
+		{
+			return GetUserVar(UserName, sName, string.Empty);
+		}
+
+		public string GetUserVar(string sName, string sDefault)
+		{
+			return GetUserVar(UserName, sName, sDefault);
+		}
+
+		/// <summary>A variable of the user (USER_VAR, keyed by user name); the default when it is not set.</summary>
+		public string GetUserVar(string sUserName, string sName, string sDefault)
+		{
+			string s = m_App.DataConn.SqlFirstString(UserVarCommand("SELECT SESSION_VALUE FROM USER_VAR WHERE USER_KEY = @p0 AND SESSION_VARIABLE = @p1",
+				Normalize(sUserName), sName)).ConvertNullAndTrim();
+			return s.Length == 0 ? sDefault : s;
+		}
+
+		public bool SetUserVar(string sName, string sValue)
+		{
+			return SetUserVar(UserName, sName, sValue);
+		}
+
+		public bool SetUserVar(string sUserName, string sName, string sValue)
+		{
+			m_App.DataConn.SqlExec(UserVarCommand("DELETE FROM USER_VAR WHERE USER_KEY = @p0 AND SESSION_VARIABLE = @p1", Normalize(sUserName), sName));
+			return m_App.DataConn.SqlExec(UserVarCommand("INSERT INTO USER_VAR (USER_KEY, SESSION_VARIABLE, SESSION_VALUE) VALUES (@p0, @p1, @p2)",
+				Normalize(sUserName), sName, sValue ?? string.Empty)) > 0;
+		}
+
+		private IDbCommand UserVarCommand(string sSql, params object[] aoValues)
+		{
+			IDbCommand cmd = m_App.DataConn.Connection.CreateCommand();
+			cmd.CommandText = sSql;
+			for (int i = 0; i < aoValues.Length; i++)
+			{
+				IDbDataParameter par = cmd.CreateParameter();
+				par.ParameterName = "@p" + i;
+				par.Value = aoValues[i];
+				cmd.Parameters.Add(par);
+			}
+			return cmd;
+		}
+
+		/// <summary>Finds the user of that name among the users (DORNENO_USER, as OGaltaNiaUser stores them: name and
+		/// item key encrypted, each with its check value); true when found, with the user's item key.</summary>
+		public static bool FindUserByName(App app, string sUserName, out string sItemKey)
+		{
+			sItemKey = string.Empty;
+			DataTable dt = Users(app, "USER_KCV", NortaLia.DornenoGetKCV(Normalize(sUserName)));
+			if (dt.Rows.Count == 0)
+				return false;
+			sItemKey = Decrypt(dt.Rows[0]["ITEM_KEY"]);
+			return true;
+		}
+
+		public static bool FindUserByName(App app, string sUserName)
+		{
+			string sItemKey;
+			return FindUserByName(app, sUserName, out sItemKey);
+		}
+
+		/// <summary>Finds the user whose user item has that key; true when found, with the user's name (the user
+		/// item's TEXT7, where OGaltaNiaUser keeps it; the encrypted name holds its first 16 characters only).</summary>
+		public static bool FindUserByItemKey(App app, string sItemKey, out string sUserName)
+		{
+			sUserName = string.Empty;
+			sItemKey = (sItemKey ?? string.Empty).Trim();
+			DataTable dt = Users(app, "ITEM_KCV", NortaLia.DornenoGetKCV(sItemKey));
+			if (dt.Rows.Count == 0)
+				return false;
+			sUserName = app.Item.QueryField("TEXT7", sItemKey).ToUpperInvariant();
+			if (sUserName.Length == 0)
+				sUserName = Decrypt(dt.Rows[0]["USER_KEY"]);
+			return true;
+		}
+
+		private static DataTable Users(App app, string sKcvColumn, string sKcv)
+		{
+			IDbCommand cmd = app.DataConn.Connection.CreateCommand();
+			IDbDataParameter par = cmd.CreateParameter();
+			par.ParameterName = "@kcv";
+			par.Value = sKcv;
+			cmd.Parameters.Add(par);
+			cmd.CommandText = "SELECT USER_KEY, ITEM_KEY FROM DORNENO_USER WHERE " + sKcvColumn + " = @kcv";
+			DataSet ds = new DataSet();
+			app.DataConn.SqlQuery(cmd, ds, "DORNENO_USER");
+			return ds.Tables["DORNENO_USER"];
+		}
+
+		private static string Decrypt(object oValue)
+		{
+			string s = DornenoGlobal.ConvertNullAndTrim(oValue);
+			return s.Length == 0 ? s : NortaLia.DornenoDecrypt(s).Trim();
 		}
 
 		private static string Normalize(string sUserName)
