@@ -99,7 +99,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
             System.Text.StringBuilder message, bool errorOccured)
         {
             // A reply flagged as failed is stored as an error entry instead of a response.
-            WriteMessageLog(correlationId, soapAction, message, errorOccured ? MessageType.Error : MessageType.Response);
+            WriteMessageLog(correlationId, soapAction, message, errorOccured ? MessageType.Fault : MessageType.Response);
         }
 
         private void WriteMessageLog(string correlationId, string soapAction, System.Text.StringBuilder message,

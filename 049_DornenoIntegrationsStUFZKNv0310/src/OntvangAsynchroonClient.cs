@@ -81,5 +81,15 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
         {
                 return base.Channel.Fo01(request);
         }
+    
+        public Bv03Bericht zakLk01(ZAKLk01 zakLk01)
+        {
+            return ((IOntvangAsynchroon)this).zakLk01(new ZAKLk01RequestWrapper(zakLk01)).Bv03Bericht;
+        }
+
+        public Bv03Bericht edcLk01(EDCLk01 edcLk01)
+        {
+            return ((IOntvangAsynchroon)this).edcLk01(new EDCLk01RequestWrapper(edcLk01)).Bv03Bericht;
+        }
     }
 }

@@ -1,0 +1,21 @@
+using System.Xml.Serialization;
+
+// Members of the generated StUF-ZKN 0310 types that their callers use (generated style, only what is used).
+namespace Dorneno.Integrations.StUF.ZKN.v0310
+{
+    public partial class base64Binary
+    {
+        [XmlText(DataType = "base64Binary")]
+        public byte[] Value { get; set; }
+    }
+
+    public partial class EDCkennisgeving : EDCbasis
+    {
+    }
+
+    public partial class EDCLk01
+    {
+        [XmlElement("object")]
+        public EDCkennisgeving[] @object { get; set; }
+    }
+}
