@@ -360,17 +360,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
     }
 
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-    public partial class Bv02Bericht {
-    }
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0301")]
-    public partial class Bv03Bericht {
-    }
 
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
@@ -1440,25 +1430,6 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
     public partial class NationaliteitOmschrijvinge {
     }
 
-    /// <remarks/>
-    [Serializable]
-    [GeneratedCode("xsd", "4.0.30319.18020")]
-    [XmlType(Namespace = "http://www.egem.nl/StUF/StUF0301")]
-    public enum NoValue {
-        nietOndersteund,
-
-        /// <remarks/>
-        nietGeautoriseerd,
-
-        /// <remarks/>
-        geenWaarde,
-
-        /// <remarks/>
-        waardeOnbekend,
-
-        /// <remarks/>
-        vastgesteldOnbekend,
-    }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
