@@ -19,3 +19,18 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
         public EDCkennisgeving[] @object { get; set; }
     }
 }
+
+namespace Dorneno.Integrations.StUF.ZKN.v0310
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public enum Mutatiesoort {
+        T,
+        W,
+        V,
+        C,
+        F,
+        E,
+    }
+}

@@ -1,12 +1,14 @@
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Base.Messages;
 using Dorneno.Integrations.Common;
+using BusinessException = Dorneno.Integrations.Messaging.Exception.BusinessException;
 using Dorneno.Integrations.Common.Caching;
 using Dorneno.Integrations.Common.Util;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.StUF;
 using Dorneno.Integrations.StUF.Extention;
 using Dorneno.Integrations.StUF.ZKN.v0310;
+using Dorneno.Integrations.StUFZKN.Common.Database;
 using Dorneno.Integrations.StUFZKN.Common.db;
 using log4net;
 using log4net.Util;

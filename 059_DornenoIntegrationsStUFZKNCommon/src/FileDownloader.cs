@@ -1,5 +1,6 @@
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.Common;
+using BusinessException = Dorneno.Integrations.Messaging.Exception.BusinessException;
 using Dorneno.Integrations.Common.IO;
 using Dorneno.Integrations.Common.Util;
 using Dorneno.Integrations.StUF.ZKN.v0310;
@@ -68,7 +69,7 @@ namespace Dorneno.Integrations.StUFZKN.Common
                 var disallowedExtensions = configurationSettingManager.GetStringValue("DisallowedFileExtensions", DEFAULT_DISALLOWED_FILE_EXTENSIONS).ToLower().Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 if (disallowedExtensions.Any(x => x.Equals(fileExtension)))
                 {
-                    throw new StUFZKNBusinessException("BE120413", new[] { fileExtension });
+                    throw new StUFZKNBusinessException("BE120413", null, fileExtension);
                 }
 
                 string fileName = document.inhoud.bestandsnaam;

@@ -14,7 +14,8 @@ namespace Dorneno.Integrations.Log
         Request = 0,
         Response,
         Fault,
-        Acknowledgement
+        Acknowledgement,
+        Notification
     }
 
     /// <summary>

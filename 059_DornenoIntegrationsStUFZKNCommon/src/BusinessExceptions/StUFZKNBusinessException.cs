@@ -7,7 +7,7 @@ namespace Dorneno.Integrations.StUFZKN.Common.BusinessExceptions
     /// Binds message lookup to this assembly's BusinessExceptions resources, so the exceptionId
     /// must be a resource key there.
     /// </summary>
-    public class StUFZKNBusinessException : BusinessException
+    public class StUFZKNBusinessException : Integrations.Messaging.Exception.BusinessException
     {
         public StUFZKNBusinessException(String exceptionId) : base(BusinessExceptions.ResourceManager, exceptionId)
         {

@@ -7,6 +7,7 @@ using Dorneno.Integrations.StUFZKN.Common.BusinessExceptions;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Base;
+using Dorneno.Integrations.StUFZKN.Common.db;
 
 namespace Dorneno.Integrations.StUFZKN.Common.Database
 {
