@@ -33,7 +33,7 @@ namespace Dorneno.Integrations.StUFZKN.Messages
         /// Gets or sets the change type.
         /// </summary>
         [DataMember]
-        public SendCaseNotificationTypeDto ChangeType { get; set; }
+        public Base.Dtos.SendCaseNotificationTypeDto ChangeType { get; set; }
 
         /// <summary>
         /// Key of the document the notification refers to. Only the NOTIFICATION_QUEUE variant has

@@ -32,7 +32,7 @@ namespace Dorneno.Integrations.StUFZKN.Messages
         /// Gets or sets the change type.
         /// </summary>
         [DataMember]
-        public SendCaseNotificationTypeDto ChangeType { get; set; }
+        public Base.Dtos.SendCaseNotificationTypeDto ChangeType { get; set; }
 
         /// <summary>
         /// Gets or sets the InitiatedBy.

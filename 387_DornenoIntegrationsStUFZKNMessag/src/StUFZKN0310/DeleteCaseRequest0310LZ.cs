@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Dorneno.Integrations.Common.BaseMessages;
 using Dorneno.Integrations.StUFZKN.Common;
 using Dorneno.Integrations.Common;
 using Dorneno.Integrations.Connect.Dtos;
