@@ -55,8 +55,8 @@ namespace Dorneno.Integrations.StUFZKN.Messaging
                 .Options(b => b.RetryStrategy(errorQueueName: receptionServiceErrorQueue, maxDeliveryAttempts: 5))
                 .Transport(t => ConfigureTransport(t, receptionServiceQueue /*This queue should be uniqe to this instance*/, mayHaveReplica: mayHaveReplica))
                 .Routing(r => r.TypeBased()
-                .MapWithRoute(assemblyToMap: typeAssembly, routeName: "synchronous_queue", receiverQueue: receptionHandlerSyncQueue) //Route to another queue if it's sync message.) 
-                .MapWithRoute(assemblyToMap: typeAssembly, routeName: "asynchronous_queue", receiverQueue: receptionHandlerQueue) //Route to another queue if it's async message.)
+                .MapWithRoute(typeAssembly, "synchronous_queue", receptionHandlerSyncQueue) //Route to another queue if it's sync message.) 
+                .MapWithRoute(typeAssembly, "asynchronous_queue", receptionHandlerQueue) //Route to another queue if it's async message.)
                 .MapFallback(receptionHandlerQueue) //Fallback
                 ).Start();
 
@@ -161,7 +161,7 @@ namespace Dorneno.Integrations.StUFZKN.Messaging
                 .Options(b => b.RetryStrategy(errorQueueName: sendNotificationHandlerErrorQueue, maxDeliveryAttempts: 5))
                 .Transport(t => ConfigureTransport(t, null))
                 .Routing(r => r.TypeBased()
-                .MapWithRoute(assemblyToMap: typeof(Dorneno.Integrations.StUFZKN.Messages.SendCaseNotificationRequest).Assembly, routeName: "notification_queue", receiverQueue: sendNotificationHandlerQueue)
+                .MapWithRoute(typeof(Dorneno.Integrations.StUFZKN.Messages.SendCaseNotificationRequest).Assembly, "notification_queue", sendNotificationHandlerQueue)
                 ).Start();
 
             if (rebus == null)
@@ -186,7 +186,7 @@ namespace Dorneno.Integrations.StUFZKN.Messaging
             }
         }
 
-        private static readonly ILog logger = LogManager.GetLogger(typeof(ServiceBusConfigurer));
+        private static readonly log4net.ILog logger = LogManager.GetLogger(typeof(ServiceBusConfigurer));
         #endregion
 
         static string GetInstanceQueueName(string queueName, bool mayHaveReplica = false)

@@ -14,6 +14,11 @@ namespace Rebus.Config
             configurer.Register(c => { throw new NotSupportedException("Azure Service Bus is not served on this machine: leave ALDEVIK_AzureServiceBusUrl empty to use the local queues."); });
             return new AzureServiceBusTransportSettings();
         }
+
+        public static void UseAzureServiceBusAsOneWayClient(this StandardConfigurer<ITransport> configurer, string connectionString)
+        {
+            configurer.Register(c => { throw new NotSupportedException("Azure Service Bus is not served on this machine: leave ALDEVIK_AzureServiceBusUrl empty to use the local queues."); });
+        }
     }
 }
 
@@ -25,5 +30,11 @@ namespace Rebus.AzureServiceBus
         {
             return this;
         }
+
+        public AzureServiceBusTransportSettings SetAutoDeleteOnIdle(TimeSpan duration) { return this; }
+
+        public AzureServiceBusTransportSettings SetMessagePeekLockDuration(TimeSpan duration) { return this; }
+
+        public AzureServiceBusTransportSettings SetDefaultMessageTimeToLive(TimeSpan duration) { return this; }
     }
 }
