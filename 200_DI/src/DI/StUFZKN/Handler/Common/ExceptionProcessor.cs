@@ -8,6 +8,7 @@ using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.StUF.Extention;
 using Dorneno.Integrations.ConnectCommon.BusinessExceptions;
 using Dorneno.Integrations.Common;
+using BusinessException = Dorneno.Integrations.Messaging.Exception.BusinessException;
 using Dorneno.Integrations.Common.Email;
 using Dorneno.Integrations.StUFZKN.Common.BusinessExceptions;
 using Dorneno.Integrations.StUFZKN.Handler.Common;

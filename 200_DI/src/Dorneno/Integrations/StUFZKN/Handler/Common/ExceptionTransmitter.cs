@@ -25,7 +25,7 @@ namespace Dorneno.Integrations.StUFZKN.Handler.Common
         {
             // Any exception that is not a BusinessException is reported as
             // BusinessException.Unknown, so its own message never reaches the reply.
-            var businessException = (ex as Dorneno.Integrations.Common.BusinessException) ?? Dorneno.Integrations.Common.BusinessException.Unknown;
+            var businessException = (ex as Dorneno.Integrations.Messaging.Exception.BusinessException) ?? Dorneno.Integrations.Messaging.Exception.BusinessException.Unknown;
 
             var message = new BusinessExceptionMessage { ExceptionDetails = businessException.ToDto() };
 
