@@ -8,7 +8,6 @@ using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.StUF;
 using Dorneno.Integrations.StUF.Extention;
 using Dorneno.Integrations.StUF.ZKN.v0310;
-using Dorneno.Integrations.StUFZKN.Common.Database;
 using Dorneno.Integrations.StUFZKN.Common.db;
 using log4net;
 using log4net.Util;

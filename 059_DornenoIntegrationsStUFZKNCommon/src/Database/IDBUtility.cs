@@ -7,9 +7,8 @@ using Dorneno.Integrations.StUFZKN.Common.BusinessExceptions;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Base;
-using Dorneno.Integrations.StUFZKN.Common.db;
 
-namespace Dorneno.Integrations.StUFZKN.Common.Database
+namespace Dorneno.Integrations.StUFZKN.Common.db
 {
     /// <summary>
     /// Storage contract for locks, per-system processing status, checkouts and queued events; every

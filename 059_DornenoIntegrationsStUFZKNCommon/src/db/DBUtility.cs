@@ -6,7 +6,6 @@ using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.DataLayer;
 using Dorneno.Integrations.DataLayer.SQLite;
 using Dorneno.Integrations.StUFZKN.Common.BusinessExceptions;
-using Dorneno.Integrations.StUFZKN.Common.Database;
 using log4net;
 
 namespace Dorneno.Integrations.StUFZKN.Common.db
