@@ -341,6 +341,9 @@ namespace Dorneno.Integrations.StUF {
         
         /// <remarks/>
         Fo03,
+        
+        /// <remarks/>
+        Di02,
     }
     
     /// <remarks/>
