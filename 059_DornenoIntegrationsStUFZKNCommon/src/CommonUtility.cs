@@ -1,6 +1,7 @@
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Base.Messages;
 using Dorneno.Integrations.Common;
+using BusinessException = Dorneno.Integrations.Messaging.Exception.BusinessException;
 using Dorneno.Integrations.Common.Caching;
 using Dorneno.Integrations.Common.Util;
 using Dorneno.Integrations.Configuration;

@@ -8,7 +8,7 @@ using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Base;
 
-namespace Dorneno.Integrations.StUFZKN.Common.Database
+namespace Dorneno.Integrations.StUFZKN.Common.db
 {
     /// <summary>
     /// Storage contract for locks, per-system processing status, checkouts and queued events; every
