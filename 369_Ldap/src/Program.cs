@@ -15,6 +15,7 @@ using Dorneno.Kcs.Core.Global;
 using Rebus.Compression;
 using System.Configuration;
 using Rebus.Exceptions;
+using Rebus.Retry.Simple;
 
 /// <summary>
 /// Hosts the Rebus endpoint inside Windsor: installers in this assembly register handlers, start
