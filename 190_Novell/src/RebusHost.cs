@@ -19,9 +19,7 @@ using Rebus.Transport;
 using Rebus.Topic;
 using System.Collections.Generic;
 using Dorneno.Kcs.Configuration;
-using Dorneno.Kcs.Configuration.Settings;
 using Dorneno.Kcs.Core.Global;
-using Rebus.Transport.AzureServiceBus;
 using Rebus.Compression;
 
 /// <summary>

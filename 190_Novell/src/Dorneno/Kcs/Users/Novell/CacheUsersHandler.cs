@@ -15,7 +15,6 @@ using NHibernate;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using Dorneno.Kcs.Users.Entities;
-using Dorneno.Kcs.Configuration.Settings;
 using Dorneno.Kcs.Core.Messages;
 
 namespace Dorneno.Kcs.Users.Novell

@@ -494,7 +494,7 @@ namespace Dorneno.Kcs.Users.Novell
             loggingLevelVariable.Value = "0";
             loggingLevelVariable.NamespaceFqdn = this.GetType().Namespace;
             loggingLevelVariable.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            loggingLevelVariable.ValueType = ConfigurationValueType.Logging;
+            loggingLevelVariable.ValueType = ConfigurationValueType.LoggingLevel;
             loggingLevelVariable.LastChangedDate = DateTime.Now;
             loggingLevelVariable.IsEncrypted = false;
             loggingLevelVariable.IsSettingVisible = true;

@@ -152,7 +152,7 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
         {
             var notifyMessage = new SearchStarted();
             notifyMessage.Handler = GetType().FullName;
-            notifyMessage.ContentType = EntityFqdn.CONTENT_TYPE_CASE_TYPE;
+            notifyMessage.ContentType = EntityFqdn.CaseType;
             notifyMessage.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             notifyMessage.UniqueId = message.UniqueId;
             SearchStarted notifyMessageStarted = notifyMessage.InstantiateFrom(message);
@@ -164,7 +164,7 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
         {
             var notifyMessage = new SearchCompleted();
             notifyMessage.Handler = GetType().FullName;
-            notifyMessage.ContentType = EntityFqdn.CONTENT_TYPE_CASE_TYPE;
+            notifyMessage.ContentType = EntityFqdn.CaseType;
             notifyMessage.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             notifyMessage.UniqueId = message.UniqueId;
             SearchCompleted notifyMessageCompleted = notifyMessage.InstantiateFrom(message);

@@ -34,7 +34,7 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_SERVERNAME";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariable);
 
             configurationVariable = new ConfigurationVariableDto();
@@ -42,14 +42,14 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
             configurationVariable.Value = "389";
             configurationVariable.NamespaceFqdn = GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_NOVELLPORT_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.Numerical;
+            configurationVariable.ValueType = ConfigurationValueType.Number;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_PORTNUMBER";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariable);
 
             configurationVariable = new ConfigurationVariableDto();
@@ -64,7 +64,7 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_USERSEARCHQUERY";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariable);
 
             configurationVariable = new ConfigurationVariableDto();
@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_OBJECTUNIQUEID";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariable);
 
             configurationVariable = new ConfigurationVariableDto();
@@ -87,14 +87,14 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
             configurationVariable.Value = "2";
             configurationVariable.NamespaceFqdn = GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_SEARCHSCOPE_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.Numerical;
+            configurationVariable.ValueType = ConfigurationValueType.Number;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_SEARCHSCOPE";
             configurationVariable.DisplayOrder = 3;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariable);
 
             configurationVariable = new ConfigurationVariableDto();
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_USERQUERYTEMPLATE";
             configurationVariable.DisplayOrder = 4;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariable);
 
             configurationVariable = new ConfigurationVariableDto();
@@ -124,7 +124,7 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             configurationVariable.DisplayOrder = 1;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariable);
 
             configurationVariable = new ConfigurationVariableDto();
@@ -132,14 +132,14 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
             configurationVariable.Value = "0";
             configurationVariable.NamespaceFqdn = GetType().Namespace;   
             configurationVariable.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.Dropdown;
+            configurationVariable.ValueType = ConfigurationValueType.DropDownList;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             configurationVariable.DisplayOrder = 5;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariable);
         }
     }
