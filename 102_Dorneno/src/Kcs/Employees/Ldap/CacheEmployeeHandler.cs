@@ -344,7 +344,7 @@ namespace Dorneno.Kcs.Employees.Ldap
 
         private async Task SendResponse(List<EmployeeDto> employeeList)
         {
-            await AldevikBus.Send(Bus, new CacheEmployeeResponse { Employees = employeeList, CacheEmployeeDataType = CacheEmployeeDataType.ValueType });
+            await AldevikBus.Send(Bus, new CacheEmployeeResponse { Employees = employeeList, CacheEmployeeDataType = CacheEmployeeDataType.None });
         }
 
         /// <summary>

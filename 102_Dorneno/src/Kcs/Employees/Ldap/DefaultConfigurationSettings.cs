@@ -122,7 +122,7 @@ namespace Dorneno.Kcs.Employees.Ldap
             configuration.HelpContextKey = "HELP_LDAPLOGINPASSWORD_CONFIGURATION";
             // NormalPassword separates this entry from plain strings, and the default is empty.
             // LDAPPASSWORD below uses the same type.
-            configuration.ValueType = ConfigurationValueType.NormalPassword;
+            configuration.ValueType = ConfigurationValueType.Password;
             configuration.LastChangedDate = System.DateTime.Now;
             configuration.IsEncrypted = true;
             configuration.IsSettingVisible = true;
@@ -540,7 +540,7 @@ namespace Dorneno.Kcs.Employees.Ldap
             configuration.Value = @"";
             configuration.NamespaceFqdn = this.GetType().Namespace;
             configuration.HelpContextKey = "HELP_LDAPPASSWORD_CONFIGURATION";
-            configuration.ValueType = ConfigurationValueType.NormalPassword;
+            configuration.ValueType = ConfigurationValueType.Password;
             configuration.LastChangedDate = System.DateTime.Now;
             configuration.IsEncrypted = true;
             configuration.IsSettingVisible = true;
@@ -580,7 +580,7 @@ namespace Dorneno.Kcs.Employees.Ldap
             configuration.NamespaceFqdn = this.GetType().Namespace;
             configuration.HelpContextKey = "HELP_PREFIXVALUES_CONFIGURATION";
             // LongString rather than String, matching the length of the prefix list.
-            configuration.ValueType = ConfigurationValueType.LongString;
+            configuration.ValueType = ConfigurationValueType.Text;
             configuration.LastChangedDate = System.DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;
@@ -603,7 +603,7 @@ namespace Dorneno.Kcs.Employees.Ldap
             configuration.NameKey = "HANDLERSETTINGNAME_LDAPFIELDPICTURE";
             configuration.DisplayOrder = 2;
             // The only entry marked EnvironmentDependant; every other default is NotDependant.
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -628,7 +628,7 @@ namespace Dorneno.Kcs.Employees.Ldap
             configuration.HelpContextKey = "HELP_LDAPCLUSTERDEPARTMENTCONFIGURATION_CONFIGURATION";
             // Typed as a list of key/value pairs, but the default is an empty string, so there are
             // no pairs until one is configured.
-            configuration.ValueType = ConfigurationValueType.ListOfKeyValuePair;
+            configuration.ValueType = ConfigurationValueType.List;
             configuration.LastChangedDate = System.DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;
@@ -866,7 +866,7 @@ namespace Dorneno.Kcs.Employees.Ldap
             configuration.NamespaceFqdn = this.GetType().Namespace;
             configuration.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
             // MultipleChoice type with the text "0" as the default choice.
-            configuration.ValueType = ConfigurationValueType.MultipleChoice;
+            configuration.ValueType = ConfigurationValueType.MultipleChoiceFromList;
             configuration.LastChangedDate = System.DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;

@@ -1,5 +1,5 @@
-using Dorneno.Prinolor.Core.Dtos;
-using Dorneno.Prinolor.Configuration.Dtos;
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Configuration.Dtos;
 using log4net;
 using Newtonsoft.Json;
 using System;
@@ -10,12 +10,12 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Security.Principal;
-using Dorneno.Prinolor.Core.Global;
-using Dorneno.Prinolor.Employees.Dtos;
-using Dorneno.Prinolor.Employees.Entities;
-using Dorneno.Prinolor.SupportClasses.Ldap;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Employees.Dtos;
+using Dorneno.Kcs.Employees.Entities;
+using Dorneno.Kcs.SupportClasses.Ldap;
 
-namespace Dorneno.Prinolor.Employees.Ldap
+namespace Dorneno.Kcs.Employees.Ldap
 {
     /// <summary>
     /// Maps one directory search entry to an EmployeeDto and builds directory filters from search
@@ -617,7 +617,7 @@ namespace Dorneno.Prinolor.Employees.Ldap
                     // Non-exact criteria become substring searches, e.g. (sn=*smith*); exact ones
                     // become (sn=smith).
                     string comparisonType = "*";
-                    if (stringCriteria.CompareType == StringCompareType.ExactMatch)
+                    if (stringCriteria.CompareType == StringCompareType.EqualsTo)
                     {
                         comparisonType = string.Empty;
                     }
@@ -986,7 +986,7 @@ namespace Dorneno.Prinolor.Employees.Ldap
         {
             get
             {
-                Core.Global.LoggingLevel loggingLevel = Core.Global.LoggingLevel.Normal;
+                Core.Global.LoggingLevel loggingLevel = Core.Global.LoggingLevel.NORMAL;
                 try
                 {
                     // Convert.ToInt32(null) returns 0, so a null value gives level 0 rather than

@@ -1,10 +1,10 @@
 using System;
 
-using Dorneno.Prinolor.Employees.Messages;
+using Dorneno.Kcs.Employees.Messages;
 using Rebus.Bus;
 using static RebusHost;
 
-namespace Dorneno.Prinolor.Employees.Ldap
+namespace Dorneno.Kcs.Employees.Ldap
 {
     public class StartupClass : IWantToRunAfterStartingTheBus
     {
