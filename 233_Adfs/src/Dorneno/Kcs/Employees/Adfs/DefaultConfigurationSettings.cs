@@ -59,7 +59,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             configVariable.DisplayOrder = 1;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -76,7 +76,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_SERVERURL";
             configVariable.DisplayOrder = 2;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -93,7 +93,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_AADCLIENTID";
             configVariable.DisplayOrder = 3;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_AADKEY";
             configVariable.DisplayOrder = 4;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -127,7 +127,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_SYNCUSERGROUPS";
             configVariable.DisplayOrder = 5;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -144,7 +144,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_NNPUSERGROUPS";
             configVariable.DisplayOrder = 6;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -163,7 +163,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             // Shares DisplayOrder 6 with NNPUSERGROUPS, so their relative order depends on how the
             // settings UI sorts ties.
             configVariable.DisplayOrder = 6;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -180,7 +180,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_LDAPFIELDALLOWNUMBEROFDIGITSFOREXTENSION";
             configVariable.DisplayOrder = 7;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -197,7 +197,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_CACHEEMPLOYEEONSTARTUP";
             configVariable.DisplayOrder = 8;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -213,7 +213,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
             configVariable.DisplayOrder = 9;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -222,14 +222,14 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.Value = "19:00:00";
             configVariable.NamespaceFqdn = GetType().Namespace;
             configVariable.HelpContextKey = "HELP_SCHEDULETIME";
-            configVariable.ValueType = ConfigurationValueType.Duration;
+            configVariable.ValueType = ConfigurationValueType.Time;
             configVariable.IsEncrypted = false;
             configVariable.IsSettingVisible = true;
             configVariable.IsAdvanced = true;
             configVariable.LastChangedDate = DateTime.Now;
             configVariable.NameKey = "HANDLERSETTINGNAME_SCHEDULETIME";
             configVariable.DisplayOrder = 10;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -245,7 +245,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_REQUESTDELAYTIME";
             configVariable.DisplayOrder = 11;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -262,7 +262,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             configVariable.DisplayOrder = 12;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
 
             configVariable = new ConfigurationVariableDto();
@@ -278,7 +278,7 @@ namespace Dorneno.Kcs.Employees.Adfs
             configVariable.IsAdvanced = true;
             configVariable.NameKey = "HANDLERSETTINGNAME_TOKENEXPIRYDATE";
             configVariable.DisplayOrder = 13;
-            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configVariable);
         }
     }

@@ -190,7 +190,7 @@ namespace Dorneno.Kcs.Employees.Adfs
         {
             get
             {
-                LoggingLevel result = LoggingLevel.NoLogging;
+                LoggingLevel result = LoggingLevel.Off;
                 try
                 {
                     // Reads the key "LoggingLevel" while the default setting is named

@@ -49,7 +49,7 @@ namespace Dorneno.Kcs.Users.Adfs
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_HANDLERENABLED",
                 DisplayOrder = 1,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             // HandlerSettings.ResultPerResponse falls back to 20 when this value cannot be parsed,
@@ -60,14 +60,14 @@ namespace Dorneno.Kcs.Users.Adfs
                 Value = "20",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = helpContextKeyRESULTPERRESPONSE,
-                ValueType = ConfigurationValueType.Int,
+                ValueType = ConfigurationValueType.Integer,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE",
                 DisplayOrder = 5,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             defaults.Add(new ConfigurationVariableDto
@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Users.Adfs
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CACHEUSERONSTARTUP",
                 DisplayOrder = 4,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             // Server URL, client id and key are stored encrypted and default to empty; with them
@@ -101,7 +101,7 @@ namespace Dorneno.Kcs.Users.Adfs
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_SERVERURL",
                 DisplayOrder = 6,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
 
@@ -111,14 +111,14 @@ namespace Dorneno.Kcs.Users.Adfs
                 Value = "",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = helpContextKeyAADClientID,
-                ValueType = ConfigurationValueType.HEX,
+                ValueType = ConfigurationValueType.Encrypted,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_AADCLIENTID",
                 DisplayOrder = 2,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             defaults.Add(new ConfigurationVariableDto
@@ -127,14 +127,14 @@ namespace Dorneno.Kcs.Users.Adfs
                 Value = "",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = helpContextKeyAadKey,
-                ValueType = ConfigurationValueType.HEX,
+                ValueType = ConfigurationValueType.Encrypted,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_AADKEY",
                 DisplayOrder = 3,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             // Group names are split on ';' by HandlerSettings.SyncUserGroups; an empty value means
@@ -145,14 +145,14 @@ namespace Dorneno.Kcs.Users.Adfs
                 Value = "",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = helpContextKeySyncUserGroups,
-                ValueType = ConfigurationValueType.MultiString,
+                ValueType = ConfigurationValueType.StringList,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_SYNCUSERGROUPS",
                 DisplayOrder = 7,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             // HandlerSettings.ScheduleTime uses "19:00:00" as its own fallback, so change both
@@ -170,7 +170,7 @@ namespace Dorneno.Kcs.Users.Adfs
                 LastChangedDate = DateTime.Now,
                 NameKey = "HANDLERSETTINGNAME_SCHEDULETIME",
                 DisplayOrder = 8,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             // Parsed with TryParse, so an unparsable value reads as 0.
@@ -180,14 +180,14 @@ namespace Dorneno.Kcs.Users.Adfs
                 Value = "0",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = helpContextRequestDelayTime,
-                ValueType = ConfigurationValueType.Int,
+                ValueType = ConfigurationValueType.Integer,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_REQUESTDELAYTIME",
                 DisplayOrder = 11,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             // Stored under "LOGGINGLEVEL", while HandlerSettings reads the key "LoggingLevel"; the
@@ -205,7 +205,7 @@ namespace Dorneno.Kcs.Users.Adfs
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL",
                 DisplayOrder = 12,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             defaults.Add(new ConfigurationVariableDto
@@ -221,7 +221,7 @@ namespace Dorneno.Kcs.Users.Adfs
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_LDAPOBJECT_LOG_ON_NAME_FORMAT",
                 DisplayOrder = 13,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             // When true the user principal e-mail address is the logon name, otherwise the
@@ -239,7 +239,7 @@ namespace Dorneno.Kcs.Users.Adfs
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_UPNASLOGONNAME",
                 DisplayOrder = 14,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             defaults.Add(new ConfigurationVariableDto
@@ -255,7 +255,7 @@ namespace Dorneno.Kcs.Users.Adfs
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_TOKENEXPIRYDATE",
                 DisplayOrder = 15,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.DependentNotExist
+                IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant
             });
 
             return defaults;

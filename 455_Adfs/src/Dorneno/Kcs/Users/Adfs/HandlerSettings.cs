@@ -165,7 +165,7 @@ namespace Dorneno.Kcs.Users.Adfs
         {
             get
             {
-                var loggingLevel = LoggingLevel.Normal;
+                var loggingLevel = LoggingLevel.NORMAL;
                 try
                 {
                     // A non-numeric value throws and keeps Normal; any integer is cast even if it
