@@ -7,6 +7,11 @@ namespace Dorneno.Kcs.Core.Dtos
         /// </summary>
         Add,
         Update,
-        Delete
+        Delete,
+        // The cloud administration's names of the same operations (its change messages).
+        Create = Add,
+        Created = Add,
+        Changed = Update,
+        Deleted = Delete
     }
 }

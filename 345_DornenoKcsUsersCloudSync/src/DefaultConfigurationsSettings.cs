@@ -30,7 +30,7 @@ namespace Dorneno.Kcs.Users.CloudSync
             settingsDetail.IsAdvanced = true;
             settingsDetail.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             settingsDetail.DisplayOrder = 1;
-            settingsDetail.IsEnvironmentDependant = EnvironmentDependancyStatus.NotSet;
+            settingsDetail.IsEnvironmentDependant = EnvironmentDependancyStatus.None;
             settings.Add(settingsDetail);
 
             settingsDetail = new ConfigurationVariableDto();
@@ -47,7 +47,7 @@ namespace Dorneno.Kcs.Users.CloudSync
             settingsDetail.LastChangedDate = DateTime.Now;
             settingsDetail.NameKey = "HANDLERSETTINGNAME_SCHEDULETIME";
             settingsDetail.DisplayOrder = 2;
-            settingsDetail.IsEnvironmentDependant = EnvironmentDependancyStatus.NotSet;
+            settingsDetail.IsEnvironmentDependant = EnvironmentDependancyStatus.None;
             settings.Add(settingsDetail);
 
             settingsDetail = new ConfigurationVariableDto();
@@ -63,7 +63,7 @@ namespace Dorneno.Kcs.Users.CloudSync
             settingsDetail.LastChangedDate = DateTime.Now;
             settingsDetail.NameKey = "HANDLERSETTINGNAME_SYNCUSERSINCHUNK";
             settingsDetail.DisplayOrder = 3;
-            settingsDetail.IsEnvironmentDependant = EnvironmentDependancyStatus.NotSet;
+            settingsDetail.IsEnvironmentDependant = EnvironmentDependancyStatus.None;
             settings.Add(settingsDetail);
 
             settingsDetail = new ConfigurationVariableDto();
@@ -72,14 +72,14 @@ namespace Dorneno.Kcs.Users.CloudSync
             settingsDetail.Value = "0";
             settingsDetail.NamespaceFqdn = GetType().Namespace;
             settingsDetail.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            settingsDetail.ValueType = ConfigurationValueType.EnumLoggingLevel;
+            settingsDetail.ValueType = ConfigurationValueType.LoggingLevel;
             settingsDetail.LastChangedDate = DateTime.Now;
             settingsDetail.IsEncrypted = false;
             settingsDetail.IsSettingVisible = true;
             settingsDetail.IsAdvanced = true;
             settingsDetail.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             settingsDetail.DisplayOrder = 4;
-            settingsDetail.IsEnvironmentDependant = EnvironmentDependancyStatus.NotSet;
+            settingsDetail.IsEnvironmentDependant = EnvironmentDependancyStatus.None;
             settings.Add(settingsDetail);
 
              return settings;

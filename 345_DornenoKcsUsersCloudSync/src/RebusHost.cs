@@ -145,7 +145,7 @@ namespace Dorneno.Kcs.Users.CloudSync
                             // case; any other value leaves it off.
                             if (!string.IsNullOrEmpty(enableCompression) && string.Compare(enableCompression, "true", StringComparison.OrdinalIgnoreCase) == 0)
                             {
-                                o.EnableCompression(blockCompressionThresholdBytes: RebusConfigSettings.MessageCompressionSize);
+                                o.EnableCompression(RebusConfigSettings.MessageCompressionSize);
                             }
                             // Topic names become the type name plus the environment id, so
                             // environments sharing a namespace do not receive each other's events.

@@ -64,9 +64,9 @@ namespace Dorneno.Kcs.Users.CloudSync
 
         private void PostUsersToCloud(string kcsInstanceId)
         {
-            using (var w = new KcsWebClient())
+            using (var w = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
-                KcsWebClient.IgnoreCertification();
+                Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient.IgnoreCertification();
                 var uri = $"{ApplicationSettings.EnvironmentVariable.ODataBaseURL}Users?$select=ID,FIRSTNAME,SURNAME,EMAILADDRESS,UserGroupList&$expand=UserGroupList&callback=?";
 
                 //Download data from Local KCS ODATA Service
@@ -105,9 +105,9 @@ namespace Dorneno.Kcs.Users.CloudSync
 
         private void PostUserGroupsToCloud(string kcsInstanceId)
         {
-            using (var w = new KcsWebClient())
+            using (var w = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
-                KcsWebClient.IgnoreCertification();
+                Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient.IgnoreCertification();
                 var uri = $"{ApplicationSettings.EnvironmentVariable.ODataBaseURL}UsersGroup?callback=?";
                 //Download data from Local KCS ODATA Service
                 var data = w.DownloadString(uri).TrimStart('?', '(').TrimEnd(')', ';');
@@ -135,9 +135,9 @@ namespace Dorneno.Kcs.Users.CloudSync
 
         private void PostDepartmentsToCloud(string kcsInstanceId)
         {
-            using (var w = new KcsWebClient())
+            using (var w = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
-                KcsWebClient.IgnoreCertification();
+                Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient.IgnoreCertification();
                 var uri = $"{ApplicationSettings.EnvironmentVariable.ODataBaseURL}Departments?callback=?";
                 //Download data from Local KCS ODATA Service
                 var data = w.DownloadString(uri).TrimStart('?', '(').TrimEnd(')', ';');
