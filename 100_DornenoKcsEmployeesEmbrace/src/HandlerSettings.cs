@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using Dorneno.Kcs.Configuration;
+using Dorneno.Kcs.Core.Global;
+
+namespace Dorneno.Kcs.Employees.Embrace
+{
+    /// <summary>
+    /// Settings for this handler are loaded once and cached until RefreshAppSettings drops them.
+    /// </summary>
+    internal  class HandlerSettings
+    {
+        private static IDictionary<string, string> _settings;
+
+        internal static IDictionary<string, string> AppSettings
+        {
+            get
+            {
+                if (_settings == null)
+                {
+                    FillSettings();
+                }
+                return _settings;
+            }
+        }
+
+        internal static void FillSettings()
+        {
+            _settings = ConfigurationSettings.GetSettingsForHandler("Dorneno.Kcs.Employees.Embrace");
+        }
+
+        internal static void RefreshAppSettings()
+        {
+            // The previous level is read first so the logging config can switch from it to the new
+            // level.
+            LoggingLevel prevLevel = LoggingLevel;
+            // If settings were never loaded there is nothing to refresh; the next read loads them.
+            if (_settings == null)
+            {
+                return;
+            }
+
+            _settings = null;
+            FillSettings();
+            XmlFunctions.ChangeLoggingLevel(prevLevel, LoggingLevel,
+                "logging.config", "");
+        }
+
+        internal static string Token
+        {
+            get { return AppSettings["TOKEN"]; }
+        }
+
+        internal static string ApiUrl
+        {
+            get { return AppSettings["APIURL"]; }
+        }
+
+        internal static string SyncFields
+        {
+            get { return AppSettings["SYNCFIELDS"] ?? string.Empty; }
+        }
+        internal static string ScheduleTime
+        {
+            get { return AppSettings["SCHEDULETIME"]; }
+        }
+        internal static string StartupTime
+        {
+            get { return AppSettings["STARTUPTIME"]; }
+        }
+        internal static LoggingLevel LoggingLevel
+        {
+            get
+            {
+                LoggingLevel level = LoggingLevel.None;
+
+                try
+                {
+                    // A missing or non-numeric value falls back to LoggingLevel.None.
+                    level = (LoggingLevel)Convert.ToInt32(AppSettings["LoggingLevel"]);
+                }
+                catch
+                {
+                }
+                return level;
+            }
+        }
+
+
+
+
+    }
+}
