@@ -440,7 +440,7 @@ namespace Dorneno.Kcs.Employees.SimSite
             // HandlerSettings.FillSettings loads settings for.
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.Bit;
+            configurationVariable.ValueType = ConfigurationValueType.Boolean;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
@@ -449,7 +449,7 @@ namespace Dorneno.Kcs.Employees.SimSite
             // Only the enabled flag comes first and the logging level last; all other settings
             // share display order 2.
             configurationVariable.DisplayOrder = 1;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
 
             configurationVariable = new ConfigurationVariableDto();
@@ -457,28 +457,28 @@ namespace Dorneno.Kcs.Employees.SimSite
             configurationVariable.Value = "http://www.municipality.example/";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_EMPLOYEESIMURL_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.Alphanumeric;
+            configurationVariable.ValueType = ConfigurationValueType.String;
             configurationVariable.IsEncrypted = true;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_SIMURL";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
             configurationVariable = new ConfigurationVariableDto();
             configurationVariable.Name = "MEDIUMID";
             configurationVariable.Value = "21";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_EMPLOYEEMEDIUMID_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.Numeric;
+            configurationVariable.ValueType = ConfigurationValueType.Number;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = false;
             configurationVariable.IsAdvanced = true;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_MEDIUMID";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
             configurationVariable = new ConfigurationVariableDto();
             configurationVariable.Name = "SIMACTION";
@@ -492,7 +492,7 @@ namespace Dorneno.Kcs.Employees.SimSite
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_SIMACTION";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
             configurationVariable = new ConfigurationVariableDto();
             configurationVariable.Name = "POSTITEMSXML";
@@ -512,7 +512,7 @@ namespace Dorneno.Kcs.Employees.SimSite
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_POSTITEMSXML";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
             configurationVariable = new ConfigurationVariableDto();
             configurationVariable.Name = "HEADERITEMS";
@@ -530,21 +530,21 @@ namespace Dorneno.Kcs.Employees.SimSite
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_HEADERITEMS";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
             configurationVariable = new ConfigurationVariableDto();
             configurationVariable.Name = "HOSTNAME";
             configurationVariable.Value = "www.municipality.example";
             configurationVariable.NamespaceFqdn = GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_EMPLOYEEHOSTNAME_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.Numeric;
+            configurationVariable.ValueType = ConfigurationValueType.Number;
             configurationVariable.IsEncrypted = true;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_HOSTNAME";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
             configurationVariable = new ConfigurationVariableDto();
             configurationVariable.Name = "COOKIECONTAINER";
@@ -560,7 +560,7 @@ namespace Dorneno.Kcs.Employees.SimSite
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_COOKIECONTAINER";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
             configurationVariable = new ConfigurationVariableDto();
             configurationVariable.Name = "FIELDMAPPING";
@@ -580,7 +580,7 @@ namespace Dorneno.Kcs.Employees.SimSite
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_FIELDMAPPING";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
             configurationVariable = new ConfigurationVariableDto();
             configurationVariable.Name = "SIMURLPARAMETERS";
@@ -588,14 +588,14 @@ namespace Dorneno.Kcs.Employees.SimSite
             configurationVariable.Value = "intranet/personengids_41667/zoeken/?actiepersgids=Zoeken&naam=&trefwoord={0}&functie=&afdeling=&onderafdeling=&submit=Zoeken";
             configurationVariable.NamespaceFqdn = GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_SIMURLPARAMETERS_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.Numeric;
+            configurationVariable.ValueType = ConfigurationValueType.Number;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_SIMURLPARAMETERS";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
              configurationVariable = new ConfigurationVariableDto();
             configurationVariable.Name = "SCHEDULETIME";
@@ -603,28 +603,28 @@ namespace Dorneno.Kcs.Employees.SimSite
             configurationVariable.Value ="19:30:00";
             configurationVariable.NamespaceFqdn = GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_SCHEDULETIME";
-            configurationVariable.ValueType = ConfigurationValueType.Numeric;
+            configurationVariable.ValueType = ConfigurationValueType.Number;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_SCHEDULETIME";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
              configurationVariable = new ConfigurationVariableDto();
              configurationVariable.Name = "LOGGINGLEVEL";
              configurationVariable.Value = "0";
              configurationVariable.NamespaceFqdn = GetType().Namespace;
              configurationVariable.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-             configurationVariable.ValueType = ConfigurationValueType.Loggers;
+             configurationVariable.ValueType = ConfigurationValueType.LoggingLevel;
              configurationVariable.LastChangedDate = DateTime.Now;
              configurationVariable.IsEncrypted = false;
              configurationVariable.IsSettingVisible = true;
              configurationVariable.IsAdvanced = true;
              configurationVariable.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
              configurationVariable.DisplayOrder = 3;
-             configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant;
+             configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(configurationVariable);
         }
         #endregion "Methods"
@@ -734,7 +734,7 @@ namespace Dorneno.Kcs.Employees.SimSite
         {
             get
             {
-                LoggingLevel loggerLevel = LoggingLevel.LogLevelDebug;
+                LoggingLevel loggerLevel = LoggingLevel.Debug;
                 try
                 {
                     // This key differs in case from "LOGGINGLEVEL" in the defaults, so the lookup

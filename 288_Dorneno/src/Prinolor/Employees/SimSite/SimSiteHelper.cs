@@ -18,7 +18,7 @@ using log4net;
 
 #endregion Using Directives
 
-namespace Dorneno.Prinolor.Employees.SimSite
+namespace Dorneno.Kcs.Employees.SimSite
 {
     /// <summary>
     /// SimSiteHelper : Facade class for SimSite

@@ -4,7 +4,7 @@ using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Employees.Messages;
 using System;
 
-namespace Dorneno.Prinolor.Employees.SimSite
+namespace Dorneno.Kcs.Employees.SimSite
 {
     /// <summary>
     /// Runs once the Rebus bus has started and triggers the first employee cache refresh.
