@@ -11,6 +11,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Renci.SshNet;
 using RestSharp;
+using KcsWebClient = Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient;
 
 namespace Dorneno.Kcs.Employees.Plek
 {
