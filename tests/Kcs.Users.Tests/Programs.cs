@@ -99,6 +99,20 @@ namespace Kcs.Users.Tests
             }
         }
 
+        /// <summary>
+        /// As <see cref="ImportSettings"/>, with the values of the settings marked encrypted stored
+        /// encrypted, as the handlers read them.
+        /// </summary>
+        public void ImportEncryptedSettings(IList<ConfigurationVariableDto> settings, IDictionary<string, string> values)
+        {
+            var all = new Dictionary<string, string>(values);
+            foreach (var setting in settings.Where(s => s.IsEncrypted))
+            {
+                all[setting.Name] = Dorneno.Kcs.Core.Global.Cryptographer.Encrypt(all.ContainsKey(setting.Name) ? all[setting.Name] : setting.Value ?? string.Empty);
+            }
+            ImportSettings(settings, all);
+        }
+
         public string Failure
         {
             get
