@@ -64,6 +64,8 @@ namespace Kcs.Users.Tests
             {
                 Environment.SetEnvironmentVariable(pair.Key, pair.Value);
             }
+            // The settings imports of this process go to this instance's Native database.
+            Dorneno.Kcs.Core.Global.EnvironmentVariablesManager.NativeConnectionString = null;
             Directory.CreateDirectory(Folder);
             foreach (var database in new[] { NativeDatabase, CacheDatabase, CdrDatabase })
             {
