@@ -6,6 +6,7 @@ namespace Dorneno.Kcs.Core.Dtos
         /// The numbering is implicit, so reordering these members changes the stored values.
         /// </summary>
         Application,
-        Integration
+        Integration,
+        Product
     }
 }

@@ -72,6 +72,9 @@ namespace Dorneno.Kcs.Core.Global
         IntegerType = Integer,
         INTEGER = Integer,
         BOOLEAN = Boolean,
-        STRING = String
+        STRING = String,
+        Numeric = Number,
+        MultipleValues,
+        Domain
     }
 }

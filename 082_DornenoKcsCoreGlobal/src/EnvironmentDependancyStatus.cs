@@ -21,6 +21,8 @@ namespace Dorneno.Kcs.Core.Global
         None = False,
         FullyDependant = True,
         Global = False,
-        Environment = True
+        Environment = True,
+        ApplyOverride,
+        ExceptThroughDispatcher
     }
 }

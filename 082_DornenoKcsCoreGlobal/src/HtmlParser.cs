@@ -53,7 +53,17 @@ namespace Dorneno.Kcs.Core.Global
         {
             return string.IsNullOrEmpty(text) ? string.Empty : WebUtility.HtmlEncode(text);
         }
-    
+
+        static readonly Regex BareEmailHrefs = new Regex("href\\s*=\\s*([\"'])\\s*(?!mailto:)([^\"'@/:\\s]+@[^\"'/:\\s]+)\\1", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+
+        /// <summary>
+        /// Gives a link whose href is a bare e-mail address the "mailto:" it needs.
+        /// </summary>
+        public static string CorrectHrefValueForEmail(string html)
+        {
+            return string.IsNullOrEmpty(html) ? html : BareEmailHrefs.Replace(html, m => "href=" + m.Groups[1].Value + "mailto:" + m.Groups[2].Value + m.Groups[1].Value);
+        }
+
         static readonly Regex LinkAttributes = new Regex("(href|src)\\s*=\\s*([\"'])(.*?)\\2", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.Compiled);
 
         /// <summary>

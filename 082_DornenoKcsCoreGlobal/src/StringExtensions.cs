@@ -12,5 +12,13 @@ namespace Dorneno.Kcs.Core.Global
         {
             return source != null && value != null && source.IndexOf(value, comparisonType) >= 0;
         }
+
+        /// <summary>
+        /// The digits of a text, in their order; null gives null.
+        /// </summary>
+        public static string ExtractDigits(this string source)
+        {
+            return source == null ? null : new string(Array.FindAll(source.ToCharArray(), char.IsDigit));
+        }
     }
 }
