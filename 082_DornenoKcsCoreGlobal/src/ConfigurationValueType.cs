@@ -73,8 +73,7 @@ namespace Dorneno.Kcs.Core.Global
         INTEGER = Integer,
         BOOLEAN = Boolean,
         STRING = String,
-        Numeric = Number,
-        MultipleValues,
-        Domain
+        MultipleValues = RssFeeds + 1,
+        Domain = RssFeeds + 2
     }
 }

@@ -22,7 +22,7 @@ namespace Dorneno.Kcs.Core.Global
         FullyDependant = True,
         Global = False,
         Environment = True,
-        ApplyOverride,
-        ExceptThroughDispatcher
+        ApplyOverride = NotApplicable + 1,
+        ExceptThroughDispatcher = NotApplicable + 2
     }
 }

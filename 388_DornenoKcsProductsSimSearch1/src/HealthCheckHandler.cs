@@ -75,19 +75,19 @@ namespace Dorneno.Kcs.Products.SimSearch1
             try
             {
                 exception.UICulture = uiCulture;
-                result.CheckType = HealthCheckType.Internet;
+                result.CheckType = HealthCheckType.CheckInternetConnection;
                 result.CheckResult = HealthCheckResultType.Unknown;
                 result.ExecutedOn = DateTime.Now;
                 // A search with the configured test query serves as the connectivity probe; any
                 // exception marks the check unhealthy.
                 new SimSearchHelper(new SupportClasses.SimSearch.HandlerSettings(HandlerSettings.AppSettings), GetType().Namespace).SearchProductByQuery(HandlerSettings.AppSettings["SEARCHQUERYFORHEALTHCHECK"]);
-                result.CheckResult = HealthCheckResultType.Healthy;
+                result.CheckResult = HealthCheckResultType.Passed;
             }
             catch (Exception ex)
             {
                 _logger.Error(exception.MessageText, ex);
                 result.ResultDescription = exception.MessageText + " [Exception:" + ex.Message + "]";
-                result.CheckResult = HealthCheckResultType.Unhealthy;
+                result.CheckResult = HealthCheckResultType.Failed;
             }
 
             return result;
@@ -108,7 +108,7 @@ namespace Dorneno.Kcs.Products.SimSearch1
                 // check.
                 Resources.CultureLanguageId = uiCulture;
                 exception.UICulture = uiCulture;
-                result.CheckType = HealthCheckType.Configuration;
+                result.CheckType = HealthCheckType.CheckConfigurationSetting;
                 result.CheckResult = HealthCheckResultType.Unknown;
                 result.ExecutedOn = DateTime.Now;
 
@@ -121,7 +121,7 @@ namespace Dorneno.Kcs.Products.SimSearch1
                 }
 
                 if (string.IsNullOrEmpty(missingSettingsList))
-                    result.CheckResult = HealthCheckResultType.Healthy;
+                    result.CheckResult = HealthCheckResultType.Passed;
                 else
                     result.ResultDescription = exception.MessageText + " [" + Environment.NewLine + missingSettingsList + "]";
             }
@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.Products.SimSearch1
             {
                 _logger.Error(exception.MessageText);
                 result.ResultDescription = exception.MessageText + " [Exception:" + ex.Message + "]";
-                result.CheckResult = HealthCheckResultType.Unhealthy;
+                result.CheckResult = HealthCheckResultType.Failed;
             }
 
             return result;

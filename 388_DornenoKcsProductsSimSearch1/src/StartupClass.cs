@@ -6,7 +6,7 @@ using System;
 
 namespace Dorneno.Kcs.Products.SimSearch1
 {
-    public class StartupClass : RebusHost.IWantToRunAfterStartingTheBus
+    public class StartupClass : RebusHost.RebusHost.IWantToRunAfterStartingTheBus
     {
         private readonly IBus _bus;
 

@@ -104,7 +104,7 @@ namespace RebusHost
                         // Parallelism is capped at the worker count, so each worker handles at
                         // most one message at a time.
                         o.SetMaxParallelism(Dorneno.Kcs.Configuration.RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: Dorneno.Kcs.Configuration.RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: Dorneno.Kcs.Configuration.RebusConfigSettings.RetryAttempts);
 
                     })
                     .Logging(l => l.Log4Net())

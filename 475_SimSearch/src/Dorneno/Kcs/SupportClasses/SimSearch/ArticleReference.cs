@@ -35,7 +35,7 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
             productDto.ObjectSource = objectSource;
             productDto.Partial = true;
             productDto.ObjectSourceCaption = Resources.ToString(objectSource + ".HandlerSettingName");
-            productDto.RelatedEntityFqdn = EntityFqdn.DornenoProduct;
+            productDto.RelatedEntityFqdn = EntityFqdn.Product;
         }
     }
 }
