@@ -1,10 +1,10 @@
-using Dorneno.Prinolor.SupportClasses.SimSearch;
-using Dorneno.Prinolor.Products.Messages;
+using Dorneno.Kcs.SupportClasses.SimSearch;
+using Dorneno.Kcs.Products.Messages;
 using Rebus.Bus;
 using Rebus.Handlers;
 using System.Threading.Tasks;
 
-namespace Dorneno.Prinolor.Products.SimSearch3
+namespace Dorneno.Kcs.Products.SimSearch3
 {
     /// <summary>
     /// Rebus handler that forwards related-product requests to the shared component in

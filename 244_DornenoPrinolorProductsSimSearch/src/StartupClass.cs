@@ -1,15 +1,15 @@
-using Dorneno.Prinolor.Products.Messages;
-using Dorneno.Prinolor.Configuration;
-using Dorneno.Prinolor.Core.Messages;
+using Dorneno.Kcs.Products.Messages;
+using Dorneno.Kcs.Configuration;
+using Dorneno.Kcs.Core.Messages;
 using Rebus.Bus;
 using System;
 
-namespace Dorneno.Prinolor.Products.SimSearch3
+namespace Dorneno.Kcs.Products.SimSearch3
 {
 	/// <summary>
 	/// Runs once the bus has started, because subscribing and deferring need a running bus.
 	/// </summary>
-	public class StartupClass : RebusHost.IWantToRunAfterStartingTheBus
+	public class StartupClass : RebusHost.RebusHost.IWantToRunAfterStartingTheBus
 	{
 		private readonly IBus _bus;
 

@@ -1,10 +1,10 @@
 using System.Threading.Tasks;
-using Dorneno.Prinolor.SupportClasses.SimSearch;
-using Dorneno.Prinolor.Products.Messages;
+using Dorneno.Kcs.SupportClasses.SimSearch;
+using Dorneno.Kcs.Products.Messages;
 using Rebus.Bus;
 using Rebus.Handlers;
 
-namespace Dorneno.Prinolor.Products.SimSearch2
+namespace Dorneno.Kcs.Products.SimSearch2
 {
     /// <summary>
     /// Thin adapter so Rebus can resolve this handler by this namespace; the real work is delegated
@@ -12,12 +12,12 @@ namespace Dorneno.Prinolor.Products.SimSearch2
     /// </summary>
     public class SearchRelatedToNativeHandler : IHandleMessages<SearchRelatedProductToNative>
     {
-        private global::Dorneno.Prinolor.SupportClasses.SimSearch.SearchRelatedToNativeHandler _searchRelatedToNativeHandler;
+        private global::Dorneno.Kcs.SupportClasses.SimSearch.SearchRelatedToNativeHandler _searchRelatedToNativeHandler;
 
         public SearchRelatedToNativeHandler(IBus bus)
         {
             // The namespace is passed so the shared handler can tell which service it serves.
-            _searchRelatedToNativeHandler = new global::Dorneno.Prinolor.SupportClasses.SimSearch.SearchRelatedToNativeHandler(bus, GetType().Namespace);
+            _searchRelatedToNativeHandler = new global::Dorneno.Kcs.SupportClasses.SimSearch.SearchRelatedToNativeHandler(bus, GetType().Namespace);
         }
 
         public async Task Handle(SearchRelatedProductToNative message)

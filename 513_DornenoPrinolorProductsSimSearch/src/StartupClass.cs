@@ -1,13 +1,13 @@
 using System;
-using Dorneno.Prinolor.Products.Messages;
-using Dorneno.Prinolor.Configuration;
-using Dorneno.Prinolor.Core.Messages;
+using Dorneno.Kcs.Products.Messages;
+using Dorneno.Kcs.Configuration;
+using Dorneno.Kcs.Core.Messages;
 using Rebus.Bus;
 using RebusHost;
 
-namespace Dorneno.Prinolor.Products.SimSearch2
+namespace Dorneno.Kcs.Products.SimSearch2
 {
-    public class StartupClass : IWantToRunAfterStartingTheBus
+    public class StartupClass : RebusHost.RebusHost.IWantToRunAfterStartingTheBus
     {
         private readonly IBus _bus;
         
