@@ -17,7 +17,15 @@ namespace Dorneno.Kcs.Configuration
             this.DisplayOrder = displayOrder;
         }
 
+        public ConfigurationValueAttribute(ConfigurationValueType valueType, int order, bool isMandatory = false)
+        {
+            this.ValueType = valueType;
+            this.DisplayOrder = order;
+            this.IsMandatory = isMandatory;
+        }
+
         public ConfigurationValueType ValueType { get; set; }
+        public bool IsMandatory { get; set; }
         public bool IsEncrypted { get; set; }
         public int DisplayOrder { get; internal set; }
     }

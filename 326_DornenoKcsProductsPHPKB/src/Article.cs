@@ -1,5 +1,4 @@
 using Dorneno.Kcs.Core.Dtos;
-using Dorneno.Kcs.Core.Extensions;
 using Dorneno.Kcs.Products.Dtos;
 
 namespace Dorneno.Kcs.Products.PHPKB

@@ -1,5 +1,4 @@
 using Dorneno.Kcs.Core.Dtos;
-using Dorneno.Kcs.Core.Extensions;
 using Dorneno.Kcs.Products.Dtos;
 
 namespace Dorneno.Kcs.Products.PHPKB
@@ -25,5 +24,22 @@ namespace Dorneno.Kcs.Products.PHPKB
         public string Abstract { get; set; }
 
         public string Deeplink { get; set; }
+
+        public override string ToString()
+        {
+            return string.Format("{0} | {1}", Id, Title);
+        }
+
+        public override bool Equals(object obj)
+        {
+            // Also equals any object whose ToString gives the same text, including a plain string
+            // such as "5 | Title".
+            return string.Equals(ToString(), System.Convert.ToString(obj));
+        }
+
+        public override int GetHashCode()
+        {
+            return ToString().GetHashCode();
+        }
     }
 }

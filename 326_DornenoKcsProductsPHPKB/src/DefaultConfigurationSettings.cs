@@ -16,19 +16,19 @@ namespace Dorneno.Kcs.Products.PHPKB
       [ConfigurationValue(ConfigurationValueType.BooleanType, order:0)]
       public bool HandlerEnabled { get; set; }
 
-      [ConfigurationValue(ConfigurationValueType.UrlType, isMandatory: true, order: 1)]
+      [ConfigurationValue(ConfigurationValueType.Url, isMandatory: true, order: 1)]
       public string BaseUrl { get; set; }
 
       [ConfigurationValue(ConfigurationValueType.StringType, isMandatory: true, order: 2)]
       public string Username { get; set; }
 
-      [ConfigurationValue(ConfigurationValueType.EncryptedStringType, isMandatory: true, order: 3)]
+      [ConfigurationValue(ConfigurationValueType.Encrypted, isMandatory: true, order: 3)]
       public string Password { get; set; }
 
       /// <summary>
       /// Chunk size for response messages; 20 unless configured.
       /// </summary>
-      [ConfigurationValue(ConfigurationValueType.NumericalType, order: 4)]
+      [ConfigurationValue(ConfigurationValueType.Number, order: 4)]
       [DefaultValue(20)]
       public int ResultPerResponse { get; set; }
 
@@ -47,7 +47,7 @@ namespace Dorneno.Kcs.Products.PHPKB
       /// <summary>
       /// Declared bool though its value type is Logger.
       /// </summary>
-      [ConfigurationValue(ConfigurationValueType.Logger, order:7)]
+      [ConfigurationValue(ConfigurationValueType.LoggingLevel, order:7)]
       public bool LoggingLevel { get; set; }
 
       public IList<ConfigurationVariableDto> GetSettingsList()

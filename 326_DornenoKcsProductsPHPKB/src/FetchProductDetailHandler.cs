@@ -68,7 +68,7 @@ namespace Dorneno.Kcs.Products.PHPKB
                 SessionId = requestMessage.SessionId
             };
 
-            FetchProductDetailResponse message = requestMessage.InstantiateFrom(response);
+            FetchProductDetailResponse message = response.InstantiateFrom(requestMessage);
             await AldevikBus.Send(Bus, requestMessage.ReturnAddress, message);
         }
     }

@@ -156,7 +156,7 @@ namespace Dorneno.Kcs.Products.PHPKB
         {
             get
             {
-                var loggingLevel = LoggingLevel.Disable;
+                var loggingLevel = LoggingLevel.Off;
                 try
                 {
                     // A missing or invalid value leaves logging disabled.
@@ -196,7 +196,7 @@ namespace Dorneno.Kcs.Products.PHPKB
             _settings = null;
             FillSettings();
 
-            Core.Global.XmlFunctions.ChangeLoggingLevel(initialLoggingLevel, LoggingLevel);
+            Core.Global.XmlFunctions.ChangeLoggingLevel(initialLoggingLevel, LoggingLevel, "logging.config");
         }
     }
 }

@@ -1,5 +1,6 @@
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
+using Castle.Windsor.Installer;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Products.Messages;
@@ -95,7 +96,7 @@ namespace Dorneno.Kcs.Products.PHPKB
                 /* Container is resolved here, so all handlers are also resolved when bus is resolved. */
                 try
                 {
-                    RebusConfigSettings.UpdateQueueNameWithEnvironmentId();
+                    RebusConfigSettings.UpdateQueueNameWithEnvironmentId("*.exe.config");
                     // The queue name has to be updated with the environment id before any queue
                     // name is read for the transport.
                     var rebusConfigurer = Configure.With(new CastleWindsorContainerAdapter(container))
@@ -107,7 +108,7 @@ namespace Dorneno.Kcs.Products.PHPKB
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
                             // After the configured number of failed deliveries, a message is moved
                             // to the queue named "error".
-                            o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())

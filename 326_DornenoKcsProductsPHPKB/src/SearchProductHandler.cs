@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
@@ -15,6 +16,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Configuration;
+using Message = Dorneno.Kcs.Core.Messages.Message;
 
 namespace Dorneno.Kcs.Products.PHPKB
 {
@@ -103,7 +105,7 @@ namespace Dorneno.Kcs.Products.PHPKB
             {
                 Handler = this.GetType().Namespace,
                 MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
-                AlternateSearchType = AlternateSearchType.ALTERNATESEARCHNEEDED,
+                AlternateSearchType = AlternateSearchType.ALTERNATE_SEARCH,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(this.GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -155,7 +157,7 @@ namespace Dorneno.Kcs.Products.PHPKB
                     MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
                     SessionId = requestMessage.SessionId,
                     UserId = requestMessage.UserId,
-                    AlternateSearchType = AlternateSearchType.SPELLCHECKSUGGESTIONS,
+                    AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch,
                     Suggestions = suggestions,
                     UniqueId = requestMessage.UniqueId
                 };
