@@ -64,6 +64,16 @@ namespace Dorneno.Kcs.Core.Global
             return string.IsNullOrEmpty(html) ? html : BareEmailHrefs.Replace(html, m => "href=" + m.Groups[1].Value + "mailto:" + m.Groups[2].Value + m.Groups[1].Value);
         }
 
+        static readonly Regex MailToAnchors = new Regex("<a\\s[^>]*href\\s*=\\s*([\"'])\\s*mailto:[^>]*>(.*?)</a\\s*>", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.Compiled);
+
+        /// <summary>
+        /// Replaces each mailto link by its text.
+        /// </summary>
+        public static string ReplaceMailToAnchorTagWithPlainText(string html)
+        {
+            return string.IsNullOrEmpty(html) ? html : MailToAnchors.Replace(html, m => m.Groups[2].Value);
+        }
+
         static readonly Regex LinkAttributes = new Regex("(href|src)\\s*=\\s*([\"'])(.*?)\\2", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.Compiled);
 
         /// <summary>

@@ -484,7 +484,7 @@ namespace Dorneno.Kcs.Products.SimSite
             setting.Value = "20";
             setting.NamespaceFqdn = GetType().Namespace;
             setting.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.Numerical;
+            setting.ValueType = ConfigurationValueType.Number;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;
@@ -530,7 +530,7 @@ namespace Dorneno.Kcs.Products.SimSite
             setting.Value = "180";
             setting.NamespaceFqdn = GetType().Namespace;
             setting.HelpContextKey = "HELP_HEALTHCHECKDEFERTIMEINMINUTES_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.Numerical;
+            setting.ValueType = ConfigurationValueType.Number;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;
@@ -552,7 +552,7 @@ namespace Dorneno.Kcs.Products.SimSite
             setting.Value = "0";
             setting.NamespaceFqdn = GetType().Namespace;
             setting.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.Enumeration;
+            setting.ValueType = ConfigurationValueType.Enum;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;

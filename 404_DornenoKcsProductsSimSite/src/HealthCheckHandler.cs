@@ -73,22 +73,22 @@ namespace Dorneno.Kcs.Products.SimSite
             try
             {
                 bEx.UICulture = uiCulture;
-                hcResult.CheckType = HealthCheckType.InternetConnection;
+                hcResult.CheckType = HealthCheckType.CheckInternetConnection;
                 // Starts as NotOk and becomes Ok only if the search returns without throwing; an
                 // exception sets the result to Fail.
-                hcResult.CheckResult = HealthCheckResultType.NotOk;
+                hcResult.CheckResult = HealthCheckResultType.Failed;
                 hcResult.ExecutedOn = DateTime.Now;
                 SimSiteHelper simSiteHelper = new SimSiteHelper(null);
                 simSiteHelper.SearchProductByQuery(HandlerSettings.AppSettings["SEARCHQUERYFORHEALTHCHECK"]);
 
-                hcResult.CheckResult = HealthCheckResultType.Ok;
+                hcResult.CheckResult = HealthCheckResultType.Passed;
             }
             catch (Exception ex)
             {
                 _logger.Error(bEx.MessageText, ex);
 
                 hcResult.ResultDescription = bEx.MessageText + " [Exception:" + ex.Message + "]";
-                hcResult.CheckResult = HealthCheckResultType.Fail;
+                hcResult.CheckResult = HealthCheckResultType.Aborted;
             }
             return hcResult;
         }
@@ -109,8 +109,8 @@ namespace Dorneno.Kcs.Products.SimSite
                 Resources.CultureLanguageId = uiCulture;
                 bEx.UICulture = uiCulture;
 
-                hcResult.CheckType = HealthCheckType.ConfigurationSetting;
-                hcResult.CheckResult = HealthCheckResultType.NotOk;
+                hcResult.CheckType = HealthCheckType.CheckConfigurationSetting;
+                hcResult.CheckResult = HealthCheckResultType.Failed;
                 hcResult.ExecutedOn = DateTime.Now;
                 string nonExistingSettings = string.Empty;
                 foreach (KeyValuePair<string, string> pair in HandlerSettings.AppSettings)
@@ -124,7 +124,7 @@ namespace Dorneno.Kcs.Products.SimSite
                 }
                 if (string.IsNullOrEmpty(nonExistingSettings))
                 {
-                    hcResult.CheckResult = HealthCheckResultType.Ok;
+                    hcResult.CheckResult = HealthCheckResultType.Passed;
                 }
                 else
                 {
@@ -135,7 +135,7 @@ namespace Dorneno.Kcs.Products.SimSite
             {
                 _logger.Error(bEx.MessageText);
                 hcResult.ResultDescription = bEx.MessageText + " [Exception:" + ex.Message + "]";
-                hcResult.CheckResult = HealthCheckResultType.Fail;
+                hcResult.CheckResult = HealthCheckResultType.Aborted;
             }
             return hcResult;
         }

@@ -116,7 +116,7 @@ namespace Dorneno.Kcs.Products.SimSite
             AlternateSearchResponse responseMessge = new AlternateSearchResponse();
             responseMessge.Handler = this.GetType().Namespace;
             responseMessge.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
-            responseMessge.AlternateSearchType = AlternateSearchType.QUERY_LIST;
+            responseMessge.AlternateSearchType = AlternateSearchType.ALTERNATE_SEARCH;
             responseMessge.SessionId = requestMessage.SessionId;
             responseMessge.HandlerCaption = ApplicationSettings.GetHandlerCaption(this.GetType().Namespace);
             responseMessge.UserId = requestMessage.UserId;
@@ -179,7 +179,7 @@ namespace Dorneno.Kcs.Products.SimSite
                 messageToPublish.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
                 messageToPublish.SessionId = requestMessage.SessionId;
                 messageToPublish.UserId = requestMessage.UserId;
-                messageToPublish.AlternateSearchType = AlternateSearchType.HIT_LIST;
+                messageToPublish.AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch;
                 messageToPublish.Suggestions = suggestions;
                 messageToPublish.UniqueId = requestMessage.UniqueId;
                 AlternateSearchSuggestionsResponse mergedMessageToPublish = MessageExtension.InstantiateFrom<SearchProductRequest, AlternateSearchSuggestionsResponse>(messageToPublish, requestMessage);
@@ -240,7 +240,7 @@ namespace Dorneno.Kcs.Products.SimSite
             SearchStarted messageToSearchStarted = new SearchStarted();
             messageToSearchStarted.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
             messageToSearchStarted.Handler = this.GetType().FullName;
-            messageToSearchStarted.ContentType =EntityFqdn.PRODUCTDTO;
+            messageToSearchStarted.ContentType =EntityFqdn.Product;
             messageToSearchStarted.UniqueId = message.UniqueId;
             SearchStarted mergedMessage = MessageExtension.InstantiateFrom<Message, SearchStarted>(messageToSearchStarted, message);
             // Sent as a reply to the incoming message, while result responses are sent to the
@@ -256,7 +256,7 @@ namespace Dorneno.Kcs.Products.SimSite
             SearchCompleted responseMessage = new SearchCompleted();
             responseMessage.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
             responseMessage.Handler = this.GetType().FullName;
-            responseMessage.ContentType = EntityFqdn.PRODUCTDTO;
+            responseMessage.ContentType = EntityFqdn.Product;
             responseMessage.UniqueId = message.UniqueId;
             SearchCompleted mergedResponceMessage = MessageExtension.InstantiateFrom<Message, SearchCompleted>(responseMessage, message);
             await AldevikBus.Reply(Bus, mergedResponceMessage);

@@ -61,7 +61,7 @@ namespace Dorneno.Kcs.Products.SimSite
                     // On any failure the requester gets an exception message. It then gets a
                     // completed notification, but only if the started one had already been sent.
                     BusinessExceptionMessage m = ExceptionTransmitter.GetMessageUsingException<ProductBusinessExceptionMessage>(message, ex);
-                    await Bus.Send(message.ReturnAddress, m);
+                    await AldevikBus.Send(Bus, message.ReturnAddress, m);
                     await SendSearchCompletedNotification(message);
                 }
             }
@@ -124,9 +124,9 @@ namespace Dorneno.Kcs.Products.SimSite
                 response.DtoList = dtoList;
                 response.UserId = requestMessage.UserId;
                 response.UICulture = requestMessage.UICulture;
-                response.ResponseEntityType = EntityFqdn.ItsmProduct;
+                response.ResponseEntityType = EntityFqdn.Product;
 
-                await Bus.Send(requestMessage.ReturnAddress, response);
+                await AldevikBus.Send(Bus, requestMessage.ReturnAddress, response);
             }
         }
 
@@ -135,7 +135,7 @@ namespace Dorneno.Kcs.Products.SimSite
             SearchStarted m = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.ItsmProduct,
+                ContentType = EntityFqdn.Product,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             };
@@ -144,7 +144,7 @@ namespace Dorneno.Kcs.Products.SimSite
             // The flag is set before the send, so the completed notification is attempted even if
             // this send throws.
             isSearchStartedMessageSent = true;
-            await Bus.Send(requestMessage.ReturnAddress, searchStarted);
+            await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchStarted);
         }
 
         private async Task SendSearchCompletedNotification(SearchRelatedProductToNative requestMessage)
@@ -154,7 +154,7 @@ namespace Dorneno.Kcs.Products.SimSite
                 SearchCompleted m = new SearchCompleted
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.ItsmProduct,
+                    ContentType = EntityFqdn.Product,
                     MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 };
@@ -162,7 +162,7 @@ namespace Dorneno.Kcs.Products.SimSite
                 // The flag is cleared before the send, so a failure here does not cause a second
                 // completed notification.
                 isSearchStartedMessageSent = false;
-                await Bus.Send(requestMessage.ReturnAddress, searchCompleted);
+                await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchCompleted);
             }
         }
     }

@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.Products.SimSite
 
             if (_webClient == null)
             {
-                _webClient = new KcsWebClient();
+                _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
             }
 
             // Counts every entry seen across all pages, including ones that produced no DTO. It
@@ -146,7 +146,7 @@ namespace Dorneno.Kcs.Products.SimSite
             {
                 if (_webClient == null)
                 {
-                    _webClient = new KcsWebClient();
+                    _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
 
                 string url = HandlerSettings.XmlUrl.Replace("%ID%", productId);
@@ -201,7 +201,7 @@ namespace Dorneno.Kcs.Products.SimSite
             {
                 if (_webClient == null)
                 {
-                    _webClient = new KcsWebClient();
+                    _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
 
                 string url = HandlerSettings.XmlUrl.Replace("%ID%", partialDto.Id);
@@ -428,7 +428,7 @@ namespace Dorneno.Kcs.Products.SimSite
             dto.ObjectSource = GetType().Namespace;
             dto.ObjectSourceCaption = Resources.ToString(dto.ObjectSource + ".HandlerSettingName");
             
-            dto.RelatedEntityFqdn = EntityFqdn.ItsmProduct;
+            dto.RelatedEntityFqdn = EntityFqdn.Product;
 
             dto.Synonyms = ProductUtility.GetXpathStrings(entry, "atom:content/atom:synoniemen/atom:tekst", nsm);
             if (!string.IsNullOrEmpty(dto.Synonyms))
@@ -451,7 +451,7 @@ namespace Dorneno.Kcs.Products.SimSite
             {
                 if (_webClient == null)
                 {
-                    _webClient = new KcsWebClient();
+                    _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
 
                 string url = HandlerSettings.XmlUrl.Replace("%ID%", productId);
