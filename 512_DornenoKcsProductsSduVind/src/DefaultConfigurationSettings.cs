@@ -53,7 +53,7 @@ namespace Dorneno.Kcs.Products.SduVind
             baseURL.Value = "http://xml.sduconnect.nl/product.xml";
             baseURL.NamespaceFqdn = this.GetType().Namespace;
             baseURL.HelpContextKey = "HELP_PRODUCTHANDLERSSDUVIND_CONFIGURATION";
-            baseURL.ValueType = ConfigurationValueType.url_type;
+            baseURL.ValueType = ConfigurationValueType.Url;
             baseURL.LastChangedDate = System.DateTime.Now;
             // This default is flagged for encrypted storage even though it is a plain URL.
             baseURL.IsEncrypted = true;
@@ -63,7 +63,7 @@ namespace Dorneno.Kcs.Products.SduVind
             // DisplayOrder sets the position on the configuration screen; the values across this
             // method run from 1 to 18 with no two settings sharing a number.
             baseURL.DisplayOrder = 3;
-            baseURL.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            baseURL.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(baseURL);
 
             ConfigurationVariableDto relativeURL = new ConfigurationVariableDto();
@@ -75,14 +75,14 @@ namespace Dorneno.Kcs.Products.SduVind
             // This uses the BASEURL help and name keys although the setting itself is named
             // RELATIVEURL.
             relativeURL.HelpContextKey = "HELP_BASEURL_CONFIGURATION";
-            relativeURL.ValueType = ConfigurationValueType.url_type;
+            relativeURL.ValueType = ConfigurationValueType.Url;
             relativeURL.LastChangedDate = System.DateTime.Now;
             relativeURL.IsEncrypted = true;
             relativeURL.IsSettingVisible = true;
             relativeURL.IsAdvanced = true;
             relativeURL.NameKey = "HANDLERSETTINGNAME_BASEURL";
             relativeURL.DisplayOrder = 14;
-            relativeURL.IsEnvironmentDependant = EnvironmentDependancyStatus.yes;
+            relativeURL.IsEnvironmentDependant = EnvironmentDependancyStatus.Yes;
             settingsList.Add(relativeURL);
 
             ConfigurationVariableDto productId = new ConfigurationVariableDto();
@@ -91,14 +91,14 @@ namespace Dorneno.Kcs.Products.SduVind
             productId.Value = "968";
             productId.NamespaceFqdn = this.GetType().Namespace;
             productId.HelpContextKey = "HELP_PRODUCTHANDLERSSDUVIND_CONFIGURATION";
-            productId.ValueType = ConfigurationValueType.integer_type;
+            productId.ValueType = ConfigurationValueType.Integer;
             productId.LastChangedDate = System.DateTime.Now;
             productId.IsEncrypted = false;
             productId.IsSettingVisible = true;
             productId.IsAdvanced = true;
             productId.DisplayOrder = 6;
             productId.NameKey = "HANDLERSETTINGNAME_PRODUCT_COLLECTION_ID";
-            productId.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            productId.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(productId);
 
             ConfigurationVariableDto accountId = new ConfigurationVariableDto();
@@ -106,14 +106,14 @@ namespace Dorneno.Kcs.Products.SduVind
             accountId.Value = "280";
             accountId.NamespaceFqdn = this.GetType().Namespace;
             accountId.HelpContextKey = "HELP_PRODUCTHANDLERSSDUVIND_CONFIGURATION";
-            accountId.ValueType = ConfigurationValueType.integer_type;
+            accountId.ValueType = ConfigurationValueType.Integer;
             accountId.LastChangedDate = System.DateTime.Now;
             accountId.IsEncrypted = false;
             accountId.IsSettingVisible = true;
             accountId.IsAdvanced = true;
             accountId.NameKey = "HANDLERSETTINGNAME_ACCOUNT_ID";
             accountId.DisplayOrder = 2;
-            accountId.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            accountId.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(accountId);
 
             ConfigurationVariableDto offset = new ConfigurationVariableDto();
@@ -122,14 +122,14 @@ namespace Dorneno.Kcs.Products.SduVind
             offset.Value = "0";
             offset.NamespaceFqdn = this.GetType().Namespace;
             offset.HelpContextKey = "HELP_PRODUCTHANDLERSSDUVIND_CONFIGURATION";
-            offset.ValueType = ConfigurationValueType.integer_type;
+            offset.ValueType = ConfigurationValueType.Integer;
             offset.LastChangedDate = System.DateTime.Now;
             offset.IsEncrypted = false;
             offset.IsSettingVisible = true;
             offset.IsAdvanced = true;
             offset.NameKey = "HANDLERSETTINGNAME_OFFSET";
             offset.DisplayOrder = 5;
-            offset.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            offset.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(offset);
 
             ConfigurationVariableDto resultsPerPage = new ConfigurationVariableDto();
@@ -138,14 +138,14 @@ namespace Dorneno.Kcs.Products.SduVind
             resultsPerPage.Value = "10";
             resultsPerPage.NamespaceFqdn = this.GetType().Namespace;
             resultsPerPage.HelpContextKey = "HELP_PRODUCTHANDLERSSDUVIND_CONFIGURATION";
-            resultsPerPage.ValueType = ConfigurationValueType.integer_type;
+            resultsPerPage.ValueType = ConfigurationValueType.Integer;
             resultsPerPage.LastChangedDate = System.DateTime.Now;
             resultsPerPage.IsEncrypted = false;
             resultsPerPage.IsSettingVisible = true;
             resultsPerPage.IsAdvanced = true;
             resultsPerPage.NameKey = "HANDLERSETTINGNAME_RESULTSPERPAGE";
             resultsPerPage.DisplayOrder = 7;
-            resultsPerPage.IsEnvironmentDependant = EnvironmentDependancyStatus.no;            
+            resultsPerPage.IsEnvironmentDependant = EnvironmentDependancyStatus.No;            
             settingsList.Add(resultsPerPage);
 
             //Handler Enabled
@@ -155,14 +155,14 @@ namespace Dorneno.Kcs.Products.SduVind
             handlerEnabled.Value = "TRUE";
             handlerEnabled.NamespaceFqdn = this.GetType().Namespace;
             handlerEnabled.HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION";
-            handlerEnabled.ValueType = ConfigurationValueType.boolean_type;
+            handlerEnabled.ValueType = ConfigurationValueType.Boolean;
             handlerEnabled.LastChangedDate = System.DateTime.Now;
             handlerEnabled.IsEncrypted = false;
             handlerEnabled.IsSettingVisible = true;
             handlerEnabled.IsAdvanced = true;
             handlerEnabled.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             handlerEnabled.DisplayOrder = 1;
-            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            handlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(handlerEnabled);
 
             ConfigurationVariableDto xsltvariable = new ConfigurationVariableDto();
@@ -172,14 +172,14 @@ namespace Dorneno.Kcs.Products.SduVind
             xsltvariable.Value = @"<?xml version=""1.0"" encoding=""utf-8""?> <xsl:stylesheet version=""1.0"" xmlns:xsl=""http://www.w3.org/1999/XSL/Transform"" xmlns:msxsl=""urn:schemas-microsoft-com:xslt"" exclude-result-prefixes=""msxsl"">     <xsl:output method=""xml"" indent=""yes""/>     <xsl:template match=""/page"">         <Descriptions>             <xsl:if test=""product/notice!= ''"">                 <Description Title=""Let op"" DisplayOrder=""1"">                     <xsl:value-of select=""product/notice"" />                 </Description>             </xsl:if>             <xsl:if test=""product/description!= ''"">                 <Description Title=""Omschrijving"" DisplayOrder=""2"">                     <xsl:value-of select=""product/description"" />                 </Description>             </xsl:if>             <xsl:if test=""product/avg!= ''"">                 <Description Title=""AVG"" DisplayOrder=""3"">                     <xsl:value-of select=""product/avg"" />                 </Description>             </xsl:if>             <xsl:if test=""product/introduction!= ''"">                 <Description Title=""Inleiding"" DisplayOrder=""4"">                     <xsl:value-of select=""product/introduction"" />                 </Description>             </xsl:if>             <xsl:if test=""product/conditions!= ''"">                 <Description Title=""Voorwaarden"" DisplayOrder=""5"">                     <xsl:value-of select=""product/conditions"" />                 </Description>             </xsl:if>             <xsl:if test=""product/procedure!= ''"">                 <Description Title=""aanpak"" DisplayOrder=""6"">                     <xsl:value-of select=""product/procedure"" />                 </Description>             </xsl:if>             <xsl:if test=""product/application!= ''"">                 <Description Title=""contact"" DisplayOrder=""7"">                     <xsl:value-of select=""product/application"" />                 </Description>             </xsl:if>             <xsl:if test=""product/period!= ''"">                 <Description Title=""termijn"" DisplayOrder=""8"">                     <xsl:value-of select=""product/period"" />                 </Description>             </xsl:if>             <xsl:if test=""product/appeal!= ''"">                 <Description Title=""bezwaar en beroep"" DisplayOrder=""9"">                     <xsl:value-of select=""product/appeal"" />                 </Description>             </xsl:if>             <xsl:if test=""product/authorities/authoritie/name!= ''"">                 <Description Title=""Adressen"" DisplayOrder=""10"">                     <xsl:value-of select=""product/authorities/authoritie/name"" />                 </Description>             </xsl:if>             <xsl:if test=""product/law_rules/law_rule!= ''"">                 <Description Title=""Wet en regelgeving"" DisplayOrder=""12"">                     <xsl:value-of select=""product/law_rules/law_rule/law_rule_name"" />                     <xsl:text> </xsl:text>                     <xsl:value-of select=""product/law_rules/law_rule/url"" />                 </Description>             </xsl:if>             <xsl:if test=""product/formulieren_extern/formulier!= ''"">                 <Description Title=""Formulieren"" DisplayOrder=""13"">                     <xsl:value-of select=""product/formulieren_extern/formulier/label"" />                     <xsl:text> </xsl:text>                     <xsl:value-of select=""product/formulieren_extern/formulier/href"" />                 </Description>             </xsl:if>             <xsl:if test=""product/product_links/product_link != ''"">                 <Description Title=""Link naar meer informatie"" DisplayOrder=""14"">                      &lt;ul&gt;                     <xsl:for-each select=""product/product_links/product_link"">                         <xsl:if test=""product_link_name!= '' and product_link_url!= ''"">                             &lt;li&gt;                             &lt;a href=&quot;<xsl:value-of select=""product_link_url"" />&quot;&gt;                             <xsl:value-of select=""product_link_name"" />                              &lt;/li&gt;                         </xsl:if>                     </xsl:for-each>                 &lt;/ul&gt;                 </Description>             </xsl:if>             <xsl:if test=""product/law_rules/law_rule != ''"">                 <Description Title=""Wetten"" DisplayOrder=""15"">                     &lt;ul&gt;                     <xsl:for-each select=""product/law_rules/law_rule"">                         <xsl:if test=""law_rule_name!= '' and url!= ''"">                              &lt;li&gt;                             &lt;a href=&quot;<xsl:value-of select=""url"" />&quot;&gt;                             <xsl:value-of select=""law_rule_name"" />                             &lt;/li&gt;                         </xsl:if>                     </xsl:for-each>                 &lt;/ul&gt;                 </Description>             </xsl:if>             <xsl:if test=""product/costs!= ''"">                 <Description Title=""Kosten"" DisplayOrder=""15"">                     <xsl:value-of select=""product/costs"" />                 </Description>             </xsl:if>             <xsl:if test=""product/desk_memo!= ''"">                 <Description Title=""baliememo"" DisplayOrder=""16"">                     <xsl:value-of select=""product/desk_memo"" />                 </Description>             </xsl:if>         </Descriptions>     </xsl:template> </xsl:stylesheet>";
             xsltvariable.NamespaceFqdn = this.GetType().Namespace;
             xsltvariable.HelpContextKey = "HELP_PRODUCTHANDLERSSDUVIND_CONFIGURATION";
-            xsltvariable.ValueType = ConfigurationValueType.text_type;
+            xsltvariable.ValueType = ConfigurationValueType.Text;
             xsltvariable.LastChangedDate = System.DateTime.Now;
             xsltvariable.IsEncrypted = false;
             xsltvariable.IsSettingVisible = true;
             xsltvariable.IsAdvanced = true;
             xsltvariable.NameKey = "HANDLERSETTINGNAME_XSLT";
             xsltvariable.DisplayOrder = 11;
-            xsltvariable.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            xsltvariable.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(xsltvariable);
 
             ConfigurationVariableDto internalxsltvariable = new ConfigurationVariableDto();
@@ -189,14 +189,14 @@ namespace Dorneno.Kcs.Products.SduVind
             internalxsltvariable.Value = @"<?xml version=""1.0"" encoding=""utf-8""?> <xsl:stylesheet version=""1.0"" xmlns:xsl=""http://www.w3.org/1999/XSL/Transform"" xmlns:msxsl=""urn:schemas-microsoft-com:xslt"" exclude-result-prefixes=""msxsl"">   <xsl:output method=""xml"" indent=""yes""/>   <xsl:template match=""/page"">     <Descriptions>       <xsl:if test=""product/e-balie!= ''"">         <Description Title=""Interne Verwijzing"" DisplayOrder=""99"">           <xsl:value-of select=""product/e-balie"" />         </Description>       </xsl:if>        </Descriptions>   </xsl:template> </xsl:stylesheet>";
             internalxsltvariable.NamespaceFqdn = this.GetType().Namespace;
             internalxsltvariable.HelpContextKey = "HELP_PRODUCTHANDLERSSDUVIND_CONFIGURATION";
-            internalxsltvariable.ValueType = ConfigurationValueType.text_type;
+            internalxsltvariable.ValueType = ConfigurationValueType.Text;
             internalxsltvariable.LastChangedDate = System.DateTime.Now;
             internalxsltvariable.IsEncrypted = false;
             internalxsltvariable.IsSettingVisible = true;
             internalxsltvariable.IsAdvanced = true;
             internalxsltvariable.NameKey = "HANDLERSETTINGNAME_INTERNALXSLT";
             internalxsltvariable.DisplayOrder = 4;
-            internalxsltvariable.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            internalxsltvariable.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(internalxsltvariable);
             
             //Health Check
@@ -208,7 +208,7 @@ namespace Dorneno.Kcs.Products.SduVind
             enableHealthCheck.NamespaceFqdn = this.GetType().Namespace;
             // Reuses a help key named for a location handler rather than this product handler.
             enableHealthCheck.HelpContextKey = "HELP_LOCATIONHANDLERSBAG_ENABLEHEALTHCHECK";
-            enableHealthCheck.ValueType = ConfigurationValueType.boolean_type;
+            enableHealthCheck.ValueType = ConfigurationValueType.Boolean;
             enableHealthCheck.LastChangedDate = System.DateTime.Now;
             enableHealthCheck.IsEncrypted = false;
             // Hidden from the configuration screen, as is the search query below.
@@ -216,7 +216,7 @@ namespace Dorneno.Kcs.Products.SduVind
             enableHealthCheck.IsAdvanced = true;
             enableHealthCheck.NameKey = "HANDLERSETTINGNAME_ENABLEHEALTHCHECK";
             enableHealthCheck.DisplayOrder = 12;
-            enableHealthCheck.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            enableHealthCheck.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(enableHealthCheck);
 
             ConfigurationVariableDto searchQueryForHealthCheck = new ConfigurationVariableDto();
@@ -226,14 +226,14 @@ namespace Dorneno.Kcs.Products.SduVind
             searchQueryForHealthCheck.Value = "paspoort";
             searchQueryForHealthCheck.NamespaceFqdn = this.GetType().Namespace;
             searchQueryForHealthCheck.HelpContextKey = "HELP_SEARCHQUERYFORHEALTHCHECK_CONFIGURATION";
-            searchQueryForHealthCheck.ValueType = ConfigurationValueType.string_type;
+            searchQueryForHealthCheck.ValueType = ConfigurationValueType.String;
             searchQueryForHealthCheck.LastChangedDate = System.DateTime.Now;
             searchQueryForHealthCheck.IsEncrypted = false;
             searchQueryForHealthCheck.IsSettingVisible = false;
             searchQueryForHealthCheck.IsAdvanced = true;
             searchQueryForHealthCheck.NameKey = "HANDLERSETTINGNAME_SEARCHQUERYFORHEALTHCHECK";
             searchQueryForHealthCheck.DisplayOrder = 13;
-            searchQueryForHealthCheck.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            searchQueryForHealthCheck.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(searchQueryForHealthCheck);
 
             //Full Score Result
@@ -242,14 +242,14 @@ namespace Dorneno.Kcs.Products.SduVind
             showFullScoreResult.Value = "TRUE";
             showFullScoreResult.NamespaceFqdn = this.GetType().Namespace;
             showFullScoreResult.HelpContextKey = "HELP_PRODUCTHANDLERSSDUVIND_SHOWFULLSCOREPRODUCTS";
-            showFullScoreResult.ValueType = ConfigurationValueType.boolean_type;
+            showFullScoreResult.ValueType = ConfigurationValueType.Boolean;
             showFullScoreResult.LastChangedDate = System.DateTime.Now;
             showFullScoreResult.IsEncrypted = false;
             showFullScoreResult.IsSettingVisible = true;
             showFullScoreResult.IsAdvanced = true;
             showFullScoreResult.NameKey = "HANDLERSETTINGNAME_SHOWFULLSCOREPRODUCTS";
             showFullScoreResult.DisplayOrder = 9;
-            showFullScoreResult.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            showFullScoreResult.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(showFullScoreResult);
 
             //Result per response
@@ -258,14 +258,14 @@ namespace Dorneno.Kcs.Products.SduVind
             resultPerResponse.Value = "20";
             resultPerResponse.NamespaceFqdn = this.GetType().Namespace;
             resultPerResponse.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            resultPerResponse.ValueType = ConfigurationValueType.integer_type;
+            resultPerResponse.ValueType = ConfigurationValueType.Integer;
             resultPerResponse.LastChangedDate = System.DateTime.Now;
             resultPerResponse.IsEncrypted = false;
             resultPerResponse.IsSettingVisible = true;
             resultPerResponse.IsAdvanced = true;
             resultPerResponse.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
             resultPerResponse.DisplayOrder = 8;
-            resultPerResponse.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            resultPerResponse.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(resultPerResponse);
 
             ConfigurationVariableDto sourceLocation = new ConfigurationVariableDto();
@@ -275,14 +275,14 @@ namespace Dorneno.Kcs.Products.SduVind
             sourceLocation.Value = string.Empty;
             sourceLocation.NamespaceFqdn = this.GetType().Namespace;
             sourceLocation.HelpContextKey = "HELP_SOURCELOCATION_CONFIGURATION";
-            sourceLocation.ValueType = ConfigurationValueType.string_type;
+            sourceLocation.ValueType = ConfigurationValueType.String;
             sourceLocation.LastChangedDate = System.DateTime.Now;
             sourceLocation.IsEncrypted = false;
             sourceLocation.IsSettingVisible = true;
             sourceLocation.IsAdvanced = true;
             sourceLocation.NameKey = "HANDLERSETTINGNAME_SOURCELOCATION";
             sourceLocation.DisplayOrder = 10;
-            sourceLocation.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            sourceLocation.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(sourceLocation);
 
             ConfigurationVariableDto deferHealthCheckTime = new ConfigurationVariableDto();
@@ -292,14 +292,14 @@ namespace Dorneno.Kcs.Products.SduVind
             deferHealthCheckTime.Value = "180";
             deferHealthCheckTime.NamespaceFqdn = this.GetType().Namespace;
             deferHealthCheckTime.HelpContextKey = "HELP_HEALTHCHECKDEFERTIMEINMINUTES_CONFIGURATION";
-            deferHealthCheckTime.ValueType = ConfigurationValueType.integer_type;
+            deferHealthCheckTime.ValueType = ConfigurationValueType.Integer;
             deferHealthCheckTime.LastChangedDate = System.DateTime.Now;
             deferHealthCheckTime.IsEncrypted = false;
             deferHealthCheckTime.IsSettingVisible = true;
             deferHealthCheckTime.IsAdvanced = true;
             deferHealthCheckTime.NameKey = "HANDLERSETTINGNAME_HEALTHCHECKDEFERTIMEINMINUTES";
             deferHealthCheckTime.DisplayOrder = 15;
-            deferHealthCheckTime.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            deferHealthCheckTime.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(deferHealthCheckTime);
 
             ConfigurationVariableDto loggingLevel = new ConfigurationVariableDto();
@@ -309,14 +309,14 @@ namespace Dorneno.Kcs.Products.SduVind
             loggingLevel.Value = "0";
             loggingLevel.NamespaceFqdn = this.GetType().Namespace;
             loggingLevel.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            loggingLevel.ValueType = ConfigurationValueType.multi_text_type;
+            loggingLevel.ValueType = ConfigurationValueType.MultipleStrings;
             loggingLevel.LastChangedDate = System.DateTime.Now;
             loggingLevel.IsEncrypted = false;
             loggingLevel.IsSettingVisible = true;
             loggingLevel.IsAdvanced = true;
             loggingLevel.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             loggingLevel.DisplayOrder = 16;
-            loggingLevel.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            loggingLevel.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(loggingLevel);
 
             ConfigurationVariableDto searchMethod = new ConfigurationVariableDto();
@@ -324,14 +324,14 @@ namespace Dorneno.Kcs.Products.SduVind
             searchMethod.Value = "0";
             searchMethod.NamespaceFqdn = this.GetType().Namespace;
             searchMethod.HelpContextKey = "HELP_PRODUCTHANDLERSSDUVIND_SEARCHMETHOD";
-            searchMethod.ValueType = ConfigurationValueType.multi_text_type;
+            searchMethod.ValueType = ConfigurationValueType.MultipleStrings;
             searchMethod.LastChangedDate = System.DateTime.Now;
             searchMethod.IsEncrypted = false;
             searchMethod.IsSettingVisible = true;
             searchMethod.IsAdvanced = true;
             searchMethod.NameKey = "HANDLERSETTINGNAME_SEARCHMETHOD";
             searchMethod.DisplayOrder = 17;
-            searchMethod.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            searchMethod.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(searchMethod);
 
 
@@ -341,14 +341,14 @@ namespace Dorneno.Kcs.Products.SduVind
             cacheScheduleTime.Value = "7";
             cacheScheduleTime.NamespaceFqdn = this.GetType().Namespace;
             cacheScheduleTime.HelpContextKey = "HELP_PRODUCTHANDLERSSDUVIND_CACHESCHEDULETIME";
-            cacheScheduleTime.ValueType = ConfigurationValueType.integer_type;
+            cacheScheduleTime.ValueType = ConfigurationValueType.Integer;
             cacheScheduleTime.LastChangedDate = System.DateTime.Now;
             cacheScheduleTime.IsEncrypted = false;
             cacheScheduleTime.IsSettingVisible = true;
             cacheScheduleTime.IsAdvanced = true;
             cacheScheduleTime.NameKey = "HANDLERSETTINGNAME_CACHESCHEDULETIME";
             cacheScheduleTime.DisplayOrder = 18;
-            cacheScheduleTime.IsEnvironmentDependant = EnvironmentDependancyStatus.no;
+            cacheScheduleTime.IsEnvironmentDependant = EnvironmentDependancyStatus.No;
             settingsList.Add(cacheScheduleTime);
         }
 

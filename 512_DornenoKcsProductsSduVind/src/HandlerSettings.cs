@@ -331,7 +331,7 @@ namespace Dorneno.Kcs.Products.SduVind
         {
             get
             {
-                LoggingLevel loggingLevel = LoggingLevel.MOST_IMPORTANT_DIAGNOSTICS;
+                LoggingLevel loggingLevel = LoggingLevel.Error;
 
                 try
                 {
@@ -356,7 +356,7 @@ namespace Dorneno.Kcs.Products.SduVind
         {
             get
             {
-                SearchMethod searchMethod = SearchMethod.BYQUERY;
+                SearchMethod searchMethod = SearchMethod.Url;
                 try
                 {
                     // Falls back to BYQUERY on failure; any integer is cast without a range check.

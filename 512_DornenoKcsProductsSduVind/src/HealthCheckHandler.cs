@@ -79,22 +79,22 @@ namespace Dorneno.Kcs.Products.SduVind
                 //Setting the UI culture into UI Exception
                 exception.UICulture = uiCulture;
 
-                healthCheck.CheckType = HealthCheckType.InternetConnection;
+                healthCheck.CheckType = HealthCheckType.CheckInternetConnection;
                 // Starts as NotOk and becomes Ok only after the search returns without throwing.
-                healthCheck.CheckResult = HealthCheckResultType.NotOk;
+                healthCheck.CheckResult = HealthCheckResultType.Failed;
                 healthCheck.ExecutedOn = DateTime.Now;
                 
                 //Using SearchQueryforHealthCheck to to test the website connection availability
                 SduVindHelper helper = new SduVindHelper();
                 // Any successful search counts as connected; the results are not inspected.
                 helper.SearchProduct(HandlerSettings.AppSettings["SEARCHQUERYFORHEALTHCHECK"]);
-                healthCheck.CheckResult = HealthCheckResultType.Ok;
+                healthCheck.CheckResult = HealthCheckResultType.Passed;
             }
             catch (Exception ex)
             {
                 this._logger.Error(exception.MessageText, ex);
                 healthCheck.ResultDescription = exception.MessageText + " [Exception:" + ex.Message + "]";
-                healthCheck.CheckResult = HealthCheckResultType.Error;
+                healthCheck.CheckResult = HealthCheckResultType.Aborted;
             }
             return healthCheck;
         }
@@ -117,8 +117,8 @@ namespace Dorneno.Kcs.Products.SduVind
                 Dorneno.Kcs.Core.Resources.Resources.CultureLanguageId = uiCulture;
                 exception.UICulture = uiCulture;
 
-                healthCheck.CheckType = HealthCheckType.ConfigSettings;
-                healthCheck.CheckResult = HealthCheckResultType.NotOk;
+                healthCheck.CheckType = HealthCheckType.CheckConfigurationSetting;
+                healthCheck.CheckResult = HealthCheckResultType.Failed;
                 healthCheck.ExecutedOn = DateTime.Now;
 
                 //Check any empty settings in the list
@@ -136,7 +136,7 @@ namespace Dorneno.Kcs.Products.SduVind
                 }
                 if (string.IsNullOrEmpty(InvalidSettings))
                 {
-                    healthCheck.CheckResult = HealthCheckResultType.Ok;
+                    healthCheck.CheckResult = HealthCheckResultType.Passed;
                 }
                 else
                 {
@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.Products.SduVind
             {
                 this._logger.Error(exception.MessageText);
                 healthCheck.ResultDescription = exception.MessageText + " [Exception:" + ex.Message + "]";
-                healthCheck.CheckResult = HealthCheckResultType.Error;
+                healthCheck.CheckResult = HealthCheckResultType.Aborted;
             }
             return healthCheck;
         }
