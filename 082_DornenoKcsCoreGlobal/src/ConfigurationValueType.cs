@@ -72,6 +72,8 @@ namespace Dorneno.Kcs.Core.Global
         IntegerType = Integer,
         INTEGER = Integer,
         BOOLEAN = Boolean,
-        STRING = String
+        STRING = String,
+        MultipleValues = RssFeeds + 1,
+        Domain = RssFeeds + 2
     }
 }

@@ -22,6 +22,8 @@ namespace Dorneno.Kcs.Core.Global
         FullyDependant = True,
         Global = False,
         Environment = True,
-        IsNotEnvironmentDepended = False
+        IsNotEnvironmentDepended = False,
+        ApplyOverride = NotApplicable + 1,
+        ExceptThroughDispatcher = NotApplicable + 2
     }
 }
