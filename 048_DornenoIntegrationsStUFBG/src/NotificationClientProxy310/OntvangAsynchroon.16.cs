@@ -3,10 +3,6 @@ namespace Dorneno.Integrations.StUF.BG.NotificationClientProxy310 {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="SOAPOntvangAsynchroon", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(TimeClockPropertyType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(TimeTopologyComplexPropertyType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(setPrototype))]
@@ -164,15 +160,10 @@ namespace Dorneno.Integrations.StUF.BG.NotificationClientProxy310 {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Stuurgegevens))]
     public partial class OntvangAsynchroon : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        private System.Threading.SendOrPostCallback macLk01OperationCompleted;
         
-        private System.Threading.SendOrPostCallback macSa01OperationCompleted;
         
-        private System.Threading.SendOrPostCallback macSa03OperationCompleted;
         
-        private System.Threading.SendOrPostCallback macSh01OperationCompleted;
         
-        private System.Threading.SendOrPostCallback macSh03OperationCompleted;
         
         /// <remarks/>
         public void macLk01Async(MACLk01 macLk011, object userState) {

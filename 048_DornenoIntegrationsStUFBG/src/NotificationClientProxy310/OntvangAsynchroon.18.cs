@@ -7,10 +7,6 @@ namespace Dorneno.Integrations.StUF.BG.NotificationClientProxy310 {
     using System.Xml.Serialization;
     using Dorneno.Integrations.StUF.BG.v0310;
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="SOAPOntvangAsynchroon", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Stuurgegevens))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ParametersKennisgeving))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(TimeClockPropertyType))]
@@ -167,13 +163,9 @@ namespace Dorneno.Integrations.StUF.BG.NotificationClientProxy310 {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(RingPropertyType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AbstractGMLType))]
     public partial class OntvangAsynchroon : System.Web.Services.Protocols.SoapHttpClientProtocol {
-        private System.Threading.SendOrPostCallback nnpSa03OperationCompleted;
 
-        private System.Threading.SendOrPostCallback nnpSh01OperationCompleted;
 
-        private System.Threading.SendOrPostCallback nnpSh03OperationCompleted;
 
-        private System.Threading.SendOrPostCallback npsLk01OperationCompleted;
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.egem.nl/StUF/sector/bg/0310/nnpSa03", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
         [return: System.Xml.Serialization.XmlElementAttribute("Bv03Bericht", Namespace="http://www.egem.nl/StUF/StUF0301")]

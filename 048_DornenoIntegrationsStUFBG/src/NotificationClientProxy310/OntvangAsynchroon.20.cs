@@ -7,10 +7,6 @@ namespace Dorneno.Integrations.StUF.BG.NotificationClientProxy310 {
     using System;
     using System.Xml.Serialization;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="SOAPOntvangAsynchroon", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     [XmlInclude(typeof(v0310.TimeClockPropertyType))]
     [XmlInclude(typeof(v0310.TimeTopologyComplexPropertyType))]
     [XmlInclude(typeof(v0310.setPrototype))]

@@ -1,10 +1,6 @@
 namespace Dorneno.Integrations.StUF.BG.NotificationClientProxy310
 {
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name = "SOAPOntvangAsynchroon", Namespace = "http://www.egem.nl/StUF/sector/bg/0310")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Dorneno.Integrations.StUF.BG.v0310.TimeClockPropertyType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Dorneno.Integrations.StUF.BG.v0310.TimeTopologyComplexPropertyType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Dorneno.Integrations.StUF.BG.v0310.setPrototype))]
@@ -163,13 +159,9 @@ namespace Dorneno.Integrations.StUF.BG.NotificationClientProxy310
     public partial class OntvangAsynchroon : System.Web.Services.Protocols.SoapHttpClientProtocol
     {
 
-        private System.Threading.SendOrPostCallback wdoLk01OperationCompleted;
 
-        private System.Threading.SendOrPostCallback wdoSa01OperationCompleted;
 
-        private System.Threading.SendOrPostCallback wdoSa03OperationCompleted;
 
-        private System.Threading.SendOrPostCallback wdoSh01OperationCompleted;
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.egem.nl/StUF/sector/bg/0310/wdoLk01", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Bare)]
