@@ -470,10 +470,8 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
-    public partial class Mutatiesoort {
+    public enum Mutatiesoort {
     }
     
     /// <remarks/>

@@ -93,10 +93,10 @@ namespace Dorneno.Integrations.ExternalData.Provider
             // The span is created before the call so its duration covers the network round trip.
             // The span can be null, for example when there is no current transaction, hence the
             // null-conditional End.
-            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction(stufProcessType: "StUFBG",
-                                                                            operation: "nnpLv01",
-                                                                            stufVersion: "0310",
-                                                                            destinationUrl: this.Endpoint.Address.Uri.ToString());
+            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction("StUFBG",
+                                                                            "nnpLv01",
+                                                                            "0310",
+                                                                            this.Endpoint.Address.Uri.ToString());
             // The cast to the interface picks the message-contract overload rather than this one,
             // so the method does not recurse into itself.
             NNPLa01Response response = ((IBeantwoordVraag310)this).nnpLv01(request);
@@ -112,10 +112,10 @@ namespace Dorneno.Integrations.ExternalData.Provider
             Logger.Debug("Sending request from new method...(npsLv01)");
             NPSLv01Request request = new NPSLv01Request();
             request.npsLv01 = npsLv01;
-            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction(stufProcessType: "StUFBG",
-                                                                            operation: "npsLv01",
-                                                                            stufVersion: "0310",
-                                                                            destinationUrl: this.Endpoint.Address.Uri.ToString());
+            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction("StUFBG",
+                                                                            "npsLv01",
+                                                                            "0310",
+                                                                            this.Endpoint.Address.Uri.ToString());
             NPSLa01Response response = ((IBeantwoordVraag310)this).npsLv01(request);
             span?.End();
             Logger.Debug("Success...(npsLv01)");
@@ -131,10 +131,10 @@ namespace Dorneno.Integrations.ExternalData.Provider
             Logger.Debug("Sending request from new method...(npsLv01Integraal)");
             NPSLv01Request request = new NPSLv01Request();
             request.npsLv01 = npsLv01;
-            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction(stufProcessType: "StUFBG",
-                                                                            operation: "npsLv01Integraal",
-                                                                            stufVersion: "0310",
-                                                                            destinationUrl: this.Endpoint.Address.Uri.ToString());
+            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction("StUFBG",
+                                                                            "npsLv01Integraal",
+                                                                            "0310",
+                                                                            this.Endpoint.Address.Uri.ToString());
             NPSLa01Response response = ((IBeantwoordVraag310)this).npsLv01Integraal(request);
             span?.End();
             Logger.Debug("Success...(npsLv01Integraal)");
@@ -146,10 +146,10 @@ namespace Dorneno.Integrations.ExternalData.Provider
             Logger.Debug("Sending request from new method...(vesLv01)");
             VESLv01Request request = new VESLv01Request();
             request.vesLv01 = vesLv01;
-            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction(stufProcessType: "StUFBG",
-                                                                            operation: "vesLv01",
-                                                                            stufVersion: "0310",
-                                                                            destinationUrl: this.Endpoint.Address.Uri.ToString());
+            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction("StUFBG",
+                                                                            "vesLv01",
+                                                                            "0310",
+                                                                            this.Endpoint.Address.Uri.ToString());
             VESLa01Response response = ((IBeantwoordVraag310)this).vesLv01(request);
             span?.End();
             Logger.Debug("Success...(vesLv01)");
@@ -161,10 +161,10 @@ namespace Dorneno.Integrations.ExternalData.Provider
             Logger.Debug("Sending request from new method...(tgoLv01)");
             TGOLv01Request request = new TGOLv01Request();
             request.tgoLv01 = tgoLv01;
-            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction(stufProcessType: "StUFBG",
-                                                                            operation: "tgoLv01",
-                                                                            stufVersion: "0310",
-                                                                            destinationUrl: this.Endpoint.Address.Uri.ToString());
+            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction("StUFBG",
+                                                                            "tgoLv01",
+                                                                            "0310",
+                                                                            this.Endpoint.Address.Uri.ToString());
             TGOLa01Response response = ((IBeantwoordVraag310)this).tgoLv01(request);
             span?.End();
             Logger.Debug("Success...(tgoLv01)");
@@ -176,10 +176,10 @@ namespace Dorneno.Integrations.ExternalData.Provider
             Logger.Debug("Sending request from new method...(macLv01)");
             MACLv01Request request = new MACLv01Request();
             request.macLv01 = macLv01;
-            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction(stufProcessType: "StUFBG",
-                                                                            operation: "macLv01",
-                                                                            stufVersion: "0310",
-                                                                            destinationUrl: this.Endpoint.Address.Uri.ToString());
+            ISpan span = Apm.Transaction.CreateSpanForCurrentTransaction("StUFBG",
+                                                                            "macLv01",
+                                                                            "0310",
+                                                                            this.Endpoint.Address.Uri.ToString());
             MACLa01Response response = ((IBeantwoordVraag310)this).macLv01(request);
             span?.End();
             Logger.Debug("Success...(macLv01)");
