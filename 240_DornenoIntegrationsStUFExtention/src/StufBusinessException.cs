@@ -3,7 +3,7 @@ namespace Dorneno.Integrations.StUF.Extention
     /// <summary>
     /// StufBusinessException extending the BusinessException class
     /// </summary>
-    public class StufBusinessException : Integrations.Common.BusinessException
+    public class StufBusinessException : Integrations.Messaging.Exception.BusinessException
     {
         /// <summary>
         /// Constructor

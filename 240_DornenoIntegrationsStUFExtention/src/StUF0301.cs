@@ -1,0 +1,369 @@
+namespace Dorneno.Integrations.StUF {
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class BaseStuurgegevens {
+        
+        private Berichtcode berichtcodeField;
+        
+        private Systeem zenderField;
+        
+        private Systeem ontvangerField;
+        
+        private string referentienummerField;
+        
+        private string tijdstipBerichtField;
+        
+        private string crossRefnummerField;
+        
+        /// <remarks/>
+        public Berichtcode berichtcode {
+            get {
+                return this.berichtcodeField;
+            }
+            set {
+                this.berichtcodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Systeem zender {
+            get {
+                return this.zenderField;
+            }
+            set {
+                this.zenderField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Systeem ontvanger {
+            get {
+                return this.ontvangerField;
+            }
+            set {
+                this.ontvangerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string referentienummer {
+            get {
+                return this.referentienummerField;
+            }
+            set {
+                this.referentienummerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string tijdstipBericht {
+            get {
+                return this.tijdstipBerichtField;
+            }
+            set {
+                this.tijdstipBerichtField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string crossRefnummer {
+            get {
+                return this.crossRefnummerField;
+            }
+            set {
+                this.crossRefnummerField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Systeem {
+        
+        private string organisatieField;
+        
+        private string applicatieField;
+        
+        /// <remarks/>
+        public string organisatie {
+            get {
+                return this.organisatieField;
+            }
+            set {
+                this.organisatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string applicatie {
+            get {
+                return this.applicatieField;
+            }
+            set {
+                this.applicatieField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Fo02Bericht {
+        
+        private Fo02BerichtStuurgegevens stuurgegevensField;
+        
+        private Foutbericht bodyField;
+        
+        /// <remarks/>
+        public Fo02BerichtStuurgegevens stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Foutbericht body {
+            get {
+                return this.bodyField;
+            }
+            set {
+                this.bodyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Fo02BerichtStuurgegevens : BaseStuurgegevens {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Fo03Bericht {
+        
+        private Fo03BerichtStuurgegevens stuurgegevensField;
+        
+        private Foutbericht bodyField;
+        
+        /// <remarks/>
+        public Fo03BerichtStuurgegevens stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Foutbericht body {
+            get {
+                return this.bodyField;
+            }
+            set {
+                this.bodyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Fo03BerichtStuurgegevens : BaseStuurgegevens {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Bv02Bericht {
+        
+        private Bv02BerichtStuurgegevens stuurgegevensField;
+        
+        /// <remarks/>
+        public Bv02BerichtStuurgegevens stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Bv02BerichtStuurgegevens : BaseStuurgegevens {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Bv03Bericht {
+        
+        private Bv03BerichtStuurgegevens stuurgegevensField;
+        
+        /// <remarks/>
+        public Bv03BerichtStuurgegevens stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Bv03BerichtStuurgegevens : BaseStuurgegevens {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Foutbericht {
+        
+        private string codeField;
+        
+        private Foutplek plekField;
+        
+        private string omschrijvingField;
+        
+        private FoutdetailsXML detailsXMLField;
+        
+        /// <remarks/>
+        public string code {
+            get {
+                return this.codeField;
+            }
+            set {
+                this.codeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Foutplek plek {
+            get {
+                return this.plekField;
+            }
+            set {
+                this.plekField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public FoutdetailsXML detailsXML {
+            get {
+                return this.detailsXMLField;
+            }
+            set {
+                this.detailsXMLField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class FoutdetailsXML {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public enum Berichtcode {
+        
+        /// <remarks/>
+        Bv02,
+        
+        /// <remarks/>
+        Bv03,
+        
+        /// <remarks/>
+        Fo02,
+        
+        /// <remarks/>
+        Fo03,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public enum Foutplek {
+        
+        /// <remarks/>
+        C,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public enum NoValue {
+        
+        /// <remarks/>
+        nietOndersteund,
+        
+        /// <remarks/>
+        onbekend,
+    }
+    
+}
