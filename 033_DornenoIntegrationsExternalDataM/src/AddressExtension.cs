@@ -113,7 +113,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
         /// </summary>
         /// <param name="countryCode"></param>
         /// <returns></returns>
-        public static string GetCountryName(string countryCode)
+        public static string GetCountryName(this string countryCode)
         {
             string countryName = string.Empty;
 

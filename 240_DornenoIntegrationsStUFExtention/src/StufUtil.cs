@@ -316,7 +316,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// <param name="obj">Object</param>
         /// <param name="noValue">The default value to return if StUFDataType.noValue is specified.</param>
         /// <returns></returns>
-        public static T GetValue<T>(Object obj, T noValue)
+        public static T GetValue<T>(this Object obj, T noValue)
         {
             // A noValue marker other than nietOndersteund or onbekend yields default(T), not the
             // caller's noValue.
@@ -344,7 +344,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// <param name="obj">Object</param>
         /// <param name="value">Value of the obj.Value</param>
         /// <returns>false, if exception or obj is null or NoValueSpecified</returns>
-        public static bool TryGetValue<T>(Object obj, out T value)
+        public static bool TryGetValue<T>(this Object obj, out T value)
         {
             bool result = false;
             value = default(T);
@@ -376,7 +376,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// <param name="value">Value of the obj.Value</param>
         /// <param name="noValue">The default value to return if StUFDataType.noValue is specified.</param>
         /// <returns>false, if exception or obj is null</returns>
-        public static bool TryGetValue<T>(Object obj, out T value, T noValue)
+        public static bool TryGetValue<T>(this Object obj, out T value, T noValue)
         {
             bool result = false;
             value = default(T);

@@ -6,8 +6,7 @@ namespace Dorneno.Integrations.ExternalData.Messages
   /// <summary>
   /// Abstract, so each entity kind has its own concrete delete type.
   /// </summary>
-  [DataContract]
-  public abstract class DeleteRequest : BaseMessage
+  public abstract partial class DeleteRequest : BaseMessage
   {
     [DataMember]
     public string Identifier { get; set; }

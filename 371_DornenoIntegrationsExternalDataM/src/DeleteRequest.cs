@@ -8,7 +8,7 @@ namespace Dorneno.Integrations.ExternalData.Messages
     /// Abstract, so callers must send one of its concrete subclasses.
     /// </summary>
     [DataContract]
-    public abstract class DeleteRequest : BaseMessage
+    public abstract partial class DeleteRequest : BaseMessage
     {
     }
 }

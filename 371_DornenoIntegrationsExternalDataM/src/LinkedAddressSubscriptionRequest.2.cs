@@ -2,8 +2,7 @@ using System.Runtime.Serialization;
 
 namespace Dorneno.Integrations.ExternalData.Messages
 {
-  [DataContract]
-  public class LinkedAddressSubscriptionRequest : UpdateSubscriptionRequest
+  public partial class LinkedAddressSubscriptionRequest : UpdateSubscriptionRequest
   {
     /// <summary>
     /// Names the entity type that owns the linked address, as a free string.

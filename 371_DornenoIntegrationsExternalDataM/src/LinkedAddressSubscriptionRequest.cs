@@ -3,10 +3,10 @@ using System.Runtime.Serialization;
 namespace Dorneno.Integrations.ExternalData.Messages
 {
     /// <summary>
-    /// Concrete update request for linked addresses; declares no members beyond its base.
+    /// Concrete update request for linked addresses.
     /// </summary>
     [DataContract]
-    public class LinkedAddressSubscriptionRequest : UpdateSubscriptionRequest
+    public partial class LinkedAddressSubscriptionRequest : UpdateSubscriptionRequest
     {
     }
 }

@@ -6,7 +6,7 @@ namespace Dorneno.Integrations.ExternalData.Messages
   /// <summary>
   /// The v0310 MACLk01 payload travels on top of the shared header.
   /// </summary>
-  public class MACLK01Request : NotificationMessage310
+  public partial class MACLK01Request : NotificationMessage310
   {
     [DataMember]
     public MACLk01 MacLk01 { get; set; }

@@ -6,7 +6,7 @@ namespace Dorneno.Integrations.ExternalData.Messages
   /// <summary>
   /// The v0310 NPSLk01 payload travels on top of the shared header.
   /// </summary>
-  public class NPSLK01Request : NotificationMessage310
+  public partial class NPSLK01Request : NotificationMessage310
   {
     [DataMember]
     public NPSLk01 NpsLk01 { get; set; }

@@ -6,8 +6,7 @@ namespace Dorneno.Integrations.ExternalData.Messages
   /// <summary>
   /// Base type for the v0310 notification requests, which share this header.
   /// </summary>
-  [DataContract]
-  public class NotificationMessage310 : NotificationMessage
+  public partial class NotificationMessage310 : NotificationMessage
   {
     [DataMember]
     public HeaderInfoDto HeaderInfo { get; set; }

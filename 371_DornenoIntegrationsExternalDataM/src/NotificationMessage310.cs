@@ -3,10 +3,10 @@ using System.Runtime.Serialization;
 namespace Dorneno.Integrations.ExternalData.Messages
 {
     /// <summary>
-    /// Adds no data members; serialises the same members as NotificationMessage.
+    /// Base type for the v0310 notification requests.
     /// </summary>
     [DataContract]
-    public class NotificationMessage310 : NotificationMessage
+    public partial class NotificationMessage310 : NotificationMessage
     {
     }
 }

@@ -5,10 +5,10 @@ using Dorneno.Integrations.StUF.BG;
 namespace Dorneno.Integrations.ExternalData.Messages
 {
     /// <summary>
-    /// Reply counterpart to NotificationMessage; declares no members of its own.
+    /// Reply counterpart to NotificationMessage.
     /// </summary>
     [DataContract]
-    public class NotificationResponseMessage : BaseMessage
+    public partial class NotificationResponseMessage : BaseMessage
     {
     }
 }

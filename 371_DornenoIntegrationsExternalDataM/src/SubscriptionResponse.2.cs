@@ -6,8 +6,7 @@ namespace Dorneno.Integrations.ExternalData.Messages
   /// Outcome of a subscription request, with the flags kept separately rather than as one state
   /// value.
   /// </summary>
-  [DataContract]
-  public class SubscriptionResponse : BaseMessage
+  public partial class SubscriptionResponse : BaseMessage
   {
     [DataMember]
     public bool IsProcessed { get; set; }

@@ -5,10 +5,10 @@ using Dorneno.Integrations.StUF.BG;
 namespace Dorneno.Integrations.ExternalData.Messages
 {
     /// <summary>
-    /// Reply type for subscription requests; declares no members of its own.
+    /// Reply type for subscription requests.
     /// </summary>
     [DataContract]
-    public class SubscriptionResponse : BaseMessage
+    public partial class SubscriptionResponse : BaseMessage
     {
     }
 }

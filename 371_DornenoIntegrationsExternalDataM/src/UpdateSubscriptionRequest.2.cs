@@ -6,8 +6,7 @@ namespace Dorneno.Integrations.ExternalData.Messages
   /// <summary>
   /// Abstract, so only the concrete subscription requests are created and sent.
   /// </summary>
-  [DataContract]
-  public abstract class UpdateSubscriptionRequest : BaseMessage
+  public abstract partial class UpdateSubscriptionRequest : BaseMessage
   {
     [DataMember]
     public string Identifier { get; set; }

@@ -6,7 +6,7 @@ namespace Dorneno.Integrations.ExternalData.Messages
   /// <summary>
   /// The v0310 VESLk01 payload travels on top of the shared header.
   /// </summary>
-  public class VESLK01Request : NotificationMessage310
+  public partial class VESLK01Request : NotificationMessage310
   {
     [DataMember]
     public VESLk01 VesLk01 { get; set; }

@@ -1,9 +1,9 @@
 namespace Dorneno.Integrations.ExternalData.Messages
 {
     /// <summary>
-    /// Adds no members, so it carries exactly what NotificationMessage310 carries.
+    /// Carries what NotificationMessage310 carries, with its payload.
     /// </summary>
-    public class VESLK01Request : NotificationMessage310
+    public partial class VESLK01Request : NotificationMessage310
     {
     }
 }

@@ -1,6 +1,5 @@
 using Dorneno.Integrations.ExternalData.Dtos;
 using Dorneno.Integrations.ExternalData.Mappers.Common;
-using DornenoGeoBAG;
 using log4net;
 using System;
 using System.Linq;

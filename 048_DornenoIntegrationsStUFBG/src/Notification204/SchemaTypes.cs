@@ -214,6 +214,18 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NATtabel {
+        
+        private VBTtabelOmschrijving omschrijvingField;
+        
+        /// <remarks/>
+        public VBTtabelOmschrijving omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -268,6 +280,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundAanvullingSoFinummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -295,6 +320,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundEmailAdres {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -304,6 +342,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundFaxnummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -313,6 +364,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundHandelsRegisternummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -322,6 +386,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundHandelsnaam {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -394,6 +471,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundStatutaireNaamVennootschapsnaam {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -412,6 +502,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundTelefoonnummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -421,6 +524,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundZaaknaam {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -452,6 +568,18 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         
         /// <remarks/>
         waardeOnbekend,
+        
+        /// <remarks/>
+        Onbekend,
+        
+        /// <remarks/>
+        Item2,
+        
+        /// <remarks/>
+        NietVanToepassing,
+        
+        /// <remarks/>
+        NietOpgegeven,
     }
     
     /// <remarks/>
@@ -650,6 +778,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundEmailAdres {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -704,6 +845,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundIndicatieCuratelestelling {
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -722,6 +876,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundIndicatieGezagMinderjarige {
+        
+        private bool noValueSpecifiedField;
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -758,6 +938,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundTelefoonnummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -848,6 +1041,18 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class SIBtabel {
+        
+        private VBTtabelOmschrijving omschrijvingField;
+        
+        /// <remarks/>
+        public VBTtabelOmschrijving omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
     }
     
     /// <remarks/>

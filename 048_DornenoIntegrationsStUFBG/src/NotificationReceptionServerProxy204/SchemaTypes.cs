@@ -232,6 +232,45 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class DatumMetIndicator {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -284,6 +323,9 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
         
         /// <remarks/>
         V,
+        
+        /// <remarks/>
+        Onbekend,
     }
     
     /// <remarks/>
@@ -481,6 +523,18 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NATtabel {
+        
+        private string omschrijvingField;
+        
+        /// <remarks/>
+        public string omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -530,6 +584,18 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
         
         /// <remarks/>
         waardeOnbekend,
+        
+        /// <remarks/>
+        Onbekend,
+        
+        /// <remarks/>
+        Item2,
+        
+        /// <remarks/>
+        NietVanToepassing,
+        
+        /// <remarks/>
+        NietOpgegeven,
     }
     
     /// <remarks/>
@@ -746,6 +812,19 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundEmailAdres {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -782,6 +861,19 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundIndicatieCuratelestelling {
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -800,6 +892,32 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundIndicatieGezagMinderjarige {
+        
+        private bool noValueSpecifiedField;
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -836,6 +954,19 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundTelefoonnummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -908,6 +1039,18 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class SIBtabel {
+        
+        private string omschrijvingField;
+        
+        /// <remarks/>
+        public string omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
     }
     
     /// <remarks/>

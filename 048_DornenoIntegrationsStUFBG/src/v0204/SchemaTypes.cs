@@ -43,6 +43,32 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRfundAanduidingBijHuisnummer {
+        
+        private bool noValueSpecifiedField;
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -52,6 +78,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRfundAntwoordnummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -97,6 +136,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRfundGemeentecode {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -106,6 +158,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRfundHuisletter {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -115,6 +180,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRfundHuisnummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -124,6 +202,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRfundHuisnummertoevoeging {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -133,6 +224,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRfundLocatieadresnummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -142,6 +246,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRfundLocatieomschrijving {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -160,6 +277,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRfundStraatnaam {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -286,6 +416,56 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRrelFund {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private ADRkennisgeving ADRField;
+        
+        private TijdvakRelatie tijdvakRelatieField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ADRkennisgeving ADR {
+            get {
+                return this.ADRField;
+            }
+            set {
+                this.ADRField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public TijdvakRelatie tijdvakRelatie {
+            get {
+                return this.tijdvakRelatieField;
+            }
+            set {
+                this.tijdvakRelatieField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -295,6 +475,30 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRrelKerngegevens {
+        
+        private ADRkennisgeving ADRField;
+        
+        private TijdvakRelatie tijdvakRelatieField;
+        
+        /// <remarks/>
+        public ADRkennisgeving ADR {
+            get {
+                return this.ADRField;
+            }
+            set {
+                this.ADRField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public TijdvakRelatie tijdvakRelatie {
+            get {
+                return this.tijdvakRelatieField;
+            }
+            set {
+                this.tijdvakRelatieField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -428,6 +632,9 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
         
         /// <remarks/>
         V,
+        
+        /// <remarks/>
+        Onbekend,
     }
     
     /// <remarks/>
@@ -682,6 +889,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class MNAtabelOmschrijving {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -698,6 +918,18 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NATtabel {
+        
+        private MNAtabelOmschrijving omschrijvingField;
+        
+        /// <remarks/>
+        public MNAtabelOmschrijving omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -707,6 +939,30 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPantwoord : NNPfund {
+        
+        private ADRrelKerngegevens NNPADRVBLField;
+        
+        private ADRrelKerngegevens NNPADRCORField;
+        
+        /// <remarks/>
+        public ADRrelKerngegevens NNPADRVBL {
+            get {
+                return this.NNPADRVBLField;
+            }
+            set {
+                this.NNPADRVBLField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ADRrelKerngegevens NNPADRCOR {
+            get {
+                return this.NNPADRCORField;
+            }
+            set {
+                this.NNPADRCORField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -752,6 +1008,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundAanvullingSoFinummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -779,6 +1048,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundEmailAdres {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -788,6 +1070,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundFaxnummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -797,6 +1092,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundHandelsRegisternummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -806,6 +1114,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundHandelsnaam {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -869,6 +1190,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundSofinummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -887,6 +1221,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundStatutaireNaamVennootschapsnaam {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -905,6 +1252,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundTelefoonnummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -914,6 +1274,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundZaaknaam {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -945,6 +1318,18 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
         
         /// <remarks/>
         waardeOnbekend,
+        
+        /// <remarks/>
+        Onbekend,
+        
+        /// <remarks/>
+        Item2,
+        
+        /// <remarks/>
+        NietVanToepassing,
+        
+        /// <remarks/>
+        NietOpgegeven,
     }
     
     /// <remarks/>
@@ -1125,6 +1510,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundEmailAdres {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1143,6 +1541,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundIndicatieCuratelestelling {
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1152,6 +1563,32 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundIndicatieGezagMinderjarige {
+        
+        private bool noValueSpecifiedField;
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1170,6 +1607,19 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundTelefoonnummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1197,6 +1647,18 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSkennisgeving : PRSfund {
+        
+        private PRSADRVBL PRSADRVBLField;
+        
+        /// <remarks/>
+        public PRSADRVBL PRSADRVBL {
+            get {
+                return this.PRSADRVBLField;
+            }
+            set {
+                this.PRSADRVBLField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1287,6 +1749,18 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class SIBtabel {
+        
+        private MNAtabelOmschrijving omschrijvingField;
+        
+        /// <remarks/>
+        public MNAtabelOmschrijving omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1742,6 +2216,18 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class synchroonAntwoordBerichtBody {
+        
+        private object[] ItemsField;
+        
+        /// <remarks/>
+        public object[] Items {
+            get {
+                return this.ItemsField;
+            }
+            set {
+                this.ItemsField = value;
+            }
+        }
     }
     
 }

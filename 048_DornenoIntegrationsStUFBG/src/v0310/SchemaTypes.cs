@@ -93,6 +93,54 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class AOANUMbasis {
+        
+        private ObjectNummeringe opridentificatieField;
+        
+        private NaamgevingObjecte goropenbareRuimteNaamField;
+        
+        private Straatnaame gorstraatnaamField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("opr.identificatie")]
+        public ObjectNummeringe opridentificatie {
+            get {
+                return this.opridentificatieField;
+            }
+            set {
+                this.opridentificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("gor.openbareRuimteNaam")]
+        public NaamgevingObjecte goropenbareRuimteNaam {
+            get {
+                return this.goropenbareRuimteNaamField;
+            }
+            set {
+                this.goropenbareRuimteNaamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("gor.straatnaam")]
+        public Straatnaame gorstraatnaam {
+            get {
+                return this.gorstraatnaamField;
+            }
+            set {
+                this.gorstraatnaamField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class AOASa01 {
     }
@@ -185,6 +233,162 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class AOAantwoord {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class AOAbasis : AdrGrpbasis {
+        
+        private ObjectNummeringe identificatieField;
+        
+        private StatusMetagegevenNoValue inOnderzoekField;
+        
+        private TijdvakGeldigheid tijdvakGeldigheidField;
+        
+        private Brondocument bronDocumentField;
+        
+        private Postcodee postcodeField;
+        
+        private Huisletteringe huisletterField;
+        
+        private Huisnummeringe huisnummerField;
+        
+        private Huisnummertoevoeginge huisnummertoevoegingField;
+        
+        private Indicatiee numgeconstateerdField;
+        
+        private StatusNaamgevinge numstatusField;
+        
+        private WoonplaatsWaarinGelegenGrp woonplaatsWaarinGelegenField;
+        
+        private NaamgevingObjecte wplwoonplaatsNaamField;
+        
+        /// <remarks/>
+        public ObjectNummeringe identificatie {
+            get {
+                return this.identificatieField;
+            }
+            set {
+                this.identificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public StatusMetagegevenNoValue inOnderzoek {
+            get {
+                return this.inOnderzoekField;
+            }
+            set {
+                this.inOnderzoekField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public TijdvakGeldigheid tijdvakGeldigheid {
+            get {
+                return this.tijdvakGeldigheidField;
+            }
+            set {
+                this.tijdvakGeldigheidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Brondocument bronDocument {
+            get {
+                return this.bronDocumentField;
+            }
+            set {
+                this.bronDocumentField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Postcodee postcode {
+            get {
+                return this.postcodeField;
+            }
+            set {
+                this.postcodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Huisletteringe huisletter {
+            get {
+                return this.huisletterField;
+            }
+            set {
+                this.huisletterField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Huisnummeringe huisnummer {
+            get {
+                return this.huisnummerField;
+            }
+            set {
+                this.huisnummerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Huisnummertoevoeginge huisnummertoevoeging {
+            get {
+                return this.huisnummertoevoegingField;
+            }
+            set {
+                this.huisnummertoevoegingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("num.geconstateerd")]
+        public Indicatiee numgeconstateerd {
+            get {
+                return this.numgeconstateerdField;
+            }
+            set {
+                this.numgeconstateerdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("num.status")]
+        public StatusNaamgevinge numstatus {
+            get {
+                return this.numstatusField;
+            }
+            set {
+                this.numstatusField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public WoonplaatsWaarinGelegenGrp woonplaatsWaarinGelegen {
+            get {
+                return this.woonplaatsWaarinGelegenField;
+            }
+            set {
+                this.woonplaatsWaarinGelegenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("wpl.woonplaatsNaam")]
+        public NaamgevingObjecte wplwoonplaatsNaam {
+            get {
+                return this.wplwoonplaatsNaamField;
+            }
+            set {
+                this.wplwoonplaatsNaamField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -366,6 +570,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         V,
+        
+        /// <remarks/>
+        Eigennaam,
     }
     
     /// <remarks/>
@@ -470,6 +677,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.opengis.net/gml")]
+    public partial class AbstractRingPropertyType {
+        
+        private LinearRingType ItemField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("LinearRing")]
+        public LinearRingType Item {
+            get {
+                return this.ItemField;
+            }
+            set {
+                this.ItemField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class AcademischeTitelCodee {
     }
@@ -536,6 +765,171 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class AdrGrpbasis {
+        
+        private ObjectNummeringe goridentificatieField;
+        
+        private ObjectNummeringe opridentificatieField;
+        
+        private NaamgevingObjecte goropenbareRuimteNaamField;
+        
+        private Straatnaame gorstraatnaamField;
+        
+        private Huisnummeringe aoahuisnummerField;
+        
+        private Huisletteringe aoahuisletterField;
+        
+        private Huisnummertoevoeginge aoahuisnummertoevoegingField;
+        
+        private Postcodee aoapostcodeField;
+        
+        private WoonplaatsCoderinge wplidentificatieField;
+        
+        private WoonplaatsNaame wplwoonplaatsNaamField;
+        
+        private ObjectNummeringe[] ItemsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("gor.identificatie")]
+        public ObjectNummeringe goridentificatie {
+            get {
+                return this.goridentificatieField;
+            }
+            set {
+                this.goridentificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("opr.identificatie")]
+        public ObjectNummeringe opridentificatie {
+            get {
+                return this.opridentificatieField;
+            }
+            set {
+                this.opridentificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("gor.openbareRuimteNaam")]
+        public NaamgevingObjecte goropenbareRuimteNaam {
+            get {
+                return this.goropenbareRuimteNaamField;
+            }
+            set {
+                this.goropenbareRuimteNaamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("gor.straatnaam")]
+        public Straatnaame gorstraatnaam {
+            get {
+                return this.gorstraatnaamField;
+            }
+            set {
+                this.gorstraatnaamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.huisnummer")]
+        public Huisnummeringe aoahuisnummer {
+            get {
+                return this.aoahuisnummerField;
+            }
+            set {
+                this.aoahuisnummerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.huisletter")]
+        public Huisletteringe aoahuisletter {
+            get {
+                return this.aoahuisletterField;
+            }
+            set {
+                this.aoahuisletterField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.huisnummertoevoeging")]
+        public Huisnummertoevoeginge aoahuisnummertoevoeging {
+            get {
+                return this.aoahuisnummertoevoegingField;
+            }
+            set {
+                this.aoahuisnummertoevoegingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.postcode")]
+        public Postcodee aoapostcode {
+            get {
+                return this.aoapostcodeField;
+            }
+            set {
+                this.aoapostcodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("wpl.identificatie")]
+        public WoonplaatsCoderinge wplidentificatie {
+            get {
+                return this.wplidentificatieField;
+            }
+            set {
+                this.wplidentificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("wpl.woonplaatsNaam")]
+        public WoonplaatsNaame wplwoonplaatsNaam {
+            get {
+                return this.wplwoonplaatsNaamField;
+            }
+            set {
+                this.wplwoonplaatsNaamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.identificatie")]
+        public ObjectNummeringe[] Items {
+            get {
+                return this.ItemsField;
+            }
+            set {
+                this.ItemsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class AdresBuitenlande {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -834,6 +1228,61 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Brondocument {
+        
+        private ObjectNummeringe identificatieField;
+        
+        private Datume datumField;
+        
+        /// <remarks/>
+        public ObjectNummeringe identificatie {
+            get {
+                return this.identificatieField;
+            }
+            set {
+                this.identificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Datume datum {
+            get {
+                return this.datumField;
+            }
+            set {
+                this.datumField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public enum BurgerlijkeStaat {
+        
+        /// <remarks/>
+        Verweduwd,
+        
+        /// <remarks/>
+        Ongehuwd,
+        
+        /// <remarks/>
+        Gescheiden,
+        
+        /// <remarks/>
+        GescheidenInGemeenschap,
+        
+        /// <remarks/>
+        Gehuwd,
+        
+        /// <remarks/>
+        Geregistreerd,
+        
+        /// <remarks/>
+        GescheidenGeregistreerd,
+        
+        /// <remarks/>
+        NietGehuwd,
     }
     
     /// <remarks/>
@@ -843,6 +1292,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class BurgerlijkeStaate {
+        
+        private bool noValueSpecifiedField;
+        
+        private BurgerlijkeStaat ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public BurgerlijkeStaat Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -996,6 +1471,70 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class DatumMetIndicator {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private string ValueField;
+        
+        private string StringValueField;
+        
+        private IndOnvolledigeDatum indOnvolledigeDatumField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string StringValue {
+            get {
+                return this.StringValueField;
+            }
+            set {
+                this.StringValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public IndOnvolledigeDatum indOnvolledigeDatum {
+            get {
+                return this.indOnvolledigeDatumField;
+            }
+            set {
+                this.indOnvolledigeDatumField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1005,6 +1544,27 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class DatumRefType {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class Datume {
+        
+        private string StringValueField;
+        
+        /// <remarks/>
+        public string StringValue {
+            get {
+                return this.StringValueField;
+            }
+            set {
+                this.StringValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1030,8 +1590,74 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.opengis.net/gml")]
+    public partial class DirectPositionListType {
+        
+        private string TextField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Text {
+            get {
+                return this.TextField;
+            }
+            set {
+                this.TextField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.opengis.net/gml")]
+    public partial class DirectPositionType {
+        
+        private string TextField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Text {
+            get {
+                return this.TextField;
+            }
+            set {
+                this.TextField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class DocumentNummeringe {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Emailadrese {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1406,10 +2032,33 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public enum Gebruiksdoeleinden {
+        
+        /// <remarks/>
+        Item10,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Gebruiksdoeleindene {
+        
+        private Gebruiksdoeleinden ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public Gebruiksdoeleinden Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1419,6 +2068,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Gemeentecoderinge {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1428,6 +2090,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Gemeentenaame {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1482,6 +2157,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class GeometriePunte {
+        
+        private PointType PointField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.opengis.net/gml")]
+        public PointType Point {
+            get {
+                return this.PointField;
+            }
+            set {
+                this.PointField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1491,6 +2179,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class GeometrieVlake {
+        
+        private PolygonType ItemField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Polygon", Namespace="http://www.opengis.net/gml")]
+        public PolygonType Item {
+            get {
+                return this.ItemField;
+            }
+            set {
+                this.ItemField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1507,6 +2208,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         V,
+        
+        /// <remarks/>
+        Onbekend,
     }
     
     /// <remarks/>
@@ -1516,6 +2220,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Geslachtsnaame {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1696,6 +2413,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class HandelsnaamVerkorte {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1705,6 +2435,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Handelsnaame {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1723,6 +2466,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class HuishoudenNummere {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1741,6 +2497,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Huisletteringe {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1750,6 +2519,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Huisnummeringe {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1768,6 +2550,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Huisnummertoevoeginge {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2010,7 +2805,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class InOnderzoekNPSbasis {
+    public partial class InOnderzoekNPSbasis : StatusMetagegevenbasis {
     }
     
     /// <remarks/>
@@ -2028,7 +2823,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class InOnderzoekPNDbasis {
+    public partial class InOnderzoekPNDbasis : StatusMetagegevenbasis {
     }
     
     /// <remarks/>
@@ -2037,7 +2832,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class InOnderzoekTGObasis {
+    public partial class InOnderzoekTGObasis : StatusMetagegevenbasis {
     }
     
     /// <remarks/>
@@ -2070,6 +2865,16 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public enum IndOnvolledigeDatum {
+        
+        /// <remarks/>
+        V,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public enum Indicatie {
         
@@ -2087,6 +2892,29 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class IndicatieCuratelee {
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public enum IndicatieGeheim {
+        
+        /// <remarks/>
+        Item7,
     }
     
     /// <remarks/>
@@ -2096,6 +2924,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class IndicatieGeheime {
+        
+        private IndicatieGeheim ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public IndicatieGeheim Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2105,6 +2946,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class IndicatieGezage {
+        
+        private bool noValueSpecifiedField;
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -3118,6 +3985,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class KvKNummere {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -3217,6 +4097,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Landcodee {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -3235,6 +4128,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class LinearRingPropertyType {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.opengis.net/gml")]
+    public partial class LinearRingType {
+        
+        private object[] ItemsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("posList", typeof(DirectPositionListType))]
+        public object[] Items {
+            get {
+                return this.ItemsField;
+            }
+            set {
+                this.ItemsField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -3494,6 +4409,15 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class MACkennisgeving : MACbasis {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class MACkerngegevens : MACbasis {
     }
@@ -3727,6 +4651,27 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class NATbasis {
+        
+        private ReisdocumentSoortOmschrijvinge omschrijvingField;
+        
+        /// <remarks/>
+        public ReisdocumentSoortOmschrijvinge omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NATparametersVraagSynchroon {
     }
     
@@ -3764,6 +4709,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NNPMACbasis {
+        
+        private MACbasis gerelateerdeField;
+        
+        /// <remarks/>
+        public MACbasis gerelateerde {
+            get {
+                return this.gerelateerdeField;
+            }
+            set {
+                this.gerelateerdeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -4070,6 +5027,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NPSNATbasis {
+        
+        private NATbasis gerelateerdeField;
+        
+        /// <remarks/>
+        public NATbasis gerelateerde {
+            get {
+                return this.gerelateerdeField;
+            }
+            set {
+                this.gerelateerdeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -4124,6 +5093,54 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NPSNPSOUDbasis {
+        
+        private NPSNININGbasis gerelateerdeField;
+        
+        private DatumMetIndicator datumIngangFamilierechtelijkeBetrekkingField;
+        
+        private DatumMetIndicator datumEindeFamilierechtelijkeBetrekkingField;
+        
+        private OuderAanduidinge ouderAanduidingField;
+        
+        /// <remarks/>
+        public NPSNININGbasis gerelateerde {
+            get {
+                return this.gerelateerdeField;
+            }
+            set {
+                this.gerelateerdeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public DatumMetIndicator datumIngangFamilierechtelijkeBetrekking {
+            get {
+                return this.datumIngangFamilierechtelijkeBetrekkingField;
+            }
+            set {
+                this.datumIngangFamilierechtelijkeBetrekkingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public DatumMetIndicator datumEindeFamilierechtelijkeBetrekking {
+            get {
+                return this.datumEindeFamilierechtelijkeBetrekkingField;
+            }
+            set {
+                this.datumEindeFamilierechtelijkeBetrekkingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public OuderAanduidinge ouderAanduiding {
+            get {
+                return this.ouderAanduidingField;
+            }
+            set {
+                this.ouderAanduidingField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -4133,6 +5150,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NPSRSDHDRbasis {
+        
+        private RSDbasis gerelateerdeField;
+        
+        /// <remarks/>
+        public RSDbasis gerelateerde {
+            get {
+                return this.gerelateerdeField;
+            }
+            set {
+                this.gerelateerdeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -4276,6 +5305,15 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class NPSkennisgeving : NPSNININGbasis {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NPSkerngegevens : NPSNININGbasis {
     }
     
@@ -4331,6 +5369,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NaamgevingObjecte {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -4344,6 +5395,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         waardeOnbekend,
+        
+        /// <remarks/>
+        Onbekend,
+        
+        /// <remarks/>
+        Item2,
+        
+        /// <remarks/>
+        NietVanToepassing,
+        
+        /// <remarks/>
+        NietOpgegeven,
     }
     
     /// <remarks/>
@@ -4659,6 +5722,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class ParametersAntwoordSynchroon {
+        
+        private bool indicatorVervolgvraagField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool indicatorVervolgvraag {
+            get {
+                return this.indicatorVervolgvraagField;
+            }
+            set {
+                this.indicatorVervolgvraagField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -4729,6 +5805,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.opengis.net/gml")]
+    public partial class PointType {
+        
+        private object ItemField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("pos", typeof(DirectPositionType))]
+        public object Item {
+            get {
+                return this.ItemField;
+            }
+            set {
+                this.ItemField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class PolarCSRefType {
     }
@@ -4738,8 +5836,55 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.opengis.net/gml")]
+    public partial class PolygonType {
+        
+        private AbstractRingPropertyType exteriorField;
+        
+        /// <remarks/>
+        public AbstractRingPropertyType exterior {
+            get {
+                return this.exteriorField;
+            }
+            set {
+                this.exteriorField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class PostadresNummere {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public enum PostadresType {
+        
+        /// <remarks/>
+        Item0,
+        
+        /// <remarks/>
+        Item1,
     }
     
     /// <remarks/>
@@ -4749,6 +5894,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class PostadresTypee {
+        
+        private bool noValueSpecifiedField;
+        
+        private PostadresType ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public PostadresType Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -4758,6 +5929,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Postcodee {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -4829,6 +6013,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class RDScodee {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class RDSparametersVraagSynchroon {
     }
     
@@ -4866,6 +6072,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class RPSbasis {
+        
+        private object[] ItemsField;
+        
+        /// <remarks/>
+        public object[] Items {
+            get {
+                return this.ItemsField;
+            }
+            set {
+                this.ItemsField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5028,6 +6246,55 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class RSDbasis {
+        
+        private HuishoudenNummere nummerField;
+        
+        private DatumMetIndicator datumUitgifteField;
+        
+        private DatumMetIndicator einddatumGeldigheidField;
+        
+        private RDScodee rdscodeField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("num.mer")]
+        public HuishoudenNummere nummer {
+            get {
+                return this.nummerField;
+            }
+            set {
+                this.nummerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public DatumMetIndicator datumUitgifte {
+            get {
+                return this.datumUitgifteField;
+            }
+            set {
+                this.datumUitgifteField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public DatumMetIndicator einddatumGeldigheid {
+            get {
+                return this.einddatumGeldigheidField;
+            }
+            set {
+                this.einddatumGeldigheidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public RDScodee rdscode {
+            get {
+                return this.rdscodeField;
+            }
+            set {
+                this.rdscodeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5468,7 +6735,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class StatusMetagegevenNoValue {
+    public partial class StatusMetagegevenNoValue : StatusMetagegevenbasis {
     }
     
     /// <remarks/>
@@ -5478,6 +6745,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class StatusMetagegevenbasis {
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public enum StatusNaamgeving {
+        
+        /// <remarks/>
+        Item00,
+        
+        /// <remarks/>
+        Item01,
     }
     
     /// <remarks/>
@@ -5487,6 +6780,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class StatusNaamgevinge {
+        
+        private StatusNaamgeving ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public StatusNaamgeving Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5501,10 +6807,63 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class StatusPand {
+    public enum StatusPand {
+        
+        /// <remarks/>
+        Item00,
+        
+        /// <remarks/>
+        Item01,
+        
+        /// <remarks/>
+        Item02,
+        
+        /// <remarks/>
+        Item03,
+        
+        /// <remarks/>
+        Item04,
+        
+        /// <remarks/>
+        Item05,
+        
+        /// <remarks/>
+        Item06,
+        
+        /// <remarks/>
+        Item07,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public enum StatusTGO {
+        
+        /// <remarks/>
+        Item00,
+        
+        /// <remarks/>
+        Item01,
+        
+        /// <remarks/>
+        Item02,
+        
+        /// <remarks/>
+        Item03,
+        
+        /// <remarks/>
+        Item04,
+        
+        /// <remarks/>
+        Item05,
+        
+        /// <remarks/>
+        Item06,
+        
+        /// <remarks/>
+        Item07,
     }
     
     /// <remarks/>
@@ -5514,6 +6873,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class StatusTGOe {
+        
+        private StatusTGO ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public StatusTGO Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5532,6 +6904,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Straatnaame {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5769,6 +7154,54 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class TGOAOANVNbasis {
+        
+        private AOAbasis gerelateerdeField;
+        
+        private StatusMetagegevenNoValue inOnderzoekField;
+        
+        private TijdvakGeldigheid tijdvakGeldigheidField;
+        
+        private Brondocument brondocumentField;
+        
+        /// <remarks/>
+        public AOAbasis gerelateerde {
+            get {
+                return this.gerelateerdeField;
+            }
+            set {
+                this.gerelateerdeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public StatusMetagegevenNoValue inOnderzoek {
+            get {
+                return this.inOnderzoekField;
+            }
+            set {
+                this.inOnderzoekField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public TijdvakGeldigheid tijdvakGeldigheid {
+            get {
+                return this.tijdvakGeldigheidField;
+            }
+            set {
+                this.tijdvakGeldigheidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Brondocument brondocument {
+            get {
+                return this.brondocumentField;
+            }
+            set {
+                this.brondocumentField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6102,6 +7535,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Telefoonnummere {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6119,14 +7565,16 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-    public partial class TijdstipMetIndicator {
+    public partial class TijdstipMetIndicator : Tijdstipe {
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public enum Tijdstipe {
+    public partial class Tijdstipe {
     }
     
     /// <remarks/>
@@ -6136,6 +7584,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class TijdvakGeldigheid {
+        
+        private TijdstipMetIndicator beginGeldigheidField;
+        
+        private TijdstipMetIndicator eindGeldigheidField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public TijdstipMetIndicator beginGeldigheid {
+            get {
+                return this.beginGeldigheidField;
+            }
+            set {
+                this.beginGeldigheidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public TijdstipMetIndicator eindGeldigheid {
+            get {
+                return this.eindGeldigheidField;
+            }
+            set {
+                this.eindGeldigheidField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6353,6 +7827,21 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         Verblijfsobject,
+        
+        /// <remarks/>
+        Item02,
+        
+        /// <remarks/>
+        Item04,
+        
+        /// <remarks/>
+        Item07,
+        
+        /// <remarks/>
+        Item06,
+        
+        /// <remarks/>
+        Item03,
     }
     
     /// <remarks/>
@@ -6470,6 +7959,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class VESMACbasis {
+        
+        private MACbasis gerelateerdeField;
+        
+        /// <remarks/>
+        public MACbasis gerelateerde {
+            get {
+                return this.gerelateerdeField;
+            }
+            set {
+                this.gerelateerdeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6632,6 +8133,58 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class VerblijfBuitenlandGrp {
+        
+        private Landcodee lndlandcodeField;
+        
+        private AdresBuitenlande subadresBuitenland1Field;
+        
+        private AdresBuitenlande subadresBuitenland2Field;
+        
+        private AdresBuitenlande subadresBuitenland3Field;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("lnd.landcode")]
+        public Landcodee lndlandcode {
+            get {
+                return this.lndlandcodeField;
+            }
+            set {
+                this.lndlandcodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("sub.adresBuitenland1")]
+        public AdresBuitenlande subadresBuitenland1 {
+            get {
+                return this.subadresBuitenland1Field;
+            }
+            set {
+                this.subadresBuitenland1Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("sub.adresBuitenland2")]
+        public AdresBuitenlande subadresBuitenland2 {
+            get {
+                return this.subadresBuitenland2Field;
+            }
+            set {
+                this.subadresBuitenland2Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("sub.adresBuitenland3")]
+        public AdresBuitenlande subadresBuitenland3 {
+            get {
+                return this.subadresBuitenland3Field;
+            }
+            set {
+                this.subadresBuitenland3Field = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6641,6 +8194,122 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class VerblijfsadresGrpbasis {
+        
+        private Postcodee aoapostcodeField;
+        
+        private WoonplaatsWaarinGelegenGrp aoawoonplaatsWaarinGelegenField;
+        
+        private NaamgevingObjecte wplwoonplaatsNaamField;
+        
+        private Straatnaame gorstraatnaamField;
+        
+        private NaamgevingObjecte goropenbareRuimteNaamField;
+        
+        private Huisnummeringe aoahuisnummerField;
+        
+        private Huisletteringe aoahuisletterField;
+        
+        private Huisnummertoevoeginge aoahuisnummertoevoegingField;
+        
+        private DatumMetIndicator begindatumVerblijfField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.postcode")]
+        public Postcodee aoapostcode {
+            get {
+                return this.aoapostcodeField;
+            }
+            set {
+                this.aoapostcodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.woonplaatsWaarinGelegen")]
+        public WoonplaatsWaarinGelegenGrp aoawoonplaatsWaarinGelegen {
+            get {
+                return this.aoawoonplaatsWaarinGelegenField;
+            }
+            set {
+                this.aoawoonplaatsWaarinGelegenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("wpl.woonplaatsNaam")]
+        public NaamgevingObjecte wplwoonplaatsNaam {
+            get {
+                return this.wplwoonplaatsNaamField;
+            }
+            set {
+                this.wplwoonplaatsNaamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("gor.straatnaam")]
+        public Straatnaame gorstraatnaam {
+            get {
+                return this.gorstraatnaamField;
+            }
+            set {
+                this.gorstraatnaamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("gor.openbareRuimteNaam")]
+        public NaamgevingObjecte goropenbareRuimteNaam {
+            get {
+                return this.goropenbareRuimteNaamField;
+            }
+            set {
+                this.goropenbareRuimteNaamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.huisnummer")]
+        public Huisnummeringe aoahuisnummer {
+            get {
+                return this.aoahuisnummerField;
+            }
+            set {
+                this.aoahuisnummerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.huisletter")]
+        public Huisletteringe aoahuisletter {
+            get {
+                return this.aoahuisletterField;
+            }
+            set {
+                this.aoahuisletterField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.huisnummertoevoeging")]
+        public Huisnummertoevoeginge aoahuisnummertoevoeging {
+            get {
+                return this.aoahuisnummertoevoegingField;
+            }
+            set {
+                this.aoahuisnummertoevoegingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public DatumMetIndicator begindatumVerblijf {
+            get {
+                return this.begindatumVerblijfField;
+            }
+            set {
+                this.begindatumVerblijfField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6675,6 +8344,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class VestigingsNummere {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -7854,6 +9536,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class WoonplaatsNaame {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -7863,6 +9558,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class WoonplaatsWaarinGelegenGrp {
+        
+        private WoonplaatsCoderinge wplidentificatieField;
+        
+        private NaamgevingObjecte wplwoonplaatsNaamField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("wpl.identificatie")]
+        public WoonplaatsCoderinge wplidentificatie {
+            get {
+                return this.wplidentificatieField;
+            }
+            set {
+                this.wplidentificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("wpl.woonplaatsNaam")]
+        public NaamgevingObjecte wplwoonplaatsNaam {
+            get {
+                return this.wplwoonplaatsNaamField;
+            }
+            set {
+                this.wplwoonplaatsNaamField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -8952,6 +10673,31 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class vesLa01 {
+        
+        private ParametersAntwoordSynchroon parametersField;
+        
+        private VESantwoord[] antwoordField;
+        
+        /// <remarks/>
+        public ParametersAntwoordSynchroon parameters {
+            get {
+                return this.parametersField;
+            }
+            set {
+                this.parametersField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayItemAttribute("object", IsNullable=false)]
+        public VESantwoord[] antwoord {
+            get {
+                return this.antwoordField;
+            }
+            set {
+                this.antwoordField = value;
+            }
+        }
     }
     
     /// <remarks/>
