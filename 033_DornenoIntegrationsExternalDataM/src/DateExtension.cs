@@ -37,7 +37,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
         /// <param name="date">string value of the date</param>
         /// <param name="exceptionParameter">defines how to verify the date and the actual calculation if an exception occurs</param>
         /// <returns>date object</returns>
-        public static DateTime GetDateValue(string date, object exceptionParameter)
+        public static DateTime GetDateValue(this string date, object exceptionParameter)
         {
             // default(DateTime), which is 0001-01-01, is returned when neither branch assigns a
             // value.

@@ -273,7 +273,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static Gender? ParseGender(string value)
+        public static Gender? ParseGender(this string value)
         {
             Gender? retValue = null;
 

@@ -69,9 +69,6 @@ namespace Dorneno.Integrations.ExternalData.Dtos
         public string TradeName { get; set; }
 
         [DataMember]
-        public string TradeRegistrationNumberIndex { get; set; }
-
-        [DataMember]
         public string UniqueId { get; set; }
 
         [DataMember]
@@ -85,5 +82,8 @@ namespace Dorneno.Integrations.ExternalData.Dtos
 
         [DataMember]
         public int TradeRegistrationNumber { get; set; }
+
+        [DataMember]
+        public int TradeRegistrationNumberIndex { get; set; }
     }
 }

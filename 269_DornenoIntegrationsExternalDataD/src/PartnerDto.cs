@@ -6,7 +6,7 @@ namespace Dorneno.Integrations.ExternalData.Dtos
 {
     [Serializable]
     [DataContract]
-    public class PartnerDto
+    public class PartnerDto : PersonDto
     {
         [DataMember]
         public PersonDto Person { get; set; }

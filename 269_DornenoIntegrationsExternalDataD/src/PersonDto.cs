@@ -121,5 +121,11 @@ namespace Dorneno.Integrations.ExternalData.Dtos
 
         [DataMember]
         public NationalityDto Nationality { get; set; }
+
+        [DataMember]
+        public bool? IsFromNationalSource { get; set; }
+
+        [DataMember]
+        public AddressDto AdrIns { get; set; }
     }
 }

@@ -1098,6 +1098,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class TijdvakRelatie {
+        
+        private DatumMetIndicator begindatumRelatieField;
+        
+        private DatumMetIndicator einddatumRelatieField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public DatumMetIndicator begindatumRelatie {
+            get {
+                return this.begindatumRelatieField;
+            }
+            set {
+                this.begindatumRelatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public DatumMetIndicator einddatumRelatie {
+            get {
+                return this.einddatumRelatieField;
+            }
+            set {
+                this.einddatumRelatieField = value;
+            }
+        }
     }
     
     /// <remarks/>

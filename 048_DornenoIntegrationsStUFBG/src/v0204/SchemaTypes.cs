@@ -474,7 +474,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class ADRrelKerngegevens {
+    public partial class ADRrelKerngegevens : ADRrelFund {
         
         private ADRkennisgeving ADRField;
         
@@ -508,6 +508,28 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class ADRvraag : ADRfund {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public enum AanduidingNaamgebruik {
+        
+        /// <remarks/>
+        E,
+        
+        /// <remarks/>
+        N,
+        
+        /// <remarks/>
+        P,
+        
+        /// <remarks/>
+        V,
+        
+        /// <remarks/>
+        Eigennaam,
     }
     
     /// <remarks/>
@@ -940,12 +962,13 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPantwoord : NNPfund {
         
-        private ADRrelKerngegevens NNPADRVBLField;
+        private ADRrelFund[] NNPADRVBLField;
         
-        private ADRrelKerngegevens NNPADRCORField;
+        private ADRrelFund[] NNPADRCORField;
         
         /// <remarks/>
-        public ADRrelKerngegevens NNPADRVBL {
+        [System.Xml.Serialization.XmlElementAttribute("NNPADRVBL")]
+        public ADRrelFund[] NNPADRVBL {
             get {
                 return this.NNPADRVBLField;
             }
@@ -955,7 +978,8 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
         }
         
         /// <remarks/>
-        public ADRrelKerngegevens NNPADRCOR {
+        [System.Xml.Serialization.XmlElementAttribute("NNPADRCOR")]
+        public ADRrelFund[] NNPADRCOR {
             get {
                 return this.NNPADRCORField;
             }
@@ -1038,7 +1062,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class NNPfundDatumOprichtingNietNatuurlijkPersoon {
+    public partial class NNPfundDatumOprichtingNietNatuurlijkPersoon : DatumMetIndicator {
     }
     
     /// <remarks/>
@@ -1401,7 +1425,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class PRSADRVBL {
+    public partial class PRSADRVBL : ADRrelKerngegevens {
     }
     
     /// <remarks/>
@@ -1411,6 +1435,65 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSIDBrel {
+        
+        private TijdvakRelatie tijdvakRelatieField;
+        
+        private ExtraElementen extraElementenField;
+        
+        private PRSIDBrelNummerIdentiteitsbewijs nummerIdentiteitsbewijsField;
+        
+        /// <remarks/>
+        public TijdvakRelatie tijdvakRelatie {
+            get {
+                return this.tijdvakRelatieField;
+            }
+            set {
+                this.tijdvakRelatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public ExtraElementen extraElementen {
+            get {
+                return this.extraElementenField;
+            }
+            set {
+                this.extraElementenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public PRSIDBrelNummerIdentiteitsbewijs nummerIdentiteitsbewijs {
+            get {
+                return this.nummerIdentiteitsbewijsField;
+            }
+            set {
+                this.nummerIdentiteitsbewijsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class PRSIDBrelNummerIdentiteitsbewijs {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1429,6 +1512,43 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSPRSHUWrel {
+        
+        private DatumMetIndicator datumOntbindingField;
+        
+        private bool noValueSpecifiedField;
+        
+        private DatumMetIndicator datumSluitingField;
+        
+        /// <remarks/>
+        public DatumMetIndicator datumOntbinding {
+            get {
+                return this.datumOntbindingField;
+            }
+            set {
+                this.datumOntbindingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public DatumMetIndicator datumSluiting {
+            get {
+                return this.datumSluitingField;
+            }
+            set {
+                this.datumSluitingField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1438,6 +1558,43 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSPRSKNDrel {
+        
+        private DatumMetIndicator ingangsdatumField;
+        
+        private DatumMetIndicator einddatumField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        public DatumMetIndicator ingangsdatum {
+            get {
+                return this.ingangsdatumField;
+            }
+            set {
+                this.ingangsdatumField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public DatumMetIndicator einddatum {
+            get {
+                return this.einddatumField;
+            }
+            set {
+                this.einddatumField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1650,6 +1807,10 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
         
         private PRSADRVBL PRSADRVBLField;
         
+        private ADRrelKerngegevens PRSADRINSField;
+        
+        private ADRrelKerngegevens PRSADRCORField;
+        
         /// <remarks/>
         public PRSADRVBL PRSADRVBL {
             get {
@@ -1657,6 +1818,26 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
             }
             set {
                 this.PRSADRVBLField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ADRrelKerngegevens PRSADRINS {
+            get {
+                return this.PRSADRINSField;
+            }
+            set {
+                this.PRSADRINSField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ADRrelKerngegevens PRSADRCOR {
+            get {
+                return this.PRSADRCORField;
+            }
+            set {
+                this.PRSADRCORField = value;
             }
         }
     }
@@ -1752,6 +1933,8 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
         
         private MNAtabelOmschrijving omschrijvingField;
         
+        private SIBtabelSoort soortField;
+        
         /// <remarks/>
         public MNAtabelOmschrijving omschrijving {
             get {
@@ -1759,6 +1942,38 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
             }
             set {
                 this.omschrijvingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public SIBtabelSoort soort {
+            get {
+                return this.soortField;
+            }
+            set {
+                this.soortField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class SIBtabelSoort {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
             }
         }
     }
@@ -1815,6 +2030,32 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class TijdvakRelatie {
+        
+        private DatumMetIndicator begindatumRelatieField;
+        
+        private DatumMetIndicator einddatumRelatieField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public DatumMetIndicator begindatumRelatie {
+            get {
+                return this.begindatumRelatieField;
+            }
+            set {
+                this.begindatumRelatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public DatumMetIndicator einddatumRelatie {
+            get {
+                return this.einddatumRelatieField;
+            }
+            set {
+                this.einddatumRelatieField = value;
+            }
+        }
     }
     
     /// <remarks/>
