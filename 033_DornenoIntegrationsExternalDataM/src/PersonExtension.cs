@@ -303,7 +303,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
         /// </summary>
         /// <param name="bsn"></param>
         /// <returns></returns>
-        public static bool IsValidBsn(string bsn)
+        public static bool IsValidBsn(this string bsn)
         {
             return IsValidBsn(bsn, true);
         }
@@ -314,7 +314,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
         /// <param name="bsn"></param>
         /// <param name="checkElfProef"></param>
         /// <returns></returns>
-        public static bool IsValidBsn(string bsn, bool checkElfProef)
+        public static bool IsValidBsn(this string bsn, bool checkElfProef)
         {
             // Without the eleven-test, any whole number above zero passes.
             if (checkElfProef == false)

@@ -8,9 +8,6 @@ using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.ExternalData.Dtos;
 using Dorneno.Integrations.ExternalData.Dtos.Extension;
 using Dorneno.Integrations.ExternalData.Mappers.Common;
-using Dorneno.Integrations.ExternalData.Provider.Extension;
-using Dorneno.Integrations.ExternalData.Provider.Key2GBAV;
-using Dorneno.Integrations.ExternalData.Exception;
 
 namespace Dorneno.Integrations.ExternalData.Provider
 {

@@ -1,7 +1,6 @@
 using System;
 using Dorneno.Integrations.Common;
 using log4net;
-using IntegrationsException = Dorneno.Integrations.ExternalData.Exception;
 using Dorneno.Integrations.ExternalData.Dtos;
 
 namespace Dorneno.Integrations.ExternalData.Provider

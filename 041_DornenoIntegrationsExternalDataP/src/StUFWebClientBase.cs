@@ -6,8 +6,6 @@ using log4net;
 using Dorneno.Integrations.Common;
 using Dorneno.Integrations.Common.Caching;
 using Dorneno.Integrations.Common.Web;
-using Dorneno.Integrations.ExternalData.Provider.Extension;
-using Dorneno.Integrations.ExternalData.Exception;
 using Dorneno.Integrations.Base.WCFExtension;
 
 namespace Dorneno.Integrations.ExternalData.Provider

@@ -7,7 +7,6 @@ namespace Dorneno.Integrations.ExternalData.Provider
     using System.Threading.Tasks;
     using Dorneno.Integrations.Common.Extensions;
     using Dtos;
-    using Exception;
     using ExternalData.Common;
     using log4net;
     using Mappers.StUFBG.v310;

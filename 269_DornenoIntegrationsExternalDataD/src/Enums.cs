@@ -67,6 +67,20 @@ namespace Dorneno.Integrations.ExternalData.Dtos
         [EnumMember]
         SmallerThenOrEqualTo,
         [EnumMember]
-        EqualsTo = Equals
+        EqualsTo = Equals,
+        [EnumMember]
+        Equal = Equals,
+        [EnumMember]
+        NotEqual = NotEqualTo,
+        [EnumMember]
+        LessThen = LessThan,
+        [EnumMember]
+        LessThenOrEqual = SmallerThenOrEqualTo,
+        [EnumMember]
+        GreatherThen = BiggerThen,
+        [EnumMember]
+        Exact = 7,
+        [EnumMember]
+        Between = 8
     }
 }

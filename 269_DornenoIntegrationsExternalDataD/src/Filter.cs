@@ -55,6 +55,9 @@ namespace Dorneno.Integrations.ExternalData.Dtos
     {
         [DataMember]
         public DateTime Value { get; set; }
+
+        [DataMember]
+        public DateTime To { get; set; }
     }
 
     [Serializable]

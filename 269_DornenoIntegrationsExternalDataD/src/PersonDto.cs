@@ -127,5 +127,35 @@ namespace Dorneno.Integrations.ExternalData.Dtos
 
         [DataMember]
         public AddressDto AdrIns { get; set; }
+
+        [DataMember]
+        public string FirstName { get; set; }
+
+        [DataMember]
+        public string LastName { get; set; }
+
+        [DataMember]
+        public string PartnerLastName { get; set; }
+
+        [DataMember]
+        public DateTime? Birthday { get; set; }
+
+        [DataMember]
+        public DateTime? DateofDeath { get; set; }
+
+        [DataMember]
+        public string PostCode { get; set; }
+
+        [DataMember]
+        public string StreetName { get; set; }
+
+        [DataMember]
+        public string HouseNumber { get; set; }
+
+        [DataMember]
+        public string HouseLetter { get; set; }
+
+        [DataMember]
+        public string City { get; set; }
     }
 }

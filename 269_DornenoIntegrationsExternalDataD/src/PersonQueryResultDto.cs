@@ -13,5 +13,8 @@ namespace Dorneno.Integrations.ExternalData.Dtos
 
         [DataMember]
         public List<PersonDto> Persons { get; set; }
+
+        [DataMember]
+        public string SenderApplication { get; set; }
     }
 }

@@ -55,5 +55,19 @@ namespace Dorneno.Integrations.ExternalData.Dtos
     {
         [DataMember]
         public Filter Filter { get; set; }
+
+        /// <summary>
+        /// A copy whose filter holds its own list of conditions, so conditions added to the copy
+        /// leave this request as it is.
+        /// </summary>
+        public StructuredSearchDto Clone()
+        {
+            var copy = (StructuredSearchDto)MemberwiseClone();
+            if (Filter != null)
+            {
+                copy.Filter = new Filter { Conditions = Filter.Conditions == null ? null : new List<FilterCondition>(Filter.Conditions) };
+            }
+            return copy;
+        }
     }
 }

@@ -165,10 +165,23 @@ namespace Dorneno.Integrations.StUF.Key2GBAV {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.bprbzk.nl/GBA/LRDPlus/version1.1")]
     public partial class Antwoord {
         
+        private Resultaat resultaatField;
+        
         private PL[] persoonslijstenField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public Resultaat resultaat {
+            get {
+                return this.resultaatField;
+            }
+            set {
+                this.resultaatField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=1)]
         public PL[] persoonslijsten {
             get {
                 return this.persoonslijstenField;
@@ -289,6 +302,41 @@ namespace Dorneno.Integrations.StUF.Key2GBAV {
             }
             set {
                 this.waardeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("dotnet-svcutil", "1.0.0.1")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.bprbzk.nl/GBA/LRDPlus/version1.1")]
+    public partial class Resultaat {
+        
+        private int codeField;
+        
+        private string omschrijvingField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public int code {
+            get {
+                return this.codeField;
+            }
+            set {
+                this.codeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
             }
         }
     }

@@ -580,6 +580,12 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         
         /// <remarks/>
         NietOpgegeven,
+        
+        /// <remarks/>
+        Item3,
+        
+        /// <remarks/>
+        Empty,
     }
     
     /// <remarks/>
@@ -661,6 +667,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundAanduidingBijzonderNederlanderschap {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -670,6 +702,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundAanduidingNaamgebruik {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -706,6 +764,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundBurgerlijkeStaat {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -742,6 +826,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundCodeLandImmigratie {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -760,6 +870,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundDatumVerkrijgingVerblijfstitel {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -769,6 +905,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundDatumVerliesVerblijfstitel {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -781,6 +943,10 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         
         private string ValueField;
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -789,6 +955,28 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
             }
         }
     }
@@ -848,6 +1036,8 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         
         private bool noValueSpecifiedField;
         
+        private NoValue noValueField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool noValueSpecified {
@@ -856,6 +1046,17 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
             }
         }
     }
@@ -881,6 +1082,8 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         
         private string ValueField;
         
+        private NoValue noValueField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool noValueSpecified {
@@ -900,6 +1103,17 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
             }
         }
     }
@@ -941,6 +1155,10 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         
         private string ValueField;
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -949,6 +1167,28 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
             }
         }
     }
@@ -960,6 +1200,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundVerblijfstitel {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1044,6 +1310,8 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         
         private VBTtabelOmschrijving omschrijvingField;
         
+        private string soortEntiteitField;
+        
         /// <remarks/>
         public VBTtabelOmschrijving omschrijving {
             get {
@@ -1051,6 +1319,16 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
             }
             set {
                 this.omschrijvingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string soortEntiteit {
+            get {
+                return this.soortEntiteitField;
+            }
+            set {
+                this.soortEntiteitField = value;
             }
         }
     }

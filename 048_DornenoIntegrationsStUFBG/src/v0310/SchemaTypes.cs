@@ -556,6 +556,41 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class AanduidingInhoudingVermissinge {
+        
+        private bool xsiNilSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public enum AanduidingNaamgebruik {
         
@@ -788,6 +823,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private ObjectNummeringe[] ItemsField;
         
+        private LocatieOmschrijvinge ogolocatieAanduidingField;
+        
+        private ItemsChoiceType[] ItemsElementNameField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("gor.identificatie")]
         public ObjectNummeringe goridentificatie {
@@ -908,6 +947,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.ItemsField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ogo.locatieAanduiding")]
+        public LocatieOmschrijvinge ogolocatieAanduiding {
+            get {
+                return this.ogolocatieAanduidingField;
+            }
+            set {
+                this.ogolocatieAanduidingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemsChoiceType[] ItemsElementName {
+            get {
+                return this.ItemsElementNameField;
+            }
+            set {
+                this.ItemsElementNameField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -920,6 +981,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -928,6 +991,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -939,6 +1013,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class AdresHerkomste {
+        
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1297,6 +1397,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private BurgerlijkeStaat ValueField;
         
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool noValueSpecified {
@@ -1316,6 +1420,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -1476,11 +1602,13 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private NoValue noValueField;
         
-        private string ValueField;
+        private IndOnvolledigeDatum indOnvolledigeDatumField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        private decimal ValueField;
         
         private string StringValueField;
-        
-        private IndOnvolledigeDatum indOnvolledigeDatumField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -1505,8 +1633,30 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public IndOnvolledigeDatum indOnvolledigeDatum {
+            get {
+                return this.indOnvolledigeDatumField;
+            }
+            set {
+                this.indOnvolledigeDatumField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
-        public string Value {
+        public decimal Value {
             get {
                 return this.ValueField;
             }
@@ -1522,17 +1672,6 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.StringValueField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
-        public IndOnvolledigeDatum indOnvolledigeDatum {
-            get {
-                return this.indOnvolledigeDatumField;
-            }
-            set {
-                this.indOnvolledigeDatumField = value;
             }
         }
     }
@@ -1648,6 +1787,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -1656,6 +1797,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2071,6 +2223,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2079,6 +2233,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2093,6 +2258,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2101,6 +2268,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2223,6 +2401,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool exactField;
+        
+        private bool exactSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2231,6 +2415,39 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2500,6 +2717,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2508,6 +2727,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2522,6 +2752,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2530,6 +2762,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2553,6 +2796,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2561,6 +2806,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2895,6 +3151,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool noValueSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool noValueSpecified {
@@ -2903,6 +3163,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2927,6 +3209,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private IndicatieGeheim ValueField;
         
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public IndicatieGeheim Value {
@@ -2935,6 +3221,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2950,6 +3258,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         private bool noValueSpecifiedField;
         
         private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -2970,6 +3282,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -3022,6 +3356,15 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class InwinningswijzeOppervlaktee {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class ItemsChoiceType {
     }
     
     /// <remarks/>
@@ -4100,6 +4443,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -4108,6 +4453,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -4159,6 +4515,41 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class LocatieOmschrijvinge {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class Locatiebeschrijvinge {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -4681,6 +5072,27 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class NATtabel {
+        
+        private NationaliteitOmschrijvinge omschrijvingField;
+        
+        /// <remarks/>
+        public NationaliteitOmschrijvinge omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NATvraag {
     }
     
@@ -5028,10 +5440,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NPSNATbasis {
         
-        private NATbasis gerelateerdeField;
+        private NATtabel gerelateerdeField;
         
         /// <remarks/>
-        public NATbasis gerelateerde {
+        public NATtabel gerelateerde {
             get {
                 return this.gerelateerdeField;
             }
@@ -5102,6 +5514,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private OuderAanduidinge ouderAanduidingField;
         
+        private string entiteittypeField;
+        
         /// <remarks/>
         public NPSNININGbasis gerelateerde {
             get {
@@ -5141,6 +5555,16 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.ouderAanduidingField = value;
             }
         }
+        
+        /// <remarks/>
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5153,6 +5577,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private RSDbasis gerelateerdeField;
         
+        private string entiteittypeField;
+        
         /// <remarks/>
         public RSDbasis gerelateerde {
             get {
@@ -5160,6 +5586,16 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.gerelateerdeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
             }
         }
     }
@@ -5189,6 +5625,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NPSStuurgegevensLa01 {
+        
+        private Systeem zenderField;
+        
+        /// <remarks/>
+        public Systeem zender {
+            get {
+                return this.zenderField;
+            }
+            set {
+                this.zenderField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5207,6 +5655,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NPSStuurgegevensLv01 : StuurgegevensLv01 {
+        
+        private string entiteittypeField;
+        
+        /// <remarks/>
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5324,6 +5784,83 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NPSparametersVraagSynchroon {
+        
+        private bool indicatorVervolgvraagField;
+        
+        private bool indicatorVervolgvraagSpecifiedField;
+        
+        private string sorteringField;
+        
+        private string maximumAantalField;
+        
+        private bool indicatorAfnemerIndicatieField;
+        
+        private bool indicatorAantalField;
+        
+        /// <remarks/>
+        public bool indicatorVervolgvraag {
+            get {
+                return this.indicatorVervolgvraagField;
+            }
+            set {
+                this.indicatorVervolgvraagField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool indicatorVervolgvraagSpecified {
+            get {
+                return this.indicatorVervolgvraagSpecifiedField;
+            }
+            set {
+                this.indicatorVervolgvraagSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string sortering {
+            get {
+                return this.sorteringField;
+            }
+            set {
+                this.sorteringField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string maximumAantal {
+            get {
+                return this.maximumAantalField;
+            }
+            set {
+                this.maximumAantalField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool indicatorAfnemerIndicatie {
+            get {
+                return this.indicatorAfnemerIndicatieField;
+            }
+            set {
+                this.indicatorAfnemerIndicatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool indicatorAantal {
+            get {
+                return this.indicatorAantalField;
+            }
+            set {
+                this.indicatorAantalField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5372,6 +5909,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool exactField;
+        
+        private bool exactSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -5380,6 +5923,87 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class NationaliteitOmschrijvinge {
+        
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -5407,6 +6031,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         NietOpgegeven,
+        
+        /// <remarks/>
+        Item3,
+        
+        /// <remarks/>
+        Empty,
     }
     
     /// <remarks/>
@@ -5932,6 +6562,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -5940,6 +6572,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -6247,24 +6890,27 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class RSDbasis {
         
-        private HuishoudenNummere nummerField;
-        
         private DatumMetIndicator datumUitgifteField;
         
         private DatumMetIndicator einddatumGeldigheidField;
         
-        private RDScodee rdscodeField;
+        private string entiteittypeField;
         
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("num.mer")]
-        public HuishoudenNummere nummer {
-            get {
-                return this.nummerField;
-            }
-            set {
-                this.nummerField = value;
-            }
-        }
+        private StatusMetagegevenNoValue inOnderzoekField;
+        
+        private Tijdstipe tijdstipRegistratieField;
+        
+        private ReisdocumentAutoriteite autoriteitUitgifteField;
+        
+        private DatumMetIndicator datumInhoudingVermissingField;
+        
+        private AanduidingInhoudingVermissinge aanduidingInhoudingVermissingField;
+        
+        private ReisdocumentLengteHoudere lengteHouderField;
+        
+        private ReisdocumentSoortCodee rdscodeField;
+        
+        private Reisdocumentnummere nummerField;
         
         /// <remarks/>
         public DatumMetIndicator datumUitgifte {
@@ -6287,12 +6933,92 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
-        public RDScodee rdscode {
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public StatusMetagegevenNoValue inOnderzoek {
+            get {
+                return this.inOnderzoekField;
+            }
+            set {
+                this.inOnderzoekField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Tijdstipe tijdstipRegistratie {
+            get {
+                return this.tijdstipRegistratieField;
+            }
+            set {
+                this.tijdstipRegistratieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ReisdocumentAutoriteite autoriteitUitgifte {
+            get {
+                return this.autoriteitUitgifteField;
+            }
+            set {
+                this.autoriteitUitgifteField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public DatumMetIndicator datumInhoudingVermissing {
+            get {
+                return this.datumInhoudingVermissingField;
+            }
+            set {
+                this.datumInhoudingVermissingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public AanduidingInhoudingVermissinge aanduidingInhoudingVermissing {
+            get {
+                return this.aanduidingInhoudingVermissingField;
+            }
+            set {
+                this.aanduidingInhoudingVermissingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ReisdocumentLengteHoudere lengteHouder {
+            get {
+                return this.lengteHouderField;
+            }
+            set {
+                this.lengteHouderField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ReisdocumentSoortCodee rdscode {
             get {
                 return this.rdscodeField;
             }
             set {
                 this.rdscodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Reisdocumentnummere nummer {
+            get {
+                return this.nummerField;
+            }
+            set {
+                this.nummerField = value;
             }
         }
     }
@@ -6357,7 +7083,112 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class ReisdocumentAutoriteite {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class ReisdocumentLengteHoudere {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class ReisdocumentSoortCodee {
+        
+        private bool xsiNilSpecifiedField;
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class Reisdocumentnummere {
+        
+        private bool xsiNilSpecifiedField;
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6367,6 +7198,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class RekeningnummerBankGiroe {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6736,6 +7580,45 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class StatusMetagegevenNoValue : StatusMetagegevenbasis {
+        
+        private bool xsiNilSpecifiedField;
+        
+        private bool metagegevenField;
+        
+        private bool metagegevenSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool metagegeven {
+            get {
+                return this.metagegevenField;
+            }
+            set {
+                this.metagegevenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool metagegevenSpecified {
+            get {
+                return this.metagegevenSpecifiedField;
+            }
+            set {
+                this.metagegevenSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6907,6 +7790,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool exactField;
+        
+        private bool exactSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -6915,6 +7804,39 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -6929,6 +7851,14 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private Berichtcode berichtcodeField;
         
+        private Systeem zenderField;
+        
+        private Systeem ontvangerField;
+        
+        private string referentienummerField;
+        
+        private string tijdstipBerichtField;
+        
         /// <remarks/>
         public Berichtcode berichtcode {
             get {
@@ -6936,6 +7866,50 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.berichtcodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public Systeem zender {
+            get {
+                return this.zenderField;
+            }
+            set {
+                this.zenderField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public Systeem ontvanger {
+            get {
+                return this.ontvangerField;
+            }
+            set {
+                this.ontvangerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string referentienummer {
+            get {
+                return this.referentienummerField;
+            }
+            set {
+                this.referentienummerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string tijdstipBericht {
+            get {
+                return this.tijdstipBerichtField;
+            }
+            set {
+                this.tijdstipBerichtField = value;
             }
         }
     }
@@ -6956,6 +7930,58 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
     public partial class Systeem {
+        
+        private string organisatieField;
+        
+        private string applicatieField;
+        
+        private string administratieField;
+        
+        private string gebruikerField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string organisatie {
+            get {
+                return this.organisatieField;
+            }
+            set {
+                this.organisatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string applicatie {
+            get {
+                return this.applicatieField;
+            }
+            set {
+                this.applicatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string administratie {
+            get {
+                return this.administratieField;
+            }
+            set {
+                this.administratieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string gebruiker {
+            get {
+                return this.gebruikerField;
+            }
+            set {
+                this.gebruikerField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -7538,6 +8564,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -7546,6 +8574,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -7575,6 +8614,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Tijdstipe {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -7860,6 +8912,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Urle {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -8199,8 +9264,6 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private WoonplaatsWaarinGelegenGrp aoawoonplaatsWaarinGelegenField;
         
-        private NaamgevingObjecte wplwoonplaatsNaamField;
-        
         private Straatnaame gorstraatnaamField;
         
         private NaamgevingObjecte goropenbareRuimteNaamField;
@@ -8212,6 +9275,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         private Huisnummertoevoeginge aoahuisnummertoevoegingField;
         
         private DatumMetIndicator begindatumVerblijfField;
+        
+        private ObjectNummeringe aoaidentificatieField;
+        
+        private WoonplaatsCoderinge wplidentificatieField;
+        
+        private ObjectNummeringe goridentificatieField;
+        
+        private ObjectNummeringe opridentificatieField;
+        
+        private Locatiebeschrijvinge inplocatiebeschrijvingField;
+        
+        private WoonplaatsNaame wplwoonplaatsNaamField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("aoa.postcode")]
@@ -8232,17 +9307,6 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.aoawoonplaatsWaarinGelegenField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("wpl.woonplaatsNaam")]
-        public NaamgevingObjecte wplwoonplaatsNaam {
-            get {
-                return this.wplwoonplaatsNaamField;
-            }
-            set {
-                this.wplwoonplaatsNaamField = value;
             }
         }
         
@@ -8310,6 +9374,72 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.begindatumVerblijfField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.identificatie")]
+        public ObjectNummeringe aoaidentificatie {
+            get {
+                return this.aoaidentificatieField;
+            }
+            set {
+                this.aoaidentificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("wpl.identificatie")]
+        public WoonplaatsCoderinge wplidentificatie {
+            get {
+                return this.wplidentificatieField;
+            }
+            set {
+                this.wplidentificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("gor.identificatie")]
+        public ObjectNummeringe goridentificatie {
+            get {
+                return this.goridentificatieField;
+            }
+            set {
+                this.goridentificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("opr.identificatie")]
+        public ObjectNummeringe opridentificatie {
+            get {
+                return this.opridentificatieField;
+            }
+            set {
+                this.opridentificatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("inp.locatiebeschrijving")]
+        public Locatiebeschrijvinge inplocatiebeschrijving {
+            get {
+                return this.inplocatiebeschrijvingField;
+            }
+            set {
+                this.inplocatiebeschrijvingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("wpl.woonplaatsNaam")]
+        public WoonplaatsNaame wplwoonplaatsNaam {
+            get {
+                return this.wplwoonplaatsNaamField;
+            }
+            set {
+                this.wplwoonplaatsNaamField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -8319,6 +9449,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Verblijfstitelcodee {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9527,6 +10670,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class WoonplaatsCoderinge {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9539,6 +10695,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private bool xsiNilSpecifiedField;
+        
+        private bool exactField;
+        
+        private bool exactSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -9547,6 +10709,39 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -10259,6 +11454,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class npsLv01Scope {
+        
+        private NPSvraagScope objectField;
+        
+        /// <remarks/>
+        public NPSvraagScope @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
