@@ -205,6 +205,21 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
     public enum Mutatiesoort {
+        
+        /// <remarks/>
+        T,
+        
+        /// <remarks/>
+        W,
+        
+        /// <remarks/>
+        V,
+        
+        /// <remarks/>
+        E,
+        
+        /// <remarks/>
+        F,
     }
     
     /// <remarks/>
@@ -1454,6 +1469,27 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public enum Verwerkingssoort {
+        
+        /// <remarks/>
+        T,
+        
+        /// <remarks/>
+        W,
+        
+        /// <remarks/>
+        V,
+        
+        /// <remarks/>
+        E,
+        
+        /// <remarks/>
+        I,
+        
+        /// <remarks/>
+        R,
+        
+        /// <remarks/>
+        S,
     }
     
     /// <remarks/>

@@ -714,10 +714,11 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class FiliatiecodeAdres {
+    public enum FiliatiecodeAdres {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -943,6 +944,21 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
     public enum Mutatiesoort {
+        
+        /// <remarks/>
+        T,
+        
+        /// <remarks/>
+        W,
+        
+        /// <remarks/>
+        V,
+        
+        /// <remarks/>
+        E,
+        
+        /// <remarks/>
+        F,
     }
     
     /// <remarks/>
@@ -1868,10 +1884,11 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class SoortVerbintenis {
+    public enum SoortVerbintenis {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -2238,6 +2255,27 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public enum Verwerkingssoort {
+        
+        /// <remarks/>
+        T,
+        
+        /// <remarks/>
+        W,
+        
+        /// <remarks/>
+        V,
+        
+        /// <remarks/>
+        E,
+        
+        /// <remarks/>
+        I,
+        
+        /// <remarks/>
+        R,
+        
+        /// <remarks/>
+        S,
     }
     
     /// <remarks/>
@@ -2288,10 +2326,11 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class ZakelijkRechtCode {
+    public enum ZakelijkRechtCode {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>

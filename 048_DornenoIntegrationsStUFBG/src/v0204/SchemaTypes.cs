@@ -443,7 +443,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
         public bool exact {
             get {
                 return this.exactField;
@@ -1170,19 +1170,21 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class AcademischeTitelPositieTovNaam {
+    public enum AcademischeTitelPositieTovNaam {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class AdellijkeTitelSoort {
+    public enum AdellijkeTitelSoort {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -1325,10 +1327,11 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class IndicatieOppervlakteGeschat {
+    public enum IndicatieOppervlakteGeschat {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -1515,10 +1518,11 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
-    public partial class KadastraalObjectIndexLetter {
+    public enum KadastraalObjectIndexLetter {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -1566,6 +1570,21 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public enum Mutatiesoort {
+        
+        /// <remarks/>
+        T,
+        
+        /// <remarks/>
+        W,
+        
+        /// <remarks/>
+        V,
+        
+        /// <remarks/>
+        E,
+        
+        /// <remarks/>
+        F,
     }
     
     /// <remarks/>
@@ -2093,10 +2112,11 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
-    public partial class OmschrijvingRedenOpschortingBijhouding {
+    public enum OmschrijvingRedenOpschortingBijhouding {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -3754,6 +3774,27 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public enum Verwerkingssoort {
+        
+        /// <remarks/>
+        T,
+        
+        /// <remarks/>
+        W,
+        
+        /// <remarks/>
+        V,
+        
+        /// <remarks/>
+        E,
+        
+        /// <remarks/>
+        I,
+        
+        /// <remarks/>
+        R,
+        
+        /// <remarks/>
+        S,
     }
     
     /// <remarks/>

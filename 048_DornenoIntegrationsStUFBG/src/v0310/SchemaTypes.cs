@@ -59,6 +59,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public enum ACDtabelScope {
+        
+        /// <remarks/>
+        alles,
+        
+        /// <remarks/>
+        allesZonderMetagegevens,
+        
+        /// <remarks/>
+        allesMaarKerngegevensGerelateerden,
+        
+        /// <remarks/>
+        kenmerken,
     }
     
     /// <remarks/>
@@ -265,8 +277,6 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private WoonplaatsWaarinGelegenGrp woonplaatsWaarinGelegenField;
         
-        private NaamgevingObjecte wplwoonplaatsNaamField;
-        
         /// <remarks/>
         public ObjectNummeringe identificatie {
             get {
@@ -376,17 +386,6 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.woonplaatsWaarinGelegenField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("wpl.woonplaatsNaam")]
-        public NaamgevingObjecte wplwoonplaatsNaam {
-            get {
-                return this.wplwoonplaatsNaamField;
-            }
-            set {
-                this.wplwoonplaatsNaamField = value;
             }
         }
     }
@@ -538,10 +537,11 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
-    public partial class AanduidingEigenaarGebruiker {
+    public enum AanduidingEigenaarGebruiker {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -613,10 +613,11 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
-    public partial class AanduidingStrijdigNietig {
+    public enum AanduidingStrijdigNietig {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -669,24 +670,29 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public enum AardAantal {
+        
+        /// <remarks/>
+        Item1,
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class AardBedrag {
+    public enum AardBedrag {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class AardLIProject {
+    public enum AardLIProject {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -1278,10 +1284,11 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class BebouwingCode {
+    public enum BebouwingCode {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -1666,6 +1673,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public string StringValue {
             get {
                 return this.StringValueField;
@@ -1696,6 +1704,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         private string StringValueField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public string StringValue {
             get {
                 return this.StringValueField;
@@ -2419,7 +2428,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
         public bool exact {
             get {
                 return this.exactField;
@@ -2701,10 +2710,11 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class HuishoudenSoort {
+    public enum HuishoudenSoort {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -3370,10 +3380,52 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class ItemsChoiceType1 {
+    public enum ItemsChoiceType1 {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("aoa.huisletter")]
+        aoahuisletter,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("aoa.huisnummer")]
+        aoahuisnummer,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("aoa.huisnummertoevoeging")]
+        aoahuisnummertoevoeging,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("aoa.identificatie")]
+        aoaidentificatie,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("authentiek")]
+        authentiek,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("gor.openbareRuimteNaam")]
+        goropenbareRuimteNaam,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("gor.straatnaam")]
+        gorstraatnaam,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("opr.identificatie")]
+        opridentificatie,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("sub.postadresNummer")]
+        subpostadresNummer,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("sub.postadresType")]
+        subpostadresType,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("wpl.identificatie")]
+        wplidentificatie,
     }
     
     /// <remarks/>
@@ -4971,6 +5023,21 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
     public enum Mutatiesoort {
+        
+        /// <remarks/>
+        T,
+        
+        /// <remarks/>
+        W,
+        
+        /// <remarks/>
+        V,
+        
+        /// <remarks/>
+        E,
+        
+        /// <remarks/>
+        F,
     }
     
     /// <remarks/>
@@ -5927,7 +5994,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
         public bool exact {
             get {
                 return this.exactField;
@@ -6159,10 +6226,11 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class OuderAanduiding {
+    public enum OuderAanduiding {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -7540,10 +7608,11 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class SoortVerbintenis {
+    public enum SoortVerbintenis {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -7558,10 +7627,11 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
-    public partial class StatusBelang {
+    public enum StatusBelang {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -7808,7 +7878,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
         public bool exact {
             get {
                 return this.exactField;
@@ -8766,10 +8836,11 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class TypeSpoorbaan {
+    public enum TypeSpoorbaan {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -8806,10 +8877,11 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class TyperingKOZ {
+    public enum TyperingKOZ {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>
@@ -9478,6 +9550,27 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public enum Verwerkingssoort {
+        
+        /// <remarks/>
+        T,
+        
+        /// <remarks/>
+        W,
+        
+        /// <remarks/>
+        V,
+        
+        /// <remarks/>
+        E,
+        
+        /// <remarks/>
+        I,
+        
+        /// <remarks/>
+        R,
+        
+        /// <remarks/>
+        S,
     }
     
     /// <remarks/>
@@ -10691,59 +10784,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class WoonplaatsNaame {
-        
-        private string ValueField;
-        
-        private bool xsiNilSpecifiedField;
-        
-        private bool exactField;
-        
-        private bool exactSpecifiedField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlTextAttribute()]
-        public string Value {
-            get {
-                return this.ValueField;
-            }
-            set {
-                this.ValueField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool xsiNilSpecified {
-            get {
-                return this.xsiNilSpecifiedField;
-            }
-            set {
-                this.xsiNilSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
-        public bool exact {
-            get {
-                return this.exactField;
-            }
-            set {
-                this.exactField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool exactSpecified {
-            get {
-                return this.exactSpecifiedField;
-            }
-            set {
-                this.exactSpecifiedField = value;
-            }
-        }
+    public partial class WoonplaatsNaame : NaamgevingObjecte {
     }
     
     /// <remarks/>

@@ -332,7 +332,7 @@ namespace Dorneno.Integrations.Common.Web
                 OpenTimeout = new TimeSpan(0, 10, 0),
                 ReceiveTimeout = new TimeSpan(0, 10, 0),
                 SendTimeout = new TimeSpan(0, 10, 0),
-                MaxBufferPoolSize = 0,
+                MaxBufferPoolSize = 1, // Mono refuses 0 (no pooling); one byte pools nothing either
                 MessageEncoding = mtom ? WSMessageEncoding.Mtom : WSMessageEncoding.Text,
                 TextEncoding = Encoding.UTF8,
 

@@ -24,7 +24,7 @@ namespace Dorneno.Integrations.Base.WCFExtension
 
         public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
         {
-            clientRuntime.ClientMessageInspectors.Add(new IntegrationMessageInspector());
+            clientRuntime.MessageInspectors.Add(new IntegrationMessageInspector());
         }
 
         public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)

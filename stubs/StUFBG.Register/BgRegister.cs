@@ -1,0 +1,152 @@
+// Stand-in for a municipal person register (a StUF-BG 0310 synchronous question service), which is not served here: keeps the persons it is given and answers npsLv01 questions on BSN or surname from them.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Xml;
+using System.Xml.Serialization;
+using Dorneno.Integrations.StUF.BG.v0310;
+
+namespace StUFBG.Register
+{
+    /// <summary>
+    /// Answers SOAP 1.1 posts of npsLv01 on http://127.0.0.1:port/ with an npsLa01 holding the
+    /// kept persons that match the question's BSN or surname.
+    /// </summary>
+    public class BgRegister : IDisposable
+    {
+        private const string Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+        private const string Bg = "http://www.egem.nl/StUF/sector/bg/0310";
+
+        private static readonly XmlSerializer QuestionSerializer = new XmlSerializer(typeof(npsLv01), new XmlRootAttribute("npsLv01") { Namespace = Bg });
+        private static readonly XmlSerializer AnswerSerializer = new XmlSerializer(typeof(npsLa01), new XmlRootAttribute("npsLa01") { Namespace = Bg });
+
+        private readonly List<NPSantwoord> persons = new List<NPSantwoord>();
+        private readonly HttpListener listener = new HttpListener();
+        private readonly Thread worker;
+
+        public BgRegister(int port)
+        {
+            Url = "http://127.0.0.1:" + port + "/";
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            worker = new Thread(Serve) { IsBackground = true };
+            worker.Start();
+        }
+
+        public string Url { get; }
+
+        /// <summary>The questions received so far.</summary>
+        public int Questions { get; private set; }
+
+        public void Add(NPSantwoord person)
+        {
+            lock (persons)
+            {
+                persons.Add(person);
+            }
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (HttpListenerException)
+                {
+                    return;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return;
+                }
+
+                try
+                {
+                    Answer(context);
+                }
+                catch (Exception ex)
+                {
+                    context.Response.StatusCode = 500;
+                    var bytes = Encoding.UTF8.GetBytes(ex.Message);
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                }
+                finally
+                {
+                    context.Response.Close();
+                }
+            }
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            var envelope = new XmlDocument();
+            envelope.Load(context.Request.InputStream);
+            var ns = new XmlNamespaceManager(envelope.NameTable);
+            ns.AddNamespace("s", Soap);
+            var body = envelope.SelectSingleNode("/s:Envelope/s:Body", ns);
+            var question = body?.ChildNodes.OfType<XmlElement>().FirstOrDefault();
+            if (question == null || question.LocalName != "npsLv01")
+            {
+                throw new InvalidOperationException("Only npsLv01 is answered here.");
+            }
+
+            npsLv01 vraag;
+            using (var reader = new XmlNodeReader(question))
+            {
+                vraag = (npsLv01)QuestionSerializer.Deserialize(reader);
+            }
+            Questions++;
+
+            var answer = new npsLa01
+            {
+                stuurgegevens = new NPSStuurgegevensLa01
+                {
+                    zender = vraag.stuurgegevens?.ontvanger
+                },
+                parameters = new ParametersAntwoordSynchroon { indicatorVervolgvraag = false },
+                antwoord = Find(vraag.gelijk).ToArray()
+            };
+
+            var text = new StringBuilder();
+            using (var writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
+            {
+                writer.WriteStartElement("s", "Envelope", Soap);
+                writer.WriteStartElement("s", "Body", Soap);
+                AnswerSerializer.Serialize(writer, answer);
+                writer.WriteEndElement();
+                writer.WriteEndElement();
+            }
+
+            var bytes = Encoding.UTF8.GetBytes(text.ToString());
+            context.Response.ContentType = "text/xml; charset=utf-8";
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+        }
+
+        private IEnumerable<NPSantwoord> Find(NPSvraagSelectie selectie)
+        {
+            var bsn = selectie?.Items?.OfType<BSNe>().FirstOrDefault()?.Value;
+            var surname = selectie?.geslachtsnaam?.Value;
+            lock (persons)
+            {
+                return persons.Where(p =>
+                    (!string.IsNullOrEmpty(bsn) && p.Items != null && p.Items.OfType<BSNe>().Any(x => x.Value == bsn)) ||
+                    (string.IsNullOrEmpty(bsn) && !string.IsNullOrEmpty(surname) && p.geslachtsnaam != null &&
+                     string.Equals(p.geslachtsnaam.Value, surname.TrimEnd('*'), StringComparison.OrdinalIgnoreCase))).ToList();
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+    }
+}
