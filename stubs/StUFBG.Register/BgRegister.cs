@@ -19,10 +19,25 @@ namespace StUFBG.Register
     public class BgRegister : IDisposable
     {
         private const string Soap = "http://schemas.xmlsoap.org/soap/envelope/";
-        private const string Bg = "http://www.egem.nl/StUF/sector/bg/0310";
 
-        private static readonly XmlSerializer QuestionSerializer = new XmlSerializer(typeof(npsLv01), new XmlRootAttribute("npsLv01") { Namespace = Bg });
-        private static readonly XmlSerializer AnswerSerializer = new XmlSerializer(typeof(npsLa01), new XmlRootAttribute("npsLa01") { Namespace = Bg });
+        private static readonly Dictionary<string, XmlSerializer> Serializers = new Dictionary<string, XmlSerializer>();
+
+        /// <summary>
+        /// The message's element is read and answered in the namespace the caller used for it
+        /// (bg/0310, or none as Mono's WCF client sends it).
+        /// </summary>
+        private static XmlSerializer Serializer(Type type, string ns)
+        {
+            lock (Serializers)
+            {
+                var key = type.Name + "|" + ns;
+                if (!Serializers.TryGetValue(key, out var serializer))
+                {
+                    Serializers[key] = serializer = new XmlSerializer(type, new XmlRootAttribute(type.Name) { Namespace = ns });
+                }
+                return serializer;
+            }
+        }
 
         private readonly List<NPSantwoord> persons = new List<NPSantwoord>();
         private readonly HttpListener listener = new HttpListener();
@@ -74,6 +89,7 @@ namespace StUFBG.Register
                 }
                 catch (Exception ex)
                 {
+                    Console.Error.WriteLine(ex);
                     context.Response.StatusCode = 500;
                     var bytes = Encoding.UTF8.GetBytes(ex.Message);
                     context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -101,7 +117,7 @@ namespace StUFBG.Register
             npsLv01 vraag;
             using (var reader = new XmlNodeReader(question))
             {
-                vraag = (npsLv01)QuestionSerializer.Deserialize(reader);
+                vraag = (npsLv01)Serializer(typeof(npsLv01), question.NamespaceURI).Deserialize(reader);
             }
             Questions++;
 
@@ -120,7 +136,7 @@ namespace StUFBG.Register
             {
                 writer.WriteStartElement("s", "Envelope", Soap);
                 writer.WriteStartElement("s", "Body", Soap);
-                AnswerSerializer.Serialize(writer, answer);
+                Serializer(typeof(npsLa01), question.NamespaceURI).Serialize(writer, answer);
                 writer.WriteEndElement();
                 writer.WriteEndElement();
             }

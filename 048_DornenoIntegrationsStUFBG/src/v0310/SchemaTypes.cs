@@ -989,6 +989,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -1008,6 +1012,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -1798,6 +1824,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -1817,6 +1847,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -2210,6 +2262,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private Gebruiksdoeleinden ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public Gebruiksdoeleinden Value {
@@ -2218,6 +2274,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -2234,6 +2312,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2253,6 +2335,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -2269,6 +2373,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2288,6 +2396,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -2416,6 +2546,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2457,6 +2591,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -2642,6 +2798,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2650,6 +2810,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -2664,6 +2846,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2672,6 +2858,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -2695,6 +2903,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2703,6 +2915,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -2729,6 +2963,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2748,6 +2986,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -2764,6 +3024,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2783,6 +3047,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -2808,6 +3094,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -2827,6 +3117,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -3223,6 +3535,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public IndicatieGeheim Value {
@@ -3253,6 +3567,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -4383,6 +4708,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -4391,6 +4720,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -4497,6 +4848,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -4516,6 +4871,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -5982,6 +6359,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -6023,6 +6404,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -6560,6 +6963,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -6568,6 +6975,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -6597,6 +7026,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private PostadresType ValueField;
         
+        private NoValue noValueField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool noValueSpecified {
@@ -6618,6 +7049,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.ValueField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6631,6 +7073,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         private string ValueField;
         
         private bool xsiNilSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
@@ -6651,6 +7097,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -6728,6 +7196,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -6736,6 +7208,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -7201,6 +7695,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool xsiNilSpecified {
@@ -7220,6 +7718,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -7236,6 +7756,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool xsiNilSpecified {
@@ -7255,6 +7779,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -7736,6 +8282,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private StatusNaamgeving ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public StatusNaamgeving Value {
@@ -7744,6 +8294,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -7829,6 +8401,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private StatusTGO ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public StatusTGO Value {
@@ -7837,6 +8413,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -7865,6 +8463,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         private bool exactSpecifiedField;
         
         private bool xsiNilSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
@@ -7907,6 +8509,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -8636,6 +9260,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private bool xsiNilSpecifiedField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -8655,6 +9283,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -9583,6 +10233,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         private string ValueField;
         
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
         /// <remarks/>
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
@@ -9591,6 +10245,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }

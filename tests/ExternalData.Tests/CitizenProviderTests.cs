@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dorneno.Integrations.ExternalData.Dtos;
+using Dorneno.Integrations.ExternalData.Provider;
+using Dorneno.Integrations.StUF.BG.v0310;
+using StUFBG.Register;
+using Xunit;
+
+namespace ExternalData.Tests
+{
+    /// <summary>
+    /// The register stand-in holds two people; one is started for the whole class.
+    /// </summary>
+    public class RegisterFixture : IDisposable
+    {
+        public RegisterFixture()
+        {
+            var port = int.Parse(Environment.GetEnvironmentVariable("STUFBG_TEST_PORT") ?? "9171");
+            Register = new BgRegister(port);
+            Register.Add(Person("111222333", "Jansen", "Piet", 19800512));
+            Register.Add(Person("123456782", "Bakker", "Anna", 19751103));
+        }
+
+        public BgRegister Register { get; }
+
+        private static NPSantwoord Person(string bsn, string surname, string firstNames, decimal birthDate)
+        {
+            return new NPSantwoord
+            {
+                Items = new object[] { new BSNe { Value = bsn } },
+                geslachtsnaam = new Geslachtsnaame { Value = surname },
+                voornamen = new Voornamene { Value = firstNames },
+                geboortedatum = new DatumMetIndicator { Value = birthDate }
+            };
+        }
+
+        public void Dispose()
+        {
+            Register.Dispose();
+        }
+    }
+
+    public class CitizenProviderTests : IClassFixture<RegisterFixture>
+    {
+        private readonly RegisterFixture fixture;
+
+        public CitizenProviderTests(RegisterFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        private IList<SettingDto> Settings()
+        {
+            return new List<SettingDto>
+            {
+                new SettingDto { Key = "URL", Value = fixture.Register.Url },
+                new SettingDto { Key = "StUFVersion", Value = "0310" },
+                new SettingDto { Key = "SenderOrganization", Value = "1900" },
+                new SettingDto { Key = "SenderApplication", Value = "KCS" },
+                new SettingDto { Key = "RecipientOrganization", Value = "1900" },
+                new SettingDto { Key = "RecipientApplication", Value = "REGISTER" },
+                new SettingDto { Key = "MaximumSearchResults", Value = "10" },
+                new SettingDto { Key = "SkipMunicipalityCheck", Value = "true" },
+                new SettingDto { Key = "EnablePartnerSurnameSearch", Value = "false" }
+            };
+        }
+
+        [Fact]
+        public void PersonQuestionsOnBsnComeBackMappedFromTheRegister()
+        {
+            var request = new UniqueIdSearchDto
+            {
+                Ids = new List<string> { "111222333", "123456782", "999999990" },
+                Settings = Settings()
+            };
+
+            var result = new CitizenProvider().Query(request).GetAwaiter().GetResult();
+
+            var persons = result.Result.Cast<PersonDto>().OrderBy(p => p.BsnNumber).ToList();
+            Assert.Equal(new[] { "111222333", "123456782" }, persons.Select(p => p.BsnNumber));
+            Assert.Equal("Jansen", persons[0].Surname);
+            Assert.Equal("Piet", persons[0].FirstNames);
+            Assert.Equal(new DateTime(1980, 5, 12), persons[0].BirthDay);
+            Assert.Equal("Bakker", persons[1].Surname);
+            Assert.True(fixture.Register.Questions >= 3);
+        }
+    }
+}
