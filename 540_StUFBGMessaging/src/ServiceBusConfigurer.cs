@@ -20,7 +20,7 @@ namespace StUFBG.Messaging
     /// </summary>
     public class ServiceBusConfigurer
     {
-        private static readonly ILog logger = LogManager.GetLogger(typeof(ServiceBusConfigurer));
+        private static readonly log4net.ILog logger = LogManager.GetLogger(typeof(ServiceBusConfigurer));
         public const string EVENT_RECEPTION_HANDLER_QUEUE = "Dorneno.Integrations.StUFBG.StUFBGSubscriptionQueue";
         public const string EVENT_RECEPTION_HANDLER_ERROR_QUEUE = "Dorneno.Integrations.StUFBG.StUFBGSubscriptionQueueErrorQueue";
         
