@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.Files.Web
             }
         }
 
-        public void DownloadFile(FileDocumentDto fileDocumentDto)
+        public void DownloadFile(FileDto fileDocumentDto)
         {
             using (FileDownloadRequest req = new FileDownloadRequest())
             {
@@ -151,7 +151,7 @@ namespace Dorneno.Kcs.Files.Web
             if (StringFunctions.IsDate(fullTextQuery, out parsedDate))
             {
                newSearchDto.DateCriteriaList = new List<DateCriteriaDto>();
-               DateCriteriaDto dateCriteria = new DateCriteriaDto() { CompareType =  DateCompareType.Today, Name = "DORNENO.KCS.FILES.DTOS.FILEDTO.CREATEDON", Value = parsedDate};
+               DateCriteriaDto dateCriteria = new DateCriteriaDto() { CompareType =  DateCompareType.EqualsTo, Name = "DORNENO.KCS.FILES.DTOS.FILEDTO.CREATEDON", Value = parsedDate};
                newSearchDto.DateCriteriaList.Add(dateCriteria);
             }
             else

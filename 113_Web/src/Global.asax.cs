@@ -16,6 +16,7 @@ using Rebus.Messages;
 using Rebus.Routing;
 using Dorneno.Kcs.Core.Web;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Links.Web;
 
 public class RebusWeb : HttpApplication
     {
@@ -45,9 +46,10 @@ public class RebusWeb : HttpApplication
                         .Options(o =>
                         {
                             o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                            o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Events(x =>
                         {

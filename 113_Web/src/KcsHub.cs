@@ -131,7 +131,7 @@ public class KcsHub: Hub
         if (StringFunctions.IsDate(fullTextQuery, out date))
         {
             linkFullTextQuery.DateCriteriaList = new List<DateCriteriaDto>();
-            var dateCriteriaDto = new DateCriteriaDto { CompareType = DateCompareType.Smaller, Name = "DORNENO.KCS.LINKS.DTOS.LINKDTO.LASTCHANGEDDATE", Value = date };
+            var dateCriteriaDto = new DateCriteriaDto { CompareType = DateCompareType.LessThan, Name = "DORNENO.KCS.LINKS.DTOS.LINKDTO.LASTCHANGEDDATE", Value = date };
             linkFullTextQuery.DateCriteriaList.Add(dateCriteriaDto);
         }
         else

@@ -21,6 +21,7 @@ using System.Web;
 using Core = Dorneno.Kcs.Core;
 using Messages = Dorneno.Kcs.Notes.Messages;
 using Notes = Dorneno.Kcs.Notes;
+using Dorneno.Kcs.Notes.Web;
 
 
 public class RebusWeb : HttpApplication
@@ -50,9 +51,10 @@ public class RebusWeb : HttpApplication
 				{
 					o.SetNumberOfWorkers(RebusConfigSettings.Workers);
 					// Als 'SimpleRetryStrategy' wordt gebruikt wordt een message die niet meer kan worden afgehandeld naar de error queue gestuurd.
-					o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false, errorDetailsHeaderMaxLength: Int32.MaxValue, errorTrackingMaxAgeMinutes: 10);
+					o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false, errorDetailsHeaderMaxLength: Int32.MaxValue, errorTrackingMaxAgeMinutes: 10);
 				})
 				.Logging(l => l.Log4Net())
+				.Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
 				.Routing(r => r.TypeBasedRoutingFromAppConfig())
 				.Events(x =>
 				{
@@ -246,7 +248,7 @@ public class KcsHub : Hub
 					new Core.Dtos.StringCriteriaDto
 					{
 						Name = "DORNENO.KCS.NOTES.DTOS.NOTEENTITYDTO.ID",
-						CompareType = Core.Dtos.StringCompareType.EqualTo,
+						CompareType = Core.Dtos.StringCompareType.EqualsTo,
 						Value = partialDto.Id
 					}
 				}
@@ -296,7 +298,7 @@ public class KcsHub : Hub
 			searchDto.DateCriteriaList = new List<Core.Dtos.DateCriteriaDto>();
 			Core.Dtos.DateCriteriaDto dateCriteriaDto = new Core.Dtos.DateCriteriaDto
 			{
-				CompareType = Core.Dtos.DateCompareType.EqualTo,
+				CompareType = Core.Dtos.DateCompareType.EqualsTo,
 				Name = "DORNENO.KCS.NOTES.DTOS.NOTEENTITYDTO.ONDATETIME",
 				Value = tempDateTime
 			};

@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using Dorneno.Kcs.Baskets.Messages;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Web;
+using Dorneno.Kcs.Baskets.Web;
 
 /// <summary>
 /// Relays each bus reply to KcsHub clients; the client method names are resolved dynamically by

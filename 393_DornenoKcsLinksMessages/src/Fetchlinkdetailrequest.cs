@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Links.Messages
     using System;
 
     /// <summary>
-    /// Adds no members, so the type name alone identifies this request as a link fetch.
+    /// A link fetch, with the links listed beside the one asked for.
     /// </summary>
     [Serializable]
     public class FetchLinkDetailRequest : FetchDetailRequest
@@ -17,5 +17,7 @@ namespace Dorneno.Kcs.Links.Messages
         }
 
         #endregion
+
+        public System.Collections.Generic.List<Dorneno.Kcs.Links.Dtos.LinkDto> LinkDtoList { get; set; }
     }
 }

@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Baskets.Messages
 	[Serializable]
 	public class ScanBasketRequest : Message
 	{
+		public ScanBasketSettingDto Setting { get; set; }
 	}
 }

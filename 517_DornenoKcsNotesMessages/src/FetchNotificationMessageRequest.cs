@@ -34,5 +34,7 @@ namespace Dorneno.Kcs.Notes.Messages
         /// Gets or sets the EmployeeDto.
         /// </summary>
         public BaseDto EmployeeDto { get; set; }
+
+        public string RelatedEntityId { get; set; }
     }
 }

@@ -13,5 +13,9 @@ namespace Dorneno.Kcs.Notes.Messages
         public SearchRelatedNoteToNative()
         {
         }
+
+        public System.Collections.Generic.List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject> SearchRelatedObjectList { get; set; }
+
+        public Dorneno.Kcs.Core.Dtos.SearchRelatedObject MainItem { get; set; }
     }
 }

@@ -27,6 +27,7 @@ using Rebus.Routing;
 using Message = Dorneno.Kcs.Core.Messages.Message;
 using System.Runtime.InteropServices;
 using log4net;
+using ILog = log4net.ILog;
 using log4net.Config;
 
 namespace Dorneno.Kcs.Baskets.Web
@@ -54,12 +55,13 @@ namespace Dorneno.Kcs.Baskets.Web
                                          .Options(o =>
                                          {
                                              o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                                             o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                                             o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                                          })
                                          .Logging(l =>
                                          {
                                              l.Log4Net();
                                          })
+                                         .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                                          .Routing(r => r.TypeBasedRoutingFromAppConfig())
                                          .Events(
                                              x =>

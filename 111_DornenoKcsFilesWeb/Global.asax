@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Files.Web.RebusWeb" Language="C#" %>

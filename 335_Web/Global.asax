@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Baskets.Web.RebusWeb" Language="C#" %>
