@@ -1,6 +1,7 @@
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Web;
+using Dorneno.Kcs.Domains.Web;
 using Dorneno.Kcs.Domains.Messages;
 using Rebus.Handlers;
 using System.Threading.Tasks;

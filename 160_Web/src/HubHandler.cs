@@ -1,6 +1,7 @@
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Web;
+using Dorneno.Kcs.Themes.Web;
 using Dorneno.Kcs.Themes.Messages;
 using Dorneno.Kcs.Themes.Dtos;
 using log4net;

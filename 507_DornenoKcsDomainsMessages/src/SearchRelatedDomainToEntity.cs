@@ -10,5 +10,7 @@ namespace Dorneno.Kcs.Domains.Messages
         public SearchRelatedDomainToEntity()
         {
         }
+
+        public Dorneno.Kcs.Core.Dtos.SearchRelatedObject SearchRelatedObject { get; set; }
     }
 }

@@ -50,11 +50,12 @@ namespace Dorneno.Kcs.Domains.Web
                                     {
 
                                         o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                                        o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts,
+                                        o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts,
                                             secondLevelRetriesEnabled: false, errorDetailsHeaderMaxLength: int.MaxValue, errorTrackingMaxAgeMinutes: 10);
 
                                     })
                                     .Logging(l => l.Log4Net())
+                                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                                     .Events(x =>
                                     {
@@ -179,7 +180,7 @@ namespace Dorneno.Kcs.Domains.Web
             if (mainEntity != null && !string.IsNullOrEmpty(mainEntity.ObjectType))
             {
                 EntityFqdn entityFqdn = mainEntity.ObjectType.ToEntityFqdn();
-                if (entityFqdn == EntityFqdn._core_case || entityFqdn == EntityFqdn._core_document || entityFqdn == EntityFqdn._core_task || entityFqdn == EntityFqdn._crm_correspondent)
+                if (entityFqdn == EntityFqdn.Case || entityFqdn == EntityFqdn.Document || entityFqdn == EntityFqdn.Task || entityFqdn == EntityFqdn.Person)
                 {
                     result = true;
                 }

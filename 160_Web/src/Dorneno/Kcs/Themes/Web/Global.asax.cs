@@ -55,8 +55,8 @@ namespace Dorneno.Kcs.Themes.Web
                     .Options(o =>
                     {
                         o.SetNumberOfWorkers(Dorneno.Kcs.Configuration.RebusConfigSettings.Workers);
-                                o.SimpleRetryStrategy(
-                                    errorQueueAddress: "error",
+                                o.RetryStrategy(
+                                    errorQueueName: "error",
                                     maxDeliveryAttempts: Dorneno.Kcs.Configuration.RebusConfigSettings.RetryAttempts,
                             secondLevelRetriesEnabled: false);
                     })
@@ -64,6 +64,7 @@ namespace Dorneno.Kcs.Themes.Web
                     {
                         l.Log4Net();
                     })
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                     .Routing(r =>
                     {
                         r.TypeBasedRoutingFromAppConfig();

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Domains.Web.RebusWeb" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Themes.Web.RebusWeb" Language="C#" %>
