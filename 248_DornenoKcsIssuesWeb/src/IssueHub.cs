@@ -166,7 +166,7 @@ namespace Dorneno.Kcs.Issues.Web
             if (mainEntity != null && !string.IsNullOrEmpty(mainEntity.ObjectType))
             {
                 EntityFqdn fqdn = mainEntity.ObjectType.ToEntityFqdn();
-                if (fqdn == EntityFqdn.KCS_ISSUE || fqdn == EntityFqdn.KCS_KENNISBANKITEM)
+                if (fqdn == EntityFqdn.Issue || fqdn == EntityFqdn.QuestionAnswer)
                 {
                     isValidSearch = true;
                 }
@@ -191,7 +191,7 @@ namespace Dorneno.Kcs.Issues.Web
             searchDto.Operation = "OR";
 
             DateTime number;
-            if (fullTextQuery.IsDate(out number))
+            if (StringFunctions.IsDate(fullTextQuery, out number))
             {
                 searchDto.DateCriteriaList = new List<DateCriteriaDto>();
                 DateCriteriaDto dateCriteriaDto = new DateCriteriaDto
@@ -202,7 +202,7 @@ namespace Dorneno.Kcs.Issues.Web
                 };
                 searchDto.DateCriteriaList.Add(dateCriteriaDto);
             }
-            else if (fullTextQuery.IsNumber() && fullTextQuery.Length < 6)
+            else if (StringFunctions.IsNumber(fullTextQuery) && fullTextQuery.Length < 6)
             {
                 if (searchDto.NumericCriteriaList == null)
                 {
@@ -212,11 +212,11 @@ namespace Dorneno.Kcs.Issues.Web
                 {
                     Value = double.Parse(fullTextQuery, System.Globalization.CultureInfo.InvariantCulture),
                     Name = "DORNENO.KCS.ISSUES.DTOS.ISSUEDTO.NUMBER",
-                    CompareType = NumericCompareType.Equal
+                    CompareType = NumericCompareType.EqualsTo
                 };
                 searchDto.NumericCriteriaList.Add(numericCriteria);
             }
-            else if (fullTextQuery.IsValidEmail())
+            else if (StringFunctions.IsValidEmail(fullTextQuery))
             {
                 searchDto.StringCriteriaList = new List<StringCriteriaDto>();
                 StringCriteriaDto stringCriteria1 = new StringCriteriaDto

@@ -11,5 +11,7 @@ namespace Dorneno.Kcs.Issues.Messages
     public class FetchIssueDetailRequest : Message
     {
         public FetchIssueDetailRequest() { }
+
+        public string emailAddress { get; set; }
     }
 }

@@ -9,5 +9,7 @@ namespace Dorneno.Kcs.Issues.Messages
     public class FetchIssueDetailResponse : Message
     {
         public FetchIssueDetailResponse() { }
+
+        public IssueDto Issue { get; set; }
     }
 }

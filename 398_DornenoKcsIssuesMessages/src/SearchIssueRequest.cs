@@ -10,6 +10,8 @@ namespace Dorneno.Kcs.Issues.Messages
     {
         public SearchDto SearchDto { get; set; }
 
+        public string SourceLocation { get; set; }
+
         public SearchIssueRequest() { }
 
         /// <summary>

@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Issues.Messages
     public class SearchRelatedIssueToEntity : Message
     {
         public SearchRelatedIssueToEntity() { }
+
+        public Dorneno.Kcs.Core.Dtos.SearchRelatedObject SearchRelatedObject { get; set; }
     }
 
 }

@@ -8,5 +8,7 @@ namespace Dorneno.Kcs.Issues.Messages
     public class SearchRelatedIssueToNative : Message
     {
         public SearchRelatedIssueToNative() { }
+
+        public System.Collections.Generic.List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject> SearchRelatedObjectList { get; set; }
     }
 }

@@ -172,6 +172,8 @@ namespace Microsoft.AspNet.SignalR
         public static IConnectionManager ConnectionManager { get; } = new ConnectionManager();
 
         public static IConfigurationManager Configuration { get; } = new DefaultConfigurationManager();
+
+        public static Microsoft.AspNet.SignalR.Hubs.IHubPipeline HubPipeline { get; } = new Microsoft.AspNet.SignalR.Hubs.HubPipeline();
     }
 
     public class HubConfiguration
@@ -186,6 +188,61 @@ namespace Microsoft.AspNet.SignalR
 
 namespace Microsoft.AspNet.SignalR.Hubs
 {
+    public interface IHubPipeline
+    {
+        IHubPipeline AddModule(HubPipelineModule pipelineModule);
+    }
+
+    /// <summary>The modules added to GlobalHost.HubPipeline; each is told of an error that a hub method throws.</summary>
+    public sealed class HubPipeline : IHubPipeline
+    {
+        readonly List<HubPipelineModule> _modules = new List<HubPipelineModule>();
+
+        public IHubPipeline AddModule(HubPipelineModule pipelineModule)
+        {
+            lock (_modules) _modules.Add(pipelineModule);
+            return this;
+        }
+
+        internal void IncomingError(Exception error, IHubIncomingInvokerContext invokerContext)
+        {
+            HubPipelineModule[] modules;
+            lock (_modules) modules = _modules.ToArray();
+            foreach (var module in modules)
+            {
+                module.IncomingError(new ExceptionContext(error), invokerContext);
+            }
+        }
+    }
+
+    public abstract class HubPipelineModule
+    {
+        internal void IncomingError(ExceptionContext exceptionContext, IHubIncomingInvokerContext invokerContext) => OnIncomingError(exceptionContext, invokerContext);
+
+        protected virtual void OnIncomingError(ExceptionContext exceptionContext, IHubIncomingInvokerContext invokerContext)
+        {
+        }
+    }
+
+    public class ExceptionContext
+    {
+        public ExceptionContext(Exception error)
+        {
+            Error = error;
+        }
+
+        public Exception Error { get; set; }
+    }
+
+    /// <summary>The hub method call that failed.</summary>
+    public interface IHubIncomingInvokerContext
+    {
+    }
+
+    sealed class HubIncomingInvokerContext : IHubIncomingInvokerContext
+    {
+    }
+
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
     public sealed class HubNameAttribute : Attribute
     {

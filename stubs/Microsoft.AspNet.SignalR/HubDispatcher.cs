@@ -329,6 +329,7 @@ namespace Microsoft.AspNet.SignalR.Hubs
             catch (Exception e)
             {
                 var error = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                ((HubPipeline)GlobalHost.HubPipeline).IncomingError(error, new HubIncomingInvokerContext());
                 answer["E"] = configuration.EnableDetailedErrors ? error.Message
                     : "There was an error invoking Hub method '" + data["H"] + "." + data["M"] + "'.";
             }

@@ -52,7 +52,7 @@ namespace System.Web.Http.Cors
         {
             var response = await base.SendAsync(request, cancellationToken);
             string origin = request.Headers.TryGetValues("Origin", out var values) ? values.FirstOrDefault() : null;
-            var policy = origin == null ? null : await _provider.GetCorsPolicyAsync(request, cancellationToken);
+            var policy = origin == null || _provider == null ? null : await _provider.GetCorsPolicyAsync(request, cancellationToken);
             if (policy != null && policy.Allows(origin))
             {
                 response.Headers.Add("Access-Control-Allow-Origin", origin);
@@ -67,6 +67,12 @@ namespace System.Web.Http
 {
     public static class CorsHttpConfigurationExtensions
     {
+        /// <summary>CORS without a default policy: only controllers with their own policy would answer cross-origin; none here has one.</summary>
+        public static void EnableCors(this HttpConfiguration httpConfiguration)
+        {
+            EnableCors(httpConfiguration, null);
+        }
+
         public static void EnableCors(this HttpConfiguration httpConfiguration, ICorsPolicyProvider defaultPolicyProvider)
         {
             httpConfiguration.MessageHandlers.Add(new CorsMessageHandler(defaultPolicyProvider));

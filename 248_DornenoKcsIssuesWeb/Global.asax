@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Issues.Web.Global" Language="C#" %>
