@@ -3,11 +3,10 @@ using Dorneno.Kcs.Chat.Dtos;
 
 namespace Dorneno.Kcs.Chat.Messages
 {
-	/// <summary>
-	/// Adds no members, so it carries only what Message itself holds.
-	/// </summary>
 	[global::System.Serializable]
 	public class DownloadChatRequest : Message
 	{
+	    public ChatDto ChatDto { get; set; }
+	    public int TimeZoneOffset { get; set; }
 	}
 }

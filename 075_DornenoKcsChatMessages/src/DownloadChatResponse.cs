@@ -4,11 +4,11 @@ using Dorneno.Kcs.Chat.Dtos;
 namespace Dorneno.Kcs.Chat.Messages
 {
 	/// <summary>
-	/// Adds no members. The marker is still needed because the attribute does not pass down from
-	/// Message.
+	/// The marker is still needed because the attribute does not pass down from Message.
 	/// </summary>
 	[global::System.Serializable]
 	public class DownloadChatResponse : Message
 	{
+	    public string TicketId { get; set; }
 	}
 }

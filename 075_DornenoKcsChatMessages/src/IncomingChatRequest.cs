@@ -3,11 +3,9 @@ using Dorneno.Kcs.Chat.Dtos;
 
 namespace Dorneno.Kcs.Chat.Messages
 {
-    /// <summary>
-    /// Adds no members, so every field sent comes from Message.
-    /// </summary>
     [global::System.Serializable]
     public class IncomingChatRequest : Message
     {
+        public ChatDto ChatDto { get; set; }
     }
 }

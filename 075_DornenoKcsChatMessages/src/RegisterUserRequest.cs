@@ -4,10 +4,11 @@ using Dorneno.Kcs.Chat.Dtos;
 namespace Dorneno.Kcs.Chat.Messages
 {
 	/// <summary>
-	/// Adds no members. The marker must stay because the attribute is not inherited.
+	/// The marker must stay because the attribute is not inherited.
 	/// </summary>
 	[global::System.Serializable]
     public class RegisterUserRequest : Message
     {
+        public ChatDto ChatDto { get; set; }
     }
 }

@@ -3,10 +3,9 @@ using Dorneno.Kcs.Core.Messages;
 
 namespace Dorneno.Kcs.Chat.Messages
 {
-    /// <summary>
-    /// Adds no members, so everything it carries comes from Message.
-    /// </summary>
     public class SearchRelatedChatToNative : Message
     {
+        public Dorneno.Kcs.Core.Dtos.SearchRelatedObject MainItem { get; set; }
+        public System.Collections.Generic.List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject> SearchRelatedObjectList { get; set; }
     }
 }

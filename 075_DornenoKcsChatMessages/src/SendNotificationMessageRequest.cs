@@ -4,10 +4,11 @@ using Dorneno.Kcs.Chat.Dtos;
 namespace Dorneno.Kcs.Chat.Messages
 {
 	/// <summary>
-	/// Adds no members. Keep the marker for runtime serialization of this type.
+	/// Keep the marker for runtime serialization of this type.
 	/// </summary>
 	[global::System.Serializable]
     public class SendNotificationMessageRequest : Message
     {
+        public ChatDto ChatDto { get; set; }
     }
 }

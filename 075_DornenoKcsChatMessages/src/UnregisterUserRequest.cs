@@ -4,10 +4,11 @@ using Dorneno.Kcs.Core.Messages;
 namespace Dorneno.Kcs.Chat.Messages
 {
     /// <summary>
-    /// Adds no members. Keep the marker because serialization checks each type in the hierarchy.
+    /// Keep the marker because serialization checks each type in the hierarchy.
     /// </summary>
     [global::System.Serializable]
     public class UnregisterUserRequest : Message
     {
+        public ChatDto ChatDto { get; set; }
     }
 }

@@ -21,7 +21,7 @@ using System.Globalization;
 
 namespace Dorneno.Kcs.SupportClasses.Aspose
 {
-    public class ConvertDocument
+    public class ConvertDocument : IConvertDocument
     {
         private static ILog logger = LogManager.GetLogger(typeof(ConvertDocument));
         private Dictionary<string, double> pageWidths = new Dictionary<string, double>();

@@ -5,6 +5,7 @@ using Dorneno.Kcs.Core.Messages;
 using Rebus.Handlers;
 using log4net;
 using Dorneno.Kcs.Core.Web;
+using Dorneno.Kcs.Chat.Web;
 using Dorneno.Kcs.Chat.Messages;
 using Dorneno.Kcs.Chat.Dtos;
 using Microsoft.AspNet.SignalR;
@@ -51,7 +52,7 @@ public class HubHandler : IHandleMessages<SearchStarted>,
         if (message != null && message.ChatDto != null && message.ChatDto.ChatHistoryList != null &&
             message.ChatDto.ChatHistoryList.Count > 0)
         {
-            var connectionId = message.ChatDto.ChatHistoryList[0].ReplyBy == ChatReplyBy.Visitor
+            var connectionId = message.ChatDto.ChatHistoryList[0].ReplyBy == ChatReplyBy.User
                 ? message.ChatDto.UserConnectionId
                 : message.ChatDto.HandlerConnectionId;
 

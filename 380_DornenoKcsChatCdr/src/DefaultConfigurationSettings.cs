@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Chat.Cdr
     /// <summary>
     /// A simple class to set some configuration settings
     /// </summary>
-    [Schema(ClassType.SystemRequirement)]
+    [Schema(ClassType.DefaultConfigurationSettings)]
     public class DefaultConfigurationSettings : IDefaultConfigurationSettings
     {
         /// <summary>
@@ -238,7 +238,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                 Value = "300",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_MAXIMUMWAITTIMEINQUEUE_CONFIGURATION",
-                ValueType = ConfigurationValueType.Int32
+                ValueType = ConfigurationValueType.Integer
 
             };
 
@@ -258,7 +258,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                 Value = "20",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_MAXIMUMASSIGNEDTIME_CONFIGURATION",
-                ValueType = ConfigurationValueType.Int32
+                ValueType = ConfigurationValueType.Integer
 
             };
 
@@ -278,7 +278,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                 Value = "5",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_MAXIMUMATTEMPTCOUNT_CONFIGURATION",
-                ValueType = ConfigurationValueType.Int32
+                ValueType = ConfigurationValueType.Integer
             };
 
             settingDto.LastChangedDate = DateTime.Now;
@@ -297,7 +297,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                 Value = "5",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_QUEUEALLOCATIONTIMEINSECONDS",
-                ValueType = ConfigurationValueType.Int32
+                ValueType = ConfigurationValueType.Integer
             };
 
             settingDto.LastChangedDate = DateTime.Now;
@@ -392,7 +392,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                         "{% endfor %}     </table> </body> </html>",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CHATHISTORYTEMPLATE_CONFIGURATION",
-                ValueType = ConfigurationValueType.Templates
+                ValueType = ConfigurationValueType.Html
 
             };
 

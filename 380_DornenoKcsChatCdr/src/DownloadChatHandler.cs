@@ -10,7 +10,6 @@ using Dorneno.Kcs.Chat.Entities;
 using Dorneno.Kcs.Chat.Messages;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Core.Global.Validations;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Repository;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Core.Global.Validations;
 
 namespace Dorneno.Kcs.Chat.Cdr
 {
@@ -203,7 +202,7 @@ namespace Dorneno.Kcs.Chat.Cdr
         {
             get
             {
-                var type = LoggingLevel.OFF;
+                var type = LoggingLevel.Off;
 
                 try
                 {
@@ -233,7 +232,7 @@ namespace Dorneno.Kcs.Chat.Cdr
             {
                 _settings = null;
                 FillSettings();
-                XmlFunctions.ChangeLoggingLevel(prevLoggingLevel, LoggingLevel);
+                XmlFunctions.ChangeLoggingLevel(prevLoggingLevel, LoggingLevel, "logging.config");
             }
         }
     }

@@ -5,7 +5,6 @@ using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Core.Global.Validations;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Repository;
@@ -80,7 +79,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                             List<EmployeeStatus> allEmployeesOfChatChannel = GetAllEmployeesOfChatChannel(cachePersistenceManager);
 
                             // Finding queued messages
-                            var queuedCustomerChatList = chatMessageQueueList.FindAll(c => c.QueueStatus == QueueStatus.OnQueue);
+                            var queuedCustomerChatList = chatMessageQueueList.FindAll(c => c.QueueStatus == QueueStatus.Idle);
 
                             if (queuedCustomerChatList != null && queuedCustomerChatList.Any())
                             {
@@ -116,7 +115,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                                             else if (chatMessageQueue.FailedAttemptCount == 0)
                                             {
                                                 _logger.Debug("SendBusyMessage: Found employees who are busy on chat channel");
-                                                await SendNotificationMessage(chatMessageQueue, HandlerSettings.ChatBusyMessage, ChatMessageType.NotificationBusyEmployee);
+                                                await SendNotificationMessage(chatMessageQueue, HandlerSettings.ChatBusyMessage, ChatMessageType.Busy);
                                             }
                                             chatMessageQueue.FailedAttemptCount++;
                                             // Save chat queue
@@ -125,7 +124,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                                         else
                                         {
                                             // Prepare to allocate chat message to the first available employee
-                                            chatMessageQueue.QueueStatus = QueueStatus.OnAssigned;
+                                            chatMessageQueue.QueueStatus = QueueStatus.Assigned;
                                             chatMessageQueue.AssignedDateTime = DateTime.Now;
                                             var assignedEmployeeId = string.Empty;
                                             var assignedEmployeeSessionId = string.Empty;
@@ -171,7 +170,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                             }
 
                             // Put assigned chats back on the queue if their assigned time exceeds the timeout limit.
-                            var assignedQueuedCustomerChatList = chatMessageQueueList.FindAll(c => c.QueueStatus == QueueStatus.OnAssigned);
+                            var assignedQueuedCustomerChatList = chatMessageQueueList.FindAll(c => c.QueueStatus == QueueStatus.Assigned);
 
                             if (assignedQueuedCustomerChatList != null && assignedQueuedCustomerChatList.Any())
                             {
@@ -184,7 +183,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                                     var timeOut = new TimeSpan(0, 0, HandlerSettings.MaximumAssignedTime);
                                     if (timeDiff > timeOut)
                                     {
-                                        chatMessageQueue.QueueStatus = QueueStatus.OnQueue;
+                                        chatMessageQueue.QueueStatus = QueueStatus.Idle;
                                         chatMessageQueue.AssignedDateTime = DateTime.Now;
                                         cachePersistenceManager.Save(chatMessageQueue);
                                     }
@@ -245,7 +244,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                             chatMessageQueueList.Remove(longWaitedQueue);
                             _logger.Debug("SendFailureMessage: Failure message, something went wrong");
                             // Not awaited, so send errors here are not caught by this try.
-                            SendNotificationMessage(longWaitedQueue, HandlerSettings.FailureMessage, ChatMessageType.TimeOutMessage);
+                            SendNotificationMessage(longWaitedQueue, HandlerSettings.FailureMessage, ChatMessageType.MaximumWaiting);
                         }
                     }
                 }
@@ -277,7 +276,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                     UserName = chatMessageQueue.UserName,
                     UserMobileNumber = chatMessageQueue.UserContactNumber,
                     UserEmailAddress = chatMessageQueue.UserEmailAddress,
-                    State = ChatState.New
+                    State = ChatState.Idle
                 }
             };
 
@@ -300,7 +299,7 @@ namespace Dorneno.Kcs.Chat.Cdr
             // HandlerId carries the accumulated "|" offer history, not a single agent id.
             var notificationMessageRequest = new SendNotificationMessageRequest
             {
-                ChatDto = new ChatDto { State = ChatState.New, HandlerId = chatMessageQueue.AssignedHandlerId, HandlerConnectionId = string.Empty, ObjectSource = GetType().Namespace, UserConnectionId = chatMessageQueue.UserConnectionId }
+                ChatDto = new ChatDto { State = ChatState.Idle, HandlerId = chatMessageQueue.AssignedHandlerId, HandlerConnectionId = string.Empty, ObjectSource = GetType().Namespace, UserConnectionId = chatMessageQueue.UserConnectionId }
             };
 
             // An empty configured text still sends the request, just without a history entry.

@@ -86,7 +86,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                             // Customer detection runs only for customer-written messages, and
                             // before the response is built, so ResolvedCustomer and the
                             // CustomerDetected type travel with the response.
-                            if (requestMessage.ChatDto.ChatHistoryList[0].ReplyBy == ChatReplyBy.Customer)
+                            if (requestMessage.ChatDto.ChatHistoryList[0].ReplyBy == ChatReplyBy.User)
                             {
                                 VerifyCustomerDetail(requestMessage);
                             }
@@ -98,7 +98,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                                 // The ended chat is rebuilt from the DTO and saved as Closed with
                                 // the current time as its end date.
                                 Dorneno.Kcs.Chat.Entities.Chat chat = Dorneno.Kcs.Chat.Entities.Chat.FromDto(requestMessage.ChatDto);
-                                chat.CurrentStatus = ChatStatus.Closed;
+                                chat.CurrentStatus = ChatStatus.Handled;
                                 chat.EndDate = DateTime.Now;
                                 // The history list is emptied before saving, so this save stores
                                 // only the chat record and not the messages again.
@@ -169,7 +169,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                 // ResolvedCustomer stays as it came in when neither value is found.
                 if(requestMessage.ChatDto.ResolvedCustomer != null)
                 {
-                    requestMessage.ChatDto.ChatHistoryList[0].MessageType = ChatMessageType.CustomerDetected;
+                    requestMessage.ChatDto.ChatHistoryList[0].MessageType = ChatMessageType.CustomerFound;
                 }
             }
             catch(Exception ex)

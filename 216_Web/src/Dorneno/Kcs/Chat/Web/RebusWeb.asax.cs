@@ -9,6 +9,7 @@ using Newtonsoft.Json;
 using Rebus.Activation;
 using Rebus.Compression;
 using Rebus.Config;
+using Rebus.Retry.Simple;
 using Rebus.Log4Net;
 using Rebus.Msmq;
 using System;
@@ -54,13 +55,14 @@ namespace Dorneno.Kcs.Chat.Web
                   .Options(o =>
                   {
                       o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                      o.SimpleRetryStrategy(errorQueueAddress: "error",
+                      o.RetryStrategy(errorQueueName: "error",
                           maxDeliveryAttempts: RebusConfigSettings.RetryAttempts,
                           secondLevelRetriesEnabled: false,
                           errorDetailsHeaderMaxLength: int.MaxValue,
                           10);
                   })
                   .Logging(l => l.Log4Net())
+                  .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                   .Routing(r => r.TypeBasedRoutingFromAppConfig())
                   .Events(x =>
                   {

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Chat.Web.RebusWeb" Language="C#" %>
