@@ -304,11 +304,42 @@ namespace Kcs.Areas.Tests
             return port;
         }
 
-        void Start(string exeName, Dictionary<string, string> environment)
+        /// <summary>
+        /// Serves a web part's folder under the ASP.NET host on a free port, with CORS allowed for
+        /// its own address, and returns its address once its SignalR endpoint answers.
+        /// </summary>
+        protected string StartWeb(string part)
+        {
+            var url = "http://127.0.0.1:" + FreePort() + "/";
+            var root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", part));
+            var environment = new Dictionary<string, string>(SharedEnvironment) { ["ALDEVIK_ApplicationUrl"] = url, ["MONO_IOMAP"] = "all" };
+            Start("Xsp4Host.exe", environment, "--root \"" + root + "\" --port " + new Uri(url).Port);
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited) && !Answers(url + "signalr/ping"))
+            {
+                System.Threading.Thread.Sleep(500);
+            }
+            return url;
+        }
+
+        static bool Answers(string url)
+        {
+            try
+            {
+                using (var client = new WebClient()) client.DownloadString(url);
+                return true;
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+        }
+
+        void Start(string exeName, Dictionary<string, string> environment, string arguments = "")
         {
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
             bool mono = Type.GetType("Mono.Runtime") != null;
-            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,

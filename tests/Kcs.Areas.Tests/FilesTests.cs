@@ -24,7 +24,7 @@ namespace Kcs.Areas.Tests
         }
 
         // The shared file folder that linked files are taken from.
-        static IList<ConfigurationVariableDto> Settings()
+        internal static IList<ConfigurationVariableDto> Settings()
         {
             var settings = new Dorneno.Kcs.Files.Cdr.DefaultConfigurationSettings().GetSettingsList();
             settings.First(s => s.Name == "SHAREDFILEPATH").Value = SharedFolder;

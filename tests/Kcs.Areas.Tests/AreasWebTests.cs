@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Files.Dtos;
+using Dorneno.Kcs.Files.Messages;
+using Dorneno.Kcs.Links.Dtos;
+using Dorneno.Kcs.Links.Messages;
+using Dorneno.Kcs.Notes.Dtos;
+using Dorneno.Kcs.Notes.Messages;
+using Dorneno.Kcs.Themes.Dtos;
+using Dorneno.Kcs.Themes.Messages;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.Routing.TypeBased;
+using Rebus.Serialization.Json;
+using Xunit;
+
+namespace Kcs.Areas.Tests
+{
+    /// <summary>
+    /// The stores of notes, links, files and themes, and their web parts under the ASP.NET host.
+    /// </summary>
+    public sealed class AreasWebPrograms : AreaPrograms
+    {
+        public AreasWebPrograms()
+            : base(new[]
+                  {
+                      ("Dorneno.Kcs.Notes.Cdr.exe", NotesPrograms.Queue),
+                      ("Dorneno.Kcs.Links.Cdr.exe", LinksPrograms.Queue),
+                      ("Dorneno.Kcs.Files.Cdr.exe", FilesPrograms.Queue),
+                      ("Dorneno.Kcs.Themes.Cdr.exe", ThemesPrograms.Queue),
+                  },
+                  new Dorneno.Kcs.Notes.Cdr.DefaultConfigurationSettings().GetSettingsList()
+                      .Concat(FilesPrograms.Settings())
+                      .Concat(new Dorneno.Kcs.Themes.Cdr.DefaultConfigurationSettings().GetSettingsList()),
+                  "Dorneno.Kcs.Notes.Entities.NoteEntity")
+        {
+            NotesUrl = StartWeb("117_Web");
+            LinksUrl = StartWeb("113_Web");
+            FilesUrl = StartWeb("111_DornenoKcsFilesWeb");
+            ThemesUrl = StartWeb("160_Web");
+        }
+
+        public string NotesUrl { get; }
+        public string LinksUrl { get; }
+        public string FilesUrl { get; }
+        public string ThemesUrl { get; }
+
+        /// <summary>
+        /// Sends a request to a store as the user's session, as a component would, and waits until
+        /// the query finds the stored row.
+        /// </summary>
+        public async Task<string> Store(string queue, Dorneno.Kcs.Core.Messages.Message request, string sql, string id)
+        {
+            request.SessionId = SessionId;
+            request.UserId = UserId;
+            request.UICulture = "nl-NL";
+            using (var sender = new BuiltinHandlerActivator())
+            {
+                Configure.With(sender)
+                    .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                    .Transport(t => t.UseMsmqAsOneWayClient())
+                    .Routing(r => r.TypeBased().Map(request.GetType(), queue))
+                    .Start();
+                await sender.Bus.Send(request);
+            }
+            var watch = Stopwatch.StartNew();
+            List<string> rows;
+            while ((rows = Column(CdrDatabase, sql, id)).Count == 0 && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(200);
+            }
+            return Assert.Single(rows);
+        }
+
+        /// <summary>
+        /// Calls a method of the web part's hub as the browser does, and waits for the named
+        /// callback.
+        /// </summary>
+        public static async Task<JToken> Invoke(string url, string callback, string method, params object[] args)
+        {
+            using (var connection = new HubConnection(url, new Dictionary<string, string> { ["SessionId"] = SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                var answered = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JToken>(callback, list => answered.TrySetResult(list));
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke(method, args);
+                if (await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(120))) != answered.Task)
+                {
+                    throw new TimeoutException("No " + callback + " within two minutes");
+                }
+                return await answered.Task;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Each area's web part as the browser calls it over SignalR: its hub sends the search to the
+    /// area's store, and its HubHandler pushes the store's answer to the caller.
+    /// </summary>
+    [Collection("Areas")]
+    public class AreasWebTests : IClassFixture<AreasWebPrograms>
+    {
+        readonly AreasWebPrograms _programs;
+
+        public AreasWebTests(AreasWebPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task NotesHubFindsThePersonalNoteRelatedToAnEntity()
+        {
+            var entity = "E-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var note = new NoteEntityDto { Title = "Call back " + entity, Description = "<p>Call back</p>", NoteType = NoteType.Personal, StartDateTime = DateTime.Now, EndDateTime = DateTime.Now.AddDays(30) };
+            note.RelatedEntities.Add(new NoteRelatedEntityDto { RelatedEntityId = entity, ContentType = "Dorneno.Kcs.Employees.Entities.Employee", ObjectSource = "Dorneno.Kcs.Employees.Cdr" });
+            var id = await _programs.Store(NotesPrograms.Queue, new AddNoteRequest(note, note.RelatedEntities, null) { UniqueId = Guid.NewGuid().ToString("N") },
+                "select NoteEntityId from NoteEntity where Title = @id", note.Title);
+
+            var found = await AreasWebPrograms.Invoke(_programs.NotesUrl, "relatedNoteResultFound", "SearchRelatedRequest",
+                JsonConvert.SerializeObject(new SearchRelatedObject { ObjectId = entity }), "[]", "m-notes");
+
+            Assert.Equal(id, (string)Assert.Single(found)["Id"]);
+        }
+
+        [Fact]
+        public async Task LinksHubListsTheRelatedLinks()
+        {
+            var title = "Permits " + Guid.NewGuid().ToString("N");
+            var id = await _programs.Store(LinksPrograms.Queue, new CreateOrUpdateLinkRequest(new LinkDto { Title = title, Url = "http://127.0.0.1/permits" }),
+                "select LinkId from Link where Title = @id", title);
+
+            var found = await AreasWebPrograms.Invoke(_programs.LinksUrl, "relatedLinkResultFound", "SearchRelatedRequest",
+                "{}", JsonConvert.SerializeObject(new[] { new SearchRelatedObject { ObjectId = id, ObjectType = "Dorneno.Kcs.Links.Entities.Link" } }), "m-links");
+
+            Assert.Equal(title, (string)Assert.Single(found)["Title"]);
+        }
+
+        [Fact]
+        public async Task FilesHubSearchFindsTheFileByAWordOfItsTitle()
+        {
+            var word = "Tax" + Guid.NewGuid().ToString("N");
+            File.WriteAllText(Path.Combine(FilesPrograms.SharedFolder, word + ".pdf"), "%PDF " + word);
+            var id = await _programs.Store(FilesPrograms.Queue, new CreateOrUpdateFileRequest(new FileDto { Title = "Form for " + word, Path = word + ".pdf", AttachmentType = AttachmentType.LINK }),
+                "select FileEntityId from FileEntity where Title = @id", "Form for " + word);
+
+            var found = await AreasWebPrograms.Invoke(_programs.FilesUrl, "searchResultFound", "Search", word, "m-files", false);
+
+            Assert.Equal(id, (string)Assert.Single(found)["Id"]);
+        }
+
+        [Fact]
+        public async Task ThemesHubSearchFindsTheThemeByAWordOfItsTitle()
+        {
+            var word = "Waste" + Guid.NewGuid().ToString("N");
+            var theme = new ThemeDto { Title = "Collection of " + word, Description = "<p>Collection</p>", Keywords = new List<string> { "waste" }, CreatedBy = AreaPrograms.UserId, Settings = new List<ThemeSettingDto>() };
+            var id = await _programs.Store(ThemesPrograms.Queue, new CreateOrUpdateThemeRequest(theme), "select ThemeId from Theme where Title = @id", theme.Title);
+
+            var found = await AreasWebPrograms.Invoke(_programs.ThemesUrl, "searchResultFound", "Search", word, "m-themes", false);
+
+            Assert.Equal(id, (string)Assert.Single(found)["Id"]);
+        }
+    }
+}
