@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Dorneno.Kcs.Chat.Dtos;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Files.Dtos;
 using Dorneno.Kcs.Files.Messages;
@@ -26,7 +27,8 @@ using Xunit;
 namespace Kcs.Areas.Tests
 {
     /// <summary>
-    /// The stores of notes, links, files and themes, and their web parts under the ASP.NET host.
+    /// The stores of notes, links, files, themes and chats, and their web parts under the ASP.NET
+    /// host.
     /// </summary>
     public sealed class AreasWebPrograms : AreaPrograms
     {
@@ -37,22 +39,26 @@ namespace Kcs.Areas.Tests
                       ("Dorneno.Kcs.Links.Cdr.exe", LinksPrograms.Queue),
                       ("Dorneno.Kcs.Files.Cdr.exe", FilesPrograms.Queue),
                       ("Dorneno.Kcs.Themes.Cdr.exe", ThemesPrograms.Queue),
+                      ("Dorneno.Kcs.Chat.Cdr.exe", "dorneno.kcs.chat.cdr"),
                   },
                   new Dorneno.Kcs.Notes.Cdr.DefaultConfigurationSettings().GetSettingsList()
                       .Concat(FilesPrograms.Settings())
-                      .Concat(new Dorneno.Kcs.Themes.Cdr.DefaultConfigurationSettings().GetSettingsList()),
+                      .Concat(new Dorneno.Kcs.Themes.Cdr.DefaultConfigurationSettings().GetSettingsList())
+                      .Concat(new Dorneno.Kcs.Chat.Cdr.DefaultConfigurationSettings().GetSettingsList()),
                   "Dorneno.Kcs.Notes.Entities.NoteEntity")
         {
             NotesUrl = StartWeb("117_Web");
             LinksUrl = StartWeb("113_Web");
             FilesUrl = StartWeb("111_DornenoKcsFilesWeb");
             ThemesUrl = StartWeb("160_Web");
+            ChatUrl = StartWeb("216_Web");
         }
 
         public string NotesUrl { get; }
         public string LinksUrl { get; }
         public string FilesUrl { get; }
         public string ThemesUrl { get; }
+        public string ChatUrl { get; }
 
         /// <summary>
         /// Sends a request to a store as the user's session, as a component would, and waits until
@@ -169,6 +175,21 @@ namespace Kcs.Areas.Tests
             var found = await AreasWebPrograms.Invoke(_programs.ThemesUrl, "searchResultFound", "Search", word, "m-themes", false);
 
             Assert.Equal(id, (string)Assert.Single(found)["Id"]);
+        }
+
+        [Fact]
+        public async Task ChatHubStoresTheVisitorsMessageAndAnswersTheVisitor()
+        {
+            var text = "Hello " + Guid.NewGuid().ToString("N");
+            var chatId = Guid.NewGuid().ToString("N");
+            // The visitor's page listens in the group of its session.
+            var chat = new ChatDto { Id = chatId, UserConnectionId = AreaPrograms.SessionId, State = ChatState.Connected };
+            chat.ChatHistoryList.Add(new ChatHistoryDto { ChatId = chatId, Message = text, UserName = "Visitor", ReplyBy = ChatReplyBy.User });
+
+            var answer = await AreasWebPrograms.Invoke(_programs.ChatUrl, "sendMessageResponse", "SendMessage", chat);
+
+            var stored = _programs.Column(_programs.CdrDatabase, "select ChatHistoryId from ChatHistory where Message = @id", text);
+            Assert.Equal((string)answer["ChatDto"]["ChatHistoryList"][0]["Id"], Assert.Single(stored));
         }
     }
 }
