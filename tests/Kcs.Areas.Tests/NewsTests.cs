@@ -16,21 +16,24 @@ namespace Kcs.Areas.Tests
     {
         public const string CoordinatorQueue = "dorneno.kcs.news.coordinator";
         public const string RssQueue = "dorneno.kcs.news.rss";
+        public const string WordPressQueue = "dorneno.kcs.news.wordpress";
         static HttpListener _feed;
 
         public NewsPrograms()
-            : base(new[] { ("Dorneno.Kcs.News.Coordinator.exe", CoordinatorQueue), ("Dorneno.Kcs.News.Rss.exe", RssQueue) }, Settings())
+            : base(new[] { ("Dorneno.Kcs.News.Coordinator.exe", CoordinatorQueue), ("Dorneno.Kcs.News.Rss.exe", RssQueue), ("Dorneno.Kcs.News.WordPress.exe", WordPressQueue) }, Settings())
         {
-            // The Rss is ready once its subscription to the coordinator's requests is stored.
+            // The Rss and the WordPress connector are ready once their subscriptions to the
+            // coordinator's requests are stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(60) && Failure == null && !(File.Exists(subscriptions) && Read(subscriptions).Contains(RssQueue)))
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && Failure == null && !(File.Exists(subscriptions) && Read(subscriptions).Contains(RssQueue) && Read(subscriptions).Contains(WordPressQueue)))
             {
                 System.Threading.Thread.Sleep(200);
             }
         }
 
-        // The feed that the Rss reads: a stand-in for the news site, serving the feed files.
+        // The feed that the Rss reads and the WordPress site's publications API: a stand-in for
+        // the news sites, serving the files of Feeds.
         static IList<ConfigurationVariableDto> Settings()
         {
             _feed = new HttpListener();
@@ -44,7 +47,16 @@ namespace Kcs.Areas.Tests
             var settings = new Dorneno.Kcs.News.Rss.DefaultConfigurationSettings().GetSettingsList();
             // Kept encrypted, as the configuration manager imports this setting.
             settings.First(s => s.Name == "FEEDURLS").Value = Dorneno.Kcs.Core.Global.Cryptographer.Encrypt("http://127.0.0.1:" + port + "/news.rss");
-            return settings;
+            var wordPress = new Dorneno.Kcs.News.WordPress.DefaultConfigurationSettings().GetSettingsList();
+            wordPress.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
+            wordPress.First(s => s.Name == "OPENSEARCHURL").Value = "http://127.0.0.1:" + port + "/wp-json/owc/openpub/v1/search/?s=%Q%&page=%NUM%";
+            wordPress.First(s => s.Name == "XMLURL").Value = "http://127.0.0.1:" + port + "/wp-json/owc/openpub/v1/items/%ID%";
+            // Encrypted where the setting says so, as the configuration manager imports them.
+            foreach (var setting in wordPress.Where(s => s.IsEncrypted))
+            {
+                setting.Value = Dorneno.Kcs.Core.Global.Cryptographer.Encrypt(setting.Value);
+            }
+            return settings.Concat(wordPress).ToList();
         }
 
         static void Serve(IAsyncResult result)
@@ -59,10 +71,36 @@ namespace Kcs.Areas.Tests
             {
                 return;
             }
-            var bytes = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Feeds", Path.GetFileName(context.Request.Url.AbsolutePath)));
-            context.Response.ContentType = "application/rss+xml";
+            var path = context.Request.Url.AbsolutePath;
+            byte[] bytes;
+            if (path.Contains("/wp-json/owc/openpub/v1/"))
+            {
+                bytes = System.Text.Encoding.UTF8.GetBytes(OpenPub(path, context.Request.QueryString).ToString());
+                context.Response.ContentType = "application/json";
+            }
+            else
+            {
+                bytes = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Feeds", Path.GetFileName(path)));
+                context.Response.ContentType = "application/rss+xml";
+            }
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
+        }
+
+        /// <summary>
+        /// The publications API: a search answers the page (ten a page) of the publications whose
+        /// title holds the query, an item its publication.
+        /// </summary>
+        static Newtonsoft.Json.Linq.JToken OpenPub(string path, System.Collections.Specialized.NameValueCollection query)
+        {
+            var items = Newtonsoft.Json.Linq.JArray.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Feeds", "openpub.json")));
+            if (path.Contains("/items/"))
+            {
+                return items.FirstOrDefault(i => (string)i["id"] == path.TrimEnd('/').Split('/').Last()) ?? new Newtonsoft.Json.Linq.JObject();
+            }
+            var page = int.Parse(query["page"] ?? "1");
+            var found = items.Where(i => ((string)i["title"]).IndexOf(query["s"] ?? "", StringComparison.OrdinalIgnoreCase) >= 0);
+            return new Newtonsoft.Json.Linq.JObject { ["data"] = new Newtonsoft.Json.Linq.JArray(found.Skip((page - 1) * 10).Take(10)) };
         }
 
         static string Read(string path)
@@ -83,8 +121,9 @@ namespace Kcs.Areas.Tests
     }
 
     /// <summary>
-    /// The news job as the news hub sends it: the coordinator hands the request to the Rss, which
-    /// reads the configured feed and answers the hub with its items.
+    /// The news jobs as the news hub sends them: the coordinator hands the request to the Rss, which
+    /// reads the configured feed, and to the WordPress connector, which searches the site's
+    /// publications; each answers the hub with its items.
     /// </summary>
     [Collection("Areas")]
     public class NewsTests : IClassFixture<NewsPrograms>
@@ -103,6 +142,18 @@ namespace Kcs.Areas.Tests
             var response = await _programs.Ask<GetNewsMessagesResponse>(HubQueueName.SYSTEMCOMPONENT, NewsPrograms.CoordinatorQueue, new GetNewsMessagesRequest { ReturnAddress = HubQueueName.SYSTEMCOMPONENT });
 
             Assert.Equal(new[] { "New opening hours of the town hall", "Road works in the centre" }, response.Items.Select(i => i.Title));
+        }
+
+        [Fact]
+        public async Task SearchFindsTheWordPressPublicationsByTitle()
+        {
+            var search = new Dorneno.Kcs.Core.Dtos.SearchDto { StringCriteriaList = new List<Dorneno.Kcs.Core.Dtos.StringCriteriaDto> { new Dorneno.Kcs.Core.Dtos.StringCriteriaDto { Name = "DORNENO.KCS.NEWS.DTOS.ITEMDTO.TITLE", Value = "parking", CompareType = Dorneno.Kcs.Core.Dtos.StringCompareType.Contains } } };
+
+            var response = await _programs.Ask<SearchNewsResponse>(HubQueueName.SYSTEMCOMPONENT, NewsPrograms.CoordinatorQueue, new SearchNewsRequest { SearchDto = search },
+                r => r.Handler != null && r.Handler.StartsWith("Dorneno.Kcs.News.WordPress", StringComparison.Ordinal));
+
+            Assert.Equal(new[] { "101", "103" }, response.ItemDtoList.Select(i => i.Id));
+            Assert.Equal("Parking permits for residents", response.ItemDtoList[0].Title);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace Dorneno.Kcs.News.WordPress
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             configurationVariableDto.DisplayOrder = 1;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NonDependent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NotDependant;
             configurationVariableDtoList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -51,7 +51,7 @@ namespace Dorneno.Kcs.News.WordPress
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_OPENSEARCHURL";
             configurationVariableDto.DisplayOrder = 2;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NonDependent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NotDependant;
             configurationVariableDtoList.Add(configurationVariableDto);
             
             configurationVariableDto = new ConfigurationVariableDto();
@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.News.WordPress
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_XMLURL";
             configurationVariableDto.DisplayOrder = 3;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NonDependent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NotDependant;
             configurationVariableDtoList.Add(configurationVariableDto);
             
             configurationVariableDto = new ConfigurationVariableDto();
@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.News.WordPress
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_BASEURL";
             configurationVariableDto.DisplayOrder = 4;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             configurationVariableDtoList.Add(configurationVariableDto);
             
             configurationVariableDto = new ConfigurationVariableDto();
@@ -92,14 +92,14 @@ namespace Dorneno.Kcs.News.WordPress
             configurationVariableDto.Value = "20";
             configurationVariableDto.NamespaceFqdn = this.GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            configurationVariableDto.ValueType = ConfigurationValueType.Int32;
+            configurationVariableDto.ValueType = ConfigurationValueType.Integer;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
             configurationVariableDto.DisplayOrder = 5;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NonDependent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NotDependant;
             configurationVariableDtoList.Add(configurationVariableDto);
             
             configurationVariableDto = new ConfigurationVariableDto();
@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.News.WordPress
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_SOURCELOCATION";
             configurationVariableDto.DisplayOrder = 6;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NonDependent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NotDependant;
             configurationVariableDtoList.Add(configurationVariableDto);
             
              configurationVariableDto = new ConfigurationVariableDto();
@@ -131,7 +131,7 @@ namespace Dorneno.Kcs.News.WordPress
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             configurationVariableDto.DisplayOrder = 7;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NonDependent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.NotDependant;
             configurationVariableDtoList.Add(configurationVariableDto);
 
             return configurationVariableDtoList;

@@ -144,7 +144,7 @@ namespace Dorneno.Kcs.News.WordPress
             get
             {
                 // Falls back to level 0 when the setting is missing or not a number.
-                LoggingLevel level = LoggingLevel.LOGGING_LEVEL_0;
+                LoggingLevel level = LoggingLevel.Error;
                 try
                 {
                     level = (LoggingLevel)Convert.ToInt32(AppSettings["LoggingLevel"]);

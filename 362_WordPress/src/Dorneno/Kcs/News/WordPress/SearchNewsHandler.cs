@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.News.WordPress
             {
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_News_Dtos_ItemDto,
+                ContentType = EntityFqdn.News,
                 UniqueId = message.UniqueId
             };
             var messageSearchStarted = MessageExtension.InstantiateFrom<Message, SearchStarted>(searchStarted, message);
@@ -151,7 +151,7 @@ namespace Dorneno.Kcs.News.WordPress
             {
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_News_Dtos_ItemDto,
+                ContentType = EntityFqdn.News,
                 UniqueId = message.UniqueId
             };
             var messageSearchCompleted = MessageExtension.InstantiateFrom<Message, SearchCompleted>(searchCompleted, message);

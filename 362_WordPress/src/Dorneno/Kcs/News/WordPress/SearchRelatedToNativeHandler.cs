@@ -101,7 +101,7 @@ namespace Dorneno.Kcs.News.WordPress
                 responseMessage.DtoList = dtoList;
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.NEWS;
+                responseMessage.ResponseEntityType = EntityFqdn.News;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
         }
@@ -111,7 +111,7 @@ namespace Dorneno.Kcs.News.WordPress
             SearchStarted searchStartedMessage = new SearchStarted()
             {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.NEWS,
+                ContentType = EntityFqdn.News,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             }.InstantiateFrom<SearchRelatedNewsToNative, SearchStarted>(requestMessage);
@@ -128,7 +128,7 @@ namespace Dorneno.Kcs.News.WordPress
                 SearchCompleted searchCompletedMessage = new SearchCompleted()
                 {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.NEWS,
+                    ContentType = EntityFqdn.News,
                     MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 }.InstantiateFrom<SearchRelatedNewsToNative, SearchCompleted>(requestMessage);

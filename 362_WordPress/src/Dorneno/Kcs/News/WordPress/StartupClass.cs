@@ -2,7 +2,7 @@ using System;
 using Dorneno.Kcs.News.Messages;
 using log4net;
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 
 namespace Dorneno.Kcs.News.WordPress
 {

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Globalization;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
+using KcsWebClient = Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 
@@ -199,7 +200,7 @@ namespace Dorneno.Kcs.News.WordPress
                             Id = newsId,
                             Title = output["title"].ToString(),
                             ObjectSource = this.GetType().Namespace,
-                            RelatedEntityFqdn = EntityFqdn.NEWS,
+                            RelatedEntityFqdn = EntityFqdn.News,
                             HasDetailView = true
                         };
                     }
