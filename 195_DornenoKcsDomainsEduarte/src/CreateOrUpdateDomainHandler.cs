@@ -41,7 +41,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
 
                 // A null result, from an unsupported type, no connection or a failed update, is
                 // reported as Failed rather than thrown.
-                await SendCreateOrUpdateDomainResponse(result, result != null ? ActionResult.Succeeded : ActionResult.Failed, requestMessage);
+                await SendCreateOrUpdateDomainResponse(result, result != null ? ActionResult.Success : ActionResult.Failed, requestMessage);
             }
             catch (Exception ex)
             {

@@ -8,7 +8,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
     /// <summary>
     /// The Schema attribute marks this class as the handler's default settings provider.
     /// </summary>
-    [Global.Schema(Global.ClassType.HandlerDefaultConfigurationSettings)]
+    [Global.Schema(Global.ClassType.DefaultConfigurationSettings)]
     public class DefaultConfigurationSettings : IDefaultConfigurationSettings
     {
         /// <summary>
@@ -28,7 +28,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             configurationVariableDto.Value = "TRUE";
             configurationVariableDto.NamespaceFqdn = GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION";
-            configurationVariableDto.ValueType = Global.ConfigurationValueType.TrueOrFalse;
+            configurationVariableDto.ValueType = Global.ConfigurationValueType.Boolean;
             // LastChangedDate is stamped when the list is built, not when a setting was really
             // changed.
             configurationVariableDto.LastChangedDate = DateTime.Now;
@@ -37,7 +37,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             configurationVariableDto.DisplayOrder = 1;
-            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.False;
             configurationVariableDtos.Add(configurationVariableDto);
 
             #endregion
@@ -49,14 +49,14 @@ namespace Dorneno.Kcs.Domains.Eduarte
             configurationVariableDto.Value = "";
             configurationVariableDto.NamespaceFqdn = GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_DOMAINCONFIGURATION_CONFIGURATION";
-            configurationVariableDto.ValueType = Global.ConfigurationValueType.Table;
+            configurationVariableDto.ValueType = Global.ConfigurationValueType.Json;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_DOMAINCONFIGURATION";
             configurationVariableDto.DisplayOrder = 2;
-            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.False;
             configurationVariableDtos.Add(configurationVariableDto);
             #endregion
 
@@ -76,7 +76,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_APIURL";
             configurationVariableDto.DisplayOrder = 3;
-            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.IsEnvironmentDependant;
+            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.True;
             configurationVariableDtos.Add(configurationVariableDto);
 
             #endregion
@@ -96,7 +96,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_APIKEY";
             configurationVariableDto.DisplayOrder = 4;
-            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.IsEnvironmentDependant;
+            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.True;
             configurationVariableDtos.Add(configurationVariableDto);
 
             #endregion
@@ -117,7 +117,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_SUPPORTEDDOMAINS";
             configurationVariableDto.DisplayOrder = 5;
-            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.IsEnvironmentDependant;
+            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.True;
             configurationVariableDtos.Add(configurationVariableDto);
 
             #endregion
@@ -137,7 +137,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
             configurationVariableDto.DisplayOrder = 6;
-            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.False;
             configurationVariableDtos.Add(configurationVariableDto);
 
             #endregion
@@ -150,14 +150,14 @@ namespace Dorneno.Kcs.Domains.Eduarte
             configurationVariableDto.Value = "0";
             configurationVariableDto.NamespaceFqdn = GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            configurationVariableDto.ValueType = Global.ConfigurationValueType.Combobox;
+            configurationVariableDto.ValueType = Global.ConfigurationValueType.DropDownList;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             configurationVariableDto.DisplayOrder = 7;
-            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.IsNotEnvironmentDependant;
+            configurationVariableDto.IsEnvironmentDependant = Global.EnvironmentDependancyStatus.False;
             configurationVariableDtos.Add(configurationVariableDto);
 
             #endregion

@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
                     // configured, the method returns null rather than an empty dto.
                     if (fetchedCommitment != null)
                     {
-                        var screenDto = GetConfiguration("Verbintenis", ScreenType.Details);
+                        var screenDto = GetConfiguration("Verbintenis", ScreenType.Detail);
 
                         if (screenDto != null && screenDto.FieldGroups != null && screenDto.FieldGroups.Any())
                         {
@@ -263,7 +263,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             var commitmentList = new List<DomainDto>();
             if (commitments != null && commitments.Length > 0)
             {
-                var screenDto = GetConfiguration("Verbintenis", ScreenType.List);
+                var screenDto = GetConfiguration("Verbintenis", ScreenType.Search);
 
                 if (screenDto != null && screenDto.FieldGroups != null && screenDto.FieldGroups.Any())
                 {
@@ -379,7 +379,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
 
                     if (fetchedInternship != null)
                     {
-                        var screenDto = GetConfiguration("Stage", ScreenType.Details);
+                        var screenDto = GetConfiguration("Stage", ScreenType.Detail);
 
                         if (screenDto != null && screenDto.FieldGroups != null && screenDto.FieldGroups.Any())
                         {
@@ -495,7 +495,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             var internshipList = new List<DomainDto>();
             if (internships != null && internships.Length > 0)
             {
-                var screenDto = GetConfiguration("Stage", ScreenType.List);
+                var screenDto = GetConfiguration("Stage", ScreenType.Search);
 
                 if (screenDto != null && screenDto.FieldGroups != null && screenDto.FieldGroups.Any())
                 {
@@ -595,7 +595,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
 
                     if (fetchedIntake != null)
                     {
-                        var screenDto = GetConfiguration("Intake", ScreenType.Details);
+                        var screenDto = GetConfiguration("Intake", ScreenType.Detail);
 
                         if (screenDto != null && screenDto.FieldGroups != null && screenDto.FieldGroups.Any())
                         {
@@ -728,7 +728,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             var intakeList = new List<DomainDto>();
             if (intakes != null && intakes.Length > 0)
             {
-                var screenDto = GetConfiguration("Intake", ScreenType.List);
+                var screenDto = GetConfiguration("Intake", ScreenType.Search);
 
                 if (screenDto != null && screenDto.FieldGroups != null && screenDto.FieldGroups.Any())
                 {
@@ -832,7 +832,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
 
                     if (fetchedRelative != null)
                     {
-                        var screenDto = GetConfiguration("Relatie", ScreenType.Details);
+                        var screenDto = GetConfiguration("Relatie", ScreenType.Detail);
 
                         if (screenDto != null && screenDto.FieldGroups != null && screenDto.FieldGroups.Any())
                         {
@@ -919,7 +919,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             var relativeList = new List<DomainDto>();
             if (relatives != null && relatives.Length > 0)
             {
-                var screenDto = GetConfiguration("Relatie", ScreenType.List);
+                var screenDto = GetConfiguration("Relatie", ScreenType.Search);
 
                 if (screenDto != null && screenDto.FieldGroups != null && screenDto.FieldGroups.Any())
                 {
@@ -1005,7 +1005,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
 
                     if (fetchedAbsence != null)
                     {
-                        var screenDto = GetConfiguration("Verzuim", ScreenType.Details);
+                        var screenDto = GetConfiguration("Verzuim", ScreenType.Detail);
 
                         if (screenDto != null && screenDto.FieldGroups != null && screenDto.FieldGroups.Any())
                         {
@@ -1090,7 +1090,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             var absenceList = new List<DomainDto>();
             if (absences != null && absences.Length > 0)
             {
-                var screenDto = GetConfiguration("Verzuim", ScreenType.List);
+                var screenDto = GetConfiguration("Verzuim", ScreenType.Search);
 
                 if (screenDto != null && screenDto.FieldGroups != null && screenDto.FieldGroups.Any())
                 {
@@ -1125,7 +1125,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
             if (serviceConnection != null && serviceConnection.ConnectClient != null)
             {
                 //get studentId
-                var relatedEntityDto = domainDto.RelatedEntityList.FirstOrDefault(r => r.EntityType == EntityFqdn.StudentCase
+                var relatedEntityDto = domainDto.RelatedEntityList.FirstOrDefault(r => r.EntityType == EntityFqdn.Person
                                                                                     && r.ObjectSource.Contains("Dorneno.Kcs.Persons.Eduarte"));
                 if (relatedEntityDto != null)
                 {

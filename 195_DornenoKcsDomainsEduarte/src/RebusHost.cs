@@ -4,7 +4,7 @@ using Castle.Windsor.Installer;
 using Castle.MicroKernel.Registration;
 using log4net;
 using Rebus.Persistence.InMem;
-using Rebus.Transport.Msmq;
+using Rebus.Msmq;
 using System;
 using System.Configuration;
 using Rebus.Log4Net;
@@ -106,9 +106,10 @@ public class RebusHost
                         // at a time.
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // After RetryAttempts failures a message moves to the "error" queue.
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(sz => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(sz, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                     {

@@ -70,7 +70,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
         {
             try
             {
-                if (AuthorizationManager.HasRights(EntityFqdn.Domain, searchDomainRequest.UserId, "Dorneno.Kcs.Domains.Verbintenis", OperationType.SearchOne))
+                if (AuthorizationManager.HasRights(EntityFqdn.Domain, searchDomainRequest.UserId, "Dorneno.Kcs.Domains.Verbintenis", OperationType.View))
                 {
                     var connection = new DeelnemerConnection(HandlerSettings.ApiUrl, searchDomainRequest.LogOnName);
                     connection.InitConnection();

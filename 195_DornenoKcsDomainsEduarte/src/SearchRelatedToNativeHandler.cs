@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
         {
             try
             {
-                if (AuthorizationManager.HasRights(EntityFqdn.Domain, message.UserId, "Dorneno.Kcs.Domains.Verbintenis", OperationType.SearchOne))
+                if (AuthorizationManager.HasRights(EntityFqdn.Domain, message.UserId, "Dorneno.Kcs.Domains.Verbintenis", OperationType.View))
                 {
                     var serviceConnection = new VerbintenisConnection(HandlerSettings.ApiUrl, message.LogOnName);
                     serviceConnection.InitConnection();
@@ -105,7 +105,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
         {
             try
             {
-                if (AuthorizationManager.HasRights(EntityFqdn.Domain, message.UserId, "Dorneno.Kcs.Domains.Stage", OperationType.SearchOne))
+                if (AuthorizationManager.HasRights(EntityFqdn.Domain, message.UserId, "Dorneno.Kcs.Domains.Stage", OperationType.View))
                 {
                     // Internship and intake searches use VerbintenisConnection, absence uses
                     // PresentieConnection and relations use DeelnemerConnection.
@@ -136,7 +136,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
         {
             try
             {
-                if (AuthorizationManager.HasRights(EntityFqdn.Domain, message.UserId, "Dorneno.Kcs.Domains.Intake", OperationType.SearchOne))
+                if (AuthorizationManager.HasRights(EntityFqdn.Domain, message.UserId, "Dorneno.Kcs.Domains.Intake", OperationType.View))
                 {
                     var serviceConnection = new VerbintenisConnection(HandlerSettings.ApiUrl, message.LogOnName);
                     serviceConnection.InitConnection();
@@ -165,7 +165,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
         {
             try
             {
-                if (AuthorizationManager.HasRights(EntityFqdn.Domain, message.UserId, "Dorneno.Kcs.Domains.Verzuim", OperationType.SearchOne))
+                if (AuthorizationManager.HasRights(EntityFqdn.Domain, message.UserId, "Dorneno.Kcs.Domains.Verzuim", OperationType.View))
                 {
                     var serviceConnection = new PresentieConnection(HandlerSettings.ApiUrl, message.LogOnName);
                     serviceConnection.InitConnection();
@@ -194,7 +194,7 @@ namespace Dorneno.Kcs.Domains.Eduarte
         {
             try
             {
-                if (AuthorizationManager.HasRights(EntityFqdn.Domain, message.UserId, "Dorneno.Kcs.Domains.Relatie", OperationType.SearchOne))
+                if (AuthorizationManager.HasRights(EntityFqdn.Domain, message.UserId, "Dorneno.Kcs.Domains.Relatie", OperationType.View))
                 {
                     var serviceConnection = new DeelnemerConnection(HandlerSettings.ApiUrl, message.LogOnName);
                     serviceConnection.InitConnection();

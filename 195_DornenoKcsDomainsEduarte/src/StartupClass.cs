@@ -1,5 +1,5 @@
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 using Dorneno.Kcs.Domains.Messages;
 
 namespace Dorneno.Kcs.Domains.Eduarte

@@ -17,5 +17,7 @@ namespace Dorneno.Kcs.Domains.Messages
         public CreateOrUpdateDomainRequest()
         {
         }
+
+        public Dorneno.Kcs.Domains.Dtos.DomainDto DomainDto { get; set; }
     }
 }

@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Domains.Messages
         public CreateOrUpdateDomainResponse()
         {
         }
+
+        public Dorneno.Kcs.Domains.Dtos.DomainDto NewDomainDto { get; set; }
     }
 }

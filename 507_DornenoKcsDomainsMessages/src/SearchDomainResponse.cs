@@ -9,5 +9,9 @@ namespace Dorneno.Kcs.Domains.Messages
         public SearchDomainResponse()
         {
         }
+
+        public System.Collections.Generic.List<Dorneno.Kcs.Domains.Dtos.DomainDto> DomainDtoList { get; set; }
+
+        public string SubContentType { get; set; }
     }
 }
