@@ -71,11 +71,13 @@ namespace Kcs.Areas.Tests
                 EntityPrivileges.AddRange(entityPrivileges);
             }
 
-            // The handler settings, as the configuration manager imports them at setup.
+            // The handler settings, as the configuration manager imports them at setup; those that
+            // an earlier area of this run imported stay as they are.
+            var imported = new HashSet<string>(Column(NativeDatabase, "select concat(Name, '|', Fqdn) from ConfigurationVariable where @id is null", null));
             using (var persistenceManager = new PersistenceManager())
             using (var native = persistenceManager.NativePersistenceManager())
             {
-                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings.ToList()));
+                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings.Where(v => !imported.Contains(v.Name + "|" + v.NamespaceFqdn)).ToList()));
             }
 
             foreach (var component in components)

@@ -91,13 +91,18 @@ namespace Kcs.Areas.Tests
         /// Calls a method of the web part's hub as the browser does, and waits for the named
         /// callback.
         /// </summary>
-        public static async Task<JToken> Invoke(string url, string callback, string method, params object[] args)
+        public static Task<JToken> Invoke(string url, string callback, string method, params object[] args) => Invoke(url, callback, method, null, args);
+
+        /// <summary>
+        /// As above, waiting for the first callback that <paramref name="match"/> accepts.
+        /// </summary>
+        public static async Task<JToken> Invoke(string url, string callback, string method, Func<JToken, bool> match, params object[] args)
         {
             using (var connection = new HubConnection(url, new Dictionary<string, string> { ["SessionId"] = SessionId, ["UICulture"] = "nl-NL" }))
             {
                 var hub = connection.CreateHubProxy("KcsHub");
                 var answered = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
-                hub.On<JToken>(callback, list => answered.TrySetResult(list));
+                hub.On<JToken>(callback, list => { if (match == null || match(list)) answered.TrySetResult(list); });
                 await connection.Start(new LongPollingTransport());
                 await hub.Invoke(method, args);
                 if (await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(120))) != answered.Task)

@@ -1,0 +1,96 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+namespace Kcs.Areas.Tests
+{
+    /// <summary>
+    /// The chat page's program (354, ASP.NET Core) with the install folder whose Temp folder holds
+    /// the download tickets.
+    /// </summary>
+    public sealed class ChatPagePrograms : IDisposable
+    {
+        readonly Process _program;
+
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-chatpage-tests-" + Guid.NewGuid().ToString("N"));
+        public string Url { get; }
+
+        public ChatPagePrograms()
+        {
+            Directory.CreateDirectory(Path.Combine(Folder, "Temp"));
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var dll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "354_DornenoPrinolorWebChat", "bin", "Debug", "Dorneno.Prinolor.Web.Chat.dll"));
+            var start = new ProcessStartInfo("dotnet", "\"" + dll + "\" --urls " + Url)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(dll),
+            };
+            start.EnvironmentVariables["ALDEVIK_Folder"] = Folder;
+            _program = Process.Start(start);
+            _program.OutputDataReceived += (s, e) => { };
+            _program.BeginOutputReadLine();
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && !_program.HasExited && Status(Url + "File?ticketId=none") != HttpStatusCode.NotFound)
+            {
+                System.Threading.Thread.Sleep(300);
+            }
+        }
+
+        public static HttpStatusCode? Status(string url)
+        {
+            try
+            {
+                using (var response = (HttpWebResponse)WebRequest.Create(url).GetResponse()) return response.StatusCode;
+            }
+            catch (WebException e) when (e.Response is HttpWebResponse response)
+            {
+                return response.StatusCode;
+            }
+            catch (WebException)
+            {
+                return null;
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!_program.HasExited) _program.Kill();
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>
+    /// The chat page's download: a ticket file written for the visitor's session is handed out by
+    /// its ticket id.
+    /// </summary>
+    public class ChatDownloadTests : IClassFixture<ChatPagePrograms>
+    {
+        readonly ChatPagePrograms _programs;
+
+        public ChatDownloadTests(ChatPagePrograms programs)
+        {
+            _programs = programs;
+        }
+
+        [Fact]
+        public void DownloadHandsOutTheTicketsFileAndNothingForAnUnknownTicket()
+        {
+            var ticket = Guid.NewGuid().ToString("N");
+            // <ticket>_<session>_<time written>_<original name>, as the tickets are written.
+            File.WriteAllText(Path.Combine(_programs.Folder, "Temp", ticket + "_s1_" + DateTime.Now.ToString("yyyyMMddHHmmssffff") + "_chat.pdf"), "%PDF chat history");
+
+            using (var client = new WebClient())
+            {
+                Assert.Equal("%PDF chat history", client.DownloadString(_programs.Url + "File?ticketId=" + ticket + "&sessionId=s1"));
+            }
+            Assert.Equal(HttpStatusCode.NotFound, ChatPagePrograms.Status(_programs.Url + "File?ticketId=" + Guid.NewGuid().ToString("N") + "&sessionId=s1"));
+        }
+    }
+}
