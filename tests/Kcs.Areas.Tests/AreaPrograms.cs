@@ -249,7 +249,7 @@ namespace Kcs.Areas.Tests
             return values;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             foreach (var program in _programs.Where(p => !p.HasExited))
             {

@@ -67,7 +67,7 @@ namespace Kcs.Areas.Tests
     {
         public const string EduarteQueue = "dorneno.kcs.domains.eduarte";
         static string _eduarteUrl;
-        static ServiceHost _host;
+        readonly ServiceHost _host;
 
         public static EduarteStandIn Eduarte { get; } = new EduarteStandIn();
 
@@ -75,14 +75,14 @@ namespace Kcs.Areas.Tests
             : base(new[] { ("Dorneno.Kcs.Domains.Coordinator.exe", "dorneno.kcs.domains.coordinator"), ("Dorneno.Kcs.Domains.Eduarte.exe", EduarteQueue) }, Settings(),
                   "Dorneno.Kcs.Domains.Entities.Domain")
         {
-            // Opened once the databases are made: under Mono an open service host leaves the
-            // migrator's connections an ambient transaction.
-            _host?.Close();
+            // Under Mono, opening and closing a service host leaves an ambient transaction behind,
+            // which the test's own database connections would then join: both run on a thread of
+            // their own.
             _host = new ServiceHost(Eduarte, new Uri(_eduarteUrl + "/"));
             _host.AddServiceEndpoint(typeof(IVerbintenissen), new BasicHttpBinding(), "verbintenissen");
             _host.AddServiceEndpoint(typeof(IDeelnemers), new BasicHttpBinding(), "deelnemers");
             _host.AddServiceEndpoint(typeof(ISetPresentie), new BasicHttpBinding(), "setpresentie");
-            _host.Open();
+            OnOwnThread(_host.Open);
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(60) && Failure == null && !(File.Exists(subscriptions) && File.ReadAllText(subscriptions).Contains(EduarteQueue)))
@@ -93,6 +93,22 @@ namespace Kcs.Areas.Tests
         }
 
         public string Url { get; }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            OnOwnThread(_host.Close);
+        }
+
+        static void OnOwnThread(Action action)
+        {
+            using (System.Threading.ExecutionContext.SuppressFlow())
+            {
+                var thread = new System.Threading.Thread(() => action());
+                thread.Start();
+                thread.Join();
+            }
+        }
 
         static IList<ConfigurationVariableDto> Settings()
         {
