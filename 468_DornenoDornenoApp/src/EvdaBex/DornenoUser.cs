@@ -170,4 +170,14 @@ namespace Dorneno.EvdaBex
 			return (sUserName ?? string.Empty).Trim().ToUpperInvariant();
 		}
 	}
+
+	/// <summary>Outcome of a user name or password change; the faults add up as flags.</summary>
+	[Flags]
+	public enum ChangePasswordResult
+	{
+		NoError = 0,
+		Success = NoError,
+		None = NoError,
+		NoUserName = 1
+	}
 }

@@ -196,6 +196,19 @@ namespace Dorneno.EvdaBex.Ztc
 	{
 	}
 
+	/// <summary>The case type that a case book's metadata names (see <c>ZtcCommon.GetZtcCaseTypeInfo</c>).</summary>
+	public class ZtcInfo
+	{
+		public CaseType CaseType { get; set; }
+	}
+
+	/// <summary>One possible result of a case type; <c>RetentionSource</c> is a number of the retention source or a property id.</summary>
+	public class CaseTypeResult
+	{
+		public string Description { get; set; }
+		public string RetentionSource { get; set; }
+	}
+
 }
 
 namespace Dorneno.EvdaBex.Ztc.CaseTypeRelation

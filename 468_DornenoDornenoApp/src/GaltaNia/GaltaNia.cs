@@ -157,6 +157,21 @@ namespace Dorneno.GaltaNia
 		}
 	}
 
+	/// <summary>A contact history entry of the KCS (question and answer), shown among an item's notes.</summary>
+	public partial class KcsNote : Note
+	{
+		public KcsNote()
+		{
+			NoteType = enNoteType.ntKcsNote;
+		}
+
+		public string Question { get; set; }
+		public string Answer { get; set; }
+		public string QuestionRemark { get; set; }
+		public string AnswerRemark { get; set; }
+		public string Link { get; set; }
+	}
+
 	/// <summary>The options of an item's GetRelItemKeys: which links and items count (deleted or not, a role, the
 	/// caller's condition on the items, a key filter), what is read with them and in which order, at most how many.</summary>
 	public partial class GetRelItemKeysParameters

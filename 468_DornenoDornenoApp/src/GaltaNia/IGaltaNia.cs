@@ -776,6 +776,12 @@ namespace Dorneno.GaltaNia
 		bool ExtendedRssFeed { get; set; }
 	}
 
+	/// <summary>An item that belongs to one folder only (a decision of a case).</summary>
+	public interface IDornenoExclusiveItem
+	{
+		IGaltaNiaFolder ExclusiveParentFolderItem { get; }
+	}
+
 	/// <summary>Implemented by OGaltaNiaFolder.</summary>
 	public interface IGaltaNiaFolder : IGaltaNia
 	{
