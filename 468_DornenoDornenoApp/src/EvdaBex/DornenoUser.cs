@@ -99,6 +99,17 @@ namespace Dorneno.EvdaBex
 				Normalize(sUserName), sName, sValue ?? string.Empty)) > 0;
 		}
 
+		/// <summary>True when the user's own user item marks an administrator (BOL1, as OGaltaNiaUser.IsAdmin reads it)
+		/// and is neither disabled (BOL6) nor deleted.</summary>
+		public bool IsAdminUser()
+		{
+			string sItemKey = UserItemKey;
+			if (sItemKey.Length == 0)
+				return false;
+			return m_App.DataConn.SqlFirstNum(UserVarCommand("SELECT COUNT(*) FROM ITEM WHERE ITEM_KEY = @p0 AND BOL1 = 1 AND (BOL6 IS NULL OR BOL6 <> 1) AND ITEM_DELETED IS NULL",
+				sItemKey)) > 0;
+		}
+
 		private IDbCommand UserVarCommand(string sSql, params object[] aoValues)
 		{
 			IDbCommand cmd = m_App.DataConn.Connection.CreateCommand();

@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using Dorneno.DornenoApp;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace DocumentEngine.Tests
+{
+	/// <summary>The item types that books hold (App.Item), on an engine opened on MariaDB, its schema from the shipped scripts.</summary>
+	public class ItemTypeTests : IDisposable
+	{
+		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+		private const string Database = "e304c_itemtype_tests";
+		private readonly string m_sIni;
+
+		public ItemTypeTests()
+		{
+			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
+			var csb = new MySqlConnectionStringBuilder(Server);
+			m_sIni = Path.Combine(Path.GetTempPath(), "e304c_QuanoBex.ini");
+			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
+				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") + "\n");
+		}
+
+		public void Dispose()
+		{
+			Exec("DROP DATABASE IF EXISTS " + Database);
+			File.Delete(m_sIni);
+		}
+
+		private static void Exec(string sSql)
+		{
+			using (var conn = new MySqlConnection(Server))
+			{
+				conn.Open();
+				new MySqlCommand(sSql, conn).ExecuteNonQuery();
+			}
+		}
+
+		[Fact]
+		public void BooksNameTheRootItemTypesAndTheCustomOnes()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY) VALUES ('B1', 'CONTAINER', 'DOCUMENT', 'ROOT')");
+			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY) VALUES ('B2', 'CONTAINER', 'DOCUMENT', 'ROOT')");
+			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY) VALUES ('B3', 'CONTAINER', 'PERMIT', 'ROOT')");
+			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, ITEM_DELETED) VALUES ('B4', 'CONTAINER', 'VEHICLE', 'ROOT', '20261214120000')");
+
+			Assert.Equal("|DOCUMENT|PERMIT|", app.Item.RootItemTypes);
+			Assert.True(app.Item.IsCustomItemType("permit"));
+			Assert.False(app.Item.IsCustomItemType("DOCUMENT"));
+			Assert.False(app.Item.IsCustomItemType("VEHICLE"));
+		}
+	}
+}
