@@ -6,14 +6,14 @@ using Xunit;
 
 namespace DocumentEngine.Tests
 {
-	/// <summary>The item types that books hold (App.Item), on an engine opened on MariaDB, its schema from the shipped scripts.</summary>
-	public class ItemTypeTests : IDisposable
+	/// <summary>The item types that books hold (App.Item) and the audit trail, on an engine opened on MariaDB, its schema from the shipped scripts.</summary>
+	public class ItemAndAuditTests : IDisposable
 	{
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
 		private const string Database = "e304c_itemtype_tests";
 		private readonly string m_sIni;
 
-		public ItemTypeTests()
+		public ItemAndAuditTests()
 		{
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
 			var csb = new MySqlConnectionStringBuilder(Server);
@@ -51,6 +51,20 @@ namespace DocumentEngine.Tests
 			Assert.True(app.Item.IsCustomItemType("permit"));
 			Assert.False(app.Item.IsCustomItemType("DOCUMENT"));
 			Assert.False(app.Item.IsCustomItemType("VEHICLE"));
+		}
+	
+		[Fact]
+		public void AnAuditRecordIsKeptForTheRecordAndTheUser()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.User = new Dorneno.EvdaBex.DornenoUser(app, "jdoe");
+			Assert.False(app.Config.AuditEnabled(App.AuditType.Logical));
+
+			string sKey = app.AuditRecord("ITEM", "DOC1", App.AuditType.Update, "UPDATE ITEM SET TEXT1 = 'x'", Dorneno.DornenoApp.Db.Index.NONE, string.Empty, true);
+			Assert.NotEqual("", sKey);
+			Assert.Equal("AUDIT_UPDATE|ITEM|DOC1|JDOE|UPDATE ITEM SET TEXT1 = 'x'", app.DataConn.SqlFirstString(
+				"SELECT CONCAT(AUDIT_TYPE, '|', TABLE_NAME, '|', KEY_REF, '|', USER_KEY, '|', AUDIT_DETAILS_MEMO) FROM DORNENO_AUDIT WHERE AUDIT_KEY = '" + sKey + "'"));
 		}
 	}
 }
