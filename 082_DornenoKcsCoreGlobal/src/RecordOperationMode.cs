@@ -20,6 +20,7 @@ namespace Dorneno.Kcs.Core.Global
         /// <summary>
         /// Operation mode = Delete
         /// </summary>
-        Delete = 3
+        Delete = 3,
+        Undo = 4
     }
 }

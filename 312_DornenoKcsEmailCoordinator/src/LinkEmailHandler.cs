@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.Email.Coordinator
             {
                 // Stays None when there is no link DTO, so the response still goes out but no
                 // entity update is made.
-                ActionResult resultAction = ActionResult.None;
+                ActionResult resultAction = ActionResult.Unknown;
 
                 if (message.LinkEmailDto != null)
                 {

@@ -54,7 +54,7 @@ namespace Dorneno.Kcs.Email.Coordinator
             {
                 var receivedMessage = msg as Message;
                 string tempDomain = string.Empty;
-                var tempMsgType = MessageActionType.Undefined;
+                var tempMsgType = MessageActionType.None;
                 var name = receivedMessage.GetType().FullName;
                 // Only a DomainAttribute declared directly on the concrete message type counts,
                 // because inherit is false. Without one, tempDomain stays empty and nothing is
@@ -77,7 +77,7 @@ namespace Dorneno.Kcs.Email.Coordinator
                         // A file delete is logged under the content type of the first linked
                         // source object, not under the file domain. If that lookup finds nothing,
                         // the domain becomes empty and the settings check sees an empty domain.
-                        if(tempDomain.ToEntityFqdn() == EntityFqdn.Kcs_Content_File && tempMsgType == MessageActionType.Delete)
+                        if(tempDomain.ToEntityFqdn() == EntityFqdn.File && tempMsgType == MessageActionType.Delete)
                         {
                             tempDomain = GetContentTypeFromEntityLinkAttibute(receivedMessage);
                         }

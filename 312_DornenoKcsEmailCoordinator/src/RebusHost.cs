@@ -17,7 +17,7 @@ using Dorneno.Kcs.Core.ITOps;
 using Rebus.Timeouts;
 using Rebus.Persistence.InMem;
 using Rebus.Handlers.Reordering;
-using Rebus.Log4net;
+using RebusHost;
 using Rebus.Retry.Simple;
 using Rebus.Sagas;
 using Rebus.Pipeline;
@@ -87,11 +87,6 @@ namespace Dorneno.Kcs.Email.Coordinator
             }
         }
 
-        public interface IWantToRunAfterStartingTheBus
-        {
-            void Start();
-        }
-
         public class StartupInstaller : IWindsorInstaller
         {
             public void Install(IWindsorContainer container, IConfigurationStore store)
@@ -143,7 +138,7 @@ namespace Dorneno.Kcs.Email.Coordinator
                                 .First<AuthenticationHandler>();
                             o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
-                            o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
 
                         })
 
@@ -202,5 +197,13 @@ namespace Dorneno.Kcs.Email.Coordinator
 
             }
         }
+    }
+}
+
+namespace RebusHost
+{
+    public interface IWantToRunAfterStartingTheBus
+    {
+        void Start();
     }
 }

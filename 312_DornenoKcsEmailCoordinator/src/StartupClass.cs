@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Email.Coordinator
         {
             IList<string> allEmployeesEmailList = new List<string>();
 
-            using (KcsWebClient webClient = new KcsWebClient())
+            using (Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
 
                 // The callback=? parameter asks for a JSONP-wrapped response, which is why the

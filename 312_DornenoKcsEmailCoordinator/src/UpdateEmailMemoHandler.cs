@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.Email.Coordinator
 					// email is deleted, not just the memo property.
 					if (string.IsNullOrEmpty(message.Memo))
 					{
-						externalEntityManager.DeleteExternalEntity(message.EmailId, "Dorneno.Kcs.Email.EWS", StringFunctions.ToString(EntityFqdn.ClientEmail));
+						externalEntityManager.DeleteExternalEntity(message.EmailId, "Dorneno.Kcs.Email.EWS", StringFunctions.ToString(EntityFqdn.Email));
 					}
 					else
 					{
@@ -70,7 +70,7 @@ namespace Dorneno.Kcs.Email.Coordinator
 						// delete call above, or a later delete would miss this record.
 						var externalMemoProperty = new ExternalEntityDto() { ObjectId = message.EmailId };
 						externalMemoProperty.ObjectSource = "Dorneno.Kcs.Email.EWS";
-						externalMemoProperty.ObjectContentType = StringFunctions.ToString(EntityFqdn.ClientEmail);
+						externalMemoProperty.ObjectContentType = StringFunctions.ToString(EntityFqdn.Email);
 						externalMemoProperty.PropertyList = new List<ExternalPropertyDto>();
 						var memoProperty = new ExternalPropertyDto() { PropertyName = "DORNENO.KCS.EMAIL.DTOS.EMAILTO.MEMO", PropertyValue = message.Memo };
 						externalMemoProperty.PropertyList.Add(memoProperty);
