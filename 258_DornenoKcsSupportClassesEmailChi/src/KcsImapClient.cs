@@ -449,7 +449,7 @@ namespace Dorneno.Kcs.SupportClasses.EmailChilkat
                 // value.
                 if (imapMail.GetHeaderField("X-Auto-Response-Suppress") != null)
                 {
-                    dto.Header.EmailType = EmailType.Auto;
+                    dto.Header.EmailType = EmailType.AutoReply;
                 }
             }
             return dto;

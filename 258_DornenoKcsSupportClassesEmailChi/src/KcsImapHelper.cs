@@ -92,11 +92,11 @@ namespace Dorneno.Kcs.SupportClasses.EmailChilkat
                 Authenticate();
                 switch (emailSource)
                 {
-                    case Core.Global.EmailSource.Incoming:
+                    case Core.Global.EmailSource.Inbox:
                         mailBoxName = receiveHandlerSetting["MAILRECEIVERBOX"];
                         break;
 
-                    case Core.Global.EmailSource.Sent:
+                    case Core.Global.EmailSource.SentBox:
                         mailBoxName = receiveHandlerSetting["SENTBOXFOLDERNAME"];
                         break;
 
@@ -104,7 +104,7 @@ namespace Dorneno.Kcs.SupportClasses.EmailChilkat
                         mailBoxName = receiveHandlerSetting["ARCHIVEFOLDERNAME"];
                         break;
 
-                    case Core.Global.EmailSource.Callback:
+                    case Core.Global.EmailSource.CallbackNote:
                         mailBoxName = receiveHandlerSetting["CALLBACKNOTEFOLDERNAME"];
                         break;
                 }
