@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Security;
 using Microsoft.Exchange.WebServices.Data;
+using ExchangeVersion = Microsoft.Exchange.WebServices.Data.ExchangeVersion;
 
 namespace Dorneno.Kcs.SupportClasses.Email
 {
