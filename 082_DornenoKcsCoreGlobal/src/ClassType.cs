@@ -96,6 +96,7 @@ namespace Dorneno.Kcs.Core.Global
         configuration,
         surface,
         Concept,
-        Transactional
+        Transactional,
+        Component
     }
 }

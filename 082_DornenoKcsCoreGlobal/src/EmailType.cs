@@ -9,6 +9,9 @@ namespace Dorneno.Kcs.Core.Global
         Reply,
         Forward,
         None,
-        AutoReply
+        AutoReply,
+        Draft,
+        Outlook,
+        Inbox
     }
 }

@@ -30,6 +30,8 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         Ticket,
 
-        ENGINE
+        ENGINE,
+
+        SendEmail
     }
 }

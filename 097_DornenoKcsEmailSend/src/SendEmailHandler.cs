@@ -9,6 +9,7 @@ namespace Dorneno.Kcs.Email.Send
     using System.IO;
     using Dorneno.Kcs.Core.Messages;
     using Dorneno.Kcs.Email.Dtos;
+    using Dorneno.Kcs.Core.Dtos;
     using log4net;
     using Microsoft.Exchange.WebServices.Data;
     using Rebus.Bus;
@@ -859,7 +860,7 @@ namespace Dorneno.Kcs.Email.Send
                     emailData.Id = Data.EmailId;
                     emailData.Header.Id = Data.EmailId;
                     emailData.Header.Uid = Data.EmailId;
-                    emailData.Header.EmailSource = EmailSource.Outgoing;
+                    emailData.Header.EmailSource = EmailSource.SentBox;
 
                     emailData.EmailType = EmailType.Inbox;
                     await System.Threading.Tasks.Task.Run(() => { SendResponseMessage(message, ActionResult.Success, emailData); });

@@ -24,6 +24,7 @@ namespace Dorneno.Kcs.Reports.Messages
         Insert,
         Update,
         Delete,
-        Create = Insert
+        Create = Insert,
+        SEND
     }
 }

@@ -29,5 +29,7 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public enum AvailabilityData { FreeBusy, Suggestions, FreeBusyAndSuggestions }
 
+    public enum ServiceError { NoError, ErrorItemNotFound, ErrorSendAsDenied, ErrorFolderNotFound }
+
     public enum DeleteMode { HardDelete, SoftDelete, MoveToDeletedItems }
 }

@@ -189,9 +189,17 @@ namespace Microsoft.Exchange.WebServices.Data
     public class ServiceResponseException : Exception
     {
         public ServiceResponseException(string message)
-            : base(message)
+            : this(ServiceError.ErrorItemNotFound, message)
         {
         }
+
+        public ServiceResponseException(ServiceError errorCode, string message)
+            : base(message)
+        {
+            ErrorCode = errorCode;
+        }
+
+        public ServiceError ErrorCode { get; }
     }
 
     public class EmailMessage : Item
