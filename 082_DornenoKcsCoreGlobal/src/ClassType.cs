@@ -97,6 +97,8 @@ namespace Dorneno.Kcs.Core.Global
         surface,
         Concept,
         Transactional,
-        Component
+        Component,
+        Receive,
+        EWS_HANDLER
     }
 }

@@ -72,6 +72,8 @@ namespace Dorneno.Kcs.Core.Global
         IntegerType = Integer,
         INTEGER = Integer,
         BOOLEAN = Boolean,
-        STRING = String
+        STRING = String,
+        LoggingLevels = LoggingLevel,
+        MultipleEmailConfiguration = Xml
     }
 }

@@ -8,6 +8,16 @@ namespace Dorneno.Kcs.Core.Global
         Inbox,
         SentBox,
         Archive,
-        CallbackNote
+        CallbackNote,
+        Mailbox,
+        None,
+        EmailInBox = Inbox,
+        Sentbox = SentBox,
+        EmailSentBox = SentBox,
+        OUTBOX = SentBox,
+        ArchiveEmail = Archive,
+        Archivebox = Archive,
+        CallbackNoteEmail = CallbackNote,
+        Callbackbox = CallbackNote
     }
 }

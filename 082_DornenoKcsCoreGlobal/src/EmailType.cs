@@ -12,6 +12,7 @@ namespace Dorneno.Kcs.Core.Global
         AutoReply,
         Draft,
         Outlook,
-        Inbox
+        Inbox,
+        Automatic = AutoReply
     }
 }

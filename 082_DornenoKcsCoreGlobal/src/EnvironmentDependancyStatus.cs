@@ -21,6 +21,7 @@ namespace Dorneno.Kcs.Core.Global
         None = False,
         FullyDependant = True,
         Global = False,
-        Environment = True
+        Environment = True,
+        Unknown = False
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 
@@ -17,6 +19,14 @@ namespace Dorneno.Kcs.Core.Global
         /// Drops the markup of an HTML text and decodes its entities; line-ending elements become
         /// new lines. Null stays null.
         /// </summary>
+        /// <summary>The distinct e-mail addresses that a text or HTML body names.</summary>
+        public static List<string> GetEmailList(string text)
+        {
+            if (string.IsNullOrEmpty(text)) return new List<string>();
+            return Regex.Matches(text, @"[A-Za-z0-9._%+-]+@[A-Za-z0-9.-]+\.[A-Za-z]{2,}").Cast<Match>()
+                .Select(m => m.Value).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+        }
+
         public static string ToPlaintext(string html)
         {
             if (string.IsNullOrEmpty(html))

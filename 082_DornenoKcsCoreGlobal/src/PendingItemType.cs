@@ -11,6 +11,6 @@ namespace Dorneno.Kcs.Core.Global
         Task,
         ArchiveEmail,
         Ticket,
-        Document, SESSION = Session
+        Document, SESSION = Session, Inbox = Email, PendingArchive = ArchiveEmail
     }
 }

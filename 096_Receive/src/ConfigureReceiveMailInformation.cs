@@ -6,7 +6,7 @@ using System.Xml.XPath;
 using log4net;
 using Dorneno.Kcs.Core.Global;
 using Newtonsoft.Json;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Email.Dtos;
 
 /// <summary>

@@ -117,7 +117,7 @@ public class RebusHost
                         options.SetMaxParallelism(RebusConfigSettings.Workers);
 
                         // set up erro handling
-                        options.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        options.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
                     .Routing(r => r.TypeBasedRoutingFromAppConfig());

@@ -76,9 +76,30 @@ namespace Microsoft.Web.Administration
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
+    public sealed class VirtualDirectory
+    {
+        public string Path { get; set; }
+        public string PhysicalPath { get; set; }
+    }
+
+    public sealed class Application
+    {
+        public string Path { get; set; }
+        public List<VirtualDirectory> VirtualDirectories { get; } = new List<VirtualDirectory>();
+    }
+
+    public sealed class Site
+    {
+        public string Name { get; set; }
+        public List<Application> Applications { get; } = new List<Application>();
+    }
+
     public sealed class ServerManager : IDisposable
     {
         public ApplicationPoolCollection ApplicationPools { get; } = new ApplicationPoolCollection();
+
+        /// <summary>No IIS sites exist here: the collection is empty.</summary>
+        public List<Site> Sites { get; } = new List<Site>();
 
         public void CommitChanges()
         {

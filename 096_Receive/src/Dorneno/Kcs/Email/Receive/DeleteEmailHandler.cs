@@ -5,6 +5,7 @@ using Rebus.Bus;
 using Rebus.Handlers;
 using Dorneno.Kcs.Email.Messages;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
 
 namespace Dorneno.Kcs.Email.Receive
 {

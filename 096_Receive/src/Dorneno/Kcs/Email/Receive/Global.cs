@@ -390,7 +390,7 @@ namespace Dorneno.Kcs.Email.Receive
                 {
                     if (!string.IsNullOrEmpty(uid))
                     {
-                        _client.ArchiveEmail(uid, configureMailInformation.ArchiveFolderName, ref newMail);
+                        _client.ArchiveEmail(uid, configureMailInformation.ArchiveFolderName, out newMail);
                     }
 
                     // This collects the new id reported through the ref argument for the message
@@ -663,13 +663,13 @@ namespace Dorneno.Kcs.Email.Receive
         public static bool IsEmailContentType(string contentType)
         {
             return !string.IsNullOrEmpty(contentType) &&
-                   (string.Compare(contentType, StringFunctions.ToString(EntityFqdn.EntityFqdnEmail), StringComparison.OrdinalIgnoreCase) == 0 ||
-                    string.Compare(contentType, StringFunctions.ToString(EntityFqdn.EntityFqdnIncomingEmail), StringComparison.OrdinalIgnoreCase) == 0);
+                   (string.Compare(contentType, StringFunctions.ToString(EntityFqdn.Email), StringComparison.OrdinalIgnoreCase) == 0 ||
+                    string.Compare(contentType, StringFunctions.ToString(EntityFqdn.EmailForProcessing), StringComparison.OrdinalIgnoreCase) == 0);
         }
 
         public static bool IsEmailContentType(EntityFqdn entityFqdn)
         {
-            return entityFqdn == EntityFqdn.EntityFqdnEmail || entityFqdn == EntityFqdn.EntityFqdnIncomingEmail;
+            return entityFqdn == EntityFqdn.Email || entityFqdn == EntityFqdn.EmailForProcessing;
         }
 
         /// <summary>

@@ -128,7 +128,7 @@ namespace Dorneno.Kcs.Email.Receive
             EntityLinkDetailDto sourceEntityLinkDetailDto = new EntityLinkDetailDto()
             {
                 ObjectId = archiveMail.Id,
-                ObjectContentType = StringFunctions.ToString(EntityFqdn.Syratra_Kcs_Core_Entities_FileDocument),
+                ObjectContentType = StringFunctions.ToString(EntityFqdn.FileDocument),
                 ObjectSource = archiveMail.ObjectSource,
                 ObjectItem = archiveMail
             };
@@ -136,7 +136,7 @@ namespace Dorneno.Kcs.Email.Receive
             EntityLinkDetailDto targetEntityLinkDetailDto = new EntityLinkDetailDto()
             {
                 ObjectId = replyMail.Id,
-                ObjectContentType = StringFunctions.ToString(EntityFqdn.Syratra_Kcs_Core_Entities_FileDocument),
+                ObjectContentType = StringFunctions.ToString(EntityFqdn.FileDocument),
                 ObjectSource = replyMail.ObjectSource,
                 ObjectItem = replyMail
             };

@@ -63,7 +63,7 @@ namespace Dorneno.Kcs.Email.Receive
         {
             SearchStarted searchSaveLookupResponse = new SearchStarted();
             searchSaveLookupResponse.Handler = this.GetType().FullName;
-            searchSaveLookupResponse.ContentType = EntityFqdn.Syratra_Kcs_Core_Entities_FileDocument;
+            searchSaveLookupResponse.ContentType = EntityFqdn.FileDocument;
             searchSaveLookupResponse.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
             searchSaveLookupResponse.UniqueId = requestMessage.UniqueId;
             var createResponse = searchSaveLookupResponse.InstantiateFrom<SearchRelatedAttachmentToEmailRequest, SearchStarted>(requestMessage);
@@ -133,7 +133,7 @@ namespace Dorneno.Kcs.Email.Receive
             {
                 // ResponseEntityType and the notifications' ContentType use different EntityFqdn
                 // members.
-                SearchRelatedResponse searchAttachmentResponse = new SearchRelatedResponse() { UniqueId = requestMessage.UniqueId, Handler = this.GetType().FullName, DtoList = fileDocumentDtoList, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UserId = requestMessage.UserId , ResponseEntityType = EntityFqdn.Dorneno_Kcs_Core_Entities_FileDocument};
+                SearchRelatedResponse searchAttachmentResponse = new SearchRelatedResponse() { UniqueId = requestMessage.UniqueId, Handler = this.GetType().FullName, DtoList = fileDocumentDtoList, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UserId = requestMessage.UserId , ResponseEntityType = EntityFqdn.FileDocument};
                 var createResponse = searchAttachmentResponse.InstantiateFrom<Message, SearchRelatedResponse>(requestMessage);
                 await AldevikBus.Send(_bus, HubQueueName.EMAIL, createResponse);
             }
@@ -156,7 +156,7 @@ namespace Dorneno.Kcs.Email.Receive
             {
                 SearchCompleted searchSaveLookupResponse = new SearchCompleted();
                 searchSaveLookupResponse.Handler = this.GetType().FullName;
-                searchSaveLookupResponse.ContentType = EntityFqdn.Syratra_Kcs_Core_Entities_FileDocument;
+                searchSaveLookupResponse.ContentType = EntityFqdn.FileDocument;
                 searchSaveLookupResponse.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
                 searchSaveLookupResponse.UniqueId = requestMessage.UniqueId;
                 var createResponse = searchSaveLookupResponse.InstantiateFrom<SearchRelatedAttachmentToEmailRequest, SearchCompleted>(requestMessage);

@@ -300,7 +300,7 @@ namespace Dorneno.Kcs.Email.Receive
             responseMessage.DtoList = emailDtoList;
             responseMessage.UserId = requestMessage.UserId;
             responseMessage.UICulture = requestMessage.UICulture;
-            responseMessage.ResponseEntityType = EntityFqdn.EmailEmailEntity;
+            responseMessage.ResponseEntityType = EntityFqdn.Email;
             await AldevikBus.Send(Bus, HubQueueName.EMAIL, responseMessage);
         }
 
@@ -309,7 +309,7 @@ namespace Dorneno.Kcs.Email.Receive
             var searchStartedMessage = new SearchStarted()
             {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.EmailEmailEntity,
+                ContentType = EntityFqdn.Email,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             };
@@ -327,7 +327,7 @@ namespace Dorneno.Kcs.Email.Receive
                 var searchCompleteMessage = new SearchCompleted()
                 {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.EmailEmailEntity,
+                    ContentType = EntityFqdn.Email,
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     UniqueId = requestMessage.UniqueId
                 };
@@ -354,7 +354,7 @@ namespace Dorneno.Kcs.Email.Receive
                 var view = new ItemView(5);
                 var searchFilter = new SearchFilter.IsEqualTo(SentEmailImapId, emailExternalPropertyId.ToString());
                 view.PropertySet = new PropertySet(BasePropertySet.FirstClassProperties, ItemSchema.Subject, ItemSchema.ParentFolderId, SentEmailImapId);
-                Item item = kcsService.ExchangeService.FindItems(WellKnownFolderName.SentItems, searchFilter, view).Items.FirstOrDefault();
+                Microsoft.Exchange.WebServices.Data.Item item = kcsService.ExchangeService.FindItems(WellKnownFolderName.SentItems, searchFilter, view).Items.FirstOrDefault();
 
                 var dictionaryIndex = new Dictionary<string, string>
                 {
