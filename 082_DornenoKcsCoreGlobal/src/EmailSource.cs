@@ -18,6 +18,9 @@ namespace Dorneno.Kcs.Core.Global
         ArchiveEmail = Archive,
         Archivebox = Archive,
         CallbackNoteEmail = CallbackNote,
-        Callbackbox = CallbackNote
+        Callbackbox = CallbackNote,
+        Callback = CallbackNote,
+        Archieved = Archive,
+        SendItems = SentBox
     }
 }

@@ -13,6 +13,8 @@ namespace Dorneno.Kcs.Core.Global
         Draft,
         Outlook,
         Inbox,
-        Automatic = AutoReply
+        Automatic = AutoReply,
+        OutgoingAutomatic = AutoReply,
+        Sent = Send
     }
 }

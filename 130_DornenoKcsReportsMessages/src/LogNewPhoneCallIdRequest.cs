@@ -25,6 +25,8 @@ namespace Dorneno.Kcs.Reports.Messages
         Update,
         Delete,
         Create = Insert,
-        SEND
+        SEND,
+        EmailCounts,
+        Add = Insert
     }
 }

@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 using System.Linq;
 using Dorneno.Kcs.Email.Dtos;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 
 /// <summary>
 /// Holds receiving-mailbox settings for one location, filled from the XML in ConfiguredXmlValue.

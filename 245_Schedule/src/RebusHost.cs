@@ -106,8 +106,8 @@ public class RebusHost
                     // Parallelism equals the worker count, so each worker handles at most one
                     // message at a time.
                     o.SetMaxParallelism(RebusConfigSettings.Workers);
-                    o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
-                })).Logging((Action<RebusLoggingConfigurer>)(l => l.Log4Net())).Routing((Action<StandardConfigurer<Rebus.Routing.IRouter>>)(r => r.TypeBasedRoutingFromAppConfig())).Events((Action<EventConfigurer>)(e =>
+                    o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                })).Logging((Action<RebusLoggingConfigurer>)(l => l.Log4Net())).Routing((Action<StandardConfigurer<Rebus.Routing.IRouter>>)(r => r.TypeBasedRoutingFromAppConfig())).Events((Action<Rebus.Events.RebusEvents>)(e =>
                 {
                     e.BeforeMessageSent += ((bus, headers, message, context) =>
                     {

@@ -11,5 +11,7 @@ namespace Dorneno.Kcs.Sessions.Dtos
         Handled,
         HANDLED = Handled,
         Error,
+        Finished = Handled,
+        ArchivedSession,
     }
 }

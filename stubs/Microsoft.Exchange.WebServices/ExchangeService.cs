@@ -35,6 +35,16 @@ namespace Microsoft.Exchange.WebServices.Data
         }
     }
 
+    public class OAuthCredentials : ExchangeCredentials
+    {
+        public OAuthCredentials(string token)
+        {
+            Token = token;
+        }
+
+        internal string Token { get; }
+    }
+
     public class ImpersonatedUserId
     {
         public ImpersonatedUserId(ConnectingIdType idType, string id)
@@ -73,6 +83,8 @@ namespace Microsoft.Exchange.WebServices.Data
         public int Timeout { get; set; } = 100000;
 
         public string UserAgent { get; set; }
+
+        public IDictionary<string, string> HttpHeaders { get; } = new Dictionary<string, string>();
 
         public bool TraceEnabled { get; set; }
 

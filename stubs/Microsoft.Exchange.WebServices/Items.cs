@@ -20,6 +20,8 @@ namespace Microsoft.Exchange.WebServices.Data
         public List<string> To { get; set; } = new List<string>();
         public List<string> Cc { get; set; } = new List<string>();
         public List<string> Bcc { get; set; } = new List<string>();
+        public List<string> ReplyTo { get; set; } = new List<string>();
+        public Dictionary<string, string> Headers { get; set; } = new Dictionary<string, string>();
         public DateTime DateTimeCreated { get; set; } = DateTime.Now;
         public DateTime DateTimeReceived { get; set; } = DateTime.Now;
         public DateTime DateTimeSent { get; set; } = DateTime.Now;
@@ -230,6 +232,10 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public EmailAddressCollection BccRecipients { get; }
 
+        public EmailAddressCollection ReplyTo => new EmailAddressCollection(Data.ReplyTo);
+
+        public List<InternetMessageHeader> InternetMessageHeaders => Data.Headers.Select(h => new InternetMessageHeader { Name = h.Key, Value = h.Value }).ToList();
+
         public bool IsRead { get => Data.IsRead; set => Data.IsRead = value; }
 
         /// <summary>Delivers a copy into the Inbox of each recipient.</summary>
@@ -263,6 +269,13 @@ namespace Microsoft.Exchange.WebServices.Data
         {
             return Bind(service, id);
         }
+    }
+
+    public class InternetMessageHeader
+    {
+        public string Name { get; set; }
+
+        public string Value { get; set; }
     }
 
     public class Appointment : Item

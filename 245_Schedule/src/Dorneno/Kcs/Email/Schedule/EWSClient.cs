@@ -3,6 +3,7 @@ using Dorneno.Kcs.Email.Dtos;
 using log4net;
 using Microsoft.Exchange.WebServices.Data;
 using Microsoft.Identity.Client;
+using ExchangeVersion = Microsoft.Exchange.WebServices.Data.ExchangeVersion;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Email.Dtos;
+using EmailDto = Dorneno.Kcs.Email.Dtos.EmailDto;
 using Dorneno.Kcs.Email.Messages;
 using Dorneno.Kcs.Reports.Dtos;
 using Dorneno.Kcs.Reports.Messages;
@@ -79,7 +80,7 @@ namespace Dorneno.Kcs.Email.Schedule
                                 // reference number, does not start with a configured auto-reply
                                 // prefix and is not a sent item.
                                 if (Global.IsTaskReplyMail(emailDto.Header.Subject, out referenceNumber) && !string.IsNullOrEmpty(referenceNumber) &&
-                                    (!IsAutoReply(emailDto.Header.Subject) && emailDto.Header.EmailType != Global.EmailType.Sent))
+                                    (!IsAutoReply(emailDto.Header.Subject) && emailDto.Header.EmailType != EmailType.Sent))
                                 {
                                     // A failure on one e-mail is logged and skipped so the rest of
                                     // the mailbox and the other mailboxes are still read.

@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Email.Schedule
                     }
                 }
 
-                mailContent = HtmlRemoval.RemoveTags(mailContent);
+                mailContent = HtmlParser.ToPlaintext(mailContent);
             }
             mailContent = mailContent.Trim().TrimStart('\n');
             mailContent = mailContent.Replace("\r\n\r\n", "\r\n");

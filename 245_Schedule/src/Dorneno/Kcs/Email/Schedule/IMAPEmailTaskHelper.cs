@@ -10,6 +10,7 @@ namespace Dorneno.Kcs.Email.Schedule
     using Dorneno.Kcs.Core.Interfaces.Repository;
     using Dorneno.Kcs.Core.Repository;
     using Dorneno.Kcs.Email.Dtos;
+    using EmailDto = Dorneno.Kcs.Email.Dtos.EmailDto;
     using Dorneno.Kcs.Email.Messages;
     using Dorneno.Kcs.Reports.Dtos;
     using Dorneno.Kcs.Reports.Messages;
@@ -108,7 +109,7 @@ namespace Dorneno.Kcs.Email.Schedule
                                     // ArchiveEmail moves it, its id in the receiver box can no
                                     // longer be relied on, and the body read here is the one that
                                     // gets forwarded.
-                                    var mail = this.kcsImapClient.GetMail(emailDto.Id, HandlerSettings.MailReceiverBox);
+                                    var mail = this.kcsImapClient.GetMail(emailDto.Id, HandlerSettings.MailReceiverBox, EmailSource.Inbox);
                                     // If archiving fails, the mail stays in the receiver box and
                                     // is not forwarded. A later run will try it again.
                                     if (this.ArchievedTaskRelatedEmail(emailDto, referenceNumber, mail))
@@ -207,7 +208,7 @@ namespace Dorneno.Kcs.Email.Schedule
             {
                 if (imapMail != null)
                 {
-                    isArchieved = kcsImapClient.ArchiveEmail(emailDto.Id, HandlerSettings.CallbackNoteFolderName, ref errorMessage);
+                    isArchieved = kcsImapClient.ArchiveEmail(emailDto.Id, HandlerSettings.CallbackNoteFolderName, out errorMessage);
 
                     if (isArchieved)
                     {
@@ -294,7 +295,7 @@ namespace Dorneno.Kcs.Email.Schedule
                 }
 
                 // Switch to the mailbox (IMAP folder)               
-                kcsImapClient.SelectMailbox(mailbox);
+                kcsImapClient.SelectMailbox(mailbox, EmailSource.Inbox);
                 //get the emails list
                 emailList = this.kcsImapClient.FetchAllMessages();
             }

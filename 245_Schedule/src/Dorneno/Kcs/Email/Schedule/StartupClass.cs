@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Email.Messages;
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 
 namespace Dorneno.Kcs.Email.Schedule
 {
