@@ -120,6 +120,7 @@ public class RebusHost
                         options.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig());
 
                 rebusConfigurer.Events(e => {

@@ -143,6 +143,8 @@ namespace Dorneno.Kcs.Email.Coordinator
                         })
 
                         .Logging(l => l.Log4Net())
+
+                        .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Sagas(m => m.StoreInNDb())
                         .Events(e =>
