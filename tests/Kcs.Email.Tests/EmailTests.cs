@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Dtos;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Email.Dtos;
+using Dorneno.Kcs.Email.Messages;
+using Kcs.Areas.Tests;
+using Xunit;
+
+namespace Kcs.Email.Tests
+{
+    public sealed class EmailPrograms : AreaPrograms
+    {
+        public const string CoordinatorQueue = "dorneno.kcs.email.coordinator";
+        public const string BasketsQueue = "dorneno.kcs.baskets.native";
+
+        /// <summary>The mail server the components are pointed at.</summary>
+        public static readonly MailServer Mail = new MailServer("Archive", "Sent", "Callback");
+
+        public EmailPrograms()
+            : base(new[]
+                {
+                    ("Dorneno.Kcs.Email.Coordinator.exe", CoordinatorQueue),
+                    ("Dorneno.Kcs.Email.Send.exe", "dorneno.kcs.email.send"),
+                    ("Dorneno.Kcs.Email.Receive.exe", "dorneno.kcs.email.receive"),
+                }, Settings())
+        {
+        }
+
+        static IEnumerable<ConfigurationVariableDto> Settings()
+        {
+            var send = new Dorneno.Kcs.Email.Send.DefaultConfigurationSettings().GetSettingsList();
+            Set(send, "MAILSENDERSERVER", "127.0.0.1");
+            Set(send, "MAILSENDERPORTNUMBER", Mail.SmtpPort.ToString());
+            Set(send, "MAILSENDERFROM", "desk@kcs.test");
+            Set(send, "MAILSENDERENABLESSL", "False");
+            // Mono's SMTP client refuses default credentials: the account logs on.
+            Set(send, "MAILSENDERLOGIN", "desk");
+            Set(send, "MAILSENDERPASSWORD", "secret");
+            var receive = new Dorneno.Kcs.Email.Receive.DefaultConfigurationSettings().GetSettingsList();
+            Set(receive, "MAILRECEIVERSERVER", "127.0.0.1");
+            Set(receive, "MAILRECEIVERPORTNUMBER", Mail.ImapPort.ToString());
+            Set(receive, "MAILRECEIVERLOGIN", "desk");
+            Set(receive, "MAILRECEIVERPASSWORD", "secret");
+            Set(receive, "MAILRECEIVERBOX", "INBOX");
+            Set(receive, "SENTBOXFOLDERNAME", "Sent");
+            Set(receive, "ARCHIVEFOLDERNAME", "Archive");
+            Set(receive, "CALLBACKNOTEFOLDERNAME", "Callback");
+            Set(receive, "MAILRECEIVERENABLESSL", "False");
+            // Encrypted settings are stored encrypted, as the configuration manager imports them.
+            var all = send.Concat(receive).ToList();
+            all.Where(s => s.IsEncrypted).ToList().ForEach(s => s.Value = Cryptographer.Encrypt(s.Value ?? string.Empty));
+            return all;
+        }
+
+        static void Set(IList<ConfigurationVariableDto> settings, string name, string value)
+        {
+            settings.First(s => s.Name == name).Value = value;
+        }
+    }
+
+    /// <summary>
+    /// The e-mail components as the e-mail hub uses them: a mail sent through the Coordinator goes
+    /// out by SMTP, and a search through the Coordinator finds it in the IMAP inbox.
+    /// </summary>
+    [Collection("Areas")]
+    public class EmailTests : IClassFixture<EmailPrograms>
+    {
+        readonly EmailPrograms _programs;
+
+        public EmailTests(EmailPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task SentMailReachesTheServerAndIsFoundBySearch()
+        {
+            var subject = "Question " + Guid.NewGuid().ToString("N");
+            var mail = new EmailDto
+            {
+                Header = new EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = subject },
+                Body = new EmailBodyDto { Body = "<p>Your permit is ready.</p>", IsBodyHtml = true },
+            };
+            var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EmailPrograms.CoordinatorQueue,
+                new SendEmailRequest(mail, null) { UniqueId = Guid.NewGuid().ToString() });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+            var delivered = EmailPrograms.Mail.Messages("INBOX").Single(m => m.Subject == subject);
+            Assert.Equal("desk@kcs.test", delivered.From.Mailboxes.Single().Address);
+            Assert.Equal("citizen@kcs.test", delivered.To.Mailboxes.Single().Address);
+
+            var found = await _programs.Ask<SearchEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue,
+                new FullTextSearchEmailRequest { Query = subject, EmailSource = EmailSource.Inbox });
+            var header = found.EmailDtoList.Single().Header;
+            Assert.Equal(subject, header.Subject);
+            Assert.Equal("desk@kcs.test", header.From);
+        }
+    }
+}
