@@ -6,6 +6,7 @@ namespace Dorneno.Kcs.Core.Global
     public enum AuthenticationMode
     {
         Basic,
-        OAuth
+        OAuth,
+        BASIC = Basic
     }
 }

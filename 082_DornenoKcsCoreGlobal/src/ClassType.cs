@@ -99,6 +99,9 @@ namespace Dorneno.Kcs.Core.Global
         Transactional,
         Component,
         Receive,
-        EWS_HANDLER
+        EWS_HANDLER,
+        QueueHandler,
+        IntegrationHandler,
+        class_
     }
 }

@@ -21,6 +21,14 @@ namespace Dorneno.Kcs.Core.Global
         Callbackbox = CallbackNote,
         Callback = CallbackNote,
         Archieved = Archive,
-        SendItems = SentBox
+        SendItems = SentBox,
+        EWS = 6,
+        INTERNAL = 7,
+        KMAIL = 8,
+        GOOGLE = 9,
+        Exchange = EWS,
+        ARCHIVE = Archive,
+        SEND = SentBox,
+        CALLBACK = CallbackNote
     }
 }

@@ -15,6 +15,10 @@ namespace Dorneno.Kcs.Core.Global
         Inbox,
         Automatic = AutoReply,
         OutgoingAutomatic = AutoReply,
-        Sent = Send
+        Sent = Send,
+        REPLY = Reply,
+        FORWARD = Forward,
+        NORMAL = Send,
+        INBOUND = Inbox
     }
 }

@@ -227,7 +227,11 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Dorneno_Kcs_Core_Entities_BaseEntity")]
         Dorneno_Kcs_Core_Entities_BaseEntity,
         Authentication,
-        LinkToEntity
+        LinkToEntity,
+        [EnumMember(Value = "Telephone_AgencyTelephone_TelephoneCallLog_Email")]
+        Telephone_AgencyTelephone_TelephoneCallLog_Email,
+        [EnumMember(Value = "Dorneno_Kcs_Email_Personal_Entities_PersonalEmail")]
+        Dorneno_Kcs_Email_Personal_Entities_PersonalEmail
     }
 
 

@@ -22,6 +22,8 @@ namespace Dorneno.Kcs.Core.Global
         FullyDependant = True,
         Global = False,
         Environment = True,
-        Unknown = False
+        Unknown = False,
+        Default = False,
+        Specific = True
     }
 }

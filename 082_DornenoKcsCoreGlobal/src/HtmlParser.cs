@@ -27,6 +27,14 @@ namespace Dorneno.Kcs.Core.Global
                 .Select(m => m.Value).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
         }
 
+        /// <summary>The distinct telephone numbers (10 or more digits, with +, spaces or dashes) that a text or HTML body names.</summary>
+        public static List<string> GetPhoneNumberList(string text)
+        {
+            if (string.IsNullOrEmpty(text)) return new List<string>();
+            return Regex.Matches(ToPlaintext(text), @"\+?\d[\d \-]{8,}\d").Cast<Match>()
+                .Select(m => m.Value).Where(v => v.Count(char.IsDigit) >= 10).Distinct().ToList();
+        }
+
         public static string ToPlaintext(string html)
         {
             if (string.IsNullOrEmpty(html))

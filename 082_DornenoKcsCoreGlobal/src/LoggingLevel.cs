@@ -16,6 +16,7 @@ public enum LoggingLevel
         /// </summary>
         Error = 0, // Must be Zero as is defualt used in switch statement
         ERROR = Error,
-        NORMAL = Error
+        NORMAL = Error,
+        OFF = Off
     }
 }

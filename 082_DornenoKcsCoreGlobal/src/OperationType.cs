@@ -105,6 +105,7 @@ namespace Dorneno.Kcs.Core.Global
         VIEW_HISTORY_WORKITEMS,
         Read = View,
         Admin = CanHandleAnySession,
-        MyDepartment = CanHandleMyDepartmentSession
+        MyDepartment = CanHandleMyDepartmentSession,
+        MailboxAccess = 93
     }
 }

@@ -32,6 +32,14 @@ namespace Dorneno.Kcs.Core.Global
 
         ENGINE,
 
-        SendEmail
+        SendEmail,
+
+        ModuleEmailRegistration,
+
+        SendCommunication,
+
+        GUI,
+
+        EmailNewNotification
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Email.Messages;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Repository;

@@ -4,6 +4,7 @@ using Rebus.Handlers;
 using System;
 using System.Globalization;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Messages;
 using log4net;
 

@@ -5,6 +5,7 @@ using Rebus.Handlers;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Email.Messages;
 using Dorneno.Kcs.SupportClasses.AllHandlers;

@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Email.Dtos;
 using Dorneno.Kcs.Email.Entities;

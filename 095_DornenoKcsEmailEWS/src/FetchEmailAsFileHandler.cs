@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Email.EWS
                 // Send the response back to the requesting component, including the download ticket ID and the email subject.
                 FetchEmailAsFileResponse response = new FetchEmailAsFileResponse
                 {
-                    MessageId = !String.IsNullOrEmpty(message.MessageId) ? message.MessageId : global::Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                    MessageId = !String.IsNullOrEmpty(message.MessageId) ? message.MessageId : global::Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     SessionId = message.SessionId,
                     UserId = message.UserId,
                     Handler = message.Handler,

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 
 namespace Dorneno.Kcs.Email.EWS
@@ -110,7 +111,7 @@ namespace Dorneno.Kcs.Email.EWS
         {
             FetchEmailStatisticResponse response = new FetchEmailStatisticResponse();
             response.Handler = this.GetType().FullName;
-            response.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+            response.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             response.SessionId = message.SessionId;
             response.EmailStatisticDto = emailStatisticDto;
             response.UniqueId = message.UniqueId;

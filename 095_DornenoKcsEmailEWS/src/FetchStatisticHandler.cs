@@ -23,6 +23,7 @@ using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using NHibernate;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Email.EWS
 {
@@ -391,7 +392,7 @@ namespace Dorneno.Kcs.Email.EWS
             response.Handler = this.GetType().FullName;
             // This reads MessageContext.Current on the worker thread, where the Rebus context of
             // the original message may not be available.
-            response.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+            response.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             response.SessionId = message.SessionId;
             response.StatisticList = statisticList;
             response.UniqueId = message.UniqueId;

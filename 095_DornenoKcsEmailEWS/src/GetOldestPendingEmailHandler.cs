@@ -12,6 +12,7 @@ using Dorneno.Kcs.Email.Messages;
 using Microsoft.Exchange.WebServices.Data;
 using Dorneno.Kcs.Core.Messages;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Exceptions;
 
 namespace Dorneno.Kcs.Email.EWS

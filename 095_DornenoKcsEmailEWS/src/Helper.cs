@@ -20,7 +20,6 @@ using NHibernate;
 using System.IO;
 using Dorneno.Kcs.Users.Authorization;
 using Dorneno.Kcs.Users.Entities;
-using Microsoft.Exchange.WebServices.Autodiscover;
 using Dorneno.Kcs.Core.Exceptions;
 
 namespace Dorneno.Kcs.Email.EWS
@@ -237,7 +236,7 @@ namespace Dorneno.Kcs.Email.EWS
         {
             if (!string.IsNullOrEmpty(contentType)
                 && (string.Compare(contentType, StringFunctions.ToString(EntityFqdn.Dorneno_Kcs_Email_Personal_Entities_PersonalEmail), StringComparison.OrdinalIgnoreCase) == 0
-                    || string.Compare(contentType, StringFunctions.ToString(EntityFqdn.Dorneno_Kcs_Email_Entities_Email), StringComparison.OrdinalIgnoreCase) == 0))
+                    || string.Compare(contentType, StringFunctions.ToString(EntityFqdn.Email), StringComparison.OrdinalIgnoreCase) == 0))
             {
                 return true;
             }
@@ -246,7 +245,7 @@ namespace Dorneno.Kcs.Email.EWS
 
         internal static bool IsEmailContentType(EntityFqdn entityFqdn)
         {
-            if (entityFqdn == EntityFqdn.Dorneno_Kcs_Email_Personal_Entities_PersonalEmail || entityFqdn == EntityFqdn.Dorneno_Kcs_Email_Entities_Email)
+            if (entityFqdn == EntityFqdn.Dorneno_Kcs_Email_Personal_Entities_PersonalEmail || entityFqdn == EntityFqdn.Email)
             {
                 return true;
             }
@@ -814,7 +813,7 @@ namespace Dorneno.Kcs.Email.EWS
                 {
                     using (AuthorizationManager am = new AuthorizationManager(nativePersistenceManager, uiCulture))
                     {
-                        return am.GetAllowedDataAsPerRights(StringFunctions.ToString(EntityFqdn.Dorneno_Kcs_Email_Entities_Email), OperationType.MailboxAccess, userId);
+                        return am.GetAllowedDataAsPerRights(StringFunctions.ToString(EntityFqdn.Email), OperationType.MailboxAccess, userId);
                     }
                 }
             }
@@ -989,7 +988,7 @@ namespace Dorneno.Kcs.Email.EWS
                         {
                             var query = nativePersistenceManager.Session.CreateQuery("select e from Dorneno.Kcs.Core.Entities.ExternalEntity e where e.ObjectContentType=:ObjectContentType");
                             query.SetTimeout(-1);
-                            query.SetParameter("ObjectContentType", StringFunctions.ToString(EntityFqdn.Dorneno_Kcs_Email_Entities_Email));
+                            query.SetParameter("ObjectContentType", StringFunctions.ToString(EntityFqdn.Email));
                             var externalEntityList = query.List<ExternalEntity>().ToList();
 
                             if (externalEntityList != null && externalEntityList.Any())

@@ -14,9 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Dorneno.Kcs.Core.Global.Logging;
 using Dorneno.Kcs.Core.Dtos;
-using Dorneno.Kcs.Core.Global.Assembling;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using Task = System.Threading.Tasks.Task;
 
@@ -74,7 +72,7 @@ namespace Dorneno.Kcs.Email.EWS
                 ExternalEntityDataManager externalEntityDataManager = new ExternalEntityDataManager();
                 // The external entity is removed by the original uid before the mail is unlocked
                 // and linked.
-                externalEntityDataManager.DeleteExternalEntity(requestMessage.ArchiveEmail.Header.Uid, GetType().Namespace, StringFunctions.ToString(EntityFqdn.EMAIL));
+                externalEntityDataManager.DeleteExternalEntity(requestMessage.ArchiveEmail.Header.Uid, GetType().Namespace, StringFunctions.ToString(EntityFqdn.Email));
 
                 #region Unlock Email Request
                  UnlockEmailRequest unlockEmailRequest = new UnlockEmailRequest()

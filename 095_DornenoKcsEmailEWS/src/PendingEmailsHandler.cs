@@ -47,7 +47,7 @@ namespace Dorneno.Kcs.Email.EWS
             FetchPendingItemCountResponse response = new FetchPendingItemCountResponse()
             {
                 Handler = this.GetType().FullName,
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 PendingItemsCountDtoList = pendingItemsCountDtoList,
                 TotalCount = totalCount
             };

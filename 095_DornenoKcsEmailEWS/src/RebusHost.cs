@@ -29,8 +29,6 @@ using Rebus.Timeouts;
 using Rebus.Topic;
 using Rebus.Transport;
 using Rebus.Transport.InMem;
-using Rebus.Transport.Msmq;
-using Rebus.Transport.AzureServiceBus;
 using Rebus.AzureServiceBus;
 using Rebus.Persistence.InMem;
 using Rebus.Compression;
@@ -47,7 +45,7 @@ using Rebus.NHibernate;
 #region Host
 public class RebusHost
 {
-    static readonly ILog _logger = LogManager.GetLogger(typeof(RebusHost));
+    static readonly log4net.ILog _logger = LogManager.GetLogger(typeof(RebusHost));
 
     public static void Main(string[] args)
     {
@@ -141,12 +139,13 @@ public class RebusHost
                         o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         //Retry Strategy  
-                        o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l =>
                     {
                         l.Log4Net();
                     })
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r =>
                     {
                         r.TypeBasedRoutingFromAppConfig();

@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Email.EWS
 {
@@ -198,8 +199,8 @@ namespace Dorneno.Kcs.Email.EWS
 
                 EntityLinkDto entityLinkDto = new EntityLinkDto()
                 {
-                    SourceObject = new EntityLinkDetailDto() { ObjectId = archiveMail.Id, ObjectContentType = StringFunctions.ToString(EntityFqdn.System_Entities_EmailItem), ObjectSource = archiveMail.ObjectSource, ObjectItem = archiveMail },
-                    TargetObject = new EntityLinkDetailDto() { ObjectId = replyMail.Id, ObjectContentType = StringFunctions.ToString(EntityFqdn.System_Entities_EmailItem), ObjectSource = replyMail.ObjectSource, ObjectItem = replyMail, IsMarked = true },
+                    SourceObject = new EntityLinkDetailDto() { ObjectId = archiveMail.Id, ObjectContentType = StringFunctions.ToString(EntityFqdn.Email), ObjectSource = archiveMail.ObjectSource, ObjectItem = archiveMail },
+                    TargetObject = new EntityLinkDetailDto() { ObjectId = replyMail.Id, ObjectContentType = StringFunctions.ToString(EntityFqdn.Email), ObjectSource = replyMail.ObjectSource, ObjectItem = replyMail, IsMarked = true },
                     CreatedById = requestMessage.UserId
                 };
                 entityLinkDtoList.Add(entityLinkDto);

@@ -104,8 +104,8 @@ namespace Dorneno.Kcs.Email.EWS
             SearchStarted searchStarted = new SearchStarted()
             {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.System_Entities_EmailItem,
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                ContentType = EntityFqdn.Email,
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             }.InstantiateFrom(requestMessage);
             // Set before sending, so a failed send still lets completed be sent later.
@@ -125,9 +125,9 @@ namespace Dorneno.Kcs.Email.EWS
                     UniqueId = requestMessage.UniqueId,
                     Handler = this.GetType().FullName,
                     DtoList = fileDocumentDtoList,
-                    MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                    MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UserId = requestMessage.UserId,
-                    ResponseEntityType = EntityFqdn.System_Entities_Email
+                    ResponseEntityType = EntityFqdn.Email
                 };
                 response = MessageExtension.InstantiateFrom<Message, SearchRelatedResponse>(response, requestMessage);
                 await AldevikBus.Send(_bus, HubQueueName.EMAIL, response);
@@ -149,8 +149,8 @@ namespace Dorneno.Kcs.Email.EWS
                 SearchCompleted searchCompleted = new SearchCompleted()
                 {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.System_Entities_EmailItem,
-                    MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                    ContentType = EntityFqdn.Email,
+                    MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 }.InstantiateFrom(requestMessage);
                 // Cleared before sending so a repeated call cannot send completed twice.

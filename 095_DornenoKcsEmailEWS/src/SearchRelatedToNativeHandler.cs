@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 using log4net;
 using Rebus.Bus;
@@ -12,6 +13,7 @@ using Dorneno.Kcs.Core.Global;
 using Global = Dorneno.Kcs.Core.Global;
 
 using Msg = Dorneno.Kcs.Core.Messages;
+using static Dorneno.Kcs.Core.Messages.MessageExtension;
 using Dorneno.Kcs.Email.Messages;
 
 using Dtos = Dorneno.Kcs.Email.Dtos;
@@ -171,7 +173,7 @@ namespace Dorneno.Kcs.Email.EWS
             response.DtoList = emailDtoList;
             response.UserId = requestMessage.UserId;
             response.UICulture = requestMessage.UICulture;
-            response.ResponseEntityType = EntityFqdn.Email_Record;
+            response.ResponseEntityType = EntityFqdn.Email;
 
             await AldevikBus.Send(Bus, HubQueueName.EMAIL, response);
         }
@@ -220,7 +222,7 @@ namespace Dorneno.Kcs.Email.EWS
             Msg.SearchStarted notificationMessage = new Msg.SearchStarted()
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Email_Record,
+                ContentType = EntityFqdn.Email,
                 MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             };
@@ -239,7 +241,7 @@ namespace Dorneno.Kcs.Email.EWS
                 Msg.SearchCompleted completedMessage = new Msg.SearchCompleted()
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.Email_Record,
+                    ContentType = EntityFqdn.Email,
                     MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 };

@@ -1,6 +1,6 @@
 using Rebus.Bus;
 using System;
-using RebusHost;
+using static RebusHost;
 using Dorneno.Kcs.Email.Messages;
 
 namespace Dorneno.Kcs.Email.EWS

@@ -6,6 +6,7 @@ namespace Dorneno.Kcs.Email.Send
     using System.Linq;
     using System.Net;
     using System.Net.Mail;
+    using Attachment = System.Net.Mail.Attachment;
     using System.IO;
     using Dorneno.Kcs.Core.Messages;
     using Dorneno.Kcs.Email.Dtos;

@@ -25,8 +25,9 @@ namespace Dorneno.Kcs.Reports.Messages
         Update,
         Delete,
         Create = Insert,
-        SEND,
-        EmailCounts,
-        Add = Insert
+        SEND = 3,
+        EmailCounts = 4,
+        Add = Insert,
+        SENT = SEND
     }
 }

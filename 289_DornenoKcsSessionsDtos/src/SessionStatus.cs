@@ -12,6 +12,7 @@ namespace Dorneno.Kcs.Sessions.Dtos
         HANDLED = Handled,
         Error,
         Finished = Handled,
-        ArchivedSession,
+        ArchivedSession = 5,
+        Closed = Handled,
     }
 }

@@ -23,7 +23,7 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public enum MapiPropertyType { String, Integer, Boolean, SystemTime, Binary }
 
-    public enum Importance { Low, Normal, High }
+    public enum Importance { Low, Normal, High, LOW = Low, NORMAL = Normal, HIGH = High }
 
     public enum TaskStatus { NotStarted, InProgress, Completed, WaitingOnOthers, Deferred }
 

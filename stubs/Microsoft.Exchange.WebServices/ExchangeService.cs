@@ -161,6 +161,7 @@ namespace Microsoft.Exchange.WebServices.Data
             foreach (var address in recipients.Where(a => !string.IsNullOrEmpty(a)).Distinct(StringComparer.OrdinalIgnoreCase))
             {
                 var copy = data.Copy();
+                copy.ReceivedBy = address;
                 Store(FolderPath(new FolderId(folder, new Mailbox(address))), copy);
             }
         }

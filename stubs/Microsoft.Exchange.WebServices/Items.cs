@@ -35,7 +35,8 @@ namespace Microsoft.Exchange.WebServices.Data
         public Importance Importance { get; set; } = Importance.Normal;
         public bool IsRead { get; set; }
         public Dictionary<string, string> Extended { get; set; } = new Dictionary<string, string>();
-        public List<KeyValuePair<string, byte[]>> Attachments { get; set; } = new List<KeyValuePair<string, byte[]>>();
+        public List<AttachmentData> Attachments { get; set; } = new List<AttachmentData>();
+        public string ReceivedBy { get; set; }
 
         [Newtonsoft.Json.JsonIgnore]
         internal string FolderPath { get; set; }
@@ -46,6 +47,28 @@ namespace Microsoft.Exchange.WebServices.Data
             copy.Id = Guid.NewGuid().ToString("N");
             return copy;
         }
+    }
+
+    public class AttachmentData
+    {
+        public string Name { get; set; }
+        public string ContentType { get; set; }
+        public string ContentId { get; set; }
+        public bool IsInline { get; set; }
+        public byte[] Content { get; set; }
+    }
+
+    public class MimeContent
+    {
+        public MimeContent(string characterSet, byte[] content)
+        {
+            CharacterSet = characterSet;
+            Content = content;
+        }
+
+        public string CharacterSet { get; set; }
+
+        public byte[] Content { get; set; }
     }
 
     public class Item
@@ -105,6 +128,23 @@ namespace Microsoft.Exchange.WebServices.Data
         public Importance Importance { get => Data.Importance; set => Data.Importance = value; }
 
         public bool HasAttachments => Data.Attachments.Count > 0;
+
+        /// <summary>The item as an RFC 822 message: its headers and its body.</summary>
+        public MimeContent MimeContent
+        {
+            get
+            {
+                var text = new System.Text.StringBuilder();
+                if (Data.From != null) text.Append("From: ").Append(Data.From).Append("\r\n");
+                if (Data.To.Count > 0) text.Append("To: ").Append(string.Join(", ", Data.To)).Append("\r\n");
+                if (Data.Cc.Count > 0) text.Append("Cc: ").Append(string.Join(", ", Data.Cc)).Append("\r\n");
+                text.Append("Subject: ").Append(Data.Subject).Append("\r\n");
+                text.Append("Date: ").Append(Data.DateTimeSent.ToUniversalTime().ToString("r", System.Globalization.CultureInfo.InvariantCulture)).Append("\r\n");
+                text.Append("MIME-Version: 1.0\r\nContent-Type: ").Append(Data.BodyType == BodyType.HTML ? "text/html" : "text/plain").Append("; charset=utf-8\r\n\r\n");
+                text.Append(Data.Body);
+                return new MimeContent("utf-8", System.Text.Encoding.UTF8.GetBytes(text.ToString()));
+            }
+        }
 
         public AttachmentCollection Attachments { get; }
 
@@ -226,6 +266,8 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public EmailAddress Sender => From;
 
+        public EmailAddress ReceivedBy => Data.ReceivedBy == null ? null : new EmailAddress(Data.ReceivedBy);
+
         public EmailAddressCollection ToRecipients { get; }
 
         public EmailAddressCollection CcRecipients { get; }
@@ -256,8 +298,14 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public void SendAndSaveCopy(WellKnownFolderName savedCopyDestinationFolderName)
         {
+            SendAndSaveCopy(new FolderId(savedCopyDestinationFolderName));
+        }
+
+        public void SendAndSaveCopy(FolderId savedCopyDestinationFolderId)
+        {
             Send();
-            Service.Store(Service.FolderPath(new FolderId(savedCopyDestinationFolderName)), Data);
+            Data.FolderPath = null;
+            Service.Store(Service.FolderPath(savedCopyDestinationFolderId), Data);
         }
 
         public static new EmailMessage Bind(ExchangeService service, ItemId id)
@@ -311,6 +359,16 @@ namespace Microsoft.Exchange.WebServices.Data
         public AttendeeCollection Resources { get; }
 
         /// <summary>Saves the appointment in the calendar; unless told not to, a copy goes into each attendee's calendar.</summary>
+        public void Save(FolderId destinationFolderId, SendInvitationsMode sendInvitationsMode)
+        {
+            if (Data.From == null) Data.From = Service.CurrentMailbox;
+            if (sendInvitationsMode != SendInvitationsMode.SendToNone)
+            {
+                Service.Deliver(Data, Data.To.Concat(Data.OptionalAttendees).Concat(Data.Resources), WellKnownFolderName.Calendar);
+            }
+            Save(destinationFolderId);
+        }
+
         public void Save(SendInvitationsMode sendInvitationsMode)
         {
             if (Data.From == null) Data.From = Service.CurrentMailbox;
@@ -518,22 +576,66 @@ namespace Microsoft.Exchange.WebServices.Data
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class FileAttachment
+    public class Attachment
     {
-        public string Name { get; set; }
+        internal Attachment(AttachmentData data)
+        {
+            Data = data;
+        }
 
-        public byte[] Content { get; set; }
+        internal AttachmentData Data { get; }
 
-        public string ContentId { get; set; }
+        public string Name { get => Data.Name; set => Data.Name = value; }
 
-        public bool IsInline { get; set; }
+        public string ContentType { get => Data.ContentType; set => Data.ContentType = value; }
+
+        public string ContentId { get => Data.ContentId; set => Data.ContentId = value; }
+
+        public bool IsInline { get => Data.IsInline; set => Data.IsInline = value; }
 
         public void Load()
         {
         }
     }
 
-    public class AttachmentCollection : IEnumerable<FileAttachment>
+    public class FileAttachment : Attachment
+    {
+        internal FileAttachment(AttachmentData data)
+            : base(data)
+        {
+        }
+
+        public byte[] Content => Data.Content;
+
+        /// <summary>Writes the attachment's content to the file.</summary>
+        public void Load(string fileName)
+        {
+            File.WriteAllBytes(fileName, Data.Content ?? new byte[0]);
+        }
+
+        public void Load(Stream stream)
+        {
+            var content = Data.Content ?? new byte[0];
+            stream.Write(content, 0, content.Length);
+        }
+    }
+
+    /// <summary>Attached items are not kept by this store: nothing creates one.</summary>
+    public class ItemAttachment : Attachment
+    {
+        internal ItemAttachment(AttachmentData data)
+            : base(data)
+        {
+        }
+
+        public Item Item { get; internal set; }
+
+        public void Load(params PropertyDefinitionBase[] additionalProperties)
+        {
+        }
+    }
+
+    public class AttachmentCollection : IEnumerable<Attachment>
     {
         private readonly ItemData _data;
 
@@ -544,6 +646,8 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public int Count => _data.Attachments.Count;
 
+        public Attachment this[int index] => new FileAttachment(_data.Attachments[index]);
+
         public FileAttachment AddFileAttachment(string name, string fileName)
         {
             return AddFileAttachment(name, File.ReadAllBytes(fileName));
@@ -551,8 +655,9 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public FileAttachment AddFileAttachment(string name, byte[] content)
         {
-            _data.Attachments.Add(new KeyValuePair<string, byte[]>(name, content));
-            return new FileAttachment { Name = name, Content = content };
+            var data = new AttachmentData { Name = name, Content = content, ContentType = "application/octet-stream" };
+            _data.Attachments.Add(data);
+            return new FileAttachment(data);
         }
 
         public FileAttachment AddFileAttachment(string name, Stream contentStream)
@@ -564,7 +669,7 @@ namespace Microsoft.Exchange.WebServices.Data
             }
         }
 
-        public IEnumerator<FileAttachment> GetEnumerator() => _data.Attachments.Select(a => new FileAttachment { Name = a.Key, Content = a.Value }).GetEnumerator();
+        public IEnumerator<Attachment> GetEnumerator() => _data.Attachments.Select(a => (Attachment)new FileAttachment(a)).GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

@@ -65,6 +65,7 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition ParentFolderId = new PropertyDefinition("ParentFolderId", i => i.ParentFolderId?.UniqueId);
         public static readonly PropertyDefinition DisplayTo = new PropertyDefinition("DisplayTo", i => i.DisplayTo);
         public static readonly PropertyDefinition HasAttachments = new PropertyDefinition("HasAttachments", i => i.HasAttachments);
+        public static readonly PropertyDefinition MimeContent = new PropertyDefinition("MimeContent", i => i.Data.Body);
         public static readonly PropertyDefinition Importance = new PropertyDefinition("Importance", i => i.Data.Importance);
     }
 
