@@ -97,6 +97,8 @@ namespace Dorneno.Kcs.Core.Global
         surface,
         Concept,
         Transactional,
+        Coordinator,
+        Dorneno,
         Component,
         Receive,
         EWS_HANDLER,

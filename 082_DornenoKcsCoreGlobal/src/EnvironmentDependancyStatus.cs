@@ -22,6 +22,7 @@ namespace Dorneno.Kcs.Core.Global
         FullyDependant = True,
         Global = False,
         Environment = True,
+        IsNotEnvironmentDepended = False,
         Unknown = False,
         Default = False,
         Specific = True

@@ -8,6 +8,7 @@ using Castle.Windsor;
 using Castle.Windsor.Installer;
 using log4net;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers;
 using Rebus.NHibernate;
 using Rebus.Subscriptions;
@@ -136,9 +137,10 @@ public class RebusHost
 
                             // Messages that still fail after RetryAttempts tries go to the "error"
                             // queue.
-                            o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         //Routing
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Sagas(m => m.StoreInNDb())

@@ -288,7 +288,7 @@ namespace Dorneno.GaltaNias
         /// </summary>
         public void LinkSelection(string sSelectionKey, bool bLinkAsParents, bool bClearSelection, bool bRecalcMacros, string sRelType, string sItemRelExtra)
         {
-            GaltaNiaSelection galtaNiaSelection = new GaltaNiaSelection(sSelectionKey, this.m_App);
+            OGaltaNiaSelection galtaNiaSelection = new OGaltaNiaSelection(sSelectionKey, this.m_App);
             string sLinkKey = string.Empty;
             if (galtaNiaSelection.Exists)
             {
@@ -622,7 +622,7 @@ namespace Dorneno.GaltaNias
         /// </summary>
         public void UnlinkSelection(string sSelectionKey, bool bWereLinkedAsParents, bool bClearSelection, string sRelTypeKey, out int iSucceededUnlinkedCount)
         {
-            GaltaNiaSelection galtaNiaSelection = new GaltaNiaSelection(sSelectionKey, this.m_App);
+            OGaltaNiaSelection galtaNiaSelection = new OGaltaNiaSelection(sSelectionKey, this.m_App);
             iSucceededUnlinkedCount = 0;
             if (galtaNiaSelection.Exists)
             {
@@ -801,7 +801,7 @@ namespace Dorneno.GaltaNias
             {
                 if (this.m_diParent == null)
                 {
-                    this.m_diParent = new GaltaNiaContainer(string.Empty, this.m_App);
+                    this.m_diParent = new OGaltaNiaContainer(string.Empty, this.m_App);
                 }
                 if (string.Compare(this.ParentItem, this.m_diParent.ItemKey) != 0)
                 {

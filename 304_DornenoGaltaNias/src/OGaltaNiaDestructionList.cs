@@ -17,7 +17,7 @@ namespace Dorneno.GaltaNias
     using iTextSharp.text.pdf;
     using Index = Dorneno.DornenoApp.Db.Index;
 
-    public class OGaltaNiaDestructionList : GaltaNia, IGaltaNiaDestructionList, IGaltaNia
+    public class OGaltaNiaDestructionList : OGaltaNia, IGaltaNiaDestructionList, IGaltaNia
     {
         #region "Variables"
         private string m_sName;
@@ -2982,7 +2982,7 @@ namespace Dorneno.GaltaNias
                     {
                         if (sKey.Length > 0)
                         {
-                            new GaltaNiaScan(sKey, Application).ExtractTiff(DestructionListTiff);
+                            new OGaltaNiaScan(sKey, Application).ExtractTiff(DestructionListTiff);
                             diScanBlob.StoreScan(DestructionListTiff, "DESTRUCTIONLIST");
                             DornenoFSO.DeleteFile(DestructionListTiff);
                         }

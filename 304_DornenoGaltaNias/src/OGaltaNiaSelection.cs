@@ -11,13 +11,8 @@ using System.Runtime;
 using System.Security.Cryptography.X509Certificates;
 using System.Web;
 using Dorneno.OpenXml;
-using DornenoHtmlParser.Editor;
-using DornenoHtmlParser;
-using EvdaBex.Ztc;
 using Dorneno.EvdaBex.Orm.Model;
-using Dorneno.EvdaBex.Orm.Persistence;
 using Dorneno.EvdaBex.Orm;
-using Dorneno.EvdaBex.Orm.Serialization;
 using Elastic.Apm;
 
 
@@ -51,7 +46,7 @@ namespace Dorneno.GaltaNias
 				string sItemTypePlural = DornenoGlobal.FirstUpper(Application.GetDornenoStringFromTable("ITEMTYPE", sItemType, "PLURAL"));
 
                 string sUserKeyInCabinet = Application.User.AddUserBook("STR_M_SELECTIONS", "CONTAINER");
-				GaltaNiaGeneral item = new GaltaNiaGeneral(sUserKeyInCabinet, Application);
+				OGaltaNia item = new OGaltaNia(sUserKeyInCabinet, Application);
 				item.SetItemFromParent("CONTAINER");
 
 				// Selection of ItemType found?

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Collections;
 using System.Collections.Generic;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 
@@ -16,6 +17,14 @@ namespace Dorneno.GaltaNias
 	public class OGaltaNiaUser : OGaltaNia, IGaltaNiaUser
 	{
 		#region private variables
+		// The item and relation types of a user's own items (user info, its mailbox, admin level, custom functions).
+		private const string TYPE_USRINFO = "USRINFO";
+		private const string TYPE_CONTAINER = "CONTAINER";
+		private const string TYPE_ADMINLEVEL = "ADMINLEVEL";
+		private const string TYPE_CUSTOMFUNCTION = "CUSTOMFUNCTION";
+		private const string REL_USREMAIL = "USREMAIL";
+		private const string REL_USERADMINLEVEL = "USERADMINLEVEL";
+		private const string REL_CFUSRINFO = "CFUSRINFO";
 		private bool m_bNewUser = false;
 		private string m_sUserName = string.Empty;
 		private ChangePasswordResult m_cprPasswordChangeResult;
@@ -75,7 +84,7 @@ namespace Dorneno.GaltaNias
 				// Names are stored upper-cased and trimmed with disallowed characters removed, so
 				// lookups and comparisons elsewhere rely on this form.
 				string sNewUserName = value.ToUpper().Trim();
-				sNewUserName = GaltaNia.GaltaNiaUser.RemoveDisallowedCharacters(sNewUserName);
+				sNewUserName = OGaltaNiaUser.RemoveDisallowedCharacters(sNewUserName);
 				if (string.Compare(m_sUserName,sNewUserName)!=0)
 				{	// New user name != current name
 					string sItemKey;
@@ -316,9 +325,9 @@ namespace Dorneno.GaltaNias
 					string sUserKcv = string.Empty;
 					string sItemKeyKey;
 					string sItemKcv = string.Empty;
-                    sUserKey = DornenoGlobal.DornenoEncrypt(sUserName, ref sUserKcv);
-                    sItemKeyKey = DornenoGlobal.DornenoEncrypt(sItemKey, ref sItemKcv);
-                    string sUserprofileKeyKey = DornenoGlobal.DornenoEncrypt("PROFILE1");
+                    sUserKey = NortaLia.DornenoEncrypt(sUserName, ref sUserKcv);
+                    sItemKeyKey = NortaLia.DornenoEncrypt(sItemKey, ref sItemKcv);
+                    string sUserprofileKeyKey = NortaLia.DornenoEncrypt("PROFILE1");
                     string sAccessCode = NortaLia.DornenoSetUserPassword(sUserName, "");
 					sSql = "INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ACCESS_CODE, USERPROFILE_KEY, ITEM_KEY, ITEM_KCV)"
 						+" VALUES ('" + sUserKey + "', '" + sUserKcv + "', '" + sAccessCode + "', '" + sUserprofileKeyKey + "', '" + sItemKeyKey + "', '" + sItemKcv + "')";
@@ -591,7 +600,7 @@ namespace Dorneno.GaltaNias
 										if (sNewUserName.Length > 0)
 											DornenoGlobal.AddStringToList(ref sDelUsers, sNewUserName, ";");
 									}
-									GaltaNiaUser oGaltaNia = new GaltaNiaUser(DornenoGlobal.ConvertNullAndTrim(oDr["ITEM_KEY"]), Application);
+									OGaltaNiaUser oGaltaNia = new OGaltaNiaUser(DornenoGlobal.ConvertNullAndTrim(oDr["ITEM_KEY"]), Application);
 									if (oGaltaNia == null)
 										break;
 									oGaltaNia.ItemDataRow["TEXT2"] = sDelUsers;

@@ -34,7 +34,10 @@ namespace Dorneno.ADFS
         UserMustBeAdmin,
         WillCreateUser,
         CooldownInProgress,
-        ConnectUserNotAllowedToLogin
+        ConnectUserNotAllowedToLogin,
+        Fallbacked,
+        LoginFallbackFailedOnException,
+        NoLoginCertificates
     }
 
     /// <summary>
@@ -46,6 +49,7 @@ namespace Dorneno.ADFS
         Forms,
         Federation,
         JWT,
-        Unknown
+        Unknown,
+        Oidc = JWT
     }
 }

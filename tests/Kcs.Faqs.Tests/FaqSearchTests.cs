@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Security;
 using System.Text;
 using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Configuration.Entities;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Repository;
@@ -17,6 +18,7 @@ using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using Rebus.Activation;
 using Rebus.Config;
+using Rebus.NHibernate;
 using Rebus.Routing.TypeBased;
 using Rebus.Serialization.Json;
 using Xunit;
@@ -35,6 +37,9 @@ namespace Kcs.Faqs.Tests
         readonly HttpListener _listener = new HttpListener();
         public readonly ConcurrentDictionary<string, string> Typo3 = new ConcurrentDictionary<string, string>();
         public readonly ConcurrentDictionary<string, string> Embrace = new ConcurrentDictionary<string, string>();
+        public readonly ConcurrentDictionary<string, string> SduVind = new ConcurrentDictionary<string, string>();
+        public readonly TaskCompletionSource<bool> SduVindFeedServed = new TaskCompletionSource<bool>();
+        public readonly ConcurrentDictionary<string, string> SimSite = new ConcurrentDictionary<string, string>();
         public const string EmbraceApiKey = "embrace-test-key";
         public string BaseUrl { get; }
 
@@ -78,6 +83,23 @@ namespace Kcs.Faqs.Tests
                     + string.Concat(found.Select(f => "<entry><id>" + f.Key + "</id><title>" + SecurityElement.Escape(f.Value) + "</title><content>Answer to " + SecurityElement.Escape(f.Value) + "</content></entry>"))
                     + "</feed>";
             }
+            else if (context.Request.Url.AbsolutePath.StartsWith("/sduvind/feed"))
+            {
+                // The whole collection as a VAC feed, which the SduVind connector loads at its start.
+                body = "<vacs xmlns:vac=\"http://standaarden.overheid.nl/vac/\" xmlns:dcterms=\"http://purl.org/dc/terms/\">" + string.Concat(SduVind.Select(f =>
+                    "<vac:vac><vac:meta><vac:owmskern><dcterms:identifier>" + f.Key + "</dcterms:identifier><dcterms:title>" + SecurityElement.Escape(f.Value) + "</dcterms:title></vac:owmskern></vac:meta>"
+                    + "<vac:body><vac:kanaal type=\"website\"><vac:vraag>" + SecurityElement.Escape(f.Value) + "</vac:vraag><vac:antwoord>Answer to " + SecurityElement.Escape(f.Value) + "</vac:antwoord></vac:kanaal></vac:body></vac:vac>"))
+                    + "</vacs>";
+                SduVindFeedServed.TrySetResult(true);
+            }
+            else if (context.Request.Url.AbsolutePath.StartsWith("/simsite/faq/") && context.Request.QueryString["customer"] == "c-1")
+            {
+                // A FAQ's detail as the SimSite site serves it: a one-entry Atom feed.
+                var id = context.Request.Url.AbsolutePath.Substring("/simsite/faq/".Length);
+                string question;
+                body = "<feed xmlns=\"http://www.w3.org/2005/Atom\">" + (SimSite.TryGetValue(id, out question)
+                    ? "<entry><id>" + id + "</id><title>" + SecurityElement.Escape(question) + "</title><content>Answer to " + SecurityElement.Escape(question) + "</content></entry>" : "") + "</feed>";
+            }
             else
             {
                 context.Response.StatusCode = 404;
@@ -108,6 +130,7 @@ namespace Kcs.Faqs.Tests
         public KnowledgeBases KnowledgeBases { get; } = new KnowledgeBases();
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-faq-tests-" + Guid.NewGuid().ToString("N"));
         public string NativeDatabase { get; } = "kcstest_faq_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        public string SduVindWord { get; } = "boat" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         public FaqPrograms()
         {
@@ -139,7 +162,26 @@ namespace Kcs.Faqs.Tests
             var embrace = new Dorneno.Kcs.Faqs.Embrace.DefaultConfigurationSettings().GetSettingsList();
             embrace.First(s => s.Name == "OPENSEARCHURL").Value = KnowledgeBases.BaseUrl + "embrace/search?query=%query%&page=%page%&pageSize=%pageSize%";
             embrace.First(s => s.Name == "EMBRACEAPIKEY").Value = KnowledgeBases.EmbraceApiKey;
-            var settings = typo3.Concat(embrace).ToList();
+            var sduVind = new Dorneno.Kcs.Faqs.SduVind.DefaultConfigurationSettings().GetSettingsList();
+            sduVind.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
+            sduVind.First(s => s.Name == "FEEDURL").Value = KnowledgeBases.BaseUrl + "sduvind/feed";
+            // Stored encrypted: an empty value can't be read back, so the REST API's base is set too.
+            sduVind.First(s => s.Name == "BASEURL").Value = KnowledgeBases.BaseUrl + "sduvind";
+            // SimSite ships no default settings: its rows as an administrator enters them.
+            var simSite = new[]
+            {
+                new ConfigurationVariableDto { Name = "XMLURL", Value = KnowledgeBases.BaseUrl + "simsite/faq/%id%?customer=%customerid%" },
+                new ConfigurationVariableDto { Name = "CUSTOMERID", Value = "c-1" },
+                new ConfigurationVariableDto { Name = "XSLT", Value = "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\" xmlns:a=\"http://www.w3.org/2005/Atom\"><xsl:output method=\"text\"/><xsl:template match=\"/\"><xsl:value-of select=\"a:feed/a:entry/a:content\"/></xsl:template></xsl:stylesheet>" },
+                new ConfigurationVariableDto { Name = "RESULTPERRESPONSE", Value = "20" },
+            };
+            foreach (var setting in simSite)
+            {
+                setting.NamespaceFqdn = "Dorneno.Kcs.Faqs.SimSite";
+                setting.ValueType = ConfigurationValueType.String;
+                setting.LastChangedDate = DateTime.Now;
+            }
+            var settings = typo3.Concat(embrace).Concat(sduVind).Concat(simSite).ToList();
             foreach (var setting in settings.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
             {
                 // Stored encrypted, as the configuration manager's import does.
@@ -154,11 +196,19 @@ namespace Kcs.Faqs.Tests
             Start("Dorneno.Kcs.Faqs.Coordinator.exe", environment);
             Start("Dorneno.Kcs.Faqs.Typo3.exe", environment);
             Start("Dorneno.Kcs.Faqs.Embrace.exe", environment);
+            // SduVind loads its whole collection once, StartUpDeferTime after its start: outside a
+            // container (5 s, not 60) with the database settings encrypted, as such a host keeps them.
+            KnowledgeBases.SduVind["sdu-1"] = "How do I register a " + SduVindWord + "?";
+            KnowledgeBases.SduVind["sdu-2"] = "Where do I park my car?";
+            var host = environment.Where(p => p.Key != "ALDEVIK_EnvironmentType").ToDictionary(p => p.Key,
+                p => p.Key.StartsWith("ALDEVIK_Database") && p.Key != "ALDEVIK_DatabaseType" ? Cryptographer.Encrypt(p.Value) : p.Value);
+            Start("Dorneno.Kcs.Faqs.SduVind.exe", host);
+            Start("Dorneno.Kcs.Faqs.SimSite.exe", environment);
             // The connectors are ready once their subscriptions to the searches are stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace")))
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.sduvind") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.simsite")))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -184,6 +234,7 @@ namespace Kcs.Faqs.Tests
                 .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
                 .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                 .Transport(t => t.UseMsmq(HubQueueName.FAQ))
+                .Subscriptions(s => s.StoreInNDb())
                 .Routing(r => r.TypeBased().MapAssemblyOf<SearchFaqRequest>(CoordinatorQueue))
                 .Start();
             return hub;
@@ -212,6 +263,7 @@ namespace Kcs.Faqs.Tests
                 RedirectStandardOutput = true,
                 WorkingDirectory = Path.GetDirectoryName(exe),
             };
+            start.EnvironmentVariables.Remove("ALDEVIK_EnvironmentType");
             foreach (var pair in environment)
             {
                 start.EnvironmentVariables[pair.Key] = pair.Value;
@@ -292,6 +344,66 @@ namespace Kcs.Faqs.Tests
             var embrace = Assert.Single(responses.Where(r => r.Key.StartsWith("Dorneno.Kcs.Faqs.Embrace")).Select(r => r.Value).Single().QuestionAnswerDtoList);
             Assert.Equal("What|SD-1", embrace.Id);
             Assert.Equal("Answer to " + _programs.KnowledgeBases.Embrace["SD-1"], embrace.ChannelQuestionAnswers[0].Answers[0].Description);
+        }
+
+        [Fact]
+        public async Task SearchThroughTheCoordinatorFindsTheFaqsTheSduVindConnectorLoaded()
+        {
+            Assert.True(await Task.WhenAny(_programs.KnowledgeBases.SduVindFeedServed.Task, Task.Delay(TimeSpan.FromSeconds(60))) == _programs.KnowledgeBases.SduVindFeedServed.Task, "The SduVind connector never loaded its feed");
+            SearchFaqResponse found = null;
+            var answered = new TaskCompletionSource<bool>();
+            using (var hub = _programs.StartHub(h => h.Handle<SearchFaqResponse>(r =>
+            {
+                if (r.Handler == "Dorneno.Kcs.Faqs.SduVind.SearchFaqHandler" && r.QuestionAnswerDtoList != null && r.QuestionAnswerDtoList.Count > 0)
+                {
+                    found = r;
+                    answered.TrySetResult(true);
+                }
+                return Task.CompletedTask;
+            })))
+            {
+                // The feed is parsed just after it is served: ask again until the answer holds it.
+                for (int attempt = 0; attempt < 10 && !answered.Task.IsCompleted; attempt++)
+                {
+                    await hub.Bus.Send(new FullTextSearchFaqRequest { Query = _programs.SduVindWord, MessageId = "m-sdu-" + attempt, UICulture = "nl-NL" });
+                    await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(3)));
+                }
+            }
+
+            Assert.True(found != null, "No SduVind answer");
+            var faq = Assert.Single(found.QuestionAnswerDtoList);
+            Assert.Equal("sdu-1", faq.Id);
+            Assert.Equal(_programs.KnowledgeBases.SduVind["sdu-1"], faq.ChannelQuestionAnswers[0].Question);
+        }
+
+        [Fact]
+        public async Task RelatedSearchReachesTheSimSiteConnectorAndReturnsTheFaqFromTheSite()
+        {
+            _programs.KnowledgeBases.SimSite["s-1"] = "Can I pay the dog tax in parts?";
+            var answered = new TaskCompletionSource<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>(r =>
+            {
+                answered.TrySetResult(r);
+                return Task.CompletedTask;
+            })))
+            {
+                await hub.Bus.Publish(new SearchRelatedFaqToNative
+                {
+                    MessageId = "m-related",
+                    UICulture = "nl-NL",
+                    ReturnAddress = HubQueueName.FAQ,
+                    SearchRelatedObjectList = new List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject>
+                    {
+                        new Dorneno.Kcs.Core.Dtos.SearchRelatedObject { ObjectId = "s-1", ObjectSource = "Dorneno.Kcs.Faqs.SimSite" },
+                    },
+                });
+                Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(30))) == answered.Task, "No related answer from SimSite");
+            }
+
+            var faq = Assert.IsType<Dorneno.Kcs.Faqs.Dtos.QuestionAnswerDto>(Assert.Single(answered.Task.Result.DtoList));
+            Assert.Equal("s-1", faq.Id);
+            Assert.Equal(_programs.KnowledgeBases.SimSite["s-1"], faq.ChannelQuestionAnswers[0].Question);
+            Assert.Equal("Answer to " + _programs.KnowledgeBases.SimSite["s-1"], faq.ChannelQuestionAnswers[0].Answers[0].Description);
         }
     }
 }

@@ -20,6 +20,7 @@ namespace Dorneno.DornenoApp
 			BOOL,
 			MEMO,
 			STRING = TEXT,
+			DORNENO_FIELD_TYPE_DATE = DATE,
 			Text = TEXT,
 			ftString = TEXT,
 			char_type = TEXT,
@@ -164,6 +165,14 @@ namespace Dorneno.DornenoApp
 
 		public AppCache Cache { get; } = new AppCache();
 
+		/// <summary>The user the application works for; a user without a name until the caller sets one.</summary>
+		public DornenoUser User
+		{
+			get { return m_User ?? (m_User = new DornenoUser(this)); }
+			set { m_User = value; }
+		}
+		private DornenoUser m_User;
+
 		public DornenoTraceLog dtl { get; } = new DornenoTraceLog();
 
 		/// <summary>A background task runs on a server unless BACKGROUNDSERVER names another one.</summary>
@@ -273,7 +282,9 @@ namespace Dorneno.DornenoApp
 			bpReadOnly,
 			mbrfDornenoSyncControlled,
 			mbrfSystem,
-			participents
+			participents,
+			BookOptimizeSortFilter,
+			BookOptimizeFilterOnly
 		}
 		public enum BTBookType
 		{
@@ -331,6 +342,41 @@ namespace Dorneno.DornenoApp
 			ZTCMailBooks,
 			useXMLTags
 		}
+
+		/// <summary>What an audit record tells of; Config.AuditEnabled says which kinds are recorded.</summary>
+		public enum AuditType
+		{
+			General,
+			CreateItem,
+			Update,
+			ValueChange,
+			Replace,
+			Unlink,
+			RecordLinked,
+			RecordUnlinked,
+			CheckInFile,
+			CheckOutFile,
+			CheckInOutFileConnect,
+			FileAction,
+			UPDATEZIPFILE,
+			SortItem,
+			ReorganizeItems,
+			Signed,
+			Overrule,
+			SendAndReceive,
+			AUDIT_DOCVIEW,
+			ADVANCED_SEARCH,
+			UserQuery,
+			User,
+			AddUserEntry,
+			ModifyUserEntry,
+			DeleteUserEntry,
+			Security_Log,
+			Item_Change_History,
+			Dossier_Terms,
+			CollaborationSession_Update,
+			Logical
+		}
 	}
 
 	/// <summary>The application's caches: per-process values kept until cleared.</summary>
@@ -338,6 +384,12 @@ namespace Dorneno.DornenoApp
 	{
 		public Hashtable InMemoryCache { get; } = Hashtable.Synchronized(new Hashtable());
 		public Hashtable StaticCache { get; } = Hashtable.Synchronized(new Hashtable());
+
+		/// <summary>Values kept until they expire (absolute or sliding, as inserted): the ASP.NET cache of the process.</summary>
+		public System.Web.Caching.Cache ExpiringCache
+		{
+			get { return System.Web.HttpRuntime.Cache; }
+		}
 	}
 
 	/// <summary>What the application writes to its trace about exceptions.</summary>
@@ -359,7 +411,24 @@ namespace Dorneno.DornenoApp.WorkFlow
 
 namespace Dorneno.DornenoApp.Email
 {
+	/// <summary>What an e-mail sent for an item holds: addresses, subject, plain and HTML body, the item it is
+	/// about, whether the sender gets a copy and whether images in the HTML body are embedded.</summary>
 	public partial class SendEmailParameter
 	{
+		public string To { get; set; }
+		public string Cc { get; set; }
+		public string Subject { get; set; }
+		public string BodyText { get; set; }
+		public string HtmlBodyText { get; set; }
+		public string ItemKey { get; set; }
+		public bool SendCopy { get; set; }
+		public bool ResolveSendEmailImages { get; set; }
+
+		/// <summary>Clears every value, as for a new e-mail.</summary>
+		public void Initialize()
+		{
+			To = Cc = Subject = BodyText = HtmlBodyText = ItemKey = string.Empty;
+			SendCopy = ResolveSendEmailImages = false;
+		}
 	}
 }

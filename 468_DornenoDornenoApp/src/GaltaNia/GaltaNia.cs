@@ -126,8 +126,15 @@ namespace Dorneno.GaltaNia
 	{
 	}
 
+	/// <summary>A note on an item: who wrote it, when, and its text.</summary>
 	public partial class Note
 	{
+		public Guid Key { get; set; }
+		public enNoteType NoteType { get; set; }
+		public string UserName { get; set; }
+		public DateTime Date { get; set; }
+		public string Text { get; set; }
+
 		public enum enNoteType
 		{
 			EntryOnBlob,
@@ -150,8 +157,28 @@ namespace Dorneno.GaltaNia
 		}
 	}
 
+	/// <summary>The options of an item's GetRelItemKeys: which links and items count (deleted or not, a role, the
+	/// caller's condition on the items, a key filter), what is read with them and in which order, at most how many.</summary>
 	public partial class GetRelItemKeysParameters
 	{
+		public string OrderBy { get; set; }
+		public string ItemFilterCondition { get; set; }
+		public string FilterKeys { get; set; }
+		public string BookNameOrSubjectFilter { get; set; }
+		public string RoleKey { get; set; } = String.Empty;
+		public bool ApplyStandardFilterConditions { get; set; }
+		public bool IncludeBookNameAndSequence { get; set; }
+		public bool IncludeItemParent { get; set; }
+		public bool IncludeItemRelExtensionKey { get; set; }
+		public GaltaNia.ItemRelIncludeRecords IncludeRecords { get; set; } = GaltaNia.ItemRelIncludeRecords.IncludeOnlyExistingReleations;
+		public Dorneno.DornenoApp.Db.Index IndexHint { get; set; } = Dorneno.DornenoApp.Db.Index.NONE;
+		public string IndexTableAlias { get; set; }
+		public int MaxKeys { get; set; }
+
+		public GetRelItemKeysParameters Clone()
+		{
+			return (GetRelItemKeysParameters)MemberwiseClone();
+		}
 	}
 
 	public enum BlobError
@@ -247,11 +274,53 @@ namespace Dorneno.GaltaNia
 			return DornenoObjectManager.FromFactories(typeof(IGaltaNia), new object[] { sItemType, sItemKey, app }) as IGaltaNia;
 		}
 
+		public static IGaltaNia GetItemFromType(string sItemType)
+		{
+			return GetIGaltaNiaFromType(sItemType);
+		}
+
+		public static IGaltaNia GetItemFromKey(string sItemKey, App app, string sItemType)
+		{
+			return GetIGaltaNiaFromKey(sItemKey, app, sItemType);
+		}
+
+		private static string ExpiringCacheKey(string sItemKey)
+		{
+			return "IGALTANIA_" + sItemKey;
+		}
+
+		/// <summary>The item of that key from the application's expiring cache; read (and kept for a minute after its last use) when not there.</summary>
+		public static IGaltaNia GetIGaltaNiaFromExpiringCache(string sItemKey, App app)
+		{
+			return GetIGaltaNiaFromExpiringCache(sItemKey, app, null);
+		}
+
+		public static IGaltaNia GetIGaltaNiaFromExpiringCache(string sItemKey, App app, string sItemType)
+		{
+			if (String.IsNullOrEmpty(sItemKey))
+				return null;
+			IGaltaNia item = app.Cache.ExpiringCache[ExpiringCacheKey(sItemKey)] as IGaltaNia;
+			if (item == null)
+			{
+				item = String.IsNullOrEmpty(sItemType) ? GetIGaltaNiaFromKey(sItemKey, app) : GetIGaltaNiaFromKey(sItemKey, app, sItemType);
+				if (item != null)
+					app.Cache.ExpiringCache.Insert(ExpiringCacheKey(sItemKey), item, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(1));
+			}
+			return item;
+		}
+
+		/// <summary>Drops the item from the expiring cache, so that the next look-up reads it again.</summary>
+		public static void RemoveIGaltaNiaFromExpiringCache(string sItemKey, App app)
+		{
+			if (!String.IsNullOrEmpty(sItemKey))
+				app.Cache.ExpiringCache.Remove(ExpiringCacheKey(sItemKey));
+		}
+
 		/// <summary>The item of that key, its type read from its ITEM row; null when there is no such item.</summary>
 		public static IGaltaNia GetIGaltaNiaFromKey(string sItemKey, App app)
 		{
 			IDbCommand cmd = app.DataConn.Connection.CreateCommand();
-			cmd.CommandText = "SELECT ITEM_TYPE FROM ITEM WHERE ITEM_KEY = @p0";
+			cmd.CommandText = "SELECT ITEMTYPE_KEY FROM ITEM WHERE ITEM_KEY = @p0";
 			IDbDataParameter par = cmd.CreateParameter();
 			par.ParameterName = "@p0";
 			par.Value = sItemKey;

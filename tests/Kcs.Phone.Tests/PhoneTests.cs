@@ -1,0 +1,330 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Dtos;
+using Dorneno.Kcs.Configuration.Entities;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Repository;
+using Dorneno.Kcs.Phone.Dtos;
+using Dorneno.Kcs.SupportClasses.Phone;
+using MySql.Data.MySqlClient;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Kcs.Phone.Tests
+{
+    /// <summary>
+    /// Fresh Native, Cdr and Cache databases made by the migrator, the Basic connector's default
+    /// handler settings imported (its web endpoint on a free port, Communicativ integration), and
+    /// the phone Coordinator and the Basic connector running under Mono on one queue folder.
+    /// </summary>
+    public sealed class PhonePrograms : IDisposable
+    {
+        public const string CoordinatorQueue = "dorneno.kcs.phone.coordinator";
+        public const string BasicQueue = "dorneno.kcs.phone.basic";
+        static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
+        readonly List<Process> _programs = new List<Process>();
+
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-phone-tests-" + Guid.NewGuid().ToString("N"));
+        public int Port { get; } = FreePort();
+        public string WebUrl { get; } = "http://127.0.0.1:" + FreePort() + "/";
+        public const string SessionId = "agent-session";
+        readonly HttpListener _odata = new HttpListener();
+
+        public PhonePrograms()
+        {
+            var builder = new MySqlConnectionStringBuilder(Server);
+            var environment = new Dictionary<string, string>
+            {
+                ["REBUS_MSMQ_FOLDER"] = Folder,
+                ["ALDEVIK_DatabaseType"] = "MYS",
+                ["ALDEVIK_EnvironmentType"] = "container",
+                ["ALDEVIK_DatabaseServer"] = builder.Server,
+                ["ALDEVIK_ApplicationUrl"] = WebUrl,
+                ["ALDEVIK_Folder"] = Folder,
+                ["MONO_IOMAP"] = "all",
+            };
+            foreach (var kind in new[] { "Native", "Cdr", "Cache" })
+            {
+                environment["ALDEVIK_Database" + kind] = Database(kind);
+                environment["ALDEVIK_Database" + kind + "User"] = builder.UserID;
+                environment["ALDEVIK_Database" + kind + "Password"] = builder.Password;
+            }
+            foreach (var pair in environment)
+            {
+                Environment.SetEnvironmentVariable(pair.Key, pair.Value);
+            }
+            foreach (var kind in new[] { "Native", "Cdr", "Cache" })
+            {
+                ExecuteOn(Server, "CREATE DATABASE " + Database(kind));
+                Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + Database(kind), "Dorneno.Kcs.Databases." + kind + ".dll", TextWriter.Null);
+            }
+
+            var settings = new Dorneno.Kcs.Phone.Basic.DefaultConfigurationSettings().GetSettingsList();
+            settings.First(v => v.Name == "PORTNUMBER").Value = Port.ToString();
+            settings.First(v => v.Name == "INTEGRATIONTYPE").Value = "2";
+            // The configuration manager stores the values of encrypted settings encrypted.
+            foreach (var setting in settings.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
+            using (var persistenceManager = new PersistenceManager())
+            using (var native = persistenceManager.NativePersistenceManager())
+            {
+                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings));
+            }
+
+            // The web api's OData service, where the Coordinator checks the agent's session.
+            int odataPort = FreePort();
+            _odata.Prefixes.Add("http://127.0.0.1:" + odataPort + "/odata/");
+            _odata.Start();
+            _odata.BeginGetContext(AnswerOData, null);
+            Execute("Native", "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')");
+            Execute("Native", "INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @p0, 0, 0)",
+                "http://127.0.0.1:" + odataPort + "/odata/");
+
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Coordinator.exe"), "", environment);
+            // The connector runs from its own exe on an installed server, whose database settings
+            // are kept encrypted; there its web endpoint listens on PORTNUMBER.
+            var installed = environment.ToDictionary(p => p.Key, p => p.Key.StartsWith("ALDEVIK_Database") && p.Key != "ALDEVIK_DatabaseType" ? Cryptographer.Encrypt(p.Value) : p.Value);
+            installed["ALDEVIK_EnvironmentType"] = null;
+            Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Basic.exe"), "", installed);
+            var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
+            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "279_DornenoKcsPhoneWeb") + "\" --port " + new Uri(WebUrl).Port, environment);
+            // Ready once the connector's web endpoint and the web part answer.
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited) && !Ready())
+            {
+                System.Threading.Thread.Sleep(300);
+            }
+        }
+
+        bool Ready()
+        {
+            if (!new[] { CoordinatorQueue, BasicQueue }.All(q => Directory.Exists(Path.Combine(Folder, q)))) return false;
+            try
+            {
+                using (var client = new TcpClient())
+                {
+                    client.Connect(IPAddress.Loopback, Port);
+                }
+                using (var web = new WebClient())
+                {
+                    web.DownloadString(WebUrl + "signalr/ping");
+                }
+                return true;
+            }
+            catch (Exception e) when (e is SocketException || e is WebException)
+            {
+                return false;
+            }
+        }
+
+        string Database(string kind) => "kcstest_ph" + kind.Substring(0, 2).ToLowerInvariant() + "_" + _suffix;
+
+        public void Execute(string database, string sql, params object[] values)
+        {
+            using (var connection = new MySqlConnection(Server + (database == null ? "" : ";database=" + Database(database))))
+            {
+                connection.Open();
+                var command = new MySqlCommand(sql, connection);
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        public List<string> Column(string database, string sql, string parameter)
+        {
+            var values = new List<string>();
+            using (var connection = new MySqlConnection(Server + ";database=" + Database(database)))
+            {
+                connection.Open();
+                var command = new MySqlCommand(sql, connection);
+                command.Parameters.AddWithValue("@p", parameter);
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read()) values.Add(Convert.ToString(reader.GetValue(0)));
+                }
+            }
+            return values;
+        }
+
+        static void ExecuteOn(string connectionString, string sql)
+        {
+            using (var connection = new MySqlConnection(connectionString))
+            {
+                connection.Open();
+                new MySqlCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+
+        public string Failure
+        {
+            get
+            {
+                var stopped = _programs.FirstOrDefault(p => p.HasExited);
+                return stopped == null ? null : stopped.StartInfo.Arguments + " stopped: " + stopped.StandardOutput.ReadToEnd();
+            }
+        }
+
+        void AnswerOData(IAsyncResult result)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = _odata.EndGetContext(result);
+                _odata.BeginGetContext(AnswerOData, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            string body = "[]";
+            var filter = context.Request.QueryString["$filter"] ?? string.Empty;
+            if (context.Request.Url.AbsolutePath.EndsWith("/SessionTokens") && filter.Contains("'" + SessionId + "'"))
+            {
+                body = Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new SessionToken { Id = SessionId, UserId = "agent", LogOnName = "agent", Expires = DateTime.UtcNow.AddHours(1) } });
+            }
+            var bytes = System.Text.Encoding.UTF8.GetBytes(body);
+            context.Response.ContentType = "application/json";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        public void Dispose()
+        {
+            foreach (var program in _programs.Where(p => !p.HasExited))
+            {
+                program.StandardInput.WriteLine();
+                if (!program.WaitForExit(5000)) program.Kill();
+            }
+            _odata.Close();
+            foreach (var kind in new[] { "Native", "Cdr", "Cache" })
+            {
+                ExecuteOn(Server, "DROP DATABASE IF EXISTS " + Database(kind));
+            }
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        void Start(string exe, string arguments, Dictionary<string, string> environment)
+        {
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            };
+            foreach (var pair in environment)
+            {
+                if (pair.Value == null) start.EnvironmentVariables.Remove(pair.Key);
+                else start.EnvironmentVariables[pair.Key] = pair.Value;
+            }
+            _programs.Add(Process.Start(start));
+        }
+    }
+
+    /// <summary>
+    /// A phone call as the exchange reports it to the Basic connector, after the agent's browser
+    /// has registered its extension through the phone web part and the Coordinator.
+    /// </summary>
+    public class PhoneTests : IClassFixture<PhonePrograms>
+    {
+        readonly PhonePrograms _programs;
+
+        public PhoneTests(PhonePrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task AnIncomingCallReachesTheRegisteredAgentWithItsCallerAndEnds()
+        {
+            // The caller's number is linked to a person.
+            _programs.Execute("Cdr", "INSERT INTO CallerId (CallerIdId, PhoneNumber, ObjectId, ObjectType, ObjectSource) VALUES (@p0, @p1, 'person-17', 'Person', 'Dorneno.Kcs.Persons.Cdr')",
+                Guid.NewGuid().ToString("N"), PhoneNumberParser.ParseNumber("0612345678"));
+            var registered = new TaskCompletionSource<JToken>();
+            var newCall = new TaskCompletionSource<JToken>();
+            var endCall = new TaskCompletionSource<JToken>();
+            // The agent's browser: a SignalR connection to the phone web part's KcsHub.
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            using (var exchange = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + _programs.Port + "/api/phone/") })
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("registerPeerResponse", r => registered.TrySetResult(r));
+                hub.On<JToken>("newCallEvent", e => newCall.TrySetResult(e));
+                hub.On<JToken>("endCallEvent", e => endCall.TrySetResult(e));
+                await connection.Start(new LongPollingTransport());
+
+                await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "201" });
+                Assert.True((bool)(await WithTimeout(registered.Task))["Success"]);
+
+                var rings = await exchange.GetAsync("Communicativ?number=0612345678&extension=201&action=1");
+                Assert.Equal(HttpStatusCode.OK, rings.StatusCode);
+                var call = (await WithTimeout(newCall.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal(CallStatusEnum.Ringing, call.Status);
+                Assert.Equal("201", call.Id);
+                Assert.False(call.CallerId.Anonymous);
+                Assert.Equal("person-17", Assert.Single(call.CallerId.CallerDetails).ObjectId);
+
+                var ends = await exchange.GetAsync("Communicativ?number=0612345678&extension=201&action=2");
+                Assert.Equal(HttpStatusCode.OK, ends.StatusCode);
+                var ended = (await WithTimeout(endCall.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal(CallStatusEnum.Terminated, ended.Status);
+                Assert.Equal("0612345678", ended.CallerId.RawCallerId);
+            }
+        }
+
+        [Fact]
+        public async Task CallerNumbersTheAgentLinksToAPersonAreStoredEachOnItsOwn()
+        {
+            var person = "person-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                await connection.Start(new LongPollingTransport());
+
+                // Two numbers of one person, as the browser sends them: separated by a slash.
+                await hub.Invoke("UpdateCallerIdRequest", new CallerInfoDto { PhoneNumber = "0201234567 / 0687654321", ObjectId = person, ObjectType = "Person", ObjectSource = "Dorneno.Kcs.Persons.Cdr" });
+
+                var watch = Stopwatch.StartNew();
+                while (_programs.Column("Cdr", "select PhoneNumber from CallerId where ObjectId = @p", person).Count < 2)
+                {
+                    if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The caller ids were not stored within two minutes");
+                    await Task.Delay(300);
+                }
+            }
+            Assert.Equal(new[] { PhoneNumberParser.ParseNumber("0201234567"), PhoneNumberParser.ParseNumber("0687654321") }.OrderBy(n => n),
+                _programs.Column("Cdr", "select PhoneNumber from CallerId where ObjectId = @p", person).OrderBy(n => n));
+        }
+
+        static async Task<T> WithTimeout<T>(Task<T> task)
+        {
+            if (await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(120))) != task)
+            {
+                throw new TimeoutException("No answer arrived within two minutes");
+            }
+            return await task;
+        }
+    }
+}
