@@ -107,7 +107,7 @@ public class RebusHost
                     // message at a time.
                     o.SetMaxParallelism(RebusConfigSettings.Workers);
                     o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
-                })).Logging((Action<RebusLoggingConfigurer>)(l => l.Log4Net())).Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All })).Routing((Action<StandardConfigurer<Rebus.Routing.IRouter>>)(r => r.TypeBasedRoutingFromAppConfig())).Events((Action<Rebus.Events.RebusEvents>)(e =>
+                })).Logging((Action<RebusLoggingConfigurer>)(l => l.Log4Net())).Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All })).Routing((Action<StandardConfigurer<Rebus.Routing.IRouter>>)(r => r.TypeBasedRoutingFromAppConfig())).Events((Action<EventConfigurer>)(e =>
                 {
                     e.BeforeMessageSent += ((bus, headers, message, context) =>
                     {
