@@ -98,6 +98,12 @@ namespace Dorneno.Kcs.Core.Global
         Concept,
         Transactional,
         Coordinator,
-        Dorneno
+        Dorneno,
+        Component,
+        Receive,
+        EWS_HANDLER,
+        QueueHandler,
+        IntegrationHandler,
+        class_
     }
 }

@@ -74,6 +74,8 @@ namespace Dorneno.Kcs.Core.Global
         BOOLEAN = Boolean,
         STRING = String,
         MultipleValues = RssFeeds + 1,
-        Domain = RssFeeds + 2
+        Domain = RssFeeds + 2,
+        LoggingLevels = LoggingLevel,
+        MultipleEmailConfiguration = Xml
     }
 }

@@ -8,6 +8,27 @@ namespace Dorneno.Kcs.Core.Global
         Inbox,
         SentBox,
         Archive,
-        CallbackNote
+        CallbackNote,
+        Mailbox,
+        None,
+        EmailInBox = Inbox,
+        Sentbox = SentBox,
+        EmailSentBox = SentBox,
+        OUTBOX = SentBox,
+        ArchiveEmail = Archive,
+        Archivebox = Archive,
+        CallbackNoteEmail = CallbackNote,
+        Callbackbox = CallbackNote,
+        Callback = CallbackNote,
+        Archieved = Archive,
+        SendItems = SentBox,
+        EWS = 6,
+        INTERNAL = 7,
+        KMAIL = 8,
+        GOOGLE = 9,
+        Exchange = EWS,
+        ARCHIVE = Archive,
+        SEND = SentBox,
+        CALLBACK = CallbackNote
     }
 }

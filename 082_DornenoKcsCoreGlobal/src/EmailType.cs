@@ -9,6 +9,16 @@ namespace Dorneno.Kcs.Core.Global
         Reply,
         Forward,
         None,
-        AutoReply
+        AutoReply,
+        Draft,
+        Outlook,
+        Inbox,
+        Automatic = AutoReply,
+        OutgoingAutomatic = AutoReply,
+        Sent = Send,
+        REPLY = Reply,
+        FORWARD = Forward,
+        NORMAL = Send,
+        INBOUND = Inbox
     }
 }

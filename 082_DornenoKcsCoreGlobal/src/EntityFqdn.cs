@@ -242,7 +242,11 @@ namespace Dorneno.Kcs.Core.Global
         DORNENO_KCS_CASES_DTOS_CASERELATIONENTITYDTO,
         PersonEntity,
         OrganizationEntity,
-        Links
+        Links,
+        [EnumMember(Value = "Telephone_AgencyTelephone_TelephoneCallLog_Email")]
+        Telephone_AgencyTelephone_TelephoneCallLog_Email,
+        [EnumMember(Value = "Dorneno_Kcs_Email_Personal_Entities_PersonalEmail")]
+        Dorneno_Kcs_Email_Personal_Entities_PersonalEmail
     }
 
 

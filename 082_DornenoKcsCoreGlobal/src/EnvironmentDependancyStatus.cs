@@ -24,6 +24,9 @@ namespace Dorneno.Kcs.Core.Global
         Environment = True,
         IsNotEnvironmentDepended = False,
         ApplyOverride = NotApplicable + 1,
-        ExceptThroughDispatcher = NotApplicable + 2
+        ExceptThroughDispatcher = NotApplicable + 2,
+        Unknown = False,
+        Default = False,
+        Specific = True
     }
 }

@@ -17,6 +17,7 @@ public enum LoggingLevel
         Error = 0, // Must be Zero as is defualt used in switch statement
         ERROR = Error,
         NORMAL = Error,
-        Status = None + 1
+        Status = None + 1,
+        OFF = Off
     }
 }

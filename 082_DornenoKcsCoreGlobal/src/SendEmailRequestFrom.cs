@@ -30,6 +30,16 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         Ticket,
 
-        ENGINE
+        ENGINE,
+
+        SendEmail,
+
+        ModuleEmailRegistration,
+
+        SendCommunication,
+
+        GUI,
+
+        EmailNewNotification
     }
 }

@@ -117,9 +117,10 @@ public class RebusHost
                         options.SetMaxParallelism(RebusConfigSettings.Workers);
 
                         // set up erro handling
-                        options.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        options.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig());
 
                 rebusConfigurer.Events(e => {

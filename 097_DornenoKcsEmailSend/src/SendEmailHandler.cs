@@ -6,9 +6,11 @@ namespace Dorneno.Kcs.Email.Send
     using System.Linq;
     using System.Net;
     using System.Net.Mail;
+    using Attachment = System.Net.Mail.Attachment;
     using System.IO;
     using Dorneno.Kcs.Core.Messages;
     using Dorneno.Kcs.Email.Dtos;
+    using Dorneno.Kcs.Core.Dtos;
     using log4net;
     using Microsoft.Exchange.WebServices.Data;
     using Rebus.Bus;
@@ -859,7 +861,7 @@ namespace Dorneno.Kcs.Email.Send
                     emailData.Id = Data.EmailId;
                     emailData.Header.Id = Data.EmailId;
                     emailData.Header.Uid = Data.EmailId;
-                    emailData.Header.EmailSource = EmailSource.Outgoing;
+                    emailData.Header.EmailSource = EmailSource.SentBox;
 
                     emailData.EmailType = EmailType.Inbox;
                     await System.Threading.Tasks.Task.Run(() => { SendResponseMessage(message, ActionResult.Success, emailData); });

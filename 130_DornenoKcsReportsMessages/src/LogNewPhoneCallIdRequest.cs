@@ -24,6 +24,10 @@ namespace Dorneno.Kcs.Reports.Messages
         Insert,
         Update,
         Delete,
-        Create = Insert
+        Create = Insert,
+        SEND = 3,
+        EmailCounts = 4,
+        Add = Insert,
+        SENT = SEND
     }
 }

@@ -11,5 +11,8 @@ namespace Dorneno.Kcs.Sessions.Dtos
         Handled,
         HANDLED = Handled,
         Error,
+        Finished = Handled,
+        ArchivedSession = 5,
+        Closed = Handled,
     }
 }

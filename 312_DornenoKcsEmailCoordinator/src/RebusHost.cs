@@ -17,7 +17,7 @@ using Dorneno.Kcs.Core.ITOps;
 using Rebus.Timeouts;
 using Rebus.Persistence.InMem;
 using Rebus.Handlers.Reordering;
-using Rebus.Log4net;
+using RebusHost;
 using Rebus.Retry.Simple;
 using Rebus.Sagas;
 using Rebus.Pipeline;
@@ -87,11 +87,6 @@ namespace Dorneno.Kcs.Email.Coordinator
             }
         }
 
-        public interface IWantToRunAfterStartingTheBus
-        {
-            void Start();
-        }
-
         public class StartupInstaller : IWindsorInstaller
         {
             public void Install(IWindsorContainer container, IConfigurationStore store)
@@ -143,11 +138,13 @@ namespace Dorneno.Kcs.Email.Coordinator
                                 .First<AuthenticationHandler>();
                             o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
-                            o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
 
                         })
 
                         .Logging(l => l.Log4Net())
+
+                        .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Sagas(m => m.StoreInNDb())
                         .Events(e =>
@@ -202,5 +199,13 @@ namespace Dorneno.Kcs.Email.Coordinator
 
             }
         }
+    }
+}
+
+namespace RebusHost
+{
+    public interface IWantToRunAfterStartingTheBus
+    {
+        void Start();
     }
 }
