@@ -77,22 +77,5 @@ namespace System.Web.Http
         {
             httpConfiguration.MessageHandlers.Add(new CorsMessageHandler(defaultPolicyProvider));
         }
-
-        /// <summary>
-        /// CORS without a default policy: only what a controller's [EnableCors] allows, which this
-        /// stand-in does not look up, so no origin is allowed.
-        /// </summary>
-        public static void EnableCors(this HttpConfiguration httpConfiguration)
-        {
-            httpConfiguration.EnableCors(new NoDefaultPolicy());
-        }
-
-        class NoDefaultPolicy : System.Web.Http.Cors.ICorsPolicyProvider
-        {
-            public System.Threading.Tasks.Task<System.Web.Cors.CorsPolicy> GetCorsPolicyAsync(System.Net.Http.HttpRequestMessage request, System.Threading.CancellationToken cancellationToken)
-            {
-                return System.Threading.Tasks.Task.FromResult<System.Web.Cors.CorsPolicy>(null);
-            }
-        }
     }
 }
