@@ -82,7 +82,7 @@ namespace Dorneno.KCS.Client
                 WebRequest rq = WebRequest.Create(sFullUrl);
 
                 NameValueCollection nvcHeader = new NameValueCollection();
-                nvcHeader.Add("Authorization", "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("<username>:<password>")));
+                nvcHeader.Add("AuthToken", "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("kcs:<password>")));
                 rq.Headers.Add(nvcHeader);
                 // Timeout is in milliseconds: 60000 is one minute.
                 rq.Timeout = 60000;
