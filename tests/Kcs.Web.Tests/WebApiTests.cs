@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
@@ -52,6 +53,28 @@ namespace Kcs.Web.Tests
 
                 Assert.Equal(subject, (string)Assert.Single(feed.Descendants("item")).Element("title"));
             }
+        }
+
+        [Fact]
+        public async Task KcsClientGetsTheContactHistoryOfAnEntityAsNotes()
+        {
+            var person = "P-" + Guid.NewGuid().ToString("N");
+            var subjects = new[] { "Question about a passport " + person, "Question about a driving licence " + person };
+            using (var hub = await ContactHistoryWebTests.Client.Connect(_programs.WebUrl))
+            {
+                foreach (var subject in subjects)
+                {
+                    await hub.Create(subject, "PERSONS|" + person);
+                }
+            }
+            var service = new Dorneno.KCS.Client.KcsService(_programs.ApiUrl + "ContactHistory");
+
+            var notes = service.GetContactHistory(person, "PERSONS", "Citizen");
+            var none = service.GetContactHistory("P-" + Guid.NewGuid().ToString("N"), "PERSONS", "Citizen");
+
+            Assert.Equal(subjects.OrderBy(s => s), notes.Select(n => n.Question).OrderBy(s => s));
+            Assert.All(notes, n => Assert.Equal("Answered on the phone", n.Answer));
+            Assert.Empty(none);
         }
     }
 }
