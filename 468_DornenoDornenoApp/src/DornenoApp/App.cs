@@ -189,6 +189,12 @@ namespace Dorneno.DornenoApp
 			return String.IsNullOrEmpty(s) ? sKey : s;
 		}
 
+		/// <summary>The text of a string resource in a language: the word list here holds one language.</summary>
+		public string LoadString(string sKey, string sLanguage)
+		{
+			return LoadString(sKey);
+		}
+
 		/// <summary>The kind of an ITEM column, from its name: DATE*, NUM*, BOL*, MEMO*, else text.</summary>
 		public static FieldType ItemFieldType(string sColumnName)
 		{

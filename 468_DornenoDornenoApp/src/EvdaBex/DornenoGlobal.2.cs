@@ -70,6 +70,12 @@ namespace Dorneno.EvdaBex
 			return dt.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture);
 		}
 
+		/// <summary>The timestamp of now.</summary>
+		public static string TimestampString()
+		{
+			return TimestampString(DateTime.Now);
+		}
+
 		public static DateTime TimestampToDate(string sTimestamp)
 		{
 			DateTime dt;

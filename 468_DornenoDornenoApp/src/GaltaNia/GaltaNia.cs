@@ -265,7 +265,7 @@ namespace Dorneno.GaltaNia
 		Background
 	}
 
-	public delegate void DestructionListProgressChange(object sender, int iProgress, int iTotal);
+	public delegate void DestructionListProgressChange(int iProgress, string sStatus);
 }
 
 namespace Dorneno.GaltaNia
