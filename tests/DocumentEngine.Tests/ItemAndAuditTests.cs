@@ -66,5 +66,22 @@ namespace DocumentEngine.Tests
 			Assert.Equal("AUDIT_UPDATE|ITEM|DOC1|JDOE|UPDATE ITEM SET TEXT1 = 'x'", app.DataConn.SqlFirstString(
 				"SELECT CONCAT(AUDIT_TYPE, '|', TABLE_NAME, '|', KEY_REF, '|', USER_KEY, '|', AUDIT_DETAILS_MEMO) FROM DORNENO_AUDIT WHERE AUDIT_KEY = '" + sKey + "'"));
 		}
+
+		[Fact]
+		public void AnAdminTransactionIsWrittenOnCommitForTheItemItEndedOn()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.User = new Dorneno.EvdaBex.DornenoUser(app, "admin");
+			app.Audit.Data.StartAuditTransaction("NEWTEMPLATE", "ITEM");
+			app.Audit.Data.SetTransactionItemKey("T1");
+			app.Audit.Data.AddAuditData("NAME|PARENTKEY", "Letter|B1", "NEWITEM", "T1");
+			app.Audit.Data.CommitAuditTransaction();
+			app.Audit.Data.CommitAuditTransaction();
+
+			Assert.Equal("AUDIT_ADMIN|ITEM|T1|NEWITEM T1: NAME=Letter, PARENTKEY=B1", app.DataConn.SqlFirstString(
+				"SELECT CONCAT(AUDIT_TYPE, '|', TABLE_NAME, '|', KEY_REF, '|', AUDIT_DETAILS_MEMO) FROM DORNENO_AUDIT"));
+			Assert.Equal(1, app.DataConn.SqlFirstNum("SELECT COUNT(*) FROM DORNENO_AUDIT"));
+		}
 	}
 }

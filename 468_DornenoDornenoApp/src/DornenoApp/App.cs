@@ -381,7 +381,8 @@ namespace Dorneno.DornenoApp
 			Item_Change_History,
 			Dossier_Terms,
 			CollaborationSession_Update,
-			Logical
+			Logical,
+			Admin
 		}
 	}
 
