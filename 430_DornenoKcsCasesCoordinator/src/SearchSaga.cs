@@ -74,12 +74,13 @@ public class SearchSaga : Saga<SearchSagaData>,
         request.LogOnName = message.LogOnName;
         request.UICulture = message.UICulture;
         request.IsAllSourceRequest = message.IsAllSourceRequest;
-        request.Handler = message.Handler;
         request.AlternateSearchType = message.AlternateSearchType;
         request.UserId = message.UserId;
 
         // we are doing searches at the same locations
         var searchRequest = request.InstantiateFrom(message);
+        // Set after InstantiateFrom, which fills an empty Handler with the request type's name.
+        searchRequest.Handler = message.Handler;
         searchRequest.SourceLocation = message.SourceLocation;
 
         await PublishMessage(searchRequest);
@@ -412,11 +413,12 @@ public class SearchSaga : Saga<SearchSagaData>,
         request.LogOnName = message.LogOnName;
         request.UICulture = message.UICulture;
         request.IsAllSourceRequest = message.IsAllSourceRequest;
-        request.Handler = message.Handler;
         request.AlternateSearchType = message.AlternateSearchType;
 
         //we are doing searches at the same locations
         var searchRequest = request.InstantiateFrom(message);
+        // Set after InstantiateFrom, which fills an empty Handler with the request type's name.
+        searchRequest.Handler = message.Handler;
         // This calls the handler directly instead of sending a message, so the IsNew check and the
         // header reads there still apply to the full-text message that is being handled.
         await Handle(searchRequest);
