@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Dtos;
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Core.Global;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Kcs.Areas.Tests
+{
+    /// <summary>
+    /// The cases Coordinator and the InProces connector (pointed at the InProces stand-in on this
+    /// machine), and the cases web part (073), to whose hub queue they answer.
+    /// </summary>
+    public sealed class CasesPrograms : AreaPrograms, IDisposable
+    {
+        public const string Coordinator = "dorneno.kcs.cases.coordinator";
+        public const string InProces = "dorneno.kcs.cases.inproces";
+        static InProcesServer _inProces;
+
+        public InProcesServer InProcesServer => _inProces;
+
+        public WebPart Web { get; }
+
+        public CasesPrograms()
+            : base(new[] { ("Dorneno.Kcs.Cases.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Cases.InProces.exe", InProces) }, Settings())
+        {
+            // The connector answers the Coordinator's searches once its subscription is stored.
+            var subscriptions = Path.Combine(Folder, "subscriptions.json");
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && Failure == null
+                && !(File.Exists(subscriptions) && Read(subscriptions).Contains(InProces)))
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+            Web = new WebPart("073_Web", NativeDatabase);
+        }
+
+        /// <summary>The connector's default handler settings, its InProces addresses pointed at the stand-in.</summary>
+        static IEnumerable<ConfigurationVariableDto> Settings()
+        {
+            _inProces = new InProcesServer();
+            var settings = new Dorneno.Kcs.Cases.InProces.DefaultConfigurationSettings().GetSettingsList();
+            foreach (var setting in settings.Where(s => s.IsEncrypted))
+            {
+                setting.Value = Cryptographer.Encrypt((setting.Value ?? "").Replace("https://URL/api", _inProces.ApiUrl).Replace("https://URL", _inProces.ApiUrl));
+            }
+            return settings;
+        }
+
+        static string Read(string path)
+        {
+            try { return File.ReadAllText(path); } catch (IOException) { return ""; }
+        }
+
+        void IDisposable.Dispose()
+        {
+            Web.Dispose();
+            Dispose();
+            _inProces.Dispose();
+        }
+
+        /// <summary>
+        /// Calls the hub's full text search and gathers the cases it pushes until the search
+        /// status that the Coordinator relays names no searcher still active.
+        /// </summary>
+        public async Task<JArray> Search(string query)
+        {
+            var connection = new HubConnection(Web.Url, new Dictionary<string, string> { ["SessionId"] = SessionId, ["UICulture"] = "nl-NL" });
+            var hub = connection.CreateHubProxy("KcsHub");
+            var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var all = new JArray();
+            hub.On<JArray, string>("searchResultFound", (list, messageId) =>
+            {
+                lock (all) foreach (var item in list) all.Add(item);
+            });
+            hub.On<JObject>("updateSearchStatus", status =>
+            {
+                if (!status["ActiveHandlers"].Any()) done.TrySetResult(true);
+            });
+            await connection.Start(new LongPollingTransport());
+            try
+            {
+                await hub.Invoke("Search", query, false, AlternateSearchType.None, null, Guid.NewGuid().ToString(), null);
+                Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                lock (all) return new JArray(all);
+            }
+            finally
+            {
+                connection.Stop();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The cases web part's hub as a browser calls it over SignalR: the hub sends the full-text
+    /// search to the Coordinator, whose saga publishes it; the InProces connector asks the case
+    /// system and sends the case to the hub, which pushes it to the caller.
+    /// </summary>
+    public class CasesWebTests : IClassFixture<CasesPrograms>
+    {
+        readonly CasesPrograms _programs;
+
+        public CasesWebTests(CasesPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task ACaseNumberSearchOfTheHubGetsTheCaseOfInProces()
+        {
+            var key = "ZK" + new Random().Next(100000, 999999);
+            _programs.InProcesServer.Add(key, "Lekkage dak", "Melding openbare ruimte", "J. Jansen");
+            _programs.InProcesServer.Add(key + "9", "Kapotte lantaarnpaal", "Melding openbare ruimte", "P. Pieters");
+
+            var found = await _programs.Search(key);
+
+            var found1 = Assert.Single(found);
+            Assert.Equal(new[] { key, "Lekkage dak", "J. Jansen", "Dorneno.Kcs.Cases.InProces" },
+                new[] { (string)found1["Id"], (string)found1["Description"], (string)found1["PrimarySubjectName"], (string)found1["ObjectSource"] });
+        }
+
+        [Fact]
+        public async Task ACaseNumberThatInProcesDoesNotKnowIsAnsweredWithNoCases()
+        {
+            var found = await _programs.Search("ZK0000000");
+
+            Assert.Empty(found);
+        }
+    }
+}
