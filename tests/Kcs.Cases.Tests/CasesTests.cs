@@ -102,6 +102,7 @@ namespace Kcs.Areas.Tests
     /// search to the Coordinator, whose saga publishes it; the InProces connector asks the case
     /// system and sends the case to the hub, which pushes it to the caller.
     /// </summary>
+    [Collection("Areas")]
     public class CasesWebTests : IClassFixture<CasesPrograms>
     {
         readonly CasesPrograms _programs;
