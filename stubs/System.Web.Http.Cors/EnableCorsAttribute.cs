@@ -67,6 +67,12 @@ namespace System.Web.Http
 {
     public static class CorsHttpConfigurationExtensions
     {
+        /// <summary>CORS without a default policy: only controllers with their own policy would answer cross-origin; none here has one.</summary>
+        public static void EnableCors(this HttpConfiguration httpConfiguration)
+        {
+            EnableCors(httpConfiguration, null);
+        }
+
         public static void EnableCors(this HttpConfiguration httpConfiguration, ICorsPolicyProvider defaultPolicyProvider)
         {
             httpConfiguration.MessageHandlers.Add(new CorsMessageHandler(defaultPolicyProvider));
