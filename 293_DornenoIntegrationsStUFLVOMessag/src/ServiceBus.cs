@@ -76,7 +76,7 @@ namespace Dorneno.Integrations.StUFLVO.Messaging
             Bus = Configure.With(adapter)
                 .Logging(Log4Net)
                 .Options(b =>
-                    b.SimpleRetryStrategy(GetInstanceQueueName(RECEPTION_SERVICE_ERROR_QUEUE), maxDeliveryAttempts: 5)
+                    b.RetryStrategy(GetInstanceQueueName(RECEPTION_SERVICE_ERROR_QUEUE), maxDeliveryAttempts: 5)
                 )
                 .Transport(t => t.UseMsmq(GetInstanceQueueName(RECEPTION_SERVICE_QUEUE)))
                 .Routing(r => r
@@ -91,7 +91,7 @@ namespace Dorneno.Integrations.StUFLVO.Messaging
             Bus = Configure.With(adapter)
                 .Logging(Log4Net)
                 .Options(b =>
-                    b.SimpleRetryStrategy(GetInstanceQueueName(OLOPROCESSOR_ERROR_QUEUE), maxDeliveryAttempts: 5)
+                    b.RetryStrategy(GetInstanceQueueName(OLOPROCESSOR_ERROR_QUEUE), maxDeliveryAttempts: 5)
                 )
                 .Transport(t => t.UseMsmq(GetInstanceQueueName(OLOPROCESSOR_QUEUE)))
                 .Routing(r => r
@@ -107,7 +107,7 @@ namespace Dorneno.Integrations.StUFLVO.Messaging
             Bus = Configure.With(adapter)
                 .Logging(Log4Net)
                 .Options(b =>
-                    b.SimpleRetryStrategy(GetInstanceQueueName(FORWARD_SERVICE_ERROR_QUEUE), maxDeliveryAttempts: 5)
+                    b.RetryStrategy(GetInstanceQueueName(FORWARD_SERVICE_ERROR_QUEUE), maxDeliveryAttempts: 5)
                 )
                 .Transport(t => t.UseMsmq(GetInstanceQueueName(FORWARD_SERVICE_QUEUE)))
                 .Routing(r => r
@@ -123,7 +123,7 @@ namespace Dorneno.Integrations.StUFLVO.Messaging
             Bus = Configure.With(adapter)
                 .Logging(Log4Net)
                 .Options(b =>
-                    b.SimpleRetryStrategy(GetInstanceQueueName(RECEPTION_SERVICE_ERROR_QUEUE), maxDeliveryAttempts: 5)
+                    b.RetryStrategy(GetInstanceQueueName(RECEPTION_SERVICE_ERROR_QUEUE), maxDeliveryAttempts: 5)
                 )
                 .Transport(t => t.UseMsmqAsOneWayClient())
                 .Routing(r => r
@@ -141,7 +141,7 @@ namespace Dorneno.Integrations.StUFLVO.Messaging
             Bus = Configure.With(adapter)
                 .Logging(Log4Net)
                 .Options(b =>
-                    b.SimpleRetryStrategy(GetInstanceQueueName(FORWARDER_ERROR_QUEUE), maxDeliveryAttempts: 5)
+                    b.RetryStrategy(GetInstanceQueueName(FORWARDER_ERROR_QUEUE), maxDeliveryAttempts: 5)
                 )
                 .Transport(t => t.UseMsmq(GetInstanceQueueName(FORWARDER_QUEUE)))
                 .Start();
@@ -152,7 +152,7 @@ namespace Dorneno.Integrations.StUFLVO.Messaging
             Bus = Configure.With(adapter)
                 .Logging(Log4Net)
                 .Options(b =>
-                    b.SimpleRetryStrategy(GetInstanceQueueName(RECEPTION_SERVICE_ERROR_QUEUE), maxDeliveryAttempts: 5)
+                    b.RetryStrategy(GetInstanceQueueName(RECEPTION_SERVICE_ERROR_QUEUE), maxDeliveryAttempts: 5)
                 )
                 .Transport(t => t.UseMsmqAsOneWayClient())
                 .Routing(r => r
