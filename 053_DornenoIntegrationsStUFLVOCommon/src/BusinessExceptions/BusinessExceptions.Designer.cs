@@ -256,7 +256,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.BusinessExceptions {
     /// <summary>
     /// Business exceptions
     /// </summary>
-    public class StUfLvoBusinessException : BusinessException {
+    public class StUfLvoBusinessException : Integrations.Messaging.Exception.BusinessException {
         /// <summary>
         /// Constructor
         /// </summary>
@@ -290,7 +290,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.BusinessExceptions {
         /// </summary>
         /// <param name="businessException">Business DLL based business excption</param>
         /// <returns>Platform business exception</returns>
-        public static BusinessExceptionDto ToDto(BusinessException businessException)
+        public static BusinessExceptionDto ToDto(Integrations.Messaging.Exception.BusinessException businessException)
         {
             var result = new BusinessExceptionDto();
             result.Code = businessException.ExceptionId;
