@@ -5,6 +5,7 @@ using Dorneno.Integrations.Common.Extensions;
 using Dorneno.Integrations.Common.FTP;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.StUF;
+using Dorneno.Integrations.StUF.Extention;
 using Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag;
 using Dorneno.Integrations.StUFLVO.Common;
 using Dorneno.Integrations.StUFLVO.Common.BusinessExceptions;
@@ -272,8 +273,8 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities
 
             dornenoCase.CaseType = new CaseTypeDto { Code = initiatorCode };
             dornenoCase.XmlMessage = this.XmlMessage;
-            dornenoCase.CloseSimilerRoles = this.CloseActiveRole;
-            Logger.DebugFormat("CloseSimilerRoles =  {0}", dornenoCase.CloseSimilerRoles);
+            dornenoCase.CloseSimilarRoles = this.CloseActiveRole;
+            Logger.DebugFormat("CloseSimilarRoles =  {0}", dornenoCase.CloseSimilarRoles);
             Logger.Debug("GetCase: End");
             return dornenoCase;
         }
@@ -359,10 +360,10 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities
                     if (itemLoc != null && itemLoc.gerelateerde != null && itemLoc.gerelateerde.adresAanduidingGrp != null)
                     {
                         var adrs = itemLoc.gerelateerde.adresAanduidingGrp;
-                        var postalCode = adrs.aoapostcode.GetValue<string>();
-                        var houseNumber = adrs.aoahuisnummer.GetValue<string>();
-                        var houseLetter = adrs.aoahuisletter.GetValue<string>();
-                        var houseNoExt = adrs.aoahuisnummertoevoeging.GetValue<string>();
+                        var postalCode = adrs.aoapostcode.GetValue<string>(null);
+                        var houseNumber = adrs.aoahuisnummer.GetValue<string>(null);
+                        var houseLetter = adrs.aoahuisletter.GetValue<string>(null);
+                        var houseNoExt = adrs.aoahuisnummertoevoeging.GetValue<string>(null);
                         // The dash separator is added only when both a house letter and an
                         // extension are present, so 12, A and 1 give "12A-1", while 12 with
                         // extension 1 gives "121".
