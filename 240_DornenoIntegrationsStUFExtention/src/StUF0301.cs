@@ -344,6 +344,10 @@ namespace Dorneno.Integrations.StUF {
         
         /// <remarks/>
         Di02,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Di01")]
+        Item4,
     }
     
     /// <remarks/>

@@ -7,7 +7,9 @@ namespace Dorneno.Integrations.Common.Diagnostics
         Application,
         Sysyem,
         Security,
-        Trace
+        Trace,
+        Information,
+        Gui
     }
 
     public static class EventViewer

@@ -2453,7 +2453,7 @@ namespace Dorneno.Integrations.StUF.LVO.v0312.LandelijkeVoorziening {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312")]
-    public partial class Stuurgegevens {
+    public partial class Stuurgegevens : BaseStuurgegevens {
     }
     
     /// <remarks/>
