@@ -358,6 +358,9 @@ namespace Dorneno.Integrations.StUF {
         
         /// <remarks/>
         C,
+        
+        /// <remarks/>
+        server,
     }
     
     /// <remarks/>

@@ -9,6 +9,7 @@ namespace Dorneno.Integrations.Common.Diagnostics
         Security,
         Trace,
         Information,
+        ReceptionService,
         Gui
     }
 

@@ -2453,6 +2453,9 @@ namespace Dorneno.Integrations.StUF.LVO.v0312.LandelijkeVoorziening {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(StuurgegevensDi01OpvragenAanvraag))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(StuurgegevensDi01WijzigenZaak))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(StuurgegevensDi01WijzigenVerzoek))]
     public partial class Stuurgegevens : BaseStuurgegevens {
     }
     
