@@ -15,25 +15,21 @@ using Xunit;
 namespace Integrations.StUFLVO.Tests
 {
     /// <summary>
-    /// The StUF-LVO Forwarder as installed (StUFLVO/bin, settings file and product metadata beside
-    /// it), its settings at the cloud configuration stand-in, its SQLite database and its queues in
-    /// a folder of its own. It forwards to the portal by writing each message into its outgoing
-    /// folder, which stands for the portal here.
+    /// A StUF-LVO program as installed (StUFLVO/bin, settings file and product metadata beside it),
+    /// its settings at the cloud configuration stand-in, its SQLite database and its queues in a
+    /// folder of its own.
     /// </summary>
-    public sealed class ForwarderProgram : IDisposable
+    public abstract class InstalledProgram : IDisposable
     {
         public const string InstanceId = "9a8b7c6d-0000-4000-8000-000000000021";
-        public const string InputQueue = "Dorneno.Integrations.StUFLVO.ForwarderQueue";
-        public const string Channel = "OLO";
         readonly Process _program;
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "l21-lvo-" + Guid.NewGuid().ToString("N"));
         public string Queues => Path.Combine(Root, "queues");
-        public string Outgoing => Path.Combine(Root, "outgoing");
         public string Database => Path.Combine(Root, "StUFLVO.s3db");
         public CloudConfigurationService.ConfigurationService Configuration { get; }
 
-        public ForwarderProgram()
+        protected InstalledProgram(string exeName, Func<string, string> settingsXml, Func<InstalledProgram, bool> ready)
         {
             var product = Path.Combine(Root, "StUFLVO");
             var bin = Path.Combine(product, "bin");
@@ -43,18 +39,11 @@ namespace Integrations.StUFLVO.Tests
                 File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
             }
             var configPrefix = "http://127.0.0.1:" + FreePort() + "/config/";
-            var config = Path.Combine(bin, "Dorneno.Integrations.StUFLVO.Forwarder.exe.config");
+            var config = Path.Combine(bin, exeName + ".config");
             File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9180/config/", configPrefix));
             Configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
-                + "<add key=\"DefaultChannel\" value=\"" + Channel + "\" />"
-                + "<add key=\"SendStatusUpdateMessage\" value=\"true\" />"
-                + "<add key=\"ForwardToOloByWebService\" value=\"false\" /><add key=\"StUFLVOVersion\" value=\"0312\" />"
-                + "<add key=\"SendFailedPath\" value=\"" + Path.Combine(Root, "sendfailed") + "\" />"
-                + "<add key=\"OutgoingPath\" value=\"" + Outgoing + "\" />"
-                + "<add key=\"ReceiverOrganization\" value=\"0363\" /><add key=\"ReceiverApplication\" value=\"BACKOFFICE\" />"
-                + "<add key=\"OLOOrganization\" value=\"OLO\" /><add key=\"OLOApplication\" value=\"OLO\" />"
-                + "</Settings></root>";
+                + "<add key=\"StUFLVOVersion\" value=\"0312\" />" + settingsXml(Root) + "</Settings></root>";
             Configuration.Settings[InstanceId.ToUpperInvariant()] = settings;
             File.WriteAllText(Path.Combine(product, "StUFLVO_Settings.xml"), settings);
             File.WriteAllText(Path.Combine(product, "StUFLVO.ixml"), "<Product><Version>1.0.0</Version></Product>");
@@ -69,7 +58,7 @@ namespace Integrations.StUFLVO.Tests
                 }
             }
 
-            var exe = Path.Combine(bin, "Dorneno.Integrations.StUFLVO.Forwarder.exe");
+            var exe = Path.Combine(bin, exeName);
             bool mono = Type.GetType("Mono.Runtime") != null;
             var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
             {
@@ -84,9 +73,8 @@ namespace Integrations.StUFLVO.Tests
             _program.OutputDataReceived += (s, e) => { };
             _program.BeginOutputReadLine();
 
-            // The program is ready once its input queue exists.
             var watch = Stopwatch.StartNew();
-            while (!Directory.Exists(Path.Combine(Queues, InputQueue)) && watch.Elapsed < TimeSpan.FromSeconds(90) && !_program.HasExited)
+            while (!ready(this) && watch.Elapsed < TimeSpan.FromSeconds(90) && !_program.HasExited)
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -101,37 +89,15 @@ namespace Integrations.StUFLVO.Tests
             return port;
         }
 
-        /// <summary>Sends the message to the Forwarder's queue, as the case change service does.</summary>
-        public async Task Send(object message)
-        {
-            var previous = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
-            Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", Queues);
-            try
-            {
-                using (var activator = new BuiltinHandlerActivator())
-                {
-                    Configure.With(activator)
-                        .Transport(t => t.UseMsmqAsOneWayClient())
-                        .Routing(r => r.TypeBased().MapAssemblyOf<CaseChangedRequest>(InputQueue))
-                        .Start();
-                    await activator.Bus.Send(message);
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", previous);
-            }
-        }
-
-        /// <summary>The portal messages written so far, waiting up to the timeout for one that contains the text.</summary>
-        public string WaitForMessage(string contains, TimeSpan timeout)
+        /// <summary>Waits up to the timeout for a file in the folder whose text contains the given text.</summary>
+        public static string WaitForFile(string folder, string contains, TimeSpan timeout)
         {
             var watch = Stopwatch.StartNew();
             do
             {
-                if (Directory.Exists(Outgoing))
+                if (Directory.Exists(folder))
                 {
-                    var found = Directory.GetFiles(Outgoing).Select(File.ReadAllText).FirstOrDefault(t => t.Contains(contains));
+                    var found = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(File.ReadAllText).FirstOrDefault(t => t.Contains(contains));
                     if (found != null)
                     {
                         return found;
@@ -171,6 +137,53 @@ namespace Integrations.StUFLVO.Tests
         }
     }
 
+    /// <summary>
+    /// The Forwarder. It forwards to the portal by writing each message into its outgoing folder,
+    /// which stands for the portal here.
+    /// </summary>
+    public sealed class ForwarderProgram : InstalledProgram
+    {
+        public const string InputQueue = "Dorneno.Integrations.StUFLVO.ForwarderQueue";
+        public const string Channel = "OLO";
+
+        public string Outgoing => Path.Combine(Root, "outgoing");
+
+        public ForwarderProgram()
+            : base("Dorneno.Integrations.StUFLVO.Forwarder.exe", root =>
+                  "<add key=\"DefaultChannel\" value=\"" + Channel + "\" />"
+                + "<add key=\"SendStatusUpdateMessage\" value=\"true\" />"
+                + "<add key=\"ForwardToOloByWebService\" value=\"false\" />"
+                + "<add key=\"OutgoingPath\" value=\"" + Path.Combine(root, "outgoing") + "\" />"
+                + "<add key=\"SendFailedPath\" value=\"" + Path.Combine(root, "sendfailed") + "\" />"
+                + "<add key=\"ReceiverOrganization\" value=\"0363\" /><add key=\"ReceiverApplication\" value=\"BACKOFFICE\" />"
+                + "<add key=\"OLOOrganization\" value=\"OLO\" /><add key=\"OLOApplication\" value=\"OLO\" />",
+                  program => Directory.Exists(Path.Combine(program.Queues, InputQueue)))
+        {
+        }
+
+        /// <summary>Sends the message to the Forwarder's queue, as the case change service does.</summary>
+        public async Task Send(object message)
+        {
+            var previous = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
+            Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", Queues);
+            try
+            {
+                using (var activator = new BuiltinHandlerActivator())
+                {
+                    Configure.With(activator)
+                        .Transport(t => t.UseMsmqAsOneWayClient())
+                        .Routing(r => r.TypeBased().MapAssemblyOf<CaseChangedRequest>(InputQueue))
+                        .Start();
+                    await activator.Bus.Send(message);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", previous);
+            }
+        }
+    }
+
     public class ForwarderTests : IClassFixture<ForwarderProgram>
     {
         readonly ForwarderProgram _program;
@@ -198,14 +211,14 @@ namespace Integrations.StUFLVO.Tests
         {
             // The first change of a case from the portal links the case to the application.
             await _program.Send(new CaseChangedRequest { NewCase = Case("OLO-1001", "Ontvangen"), ChangeType = EventType.New });
-            var link = _program.WaitForMessage("OLO-1001", TimeSpan.FromSeconds(60));
+            var link = InstalledProgram.WaitForFile(_program.Outgoing, "OLO-1001", TimeSpan.FromSeconds(60));
             Assert.NotNull(link);
             Assert.Contains("vrgDi01KoppelZaakAanAanvraag", link);
             Assert.Contains("Z-OLO-1001", link);
 
             // A later status change of the same case is reported with the old and new status.
             await _program.Send(new CaseChangedRequest { OldCase = Case("OLO-1001", "Ontvangen"), NewCase = Case("OLO-1001", "In behandeling"), ChangeType = EventType.Update });
-            var status = _program.WaitForMessage("vrgDi01WijzigStatus", TimeSpan.FromSeconds(60));
+            var status = InstalledProgram.WaitForFile(_program.Outgoing, "vrgDi01WijzigStatus", TimeSpan.FromSeconds(60));
             Assert.NotNull(status);
             Assert.Contains("OLO-1001", status);
         }

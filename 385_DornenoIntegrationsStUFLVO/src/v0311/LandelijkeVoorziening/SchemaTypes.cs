@@ -3960,10 +3960,11 @@ namespace Dorneno.Integrations.StUF.LVO.v0311.LandelijkeVoorziening {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0311")]
-    public partial class VRGVRGkennisgevingScope {
+    public enum VRGVRGkennisgevingScope {
+        
+        /// <remarks/>
+        Item,
     }
     
     /// <remarks/>

@@ -1474,19 +1474,7 @@ namespace Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag {
     
     /// <remarks/>
     public partial class NPSLVOkennisgeving : NPSNININGbasis {
-        
-        private object[] ItemsField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("inp.bsn", typeof(BSNe))]
-        public object[] Items {
-            get {
-                return this.ItemsField;
-            }
-            set {
-                this.ItemsField = value;
-            }
-        }
+
     }
     
     /// <remarks/>
