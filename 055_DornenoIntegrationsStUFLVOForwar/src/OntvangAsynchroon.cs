@@ -5,6 +5,7 @@ using Dorneno.Integrations.Messaging.ResponseHandler;
 using Dorneno.Integrations.StUF.Extention;
 using Dorneno.Integrations.StUF.LVO.v0312.LandelijkeVoorziening;
 using Dorneno.Integrations.StUFLVO.Common;
+using Utility = Dorneno.Integrations.StUFLVO.Common.Utility;
 using Dorneno.Integrations.StUFLVO.Common.Forwarder;
 using Dorneno.Integrations.StUFLVO.Messages.Forward;
 using Dorneno.Integrations.StUFLVO.Messaging;
@@ -21,7 +22,7 @@ namespace Dorneno.Integrations.StUFLVO.ForwardService
     /// </summary>
     [ServiceBehavior(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
-    public class OntvangAsynchroon : IOntvangAsynchroon
+    public class OntvangAsynchroon : Common.Forwarder.IOntvangAsynchroon
     {
         #region Variables
         /// <summary>

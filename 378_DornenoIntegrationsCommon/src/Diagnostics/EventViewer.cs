@@ -10,6 +10,7 @@ namespace Dorneno.Integrations.Common.Diagnostics
         Trace,
         Information,
         ReceptionService,
+        Fatal,
         Gui
     }
 
