@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Integrations.StUFLVO.ForwardService.Global" Language="C#" %>

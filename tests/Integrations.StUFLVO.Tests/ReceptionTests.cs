@@ -1,0 +1,175 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Threading.Tasks;
+using Dorneno.Integrations.StUFLVO.Common.Reception;
+using Dorneno.Integrations.StUFLVO.Messages.Reception;
+using Rebus.Activation;
+using Rebus.Config;
+using Xunit;
+using BG = Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag;
+
+namespace Integrations.StUFLVO.Tests
+{
+    /// <summary>
+    /// The StUF-LVO reception service (498) as installed: its web root is the product folder
+    /// (Web.config, Global.asax, the .svc, the settings file and product metadata, bin), served by
+    /// the xsp4 host, with its settings at the cloud configuration stand-in and its queues in a
+    /// folder of its own. The test takes the OLO processor's part: it answers what the service
+    /// hands on to the processor's queue.
+    /// </summary>
+    public sealed class ReceptionService : IDisposable
+    {
+        public const string InstanceId = "9a8b7c6d-0000-4000-8000-000000000021";
+        public const string ProcessorQueue = "Dorneno.Integrations.StUFLVO.OLOProcessorQueue";
+        readonly Process _host;
+        readonly BuiltinHandlerActivator _processor = new BuiltinHandlerActivator();
+
+        public string Root { get; } = Path.Combine(Path.GetTempPath(), "l21-lvo-" + Guid.NewGuid().ToString("N"));
+        public string Queues => Path.Combine(Root, "queues");
+        public string Url { get; }
+        public CloudConfigurationService.ConfigurationService Configuration { get; }
+
+        public ReceptionService()
+        {
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "498_DornenoIntegrationsStUFLVORecept"));
+            var product = Path.Combine(Root, "StUFLVO");
+            Directory.CreateDirectory(Path.Combine(product, "bin"));
+            foreach (var file in new[] { "Web.config", "Global.asax", "OntvangAsynchroon.svc" })
+            {
+                File.Copy(Path.Combine(part, file), Path.Combine(product, file));
+            }
+            foreach (var file in Directory.GetFiles(Path.Combine(part, "bin")))
+            {
+                File.Copy(file, Path.Combine(product, "bin", Path.GetFileName(file)));
+            }
+            var configPrefix = "http://127.0.0.1:" + FreePort() + "/config/";
+            var config = Path.Combine(product, "Web.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9180/config/", configPrefix));
+            Configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
+            var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
+                + "<add key=\"StUFLVOVersion\" value=\"0312\" /><add key=\"MaxWaitPeriod\" value=\"20000\" /><add key=\"WaitInterval\" value=\"100\" />"
+                + "</Settings></root>";
+            Configuration.Settings[InstanceId.ToUpperInvariant()] = settings;
+            File.WriteAllText(Path.Combine(product, "StUFLVO_Settings.xml"), settings);
+            File.WriteAllText(Path.Combine(product, "StUFLVO.ixml"), "<Product><Version>1.0.0</Version></Product>");
+
+            // The processor's part: every application handed on is acknowledged under its correlation id.
+            var previous = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
+            Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", Queues);
+            try
+            {
+                _processor.Handle<OmvDi01AanbiedenAanvraagRequest>(async (bus, context, request) =>
+                    await bus.Reply(new StufLvoResponse { CorrelationId = request.CorrelationId }));
+                Configure.With(_processor)
+                    .Transport(t => t.UseMsmq(ProcessorQueue))
+                    .Start();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", previous);
+            }
+
+            var port = FreePort();
+            Url = "http://127.0.0.1:" + port + "/OntvangAsynchroon.svc";
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Xsp4Host.exe") + "\" --root \"" + product + "\" --port " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = product,
+            };
+            start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = Queues;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            _host = Process.Start(start);
+            _host.OutputDataReceived += (s, e) => { };
+            _host.BeginOutputReadLine();
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && !_host.HasExited)
+            {
+                try
+                {
+                    using (var client = new WebClient())
+                    {
+                        client.DownloadString(Url);
+                    }
+                    break;
+                }
+                catch (WebException)
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (!_host.HasExited)
+                {
+                    _host.Kill();
+                    _host.WaitForExit(10000);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            _processor.Dispose();
+            Configuration.Dispose();
+            for (int attempt = 0; attempt < 5 && Directory.Exists(Root); attempt++)
+            {
+                try
+                {
+                    Directory.Delete(Root, true);
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    System.Threading.Thread.Sleep(1000);
+                }
+            }
+        }
+    }
+
+    public class ReceptionTests : IClassFixture<ReceptionService>
+    {
+        readonly ReceptionService _service;
+
+        public ReceptionTests(ReceptionService service)
+        {
+            _service = service;
+        }
+
+        [Fact]
+        public void A_permit_application_sent_by_the_portal_is_handed_to_the_processor_and_acknowledged()
+        {
+            var client = new OntvangAsynchroonClient(new BasicHttpBinding(), new EndpointAddress(_service.Url));
+            var application = new BG.omvDi01AanbiedenAanvraag
+            {
+                stuurgegevens = new BG.Stuurgegevens { referentienummer = "REF-3001" },
+                update = new BG.omvDi01AanbiedenAanvraagUpdate
+                {
+                    @object = new BG.VRG { aanvraagGegevens = new BG.VRGAanvraagGegevensGrp { aanvraagnummer = new BG.Aanvraagnummere { Value = "3001" } } },
+                },
+            };
+
+            var answer = client.omvDi01AanbiedenAanvraag(new omvDi01AanbiedenAanvraagRequestWrapper(application));
+
+            Assert.NotNull(answer.Bv03Bericht);
+            Assert.Equal("REF-3001", answer.Bv03Bericht.stuurgegevens.crossRefnummer);
+        }
+    }
+}
