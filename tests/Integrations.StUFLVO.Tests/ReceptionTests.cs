@@ -15,28 +15,67 @@ using BG = Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag;
 namespace Integrations.StUFLVO.Tests
 {
     /// <summary>
-    /// The StUF-LVO reception service (498) as installed: its web root is the product folder
-    /// (Web.config, Global.asax, the .svc, the settings file and product metadata, bin), served by
-    /// the xsp4 host, with its settings at the cloud configuration stand-in and its queues in a
-    /// folder of its own. The test takes the OLO processor's part: it answers what the service
-    /// hands on to the processor's queue.
+    /// The StUF-LVO reception service (498) with its queues in a folder of its own. The test takes
+    /// the OLO processor's part: it answers what the service hands on to the processor's queue.
     /// </summary>
-    public sealed class ReceptionService : IDisposable
+    public sealed class ReceptionService : ServedPart
+    {
+        public const string ProcessorQueue = "Dorneno.Integrations.StUFLVO.OLOProcessorQueue";
+        static readonly string root = Path.Combine(Path.GetTempPath(), "l21-lvo-" + Guid.NewGuid().ToString("N"));
+        static BuiltinHandlerActivator processor;
+
+        public ReceptionService()
+            : base("498_DornenoIntegrationsStUFLVORecept", Path.Combine(root, "queues"), StartProcessor)
+        {
+        }
+
+        // The processor's part: every application handed on is acknowledged under its correlation id.
+        static void StartProcessor(string queues)
+        {
+            var previous = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
+            Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", queues);
+            try
+            {
+                processor = new BuiltinHandlerActivator();
+                processor.Handle<OmvDi01AanbiedenAanvraagRequest>(async (bus, context, request) =>
+                    await bus.Reply(new StufLvoResponse { CorrelationId = request.CorrelationId }));
+                Configure.With(processor)
+                    .Transport(t => t.UseMsmq(ProcessorQueue))
+                    .Start();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", previous);
+            }
+        }
+
+        protected override void Stopped()
+        {
+            processor.Dispose();
+            DeleteFolder(root);
+        }
+    }
+
+    /// <summary>
+    /// A StUF-LVO web part as installed: its web root is the product folder (Web.config,
+    /// Global.asax, the .svc, the settings file and product metadata, bin), served by the xsp4
+    /// host, with its settings at the cloud configuration stand-in.
+    /// </summary>
+    public abstract class ServedPart : IDisposable
     {
         public const string InstanceId = "9a8b7c6d-0000-4000-8000-000000000021";
-        public const string ProcessorQueue = "Dorneno.Integrations.StUFLVO.OLOProcessorQueue";
         readonly Process _host;
-        readonly BuiltinHandlerActivator _processor = new BuiltinHandlerActivator();
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "l21-lvo-" + Guid.NewGuid().ToString("N"));
-        public string Queues => Path.Combine(Root, "queues");
+        public string Queues { get; }
         public string Url { get; }
         public CloudConfigurationService.ConfigurationService Configuration { get; }
 
-        public ReceptionService()
+        protected ServedPart(string partFolder, string queues, Action<string> beforeStart)
         {
+            Queues = queues;
             var bin = AppDomain.CurrentDomain.BaseDirectory;
-            var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "498_DornenoIntegrationsStUFLVORecept"));
+            var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", partFolder));
             var product = Path.Combine(Root, "StUFLVO");
             Directory.CreateDirectory(Path.Combine(product, "bin"));
             foreach (var file in new[] { "Web.config", "Global.asax", "OntvangAsynchroon.svc" })
@@ -58,21 +97,7 @@ namespace Integrations.StUFLVO.Tests
             File.WriteAllText(Path.Combine(product, "StUFLVO_Settings.xml"), settings);
             File.WriteAllText(Path.Combine(product, "StUFLVO.ixml"), "<Product><Version>1.0.0</Version></Product>");
 
-            // The processor's part: every application handed on is acknowledged under its correlation id.
-            var previous = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
-            Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", Queues);
-            try
-            {
-                _processor.Handle<OmvDi01AanbiedenAanvraagRequest>(async (bus, context, request) =>
-                    await bus.Reply(new StufLvoResponse { CorrelationId = request.CorrelationId }));
-                Configure.With(_processor)
-                    .Transport(t => t.UseMsmq(ProcessorQueue))
-                    .Start();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", previous);
-            }
+            beforeStart(Queues);
 
             var port = FreePort();
             Url = "http://127.0.0.1:" + port + "/OntvangAsynchroon.svc";
@@ -128,13 +153,20 @@ namespace Integrations.StUFLVO.Tests
             catch (InvalidOperationException)
             {
             }
-            _processor.Dispose();
             Configuration.Dispose();
-            for (int attempt = 0; attempt < 5 && Directory.Exists(Root); attempt++)
+            DeleteFolder(Root);
+            Stopped();
+        }
+
+        protected abstract void Stopped();
+
+        protected static void DeleteFolder(string folder)
+        {
+            for (int attempt = 0; attempt < 5 && Directory.Exists(folder); attempt++)
             {
                 try
                 {
-                    Directory.Delete(Root, true);
+                    Directory.Delete(folder, true);
                 }
                 catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                 {
