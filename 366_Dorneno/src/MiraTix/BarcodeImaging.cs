@@ -180,7 +180,7 @@ namespace Dorneno.MiraTix
             }
             catch (Exception e)
             {
-                Diagnostics.Trace.Write(e);
+                System.Diagnostics.Trace.Write(e);
             }
 
             return false;
@@ -193,7 +193,7 @@ namespace Dorneno.MiraTix
 
             for (int i = 0; i < m_br.Barcodes.Length; i++)
             {
-                Diagnostics.Trace.WriteLine(String.Format("Barcode {0} found of type {1}", m_br.Barcodes[i].BarcodeString, m_br.Barcodes[i].Type.ToString()));
+                System.Diagnostics.Trace.WriteLine(String.Format("Barcode {0} found of type {1}", m_br.Barcodes[i].BarcodeString, m_br.Barcodes[i].Type.ToString()));
                 String strBarcode = m_br.Barcodes[i].BarcodeString;
                 bool bFound = true;
 

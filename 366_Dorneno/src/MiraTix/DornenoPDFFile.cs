@@ -191,7 +191,7 @@ namespace Dorneno.MiraTix
                 }
 
             }
-            catch (BadPasswordException)
+            catch (iTextSharp.text.exceptions.BadPasswordException)
             {
             }
             catch (UnsupportedPdfException)
@@ -435,8 +435,8 @@ namespace Dorneno.MiraTix
             int n = 0;
             int iPageAdded = 0;
             int iIndex = 0;
-            List<Dictionary<string, object>> iBookMarks = new List<Dictionary<string, object>>();
-            IList<Dictionary<string, object>> bookmarks = null;
+            List<System.util.INullValueDictionary<string, object>> iBookMarks = new List<System.util.INullValueDictionary<string, object>>();
+            IList<System.util.INullValueDictionary<string, object>> bookmarks = null;
 
             // At least two source files are required. A single file returns false and writes
             // nothing.
@@ -933,10 +933,10 @@ namespace Dorneno.MiraTix
                 {
                     PdfDictionary dic = obj as PdfDictionary;
 
-                    if (dic.Contains(PdfName.SUBTYPE) &&
-                        String.Compare(dic.Get(PdfName.SUBTYPE).ToString(), PdfName.IMAGE.ToString(), true) == 0)
+                    if (dic.Contains(PdfName.Subtype) &&
+                        String.Compare(dic.Get(PdfName.Subtype).ToString(), PdfName.Image.ToString(), true) == 0)
                     {
-                        PdfObject objBitsPerComp = dic.Get(PdfName.BITSPERCOMPONENT);
+                        PdfObject objBitsPerComp = dic.Get(PdfName.Bitspercomponent);
                         if (objBitsPerComp != null)
                         {
                             // Bits per component from 2 to 8 count as 8, and any colour space
@@ -950,7 +950,7 @@ namespace Dorneno.MiraTix
                                     iBits = 8;
                                 }
 
-                                PdfObject objColorSpace = dic.Get(PdfName.COLORSPACE);
+                                PdfObject objColorSpace = dic.Get(PdfName.Colorspace);
                                 if (objColorSpace != null && objColorSpace.ToString().IndexOf("RGB") >= 0)
                                 {
                                     iBits = 24;
@@ -984,11 +984,11 @@ namespace Dorneno.MiraTix
                 if (obj is object && obj is PdfDictionary)
                 {
                     PdfDictionary dic = obj as PdfDictionary;
-                    if (dic.Contains(PdfName.SUBTYPE) &&
-                        String.Compare(dic.Get(PdfName.SUBTYPE).ToString(), PdfName.IMAGE.ToString(), true) == 0)
+                    if (dic.Contains(PdfName.Subtype) &&
+                        String.Compare(dic.Get(PdfName.Subtype).ToString(), PdfName.Image.ToString(), true) == 0)
                     {
-                        PdfObject objWidth = dic.Get(PdfName.WIDTH);
-                        PdfObject objHeight = dic.Get(PdfName.HEIGHT);
+                        PdfObject objWidth = dic.Get(PdfName.Width);
+                        PdfObject objHeight = dic.Get(PdfName.Height);
                         if ((objWidth is object) && (objHeight is object))
                         {
                             int iWidth = (int)UInt32.Parse(objWidth.ToString());
@@ -1019,7 +1019,7 @@ namespace Dorneno.MiraTix
                     PdfStamper stamp = new PdfStamper(PDFReader, strOutput);
                     PdfDictionary pag = PDFReader.GetPageN(iPageNumber);
                     int rotation = iDegrees;
-                    PdfNumber rotate = pag.GetAsNumber(PdfName.ROTATE);
+                    PdfNumber rotate = pag.GetAsNumber(PdfName.Rotate);
                     if (rotate is object)
                     {
                         rotation += rotate.IntValue;
@@ -1028,7 +1028,7 @@ namespace Dorneno.MiraTix
                         rotation %= 360;
                     }
 
-                    pag.Put(PdfName.ROTATE, new PdfNumber(rotation));
+                    pag.Put(PdfName.Rotate, new PdfNumber(rotation));
 
                     stamp.Close();
                 }

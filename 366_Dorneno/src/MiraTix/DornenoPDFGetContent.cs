@@ -66,9 +66,9 @@ namespace Dorneno.MiraTix
 
             PdfDictionary pdImageDict = poImage.GetDictionary();
 
-            int iWidth = pdImageDict.GetAsNumber(PdfName.WIDTH).IntValue;
-            int iHeight = pdImageDict.GetAsNumber(PdfName.HEIGHT).IntValue;
-            int iBpc = pdImageDict.GetAsNumber(PdfName.BITSPERCOMPONENT).IntValue;
+            int iWidth = pdImageDict.GetAsNumber(PdfName.Width).IntValue;
+            int iHeight = pdImageDict.GetAsNumber(PdfName.Height).IntValue;
+            int iBpc = pdImageDict.GetAsNumber(PdfName.Bitspercomponent).IntValue;
 
             // A null entry keeps Images in step with ImageTypes and marks an image that was found
             // but not decoded: oversized, JBIG2 or JP2.

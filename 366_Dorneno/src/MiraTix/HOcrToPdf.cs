@@ -271,7 +271,7 @@ namespace Dorneno.MiraTix
 
           // float.Parse uses the current culture, so a comma decimal culture would misread decimal
           // bbox values.
-          return new Rectangle(float.Parse(arrX1Y1X2Y2Rot[0]), float.Parse(arrX1Y1X2Y2Rot[1]), float.Parse(arrX1Y1X2Y2Rot[2]), float.Parse(arrX1Y1X2Y2Rot[3]), iRotation);
+          return new RotatedRectangle(float.Parse(arrX1Y1X2Y2Rot[0]), float.Parse(arrX1Y1X2Y2Rot[1]), float.Parse(arrX1Y1X2Y2Rot[2]), float.Parse(arrX1Y1X2Y2Rot[3]), iRotation);
         }
       }
       catch (Exception exc)
@@ -279,6 +279,15 @@ namespace Dorneno.MiraTix
         Trace.Write(exc);
       }
       return null;
+    }
+
+    /// <summary>A bounding box that keeps the text angle of its hOCR "textangle" as its rotation.</summary>
+    private class RotatedRectangle : Rectangle
+    {
+      public RotatedRectangle(float llx, float lly, float urx, float ury, int iRotation) : base(llx, lly, urx, ury)
+      {
+        rotation = iRotation;
+      }
     }
   }
 }

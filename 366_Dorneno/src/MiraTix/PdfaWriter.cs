@@ -156,22 +156,22 @@ namespace Dorneno.MiraTix
                 var fileStream = new FileStream(m_sTempFilename, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
 
                 char pdfVersionNumeric = '4';
-                var pdfVersion = iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_4;
+                var pdfVersion = iTextSharp.text.pdf.PdfWriter.PdfVersion14;
                 if (PdfConversionPdfACompliance == PdfACompliance.None)
                 {
                     switch (PdfConversionPdfVersion)
                     {
                         case PdfVersion.v1_5:
                             pdfVersionNumeric = '5';
-                            pdfVersion = iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_5;
+                            pdfVersion = iTextSharp.text.pdf.PdfWriter.PdfVersion15;
                             break;
                         case PdfVersion.v1_6:
                             pdfVersionNumeric = '6';
-                            pdfVersion = iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_6;
+                            pdfVersion = iTextSharp.text.pdf.PdfWriter.PdfVersion16;
                             break;
                         case PdfVersion.v1_7:
                             pdfVersionNumeric = '7';
-                            pdfVersion = iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_7;
+                            pdfVersion = iTextSharp.text.pdf.PdfWriter.PdfVersion17;
                             break;
                     }
                     // Create regular pdf
@@ -193,11 +193,11 @@ namespace Dorneno.MiraTix
                             conformanceLevel = PdfAConformanceLevel.PDF_A_2A;
                             // PDF/A-2 is based on PDF 1.7, so the version set earlier is
                             // overridden here.
-                            pdfVersion = iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_7;
+                            pdfVersion = iTextSharp.text.pdf.PdfWriter.PdfVersion17;
                             break;
                         case PdfACompliance.A_2b:
                             conformanceLevel = PdfAConformanceLevel.PDF_A_2B;
-                            pdfVersion = iTextSharp.text.pdf.PdfWriter.PDF_VERSION_1_7;
+                            pdfVersion = iTextSharp.text.pdf.PdfWriter.PdfVersion17;
                             break;
                         default:
                             conformanceLevel = PdfAConformanceLevel.PDF_A_1A;
@@ -212,7 +212,7 @@ namespace Dorneno.MiraTix
                 m_pdfWriter.PdfVersion = pdfVersionNumeric; // don't know the difference between these two, but to be on the safe side..
                 m_pdfWriter.SetPdfVersion(pdfVersion); // don't know the difference between these two, but to be on the safe side..
 
-                m_pdfWriter.PDFXConformance = PdfWriter.PDFX32002;
+                m_pdfWriter.PdfxConformance = PdfWriter.PDFX32002;
                 m_pdfWriter.SetTagged();
             }
         }
@@ -384,7 +384,7 @@ namespace Dorneno.MiraTix
                         {
                             byte[] ar1 = new byte[iccStream.Length];
                             iccStream.Read(ar1, 0, ar1.Length);
-                            var icc_profile = ICC_Profile.GetInstance(ar1);
+                            var icc_profile = IccProfile.GetInstance(ar1);
                             m_pdfWriter.SetOutputIntents("sRGB IEC61966-2.1", string.Empty, "http://www.color.org", "sRGB IEC61966-2.1", icc_profile);
                         }
                     }
@@ -631,7 +631,7 @@ namespace Dorneno.MiraTix
                 // check image file
                 bool bTiff = (ct == ColorType.Tiff);
                 Imaging img = new Imaging(); // uses Aspose to determine scan size and resolution
-                if ( img.BitmapOpen(sImageFile, true, bTiff ? ColorType.Tiff : ColorType.Jpg))
+                if ( img.BitmapOpen(sImageFile, true, bTiff ? ColorType.Tiff : ColorType.Jpeg))
                 {
                     string sTempFile = EvtaDorFile.GetTempFileName(System.IO.Path.GetDirectoryName(sImageFile));
                     if (img.BitmapPageLock(0))
@@ -781,7 +781,7 @@ namespace Dorneno.MiraTix
                 // The OCR text is white and tiny, so it stays invisible over a white background
                 // but can still be searched.
                 var f = new iTextSharp.text.Font(GetBaseFont(), m_iPageTextSize * m_fZoomFactor);
-                f.Color = BaseColor.WHITE;
+                f.Color = BaseColor.White;
                 // This is how many lines fit the page at 1.5 times line spacing. Example: 842 pt
                 // high with 36 pt margins at 2 pt font gives floor(770 / 3) = 256.
                 int iMaxLines = (int)Math.Floor( (m_pdfDocument.PageSize.Height - m_pdfDocument.TopMargin - m_pdfDocument.BottomMargin) / (f.CalculatedSize * 1.5) );
@@ -814,7 +814,7 @@ namespace Dorneno.MiraTix
                 if (iLines < 2 * iMaxLines)
                 {
                     f = new iTextSharp.text.Font(GetBaseFont(), 1 * m_fZoomFactor);
-                    f.Color = BaseColor.WHITE;
+                    f.Color = BaseColor.White;
                 }
                 else
                 {
@@ -833,7 +833,7 @@ namespace Dorneno.MiraTix
                     m_imgCurrent.Alignment = Element.ALIGN_CENTER;
 
                     // The mask is removed so the scan is drawn opaque.
-                    m_imgCurrent.RemoveMask();
+                    m_imgCurrent.ImageMask = null;
 
                     float width = m_pdfDocument.PageSize.Width;
                     float hoogte = m_pdfDocument.PageSize.Height;
@@ -886,11 +886,13 @@ namespace Dorneno.MiraTix
         {
             try
             {
-                m_imgCurrent = Image.GetInstance(bmpQRCode, System.Drawing.Imaging.ImageFormat.Png);
+                MemoryStream msQRCode = new MemoryStream();
+                bmpQRCode.Save(msQRCode, System.Drawing.Imaging.ImageFormat.Png);
+                m_imgCurrent = Image.GetInstance(msQRCode.ToArray());
 
                 m_imgCurrent.Alignment = Element.ALIGN_LEFT;
 
-                m_imgCurrent.RemoveMask();
+                m_imgCurrent.ImageMask = null;
 
 
                 float width = 50;
@@ -1014,7 +1016,7 @@ namespace Dorneno.MiraTix
 
                 iTextSharp.text.Rectangle rect = new iTextSharp.text.Rectangle(x, y, x + w, y + h);
                 PdfAnnotation note = PdfAnnotation.CreateSquareCircle(m_pdfWriter, rect, null, true);
-                note.Color = BaseColor.RED;
+                note.Color = BaseColor.Red;
 
                 m_pdfWriter.AddAnnotation(note);
             }
@@ -1045,7 +1047,7 @@ namespace Dorneno.MiraTix
             try
             {
                 iTextSharp.text.Font fBase = new iTextSharp.text.Font(GetBaseFont(), m_iHeaderTextSize * m_fZoomFactor);
-                fBase.Color = BaseColor.BLACK;
+                fBase.Color = BaseColor.Black;
 
                 iTextSharp.text.Paragraph paLeft = null;
                 iTextSharp.text.Paragraph paCenter = null;
@@ -1056,7 +1058,7 @@ namespace Dorneno.MiraTix
                 if (DisplayBarcode)
                 {
                     iTextSharp.text.Font fBarcode = new iTextSharp.text.Font(GetBaseFont(m_sBarcodeFontFile), m_iBarcodeTextSize * m_fZoomFactor);
-                    fBarcode.Color = BaseColor.BLACK;
+                    fBarcode.Color = BaseColor.Black;
 
                     // The barcode text is the span from the first '*' to the last '*'. If the text
                     // has no '*' or only one, '!' is used as the delimiter instead. Text before
@@ -1162,7 +1164,7 @@ namespace Dorneno.MiraTix
             float fHeaderSize = DisplayHeaders ? m_iHeaderTextSize * m_fZoomFactor * 1.5f : 0;
 
             PdfContentByte cb = m_pdfWriter.DirectContentUnder;
-            cb.SetColorFill(BaseColor.WHITE);
+            cb.SetColorFill(BaseColor.White);
             cb.Rectangle(0, fHeaderSize, m_pdfDocument.PageSize.Width, m_pdfDocument.PageSize.Height - 2 * fHeaderSize);
             cb.Fill();
         }
@@ -1285,7 +1287,7 @@ namespace Dorneno.MiraTix
             Rectangle rect;
             // Any value other than Letter, including None, falls back to A4.
             if (autoscale == AutoScale.Letter)
-                rect = iTextSharp.text.PageSize.LETTER;
+                rect = iTextSharp.text.PageSize.Letter;
             else
                 rect = iTextSharp.text.PageSize.A4;
 
@@ -1391,8 +1393,8 @@ namespace Dorneno.MiraTix
                         var pdfAWriter = PdfAWriter.GetInstance(document, stream, pdfAConformanceLevel.Value);
                         pdfAWriter.CreateXmpMetadata();
                         // PDF/A-2 levels are written as PDF 1.7 and PDF/A-1 levels as 1.4.
-                        pdfAWriter.SetPdfVersion(pdfAConformanceLevel >= PdfAConformanceLevel.PDF_A_2A ? PdfWriter.PDF_VERSION_1_7 : PdfWriter.PDF_VERSION_1_4);
-                        pdfAWriter.PDFXConformance = PdfWriter.PDFX32002;
+                        pdfAWriter.SetPdfVersion(pdfAConformanceLevel >= PdfAConformanceLevel.PDF_A_2A ? PdfWriter.PdfVersion17 : PdfWriter.PdfVersion14);
+                        pdfAWriter.PdfxConformance = PdfWriter.PDFX32002;
                         pdfAWriter.SetTagged();
 
                         document.Open();
@@ -1405,7 +1407,7 @@ namespace Dorneno.MiraTix
                                 // Annotations are removed from the reader's page dictionary before
                                 // import, so they are not carried over.
                                 PdfDictionary pageDic = pdfReader.GetPageN(i);
-                                pageDic.Remove(PdfName.ANNOTS);
+                                pageDic.Remove(PdfName.Annots);
                             }
 
                             Rectangle pageSize = pdfReader.GetPageSizeWithRotation(i);
@@ -1423,7 +1425,7 @@ namespace Dorneno.MiraTix
                             {
                                 byte[] ar1 = new byte[iccStream.Length];
                                 iccStream.Read(ar1, 0, ar1.Length);
-                                var icc_profile = ICC_Profile.GetInstance(ar1);
+                                var icc_profile = IccProfile.GetInstance(ar1);
                                 pdfAWriter.SetOutputIntents("sRGB IEC61966-2.1", string.Empty, "http://www.color.org", "sRGB IEC61966-2.1", icc_profile);
                             }
                         }
@@ -1441,7 +1443,7 @@ namespace Dorneno.MiraTix
                             if (copyOptions.HasFlag(PdfCopyOptions.RemoveAnnotations))
                             {
                                 PdfDictionary pageDic = pdfReader.GetPageN(i);
-                                pageDic.Remove(PdfName.ANNOTS);
+                                pageDic.Remove(PdfName.Annots);
                             }
                             Rectangle pageSize = pdfReader.GetPageSizeWithRotation(i);
                             document.SetPageSize(pageSize);
