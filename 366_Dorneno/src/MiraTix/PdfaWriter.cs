@@ -80,6 +80,7 @@ namespace Dorneno.MiraTix
 
         Document m_pdfDocument;
         PdfWriter m_pdfWriter;
+        FileStream m_fsPdfFile;
         bool m_bDocumentIsOpen;
 
         const int m_iPageTextSize = 2;
@@ -153,7 +154,7 @@ namespace Dorneno.MiraTix
             {
                 // FileShare.None keeps other processes out of the temp file while it is being
                 // written.
-                var fileStream = new FileStream(m_sTempFilename, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
+                var fileStream = m_fsPdfFile = new FileStream(m_sTempFilename, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
 
                 char pdfVersionNumeric = '4';
                 var pdfVersion = iTextSharp.text.pdf.PdfWriter.PdfVersion14;
@@ -392,6 +393,8 @@ namespace Dorneno.MiraTix
                     // The sRGB output intent must be set before Close, because PDF/A requires it
                     // in the catalog.
                     m_pdfDocument.Close();
+                    // iText 4 leaves the stream it was given open: it is closed here, before the move.
+                    m_fsPdfFile?.Dispose();
                 }
                 m_bDocumentIsOpen = false;
                 // The document is written to the temp file and only appears under its final name
@@ -832,8 +835,8 @@ namespace Dorneno.MiraTix
                 {
                     m_imgCurrent.Alignment = Element.ALIGN_CENTER;
 
-                    // The mask is removed so the scan is drawn opaque.
-                    m_imgCurrent.ImageMask = null;
+                    // The scan is drawn opaque: iText 4 cannot take a mask off an image, and a scan
+                    // file is read without one.
 
                     float width = m_pdfDocument.PageSize.Width;
                     float hoogte = m_pdfDocument.PageSize.Height;
@@ -892,7 +895,6 @@ namespace Dorneno.MiraTix
 
                 m_imgCurrent.Alignment = Element.ALIGN_LEFT;
 
-                m_imgCurrent.ImageMask = null;
 
 
                 float width = 50;
