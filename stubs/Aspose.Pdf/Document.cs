@@ -23,7 +23,8 @@ namespace Aspose.Pdf
 
         public Document(string filename)
         {
-            reader = new PdfReader(filename);
+            // Read whole, so that Save may write back to the same file.
+            reader = new PdfReader(File.ReadAllBytes(filename));
             Pages = new PageCollection(this);
             for (int i = 1; i <= reader.NumberOfPages; i++)
                 Pages.Add(new Page(this, reader, i));

@@ -6,6 +6,10 @@ using Dorneno.DornenoApp;
 using Dorneno.MiraTix;
 using Xunit;
 
+// Loading the PDF libraries (iText 4, PdfPig and their System.Memory) while other classes load theirs
+// fails now and then under Mono ("Method has zero rva"): the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DocumentLibraries.Tests
 {
     public class MiraTixTests : IDisposable
