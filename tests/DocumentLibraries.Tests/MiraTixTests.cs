@@ -64,5 +64,32 @@ namespace DocumentLibraries.Tests
             Assert.Equal(850, image.Width);
             Assert.Equal(1100, image.Height);
         }
+            [Fact]
+        public void CheckImageCorruption_rewrites_a_readable_scan_and_reports_what_it_cannot_read()
+        {
+            string tiff = Path.Combine(_folder, "page.tif");
+            using (var bmp = new Bitmap(640, 480))
+            {
+                bmp.SetResolution(200, 200);
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    g.FillEllipse(Brushes.Blue, 50, 50, 300, 200);
+                }
+                bmp.Save(tiff, ImageFormat.Tiff);
+            }
+            string text = Path.Combine(_folder, "page.jpg");
+            File.WriteAllText(text, "not an image");
+
+            Assert.Equal(PdfaWriter.ImageCorruptionCheckResult.Corrected, PdfaWriter.CheckImageCorruption(tiff));
+            Assert.Equal(ColorType.Tiff, ImageTransform.GetColorType(tiff));
+            using (var rewritten = new Bitmap(tiff))
+            {
+                Assert.Equal(640, rewritten.Width);
+                Assert.Equal(480, rewritten.Height);
+            }
+            Assert.Equal(PdfaWriter.ImageCorruptionCheckResult.FailedToCorrect, PdfaWriter.CheckImageCorruption(text));
+            Assert.Equal(PdfaWriter.ImageCorruptionCheckResult.FileNotFound, PdfaWriter.CheckImageCorruption(Path.Combine(_folder, "none.tif")));
+        }
     }
 }
