@@ -37,7 +37,10 @@ namespace Dorneno.DornenoApp
 			SQLFieldDate = DATE,
 			Bool = BOOL,
 			Largeobject = MEMO,
-			CharLargeTextOrRTF = MEMO
+			CharLargeTextOrRTF = MEMO,
+			ftLongInteger = NUMERIC,
+			ftDate = DATE,
+			ftBoolean = BOOL
 		}
 
 		[Flags]

@@ -109,6 +109,11 @@ namespace Dorneno.EvdaBex
 			return !String.IsNullOrEmpty(sPath) && File.Exists(sPath);
 		}
 
+		public static void WriteText(string sPath, string sText)
+		{
+			WriteText(sPath, sText, false);
+		}
+
 		public static void WriteText(string sPath, string sText, bool bAppend)
 		{
 			if (bAppend)

@@ -173,7 +173,12 @@ namespace Dorneno.DornenoApp.Db
 		idx_item_parentkey_itemtype_num1_num2,
 		idx_itemrel_childkey_parenttype_childtype,
 		idx_itemrel_cp_ct,
-		idx_itemrel_parentkey_parenttype_childtype_relttype
+		idx_itemrel_parentkey_parenttype_childtype_relttype,
+		ItemIdx1,
+		ItemIdx7,
+		ItemRelIdx4,
+		ItemRelIdx5,
+		DornenoStringIdx1
 	}
 
 	public enum DbProvider
@@ -205,7 +210,8 @@ namespace Dorneno.DornenoApp.Db
 		OleDb,
 		Arabella,
 		PostgreSql,
-		DORNENO_DB_PROVIDER_DB
+		DORNENO_DB_PROVIDER_DB,
+		Sql = SQLSERVER
 	}
 
 	public enum DbDataType

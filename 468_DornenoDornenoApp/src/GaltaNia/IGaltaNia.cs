@@ -15,9 +15,16 @@ using Dorneno.EldeTra.Interfaces;
 
 namespace Dorneno.GaltaNia
 {
-	/// <summary>Implemented by GaltaNiaXml (429); its status event is the class's own.</summary>
+	/// <summary>The progress callback of an import by GaltaNiaXml (429), named under this namespace by its callers.</summary>
+	public static class GaltaNiaXml
+	{
+		public delegate void StatusCallbackHandler(int iPercentage, int iRecordsDone, int iTotalRecords);
+	}
+
+	/// <summary>Implemented by GaltaNiaXml (429).</summary>
 	public interface IGaltaNiaXml
 	{
+		event GaltaNiaXml.StatusCallbackHandler StatusCallback;
 		void Init(IGaltaNia it);
 		string ImportBook { get; set; }
 		string TransformationFile { get; set; }
