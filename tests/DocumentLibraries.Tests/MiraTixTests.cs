@@ -91,5 +91,35 @@ namespace DocumentLibraries.Tests
             Assert.Equal(PdfaWriter.ImageCorruptionCheckResult.FailedToCorrect, PdfaWriter.CheckImageCorruption(text));
             Assert.Equal(PdfaWriter.ImageCorruptionCheckResult.FileNotFound, PdfaWriter.CheckImageCorruption(Path.Combine(_folder, "none.tif")));
         }
+            [Fact]
+        public void DornenoPDFFile_extracts_one_page_and_merges_files_in_order()
+        {
+            string source = Path.Combine(_folder, "three.pdf");
+            using (var fs = new FileStream(source, FileMode.Create))
+            {
+                var document = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
+                document.Open();
+                foreach (string page in new[] { "alpha", "bravo", "charlie" })
+                {
+                    document.NewPage();
+                    document.Add(new iTextSharp.text.Paragraph(page));
+                }
+                document.Close();
+            }
+            string single = Path.Combine(_folder, "single.pdf");
+            string merged = Path.Combine(_folder, "merged.pdf");
+
+            using (var pdf = new DornenoPDFFile(source))
+            {
+                Assert.True(pdf.OpenPdf());
+                Assert.Equal(3, pdf.Pages);
+                Assert.True(pdf.ExtractAndSavePdfPage(2, single));
+                Assert.True(pdf.MergePdfFiles(new[] { single, source }, merged));
+            }
+
+            Assert.Equal("bravo", DornenoPDFGetContent.GetPdfPageText(single).Trim());
+            Assert.Equal("bravoalphabravocharlie", DornenoPDFGetContent.GetPdfPageText(merged).Replace(" ", ""));
+        }
     }
 }
