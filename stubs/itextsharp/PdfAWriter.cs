@@ -1,6 +1,7 @@
-// Stand-in for the PDF/A writer of iTextSharp 5, which is not served here: the served
-// iTextSharp.LGPLv2.Core (iText 4) writes the document; PDF/A-1a and -2a are declared as PDF/A-1a,
-// PDF/A-1b and -2b as PDF/A-1b, the two PDF/A levels that iText 4 knows.
+// Stand-in for the PDF/A writer and the producer setting of iTextSharp 5, which is not served here:
+// the served iTextSharp.LGPLv2.Core (iText 4) writes the document; PDF/A-1a and -2a are declared as
+// PDF/A-1a, PDF/A-1b and -2b as PDF/A-1b, the two PDF/A levels that iText 4 knows; the producer name
+// is kept for the code to read, iText 4 writes its own.
 using System.IO;
 using iTextSharp.text;
 
