@@ -11,6 +11,15 @@ namespace Dorneno.MiraTix
         Invalid = 3,
         Tiff = 4,
         Png = 5,
-		Pdf = 6
+		Pdf = 6,
+        // The callers' other names for the same kinds: a JPEG page (grey or colour scan), a colour
+        // page, a PDF and no known kind.
+        JPEG = Jpeg,
+        JPG = Jpeg,
+        Grayscale = Jpeg,
+        RGB = Color,
+        Color32 = Color,
+        PDF = Pdf,
+        Unknown = Invalid
     }
 }
