@@ -946,7 +946,10 @@ namespace Dorneno.MiraTix
         public enum OcrTextType
         {
             PlainText,
-            hOcr
+            hOcr,
+            // The object model's names: the memo's plain text, and its OCRTEXT XML word layout.
+            Plain = PlainText,
+            Xml = hOcr
         }
         private OcrTextType m_ottPageOcrTextType;
 
