@@ -1,8 +1,25 @@
 // The parts of the application's workflow (App.WorkFlow) and e-mail (App.Email) helpers that the object model
-// (304) and the mailbox item read and that can be told from their callers: the SMTP settings, kept as the global
-// variables SMTPSERVER, SMTPUSER and SMTPPASSWORD that the mailbox item writes, and the computer actions' path
-// (the setting COMPUTERACTIONPATH).
+// (304), the pages and the mail parts call, written from their calls and the item queries beside them:
+// - the SMTP settings, kept as the global variables SMTPSERVER, SMTPUSER and SMTPPASSWORD that the mailbox item
+//   writes, and the computer actions' path (the setting COMPUTERACTIONPATH);
+// - an activity's status (MARK) is one of the ACTSTATUSTBL table's entries (TABLECON items linked under
+//   ACTSTATUSTBL, each with its text per language in DORNENO_STRING); it is compared in Dutch ("Afgehandeld",
+//   "Wacht");
+// - a user's action books are the items AB_<STATE>_<user key of 18> (ROOT, ACTIVE, HANDLED, INACTIVE, ASSIGN,
+//   FORWARDED...);
+// - an item's workflows are WORKFLOWINSTANCE children linked with the relation <item type>WF; an instance's
+//   workflow is its parent of type WORKFLOW; its links (WORKFLOWLINKINSTANCE items) carry the main item's key in
+//   URL, the status in MARK, and PROCESSED 'Y' or 'J' when done; a running postponement is a POSTPONEMENT row
+//   without ENDDATE;
+// - a mailbox book is a CONTAINER under EMAIL whose key is derived from its address (URL and TEXT1 hold the
+//   address; NUM1 = 1 marks a book made for a user's address; NUM3 = 1 keeps the mail sent from it).
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Net.Mail;
+using System.Text.RegularExpressions;
+using Dorneno.EvdaBex;
+using Dorneno.GaltaNia;
 
 namespace Dorneno.DornenoApp
 {
@@ -19,6 +36,31 @@ namespace Dorneno.DornenoApp
 		public Email.AppEmail Email
 		{
 			get { return m_emEmail ?? (m_emEmail = new Email.AppEmail(this)); }
+		}
+
+		/// <summary>A command on the application's connection with its values as parameters @p0, @p1... named
+		/// by {0}, {1}... in the text.</summary>
+		internal IDbCommand ParamCommand(string sSql, params object[] aoValues)
+		{
+			IDbCommand cmd = DataConn.Connection.CreateCommand();
+			string[] asNames = new string[aoValues.Length];
+			for (int i = 0; i < aoValues.Length; i++)
+			{
+				IDbDataParameter par = cmd.CreateParameter();
+				par.ParameterName = "@p" + i;
+				par.Value = aoValues[i] ?? DBNull.Value;
+				cmd.Parameters.Add(par);
+				asNames[i] = par.ParameterName;
+			}
+			cmd.CommandText = String.Format(sSql, asNames);
+			return cmd;
+		}
+
+		internal DataTable ParamQuery(string sTable, string sSql, params object[] aoValues)
+		{
+			DataSet ds = new DataSet();
+			DataConn.SqlQuery(ParamCommand(sSql, aoValues), ds, sTable);
+			return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable(sTable);
 		}
 	}
 }
@@ -48,6 +90,178 @@ namespace Dorneno.DornenoApp.WorkFlow
 		{
 			get { return m_App.Config.S("COMPUTERACTIONPATH"); }
 		}
+
+		/// <summary>The status in Dutch, the language the workflow compares statuses in.</summary>
+		public string TranslateStatus(string sStatus)
+		{
+			return TranslateStatus(sStatus, "NL");
+		}
+
+		/// <summary>The status (an ACTSTATUSTBL entry, written in any language) in the given language; a status that
+		/// is no entry of the table, or has no text in that language, comes back as it is.</summary>
+		public string TranslateStatus(string sStatus, string sLanguage)
+		{
+			sStatus = (sStatus ?? string.Empty).Trim();
+			if (sStatus.Length == 0)
+				return sStatus;
+			string s = m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT D2.DESCRIPTION FROM ITEMREL R, ITEM I, DORNENO_STRING D1, DORNENO_STRING D2" +
+				" WHERE R.PARENT_KEY = 'ACTSTATUSTBL' AND R.CHILD_TYPE = 'TABLECON' AND R.ITEMREL_DELETED IS NULL AND I.ITEM_KEY = R.CHILD_KEY" +
+				" AND I.ITEM_DELETED IS NULL AND D1.STRING_KEY = I.STRING_KEY AND UPPER(D1.DESCRIPTION) = {0}" +
+				" AND D2.STRING_KEY = I.STRING_KEY AND D2.LANGUAGE_CODE = {1}", sStatus.ToUpperInvariant(), (sLanguage ?? string.Empty).ToUpperInvariant())).ConvertNullAndTrim();
+			return s.Length > 0 ? s : sStatus;
+		}
+
+		/// <summary>The action book an activity of that handler belongs in for its (Dutch) status: handled ones in
+		/// AB_HANDLED_, waiting ones in AB_INACTIVE_, the others in AB_ACTIVE_; empty without a handler.</summary>
+		public string GetActionBookKey(string sUserName, string sStatus)
+		{
+			string sKey18 = DornenoUser.ToUserKey18(sUserName);
+			if (sKey18.Length == 0)
+				return string.Empty;
+			string sState = "ACTIVE";
+			if (string.Compare(sStatus, "Afgehandeld", true) == 0)
+				sState = "HANDLED";
+			else if (string.Compare(sStatus, "Wacht", true) == 0)
+				sState = "INACTIVE";
+			return "AB_" + sState + "_" + sKey18;
+		}
+
+		private static readonly Regex s_rxActionBook = new Regex("^AB_(ROOT|ACTIVE|HANDLED|INACTIVE|ASSIGN|FORWARDED|NOTIF|WKDOCUMENT|WKFOLDER)_(.+)$", RegexOptions.IgnoreCase);
+
+		/// <summary>The user whose action book this is: the user (USRINFO item, name in TEXT7) whose 18-character key
+		/// the book's key ends with; that key itself when no such user is known; empty for another key.</summary>
+		public string GetActionBookUserName(string sBookKey)
+		{
+			Match m = s_rxActionBook.Match((sBookKey ?? string.Empty).Trim());
+			if (!m.Success)
+				return string.Empty;
+			string sKey18 = m.Groups[2].Value.ToUpperInvariant();
+			foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT TEXT7 FROM ITEM WHERE ITEMTYPE_KEY = 'USRINFO' AND ITEM_DELETED IS NULL AND UPPER(TEXT7) LIKE {0}",
+				sKey18.Replace("%", "").Replace("_", "\\_") + "%").Rows)
+			{
+				string sUser = dr["TEXT7"].ConvertNullAndTrim().ToUpperInvariant();
+				if (DornenoUser.ToUserKey18(sUser) == sKey18)
+					return sUser;
+			}
+			return sKey18;
+		}
+
+		/// <summary>The profile that activities of the action (an ACTION item) are edited with; empty without one.</summary>
+		public string GetProfileFromActionCodeKey(string sActionKey)
+		{
+			if (string.IsNullOrEmpty(sActionKey))
+				return string.Empty;
+			return m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEMPROFILE_KEY2 FROM ITEM WHERE ITEM_KEY = {0}", sActionKey)).ConvertNullAndTrim();
+		}
+
+		/// <summary>The item's current workflow instance: the last one linked to it; empty when it has none.</summary>
+		public string GetWorkflowFromItem(string sItemKey)
+		{
+			string sItemType = m_App.Item.GetItemType(sItemKey);
+			DataTable dt = m_App.ParamQuery("ITEMREL", "SELECT CHILD_KEY FROM ITEMREL WHERE PARENT_KEY = {0} AND CHILD_TYPE = 'WORKFLOWINSTANCE' AND RELTYPE_KEY = {1}" +
+				" AND ITEMREL_DELETED IS NULL ORDER BY SEQUENCE DESC", sItemKey ?? string.Empty, sItemType + "WF");
+			return dt.Rows.Count > 0 ? dt.Rows[0][0].ConvertNullAndTrim() : string.Empty;
+		}
+
+		/// <summary>The workflow (WORKFLOW item) the instance was started from.</summary>
+		public string GetWorkflowOriginal(string sInstanceKey)
+		{
+			return GetWorkflowOriginal(sInstanceKey, false);
+		}
+
+		/// <summary>The workflow (WORKFLOW item) the instance was started from: its WORKFLOW parent link, with
+		/// bIncludeUnlinked also one removed since (a finished instance's history), else the instance's parent.</summary>
+		public string GetWorkflowOriginal(string sInstanceKey, bool bIncludeUnlinked)
+		{
+			if (string.IsNullOrEmpty(sInstanceKey))
+				return string.Empty;
+			string s = m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT PARENT_KEY FROM ITEMREL WHERE CHILD_KEY = {0} AND PARENT_TYPE = 'WORKFLOW'" +
+				(bIncludeUnlinked ? string.Empty : " AND ITEMREL_DELETED IS NULL") + " ORDER BY ITEMREL_DELETED", sInstanceKey)).ConvertNullAndTrim();
+			return s.Length > 0 ? s : m_App.Item.GetItemParent(sInstanceKey);
+		}
+
+		/// <summary>The workflow now in use for one that may have been archived: the key itself while it is current;
+		/// else the newest current workflow of the same name in the same place; empty when there is none.</summary>
+		public string GetLatestWorkflowFromArchived(string sWorkflowKey)
+		{
+			if (string.IsNullOrEmpty(sWorkflowKey))
+				return string.Empty;
+			DataTable dt = m_App.ParamQuery("ITEM", "SELECT SUBJECT1, IT_PARENT_KEY, ITEM_ARCHIVED, ITEM_DELETED FROM ITEM WHERE ITEM_KEY = {0}", sWorkflowKey);
+			if (dt.Rows.Count == 0)
+				return string.Empty;
+			DataRow dr = dt.Rows[0];
+			if (dr["ITEM_ARCHIVED"].ConvertNullAndTrim().Length == 0 && dr["ITEM_DELETED"].ConvertNullAndTrim().Length == 0)
+				return sWorkflowKey;
+			return m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'WORKFLOW' AND SUBJECT1 = {0} AND IT_PARENT_KEY = {1}" +
+				" AND ITEM_ARCHIVED IS NULL AND ITEM_DELETED IS NULL ORDER BY ITEM_CREATED DESC", dr["SUBJECT1"].ConvertNullAndTrim(), dr["IT_PARENT_KEY"].ConvertNullAndTrim())).ConvertNullAndTrim();
+		}
+
+		public DataTable GetActiveWorkflowLinkInstances(string sMainItemKey)
+		{
+			return GetActiveWorkflowLinkInstances(sMainItemKey, false);
+		}
+
+		/// <summary>The open workflow links of the main item (first column their keys, oldest first): not processed
+		/// and not deleted; those that only watch (status WATCH) are left out unless bIncludeWatch.</summary>
+		public DataTable GetActiveWorkflowLinkInstances(string sMainItemKey, bool bIncludeWatch)
+		{
+			DataTable dt = m_App.ParamQuery("ITEM", "SELECT ITEM_KEY, MARK, NUM1 FROM ITEM WHERE URL = {0} AND ITEMTYPE_KEY = 'WORKFLOWLINKINSTANCE' AND ITEM_DELETED IS NULL" +
+				" AND (PROCESSED IS NULL OR PROCESSED NOT IN ('Y', 'J', 'y', 'j', '1')) ORDER BY ITEM_CREATED", sMainItemKey ?? string.Empty);
+			if (!bIncludeWatch)
+				foreach (DataRow dr in dt.Select())
+					if (string.Compare(TranslateStatus(dr["MARK"].ConvertNullAndTrim()), "WATCH", true) == 0)
+						dt.Rows.Remove(dr);
+			return dt;
+		}
+
+		public bool HasActiveWorkflowLinks(string sMainItemKey)
+		{
+			return HasActiveWorkflowLinks(sMainItemKey, false);
+		}
+
+		public bool HasActiveWorkflowLinks(string sMainItemKey, bool bIncludeWatch)
+		{
+			return GetActiveWorkflowLinkInstances(sMainItemKey, bIncludeWatch).Rows.Count > 0;
+		}
+
+		/// <summary>The days the item's running postponements have lasted so far (from their start, the link's
+		/// STARTDATE, until today), which its planned end dates move by while they run.</summary>
+		public int GetActivePostponementTerm(string sMainItemKey)
+		{
+			int iDays = 0;
+			foreach (DataRow dr in m_App.ParamQuery("POSTPONEMENT", "SELECT STARTDATE FROM POSTPONEMENT WHERE ITEM_KEY = {0} AND ENDDATE IS NULL" +
+				" AND (DONOTUPDATEDUEDATE IS NULL OR DONOTUPDATEDUEDATE = '0')", sMainItemKey ?? string.Empty).Rows)
+			{
+				DateTime dtStart = DornenoGlobal.ConvertNullToDate(dr["STARTDATE"]);
+				if (dtStart != DateTime.MinValue && dtStart.Date < DateTime.Today)
+					iDays += (int)(DateTime.Today - dtStart.Date).TotalDays;
+			}
+			return iDays;
+		}
+
+		/// <summary>The links (ITEMREL keys) of the user's active book whose pending item also waits in the user's
+		/// assign book (AB_ASSIGN_), so that the active book shows it once.</summary>
+		public IEnumerable<string> GetDuplicateActiveAssignCount(string sActiveBookKey)
+		{
+			List<string> lst = new List<string>();
+			if (string.IsNullOrEmpty(sActiveBookKey) || !sActiveBookKey.StartsWith("AB_ACTIVE_"))
+				return lst;
+			string sAssignKey = "AB_ASSIGN_" + sActiveBookKey.Substring("AB_ACTIVE_".Length);
+			foreach (DataRow dr in m_App.ParamQuery("ITEMREL", "SELECT R1.ITEMREL_KEY FROM ITEMREL R1, ITEMREL R2 WHERE R1.PARENT_KEY = {0} AND R1.ITEMREL_DELETED IS NULL" +
+				" AND R2.PARENT_KEY = {1} AND R2.CHILD_KEY = R1.CHILD_KEY AND R2.ITEMREL_DELETED IS NULL", sActiveBookKey, sAssignKey).Rows)
+				lst.Add(dr[0].ConvertNullAndTrim());
+			return lst;
+		}
+
+		/// <summary>Removes the links between the item and its workflow instances (an item moved elsewhere
+		/// leaves its workflows behind).</summary>
+		public void UnlinkWorkflowsFromMainItem(IGaltaNia diItem)
+		{
+			if (diItem == null || string.IsNullOrEmpty(diItem.ItemKey))
+				return;
+			m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE ITEMREL SET ITEMREL_DELETED = {0} WHERE PARENT_KEY = {1} AND CHILD_TYPE = 'WORKFLOWINSTANCE' AND ITEMREL_DELETED IS NULL",
+				DateTime.Now.TimestampString(), diItem.ItemKey));
+		}
 	}
 }
 
@@ -76,6 +290,191 @@ namespace Dorneno.DornenoApp.Email
 		public string SMTPPassword
 		{
 			get { return m_App.Config.GetGlobalVar("SMTPPASSWORD"); }
+		}
+
+		/// <summary>The key of the Dorneno mailbox, the one mail is sent from.</summary>
+		public const string DornenoMailboxKey = "EMAIL_.DORNENO";
+
+		/// <summary>The address mail is sent from: that of the Dorneno mailbox (its URL).</summary>
+		public string DornenoMailBoxAddress()
+		{
+			return m_App.Item.QueryField("URL", DornenoMailboxKey);
+		}
+
+		/// <summary>The key of the mailbox book of an address, derived from the address: EMAIL_ and the address
+		/// upper-cased, or, when that does not fit an item key, EMAIL_ and the start of its MD5 in hex.</summary>
+		public string EmailAddressKey(string sAddress)
+		{
+			string s = (sAddress ?? string.Empty).Trim().ToUpperInvariant();
+			if (s.Length == 0)
+				return string.Empty;
+			if (("EMAIL_" + s).Length <= 32)
+				return "EMAIL_" + s;
+			using (var md5 = System.Security.Cryptography.MD5.Create())
+				return "EMAIL_" + BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(s))).Replace("-", "").Substring(0, 26);
+		}
+
+		/// <summary>The mailbox book of the address, made when missing (a CONTAINER of documents under EMAIL, its
+		/// address in URL and TEXT1, NUM1 = 1); with a folder, the book of that folder under it. Returns its key.</summary>
+		public string CreateEmailBook(string sAddress, string sFolder = null)
+		{
+			string sKey = EmailAddressKey(sAddress);
+			if (sKey.Length == 0)
+				return sKey;
+			if (!m_App.Item.ItemExistsOrDeleted(sKey))
+				NewBook(sKey, "EMAIL", sAddress.Trim(), sAddress.Trim());
+			if (string.IsNullOrEmpty(sFolder))
+				return sKey;
+			string sFolderKey = EmailAddressKey(sAddress.Trim() + "/" + sFolder.Trim());
+			if (!m_App.Item.ItemExistsOrDeleted(sFolderKey))
+				NewBook(sFolderKey, sKey, sFolder.Trim(), sAddress.Trim());
+			return sFolderKey;
+		}
+
+		private void NewBook(string sKey, string sParentKey, string sName, string sAddress)
+		{
+			string sNow = DateTime.Now.TimestampString();
+			m_App.DataConn.SqlExec(m_App.ParamCommand("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, ITEM_CREATED, ITEM_TIMESTAMP, SUBJECT1, TEXT1, URL, NUM1)" +
+				" VALUES ({0}, 'CONTAINER', 'DOCUMENT', {1}, {2}, {2}, {3}, {4}, {4}, 1)", sKey, sParentKey, sNow, sName, sAddress));
+			m_App.DataConn.SqlExec(m_App.ParamCommand("INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY, SEQUENCE, PRIMARY_REL)" +
+				" VALUES ({0}, {1}, 'CONTAINER', {2}, 'CONTAINER', 'CONTAINER', 0, 'Y')", Guid.NewGuid().ToString("N").ToUpperInvariant(), sParentKey, sKey));
+		}
+
+		/// <summary>True when the mail sent from the address is kept in its mailbox book (NUM3 = 1).</summary>
+		public bool SaveSentMail(string sAddress)
+		{
+			return m_App.Item.QueryField("NUM3", EmailAddressKey(sAddress)) == "1";
+		}
+
+		public void SetSaveSentMail(string sAddress, bool bSave)
+		{
+			string sKey = CreateEmailBook(sAddress);
+			if (sKey.Length > 0)
+				m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE ITEM SET NUM3 = {0} WHERE ITEM_KEY = {1}", bSave ? 1 : 0, sKey));
+		}
+
+		/// <summary>What a link to the item shows: its subject, else its first text, else its key.</summary>
+		public string GetFriendlyUrlDisplayText(string sItemKey)
+		{
+			string s = m_App.Item.QueryField("SUBJECT1", sItemKey);
+			if (s.Length == 0)
+				s = m_App.Item.QueryField("TEXT1", sItemKey);
+			return s.Length > 0 ? s : sItemKey;
+		}
+
+		/// <summary>The link to the item's page (the ITEMPAGEFULLURL setting and the key; pending items, activities
+		/// and workflow links, on the pending item page when bPendingItemPage), as plain text (with its display
+		/// text first when bWithDisplayText) and, when bHtml, as an HTML anchor. Empty when no page is set up.</summary>
+		public string GetMailURLText(string sItemKey, bool bWithDisplayText, bool bHtml, out string sHtmlText, bool bPendingItemPage)
+		{
+			sHtmlText = string.Empty;
+			string sUrl = m_App.Config.ItemPageFullUrl;
+			if (sUrl.Length == 0 || string.IsNullOrEmpty(sItemKey))
+				return string.Empty;
+			string sType = m_App.Item.GetItemType(sItemKey);
+			if (bPendingItemPage && (sType == "ACTIVITY" || sType == "WORKFLOWLINKINSTANCE"))
+				sUrl = sUrl.Replace("/item.aspx", "/DornenoPendingItem.aspx");
+			sUrl += sItemKey;
+			string sText = GetFriendlyUrlDisplayText(sItemKey);
+			if (bHtml)
+				sHtmlText = "<a href='" + sUrl + "'>" + System.Web.HttpUtility.HtmlEncode(sText) + "</a>";
+			return bWithDisplayText ? sText + "\r\n" + sUrl : sUrl;
+		}
+
+		/// <summary>Tells the handlers of an activity outside a workflow (users linked to it as USERACT) of it by
+		/// mail: its action as subject, a link to it as body. False when nobody has an address or sending fails.</summary>
+		public bool SendNonWFActivity(IGaltaNia diActivity)
+		{
+			if (diActivity == null || string.IsNullOrEmpty(diActivity.ItemKey))
+				return false;
+			DornenoStringList dslTo = new DornenoStringList(false, true, ';');
+			foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT I.EMAIL1 FROM ITEMREL R, ITEM I WHERE R.CHILD_KEY = {0} AND R.RELTYPE_KEY = 'USERACT'" +
+				" AND R.ITEMREL_DELETED IS NULL AND I.ITEM_KEY = R.PARENT_KEY AND I.ITEM_DELETED IS NULL", diActivity.ItemKey).Rows)
+				dslTo.AddStringToList(dr[0].ConvertNullAndTrim());
+			if (!dslTo.HasValues)
+				return false;
+			SendEmailParameter p = new SendEmailParameter();
+			p.Initialize();
+			p.To = dslTo.ToString();
+			p.ItemKey = diActivity.ItemKey;
+			p.Subject = m_App.Item.QueryField("TEXT7", diActivity.ItemKey);
+			if (p.Subject.Length == 0)
+				p.Subject = GetFriendlyUrlDisplayText(diActivity.ItemKey);
+			string sHtml;
+			p.BodyText = GetMailURLText(diActivity.ItemKey, true, true, out sHtml, true);
+			p.HtmlBodyText = sHtml;
+			return SendEmail(p);
+		}
+
+		private static readonly Regex s_rxImage = new Regex("(<img[^>]+src\\s*=\\s*['\"])([^'\"]+)(['\"])", RegexOptions.IgnoreCase);
+
+		/// <summary>Sends the mail through the SMTP server (SMTPSERVER, the SMTPPORT setting, SMTPUSER/SMTPPASSWORD
+		/// when set), from the Dorneno mailbox's address, else the user's own; a copy goes to the user when asked.
+		/// Images of the HTML body that are files here are embedded when asked. False when it cannot be sent.</summary>
+		public bool SendEmail(SendEmailParameter p)
+		{
+			try
+			{
+				string sServer = SMTPServer();
+				string sUserAddress = m_App.User == null ? string.Empty : m_App.Item.QueryField("EMAIL1", m_App.User.UserItemKey);
+				string sFrom = DornenoMailBoxAddress();
+				if (sFrom.Length == 0)
+					sFrom = sUserAddress;
+				if (sServer.Length == 0 || sFrom.Length == 0 || string.IsNullOrEmpty(p.To))
+				{
+					System.Diagnostics.Trace.WriteLine("SendEmail: no SMTP server, sender or recipient for item " + p.ItemKey);
+					return false;
+				}
+				using (MailMessage mm = new MailMessage())
+				{
+					mm.From = new MailAddress(sFrom);
+					AddAddresses(mm.To, p.To);
+					AddAddresses(mm.CC, p.Cc);
+					if (p.SendCopy && sUserAddress.Length > 0)
+						mm.Bcc.Add(sUserAddress);
+					mm.Subject = p.Subject ?? string.Empty;
+					mm.Body = p.BodyText ?? string.Empty;
+					if (!string.IsNullOrEmpty(p.HtmlBodyText))
+					{
+						List<LinkedResource> lstImages = new List<LinkedResource>();
+						string sHtml = p.HtmlBodyText;
+						if (p.ResolveSendEmailImages)
+							sHtml = s_rxImage.Replace(sHtml, m =>
+							{
+								string sPath = System.Web.HttpUtility.UrlDecode(m.Groups[2].Value.Replace("file:///", string.Empty));
+								if (!System.IO.File.Exists(sPath))
+									return m.Value;
+								LinkedResource lr = new LinkedResource(sPath) { ContentId = "img" + lstImages.Count };
+								lstImages.Add(lr);
+								return m.Groups[1].Value + "cid:" + lr.ContentId + m.Groups[3].Value;
+							});
+						AlternateView av = AlternateView.CreateAlternateViewFromString(sHtml, null, "text/html");
+						foreach (LinkedResource lr in lstImages)
+							av.LinkedResources.Add(lr);
+						mm.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(mm.Body, null, "text/plain"));
+						mm.AlternateViews.Add(av);
+					}
+					using (SmtpClient sc = new SmtpClient(sServer, m_App.Config.SMTPPort > 0 ? m_App.Config.SMTPPort : 25))
+					{
+						if (SMTPUser.Length > 0)
+							sc.Credentials = new System.Net.NetworkCredential(SMTPUser, SMTPPassword);
+						sc.Send(mm);
+					}
+				}
+				return true;
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine(ex);
+				return false;
+			}
+		}
+
+		private static void AddAddresses(MailAddressCollection mac, string sAddresses)
+		{
+			foreach (string s in (sAddresses ?? string.Empty).Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+				if (s.Trim().Length > 0)
+					mac.Add(s.Trim());
 		}
 	}
 }

@@ -163,7 +163,12 @@ namespace Dorneno.DornenoApp
 			ConfigureTracing(sPrefix, sPath);
 		}
 
-		public AppCache Cache { get; } = new AppCache();
+		private AppCache m_acCache;
+
+		public AppCache Cache
+		{
+			get { return m_acCache ?? (m_acCache = new AppCache(this)); }
+		}
 
 		/// <summary>The user the application works for; a user without a name until the caller sets one.</summary>
 		public DornenoUser User
@@ -387,7 +392,7 @@ namespace Dorneno.DornenoApp
 	}
 
 	/// <summary>The application's caches: per-process values kept until cleared.</summary>
-	public class AppCache
+	public partial class AppCache
 	{
 		public Hashtable InMemoryCache { get; } = Hashtable.Synchronized(new Hashtable());
 		public Hashtable StaticCache { get; } = Hashtable.Synchronized(new Hashtable());
