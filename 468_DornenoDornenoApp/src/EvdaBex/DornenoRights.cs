@@ -136,6 +136,18 @@ namespace Dorneno.EvdaBex
 			m_App.Cache.Rights.ResetRightsCache();
 		}
 
+		/// <summary>Gives the sub-book the rights rows of its parent book, in place of its own.</summary>
+		public void CopyRightsToSubBooks(string sParentKey, string sSubBookKey)
+		{
+			if (string.IsNullOrEmpty(sParentKey) || string.IsNullOrEmpty(sSubBookKey))
+				return;
+			m_App.DataConn.SqlExec(m_App.ParamCommand("DELETE FROM ITEMPROFILE_USER WHERE ITEM_KEY = {0}", sSubBookKey));
+			foreach (DataRow dr in m_App.ParamQuery("ITEMPROFILE_USER", "SELECT ITEMPROFILE_KEY, ITEMRIGHT_KEY, USERPROFILE_KEY, USER_KEY FROM ITEMPROFILE_USER WHERE ITEM_KEY = {0}", sParentKey).Rows)
+				m_App.DataConn.SqlExec(m_App.ParamCommand("INSERT INTO ITEMPROFILE_USER (ITEMPROFILE_USER_KEY, ITEM_KEY, ITEMPROFILE_KEY, ITEMRIGHT_KEY, USERPROFILE_KEY, USER_KEY) VALUES ({0}, {1}, {2}, {3}, {4}, {5})",
+					Guid.NewGuid().ToString("N").ToUpperInvariant(), sSubBookKey, dr["ITEMPROFILE_KEY"], dr["ITEMRIGHT_KEY"], dr["USERPROFILE_KEY"], dr["USER_KEY"]));
+			m_App.Cache.Rights.ResetRightsCache();
+		}
+
 		/// <summary>The rights a rights key gives: none for "N", else view and C (change), A (add), D (delete).</summary>
 		public static int RightsFromKey(string sRightKey)
 		{

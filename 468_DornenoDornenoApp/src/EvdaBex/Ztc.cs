@@ -1,0 +1,190 @@
+// The case type as the case-type catalogue publishes it (the XML that the case-type sync (414) keeps in a case
+// book's metadata item, XmlData, with root CaseType: its attributes, and the lists CaseTypeDocuments/
+// CaseTypeDocument/Document, CasetypePartnerCustomers/CasetypePartnerCustomer, Properties/Property,
+// Results/Result, Statusses/Status and CaseTypeExternalApplications/CaseTypeExternalApplication), read into
+// objects with the members the object model (304), the pages (012) and the ZGW mappers (215) use. ZtcCommon finds
+// an item's case type and keeps catalogue answers in GLOBALMEMO, keyed by their id.
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using System.Xml.Serialization;
+using Dorneno.DornenoApp;
+using Dorneno.GaltaNia;
+
+namespace Dorneno.EvdaBex.Ztc
+{
+	[XmlRoot("CaseType")]
+	public partial class CaseType
+	{
+		[XmlAttribute] public string Id { get; set; }
+		[XmlAttribute] public string VersionId { get; set; }
+		[XmlAttribute] public string Description { get; set; }
+		[XmlAttribute] public string CustomerId { get; set; }
+		[XmlAttribute] public string CustomerName { get; set; }
+		[XmlAttribute] public string OrganizationalUnitId { get; set; }
+
+		[XmlElement("CaseTypeDocuments")] public CaseTypeDocuments CaseTypeDocuments { get; set; }
+		[XmlElement("CasetypePartnerCustomers")] public CasetypePartnerCustomers CasetypePartnerCustomers { get; set; }
+		[XmlElement("Properties")] public CaseTypeProperties CaseTypeProperties { get; set; }
+		[XmlElement("Results")] public CaseTypeResults CaseTypeResults { get; set; }
+		[XmlElement("Statusses")] public CaseTypeStatusses CaseTypeStatusses { get; set; }
+		[XmlElement("CaseTypeExternalApplications")] public CaseTypeExternalApplications CaseTypeExternalApplications { get; set; }
+
+		private static readonly XmlSerializer s_xs = new XmlSerializer(typeof(CaseType));
+
+		/// <summary>The case type the XML describes; null for no XML or XML of something else.</summary>
+		public static CaseType FromXml(string sXml)
+		{
+			if (string.IsNullOrEmpty(sXml) || sXml.IndexOf("<CaseType", StringComparison.Ordinal) < 0)
+				return null;
+			using (XmlReader xr = XmlReader.Create(new StringReader(sXml)))
+			{
+				xr.MoveToContent();
+				return xr.LocalName == "CaseType" ? (CaseType)s_xs.Deserialize(xr) : null;
+			}
+		}
+
+		/// <summary>True when an external application of the case type (not deleted) handles its cases.</summary>
+		public bool HasExternalHandlers()
+		{
+			return CaseTypeExternalApplications != null && CaseTypeExternalApplications.Applications != null
+				&& CaseTypeExternalApplications.Applications.Any(a => string.IsNullOrEmpty(a.DeletedOn) && DornenoGlobal.ConvertNullToBool(a.Handler));
+		}
+	}
+
+	public class CaseTypeDocuments
+	{
+		[XmlElement("CaseTypeDocument")] public CaseTypeDocument[] CaseTypeDocument { get; set; }
+	}
+
+	public class CaseTypeDocument
+	{
+		[XmlElement("Document")] public CaseTypeDocumentData CaseTypeDocumentData { get; set; }
+	}
+
+	/// <summary>A document (kind) of the case type: its id and the decision-making roles and chapters set for it.</summary>
+	public class CaseTypeDocumentData
+	{
+		[XmlAttribute("Id")] public string DocumentId { get; set; }
+		[XmlAttribute] public string Description { get; set; }
+		[XmlAttribute] public string ChapterSetId { get; set; }
+		[XmlAttribute] public string DecisionTakerId { get; set; }
+		[XmlAttribute] public string SecretaryId { get; set; }
+		[XmlAttribute] public string SkipApprovalPhase { get; set; }
+	}
+
+	public class CasetypePartnerCustomers
+	{
+		[XmlElement("CasetypePartnerCustomer")] public CaseTypeParnerCustomer[] PartnerCustomers { get; set; }
+	}
+
+	/// <summary>A partner organisation that shares the case type.</summary>
+	public class CaseTypeParnerCustomer
+	{
+		[XmlAttribute] public string PartnerCustomerId { get; set; }
+		[XmlAttribute("Name")] public string PartnerName { get; set; }
+	}
+
+	public class CaseTypeProperties
+	{
+		[XmlElement("Property")] public CaseTypeProperty[] Properties { get; set; }
+	}
+
+	/// <summary>A property (field) of the case type; a sub-case copies it from its main case when asked.</summary>
+	public class CaseTypeProperty
+	{
+		[XmlAttribute] public string PropertyId { get; set; }
+		[XmlAttribute] public string VersionId { get; set; }
+		[XmlAttribute] public string Name { get; set; }
+		[XmlAttribute] public bool CopyFromMainCase { get; set; }
+	}
+
+	public class CaseTypeResults
+	{
+		[XmlElement("Result")] public CaseTypeResult[] Results { get; set; }
+	}
+
+	public class CaseTypeStatusses
+	{
+		[XmlElement("Status")] public CaseTypeStatus[] Statusses { get; set; }
+	}
+
+	public class CaseTypeStatus
+	{
+		[XmlAttribute] public string Id { get; set; }
+		[XmlAttribute] public string Description { get; set; }
+	}
+
+	public class CaseTypeExternalApplications
+	{
+		[XmlElement("CaseTypeExternalApplication")] public CaseTypeExternalApplication[] Applications { get; set; }
+	}
+
+	public class CaseTypeExternalApplication
+	{
+		[XmlAttribute] public string Handler { get; set; }
+		[XmlAttribute] public string DeletedOn { get; set; }
+	}
+
+	public static class ZtcCommon
+	{
+		/// <summary>The case type of an item: that of the case-type XML it holds (a case book's metadata item), else
+		/// of its book's metadata item, else (an activity) of its main item's; null when none is found.</summary>
+		public static ZtcInfo GetZtcCaseTypeInfo(IGaltaNia di)
+		{
+			try
+			{
+				CaseType ct = FindCaseType(di, 0);
+				return ct == null ? null : new ZtcInfo { CaseType = ct };
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine(ex);
+				return null;
+			}
+		}
+
+		private static CaseType FindCaseType(IGaltaNia di, int iDepth)
+		{
+			if (di == null || iDepth > 3)
+				return null;
+			CaseType ct = CaseType.FromXml(di.XmlData);
+			if (ct != null)
+				return ct;
+			IGaltaNiaContainer dic = di as IGaltaNiaContainer ?? di.Container;
+			if (dic != null && dic.MetaDataItem != null && (ct = CaseType.FromXml(dic.MetaDataItem.XmlData)) != null)
+				return ct;
+			IGaltaNiaActivity dia = di as IGaltaNiaActivity;
+			return dia == null ? null : FindCaseType(dia.MainItem, iDepth + 1);
+		}
+
+		/// <summary>The case-type XML of the case's book (its metadata item); empty when it has none.</summary>
+		public static string GetCaseTypeXmlFromFolder(IGaltaNiaFolder diFolder)
+		{
+			if (diFolder == null || diFolder.Container == null || diFolder.Container.MetaDataItem == null)
+				return string.Empty;
+			string sXml = diFolder.Container.MetaDataItem.XmlData;
+			return CaseType.FromXml(sXml) != null ? sXml : string.Empty;
+		}
+
+		/// <summary>The catalogue's XML kept for that id; false when none is kept.</summary>
+		public static bool GetZtcXmlFromGlobalMemo(App app, Guid guidId, out string sXml)
+		{
+			sXml = app.DataConn.SqlFirstString(app.ParamCommand("SELECT SESSION_MEMO FROM GLOBALMEMO WHERE SESSION_VARIABLE = {0}", GlobalMemoKey(guidId))).ConvertNullAndTrim();
+			return sXml.Length > 0;
+		}
+
+		/// <summary>Keeps the catalogue's XML for that id, in place of what was kept.</summary>
+		public static void InsertZtcXmlIntoGlobalMemo(App app, Guid guidId, string sXml)
+		{
+			app.DataConn.SqlExec(app.ParamCommand("DELETE FROM GLOBALMEMO WHERE SESSION_VARIABLE = {0}", GlobalMemoKey(guidId)));
+			app.DataConn.SqlExec(app.ParamCommand("INSERT INTO GLOBALMEMO (SESSION_VARIABLE, SESSION_MEMO) VALUES ({0}, {1})", GlobalMemoKey(guidId), sXml ?? string.Empty));
+		}
+
+		private static string GlobalMemoKey(Guid guidId)
+		{
+			return "ZTC_" + guidId.ToString("N").ToUpperInvariant();
+		}
+	}
+}
