@@ -9,9 +9,9 @@ using Xunit;
 namespace DocumentEngine.Tests
 {
 	/// <summary>The rules the activities, book lists and menus rest on: a status read in any language and the action
-	/// book it puts an activity in (App.WorkFlow), a user's rights on a document (DornenoRights), and the shared cache
-	/// reset when what it was built from changes (App.Cache); on an engine opened on MariaDB, its schema from the
-	/// shipped scripts.</summary>
+	/// book it puts an activity in (App.WorkFlow), a user's rights on a document (DornenoRights), a list's filter on
+	/// its fields (DornenoFilter), and the shared cache reset when what it was built from changes (App.Cache); on an
+	/// engine opened on MariaDB, its schema from the shipped scripts.</summary>
 	public class WorkflowRightsCacheTests : IDisposable
 	{
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
@@ -92,6 +92,43 @@ namespace DocumentEngine.Tests
 			// Read once for the user, the rows answer as the table does.
 			m_App.Cache.Rights.CacheAllUserRights();
 			Assert.True(new DornenoRights(m_App, "DOC1", "DOCUMENT", m_App.User, null).MayEdit);
+		}
+
+		[Fact]
+		public void AListFilterFindsDocumentsByAValueAPatternOrAnEmptyFieldAndNoneForAnUnknownValue()
+		{
+			Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1, TEXT2, NUM1) VALUES" +
+				" ('D1', 'DOCUMENT', 'BOOK1', 'Permit O''Brien', 'A-1', 3), ('D2', 'DOCUMENT', 'BOOK1', 'Permit Smith', NULL, 5), ('D3', 'DOCUMENT', 'BOOK2', 'Permit Jones', 'A-1', 3)");
+			Func<DornenoFilter, string> find = f => string.Join(",", Keys("SELECT I.ITEM_KEY FROM ITEM I WHERE I.IT_PARENT_KEY = 'BOOK1' AND " + f.GetFilterSQL("I") + " ORDER BY I.ITEM_KEY"));
+
+			var filter = new DornenoFilter(m_App, null);
+			filter.AddFilter("SUBJECT1", "Permit O'Brien");
+			Assert.Equal("D1", find(filter));
+
+			filter.ClearFilter();
+			filter.AddFilter("SUBJECT1", "permit*");
+			filter.AddFilter("TEXT2", "IS NULL");
+			Assert.Equal("D2", find(filter));
+
+			filter.ClearFilter();
+			filter.AddFilter("NUM1", ">=4 OR =3");
+			Assert.Equal("D1,D2", find(filter));
+
+			filter.ClearFilter();
+			filter.AddFilter("SUBJECT1", "Unknown");
+			Assert.Equal("", find(filter));
+
+			// A bracket left open cannot be read: the field is left out and the filter says so.
+			filter.AddFilter("TEXT2", "(A-1 OR IS NULL");
+			filter.GetFilterSQL("I");
+			Assert.Equal(DornenoFilter.SqlErrorMsgIds.stInvalidValue, filter.SqlErrorMsgId);
+		}
+
+		private string[] Keys(string sSql)
+		{
+			var ds = new System.Data.DataSet();
+			m_App.DataConn.SqlQuery(sSql, ds, "ITEM");
+			return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.Data.DataRow>(ds.Tables[0].Rows), r => r[0].ToString()));
 		}
 
 		[Fact]

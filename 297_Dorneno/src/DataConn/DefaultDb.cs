@@ -1781,7 +1781,7 @@ namespace Dorneno.DataConn
 
 		/// <summary>
 		/// An empty or null string becomes NULL when delimiters are requested. Quotes are doubled
-		/// before provider-specific encoding.
+		/// by the provider-specific encoding, or here when there is no provider.
 		/// </summary>
 		public virtual string SqlEncode(string sData, bool bAddDelimiters)
 		{
@@ -1793,10 +1793,13 @@ namespace Dorneno.DataConn
 				return "NULL";
 			}
 
-			sData = sData.Replace("'", "''");
 			if (m_dbInternalConnObject != null)
 			{
 				sData = m_dbInternalConnObject.SqlEncode(sData, bAddDelimiters);
+			}
+			else
+			{
+				sData = sData.Replace("'", "''");
 			}
 			return sData;
 		}
