@@ -8,10 +8,11 @@ using Xunit;
 
 namespace DocumentEngine.Tests
 {
-	/// <summary>The rules the activities, book lists and menus rest on: a status read in any language and the action
-	/// book it puts an activity in (App.WorkFlow), a user's rights on a document (DornenoRights), a list's filter on
-	/// its fields (DornenoFilter), and the shared cache reset when what it was built from changes (App.Cache); on an
-	/// engine opened on MariaDB, its schema from the shipped scripts.</summary>
+	/// <summary>The rules the activities, book lists, forms and menus rest on: a status read in any language and the
+	/// action book it puts an activity in (App.WorkFlow), a user's rights on a document (DornenoRights), a list's
+	/// filter on its fields (DornenoFilter), a form's fields and their checks (DornenoProfile), and the shared cache
+	/// reset when what it was built from changes (App.Cache); on an engine opened on MariaDB, its schema from the
+	/// shipped scripts.</summary>
 	public class WorkflowRightsCacheTests : IDisposable
 	{
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
@@ -122,6 +123,26 @@ namespace DocumentEngine.Tests
 			filter.AddFilter("TEXT2", "(A-1 OR IS NULL");
 			filter.GetFilterSQL("I");
 			Assert.Equal(DornenoFilter.SqlErrorMsgIds.stInvalidValue, filter.SqlErrorMsgId);
+		}
+
+		[Fact]
+		public void AFormProfileHasItsFormFieldsCaptionedInTheUsersLanguageAndRefusesAMissingMandatoryValue()
+		{
+			Exec("USE " + Database + "; INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, STRING_KEY, MANDATORY, SHOW_IN_FORM, USED_LEN, INPUTMASK) VALUES" +
+				" ('F1', 'DOCUMENT', 'SUBJECT1', 'S_SUBJ', 1, 1, 10, NULL), ('F2', 'DOCUMENT', 'ZIPCODE', NULL, 0, 1, 7, '9999 AA'), ('F3', 'DOCUMENT', 'TEXT9', NULL, 1, 0, 10, NULL);" +
+				" INSERT INTO DORNENO_STRING (STRING_KEY, LANGUAGE_CODE, STRING_TYPE, DESCRIPTION) VALUES ('S_SUBJ', 'EN', 'SINGULAR', 'Subject'), ('S_SUBJ', 'NL', 'SINGULAR', 'Onderwerp')");
+			m_App.User = new DornenoUser(m_App, "clerk") { Language = "EN" };
+
+			var profile = new DornenoProfile(m_App, DornenoProfile.GetDefaultProfileByType("document"), DornenoProfile.ProfileType.Form);
+			profile.Load();
+			Assert.Equal(2, profile.Count);
+			Assert.Equal("Subject", profile["SUBJECT1", true].Description);
+			Assert.Null(profile.FindField("TEXT9"));
+
+			Assert.Equal("Subject: a value is required", profile.ValidateItem(new System.Collections.Hashtable { { "ZIPCODE", "1234 AB" } }, DornenoProfile.ValidateItemFormat.NotifyBookValidationErrors, null));
+			Assert.Equal("", profile.ValidateItem(new System.Collections.Hashtable { { "SUBJECT1", "Permit" } }, DornenoProfile.ValidateItemFormat.NotifyBookValidationErrors, null));
+			Assert.Equal("1234AB", DornenoProfile.StripInputMaskFromValue(profile["ZIPCODE", true], "1234 AB"));
+			Assert.Equal("", DornenoProfile.StripInputMaskFromValue("9999 AA", "AB 1234", false, true));
 		}
 
 		private string[] Keys(string sSql)

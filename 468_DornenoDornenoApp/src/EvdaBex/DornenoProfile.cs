@@ -229,6 +229,126 @@ namespace Dorneno.EvdaBex
 			return (sType.Length > 0 ? sType : m_App.Item.GetItemType(df.TableKey)).ToUpperInvariant();
 		}
 
+		public string ValidateItem(IGaltaNia diItem)
+		{
+			return ValidateItem(null, ValidateItemFormat.NotifyBookValidationErrors, diItem);
+		}
+
+		public string ValidateItem(IGaltaNia diItem, ValidateItemFormat format)
+		{
+			return ValidateItem(null, format, diItem);
+		}
+
+		/// <summary>Checks the item's values (or those given by field) against the fields: a mandatory field is filled,
+		/// a text fits its length, a number and a date can be read. Empty when all hold, else one line per fault.</summary>
+		public string ValidateItem(Hashtable htValues, ValidateItemFormat format, IGaltaNia diItem)
+		{
+			DataRow dr = diItem == null ? null : diItem.ItemDataRow;
+			List<string> lst = new List<string>();
+			foreach (DornenoField df in m_lstFields)
+			{
+				string sField = df.Field;
+				object oValue = htValues != null && htValues.ContainsKey(sField) ? htValues[sField]
+					: dr != null && dr.Table.Columns.Contains(sField) ? dr[sField] : null;
+				string sValue = DornenoGlobal.ConvertNullAndTrim(oValue);
+				string sName = df.Description.Length > 0 ? df.Description : sField;
+				if (sValue.Length == 0)
+				{
+					if (df.Mandatory && !df.ReadOnly)
+						lst.Add(sName + ": a value is required");
+					continue;
+				}
+				if (df.FieldType == App.FieldType.TEXT && df.UsedLen > 0 && sValue.Length > df.UsedLen)
+					lst.Add(sName + ": at most " + df.UsedLen + " characters");
+				else if (df.FieldType == App.FieldType.NUMERIC && !(oValue is ValueType) && !double.TryParse(sValue, NumberStyles.Any, CultureInfo.CurrentCulture, out double d) && !double.TryParse(sValue, NumberStyles.Any, CultureInfo.InvariantCulture, out d))
+					lst.Add(sName + ": not a number");
+				else if (df.FieldType == App.FieldType.DATE && !(oValue is DateTime) && !DateTime.TryParse(sValue, out DateTime dt))
+					lst.Add(sName + ": not a date");
+			}
+			return string.Join(Environment.NewLine, lst);
+		}
+
+		private static readonly System.Text.RegularExpressions.Regex s_rxRelatedMacro = new System.Text.RegularExpressions.Regex("^%([A-Z]+)_([A-Z0-9_]+)%$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+		/// <summary>The fields of this profile filled from a related item of the type by their default macro
+		/// (%ADDRESS_COMPANY% fills the field from the address's COMPANY), as pairs in order.</summary>
+		private IEnumerable<KeyValuePair<string, string>> RelatedFields(string sRelItemType)
+		{
+			foreach (DornenoField df in m_lstFields)
+			{
+				if (!df.DefaultIsMacro)
+					continue;
+				var m = s_rxRelatedMacro.Match(df.DefaultValue.Trim());
+				if (m.Success && string.Compare(m.Groups[1].Value, sRelItemType, true) == 0)
+					yield return new KeyValuePair<string, string>(m.Groups[2].Value.ToUpperInvariant(), df.Field);
+			}
+		}
+
+		/// <summary>The columns of a related item of the type (sources) and the fields of this profile they fill
+		/// (targets), each a comma-separated list in the same order.</summary>
+		public void GetRelatedFieldNames(out string sSourceFields, out string sTargetFields, string sRelItemType, bool bUnused1, bool bUnused2)
+		{
+			var pairs = RelatedFields(sRelItemType).ToList();
+			sSourceFields = string.Join(",", pairs.Select(p => p.Key));
+			sTargetFields = string.Join(",", pairs.Select(p => p.Value));
+		}
+
+		/// <summary>Drops from the default copy lists (targets and sources, in the same order) the targets that this
+		/// profile already fills by a macro of its own.</summary>
+		public void RemoveMacroFieldsFromDefaultFields(ref string sTargetFields, ref string sSourceFields, char cSeparator)
+		{
+			string[] asTargets = (sTargetFields ?? string.Empty).Split(cSeparator);
+			string[] asSources = (sSourceFields ?? string.Empty).Split(cSeparator);
+			List<string> lstTargets = new List<string>(), lstSources = new List<string>();
+			for (int i = 0; i < asTargets.Length; i++)
+			{
+				DornenoField df = FindField(asTargets[i]);
+				if (asTargets[i].Trim().Length == 0 || (df != null && df.DefaultIsMacro && df.DefaultValue.Trim().Length > 0))
+					continue;
+				lstTargets.Add(asTargets[i]);
+				lstSources.Add(i < asSources.Length ? asSources[i] : asTargets[i]);
+			}
+			sTargetFields = string.Join(cSeparator.ToString(), lstTargets);
+			sSourceFields = string.Join(cSeparator.ToString(), lstSources);
+		}
+
+		/// <summary>The values the related item gives this profile's fields, as "1|FIELD=value|FIELD=value" (the first
+		/// part tells that values follow); empty when it gives none.</summary>
+		public string GetRelatedItemFieldValues(string sItemKey, string sRelItemType)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (var pair in RelatedFields(sRelItemType))
+				sb.Append('|').Append(pair.Value).Append('=').Append(m_App.Item.QueryField(pair.Key, sItemKey).Replace('|', ' '));
+			return sb.Length == 0 ? string.Empty : "1" + sb;
+		}
+
+		/// <summary>The field of a document that holds its folder's mark (default macro %FOLDER_MARK%); empty for none.</summary>
+		public string FolderMarkField
+		{
+			get { return RelatedFields("FOLDER").Where(p => p.Key == "MARK").Select(p => p.Value).FirstOrDefault() ?? string.Empty; }
+		}
+
+		/// <summary>The fields of tables with more levels, by table and level: FIELD, TABLEKEY, TABLELEVEL and the field
+		/// of the level above (DEPENDENT_FIELD); null when the profile has none.</summary>
+		public DataView GetDependentTableLevelInfo()
+		{
+			var levels = m_lstFields.Where(f => f.TableKey.Length > 0 && f.TableLevel > 0).ToList();
+			var multi = levels.GroupBy(f => f.TableKey.ToUpperInvariant()).Where(g => g.Count() > 1).SelectMany(g => g).ToList();
+			if (multi.Count == 0)
+				return null;
+			DataTable dt = new DataTable("TABLELEVELS");
+			dt.Columns.Add("FIELD", typeof(string));
+			dt.Columns.Add("TABLEKEY", typeof(string));
+			dt.Columns.Add("TABLELEVEL", typeof(int));
+			dt.Columns.Add("DEPENDENT_FIELD", typeof(string));
+			foreach (DornenoField df in multi)
+			{
+				DornenoField dfAbove = multi.FirstOrDefault(f => string.Compare(f.TableKey, df.TableKey, true) == 0 && f.TableLevel == df.TableLevel - 1);
+				dt.Rows.Add(df.Field, df.TableKey, df.TableLevel, dfAbove == null ? string.Empty : dfAbove.Field);
+			}
+			return new DataView(dt, string.Empty, "TABLEKEY, TABLELEVEL", DataViewRowState.CurrentRows);
+		}
+
 		/// <summary>The default profile of an item type: the profile named after the type.</summary>
 		public static string GetDefaultProfileByType(string sItemType)
 		{
