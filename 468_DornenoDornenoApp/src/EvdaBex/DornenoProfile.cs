@@ -349,6 +349,34 @@ namespace Dorneno.EvdaBex
 			return new DataView(dt, string.Empty, "TABLEKEY, TABLELEVEL", DataViewRowState.CurrentRows);
 		}
 
+		/// <summary>The item types whose items a profile names a profile for (the profile's ADDRESS_PROFILE,
+		/// CONTACT_PROFILE... columns in ITEMPROFILE, as the profile admin writes them).</summary>
+		public enum LinkedProfileItemType
+		{
+			ADDRESSPROFILE,
+			CONTACTPROFILE,
+			DOCUMENTPROFILE,
+			DSPPROFILE,
+			FOLDERPROFILE,
+			LIBRARYCATALOGPROFILE
+		}
+
+		private static readonly string[] s_asLinkedItemTypes = { "ADDRESS", "CONTACT", "DOCUMENT", "DSP", "FOLDER", "LBCATALOG" };
+		private static readonly string[] s_asLinkedColumns = { "ADDRESS_PROFILE", "CONTACT_PROFILE", "DOCUMENT_PROFILE", "DSP_PROFILE", "FOLDER_PROFILE", "LIBRARYCATALOG_PROFILE" };
+
+		/// <summary>The <see cref="LinkedProfileItemType"/> (as a number) of items of that type; -1 for a type without one.</summary>
+		public static int LinkedProfileItemTypeIndex(string sItemType)
+		{
+			return Array.IndexOf(s_asLinkedItemTypes, (sItemType ?? string.Empty).Trim().ToUpperInvariant());
+		}
+
+		/// <summary>The profile this profile names for linked items of the kind; null when it names none.</summary>
+		public string GetLinkedProfileKey(LinkedProfileItemType eType)
+		{
+			string s = m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT " + s_asLinkedColumns[(int)eType] + " FROM ITEMPROFILE WHERE ITEMPROFILE_KEY = {0}", ProfileKey)).ConvertNullAndTrim();
+			return s.Length > 0 ? s : null;
+		}
+
 		/// <summary>The default profile of an item type: the profile named after the type.</summary>
 		public static string GetDefaultProfileByType(string sItemType)
 		{

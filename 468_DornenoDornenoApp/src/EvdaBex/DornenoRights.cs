@@ -239,4 +239,15 @@ namespace Dorneno.EvdaBex
 			return sDefault.Length == 0 ? ALL : sDefault.ConvertNullToInt32();
 		}
 	}
+
+	public partial class DornenoUser
+	{
+		/// <summary>The rights every user has on an item (ITEMPROFILE_USER's default row: "0CAD" all, "0N" none), as
+		/// a <see cref="DornenoRights.Rights"/> value.</summary>
+		public enum DornenoRightsSet
+		{
+			ebrsNone = DornenoRights.Rights.NoView,
+			ebrsAll = DornenoRights.Rights.View | DornenoRights.Rights.AddEditDelete
+		}
+	}
 }
