@@ -61,6 +61,12 @@ namespace DocumentEngine.Tests
 			Assert.Equal("AB_HANDLED_JDOE", m_App.WorkFlow.GetActionBookKey("jdoe", sStatus));
 			Assert.Equal("AB_INACTIVE_JDOE", m_App.WorkFlow.GetActionBookKey("jdoe", "Wacht"));
 			Assert.Equal("", m_App.WorkFlow.GetActionBookKey("", sStatus));
+
+			// A user's action books are keyed by the first 18 characters of the name; the book still tells whose it is.
+			string sBook = m_App.Item.InitActionBook("ACTIVE", "Actief", "Alexandra.Vandenberghe", false);
+			Assert.Equal(m_App.WorkFlow.GetActionBookKey("alexandra.vandenberghe", "Actief"), sBook);
+			Assert.Equal("AB_ROOT_ALEXANDRA.VANDENBE", m_App.Item.GetItemParent(sBook));
+			Assert.Equal("ALEXANDRA.VANDENBERGHE", m_App.WorkFlow.GetActionBookUserName(sBook));
 		}
 
 		private static string UserRow(string sName, string sItemKey)

@@ -128,13 +128,17 @@ namespace Dorneno.DornenoApp.WorkFlow
 
 		private static readonly Regex s_rxActionBook = new Regex("^AB_(ROOT|ACTIVE|HANDLED|INACTIVE|ASSIGN|FORWARDED|NOTIF|WKDOCUMENT|WKFOLDER)_(.+)$", RegexOptions.IgnoreCase);
 
-		/// <summary>The user whose action book this is: the user (USRINFO item, name in TEXT7) whose 18-character key
-		/// the book's key ends with; that key itself when no such user is known; empty for another key.</summary>
+		/// <summary>The user whose action book this is: the one the book was made for (its TEXT7), else the user
+		/// (USRINFO item, name in TEXT7) whose 18-character key the book's key ends with, else that key itself;
+		/// empty for another key.</summary>
 		public string GetActionBookUserName(string sBookKey)
 		{
 			Match m = s_rxActionBook.Match((sBookKey ?? string.Empty).Trim());
 			if (!m.Success)
 				return string.Empty;
+			string sOwner = m_App.Item.QueryField("TEXT7", sBookKey.Trim());
+			if (sOwner.Length > 0)
+				return sOwner.ToUpperInvariant();
 			string sKey18 = m.Groups[2].Value.ToUpperInvariant();
 			foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT TEXT7 FROM ITEM WHERE ITEMTYPE_KEY = 'USRINFO' AND ITEM_DELETED IS NULL AND UPPER(TEXT7) LIKE {0}",
 				sKey18.Replace("%", "").Replace("_", "\\_") + "%").Rows)
