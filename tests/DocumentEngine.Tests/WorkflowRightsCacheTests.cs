@@ -10,9 +10,9 @@ namespace DocumentEngine.Tests
 {
 	/// <summary>The rules the activities, book lists, forms and menus rest on: a status read in any language and the
 	/// action book it puts an activity in (App.WorkFlow), a user's rights on a document (DornenoRights), a list's
-	/// filter on its fields (DornenoFilter), a form's fields and their checks (DornenoProfile), and the shared cache
-	/// reset when what it was built from changes (App.Cache); on an engine opened on MariaDB, its schema from the
-	/// shipped scripts.</summary>
+	/// filter on its fields (DornenoFilter), a form's fields and their checks (DornenoProfile), the shared cache
+	/// reset when what it was built from changes (App.Cache), and a mail sent over SMTP (App.Email); on an engine
+	/// opened on MariaDB, its schema from the shipped scripts.</summary>
 	public class WorkflowRightsCacheTests : IDisposable
 	{
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
@@ -149,6 +149,65 @@ namespace DocumentEngine.Tests
 			Assert.Equal("", profile.ValidateItem(new System.Collections.Hashtable { { "SUBJECT1", "Permit" } }, DornenoProfile.ValidateItemFormat.NotifyBookValidationErrors, null));
 			Assert.Equal("1234AB", DornenoProfile.StripInputMaskFromValue(profile["ZIPCODE", true], "1234 AB"));
 			Assert.Equal("", DornenoProfile.StripInputMaskFromValue("9999 AA", "AB 1234", false, true));
+		}
+
+		[Fact]
+		public void AMailIsSentThroughTheSmtpServerFromTheDornenoMailboxWithItsFile()
+		{
+			var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 9121);
+			listener.Start();
+			string sReceived = null;
+			var server = new System.Threading.Thread(() =>
+			{
+				using (var client = listener.AcceptTcpClient())
+				using (var stream = client.GetStream())
+				using (var reader = new StreamReader(stream))
+				using (var writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\r\n" })
+				{
+					var sb = new System.Text.StringBuilder();
+					writer.WriteLine("220 localhost");
+					for (string line; (line = reader.ReadLine()) != null;)
+					{
+						sb.AppendLine(line);
+						if (line.StartsWith("EHLO") || line.StartsWith("HELO")) writer.WriteLine("250 localhost");
+						else if (line == "DATA") writer.WriteLine("354 go on");
+						else if (line == ".") writer.WriteLine("250 kept");
+						else if (line == "QUIT") { writer.WriteLine("221 bye"); break; }
+						else if (line.StartsWith("MAIL") || line.StartsWith("RCPT")) writer.WriteLine("250 ok");
+					}
+					sReceived = sb.ToString();
+				}
+			}) { IsBackground = true };
+			server.Start();
+			try
+			{
+				m_App.Config.SetGlobalVar("SMTPSERVER", "127.0.0.1");
+				m_App.Config.SMTPPort = 9121;
+				Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, URL, SURNAME) VALUES ('EMAIL_.DORNENO', 'MAILBOX', 'registry@town.example', 'Town registry')");
+				string sFile = Path.Combine(Path.GetTempPath(), "e2_report.txt");
+				File.WriteAllText(sFile, "report");
+				var p = new Dorneno.DornenoApp.Email.SendEmailParameter();
+				p.Initialize();
+				p.To = "clerk@town.example; boss@town.example";
+				p.Subject = "Monthly report";
+				p.BodyText = "See the file.";
+				p.AddAttachment(sFile);
+
+				Assert.True(m_App.Email.SendEmail(p));
+				server.Join(10000);
+				Assert.Contains("MAIL FROM:<registry@town.example>", sReceived);
+				Assert.Contains("RCPT TO:<boss@town.example>", sReceived);
+				Assert.Contains("Subject: Monthly report", sReceived);
+				Assert.Contains("e2_report.txt", sReceived);
+
+				// Without recipients nothing is sent.
+				p.To = "";
+				Assert.False(m_App.Email.SendEmail(p));
+			}
+			finally
+			{
+				listener.Stop();
+			}
 		}
 
 		private string[] Keys(string sSql)

@@ -305,6 +305,14 @@ namespace Dorneno.DornenoApp.Email
 			return m_App.Item.QueryField("URL", DornenoMailboxKey);
 		}
 
+		/// <summary>The Dorneno mailbox as a sender: the name it shows (its SURNAME) with its address.</summary>
+		public string DornenoMailboxFrom()
+		{
+			string sAddress = DornenoMailBoxAddress();
+			string sName = m_App.Item.QueryField("SURNAME", DornenoMailboxKey);
+			return sAddress.Length > 0 && sName.Length > 0 ? new MailAddress(sAddress, sName).ToString() : sAddress;
+		}
+
 		/// <summary>The key of the mailbox book of an address, derived from the address: EMAIL_ and the address
 		/// upper-cased, or, when that does not fit an item key, EMAIL_ and the start of its MD5 in hex.</summary>
 		public string EmailAddressKey(string sAddress)
@@ -412,8 +420,9 @@ namespace Dorneno.DornenoApp.Email
 
 		private static readonly Regex s_rxImage = new Regex("(<img[^>]+src\\s*=\\s*['\"])([^'\"]+)(['\"])", RegexOptions.IgnoreCase);
 
-		/// <summary>Sends the mail through the SMTP server (SMTPSERVER, the SMTPPORT setting, SMTPUSER/SMTPPASSWORD
-		/// when set), from the Dorneno mailbox's address, else the user's own; a copy goes to the user when asked.
+		/// <summary>Sends the mail with its files through the SMTP server (SMTPSERVER, the SMTPPORT setting,
+		/// SMTPUSER/SMTPPASSWORD when set), from its sender, else the Dorneno mailbox, else the user's own address; a
+		/// copy goes to the user when asked.
 		/// Images of the HTML body that are files here are embedded when asked. False when it cannot be sent.</summary>
 		public bool SendEmail(SendEmailParameter p)
 		{
@@ -421,7 +430,7 @@ namespace Dorneno.DornenoApp.Email
 			{
 				string sServer = SMTPServer();
 				string sUserAddress = m_App.User == null ? string.Empty : m_App.Item.QueryField("EMAIL1", m_App.User.UserItemKey);
-				string sFrom = DornenoMailBoxAddress();
+				string sFrom = string.IsNullOrEmpty(p.From) ? DornenoMailboxFrom() : p.From;
 				if (sFrom.Length == 0)
 					sFrom = sUserAddress;
 				if (sServer.Length == 0 || sFrom.Length == 0 || string.IsNullOrEmpty(p.To))
@@ -438,6 +447,8 @@ namespace Dorneno.DornenoApp.Email
 						mm.Bcc.Add(sUserAddress);
 					mm.Subject = p.Subject ?? string.Empty;
 					mm.Body = p.BodyText ?? string.Empty;
+					foreach (string sFile in p.Attachments)
+						mm.Attachments.Add(new Attachment(sFile));
 					if (!string.IsNullOrEmpty(p.HtmlBodyText))
 					{
 						List<LinkedResource> lstImages = new List<LinkedResource>();

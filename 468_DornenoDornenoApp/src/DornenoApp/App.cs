@@ -423,8 +423,8 @@ namespace Dorneno.DornenoApp.WorkFlow
 
 namespace Dorneno.DornenoApp.Email
 {
-	/// <summary>What an e-mail sent for an item holds: addresses, subject, plain and HTML body, the item it is
-	/// about, whether the sender gets a copy and whether images in the HTML body are embedded.</summary>
+	/// <summary>What an e-mail sent for an item holds: sender and addresses, subject, plain and HTML body, files, the
+	/// item it is about, whether the sender gets a copy and whether images in the HTML body are embedded.</summary>
 	public partial class SendEmailParameter
 	{
 		public string To { get; set; }
@@ -436,11 +436,24 @@ namespace Dorneno.DornenoApp.Email
 		public bool SendCopy { get; set; }
 		public bool ResolveSendEmailImages { get; set; }
 
+		/// <summary>Who the mail is from ("Name &lt;address&gt;" or an address); the Dorneno mailbox when empty.</summary>
+		public string From { get; set; }
+
+		/// <summary>The files sent with the mail.</summary>
+		public System.Collections.Generic.List<string> Attachments { get; } = new System.Collections.Generic.List<string>();
+
+		public void AddAttachment(string sPath)
+		{
+			if (!string.IsNullOrEmpty(sPath))
+				Attachments.Add(sPath);
+		}
+
 		/// <summary>Clears every value, as for a new e-mail.</summary>
 		public void Initialize()
 		{
-			To = Cc = Subject = BodyText = HtmlBodyText = ItemKey = string.Empty;
+			To = Cc = Subject = BodyText = HtmlBodyText = ItemKey = From = string.Empty;
 			SendCopy = ResolveSendEmailImages = false;
+			Attachments.Clear();
 		}
 	}
 }
