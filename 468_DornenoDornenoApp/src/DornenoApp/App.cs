@@ -166,7 +166,12 @@ namespace Dorneno.DornenoApp
 			ConfigureTracing(sPrefix, sPath);
 		}
 
-		public AppCache Cache { get; } = new AppCache();
+		private AppCache m_acCache;
+
+		public AppCache Cache
+		{
+			get { return m_acCache ?? (m_acCache = new AppCache(this)); }
+		}
 
 		/// <summary>The user the application works for; a user without a name until the caller sets one.</summary>
 		public DornenoUser User
@@ -390,7 +395,7 @@ namespace Dorneno.DornenoApp
 	}
 
 	/// <summary>The application's caches: per-process values kept until cleared.</summary>
-	public class AppCache
+	public partial class AppCache
 	{
 		public Hashtable InMemoryCache { get; } = Hashtable.Synchronized(new Hashtable());
 		public Hashtable StaticCache { get; } = Hashtable.Synchronized(new Hashtable());
@@ -421,8 +426,8 @@ namespace Dorneno.DornenoApp.WorkFlow
 
 namespace Dorneno.DornenoApp.Email
 {
-	/// <summary>What an e-mail sent for an item holds: addresses, subject, plain and HTML body, the item it is
-	/// about, whether the sender gets a copy and whether images in the HTML body are embedded.</summary>
+	/// <summary>What an e-mail sent for an item holds: sender and addresses, subject, plain and HTML body, files, the
+	/// item it is about, whether the sender gets a copy and whether images in the HTML body are embedded.</summary>
 	public partial class SendEmailParameter
 	{
 		public string To { get; set; }
@@ -434,11 +439,24 @@ namespace Dorneno.DornenoApp.Email
 		public bool SendCopy { get; set; }
 		public bool ResolveSendEmailImages { get; set; }
 
+		/// <summary>Who the mail is from ("Name &lt;address&gt;" or an address); the Dorneno mailbox when empty.</summary>
+		public string From { get; set; }
+
+		/// <summary>The files sent with the mail.</summary>
+		public System.Collections.Generic.List<string> Attachments { get; } = new System.Collections.Generic.List<string>();
+
+		public void AddAttachment(string sPath)
+		{
+			if (!string.IsNullOrEmpty(sPath))
+				Attachments.Add(sPath);
+		}
+
 		/// <summary>Clears every value, as for a new e-mail.</summary>
 		public void Initialize()
 		{
-			To = Cc = Subject = BodyText = HtmlBodyText = ItemKey = string.Empty;
+			To = Cc = Subject = BodyText = HtmlBodyText = ItemKey = From = string.Empty;
 			SendCopy = ResolveSendEmailImages = false;
+			Attachments.Clear();
 		}
 	}
 }
