@@ -1,6 +1,5 @@
 using Dorneno.Integrations.ExternalData.Dtos.Extension;
 using Dorneno.Integrations.ExternalData.Dtos;
-using Dorneno.Integrations.ExternalData.Mappers.StUFBG.CompanyQuery;
 using Dorneno.Integrations.StUF.BG;
 using Dorneno.Integrations.StUF.BG.v0204;
 using System.Threading.Tasks;

@@ -1,5 +1,4 @@
 using Dorneno.Integrations.Configuration;
-using Dorneno.Integrations.Configuration.Helpers;
 using Dorneno.Integrations.ExternalData.Dtos;
 using log4net;
 

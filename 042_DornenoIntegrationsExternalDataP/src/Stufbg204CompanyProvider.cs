@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Dorneno.Integrations.ExternalData.Dtos;
 using Dorneno.Integrations.ExternalData.Mappers.StUFBG.v204;
-using Dorneno.Integrations.ExternalData.Provider.Common.Configuration;
 using Dorneno.Integrations.StUF.BG;
 using Dorneno.Integrations.StUF.BG.v0204;
 using log4net;

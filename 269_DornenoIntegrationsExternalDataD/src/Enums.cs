@@ -81,6 +81,8 @@ namespace Dorneno.Integrations.ExternalData.Dtos
         [EnumMember]
         Exact = 7,
         [EnumMember]
-        Between = 8
+        Between = 8,
+        [EnumMember]
+        IsEqualTo = Equals
     }
 }

@@ -1735,6 +1735,10 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundAanvullingSoFinummer {
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
         private string ValueField;
         
         /// <remarks/>
@@ -1745,6 +1749,28 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -1775,6 +1801,10 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundEmailAdres {
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
         private string ValueField;
         
         /// <remarks/>
@@ -1785,6 +1815,28 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -1797,6 +1849,10 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundFaxnummer {
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
         private string ValueField;
         
         /// <remarks/>
@@ -1807,6 +1863,28 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -1819,6 +1897,10 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundHandelsRegisternummer {
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
         private string ValueField;
         
         /// <remarks/>
@@ -1831,6 +1913,28 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
                 this.ValueField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1840,6 +1944,14 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundHandelsnaam {
+        
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
         
         private string ValueField;
         
@@ -1851,6 +1963,50 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -1917,6 +2073,10 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundSofinummer {
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
         private string ValueField;
         
         /// <remarks/>
@@ -1927,6 +2087,28 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -1948,6 +2130,14 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundStatutaireNaamVennootschapsnaam {
         
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
         private string ValueField;
         
         /// <remarks/>
@@ -1958,6 +2148,50 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -1979,6 +2213,10 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundTelefoonnummer {
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
         private string ValueField;
         
         /// <remarks/>
@@ -1991,6 +2229,28 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
                 this.ValueField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2000,6 +2260,14 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundZaaknaam {
+        
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
         
         private string ValueField;
         
@@ -2011,6 +2279,50 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -2031,6 +2343,30 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPvraag : NNPfund {
+        
+        private ADRrelFund NNPADRCORField;
+        
+        private ADRrelFund NNPADRVBLField;
+        
+        /// <remarks/>
+        public ADRrelFund NNPADRVBL {
+            get {
+                return this.NNPADRVBLField;
+            }
+            set {
+                this.NNPADRVBLField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ADRrelFund NNPADRCOR {
+            get {
+                return this.NNPADRCORField;
+            }
+            set {
+                this.NNPADRCORField = value;
+            }
+        }
     }
     
     /// <remarks/>

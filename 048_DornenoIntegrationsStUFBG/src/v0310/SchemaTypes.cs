@@ -751,6 +751,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class ActiviteitCodee {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1889,6 +1902,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class ExtraElementenExtraElement {
+        
+        private bool xsiNilSpecifiedField;
+        
+        private string naamField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string naam {
+            get {
+                return this.naamField;
+            }
+            set {
+                this.naamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2796,6 +2835,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class HandelsnaamVerkorte {
         
+        private bool xsiNilSpecifiedField;
+        
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private NoValue noValueField;
@@ -2832,6 +2877,39 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2844,6 +2922,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Handelsnaame {
         
+        private bool xsiNilSpecifiedField;
+        
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private NoValue noValueField;
@@ -2880,6 +2964,39 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -3751,6 +3868,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("wpl.identificatie")]
         wplidentificatie,
+        
+        /// <remarks/>
+        postadresType,
+        
+        /// <remarks/>
+        postadresRegelOnbekend,
     }
     
     /// <remarks/>
@@ -4706,6 +4829,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class KvKNummere {
         
+        private bool xsiNilSpecifiedField;
+        
         private string ValueField;
         
         private NoValue noValueField;
@@ -4742,6 +4867,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -5248,7 +5384,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class MACparametersVraagSynchroon {
+    public partial class MACparametersVraagSynchroon : ParametersVraag {
     }
     
     /// <remarks/>
@@ -5330,6 +5466,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Maateenheid6e {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5566,6 +5715,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NNPMACbasis {
         
+        private StatusMetagegevenNoValue inOnderzoekField;
+        
         private MACbasis gerelateerdeField;
         
         /// <remarks/>
@@ -5575,6 +5726,16 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.gerelateerdeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public StatusMetagegevenNoValue inOnderzoek {
+            get {
+                return this.inOnderzoekField;
+            }
+            set {
+                this.inOnderzoekField = value;
             }
         }
     }
@@ -5765,7 +5926,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class NNPparametersVraagSynchroon {
+    public partial class NNPparametersVraagSynchroon : ParametersVraag {
     }
     
     /// <remarks/>
@@ -6227,84 +6388,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class NPSparametersVraagSynchroon {
-        
-        private bool indicatorVervolgvraagField;
-        
-        private bool indicatorVervolgvraagSpecifiedField;
-        
-        private string sorteringField;
-        
-        private string maximumAantalField;
-        
-        private bool indicatorAfnemerIndicatieField;
-        
-        private bool indicatorAantalField;
-        
-        /// <remarks/>
-        public bool indicatorVervolgvraag {
-            get {
-                return this.indicatorVervolgvraagField;
-            }
-            set {
-                this.indicatorVervolgvraagField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool indicatorVervolgvraagSpecified {
-            get {
-                return this.indicatorVervolgvraagSpecifiedField;
-            }
-            set {
-                this.indicatorVervolgvraagSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-        public string sortering {
-            get {
-                return this.sorteringField;
-            }
-            set {
-                this.sorteringField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-        public string maximumAantal {
-            get {
-                return this.maximumAantalField;
-            }
-            set {
-                this.maximumAantalField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-        public bool indicatorAfnemerIndicatie {
-            get {
-                return this.indicatorAfnemerIndicatieField;
-            }
-            set {
-                this.indicatorAfnemerIndicatieField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-        public bool indicatorAantal {
-            get {
-                return this.indicatorAantalField;
-            }
-            set {
-                this.indicatorAantalField = value;
-            }
-        }
+    public partial class NPSparametersVraagSynchroon : ParametersVraag {
     }
     
     /// <remarks/>
@@ -6507,6 +6591,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         Empty,
+        
+        /// <remarks/>
+        Works,
     }
     
     /// <remarks/>
@@ -6888,6 +6975,93 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class ParametersVraag : ParametersVraagbasis {
+        
+        private bool indicatorVervolgvraagField;
+        
+        private bool indicatorVervolgvraagSpecifiedField;
+        
+        private string sorteringField;
+        
+        private string maximumAantalField;
+        
+        private bool indicatorAfnemerIndicatieField;
+        
+        private bool indicatorAantalField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool indicatorVervolgvraag {
+            get {
+                return this.indicatorVervolgvraagField;
+            }
+            set {
+                this.indicatorVervolgvraagField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool indicatorVervolgvraagSpecified {
+            get {
+                return this.indicatorVervolgvraagSpecifiedField;
+            }
+            set {
+                this.indicatorVervolgvraagSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string sortering {
+            get {
+                return this.sorteringField;
+            }
+            set {
+                this.sorteringField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string maximumAantal {
+            get {
+                return this.maximumAantalField;
+            }
+            set {
+                this.maximumAantalField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool indicatorAfnemerIndicatie {
+            get {
+                return this.indicatorAfnemerIndicatieField;
+            }
+            set {
+                this.indicatorAfnemerIndicatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool indicatorAantal {
+            get {
+                return this.indicatorAantalField;
+            }
+            set {
+                this.indicatorAantalField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class ParametersVraagbasis {
     }
@@ -6961,6 +7135,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class PostadresNummere {
         
+        private bool xsiNilSpecifiedField;
+        
         private string ValueField;
         
         private NoValue noValueField;
@@ -6999,6 +7175,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.noValueSpecifiedField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -7021,6 +7208,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class PostadresTypee {
+        
+        private bool xsiNilSpecifiedField;
         
         private bool noValueSpecifiedField;
         
@@ -7058,6 +7247,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -7278,6 +7478,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class RPSbasis {
         
+        private string entiteittypeField;
+        
         private object[] ItemsField;
         
         /// <remarks/>
@@ -7287,6 +7489,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ItemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
             }
         }
     }
@@ -8197,6 +8410,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class StatusMetagegevenNoValue : StatusMetagegevenbasis {
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
         private bool xsiNilSpecifiedField;
         
         private bool metagegevenField;
@@ -8233,6 +8450,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.metagegevenSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -9625,6 +9864,45 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class TyperingVESe {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9747,6 +10025,14 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class VESMACbasis {
         
+        private bool tijdstipRegistratieSpecifiedField;
+        
+        private Tijdstipe tijdstipRegistratieField;
+        
+        private TijdvakGeldigheid tijdvakGeldigheidField;
+        
+        private StatusMetagegevenNoValue inOnderzoekField;
+        
         private MACbasis gerelateerdeField;
         
         /// <remarks/>
@@ -9756,6 +10042,47 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.gerelateerdeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public StatusMetagegevenNoValue inOnderzoek {
+            get {
+                return this.inOnderzoekField;
+            }
+            set {
+                this.inOnderzoekField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public TijdvakGeldigheid tijdvakGeldigheid {
+            get {
+                return this.tijdvakGeldigheidField;
+            }
+            set {
+                this.tijdvakGeldigheidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Tijdstipe tijdstipRegistratie {
+            get {
+                return this.tijdstipRegistratieField;
+            }
+            set {
+                this.tijdstipRegistratieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool tijdstipRegistratieSpecified {
+            get {
+                return this.tijdstipRegistratieSpecifiedField;
+            }
+            set {
+                this.tijdstipRegistratieSpecifiedField = value;
             }
         }
     }
@@ -9883,7 +10210,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class VESparametersVraagSynchroon {
+    public partial class VESparametersVraagSynchroon : ParametersVraag {
     }
     
     /// <remarks/>
@@ -10231,6 +10558,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class VestigingsNummere {
         
+        private bool xsiNilSpecifiedField;
+        
         private string ValueField;
         
         private NoValue noValueField;
@@ -10267,6 +10596,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -12054,6 +12394,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class macLv01Scope {
+        
+        private MACvraagScope objectField;
+        
+        /// <remarks/>
+        public MACvraagScope @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -12126,6 +12478,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class nnpLv01Scope {
+        
+        private NNPvraagScope objectField;
+        
+        /// <remarks/>
+        public NNPvraagScope @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -12631,6 +12995,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class vesLv01Scope {
+        
+        private VESvraagScope objectField;
+        
+        /// <remarks/>
+        public VESvraagScope @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
