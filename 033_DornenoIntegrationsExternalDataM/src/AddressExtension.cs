@@ -191,6 +191,15 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
 
 
         /// <summary>
+        /// Drops what a postcode and house number can't hold (anything but letters, digits,
+        /// white space and the dash) from a typed-in value; null stays null.
+        /// </summary>
+        public static string RemoveInvalidChar(this string value)
+        {
+            return value == null ? null : Regex.Replace(value, @"[^\w\s-]", string.Empty);
+        }
+
+        /// <summary>
         /// Returns false and an empty HouseZipcode when the input does not match. A null
         /// searchedValue makes Regex.Replace throw, and this method has no catch.
         /// </summary>

@@ -1989,7 +1989,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")] [System.ComponentModel.DefaultValueAttribute(true)]
         public bool exact {
             get {
                 return this.exactField;
@@ -2174,7 +2174,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")] [System.ComponentModel.DefaultValueAttribute(true)]
         public bool exact {
             get {
                 return this.exactField;
@@ -2305,7 +2305,7 @@ namespace Dorneno.Integrations.StUF.BG.v0204 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")] [System.ComponentModel.DefaultValueAttribute(true)]
         public bool exact {
             get {
                 return this.exactField;

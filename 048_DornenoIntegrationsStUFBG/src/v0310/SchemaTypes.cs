@@ -820,6 +820,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class AdrGrpbasis {
         
+        private WoonplaatsWaarinGelegenGrp aoawoonplaatsWaarinGelegenField;
+        
+        private TyperingAdrTGOe typeringField;
+        
         private ObjectNummeringe goridentificatieField;
         
         private ObjectNummeringe opridentificatieField;
@@ -957,7 +961,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("aoa.identificatie")]
+        [System.Xml.Serialization.XmlElementAttribute("aoa.identificatie", typeof(ObjectNummeringe))]
+        [System.Xml.Serialization.XmlElementAttribute("num.identificatie", typeof(ObjectNummeringe))]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")]
         public ObjectNummeringe[] Items {
             get {
                 return this.ItemsField;
@@ -979,6 +985,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ItemsElementName")]
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ItemsChoiceType[] ItemsElementName {
             get {
@@ -986,6 +993,27 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ItemsElementNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public TyperingAdrTGOe typering {
+            get {
+                return this.typeringField;
+            }
+            set {
+                this.typeringField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.woonplaatsWaarinGelegen")]
+        public WoonplaatsWaarinGelegenGrp aoawoonplaatsWaarinGelegen {
+            get {
+                return this.aoawoonplaatsWaarinGelegenField;
+            }
+            set {
+                this.aoawoonplaatsWaarinGelegenField = value;
             }
         }
     }
@@ -1129,6 +1157,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Authentiek : Indicatiee {
+        
+        private bool metagegevenField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool metagegeven {
+            get {
+                return this.metagegevenField;
+            }
+            set {
+                this.metagegevenField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1356,6 +1397,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class BouwkundigeBestemminge {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1365,6 +1419,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Bouwlaage {
+        
+        private bool ValueSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValueSpecified {
+            get {
+                return this.ValueSpecifiedField;
+            }
+            set {
+                this.ValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1375,12 +1455,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Brondocument {
         
-        private ObjectNummeringe identificatieField;
+        private DocumentNummeringe identificatieField;
         
         private Datume datumField;
         
         /// <remarks/>
-        public ObjectNummeringe identificatie {
+        public DocumentNummeringe identificatie {
             get {
                 return this.identificatieField;
             }
@@ -1499,6 +1579,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class BuurtCodee {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1508,6 +1601,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class BuurtNaame {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1740,6 +1846,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Datume {
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
         private string StringValueField;
         
         /// <remarks/>
@@ -1750,6 +1862,39 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.StringValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -1823,6 +1968,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class DocumentNummeringe {
+        
+        private string ValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2299,6 +2470,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Gebruiksdoeleindene {
         
+        private bool xsiNilSpecifiedField;
+        
         private Gebruiksdoeleinden ValueField;
         
         private NoValue noValueField;
@@ -2335,6 +2508,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2514,6 +2698,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class GeometriePunte {
         
+        private bool xsiNilSpecifiedField;
+        
         private PointType PointField;
         
         /// <remarks/>
@@ -2526,6 +2712,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.PointField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2535,6 +2732,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class GeometrieVlake {
+        
+        private bool xsiNilSpecifiedField;
         
         private PolygonType ItemField;
         
@@ -2546,6 +2745,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ItemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2881,7 +3091,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
         public bool exact {
             get {
                 return this.exactField;
@@ -2968,7 +3178,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
         public bool exact {
             get {
                 return this.exactField;
@@ -3076,6 +3286,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Huisletteringe {
         
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private bool xsiNilSpecifiedField;
@@ -3125,6 +3339,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -3137,6 +3373,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Huisnummeringe {
         
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private bool xsiNilSpecifiedField;
@@ -3186,6 +3426,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -3207,6 +3469,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Huisnummertoevoeginge {
         
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private bool xsiNilSpecifiedField;
@@ -3256,6 +3522,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -3519,6 +3807,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class InOnderzoekPNDbasis : StatusMetagegevenbasis {
+        
+        private bool ValueSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValueSpecified {
+            get {
+                return this.ValueSpecifiedField;
+            }
+            set {
+                this.ValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -3528,6 +3842,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class InOnderzoekTGObasis : StatusMetagegevenbasis {
+        
+        private bool ValueSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValueSpecified {
+            get {
+                return this.ValueSpecifiedField;
+            }
+            set {
+                this.ValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -3808,15 +4148,34 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class InwinningswijzeOppervlaktee {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class ItemsChoiceType {
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310", IncludeInSchema=false)]
+    public enum ItemsChoiceType {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("aoa.identificatie")]
+        adresseerbaarObjectIdentificatie,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("num.identificatie")]
+        nummerAanduidingIdentificatie,
     }
     
     /// <remarks/>
@@ -3883,6 +4242,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Jaare {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5448,6 +5820,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Maateenheid2e {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6711,6 +7096,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class OntsluitingVerdiepinge {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -7270,6 +7668,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Postcodee {
         
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private bool xsiNilSpecifiedField;
@@ -7319,6 +7721,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -8381,6 +8805,45 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class SoortWoonobjecte {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -8638,6 +9101,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class StatusTGOe {
         
+        private bool ValueSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
         private StatusTGO ValueField;
         
         private NoValue noValueField;
@@ -8676,6 +9143,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.noValueSpecifiedField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValueSpecified {
+            get {
+                return this.ValueSpecifiedField;
+            }
+            set {
+                this.ValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -8685,6 +9174,45 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class StatusVoortgangBouwe {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9287,6 +9815,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class TGOStuurgegevensLv01 : StuurgegevensLv01 {
+        
+        private string entiteittypeField;
+        
+        /// <remarks/>
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9439,7 +9979,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class TGOparametersVraagSynchroon {
+    public partial class TGOparametersVraagSynchroon : ParametersVraag {
     }
     
     /// <remarks/>
@@ -9720,6 +10260,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class TypeOGOofOTRe {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9814,6 +10367,41 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="TyperingAdrTGO-e", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class TyperingAdrTGOe {
+        
+        private bool ValueSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValueSpecified {
+            get {
+                return this.ValueSpecifiedField;
+            }
+            set {
+                this.ValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public enum TyperingTGO {
         
@@ -9855,6 +10443,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         Item03,
+        
+        /// <remarks/>
+        Adres,
     }
     
     /// <remarks/>
@@ -11761,6 +12352,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class WijkCodee {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -11770,6 +12374,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class WijkNaame {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -12889,6 +13506,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class tgoLv01Scope {
+        
+        private TGOvraagScope objectField;
+        
+        /// <remarks/>
+        public TGOvraagScope @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
