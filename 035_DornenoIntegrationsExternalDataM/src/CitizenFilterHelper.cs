@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using Dorneno.Integrations.ExternalData.Dtos;
 using Dorneno.Integrations.ExternalData.Dtos.Kcs;
+using StructuredSearchDto = Dorneno.Integrations.ExternalData.Dtos.Kcs.StructuredSearchDto;
 using Dorneno.Kcs.Core.Dtos;
 using log4net;
 
@@ -295,7 +296,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
             Operator op = Operator.EqualsTo;
             switch (compareType)
             {
-                case StringCompareType.EqualTo:
+                case StringCompareType.EqualsTo:
                     op = Operator.EqualsTo;
                     break;
                 case StringCompareType.StartsWith:
@@ -320,7 +321,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
             Operator op = Operator.EqualsTo;
             switch (compareType)
             {
-                case DateCompareType.EqualTo:
+                case DateCompareType.EqualsTo:
                     op = Operator.EqualsTo;
                     break;
                 case DateCompareType.LessThan:
@@ -329,10 +330,10 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
                 case DateCompareType.GreaterThan:
                     op = Operator.BiggerThen;
                     break;
-                case DateCompareType.LessThanOrEqualTo:
+                case DateCompareType.LessThanEqualsTo:
                     op = Operator.SmallerThenOrEqualTo;
                     break;
-                case DateCompareType.GreaterThanOrEqualTo:
+                case DateCompareType.GreaterThanEqualsTo:
                     op = Operator.LessThan;
                     break;
                 case DateCompareType.NotEqualTo:

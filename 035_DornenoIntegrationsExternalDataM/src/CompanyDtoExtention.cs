@@ -2,10 +2,8 @@ using Dorneno.Integrations.ExternalData.Dtos;
 using log4net;
 using KcsOrganizationDto = Dorneno.Kcs.Organizations.Dtos.OrganizationDto;
 using KcsOrganizationAddressDto = Dorneno.Kcs.Organizations.Dtos.OrganizationAddressDto;
-using KcsOrganizationAddressType = Dorneno.Kcs.Organizations.Dtos.OrganizationAddressType;
 using KcsAdministeredOrganizationDto = Dorneno.Kcs.Organizations.Dtos.AdministeredOrganizationDto;
 using Dorneno.Integrations.ExternalData.Dtos.Extension;
-using Dorneno.Integrations.ExternalData.Exception;
 
 
 namespace Dorneno.Integrations.ExternalData.Mappers.Kcs

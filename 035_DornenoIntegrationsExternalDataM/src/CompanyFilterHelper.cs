@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using Dorneno.Integrations.ExternalData.Dtos;
 using Dorneno.Integrations.ExternalData.Dtos.Kcs;
+using StructuredSearchDto = Dorneno.Integrations.ExternalData.Dtos.Kcs.StructuredSearchDto;
 using Dorneno.Kcs.Core.Dtos;
 using log4net;
 
@@ -187,7 +188,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Kcs
             Operator op = Operator.EqualsTo;
             switch (compareType)
             {
-                case StringCompareType.EqualTo:
+                case StringCompareType.EqualsTo:
                     op = Operator.EqualsTo;
                     break;
                 case StringCompareType.StartsWith:

@@ -17,6 +17,7 @@ namespace Dorneno.Kcs.Core.Dtos
         Before,
         ExactDate,
         OnOrBefore,
+        NotEqualTo,
         DuringAndIncluding = Between,
         Equal = EqualsTo
     }

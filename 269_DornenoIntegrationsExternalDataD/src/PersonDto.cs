@@ -111,6 +111,9 @@ namespace Dorneno.Integrations.ExternalData.Dtos
         public string PhoneNumber { get; set; }
 
         [DataMember]
+        public string FaxNumber { get; set; }
+
+        [DataMember]
         public string StUFXml { get; set; }
 
         [DataMember]

@@ -65,7 +65,7 @@ namespace Dorneno.Integrations.ExternalData.Wcf
 
                 // Only Persons and Companies reach the processor; any other value becomes
                 // BE301003.
-                if (searchData.EntityType == EntityType.Persons || searchData.EntityType == EntityType.Companies)
+                if (searchData.EntityType == EntityType.Person || searchData.EntityType == EntityType.Organization)
                 {
                     result = RequestProcessor.Process(searchData);
                 }

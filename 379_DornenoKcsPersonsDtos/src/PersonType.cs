@@ -10,5 +10,6 @@ namespace Dorneno.Kcs.Persons.Dtos
         OtherPerson,
         LocalPerson,
         NonlocalPerson,
+        NaturalPerson,
     }
 }

@@ -9,6 +9,6 @@ namespace Dorneno.Integrations.ExternalData.Dtos.Kcs
         /// Holds the matching records, each typed as BaseDto, so one reply shape serves every
         /// entity type.
         /// </summary>
-        public IList<BaseDto> Result { get; set; }
+        public IList<Dorneno.Kcs.Core.Dtos.BaseDto> Result { get; set; }
     }
 }
