@@ -29,7 +29,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
                 {
                     const string message = "Failed to Initialize Configurations.";
                     const string source = "Dorneno.Integrations.StUFBG.NotificationReceptionService";
-                    EventViewer.LogError(LogType.Common, source,message);
+                    EventViewer.LogError(LogType.Application, source,message);
                     // Stops startup; the error is also written to the event log, since log4net may
                     // not be configured yet.
                     throw new Exception(message);

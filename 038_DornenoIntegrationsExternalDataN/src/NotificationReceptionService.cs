@@ -16,6 +16,9 @@ using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204;
 using Rebus.Handlers;
 using Dorneno.Integrations.Messaging;
+using BaseMessage = Dorneno.Integrations.Base.Messages.BaseMessage;
+using BusinessExceptionMessage = Dorneno.Integrations.Base.Messages.BusinessExceptionMessage;
+using SystemDto = Dorneno.Integrations.ExternalData.Dtos.SystemDto;
 
 namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
 {

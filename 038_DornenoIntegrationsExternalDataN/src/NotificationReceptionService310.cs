@@ -7,6 +7,7 @@ using Dorneno.Integrations.Messaging;
 using Dorneno.Integrations.ExternalData.NotificationReceptionService.v310;
 using Dorneno.Integrations.StUF.BG;
 using Dorneno.Integrations.StUF.BG.v0310;
+using SystemDto = Dorneno.Integrations.ExternalData.Dtos.SystemDto;
 using log4net;
 using System;
 using System.ServiceModel;

@@ -1,5 +1,7 @@
 using Dorneno.Integrations.Apm;
 
+[assembly: System.Web.PreApplicationStartMethod(typeof(Dorneno.Integrations.ExternalData.NotificationReceptionService.PreApplicationStart), "Start")]
+
 namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
 {
     public class PreApplicationStart

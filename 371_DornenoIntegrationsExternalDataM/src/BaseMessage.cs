@@ -6,11 +6,11 @@ namespace Dorneno.Integrations.ExternalData.Messages
   /// Root of every message contract, carrying the identifier and the tracing data.
   /// </summary>
   [DataContract]
-  public class BaseMessage
+  public class BaseMessage : Dorneno.Integrations.Base.Messages.BaseMessage
   {
-    [DataMember]
-    public string Id { get; set; }
-    [DataMember]
-    public string DistributedTracingData { get; set; }
+    /// <summary>
+    /// The identifier is the message's CorrelationId, which the senders set.
+    /// </summary>
+    public string Id { get => CorrelationId; set => CorrelationId = value; }
   }
 }

@@ -724,10 +724,33 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
+    public enum FoutPlek {
+        
+        /// <remarks/>
+        server,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
-    public partial class FoutPlek {
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class NNPfundHandelsRegisternummer {
+        
+        private string ValueField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -998,6 +1021,32 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPkennisgeving {
+        
+        private string sleutelVerzendendField;
+        
+        private NNPfundHandelsRegisternummer handelsRegisternummerField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public NNPfundHandelsRegisternummer handelsRegisternummer {
+            get {
+                return this.handelsRegisternummerField;
+            }
+            set {
+                this.handelsRegisternummerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public string sleutelVerzendend {
+            get {
+                return this.sleutelVerzendendField;
+            }
+            set {
+                this.sleutelVerzendendField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2367,6 +2416,30 @@ namespace Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
     public partial class stuurgegevensKennisgeving {
+        
+        private IndicatorOvername indicatorOvernameField;
+        
+        private Mutatiesoort mutatiesoortField;
+        
+        /// <remarks/>
+        public Mutatiesoort mutatiesoort {
+            get {
+                return this.mutatiesoortField;
+            }
+            set {
+                this.mutatiesoortField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public IndicatorOvername indicatorOvername {
+            get {
+                return this.indicatorOvernameField;
+            }
+            set {
+                this.indicatorOvernameField = value;
+            }
+        }
     }
     
 }

@@ -1379,6 +1379,15 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         Lv01,
+        
+        /// <remarks/>
+        Lk01,
+        
+        /// <remarks/>
+        Bv03,
+        
+        /// <remarks/>
+        Fo03,
     }
     
     /// <remarks/>
@@ -2107,7 +2116,74 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class FoutdetailsXML {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public enum Foutplek {
+        
+        /// <remarks/>
+        server,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
     public partial class Foutbericht {
+        
+        private string codeField;
+        
+        private Foutplek plekField;
+        
+        private string omschrijvingField;
+        
+        private FoutdetailsXML detailsXMLField;
+        
+        /// <remarks/>
+        public FoutdetailsXML detailsXML {
+            get {
+                return this.detailsXMLField;
+            }
+            set {
+                this.detailsXMLField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Foutplek plek {
+            get {
+                return this.plekField;
+            }
+            set {
+                this.plekField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string code {
+            get {
+                return this.codeField;
+            }
+            set {
+                this.codeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5496,6 +5572,43 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class MACLk01 {
+        
+        private MACkennisgeving[] objectField;
+        
+        private ParametersLk01 parametersField;
+        
+        private MACStuurgegevensLk01 stuurgegevensField;
+        
+        /// <remarks/>
+        public MACStuurgegevensLk01 stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ParametersLk01 parameters {
+            get {
+                return this.parametersField;
+            }
+            set {
+                this.parametersField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("object", IsNullable=true)]
+        public MACkennisgeving[] @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6357,6 +6470,43 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class NPSLk01 {
+        
+        private NPSkennisgeving[] objectField;
+        
+        private ParametersLk01 parametersField;
+        
+        private NPSStuurgegevensLk01 stuurgegevensField;
+        
+        /// <remarks/>
+        public NPSStuurgegevensLk01 stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ParametersLk01 parameters {
+            get {
+                return this.parametersField;
+            }
+            set {
+                this.parametersField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("object", IsNullable=true)]
+        public NPSkennisgeving[] @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -7357,6 +7507,30 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class ParametersLk01 {
+        
+        private IndicatorOvername indicatorOvernameField;
+        
+        private Mutatiesoort mutatiesoortField;
+        
+        /// <remarks/>
+        public Mutatiesoort mutatiesoort {
+            get {
+                return this.mutatiesoortField;
+            }
+            set {
+                this.mutatiesoortField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public IndicatorOvername indicatorOvername {
+            get {
+                return this.indicatorOvernameField;
+            }
+            set {
+                this.indicatorOvernameField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9308,6 +9482,49 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class StuurgegevensLk01 : Stuurgegevens {
+        
+        private string entiteittypeField;
+        
+        public StuurgegevensLk01() {
+            this.berichtcode = Berichtcode.Lk01;
+        }
+        
+        /// <remarks/>
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class NPSStuurgegevensLk01 : StuurgegevensLk01 {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class MACStuurgegevensLk01 : StuurgegevensLk01 {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
     public partial class Stuurgegevens {
         
         private Berichtcode berichtcodeField;
@@ -10684,7 +10901,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class VESStuurgegevensLk01 {
+    public partial class VESStuurgegevensLk01 : StuurgegevensLk01 {
     }
     
     /// <remarks/>

@@ -625,6 +625,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Bv03BerichtStuurgegevens : Stuurgegevens {
+        
+        private string crossRefnummerField;
+        
+        /// <remarks/>
+        public string crossRefnummer {
+            get {
+                return this.crossRefnummerField;
+            }
+            set {
+                this.crossRefnummerField = value;
+            }
+        }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
@@ -701,6 +713,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class Fo03BerichtStuurgegevens : Stuurgegevens {
+        
+        private string crossRefnummerField;
+        
+        /// <remarks/>
+        public string crossRefnummer {
+            get {
+                return this.crossRefnummerField;
+            }
+            set {
+                this.crossRefnummerField = value;
+            }
+        }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
