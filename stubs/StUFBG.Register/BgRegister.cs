@@ -1,4 +1,4 @@
-// Stand-in for a municipal person register (a StUF-BG 0310 synchronous question service), which is not served here: keeps the persons it is given and answers npsLv01 questions on BSN or surname from them.
+// Stand-in for a municipal person and address register (a StUF-BG 0310 synchronous question service), which is not served here: keeps the persons and addresses it is given and answers npsLv01 questions on BSN or surname and tgoLv01 questions on postcode and house number from them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -40,6 +40,7 @@ namespace StUFBG.Register
         }
 
         private readonly List<NPSantwoord> persons = new List<NPSantwoord>();
+        private readonly List<TGOantwoord> addresses = new List<TGOantwoord>();
         private readonly HttpListener listener = new HttpListener();
         private readonly Thread worker;
 
@@ -62,6 +63,14 @@ namespace StUFBG.Register
             lock (persons)
             {
                 persons.Add(person);
+            }
+        }
+
+        public void Add(TGOantwoord address)
+        {
+            lock (addresses)
+            {
+                addresses.Add(address);
             }
         }
 
@@ -109,34 +118,26 @@ namespace StUFBG.Register
             ns.AddNamespace("s", Soap);
             var body = envelope.SelectSingleNode("/s:Envelope/s:Body", ns);
             var question = body?.ChildNodes.OfType<XmlElement>().FirstOrDefault();
-            if (question == null || question.LocalName != "npsLv01")
+            object answer;
+            if (question != null && question.LocalName == "npsLv01")
             {
-                throw new InvalidOperationException("Only npsLv01 is answered here.");
+                answer = AnswerPersons(question);
             }
-
-            npsLv01 vraag;
-            using (var reader = new XmlNodeReader(question))
+            else if (question != null && question.LocalName == "tgoLv01")
             {
-                vraag = (npsLv01)Serializer(typeof(npsLv01), question.NamespaceURI).Deserialize(reader);
+                answer = AnswerAddresses(question);
             }
-            Questions++;
-
-            var answer = new npsLa01
+            else
             {
-                stuurgegevens = new NPSStuurgegevensLa01
-                {
-                    zender = vraag.stuurgegevens?.ontvanger
-                },
-                parameters = new ParametersAntwoordSynchroon { indicatorVervolgvraag = false },
-                antwoord = Find(vraag.gelijk).ToArray()
-            };
+                throw new InvalidOperationException("Only npsLv01 and tgoLv01 are answered here.");
+            }
 
             var text = new StringBuilder();
             using (var writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
             {
                 writer.WriteStartElement("s", "Envelope", Soap);
                 writer.WriteStartElement("s", "Body", Soap);
-                Serializer(typeof(npsLa01), question.NamespaceURI).Serialize(writer, answer);
+                Serializer(answer.GetType(), question.NamespaceURI).Serialize(writer, answer);
                 writer.WriteEndElement();
                 writer.WriteEndElement();
             }
@@ -145,6 +146,53 @@ namespace StUFBG.Register
             context.Response.ContentType = "text/xml; charset=utf-8";
             context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+        }
+
+        private npsLa01 AnswerPersons(XmlElement question)
+        {
+            npsLv01 vraag;
+            using (var reader = new XmlNodeReader(question))
+            {
+                vraag = (npsLv01)Serializer(typeof(npsLv01), question.NamespaceURI).Deserialize(reader);
+            }
+            Questions++;
+
+            return new npsLa01
+            {
+                stuurgegevens = new NPSStuurgegevensLa01
+                {
+                    zender = vraag.stuurgegevens?.ontvanger
+                },
+                parameters = new ParametersAntwoordSynchroon { indicatorVervolgvraag = false },
+                antwoord = Find(vraag.gelijk).ToArray()
+            };
+        }
+
+        private tgoLa01 AnswerAddresses(XmlElement question)
+        {
+            tgoLv01 vraag;
+            using (var reader = new XmlNodeReader(question))
+            {
+                vraag = (tgoLv01)Serializer(typeof(tgoLv01), question.NamespaceURI).Deserialize(reader);
+            }
+            Questions++;
+
+            var asked = vraag.gelijk?.adresAanduidingGrp;
+            var postcode = asked?.aoapostcode?.Value?.Replace(" ", string.Empty);
+            var number = asked?.aoahuisnummer?.Value;
+            List<TGOantwoord> found;
+            lock (addresses)
+            {
+                found = addresses.Where(a => !string.IsNullOrEmpty(postcode) &&
+                    string.Equals(a.adresAanduidingGrp?.aoapostcode?.Value, postcode, StringComparison.OrdinalIgnoreCase) &&
+                    (string.IsNullOrEmpty(number) || a.adresAanduidingGrp?.aoahuisnummer?.Value == number)).ToList();
+            }
+
+            return new tgoLa01
+            {
+                parameters = new ParametersAntwoordSynchroon { indicatorVervolgvraag = false },
+                antwoord = found.ToArray()
+            };
         }
 
         private IEnumerable<NPSantwoord> Find(NPSvraagSelectie selectie)

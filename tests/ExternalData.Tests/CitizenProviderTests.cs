@@ -10,7 +10,7 @@ using Xunit;
 namespace ExternalData.Tests
 {
     /// <summary>
-    /// The register stand-in holds two people; one is started for the whole class.
+    /// The register stand-in holds two people and two addresses; one is started for every test.
     /// </summary>
     public class RegisterFixture : IDisposable
     {
@@ -20,6 +20,8 @@ namespace ExternalData.Tests
             Register = new BgRegister(port);
             Register.Add(Person("111222333", "Jansen", "Piet", 19800512));
             Register.Add(Person("123456782", "Bakker", "Anna", 19751103));
+            Register.Add(Address("1234AB", "12", "Kerkstraat"));
+            Register.Add(Address("1234AB", "14", "Kerkstraat"));
         }
 
         public BgRegister Register { get; }
@@ -35,13 +37,35 @@ namespace ExternalData.Tests
             };
         }
 
+        private static TGOantwoord Address(string postcode, string number, string street)
+        {
+            return new TGOantwoord
+            {
+                adresAanduidingGrp = new AdrGrpbasis
+                {
+                    aoapostcode = new Postcodee { Value = postcode },
+                    aoahuisnummer = new Huisnummeringe { Value = number },
+                    gorstraatnaam = new Straatnaame { Value = street }
+                }
+            };
+        }
+
         public void Dispose()
         {
             Register.Dispose();
         }
     }
 
-    public class CitizenProviderTests : IClassFixture<RegisterFixture>
+    /// <summary>
+    /// One register stand-in for every test class that asks it.
+    /// </summary>
+    [CollectionDefinition("Register")]
+    public class RegisterCollection : ICollectionFixture<RegisterFixture>
+    {
+    }
+
+    [Collection("Register")]
+    public class CitizenProviderTests
     {
         private readonly RegisterFixture fixture;
 
