@@ -3,6 +3,10 @@ using System.Collections.Generic;
 
 namespace Dorneno.Integrations.ExternalData.Dtos.Kcs
 {
+    // The persons and organizations the search answers with; Mono's WCF dispatcher does not hand the
+    // contract's ServiceKnownType on to the reply's serializer.
+    [System.Runtime.Serialization.KnownType(typeof(Dorneno.Kcs.Persons.Dtos.PersonDto))]
+    [System.Runtime.Serialization.KnownType(typeof(Dorneno.Kcs.Organizations.Dtos.OrganizationDto))]
     public class SearchResultDto 
     {
         /// <summary>

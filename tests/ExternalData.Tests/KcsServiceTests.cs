@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using Dorneno.Integrations.ExternalData.Dtos;
+using Dorneno.Integrations.ExternalData.Wcf;
+using Xunit;
+using KcsPersonDto = Dorneno.Kcs.Persons.Dtos.PersonDto;
+using KcsUniqueIdSearchDto = Dorneno.Integrations.ExternalData.Dtos.Kcs.UniqueIdSearchDto;
+
+namespace ExternalData.Tests
+{
+    /// <summary>
+    /// The KCS search service (324) served from its folder by the xsp4 stand-in, as it is deployed.
+    /// </summary>
+    public sealed class KcsServiceHost : IDisposable
+    {
+        private readonly Process host;
+
+        public KcsServiceHost()
+        {
+            var port = Environment.GetEnvironmentVariable("KCSSERVICE_TEST_PORT") ?? "9172";
+            Url = "http://127.0.0.1:" + port + "/KcsService.svc";
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var root = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "324_DornenoIntegrationsExternalDataW"));
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Xsp4Host.exe") + "\" --root \"" + root + "\" --port " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                WorkingDirectory = bin,
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            host = Process.Start(start);
+        }
+
+        public string Url { get; }
+
+        public void Dispose()
+        {
+            if (!host.HasExited)
+            {
+                host.StandardInput.WriteLine();
+                if (!host.WaitForExit(10000)) host.Kill();
+            }
+        }
+    }
+
+    [Collection("Register")]
+    public class KcsServiceTests : IClassFixture<KcsServiceHost>
+    {
+        private readonly RegisterFixture register;
+        private readonly KcsServiceHost service;
+
+        public KcsServiceTests(RegisterFixture register, KcsServiceHost service)
+        {
+            this.register = register;
+            this.service = service;
+        }
+
+        [Fact]
+        public void PersonSearchFromKcsIsAnsweredWithKcsPersonsFromTheRegister()
+        {
+            var request = new KcsUniqueIdSearchDto
+            {
+                EntityType = QueryableEntityType.Person,
+                Ids = new List<string> { "123456782", "999999990" },
+                Settings = new List<SettingDto>
+                {
+                    new SettingDto { Key = "URL", Value = register.Register.Url },
+                    new SettingDto { Key = "StUFVersion", Value = "0310" },
+                    new SettingDto { Key = "MaximumSearchResults", Value = "10" },
+                    new SettingDto { Key = "SkipMunicipalityCheck", Value = "true" },
+                    new SettingDto { Key = "EnablePartnerSurnameSearch", Value = "false" },
+                    new SettingDto { Key = "UseBsnAsId", Value = "true" }
+                }
+            };
+
+            var factory = new ChannelFactory<IKcs>(new BasicHttpBinding { MaxReceivedMessageSize = 1 << 20 }, service.Url);
+            try
+            {
+                var client = factory.CreateChannel();
+                var watch = Stopwatch.StartNew();
+                Dorneno.Integrations.ExternalData.Dtos.Kcs.SearchResultDto result = null;
+                while (result == null)
+                {
+                    try
+                    {
+                        result = client.Query(request);
+                    }
+                    catch (CommunicationException e) when (!(e is FaultException) && watch.Elapsed < TimeSpan.FromSeconds(60))
+                    {
+                        // The host is still starting.
+                        System.Threading.Thread.Sleep(500);
+                        client = factory.CreateChannel();
+                    }
+                }
+
+                var person = Assert.IsType<KcsPersonDto>(Assert.Single(result.Result));
+                Assert.Equal("123456782", person.Id);
+                Assert.Equal("Bakker", person.Details.FormalName.Surname);
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+    }
+}
