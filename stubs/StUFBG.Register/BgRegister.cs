@@ -1,4 +1,4 @@
-// Stand-in for a municipal person and address register (a StUF-BG 0310 synchronous question service), which is not served here: keeps the persons and addresses it is given and answers npsLv01 questions on BSN or surname and tgoLv01 questions on postcode and house number from them.
+// Stand-in for a municipal person and address register (a StUF-BG 0310 synchronous question service), which is not served here: keeps the persons, addresses and establishments it is given and answers npsLv01 questions on BSN or surname, tgoLv01 questions on postcode and house number and vesLv01 questions on KvK number from them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,6 +41,7 @@ namespace StUFBG.Register
 
         private readonly List<NPSantwoord> persons = new List<NPSantwoord>();
         private readonly List<TGOantwoord> addresses = new List<TGOantwoord>();
+        private readonly List<VESantwoord> establishments = new List<VESantwoord>();
         private readonly HttpListener listener = new HttpListener();
         private readonly Thread worker;
 
@@ -71,6 +72,14 @@ namespace StUFBG.Register
             lock (addresses)
             {
                 addresses.Add(address);
+            }
+        }
+
+        public void Add(VESantwoord establishment)
+        {
+            lock (establishments)
+            {
+                establishments.Add(establishment);
             }
         }
 
@@ -127,9 +136,13 @@ namespace StUFBG.Register
             {
                 answer = AnswerAddresses(question);
             }
+            else if (question != null && question.LocalName == "vesLv01")
+            {
+                answer = AnswerEstablishments(question);
+            }
             else
             {
-                throw new InvalidOperationException("Only npsLv01 and tgoLv01 are answered here.");
+                throw new InvalidOperationException("Only npsLv01, tgoLv01 and vesLv01 are answered here.");
             }
 
             var text = new StringBuilder();
@@ -193,6 +206,34 @@ namespace StUFBG.Register
                 parameters = new ParametersAntwoordSynchroon { indicatorVervolgvraag = false },
                 antwoord = found.ToArray()
             };
+        }
+
+        private vesLa01 AnswerEstablishments(XmlElement question)
+        {
+            vesLv01 vraag;
+            using (var reader = new XmlNodeReader(question))
+            {
+                vraag = (vesLv01)Serializer(typeof(vesLv01), question.NamespaceURI).Deserialize(reader);
+            }
+            Questions++;
+
+            var kvk = KvkNumber(vraag.gelijk);
+            List<VESantwoord> found;
+            lock (establishments)
+            {
+                found = establishments.Where(e => !string.IsNullOrEmpty(kvk) && KvkNumber(e) == kvk).ToList();
+            }
+
+            return new vesLa01
+            {
+                parameters = new ParametersAntwoordSynchroon { indicatorVervolgvraag = false },
+                antwoord = found.ToArray()
+            };
+        }
+
+        private static string KvkNumber(VESbasis establishment)
+        {
+            return establishment?.oefentActiviteitenUitVoor?.FirstOrDefault(x => x != null)?.gerelateerde?.kvkNummer?.Value;
         }
 
         private IEnumerable<NPSantwoord> Find(NPSvraagSelectie selectie)

@@ -10,7 +10,7 @@ using Xunit;
 namespace ExternalData.Tests
 {
     /// <summary>
-    /// The register stand-in holds two people and two addresses; one is started for every test.
+    /// The register stand-in holds two people, two addresses and three establishments; one is started for every test.
     /// </summary>
     public class RegisterFixture : IDisposable
     {
@@ -22,6 +22,9 @@ namespace ExternalData.Tests
             Register.Add(Person("123456782", "Bakker", "Anna", 19751103));
             Register.Add(Address("1234AB", "12", "Kerkstraat"));
             Register.Add(Address("1234AB", "14", "Kerkstraat"));
+            Register.Add(Establishment("000011112222", "Bakkerij Jansen", "12345678"));
+            Register.Add(Establishment("000011113333", "Bakkerij Jansen Noord", "12345678"));
+            Register.Add(Establishment("000022224444", "Smederij Bakker", "87654321"));
         }
 
         public BgRegister Register { get; }
@@ -47,6 +50,16 @@ namespace ExternalData.Tests
                     aoahuisnummer = new Huisnummeringe { Value = number },
                     gorstraatnaam = new Straatnaame { Value = street }
                 }
+            };
+        }
+
+        private static VESantwoord Establishment(string number, string tradeName, string kvk)
+        {
+            return new VESantwoord
+            {
+                vestigingsNummer = new VestigingsNummere { Value = number },
+                handelsnaam = new[] { new Handelsnaame { Value = tradeName } },
+                oefentActiviteitenUitVoor = new[] { new VESMACbasis { gerelateerde = new MACbasis { kvkNummer = new KvKNummere { Value = kvk } } } }
             };
         }
 
