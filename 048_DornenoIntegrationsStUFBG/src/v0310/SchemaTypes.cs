@@ -751,6 +751,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class ActiviteitCodee {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -806,6 +819,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class AdrGrpbasis {
+        
+        private WoonplaatsWaarinGelegenGrp aoawoonplaatsWaarinGelegenField;
+        
+        private TyperingAdrTGOe typeringField;
         
         private ObjectNummeringe goridentificatieField;
         
@@ -944,7 +961,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("aoa.identificatie")]
+        [System.Xml.Serialization.XmlElementAttribute("aoa.identificatie", typeof(ObjectNummeringe))]
+        [System.Xml.Serialization.XmlElementAttribute("num.identificatie", typeof(ObjectNummeringe))]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")]
         public ObjectNummeringe[] Items {
             get {
                 return this.ItemsField;
@@ -966,6 +985,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ItemsElementName")]
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ItemsChoiceType[] ItemsElementName {
             get {
@@ -973,6 +993,27 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ItemsElementNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public TyperingAdrTGOe typering {
+            get {
+                return this.typeringField;
+            }
+            set {
+                this.typeringField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("aoa.woonplaatsWaarinGelegen")]
+        public WoonplaatsWaarinGelegenGrp aoawoonplaatsWaarinGelegen {
+            get {
+                return this.aoawoonplaatsWaarinGelegenField;
+            }
+            set {
+                this.aoawoonplaatsWaarinGelegenField = value;
             }
         }
     }
@@ -1116,6 +1157,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Authentiek : Indicatiee {
+        
+        private bool metagegevenField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool metagegeven {
+            get {
+                return this.metagegevenField;
+            }
+            set {
+                this.metagegevenField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1325,6 +1379,15 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         Lv01,
+        
+        /// <remarks/>
+        Lk01,
+        
+        /// <remarks/>
+        Bv03,
+        
+        /// <remarks/>
+        Fo03,
     }
     
     /// <remarks/>
@@ -1343,6 +1406,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class BouwkundigeBestemminge {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1352,6 +1428,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Bouwlaage {
+        
+        private bool ValueSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValueSpecified {
+            get {
+                return this.ValueSpecifiedField;
+            }
+            set {
+                this.ValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1362,12 +1464,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Brondocument {
         
-        private ObjectNummeringe identificatieField;
+        private DocumentNummeringe identificatieField;
         
         private Datume datumField;
         
         /// <remarks/>
-        public ObjectNummeringe identificatie {
+        public DocumentNummeringe identificatie {
             get {
                 return this.identificatieField;
             }
@@ -1486,6 +1588,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class BuurtCodee {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1495,6 +1610,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class BuurtNaame {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1727,6 +1855,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Datume {
         
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
         private string StringValueField;
         
         /// <remarks/>
@@ -1737,6 +1871,39 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.StringValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -1810,6 +1977,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class DocumentNummeringe {
+        
+        private string ValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1889,6 +2082,51 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class ExtraElementenExtraElement {
+        
+        private bool xsiNilSpecifiedField;
+        
+        private string naamField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string naam {
+            get {
+                return this.naamField;
+            }
+            set {
+                this.naamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class FoutdetailsXML {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public enum Foutplek {
+        
+        /// <remarks/>
+        server,
     }
     
     /// <remarks/>
@@ -1898,6 +2136,54 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
     public partial class Foutbericht {
+        
+        private string codeField;
+        
+        private Foutplek plekField;
+        
+        private string omschrijvingField;
+        
+        private FoutdetailsXML detailsXMLField;
+        
+        /// <remarks/>
+        public FoutdetailsXML detailsXML {
+            get {
+                return this.detailsXMLField;
+            }
+            set {
+                this.detailsXMLField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Foutplek plek {
+            get {
+                return this.plekField;
+            }
+            set {
+                this.plekField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string code {
+            get {
+                return this.codeField;
+            }
+            set {
+                this.codeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2260,6 +2546,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Gebruiksdoeleindene {
         
+        private bool xsiNilSpecifiedField;
+        
         private Gebruiksdoeleinden ValueField;
         
         private NoValue noValueField;
@@ -2296,6 +2584,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2475,6 +2774,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class GeometriePunte {
         
+        private bool xsiNilSpecifiedField;
+        
         private PointType PointField;
         
         /// <remarks/>
@@ -2487,6 +2788,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.PointField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -2496,6 +2808,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class GeometrieVlake {
+        
+        private bool xsiNilSpecifiedField;
         
         private PolygonType ItemField;
         
@@ -2507,6 +2821,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ItemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2796,6 +3121,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class HandelsnaamVerkorte {
         
+        private bool xsiNilSpecifiedField;
+        
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private NoValue noValueField;
@@ -2832,6 +3163,39 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2844,6 +3208,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Handelsnaame {
         
+        private bool xsiNilSpecifiedField;
+        
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private NoValue noValueField;
@@ -2880,6 +3250,39 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -2959,6 +3362,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Huisletteringe {
         
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private bool xsiNilSpecifiedField;
@@ -3008,6 +3415,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -3020,6 +3449,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Huisnummeringe {
         
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private bool xsiNilSpecifiedField;
@@ -3069,6 +3502,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -3090,6 +3545,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Huisnummertoevoeginge {
         
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
+        
         private string ValueField;
         
         private bool xsiNilSpecifiedField;
@@ -3139,6 +3598,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -3402,6 +3883,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class InOnderzoekPNDbasis : StatusMetagegevenbasis {
+        
+        private bool ValueSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValueSpecified {
+            get {
+                return this.ValueSpecifiedField;
+            }
+            set {
+                this.ValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -3411,6 +3918,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class InOnderzoekTGObasis : StatusMetagegevenbasis {
+        
+        private bool ValueSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValueSpecified {
+            get {
+                return this.ValueSpecifiedField;
+            }
+            set {
+                this.ValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -3691,15 +4224,34 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class InwinningswijzeOppervlaktee {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class ItemsChoiceType {
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310", IncludeInSchema=false)]
+    public enum ItemsChoiceType {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("aoa.identificatie")]
+        adresseerbaarObjectIdentificatie,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("num.identificatie")]
+        nummerAanduidingIdentificatie,
     }
     
     /// <remarks/>
@@ -3751,6 +4303,12 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("wpl.identificatie")]
         wplidentificatie,
+        
+        /// <remarks/>
+        postadresType,
+        
+        /// <remarks/>
+        postadresRegelOnbekend,
     }
     
     /// <remarks/>
@@ -3760,6 +4318,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Jaare {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -4706,6 +5277,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class KvKNummere {
         
+        private bool xsiNilSpecifiedField;
+        
         private string ValueField;
         
         private NoValue noValueField;
@@ -4742,6 +5315,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -4988,6 +5572,43 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class MACLk01 {
+        
+        private MACkennisgeving[] objectField;
+        
+        private ParametersLk01 parametersField;
+        
+        private MACStuurgegevensLk01 stuurgegevensField;
+        
+        /// <remarks/>
+        public MACStuurgegevensLk01 stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ParametersLk01 parameters {
+            get {
+                return this.parametersField;
+            }
+            set {
+                this.parametersField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("object", IsNullable=true)]
+        public MACkennisgeving[] @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5248,7 +5869,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class MACparametersVraagSynchroon {
+    public partial class MACparametersVraagSynchroon : ParametersVraag {
     }
     
     /// <remarks/>
@@ -5312,6 +5933,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Maateenheid2e {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5330,6 +5964,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Maateenheid6e {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -5566,6 +6213,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class NNPMACbasis {
         
+        private StatusMetagegevenNoValue inOnderzoekField;
+        
         private MACbasis gerelateerdeField;
         
         /// <remarks/>
@@ -5575,6 +6224,16 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.gerelateerdeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public StatusMetagegevenNoValue inOnderzoek {
+            get {
+                return this.inOnderzoekField;
+            }
+            set {
+                this.inOnderzoekField = value;
             }
         }
     }
@@ -5765,7 +6424,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class NNPparametersVraagSynchroon {
+    public partial class NNPparametersVraagSynchroon : ParametersVraag {
     }
     
     /// <remarks/>
@@ -5811,6 +6470,43 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute()]
     public partial class NPSLk01 {
+        
+        private NPSkennisgeving[] objectField;
+        
+        private ParametersLk01 parametersField;
+        
+        private NPSStuurgegevensLk01 stuurgegevensField;
+        
+        /// <remarks/>
+        public NPSStuurgegevensLk01 stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ParametersLk01 parameters {
+            get {
+                return this.parametersField;
+            }
+            set {
+                this.parametersField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("object", IsNullable=true)]
+        public NPSkennisgeving[] @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6227,84 +6923,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class NPSparametersVraagSynchroon {
-        
-        private bool indicatorVervolgvraagField;
-        
-        private bool indicatorVervolgvraagSpecifiedField;
-        
-        private string sorteringField;
-        
-        private string maximumAantalField;
-        
-        private bool indicatorAfnemerIndicatieField;
-        
-        private bool indicatorAantalField;
-        
-        /// <remarks/>
-        public bool indicatorVervolgvraag {
-            get {
-                return this.indicatorVervolgvraagField;
-            }
-            set {
-                this.indicatorVervolgvraagField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool indicatorVervolgvraagSpecified {
-            get {
-                return this.indicatorVervolgvraagSpecifiedField;
-            }
-            set {
-                this.indicatorVervolgvraagSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-        public string sortering {
-            get {
-                return this.sorteringField;
-            }
-            set {
-                this.sorteringField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-        public string maximumAantal {
-            get {
-                return this.maximumAantalField;
-            }
-            set {
-                this.maximumAantalField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-        public bool indicatorAfnemerIndicatie {
-            get {
-                return this.indicatorAfnemerIndicatieField;
-            }
-            set {
-                this.indicatorAfnemerIndicatieField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-        public bool indicatorAantal {
-            get {
-                return this.indicatorAantalField;
-            }
-            set {
-                this.indicatorAantalField = value;
-            }
-        }
+    public partial class NPSparametersVraagSynchroon : ParametersVraag {
     }
     
     /// <remarks/>
@@ -6507,6 +7126,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         Empty,
+        
+        /// <remarks/>
+        Works,
     }
     
     /// <remarks/>
@@ -6624,6 +7246,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class OntsluitingVerdiepinge {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6872,6 +7507,30 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class ParametersLk01 {
+        
+        private IndicatorOvername indicatorOvernameField;
+        
+        private Mutatiesoort mutatiesoortField;
+        
+        /// <remarks/>
+        public Mutatiesoort mutatiesoort {
+            get {
+                return this.mutatiesoortField;
+            }
+            set {
+                this.mutatiesoortField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public IndicatorOvername indicatorOvername {
+            get {
+                return this.indicatorOvernameField;
+            }
+            set {
+                this.indicatorOvernameField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6881,6 +7540,93 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class ParametersLk02 {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class ParametersVraag : ParametersVraagbasis {
+        
+        private bool indicatorVervolgvraagField;
+        
+        private bool indicatorVervolgvraagSpecifiedField;
+        
+        private string sorteringField;
+        
+        private string maximumAantalField;
+        
+        private bool indicatorAfnemerIndicatieField;
+        
+        private bool indicatorAantalField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool indicatorVervolgvraag {
+            get {
+                return this.indicatorVervolgvraagField;
+            }
+            set {
+                this.indicatorVervolgvraagField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool indicatorVervolgvraagSpecified {
+            get {
+                return this.indicatorVervolgvraagSpecifiedField;
+            }
+            set {
+                this.indicatorVervolgvraagSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string sortering {
+            get {
+                return this.sorteringField;
+            }
+            set {
+                this.sorteringField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string maximumAantal {
+            get {
+                return this.maximumAantalField;
+            }
+            set {
+                this.maximumAantalField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool indicatorAfnemerIndicatie {
+            get {
+                return this.indicatorAfnemerIndicatieField;
+            }
+            set {
+                this.indicatorAfnemerIndicatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public bool indicatorAantal {
+            get {
+                return this.indicatorAantalField;
+            }
+            set {
+                this.indicatorAantalField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -6961,6 +7707,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class PostadresNummere {
         
+        private bool xsiNilSpecifiedField;
+        
         private string ValueField;
         
         private NoValue noValueField;
@@ -6999,6 +7747,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.noValueSpecifiedField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -7021,6 +7780,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class PostadresTypee {
+        
+        private bool xsiNilSpecifiedField;
         
         private bool noValueSpecifiedField;
         
@@ -7060,6 +7821,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.noValueField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -7069,6 +7841,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class Postcodee {
+        
+        private bool exactSpecifiedField;
+        
+        private bool exactField;
         
         private string ValueField;
         
@@ -7119,6 +7895,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")] [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact {
+            get {
+                return this.exactField;
+            }
+            set {
+                this.exactField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool exactSpecified {
+            get {
+                return this.exactSpecifiedField;
+            }
+            set {
+                this.exactSpecifiedField = value;
             }
         }
     }
@@ -7278,6 +8076,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class RPSbasis {
         
+        private string entiteittypeField;
+        
         private object[] ItemsField;
         
         /// <remarks/>
@@ -7287,6 +8087,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.ItemsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
             }
         }
     }
@@ -8168,6 +8979,45 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class SoortWoonobjecte {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -8196,6 +9046,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class StatusMetagegevenNoValue : StatusMetagegevenbasis {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
         
         private bool xsiNilSpecifiedField;
         
@@ -8233,6 +9087,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.metagegevenSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -8399,6 +9275,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class StatusTGOe {
         
+        private bool ValueSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
         private StatusTGO ValueField;
         
         private NoValue noValueField;
@@ -8437,6 +9317,28 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.noValueSpecifiedField = value;
             }
         }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValueSpecified {
+            get {
+                return this.ValueSpecifiedField;
+            }
+            set {
+                this.ValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -8446,6 +9348,45 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class StatusVoortgangBouwe {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -8533,6 +9474,49 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.noValueSpecifiedField = value;
             }
         }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class StuurgegevensLk01 : Stuurgegevens {
+        
+        private string entiteittypeField;
+        
+        public StuurgegevensLk01() {
+            this.berichtcode = Berichtcode.Lk01;
+        }
+        
+        /// <remarks/>
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class NPSStuurgegevensLk01 : StuurgegevensLk01 {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class MACStuurgegevensLk01 : StuurgegevensLk01 {
     }
     
     /// <remarks/>
@@ -9048,6 +10032,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class TGOStuurgegevensLv01 : StuurgegevensLv01 {
+        
+        private string entiteittypeField;
+        
+        /// <remarks/>
+        public string entiteittype {
+            get {
+                return this.entiteittypeField;
+            }
+            set {
+                this.entiteittypeField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9200,7 +10196,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class TGOparametersVraagSynchroon {
+    public partial class TGOparametersVraagSynchroon : ParametersVraag {
     }
     
     /// <remarks/>
@@ -9481,6 +10477,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class TypeOGOofOTRe {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9575,6 +10584,41 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="TyperingAdrTGO-e", Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    public partial class TyperingAdrTGOe {
+        
+        private bool ValueSpecifiedField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValueSpecified {
+            get {
+                return this.ValueSpecifiedField;
+            }
+            set {
+                this.ValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public enum TyperingTGO {
         
@@ -9616,6 +10660,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         Item03,
+        
+        /// <remarks/>
+        Adres,
     }
     
     /// <remarks/>
@@ -9625,6 +10672,45 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class TyperingVESe {
+        
+        private bool noValueSpecifiedField;
+        
+        private NoValue noValueField;
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9747,6 +10833,14 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class VESMACbasis {
         
+        private bool tijdstipRegistratieSpecifiedField;
+        
+        private Tijdstipe tijdstipRegistratieField;
+        
+        private TijdvakGeldigheid tijdvakGeldigheidField;
+        
+        private StatusMetagegevenNoValue inOnderzoekField;
+        
         private MACbasis gerelateerdeField;
         
         /// <remarks/>
@@ -9758,6 +10852,47 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
                 this.gerelateerdeField = value;
             }
         }
+        
+        /// <remarks/>
+        public StatusMetagegevenNoValue inOnderzoek {
+            get {
+                return this.inOnderzoekField;
+            }
+            set {
+                this.inOnderzoekField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public TijdvakGeldigheid tijdvakGeldigheid {
+            get {
+                return this.tijdvakGeldigheidField;
+            }
+            set {
+                this.tijdvakGeldigheidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public Tijdstipe tijdstipRegistratie {
+            get {
+                return this.tijdstipRegistratieField;
+            }
+            set {
+                this.tijdstipRegistratieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool tijdstipRegistratieSpecified {
+            get {
+                return this.tijdstipRegistratieSpecifiedField;
+            }
+            set {
+                this.tijdstipRegistratieSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -9766,7 +10901,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class VESStuurgegevensLk01 {
+    public partial class VESStuurgegevensLk01 : StuurgegevensLk01 {
     }
     
     /// <remarks/>
@@ -9883,7 +11018,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
-    public partial class VESparametersVraagSynchroon {
+    public partial class VESparametersVraagSynchroon : ParametersVraag {
     }
     
     /// <remarks/>
@@ -10231,6 +11366,8 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class VestigingsNummere {
         
+        private bool xsiNilSpecifiedField;
+        
         private string ValueField;
         
         private NoValue noValueField;
@@ -10267,6 +11404,17 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.noValueSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
             }
         }
     }
@@ -11421,6 +12569,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class WijkCodee {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -11430,6 +12591,19 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class WijkNaame {
+        
+        private bool xsiNilSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool xsiNilSpecified {
+            get {
+                return this.xsiNilSpecifiedField;
+            }
+            set {
+                this.xsiNilSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -12054,6 +13228,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class macLv01Scope {
+        
+        private MACvraagScope objectField;
+        
+        /// <remarks/>
+        public MACvraagScope @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -12126,6 +13312,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class nnpLv01Scope {
+        
+        private NNPvraagScope objectField;
+        
+        /// <remarks/>
+        public NNPvraagScope @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -12525,6 +13723,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class tgoLv01Scope {
+        
+        private TGOvraagScope objectField;
+        
+        /// <remarks/>
+        public TGOvraagScope @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -12631,6 +13841,18 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
     public partial class vesLv01Scope {
+        
+        private VESvraagScope objectField;
+        
+        /// <remarks/>
+        public VESvraagScope @object {
+            get {
+                return this.objectField;
+            }
+            set {
+                this.objectField = value;
+            }
+        }
     }
     
     /// <remarks/>
