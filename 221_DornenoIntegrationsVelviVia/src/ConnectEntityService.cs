@@ -24,6 +24,7 @@ using Meeting = VelviVia.Entities.Meeting;
 
 namespace Dorneno.Integrations.VelviVia
 {
+    using VelviVia = global::VelviVia;
     /// <summary>
     /// Client for the Connect entity service. Every call is made over its own channel.
     /// </summary>

@@ -4,9 +4,11 @@ using System.IO;
 using VelviVia.Entities;
 using VelviVia.Entities.Government;
 using VelviVia.Filters;
+using Dorneno.Integrations.VelviVia.Proxy;
 
 namespace Dorneno.Integrations.VelviVia
 {
+    using VelviVia = global::VelviVia;
     /// <summary>
     /// Service contract for reading, writing, linking and auditing records, and for moving file
     /// content. Implementations are obtained through IConnectEntityServiceFactory.

@@ -1,10 +1,11 @@
 namespace Dorneno.Integrations.VelviVia.Proxy {
+    using VelviVia = global::VelviVia;
     using System.Diagnostics;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.ServiceModel;
-    using VelviVia.Entities;
-    using VelviVia.Filters;
+    using global::VelviVia.Entities;
+    using global::VelviVia.Filters;
     using System.Data;
     using System.Collections.Generic;
 

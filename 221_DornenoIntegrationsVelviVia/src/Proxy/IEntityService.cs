@@ -1,7 +1,8 @@
 namespace Dorneno.Integrations.VelviVia.Proxy
 {
-    using VelviVia.Entities;
-    using VelviVia.Filters;
+    using VelviVia = global::VelviVia;
+    using global::VelviVia.Entities;
+    using global::VelviVia.Filters;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
