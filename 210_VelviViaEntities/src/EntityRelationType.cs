@@ -17,6 +17,9 @@ namespace VelviVia.Entities
         FollowedUpByCaseType = 9,
         RelatedCaseType = 10,
         SubFolder = 11,
-        MainFolder = 12
+        MainFolder = 12,
+        Link = 13,
+        Reference = 14,
+        RelationLink = 15
     }
 }

@@ -17,7 +17,6 @@ using File = VelviVia.Entities.File;
 
 namespace Dorneno.Integrations.VelviVia
 {
-    using VelviVia = global::VelviVia;
     /// <summary>
     /// Wraps the generated SOAP client for the entity service. Every public call first passes
     /// through Service, which rebuilds the channel if needed, and through Token, which logs in if

@@ -7,7 +7,6 @@ using Dorneno.Integrations.Common;
 using Dorneno.Integrations.Common.Caching;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.VelviVia.Proxy;
-using Dorneno.Integrations.Exception;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -20,6 +20,20 @@ namespace Dorneno.Integrations.VelviVia
         /// <summary>
         /// Boolean property
         /// </summary>
-        BoolValue
+        BoolValue,
+        /// <summary>
+        /// The kinds that VelviViaUtilities.SetExtendedProperties takes: None and Dorneno follow
+        /// the value's own type, NotEncrypted is a plain string.
+        /// </summary>
+        None,
+        String,
+        NotEncrypted,
+        Dorneno,
+        Int32,
+        Integer,
+        Boolean,
+        Bool,
+        DateTime,
+        Decimal
     }
 }

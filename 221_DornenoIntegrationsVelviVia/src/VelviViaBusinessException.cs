@@ -1,4 +1,4 @@
-namespace Dorneno.Integrations.Exception
+namespace Dorneno.Integrations.VelviVia
 {
     /// <summary>
     /// Error codes of the Connect (VelviVia) entity service client.

@@ -1,7 +1,7 @@
 namespace Dorneno.Integrations.ConnectAdapter
 {
-    using VelviVia.Entities;
-    using VelviVia.Filters;
+    using global::VelviVia.Entities;
+    using global::VelviVia.Filters;
 
     public class ConnectEntityFilter
     {

@@ -151,7 +151,9 @@ namespace Dorneno.Integrations.Base.Dtos
         [EnumMember]
         KVK,
         [EnumMember]
-        NHR
+        NHR,
+        [EnumMember]
+        Parse
     }
 
     [Serializable]

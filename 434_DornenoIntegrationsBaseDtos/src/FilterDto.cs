@@ -8,6 +8,18 @@ namespace Dorneno.Integrations.Base.Dtos
     [DataContract]
     public class FilterDto : BaseDto
     {
+        public FilterDto()
+        {
+        }
+
+        /// <summary>
+        /// A filter holding a copy of the given conditions.
+        /// </summary>
+        public FilterDto(NameValueCollection filters)
+        {
+            Filters = filters == null ? null : new NameValueCollection(filters);
+        }
+
         [DataMember]
         public NameValueCollection Filters { get; set; }
     }

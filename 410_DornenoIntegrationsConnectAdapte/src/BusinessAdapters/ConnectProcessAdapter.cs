@@ -988,7 +988,7 @@ namespace Dorneno.Integrations.ConnectAdapter.BusinessAdapters
             var isInsert = dcFile == null;
             dcFile = dcFile ?? new File();
 
-            dcFile = ConnectMapper.MapToConnectEntity(dcDocument: dcDocument, fileEntity: fileEntity, dcFile: dcFile, isCasedocument: true);
+            dcFile = ConnectMapper.MapToConnectEntity(dcDocument: dcDocument, fileEntity: fileEntity, dcFile: dcFile, caseDocument: true);
             dcFile = isInsert ? this.FileAdapter.Insert(dcFile) : this.FileAdapter.Update(dcFile);
 
             this.FileAdapter.Upload(fileEntity, dcFile);
@@ -1902,7 +1902,7 @@ namespace Dorneno.Integrations.ConnectAdapter.BusinessAdapters
 
             try
             {
-                var companyNHR = CustomerAdapter.FindCompany(companyEntity: companyEntity, isFind: true);
+                var companyNHR = CustomerAdapter.FindCompany(companyEntity: companyEntity, isQueryRequest: true);
 
                 if (companyNHR != null)
                 {

@@ -5,14 +5,14 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
 
     using log4net;
 
-    using VelviVia.Entities;
-    using VelviVia.Entities.Government;
+    using global::VelviVia.Entities;
+    using global::VelviVia.Entities.Government;
     using Dorneno.Integrations.Base.Dtos;
     using Dorneno.Integrations.ConnectCommon.BusinessExceptions;
     using Dorneno.Integrations.ConnectCommon;
     using Dorneno.Integrations.VelviVia;
 
-    using Entity = VelviVia.Entities.Entity;
+    using Entity = global::VelviVia.Entities.Entity;
     using ServiceModel = System.ServiceModel;
     using Dorneno.Integrations.Common.Extensions;
 

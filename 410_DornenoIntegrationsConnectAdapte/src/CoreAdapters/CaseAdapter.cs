@@ -188,9 +188,9 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
 						, relType);
 
 					this.connectEntityService.LinkEntityWithRelationType(
-						entityBase: mainCase
-						, entityToLink: subCase
-						, relationType: relType);
+						oEntity1: mainCase
+						, oEntity2: subCase
+						, enumEntityRelType: relType);
 				}
 			}
 			catch (Exception ex)

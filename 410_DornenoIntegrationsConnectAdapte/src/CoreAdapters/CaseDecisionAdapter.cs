@@ -1,5 +1,4 @@
 using VelviVia.Entities;
-using Dorneno.Integrations.Common.DcClient.Contracts;
 using Dorneno.Integrations.ConnectCommon;
 using Dorneno.Integrations.ConnectCommon.BusinessExceptions;
 using Dorneno.Integrations.VelviVia;

@@ -1,6 +1,5 @@
 using VelviVia.Entities;
 using Dorneno.Integrations.Base.Dtos;
-using Dorneno.Integrations.Common.DcClient.Contracts;
 using Dorneno.Integrations.ConnectCommon;
 using Dorneno.Integrations.ConnectCommon.BusinessExceptions;
 using Dorneno.Integrations.VelviVia;

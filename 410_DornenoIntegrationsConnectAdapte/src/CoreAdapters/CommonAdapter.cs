@@ -1,4 +1,3 @@
-using Dorneno.Integrations.Common.DcClient.Contracts;
 using Dorneno.Integrations.VelviVia;
 using log4net;
 using System;

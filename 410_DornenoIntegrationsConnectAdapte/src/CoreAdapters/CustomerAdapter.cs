@@ -15,6 +15,7 @@ using System.ServiceModel;
 
 namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
 {
+    using VelviVia = global::VelviVia;
     public class CustomerAdapter
     {
         private readonly IConnectEntityService connectEntityService;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using VelviVia.Entities;
-using VelviVia.Entities.Identifier;
 using log4net;
 using VelviVia.Filters;
 

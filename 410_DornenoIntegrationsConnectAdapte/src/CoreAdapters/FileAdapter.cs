@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.ServiceModel;
 using VelviVia.Entities;
-using VelviVia.Entities.Identifier;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Common;
 using Dorneno.Integrations.ConnectCommon;

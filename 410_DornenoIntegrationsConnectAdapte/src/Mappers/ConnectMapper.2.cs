@@ -1,5 +1,6 @@
 namespace Dorneno.Integrations.ConnectAdapter.Mappers
 {
+    using Connect = global::VelviVia;
     using log4net;
     using System;
     using System.Collections.Generic;
@@ -8,8 +9,8 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
     using System.IO;
     using System.Linq;
     using System.Xml;
-    using VelviVia.Entities;
-    using VelviVia.Entities.Government;
+    using global::VelviVia.Entities;
+    using global::VelviVia.Entities.Government;
     using Dorneno.Integrations.Base.Dtos;
     using Dorneno.Integrations.VelviVia;
 

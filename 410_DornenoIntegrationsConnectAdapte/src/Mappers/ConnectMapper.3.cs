@@ -5,7 +5,6 @@ using System.Linq;
 using VelviVia.Entities;
 using VelviVia.Entities.Government;
 using Dorneno.Integrations.Base.Dtos;
-using Dorneno.Integrations.Base.Dtos.StufZkn;
 using Dorneno.Integrations.Common.Extensions;
 using Dorneno.Integrations.ConnectCommon;
 using Dorneno.Integrations.VelviVia;

@@ -4,8 +4,8 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
     using System.Collections.Generic;
     using System.Linq;
     using System.Xml;
-    using VelviVia.Entities;
-    using VelviVia.Entities.Government;
+    using global::VelviVia.Entities;
+    using global::VelviVia.Entities.Government;
     using Dorneno.Integrations.Base.Dtos;
     using Dorneno.Integrations.ConnectCommon;
     using Dorneno.Integrations.VelviVia;

@@ -7,7 +7,6 @@ using VelviVia.Entities.Government;
 using Dorneno.Integrations.Base;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Base.Entities;
-using Dorneno.Integrations.Common.Utilities;
 using Dorneno.Integrations.ConnectCommon;
 using log4net;
 using Dorneno.Integrations.VelviVia;

@@ -12,6 +12,7 @@ using CompanyType = Dorneno.Integrations.Base.Dtos.CompanyType;
 
 namespace Dorneno.Integrations.ConnectAdapter.Mappers
 {
+    using VelviVia = global::VelviVia;
     public partial class ConnectMapper
     {
         #region Connect entities From Dorneno Entities

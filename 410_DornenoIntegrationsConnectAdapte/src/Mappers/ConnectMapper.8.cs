@@ -6,11 +6,10 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
     using System.Linq;
     using System.Xml;
 
-    using VelviVia.Entities;
+    using global::VelviVia.Entities;
     using Dorneno.Integrations.Base.Dtos;
     using Dorneno.Integrations.Common;
     using Dorneno.Integrations.ConnectCommon;
-    using Dorneno.Integrations.ConnectCommon.Domain;
     using Dorneno.Integrations.VelviVia;
     using ILog = log4net.ILog;
     using LogManager = log4net.LogManager;
@@ -279,7 +278,7 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
 
             // Unlike the GetValue fields, this always overwrites. A null IsProcessed becomes false
             // even if the destination was already true.
-            dcDocument.IsProcessed = documentEntity.IsProcessed.GetValueOrDefault();
+            dcDocument.IsProcessed = documentEntity.IsProcessed;
             logger.DebugFormat("IsProcessed is {0}", dcDocument.IsProcessed);
 
             dcDocument.ForPublication = this.GetValue(documentEntity.ForPublication, dcDocument.ForPublication);
@@ -514,7 +513,7 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
             logger.DebugFormat("ExternalReference is {0}", dcCaseDocument.ExternalReference);
 
             // Always overwrites; a null IsProcessed on the DTO becomes false.
-            dcCaseDocument.IsProcessed = documentEntity.IsProcessed.GetValueOrDefault();
+            dcCaseDocument.IsProcessed = documentEntity.IsProcessed;
             logger.DebugFormat("IsProcessed is {0}", dcCaseDocument.IsProcessed);
 
             dcCaseDocument.ForPublication = this.GetValue(documentEntity.ForPublication, dcCaseDocument.ForPublication);

@@ -1,7 +1,7 @@
 namespace Dorneno.Integrations.ConnectAdapter.Mappers
 {
 	using log4net;
-	using VelviVia.Entities;
+	using global::VelviVia.Entities;
 	using Base.Dtos;
 	using VelviVia;
 	using System;
@@ -276,7 +276,7 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
 
 				// Properties already mapped to named fields are passed as the known set so that
 				// only the remaining ones are carried as extra elements.
-				caseDto.ExtendedProperties = this.GetExtraElements(list, CaseKnownExtendedProperties);
+				caseDto.ExtendedProperties = GetExtraElements(list, CaseKnownExtendedProperties);
 			}
 
 			logger.Debug("MapToStUFZKNEntity(dcCase): End");
@@ -403,7 +403,7 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
 			{
 				logger.Debug("Adding memo xml");
 
-				dcCase.XmlData = this.GetXmlStringWithOutDeclaration(caseEntity.XmlMessage);
+				dcCase.XmlData = GetXmlStringWithOutDeclaration(caseEntity.XmlMessage);
 			}
 
 			if (!string.IsNullOrWhiteSpace(caseEntity.XmlDataXsdSchema))
@@ -586,6 +586,20 @@ namespace Dorneno.Integrations.ConnectAdapter.Mappers
 			logger.Debug("MapWithDornenoEntity : Ends");
 
 			return dcCase;
+		}
+
+		/// <summary>
+		/// Returns source whenever it is not null; only null keeps the destination.
+		/// </summary>
+		private T GetValue<T>(T source, T destination)
+		{
+			if (source != null)
+			{
+				logger.DebugFormat("OldValue='{0}' NewValue='{1}'", destination, source);
+				destination = source;
+			}
+
+			return destination;
 		}
 
 		/// <summary>

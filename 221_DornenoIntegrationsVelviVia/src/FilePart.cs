@@ -1,4 +1,4 @@
-namespace Dorneno.Integrations.VelviVia.Proxy {
+namespace Dorneno.Integrations.VelviVia {
     
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
