@@ -32,5 +32,14 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
         C,
         F,
         E,
+        A,
+        I,
+        N,
+        V1,
+        V2,
+        [System.Xml.Serialization.XmlEnumAttribute("2")]
+        Item2,
+        [System.Xml.Serialization.XmlEnumAttribute("4")]
+        Item4,
     }
 }

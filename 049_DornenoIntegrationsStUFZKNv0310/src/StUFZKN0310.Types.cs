@@ -2189,6 +2189,9 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
         R,
 
         /// <remarks/>
+        C,
+
+        /// <remarks/>
         S,
 
         /// <remarks/>

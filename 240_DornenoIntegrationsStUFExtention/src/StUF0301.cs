@@ -274,6 +274,18 @@ namespace Dorneno.Integrations.StUF {
         
         private FoutdetailsXML detailsXMLField;
         
+        private string detailsField;
+        
+        /// <remarks/>
+        public string details {
+            get {
+                return this.detailsField;
+            }
+            set {
+                this.detailsField = value;
+            }
+        }
+        
         /// <remarks/>
         public string code {
             get {
@@ -344,6 +356,10 @@ namespace Dorneno.Integrations.StUF {
         
         /// <remarks/>
         Di02,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("5")]
+        Item5,
     }
     
     /// <remarks/>

@@ -64,6 +64,10 @@ namespace Dorneno.Integrations.StUFZKN.Messages
         /// <summary>
         /// The case with its documents.
         /// </summary>
-        CaseDocument
+        CaseDocument,
+        /// <summary>
+        /// The case with everything linked to it (the validator's L scope).
+        /// </summary>
+        L
     }
 }

@@ -17,6 +17,10 @@ namespace Dorneno.Integrations.StUFZKN.Common.BusinessExceptions
         /// <summary>
         /// Passes null as the format arguments, so the message is used without formatting values.
         /// </summary>
+        public StUFZKNBusinessException(String exceptionId, params Object[] args) : this(exceptionId, null, args)
+        {
+        }
+
         public StUFZKNBusinessException(String exceptionId, Exception innerException) : this(exceptionId, innerException, null)
         {
 
