@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.BB.Services.Global" Language="C#" %>
