@@ -1,10 +1,16 @@
+using System.Collections.Generic;
 using DI.StUFZKN.Repository;
+using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.Connect.DataServices;
 using Dorneno.Integrations.ConnectCommon;
+using Dorneno.Integrations.ConnectCommon.BusinessExceptions;
 using Dorneno.Integrations.VelviVia;
 using Moq;
-using VelviVia.Entities;
+using CaseType = VelviVia.Entities.CaseType;
+using Entity = VelviVia.Entities.Entity;
+using ExtendedPropertyStringValue = VelviVia.Entities.ExtendedPropertyStringValue;
+using ExtendedPropertyValue = VelviVia.Entities.ExtendedPropertyValue;
 using Xunit;
 
 namespace Integrations.StUFZKN.Tests
@@ -34,6 +40,35 @@ namespace Integrations.StUFZKN.Tests
             Assert.Equal("Vergunning", caseType.Description);
             Assert.Equal(new[] { "S1", "S2" }, caseType.Statusses);
             Assert.Null(repository.GetCaseType("ZT9"));
+        }
+
+        [Fact]
+        public void CaseFromASystemThatIsNeitherInitiatorNorSubscriberOfItsCaseTypeIsRefused()
+        {
+            var connect = new Mock<IConnectEntityService>();
+            connect.Setup(c => c.GetCaseTypeFromCollection("ZT1", "ZTC")).Returns(new CaseType
+            {
+                Identifier = "ZT1",
+                ExtendedProperties = new List<ExtendedPropertyValue>
+                {
+                    new ExtendedPropertyStringValue { Name = "Initiators", Value = "APPA" },
+                    new ExtendedPropertyStringValue { Name = "Subscribers", Value = "APPC" }
+                }
+            });
+            var settings = new Mock<IConnectConfigurationProvider>();
+            settings.Setup(s => s.CaseTypeCollectionIdentifier).Returns("ZTC");
+            var configuration = new Mock<IConfigurationSettingManager>();
+            configuration.Setup(c => c.GetVendorByApplication("APPB")).Returns(new Vendor { Id = "2", Application = "APPB", User = "appb" });
+
+            var repository = new ConnectRepository(configuration.Object, new SystemDto { Application = "APPB" })
+            {
+                ServiceFactory = new ServiceFactory(new DataServiceContext { ConnectEntityService = connect.Object, ConfigurationProvider = settings.Object })
+            };
+
+            var refused = Assert.Throws<ConnectBusinessException>(() =>
+                repository.CaseRequest(new CaseDto { CaseType = new CaseTypeDto { Code = "ZT1" } }, Action.Create, true));
+            Assert.Equal("BE120006", refused.ExceptionId);
+            connect.Verify(c => c.Insert(It.IsAny<Entity>()), Times.Never());
         }
     }
 }
