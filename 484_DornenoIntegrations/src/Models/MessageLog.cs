@@ -25,5 +25,10 @@ namespace Dorneno.Integrations.Models
         public string Operation { get; set; }
         public string RequestPath { get; set; }
         public string ResponsePath { get; set; }
+
+        /// <summary>
+        /// The message's detail row, when it has one.
+        /// </summary>
+        public virtual MessageLogDetail Detail { get; set; }
     }
 }

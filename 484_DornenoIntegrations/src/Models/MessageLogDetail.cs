@@ -24,5 +24,10 @@ namespace Dorneno.Integrations.Models
         public string UniqueId1 { get; set; }
 
         public string UniqueId2 { get; set; }
+
+        /// <summary>
+        /// The message log this detail belongs to (its key is that log's Id).
+        /// </summary>
+        public virtual MessageLog MessageLog { get; set; }
     }
 }
