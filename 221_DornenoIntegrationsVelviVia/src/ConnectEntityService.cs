@@ -7,7 +7,6 @@ using Dorneno.Integrations.Common;
 using Dorneno.Integrations.Common.Caching;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.VelviVia.Proxy;
-using Dorneno.Integrations.Exception;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -24,6 +23,7 @@ using Meeting = VelviVia.Entities.Meeting;
 
 namespace Dorneno.Integrations.VelviVia
 {
+    using VelviVia = global::VelviVia;
     /// <summary>
     /// Client for the Connect entity service. Every call is made over its own channel.
     /// </summary>
