@@ -1,4 +1,4 @@
-using Dorneno.Kcs.Configuration.ApplicationSettings;
+using static Dorneno.Kcs.Configuration.ApplicationSettings;
 using log4net;
 using System;
 using System.Web;

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.SystemComponents.WebApi.WebApiApplication" Language="C#" %>
