@@ -31,6 +31,8 @@ namespace Kcs.SystemComponents.Tests
     /// <summary>
     /// Fresh Native, Cdr and Cache databases made by the migrator, the components' default handler
     /// settings imported, and the Native and Cache components running under Mono on one queue folder.
+    /// Their OData calls go to the system components' web API (150) under the ASP.NET host, which
+    /// reads the session of the test user from the Cache database; the web API (167) asks it too.
     /// </summary>
     public sealed class SystemComponentPrograms : IDisposable
     {
@@ -42,13 +44,14 @@ namespace Kcs.SystemComponents.Tests
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
         readonly List<Process> _programs = new List<Process>();
-        readonly HttpListener _odata;
         readonly DcpAiService.SummarizeService _summarize;
 
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-sc-tests-" + Guid.NewGuid().ToString("N"));
         public string NativeDatabase => "kcstest_scn_" + _suffix;
         public string CdrDatabase => "kcstest_scc_" + _suffix;
         public string CacheDatabase => "kcstest_sca_" + _suffix;
+        public string ODataUrl { get; }
+        public string ApiUrl { get; }
 
         public SystemComponentPrograms()
         {
@@ -60,6 +63,7 @@ namespace Kcs.SystemComponents.Tests
                 ["ALDEVIK_EnvironmentType"] = "container",
                 ["ALDEVIK_Folder"] = Folder,
                 ["ALDEVIK_DatabaseServer"] = builder.Server,
+                ["MONO_IOMAP"] = "all",
             };
             foreach (var kind in new[] { "Native", "Cdr", "Cache" })
             {
@@ -94,23 +98,27 @@ namespace Kcs.SystemComponents.Tests
                 native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings));
             }
 
-            // The web api's OData service: session "s1" is the test user's, no user has any
-            // privilege, and application settings are read from the Native database.
-            _odata = new HttpListener();
-            int port = FreePort();
-            _odata.Prefixes.Add("http://127.0.0.1:" + port + "/odata/");
-            _odata.Start();
-            _odata.BeginGetContext(AnswerOData, null);
+            // The OData service (150): session "s1" is the test user's, who has no privilege, and
+            // application settings are read from the Native database.
+            int odataPort = FreePort(), apiPort = FreePort();
+            ODataUrl = "http://127.0.0.1:" + odataPort + "/odata/";
+            ApiUrl = "http://127.0.0.1:" + apiPort + "/";
             Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')");
-            InsertSetting("a0000000000000000000000000000001", "ODataBaseURL", "http://127.0.0.1:" + port + "/odata/");
+            InsertSetting("a0000000000000000000000000000001", "ODataBaseURL", ODataUrl);
+            InsertSession(SessionId, UserId, "tester", DateTime.UtcNow.AddHours(12));
+            Execute(Server + ";database=" + CacheDatabase, "INSERT INTO UserPrivilegeData (UserId, PrivilegeData) VALUES ('" + UserId + "', '{}')");
 
-            Start("Dorneno.Kcs.SystemComponents.Native.exe", environment);
-            Start("Dorneno.Kcs.SystemComponents.Cache.exe", environment);
-            Start("Dorneno.Kcs.SystemComponents.AI.exe", environment);
-            // The components are ready once their input queues exist.
+            var parts = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+            Start("Xsp4Host.exe", "--root \"" + Path.Combine(parts, "150_DornenoKcsSystemComponentsWebApi") + "\" --port " + odataPort, environment);
+            Start("Xsp4Host.exe", "--root \"" + Path.Combine(parts, "167_DornenoKcsWebApi") + "\" --port " + apiPort, environment);
+            Start("Dorneno.Kcs.SystemComponents.Native.exe", "", environment);
+            Start("Dorneno.Kcs.SystemComponents.Cache.exe", "", environment);
+            Start("Dorneno.Kcs.SystemComponents.AI.exe", "", environment);
+            // The components are ready once their input queues exist, the web APIs once they answer.
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !new[] { NativeQueue, CacheQueue, AiQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))))
+                && !(new[] { NativeQueue, CacheQueue, AiQueue }.All(q => Directory.Exists(Path.Combine(Folder, q)))
+                    && Answers(ODataUrl + "SessionTokens") && Answers(ApiUrl + "AppData?param=versionNumber&sessionId=" + SessionId)))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -128,6 +136,33 @@ namespace Kcs.SystemComponents.Tests
                 insert.Parameters.AddWithValue("@key", key);
                 insert.Parameters.AddWithValue("@value", value);
                 insert.ExecuteNonQuery();
+            }
+        }
+
+        public void InsertSession(string id, string userId, string logOnName, DateTime expires)
+        {
+            using (var connection = new MySqlConnection(Server + ";database=" + CacheDatabase))
+            {
+                connection.Open();
+                var insert = new MySqlCommand("INSERT INTO SessionToken (SessionTokenId, Expires, UserId, LogOnName) VALUES (@id, @expires, @user, @name)", connection);
+                insert.Parameters.AddWithValue("@id", id);
+                insert.Parameters.AddWithValue("@expires", expires);
+                insert.Parameters.AddWithValue("@user", userId);
+                insert.Parameters.AddWithValue("@name", logOnName);
+                insert.ExecuteNonQuery();
+            }
+        }
+
+        static bool Answers(string url)
+        {
+            try
+            {
+                using (var client = new WebClient()) client.DownloadString(url);
+                return true;
+            }
+            catch (WebException)
+            {
+                return false;
             }
         }
 
@@ -184,47 +219,12 @@ namespace Kcs.SystemComponents.Tests
                 program.StandardInput.WriteLine();
                 if (!program.WaitForExit(10000)) program.Kill();
             }
-            _odata?.Close();
             _summarize?.Dispose();
             foreach (var kind in new[] { "Native", "Cdr", "Cache" })
             {
                 Execute(Server, "DROP DATABASE IF EXISTS " + Database(kind));
             }
             try { Directory.Delete(Folder, true); } catch (IOException) { }
-        }
-
-        void AnswerOData(IAsyncResult result)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = _odata.EndGetContext(result);
-                _odata.BeginGetContext(AnswerOData, null);
-            }
-            catch (Exception)
-            {
-                return;
-            }
-            string body = "[]";
-            var path = context.Request.Url.AbsolutePath;
-            var filter = context.Request.QueryString["$filter"] ?? string.Empty;
-            if (path.EndsWith("/UserPrivilegeData"))
-            {
-                body = JsonConvert.SerializeObject(new[] { new { Id = filter.Split('\'')[1], PrivilegeData = "{}" } });
-            }
-            else if (path.EndsWith("/SessionTokens") && filter.Split('\'')[1] == SessionId)
-            {
-                body = JsonConvert.SerializeObject(new[] { new SessionToken { Id = SessionId, UserId = UserId, LogOnName = "tester", Expires = DateTime.UtcNow.AddHours(1) } });
-            }
-            else if (path.EndsWith("/ApplicationSettings"))
-            {
-                var key = filter.Split('\'').ElementAtOrDefault(1);
-                body = JsonConvert.SerializeObject(Column("Native", "select SettingValue from ApplicationSettings where SettingKey = @p", key).Select(v => new { SettingKey = key, SettingValue = v }));
-            }
-            var bytes = Encoding.UTF8.GetBytes(body);
-            context.Response.ContentType = "application/json";
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
         }
 
         static int FreePort()
@@ -236,11 +236,11 @@ namespace Kcs.SystemComponents.Tests
             return port;
         }
 
-        void Start(string exeName, Dictionary<string, string> environment)
+        void Start(string exeName, string arguments, Dictionary<string, string> environment)
         {
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
             bool mono = Type.GetType("Mono.Runtime") != null;
-            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
@@ -359,6 +359,44 @@ namespace Kcs.SystemComponents.Tests
 
                 Assert.True(response.Success, response.ErrorMessage);
                 Assert.Equal("The parking permit is renewed each year.", response.SummarizedContent);
+            }
+        }
+
+        [Fact]
+        public void TheWebApiChecksASessionAtTheSystemComponentsOData()
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers["sessionToken"] = SessionId;
+                var version = client.DownloadString(_programs.ApiUrl + "AppData?param=versionNumber");
+                Assert.Equal("\"" + typeof(Dorneno.Kcs.Web.Api.WebApiApplication).Assembly.GetName().Version + "\"", version);
+            }
+            using (var client = new WebClient())
+            {
+                client.Headers["sessionToken"] = "s-unknown";
+                var refused = Assert.Throws<WebException>(() => client.DownloadString(_programs.ApiUrl + "AppData?param=versionNumber"));
+                Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)refused.Response).StatusCode);
+            }
+        }
+
+        [Fact]
+        public void AnODataFeedIsFilteredOrderedAndLimitedAsTheQueryAsks()
+        {
+            var user = Guid.NewGuid().ToString("N");
+            _programs.InsertSession("s-" + user + "-1", user, "anne", DateTime.UtcNow.AddHours(1));
+            _programs.InsertSession("s-" + user + "-2", user, "bert", DateTime.UtcNow.AddHours(1));
+            _programs.InsertSession("s-" + user + "-3", user, "carl", DateTime.UtcNow.AddHours(-1));
+            _programs.InsertSession("s-other", "someone-else", "dirk", DateTime.UtcNow.AddHours(1));
+            using (var client = new WebClient())
+            {
+                var url = _programs.ODataUrl + "SessionTokens?$filter=USERID%20eq%20%27" + user + "%27%20and%20EXPIRES%20gt%20datetime%27"
+                    + DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss") + "%27&$orderby=LOGONNAME%20desc&$top=1&callback=?";
+                var answer = client.DownloadString(url);
+
+                // JSONP, as the components strip it.
+                var sessions = JsonConvert.DeserializeObject<SessionToken[]>(answer.TrimStart('?', '(').TrimEnd(')', ';'));
+                Assert.Equal(new[] { "bert" }, sessions.Select(t => t.LogOnName));
+                Assert.Equal(user, sessions[0].UserId);
             }
         }
 

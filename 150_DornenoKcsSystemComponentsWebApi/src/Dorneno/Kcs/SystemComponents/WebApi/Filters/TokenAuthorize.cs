@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.SystemComponents.WebApi.Models;
 using log4net;
 using System;
@@ -12,8 +13,8 @@ namespace Dorneno.Kcs.SystemComponents.WebApi.Filters
     /// <summary>
     /// The token check of every OData call: the KCS components and the web API on this machine read
     /// the feeds without a session (they look the sessions up here); any other caller sends its
-    /// session in the sessionToken header (or the sessionId query), which must name an unexpired
-    /// SESSIONTOKEN row. Otherwise the call is answered 401.
+    /// session in the sessionToken header (or the sessionId query): the web API or system token, as
+    /// the components send it, or an unexpired SESSIONTOKEN row. Otherwise the call is answered 401.
     /// </summary>
     public class TokenAuthorize : AuthorizationFilterAttribute
     {
@@ -43,6 +44,10 @@ namespace Dorneno.Kcs.SystemComponents.WebApi.Filters
             if (string.IsNullOrEmpty(sessionToken))
             {
                 return false;
+            }
+            if (sessionToken == SessionTokenManager.StaticWebApiToken || sessionToken == SessionTokenManager.StaticSystemSessionId)
+            {
+                return true;
             }
             try
             {
