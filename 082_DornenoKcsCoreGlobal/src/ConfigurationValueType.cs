@@ -76,6 +76,7 @@ namespace Dorneno.Kcs.Core.Global
         MultipleValues = RssFeeds + 1,
         Domain = RssFeeds + 2,
         LoggingLevels = LoggingLevel,
-        MultipleEmailConfiguration = Xml
+        MultipleEmailConfiguration = Xml,
+        EnumCombo = Enum
     }
 }

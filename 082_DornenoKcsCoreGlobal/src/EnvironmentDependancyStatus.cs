@@ -27,6 +27,8 @@ namespace Dorneno.Kcs.Core.Global
         ExceptThroughDispatcher = NotApplicable + 2,
         Unknown = False,
         Default = False,
-        Specific = True
+        Specific = True,
+        Independent = False,
+        Dependent = True
     }
 }

@@ -7,6 +7,8 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         Softphone,
         Teams,
-        Telephone
+        Telephone,
+        MSTeams = Teams,
+        User = Telephone
     }
 }

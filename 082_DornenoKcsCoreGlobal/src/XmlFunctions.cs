@@ -233,6 +233,12 @@ namespace Dorneno.Kcs.Core.Global
         }
 
 
+        /// <summary>The callers that name no file change the logging.config beside them, as the others name it.</summary>
+        public static void ChangeLoggingLevel(LoggingLevel oldLoggingLevel, LoggingLevel loggingLevel)
+        {
+            ChangeLoggingLevel(oldLoggingLevel, loggingLevel, "logging.config");
+        }
+
         public static void ChangeLoggingLevel(LoggingLevel oldLoggingLevel, LoggingLevel loggingLevel, string configFileSearchPattern, string log4netParentNode = "")
         {
             try

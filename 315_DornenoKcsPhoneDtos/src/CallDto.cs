@@ -11,7 +11,8 @@ namespace Dorneno.Kcs.Phone.Dtos
         INBOUND = Incoming,
         OUTBOUND = Outgoing,
         OUTGOING = Outgoing,
-        Outbound = Outgoing
+        Outbound = Outgoing,
+        WarmConsultationCall
     }
     /// <summary>
     /// Members take numbers by position from zero, so inserting or reordering members changes the
@@ -43,6 +44,12 @@ namespace Dorneno.Kcs.Phone.Dtos
         Transferred = Transfer,
         Established = Active,
         Ended = Terminated,
+        BlindTransfer = Transfer,
+        End = Terminated,
+        ON_HOLD = Hold,
+        CONSULT = AttendedTransfer,
+        CONNECTING = Dialing,
+        Timeout = NotReachable,
     }
     [Serializable]
     [Dorneno.Kcs.Core.Global.Schema(Dorneno.Kcs.Core.Global.ClassType.Model)]

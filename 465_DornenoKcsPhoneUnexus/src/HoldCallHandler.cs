@@ -1,5 +1,4 @@
 using Dorneno.Kcs.Core.Messages;
-using Dorneno.Kcs.Core.Messages.ITOps;
 using Dorneno.Kcs.Phone.Messages;
 using log4net;
 using Newtonsoft.Json;

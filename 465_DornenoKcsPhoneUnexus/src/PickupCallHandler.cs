@@ -1,4 +1,3 @@
-using Dorneno.Kcs.Core.Messages.ITOps;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Phone.Messages;
 using log4net;

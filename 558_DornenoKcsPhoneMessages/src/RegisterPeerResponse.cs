@@ -12,5 +12,8 @@ namespace Dorneno.Kcs.Phone.Messages
     public class RegisterPeerResponse : Message
     {
         public bool Success { get; set; }
+
+        /// <summary>The call features the connector's exchange does not offer; empty when it offers all.</summary>
+        public string NotSupportedFeatures { get; set; }
     }
 }
