@@ -16,6 +16,7 @@ namespace Dorneno.Kcs.Core.Dtos
         EqualsIgnoreCase,
         StartWith,
         StartsWithOrContains,
-        EndsWith
+        EndsWith,
+        FullText
     }
 }

@@ -6,6 +6,7 @@ using Dorneno.Kcs.Email.Messages;
 using Dorneno.Kcs.License.Messages;
 using Dorneno.Kcs.News.Messages;
 using Dorneno.Kcs.Reports.Messages;
+using CreateReportResponse = Dorneno.Kcs.Reports.Messages.CreateReportResponse;
 using Dorneno.Kcs.SystemComponents.Messages;
 using Rebus.Handlers;
 using System;

@@ -22,6 +22,7 @@ namespace Dorneno.Kcs.SystemComponents.Web
   using Dorneno.Kcs.Configuration.Messages;
   using Dorneno.Kcs.Core.Dtos;
   using Dorneno.Kcs.Reports.Messages;
+  using CreateReportRequest = Dorneno.Kcs.Reports.Messages.CreateReportRequest;
   using Dorneno.Kcs.License.Messages;
   using Dorneno.Kcs.Core.Web;
   using Dorneno.Kcs.Organizations.Dtos;
@@ -276,13 +277,13 @@ namespace Dorneno.Kcs.SystemComponents.Web
       {
         switch (entityType)
         {
-          case EntityFqdn.Organizations_Organization:
+          case EntityFqdn.Organization:
             mergeTemplateData = JsonConvert.DeserializeObject<OrganizationDto>(mergeDto, new JsonSerializerSettings
             {
               TypeNameHandling = TypeNameHandling.None
             });
             break;
-          case EntityFqdn.Persons_Person:
+          case EntityFqdn.Person:
             mergeTemplateData = JsonConvert.DeserializeObject<PersonDto>(mergeDto, new JsonSerializerSettings
             {
               TypeNameHandling = TypeNameHandling.None
@@ -317,9 +318,9 @@ namespace Dorneno.Kcs.SystemComponents.Web
     {
       using (var request = new SearchMostSelectedRequest { SessionId = Context.QueryString["SessionId"], UICulture = Context.QueryString["UICulture"], SearchBy = type })
       {
-        if (type == MostSelectedType.User)
+        if (type == MostSelectedType.ByMe)
           request.UserId = id;
-        else if (type == MostSelectedType.Role)
+        else if (type == MostSelectedType.ByRole)
           request.RoleId = id;
 
         RebusWeb.SendMessageFromHub<KcsHub>(Context.ConnectionId, request);

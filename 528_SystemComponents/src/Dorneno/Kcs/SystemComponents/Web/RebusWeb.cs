@@ -60,7 +60,7 @@ namespace Dorneno.Kcs.SystemComponents.Web
                .Options(o =>
                {
                  o.SetNumberOfWorkers(Dorneno.Kcs.Configuration.RebusConfigSettings.Workers);
-                 o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
+                 o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
                })
                .Logging(l => l.Log4Net())
                .Routing(r =>

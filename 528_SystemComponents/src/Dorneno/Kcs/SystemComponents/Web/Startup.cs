@@ -1,11 +1,9 @@
 using Microsoft.AspNet.SignalR;
-using Microsoft.AspNet.SignalR.Owin;
 using Microsoft.Owin.Cors;
 using Dorneno.Kcs.Core.Web;
 using Microsoft.Owin;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using Microsoft.AspNet.SignalR.Json;
 using Owin;
 
 namespace Dorneno.Kcs.SystemComponents.Web

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.SystemComponents.Web.Global" Language="C#" %>
