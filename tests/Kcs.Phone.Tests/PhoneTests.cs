@@ -32,6 +32,7 @@ namespace Kcs.Phone.Tests
     {
         public const string CoordinatorQueue = "dorneno.kcs.phone.coordinator";
         public const string BasicQueue = "dorneno.kcs.phone.basic";
+        public const string UnexusQueue = "dorneno.kcs.phone.unexus";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
         readonly List<Process> _programs = new List<Process>();
@@ -41,6 +42,13 @@ namespace Kcs.Phone.Tests
         public string WebUrl { get; } = "http://127.0.0.1:" + FreePort() + "/";
         public const string SessionId = "agent-session";
         readonly HttpListener _odata = new HttpListener();
+        readonly HttpListener _unexusApi = new HttpListener();
+
+        /// <summary>The Unexus connector's webhook, where the exchange reports the extensions' calls.</summary>
+        public int UnexusWebhookPort { get; } = FreePort();
+
+        /// <summary>The extensions the Unexus connector has logged in at the exchange.</summary>
+        public System.Collections.Concurrent.ConcurrentQueue<string> UnexusLogins { get; } = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
         public PhonePrograms()
         {
@@ -76,11 +84,23 @@ namespace Kcs.Phone.Tests
             settings.First(v => v.Name == "INTEGRATIONTYPE").Value = "2";
             // The configuration manager stores the values of encrypted settings encrypted.
             foreach (var setting in settings.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
+            // The Unexus connector: its exchange's API is the listener below, its webhook on a free port.
+            int unexusApiPort = FreePort();
+            var unexus = new Dorneno.Kcs.Phone.Unexus.DefaultConfigurationSettings().GetSettingsList();
+            unexus.First(v => v.Name == "HANDLERENABLED").Value = "TRUE";
+            unexus.First(v => v.Name == "APIURL").Value = "http://127.0.0.1:" + unexusApiPort;
+            unexus.First(v => v.Name == "WEBHOOKPORTNUMBER").Value = UnexusWebhookPort.ToString();
+            unexus.First(v => v.Name == "WEBHOOKURL").Value = "http://127.0.0.1:" + UnexusWebhookPort + "/api/phone/webhook";
+            foreach (var setting in unexus.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
+            foreach (var setting in unexus) settings.Add(setting);
             using (var persistenceManager = new PersistenceManager())
             using (var native = persistenceManager.NativePersistenceManager())
             {
                 native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(settings));
             }
+            _unexusApi.Prefixes.Add("http://127.0.0.1:" + unexusApiPort + "/ucs-ws/");
+            _unexusApi.Start();
+            _unexusApi.BeginGetContext(AnswerUnexus, null);
 
             // The web api's OData service, where the Coordinator checks the agent's session.
             int odataPort = FreePort();
@@ -98,6 +118,7 @@ namespace Kcs.Phone.Tests
             var installed = environment.ToDictionary(p => p.Key, p => p.Key.StartsWith("ALDEVIK_Database") && p.Key != "ALDEVIK_DatabaseType" ? Cryptographer.Encrypt(p.Value) : p.Value);
             installed["ALDEVIK_EnvironmentType"] = null;
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Basic.exe"), "", installed);
+            Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Unexus.exe"), "", installed);
             var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
             Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "279_DornenoKcsPhoneWeb") + "\" --port " + new Uri(WebUrl).Port, environment);
             // Ready once the connector's web endpoint and the web part answer.
@@ -110,12 +131,16 @@ namespace Kcs.Phone.Tests
 
         bool Ready()
         {
-            if (!new[] { CoordinatorQueue, BasicQueue }.All(q => Directory.Exists(Path.Combine(Folder, q)))) return false;
+            if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue }.All(q => Directory.Exists(Path.Combine(Folder, q)))) return false;
             try
             {
                 using (var client = new TcpClient())
                 {
                     client.Connect(IPAddress.Loopback, Port);
+                }
+                using (var client = new TcpClient())
+                {
+                    client.Connect(IPAddress.Loopback, UnexusWebhookPort);
                 }
                 using (var web = new WebClient())
                 {
@@ -200,6 +225,32 @@ namespace Kcs.Phone.Tests
             context.Response.Close();
         }
 
+        /// <summary>The exchange's web API as the Unexus connector calls it: the webhook is taken, every extension logs on.</summary>
+        void AnswerUnexus(IAsyncResult result)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = _unexusApi.EndGetContext(result);
+                _unexusApi.BeginGetContext(AnswerUnexus, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            string body = "";
+            var path = context.Request.Url.AbsolutePath;
+            if (path.EndsWith("/login") && path.Contains("/users/"))
+            {
+                UnexusLogins.Enqueue(path.Split('/')[3]);
+                body = "{\"Action\":\"Logon\"}";
+            }
+            var bytes = System.Text.Encoding.UTF8.GetBytes(body);
+            context.Response.ContentType = "application/json";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
         public void Dispose()
         {
             foreach (var program in _programs.Where(p => !p.HasExited))
@@ -208,6 +259,7 @@ namespace Kcs.Phone.Tests
                 if (!program.WaitForExit(5000)) program.Kill();
             }
             _odata.Close();
+            _unexusApi.Close();
             foreach (var kind in new[] { "Native", "Cdr", "Cache" })
             {
                 ExecuteOn(Server, "DROP DATABASE IF EXISTS " + Database(kind));
@@ -292,6 +344,41 @@ namespace Kcs.Phone.Tests
                 var ended = (await WithTimeout(endCall.Task))["CallDto"].ToObject<CallDto>();
                 Assert.Equal(CallStatusEnum.Terminated, ended.Status);
                 Assert.Equal("0612345678", ended.CallerId.RawCallerId);
+            }
+        }
+
+        [Fact]
+        public async Task ACallTheUnexusExchangeReportsReachesTheAgentAndEnds()
+        {
+            var newCall = new TaskCompletionSource<JToken>();
+            var endCall = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            using (var exchange = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + _programs.UnexusWebhookPort + "/api/phone/") })
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("newCallEvent", e => { if ((string)e["CallDto"]["Id"] == "301") newCall.TrySetResult(e); });
+                hub.On<JToken>("endCallEvent", e => { if ((string)e["CallDto"]["Id"] == "301") endCall.TrySetResult(e); });
+                await connection.Start(new LongPollingTransport());
+
+                await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "301" });
+                var watch = Stopwatch.StartNew();
+                while (!_programs.UnexusLogins.Contains("301"))
+                {
+                    if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The Unexus connector did not log the extension in");
+                    await Task.Delay(200);
+                }
+                // The connector monitors the extension once its log-in is answered.
+                await Task.Delay(1000);
+
+                var rings = await exchange.PostAsync("webhook", new StringContent("{\"ExtensionCallStatuses\":[{\"Extension\":\"301\",\"User\":\"301\",\"NumberOfCalls\":1,\"CurrentActive\":1,\"Status1\":\"Delivered\",\"CTICallID1\":7,\"Cli1\":\"0612345679\"}]}", System.Text.Encoding.UTF8, "application/json"));
+                Assert.Equal(HttpStatusCode.OK, rings.StatusCode);
+                var call = (await WithTimeout(newCall.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal(CallStatusEnum.Ringing, call.Status);
+                Assert.Equal(PhoneNumberParser.ParseNumber("0612345679"), call.CallerId.RawCallerId);
+
+                var ends = await exchange.PostAsync("webhook", new StringContent("{\"ExtensionCallStatuses\":[{\"Extension\":\"301\",\"User\":\"301\",\"NumberOfCalls\":1,\"CurrentActive\":0,\"Status1\":\"Released\",\"CTICallID1\":7,\"Cli1\":\"0612345679\"}]}", System.Text.Encoding.UTF8, "application/json"));
+                Assert.Equal(HttpStatusCode.OK, ends.StatusCode);
+                await WithTimeout(endCall.Task);
             }
         }
 
