@@ -23,6 +23,7 @@ namespace Dorneno.Kcs.SystemComponents.Web
   using Microsoft.AspNet.SignalR.Hubs;
   using Rebus.Compression;
   using Rebus.Msmq;
+  using Rebus.Serialization.Json;
 
   using Dorneno.Kcs.Core.Global;
   using Dorneno.Kcs.Configuration;
@@ -63,6 +64,7 @@ namespace Dorneno.Kcs.SystemComponents.Web
                  o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
                })
                .Logging(l => l.Log4Net())
+               .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                .Routing(r =>
                {
                  r.TypeBasedRoutingFromAppConfig();

@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Entities;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Repository;
+using Dorneno.Kcs.SystemComponents.Dtos;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Kcs.SystemComponents.Web.Tests
+{
+    /// <summary>
+    /// Fresh Native, Cdr and Cache databases, the Native component's handler settings imported,
+    /// the Native component under Mono, and the system components' OData web API (150) and web
+    /// part (528) under the ASP.NET host; the test user's session is in the Cache database.
+    /// </summary>
+    public sealed class SystemComponentsWebPrograms : IDisposable
+    {
+        public const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
+        public const string SessionId = "s1";
+        const string NativeQueue = "dorneno.kcs.systemcomponents.native";
+        static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
+        readonly List<Process> _programs = new List<Process>();
+
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-scw-tests-" + Guid.NewGuid().ToString("N"));
+        public string WebUrl { get; }
+
+        string Database(string kind) => "kcstest_scw" + kind.Substring(0, 2).ToLowerInvariant() + "_" + _suffix;
+
+        public SystemComponentsWebPrograms()
+        {
+            var builder = new MySqlConnectionStringBuilder(Server);
+            int odataPort = FreePort(), webPort = FreePort();
+            WebUrl = "http://127.0.0.1:" + webPort + "/";
+            var environment = new Dictionary<string, string>
+            {
+                ["REBUS_MSMQ_FOLDER"] = Folder,
+                ["ALDEVIK_DatabaseType"] = "MYS",
+                ["ALDEVIK_EnvironmentType"] = "container",
+                ["ALDEVIK_Folder"] = Folder,
+                ["ALDEVIK_DatabaseServer"] = builder.Server,
+                ["ALDEVIK_ApplicationUrl"] = WebUrl,
+                ["MONO_IOMAP"] = "all",
+            };
+            foreach (var kind in new[] { "Native", "Cdr", "Cache" })
+            {
+                environment["ALDEVIK_Database" + kind] = Database(kind);
+                environment["ALDEVIK_Database" + kind + "User"] = builder.UserID;
+                environment["ALDEVIK_Database" + kind + "Password"] = builder.Password;
+            }
+            foreach (var pair in environment)
+            {
+                Environment.SetEnvironmentVariable(pair.Key, pair.Value);
+            }
+            foreach (var kind in new[] { "Native", "Cdr", "Cache" })
+            {
+                Execute(null, "CREATE DATABASE " + Database(kind));
+                Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + Database(kind), "Dorneno.Kcs.Databases." + kind + ".dll", TextWriter.Null);
+            }
+            using (var persistenceManager = new PersistenceManager())
+            using (var native = persistenceManager.NativePersistenceManager())
+            {
+                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(new Dorneno.Kcs.SystemComponents.Native.DefaultConfigurationSettings().GetSettingsList()));
+            }
+            Execute("Native", "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')");
+            Execute("Native", "INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @p0, 0, 0)",
+                "http://127.0.0.1:" + odataPort + "/odata/");
+            Execute("Cache", "INSERT INTO SessionToken (SessionTokenId, Expires, UserId, LogOnName) VALUES (@p0, @p1, @p2, 'tester')", SessionId, DateTime.UtcNow.AddHours(12), UserId);
+            Execute("Cache", "INSERT INTO UserPrivilegeData (UserId, PrivilegeData) VALUES (@p0, '{}')", UserId);
+
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
+            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "150_DornenoKcsSystemComponentsWebApi") + "\" --port " + odataPort, environment);
+            Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "528_SystemComponents") + "\" --port " + webPort, environment);
+            Start(Path.Combine(bin, "Dorneno.Kcs.SystemComponents.Native.exe"), "", environment);
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
+                && !(Directory.Exists(Path.Combine(Folder, NativeQueue)) && Answers("http://127.0.0.1:" + odataPort + "/odata/SessionTokens") && Answers(WebUrl + "signalr/ping")))
+            {
+                System.Threading.Thread.Sleep(300);
+            }
+        }
+
+        public string Failure
+        {
+            get
+            {
+                var stopped = _programs.FirstOrDefault(p => p.HasExited);
+                return stopped == null ? null : stopped.StartInfo.Arguments + " stopped: " + stopped.StandardOutput.ReadToEnd();
+            }
+        }
+
+        public List<string> Column(string database, string sql, string parameter)
+        {
+            var values = new List<string>();
+            using (var connection = new MySqlConnection(Server + ";database=" + Database(database)))
+            {
+                connection.Open();
+                var command = new MySqlCommand(sql, connection);
+                command.Parameters.AddWithValue("@p", parameter);
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read()) values.Add(Convert.ToString(reader.GetValue(0)));
+                }
+            }
+            return values;
+        }
+
+        public void Dispose()
+        {
+            foreach (var program in _programs.Where(p => !p.HasExited))
+            {
+                program.StandardInput.WriteLine();
+                if (!program.WaitForExit(10000)) program.Kill();
+            }
+            foreach (var kind in new[] { "Native", "Cdr", "Cache" })
+            {
+                Execute(null, "DROP DATABASE IF EXISTS " + Database(kind));
+            }
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+
+        void Execute(string database, string sql, params object[] values)
+        {
+            using (var connection = new MySqlConnection(Server + (database == null ? "" : ";database=" + Database(database))))
+            {
+                connection.Open();
+                var command = new MySqlCommand(sql, connection);
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        static bool Answers(string url)
+        {
+            try
+            {
+                using (var client = new WebClient()) client.DownloadString(url);
+                return true;
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+        }
+
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        void Start(string exe, string arguments, Dictionary<string, string> environment)
+        {
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            };
+            foreach (var pair in environment)
+            {
+                start.EnvironmentVariables[pair.Key] = pair.Value;
+            }
+            _programs.Add(Process.Start(start));
+        }
+    }
+
+    /// <summary>The system components' web part (528) as a browser calls its hub over SignalR.</summary>
+    public class SystemComponentsWebTests : IClassFixture<SystemComponentsWebPrograms>
+    {
+        readonly SystemComponentsWebPrograms _programs;
+
+        public SystemComponentsWebTests(SystemComponentsWebPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task AFavouriteMadeThroughTheHubIsInTheUsersFavourites()
+        {
+            var entityId = Guid.NewGuid().ToString("N");
+            var found = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = SystemComponentsWebPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("searchFavouriteResponse", r => found.TrySetResult(r));
+                await connection.Start(new LongPollingTransport());
+
+                await hub.Invoke("MakeFavourite", new FavouriteDto { EntityId = entityId, EntityType = EntityFqdn.Document, EntitySource = "Dorneno.Kcs.Documents.Cdr", EntityTitle = "Parking rules", CreatedBy = SystemComponentsWebPrograms.UserId }, RecordOperationMode.New);
+                var watch = Stopwatch.StartNew();
+                while (!_programs.Column("Cdr", "select EntityId from Favourite where EntityId = @p", entityId).Any())
+                {
+                    if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The favourite was not stored within two minutes");
+                    await Task.Delay(300);
+                }
+                await hub.Invoke("SearchFavourite");
+
+                if (await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(120))) != found.Task) throw new TimeoutException("No favourites arrived within two minutes");
+                var favourite = Assert.Single((await found.Task)["FavouriteDtoList"]);
+                Assert.Equal(entityId, (string)favourite["EntityId"]);
+                Assert.Equal("Parking rules", (string)favourite["EntityTitle"]);
+            }
+        }
+    }
+}
