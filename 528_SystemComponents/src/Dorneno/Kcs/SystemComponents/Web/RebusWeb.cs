@@ -23,6 +23,7 @@ namespace Dorneno.Kcs.SystemComponents.Web
   using Microsoft.AspNet.SignalR.Hubs;
   using Rebus.Compression;
   using Rebus.Msmq;
+  using Rebus.Serialization.Json;
 
   using Dorneno.Kcs.Core.Global;
   using Dorneno.Kcs.Configuration;
@@ -60,9 +61,10 @@ namespace Dorneno.Kcs.SystemComponents.Web
                .Options(o =>
                {
                  o.SetNumberOfWorkers(Dorneno.Kcs.Configuration.RebusConfigSettings.Workers);
-                 o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
+                 o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
                })
                .Logging(l => l.Log4Net())
+               .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                .Routing(r =>
                {
                  r.TypeBasedRoutingFromAppConfig();
