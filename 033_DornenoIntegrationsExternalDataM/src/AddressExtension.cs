@@ -203,7 +203,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.Common
         /// Returns false and an empty HouseZipcode when the input does not match. A null
         /// searchedValue makes Regex.Replace throw, and this method has no catch.
         /// </summary>
-        public static bool TryParseZipCode(string searchedValue, out HouseZipcode houseZipCode)
+        public static bool TryParseZipCode(this string searchedValue, out HouseZipcode houseZipCode)
         {
              bool IsSucceeded = false;
             houseZipCode = new HouseZipcode();

@@ -20,7 +20,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI
         /// <param name="filter">The filter.</param>
         /// <param name="strictSearch">The whether to strict search or not</param>
         /// <returns>BRP filter</returns>
-        public static Filter ToCitizenFilter(this Connect.EDI.Interface.Filter filter, bool strictSearch)
+        public static Filter ToCitizenFilter(this VelviVia.EDI.Interface.Filter filter, bool strictSearch)
         {
             Logger.DebugFormat("Mapping Connect filter details to for Citizen...");
             // An empty Conditions list is always returned, never null, even when no input
@@ -129,7 +129,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI
         /// <param name="filter">The filter.</param>
         /// <param name="strictSearch">The whether to strict search or not</param>
         /// <returns>Company filter</returns>
-        public static Filter ToCompanyFilter(this Connect.EDI.Interface.Filter filter, bool strictSearch)
+        public static Filter ToCompanyFilter(this VelviVia.EDI.Interface.Filter filter, bool strictSearch)
         {
             Logger.DebugFormat("Mapping Connect filter details for Company...");
             var parsedFilter = new Filter { Conditions = new List<Dtos.FilterCondition>() };
@@ -237,7 +237,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI
         /// <param name="filter">The filter.</param>
         /// <param name="strictSearch">The whether to strict search or not</param>
         /// <returns>BAG filter</returns>
-        public static Filter ToBagFilter(this Connect.EDI.Interface.Filter filter, bool strictSearch)
+        public static Filter ToBagFilter(this VelviVia.EDI.Interface.Filter filter, bool strictSearch)
         {
             Logger.DebugFormat("Mapping Connect filter details to for Bag...");
             var parsedFilter = new Filter { Conditions = new List<Dtos.FilterCondition>() };
@@ -379,7 +379,7 @@ namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI
         /// <param name="propertyValue">The property value.</param>
         /// <param name="oOperator">The o operator.</param>
         private static void AddFilterCondition(Filter filter, FilterConditionType type, string propertyName,
-                                               string propertyValue, Operator oOperator)
+                                               string propertyValue, Operator oOperator = Operator.Equals)
         {
             try
             {

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Linq;
 using VelviVia.Entities;
 using VelviVia.Entities.Government;
-using Dorneno.Integrations.ExternalData.Dtos.Common;
 using Dorneno.Integrations.ExternalData.Mappers.Common;
 
 namespace Dorneno.Integrations.ExternalData.Mappers.ConnectEDI

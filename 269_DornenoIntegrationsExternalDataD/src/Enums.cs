@@ -42,7 +42,13 @@ namespace Dorneno.Integrations.ExternalData.Dtos
         [EnumMember]
         IntegerType = Numeric,
         [EnumMember]
-        DateType = Date
+        DateType = Date,
+        [EnumMember]
+        NumericType = Numeric,
+        [EnumMember]
+        Value = String,
+        [EnumMember]
+        DateTime = Date
     }
 
     /// <summary>
