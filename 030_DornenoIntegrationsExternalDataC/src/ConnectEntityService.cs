@@ -508,17 +508,17 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             }
             else
             {
-                if (!string.IsNullOrWhiteSpace(((CustomerDto)personDto).ItemKey))
+                if (!string.IsNullOrWhiteSpace(personDto.ItemKey))
                 {
-                    searchKey = ((CustomerDto)personDto).ItemKey;
+                    searchKey = personDto.ItemKey;
                     ConnectEntityService.Logger.DebugFormat("Searching citizen with KeyReceiver : {0}", (object)searchKey);
                     citizenFromCollection = ConnectEntityService.EntityService.GetCitizenFromCollection(searchKey, ConnectEntityService.Settings.CitizenCollectionIdentifier);
                 }
                 // The KeySender search runs only when the ItemKey lookup gave nothing with a
                 // unique id. It may return null, which replaces any id-less result found earlier.
-                if (string.IsNullOrWhiteSpace(citizenFromCollection?.DornenoUniqueID) && !string.IsNullOrWhiteSpace(((CustomerDto)personDto).KeySender))
+                if (string.IsNullOrWhiteSpace(citizenFromCollection?.DornenoUniqueID) && !string.IsNullOrWhiteSpace(personDto.KeySender))
                 {
-                    searchKey = ((CustomerDto)personDto).KeySender;
+                    searchKey = personDto.KeySender;
                     ConnectEntityService.Logger.DebugFormat("Searching citizen with KeySender : {0}", (object)searchKey);
                     citizenFromCollection = ConnectEntityService.FindCitizenWithKeySender(personDto);
                 }
@@ -838,7 +838,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             Value = str
           }
         };
-                citizen.Subscribed = string.IsNullOrEmpty(str) ? new bool?(true) : new bool?(false);
+                citizen.Subscribed = string.IsNullOrEmpty(str);
                 // A null result or a missing unique id counts as failure. That failure is thrown
                 // only to be caught below, so callers are never told.
                 citizen = ConnectEntityService.EntityService.Update((Entity)citizen) as Citizen;
@@ -870,7 +870,7 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             Value = str
           }
         };
-                company.Subscribed = string.IsNullOrEmpty(str) ? new bool?(true) : new bool?(false);
+                company.Subscribed = string.IsNullOrEmpty(str);
                 company = ConnectEntityService.EntityService.Update((Entity)company) as CompanyNHR;
                 if (company == null || string.IsNullOrWhiteSpace(((Entity)company).DornenoUniqueID))
                     throw new System.Exception(string.Format("Failed to update feedback for Company [ID={0}].", (object)identifier));
@@ -890,9 +890,9 @@ namespace Dorneno.Integrations.ExternalData.ConnectService
             Citizen citizen = (Citizen)null;
             // Throws business error BE10008 when there is no KeySender. FindCitizen only calls
             // this when one is present.
-            if (string.IsNullOrWhiteSpace(((CustomerDto)personDto).KeySender))
+            if (string.IsNullOrWhiteSpace(personDto.KeySender))
                 throw new EdpBusinessException("BE10008", "Keysender");
-            string keySender = ((CustomerDto)personDto).KeySender;
+            string keySender = personDto.KeySender;
             ConnectEntityService.Logger.DebugFormat("SearchKey : {0}", (object)keySender);
             Filter filter = new Filter();
             FilterCondition filterCondition = new FilterCondition();
