@@ -72,7 +72,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessNotifications
             {
                 string message = "Failed to Initialize Configurations.";
                 string source = "Dorneno.Integrations.StUFBG.ProcessNotificationHandler";
-                EventViewer.LogError(LogType.ApplicationLog, source, message);
+                EventViewer.LogError(LogType.Application, source, message);
                 throw new System.Exception(message);
             }
 
@@ -88,7 +88,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessNotifications
 
         private static void LogError(string error)
         {
-            EventViewer.LogError(LogType.ApplicationLog, Namespace, error);
+            EventViewer.LogError(LogType.Application, Namespace, error);
         }
     }
 }
