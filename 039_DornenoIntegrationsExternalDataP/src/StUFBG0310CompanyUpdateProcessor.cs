@@ -2,8 +2,8 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
 {
     using System;
     using System.Globalization;
-    using VelviVia.Entities;
-    using VelviVia.Entities.Government;
+    using global::VelviVia.Entities;
+    using global::VelviVia.Entities.Government;
     using Dorneno.Integrations.VelviVia;
     using Dorneno.Integrations.ExternalData.Common;
     using Dorneno.Integrations.ExternalData.ConnectService;
@@ -13,7 +13,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
     using log4net;
 
     using Authentiek = Dorneno.Integrations.StUF.BG.v0310.Authentiek;
-    using Entity = VelviVia.Entities.Entity;
+    using Entity = global::VelviVia.Entities.Entity;
     using Indicatie = Dorneno.Integrations.StUF.BG.v0310.Indicatie;
     using Indicatiee = Dorneno.Integrations.StUF.BG.v0310.Indicatiee;
     using IndicatorOvername = Dorneno.Integrations.StUF.BG.v0310.IndicatorOvername;

@@ -1577,4 +1577,29 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     public partial class stuurgegevensFout {
     }
     
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public enum Geslachtsaanduiding {
+        
+        /// <remarks/>
+        O,
+        
+        /// <remarks/>
+        M,
+        
+        /// <remarks/>
+        V,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class FaultResponseWrapperFo02Bericht {
+    }
 }
