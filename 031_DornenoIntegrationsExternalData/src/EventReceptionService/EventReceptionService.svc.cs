@@ -14,6 +14,7 @@ using System.Threading.Tasks;
 using Dorneno.Integrations.Apm;
 using VelviVia.Entities.Government;
 using System.ServiceModel;
+using ConnectEntityService = Dorneno.Integrations.ExternalData.ConnectService.ConnectEntityService;
 
 namespace Dorneno.Integrations.ExternalData.EventReceptionService
 {

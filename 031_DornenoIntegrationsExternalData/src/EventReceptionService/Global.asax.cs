@@ -21,11 +21,11 @@ namespace Dorneno.Integrations.ExternalData.EventReceptionService
             try
             {
                 Logger.Debug($"Initiating BootStraper...");
-                if (!BootStraper.Start("BG_ERS", useAppSettings: false))
+                if (!BootStraper.Start("BG_ERS", false))
                 {
                     string message = "Failed to Initialize Configurations.";
                     string source = "Dorneno.Integrations.StUFBG.EventReceptionServicee";
-                    EventViewer.LogError(LogType.GeneralLog, source, message);
+                    EventViewer.LogError(LogType.Application, source, message);
                     throw new Exception(message);
                 }
 
