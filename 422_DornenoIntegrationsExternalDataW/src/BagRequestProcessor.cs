@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Dorneno.Integrations.Common;
+using BusinessException = Dorneno.Integrations.Messaging.Exception.BusinessException;
 using VelviVia.EDI.Interface;
 using Dorneno.Integrations.ExternalData.Dtos;
 using Dorneno.Integrations.ExternalData.DataService;

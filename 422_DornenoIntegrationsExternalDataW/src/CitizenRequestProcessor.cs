@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Dorneno.Integrations.Common;
+using BusinessException = Dorneno.Integrations.Messaging.Exception.BusinessException;
 using Dorneno.Integrations.Common.Caching;
 using Dorneno.Integrations.ExternalData.Dtos;
 using Dorneno.Integrations.ExternalData.DataService;
@@ -261,7 +262,7 @@ namespace Dorneno.Integrations.ExternalData.Wcf
         /// Returns true for "1", "J" or "Y" in either case, false for any other non-blank value,
         /// and null when the condition is missing or blank.
         /// </summary>
-        private bool? SearchInGBAV(VelviVia.EDI.Interface.Filter filter)
+        private bool? SearchInGBAV(global::VelviVia.EDI.Interface.Filter filter)
         {
             bool? searchInGBAV = null;
             string sInGBAV = filter.FilterConditions.GetFilterConditionValue("GBA-V");
