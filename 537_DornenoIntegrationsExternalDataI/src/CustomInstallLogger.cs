@@ -26,7 +26,7 @@ namespace Dorneno.Integrations.ExternalData.Install
         /// <param name="message">Log message.</param>
         public static void Debug(string message)
         {
-            Log(message, LogLevel.DEBUG);
+            Log(message, LogLevel.Debug);
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace Dorneno.Integrations.ExternalData.Install
         /// <param name="message">Log message.</param>
         public static void Error(string message)
         {
-            Log(message, LogLevel.ERROR);
+            Log(message, LogLevel.Error);
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace Dorneno.Integrations.ExternalData.Install
         /// <param name="message">Log message.</param>
         public static void Info(string message)
         {
-            Log(message, LogLevel.INFO);
+            Log(message, LogLevel.Info);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace Dorneno.Integrations.ExternalData.Install
         /// <param name="message">Log message.</param>
         public static void Warn(string message)
         {
-            Log(message, LogLevel.WARN);
+            Log(message, LogLevel.Warn);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Dorneno.Integrations.ExternalData.Install
         /// <param name="message">Log message.</param>
         public static void Fatal(string message)
         {
-            Log(message, LogLevel.FATAL);
+            Log(message, LogLevel.Fatal);
         }
 
         /// <summary>

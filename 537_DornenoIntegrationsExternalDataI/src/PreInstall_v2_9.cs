@@ -1,8 +1,8 @@
 namespace Dorneno.Integrations.ExternalData.Install
 {
-    using VelviVia.Entities;
-    using VelviVia.Entities.Government;
-    using VelviVia.Filters;
+    using global::VelviVia.Entities;
+    using global::VelviVia.Entities.Government;
+    using global::VelviVia.Filters;
     using Dorneno.Integration.Admin.Install;
     using Dorneno.Integrations.Configuration;
     using Dorneno.Integrations.VelviVia;
