@@ -70,7 +70,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                             operatorValue = "StartsWith";
                         }
                         break;
-                    case StringCompareType.Equals:
+                    case StringCompareType.EqualsTo:
                         {
                             operatorValue = "=";
                         }
@@ -81,7 +81,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
             {
                 switch ((NumericCompareType)value)
                 {
-                    case NumericCompareType.Equals:
+                    case NumericCompareType.EqualsTo:
                         {
                             operatorValue = "=";
                         }
@@ -91,7 +91,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                             operatorValue = ">";
                         }
                         break;
-                    case NumericCompareType.GreaterThanOrEquals:
+                    case NumericCompareType.GreaterThanEqualsTo:
                         {
                             operatorValue = ">=";
                         }
@@ -101,7 +101,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                             operatorValue = "<";
                         }
                         break;
-                    case NumericCompareType.LessThanOrEquals:
+                    case NumericCompareType.LessThanEqualsTo:
                         {
                             operatorValue = "<=";
                         }
@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
             {
                 switch ((DateCompareType)value)
                 {
-                    case DateCompareType.Equals:
+                    case DateCompareType.EqualsTo:
                         {
                             operatorValue = "=";
                         }
@@ -122,7 +122,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                             operatorValue = ">";
                         }
                         break;
-                    case DateCompareType.GreaterThanOrEquals:
+                    case DateCompareType.GreaterThanEqualsTo:
                         {
                             operatorValue = ">=";
                         }
@@ -132,7 +132,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                             operatorValue = "<";
                         }
                         break;
-                    case DateCompareType.LessThanOrEquals:
+                    case DateCompareType.LessThanEqualsTo:
                         {
                             operatorValue = "<=";
                         }
