@@ -6,6 +6,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
   using System.Globalization;
   using System.Linq;
   using System.Threading.Tasks;
+  using Task = System.Threading.Tasks.Task;
 
   using Dorneno.Kcs.Configuration;
   using Dorneno.Kcs.Core.Dtos;
@@ -76,18 +77,18 @@ namespace Dorneno.Kcs.Persons.VelviVia
         // An Add is handled only when the settings allow adds. An Update is handled only when its
         // ObjectSource contains "VELVIVIA", compared in upper case. Any other message is dropped
         // without a reply.
-        if ((HandlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.Add)
+        if ((HandlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.New)
           //if this is a Update message, it is from the handler, and the source is VelviVia
-            || ((requestMessage.Mode == RecordOperationMode.Update)
+            || ((requestMessage.Mode == RecordOperationMode.Edit)
               && requestMessage.PersonDto.ObjectSource.ToUpperInvariant().Contains("VELVIVIA")))
         {
           // The rights check asks for Create on Add and Update otherwise, always against the
           // person entity and this handler's namespace.
-          if (AuthorizationManager.HasRights(EntityFqdn.Kcs_Subjects_Person, requestMessage.UserId,
+          if (AuthorizationManager.HasRights(EntityFqdn.Person, requestMessage.UserId,
                                       this.GetType().Namespace,
-                                      requestMessage.Mode == RecordOperationMode.Add ?
-                                        OperationType.Create :
-                                        OperationType.Update))
+                                      requestMessage.Mode == RecordOperationMode.New ?
+                                        OperationType.Add :
+                                        OperationType.Edit))
           {
             CreateOrUpdatePerson(requestMessage);
           }
@@ -612,7 +613,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
           // yields a Failed response.
           if (string.Compare(requestMessage.PersonDto.ObjectSource, this.GetType().Namespace, StringComparison.OrdinalIgnoreCase) == 0)
           {
-            Entity entity = velviViaServiceConnection.GetEntity(EntityFqdn.Kcs_Subjects_Person, requestMessage.PersonDto.Id);
+            Entity entity = velviViaServiceConnection.GetEntity(EntityFqdn.Person, requestMessage.PersonDto.Id);
             // An entity without a collection identifier is not updated, and the result becomes
             // Failed.
             if (entity != null && !string.IsNullOrEmpty(entity.CollectionIdentifier))
@@ -627,7 +628,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
           else if (string.Compare(requestMessage.PersonDto.ObjectSource, "Dorneno.Kcs.Organizations.VelviVia", StringComparison.OrdinalIgnoreCase) == 0)
           {
             // The extra argument asks GetEntity for the contact person form of the record.
-            Entity entity = velviViaServiceConnection.GetEntity(EntityFqdn.Kcs_Subjects_Person, requestMessage.PersonDto.Id, true);
+            Entity entity = velviViaServiceConnection.GetEntity(EntityFqdn.Person, requestMessage.PersonDto.Id, true);
             if (entity != null && !string.IsNullOrEmpty(entity.CollectionIdentifier))
             {
               personDto = UpdateItem(velviViaServiceConnection, requestMessage.PersonDto, entity, true, requestMessage.AssignCallerId);
@@ -655,9 +656,9 @@ namespace Dorneno.Kcs.Persons.VelviVia
             }
             // The stored caller ids for this person are deleted and re-added from the numbers
             // returned by the service.
-            CallerIdHelper.DeleteAndAddCallerId(personDto.Id, StringFunctions.ToString(EntityFqdn.Kcs_Subjects_Person), personDto.ObjectSource,
+            CallerIdHelper.DeleteAndAddCallerId(personDto.Id, StringFunctions.ToString(EntityFqdn.Person), personDto.ObjectSource,
               personDto.PhoneNumber, personDto.MobileNumber);
-            string privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Kcs_Subjects_Person, requestMessage.UserId,
+            string privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, requestMessage.UserId,
                         this.GetType().Namespace);
 
             // Private fields are filtered for the requesting user only after the caller-id

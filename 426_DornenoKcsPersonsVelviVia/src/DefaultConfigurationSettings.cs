@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
     /// <summary>
     /// Contains all the default configuration variables needed to setup a handler
     /// </summary>
-    [Schema(ClassType.IDefaultConfigurationSettings)]
+    [Schema(ClassType.DefaultConfigurationSettings)]
     // ReSharper disable once UnusedMember.Global
     public class DefaultConfigurationSettings : IDefaultConfigurationSettings
     {
@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             configurationVariableDto.DisplayOrder = 0;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_CONNECTRELAYURL";
             configurationVariableDto.DisplayOrder = 2;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -94,7 +94,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_CONNECTURL";
             configurationVariableDto.DisplayOrder = 2;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -104,14 +104,14 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.Value = "KCS";
             configurationVariableDto.NamespaceFqdn = GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_PERSONHANDLERSVELVIVIA_CONFIGURATION";
-            configurationVariableDto.ValueType = ConfigurationValueType.StringMultiLine;
+            configurationVariableDto.ValueType = ConfigurationValueType.Text;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_CONNECTSYSTEMCODE";
             configurationVariableDto.DisplayOrder = 3;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -126,7 +126,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_CONNECTPASSWORD";
             configurationVariableDto.DisplayOrder = 4;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
             
             configurationVariableDto = new ConfigurationVariableDto();
@@ -136,14 +136,14 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.Value = "";
             configurationVariableDto.NamespaceFqdn = GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_NEWPERSONCOLLECTIONIDENTIFIER_CONFIGURATION";
-            configurationVariableDto.ValueType = ConfigurationValueType.CollectionIdentifierName;
+            configurationVariableDto.ValueType = ConfigurationValueType.String;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = false;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_NEWPERSONCOLLECTIONIDENTIFIER";
             configurationVariableDto.DisplayOrder = 5;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -153,14 +153,14 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.Value = "";
             configurationVariableDto.NamespaceFqdn = GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_NEWPERSONCOLLECTIONIDENTIFIER_CONFIGURATION";
-            configurationVariableDto.ValueType = ConfigurationValueType.AttributeList;
+            configurationVariableDto.ValueType = ConfigurationValueType.StringList;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = false;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_PERSONCOLLECTIONIDENTIFIERS";
             configurationVariableDto.DisplayOrder = 6;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -168,14 +168,14 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.Value = "";
             configurationVariableDto.NamespaceFqdn = GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_RELATEDCOLLECTIONIDENTIFIER_CONFIGURATION";
-            configurationVariableDto.ValueType = ConfigurationValueType.AttributeList;
+            configurationVariableDto.ValueType = ConfigurationValueType.StringList;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = false;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_RELATEDCOLLECTIONIDENTIFIERS";
             configurationVariableDto.DisplayOrder = 7;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
            
             configurationVariableDto = new ConfigurationVariableDto();
@@ -192,7 +192,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = false;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_IAMRESPONSIBLEFORADDOPERATION";
             configurationVariableDto.DisplayOrder = 8;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationVariableDto);
 
 
@@ -210,7 +210,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = false;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_APPLYSEARCHRECORDLIMIT";
             configurationVariableDto.DisplayOrder = 9;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationVariableDto);
 
 
@@ -221,14 +221,14 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.Value = "M;Man;Male";
             configurationVariableDto.NamespaceFqdn = GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_POSSIBLEMALEGENDERVALUE_CONFIGURATION";
-            configurationVariableDto.ValueType = ConfigurationValueType.StringMultiLine;
+            configurationVariableDto.ValueType = ConfigurationValueType.Text;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_POSSIBLEMALEGENDERVALUE";
             configurationVariableDto.DisplayOrder = 12;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
 
 
@@ -237,14 +237,14 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.Value = "V;Vrouw;Female;F";
             configurationVariableDto.NamespaceFqdn = GetType().Namespace;
             configurationVariableDto.HelpContextKey = "HELP_POSSIBLEFEMALEGENDERVALUE_CONFIGURATION";
-            configurationVariableDto.ValueType = ConfigurationValueType.StringMultiLine;
+            configurationVariableDto.ValueType = ConfigurationValueType.Text;
             configurationVariableDto.LastChangedDate = DateTime.Now;
             configurationVariableDto.IsEncrypted = false;
             configurationVariableDto.IsSettingVisible = true;
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_POSSIBLEFEMALEGENDERVALUE";
             configurationVariableDto.DisplayOrder = 13;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -260,7 +260,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
             configurationVariableDto.DisplayOrder = 14;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -276,7 +276,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = false;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_ENABLECONTACTPERSONSEARCH";
             configurationVariableDto.DisplayOrder = 15;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -292,7 +292,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_ENABLEHTTPSOFFLOADING";
             configurationVariableDto.DisplayOrder = 16;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -308,7 +308,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_CONNECTVIAURL";
             configurationVariableDto.DisplayOrder = 17;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Encoded;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(configurationVariableDto);
 
             configurationVariableDto = new ConfigurationVariableDto();
@@ -325,7 +325,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             configurationVariableDto.IsAdvanced = true;
             configurationVariableDto.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             configurationVariableDto.DisplayOrder = 18;
-            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configurationVariableDto.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(configurationVariableDto);
         }
 

@@ -3,6 +3,7 @@ using Rebus.Handlers;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
@@ -22,7 +23,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
     /// <summary>
     /// The handler that processes requests for a single Person instance.
     /// </summary>
-    [Schema(ClassType.IApplication)]
+    [Schema(ClassType.HandlerApplication)]
     // ReSharper disable once UnusedMember.Global
     public class FetchDetailHandler:
         // ReSharper disable once UnusedMember.Global
@@ -78,7 +79,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             {
                 // Rights are checked before any connection is opened, so an unauthorized request
                 // never reaches the external service.
-                if (AuthorizationManager.HasRights(EntityFqdn.Persons_Person, fetchPersonDetailRequest.UserId, GetType().Namespace, OperationType.View))
+                if (AuthorizationManager.HasRights(EntityFqdn.Person, fetchPersonDetailRequest.UserId, GetType().Namespace, OperationType.View))
                 {
                     BaseDto partialDto = fetchPersonDetailRequest.PartialDto;
                     // Two sources are accepted. Persons come from this namespace; contact persons
@@ -137,10 +138,10 @@ namespace Dorneno.Kcs.Persons.VelviVia
                                             personList[0].HistoricalAddress = personAddressList.ToList();
                                         }
                                     }
-                                    string privateFields =  AuthorizationManager.GetPrivateFieldList(EntityFqdn.Persons_Person, fetchPersonDetailRequest.UserId, GetType().Namespace);
+                                    string privateFields =  AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, fetchPersonDetailRequest.UserId, GetType().Namespace);
                                     // Removes the fields this user may not see, as listed for this
                                     // namespace, before the person leaves the handler.
-                                    PersonDto privatePersonDto =  Person.ToPrivateDto(personList[0], privateFields);
+                                    PersonDto privatePersonDto =  Entities.Person.ToPrivateDto(personList[0], privateFields);
                                     this.SendFetchPersonDetailResponse(privatePersonDto, fetchPersonDetailRequest);
                                 }
                             }

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Exceptions;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Persons.Dtos;
@@ -15,7 +17,7 @@ using Rebus.Bus;
 using Rebus.Handlers;
 using Rebus.Pipeline;
 using Dorneno.Kcs.Users.Authorization;
-using static Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 
 namespace Dorneno.Kcs.Persons.VelviVia
 {
@@ -90,7 +92,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
         {
             // Without read rights on persons the search stops here; the requester still gets the
             // started and completed notices but no results and no error message.
-            if (!AuthorizationManager.HasRights(EntityFqdn.Kcs_Persons, message.UserId, this.GetType().Namespace, OperationType.Read))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, this.GetType().Namespace, OperationType.Read))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related person' without having privilege of the operation", message.UserId);
                 return;
@@ -111,7 +113,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                     // empty, so no response message is sent.
                     if (relatedCollectionList != null && relatedCollectionList.Count > 0)
                     {
-                        string cabinetEntityId = velviViaServiceConnection.GetEntity(EntityFqdn.Kcs_Cases, message.SearchRelatedObject.ObjectId, false, true, null);
+                        Entity cabinetEntityId = velviViaServiceConnection.GetEntity(EntityFqdn.Case, message.SearchRelatedObject.ObjectId, false, true, null);
                         personDtoList = VelviViaHelper.GetRelatedPersons(velviViaServiceConnection.VelviViaClient, cabinetEntityId, relatedCollectionList, false);
                     }
                 }
@@ -120,7 +122,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                     List<string> relatedCollectionList = ConnectCollections.SplitCollections(HandlerSettings.RelatedCollectionIdentifiers);
                     if (relatedCollectionList != null && relatedCollectionList.Count > 0)
                     {
-                        string entityId = velviViaServiceConnection.GetEntity(message.SearchRelatedObject.ObjectType.ToEntityFqdn(), message.SearchRelatedObject.ObjectId, false, false, null);
+                        Entity entityId = velviViaServiceConnection.GetEntity(message.SearchRelatedObject.ObjectType.ToEntityFqdn(), message.SearchRelatedObject.ObjectId, false, false, null);
                         personDtoList = VelviViaHelper.GetRelatedPersons(velviViaServiceConnection.VelviViaClient, entityId, relatedCollectionList, false);
                     }
                 }
@@ -141,8 +143,8 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 _logger.Debug("No. of person " + personDtoList.Count.ToString());
                 // Private fields are hidden per user before anything leaves the handler, so no
                 // response carries fields this user may not see.
-                string privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Kcs_Persons, message.UserId, this.GetType().Namespace);
-                personDtoList = Person.ToPrivateDto(personDtoList, privateFieldList);
+                string privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, message.UserId, this.GetType().Namespace);
+                personDtoList = Entities.Person.ToPrivateDto(personDtoList, privateFieldList);
                 await SendResponseMessage(personDtoList.ToList<BaseDto>(), message);
             }
             else
@@ -183,7 +185,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 responseMessage.DtoList = list;
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.Kcs_Persons;
+                responseMessage.ResponseEntityType = EntityFqdn.Person;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
         }
@@ -195,7 +197,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
         private bool isSearchStartedMessageSent = false;
         private async Task SendSearchStartedNotification(SearchRelatedPersonToEntity requestMessage)
         {
-            SearchStarted searchStartedMessage = new SearchStarted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.Kcs_Persons, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
+            SearchStarted searchStartedMessage = new SearchStarted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.Person, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
             searchStartedMessage = searchStartedMessage.InstantiateFrom<SearchRelatedPersonToEntity, SearchStarted>(requestMessage);
             isSearchStartedMessageSent = true;
             // Set before the send on purpose: if this send throws, the completed notice still goes
@@ -209,7 +211,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             {
                 // Sent only after a started notice, and the flag is cleared first, so a failure
                 // after the normal completed send cannot produce a second completed notice.
-                SearchCompleted searchCompleted = new SearchCompleted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.Kcs_Persons, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
+                SearchCompleted searchCompleted = new SearchCompleted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.Person, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
                 searchCompleted = searchCompleted.InstantiateFrom<SearchRelatedPersonToEntity, SearchCompleted>(requestMessage);
                 isSearchStartedMessageSent = false;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchCompleted);

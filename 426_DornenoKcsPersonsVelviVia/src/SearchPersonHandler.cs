@@ -20,6 +20,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Repository;
 
 namespace Dorneno.Kcs.Persons.VelviVia
@@ -132,7 +133,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
 
             // Missing view rights only log an error and return. No result or error message goes
             // back to the caller.
-            if (!AuthorizationManager.HasRights(EntityFqdn.KCS_Core_Dtos_PersonDto, searchPersonRequest.UserId, GetType().Namespace, OperationType.View))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Person, searchPersonRequest.UserId, GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view Person without having privilege of the operation", searchPersonRequest.UserId);
                 return;
@@ -153,7 +154,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 SendSearchValidationResponseMessage(searchValidationResultDto, searchPersonRequest);
             }
 
-            var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.KCS_Core_Dtos_PersonDto, searchPersonRequest.UserId, GetType().Namespace);
+            var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, searchPersonRequest.UserId, GetType().Namespace);
             // Users with no private fields skip this check entirely. Their results still pass
             // through ToPrivateDto further down.
             if (!String.IsNullOrEmpty(privateFieldList))
@@ -212,7 +213,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
 
                     // Restricted fields are filtered out per the user's private field list before
                     // anything leaves the handler.
-                    personDtoList = Person.ToPrivateDto(personDtoList, privateFieldList);
+                    personDtoList = Entities.Person.ToPrivateDto(personDtoList, privateFieldList);
 
                     // Send results in chunks
                     SendResponseInChunks(personDtoList, searchPersonRequest);
@@ -241,7 +242,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             {
                 Handler = GetType().Namespace,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
-                AlternateSearchType = Dorneno.Kcs.Core.Global.AlternateSearchType.Synonyms,
+                AlternateSearchType = Dorneno.Kcs.Core.Global.AlternateSearchType.AlternateSuggestionSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = Configuration.ApplicationSettings.GetHandlerCaption(GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -478,7 +479,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             var searchStartedMessage = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.KCS_Core_Dtos_PersonDto,
+                ContentType = EntityFqdn.Person,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = message.UniqueId
             }.InstantiateFrom<Message, SearchStarted>(message);
@@ -495,7 +496,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             var searchCompletedMessage = new SearchCompleted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.KCS_Core_Dtos_PersonDto,
+                ContentType = EntityFqdn.Person,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = message.UniqueId
             }.InstantiateFrom<Message, SearchCompleted>(message);

@@ -4,7 +4,6 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Persons.Entities;
 using Dorneno.Kcs.Persons.Messages;
-using Dorneno.Kcs.Phone.ClxiEventHandler;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.Users.Authorization;
 using log4net;
@@ -16,6 +15,7 @@ using System.Linq;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using Dorneno.Kcs.Core.Dtos;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Persons.VelviVia
 {
@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
         private async Task SearchRelatedPerson(SearchRelatedRepresentativeRequest message)
         {
             // Without the view right no results are sent, but started and completed still are.
-            if (!AuthorizationManager.HasRights(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, message.UserId, this.GetType().Namespace, OperationType.View))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, this.GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related representative person' without having privilege of the operation", message.UserId);
                 return;
@@ -82,7 +82,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             
             // The connection is opened under the requesting user's logon name.
             ConnectServiceConnection connectServiceHelper = new ConnectServiceConnection(message.LogOnName, HandlerSettings.ConnectPassword,
-                     HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, this.VelviViaClient, enableHttpsOffloading: HandlerSettings.EnableHttpsOffloading, viaUrl: HandlerSettings.ConnectViaUrl);
+                     HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, this.VelviViaClient, null, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
             connectServiceHelper.InitConnection();
             
             if (connectServiceHelper.VelviViaClient != null)
@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 {
                     // Loads the searched object first, then its related persons limited to the
                     // configured contact-person collections.
-                    personDtoList = VelviViaHelper.GetRelatedPersons(connectServiceHelper.VelviViaClient, connectServiceHelper.GetEntity(message.SearchRelatedObject.ObjectType.ToEntityFqdn(), message.SearchRelatedObject.ObjectId, collectionIdentifier: null), collections, true);
+                    personDtoList = VelviViaHelper.GetRelatedPersons(connectServiceHelper.VelviViaClient, connectServiceHelper.GetEntity(message.SearchRelatedObject.ObjectType.ToEntityFqdn(), message.SearchRelatedObject.ObjectId, collection: null), collections, true);
                 }
             }
             else
@@ -113,8 +113,8 @@ namespace Dorneno.Kcs.Persons.VelviVia
 
                 // Stamping happens before field filtering, so the filter also applies to
                 // OrganizationId and ObjectSource.
-                string allowedFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, message.UserId, this.GetType().Namespace);
-                personDtoList = Person.ToPrivateDto(personDtoList, allowedFields);
+                string allowedFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, message.UserId, this.GetType().Namespace);
+                personDtoList = Entities.Person.ToPrivateDto(personDtoList, allowedFields);
 
                 await SendResponseMessage(personDtoList.ToList<BaseDto>(), message);
             }
@@ -132,20 +132,20 @@ namespace Dorneno.Kcs.Persons.VelviVia
             {
                 SearchRelatedRepresentativeResponse responseMessage = new SearchRelatedRepresentativeResponse().InstantiateFrom(requestMessage);
                 responseMessage.Handler = this.GetType().FullName;
-                responseMessage.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+                responseMessage.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 responseMessage.SessionId = requestMessage.SessionId;
                 responseMessage.UniqueId = requestMessage.UniqueId;
                 responseMessage.DtoList = retlist;
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto;
+                responseMessage.ResponseEntityType = EntityFqdn.Person;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
         }
 
         private async Task SendSearchStartedNotification(SearchRelatedRepresentativeRequest requestMessage)
         {
-            SearchStarted searchStartedMessage = new SearchStarted { Handler = this.GetType().FullName, ContentType = EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
+            SearchStarted searchStartedMessage = new SearchStarted { Handler = this.GetType().FullName, ContentType = EntityFqdn.Person, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
             searchStartedMessage = searchStartedMessage.InstantiateFrom(requestMessage);
             isSearchStartedMessageSent = true;
             await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchStartedMessage);
@@ -155,7 +155,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
         {
             if (isSearchStartedMessageSent)
             {
-                SearchCompleted searchCompletedMessage = new SearchCompleted { Handler = this.GetType().FullName, ContentType = EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
+                SearchCompleted searchCompletedMessage = new SearchCompleted { Handler = this.GetType().FullName, ContentType = EntityFqdn.Person, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
                 searchCompletedMessage = searchCompletedMessage.InstantiateFrom(requestMessage);
                 isSearchStartedMessageSent = false;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchCompletedMessage);

@@ -6,7 +6,6 @@ using Dorneno.Kcs.Core.ITOps;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Persons.Entities;
 using Dorneno.Kcs.Persons.Messages;
-using Dorneno.Kcs.Phone.ClxiEventHandler;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using Dorneno.Kcs.Users.Authorization;
@@ -20,6 +19,7 @@ using Dorneno.Kcs.Persons.Dtos;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Persons.VelviVia
 {
@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
         {
             // Without the view right the method returns silently, so the caller still receives
             // started and completed but no results.
-            if (!AuthorizationManager.HasRights(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, message.UserId, this.GetType().Namespace, OperationType.View))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, this.GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related person' without having privilege of the operation", message.UserId);
                 return;
@@ -111,11 +111,11 @@ namespace Dorneno.Kcs.Persons.VelviVia
                             // Only objects that are persons and whose source matches this
                             // handler's namespace (case-insensitive) are looked up; all others are
                             // skipped.
-                            if (!string.IsNullOrEmpty(m.ObjectType) && EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto == m.ObjectType.ToEntityFqdn() &&
+                            if (!string.IsNullOrEmpty(m.ObjectType) && EntityFqdn.Person == m.ObjectType.ToEntityFqdn() &&
                             !string.IsNullOrEmpty(m.ObjectSource) && string.Compare(m.ObjectSource, this.GetType().Namespace, StringComparison.OrdinalIgnoreCase) == 0)
                             {
                                 List<PersonDto> relatedPersonList = null;
-                                List<Entity> personDetailList = connectServiceHelper.GetRelatedItems(m.ObjectId, EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, collections);
+                                List<Entity> personDetailList = connectServiceHelper.GetRelatedItems(m.ObjectId, EntityFqdn.Person, EntityFqdn.Person, collections);
                                 if (personDetailList != null && personDetailList.Count > 0)
                                 {
                                     List<Citizen> connectEntityList = new List<Citizen>();
@@ -140,8 +140,8 @@ namespace Dorneno.Kcs.Persons.VelviVia
                         {
                             // Fields the user may not see are hidden before anything is sent, so
                             // results never leave this handler unfiltered.
-                            string allowedFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, message.UserId, this.GetType().Namespace);
-                            personList = Person.ToPrivateDto(personList, allowedFields);
+                            string allowedFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, message.UserId, this.GetType().Namespace);
+                            personList = Entities.Person.ToPrivateDto(personList, allowedFields);
                             await SendResponseMessage(personList.ToList<BaseDto>(), message);
                         }
                     }
@@ -176,20 +176,20 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 responseMessage.Handler = this.GetType().FullName;
                 // Every batch carries the correlation id of the incoming message so the receiver
                 // can match it to the request.
-                responseMessage.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+                responseMessage.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 responseMessage.SessionId = requestMessage.SessionId;
                 responseMessage.UniqueId = requestMessage.UniqueId;
                 responseMessage.DtoList = retlist;
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto;
+                responseMessage.ResponseEntityType = EntityFqdn.Person;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
         }
 
         private async Task SendSearchStartedNotification(SearchRelatedPersonToNative requestMessage)
         {
-            SearchStarted searchStartedMessage = new SearchStarted { Handler = this.GetType().FullName, ContentType = EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
+            SearchStarted searchStartedMessage = new SearchStarted { Handler = this.GetType().FullName, ContentType = EntityFqdn.Person, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
             searchStartedMessage = searchStartedMessage.InstantiateFrom(requestMessage);
             // The flag is set before sending, so if this send throws, the catch still sends a
             // completed notice.
@@ -200,7 +200,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
         {
             if (isSearchStartedMessageSent)
             {
-                SearchCompleted searchCompletedMessage = new SearchCompleted { Handler = this.GetType().FullName, ContentType = EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
+                SearchCompleted searchCompletedMessage = new SearchCompleted { Handler = this.GetType().FullName, ContentType = EntityFqdn.Person, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
                 searchCompletedMessage = searchCompletedMessage.InstantiateFrom(requestMessage);
                 isSearchStartedMessageSent = false;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchCompletedMessage);

@@ -32,70 +32,70 @@ namespace Dorneno.Kcs.Persons.VelviVia
             BuildSearchDto mySearchDto = new BuildSearchDto();
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.DETAILS.FORMALNAME.SURNAME",
                                               new List<StringCompareType>() { 
-                                                                                StringCompareType.BeginsWith, 
+                                                                                StringCompareType.StartsWith, 
                                                                                 StringCompareType.Contains, 
-                                                                                StringCompareType.Equals });
+                                                                                StringCompareType.EqualsTo });
 
                 // Date of birth supports range comparisons, including Between.
                 mySearchDto.AddDateField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.DETAILS.DATEOFBIRTH",
                                               new List<DateCompareType>() { 
                                                                               DateCompareType.Between,
-                                                                              DateCompareType.Equals,
+                                                                              DateCompareType.EqualsTo,
                                                                               DateCompareType.GreaterThan,
-                                                                              DateCompareType.GreaterThanEquals,
+                                                                              DateCompareType.GreaterThanEqualsTo,
                                                                               DateCompareType.LessThan,
-                                                                              DateCompareType.LessThanEquals });
+                                                                              DateCompareType.LessThanEqualsTo });
 
                 // Only prefix matching is offered for service number, zip code, id and house
                 // number; name, street, city, adjunct, email and phone fields also allow contains
                 // and equals.
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.ADMINISTEREDPERSONDTO.SERVICENUMBER",
-                                              new List<StringCompareType>() { StringCompareType.BeginsWith });
+                                              new List<StringCompareType>() { StringCompareType.StartsWith });
             
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.ZIPCODE",
-                                              new List<StringCompareType>() { StringCompareType.BeginsWith });
+                                              new List<StringCompareType>() { StringCompareType.StartsWith });
 
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.STREETNAME",
                                               new List<StringCompareType>() { 
-                                                                        StringCompareType.BeginsWith, 
+                                                                        StringCompareType.StartsWith, 
                                                                         StringCompareType.Contains, 
-                                                                        StringCompareType.Equals });
+                                                                        StringCompareType.EqualsTo });
 
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.ID",
                                               new List<StringCompareType>() { 
-                                                                        StringCompareType.BeginsWith, 
+                                                                        StringCompareType.StartsWith, 
                                                                         });
 
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.CITY",
                                               new List<StringCompareType>() { 
-                                                                        StringCompareType.BeginsWith, 
+                                                                        StringCompareType.StartsWith, 
                                                                         StringCompareType.Contains, 
-                                                                        StringCompareType.Equals });
+                                                                        StringCompareType.EqualsTo });
 
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.HOUSENUMBERADJUNCT",
                                               new List<StringCompareType>() { 
-                                                                        StringCompareType.BeginsWith, 
+                                                                        StringCompareType.StartsWith, 
                                                                         StringCompareType.Contains, 
-                                                                        StringCompareType.Equals });
+                                                                        StringCompareType.EqualsTo });
 
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.RESIDENTIALADDRESS.ADDRESS.HOUSENUMBER",
-                                              new List<StringCompareType>() { StringCompareType.BeginsWith});
+                                              new List<StringCompareType>() { StringCompareType.StartsWith});
 
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.EMAILADDRESS",
                                              new List<StringCompareType>() { 
-                                                                        StringCompareType.BeginsWith, 
+                                                                        StringCompareType.StartsWith, 
                                                                         StringCompareType.Contains, 
-                                                                        StringCompareType.Equals });
+                                                                        StringCompareType.EqualsTo });
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.PHONENUMBER",
                                              new List<StringCompareType>() { 
-                                                                        StringCompareType.BeginsWith, 
+                                                                        StringCompareType.StartsWith, 
                                                                         StringCompareType.Contains, 
-                                                                        StringCompareType.Equals });
+                                                                        StringCompareType.EqualsTo });
                 mySearchDto.AddStringField("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.MOBILENUMBER",
                                              new List<StringCompareType>() { 
-                                                                        StringCompareType.BeginsWith, 
+                                                                        StringCompareType.StartsWith, 
                                                                         StringCompareType.Contains, 
-                                                                        StringCompareType.Equals });
+                                                                        StringCompareType.EqualsTo });
             
             // Assigned only after every field is added, so readers never see a half-built DTO
             // through this field.

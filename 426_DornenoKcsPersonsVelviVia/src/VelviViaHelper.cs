@@ -3,6 +3,7 @@ using Dorneno.Kcs.Core.Resources;
 using Dorneno.Kcs.Persons.Dtos;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using Dorneno.Kcs.SupportClasses.Phone;
 using log4net;
 using System;
@@ -197,7 +198,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 personDto.PhoneNumber = PhoneNumberParser.ParseNumber(citizen.PhoneNumber);
 
                 personDto.MobileNumber = PhoneNumberParser.ParseNumber(citizen.MobilePhoneNumber);
-                personDto.PersonType = PersonType.InternalCitizen;
+                personDto.PersonType = PersonType.LocalPerson;
                 personDto.AdministeredPersonDto = new AdministeredPersonDto { ServiceNumber = ServiceNumber };
 
                 personDto.SourceApplicationDeeplink = citizen.EntityUrl;
@@ -253,7 +254,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 string gender = personDto.Details.FormalName.GenderText;
 
                 // Indeterminate is the default whenever Sex is empty or matches neither list.
-                personDto.Details.FormalName.Gender = Gender.Indeterminate;
+                personDto.Details.FormalName.Gender = Gender.Unknown;
                 if (!string.IsNullOrEmpty(gender))
                 {
                     if (ServiceHelper.CompareGender(gender, femaleIdentifiers))
@@ -382,7 +383,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 }
                 else
                 {
-                    personDto.Details.FormalName.Gender = Gender.Indeterminate;
+                    personDto.Details.FormalName.Gender = Gender.Unknown;
                 }
                 // Unlike the citizen conversion, GenderText keeps the raw Sex value here.
                 personDto.ObjectSource = "Dorneno.Kcs.Persons.VelviVia";
