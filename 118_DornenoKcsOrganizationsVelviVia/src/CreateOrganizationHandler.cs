@@ -15,6 +15,7 @@ using Dorneno.Kcs.Core.Exceptions;
 
 using Dorneno.Kcs.Core.Dtos;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using System.Collections.Generic;
 using System.Linq;
@@ -50,12 +51,12 @@ namespace Dorneno.Kcs.Organizations.VelviVia
         {
             try
             {
-                if ((HandlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.Add) ||
-                    (requestMessage.Mode == RecordOperationMode.Update && string.Compare(requestMessage.OrganizationDto.ObjectSource, this.GetType().Namespace, StringComparison.OrdinalIgnoreCase) == 0))
+                if ((HandlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.New) ||
+                    (requestMessage.Mode == RecordOperationMode.Edit && string.Compare(requestMessage.OrganizationDto.ObjectSource, this.GetType().Namespace, StringComparison.OrdinalIgnoreCase) == 0))
                 {
                     // The add mode needs insert rights and the update mode needs modify rights on
                     // all organisations for the requesting user.
-                    if (AuthorizationManager.HasRights(EntityFqdn.AllOrganisations, requestMessage.UserId, this.GetType().Namespace, requestMessage.Mode == RecordOperationMode.Add ? OperationType.FullInsert : OperationType.FullModify))
+                    if (AuthorizationManager.HasRights(EntityFqdn.Organization, requestMessage.UserId, this.GetType().Namespace, requestMessage.Mode == RecordOperationMode.New ? OperationType.Add : OperationType.Edit))
                     {
                         CreateOrganization(requestMessage);
                     }
@@ -99,22 +100,22 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 if (String.IsNullOrEmpty(requestMessage.OrganizationDto.Id))
                 {
                     organizationDto = AddItem(velviViaState, requestMessage.OrganizationDto, HandlerSettings.NewOrganizationCollectionIdentifier);
-                    result = organizationDto != null ? ActionResult.Successfull : ActionResult.Failed;
+                    result = organizationDto != null ? ActionResult.Success : ActionResult.Failed;
                 }
                 else
                 {
-                    var entity = velviViaState.GetEntity(EntityFqdn.AllOrganisations, requestMessage.OrganizationDto.Id);
+                    var entity = velviViaState.GetEntity(EntityFqdn.Organization, requestMessage.OrganizationDto.Id);
                     // An update fails when the entity is not found or has no collection
                     // identifier.
                     if (entity != null && !string.IsNullOrEmpty(entity.CollectionIdentifier))
                     {
                         organizationDto = UpdateItem(velviViaState, requestMessage.OrganizationDto, entity, requestMessage.AssignCallerId);
                     }
-                    result = organizationDto != null ? ActionResult.Successfull : ActionResult.Failed;
+                    result = organizationDto != null ? ActionResult.Success : ActionResult.Failed;
                 }
 
 
-                if (result == ActionResult.Successfull)
+                if (result == ActionResult.Success)
                 {
                     // Entity links are refreshed only after a successful store, so they always
                     // point at the stored record.
@@ -135,7 +136,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                         LinkEmailManager.UpdateEmailLinkUnlinkForOrganization(organizationDto);
                     }
 
-                    string privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.AllOrganisations, requestMessage.UserId, this.GetType().Namespace);
+                    string privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, requestMessage.UserId, this.GetType().Namespace);
                     // Fields this user may not see are masked before the DTO is returned in the
                     // response.
                     organizationDto = Organization.ToPrivateDto(organizationDto, privateFields);

@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Organizations.VelviVia
 {
@@ -84,15 +85,15 @@ namespace Dorneno.Kcs.Organizations.VelviVia
 
                 // Only an insert creates a new person that needs linking; an update keeps whatever
                 // links it already has, and an empty key means nothing was saved.
-                if (!string.IsNullOrEmpty(newPersonkey) && requestMessage.Mode == RecordOperationMode.INSERT)
+                if (!string.IsNullOrEmpty(newPersonkey) && requestMessage.Mode == RecordOperationMode.New)
                 {
-                    connectServiceConnection.LinkItems(newPersonkey, requestMessage.OrganizationId, EntityFqdn.PERSON, EntityFqdn.COMPANYNHR, true, null, false, false);
+                    connectServiceConnection.LinkItems(newPersonkey, requestMessage.OrganizationId, EntityFqdn.Person, EntityFqdn.Company, true, null, false, false);
                 }
 
                 // The response is started without being awaited, so a send failure is not caught
                 // by the handler's catch block and the success reply may still be in flight when
                 // the connection closes.
-                this.SendCreateRepresentativeResponse(ActionResult.Succeeded, requestMessage, newPersonkey);
+                this.SendCreateRepresentativeResponse(ActionResult.Success, requestMessage, newPersonkey);
             }
             else
             {
@@ -147,7 +148,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                         person.CollectionIdentifier = collectionIdentifier;
 
                         Entity createdItem = new Entity();
-                        if (mode == RecordOperationMode.INSERT)
+                        if (mode == RecordOperationMode.New)
                         {
                             createdItem = connectServiceConnection.InsertEntity(person);
                         }

@@ -9,7 +9,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
     /// <summary>
     /// Default configuration variables required by the handler.
     /// </summary>    
-    [Schema(ClassType.ExternalService)]
+    [Schema(ClassType.ExternalClient)]
     public class DefaultConfigurationSettings : IDefaultConfigurationSettings
     {
         #region data members
@@ -91,7 +91,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.IsAdvanced = true;
             item.NameKey = "HANDLERSETTINGNAME_CONNECTRELAYURL";
             item.DisplayOrder = 2;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             // Shares display order 2 with CONNECTRELAYURL, so the order between those two is left
             // to whatever sorts them.
             item.DisplayOrder = 2;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -119,14 +119,14 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.Value = "KCS";
             item.NamespaceFqdn = this.GetType().Namespace;
             item.HelpContextKey = "HELP_ORGANIZATIONHANDLERSVELVIVIA_CONFIGURATION";
-            item.ValueType = ConfigurationValueType.Numeric;
+            item.ValueType = ConfigurationValueType.Number;
             item.LastChangedDate = DateTime.Now;
             item.IsEncrypted = false;
             item.IsSettingVisible = true;
             item.IsAdvanced = true;
             item.NameKey = "HANDLERSETTINGNAME_CONNECTSYSTEMCODE";
             item.DisplayOrder = 3;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.IsAdvanced = true;
             item.NameKey = "HANDLERSETTINGNAME_CONNECTPASSWORD";
             item.DisplayOrder = 4;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -153,14 +153,14 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.Value = "NewOrganization";
             item.NamespaceFqdn = this.GetType().Namespace;
             item.HelpContextKey = "HELP_NEWORGANIZATIONCOLLECTIONIDENTIFIER_CONFIGURATION";
-            item.ValueType = ConfigurationValueType.SingleLineText;
+            item.ValueType = ConfigurationValueType.String;
             item.LastChangedDate = DateTime.Now;
             item.IsEncrypted = false;
             item.IsSettingVisible = true;
             item.IsAdvanced = false;
             item.NameKey = "HANDLERSETTINGNAME_NEWORGANIZATIONCOLLECTIONIDENTIFIER";
             item.DisplayOrder = 5;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -170,14 +170,14 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.Value = "";
             item.NamespaceFqdn = this.GetType().Namespace;
             item.HelpContextKey = "HELP_DOCUMENTHANDLERSVELVIVIA_CONFIGURATION";
-            item.ValueType = ConfigurationValueType.Dropdown;
+            item.ValueType = ConfigurationValueType.DropDownList;
             item.LastChangedDate = DateTime.Now;
             item.IsEncrypted = false;
             item.IsSettingVisible = true;
             item.IsAdvanced = false;
             item.NameKey = "HANDLERSETTINGNAME_ORGANIZATIONCOLLECTIONIDENTIFIERS";
             item.DisplayOrder = 6;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -187,14 +187,14 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.Value = "";
             item.NamespaceFqdn = this.GetType().Namespace;
             item.HelpContextKey = "HELP_NEWCONTACTPERSONCOLLECTIONIDENTIFIER_CONFIGURATION";
-            item.ValueType = ConfigurationValueType.Dropdown;
+            item.ValueType = ConfigurationValueType.DropDownList;
             item.LastChangedDate = DateTime.Now;
             item.IsEncrypted = false;
             item.IsSettingVisible = true;
             item.IsAdvanced = false;
             item.NameKey = "HANDLERSETTINGNAME_NEWCONTACTPERSONCOLLECTIONIDENTIFIER";
             item.DisplayOrder = 7;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -204,14 +204,14 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.Value = "";
             item.NamespaceFqdn= this.GetType().Namespace;
             item.HelpContextKey = "HELP_RELATEDCOLLECTIONIDENTIFIER_CONFIGURATION";
-            item.ValueType = ConfigurationValueType.Dropdown;
+            item.ValueType = ConfigurationValueType.DropDownList;
             item.LastChangedDate = DateTime.Now;
             item.IsEncrypted = false;
             item.IsSettingVisible = true;
             item.IsAdvanced = false;
             item.NameKey = "HANDLERSETTINGNAME_RELATEDCOLLECTIONIDENTIFIERS";
             item.DisplayOrder = 8;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -219,14 +219,14 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.Value = "";
             item.NamespaceFqdn= this.GetType().Namespace;
             item.HelpContextKey = "HELP_RELATEDCOLLECTIONIDENTIFIER_CONFIGURATION";
-            item.ValueType = ConfigurationValueType.Dropdown;
+            item.ValueType = ConfigurationValueType.DropDownList;
             item.LastChangedDate = DateTime.Now;
             item.IsEncrypted = false;
             item.IsSettingVisible = true;
             item.IsAdvanced = false;
             item.NameKey = "HANDLERSETTINGNAME_RELATEDREPRESENTATIVECOLLECTIONIDENTIFIERS";
             item.DisplayOrder = 9;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -296,7 +296,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.IsAdvanced = true;
             item.NameKey = "HANDLERSETTINGNAME_ENABLEHTTPSOFFLOADING";
             item.DisplayOrder = 16;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -311,7 +311,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.IsAdvanced = true;
             item.NameKey = "HANDLERSETTINGNAME_CONNECTVIAURL";
             item.DisplayOrder = 17;
-            item.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            item.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(item);
 
             item = new ConfigurationVariableDto();
@@ -322,7 +322,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             item.Value = "0";
             item.NamespaceFqdn = this.GetType().Namespace;
             item.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            item.ValueType = ConfigurationValueType.DropdownMultiOption;
+            item.ValueType = ConfigurationValueType.MultipleChoiceFromList;
             item.LastChangedDate = DateTime.Now;
             item.IsEncrypted = false;
             item.IsSettingVisible = true;

@@ -14,13 +14,14 @@ using Rebus.Pipeline;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Organizations.VelviVia
 {
     /// <summary>
     /// Fetches the Organization detail from the Connect service, using Id.    
     /// </summary>
-    [Schema(ClassType.WorkFlow)]
+    [Schema(ClassType.ProcessRouting)]
     public class FetchDetailHandler : IHandleMessages<FetchOrganizationDetailRequest>
     {
         #region data members

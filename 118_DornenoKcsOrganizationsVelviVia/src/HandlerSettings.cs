@@ -341,7 +341,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
         {
             get
             {
-                LoggingLevel loggingLevel = LoggingLevel.Silent;
+                LoggingLevel loggingLevel = LoggingLevel.Off;
                 try
                 {
                      // An empty or missing value gives Silent; Convert.ToInt32 turns null into 0,

@@ -18,6 +18,7 @@ using Rebus.Routing;
 using Rebus.Topic;
 using Rebus.Transport;
 using Rebus.Subscriptions;
+using Rebus.Serialization.Json;
 
 /// <summary>
 /// Process entry point that installs the Windsor container, which also starts the bus, and then
@@ -119,9 +120,10 @@ public class RebusHost
                         // Parallelism is capped at the worker count, so each worker handles at
                         // most one message at a time.
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {

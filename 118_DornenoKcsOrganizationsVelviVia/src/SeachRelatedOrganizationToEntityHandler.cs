@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
@@ -114,7 +115,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
         private async Task SearchRelatedOrganization(SearchRelatedOrganizationToEntity searchRelatedOrganizationMessage)
         {
             //Check Authorization
-            if (!AuthorizationManager.HasRights(EntityFqdn.Kcs_Organizations_Organization, searchRelatedOrganizationMessage.UserId, GetType().Namespace, OperationType.Retrieving))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Organization, searchRelatedOrganizationMessage.UserId, GetType().Namespace, OperationType.View))
             {
                 // Unauthorized users get no results and no error message. Handle still sends the
                 // started and completed notices around this empty search.
@@ -126,7 +127,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             // A connection is opened per message with the requesting user's logon name and the
             // password from shared settings.
             var connectServiceHelper = new ConnectServiceConnection(searchRelatedOrganizationMessage.LogOnName, HandlerSettings.ConnectPassword,
-            HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl,VelviViaClient, enableHttpsOffloading: HandlerSettings.EnableHttpsOffloading, enableConnectVia: HandlerSettings.ConnectViaUrl);
+            HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl,VelviViaClient, null, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
             
             // This must run before VelviViaClient is checked; a null client afterwards means
             // initialization failed.
@@ -146,7 +147,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                     {
                         organizationDtoList = VelviViaHelper.ToOrganizationDtoList(
                             ServiceHelper.GetRelatedOrganizations(connectServiceHelper.VelviViaClient,
-                           connectServiceHelper.GetEntity(EntityFqdn.Kcs_CaseManagement_Case, searchRelatedOrganizationMessage.SearchRelatedObject.ObjectId, false, true, null),
+                           connectServiceHelper.GetEntity(EntityFqdn.Case, searchRelatedOrganizationMessage.SearchRelatedObject.ObjectId, false, true, null),
                             collectionNames));
                     }
                     else
@@ -171,7 +172,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             {
                 _logger.Debug("No. of organization " + organizationDtoList.Count.ToString());
                 // Private fields are removed for this user before anything leaves the handler.
-                string fieldsToIgnore = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Kcs_Organizations_Organization, searchRelatedOrganizationMessage.UserId, GetType().Namespace);
+                string fieldsToIgnore = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, searchRelatedOrganizationMessage.UserId, GetType().Namespace);
                 organizationDtoList = Organization.ToPrivateDto(organizationDtoList, fieldsToIgnore);
                 await SendResponseMessage(organizationDtoList.ToList<BaseDto>(), searchRelatedOrganizationMessage);
             }
@@ -214,7 +215,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 searchRelatedResponse.DtoList = chunk;
                 searchRelatedResponse.UserId = requestMessage.UserId;
                 searchRelatedResponse.UICulture = requestMessage.UICulture;
-                searchRelatedResponse.ResponseEntityType = EntityFqdn.Kcs_Organizations_Organization;
+                searchRelatedResponse.ResponseEntityType = EntityFqdn.Organization;
 
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchRelatedResponse);
             }
@@ -227,7 +228,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
         /// <returns></returns>
         private async Task SendSearchStartedNotification(SearchRelatedOrganizationToEntity requestMessage)
         {
-            var search = new SearchStarted { Handler = GetType().FullName, ContentType = EntityFqdn.Kcs_Organizations_Organization, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
+            var search = new SearchStarted { Handler = GetType().FullName, ContentType = EntityFqdn.Organization, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
 
             var message = search.InstantiateFrom(requestMessage);
             // The flag is set before sending, so if this send throws, the catch in Handle still
@@ -247,7 +248,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             // skipped.
             if (isSearchStartedMessageSent)
             {
-                var search = new SearchCompleted { Handler = GetType().FullName, ContentType = EntityFqdn.Kcs_Organizations_Organization, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
+                var search = new SearchCompleted { Handler = GetType().FullName, ContentType = EntityFqdn.Organization, MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId], UniqueId = requestMessage.UniqueId };
 
                 var message = search.InstantiateFrom(requestMessage);
                 // The flag is reset first, so a second call, such as from the catch block after a

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
@@ -139,7 +140,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 // the full type name.
                 alternateSearchResponse.Handler = this.GetType().Namespace;
                 alternateSearchResponse.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
-                alternateSearchResponse.AlternateSearchType = AlternateSearchType.External;
+                alternateSearchResponse.AlternateSearchType = AlternateSearchType.AlternateHandlerSearch;
                 alternateSearchResponse.SessionId = requestMessage.SessionId;
                 alternateSearchResponse.HandlerCaption = ApplicationSettings.GetHandlerCaption(this.GetType().Namespace);
                 alternateSearchResponse.UserId = requestMessage.UserId;
@@ -166,7 +167,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             }
 
             // Unauthorized users only get a log entry; no results and no error message are sent.
-            if (!AuthorizationManager.HasRights(EntityFqdn.Kcs_Organizations_Organization, searchOrganizationRequest.UserId, GetType().Namespace, OperationType.Retrieving))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Organization, searchOrganizationRequest.UserId, GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view Organization without having privilege of the operation", searchOrganizationRequest.UserId);
                 return;
@@ -182,9 +183,9 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 SendSearchValidationResponseMessage(searchValidationResultDto, searchOrganizationRequest);
             }
 
-            if (searchValidationResultDto.Result != SearchValidationResult.QueryInvalid)
+            if (searchValidationResultDto.Result != SearchValidationResult.Error)
             {
-                string fieldsToIgnore = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Kcs_Organizations_Organization, searchOrganizationRequest.UserId, GetType().Namespace);
+                string fieldsToIgnore = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, searchOrganizationRequest.UserId, GetType().Namespace);
                 // The private-field check runs only when the user has private fields. In that
                 // case, criteria with no detectable fields are rejected too.
                 if (!string.IsNullOrEmpty(fieldsToIgnore))
@@ -202,7 +203,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 }
                 // A connection is opened per request under the requesting user's logon name.
                 var connectServiceHelper = new ConnectServiceConnection(searchOrganizationRequest.LogOnName, HandlerSettings.ConnectPassword,
-                HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, _velviViaClient, enableHttpsOffloading: HandlerSettings.EnableHttpsOffloading, enableConnectVia: HandlerSettings.ConnectViaUrl);
+                HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, _velviViaClient, null, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
 
                 connectServiceHelper.InitConnection();
 
@@ -430,7 +431,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             {
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Kcs_Organizations_Organization,
+                ContentType = EntityFqdn.Organization,
                 UniqueId = message.UniqueId
             };
 
@@ -452,7 +453,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             {
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Kcs_Organizations_Organization,
+                ContentType = EntityFqdn.Organization,
                 UniqueId = message.UniqueId
             };
 

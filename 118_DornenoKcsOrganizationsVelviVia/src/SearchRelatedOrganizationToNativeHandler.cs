@@ -14,6 +14,7 @@ using Rebus.Handlers;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Organizations.VelviVia
 {
@@ -84,7 +85,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
         private async Task SearchRelatedOrganization(SearchRelatedOrganizationToNative message)
         {
             // Authorization check
-            if (!AuthorizationManager.HasRights((EntityFqdn)EntityFqdn.Organizations_Dtos_OrganizationDto,
+            if (!AuthorizationManager.HasRights((EntityFqdn)EntityFqdn.Organization,
                                                message.UserId, GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: " +
@@ -119,15 +120,15 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                     message.SearchRelatedObjectList.ForEach(m =>
                     {
                         if (!string.IsNullOrEmpty(m.ObjectType) &&
-                            (EntityFqdn)EntityFqdn.Organizations_Dtos_OrganizationDto == m.ObjectType.ToEntityFqdn() &&
+                            (EntityFqdn)EntityFqdn.Organization == m.ObjectType.ToEntityFqdn() &&
                             !string.IsNullOrEmpty(m.ObjectSource) &&
                             string.Compare(m.ObjectSource, GetType().Namespace, System.StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             List<OrganizationDto> organizationList = null;
 
                             List<Entity> relatedItemList = connectServiceHelper.GetRelatedItems(m.ObjectId,
-                                    (EntityFqdn)EntityFqdn.Organizations_Dtos_OrganizationDto,
-                                    (EntityFqdn)EntityFqdn.Organizations_Dtos_OrganizationDto,
+                                    (EntityFqdn)EntityFqdn.Organization,
+                                    (EntityFqdn)EntityFqdn.Organization,
                                     collectionIdentifiers, false, false, null);
 
                             if (relatedItemList != null && relatedItemList.Any())
@@ -155,7 +156,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                     {                        
                         //Filter allowed properties
                         string privateFieldList = AuthorizationManager.GetPrivateFieldList(
-                                                        (EntityFqdn)EntityFqdn.Organizations_Dtos_OrganizationDto,
+                                                        (EntityFqdn)EntityFqdn.Organization,
                                                         message.UserId, GetType().Namespace);
                         
                         // Private fields are applied once to the combined list, after all lookups,
@@ -205,7 +206,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 returnMessage.DtoList = organizationList;
                 returnMessage.UserId = requestMessage.UserId;
                 returnMessage.UICulture = requestMessage.UICulture;
-                returnMessage.ResponseEntityType = EntityFqdn.Organizations_Dtos_OrganizationDto;
+                returnMessage.ResponseEntityType = EntityFqdn.Organization;
 
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, returnMessage);
             }
@@ -216,7 +217,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
         {
             SearchStarted templateMessage = new SearchStarted();
             templateMessage.Handler = this.GetType().FullName;
-            templateMessage.ContentType = EntityFqdn.Organizations_Dtos_OrganizationDto;
+            templateMessage.ContentType = EntityFqdn.Organization;
             templateMessage.MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"];
             templateMessage.UniqueId = requestMessage.UniqueId;
             SearchStarted messageToReturn = templateMessage.InstantiateFrom<SearchRelatedOrganizationToNative, SearchStarted>(requestMessage);
@@ -232,7 +233,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             {
                 SearchCompleted templateMessage = new SearchCompleted();
                 templateMessage.Handler = this.GetType().FullName;
-                templateMessage.ContentType = EntityFqdn.Organizations_Dtos_OrganizationDto;
+                templateMessage.ContentType = EntityFqdn.Organization;
                 templateMessage.MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"];
                 templateMessage.UniqueId = requestMessage.UniqueId;
                 SearchCompleted messageToReturn = templateMessage.InstantiateFrom<SearchRelatedOrganizationToNative, SearchCompleted>(requestMessage);

@@ -33,32 +33,32 @@ namespace Dorneno.Kcs.Organizations.VelviVia
             BuildSearchDto searchDto = new BuildSearchDto();
 
             searchDto.AddStringField("DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.NAME",
-                new List<StringCompareType>() { StringCompareType.Full, StringCompareType.Partial,
-                    StringCompareType.Fuzzy });
+                new List<StringCompareType>() { StringCompareType.EqualsTo, StringCompareType.Contains,
+                    StringCompareType.Like });
 
             searchDto.AddStringField("DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.ADMINISTEREDORGANIZATIONDTO.IDENTIFICATION",
-                new List<StringCompareType>() { StringCompareType.Full, StringCompareType.Partial,
-                    StringCompareType.Fuzzy });
+                new List<StringCompareType>() { StringCompareType.EqualsTo, StringCompareType.Contains,
+                    StringCompareType.Like });
 
             // Zip code and id allow only full matches, while the text fields also allow partial
             // and fuzzy matching.
             searchDto.AddStringField("DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.ZIPCODE",
-                new List<StringCompareType>() { StringCompareType.Full });
+                new List<StringCompareType>() { StringCompareType.EqualsTo });
 
             searchDto.AddStringField("DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.ID",
-                new List<StringCompareType>() { StringCompareType.Full });
+                new List<StringCompareType>() { StringCompareType.EqualsTo });
 
             searchDto.AddStringField("DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.REGISTRATIONADDRESS.ADDRESS.STREETNAME",
-                new List<StringCompareType>() { StringCompareType.Full, StringCompareType.Partial, StringCompareType.Fuzzy });
+                new List<StringCompareType>() { StringCompareType.EqualsTo, StringCompareType.Contains, StringCompareType.Like });
 
             searchDto.AddStringField("DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.EMAILADDRESS",
-                new List<StringCompareType>() { StringCompareType.Full, StringCompareType.Partial, StringCompareType.Fuzzy });
+                new List<StringCompareType>() { StringCompareType.EqualsTo, StringCompareType.Contains, StringCompareType.Like });
             
             searchDto.AddStringField("DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.PHONENUMBER",
-                new List<StringCompareType>() { StringCompareType.Full, StringCompareType.Partial, StringCompareType.Fuzzy });
+                new List<StringCompareType>() { StringCompareType.EqualsTo, StringCompareType.Contains, StringCompareType.Like });
 
             searchDto.AddStringField("DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.MOBILENUMBER",
-                new List<StringCompareType>() { StringCompareType.Full, StringCompareType.Partial, StringCompareType.Fuzzy });
+                new List<StringCompareType>() { StringCompareType.EqualsTo, StringCompareType.Contains, StringCompareType.Like });
 
             _supportedSearchDto = searchDto.SearchDto;
         }
