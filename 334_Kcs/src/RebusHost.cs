@@ -13,7 +13,7 @@ using Rebus.AzureServiceBus;
 using Dorneno.Kcs.Core.ITOps;
 using Rebus.Config;
 using Rebus.Handlers.Reordering;
-using Rebus.Log4net;
+using Rebus.Log4Net;
 using Rebus.Retry.Simple;
 using Rebus.Compression;
 using Dorneno.Kcs.Configuration;

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Rebus.Bus;
 using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using Rebus.Pipeline;

@@ -31,7 +31,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
 
         public bool IsLinkedRequest { get; set; }
 
-        public Message Message 
+        public Core.Messages.Message Message 
         { 
             get; set; 
         }
@@ -223,7 +223,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             await AldevikBus.Send(Bus, ComponentQueueName.DOCUMENTS_VELVIVIA, addDocumentAsEmailRequest);
     }
 
-    private async Task SendLinkToCaseResponse(Message message, ActionResult result, string archivedEmailId = "")
+    private async Task SendLinkToCaseResponse(Core.Messages.Message message, ActionResult result, string archivedEmailId = "")
     {
         var response = new LinkToCaseResponse
             {

@@ -1,6 +1,5 @@
 #region Using Directives
 
-using Dorneno.Kcs.Cases.VelviVia.Properties;
 using Dorneno.Kcs.Cases.Dtos;
 using Dorneno.Kcs.Cases.Messages;
 using Dorneno.Kcs.Core.Dtos;
@@ -17,6 +16,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 #endregion Using Directives
 
@@ -50,7 +50,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             try
             {
                 // When add operations are disabled, the message is dropped without any response.
-                if (Properties.SettingManager.CanPerformAddOperation)
+                if (SettingManager.CanPerformAddOperation)
                 {
                     // Resets the email id kept in an instance field, so a value from an earlier
                     // message on the same instance is not sent back.

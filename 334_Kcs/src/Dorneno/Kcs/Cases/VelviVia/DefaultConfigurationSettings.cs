@@ -146,7 +146,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             config_NEWCASECOLLECTIONIDENTIFIER.Value = "";
             config_NEWCASECOLLECTIONIDENTIFIER.NamespaceFqdn = this.GetType().Namespace;
             config_NEWCASECOLLECTIONIDENTIFIER.HelpContextKey = "HELP_CASEHANDLERSVELVIVIA_CONFIGURATION";
-            config_NEWCASECOLLECTIONIDENTIFIER.ValueType = ConfigurationValueType.DynamicString; ;
+            config_NEWCASECOLLECTIONIDENTIFIER.ValueType = ConfigurationValueType.String; ;
             config_NEWCASECOLLECTIONIDENTIFIER.LastChangedDate = System.DateTime.Now;
             config_NEWCASECOLLECTIONIDENTIFIER.IsEncrypted = false;
             config_NEWCASECOLLECTIONIDENTIFIER.IsSettingVisible = true;
@@ -254,7 +254,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             config_APPLYSEARCHRECORDLIMIT.Value = "50";
             config_APPLYSEARCHRECORDLIMIT.NamespaceFqdn = this.GetType().Namespace;
             config_APPLYSEARCHRECORDLIMIT.HelpContextKey = "HELP_CASEHANDLERSVELVIVIA_CONFIGURATION";
-            config_APPLYSEARCHRECORDLIMIT.ValueType = ConfigurationValueType.Int;
+            config_APPLYSEARCHRECORDLIMIT.ValueType = ConfigurationValueType.Integer;
             config_APPLYSEARCHRECORDLIMIT.LastChangedDate = System.DateTime.Now;
             config_APPLYSEARCHRECORDLIMIT.IsEncrypted = false;
             config_APPLYSEARCHRECORDLIMIT.IsSettingVisible = true;
@@ -320,7 +320,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             config_RESULTPERRESPONSE.Value = "20";
             config_RESULTPERRESPONSE.NamespaceFqdn = this.GetType().Namespace;
             config_RESULTPERRESPONSE.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            config_RESULTPERRESPONSE.ValueType = ConfigurationValueType.Int;
+            config_RESULTPERRESPONSE.ValueType = ConfigurationValueType.Integer;
             config_RESULTPERRESPONSE.LastChangedDate = System.DateTime.Now;
             config_RESULTPERRESPONSE.IsEncrypted = false;
             config_RESULTPERRESPONSE.IsSettingVisible = true;
@@ -407,7 +407,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             config_CONFIGURECONNECTCASES.Value = "";
             config_CONFIGURECONNECTCASES.NamespaceFqdn = this.GetType().Namespace;
             config_CONFIGURECONNECTCASES.HelpContextKey = "HELP_HANDLERROLEFIELDPROPERTY_CONFIGURATION";
-            config_CONFIGURECONNECTCASES.ValueType = ConfigurationValueType.VelviVia;
+            config_CONFIGURECONNECTCASES.ValueType = ConfigurationValueType.String;
             config_CONFIGURECONNECTCASES.LastChangedDate = System.DateTime.Now;
             config_CONFIGURECONNECTCASES.IsEncrypted = false;
             config_CONFIGURECONNECTCASES.IsSettingVisible = false;
@@ -441,7 +441,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             config_SEARCHBYIDOPERATOR.Value = "0";
             config_SEARCHBYIDOPERATOR.NamespaceFqdn = this.GetType().Namespace;
             config_SEARCHBYIDOPERATOR.HelpContextKey = "HELP_SEARCHBYIDOPERATOR_CONFIGURATION";
-            config_SEARCHBYIDOPERATOR.ValueType = ConfigurationValueType.Int;
+            config_SEARCHBYIDOPERATOR.ValueType = ConfigurationValueType.Integer;
             config_SEARCHBYIDOPERATOR.LastChangedDate = System.DateTime.Now;
             config_SEARCHBYIDOPERATOR.IsEncrypted = false;
             config_SEARCHBYIDOPERATOR.IsSettingVisible = true;
@@ -458,7 +458,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             config_LOGGINGLEVEL.Value = "0";
             config_LOGGINGLEVEL.NamespaceFqdn = this.GetType().Namespace;
             config_LOGGINGLEVEL.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            config_LOGGINGLEVEL.ValueType = ConfigurationValueType.DynamicInt;
+            config_LOGGINGLEVEL.ValueType = ConfigurationValueType.Integer;
             config_LOGGINGLEVEL.LastChangedDate = System.DateTime.Now;
             config_LOGGINGLEVEL.IsEncrypted = false;
             config_LOGGINGLEVEL.IsSettingVisible = true;

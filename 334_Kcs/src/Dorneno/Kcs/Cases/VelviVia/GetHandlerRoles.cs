@@ -7,6 +7,7 @@ using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
@@ -80,7 +81,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         caseId = caseId.Trim();
                     }
 
-                    var compareOperator = ServiceHelper.GetComparisonOperator(StringCompareType.Equals);
+                    var compareOperator = ServiceHelper.GetComparisonOperator(StringCompareType.EqualsTo);
                     // Added even when caseId is null or empty, so the count check below always
                     // passes with one condition.
                     filterConditions.Add(ServiceHelper.GetFilterCondition("Identifier", caseId, compareOperator, ""));

@@ -19,6 +19,7 @@ using Dorneno.Kcs.Core.Exceptions;
 using System.Globalization;
 using Dorneno.Kcs.Configuration;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 
 namespace Dorneno.Kcs.Cases.VelviVia

@@ -5,6 +5,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
   using System.Linq;
   using System.Runtime.CompilerServices;
   using System.Threading.Tasks;
+  using Task = System.Threading.Tasks.Task;
   using Dorneno.Kcs.Cases.Dtos;
   using Dorneno.Kcs.Cases.Messages;
   using Dorneno.Kcs.Core.Dtos;

@@ -2,7 +2,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
 {
   using Dorneno.Kcs.Cases.Messages;
   using Rebus.Bus;
-  using RebusHost;
+  using static RebusHost;
 
   /// <summary>
   /// Runs after the bus starts and subscribes to every request type this handler set serves; a type
