@@ -13,6 +13,7 @@ using Rebus.Retry.Simple;
 using Rebus.Routing;
 using Rebus.Topic;
 using Rebus.Transport;
+using Rebus.Serialization.Json;
 using System;
 using System.Reflection;
 
@@ -101,9 +102,10 @@ public class RebusHost
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
                             // After RetryAttempts failed deliveries, a message is moved to the
                             // queue named "error".
-                            o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                            o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Events(e =>
                         {

@@ -18,13 +18,13 @@ namespace Dorneno.Kcs.Prefill
                 switch (objectType.ToUpperInvariant())
                 {
                     case "ADDRESSABLEOBJECTMARKDTO":
-                        mydto.ObjectSource = EntityFqdn.CentraalAdres.ToString();
+                        mydto.ObjectSource = EntityFqdn.Address.ToString();
                         break;
                     case "CASEENTITYDTO":
                         mydto.ObjectSource = EntityFqdn.Case.ToString();
                         break;
                     case "CASETYPEDTO":
-                        mydto.ObjectSource = EntityFqdn.Zaaktype.ToString();
+                        mydto.ObjectSource = EntityFqdn.CaseType.ToString();
                         break;
                     case "DOCUMENTDTO":
                         mydto.ObjectSource = EntityFqdn.Document.ToString();

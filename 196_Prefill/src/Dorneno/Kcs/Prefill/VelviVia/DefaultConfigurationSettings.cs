@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Dorneno.Kcs.Prefill.VelviVia
 {
-    [Schema(ClassType.Functional)]
+    [Schema(ClassType.General)]
     public class DefaultConfigurationSettings : IDefaultConfigurationSettings
     {
         private IList<ConfigurationVariableDto> settingsList;
@@ -37,14 +37,14 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.Value = "FALSE";
             setting.NamespaceFqdn = this.GetType().Namespace;
             setting.HelpContextKey = "HELP_PREFILLHANDLERSVELVIVIA_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.YesOrNo;
+            setting.ValueType = ConfigurationValueType.YesNo;
             setting.LastChangedDate = System.DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             setting.DisplayOrder = 1;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Mandatory;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_CONNECTRELAYURL";
             setting.DisplayOrder = 2;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Optional;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -77,7 +77,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_CONNECTURL";
             setting.DisplayOrder = 2;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Optional;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_CONNECTSYSTEMCODE";
             setting.DisplayOrder = 3;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Optional;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_CONNECTPASSWORD";
             setting.DisplayOrder = 4;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Optional;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -124,7 +124,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_DEFAULTEFORMURL";
             setting.DisplayOrder = 5;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Optional;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -134,7 +134,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.Value = "";
             setting.NamespaceFqdn = this.GetType().Namespace;
             setting.HelpContextKey = "HELP_PREFILLHANDLERSVELVIVIA_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.LongString;
+            setting.ValueType = ConfigurationValueType.Text;
             setting.LastChangedDate = System.DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;
@@ -142,7 +142,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.IsAdvanced = false;
             setting.NameKey = "HANDLERSETTINGNAME_NEWPRODUCTCOLLECTIONIDETIFIERS";
             setting.DisplayOrder = 7;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Optional;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -150,14 +150,14 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.Value = "FALSE";
             setting.NamespaceFqdn = this.GetType().Namespace;
             setting.HelpContextKey = "HELP_ENABLEHTTPSOFFLOADING_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.YesOrNo;
+            setting.ValueType = ConfigurationValueType.YesNo;
             setting.LastChangedDate = System.DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_ENABLEHTTPSOFFLOADING";
             setting.DisplayOrder = 8;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Optional;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -172,7 +172,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_CONNECTVIAURL";
             setting.DisplayOrder = 9;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Optional;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -188,7 +188,7 @@ namespace Dorneno.Kcs.Prefill.VelviVia
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             setting.DisplayOrder = 10;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Mandatory;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(setting);
         }
     }

@@ -5,6 +5,7 @@ using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Prefill.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia;
+using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
