@@ -5,7 +5,7 @@ using Castle.Windsor;
 using Castle.MicroKernel.Registration;
 
 using Rebus.Config;
-using Rebus.Transport.Msmq;
+using Rebus.Serialization.Json;
 using Rebus.Persistence.InMem;
 using Rebus.Handlers;
 using Dorneno.Kcs.Configuration;
@@ -53,7 +53,7 @@ public static class ShortAndReadableTopicsRebusConfigurationExtensions
 //---------------------------------------------------------------------------
 public class RebusHost
 {
-    private static readonly ILog _logger = LogManager.GetLogger(typeof(RebusHost));
+    private static readonly log4net.ILog _logger = LogManager.GetLogger(typeof(RebusHost));
 
     //---------------------------------------------------------------------------
     public static void Main(string[] args)
@@ -140,12 +140,13 @@ public class RebusHost
                     // message at a time.
                     o.SetMaxParallelism(RebusConfigSettings.Workers);
                     // Failed messages go to the "error" queue after RetryAttempts tries.
-                    o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
+                    o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
                 })
                 .Logging(l=>
                 {
                     l.Log4Net();
                 })
+                .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
                 .Events(e =>
                 {

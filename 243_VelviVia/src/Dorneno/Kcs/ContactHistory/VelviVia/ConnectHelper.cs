@@ -85,7 +85,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
 
             // Only notes of type Note with non-blank text become contact moments; a null Comments
             // list gives no entries.
-            if (entity.Comments != null) notes = entity.Comments.Where(x => x.NoteType == VelviViaService.NoteType.Note && !string.IsNullOrWhiteSpace(x.Text)).ToList();
+            if (entity.Comments != null) notes = entity.Comments.Where(x => x.NoteType == VelviViaService.NoteType.Text && !string.IsNullOrWhiteSpace(x.Text)).ToList();
 
             if (notes.Any())
             {
@@ -99,8 +99,8 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
                     {
                         Id = $"VelviVia|{comment.Key}",
                         Subject = comment.Text,
-                        ContactType = ContactTypeOption.Note,
-                        ContactTypeText = Resources.ToString("ContactType_" + ContactTypeOption.Note.ToString()),
+                        ContactType = ContactTypeOption.VelviVia,
+                        ContactTypeText = Resources.ToString("ContactType_" + ContactTypeOption.VelviVia.ToString()),
                         StartDate = commentDate,
                         EndDate = commentDate,
                         HandlerDto = new ContactHandlerDto
@@ -135,25 +135,25 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
 
             if (entity is VelviViaService.Case)
             {
-                result.ObjectType = StringFunctions.ToString(EntityFqdn.DmsCase);
+                result.ObjectType = StringFunctions.ToString(EntityFqdn.Case);
                 result.ObjectSource = "Dorneno.Kcs.Cases.VelviVia";
             }
             else
                 if (entity is VelviViaService.Document)
                 {
-                    result.ObjectType = StringFunctions.ToString(EntityFqdn.ExternalDocument);
+                    result.ObjectType = StringFunctions.ToString(EntityFqdn.Document);
                     result.ObjectSource = "Dorneno.Kcs.Documents.VelviVia";
                 }
                 else
                     if (entity is VelviViaService.Company)
                     {
-                        result.ObjectType = StringFunctions.ToString(EntityFqdn.ExternalOrganization);
+                        result.ObjectType = StringFunctions.ToString(EntityFqdn.Organization);
                         result.ObjectSource = "Dorneno.Kcs.Organizations.VelviVia";
                     }
                     else
                         if (entity is VelviViaService.Person)
                         {
-                            result.ObjectType = StringFunctions.ToString(EntityFqdn.ExternalPerson);
+                            result.ObjectType = StringFunctions.ToString(EntityFqdn.Person);
                             result.ObjectSource = "Dorneno.Kcs.Persons.VelviVia";
                         }
                         else result = null;

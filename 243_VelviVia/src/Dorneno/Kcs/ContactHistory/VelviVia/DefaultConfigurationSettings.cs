@@ -14,7 +14,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
     /// so when the first resquest in the namespace is done we retrieve
     /// all its settings.
     /// </summary>
-    [Schema(ClassType.CONSTRUCTOR)]
+    [Schema(ClassType.General)]
     public class DefaultConfigurationSettings : IDefaultConfigurationSettings
     {
         /// <summary>
@@ -69,7 +69,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             configurationVariable.DisplayOrder = 1;
             // A global setting has one value shared by all environments, while
             // environment-dependent ones below can differ per environment.
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.ISAGLOBALSETTING;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
        
             settingsList.Add(configurationVariable);
 
@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             configurationVariable.Value = "";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_CASEHANDLERSVELVIVIA_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.URLADDRESS;
+            configurationVariable.ValueType = ConfigurationValueType.Url;
             configurationVariable.LastChangedDate = System.DateTime.Now;
             // URLs and the password are stored encrypted; the system code and numeric or boolean
             // flags are not.
@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_CONNECTRELAYURL";
             configurationVariable.DisplayOrder = 2;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.ISENVIRONMENTDEPENDENT;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
                      
             settingsList.Add(configurationVariable);
 
@@ -100,14 +100,14 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             configurationVariable.Value = "http://203.0.113.10/web/aspx/connect/webservices/EntityService.svc";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_CONTACTHISTORYHANDLERSVELVIVIA_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.URLADDRESS;
+            configurationVariable.ValueType = ConfigurationValueType.Url;
             configurationVariable.LastChangedDate = System.DateTime.Now;
             configurationVariable.IsEncrypted = true;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_CONNECTURL";
             configurationVariable.DisplayOrder = 3;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.ISENVIRONMENTDEPENDENT;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
 
             settingsList.Add(configurationVariable);
 
@@ -117,7 +117,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             configurationVariable.Value = "KCS";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_CONTACTHISTORYHANDLERSVELVIVIA_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.TEXT;
+            configurationVariable.ValueType = ConfigurationValueType.Text;
             configurationVariable.LastChangedDate = System.DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
@@ -126,7 +126,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             // DisplayOrder sets the order on screen, not the order in this list, so the password
             // (4) appears before the system code (5).
             configurationVariable.DisplayOrder = 5;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.ISENVIRONMENTDEPENDENT;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
 
             settingsList.Add(configurationVariable);
 
@@ -136,14 +136,14 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             configurationVariable.Value = "<connect-password>";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_CONTACTHISTORYHANDLERSVELVIVIA_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.PASSWORD; 
+            configurationVariable.ValueType = ConfigurationValueType.Password; 
             configurationVariable.LastChangedDate = System.DateTime.Now;
             configurationVariable.IsEncrypted = true;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_CONNECTPASSWORD";
             configurationVariable.DisplayOrder = 4;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.ISENVIRONMENTDEPENDENT;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
 
             settingsList.Add(configurationVariable);
 
@@ -161,7 +161,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             configurationVariable.IsAdvanced = true;          
             configurationVariable.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
             configurationVariable.DisplayOrder = 6;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.ISAGLOBALSETTING;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
 
             settingsList.Add(configurationVariable);
 
@@ -179,7 +179,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_ENABLEHTTPSOFFLOADING";
             configurationVariable.DisplayOrder = 7;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.ISENVIRONMENTDEPENDENT;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
 
             settingsList.Add(configurationVariable);
 
@@ -189,14 +189,14 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             configurationVariable.Value = "";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_CONNECTVIAURL_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.URLADDRESS;
+            configurationVariable.ValueType = ConfigurationValueType.Url;
             configurationVariable.LastChangedDate = System.DateTime.Now;
             configurationVariable.IsEncrypted = true;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_CONNECTVIAURL";
             configurationVariable.DisplayOrder = 8;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.ISENVIRONMENTDEPENDENT;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
 
             settingsList.Add(configurationVariable);
 
@@ -208,14 +208,14 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             configurationVariable.Value = "0";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.LOGGINGLEVELLIST;
+            configurationVariable.ValueType = ConfigurationValueType.LoggingLevel;
             configurationVariable.LastChangedDate = System.DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
             configurationVariable.IsAdvanced = true;
             configurationVariable.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             configurationVariable.DisplayOrder = 9;
-            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.ISAGLOBALSETTING;
+            configurationVariable.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
     
             settingsList.Add(configurationVariable);
         }

@@ -49,7 +49,7 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             {
                 await SendSearchStartedNotification(message);
 
-                if (AuthorizationManager.HasRights(EntityFqdn.ContactHistory, message.UserId, operationType: OperationType.Read))
+                if (AuthorizationManager.HasRights(EntityFqdn.ContactHistory, message.UserId, GetType().Namespace, OperationType.Read))
                 {
                     await SearchRelatedContactHistory(message);
                 }
@@ -103,8 +103,8 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
         private void AssignContactMomentHandler(List<ContactMomentDto> contactMoments)
         {
             // Distinct keeps one lookup per logon name even when many moments share a handler.
-            var employeeLogOnUserNameList = contactMoments.Where(x => x.HandlerDto != null && x.HandlerDto.HandlerObject != null && !string.IsNullOrEmpty(x.HandlerDto.HandlerObject.LogOnUserName)).
-                                    Select(x => x.HandlerDto.HandlerObject.LogOnUserName).Distinct().ToList();
+            var employeeLogOnUserNameList = contactMoments.Where(x => x.HandlerDto != null && x.HandlerDto.HandlerObject != null && !string.IsNullOrEmpty((x.HandlerDto.HandlerObject as EmployeeDto).LogOnUserName)).
+                                    Select(x => (x.HandlerDto.HandlerObject as EmployeeDto).LogOnUserName).Distinct().ToList();
             _logger.Debug("List of EmployeeLogOnUserNames are " + employeeLogOnUserNameList.Count.ToString());
 
             List<EmployeeDto> employees = GetCacheEmployees("LOGONUSERNAME", employeeLogOnUserNameList);
@@ -113,9 +113,9 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             {
                 if (employees != null && employees.Count > 0)
                 {
-                    if (contactMoment.HandlerDto != null && contactMoment.HandlerDto.HandlerObject != null && !string.IsNullOrEmpty(contactMoment.HandlerDto.HandlerObject.LogOnUserName))
+                    if (contactMoment.HandlerDto != null && contactMoment.HandlerDto.HandlerObject != null && !string.IsNullOrEmpty((contactMoment.HandlerDto.HandlerObject as EmployeeDto).LogOnUserName))
                     {
-                        var employee = employees.FirstOrDefault(x => x.LogOnUserName.Equals(contactMoment.HandlerDto.HandlerObject.LogOnUserName, StringComparison.InvariantCultureIgnoreCase));
+                        var employee = employees.FirstOrDefault(x => x.LogOnUserName.Equals((contactMoment.HandlerDto.HandlerObject as EmployeeDto).LogOnUserName, StringComparison.InvariantCultureIgnoreCase));
                         if (employee != null)
                         {
                             contactMoment.HandlerDto.UserId = employee.Id;
@@ -137,10 +137,10 @@ namespace Dorneno.Kcs.ContactHistory.VelviVia
             var isValid = false;
             switch (fqdn)
             {
-                case EntityFqdn.Organizations:
-                case EntityFqdn.People:
+                case EntityFqdn.Organization:
+                case EntityFqdn.Person:
                 case EntityFqdn.Documents:
-                case EntityFqdn.Cases:
+                case EntityFqdn.Case:
                     isValid = true;
                     break;
                 default:
