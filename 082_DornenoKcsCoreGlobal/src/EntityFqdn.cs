@@ -246,10 +246,7 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Telephone_AgencyTelephone_TelephoneCallLog_Email")]
         Telephone_AgencyTelephone_TelephoneCallLog_Email,
         [EnumMember(Value = "Dorneno_Kcs_Email_Personal_Entities_PersonalEmail")]
-        Dorneno_Kcs_Email_Personal_Entities_PersonalEmail,
-        // The VelviVia connectors' names of a person and an organization.
-        Citizen = Person,
-        Company = Organization
+        Dorneno_Kcs_Email_Personal_Entities_PersonalEmail
     }
 
 

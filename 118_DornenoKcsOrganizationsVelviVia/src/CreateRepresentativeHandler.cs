@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Organizations.VelviVia
                 // links it already has, and an empty key means nothing was saved.
                 if (!string.IsNullOrEmpty(newPersonkey) && requestMessage.Mode == RecordOperationMode.New)
                 {
-                    connectServiceConnection.LinkItems(newPersonkey, requestMessage.OrganizationId, EntityFqdn.Person, EntityFqdn.Company, true, null, false, false);
+                    connectServiceConnection.LinkItems(newPersonkey, requestMessage.OrganizationId, EntityFqdn.Person, EntityFqdn.Organization, true, null, false, false);
                 }
 
                 // The response is started without being awaited, so a send failure is not caught

@@ -635,8 +635,8 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                                     items.AddRange(connectItems);
                                 }
                                 break;
-                            case EntityFqdn.Citizen:
-                                if (relatedToEntity == EntityFqdn.Citizen && !isSourceEqualToTarget)
+                            case EntityFqdn.Person:
+                                if (relatedToEntity == EntityFqdn.Person && !isSourceEqualToTarget)
                                 {
                                     items.Add(entity);
                                 }
@@ -646,8 +646,8 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                                     items.AddRange(connectPersons.ToList());
                                 }
                                 break;
-                            case EntityFqdn.Company:
-                                if (relatedToEntity == EntityFqdn.Company && !isSourceEqualToTarget)
+                            case EntityFqdn.Organization:
+                                if (relatedToEntity == EntityFqdn.Organization && !isSourceEqualToTarget)
                                 {
                                     items.Add(entity);
                                 }
@@ -718,7 +718,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                         logger.DebugFormat("Finding [{0}] in multiple '{1}' collection ", entityFqdn.ToString(), string.Join("|", collections.ToArray()));
                         switch (entityFqdn)
                         {
-                            case EntityFqdn.Citizen:
+                            case EntityFqdn.Person:
                                 // A citizen held in a single collection that is also a PERSON
                                 // collection is treated as a contact person, so it is fetched
                                 // through GetPersons.
@@ -756,7 +756,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                                     entity = cases[0];
                                 }
                                 break;
-                            case EntityFqdn.Company:
+                            case EntityFqdn.Organization:
                                 var companyNHRs = velviViaClient.GetCompanyNHRs(ids, collections);
                                 if (companyNHRs != null && companyNHRs.Count > 0)
                                 {
@@ -923,7 +923,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
             List<string> collections = new List<string>();
             switch (entityFqdn)
             {
-                case EntityFqdn.Citizen:
+                case EntityFqdn.Person:
                     if (isContactPerson)
                     {
                         collections = GetCollection(velviViaClient, "PERSON", true);
@@ -936,7 +936,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                 case EntityFqdn.Case:
                     collections = GetCollection(velviViaClient, "CASE", true);
                     break;
-                case EntityFqdn.Company:
+                case EntityFqdn.Organization:
                     collections = GetCollection(velviViaClient, "COMPANYNHR", true);
                     break;
                 case EntityFqdn.Document:

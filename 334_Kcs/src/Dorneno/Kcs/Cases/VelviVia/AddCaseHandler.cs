@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                                 }
                                 else if (caseObject.ObjectType.ToLowerInvariant().IndexOf("organization") != -1)
                                 {
-                                    connectServiceConnection.LinkItems(newlyCreatedCaseData.Id, caseObject.ObjectId, EntityFqdn.Case, EntityFqdn.Company, false, null);
+                                    connectServiceConnection.LinkItems(newlyCreatedCaseData.Id, caseObject.ObjectId, EntityFqdn.Case, EntityFqdn.Organization, false, null);
                                 }
                                 else if (caseObject.ObjectType.ToLowerInvariant().IndexOf("email") != -1)
                                 {
@@ -304,7 +304,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         caseStakeholder.Stakeholder.PersonStakeholder.PersonId = relatedPerson.Identifier;
                         caseData.CaseStakeholders.Add(caseStakeholder);
                     }
-                    List<Entity> relatedCompanies = SupportClasses.VelviVia.ServiceHelper.GetRelatedOrganizations(velviViaService, retvalCase, SupportClasses.VelviVia.ConnectCollections.GetCollection(velviViaService, EntityFqdn.Company, false));
+                    List<Entity> relatedCompanies = SupportClasses.VelviVia.ServiceHelper.GetRelatedOrganizations(velviViaService, retvalCase, SupportClasses.VelviVia.ConnectCollections.GetCollection(velviViaService, EntityFqdn.Organization, false));
                     if (relatedCompanies != null && relatedCompanies.Count > 0)
                     {
                         // If the first related organization is a CompanyNHR, its name replaces any

@@ -128,7 +128,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                     dornenoProcess.Identifier = idSplit[1];
 
                     //Get Persons
-                    List<Person> persons = GetRelatedPersons(velviViaClient, dornenoProcess, ConnectCollections.GetCollection(velviViaClient, EntityFqdn.Citizen));
+                    List<Person> persons = GetRelatedPersons(velviViaClient, dornenoProcess, ConnectCollections.GetCollection(velviViaClient, EntityFqdn.Person));
                     // A person's name is used only when both LastName and Initials are present, in
                     // the form "LastName, Initials".
                     if (persons != null && persons.Count > 0)
