@@ -18,6 +18,7 @@ namespace Dorneno.Kcs.Baskets.Native
 	using Rebus.Bus;
 	using Rebus.Pipeline;
 	using Rebus.Sagas;
+	using Rebus.Handlers;
 
 	using Dorneno.Kcs.Core.Messages;
 	using System.Collections.Generic;
@@ -66,7 +67,7 @@ namespace Dorneno.Kcs.Baskets.Native
 				// Saved so the final response can carry the requester's message id even though it
 				// is sent from a later handler.
 				this.Data.OriginalMessageId = requestMessage.MessageId;
-				this.Data.ReturnAddress = MessageContext.Current.Headers[Headers.ReturnAddress];
+				this.Data.ReturnAddress = MessageContext.Current.Headers[Rebus.Messages.Headers.ReturnAddress];
 
 				this._logger.Debug("[START]");
 				ProcessEmailBasketData = new List<BasketItemDto>();
@@ -88,11 +89,11 @@ namespace Dorneno.Kcs.Baskets.Native
 							{
 								this.ProcessFileDocumentItem(basketItem, requestMessage);
 							}
-							else if (basketItem.Type == EntityFqdn.Jkcs_File)
+							else if (basketItem.Type == EntityFqdn.File)
 							{
 								this.ProcessFileItem(basketItem);
 							}
-							else if (basketItem.Type == EntityFqdn.Jkcs_Domains)
+							else if (basketItem.Type == EntityFqdn.Domain)
 							{
 								this.ProcessDomain(basketItem, requestMessage);
 							}
@@ -142,12 +143,12 @@ namespace Dorneno.Kcs.Baskets.Native
 
 			// Falls back to the current correlation id when the saga never recorded the original
 			// message id.
-			message.MessageId = !string.IsNullOrEmpty(this.Data.OriginalMessageId) ? this.Data.OriginalMessageId : MessageContext.Current.Headers[Headers.CorrelationId];
+			message.MessageId = !string.IsNullOrEmpty(this.Data.OriginalMessageId) ? this.Data.OriginalMessageId : MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
 
 			var response = message.InstantiateFrom(requestMessage);
 
 			// Only KCS emails report their id back as the response entity.
-			if (emailDto != null && emailDto.EmailType == EmailType.KCS_Email)
+			if (emailDto != null && emailDto.EmailType == EmailType.Send)
 				response.EntityId = emailDto.Id;
 
 			await AldevikBus.Send(this.Bus, HubQueueName.BASKET, response);
@@ -175,7 +176,7 @@ namespace Dorneno.Kcs.Baskets.Native
 				var newBasketItemDto = new BasketItemDto
 				{
 					Item = attachment,
-					Type = EntityFqdn.Kcs_Email_Attachment,
+					Type = EntityFqdn.EmailAttachment,
 				};
 
 				this.ProcessEmailBasketData.Add(newBasketItemDto);
@@ -196,7 +197,7 @@ namespace Dorneno.Kcs.Baskets.Native
 					var newBasketItemDto = new BasketItemDto
 					{
 						Item = attachment,
-						Type = EntityFqdn.Jkcs_FileDocument,
+						Type = EntityFqdn.FileDocument,
 					};
 
 					this.ProcessEmailBasketData.Add(newBasketItemDto);
@@ -230,7 +231,7 @@ namespace Dorneno.Kcs.Baskets.Native
 					var newBasketItemDto = new BasketItemDto
 					{
 						Item = attachment,
-						Type = EntityFqdn.Jkcs_File,
+						Type = EntityFqdn.File,
 					};
 					this.ProcessEmailBasketData.Add(newBasketItemDto);
 				}
@@ -258,9 +259,9 @@ namespace Dorneno.Kcs.Baskets.Native
 
 				foreach (var basketItem in ProcessEmailBasketData)
 				{
-					if (basketItem.Type == EntityFqdn.Kcs_Email_Attachment ||
-						basketItem.Type == EntityFqdn.Jkcs_FileDocument ||
-						basketItem.Type == EntityFqdn.Jkcs_File)
+					if (basketItem.Type == EntityFqdn.EmailAttachment ||
+						basketItem.Type == EntityFqdn.FileDocument ||
+						basketItem.Type == EntityFqdn.File)
 					{
 						EmailAttachmentDto attachmentItem = basketItem.Item as EmailAttachmentDto;
 						if (attachmentItem != null)
@@ -363,8 +364,8 @@ namespace Dorneno.Kcs.Baskets.Native
 					{
 						SessionId = message.SessionId,
 						InputString = html,
-						InputFormat = DocumentFormat.HTML,
-						OutputFormat = DocumentFormat.PDF,
+						InputFormat = DocumentFormat.Html,
+						OutputFormat = DocumentFormat.Pdf,
 						ChangePageSize = false,
 						NewPageSize = "A4"
 					};
@@ -385,7 +386,7 @@ namespace Dorneno.Kcs.Baskets.Native
 						var newBasketItemDto = new BasketItemDto
 						{
 							Item = attachment,
-							Type = EntityFqdn.Jkcs_File,
+							Type = EntityFqdn.File,
 						};
 						this.ProcessEmailBasketData.Add(newBasketItemDto);
 					}

@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.Baskets.Native
                         returnVal = DocumentFormat.Other;
                         break;
                     case "TXT":
-                        returnVal = DocumentFormat.Text;
+                        returnVal = DocumentFormat.Txt;
                         break;
                     case "XPS":
                         returnVal = DocumentFormat.Xps;

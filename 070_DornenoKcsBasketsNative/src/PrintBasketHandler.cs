@@ -54,7 +54,7 @@ namespace Dorneno.Kcs.Baskets.Native
                     {
                         // RecordNote items already reference a ticket, Domain items are rendered
                         // from data, and every other type is merged into a template.
-                        if(item.Type == EntityFqdn.RecordNote)
+                        if(item.Type == EntityFqdn.Note)
                         {
                             ProcessFileItem(item);
                         }

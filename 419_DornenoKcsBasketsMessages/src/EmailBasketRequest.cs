@@ -1,6 +1,7 @@
 using System;
 
 using Dorneno.Kcs.Baskets.Dtos;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;
 
 
@@ -12,5 +13,10 @@ namespace Dorneno.Kcs.Baskets.Messages
 	[Serializable]
 	public class EmailBasketRequest : Message
 	{
+		public BasketDto BasketDto { get; set; }
+		public BaseDto ReferenceDto { get; set; }
+		public BaseDto SendDto { get; set; }
+		public bool SendAsPersonal { get; set; }
+		public bool SendEmailSecurely { get; set; }
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 
 using Dorneno.Kcs.Baskets.Dtos;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;
 
 
@@ -12,5 +13,8 @@ namespace Dorneno.Kcs.Baskets.Messages
 	[Serializable]
 	public class EmailBasketResponse : Message
 	{
+		public ActionResult Result { get; set; }
+		public BaseDto SendDto { get; set; }
+		public string SentEmailId { get; set; }
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 
 using Dorneno.Kcs.Baskets.Dtos;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;
 
 
@@ -12,5 +13,6 @@ namespace Dorneno.Kcs.Baskets.Messages
 	[Serializable]
 	public class PrintBasketRequest : Message
 	{
+		public BasketDto BasketDto { get; set; }
 	}
 }

@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Baskets.Messages
 	[Serializable]
 	public class PrintBasketResponse : Message
 	{
+		public System.Collections.Generic.List<string> TicketIdList { get; set; }
 	}
 }

@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Baskets.Messages
 	[Serializable]
 	public class ScanBasketResponse : Message
 	{
+		public string FileName { get; set; }
+		public string FilePath { get; set; }
 	}
 }

@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Baskets.Messages
 	[Serializable]
 	public class SearchScannerResponse : Message
 	{
+		public System.Collections.Generic.List<string> ScannerList { get; set; }
 	}
 }
