@@ -16,6 +16,7 @@ using Rebus.Handlers.Reordering;
 using Rebus.Log4Net;
 using Rebus.Retry.Simple;
 using Rebus.Compression;
+using Rebus.Serialization.Json;
 using Dorneno.Kcs.Configuration;
 
 /// <summary>
@@ -107,9 +108,10 @@ public class RebusHost
                     o.SetMaxParallelism(RebusConfigSettings.Workers);
                     // After RetryAttempts failed deliveries a message is moved to the "error"
                     // queue.
-                    o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false);
+                    o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false);
                 })
                 .Logging(l => l.Log4Net())
+                .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
                 .Sagas(m => m.StoreInNDb())
                 .Events(e =>

@@ -19,5 +19,6 @@ namespace Dorneno.Kcs.Cases.Messages
         }
 
         public CaseEntityDto CaseDto { get; set; }
+        public string DocumentType { get; set; }
     }
 }

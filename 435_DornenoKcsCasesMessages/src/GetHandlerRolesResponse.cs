@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Cases.Messages
         public GetHandlerRolesResponse()
         {
         }
+        public System.Collections.Generic.List<string> HandlerRoles { get; set; }
     }
 }

@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Cases.Messages
         public LinkToCaseResponse()
         {
         }
+        public string ArchivedEmailId { get; set; }
     }
 }

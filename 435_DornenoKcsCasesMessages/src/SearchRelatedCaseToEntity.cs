@@ -11,5 +11,6 @@ namespace Dorneno.Kcs.Cases.Messages
     {
         public SearchRelatedCaseToEntity() { }
         public Dorneno.Kcs.Core.Dtos.SearchRelatedObject SearchRelatedObject { get; set; }
+        public string SourceLocation { get; set; }
     }
 }

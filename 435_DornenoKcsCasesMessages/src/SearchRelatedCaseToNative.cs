@@ -10,5 +10,6 @@ namespace Dorneno.Kcs.Cases.Messages
         public SearchRelatedCaseToNative() { }
         public Dorneno.Kcs.Core.Dtos.SearchRelatedObject MainItem { get; set; }
         public System.Collections.Generic.List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject> SearchRelatedObjectList { get; set; }
+        public string SourceLocation { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using Dorneno.Kcs.Cases.Dtos;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Cases.Messages;
 using Dorneno.Kcs.Cases.VelviVia;
 using Dorneno.Kcs.Core.Exceptions;

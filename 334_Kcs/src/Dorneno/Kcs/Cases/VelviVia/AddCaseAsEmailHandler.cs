@@ -117,7 +117,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
 
                         // The original ids are kept here because SendCreateCaseResponse builds the
                         // final reply from them, not from the message that ends the saga.
-                        Data.Message = new Message
+                        Data.Message = new Core.Messages.Message
                             {
                                 MessageId = message.MessageId,
                                 UniqueId = message.UniqueId,
@@ -217,7 +217,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
           // A document type on the request makes the document side show its dialog.
           if(!string.IsNullOrWhiteSpace(addDocumentAsEmailRequest.Document.DocumentType))
             {
-                addDocumentAsEmailRequest.Document.DocumentMethod = DocumentMethod.ShowDialog;
+                addDocumentAsEmailRequest.Document.DocumentMethod = DocumentMethod.Document;
             }
 
             await AldevikBus.Send(Bus, ComponentQueueName.DOCUMENTS_VELVIVIA, addDocumentAsEmailRequest);
@@ -291,7 +291,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                     // CreateCaseResponse does not carry it.
                     if(!string.IsNullOrWhiteSpace(Data.DocumentType))
                     {
-                        linkRequest.Document.DocumentMethod = DocumentMethod.ShowDialog;
+                        linkRequest.Document.DocumentMethod = DocumentMethod.Document;
                     }
                     linkRequest.RelatedEntities = identities;
                     linkRequest.EmailId = response.EmailId;
@@ -324,7 +324,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                 ArchivedEmailId = archieveEmailId,
                 EntityId = Data.CaseId,
                 Result = result,
-                CaseDto = new CaseEntityDto { Id = Data.CaseId, Description = Data.Description, ObjectSource = Data.ObjectSource, SourceApplicationDeeplink = Data.SourceApplicationDeeplink, Partial = true, RelatedEntityFqdn = EntityFqdn.Dorneno_Smart_CaseManagement_Case}
+                CaseDto = new CaseEntityDto { Id = Data.CaseId, Description = Data.Description, ObjectSource = Data.ObjectSource, SourceApplicationDeeplink = Data.SourceApplicationDeeplink, Partial = true, RelatedEntityFqdn = EntityFqdn.Case}
             };
 
             await AldevikBus.Send(Bus, HubQueueName.CASE, response);

@@ -63,7 +63,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                 this._logger.Error(ex);
                 // The failure response carries whatever case data and email id were set before the
                 // exception, which may be null or empty.
-                await this.SendResponse(message, ActionResult.FatalError);
+                await this.SendResponse(message, ActionResult.Error);
             }
 
         }
@@ -191,11 +191,11 @@ namespace Dorneno.Kcs.Cases.VelviVia
             // the queue of the component that asked.
             if (string.IsNullOrEmpty(message.FromHandler))
             {
-                await Rebus.AldevikBus.Send(this.Bus, HubQueueName.CASE, response);
+                await AldevikBus.Send(this.Bus, HubQueueName.CASE, response);
             }
             else
             {
-                await Rebus.AldevikBus.Send(this.Bus, ComponentQueueName.GetName(message.FromHandler), response);
+                await AldevikBus.Send(this.Bus, ComponentQueueName.GetName(message.FromHandler), response);
             }
             // Report logging runs only after the reply has been sent, and only for a successful
             // result with case data. EntityId is set on the already-sent response object just
@@ -471,7 +471,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                 int latitudeAfterConversion, longitudeAfterConversion;
                 // Converts the latitude and longitude to RD coordinates as integers. The latitude
                 // field receives the first converted value and the longitude field the second.
-                GeoBAG.LatLongToRD(caseData.LocationLatitude, caseData.LocationLongitude, out latitudeAfterConversion, out longitudeAfterConversion);
+                SupportClasses.VelviVia.GeoBAG.LatLongToRD(caseData.LocationLatitude, caseData.LocationLongitude, out latitudeAfterConversion, out longitudeAfterConversion);
                 caseDto.LocationLatitude = latitudeAfterConversion;
                 caseDto.LocationLongitude = longitudeAfterConversion;
             }

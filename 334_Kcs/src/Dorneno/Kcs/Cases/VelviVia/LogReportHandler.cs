@@ -56,7 +56,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                    message.LogOnName,
                    SettingManager.NewHandlerSetting.ConnectPassword,
                    SettingManager.NewHandlerSetting.ConnectSystemCode,
-                   SettingManager.NewHandlerSetting.ConnectUrl, VelviViaClient, enableHttpsOffloading: SettingManager.EnableHttpsOffloading, connectViaUrl: SettingManager.ConnectViaUrl);
+                   SettingManager.NewHandlerSetting.ConnectUrl, VelviViaClient, null, SettingManager.EnableHttpsOffloading, SettingManager.ConnectViaUrl);
                 connectServiceHelper.InitConnection();
                 if (connectServiceHelper.VelviViaClient != null)
                 {
@@ -134,7 +134,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
         {
             var logMessage = new LogReportDataRequest()
             {
-                Action = LogReportAction.INSERT,
+                Action = LogReportAction.Insert,
                 EntityDto = new Reports.Dtos.CaseEntityDto()
                 {
                     Detail = caseEntityDtoList[0].Description,

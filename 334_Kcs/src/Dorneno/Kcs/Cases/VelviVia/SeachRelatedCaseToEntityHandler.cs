@@ -113,7 +113,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                                 // name.
                                 if (ServiceHelper.IsCaseDocumentSearchRelatedObject(message.SearchRelatedObject))
                                     caseEntityDtoList = VelviViaHelper.GetRelatedCases(serviceConnection.VelviViaClient,
-                                        serviceConnection.GetEntity(EntityFqdn.View, message.SearchRelatedObject.ObjectId, false, true, null),
+                                        serviceConnection.GetEntity(EntityFqdn.Case, message.SearchRelatedObject.ObjectId, false, true, null),
                                         relatedCollectionList, null);
                                 else
                                     caseEntityDtoList = VelviViaHelper.GetRelatedCases(serviceConnection.VelviViaClient,

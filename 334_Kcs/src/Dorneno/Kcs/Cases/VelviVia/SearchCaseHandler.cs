@@ -104,7 +104,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             {
                 Handler = this.GetType().Namespace,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
-                AlternateSearchType = AlternateSearchType.ConfigurationActions,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(this.GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -127,14 +127,14 @@ namespace Dorneno.Kcs.Cases.VelviVia
             var searchValidationResultDto = SearchValidator.ParseAdvanceSearch(searchCaseRequest.SearchDto, SearchSupportedFields.SupportedSearchDto, this.GetType().Namespace);
             // Anything other than ValidAndFound is reported back. Invalid stops the search. Any
             // other non-valid result still lets the search run after the report.
-            if (searchValidationResultDto.Result != SearchValidationResult.ValidAndFound)
+            if (searchValidationResultDto.Result != SearchValidationResult.Success)
             {
                 // This call is not awaited, so the validation reply may still be in flight while
                 // the search goes on.
                 SendSearchValidationResponseMessage(searchValidationResultDto, searchCaseRequest);
             }
 
-            if (searchValidationResultDto.Result != SearchValidationResult.Invalid)
+            if (searchValidationResultDto.Result != SearchValidationResult.Error)
             {
                 // Each source has its own try/catch, so a failure on one source is logged and the
                 // remaining sources are still searched.
@@ -410,7 +410,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                                 string fromDate = Convert.ToDateTime(dateCriteria.Value, CultureInfo.InvariantCulture).ToString("yyyyMMdd000000", CultureInfo.InvariantCulture);
                                 string toDate = Convert.ToDateTime(dateCriteria.ToDate, CultureInfo.InvariantCulture).ToString("yyyyMMdd000000", CultureInfo.InvariantCulture);
 
-                                if (dateCriteria.CompareType == DateCompareType.SpecifiedInRange)
+                                if (dateCriteria.CompareType == DateCompareType.Between)
                                 {
                                     filterConditionList.AddRange(ServiceHelper.GetFilterConditionForBetweenClause("StartDate", fromDate, toDate));
                                 }
@@ -540,7 +540,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             {
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.CaseActions,
+                ContentType = EntityFqdn.Case,
                 UniqueId = message.UniqueId
             }.InstantiateFrom(message);
 
@@ -553,7 +553,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             {
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.CaseActions,
+                ContentType = EntityFqdn.Case,
                 UniqueId = message.UniqueId
             }.InstantiateFrom(message);
 

@@ -46,16 +46,16 @@ namespace Dorneno.Kcs.Cases.VelviVia
 
       // Add string fields.
       builder.AddStringField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.ID",
-          new List<StringCompareType> { StringCompareType.Is, StringCompareType.StartsWith, StringCompareType.Wildcard });
+          new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.StartsWith, StringCompareType.Like });
       // The start date is the only date field and the only one that allows IsNot and range
       // comparisons.
       builder.AddDateField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.STARTDATE",
-          new List<DateCompareType> { DateCompareType.Is, DateCompareType.IsNot, DateCompareType.GreaterThan, DateCompareType.GreaterThanOrEqual,
-                                            DateCompareType.LessThan, DateCompareType.LessThanOrEqual });
+          new List<DateCompareType> { DateCompareType.EqualsTo, DateCompareType.EqualsTo, DateCompareType.GreaterThan, DateCompareType.GreaterThanEqualsTo,
+                                            DateCompareType.LessThan, DateCompareType.LessThanEqualsTo });
       builder.AddStringField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.DESCRIPTION",
-          new List<StringCompareType> { StringCompareType.Is, StringCompareType.StartsWith, StringCompareType.Wildcard });
+          new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.StartsWith, StringCompareType.Like });
       builder.AddStringField("DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.PRIMARYSUBJECTNAME",
-          new List<StringCompareType> { StringCompareType.Is, StringCompareType.StartsWith, StringCompareType.Wildcard });
+          new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.StartsWith, StringCompareType.Like });
 
       _supportedSearchDto = builder.SearchDto;
     }

@@ -263,7 +263,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
     {
       get
       {
-        LoggingLevel loggingLevel = LoggingLevel.Normal;
+        LoggingLevel loggingLevel = LoggingLevel.NORMAL;
         try
         {
           // Any integer is cast even if it is not a defined LoggingLevel; null converts to 0, and

@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         {
                             CaseStakeholderDto caseStakeholder = new CaseStakeholderDto();
                             caseStakeholder.Stakeholder = new StakeholderDto();
-                            caseStakeholder.Stakeholder.StakeholderType = StakeholderType.Person;
+                            caseStakeholder.Stakeholder.StakeholderType = Dorneno.Kcs.Cases.Dtos.StakeholderType.Person;
                             caseStakeholder.Stakeholder.PersonStakeholder = new StakeholderPersonDto();
                             // persons can hold null entries when a linked entity is not a Citizen,
                             // and person.Identification would then throw a NullReferenceException.
@@ -173,7 +173,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         {
                             CaseStakeholderDto caseStakeholder = new CaseStakeholderDto();
                             caseStakeholder.Stakeholder = new StakeholderDto();
-                            caseStakeholder.Stakeholder.StakeholderType = StakeholderType.Organization;
+                            caseStakeholder.Stakeholder.StakeholderType = Dorneno.Kcs.Cases.Dtos.StakeholderType.Organization;
                             caseStakeholder.Stakeholder.OrganizationStakeholder = new StakeholderOrganizationDto();
                             caseStakeholder.Stakeholder.OrganizationStakeholder.OrganizationId = organization.Identification;
                             entityDto.CaseStakeholders.Add(caseStakeholder);
@@ -206,7 +206,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         // becomes a null entry.
                         if (isContactPerson)
                         {
-                            List<Entity> citizensEntities = velviViaClient.GetLinkedEntitiesWithRelationType(relatedToEntity, "Person", col, Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.EntityRelationType.ContactPerson);
+                            List<Entity> citizensEntities = velviViaClient.GetLinkedEntitiesWithRelationType(relatedToEntity, "Person", col, Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.EntityRelationType.SubEntity);
                             persons.AddRange(citizensEntities.Select(entity => entity as Person));
                         }
                         else
