@@ -33,9 +33,8 @@ namespace Kcs.Areas.Tests
             : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
         {
             _service = new VelviViaEntityService(Port);
-            var channel = _service.Channel();
             _connector = new InProcessConnector(Connector,
-                handlers => handlers.Register((bus, context) => new SearchPersonHandler(bus) { VelviViaClient = channel }),
+                handlers => handlers.Register((bus, context) => new SearchPersonHandler(bus) { VelviViaClient = _service.Channel() }),
                 routes => routes.MapAssemblyOf<SearchPersonRequest>(Coordinator));
             new StartupClass(_connector.Activator.Bus).Start();
         }

@@ -19,6 +19,15 @@ namespace Kcs.Areas.Tests
         [OperationContract(Action = "www.dorneno.com/services/IEntityService/Insert", ReplyAction = "www.dorneno.com/services/IEntityService/InsertResponse")]
         Entity Insert(Entity ent);
 
+        [OperationContract(Action = "www.dorneno.com/services/IEntityService/LinkEntity", ReplyAction = "www.dorneno.com/services/IEntityService/LinkEntityResponse")]
+        bool LinkEntity(Entity ent1, Entity ent2);
+
+        [OperationContract(Action = "www.dorneno.com/services/IEntityService/GetLinkedEntities", ReplyAction = "www.dorneno.com/services/IEntityService/GetLinkedEntitiesResponse")]
+        List<Entity> GetLinkedEntities(Entity entity, string sRelEntity, string sCollectionIdentifier);
+
+        [OperationContract(Action = "www.dorneno.com/services/IEntityService/GetCollectionIdentifiers", ReplyAction = "www.dorneno.com/services/IEntityService/GetCollectionIdentifiersResponse")]
+        System.Data.DataTable GetCollectionIdentifiers(string sEntityType);
+
         [OperationContract(Action = "www.dorneno.com/services/IEntityService/GetCitizensFromCollection", ReplyAction = "www.dorneno.com/services/IEntityService/GetCitizensFromCollectionResponse")]
         List<Citizen> GetCitizensFromCollection(string sCollectionIdentifier, Filter filter);
 
@@ -32,7 +41,8 @@ namespace Kcs.Areas.Tests
     /// <summary>
     /// A small working replacement of the VelviVia entity service on 127.0.0.1 (WCF, basic HTTP
     /// binding, the only one Mono's WCF carries out), until issue 23's service runs: it keeps the
-    /// entities it is given by collection and answers the collection queries from them, applying
+    /// entities it is given by collection, and their links, and answers the collection, link and
+    /// collection-list queries from them, applying
     /// the filter's conditions (=, &lt;&gt;, Like with %, &lt;, &gt;, &lt;=, &gt;=; AND/OR left to right) and
     /// its record window.
     /// </summary>
@@ -40,6 +50,7 @@ namespace Kcs.Areas.Tests
     public sealed class VelviViaEntityService : IVelviViaEntityService, IDisposable
     {
         readonly List<Entity> _entities = new List<Entity>();
+        readonly List<Tuple<string, string>> _links = new List<Tuple<string, string>>();
         readonly ServiceHost _host;
 
         public string Url { get; }
@@ -49,7 +60,11 @@ namespace Kcs.Areas.Tests
             Url = UrlOf(port);
             _host = new ServiceHost(this, new Uri(Url));
             _host.AddServiceEndpoint(typeof(IVelviViaEntityService), new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, "");
-            _host.Open();
+            // Opened on a thread of its own: Mono's WCF leaves an ambient transaction on the thread
+            // that opens a host, which the next database work of that thread would join.
+            var open = new System.Threading.Thread(() => _host.Open());
+            open.Start();
+            open.Join();
         }
 
         public static string UrlOf(int port) => "http://127.0.0.1:" + port + "/VelviVia/EntityService.svc";
@@ -73,6 +88,44 @@ namespace Kcs.Areas.Tests
                 _entities.Add(ent);
                 return ent;
             }
+        }
+
+        /// <summary>Links two kept entities, both ways.</summary>
+        public bool LinkEntity(Entity ent1, Entity ent2)
+        {
+            lock (_entities)
+            {
+                _links.Add(Tuple.Create(ent1.CollectionIdentifier + "|" + ent1.Identifier, ent2.CollectionIdentifier + "|" + ent2.Identifier));
+                return true;
+            }
+        }
+
+        /// <summary>The kept entities of the type named (and collection, when given) linked to the entity.</summary>
+        public List<Entity> GetLinkedEntities(Entity entity, string sRelEntity, string sCollectionIdentifier)
+        {
+            lock (_entities)
+            {
+                var key = entity.CollectionIdentifier + "|" + entity.Identifier;
+                var linked = new HashSet<string>(_links.Where(l => l.Item1 == key).Select(l => l.Item2).Concat(_links.Where(l => l.Item2 == key).Select(l => l.Item1)));
+                return _entities.Where(e => linked.Contains(e.CollectionIdentifier + "|" + e.Identifier)
+                    && string.Equals(e.GetType().Name, sRelEntity, StringComparison.OrdinalIgnoreCase)
+                    && (string.IsNullOrEmpty(sCollectionIdentifier) || string.Equals(e.CollectionIdentifier, sCollectionIdentifier, StringComparison.OrdinalIgnoreCase))).ToList();
+            }
+        }
+
+        /// <summary>The collections that hold kept entities of the type named (first column).</summary>
+        public System.Data.DataTable GetCollectionIdentifiers(string sEntityType)
+        {
+            var table = new System.Data.DataTable("Collections");
+            table.Columns.Add("CollectionIdentifier", typeof(string));
+            lock (_entities)
+            {
+                foreach (var collection in _entities.Where(e => string.Equals(e.GetType().Name, sEntityType, StringComparison.OrdinalIgnoreCase)).Select(e => e.CollectionIdentifier).Distinct())
+                {
+                    table.Rows.Add(collection);
+                }
+            }
+            return table;
         }
 
         public List<Citizen> GetCitizensFromCollection(string sCollectionIdentifier, Filter filter) => Find<Citizen>(sCollectionIdentifier, filter);
