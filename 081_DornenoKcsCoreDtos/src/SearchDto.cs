@@ -123,5 +123,17 @@ namespace Dorneno.Kcs.Core.Dtos
 
             return query;
         }
+
+        /// <summary>
+        /// The values of Operation: how the criteria are joined.
+        /// </summary>
+        public static class Enums
+        {
+            public enum Operation
+            {
+                AND,
+                OR
+            }
+        }
     }
 }

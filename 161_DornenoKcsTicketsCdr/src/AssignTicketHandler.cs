@@ -162,7 +162,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                             // SUCCESS is reached only if the e-mail step does not throw; if it
                             // throws, the database changes above are already saved but the reply
                             // says FAILED.
-                            await SendEmailHelper.SendTicketHandlerNotificationEmail(ticketDto, requestMessage, _bus, isNewHandler: true);
+                            await SendEmailHelper.SendTicketHandlerNotificationEmail(ticketDto, requestMessage, _bus, true);
                             defaultResult = ActionResult.SUCCESS;
                         }
                     }

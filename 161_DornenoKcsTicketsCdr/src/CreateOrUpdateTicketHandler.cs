@@ -420,7 +420,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
       }
     }
 
-    private async Task SendLinkEntityResponse(Core.Messages.ActionResult result, ArchiveEmailResponse archiveEmailResponse)
+    private async Task SendLinkEntityResponse(Kcs.Core.Messages.ActionResult result, ArchiveEmailResponse archiveEmailResponse)
     {
       this._logger.DebugFormat("Handle SendLinkEntityResponse, Result: {0} ArchivedId: {1} EmailId: {2} TicketId: {3} UniqueId: {4}",
         archiveEmailResponse.Result, archiveEmailResponse.EntityId,
@@ -492,7 +492,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         {
           using (IPersistenceManager cdrPersistenceManager = persistenceManager.CdrPersistenceManager())
           {
-            if (archiveEmailResponse.Result == Core.Messages.ActionResult.OK
+            if (archiveEmailResponse.Result == Kcs.Core.Messages.ActionResult.OK
               && !string.IsNullOrEmpty(archiveEmailResponse.EntityId))
             {
               // The link still points at the original e-mail id, given in OriginalEntityId. It is
@@ -531,22 +531,22 @@ namespace Dorneno.Kcs.Tickets.Cdr
               {
                 // The archived e-mail id is sent back as EntityId, so the caller can match the
                 // reply to the e-mail it linked.
-                await this.SendCreateOrUpdateTicketResponse(Ticket.ToDto(ticketList[0]), Core.Messages.ActionResult.OK, archiveEmailResponse.EntityId,
+                await this.SendCreateOrUpdateTicketResponse(Ticket.ToDto(ticketList[0]), Kcs.Core.Messages.ActionResult.OK, archiveEmailResponse.EntityId,
                                                           archiveEmailResponse.SessionId, archiveEmailResponse.UniqueId);
                 this.AddEmailAsDocumentToCase(ticketList[0].Number, archiveEmailResponse.ArchiveFile);
               }
               else
               {
-                await this.SendCreateOrUpdateTicketResponse(null, Core.Messages.ActionResult.Error, archiveEmailResponse.EntityId,
+                await this.SendCreateOrUpdateTicketResponse(null, Kcs.Core.Messages.ActionResult.Error, archiveEmailResponse.EntityId,
                                                           archiveEmailResponse.SessionId, archiveEmailResponse.UniqueId);
               }
             }
             else
             {
               this._logger.Debug("Sending response for LinkEntityRequest");
-              if (archiveEmailResponse.Result == Core.Messages.ActionResult.OK)
+              if (archiveEmailResponse.Result == Kcs.Core.Messages.ActionResult.OK)
               {
-                await this.SendLinkEntityResponse(Core.Messages.ActionResult.OK, archiveEmailResponse);
+                await this.SendLinkEntityResponse(Kcs.Core.Messages.ActionResult.OK, archiveEmailResponse);
 
                 // A ticket number of 0 makes AddEmailAsDocumentToCase do nothing, so a missing
                 // ticket skips the external sync.
@@ -554,7 +554,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
               }
               else
               {
-                await this.SendLinkEntityResponse(Core.Messages.ActionResult.Error, archiveEmailResponse);
+                await this.SendLinkEntityResponse(Kcs.Core.Messages.ActionResult.Error, archiveEmailResponse);
               }
             }
           }

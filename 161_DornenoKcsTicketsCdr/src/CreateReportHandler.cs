@@ -49,7 +49,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 var ticketList = GetTicketList(message.EntityIdList, message.SessionId, message.UserId);
                 // If the format is neither Pdf, Xls nor Xlsx, this empty ticket is what gets sent,
                 // so the response carries whatever its default file name and id are.
-                var ticket = new Core.Global.DownloadTicket();
+                var ticket = new Kcs.Core.Global.DownloadTicket();
                 // Any exception in loading, conversion or sending is only logged, so the requester
                 // gets no response at all in that case, unlike the statistic handler.
                 var tableData = GetDataTable(message, ticketList, message.DocumentFormat);
@@ -212,7 +212,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         /// Replies on the ticket hub queue, reusing the incoming correlation id as MessageId so the
         /// reply can be matched to its request.
         /// </summary>
-        private async System.Threading.Tasks.Task CreateReportResponse(Core.Global.DownloadTicket ticket, CreateReportRequest message)
+        private async System.Threading.Tasks.Task CreateReportResponse(Kcs.Core.Global.DownloadTicket ticket, CreateReportRequest message)
         {
             var response = new CreateReportResponse
             {

@@ -12,7 +12,6 @@ using Rebus.Log4Net;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
 using Rebus.NHibernate;
-using Rebus.Transport.Msmq;
 using Rebus.AzureServiceBus;
 using Rebus.Compression;
 using Dorneno.Kcs.Configuration;
@@ -25,6 +24,7 @@ using Rebus.Subscriptions;
 using Rebus.Timeouts;
 using Rebus.Topic;
 using Rebus.Transport;
+using Rebus.Serialization.Json;
 
 /// <summary>
 /// Summary description for RebusHost.
@@ -49,7 +49,7 @@ public class RebusHost
             // bus during installation, so the bus is running before any post-start task is
             // resolved.
             var container =
-                new WindsorContainer().Install(FromAssembly.This());
+                new WindsorContainer().Install(Castle.Windsor.Installer.FromAssembly.This());
             var postStartupTasks = container.ResolveAll<IWantToRunAfterStartingTheBus>();
             foreach (var postStartupTask in postStartupTasks)
             {
@@ -140,11 +140,12 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // After RetryAttempts failed deliveries a message is moved to the "error"
                         // queue.
-                        o.SimpleRetryStrategy(
-                            errorQueueAddress: "error",
+                        o.RetryStrategy(
+                            errorQueueName: "error",
                             maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Sagas(m => m.StoreInNDb())
                     .Events(e =>

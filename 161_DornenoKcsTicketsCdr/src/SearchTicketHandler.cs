@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 List<TicketDto> dtoList = new List<TicketDto>();
                 foreach (var ticketDto in ticketDtoList)
                 {
-                    Common.UpdateTicketInformation(ticketDto, needStateList: false);
+                    Common.UpdateTicketInformation(ticketDto, false);
                     ticketDto.ThirdPartyDetail = Common.GetThirdPartyDetail(ticketDto);
                     ticketDto.ThirdPartyNames = Common.GetThirdPartyNames(ticketDto);
                     ticketDto.RelatedEntityList = null;

@@ -158,7 +158,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         /// matching ids case-insensitively. An empty or null list, or a missing id, leaves
         /// HandlerObject unchanged.
         /// </summary>
-        private void SetTicketkHandler(TicketDto ticketDto, string sessionId, List<BaseDto> employeeList, List<BaseDto> departmentList, List<TaskMailboxDto> taskmailboxList)
+        private void SetTicketkHandler(TicketDto ticketDto, string sessionId, List<BaseDto> employeeList, List<BaseDto> departmentList, List<Dorneno.Kcs.Configuration.Dtos.TaskMailboxDto> taskmailboxList)
         {
             if (ticketDto.HandlerList != null && ticketDto.HandlerList.Count > 0)
             {

@@ -11,7 +11,6 @@ using Dorneno.Kcs.Tickets.Entities;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Core.Interfaces.DtoMapper;
 using Dorneno.Kcs.Tickets.Dtos;
 
 namespace Dorneno.Kcs.Tickets.Cdr

@@ -23,7 +23,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
         /// </summary>
         /// <param name="identifier">The identifier.</param>
         /// <returns>Identifier</returns>
-        public static string ParseCollectionIdentifier(string identifier)
+        public static string ParseCollectionIdentifier(this string identifier)
         {
             var collection = string.Empty;
             if (!string.IsNullOrEmpty(identifier))
@@ -293,7 +293,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
         /// </summary>
         /// <param name="identifier">The identifier.</param>
         /// <returns></returns>
-        public static string ParseIdentifier(string identifier)
+        public static string ParseIdentifier(this string identifier)
         {
             // Null or empty input is returned as given, so null stays null.
             var id = identifier;
@@ -320,7 +320,7 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
         /// </summary>
         /// <param name="entity">entity</param>
         /// <returns>Unique Connect ID</returns>
-        public static string GetUniqueId(Entity entity)
+        public static string GetUniqueId(this Entity entity)
         {
             var id = string.Empty;
             if (entity != null)
