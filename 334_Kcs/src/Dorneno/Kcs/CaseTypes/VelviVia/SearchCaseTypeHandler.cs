@@ -1,4 +1,5 @@
 using Dorneno.Kcs.Cases.Dtos;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Cases.Messages;
 using Dorneno.Kcs.Cases.VelviVia;
 using Dorneno.Kcs.Core.Exceptions;
@@ -9,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Rebus.Bus;
 using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using Rebus.Pipeline;

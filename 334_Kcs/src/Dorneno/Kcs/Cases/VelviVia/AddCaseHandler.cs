@@ -1,6 +1,5 @@
 #region Using Directives
 
-using Dorneno.Kcs.Cases.VelviVia.Properties;
 using Dorneno.Kcs.Cases.Dtos;
 using Dorneno.Kcs.Cases.Messages;
 using Dorneno.Kcs.Core.Dtos;
@@ -17,6 +16,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 #endregion Using Directives
 
@@ -50,7 +50,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
             try
             {
                 // When add operations are disabled, the message is dropped without any response.
-                if (Properties.SettingManager.CanPerformAddOperation)
+                if (SettingManager.CanPerformAddOperation)
                 {
                     // Resets the email id kept in an instance field, so a value from an earlier
                     // message on the same instance is not sent back.
@@ -63,7 +63,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                 this._logger.Error(ex);
                 // The failure response carries whatever case data and email id were set before the
                 // exception, which may be null or empty.
-                await this.SendResponse(message, ActionResult.FatalError);
+                await this.SendResponse(message, ActionResult.Error);
             }
 
         }
@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                                 }
                                 else if (caseObject.ObjectType.ToLowerInvariant().IndexOf("organization") != -1)
                                 {
-                                    connectServiceConnection.LinkItems(newlyCreatedCaseData.Id, caseObject.ObjectId, EntityFqdn.Case, EntityFqdn.Company, false, null);
+                                    connectServiceConnection.LinkItems(newlyCreatedCaseData.Id, caseObject.ObjectId, EntityFqdn.Case, EntityFqdn.Organization, false, null);
                                 }
                                 else if (caseObject.ObjectType.ToLowerInvariant().IndexOf("email") != -1)
                                 {
@@ -191,11 +191,11 @@ namespace Dorneno.Kcs.Cases.VelviVia
             // the queue of the component that asked.
             if (string.IsNullOrEmpty(message.FromHandler))
             {
-                await Rebus.AldevikBus.Send(this.Bus, HubQueueName.CASE, response);
+                await AldevikBus.Send(this.Bus, HubQueueName.CASE, response);
             }
             else
             {
-                await Rebus.AldevikBus.Send(this.Bus, ComponentQueueName.GetName(message.FromHandler), response);
+                await AldevikBus.Send(this.Bus, ComponentQueueName.GetName(message.FromHandler), response);
             }
             // Report logging runs only after the reply has been sent, and only for a successful
             // result with case data. EntityId is set on the already-sent response object just
@@ -304,7 +304,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         caseStakeholder.Stakeholder.PersonStakeholder.PersonId = relatedPerson.Identifier;
                         caseData.CaseStakeholders.Add(caseStakeholder);
                     }
-                    List<Entity> relatedCompanies = SupportClasses.VelviVia.ServiceHelper.GetRelatedOrganizations(velviViaService, retvalCase, SupportClasses.VelviVia.ConnectCollections.GetCollection(velviViaService, EntityFqdn.Company, false));
+                    List<Entity> relatedCompanies = SupportClasses.VelviVia.ServiceHelper.GetRelatedOrganizations(velviViaService, retvalCase, SupportClasses.VelviVia.ConnectCollections.GetCollection(velviViaService, EntityFqdn.Organization, false));
                     if (relatedCompanies != null && relatedCompanies.Count > 0)
                     {
                         // If the first related organization is a CompanyNHR, its name replaces any
@@ -471,7 +471,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                 int latitudeAfterConversion, longitudeAfterConversion;
                 // Converts the latitude and longitude to RD coordinates as integers. The latitude
                 // field receives the first converted value and the longitude field the second.
-                GeoBAG.LatLongToRD(caseData.LocationLatitude, caseData.LocationLongitude, out latitudeAfterConversion, out longitudeAfterConversion);
+                SupportClasses.VelviVia.GeoBAG.LatLongToRD(caseData.LocationLatitude, caseData.LocationLongitude, out latitudeAfterConversion, out longitudeAfterConversion);
                 caseDto.LocationLatitude = latitudeAfterConversion;
                 caseDto.LocationLongitude = longitudeAfterConversion;
             }

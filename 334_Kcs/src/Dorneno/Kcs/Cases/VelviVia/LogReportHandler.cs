@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
@@ -55,7 +56,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                    message.LogOnName,
                    SettingManager.NewHandlerSetting.ConnectPassword,
                    SettingManager.NewHandlerSetting.ConnectSystemCode,
-                   SettingManager.NewHandlerSetting.ConnectUrl, VelviViaClient, enableHttpsOffloading: SettingManager.EnableHttpsOffloading, connectViaUrl: SettingManager.ConnectViaUrl);
+                   SettingManager.NewHandlerSetting.ConnectUrl, VelviViaClient, null, SettingManager.EnableHttpsOffloading, SettingManager.ConnectViaUrl);
                 connectServiceHelper.InitConnection();
                 if (connectServiceHelper.VelviViaClient != null)
                 {
@@ -80,7 +81,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         caseId = caseId.Trim();
                     }
 
-                    var compareOperator = ServiceHelper.GetComparisonOperator(StringCompareType.Equals);
+                    var compareOperator = ServiceHelper.GetComparisonOperator(StringCompareType.EqualsTo);
                     // Added even when caseId is null or empty, so the count check below always
                     // passes with one condition.
                     filterConditions.Add(ServiceHelper.GetFilterCondition("Identifier", caseId, compareOperator, ""));
@@ -133,7 +134,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
         {
             var logMessage = new LogReportDataRequest()
             {
-                Action = LogReportAction.INSERT,
+                Action = LogReportAction.Insert,
                 EntityDto = new Reports.Dtos.CaseEntityDto()
                 {
                     Detail = caseEntityDtoList[0].Description,

@@ -7,9 +7,7 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Documents.Dtos;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
-using Dorneno.Kcs.SupportClasses.AllHandlers.Private;
 using Dorneno.Kcs.SupportClasses.VelviVia;
-using Dorneno.Kcs.SupportClasses.VelviVia.AllServices.Private;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using log4net;
 using System;
@@ -130,7 +128,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                     dornenoProcess.Identifier = idSplit[1];
 
                     //Get Persons
-                    List<Person> persons = GetRelatedPersons(velviViaClient, dornenoProcess, ConnectCollections.GetCollection(velviViaClient, EntityFqdn.Citizen));
+                    List<Person> persons = GetRelatedPersons(velviViaClient, dornenoProcess, ConnectCollections.GetCollection(velviViaClient, EntityFqdn.Person));
                     // A person's name is used only when both LastName and Initials are present, in
                     // the form "LastName, Initials".
                     if (persons != null && persons.Count > 0)
@@ -149,7 +147,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         {
                             CaseStakeholderDto caseStakeholder = new CaseStakeholderDto();
                             caseStakeholder.Stakeholder = new StakeholderDto();
-                            caseStakeholder.Stakeholder.StakeholderType = StakeholderType.Person;
+                            caseStakeholder.Stakeholder.StakeholderType = Dorneno.Kcs.Cases.Dtos.StakeholderType.Person;
                             caseStakeholder.Stakeholder.PersonStakeholder = new StakeholderPersonDto();
                             // persons can hold null entries when a linked entity is not a Citizen,
                             // and person.Identification would then throw a NullReferenceException.
@@ -175,7 +173,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         {
                             CaseStakeholderDto caseStakeholder = new CaseStakeholderDto();
                             caseStakeholder.Stakeholder = new StakeholderDto();
-                            caseStakeholder.Stakeholder.StakeholderType = StakeholderType.Organization;
+                            caseStakeholder.Stakeholder.StakeholderType = Dorneno.Kcs.Cases.Dtos.StakeholderType.Organization;
                             caseStakeholder.Stakeholder.OrganizationStakeholder = new StakeholderOrganizationDto();
                             caseStakeholder.Stakeholder.OrganizationStakeholder.OrganizationId = organization.Identification;
                             entityDto.CaseStakeholders.Add(caseStakeholder);
@@ -208,7 +206,7 @@ namespace Dorneno.Kcs.Cases.VelviVia
                         // becomes a null entry.
                         if (isContactPerson)
                         {
-                            List<Entity> citizensEntities = velviViaClient.GetLinkedEntitiesWithRelationType(relatedToEntity, "Person", col, Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.EntityRelationType.ContactPerson);
+                            List<Entity> citizensEntities = velviViaClient.GetLinkedEntitiesWithRelationType(relatedToEntity, "Person", col, Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.EntityRelationType.SubEntity);
                             persons.AddRange(citizensEntities.Select(entity => entity as Person));
                         }
                         else
