@@ -89,7 +89,8 @@ namespace Dorneno.DornenoApp
 		public string IndexFieldList { get { return S("INDEXFIELDLIST"); } }
 		public bool IndexVerboseLogging { get { return B("INDEXVERBOSELOGGING"); } }
 		public string InheritFolderItemTypes { get { return S("INHERITFOLDERITEMTYPES"); } }
-		public bool IsJoinNow { get { return B("ISJOINNOW"); } }
+		/// <summary>True in the JoinNow web application: its appSettings key IsJoinNow.</summary>
+		public static bool IsJoinNow { get { return System.Configuration.ConfigurationManager.AppSettings["IsJoinNow"].ConvertNullToBool(); } }
 		public string ItemPageFullUrl { get { return S("ITEMPAGEFULLURL"); } }
 		public bool ItemRelExtensionExist { get { return B("ITEMRELEXTENSIONEXIST"); } }
 		public string KCSContactHistoryUrl { get { return S("KCSCONTACTHISTORYURL"); } }
@@ -105,6 +106,8 @@ namespace Dorneno.DornenoApp
 		public int MaxRececntItems { get { return S("MAXRECECNTITEMS").ConvertNullToInt32(); } }
 		public int MaxRelatedDocumentItems { get { return S("MAXRELATEDDOCUMENTITEMS").ConvertNullToInt32(); } }
 		public bool MeasureDiskUsage { get { return B("MEASUREDISKUSAGE"); } }
+		public int DailyUsageLimitBandwidthUL { get { return S("DAILYUSAGELIMITBANDWIDTHUL").ConvertNullToInt32(); } }
+		public int DailyUsageLimitDiskSpace { get { return S("DAILYUSAGELIMITDISKSPACE").ConvertNullToInt32(); } }
 		public bool MessageQueuingEnabled { get { return m_bMessageQueuingEnabled ?? B("MESSAGEQUEUINGENABLED"); } set { m_bMessageQueuingEnabled = value; } }
 		private bool? m_bMessageQueuingEnabled;
 		public bool NoAccessHasPriority { get { return B("NOACCESSHASPRIORITY"); } }

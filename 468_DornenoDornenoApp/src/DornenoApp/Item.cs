@@ -67,16 +67,16 @@ namespace Dorneno.DornenoApp
 			return !String.IsNullOrEmpty(sField) && ItemFields.Split(',').Any(s => String.Compare(s, sField.Trim(), true) == 0);
 		}
 
-		/// <summary>The condition for items that exist (not deleted), on the alias given ("" for none).</summary>
-		public string ItemCreatedCondition(string sTableAlias)
+		/// <summary>The condition, appended to a WHERE clause, for items of the type that exist (not deleted), on the alias given ("" for none).</summary>
+		public string ItemCreatedCondition(string sItemType, string sTableAlias = "")
 		{
-			return Prefix(sTableAlias) + "ITEM_DELETED IS NULL";
+			return " AND " + Prefix(sTableAlias) + "ITEM_DELETED IS NULL";
 		}
 
-		/// <summary>The condition for items that are not archived.</summary>
-		public string ItemArchivedCond(string sTableAlias)
+		/// <summary>The condition, appended to a WHERE clause, for items of the type that are not archived.</summary>
+		public string ItemArchivedCond(string sItemType, string sTableAlias = "", string sItemKey = null)
 		{
-			return Prefix(sTableAlias) + "ITEM_ARCHIVED IS NULL";
+			return " AND " + Prefix(sTableAlias) + "ITEM_ARCHIVED IS NULL";
 		}
 
 		private static string Prefix(string sTableAlias)

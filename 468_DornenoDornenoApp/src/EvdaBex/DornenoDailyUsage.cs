@@ -1,0 +1,87 @@
+// The daily usage measure of a hosted installation (the MEASUREDISKUSAGE setting), which the object model (304)
+// and the web parts use and the first commit declares nowhere. The disk space the files take and the bytes
+// uploaded today are kept in the global variables DAILYUSAGE_DISKSPACE and DAILYUSAGE_UPLOAD_<yyyyMMdd>; the
+// limits are the settings DAILYUSAGELIMITDISKSPACE and DAILYUSAGELIMITBANDWIDTHUL in kilobytes (0: no limit).
+using System;
+using Dorneno.DornenoApp;
+
+namespace Dorneno.EvdaBex
+{
+	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit }
+
+	public class DornenoDailyUsage
+	{
+		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore }
+
+		private const string DISKSPACE = "DAILYUSAGE_DISKSPACE";
+		private readonly App m_App;
+
+		public DornenoDailyUsage(App app)
+		{
+			m_App = app;
+		}
+
+		public DailyUsageStatus Status { get; private set; }
+
+		public string StatusMessage { get { return GetStatusMessage(Status); } }
+
+		public string GetStatusMessage(DailyUsageStatus eStatus)
+		{
+			switch (eStatus)
+			{
+				case DailyUsageStatus.BandwidthUploadLimit: return "The daily upload limit has been reached.";
+				case DailyUsageStatus.DiskSpaceLimit: return "The disk space limit has been reached.";
+				default: return String.Empty;
+			}
+		}
+
+		/// <summary>Kilobytes uploaded today.</summary>
+		public int BandwidthUpload { get { return (int)(Read(UploadVar) / 1000); } }
+
+		/// <summary>Kilobytes the stored files take.</summary>
+		public int DiskSpace { get { return (int)(Read(DISKSPACE) / 1000); } }
+
+		private static string UploadVar { get { return "DAILYUSAGE_UPLOAD_" + DateTime.Today.ToString("yyyyMMdd"); } }
+
+		/// <summary>True when a file of lNewSize bytes, replacing one of lOldSize bytes, stays within the limits; Status tells which limit refused it.</summary>
+		public bool IsUsageAllowed(UsageAction eAction, long lOldSize, long lNewSize)
+		{
+			Status = DailyUsageStatus.Ok;
+			long lUploadLimit = 1000L * m_App.Config.DailyUsageLimitBandwidthUL;
+			long lDiskLimit = 1000L * m_App.Config.DailyUsageLimitDiskSpace;
+			if (eAction != UsageAction.Delete && lUploadLimit > 0 && Read(UploadVar) + lNewSize > lUploadLimit)
+				Status = DailyUsageStatus.BandwidthUploadLimit;
+			else if (lDiskLimit > 0 && Read(DISKSPACE) + lNewSize - lOldSize > lDiskLimit)
+				Status = DailyUsageStatus.DiskSpaceLimit;
+			return Status == DailyUsageStatus.Ok;
+		}
+
+		/// <summary>Counts a file of lSize bytes: uploaded and stored, or removed for a delete.</summary>
+		public void UpdateDailyUsage(UsageAction eAction, long lSize)
+		{
+			if (eAction == UsageAction.Delete)
+				UpdateDailyUsage(eAction, lSize, 0);
+			else
+				UpdateDailyUsage(eAction, 0, lSize);
+		}
+
+		/// <summary>Counts a stored file going from lOldSize to lNewSize bytes; what is stored anew counts as uploaded today.</summary>
+		public void UpdateDailyUsage(UsageAction eAction, long lOldSize, long lNewSize)
+		{
+			if (lNewSize > 0 && eAction != UsageAction.Delete)
+				Write(UploadVar, Read(UploadVar) + lNewSize);
+			Write(DISKSPACE, Math.Max(0, Read(DISKSPACE) + lNewSize - lOldSize));
+		}
+
+		private long Read(string sVar)
+		{
+			long l;
+			return Int64.TryParse(m_App.Config.GetGlobalVar(sVar), out l) ? l : 0;
+		}
+
+		private void Write(string sVar, long lValue)
+		{
+			m_App.Config.SetGlobalVar(sVar, lValue.ToString());
+		}
+	}
+}
