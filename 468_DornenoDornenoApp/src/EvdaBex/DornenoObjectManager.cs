@@ -10,7 +10,7 @@ using System.Reflection;
 
 namespace Dorneno.EvdaBex
 {
-	public static class DornenoObjectManager
+	public static partial class DornenoObjectManager
 	{
 		private static List<IDornenoObjectFactory> m_lstFactories;
 		private static readonly object m_objLock = new object();

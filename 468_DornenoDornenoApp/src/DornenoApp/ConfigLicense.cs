@@ -1,0 +1,50 @@
+// The application's licence (Config.License), which the object model (304) asks before licensed options and user
+// counts and the first commit declares nowhere. The licence key's format and its check are not in the first commit
+// and no key is made here: without a valid licence CheckLicense is false, every option is off and every count is 0.
+using System;
+
+namespace Dorneno.DornenoApp
+{
+	public class ConfigLicense
+	{
+		public enum LicenseOption
+		{
+			DornenoPDFFormDesigner,
+			DornenoProtos,
+			ExportImportEnabled,
+			FileVersioning,
+			FullMailing,
+			LicenseOptionEmail,
+			LicenseOptionSigningService,
+			PDFForms,
+			PortalCatalogBook,
+			ProtosIntegration
+		}
+
+		/// <summary>True when the installation holds a valid licence; none can be checked here.</summary>
+		public bool CheckLicense()
+		{
+			return false;
+		}
+
+		public bool LicenseOptionIsEnabled(LicenseOption eOption)
+		{
+			return false;
+		}
+
+		public int Users { get { return 0; } }
+		public int ViewClients { get { return 0; } }
+		public int DornenoDirectUsers { get { return 0; } }
+		public int DSPUsers { get { return 0; } }
+	}
+
+	public partial class Config
+	{
+		private ConfigLicense m_License;
+
+		public ConfigLicense License
+		{
+			get { return m_License ?? (m_License = new ConfigLicense()); }
+		}
+	}
+}
