@@ -59,7 +59,7 @@ namespace DocumentEngine.Tests
 			// Literal values in given SQL are turned into parameters on the way to MySQL; quotes,
 			// a date literal and a key that finds nothing.
 			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, ITEM_CREATED) VALUES ('DOC1', 'DOCUMENT', 'ROOT', '20261214120000')");
-			app.DataConn.SqlExec("INSERT INTO ITEMMEMO (ITEM_KEY, ITEM_MEMO) VALUES ('DOC1', 'it''s a memo; with a semicolon')");
+			app.DataConn.SqlExec("UPDATE ITEM SET MEMO = 'it''s a memo; with a semicolon' WHERE ITEM_KEY = 'DOC1'");
 			Assert.Equal("it's a memo; with a semicolon", app.Item.GetItemMemo("DOC1"));
 			Assert.Equal("DOCUMENT", app.DataConn.SqlFirstString("SELECT ITEMTYPE_KEY FROM ITEM WHERE ITEM_KEY = 'DOC1' AND IT_PARENT_KEY = 'ROOT'"));
 			Assert.Equal("", app.DataConn.SqlFirstString("SELECT ITEMTYPE_KEY FROM ITEM WHERE ITEM_KEY = 'DOC2'") ?? "");

@@ -23,5 +23,18 @@ namespace Dorneno.DornenoApp
 			}
 			return String.Empty;
 		}
+
+		/// <summary>The folder, under the file storage root, of the files of a book's items: the book's short path (TEXT2, as
+		/// OGaltaNiaContainer.NewItem stores it); "" when it has none. Scans (bImages) go to the same folder.</summary>
+		public string GetFileFolderNameForBook(string sBookKey, bool bImages)
+		{
+			return String.IsNullOrEmpty(sBookKey) ? String.Empty : QueryField("TEXT2", sBookKey);
+		}
+
+		/// <summary>The relation type that links files (BLOB) to an item of that type.</summary>
+		public string GetBlobRelTypeKey(string sParentItemType)
+		{
+			return GetRelType(sParentItemType, "BLOB");
+		}
 	}
 }

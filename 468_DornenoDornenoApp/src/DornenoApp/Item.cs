@@ -1,5 +1,5 @@
 // The application's item helper, which the first commit uses and declares nowhere: written from the
-// members its callers use. Item memos are kept in ITEMMEMO (ITEM_KEY, ITEM_MEMO).
+// members its callers use. An item's memo is its ITEM.MEMO, as the object model reads it.
 using System;
 using System.Data;
 using System.Linq;
@@ -86,14 +86,13 @@ namespace Dorneno.DornenoApp
 
 		public string GetItemMemo(string sItemKey)
 		{
-			IDbCommand cmd = Command("SELECT ITEM_MEMO FROM ITEMMEMO WHERE ITEM_KEY = {0}", sItemKey);
+			IDbCommand cmd = Command("SELECT MEMO FROM ITEM WHERE ITEM_KEY = {0}", sItemKey);
 			return m_App.DataConn.SqlFirstString(cmd) ?? String.Empty;
 		}
 
 		public bool SetItemMemo(string sItemKey, string sMemo)
 		{
-			m_App.DataConn.SqlExec(Command("DELETE FROM ITEMMEMO WHERE ITEM_KEY = {0}", sItemKey));
-			return m_App.DataConn.SqlExec(Command("INSERT INTO ITEMMEMO (ITEM_KEY, ITEM_MEMO) VALUES ({0}, {1})", sItemKey, sMemo)) > 0;
+			return m_App.DataConn.SqlExec(Command("UPDATE ITEM SET MEMO = {1} WHERE ITEM_KEY = {0}", sItemKey, sMemo)) > 0;
 		}
 
 		private IDbCommand Command(string sSql, params object[] aoValues)

@@ -87,6 +87,13 @@ namespace Dorneno.EvdaBex
 			return s.Length == 0 ? sDefault : s;
 		}
 
+		/// <summary>The address type the user chose for new contacts' addresses (the user variable DEFAULTADDRESSTYPE);
+		/// "" when none.</summary>
+		public string DefaultAddressType
+		{
+			get { return GetUserVar("DEFAULTADDRESSTYPE"); }
+		}
+
 		public bool SetUserVar(string sName, string sValue)
 		{
 			return SetUserVar(UserName, sName, sValue);

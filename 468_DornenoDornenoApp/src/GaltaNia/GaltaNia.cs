@@ -5,6 +5,15 @@ namespace Dorneno.GaltaNia
 {
 	public partial class GaltaNia
 	{
+		/// <summary>A document related to an item, as its related-documents list gives it: key, book name, sequence in the book and the document.</summary>
+		public class RelatedDocument
+		{
+			public string ItemKey { get; set; }
+			public string BookName { get; set; }
+			public string Sequence { get; set; }
+			public IGaltaNiaDocument DocumentItem { get; set; }
+		}
+
 		public enum ItemIncludeDeletedRecords
 		{
 			All,
