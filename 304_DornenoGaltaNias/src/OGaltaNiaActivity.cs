@@ -6,7 +6,7 @@ using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using Dorneno.GaltaNia;
-using MiraTix;
+using Dorneno.MiraTix;
 using System.Data;
 
 namespace Dorneno.GaltaNias
