@@ -527,7 +527,7 @@ namespace Dorneno.GaltaNias
 						var dmKey = DecisionAttachmentDocumentKeys().FirstOrDefault();
 						if (!string.IsNullOrEmpty(dmKey))
 						{
-							var dmdDocument = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(dmKey, Application, DornenoType.DOCUMENT) as IGaltaNiaDocument;
+							var dmdDocument = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(dmKey, Application, ItemTypes.Document) as IGaltaNiaDocument;
 							if (dmdDocument != null)
 							{
 								var status = DornenoGlobal.ConvertNullAndTrim(dmdDocument.ItemDataRow["TEXT5"]);
@@ -543,7 +543,7 @@ namespace Dorneno.GaltaNias
 											string sMessage = string.Empty;
 											IDecisionMakingWFLinkInstance wfi =
 													Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(DornenoGlobal.ConvertNullAndTrim(dtWFs.Rows[i][0]),
-																		  Application, DornenoType.WORKFLOWLINKINSTANCE) as
+																		  Application, ItemTypes.WorkflowLinkInstance) as
 													IDecisionMakingWFLinkInstance;
 
 											// The timestamp in the key makes a changed workflow
@@ -599,7 +599,7 @@ namespace Dorneno.GaltaNias
 					if (!string.IsNullOrEmpty(sDMDItemKey))
 					{
 						IGaltaNiaDocument dmDocument =
-								Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sDMDItemKey, Application, DornenoType.DOCUMENT) as IGaltaNiaDocument;
+								Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sDMDItemKey, Application, ItemTypes.Document) as IGaltaNiaDocument;
 						if (dmDocument != null)
 						{
 							string sStatus = DornenoGlobal.ConvertNullAndTrim(dmDocument.ItemDataRow["TEXT5"]);
@@ -696,7 +696,7 @@ namespace Dorneno.GaltaNias
 			{
 				try
 				{
-					sRet = GetRelItemKeys(DornenoType.DOCUMENT, "DECISIONATTACHMENT", false, string.Empty);
+					sRet = GetRelItemKeys(ItemTypes.Document, "DECISIONATTACHMENT", false, string.Empty);
 				}
 				catch (Exception exp)
 				{

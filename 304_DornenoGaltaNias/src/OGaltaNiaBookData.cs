@@ -75,7 +75,7 @@ namespace Dorneno.GaltaNias
                         string sMetaDataContainerKey = this.Application.Item.GetRelParentKey(this.ItemKey, "CONTAINER", "CONTBOOKDATA");
                         if (sMetaDataContainerKey.Length > 0)
                         {
-                            this.m_dicBookContainer = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sMetaDataContainerKey, this.Application, DornenoType.CONTAINER) as IGaltaNiaContainer;
+                            this.m_dicBookContainer = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sMetaDataContainerKey, this.Application, ItemTypes.Container) as IGaltaNiaContainer;
                         }
                     }
                 }

@@ -79,12 +79,22 @@ namespace Dorneno.DornenoApp
 
 	public class AppAudit
 	{
+		private readonly App m_App;
+
 		public AppAudit(App app)
 		{
+			m_App = app;
 			Data = new AuditData(app);
 		}
 
 		public AuditData Data { get; }
+
+		/// <summary>The details of a link or unlink audit record: what the user tried to link or unlink.</summary>
+		public string AuditLinkUnlinkItemAttempts(string sItemKey, string sItemType, string sAction)
+		{
+			string sType = String.IsNullOrEmpty(sItemType) ? m_App.Item.GetItemType(sItemKey) : sItemType;
+			return sAction + " " + sType + " " + sItemKey + " by " + (m_App.User == null ? String.Empty : m_App.User.UserName);
+		}
 	}
 
 	public partial class App

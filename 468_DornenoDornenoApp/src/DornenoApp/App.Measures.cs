@@ -21,3 +21,17 @@ namespace Dorneno.DornenoApp
 		}
 	}
 }
+
+namespace Dorneno.DornenoApp
+{
+	public partial class App
+	{
+		private IElsaRio m_DbFileStorageDataConn;
+
+		/// <summary>The connection to the database that holds the files (DATABASEFILESTORAGEENABLED), made once from the application's connection.</summary>
+		public IElsaRio DbFileStorageDataConn
+		{
+			get { return m_DbFileStorageDataConn ?? (m_DbFileStorageDataConn = ((IElsaRio)DataConn).CreateFileStorageDataConn()); }
+		}
+	}
+}

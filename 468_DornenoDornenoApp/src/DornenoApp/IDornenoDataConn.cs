@@ -15,6 +15,8 @@ namespace Dorneno.DornenoApp
 	/// <summary>The data connection under the name DefaultDb gives it (one thing, two names).</summary>
 	public interface IElsaRio : IDornenoDataConn
 	{
+		/// <summary>The connection to the database that holds the files when they are stored in the database.</summary>
+		IElsaRio CreateFileStorageDataConn();
 	}
 
 	/// <summary>Implemented by DefaultDb.</summary>

@@ -124,7 +124,7 @@ namespace Dorneno.Html
 
 		internal void AttachTo(Hap.HtmlNode node)
 		{
-			m_Attribute = node.Attributes.Add(m_sName, m_sValue);
+			m_Attribute = node.SetAttributeValue(m_sName, m_sValue);
 		}
 	}
 
