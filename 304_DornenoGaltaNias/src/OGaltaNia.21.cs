@@ -17,9 +17,7 @@ using Dorneno.DornenoApp;
 using Db = Dorneno.DornenoApp.Db;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex.Ztc;
-using Dorneno.DornenoWF.Remote;
 using Dorneno.ADFS;
-using Dorneno.DornenoWF;
 using System.ComponentModel;
 #endregion
 

@@ -7,8 +7,6 @@ namespace Dorneno.GaltaNias {
 	using Dorneno.EvdaBex.Orm.Model;
 	using Dorneno.DornenoApp;
 	using Dorneno.GaltaNia;
-	using Dorneno.DornenoApp.Db.Query;
-	using Dorneno.GaltaNia.GaltaNiaExtenstions;
 
 	using Dorneno.EvdaBex.PerformanceCounters;
 

@@ -6,7 +6,6 @@ using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.WorkFlow;
 using Dorneno.DornenoApp.Db;
-using Dorneno.DornenoApp.Wt;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex.Orm.Model;
 using Item = Dorneno.EvdaBex.Orm.Model.Item;

@@ -1,5 +1,4 @@
 using Dorneno.EvdaBex;
-using Dorneno.GaltaNia.Support;
 using Dorneno.KCS.Client;
 using OpenXmlHelperLib;
 using System;

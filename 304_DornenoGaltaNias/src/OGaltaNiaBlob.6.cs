@@ -11,7 +11,6 @@ using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoFileTransfer.Interfaces;
 
 namespace Dorneno.GaltaNias
 {

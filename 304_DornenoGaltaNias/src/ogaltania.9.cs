@@ -1,6 +1,5 @@
 using System;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoImLib;
 using System.Data;
 using System.Collections;
 using System.Collections.Generic;
