@@ -8,8 +8,9 @@ using Xunit;
 
 namespace DocumentEngine.Tests
 {
-	/// <summary>The rules the activities, book lists and menus rest on: a status read in any language and the action
-	/// book it puts an activity in (App.WorkFlow), a user's rights on a document (DornenoRights), and the shared cache
+	/// <summary>The rules the activities, book lists, forms and menus rest on: a status read in any language and the
+	/// action book it puts an activity in (App.WorkFlow), a user's rights on a document (DornenoRights), a list's
+	/// filter on its fields (DornenoFilter), a form's fields and their checks (DornenoProfile), and the shared cache
 	/// reset when what it was built from changes (App.Cache); on an engine opened on MariaDB, its schema from the
 	/// shipped scripts.</summary>
 	public class WorkflowRightsCacheTests : IDisposable
@@ -92,6 +93,63 @@ namespace DocumentEngine.Tests
 			// Read once for the user, the rows answer as the table does.
 			m_App.Cache.Rights.CacheAllUserRights();
 			Assert.True(new DornenoRights(m_App, "DOC1", "DOCUMENT", m_App.User, null).MayEdit);
+		}
+
+		[Fact]
+		public void AListFilterFindsDocumentsByAValueAPatternOrAnEmptyFieldAndNoneForAnUnknownValue()
+		{
+			Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1, TEXT2, NUM1) VALUES" +
+				" ('D1', 'DOCUMENT', 'BOOK1', 'Permit O''Brien', 'A-1', 3), ('D2', 'DOCUMENT', 'BOOK1', 'Permit Smith', NULL, 5), ('D3', 'DOCUMENT', 'BOOK2', 'Permit Jones', 'A-1', 3)");
+			Func<DornenoFilter, string> find = f => string.Join(",", Keys("SELECT I.ITEM_KEY FROM ITEM I WHERE I.IT_PARENT_KEY = 'BOOK1' AND " + f.GetFilterSQL("I") + " ORDER BY I.ITEM_KEY"));
+
+			var filter = new DornenoFilter(m_App, null);
+			filter.AddFilter("SUBJECT1", "Permit O'Brien");
+			Assert.Equal("D1", find(filter));
+
+			filter.ClearFilter();
+			filter.AddFilter("SUBJECT1", "permit*");
+			filter.AddFilter("TEXT2", "IS NULL");
+			Assert.Equal("D2", find(filter));
+
+			filter.ClearFilter();
+			filter.AddFilter("NUM1", ">=4 OR =3");
+			Assert.Equal("D1,D2", find(filter));
+
+			filter.ClearFilter();
+			filter.AddFilter("SUBJECT1", "Unknown");
+			Assert.Equal("", find(filter));
+
+			// A bracket left open cannot be read: the field is left out and the filter says so.
+			filter.AddFilter("TEXT2", "(A-1 OR IS NULL");
+			filter.GetFilterSQL("I");
+			Assert.Equal(DornenoFilter.SqlErrorMsgIds.stInvalidValue, filter.SqlErrorMsgId);
+		}
+
+		[Fact]
+		public void AFormProfileHasItsFormFieldsCaptionedInTheUsersLanguageAndRefusesAMissingMandatoryValue()
+		{
+			Exec("USE " + Database + "; INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, STRING_KEY, MANDATORY, SHOW_IN_FORM, USED_LEN, INPUTMASK) VALUES" +
+				" ('F1', 'DOCUMENT', 'SUBJECT1', 'S_SUBJ', 1, 1, 10, NULL), ('F2', 'DOCUMENT', 'ZIPCODE', NULL, 0, 1, 7, '9999 AA'), ('F3', 'DOCUMENT', 'TEXT9', NULL, 1, 0, 10, NULL);" +
+				" INSERT INTO DORNENO_STRING (STRING_KEY, LANGUAGE_CODE, STRING_TYPE, DESCRIPTION) VALUES ('S_SUBJ', 'EN', 'SINGULAR', 'Subject'), ('S_SUBJ', 'NL', 'SINGULAR', 'Onderwerp')");
+			m_App.User = new DornenoUser(m_App, "clerk") { Language = "EN" };
+
+			var profile = new DornenoProfile(m_App, DornenoProfile.GetDefaultProfileByType("document"), DornenoProfile.ProfileType.Form);
+			profile.Load();
+			Assert.Equal(2, profile.Count);
+			Assert.Equal("Subject", profile["SUBJECT1", true].Description);
+			Assert.Null(profile.FindField("TEXT9"));
+
+			Assert.Equal("Subject: a value is required", profile.ValidateItem(new System.Collections.Hashtable { { "ZIPCODE", "1234 AB" } }, DornenoProfile.ValidateItemFormat.NotifyBookValidationErrors, null));
+			Assert.Equal("", profile.ValidateItem(new System.Collections.Hashtable { { "SUBJECT1", "Permit" } }, DornenoProfile.ValidateItemFormat.NotifyBookValidationErrors, null));
+			Assert.Equal("1234AB", DornenoProfile.StripInputMaskFromValue(profile["ZIPCODE", true], "1234 AB"));
+			Assert.Equal("", DornenoProfile.StripInputMaskFromValue("9999 AA", "AB 1234", false, true));
+		}
+
+		private string[] Keys(string sSql)
+		{
+			var ds = new System.Data.DataSet();
+			m_App.DataConn.SqlQuery(sSql, ds, "ITEM");
+			return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.Data.DataRow>(ds.Tables[0].Rows), r => r[0].ToString()));
 		}
 
 		[Fact]
