@@ -62,15 +62,3 @@ namespace Dorneno.Search.Interfaces
 		bool DeleteItem(IndexItemObject item, bool bForceImmediateDelete);
 	}
 }
-
-namespace Dorneno.EvdaBex
-{
-	public enum FilterOperations { EQUALS, F, L, S, V, W }
-
-	/// <summary>One condition on a field for the external search engine: the value and how it is compared.</summary>
-	public class FilterOpEntity
-	{
-		public string FilterValue { get; set; }
-		public FilterOperations FilterOperation { get; set; }
-	}
-}
