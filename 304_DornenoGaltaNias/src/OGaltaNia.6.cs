@@ -5,6 +5,7 @@ namespace Dorneno.GaltaNias {
 	using Dorneno.EvdaBex;
 	using Dorneno.EvdaBex.Db;
 	using Dorneno.EvdaBex.Orm.Model;
+	using Item = Dorneno.EvdaBex.Orm.Model.Item;
 	using Dorneno.DornenoApp;
 	using Dorneno.GaltaNia;
 

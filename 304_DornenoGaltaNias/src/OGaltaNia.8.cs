@@ -11,6 +11,7 @@ using Dorneno.GaltaNia;
 
 using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.Orm.Model;
+using Item = Dorneno.EvdaBex.Orm.Model.Item;
 
 using Dorneno.Search.Entities;
 
