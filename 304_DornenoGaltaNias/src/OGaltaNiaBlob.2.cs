@@ -1,6 +1,5 @@
 using Dorneno.EvdaBex;
 using Dorneno.KCS.Client;
-using OpenXmlHelperLib;
 using System;
 using System.Collections;
 using System.Collections.Generic;

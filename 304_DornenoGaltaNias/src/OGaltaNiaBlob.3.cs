@@ -9,7 +9,6 @@ using Dorneno.DornenoApp;
 using Dorneno.EldeTra.Interfaces;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoMisc;
 using Dorneno.FileComparers;
 using Elastic.Apm.Api;
 using Encryption = Dorneno.EvdaBex.Encryption;

@@ -184,8 +184,8 @@ namespace Dorneno.GaltaNias
                 {
                     JoinNowStepChangedArgs oJoinNowStepChangedArgs = new JoinNowStepChangedArgs();
                     oJoinNowStepChangedArgs.BookKey = this.BaseItem.ItemKey;
-                    oJoinNowStepChangedArgs.NewStep = JoinNowStep.DocumentList;
-                    oJoinNowStepChangedArgs.PreviousStep = JoinNowStep.BookSelection;
+                    oJoinNowStepChangedArgs.NewStep = JoinNowStep.ItemList;
+                    oJoinNowStepChangedArgs.PreviousStep = JoinNowStep.BookList;
                     oJoinNowStepChangedArgs.Action = "RecentList";
 
                     string sJSON = JoinNowGlobal.GetJoinNowStepChangeJSON(oJoinNowStepChangedArgs);

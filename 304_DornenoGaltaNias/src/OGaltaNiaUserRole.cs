@@ -7,7 +7,6 @@ using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp.Db;
-using Dorneno.DornenoNet;
 
 namespace Dorneno.GaltaNias
 {
