@@ -234,7 +234,7 @@ namespace Dorneno.GaltaNias {
 		protected bool NewItem(string sParentKey, string sItemType, string sItemKey, bool bCalledFromInheritedClass, bool bCheckPrimaryKey, bool bCopyFrom) {
 			long lSeq;
 			string sInsertRelSQL = string.Empty;
-			GaltaNia.GaltaNia.RelTypeInfo relInfo;
+			Dorneno.GaltaNia.GaltaNia.RelTypeInfo relInfo;
 			string sFieldsNotTobeCopied = "";
 			string sUser = string.Empty;
 			// Scan items stored as reminders get neither default rights nor default fields further
@@ -283,7 +283,7 @@ namespace Dorneno.GaltaNias {
 				if (!string.IsNullOrEmpty(submittedRelTypeCallForUse)) {
                     // The rel type is taken from the display context as given. GetRelTypeInfo is
                     // not consulted, so no reversal check against an older relation is made.
-                    relInfo = new GaltaNia.GaltaNia.RelTypeInfo() {
+                    relInfo = new Dorneno.GaltaNia.GaltaNia.RelTypeInfo() {
                         ParentKey = sParentKey,
                         ChildKey = sItemKey,
                         ParentType = this.m_App.Item.GetItemType(sParentKey),
@@ -581,7 +581,7 @@ namespace Dorneno.GaltaNias {
 
 			try {
 				if (sSourceItemkey != null && sSourceItemkey.Length > 0) {
-					Source = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(sSourceItemkey, Application);
+					Source = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(sSourceItemkey, Application);
 
 					// The flag is the inverse of OWNINITIATIVE and is passed as bCopyFrom. When
 					// OWNINITIATIVE is unset, default fields are applied as for a copy.
