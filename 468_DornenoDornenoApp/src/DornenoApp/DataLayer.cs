@@ -17,9 +17,9 @@ namespace Dorneno.DornenoApp
 			get { return false; }
 		}
 
-		public static bool DornenoAppIsSaaS
+		public static bool DornenoAppIsSaaS(App app)
 		{
-			get { return IsDornenoOnlineServer; }
+			return IsDornenoOnlineServer;
 		}
 
 		public static bool IsJoinWebsite(App app)

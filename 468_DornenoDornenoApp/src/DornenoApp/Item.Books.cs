@@ -38,3 +38,23 @@ namespace Dorneno.DornenoApp
 		}
 	}
 }
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Item
+	{
+		/// <summary>The letter (alphabet) filter the user chose on the book or list: kept as the user's application status
+		/// ASPNET_CHARFILTER of the key, or, for an AB_ACTIVE_ action book, the shared status BOOKFILTER; "" when none.</summary>
+		public string GetCurrentCharFilter(string sItemKey, string sItemType)
+		{
+			if (String.IsNullOrEmpty(sItemKey) || m_App.User == null)
+				return String.Empty;
+			return sItemKey.StartsWith("AB_ACTIVE_") ? m_App.User.GetAppStatus(sItemKey, 1, "BOOKFILTER") : m_App.User.GetAppStatus(sItemKey, 0, "ASPNET_CHARFILTER");
+		}
+
+		public string GetCurrentCharFilter(Dorneno.GaltaNia.IGaltaNia item, string sItemType, int iLevel)
+		{
+			return item == null ? String.Empty : GetCurrentCharFilter(item.ItemKey, sItemType);
+		}
+	}
+}

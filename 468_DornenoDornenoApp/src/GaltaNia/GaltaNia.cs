@@ -85,7 +85,7 @@ namespace Dorneno.GaltaNia
 			public string ParentKey;
 			public string ChildType;
 			public string ChildKey;
-			public bool PrimaryRel;
+			public int PrimaryRel;
 		}
 	}
 
