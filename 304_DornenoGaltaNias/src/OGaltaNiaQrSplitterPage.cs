@@ -500,14 +500,14 @@ namespace Dorneno.GaltaNias
             // Runs backwards so RemoveAt does not shift the fields still to be visited.
             for (int i = m_dpDefaultValuesItemProfile.Count - 1; i >= 0; i--)
             {
-              DornenoField field = m_dpDefaultValuesItemProfile[i];
+              DornenoField @field = m_dpDefaultValuesItemProfile[i];
               // Defaults, mandatory flags and macros are cleared so the form shows only stored
               // values and is never blocked by validation.
-              field.DefaultValue = string.Empty;
-              field.Mandatory = false; //not mandatory so we don't process this in the validate stage..
-              field.MandatoryMacro = string.Empty;
+              @field.DefaultValue = string.Empty;
+              @field.Mandatory = false; //not mandatory so we don't process this in the validate stage..
+              @field.MandatoryMacro = string.Empty;
 
-              if (field.ReadOnly || field.AutoNum || string.Compare(field.Field, sKeyField, true) == 0 || string.Compare(field.Field, "COMPANY", true) == 0) //remove COMPANY and the foldertable fields..
+              if (@field.ReadOnly || @field.AutoNum || string.Compare(@field.Field, sKeyField, true) == 0 || string.Compare(@field.Field, "COMPANY", true) == 0) //remove COMPANY and the foldertable fields..
               {
                 m_dpDefaultValuesItemProfile.RemoveAt(i);
               }

@@ -79,7 +79,7 @@ namespace Dorneno.DornenoApp
 		string EncodeLikeCondition(string sCondition);
 		string SqlConcat { get; }
 		string SqlSubstr(string sInputText, int iStartIndex, int iLength, string sColumnAlias);
-		string DateToSql(DateTime date, bool bUseTime);
+		string DateToSql(DateTime date, bool includeTime);
 		string DateToSql(DateTime date, bool bUseTime, DbProvider DbProvider);
 		string DateToSqlRaw(DateTime date, bool bUseTime, DbProvider DbProvider);
 		void UpdateBlobColumn(string sTable, string sKeyField, string sKeyValue, string sBlobData, string sBlobColumnName);

@@ -1,0 +1,62 @@
+// Forms of engine helpers that the object model (304) calls and the first commit declares nowhere: other argument
+// lists of members that are there, and the string split on one separator that .NET Framework lacks.
+using System;
+using Dorneno.EvdaBex;
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoDate
+	{
+		public DornenoDate(DateTime dt)
+		{
+			Value = dt;
+		}
+
+		/// <summary>The date as yyyyMMddHHmmss.</summary>
+		public string yyyymmddhhmmss()
+		{
+			return Value.ToString("yyyyMMddHHmmss");
+		}
+
+		/// <summary>A value as StringToDate reads its text.</summary>
+		public static DateTime StringToDate(object oValue)
+		{
+			return StringToDate(oValue.ConvertNullAndTrim());
+		}
+	}
+
+	public static partial class DornenoFSO
+	{
+		public static void WriteText(string sPath, string sText)
+		{
+			WriteText(sPath, sText, false);
+		}
+	}
+
+	public static partial class DornenoGlobal
+	{
+		/// <summary>The text split on one separator, as string.Split(char, StringSplitOptions) of later .NET does.</summary>
+		public static string[] Split(this string s, char cSeparator, StringSplitOptions options)
+		{
+			return s.Split(new[] { cSeparator }, options);
+		}
+	}
+}
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Item
+	{
+		/// <summary>True when the parent holds the child by a live link, of any relation type.</summary>
+		public bool ItemRelExists(string sParentKey, string sChildKey, string sParentType, string sChildType)
+		{
+			return ItemRelExists(sParentKey, sChildKey, sParentType, sChildType, null);
+		}
+
+		/// <summary>Sets the item's timestamp to the one given.</summary>
+		public bool SetItemTimeStamp(string sItemKey, string sTimeStamp)
+		{
+			return m_App.DataConn.SqlExec(Command("UPDATE ITEM SET ITEM_TIMESTAMP = {0} WHERE ITEM_KEY = {1}", sTimeStamp, sItemKey)) > 0;
+		}
+	}
+}
