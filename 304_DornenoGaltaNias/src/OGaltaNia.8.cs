@@ -167,7 +167,7 @@ namespace Dorneno.GaltaNias
         }
         if (IsMainItemType)
         {
-          UpdateContentControlFromItem(this);
+          UpdateContentControlFromItem(this, false);
         }
 
         if (ItemDataRow["ITEM_CREATED"] == DBNull.Value && !DoNotUpdateItemCreatedNullValue)
@@ -214,7 +214,7 @@ namespace Dorneno.GaltaNias
 
         UpdateAfterCommitMacros();
 
-        UpdateZtcField();
+        UpdateZtcField(this);
 
         strUpdateSQL = GetUpdateSQL();
 

@@ -60,3 +60,15 @@ namespace Dorneno.DornenoApp
 		}
 	}
 }
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Item
+	{
+		/// <summary>The parent item type of a relation type (RELTYPE); "" when the relation type is not defined.</summary>
+		public string GetRelTypeParentType(string sRelType)
+		{
+			return m_App.DataConn.SqlFirstString(Command("SELECT PARENT_TYPE FROM RELTYPE WHERE RELTYPE_KEY = {0}", (sRelType ?? String.Empty).ToUpperInvariant())).ConvertNullAndTrim();
+		}
+	}
+}
