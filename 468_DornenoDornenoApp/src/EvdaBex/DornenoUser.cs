@@ -164,6 +164,18 @@ namespace Dorneno.EvdaBex
 			return true;
 		}
 
+		/// <summary>As above, with the user's DORNENO_USER row as stored: the encrypted name and its check value.</summary>
+		public static bool FindUserByItemKey(App app, string sItemKey, out string sUserName, out string sEncUserName, out string sEncUserKcv)
+		{
+			sEncUserName = sEncUserKcv = string.Empty;
+			if (!FindUserByItemKey(app, sItemKey, out sUserName))
+				return false;
+			DataRow dr = Users(app, "ITEM_KCV", NortaLia.DornenoGetKCV((sItemKey ?? string.Empty).Trim())).Rows[0];
+			sEncUserName = DornenoGlobal.ConvertNullAndTrim(dr["USER_KEY"]);
+			sEncUserKcv = DornenoGlobal.ConvertNullAndTrim(dr["USER_KCV"]);
+			return true;
+		}
+
 		private static DataTable Users(App app, string sKcvColumn, string sKcv)
 		{
 			IDbCommand cmd = app.DataConn.Connection.CreateCommand();
@@ -171,7 +183,7 @@ namespace Dorneno.EvdaBex
 			par.ParameterName = "@kcv";
 			par.Value = sKcv;
 			cmd.Parameters.Add(par);
-			cmd.CommandText = "SELECT USER_KEY, ITEM_KEY FROM DORNENO_USER WHERE " + sKcvColumn + " = @kcv";
+			cmd.CommandText = "SELECT USER_KEY, USER_KCV, ITEM_KEY FROM DORNENO_USER WHERE " + sKcvColumn + " = @kcv";
 			DataSet ds = new DataSet();
 			app.DataConn.SqlQuery(cmd, ds, "DORNENO_USER");
 			return ds.Tables["DORNENO_USER"];
