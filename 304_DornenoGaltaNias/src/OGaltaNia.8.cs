@@ -11,6 +11,7 @@ using Dorneno.GaltaNia;
 
 using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.Orm.Model;
+using Item = Dorneno.EvdaBex.Orm.Model.Item;
 
 using Dorneno.Search.Entities;
 
@@ -166,7 +167,7 @@ namespace Dorneno.GaltaNias
         }
         if (IsMainItemType)
         {
-          UpdateContentControlFromItem(this);
+          UpdateContentControlFromItem(this, false);
         }
 
         if (ItemDataRow["ITEM_CREATED"] == DBNull.Value && !DoNotUpdateItemCreatedNullValue)
@@ -213,7 +214,7 @@ namespace Dorneno.GaltaNias
 
         UpdateAfterCommitMacros();
 
-        UpdateZtcField();
+        UpdateZtcField(this);
 
         strUpdateSQL = GetUpdateSQL();
 
