@@ -95,6 +95,16 @@ namespace Dorneno.DornenoApp
 			return SetGlobalVar(sName, sValue);
 		}
 
+		public string GetGlobalMemo(string sName)
+		{
+			return m_App.DataConn.SqlFirstString(Command("SELECT SESSION_MEMO FROM GLOBALMEMO WHERE SESSION_VARIABLE = @p0", sName)) ?? String.Empty;
+		}
+
+		public string GetGlobalMemo(string sName, bool bNoCache)
+		{
+			return GetGlobalMemo(sName);
+		}
+
 		public bool SetGlobalMemo(string sName, string sMemo, bool bNoCache)
 		{
 			return SetGlobalMemo(sName, sMemo);
