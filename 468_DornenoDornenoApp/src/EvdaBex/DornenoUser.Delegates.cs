@@ -1,0 +1,176 @@
+// What the object model (304) asks of the user beside the name: the working mode the user chose (kept as the user
+// variable USERMODE), delegation (a user item's TEXT2 lists, ';'-separated, the users who act for that user), user
+// counts per user type (the NUM5 type flags of enabled user items), the user's profiles (DORNENO_USER.USERPROFILE_KEY)
+// and full names, of which duplicates carry the user name as a suffix ("Full Name [USERNAME]").
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Dorneno.DornenoApp;
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoUser
+	{
+		public enum UserMode
+		{
+			Normal,
+			Archive,
+			Destruction,
+			External,
+			Anonymous,
+			NoWorkflow,
+			umAdmin,
+			umArchive,
+			NormalMode,
+			ArchiveMode,
+			PersonalMode,
+			Save
+		}
+
+		/// <summary>The mode the user works in; Normal until the user chooses another.</summary>
+		public UserMode Mode
+		{
+			get { return (UserMode)DornenoGlobal.ConvertNullToInt32(GetUserVar("USERMODE", "0")); }
+			set { SetUserVar("USERMODE", ((int)value).ToString()); }
+		}
+
+		private const string USERS_SQL = "SELECT ITEM_KEY, TEXT2, TEXT7, FIRSTNAME, PREFIX, SURNAME, NUM5, BOL6 FROM ITEM WHERE IT_PARENT_KEY = 'USERMENU' AND ITEMTYPE_KEY = 'USRINFO' AND ITEM_DELETED IS NULL";
+
+		private DataTable Users()
+		{
+			return m_App.ParamQuery("ITEM", USERS_SQL);
+		}
+
+		private static bool ListHolds(string sList, string sName)
+		{
+			foreach (string s in (sList ?? String.Empty).Split(';', '|'))
+				if (String.Compare(s.Trim(), sName, true) == 0)
+					return true;
+			return false;
+		}
+
+		/// <summary>Whether the named user lists this user among those who act for him.</summary>
+		public bool IsDelegateFor(string sUserName)
+		{
+			if (String.IsNullOrEmpty(sUserName) || UserName.Length == 0)
+				return false;
+			return ListHolds("|" + GetDelegateForUsers() + "|", Normalize(sUserName));
+		}
+
+		/// <summary>The users (a |-list) who list this user among those who act for them; kept in memory until
+		/// ResetDelegatedUsers.</summary>
+		public string GetDelegateForUsers()
+		{
+			string sCacheKey = "DELEGATEFOR_" + UserName;
+			string s = m_App.Cache.InMemoryCache[sCacheKey] as string;
+			if (s == null)
+			{
+				List<string> lst = new List<string>();
+				foreach (DataRow dr in Users().Rows)
+					if (ListHolds(dr["TEXT2"].ConvertNullAndTrim(), UserName))
+						lst.Add(dr["TEXT7"].ConvertNullAndTrim().ToUpperInvariant());
+				s = String.Join("|", lst.ToArray());
+				m_App.Cache.InMemoryCache[sCacheKey] = s;
+			}
+			return s;
+		}
+
+		/// <summary>Forgets whom the listed users (a |-list) act for, after a user's delegates changed.</summary>
+		public void ResetDelegatedUsers(string sUserNames)
+		{
+			foreach (string s in (sUserNames ?? String.Empty).Split('|', ';'))
+				if (s.Trim().Length > 0)
+					m_App.Cache.InMemoryCache.Remove("DELEGATEFOR_" + Normalize(s));
+		}
+
+		/// <summary>The number of enabled users of the type (its flag in NUM5); counted once, then kept up to date by
+		/// UpdateUserCount until ResetUserCounts.</summary>
+		public int GetUserCount(DornenoUserType type)
+		{
+			string sCacheKey = "USERCOUNT_" + (int)type;
+			object o = m_App.Cache.InMemoryCache[sCacheKey];
+			if (o is int)
+				return (int)o;
+			int iCount = 0;
+			foreach (DataRow dr in Users().Rows)
+				if ((DornenoGlobal.ConvertNullToInt32(dr["NUM5"]) & (int)type) != 0 && !DornenoGlobal.ConvertNullToBool(dr["BOL6"]))
+					iCount++;
+			m_App.Cache.InMemoryCache[sCacheKey] = iCount;
+			return iCount;
+		}
+
+		/// <summary>A user of the type was added (a positive change) or removed.</summary>
+		public void UpdateUserCount(DornenoUserType type, int iChange)
+		{
+			string sCacheKey = "USERCOUNT_" + (int)type;
+			object o = m_App.Cache.InMemoryCache[sCacheKey];
+			if (o is int)
+				m_App.Cache.InMemoryCache[sCacheKey] = Math.Max(0, (int)o + iChange);
+		}
+
+		/// <summary>A user of the type was enabled (true) or disabled.</summary>
+		public void UpdateUserCount(DornenoUserType type, bool bEnabled)
+		{
+			UpdateUserCount(type, bEnabled ? 1 : -1);
+		}
+
+		/// <summary>Counts the users again at the next GetUserCount.</summary>
+		public void ResetUserCounts()
+		{
+			List<object> lstKeys = new List<object>();
+			foreach (object o in m_App.Cache.InMemoryCache.Keys)
+				if (o is string && ((string)o).StartsWith("USERCOUNT_"))
+					lstKeys.Add(o);
+			foreach (object o in lstKeys)
+				m_App.Cache.InMemoryCache.Remove(o);
+		}
+
+		/// <summary>The profiles (a |-list) of the user whose user item that is; "" when none.</summary>
+		public string GetLinkedUserProfileKeys(string sUserItemKey)
+		{
+			string sUserName;
+			if (!FindUserByItemKey(m_App, sUserItemKey, out sUserName))
+				return String.Empty;
+			return m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT USERPROFILE_KEY FROM DORNENO_USER WHERE USER_KCV = {0}",
+				NortaLia.DornenoGetKCV(Normalize(sUserName)))).ConvertNullAndTrim();
+		}
+
+		/// <summary>Whether the full name ends in a duplicate suffix " [USERNAME]"; the suffix's user name comes out.</summary>
+		public bool IsFullNameWithDuplicatePostfix(string sFullName, out string sSuffix)
+		{
+			sSuffix = String.Empty;
+			sFullName = (sFullName ?? String.Empty).Trim();
+			int i = sFullName.LastIndexOf(" [", StringComparison.Ordinal);
+			if (i < 0 || !sFullName.EndsWith("]") || sFullName.Length - i <= 3)
+				return false;
+			sSuffix = sFullName.Substring(i + 2, sFullName.Length - i - 3);
+			return true;
+		}
+
+		/// <summary>The other users (ITEM_KEY, TEXT7 ...) whose full name is that of the user item's row.</summary>
+		public DataRowCollection FindDuplicateFullNameUserRows(DataRow drUser)
+		{
+			DataTable dt = Users();
+			if (drUser == null)
+				return dt.Clone().Rows;
+			string sFullName = GetFullNameFromDataRow(m_App, drUser);
+			string sItemKey = drUser.Table.Columns.Contains("ITEM_KEY") ? drUser["ITEM_KEY"].ConvertNullAndTrim() : String.Empty;
+			foreach (DataRow dr in dt.Select())
+				if (String.Compare(dr["ITEM_KEY"].ConvertNullAndTrim(), sItemKey, true) == 0 || String.Compare(GetFullNameFromDataRow(m_App, dr), sFullName, true) != 0)
+					dt.Rows.Remove(dr);
+			return dt.Rows.Count > 0 ? dt.Rows : null;
+		}
+
+		/// <summary>The item key of the user of that full name (a duplicate suffix names the user); "" when none.</summary>
+		public string ItemKeyFromFullName(string sFullName)
+		{
+			string sSuffix, sItemKey;
+			if (IsFullNameWithDuplicatePostfix(sFullName, out sSuffix) && FindUserByName(m_App, sSuffix, out sItemKey))
+				return sItemKey;
+			foreach (DataRow dr in Users().Rows)
+				if (String.Compare(GetFullNameFromDataRow(m_App, dr), (sFullName ?? String.Empty).Trim(), true) == 0)
+					return dr["ITEM_KEY"].ConvertNullAndTrim();
+			return String.Empty;
+		}
+	}
+}
