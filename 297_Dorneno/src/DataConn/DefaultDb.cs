@@ -5411,13 +5411,13 @@ namespace Dorneno.DataConn
 
 		public bool AddParamToSqlStatement(ref string sSql, ref CommandParameterCollection CmdParams,
 					string sColumnName, string sTableAlias, string sTableName, object oParamValue,
-					DbDataType ParamDataType)
+					DbDataType ParamDataType = DbDataType.ftUnknown)
 		{
 			return AddParamToSqlStatement(ref sSql, ref CmdParams, SqlOp.NONE, sColumnName, sTableAlias, sTableName, oParamValue, ParamDataType);
 		}
 
 		public bool AddParamToSqlStatement(ref string sSql, ref CommandParameterCollection CmdParams, SqlOp op, string sColumnName,
-					string sTableAlias, string sTableName, object oParamValue, DbDataType ParamDataType)
+					string sTableAlias, string sTableName, object oParamValue, DbDataType ParamDataType = DbDataType.ftUnknown)
 		{
 			try
 			{
@@ -5429,6 +5429,7 @@ namespace Dorneno.DataConn
 				switch (op)
 				{
 					case SqlOp.AND:
+					case SqlOp.Equal:
 						sSql += "AND ";
 						break;
 					case SqlOp.OR:

@@ -142,8 +142,8 @@ namespace Dorneno.DornenoApp
 		IDbCommand CreateCommand(string sSql, CommandParameterCollection dbCmdParams);
 		IDbCommand CreateCommand(string sSql, Index dbIndex, string sTableAlias, CommandParameterCollection dbCmdParams);
 		string FormatParam(string sParamName);
-		bool AddParamToSqlStatement(ref string sSql, ref CommandParameterCollection CmdParams, string sColumnName, string sTableAlias, string sTableName, object oParamValue, DbDataType ParamDataType);
-		bool AddParamToSqlStatement(ref string sSql, ref CommandParameterCollection CmdParams, SqlOp op, string sColumnName, string sTableAlias, string sTableName, object oParamValue, DbDataType ParamDataType);
+		bool AddParamToSqlStatement(ref string sSql, ref CommandParameterCollection CmdParams, string sColumnName, string sTableAlias, string sTableName, object oParamValue, DbDataType ParamDataType = DbDataType.ftUnknown);
+		bool AddParamToSqlStatement(ref string sSql, ref CommandParameterCollection CmdParams, SqlOp op, string sColumnName, string sTableAlias, string sTableName, object oParamValue, DbDataType ParamDataType = DbDataType.ftUnknown);
 		Dorneno.DornenoApp.IDornenoBulkInsert CreateBulkInsert();
 		NameValueCollection ServerMessages { get; }
 		string VerifyIndexes();
