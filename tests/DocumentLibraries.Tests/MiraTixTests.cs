@@ -64,5 +64,62 @@ namespace DocumentLibraries.Tests
             Assert.Equal(850, image.Width);
             Assert.Equal(1100, image.Height);
         }
+            [Fact]
+        public void CheckImageCorruption_rewrites_a_readable_scan_and_reports_what_it_cannot_read()
+        {
+            string tiff = Path.Combine(_folder, "page.tif");
+            using (var bmp = new Bitmap(640, 480))
+            {
+                bmp.SetResolution(200, 200);
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    g.FillEllipse(Brushes.Blue, 50, 50, 300, 200);
+                }
+                bmp.Save(tiff, ImageFormat.Tiff);
+            }
+            string text = Path.Combine(_folder, "page.jpg");
+            File.WriteAllText(text, "not an image");
+
+            Assert.Equal(PdfaWriter.ImageCorruptionCheckResult.Corrected, PdfaWriter.CheckImageCorruption(tiff));
+            Assert.Equal(ColorType.Tiff, ImageTransform.GetColorType(tiff));
+            using (var rewritten = new Bitmap(tiff))
+            {
+                Assert.Equal(640, rewritten.Width);
+                Assert.Equal(480, rewritten.Height);
+            }
+            Assert.Equal(PdfaWriter.ImageCorruptionCheckResult.FailedToCorrect, PdfaWriter.CheckImageCorruption(text));
+            Assert.Equal(PdfaWriter.ImageCorruptionCheckResult.FileNotFound, PdfaWriter.CheckImageCorruption(Path.Combine(_folder, "none.tif")));
+        }
+            [Fact]
+        public void DornenoPDFFile_extracts_one_page_and_merges_files_in_order()
+        {
+            string source = Path.Combine(_folder, "three.pdf");
+            using (var fs = new FileStream(source, FileMode.Create))
+            {
+                var document = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(document, fs);
+                document.Open();
+                foreach (string page in new[] { "alpha", "bravo", "charlie" })
+                {
+                    document.NewPage();
+                    document.Add(new iTextSharp.text.Paragraph(page));
+                }
+                document.Close();
+            }
+            string single = Path.Combine(_folder, "single.pdf");
+            string merged = Path.Combine(_folder, "merged.pdf");
+
+            using (var pdf = new DornenoPDFFile(source))
+            {
+                Assert.True(pdf.OpenPdf());
+                Assert.Equal(3, pdf.Pages);
+                Assert.True(pdf.ExtractAndSavePdfPage(2, single));
+                Assert.True(pdf.MergePdfFiles(new[] { single, source }, merged));
+            }
+
+            Assert.Equal("bravo", DornenoPDFGetContent.GetPdfPageText(single).Trim());
+            Assert.Equal("bravoalphabravocharlie", DornenoPDFGetContent.GetPdfPageText(merged).Replace(" ", ""));
+        }
     }
 }
