@@ -25,14 +25,6 @@ namespace Dorneno.EvdaBex
 		}
 	}
 
-	public static partial class DornenoFSO
-	{
-		public static void WriteText(string sPath, string sText)
-		{
-			WriteText(sPath, sText, false);
-		}
-	}
-
 	public static partial class DornenoGlobal
 	{
 		/// <summary>The text split on one separator, as string.Split(char, StringSplitOptions) of later .NET does.</summary>
