@@ -8,21 +8,6 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Item
 	{
-		/// <summary>Whether the book stands at the top: it is no book, or its parent is none.</summary>
-		public bool IsRootContainer(string sBookKey)
-		{
-			if (String.IsNullOrEmpty(sBookKey) || String.Compare(GetItemType(sBookKey), "CONTAINER", true) != 0)
-				return true;
-			string sParent = GetItemParent(sBookKey);
-			return String.IsNullOrEmpty(sParent) || String.Compare(GetItemType(sParent), "CONTAINER", true) != 0;
-		}
-
-		/// <summary>The type of the items the book holds (its ITEMTYPE_KEY2), which its sub-books hold too.</summary>
-		public string GetBookChildItemType(string sBookKey)
-		{
-			return String.IsNullOrEmpty(sBookKey) ? String.Empty : QueryField("ITEMTYPE_KEY2", sBookKey).ConvertNullAndTrim();
-		}
-
 		/// <summary>The names of the books from the top down to the book, joined with "\" ("Cases\2021"); the item is
 		/// the one the name is shown for.</summary>
 		public string FullBookName(string sBookKey, string sItemKey)
@@ -48,13 +33,6 @@ namespace Dorneno.DornenoApp
 		public string TranslateActivityStatus(string sStatus)
 		{
 			return m_App.WorkFlow.TranslateStatus(sStatus);
-		}
-
-		/// <summary>Gives the live link of the child under the parent the sequence number the item took.</summary>
-		public bool UpdateItemRelSequence(string sParentKey, string sChildKey, int iSequence)
-		{
-			return m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE ITEMREL SET SEQUENCE = {0} WHERE PARENT_KEY = {1} AND CHILD_KEY = {2} AND ITEMREL_DELETED IS NULL",
-				iSequence, sParentKey, sChildKey)) > 0;
 		}
 	}
 }
