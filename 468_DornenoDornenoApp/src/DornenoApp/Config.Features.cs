@@ -1,38 +1,66 @@
-// The engine's switchable features, which the object model (304) and its web parts ask for and the first commit
-// declares nowhere: a feature is on when the setting FEATURE_<NAME> (see Config.S) is true; off by default.
+// Settings of the object model (304) that the first commit reads and declares nowhere, each under its name in
+// capitals (see Config.S): the connect search, the file viewer's scaling, feature logging (LOG<FEATURE>), and the
+// engine's file paths, which are stored relative to the document root (DOCROOT).
 using System;
+using System.Drawing.Drawing2D;
 using Dorneno.EvdaBex;
 
 namespace Dorneno.DornenoApp
 {
-	public enum Feature
-	{
-		Cascade,
-		CaseDocumentsTree,
-		EFCoreCompatibility,
-		EufSchemaCompetence,
-		ORM,
-		Orm,
-		OrmEnabled,
-		RPA,
-		SelectableAddressDetails,
-		SinglePageApplication,
-		SmallGlobalSearchbox,
-		TransitionToOrm,
-		UseOrm
-	}
-
 	public partial class Config
 	{
-		public bool FeatureEnabled(Feature eFeature)
+		/// <summary>The features whose steps are traced when their setting (LOG + the name in capitals) is on.</summary>
+		public enum FeatureLog
 		{
-			return FeatureEnabled(eFeature, null);
+			Connect,
+			Elastic
 		}
 
-		/// <summary>The feature's setting; the second argument is not used for a setting of the whole application.</summary>
-		public bool FeatureEnabled(Feature eFeature, string sUnused)
+		public bool LogFeature(FeatureLog feature)
 		{
-			return B("FEATURE_" + eFeature.ToString().ToUpperInvariant());
+			return B("LOG" + feature.ToString().ToUpperInvariant());
+		}
+
+		public bool UseConnectSearch { get { return B("USECONNECTSEARCH"); } }
+
+		/// <summary>How scans are scaled for the file viewer: an InterpolationMode by name or number; Default when unset.</summary>
+		public InterpolationMode FileviewerInterpolationMode
+		{
+			get
+			{
+				InterpolationMode mode;
+				return Enum.TryParse(S("FILEVIEWERINTERPOLATIONMODE"), true, out mode) && Enum.IsDefined(typeof(InterpolationMode), mode) && mode != InterpolationMode.Invalid
+					? mode : InterpolationMode.Default;
+			}
+		}
+
+		/// <summary>A path as the engine stores it (relative to the document root) made full; true when the full path lies
+		/// inside one of the engine's folders (DOCROOT, DOTROOT, SCANROOT, TEMPPATH).</summary>
+		public bool ToFullDornenoPath(ref string sPath, bool bUnused)
+		{
+			return ToFullDornenoPath(ref sPath);
+		}
+
+		public bool ToFullDornenoPath(ref string sPath)
+		{
+			if (String.IsNullOrEmpty(sPath))
+				return false;
+			if (!System.IO.Path.IsPathRooted(sPath.Replace('\\', '/')) || sPath.StartsWith("\\") && !sPath.StartsWith("\\\\"))
+			{
+				if (!IsAllowedSubPath(sPath.TrimStart('\\', '/')))
+					return false;
+				sPath = DornenoGlobal.AssemblePath(DocRoot, sPath.TrimStart('\\', '/'));
+			}
+			string sFull = System.IO.Path.GetFullPath(sPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+			foreach (string sRoot in new[] { DocRoot, DotRoot, ScanRoot, TempPath })
+			{
+				if (String.IsNullOrEmpty(sRoot))
+					continue;
+				string sRootFull = System.IO.Path.GetFullPath(sRoot.Replace('\\', System.IO.Path.DirectorySeparatorChar)).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+				if (sFull.StartsWith(sRootFull, StringComparison.OrdinalIgnoreCase) || sFull + System.IO.Path.DirectorySeparatorChar == sRootFull)
+					return true;
+			}
+			return false;
 		}
 	}
 }
