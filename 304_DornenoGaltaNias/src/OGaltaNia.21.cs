@@ -47,7 +47,7 @@ namespace Dorneno.GaltaNias
                 // First pass: relations where this item is the parent, read into table "ASPARENT".
                 sItemrels = commandText.Replace("@KEYTOCHECK", "ITEMREL.PARENT_KEY");
                 sItemrels = sItemrels.Replace("@TYPETOCHECK", "ITEMREL.PARENT_TYPE");
-                m_App.DataConn.SqlQuery(sItemrels, dsRels, "ASPARENT",Db.ITEMREL_PARENT_TYPE_ITEMREL_PARENT_KEY);
+                m_App.DataConn.SqlQuery(sItemrels, dsRels, "ASPARENT",Db.Index.ITEMREL_PARENT_TYPE_ITEMREL_PARENT_KEY);
                 // The guard only counts tables in the dataset; it does not check that "ASPARENT"
                 // itself was created, so an indexer miss lands in the catch below.
                 if (dsRels.Tables.Count > 0)
@@ -62,7 +62,7 @@ namespace Dorneno.GaltaNias
                 // dataset as table "ASCHILD".
                 sItemrels = commandText.Replace("@KEYTOCHECK", "ITEMREL.CHILD_KEY");
                 sItemrels = sItemrels.Replace("@TYPETOCHECK", "ITEMREL.CHILD_TYPE");
-                m_App.DataConn.SqlQuery(sItemrels, dsRels, "ASCHILD", Db.ITEMREL_CHILD_TYPE_ITEMREL_CHILD_KEY);
+                m_App.DataConn.SqlQuery(sItemrels, dsRels, "ASCHILD", Db.Index.ITEMREL_CHILD_TYPE_ITEMREL_CHILD_KEY);
                 // Checking for more than one table assumes "ASPARENT" was created first; if the
                 // first query added no table, "ASCHILD" is read only when a second table exists.
                 if (dsRels.Tables.Count > 1)
@@ -113,7 +113,7 @@ namespace Dorneno.GaltaNias
                 {
                     // The row or the ARCHIVED column may be missing for some item types; in that
                     // case only the flag handling below runs and true is still returned.
-                    if (this.ItemDataRow != null && ItemDataRow.Table.Columns.Contains(Db.ARCHIVED))
+                    if (this.ItemDataRow != null && ItemDataRow.Table.Columns.Contains(DornenoDataSet.ColumnArchived))
                     {
                         if (string.Compare(this.ItemType, ItemTypes.Folder, true) == 0 || InheritFolderItemType)
                         {
@@ -123,7 +123,7 @@ namespace Dorneno.GaltaNias
                         }
 
                         // Only the row value is set here; this method does not commit it.
-                        ItemDataRow[Db.ARCHIVED] = ((bArchive) ? 1 : 0);
+                        ItemDataRow[DornenoDataSet.ColumnArchived] = ((bArchive) ? 1 : 0);
                     }
                 }
                 catch (Exception ex)
@@ -192,7 +192,7 @@ namespace Dorneno.GaltaNias
                 sSQL = "SELECT " + sSelect + sRest + " ORDER BY " + OrderBy;
 
                 //Get data
-                Application.DataConn.SqlQuery(sSQL, m_dsDataSet, "CATCHWORD", Db.ITEMREL_PARENT_TYPE_ITEMREL_PARENT_KEY);
+                Application.DataConn.SqlQuery(sSQL, m_dsDataSet, "CATCHWORD", Db.Index.ITEMREL_PARENT_TYPE_ITEMREL_PARENT_KEY);
 
                 // Tables[0] is taken to be the catchword table, which holds only while CATCHWORD
                 // is the first table in m_dsDataSet.
@@ -229,7 +229,7 @@ namespace Dorneno.GaltaNias
                 {
                     // SUBJECT1 serves as the description; an item without a loaded row gives an
                     // empty string.
-                    return DornenoGlobal.ConvertNullAndTrim(ItemDataRow[Db.SUBJECT1]);
+                    return DornenoGlobal.ConvertNullAndTrim(ItemDataRow[DornenoDataSet.ColumnSubject1]);
                 }
                 return string.Empty;
             }
@@ -786,7 +786,7 @@ namespace Dorneno.GaltaNias
                               + " AND ITEMREL_DELETED IS NULL";
 
             var ds = new System.Data.DataSet();
-            this.Application.DataConn.SqlQuery(sqlCommand, ds, "WF", Db.ITEMREL_PARENT_TYPE_ITEMREL_PARENT_KEY);
+            this.Application.DataConn.SqlQuery(sqlCommand, ds, "WF", Db.Index.ITEMREL_PARENT_TYPE_ITEMREL_PARENT_KEY);
 
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
@@ -827,7 +827,7 @@ namespace Dorneno.GaltaNias
                                   + " AND ITEMREL_DELETED IS NULL";
 
                 var ds = new System.Data.DataSet();
-                this.Application.DataConn.SqlQuery(sqlCommand, ds, "Activities", Db.ITEMREL_PARENT_TYPE_ITEMREL_PARENT_KEY);
+                this.Application.DataConn.SqlQuery(sqlCommand, ds, "Activities", Db.Index.ITEMREL_PARENT_TYPE_ITEMREL_PARENT_KEY);
 
                 // The table is checked by name but read by index 0, which works because the
                 // dataset is new and holds only that table.
@@ -1016,7 +1016,7 @@ namespace Dorneno.GaltaNias
                     DataTable dataTable = null;
 
                     var ds = new System.Data.DataSet();
-                    Application.DataConn.SqlQuery(commandText, ds, "RELTYPES", Db.RELTYPE_CHILD_TYPE_HIDDEN_USECOUNT);
+                    Application.DataConn.SqlQuery(commandText, ds, "RELTYPES", Db.Index.RELTYPE_CHILD_TYPE_HIDDEN_USECOUNT);
 
                     if (ds.Tables.Count > 0 &&
                         ds.Tables["RELTYPES"].Rows.Count > 0)
@@ -1088,7 +1088,7 @@ namespace Dorneno.GaltaNias
                                 // Each parent type fills its own table, named after the type. A
                                 // second reltype for the same parent type adds its rows to that
                                 // same table.
-                                Application.DataConn.SqlQuery(sSelect, m_dsRoleDataSet, sParenttype, Db.ITEMREL_CHILD_TYPE_ITEMREL_CHILD_KEY, "R");
+                                Application.DataConn.SqlQuery(sSelect, m_dsRoleDataSet, sParenttype, Db.Index.ITEMREL_CHILD_TYPE_ITEMREL_CHILD_KEY, "R");
                             }
                         }
 
@@ -1121,7 +1121,7 @@ namespace Dorneno.GaltaNias
 
                             // Role names are added as a "ROLE" table next to the address and
                             // contact tables, which lets callers resolve ROLE_KEY to a subject.
-                            Application.DataConn.SqlQuery(sSelect, m_dsRoleDataSet, "ROLE", Db.ITEM_PRIMARY);
+                            Application.DataConn.SqlQuery(sSelect, m_dsRoleDataSet, "ROLE", Db.Index.ITEM_PRIMARY);
                         }
                     }
                 }

@@ -190,14 +190,14 @@ namespace Dorneno.DornenoApp.WorkFlow
 		{
 			if (string.IsNullOrEmpty(sWorkflowKey))
 				return string.Empty;
-			DataTable dt = m_App.ParamQuery("ITEM", "SELECT SUBJECT1, IT_PARENT_KEY, ITEM_ARCHIVED, ITEM_DELETED FROM ITEM WHERE ITEM_KEY = {0}", sWorkflowKey);
+			DataTable dt = m_App.ParamQuery("ITEM", "SELECT SUBJECT1, IT_PARENT_KEY, ARCHIVED, ITEM_DELETED FROM ITEM WHERE ITEM_KEY = {0}", sWorkflowKey);
 			if (dt.Rows.Count == 0)
 				return string.Empty;
 			DataRow dr = dt.Rows[0];
-			if (dr["ITEM_ARCHIVED"].ConvertNullAndTrim().Length == 0 && dr["ITEM_DELETED"].ConvertNullAndTrim().Length == 0)
+			if (!dr["ARCHIVED"].ConvertNullToBool() && dr["ITEM_DELETED"].ConvertNullAndTrim().Length == 0)
 				return sWorkflowKey;
 			return m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'WORKFLOW' AND SUBJECT1 = {0} AND IT_PARENT_KEY = {1}" +
-				" AND ITEM_ARCHIVED IS NULL AND ITEM_DELETED IS NULL ORDER BY ITEM_CREATED DESC", dr["SUBJECT1"].ConvertNullAndTrim(), dr["IT_PARENT_KEY"].ConvertNullAndTrim())).ConvertNullAndTrim();
+				" AND (ARCHIVED IS NULL OR ARCHIVED = 0) AND ITEM_DELETED IS NULL ORDER BY ITEM_CREATED DESC", dr["SUBJECT1"].ConvertNullAndTrim(), dr["IT_PARENT_KEY"].ConvertNullAndTrim())).ConvertNullAndTrim();
 		}
 
 		public DataTable GetActiveWorkflowLinkInstances(string sMainItemKey)

@@ -36,7 +36,7 @@ namespace Dorneno.DornenoApp
 		}
 
 		/// <summary>The ITEM columns every item has.</summary>
-		public const string ITEMFIELDS = "ITEM_KEY,ITEMTYPE_KEY,IT_PARENT_KEY,ITEM_CREATED,ITEM_DELETED,ITEM_ARCHIVED,ITEM_TIMESTAMP";
+		public const string ITEMFIELDS = "ITEM_KEY,ITEMTYPE_KEY,IT_PARENT_KEY,ITEM_CREATED,ITEM_DELETED,ARCHIVED,ITEM_TIMESTAMP";
 
 		private readonly App m_App;
 		private int m_iProgress;
@@ -73,10 +73,11 @@ namespace Dorneno.DornenoApp
 			return " AND " + Prefix(sTableAlias) + "ITEM_DELETED IS NULL";
 		}
 
-		/// <summary>The condition, appended to a WHERE clause, for items of the type that are not archived.</summary>
+		/// <summary>The condition, appended to a WHERE clause, for items of the type that are not archived (ARCHIVED, the
+		/// flag the object model sets).</summary>
 		public string ItemArchivedCond(string sItemType, string sTableAlias = "", string sItemKey = null)
 		{
-			return " AND " + Prefix(sTableAlias) + "ITEM_ARCHIVED IS NULL";
+			return " AND (" + Prefix(sTableAlias) + "ARCHIVED IS NULL OR " + Prefix(sTableAlias) + "ARCHIVED = 0)";
 		}
 
 		private static string Prefix(string sTableAlias)

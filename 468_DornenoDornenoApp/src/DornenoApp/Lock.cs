@@ -244,7 +244,7 @@ namespace Dorneno.DornenoApp
 				sLetter = sType.Substring(sType.LastIndexOf('-') + 1);
 			}
 			string sFrom = " FROM ITEMREL, ITEM WHERE PARENT_KEY = @k AND CHILD_TYPE = @p0 AND ITEMREL_DELETED IS NULL AND CHILD_KEY = ITEM_KEY"
-				+ " AND ITEM_DELETED IS NULL AND ITEM_ARCHIVED IS NULL AND CHILD_KEY <> @p1"
+				+ " AND ITEM_DELETED IS NULL AND (ARCHIVED IS NULL OR ARCHIVED = 0) AND CHILD_KEY <> @p1"
 				+ (sRelType.Length > 0 ? " AND RELTYPE_KEY = @r" : String.Empty) + (sLetter.Length > 0 ? " AND UPPER(TEXT1) LIKE @p2" : String.Empty);
 			int iCount = (int)First("SELECT COUNT(*)" + sFrom, sKey, sType, sRelType, sChildType, sExceptKey ?? String.Empty, sLetter.ToUpperInvariant() + "%");
 			long lMax = First("SELECT COALESCE(MAX(SEQUENCE), 0)" + sFrom, sKey, sType, sRelType, sChildType, sExceptKey ?? String.Empty, sLetter.ToUpperInvariant() + "%");

@@ -49,6 +49,8 @@ namespace Dorneno.EvdaBex
 		public const string ColumnNum1 = "NUM1";
 		public const string ColumnNum2 = "NUM2";
 		public const string ColumnNum6 = "NUM6";
+		public const string ColumnArchived = "ARCHIVED";
+		public const string ColumnSubject1 = "SUBJECT1";
 		public const string ColumnText1 = "TEXT1";
 		public const string ColumnText2 = "TEXT2";
 		public const string ColumnText3 = "TEXT3";
