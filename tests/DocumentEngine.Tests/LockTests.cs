@@ -44,6 +44,9 @@ namespace DocumentEngine.Tests
 			app.DataConn.UpgradeDbVersion();
 			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY) VALUES ('D1', 'DOCUMENT')");
 			app.DataConn.SqlExec("INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, SEQUENCE) VALUES ('R1', 'BOOK', 'CONTAINER', 'D1', 'DOCUMENT', 7)");
+			// An archived child (the object model's ARCHIVED flag) counts neither in the number nor in the sequence.
+			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ARCHIVED) VALUES ('D2', 'DOCUMENT', 1)");
+			app.DataConn.SqlExec("INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, SEQUENCE) VALUES ('R2', 'BOOK', 'CONTAINER', 'D2', 'DOCUMENT', 20)");
 
 			// The row is counted from the existing child first: the next number follows its sequence.
 			Assert.Equal(8, app.Lock.GetNewSequence("BOOK", "DOCUMENT", "JDOE"));
