@@ -50,6 +50,41 @@ namespace Dorneno.EvdaBex
 			}
 		}
 
+		/// <summary>True when the full name ends in the " [USERNAME]" that tells users of the same full name apart (as
+		/// OGaltaNiaUser adds it); the user name is given out.</summary>
+		public bool IsFullNameWithDuplicatePostfix(string sFullName, out string sUserName)
+		{
+			System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(sFullName ?? String.Empty, @"\s\[([^\[\]]+)\]$");
+			sUserName = m.Success ? m.Groups[1].Value.Trim() : String.Empty;
+			return m.Success;
+		}
+
+		/// <summary>The user item of the user with that full name (the user named in a " [USERNAME]" postfix); "" when none.</summary>
+		public string ItemKeyFromFullName(string sFullName)
+		{
+			string sUserName, sItemKey;
+			if (IsFullNameWithDuplicatePostfix(sFullName, out sUserName))
+				return FindUserByName(m_App, sUserName, out sItemKey) ? sItemKey : String.Empty;
+			var ds = new DataSet();
+			m_App.DataConn.SqlQuery("SELECT ITEM_KEY, TEXT7, FIRSTNAME, PREFIX, SURNAME FROM ITEM WHERE IT_PARENT_KEY = 'USERMENU' AND ITEMTYPE_KEY = 'USRINFO' AND ITEM_DELETED IS NULL", ds, "USERS");
+			foreach (DataRow dr in ds.Tables["USERS"].Rows)
+				if (String.Compare(GetFullNameFromDataRow(m_App, dr), (sFullName ?? String.Empty).Trim(), true) == 0)
+					return dr["ITEM_KEY"].ConvertNullAndTrim();
+			return String.Empty;
+		}
+
+		/// <summary>True when this user is one of the delegates the other user's user item names (TEXT2, separated by ';').</summary>
+		public bool IsDelegateFor(string sOtherUserName)
+		{
+			string sItemKey;
+			if (!FindUserByName(m_App, sOtherUserName, out sItemKey))
+				return false;
+			foreach (string s in m_App.Item.QueryField("TEXT2", sItemKey).Split(';', '|'))
+				if (String.Compare(s.Trim(), UserName, true) == 0)
+					return true;
+			return false;
+		}
+
 		/// <summary>The user whose name starts with the 18-character key that the user's own items carry (see ToUserKey18);
 		/// the key itself when no user item matches.</summary>
 		public string FromUserKey18(string sUserKey18)
