@@ -49,14 +49,6 @@ namespace Dorneno.EvdaBex
 			return false;
 		}
 
-		/// <summary>Whether the named user lists this user among those who act for him.</summary>
-		public bool IsDelegateFor(string sUserName)
-		{
-			if (String.IsNullOrEmpty(sUserName) || UserName.Length == 0)
-				return false;
-			return ListHolds("|" + GetDelegateForUsers() + "|", Normalize(sUserName));
-		}
-
 		/// <summary>The users (a |-list) who list this user among those who act for them; kept in memory until
 		/// ResetDelegatedUsers.</summary>
 		public string GetDelegateForUsers()
@@ -135,18 +127,6 @@ namespace Dorneno.EvdaBex
 				NortaLia.DornenoGetKCV(Normalize(sUserName)))).ConvertNullAndTrim();
 		}
 
-		/// <summary>Whether the full name ends in a duplicate suffix " [USERNAME]"; the suffix's user name comes out.</summary>
-		public bool IsFullNameWithDuplicatePostfix(string sFullName, out string sSuffix)
-		{
-			sSuffix = String.Empty;
-			sFullName = (sFullName ?? String.Empty).Trim();
-			int i = sFullName.LastIndexOf(" [", StringComparison.Ordinal);
-			if (i < 0 || !sFullName.EndsWith("]") || sFullName.Length - i <= 3)
-				return false;
-			sSuffix = sFullName.Substring(i + 2, sFullName.Length - i - 3);
-			return true;
-		}
-
 		/// <summary>The other users (ITEM_KEY, TEXT7 ...) whose full name is that of the user item's row.</summary>
 		public DataRowCollection FindDuplicateFullNameUserRows(DataRow drUser)
 		{
@@ -159,18 +139,6 @@ namespace Dorneno.EvdaBex
 				if (String.Compare(dr["ITEM_KEY"].ConvertNullAndTrim(), sItemKey, true) == 0 || String.Compare(GetFullNameFromDataRow(m_App, dr), sFullName, true) != 0)
 					dt.Rows.Remove(dr);
 			return dt.Rows.Count > 0 ? dt.Rows : null;
-		}
-
-		/// <summary>The item key of the user of that full name (a duplicate suffix names the user); "" when none.</summary>
-		public string ItemKeyFromFullName(string sFullName)
-		{
-			string sSuffix, sItemKey;
-			if (IsFullNameWithDuplicatePostfix(sFullName, out sSuffix) && FindUserByName(m_App, sSuffix, out sItemKey))
-				return sItemKey;
-			foreach (DataRow dr in Users().Rows)
-				if (String.Compare(GetFullNameFromDataRow(m_App, dr), (sFullName ?? String.Empty).Trim(), true) == 0)
-					return dr["ITEM_KEY"].ConvertNullAndTrim();
-			return String.Empty;
 		}
 	}
 }
