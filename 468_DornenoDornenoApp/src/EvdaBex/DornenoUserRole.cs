@@ -9,7 +9,7 @@ using Dorneno.DornenoApp.Db;
 
 namespace Dorneno.EvdaBex
 {
-	public class DornenoUserRole
+	public partial class DornenoUserRole
 	{
 		private readonly App m_App;
 
