@@ -95,5 +95,11 @@ namespace Dorneno.EvdaBex
 			FindUserByName(m_App, sUserName, out sItemKey);
 			return String.Compare(GetAdminLevel(sItemKey), "SUPERADMINLEVEL", true) == 0;
 		}
+
+		/// <summary>Whether the user may change the named user's password: his own, or any as an administrator.</summary>
+		public bool CanChangeUserCredentials(string sUserName)
+		{
+			return String.Compare(Normalize(sUserName), UserName, true) == 0 && UserName.Length > 0 || IsAdminUser();
+		}
 	}
 }
