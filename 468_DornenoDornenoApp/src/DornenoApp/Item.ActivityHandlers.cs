@@ -47,5 +47,11 @@ namespace Dorneno.DornenoApp
 		{
 			get { return m_App.Config.S("EXTRAADDRESSFIELDS"); }
 		}
+
+		/// <summary>The activity's due date (DATE1); DateTime.MinValue when it has none.</summary>
+		public DateTime GetActivityDueDate(System.Data.DataRow drActivity)
+		{
+			return drActivity == null || !drActivity.Table.Columns.Contains("DATE1") ? DateTime.MinValue : DornenoGlobal.ConvertNullToDate(drActivity["DATE1"]);
+		}
 	}
 }
