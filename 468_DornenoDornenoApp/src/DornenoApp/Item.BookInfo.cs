@@ -34,5 +34,28 @@ namespace Dorneno.DornenoApp
 		{
 			return m_App.WorkFlow.TranslateStatus(sStatus);
 		}
+
+		/// <summary>The live books that hold sub-books; kept in memory and counted again when bRefresh is set (after a book
+		/// was added or copied).</summary>
+		public System.Collections.Generic.HashSet<string> GetAllContainersWithChildContainers(bool bRefresh)
+		{
+			var set = bRefresh ? null : m_App.Cache.InMemoryCache["CONTAINERSWITHCHILDCONTAINERS"] as System.Collections.Generic.HashSet<string>;
+			if (set == null)
+			{
+				set = new System.Collections.Generic.HashSet<string>(StringComparer.OrdinalIgnoreCase);
+				foreach (System.Data.DataRow dr in m_App.ParamQuery("ITEM", "SELECT DISTINCT C.IT_PARENT_KEY FROM ITEM C INNER JOIN ITEM P ON P.ITEM_KEY = C.IT_PARENT_KEY" +
+					" WHERE C.ITEMTYPE_KEY = 'CONTAINER' AND P.ITEMTYPE_KEY = 'CONTAINER' AND C.ITEM_DELETED IS NULL AND P.ITEM_DELETED IS NULL").Rows)
+					set.Add(dr[0].ConvertNullAndTrim());
+				m_App.Cache.InMemoryCache["CONTAINERSWITHCHILDCONTAINERS"] = set;
+			}
+			return set;
+		}
+
+		/// <summary>The first live book (in sequence) that holds items of the type; "" when none.</summary>
+		public string GetFirstSelectionBookForType(string sItemType)
+		{
+			return m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'CONTAINER' AND ITEMTYPE_KEY2 = {0} AND ITEM_DELETED IS NULL ORDER BY IT_SEQUENCE, ITEM_KEY",
+				(sItemType ?? String.Empty).ToUpperInvariant())).ConvertNullAndTrim();
+		}
 	}
 }
