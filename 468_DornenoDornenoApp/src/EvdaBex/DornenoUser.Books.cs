@@ -101,5 +101,11 @@ namespace Dorneno.EvdaBex
 		{
 			return String.Compare(Normalize(sUserName), UserName, true) == 0 && UserName.Length > 0 || IsAdminUser();
 		}
+
+		/// <summary>The user's own folder for mail-merge documents: the user's folder under the template root (DOTROOT).</summary>
+		public string DotMergeUserDirectory
+		{
+			get { return DornenoGlobal.AssemblePath(m_App.Config.DotRoot, UserName); }
+		}
 	}
 }
