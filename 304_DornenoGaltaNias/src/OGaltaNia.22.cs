@@ -70,7 +70,7 @@ namespace Dorneno.GaltaNias
                         entityDefinitionRows = GetEntityDefinitionRows(KcsSystemKey, entityType);
                         if (entityDefinitionRows != null)
                         {
-                            Application.Cache.ExpiringCache.Insert(entityDefinitionRowsKey, entityDefinitionRows, null, System.Web.Caching.Cache.NoAbsoluteExpiration, new TimeSpan(0, 10, 0));
+                            Application.Cache.ExpiringCache.Insert(entityDefinitionRowsKey, entityDefinitionRows, null, global::System.Web.Caching.Cache.NoAbsoluteExpiration, new TimeSpan(0, 10, 0));
                         }
                     }
 
@@ -185,7 +185,7 @@ namespace Dorneno.GaltaNias
                     iDaysToPostpone = Application.DataConn.SqlFirstNum("SELECT SUM(POSTPONED_DAYS) FROM POSTPONEMENT WHERE ITEM_KEY = " + Application.DataConn.SqlEncode(sMainItemKey) + " AND (DONOTUPDATEDUEDATE IS NULL OR DONOTUPDATEDUEDATE='0')");
                 }
             }
-            catch (System.Exception e)
+            catch (global::System.Exception e)
             {
                 Trace.WriteLine(e);
             }
@@ -350,7 +350,7 @@ namespace Dorneno.GaltaNias
                         // traced and ends the loop, so later images are left in place.
                         blob.ItemKey = imgKey;
                         // remove the temporary file
-                        System.IO.DornenoFso.DeleteFile(blob.FileName);
+                        global::System.IO.DornenoFso.DeleteFile(blob.FileName);
                         // remove the data only, not the blob item itself
                         blob.DeleteItem(sSqlEncodedDateTime);
                     }
