@@ -1,0 +1,29 @@
+// The mode the user works in (normal, administration, archive, destruction), which the object model (304) asks and
+// the personal settings set, declared nowhere in the first commit: kept as the user variable USERMODE.
+using System;
+using Dorneno.DornenoApp;
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoUser
+	{
+		public enum UserMode
+		{
+			Normal = 0,
+			umAdmin = 1,
+			umArchive = 2,
+			Destruction = 3,
+			Archive = umArchive
+		}
+
+		public UserMode Mode
+		{
+			get
+			{
+				int i;
+				return Int32.TryParse(GetUserVar("USERMODE"), out i) && Enum.IsDefined(typeof(UserMode), i) ? (UserMode)i : UserMode.Normal;
+			}
+			set { SetUserVar("USERMODE", ((int)value).ToString()); }
+		}
+	}
+}
