@@ -1,6 +1,6 @@
 // Settings of the object model (304) that the first commit reads and declares nowhere, each under its name in
-// capitals (see Config.S): the connect search, the file viewer's scaling, feature logging (LOG<FEATURE>), and the
-// engine's file paths, which are stored relative to the document root (DOCROOT).
+// capitals (see Config.S): the file viewer's scaling, and the engine's file paths, which are stored relative to the
+// document root (DOCROOT).
 using System;
 using System.Drawing.Drawing2D;
 using Dorneno.EvdaBex;
@@ -9,20 +9,6 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Config
 	{
-		/// <summary>The features whose steps are traced when their setting (LOG + the name in capitals) is on.</summary>
-		public enum FeatureLog
-		{
-			Connect,
-			Elastic
-		}
-
-		public bool LogFeature(FeatureLog feature)
-		{
-			return B("LOG" + feature.ToString().ToUpperInvariant());
-		}
-
-		public bool UseConnectSearch { get { return B("USECONNECTSEARCH"); } }
-
 		/// <summary>How scans are scaled for the file viewer: an InterpolationMode by name or number; Default when unset.</summary>
 		public InterpolationMode FileviewerInterpolationMode
 		{

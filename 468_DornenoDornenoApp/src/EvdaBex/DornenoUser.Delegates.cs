@@ -1,7 +1,6 @@
-// What the object model (304) asks of the user beside the name: the working mode the user chose (kept as the user
-// variable USERMODE), delegation (a user item's TEXT2 lists, ';'-separated, the users who act for that user), user
-// counts per user type (the NUM5 type flags of enabled user items), the user's profiles (DORNENO_USER.USERPROFILE_KEY)
-// and full names, of which duplicates carry the user name as a suffix ("Full Name [USERNAME]").
+// What the object model (304) asks of the user beside the name: delegation (a user item's TEXT2 lists,
+// ';'-separated, the users who act for that user), user counts per user type (the NUM5 type flags of enabled user
+// items), the user's profiles (DORNENO_USER.USERPROFILE_KEY) and users of the same full name.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,29 +10,6 @@ namespace Dorneno.EvdaBex
 {
 	public partial class DornenoUser
 	{
-		public enum UserMode
-		{
-			Normal,
-			Archive,
-			Destruction,
-			External,
-			Anonymous,
-			NoWorkflow,
-			umAdmin,
-			umArchive,
-			NormalMode,
-			ArchiveMode,
-			PersonalMode,
-			Save
-		}
-
-		/// <summary>The mode the user works in; Normal until the user chooses another.</summary>
-		public UserMode Mode
-		{
-			get { return (UserMode)DornenoGlobal.ConvertNullToInt32(GetUserVar("USERMODE", "0")); }
-			set { SetUserVar("USERMODE", ((int)value).ToString()); }
-		}
-
 		private const string USERS_SQL = "SELECT ITEM_KEY, TEXT2, TEXT7, FIRSTNAME, PREFIX, SURNAME, NUM5, BOL6 FROM ITEM WHERE IT_PARENT_KEY = 'USERMENU' AND ITEMTYPE_KEY = 'USRINFO' AND ITEM_DELETED IS NULL";
 
 		private DataTable Users()
