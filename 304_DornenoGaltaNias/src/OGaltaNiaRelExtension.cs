@@ -280,7 +280,7 @@ namespace Dorneno.GaltaNias
             //Removed PARENT_TYPE, CHILD_TYPE from where because it means that index ITEMREL_XAK3 will not be used. Only use 1 column of this index in query is okay.
             string query = "SELECT ITEMREL_KEY, ITEMREL_EXTENSION_KEY FROM ITEMREL WHERE PARENT_KEY=" + Application.DataConn.SqlEncode(m_relationInfo.ParentKey) + " AND CHILD_KEY=" + Application.DataConn.SqlEncode(m_relationInfo.ChildKey) +
                 " AND RELTYPE_KEY=" + Application.DataConn.SqlEncode(m_relationInfo.RelTypeKey) + " AND ITEMREL_DELETED IS NULL";
-            return Application.DataConn.SqlFirstRow(query, Index.Index57);
+            return Application.DataConn.SqlFirstRow(query, Dorneno.DornenoApp.Db.Index.Index57);
           }
         }
       }

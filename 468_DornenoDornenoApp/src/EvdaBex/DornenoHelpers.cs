@@ -116,10 +116,12 @@ namespace Dorneno.EvdaBex
 			return Path.GetDirectoryName(sPath);
 		}
 
-		public static void DeleteFile(string sPath)
+		/// <summary>Deletes the file; true when it is gone afterwards.</summary>
+		public static bool DeleteFile(string sPath)
 		{
 			if (FileExists(sPath))
 				File.Delete(sPath);
+			return !FileExists(sPath);
 		}
 
 		public static void CopyFile(string sSource, string sTarget)

@@ -57,6 +57,16 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Item
 	{
+		/// <summary>The live children of the type (and relation type) whose TEXT1 starts with the letter filter given, as the
+		/// lock table counts them per letter; all of them for no filter or ALL.</summary>
+		public int CountChildren(string sParentKey, string sChildType, string sRelType, string sCharFilter)
+		{
+			if (String.IsNullOrEmpty(sCharFilter) || String.Compare(sCharFilter, "ALL", true) == 0)
+				return CountChildren(sParentKey, sChildType, sRelType);
+			return m_App.DataConn.SqlFirstNum(Command("SELECT COUNT(*) FROM ITEMREL R JOIN ITEM I ON I.ITEM_KEY = R.CHILD_KEY WHERE R.ITEMREL_DELETED IS NULL AND I.ITEM_DELETED IS NULL AND R.PARENT_KEY = {0}"
+				+ Filter("R.CHILD_TYPE", sChildType, 1) + Filter("R.RELTYPE_KEY", sRelType, 2) + " AND UPPER(I.TEXT1) LIKE {3}", sParentKey, sChildType, sRelType, sCharFilter.Trim().ToUpperInvariant() + "%"));
+		}
+
 		/// <summary>The parent item type of a relation type (RELTYPE); "" when the relation type is not defined.</summary>
 		public string GetRelTypeParentType(string sRelType)
 		{
