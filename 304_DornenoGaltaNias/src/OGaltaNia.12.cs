@@ -309,7 +309,7 @@ namespace Dorneno.GaltaNias
             if (sRoleKey.Length > 0)
             {
               // ImageLinkAssigned in sItemRelExtra is: imagekey."|".sequence."|".componentkey
-              GaltaNiaRelExtension newRelExtension = new GaltaNiaRelExtension(sItemRelExtra);
+              OGaltaNiaRelExtension newRelExtension = new OGaltaNiaRelExtension(sItemRelExtra);
               newRelExtension.Application = Application;
               RelExtension.CreateFromSource(sRelItemKey, newRelExtension);
 
@@ -327,7 +327,7 @@ namespace Dorneno.GaltaNias
               {
                 if ("|CONTACTDOC1|CONTACTDOC2|CONTACTFOLD|CONTACTFOLD2|ADDRESSDOC1|ADDRESSFOLD|".IndexOf((sRelType)) > 0)
                 {
-                  GaltaNiaRelExtension newRelExtension = new GaltaNiaRelExtension(sItemRelExtra);
+                  OGaltaNiaRelExtension newRelExtension = new OGaltaNiaRelExtension(sItemRelExtra);
                   newRelExtension.Application = Application;
                   RelExtension.CreateFromSource(sRelItemKey, newRelExtension);
                 }

@@ -565,7 +565,7 @@ namespace Dorneno.GaltaNias
 						}
 						if (!converted && field.TableKey.Length > 0 && !string.IsNullOrEmpty(value))
 						{
-							convertedValue = new GaltaNiaTable(field.TableKey, Application).TableDescriptionsToValues(value, field);
+							convertedValue = new OGaltaNiaTable(field.TableKey, Application).TableDescriptionsToValues(value, field);
 							if (convertedValue.Length > field.UsedLen)
 							{
 								convertedValue = (keepFullLength ? convertedValue.Trim() : convertedValue.Substring(0, field.UsedLen).TrimEnd(Array.Empty<char>()));

@@ -241,7 +241,7 @@ namespace Dorneno.GaltaNias
       }
       return retval;
     }
-    public bool CreateFromSource(string sItemRelKey, GaltaNiaRelExtension diSrcItemRelExt)
+    public bool CreateFromSource(string sItemRelKey, IGaltaNiaRelExtension diSrcItemRelExt)
     {
 
       bool bRes = false;

@@ -919,7 +919,7 @@ namespace Dorneno.GaltaNia
 		bool CreateItemRelExtension(string sItemRelKey,bool bIgnoreParentKey);
 		bool DeleteItemRelExtension();
 		bool CanLink();
-		bool CreateFromSource(string sItemRelKey, GaltaNiaRelExtension diSrcItemRelExt);
+		bool CreateFromSource(string sItemRelKey, IGaltaNiaRelExtension diSrcItemRelExt);
 		IGaltaNiaRole RoleItem { get; }
 		IGaltaNiaCaseRelation CaseRelationItem { get; }
 	}
