@@ -53,6 +53,46 @@ namespace Dorneno.EvdaBex
 			return ds;
 		}
 
+		private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> s_KeysByName = new System.Collections.Concurrent.ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+		/// <summary>The key a role's action books carry (AB_&lt;STATE&gt;_&lt;key&gt;, as Item.InitActionBook makes them for the
+		/// role): its name without the characters an item key may not hold, as a user's 18-character key.</summary>
+		public string ToUserRoleKey18(string sUserRoleName)
+		{
+			return DornenoUser.ToUserKey18(ReplaceIllegalCharacters(sUserRoleName, String.Empty));
+		}
+
+		/// <summary>The root action book of the role of that name.</summary>
+		public string GetActionBookKey(string sUserRoleName)
+		{
+			return "AB_ROOT_" + ToUserRoleKey18(sUserRoleName);
+		}
+
+		/// <summary>The item key of the live role of that name (its SUBJECT1), kept once found; "" when there is none.</summary>
+		public string GetUserRoleKeyFromName(string sUserRoleName)
+		{
+			string sKey;
+			if (s_KeysByName.TryGetValue(sUserRoleName ?? String.Empty, out sKey))
+				return sKey;
+			IDbCommand cmd = m_App.DataConn.Connection.CreateCommand();
+			cmd.CommandText = "SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'USRROLE' AND ITEM_DELETED IS NULL AND SUBJECT1 = @name";
+			IDbDataParameter par = cmd.CreateParameter();
+			par.ParameterName = "@name";
+			par.Value = sUserRoleName ?? String.Empty;
+			cmd.Parameters.Add(par);
+			sKey = (m_App.DataConn.SqlFirstString(cmd) ?? String.Empty).Trim();
+			if (sKey.Length > 0)
+				s_KeysByName[sUserRoleName] = sKey;
+			return sKey;
+		}
+
+		/// <summary>Forgets the key kept for the role of that name (after a rename).</summary>
+		public void ClearUserRoleKeyFromNameCache(string sUserRoleName)
+		{
+			string sKey;
+			s_KeysByName.TryRemove(sUserRoleName ?? String.Empty, out sKey);
+		}
+
 		/// <summary>The role name with every character that may not stand in an item key (other than letters, digits
 		/// and '_') replaced, as the role's action book keys use it.</summary>
 		public static string ReplaceIllegalCharacters(string sName, string sReplacement)
@@ -61,6 +101,20 @@ namespace Dorneno.EvdaBex
 			foreach (char c in sName ?? String.Empty)
 				sb.Append(Char.IsLetterOrDigit(c) && c < 128 || c == '_' ? c.ToString() : sReplacement);
 			return sb.ToString();
+		}
+	}
+}
+
+namespace Dorneno.DornenoApp
+{
+	public partial class App
+	{
+		private Dorneno.EvdaBex.DornenoUserRole m_UserRole;
+
+		/// <summary>The user roles of the application.</summary>
+		public Dorneno.EvdaBex.DornenoUserRole UserRole
+		{
+			get { return m_UserRole ?? (m_UserRole = new Dorneno.EvdaBex.DornenoUserRole(this)); }
 		}
 	}
 }
