@@ -57,5 +57,17 @@ namespace Dorneno.DornenoApp
 			return m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'CONTAINER' AND ITEMTYPE_KEY2 = {0} AND ITEM_DELETED IS NULL ORDER BY IT_SEQUENCE, ITEM_KEY",
 				(sItemType ?? String.Empty).ToUpperInvariant())).ConvertNullAndTrim();
 		}
+
+		/// <summary>Whether the user chose a letter filter on the book or list (see GetCurrentCharFilter).</summary>
+		public bool IsCharFiltered(Dorneno.GaltaNia.IGaltaNia oItem)
+		{
+			return oItem != null && GetCurrentCharFilter(oItem.ItemKey, oItem.ItemType).Length > 0;
+		}
+
+		/// <summary>Whether a type that items link to is a custom type (see IsCustomItemType).</summary>
+		public bool IsRelatedCustomItemType(string sItemType)
+		{
+			return IsCustomItemType(sItemType);
+		}
 	}
 }
