@@ -15,6 +15,8 @@ namespace Dorneno.DornenoApp
 	/// <summary>The data connection under the name DefaultDb gives it (one thing, two names).</summary>
 	public interface IElsaRio : IDornenoDataConn
 	{
+		/// <summary>The connection to the database that holds the files when they are stored in the database.</summary>
+		IElsaRio CreateFileStorageDataConn();
 	}
 
 	/// <summary>Implemented by DefaultDb.</summary>
@@ -77,7 +79,7 @@ namespace Dorneno.DornenoApp
 		string EncodeLikeCondition(string sCondition);
 		string SqlConcat { get; }
 		string SqlSubstr(string sInputText, int iStartIndex, int iLength, string sColumnAlias);
-		string DateToSql(DateTime date, bool bUseTime);
+		string DateToSql(DateTime date, bool includeTime);
 		string DateToSql(DateTime date, bool bUseTime, DbProvider DbProvider);
 		string DateToSqlRaw(DateTime date, bool bUseTime, DbProvider DbProvider);
 		void UpdateBlobColumn(string sTable, string sKeyField, string sKeyValue, string sBlobData, string sBlobColumnName);
@@ -140,8 +142,8 @@ namespace Dorneno.DornenoApp
 		IDbCommand CreateCommand(string sSql, CommandParameterCollection dbCmdParams);
 		IDbCommand CreateCommand(string sSql, Index dbIndex, string sTableAlias, CommandParameterCollection dbCmdParams);
 		string FormatParam(string sParamName);
-		bool AddParamToSqlStatement(ref string sSql, ref CommandParameterCollection CmdParams, string sColumnName, string sTableAlias, string sTableName, object oParamValue, DbDataType ParamDataType);
-		bool AddParamToSqlStatement(ref string sSql, ref CommandParameterCollection CmdParams, SqlOp op, string sColumnName, string sTableAlias, string sTableName, object oParamValue, DbDataType ParamDataType);
+		bool AddParamToSqlStatement(ref string sSql, ref CommandParameterCollection CmdParams, string sColumnName, string sTableAlias, string sTableName, object oParamValue, DbDataType ParamDataType = DbDataType.ftUnknown);
+		bool AddParamToSqlStatement(ref string sSql, ref CommandParameterCollection CmdParams, SqlOp op, string sColumnName, string sTableAlias, string sTableName, object oParamValue, DbDataType ParamDataType = DbDataType.ftUnknown);
 		Dorneno.DornenoApp.IDornenoBulkInsert CreateBulkInsert();
 		NameValueCollection ServerMessages { get; }
 		string VerifyIndexes();

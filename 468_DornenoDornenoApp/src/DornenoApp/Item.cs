@@ -1,5 +1,5 @@
 // The application's item helper, which the first commit uses and declares nowhere: written from the
-// members its callers use. Item memos are kept in ITEMMEMO (ITEM_KEY, ITEM_MEMO).
+// members its callers use. An item's memo is its ITEM.MEMO, as the object model reads it.
 using System;
 using System.Data;
 using System.Linq;
@@ -36,7 +36,7 @@ namespace Dorneno.DornenoApp
 		}
 
 		/// <summary>The ITEM columns every item has.</summary>
-		public const string ITEMFIELDS = "ITEM_KEY,ITEMTYPE_KEY,IT_PARENT_KEY,ITEM_CREATED,ITEM_DELETED,ITEM_ARCHIVED,ITEM_TIMESTAMP";
+		public const string ITEMFIELDS = "ITEM_KEY,ITEMTYPE_KEY,IT_PARENT_KEY,ITEM_CREATED,ITEM_DELETED,ARCHIVED,ITEM_TIMESTAMP";
 
 		private readonly App m_App;
 		private int m_iProgress;
@@ -67,16 +67,17 @@ namespace Dorneno.DornenoApp
 			return !String.IsNullOrEmpty(sField) && ItemFields.Split(',').Any(s => String.Compare(s, sField.Trim(), true) == 0);
 		}
 
-		/// <summary>The condition for items that exist (not deleted), on the alias given ("" for none).</summary>
-		public string ItemCreatedCondition(string sTableAlias)
+		/// <summary>The condition, appended to a WHERE clause, for items of the type that exist (not deleted), on the alias given ("" for none).</summary>
+		public string ItemCreatedCondition(string sItemType, string sTableAlias = "")
 		{
-			return Prefix(sTableAlias) + "ITEM_DELETED IS NULL";
+			return " AND " + Prefix(sTableAlias) + "ITEM_DELETED IS NULL";
 		}
 
-		/// <summary>The condition for items that are not archived.</summary>
-		public string ItemArchivedCond(string sTableAlias)
+		/// <summary>The condition, appended to a WHERE clause, for items of the type that are not archived (ARCHIVED, the
+		/// flag the object model sets).</summary>
+		public string ItemArchivedCond(string sItemType, string sTableAlias = "", string sItemKey = null)
 		{
-			return Prefix(sTableAlias) + "ITEM_ARCHIVED IS NULL";
+			return " AND (" + Prefix(sTableAlias) + "ARCHIVED IS NULL OR " + Prefix(sTableAlias) + "ARCHIVED = 0)";
 		}
 
 		private static string Prefix(string sTableAlias)
@@ -86,14 +87,13 @@ namespace Dorneno.DornenoApp
 
 		public string GetItemMemo(string sItemKey)
 		{
-			IDbCommand cmd = Command("SELECT ITEM_MEMO FROM ITEMMEMO WHERE ITEM_KEY = {0}", sItemKey);
+			IDbCommand cmd = Command("SELECT MEMO FROM ITEM WHERE ITEM_KEY = {0}", sItemKey);
 			return m_App.DataConn.SqlFirstString(cmd) ?? String.Empty;
 		}
 
 		public bool SetItemMemo(string sItemKey, string sMemo)
 		{
-			m_App.DataConn.SqlExec(Command("DELETE FROM ITEMMEMO WHERE ITEM_KEY = {0}", sItemKey));
-			return m_App.DataConn.SqlExec(Command("INSERT INTO ITEMMEMO (ITEM_KEY, ITEM_MEMO) VALUES ({0}, {1})", sItemKey, sMemo)) > 0;
+			return m_App.DataConn.SqlExec(Command("UPDATE ITEM SET MEMO = {1} WHERE ITEM_KEY = {0}", sItemKey, sMemo)) > 0;
 		}
 
 		private IDbCommand Command(string sSql, params object[] aoValues)
