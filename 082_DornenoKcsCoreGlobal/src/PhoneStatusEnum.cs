@@ -19,6 +19,7 @@ namespace Dorneno.Kcs.Core.Global
         Free,
         Busy,
         Away,
-        Unknown
+        Unknown,
+        INCALL
     }
 }

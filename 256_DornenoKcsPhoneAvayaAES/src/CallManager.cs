@@ -13,7 +13,6 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Repository;
-using Dorneno.Kcs.Core.Repository.NH;
 using Dorneno.Kcs.Employees.Dtos;
 using Dorneno.Kcs.Phone.Dtos;
 using Dorneno.Kcs.Phone.Entities;

@@ -72,7 +72,7 @@ namespace Dorneno.Kcs.Phone.AvayaAES
 
                 if (registerAllowed)
                 {
-                    EmployeeDto additionalData = Dorneno.Kcs.Phone.Global.PhoneHelper.GetLogOnUserBySessionId(message.SessionId);
+                    Dorneno.Kcs.Employees.Dtos.EmployeeDto additionalData = Dorneno.Kcs.Phone.Global.PhoneHelper.GetLogOnUserBySessionId(message.SessionId);
 
                     CallManager.RegisterPeer(message.Extension, message.SessionId, additionalData);
                     // This handler sends no reply when registration is allowed.

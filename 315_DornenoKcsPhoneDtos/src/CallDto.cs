@@ -12,6 +12,9 @@ namespace Dorneno.Kcs.Phone.Dtos
         OUTBOUND = Outgoing,
         OUTGOING = Outgoing,
         Outbound = Outgoing,
+        OutgoingCall = Outgoing,
+        OutBound = Outgoing,
+        InBound = Incoming,
         WarmConsultationCall
     }
     /// <summary>
@@ -50,6 +53,10 @@ namespace Dorneno.Kcs.Phone.Dtos
         CONSULT = AttendedTransfer,
         CONNECTING = Dialing,
         Timeout = NotReachable,
+        IncomingCall = Ringing,
+        Transfered = Transfer,
+        Held = Hold,
+        Completed = Terminated,
     }
     [Serializable]
     [Dorneno.Kcs.Core.Global.Schema(Dorneno.Kcs.Core.Global.ClassType.Model)]

@@ -14,5 +14,6 @@ namespace Dorneno.Kcs.Phone.Messages
         public string Target { get; set; }
         public CallDto CallDto { get; set; }
         public bool Attended { get; set; }
+        public TransferSessionManagerDto TransferSessionManagerDto { get; set; }
     }
 }

@@ -11,5 +11,6 @@ namespace Dorneno.Kcs.Phone.Messages
     [Serializable]
     public class TransferSessionEvent : Message
     {
+        public TransferSessionManagerDto TransferSessionManagerDto { get; set; }
     }
 }
