@@ -33,6 +33,7 @@ namespace Kcs.Phone.Tests
         public const string CoordinatorQueue = "dorneno.kcs.phone.coordinator";
         public const string BasicQueue = "dorneno.kcs.phone.basic";
         public const string UnexusQueue = "dorneno.kcs.phone.unexus";
+        public const string AvayaQueue = "dorneno.kcs.phone.avayaaes";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
         readonly List<Process> _programs = new List<Process>();
@@ -43,6 +44,11 @@ namespace Kcs.Phone.Tests
         public const string SessionId = "agent-session";
         readonly HttpListener _odata = new HttpListener();
         readonly HttpListener _unexusApi = new HttpListener();
+        readonly TcpListener _aes = new TcpListener(IPAddress.Loopback, 0);
+        StreamWriter _aesLink;
+
+        /// <summary>The extensions' devices the Avaya connector monitors at the AES, with their monitor ids.</summary>
+        public System.Collections.Concurrent.ConcurrentDictionary<string, string> AvayaMonitors { get; } = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
 
         /// <summary>The Unexus connector's webhook, where the exchange reports the extensions' calls.</summary>
         public int UnexusWebhookPort { get; } = FreePort();
@@ -93,6 +99,16 @@ namespace Kcs.Phone.Tests
             unexus.First(v => v.Name == "WEBHOOKURL").Value = "http://127.0.0.1:" + UnexusWebhookPort + "/api/phone/webhook";
             foreach (var setting in unexus.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
             foreach (var setting in unexus) settings.Add(setting);
+            // The Avaya AES connector: its AES (DMCC) link is the listener below.
+            _aes.Start();
+            _aes.BeginAcceptTcpClient(AnswerAes, null);
+            var avaya = new Dorneno.Kcs.Phone.AvayaAES.DefaultConfigurationSettings().GetSettingsList();
+            avaya.First(v => v.Name == "HANDLERENABLED").Value = "TRUE";
+            avaya.First(v => v.Name == "SERVERIP").Value = "127.0.0.1";
+            avaya.First(v => v.Name == "SERVERPORT").Value = ((IPEndPoint)_aes.LocalEndpoint).Port.ToString();
+            avaya.First(v => v.Name == "SWITCHNAME").Value = "S1";
+            foreach (var setting in avaya.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
+            foreach (var setting in avaya) settings.Add(setting);
             using (var persistenceManager = new PersistenceManager())
             using (var native = persistenceManager.NativePersistenceManager())
             {
@@ -119,6 +135,7 @@ namespace Kcs.Phone.Tests
             installed["ALDEVIK_EnvironmentType"] = null;
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Basic.exe"), "", installed);
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Unexus.exe"), "", installed);
+            Start(Path.Combine(bin, "Dorneno.Kcs.Phone.AvayaAES.exe"), "", installed);
             var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
             Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "279_DornenoKcsPhoneWeb") + "\" --port " + new Uri(WebUrl).Port, environment);
             // Ready once the connector's web endpoint and the web part answer.
@@ -131,7 +148,7 @@ namespace Kcs.Phone.Tests
 
         bool Ready()
         {
-            if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue }.All(q => Directory.Exists(Path.Combine(Folder, q)))) return false;
+            if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue, AvayaQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))) || _aesLink == null) return false;
             try
             {
                 using (var client = new TcpClient())
@@ -251,6 +268,52 @@ namespace Kcs.Phone.Tests
             context.Response.Close();
         }
 
+        /// <summary>
+        /// The AES as the Avaya connector's DMCC link reaches it: a monitor started on a device is
+        /// answered with its monitor id, every other request with success.
+        /// </summary>
+        void AnswerAes(IAsyncResult result)
+        {
+            TcpClient client;
+            try
+            {
+                client = _aes.EndAcceptTcpClient(result);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            var reader = new StreamReader(client.GetStream());
+            var link = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
+            _aesLink = link;
+            Task.Run(async () =>
+            {
+                string line;
+                while ((line = await reader.ReadLineAsync()) != null)
+                {
+                    var fields = line.Split('\t');
+                    string value = "";
+                    if (fields[0] == "StartMonitor")
+                    {
+                        value = "monitor-" + fields[2];
+                        AvayaMonitors[fields[2]] = value;
+                        // The connector keeps the extension once its start-monitor request returns.
+                        await Task.Delay(500);
+                    }
+                    AesSend("Response\t" + fields[1] + "\t\t" + value);
+                }
+            });
+        }
+
+        /// <summary>A line from the AES to the Avaya connector: a response or a call event.</summary>
+        public void AesSend(string line)
+        {
+            lock (_aes)
+            {
+                _aesLink.WriteLine(line);
+            }
+        }
+
         public void Dispose()
         {
             foreach (var program in _programs.Where(p => !p.HasExited))
@@ -260,6 +323,7 @@ namespace Kcs.Phone.Tests
             }
             _odata.Close();
             _unexusApi.Close();
+            _aes.Stop();
             foreach (var kind in new[] { "Native", "Cdr", "Cache" })
             {
                 ExecuteOn(Server, "DROP DATABASE IF EXISTS " + Database(kind));
@@ -379,6 +443,44 @@ namespace Kcs.Phone.Tests
                 var ends = await exchange.PostAsync("webhook", new StringContent("{\"ExtensionCallStatuses\":[{\"Extension\":\"301\",\"User\":\"301\",\"NumberOfCalls\":1,\"CurrentActive\":0,\"Status1\":\"Released\",\"CTICallID1\":7,\"Cli1\":\"0612345679\"}]}", System.Text.Encoding.UTF8, "application/json"));
                 Assert.Equal(HttpStatusCode.OK, ends.StatusCode);
                 await WithTimeout(endCall.Task);
+            }
+        }
+
+        [Fact]
+        public async Task ACallTheAvayaAesReportsOnAMonitoredExtensionReachesTheAgentAndEnds()
+        {
+            var registered = new TaskCompletionSource<JToken>();
+            var newCall = new TaskCompletionSource<JToken>();
+            var endCall = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("registerPeerResponse", r => registered.TrySetResult(r));
+                hub.On<JToken>("newCallEvent", e => { if ((string)e["CallDto"]["Id"] == "401") newCall.TrySetResult(e); });
+                hub.On<JToken>("endCallEvent", e => { if ((string)e["CallDto"]["Id"] == "401") endCall.TrySetResult(e); });
+                await connection.Start(new LongPollingTransport());
+
+                // The connector starts a monitor on the extension's device at the AES.
+                await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "401" });
+                Assert.True((bool)(await WithTimeout(registered.Task))["Success"]);
+                string monitor;
+                var watch = Stopwatch.StartNew();
+                while (!_programs.AvayaMonitors.TryGetValue("401:S1::0", out monitor))
+                {
+                    if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The Avaya connector did not monitor the extension");
+                    await Task.Delay(200);
+                }
+                // The AES answers the monitor after half a second; the connector keeps its id.
+                await Task.Delay(1500);
+
+                _programs.AesSend("Delivered\t" + monitor + "\t\tcall-9\t401:S1::0\t0612345670:S1::0\t401:S1::0");
+                var call = (await WithTimeout(newCall.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal(CallStatusEnum.Ringing, call.Status);
+                Assert.Equal(PhoneNumberParser.ParseNumber("0612345670"), call.CallerId.RawCallerId);
+
+                _programs.AesSend("ConnectionCleared\t" + monitor + "\t\tcall-9\t401:S1::0");
+                var ended = (await WithTimeout(endCall.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal("401", ended.Id);
             }
         }
 
