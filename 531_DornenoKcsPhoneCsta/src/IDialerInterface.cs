@@ -1,6 +1,5 @@
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Interfaces;
-using Dorneno.Kcs.Core.Refs;
 using Dorneno.Kcs.Phone.Dtos;
 
 namespace Dorneno.Kcs.Phone.Csta

@@ -3,7 +3,6 @@ using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Interfaces;
 using Dorneno.Kcs.Core.Interfaces.Repository;
-using Dorneno.Kcs.Core.Refs;
 using Dorneno.Kcs.Employees.Dtos;
 using Dorneno.Kcs.Phone.Dtos;
 using Dorneno.Kcs.Phone.Entities;
@@ -16,6 +15,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using SessionToken = Dorneno.Kcs.Core.Global.SessionToken;
 
 namespace Dorneno.Kcs.Phone.Global
 {
