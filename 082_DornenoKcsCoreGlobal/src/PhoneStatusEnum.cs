@@ -20,6 +20,10 @@ namespace Dorneno.Kcs.Core.Global
         Busy,
         Away,
         Unknown,
-        INCALL
+        INCALL,
+        Ready,
+        UNKNOWN,
+        OPEN,
+        CLOSED
     }
 }

@@ -15,18 +15,12 @@ using agsXMPP.Collections;
 using agsXMPP.protocol.client;
 using agsXMPP.Xml;
 using agsXMPP.Xml.Dom;
-using Dorneno.Kcs.Core.DependencyInjection;
-using Dorneno.Kcs.Core.ServiceBus;
 using Dorneno.Kcs.Phone.Dtos;
 using Dorneno.Kcs.Phone.Entities;
-using Dorneno.Kcs.Phone.Entities.Repositories;
-using Dorneno.Kcs.Phone.Messages.Commands;
-using Dorneno.Kcs.SupportClasses.All;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
 using Dorneno.Kcs.SupportClasses.Phone;
 using log4net;
 using Rebus.Bus;
-using SessionContext = Dorneno.Kcs.Core.Global.SessionContext;
 
 namespace Dorneno.Kcs.Phone.Cisco
 {

@@ -15,6 +15,7 @@ namespace Dorneno.Kcs.Phone.Dtos
         OutgoingCall = Outgoing,
         OutBound = Outgoing,
         InBound = Incoming,
+        outgoing = Outgoing,
         WarmConsultationCall
     }
     /// <summary>
@@ -57,6 +58,10 @@ namespace Dorneno.Kcs.Phone.Dtos
         Transfered = Transfer,
         Held = Hold,
         Completed = Terminated,
+        held = Hold,
+        released = Terminated,
+        requested = Dialing,
+        warm_consult = AttendedTransfer,
     }
     [Serializable]
     [Dorneno.Kcs.Core.Global.Schema(Dorneno.Kcs.Core.Global.ClassType.Model)]
