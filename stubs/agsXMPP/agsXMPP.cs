@@ -1,5 +1,6 @@
 // Stand-in for the agsXMPP library, which is not served here: an XMPP client connection to the
-// notification server on this machine over a plain line link (port 5222): it logs in with
+// notification server on this machine over a plain line link (port 5222, or the port a "host:port"
+// server name carries): it logs in with
 // "LOGIN\t<user>\t<password>\t<resource>", is answered "OK" (or anything else when refused), sends its
 // presence as "PRESENCE\t<type>\t<status>" and raises each "MESSAGE\t<from>\t<inner xml>" line as a message.
 using System;
@@ -63,8 +64,9 @@ namespace agsXMPP
 
         public XmppClientConnection(string server)
         {
-            Server = server;
-            Port = 5222;
+            int colon = server.LastIndexOf(':');
+            Server = colon < 0 ? server : server.Substring(0, colon);
+            Port = colon < 0 ? 5222 : int.Parse(server.Substring(colon + 1));
             MessageGrabber = new MessageGrabber();
         }
 

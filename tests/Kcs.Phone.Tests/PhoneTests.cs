@@ -34,6 +34,7 @@ namespace Kcs.Phone.Tests
         public const string BasicQueue = "dorneno.kcs.phone.basic";
         public const string UnexusQueue = "dorneno.kcs.phone.unexus";
         public const string AvayaQueue = "dorneno.kcs.phone.avayaaes";
+        public const string CiscoQueue = "dorneno.kcs.phone.cisco";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
         readonly List<Process> _programs = new List<Process>();
@@ -46,6 +47,12 @@ namespace Kcs.Phone.Tests
         readonly HttpListener _unexusApi = new HttpListener();
         readonly TcpListener _aes = new TcpListener(IPAddress.Loopback, 0);
         StreamWriter _aesLink;
+        readonly HttpListener _finesse = new HttpListener();
+        readonly TcpListener _notifications = new TcpListener(IPAddress.Loopback, 0);
+        StreamWriter _notificationLink;
+
+        /// <summary>The agents the Cisco connector has logged in at Finesse's notification server, with their presence.</summary>
+        public System.Collections.Concurrent.ConcurrentDictionary<string, string> FinesseAgents { get; } = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
 
         /// <summary>The extensions' devices the Avaya connector monitors at the AES, with their monitor ids.</summary>
         public System.Collections.Concurrent.ConcurrentDictionary<string, string> AvayaMonitors { get; } = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
@@ -109,6 +116,21 @@ namespace Kcs.Phone.Tests
             avaya.First(v => v.Name == "SWITCHNAME").Value = "S1";
             foreach (var setting in avaya.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
             foreach (var setting in avaya) settings.Add(setting);
+            // The Cisco connector: Finesse's REST API and its notification (XMPP) server are the listeners below.
+            int finessePort = FreePort();
+            _finesse.Prefixes.Add("http://127.0.0.1:" + finessePort + "/finesse/api/");
+            _finesse.Start();
+            _finesse.BeginGetContext(AnswerFinesse, null);
+            _notifications.Start();
+            _notifications.BeginAcceptTcpClient(AnswerNotifications, null);
+            var cisco = new Dorneno.Kcs.Phone.Cisco.DefaultConfigurationSettings().GetSettingsList();
+            cisco.First(v => v.Name == "HANDLERENABLED").Value = "TRUE";
+            cisco.First(v => v.Name == "FINESSEURL").Value = "http://127.0.0.1:" + finessePort + "/finesse/api/";
+            // The notification server is the server name joined to the domain: here 127.0.0.1 and the listener's port.
+            cisco.First(v => v.Name == "XMPPSERVERNAME").Value = "127.0.0";
+            cisco.First(v => v.Name == "XMPPDOMAINNAME").Value = "1:" + ((IPEndPoint)_notifications.LocalEndpoint).Port;
+            foreach (var setting in cisco.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
+            foreach (var setting in cisco) settings.Add(setting);
             using (var persistenceManager = new PersistenceManager())
             using (var native = persistenceManager.NativePersistenceManager())
             {
@@ -136,6 +158,7 @@ namespace Kcs.Phone.Tests
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Basic.exe"), "", installed);
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Unexus.exe"), "", installed);
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.AvayaAES.exe"), "", installed);
+            Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Cisco.exe"), "", installed);
             var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
             Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "279_DornenoKcsPhoneWeb") + "\" --port " + new Uri(WebUrl).Port, environment);
             // Ready once the connector's web endpoint and the web part answer.
@@ -148,7 +171,7 @@ namespace Kcs.Phone.Tests
 
         bool Ready()
         {
-            if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue, AvayaQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))) || _aesLink == null) return false;
+            if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue, AvayaQueue, CiscoQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))) || _aesLink == null) return false;
             try
             {
                 using (var client = new TcpClient())
@@ -305,6 +328,78 @@ namespace Kcs.Phone.Tests
             });
         }
 
+        /// <summary>Finesse's REST API: every agent is found logged out, and may change its state.</summary>
+        void AnswerFinesse(IAsyncResult result)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = _finesse.EndGetContext(result);
+                _finesse.BeginGetContext(AnswerFinesse, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            var user = context.Request.Url.AbsolutePath.Split('/').Last();
+            var bytes = System.Text.Encoding.UTF8.GetBytes(context.Request.HttpMethod == "GET"
+                ? "<User><uri>/finesse/api/User/" + user + "</uri><state>LOGOUT</state><loginId>" + user + "</loginId><loginName>" + user + "</loginName></User>" : "");
+            context.Response.StatusCode = context.Request.HttpMethod == "GET" ? 200 : 202;
+            context.Response.ContentType = "application/xml";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        /// <summary>Finesse's notification server: every log-in is accepted, the agent's presence kept.</summary>
+        void AnswerNotifications(IAsyncResult result)
+        {
+            TcpClient client;
+            try
+            {
+                client = _notifications.EndAcceptTcpClient(result);
+                _notifications.BeginAcceptTcpClient(AnswerNotifications, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            var reader = new StreamReader(client.GetStream());
+            var link = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
+            Task.Run(async () =>
+            {
+                string line, agent = null;
+                while ((line = await reader.ReadLineAsync()) != null)
+                {
+                    var fields = line.Split('\t');
+                    if (fields[0] == "LOGIN")
+                    {
+                        agent = fields[1];
+                        _notificationLink = link;
+                        link.WriteLine("OK");
+                    }
+                    else if (fields[0] == "PRESENCE" && agent != null)
+                    {
+                        FinesseAgents[agent] = fields[1];
+                    }
+                }
+            });
+        }
+
+        /// <summary>A dialog update for the agent, as Finesse publishes it on the agent's Dialogs node.</summary>
+        public void FinesseDialog(string agent, string extension, string caller, string state)
+        {
+            var participant = "<Participant><mediaAddress>{0}</mediaAddress><mediaAddressType>{1}</mediaAddressType><state>{2}</state><stateCause></stateCause><startTime>2026-12-15T03:00:00Z</startTime><stateChangeTime>2026-12-15T03:00:0{3}Z</stateChangeTime></Participant>";
+            var dialog = "<Update><data><dialogs><Dialog><uri>/finesse/api/Dialog/7001</uri><fromAddress>" + caller + "</fromAddress><toAddress>" + extension + "</toAddress><state>" + state +
+                "</state><mediaProperties><callType>ACD_IN</callType></mediaProperties><participants>" + string.Format(participant, extension, "AGENT_DEVICE", state, 1) +
+                string.Format(participant, caller, "PHONE", state == "ALERTING" ? "ACTIVE" : state, 0) + "</participants></Dialog></dialogs></data></Update>";
+            var notification = "<event xmlns=\"http://jabber.org/protocol/pubsub#event\"><items node=\"/finesse/api/User/" + agent + "/Dialogs\"><item><notification xmlns=\"http://jabber.org/protocol/pubsub\">" +
+                System.Security.SecurityElement.Escape(dialog) + "</notification></item></items></event>";
+            lock (_notifications)
+            {
+                _notificationLink.WriteLine("MESSAGE\tpubsub.127.0.0.1\t" + notification);
+            }
+        }
+
         /// <summary>A line from the AES to the Avaya connector: a response or a call event.</summary>
         public void AesSend(string line)
         {
@@ -324,6 +419,8 @@ namespace Kcs.Phone.Tests
             _odata.Close();
             _unexusApi.Close();
             _aes.Stop();
+            _finesse.Close();
+            _notifications.Stop();
             foreach (var kind in new[] { "Native", "Cdr", "Cache" })
             {
                 ExecuteOn(Server, "DROP DATABASE IF EXISTS " + Database(kind));
@@ -481,6 +578,40 @@ namespace Kcs.Phone.Tests
                 _programs.AesSend("ConnectionCleared\t" + monitor + "\t\tcall-9\t401:S1::0");
                 var ended = (await WithTimeout(endCall.Task))["CallDto"].ToObject<CallDto>();
                 Assert.Equal("401", ended.Id);
+            }
+        }
+
+        [Fact]
+        public async Task ADialogFinesseNotifiesForALoggedInAgentReachesItAndEnds()
+        {
+            var newCall = new TaskCompletionSource<JToken>();
+            var endCall = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("newCallEvent", e => { if ((string)e["CallDto"]["Id"] == "501") newCall.TrySetResult(e); });
+                hub.On<JToken>("endCallEvent", e => { if ((string)e["CallDto"]["Id"] == "501") endCall.TrySetResult(e); });
+                await connection.Start(new LongPollingTransport());
+
+                // The connector logs the extension's agent in at Finesse and at its notification server.
+                await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "501", LoginName = "agent501", LoginPassword = "secret" });
+                var watch = Stopwatch.StartNew();
+                while (!_programs.FinesseAgents.ContainsKey("agent501"))
+                {
+                    if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The Cisco connector did not log the agent in");
+                    await Task.Delay(200);
+                }
+                // The connector keeps the agent once its log-in returns.
+                await Task.Delay(1000);
+
+                _programs.FinesseDialog("agent501", "501", "0612345672", "ALERTING");
+                var call = (await WithTimeout(newCall.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal(CallStatusEnum.Ringing, call.Status);
+                Assert.Equal(PhoneNumberParser.ParseNumber("0612345672"), call.CallerId.RawCallerId);
+
+                _programs.FinesseDialog("agent501", "501", "0612345672", "DROPPED");
+                var ended = (await WithTimeout(endCall.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal(CallStatusEnum.Terminated, ended.Status);
             }
         }
 
