@@ -19,6 +19,11 @@ namespace Dorneno.Kcs.Core.Global
         Free,
         Busy,
         Away,
-        Unknown
+        Unknown,
+        INCALL,
+        Ready,
+        UNKNOWN,
+        OPEN,
+        CLOSED
     }
 }

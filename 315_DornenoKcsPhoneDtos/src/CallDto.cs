@@ -12,6 +12,10 @@ namespace Dorneno.Kcs.Phone.Dtos
         OUTBOUND = Outgoing,
         OUTGOING = Outgoing,
         Outbound = Outgoing,
+        OutgoingCall = Outgoing,
+        OutBound = Outgoing,
+        InBound = Incoming,
+        outgoing = Outgoing,
         WarmConsultationCall
     }
     /// <summary>
@@ -50,6 +54,14 @@ namespace Dorneno.Kcs.Phone.Dtos
         CONSULT = AttendedTransfer,
         CONNECTING = Dialing,
         Timeout = NotReachable,
+        IncomingCall = Ringing,
+        Transfered = Transfer,
+        Held = Hold,
+        Completed = Terminated,
+        held = Hold,
+        released = Terminated,
+        requested = Dialing,
+        warm_consult = AttendedTransfer,
     }
     [Serializable]
     [Dorneno.Kcs.Core.Global.Schema(Dorneno.Kcs.Core.Global.ClassType.Model)]
