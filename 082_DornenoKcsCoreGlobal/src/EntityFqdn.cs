@@ -246,7 +246,10 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Telephone_AgencyTelephone_TelephoneCallLog_Email")]
         Telephone_AgencyTelephone_TelephoneCallLog_Email,
         [EnumMember(Value = "Dorneno_Kcs_Email_Personal_Entities_PersonalEmail")]
-        Dorneno_Kcs_Email_Personal_Entities_PersonalEmail
+        Dorneno_Kcs_Email_Personal_Entities_PersonalEmail,
+        CaseInvolvement,
+        Coupling,
+        Workflow
     }
 
 

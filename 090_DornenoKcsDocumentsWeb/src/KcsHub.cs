@@ -82,7 +82,7 @@ namespace Dorneno.Kcs.Documents.Web
                             new StringCriteriaDto()
                             {
                                 Name = "DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.IDENTIFICATION",
-                                CompareType = StringCompareType.Is,
+                                CompareType = StringCompareType.EqualsTo,
                                 Value = partialDto.Id
                             }
                         }

@@ -57,9 +57,10 @@ namespace Dorneno.Kcs.Documents.Web
                     .Options(o =>
                     {
                         o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(x => x.BeforeMessageSent += (bus, headers, message, context) =>
                     {

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Documents.Web.RebusWeb" Language="C#" %>
