@@ -17,5 +17,14 @@ namespace Dorneno.Kcs.Core.Global
         {
             return Find(MobileNumber, text == null ? null : Regex.Replace(text, @"[\s\-\.\(\)]", string.Empty), out mobileNumber);
         }
+
+        /// <summary>
+        /// A contact number as searched for: the number found in the text without its spaces,
+        /// dashes, dots and brackets. Null or empty text is returned as it is.
+        /// </summary>
+        public static string ParseContactNumber(string text)
+        {
+            return string.IsNullOrEmpty(text) ? text : Regex.Replace(text, @"[\s\-\.\(\)]", string.Empty);
+        }
     }
 }

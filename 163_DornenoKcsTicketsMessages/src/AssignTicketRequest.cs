@@ -12,5 +12,8 @@ namespace Dorneno.Kcs.Tickets.Messages
         public AssignTicketRequest() : base()
         {
         }
+        public Dorneno.Kcs.Tickets.Dtos.TicketHistoryDto AssignHistory { get; set; }
+        public System.Collections.Generic.List<Dorneno.Kcs.Tickets.Dtos.TicketHandlerDto> HandlerList { get; set; }
+        public string CurrentHandlerTextList { get; set; }
     }
 }

@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Tickets.Messages
         public AttemptTicketRequest() : base()
         {
         }
+        public Dorneno.Kcs.Tickets.Dtos.TicketHistoryDto AttemptHistory { get; set; }
     }
 }

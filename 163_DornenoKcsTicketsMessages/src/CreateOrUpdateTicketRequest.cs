@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Tickets.Messages
         public CreateOrUpdateTicketRequest() : base()
         {
         }
+        public Dorneno.Kcs.Tickets.Dtos.TicketDto Ticket { get; set; }
     }
 }

@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Tickets.Messages
         public DeleteTicketRequest() : base()
         {
         }
+        public string TicketId { get; set; }
     }
 }

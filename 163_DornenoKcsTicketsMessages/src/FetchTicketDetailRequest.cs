@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Tickets.Messages
         public FetchTicketDetailRequest() : base()
         {
         }
+        public string TicketId { get; set; }
     }
 }

@@ -10,6 +10,7 @@ namespace Dorneno.Kcs.Tickets.Messages
         public FetchTicketDetailResponse() : base()
         {
         }
+        public Dorneno.Kcs.Tickets.Dtos.TicketDto Ticket { get; set; }
 
     }
 }

@@ -10,5 +10,6 @@ namespace Dorneno.Kcs.Tickets.Messages
         public GetTicketFilterResponse() : base()
         {
         }
+        public System.Collections.Generic.List<Dorneno.Kcs.Tickets.Dtos.TicketFilterDto> TicketFilters { get; set; }
     }
 }

@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Tickets.Messages
         public HandleTicketRequest() : base()
         {
         }
+        public Dorneno.Kcs.Tickets.Dtos.TicketHistoryDto HandleHistory { get; set; }
     }
 }

@@ -10,5 +10,6 @@ namespace Dorneno.Kcs.Tickets.Messages
         public SearchRelatedTicketToEntity() : base()
         {
         }
+        public Dorneno.Kcs.Core.Dtos.SearchRelatedObject SearchRelatedObject { get; set; }
     }
 }

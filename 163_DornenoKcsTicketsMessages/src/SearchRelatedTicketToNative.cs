@@ -12,5 +12,6 @@ namespace Dorneno.Kcs.Tickets.Messages
         public SearchRelatedTicketToNative() : base()
         {
         }
+        public Dorneno.Kcs.Core.Dtos.SearchRelatedObject MainItem { get; set; }
     }
 }

@@ -23,5 +23,6 @@ namespace Dorneno.Kcs.Tickets.Messages
             // criteria.
             SearchDto = searchDto;
         }
+        public string SourceLocation { get; set; }
     }
 }

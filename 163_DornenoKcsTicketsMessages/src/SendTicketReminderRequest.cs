@@ -12,5 +12,8 @@ namespace Dorneno.Kcs.Tickets.Messages
         public SendTicketReminderRequest() : base()
         {
         }
+        public bool IsFromScheduler { get; set; }
+        public bool CalledFromStartup { get; set; }
+        public System.Collections.Generic.List<string> TicketIdList { get; set; }
     }
 }

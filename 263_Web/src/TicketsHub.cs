@@ -140,7 +140,7 @@ public class TicketsHub : Hub
         {
             var contactNumberCriteriaDto = new StringCriteriaDto
             {
-                CompareType = StringCompareType.PartialMatch,
+                CompareType = StringCompareType.Contains,
                 Name = "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.CONTACTMOBILENUMBER",
                 Value = SearchParser.ParseContactNumber(contactNumberCriteriaText)
             };
@@ -152,7 +152,7 @@ public class TicketsHub : Hub
             {
                 var contactNumberCriteriaDto = new StringCriteriaDto
                 {
-                    CompareType = StringCompareType.PartialMatch,
+                    CompareType = StringCompareType.Contains,
                     Name = "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.CONTACTPHONENUMBER",
                     Value = SearchParser.ParseContactNumber(contactNumberCriteriaText)
                 };
@@ -166,7 +166,7 @@ public class TicketsHub : Hub
                 {
                     var contactEmailCriteriaDto = new StringCriteriaDto
                     {
-                        CompareType = StringCompareType.PartialMatch,
+                        CompareType = StringCompareType.Contains,
                         Name = "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.CONTACTEMAIL",
                         Value = contactEmailCriteriaText
                     };
@@ -186,7 +186,7 @@ public class TicketsHub : Hub
                         {
                             Value = double.Parse(fullTextQuery, CultureInfo.InvariantCulture),
                             Name = "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.NUMBER",
-                            CompareType = NumericCompareType.Equal
+                            CompareType = NumericCompareType.EqualsTo
                         };
                         searchDto.NumericCriteriaList.Add(numericCriteria);
                     }
@@ -195,21 +195,21 @@ public class TicketsHub : Hub
                         searchDto.StringCriteriaList = new List<StringCriteriaDto>();
                         var stringCriteriaDto = new StringCriteriaDto
                         {
-                            CompareType = StringCompareType.PartialMatch,
+                            CompareType = StringCompareType.Contains,
                             Name = "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.RESULT",
                             Value = fullTextQuery
                         };
                         searchDto.StringCriteriaList.Add(stringCriteriaDto);
                         stringCriteriaDto = new StringCriteriaDto
                         {
-                            CompareType = StringCompareType.PartialMatch,
+                            CompareType = StringCompareType.Contains,
                             Name = "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.DESCRIPTION",
                             Value = fullTextQuery
                         };
                         searchDto.StringCriteriaList.Add(stringCriteriaDto);
                         stringCriteriaDto = new StringCriteriaDto
                         {
-                            CompareType = StringCompareType.PartialMatch,
+                            CompareType = StringCompareType.Contains,
                             Name = "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.CUSTOMERNAME",
                             Value = fullTextQuery
                         };

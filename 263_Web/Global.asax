@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Tickets.Web.Global" Language="C#" %>
