@@ -249,7 +249,10 @@ namespace Dorneno.Kcs.Core.Global
         Dorneno_Kcs_Email_Personal_Entities_PersonalEmail,
         CaseInvolvement,
         Coupling,
-        Workflow
+        Workflow,
+        IwEmail,
+        InwExtendedAttributes,
+        NkInformation
     }
 
 

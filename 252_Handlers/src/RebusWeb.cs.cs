@@ -15,6 +15,7 @@ using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
 using log4net;
 using Newtonsoft.Json;
+using Dorneno.Kcs.Email.Web.Handlers;
 
 public class RebusWeb : System.Web.HttpApplication
 {
@@ -43,9 +44,10 @@ var rebusConfigurer = Configure.With(_adapter)
 .Options(o =>
 {
 o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-o.SimpleRetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+o.RetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
 })
 .Logging(l => l.Log4Net())
+.Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
 .Routing(r => r.TypeBasedRoutingFromAppConfig())
 .Events(x => x.BeforeMessageSent +=
 (IBus bus, Dictionary<string, string> headers, object message, OutgoingStepContext context) =>
