@@ -19,7 +19,7 @@ using Dorneno.Kcs.Configuration;
 
 public class RebusHost
 {
-    private static readonly ILog _logger = LogManager.GetLogger(typeof(RebusHost));
+    private static readonly log4net.ILog _logger = LogManager.GetLogger(typeof(RebusHost));
     public static void Main(string[] args)
     {
 
@@ -101,9 +101,10 @@ public class RebusHost
 
                    // Failed messages are retried up to the configured attempt count and then moved
                    // to the "error" queue.
-                   o.SimpleRetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                   o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                })
                .Logging(l => l.Log4Net())
+               .Serialization(sz => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(sz, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                .Routing(r => r.TypeBasedRoutingFromAppConfig())
                .Events(e =>
                {

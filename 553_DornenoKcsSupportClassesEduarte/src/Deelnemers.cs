@@ -26,4 +26,14 @@ namespace Dorneno.Kcs.SupportClasses.Eduarte.Deelnemers
         [DataMember] public string voornamen { get; set; }
         [DataMember] public string geslacht { get; set; }
     }
+
+    /// <summary>A document kept with a student (the document part's helper reads it).</summary>
+    [DataContract(Namespace = "http://eduarte.nl/deelnemers")]
+    public class updateDocumentBijDeelnemer
+    {
+        [DataMember] public string documentID { get; set; }
+        [DataMember] public string bestandsNaam { get; set; }
+        [DataMember] public string documentTypeCode { get; set; }
+        [DataMember] public string ontvangstdatum { get; set; }
+    }
 }

@@ -29,7 +29,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
             // HandlerSettings loads them.
             setting.NamespaceFqdn = this.GetType().Namespace;
             setting.HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.BooleanValue;
+            setting.ValueType = ConfigurationValueType.Boolean;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;
@@ -46,14 +46,14 @@ namespace Dorneno.Kcs.Documents.Eduarte
             setting.Value = "";
             setting.NamespaceFqdn = this.GetType().Namespace;
             setting.HelpContextKey = "HELP_APIURL_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.StringValue;
+            setting.ValueType = ConfigurationValueType.String;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = true;
             setting.IsSettingVisible = true;
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_APIURL";
             setting.DisplayOrder = 1;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             _DefaultSettings.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -63,14 +63,14 @@ namespace Dorneno.Kcs.Documents.Eduarte
             setting.HelpContextKey = "HELP_APIKEY_CONFIGURATION";
             // The key is typed as a password value and stored encrypted, unlike the other string
             // settings.
-            setting.ValueType = ConfigurationValueType.PasswordValue;
+            setting.ValueType = ConfigurationValueType.Password;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = true;
             setting.IsSettingVisible = true;
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_APIKEY";
             setting.DisplayOrder = 2;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             _DefaultSettings.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
             setting.Value = "20";
             setting.NamespaceFqdn = this.GetType().Namespace;
             setting.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.IntegerValue;
+            setting.ValueType = ConfigurationValueType.Integer;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;
@@ -95,7 +95,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
             setting.Value = "0";
             setting.NamespaceFqdn = this.GetType().Namespace;
             setting.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            setting.ValueType = ConfigurationValueType.EnumValue;
+            setting.ValueType = ConfigurationValueType.Enum;
             setting.LastChangedDate = DateTime.Now;
             setting.IsEncrypted = false;
             setting.IsSettingVisible = true;

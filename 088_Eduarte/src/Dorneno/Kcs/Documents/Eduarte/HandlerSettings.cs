@@ -70,7 +70,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
             get
             {
                 // Falls back to NoLoggingPerUser when the value is missing or not numeric.
-                var result = LoggingLevel.NoLoggingPerUser;
+                var result = LoggingLevel.Off;
                 try
                 {
                     result = (LoggingLevel)System.Convert.ToInt32(AppSettings["LOGGINGLEVEL"]);

@@ -126,7 +126,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
 				responseMessage.UICulture = requestMessage.UICulture;
 				// Here the batches are typed as documents, while the file handler marks its
 				// responses as files.
-				responseMessage.ResponseEntityType = EntityFqdn.KcsDocumentsDocument;
+				responseMessage.ResponseEntityType = EntityFqdn.Document;
 
 				await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
 			}
@@ -141,7 +141,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
 			var searchStartedMessage = new SearchStarted()
 			{
 				Handler = this.GetType().FullName,
-				ContentType = EntityFqdn.KcsDocumentsDocument,
+				ContentType = EntityFqdn.Document,
 				MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
 				UniqueId = requestMessage.UniqueId
 			};
@@ -165,7 +165,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
 				var searchCompletedMessage = new SearchCompleted()
 				{
 					Handler = this.GetType().FullName,
-					ContentType = EntityFqdn.KcsDocumentsDocument,
+					ContentType = EntityFqdn.Document,
 					MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
 					UniqueId = requestMessage.UniqueId
 				};

@@ -74,7 +74,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
 			if (message != null &&
 				message.SearchRelatedObject != null &&
 				!string.IsNullOrEmpty(message.SearchRelatedObject.ObjectType) &&
-				EntityFqdn.KcsDocumentsDocument == StringFunctions.ToEntityFqdn(message.SearchRelatedObject.ObjectType) &&
+				EntityFqdn.Document == StringFunctions.ToEntityFqdn(message.SearchRelatedObject.ObjectType) &&
 				message.SearchRelatedObject.ObjectSource.ToUpperInvariant().Contains(".VELVIVIA"))
 			{
 				var fileDocumentDtoList = new List<FileDocumentDto>();
@@ -123,7 +123,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
 			responseMessage.UICulture = requestMessage.UICulture;
 			// These responses are typed as files, matching the ContentType of the started and
 			// completed notices.
-			responseMessage.ResponseEntityType = EntityFqdn.KcsFilesFile;
+			responseMessage.ResponseEntityType = EntityFqdn.File;
 
 			await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
 		}
@@ -137,7 +137,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
 			var searchStartedMessage = new SearchStarted()
 			{
 				Handler = this.GetType().FullName,
-				ContentType = EntityFqdn.KcsFilesFile,
+				ContentType = EntityFqdn.File,
 				MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
 				UniqueId = requestMessage.UniqueId
 			};
@@ -161,7 +161,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
 				var searchCompletedMessage = new SearchCompleted()
 				{
 					Handler = this.GetType().FullName,
-					ContentType = EntityFqdn.KcsFilesFile,
+					ContentType = EntityFqdn.File,
 					MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
 					UniqueId = requestMessage.UniqueId
 				};

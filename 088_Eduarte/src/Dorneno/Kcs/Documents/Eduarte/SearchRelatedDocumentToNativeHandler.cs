@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
                 // empty source, or a type that does not map to a document are passed over.
                 message.SearchRelatedObjectList.ForEach(m =>
                 {
-                    if (!string.IsNullOrEmpty(m.ObjectType) && EntityFqdn.KcsDocumentsDocument == m.ObjectType.ToEntityFqdn() &&
+                    if (!string.IsNullOrEmpty(m.ObjectType) && EntityFqdn.Document == m.ObjectType.ToEntityFqdn() &&
                         !string.IsNullOrEmpty(m.ObjectSource))
                     {
                         // The result of this comparison is not used, so it does not affect which
@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
                 responseMessage.DtoList = fileList;
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.KcsDocumentsDocument;
+                responseMessage.ResponseEntityType = EntityFqdn.Document;
 
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
@@ -144,7 +144,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
             var searchStartedMessage = new SearchStarted()
             {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.KcsDocumentsDocument,
+                ContentType = EntityFqdn.Document,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             };
@@ -167,7 +167,7 @@ namespace Dorneno.Kcs.Documents.Eduarte
                 var searchCompletedMessage = new SearchCompleted()
                 {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.KcsDocumentsDocument,
+                    ContentType = EntityFqdn.Document,
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     UniqueId = requestMessage.UniqueId
                 };
