@@ -252,7 +252,10 @@ namespace Dorneno.Kcs.Core.Global
         Workflow,
         IwEmail,
         InwExtendedAttributes,
-        NkInformation
+        NkInformation,
+        Dorneno_Base_Task,
+        Dorneno_Base_Appointment,
+        Dorneno_Base_EMail
     }
 
 

@@ -5,13 +5,15 @@ namespace Dorneno.Kcs.Tasks.Messages
 {
     #region SearchRelatedTaskToEntity
     /// <summary>
-    /// Carries no data and has no Serializable attribute.
+    /// The entity whose related tasks are searched; it has no Serializable attribute.
     /// </summary>
     public class SearchRelatedTaskToEntity : Message
     {
         public SearchRelatedTaskToEntity()
         {
         }
+
+        public Dorneno.Kcs.Core.Dtos.SearchRelatedObject SearchRelatedObject { get; set; }
     }
     #endregion
 }

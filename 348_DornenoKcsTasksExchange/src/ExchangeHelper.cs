@@ -105,14 +105,14 @@ namespace Dorneno.Kcs.Tasks.Exchange
                             // driven by StartDate and not by DueDate.
                             assignedTask.RequiredCallbackDate = task.StartDate;
                             assignedTask.CustomerQuestion = task.Subject;
-                            assignedTask.CurrentStatus = Dorneno.Kcs.Tasks.Dtos.TaskStatus.NotStarted;
+                            assignedTask.CurrentStatus = Dorneno.Kcs.Tasks.Dtos.TaskStatus.Unhandled;
                             assignedTask.ObjectSource = this.GetType().Namespace;
                             assignedTask.TaskType = Tasks.Dtos.TaskType.Assignment;
-                            assignedTask.TaskSource = Core.Global.TaskSource.NonHub;
+                            assignedTask.TaskSource = Core.Global.TaskSource.Exchange;
                             // Every imported task gets the same fixed priority and starts as
                             // NotStarted, whatever its state on the server.
                             assignedTask.Priority = 1;
-                            assignedTask.CreateTaskAction = CreateTaskAction.NewTask;
+                            assignedTask.CreateTaskAction = CreateTaskAction.Direct;
 
                             TaskHistoryDto taskHistoryDto = new TaskHistoryDto();
                             // CreatedDate is converted through the current thread culture. A
@@ -241,7 +241,7 @@ namespace Dorneno.Kcs.Tasks.Exchange
                 // NotStarted.
                 taskItem.ForegroundColor = "#000000";
 
-                if (taskItem.RequiredCallbackDate.HasValue && taskItem.CurrentStatus.Equals(Dorneno.Kcs.Tasks.Dtos.TaskStatus.NotStarted))
+                if (taskItem.RequiredCallbackDate.HasValue && taskItem.CurrentStatus.Equals(Dorneno.Kcs.Tasks.Dtos.TaskStatus.Unhandled))
                 {
                     // Only calendar dates in local server time are compared. Due today gives light
                     // red, earlier gives red, later stays black.

@@ -4,6 +4,7 @@ using Microsoft.Exchange.WebServices.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ExchangeVersion = Microsoft.Exchange.WebServices.Data.ExchangeVersion;
 
 namespace Dorneno.Kcs.Tasks.Exchange
 {

@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Tasks.Exchange
                                     isOtherSearchCriteriaExists = true;
                                     switch (stringCriteria.CompareType)
                                     {
-                                        case StringCompareType.Equals:
+                                        case StringCompareType.EqualsTo:
                                             // Tasks with a null or empty question never match any
                                             // string comparison.
                                             filteredList = filteredList.Where(t => !string.IsNullOrEmpty(t.CustomerQuestion)
@@ -161,23 +161,23 @@ namespace Dorneno.Kcs.Tasks.Exchange
                                             // Only the date parts are compared and time of day is
                                             // dropped. For example, a task created at 17:30 on the
                                             // 4th equals a criterion of 09:00 on the 4th.
-                                            case DateCompareType.Equals:
+                                            case DateCompareType.EqualsTo:
                                                 filteredList = filteredList.Where(t => t.CreatedDate != null
                                                   && t.CreatedDate.Value.Date == dateCriteria.Value.Value.Date).ToList();
                                                 break;
-                                            case DateCompareType.Less:
+                                            case DateCompareType.LessThan:
                                                 filteredList = filteredList.Where(t => t.CreatedDate != null
                                                  && t.CreatedDate.Value.Date < dateCriteria.Value.Value.Date).ToList();
                                                 break;
-                                            case DateCompareType.Greater:
+                                            case DateCompareType.GreaterThan:
                                                 filteredList = filteredList.Where(t => t.CreatedDate != null
                                                 && t.CreatedDate.Value.Date > dateCriteria.Value.Value.Date).ToList();
                                                 break;
-                                            case DateCompareType.LessOrEquals:
+                                            case DateCompareType.LessThanEqualsTo:
                                                 filteredList = filteredList.Where(t => t.CreatedDate != null
                                                  && t.CreatedDate.Value.Date <= dateCriteria.Value.Value.Date).ToList();
                                                 break;
-                                            case DateCompareType.GreaterOrEquals:
+                                            case DateCompareType.GreaterThanEqualsTo:
                                                 filteredList = filteredList.Where(t => t.CreatedDate != null
                                                 && t.CreatedDate.Value.Date >= dateCriteria.Value.Value.Date).ToList();
                                                 break;
@@ -206,23 +206,23 @@ namespace Dorneno.Kcs.Tasks.Exchange
                                         isOtherSearchCriteriaExists = true;
                                         switch (dateCriteria.CompareType)
                                         {
-                                            case DateCompareType.Equals:
+                                            case DateCompareType.EqualsTo:
                                                 filteredList = filteredList.Where(t => t.RequiredCallbackDate != null
                                                   && t.RequiredCallbackDate.Value.Date == dateCriteria.Value.Value.Date).ToList();
                                                 break;
-                                            case DateCompareType.Less:
+                                            case DateCompareType.LessThan:
                                                 filteredList = filteredList.Where(t => t.RequiredCallbackDate != null
                                                  && t.RequiredCallbackDate.Value.Date < dateCriteria.Value.Value.Date).ToList();
                                                 break;
-                                            case DateCompareType.Greater:
+                                            case DateCompareType.GreaterThan:
                                                 filteredList = filteredList.Where(t => t.RequiredCallbackDate != null
                                                 && t.RequiredCallbackDate.Value.Date > dateCriteria.Value.Value.Date).ToList();
                                                 break;
-                                            case DateCompareType.LessOrEquals:
+                                            case DateCompareType.LessThanEqualsTo:
                                                 filteredList = filteredList.Where(t => t.RequiredCallbackDate != null
                                                  && t.RequiredCallbackDate.Value.Date <= dateCriteria.Value.Value.Date).ToList();
                                                 break;
-                                            case DateCompareType.GreaterOrEquals:
+                                            case DateCompareType.GreaterThanEqualsTo:
                                                 filteredList = filteredList.Where(t => t.RequiredCallbackDate != null
                                                 && t.RequiredCallbackDate.Value.Date >= dateCriteria.Value.Value.Date).ToList();
                                                 break;
@@ -261,7 +261,7 @@ namespace Dorneno.Kcs.Tasks.Exchange
                                     isOtherSearchCriteriaExists = true;
                                     // The numeric value is cast straight to the task type enum, so
                                     // it must hold that enum's underlying number.
-                                    filteredList = filteredList.Where(t =>  t.TaskType== (ExchangeTaskType)numCriteria.Value).ToList();
+                                    filteredList = filteredList.Where(t =>  t.TaskType== (TaskType)numCriteria.Value).ToList();
                                     break;
                             }
 
@@ -276,7 +276,7 @@ namespace Dorneno.Kcs.Tasks.Exchange
                         bool isMatchHandler = false;
                         switch (compareOperator)
                         {
-                            case StringCompareType.Equals:
+                            case StringCompareType.EqualsTo:
                                 if (string.Compare(searchTaskRequest.LogOnName, handlerCriteriaValue, StringComparison.OrdinalIgnoreCase) == 0)
                                 {
                                     isMatchHandler = true;

@@ -29,6 +29,10 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public enum AvailabilityData { FreeBusy, Suggestions, FreeBusyAndSuggestions }
 
+    public enum FreeBusyViewType { None, MergedOnly, FreeBusy, FreeBusyMerged, Detailed, DetailedMerged }
+
+    public enum LegacyFreeBusyStatus { Free, Tentative, Busy, OOF, WorkingElsewhere, NoData }
+
     public enum ServiceError { NoError, ErrorItemNotFound, ErrorSendAsDenied, ErrorFolderNotFound }
 
     public enum DeleteMode { HardDelete, SoftDelete, MoveToDeletedItems }

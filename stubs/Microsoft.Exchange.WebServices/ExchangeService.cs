@@ -250,7 +250,12 @@ namespace Microsoft.Exchange.WebServices.Data
             foreach (var attendee in attendees)
             {
                 var appointments = FindAppointments(new FolderId(WellKnownFolderName.Calendar, new Mailbox(attendee.SmtpAddress)), new CalendarView(timeWindow.StartTime, timeWindow.EndTime));
-                result.AttendeesAvailability.Add(new AttendeeAvailability(appointments.Select(a => new CalendarEvent(a.Start, a.End))));
+                var availability = new AttendeeAvailability(appointments.Select(a => new CalendarEvent(a.Start, a.End)));
+                if (options != null && (options.RequestedFreeBusyView == FreeBusyViewType.MergedOnly || options.RequestedFreeBusyView == FreeBusyViewType.FreeBusyMerged || options.RequestedFreeBusyView == FreeBusyViewType.DetailedMerged))
+                {
+                    availability.Merge(timeWindow, options.MergedFreeBusyInterval);
+                }
+                result.AttendeesAvailability.Add(availability);
             }
             return result;
         }

@@ -399,6 +399,8 @@ namespace Microsoft.Exchange.WebServices.Data
         public int MeetingDuration { get; set; } = 30;
 
         public int MergedFreeBusyInterval { get; set; } = 30;
+
+        public FreeBusyViewType RequestedFreeBusyView { get; set; } = FreeBusyViewType.Detailed;
     }
 
     public class CalendarEvent
@@ -422,6 +424,20 @@ namespace Microsoft.Exchange.WebServices.Data
         }
 
         public System.Collections.ObjectModel.Collection<CalendarEvent> CalendarEvents { get; }
+
+        /// <summary>With a merged view: one status a MergedFreeBusyInterval of the time window, Busy where an event overlaps it.</summary>
+        public System.Collections.ObjectModel.Collection<LegacyFreeBusyStatus> MergedFreeBusyStatus { get; private set; }
+
+        internal void Merge(TimeWindow timeWindow, int interval)
+        {
+            MergedFreeBusyStatus = new System.Collections.ObjectModel.Collection<LegacyFreeBusyStatus>();
+            interval = interval > 0 ? interval : 30;
+            for (var start = timeWindow.StartTime; start < timeWindow.EndTime; start = start.AddMinutes(interval))
+            {
+                var end = start.AddMinutes(interval);
+                MergedFreeBusyStatus.Add(CalendarEvents.Any(e => e.StartTime < end && e.EndTime > start) ? LegacyFreeBusyStatus.Busy : LegacyFreeBusyStatus.Free);
+            }
+        }
     }
 
     public class GetUserAvailabilityResults
