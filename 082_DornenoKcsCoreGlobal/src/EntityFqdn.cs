@@ -255,7 +255,8 @@ namespace Dorneno.Kcs.Core.Global
         NkInformation,
         Dorneno_Base_Task,
         Dorneno_Base_Appointment,
-        Dorneno_Base_EMail
+        Dorneno_Base_EMail,
+        ExternalAppointment
     }
 
 

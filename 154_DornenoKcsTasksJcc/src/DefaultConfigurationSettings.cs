@@ -40,7 +40,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             setting.DisplayOrder = 1;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.NoDependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -57,7 +57,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_JCCWEBSERVICEURL";
             setting.DisplayOrder = 2;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -74,7 +74,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_JCCWEBAPICLIENTID";
             setting.DisplayOrder = 3;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -89,7 +89,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_JCCWEBAPICLIENTSECRET";
             setting.DisplayOrder = 4;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -105,7 +105,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_JCCWEBAPISCOPE";
             setting.DisplayOrder = 5;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(setting);
 
             setting = new ConfigurationVariableDto();
@@ -122,7 +122,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             setting.IsAdvanced = true;
             setting.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             setting.DisplayOrder = 6;
-            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.NoDependant;
+            setting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(setting);
         }
     }

@@ -5,7 +5,6 @@ using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.ITOps;
-using Dorneno.Kcs.Core.Interfaces.Dao;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Tasks.Messages;
@@ -38,7 +37,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
                 // A missing message or an empty id sends no response at all.
                 if (message != null && !string.IsNullOrEmpty(message.PartialDto.Id))
                 {
-                    var actionResult = ActionResult.NOT_FOUND;
+                    var actionResult = ActionResult.ItemNotFound;
                     var taskDto = await JccClient.Instance.GetAppointmentById(message.PartialDto.Id, null);
                     // Only a result with a non-empty id counts as found; otherwise NOT_FOUND is
                     // sent with whatever was returned.

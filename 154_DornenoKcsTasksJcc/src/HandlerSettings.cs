@@ -119,9 +119,9 @@ namespace Dorneno.Kcs.Tasks.Jcc
         {
             get
             {
-                // A missing, non-numeric or unreadable value yields LoggingLevel.Normal instead of
+                // A missing, non-numeric or unreadable value yields LoggingLevel.Info instead of
                 // an exception.
-                LoggingLevel loggingLevel = LoggingLevel.Normal;
+                LoggingLevel loggingLevel = LoggingLevel.Info;
                 try
                 {
                     loggingLevel = (LoggingLevel)Convert.ToInt32(AppSettings["LoggingLevel"]);

@@ -18,6 +18,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Tasks.Jcc
 {
@@ -435,20 +436,20 @@ namespace Dorneno.Kcs.Tasks.Jcc
             bool isSaved = false;
 
             // Changing operation mode to update if appointment is already exist
-            if (await IsExternalAppointmentExist(request) && request.OperationMode == RecordOperationMode.Create)
+            if (await IsExternalAppointmentExist(request) && request.OperationMode == RecordOperationMode.New)
             {
-                request.OperationMode = RecordOperationMode.Update;
+                request.OperationMode = RecordOperationMode.Edit;
             }
 
             switch (request.OperationMode)
             {
-                case RecordOperationMode.Create:
+                case RecordOperationMode.New:
                     {
                         isSaved = await SaveExternalAppointment(request);
                         _logger.DebugFormat("Creating external appointment relation for PersonId: {0} AppointmentId: {1}", request.PersonId, request.AppointmentId);
                         break;
                     }
-                case RecordOperationMode.Update:
+                case RecordOperationMode.Edit:
                     {
                         isSaved = true;
                         _logger.DebugFormat("Not Updating external appointment relation for PersonId: {0} AppointmentId: {1}", request.PersonId, request.AppointmentId);
@@ -815,7 +816,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             {
                 taskDto = new TaskDto
                 {
-                    TaskSource = TaskSource.External,
+                    TaskSource = TaskSource.Jcc,
                     TaskType = TaskType.Appointment,
                     RelatedEntityFqdn = EntityFqdn.ExternalAppointment
                 };
@@ -854,7 +855,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
                     {
                         TaskId = taskDto.Id,
                         RelatedEntityId = taskDto.MainEntityObject.Id,
-                        EntityType = relatedEntity.ReferenceId.IndexOf("Organization") > 0 ? EntityFqdn.OrganizationDetail : EntityFqdn.CustomerDetail,
+                        EntityType = relatedEntity.ReferenceId.IndexOf("Organization") > 0 ? EntityFqdn.Organization : EntityFqdn.Person,
                         ObjectSource = relatedEntity.ReferenceId
                     }
                 };

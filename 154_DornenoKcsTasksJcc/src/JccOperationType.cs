@@ -6,7 +6,6 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Interfaces;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Tasks.Dtos;
-using Dorneno.Kcs.Tasks.Global;
 using log4net;
 using Microsoft.Win32;
 using Newtonsoft.Json;

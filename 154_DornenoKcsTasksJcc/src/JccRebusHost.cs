@@ -78,11 +78,12 @@ public class RebusHost
                         // Parallelism equals the worker count, so each worker handles at most one
                         // message at a time.
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy(
+                        o.RetryStrategy(
                             maxDeliveryAttempts: RebusConfigSettings.RetryAttempts
                         );
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(sz => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(sz, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {

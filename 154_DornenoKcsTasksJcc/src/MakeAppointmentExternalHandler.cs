@@ -3,6 +3,7 @@ using Rebus.Bus;
 using Rebus.Handlers;
 using System;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.ITOps;
 using Dorneno.Kcs.Tasks.Messages;
@@ -10,7 +11,6 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Tasks.Entities;
 using Newtonsoft.Json;
 using Dorneno.Kcs.Tasks.Dtos;
-using Dorneno.Kcs.Core.HelperClasses;
 using Newtonsoft.Json.Converters;
 
 namespace Dorneno.Kcs.Tasks.Jcc

@@ -45,14 +45,14 @@ namespace Dorneno.Kcs.Tasks.Jcc
 
                     // An insert or update only counts as done when the client returns a task that
                     // carries an id.
-                    if (message.OperationMode == RecordOperationMode.Insert
-                        || message.OperationMode == RecordOperationMode.Update)
-                        actionResult = response != null && !string.IsNullOrEmpty(response.Id) ? ActionResult.Succes : ActionResult.Failure;
+                    if (message.OperationMode == RecordOperationMode.New
+                        || message.OperationMode == RecordOperationMode.Edit)
+                        actionResult = response != null && !string.IsNullOrEmpty(response.Id) ? ActionResult.Success : ActionResult.Failure;
 
                     // For a delete the rules flip: a null response means success and any returned
                     // task means failure.
                     if (message.OperationMode == RecordOperationMode.Delete)
-                        actionResult = response == null ? ActionResult.Succes : ActionResult.Failure;
+                        actionResult = response == null ? ActionResult.Success : ActionResult.Failure;
 
                     await SendFetchTaskDetailResponse(response, actionResult, message);
                 }
@@ -78,7 +78,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             fetchTaskDetailResponse.Handler = this.GetType().FullName;
             // Needs an active Rebus message context, so this only works while a message is being
             // handled.
-            fetchTaskDetailResponse.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+            fetchTaskDetailResponse.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             fetchTaskDetailResponse.DetailDto = taskDto;
 
             fetchTaskDetailResponse.SessionId = message.SessionId;

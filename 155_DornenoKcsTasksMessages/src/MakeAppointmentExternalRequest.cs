@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Tasks.Messages
     #region MakeAppointmentExternalRequest
 
     /// <summary>
-    /// Carries no data of its own and derives from Message.
+    /// An appointment to make, change or delete in the external appointment system; derives from Message.
     /// </summary>
     [System.Serializable]
     public class MakeAppointmentExternalRequest : Message
@@ -14,6 +14,13 @@ namespace Dorneno.Kcs.Tasks.Messages
         public MakeAppointmentExternalRequest()
         {
         }
+
+        /// <summary>The JCC action: MAAKAFSPRAAK (make), WIJZIGAFSPRAAK (change) or VERWIJDERAFSPRAAK (delete).</summary>
+        public string RequestId { get; set; }
+        public string AppointmentId { get; set; }
+        public string BsnNumber { get; set; }
+        public Dorneno.Kcs.Tasks.Dtos.CustomerInformationDto CustomerInformation { get; set; }
+
     }
 
     #endregion MakeAppointmentExternalRequest

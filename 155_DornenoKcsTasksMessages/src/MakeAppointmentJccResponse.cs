@@ -6,7 +6,7 @@ namespace Dorneno.Kcs.Tasks.Messages
     #region MakeAppointmentJccResponse
 
     /// <summary>
-    /// Carries no data of its own and derives from Message, not ActionResponse.
+    /// The address of the appointment page and the appointment; derives from Message, not ActionResponse.
     /// </summary>
     [System.Serializable]
     public class MakeAppointmentJccResponse : Message
@@ -14,6 +14,10 @@ namespace Dorneno.Kcs.Tasks.Messages
         public MakeAppointmentJccResponse()
         {
         }
+
+        public string IFrameUrl { get; set; }
+        public string AppointmentId { get; set; }
+
     }
 
     #endregion MakeAppointmentJccResponse

@@ -4,7 +4,7 @@ using System;
 namespace Dorneno.Kcs.Tasks.Messages
 {
     /// <summary>
-    /// Carries no data of its own.
+    /// The link between an external appointment and a person, to insert, update or delete.
     /// </summary>
     [System.Serializable]
     public class SaveExternalAppointmentRequest : Message
@@ -12,5 +12,12 @@ namespace Dorneno.Kcs.Tasks.Messages
         public SaveExternalAppointmentRequest()
         {
         }
+
+        public Dorneno.Kcs.Core.Global.RecordOperationMode OperationMode { get; set; }
+        public string AppointmentId { get; set; }
+        public string PersonId { get; set; }
+        public string ReferenceId { get; set; }
+        public string ObjectSource { get; set; }
+
     }
 }

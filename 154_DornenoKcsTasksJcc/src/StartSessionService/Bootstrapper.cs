@@ -6,7 +6,7 @@ using System;
 using Dorneno.Kcs.Core.Messages;
 using Rebus.Bus;
 using Rebus.Pipeline;
-using RebusHost;
+using static RebusHost;
 using Dorneno.Kcs.Core.Interfaces;
 
 namespace Dorneno.Kcs.Tasks.Jcc.StartSessionService
