@@ -246,7 +246,17 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Telephone_AgencyTelephone_TelephoneCallLog_Email")]
         Telephone_AgencyTelephone_TelephoneCallLog_Email,
         [EnumMember(Value = "Dorneno_Kcs_Email_Personal_Entities_PersonalEmail")]
-        Dorneno_Kcs_Email_Personal_Entities_PersonalEmail
+        Dorneno_Kcs_Email_Personal_Entities_PersonalEmail,
+        CaseInvolvement,
+        Coupling,
+        Workflow,
+        IwEmail,
+        InwExtendedAttributes,
+        NkInformation,
+        Dorneno_Base_Task,
+        Dorneno_Base_Appointment,
+        Dorneno_Base_EMail,
+        ExternalAppointment
     }
 
 
