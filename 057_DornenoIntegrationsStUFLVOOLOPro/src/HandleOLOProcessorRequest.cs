@@ -1,7 +1,6 @@
 using log4net;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Base.Messages;
-using Dorneno.Integrations.Base.ServiceException;
 using Dorneno.Integrations.StUFLVO.Common;
 using Dorneno.Integrations.StUFLVO.Messages.Forward;
 using Dorneno.Integrations.StUFLVO.Messages.Reception;
@@ -217,7 +216,7 @@ namespace Dorneno.Integrations.StUFLVO.OLOProcessor
             // A CASE request with VerifyCaseExistance set is skipped when the existing case
             // already has documents. The message is then treated as already processed, and nothing
             // is archived or forwarded.
-            if (baseEntity.RequestType == RequestType.CASE && baseEntity.VerifyCaseExistance)
+            if (baseEntity.RequestType == RequestType.Case && baseEntity.VerifyCaseExistance)
             {
                 CaseDto retrievedCaseDto = RetrieveCase(Data.Case, LinkedObjectEnum.Document);
                 if (retrievedCaseDto?.DocumentList?.Any() == true)
@@ -452,12 +451,12 @@ namespace Dorneno.Integrations.StUFLVO.OLOProcessor
                 string fileName = string.Format("{0}{1}.xml", intakeIdPrefix, DateTime.Now.ToString("ddMMyyhhmmssff"));
                 if (isPassed)
                 {
-                    filePath = Utility.SaveMessages(Common.Settings.Instance.PassedPath, fileName, message, true);
+                    filePath = Common.Utility.SaveMessages(Common.Settings.Instance.PassedPath, fileName, message, true);
                 }
                 else
                 {
                     fileName = string.Format("{0}-{1}", cause, fileName);
-                    filePath = Utility.SaveMessages(Common.Settings.Instance.FailedPath, fileName, message, true);
+                    filePath = Common.Utility.SaveMessages(Common.Settings.Instance.FailedPath, fileName, message, true);
                     logger.Debug("SaveMessages: Test");
                 }
             }
@@ -643,7 +642,7 @@ namespace Dorneno.Integrations.StUFLVO.OLOProcessor
             OmvDu01LeverenAanvraagRequest OmvDu01LeverenAanvraagRequest = stufLvoMessage as OmvDu01LeverenAanvraagRequest;
             WwvDu01LeverenAanvraagRequest WwvDu01LeverenAanvraagRequest = stufLvoMessage as WwvDu01LeverenAanvraagRequest;
             VrgDi01AanvragenVooroverlegRequest VrgDi01AanvragenVooroverlegRequest = stufLvoMessage as VrgDi01AanvragenVooroverlegRequest;
-            VrgDi01AanvragenAdviesRequest VrgDi01AanvragenAdviesRequest = stufLvoMessage as VrgDi01AanvragenAdviesRequest;
+            Messages.Reception.VrgDi01AanvragenAdviesRequest VrgDi01AanvragenAdviesRequest = stufLvoMessage as Messages.Reception.VrgDi01AanvragenAdviesRequest;
             VrgDi01IndienenAanvullingRequest VrgDi01IndienenAanvullingRequest = stufLvoMessage as VrgDi01IndienenAanvullingRequest;
             VrgDi01VoegAdviesToeRequest vrgDi01VoegAdviesToeRequest = stufLvoMessage as VrgDi01VoegAdviesToeRequest;
             VrgDi01IntrekkenAanvraagRequest vrgDi01IntrekkenAanvraagRequest = stufLvoMessage as VrgDi01IntrekkenAanvraagRequest;
@@ -800,11 +799,11 @@ namespace Dorneno.Integrations.StUFLVO.OLOProcessor
                 trd.Start();
             }
 
-            if (baseEntity.RequestType == RequestType.CASE)
+            if (baseEntity.RequestType == RequestType.Case)
             {
                 await ProcessCase(correlationId, caseDto, documentDtos, customersDto, systemDto);
             }
-            if (baseEntity.RequestType == RequestType.DOCUMENT)
+            if (baseEntity.RequestType == RequestType.Document)
             {
                 await ProcessDocument(correlationId, caseDto, documentDtos, customersDto, systemDto);
             }

@@ -35,7 +35,7 @@ namespace Dorneno.Integrations.StUFLVO.OLOProcessor
 
                         c.Service<Program>(s =>
                         {
-                            s.ConstructUsing(p => new Program());
+                            s.ConstructUsing(() => new Program());
                             s.WhenStarted(p => p.Start());
                             s.WhenStopped(p => p.Stop());
                         });

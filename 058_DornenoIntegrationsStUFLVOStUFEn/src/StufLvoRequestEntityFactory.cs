@@ -18,7 +18,7 @@ namespace Dorneno.Integrations.StUFLVO.StUFEntities {
         /// <summary>
         /// Creates an entity from the received messages
         /// </summary>
-        public static BaseStUfLvoRequestEntity CreateEntity(StufLvoRequest message, IFtpManager ftpManager) {
+        public static BaseStUfLvoRequestEntity CreateEntity(this StufLvoRequest message, IFtpManager ftpManager) {
             // Both arguments are checked before any type test, so a null message raises
             // ArgumentNullException, never the business error for an unknown type.
             Logger.Debug("CreateEntity: Starts");

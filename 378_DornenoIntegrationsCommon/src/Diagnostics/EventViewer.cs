@@ -11,7 +11,8 @@ namespace Dorneno.Integrations.Common.Diagnostics
         Information,
         ReceptionService,
         Fatal,
-        Gui
+        Gui,
+        FileLog
     }
 
     public static class EventViewer
