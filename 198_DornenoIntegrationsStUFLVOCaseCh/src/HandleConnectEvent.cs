@@ -5,7 +5,6 @@ using Dorneno.Integrations.Base.Messages;
 
 using log4net;
 
-using Dorneno.Integrations.Common.Utils;
 using Dorneno.Integrations.VelviVia;
 using Dorneno.Integrations.StUFLVO.Common;
 using Dorneno.Integrations.StUFLVO.Messaging;
@@ -261,7 +260,7 @@ namespace Dorneno.Integrations.StUFLVO.CaseChangeService
           logger.WarnFormat("Provided '{0}' event type is not supported.", value.ToUpper());
           // Unsupported types map to Unknown instead of throwing, so the event is ignored and
           // still reported as handled.
-          result = EventType.Unknown;
+          result = EventType.NotSupported;
           break;
       }
       logger.Debug($"Converted to EventType={result.ToString()}");

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Integrations.StUFLVO.CaseChangeService.Global" Language="C#" %>
