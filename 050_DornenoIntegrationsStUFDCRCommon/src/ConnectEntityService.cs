@@ -4,6 +4,9 @@ using VelviVia.Entities.Government;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.VelviVia;
 using Dorneno.Integrations.ExternalData.Dtos;
+using PersonDto = Dorneno.Integrations.ExternalData.Dtos.PersonDto;
+using CompanyDto = Dorneno.Integrations.ExternalData.Dtos.CompanyDto;
+using AddressDto = Dorneno.Integrations.ExternalData.Dtos.AddressDto;
 using log4net;
 using System.Collections.Generic;
 using System.Linq;
@@ -242,7 +245,7 @@ namespace Dorneno.Integrations.StUFDCR.Common
             }
             else
             {
-                personDto.Sex = Gender.NotSpecified;
+                personDto.Sex = Gender.Unknown;
             }
             Logger.DebugFormat("Citizen Sex is {0}", personDto.Sex);
 
