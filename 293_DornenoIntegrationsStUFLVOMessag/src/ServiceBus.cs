@@ -158,7 +158,7 @@ namespace Dorneno.Integrations.StUFLVO.Messaging
                 .Routing(r => r
                         .TypeBased()
                         .MapAssemblyOf<ForwardStufLvoRequest>(GetInstanceQueueName(FORWARDER_QUEUE))
-                        .MapAssemblyOf<CaseChangedRequest>(GetInstanceQueueName(FORWARDER_QUEUE))
+                        .MapAssemblyOf<CaseChangedRequest>(GetInstanceQueueName(OLOPROCESSOR_QUEUE))
                         .MapAssemblyOf<BusinessExceptionMessage>(GetInstanceQueueName(FORWARDER_QUEUE)))
                 .Start();
         }

@@ -25,12 +25,13 @@ namespace Integrations.StUFLVO.Tests
         readonly Process _program;
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "l21-lvo-" + Guid.NewGuid().ToString("N"));
-        public string Queues => Path.Combine(Root, "queues");
+        public string Queues { get; }
         public string Database => Path.Combine(Root, "StUFLVO.s3db");
         public CloudConfigurationService.ConfigurationService Configuration { get; }
 
-        protected InstalledProgram(string exeName, Func<string, string> settingsXml, Func<InstalledProgram, bool> ready)
+        protected InstalledProgram(string exeName, Func<string, string> settingsXml, Func<InstalledProgram, bool> ready, string queues = null, string vendorsXml = "")
         {
+            Queues = queues ?? Path.Combine(Root, "queues");
             var product = Path.Combine(Root, "StUFLVO");
             var bin = Path.Combine(product, "bin");
             Directory.CreateDirectory(bin);
@@ -43,7 +44,7 @@ namespace Integrations.StUFLVO.Tests
             File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9180/config/", configPrefix));
             Configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
-                + "<add key=\"StUFLVOVersion\" value=\"0312\" />" + settingsXml(Root) + "</Settings></root>";
+                + "<add key=\"StUFLVOVersion\" value=\"0312\" />" + settingsXml(Root) + "</Settings>" + vendorsXml + "</root>";
             Configuration.Settings[InstanceId.ToUpperInvariant()] = settings;
             File.WriteAllText(Path.Combine(product, "StUFLVO_Settings.xml"), settings);
             File.WriteAllText(Path.Combine(product, "StUFLVO.ixml"), "<Product><Version>1.0.0</Version></Product>");
@@ -98,6 +99,29 @@ namespace Integrations.StUFLVO.Tests
                 if (Directory.Exists(folder))
                 {
                     var found = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(File.ReadAllText).FirstOrDefault(t => t.Contains(contains));
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+                System.Threading.Thread.Sleep(250);
+            }
+            while (watch.Elapsed < timeout);
+            return null;
+        }
+
+        /// <summary>Waits up to the timeout for a queued message (a Rebus file-system transport file) whose body contains the given text.</summary>
+        public static string WaitForMessage(string queue, string contains, TimeSpan timeout)
+        {
+            var watch = Stopwatch.StartNew();
+            do
+            {
+                if (Directory.Exists(queue))
+                {
+                    var found = Directory.GetFiles(queue)
+                        .Select(f => System.Text.RegularExpressions.Regex.Match(File.ReadAllText(f), "\"Body\":\"([^\"]*)\"").Groups[1].Value)
+                        .Select(b => System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(b)))
+                        .FirstOrDefault(t => t.Contains(contains));
                     if (found != null)
                     {
                         return found;
