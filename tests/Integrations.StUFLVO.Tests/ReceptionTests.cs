@@ -71,14 +71,14 @@ namespace Integrations.StUFLVO.Tests
         public string Url { get; }
         public CloudConfigurationService.ConfigurationService Configuration { get; }
 
-        protected ServedPart(string partFolder, string queues, Action<string> beforeStart)
+        protected ServedPart(string partFolder, string queues, Action<string> beforeStart, string service = "OntvangAsynchroon.svc")
         {
             Queues = queues;
             var bin = AppDomain.CurrentDomain.BaseDirectory;
             var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", partFolder));
             var product = Path.Combine(Root, "StUFLVO");
             Directory.CreateDirectory(Path.Combine(product, "bin"));
-            foreach (var file in new[] { "Web.config", "Global.asax", "OntvangAsynchroon.svc" })
+            foreach (var file in new[] { "Web.config", "Global.asax", service })
             {
                 File.Copy(Path.Combine(part, file), Path.Combine(product, file));
             }
@@ -100,7 +100,7 @@ namespace Integrations.StUFLVO.Tests
             beforeStart(Queues);
 
             var port = FreePort();
-            Url = "http://127.0.0.1:" + port + "/OntvangAsynchroon.svc";
+            Url = "http://127.0.0.1:" + port + "/" + service;
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Xsp4Host.exe") + "\" --root \"" + product + "\" --port " + port)
             {
                 UseShellExecute = false,
