@@ -113,5 +113,24 @@ namespace Dorneno.Kcs.Core.Global
                     : match.Value;
             });
         }
+
+        static readonly Regex ClassAttributes = new Regex("\\s+class\\s*=\\s*(\"[^\"]*\"|'[^']*'|[^\\s>]+)", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+
+        /// <summary>
+        /// Turns every element of one heading level into another (opening and closing tags,
+        /// attributes kept), for instance h2 into h5.
+        /// </summary>
+        public static string ReplaceHeadingTags(string html, string fromTag, string toTag)
+        {
+            return string.IsNullOrEmpty(html) ? html : Regex.Replace(html, "<(/?)" + Regex.Escape(fromTag) + "\\b", "<$1" + toTag, RegexOptions.IgnoreCase);
+        }
+
+        /// <summary>
+        /// Drops the class attribute of every element.
+        /// </summary>
+        public static string RemoveClassAttribute(string html)
+        {
+            return string.IsNullOrEmpty(html) ? html : ClassAttributes.Replace(html, string.Empty);
+        }
     }
 }

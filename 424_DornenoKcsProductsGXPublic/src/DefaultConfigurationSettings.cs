@@ -51,7 +51,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             // settings.
             gXPublicHandlerEnabled.NamespaceFqdn = GetType().Namespace;
             gXPublicHandlerEnabled.HelpContextKey = "HELP_PRODUCTHANDLERSGXPUBLIC_HANDLERENABLED";
-            gXPublicHandlerEnabled.ValueType = ConfigurationValueType.BooleanValue;
+            gXPublicHandlerEnabled.ValueType = ConfigurationValueType.Boolean;
             // The timestamp is taken when the list is built, not when a value was last edited by
             // hand.
             gXPublicHandlerEnabled.LastChangedDate = System.DateTime.Now;
@@ -60,7 +60,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicHandlerEnabled.IsAdvanced = true;
             gXPublicHandlerEnabled.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             gXPublicHandlerEnabled.DisplayOrder = 1;
-            gXPublicHandlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            gXPublicHandlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(gXPublicHandlerEnabled);
 
             // %QUERY% is the placeholder in the search address where the search text goes.
@@ -69,7 +69,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicOpenSearchURLSetting.Value = "http://www.municipality.example/Opensearch/feed.htm?q=%QUERY%";
             gXPublicOpenSearchURLSetting.NamespaceFqdn = GetType().Namespace;
             gXPublicOpenSearchURLSetting.HelpContextKey = "HELP_PRODUCTHANDLERSGXPUBLIC_OPENSEARCHURL";
-            gXPublicOpenSearchURLSetting.ValueType = ConfigurationValueType.SimpleString;
+            gXPublicOpenSearchURLSetting.ValueType = ConfigurationValueType.String;
             gXPublicOpenSearchURLSetting.LastChangedDate = System.DateTime.Now;
             // This address and the two that follow are stored encrypted, unlike the other
             // settings.
@@ -78,7 +78,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicOpenSearchURLSetting.IsAdvanced = true;
             gXPublicOpenSearchURLSetting.NameKey = "HANDLERSETTINGNAME_OPENSEARCHURL";
             gXPublicOpenSearchURLSetting.DisplayOrder = 2;
-            gXPublicOpenSearchURLSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.Independant;
+            gXPublicOpenSearchURLSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(gXPublicOpenSearchURLSetting);
 
             // %ID% is the placeholder in the detail address where the product's object id goes.
@@ -87,14 +87,14 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicXMLURLSetting.Value = "http://www.municipality.example/Opensearch/details.htm?objectid=%ID%";
             gXPublicXMLURLSetting.NamespaceFqdn = GetType().Namespace;
             gXPublicXMLURLSetting.HelpContextKey = "HELP_PRODUCTHANDLERSGXPUBLIC_XMLURL";
-            gXPublicXMLURLSetting.ValueType = ConfigurationValueType.SimpleString;
+            gXPublicXMLURLSetting.ValueType = ConfigurationValueType.String;
             gXPublicXMLURLSetting.LastChangedDate = System.DateTime.Now;
             gXPublicXMLURLSetting.IsEncrypted = true;
             gXPublicXMLURLSetting.IsSettingVisible = true;
             gXPublicXMLURLSetting.IsAdvanced = true;
             gXPublicXMLURLSetting.NameKey = "HANDLERSETTINGNAME_XMLURL";
             gXPublicXMLURLSetting.DisplayOrder = 3;
-            gXPublicXMLURLSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.Independant;
+            gXPublicXMLURLSetting.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(gXPublicXMLURLSetting);
 
             // Relative links in product descriptions are made absolute against this address when a
@@ -104,14 +104,14 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicBaseURL.Value = "http://www.municipality.example";
             gXPublicBaseURL.NamespaceFqdn = GetType().Namespace;
             gXPublicBaseURL.HelpContextKey = "HELP_PRODUCTHANDLERSGXPUBLIC_BASEURL";
-            gXPublicBaseURL.ValueType = ConfigurationValueType.SimpleString;
+            gXPublicBaseURL.ValueType = ConfigurationValueType.String;
             gXPublicBaseURL.LastChangedDate = System.DateTime.Now;
             gXPublicBaseURL.IsEncrypted = true;
             gXPublicBaseURL.IsSettingVisible = true;
             gXPublicBaseURL.IsAdvanced = true;
             gXPublicBaseURL.NameKey = "HANDLERSETTINGNAME_BASEURL";
             gXPublicBaseURL.DisplayOrder = 4;
-            gXPublicBaseURL.IsEnvironmentDependant = EnvironmentDependancyStatus.Independant;
+            gXPublicBaseURL.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(gXPublicBaseURL);
 
             // DisplayOrder 7 and 8 sit next to each other, leaving gaps around them. Keep the
@@ -125,14 +125,14 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicXslt.NamespaceFqdn = GetType().Namespace;
             gXPublicXslt.HelpContextKey = "HELP_PRODUCTHANDLERSGXPUBLIC_XSLT";
             // LargeString is used because the stylesheet is far longer than a single-line value.
-            gXPublicXslt.ValueType = ConfigurationValueType.LargeString;
+            gXPublicXslt.ValueType = ConfigurationValueType.Text;
             gXPublicXslt.LastChangedDate = System.DateTime.Now;
             gXPublicXslt.IsEncrypted = false;
             gXPublicXslt.IsSettingVisible = true;
             gXPublicXslt.IsAdvanced = true;
             gXPublicXslt.NameKey = "HANDLERSETTINGNAME_XSLT";
             gXPublicXslt.DisplayOrder = 7;
-            gXPublicXslt.IsEnvironmentDependant = EnvironmentDependancyStatus.Independant;
+            gXPublicXslt.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(gXPublicXslt);
 
             ConfigurationVariableDto gXPublicInternalXslt = new ConfigurationVariableDto();
@@ -141,14 +141,14 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicInternalXslt.Value = "";
             gXPublicInternalXslt.NamespaceFqdn = GetType().Namespace;
             gXPublicInternalXslt.HelpContextKey = "HELP_PRODUCTHANDLERSGXPUBLIC_INTERNALXSLT";
-            gXPublicInternalXslt.ValueType = ConfigurationValueType.LargeString;
+            gXPublicInternalXslt.ValueType = ConfigurationValueType.Text;
             gXPublicInternalXslt.LastChangedDate = System.DateTime.Now;
             gXPublicInternalXslt.IsEncrypted = false;
             gXPublicInternalXslt.IsSettingVisible = true;
             gXPublicInternalXslt.IsAdvanced = true;
             gXPublicInternalXslt.NameKey = "HANDLERSETTINGNAME_INTERNALXSLT";
             gXPublicInternalXslt.DisplayOrder = 8;
-            gXPublicInternalXslt.IsEnvironmentDependant = EnvironmentDependancyStatus.Independant;
+            gXPublicInternalXslt.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(gXPublicInternalXslt);
 
             ConfigurationVariableDto gXPublicEformXPathQuery = new ConfigurationVariableDto();
@@ -158,14 +158,14 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicEformXPathQuery.Value = "";
             gXPublicEformXPathQuery.NamespaceFqdn = GetType().Namespace;
             gXPublicEformXPathQuery.HelpContextKey = "HELP_PRODUCTHANDLERSGXPUBLIC_EFORMXPATHQUERY";
-            gXPublicEformXPathQuery.ValueType = ConfigurationValueType.CommaSeparatedList;
+            gXPublicEformXPathQuery.ValueType = ConfigurationValueType.StringList;
             gXPublicEformXPathQuery.LastChangedDate = System.DateTime.Now;
             gXPublicEformXPathQuery.IsEncrypted = false;
             gXPublicEformXPathQuery.IsSettingVisible = true;
             gXPublicEformXPathQuery.IsAdvanced = true;
             gXPublicEformXPathQuery.NameKey = "HANDLERSETTINGNAME_EFORMXPATHQUERY";
             gXPublicEformXPathQuery.DisplayOrder = 11;
-            gXPublicEformXPathQuery.IsEnvironmentDependant = EnvironmentDependancyStatus.Independant;
+            gXPublicEformXPathQuery.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             settingsList.Add(gXPublicEformXPathQuery);
 
             // The health check is off by default and hidden from the settings screen
@@ -175,14 +175,14 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicHandlerEnableHealthCheck.Value = "FALSE";
             gXPublicHandlerEnableHealthCheck.NamespaceFqdn = GetType().Namespace;
             gXPublicHandlerEnableHealthCheck.HelpContextKey = "HELP_LOCATIONHANDLERSBAG_ENABLEHEALTHCHECK";
-            gXPublicHandlerEnableHealthCheck.ValueType = ConfigurationValueType.BooleanValue;
+            gXPublicHandlerEnableHealthCheck.ValueType = ConfigurationValueType.Boolean;
             gXPublicHandlerEnableHealthCheck.LastChangedDate = System.DateTime.Now;
             gXPublicHandlerEnableHealthCheck.IsEncrypted = false;
             gXPublicHandlerEnableHealthCheck.IsSettingVisible = false;
             gXPublicHandlerEnableHealthCheck.IsAdvanced = true;
             gXPublicHandlerEnableHealthCheck.NameKey = "HANDLERSETTINGNAME_ENABLEHEALTHCHECK";
             gXPublicHandlerEnableHealthCheck.DisplayOrder = 12;
-            gXPublicHandlerEnableHealthCheck.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            gXPublicHandlerEnableHealthCheck.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(gXPublicHandlerEnableHealthCheck);
 
             ConfigurationVariableDto searchQueryForHealthCheck = new ConfigurationVariableDto();
@@ -192,14 +192,14 @@ namespace Dorneno.Kcs.Products.GXPublic
             searchQueryForHealthCheck.Value = "paspoort";
             searchQueryForHealthCheck.NamespaceFqdn = GetType().Namespace;
             searchQueryForHealthCheck.HelpContextKey = "HELP_SEARCHQUERYFORHEALTHCHECK_CONFIGURATION";
-            searchQueryForHealthCheck.ValueType = ConfigurationValueType.CommaSeparatedList;
+            searchQueryForHealthCheck.ValueType = ConfigurationValueType.StringList;
             searchQueryForHealthCheck.LastChangedDate = System.DateTime.Now;
             searchQueryForHealthCheck.IsEncrypted = false;
             searchQueryForHealthCheck.IsSettingVisible = false;
             searchQueryForHealthCheck.IsAdvanced = true;
             searchQueryForHealthCheck.NameKey = "HANDLERSETTINGNAME_SEARCHQUERYFORHEALTHCHECK";
             searchQueryForHealthCheck.DisplayOrder = 13;
-            searchQueryForHealthCheck.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            searchQueryForHealthCheck.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(searchQueryForHealthCheck);
 
             // On by default; it is a boolean, so set it to "TRUE" or "FALSE".
@@ -208,14 +208,14 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicShowFullScoreProducts.Value = "TRUE";
             gXPublicShowFullScoreProducts.NamespaceFqdn = GetType().Namespace;
             gXPublicShowFullScoreProducts.HelpContextKey = "HELP_PRODUCTHANDLERSGXPUBLIC_SHOWFULLSCOREPRODUCTS";
-            gXPublicShowFullScoreProducts.ValueType = ConfigurationValueType.BooleanValue;
+            gXPublicShowFullScoreProducts.ValueType = ConfigurationValueType.Boolean;
             gXPublicShowFullScoreProducts.LastChangedDate = System.DateTime.Now;
             gXPublicShowFullScoreProducts.IsEncrypted = false;
             gXPublicShowFullScoreProducts.IsSettingVisible = true;
             gXPublicShowFullScoreProducts.IsAdvanced = true;
             gXPublicShowFullScoreProducts.NameKey = "HANDLERSETTINGNAME_SHOWFULLSCOREPRODUCTS";
             gXPublicShowFullScoreProducts.DisplayOrder = 14;
-            gXPublicShowFullScoreProducts.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            gXPublicShowFullScoreProducts.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(gXPublicShowFullScoreProducts);
 
             // This is the page size for search results, stored as an integer string. For example,
@@ -232,7 +232,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicResultsPerResponse.IsAdvanced = true;
             gXPublicResultsPerResponse.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
             gXPublicResultsPerResponse.DisplayOrder = 16;
-            gXPublicResultsPerResponse.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            gXPublicResultsPerResponse.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(gXPublicResultsPerResponse);
 
             // Empty by default; the value type allows a comma-separated list.
@@ -241,14 +241,14 @@ namespace Dorneno.Kcs.Products.GXPublic
             sourceLocation.Value = "";
             sourceLocation.NamespaceFqdn = GetType().Namespace;
             sourceLocation.HelpContextKey = "HELP_SOURCELOCATION_CONFIGURATION";
-            sourceLocation.ValueType = ConfigurationValueType.CommaSeparatedList;
+            sourceLocation.ValueType = ConfigurationValueType.StringList;
             sourceLocation.LastChangedDate = System.DateTime.Now;
             sourceLocation.IsEncrypted = false;
             sourceLocation.IsSettingVisible = true;
             sourceLocation.IsAdvanced = true;
             sourceLocation.NameKey = "HANDLERSETTINGNAME_SOURCELOCATION";
             sourceLocation.DisplayOrder = 17;
-            sourceLocation.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            sourceLocation.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(sourceLocation);
 
             // Specifies how long to wait when the service is down before a message is sent to the Healthcheck queue to check it again
@@ -265,7 +265,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicHealthcheckDeferTimeInMinutes.IsAdvanced = true;
             gXPublicHealthcheckDeferTimeInMinutes.NameKey = "HANDLERSETTINGNAME_HEALTHCHECKDEFERTIMEINMINUTES";
             gXPublicHealthcheckDeferTimeInMinutes.DisplayOrder = 18;
-            gXPublicHealthcheckDeferTimeInMinutes.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            gXPublicHealthcheckDeferTimeInMinutes.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(gXPublicHealthcheckDeferTimeInMinutes);
 
             ConfigurationVariableDto gXPublicLoggingLevel = new ConfigurationVariableDto();
@@ -282,7 +282,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             gXPublicLoggingLevel.IsAdvanced = true;
             gXPublicLoggingLevel.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             gXPublicLoggingLevel.DisplayOrder = 19;
-            gXPublicLoggingLevel.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            gXPublicLoggingLevel.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(gXPublicLoggingLevel);
 
         }

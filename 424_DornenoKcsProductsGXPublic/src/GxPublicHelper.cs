@@ -54,7 +54,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             // created lazily here.
             if (_webClient == null)
             {
-                _webClient = new KcsWebClient();
+                _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
             }
             _logger.Debug(string.Format("Searching PDC through URL: {0}", searchUrl));
             string resultXml = _webClient.DownloadString(searchUrl);
@@ -195,7 +195,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             {
                 if (_webClient == null)
                 {
-                    _webClient = new KcsWebClient();
+                    _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
                 string fullDetailUrl = HandlerSettings.XmlUrl.Replace("%ID%", productDto.Id);
                 string resultXml = _webClient.DownloadString(fullDetailUrl);
@@ -234,7 +234,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             {
                 if (_webClient == null)
                 {
-                    _webClient = new KcsWebClient();
+                    _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
                 string relatedDetailUrl = HandlerSettings.XmlUrl.Replace("%ID%", productId);
                 string resultXml = _webClient.DownloadString(relatedDetailUrl);

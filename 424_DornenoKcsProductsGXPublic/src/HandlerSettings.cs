@@ -275,13 +275,13 @@ namespace Dorneno.Kcs.Products.GXPublic
         }
 
         /// <summary>
-        /// Falls back to Level0 when the setting is missing or not numeric.
+        /// Falls back to Error (level 0) when the setting is missing or not numeric.
         /// </summary>
         static internal LoggingLevel LoggingLevel
         {
             get
             {
-                LoggingLevel loggingLevel = LoggingLevel.Level0;
+                LoggingLevel loggingLevel = LoggingLevel.Error;
                 try
                 {
                     loggingLevel = (LoggingLevel)Convert.ToInt32(AppSettings["LoggingLevel"]);

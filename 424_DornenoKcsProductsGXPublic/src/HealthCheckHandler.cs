@@ -78,7 +78,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             {
                 businessException.UICulture = uiCulture;
                 // Set type
-                healthCheckResultDto.CheckType = HealthCheckType.Internet;
+                healthCheckResultDto.CheckType = HealthCheckType.CheckInternetConnection;
 
                 // Set healthCheckResultDto result
                 healthCheckResultDto.CheckResult = HealthCheckResultType.Unknown;
@@ -89,7 +89,7 @@ namespace Dorneno.Kcs.Products.GXPublic
                 GxPublicHelper gxPublicHelper = new GxPublicHelper(null);
                 gxPublicHelper.FullTextSearchProducts(HandlerSettings.AppSettings["SEARCHQUERYFORHEALTHCHECK"]);
 
-                healthCheckResultDto.CheckResult = HealthCheckResultType.Ok;
+                healthCheckResultDto.CheckResult = HealthCheckResultType.Passed;
             }
             catch (Exception exception)
             {
@@ -114,7 +114,7 @@ namespace Dorneno.Kcs.Products.GXPublic
                 Resources.CultureLanguageId = uiCulture;
                 businessException.UICulture = uiCulture;
                 // Set type
-                healthCheckResultDto.CheckType = HealthCheckType.Configuration;
+                healthCheckResultDto.CheckType = HealthCheckType.CheckConfigurationSetting;
 
                 // Set healthCheckResultDto result
                 healthCheckResultDto.CheckResult = HealthCheckResultType.Unknown;
@@ -134,7 +134,7 @@ namespace Dorneno.Kcs.Products.GXPublic
                 if (string.IsNullOrEmpty(missingSettings))
                 {
                     // Set healthCheckResultDto result
-                    healthCheckResultDto.CheckResult = HealthCheckResultType.Ok;
+                    healthCheckResultDto.CheckResult = HealthCheckResultType.Passed;
                 }
                 else
                 {

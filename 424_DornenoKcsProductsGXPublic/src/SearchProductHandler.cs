@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Dtos;
 using Rebus.Bus;
 using Rebus.Handlers;
 using System;
@@ -94,7 +95,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             AlternateSearchResponse response = new AlternateSearchResponse();
             response.Handler = GetType().Namespace;
             response.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
-            response.AlternateSearchType = AlternateSearchType.ALTERNATE_SEARCH_1;
+            response.AlternateSearchType = AlternateSearchType.ALTERNATE_SEARCH;
             response.SessionId = requestMessage.SessionId;
             response.HandlerCaption = ApplicationSettings.GetHandlerCaption(GetType().Namespace);
             response.UserId = requestMessage.UserId;
@@ -110,7 +111,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             SearchStarted response = new SearchStarted();
             response.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             response.Handler = GetType().Namespace;
-            response.ContentType = EntityFqdn.PRODUCTS;
+            response.ContentType = EntityFqdn.Product;
             response.UniqueId = message.UniqueId;
             SearchStarted searchStarted = response.InstantiateFrom<Message, SearchStarted>(message);
             await AldevikBus.Reply(Bus, searchStarted);
@@ -173,7 +174,7 @@ namespace Dorneno.Kcs.Products.GXPublic
                 response.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 response.SessionId = requestMessage.SessionId;
                 response.UserId = requestMessage.UserId;
-                response.AlternateSearchType = AlternateSearchType.ALTERNATE_SEARCH_2;
+                response.AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch;
                 response.Suggestions = suggestions;
                 response.UniqueId = requestMessage.UniqueId;
                 AlternateSearchSuggestionsResponse suggestionMessage = response.InstantiateFrom(requestMessage);
@@ -225,7 +226,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             SearchCompleted response = new SearchCompleted();
             response.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             response.Handler = GetType().Namespace;
-            response.ContentType = EntityFqdn.PRODUCTS;
+            response.ContentType = EntityFqdn.Product;
             response.UniqueId = message.UniqueId;
             SearchCompleted searchCompleted = response.InstantiateFrom<Message, SearchCompleted>(message);
 

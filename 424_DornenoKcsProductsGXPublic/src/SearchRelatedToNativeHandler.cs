@@ -120,7 +120,7 @@ namespace Dorneno.Kcs.Products.GXPublic
                 searchProductResponse.DtoList = dtoList;
                 searchProductResponse.UserId = requestMessage.UserId;
                 searchProductResponse.UICulture = requestMessage.UICulture;
-                searchProductResponse.ResponseEntityType = EntityFqdn.PRODUCTS;
+                searchProductResponse.ResponseEntityType = EntityFqdn.Product;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchProductResponse);
             }
         }
@@ -130,7 +130,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             {
                 
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.PRODUCTS,
+                ContentType = EntityFqdn.Product,
                 MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             };
@@ -151,7 +151,7 @@ namespace Dorneno.Kcs.Products.GXPublic
                 {
                      
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.PRODUCTS,
+                    ContentType = EntityFqdn.Product,
                     MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 };

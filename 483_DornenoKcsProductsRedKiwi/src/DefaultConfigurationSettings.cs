@@ -86,7 +86,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
             variable.IsAdvanced = true;
             variable.NameKey = "HANDLERSETTINGNAME_BASEURL";
             variable.DisplayOrder = 4;
-            variable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            variable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(variable);
 
             // USERNAME and PASSWORD also start empty, are stored encrypted and vary per
@@ -103,7 +103,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
             variable.IsAdvanced = true;
             variable.NameKey = "HANDLERSETTINGNAME_USERNAME";
             variable.DisplayOrder = 5;
-            variable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            variable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(variable);
             
             variable = new ConfigurationVariableDto();
@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
             variable.IsAdvanced = true;
             variable.NameKey = "HANDLERSETTINGNAME_PASSWORD";
             variable.DisplayOrder = 6;
-            variable.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            variable.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             settingsList.Add(variable);
 
             // The stylesheet matches /feed; each contentItem of type 'text' becomes a Description
@@ -178,7 +178,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
             variable.Value = "20";
             variable.NamespaceFqdn = this.GetType().Namespace;
             variable.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            variable.ValueType = ConfigurationValueType.Numeric;
+            variable.ValueType = ConfigurationValueType.Number;
             variable.LastChangedDate = DateTime.Now;
             variable.IsEncrypted = false;
             variable.IsSettingVisible = true;

@@ -250,7 +250,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
         {
             get
             {
-                Core.Global.LoggingLevel loggingLevel = LoggingLevel.LOFF;
+                Core.Global.LoggingLevel loggingLevel = LoggingLevel.Off;
 
                 try
                 {

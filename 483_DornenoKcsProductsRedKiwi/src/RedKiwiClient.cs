@@ -27,7 +27,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
         {
             var productDtoList = new List<ProductDto>();
 
-            using (var client = new KcsWebClient())
+            using (var client = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
                 // Credentials are applied only when both user name and password are set.
                 if (!string.IsNullOrEmpty(HandlerSettings.UserName) && !string.IsNullOrEmpty(HandlerSettings.Password))
@@ -80,7 +80,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
         {
             if (partialDto != null)
             {
-                using (var client = new KcsWebClient())
+                using (var client = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
                 {
                     if (!string.IsNullOrEmpty(HandlerSettings.UserName) && !string.IsNullOrEmpty(HandlerSettings.Password))
                     {
@@ -191,7 +191,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
             ProductDto productdto = null;
             if (!string.IsNullOrEmpty(productId))
             {
-                using (var client = new KcsWebClient())
+                using (var client = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
                 {
                     if (!string.IsNullOrEmpty(HandlerSettings.UserName) && !string.IsNullOrEmpty(HandlerSettings.Password))
                     {
@@ -214,7 +214,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
                         Id = productId,
                         Name = GetStringValue(xd.DocumentElement, "title"),
                         ObjectSource = GetType().Namespace,
-                        RelatedEntityFqdn = EntityFqdn.RedKiwiProduct,
+                        RelatedEntityFqdn = EntityFqdn.Product,
                     };
                 }
             }
@@ -245,7 +245,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
                     productDto.ObjectSource = GetType().Namespace;
                     productDto.ObjectSourceCaption = Resources.ToString(productDto.ObjectSource + ".HandlerSettingName");
 
-                    productDto.RelatedEntityFqdn = EntityFqdn.RedKiwiProduct;
+                    productDto.RelatedEntityFqdn = EntityFqdn.Product;
 
                     productDto.SourceApplicationDeeplink = GetXpathString(entry, "atom:link", nsm);
                     productDto.Partial = true;

@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
             {
                 Handler = this.GetType().Namespace,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
-                AlternateSearchType = AlternateSearchType.NoResults,
+                AlternateSearchType = AlternateSearchType.ALTERNATE_SEARCH,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -166,7 +166,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     SessionId = requestMessage.SessionId,
                     UserId = requestMessage.UserId,
-                    AlternateSearchType = AlternateSearchType.Suggestions,
+                    AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch,
                     Suggestions = suggestions,
                     UniqueId = requestMessage.UniqueId,
                 };
@@ -213,7 +213,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
             SearchStarted notificationMessage = new SearchStarted();
             notificationMessage.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
             notificationMessage.Handler = this.GetType().FullName;
-            notificationMessage.ContentType = Core.Global.EntityFqdn.RedKiwiProduct;
+            notificationMessage.ContentType = Core.Global.EntityFqdn.Product;
 
             notificationMessage.UniqueId = message.UniqueId;
             notificationMessage = notificationMessage.InstantiateFrom<Message, SearchStarted>(message);
@@ -227,7 +227,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
             SearchCompleted notificationMessage = new SearchCompleted();
             notificationMessage.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
             notificationMessage.Handler = this.GetType().FullName;
-            notificationMessage.ContentType = Core.Global.EntityFqdn.RedKiwiProduct;
+            notificationMessage.ContentType = Core.Global.EntityFqdn.Product;
 
             notificationMessage.UniqueId = message.UniqueId;
             notificationMessage = notificationMessage.InstantiateFrom<Message, SearchCompleted>(message);

@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Products.Messages;
 using log4net;
@@ -136,7 +137,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
                 responseMessage.DtoList = dtoList;
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.DornenoProduct;
+                responseMessage.ResponseEntityType = EntityFqdn.Product;
 
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
@@ -144,7 +145,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
 
         private async Task SendSearchStartedNotification(SearchRelatedProductToNative requestMessage)
         {
-            SearchStarted searchStartedMessage = new SearchStarted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.DornenoProduct, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId };
+            SearchStarted searchStartedMessage = new SearchStarted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.Product, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId };
             SearchStarted searchStartedNotificationMessage = searchStartedMessage.InstantiateFrom(requestMessage);
             // The flag is set before sending, so if the send fails the catch still sends a
             // completion notice.
@@ -156,7 +157,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
         {
             if (isSearchStartedMessageSent)
             {
-                SearchCompleted searchCompletedMessage = new SearchCompleted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.DornenoProduct, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId };
+                SearchCompleted searchCompletedMessage = new SearchCompleted() { Handler = this.GetType().FullName, ContentType = EntityFqdn.Product, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId };
                 SearchCompleted searchCompletedNotificationMessage = searchCompletedMessage.InstantiateFrom(requestMessage);
                 isSearchStartedMessageSent = false;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchCompletedNotificationMessage);

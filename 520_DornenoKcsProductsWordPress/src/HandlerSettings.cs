@@ -252,7 +252,7 @@ namespace Dorneno.Kcs.Products.WordPress
             get
             {
                 // Normal is the fallback when the value is missing or cannot be converted.
-                LoggingLevel retVal = LoggingLevel.Normal;
+                LoggingLevel retVal = LoggingLevel.NORMAL;
 
                 try
                 {

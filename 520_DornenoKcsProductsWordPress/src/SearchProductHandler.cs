@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Dtos;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -116,7 +117,7 @@ namespace Dorneno.Kcs.Products.WordPress
             {
                 Handler = GetType().Namespace,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
-                AlternateSearchType = AlternateSearchType.Caption,
+                AlternateSearchType = AlternateSearchType.ALTERNATE_SEARCH,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -181,7 +182,7 @@ namespace Dorneno.Kcs.Products.WordPress
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     SessionId = requestMessage.SessionId,
                     UserId = requestMessage.UserId,
-                    AlternateSearchType = AlternateSearchType.Suggestion,
+                    AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch,
                     Suggestions = suggestions,
                     UniqueId = requestMessage.UniqueId
                 }.InstantiateFrom(requestMessage);
@@ -233,7 +234,7 @@ namespace Dorneno.Kcs.Products.WordPress
             {
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.VirtualProduct,
+                ContentType = EntityFqdn.Product,
                 UniqueId = message.UniqueId,
             }.InstantiateFrom(message);
             // The started and finished notices are replies to the incoming message, while the
@@ -247,7 +248,7 @@ namespace Dorneno.Kcs.Products.WordPress
             {
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.VirtualProduct,
+                ContentType = EntityFqdn.Product,
                 UniqueId = message.UniqueId,
             }.InstantiateFrom(message);
             await AldevikBus.Reply(Bus, response);

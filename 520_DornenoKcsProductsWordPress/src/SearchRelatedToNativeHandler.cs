@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Dtos;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -122,7 +123,7 @@ namespace Dorneno.Kcs.Products.WordPress
                 searchRelatedResponse.DtoList = searchRelatedDto;
                 searchRelatedResponse.UserId = requestMessage.UserId;
                 searchRelatedResponse.UICulture = requestMessage.UICulture;
-                searchRelatedResponse.ResponseEntityType = EntityFqdn.VirtualProduct;
+                searchRelatedResponse.ResponseEntityType = EntityFqdn.Product;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchRelatedResponse);
             }
         }
@@ -131,7 +132,7 @@ namespace Dorneno.Kcs.Products.WordPress
             var products = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.VirtualProduct,
+                ContentType = EntityFqdn.Product,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"].ToString(),
                 UniqueId = requestMessage.UniqueId,
             }.InstantiateFrom(requestMessage);
@@ -148,7 +149,7 @@ namespace Dorneno.Kcs.Products.WordPress
                 var products = new SearchCompleted
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.VirtualProduct,
+                    ContentType = EntityFqdn.Product,
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"].ToString(),
                     UniqueId = requestMessage.UniqueId,
                 }.InstantiateFrom(requestMessage);

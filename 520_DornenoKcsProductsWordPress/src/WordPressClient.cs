@@ -56,7 +56,7 @@ namespace Dorneno.Kcs.Products.WordPress
         {
             List<ProductDto> productDtos = new List<ProductDto>();
             int pageCount = 1;
-            using (KcsWebClient webClient = new KcsWebClient())
+            using (Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
                 Category category;
                 if (string.IsNullOrWhiteSpace(sourceLocation))
@@ -154,7 +154,7 @@ namespace Dorneno.Kcs.Products.WordPress
         public ProductDto FetchDetail(ProductDto partialDto)
         {
             partialDto.Descriptions = new List<DescriptionDocumentDto>();
-            using (KcsWebClient webClient = new KcsWebClient())
+            using (Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
                 if (partialDto != null)
                 {
@@ -594,7 +594,7 @@ namespace Dorneno.Kcs.Products.WordPress
         internal ProductDto RelatedSearchProduct(string productId)
         {
             ProductDto productDto = null;
-            using (KcsWebClient webClient = new KcsWebClient())
+            using (Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
                 if (!string.IsNullOrWhiteSpace(productId))
                 {
@@ -624,7 +624,7 @@ namespace Dorneno.Kcs.Products.WordPress
                             Id = productId,
                             Name = jsonData["title"].ToString(),
                             ObjectSource = this.GetType().Namespace,
-                            RelatedEntityFqdn = EntityFqdn.Products_Product,
+                            RelatedEntityFqdn = EntityFqdn.Product,
                             CategoryName = category.Value
                         };
                     }
