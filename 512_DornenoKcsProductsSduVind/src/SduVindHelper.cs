@@ -106,7 +106,7 @@ namespace Dorneno.Kcs.Products.SduVind
             List<ProductDto> retValue = new List<ProductDto>();
             if (this._detailsWebClient == null)
             {
-                this._detailsWebClient = new KcsWebClient();
+                this._detailsWebClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
             }
 
             if (!string.IsNullOrEmpty(query))
@@ -195,7 +195,7 @@ namespace Dorneno.Kcs.Products.SduVind
                 retValue = partialDto;
                 if (this._detailsWebClient == null)
                 {
-                    this._detailsWebClient = new KcsWebClient();
+                    this._detailsWebClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
 
                 StringWriter sw = new StringWriter(CultureInfo.InvariantCulture);
@@ -369,7 +369,7 @@ namespace Dorneno.Kcs.Products.SduVind
                     CodeValueDto subject = new CodeValueDto();
                     subject.Id = subjectNode.SelectSingleNode("id").InnerText;
                     subject.Name = subjectNode.SelectSingleNode("name").InnerText;
-                    subject.CodeValueType = CodeValueType.General;
+                    subject.CodeValueType = CodeValueType.Subject;
                     subjects.Add(subject);
                 }
 
@@ -397,7 +397,7 @@ namespace Dorneno.Kcs.Products.SduVind
                     CodeValueDto target = new CodeValueDto();
                     target.Id = targetNode.SelectSingleNode("id").InnerText;
                     target.Name = targetNode.SelectSingleNode("name").InnerText;
-                    target.CodeValueType = CodeValueType.Target;
+                    target.CodeValueType = CodeValueType.TargetGroup;
                     targets.Add(target);
                 }
 
@@ -595,7 +595,7 @@ namespace Dorneno.Kcs.Products.SduVind
 
             if (this._detailsWebClient == null)
             {
-                this._detailsWebClient = new KcsWebClient();
+                this._detailsWebClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
             }
 
             StringWriter sw = new StringWriter(CultureInfo.InvariantCulture);
@@ -660,7 +660,7 @@ namespace Dorneno.Kcs.Products.SduVind
 
                 if (this._detailsWebClient == null)
                 {
-                    this._detailsWebClient = new KcsWebClient();
+                    this._detailsWebClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
 
                 this._detailsWebClient.AddWebHeaderCollectionPart(string.Empty);

@@ -120,7 +120,7 @@ namespace Dorneno.Kcs.Products.SduVind
             {
                 Handler = this.GetType().Namespace,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
-                AlternateSearchType = AlternateSearchType.Auto,
+                AlternateSearchType = AlternateSearchType.ALTERNATE_SEARCH,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(this.GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -202,7 +202,7 @@ namespace Dorneno.Kcs.Products.SduVind
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     SessionId = requestMessage.SessionId,
                     UserId = requestMessage.UserId,
-                    AlternateSearchType = AlternateSearchType.Suggestions,
+                    AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch,
                     Suggestions = suggestions,
                     UniqueId = requestMessage.UniqueId
                 }.InstantiateFrom(requestMessage);
@@ -277,7 +277,7 @@ namespace Dorneno.Kcs.Products.SduVind
             {
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_Products_Dtos_ProductDto,
+                ContentType = EntityFqdn.Product,
                 UniqueId = message.UniqueId,
             }.InstantiateFrom(message);
 
@@ -297,7 +297,7 @@ namespace Dorneno.Kcs.Products.SduVind
             {
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_Products_Dtos_ProductDto,
+                ContentType = EntityFqdn.Product,
                 UniqueId = message.UniqueId
             }.InstantiateFrom(message);
 

@@ -144,7 +144,7 @@ namespace Dorneno.Kcs.Products.SduVind
                 searchResponse.DtoList = productList;
                 searchResponse.UserId = requestMessage.UserId;
                 searchResponse.UICulture = requestMessage.UICulture;
-                searchResponse.ResponseEntityType = EntityFqdn.Dorneno_Kcs_Products_Dtos_ProductDto;
+                searchResponse.ResponseEntityType = EntityFqdn.Product;
 
                 await AldevikBus.Send(this.Bus, requestMessage.ReturnAddress, searchResponse);
             }
@@ -160,7 +160,7 @@ namespace Dorneno.Kcs.Products.SduVind
             SearchStarted searchStarted = new SearchStarted()
             {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_Products_Dtos_ProductDto,
+                ContentType = EntityFqdn.Product,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             }.InstantiateFrom(requestMessage);
@@ -183,7 +183,7 @@ namespace Dorneno.Kcs.Products.SduVind
                 SearchCompleted searchCompleted = new SearchCompleted()
                 {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.Dorneno_Kcs_Products_Dtos_ProductDto,
+                    ContentType = EntityFqdn.Product,
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     UniqueId = requestMessage.UniqueId
                 }.InstantiateFrom(requestMessage);
