@@ -317,7 +317,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 Value = "20",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION",
-                ValueType = ConfigurationValueType.Numeric,
+                ValueType = ConfigurationValueType.Number,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
@@ -357,7 +357,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 Value = "180",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_HEALTHCHECKDEFERTIMEINMINUTES_CONFIGURATION",
-                ValueType = ConfigurationValueType.Numeric,
+                ValueType = ConfigurationValueType.Number,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
@@ -370,14 +370,14 @@ namespace Dorneno.Kcs.Products.Jaldetro
             _settingsList.Add(itemSetting);
 
             // Stored as a number and converted to the LoggingLevel enum. "0" maps to
-            // LoggingLevel0, which is also the fallback in HandlerSettings.
+            // level 0 (Error), which is also the fallback in HandlerSettings.
             itemSetting = new ConfigurationVariableDto
             {
                 Name = "LOGGINGLEVEL",
                 Value = "0",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION",
-                ValueType = ConfigurationValueType.SelectionList,
+                ValueType = ConfigurationValueType.LoggingLevel,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,

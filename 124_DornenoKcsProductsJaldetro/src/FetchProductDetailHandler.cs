@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using log4net;
 using Rebus.Handlers;
 using Dorneno.Kcs.Products.Messages;
-using Dorneno.Kcs.Core.MessageDispatcher;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Products.Dtos;
@@ -13,7 +12,6 @@ using Rebus.Bus;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.SupportClasses.Jaldetro;
 using Rebus.Pipeline;
-using RebusHandlerTransaction = Dorneno.Kcs.Core.Messages.RebusHandlerTransaction;
 using Dorneno.Kcs.Core.Global;
 
 namespace Dorneno.Kcs.Products.Jaldetro

@@ -35,7 +35,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
         }
         public static void FillSettings()
         {
-            _settings = ConfigurationSettings.GetSettingsForHandler("Dorneno.Kcs.Products.Jaldetro");
+            _settings = Dorneno.Kcs.Configuration.ConfigurationSettings.GetSettingsForHandler("Dorneno.Kcs.Products.Jaldetro");
         }
 
         /// <summary>
@@ -299,10 +299,10 @@ namespace Dorneno.Kcs.Products.Jaldetro
         {
             get
             {
-                LoggingLevel retval = LoggingLevel.LoggingLevel0;
+                LoggingLevel retval = LoggingLevel.Error;
                 try
                 {
-                    // Convert.ToInt32 turns null into 0. Any exception keeps LoggingLevel0.
+                    // Convert.ToInt32 turns null into 0. Any exception keeps level 0 (Error).
                     retval = (LoggingLevel)Convert.ToInt32(AppSettings["LoggingLevel"]);
                 }
                 catch { }

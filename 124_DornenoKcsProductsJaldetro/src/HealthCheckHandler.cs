@@ -76,7 +76,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
             {
 
                 busEx.UICulture = uiCulture;
-                result.CheckType = HealthCheckType.External;
+                result.CheckType = HealthCheckType.CheckServiceConnection;
                 result.CheckResult = HealthCheckResultType.Unknown;
                 result.ExecutedOn = DateTime.Now;
 
@@ -89,7 +89,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
 
                 // Reached only when the search did not throw, so Healthy means the service
                 // answered, not that it returned products.
-                result.CheckResult = HealthCheckResultType.Healthy;
+                result.CheckResult = HealthCheckResultType.Passed;
 
             }
             catch (Exception ex)
@@ -98,7 +98,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 // localised to the request culture set above.
                 _logger.Error(busEx.MessageText, ex);
                 result.ResultDescription = $"{busEx.MessageText} [Exception:{ex.Message}]";
-                result.CheckResult = HealthCheckResultType.Unhealthy;
+                result.CheckResult = HealthCheckResultType.Failed;
             }
 
             return result;
@@ -119,7 +119,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 // read, so the description uses the requested language.
                 Resources.CultureLanguageId = uiCulture;
                 busEx.UICulture = uiCulture;
-                result.CheckType = HealthCheckType.Application;
+                result.CheckType = HealthCheckType.CheckConfigurationSetting;
                 result.CheckResult = HealthCheckResultType.Unknown;
                 result.ExecutedOn = DateTime.Now;
 
@@ -139,7 +139,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 // description lists them.
                 if (string.IsNullOrEmpty(missingConfigKeys))
                 {
-                    result.CheckResult = HealthCheckResultType.Healthy;
+                    result.CheckResult = HealthCheckResultType.Passed;
                 }
                 else
                 {
@@ -152,7 +152,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 // stack trace appears only through ex.Message in the description.
                 _logger.Error(busEx.MessageText);
                 result.ResultDescription = $"{busEx.MessageText} [Exception:{ex.Message}]";
-                result.CheckResult = HealthCheckResultType.Unhealthy;
+                result.CheckResult = HealthCheckResultType.Failed;
             }
 
             return result;

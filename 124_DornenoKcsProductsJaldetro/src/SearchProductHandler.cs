@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
             {
                 Handler = GetType().Namespace,
                 MessageId = MessageContextObj.Headers["rbs2-corr-id"].ToString(),
-                AlternateSearchType = AlternateSearchType.NoSearchResult,
+                AlternateSearchType = AlternateSearchType.ALTERNATE_SEARCH,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(this.GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -214,7 +214,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                     MessageId = MessageContextObj.Headers["rbs2-corr-id"].ToString(),
                     SessionId = requestMessage.SessionId,
                     UserId = requestMessage.UserId,
-                    AlternateSearchType = AlternateSearchType.Suggestion,
+                    AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch,
                     Suggestions = suggestions,
                     UniqueId = requestMessage.UniqueId
                 };

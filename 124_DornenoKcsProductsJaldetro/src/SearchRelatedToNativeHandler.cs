@@ -9,6 +9,7 @@ using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Products.Messages;
+using Dorneno.Kcs.Products.Dtos;
 using Dorneno.Kcs.SupportClasses.Jaldetro;
 using Rebus.Pipeline;
 using Dorneno.Kcs.Core.Exceptions;
@@ -181,7 +182,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 responseMessage.DtoList = tempDtoList;
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.BusinessDtoProductsProductDto;
+                responseMessage.ResponseEntityType = EntityFqdn.Product;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
 
@@ -198,7 +199,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
             var responseMessage = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.BusinessDtoProductsProductDto,
+                ContentType = EntityFqdn.Product,
                 MessageId = MessageContextObj.Headers["rbs2-corr-id"].ToString(),
                 UniqueId = requestMessage.UniqueId
             };
@@ -220,7 +221,7 @@ namespace Dorneno.Kcs.Products.Jaldetro
                 var responseMessage = new SearchCompleted
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.BusinessDtoProductsProductDto,
+                    ContentType = EntityFqdn.Product,
                     MessageId = MessageContextObj.Headers["rbs2-corr-id"].ToString(),
                     UniqueId = requestMessage.UniqueId
                 };
