@@ -3,6 +3,7 @@ using System.Reflection;
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Castle.Windsor;
+using Castle.Windsor.Installer;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Configuration;
 using log4net;
@@ -13,6 +14,7 @@ using Rebus.Handlers;
 using Rebus.Msmq;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
+using Rebus.Serialization.Json;
 using Rebus.Routing;
 using Rebus.Transport;
 using Rebus.Topic;
@@ -108,8 +110,11 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // After RetryAttempts failed deliveries a message is moved to the "error"
                         // queue.
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                     })
+                    // Messages carry their .NET type names (DTO lists typed as their base class),
+                    // as Newtonsoft with type names did before.
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Logging(l => l.Log4Net()) // logs information to the configured log4net appenders
                     .Routing(r => r.TypeBasedRoutingFromAppConfig()) // It allows route specific message to a specific queue.
                     .Events(e =>

@@ -30,14 +30,14 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 Value = "https://catalogue.example/productcatalogus/xml",
                 NamespaceFqdn = objectSource,
                 HelpContextKey = "HELP_PRODUCTHANDLERSDRUPALCMS_CONFIGURATION",
-                ValueType = ConfigurationValueType.SecureString,
+                ValueType = ConfigurationValueType.Encrypted,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_XMLURL",
                 DisplayOrder = 2,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(feedConfig);
@@ -51,14 +51,14 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 Value = "10",
                 NamespaceFqdn = objectSource,
                 HelpContextKey = "HELP_PRODUCTHANDLERSDRUPALCMS_CONFIGURATION",
-                ValueType = ConfigurationValueType.Numeric,
+                ValueType = ConfigurationValueType.Number,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_RESULTSPERPAGE",
                 DisplayOrder = 2,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(resultsPerPageConfig);
@@ -78,7 +78,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_HANDLERENABLED",
                 DisplayOrder = 3,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(handlerEnabled);
@@ -102,7 +102,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_XSLT",
                 DisplayOrder = 5,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(xsltConfig);
@@ -122,7 +122,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_INTERNALXSLT",
                 DisplayOrder = 6,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(internalxsltConfig);
@@ -140,7 +140,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_SHOWFULLSCOREPRODUCTS",
                 DisplayOrder = 9,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(showFullScoreProducts);
@@ -160,7 +160,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 IsAdvanced = true,
                 NameKey = "HandlerSettingName_USERNAME",
                 DisplayOrder = 10,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
             
             settingList.Add(usernameConfig);
@@ -178,7 +178,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 IsAdvanced = true,
                 NameKey = "HandlerSettingName_PASSWORD",
                 DisplayOrder = 11,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(passwordConfig);
@@ -191,14 +191,14 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 Value = "20",
                 NamespaceFqdn = objectSource,
                 HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION",
-                ValueType = ConfigurationValueType.Numeric,
+                ValueType = ConfigurationValueType.Number,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE",
                 DisplayOrder = 12,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(resultPerResponse);
@@ -216,7 +216,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_SOURCELOCATION",
                 DisplayOrder = 13,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(sourceLocationConfig);
@@ -236,7 +236,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_SCHEDULETIME",
                 DisplayOrder = 14,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(scheduleTimeConfig);
@@ -249,14 +249,14 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 Value = "0",
                 NamespaceFqdn = objectSource,
                 HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION",
-                ValueType = ConfigurationValueType.Specified,
+                ValueType = ConfigurationValueType.LoggingLevel,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL",
                 DisplayOrder = 15,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(loggingLevel);
@@ -274,7 +274,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_SHOWABSTRACTINDESCRIPTION",
                 DisplayOrder = 16,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(showabstractindescription);
@@ -294,7 +294,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_EXCLUDETHIRDPARTYHTMLTAGS",
                 DisplayOrder = 17,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.False
             };
 
             settingList.Add(excludehtmltags);

@@ -24,7 +24,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
             {
                 if (_webClient == null)
                 {
-                    _webClient = new KcsWebClient();
+                    _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
                 return _webClient;
             }
@@ -292,7 +292,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                             productDto.Authorities = new List<CodeValueDto>();
                             CodeValueDto authority = new CodeValueDto();
                             authority.ProductId = productDto.Id;
-                            authority.CodeValueType = Products.Dtos.CodeValueType.Author;
+                            authority.CodeValueType = Products.Dtos.CodeValueType.Authority;
                             authority.Name = authorityNode.InnerText;
                             productDto.Authorities.Add(authority);
                         }

@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
@@ -124,7 +125,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
             // The correlation header must be present on the incoming message, or this lookup
             // throws.
             response.MessageId = MessageContextObj.Headers[Rebus.Messages.Headers.CorrelationId].ToString();
-            response.AlternateSearchType = AlternateSearchType.SharepointSearch;
+            response.AlternateSearchType = AlternateSearchType.ALTERNATE_SEARCH;
             response.SessionId = requestMessage.SessionId;
             response.HandlerCaption = ApplicationSettings.GetHandlerCaption(_objectSource);
             response.UserId = requestMessage.UserId;
@@ -193,7 +194,7 @@ namespace Dorneno.Kcs.SupportClasses.DrupalCms
                 suggestionMessage.MessageId = MessageContextObj.Headers[Rebus.Messages.Headers.CorrelationId].ToString();
                 suggestionMessage.SessionId = requestMessage.SessionId;
                 suggestionMessage.UserId = requestMessage.UserId;
-                suggestionMessage.AlternateSearchType = AlternateSearchType.SpellCheckSearch;
+                suggestionMessage.AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch;
                 suggestionMessage.Suggestions = suggestions;
                 suggestionMessage.UniqueId = requestMessage.UniqueId;
 
