@@ -37,7 +37,7 @@ namespace Dorneno.Kcs.Products.Ixperion
             int index = 0;
             totalResults = -1;
 
-            using (var client = new KcsWebClient())
+            using (var client = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
                 // totalResults starts at -1 as a "not yet known" marker, and maxResults of -1
                 // means no limit. The loop stops at the first of: maxResults items, totalResults
@@ -133,7 +133,7 @@ namespace Dorneno.Kcs.Products.Ixperion
         /// </summary>
         public ProductDto FillProductDetailFromPartial(ProductDto partialDto)
         {
-            using (KcsWebClient kcsWebClient = new KcsWebClient())
+            using (Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient kcsWebClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
                 if (partialDto != null)
                 {
@@ -344,7 +344,7 @@ namespace Dorneno.Kcs.Products.Ixperion
             ProductDto productDto = null;
             if (!string.IsNullOrEmpty(productId))
             {
-                using (KcsWebClient kcsWebClient = new KcsWebClient())
+                using (Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient kcsWebClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
                 {
                     String result = kcsWebClient.DownloadString(HandlerSettings.XmlUrl.Replace("%ID%", productId));
 
