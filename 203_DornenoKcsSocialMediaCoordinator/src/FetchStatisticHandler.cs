@@ -76,7 +76,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
                         // to NHibernate as the timeout value.
                         IQuery q = cdrPm.Session.CreateQuery("SELECT sm FROM Dorneno.Kcs.SocialMedia.Entities.SocialMediaContact sm WHERE sm.CurrentStatus =:CurrentStatus");
                         q.SetTimeout(-1);
-                        q.SetParameter<SocialMediaStatus>("CurrentStatus", SocialMediaStatus.InProgress);
+                        q.SetParameter<SocialMediaStatus>("CurrentStatus", SocialMediaStatus.Unhandled);
 
                         IList<SocialMediaContact> socialMediaContactList = q.List<SocialMediaContact>();
                         await SendFetchStatisticResponse(socialMediaContactList, memberOfDepartmentList, message);

@@ -108,7 +108,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
                     UICulture = message.UICulture,
                     UserId = message.UserId,
                     FromHandler = GetType().Namespace,
-                    Mode = RecordOperationMode.Update
+                    Mode = RecordOperationMode.Edit
                 };
                 // The update goes to the queue named by TargetSource, which the link DTO says owns
                 // the target record.
@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
                     UICulture = message.UICulture,
                     UserId = message.UserId,
                     FromHandler = GetType().Namespace,
-                    Mode = RecordOperationMode.Update
+                    Mode = RecordOperationMode.Edit
                 };
                 await AldevikBus.Send(Bus, RebusConfigSettings.GetFullQueueName(message.LinkSocialMediaDto.TargetSource), organizationCdRequest);
             }

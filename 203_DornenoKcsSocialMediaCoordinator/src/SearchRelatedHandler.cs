@@ -159,7 +159,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
                 {
                     // Only objects of the social media contact entity type with a non-empty
                     // ObjectId are kept; others are skipped.
-                    if (searchDto.ObjectType.ToEntityFqdn() == EntityFqdn.DORNENO_KCS_SOCIALMEDIA_ENTITIES_SOCIALMEDIACONTACT
+                    if (searchDto.ObjectType.ToEntityFqdn() == EntityFqdn.SocialMedia
                         && !String.IsNullOrEmpty(searchDto.ObjectId))
                     {
                         socialMediaIdList.Add(searchDto.ObjectId);
@@ -186,7 +186,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
             response.DtoList = socialMediaList;
             response.UserId = message.UserId;
             response.UICulture = message.UICulture;
-            response.ResponseEntityType = EntityFqdn.DORNENO_KCS_SOCIALMEDIA_DTOS_SOCIALMEDIACONTACTDTO;
+            response.ResponseEntityType = EntityFqdn.SocialMedia;
 
             await AldevikBus.Send(this.Bus, message.ReturnAddress, response);
 
@@ -201,7 +201,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
             SearchStarted started = new SearchStarted()
             {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.DORNENO_KCS_SOCIALMEDIA_DTOS_SOCIALMEDIACONTACTDTO,
+                ContentType = EntityFqdn.SocialMedia,
                 MessageId = new Guid(MessageContext.Current.Headers[Headers.CorrelationId]).ToString(),
                 UniqueId = message.UniqueId
             };
@@ -224,7 +224,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
                 SearchCompleted completed = new SearchCompleted()
                 {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.DORNENO_KCS_SOCIALMEDIA_DTOS_SOCIALMEDIACONTACTDTO,
+                    ContentType = EntityFqdn.SocialMedia,
                     MessageId = new Guid(MessageContext.Current.Headers[Headers.CorrelationId]).ToString(),
                     UniqueId = message.UniqueId
                 };

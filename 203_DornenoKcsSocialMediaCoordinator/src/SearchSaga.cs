@@ -69,7 +69,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
                 UICulture = message.UICulture,
                 UserId = message.UserId,
                 Type = message.Type,
-                SearchType = SocialMedia.Dtos.SocialMediaSearchType.FullTextQuery
+                SearchType = SocialMedia.Dtos.SocialMediaSearchType.All
             };
 
             await this.Handle(searchContactRequest);
@@ -153,7 +153,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
                 parseSearchDto = new SearchDto();
                 string parsedValue;
                 DateTime dateTime;
-                if (query.ContainsDate(out dateTime, out parsedValue))
+                if (SearchParser.ContainsDate(query, out dateTime, out parsedValue))
                 {
                     DateCriteriaDto dateCriteria = new DateCriteriaDto
                     {
@@ -163,7 +163,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
                     };
                     parseSearchDto.DateCriteriaList.Add(dateCriteria);
                 }
-                else if (query.ContainsEmailAddress(ref parsedValue))
+                else if (SearchParser.ContainsEmailAddress(query, out parsedValue))
                 {
                     StringCriteriaDto stringCriteria = new StringCriteriaDto
                     {
@@ -173,7 +173,7 @@ namespace Dorneno.Kcs.SocialMedia.Coordinator
                     };
                     parseSearchDto.StringCriteriaList.Add(stringCriteria);
                 }
-                else if (query.ContainsNumber(ref parsedValue))
+                else if (SearchParser.ContainsNumber(query, out parsedValue))
                 {
                     StringCriteriaDto stringCriteria = new StringCriteriaDto
                     {

@@ -13,6 +13,7 @@ using Rebus.Bus;
 using Rebus.Handlers;
 using Rebus.Messages;
 using Rebus.Pipeline;
+using Message = Dorneno.Kcs.Core.Messages.Message;
 
 namespace Dorneno.Kcs.SocialMedia.Coordinator
 {

@@ -83,6 +83,48 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
             }
         }
 
+        /// <summary>
+        /// Links a social media id to a person or organization (the link replaces an earlier link
+        /// of that id to the same target), or removes that link when the mode is Delete. False
+        /// when it could not be stored.
+        /// </summary>
+        public static bool SaveLinkSocialMedia(LinkSocialMediaDto linkDto, Dorneno.Kcs.Core.Global.RecordOperationMode mode)
+        {
+            if (linkDto == null || string.IsNullOrEmpty(linkDto.TargetId) || string.IsNullOrEmpty(linkDto.SourceId))
+                return false;
+            try
+            {
+                using (PersistenceManager manager = new PersistenceManager())
+                using (var persistenceManager = manager.CdrPersistenceManager())
+                {
+                    var query = persistenceManager.Session.CreateQuery("delete from " + typeof(LinkSocialMedia).FullName + " where TargetId=:TargetId and SourceId=:SourceId and SourceType=:SourceType");
+                    query.SetParameter("TargetId", linkDto.TargetId);
+                    query.SetParameter("SourceId", linkDto.SourceId);
+                    query.SetParameter("SourceType", linkDto.SourceType);
+                    query.ExecuteUpdate();
+                    if (mode != Dorneno.Kcs.Core.Global.RecordOperationMode.Delete)
+                    {
+                        persistenceManager.Save(new LinkSocialMedia
+                        {
+                            SourceId = linkDto.SourceId,
+                            SourceType = linkDto.SourceType,
+                            TargetId = linkDto.TargetId,
+                            TargetDetail = linkDto.TargetDetail,
+                            TargetType = linkDto.TargetType,
+                            TargetSource = linkDto.TargetSource,
+                            CreatedOn = DateTime.Now
+                        });
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+                return false;
+            }
+        }
+
         public static void DeleteSocialMediaLink(string targetId)
         {
             if (string.IsNullOrEmpty(targetId))
