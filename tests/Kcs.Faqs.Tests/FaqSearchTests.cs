@@ -40,6 +40,8 @@ namespace Kcs.Faqs.Tests
         public readonly ConcurrentDictionary<string, string> SduVind = new ConcurrentDictionary<string, string>();
         public readonly TaskCompletionSource<bool> SduVindFeedServed = new TaskCompletionSource<bool>();
         public readonly ConcurrentDictionary<string, string> SimSite = new ConcurrentDictionary<string, string>();
+        public readonly ConcurrentDictionary<string, string> GxPublic = new ConcurrentDictionary<string, string>();
+        public readonly ConcurrentDictionary<string, string> GxPublicRelated = new ConcurrentDictionary<string, string>();
         public const string EmbraceApiKey = "embrace-test-key";
         public string BaseUrl { get; }
 
@@ -99,6 +101,23 @@ namespace Kcs.Faqs.Tests
                 string question;
                 body = "<feed xmlns=\"http://www.w3.org/2005/Atom\">" + (SimSite.TryGetValue(id, out question)
                     ? "<entry><id>" + id + "</id><title>" + SecurityElement.Escape(question) + "</title><content>Answer to " + SecurityElement.Escape(question) + "</content></entry>" : "") + "</feed>";
+            }
+            else if (context.Request.Url.AbsolutePath.StartsWith("/gxpublic/search"))
+            {
+                // The product catalogue's OpenSearch feed: one page with every product whose name holds the query.
+                var found = GxPublic.Where(p => p.Value.ToLowerInvariant().Contains(query)).ToList();
+                body = "<feed xmlns=\"http://www.w3.org/2005/Atom\" xmlns:os=\"http://a9.com/-/spec/opensearch/1.1/\"><os:totalResults>" + found.Count
+                    + "</os:totalResults><os:itemsPerPage>" + Math.Max(found.Count, 1) + "</os:itemsPerPage>"
+                    + string.Concat(found.Select(p => "<entry><id>" + p.Key + "</id><title>" + SecurityElement.Escape(p.Value) + "</title><link href=\"" + BaseUrl + "gxpublic/p/" + p.Key + "\"/></entry>"))
+                    + "</feed>";
+            }
+            else if (context.Request.Url.AbsolutePath.StartsWith("/gxpublic/product") && GxPublic.ContainsKey(context.Request.QueryString["objectid"] ?? ""))
+            {
+                // A product's detail with the products related to it.
+                var id = context.Request.QueryString["objectid"];
+                string related;
+                body = "<product><id>" + id + "</id><title>" + SecurityElement.Escape(GxPublic[id]) + "</title><gerelateerdeproducten>"
+                    + (GxPublicRelated.TryGetValue(id, out related) ? "<id>" + related + "</id>" : "") + "</gerelateerdeproducten></product>";
             }
             else
             {
@@ -181,7 +200,12 @@ namespace Kcs.Faqs.Tests
                 setting.ValueType = ConfigurationValueType.String;
                 setting.LastChangedDate = DateTime.Now;
             }
-            var settings = typo3.Concat(embrace).Concat(sduVind).Concat(simSite).ToList();
+            var gxPublic = new Dorneno.Kcs.Products.GXPublic.DefaultConfigurationSettings().GetSettingsList();
+            gxPublic.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
+            gxPublic.First(s => s.Name == "OPENSEARCHURL").Value = KnowledgeBases.BaseUrl + "gxpublic/search?query=%QUERY%";
+            gxPublic.First(s => s.Name == "XMLURL").Value = KnowledgeBases.BaseUrl + "gxpublic/product?objectid=%ID%";
+            gxPublic.First(s => s.Name == "BASEURL").Value = KnowledgeBases.BaseUrl + "gxpublic";
+            var settings = typo3.Concat(embrace).Concat(sduVind).Concat(simSite).Concat(gxPublic).ToList();
             foreach (var setting in settings.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
             {
                 // Stored encrypted, as the configuration manager's import does.
@@ -204,11 +228,13 @@ namespace Kcs.Faqs.Tests
                 p => p.Key.StartsWith("ALDEVIK_Database") && p.Key != "ALDEVIK_DatabaseType" ? Cryptographer.Encrypt(p.Value) : p.Value);
             Start("Dorneno.Kcs.Faqs.SduVind.exe", host);
             Start("Dorneno.Kcs.Faqs.SimSite.exe", environment);
+            Start("Dorneno.Kcs.Products.Coordinator.exe", environment);
+            Start("Dorneno.Kcs.Products.GXPublic.exe", environment);
             // The connectors are ready once their subscriptions to the searches are stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.sduvind") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.simsite")))
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.sduvind") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.simsite") && ReadShared(subscriptions).Contains("dorneno.kcs.products.gxpublic")))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -226,14 +252,14 @@ namespace Kcs.Faqs.Tests
         /// <summary>
         /// A bus on the web hub's FAQ queue, which sends the FAQ messages to the Coordinator.
         /// </summary>
-        public BuiltinHandlerActivator StartHub(Action<BuiltinHandlerActivator> handlers)
+        public BuiltinHandlerActivator StartHub(Action<BuiltinHandlerActivator> handlers, string queue = null)
         {
             var hub = new BuiltinHandlerActivator();
             handlers(hub);
             Configure.With(hub)
                 .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
                 .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
-                .Transport(t => t.UseMsmq(HubQueueName.FAQ))
+                .Transport(t => t.UseMsmq(queue ?? HubQueueName.FAQ))
                 .Subscriptions(s => s.StoreInNDb())
                 .Routing(r => r.TypeBased().MapAssemblyOf<SearchFaqRequest>(CoordinatorQueue))
                 .Start();
@@ -298,10 +324,19 @@ namespace Kcs.Faqs.Tests
     }
 
     /// <summary>
+    /// The programs started once for every test class of this assembly.
+    /// </summary>
+    [CollectionDefinition("FaqPrograms")]
+    public class FaqProgramsCollection : ICollectionFixture<FaqPrograms>
+    {
+    }
+
+    /// <summary>
     /// A FAQ search as the web hub sends it: the Coordinator publishes it to the connectors, and
     /// the answers of both knowledge bases reach the hub's queue.
     /// </summary>
-    public class FaqSearchTests : IClassFixture<FaqPrograms>
+    [Collection("FaqPrograms")]
+    public class FaqSearchTests
     {
         readonly FaqPrograms _programs;
 
@@ -404,6 +439,79 @@ namespace Kcs.Faqs.Tests
             Assert.Equal("s-1", faq.Id);
             Assert.Equal(_programs.KnowledgeBases.SimSite["s-1"], faq.ChannelQuestionAnswers[0].Question);
             Assert.Equal("Answer to " + _programs.KnowledgeBases.SimSite["s-1"], faq.ChannelQuestionAnswers[0].Answers[0].Description);
+        }
+    }
+
+    /// <summary>
+    /// The product connectors' jobs, as the Products Coordinator publishes them and the web hub's
+    /// product queue gets the answers: each connector fetches from its CMS's stand-in.
+    /// </summary>
+    [Collection("FaqPrograms")]
+    public class ProductConnectorTests
+    {
+        readonly FaqPrograms _programs;
+
+        public ProductConnectorTests(FaqPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        static Dorneno.Kcs.Core.Dtos.SearchDto NameSearch(string word)
+        {
+            var search = new Dorneno.Kcs.Core.Dtos.SearchDto();
+            search.StringCriteriaList.Add(new Dorneno.Kcs.Core.Dtos.StringCriteriaDto { Name = "Dorneno.Kcs.Products.Dtos.ProductDto.Name", Value = word });
+            return search;
+        }
+
+        [Fact]
+        public async Task GxPublicSearchFindsTheCatalogueProductsByName()
+        {
+            var word = "passport" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            _programs.KnowledgeBases.GxPublic["gx-1"] = "Apply for a " + word;
+            _programs.KnowledgeBases.GxPublic["gx-2"] = "Waste container";
+            var answered = new TaskCompletionSource<Dorneno.Kcs.Products.Messages.SearchProductResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<Dorneno.Kcs.Products.Messages.SearchProductResponse>(r =>
+            {
+                if (r.Handler == "Dorneno.Kcs.Products.GXPublic.SearchProductHandler") answered.TrySetResult(r);
+                return Task.CompletedTask;
+            }), HubQueueName.PRODUCT))
+            {
+                await hub.Bus.Publish(new Dorneno.Kcs.Products.Messages.SearchProductRequest { MessageId = "m-gx", UICulture = "nl-NL", SearchDto = NameSearch(word) });
+                Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(30))) == answered.Task, "No GXPublic answer");
+            }
+
+            var product = Assert.Single(answered.Task.Result.ProductDtoList);
+            Assert.Equal("gx-1", product.Id);
+            Assert.Equal("Apply for a " + word, product.Name);
+            Assert.True(product.Partial);
+        }
+
+        [Fact]
+        public async Task GxPublicDetailIsFetchedFromTheCatalogueWithItsRelatedProducts()
+        {
+            _programs.KnowledgeBases.GxPublic["gx-10"] = "Parking permit";
+            _programs.KnowledgeBases.GxPublicRelated["gx-10"] = "gx-11";
+            var answered = new TaskCompletionSource<Dorneno.Kcs.Products.Messages.FetchProductDetailResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<Dorneno.Kcs.Products.Messages.FetchProductDetailResponse>(r =>
+            {
+                answered.TrySetResult(r);
+                return Task.CompletedTask;
+            }), HubQueueName.PRODUCT))
+            {
+                await hub.Bus.Publish(new Dorneno.Kcs.Products.Messages.FetchProductDetailRequest
+                {
+                    MessageId = "m-gx-detail",
+                    UICulture = "nl-NL",
+                    ReturnAddress = HubQueueName.PRODUCT,
+                    PartialDto = new Dorneno.Kcs.Products.Dtos.ProductDto { Id = "gx-10", ObjectSource = "Dorneno.Kcs.Products.GXPublic", Partial = true },
+                });
+                Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(30))) == answered.Task, "No GXPublic detail");
+            }
+
+            var product = Assert.IsType<Dorneno.Kcs.Products.Dtos.ProductDto>(answered.Task.Result.DetailDto);
+            Assert.False(product.Partial);
+            Assert.Equal("gx-11", Assert.Single(product.RelatedEntityList).EntityId);
         }
     }
 }
