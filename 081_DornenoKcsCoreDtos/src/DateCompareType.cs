@@ -19,6 +19,7 @@ namespace Dorneno.Kcs.Core.Dtos
         OnOrBefore,
         NotEqualTo,
         DuringAndIncluding = Between,
-        Equal = EqualsTo
+        Equal = EqualsTo,
+        EqualTo = EqualsTo
     }
 }

@@ -13,6 +13,10 @@ namespace Dorneno.Kcs.Core.Dtos
         Warning = 1,
         Error = 2,
         FAIL = Error,
-        SUCCES = Success
+        SUCCES = Success,
+        Okay = Success,
+        UnSupportedSearchField = Error,
+        NoSearchCriteria = Error,
+        Invalid = Error
     }
 }

@@ -16,6 +16,9 @@ namespace Dorneno.Kcs.Core.Dtos
         EqualsIgnoreCase,
         StartWith,
         StartsWithOrContains,
-        EndsWith
+        EndsWith,
+        Exact = EqualsTo,
+        Like_ContainsAtBeginning = StartsWith,
+        EndWith = EndsWith
     }
 }

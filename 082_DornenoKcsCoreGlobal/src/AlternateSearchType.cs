@@ -10,6 +10,8 @@ public enum AlternateSearchType
         AlternateSuggestionSearch,
         AlternateStructuredSearch,
         Ignore,
-        ALTERNATE_SEARCH
+        ALTERNATE_SEARCH,
+        Inactive = None,
+        Modal = AlternateStructuredSearch
     }
 }

@@ -104,6 +104,9 @@ namespace Dorneno.Kcs.Core.Global
         EWS_HANDLER,
         QueueHandler,
         IntegrationHandler,
-        class_
+        class_,
+        ServiceLibrary,
+        Messages,
+        StLu
     }
 }

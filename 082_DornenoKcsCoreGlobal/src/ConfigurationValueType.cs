@@ -76,6 +76,9 @@ namespace Dorneno.Kcs.Core.Global
         MultipleValues = RssFeeds + 1,
         Domain = RssFeeds + 2,
         LoggingLevels = LoggingLevel,
-        MultipleEmailConfiguration = Xml
+        MultipleEmailConfiguration = Xml,
+        Secret = Encrypted,
+        EnumerationStuFVersionType = Enum,
+        StUFVersionType = Enum
     }
 }

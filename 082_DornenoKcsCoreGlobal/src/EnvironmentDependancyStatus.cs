@@ -27,6 +27,7 @@ namespace Dorneno.Kcs.Core.Global
         ExceptThroughDispatcher = NotApplicable + 2,
         Unknown = False,
         Default = False,
-        Specific = True
+        Specific = True,
+        StandAlone = False
     }
 }

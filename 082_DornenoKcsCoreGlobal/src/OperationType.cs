@@ -106,6 +106,8 @@ namespace Dorneno.Kcs.Core.Global
         Read = View,
         Admin = CanHandleAnySession,
         MyDepartment = CanHandleMyDepartmentSession,
-        MailboxAccess = 93
+        MailboxAccess = 93,
+        FetchDetails = View,
+        Modify = Edit
     }
 }

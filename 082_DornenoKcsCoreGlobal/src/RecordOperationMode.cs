@@ -21,6 +21,7 @@ namespace Dorneno.Kcs.Core.Global
         /// Operation mode = Delete
         /// </summary>
         Delete = 3,
-        Undo = 4
+        Undo = 4,
+        Add = New
     }
 }

@@ -161,7 +161,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
 
             // Without rights, nothing is searched and no result message is sent; only the error
             // log records the attempt.
-            if (!AuthorizationManager.HasRights(EntityFqdn.Organization, searchOrganizationRequest.UserId, GetType().Namespace))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Organization, searchOrganizationRequest.UserId, GetType().Namespace, OperationType.View))
             {
                 this._logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view Organization without having privilege of the operation", searchOrganizationRequest.UserId);
                 return;

@@ -95,7 +95,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
 		{
 			// Without rights, no results are sent, but the caller still receives both the started
 			// and completed notices.
-			if (!AuthorizationManager.HasRights(EntityFqdn.Organization, message.UserId, GetType().Namespace))
+			if (!AuthorizationManager.HasRights(EntityFqdn.Organization, message.UserId, GetType().Namespace, OperationType.View))
 			{
 				this._logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related organizations' without having privilege of the operation", message.UserId);
 				return;

@@ -20,6 +20,7 @@ using Dorneno.Kcs.SupportClasses.AllHandlers;
 using Dorneno.Kcs.Core.Resources;
 using Dorneno.Kcs.Users.Authorization;
 using Dorneno.Kcs.Configuration;
+using Message = Dorneno.Kcs.Core.Messages.Message;
 
 #endregion
 
