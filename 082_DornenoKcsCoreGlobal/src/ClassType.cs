@@ -107,6 +107,7 @@ namespace Dorneno.Kcs.Core.Global
         class_,
         ServiceLibrary,
         Messages,
-        StLu
+        StLu,
+        Organizations
     }
 }

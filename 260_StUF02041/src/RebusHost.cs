@@ -14,6 +14,7 @@ using Rebus.Config;
 using Rebus.Handlers;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
+using Rebus.Serialization.Json;
 
 public class RebusHost
 {
@@ -97,8 +98,8 @@ public class RebusHost
 
                         // After RetryAttempts failed deliveries a message goes to the "error"
                         // queue.
-                        o.SimpleRetryStrategy(
-                            errorQueueAddress: "error",
+                        o.RetryStrategy(
+                            errorQueueName: "error",
                             maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
 
                     })
@@ -106,6 +107,7 @@ public class RebusHost
                      .Logging(l =>
                         l.Log4Net()
                      )
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r =>
                     {
                         // Message types are mapped to destination queues by the app config.
