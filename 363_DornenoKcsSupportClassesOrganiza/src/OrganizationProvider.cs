@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             // Settings are read on each query, so property changes made after construction take
             // effect on the next query.
             SettingDto[] settingDto = GetSettings().ToArray();
-            IList<BaseDto> baseDto = Query(searchRequestDto, settingDto, QueryableEntityType.Company);
+            IList<BaseDto> baseDto = Query(searchRequestDto, settingDto, QueryableEntityType.Organization);
             List<OrganizationDto> orgDtos = new List<OrganizationDto>();
             // A null or empty result becomes an empty list, so callers of Query never get null.
             if (baseDto != null && baseDto.Any())

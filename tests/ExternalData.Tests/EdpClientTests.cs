@@ -24,6 +24,23 @@ namespace ExternalData.Tests
             this.service = service;
         }
 
+        /// <summary>Asks again while the service host is still starting.</summary>
+        private static T Asked<T>(Func<T> ask)
+        {
+            var watch = Stopwatch.StartNew();
+            while (true)
+            {
+                try
+                {
+                    return ask();
+                }
+                catch (CommunicationException e) when (!(e is FaultException) && watch.Elapsed < TimeSpan.FromSeconds(60))
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+        }
+
         private PersonProvider Provider()
         {
             var connection = new EdpServiceConnection(service.Url);
@@ -45,21 +62,7 @@ namespace ExternalData.Tests
         [Fact]
         public void PersonByIdThroughTheSearchServiceIsTheRegistersPersonAndAnUnknownIdIsNone()
         {
-            var watch = Stopwatch.StartNew();
-            List<Dorneno.Kcs.Persons.Dtos.PersonDto> found = null;
-            while (true)
-            {
-                try
-                {
-                    found = Provider().GetPersonById("123456782");
-                    break;
-                }
-                catch (CommunicationException e) when (!(e is FaultException) && watch.Elapsed < TimeSpan.FromSeconds(60))
-                {
-                    // The host is still starting.
-                    System.Threading.Thread.Sleep(500);
-                }
-            }
+            var found = Asked(() => Provider().GetPersonById("123456782"));
 
             var person = Assert.Single(found);
             Assert.Equal("123456782", person.Id);
