@@ -19,7 +19,6 @@ namespace Dorneno.Kcs.Core.Dtos
         OnOrBefore,
         NotEqualTo,
         DuringAndIncluding = Between,
-        Equal = EqualsTo,
-        EqualTo = EqualsTo
+        Equal = EqualsTo
     }
 }

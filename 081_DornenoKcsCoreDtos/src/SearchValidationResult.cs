@@ -13,10 +13,6 @@ namespace Dorneno.Kcs.Core.Dtos
         Warning = 1,
         Error = 2,
         FAIL = Error,
-        SUCCES = Success,
-        Okay = Success,
-        UnSupportedSearchField = Error,
-        NoSearchCriteria = Error,
-        Invalid = Error
+        SUCCES = Success
     }
 }

@@ -16,9 +16,6 @@ namespace Dorneno.Kcs.Core.Dtos
         EqualsIgnoreCase,
         StartWith,
         StartsWithOrContains,
-        EndsWith,
-        Exact = EqualsTo,
-        Like_ContainsAtBeginning = StartsWith,
-        EndWith = EndsWith
+        EndsWith
     }
 }

@@ -10,8 +10,6 @@ public enum AlternateSearchType
         AlternateSuggestionSearch,
         AlternateStructuredSearch,
         Ignore,
-        ALTERNATE_SEARCH,
-        Inactive = None,
-        Modal = AlternateStructuredSearch
+        ALTERNATE_SEARCH
     }
 }

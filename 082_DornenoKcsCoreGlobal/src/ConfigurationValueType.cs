@@ -76,9 +76,6 @@ namespace Dorneno.Kcs.Core.Global
         MultipleValues = RssFeeds + 1,
         Domain = RssFeeds + 2,
         LoggingLevels = LoggingLevel,
-        MultipleEmailConfiguration = Xml,
-        Secret = Encrypted,
-        EnumerationStuFVersionType = Enum,
-        StUFVersionType = Enum
+        MultipleEmailConfiguration = Xml
     }
 }

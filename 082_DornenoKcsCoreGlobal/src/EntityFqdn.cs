@@ -246,11 +246,7 @@ namespace Dorneno.Kcs.Core.Global
         [EnumMember(Value = "Telephone_AgencyTelephone_TelephoneCallLog_Email")]
         Telephone_AgencyTelephone_TelephoneCallLog_Email,
         [EnumMember(Value = "Dorneno_Kcs_Email_Personal_Entities_PersonalEmail")]
-        Dorneno_Kcs_Email_Personal_Entities_PersonalEmail,
-        Dorneno_Kcs_Persons_Dtos_PersonDto = Person,
-        Kcs_Persons_Person = Person,
-        Organizations_Organization = Organization,
-        OrganizationStUF = Organization
+        Dorneno_Kcs_Email_Personal_Entities_PersonalEmail
     }
 
 

@@ -27,7 +27,6 @@ namespace Dorneno.Kcs.Core.Global
         ExceptThroughDispatcher = NotApplicable + 2,
         Unknown = False,
         Default = False,
-        Specific = True,
-        StandAlone = False
+        Specific = True
     }
 }

@@ -106,8 +106,6 @@ namespace Dorneno.Kcs.Core.Global
         Read = View,
         Admin = CanHandleAnySession,
         MyDepartment = CanHandleMyDepartmentSession,
-        MailboxAccess = 93,
-        FetchDetails = View,
-        Modify = Edit
+        MailboxAccess = 93
     }
 }

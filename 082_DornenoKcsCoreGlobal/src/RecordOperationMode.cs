@@ -21,7 +21,6 @@ namespace Dorneno.Kcs.Core.Global
         /// Operation mode = Delete
         /// </summary>
         Delete = 3,
-        Undo = 4,
-        Add = New
+        Undo = 4
     }
 }

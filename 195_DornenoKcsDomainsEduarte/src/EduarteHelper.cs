@@ -5,6 +5,7 @@ using Dorneno.Kcs.Domains.Dtos;
 using Dorneno.Kcs.SupportClasses.Eduarte;
 using Dorneno.Kcs.SupportClasses.Eduarte.Deelnemers;
 using Dorneno.Kcs.SupportClasses.Eduarte.SetPresentie;
+using verwerkingsstatus = Dorneno.Kcs.SupportClasses.Eduarte.SetPresentie.verwerkingsstatus;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
                 if (requestMessage.PersonDto != null && !string.IsNullOrEmpty(requestMessage.PersonDto.Id) && requestMessage.PersonDto.ObjectSource == GetType().Namespace)
                 {
                     // Create mode asks for Create rights; every other mode asks for Update rights.
-                    if (AuthorizationManager.HasRights(EntityFqdn.Persons, requestMessage.UserId, GetType().Namespace, (requestMessage.Mode == RecordOperationMode.Create) ? OperationType.Create : OperationType.Update))
+                    if (AuthorizationManager.HasRights(EntityFqdn.Person, requestMessage.UserId, GetType().Namespace, (requestMessage.Mode == RecordOperationMode.New) ? OperationType.Add : OperationType.Edit))
                     {
                         await CreateOrUpdatePerson(requestMessage);
                     }
@@ -146,8 +146,8 @@ namespace Dorneno.Kcs.Persons.Eduarte
                         }
                         // Runs for every successful request, including coordinator ones, so caller
                         // ids always match the numbers just saved.
-                        CallerIdHelper.DeleteAndAddCallerId(personDto.Id, StringFunctions.ToString(EntityFqdn.Persons), personDto.ObjectSource, personDto.PhoneNumber, personDto.MobileNumber);
-                        var fields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Persons, requestMessage.UserId, GetType().Namespace);
+                        CallerIdHelper.DeleteAndAddCallerId(personDto.Id, StringFunctions.ToString(EntityFqdn.Person), personDto.ObjectSource, personDto.PhoneNumber, personDto.MobileNumber);
+                        var fields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, requestMessage.UserId, GetType().Namespace);
                         // Private fields are masked only on success; on failure the unmasked
                         // request dto is sent back.
                         personDto = Person.ToPrivateDto(personDto, fields);

@@ -30,7 +30,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             configuration.DisplayOrder = 0;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             list.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -47,7 +47,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_APIURL";
             configuration.DisplayOrder = 1;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             list.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -64,7 +64,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_APIKEY";
             configuration.DisplayOrder = 2;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             list.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -73,14 +73,14 @@ namespace Dorneno.Kcs.Persons.Eduarte
             configuration.Value = "20";
             configuration.NamespaceFqdn = GetType().Namespace;
             configuration.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            configuration.ValueType = ConfigurationValueType.Int;
+            configuration.ValueType = ConfigurationValueType.Integer;
             configuration.LastChangedDate = DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE";
             configuration.DisplayOrder = 3;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             list.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -88,14 +88,14 @@ namespace Dorneno.Kcs.Persons.Eduarte
             configuration.Value = "0";
             configuration.NamespaceFqdn = GetType().Namespace;
             configuration.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            configuration.ValueType = ConfigurationValueType.ComboStrings;
+            configuration.ValueType = ConfigurationValueType.DropDownList;
             configuration.LastChangedDate = DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             configuration.DisplayOrder = 4;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             list.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -105,14 +105,14 @@ namespace Dorneno.Kcs.Persons.Eduarte
             configuration.NamespaceFqdn = GetType().Namespace;
             configuration.HelpContextKey = "HELP_DOMAINADDRESS_CONFIGURATION";
             // Holds the domain that IsPrivateEmail matches, case-insensitively, as a substring.
-            configuration.ValueType = ConfigurationValueType.FourWords;
+            configuration.ValueType = ConfigurationValueType.String;
             configuration.LastChangedDate = DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_DOMAINADDRESS";
             configuration.DisplayOrder = 5;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Independent;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.False;
             list.Add(configuration);
 
             return list;

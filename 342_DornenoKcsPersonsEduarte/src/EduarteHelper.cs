@@ -81,7 +81,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 				}
 				else if (student.geslacht == geslacht.O)
 				{
-					studentDto.Details.FormalName.Gender = Gender.Gemixed;
+					studentDto.Details.FormalName.Gender = Gender.Unknown;
 				}
 				
 				studentDto.Details.AddressName = new PersonAddressableNameDto();
@@ -125,7 +125,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 					PersonFieldDto gbaAddressDto = new PersonFieldDto();
 					gbaAddressDto.Name = "GBA adres";
 					gbaAddressDto.Value = ToAddressString(gbaAddress);
-					gbaAddressDto.ValueType = FieldDataType.Address;
+					gbaAddressDto.ValueType = FieldDataType.String;
 					studentDto.AdditionalInfoFields.Add(gbaAddressDto);
 					
 					PersonFieldDto gbaAddressStartDateDto = new PersonFieldDto();
@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 				// Privé e-mailadres.
 				PersonFieldDto privateEmailDto = new PersonFieldDto();
 				privateEmailDto.Name = "Privé e-mail adres";
-				privateEmailDto.ValueType = FieldDataType.EmailAddress;
+				privateEmailDto.ValueType = FieldDataType.Email;
 				privateEmailDto.IsEditable = true;
 				studentDto.AdditionalInfoFields.Add(privateEmailDto);
 				
@@ -229,7 +229,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 					}
 					else if (r.geslacht == "Onbekend")
 					{
-						personDto.Details.FormalName.Gender = Gender.Gemixed;
+						personDto.Details.FormalName.Gender = Gender.Unknown;
 					}
 					personDto.Details.AddressName = new PersonAddressableNameDto();
 					personDto.Details.AddressName.Initials = r.voorletters;

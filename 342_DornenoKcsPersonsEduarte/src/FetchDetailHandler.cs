@@ -45,7 +45,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 			{
 				if (message != null && message.PartialDto != null)
 				{
-					if (AuthorizationManager.HasRights(EntityFqdn.Persons, message.UserId, this.GetType().Namespace, OperationType.Read))
+					if (AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, this.GetType().Namespace, OperationType.Read))
 					{
 						// Requests meant for other person sources are ignored silently, with no
 						// response sent.
@@ -64,7 +64,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 									Persoon[] parents = serviceConnection.ConnectClient.getRelaties(HandlerSettings.ApiKey, Convert.ToInt32(message.PartialDto.Id));
 									personDto.Parents = EduarteHelper.ToPersonDto(parents);
 									
-									string privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Persons, message.UserId, this.GetType().Namespace);
+									string privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, message.UserId, this.GetType().Namespace);
 									// Masking runs after the parents are attached, so it can cover
 									// them too.
 									personDto = Person.ToPrivateDto(personDto, privateFields);
@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 					// The catch also runs when message is null, and this line then dereferences
 					// it.
 					BusinessExceptionMessage businessMessage = ExceptionTransmitter.GetMessageUsingException<PersonBusinessExceptionMessage>(message, e);
-					await this.Bus.Send(message.ReturnAddress, (Message)businessMessage);
+					await AldevikBus.Send(this.Bus, message.ReturnAddress, (Message)businessMessage);
 				}
 			}
 		}
@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 			response.DetailDto = personDto;
 			response.SessionId = requestMessage.SessionId;
 			var responseMessage = response.InstantiateFrom<FetchPersonDetailRequest, FetchPersonDetailResponse>(requestMessage);
-			await Bus.Send(requestMessage.ReturnAddress, (Message)responseMessage);
+			await AldevikBus.Send(Bus, requestMessage.ReturnAddress, (Message)responseMessage);
 		}
 	}
 }

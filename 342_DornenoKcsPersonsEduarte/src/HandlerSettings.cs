@@ -114,7 +114,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
             get
             {
                 // Falls back to Quiet when the setting is missing or not numeric.
-                var loggingLevel = Core.Global.LoggingLevel.Quiet;
+                var loggingLevel = Core.Global.LoggingLevel.Off;
 
                 try
                 {

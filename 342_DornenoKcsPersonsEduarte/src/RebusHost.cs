@@ -9,7 +9,7 @@ using Rebus.Config;
 using Rebus.Routing.TransportMessages;
 using Rebus.Handlers;
 using Rebus.Compression;
-using Rebus.Log4net;
+using Rebus.Log4Net;
 using Rebus.Logging;
 using Rebus.Msmq;
 using Rebus.Routing;
@@ -22,6 +22,7 @@ using Rebus.Pipeline;
 using Rebus.Retry.Simple;
 using Rebus.Pipeline.Send;
 using Rebus.Serialization;
+using Rebus.Serialization.Json;
 using Rebus.Topic;
 using Rebus.AzureServiceBus;
 using Rebus.Messages;
@@ -117,9 +118,10 @@ public class RebusHost
                                  o.SetMaxParallelism(RebusConfigSettings.Workers);
                                  // After RetryAttempts failed deliveries a message is moved to the
                                  // "error" queue.
-                                 o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                                 o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                              })
                              .Logging(l => l.Log4Net())
+                             .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                              .Routing(r => r.TypeBasedRoutingFromAppConfig())
                              .Events(e =>
                              {

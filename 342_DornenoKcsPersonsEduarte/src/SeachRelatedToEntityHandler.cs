@@ -68,7 +68,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 				{
 					//create exception message and send
 					BusinessExceptionMessage businessMessage = ExceptionTransmitter.GetMessageUsingException<PersonBusinessExceptionMessage>(message, e);
-					await this.Bus.Send(message.ReturnAddress, (Message)businessMessage);
+					await AldevikBus.Send(this.Bus, message.ReturnAddress, (Message)businessMessage);
 					
 					//stop the search progress
 					await SendSearchCompletedNotification(message);
@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 		
 		private async Task SearchRelatedPerson(SearchRelatedPersonToEntity message)
 		{
-			if (!AuthorizationManager.HasRights(EntityFqdn.Persons, message.UserId, this.GetType().Namespace, OperationType.Read))
+			if (!AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, this.GetType().Namespace, OperationType.Read))
 			{
 				_logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related person' without having privilege of the operation", message.UserId);
 				return;
@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
 			if (relatedPersons != null && relatedPersons.Count > 0)
 			{
 				_logger.Debug("No. of person " + relatedPersons.Count);
-				string privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Persons, message.UserId, this.GetType().Namespace);
+				string privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, message.UserId, this.GetType().Namespace);
 				relatedPersons = Person.ToPrivateDto(relatedPersons, privateFields);
 				await SendResponseMessage(relatedPersons.ToList<BaseDto>(), message);
 			}
@@ -151,8 +151,8 @@ namespace Dorneno.Kcs.Persons.Eduarte
 				response.DtoList = personDtoSubList;
 				response.UserId = requestMessage.UserId;
 				response.UICulture = requestMessage.UICulture;
-				response.ResponseEntityType = EntityFqdn.Persons;
-				await Bus.Send(requestMessage.ReturnAddress, (Message)response);
+				response.ResponseEntityType = EntityFqdn.Person;
+				await AldevikBus.Send(Bus, requestMessage.ReturnAddress, (Message)response);
 			}
 		}
 		
@@ -161,14 +161,14 @@ namespace Dorneno.Kcs.Persons.Eduarte
 			SearchStarted response = new SearchStarted();
 			
 			response.Handler = this.GetType().FullName;
-			response.ContentType = EntityFqdn.Persons;
+			response.ContentType = EntityFqdn.Person;
 			response.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
 			response.UniqueId = requestMessage.UniqueId;
 			var responseMessage = response.InstantiateFrom<SearchRelatedPersonToEntity, SearchStarted>(requestMessage);
 			// Set before Send, so a failing Send still lets the catch path send a completed
 			// notification.
 			isSearchStartedMessageSent = true;
-			await Bus.Send(requestMessage.ReturnAddress, (Message)responseMessage);
+			await AldevikBus.Send(Bus, requestMessage.ReturnAddress, (Message)responseMessage);
 		}
 		
 		private async Task SendSearchCompletedNotification(SearchRelatedPersonToEntity requestMessage)
@@ -178,12 +178,12 @@ namespace Dorneno.Kcs.Persons.Eduarte
 				SearchCompleted response = new SearchCompleted();
 				
 				response.Handler = this.GetType().FullName;
-				response.ContentType = EntityFqdn.Persons;
+				response.ContentType = EntityFqdn.Person;
 				response.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
 				response.UniqueId = requestMessage.UniqueId;
 				var responseMessage = response.InstantiateFrom<SearchRelatedPersonToEntity, SearchCompleted>(requestMessage);
 				isSearchStartedMessageSent = false;
-				await Bus.Send(requestMessage.ReturnAddress, (Message)responseMessage);
+				await AldevikBus.Send(Bus, requestMessage.ReturnAddress, (Message)responseMessage);
 			}
 		}
 		

@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
             }
 
             //search only if workflow instance has privilege for Person.View operation
-            if (!AuthorizationManager.HasRights(EntityFqdn.Person, searchPersonRequest.UserId, GetType().Namespace))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Person, searchPersonRequest.UserId, GetType().Namespace, OperationType.View))
             {
                 // Returning here sends no results, but Handle still sends SearchCompleted
                 // afterwards.
@@ -354,7 +354,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
                                                                 Handler = this.GetType().Namespace,
                                                                 //this needs to be done to ensure sure the reply message goes to proper handler!
                                                                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
-                                                                AlternateSearchType = AlternateSearchType.Native,
+                                                                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                                                                 SessionId = requestMessage.SessionId,
                                                                 HandlerCaption = ApplicationSettings.GetHandlerCaption(this.GetType().Namespace),
                                                                 UserId = requestMessage.UserId,

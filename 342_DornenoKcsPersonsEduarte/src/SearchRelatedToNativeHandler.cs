@@ -84,7 +84,7 @@ namespace Dorneno.Kcs.Persons.Eduarte
         private async Task SearchRelatedPerson(SearchRelatedPersonToNative message)
         {
             //search only if workflow instance has privilege for Person.View operation
-            if (!AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, this.GetType().Namespace))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, this.GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related person' without having privilege of the operation", message.UserId);
                 // SearchCompleted is still sent after this return, with no results.

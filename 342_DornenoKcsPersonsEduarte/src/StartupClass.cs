@@ -1,6 +1,6 @@
 using Dorneno.Kcs.Persons.Messages;
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 
 namespace Dorneno.Kcs.Persons.Eduarte
 {

@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                 // Edit is taken only when the organization's ObjectSource equals this handler's
                 // source, ignoring case. Any other mode, or an Edit from another source, is
                 // dropped silently with no reply.
-                if (_handlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.Add ||
+                if (_handlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.New ||
                     (requestMessage.Mode == RecordOperationMode.Edit &&
                      String.Compare(requestMessage.OrganizationDto.ObjectSource, _objectSource,
                                     StringComparison.OrdinalIgnoreCase) == 0))
@@ -70,8 +70,8 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                     // The rights check uses this class's namespace, and Add maps to
                     // OperationType.Add while Edit maps to Modify. A refused user gets only a log
                     // entry and no reply on the bus.
-                    if (AuthorizationManager.HasRights(EntityFqdn.Organizations_Organization, requestMessage.UserId,
-                                                              GetType().Namespace, (requestMessage.Mode == RecordOperationMode.Add) ? OperationType.Add : OperationType.Modify))
+                    if (AuthorizationManager.HasRights(EntityFqdn.Organization, requestMessage.UserId,
+                                                              GetType().Namespace, (requestMessage.Mode == RecordOperationMode.New) ? OperationType.Add : OperationType.Edit))
                     {
                         // This call is not awaited, so the send and save run without the try block
                         // watching them, and their exceptions never reach the catch below.
@@ -109,16 +109,16 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             // A request with no OrganizationDto produces no response in either mode.
             if (requestMessage.OrganizationDto != null)
             {
-                if (requestMessage.Mode == RecordOperationMode.Add)
+                if (requestMessage.Mode == RecordOperationMode.New)
                 {
                     // An Add that passed the checks is still answered with Reject and nothing is
                     // stored; only Edit leads to a save.
-                    SendCreateOrganizationResponse(requestMessage.OrganizationDto, ActionResult.Reject, requestMessage);
+                    SendCreateOrganizationResponse(requestMessage.OrganizationDto, ActionResult.Denied, requestMessage);
 
                 }
                 else if (requestMessage.Mode == RecordOperationMode.Edit)
                 {
-                    SendCreateOrganizationResponse(requestMessage.OrganizationDto, ActionResult.Accept, requestMessage);
+                    SendCreateOrganizationResponse(requestMessage.OrganizationDto, ActionResult.Success, requestMessage);
                 }
             }
         }
@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             // The reply goes out before anything is saved, so an Accept has already been sent even
             // if the save or linking below fails.
             await AldevikBus.Send(Bus, message.ReturnAddress, response);
-            if (result == ActionResult.Accept)
+            if (result == ActionResult.Success)
             {
                 // The phone number is normalised before saving, so the stored record and the
                 // caller-id entry use the same parsed form.
@@ -161,7 +161,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
 
                 //Truncate and insert the phoneNumber in the callerId table
                 CallerIdHelper.DeleteAndAddCallerId(organizationDto.Id,
-                    StringFunctions.ToString(EntityFqdn.Organizations_Organization),
+                    StringFunctions.ToString(EntityFqdn.Organization),
                     organizationDto.ObjectSource,
                     organizationDto.PhoneNumber,
                     string.Empty);

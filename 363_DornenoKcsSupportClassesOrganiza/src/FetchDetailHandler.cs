@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             if (fetchOrgDetailRequest != null)
             {
                 // A user without view rights gets no response at all; the refusal is only logged.
-                if (!AuthorizationManager.HasRights(EntityFqdn.OrganizationStUF, fetchOrgDetailRequest.UserId, GetType().Namespace, OperationType.View))
+                if (!AuthorizationManager.HasRights(EntityFqdn.Organization, fetchOrgDetailRequest.UserId, GetType().Namespace, OperationType.View))
                 {
                     _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view Organization without having privilege of the operation", fetchOrgDetailRequest.UserId);
                     return;
@@ -106,7 +106,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                     {
                         // Private fields are hidden before merging, so locally stored extra data
                         // is added to the already restricted record.
-                        string privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.OrganizationStUF, fetchOrgDetailRequest.UserId, GetType().Namespace);
+                        string privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, fetchOrgDetailRequest.UserId, GetType().Namespace);
                         organizationDtoList = Organization.ToPrivateDto(organizationDtoList, privateFieldList);
                         // Only the first record is used, even though the provider may return
                         // several for one id.

@@ -169,7 +169,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                 {
                     // Overrides whatever compare type the caller sent. Exact matching is used when
                     // the setting is on; otherwise a prefix match is used.
-                    criteria.CompareType = IsAllowOnlyExactMatchOnOrganizationName ? StringCompareType.Exact : StringCompareType.Like_ContainsAtBeginning;
+                    criteria.CompareType = IsAllowOnlyExactMatchOnOrganizationName ? StringCompareType.EqualsTo : StringCompareType.StartsWith;
                     _logger.Debug("OrganizationName criteria updated. CompareType = " + criteria.CompareType.ToString());
                 }
             }

@@ -136,7 +136,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             {
                 Handler = this._objectSource,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
-                AlternateSearchType = AlternateSearchType.Modal,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(this._objectSource),
                 UserId = requestMessage.UserId,
@@ -175,13 +175,13 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             SearchValidationResultDto searchValidationResultDto = SearchValidator.ParseAdvanceSearch(searchOrganizationRequest.SearchDto, searchDto, this._objectSource);
             // Every outcome except NoSearchCriteria is reported back, including valid ones. A
             // request with no criteria still goes on to search without a validation message.
-            if (searchValidationResultDto.Result != SearchValidationResult.NoSearchCriteria)
+            if (searchValidationResultDto.Result != SearchValidationResult.Error)
             {
                 this.SendSearchValidationResponseMessage(searchValidationResultDto, searchOrganizationRequest);
             }
 
             // Only an Invalid result stops the search here.
-            if (searchValidationResultDto.Result != SearchValidationResult.Invalid)
+            if (searchValidationResultDto.Result != SearchValidationResult.Error)
             {
                 string privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Organization, searchOrganizationRequest.UserId, GetType().Namespace);
                 // Users with private fields may not search on them, and may not search without

@@ -42,7 +42,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
 			{
 				StringCompareType.Equal,
 				StringCompareType.Contains,
-				StringCompareType.EndWith
+				StringCompareType.EndsWith
 			});
 			buildSearchDto.AddStringField("DORNENO.KCS.ORGANIZATIONS.DTOS.ORGANIZATIONDTO.ADMINISTEREDORGANIZATIONDTO.IDENTIFICATION", new List<StringCompareType>
 			{
@@ -69,7 +69,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
 			{
 				StringCompareType.Equal,
 				StringCompareType.Contains,
-				StringCompareType.EndWith
+				StringCompareType.EndsWith
 			});
 			// Only the finished set is published to the static field.
 			_supportedSearchDto = buildSearchDto.SearchDto;

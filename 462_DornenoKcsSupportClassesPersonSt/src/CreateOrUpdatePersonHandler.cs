@@ -59,12 +59,12 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
                 //When center clicks on Save Person Button on Gui and if we have Person Card,then create new Card/Link to Existing Card
                 //If objectSource is null in the case of gui transaction then it needs to be same as the center object source
                 //If objectSorce is null in the sync context then it need not be the center object source
-                if (!(_handlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.Add ||
+                if (!(_handlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.New ||
                       requestMessage.Mode == RecordOperationMode.Edit &&
                       string.Compare(requestMessage.PersonDto.ObjectSource, _objectSource, StringComparison.OrdinalIgnoreCase) == 0)) return;
                 
                 //CheckAuthorization to perform create or Update Operation
-               if (AuthorizationManager.HasRights(EntityFqdn.Person, requestMessage.UserId, GetType().Namespace, requestMessage.Mode == RecordOperationMode.Add ? OperationType.Add : OperationType.Edit))
+               if (AuthorizationManager.HasRights(EntityFqdn.Person, requestMessage.UserId, GetType().Namespace, requestMessage.Mode == RecordOperationMode.New ? OperationType.Add : OperationType.Edit))
                 {
                     // The returned task is not awaited, so failures in sending or saving do not
                     // reach the catch block above.
@@ -100,13 +100,13 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
         {
             if (requestMessage.PersonDto != null)
             {
-                if (requestMessage.Mode == RecordOperationMode.Add)
+                if (requestMessage.Mode == RecordOperationMode.New)
                 {
                     SendCreateOrUpdatePersonResponse(requestMessage.PersonDto, ActionResult.Denied, requestMessage);
                 }
                 else if (requestMessage.Mode == RecordOperationMode.Edit)
                 {
-                    SendCreateOrUpdatePersonResponse(requestMessage.PersonDto, ActionResult.Accepted, requestMessage);
+                    SendCreateOrUpdatePersonResponse(requestMessage.PersonDto, ActionResult.Success, requestMessage);
                 }
             }
         }
@@ -126,7 +126,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
             // The reply is sent before saving, so the sender can see Accepted even if the save
             // below fails.
             await AldevikBus.Send(Bus, message.ReturnAddress, baseResponseMessage);
-            if (result == ActionResult.Accepted)
+            if (result == ActionResult.Success)
             {
                 // Numbers are normalized before saving so that the stored record and the caller
                 // IDs use the same format.

@@ -102,7 +102,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
             {
                 #region Check Authorization
 
-                if (AuthorizationManager.HasRights(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, fetchPersonDetailRequest.UserId, _objectSource, OperationType.FetchDetails))
+                if (AuthorizationManager.HasRights(EntityFqdn.Person, fetchPersonDetailRequest.UserId, _objectSource, OperationType.View))
                 {
                     BaseDto partialDto = fetchPersonDetailRequest.PartialDto;
 
@@ -160,7 +160,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 
                             // Private fields depend on the requesting user, so they are resolved
                             // per request after the merge and before sending.
-                            var privateList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, fetchPersonDetailRequest.UserId,GetType().Namespace);
+                            var privateList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, fetchPersonDetailRequest.UserId,GetType().Namespace);
                             personDto = Person.ToPrivateDto(personDto, privateList); ;
 
                             #endregion Checking Privacy Setting
@@ -218,7 +218,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
                 SearchDto dto = new SearchDto();
                 // The criterion name is the field path that the provider matches on. An exact
                 // compare avoids partial BSN matches.
-                StringCriteriaDto criteria = new StringCriteriaDto { CompareType = StringCompareType.Exact, Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.ADMINISTEREDPERSONDTO.SERVICENUMBER", Value = id };
+                StringCriteriaDto criteria = new StringCriteriaDto { CompareType = StringCompareType.EqualsTo, Name = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.ADMINISTEREDPERSONDTO.SERVICENUMBER", Value = id };
 
                 dto.StringCriteriaList.Add(criteria);
 

@@ -680,7 +680,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
                         // The content type is built from the entity FQDN. The property FQDNs must
                         // match the PersonDto property names exactly.
                         XmlNode propertyNode = privacyXML.SelectSingleNode("//PrivacyPropertyList/EntityFieldSelection/Entity[@ContentType='" + 
-                                                    StringFunctions.ToString(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto) + "']/Property[@Fqdn='Dorneno.Kcs.Persons.Dtos.PersonDto.Children']");
+                                                    StringFunctions.ToString(EntityFqdn.Person) + "']/Property[@Fqdn='Dorneno.Kcs.Persons.Dtos.PersonDto.Children']");
                         if (propertyNode != null && propertyNode.Attributes != null && propertyNode.Attributes["IsVisible"] != null)
                         {
                             // bool.Parse throws on text other than true or false. The outer catch
@@ -690,28 +690,28 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
                         }
 
                         propertyNode = privacyXML.SelectSingleNode("//PrivacyPropertyList/EntityFieldSelection/Entity[@ContentType='" +
-                                                    StringFunctions.ToString(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto) + "']/Property[@Fqdn='Dorneno.Kcs.Persons.Dtos.PersonDto.Parents']");
+                                                    StringFunctions.ToString(EntityFqdn.Person) + "']/Property[@Fqdn='Dorneno.Kcs.Persons.Dtos.PersonDto.Parents']");
                         if (propertyNode != null && propertyNode.Attributes != null && propertyNode.Attributes["IsVisible"] != null)
                         {
                             enableParentsSearch = bool.Parse(propertyNode.Attributes["IsVisible"].Value);
                         }
 
                         propertyNode = privacyXML.SelectSingleNode("//PrivacyPropertyList/EntityFieldSelection/Entity[@ContentType='" +
-                                                    StringFunctions.ToString(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto) + "']/Property[@Fqdn='Dorneno.Kcs.Persons.Dtos.PersonDto.Partners']");
+                                                    StringFunctions.ToString(EntityFqdn.Person) + "']/Property[@Fqdn='Dorneno.Kcs.Persons.Dtos.PersonDto.Partners']");
                         if (propertyNode != null && propertyNode.Attributes != null && propertyNode.Attributes["IsVisible"] != null)
                         {
                             enablePartnersSearch = bool.Parse(propertyNode.Attributes["IsVisible"].Value);
                         }
 
                         propertyNode = privacyXML.SelectSingleNode("//PrivacyPropertyList/EntityFieldSelection/Entity[@ContentType='" +
-                                                    StringFunctions.ToString(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto) + "']/Property[@Fqdn='Dorneno.Kcs.Persons.Dtos.PersonDto.TravelDocument']");
+                                                    StringFunctions.ToString(EntityFqdn.Person) + "']/Property[@Fqdn='Dorneno.Kcs.Persons.Dtos.PersonDto.TravelDocument']");
                         if (propertyNode != null && propertyNode.Attributes != null && propertyNode.Attributes["IsVisible"] != null)
                         {
                             enableTravelDocumentsSearch = bool.Parse(propertyNode.Attributes["IsVisible"].Value);
                         }
 
                         propertyNode = privacyXML.SelectSingleNode("//PrivacyPropertyList/EntityFieldSelection/Entity[@ContentType='" +
-                                                    StringFunctions.ToString(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto) + "']/Property[@Fqdn='Dorneno.Kcs.Persons.Dtos.PersonDto.HistoricalAddress']");
+                                                    StringFunctions.ToString(EntityFqdn.Person) + "']/Property[@Fqdn='Dorneno.Kcs.Persons.Dtos.PersonDto.HistoricalAddress']");
                         if (propertyNode != null && propertyNode.Attributes != null && propertyNode.Attributes["IsVisible"] != null)
                         {
                             enableHistoricAddressSearch = bool.Parse(propertyNode.Attributes["IsVisible"].Value);

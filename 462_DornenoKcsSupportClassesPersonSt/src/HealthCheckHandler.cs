@@ -63,7 +63,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 									// same query; only the result count is logged, never the
 									// persons.
 									Name= "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.DETAILS.DATEOFBIRTH", 
-									CompareType= DateCompareType.EqualTo, 
+									CompareType= DateCompareType.EqualsTo, 
 									Value= Convert.ToDateTime("01-01-1960") }
 							}
 						};

@@ -149,7 +149,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
             {
                 Handler = _objectSource,
                 MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
-                AlternateSearchType = AlternateSearchType.Inactive,
+                AlternateSearchType = AlternateSearchType.None,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(_objectSource),
                 UserId = requestMessage.UserId,
@@ -182,7 +182,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 			}
 
 			//Authorization check
-			if (!AuthorizationManager.HasRights(EntityFqdn.Kcs_Persons_Person, searchPersonRequest.UserId, GetType().Namespace, OperationType.View))
+			if (!AuthorizationManager.HasRights(EntityFqdn.Person, searchPersonRequest.UserId, GetType().Namespace, OperationType.View))
 			{
 				this._logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view Person without having privilege of the operation", searchPersonRequest.UserId);
 				return;
@@ -192,12 +192,12 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 
 			// A validation result other than Okay is reported, but the search still continues
 			// unless the field is unsupported (see below).
-			if (searchValidationResultDto.Result != SearchValidationResult.Okay)
+			if (searchValidationResultDto.Result != SearchValidationResult.Success)
 			{
 				SendSearchValidationResponseMessage(searchValidationResultDto, searchPersonRequest);
 			}
 
-			var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Kcs_Persons_Person, searchPersonRequest.UserId, GetType().Namespace);
+			var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, searchPersonRequest.UserId, GetType().Namespace);
 
 			// Private-field checks apply only when this user has private fields on persons.
 			if (!string.IsNullOrEmpty(privateFieldList))
@@ -221,7 +221,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 
 			// An unsupported field stops the search after the validation response; other non-Okay
 			// results still search.
-			if (searchValidationResultDto.Result != SearchValidationResult.UnSupportedSearchField)
+			if (searchValidationResultDto.Result != SearchValidationResult.Error)
 			{
 				_logger.Debug("Searching ...");
 				var list = new EdpHelper(_handlerSettings, _objectSource).SearchPerson(searchPersonRequest.SearchDto, searchPersonRequest.LogOnName);
@@ -348,7 +348,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 				{
 					Handler = GetType().FullName,
 					MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
-					ContentType = EntityFqdn.Kcs_Persons_Person,
+					ContentType = EntityFqdn.Person,
 					UniqueId = message.UniqueId
 				};
 
@@ -372,7 +372,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 				{
 					Handler = GetType().FullName,
 					MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
-					ContentType = EntityFqdn.Kcs_Persons_Person,
+					ContentType = EntityFqdn.Person,
 					UniqueId = message.UniqueId
 				};
 

@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 		private async System.Threading.Tasks.Task SearchRelatedPerson(SearchRelatedPersonToNative message)
 		{
 			//Authorization check
-			if (!AuthorizationManager.HasRights(EntityFqdn.Kcs_Persons_Person, message.UserId, GetType().Namespace, OperationType.View))
+			if (!AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, GetType().Namespace, OperationType.View))
 			{
 				// No response is sent to an unauthorised user; the completed notice still follows
 				// the started one.
@@ -132,7 +132,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 					// Keeps only person objects that belong to this source; the type name is
 					// normalised before comparing, and the source is compared ignoring case.
 					if (!string.IsNullOrEmpty(m.ObjectType) &&
-							 EntityFqdn.Kcs_Persons_Person == m.ObjectType.ToEntityFqdn() &&
+							 EntityFqdn.Person == m.ObjectType.ToEntityFqdn() &&
 							 !string.IsNullOrEmpty(m.ObjectSource) && string.Compare(m.ObjectSource, _objectSource, StringComparison.OrdinalIgnoreCase) == 0)
 					{
 						personIds.Add(m.ObjectId);
@@ -142,7 +142,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 				{
 					// Fetches the persons by id, then masks private fields before sending.
 					personDtoList = new EdpHelper(_handlerSettings, _objectSource).GetPersonById(personIds, message.LogOnName);
-					var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Kcs_Persons_Person, message.UserId, GetType().Namespace);
+					var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, message.UserId, GetType().Namespace);
 					personDtoList = Person.ToPrivateDto(personDtoList, privateFieldList);
 				}
 				else
@@ -198,7 +198,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 					searchRelatedResponse.MessageId = MessageContext.Current.Headers[Headers.CorrelationId];
 					searchRelatedResponse.UserId = message.UserId;
 					searchRelatedResponse.UniqueId = message.UniqueId;
-					searchRelatedResponse.ResponseEntityType = EntityFqdn.Kcs_Persons_Person;
+					searchRelatedResponse.ResponseEntityType = EntityFqdn.Person;
 					await AldevikBus.Send(Bus, message.ReturnAddress, searchRelatedResponse);
 				}
 			}
@@ -213,7 +213,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 				new SearchStarted
 				{
 					Handler = GetType().FullName,
-					ContentType = EntityFqdn.Kcs_Persons_Person,
+					ContentType = EntityFqdn.Person,
 					MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
 					UniqueId = requestMessage.UniqueId
 				};
@@ -240,7 +240,7 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
 					new SearchCompleted
 					{
 						Handler = GetType().FullName,
-						ContentType = EntityFqdn.Kcs_Persons_Person,
+						ContentType = EntityFqdn.Person,
 						MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
 						UniqueId = requestMessage.UniqueId
 					};

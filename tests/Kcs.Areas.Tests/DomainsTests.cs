@@ -13,6 +13,7 @@ using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Domains.Dtos;
 using Dorneno.Kcs.SupportClasses.Eduarte.Deelnemers;
 using Dorneno.Kcs.SupportClasses.Eduarte.SetPresentie;
+using verwerkingsstatus = Dorneno.Kcs.SupportClasses.Eduarte.SetPresentie.verwerkingsstatus;
 using Dorneno.Kcs.SupportClasses.Eduarte.Verbintenissen;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -38,6 +39,13 @@ namespace Kcs.Areas.Tests
         public bpv[] getBPVsVanDeelnemer(string apiKey, int deelnemernummer, string peildatum, int aantal) => Check(apiKey, Internships, deelnemernummer);
 
         public Persoon[] getRelaties(string apiKey, int deelnemernummer) => Check(apiKey, Relatives, deelnemernummer);
+
+        // The domains connector does not ask for students; the persons connector (342) does.
+        public Deelnemer getDeelnemer(string apiKey, int deelnemernummer) => null;
+
+        public Deelnemer[] zoekDeelnemersOpNaam(string apiKey, string naam, int aantal) => null;
+
+        public contactgegevensresultaat updateContactgegevens(string apiKey, long deelnemernummer, contactgegeven contactgegeven) => null;
 
         public verwerkingsresultaat registreerOfUpdateWaarneming(string apiKey, waarneming waarneming)
         {
