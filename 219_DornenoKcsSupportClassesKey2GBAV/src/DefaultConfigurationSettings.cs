@@ -33,7 +33,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                                 IsAdvanced = true,
                                 NameKey = "HANDLERSETTINGNAME_HANDLERENABLED",
                                 DisplayOrder = 1,
-                                IsEnvironmentDependant = EnvironmentDependancyStatus.IndependentOfEnvironment
+                                IsEnvironmentDependant = EnvironmentDependancyStatus.False
                             });
 
             // The value is stored as a string here, but EdpHelper calls
@@ -52,7 +52,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                                 IsAdvanced = false,
                                 NameKey = "HANDLERSETTINGNAME_SUBSCRIBECODEGBA",
                                 DisplayOrder = 3,
-                                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant
+                                IsEnvironmentDependant = EnvironmentDependancyStatus.True
                             });
 
             // Passed to the provider as SenderApplicationGBAV on every request.
@@ -69,7 +69,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                                 IsAdvanced = false,
                                 NameKey = "HANDLERSETTINGNAME_APPLICATION",
                                 DisplayOrder = 4,
-                                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant
+                                IsEnvironmentDependant = EnvironmentDependancyStatus.True
                             });
 
             // Empty by default; passed unchanged to the provider as Maskers.
@@ -86,7 +86,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                                 IsAdvanced = false,
                                 NameKey = "HANDLERSETTINGNAME_MASKERS",
                                 DisplayOrder = 6,
-                                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant
+                                IsEnvironmentDependant = EnvironmentDependancyStatus.True
                             });
 
             // Stored encrypted as a Secret even though it is a URL; it is passed to the provider
@@ -97,14 +97,14 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                                 Value = "",
                                 NamespaceFqdn = objectSource,
                                 HelpContextKey = "HELP_WEBURL_CONFIGURATION",
-                                ValueType = ConfigurationValueType.Secret,
+                                ValueType = ConfigurationValueType.Encrypted,
                                 LastChangedDate = System.DateTime.Now,
                                 IsEncrypted = true,
                                 IsSettingVisible = true,
                                 IsAdvanced = false,
                                 NameKey = "HANDLERSETTINGNAME_WEBURL",
                                 DisplayOrder = 7,
-                                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant
+                                IsEnvironmentDependant = EnvironmentDependancyStatus.True
                             });
 
             // Semicolon separated list of values accepted as male; the case handling is decided by
@@ -122,7 +122,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_POSSIBLEMALEGENDERVALUE",
                 DisplayOrder = 8,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             });
 
             // Same format as the male list; "V" and "Vrouw" are listed next to "F" and "Female",
@@ -140,7 +140,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_POSSIBLEFEMALEGENDERVALUE",
                 DisplayOrder = 9,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             });
 
             // DisplayOrder 8 is also used by POSSIBLEMALEGENDERVALUE, so how those two are ordered
@@ -158,7 +158,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_IAMRESPONSIBLEFORADDOPERATION",
                 DisplayOrder = 8,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             });
             
             // Global.IsAuthorizedUser splits this value on ';' and compares user names
@@ -169,14 +169,14 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 Value = "",
                 NamespaceFqdn = objectSource,
                 HelpContextKey = "HELP_AUTHORIZEDUSERLISTFORSEARCH_CONFIGURATION",
-                ValueType = ConfigurationValueType.Multiple,
+                ValueType = ConfigurationValueType.MultipleStrings,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_AUTHORIZEDUSERLISTFORSEARCH",
                 DisplayOrder = 9,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.True
             });
 
             // Encrypted endpoint that EdpServiceConnection opens for every lookup. It does not
@@ -187,14 +187,14 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                                 Value = "",
                                 NamespaceFqdn = objectSource,
                                 HelpContextKey = "HELP_EDPSERVICEURL_CONFIGURATION",
-                                ValueType = ConfigurationValueType.Secret,
+                                ValueType = ConfigurationValueType.Encrypted,
                                 LastChangedDate = System.DateTime.Now,
                                 IsEncrypted = true,
                                 IsSettingVisible = true,
                                 IsAdvanced = true,
                                 NameKey = "HANDLERSETTINGNAME_EDPSERVICEURL",
                                 DisplayOrder = 10,
-                                IsEnvironmentDependant = EnvironmentDependancyStatus.IndependentOfEnvironment
+                                IsEnvironmentDependant = EnvironmentDependancyStatus.False
                             });
 
 
@@ -212,7 +212,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                                 IsAdvanced = true,
                                 NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE",
                                 DisplayOrder = 11,
-                                IsEnvironmentDependant = EnvironmentDependancyStatus.IndependentOfEnvironment
+                                IsEnvironmentDependant = EnvironmentDependancyStatus.False
                             });
 
 
@@ -229,7 +229,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                                 IsAdvanced = true,
                                 NameKey = "HANDLERSETTINGNAME_SOURCELOCATION",
                                 DisplayOrder = 12,
-                                IsEnvironmentDependant = EnvironmentDependancyStatus.IndependentOfEnvironment
+                                IsEnvironmentDependant = EnvironmentDependancyStatus.False
                             });
             
             // FALSE by default, so EdpHelper removes persons with a real date of expiration unless
@@ -246,7 +246,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                                 IsAdvanced = true,
                                 NameKey = "HANDLERSETTINGNAME_SHOWDECEASEDPERSONINSEARCHRESULT",
                                 DisplayOrder = 13,
-                                IsEnvironmentDependant = EnvironmentDependancyStatus.IndependentOfEnvironment
+                                IsEnvironmentDependant = EnvironmentDependancyStatus.False
                             });
 
             // Stored as a string "0"; its meaning depends on the LoggerLevel value type.
@@ -256,14 +256,14 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                                 Value = "0",
                                 NamespaceFqdn = objectSource,
                                 HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION",
-                                ValueType = ConfigurationValueType.LoggerLevel,
+                                ValueType = ConfigurationValueType.LoggingLevel,
                                 LastChangedDate = System.DateTime.Now,
                                 IsEncrypted = false,
                                 IsSettingVisible = true,
                                 IsAdvanced = true,
                                 NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL",
                                 DisplayOrder = 14,
-                                IsEnvironmentDependant = EnvironmentDependancyStatus.IndependentOfEnvironment
+                                IsEnvironmentDependant = EnvironmentDependancyStatus.False
                             });
 
             return settingList;

@@ -5,6 +5,7 @@ using System.Linq;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Persons.Dtos;
 using Dorneno.Kcs.SupportClasses.Edp;
+using Dorneno.Kcs.SupportClasses.PersonStUF;
 
 namespace Dorneno.Kcs.SupportClasses.Key2GBAV
 {

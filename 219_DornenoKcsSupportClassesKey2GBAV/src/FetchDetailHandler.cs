@@ -86,7 +86,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             {
 
                 // When the user has no rights, only an error is logged and no reply is sent.
-                if (AuthorizationManager.HasRights(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, fetchPersonDetailRequest.UserId, _objectSource, OperationType.View))
+                if (AuthorizationManager.HasRights(EntityFqdn.Person, fetchPersonDetailRequest.UserId, _objectSource, OperationType.View))
                 {
                     var requestedDto = fetchPersonDetailRequest.PartialDto;
                     // The request is only served when the partial DTO came from this handler's
@@ -139,7 +139,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
 
                             // Private fields are looked up against this class's namespace, not
                             // against _objectSource.
-                            var privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Dorneno_Kcs_Persons_Dtos_PersonDto, fetchPersonDetailRequest.UserId, GetType().Namespace);
+                            var privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, fetchPersonDetailRequest.UserId, GetType().Namespace);
                             mergedObj = Person.ToPrivateDto(mergedObj, privateFields) as PersonDto;
                             
                             SendFetchPersonDetailResponse(mergedObj, fetchPersonDetailRequest);

@@ -17,7 +17,6 @@ using System.Collections.Generic;
 using Dorneno.Kcs.Persons.Dtos;
 using Dorneno.Kcs.Core.Resources;
 using Rebus.Pipeline;
-using Dorneno.Kcs.SupportClasses.Key2GBAV.OperationManagers;
 using Headers = Rebus.Messages.Headers;
 
 
@@ -131,7 +130,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             {
                 Handler = _objectSource,
                 MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
-                AlternateSearchType = AlternateSearchType.RedirectTo,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = Dorneno.Kcs.Configuration.ApplicationSettings.GetHandlerCaption(_objectSource),
                 UserId = requestMessage.UserId,
@@ -152,7 +151,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 {
                     // A user who passes the user-list check but lacks View rights gets no reply
                     // here; this is only logged.
-                    if (!AuthorizationManager.HasRights(EntityFqdn.Key2GBAV_2List, requestMessage.UserId, GetType().Namespace, OperationType.View))
+                    if (!AuthorizationManager.HasRights(EntityFqdn.Person, requestMessage.UserId, GetType().Namespace, OperationType.View))
                     {
                         _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view Person without having privilege of the operation", requestMessage.UserId);
                         return;
@@ -162,20 +161,20 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                     // each failure replies and stops.
                     SearchValidationResultDto searchValidationResultDto = SearchValidator.ParseAdvanceSearch(requestMessage.SearchDto, SearchSupportedFields.SupportedSearchDto, _objectSource);
 
-                    if (searchValidationResultDto.Result == SearchValidationResult.SearchParameterValidationError)
+                    if (searchValidationResultDto.Result == SearchValidationResult.Error)
                     {
                         SendSearchValidationResponseMessage(searchValidationResultDto, requestMessage);
                         return;
                     }
 
                     searchValidationResultDto = IsSufficentSearchableCriteria(requestMessage);
-                    if (searchValidationResultDto.Result == SearchValidationResult.SearchParameterValidationError)
+                    if (searchValidationResultDto.Result == SearchValidationResult.Error)
                     {
                         SendSearchValidationResponseMessage(searchValidationResultDto, requestMessage);
                         return;
                     }
 
-                    string privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Key2GBAV_2List, requestMessage.UserId, GetType().Namespace);
+                    string privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, requestMessage.UserId, GetType().Namespace);
 
                     // With no private fields, no criteria check is needed and results are returned
                     // unmasked.
@@ -258,12 +257,12 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             {
                 searchValidationResultDto = new SearchValidationResultDto
                 {
-                    Result = SearchValidationResult.SearchParameterValidationError,
+                    Result = SearchValidationResult.Error,
                     SearchValidationItemResultDtoList = new List<SearchValidationItemResultDto>
                     {
                         new SearchValidationItemResultDto
                         {
-                            Result = SearchValidationResult.SearchParameterValidationError,
+                            Result = SearchValidationResult.Error,
                             ValidationMessageText = "SearchValidationMessage_Insufficeint_Search_Parameters"
                         }
                     }
@@ -279,7 +278,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             string sourceName = Dorneno.Kcs.Core.Resources.Resources.ToString(_objectSource + ".HandlerSettingName");
             string validationMessageText = Dorneno.Kcs.Core.Resources.Resources.ToString("SearchValidationMessage_UnauthorizedUser")
                 .Replace("{SOURCE}", sourceName);
-            SearchValidationResultDto searchValidationResultDto = SearchValidator.GetSearchValidationResultDto(SearchValidationResult.SearchParameterValidationError, validationMessageText);
+            SearchValidationResultDto searchValidationResultDto = SearchValidator.GetSearchValidationResultDto(SearchValidationResult.Error, validationMessageText);
             SendSearchValidationResponseMessage(searchValidationResultDto, message);
         }
 
@@ -336,7 +335,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             SearchCompleted searchCompletedMessage = new SearchCompleted
             {
                 Handler = _objectSource,
-                ContentType = EntityFqdn.Key2GBAV_2List,
+                ContentType = EntityFqdn.Person,
                 MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
                 UniqueId = message.UniqueId
             }.InstantiateFrom<Message, SearchCompleted>(message);
@@ -349,7 +348,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             SearchStarted searchStartedMessage = new SearchStarted
             {
                 Handler = _objectSource,
-                ContentType = EntityFqdn.Key2GBAV_2List,
+                ContentType = EntityFqdn.Person,
                 MessageId = MessageContext.Current.Headers[Headers.CorrelationId],
                 UniqueId = message.UniqueId
             }.InstantiateFrom<Message, SearchStarted>(message);

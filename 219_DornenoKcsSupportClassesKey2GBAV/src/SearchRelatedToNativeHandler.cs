@@ -9,7 +9,6 @@ using Dorneno.Kcs.Persons.Dtos;
 using Dorneno.Kcs.Persons.Entities;
 using Dorneno.Kcs.Persons.Messages;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
-using Dorneno.Kcs.SupportClasses.SearchHandler;
 using Dorneno.Kcs.Users.Authorization;
 using Rebus.Bus;
 using Rebus.Pipeline;
@@ -70,7 +69,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 if (Bus != null)
                 {
                     BusinessExceptionMessage exceptionMessage = Dorneno.Kcs.Core.Exceptions.ExceptionTransmitter.GetMessageUsingException<PersonBusinessExceptionMessage>(message, ex);
-                    await Bus.Send(message.ReturnAddress, exceptionMessage);
+                    await AldevikBus.Send(Bus, message.ReturnAddress, exceptionMessage);
                     // After a failure the requester still gets a completed notice when a started
                     // notice was already sent; if the failure came before it, the flag blocks this
                     // send.
@@ -83,7 +82,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
         {
             // Without view rights the method returns before any response is sent, so the requester
             // gets only the started and completed notices.
-            if (!AuthorizationManager.HasRights(EntityFqdn.Persons_Person, message.UserId, GetType().Namespace, OperationType.View))
+            if (!AuthorizationManager.HasRights(EntityFqdn.Person, message.UserId, GetType().Namespace, OperationType.View))
             {
                 _logger.ErrorFormat("Unauthorized operation - Logged in User with Id: {0} tried to view 'related person' without having privilege of the operation", message.UserId);
                 return;
@@ -99,7 +98,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                     {
                         // Only entries typed as a person and whose source matches this handler's
                         // source, ignoring case, are looked up; all others are skipped silently.
-                        if (!string.IsNullOrEmpty(m.ObjectType) && EntityFqdn.Persons_Person == m.ObjectType.ToEntityFqdn() &&
+                        if (!string.IsNullOrEmpty(m.ObjectType) && EntityFqdn.Person == m.ObjectType.ToEntityFqdn() &&
                             !string.IsNullOrEmpty(m.ObjectSource) && string.Compare(m.ObjectSource, _objectSource, StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             personIds.Add(m.ObjectId);
@@ -111,7 +110,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                         // duplicate ids are passed through as they are.
                         personDtoList = new EdpHelper(_handlerSettings, _objectSource).GetPersonById(personIds, message.LogOnName, "DSE");
                         string serializedFieldList =
-                            AuthorizationManager.GetPrivateFieldList(EntityFqdn.Persons_Person, message.UserId, GetType().Namespace);
+                            AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, message.UserId, GetType().Namespace);
                         // Private fields are masked per user after the fetch, so the fetched
                         // records are never sent unmasked.
                         personDtoList = (List<PersonDto>)Person.ToPrivateDto(personDtoList, serializedFieldList);
@@ -162,8 +161,8 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 searchRelatedResponse.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
                 searchRelatedResponse.UserId = message.UserId;
                 searchRelatedResponse.UniqueId = message.UniqueId;
-                searchRelatedResponse.ResponseEntityType = EntityFqdn.Persons_Person;
-                await Bus.Send(message.ReturnAddress, searchRelatedResponse); ;
+                searchRelatedResponse.ResponseEntityType = EntityFqdn.Person;
+                await AldevikBus.Send(Bus, message.ReturnAddress, searchRelatedResponse); ;
             }
         }
 
@@ -172,7 +171,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             SearchStarted notificationMessage = new SearchStarted()
             {
                 Handler = _objectSource,
-                ContentType = EntityFqdn.Persons_Person,
+                ContentType = EntityFqdn.Person,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId,
             };
@@ -180,7 +179,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             // The flag is set before the send, so if the send throws, the error path still tries
             // to send the completed notice.
             isSearchStartedMessageSent = true;
-            await Bus.Send(requestMessage.ReturnAddress, notificationMessage);
+            await AldevikBus.Send(Bus, requestMessage.ReturnAddress, notificationMessage);
         }
 
         private async Task SendSearchCompletedNotification(SearchRelatedPersonToNative requestMessage)
@@ -190,7 +189,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 SearchCompleted notificationMessage = new SearchCompleted()
                 {
                     Handler = _objectSource,
-                    ContentType = EntityFqdn.Persons_Person,
+                    ContentType = EntityFqdn.Person,
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     UniqueId = requestMessage.UniqueId,
                 };
@@ -198,7 +197,7 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
                 // Clearing the flag before sending means a second call for the same request sends
                 // nothing.
                 isSearchStartedMessageSent = false;
-                await Bus.Send(requestMessage.ReturnAddress, notificationMessage);
+                await AldevikBus.Send(Bus, requestMessage.ReturnAddress, notificationMessage);
             }
         }
     }

@@ -37,25 +37,25 @@ namespace Dorneno.Kcs.SupportClasses.Key2GBAV
             buildSearchDto.AddStringField($"{PersonDto.FqDtoName}.DETAILS.FORMALNAME.SURNAME",
                 new List<StringCompareType>()
                 {
-                  StringCompareType.Equals, StringCompareType.StartsWith, StringCompareType.SoundEx,
+                  StringCompareType.EqualsTo, StringCompareType.StartsWith, StringCompareType.Like,
                 });
             // Date of birth can be searched by exact date only; ranges are not offered.
             buildSearchDto.AddDateField($"{PersonDto.FqDtoName}.DETAILS.DATEOFBIRTH",
-                new List<DateCompareType>() { DateCompareType.Equals });
+                new List<DateCompareType>() { DateCompareType.EqualsTo });
             buildSearchDto.AddStringField($"{PersonDto.FqDtoName}.ADMINISTEREDPERSONDTO.SERVICENUMBER",
-                new List<StringCompareType>() { StringCompareType.Equals });
+                new List<StringCompareType>() { StringCompareType.EqualsTo });
             buildSearchDto.AddStringField($"{PersonDto.FqDtoName}.RESIDENTIALADDRESS.ADDRESS.ZIPCODE",
-                new List<StringCompareType>() { StringCompareType.Equals });
+                new List<StringCompareType>() { StringCompareType.EqualsTo });
             buildSearchDto.AddStringField($"{PersonDto.FqDtoName}.RESIDENTIALADDRESS.ADDRESS.STREETNAME",
-              new List<StringCompareType>() { StringCompareType.Equals, StringCompareType.StartsWith, StringCompareType.SoundEx });
+              new List<StringCompareType>() { StringCompareType.EqualsTo, StringCompareType.StartsWith, StringCompareType.Like });
             buildSearchDto.AddStringField($"{PersonDto.FqDtoName}.ID",
-              new List<StringCompareType>() { StringCompareType.Equals });
+              new List<StringCompareType>() { StringCompareType.EqualsTo });
             buildSearchDto.AddStringField($"{PersonDto.FqDtoName}.RESIDENTIALADDRESS.ADDRESS.CITY",
-                new List<StringCompareType>() { StringCompareType.Equals, StringCompareType.StartsWith, StringCompareType.SoundEx });
+                new List<StringCompareType>() { StringCompareType.EqualsTo, StringCompareType.StartsWith, StringCompareType.Like });
             buildSearchDto.AddStringField($"{PersonDto.FqDtoName}.RESIDENTIALADDRESS.ADDRESS.HOUSENUMBERADJUNCT",
-                new List<StringCompareType>() { StringCompareType.Equals, StringCompareType.StartsWith, StringCompareType.SoundEx });
+                new List<StringCompareType>() { StringCompareType.EqualsTo, StringCompareType.StartsWith, StringCompareType.Like });
             buildSearchDto.AddStringField($"{PersonDto.FqDtoName}.RESIDENTIALADDRESS.ADDRESS.HOUSENUMBER",
-                new List<StringCompareType>() { StringCompareType.Equals });
+                new List<StringCompareType>() { StringCompareType.EqualsTo });
 
             supportedSearchDto = buildSearchDto.SearchDto;
         }

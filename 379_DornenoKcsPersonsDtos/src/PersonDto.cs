@@ -17,6 +17,9 @@ namespace Dorneno.Kcs.Persons.Dtos
     [Serializable]
     public class PersonDto : BaseDto
     {
+        /// <summary>The name search criteria give this DTO's fields under (DORNENO.KCS.PERSONS.DTOS.PERSONDTO.&lt;path&gt;).</summary>
+        public const string FqDtoName = "DORNENO.KCS.PERSONS.DTOS.PERSONDTO";
+
         #region Field members
 
         public PersonAddressDto RegistrationAddress;
