@@ -108,6 +108,7 @@ namespace Dorneno.Kcs.Core.Global
         ServiceLibrary,
         Messages,
         StLu,
-        Organizations
+        Organizations,
+        Plugin
     }
 }

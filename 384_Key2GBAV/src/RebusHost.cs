@@ -101,9 +101,10 @@ public class RebusHost
                    o.SetMaxParallelism(RebusConfigSettings.Workers);
                    // After RetryAttempts failed deliveries a message moves to the "error" queue;
                    // there is no second-level retry.
-                   o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
+                   o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
                })
                .Logging(l => l.Log4Net())
+               .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                .Events(e =>
                    {
                        e.BeforeMessageSent += (context, dictionary, message, arg3) =>

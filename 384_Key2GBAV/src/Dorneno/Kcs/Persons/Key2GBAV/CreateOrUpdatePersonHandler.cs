@@ -6,13 +6,13 @@ namespace Dorneno.Kcs.Persons.Key2GBAV
 {
     public class CreateOrUpdatePersonHandler : IHandleMessages<CreateOrUpdatePersonRequest>
     {
-        private SupportClasses.Key2GBAV.CreateOrUpdatePersonHandler _createOrUpdatePersonHandler;
+        private SupportClasses.PersonStUF.CreateOrUpdatePersonHandler _createOrUpdatePersonHandler;
 
         public CreateOrUpdatePersonHandler(IBus bus)
         {
             // The namespace of this type is passed along, so the shared handler logic is tied to
             // this plugin.
-            _createOrUpdatePersonHandler = new SupportClasses.Key2GBAV.CreateOrUpdatePersonHandler(bus, GetType().Namespace);
+            _createOrUpdatePersonHandler = new SupportClasses.PersonStUF.CreateOrUpdatePersonHandler(bus, GetType().Namespace);
         }
 
         /// <summary>
