@@ -105,8 +105,16 @@ namespace Dorneno.Kcs.Core.Global
         QueueHandler,
         IntegrationHandler,
         class_,
+<<<<<<< HEAD
         BusinessLogic,
         Config,
         ImplementationClass
+=======
+        ServiceLibrary,
+        Messages,
+        StLu,
+        Organizations,
+        Plugin
+>>>>>>> c13b
     }
 }

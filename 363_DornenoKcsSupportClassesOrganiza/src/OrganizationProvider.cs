@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
             // Settings are read on each query, so property changes made after construction take
             // effect on the next query.
             SettingDto[] settingDto = GetSettings().ToArray();
-            IList<BaseDto> baseDto = Query(searchRequestDto, settingDto, QueryableEntityType.Company);
+            IList<BaseDto> baseDto = Query(searchRequestDto, settingDto, QueryableEntityType.Organization);
             List<OrganizationDto> orgDtos = new List<OrganizationDto>();
             // A null or empty result becomes an empty list, so callers of Query never get null.
             if (baseDto != null && baseDto.Any())
@@ -169,7 +169,7 @@ namespace Dorneno.Kcs.SupportClasses.OrganizationStUF
                 {
                     // Overrides whatever compare type the caller sent. Exact matching is used when
                     // the setting is on; otherwise a prefix match is used.
-                    criteria.CompareType = IsAllowOnlyExactMatchOnOrganizationName ? StringCompareType.Exact : StringCompareType.Like_ContainsAtBeginning;
+                    criteria.CompareType = IsAllowOnlyExactMatchOnOrganizationName ? StringCompareType.EqualsTo : StringCompareType.StartsWith;
                     _logger.Debug("OrganizationName criteria updated. CompareType = " + criteria.CompareType.ToString());
                 }
             }
