@@ -105,16 +105,13 @@ namespace Dorneno.Kcs.Core.Global
         QueueHandler,
         IntegrationHandler,
         class_,
-<<<<<<< HEAD
         BusinessLogic,
         Config,
-        ImplementationClass
-=======
+        ImplementationClass,
         ServiceLibrary,
         Messages,
         StLu,
         Organizations,
         Plugin
->>>>>>> c13b
     }
 }
