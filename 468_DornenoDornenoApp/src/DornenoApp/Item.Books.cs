@@ -1,6 +1,7 @@
 // Book (container) look-ups that the object model (304) uses and the first commit declares nowhere. A book is a
 // CONTAINER item; its name is its TEXT1, as OGaltaNiaContainer.NewItem stores it.
 using System;
+using Dorneno.EvdaBex;
 
 namespace Dorneno.DornenoApp
 {
@@ -29,6 +30,12 @@ namespace Dorneno.DornenoApp
 		public string GetFileFolderNameForBook(string sBookKey, bool bImages)
 		{
 			return String.IsNullOrEmpty(sBookKey) ? String.Empty : QueryField("TEXT2", sBookKey);
+		}
+
+		/// <summary>A book's properties: its NUM1 flags, as OGaltaNiaContainer.BookProperties keeps them.</summary>
+		public App.BookProperty BookProperties(string sBookKey)
+		{
+			return String.IsNullOrEmpty(sBookKey) ? (App.BookProperty)0 : (App.BookProperty)QueryField("NUM1", sBookKey).ConvertNullToInt32();
 		}
 
 		/// <summary>The relation type that links files (BLOB) to an item of that type.</summary>
