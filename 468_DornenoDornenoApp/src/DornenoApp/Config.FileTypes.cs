@@ -8,7 +8,7 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Config
 	{
-		/// <summary>A path under the document root (DOCROOT; stored as "\\BOOK\\file") made full; a full path (from the root of this
+		/// <summary>A path under the document root (DOCROOT; stored as \BOOK\file) made full; a full path (from the root of this
 		/// machine, a drive or a share) stays as it is.</summary>
 		public void ToFullDornenoPath(ref string sPath)
 		{
