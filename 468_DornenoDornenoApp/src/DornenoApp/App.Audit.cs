@@ -45,6 +45,12 @@ namespace Dorneno.DornenoApp
 			return AuditRecord(sTableName, sKeyRef, eType, sSql, idxHint, sDetails);
 		}
 
+		/// <summary>The user key as an audit row's USER_KEY holds it (the user name, as AuditRecord writes it), as an SQL value.</summary>
+		public string EncodeAuditUserKey(string sUserName)
+		{
+			return DataConn.SqlEncode(sUserName ?? String.Empty);
+		}
+
 		/// <summary>Writes one DORNENO_AUDIT row for the record (table and key) and returns its key. The details
 		/// are the caller's text, or the statement when no text is given.</summary>
 		public string AuditRecord(string sTableName, string sKeyRef, AuditType eType, string sSql, Db.Index idxHint, string sDetails)
