@@ -55,6 +55,33 @@ namespace Dorneno.DornenoApp
 			m_atdCurrent.Entries.Add(sAction + " " + sItemKey + ": " + String.Join(", ", lst));
 		}
 
+		/// <summary>Adds a change to the running transaction from the changed fields and their new values.</summary>
+		public void AddAuditDataFromArrayLists(System.Collections.IList lstFields, System.Collections.IList lstValues, string sAction, string sItemKey)
+		{
+			if (lstFields == null)
+				return;
+			var asFields = new List<string>();
+			var asValues = new List<string>();
+			for (int i = 0; i < lstFields.Count; i++)
+			{
+				asFields.Add(Convert.ToString(lstFields[i]));
+				asValues.Add(lstValues != null && i < lstValues.Count ? Convert.ToString(lstValues[i]) : String.Empty);
+			}
+			AddAuditData(String.Join("|", asFields), String.Join("|", asValues), sAction, sItemKey);
+		}
+
+		/// <summary>Adds a changed file (its storage key) of the item to the running transaction.</summary>
+		public void AddModifyFileAudit(string sFileKey, string sAction, string sItemKey, string sParentKey)
+		{
+			AddAuditData("FILE|PARENTKEY", sFileKey + "|" + sParentKey, sAction, sItemKey);
+		}
+
+		/// <summary>Adds an administration level's access change (allowed or denied on a node) to the running transaction.</summary>
+		public void AddAdminLevelAudit(string sAdminLevelKey, string sAdminNodeKey, string sNodeType, bool bAllowAccess)
+		{
+			AddAuditData("NODE|NODETYPE|ALLOWACCESS", sAdminNodeKey + "|" + sNodeType + "|" + (bAllowAccess ? "1" : "0"), "ADMINLEVEL", sAdminLevelKey);
+		}
+
 		public void CommitAuditTransaction()
 		{
 			CommitAuditTransaction(null);
