@@ -875,7 +875,7 @@ namespace Dorneno.GaltaNias
                             if (bReturn & bCompressed)
                             {
                                 sTheFileToSaveWebcontent = sTheFileToSaveWebcontent + ".extract";
-                                ext = DornenoGlobal.ExtractFile(sFileOnClient, sTheFileToSaveWebcontent);
+                                ext = NortaLia.ExtractFile(sFileOnClient, sTheFileToSaveWebcontent);
                                 if (!ext)
                                 {
                                     bReturn = false;
