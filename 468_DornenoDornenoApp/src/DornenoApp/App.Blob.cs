@@ -31,11 +31,5 @@ namespace Dorneno.DornenoApp
 		{
 			get { return m_abBlob ?? (m_abBlob = new AppBlob(this)); }
 		}
-
-		/// <summary>The user's key as an audit row stores it, written as an SQL value.</summary>
-		public string EncodeAuditUserKey(string sUserName)
-		{
-			return DataConn.SqlEncode(sUserName ?? String.Empty);
-		}
 	}
 }

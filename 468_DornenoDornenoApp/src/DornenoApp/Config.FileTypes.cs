@@ -8,15 +8,6 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Config
 	{
-		/// <summary>A path under the document root (DOCROOT; stored as \BOOK\file) made full; a full path (from the root of this
-		/// machine, a drive or a share) stays as it is.</summary>
-		public void ToFullDornenoPath(ref string sPath)
-		{
-			if (String.IsNullOrEmpty(sPath) || sPath.StartsWith("/") || sPath.StartsWith("\\\\") || (sPath.Length > 1 && sPath[1] == ':'))
-				return;
-			sPath = Dorneno.EvdaBex.DornenoGlobal.AssemblePath(DocRoot, sPath.TrimStart('\\'));
-		}
-
 		/// <summary>True when a file of that name (or that extension, with or without its dot) may be stored; the second
 		/// argument is not used for the check.</summary>
 		public bool FileTypeIsAllowed(string sFileOrExtension, bool bUnused = false)

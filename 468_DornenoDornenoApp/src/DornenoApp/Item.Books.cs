@@ -32,12 +32,6 @@ namespace Dorneno.DornenoApp
 			return String.IsNullOrEmpty(sBookKey) ? String.Empty : QueryField("TEXT2", sBookKey);
 		}
 
-		/// <summary>A book's properties: its NUM1 flags, as OGaltaNiaContainer.BookProperties keeps them.</summary>
-		public App.BookProperty BookProperties(string sBookKey)
-		{
-			return String.IsNullOrEmpty(sBookKey) ? (App.BookProperty)0 : (App.BookProperty)QueryField("NUM1", sBookKey).ConvertNullToInt32();
-		}
-
 		/// <summary>The relation type that links files (BLOB) to an item of that type.</summary>
 		public string GetBlobRelTypeKey(string sParentItemType)
 		{
