@@ -15,7 +15,7 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         public static bool ContainsMobileNumber(string text, out string mobileNumber)
         {
-            return Find(MobileNumber, text == null ? null : Regex.Replace(text, @"[\s\-\.\(\)]", string.Empty), out mobileNumber);
+            return Find(MobileNumber, ParseContactNumber(text), out mobileNumber);
         }
 
         /// <summary>
