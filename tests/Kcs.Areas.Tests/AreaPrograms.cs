@@ -52,6 +52,8 @@ namespace Kcs.Areas.Tests
         static readonly List<string> EntityPrivileges = new List<string>();
         static HttpListener _odata;
         readonly List<Process> _programs = new List<Process>();
+        // What each program writes, read as it comes so that a full pipe never stops a program.
+        readonly Dictionary<Process, StringBuilder> _output = new Dictionary<Process, StringBuilder>();
 
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-areas-tests-" + Suffix);
         public string NativeDatabase => Databases[0];
@@ -153,7 +155,16 @@ namespace Kcs.Areas.Tests
             get
             {
                 var stopped = _programs.FirstOrDefault(p => p.HasExited);
-                return stopped == null ? null : stopped.StartInfo.Arguments + " stopped: " + stopped.StandardOutput.ReadToEnd();
+                return stopped == null ? null : stopped.StartInfo.Arguments + " stopped: " + Output(stopped);
+            }
+        }
+
+        string Output(Process program)
+        {
+            var output = _output[program];
+            lock (output)
+            {
+                return output.ToString();
             }
         }
 
@@ -182,12 +193,14 @@ namespace Kcs.Areas.Tests
             request.SessionId = SessionId;
             request.UserId = UserId;
             request.UICulture = "nl-NL";
-            using (var hub = StartHub(hubQueue, r => r.Map(request.GetType(), queue), h => h.Handle<T>(m => { if (match == null || match(m)) answered.TrySetResult(m); return Task.CompletedTask; })))
+            int others = 0;
+            using (var hub = StartHub(hubQueue, r => r.Map(request.GetType(), queue), h => h.Handle<T>(m => { if (match == null || match(m)) answered.TrySetResult(m); else others++; return Task.CompletedTask; })))
             {
                 await hub.Bus.Send(request);
                 if (await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(120))) != answered.Task)
                 {
-                    throw new TimeoutException("No " + typeof(T).Name + " arrived within two minutes");
+                    throw new TimeoutException("No " + typeof(T).Name + " arrived within two minutes (" + others + " others did); the programs wrote:\n"
+                        + string.Join("\n", _programs.Select(p => p.StartInfo.Arguments + ": " + Tail(Output(p)))));
                 }
                 return await answered.Task;
             }
@@ -324,6 +337,8 @@ namespace Kcs.Areas.Tests
             return url;
         }
 
+        static string Tail(string text) => text.Length > 4000 ? text.Substring(text.Length - 4000) : text;
+
         static bool Answers(string url)
         {
             try
@@ -352,7 +367,12 @@ namespace Kcs.Areas.Tests
             {
                 start.EnvironmentVariables[pair.Key] = pair.Value;
             }
-            _programs.Add(Process.Start(start));
+            var program = Process.Start(start);
+            var output = new StringBuilder();
+            program.OutputDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
+            program.BeginOutputReadLine();
+            _output[program] = output;
+            _programs.Add(program);
         }
 
         static void Execute(string connectionString, string sql, Dictionary<string, object> parameters)

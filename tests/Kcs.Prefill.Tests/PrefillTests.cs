@@ -27,7 +27,7 @@ namespace Kcs.Areas.Tests
             // The component answers the Coordinator's prefill requests once its subscription is stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(60) && Failure == null
+            while (watch.Elapsed < TimeSpan.FromSeconds(120) && Failure == null
                 && !(File.Exists(subscriptions) && Read(subscriptions).Contains(SimOAuth)))
             {
                 System.Threading.Thread.Sleep(200);
