@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Configuration.Entities;
 using Dorneno.Kcs.ContactHistory.Cdr;
@@ -29,8 +28,10 @@ using Xunit;
 namespace Kcs.ContactHistory.Tests
 {
     /// <summary>
-    /// A fresh Native and Cdr database made by the migrator, the Cdr's default handler settings
+    /// A fresh Native, Cdr and Cache database made by the migrator, the Cdr's default handler settings
     /// imported, and the Cdr and the Coordinator programs running under Mono on one queue folder.
+    /// Their OData calls go to the system components' web API (150) under the ASP.NET host, which
+    /// reads the session and the privileges of the test user from a fresh Cache database.
     /// </summary>
     public sealed class CdrPrograms : IDisposable
     {
@@ -39,11 +40,11 @@ namespace Kcs.ContactHistory.Tests
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
         readonly List<Process> _programs = new List<Process>();
-        readonly HttpListener _odata;
 
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-cdr-tests-" + Guid.NewGuid().ToString("N"));
         public string NativeDatabase => "kcstest_chn_" + _suffix;
         public string CdrDatabase => "kcstest_chc_" + _suffix;
+        public string CacheDatabase => "kcstest_cha_" + _suffix;
 
         public CdrPrograms()
         {
@@ -61,17 +62,22 @@ namespace Kcs.ContactHistory.Tests
                 ["ALDEVIK_DatabaseCdr"] = CdrDatabase,
                 ["ALDEVIK_DatabaseCdrUser"] = builder.UserID,
                 ["ALDEVIK_DatabaseCdrPassword"] = builder.Password,
+                ["ALDEVIK_DatabaseCache"] = CacheDatabase,
+                ["ALDEVIK_DatabaseCacheUser"] = builder.UserID,
+                ["ALDEVIK_DatabaseCachePassword"] = builder.Password,
+                ["MONO_IOMAP"] = "all",
             };
             foreach (var pair in environment)
             {
                 Environment.SetEnvironmentVariable(pair.Key, pair.Value);
             }
-            foreach (var database in new[] { NativeDatabase, CdrDatabase })
+            foreach (var database in new[] { NativeDatabase, CdrDatabase, CacheDatabase })
             {
                 Execute(Server, "CREATE DATABASE " + database);
             }
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + NativeDatabase, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + CdrDatabase, "Dorneno.Kcs.Databases.Cdr.dll", TextWriter.Null);
+            Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + CacheDatabase, "Dorneno.Kcs.Databases.Cache.dll", TextWriter.Null);
 
             // The handler settings, imported by the configuration manager as the setup runs it;
             // the RSS service stays off so that no port is taken.
@@ -81,30 +87,34 @@ namespace Kcs.ContactHistory.Tests
             RunConfigurationManager("UpdateConfiguration", "MySql", Server + ";database=" + NativeDatabase, settingsFile);
             File.Delete(settingsFile);
 
-            // The web api's OData service, which the authentication reads the session from and the
-            // authorization the user's privileges: session "s1" is the test user's, and no user has
-            // any privilege here.
-            _odata = new HttpListener();
+            // The OData service (150), which the authentication reads the session from and the
+            // authorization the user's privileges: session "s1" is the test user's, who has no
+            // privilege here.
             int port = FreePort();
-            _odata.Prefixes.Add("http://127.0.0.1:" + port + "/odata/");
-            _odata.Start();
-            _odata.BeginGetContext(AnswerOData, null);
+            var odata = "http://127.0.0.1:" + port + "/odata/";
+            Execute(Server + ";database=" + CacheDatabase, "INSERT INTO SessionToken (SessionTokenId, Expires, UserId, LogOnName) VALUES (@p0, @p1, @p2, @p3)",
+                CdrTests.SessionId, DateTime.UtcNow.AddHours(12), CdrTests.UserId, "tester");
+            Execute(Server + ";database=" + CacheDatabase, "INSERT INTO UserPrivilegeData (UserId, PrivilegeData) VALUES (@p0, @p1)",
+                CdrTests.UserId, JsonConvert.SerializeObject(new PrivilegeDataDto()));
             Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')");
             using (var connection = new MySqlConnection(Server + ";database=" + NativeDatabase))
             {
                 connection.Open();
                 var insert = new MySqlCommand("INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @url, 0, 0)", connection);
-                insert.Parameters.AddWithValue("@url", "http://127.0.0.1:" + port + "/odata/");
+                insert.Parameters.AddWithValue("@url", odata);
                 insert.ExecuteNonQuery();
             }
 
-            Start("Dorneno.Kcs.ContactHistory.Coordinator.exe", environment);
-            Start("Dorneno.Kcs.ContactHistory.Cdr.exe", environment);
-            // The Cdr is ready once its subscription to the searches is stored.
+            var parts = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+            Start("Xsp4Host.exe", "--root \"" + Path.Combine(parts, "150_DornenoKcsSystemComponentsWebApi") + "\" --port " + port, environment);
+            Start("Dorneno.Kcs.ContactHistory.Coordinator.exe", "", environment);
+            Start("Dorneno.Kcs.ContactHistory.Cdr.exe", "", environment);
+            // The Cdr is ready once its subscription to the searches is stored, the OData service
+            // once it answers.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains(CdrQueue)))
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains(CdrQueue) && Answers(odata + "SessionTokens")))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -163,40 +173,24 @@ namespace Kcs.ContactHistory.Tests
                 program.StandardInput.WriteLine();
                 if (!program.WaitForExit(10000)) program.Kill();
             }
-            _odata?.Close();
-            foreach (var database in new[] { NativeDatabase, CdrDatabase })
+            foreach (var database in new[] { NativeDatabase, CdrDatabase, CacheDatabase })
             {
                 Execute(Server, "DROP DATABASE IF EXISTS " + database);
             }
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
 
-        void AnswerOData(IAsyncResult result)
+        static bool Answers(string url)
         {
-            HttpListenerContext context;
             try
             {
-                context = _odata.EndGetContext(result);
-                _odata.BeginGetContext(AnswerOData, null);
+                using (var client = new WebClient()) client.DownloadString(url);
+                return true;
             }
-            catch (Exception)
+            catch (WebException)
             {
-                return;
+                return false;
             }
-            string body = "[]";
-            if (context.Request.Url.AbsolutePath.EndsWith("/UserPrivilegeData"))
-            {
-                var userId = context.Request.QueryString["$filter"].Split('\'')[1];
-                body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = JsonConvert.SerializeObject(new PrivilegeDataDto()) } });
-            }
-            else if (context.Request.Url.AbsolutePath.EndsWith("/SessionTokens") && context.Request.QueryString["$filter"].Split('\'')[1] == CdrTests.SessionId)
-            {
-                body = JsonConvert.SerializeObject(new[] { new SessionToken { Id = CdrTests.SessionId, UserId = CdrTests.UserId, LogOnName = "tester", Expires = DateTime.UtcNow.AddHours(1) } });
-            }
-            var bytes = Encoding.UTF8.GetBytes(body);
-            context.Response.ContentType = "application/json";
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
         }
 
         static int FreePort()
@@ -230,11 +224,11 @@ namespace Kcs.ContactHistory.Tests
             }
         }
 
-        void Start(string exeName, Dictionary<string, string> environment)
+        void Start(string exeName, string arguments, Dictionary<string, string> environment)
         {
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
             bool mono = Type.GetType("Mono.Runtime") != null;
-            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\" " + arguments : arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
@@ -264,12 +258,17 @@ namespace Kcs.ContactHistory.Tests
             }
         }
 
-        static void Execute(string connectionString, string sql)
+        static void Execute(string connectionString, string sql, params object[] values)
         {
             using (var connection = new MySqlConnection(connectionString))
             {
                 connection.Open();
-                new MySqlCommand(sql, connection).ExecuteNonQuery();
+                var command = new MySqlCommand(sql, connection);
+                for (int i = 0; i < values.Length; i++)
+                {
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                command.ExecuteNonQuery();
             }
         }
     }
