@@ -21,6 +21,10 @@ namespace JoinNow.Entities
         Save,
         Open,
         New,
+        Organization,
+        MyOrganization,
+        MobileUpload,
+        DossierViewer,
     }
 
     /// <summary>
