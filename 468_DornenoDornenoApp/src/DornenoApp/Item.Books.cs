@@ -15,12 +15,19 @@ namespace Dorneno.DornenoApp
 		/// <summary>The book (the nearest CONTAINER above it through IT_PARENT_KEY) that the item of that type lives in; "" when none.</summary>
 		public string GetParentContFromKey(string sItemKey, string sItemType)
 		{
+			object oCached;
+			string sCacheKey = "GetParentContFromKey|" + sItemKey + "|" + sItemType;
+			if (DataCache.TryGet(sCacheKey, out oCached))
+				return (string)oCached;
 			string sKey = sItemKey;
 			for (int i = 0; i < 100 && !String.IsNullOrEmpty(sKey); i++)
 			{
 				sKey = GetItemParent(sKey);
 				if (!String.IsNullOrEmpty(sKey) && String.Compare(GetItemType(sKey), "CONTAINER", true) == 0)
+				{
+					DataCache.Add(sCacheKey, sKey);
 					return sKey;
+				}
 			}
 			return String.Empty;
 		}
