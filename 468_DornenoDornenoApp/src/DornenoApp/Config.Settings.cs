@@ -126,7 +126,8 @@ namespace Dorneno.DornenoApp
 		private int? m_iSearchPostponeIndexDeletionMinutes;
 		public bool SetBookHandlersFromUserRights { get { return B("SETBOOKHANDLERSFROMUSERRIGHTS"); } }
 		public bool SetPdfInfo { get { return B("SETPDFINFO"); } }
-		public bool ShowContactBookAddressTypeSelection { get { return B("SHOWCONTACTBOOKADDRESSTYPESELECTION"); } }
+		/// <summary>Whether a contact book's form lets the user choose the address type (the setting, for every book).</summary>
+		public bool ShowContactBookAddressTypeSelection(string sContactBookKey) { return B("SHOWCONTACTBOOKADDRESSTYPESELECTION"); }
 		public bool ShowFolderMap { get { return B("SHOWFOLDERMAP"); } }
 		public bool SigningServiceEnabled { get { return B("SIGNINGSERVICEENABLED"); } }
 		public string SigningServiceMobilePhoneFieldContact { get { return S("SIGNINGSERVICEMOBILEPHONEFIELDCONTACT"); } }

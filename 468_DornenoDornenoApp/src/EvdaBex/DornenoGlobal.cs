@@ -133,6 +133,12 @@ namespace Dorneno.EvdaBex
 		private readonly bool m_bEnabled;
 		private string m_sHash;
 
+		/// <summary>The hash of a file item's stored file; empty when the file is not there.</summary>
+		public FileHash(Dorneno.GaltaNia.IGaltaNiaBlob blob)
+			: this(blob.GetFileName(), File.Exists(blob.GetFileName()), false)
+		{
+		}
+
 		public FileHash(string sFilePath, bool bEnabled, bool bCalculateNow)
 		{
 			m_sFilePath = sFilePath;

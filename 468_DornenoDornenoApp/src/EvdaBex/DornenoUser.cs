@@ -37,6 +37,15 @@ namespace Dorneno.EvdaBex
 			return Language;
 		}
 
+		/// <summary>The named user's language: this user's, else the user variable LANGUAGE of that user, else the
+		/// application's default language.</summary>
+		public string GetLanguage(string sUserName)
+		{
+			if (string.Compare(Normalize(sUserName), UserName, true) == 0)
+				return Language;
+			return GetUserVar(sUserName, "LANGUAGE", m_App.Config.DefaultLanguage);
+		}
+
 		/// <summary>The user's name as the keys of the user's own items hold it ("AB_ACTIVE_" + key, "AB_FORWARDED_" + key):
 		/// upper-cased, at most 18 characters, so that prefix and key fit an item key.</summary>
 		public static string ToUserKey18(string sUserName)
@@ -140,6 +149,17 @@ namespace Dorneno.EvdaBex
 			if (dt.Rows.Count == 0)
 				return false;
 			sItemKey = Decrypt(dt.Rows[0]["ITEM_KEY"]);
+			return true;
+		}
+
+		/// <summary>As above, with the user's profiles (the |-list of the user's DORNENO_USER row).</summary>
+		public static bool FindUserByName(App app, string sUserName, out string sItemKey, out string sUserProfileKey)
+		{
+			sUserProfileKey = string.Empty;
+			if (!FindUserByName(app, sUserName, out sItemKey))
+				return false;
+			sUserProfileKey = DornenoGlobal.ConvertNullAndTrim(app.DataConn.SqlFirstString(app.ParamCommand("SELECT USERPROFILE_KEY FROM DORNENO_USER WHERE USER_KCV = {0}",
+				NortaLia.DornenoGetKCV(Normalize(sUserName)))));
 			return true;
 		}
 
