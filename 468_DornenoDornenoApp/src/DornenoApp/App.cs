@@ -40,7 +40,10 @@ namespace Dorneno.DornenoApp
 			CharLargeTextOrRTF = MEMO,
 			ftLongInteger = NUMERIC,
 			ftDate = DATE,
-			ftBoolean = BOOL
+			ftBoolean = BOOL,
+			Normal = TEXT,
+			// A number shown as the text of its value; no column's name gives this kind.
+			DORNENO_FIELD_TYPE_ENUM = 5
 		}
 
 		[Flags]
@@ -390,7 +393,9 @@ namespace Dorneno.DornenoApp
 			Dossier_Terms,
 			CollaborationSession_Update,
 			Logical,
-			Admin
+			Admin,
+			Gewijzigd,
+			A
 		}
 	}
 
@@ -398,7 +403,7 @@ namespace Dorneno.DornenoApp
 	public partial class AppCache
 	{
 		public Hashtable InMemoryCache { get; } = Hashtable.Synchronized(new Hashtable());
-		public Hashtable StaticCache { get; } = Hashtable.Synchronized(new Hashtable());
+		public System.Collections.Concurrent.ConcurrentDictionary<string, string> StaticCache { get; } = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
 
 		/// <summary>Values kept until they expire (absolute or sliding, as inserted): the ASP.NET cache of the process.</summary>
 		public System.Web.Caching.Cache ExpiringCache

@@ -215,6 +215,7 @@ namespace Dorneno.DornenoApp.Db
 		Arabella,
 		PostgreSql,
 		DORNENO_DB_PROVIDER_DB,
+		DORNENO_DB_PROVIDER_DB2,
 		Sql = SQLSERVER
 	}
 
