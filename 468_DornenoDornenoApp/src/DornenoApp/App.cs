@@ -422,6 +422,26 @@ namespace Dorneno.DornenoApp
 
 namespace Dorneno.DornenoApp.WorkFlow
 {
+	/// <summary>The kind of a workflow step (a WORKFLOWLINK's NUM1, as the designer and the background services number
+	/// them); LinkSkip and LinkFork, the ways a step instance is passed over or split off, have numbers of their own
+	/// that no file gives.</summary>
+	public enum LinkType
+	{
+		StartPoint = 0,
+		Action = 2,
+		EndPoint = 3,
+		WaitPoint = 4,
+		Collector = 7,
+		SetProcessed = 8,
+		ComputerAction = 9,
+		ChecklistDecision = 20,
+		SubWorkflowDecision = 21,
+		ManualDecision = 22,
+		AutomaticDecision = 23,
+		LinkSkip = 100,
+		LinkFork = 101
+	}
+
 	public enum WorkflowLinkError
 	{
 		NoError,

@@ -34,6 +34,8 @@ namespace Dorneno.DornenoApp
 		public string Parameters { get; private set; }
 		public string Details { get; private set; }
 		public string ProgressData { get; set; }
+		/// <summary>When the request was stored (CREATED_TS, a timestamp string).</summary>
+		public string TimeSubmitted { get; private set; }
 
 		/// <summary>Creates the BGREQUEST table when the database has none.</summary>
 		public static void EnsureDatabaseIsUpToDate(App app)
@@ -57,7 +59,7 @@ namespace Dorneno.DornenoApp
 		public static BgRequest FromKey(App app, string sKey)
 		{
 			var ds = new DataSet();
-			app.DataConn.SqlQuery(Command(app, "SELECT BGREQUEST_KEY, REQUEST_TYPE, ITEM_KEY, REQUEST_ACTION, SERVER_NAME, PARAMETERS, DETAILS, PROGRESS_DATA FROM BGREQUEST WHERE BGREQUEST_KEY = {0}", sKey), ds, "BGREQUEST");
+			app.DataConn.SqlQuery(Command(app, "SELECT BGREQUEST_KEY, REQUEST_TYPE, ITEM_KEY, REQUEST_ACTION, SERVER_NAME, PARAMETERS, DETAILS, PROGRESS_DATA, CREATED_TS FROM BGREQUEST WHERE BGREQUEST_KEY = {0}", sKey), ds, "BGREQUEST");
 			if (ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
 				return null;
 			DataRow dr = ds.Tables[0].Rows[0];
@@ -70,7 +72,8 @@ namespace Dorneno.DornenoApp
 				ServerName = dr["SERVER_NAME"].ConvertNullAndTrim(),
 				Parameters = dr["PARAMETERS"].ConvertNullAndTrim(),
 				Details = dr["DETAILS"].ConvertNullAndTrim(),
-				ProgressData = dr["PROGRESS_DATA"].ConvertNullAndTrim()
+				ProgressData = dr["PROGRESS_DATA"].ConvertNullAndTrim(),
+				TimeSubmitted = dr["CREATED_TS"].ConvertNullAndTrim()
 			};
 		}
 

@@ -21,6 +21,12 @@ namespace Dorneno.EvdaBex
 
 		public string Path { get; private set; }
 
+		/// <summary>The file's path (as Path).</summary>
+		public string path
+		{
+			get { return Path; }
+		}
+
 		public string Section { get; private set; }
 
 		/// <summary>A key of this file's own section; null when it is missing.</summary>

@@ -51,18 +51,29 @@ namespace Dorneno.GaltaNia
 
 	public interface IGaltaNiaDecisionLinkInstance : IGaltaNia
 	{
+		/// <summary>The item (case or document) the workflow runs for.</summary>
+		IGaltaNia MainItem { get; set; }
 	}
 
 	public interface IGaltaNiaWFLinkInstance : IGaltaNia
 	{
+		/// <summary>The item (case or document) the workflow runs for.</summary>
+		IGaltaNia MainItem { get; set; }
+		Dorneno.DornenoApp.WorkFlow.LinkType LinkInstanceType { get; }
+		/// <summary>Saving the step does not recompute the main item's macros.</summary>
+		bool SkipMainItemMacroUpdate { get; set; }
+		void CalculateDueDate();
 	}
 
 	public interface IGaltaNiaWorkFlow : IGaltaNia
 	{
+		/// <summary>Starts the workflow for the item.</summary>
+		void AddInstanceToItem(IGaltaNia diItem);
 	}
 
 	public interface IGaltaNiaWFInstance : IGaltaNia
 	{
+		void CalculateDueDate();
 	}
 
 	public interface IGaltaNiaWFLink : IGaltaNia
@@ -95,6 +106,8 @@ namespace Dorneno.GaltaNia
 
 	public interface IGaltaNiaWaitPointLinkInstance : IGaltaNia
 	{
+		/// <summary>Whether what the step waits for has come.</summary>
+		bool WaitCompleted();
 	}
 
 	/// <summary>Implemented by OGaltaNia.</summary>
