@@ -1,0 +1,131 @@
+// File helpers that the object model (304) calls on DornenoGlobal and the first commit declares nowhere: version
+// files, target names that do not overwrite, Word files with content controls (DocumentFormat.OpenXml), images of
+// custom item types, and the engine's second cipher. Converting a file to PDF is a renderer's work, which is not served
+// here: the call converts nothing.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using Dorneno.DornenoApp;
+
+namespace Dorneno.EvdaBex
+{
+	public static partial class DornenoGlobal
+	{
+		/// <summary>Makes the version file: a copy of the file as it stands (a compressed file is kept compressed), in a
+		/// folder made when missing. True when it was written.</summary>
+		public static bool SendCallToCreateVersionFile(string sSourceFile, string sVersionFile, bool bCompressed, bool bFromClient, App app)
+		{
+			try
+			{
+				if (string.IsNullOrEmpty(sSourceFile) || string.IsNullOrEmpty(sVersionFile) || !File.Exists(sSourceFile))
+					return false;
+				string sDir = Path.GetDirectoryName(sVersionFile);
+				if (!string.IsNullOrEmpty(sDir))
+					Directory.CreateDirectory(sDir);
+				File.Copy(sSourceFile, sVersionFile, true);
+				return true;
+			}
+			catch (Exception ex)
+			{
+				Trace.WriteLine(ex);
+				return false;
+			}
+		}
+
+		/// <summary>Stand-in for the PDF conversion service, which is not served here: no PDF is made and the answer is
+		/// empty, which the callers take as a conversion that did not happen.</summary>
+		public static string SendCallToConvertToPdf(App app, string sItemKey, string sTargetFile, string sUserName, bool bOption1, bool bOption2, bool bOption3)
+		{
+			Trace.WriteLine("No PDF conversion service here; item " + sItemKey + " is not converted.");
+			return string.Empty;
+		}
+
+		/// <summary>The path for a file of that name in the folder that overwrites no other file: the name itself, else
+		/// with " (2)", " (3)"... before the extension.</summary>
+		public static string CorrectTargetFile(string sTargetPath, string sTargetFileName, bool bRunningInContainer, App app)
+		{
+			string sName = string.Concat((sTargetFileName ?? string.Empty).Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c));
+			string sFile = AssemblePath(sTargetPath, sName);
+			string sStem = Path.GetFileNameWithoutExtension(sName), sExt = Path.GetExtension(sName);
+			for (int i = 2; File.Exists(sFile); i++)
+				sFile = AssemblePath(sTargetPath, sStem + " (" + i + ")" + sExt);
+			return sFile;
+		}
+
+		/// <summary>Whether the file is a Word document holding content controls (the fields an item's data fills).</summary>
+		public static bool IsValidContentControlFile(string sFilePath, App app, Dorneno.GaltaNia.IGaltaNiaBlob blob)
+		{
+			try
+			{
+				if (string.IsNullOrEmpty(sFilePath) || !File.Exists(sFilePath) || string.Compare(Path.GetExtension(sFilePath), ".docx", true) != 0)
+					return false;
+				using (WordprocessingDocument doc = WordprocessingDocument.Open(sFilePath, false))
+					return doc.MainDocumentPart != null && doc.MainDocumentPart.Document.Descendants<SdtElement>().Any();
+			}
+			catch (Exception ex)
+			{
+				Trace.WriteLine(ex);
+				return false;
+			}
+		}
+
+		/// <summary>As above, with the file item the document is: the item whose key the document's custom property
+		/// ITEM_KEY holds, else the one whose key is the file's name.</summary>
+		public static bool IsValidContentControlFile(string sFilePath, App app, out Dorneno.GaltaNia.IGaltaNiaBlob blob)
+		{
+			blob = null;
+			if (!IsValidContentControlFile(sFilePath, app, (Dorneno.GaltaNia.IGaltaNiaBlob)null))
+				return false;
+			string sKey = Path.GetFileNameWithoutExtension(sFilePath);
+			try
+			{
+				using (WordprocessingDocument doc = WordprocessingDocument.Open(sFilePath, false))
+				{
+					var prop = doc.CustomFilePropertiesPart == null ? null : doc.CustomFilePropertiesPart.Properties
+						.Elements<DocumentFormat.OpenXml.CustomProperties.CustomDocumentProperty>().FirstOrDefault(p => string.Compare(p.Name, "ITEM_KEY", true) == 0);
+					if (prop != null && prop.InnerText.Trim().Length > 0)
+						sKey = prop.InnerText.Trim();
+				}
+			}
+			catch (Exception ex)
+			{
+				Trace.WriteLine(ex);
+			}
+			if (app == null || !app.Item.ItemExists(sKey))
+				return false;
+			blob = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, app, "BLOB") as Dorneno.GaltaNia.IGaltaNiaBlob;
+			return blob != null;
+		}
+
+		/// <summary>The image of a custom item type: the image of that name in the image folder of the web site when it
+		/// is there, else the fallback image.</summary>
+		public static string GetCustomRootItemTypeImageName(string sImageDir, string sImageName, string sFallbackImage, string sUnused)
+		{
+			string sUrl = (sImageDir ?? string.Empty) + sImageName;
+			string sRoot = System.Web.Hosting.HostingEnvironment.ApplicationPhysicalPath ?? AppDomain.CurrentDomain.BaseDirectory;
+			return File.Exists(Path.Combine(sRoot, sUrl.Replace('/', Path.DirectorySeparatorChar))) ? sUrl : sFallbackImage;
+		}
+
+		/// <summary>Encrypts a value as DornenoDecrypt2 reads it back (base64 of AES-encrypted UTF-8 text, this
+		/// installation's key).</summary>
+		public static string DornenoEncrypt2(string sClear)
+		{
+			if (string.IsNullOrEmpty(sClear))
+				return string.Empty;
+			using (var aes = Aes.Create())
+			using (var kdf = new Rfc2898DeriveBytes("Dorneno.DornenoApp", Encoding.UTF8.GetBytes("DornenoDecrypt2"), 1000))
+			{
+				aes.Key = kdf.GetBytes(32);
+				aes.IV = kdf.GetBytes(16);
+				byte[] ab = Encoding.UTF8.GetBytes(sClear);
+				using (var enc = aes.CreateEncryptor())
+					return Convert.ToBase64String(enc.TransformFinalBlock(ab, 0, ab.Length));
+			}
+		}
+	}
+}
