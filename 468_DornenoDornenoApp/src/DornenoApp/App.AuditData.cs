@@ -104,7 +104,7 @@ namespace Dorneno.DornenoApp
 		}
 	}
 
-	public class AppAudit
+	public partial class AppAudit
 	{
 		private readonly App m_App;
 

@@ -25,6 +25,15 @@ namespace Dorneno.EvdaBex
 			return lValue.ToString(CultureInfo.InvariantCulture);
 		}
 
+		/// <summary>A stored number as text (a whole number without decimals); "" for none.</summary>
+		public static string ConvertNumToStr(object oValue)
+		{
+			if (oValue == null || oValue == DBNull.Value || ConvertNullAndTrim(oValue).Length == 0)
+				return String.Empty;
+			double d = ConvertNullToDouble(oValue);
+			return d == Math.Floor(d) && Math.Abs(d) < long.MaxValue ? ConvertNumToStr((long)d) : d.ToString(CultureInfo.InvariantCulture);
+		}
+
 		/// <summary>The position of sFind in the builder from iStart, or -1.</summary>
 		public static int StringBuilderIndexOf(StringBuilder sb, string sFind, int iStart, bool bIgnoreCase)
 		{
