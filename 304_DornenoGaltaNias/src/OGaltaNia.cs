@@ -1,6 +1,6 @@
 namespace Dorneno.GaltaNias
 {
-    public partial class OGaltaNia : Dorneno.GaltaNia.IGaltaNia
+    public partial class OGaltaNia : Dorneno.GaltaNia.GaltaNia, Dorneno.GaltaNia.IGaltaNia
     {
         private string m_sStringKey;
 

@@ -298,9 +298,9 @@ namespace Dorneno.GaltaNia
 			return DornenoObjectManager.FromFactories(typeof(IGaltaNia), new object[] { sItemType, sItemKey, app }) as IGaltaNia;
 		}
 
-		public static IGaltaNia GetItemFromType(string sItemType)
+		public static GaltaNia GetItemFromType(string sItemType)
 		{
-			return GetIGaltaNiaFromType(sItemType);
+			return GetIGaltaNiaFromType(sItemType) as GaltaNia;
 		}
 
 		public static IGaltaNia GetItemFromKey(string sItemKey, App app, string sItemType)
