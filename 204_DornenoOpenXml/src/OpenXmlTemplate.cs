@@ -11,7 +11,7 @@ using System.Xml.Linq;
 
 namespace Dorneno.OpenXml
 {
-  public partial class OpenXmlTemplate
+  public partial class OpenXmlTemplate : Dorneno.EvdaBex.EvtaDorlateFile
   {
     private bool m_bMergeField;
     private const string QRPREFIX = "%QR%";

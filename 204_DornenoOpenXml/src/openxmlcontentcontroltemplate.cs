@@ -22,7 +22,7 @@ using Dorneno.OpenXml.QR;
 #pragma warning disable IDE1006
 namespace Dorneno.OpenXml
 {   // Class
-    public class OpenXmlContentControlTemplate
+    public class OpenXmlContentControlTemplate : Dorneno.EvdaBex.EvtaDorlateFile
     {
         #region Constants
         private const string NEWLINE = "\n";

@@ -333,7 +333,7 @@ namespace Dorneno.GaltaNias
 											{
 												DataRow mergeRow = dornenoMerge.UpdateContentControlFromItemData(m_App.Config.DatabaseFileStorageEnabled ? tempFile : blob.FileName, changedRow);
 												dornenoMerge.AddCustomPropFieldsToMergeData(m_App.Config.DatabaseFileStorageEnabled ? tempFile : blob.FileName, mergeRow, di);
-												((DornenoOpenXmlContentControlTemplate)template).UpdateContentControlFields(m_App.Config.DatabaseFileStorageEnabled ? tempFile : blob.FileName, mergeRow);
+												((Dorneno.OpenXml.OpenXmlContentControlTemplate)template).UpdateContentControlFields(m_App.Config.DatabaseFileStorageEnabled ? tempFile : blob.FileName, mergeRow);
 												if (m_App.Config.DatabaseFileStorageEnabled)
 												{
 													blob.DatabaseBlob.CurrentFileVersion.DefaultFileRepresentation.DBinary.ReadFromDisk(tempFile);

@@ -630,7 +630,7 @@ namespace Dorneno.GaltaNias
                var templateFile = Dorneno.EvdaBex.EvtaDorlateFile.GetInstance(System.IO.Path.GetExtension(sFilePath), true);
                if (templateFile != null)
                {
-                  fields = (templateFile as Dorneno.EvdaBex.DornenoOpenXmlContentControlTemplate).GetContentControlFieldValues(sFilePath);
+                  fields = (templateFile as Dorneno.OpenXml.OpenXmlContentControlTemplate).GetContentControlFieldValues(sFilePath);
                }
                var xmldoc = new XmlDocument();
                var docElement = xmldoc.CreateElement("ContentControlFields");

@@ -206,7 +206,7 @@ namespace Dorneno.GaltaNias
           Dorneno.GaltaNia.IGaltaNia parentItem = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(ParentItem, Application);
           if ((parentItem != null) && (parentItem.Exists))
           {
-            Dorneno.GaltaNia.GaltaNiaTemplate diTemplate = new Dorneno.GaltaNia.GaltaNiaTemplate(sTemplateKey, Application);
+            OGaltaNiaTemplate diTemplate = new OGaltaNiaTemplate(sTemplateKey, Application);
 
             if ((diTemplate != null) && (diTemplate.Exists))
             {

@@ -226,7 +226,7 @@ namespace Dorneno.GaltaNias
                                     // The cached path is cleared first so that FileName resolves
                                     // the current source path before StoreTemplateFile copies it.
                                     m_sFileName = string.Empty;
-                                    StoreTemplateFile(FileName, sNewName, bIsTemplate: false);
+                                    StoreTemplateFile(FileName, sNewName, bCreateBlankFile: false);
                                 }
                                 else
                                 {

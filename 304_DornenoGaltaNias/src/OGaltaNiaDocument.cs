@@ -276,7 +276,7 @@ namespace Dorneno.GaltaNias
                             // repeated on every call.
                             if (sDefaultTemplateKey.Length > 1)
                             {
-                                GaltaNiaTemplate dit = new GaltaNiaTemplate(sDefaultTemplateKey, Application);
+                                OGaltaNiaTemplate dit = new OGaltaNiaTemplate(sDefaultTemplateKey, Application);
                                 if (dit != null && dit.Exists)
                                 {
                                     // Find the default template for this folder
@@ -368,7 +368,7 @@ namespace Dorneno.GaltaNias
                         string sTemplateName = DornenoGlobal.ConvertNullAndTrim(ItemDataRow[fldLetter.Field]);
                         if (sTemplateName.Length > 0)
                         {
-                            IGaltaNiaTemplate ditLetter = GaltaNiaTemplate.GetItemFromTemplateDescription(sTemplateName, "DOCUMENT", Application);
+                            IGaltaNiaTemplate ditLetter = OGaltaNiaTemplate.GetItemFromTemplateDescription(sTemplateName, "DOCUMENT", Application);
                             if (ditLetter != null && ditLetter.Rights.MayView && ditLetter.IsAvailableInProfile(ItemProfileKey))
                                 sLetterTemplateKey = ditLetter.ItemKey;
                         }

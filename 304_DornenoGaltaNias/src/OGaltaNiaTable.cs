@@ -2620,7 +2620,7 @@ namespace Dorneno.GaltaNias
 				string[] asTableValues;
 				if (string.Compare(df.TableKey, "DOCUMENTTEMPLATE", true) == 0)
 				{
-					IGaltaNiaTemplate dit = sCurrentValue.IndexOf('.') > 0 ? GaltaNiaTemplate.GetItemFromTemplate(sCurrentValue, Application, "DOCUMENTTEMPLATE") as IGaltaNiaTemplate : new GaltaNiaTemplate(sCurrentValue, Application) as IGaltaNiaTemplate;
+					IGaltaNiaTemplate dit = sCurrentValue.IndexOf('.') > 0 ? OGaltaNiaTemplate.GetItemFromTemplate(sCurrentValue, Application, "DOCUMENTTEMPLATE") as IGaltaNiaTemplate : new OGaltaNiaTemplate(sCurrentValue, Application) as IGaltaNiaTemplate;
 					if (dit != null)
 					{
 						return dit.TemplateName;
@@ -2677,7 +2677,7 @@ namespace Dorneno.GaltaNias
 
 				if (string.Compare(df.TableKey, "DOCUMENTTEMPLATE", true) == 0)
 				{
-					IGaltaNiaTemplate dit = GaltaNiaTemplate.GetItemFromTemplateDescription(sEnteredValue, string.Empty, Application);
+					IGaltaNiaTemplate dit = OGaltaNiaTemplate.GetItemFromTemplateDescription(sEnteredValue, string.Empty, Application);
 					return dit != null ? dit.ItemKey : sEnteredValue;
 				}
 

@@ -71,7 +71,7 @@ namespace Dorneno.GaltaNias {
                 DateTime dt = System.DateTime.Now;
                 if (strRuleKeys != null && strRuleKeys.Length > 0) {
                     // A single rule object is reused by swapping its ItemKey for each related key.
-                    GaltaNia.GaltaNiaRule diRule = new GaltaNia.GaltaNiaRule(string.Empty, this.Application);
+                    OGaltaNiaRule diRule = new OGaltaNiaRule(string.Empty, this.Application);
                     foreach (string item in strRuleKeys) {
                         diRule.ItemKey = item;
                         diRule.DeleteItem(dt);

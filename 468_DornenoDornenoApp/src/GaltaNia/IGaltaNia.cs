@@ -47,6 +47,16 @@ namespace Dorneno.GaltaNia
 
 	public interface IGaltaNiaTemplate : IGaltaNia
 	{
+		string TemplateName { get; }
+		string TemplateFileName { get; }
+		string TemplateFilePath { get; }
+		string OutputFileExtension { get; }
+		bool IsContentControlTemplate { get; }
+		bool IsWVDTemplate { get; }
+		bool IsExternalTemplate();
+		bool CanUseClientMerge();
+		bool IsAvailableInProfile(string sItemProfileKey);
+		Dorneno.EvdaBex.IDornenoFileGenerator CreateExternalFileGenerator();
 	}
 
 	public interface IGaltaNiaDecisionLinkInstance : IGaltaNia

@@ -1,0 +1,13 @@
+namespace Dorneno.GaltaNias
+{
+	using Dorneno.DornenoApp;
+	using Dorneno.GaltaNia;
+
+	/// <summary>A checklist (CHECKLIST) of a case type or workflow link; its checks are its CHECK children.</summary>
+	public class OGaltaNiaChecklist : OGaltaNia, IGaltaNiaChecklist
+	{
+		public OGaltaNiaChecklist() : base() { }
+
+		public OGaltaNiaChecklist(string sItemKey, App app) : base(sItemKey, app) { }
+	}
+}

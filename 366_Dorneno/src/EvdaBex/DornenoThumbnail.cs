@@ -1,0 +1,104 @@
+// A small picture of a file's page at a given size: an image's frame through System.Drawing; a scanned PDF page through the
+// image it holds; another PDF through the PDF renderer (Aspose.Pdf, a stand-in here that renders nothing).
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Text;
+using Dorneno.DornenoApp;
+using Dorneno.MiraTix;
+
+namespace Dorneno.EvdaBex
+{
+	public class DornenoThumbnail : IDisposable
+	{
+		private readonly App m_App;
+		private Bitmap m_bmpThumbnail;
+
+		public DornenoThumbnail(App app)
+		{
+			m_App = app;
+		}
+
+		/// <summary>The PDF is a scanned page: its picture is the image it holds.</summary>
+		public bool IsScanPdf { get; set; }
+
+		/// <summary>Makes the thumbnail of the page (from 1), fitted within the size with its proportions kept.</summary>
+		public bool CreateThumbnailWithSize(string sFile, Size szMax, int iPage)
+		{
+			try
+			{
+				using (Image img = LoadPage(sFile, Math.Max(1, iPage)))
+				{
+					if (img == null)
+						return false;
+					double dScale = Math.Min((double)szMax.Width / img.Width, (double)szMax.Height / img.Height);
+					int iWidth = Math.Max(1, (int)(img.Width * dScale)), iHeight = Math.Max(1, (int)(img.Height * dScale));
+					m_bmpThumbnail?.Dispose();
+					m_bmpThumbnail = new Bitmap(iWidth, iHeight);
+					using (Graphics g = Graphics.FromImage(m_bmpThumbnail))
+					{
+						g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+						g.Clear(Color.White);
+						g.DrawImage(img, 0, 0, iWidth, iHeight);
+					}
+					return true;
+				}
+			}
+			catch (Exception exc)
+			{
+				Trace.WriteLine(exc);
+				return false;
+			}
+		}
+
+		public bool SaveThumbnailAsJpeg(string sFile)
+		{
+			return Save(sFile, ImageFormat.Jpeg);
+		}
+
+		public bool SaveThumbnailAsPng(string sFile)
+		{
+			return Save(sFile, ImageFormat.Png);
+		}
+
+		private bool Save(string sFile, ImageFormat format)
+		{
+			if (m_bmpThumbnail == null)
+				return false;
+			m_bmpThumbnail.Save(sFile, format);
+			return true;
+		}
+
+		private Image LoadPage(string sFile, int iPage)
+		{
+			if (!DornenoGlobal.IsPDF(sFile))
+			{
+				Image img = Image.FromFile(sFile);
+				if (iPage > 1 && iPage <= img.GetFrameCount(FrameDimension.Page))
+					img.SelectActiveFrame(FrameDimension.Page, iPage - 1);
+				return img;
+			}
+			if (IsScanPdf)
+			{
+				DornenoPDFGetContent.GetPdfPageContent(sFile, iPage, PdfContentType.Images, out Image[] aImages, out StringBuilder sbText, out bool bColor);
+				return aImages != null && aImages.Length > 0 ? aImages[0] : null;
+			}
+			using (var doc = new Aspose.Pdf.Document(sFile))
+			using (var ms = new MemoryStream())
+			{
+				new Aspose.Pdf.Devices.PngDevice(new Aspose.Pdf.Devices.Resolution(96)).Process(doc.Pages[iPage], ms);
+				ms.Position = 0;
+				return new Bitmap(ms);
+			}
+		}
+
+		public void Dispose()
+		{
+			m_bmpThumbnail?.Dispose();
+			m_bmpThumbnail = null;
+		}
+	}
+}
