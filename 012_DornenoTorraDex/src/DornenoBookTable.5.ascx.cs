@@ -10,7 +10,7 @@ using System.Web.UI.WebControls;
 using AjaxControlToolkit;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.Ztc.CaseTypeRelation;
+using static Dorneno.EvdaBex.Ztc.CaseTypeRelation;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex.EditFormControls;
 

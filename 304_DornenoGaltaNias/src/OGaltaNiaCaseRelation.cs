@@ -6,7 +6,7 @@ namespace Dorneno.GaltaNias
 	using Dorneno.DornenoApp;
 	using Dorneno.DornenoApp.Db;
 	using Dorneno.EvdaBex;
-	using Dorneno.EvdaBex.Ztc.CaseTypeRelation;
+	using static Dorneno.EvdaBex.Ztc.CaseTypeRelation;
 	using Dorneno.GaltaNia;
 	using System.Diagnostics;
 

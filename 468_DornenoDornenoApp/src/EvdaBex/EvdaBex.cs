@@ -213,8 +213,11 @@ namespace Dorneno.EvdaBex.Ztc
 
 }
 
-namespace Dorneno.EvdaBex.Ztc.CaseTypeRelation
+namespace Dorneno.EvdaBex.Ztc
 {
+	/// <summary>A relation between two case types; its callers use it as a class (and its kinds as CaseTypeRelation.CaseTypeRelationType).</summary>
+	public partial class CaseTypeRelation
+	{
 		public enum CaseTypeRelationType
 		{
 			Depends,
@@ -230,4 +233,5 @@ namespace Dorneno.EvdaBex.Ztc.CaseTypeRelation
 			ctrtMainCaseType,
 			ctrtSubCaseType
 		}
+	}
 }
