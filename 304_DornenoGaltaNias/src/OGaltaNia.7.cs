@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Diagnostics;
+using System.IO;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.WorkFlow;

@@ -24,6 +24,22 @@ namespace Dorneno.GaltaNias
     /// </summary>
     public class OGaltaNiaContainer : OGaltaNia, IGaltaNiaContainer, IGaltaNia
     {
+        private static readonly string[] s_asSpecialContainerPrefixes = { OGaltaNiaFavorite.BOOKPREFIX, "AB_", "RECENTCONTAINER-" };
+        private static readonly string[] s_asAdminMenus = { "BEHEERMENU", "USERMENU" };
+
+        /// <summary>A user's own book (favorites, action books, recent items), whose rights follow from its owner.</summary>
+        public static bool IsSpecialContainer(string sContainerKey, App app)
+        {
+            string sKey = DornenoGlobal.ConvertNullAndTrim(sContainerKey).ToUpperInvariant();
+            return Array.Exists(s_asSpecialContainerPrefixes, sPrefix => sKey.StartsWith(sPrefix));
+        }
+
+        /// <summary>The administrators' menu books (BEHEERMENU, USERMENU).</summary>
+        public static bool IsAdminMenu(string sContainerKey)
+        {
+            return Array.IndexOf(s_asAdminMenus, DornenoGlobal.ConvertNullAndTrim(sContainerKey).ToUpperInvariant()) >= 0;
+        }
+
         /// <summary>
         /// Sentinel meaning "not read from the database yet". It lets the default-book getters tell
         /// an unread link apart from one that was read and found empty (string.Empty), so a missing

@@ -12,6 +12,18 @@ namespace Dorneno.GaltaNias
 {
     public class OGaltaNiaFavorite : OGaltaNia, IGaltaNiaFavorite
     {
+        /// <summary>
+        /// The number for a new favorite of that title in the user's favorites: each keeps its number plus one in NUM1
+        /// ("Reports" 1, "Reports [1]" 2...), so this is the highest NUM1 among them, 0 when there is none.
+        /// </summary>
+        public static int UniqueFavoritePostfixNumber(Dorneno.DornenoApp.App app, string sTitle)
+        {
+            string sBook = BOOKPREFIX + DornenoUser.ToUserKey18(app.User.UserName);
+            string sMax = ParamSql.FirstString(app, "SELECT MAX(NUM1) FROM ITEM WHERE IT_PARENT_KEY = @p0 AND ITEM_DELETED IS NULL AND (TEXT1 = @p1 OR TEXT1 LIKE @p2)",
+                sBook, sTitle, sTitle.Replace("[", "[[]") + " [%]");
+            return DornenoGlobal.ConvertNullToInt32(sMax);
+        }
+
         private string m_sFilterFields = null;
         private string m_sFilterValues = null;
         private string m_sSortOrder = null;

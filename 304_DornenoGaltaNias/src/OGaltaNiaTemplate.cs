@@ -102,40 +102,26 @@ namespace Dorneno.GaltaNias
 
 		public bool IsAvailableInProfile(string sItemProfileKey)
 		{
-			return FirstString(Application, "SELECT CHILD_KEY FROM ITEMPROFILEREL WHERE CONTAINER_KEY = @p0 AND CHILD_KEY = @p1", sItemProfileKey, ItemKey).Length > 0;
+			return ParamSql.FirstString(Application, "SELECT CHILD_KEY FROM ITEMPROFILEREL WHERE CONTAINER_KEY = @p0 AND CHILD_KEY = @p1", sItemProfileKey, ItemKey).Length > 0;
 		}
 
 		public bool IsAvailableInBook(string sBookKey)
 		{
-			return FirstString(Application, "SELECT CHILD_KEY FROM ITEMPROFILEREL WHERE CONTAINER_KEY = @p0 AND CHILD_KEY = @p1", sBookKey, ItemKey).Length > 0;
+			return ParamSql.FirstString(Application, "SELECT CHILD_KEY FROM ITEMPROFILEREL WHERE CONTAINER_KEY = @p0 AND CHILD_KEY = @p1", sBookKey, ItemKey).Length > 0;
 		}
 
 		/// <summary>The live template of that name (TEXT1); null when there is none.</summary>
 		public static IGaltaNiaTemplate GetItemFromTemplateDescription(string sTemplateName, string sItemType, App app)
 		{
-			string sKey = FirstString(app, "SELECT ITEM_KEY FROM ITEM WHERE IT_PARENT_KEY = 'DOCUMENTTEMPLATE' AND ITEMTYPE_KEY = 'BLOB' AND TEXT1 = @p0 AND ITEM_DELETED IS NULL", sTemplateName);
+			string sKey = ParamSql.FirstString(app, "SELECT ITEM_KEY FROM ITEM WHERE IT_PARENT_KEY = 'DOCUMENTTEMPLATE' AND ITEMTYPE_KEY = 'BLOB' AND TEXT1 = @p0 AND ITEM_DELETED IS NULL", sTemplateName);
 			return sKey.Length > 0 ? new OGaltaNiaTemplate(sKey, app) : null;
 		}
 
 		/// <summary>The live template of that file name (SUBJECT2) in the book given; null when there is none.</summary>
 		public static IGaltaNia GetItemFromTemplate(string sTemplateFileName, App app, string sParentKey)
 		{
-			string sKey = FirstString(app, "SELECT ITEM_KEY FROM ITEM WHERE IT_PARENT_KEY = @p0 AND ITEMTYPE_KEY = 'BLOB' AND SUBJECT2 = @p1 AND ITEM_DELETED IS NULL", sParentKey, sTemplateFileName);
+			string sKey = ParamSql.FirstString(app, "SELECT ITEM_KEY FROM ITEM WHERE IT_PARENT_KEY = @p0 AND ITEMTYPE_KEY = 'BLOB' AND SUBJECT2 = @p1 AND ITEM_DELETED IS NULL", sParentKey, sTemplateFileName);
 			return sKey.Length > 0 ? new OGaltaNiaTemplate(sKey, app) : null;
-		}
-
-		private static string FirstString(App app, string sSql, params string[] asValues)
-		{
-			IDbCommand cmd = app.DataConn.Connection.CreateCommand();
-			cmd.CommandText = sSql;
-			for (int i = 0; i < asValues.Length; i++)
-			{
-				IDbDataParameter par = cmd.CreateParameter();
-				par.ParameterName = "@p" + i;
-				par.Value = asValues[i] ?? string.Empty;
-				cmd.Parameters.Add(par);
-			}
-			return DornenoGlobal.ConvertNullAndTrim(app.DataConn.SqlFirstString(cmd));
 		}
 	}
 }

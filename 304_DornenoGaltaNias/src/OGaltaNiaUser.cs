@@ -16,6 +16,18 @@ namespace Dorneno.GaltaNias
 	/// </summary>
 	public class OGaltaNiaUser : OGaltaNia, IGaltaNiaUser
 	{
+		/// <summary>The name without the characters that separate user names in the engine's lists ('|') and without control characters.</summary>
+		public static string RemoveDisallowedCharacters(string sUserName)
+		{
+			var sb = new System.Text.StringBuilder();
+			foreach (char c in sUserName ?? string.Empty)
+			{
+				if (c != '|' && !char.IsControl(c))
+					sb.Append(c);
+			}
+			return sb.ToString();
+		}
+
 		#region private variables
 		// The item and relation types of a user's own items (user info, its mailbox, admin level, custom functions).
 		private const string TYPE_USRINFO = "USRINFO";
