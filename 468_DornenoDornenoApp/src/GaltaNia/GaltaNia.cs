@@ -370,15 +370,3 @@ namespace Dorneno.GaltaNia
 		}
 	}
 }
-
-namespace Dorneno.GaltaNia
-{
-	/// <summary>Traced when an item is kept in a cache while its data may still change.</summary>
-	public class UnsafeCachedItemException : Exception
-	{
-		public UnsafeCachedItemException(IGaltaNia item)
-			: base("Item " + (item == null ? string.Empty : item.ItemKey) + " was cached while it may still change.")
-		{
-		}
-	}
-}
