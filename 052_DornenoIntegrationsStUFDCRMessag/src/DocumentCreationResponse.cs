@@ -29,6 +29,8 @@ namespace Dorneno.Integrations.StUFDCR.Messages
         Sync,
         Async,
         Url,
-        Error
+        Error,
+        Document,
+        DcrException
     }
 }

@@ -1,6 +1,9 @@
 using VelviVia.Entities;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.ExternalData.Dtos;
+using PersonDto = Dorneno.Integrations.ExternalData.Dtos.PersonDto;
+using CompanyDto = Dorneno.Integrations.ExternalData.Dtos.CompanyDto;
+using AddressDto = Dorneno.Integrations.ExternalData.Dtos.AddressDto;
 using Dorneno.Integrations.StUFDCR.Common;
 using Dorneno.Integrations.StUFDCR.Handler.OntvangSynchroon;
 using Dorneno.Integrations.StUFDCR.Messages;
@@ -811,7 +814,7 @@ namespace Dorneno.Integrations.StUFDCR.Handler
                         || (string.Compare(addressDto.Street, "antwoordnummer", true) == 0))
                     {
                         var subPostadresType = new PostadresTypee();
-                        subPostadresType.Value = (string.Compare(addressDto.Street, "postbus", true) == 0 ? PostadresType.Item1 : PostadresType.Item2);
+                        subPostadresType.Value = (string.Compare(addressDto.Street, "postbus", true) == 0 ? PostadresType.P : PostadresType.A);
                         itemsList.Add(subPostadresType);
                         itemElementsList.Add(ItemsChoiceType1.subpostadresType);
 
