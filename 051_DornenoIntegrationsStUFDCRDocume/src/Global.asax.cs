@@ -32,7 +32,7 @@ namespace Dorneno.Integrations.StUFDCR.DocumentMergeReceptionService
                     string errMsg = "Failed to Initialize Configurations.";
                     string source = "Dorneno.Integrations.StUFDCR.DocumentMergeReceptionService";
 
-                    EventViewer.LogError(LogType.Error, source, errMsg);
+                    EventViewer.LogError(LogType.Application, source, errMsg);
                     throw new System.Exception(errMsg);
                 }
 

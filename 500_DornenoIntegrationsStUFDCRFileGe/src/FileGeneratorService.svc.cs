@@ -127,18 +127,18 @@ namespace Dorneno.Integrations.StUFDCR.FileGeneratorService
                     // result at its defaults.
                     if (string.Compare(response.ResponseType, "Sync", StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
-                        fileGenerationResult.FileGenerationType = FileGenerationType.Synchronous;
+                        fileGenerationResult.FileGenerationType = FileGenerationType.ImmediateSync;
                     }
                     else if (string.Compare(response.ResponseType, "Async", StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
-                        fileGenerationResult.FileGenerationType = FileGenerationType.Asynchronous;
+                        fileGenerationResult.FileGenerationType = FileGenerationType.ImmediateASync;
                         // The caller polls FileGenerationStatus with this value.
                         fileGenerationResult.Result = FileUniqueId;
                     }
                     else if (string.Compare(response.ResponseType, "Url", StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
                         //This is used to continue Connector Execution
-                        fileGenerationResult.FileGenerationType = FileGenerationType.GetFile;
+                        fileGenerationResult.FileGenerationType = FileGenerationType.URL;
                         fileGenerationResult.Result = response.Url;
                     }
                 }

@@ -29,7 +29,7 @@ namespace Dorneno.Integrations.StUFDCR.FileGeneratorService
                     //Log error to EventLog
                     string message = "Failed to Initialize Configurations.";
                     string source = "Dorneno.Integrations.StUFDCR.FileGeneratorService";
-                    EventViewer.LogError(LogType.Event_Details_1, source, message);
+                    EventViewer.LogError(LogType.Application, source, message);
                     throw new Exception(message);
                 }
             }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Integrations.StUFDCR.FileGeneratorService.Global" Language="C#" %>
