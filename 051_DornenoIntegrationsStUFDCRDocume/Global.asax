@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Integrations.StUFDCR.DocumentMergeReceptionService.Global" Language="C#" %>
