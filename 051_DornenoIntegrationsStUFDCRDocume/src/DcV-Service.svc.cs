@@ -92,7 +92,7 @@ namespace Dorneno.Integrations.StUFDCR.DocumentMergeReceptionService
                 beException.ExceptionDetails.Code = businessException.ExceptionId;
                 beException.ExceptionDetails.Message = businessException.Message;
 
-                throw new FaultException<Fo03Bericht>(CreateFo03Bericht(beException, request.VerstrekDocumentcreatieResultaatDi01.Stuurgegevens), string.Empty, null, Fo03BerichtAction);
+                throw new FaultException<Fo03Bericht>(CreateFo03Bericht(beException, request.VerstrekDocumentcreatieResultaatDi01.Stuurgegevens), string.Empty, new FaultCode("Sender"), Fo03BerichtAction);
             }
             catch (FaultException e)
             {
@@ -159,7 +159,7 @@ namespace Dorneno.Integrations.StUFDCR.DocumentMergeReceptionService
                 Message = errorMessage
             };
 
-            return new FaultException<Fo03Bericht>(CreateFo03Bericht(beException, stuurgegevens), string.Empty, null, Fo03BerichtAction);
+            return new FaultException<Fo03Bericht>(CreateFo03Bericht(beException, stuurgegevens), string.Empty, new FaultCode("Sender"), Fo03BerichtAction);
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace Dorneno.Integrations.StUFDCR.DocumentMergeReceptionService
                 Message = errorMessage
             };
 
-            return new FaultException<Fo03Bericht>(CreateFo03Bericht(beException, stuurgegevens), string.Empty, null, Fo03BerichtAction);
+            return new FaultException<Fo03Bericht>(CreateFo03Bericht(beException, stuurgegevens), string.Empty, new FaultCode("Sender"), Fo03BerichtAction);
         }
 
         #endregion

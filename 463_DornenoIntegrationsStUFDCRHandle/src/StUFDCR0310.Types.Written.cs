@@ -1595,35 +1595,46 @@ namespace Dorneno.Integrations.StUFDCR.Handler.OntvangSynchroon {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310", IncludeInSchema=false)]
     public enum ItemsChoiceType {
         
         /// <remarks/>
-        Item,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:num.identificatie")]
+        numidentificatie,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:oao.identificatie")]
+        oaoidentificatie,
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0310", IncludeInSchema=false)]
     public enum ItemsChoiceType1 {
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:gorstraatnaam")]
         gorstraatnaam,
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:aoahuisnummer")]
         aoahuisnummer,
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:aoahuisletter")]
         aoahuisletter,
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:aoahuisnummertoevoeging")]
         aoahuisnummertoevoeging,
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:subpostadresType")]
         subpostadresType,
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:subpostadresNummer")]
         subpostadresNummer,
     }
     
@@ -2403,11 +2414,10 @@ namespace Dorneno.Integrations.StUFDCR.Handler.OntvangSynchroon {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-    public enum StatusMetagegevenNoValue {
-        
-        /// <remarks/>
-        Item,
+    public partial class StatusMetagegevenNoValue {
     }
     
     /// <remarks/>

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Text;
+using System.Threading;
+using System.Xml;
+using Dorneno.Integrations.Configuration;
+using Dorneno.Integrations.StUFDCR.Common;
+using Dorneno.Integrations.StUFDCR.DocumentMergeReceptionService;
+using Dorneno.Integrations.StUFDCR.FileGeneratorService;
+using Dorneno.Integrations.VelviVia;
+using IWKingProxy.DcV_20140318;
+using Moq;
+using StUFDCR.DocumentCreation;
+using VelviVia.Entities;
+using VelviVia.FileGeneration.Interfaces;
+using Xunit;
+using ConnectFile = VelviVia.Entities.File;
+using Dca = StUFDCR.DocumentCreation.DocumentCreationService;
+
+namespace Integrations.StUFDCR.Tests
+{
+    /// <summary>
+    /// The StUF-DCR services' jobs as their hosts join them: the file generator (500) and the result
+    /// reception (051) hand their requests to the handler (463), which asks the document creation
+    /// application (the stand-in on this machine, at the DCAServiceURL setting) and records the outcome
+    /// on the Connect file. Connect is the back office's entity service, answered here by a mock that
+    /// keeps its files.
+    /// </summary>
+    public sealed class DocumentCreation : IDisposable
+    {
+        public Dca Application { get; }
+        public ConcurrentDictionary<string, ConnectFile> Files { get; } = new ConcurrentDictionary<string, ConnectFile>();
+        public ConcurrentDictionary<string, byte[]> Uploaded { get; } = new ConcurrentDictionary<string, byte[]>();
+
+        public DocumentCreation()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var prefix = "http://127.0.0.1:" + port + "/dca/";
+            Application = new Dca(prefix);
+
+            var settings = new Mock<IConfigurationSettingManager>();
+            settings.Setup(s => s.Initialize()).Returns(true);
+            settings.Setup(s => s.GetStringValue("DCAServiceURL")).Returns(prefix + "OntvangSynchroon");
+            settings.Setup(s => s.GetStringValue("SenderOrganization")).Returns("0363");
+            settings.Setup(s => s.GetStringValue("SenderApplication")).Returns("Connect");
+            settings.Setup(s => s.GetStringValue("RecipientOrganization")).Returns("0363");
+            settings.Setup(s => s.GetStringValue("RecipientApplication")).Returns("DCA");
+            Settings.ConfigurationSettingManager = settings.Object;
+
+            var connect = new Mock<IConnectEntityService>();
+            connect.Setup(c => c.GetFile(It.IsAny<string>())).Returns((string id) => Files.TryGetValue(id, out var file) ? file : null);
+            connect.Setup(c => c.UpdateFile(It.IsAny<ConnectFile>())).Returns((ConnectFile file) => file);
+            connect.Setup(c => c.UploadFile(It.IsAny<FileMessage>())).Returns((FileMessage message) =>
+            {
+                var content = new MemoryStream();
+                message.FileData.CopyTo(content);
+                Uploaded[message.FileEntity.DornenoUniqueID] = content.ToArray();
+                return message;
+            });
+            connect.Setup(c => c.GetDocument(It.IsAny<string>())).Returns((string id) => new VelviVia.Entities.Document { DornenoUniqueID = id, Subject = "Omgevingsvergunning", Mark = "K-" + id, DocumentDate = new DateTime(2026, 12, 1) });
+            Dorneno.Integrations.StUFDCR.Common.ConnectEntityService.EntityService = connect.Object;
+        }
+
+        public ConnectFile AddFile(string id)
+        {
+            return Files[id] = new ConnectFile { DornenoUniqueID = id, MergeStatusDescription = string.Empty };
+        }
+
+        public static XmlDocument MergeData(string template, string document)
+        {
+            var xml = new XmlDocument();
+            xml.LoadXml("<ROOT><TEMPLATE><ID>" + template + ".dcr</ID></TEMPLATE><MERGEDATA><ITEM><ITEM_KEY>" + document + "</ITEM_KEY>"
+                + "<SUBJECT>Omgevingsvergunning</SUBJECT><NAME>J. de Vries</NAME>"
+                + "<ITEMS TYPE=\"USRINFO\"><ITEM><TEXT7>jdevries</TEXT7></ITEM></ITEMS></ITEM></MERGEDATA></ROOT>");
+            return xml;
+        }
+
+        public void Dispose()
+        {
+            Application.Dispose();
+        }
+    }
+
+    [CollectionDefinition("StUF-DCR")]
+    public class DocumentCreationCollection : ICollectionFixture<DocumentCreation>
+    {
+    }
+
+    [Collection("StUF-DCR")]
+    public class FileGeneratorServiceTests
+    {
+        readonly DocumentCreation _dcr;
+
+        public FileGeneratorServiceTests(DocumentCreation dcr)
+        {
+            _dcr = dcr;
+        }
+
+        [Fact]
+        public void A_started_generation_is_merged_by_the_application_and_stored_on_the_Connect_file()
+        {
+            _dcr.Application.Templates["Brief"] = "Betreft: {SUBJECT}\nAan: {NAME}";
+            var file = _dcr.AddFile("F-1001");
+
+            var result = new FileGeneratorService().StartFileGeneration("F-1001", "Brief", DocumentCreation.MergeData("Brief", "D-1001"));
+
+            Assert.True(result.FileGenerationType != FileGenerationType.Error, result.Result);
+            Assert.Equal("Betreft: Omgevingsvergunning\nAan: J. de Vries", Encoding.UTF8.GetString(_dcr.Uploaded["F-1001"]));
+            Assert.Equal(2, file.MergeCompleted);
+            Assert.Contains("<gebruiker>jdevries</gebruiker>", _dcr.Application.Jobs["F-1001"].Request.ToString(System.Xml.Linq.SaveOptions.DisableFormatting).Replace(" xmlns=\"http://www.egem.nl/StUF/StUF0301\"", ""));
+            Assert.Equal(FileGenerationStatusValue.Completed, new FileGeneratorService().FileGenerationStatus("F-1001").FileGenerationStatus);
+        }
+
+        [Fact]
+        public void A_generation_that_waits_for_the_user_answers_its_URL_and_a_second_start_resumes_it()
+        {
+            var file = _dcr.AddFile("F-1002");
+
+            var first = new FileGeneratorService().StartFileGeneration("F-1002", "Beschikking", DocumentCreation.MergeData("Beschikking", "D-1002"));
+
+            Assert.Equal(FileGenerationType.URL, first.FileGenerationType);
+            Assert.EndsWith("/dca/interactie/F-1002", first.Result);
+            Assert.Equal(1, file.MergeCompleted);
+            Assert.Equal(FileGenerationStatusValue.InProgress, new FileGeneratorService().FileGenerationStatus("F-1002").FileGenerationStatus);
+
+            _dcr.Application.Templates["Beschikking"] = "Beschikking voor {NAME}";
+            new FileGeneratorService().StartFileGeneration("F-1002", "Beschikking", DocumentCreation.MergeData("Beschikking", "D-1002"));
+
+            Assert.Equal(2, file.MergeCompleted);
+            Assert.Equal("Beschikking voor J. de Vries", Encoding.UTF8.GetString(_dcr.Uploaded["F-1002"]));
+        }
+    }
+
+    [Collection("StUF-DCR")]
+    public class ResultReceptionTests
+    {
+        readonly DocumentCreation _dcr;
+
+        public ResultReceptionTests(DocumentCreation dcr)
+        {
+            _dcr = dcr;
+        }
+
+        static OntvangDocumentcreatieResultaatDi01Request Result(string jobId, byte[] content)
+        {
+            return new OntvangDocumentcreatieResultaatDi01Request(new VerstrekDocumentcreatieResultaatDi01
+            {
+                Stuurgegevens = new Stuurgegevens { Berichtcode = Berichtcode.Di01, Referentienummer = "REF-" + jobId, Zender = new Systeem { Applicatie = "DCA" }, Ontvanger = new Systeem { Applicatie = "Connect" } },
+                Parameters = new Parameters { Jobidentificatie = jobId, CreatieJobStatus = CreatieJobStatus.klaar },
+                Document = new IWKingProxy.DcV_20140318.Document { Inhoud = new BinaireInhoud { Bestandsnaam = "brief.pdf", Value = content } },
+            });
+        }
+
+        [Fact]
+        public void A_delivered_result_is_acknowledged_and_stored_on_the_Connect_file()
+        {
+            var file = _dcr.AddFile("F-2001");
+
+            var answer = new DcV_Service().OntvangDocumentcreatieResultaatDi01(Result("F-2001", Encoding.UTF8.GetBytes("%PDF brief")));
+
+            Assert.Equal("REF-F-2001", answer.Bv03Bericht.Stuurgegevens.CrossRefnummer);
+            Assert.Equal("DCA", answer.Bv03Bericht.Stuurgegevens.Ontvanger.Applicatie);
+            var deadline = DateTime.UtcNow.AddSeconds(20);
+            while (!_dcr.Uploaded.ContainsKey("F-2001") && DateTime.UtcNow < deadline)
+            {
+                Thread.Sleep(50);
+            }
+            Assert.Equal("%PDF brief", Encoding.UTF8.GetString(_dcr.Uploaded["F-2001"]));
+            Assert.Equal(2, file.MergeCompleted);
+        }
+
+        [Fact]
+        public void A_result_without_a_job_id_is_refused_with_a_Fo03_fault()
+        {
+            var fault = Assert.Throws<FaultException<Fo03Bericht>>(() => new DcV_Service().OntvangDocumentcreatieResultaatDi01(Result("", new byte[] { 1 })));
+
+            Assert.Equal("DCr001", fault.Detail.Body.Code);
+            Assert.Equal("REF-", fault.Detail.Stuurgegevens.CrossRefnummer);
+        }
+    }
+}
