@@ -1,0 +1,177 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using IWKingProxy.DcV_20140318;
+using VelviVia.FileGeneration.Interfaces;
+using Xunit;
+
+namespace Integrations.StUFDCR.Tests
+{
+    /// <summary>
+    /// A StUF-DCR web part as installed: its web root is the product folder (Web.config, Global.asax,
+    /// the .svc, the settings file and product metadata, bin), served by the xsp4 host, with its
+    /// settings at the cloud configuration stand-in.
+    /// </summary>
+    public sealed class ServedPart : IDisposable
+    {
+        const string InstanceId = "9a8b7c6d-0000-4000-8000-000000000463";
+        readonly Process _host;
+        readonly CloudConfigurationService.ConfigurationService _configuration;
+
+        public string Root { get; } = Path.Combine(Path.GetTempPath(), "s21-dcr-" + Guid.NewGuid().ToString("N"));
+        public string Url { get; }
+
+        public ServedPart(string partFolder, string service)
+        {
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", partFolder));
+            var product = Path.Combine(Root, "StUFDCR");
+            Directory.CreateDirectory(Path.Combine(product, "bin"));
+            foreach (var file in new[] { "Web.config", "Global.asax", service })
+            {
+                File.Copy(Path.Combine(part, file), Path.Combine(product, file));
+            }
+            foreach (var file in Directory.GetFiles(Path.Combine(part, "bin")))
+            {
+                File.Copy(file, Path.Combine(product, "bin", Path.GetFileName(file)));
+            }
+            var configPrefix = "http://127.0.0.1:" + FreePort() + "/config/";
+            var config = Path.Combine(product, "Web.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9180/config/", configPrefix));
+            _configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
+            var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
+                + "<add key=\"MaxWaitPeriod\" value=\"20000\" /><add key=\"WaitInterval\" value=\"100\" /></Settings></root>";
+            _configuration.Settings[InstanceId.ToUpperInvariant()] = settings;
+            File.WriteAllText(Path.Combine(product, "StUFDCR_Settings.xml"), settings);
+            File.WriteAllText(Path.Combine(product, "StUFDCR.ixml"), "<Product><Version>1.0.0</Version></Product>");
+
+            var port = FreePort();
+            Url = "http://127.0.0.1:" + port + "/" + service;
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Xsp4Host.exe") + "\" --root \"" + product + "\" --port " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = product,
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            _host = Process.Start(start);
+            _host.OutputDataReceived += (s, e) => { };
+            _host.BeginOutputReadLine();
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && !_host.HasExited)
+            {
+                try
+                {
+                    using (var client = new WebClient())
+                    {
+                        client.DownloadString(Url);
+                    }
+                    break;
+                }
+                catch (WebException)
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (!_host.HasExited)
+                {
+                    _host.Kill();
+                    _host.WaitForExit(10000);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            _configuration.Dispose();
+            try
+            {
+                Directory.Delete(Root, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+
+    public sealed class ServedReception : IDisposable
+    {
+        public ServedPart Part { get; } = new ServedPart("051_DornenoIntegrationsStUFDCRDocume", "DcV-Service.svc");
+
+        public void Dispose() => Part.Dispose();
+    }
+
+    public sealed class ServedFileGenerator : IDisposable
+    {
+        public ServedPart Part { get; } = new ServedPart("500_DornenoIntegrationsStUFDCRFileGe", "FileGeneratorService.svc");
+
+        public void Dispose() => Part.Dispose();
+    }
+
+    public class ServedReceptionTests : IClassFixture<ServedReception>
+    {
+        readonly ServedPart _part;
+
+        public ServedReceptionTests(ServedReception served)
+        {
+            _part = served.Part;
+        }
+
+        [Fact]
+        public void The_served_reception_service_acknowledges_a_delivered_result()
+        {
+            var channel = new ChannelFactory<IOntvangResultaat>(new BasicHttpBinding(), new EndpointAddress(_part.Url)).CreateChannel();
+            var request = new OntvangDocumentcreatieResultaatDi01Request(new VerstrekDocumentcreatieResultaatDi01
+            {
+                Stuurgegevens = new Stuurgegevens { Berichtcode = Berichtcode.Di01, Referentienummer = "REF-3001", Zender = new Systeem { Applicatie = "DCA" } },
+                Parameters = new Parameters { Jobidentificatie = "F-3001", CreatieJobStatus = CreatieJobStatus.klaar },
+                Document = new Document { Inhoud = new BinaireInhoud { Bestandsnaam = "brief.pdf", Value = new byte[] { 37, 80, 68, 70 } } },
+            });
+
+            var answer = channel.OntvangDocumentcreatieResultaatDi01(request);
+
+            Assert.Equal(Berichtcode.Bv03, answer.Bv03Bericht.Stuurgegevens.Berichtcode);
+            Assert.Equal("REF-3001", answer.Bv03Bericht.Stuurgegevens.CrossRefnummer);
+        }
+    }
+
+    public class ServedFileGeneratorTests : IClassFixture<ServedFileGenerator>
+    {
+        readonly ServedPart _part;
+
+        public ServedFileGeneratorTests(ServedFileGenerator served)
+        {
+            _part = served.Part;
+        }
+
+        // Connect's entity service is not reachable from the served part here (no ConnectUrl), so the
+        // status of any file is Aborted, as the service answers a failed lookup.
+        [Fact]
+        public void The_served_file_generator_answers_a_status_query()
+        {
+            var channel = new ChannelFactory<IFileGenerator>(new BasicHttpBinding(), new EndpointAddress(_part.Url)).CreateChannel();
+
+            var status = channel.FileGenerationStatus("F-4001");
+
+            Assert.Equal(FileGenerationStatusValue.Aborted, status.FileGenerationStatus);
+        }
+    }
+}
