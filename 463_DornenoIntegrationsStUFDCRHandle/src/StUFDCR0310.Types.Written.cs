@@ -196,8 +196,6 @@ namespace Dorneno.Integrations.StUFDCR.Handler.OntvangSynchroon {
         
         private bool metagegevenSpecifiedField;
         
-        private string ValueField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
         public bool metagegeven {
@@ -217,17 +215,6 @@ namespace Dorneno.Integrations.StUFDCR.Handler.OntvangSynchroon {
             }
             set {
                 this.metagegevenSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlTextAttribute()]
-        public string Value {
-            get {
-                return this.ValueField;
-            }
-            set {
-                this.ValueField = value;
             }
         }
     }
