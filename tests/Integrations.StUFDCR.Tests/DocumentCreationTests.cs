@@ -136,6 +136,15 @@ namespace Integrations.StUFDCR.Tests
             Assert.Equal(2, file.MergeCompleted);
             Assert.Equal("Beschikking voor J. de Vries", Encoding.UTF8.GetString(_dcr.Uploaded["F-1002"]));
         }
+        [Fact]
+        public void Resuming_a_job_the_application_does_not_know_answers_an_error()
+        {
+            _dcr.AddFile("F-1003").MergeCompleted = 1;
+
+            var result = new FileGeneratorService().StartFileGeneration("F-1003", "Brief", DocumentCreation.MergeData("Brief", "D-1003"));
+
+            Assert.Equal(FileGenerationType.Error, result.FileGenerationType);
+        }
     }
 
     [Collection("StUF-DCR")]
