@@ -1,5 +1,6 @@
 // The generated types that the client names and no file of the first commit declares: written in
-// generated style, with only the members that a built caller uses.
+// generated style, with only the members that a built caller uses (and, in the application's answer, the
+// elements that come before the ones read, which Mono's serializer must know to read on).
 namespace Dorneno.Integrations.StUFDCR.Handler.OntvangSynchroon {
     
     /// <remarks/>
