@@ -5,6 +5,9 @@
 // element of that name, and the document is answered as klaar (leverDocumentcreatieResultaatDu02). A job
 // whose template it lacks waits for the user: it is answered onderbroken with an interaction URL, and a
 // resume (hervatDocumentcreatieDi02) merges it once the template is there. An unknown job gets a Fo02 fault.
+// The user finishes a waiting job by posting the document's template text to its interaction URL: the job
+// is merged with it and, when ResultUrl is set (the back office's result reception service, 051), the
+// document is delivered there (verstrekDocumentcreatieResultaatDi01).
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -28,6 +31,9 @@ namespace StUFDCR.DocumentCreation
 
         /// <summary>Template text per template id; {name} marks a free-content field.</summary>
         public ConcurrentDictionary<string, string> Templates { get; } = new ConcurrentDictionary<string, string>();
+
+        /// <summary>Where finished interactive jobs are delivered (the DcV result reception service), if anywhere.</summary>
+        public string ResultUrl { get; set; }
 
         /// <summary>The jobs received, per job id.</summary>
         public ConcurrentDictionary<string, Job> Jobs { get; } = new ConcurrentDictionary<string, Job>();
@@ -55,8 +61,10 @@ namespace StUFDCR.DocumentCreation
         {
             using (var service = new DocumentCreationService(args.Length > 0 ? args[0] : "http://127.0.0.1:22510/dca/"))
             {
-                // Further arguments: template files, each registered under its file name without extension.
-                foreach (var file in args.Skip(1))
+                // Second argument: the result reception service's URL; further arguments: template files, each
+                // registered under its file name without extension.
+                service.ResultUrl = args.Length > 1 ? args[1] : null;
+                foreach (var file in args.Skip(2))
                 {
                     service.Templates[Path.GetFileNameWithoutExtension(file)] = File.ReadAllText(file);
                 }
@@ -83,12 +91,18 @@ namespace StUFDCR.DocumentCreation
                 string reply;
                 try
                 {
-                    XDocument request;
+                    string text;
                     using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                     {
-                        request = XDocument.Parse(reader.ReadToEnd());
+                        text = reader.ReadToEnd();
                     }
-                    var body = request.Root.Element(Soap + "Body").Elements().First();
+                    var path = context.Request.Url.AbsolutePath;
+                    if (path.Contains("/interactie/"))
+                    {
+                        Interact(Uri.UnescapeDataString(path.Substring(path.LastIndexOf('/') + 1)), text, response);
+                        return;
+                    }
+                    var body = XDocument.Parse(text).Root.Element(Soap + "Body").Elements().First();
                     reply = Handle(body);
                     response.StatusCode = 200;
                 }
@@ -140,13 +154,17 @@ namespace StUFDCR.DocumentCreation
                 throw new InvalidOperationException("Onbekend bericht " + body.Name.LocalName);
             }
 
-            string template;
+            string template = null;
             string document = string.Empty;
             string parameters;
-            if (job.TemplateId != null && Templates.TryGetValue(job.TemplateId, out template))
+            // A job the user has finished keeps its document; otherwise a template that is now known is merged.
+            if (job.Status == "klaar" || (job.TemplateId != null && Templates.TryGetValue(job.TemplateId, out template)))
             {
-                job.Document = Encoding.UTF8.GetBytes(Regex.Replace(template, @"\{([^{}]+)\}", m => job.Fields.TryGetValue(m.Groups[1].Value, out var v) ? v : string.Empty));
-                job.Status = "klaar";
+                if (job.Status != "klaar")
+                {
+                    job.Document = Merge(template, job);
+                    job.Status = "klaar";
+                }
                 parameters = "<jobidentificatie>" + SecurityElement.Escape(jobId) + "</jobidentificatie><creatieJobStatus>klaar</creatieJobStatus>";
                 document = "<document><inhoud>" + Convert.ToBase64String(job.Document) + "</inhoud></document>";
             }
@@ -159,6 +177,45 @@ namespace StUFDCR.DocumentCreation
             // The answer's element takes the namespace that the question's element came in; its contents are in the DCR namespace.
             return "<leverDocumentcreatieResultaatDu02 xmlns=\"" + body.Name.NamespaceName + "\"><stuurgegevens xmlns=\"" + Dcr + "\"><berichtcode xmlns=\"" + StUF + "\">Du02</berichtcode></stuurgegevens>"
                 + "<parameters xmlns=\"" + Dcr + "\">" + parameters + "</parameters>" + document.Replace("<document>", "<document xmlns=\"" + Dcr + "\">") + "</leverDocumentcreatieResultaatDu02>";
+        }
+
+        // The user's part: the posted text is the job's template; the merged document is delivered to ResultUrl.
+        void Interact(string jobId, string template, HttpListenerResponse response)
+        {
+            Job job;
+            if (!Jobs.TryGetValue(jobId, out job))
+            {
+                response.StatusCode = 404;
+                return;
+            }
+            job.Document = Merge(template, job);
+            job.Status = "klaar";
+            if (!string.IsNullOrEmpty(ResultUrl))
+            {
+                // The message element goes without a namespace, its contents in the DCR namespace: the form in
+                // which Mono's WCF binds an unwrapped message body.
+                var result = "<s:Envelope xmlns:s=\"" + Soap + "\"><s:Body><verstrekDocumentcreatieResultaatDi01>"
+                    + "<stuurgegevens xmlns=\"" + Dcr + "\"><berichtcode xmlns=\"" + StUF + "\">Di01</berichtcode>"
+                    + "<zender xmlns=\"" + StUF + "\"><applicatie>DCA</applicatie></zender>"
+                    + "<ontvanger xmlns=\"" + StUF + "\"><applicatie>" + SecurityElement.Escape(job.Sender) + "</applicatie></ontvanger>"
+                    + "<referentienummer xmlns=\"" + StUF + "\">" + Guid.NewGuid() + "</referentienummer>"
+                    + "<tijdstipBericht xmlns=\"" + StUF + "\">" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + "</tijdstipBericht></stuurgegevens>"
+                    + "<parameters xmlns=\"" + Dcr + "\"><jobidentificatie>" + SecurityElement.Escape(jobId) + "</jobidentificatie><creatieJobStatus>klaar</creatieJobStatus></parameters>"
+                    + "<document xmlns=\"" + Dcr + "\"><inhoud xmlns:StUF=\"" + StUF + "\" StUF:bestandsnaam=\"" + SecurityElement.Escape(jobId) + ".txt\">" + Convert.ToBase64String(job.Document) + "</inhoud></document>"
+                    + "</verstrekDocumentcreatieResultaatDi01></s:Body></s:Envelope>";
+                using (var client = new WebClient())
+                {
+                    client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
+                    client.Headers["SOAPAction"] = "\"" + Dcr + "/ontvangDocumentcreatieResultaatDi01\"";
+                    client.UploadString(ResultUrl, result);
+                }
+            }
+            response.StatusCode = 200;
+        }
+
+        static byte[] Merge(string template, Job job)
+        {
+            return Encoding.UTF8.GetBytes(Regex.Replace(template, @"\{([^{}]+)\}", m => job.Fields.TryGetValue(m.Groups[1].Value, out var v) ? v : string.Empty));
         }
 
         static string Value(XElement parent, string localName)

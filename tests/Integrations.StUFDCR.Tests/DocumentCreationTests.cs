@@ -38,11 +38,7 @@ namespace Integrations.StUFDCR.Tests
 
         public DocumentCreation()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var prefix = "http://127.0.0.1:" + port + "/dca/";
+            var prefix = "http://127.0.0.1:" + FreePort() + "/dca/";
             Application = new Dca(prefix);
 
             var settings = new Mock<IConfigurationSettingManager>();
@@ -68,6 +64,31 @@ namespace Integrations.StUFDCR.Tests
             Dorneno.Integrations.StUFDCR.Common.ConnectEntityService.EntityService = connect.Object;
         }
 
+        ServiceHost _reception;
+
+        /// <summary>The result reception service (051) hosted in this process, where the application delivers.</summary>
+        public string ReceptionUrl()
+        {
+            if (_reception == null)
+            {
+                var url = "http://127.0.0.1:" + FreePort() + "/DcV-Service.svc";
+                _reception = new ServiceHost(typeof(DcV_Service), new Uri(url));
+                _reception.AddServiceEndpoint(typeof(IOntvangResultaat), new BasicHttpBinding(), "");
+                _reception.Open();
+                Application.ResultUrl = url;
+            }
+            return Application.ResultUrl;
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
         public ConnectFile AddFile(string id)
         {
             return Files[id] = new ConnectFile { DornenoUniqueID = id, MergeStatusDescription = string.Empty };
@@ -84,6 +105,7 @@ namespace Integrations.StUFDCR.Tests
 
         public void Dispose()
         {
+            _reception?.Close();
             Application.Dispose();
         }
     }
@@ -144,6 +166,26 @@ namespace Integrations.StUFDCR.Tests
             var result = new FileGeneratorService().StartFileGeneration("F-1003", "Brief", DocumentCreation.MergeData("Brief", "D-1003"));
 
             Assert.Equal(FileGenerationType.Error, result.FileGenerationType);
+        }
+        [Fact]
+        public void A_job_the_user_finishes_at_the_application_is_delivered_to_the_reception_service_and_stored()
+        {
+            var file = _dcr.AddFile("F-1004");
+            _dcr.ReceptionUrl();
+            var waiting = new FileGeneratorService().StartFileGeneration("F-1004", "Vrij", DocumentCreation.MergeData("Vrij", "D-1004"));
+
+            using (var user = new WebClient())
+            {
+                user.UploadString(waiting.Result, "Vrije brief aan {NAME}");
+            }
+
+            var deadline = DateTime.UtcNow.AddSeconds(20);
+            while (!_dcr.Uploaded.ContainsKey("F-1004") && DateTime.UtcNow < deadline)
+            {
+                Thread.Sleep(50);
+            }
+            Assert.Equal("Vrije brief aan J. de Vries", Encoding.UTF8.GetString(_dcr.Uploaded["F-1004"]));
+            Assert.Equal(2, file.MergeCompleted);
         }
     }
 
