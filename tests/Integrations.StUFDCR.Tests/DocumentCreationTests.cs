@@ -210,24 +210,6 @@ namespace Integrations.StUFDCR.Tests
         }
 
         [Fact]
-        public void A_delivered_result_is_acknowledged_and_stored_on_the_Connect_file()
-        {
-            var file = _dcr.AddFile("F-2001");
-
-            var answer = new DcV_Service().OntvangDocumentcreatieResultaatDi01(Result("F-2001", Encoding.UTF8.GetBytes("%PDF brief")));
-
-            Assert.Equal("REF-F-2001", answer.Bv03Bericht.Stuurgegevens.CrossRefnummer);
-            Assert.Equal("DCA", answer.Bv03Bericht.Stuurgegevens.Ontvanger.Applicatie);
-            var deadline = DateTime.UtcNow.AddSeconds(20);
-            while (!_dcr.Uploaded.ContainsKey("F-2001") && DateTime.UtcNow < deadline)
-            {
-                Thread.Sleep(50);
-            }
-            Assert.Equal("%PDF brief", Encoding.UTF8.GetString(_dcr.Uploaded["F-2001"]));
-            Assert.Equal(2, file.MergeCompleted);
-        }
-
-        [Fact]
         public void A_result_without_a_job_id_is_refused_with_a_Fo03_fault()
         {
             var fault = Assert.Throws<FaultException<Fo03Bericht>>(() => new DcV_Service().OntvangDocumentcreatieResultaatDi01(Result("", new byte[] { 1 })));

@@ -150,6 +150,7 @@ namespace Integrations.StUFDCR.Tests
 
             Assert.Equal(Berichtcode.Bv03, answer.Bv03Bericht.Stuurgegevens.Berichtcode);
             Assert.Equal("REF-3001", answer.Bv03Bericht.Stuurgegevens.CrossRefnummer);
+            Assert.Equal("DCA", answer.Bv03Bericht.Stuurgegevens.Ontvanger.Applicatie);
         }
     }
 
