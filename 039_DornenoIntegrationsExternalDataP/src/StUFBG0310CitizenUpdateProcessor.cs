@@ -59,7 +59,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
                 if (citizen == null)
                     throw new ArgumentException("Provided entity object is null or not of type 'citizen'.");
 
-                if (action != SubscriptionAction.None)
+                if (action != SubscriptionAction.NoAction)
                 {
                     if (action == SubscriptionAction.Subscribe)
                     {

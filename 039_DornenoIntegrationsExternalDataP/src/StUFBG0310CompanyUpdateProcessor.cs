@@ -28,6 +28,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
     using ParametersLk01 = Dorneno.Integrations.StUF.BG.v0310.ParametersLk01;
     using Systeem = Dorneno.Integrations.StUF.BG.v0310.Systeem;
     using VerblijfsadresGrpbasis = Dorneno.Integrations.StUF.BG.v0310.VerblijfsadresGrpbasis;
+    using ConnectEntityService = Dorneno.Integrations.ExternalData.ConnectService.ConnectEntityService;
     using Verwerkingssoort = Dorneno.Integrations.StUF.BG.v0310.Verwerkingssoort;
     using VESbasis = Dorneno.Integrations.StUF.BG.v0310.VESbasis;
     using VESkennisgeving = Dorneno.Integrations.StUF.BG.v0310.VESkennisgeving;
@@ -81,7 +82,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
                 Logger.Debug($"Processing comapny subscription request... Id='{entity.Identifier}' Action='{action}'");
                 switch (action)
                 {
-                    case SubscriptionAction.None:
+                    case SubscriptionAction.NoAction:
                         subscriptionResponse.IsSkipped = true;
                         Logger.DebugFormat($"Skipped request processing.");
                         break;

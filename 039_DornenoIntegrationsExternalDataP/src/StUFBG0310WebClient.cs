@@ -45,7 +45,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
             Logger.DebugFormat($"NotificationService Url={stufStufbg0310WebClient.Url}");
             // The certificate is loaded when the client is created, so an unreadable file or a
             // wrong password makes creation throw.
-            stufStufbg0310WebClient.Certificate = settings.CertificateFilePath.GetCertificate(settings.CertificatePassword);
+            stufStufbg0310WebClient.Certificate = WebUtil.GetCertificate(settings.CertificateFilePath, settings.CertificatePassword);
             Logger.DebugFormat($"Web client created successfully.");
             return stufStufbg0310WebClient;
         }

@@ -70,7 +70,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
                     throw new ArgumentException("Provided entity object is null or not of type 'citizen'.");
                 switch (action)
                 {
-                    case SubscriptionAction.None:
+                    case SubscriptionAction.NoAction:
                         subscriptionResponse.IsSkipped = true;
                         Logger.DebugFormat("Skipped request processing.");
                         break;
@@ -92,7 +92,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
                         break;
                 }
 
-                if (action != SubscriptionAction.None)
+                if (action != SubscriptionAction.NoAction)
                     Logger.DebugFormat("Processed citizen[{0}] {1} request. Success={2}", entity.Identifier, action, subscriptionResponse);
             }
             catch (Exception ex)

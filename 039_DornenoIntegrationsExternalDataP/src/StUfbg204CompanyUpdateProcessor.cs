@@ -61,7 +61,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
                     throw new ArgumentException("Provided entity object is null or not of type 'CompanyNHR'.");
                 }
 
-                if (action == SubscriptionAction.Skip)
+                if (action == SubscriptionAction.NoAction)
                 {
                     result.IsSkipped = true;
                     Logger.DebugFormat("Skipped request processing.");

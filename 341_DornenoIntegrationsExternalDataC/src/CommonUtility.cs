@@ -15,7 +15,7 @@ namespace Dorneno.Integrations.ExternalData.Common
         /// property cannot be told apart from a stored zero. A property of another type throws, and
         /// nothing here catches it.
         /// </summary>
-        public static int GetExtendedPropertyIntValue(List<ExtendedPropertyValue> extendedPropertyValues, string name)
+        public static int GetExtendedPropertyIntValue(this List<ExtendedPropertyValue> extendedPropertyValues, string name)
         {
             Logger.Debug("CommonUtility.GetExtendedPropertyStringValue: Start");
 
@@ -55,7 +55,7 @@ namespace Dorneno.Integrations.ExternalData.Common
         /// wrong-typed property is thrown and caught below, so callers also get string.Empty in
         /// that case.
         /// </summary>
-        public static string GetExtendedPropertyStringValue(List<ExtendedPropertyValue> extendedPropertyValues, string name)
+        public static string GetExtendedPropertyStringValue(this List<ExtendedPropertyValue> extendedPropertyValues, string name)
         {
             string output = string.Empty;
             try

@@ -1,4 +1,4 @@
-// Stand-in for a municipal person and address register (a StUF-BG 0310 synchronous question service), which is not served here: keeps the persons, addresses and establishments it is given and answers npsLv01 questions on BSN or surname, tgoLv01 questions on postcode and house number and vesLv01 questions on KvK number from them.
+// Stand-in for a municipal person and address register (a StUF-BG 0310 synchronous question service), which is not served here: keeps the persons, addresses and establishments it is given and answers npsLv01 questions on BSN or surname, tgoLv01 questions on postcode and house number and vesLv01 questions on KvK number from them; npsLk01 notifications with mutatiesoort T place a subscription (afnemersindicatie) on the person's BSN, V withdraws it, each acknowledged with a Bv03.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,14 +26,14 @@ namespace StUFBG.Register
         /// The message's element is read and answered in the namespace the caller used for it
         /// (bg/0310, or none as Mono's WCF client sends it).
         /// </summary>
-        private static XmlSerializer Serializer(Type type, string ns)
+        private static XmlSerializer Serializer(Type type, string ns, string element = null)
         {
             lock (Serializers)
             {
-                var key = type.Name + "|" + ns;
+                var key = (element ?? type.Name) + "|" + ns;
                 if (!Serializers.TryGetValue(key, out var serializer))
                 {
-                    Serializers[key] = serializer = new XmlSerializer(type, new XmlRootAttribute(type.Name) { Namespace = ns });
+                    Serializers[key] = serializer = new XmlSerializer(type, new XmlRootAttribute(element ?? type.Name) { Namespace = ns });
                 }
                 return serializer;
             }
@@ -42,6 +42,7 @@ namespace StUFBG.Register
         private readonly List<NPSantwoord> persons = new List<NPSantwoord>();
         private readonly List<TGOantwoord> addresses = new List<TGOantwoord>();
         private readonly List<VESantwoord> establishments = new List<VESantwoord>();
+        private readonly HashSet<string> subscriptions = new HashSet<string>();
         private readonly HttpListener listener = new HttpListener();
         private readonly Thread worker;
 
@@ -58,6 +59,18 @@ namespace StUFBG.Register
 
         /// <summary>The questions received so far.</summary>
         public int Questions { get; private set; }
+
+        /// <summary>The BSNs that carry a subscription (afnemersindicatie).</summary>
+        public IList<string> Subscriptions
+        {
+            get
+            {
+                lock (subscriptions)
+                {
+                    return subscriptions.ToList();
+                }
+            }
+        }
 
         public void Add(NPSantwoord person)
         {
@@ -128,7 +141,14 @@ namespace StUFBG.Register
             var body = envelope.SelectSingleNode("/s:Envelope/s:Body", ns);
             var question = body?.ChildNodes.OfType<XmlElement>().FirstOrDefault();
             object answer;
-            if (question != null && question.LocalName == "npsLv01")
+            string answerElement = null, answerNamespace = question?.NamespaceURI;
+            if (question != null && question.LocalName == "npsLk01")
+            {
+                answer = Subscribe(question);
+                answerElement = "Bv03Bericht";
+                answerNamespace = "http://www.egem.nl/StUF/StUF0301";
+            }
+            else if (question != null && question.LocalName == "npsLv01")
             {
                 answer = AnswerPersons(question);
             }
@@ -150,7 +170,7 @@ namespace StUFBG.Register
             {
                 writer.WriteStartElement("s", "Envelope", Soap);
                 writer.WriteStartElement("s", "Body", Soap);
-                Serializer(answer.GetType(), question.NamespaceURI).Serialize(writer, answer);
+                Serializer(answer.GetType(), answerNamespace, answerElement).Serialize(writer, answer);
                 writer.WriteEndElement();
                 writer.WriteEndElement();
             }
@@ -159,6 +179,45 @@ namespace StUFBG.Register
             context.Response.ContentType = "text/xml; charset=utf-8";
             context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+        }
+
+        private Bv03Bericht Subscribe(XmlElement notification)
+        {
+            NPSLk01 kennisgeving;
+            using (var reader = new XmlNodeReader(notification))
+            {
+                kennisgeving = (NPSLk01)Serializer(typeof(NPSLk01), notification.NamespaceURI, "npsLk01").Deserialize(reader);
+            }
+
+            var withdraw = kennisgeving.parameters?.mutatiesoort == Mutatiesoort.V;
+            lock (subscriptions)
+            {
+                foreach (var person in kennisgeving.@object ?? new NPSkennisgeving[0])
+                {
+                    var bsn = person?.Items?.OfType<BSNe>().FirstOrDefault()?.Value ?? person?.sleutelOntvangend;
+                    if (string.IsNullOrEmpty(bsn))
+                    {
+                        throw new InvalidOperationException("An npsLk01 names its person by BSN or sleutelOntvangend.");
+                    }
+                    if (withdraw)
+                    {
+                        subscriptions.Remove(bsn);
+                    }
+                    else
+                    {
+                        subscriptions.Add(bsn);
+                    }
+                }
+            }
+
+            return new Bv03Bericht
+            {
+                stuurgegevens = new Bv03BerichtStuurgegevens
+                {
+                    berichtcode = Berichtcode.Bv03,
+                    crossRefnummer = kennisgeving.stuurgegevens?.referentienummer
+                }
+            };
         }
 
         private npsLa01 AnswerPersons(XmlElement question)

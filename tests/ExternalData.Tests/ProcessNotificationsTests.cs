@@ -14,6 +14,7 @@ using ConnectEntityService = Dorneno.Integrations.ExternalData.ConnectService.Co
 
 namespace ExternalData.Tests
 {
+    [Collection("Register")]
     public class ProcessNotificationsTests
     {
         [Fact]

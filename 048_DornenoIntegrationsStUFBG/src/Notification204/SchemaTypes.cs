@@ -42,6 +42,544 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class ADRrelKerngegevens {
+        private ADRkerngegevens ADRField;
+        
+        private string soortEntiteitField;
+        
+        private Verwerkingssoort verwerkingssoortField;
+        
+        private bool verwerkingssoortSpecifiedField;
+        
+        /// <remarks/>
+        public ADRkerngegevens ADR {
+            get {
+                return this.ADRField;
+            }
+            set {
+                this.ADRField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string soortEntiteit {
+            get {
+                return this.soortEntiteitField;
+            }
+            set {
+                this.soortEntiteitField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public Verwerkingssoort verwerkingssoort {
+            get {
+                return this.verwerkingssoortField;
+            }
+            set {
+                this.verwerkingssoortField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool verwerkingssoortSpecified {
+            get {
+                return this.verwerkingssoortSpecifiedField;
+            }
+            set {
+                this.verwerkingssoortSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class ADRkerngegevens {
+        private ADRkerngegevensPostcode postcodeField;
+        
+        private ADRkerngegevensWoonplaatsnaam woonplaatsnaamField;
+        
+        private ADRkerngegevensStraatnaam straatnaamField;
+        
+        private ADRkerngegevensHuisnummer huisnummerField;
+        
+        private ADRkerngegevensHuisletter huisletterField;
+        
+        private ADRkerngegevensHuisnummertoevoeging huisnummertoevoegingField;
+        
+        private ADRkerngegevensAanduidingBijHuisnummer aanduidingBijHuisnummerField;
+        
+        private TijdvakGeldigheid tijdvakGeldigheidField;
+        
+        private string soortEntiteitField;
+        
+        private Verwerkingssoort verwerkingssoortField;
+        
+        private bool verwerkingssoortSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
+        public ADRkerngegevensPostcode postcode {
+            get {
+                return this.postcodeField;
+            }
+            set {
+                this.postcodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
+        public ADRkerngegevensWoonplaatsnaam woonplaatsnaam {
+            get {
+                return this.woonplaatsnaamField;
+            }
+            set {
+                this.woonplaatsnaamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
+        public ADRkerngegevensStraatnaam straatnaam {
+            get {
+                return this.straatnaamField;
+            }
+            set {
+                this.straatnaamField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
+        public ADRkerngegevensHuisnummer huisnummer {
+            get {
+                return this.huisnummerField;
+            }
+            set {
+                this.huisnummerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
+        public ADRkerngegevensHuisletter huisletter {
+            get {
+                return this.huisletterField;
+            }
+            set {
+                this.huisletterField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
+        public ADRkerngegevensHuisnummertoevoeging huisnummertoevoeging {
+            get {
+                return this.huisnummertoevoegingField;
+            }
+            set {
+                this.huisnummertoevoegingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
+        public ADRkerngegevensAanduidingBijHuisnummer aanduidingBijHuisnummer {
+            get {
+                return this.aanduidingBijHuisnummerField;
+            }
+            set {
+                this.aanduidingBijHuisnummerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public TijdvakGeldigheid tijdvakGeldigheid {
+            get {
+                return this.tijdvakGeldigheidField;
+            }
+            set {
+                this.tijdvakGeldigheidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string soortEntiteit {
+            get {
+                return this.soortEntiteitField;
+            }
+            set {
+                this.soortEntiteitField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public Verwerkingssoort verwerkingssoort {
+            get {
+                return this.verwerkingssoortField;
+            }
+            set {
+                this.verwerkingssoortField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool verwerkingssoortSpecified {
+            get {
+                return this.verwerkingssoortSpecifiedField;
+            }
+            set {
+                this.verwerkingssoortSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class ADRkerngegevensPostcode {
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class ADRkerngegevensWoonplaatsnaam {
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class ADRkerngegevensStraatnaam {
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class ADRkerngegevensHuisnummer {
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class ADRkerngegevensHuisletter {
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class ADRkerngegevensHuisnummertoevoeging {
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
+    public partial class ADRkerngegevensAanduidingBijHuisnummer {
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class BGBtabel {
     }
     
@@ -135,6 +673,12 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         
         /// <remarks/>
         I,
+        
+        /// <remarks/>
+        V,
+        
+        /// <remarks/>
+        N,
     }
     
     /// <remarks/>
@@ -308,6 +852,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
                 this.ValueField = value;
             }
         }
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -326,6 +896,45 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPfundDatumOprichtingNietNatuurlijkPersoon {
+        
+        private decimal ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public decimal Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -346,6 +955,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -370,6 +1005,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
                 this.ValueField = value;
             }
         }
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -392,6 +1053,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
                 this.ValueField = value;
             }
         }
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -412,6 +1099,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
             }
             set {
                 this.ValueField = value;
+            }
+        }
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -499,6 +1212,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
                 this.ValueField = value;
             }
         }
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -530,6 +1269,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
                 this.ValueField = value;
             }
         }
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -552,6 +1317,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
                 this.ValueField = value;
             }
         }
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -561,6 +1352,18 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class NNPkennisgeving : NNPfund {
+        
+        private ADRrelKerngegevens NNPADRVBLField;
+        
+        /// <remarks/>
+        public ADRrelKerngegevens NNPADRVBL {
+            get {
+                return this.NNPADRVBLField;
+            }
+            set {
+                this.NNPADRVBLField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -601,6 +1404,12 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         
         /// <remarks/>
         Empty,
+        
+        /// <remarks/>
+        mutatie,
+        
+        /// <remarks/>
+        Unknown,
     }
     
     /// <remarks/>
@@ -761,6 +1570,45 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundAdellijkeTitelPredikaat {
+        
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1012,6 +1860,45 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundGeboortedatum {
+        
+        private decimal ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public decimal Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1030,6 +1917,45 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundGeslachtsaanduiding {
+        
+        private Geslachtsaanduiding ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public Geslachtsaanduiding Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1039,6 +1965,45 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundGeslachtsnaam {
+        
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1083,6 +2048,45 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundIndicatieGeheim {
+        
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1250,6 +2254,45 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundVoorletters {
+        
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1259,6 +2302,45 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSfundVoorvoegselGeslachtsnaam {
+        
+        private string ValueField;
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.ValueField;
+            }
+            set {
+                this.ValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1268,6 +2350,18 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class PRSkennisgeving : PRSfund {
+        
+        private ADRrelKerngegevens PRSADRVBLField;
+        
+        /// <remarks/>
+        public ADRrelKerngegevens PRSADRVBL {
+            get {
+                return this.PRSADRVBLField;
+            }
+            set {
+                this.PRSADRVBLField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1382,6 +2476,32 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class TijdvakGeldigheid {
+        
+        private DatumMetIndicator begindatumTijdvakGeldigheidField;
+        
+        private DatumMetIndicator einddatumTijdvakGeldigheidField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public DatumMetIndicator begindatumTijdvakGeldigheid {
+            get {
+                return this.begindatumTijdvakGeldigheidField;
+            }
+            set {
+                this.begindatumTijdvakGeldigheidField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public DatumMetIndicator einddatumTijdvakGeldigheid {
+            get {
+                return this.einddatumTijdvakGeldigheidField;
+            }
+            set {
+                this.einddatumTijdvakGeldigheidField = value;
+            }
+        }
     }
     
     /// <remarks/>
@@ -1490,6 +2610,9 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
         
         /// <remarks/>
         S,
+        
+        /// <remarks/>
+        H,
     }
     
     /// <remarks/>
@@ -1535,6 +2658,19 @@ namespace Dorneno.Integrations.StUF.BG.Notification204 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/bg/0204")]
     public partial class bevestigingsBericht {
+        
+        private stuurgegevens stuurgegevensField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0204")]
+        public stuurgegevens stuurgegevens {
+            get {
+                return this.stuurgegevensField;
+            }
+            set {
+                this.stuurgegevensField = value;
+            }
+        }
     }
     
     /// <remarks/>

@@ -1388,6 +1388,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         Fo03,
+        
+        /// <remarks/>
+        La01,
     }
     
     /// <remarks/>
@@ -3994,6 +3997,10 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         N,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1")]
+        Item1,
     }
     
     /// <remarks/>
@@ -4184,6 +4191,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         I,
+        
+        /// <remarks/>
+        V,
     }
     
     /// <remarks/>
@@ -5561,6 +5571,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.xsiNilSpecifiedField = value;
+            }
+        }
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
             }
         }
     }
@@ -7129,6 +7165,9 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         
         /// <remarks/>
         Works,
+        
+        /// <remarks/>
+        geenWaardeBekend,
     }
     
     /// <remarks/>
@@ -7529,6 +7568,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
             }
             set {
                 this.indicatorOvernameField = value;
+            }
+        }
+        
+        private bool mutatiesoortSpecifiedField;
+        
+        private bool indicatorOvernameSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool mutatiesoortSpecified {
+            get {
+                return this.mutatiesoortSpecifiedField;
+            }
+            set {
+                this.mutatiesoortSpecifiedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool indicatorOvernameSpecified {
+            get {
+                return this.indicatorOvernameSpecifiedField;
+            }
+            set {
+                this.indicatorOvernameSpecifiedField = value;
             }
         }
     }
@@ -10321,6 +10386,32 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
     public partial class TijdstipMetIndicator : Tijdstipe {
+        
+        private NoValue noValueField;
+        
+        private bool noValueSpecifiedField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="http://www.egem.nl/StUF/StUF0301")]
+        public NoValue noValue {
+            get {
+                return this.noValueField;
+            }
+            set {
+                this.noValueField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool noValueSpecified {
+            get {
+                return this.noValueSpecifiedField;
+            }
+            set {
+                this.noValueSpecifiedField = value;
+            }
+        }
     }
     
     /// <remarks/>
