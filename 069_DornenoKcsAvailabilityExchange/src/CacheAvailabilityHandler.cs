@@ -174,7 +174,7 @@ namespace Dorneno.Kcs.Availability.Exchange
                 var dataBaseType = new PersistenceManager().NativePersistenceManager().DatabaseType;
                 // The deleted-flag column is named DELETED on MSSQL and ISDELETED otherwise.
                 string url = ApplicationSettings.EnvironmentVariable.ODataBaseURL + string.Format("Employees?$select=EMAILADDRESS,{0}&callback=?",
-                    dataBaseType == DatabaseType.MSSQL ? "DELETED" : "ISDELETED");
+                    dataBaseType == DatabaseType.SqlServer ? "DELETED" : "ISDELETED");
                 _log.DebugFormat("Fetching email address list from {0} ", url);
 
                 var res = webClient.DownloadString(url);
@@ -194,7 +194,7 @@ namespace Dorneno.Kcs.Availability.Exchange
                         {
                             // The ISDELETED test applies whatever the database type. On MSSQL only
                             // "0" counts as active, and elsewhere only "FALSE" in any case.
-                            if ((dataBaseType == DatabaseType.MSSQL
+                            if ((dataBaseType == DatabaseType.SqlServer
                                      && employee.Property("DELETED") != null
                                      && employee["DELETED"].ToString() == "0")
                                 || ((employee.Property("ISDELETED") != null && employee["ISDELETED"].ToString().ToUpperInvariant() == "FALSE")))

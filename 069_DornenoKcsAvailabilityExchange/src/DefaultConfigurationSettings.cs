@@ -175,7 +175,7 @@ namespace Dorneno.Kcs.Availability.Exchange
             newSetting.NamespaceFqdn = this.GetType().Namespace;
             newSetting.VariableParameter = "AvailabilityType";
             newSetting.HelpContextKey = "HELP_AVAILABILITYTYPE_CONFIGURATION";
-            newSetting.ValueType = ConfigurationValueType.Enumration;
+            newSetting.ValueType = ConfigurationValueType.Enum;
             newSetting.LastChangedDate = DateTime.Now;
             newSetting.IsEncrypted = false;
             newSetting.IsSettingVisible = true;
@@ -209,7 +209,7 @@ namespace Dorneno.Kcs.Availability.Exchange
             newSetting.NamespaceFqdn = this.GetType().Namespace;
             newSetting.VariableParameter = "ExchangeVersion";
             newSetting.HelpContextKey = "HELP_EXCHANGEVERSION_CONFIGURATION";
-            newSetting.ValueType = ConfigurationValueType.Enumration;
+            newSetting.ValueType = ConfigurationValueType.Enum;
             newSetting.LastChangedDate = DateTime.Now;
             newSetting.IsEncrypted = false;
             newSetting.IsSettingVisible = true;
@@ -325,7 +325,7 @@ namespace Dorneno.Kcs.Availability.Exchange
             newSetting.Value = "0";
             newSetting.NamespaceFqdn = this.GetType().Namespace;
             newSetting.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            newSetting.ValueType = ConfigurationValueType.Enumration;
+            newSetting.ValueType = ConfigurationValueType.Enum;
             newSetting.LastChangedDate = DateTime.Now;
             newSetting.IsEncrypted = false;
             newSetting.IsSettingVisible = true;
@@ -342,7 +342,7 @@ namespace Dorneno.Kcs.Availability.Exchange
             newSetting.Value = "0";
             newSetting.NamespaceFqdn = this.GetType().Namespace;
             newSetting.HelpContextKey = "HELP_AUTHENTICATIONMODE_CONFIGURATION";
-            newSetting.ValueType = ConfigurationValueType.Enumration;
+            newSetting.ValueType = ConfigurationValueType.Enum;
             newSetting.LastChangedDate = DateTime.Now;
             newSetting.IsEncrypted = false;
             newSetting.IsSettingVisible = true;

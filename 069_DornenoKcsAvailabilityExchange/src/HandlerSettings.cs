@@ -96,9 +96,9 @@ namespace Dorneno.Kcs.Availability.Exchange
         {
             get
             {
-                // Exchange2016 is used when the key is absent or not numeric. Any other integer is
+                // Exchange2013 (the latest version named) is used when the key is absent or not numeric. Any other integer is
                 // cast without a range check.
-                ExchangeVersion exchangeversion = global::Dorneno.Kcs.Core.Global.ExchangeVersion.Exchange2016;
+                ExchangeVersion exchangeversion = global::Dorneno.Kcs.Core.Global.ExchangeVersion.Exchange2013;
                 int versionindex;
 
                 if (AppSettings.ContainsKey("EXCHANGEVERSION") && int.TryParse(AppSettings["EXCHANGEVERSION"], out versionindex))

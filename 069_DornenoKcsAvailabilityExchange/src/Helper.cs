@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.Availability.Exchange
 
             // Default mode logs on with a fixed account from app settings and sends no
             // impersonation. The other mode uses the app-only OAuth client-credentials flow.
-            if (HandlerSettings.AuthenticationMode == AuthenticationMode.Default)
+            if (HandlerSettings.AuthenticationMode == AuthenticationMode.Basic)
             {
                 this._exchangeService.Credentials = new NetworkCredential(HandlerSettings.AppSettings["EXCHANGELOGONNAME"], HandlerSettings.AppSettings["EXCHANGEPASSWORD"], HandlerSettings.AppSettings["EXCHANGEDOMAIN"]);
                 this._exchangeService.ImpersonatedUserId = null;
@@ -618,13 +618,13 @@ namespace Dorneno.Kcs.Availability.Exchange
                     agendaItemDto.FreeBusyStatus = AgendaShowAsStatus.Busy;
                     break;
                 case LegacyFreeBusyStatus.OOF:
-                    agendaItemDto.FreeBusyStatus = AgendaShowAsStatus.OutOfOffice;
+                    agendaItemDto.FreeBusyStatus = AgendaShowAsStatus.OOF;
                     break;
                 case LegacyFreeBusyStatus.WorkingElsewhere:
                     agendaItemDto.FreeBusyStatus = AgendaShowAsStatus.WorkingElsewhere;
                     break;
                 case LegacyFreeBusyStatus.NoData:
-                    agendaItemDto.FreeBusyStatus = AgendaShowAsStatus.NoDataFound;
+                    agendaItemDto.FreeBusyStatus = AgendaShowAsStatus.NoData;
                     break;
             }
         }

@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.Availability.Exchange
             _logger.Debug("Sending SearchEmployeePresenceResponse");
             var responseMessage = new SearchEmployeePresenceResponse { EmployeeAvailability = employeeAvailabilityDtoList }
                 .InstantiateFrom(message);
-            await _bus.Send(message.ReturnAddress, responseMessage);
+            await AldevikBus.Send(_bus, message.ReturnAddress, responseMessage);
         }
 
         private List<EmployeeAvailabilityDto> SearchPresenceForEmployees(SearchEmployeePresenceRequest requestMessage)

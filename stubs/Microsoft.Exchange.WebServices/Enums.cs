@@ -35,5 +35,11 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public enum ServiceError { NoError, ErrorItemNotFound, ErrorSendAsDenied, ErrorFolderNotFound }
 
+    public enum Sensitivity { Normal, Personal, Private, Confidential }
+
+    public enum UserConfigurationProperties { Id, Dictionary, XmlData, BinaryData, All }
+
+    public enum OofState { Disabled, Enabled, Scheduled }
+
     public enum DeleteMode { HardDelete, SoftDelete, MoveToDeletedItems }
 }

@@ -250,7 +250,8 @@ namespace Microsoft.Exchange.WebServices.Data
             foreach (var attendee in attendees)
             {
                 var appointments = FindAppointments(new FolderId(WellKnownFolderName.Calendar, new Mailbox(attendee.SmtpAddress)), new CalendarView(timeWindow.StartTime, timeWindow.EndTime));
-                var availability = new AttendeeAvailability(appointments.Select(a => new CalendarEvent(a.Start, a.End)));
+                var detailed = options == null || options.RequestedFreeBusyView == FreeBusyViewType.Detailed || options.RequestedFreeBusyView == FreeBusyViewType.DetailedMerged;
+                var availability = new AttendeeAvailability(appointments.Select(a => new CalendarEvent(a, detailed)));
                 if (options != null && (options.RequestedFreeBusyView == FreeBusyViewType.MergedOnly || options.RequestedFreeBusyView == FreeBusyViewType.FreeBusyMerged || options.RequestedFreeBusyView == FreeBusyViewType.DetailedMerged))
                 {
                     availability.Merge(timeWindow, options.MergedFreeBusyInterval);
@@ -258,6 +259,13 @@ namespace Microsoft.Exchange.WebServices.Data
                 result.AttendeesAvailability.Add(availability);
             }
             return result;
+        }
+
+        /// <summary>The mailbox's automatic replies, kept as oof.json in its folder (none kept: disabled, no reply).</summary>
+        public OofSettings GetUserOofSettings(string smtpAddress)
+        {
+            var file = Path.Combine(FolderPath(new FolderId(WellKnownFolderName.Root, new Mailbox(smtpAddress))), "oof.json");
+            return File.Exists(file) ? JsonConvert.DeserializeObject<OofSettings>(File.ReadAllText(file)) : new OofSettings();
         }
 
         internal IEnumerable<Item> ReadFolder(string path)

@@ -37,6 +37,10 @@ namespace Microsoft.Exchange.WebServices.Data
         public Dictionary<string, string> Extended { get; set; } = new Dictionary<string, string>();
         public List<AttachmentData> Attachments { get; set; } = new List<AttachmentData>();
         public string ReceivedBy { get; set; }
+        public List<string> Categories { get; set; } = new List<string>();
+        public Sensitivity Sensitivity { get; set; }
+        public bool IsAllDayEvent { get; set; }
+        public LegacyFreeBusyStatus LegacyFreeBusyStatus { get; set; } = LegacyFreeBusyStatus.Busy;
 
         [Newtonsoft.Json.JsonIgnore]
         internal string FolderPath { get; set; }
@@ -128,6 +132,10 @@ namespace Microsoft.Exchange.WebServices.Data
         public Importance Importance { get => Data.Importance; set => Data.Importance = value; }
 
         public bool HasAttachments => Data.Attachments.Count > 0;
+
+        public StringList Categories => new StringList(Data.Categories);
+
+        public Sensitivity Sensitivity { get => Data.Sensitivity; set => Data.Sensitivity = value; }
 
         /// <summary>The item as an RFC 822 message: its headers and its body.</summary>
         public MimeContent MimeContent
@@ -350,6 +358,10 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public string Location { get => Data.Location; set => Data.Location = value; }
 
+        public bool IsAllDayEvent { get => Data.IsAllDayEvent; set => Data.IsAllDayEvent = value; }
+
+        public LegacyFreeBusyStatus LegacyFreeBusyStatus { get => Data.LegacyFreeBusyStatus; set => Data.LegacyFreeBusyStatus = value; }
+
         public EmailAddress Organizer => new EmailAddress(Data.From);
 
         public AttendeeCollection RequiredAttendees { get; }
@@ -436,6 +448,15 @@ namespace Microsoft.Exchange.WebServices.Data
         public static Folder Bind(ExchangeService service, WellKnownFolderName name)
         {
             return Bind(service, new FolderId(name));
+        }
+    }
+
+    /// <summary>A list of strings kept in the item (its categories).</summary>
+    public class StringList : System.Collections.ObjectModel.Collection<string>
+    {
+        internal StringList(IList<string> items)
+            : base(items)
+        {
         }
     }
 

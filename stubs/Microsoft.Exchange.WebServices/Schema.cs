@@ -67,6 +67,8 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition HasAttachments = new PropertyDefinition("HasAttachments", i => i.HasAttachments);
         public static readonly PropertyDefinition MimeContent = new PropertyDefinition("MimeContent", i => i.Data.Body);
         public static readonly PropertyDefinition Importance = new PropertyDefinition("Importance", i => i.Data.Importance);
+        public static readonly PropertyDefinition Sensitivity = new PropertyDefinition("Sensitivity", i => i.Data.Sensitivity);
+        public static readonly PropertyDefinition Categories = new PropertyDefinition("Categories", i => string.Join(";", i.Data.Categories));
     }
 
     public class EmailMessageSchema : ItemSchema
@@ -85,6 +87,8 @@ namespace Microsoft.Exchange.WebServices.Data
         public static readonly PropertyDefinition Location = new PropertyDefinition("Location", i => i.Data.Location);
         public static readonly PropertyDefinition RequiredAttendees = new PropertyDefinition("RequiredAttendees", i => string.Join(";", i.Data.To));
         public static readonly PropertyDefinition OptionalAttendees = new PropertyDefinition("OptionalAttendees", i => string.Join(";", i.Data.OptionalAttendees));
+        public static readonly PropertyDefinition IsAllDayEvent = new PropertyDefinition("IsAllDayEvent", i => i.Data.IsAllDayEvent);
+        public static readonly PropertyDefinition LegacyFreeBusyStatus = new PropertyDefinition("LegacyFreeBusyStatus", i => i.Data.LegacyFreeBusyStatus);
     }
 
     public class TaskSchema : ItemSchema
@@ -373,6 +377,10 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class AttendeeInfo
     {
+        public AttendeeInfo()
+        {
+        }
+
         public AttendeeInfo(string smtpAddress)
         {
             SmtpAddress = smtpAddress;
@@ -411,9 +419,38 @@ namespace Microsoft.Exchange.WebServices.Data
             EndTime = endTime;
         }
 
+        internal CalendarEvent(Appointment appointment, bool detailed)
+            : this(appointment.Start, appointment.End)
+        {
+            FreeBusyStatus = appointment.LegacyFreeBusyStatus;
+            if (detailed)
+            {
+                Details = new CalendarEventDetails
+                {
+                    Subject = appointment.Subject,
+                    Location = appointment.Location,
+                    IsPrivate = appointment.Sensitivity == Sensitivity.Private,
+                };
+            }
+        }
+
+        public LegacyFreeBusyStatus FreeBusyStatus { get; } = LegacyFreeBusyStatus.Busy;
+
+        /// <summary>Subject, location and privacy: only with a detailed view.</summary>
+        public CalendarEventDetails Details { get; }
+
         public DateTime StartTime { get; }
 
         public DateTime EndTime { get; }
+    }
+
+    public class CalendarEventDetails
+    {
+        public string Subject { get; internal set; }
+
+        public string Location { get; internal set; }
+
+        public bool IsPrivate { get; internal set; }
     }
 
     public class AttendeeAvailability
@@ -425,7 +462,7 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public System.Collections.ObjectModel.Collection<CalendarEvent> CalendarEvents { get; }
 
-        /// <summary>With a merged view: one status a MergedFreeBusyInterval of the time window, Busy where an event overlaps it.</summary>
+        /// <summary>With a merged view: one status a MergedFreeBusyInterval of the time window, the strongest status of the events that overlap it (Free where none does).</summary>
         public System.Collections.ObjectModel.Collection<LegacyFreeBusyStatus> MergedFreeBusyStatus { get; private set; }
 
         internal void Merge(TimeWindow timeWindow, int interval)
@@ -435,7 +472,8 @@ namespace Microsoft.Exchange.WebServices.Data
             for (var start = timeWindow.StartTime; start < timeWindow.EndTime; start = start.AddMinutes(interval))
             {
                 var end = start.AddMinutes(interval);
-                MergedFreeBusyStatus.Add(CalendarEvents.Any(e => e.StartTime < end && e.EndTime > start) ? LegacyFreeBusyStatus.Busy : LegacyFreeBusyStatus.Free);
+                var overlapping = CalendarEvents.Where(e => e.StartTime < end && e.EndTime > start).Select(e => e.FreeBusyStatus).ToList();
+                MergedFreeBusyStatus.Add(overlapping.Count > 0 ? overlapping.Max() : LegacyFreeBusyStatus.Free);
             }
         }
     }
