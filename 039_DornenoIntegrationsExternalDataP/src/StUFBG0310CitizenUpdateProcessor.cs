@@ -83,7 +83,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
                 }
                 else
                 {
-                    // None is reported as skipped rather than failed, and no message or audit
+                    // NoAction is reported as skipped rather than failed, and no message or audit
                     // entry is produced.
                     subscriptionResponse.IsSkipped = true;
                     Logger.DebugFormat("Skipped request processing.");

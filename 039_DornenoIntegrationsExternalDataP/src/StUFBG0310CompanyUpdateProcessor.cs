@@ -91,7 +91,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
                         break;
                     case SubscriptionAction.Unsubscribe:
                         subscriptionResponse = UnSubscribe(dcCompany);
-                        // None leaves IsSkipped set, while any action outside the three cases
+                        // NoAction leaves IsSkipped set, while any action outside the three cases
                         // falls through and returns an empty response with none of Skipped,
                         // Processed or Sent set.
                         break;

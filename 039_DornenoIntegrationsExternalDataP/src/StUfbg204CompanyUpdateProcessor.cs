@@ -41,7 +41,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
         /// Entry point for one company. Every exception, including the wrong entity type, is caught
         /// and logged here, so the caller gets a response rather than an exception. On failure
         /// before a send, that response is a fresh SubscriptionResponse with none of its flags set
-        /// by this method. If the action is none of Skip, Subscribe or Unsubscribe, the same empty
+        /// by this method. If the action is none of NoAction, Subscribe or Unsubscribe, the same empty
         /// response is returned and nothing is sent or audited.
         /// </summary>
         public SubscriptionResponse ProcessMessage(Entity entity, SubscriptionAction action)
