@@ -59,7 +59,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
                 if (citizen == null)
                     throw new ArgumentException("Provided entity object is null or not of type 'citizen'.");
 
-                if (action != SubscriptionAction.None)
+                if (action != SubscriptionAction.NoAction)
                 {
                     if (action == SubscriptionAction.Subscribe)
                     {
@@ -83,7 +83,7 @@ namespace Dorneno.Integrations.ExternalData.ProcessEventsUpdate
                 }
                 else
                 {
-                    // None is reported as skipped rather than failed, and no message or audit
+                    // NoAction is reported as skipped rather than failed, and no message or audit
                     // entry is produced.
                     subscriptionResponse.IsSkipped = true;
                     Logger.DebugFormat("Skipped request processing.");
