@@ -158,6 +158,7 @@ namespace Dorneno.Integrations.ExternalData.EventReceptionService
                 }
 
                 personSubscriptionUpdateRequest.CorrelationId = Guid.NewGuid().ToString();
+                personSubscriptionUpdateRequest.DoReply = true;
                 Logger.DebugFormat("PersonSubscriptionUpdate request received for {0}", personSubscriptionUpdateRequest.Identifier);
 
                 await Messaging.ServiceBus.Send(personSubscriptionUpdateRequest);
@@ -200,6 +201,7 @@ namespace Dorneno.Integrations.ExternalData.EventReceptionService
                 }
 
                 companySubscriptionupdateRequest.CorrelationId = Guid.NewGuid().ToString();
+                companySubscriptionupdateRequest.DoReply = true;
                 Logger.DebugFormat("CompanySubscriptionRequest request received for {0}", companySubscriptionupdateRequest.Identifier);
 
                 await Messaging.ServiceBus.Send(companySubscriptionupdateRequest);
