@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
+using Dorneno.Zgw.Base.Models;
+using Dorneno.Zgw.Zrc.Headers;
 
 namespace Dorneno.Zgw.Brc.Interfaces
 {
@@ -25,7 +27,7 @@ namespace Dorneno.Zgw.Brc.Interfaces
         /// </remarks>
         [System.Web.Http.HttpGet]
         [System.Web.Http.Route("besluiten/{besluit_uuid}/audittrail")]
-        public System.Threading.Tasks.Task<System.Collections.Generic.ICollection<AuditTrail>> List(System.Guid besluit_uuid)
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<AuditTrail>> List(System.Guid besluit_uuid)
         {
             return _implementation.ListAsync(besluit_uuid);
         }

@@ -72,7 +72,9 @@ namespace Dorneno.Zgw.Zrc.Headers
     /// </summary>
     public class FromHeaderAttribute : ParameterBindingAttribute
     {
-        public string HeaderName { get; }
+        public string HeaderName { get; private set; }
+        /// <summary>The header's name, as the generated controllers give it.</summary>
+        public string Name { get { return HeaderName; } set { HeaderName = value; } }
         public FromHeaderAttribute() { }
         public FromHeaderAttribute(string headerName)
         {

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 
 using Dorneno.Zgw;
-using Dorneno.Zgw.Attributes;
+using Dorneno.Zgw.Zrc.Headers;
 using Dorneno.Zgw.Services;
 using Dorneno.Zgw.Exceptions;
 using Dorneno.Zgw.Brc.Interfaces;

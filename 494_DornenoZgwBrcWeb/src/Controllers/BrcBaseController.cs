@@ -14,7 +14,7 @@ using System.Net.Http.Formatting;
 using System.Web.Http.Description;
 using Dorneno.Zgw;
 using Dorneno.Zgw.Exceptions;
-using Dorneno.Zgw.Attributes;
+using Dorneno.Zgw.Zrc.Headers;
 using Dorneno.Zgw.Services;
 using Dorneno.Zgw.Base.Controllers;
 using Dorneno.Zgw.Audit.Filters;
