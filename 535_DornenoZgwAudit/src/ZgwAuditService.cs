@@ -127,7 +127,7 @@ namespace Dorneno.Zgw.Audit
         }
         #endregion  
 
-        private async Task<Zrc.Interfaces.Zaak> GetWijzigingenObjectFromZrc(Guid uuid)
+        private async Task<Zrc.Interfaces.ZaakResponse> GetWijzigingenObjectFromZrc(Guid uuid)
         {
             return await this.CaseService.ReadAsync(uuid).ConfigureAwait(true);
         }

@@ -7,7 +7,86 @@ using Newtonsoft.Json;
 namespace Dorneno.Zgw.Zrc.Interfaces
 {
     /// <summary>Een zaak.</summary>
-    public class Zaak
+    public class Zaak : ZaakExpanded
+    {
+    }
+
+    /// <summary>Een zaak met de gevraagde onderliggende resources.</summary>
+    public class ZaakExpanded : ZaakResponse
+    {
+        [JsonProperty("rollen", NullValueHandling = NullValueHandling.Ignore)]
+        public List<Uri> Rollen { get; set; }
+
+        [JsonProperty("zaakobjecten", NullValueHandling = NullValueHandling.Ignore)]
+        public List<Uri> Zaakobjecten { get; set; }
+
+        [JsonProperty("_expand", NullValueHandling = NullValueHandling.Ignore)]
+        public ZaakEmbedded _expand { get; set; }
+    }
+
+    /// <summary>De onderliggende resources van een zaak (expand).</summary>
+    public class ZaakEmbedded
+    {
+        [JsonProperty("hoofdzaak", NullValueHandling = NullValueHandling.Ignore)]
+        public ZaakExpanded Hoofdzaak { get; set; }
+
+        [JsonProperty("deelzaken", NullValueHandling = NullValueHandling.Ignore)]
+        public List<ZaakExpanded> Deelzaken { get; set; }
+
+        [JsonProperty("relevanteAndereZaken", NullValueHandling = NullValueHandling.Ignore)]
+        public List<ZaakExpanded> RelevanteAndereZaken { get; set; }
+
+        [JsonProperty("eigenschappen", NullValueHandling = NullValueHandling.Ignore)]
+        public List<ZaakEigenschap> Eigenschappen { get; set; }
+
+        [JsonProperty("rollen", NullValueHandling = NullValueHandling.Ignore)]
+        public List<Rol> Rollen { get; set; }
+
+        [JsonProperty("status", NullValueHandling = NullValueHandling.Ignore)]
+        public StatusExpanded Status { get; set; }
+
+        [JsonProperty("zaakobjecten", NullValueHandling = NullValueHandling.Ignore)]
+        public List<ZaakObject> Zaakobjecten { get; set; }
+
+        [JsonProperty("resultaat", NullValueHandling = NullValueHandling.Ignore)]
+        public ResultaatExpanded Resultaat { get; set; }
+
+        [JsonProperty("zaaktype", NullValueHandling = NullValueHandling.Ignore)]
+        public object Zaaktype { get; set; }
+    }
+
+    /// <summary>Een kenmerk van een zaak.</summary>
+    public class ZaakKenmerk
+    {
+        [JsonProperty("kenmerk", NullValueHandling = NullValueHandling.Ignore)]
+        public string Kenmerk { get; set; }
+
+        [JsonProperty("bron", NullValueHandling = NullValueHandling.Ignore)]
+        public string Bron { get; set; }
+    }
+
+    /// <summary>De onderliggende resources van een resultaat (expand).</summary>
+    public class ResultaatEmbedded
+    {
+        [JsonProperty("zaak", NullValueHandling = NullValueHandling.Ignore)]
+        public Zaak Zaak { get; set; }
+
+        [JsonProperty("resultaattype", NullValueHandling = NullValueHandling.Ignore)]
+        public object Resultaattype { get; set; }
+    }
+
+    /// <summary>De onderliggende resources van een status (expand).</summary>
+    public class StatusEmbedded
+    {
+        [JsonProperty("zaakinformatieobjecten", NullValueHandling = NullValueHandling.Ignore)]
+        public List<ZaakInformatieObject> Zaakinformatieobjecten { get; set; }
+
+        [JsonProperty("statustype", NullValueHandling = NullValueHandling.Ignore)]
+        public object Statustype { get; set; }
+    }
+
+    /// <summary>Een zaak, zoals de API haar teruggeeft.</summary>
+    public class ZaakResponse
     {
         [JsonProperty("url", NullValueHandling = NullValueHandling.Ignore)]
         public Uri Url { get; set; }
@@ -109,59 +188,6 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public Uri Resultaat { get; set; }
     }
 
-    /// <summary>Een zaak met de gevraagde onderliggende resources.</summary>
-    public class ZaakExpanded : Zaak
-    {
-        [JsonProperty("_expand", NullValueHandling = NullValueHandling.Ignore)]
-        public ZaakEmbedded _expand { get; set; }
-    }
-
-    /// <summary>De onderliggende resources van een zaak (expand).</summary>
-    public class ZaakEmbedded
-    {
-        [JsonProperty("hoofdzaak", NullValueHandling = NullValueHandling.Ignore)]
-        public ZaakExpanded Hoofdzaak { get; set; }
-
-        [JsonProperty("deelzaken", NullValueHandling = NullValueHandling.Ignore)]
-        public List<ZaakExpanded> Deelzaken { get; set; }
-
-        [JsonProperty("relevanteAndereZaken", NullValueHandling = NullValueHandling.Ignore)]
-        public List<ZaakExpanded> RelevanteAndereZaken { get; set; }
-
-        [JsonProperty("eigenschappen", NullValueHandling = NullValueHandling.Ignore)]
-        public List<ZaakEigenschap> Eigenschappen { get; set; }
-
-        [JsonProperty("rollen", NullValueHandling = NullValueHandling.Ignore)]
-        public List<Rol> Rollen { get; set; }
-
-        [JsonProperty("status", NullValueHandling = NullValueHandling.Ignore)]
-        public StatusExpanded Status { get; set; }
-
-        [JsonProperty("zaakobjecten", NullValueHandling = NullValueHandling.Ignore)]
-        public List<ZaakObject> Zaakobjecten { get; set; }
-
-        [JsonProperty("resultaat", NullValueHandling = NullValueHandling.Ignore)]
-        public ResultaatExpanded Resultaat { get; set; }
-
-        [JsonProperty("zaaktype", NullValueHandling = NullValueHandling.Ignore)]
-        public object Zaaktype { get; set; }
-    }
-
-    /// <summary>Het antwoord op het bijwerken van een zaak.</summary>
-    public class ZaakResponse : Zaak
-    {
-    }
-
-    /// <summary>Een kenmerk van een zaak.</summary>
-    public class ZaakKenmerk
-    {
-        [JsonProperty("kenmerk", NullValueHandling = NullValueHandling.Ignore)]
-        public string Kenmerk { get; set; }
-
-        [JsonProperty("bron", NullValueHandling = NullValueHandling.Ignore)]
-        public string Bron { get; set; }
-    }
-
     /// <summary>Een andere zaak die relevant is voor deze zaak.</summary>
     public class RelevanteZaak
     {
@@ -260,13 +286,13 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public string UiterlijkeEinddatumAfdoening__lt { get; set; }
 
         [JsonProperty("rol__betrokkeneType", NullValueHandling = NullValueHandling.Ignore)]
-        public string Rol__betrokkeneType { get; set; }
+        public Rol__betrokkeneType? Rol__betrokkeneType { get; set; }
 
         [JsonProperty("rol__betrokkene", NullValueHandling = NullValueHandling.Ignore)]
         public string Rol__betrokkene { get; set; }
 
         [JsonProperty("rol__omschrijvingGeneriek", NullValueHandling = NullValueHandling.Ignore)]
-        public string Rol__omschrijvingGeneriek { get; set; }
+        public Rol__omschrijvingGeneriek Rol__omschrijvingGeneriek { get; set; }
 
         [JsonProperty("rol__betrokkeneIdentificatie__natuurlijkPersoon__inpBsn", NullValueHandling = NullValueHandling.Ignore)]
         public string Rol__betrokkeneIdentificatie__natuurlijkPersoon__inpBsn { get; set; }
@@ -318,7 +344,7 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public Uri Previous { get; set; }
 
         [JsonProperty("results", NullValueHandling = NullValueHandling.Ignore)]
-        public List<Zaak> Results { get; set; }
+        public IEnumerable<ZaakExpanded> Results { get; set; }
 
         [JsonProperty("additionalProperties", NullValueHandling = NullValueHandling.Ignore)]
         public IDictionary<string, object> AdditionalProperties { get; set; }
@@ -471,6 +497,9 @@ namespace Dorneno.Zgw.Zrc.Interfaces
     /// <summary>De onderliggende resources van een rol (expand).</summary>
     public class RolEmbedded
     {
+        [JsonProperty("zaak", NullValueHandling = NullValueHandling.Ignore)]
+        public Zaak Zaak { get; set; }
+
         [JsonProperty("roltype", NullValueHandling = NullValueHandling.Ignore)]
         public object Roltype { get; set; }
     }
@@ -748,8 +777,13 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public Uri Besluit { get; set; }
     }
 
-    /// <summary>Het resultaat van een zaak.</summary>
-    public class Resultaat
+    /// <summary>Een resultaat van een zaak.</summary>
+    public class Resultaat : ResultaatExpanded
+    {
+    }
+
+    /// <summary>Een resultaat met de gevraagde onderliggende resources.</summary>
+    public class ResultaatExpanded
     {
         [JsonProperty("url", NullValueHandling = NullValueHandling.Ignore)]
         public Uri Url { get; set; }
@@ -770,20 +804,13 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public ResultaatEmbedded _expand { get; set; }
     }
 
-    /// <summary>Een resultaat met de gevraagde onderliggende resources.</summary>
-    public class ResultaatExpanded : Resultaat
-    {
-    }
-
-    /// <summary>De onderliggende resources van een resultaat (expand).</summary>
-    public class ResultaatEmbedded
-    {
-        [JsonProperty("resultaattype", NullValueHandling = NullValueHandling.Ignore)]
-        public object Resultaattype { get; set; }
-    }
-
     /// <summary>Een status van een zaak.</summary>
-    public class Status
+    public class Status : StatusExpanded
+    {
+    }
+
+    /// <summary>Een status met de gevraagde onderliggende resources.</summary>
+    public class StatusExpanded
     {
         [JsonProperty("url", NullValueHandling = NullValueHandling.Ignore)]
         public Uri Url { get; set; }
@@ -805,21 +832,8 @@ namespace Dorneno.Zgw.Zrc.Interfaces
 
         [JsonProperty("_expand", NullValueHandling = NullValueHandling.Ignore)]
         public StatusEmbedded _expand { get; set; }
-    }
-
-    /// <summary>Een status met de gevraagde onderliggende resources.</summary>
-    public class StatusExpanded : Status
-    {
-    }
-
-    /// <summary>De onderliggende resources van een status (expand).</summary>
-    public class StatusEmbedded
-    {
-        [JsonProperty("statustype", NullValueHandling = NullValueHandling.Ignore)]
-        public object Statustype { get; set; }
-
         [JsonProperty("zaakinformatieobjecten", NullValueHandling = NullValueHandling.Ignore)]
-        public List<ZaakInformatieObject> Zaakinformatieobjecten { get; set; }
+        public List<Uri> Zaakinformatieobjecten { get; set; }
     }
 
     /// <summary>Een contact met een klant over een zaak.</summary>

@@ -78,6 +78,9 @@ namespace Dorneno.Zgw.Drc.Interfaces
         [JsonProperty("informatieobjecttype", NullValueHandling = NullValueHandling.Ignore)]
         public string Informatieobjecttype { get; set; }
 
+        [JsonProperty("lock", NullValueHandling = NullValueHandling.Ignore)]
+        public string Lock { get; set; }
+
         [JsonProperty("locked", NullValueHandling = NullValueHandling.Ignore)]
         public bool Locked { get; set; }
 
@@ -88,22 +91,16 @@ namespace Dorneno.Zgw.Drc.Interfaces
     /// <summary>Een enkelvoudig informatieobject zoals het wordt aangemaakt.</summary>
     public class EnkelvoudigInformatieObjectData : EnkelvoudigInformatieObject
     {
-        [JsonProperty("lock", NullValueHandling = NullValueHandling.Ignore)]
-        public string Lock { get; set; }
     }
 
     /// <summary>Een enkelvoudig informatieobject met het slot waarmee het wordt bijgewerkt.</summary>
-    public class EnkelvoudigInformatieObjectWithLockData : EnkelvoudigInformatieObject
+    public class EnkelvoudigInformatieObjectWithLockData : EnkelvoudigInformatieObjectData
     {
-        [JsonProperty("lock", NullValueHandling = NullValueHandling.Ignore)]
-        public string Lock { get; set; }
     }
 
     /// <summary>Een enkelvoudig informatieobject met de gevraagde onderliggende resources.</summary>
     public class EnkelvoudigInformatieObjectExpanded : EnkelvoudigInformatieObject
     {
-        [JsonProperty("lock", NullValueHandling = NullValueHandling.Ignore)]
-        public string Lock { get; set; }
 
         [JsonProperty("_expand", NullValueHandling = NullValueHandling.Ignore)]
         public EnkelvoudigInformatieObjectEmbedded _expand { get; set; }
