@@ -89,7 +89,7 @@ namespace Dorneno.Zgw.Zrc.Interfaces
     public class ZaakResponse
     {
         [JsonProperty("url", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Url { get; set; }
+        public string Url { get; set; }
 
         [JsonProperty("uuid", NullValueHandling = NullValueHandling.Ignore)]
         public Guid Uuid { get; set; }
@@ -107,7 +107,7 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public string Toelichting { get; set; }
 
         [JsonProperty("zaaktype", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Zaaktype { get; set; }
+        public string Zaaktype { get; set; }
 
         [JsonProperty("registratiedatum", NullValueHandling = NullValueHandling.Ignore)]
         public DateTimeOffset? Registratiedatum { get; set; }
@@ -149,7 +149,7 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public DateTimeOffset? LaatsteBetaaldatum { get; set; }
 
         [JsonProperty("zaakgeometrie", NullValueHandling = NullValueHandling.Ignore)]
-        public object Zaakgeometrie { get; set; }
+        public Newtonsoft.Json.Linq.JObject Zaakgeometrie { get; set; }
 
         [JsonProperty("verlenging", NullValueHandling = NullValueHandling.Ignore)]
         public object Verlenging { get; set; }
@@ -449,13 +449,13 @@ namespace Dorneno.Zgw.Zrc.Interfaces
     public class Rol
     {
         [JsonProperty("url", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Url { get; set; }
+        public string Url { get; set; }
 
         [JsonProperty("uuid", NullValueHandling = NullValueHandling.Ignore)]
         public Guid Uuid { get; set; }
 
         [JsonProperty("zaak", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Zaak { get; set; }
+        public string Zaak { get; set; }
 
         [JsonProperty("betrokkene", NullValueHandling = NullValueHandling.Ignore)]
         public string Betrokkene { get; set; }
@@ -467,7 +467,7 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public string AfwijkendeNaamBetrokkene { get; set; }
 
         [JsonProperty("roltype", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Roltype { get; set; }
+        public string Roltype { get; set; }
 
         [JsonProperty("omschrijving", NullValueHandling = NullValueHandling.Ignore)]
         public string Omschrijving { get; set; }
@@ -673,7 +673,7 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public Guid Uuid { get; set; }
 
         [JsonProperty("zaak", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Zaak { get; set; }
+        public string Zaak { get; set; }
 
         [JsonProperty("object", NullValueHandling = NullValueHandling.Ignore)]
         public Uri Object { get; set; }
@@ -699,10 +699,10 @@ namespace Dorneno.Zgw.Zrc.Interfaces
     public class ZaakObjectenQueryParam
     {
         [JsonProperty("zaak", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Zaak { get; set; }
+        public string Zaak { get; set; }
 
         [JsonProperty("object", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Object { get; set; }
+        public string Object { get; set; }
 
         [JsonProperty("objectType", NullValueHandling = NullValueHandling.Ignore)]
         public string ObjectType { get; set; }
@@ -792,10 +792,10 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public Guid Uuid { get; set; }
 
         [JsonProperty("zaak", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Zaak { get; set; }
+        public string Zaak { get; set; }
 
         [JsonProperty("resultaattype", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Resultaattype { get; set; }
+        public string Resultaattype { get; set; }
 
         [JsonProperty("toelichting", NullValueHandling = NullValueHandling.Ignore)]
         public string Toelichting { get; set; }
@@ -819,10 +819,10 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public Guid Uuid { get; set; }
 
         [JsonProperty("zaak", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Zaak { get; set; }
+        public string Zaak { get; set; }
 
         [JsonProperty("statustype", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Statustype { get; set; }
+        public string Statustype { get; set; }
 
         [JsonProperty("datumStatusGezet", NullValueHandling = NullValueHandling.Ignore)]
         public DateTimeOffset? DatumStatusGezet { get; set; }

@@ -10,7 +10,7 @@ namespace Dorneno.Zgw.Drc.Interfaces
     public class EnkelvoudigInformatieObject
     {
         [JsonProperty("url", NullValueHandling = NullValueHandling.Ignore)]
-        public Uri Url { get; set; }
+        public string Url { get; set; }
 
         [JsonProperty("identificatie", NullValueHandling = NullValueHandling.Ignore)]
         public string Identificatie { get; set; }
@@ -101,6 +101,9 @@ namespace Dorneno.Zgw.Drc.Interfaces
     /// <summary>Een enkelvoudig informatieobject met de gevraagde onderliggende resources.</summary>
     public class EnkelvoudigInformatieObjectExpanded : EnkelvoudigInformatieObject
     {
+        [JsonProperty("informatieobjecttype", NullValueHandling = NullValueHandling.Ignore)]
+        public new Uri Informatieobjecttype { get; set; }
+
 
         [JsonProperty("_expand", NullValueHandling = NullValueHandling.Ignore)]
         public EnkelvoudigInformatieObjectEmbedded _expand { get; set; }
