@@ -14,27 +14,27 @@ namespace Dorneno.Zgw.Base.Models
     public enum Vertrouwelijkheidaanduiding
     {
         [EnumMember(Value = @"openbaar")]
-        Openbaar = 0,
+        openbaar = 0,
 
         [EnumMember(Value = @"beperkt_openbaar")]
-        Beperkt_openbaar = 1,
+        beperkt_openbaar = 1,
 
         [EnumMember(Value = @"intern")]
-        Intern = 2,
+        intern = 2,
 
         [EnumMember(Value = @"zaakvertrouwelijk")]
-        Zaakvertrouwelijk = 3,
+        zaakvertrouwelijk = 3,
 
         [EnumMember(Value = @"vertrouwelijk")]
-        Vertrouwelijk = 4,
+        vertrouwelijk = 4,
 
         [EnumMember(Value = @"confidentieel")]
-        Confidentieel = 5,
+        confidentieel = 5,
 
         [EnumMember(Value = @"geheim")]
-        Geheim = 6,
+        geheim = 6,
 
         [EnumMember(Value = @"zeer_geheim")]
-        Zeer_geheim = 7,
+        zeer_geheim = 7,
     }
 }

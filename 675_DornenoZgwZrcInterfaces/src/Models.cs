@@ -328,7 +328,7 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public bool? Einddatum__isnull { get; set; }
 
         [JsonProperty("maximaleVertrouwelijkheidaanduiding", NullValueHandling = NullValueHandling.Ignore)]
-        public MaximaleVertrouwelijkheidaanduiding MaximaleVertrouwelijkheidaanduiding { get; set; }
+        public MaximaleVertrouwelijkheidaanduiding? MaximaleVertrouwelijkheidaanduiding { get; set; }
     }
 
     /// <summary>Een pagina van de resultaten.</summary>
