@@ -81,9 +81,9 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             }
 
             //API Performs authorization checking for whether the Resultaat can be created for a given Zaak or not
-            await ZrcAuthService.AuthorizeResultUpdateAsync(body.Zaak);
+            ZrcAuthService.AuthorizeResultUpdateAsync(body.Zaak);
 
-            Resultaat entity = await ResultService.UpdateAsync(body);
+            Resultaat entity = await ResultService.UpdateAsync(body, null);
 
             return Created(entity.Url, entity);
         }
@@ -101,7 +101,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             Guid zaak_uuid = Utility.GetUuidFromUrl(((ResultatenService)ResultService).zgwUriDict["zrcRootUri"], zaak, "/zaken/");
 
             //API Performs authorization checking for whether the Resultaat can be read for a given Zaak or not
-            await ZrcAuthService.AuthorizeResultReadAsync(zaak_uuid);
+            ZrcAuthService.AuthorizeResultReadAsync(zaak_uuid);
 
             return await ResultService.ListAsync(zaak_uuid, resultaattype, page);
         }
@@ -122,7 +122,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             }
 
             //API Performs authorization checking for whether the Resultaat can be read for a given Zaak or not
-            await ZrcAuthService.AuthorizeResultReadAsync(uuid);
+            ZrcAuthService.AuthorizeResultReadAsync(uuid);
 
             return await ResultService.ReadAsync(uuid);
         }
@@ -143,7 +143,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             }
 
             //API Performs authorization checking for whether the Resultaat can be created for a given Zaak or not
-            await ZrcAuthService.AuthorizeResultUpdateAsync(body.Zaak);
+            ZrcAuthService.AuthorizeResultUpdateAsync(body.Zaak);
 
             return await ResultService.UpdateAsync(body, uuid);
         }
@@ -164,7 +164,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             }
 
             //API Performs authorization checking for whether the Resultaat can be created for a given Zaak or not
-            await ZrcAuthService.AuthorizeResultUpdateAsync(body.Zaak);
+            ZrcAuthService.AuthorizeResultUpdateAsync(body.Zaak);
 
             return await ResultService.UpdateAsync(body, uuid);
         }

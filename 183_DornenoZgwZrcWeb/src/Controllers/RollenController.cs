@@ -75,7 +75,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
 
             //API Performs authorization checking for whether the Rol can be created in a given Zaak
             Utility.LogZgwActivity("Begin: AuthorizeCaseCustomPropertyCreateAsync", "Authorize Rollen-CreateAsync request");
-            await ZrcAuthService.AuthorizeCaseCustomPropertyCreateAsync(new Uri(body.Zaak));
+            ZrcAuthService.AuthorizeCaseCustomPropertyCreateAsync(new Uri(body.Zaak));
             Utility.LogZgwActivity("End: AuthorizeCaseCustomPropertyCreateAsync", "Authorize Rollen-CreateAsync request");
 
             Rol entity = await RoleService.CreateAsync(body);

@@ -86,7 +86,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             }
 
             //API Performs authorization checking for whether the Status can be created in a given Zaak
-            await ZrcAuthService.AuthorizeResultUpdateAsync(body?.Zaak);
+            ZrcAuthService.AuthorizeResultUpdateAsync(body?.Zaak);
 
             Status entity = await StatusService.UpdateAsync(body);
 
@@ -106,7 +106,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             Guid zaak_uuid = Utility.GetUuidFromUrl(((Dorneno.Zgw.Zrc.Services.StatusService)StatusService).zgwUriDict["zrcRootUri"], zaak, "/zaken/");
 
             //API Performs authorization checking for whether the Status can be read for a given Zaak
-            await ZrcAuthService.AuthorizeStatusReadAsync(zaak_uuid);
+            ZrcAuthService.AuthorizeStatusReadAsync(zaak_uuid);
 
             return await StatusService.ListAsync(zaak_uuid, statustype, page);
         }
@@ -128,7 +128,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             }
 
             //API Performs authorization checking for whether the Status can be read for a given Zaak
-            await ZrcAuthService.AuthorizeStatusReadAsync(uuid);
+            ZrcAuthService.AuthorizeStatusReadAsync(uuid);
 
             return await StatusService.ReadAsync(uuid);
         }

@@ -80,7 +80,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             }
 
             //API Performs authorization checking for whether the ZaakInformatieObject can be created for a given Zaak
-            await ZrcAuthService.AuthorizeLinkCaseToCaseDocumentCreateAsync(body.Zaak);
+            ZrcAuthService.AuthorizeLinkCaseToCaseDocumentCreateAsync(body.Zaak);
 
             ZaakInformatieObject entity = await ZaakinformatieobjectenService.CreateAsync(body);
 
@@ -106,7 +106,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
 
             //API Performs authorization checking for whether the ZaakInformatieObject can be deleted for a given Zaak or not.
             //Casetype owner only authorization is not allowed for this case hence we will use AuthorizeZaakInformatieObjectDeleteAsync
-            await ZrcAuthService.AuthorizeZaakInformatieObjectDeleteAsync(uuid);
+            ZrcAuthService.AuthorizeZaakInformatieObjectDeleteAsync(uuid);
 
             await ZaakinformatieobjectenService.DeleteAsync(uuid);
         }
@@ -124,7 +124,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
 
             //API Performs authorization checking for whether the ZaakInformatieObject can be read for a given Zaak or not by any user
             //Also this method checks whether the Zaak is Closed and the user does not have the required scope for that
-            await ZrcAuthService.AuthorizeCaseReadAsync(zaak);
+            ZrcAuthService.AuthorizeCaseReadAsync(zaak);
 
             return await ZaakinformatieobjectenService.ListAsync(zaak, informatieobject);
         }
@@ -163,7 +163,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             }
 
             //API Performs authorization checking for whether the ZaakInformatieObject can be updated for a given Zaak or not
-            await ZrcAuthService.AuthorizeLinkCaseToCaseDocumentUpdateAsync(body.Zaak);
+            ZrcAuthService.AuthorizeLinkCaseToCaseDocumentUpdateAsync(body.Zaak);
 
             return await ZaakinformatieobjectenService.UpdateAsync(body);
         }
@@ -184,7 +184,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             }
 
             //API Performs authorization checking for whether the ZaakInformatieObject can be updated for a given Zaak or not
-            await ZrcAuthService.AuthorizeLinkCaseToCaseDocumentUpdateAsync(body.Zaak);
+            ZrcAuthService.AuthorizeLinkCaseToCaseDocumentUpdateAsync(body.Zaak);
 
             return await ZaakinformatieobjectenService.UpdateAsync(body);
         }

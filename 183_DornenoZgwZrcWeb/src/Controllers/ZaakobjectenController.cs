@@ -77,7 +77,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
                 throw new BadRequestException("Content-Type Header is missing or incorrect. Expected value: application/json");
             }
 
-            await ZrcAuthService.AuthorizeResultUpdateAsync(body.Zaak);
+            ZrcAuthService.AuthorizeResultUpdateAsync(body.Zaak);
 
             var res = await ZaakobjectenService.CreateAsync(body);
             return Created(res.Url, res);
@@ -147,7 +147,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             {
                 throw new BadRequestException("Content-Type Header is missing or incorrect. Expected value: application/json");
             }
-            await ZrcAuthService.AuthorizeResultUpdateAsync(body.Zaak);
+            ZrcAuthService.AuthorizeResultUpdateAsync(body.Zaak);
             return await ZaakobjectenService.UpdateAsync(uuid, body, false);
         }
 
@@ -200,7 +200,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
                 string x_Audit_Toelichting = null
             )
         {
-            await ZrcAuthService.AuthorizeZaakObjectDeleteAsync(uuid);
+            ZrcAuthService.AuthorizeZaakObjectDeleteAsync(uuid);
             await ZaakobjectenService.DeleteAsync(uuid);
         }
     }

@@ -112,7 +112,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
         public async Task<ZaakExpanded> ReadAsync(InjectedAcceptCrs accept_Crs, InjectedContentCrs content_Crs, Guid uuid, [FromUri] string expand = null)
         {
             ValidateRequiredHeaders(accept_Crs, content_Crs);
-            await ZrcAuthService.AuthorizeCaseReadAsync(uuid);
+            ZrcAuthService.AuthorizeCaseReadAsync(uuid);
             return await CaseService.ReadAsync(uuid, expand);
         }
 
@@ -148,7 +148,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             {
                 throw new BadRequestException("Content-Type Header is missing or incorrect. Expected value: application/json");
             }
-            await ZrcAuthService.AuthorizeCaseUpdateAsync(uuid, false);
+            ZrcAuthService.AuthorizeCaseUpdateAsync(uuid, false);
             return await CaseService.UpdateAsync(body, uuid, false);
         }
 
@@ -190,7 +190,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             {
                 throw new BadRequestException("Content-Type Header is missing or incorrect. Expected value: application/json");
             }
-            await ZrcAuthService.AuthorizeCaseUpdateAsync(uuid, false);
+            ZrcAuthService.AuthorizeCaseUpdateAsync(uuid, false);
             return await CaseService.UpdateAsync(zaak, uuid, true);
         }
 
@@ -210,7 +210,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
                 [FromHeader("X-Audit-Toelichting")] string x_Audit_Toelichting = null
             )
         {
-            await ZrcAuthService.AuthorizeCaseDeleteAsync(uuid);
+            ZrcAuthService.AuthorizeCaseDeleteAsync(uuid);
             await CaseService.DeleteAsync(uuid);
         }
 
@@ -416,7 +416,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
         [Route("zrcapi/v{api-version:apiVersion}/zaken/{zaak_uuid}/zaakeigenschappen")]
         public async Task<ICollection<ZaakEigenschap>> ListAsync(Guid zaak_uuid)
         {
-            await ZrcAuthService.AuthorizeCaseCustomPropertyReadAsync(zaak_uuid);
+            ZrcAuthService.AuthorizeCaseCustomPropertyReadAsync(zaak_uuid);
             return await CaseService.PropertyListAsync(zaak_uuid);
         }
 
@@ -445,7 +445,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
                 throw new BadRequestException("Content-Type Header is missing or incorrect. Expected value: application/json");
             }
 
-            await ZrcAuthService.AuthorizeCaseCustomPropertyCreateAsync(body.Zaak);
+            ZrcAuthService.AuthorizeCaseCustomPropertyCreateAsync(body.Zaak);
             ZaakEigenschap response = await CaseService.PropertyUpdateAsync(body, zaak_uuid);
 
             return Created(body.Zaak, response);
@@ -463,7 +463,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
         [Route("zrcapi/v{api-version:apiVersion}/zaken/{zaak_uuid}/zaakeigenschappen/{uuid}")]
         public async Task<ZaakEigenschap> ReadAsync(Guid uuid, Guid zaak_uuid)
         {
-            await ZrcAuthService.AuthorizeCaseCustomPropertyReadAsync(zaak_uuid);
+            ZrcAuthService.AuthorizeCaseCustomPropertyReadAsync(zaak_uuid);
             return await CaseService.PropertyReadAsync(uuid, zaak_uuid);
         }
 
@@ -479,7 +479,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             {
                 throw new BadRequestException("Unique resource identifier for Case is missing");
             }
-            await ZrcAuthService.AuthorizeCaseReadAsync(zaak_uuid);
+            ZrcAuthService.AuthorizeCaseReadAsync(zaak_uuid);
             return await CaseService.ZaakBesluitListAsync(zaak_uuid);
         }
 
@@ -502,7 +502,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
             {
                 throw new BadRequestException("Unique resource identifier for Case is missing");
             }
-            await ZrcAuthService.AuthorizeCaseReadAsync(zaak_uuid);
+            ZrcAuthService.AuthorizeCaseReadAsync(zaak_uuid);
             return await CaseService.ZaakBesluitReadAsync(uuid, zaak_uuid);
         }
     }

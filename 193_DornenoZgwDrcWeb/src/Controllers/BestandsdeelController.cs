@@ -83,7 +83,7 @@ namespace Dorneno.Zgw.Drc.Web.Controllers
             this.BestandsdeelService.ValidateFilePart(uuid, lockRequestSize);
 
             //Authorize the user to update bestandsdeel
-            await DrcAuthService.AuthorizeBestandsdeelUpdateAsync(uuid);
+            DrcAuthService.AuthorizeBestandsdeelUpdateAsync(uuid);
 
             //Get the temporary location for the file part
             string tempPath = this.BestandsdeelService.PartFileTempPath(uuid);

@@ -166,7 +166,7 @@ namespace Dorneno.Zgw.Drc.Web.Controllers
         {
             if (uuid == Guid.Empty) throw new BadRequestException("Unique resource identifier passed is not valid"); //2.1
             ValidateContentTypeHeader(content_Type);
-            await DocumentService.UnlockAsync(body, uuid);
+            DocumentService.UnlockAsync(body, uuid);
             return StatusCode(System.Net.HttpStatusCode.NoContent);
         }
 

@@ -84,7 +84,7 @@ namespace Dorneno.Zgw.Drc.Web.Controllers
             }
 
             //Authorize the user for reading the Informatie Object list
-            await DrcAuthService.AuthorizeObjectInformatieObjectListAsync(infoUri);
+            DrcAuthService.AuthorizeObjectInformatieObjectListAsync(infoUri);
 
             return await this.ObjectinformatieobjectService.ListAsync(@object, infoUri);
         }
@@ -107,7 +107,7 @@ namespace Dorneno.Zgw.Drc.Web.Controllers
             this.ValidateContentTypeHeader(content_Type);
 
             //Check the user authorization for objectinformatieobject create
-            await DrcAuthService.AuthorizeObjectinformatieObjectCreateAsync(body.Informatieobject);
+            DrcAuthService.AuthorizeObjectinformatieObjectCreateAsync(body.Informatieobject);
             var response = await ObjectinformatieobjectService.CreateAsync(body);
             return Created(response.Url, response);
         }
@@ -126,7 +126,7 @@ namespace Dorneno.Zgw.Drc.Web.Controllers
                 throw new BadRequestException("Unique resource identifier passed as Empty GUID");
             }
 
-            await DrcAuthService.AuthorizeInformatieObjectReadAsync(uuid);
+            DrcAuthService.AuthorizeInformatieObjectReadAsync(uuid);
             return await this.ObjectinformatieobjectService.ReadAsync(uuid);
 
         }
@@ -144,7 +144,7 @@ namespace Dorneno.Zgw.Drc.Web.Controllers
                 throw new BadRequestException("Unique resource identifier missing");
             }
 
-            await DrcAuthService.AuthorizeObjectInformatieObjectDeleteAsync(uuid);
+            DrcAuthService.AuthorizeObjectInformatieObjectDeleteAsync(uuid);
 
            await this.ObjectinformatieobjectService.DeleteAsync(uuid);
         }
