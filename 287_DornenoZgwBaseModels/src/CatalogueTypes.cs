@@ -30,6 +30,16 @@ namespace Dorneno.Zgw.Base.Models
         public Vertrouwelijkheidaanduiding Vertrouwelijkheidaanduiding { get; set; }
     }
 
+    /// <summary>Een zaakobjecttype uit de catalogus (ZTC): its URL, with the rest of the resource kept as the catalogue gives it.</summary>
+    public class ZaakObjectType
+    {
+        [JsonProperty("url")]
+        public Uri Url { get; set; }
+
+        [JsonExtensionData]
+        public IDictionary<string, Newtonsoft.Json.Linq.JToken> AdditionalProperties { get; set; } = new Dictionary<string, Newtonsoft.Json.Linq.JToken>();
+    }
+
     /// <summary>What a request asks to be allowed: the calling application, the component and scopes, and the resource type with its confidentiality.</summary>
     public class ClaimsAuthorizationModel
     {

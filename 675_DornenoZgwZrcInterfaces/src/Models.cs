@@ -679,7 +679,7 @@ namespace Dorneno.Zgw.Zrc.Interfaces
         public Uri Object { get; set; }
 
         [JsonProperty("objectType", NullValueHandling = NullValueHandling.Ignore)]
-        public ZaakObjectType ObjectType { get; set; }
+        public ObjectType? ObjectType { get; set; }
 
         [JsonProperty("zaakobjecttype", NullValueHandling = NullValueHandling.Ignore)]
         public Uri Zaakobjecttype { get; set; }
@@ -1129,104 +1129,6 @@ namespace Dorneno.Zgw.Zrc.Interfaces
     /// <summary>ObjectType</summary>
     [JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))]
     public enum ObjectType
-    {
-        [EnumMember(Value = @"adres")]
-        adres = 0,
-
-        [EnumMember(Value = @"besluit")]
-        besluit = 1,
-
-        [EnumMember(Value = @"buurt")]
-        buurt = 2,
-
-        [EnumMember(Value = @"enkelvoudig_document")]
-        enkelvoudig_document = 3,
-
-        [EnumMember(Value = @"gemeente")]
-        gemeente = 4,
-
-        [EnumMember(Value = @"gemeentelijke_openbare_ruimte")]
-        gemeentelijke_openbare_ruimte = 5,
-
-        [EnumMember(Value = @"huishouden")]
-        huishouden = 6,
-
-        [EnumMember(Value = @"inrichtingselement")]
-        inrichtingselement = 7,
-
-        [EnumMember(Value = @"kadastrale_onroerende_zaak")]
-        kadastrale_onroerende_zaak = 8,
-
-        [EnumMember(Value = @"kunstwerkdeel")]
-        kunstwerkdeel = 9,
-
-        [EnumMember(Value = @"maatschappelijke_activiteit")]
-        maatschappelijke_activiteit = 10,
-
-        [EnumMember(Value = @"medewerker")]
-        medewerker = 11,
-
-        [EnumMember(Value = @"natuurlijk_persoon")]
-        natuurlijk_persoon = 12,
-
-        [EnumMember(Value = @"niet_natuurlijk_persoon")]
-        niet_natuurlijk_persoon = 13,
-
-        [EnumMember(Value = @"openbare_ruimte")]
-        openbare_ruimte = 14,
-
-        [EnumMember(Value = @"organisatorische_eenheid")]
-        organisatorische_eenheid = 15,
-
-        [EnumMember(Value = @"pand")]
-        pand = 16,
-
-        [EnumMember(Value = @"spoorbaandeel")]
-        spoorbaandeel = 17,
-
-        [EnumMember(Value = @"status")]
-        status = 18,
-
-        [EnumMember(Value = @"terreindeel")]
-        terreindeel = 19,
-
-        [EnumMember(Value = @"terrein_gebouwd_object")]
-        terrein_gebouwd_object = 20,
-
-        [EnumMember(Value = @"vestiging")]
-        vestiging = 21,
-
-        [EnumMember(Value = @"waterdeel")]
-        waterdeel = 22,
-
-        [EnumMember(Value = @"wegdeel")]
-        wegdeel = 23,
-
-        [EnumMember(Value = @"wijk")]
-        wijk = 24,
-
-        [EnumMember(Value = @"woonplaats")]
-        woonplaats = 25,
-
-        [EnumMember(Value = @"woz_deelobject")]
-        woz_deelobject = 26,
-
-        [EnumMember(Value = @"woz_object")]
-        woz_object = 27,
-
-        [EnumMember(Value = @"woz_waarde")]
-        woz_waarde = 28,
-
-        [EnumMember(Value = @"zakelijk_recht")]
-        zakelijk_recht = 29,
-
-        [EnumMember(Value = @"overige")]
-        overige = 30,
-    }
-
-    /// <summary>ZaakObjectType</summary>
-    [JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))]
-    public enum ZaakObjectType
     {
         [EnumMember(Value = @"adres")]
         adres = 0,
