@@ -1,4 +1,5 @@
 using Dorneno.Zgw.Drc.Interfaces;
+using Dorneno.Zgw.Zrc.Headers;
 using Dorneno.Zgw.Drc.Services;
 using Dorneno.Zgw.Drc.Services.Interfaces;
 using Dorneno.Zgw.Exceptions;

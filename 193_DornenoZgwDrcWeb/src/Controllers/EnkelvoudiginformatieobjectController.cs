@@ -12,6 +12,7 @@ using Dorneno.Zgw.Drc.Services.Interfaces;
 using Dorneno.Zgw.Base.Services;
 using Dorneno.Zgw.Common;
 using Dorneno.Zgw.Drc.Interfaces;
+using Dorneno.Zgw.Zrc.Headers;
 using Dorneno.Zgw.Base.Models;
 
 namespace Dorneno.Zgw.Drc.Web.Controllers
