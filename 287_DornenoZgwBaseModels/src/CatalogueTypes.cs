@@ -40,6 +40,36 @@ namespace Dorneno.Zgw.Base.Models
         public IDictionary<string, Newtonsoft.Json.Linq.JToken> AdditionalProperties { get; set; } = new Dictionary<string, Newtonsoft.Json.Linq.JToken>();
     }
 
+    /// <summary>Een statustype uit de catalogus (ZTC): its URL, with the rest of the resource kept as the catalogue gives it.</summary>
+    public class StatusType
+    {
+        [JsonProperty("url")]
+        public Uri Url { get; set; }
+
+        [JsonExtensionData]
+        public IDictionary<string, Newtonsoft.Json.Linq.JToken> AdditionalProperties { get; set; } = new Dictionary<string, Newtonsoft.Json.Linq.JToken>();
+    }
+
+    /// <summary>Een roltype uit de catalogus (ZTC): its URL, with the rest of the resource kept as the catalogue gives it.</summary>
+    public class RolType
+    {
+        [JsonProperty("url")]
+        public Uri Url { get; set; }
+
+        [JsonExtensionData]
+        public IDictionary<string, Newtonsoft.Json.Linq.JToken> AdditionalProperties { get; set; } = new Dictionary<string, Newtonsoft.Json.Linq.JToken>();
+    }
+
+    /// <summary>Een resultaattype uit de catalogus (ZTC): its URL, with the rest of the resource kept as the catalogue gives it.</summary>
+    public class ResultaatType
+    {
+        [JsonProperty("url")]
+        public Uri Url { get; set; }
+
+        [JsonExtensionData]
+        public IDictionary<string, Newtonsoft.Json.Linq.JToken> AdditionalProperties { get; set; } = new Dictionary<string, Newtonsoft.Json.Linq.JToken>();
+    }
+
     /// <summary>What a request asks to be allowed: the calling application, the component and scopes, and the resource type with its confidentiality.</summary>
     public class ClaimsAuthorizationModel
     {

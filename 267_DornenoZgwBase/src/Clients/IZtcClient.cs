@@ -12,5 +12,6 @@ namespace Dorneno.Zgw.Base.Clients
     {
         Task<ZaakType> GetZaakType(DornenoApp.Config config, Uri requestUri);
         Task<InformatieObjectType> GetInformatieObjectType(DornenoApp.Config config, Uri requestUri);
+        Task<T> GetCatalogueResource<T>(DornenoApp.Config config, Uri requestUri, string resourceName) where T : class;
     }
 }

@@ -32,6 +32,33 @@ namespace Dorneno.Zgw.Base.Clients
 
         #region Public Methods
 
+        /// <summary>Reads one of the catalogue's other resources (status, role, result or case object type) by its URL.</summary>
+        public async Task<T> GetCatalogueResource<T>(DornenoApp.Config config, Uri requestUri, string resourceName) where T : class
+        {
+            string token = _tokenSvc.GetToken(config.ZgwZtcExternalApi.ClientId, config.ZgwZtcExternalApi.ClientSecret);
+            HttpResponseMessage response = await _httpSvc
+                .GetAsync(requestUri.ToString(), token, CancellationToken.None)
+                .ConfigureAwait(continueOnCapturedContext: false);
+            if (response == null)
+            {
+                throw new Exception(string.Format("Unable to fetch response for {0}:'{1}'.", resourceName, requestUri));
+            }
+
+            switch (response.StatusCode)
+            {
+                case HttpStatusCode.OK:
+                    string responseString = await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false);
+                    return JsonConvert.DeserializeObject<T>(responseString);
+                case HttpStatusCode.Unauthorized:
+                case HttpStatusCode.Forbidden:
+                    throw new ForbiddenException(string.Format("Unauthorized to access {0}:'{1}'.", resourceName, requestUri));
+                case HttpStatusCode.NotFound:
+                    throw new BadRequestException(resourceName, string.Format("{0} not found for :'{1}'.", resourceName, requestUri), "invalid-resource");
+                default:
+                    return null;
+            }
+        }
+
         public async Task<InformatieObjectType> GetInformatieObjectType(DornenoApp.Config config, Uri requestUri)
         {
             InformatieObjectType retValue = null;

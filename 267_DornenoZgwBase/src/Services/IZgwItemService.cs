@@ -23,6 +23,14 @@ namespace Dorneno.Zgw.Base.Services
 
         Task<InformatieObjectType> GetInformatieObjectType(Uri requestUri);
 
+        Task<StatusType> GetStatusType(Uri requestUri);
+
+        Task<RolType> GetRolType(Uri requestUri);
+
+        Task<ResultaatType> GetResultType(Uri requestUri);
+
+        Task<ZaakObjectType> GetZaakObjectType(Uri requestUri);
+
         /// <summary>
         /// Reads from cache by default; pass false to load fresh.
         /// </summary>

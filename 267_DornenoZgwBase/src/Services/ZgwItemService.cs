@@ -146,6 +146,32 @@ namespace Dorneno.Zgw.Base.Services
 
 
 
+		public Task<StatusType> GetStatusType(Uri requestUri) => GetCatalogueResource<StatusType>(requestUri, "statustype");
+
+		public Task<RolType> GetRolType(Uri requestUri) => GetCatalogueResource<RolType>(requestUri, "roltype");
+
+		public Task<ResultaatType> GetResultType(Uri requestUri) => GetCatalogueResource<ResultaatType>(requestUri, "resultaattype");
+
+		public Task<ZaakObjectType> GetZaakObjectType(Uri requestUri) => GetCatalogueResource<ZaakObjectType>(requestUri, "zaakobjecttype");
+
+		/// <summary>A catalogue resource by its URL, kept a day in the expiring cache as the case types are.</summary>
+		private async Task<T> GetCatalogueResource<T>(Uri requestUri, string resourceName) where T : class
+		{
+			if (requestUri == null)
+				throw new BadRequestException(string.Format("No {0} provided.", resourceName));
+
+			string cacheKey = string.Format("ZGW_{0}_{1}", resourceName, requestUri);
+			T resource = App.Cache.ExpiringCache[cacheKey] as T;
+			if (resource == null)
+			{
+				resource = await this._ztcClient.GetCatalogueResource<T>(this.App.Config, requestUri, resourceName);
+				if (resource != null)
+					App.Cache.ExpiringCache.Insert(cacheKey, resource, null, System.Web.Caching.Cache.NoAbsoluteExpiration, new TimeSpan(1, 0, 0, 0));
+			}
+
+			return resource;
+		}
+
 		public string GetInformatieobjectTypeUrl(IGaltaNiaDocument galtaNia, App app, Dictionary<string, string> uriDict)
 		{
 			string informatieobjectTypeUrl = string.Empty;
