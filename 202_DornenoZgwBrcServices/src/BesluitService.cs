@@ -127,7 +127,7 @@ namespace Dorneno.Zgw.Brc.Services
             }
 
             // Map body to dorneno item.
-            BesluitMapper.ToGaltaNia(body, galtaNiaDecision, isPartial: false);
+            BesluitMapper.ToGaltaNia(body, galtaNiaDecision, isPartialUpdate: false);
 
             galtaNiaDecision.Commit();
 

@@ -155,7 +155,7 @@ namespace Dorneno.Zgw.Zrc.Services
                // A failed case lookup is only traced, so the response still returns with Zaak left
                // unembedded instead of failing the whole read.
                var zaakCase = _zgwItemSvc.GetCase(zaakUuid);
-               expanded._expand.Zaak = zaakCase.ToZaak(App, zgwUriDict, null);
+               expanded._expand.Zaak = zaakCase.ToZaak(App, zgwUriDict);
             }
             catch (Exception e)
             {

@@ -104,7 +104,7 @@ namespace Dorneno.Zgw.Zrc.Services
                 // add processed column with a '1' if the then current status is equal to the last status..
                 caseFolder.ItemDataRow["PROCESSED"] = "1";
                 // Set einddatum field also..
-                MappersCommon.SetItemFieldForFieldMap(caseFolder, statusBody.DatumStatusGezet, "einddatum");
+                MappersCommon.SetItemFieldForFieldMap(caseFolder, statusBody.DatumStatusGezet, "einddatum", false);
 
                 // The case is being closed, so math macros are turned off before the commit below;
                 // PROCESSED and einddatum are set here rather than derived.

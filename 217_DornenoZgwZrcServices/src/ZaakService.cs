@@ -1025,7 +1025,7 @@ namespace Dorneno.Zgw.Zrc.Services
                 string json = JsonConvert.SerializeObject(body, settings);
                 App.Item.SetItemMemo(galtaNiaInterface.ItemKey, json);
 
-                return await Task.FromResult(ZaakMapper.ToZaak(GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaInterface.ItemKey, App, "FOLDER") as GaltaNia.IGaltaNiaFolder, App, zgwUriDict, body)).ConfigureAwait(true);
+                return await Task.FromResult(ZaakMapper.ToZaak(GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaInterface.ItemKey, App, "FOLDER") as GaltaNia.IGaltaNiaFolder, App, zgwUriDict)).ConfigureAwait(true);
             }
             catch (Exception)
             {
@@ -1090,7 +1090,7 @@ namespace Dorneno.Zgw.Zrc.Services
                     }
                 }
                 galtaNiaFolder.Commit();
-                response = await Task.FromResult(ZaakMapper.ToZaak(galtaNiaFolder, App, zgwUriDict, zaakBody)).ConfigureAwait(true);
+                response = await Task.FromResult(ZaakMapper.ToZaak(galtaNiaFolder, App, zgwUriDict)).ConfigureAwait(true);
             }
             else
             {

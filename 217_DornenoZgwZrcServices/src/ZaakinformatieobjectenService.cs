@@ -139,7 +139,7 @@ namespace Dorneno.Zgw.Zrc.Services
             //Save this additional information in global memo
             AddToGlobalMemo(body, galtaNiaDocument.ItemKey);
 
-            return await Task.FromResult(ZaakinformatieobjectenMapper.GetZaakInformatieObject(galtaNiaBlob, galtaNiaDocument, zaakItemKey, App, zgwUriDict, body)).ConfigureAwait(true);
+            return await Task.FromResult(ZaakinformatieobjectenMapper.GetZaakInformatieObject(galtaNiaBlob, galtaNiaDocument, zaakItemKey, App, zgwUriDict)).ConfigureAwait(true);
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace Dorneno.Zgw.Zrc.Services
             // One Commit writes both the SUBJECT1 change and the date change.
             galtaNiaDocument.Commit();
 
-            return await Task.FromResult(ZaakinformatieobjectenMapper.GetZaakInformatieObject(galtaNiaBlob, galtaNiaDocument, zaakItemKey, App, zgwUriDict, body)).ConfigureAwait(true);
+            return await Task.FromResult(ZaakinformatieobjectenMapper.GetZaakInformatieObject(galtaNiaBlob, galtaNiaDocument, zaakItemKey, App, zgwUriDict)).ConfigureAwait(true);
         }
 
         /// <summary>
