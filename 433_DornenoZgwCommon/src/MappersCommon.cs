@@ -26,7 +26,7 @@ namespace Dorneno.Zgw.Common
         /// <param name="galtaNia">Dorneno Item</param>
         /// <param name="mapFiled">Field Map</param>
         /// <returns>Dorneno Field</returns>
-        public static string GetDornenoFieldFromFieldMap(IGaltaNia galtaNia, string mapFiled)
+        public static string GetDornenoFieldFromFieldMap(this IGaltaNia galtaNia, string mapFiled)
         {
             // Form field map is tried first; the list field map is consulted only when the form
             // map gives null or empty.
@@ -42,7 +42,7 @@ namespace Dorneno.Zgw.Common
         /// <param name="field">Field</param>
         /// <param name="isItemField">true if item field</param>
         /// <returns>Dorneno Field value</returns>
-        public static string GetStringDornenoFieldValueFromFieldMap(IGaltaNia galtaNia, string field, bool isItemField = false)
+        public static string GetStringDornenoFieldValueFromFieldMap(this IGaltaNia galtaNia, string field, bool isItemField = false)
         {
             var fieldValue = string.Empty;
             if (string.IsNullOrEmpty(field))
@@ -70,7 +70,7 @@ namespace Dorneno.Zgw.Common
         /// <param name="field">Field</param>
         /// <param name="isItemField">true if item field</param>
         /// <returns>Dorneno Field value</returns>
-        public static string GetDornenoFieldValueFromFieldMap(IGaltaNia galtaNia, string field, bool isItemField = false)
+        public static string GetDornenoFieldValueFromFieldMap(this IGaltaNia galtaNia, string field, bool isItemField = false)
         {
             if (string.IsNullOrEmpty(field))
             {
@@ -104,7 +104,7 @@ namespace Dorneno.Zgw.Common
         /// <param name="field">Dorneno Field</param>
         /// <param name="isItemField">true if item field</param>
         /// <returns>Dorneno Field value</returns>
-        public static DateTime? GetDateDornenoFieldValueFromFieldMap(IGaltaNia galtaNia, string field, bool isItemField = false)
+        public static DateTime? GetDateDornenoFieldValueFromFieldMap(this IGaltaNia galtaNia, string field, bool isItemField = false)
         {
             // MinValue stands for "no date": it is kept when the field is unmapped and mapped to
             // null on return.
@@ -141,7 +141,7 @@ namespace Dorneno.Zgw.Common
         /// <param name="fieldMap">Field Map</param>
         /// <param name="isPartialUpdate">true if partial update for javascript object</param>
         /// <param name="isFieldMapADornenoField">true if it is a Dorneno field and not a field map</param>
-        public static void SetItemFieldForFieldMap(IGaltaNia galtaNia, string newValue, string fieldMap, bool isPartialUpdate, bool isFieldMapADornenoField = false)
+        public static void SetItemFieldForFieldMap(this IGaltaNia galtaNia, string newValue, string fieldMap, bool isPartialUpdate, bool isFieldMapADornenoField = false)
         {
             string dornenoField = isFieldMapADornenoField ? fieldMap : GetDornenoFieldFromFieldMap(galtaNia, fieldMap);
             if (!string.IsNullOrEmpty(dornenoField))
@@ -168,7 +168,7 @@ namespace Dorneno.Zgw.Common
         /// <param name="fieldMap">Field Map</param>
         /// <param name="isPartialUpdate">true if partial update for javascript object</param>
         /// <param name="isFieldMapADornenoField">true if it is a Dorneno field and not a field map</param>
-        public static void SetItemFieldForFieldMap(IGaltaNia galtaNia, DateTimeOffset newValue, string fieldMap, bool isPartialUpdate, bool isFieldMapADornenoField = false, bool considerTimeStamp = true)
+        public static void SetItemFieldForFieldMap(this IGaltaNia galtaNia, DateTimeOffset newValue, string fieldMap, bool isPartialUpdate, bool isFieldMapADornenoField = false, bool considerTimeStamp = true)
         {
             string dornenoField = isFieldMapADornenoField ? fieldMap : GetDornenoFieldFromFieldMap(galtaNia, fieldMap);
             if (!string.IsNullOrEmpty(dornenoField))
@@ -187,7 +187,7 @@ namespace Dorneno.Zgw.Common
         /// <param name="fieldMap">Field Map</param>
         /// <param name="isPartialUpdate">true if partial update for javascript object</param>
         /// <param name="isFieldMapADornenoField">true if it is a Dorneno field and not a field map</param>
-        public static void SetItemFieldForFieldMap(IGaltaNia galtaNia, DateTimeOffset? newValue, string fieldMap, bool isPartialUpdate, bool isFieldMapADornenoField = false, bool considerTimeStamp = true)
+        public static void SetItemFieldForFieldMap(this IGaltaNia galtaNia, DateTimeOffset? newValue, string fieldMap, bool isPartialUpdate, bool isFieldMapADornenoField = false, bool considerTimeStamp = true)
         {
             string dornenoField = isFieldMapADornenoField ? fieldMap : GetDornenoFieldFromFieldMap(galtaNia, fieldMap);
             if (!string.IsNullOrEmpty(dornenoField))

@@ -1,6 +1,7 @@
 using Dorneno.DornenoApp;
 using Dorneno.Zgw.Base.Services;
 using Dorneno.Zgw.Common;
+using UriExtensions = Dorneno.Zgw.Common.UriExtensions;
 using Dorneno.Zgw.Exceptions;
 using Newtonsoft.Json;
 using System;
