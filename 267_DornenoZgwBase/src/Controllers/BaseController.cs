@@ -1,6 +1,7 @@
 using Dorneno.DornenoApp;
 using Dorneno.TorraDex.Common;
 using Dorneno.Zgw.Base.Filters;
+using Dorneno.Zgw.Common;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Web;
@@ -20,6 +21,12 @@ namespace Dorneno.Zgw.Base.Controllers
 
 	public class BaseControllerBase : ApiController
 	{
+		/// <summary>A partial update's JSON body as the resource it updates; members the body leaves out stay unset.</summary>
+		protected T ConvertObjectTo<T>(object body)
+		{
+			return body == null ? default(T) : Utility.DeserializeObject<T>(JsonConvert.SerializeObject(body), true);
+		}
+
 		private App m_App;
 		private ServiceContext _serviceContext;
 
