@@ -1,4 +1,5 @@
 using Dorneno.Zgw.Drc.Interfaces;
+using Dorneno.Zgw.Zrc.Headers;
 using Dorneno.Zgw.Drc.Services;
 using Dorneno.Zgw.Drc.Services.Interfaces;
 using Dorneno.Zgw.Exceptions;
@@ -83,7 +84,7 @@ namespace Dorneno.Zgw.Drc.Web.Controllers
             this.BestandsdeelService.ValidateFilePart(uuid, lockRequestSize);
 
             //Authorize the user to update bestandsdeel
-            await DrcAuthService.AuthorizeBestandsdeelUpdateAsync(uuid);
+            DrcAuthService.AuthorizeBestandsdeelUpdateAsync(uuid);
 
             //Get the temporary location for the file part
             string tempPath = this.BestandsdeelService.PartFileTempPath(uuid);

@@ -12,6 +12,7 @@ using Dorneno.Zgw.Drc.Services.Interfaces;
 using Dorneno.Zgw.Base.Services;
 using Dorneno.Zgw.Common;
 using Dorneno.Zgw.Drc.Interfaces;
+using Dorneno.Zgw.Zrc.Headers;
 using Dorneno.Zgw.Base.Models;
 
 namespace Dorneno.Zgw.Drc.Web.Controllers
@@ -166,7 +167,7 @@ namespace Dorneno.Zgw.Drc.Web.Controllers
         {
             if (uuid == Guid.Empty) throw new BadRequestException("Unique resource identifier passed is not valid"); //2.1
             ValidateContentTypeHeader(content_Type);
-            await DocumentService.UnlockAsync(body, uuid);
+            DocumentService.UnlockAsync(body, uuid);
             return StatusCode(System.Net.HttpStatusCode.NoContent);
         }
 
