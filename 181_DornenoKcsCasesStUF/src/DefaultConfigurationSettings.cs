@@ -85,7 +85,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSRECEIVESYNCHRONOUSENDPOINT",
                 DisplayOrder = 2,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             // Endpoint values start empty and are encrypted. They are EnvironmentDependant, so
@@ -106,7 +106,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSFREEMESSAGESENDPOINT",
                 DisplayOrder = 3,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -125,7 +125,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSQUESTIONANSWERENDPOINT",
                 DisplayOrder = 4,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             // Entries 2 to 9 belong to the ZSDMS group: endpoints, version, and sender and
@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSVERSION",
                 DisplayOrder = 5,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             // The version is a DropDownList with an empty default, so no version is selected until
@@ -168,7 +168,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSSENDERAPPLICATION",
                 DisplayOrder = 6,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -187,7 +187,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSRECIPIENTAPPLICATION",
                 DisplayOrder = 7,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -206,7 +206,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSSENDERORGANIZATION",
                 DisplayOrder = 8,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -225,7 +225,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSRECIPIENTORGANIZATION",
                 DisplayOrder = 9,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             // Sender and recipient identities are encrypted DropDownList values. They start empty
@@ -246,7 +246,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNQUESTIONANSWERENDPOINT",
                 DisplayOrder = 10,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             // Several Names in this group have no STUFZKN prefix, for example
@@ -268,7 +268,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNSENDERAPPLICATION",
                 DisplayOrder = 11,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -287,7 +287,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNRECIPIENTAPPLICATION",
                 DisplayOrder = 12,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -307,7 +307,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNSENDERORGANIZATION",
                 DisplayOrder = 13,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -326,7 +326,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNRECIPIENTORGANIZATION",
                 DisplayOrder = 14,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -345,7 +345,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNADMINISTRATION",
                 DisplayOrder = 15,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -364,7 +364,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNUSERNAME",
                 DisplayOrder = 16,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             // The default of 20 is stored as a string but typed as Integer, so any replacement
@@ -443,7 +443,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 Value = "",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CONFIGURECASESTUF_CONFIGURATION",
-                ValueType = ConfigurationValueType.CaseTypeElement,
+                ValueType = ConfigurationValueType.Xml,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
@@ -492,7 +492,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CLIENTCERTIFICATE",
                 DisplayOrder = 22,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -504,14 +504,14 @@ namespace Dorneno.Kcs.Cases.StUF
                 Value = "",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CASEHANDLERSSTUF_CONFIGURATION",
-                ValueType = ConfigurationValueType.EncryptedString,
+                ValueType = ConfigurationValueType.Encrypted,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CLIENTCERTIFICATEPASSWORD",
                 DisplayOrder = 23,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);
@@ -523,7 +523,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 Value = "",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CASEHANDLERSSTUF_CONFIGURATION",
-                ValueType = ConfigurationValueType.EncryptedString,
+                ValueType = ConfigurationValueType.Encrypted,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
@@ -544,7 +544,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 Value = "",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CASEHANDLERSSTUF_CONFIGURATION",
-                ValueType = ConfigurationValueType.EncryptedString,
+                ValueType = ConfigurationValueType.Encrypted,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
@@ -564,7 +564,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 Value = "https://certificates-api.vendor.example",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CASEHANDLERSSTUF_CONFIGURATION",
-                ValueType = ConfigurationValueType.EncryptedString,
+                ValueType = ConfigurationValueType.Encrypted,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
@@ -589,7 +589,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ROOTCERTIFICATE",
                 DisplayOrder = 27,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             // The root certificate follows the same pattern as the client certificate: a list
@@ -603,14 +603,14 @@ namespace Dorneno.Kcs.Cases.StUF
                 Value = "",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CASEHANDLERSSTUF_CONFIGURATION",
-                ValueType = ConfigurationValueType.EncryptedString,
+                ValueType = ConfigurationValueType.Encrypted,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ROOTCERTIFICATEPASSWORD",
                 DisplayOrder = 28,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(configSetting);

@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.Cases.StUF
                     CaseEntityId = caseEntityDto.Id,
                     CreatedDate = DateTime.Now,
                 },
-                Action = ReportsMessages.LogReportAction.CREATE
+                Action = ReportsMessages.LogReportAction.Create
             };
 
             await AldevikBus.Send(Bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, requestMessage);

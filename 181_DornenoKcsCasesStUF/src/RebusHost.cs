@@ -109,7 +109,7 @@ public class RebusHost
                     o.SetMaxParallelism(RebusConfigSettings.Workers);
                     // Failed messages go to the "error" queue after RetryAttempts tries;
                     // second-level retries are off.
-                    o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
+                    o.RetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                 })
                 .Logging(l => l.Log4Net())
                 .Routing(r => r.TypeBasedRoutingFromAppConfig())

@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.Cases.StUF
                                 var bsnQuery = SettingManager.BSNPrefixRelatedSearch + message.SearchRelatedObject.ExtendedId;
                                 caseDtoList = stUFClient.SearchCaseByBSN(bsnQuery);
                             }
-                            else if (message.SearchRelatedObject.ObjectType.ToEntityFqdn() == EntityFqdn.Organisation)
+                            else if (message.SearchRelatedObject.ObjectType.ToEntityFqdn() == EntityFqdn.Organization)
                             {
                                 caseDtoList = stUFClient.SearchCaseByKvK(message.SearchRelatedObject.ExtendedId);
                             }

@@ -97,7 +97,7 @@ namespace Dorneno.Kcs.Cases.StUF
             {
                 Handler = GetType().Namespace,
                 MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
-                AlternateSearchType = AlternateSearchType.AlternateSourcesWithNoResults,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -122,13 +122,13 @@ namespace Dorneno.Kcs.Cases.StUF
             var validationDto = SearchValidator.ParseAdvanceSearch(searchCaseRequest.SearchDto, SearchSupportedFields.SupportedSearchDto, this.GetType().Namespace);
             // A validation failure sends a validation reply, but the search still runs unless the
             // criteria are blank.
-            if (validationDto.Result != SearchValidationResult.Valid)
+            if (validationDto.Result != SearchValidationResult.Success)
             {
                 SendSearchValidationResponseMessage(validationDto, searchCaseRequest);
             }
 
             //We will not make the call to StUF webservice in case, search request has no criteria..
-            if (validationDto.Result != SearchValidationResult.BlankCriteria)
+            if (validationDto.Result != SearchValidationResult.Error)
             {
                 // When the first string criterion is the case id, the client is built for a lookup
                 // of one particular case.

@@ -100,7 +100,7 @@ namespace Dorneno.Kcs.Cases.StUF
                          m =>
                          {
                              if (!string.IsNullOrEmpty(m.ObjectType)
-                                 && EntityFqdn.Zaak == m.ObjectType.ToEntityFqdn()
+                                 && EntityFqdn.Case == m.ObjectType.ToEntityFqdn()
                                  && !string.IsNullOrEmpty(m.ObjectSource)
                                  && m.ObjectSource.Contains(GetType().Namespace, StringComparison.OrdinalIgnoreCase)
 
@@ -141,7 +141,7 @@ namespace Dorneno.Kcs.Cases.StUF
                     responseMessage.DtoList = resultList;
                     responseMessage.UserId = requestMessage.UserId;
                     responseMessage.UICulture = requestMessage.UICulture;
-                    responseMessage.ResponseEntityType = EntityFqdn.Zaak;
+                    responseMessage.ResponseEntityType = EntityFqdn.Case;
                     await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
                 }
             }
@@ -152,7 +152,7 @@ namespace Dorneno.Kcs.Cases.StUF
             var searchStarted = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Zaak,
+                ContentType = EntityFqdn.Case,
                 MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             };
@@ -170,7 +170,7 @@ namespace Dorneno.Kcs.Cases.StUF
                 var searchCompleted = new SearchCompleted
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.Zaak,
+                    ContentType = EntityFqdn.Case,
                     MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"],
                     UniqueId = requestMessage.UniqueId
                 };

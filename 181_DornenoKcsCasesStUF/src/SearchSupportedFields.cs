@@ -47,8 +47,8 @@ namespace Dorneno.Kcs.Cases.StUF
                 "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.ID",
                  new List<StringCompareType>()
                 {
-                        StringCompareType.Exact,
-                        StringCompareType.DoesNotContain,
+                        StringCompareType.EqualsTo,
+                        StringCompareType.NotEqualsTo,
                         StringCompareType.Contains
                 }
              );
@@ -60,10 +60,10 @@ namespace Dorneno.Kcs.Cases.StUF
                 new List<DateCompareType>()
                 {
                         DateCompareType.GreaterThan,
-                        DateCompareType.Exact,
-                        DateCompareType.DoesNotContain,
-                        DateCompareType.LessThanOrEqual,
-                        DateCompareType.Contains,
+                        DateCompareType.EqualsTo,
+                        DateCompareType.NotEqualTo,
+                        DateCompareType.LessThanEqualsTo,
+                        DateCompareType.AtOn,
                         DateCompareType.LessThan
                 }
             );
@@ -74,8 +74,8 @@ namespace Dorneno.Kcs.Cases.StUF
                "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.DESCRIPTION",
                 new List<StringCompareType>()
                 {
-                        StringCompareType.Exact,
-                        StringCompareType.DoesNotContain,
+                        StringCompareType.EqualsTo,
+                        StringCompareType.NotEqualsTo,
                         StringCompareType.Contains
                 }
             );
@@ -86,8 +86,8 @@ namespace Dorneno.Kcs.Cases.StUF
                 "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.PRIMARYSUBJECTNAME",
                  new List<StringCompareType>()
                 {
-                        StringCompareType.Exact,
-                        StringCompareType.DoesNotContain,
+                        StringCompareType.EqualsTo,
+                        StringCompareType.NotEqualsTo,
                         StringCompareType.Contains
                 }
              );

@@ -1,7 +1,7 @@
 using Dorneno.Kcs.Cases.Messages;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.SupportClasses.StUFZKN;
-using RebusHost;
+using static RebusHost;
 using Rebus.Bus;
 
 namespace Dorneno.Kcs.Cases.StUF
