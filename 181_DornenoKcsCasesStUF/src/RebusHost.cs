@@ -25,6 +25,7 @@ using Rebus.Handlers.Reordering;
 using Rebus.AzureServiceBus;
 using Rebus.Topic;
 using Rebus.Injection;
+using Rebus.Serialization.Json;
 
 /// <summary>
 /// Hosts the Rebus endpoint in a console process; the Windsor installers in this assembly configure
@@ -112,6 +113,7 @@ public class RebusHost
                     o.RetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                 })
                 .Logging(l => l.Log4Net())
+                .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
                 .Sagas(m => m.StoreInNDb())
                 .Events(e =>

@@ -1,0 +1,244 @@
+// Stand-in for a case system's StUF-ZKN 0310 / ZDS services (the zaak- en documentservices of a municipal case system), which is not served here: keeps the cases and documents it is sent (zakLk01, edcLk01) or given, issues case identifications (genereerZaakIdentificatie_Di02) and answers zakLv01 and edcLv01 questions from what it keeps.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+
+namespace StUFZKN.Register
+{
+    /// <summary>
+    /// Answers SOAP 1.1 posts on http://127.0.0.1:port/ (any path: the question, free-message and
+    /// asynchronous endpoints may all point here). A question's gelijk elements are compared, path
+    /// by path, with the kept objects; every element asked must be there with the same value.
+    /// </summary>
+    public class ZknRegister : IDisposable
+    {
+        public static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+        public static readonly XNamespace StUF = "http://www.egem.nl/StUF/StUF0301";
+        public static readonly XNamespace ZKN = "http://www.egem.nl/StUF/sector/zkn/0310";
+        public static readonly XNamespace BG = "http://www.egem.nl/StUF/sector/bg/0310";
+
+        private readonly List<XElement> cases = new List<XElement>();
+        private readonly List<XElement> documents = new List<XElement>();
+        private readonly HttpListener listener = new HttpListener();
+        private readonly Thread worker;
+        private int lastNumber;
+
+        public ZknRegister(int port)
+        {
+            Url = "http://127.0.0.1:" + port + "/";
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            worker = new Thread(Serve) { IsBackground = true };
+            worker.Start();
+        }
+
+        public string Url { get; }
+
+        /// <summary>The case objects kept so far (ZKN:object, entiteittype ZAK).</summary>
+        public List<XElement> Cases
+        {
+            get { lock (cases) return cases.ToList(); }
+        }
+
+        /// <summary>Keeps a case with its initiator, a person (by BSN) or an organisation (by KvK number).</summary>
+        public void AddCase(string identificatie, string omschrijving, string zaaktype, DateTime registratiedatum, string bsn = null, string kvk = null, string achternaam = null)
+        {
+            var subject = bsn != null
+                ? new XElement(ZKN + "natuurlijkPersoon", new XElement(BG + "inp.bsn", bsn), new XElement(BG + "geslachtsnaam", achternaam))
+                : new XElement(ZKN + "nietNatuurlijkPersoon", new XElement(BG + "ann.identificatie", kvk), new XElement(BG + "statutaireNaam", achternaam));
+            Keep(cases, new XElement(ZKN + "object", new XAttribute(StUF + "entiteittype", "ZAK"),
+                new XElement(ZKN + "identificatie", identificatie),
+                new XElement(ZKN + "omschrijving", omschrijving),
+                new XElement(ZKN + "registratiedatum", registratiedatum.ToString("yyyyMMdd", CultureInfo.InvariantCulture)),
+                new XElement(ZKN + "startdatum", registratiedatum.ToString("yyyyMMdd", CultureInfo.InvariantCulture)),
+                new XElement(ZKN + "isVan", new XElement(ZKN + "gerelateerde", new XElement(ZKN + "omschrijving", zaaktype))),
+                new XElement(ZKN + "heeftAlsInitiator", new XElement(ZKN + "gerelateerde", subject))));
+        }
+
+        /// <summary>Keeps a document of a case, with its content.</summary>
+        public void AddDocument(string identificatie, string zaak, string titel, string bestandsnaam, byte[] inhoud)
+        {
+            Keep(documents, new XElement(ZKN + "object", new XAttribute(StUF + "entiteittype", "EDC"),
+                new XElement(ZKN + "identificatie", identificatie),
+                new XElement(ZKN + "creatiedatum", DateTime.Today.ToString("yyyyMMdd", CultureInfo.InvariantCulture)),
+                new XElement(ZKN + "titel", titel),
+                new XElement(ZKN + "inhoud", new XAttribute(StUF + "bestandsnaam", bestandsnaam), Convert.ToBase64String(inhoud)),
+                new XElement(ZKN + "isRelevantVoor", new XElement(ZKN + "gerelateerde", new XElement(ZKN + "identificatie", zaak)))));
+        }
+
+        private static void Keep(List<XElement> store, XElement o)
+        {
+            var id = Value(o, "identificatie");
+            lock (store)
+            {
+                store.RemoveAll(e => Value(e, "identificatie") == id);
+                store.Add(new XElement(o));
+            }
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                ThreadPool.QueueUserWorkItem(_ => Answer(context));
+            }
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            int status = 200;
+            XElement answer;
+            try
+            {
+                XElement message;
+                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                {
+                    message = XDocument.Parse(reader.ReadToEnd()).Descendants(Soap + "Body").Elements().First();
+                }
+                answer = Handle(message);
+                if (answer == null)
+                {
+                    status = 500;
+                    answer = Fault("StUF008", "Het bericht " + message.Name.LocalName + " wordt niet ondersteund");
+                }
+            }
+            catch (Exception ex)
+            {
+                status = 500;
+                answer = Fault("StUF001", ex.Message);
+            }
+            var envelope = new XDocument(new XElement(Soap + "Envelope", new XElement(Soap + "Body", answer)));
+            var bytes = Encoding.UTF8.GetBytes(envelope.ToString(SaveOptions.DisableFormatting));
+            context.Response.StatusCode = status;
+            context.Response.ContentType = "text/xml; charset=utf-8";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        private XElement Handle(XElement message)
+        {
+            switch (message.Name.LocalName)
+            {
+                case "zakLv01":
+                    return Antwoord(message, "zakLa01", cases);
+                case "edcLv01":
+                    return Antwoord(message, "edcLa01", documents);
+                case "zakLk01":
+                    Keep(cases, message.Elements(ZKN + "object").Last());
+                    return Bv03(message);
+                case "edcLk01":
+                    Keep(documents, message.Elements(ZKN + "object").Last());
+                    return Bv03(message);
+                case "genereerZaakIdentificatie_Di02":
+                    var number = "ZK" + DateTime.Today.Year + Interlocked.Increment(ref lastNumber).ToString("D6", CultureInfo.InvariantCulture);
+                    var ns = message.Name.Namespace;
+                    return new XElement(ns + "genereerZaakIdentificatie_Du02",
+                        Stuurgegevens(message, "Du02", ns + "stuurgegevens"),
+                        new XElement(ns + "zaak", new XAttribute(StUF + "entiteittype", "ZAK"), new XElement(ZKN + "identificatie", number)));
+                default:
+                    return null;
+            }
+        }
+
+        private static XElement Antwoord(XElement question, string name, List<XElement> store)
+        {
+            var asked = Leaves(question.Element(ZKN + "gelijk"), new List<string>()).ToList();
+            List<XElement> found;
+            lock (store)
+            {
+                found = store.Where(o => asked.All(a => Has(o, a.Path, 0, a.Value))).Select(o => new XElement(o)).ToList();
+            }
+            return new XElement(ZKN + name,
+                Stuurgegevens(question, "La01", ZKN + "stuurgegevens"),
+                new XElement(ZKN + "parameters", new XElement(StUF + "indicatorVervolgvraag", "false")),
+                found.Count == 0 ? null : new XElement(ZKN + "antwoord", found));
+        }
+
+        private static IEnumerable<(List<string> Path, string Value)> Leaves(XElement element, List<string> path)
+        {
+            if (element == null)
+            {
+                yield break;
+            }
+            foreach (var child in element.Elements())
+            {
+                var childPath = new List<string>(path) { child.Name.LocalName };
+                if (child.HasElements)
+                {
+                    foreach (var leaf in Leaves(child, childPath))
+                    {
+                        yield return leaf;
+                    }
+                }
+                else
+                {
+                    yield return (childPath, child.Value);
+                }
+            }
+        }
+
+        private static bool Has(XElement element, List<string> path, int index, string value)
+        {
+            var children = element.Elements().Where(e => e.Name.LocalName == path[index]);
+            return index == path.Count - 1
+                ? children.Any(e => e.Value == value)
+                : children.Any(e => Has(e, path, index + 1, value));
+        }
+
+        private static XElement Bv03(XElement message)
+        {
+            return new XElement(StUF + "Bv03Bericht", Stuurgegevens(message, "Bv03", StUF + "stuurgegevens"));
+        }
+
+        private static XElement Fault(string code, string text)
+        {
+            return new XElement(Soap + "Fault",
+                new XElement("faultcode", "soap:Server"),
+                new XElement("faultstring", text),
+                new XElement("detail", new XElement(StUF + "Fo02Bericht",
+                    new XElement(StUF + "stuurgegevens", new XElement(StUF + "berichtcode", "Fo02")),
+                    new XElement(StUF + "body",
+                        new XElement(StUF + "code", code),
+                        new XElement(StUF + "plek", "server"),
+                        new XElement(StUF + "omschrijving", text)))));
+        }
+
+        /// <summary>The answer's stuurgegevens: sender and receiver of the question swapped, its reference as the cross reference.</summary>
+        private static XElement Stuurgegevens(XElement message, string berichtcode, XName name)
+        {
+            var question = message.Elements().FirstOrDefault(e => e.Name.LocalName == "stuurgegevens");
+            return new XElement(name,
+                new XElement(StUF + "berichtcode", berichtcode),
+                new XElement(StUF + "zender", question?.Element(StUF + "ontvanger")?.Elements()),
+                new XElement(StUF + "ontvanger", question?.Element(StUF + "zender")?.Elements()),
+                new XElement(StUF + "referentienummer", Guid.NewGuid().ToString("N")),
+                new XElement(StUF + "tijdstipBericht", DateTime.Now.ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture)),
+                new XElement(StUF + "crossRefnummer", question?.Element(StUF + "referentienummer")?.Value));
+        }
+
+        private static string Value(XElement o, string localName)
+        {
+            return o.Elements().FirstOrDefault(e => e.Name.LocalName == localName)?.Value;
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+    }
+}
