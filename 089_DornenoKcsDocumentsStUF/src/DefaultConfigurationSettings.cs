@@ -57,7 +57,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_HANDLERENABLED",
                 DisplayOrder = 1,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
             // The same local variable is reused for every setting. Each block must build a new
             // object before Add, or the list would hold one object several times with only the
@@ -79,7 +79,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSRECEIVESYNCHRONOUSENDPOINT",
                 DisplayOrder = 2,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -96,7 +96,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSFREEMESSAGESENDPOINT",
                 DisplayOrder = 3,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -113,7 +113,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSQUESTIONANSWERENDPOINT",
                 DisplayOrder = 4,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -132,7 +132,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSVERSION",
                 DisplayOrder = 5,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -149,7 +149,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSSENDERAPPLICATION",
                 DisplayOrder = 6,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -166,7 +166,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSRECIPIENTAPPLICATION",
                 DisplayOrder = 7,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -183,7 +183,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSSENDERORGANIZATION",
                 DisplayOrder = 8,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -200,7 +200,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ZSDMSRECIPIENTORGANIZATION",
                 DisplayOrder = 9,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -221,7 +221,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNQUESTIONANSWERENDPOINT",
                 DisplayOrder = 10,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -238,7 +238,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNSENDERAPPLICATION",
                 DisplayOrder = 11,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
             // The setting Names here carry a STUFZKN prefix so they do not collide with the
@@ -256,7 +256,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNRECIPIENTAPPLICATION",
                 DisplayOrder = 12,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
             newSetting = new ConfigurationVariableDto
@@ -272,7 +272,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNSENDERORGANIZATION",
                 DisplayOrder = 13,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
             newSetting = new ConfigurationVariableDto
@@ -288,7 +288,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNRECIPIENTORGANIZATION",
                 DisplayOrder = 14,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -307,7 +307,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNADMINISTRATION",
                 DisplayOrder = 15,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
 
@@ -324,7 +324,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFZKNUSERNAME",
                 DisplayOrder = 16,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
             settingsList.Add(newSetting);
             
@@ -337,14 +337,14 @@ namespace Dorneno.Kcs.Documents.StUF
                 Value = "20",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DOCUMENTHANDLERSSTUF_CONFIGURATION",
-                ValueType = ConfigurationValueType.AutoCompleteType,
+                ValueType = ConfigurationValueType.Integer,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE",
                 DisplayOrder = 17,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(newSetting);
@@ -364,7 +364,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_IAMRESPONSIBLEFORADDOPERATION",
                 DisplayOrder = 18,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
             settingsList.Add(newSetting);
 
@@ -376,14 +376,14 @@ namespace Dorneno.Kcs.Documents.StUF
                 Value = "",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CONFIGUREDOCUMENTSTUF_CONFIGURATION",
-                ValueType = ConfigurationValueType.DocumentType,
+                ValueType = ConfigurationValueType.Xml,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_CONFIGUREDOCUMENTSTUF",
                 DisplayOrder = 19,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
             settingsList.Add(newSetting);
 
@@ -402,7 +402,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CLIENTCERTIFICATE",
                 DisplayOrder = 20,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(newSetting);
@@ -422,7 +422,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CLIENTCERTIFICATEPASSWORD",
                 DisplayOrder = 21,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(newSetting);
@@ -443,7 +443,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CERTIFICATEAPICLIENTID",
                 DisplayOrder = 22,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
             settingsList.Add(newSetting);
 
@@ -460,7 +460,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CERTIFICATEAPICLIENTSECRET",
                 DisplayOrder = 23,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
             settingsList.Add(newSetting);
 
@@ -479,7 +479,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CERTIFICATEAPICLIENTURL",
                 DisplayOrder = 24,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
             settingsList.Add(newSetting);
 
@@ -499,7 +499,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ROOTCERTIFICATE",
                 DisplayOrder = 25,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(newSetting);
@@ -517,7 +517,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ROOTCERTIFICATEPASSWORD",
                 DisplayOrder = 26,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(newSetting);
@@ -530,14 +530,14 @@ namespace Dorneno.Kcs.Documents.StUF
                 Value = "0",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION",
-                ValueType = ConfigurationValueType.VerboseLoggerType,
+                ValueType = ConfigurationValueType.LoggingLevel,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL",
                 DisplayOrder = 27,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(newSetting);
@@ -557,7 +557,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ENABLESTUFMESSAGELOGGING",
                 DisplayOrder = 28,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(newSetting);
@@ -577,7 +577,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_STUFMESSAGELOGGINGPATH",
                 DisplayOrder = 29,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
             settingsList.Add(newSetting);
         }

@@ -18,6 +18,7 @@ using Dorneno.Kcs.Core.Dtos;
 using Rebus.Routing;
 using Rebus.NHibernate;
 using Rebus.Persistence.InMem;
+using Rebus.Serialization.Json;
 
 namespace Dorneno.Kcs.Documents.StUF
 {
@@ -130,9 +131,10 @@ namespace Dorneno.Kcs.Documents.StUF
                             o.SetMaxParallelism(Configuration.RebusConfigSettings.Workers);
                             // After RetryAttempts failed deliveries, the message is moved to the
                             // "error" queue.
-                            o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: Configuration.RebusConfigSettings.RetryAttempts); // errors go there;
+                            o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: Configuration.RebusConfigSettings.RetryAttempts); // errors go there;
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Sagas(m => m.StoreInNDb())
                         .Events(e =>

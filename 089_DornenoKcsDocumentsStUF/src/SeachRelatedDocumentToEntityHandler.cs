@@ -9,7 +9,7 @@ using Rebus.Messages;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
-using Dorneno.Kcs.Core.Resources.Properties;
+using Dorneno.Kcs.Core.Resources;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.StUFZKN;
 using Dorneno.Kcs.Core.Exceptions;

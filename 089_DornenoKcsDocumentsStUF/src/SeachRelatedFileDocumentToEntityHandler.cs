@@ -9,7 +9,7 @@ using Rebus.Messages;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
-using Dorneno.Kcs.Core.Resources.Properties;
+using Dorneno.Kcs.Core.Resources;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.StUFZKN;
 using Dorneno.Kcs.Core.Exceptions;
@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.Documents.StUF {
             response.DtoList = fileDocumentDtoList;
             response.UserId = requestMessage.UserId;
             response.UICulture = requestMessage.UICulture;
-            response.ResponseEntityType = EntityFqdn.FILE_DOCUMENT;
+            response.ResponseEntityType = EntityFqdn.File;
 
             await AldevikBus.Send(Bus, requestMessage.ReturnAddress, response);
         } //SendResponseMessage
@@ -123,7 +123,7 @@ namespace Dorneno.Kcs.Documents.StUF {
         private async Task SendSearchStartedNotification(SearchRelatedFileDocumentToEntity requestMessage) {
             var searchStarted = new SearchStarted {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.FILE_DOCUMENT,
+                ContentType = EntityFqdn.File,
                 MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             }.InstantiateFrom<SearchRelatedFileDocumentToEntity, SearchStarted>(requestMessage);
@@ -139,7 +139,7 @@ namespace Dorneno.Kcs.Documents.StUF {
             if (isSearchStartedMessageSent) {
                 var searchCompleted = new SearchCompleted {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.FILE_DOCUMENT,
+                    ContentType = EntityFqdn.File,
                     MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 }.InstantiateFrom<SearchRelatedFileDocumentToEntity, SearchCompleted>(requestMessage);

@@ -53,7 +53,7 @@ namespace Dorneno.Kcs.Documents.StUF
                         flag = appSettings.IsAllSourcesSearchEnabled(this.GetType().Namespace);
                     }
                 }
-                else if (AllHandlers.Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, this.GetType().Namespace))
+                else if (SupportClasses.AllHandlers.Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, this.GetType().Namespace))
                 {
                     // When alternate search applies, the hub gets an alternate search response
                     // instead of results, and no started or completed notice is sent.
@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.Documents.StUF
             // The response reuses the request's correlation id header so the hub can match it to
             // the request.
             messageToSend.MessageId = MessageContext.Current.Headers["rbs2-corr-id"];
-            messageToSend.AlternateSearchType = AlternateSearchType.Alternate;
+            messageToSend.AlternateSearchType = AlternateSearchType.AlternateHandlerSearch;
             messageToSend.SessionId = requestMessage.SessionId;
             messageToSend.HandlerCaption = ApplicationSettings.GetHandlerCaption(this.GetType().Namespace);
             messageToSend.UserId = requestMessage.UserId;
@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.Documents.StUF
                 // NoSearchFieldFound stops the search, so a partly supported query still runs.
                 this.SendSearchValidationResponseMessage(searchValidationResultDto, searchDocumentRequest);
             }
-            if (searchValidationResultDto.Result != SearchValidationResult.NoSearchFieldFound)
+            if (searchValidationResultDto.Result != SearchValidationResult.Error)
             {
                 // Every configured source is queried in turn and sends its own batches, so one
                 // request can produce several responses.

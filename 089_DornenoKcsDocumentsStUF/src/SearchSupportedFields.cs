@@ -28,11 +28,11 @@ namespace Dorneno.Kcs.Documents.StUF
             BuildSearchDto buildSearchDto = new BuildSearchDto();
             // The id can only be matched exactly; the text fields also allow contains and
             // begins-with.
-            buildSearchDto.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.ID", new List<StringCompareType> { StringCompareType.Equals });
-            buildSearchDto.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.IDENTIFICATION", new List<StringCompareType> { StringCompareType.Equals, StringCompareType.Contains, StringCompareType.BeginsWith });
-            buildSearchDto.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.SUBJECT", new List<StringCompareType> { StringCompareType.Equals, StringCompareType.Contains, StringCompareType.BeginsWith });
-            buildSearchDto.AddDateField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.RECEIVEDDATE", new List<DateCompareType> { DateCompareType.Equals, DateCompareType.GreaterThan, DateCompareType.GreaterThanEquals, DateCompareType.LesserThan, DateCompareType.LesserThanEquals, DateCompareType.NotEquals });
-            buildSearchDto.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.DESCRIPTION", new List<StringCompareType> { StringCompareType.Equals, StringCompareType.Contains, StringCompareType.BeginsWith });
+            buildSearchDto.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.ID", new List<StringCompareType> { StringCompareType.EqualsTo });
+            buildSearchDto.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.IDENTIFICATION", new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.Contains, StringCompareType.StartsWith });
+            buildSearchDto.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.SUBJECT", new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.Contains, StringCompareType.StartsWith });
+            buildSearchDto.AddDateField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.RECEIVEDDATE", new List<DateCompareType> { DateCompareType.EqualsTo, DateCompareType.GreaterThan, DateCompareType.GreaterThanEqualsTo, DateCompareType.LessThan, DateCompareType.LessThanEqualsTo, DateCompareType.NotEqualTo });
+            buildSearchDto.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.DESCRIPTION", new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.Contains, StringCompareType.StartsWith });
             _supportedSearchDto = buildSearchDto.SearchDto;
         }
     }

@@ -93,7 +93,7 @@ namespace Dorneno.Kcs.Documents.StUF
             get
             {
                 // Falls back to error logging when the setting is missing or not a number.
-                LoggingLevel result = LoggingLevel.ErrorLogging;
+                LoggingLevel result = LoggingLevel.ErrorLog;
 
                 try
                 {

@@ -3,7 +3,7 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.StUFZKN;
 using Rebus.Bus;
-using RebusHost;
+using static Dorneno.Kcs.Documents.StUF.RebusHost;
 namespace Dorneno.Kcs.Documents.StUF
 {
     /// <summary>
