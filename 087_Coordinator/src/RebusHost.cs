@@ -8,6 +8,7 @@ using Castle.Windsor.Installer;
 using log4net;
 using Rebus.Activation;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers;
 using Rebus.Handlers.Reordering;
 using Rebus.Retry.Simple;
@@ -134,6 +135,7 @@ Classes.FromAssembly(Assembly.GetExecutingAssembly())
                 })
                 .Logging(l =>
                 l.Log4Net())
+                .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
                 .Sagas(m => m.StoreInNDb())
                 .Events(e =>

@@ -22,6 +22,7 @@ namespace Kcs.Documents.Tests
     /// The documents coordinator's own jobs, as the documents hub sends them: a user locks a
     /// document and unlocks it again.
     /// </summary>
+    [Collection("Areas")]
     public class DocumentsTests : IClassFixture<DocumentsPrograms>
     {
         readonly DocumentsPrograms _programs;
