@@ -129,5 +129,23 @@ namespace Kcs.Areas.Tests
             var kept = Assert.Single(_programs.Register.Cases, c => c.Elements().Any(e => e.Name.LocalName == "identificatie" && e.Value == response.CaseDto.Id));
             Assert.Contains(kept.Elements(), e => e.Name.LocalName == "omschrijving" && e.Value == description);
         }
+
+        [Fact]
+        public async Task ThePersonsCasesAreFoundByTheirBSN()
+        {
+            var bsn = new Random().Next(100000000, 999999999).ToString();
+            _programs.Register.AddCase("ZKB" + bsn + "2", "Aanvraag kapvergunning", "Kapvergunning", new DateTime(2026, 10, 5), bsn: bsn, achternaam: "de Vries");
+            _programs.Register.AddCase("ZKB" + bsn + "1", "Bezwaar WOZ", "Bezwaar", new DateTime(2026, 10, 1), bsn: bsn, achternaam: "de Vries");
+            _programs.Register.AddCase("ZKB" + bsn + "3", "Melding", "Melding", new DateTime(2026, 10, 1), bsn: "1" + bsn, achternaam: "Bakker");
+            var request = new SearchRelatedCaseToEntity
+            {
+                SearchRelatedObject = new SearchRelatedObject { ObjectType = "Dorneno.Kcs.Persons.Entities.Person", ExtendedId = bsn },
+                ReturnAddress = HubQueueName.CASE
+            };
+
+            var response = await _programs.Ask<SearchRelatedResponse>(HubQueueName.CASE, CasesStUFPrograms.StUF, request);
+
+            Assert.Equal(new[] { "ZKB" + bsn + "1", "ZKB" + bsn + "2" }, response.DtoList.Cast<CaseEntityDto>().Select(c => c.Id));
+        }
     }
 }
