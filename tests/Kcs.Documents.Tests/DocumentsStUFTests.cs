@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Documents.Messages;
 using Kcs.Areas.Tests;
 using StUFZKN.Register;
@@ -113,6 +114,24 @@ namespace Kcs.Documents.Tests
 
             Assert.Equal("besluit.pdf", response.OriginalFileName);
             Assert.Equal(content, File.ReadAllBytes(response.LocalFileName));
+        }
+
+        [Fact]
+        public async Task TheDocumentsOfACaseAreFound()
+        {
+            var zaak = "ZKD" + new Random().Next(100000, 999999);
+            _programs.Register.AddDocument(zaak + "-1", zaak, "Aanvraag", "aanvraag.pdf", new byte[] { 1 });
+            _programs.Register.AddDocument(zaak + "-2", zaak, "Besluit", "besluit.pdf", new byte[] { 2 });
+            _programs.Register.AddDocument(zaak + "-3", zaak + "9", "Bijlage", "bijlage.pdf", new byte[] { 3 });
+            var request = new SearchRelatedDocumentToEntity
+            {
+                SearchRelatedObject = new SearchRelatedObject { ObjectType = "CASE", ObjectId = zaak, ObjectSource = "Dorneno.Kcs.Cases.StUF" }
+            };
+
+            var response = await _programs.Ask<SearchRelatedResponse>(HubQueueName.DOCUMENT, DocumentsPrograms.Queue, request,
+                r => r.Handler.StartsWith("Dorneno.Kcs.Documents.StUF"));
+
+            Assert.Equal(new[] { zaak + "-1", zaak + "-2" }, response.DtoList.Cast<Dorneno.Kcs.Documents.Dtos.DocumentDto>().Select(d => d.Id).OrderBy(i => i));
         }
     }
 }
