@@ -147,5 +147,23 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(new[] { "ZKB" + bsn + "1", "ZKB" + bsn + "2" }, response.DtoList.Cast<CaseEntityDto>().Select(c => c.Id));
         }
+
+        [Fact]
+        public async Task ALinkedCaseIsFetchedByItsNumber()
+        {
+            var key = "ZKN" + new Random().Next(100000, 999999);
+            _programs.Register.AddCase(key + "1", "Aanvraag subsidie", "Subsidie", new DateTime(2026, 9, 1), kvk: "12345678", achternaam: "Bakkerij B.V.");
+            _programs.Register.AddCase(key + "2", "Vaststelling subsidie", "Subsidie", new DateTime(2026, 9, 2), kvk: "12345678", achternaam: "Bakkerij B.V.");
+            var request = new SearchRelatedCaseToNative
+            {
+                SearchRelatedObjectList = new List<SearchRelatedObject> { new SearchRelatedObject { ObjectId = key + "2", ObjectType = "Dorneno.Kcs.Cases.Entities.CaseEntity", ObjectSource = "Dorneno.Kcs.Cases.StUF" } },
+                ReturnAddress = HubQueueName.CASE
+            };
+
+            var response = await _programs.Ask<SearchRelatedResponse>(HubQueueName.CASE, CasesStUFPrograms.StUF, request);
+
+            var found = Assert.Single(response.DtoList.Cast<CaseEntityDto>());
+            Assert.Equal(new[] { key + "2", "Vaststelling subsidie", "Bakkerij B.V. " }, new[] { found.Id, found.Description, found.PrimarySubjectName });
+        }
     }
 }
