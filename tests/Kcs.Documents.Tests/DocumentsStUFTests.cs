@@ -133,5 +133,22 @@ namespace Kcs.Documents.Tests
 
             Assert.Equal(new[] { zaak + "-1", zaak + "-2" }, response.DtoList.Cast<Dorneno.Kcs.Documents.Dtos.DocumentDto>().Select(d => d.Id).OrderBy(i => i));
         }
+
+        [Fact]
+        public async Task ADocumentsFileIsListedWithItsName()
+        {
+            var id = "DOC" + new Random().Next(100000, 999999);
+            _programs.Register.AddDocument(id, "ZK2026000044", "Brief", "brief.docx", new byte[] { 80, 75 });
+            var request = new SearchRelatedFileDocumentToEntity
+            {
+                SearchRelatedObject = new SearchRelatedObject { ObjectType = "DOCUMENT", ObjectId = id, ObjectSource = "Dorneno.Kcs.Documents.StUF" }
+            };
+
+            var response = await _programs.Ask<SearchRelatedResponse>(HubQueueName.DOCUMENT, DocumentsPrograms.Queue, request,
+                r => r.Handler.StartsWith("Dorneno.Kcs.Documents.StUF"));
+
+            var file = Assert.IsType<FileDocumentDto>(Assert.Single(response.DtoList));
+            Assert.Equal(new[] { id, "ZK2026000044", "brief.docx", "docx" }, new[] { file.Id, file.ParentId, file.FileName, file.Extension });
+        }
     }
 }
