@@ -67,7 +67,8 @@ namespace Kcs.Areas.Tests
 
         /// <summary>
         /// Calls the hub's full text search and gathers the cases it pushes until the search
-        /// status that the Coordinator relays names no searcher still active.
+        /// status that the Coordinator relays names no searcher still active, and a case arrived
+        /// or ten seconds more have passed.
         /// </summary>
         public async Task<JArray> Search(string query)
         {
@@ -88,6 +89,13 @@ namespace Kcs.Areas.Tests
             {
                 await hub.Invoke("Search", query, false, AlternateSearchType.None, null, Guid.NewGuid().ToString(), null);
                 Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                // The connector sends its cases to the hub and its status to the Coordinator, which
+                // relays it: the status can come first, so cases are awaited a while longer.
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (watch.Elapsed < TimeSpan.FromSeconds(10) && all.Count == 0)
+                {
+                    await Task.Delay(200);
+                }
                 lock (all) return new JArray(all);
             }
             finally
