@@ -275,7 +275,7 @@ namespace Dorneno.GaltaNias
                         if (bIsUser || this is IGaltaNiaContact)
                         {
                             // A signer must have lastname and email address
-                            if (!string.IsNullOrEmpty(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SURNAME"])) && Email.ValidEmailAddress(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["EMAIL1"])))
+                            if (!string.IsNullOrEmpty(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SURNAME"])) && Dorneno.ADFS.DornenoAppEmail.IsValidEmailAddress(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["EMAIL1"])))
                             {
                                 // Also mobile phone is required if setting SigningServiceMobilePhoneRequired is enabled
                                 if (Application.Config.SigningServiceMobilePhoneRequired)

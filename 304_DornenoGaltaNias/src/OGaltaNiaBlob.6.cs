@@ -98,7 +98,7 @@ namespace Dorneno.GaltaNias
                 else
                 {
                     DataRelation drRelation = null;
-                    DataSet ds = GetFileVersionDataSet(out drRelation, doSort: false, doNotUseCache: false);
+                    DataSet ds = GetFileVersionDataSet(out drRelation);
                     if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 1)
                     {
                         // Row 1 is read rather than row 0, on an unsorted dataset. With only one
@@ -252,7 +252,7 @@ namespace Dorneno.GaltaNias
                 // content, is restored. The parent's BLOB count in DECOS_LOCK is then recomputed.
                 if (ParentRelIsDeleted() && FileExistsWithLength(FileName))
                 {
-                    UndeleteItem(recalculateAndUpdateParentCreatedWhenNull: true);
+                    UndeleteItem();
                     RecalculateAndUpdateCountInDecosLock();
                 }
                 ResetLastWriteTime();

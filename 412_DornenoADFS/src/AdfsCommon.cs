@@ -389,6 +389,16 @@ namespace Dorneno.ADFS
     /// <summary>The way the current user signed in, and the hook that adds a user's groups to its identity.</summary>
     public static class UserIdentity
     {
+        /// <summary>A login name as the engine keeps user names: without a domain part ("DOMAIN\\name"), trimmed, upper case.</summary>
+        public static string NormalizeJoinLoginName(string sLoginName)
+        {
+            string sName = (sLoginName ?? string.Empty).Trim();
+            int iSlash = sName.LastIndexOf('\\');
+            if (iSlash >= 0)
+                sName = sName.Substring(iSlash + 1);
+            return sName.ToUpperInvariant();
+        }
+
         public static event AddGroupClaimsToUserIdentity OnAddGroupClaimsToUserIdentity;
 
         public static AuthenticationType CurrentAuthenticationType
