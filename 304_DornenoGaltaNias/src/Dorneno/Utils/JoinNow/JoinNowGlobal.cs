@@ -12,5 +12,33 @@ namespace Dorneno.Utils.JoinNow
 		{
 			return JsonConvert.SerializeObject(args);
 		}
+
+		/// <summary>The link that opens the new-item step for the book the data names.</summary>
+		public static string GetNewItemScript(JoinNowNewItemData newItemData)
+		{
+			var args = new JoinNowStepChangedArgs
+			{
+				BookKey = newItemData.Itemkey,
+				ItemType = newItemData.ItemType,
+				Title = newItemData.Title,
+				NewStep = JoinNowStep.NewItem,
+				NewItemData = newItemData
+			};
+			return "javascript:ShowJoinNowStep(" + GetJoinNowStepChangeJSON(args) + ");";
+		}
+
+		/// <summary>The link that lists the documents linked to the case (the folder's items).</summary>
+		public static string GetCaseLinkedDocumentsUrl(Dorneno.GaltaNia.IGaltaNiaFolder diFolder, Dorneno.DornenoApp.App app)
+		{
+			var args = new JoinNowStepChangedArgs
+			{
+				BookKey = diFolder.ItemKey,
+				ItemType = diFolder.ItemType,
+				NewStep = JoinNowStep.ItemList,
+				PreviousStep = JoinNowStep.RecentList,
+				Action = "CaseLinkedDocuments"
+			};
+			return "javascript:ShowJoinNowStep(" + GetJoinNowStepChangeJSON(args) + ");";
+		}
 	}
 }
