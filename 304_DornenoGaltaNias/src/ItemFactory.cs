@@ -228,6 +228,15 @@ namespace Dorneno.GaltaNias
                     case "CUSTOMFUNCTION":
                         it = new OGaltaNiaCustomFunction();
                         break;
+                    case "WORKFLOW":
+                        it = new OGaltaNiaWorkFlow();
+                        break;
+                    case "WORKFLOWINSTANCE":
+                        it = new OGaltaNiaWFInstance();
+                        break;
+                    case "WORKFLOWLINKINSTANCE":
+                        it = new OGaltaNiaWFLinkInstance();
+                        break;
                     default:
                         it = new OGaltaNia();
                         break;

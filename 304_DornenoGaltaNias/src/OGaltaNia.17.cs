@@ -665,7 +665,7 @@ namespace Dorneno.GaltaNias
                 }
                 if (sAutomaticWFKey.Length > 0)
                 {
-                    GaltaNiaWorkFlow galtaNiaWorkflow = new GaltaNiaWorkFlow(sAutomaticWFKey, this.Application);
+                    OGaltaNiaWorkFlow galtaNiaWorkflow = new OGaltaNiaWorkFlow(sAutomaticWFKey, this.Application);
                     if (!galtaNiaWorkflow.HasWorkflowRights)
                     {
                         string sMessage = Application.LoadString("WORKFLOW_RIGHTS", Application.User.Language);

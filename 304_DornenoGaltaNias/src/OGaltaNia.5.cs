@@ -591,7 +591,7 @@ namespace Dorneno.GaltaNias
 							//Loop throug all of them and align the book with the passed one
 							foreach (string sWfiKey in saChildKeys)
 							{
-								GaltaNiaWFInstance oWfiInstance = new GaltaNiaWFInstance(sWfiKey, m_App);
+								OGaltaNiaWFInstance oWfiInstance = new OGaltaNiaWFInstance(sWfiKey, m_App);
 								oWfiInstance.MainItemKey = ItemKey;
 								if (string.Compare(oWfiInstance.MainItemBookKey, sMainItemBookKey, true) == 0)
 								{

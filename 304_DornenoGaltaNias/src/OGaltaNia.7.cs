@@ -526,7 +526,7 @@ namespace Dorneno.GaltaNias
             try
             {
                 //Linking the source workflow instance to the selected item and copy workflow instances corresponding to original WF links also
-                var idiWFInstance = new GaltaNiaWorkFlow(Application.Item.GetItemParent(sSourceWFInstKey), Application);
+                var idiWFInstance = new OGaltaNiaWorkFlow(Application.Item.GetItemParent(sSourceWFInstKey), Application);
                 idiWFInstance.AddInstanceToItem(this);
                 //get all the workflowlinkinstance items related to the source wfinstance item
                 sSQL = "SELECT R.CHILD_KEY FROM ITEMREL R " +

@@ -698,7 +698,7 @@ namespace Dorneno.GaltaNias
             bool bSendNoMails = Application.Config.EnableNotifications;
             // One instance object is reused for all keys. Only ItemKey and MainItem are reassigned
             // on each pass.
-            GaltaNia.GaltaNiaWFInstance oWFInst = new GaltaNia.GaltaNiaWFInstance(ItemKey, ItemType, m_App);
+            OGaltaNiaWFInstance oWFInst = new OGaltaNiaWFInstance(ItemKey, ItemType, m_App);
             foreach (string wfInstKey in allWFInstancePrimaryKeys)
             {
               oWFInst.ItemKey = wfInstKey;

@@ -1,0 +1,20 @@
+namespace Dorneno.GaltaNias
+{
+	using Dorneno.GaltaNia;
+
+	/// <summary>A step of a decision-making workflow: whether the current user may still edit the decision document in its status.</summary>
+	public interface IDecisionMakingWFLinkInstance : IGaltaNiaWFLinkInstance
+	{
+		bool AllowedToEdit(out string sMessage, string sStatus);
+	}
+
+	/// <summary>The workflow of a document in a decision-making book.</summary>
+	public class DecisionMakingWFInstance : OGaltaNiaWFInstance
+	{
+		/// <summary>Starts the book's workflow for a new decision document that has none linked by hand.</summary>
+		public void LinkManualWFandChapters(IGaltaNia diDocument)
+		{
+			diDocument.LinkAutomaticWorkflow();
+		}
+	}
+}

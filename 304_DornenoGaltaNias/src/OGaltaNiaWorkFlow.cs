@@ -1,0 +1,202 @@
+namespace Dorneno.GaltaNias
+{
+	using System;
+	using System.Data;
+	using System.Diagnostics;
+	using Dorneno.DornenoApp;
+	using Dorneno.DornenoApp.WorkFlow;
+	using Dorneno.EvdaBex;
+	using Dorneno.GaltaNia;
+
+	/// <summary>
+	/// A workflow (WORKFLOW; TEXT1 its name). Its instances are WORKFLOWINSTANCE items under it, each linked to the item it
+	/// runs for by the relation "&lt;item type&gt;WF" and keeping that item's key in URL; the instance's steps are its
+	/// WORKFLOWLINKINSTANCE children (relation WFINSTANCELINK), whose NUM1 is the step's kind (LinkType).
+	/// </summary>
+	public class OGaltaNiaWorkFlow : OGaltaNia, IGaltaNiaWorkFlow
+	{
+		public OGaltaNiaWorkFlow() : base() { }
+
+		public OGaltaNiaWorkFlow(string sItemKey, App app) : base(sItemKey, app) { }
+
+		public string WorkflowName
+		{
+			get { return DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]); }
+		}
+
+		/// <summary>The user may start the workflow when the user may see it.</summary>
+		public bool HasWorkflowRights
+		{
+			get { return Rights.MayView; }
+		}
+
+		public bool IsWorkflowDeleted
+		{
+			get { return IsDeleted; }
+		}
+
+		public void AddInstanceToItem(IGaltaNia diItem)
+		{
+			WorkflowLinkError error;
+			AddInstanceToItem(diItem, out error, DefaultWorklowASyncSettings.None);
+		}
+
+		/// <summary>Starts the workflow for the item: a new instance under the workflow, linked to the item; null when it could not be made.</summary>
+		public IGaltaNiaWFInstance AddInstanceToItem(IGaltaNia diItem, out WorkflowLinkError error, DefaultWorklowASyncSettings asyncSetting)
+		{
+			error = WorkflowLinkError.None;
+			try
+			{
+				var diInstance = new OGaltaNiaWFInstance();
+				diInstance.Application = Application;
+				if (!diInstance.NewItem(ItemKey, "WORKFLOWINSTANCE"))
+					return null;
+				diInstance.ItemDataRow["TEXT1"] = WorkflowName;
+				diInstance.MainItemKey = diItem.ItemKey;
+				diInstance.Commit();
+				diItem.LinkItemByKey(diInstance.ItemKey, diItem.ItemType + "WF", false);
+				diInstance.MainItem = diItem;
+				return diInstance;
+			}
+			catch (Exception ex)
+			{
+				Trace.WriteLine(ex);
+				return null;
+			}
+		}
+	}
+
+	/// <summary>A running workflow (WORKFLOWINSTANCE) for its main item (URL).</summary>
+	public class OGaltaNiaWFInstance : OGaltaNia, IGaltaNiaWFInstance
+	{
+		private IGaltaNia m_diMainItem;
+
+		public OGaltaNiaWFInstance() : base() { }
+
+		public OGaltaNiaWFInstance(string sItemKey, App app) : base(sItemKey, app) { }
+
+		/// <summary>An instance object for the main item given; its ItemKey is set to each instance in turn.</summary>
+		public OGaltaNiaWFInstance(string sMainItemKey, string sMainItemType, App app) : base()
+		{
+			Application = app;
+			m_sMainItemKey = sMainItemKey;
+		}
+
+		private string m_sMainItemKey;
+
+		public string MainItemKey
+		{
+			get { return m_sMainItemKey ?? (Exists ? DornenoGlobal.ConvertNullAndTrim(ItemDataRow["URL"]) : string.Empty); }
+			set
+			{
+				m_sMainItemKey = value;
+				if (ItemDataRow != null)
+					ItemDataRow["URL"] = value;
+			}
+		}
+
+		public IGaltaNia MainItem
+		{
+			get
+			{
+				if (m_diMainItem == null && MainItemKey.Length > 0)
+					m_diMainItem = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(MainItemKey, Application);
+				return m_diMainItem;
+			}
+			set
+			{
+				m_diMainItem = value;
+				m_sMainItemKey = value == null ? null : value.ItemKey;
+			}
+		}
+
+		/// <summary>The book that holds the main item.</summary>
+		public string MainItemBookKey
+		{
+			get { return MainItemKey.Length > 0 ? Application.Item.GetItemParent(MainItemKey) : string.Empty; }
+		}
+
+		/// <summary>The keys of the instance's steps.</summary>
+		public string[] LinkInstanceKeys
+		{
+			get { return GetRelItemKeys("WORKFLOWLINKINSTANCE", "WFINSTANCELINK", true) ?? new string[0]; }
+		}
+
+		/// <summary>Recomputes the macros of the steps from the main item.</summary>
+		public void UpdateMacroForWFLinkInstances(bool bSendNoMails)
+		{
+			foreach (string sKey in LinkInstanceKeys)
+			{
+				var diLink = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, Application, "WORKFLOWLINKINSTANCE") as IGaltaNiaWFLinkInstance;
+				if (diLink == null)
+					continue;
+				diLink.MainItem = MainItem;
+				diLink.RecalcAndCommitMathMacros();
+			}
+		}
+
+		/// <summary>The instance (started DATE1) is due (DATE2) when its last step is (the steps' DATE3).</summary>
+		public void CalculateDueDate()
+		{
+			DateTime dtDue = DateTime.MinValue;
+			foreach (string sKey in LinkInstanceKeys)
+			{
+				DateTime dt = DornenoGlobal.ConvertNullToDate(Application.Item.QueryField("DATE3", sKey));
+				if (dt > dtDue)
+					dtDue = dt;
+			}
+			if (dtDue != DateTime.MinValue)
+			{
+				ItemDataRow["DATE2"] = dtDue;
+				Commit();
+			}
+		}
+	}
+
+	/// <summary>A step of a running workflow (WORKFLOWLINKINSTANCE): its kind in NUM1, its main item's key in URL, its due date in DATE3.</summary>
+	public class OGaltaNiaWFLinkInstance : OGaltaNia, IGaltaNiaWFLinkInstance
+	{
+		private IGaltaNia m_diMainItem;
+
+		public OGaltaNiaWFLinkInstance() : base() { }
+
+		public OGaltaNiaWFLinkInstance(string sItemKey, App app) : base(sItemKey, app) { }
+
+		public IGaltaNia MainItem
+		{
+			get
+			{
+				string sKey = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["URL"]);
+				if (m_diMainItem == null && sKey.Length > 0)
+					m_diMainItem = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, Application);
+				return m_diMainItem;
+			}
+			set
+			{
+				m_diMainItem = value;
+				if (value != null && ItemDataRow != null)
+					ItemDataRow["URL"] = value.ItemKey;
+			}
+		}
+
+		public LinkType LinkInstanceType
+		{
+			get { return (LinkType)DornenoGlobal.ConvertNullToInt32(ItemDataRow["NUM1"]); }
+		}
+
+		public bool SkipMainItemMacroUpdate { get; set; }
+
+		/// <summary>The step is due (DATE3) its delay in days (the setting WorkflowDelayField names the field) after it started (DATE1, else when it was made).</summary>
+		public void CalculateDueDate()
+		{
+			DateTime dtStart = DornenoGlobal.ConvertNullToDate(ItemDataRow["DATE1"]);
+			if (dtStart == DateTime.MinValue)
+				dtStart = DornenoGlobal.TimestampToDate(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_CREATED"]));
+			string sDelayField = Application.Config.WorkflowDelayField;
+			if (dtStart == DateTime.MinValue || string.IsNullOrEmpty(sDelayField) || !ItemDataRow.Table.Columns.Contains(sDelayField))
+				return;
+			ItemDataRow["DATE3"] = dtStart.Date.AddDays(Math.Floor(DornenoGlobal.ConvertNullToDouble(ItemDataRow[sDelayField])));
+			Commit();
+		}
+	}
+}
