@@ -111,6 +111,27 @@ namespace Dorneno.DornenoApp.WorkFlow
 			return s.Length > 0 ? s : sStatus;
 		}
 
+		/// <summary>A value of the table (its first-level entry's text) changed: the decisions that took the old text
+		/// from that table (the fields of the DECISION and CDECISION profiles whose TABLE_KEY is the table) get the new
+		/// one. The number of decisions changed.</summary>
+		public int UpdateDecisionsForChangedTableValue(string sTableKey, string sOldValue, string sNewValue)
+		{
+			int iChanged = 0;
+			if (string.IsNullOrEmpty(sTableKey) || string.IsNullOrEmpty(sOldValue))
+				return iChanged;
+			DataTable dt = m_App.ParamQuery("ITEMFIELD", "SELECT DISTINCT P.ITEMTYPE_KEY, F.FIELD FROM ITEMFIELD F JOIN ITEMPROFILE P ON P.ITEMPROFILE_KEY = F.ITEMPROFILE_KEY" +
+				" WHERE P.ITEMTYPE_KEY IN ('DECISION', 'CDECISION') AND F.TABLE_KEY = {0}", sTableKey);
+			foreach (DataRow dr in dt.Rows)
+			{
+				string sField = dr["FIELD"].ConvertNullAndTrim().ToUpperInvariant();
+				if (!Regex.IsMatch(sField, "^[A-Z][A-Z0-9_]*$") || !m_App.Item.IsItemField(sField))
+					continue;
+				iChanged += m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE ITEM SET " + sField + " = {0} WHERE ITEMTYPE_KEY = {1} AND " + sField + " = {2} AND ITEM_DELETED IS NULL",
+					sNewValue ?? string.Empty, dr["ITEMTYPE_KEY"].ConvertNullAndTrim(), sOldValue));
+			}
+			return iChanged;
+		}
+
 		/// <summary>The action book an activity of that handler belongs in for its (Dutch) status: handled ones in
 		/// AB_HANDLED_, waiting ones in AB_INACTIVE_, the others in AB_ACTIVE_; empty without a handler.</summary>
 		public string GetActionBookKey(string sUserName, string sStatus)

@@ -1,0 +1,291 @@
+// Stand-in for the engine's report engine (the report definition format and its renderer are in no file here): a
+// report is the XML its callers read (`Query` nodes with ItemType, Level, Show and `Fields/Field` with Name, Show,
+// DisplayWidth, Format, Label; a `Layout` node with the layout type, template and schedule), kept in the report
+// item's memo. Its result lists, per level-1 query, the live items of that type with their shown fields, and under
+// each the linked items of the next level's type (`DornenoResult/ITEM[@KEY]`, one element per field).
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Xml;
+using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
+
+namespace Dorneno.DornenoRpt
+{
+	public partial class DornenoRpt
+	{
+		public delegate void CreateReportProgressChange(int iProgress, string status);
+		public event CreateReportProgressChange onCreateReportProgressChange;
+
+		private readonly App m_App;
+		private string m_sStatus = String.Empty;
+
+		public DornenoRpt(App app)
+		{
+			m_App = app;
+			Layout = new DornenoRptLayout();
+			Query = new DornenoRptQueryList(app, this);
+		}
+
+		/// <summary>The report item's key.</summary>
+		public string Key { get; set; }
+		/// <summary>Only the report's own attributes and queries are read, not the layout's details.</summary>
+		public bool LoadOnlyTopLevel { get; set; }
+		public DornenoRptLayout Layout { get; private set; }
+		public DornenoRptQueryList Query { get; private set; }
+
+		/// <summary>The step the report is at (a string key); setting it tells the listeners.</summary>
+		public string Status
+		{
+			get { return m_sStatus; }
+			set { m_sStatus = value; Progress(-1); }
+		}
+
+		internal int LastProgress { get; private set; }
+
+		internal void Progress(int iProgress)
+		{
+			if (iProgress >= 0)
+				LastProgress = iProgress;
+			if (onCreateReportProgressChange != null)
+				onCreateReportProgressChange(LastProgress, m_sStatus);
+		}
+
+		/// <summary>Reads the definition from a report XML node; false when it holds no query.</summary>
+		public bool FromXml(XmlNode xnReport)
+		{
+			if (xnReport == null)
+				return false;
+			XmlNode xnLayout = xnReport.SelectSingleNode("descendant-or-self::Layout");
+			if (xnLayout != null && !LoadOnlyTopLevel)
+				Layout.FromXml(xnLayout);
+			Query.FromXml(xnReport);
+			return Query.Queries.Count > 0;
+		}
+
+		/// <summary>Loads the report kept in the item's memo.</summary>
+		public bool FromKey(string sItemKey)
+		{
+			Key = sItemKey;
+			string sXml = m_App.Item.GetItemMemo(sItemKey);
+			if (String.IsNullOrEmpty(sXml) || !sXml.TrimStart().StartsWith("<"))
+				return false;
+			var xd = new XmlDocument();
+			xd.LoadXml(sXml);
+			return FromXml(xd.DocumentElement);
+		}
+
+		/// <summary>Writes the report into its item's memo.</summary>
+		public bool SaveToItem()
+		{
+			if (String.IsNullOrEmpty(Key))
+				return false;
+			var xd = new XmlDocument();
+			XmlNode xnReport = xd.CreateElement("DornenoReport");
+			Layout.ToXml(ref xd, ref xnReport);
+			Query.ToXml(ref xd, ref xnReport);
+			xd.AppendChild(xnReport);
+			return m_App.Item.SetItemMemo(Key, xd.OuterXml);
+		}
+
+		/// <summary>The keys of the level-1 items, one `LEVEL` node per level-1 query, with progress from iFrom to iTo.</summary>
+		public XmlDocument GenerateKeysWithProgress(int iFrom, int iTo)
+		{
+			var xd = new XmlDocument();
+			xd.AppendChild(xd.CreateElement("KEYS"));
+			List<DornenoRptQuery> lTop = Query.Queries.FindAll(q => q.Level == 1);
+			for (int i = 0; i < lTop.Count; i++)
+			{
+				XmlElement xeLevel = xd.CreateElement("LEVEL");
+				xeLevel.SetAttribute("ItemType", lTop[i].ItemType);
+				xeLevel.SetAttribute("Level", "1");
+				foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = {0} AND ITEM_DELETED IS NULL" + m_App.Item.ItemArchivedCond(lTop[i].ItemType) + " ORDER BY ITEM_KEY", lTop[i].ItemType).Rows)
+				{
+					XmlElement xeKey = xd.CreateElement("KEY");
+					xeKey.InnerText = dr[0].ConvertNullAndTrim();
+					xeLevel.AppendChild(xeKey);
+				}
+				xd.DocumentElement.AppendChild(xeLevel);
+				Progress(iFrom + (iTo - iFrom) * (i + 1) / lTop.Count);
+			}
+			return xd;
+		}
+
+		/// <summary>An empty result document (`DornenoResult`).</summary>
+		public XmlDocument ReportXmlDocument()
+		{
+			var xd = new XmlDocument();
+			xd.AppendChild(xd.CreateElement("DornenoResult"));
+			return xd;
+		}
+
+		/// <summary>Makes the query list answer as XML with every shown field.</summary>
+		public void SetDornenoRptQueryForXMLResult()
+		{
+			Query.ForXmlResult = true;
+		}
+	}
+
+	public class DornenoRptLayout
+	{
+		public enum DornenoLayoutType
+		{
+			Row = 1,
+			List = 2,
+			Column = 3,
+			OneDocumentPerRow = 4,
+			FullLayout = 5
+		}
+
+		public DornenoLayoutType LayoutType { get; set; } = DornenoLayoutType.Row;
+		public string TemplateKey { get; set; } = String.Empty;
+		public bool IsScheduled { get; set; }
+
+		public void FromXml(XmlNode xnLayout)
+		{
+			XmlAttributeCollection a = xnLayout.Attributes;
+			if (a == null)
+				return;
+			int iType;
+			if (a["LayoutType"] != null && Int32.TryParse(a["LayoutType"].Value, out iType))
+				LayoutType = (DornenoLayoutType)iType;
+			TemplateKey = a["TemplateKey"] == null ? String.Empty : a["TemplateKey"].Value;
+			IsScheduled = a["IsScheduled"] != null && a["IsScheduled"].Value == "1";
+		}
+
+		public void ToXml(ref XmlDocument xd, ref XmlNode xnParent)
+		{
+			XmlElement xe = xd.CreateElement("Layout");
+			xe.SetAttribute("LayoutType", ((int)LayoutType).ToString());
+			xe.SetAttribute("TemplateKey", TemplateKey);
+			xe.SetAttribute("IsScheduled", IsScheduled ? "1" : "0");
+			xnParent.AppendChild(xe);
+		}
+	}
+
+	/// <summary>One query of a report: the items of a type at a level, with the fields it shows.</summary>
+	public class DornenoRptQuery
+	{
+		public string ItemType { get; set; } = String.Empty;
+		public int Level { get; set; }
+		public int Show { get; set; }
+		/// <summary>Name, Show, DisplayWidth, Format, Label of each field, as read.</summary>
+		public List<Dictionary<string, string>> Fields { get; } = new List<Dictionary<string, string>>();
+	}
+
+	/// <summary>The report's queries.</summary>
+	public class DornenoRptQueryList
+	{
+		private readonly App m_App;
+		private readonly DornenoRpt m_Rpt;
+
+		public DornenoRptQueryList(App app, DornenoRpt rpt)
+		{
+			m_App = app;
+			m_Rpt = rpt;
+		}
+
+		public List<DornenoRptQuery> Queries { get; } = new List<DornenoRptQuery>();
+		/// <summary>Only folders are listed below the top level.</summary>
+		public bool ShowOnlyFolders { get; set; }
+		public bool ForXmlResult { get; set; }
+
+		internal void FromXml(XmlNode xnReport)
+		{
+			Queries.Clear();
+			foreach (XmlNode xn in xnReport.SelectNodes("descendant-or-self::Query"))
+			{
+				var q = new DornenoRptQuery
+				{
+					ItemType = Attr(xn, "ItemType"),
+					Level = Attr(xn, "Level").ConvertNullToInt32(),
+					Show = Attr(xn, "Show").ConvertNullToInt32()
+				};
+				foreach (XmlNode xnField in xn.SelectNodes("Fields/Field"))
+				{
+					var field = new Dictionary<string, string>();
+					foreach (XmlAttribute att in xnField.Attributes)
+						field[att.Name] = att.Value;
+					q.Fields.Add(field);
+				}
+				Queries.Add(q);
+			}
+		}
+
+		private static string Attr(XmlNode xn, string sName)
+		{
+			return xn.Attributes == null || xn.Attributes[sName] == null ? String.Empty : xn.Attributes[sName].Value;
+		}
+
+		public void ToXml(ref XmlDocument xd, ref XmlNode xnParent)
+		{
+			XmlElement xeQueries = xd.CreateElement("Queries");
+			foreach (DornenoRptQuery q in Queries)
+			{
+				XmlElement xeQuery = xd.CreateElement("Query");
+				xeQuery.SetAttribute("ItemType", q.ItemType);
+				xeQuery.SetAttribute("Level", q.Level.ToString());
+				xeQuery.SetAttribute("Show", q.Show.ToString());
+				XmlElement xeFields = xd.CreateElement("Fields");
+				foreach (Dictionary<string, string> field in q.Fields)
+				{
+					XmlElement xeField = xd.CreateElement("Field");
+					foreach (KeyValuePair<string, string> kv in field)
+						xeField.SetAttribute(kv.Key, kv.Value);
+					xeFields.AppendChild(xeField);
+				}
+				xeQuery.AppendChild(xeFields);
+				xeQueries.AppendChild(xeQuery);
+			}
+			xnParent.AppendChild(xeQueries);
+		}
+
+		/// <summary>The items of a `LEVEL` node of GenerateKeysWithProgress with their shown fields and, nested, the
+		/// linked items of the next levels; progress from iFrom to iTo.</summary>
+		public XmlDocument XmlResult(XmlNode xnLevel, int iFrom, int iTo)
+		{
+			var xd = new XmlDocument();
+			xd.AppendChild(xd.CreateElement("DornenoResult"));
+			string sType = Attr(xnLevel, "ItemType");
+			XmlNodeList xnlKeys = xnLevel.SelectNodes("KEY");
+			for (int i = 0; i < xnlKeys.Count; i++)
+			{
+				AddItem(xd, xd.DocumentElement, xnlKeys[i].InnerText, sType, 1);
+				m_Rpt.Progress(iFrom + (iTo - iFrom) * (i + 1) / xnlKeys.Count);
+			}
+			return xd;
+		}
+
+		private void AddItem(XmlDocument xd, XmlNode xnParent, string sKey, string sType, int iLevel)
+		{
+			DornenoRptQuery q = Queries.Find(x => x.Level == iLevel && String.Equals(x.ItemType, sType, StringComparison.OrdinalIgnoreCase));
+			DataTable dt = m_App.ParamQuery("ITEM", "SELECT * FROM ITEM WHERE ITEM_KEY = {0}", sKey);
+			if (q == null || dt.Rows.Count == 0)
+				return;
+			XmlElement xeItem = xd.CreateElement("ITEM");
+			xeItem.SetAttribute("KEY", sKey);
+			xeItem.SetAttribute("ITEMTYPE", sType);
+			foreach (Dictionary<string, string> field in q.Fields)
+			{
+				string sName;
+				if (!field.TryGetValue("Name", out sName) || !dt.Columns.Contains(sName))
+					continue;
+				string sShow;
+				if (!ForXmlResult && field.TryGetValue("Show", out sShow) && sShow != "1")
+					continue;
+				XmlElement xeField = xd.CreateElement(sName.ToUpper());
+				xeField.InnerText = dt.Rows[0][sName].ConvertNullAndTrim();
+				xeItem.AppendChild(xeField);
+			}
+			xnParent.AppendChild(xeItem);
+			foreach (DornenoRptQuery qChild in Queries.FindAll(x => x.Level == iLevel + 1))
+			{
+				string sSql = "SELECT R.CHILD_KEY FROM ITEMREL R JOIN ITEM I ON I.ITEM_KEY = R.CHILD_KEY WHERE R.PARENT_KEY = {0} AND I.ITEMTYPE_KEY = {1} AND R.ITEMREL_DELETED IS NULL AND I.ITEM_DELETED IS NULL";
+				if (ShowOnlyFolders)
+					sSql += " AND I.ITEMTYPE_KEY = 'FOLDER'";
+				foreach (DataRow dr in m_App.ParamQuery("ITEMREL", sSql + " ORDER BY R.SEQUENCE", sKey, qChild.ItemType).Rows)
+					AddItem(xd, xeItem, dr[0].ConvertNullAndTrim(), qChild.ItemType, iLevel + 1);
+			}
+		}
+	}
+}
