@@ -102,6 +102,20 @@ namespace Dorneno.EvdaBex
 			return m_App.FindDornenoString(m_sKey, sLanguage, sStringType).Length > 0;
 		}
 
+		/// <summary>Adds the text of the key in the language (one text per key and language), of the type given.</summary>
+		public bool NewDornenoString(string sStringKey, string sStringType, string sDescription, string sLanguage)
+		{
+			return m_App.DataConn.SqlExec(m_App.ParamCommand("INSERT INTO DORNENO_STRING (STRING_KEY, LANGUAGE_CODE, STRING_TYPE, DESCRIPTION) VALUES ({0}, {1}, {2}, {3})",
+				sStringKey ?? m_sKey, sLanguage ?? String.Empty, (sStringType ?? String.Empty).ToUpperInvariant(), sDescription ?? String.Empty)) > 0;
+		}
+
+		/// <summary>Replaces the text of this key in the language, with its type; the last flag does not change it.</summary>
+		public bool SetValue(string sStringType, string sDescription, string sLanguage, bool bFlag)
+		{
+			return m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE DORNENO_STRING SET STRING_TYPE = {0}, DESCRIPTION = {1} WHERE STRING_KEY = {2} AND LANGUAGE_CODE = {3}",
+				(sStringType ?? String.Empty).ToUpperInvariant(), sDescription ?? String.Empty, m_sKey, sLanguage ?? String.Empty)) > 0;
+		}
+
 		public string ToString(string sStringType, string sLanguage)
 		{
 			return m_App.GetDornenoString(m_sKey, sLanguage, sStringType);

@@ -239,6 +239,15 @@ namespace Dorneno.EvdaBex
 			return ValidateItem(null, format, diItem);
 		}
 
+		/// <summary>As below, for the values of an imported line given by field (the fields and values in the same order).</summary>
+		public string ValidateItem(string[] asFields, string[] asValues)
+		{
+			Hashtable ht = new Hashtable(StringComparer.OrdinalIgnoreCase);
+			for (int i = 0; asFields != null && asValues != null && i < asFields.Length && i < asValues.Length; i++)
+				ht[(asFields[i] ?? string.Empty).Trim()] = asValues[i];
+			return ValidateItem(ht, ValidateItemFormat.NotifyBookValidationErrors, null);
+		}
+
 		/// <summary>Checks the item's values (or those given by field) against the fields: a mandatory field is filled,
 		/// a text fits its length, a number and a date can be read. Empty when all hold, else one line per fault.</summary>
 		public string ValidateItem(Hashtable htValues, ValidateItemFormat format, IGaltaNia diItem)
