@@ -334,8 +334,10 @@ namespace Dorneno.DornenoApp
 			Success,
 			Unknown
 		}
+		/// <summary>How a book lists its items; a book that sets none lists them normally (the first, default value).</summary>
 		public enum BookListTypes
 		{
+			BookListNormal,
 			ADCONTACTROOT,
 			ADPB,
 			ADRC,
@@ -348,7 +350,6 @@ namespace Dorneno.DornenoApp
 			AsDossiers,
 			AutomaticMerge,
 			BookListCombined,
-			BookListNormal,
 			CaseLink,
 			ContactLookup,
 			GALTANIA_FOLDERTAB,

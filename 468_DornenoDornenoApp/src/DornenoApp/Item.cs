@@ -57,9 +57,20 @@ namespace Dorneno.DornenoApp
 			OnProgressChanged?.Invoke(m_iProgress, Status);
 		}
 
+		/// <summary>The ITEM table's columns as a comma list (what an item's row is read with); the key columns when the table can't be read.</summary>
 		public string ItemFields
 		{
-			get { return ITEMFIELDS; }
+			get
+			{
+				try
+				{
+					return String.Join(",", ItemDataTable.Columns.Cast<System.Data.DataColumn>().Select(dc => dc.ColumnName));
+				}
+				catch (Exception)
+				{
+					return ITEMFIELDS;
+				}
+			}
 		}
 
 		public bool IsItemField(string sField)

@@ -169,6 +169,9 @@ namespace Dorneno.EvdaBex
 
 		public static string AssemblePath(string sDirectory, string sFileName)
 		{
+			// A part that starts with a separator (a folder below a root, such as "\A\B\") stays below the directory.
+			if (!String.IsNullOrEmpty(sDirectory) && !String.IsNullOrEmpty(sFileName))
+				sFileName = sFileName.TrimStart('\\', '/');
 			return Path.Combine(sDirectory ?? String.Empty, sFileName ?? String.Empty);
 		}
 
