@@ -1,6 +1,9 @@
 using System;
 using System.Data;
 using System.IO;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
@@ -28,11 +31,12 @@ namespace DocumentEngine.Tests
 				Directory.Delete(m_sRoot, true);
 			Directory.CreateDirectory(Path.Combine(m_sRoot, "docs"));
 			Directory.CreateDirectory(Path.Combine(m_sRoot, "temp"));
+			Directory.CreateDirectory(Path.Combine(m_sRoot, "dot"));
 			var csb = new MySqlConnectionStringBuilder(Server);
 			m_sIni = Path.Combine(m_sRoot, "QuanoBex.ini");
 			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
 				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
-				"\nDOCROOT=" + Path.Combine(m_sRoot, "docs") + "\nTEMPPATH=" + Path.Combine(m_sRoot, "temp") + "\n");
+				"\nDOCROOT=" + Path.Combine(m_sRoot, "docs") + "\nTEMPPATH=" + Path.Combine(m_sRoot, "temp") + "\nDOTROOT=" + Path.Combine(m_sRoot, "dot") + "\n");
 		}
 
 		public void Dispose()
@@ -75,8 +79,7 @@ namespace DocumentEngine.Tests
 			return ((IGaltaNia)book).ItemDataSet.Tables[0].Rows;
 		}
 
-		[Fact]
-		public void ADocumentStoredWithItsFileIsFoundByItsSubjectAndItsFileReadBack()
+		private App OpenWithBook(out string sBook)
 		{
 			var app = new App(m_sIni, null);
 			app.DataConn.UpgradeDbVersion();
@@ -85,7 +88,15 @@ namespace DocumentEngine.Tests
 			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
 			((IGaltaNia)book).Application = app;
 			Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), "Letters"));
-			string sBook = ((IGaltaNia)book).ItemKey;
+			sBook = ((IGaltaNia)book).ItemKey;
+			return app;
+		}
+
+		[Fact]
+		public void ADocumentStoredWithItsFileIsFoundByItsSubjectAndItsFileReadBack()
+		{
+			string sBook;
+			App app = OpenWithBook(out sBook);
 
 			StoreDocument(app, sBook, "Permit 12", "first letter");
 			string sSecond = StoreDocument(app, sBook, "Permit 13", "second letter");
@@ -99,6 +110,38 @@ namespace DocumentEngine.Tests
 			Assert.Equal("second letter", File.ReadAllText(file.FileName));
 
 			Assert.Empty(Find(app, sBook, "Permit 99"));
+		}
+
+		[Fact]
+		public void ADocumentsFileIsMadeFromAWordTemplateWithTheDocumentsFields()
+		{
+			string sBook;
+			App app = OpenWithBook(out sBook);
+			string sDocument = StoreDocument(app, sBook, "Permit 14", "first letter");
+
+			// A Word template with one merge field, kept as a template (a file in the book DOCUMENTTEMPLATE).
+			string sDotx = Path.Combine(m_sRoot, "temp", "Letter.dotx");
+			using (var wpd = WordprocessingDocument.Create(sDotx, WordprocessingDocumentType.Template))
+			{
+				wpd.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Paragraph(
+					new W.Run(new W.Text("Subject: ") { Space = SpaceProcessingModeValues.Preserve }),
+					new W.SimpleField(new W.Run(new W.Text("«SUBJECT1»"))) { Instruction = " MERGEFIELD SUBJECT1 " })));
+			}
+			var template = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+			((IGaltaNia)template).Application = app;
+			Assert.True(template.NewItem("DOCUMENTTEMPLATE", "BLOB", string.Empty, sDotx, "Letter.dotx"));
+			((IGaltaNia)template).Commit();
+
+			var file = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+			((IGaltaNia)file).Application = app;
+			Assert.True(((IGaltaNia)file).NewItem(sDocument, "BLOB"));
+			string sTemplatePath, sDataSource, sExternalUrl;
+			Assert.True(file.CreateFileFromTemplate(((IGaltaNia)template).ItemKey, out sTemplatePath, out sDataSource, out sExternalUrl));
+
+			var made = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(((IGaltaNia)file).ItemKey, app, "BLOB");
+			Assert.EndsWith(".DOCX", made.FileName, StringComparison.OrdinalIgnoreCase);
+			using (var wpd = WordprocessingDocument.Open(made.FileName, false))
+				Assert.Equal("Subject: Permit 14", wpd.MainDocumentPart.Document.Body.InnerText);
 		}
 	}
 }
