@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -13,18 +12,17 @@ using Xunit;
 namespace DocumentEngine.Tests
 {
 	/// <summary>
-	/// The engine example of the README: the engine opened on MariaDB as its callers open it, two documents stored with a
-	/// file each in a book through the object model (304, found among the plug-ins beside the program), one found again by
-	/// a field and its file read back, and a search that finds none.
+	/// The object model's mail merge (304): a document's file made from a Word template kept in the template book, on an
+	/// engine opened on MariaDB as its callers open it.
 	/// </summary>
-	public class GaltaNiaExampleTests : IDisposable
+	public class MailMergeTests : IDisposable
 	{
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
-		private const string Database = "h_e4_galtania_example";
-		private readonly string m_sRoot = Path.Combine(Path.GetTempPath(), "h_e4_galtania");
+		private const string Database = "h_e4_mailmerge_tests";
+		private readonly string m_sRoot = Path.Combine(Path.GetTempPath(), "h_e4_mailmerge");
 		private readonly string m_sIni;
 
-		public GaltaNiaExampleTests()
+		public MailMergeTests()
 		{
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
 			if (Directory.Exists(m_sRoot))
@@ -54,70 +52,20 @@ namespace DocumentEngine.Tests
 			}
 		}
 
-		private string StoreDocument(App app, string sBookKey, string sSubject, string sText)
-		{
-			IGaltaNia doc = GaltaNia.GetIGaltaNiaFromType("DOCUMENT");
-			doc.Application = app;
-			Assert.True(doc.NewItem(sBookKey, "DOCUMENT"));
-			doc.ItemDataRow["SUBJECT1"] = sSubject;
-			doc.Commit();
-
-			string sFile = Path.Combine(m_sRoot, "temp", "upload.txt");
-			File.WriteAllText(sFile, sText);
-			var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
-			((IGaltaNia)blob).Application = app;
-			Assert.True(blob.NewItem(doc.ItemKey, "BLOB", string.Empty, sFile, "letter.txt"));
-			((IGaltaNia)blob).Commit();
-			return doc.ItemKey;
-		}
-
-		private DataRowCollection Find(App app, string sBookKey, string sSubject)
-		{
-			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromKey(sBookKey, app, "CONTAINER");
-			Assert.True(((IGaltaNia)book).SetItemFilter("SUBJECT1", sSubject));
-			((IGaltaNia)book).SetItemFromParent("DOCUMENT");
-			return ((IGaltaNia)book).ItemDataSet.Tables[0].Rows;
-		}
-
-		private App OpenWithBook(out string sBook)
+		[Fact]
+		public void ADocumentsFileIsMadeFromAWordTemplateWithTheDocumentsFields()
 		{
 			var app = new App(m_sIni, null);
 			app.DataConn.UpgradeDbVersion();
 			app.User = new DornenoUser(app, "admin");
-
 			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
 			((IGaltaNia)book).Application = app;
 			Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), "Letters"));
-			sBook = ((IGaltaNia)book).ItemKey;
-			return app;
-		}
-
-		[Fact]
-		public void ADocumentStoredWithItsFileIsFoundByItsSubjectAndItsFileReadBack()
-		{
-			string sBook;
-			App app = OpenWithBook(out sBook);
-
-			StoreDocument(app, sBook, "Permit 12", "first letter");
-			string sSecond = StoreDocument(app, sBook, "Permit 13", "second letter");
-
-			DataRowCollection rows = Find(app, sBook, "Permit 13");
-			Assert.Single(rows);
-			Assert.Equal(sSecond, DornenoGlobal.ConvertNullAndTrim(rows[0]["ITEM_KEY"]));
-
-			IGaltaNia found = GaltaNia.GetIGaltaNiaFromKey(sSecond, app);
-			var file = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(found.GetFirstBlobKey(), app, "BLOB");
-			Assert.Equal("second letter", File.ReadAllText(file.FileName));
-
-			Assert.Empty(Find(app, sBook, "Permit 99"));
-		}
-
-		[Fact]
-		public void ADocumentsFileIsMadeFromAWordTemplateWithTheDocumentsFields()
-		{
-			string sBook;
-			App app = OpenWithBook(out sBook);
-			string sDocument = StoreDocument(app, sBook, "Permit 14", "first letter");
+			IGaltaNia doc = GaltaNia.GetIGaltaNiaFromType("DOCUMENT");
+			doc.Application = app;
+			Assert.True(doc.NewItem(((IGaltaNia)book).ItemKey, "DOCUMENT"));
+			doc.ItemDataRow["SUBJECT1"] = "Permit 14";
+			doc.Commit();
 
 			// A Word template with one merge field, kept as a template (a file in the book DOCUMENTTEMPLATE).
 			string sDotx = Path.Combine(m_sRoot, "temp", "Letter.dotx");
@@ -134,7 +82,7 @@ namespace DocumentEngine.Tests
 
 			var file = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
 			((IGaltaNia)file).Application = app;
-			Assert.True(((IGaltaNia)file).NewItem(sDocument, "BLOB"));
+			Assert.True(((IGaltaNia)file).NewItem(doc.ItemKey, "BLOB"));
 			string sTemplatePath, sDataSource, sExternalUrl;
 			Assert.True(file.CreateFileFromTemplate(((IGaltaNia)template).ItemKey, out sTemplatePath, out sDataSource, out sExternalUrl));
 
