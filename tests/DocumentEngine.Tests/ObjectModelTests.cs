@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
+using Dorneno.GaltaNia;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace DocumentEngine.Tests
+{
+	/// <summary>
+	/// The object model (304, the plug-in the engine finds beside the program) on an engine opened as its callers
+	/// open it: a book (container) with a file folder, documents in it with their files, found by a field.
+	/// </summary>
+	public class ObjectModelTests : IDisposable
+	{
+		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+		private const string Database = "i11a_objectmodel_tests";
+		private readonly string m_sIni;
+		private readonly string m_sDocRoot;
+
+		public ObjectModelTests()
+		{
+			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
+			var csb = new MySqlConnectionStringBuilder(Server);
+			string sSqlDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql");
+			m_sDocRoot = Path.Combine(Path.GetTempPath(), "i11a_docroot");
+			if (Directory.Exists(m_sDocRoot))
+				Directory.Delete(m_sDocRoot, true);
+			Directory.CreateDirectory(m_sDocRoot);
+			m_sIni = Path.Combine(Path.GetTempPath(), "i11a_objectmodel_QuanoBex.ini");
+			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
+				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + sSqlDir + "\nDOCROOT=" + m_sDocRoot + "\n");
+		}
+
+		public void Dispose()
+		{
+			Exec("DROP DATABASE IF EXISTS " + Database);
+			File.Delete(m_sIni);
+			Directory.Delete(m_sDocRoot, true);
+		}
+
+		private static void Exec(string sSql)
+		{
+			using (var conn = new MySqlConnection(Server))
+			{
+				conn.Open();
+				new MySqlCommand(sSql, conn).ExecuteNonQuery();
+			}
+		}
+
+		private static string StoreDocument(App app, string sBookKey, string sSubject, string sFile)
+		{
+			IGaltaNia doc = app.Item.CreateItem(sBookKey, "DOCUMENT");
+			doc.ItemDataRow["SUBJECT1"] = sSubject;
+			doc.Commit();
+			var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+			blob.Application = app;
+			Assert.True(blob.NewItem(doc.ItemKey, "BLOB", "", sFile));
+			return doc.ItemKey;
+		}
+
+		[Fact]
+		public void DocumentsWithTheirFilesAreStoredInABookAndFoundByAField()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.User = new DornenoUser(app, "ADMIN");
+
+			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+			book.Application = app;
+			Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+
+			string sFile1 = Path.Combine(m_sDocRoot, "upload1.txt"), sFile2 = Path.Combine(m_sDocRoot, "upload2.txt");
+			File.WriteAllText(sFile1, "Dear reader");
+			File.WriteAllText(sFile2, "Dear writer");
+			StoreDocument(app, "LETTERSBOOK", "First letter", sFile1);
+			string sSecond = StoreDocument(app, "LETTERSBOOK", "Second letter", sFile2);
+
+			string[] asFound = book.GetRelItemKeys("DOCUMENT", "", true, "I.SUBJECT1 = 'Second letter'");
+			Assert.Equal(new[] { sSecond }, asFound);
+			Assert.Null(book.GetRelItemKeys("DOCUMENT", "", true, "I.SUBJECT1 = 'Third letter'"));
+
+			IGaltaNia doc = GaltaNia.GetIGaltaNiaFromKey(sSecond, app, "DOCUMENT");
+			string[] asBlobs = doc.GetRelItemKeys("BLOB", "", true);
+			Assert.Single(asBlobs);
+			var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(asBlobs[0], app, "BLOB");
+			Assert.Equal(Path.Combine(m_sDocRoot, "LETTERS", "upload2.txt"), blob.FileName);
+			Assert.Equal("Dear writer", File.ReadAllText(blob.FileName));
+		}
+	}
+}
