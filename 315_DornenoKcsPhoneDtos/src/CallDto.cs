@@ -62,6 +62,7 @@ namespace Dorneno.Kcs.Phone.Dtos
         released = Terminated,
         requested = Dialing,
         warm_consult = AttendedTransfer,
+        WarmTransferring = AttendedTransfer,
     }
     [Serializable]
     [Dorneno.Kcs.Core.Global.Schema(Dorneno.Kcs.Core.Global.ClassType.Model)]

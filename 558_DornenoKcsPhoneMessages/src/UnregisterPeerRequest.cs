@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Phone.Messages
     public class UnregisterPeerRequest : Message
     {
         public ExtensionDto Extension { get; set; }
+        /// <summary>Set on the connector's own daily message that releases every extension.</summary>
+        public bool IsFromScheduler { get; set; }
     }
 }
