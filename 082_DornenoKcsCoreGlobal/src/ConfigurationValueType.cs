@@ -79,6 +79,7 @@ namespace Dorneno.Kcs.Core.Global
         MultipleEmailConfiguration = Xml,
         EnumCombo = Enum,
         Int = Integer,
-        Pairs = Dictionary
+        Pairs = Dictionary,
+        TextMultiline = Text
     }
 }

@@ -24,6 +24,10 @@ namespace Dorneno.Kcs.Core.Global
         Ready,
         UNKNOWN,
         OPEN,
-        CLOSED
+        CLOSED,
+        Inactive = Free,
+        Active = Busy,
+        OfflineForCalls = Offline,
+        Unavailable = NotAvailable
     }
 }

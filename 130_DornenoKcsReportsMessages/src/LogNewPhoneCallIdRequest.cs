@@ -28,6 +28,7 @@ namespace Dorneno.Kcs.Reports.Messages
         SEND = 3,
         EmailCounts = 4,
         Add = Insert,
-        SENT = SEND
+        SENT = SEND,
+        StartCall = EmailCounts + 1
     }
 }

@@ -63,6 +63,11 @@ namespace Dorneno.Kcs.Phone.Dtos
         requested = Dialing,
         warm_consult = AttendedTransfer,
         WarmTransferring = AttendedTransfer,
+        WarmTransfer = AttendedTransfer,
+        ConsultationInitiated = AttendedTransfer,
+        ColdTransfer = Transfer,
+        Initiated = Dialing,
+        Unreachable = NotReachable,
     }
     [Serializable]
     [Dorneno.Kcs.Core.Global.Schema(Dorneno.Kcs.Core.Global.ClassType.Model)]

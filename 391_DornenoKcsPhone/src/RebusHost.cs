@@ -98,8 +98,8 @@ public class RebusHost
                         // Parallelism equals the worker count, so each worker handles at most one
                         // message at a time.
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy(
-                            errorQueueAddress: "error",
+                        o.RetryStrategy(
+                            errorQueueName: "error",
                             maxDeliveryAttempts: RebusConfigSettings.RetryAttempts,
                             secondLevelRetriesEnabled: false,
                             errorDetailsHeaderMaxLength: int.MaxValue,

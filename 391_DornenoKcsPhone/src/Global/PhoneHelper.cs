@@ -16,6 +16,7 @@ using Dorneno.Kcs.Employees.Dtos;
 using Dorneno.Kcs.Phone.Dtos;
 using Dorneno.Kcs.Phone.Entities;
 
+using SessionToken = Dorneno.Kcs.Core.Global.SessionToken;
 namespace Dorneno.Kcs.Phone.Global
 {
     /// <summary>

@@ -24,6 +24,10 @@ using Dorneno.Kcs.Phone.Messages;
 using Dorneno.Kcs.Reports.Dtos;
 using Dorneno.Kcs.Reports.Messages;
 using Dorneno.Kcs.SupportClasses.Phone;
+using BaseDto = Dorneno.Kcs.Core.Dtos.BaseDto;
+using CallStatusEnum = Dorneno.Kcs.Phone.Dtos.CallStatusEnum;
+using CallType = Dorneno.Kcs.Phone.Dtos.CallType;
+using EmployeeDto = Dorneno.Kcs.Employees.Dtos.EmployeeDto;
 
 namespace Dorneno.Kcs.Phone.Mitel
 {

@@ -1837,7 +1837,7 @@ namespace Dorneno.Kcs.Phone.Mitel.AdvCCService
     public delegate void redirectCallCompletedEventHandler(object sender, redirectCallCompletedEventArgs e);
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
-    public delegate void registerEventHandlerCompletedEventHandler(object sender, registerEventArgsCompletedEventArgs e);
+    public delegate void registerEventHandlerCompletedEventHandler(object sender, registerEventHandlerCompletedEventArgs e);
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
     public delegate void registerRestSessionCompletedEventHandler(object sender, registerRestSessionCompletedEventArgs e);
@@ -3984,11 +3984,11 @@ namespace Dorneno.Kcs.Phone.Mitel.AdvCCService
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class registerEventArgsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+    public partial class registerEventHandlerCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
         
-        internal registerEventArgsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal registerEventHandlerCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
         }
