@@ -12,6 +12,7 @@ using Dorneno.Kcs.Core.Global;
 using Rebus.Compression;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
+using Rebus.Serialization.Json;
 
 /// <summary>
 /// Hosts the bus in a console process: installers in this assembly configure the container and
@@ -106,6 +107,7 @@ public class RebusHost
                             errorTrackingMaxAgeMinutes: 10);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {

@@ -35,6 +35,8 @@ namespace Kcs.Phone.Tests
         public const string UnexusQueue = "dorneno.kcs.phone.unexus";
         public const string AvayaQueue = "dorneno.kcs.phone.avayaaes";
         public const string CiscoQueue = "dorneno.kcs.phone.cisco";
+        public const string CstaQueue = "dorneno.kcs.phone.csta";
+        public const string MitelQueue = "dorneno.kcs.phone.mitel";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
         readonly List<Process> _programs = new List<Process>();
@@ -50,6 +52,15 @@ namespace Kcs.Phone.Tests
         readonly HttpListener _finesse = new HttpListener();
         readonly TcpListener _notifications = new TcpListener(IPAddress.Loopback, 0);
         StreamWriter _notificationLink;
+        readonly TcpListener _pbx = new TcpListener(IPAddress.Loopback, 0);
+        StreamWriter _pbxLink;
+
+        /// <summary>The requests the CSTA connector has sent the PBX, as their lines without the invoke id.</summary>
+        public System.Collections.Concurrent.ConcurrentQueue<string> PbxRequests { get; } = new System.Collections.Concurrent.ConcurrentQueue<string>();
+        readonly HttpListener _oig = new HttpListener();
+
+        /// <summary>The operations the Mitel connector has called at the OIG, each with its arguments.</summary>
+        public System.Collections.Concurrent.ConcurrentQueue<string> OigRequests { get; } = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
         /// <summary>The agents the Cisco connector has logged in at Finesse's notification server, with their presence.</summary>
         public System.Collections.Concurrent.ConcurrentDictionary<string, string> FinesseAgents { get; } = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
@@ -131,6 +142,28 @@ namespace Kcs.Phone.Tests
             cisco.First(v => v.Name == "XMPPDOMAINNAME").Value = "1:" + ((IPEndPoint)_notifications.LocalEndpoint).Port;
             foreach (var setting in cisco.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
             foreach (var setting in cisco) settings.Add(setting);
+            // The CSTA connector: its PBX link is the listener below.
+            _pbx.Start();
+            _pbx.BeginAcceptTcpClient(AnswerPbx, null);
+            var csta = new Dorneno.Kcs.Phone.Csta.DefaultConfigurationSettings().GetSettingsList();
+            csta.First(v => v.Name == "HANDLERENABLED").Value = "TRUE";
+            csta.First(v => v.Name == "PBXIPADDRESS").Value = "127.0.0.1";
+            csta.First(v => v.Name == "PBXPORT").Value = ((IPEndPoint)_pbx.LocalEndpoint).Port.ToString();
+            csta.First(v => v.Name == "PBXTYPE").Value = "GenericCSTAp3";
+            foreach (var setting in csta.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
+            foreach (var setting in csta) settings.Add(setting);
+            // The Mitel connector: the OIG's web services are the listener below.
+            int oigPort = FreePort();
+            _oig.Prefixes.Add("http://127.0.0.1:" + oigPort + "/axis2/services/");
+            _oig.Start();
+            _oig.BeginGetContext(AnswerOig, null);
+            var mitel = new Dorneno.Kcs.Phone.Mitel.DefaultConfigurationSettings().GetSettingsList();
+            mitel.First(v => v.Name == "HANDLERENABLED").Value = "TRUE";
+            mitel.First(v => v.Name == "MITELOIGSERVER").Value = "127.0.0.1:" + oigPort;
+            mitel.First(v => v.Name == "MITELAPPLICATIONNAME").Value = "kcs-test";
+            mitel.First(v => v.Name == "ENABLEPHONESTATUS").Value = "True";
+            foreach (var setting in mitel.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
+            foreach (var setting in mitel) settings.Add(setting);
             using (var persistenceManager = new PersistenceManager())
             using (var native = persistenceManager.NativePersistenceManager())
             {
@@ -159,6 +192,8 @@ namespace Kcs.Phone.Tests
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Unexus.exe"), "", installed);
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.AvayaAES.exe"), "", installed);
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Cisco.exe"), "", installed);
+            Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Csta.exe"), "", installed);
+            Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Mitel.exe"), "", installed);
             var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
             Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "279_DornenoKcsPhoneWeb") + "\" --port " + new Uri(WebUrl).Port, environment);
             // Ready once the connector's web endpoint and the web part answer.
@@ -171,7 +206,7 @@ namespace Kcs.Phone.Tests
 
         bool Ready()
         {
-            if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue, AvayaQueue, CiscoQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))) || _aesLink == null) return false;
+            if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue, AvayaQueue, CiscoQueue, CstaQueue, MitelQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))) || _aesLink == null || _pbxLink == null) return false;
             try
             {
                 using (var client = new TcpClient())
@@ -328,6 +363,72 @@ namespace Kcs.Phone.Tests
             });
         }
 
+        /// <summary>The PBX as the CSTA connector's link reaches it: every request is answered with success, a monitor with its id.</summary>
+        void AnswerPbx(IAsyncResult result)
+        {
+            TcpClient client;
+            try
+            {
+                client = _pbx.EndAcceptTcpClient(result);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            var reader = new StreamReader(client.GetStream());
+            _pbxLink = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
+            Task.Run(async () =>
+            {
+                string line;
+                while ((line = await reader.ReadLineAsync()) != null)
+                {
+                    var fields = line.Split('\t');
+                    PbxRequests.Enqueue(fields[0] + "\t" + string.Join("\t", fields.Skip(2)));
+                    PbxSend("Response\t" + fields[1] + "\t\t" + (fields[0] == "MonitorStart" ? "xref-" + fields[2] : ""));
+                }
+            });
+        }
+
+        /// <summary>
+        /// The OIG's web services as the Mitel connector calls them: a log-in opens session 77, a
+        /// monitor answers the device id 9000 + extension, the event handler has no events.
+        /// </summary>
+        void AnswerOig(IAsyncResult result)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = _oig.EndGetContext(result);
+                _oig.BeginGetContext(AnswerOig, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            var operation = System.Xml.Linq.XDocument.Load(context.Request.InputStream).Descendants().First(e => e.Name.LocalName == "Body").Elements().First();
+            var arguments = operation.Elements().Select(e => e.Value).ToList();
+            OigRequests.Enqueue(operation.Name.LocalName + "\t" + string.Join("\t", arguments));
+            string value = null;
+            if (operation.Name.LocalName == "login") value = "77";
+            else if (operation.Name.LocalName == "monitorObject") value = (9000 + int.Parse(arguments[1])).ToString();
+            else if (operation.Name.LocalName == "advGetEvents") System.Threading.Thread.Sleep(500);
+            var body = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><" + operation.Name.LocalName + "Response xmlns=\"" +
+                operation.Name.NamespaceName + "\">" + (value == null ? "" : "<return>" + value + "</return>") + "</" + operation.Name.LocalName + "Response></soap:Body></soap:Envelope>";
+            var bytes = System.Text.Encoding.UTF8.GetBytes(body);
+            context.Response.ContentType = "text/xml; charset=utf-8";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        /// <summary>A line from the PBX to the CSTA connector: a response or a call event.</summary>
+        public void PbxSend(string line)
+        {
+            lock (_pbx)
+            {
+                _pbxLink.WriteLine(line);
+            }
+        }
+
         /// <summary>Finesse's REST API: every agent is found logged out, and may change its state.</summary>
         void AnswerFinesse(IAsyncResult result)
         {
@@ -421,6 +522,8 @@ namespace Kcs.Phone.Tests
             _aes.Stop();
             _finesse.Close();
             _notifications.Stop();
+            _pbx.Stop();
+            _oig.Close();
             foreach (var kind in new[] { "Native", "Cdr", "Cache" })
             {
                 ExecuteOn(Server, "DROP DATABASE IF EXISTS " + Database(kind));
@@ -612,6 +715,89 @@ namespace Kcs.Phone.Tests
                 _programs.FinesseDialog("agent501", "501", "0612345672", "DROPPED");
                 var ended = (await WithTimeout(endCall.Task))["CallDto"].ToObject<CallDto>();
                 Assert.Equal(CallStatusEnum.Terminated, ended.Status);
+            }
+        }
+
+        [Fact]
+        public async Task ACallThePbxDeliversOverCstaIsAnsweredByTheAgentAndEnds()
+        {
+            var changed = new TaskCompletionSource<JToken>();
+            var newCall = new TaskCompletionSource<JToken>();
+            var endCall = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("newCallEvent", e => { if ((string)e["CallDto"]["Id"] == "601") newCall.TrySetResult(e); });
+                hub.On<JToken>("callStatusChangedEvent", e => { if ((string)e["CallDto"]["Id"] == "601") changed.TrySetResult(e); });
+                hub.On<JToken>("endCallEvent", e => { if ((string)e["CallDto"]["Id"] == "601") endCall.TrySetResult(e); });
+                await connection.Start(new LongPollingTransport());
+
+                // The connector monitors the extension at the PBX (asked again until its subscription has reached the Coordinator).
+                var watch = Stopwatch.StartNew();
+                do
+                {
+                    await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "601" });
+                    await Task.Delay(3000);
+                }
+                while (!_programs.PbxRequests.Contains("MonitorStart\t601") && watch.Elapsed < TimeSpan.FromSeconds(120));
+                await WaitForPbxRequest("MonitorStart\t601");
+
+                _programs.PbxSend("Delivered\tcall-6\t601\t0612345671\t");
+                var call = (await WithTimeout(newCall.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal(CallStatusEnum.Ringing, call.Status);
+                Assert.Equal("0612345671", call.CallerId.RawCallerId);
+
+                // The agent picks the call up: the connector answers the call's connection at the PBX.
+                await hub.Invoke("PickupCallRequest", call);
+                await WaitForPbxRequest("AnswerCall\tcall-6\t601");
+                _programs.PbxSend("Established\tcall-6\t601\t0612345671\t");
+                Assert.Equal(CallStatusEnum.Established, (await WithTimeout(changed.Task))["CallDto"].ToObject<CallDto>().Status);
+
+                _programs.PbxSend("ConnectionCleared\tcall-6\t601\t\t");
+                var ended = (await WithTimeout(endCall.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal(CallStatusEnum.Terminated, ended.Status);
+            }
+        }
+
+        [Fact]
+        public async Task TheMitelConnectorLogsInAtTheOigAndAnswersAPhoneStatusRequest()
+        {
+            var watch = Stopwatch.StartNew();
+            while (!_programs.OigRequests.Any(r => r.StartsWith("login\tkcs-test\t")))
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The Mitel connector did not log in at the OIG");
+                await Task.Delay(200);
+            }
+            // Extension 701 was reported busy today; 702 has no status.
+            _programs.Execute("Cache", "INSERT INTO PhoneStatus (PhoneStatusId, StatusValue, Extension, LastUpdated) VALUES (@p0, @p1, '701', @p2)",
+                Guid.NewGuid().ToString("N"), (int)PhoneStatusEnum.Busy, DateTime.Now);
+            var answered = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("fetchPhoneStatusResponse", r => answered.TrySetResult(r));
+                await connection.Start(new LongPollingTransport());
+
+                // Asked again until the connector's subscription has reached the Coordinator.
+                do
+                {
+                    await hub.Invoke("FetchPhoneStatus", new List<PhoneStatusDto> { new PhoneStatusDto { Extension = "701" }, new PhoneStatusDto { Extension = "702" } });
+                }
+                while (await Task.WhenAny(answered.Task, Task.Delay(3000)) != answered.Task && watch.Elapsed < TimeSpan.FromSeconds(120));
+                var statuses = (await WithTimeout(answered.Task))["StatusList"].ToObject<List<PhoneStatusDto>>();
+                Assert.Equal(PhoneStatusEnum.Busy, statuses.Single(p => p.Extension == "701").Status);
+                // An extension with no status kept today is offline for calls.
+                Assert.Equal(PhoneStatusEnum.OfflineForCalls, statuses.Single(p => p.Extension == "702").Status);
+            }
+        }
+
+        async Task WaitForPbxRequest(string request)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!_programs.PbxRequests.Contains(request))
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The CSTA connector did not send " + request);
+                await Task.Delay(200);
             }
         }
 
