@@ -722,13 +722,18 @@ namespace Kcs.Phone.Tests
         public async Task ACallThePbxDeliversOverCstaIsAnsweredByTheAgentAndEnds()
         {
             var changed = new TaskCompletionSource<JToken>();
+            var held = new TaskCompletionSource<JToken>();
             var newCall = new TaskCompletionSource<JToken>();
             var endCall = new TaskCompletionSource<JToken>();
             using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
             {
                 var hub = connection.CreateHubProxy("KcsHub");
                 hub.On<JToken>("newCallEvent", e => { if ((string)e["CallDto"]["Id"] == "601") newCall.TrySetResult(e); });
-                hub.On<JToken>("callStatusChangedEvent", e => { if ((string)e["CallDto"]["Id"] == "601") changed.TrySetResult(e); });
+                hub.On<JToken>("callStatusChangedEvent", e =>
+                {
+                    if ((string)e["CallDto"]["Id"] != "601") return;
+                    if (e["CallDto"].ToObject<CallDto>().Status == CallStatusEnum.Held) held.TrySetResult(e); else changed.TrySetResult(e);
+                });
                 hub.On<JToken>("endCallEvent", e => { if ((string)e["CallDto"]["Id"] == "601") endCall.TrySetResult(e); });
                 await connection.Start(new LongPollingTransport());
 
@@ -752,6 +757,12 @@ namespace Kcs.Phone.Tests
                 await WaitForPbxRequest("AnswerCall\tcall-6\t601");
                 _programs.PbxSend("Established\tcall-6\t601\t0612345671\t");
                 Assert.Equal(CallStatusEnum.Established, (await WithTimeout(changed.Task))["CallDto"].ToObject<CallDto>().Status);
+
+                // The agent holds the call: the connector holds its connection at the PBX, which reports it held.
+                await hub.Invoke("HoldCallRequest", call);
+                await WaitForPbxRequest("HoldCall\tcall-6\t601");
+                _programs.PbxSend("Held\tcall-6\t601\t\t");
+                await WithTimeout(held.Task);
 
                 _programs.PbxSend("ConnectionCleared\tcall-6\t601\t\t");
                 var ended = (await WithTimeout(endCall.Task))["CallDto"].ToObject<CallDto>();
@@ -788,6 +799,41 @@ namespace Kcs.Phone.Tests
                 Assert.Equal(PhoneStatusEnum.Busy, statuses.Single(p => p.Extension == "701").Status);
                 // An extension with no status kept today is offline for calls.
                 Assert.Equal(PhoneStatusEnum.OfflineForCalls, statuses.Single(p => p.Extension == "702").Status);
+            }
+        }
+
+        [Fact]
+        public async Task AnAgentPlacesACallOverCstaAndHangsItUp()
+        {
+            var dialing = new TaskCompletionSource<JToken>();
+            var endCall = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("callStatusChangedEvent", e => { if ((string)e["CallDto"]["Id"] == "602") dialing.TrySetResult(e); });
+                hub.On<JToken>("endCallEvent", e => { if ((string)e["CallDto"]["Id"] == "602") endCall.TrySetResult(e); });
+                await connection.Start(new LongPollingTransport());
+                var watch = Stopwatch.StartNew();
+                do
+                {
+                    await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "602" });
+                    await Task.Delay(3000);
+                }
+                while (!_programs.PbxRequests.Contains("MonitorStart\t602") && watch.Elapsed < TimeSpan.FromSeconds(120));
+                await WaitForPbxRequest("MonitorStart\t602");
+
+                // An outside number of ten digits is dialled with the exchange's outside-line zero.
+                await hub.Invoke("PlaceCallRequest", "602", "020-1234567");
+                await WaitForPbxRequest("MakeCall\t602\t00201234567");
+                _programs.PbxSend("Originated\tcall-7\t602\t00201234567\t");
+                var call = (await WithTimeout(dialing.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal(CallStatusEnum.Dialing, call.Status);
+                Assert.Equal(CallType.Outgoing, call.CallType);
+
+                await hub.Invoke("HangupCallRequest", call);
+                await WaitForPbxRequest("ClearConnection\tcall-7\t602");
+                _programs.PbxSend("ConnectionCleared\tcall-7\t602\t\t");
+                Assert.Equal(CallStatusEnum.Terminated, (await WithTimeout(endCall.Task))["CallDto"].ToObject<CallDto>().Status);
             }
         }
 
