@@ -62,6 +62,12 @@ namespace Dorneno.Kcs.Phone.Dtos
         released = Terminated,
         requested = Dialing,
         warm_consult = AttendedTransfer,
+        WarmTransferring = AttendedTransfer,
+        WarmTransfer = AttendedTransfer,
+        ConsultationInitiated = AttendedTransfer,
+        ColdTransfer = Transfer,
+        Initiated = Dialing,
+        Unreachable = NotReachable,
     }
     [Serializable]
     [Dorneno.Kcs.Core.Global.Schema(Dorneno.Kcs.Core.Global.ClassType.Model)]

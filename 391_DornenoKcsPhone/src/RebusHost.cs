@@ -12,6 +12,7 @@ using Dorneno.Kcs.Core.Global;
 using Rebus.Compression;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
+using Rebus.Serialization.Json;
 
 /// <summary>
 /// Hosts the bus in a console process: installers in this assembly configure the container and
@@ -98,14 +99,15 @@ public class RebusHost
                         // Parallelism equals the worker count, so each worker handles at most one
                         // message at a time.
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy(
-                            errorQueueAddress: "error",
+                        o.RetryStrategy(
+                            errorQueueName: "error",
                             maxDeliveryAttempts: RebusConfigSettings.RetryAttempts,
                             secondLevelRetriesEnabled: false,
                             errorDetailsHeaderMaxLength: int.MaxValue,
                             errorTrackingMaxAgeMinutes: 10);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e =>
                     {
