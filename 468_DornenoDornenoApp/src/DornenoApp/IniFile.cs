@@ -29,6 +29,12 @@ namespace Dorneno.EvdaBex
 
 		public string Section { get; private set; }
 
+		/// <summary>The section this file is read from (as Section): the installation's name.</summary>
+		public string defaultsection
+		{
+			get { return Section; }
+		}
+
 		/// <summary>A key of this file's own section; null when it is missing.</summary>
 		public string IniReadValue(string sKey)
 		{
