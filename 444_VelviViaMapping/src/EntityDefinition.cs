@@ -5,7 +5,10 @@ using System.Diagnostics;
 using System.Xml;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoApp.Config;
+using static Dorneno.DornenoApp.Config;
+using EvdaBex = Dorneno.EvdaBex;
+using GaltaNia = Dorneno.GaltaNia;
+using Db = Dorneno.DornenoApp.Db;
 using Dorneno.GaltaNia;
 
 namespace VelviVia.Mapping
@@ -315,7 +318,7 @@ namespace VelviVia.Mapping
                 if (!m_bMetaDataBook.HasValue && sBookKey.Length > 0)
                 {
                     IGaltaNiaContainer oContainer = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sBookKey, Application, "CONTAINER") as IGaltaNiaContainer;
-                    if (oContainer != null && (oContainer.BookProperties & (int)App.BookProperty.HierarchicalRoot) == (int)App.BookProperty.HierarchicalRoot)
+                    if (oContainer != null && ((int)oContainer.BookProperties & (int)App.BookProperty.HierarchicalRoot) == (int)App.BookProperty.HierarchicalRoot)
                     {
                         m_bMetaDataBook = true;
                     }
@@ -987,7 +990,7 @@ namespace VelviVia.Mapping
                         if (string.Compare(EntityTypeKey, "CASETYPE", true) == 0)
                         {
                             IGaltaNiaContainer oContainer = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(DornenoBookKey, m_App, "CONTAINER") as IGaltaNiaContainer;
-                            if (oContainer != null && (oContainer.BookProperties & (int)App.BookProperty.HierarchicalRoot) == (int)App.BookProperty.HierarchicalRoot)
+                            if (oContainer != null && ((int)oContainer.BookProperties & (int)App.BookProperty.HierarchicalRoot) == (int)App.BookProperty.HierarchicalRoot)
                             {
                                 string sCacheVarName = string.Empty;
                                 bool bFieldMappingChanges = false;

@@ -3,6 +3,7 @@ using System.Data;
 using System.Reflection;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
+using DornenoApp = Dorneno.DornenoApp;
 
 namespace VelviVia.Mapping
 {

@@ -8,6 +8,8 @@ using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using GaltaNia = Dorneno.GaltaNia;
+using DornenoApp = Dorneno.DornenoApp;
 
 namespace VelviVia.Mapping
 {

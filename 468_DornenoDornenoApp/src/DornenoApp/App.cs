@@ -42,6 +42,9 @@ namespace Dorneno.DornenoApp
 			ftDate = DATE,
 			ftBoolean = BOOL,
 			Normal = TEXT,
+			String = TEXT,
+			Boolean = BOOL,
+			Integer = NUMERIC,
 			// A number shown as the text of its value; no column's name gives this kind.
 			DORNENO_FIELD_TYPE_ENUM = 5
 		}

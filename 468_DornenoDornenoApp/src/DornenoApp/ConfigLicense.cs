@@ -32,6 +32,10 @@ namespace Dorneno.DornenoApp
 			return false;
 		}
 
+		/// <summary>The licensed company and modules: none without a licence.</summary>
+		public string CompanyName { get { return String.Empty; } }
+		public string Modules { get { return String.Empty; } }
+
 		public int Users { get { return 0; } }
 		public int ViewClients { get { return 0; } }
 		public int DornenoDirectUsers { get { return 0; } }

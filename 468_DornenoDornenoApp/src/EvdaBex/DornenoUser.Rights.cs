@@ -23,6 +23,9 @@ namespace Dorneno.EvdaBex
 			AfhandelenActiviteit = 4,
 			RollBackActivity = 8,
 			ebrAllowFormMutationLog = 16,
+			Create = 32,
+			Delete = 64,
+			Moderator = 128,
 			ebrAllowMarkingAsArchived = 8192,
 			Archive = ebrAllowMarkingAsArchived,
 			EditProcessedItem = 131072
