@@ -14,6 +14,12 @@ namespace Dorneno.DornenoApp
 		/// <summary>Whether the entity definitions hold their external identifier type (ENTITYDEFINITION.EXTERNALIDTYPE).</summary>
 		public bool ExternalIdTypeColumnExists { get { return m_App.DataConn.ColumnExists("EXTERNALIDTYPE", "ENTITYDEFINITION", "ENTITYDEFINITION_KEY"); } }
 
+		/// <summary>A global variable that holds configuration (as SetGlobalVar).</summary>
+		public bool SetGlobalConfigVar(string sName, string sValue)
+		{
+			return SetGlobalVar(sName, sValue);
+		}
+
 		public bool DeleteGlobalVar(string sName)
 		{
 			return m_App.DataConn.SqlExec(Command("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = @p0", sName)) > 0;
