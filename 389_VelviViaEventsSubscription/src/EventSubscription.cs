@@ -8,6 +8,8 @@ using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
+using GaltaNia = Dorneno.GaltaNia;
+using BookInfoFlags = Dorneno.DornenoApp.App.BookProperty;
 
 namespace VelviVia.Events.Subscription
 {

@@ -117,3 +117,17 @@ namespace Dorneno.EvdaBex
 		}
 	}
 }
+
+namespace Dorneno.DornenoApp
+{
+	public static class ExpiringCacheExtensions
+	{
+		/// <summary>Drops the entry that the pages (ASPX) keep under the key: the pages running in this process share
+		/// the process's ASP.NET cache, so it is that entry; pages of another process keep theirs until it expires.</summary>
+		public static void RemoveAspx(this System.Web.Caching.Cache cache, string sKey)
+		{
+			if (cache != null && !String.IsNullOrEmpty(sKey))
+				cache.Remove(sKey);
+		}
+	}
+}
