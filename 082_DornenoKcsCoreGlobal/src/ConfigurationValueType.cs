@@ -77,6 +77,8 @@ namespace Dorneno.Kcs.Core.Global
         Domain = RssFeeds + 2,
         LoggingLevels = LoggingLevel,
         MultipleEmailConfiguration = Xml,
-        EnumCombo = Enum
+        EnumCombo = Enum,
+        Int = Integer,
+        SettingGroup = RssFeeds + 3
     }
 }

@@ -29,6 +29,7 @@ namespace Dorneno.Kcs.Core.Global
         Default = False,
         Specific = True,
         Independent = False,
-        Dependent = True
+        Dependent = True,
+        Independant = Independent
     }
 }

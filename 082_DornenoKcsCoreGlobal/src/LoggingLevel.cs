@@ -18,6 +18,7 @@ public enum LoggingLevel
         ERROR = Error,
         NORMAL = Error,
         Status = None + 1,
-        OFF = Off
+        OFF = Off,
+        LogAllErrors = Error
     }
 }

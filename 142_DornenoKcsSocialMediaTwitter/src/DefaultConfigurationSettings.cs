@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Configuration;
-using Dorneno.Kcs.SocialMedia.Twitter.Resources;
 
 namespace Dorneno.Kcs.SocialMedia.Twitter
 {

@@ -1,6 +1,5 @@
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.SocialMedia.Messages;
-using Dorneno.Kcs.SocialMedia.Resources;
 using log4net;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.SocialMedia.Entities;
@@ -14,7 +13,6 @@ using Rebus.Pipeline;
 using System;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Repository;
-using Dorneno.Kcs.SocialMedia.Twitter.Resources;
 
 namespace Dorneno.Kcs.SocialMedia.Twitter
 {

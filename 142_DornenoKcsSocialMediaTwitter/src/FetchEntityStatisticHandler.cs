@@ -12,7 +12,6 @@ using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
 using Rebus.Pipeline;
-using Dorneno.Kcs.SocialMedia.Twitter.Resources;
 
 namespace Dorneno.Kcs.SocialMedia.Twitter
 {

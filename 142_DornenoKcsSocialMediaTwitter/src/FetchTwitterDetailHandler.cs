@@ -4,7 +4,6 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.SocialMedia.Dtos;
 using Dorneno.Kcs.SocialMedia.Messages;
-using Dorneno.Kcs.SocialMedia.Resources;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
@@ -12,7 +11,6 @@ using Rebus.Pipeline;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
 using System;
 using System.Threading.Tasks;
-using Dorneno.Kcs.SocialMedia.Twitter.Resources;
 
 namespace Dorneno.Kcs.SocialMedia.Twitter
 {

@@ -1,14 +1,12 @@
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.SocialMedia.Dtos;
 using Dorneno.Kcs.SocialMedia.Messages;
-using Dorneno.Kcs.SocialMedia.Resources;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
 using Rebus.Pipeline;
 using System;
 using System.Threading.Tasks;
-using Dorneno.Kcs.SocialMedia.Twitter.Resources;
 
 namespace Dorneno.Kcs.SocialMedia.Twitter
 {

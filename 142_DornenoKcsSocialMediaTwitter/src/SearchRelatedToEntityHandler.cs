@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                     // The error message goes to the return address. The completed notice then
                     // closes the search only if the started notice was already sent.
                     BusinessExceptionMessage businessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<SocialMediaBusinessExceptionMessage>(message, ex);
-                    await Bus.Send(message.ReturnAddress, businessExceptionMessage);
+                    await AldevikBus.Send(Bus, message.ReturnAddress, businessExceptionMessage);
                     await SendSearchCompletedNotification(message);
                 }
             }
@@ -220,7 +220,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
             searchRelatedToNativeResponse.UserId = message.UserId;
             searchRelatedToNativeResponse.UICulture = message.UICulture;
             searchRelatedToNativeResponse.ResponseEntityType = EntityFqdn.SocialMedia;
-            await Bus.Send(message.ReturnAddress, searchRelatedToNativeResponse);
+            await AldevikBus.Send(Bus, message.ReturnAddress, searchRelatedToNativeResponse);
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
             // The flag is set before Send. A failed send still counts as started, so the catch
             // still sends completed.
             isSearchStartedMessageSent = true;
-            await Bus.Send(message.ReturnAddress, searchStarted);
+            await AldevikBus.Send(Bus, message.ReturnAddress, searchStarted);
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 };
                 searchCompleted = searchCompleted.InstantiateFrom(message);
                 isSearchStartedMessageSent = false;
-                await Bus.Send(message.ReturnAddress, searchCompleted);
+                await AldevikBus.Send(Bus, message.ReturnAddress, searchCompleted);
             }
         }
     }

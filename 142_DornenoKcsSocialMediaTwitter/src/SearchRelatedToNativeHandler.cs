@@ -80,7 +80,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 if (Bus != null)
                 {
                     var businessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<SocialMediaBusinessExceptionMessage>(message, ex);
-                    await Bus.Send(message.ReturnAddress, businessExceptionMessage);
+                    await AldevikBus.Send(Bus, message.ReturnAddress, businessExceptionMessage);
                     await SendSearchCompletedNotification(message);
                 }
             }
@@ -173,7 +173,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
             searchRelatedResponse.UserId = message.UserId;
             searchRelatedResponse.UICulture = message.UICulture;
             searchRelatedResponse.ResponseEntityType = EntityFqdn.SocialMedia;
-            await Bus.Send(message.ReturnAddress, searchRelatedResponse);
+            await AldevikBus.Send(Bus, message.ReturnAddress, searchRelatedResponse);
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
             // As in the entity handler, the flag is set before the send, so completed follows even
             // if this send fails.
             isSearchStartedMessageSent = true;
-            await Bus.Send(message.ReturnAddress, searchStarted);
+            await AldevikBus.Send(Bus, message.ReturnAddress, searchStarted);
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 };
                 searchCompleted = searchCompleted.InstantiateFrom(message);
                 isSearchStartedMessageSent = false;
-                await Bus.Send(message.ReturnAddress, searchCompleted);
+                await AldevikBus.Send(Bus, message.ReturnAddress, searchCompleted);
             }
         }
 

@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
@@ -7,6 +8,7 @@ using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
 using Rebus.Messages;
+using Message = Dorneno.Kcs.Core.Messages.Message;
 using Rebus.Pipeline;
 using System;
 using System.Collections.Generic;
@@ -76,7 +78,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 if (Bus != null)
                 {
                     BusinessExceptionMessage businessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<SocialMediaBusinessExceptionMessage>(message, ex);
-                    await Bus.Send(HubQueueName.SOCIALMEDIA, businessExceptionMessage);
+                    await AldevikBus.Send(Bus, HubQueueName.SOCIALMEDIA, businessExceptionMessage);
                     // After a failure an empty result is still sent, so the receiver gets a
                     // response for this handler.
                     SendSearchTwitterResponse(new List<SocialMediaDto>(), message);
@@ -155,7 +157,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 SessionId = message.SessionId,
                 UniqueId = message.UniqueId,
             }.InstantiateFrom(message);
-            await Bus.Send(HubQueueName.SOCIALMEDIA, searchTwitterResponse);
+            await AldevikBus.Send(Bus, HubQueueName.SOCIALMEDIA, searchTwitterResponse);
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
 using Rebus.Messages;
+using Message = Dorneno.Kcs.Core.Messages.Message;
 using Rebus.Pipeline;
 using System;
 using System.Threading.Tasks;
@@ -110,7 +111,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 SessionId = message.SessionId,
                 UniqueId = message.UniqueId
             }.InstantiateFrom(message);
-            await Bus.Send(message.ReturnAddress, messageHandlingResponse);
+            await AldevikBus.Send(Bus, message.ReturnAddress, messageHandlingResponse);
         }
     }
 }

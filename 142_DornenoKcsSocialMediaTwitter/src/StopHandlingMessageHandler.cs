@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using log4net;
-using static RebusHost.RebusExtension;
 using Dorneno.Kcs.Core.Global;
 
 namespace Dorneno.Kcs.SocialMedia.Twitter

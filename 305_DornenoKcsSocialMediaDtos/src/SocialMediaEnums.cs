@@ -7,7 +7,10 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
     {
         Unhandled = 0,
         Handled = 1,
-        All = 2
+        All = 2,
+        Open = Unhandled,
+        Closed = Handled,
+        Completed = Handled
     }
 
     /// <summary>
@@ -38,12 +41,18 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         All = 0,
         New = 1,
         My = 2,
-        Published = 3
+        Published = 3,
+        Unread = New,
+        DirectMessage = 4,
+        Notification = 5
     }
     public enum SocialMediaReplyBy
     {
         User = 0,
         Handler = 1,
-        System = 2
+        System = 2,
+        Agent = Handler,
+        Visitor = User,
+        Kcs = System
     }
 }

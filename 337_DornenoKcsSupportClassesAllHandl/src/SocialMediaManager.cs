@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Organizations.Dtos;
 using Dorneno.Kcs.Persons.Dtos;
@@ -142,6 +143,53 @@ namespace Dorneno.Kcs.SupportClasses.AllHandlers
             catch (Exception ex)
             {
                 _logger.Error(ex);
+            }
+        }
+
+        /// <summary>The first link of a social media id (a screen name, user id or number), or null.</summary>
+        public static LinkSocialMediaDto GetEntity(string sourceId)
+        {
+            if (string.IsNullOrEmpty(sourceId))
+                return null;
+            try
+            {
+                using (PersistenceManager manager = new PersistenceManager())
+                using (var persistenceManager = manager.CdrPersistenceManager())
+                {
+                    var query = persistenceManager.Session.CreateQuery("select l from " + typeof(LinkSocialMedia).FullName + " l where l.SourceId=:SourceId");
+                    query.SetParameter("SourceId", sourceId);
+                    query.SetMaxResults(1);
+                    var link = query.UniqueResult<LinkSocialMedia>();
+                    return link == null ? null : LinkSocialMedia.ToDto(link);
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+                return null;
+            }
+        }
+
+        /// <summary>The social media ids of one type linked to a person or organization.</summary>
+        public static List<LinkSocialMediaDto> GetEntities(string targetId, string targetType, string targetSource, SocialMediaType sourceType)
+        {
+            if (string.IsNullOrEmpty(targetId))
+                return new List<LinkSocialMediaDto>();
+            try
+            {
+                using (PersistenceManager manager = new PersistenceManager())
+                using (var persistenceManager = manager.CdrPersistenceManager())
+                {
+                    var query = persistenceManager.Session.CreateQuery("select l from " + typeof(LinkSocialMedia).FullName + " l where l.TargetId=:TargetId and l.SourceType=:SourceType");
+                    query.SetParameter("TargetId", targetId);
+                    query.SetParameter("SourceType", sourceType);
+                    return LinkSocialMedia.ToDto(query.List<LinkSocialMedia>());
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+                return new List<LinkSocialMediaDto>();
             }
         }
     }
