@@ -256,7 +256,9 @@ namespace Dorneno.Kcs.Core.Global
         Dorneno_Base_Task,
         Dorneno_Base_Appointment,
         Dorneno_Base_EMail,
-        ExternalAppointment
+        ExternalAppointment,
+        Dorneno_Cmc_Facade_Proxy_Communication_Caseworker,
+        Dorneno_Cmc_Facade_Proxy_Communication_DepartmentCase
     }
 
 

@@ -34,5 +34,10 @@ namespace Dorneno.Kcs.SocialMedia.Messages
         /// </summary>
         [ContentToBeLogged]
         public SocialMediaContactDto SocialMediaMessageDto { get; set; }
+
+        /// <summary>
+        /// A handling response without a contact tells that the handling failed.
+        /// </summary>
+        public ActionResult ActionResult => SocialMediaMessageDto != null ? ActionResult.Success : ActionResult.Failed;
     }
 }

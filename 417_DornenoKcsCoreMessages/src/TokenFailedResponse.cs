@@ -9,5 +9,10 @@ namespace Dorneno.Kcs.Core.Messages
         public TokenFailedResponse()
         {
         }
+
+        /// <summary>
+        /// A token failure is always a failed action.
+        /// </summary>
+        public ActionResult ActionResult => ActionResult.Failed;
     }
 }

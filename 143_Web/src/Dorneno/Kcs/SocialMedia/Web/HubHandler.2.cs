@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.SocialMedia.Web
     /// <summary>
     /// The message handler for receiving reponse messages and sending to the client.
     /// </summary>
-    public class HubHandler : IHandleMessages<SearchStatusUpdated>,
+    public partial class HubHandler : IHandleMessages<SearchStatusUpdated>,
                                         IHandleMessages<SearchStarted>,
                                         IHandleMessages<SearchCompleted>,
                                         IHandleMessages<SearchRelatedResponse>,
@@ -95,7 +95,7 @@ namespace Dorneno.Kcs.SocialMedia.Web
         {
             // Only the exception data object reaches the browser, which keeps the payload to what
             // the business exception carries for display.
-            await HubHelper.GetClient<KcsHub>().businessExceptionOccurred(message.ExceptionDto);
+            await HubHelper.GetClient<KcsHub>().businessExceptionOccurred(message.ExceptionDetails);
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.SocialMedia.Web
         {
             // Only the contact is sent, so the client handler receives the contact detail directly
             // instead of the response wrapper.
-            await HubHelper.GetClient<KcsHub>().fetchSocialMediaDetailResponse(message.SocialMediaContact);
+            await HubHelper.GetClient<KcsHub>().fetchSocialMediaDetailResponse(message.DetailDto);
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace Dorneno.Kcs.SocialMedia.Web
         {
             // The action result is passed as a separate first argument and again inside the full
             // message, so the client callback takes two parameters in this order.
-            await HubHelper.GetClient<KcsHub>().createSocialMediaMessageResponse(message.ActionResult, message);
+            await HubHelper.GetClient<KcsHub>().createSocialMediaMessageResponse(message.Result, message);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace Dorneno.Kcs.SocialMedia.Web
         {
             // Same two-argument shape as the create response: the action result first, then the
             // full bulk reply message.
-            await HubHelper.GetClient<KcsHub>().bulkReplyMessageResponse(message.ActionResult, message);
+            await HubHelper.GetClient<KcsHub>().bulkReplyMessageResponse(message.Result, message);
         }
 
         /// <summary>
@@ -177,46 +177,12 @@ namespace Dorneno.Kcs.SocialMedia.Web
         {
             // Deletion follows the two-argument shape as well; keep the argument order in step
             // with the browser handler.
-            await HubHelper.GetClient<KcsHub>().deleteSocialMediaMessageResponse(message.ActionResult, message);
+            await HubHelper.GetClient<KcsHub>().deleteSocialMediaMessageResponse(message.Result, message);
         }
 
-        /// <summary>
-        /// Handles the <see cref="ReassignMessageResponse"/> message.
-        /// </summary>
-        /// <param name="message">The message.</param>
-        public async Task Handle(ReassignMessageResponse message)
-        {
-            await HubHelper.GetClient<KcsHub>().reassignMessageResponse(message);
-        }
 
-        /// <summary>
-       /// Handles the <see cref="ArchiveSocialMediaMessageResponse"/> message.
-       /// </summary>
-       /// <param name="message">The message.</param>
-        public async Task Handle(ArchiveSocialMediaMessageResponse message)
-        {
-            await HubHelper.GetClient<KcsHub>().archiveSocialMediaMessageResponse(message);
-        }
 
-        /// <summary>
-        /// Handles the <see cref="UpdateSocialMediaMemoResponse"/> message.
-        /// </summary>
-        /// <param name="message">The message.</param>
-        public async Task Handle(UpdateSocialMediaMemoResponse message)
-        {
-            // The client method is named updateMessageMemoResponse, which does not follow the
-            // message type name; browser code depends on this exact spelling.
-            await HubHelper.GetClient<KcsHub>().updateMessageMemoResponse(message);
-        }
 
-        /// <summary>
-        /// Handles the <see cref="LinkSocialMediaResponse"/> message.
-        /// </summary>
-        /// <param name="message">The message.</param>
-        public async Task Handle(LinkSocialMediaResponse message)
-        {
-            await HubHelper.GetClient<KcsHub>().linkSocialMediaResponse(message);
-        }
 
         /// <summary>
         /// Handles the <see cref="FetchStatisticResponse"/> message.

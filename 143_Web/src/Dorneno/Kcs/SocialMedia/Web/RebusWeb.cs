@@ -14,6 +14,7 @@ using Rebus.Config;
 using Rebus.Log4Net;
 using Rebus.Retry.Simple;
 using Rebus.Routing;
+using Rebus.Serialization.Json;
 using Rebus.Transport;
 using Dorneno.Kcs.Core.Web;
 
@@ -46,10 +47,11 @@ namespace Dorneno.Kcs.SocialMedia.Web
                     .Options(o =>
                     {
                         o.SetNumberOfWorkers(RebusConfigSettings.Workers);
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
+                    .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
                     .Events(x =>
                     {
                         x.BeforeMessageSent += (bus, headers, message, context) =>

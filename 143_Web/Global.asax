@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.SocialMedia.Web.Global" Language="C#" %>
