@@ -79,6 +79,8 @@ namespace Dorneno.Kcs.Core.Global
         MultipleEmailConfiguration = Xml,
         EnumCombo = Enum,
         Int = Integer,
-        SettingGroup = RssFeeds + 3
+        SettingGroup = RssFeeds + 3,
+        SecretString = Password,
+        WhatsAppConfiguration = RssFeeds + 4
     }
 }

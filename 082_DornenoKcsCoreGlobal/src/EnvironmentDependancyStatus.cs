@@ -30,6 +30,7 @@ namespace Dorneno.Kcs.Core.Global
         Specific = True,
         Independent = False,
         Dependent = True,
-        Independant = Independent
+        Independant = Independent,
+        Maybe = NotApplicable
     }
 }

@@ -7,7 +7,6 @@ using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.SocialMedia.Dtos;
 using Dorneno.Kcs.SocialMedia.Entities;
-using Dorneno.Kcs.SocialMedia.Helper;
 using Dorneno.Kcs.SocialMedia.Messages;
 using log4net;
 using Rebus.Bus;
@@ -129,7 +128,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             var response = new DeleteSocialMediaMessageResponse()
             {
                 Handler = this.GetType().FullName,
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 Result = result,
                 SessionId = requestMessage.SessionId,
                 UniqueId = requestMessage.UniqueId,

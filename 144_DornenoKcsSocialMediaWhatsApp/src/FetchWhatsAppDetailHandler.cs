@@ -3,7 +3,6 @@ using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.SocialMedia.Dtos;
-using Dorneno.Kcs.SocialMedia.Helper;
 using Dorneno.Kcs.SocialMedia.Messages;
 using log4net;
 using Rebus.Bus;
@@ -75,7 +74,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             var response = new FetchSocialMediaDetailResponse()
             {
                 Handler = GetType().FullName,
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 DetailDto = whatsAppDto,
                 SessionId = requestMessage.SessionId,
             }.InstantiateFrom<FetchSocialMediaDetailRequest, FetchSocialMediaDetailResponse>(requestMessage);

@@ -59,7 +59,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             var response = new FetchSocialMediaMessageCountResponse()
             {
                 Handler = this.GetType().FullName,
-                MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 MessageCount = messageCountDto,
                 SessionId = requestMessage.SessionId,
                 UniqueId = requestMessage.UniqueId,

@@ -114,7 +114,7 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // After RetryAttempts failed deliveries, a message moves to the "error"
                         // queue.
-                        o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())

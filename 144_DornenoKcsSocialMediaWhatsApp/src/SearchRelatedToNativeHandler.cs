@@ -119,7 +119,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             response.DtoList = socialMediaList;
             response.UserId = message.UserId;
             response.UICulture = message.UICulture;
-            response.ResponseEntityType = Core.Global.EntityFqdn.WhatsAppMessage;
+            response.ResponseEntityType = Core.Global.EntityFqdn.WhatsApp;
             await AldevikBus.Send(Bus, message.ReturnAddress, response);
         }
 
@@ -127,7 +127,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
         {
             var searchStarted = new SearchStarted();
             searchStarted.Handler = GetType().FullName;
-            searchStarted.ContentType = Core.Global.EntityFqdn.WhatsAppMessage;
+            searchStarted.ContentType = Core.Global.EntityFqdn.WhatsApp;
             searchStarted.MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"];
             searchStarted.UniqueId = message.UniqueId;
 
@@ -144,7 +144,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             {
                 var searchCompleted = new SearchCompleted();
                 searchCompleted.Handler = GetType().FullName;
-                searchCompleted.ContentType = Core.Global.EntityFqdn.WhatsAppMessage;
+                searchCompleted.ContentType = Core.Global.EntityFqdn.WhatsApp;
                 searchCompleted.MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"];
                 searchCompleted.UniqueId = message.UniqueId;
 

@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Dtos;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -118,7 +119,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             var searchStarted = new SearchStarted();
             searchStarted.Handler = GetType().FullName;
             searchStarted.MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"];
-            searchStarted.ContentType = EntityFqdn.WhatsAppMessage;
+            searchStarted.ContentType = EntityFqdn.WhatsApp;
             searchStarted.UniqueId = message.UniqueId;
             var reply = searchStarted.InstantiateFrom<Message, SearchStarted>(message);
             // Notifications are replies to the incoming message, while results go to the hub
@@ -131,7 +132,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             var searchCompleted = new SearchCompleted();
             searchCompleted.Handler = GetType().FullName;
             searchCompleted.MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"];
-            searchCompleted.ContentType = EntityFqdn.WhatsAppMessage;
+            searchCompleted.ContentType = EntityFqdn.WhatsApp;
             searchCompleted.UniqueId = message.UniqueId;
             var reply = searchCompleted.InstantiateFrom<Message, SearchCompleted>(message);
             await AldevikBus.Reply(Bus, reply);

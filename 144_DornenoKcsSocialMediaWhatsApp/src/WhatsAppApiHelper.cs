@@ -5,7 +5,6 @@ using System.Linq;
 using System.Web;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Entities;
-using Dorneno.Kcs.Core.Global.Storage;
 using Dorneno.Kcs.Core.Interfaces.Repository;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.SocialMedia.Dtos;
@@ -20,6 +19,8 @@ using System.IO.Ports;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
 using Dorneno.Kcs.Core.Global;
 using System.Text.RegularExpressions;
+
+using KcsWebClient = Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient;
 
 namespace Dorneno.Kcs.SocialMedia.WhatsApp
 {

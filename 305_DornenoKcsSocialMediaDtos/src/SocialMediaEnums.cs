@@ -10,7 +10,8 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         All = 2,
         Open = Unhandled,
         Closed = Handled,
-        Completed = Handled
+        Completed = Handled,
+        Automatic = Handled
     }
 
     /// <summary>
@@ -21,7 +22,9 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         All = 0,
         WhatsApp = 1,
         Twitter = 2,
-        Facebook = 3
+        Facebook = 3,
+        None = All,
+        Web = 4
     }
 
     public enum MessageMediaType
@@ -33,7 +36,10 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         /// <summary>
         /// Gap after 3 means new media kinds can take 4 to 9 without moving Other.
         /// </summary>
-        Other = 10
+        Other = 10,
+        NONE = Text,
+        IMAGE = Image,
+        OTHER = Other
     }
 
     public enum SocialMediaSearchType
@@ -44,7 +50,11 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         Published = 3,
         Unread = New,
         DirectMessage = 4,
-        Notification = 5
+        Notification = 5,
+        Closed = 6,
+        Objects = 7,
+        OpenAll = 8,
+        OpenMe = My
     }
     public enum SocialMediaReplyBy
     {
@@ -53,6 +63,10 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         System = 2,
         Agent = Handler,
         Visitor = User,
-        Kcs = System
+        Kcs = System,
+        Customer = User,
+        Employee = Handler,
+        HandlerUser = Handler,
+        SocialMedia = Handler
     }
 }

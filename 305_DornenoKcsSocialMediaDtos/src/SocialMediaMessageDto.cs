@@ -19,6 +19,7 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         public SocialMediaReplyBy ReplyBy;
         public bool IsRead;
         public bool IsPrivate;
+        public bool IsPhoneCallData;
         //for comment
         public SocialMediaUserDto User;
         public bool IsMessageCommentReply;
