@@ -81,6 +81,9 @@ namespace Dorneno.Kcs.Core.Global
         Int = Integer,
         SettingGroup = RssFeeds + 3,
         SecretString = Password,
-        WhatsAppConfiguration = RssFeeds + 4
+        WhatsAppConfiguration = RssFeeds + 4,
+        TrueFalse = Boolean,
+        Body = Text,
+        Server = Url
     }
 }

@@ -104,7 +104,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                     BusinessExceptionMessage exceptionMessage = ExceptionTransmitter.GetMessageUsingException<SocialMediaBusinessExceptionMessage>(requestMessage, ex);
                     // The exception is not rethrown, so Rebus treats the message as handled and
                     // does not retry it.
-                    await Bus.Send(requestMessage.ReturnAddress, exceptionMessage);
+                    await AldevikBus.Send(Bus, requestMessage.ReturnAddress, exceptionMessage);
                 }
             }
         }
@@ -124,7 +124,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             ArchiveSocialMediaMessageResponse message = MessageExtension.InstantiateFrom<ArchiveSocialMediaMessageRequest, ArchiveSocialMediaMessageResponse>(responseMessage, requestMessage);
 
             // Send it to the sender
-            await Bus.Send(requestMessage.ReturnAddress, message);
+            await AldevikBus.Send(Bus, requestMessage.ReturnAddress, message);
         }
 
         /// <summary>

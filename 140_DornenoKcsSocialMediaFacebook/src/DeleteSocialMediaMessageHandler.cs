@@ -125,7 +125,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                     BusinessExceptionMessage exceptionMessage = ExceptionTransmitter.GetMessageUsingException<SocialMediaBusinessExceptionMessage>(requestMessage, ex);
                     // Not rethrown, so Rebus will not retry; posts already deleted and rows
                     // already saved are not rolled back.
-                    await Bus.Send(requestMessage.ReturnAddress, exceptionMessage);
+                    await AldevikBus.Send(Bus, requestMessage.ReturnAddress, exceptionMessage);
                 }
             }
         }
@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             DeleteSocialMediaMessageResponse message = MessageExtension.InstantiateFrom<DeleteSocialMediaMessageRequest, DeleteSocialMediaMessageResponse>(responseMessage, requestMessage);
 
             // Send it to the sender
-            await Bus.Send(requestMessage.ReturnAddress, message);
+            await AldevikBus.Send(Bus, requestMessage.ReturnAddress, message);
         }
     }
 }

@@ -1,6 +1,5 @@
 using Dorneno.Kcs.Core.Interfaces;
 using Dorneno.Kcs.SocialMedia.Dtos;
-using Dorneno.Kcs.SocialMedia.Messages.Command;
 using Facebook;
 using log4net;
 using Newtonsoft.Json;

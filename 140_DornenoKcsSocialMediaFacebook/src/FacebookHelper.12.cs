@@ -6,7 +6,6 @@ using Dorneno.Kcs.Core.Interfaces;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.SocialMedia.Dtos;
 using Dorneno.Kcs.SocialMedia.Entities;
-using Dorneno.Kcs.SocialMedia.Messages.Messages;
 using Facebook;
 using log4net;
 using Newtonsoft.Json;

@@ -14,8 +14,6 @@ using Dorneno.Kcs.Core.Interfaces;
 using Dorneno.Kcs.Core;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Configuration.Dtos;
-using Dorneno.Kcs.Core.Itops.Messages;
-using Dorneno.Kcs.Core.Itops.Interface;
 
 namespace Dorneno.Kcs.SocialMedia.Facebook
 {

@@ -1,22 +1,14 @@
-using Dorneno.KCS.DataAccess.Handler;
 using Dorneno.Kcs.SocialMedia.Entities;
 using Facebook;
 using log4net;
 using System;
 using System.Dynamic;
 using System.Diagnostics;
-using SocialMedia.Messages.ChangeStates;
-using Dorneno.Kcs.SocialMedia.Global;
 using Dorneno.Kcs.Core.Interfaces;
 using Castle.Windsor;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.SocialMedia.Utilities;
-using Dorneno.Kcs.DataAccess.Service;
-using Dorneno.Kcs.Core.Global.Utilities;
-using Dorneno.Kcs.SupportClasses.Utilities;
 using System.Threading;
 using Dorneno.Kcs.Configuration.Dtos;
-using Dorneno.Kcs.Core.Utilities.Configuration;
 
 namespace Dorneno.Kcs.SocialMedia.Facebook
 {

@@ -51,6 +51,33 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             }
         }
 
+        /// <summary>
+        /// The page's public post counts for the handler given by userId: a visitor's post with
+        /// text and without an opened or closed record is new; an opened record counts toward All
+        /// (and My when userId handles it); the page's own posts are published.
+        /// </summary>
+        private SocialMediaMessageCountDto FetchFacebookPublicMessageCount(string userId)
+        {
+            var messageCountDto = new SocialMediaMessageCountDto();
+            var openedSocialMedia = SearchOpenedSocialMedia(false);
+            messageCountDto.AllMessageCount = openedSocialMedia.Count;
+            messageCountDto.MyMessageCount = openedSocialMedia.Count(s => String.Compare(s.HandlerId, userId, StringComparison.OrdinalIgnoreCase) == 0);
+            dynamic posts = GetFacebookPosts();
+            if (posts != null && posts.data != null)
+            {
+                var closedSocialMedia = SearchClosedSocialMedia(false);
+                foreach (dynamic post in posts.data)
+                {
+                    string postId = ToFormattedId(Convert.ToString(post.id));
+                    if (post.from != null && Convert.ToString(post.from.id) == _facebookSetting.PageId)
+                        messageCountDto.PublishedMessageCount++;
+                    else if (!string.IsNullOrEmpty(Convert.ToString(post.message)) && !openedSocialMedia.Any(s => s.MessageId == postId) && !closedSocialMedia.Contains(postId))
+                        messageCountDto.NewMessageCount++;
+                }
+            }
+            return messageCountDto;
+        }
+
         internal SocialMediaMessageCountDto FetchMessageCount(string userId)
         {
             var socialMediaMessageCount = new SocialMediaMessageCountDto();

@@ -1,7 +1,6 @@
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Entities;
 using Dorneno.Kcs.Core.ITOps;
-using Dorneno.Kcs.Core.Messages.CdrProxyService.ZaakApplicatie;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Core.Resources;
 using Dorneno.Kcs.SupportClasses.AllHandlers;

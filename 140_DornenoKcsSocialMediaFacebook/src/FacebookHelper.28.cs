@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
     /// Returns the first page with every later page's "data" items appended, or null when every
     /// attempt fails before any page is read.
     /// </summary>
-    private object GetFacebookPosts()
+    private dynamic GetFacebookPosts()
     {
       int retryCount = 3;
       int retryInterval = 1000;

@@ -18,7 +18,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
         /// Returns the first page's JObject with every later page's "data" array appended, or null
         /// when every attempt throws or the first response is null.
         /// </summary>
-        private object GetPublishedMessages()
+        private dynamic GetPublishedMessages()
         {
             int retryCount = 3;
             int fbRequestWaitTime = 1000;

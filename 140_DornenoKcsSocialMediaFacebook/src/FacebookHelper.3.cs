@@ -1,21 +1,14 @@
 using System;
 using System.Collections.Generic;
 using Castle.Windsor;
-using Dorneno.Kcs.ITOps;
 using Dorneno.Kcs.SocialMedia.Dtos;
 using Dorneno.Kcs.Configuration.Dtos;
-using Dorneno.Kcs.Configuration.Client;
-using Dorneno.Kcs.Exceptions;
 using NHibernate.Linq;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Entities;
 using Newtonsoft.Json;
-using Dorneno.Kcs.Emoji.Client;
 using System.Data.SqlClient;
 using Facebook;
-using Dorneno.Kcs.SocialMedia.Client;
-using Dorneno.Kcs.Core.Interfaces.Managers;
-using Utils = Dorneno.Kcs.Core.Interfaces.Managers.Utils;
 
 namespace Dorneno.Kcs.SocialMedia.Facebook
 {

@@ -16,7 +16,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
         /// Fetches all comment pages for the post, retrying the whole fetch up to requestCount
         /// times; returns null if every attempt fails or the first response is null.
         /// </summary>
-        private object GetFacebookPostComments(string postId)
+        private dynamic GetFacebookPostComments(string postId)
         {
 
             int requestCount = 3; // equals to retry times

@@ -27,7 +27,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
         /// conversation holds all its messages. Returns null if the request gives nothing or every
         /// attempt fails.
         /// </summary>
-        private object GetFacebookPrivateMessages()
+        private dynamic GetFacebookPrivateMessages()
         {
             int maxRequestCount = 3;
             int sleepCounter = 1000;

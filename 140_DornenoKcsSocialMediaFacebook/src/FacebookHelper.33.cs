@@ -24,9 +24,9 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
         /// Returns one merged conversation per ID that was fetched, in input order. An ID whose
         /// three attempts all fail is left out, so the result can be shorter than messageIdList.
         /// </summary>
-        private List<object> GetFacebookPrivateMessages(List<string> messageIdList)
+        private List<dynamic> GetFacebookPrivateMessages(List<string> messageIdList)
         {
-            var messages = new List<object>();
+            var messages = new List<dynamic>();
 
             foreach (var messageId in messageIdList)
             {

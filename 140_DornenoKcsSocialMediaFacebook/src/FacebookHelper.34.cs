@@ -1,19 +1,9 @@
-using Dorneno.Kcs.Core.Entities.Relational;
-using Dorneno.Kcs.Core.Messages.SupportMessages;
-using Dorneno.Kcs.SocialMedia.Dtos.Dto;
-using Dorneno.Kcs.SocialMedia.Facebook.Handlers.SaveActions;
 using log4net;
 using Newtonsoft.Json;
 using Facebook;
 using System;
 using System.Linq;
-using Facebook.Client;
-using Dorneno.Kcs.SocialMedia.Dtos.Constants;
-using Dorneno.Kcs.Core.Entities.Relational.SocialMedia;
-using Dorneno.Kcs.SocialMedia.Dtos.Messages;
-using Dorneno.Kcs.Core.Messages.ITOps;
 using Dorneno.Kcs.Core.Exceptions;
-using Dorneno.Kcs.Core.Dtos.SocialMedia;
 
 namespace Dorneno.Kcs.SocialMedia.Facebook
 {
@@ -24,7 +14,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
         /// fails or yields nothing; callers must handle null because failures are logged here and
         /// never rethrown.
         /// </summary>
-        private object GetFacebookPrivateMessage(string conversationId)
+        private dynamic GetFacebookPrivateMessage(string conversationId)
         {
             object privateMessageArray = null;
             try

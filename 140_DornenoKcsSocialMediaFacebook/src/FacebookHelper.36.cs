@@ -1,14 +1,9 @@
 using Castle.Windsor;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
-using Dorneno.Kcs.Core.Extensions;
 using Dorneno.Kcs.Core.ITOps;
-using Dorneno.Kcs.Core.Logging;
 using Dorneno.Kcs.Core.Messages;
-using Dorneno.Kcs.Core.MessageToken;
-using Dorneno.Kcs.Core.NHibernateConfiguration;
 using Dorneno.Kcs.Core.Repository;
-using Dorneno.Kcs.Core.SupportClasses;
 using Dorneno.Kcs.SocialMedia.Dtos;
 using Dorneno.Kcs.SocialMedia.Entities;
 using Dorneno.Kcs.SocialMedia.Messages;

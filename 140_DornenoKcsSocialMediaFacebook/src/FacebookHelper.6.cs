@@ -1,15 +1,8 @@
 using Dorneno.Kcs.Core;
 using Dorneno.Kcs.Core.Dtos.Audit;
 using Dorneno.Kcs.Core.Dtos;
-using Dorneno.Kcs.Core.Interfaces.SupportClassesAuditing;
-using Dorneno.Kcs.Core.Plugin.SupportClasses;
-using Dorneno.Kcs.Core.Repository.SupportClassesAuditing;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.Core.Resources;
-using Dorneno.Kcs.Core.Services;
-using Dorneno.Kcs.Core.SupportClasses;
-using Dorneno.Kcs.Core.SupportClassesAuditing;
-using Dorneno.Kcs.Core.Tasks;
 using Facebook;
 using NHibernate.Criterion;
 using System;
@@ -22,10 +15,8 @@ using Dorneno.Kcs.Configuration;
 using System.Linq.Expressions;
 using Microsoft.CSharp.RuntimeBinder;
 using Convert = System.Convert;
-using Pages = Dorneno.Kcs.Configuration.Pages;
 using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.SocialMedia.Dtos;
-using Dorneno.Kcs.SocialMedia.Repositories;
 using Dorneno.Kcs.SocialMedia.Messages;
 using Dorneno.Kcs.Core.Messages;
 
@@ -98,7 +89,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 
                             if (startEntry != null)
                             {
-                                var privateMessageDto = PrivateMessageToFacebookDto(sender, startEntry, messageId);
+                                var privateMessageDto = PrivateMessageToFacebookDto(startEntry, messageId);
                                 privateMessageDto.TotalMessage = totalMessage;
                                 privateMessageDto.UnhandledMessage = unAssignedMessage;
                                 // Index 0 is taken as the most recent message of the conversation
@@ -113,7 +104,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 case SocialMediaSearchType.MessageAssigned:
                     // The assigned search narrows the stored records to one user. The latest
                     // search takes every opened record.
-                    var lastPrivateMessagesContact = message.SearchType == SocialMediaSearchType.MessageAssigned ? SearchOpenedSocialMedia(initialSearch: true, userId: message.UserId) : SearchOpenedSocialMedia(initialSearch: true);
+                    var lastPrivateMessagesContact = message.SearchType == SocialMediaSearchType.MessageAssigned ? SearchOpenedSocialMedia(isPrivate: true, userId: message.UserId) : SearchOpenedSocialMedia(isPrivate: true);
 
                     if (lastPrivateMessagesContact != null && lastPrivateMessagesContact.Any())
                     {
@@ -142,7 +133,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
 
                                     if (startEntry != null)
                                     {
-                                       var privateMessageDto = PrivateMessageToFacebookDto(sender, startEntry, messageId);
+                                       var privateMessageDto = PrivateMessageToFacebookDto(startEntry, messageId);
                                        privateMessageDto.TotalMessage = totalMessage;
                                        privateMessageDto.UnhandledMessage = unAssignedMessage;
                                         privateMessageDto.LastChangedDate = (DateTime)latestMessages.data[0].created_time;

@@ -12,7 +12,6 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
         private static ILog _logger;
         private FacebookSetting _facebookSetting;       
         private FacebookClient _singleTonFacebookObject = null;
-        private static Dictionary<string,FacebookClient> _singletonFacebookClientList = null;
         
         internal FacebookHelper(FacebookSetting facebookSetting)
         {
@@ -26,8 +25,6 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             {
                 if (_singleTonFacebookObject == null) 
                 {
-                    // The shared list stays null until ClearSingletonFacebookClientList has run,
-                    // so that call must come before any client is requested.
                     if (!_singletonFacebookClientList.ContainsKey(this._facebookSetting.PageId))
                     {
                         // Clients are keyed by page id only, so a later helper for the same page

@@ -96,7 +96,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             _logger.Debug("Sending response...");
             // Always goes to the fixed social media hub queue, not to the request's return
             // address.
-            await Bus.Send(HubQueueName.SOCIALMEDIA, responseMessage);
+            await AldevikBus.Send(Bus, HubQueueName.SOCIALMEDIA, responseMessage);
         }
     }
 }

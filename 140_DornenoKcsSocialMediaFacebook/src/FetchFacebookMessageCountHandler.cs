@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             FetchSocialMediaMessageCountResponse message = MessageExtension.InstantiateFrom<FetchSocialMediaMessageCountRequest, FetchSocialMediaMessageCountResponse>(responseMessage, requestMessage);
 
             // Send it to the sender
-            await Bus.Send(requestMessage.ReturnAddress, message);
+            await AldevikBus.Send(Bus, requestMessage.ReturnAddress, message);
         }
     }
 }

@@ -1,3 +1,4 @@
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;

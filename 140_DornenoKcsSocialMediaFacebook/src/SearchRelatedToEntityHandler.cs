@@ -195,7 +195,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             result.DtoList = socialMediaList;
             result.UserId = message.UserId;
             result.UICulture = message.UICulture;
-            result.ResponseEntityType = Core.Global.EntityFqdn.COMMUNICATION;
+            result.ResponseEntityType = Core.Global.EntityFqdn.SocialMedia;
             await AldevikBus.Send(Bus, message.ReturnAddress, result);
         }
 
@@ -205,7 +205,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             SearchStarted searchStarted = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = Core.Global.EntityFqdn.COMMUNICATION,
+                ContentType = Core.Global.EntityFqdn.SocialMedia,
                 MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"].ToString(),
                 UniqueId = message.UniqueId,
 
@@ -221,7 +221,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 SearchCompleted searchCompleted = new SearchCompleted
                 {
                     Handler = GetType().FullName,
-                    ContentType = Core.Global.EntityFqdn.COMMUNICATION,
+                    ContentType = Core.Global.EntityFqdn.SocialMedia,
                     MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"].ToString(),
                     UniqueId = message.UniqueId,
 

@@ -1,6 +1,6 @@
 using Dorneno.Kcs.SocialMedia.Messages;
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 
 namespace Dorneno.Kcs.SocialMedia.Facebook
 {

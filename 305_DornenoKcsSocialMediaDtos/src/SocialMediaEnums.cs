@@ -11,7 +11,18 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         Open = Unhandled,
         Closed = Handled,
         Completed = Handled,
-        Automatic = Handled
+        Automatic = Handled,
+        Done = Handled,
+        FINISHED = Handled,
+        Inbox = Unhandled,
+        InProgress = Unhandled,
+        NotFinished = Unhandled,
+        FollowUp = Unhandled,
+        Pending = Unhandled,
+        Opened = Unhandled,
+        UnhandledWaiting = Unhandled,
+        PROCESSING = Unhandled,
+        Unprocessed = Unhandled
     }
 
     /// <summary>
@@ -24,7 +35,13 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         Twitter = 2,
         Facebook = 3,
         None = All,
-        Web = 4
+        Web = 4,
+        Both = All,
+        Unknown = All,
+        Direct = Facebook,
+        FacebookPublicPost = Facebook,
+        FacebookMessenger = Facebook,
+        Comment = Facebook
     }
 
     public enum MessageMediaType
@@ -39,7 +56,10 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         Other = 10,
         NONE = Text,
         IMAGE = Image,
-        OTHER = Other
+        OTHER = Other,
+        File = Other,
+        Picture = Image,
+        Hyperlink = 4
     }
 
     public enum SocialMediaSearchType
@@ -54,7 +74,17 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         Closed = 6,
         Objects = 7,
         OpenAll = 8,
-        OpenMe = My
+        OpenMe = My,
+        Client = My,
+        MessageAssigned = My,
+        Normal = New,
+        SearchNewMessage = New,
+        Open = OpenAll,
+        Latest = OpenAll,
+        Timeline = Published,
+        Related = 9,
+        MessageCount = 10,
+        NewMessageCount = 11
     }
     public enum SocialMediaReplyBy
     {
@@ -67,6 +97,16 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         Customer = User,
         Employee = Handler,
         HandlerUser = Handler,
-        SocialMedia = Handler
+        SocialMedia = Handler,
+        Contact = User,
+        Public = User,
+        Client = User,
+        Association = User,
+        ContactHistory = Handler,
+        Operator = Handler,
+        Page = Handler,
+        ORGANISATION = Handler,
+        KCS = System,
+        NA = System
     }
 }
