@@ -16,6 +16,7 @@ using Rebus.Bus;
 using Rebus.CastleWindsor;
 using Rebus.Compression;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers;
 using Rebus.Messages;
 using Rebus.Persistence.InMem;
@@ -94,6 +95,7 @@ public class RebusHost
                     })
                     .Logging(l => l.Log4Net())
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                     {
                         // "-1" turns the expiry off; any other value marks every outgoing message

@@ -3,6 +3,7 @@ using Rebus.Bus;
 using log4net;
 using log4net.Config;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Persistence.InMem;
 using Rebus.Activation;
 using log4net.Core;
@@ -118,6 +119,7 @@ public class RebusHost
                     })
                     .Logging(l => l.Log4Net())
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Events(e =>
                         e.BeforeMessageSent +=
                           (bus, headers, message, context) =>

@@ -1,0 +1,292 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Configuration.Entities;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Repository;
+using Dorneno.Kcs.SocialMedia.Dtos;
+using Dorneno.Kcs.SocialMedia.Entities;
+using Dorneno.Kcs.SocialMedia.Messages;
+using Facebook;
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.NHibernate;
+using Rebus.Routing.TypeBased;
+using Rebus.Serialization.Json;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Kcs.SocialMedia.Tests
+{
+    /// <summary>
+    /// Fresh Native and Cdr databases made by the migrator, the Facebook connector's default
+    /// handler settings imported with one page, and the social media Coordinator and the Facebook
+    /// connector running under Mono on one queue folder; the Facebook graph that the connector
+    /// reads and writes is kept in the same folder.
+    /// </summary>
+    public sealed class SocialMediaPrograms : IDisposable
+    {
+        public const string CoordinatorQueue = "dorneno.kcs.socialmedia.coordinator";
+        public const string PageId = "p1";
+        public const string PageToken = "page-token";
+        static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        readonly List<Process> _programs = new List<Process>();
+        readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-socialmedia-tests-" + Guid.NewGuid().ToString("N"));
+        public string NativeDatabase => "kcstest_smn_" + _suffix;
+        public string CdrDatabase => "kcstest_smc_" + _suffix;
+
+        public SocialMediaPrograms()
+        {
+            Directory.CreateDirectory(Folder);
+            var builder = new MySqlConnectionStringBuilder(Server);
+            var environment = new Dictionary<string, string>
+            {
+                ["REBUS_MSMQ_FOLDER"] = Folder,
+                ["FACEBOOK_GRAPH_FOLDER"] = Folder,
+                ["ALDEVIK_DatabaseType"] = "MYS",
+                ["ALDEVIK_EnvironmentType"] = "container",
+                ["ALDEVIK_Folder"] = Folder,
+                ["ALDEVIK_DatabaseServer"] = builder.Server,
+                ["ALDEVIK_DatabaseNative"] = NativeDatabase,
+                ["ALDEVIK_DatabaseNativeUser"] = builder.UserID,
+                ["ALDEVIK_DatabaseNativePassword"] = builder.Password,
+                ["ALDEVIK_DatabaseCdr"] = CdrDatabase,
+                ["ALDEVIK_DatabaseCdrUser"] = builder.UserID,
+                ["ALDEVIK_DatabaseCdrPassword"] = builder.Password,
+            };
+            foreach (var pair in environment)
+            {
+                Environment.SetEnvironmentVariable(pair.Key, pair.Value);
+            }
+            foreach (var database in new[] { NativeDatabase, CdrDatabase })
+            {
+                Execute(Server, "CREATE DATABASE " + database);
+            }
+            Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + NativeDatabase, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
+            Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + CdrDatabase, "Dorneno.Kcs.Databases.Cdr.dll", TextWriter.Null);
+
+            // The handler settings as the configuration manager imports them, with the page the
+            // connector answers for.
+            var facebook = new Dorneno.Kcs.SocialMedia.Facebook.DefaultConfigurationSettings().GetSettingsList();
+            facebook.First(s => s.Name == "CONFIGUREFACEBOOKPAGES").Value =
+                "<FacebookPages><FacebookPage PageId=\"" + PageId + "\" PageAccessToken=\"" + PageToken + "\" SourceName=\"Town hall\" SourceId=\"A\" AllowToPublishNewPost=\"true\" /></FacebookPages>";
+            foreach (var setting in facebook.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
+            {
+                setting.Value = Cryptographer.Encrypt(setting.Value);
+            }
+            using (var persistenceManager = new PersistenceManager())
+            using (var native = persistenceManager.NativePersistenceManager())
+            {
+                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(facebook));
+            }
+            GraphStore.Register(PageToken, PageId, "Town hall");
+
+            Start("Dorneno.Kcs.SocialMedia.Coordinator.exe", environment);
+            Start("Dorneno.Kcs.SocialMedia.Facebook.exe", environment);
+            // The connector is ready once its subscriptions at the Coordinator are stored.
+            var subscriptions = Path.Combine(Folder, "subscriptions.json");
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.facebook")))
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+        }
+
+        public string Failure
+        {
+            get
+            {
+                var stopped = _programs.FirstOrDefault(p => p.HasExited);
+                return stopped == null ? null : stopped.StartInfo.Arguments + " stopped: " + stopped.StandardOutput.ReadToEnd();
+            }
+        }
+
+        /// <summary>
+        /// A bus on the web hub's social media queue, which sends the social media messages to the
+        /// Coordinator, as the web part's Web.config routes them.
+        /// </summary>
+        public BuiltinHandlerActivator StartHub(Action<BuiltinHandlerActivator> handlers)
+        {
+            var hub = new BuiltinHandlerActivator();
+            handlers(hub);
+            Configure.With(hub)
+                .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
+                .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                .Transport(t => t.UseMsmq(HubQueueName.SOCIALMEDIA))
+                .Subscriptions(s => s.StoreInNDb())
+                .Routing(r => r.TypeBased().MapAssemblyOf<SearchSocialMediaRequest>(CoordinatorQueue))
+                .Start();
+            return hub;
+        }
+
+        /// <summary>Sends a request from the hub and waits for the first answer of type T that matches.</summary>
+        public async Task<T> Ask<T>(object request, Func<T, bool> match) where T : class
+        {
+            var answered = new TaskCompletionSource<T>();
+            var others = new List<string>();
+            using (var hub = StartHub(h => h.Handle<T>(r =>
+            {
+                if (match(r)) answered.TrySetResult(r);
+                else lock (others) others.Add(JsonConvert.SerializeObject(r));
+                return Task.CompletedTask;
+            })))
+            {
+                await hub.Bus.Send(request);
+                if (await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(60))) != answered.Task)
+                {
+                    throw new TimeoutException("No " + typeof(T).Name + " arrived" + (Failure == null ? "" : ": " + Failure) + "; others: " + string.Join(" | ", others));
+                }
+                return answered.Task.Result;
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (var program in _programs.Where(p => !p.HasExited))
+            {
+                program.StandardInput.WriteLine();
+                if (!program.WaitForExit(10000)) program.Kill();
+            }
+            foreach (var database in new[] { NativeDatabase, CdrDatabase })
+            {
+                Execute(Server, "DROP DATABASE IF EXISTS " + database);
+            }
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+
+        void Start(string exeName, Dictionary<string, string> environment)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            };
+            foreach (var pair in environment)
+            {
+                start.EnvironmentVariables[pair.Key] = pair.Value;
+            }
+            _programs.Add(Process.Start(start));
+        }
+
+        static string ReadShared(string path)
+        {
+            try
+            {
+                using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                using (var reader = new StreamReader(stream))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (IOException)
+            {
+                return string.Empty;
+            }
+        }
+
+        static void Execute(string connectionString, string sql)
+        {
+            using (var connection = new MySqlConnection(connectionString))
+            {
+                connection.Open();
+                new MySqlCommand(sql, connection).ExecuteNonQuery();
+            }
+        }
+    }
+
+    [CollectionDefinition("SocialMediaPrograms")]
+    public class SocialMediaProgramsCollection : ICollectionFixture<SocialMediaPrograms>
+    {
+    }
+
+    /// <summary>
+    /// A visitor's post on the page reaches the hub through a search, is taken in handling (its
+    /// contact stored in the Cdr) and answered; the answer is a comment on the post in the graph.
+    /// </summary>
+    [Collection("SocialMediaPrograms")]
+    public class FacebookTests
+    {
+        readonly SocialMediaPrograms _programs;
+
+        public FacebookTests(SocialMediaPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        async Task<SocialMediaDto> PostAndFind(string text)
+        {
+            new FacebookClient("visitor-" + Guid.NewGuid().ToString("N")).Post("/" + SocialMediaPrograms.PageId + "/feed", new { message = text });
+            var response = await _programs.Ask<SearchSocialMediaResponse>(
+                new SearchSocialMediaRequest { Type = SocialMediaType.Facebook, SearchType = SocialMediaSearchType.New, UserId = "u-1", SessionId = "s-1" },
+                r => r.SocialMediaList != null && r.SocialMediaList.Any(d => d.Message != null && d.Message.Message == text));
+            return response.SocialMediaList.Single(d => d.Message.Message == text);
+        }
+
+        [Fact]
+        public async Task NewSearchFindsTheVisitorsPostOnThePage()
+        {
+            var text = "When is the town hall open? " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var post = await PostAndFind(text);
+
+            Assert.Equal(SocialMediaType.Facebook, post.Type);
+            Assert.StartsWith(SocialMediaPrograms.PageId + "|", post.Id);
+            Assert.Equal("Town hall", post.SourceName);
+        }
+
+        [Fact]
+        public async Task StartHandlingStoresTheContactAndReplyPostsTheAnswerAsACommentOnThePost()
+        {
+            var text = "Can I renew my passport here? " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var post = await PostAndFind(text);
+
+            var contact = new SocialMediaContactDto
+            {
+                MessageId = post.Id,
+                MessageParentId = post.Id,
+                Type = SocialMediaType.Facebook,
+                HandlerId = "u-1",
+                UserId = post.User.Id,
+                UserName = post.User.Name,
+                CurrentStatus = SocialMediaStatus.Open,
+                StartDate = DateTime.Now
+            };
+            var handling = await _programs.Ask<MessageHandlingResponse>(new StartHandlingMessageRequest(contact) { UserId = "u-1", SessionId = "s-1" }, r => r.SocialMediaMessageDto != null && r.SocialMediaMessageDto.MessageId == post.Id);
+            Assert.False(string.IsNullOrEmpty(handling.SocialMediaMessageDto.Id));
+
+            var answer = "Yes, at desk 3. " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var reply = new SocialMediaReplyMessageDto
+            {
+                Message = answer,
+                ParentMessageId = post.Id,
+                HandlingId = handling.SocialMediaMessageDto.Id,
+                Type = SocialMediaType.Facebook,
+                DateTime = DateTime.Now
+            };
+            var replied = await _programs.Ask<ReplyMessageResponse>(new ReplyMessageRequest(reply, null, SocialMediaType.Facebook) { UserId = "u-1", LogOnName = "agent", SessionId = "s-1" }, r => true);
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, replied.Result);
+
+            dynamic comments = new FacebookClient(SocialMediaPrograms.PageToken).Get("/" + post.Id.Split('|')[1] + "/comments");
+            Assert.Contains(((IEnumerable<object>)comments.data).Cast<dynamic>(), c => (string)c.message == answer && (string)c.from.id == SocialMediaPrograms.PageId);
+
+            using (var persistenceManager = new PersistenceManager())
+            using (var cdr = persistenceManager.CdrPersistenceManager())
+            {
+                var stored = cdr.Session.CreateQuery("select h from " + typeof(SocialMediaContactHistory).FullName + " h where h.SocialMediaContactId = :Id").SetParameter("Id", handling.SocialMediaMessageDto.Id).List<SocialMediaContactHistory>();
+                Assert.Contains(stored, h => h.Message == answer);
+            }
+        }
+    }
+}
