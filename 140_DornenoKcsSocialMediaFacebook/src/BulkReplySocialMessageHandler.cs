@@ -73,7 +73,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                                         string fecebookUserId = string.Empty;
                                         foreach (Dtos.SocialMediaContactHistoryDto socialMediaContactHistoryDto in socialMediaBulkReplyMessageDto.ReceiveMessageList)
                                         {
-                                            if (socialMediaContactHistoryDto.ReplyBy == Dtos.SocialMediaReplyBy.Contact)
+                                            if (socialMediaContactHistoryDto.ReplyBy == Dtos.SocialMediaReplyBy.User)
                                             {
                                                 fecebookUserId = socialMediaContactHistoryDto.UserId;
                                                 break;

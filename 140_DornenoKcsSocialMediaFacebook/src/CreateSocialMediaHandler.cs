@@ -34,7 +34,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook {
 
             try {
                 // Requests for another social media type are ignored and get no response.
-                if (message != null && (message.SocialMediaType == SocialMediaType.Facebook || message.SocialMediaType == SocialMediaType.Both)) {
+                if (message != null && (message.SocialMediaType == SocialMediaType.Facebook || message.SocialMediaType == SocialMediaType.All)) {
                     // Starts as ErrorInResource; it turns Successful only after a post returns an
                     // id, and it is never reset between pages.
                     ActionResult actionResult = ActionResult.ErrorInResource;

@@ -42,7 +42,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                     SocialMediaMessageDto privateMessage = PrivateMessageToSocialMediaMessageDto(msg);
 
                     // Handle replies from association. This if the fromId is not in the socialMediaContact object.
-                    if (privateMessage.ReplyBy != SocialMediaReplyBy.Public && socialMediaContact != null)
+                    if (privateMessage.ReplyBy != SocialMediaReplyBy.User && socialMediaContact != null)
                     {
                         // Reads the history list without a null check, unlike the status branch
                         // above, so a contact with a null list throws here for any non-public
@@ -53,11 +53,11 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                             // A message already in the history keeps the user id stored there
                             // instead of the one read from the API.
                             privateMessage.User.Id = fromMessage.UserId;
-                            privateMessage.ReplyBy = SocialMediaReplyBy.ContactHistory; // It is a reply.
+                            privateMessage.ReplyBy = SocialMediaReplyBy.Handler; // It is a reply.
                         }
                         else
                         {
-                            privateMessage.ReplyBy = SocialMediaReplyBy.Association; // Thread-starter.
+                            privateMessage.ReplyBy = SocialMediaReplyBy.User; // Thread-starter.
                         }
 
                     }

@@ -18,7 +18,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 Id = ToFormattedId(Convert.ToString(msg.id)),
                 IsPrivate = true,
                 DateTime = msg.created_time,
-                ReplyBy = Convert.ToString(msg.from.id) == _facebookSetting.PageId ? SocialMediaReplyBy.Customer : SocialMediaReplyBy.Agent
+                ReplyBy = Convert.ToString(msg.from.id) == _facebookSetting.PageId ? SocialMediaReplyBy.User : SocialMediaReplyBy.Handler
             };
 
             socialMediaDto.User = new SocialMediaUserDto();

@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 CurrentStatus       = SocialMediaStatus.Open,
                 MessageId           = facebookDto.Id,
                 MessageParentId     = facebookDto.Id,
-                Type                = SocialMediaType.Direct,
+                Type                = SocialMediaType.Facebook,
                 StartDate           = facebookDto.Message.DateTime
             });
             using (PersistenceManager persistenceManager = new PersistenceManager())

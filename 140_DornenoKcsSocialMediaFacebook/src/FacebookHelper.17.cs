@@ -22,7 +22,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
 
             // A comment is the operator's only when its author id equals the configured page id;
             // every other author counts as a user.
-            commentMessage.ReplyBy = Convert.ToString(comment.from.id) == _facebookSetting.PageId ? SocialMediaReplyBy.Operator : SocialMediaReplyBy.User;
+            commentMessage.ReplyBy = Convert.ToString(comment.from.id) == _facebookSetting.PageId ? SocialMediaReplyBy.Handler : SocialMediaReplyBy.User;
             commentMessage.IsPrivate = false;
             commentMessage.User = new SocialMediaUserDto();
             commentMessage.User.Status = "Available";

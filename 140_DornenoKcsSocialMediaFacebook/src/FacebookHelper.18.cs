@@ -51,7 +51,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                     replyOutPut = new SocialMediaMessageDto();
                     replyOutPut.Id = id;
                     replyOutPut.Message = message.ReplyMessage.Message;
-                    replyOutPut.ReplyBy = SocialMediaReplyBy.KCS;
+                    replyOutPut.ReplyBy = SocialMediaReplyBy.System;
                     replyOutPut.IsPrivate = message.ReplyMessage.IsPrivate;
                     // Local server time, not the time reported by Facebook.
                     replyOutPut.DateTime = DateTime.Now;

@@ -177,7 +177,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                                     // replied by the client.
                                     if (matchingSmedia.MessageHistoryList == null)
                                     {
-                                        matchingSmedia.Message.ReplyBy = SocialMediaReplyBy.Client;
+                                        matchingSmedia.Message.ReplyBy = SocialMediaReplyBy.User;
                                     }
 
                                     result.Add(matchingSmedia);

@@ -95,7 +95,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                                         // The agent's reply is marked as sent by the agent and
                                         // attributed to the requesting user instead of the posting
                                         // account.
-                                        contactHistoryComment.ReplyBy = SocialMediaReplyBy.Agent;
+                                        contactHistoryComment.ReplyBy = SocialMediaReplyBy.Handler;
                                         contactHistoryComment.UserId = message.UserId;
                                         contactHistoryComment.UserName = message.LogOnName;
                                     }

@@ -60,7 +60,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                             // from the fetch, so ids must match exactly as strings.
                             if (history.MessageId == repliedMessageId)
                             {
-                                history.ReplyBy = SocialMediaReplyBy.Employee;
+                                history.ReplyBy = SocialMediaReplyBy.Handler;
                                 history.UserId = requestMessage.UserId;
                                 history.UserName = requestMessage.LogOnName;
                             }

@@ -45,8 +45,8 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
 
             // The page's own comments count as agent replies, and all others as NA.
             entity.ReplyBy = Convert.ToString(comment.from.id) == _facebookSetting.PageId
-                                ? SocialMediaReplyBy.Agent
-                                : SocialMediaReplyBy.NA;
+                                ? SocialMediaReplyBy.Handler
+                                : SocialMediaReplyBy.System;
 
             return entity;
         }

@@ -33,13 +33,13 @@ partial class FacebookHelper : IDisposable
             // The conversation and its first message share the same formatted post id, so replies
             // attach to this record.
             facebookDto.Id = ToFormattedId(Convert.ToString(post.id));
-            facebookDto.Type = SocialMediaType.FacebookPublicPost;
+            facebookDto.Type = SocialMediaType.Facebook;
             facebookDto.User = user;
             facebookDto.Message = new SocialMediaMessageDto();
             facebookDto.Message.Id = ToFormattedId(Convert.ToString(post.id));
             facebookDto.Message.Message = post.message;
             facebookDto.Message.DateTime = post.created_time;
-            facebookDto.Message.ReplyBy = SocialMediaReplyBy.Public;
+            facebookDto.Message.ReplyBy = SocialMediaReplyBy.User;
             facebookDto.Message.IsRead = false;
             facebookDto.Message.IsPrivate = false;
             facebookDto.Message.User = user;

@@ -95,7 +95,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
 				facebookDto.MessageHandling.MessageId = ToFormattedId(Convert.ToString(result.id));
 				// The new post is top level, so its parent id is its own id.
 				facebookDto.MessageHandling.MessageParentId = ToFormattedId(Convert.ToString(result.id));
-				facebookDto.MessageHandling.Type = SocialMediaType.Comment;
+				facebookDto.MessageHandling.Type = SocialMediaType.Facebook;
 				facebookDto.MessageHandling.UserId = result.from.id;
 				facebookDto.MessageHandling.UserName = result.from.name;
 				facebookDto.MessageHandling.IsPrivate = false;

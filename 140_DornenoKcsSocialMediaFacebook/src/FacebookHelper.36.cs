@@ -175,7 +175,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             socialMediaContactHistory.MessageDateTime = socialMediaMessageDto.DateTime;
             socialMediaContactHistory.ReplyBy = socialMediaMessageDto.ReplyBy;
             // A reply is flagged as by the system only when ReplyBy is Agent.
-            socialMediaContactHistory.IsReplyBySystem = socialMediaMessageDto.ReplyBy == SocialMediaReplyBy.Agent;
+            socialMediaContactHistory.IsReplyBySystem = socialMediaMessageDto.ReplyBy == SocialMediaReplyBy.Handler;
 
             return socialMediaContactHistory;
         }
@@ -204,7 +204,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             socialMediaContactHistory.UserName = message.LogOnName;
             socialMediaContactHistory.MessageDateTime = socialMediaContactDto.StartDate;
             socialMediaContactHistory.ReplyBy = socialMediaMessageDto.ReplyBy;
-            socialMediaContactHistory.IsReplyBySystem = socialMediaMessageDto.ReplyBy == SocialMediaReplyBy.Agent;
+            socialMediaContactHistory.IsReplyBySystem = socialMediaMessageDto.ReplyBy == SocialMediaReplyBy.Handler;
 
             return socialMediaContactHistory;
         }

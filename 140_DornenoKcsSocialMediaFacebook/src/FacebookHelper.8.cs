@@ -26,7 +26,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
         {
             FacebookDto dto = new FacebookDto();
             dto.Id = ToFormattedId(messageId);
-            dto.Type = SocialMediaType.FacebookMessenger;
+            dto.Type = SocialMediaType.Facebook;
             // Single private message, so the count starts at zero.
             dto.TotalMessage = 0;
 
@@ -45,7 +45,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
             dto.Message.DateTime = msgObj.created_time;
             // Sender id is compared as text with the configured PageId; an exact match marks the
             // page as author, anything else counts as the customer.
-            dto.Message.ReplyBy = (Convert.ToString(msgObj.from.id) == _facebookSetting.PageId) ? SocialMediaReplyBy.Page : SocialMediaReplyBy.Customer;
+            dto.Message.ReplyBy = (Convert.ToString(msgObj.from.id) == _facebookSetting.PageId) ? SocialMediaReplyBy.Handler : SocialMediaReplyBy.User;
             dto.Message.IsRead = false;
             dto.Message.IsPrivate = true;
 

@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                                     }
 
                                     contactHistory.MessageId = sendReplyMessage.Id;
-                                    contactHistory.ReplyBy = SocialMediaReplyBy.ORGANISATION;
+                                    contactHistory.ReplyBy = SocialMediaReplyBy.Handler;
                                     contactHistory.MessageDateTime = DateTime.Now;
                                     contactHistory.UserId = message.UserId;
                                     contactHistory.UserName = message.LogOnName;

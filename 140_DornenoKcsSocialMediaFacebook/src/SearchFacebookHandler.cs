@@ -44,7 +44,7 @@ namespace Dorneno.Kcs.SocialMedia.Facebook
                 // A null message is ignored. A request typed Unknown is also searched here, so
                 // untyped searches include Facebook.
                 if (message != null && (message.Type == SocialMediaType.Facebook
-                    || message.Type == SocialMediaType.Unknown))
+                    || message.Type == SocialMediaType.All))
                 {
                     // The order is started, then results, then completed, so the receiver can
                     // treat the completed notice as the end of the result stream.

@@ -153,7 +153,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                     createSocialMediaContactHistory = twitterHelper.ToSocialMediaContactHistory(socialMediaContactDto, twitterDto.Message, socialMediaContactDto.Id, message);
                     // Marks the history entry as a reply made from this system rather than from
                     // the microblog side.
-                    createSocialMediaContactHistory.ReplyBy = SocialMediaReplyBy.Kcs;
+                    createSocialMediaContactHistory.ReplyBy = SocialMediaReplyBy.System;
                     persistenceManagerStrategy.Save(createSocialMediaContactHistory);
                 }
             }

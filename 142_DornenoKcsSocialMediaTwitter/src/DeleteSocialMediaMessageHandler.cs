@@ -91,7 +91,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                             socialMediaContactHistory.MessageId = socialMediaMessage.Message.Id;
                                             // Marked as sent by the visitor, since the stored text
                                             // is the original inbound message.
-                                            socialMediaContactHistory.ReplyBy = SocialMediaReplyBy.Visitor;
+                                            socialMediaContactHistory.ReplyBy = SocialMediaReplyBy.User;
                                             socialMediaContactHistory.MessageDateTime = socialMediaMessage.Message.DateTime;
                                             socialMediaContactHistory.UserId = socialMediaMessage.Message.User.Id;
                                             socialMediaContactHistory.UserName = socialMediaMessage.Message.User.Name;

@@ -100,7 +100,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                 entity.MediaData = string.Join("|", replyMessage.MediaList);
                             }
                             entity.MessageId = replyMessage.Id;
-                            entity.ReplyBy = SocialMediaReplyBy.Agent;
+                            entity.ReplyBy = SocialMediaReplyBy.Handler;
                             entity.MessageDateTime = DateTime.Now;
                             entity.UserId = message.UserId;
                             entity.UserName = message.LogOnName;
@@ -179,7 +179,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                             replyMessage.Message = message.ReplyMessage.Message;
                             replyMessage.MediaType = message.ReplyMessage.MediaType;
                             replyMessage.MediaList = message.ReplyMessage.MediaList;
-                            replyMessage.ReplyBy = SocialMediaReplyBy.Agent;
+                            replyMessage.ReplyBy = SocialMediaReplyBy.Handler;
                             replyMessage.IsPrivate = message.ReplyMessage.IsPrivate;
                             replyMessage.DateTime = DateTime.Now;
                             replyMessage.User = new SocialMediaUserDto();

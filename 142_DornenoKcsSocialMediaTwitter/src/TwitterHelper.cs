@@ -508,7 +508,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 User = user
             };
             bool isOwn = string.Compare(user.ScreenName, _twitterSetting.ScreenName, StringComparison.OrdinalIgnoreCase) == 0;
-            message.ReplyBy = isOwn ? SocialMediaReplyBy.Agent : SocialMediaReplyBy.Visitor;
+            message.ReplyBy = isOwn ? SocialMediaReplyBy.Handler : SocialMediaReplyBy.User;
             return new TwitterDto
             {
                 Id = id,
@@ -563,7 +563,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 MediaList = string.IsNullOrEmpty(m.MessageCreate?.MediaAttachment) ? null : new List<string> { m.MessageCreate.MediaAttachment },
                 DateTime = m.CreatedTimeStamp,
                 IsPrivate = true,
-                ReplyBy = m.MessageCreate?.SenderId == correspondentId ? SocialMediaReplyBy.Visitor : SocialMediaReplyBy.Agent,
+                ReplyBy = m.MessageCreate?.SenderId == correspondentId ? SocialMediaReplyBy.User : SocialMediaReplyBy.Handler,
                 User = m.MessageCreate?.SenderId == correspondentId ? user : new SocialMediaUserDto { Id = m.MessageCreate?.SenderId, ScreenName = _twitterSetting.ScreenName }
             }).ToList();
             var last = history.LastOrDefault();
@@ -656,7 +656,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                 MessageDateTime = message.DateTime,
                 UserId = request.UserId,
                 UserName = request.LogOnName,
-                ReplyBy = SocialMediaReplyBy.Agent
+                ReplyBy = SocialMediaReplyBy.Handler
             };
         }
 

@@ -107,7 +107,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                                                                 // reply source from WhatsApp.
                                                                 if (messageId == whatsAppMessage.Id)
                                                                 {
-                                                                    whatsAppContactHistory.ReplyBy = SocialMediaReplyBy.SocialMedia;
+                                                                    whatsAppContactHistory.ReplyBy = SocialMediaReplyBy.Handler;
                                                                     whatsAppContactHistory.UserId = message.UserId;
                                                                     whatsAppContactHistory.UserName = message.LogOnName;
                                                                 }

@@ -32,7 +32,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             {
                 // None is accepted as well as WhatsApp; any other type is ignored and receives no
                 // response.
-                if ((requestMessage.SocialMediaType == SocialMediaType.WhatsApp) || (requestMessage.SocialMediaType == SocialMediaType.None))
+                if ((requestMessage.SocialMediaType == SocialMediaType.WhatsApp) || (requestMessage.SocialMediaType == SocialMediaType.All))
                 {
                     var result = ActionResult.Success;
                     

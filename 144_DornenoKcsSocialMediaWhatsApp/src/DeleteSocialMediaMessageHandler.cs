@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                                             }
 
                                             socialMediaContactHistory.MessageId = socialMediaMessageDto.Message.Id;
-                                            socialMediaContactHistory.ReplyBy = SocialMediaReplyBy.Visitor;
+                                            socialMediaContactHistory.ReplyBy = SocialMediaReplyBy.User;
                                             socialMediaContactHistory.MessageDateTime = socialMediaMessageDto.Message.DateTime;
                                             socialMediaContactHistory.UserId = socialMediaMessageDto.Message.User.Id;
                                             socialMediaContactHistory.UserName = socialMediaMessageDto.Message.User.Name;

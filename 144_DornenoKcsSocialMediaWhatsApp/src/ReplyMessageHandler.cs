@@ -86,7 +86,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                                     }
 
                                     sendMsg.MessageId = message.MessageId;
-                                    sendMsg.ReplyBy = SocialMediaReplyBy.Customer;
+                                    sendMsg.ReplyBy = SocialMediaReplyBy.User;
                                     sendMsg.MessageDateTime = DateTime.Now;
                                     sendMsg.UserId = message.UserId;
                                     sendMsg.UserName = message.ReplyMessage.UserName;

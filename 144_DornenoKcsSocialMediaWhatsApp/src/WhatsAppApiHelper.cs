@@ -324,7 +324,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                     socialMediaDto.MessageHistoryList = GetFilterMessageHistoryList(whatsAppDto, socialMediaContactDto.MessageId,true);
                     foreach (var message in socialMediaDto.MessageHistoryList)
                     {
-                        if (message.ReplyBy == SocialMediaReplyBy.Employee)
+                        if (message.ReplyBy == SocialMediaReplyBy.Handler)
                         {
                             // Employee messages take the handler's name, id and reply kind from
                             // the case history entry with the same message id.
@@ -604,13 +604,13 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
             messageHistoryDto.DateTime = messageObject.Time;
             // FromMe marks messages sent from the centre. They are shown as Employee and renamed
             // later from the case history when a matching entry exists.
-            messageHistoryDto.ReplyBy = messageObject.FromMe.ToString().ToLowerInvariant() == "true" ? SocialMediaReplyBy.Employee : SocialMediaReplyBy.Customer;
+            messageHistoryDto.ReplyBy = messageObject.FromMe.ToString().ToLowerInvariant() == "true" ? SocialMediaReplyBy.Handler : SocialMediaReplyBy.User;
             messageHistoryDto.User = new SocialMediaUserDto();
             messageHistoryDto.User.Status = "Available";
             messageHistoryDto.User.Id = messageObject.Author;
             // Messages sent from the centre show the fixed name "Systeem"; customer messages show
             // the sender name.
-            messageHistoryDto.User.Name = messageHistoryDto.ReplyBy == SocialMediaReplyBy.Customer ? messageObject.SenderName : "Systeem";
+            messageHistoryDto.User.Name = messageHistoryDto.ReplyBy == SocialMediaReplyBy.User ? messageObject.SenderName : "Systeem";
             messageHistoryDto.User.MobileNumber = messageHistoryDto.User.Id;
             return messageHistoryDto;
         }
@@ -643,7 +643,7 @@ namespace Dorneno.Kcs.SocialMedia.WhatsApp
                 Message = message.ReplyMessage.Message,
                 MediaType = message.ReplyMessage.MediaType,
                 MediaList = message.ReplyMessage.MediaList,
-                ReplyBy = SocialMediaReplyBy.HandlerUser,
+                ReplyBy = SocialMediaReplyBy.Handler,
                 IsPrivate = true,
                 DateTime = DateTime.Now,
                 User = new SocialMediaUserDto()

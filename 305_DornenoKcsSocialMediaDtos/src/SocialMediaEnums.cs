@@ -34,14 +34,7 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         WhatsApp = 1,
         Twitter = 2,
         Facebook = 3,
-        None = All,
-        Web = 4,
-        Both = All,
-        Unknown = All,
-        Direct = Facebook,
-        FacebookPublicPost = Facebook,
-        FacebookMessenger = Facebook,
-        Comment = Facebook
+        Web = 4
     }
 
     public enum MessageMediaType
@@ -90,23 +83,6 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
     {
         User = 0,
         Handler = 1,
-        System = 2,
-        Agent = Handler,
-        Visitor = User,
-        Kcs = System,
-        Customer = User,
-        Employee = Handler,
-        HandlerUser = Handler,
-        SocialMedia = Handler,
-        Contact = User,
-        Public = User,
-        Client = User,
-        Association = User,
-        ContactHistory = Handler,
-        Operator = Handler,
-        Page = Handler,
-        ORGANISATION = Handler,
-        KCS = System,
-        NA = System
+        System = 2
     }
 }

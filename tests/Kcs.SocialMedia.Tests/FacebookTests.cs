@@ -11,7 +11,10 @@ using Dorneno.Kcs.SocialMedia.Dtos;
 using Dorneno.Kcs.SocialMedia.Entities;
 using Dorneno.Kcs.SocialMedia.Messages;
 using Facebook;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
 using MySql.Data.MySqlClient;
+using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Rebus.Activation;
 using Rebus.Config;
@@ -42,6 +45,8 @@ namespace Kcs.SocialMedia.Tests
         public string NativeDatabase => "kcstest_smn_" + _suffix;
         public string CdrDatabase => "kcstest_smc_" + _suffix;
 
+        public string WebUrl { get; }
+
         public SocialMediaPrograms()
         {
             Directory.CreateDirectory(Folder);
@@ -60,7 +65,15 @@ namespace Kcs.SocialMedia.Tests
                 ["ALDEVIK_DatabaseCdr"] = CdrDatabase,
                 ["ALDEVIK_DatabaseCdrUser"] = builder.UserID,
                 ["ALDEVIK_DatabaseCdrPassword"] = builder.Password,
+                ["MONO_IOMAP"] = "all",
             };
+            {
+                var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                probe.Start();
+                WebUrl = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/";
+                probe.Stop();
+                environment["ALDEVIK_ApplicationUrl"] = WebUrl;
+            }
             foreach (var pair in environment)
             {
                 Environment.SetEnvironmentVariable(pair.Key, pair.Value);
@@ -88,13 +101,18 @@ namespace Kcs.SocialMedia.Tests
             }
             GraphStore.Register(PageToken, PageId, "Town hall");
 
-            Start("Dorneno.Kcs.SocialMedia.Coordinator.exe", environment);
-            Start("Dorneno.Kcs.SocialMedia.Facebook.exe", environment);
+            Start("Dorneno.Kcs.SocialMedia.Coordinator.exe", "", environment);
+            Start("Dorneno.Kcs.SocialMedia.Facebook.exe", "", environment);
+            {
+                // The social media web part, served from its folder by the xsp4 stand-in.
+                var parts = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+                Start("Xsp4Host.exe", "--root \"" + Path.Combine(parts, "143_Web") + "\" --port " + new Uri(WebUrl).Port, environment);
+            }
             // The connector is ready once its subscriptions at the Coordinator are stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.facebook")))
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.facebook") && Answers(WebUrl + "signalr/ping")))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -110,8 +128,8 @@ namespace Kcs.SocialMedia.Tests
         }
 
         /// <summary>
-        /// A bus on the web hub's social media queue, which sends the social media messages to the
-        /// Coordinator, as the web part's Web.config routes them.
+        /// A bus of its own that sends the social media messages to the Coordinator, as the web
+        /// part's Web.config routes them; the answers come back to its queue.
         /// </summary>
         public BuiltinHandlerActivator StartHub(Action<BuiltinHandlerActivator> handlers)
         {
@@ -120,7 +138,7 @@ namespace Kcs.SocialMedia.Tests
             Configure.With(hub)
                 .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
                 .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
-                .Transport(t => t.UseMsmq(HubQueueName.SOCIALMEDIA))
+                .Transport(t => t.UseMsmq("kcs.socialmedia.tests"))
                 .Subscriptions(s => s.StoreInNDb())
                 .Routing(r => r.TypeBased().MapAssemblyOf<SearchSocialMediaRequest>(CoordinatorQueue))
                 .Start();
@@ -162,11 +180,24 @@ namespace Kcs.SocialMedia.Tests
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
 
-        void Start(string exeName, Dictionary<string, string> environment)
+        static bool Answers(string url)
+        {
+            try
+            {
+                using (var client = new System.Net.WebClient()) client.DownloadString(url);
+                return true;
+            }
+            catch (System.Net.WebException)
+            {
+                return false;
+            }
+        }
+
+        void Start(string exeName, string arguments, Dictionary<string, string> environment)
         {
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName);
             bool mono = Type.GetType("Mono.Runtime") != null;
-            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
@@ -212,8 +243,9 @@ namespace Kcs.SocialMedia.Tests
     }
 
     /// <summary>
-    /// A visitor's post on the page reaches the hub through a search, is taken in handling (its
-    /// contact stored in the Cdr) and answered; the answer is a comment on the post in the graph.
+    /// A visitor's post on the page reaches a SignalR client of the web part through a search, is
+    /// taken in handling (its contact stored in the Cdr) and answered; the answer is a comment on
+    /// the post in the graph.
     /// </summary>
     [Collection("SocialMediaPrograms")]
     public class FacebookTests
@@ -226,24 +258,37 @@ namespace Kcs.SocialMedia.Tests
             Assert.True(_programs.Failure == null, _programs.Failure);
         }
 
-        async Task<SocialMediaDto> PostAndFind(string text)
+        /// <summary>
+        /// A visitor posts on the page; a New search of the web part's hub finds the post.
+        /// </summary>
+        async Task<JToken> PostAndFind(string text)
         {
             new FacebookClient("visitor-" + Guid.NewGuid().ToString("N")).Post("/" + SocialMediaPrograms.PageId + "/feed", new { message = text });
-            var response = await _programs.Ask<SearchSocialMediaResponse>(
-                new SearchSocialMediaRequest { Type = SocialMediaType.Facebook, SearchType = SocialMediaSearchType.New, UserId = "u-1", SessionId = "s-1" },
-                r => r.SocialMediaList != null && r.SocialMediaList.Any(d => d.Message != null && d.Message.Message == text));
-            return response.SocialMediaList.Single(d => d.Message.Message == text);
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = Guid.NewGuid().ToString("N"), ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                var found = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JToken>("searchSocialMediaResponse", response =>
+                {
+                    var post = ((JArray)response["SocialMediaList"])?.FirstOrDefault(d => (string)d["Message"]?["Message"] == text);
+                    if (post != null) found.TrySetResult(post);
+                });
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("AdvancedSearch", null, SocialMediaType.Facebook, SocialMediaSearchType.New, "m-" + Guid.NewGuid().ToString("N"));
+                Assert.True(await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(60))) == found.Task, "No search answer reached the client" + (_programs.Failure == null ? "" : ": " + _programs.Failure));
+                return found.Task.Result;
+            }
         }
 
         [Fact]
-        public async Task NewSearchFindsTheVisitorsPostOnThePage()
+        public async Task NewSearchOfTheWebPartsHubAnswersTheClientWithTheVisitorsPost()
         {
             var text = "When is the town hall open? " + Guid.NewGuid().ToString("N").Substring(0, 6);
             var post = await PostAndFind(text);
 
-            Assert.Equal(SocialMediaType.Facebook, post.Type);
-            Assert.StartsWith(SocialMediaPrograms.PageId + "|", post.Id);
-            Assert.Equal("Town hall", post.SourceName);
+            Assert.Equal("Facebook", (string)post["Type"]);
+            Assert.StartsWith(SocialMediaPrograms.PageId + "|", (string)post["Id"]);
+            Assert.Equal("Town hall", (string)post["SourceName"]);
         }
 
         [Fact]
@@ -252,25 +297,26 @@ namespace Kcs.SocialMedia.Tests
             var text = "Can I renew my passport here? " + Guid.NewGuid().ToString("N").Substring(0, 6);
             var post = await PostAndFind(text);
 
+            var postId = (string)post["Id"];
             var contact = new SocialMediaContactDto
             {
-                MessageId = post.Id,
-                MessageParentId = post.Id,
+                MessageId = postId,
+                MessageParentId = postId,
                 Type = SocialMediaType.Facebook,
                 HandlerId = "u-1",
-                UserId = post.User.Id,
-                UserName = post.User.Name,
+                UserId = (string)post["User"]["Id"],
+                UserName = (string)post["User"]["Name"],
                 CurrentStatus = SocialMediaStatus.Open,
                 StartDate = DateTime.Now
             };
-            var handling = await _programs.Ask<MessageHandlingResponse>(new StartHandlingMessageRequest(contact) { UserId = "u-1", SessionId = "s-1" }, r => r.SocialMediaMessageDto != null && r.SocialMediaMessageDto.MessageId == post.Id);
+            var handling = await _programs.Ask<MessageHandlingResponse>(new StartHandlingMessageRequest(contact) { UserId = "u-1", SessionId = "s-1" }, r => r.SocialMediaMessageDto != null && r.SocialMediaMessageDto.MessageId == postId);
             Assert.False(string.IsNullOrEmpty(handling.SocialMediaMessageDto.Id));
 
             var answer = "Yes, at desk 3. " + Guid.NewGuid().ToString("N").Substring(0, 6);
             var reply = new SocialMediaReplyMessageDto
             {
                 Message = answer,
-                ParentMessageId = post.Id,
+                ParentMessageId = postId,
                 HandlingId = handling.SocialMediaMessageDto.Id,
                 Type = SocialMediaType.Facebook,
                 DateTime = DateTime.Now
@@ -278,7 +324,7 @@ namespace Kcs.SocialMedia.Tests
             var replied = await _programs.Ask<ReplyMessageResponse>(new ReplyMessageRequest(reply, null, SocialMediaType.Facebook) { UserId = "u-1", LogOnName = "agent", SessionId = "s-1" }, r => true);
             Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, replied.Result);
 
-            dynamic comments = new FacebookClient(SocialMediaPrograms.PageToken).Get("/" + post.Id.Split('|')[1] + "/comments");
+            dynamic comments = new FacebookClient(SocialMediaPrograms.PageToken).Get("/" + postId.Split('|')[1] + "/comments");
             Assert.Contains(((IEnumerable<object>)comments.data).Cast<dynamic>(), c => (string)c.message == answer && (string)c.from.id == SocialMediaPrograms.PageId);
 
             using (var persistenceManager = new PersistenceManager())
