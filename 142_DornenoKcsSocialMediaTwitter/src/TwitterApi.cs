@@ -21,7 +21,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
     /// </summary>
     public class TwitterApi
     {
-        const string TwitterApiBaseUrl = "https://api.twitter.com/1.1/";
+        static readonly string TwitterApiBaseUrl = TwitterSettings.TwitterApiUrl + "1.1/";
         const string TwitterApiMediaBaseUrl = "https://upload.twitter.com/1.1/";
 
         readonly string consumerKey;
@@ -81,7 +81,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
             // base string.
             Dictionary<string, string> data = new Dictionary<string, string>();
 
-            string url = $"https://api.twitter.com/1.1/direct_messages/events/new.json";
+            string url = $"{TwitterApiBaseUrl}direct_messages/events/new.json";
             var oAuthHeader = GenerateOAuthHeader(url, data, "POST");
             var formData = new StringContent(json, Encoding.UTF8, "application/json");
             return SendRequest(url, oAuthHeader, formData);
@@ -231,10 +231,10 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
             {
                 // The ids are passed into the URL unencoded, so the signature only matches when
                 // they contain no characters that need escaping, such as comma-separated numbers.
-                var fullUrl = $"https://api.twitter.com/1.1/users/lookup.json?user_id={userIds}";
+                var fullUrl = $"{TwitterApiBaseUrl}users/lookup.json?user_id={userIds}";
                 var client = new HttpClient();
                 var request = new HttpRequestMessage(HttpMethod.Get, fullUrl);
-                var oAuthHeader = GenerateOAuthHeader("https://api.twitter.com/1.1/users/lookup.json", data, "GET");
+                var oAuthHeader = GenerateOAuthHeader(TwitterApiBaseUrl + "users/lookup.json", data, "GET");
                 System.Net.ServicePointManager.SecurityProtocol |= System.Net.SecurityProtocolType.Tls12;
                 request.Headers.Add("Authorization", oAuthHeader);
                 var httpResp = await client.SendAsync(request);
@@ -255,10 +255,10 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
             
             try
             {
-                var fullUrl = $"https://api.twitter.com/1.1/users/show.json?screen_name={screenName}";
+                var fullUrl = $"{TwitterApiBaseUrl}users/show.json?screen_name={screenName}";
                 var client = new HttpClient();
                 var request = new HttpRequestMessage(HttpMethod.Get, fullUrl);
-                var oAuthHeader = GenerateOAuthHeader("https://api.twitter.com/1.1/users/show.json", data, "GET");
+                var oAuthHeader = GenerateOAuthHeader(TwitterApiBaseUrl + "users/show.json", data, "GET");
                 System.Net.ServicePointManager.SecurityProtocol |= System.Net.SecurityProtocolType.Tls12;
                 request.Headers.Add("Authorization",oAuthHeader);
                 var httpResp = await client.SendAsync(request);

@@ -253,7 +253,12 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
         /// <summary>
         /// Token endpoint used for every account in Initialize.
         /// </summary>
-        public static string OAuthUrl = @"https://api.twitter.com/oauth2/token";
+        public static string OAuthUrl = TwitterApiUrl + "oauth2/token";
+
+        /// <summary>
+        /// The API's address (App.config TwitterApiUrl, else the public one).
+        /// </summary>
+        internal static string TwitterApiUrl => System.Configuration.ConfigurationManager.AppSettings["TwitterApiUrl"] ?? "https://api.twitter.com/";
     
     }
 }

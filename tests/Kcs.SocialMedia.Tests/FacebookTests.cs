@@ -46,6 +46,7 @@ namespace Kcs.SocialMedia.Tests
         public string CdrDatabase => "kcstest_smc_" + _suffix;
 
         public string WebUrl { get; }
+        public TwitterApiStandIn Twitter { get; } = new TwitterApiStandIn();
 
         public SocialMediaPrograms()
         {
@@ -90,6 +91,17 @@ namespace Kcs.SocialMedia.Tests
             var facebook = new Dorneno.Kcs.SocialMedia.Facebook.DefaultConfigurationSettings().GetSettingsList();
             facebook.First(s => s.Name == "CONFIGUREFACEBOOKPAGES").Value =
                 "<FacebookPages><FacebookPage PageId=\"" + PageId + "\" PageAccessToken=\"" + PageToken + "\" SourceName=\"Town hall\" SourceId=\"A\" AllowToPublishNewPost=\"true\" /></FacebookPages>";
+            var twitter = new Dorneno.Kcs.SocialMedia.Twitter.DefaultConfigurationSettings().GetSettingsList();
+            twitter.First(s => s.Name == "CONFIGURETWITTERACCOUNTS").Value =
+                "<TwitterAccounts><TwitterAccount Id=\"t1\" ScreenName=\"townhall\" ApiKey=\"key\" ApiSecretKey=\"secret\" AccessToken=\"100-token\" AccessTokenSecret=\"token-secret\" SourceName=\"Town hall on Twitter\" SourceId=\"B\" AllowToPublishNewPost=\"true\" /></TwitterAccounts>";
+            twitter.First(s => s.Name == "PUBLICSEARCHURL").Value = Twitter.BaseUrl + "1.1/search/tweets.json?q={0}&count=100";
+            // An encrypted setting left empty can't be read back: the single-account keys, which
+            // the account list above replaces, get a value.
+            foreach (var setting in twitter.Where(s => s.IsEncrypted && string.IsNullOrEmpty(s.Value)))
+            {
+                setting.Value = "unused";
+            }
+            facebook = facebook.Concat(twitter).ToList();
             foreach (var setting in facebook.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
             {
                 setting.Value = Cryptographer.Encrypt(setting.Value);
@@ -103,6 +115,10 @@ namespace Kcs.SocialMedia.Tests
 
             Start("Dorneno.Kcs.SocialMedia.Coordinator.exe", "", environment);
             Start("Dorneno.Kcs.SocialMedia.Facebook.exe", "", environment);
+            // The Twitter connector's App.config points it at the API stand-in.
+            var twitterConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dorneno.Kcs.SocialMedia.Twitter.exe.config");
+            File.WriteAllText(twitterConfig, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(twitterConfig), "key=\"TwitterApiUrl\" value=\"[^\"]*\"", "key=\"TwitterApiUrl\" value=\"" + Twitter.BaseUrl + "\""));
+            Start("Dorneno.Kcs.SocialMedia.Twitter.exe", "", environment);
             {
                 // The social media web part, served from its folder by the xsp4 stand-in.
                 var parts = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
@@ -112,7 +128,7 @@ namespace Kcs.SocialMedia.Tests
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.facebook") && Answers(WebUrl + "signalr/ping")))
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.facebook") && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.twitter") && Answers(WebUrl + "signalr/ping")))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -166,6 +182,28 @@ namespace Kcs.SocialMedia.Tests
             }
         }
 
+        /// <summary>
+        /// A New search of the web part's hub as a SignalR client sends it; the first item of the
+        /// answers whose message is the text.
+        /// </summary>
+        public async Task<JToken> SearchThroughTheHub(SocialMediaType type, string text)
+        {
+            using (var connection = new HubConnection(WebUrl, new Dictionary<string, string> { ["SessionId"] = Guid.NewGuid().ToString("N"), ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                var found = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JToken>("searchSocialMediaResponse", response =>
+                {
+                    var post = ((JArray)response["SocialMediaList"])?.FirstOrDefault(d => (string)d["Message"]?["Message"] == text);
+                    if (post != null) found.TrySetResult(post);
+                });
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("AdvancedSearch", null, type, SocialMediaSearchType.New, "m-" + Guid.NewGuid().ToString("N"));
+                Assert.True(await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(60))) == found.Task, "No search answer reached the client" + (Failure == null ? "" : ": " + Failure));
+                return found.Task.Result;
+            }
+        }
+
         public void Dispose()
         {
             foreach (var program in _programs.Where(p => !p.HasExited))
@@ -173,6 +211,7 @@ namespace Kcs.SocialMedia.Tests
                 program.StandardInput.WriteLine();
                 if (!program.WaitForExit(10000)) program.Kill();
             }
+            Twitter.Dispose();
             foreach (var database in new[] { NativeDatabase, CdrDatabase })
             {
                 Execute(Server, "DROP DATABASE IF EXISTS " + database);
@@ -261,23 +300,10 @@ namespace Kcs.SocialMedia.Tests
         /// <summary>
         /// A visitor posts on the page; a New search of the web part's hub finds the post.
         /// </summary>
-        async Task<JToken> PostAndFind(string text)
+        Task<JToken> PostAndFind(string text)
         {
             new FacebookClient("visitor-" + Guid.NewGuid().ToString("N")).Post("/" + SocialMediaPrograms.PageId + "/feed", new { message = text });
-            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = Guid.NewGuid().ToString("N"), ["UICulture"] = "nl-NL" }))
-            {
-                var hub = connection.CreateHubProxy("KcsHub");
-                var found = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
-                hub.On<JToken>("searchSocialMediaResponse", response =>
-                {
-                    var post = ((JArray)response["SocialMediaList"])?.FirstOrDefault(d => (string)d["Message"]?["Message"] == text);
-                    if (post != null) found.TrySetResult(post);
-                });
-                await connection.Start(new LongPollingTransport());
-                await hub.Invoke("AdvancedSearch", null, SocialMediaType.Facebook, SocialMediaSearchType.New, "m-" + Guid.NewGuid().ToString("N"));
-                Assert.True(await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(60))) == found.Task, "No search answer reached the client" + (_programs.Failure == null ? "" : ": " + _programs.Failure));
-                return found.Task.Result;
-            }
+            return _programs.SearchThroughTheHub(SocialMediaType.Facebook, text);
         }
 
         [Fact]
