@@ -15,6 +15,7 @@ using Rebus.Logging;
 using Rebus.NHibernate;
 using Rebus.Persistence.InMem;
 using Rebus.Pipeline;
+using Rebus.Serialization.Json;
 using Rebus.Routing;
 using Rebus.Retry.Simple;
 using Rebus.Timeouts;
@@ -145,6 +146,7 @@ using Dorneno.Kcs.Core.ITOps;
 				        } ).
 				        Logging( l => l.Log4Net() ).
 				        Routing( r => r.TypeBasedRoutingFromAppConfig() )
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Sagas(m => m.StoreInNDb())
                         .Events(e =>
                         {
