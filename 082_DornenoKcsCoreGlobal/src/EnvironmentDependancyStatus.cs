@@ -29,6 +29,8 @@ namespace Dorneno.Kcs.Core.Global
         Default = False,
         Specific = True,
         Independent = False,
-        Dependent = True
+        Dependent = True,
+        Independant = Independent,
+        Maybe = NotApplicable
     }
 }

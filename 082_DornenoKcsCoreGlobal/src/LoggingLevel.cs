@@ -19,6 +19,7 @@ public enum LoggingLevel
         NORMAL = Error,
         Status = None + 1,
         OFF = Off,
-        Informational = Info
+        Informational = Info,
+        LogAllErrors = Error
     }
 }

@@ -1,6 +1,5 @@
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.SocialMedia.Messages;
-using Dorneno.Kcs.SocialMedia.Resources;
 using log4net;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.SocialMedia.Entities;
@@ -14,7 +13,6 @@ using Rebus.Pipeline;
 using System;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Repository;
-using Dorneno.Kcs.SocialMedia.Twitter.Resources;
 
 namespace Dorneno.Kcs.SocialMedia.Twitter
 {
@@ -93,7 +91,7 @@ namespace Dorneno.Kcs.SocialMedia.Twitter
                                             socialMediaContactHistory.MessageId = socialMediaMessage.Message.Id;
                                             // Marked as sent by the visitor, since the stored text
                                             // is the original inbound message.
-                                            socialMediaContactHistory.ReplyBy = SocialMediaReplyBy.Visitor;
+                                            socialMediaContactHistory.ReplyBy = SocialMediaReplyBy.User;
                                             socialMediaContactHistory.MessageDateTime = socialMediaMessage.Message.DateTime;
                                             socialMediaContactHistory.UserId = socialMediaMessage.Message.User.Id;
                                             socialMediaContactHistory.UserName = socialMediaMessage.Message.User.Name;
