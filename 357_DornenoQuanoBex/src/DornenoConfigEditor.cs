@@ -6,14 +6,10 @@ using Newtonsoft.Json;
 using System.Diagnostics;
 using Dorneno.DornenoApp;
 using System.Linq;
-using Dorneno.ML.Config;
-using Dorneno.SigningService.Client.Config;
-using DornenoResources;
 using Dorneno.SigningService.Client;
 using System.ComponentModel.Design;
 using System.Collections;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoSearch.Config;
 
 namespace Dorneno.QuanoBex
 {

@@ -17,6 +17,25 @@ namespace Dorneno.QuanoBex
 		public const string LINKED_ITEMS = "LINKEDITEMS";
 		public const string AVAILABLE_ITEMS = "AVAILITEMS";
 		public const string EXCLDOCBOOKS = "EXCLDOCBOOKS";
+		// The ITEM table, its columns and their lengths (VARCHAR(255)) as the lists query them; R is the ITEMREL alias.
+		protected const string ITEMTABLE = "ITEM";
+		protected const string USERPROFILETABLE = "USERPROFILE";
+		protected const string ITEMKEYFIELD = "ITEM_KEY";
+		protected const string RELTABLEALIAS = "R";
+		protected const string FIELDNAMESUBJECT1 = "SUBJECT1";
+		protected const string FIELDNAMESUBJECT2 = "SUBJECT2";
+		protected const string FIELDNAMETEXT1 = "TEXT1";
+		protected const string FIELDNAMETEXT6 = "TEXT6";
+		protected const string FIELDNAMETEXT7 = "TEXT7";
+		protected const string FIELDNAMEBOL1 = "BOL1";
+		protected const string FIELDNAMEPREFIX = "PREFIX";
+		protected const string FIELDNAMEFIRSTNAME = "FIRSTNAME";
+		protected const string FIELDNAMESURNAME = "SURNAME";
+		protected const string FIELDNAMEUSERNAME = "USERNAME";
+		protected const int SIZESUBJECT1 = 255;
+		protected const int SIZESUBJECT2 = 255;
+		protected const int SIZETEXT1 = 255;
+		protected const int LISTCHARWIDTH = 35;
 		private string	m_sAdminContainer		= "";
 		protected string	m_sSortField			= "";
 		private string	m_sItemKey				= "";
@@ -38,6 +57,11 @@ namespace Dorneno.QuanoBex
 		}
 
 		private QuanoBexRights	m_Rights			= null;
+		/// <summary>The application's strings (LoadString).</summary>
+		protected Dorneno.DornenoApp.App Resources
+		{
+			get { return m_App; }
+		}
 		internal bool DeduplicateList				= false;
 		internal bool IncludeArchived				= false;
 		private string m_sChangesToBePreserved		= string.Empty;

@@ -4,9 +4,6 @@ using System.Text;
 using System.Data;
 using System.Diagnostics;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoADO;
-using Dorneno.ItemFolder;
-using Dorneno.ProfileView;
 
 namespace Dorneno.QuanoBex
 {

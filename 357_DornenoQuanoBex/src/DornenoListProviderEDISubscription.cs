@@ -3,7 +3,7 @@ using System.Text;
 using Dorneno.EvdaBex;
 using System.Data;
 using System.Diagnostics;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.QuanoBex
 {

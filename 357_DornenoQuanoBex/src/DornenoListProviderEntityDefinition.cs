@@ -2,8 +2,6 @@ using System;
 using System.Text;
 
 using System.Data;
-using Dorneno.ItemFolder;
-using Dorneno.ProfileView;
 using System.Diagnostics;
 using Dorneno.EvdaBex;
 

@@ -3,8 +3,8 @@ using System.Text;
 using System.Diagnostics;
 using System.Data;
 using Dorneno.EvdaBex;
-using Dorneno.Traverse;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.QuanoBex
 {

@@ -4,9 +4,9 @@ using System.Text;
 using System.Diagnostics;
 using System.Data;
 using Dorneno.EvdaBex;
-using Dorneno.Traverse;
 using System.Text.RegularExpressions;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.QuanoBex
 {

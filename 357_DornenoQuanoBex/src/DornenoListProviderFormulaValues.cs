@@ -3,7 +3,6 @@ using System.Text;
 using System.Diagnostics;
 using System.Data;
 using Dorneno.EvdaBex;
-using Dorneno.Traverse;
 
 namespace Dorneno.QuanoBex
 {

@@ -7,10 +7,10 @@ using System.Data;
 
 using Dorneno.EvdaBex;
 
-using Dorneno.Traverse;
 
 
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.QuanoBex
 {

@@ -5,11 +5,8 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.Web;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoUtilities;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
-using Dorneno.DornenoApp.Workflow;
-using Dorneno.DornenoConfig;
 using Dorneno.TorraDex;
 using Dorneno.GaltaNia;
 

@@ -4,6 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using GaltaNiaUser = Dorneno.GaltaNias.OGaltaNiaUser;
 
 namespace Dorneno.QuanoBex
 {

@@ -4,12 +4,12 @@ using System.Diagnostics;
 using System.Data;
 using Dorneno.DornenoApp;
 using System.Xml;
-using Dorneno.DornenoApp.Middleware;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp.Db;
 using System.Collections.Generic;
 using System.Linq;
+using GaltaNiaUser = Dorneno.GaltaNias.OGaltaNiaUser;
 
 namespace Dorneno.QuanoBex
 {

@@ -7,6 +7,8 @@ using System.Linq;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
+using GaltaNiaUser = Dorneno.GaltaNias.OGaltaNiaUser;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.QuanoBex
 {

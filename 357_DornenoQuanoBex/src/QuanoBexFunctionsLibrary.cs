@@ -15,11 +15,7 @@ using System.Web.Security;
 using System.Web.SessionState;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoIndex;
-using Dorneno.DornenoConfig;
-using Dorneno.DornenoUser;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoOutput;
 using Dorneno;
 namespace Dorneno.QuanoBex
 {

@@ -16,6 +16,9 @@ using Dorneno.DornenoRpt;
 using Dorneno.TorraDex;
 using WelteRia;
 using Dorneno.Saml2;
+using GaltaNiaUser = Dorneno.GaltaNias.OGaltaNiaUser;
+using Font = System.Drawing.Font;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.QuanoBex
 {
@@ -33,6 +36,7 @@ namespace Dorneno.QuanoBex
 
         public static App Application
         {
+            get { return m_App; }
             set { m_App = value; }
         }
 
@@ -610,7 +614,7 @@ namespace Dorneno.QuanoBex
 
         public static string BackgroundServiceUrl
         {
-            get { return Common.BackgroundServiceUrl; }
+            get { return Dorneno.TorraDex.Common.BackgroundServiceUrl; }
         }
 
         /// <summary>
@@ -625,7 +629,7 @@ namespace Dorneno.QuanoBex
 
             try
             {
-                var svrBackGroundService = DornenoGlobal.GetBackgroundServiceObject(oChannel, out bChannelRegistered, Common.DornenoApp);
+                var svrBackGroundService = DornenoGlobal.GetBackgroundServiceObject(oChannel, out bChannelRegistered, Dorneno.TorraDex.Common.DornenoApp);
                 bRunning = svrBackGroundService != null;
             }
             catch (Exception ex)
