@@ -7,6 +7,7 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         SqlServer,
         MySql,
-        Oracle
+        Oracle,
+        SQLLite
     }
 }

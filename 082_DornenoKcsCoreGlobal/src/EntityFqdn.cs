@@ -256,7 +256,9 @@ namespace Dorneno.Kcs.Core.Global
         Dorneno_Base_Task,
         Dorneno_Base_Appointment,
         Dorneno_Base_EMail,
-        ExternalAppointment
+        ExternalAppointment,
+        [EnumMember(Value = "Dorneno_Kcs_Tickets_Dtos_TicketTypeDto")]
+        TicketTypeDto
     }
 
 

@@ -65,7 +65,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             catch (Exception ex)
             {
                 _logger.Error(ex);
-                await SendAssignTicketResponseMessage(ActionResult.FAILED, requestMessage);
+                await SendAssignTicketResponseMessage(ActionResult.Failed, requestMessage);
             }
         }
 
@@ -82,7 +82,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         {
             // FAILED stays the result when the history or handler list is missing or empty, or
             // when no ticket matches the id.
-            var defaultResult = ActionResult.FAILED;
+            var defaultResult = ActionResult.Failed;
 
 
             // Check if message is not null

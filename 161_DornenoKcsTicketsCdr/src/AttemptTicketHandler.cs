@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             catch (Exception ex)
             {
                 _logger.Error(ex);
-                await SendAttemptTicketResponseMessage(ActionResult.FAILED, requestMessage);
+                await SendAttemptTicketResponseMessage(ActionResult.Failed, requestMessage);
             }
         }
 
@@ -81,7 +81,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         /// </param>
         private async Task<ActionResult> AttemptTicket(AttemptTicketRequest requestMessage)
         {
-            var actionResult = ActionResult.FAILED;
+            var actionResult = ActionResult.Failed;
 
             if (requestMessage.AttemptHistory != null)
             {

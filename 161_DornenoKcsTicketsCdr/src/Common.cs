@@ -68,7 +68,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         {
             // Reset first so a ticket without a due date or already closed never keeps an older
             // warning.
-            ticket.DueState = TicketDueState.None;
+            ticket.DueState = TicketDueState.Normal;
 
             if (ticket.DueDate == null)
                 return;
@@ -86,14 +86,14 @@ namespace Dorneno.Kcs.Tickets.Cdr
             // as 0 days and is not yet expired.
             if (diffInTotal.Days < 0)
             {
-                ticket.DueState = TicketDueState.Expired;
+                ticket.DueState = TicketDueState.OverDueDate;
                 return;
             }
 
             // A type with a warning window of 0 warns only when less than a full day is left.
             if (diffInTotal.Days <= ticketTypeDto.WarnDueDateInNumberOfDays)
             {
-                ticket.DueState = TicketDueState.ExpiresSoon;
+                ticket.DueState = TicketDueState.NearDueDate;
             }
         }
 
@@ -192,7 +192,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                     {
                         // HasRight returns a nullable result; an unknown answer counts as no
                         // right.
-                        var hasRightResult = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.TicketTypeDto), OperationType.VIEW, userId, null, item.Id.ToString());
+                        var hasRightResult = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.TicketTypeDto), OperationType.View, userId, null, item.Id.ToString());
                         if (hasRightResult.HasValue && hasRightResult.Value)
                         {
                             result.Add(item.Id);
@@ -216,7 +216,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 {
                     foreach (TicketTypeDto item in ticketsConfigurationDto.TicketTypes)
                     {
-                        var hasRightResult = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.TicketTypeDto), OperationType.DEPARTMENT, userId, null, item.Id.ToString());
+                        var hasRightResult = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.TicketTypeDto), OperationType.CanHandleMyDepartmentTicket, userId, null, item.Id.ToString());
                         if (hasRightResult.HasValue && hasRightResult.Value)
                         {
                             result.Add(item.Id);
@@ -837,7 +837,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
             try
             {
-                if (HasRight(OperationType.VIEW_NON_PUBLIC, message.UserId, ticketDto.TicketTypeId, message.UICulture))
+                if (HasRight(OperationType.CanViewAllRelatedTicket, message.UserId, ticketDto.TicketTypeId, message.UICulture))
                 {
                     hasRight = true;
                     return hasRight;
@@ -857,8 +857,8 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
                     if (!hasRight)
                     {
-                        if (HasRight(OperationType.DEPARTMENT, message.UserId, ticketDto.TicketTypeId, message.UICulture) 
-                            || HasRight(OperationType.DEPARTMENT_ADD, message.UserId, ticketDto.TicketTypeId, message.UICulture))
+                        if (HasRight(OperationType.CanHandleMyDepartmentTicket, message.UserId, ticketDto.TicketTypeId, message.UICulture) 
+                            || HasRight(OperationType.CanViewRelatedMyDepartmentTicket, message.UserId, ticketDto.TicketTypeId, message.UICulture))
                         {
                             List<string> myDepartmentHandlerIdList = GetMyDepartmentHandlerIds(message.UserId);
 

@@ -107,7 +107,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
               // example, links [E1, E1, D1] become [E1, D1]. With a single e-mail link the list is
               // left as sent, duplicates included.
               if (requestMessage.Ticket.RelatedEntityList
-                                .Where(x => x.EntityType == EntityFqdn.EMAIL)
+                                .Where(x => x.EntityType == EntityFqdn.Email)
                                 .Count() > 1)
               {
                 requestMessage.Ticket.RelatedEntityList = requestMessage.Ticket.RelatedEntityList
@@ -385,7 +385,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
               // back the ticket response.
               await this.SendProcessDocumentRequest(relatedEntity.EntityId, relatedEntity.ObjectSource, requestMessage);
             }
-            else if (relatedEntity.EntityType == EntityFqdn.EMAIL)
+            else if (relatedEntity.EntityType == EntityFqdn.Email)
             {
               await this.SendArchiveEmailRequest(relatedEntity.EntityId, requestMessage.Ticket.Id, requestMessage);
               // One response per e-mail would otherwise be sent. The response comes from

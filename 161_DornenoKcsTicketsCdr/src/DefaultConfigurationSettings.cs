@@ -90,7 +90,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             configObj.Value = "";
             configObj.NamespaceFqdn = this.GetType().Namespace;
             configObj.HelpContextKey = "HELP_TICKETSCONFIGURATION_CONFIGURATION";
-            configObj.ValueType = ConfigurationValueType.TicketChannelSetting;
+            configObj.ValueType = ConfigurationValueType.Json;
             configObj.LastChangedDate = DateTime.Now;
             configObj.IsEncrypted = false;
             configObj.IsSettingVisible = true;
@@ -300,7 +300,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             configObj.NamespaceFqdn = this.GetType().Namespace;
             configObj.HelpContextKey = "HELP_REMINDEREMAILBODY_CONFIGURATION";
             // The type is Memo, not String, because the value spans many lines of markup.
-            configObj.ValueType = ConfigurationValueType.Memo;
+            configObj.ValueType = ConfigurationValueType.Text;
             configObj.LastChangedDate = DateTime.Now;
             configObj.IsEncrypted = false;
             configObj.IsSettingVisible = true;
@@ -338,7 +338,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             configObj.HelpContextKey = "HELP_TICKETSYNCCONFIGURATION_CONFIGURATION";
             // SyncConfiguration is a structured type like TicketChannelSetting. Its empty value
             // means no sync entries are configured by default.
-            configObj.ValueType = ConfigurationValueType.SyncConfiguration;
+            configObj.ValueType = ConfigurationValueType.Json;
             configObj.LastChangedDate = DateTime.Now;
             configObj.IsEncrypted = false;
             configObj.IsSettingVisible = true;
@@ -357,7 +357,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             configObj.Value = "0";
             configObj.NamespaceFqdn = this.GetType().Namespace;
             configObj.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            configObj.ValueType = ConfigurationValueType.NumericName;
+            configObj.ValueType = ConfigurationValueType.Enum;
             configObj.LastChangedDate = DateTime.Now;
             configObj.IsEncrypted = false;
             configObj.IsSettingVisible = true;
@@ -377,7 +377,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             configObj.Value = "Klantvraag beantwoord, geen verdere actie nodig" + Environment.NewLine + "Zaakstatus aan klant doorgegeven";
             configObj.NamespaceFqdn = this.GetType().Namespace;
             configObj.HelpContextKey = "HELP_DEFAULTANSWERS_CONFIGURATION";
-            configObj.ValueType = ConfigurationValueType.Memo;
+            configObj.ValueType = ConfigurationValueType.Text;
             configObj.LastChangedDate = DateTime.Now;
             configObj.IsEncrypted = false;
             configObj.IsSettingVisible = true;
@@ -397,7 +397,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             configObj.Value = "Ik ben niet de juiste behandelaar voor deze taak" + Environment.NewLine + "Dit is geen taak voor onze afdeling";
             configObj.NamespaceFqdn = this.GetType().Namespace;
             configObj.HelpContextKey = "HELP_DEFAULTNOTFORMEREASONS_CONFIGURATION";
-            configObj.ValueType = ConfigurationValueType.Memo;
+            configObj.ValueType = ConfigurationValueType.Text;
             configObj.LastChangedDate = DateTime.Now;
             configObj.IsEncrypted = false;
             configObj.IsSettingVisible = true;
@@ -416,7 +416,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             configObj.Value = "Klant neemt niet op" + Environment.NewLine + "Komt niet gelegen: later terugbellen" + Environment.NewLine + "Informatie verzamelen, nieuwe afspraak maken" + Environment.NewLine + "Klant komt langs";
             configObj.NamespaceFqdn = this.GetType().Namespace;
             configObj.HelpContextKey = "HELP_DEFAULTFAILEDATTEMPTREASONS_CONFIGURATION";
-            configObj.ValueType = ConfigurationValueType.Memo;
+            configObj.ValueType = ConfigurationValueType.Text;
             configObj.LastChangedDate = DateTime.Now;
             configObj.IsEncrypted = false;
             configObj.IsSettingVisible = true;
@@ -437,7 +437,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             // NumericName value "3" is looked up in. Changing either the value or the parameter
             // alone can leave the value pointing at no option.
             configObj.VariableParameter = "SearchDateRangeOption";
-            configObj.ValueType = ConfigurationValueType.NumericName;
+            configObj.ValueType = ConfigurationValueType.Enum;
             configObj.LastChangedDate = DateTime.Now;
             configObj.IsEncrypted = false;
             configObj.IsSettingVisible = true;
@@ -456,7 +456,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             configObj.HelpContextKey = "HELP_TICKETFILTERCONFIGURATION_CONFIGURATION";
             // This uses TicketFilterSetting, with the same empty default convention as the channel
             // and sync settings.
-            configObj.ValueType = ConfigurationValueType.TicketFilterSetting;
+            configObj.ValueType = ConfigurationValueType.Json;
             configObj.LastChangedDate = DateTime.Now;
             configObj.IsEncrypted = false;
             configObj.IsSettingVisible = true;

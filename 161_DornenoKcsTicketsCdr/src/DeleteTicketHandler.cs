@@ -53,7 +53,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 							if (tickets != null && tickets.Count > 0)
 							{
 								cdrPm.Delete(tickets[0]);
-								await EntityHistoryHelper.SendEntityHistoryRequest(requestMessage, requestMessage.TicketId, typeof(Ticket).FullName, typeof(DeleteTicketHandler).Namespace, EntityHistoryAction.Delete, _bus);
+								await EntityHistoryHelper.SendEntityHistoryRequest(requestMessage, requestMessage.TicketId, typeof(Ticket).FullName, typeof(DeleteTicketHandler).Namespace, EntityHistoryAction.EntityDeleted, _bus);
 								await SendDeleteTicketResponseMessage(ActionResult.Success, requestMessage);
 							}
 						}

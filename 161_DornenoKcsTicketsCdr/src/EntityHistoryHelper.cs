@@ -65,7 +65,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         /// </summary>
         public static void SendEntityHistoryRequestLinkAdded(Message requestMessage, string entityId, string entityType, string entitySource, IBus bus)
         {
-            CreateLogEntityHistoryRequest(requestMessage, entityId, entityType, entitySource, EntityHistoryAction.LinkAdded);
+            CreateLogEntityHistoryRequest(requestMessage, entityId, entityType, entitySource, EntityHistoryAction.EntityLinkAdded);
         }
 
         #endregion
@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
             // The first item always records the Create or Modify action itself, even when no field
             // changed, so a save always yields at least one item.
-            var action = previousSavedVersion == null ? EntityHistoryAction.Create : EntityHistoryAction.Modify;
+            var action = previousSavedVersion == null ? EntityHistoryAction.EntityCreated : EntityHistoryAction.EntityUpdated;
             history.Add(CreateHistoryItem(ticket.Id, action, requestMessage.UserId));
 
             // Each accessor must be a plain property access (optionally boxed), or GetPropertyName
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 history.AddRange(fieldChanges);
             }
 
-            var currentHandlerChanged = CreateHandlerHistoryItem(previousSavedVersion, ticket, requestMessage.Ticket.CurrentHandlerTextList, EntityHistoryAction.Update, requestMessage.UserId);
+            var currentHandlerChanged = CreateHandlerHistoryItem(previousSavedVersion, ticket, requestMessage.Ticket.CurrentHandlerTextList, EntityHistoryAction.HandlerChanged, requestMessage.UserId);
             if (currentHandlerChanged != null)
             {
                 history.Add(currentHandlerChanged);
@@ -133,7 +133,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                     continue;
                 }
 
-                var fieldChange = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, requestMessage.UserId);
+                var fieldChange = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, requestMessage.UserId);
                 fieldChange.CurrentValue = fieldData.Data;
                 fieldChange.FieldName = field != null ? field.Title : fieldData.Id.ToString();
                 // The previous value is matched on the FieldData record's Id, not on FieldId. A
@@ -179,7 +179,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
             if (!Equals(currentValue, previousValue))
             {
-                result = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, requestMessage.UserId);
+                result = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, requestMessage.UserId);
                 result.FieldName = GetPropertyName(fieldAccessor);
 
                 result.CurrentValue = Convert.ToString(currentValue);
@@ -254,7 +254,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             // a new ticket logs every non-null field with an empty PreviousValue.
             if (!Equals(currentValue, previousValue))
             {
-                item = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, requestMessage.UserId);
+                item = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, requestMessage.UserId);
                 item.FieldName = GetPropertyName(fieldAccessor);
 
                 // Convert.ToString formats with the current culture, so the stored text of dates
@@ -330,13 +330,13 @@ namespace Dorneno.Kcs.Tickets.Cdr
         internal static List<EntityHistoryDto> CreateAssignHistoryItems(AssignTicketRequest requestMessage, Ticket ticket)
         {
             var entityHistoryList = new List<EntityHistoryDto>();
-            var entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.AssignTicket, requestMessage.UserId);
+            var entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.HandlerChanged, requestMessage.UserId);
             entityHistoryDto.FieldName = "Handler";
             entityHistoryDto.CurrentValue = requestMessage.CurrentHandlerTextList;
             entityHistoryDto.PreviousValue = null;
             entityHistoryList.Add(entityHistoryDto);
 
-            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, requestMessage.UserId);
+            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, requestMessage.UserId);
             entityHistoryDto.FieldName = "Reason";
             entityHistoryDto.CurrentValue = requestMessage.AssignHistory.Reason;
             entityHistoryDto.PreviousValue = null;
@@ -344,14 +344,14 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
             if (!String.IsNullOrEmpty(requestMessage.AssignHistory.ReasonFreeText))
             {
-                entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, requestMessage.UserId);
+                entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, requestMessage.UserId);
                 entityHistoryDto.FieldName = "ReasonFreeText";
                 entityHistoryDto.CurrentValue = requestMessage.AssignHistory.ReasonFreeText;
                 entityHistoryDto.PreviousValue = null;
                 entityHistoryList.Add(entityHistoryDto);
             }
 
-            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, requestMessage.UserId);
+            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, requestMessage.UserId);
             entityHistoryDto.FieldName = "LastChangedDate";
             entityHistoryDto.CurrentValue = Convert.ToString(ticket.LastChangedDate);
             entityHistoryDto.PreviousValue = null;
@@ -367,7 +367,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         {
             var entityHistoryList = new List<EntityHistoryDto>();
 
-            var entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, requestMessage.UserId);
+            var entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, requestMessage.UserId);
             entityHistoryDto.FieldName = "Reason";
             entityHistoryDto.CurrentValue = requestMessage.AttemptHistory.Reason;
             entityHistoryDto.PreviousValue = null;
@@ -375,14 +375,14 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
             if (!String.IsNullOrEmpty(requestMessage.AttemptHistory.ReasonFreeText))
             {
-                entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, requestMessage.UserId);
+                entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, requestMessage.UserId);
                 entityHistoryDto.FieldName = "ReasonFreeText";
                 entityHistoryDto.CurrentValue = requestMessage.AttemptHistory.ReasonFreeText;
                 entityHistoryDto.PreviousValue = null;
                 entityHistoryList.Add(entityHistoryDto);
             }
 
-            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, requestMessage.UserId);
+            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, requestMessage.UserId);
             entityHistoryDto.FieldName = "LastChangedDate";
             entityHistoryDto.CurrentValue = Convert.ToString(ticket.LastChangedDate);
             entityHistoryDto.PreviousValue = null;
@@ -398,7 +398,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         internal static List<EntityHistoryDto> CreateHandleHistoryItems(Ticket ticket, TicketHistoryDto ticketHistoryDto, string userId)
         {
             var entityHistoryList = new List<EntityHistoryDto>();
-            var entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, userId);
+            var entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, userId);
             entityHistoryDto.FieldName = "Answer";
             entityHistoryDto.CurrentValue = ticketHistoryDto.Reason;
             entityHistoryDto.PreviousValue = null;
@@ -406,27 +406,27 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
             if (!String.IsNullOrEmpty(ticketHistoryDto.ReasonFreeText))
             {
-                entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, userId);
+                entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, userId);
                 entityHistoryDto.FieldName = "AnswerFreeText";
                 entityHistoryDto.CurrentValue = ticketHistoryDto.ReasonFreeText;
                 entityHistoryDto.PreviousValue = null;
                 entityHistoryList.Add(entityHistoryDto);
             }
 
-            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, userId);
+            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, userId);
             entityHistoryDto.FieldName = "LastChangedDate";
             entityHistoryDto.CurrentValue = Convert.ToString(ticket.LastChangedDate);
             entityHistoryDto.PreviousValue = null;
             entityHistoryList.Add(entityHistoryDto);
 
-            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.Update, userId);
+            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.EntityFieldUpdated, userId);
             entityHistoryDto.FieldName = "ClosedDate";
             // A null ClosedDate is stored as an empty string.
             entityHistoryDto.CurrentValue = Convert.ToString(ticket.ClosedDate);
             entityHistoryDto.PreviousValue = null;
             entityHistoryList.Add(entityHistoryDto);
 
-            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.HandleTicket, userId);
+            entityHistoryDto = CreateHistoryItem(ticket.Id, EntityHistoryAction.StateChanged, userId);
             entityHistoryDto.FieldName = "State";
             entityHistoryDto.CurrentValue = ticket.State;
             entityHistoryDto.PreviousValue = null;

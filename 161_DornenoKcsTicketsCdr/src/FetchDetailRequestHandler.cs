@@ -36,13 +36,13 @@ namespace Dorneno.Kcs.Tickets.Cdr
 				TicketDto ticketDto = GetTicketById(requestMessage);
 				if (ticketDto != null)
 				{
-					ticketDto.Attempts = ticketDto.HistoryList == null ? 0 : ticketDto.HistoryList.Count(h => h.Status == TicketStatus.Afgesloten);
+					ticketDto.Attempts = ticketDto.HistoryList == null ? 0 : ticketDto.HistoryList.Count(h => h.Status == TicketStatus.Attempted);
 					Common.UpdateTicketInformation(ticketDto, true);
 					ticketDto.ObjectSource = this.GetType().Namespace;
 				}
 				await SendTicketResponse(ticketDto, requestMessage);
 
-				EntityHistoryHelper.SendEntityHistoryRequest(requestMessage, requestMessage.TicketId.ToString(), typeof(Ticket).FullName, typeof(FetchDetailRequestHandler).Namespace, EntityHistoryAction.View, _bus);
+				EntityHistoryHelper.SendEntityHistoryRequest(requestMessage, requestMessage.TicketId.ToString(), typeof(Ticket).FullName, typeof(FetchDetailRequestHandler).Namespace, EntityHistoryAction.EntityAccessed, _bus);
 			}
 			catch (Exception e)
 			{
@@ -96,7 +96,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 				// Controlleer of de gebruiker het recht heeft om alle tickets werkvoorraad of afdeling te behandelen
 				if (!isMyTicket)
 				{
-					bool hasRight = Common.HasRight(OperationType.BehandelenVoorDeAfdelingWerkvoorraad, message.UserId, ticketDto.TicketTypeId, message.UICulture);
+					bool hasRight = Common.HasRight(OperationType.CanHandleMyDepartmentTicket, message.UserId, ticketDto.TicketTypeId, message.UICulture);
 					if (hasRight)
 					{
 						List<string> myDepartmentHandlerIdList = Common.GetMyDepartmentHandlerIds(message.UserId);

@@ -96,7 +96,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                 {
                                     TicketId = caseNote.Id,
                                     HandlerId = requestMessage.UserId,
-                                    HandlerType = HandlerType.Primary,
+                                    HandlerType = HandlerType.Employee,
                                     Reason = "afgesloten",
                                     CreatedOn = DateTime.Now,
                                     IsActive = true

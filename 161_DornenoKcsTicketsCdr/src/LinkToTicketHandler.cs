@@ -119,7 +119,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                     foreach (var relatedEntity in requestMessage.DestinationObjects)
                     {
                         if (StringFunctions.ToEntityFqdn(relatedEntity.ObjectType) ==
-                            EntityFqdn.Documents_Document)
+                            EntityFqdn.Document)
                         {
                             await SendProcessDocumentRequest(relatedEntity.ObjectId, relatedEntity.ObjectSource, requestMessage);
 
@@ -133,7 +133,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                 }
                             }
                         }
-                        else if (StringFunctions.ToEntityFqdn(relatedEntity.ObjectType) == EntityFqdn.Email_Email)
+                        else if (StringFunctions.ToEntityFqdn(relatedEntity.ObjectType) == EntityFqdn.Email)
                         {
                             if (!string.IsNullOrEmpty(relatedEntity.ObjectId))
                             {

@@ -78,7 +78,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                             count = Convert.ToInt32(Query.UniqueResult()) + count;
                         }
 
-                        pendingTicketDtoList.Add(new PendingItemsCountDto { ItemType = PendingItemType.Tickets, UserID = message.UserId, Count = count });
+                        pendingTicketDtoList.Add(new PendingItemsCountDto { ItemType = PendingItemType.Ticket, UserID = message.UserId, Count = count });
                         _logger.Debug("Count of user [" + message.UserId + "] pending tickets: " + count);
                     }
                 }

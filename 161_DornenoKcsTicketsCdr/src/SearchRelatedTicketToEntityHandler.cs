@@ -223,7 +223,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 response.DtoList = list;
                 response.UserId = requestMessage.UserId;
                 response.UICulture = requestMessage.UICulture;
-                response.ResponseEntityType = EntityFqdn.Tickets_Ticket;
+                response.ResponseEntityType = EntityFqdn.Ticket;
 
                 await AldevikBus.Send(Bus, HubQueueName.TICKET, response);
             }
@@ -231,7 +231,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
         async Task SendSearchStartedNotification(SearchRelatedTicketToEntity requestMessage)
         {
-            SearchStarted msg = new SearchStarted().InstantiateFrom<SearchRelatedTicketToEntity, SearchStarted>(new SearchStarted() { Handler = GetType().FullName, ContentType = EntityFqdn.Tickets_Ticket, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId }, requestMessage);
+            SearchStarted msg = new SearchStarted().InstantiateFrom<SearchRelatedTicketToEntity, SearchStarted>(new SearchStarted() { Handler = GetType().FullName, ContentType = EntityFqdn.Ticket, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId }, requestMessage);
             isSearchStartedMessageSent = true;
             await AldevikBus.Send(Bus, HubQueueName.TICKET, msg);
         }
@@ -240,7 +240,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         {
             if (isSearchStartedMessageSent)
             {
-                SearchCompleted cmsg = new SearchCompleted().InstantiateFrom<SearchRelatedTicketToEntity, SearchCompleted>(new SearchCompleted() { Handler = GetType().FullName, ContentType = EntityFqdn.Tickets_Ticket, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId }, requestMessage);
+                SearchCompleted cmsg = new SearchCompleted().InstantiateFrom<SearchRelatedTicketToEntity, SearchCompleted>(new SearchCompleted() { Handler = GetType().FullName, ContentType = EntityFqdn.Ticket, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId }, requestMessage);
                 isSearchStartedMessageSent = false;
                 await AldevikBus.Send(Bus, HubQueueName.TICKET, cmsg);
             }

@@ -59,7 +59,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 // The related-object list is replaced by the parsed result before any check. The
                 // check that follows decides whether the start notice and the search happen at
                 // all.
-                message.SearchRelatedObjectList = SearchValidator.ParseRelatedNativeObjects(EntityFqdn.Tickets_Ticket, message.MainItem, message.SearchRelatedObjectList);
+                message.SearchRelatedObjectList = SearchValidator.ParseRelatedNativeObjects(EntityFqdn.Ticket, message.MainItem, message.SearchRelatedObjectList);
 
                 if (message.SearchRelatedObjectList != null && message.SearchRelatedObjectList.Any())
                 {
@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 response.DtoList = list;
                 response.UserId = requestMessage.UserId;
                 response.UICulture = requestMessage.UICulture;
-                response.ResponseEntityType = EntityFqdn.Tickets_Ticket;
+                response.ResponseEntityType = EntityFqdn.Ticket;
 
                 await AldevikBus.Send(Bus, HubQueueName.TICKET, response);
             }
@@ -182,7 +182,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 			{
 				foreach (SearchRelatedObject srObj in requestMessage.SearchRelatedObjectList)
 				{
-					if (!string.IsNullOrEmpty(srObj.ObjectId) && srObj.ObjectType.ToEntityFqdn() == EntityFqdn.Tickets_Ticket)
+					if (!string.IsNullOrEmpty(srObj.ObjectId) && srObj.ObjectType.ToEntityFqdn() == EntityFqdn.Ticket)
 					{
 						ticketIds.Add(srObj.ObjectId);
 					}
@@ -193,7 +193,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
         async Task SendSearchStartedNotification(SearchRelatedTicketToNative requestMessage)
         {
-            SearchStarted msg = new SearchStarted().InstantiateFrom<SearchRelatedTicketToNative, SearchStarted>(new SearchStarted() { Handler = GetType().FullName, ContentType = EntityFqdn.Tickets_Ticket, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId }, requestMessage);
+            SearchStarted msg = new SearchStarted().InstantiateFrom<SearchRelatedTicketToNative, SearchStarted>(new SearchStarted() { Handler = GetType().FullName, ContentType = EntityFqdn.Ticket, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId }, requestMessage);
             isSearchStartedMessageSent = true;
             await AldevikBus.Send(Bus, HubQueueName.TICKET, msg);
         }
@@ -202,7 +202,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
         {
             if (isSearchStartedMessageSent)
             {
-                SearchCompleted cmsg = new SearchCompleted().InstantiateFrom<SearchRelatedTicketToNative, SearchCompleted>(new SearchCompleted() { Handler = GetType().FullName, ContentType = EntityFqdn.Tickets_Ticket, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId }, requestMessage);
+                SearchCompleted cmsg = new SearchCompleted().InstantiateFrom<SearchRelatedTicketToNative, SearchCompleted>(new SearchCompleted() { Handler = GetType().FullName, ContentType = EntityFqdn.Ticket, MessageId = MessageContext.Current.Headers["rbs2-corr-id"], UniqueId = requestMessage.UniqueId }, requestMessage);
                 isSearchStartedMessageSent = false;
                 await AldevikBus.Send(Bus, HubQueueName.TICKET, cmsg);
             }

@@ -234,7 +234,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                     if (!string.IsNullOrEmpty(stringCriterias.Value))
                                     {
                                         //58236 clorsed State comparison with single value
-                                        if (stringCriterias.CompareType == StringCompareType.NotEquals)
+                                        if (stringCriterias.CompareType == StringCompareType.NotEqualsTo)
                                         {
                                             whereQuery = whereQuery + "t.State != " + AddQueryParameter(queryParameters, stringCriterias.Value) + " " + operation + " ";
                                         }
@@ -306,7 +306,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                                 case "DORNENO.KCS.TICKETS.DTOS.TICKETDTO.THIRDPARTYNAME":
                                     baseQuery += "LEFT JOIN FETCH t.ThirdParties ttp ";
                                     //AssingedThirdParty Search
-                                    var compareOperator = stringCriterias.CompareType != StringCompareType.NONE ? stringCriterias.CompareType.ToString() : StringCompareType.Contains.ToString();
+                                    var compareOperator = stringCriterias.CompareType != StringCompareType.None ? stringCriterias.CompareType.ToString() : StringCompareType.Contains.ToString();
                                     var searchQuery = HqlQueryFunctions.GetOperatorWithValue(compareOperator, stringCriterias.Value);
                                     whereQuery += "UPPER(ttp.Name) " + searchQuery + " " + operation + " ";
                                     break;

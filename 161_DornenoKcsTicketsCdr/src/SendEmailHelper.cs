@@ -41,7 +41,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                             emailList.Add(employeeEmail);
                         }
                     }//if condition end
-                    else if (ticketHandler.HandlerType == HandlerType.TaskMailbox)
+                    else if (ticketHandler.HandlerType == HandlerType.Mailbox)
                     {
                         // The full mailbox list is fetched again for each TaskMailbox handler, so
                         // three mailbox handlers mean three fetches. A matched mailbox is added
@@ -339,7 +339,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                             // email, so this path makes two requests.
                             emailAddress = GetDepartmentEmailFromEmpId(webClient, handlerId);
                             break;
-                        case HandlerType.TaskMailbox:
+                        case HandlerType.Mailbox:
                             emailAddress = GetMailboxEmailFromMailboxId(webClient, handlerId);
                             break;
                     }
@@ -381,11 +381,11 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 EmailNotificationDto emailTemplate = new EmailNotificationDto();
                 if (editMode)
                 {
-                    emailTemplate = ticketType.EmailNotifications.FirstOrDefault(et => et.Type == EmailNotificationType.Edit);
+                    emailTemplate = ticketType.EmailNotifications.FirstOrDefault(et => et.Type == EmailNotificationType.OnUpdation);
                 }
                 else
                 {
-                    emailTemplate = ticketType.EmailNotifications.FirstOrDefault(et => et.Type == EmailNotificationType.New);
+                    emailTemplate = ticketType.EmailNotifications.FirstOrDefault(et => et.Type == EmailNotificationType.OnCreation);
                 }
                 if (emailTemplate != null && emailTemplate.IsEnabled)
                 {
@@ -423,7 +423,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 // Send email to the contact. This is currently on the NEW case
 
                 // Get the email template of the contact notification
-                emailTemplate = ticketType.EmailNotifications.FirstOrDefault(et => et.Type == EmailNotificationType.Contact);
+                emailTemplate = ticketType.EmailNotifications.FirstOrDefault(et => et.Type == EmailNotificationType.Customer);
                 // The contact email goes out for new tickets only and does not depend on whether
                 // the handler template was enabled.
                 if (!editMode && emailTemplate != null && emailTemplate.IsEnabled)

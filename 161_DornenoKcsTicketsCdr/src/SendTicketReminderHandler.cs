@@ -164,7 +164,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
             {
                 foreach (var ticketHandlerDto in ticketDto.HandlerList)
                 {
-                    if (!string.IsNullOrEmpty(ticketHandlerDto.HandlerId) && ticketHandlerDto.HandlerType == HandlerType.Person && employeeList!=null && employeeList.Any())
+                    if (!string.IsNullOrEmpty(ticketHandlerDto.HandlerId) && ticketHandlerDto.HandlerType == HandlerType.Employee && employeeList!=null && employeeList.Any())
                     {
                         ticketHandlerDto.HandlerObject = employeeList.FirstOrDefault(x => x.Id.ToLowerInvariant() == ticketHandlerDto.HandlerId.ToLowerInvariant());
                     }
@@ -172,7 +172,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                     {
                         ticketHandlerDto.HandlerObject = departmentList.FirstOrDefault(x => x.Id.ToLowerInvariant() == ticketHandlerDto.HandlerId.ToLowerInvariant());
                     }
-                    else if (!string.IsNullOrEmpty(ticketHandlerDto.HandlerId) && ticketHandlerDto.HandlerType == HandlerType.TaskMailbox && taskmailboxList!=null && taskmailboxList.Any())
+                    else if (!string.IsNullOrEmpty(ticketHandlerDto.HandlerId) && ticketHandlerDto.HandlerType == HandlerType.Mailbox && taskmailboxList!=null && taskmailboxList.Any())
                     {
                         ticketHandlerDto.HandlerObject = taskmailboxList.FirstOrDefault(x => x.Id.ToLowerInvariant() == ticketHandlerDto.HandlerId.ToLowerInvariant());
                     }
@@ -299,7 +299,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                 var listOfTicketsWithReminders = ticketDtoList.Except(listOfTickets).ToList();
                 if (listOfTicketsWithReminders != null && listOfTicketsWithReminders.Any())
                 {
-                    ticketEmailNotificationDto = ticketType.EmailNotifications.FirstOrDefault(et => et.Type == EmailNotificationType.NextReminder);
+                    ticketEmailNotificationDto = ticketType.EmailNotifications.FirstOrDefault(et => et.Type == EmailNotificationType.SecondReminder);
                     if (ticketEmailNotificationDto != null && ticketEmailNotificationDto.IsEnabled)
                     {
                         // The same request object is rendered again for the second mail;
@@ -326,7 +326,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                         sendEmailRequest.OriginalSagaUniqueId = Data.Id.ToString();
                         sendEmailRequest.FromHandler = "Dorneno.Kcs.Tickets.Cdr";
                         sendEmailRequest.UserId = requestMessage.UserId;
-                        sendEmailRequest.SendEmailRequestFrom = SendEmailRequestFrom.TicketReminderEmail;
+                        sendEmailRequest.SendEmailRequestFrom = SendEmailRequestFrom.Ticket;
                         await AldevikBus.Send(_bus,
                               ComponentQueueName.EMAIL_COORDINATOR, sendEmailRequest);
                         // The mapping is recorded after the send, and ActionResponse looks up

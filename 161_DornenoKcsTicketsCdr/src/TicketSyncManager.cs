@@ -117,8 +117,8 @@ namespace Dorneno.Kcs.Tickets.Cdr
 									// here. Other main entity types are not linked.
 									switch (ticketDto.MainEntityType)
 									{
-										case MainEntityType.Customer:
-											var requesterEnt = ConnectServiceConnection.GetEntity(EntityFqdn.Requester, ticketDto.MainEntityId);
+										case MainEntityType.Person:
+											var requesterEnt = ConnectServiceConnection.GetEntity(EntityFqdn.Person, ticketDto.MainEntityId);
 											ConnectServiceConnection.VelviViaClient.LinkEntityWithRole(entResult, requesterEnt, 0, role);
 											break;
 										case MainEntityType.Employee:
@@ -149,8 +149,8 @@ namespace Dorneno.Kcs.Tickets.Cdr
 											thirdpartyList.Add(thirdPartyDto.Name);
 											switch (thirdPartyDto.EntityType)
 											{
-												case MainEntityType.Customer:
-													var ent = ConnectServiceConnection.GetEntity(EntityFqdn.Requester, thirdPartyDto.EntityId);
+												case MainEntityType.Person:
+													var ent = ConnectServiceConnection.GetEntity(EntityFqdn.Person, thirdPartyDto.EntityId);
 													ConnectServiceConnection.VelviViaClient.LinkEntityWithRole(entResult, ent, 0, trole);
 													break;
 												case MainEntityType.Employee:
@@ -418,9 +418,9 @@ namespace Dorneno.Kcs.Tickets.Cdr
 							_logger.Debug(string.Format("Filling [{0}]", fieldData.Data));
 							switch (fieldData.FieldType)
 							{
-								case FieldDataType.Integer:
+								case FieldDataType.Numeric:
 								// Integer fields are sent as string properties, just like text.
-								case FieldDataType.Text:
+								case FieldDataType.String:
 									var textExt = new ExtendedPropertyStringValue();
 									textExt.Value = fieldData.Data;
 									// Case property names are the field ids with hyphens removed,
@@ -428,7 +428,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 									textExt.Name = fieldData.FieldId.Replace("-", "");
 									result.ExtendedProperties.Add(textExt);
 									break;
-								case FieldDataType.BoolList:
+								case FieldDataType.List:
 									if (fieldData.Field !=null &&  fieldData.Field.FieldList != null && fieldData.Field.FieldList.Entries != null)
 									{
 										var listExt = new ExtendedPropertyStringValue();
@@ -447,7 +447,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 										_logger.Debug(string.Format("List->NULL --> Filling [{0}]", fieldData.Data));
 									}
 									break;
-								case FieldDataType.MultipleList:
+								case FieldDataType.ListMultiSelect:
 									if (fieldData.Field != null && fieldData.Field.FieldList != null && fieldData.Field.FieldList.Entries != null)
 									{
 										var listExt = new ExtendedPropertyStringValue();
@@ -478,7 +478,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 										_logger.Debug(string.Format("List->NULL --> Filling [{0}]", fieldData.Data));
 									}
 									break;
-								case FieldDataType.Date:
+								case FieldDataType.DateTime:
 									var dateTimeExt = new ExtendedPropertyDateTimeValue();
 									// Parsed with the current culture. An unparsable value throws,
 									// and the caller's catch then skips the whole insert or
@@ -624,7 +624,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 							{
 								// The ticket's value is searched for inside FieldValue, so one
 								// criterion can list several accepted keys.
-								case FieldDataType.BoolList:
+								case FieldDataType.List:
 									_logger.Debug(string.Format("IsValidCriteria: Comparing criteria with LIST field type [TicketFieldName:{0}, TicketFieldValue:{1}], [CriteriaFieldName:{2}, CriteriaFieldValue:{3}]", 
 												ticketFieldDataDto.Field.Title,
 												ticketFieldDataDto.Data,
@@ -639,7 +639,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 										break;
 									}
 									break;
-								case FieldDataType.MultipleList:
+								case FieldDataType.ListMultiSelect:
 									_logger.Debug(string.Format("IsValidCriteria: Comparing criteria with MULTILIST field type [TicketFieldName:{0}, TicketFieldValue:{1}], [CriteriaFieldName:{2}, CriteriaFieldValue:{3}]",
 											ticketFieldDataDto.Field.Title,
 											ticketFieldDataDto.Data,

@@ -8,7 +8,8 @@ namespace Dorneno.Kcs.Tickets.Dtos
         None,
         Person,
         Organization,
-        Note
+        Note,
+        Employee
     }
 
     /// <summary>

@@ -10,5 +10,7 @@ namespace Dorneno.Kcs.Tickets.Messages
         public CreateOrUpdateTicketResponse() : base()
         {
         }
+
+        public Dorneno.Kcs.Tickets.Dtos.TicketDto Ticket { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;
 
 namespace Dorneno.Kcs.Tickets.Messages
@@ -12,5 +13,12 @@ namespace Dorneno.Kcs.Tickets.Messages
         public FetchStatisticResponse() : base()
         {
         }
+
+        public StatisticDto OpenedTicketOnMyName { get; set; }
+        public StatisticDto OpenedTicketOnMyDepartment { get; set; }
+        public StatisticDto HandledTicketByMe { get; set; }
+        public StatisticDto HandledTicketByDepartment { get; set; }
+        public StatisticDto CreatedTicketByMe { get; set; }
+        public StatisticDto CreatedTicketByDepartment { get; set; }
     }
 }

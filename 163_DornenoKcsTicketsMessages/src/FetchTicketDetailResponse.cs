@@ -11,6 +11,7 @@ namespace Dorneno.Kcs.Tickets.Messages
         {
         }
         public Dorneno.Kcs.Tickets.Dtos.TicketDto Ticket { get; set; }
+        public string TicketDetailResponseStatus { get; set; }
 
     }
 }

@@ -51,6 +51,16 @@ namespace Dorneno.Kcs.Core.Messages
         }
 
         /// <summary>
+        /// The same, with the prepared reply of the reply's own type.
+        /// </summary>
+        public static TResult InstantiateFrom<TSource, TResult>(this TResult message, TResult prepared, TSource source)
+            where TSource : Message
+            where TResult : Message
+        {
+            return message.InstantiateFrom<TResult, TSource, TResult>(prepared, source);
+        }
+
+        /// <summary>
         /// A new reply of the given type, filled from the incoming message as above.
         /// </summary>
         public static TResult InstantiateFrom<TSource, TResult>(this TSource source)
