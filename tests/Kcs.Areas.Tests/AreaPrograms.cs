@@ -43,6 +43,7 @@ namespace Kcs.Areas.Tests
     {
         public const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
         public const string SessionId = "a1b2c3d4e5f60718293a4b5c6d7e8f90";
+        public const string DepartmentId = "d1e2p3a4r5t6m7e8n9t0000000000001";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         // The core caches the database names of the environment, so every area of this test
         // process shares one set of databases and one queue folder.
@@ -290,6 +291,15 @@ namespace Kcs.Areas.Tests
             {
                 // The session that 497's AuthenticationHandler looks up for every message.
                 body = JsonConvert.SerializeObject(new[] { new { Id = SessionId, UserId = UserId, LogOnName = "tester", Expires = DateTime.UtcNow.AddHours(1) } });
+            }
+            else if (context.Request.Url.AbsolutePath.EndsWith("/Employees"))
+            {
+                // The test user is the one employee of department DepartmentId.
+                var filter = context.Request.QueryString["$filter"];
+                if (filter == "ID eq '" + UserId + "'" || filter == "DEPARTMENTID eq '" + DepartmentId + "'")
+                {
+                    body = JsonConvert.SerializeObject(new[] { new { Id = UserId, DepartmentId = DepartmentId } });
+                }
             }
             var bytes = Encoding.UTF8.GetBytes(body);
             context.Response.ContentType = "application/json";
