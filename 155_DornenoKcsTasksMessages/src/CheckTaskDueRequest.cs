@@ -4,7 +4,7 @@ namespace Dorneno.Kcs.Tasks.Messages
 {
     #region CheckTaskDueRequest
     /// <summary>
-    /// Carries no data of its own.
+    /// The tasks whose due date is checked, and whether the check comes from the scheduler or the start.
     /// </summary>
     [System.Serializable]
     public class CheckTaskDueRequest : Message
@@ -12,6 +12,10 @@ namespace Dorneno.Kcs.Tasks.Messages
         public CheckTaskDueRequest()
         {
         }
+
+        public System.Collections.Generic.List<string> TaskIdList { get; set; }
+        public bool IsFromScheduler { get; set; }
+        public bool CalledFromStartup { get; set; }
     }
     #endregion
 }

@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchAppointmentRelatedServicesRequest()
         {
         }
+
+        public string SelectedLocationPublicId { get; set; }
     }
 }

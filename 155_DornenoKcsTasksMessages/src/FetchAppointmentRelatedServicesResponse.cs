@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchAppointmentRelatedServicesResponse()
         {
         }
+
+        public System.Collections.Generic.List<Dorneno.Kcs.Tasks.Dtos.QmaticServicesDto> QmaticServicesList { get; set; }
     }
 }

@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchSmartCJMAppointmentDetailRequest()
         {
         }
+
+        public string Uid { get; set; }
     }
 }

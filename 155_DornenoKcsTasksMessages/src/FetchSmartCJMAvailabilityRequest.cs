@@ -12,5 +12,11 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchSmartCJMAvailabilityRequest()
         {
         }
+
+        public string ServiceId { get; set; }
+        public string LocationId { get; set; }
+        public int Amount { get; set; }
+        public System.DateTime From { get; set; }
+        public System.DateTime To { get; set; }
     }
 }

@@ -6,8 +6,8 @@ namespace Dorneno.Kcs.Tasks.Messages
     [System.Serializable]
     public partial class GetTaskRemindersRequest : Message
     {
-        public DateTime FromReminderDate { get; set; }
-        public DateTime ToReminderDate { get; set; }
+        public DateTime? FromReminderDate { get; set; }
+        public DateTime? ToReminderDate { get; set; }
 
         public GetTaskRemindersRequest()
         {

@@ -14,6 +14,8 @@ namespace Dorneno.Kcs.Tasks.Messages
         public SearchRelatedTaskToNative()
         {
         }
+
+        public Dorneno.Kcs.Core.Dtos.SearchRelatedObject MainItem { get; set; }
     }
     #endregion
 }

@@ -239,6 +239,15 @@ namespace Dorneno.Kcs.Core.Web
         }
 
         /// <summary>
+        /// Sends a store's business exception to the callers of the request it answers, through the
+        /// web part's KcsHub.
+        /// </summary>
+        public static void OnBusinessException(BusinessExceptionMessage message)
+        {
+            GlobalHost.ConnectionManager.GetHubContext("KcsHub").Clients.Group(MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId]).businessExceptionReceived(message.ExceptionDetails);
+        }
+
+        /// <summary>
         /// Sends the message from hub.
         /// </summary>
         /// <typeparam name="THub">The type of the hub.</typeparam>

@@ -10,7 +10,7 @@ using Rebus.Handlers;
 using System;
 using System.Web;
 using Dorneno.Kcs.Configuration;
-using Rebus.Log4net;
+using Rebus.Log4Net;
 
 namespace Dorneno.Kcs.Tasks.Web
 {

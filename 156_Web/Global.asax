@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Kcs.Tasks.Web.Global" Language="C#" %>
