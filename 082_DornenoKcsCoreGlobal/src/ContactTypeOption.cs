@@ -38,6 +38,11 @@ namespace Dorneno.Kcs.Core.Global
         TaskAssign = 28,
         TaskClose = 29,
         TaskDelete = 30,
-        Medewerker = 31
+        Medewerker = 31,
+        Klantencontactopname = 32,
+        Klachtopname = 33,
+        EAPBEHANDELING = 34,
+        EAPADVIES = 35,
+        EAPINFORMATIEREACTIE = 36
     }
 }

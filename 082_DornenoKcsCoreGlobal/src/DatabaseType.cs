@@ -8,6 +8,8 @@ namespace Dorneno.Kcs.Core.Global
         SqlServer,
         MySql,
         Oracle,
-        SQLLite
+        SQLLite,
+        PostGreSql,
+        Informix
     }
 }

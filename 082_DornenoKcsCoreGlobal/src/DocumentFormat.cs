@@ -31,6 +31,7 @@ namespace Dorneno.Kcs.Core.Global
         Eml,
         Msg,
         CSV,
-        Browser
+        Browser,
+        Xml
     }
 }

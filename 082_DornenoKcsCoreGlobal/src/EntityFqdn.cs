@@ -258,7 +258,13 @@ namespace Dorneno.Kcs.Core.Global
         Dorneno_Base_EMail,
         ExternalAppointment,
         [EnumMember(Value = "Dorneno_Kcs_Tickets_Dtos_TicketTypeDto")]
-        TicketTypeDto
+        TicketTypeDto,
+        Intake,
+        ContactView,
+        DocumentLocationLink,
+        Enum_AttachmentLink,
+        Dorneno_Kcs_Objects_LexxServices_Entities_Case,
+        Dorneno_Kcs_Projects_Entities_Project
     }
 
 

@@ -106,6 +106,7 @@ namespace Dorneno.Kcs.Core.Global
         Read = View,
         Admin = CanHandleAnySession,
         MyDepartment = CanHandleMyDepartmentSession,
-        MailboxAccess = 93
+        MailboxAccess = 93,
+        ViewAll
     }
 }

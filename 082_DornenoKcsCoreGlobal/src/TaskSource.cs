@@ -39,6 +39,7 @@ namespace Dorneno.Kcs.Core.Global
         /// Smart CJM type
         /// </summary>
         SmartCJM,
-        TaskUi
+        TaskUi,
+        Channel
     }
 }

@@ -54,7 +54,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         {
                             switch (reply.HandledState)
                             {
-                                case HandleState.Reopen:
+                                case HandleState.Handled:
                                     // The "N" format gives 32 hex digits with no hyphens. This
                                     // same string is used as the task ID in all three cases.
                                     string id = reply.HandleActionId.ToString("N");
@@ -77,7 +77,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                     // is fetched again on a later run.
                                     handledReplyIdList.Add(reply.Id);
                                     break;
-                                case HandleState.Reschedule:
+                                case HandleState.HandleLater:
                                     TaskDto taskDtoCallback = new TaskDto();
                                     // The DTO is freshly created, so this sends 0 + 1 = 1, not the
                                     // task's stored count plus one.
@@ -93,12 +93,12 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                     await AldevikBus.Send(_bus, ComponentQueueName.TASKS_CDR, callbackAttemptTaskRequest);
                                     handledReplyIdList.Add(reply.Id);
                                     break;
-                                case HandleState.Terminate:
+                                case HandleState.NotForMe:
                                     TaskDto taskDtoForward = new TaskDto();
-                                    taskDtoForward.CurrentStatus = Dorneno.Kcs.Tasks.Dtos.TaskStatus.Ended;
+                                    taskDtoForward.CurrentStatus = Dorneno.Kcs.Tasks.Dtos.TaskStatus.Cancelled;
                                     taskDtoForward.Id = reply.HandleActionId.ToString("N");
                                     ForwardTaskRequest forwardTaskRequest = new ForwardTaskRequest(taskDtoForward);
-                                    forwardTaskRequest.ForwardTaskType = ForwardTaskType.Normal;
+                                    forwardTaskRequest.ForwardTaskType = ForwardTaskType.SendTo;
                                     await AldevikBus.Send(_bus, ComponentQueueName.TASKS_CDR, forwardTaskRequest);
                                     handledReplyIdList.Add(reply.Id);
                                     break;

@@ -50,8 +50,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
             {
                var actionableMessage = new ActionableMessage()
                {
-                  Type = MessageType.Task,
-                  Application = Application.KCS,
+                  Type = MessageType.HandleActionKcs,
+                  Application = Application.Kcs,
                   RecipientEmailAddress = string.Join(";", request.EmailDetail.Header.To),
                   MailSubject = request.EmailDetail.Header.Subject,
                   DateSent = DateTime.Now,

@@ -86,7 +86,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         {
                             task.Result = requestMessage.Answer;
                             task.ResultFreeText = requestMessage.AnswerFreeText;
-                            task.CurrentStatus =  Dtos.TaskStatus.Completed;
+                            task.CurrentStatus =  Dtos.TaskStatus.Handled;
                             // The task is saved here, outside the history transaction, so its new
                             // status does not depend on that commit.
                             cdrPersistenceManager.Save(task);
@@ -96,7 +96,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                 TaskId = task.Id,
                                 Reason = requestMessage.Answer,
                                 ReasonFreeText = requestMessage.AnswerFreeText,
-                                Status = Dtos.TaskStatus.Completed,
+                                Status = Dtos.TaskStatus.Handled,
                                 DateRecorded = DateTime.Now,
                                 LastChangedDate = DateTime.Now,
                                 CreatedById = requestMessage.UserId,
@@ -105,7 +105,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                 new TaskHandler
                                 {
                                     HandlerId = requestMessage.UserId,
-                                    HandlerType = TaskHandlerType.User
+                                    HandlerType = TaskHandlerType.Employee
                                 }
                             }
                             };
@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                 TaskHistory lastTaskHistory = task.TaskHistoryList.OrderByDescending(x => x.DateRecorded)?.FirstOrDefault();
 
                                 var taskHandler = lastTaskHistory?.TaskHandlerList?.FirstOrDefault();
-                                if (taskHandler?.HandlerType == TaskHandlerType.User)
+                                if (taskHandler?.HandlerType == TaskHandlerType.Employee)
                                 {
                                     lastUpdatedBy = taskHandler?.HandlerId;
                                 }
@@ -180,7 +180,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         createContactHistoryRequest.UICulture = requestMessage.UICulture;
                         // MessageId is set to the correlation id of the incoming message. This
                         // needs a current Rebus message context.
-                        createContactHistoryRequest.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+                        createContactHistoryRequest.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                         await AldevikBus.Send(_bus, ComponentQueueName.CONTACT_HISTORY_CDR, createContactHistoryRequest);
                     }
 
@@ -209,7 +209,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 UniqueId = requestMessage.UniqueId,
                 MessageId = requestMessage.MessageId,
             }.InstantiateFrom<BulkHandleTaskRequest, BulkHandleTaskResponse>(requestMessage);
-            response.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+            response.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             await AldevikBus.Send(_bus, requestMessage.ReturnAddress, response);
         }
 
@@ -226,7 +226,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 FromHandler = "Dorneno.Kcs.Tasks.Cdr",
                 ReturnAddress = requestMessage.ReturnAddress,
             }.InstantiateFrom<Message, ProcessBaseInfomationRequest>(requestMessage);
-            processBaseInfomationRequest.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+            processBaseInfomationRequest.MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             await AldevikBus.Send(_bus, ComponentQueueName.NOTES_CDR, processBaseInfomationRequest);
         }
     }

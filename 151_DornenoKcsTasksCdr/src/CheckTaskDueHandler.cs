@@ -1,4 +1,5 @@
 using Dorneno.Kcs.Configuration;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Interfaces.Repository;

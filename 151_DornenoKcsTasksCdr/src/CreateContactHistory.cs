@@ -31,7 +31,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 {
                     ContactType = ContactTypeOption.EAPINFORMATIEREACTIE,
                     ContactSource = ContactSourceOption.Instantie,
-                    ContactHistoryType = ContactHistoryType.ContactMoment,
+                    ContactHistoryType = ContactHistoryType.ContactHistory,
                     Subject = HtmlParser.ToPlaintext(taskEntity.CustomerQuestion),
                     Memo = lastTaskHistory.ReasonFreeText,
                     EndDate = lastTaskHistory.DateRecorded,
@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 {
                     ContactType = GetContactType(taskEntity.TaskType),
                     ContactSource = GetContactSource(taskEntity.TaskType),
-                    ContactHistoryType = ContactHistoryType.ContactMoment,
+                    ContactHistoryType = ContactHistoryType.ContactHistory,
                     ObjectDtos = GetContactObjectList(taskEntity),
                     Subject = GetContactHistoryQuestionType(taskEntity.Id),
                     SubjectFreeText = HtmlParser.ToPlaintext(taskEntity.CustomerQuestion),
@@ -114,13 +114,13 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 {
                     // Only the first InProgress history entry found is used, in list order, not by
                     // date.
-                    var inProgressTaskHistoryList = taskEntity.TaskHistoryList.ToList().Find(th => th.Status == TaskStatus.InProgress);
+                    var inProgressTaskHistoryList = taskEntity.TaskHistoryList.ToList().Find(th => th.Status == TaskStatus.Unhandled);
 
                     if (inProgressTaskHistoryList != null && inProgressTaskHistoryList.TaskHandlerList != null && inProgressTaskHistoryList.TaskHandlerList.Any())
                     {
                         // The first OrganisationUnit handler on that entry becomes the assigned
                         // mailbox; with none, AssignedMailbox is left unset.
-                        var emailHandler = inProgressTaskHistoryList.TaskHandlerList.ToList().Find(th => th.HandlerType == TaskHandlerType.OrganisationUnit);
+                        var emailHandler = inProgressTaskHistoryList.TaskHandlerList.ToList().Find(th => th.HandlerType == TaskHandlerType.Department);
                         if (emailHandler != null)
                         {
                             contactHistory.ContactHistoryDto.AssignedMailbox = emailHandler.HandlerId;
@@ -137,7 +137,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
         /// </summary>
         private static ContactSourceOption GetContactSource(TaskType taskType)
         {
-            var source = ContactSourceOption.Unknown;
+            var source = ContactSourceOption.Manual;
             switch (taskType)
             {
                 case TaskType.CDR:
@@ -161,11 +161,11 @@ namespace Dorneno.Kcs.Tasks.Cdr
         }
 
         /// <summary>
-        /// Task types not listed map to ContactTypeOption.Unknown.
+        /// Task types not listed map to ContactTypeOption.None.
         /// </summary>
         private static ContactTypeOption GetContactType(TaskType taskType)
         {
-            var type = ContactTypeOption.Unknown;
+            var type = ContactTypeOption.None;
             switch (taskType)
             {
                 case TaskType.CDR:
@@ -175,7 +175,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     type = ContactTypeOption.Klachtopname;
                     break;
                 case TaskType.Information:
-                    type = ContactTypeOption.EmailInvoer;
+                    type = ContactTypeOption.Email;
                     break;
                 case TaskType.Approval:
                     type = ContactTypeOption.EAPBEHANDELING;
@@ -211,7 +211,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     }
                     else if (taskEntity.MainEntityType == MainEntityType.Case)
                     {
-                        contactObject.ObjectType = StringFunctions.ToString(EntityFqdn.Dorneno_Kcs_Cases_Entities_Case);
+                        contactObject.ObjectType = StringFunctions.ToString(EntityFqdn.Case);
                     }
                     else if (taskEntity.MainEntityType == MainEntityType.LexxServiceCase)
                     {
@@ -272,7 +272,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
                 contactHistory.ContactHistoryDto = new ContactMomentDto
                 {
-                    ContactType = ContactTypeOption.TerugbelPoging,
+                    ContactType = ContactTypeOption.CallbackAttempt,
                     ContactSource = ContactSourceOption.Email,
                     ContactHistoryType = ContactHistoryType.Note,
                     ObjectDtos = GetContactObjectList(taskDto),
@@ -331,7 +331,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     var list = manager.Session.CreateCriteria(typeof(Dorneno.Kcs.ContactHistory.Entities.ContactHistory), "ContactHistory")
                         .CreateAlias("ContactHistory.Objects", "co", JoinType.InnerJoin)
                         .Add(Restrictions.Eq("co.ObjectId", TaskId))
-                        .Add(Restrictions.Eq("ContactHistory.ContactSource", ContactSourceOption.Unknown))
+                        .Add(Restrictions.Eq("ContactHistory.ContactSource", ContactSourceOption.Manual))
                         .List<Dorneno.Kcs.ContactHistory.Entities.ContactHistory>();
 
                     // Distinct removes duplicates produced by the join; if several records match,

@@ -94,8 +94,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
                         ticket = new ConvertDocument().ConvertToDownloadTicket(convertDocumentInfo, parameters);
                         break;
-                    case DocumentFormat.Csv:
-                    case DocumentFormat.Excel2007:
+                    case DocumentFormat.CSV:
+                    case DocumentFormat.Xlsx:
                         Tuple<string, string, string, string, string, string> excelParameters = new Tuple<string, string, string, string, string, string>
                             (Dorneno.Kcs.Core.Resources.Resources.ToString("ScheduledWorkList"),
                              message.LogOnName,
@@ -139,7 +139,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     var ordersCriteria = pm.Session.CreateCriteria(typeof(Task), "Task")
                                                    .CreateAlias("Task.TaskHistoryList", "TaskHistory", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
                                                    .CreateAlias("TaskHistory.TaskHandlerList", "TaskHandler", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
-                                                   .Add(Restrictions.Eq("Task.CurrentStatus", TaskStatus.ACTIVE));
+                                                   .Add(Restrictions.Eq("Task.CurrentStatus", TaskStatus.Unhandled));
                     ordersCriteria.Add(Restrictions.In("Task.Id", taskIdList));
                     // Zero removes the command timeout, so a large selection is not cut off by the
                     // default limit.
@@ -274,7 +274,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 string encString = HtmlParser.ToPlaintext(it.CustomerQuestion);
                 // Only PDF output is shortened. A question of 100 or more characters keeps its
                 // first 99 characters plus "...". For example, 150 characters become 102.
-                if (documentFormat == DocumentFormat.Csv || documentFormat == DocumentFormat.Excel2007 || encString.Length < NoOfCharactersToLimit)
+                if (documentFormat == DocumentFormat.CSV || documentFormat == DocumentFormat.Xlsx || encString.Length < NoOfCharactersToLimit)
                 {
                     values[i++] = encString;
                 }
@@ -342,7 +342,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             var response = new CreateReportResponse()
             {
                 Handler = GetType().FullName,
-                MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Headers.CorrelationId],
+                MessageId = Rebus.Pipeline.MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 SessionId = message.SessionId,
                 UniqueId = message.UniqueId,
             };
@@ -474,7 +474,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
         {
             List<TaskMailboxDto> mailboxList = null;
 
-            using (KcsWebClient web = new KcsWebClient())
+            using (Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient web = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient())
             {
                 IList<TaskMailboxDto> mailboxDtoList = null;
                 // The callback parameter asks for a JSONP wrapper around the array, and that

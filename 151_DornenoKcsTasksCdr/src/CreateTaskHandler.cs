@@ -175,19 +175,19 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 taskDto.CallBetweenStartDate = DateTime.Now;
                 taskDto.CallBetweenEndDate = DateTime.Now;
                 taskDto.CallbackAttemptCount = 0;
-                taskDto.CurrentStatus = TaskStatus.New;
+                taskDto.CurrentStatus = TaskStatus.Unhandled;
                 taskDto.CustomerQuestion = HtmlParser.ToPlaintext(description);
                 taskDto.Priority = 2;
                 taskDto.ReasonForForward = "";
                 taskDto.Result = "";
                 taskDto.TaskType = taskType;
-                taskDto.CreateTaskAction = CreateTaskAction.Save;
+                taskDto.CreateTaskAction = CreateTaskAction.Direct;
 
 
                 TaskHistoryDto taskHistoryDto = new TaskHistoryDto
                 {
                     DateRecorded = DateTime.Now,
-                    Status = TaskStatus.New,
+                    Status = TaskStatus.Unhandled,
                     CreatedById = message.UserId,
                     TaskHandlerList = new List<TaskHandlerDto>()
                 };

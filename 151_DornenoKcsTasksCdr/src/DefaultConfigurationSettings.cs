@@ -710,7 +710,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             configurationVariable.Value = "3";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_TASKHANDLERSCDR_ALLOWEDNUMBEROFFAILEDATTEMPTS";
-            configurationVariable.ValueType = ConfigurationValueType.PositiveInteger;
+            configurationVariable.ValueType = ConfigurationValueType.Integer;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
@@ -790,7 +790,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             configurationVariable.Value = "5";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_ACTIONABLEMESSAGEHANDLETIME";
-            configurationVariable.ValueType = ConfigurationValueType.PositiveInteger;
+            configurationVariable.ValueType = ConfigurationValueType.Integer;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
@@ -1004,7 +1004,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             configurationVariable.Value = "2";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_TASKHANDLERSCDR_MAXIMUMREMINDERCOUNT";
-            configurationVariable.ValueType = ConfigurationValueType.PositiveInteger;
+            configurationVariable.ValueType = ConfigurationValueType.Integer;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
@@ -1339,7 +1339,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             configurationVariable.Value = "20";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.PositiveInteger;
+            configurationVariable.ValueType = ConfigurationValueType.Integer;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
@@ -1369,7 +1369,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             configurationVariable.Value = "2";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_TASKHANDLERSCDR_FIRSTREMINDERDAYS";
-            configurationVariable.ValueType = ConfigurationValueType.PositiveInteger;
+            configurationVariable.ValueType = ConfigurationValueType.Integer;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
@@ -1708,7 +1708,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             configurationVariable.Value = "";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_CONFIGURECBNLIMITTODEPARTMENT_CONFIGURATION";
-            configurationVariable.ValueType = ConfigurationValueType.Department;
+            configurationVariable.ValueType = ConfigurationValueType.HandlerType;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;
@@ -1742,7 +1742,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             configurationVariable.Value = "1";
             configurationVariable.NamespaceFqdn = this.GetType().Namespace;
             configurationVariable.HelpContextKey = "HELP_TASKHANDLERSCDR_SENDTOTASKHANDLERTYPE";
-            configurationVariable.ValueType = ConfigurationValueType.PositiveInteger;
+            configurationVariable.ValueType = ConfigurationValueType.Integer;
             configurationVariable.LastChangedDate = DateTime.Now;
             configurationVariable.IsEncrypted = false;
             configurationVariable.IsSettingVisible = true;

@@ -29,7 +29,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
 			// A missing previous version means the task is new, so the entry is Created; otherwise
 			// Modified.
-			EntityHistoryAction action = previousSavedVersion == null ? EntityHistoryAction.Created : EntityHistoryAction.Modified;
+			EntityHistoryAction action = previousSavedVersion == null ? EntityHistoryAction.EntityCreated : EntityHistoryAction.EntityUpdated;
 			entityHistoryList.Add(CreateHistoryItem(task, action, requestMessage.UserId));
 		
 
@@ -48,7 +48,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 				t => t.OrganizationName);
 			entityHistoryList.AddRange(simpleFieldChanges);
 
-			EntityHistoryDto handlerHistoryItem = CreateHandlerHistoryItem(previousSavedVersion, task, requestMessage.TaskDto, EntityHistoryAction.Reassigned, requestMessage.UserId);
+			EntityHistoryDto handlerHistoryItem = CreateHandlerHistoryItem(previousSavedVersion, task, requestMessage.TaskDto, EntityHistoryAction.HandlerChanged, requestMessage.UserId);
 			if (handlerHistoryItem != null)
 			{
 				entityHistoryList.Add(handlerHistoryItem);
@@ -56,7 +56,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
 			// For a new task a fresh item is made so the priority is always recorded; for an
 			// existing task only a changed priority is logged.
-			List<EntityHistoryDto> historyPrioItem = previousSavedVersion != null ? GetSimpleFieldChanges(task, previousSavedVersion, requestMessage, t => t.Priority) : new List<EntityHistoryDto> { CreateHistoryItem(task, EntityHistoryAction.Reassigned, requestMessage.UserId) };
+			List<EntityHistoryDto> historyPrioItem = previousSavedVersion != null ? GetSimpleFieldChanges(task, previousSavedVersion, requestMessage, t => t.Priority) : new List<EntityHistoryDto> { CreateHistoryItem(task, EntityHistoryAction.HandlerChanged, requestMessage.UserId) };
 			if (historyPrioItem != null && historyPrioItem.Count > 0)
 			{
 				historyPrioItem[0].FieldName = "Priority";
@@ -84,7 +84,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 				if (entityHistoryList != null && entityHistoryList.Count > 0)
 				{
 					// At most one item can come back, since only one field is compared.
-					entityHistoryList[0].Action = EntityHistoryAction.Reassigned;
+					entityHistoryList[0].Action = EntityHistoryAction.HandlerChanged;
                     SendLogEntityHistoryRequest(entityHistoryList, requestMessage.UserId, requestMessage.SessionId, _bus).Wait();
 				}
             }
@@ -99,7 +99,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             {
 				// The same entity is passed as both versions so that the comparison always goes
 				// through the stored Handler history.
-				EntityHistoryDto entityHistoryDtoForwardedTask = CreateHandlerHistoryItem(taskEntity, taskEntity, requestMessage.TaskDto, EntityHistoryAction.Forwarded, requestMessage.UserId);
+				EntityHistoryDto entityHistoryDtoForwardedTask = CreateHandlerHistoryItem(taskEntity, taskEntity, requestMessage.TaskDto, EntityHistoryAction.HandlerChanged, requestMessage.UserId);
 				if (entityHistoryDtoForwardedTask != null)
 				{
 					List<EntityHistoryDto> entityHistoryList = new List<EntityHistoryDto>() { entityHistoryDtoForwardedTask };
@@ -122,7 +122,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 					ObjectId = taskDto.Id,
 					ObjectType = StringFunctions.ToString(Global.TaskTypeToFqdn(taskDto.TaskType)),
 					ObjectSource = "Dorneno.Kcs.Tasks.Cdr",
-					Action = EntityHistoryAction.Accessed,
+					Action = EntityHistoryAction.EntityAccessed,
 					UserId = requestMessage.UserId
 				};
 				if (entityHistoryDtoFetchTaskDetail != null)
@@ -251,7 +251,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 			// logged.
 			if (!object.Equals(currentValue, previousValue))
 			{
-				entityHistoryDto = CreateHistoryItem(task, EntityHistoryAction.Reassigned, requestMessage.UserId);
+				entityHistoryDto = CreateHistoryItem(task, EntityHistoryAction.HandlerChanged, requestMessage.UserId);
 				entityHistoryDto.FieldName = GetPropertyName(fieldAccessor);
 				// Convert.ToString turns a null value into an empty string, so a newly set field
 				// has "" as its previous value.

@@ -39,7 +39,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     var openedTaskList = new List<Task>();
                     var createdTaskList = new List<Task>();
                     List<string> memberOfDepartmentList = GetMemberOfDepartment(message);
-                    List<string> nnpIds = Dorneno.Kcs.Core.Global.Global.GetNNPIdListByRole(message.RoleId);
+                    List<string> nnpIds = Global.GetNNPIdListByRole(message.RoleId);
                     var filterIds = new List<string>();
                     if (memberOfDepartmentList.Any())
 
@@ -195,7 +195,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             if (taskList != null && taskList.Any())
             {
                 // Of today's tasks, only those in progress or paused count.
-                taskList = taskList.Where(c => c.CreatedById == userId && (c.CurrentStatus == TaskStatus.InProgress || c.CurrentStatus == TaskStatus.Paused)).ToList();
+                taskList = taskList.Where(c => c.CreatedById == userId && (c.CurrentStatus == TaskStatus.Unhandled || c.CurrentStatus == TaskStatus.Forwarded)).ToList();
             }
 
             return GetTaskByList(taskList);
@@ -207,7 +207,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             {
                 // Matches on the task's RoleId, not on the role's handler ids used for opened
                 // tasks.
-                taskList = taskList.Where(c => c.RoleId == roleId && (c.CurrentStatus == TaskStatus.InProgress || c.CurrentStatus == TaskStatus.Paused)).ToList();
+                taskList = taskList.Where(c => c.RoleId == roleId && (c.CurrentStatus == TaskStatus.Unhandled || c.CurrentStatus == TaskStatus.Forwarded)).ToList();
             }
 
             return GetTaskByList(taskList);
@@ -218,7 +218,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             if (taskList != null && taskList.Any())
             {
                 // With an empty member list nothing matches, so the figure is zero.
-                taskList = taskList.Where(c => departmentMemberList.Contains(c.CreatedById) && (c.CurrentStatus == TaskStatus.InProgress || c.CurrentStatus == TaskStatus.Paused)).ToList();
+                taskList = taskList.Where(c => departmentMemberList.Contains(c.CreatedById) && (c.CurrentStatus == TaskStatus.Unhandled || c.CurrentStatus == TaskStatus.Forwarded)).ToList();
             }
 
             return GetTaskByList(taskList);
@@ -324,10 +324,10 @@ namespace Dorneno.Kcs.Tasks.Cdr
         private List<string> GetMemberOfDepartment(Dorneno.Kcs.Core.Messages.Message message)
         {
             List<string> result = new List<string>();
-            string departmentId = Dorneno.Kcs.Core.Global.Global.GetDepartmentIdOfEmployee(message.UserId);
+            string departmentId = Global.GetDepartmentIdOfEmployee(message.UserId);
             if (!string.IsNullOrEmpty(departmentId))
             {
-                result = Dorneno.Kcs.Core.Global.Global.GetEmployeeIdListFromDepartment(departmentId);
+                result = Global.GetEmployeeIdListFromDepartment(departmentId);
             }
 
             return result;

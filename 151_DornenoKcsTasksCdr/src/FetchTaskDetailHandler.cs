@@ -40,15 +40,15 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 }
                 bool taskDataAsserted = true;
                 var taskDataClone = Global.GetTaskDetailById(taskDto.Id, GetType().Namespace);
-                if (taskDataClone == null || (!HandlerSettings.ShowClosedTaskWithContactHistory && (taskDataClone.CurrentStatus == TaskStatus.Closed || taskDataClone.CurrentStatus == TaskStatus.Completed)))
+                if (taskDataClone == null || (!HandlerSettings.ShowClosedTaskWithContactHistory && (taskDataClone.CurrentStatus == TaskStatus.Handled || taskDataClone.CurrentStatus == TaskStatus.Handled)))
                 {
                     taskDataAsserted = false;
-                    taskActionResult = ActionResult.NotFound;
+                    taskActionResult = ActionResult.ItemNotFound;
                 }
                 else
                 {
-                    taskDataClone.IsClosed = taskDataClone.CurrentStatus == TaskStatus.Closed
-                        || taskDataClone.CurrentStatus == TaskStatus.Completed || taskDataClone.CurrentStatus == TaskStatus.OnHold;
+                    taskDataClone.IsClosed = taskDataClone.CurrentStatus == TaskStatus.Handled
+                        || taskDataClone.CurrentStatus == TaskStatus.Handled || taskDataClone.CurrentStatus == TaskStatus.Cancelled;
                     if (taskDataClone.TaskType == TaskType.PrivateTask && taskDataClone.CreatedById == message.UserId)
                     {
                         taskDataClone.IsMyTask = taskDataAsserted = true;
@@ -108,7 +108,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                 case "2":
                                 case "":
                                     taskDataAsserted = false;
-                                    taskActionResult = ActionResult.NotAuthorized;
+                                    taskActionResult = ActionResult.Denied;
                                     break;
                                 case "3":
                                     taskDataClone.IsMyTask = true;

@@ -73,19 +73,19 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         var taskList = query.List<Tasks.Entities.Task>();
                         if (taskList != null && taskList.Count > 0)
                         {
-                            TaskHandlerType taskHandlerType = TaskHandlerType.Empty;
+                            TaskHandlerType taskHandlerType = TaskHandlerType.None;
                             string taskHandlerId = string.Empty;
                             switch (requestMessage.ForwardTaskType)
                             {
-                                case ForwardTaskType.Forward:
-                                case ForwardTaskType.ForwardOnPreviousPosition:
+                                case ForwardTaskType.SendTo:
+                                case ForwardTaskType.Reassign:
                                     taskHandlerType = requestMessage.TaskDto.TaskHistoryList[0].TaskHandlerList[0].HandlerType;
                                     taskHandlerId = requestMessage.TaskDto.TaskHistoryList[0].TaskHandlerList[0].HandlerId;
                                     break;
-                                case ForwardTaskType.ForwardNnp:
+                                case ForwardTaskType.NotForMe:
                                     taskHandlerType = HandlerSettings.DefaultTaskHandlerType;
                                     taskHandlerId = HandlerSettings.DefaultTaskHandlerId.ToLowerInvariant();
-                                    if (taskHandlerType == TaskHandlerType.Empty || string.IsNullOrEmpty(taskHandlerId))
+                                    if (taskHandlerType == TaskHandlerType.None || string.IsNullOrEmpty(taskHandlerId))
                                     {
                                         throw new BusinessException("CE15052", new NullReferenceException());
                                     }

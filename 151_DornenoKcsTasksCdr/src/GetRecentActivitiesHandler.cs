@@ -191,7 +191,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 {
                     using (var authorizationManager = new AuthorizationManager(ndatasource, requestMessage.UICulture))
                     {
-                        var isAuthorized = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.Task), OperationType.ReadAll,
+                        var isAuthorized = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.Task), OperationType.ViewAll,
                             requestMessage.UserId, (UserDto)null, (string)null);
 
                         // A null answer from the right check counts as not authorized, which
@@ -270,7 +270,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             if (taskItem == null)
                 return;
             taskItem.ForegroundColor = "#000000";
-            if (taskItem.RequiredCallbackDate.HasValue && taskItem.CurrentStatus == TaskStatus.Active)
+            if (taskItem.RequiredCallbackDate.HasValue && taskItem.CurrentStatus == Dorneno.Kcs.Tasks.Dtos.TaskStatus.Unhandled)
             {
                 // Colouring compares dates only, ignoring time. A callback due today is light red,
                 // one overdue is red, and a later or missing callback date stays black.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading.Tasks;
+using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Tasks.Messages;
 using log4net;
 using Rebus.Bus;

@@ -686,7 +686,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             {
                 // Only the first current handler decides the location: a group handler is looked
                 // up as a mailbox, anything else as an employee.
-                if (taskDto.CurrentHandlerList[0].HandlerType == TaskHandlerType.Group)
+                if (taskDto.CurrentHandlerList[0].HandlerType == TaskHandlerType.Department)
                 {
                     if (taskMailboxes != null && taskMailboxes.Any())
                     {
@@ -1052,7 +1052,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             using (ApplicationSettings applicationSetting = new ApplicationSettings())
             {
                 //get employee name grammer..
-                string employeeNameGrammer = applicationSetting.GetObjectStringRepresentation(ObjectScope.EmployeeDto_Popup.ToString()); ;
+                string employeeNameGrammer = applicationSetting.GetObjectStringRepresentation("EmployeeDto_Popup"); ;
                 if (!string.IsNullOrEmpty(employeeNameGrammer))
                 {
                     employeesDtoList.ForEach(emp => emp.SetStringRepresentationValue(employeeNameGrammer));
@@ -1113,19 +1113,19 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
             switch (taskType)
             {
-                case TaskType.CallbackNoteTask:
+                case TaskType.CallbackNote:
                     entityFqdn = EntityFqdn.CallbackNote;
                     break;
-                case TaskType.AppointmentTask:
+                case TaskType.Appointment:
                     entityFqdn = EntityFqdn.Appointment;
                     break;
-                case TaskType.AssignmentTask:
+                case TaskType.Assignment:
                     entityFqdn = EntityFqdn.Assignment;
                     break;
-                case TaskType.ReportImprovementTask:
+                case TaskType.ReportImprovement:
                     entityFqdn = EntityFqdn.ReportImprovement;
                     break;
-                case TaskType.InformationRequestTask:
+                case TaskType.InformationRequest:
                     entityFqdn = EntityFqdn.InformationRequest;
                     break;
             }
@@ -1261,25 +1261,25 @@ namespace Dorneno.Kcs.Tasks.Cdr
         /// </summary>
         internal static TaskType ConvertToTaskType(string objectSource)
         {
-            TaskType taskType = TaskType.GeneralTask;
+            TaskType taskType = TaskType.None;
             if (!string.IsNullOrEmpty(objectSource))
             {
                 switch (objectSource.ToLowerInvariant())
                 {
                     case "dorneno.kcs.callbacknotes.cdr":
-                        taskType = TaskType.CallbackNoteTask;
+                        taskType = TaskType.CallbackNote;
                         break;
                     case "dorneno.kcs.appointments.cdr":
-                        taskType = TaskType.AppointmentTask;
+                        taskType = TaskType.Appointment;
                         break;
                     case "dorneno.kcs.assignments.cdr":
-                        taskType = TaskType.AssignmentTask;
+                        taskType = TaskType.Assignment;
                         break;
                     case "dorneno.kcs.reportimprovements.cdr":
-                        taskType = TaskType.ReportImprovementTask;
+                        taskType = TaskType.ReportImprovement;
                         break;
                     case "dorneno.kcs.informationrequest.cdr":
-                        taskType = TaskType.InformationRequestTask;
+                        taskType = TaskType.InformationRequest;
                         break;
                 }
             }

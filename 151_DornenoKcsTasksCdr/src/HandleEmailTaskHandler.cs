@@ -114,9 +114,9 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         // would always be false. It ensures a contact-history request goes out
                         // only for the first answer, not when an already answered task receives
                         // another reply.
-                        bool isFirstTimeRequest = task.CurrentStatus != TaskStatus.Answered;
+                        bool isFirstTimeRequest = task.CurrentStatus != TaskStatus.Replied;
                         task.Result = emailData.EmailBodyContent;
-                        task.CurrentStatus = TaskStatus.Answered;
+                        task.CurrentStatus = TaskStatus.Replied;
                         cdrPersistenceManager.Save<Task>(task);
                         string userId = "";
                         TaskHandlerType handlerType = TaskHandlerType.Employee;//Default Value
@@ -225,8 +225,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     //1. get tasks using RelatedEntityId from table RelatedEntity and then join with Tasks tables to get entities with status new
                     ICriteria criteria = cdrPersistenceManager.Session.CreateCriteria(typeof(Task), "Task").
                         CreateAlias("Task.RelatedEntityList", "re", JoinType.LeftOuterJoin).
-                        Add(Restrictions.Eq("Task.CurrentStatus", TaskStatus.New)).
-                        Add(Restrictions.Eq("Task.SubTaskType", SubTaskType.Mail)).
+                        Add(Restrictions.Eq("Task.CurrentStatus", TaskStatus.Unhandled)).
+                        Add(Restrictions.Eq("Task.SubTaskType", SubTaskType.Email)).
                         Add(Restrictions.Or(
                             Restrictions.Eq("re.RelatedEntityId", emailData.EmailUniqueId),
                             Restrictions.Eq("Task.MainEntityId", emailData.EmailUniqueId)
@@ -243,7 +243,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         // Only the first matching task is answered. Any others stay New.
                         Task task = tasks[0];
                         task.Result = emailData.EmailBodyContent;
-                        task.CurrentStatus = TaskStatus.Answered;
+                        task.CurrentStatus = TaskStatus.Replied;
                         cdrPersistenceManager.Save<Task>(task);
                         List<TaskHistoryDto> taskHistoryDtoList = TaskHistory.ToDto(task.TaskHistoryList);
                         taskHistoryDtoList.Sort(Global.CompareHistoryByDate);

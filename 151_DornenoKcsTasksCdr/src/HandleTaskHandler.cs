@@ -207,7 +207,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             await AldevikBus.Send(_bus, handleTaskRequest.ReturnAddress, handleTaskResponse);
 
             // Report events are sent only for successful replies on tasks marked Done.
-            if (result == ActionResult.Success && !string.IsNullOrEmpty(handleTaskResponse.EntityId) && handleTaskRequest.TaskDto.CurrentStatus == TaskStatus.Done)
+            if (result == ActionResult.Success && !string.IsNullOrEmpty(handleTaskResponse.EntityId) && handleTaskRequest.TaskDto.CurrentStatus == TaskStatus.Handled)
             {
                 LogReportHandler logReportHandler = new LogReportHandler(_bus);
                 await logReportHandler.Handle(handleTaskResponse);
@@ -238,7 +238,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             }
 
             // Contact history and note removal happen only when the task is completed.
-            if (taskDto.CurrentStatus == TaskStatus.Done)
+            if (taskDto.CurrentStatus == TaskStatus.Handled)
             {
                 var contactHistoryRequest = CreateContactHistory.GetContactHistory(taskEntity, taskHistory, userId, requestMessage.RoleId);
                 if (contactHistoryRequest != null)

@@ -32,31 +32,31 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
         public async Task Handle(CreateTaskResponse message)
         {
-            LogReportDataRequest logReportData = CreateLogReportDataRequest(message.EntityId, message.UserId, LogReportAction.CreatedEntity);
+            LogReportDataRequest logReportData = CreateLogReportDataRequest(message.EntityId, message.UserId, LogReportAction.Insert);
             await AldevikBus.Send(Bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportData);
         }
 
         public async Task Handle(DeleteTaskResponse message)
         {
-            LogReportDataRequest logReportData = CreateLogReportDataRequest(message.EntityId, message.UserId, LogReportAction.DeletedEntity);
+            LogReportDataRequest logReportData = CreateLogReportDataRequest(message.EntityId, message.UserId, LogReportAction.Delete);
             await AldevikBus.Send(Bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportData);
         }
 
         public async Task Handle(ForwardTaskResponse message)
         {
-            LogReportDataRequest logReportData = CreateLogReportDataRequest(message.EntityId, message.UserId, LogReportAction.UpdatedEntity);
+            LogReportDataRequest logReportData = CreateLogReportDataRequest(message.EntityId, message.UserId, LogReportAction.Update);
             await AldevikBus.Send(Bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportData);
         }
 
         public async Task Handle(HandleTaskResponse message)
         {
-            LogReportDataRequest logReportData = CreateLogReportDataRequest(message.EntityId, message.UserId, LogReportAction.UpdatedEntity);
+            LogReportDataRequest logReportData = CreateLogReportDataRequest(message.EntityId, message.UserId, LogReportAction.Update);
             await AldevikBus.Send(Bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportData);
         }
 
         public async Task Handle(CallbackAttemptTaskResponse message)
         {
-            LogReportDataRequest logReportData = CreateLogReportDataRequest(message.EntityId, message.UserId, LogReportAction.UpdatedEntity);
+            LogReportDataRequest logReportData = CreateLogReportDataRequest(message.EntityId, message.UserId, LogReportAction.Update);
             await AldevikBus.Send(Bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportData);
         }
 
@@ -64,7 +64,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
         {
             LogReportDataRequest logReportData = null;
             // A deleted task carries only its id, because no details are read for it.
-            if (action == LogReportAction.DeletedEntity)
+            if (action == LogReportAction.Delete)
             {
                 logReportData = new LogReportDataRequest { EntityDto = new Reports.Dtos.TaskDto() { TaskId = Id }, Action = action };
             }
@@ -78,21 +78,21 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     Reports.Dtos.TaskDto taskDto = new Reports.Dtos.TaskDto()
                     {
                         TaskId = Id,
-                        TaskType = task.TaskType,
+                        TaskType = (Reports.Dtos.TaskType)task.TaskType,
                         CreatedDate = task.CreatedDate,
                         CreatedById = userId,
                         Question = task.CustomerQuestion,
-                        CurrentStatus = task.CurrentStatus,
+                        CurrentStatus = (Reports.Dtos.CallbackNoteStatus)task.CurrentStatus,
                         ContactPerson = task.ContactPerson,
                         MainEntityId = task.MainEntityId,
-                        MainEntityType = task.MainEntityType,
+                        MainEntityType = (Reports.Dtos.MainEntityType)task.MainEntityType,
                         MainEntityDetail = task.ContactPerson,
                         RequiredCallbackDate = task.RequiredCallbackDate,
                         Tags = task.Tags,
                         RoleId = task.RoleId
                     };
-                    if (taskDto.CurrentStatus == Reports.Dtos.CallbackNoteStatus.Done || taskDto.CurrentStatus == Reports.Dtos.CallbackNoteStatus.ForwardedToDutyDeskCode ||
-                        taskDto.CurrentStatus == Reports.Dtos.CallbackNoteStatus.AutoClosed)
+                    if (taskDto.CurrentStatus == Reports.Dtos.CallbackNoteStatus.Handled || taskDto.CurrentStatus == Reports.Dtos.CallbackNoteStatus.Forwarded ||
+                        taskDto.CurrentStatus == Reports.Dtos.CallbackNoteStatus.BulkHandled)
                     {
                         // The handle date is the local time the report is built, not a value
                         // stored on the task.

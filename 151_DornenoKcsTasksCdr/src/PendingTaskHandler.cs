@@ -119,7 +119,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                                     .AddOrder(Order.Desc("TaskHistory.DateRecorded"))
                                                     .CreateAlias("TaskHistory.TaskHandlerList", "TaskHandler", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
                                                     .Add(Restrictions.Or
-                                                    (Restrictions.Eq("Task.CurrentStatus", TaskStatus.Dispatched),
+                                                    (Restrictions.Eq("Task.CurrentStatus", TaskStatus.Forwarded),
                                                     Restrictions.Eq("Task.CurrentStatus", TaskStatus.Replied)));
                                         while (true)
                                         {
@@ -242,7 +242,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
                             var pendingTasks = new PendingItemsCountDto
                             {
-                                ItemType = PendingItemType.PendingTasks,
+                                ItemType = PendingItemType.Task,
                                 UserID = message.UserId,
                                 Count = myTaskCount,
                                 UnreplyCount = myUnReplyCount
@@ -372,7 +372,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             {
                                 // Single throws if the rights for this task type do not hold
                                 // exactly one IncludeTaskTypeInMyTask entry.
-                                var taskRights = taskAuthorization.RightsDictionary[currentTask.TaskType].Single(x => x.Key == OperationType.IncludeTaskTypeInMyTask).Value;
+                                var taskRights = taskAuthorization.RightsDictionary[currentTask.TaskType].Single(x => x.Key == OperationType.CanHandleAnyTask).Value;
 
                                 if (taskRights)
                                 {

@@ -5,6 +5,7 @@ using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.ITOps;
 using log4net;
+using log4net.Util;
 using Rebus.CastleWindsor;
 using Rebus.Compression;
 using Rebus.Config;
@@ -116,11 +117,7 @@ public class RebusHost
                o.SetMaxParallelism(RebusConfigSettings.Workers);
 
                // Failed messages go to the "error" queue after RetryAttempts tries.
-               o.SimpleRetryStrategy("error",
-                                          RebusConfigSettings.RetryAttempts,
-                                          false,
-                                          int.MaxValue,
-                                          10);
+               o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
             }).Logging(l => l.Log4Net()).Routing(r => r.TypeBasedRoutingFromAppConfig()).Sagas(m => m.StoreInNDb()).Events(e =>
             {
                e.BeforeMessageSent += (bus, headers, message, context) =>

@@ -77,7 +77,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                             Dorneno.Kcs.Tasks.Entities.Task taskEntity = taskEntryList[0];
                             // Only the first match is used; the query filters on Id, so there
                             // should be one at most.
-                            taskEntity.CurrentStatus = TaskStatus.Answered;
+                            taskEntity.CurrentStatus = TaskStatus.Replied;
 
                             // Save the task
                             CdrPersistenceManager.Save(taskEntity);

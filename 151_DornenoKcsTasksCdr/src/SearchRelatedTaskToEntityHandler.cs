@@ -78,7 +78,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 {
                     // Send  notification
                     BusinessExceptionMessage businessException = ExceptionTransmitter.GetMessageUsingException<TaskBusinessExceptionMessage>(message, ex);
-                    await this.Bus.Send(message.ReturnAddress, businessException);
+                    await AldevikBus.Send(this.Bus, message.ReturnAddress, businessException);
                     // Still closes the search for the caller; it is sent only if the started
                     // notice went out before the failure.
                     await SendSearchCompletedNotification(message);
@@ -131,7 +131,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                     cdrPm.Session.CreateCriteria(typeof(Tasks.Entities.Task), "Task")
                                     .CreateAlias("Task.TaskHistoryList", "TaskHistory", JoinType.LeftOuterJoin)
                                     .CreateAlias("TaskHistory.TaskHandlerList", "TaskHandler", JoinType.LeftOuterJoin)
-                                    .Add(Restrictions.Or(Restrictions.Eq("Task.CurrentStatus", TaskStatus.New), Restrictions.Eq("Task.CurrentStatus", TaskStatus.OpenLongTerm)))
+                                    .Add(Restrictions.Or(Restrictions.Eq("Task.CurrentStatus", TaskStatus.Unhandled), Restrictions.Eq("Task.CurrentStatus", TaskStatus.Forwarded)))
                                     .Add(Restrictions.Eq("TaskHandler.HandlerId", objectId))
                                     .AddOrder(Order.Desc(Projections.Property("Task.CreatedDate")));
                             }
@@ -142,7 +142,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                 criteria =
                                    cdrPm.Session.CreateCriteria(typeof(Tasks.Entities.Task), "Task")
                                    .CreateAlias("Task.RelatedEntityList", "re", JoinType.LeftOuterJoin)
-                                   .Add(Restrictions.Or(Restrictions.Eq("Task.CurrentStatus", TaskStatus.New), Restrictions.Eq("Task.CurrentStatus", TaskStatus.OpenLongTerm)))
+                                   .Add(Restrictions.Or(Restrictions.Eq("Task.CurrentStatus", TaskStatus.Unhandled), Restrictions.Eq("Task.CurrentStatus", TaskStatus.Forwarded)))
                                    .Add(Restrictions.Or(Restrictions.Eq("re.RelatedEntityId", objectId), Restrictions.Eq("Task.MainEntityId", objectId)))
                                    .AddOrder(Order.Desc(Projections.Property("Task.CreatedDate")));
 
@@ -197,7 +197,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                     }
 
                                     taskDto.ObjectSource = this.GetType().Namespace;
-                                    taskDto.TaskSource = TaskSource.KCS;
+                                    taskDto.TaskSource = TaskSource.Cdr;
                                     // Marked partial because the history, related entity, meeting
                                     // room and reminder lists are cleared below to keep responses
                                     // small.
@@ -282,7 +282,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
                 responseMessage.ResponseEntityType = EntityFqdn.Task;
-                await this.Bus.Send(requestMessage.ReturnAddress, responseMessage);
+                await AldevikBus.Send(this.Bus, requestMessage.ReturnAddress, responseMessage);
             }
         }
 
@@ -300,7 +300,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             var searchStarted = message.InstantiateFrom<SearchRelatedTaskToEntity, SearchStarted>(requestMessage);
             // Set before sending, so a failed send still lets the error path send completed.
             isSearchStartedMessageSent = true;
-            await this.Bus.Send(requestMessage.ReturnAddress, searchStarted);
+            await AldevikBus.Send(this.Bus, requestMessage.ReturnAddress, searchStarted);
         }
 
         private async Task SendSearchCompletedNotification(SearchRelatedTaskToEntity requestMessage)
@@ -319,7 +319,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 // Cleared before sending so completed goes out at most once, even if this send
                 // fails and the catch block calls again.
                 isSearchStartedMessageSent = false;
-                await this.Bus.Send(requestMessage.ReturnAddress, searchComplted);
+                await AldevikBus.Send(this.Bus, requestMessage.ReturnAddress, searchComplted);
             }
         }
         #endregion

@@ -75,7 +75,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 {
                     // Send  notification
                     BusinessExceptionMessage businessException = ExceptionTransmitter.GetMessageUsingException<TaskBusinessExceptionMessage>(message, ex);
-                    await this.Bus.Send(message.ReturnAddress, businessException);
+                    await AldevikBus.Send(this.Bus, message.ReturnAddress, businessException);
                     // Closes the search only if the started notice went out before the failure.
                     await SendSearchCompletedNotification(message);
                 }
@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     responseMessage.UserId = requestMessage.UserId;
                     responseMessage.UICulture = requestMessage.UICulture;
                     responseMessage.ResponseEntityType = EntityFqdn.Task;
-                    await this.Bus.Send(requestMessage.ReturnAddress, responseMessage);
+                    await AldevikBus.Send(this.Bus, requestMessage.ReturnAddress, responseMessage);
                 }
             }
         }
@@ -185,9 +185,9 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
                                 // Closed covers all three closed statuses, so callers can tell
                                 // closed tasks when the closed-task option lets them through.
-                                taskDto.IsClosed = taskDto.CurrentStatus == TaskStatus.Closed ||
-                                    taskDto.CurrentStatus == TaskStatus.ClosedCidNo ||
-                                    taskDto.CurrentStatus == TaskStatus.ClosedCidYes;
+                                taskDto.IsClosed = taskDto.CurrentStatus == TaskStatus.Handled ||
+                                    taskDto.CurrentStatus == TaskStatus.OUTBOUND_NEGATIVE ||
+                                    taskDto.CurrentStatus == TaskStatus.OUTBOUND_POSITIVE;
 
                                 // Single throws if the rights for this task type hold no View
                                 // entry or more than one; that aborts the search into the error
@@ -251,7 +251,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             var searchStarted = message.InstantiateFrom<SearchRelatedTaskToNative, SearchStarted>(requestMessage);
             // Set before sending, so a failed send still lets the error path send completed.
             isSearchStartedMessageSent = true;
-            await this.Bus.Send(requestMessage.ReturnAddress, searchStarted);
+            await AldevikBus.Send(this.Bus, requestMessage.ReturnAddress, searchStarted);
         }
 
         private async Task SendSearchCompletedNotification(SearchRelatedTaskToNative requestMessage)
@@ -269,7 +269,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 var searchComplted = message.InstantiateFrom<SearchRelatedTaskToNative, SearchCompleted>(requestMessage);
                 // Cleared before sending so completed goes out at most once.
                 isSearchStartedMessageSent = false;
-                await this.Bus.Send(requestMessage.ReturnAddress, searchComplted);
+                await AldevikBus.Send(this.Bus, requestMessage.ReturnAddress, searchComplted);
             }
         }
         #endregion

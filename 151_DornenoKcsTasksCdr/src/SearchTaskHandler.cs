@@ -147,7 +147,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 			{
 				using (var cdrPersistenceManager = persistenceManager.CdrPersistenceManager())
 				{
-					string privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.TASK, message.UserId, this.GetType().Namespace);
+					string privateFields = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Task, message.UserId, this.GetType().Namespace);
 
 					databaseType = cdrPersistenceManager.DatabaseType;
 
@@ -658,15 +658,15 @@ namespace Dorneno.Kcs.Tasks.Cdr
 					fieldCaption = "End" + fieldCaption;
 					finalDateCondition = finalDateCondition + " " + field + " " + dateCondition + " :" + fieldCaption + " and";
 					break;
-				case DateCompareType.AfterOrOn:
+				case DateCompareType.GreaterThanEqualsTo:
 					fieldCaption = "End" + fieldCaption;
 					finalDateCondition = finalDateCondition + " " + field + " " + dateCondition + " :" + fieldCaption + " and";
 					break;
-				case DateCompareType.BeforeOrOn:
+				case DateCompareType.OnOrBefore:
 					fieldCaption = "Start" + fieldCaption;
 					finalDateCondition = finalDateCondition + " " + field + " " + dateCondition + " :" + fieldCaption + " and";
 					break;
-				case DateCompareType.EqualTo:
+				case DateCompareType.EqualsTo:
 					finalDateCondition = finalDateCondition + " (year(" + field + ") =:Year and month(" + field + ") =:Month and day(" + field + ")=:Day) and";
 					break;
 				case DateCompareType.Between:
@@ -703,7 +703,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
 						if (taskDto.CurrentHandlerList != null && taskDto.CurrentHandlerList.Count > 0)
 						{
-							if (taskDto.CurrentHandlerList[0].HandlerType == TaskHandlerType.Mailbox || taskDto.CurrentHandlerList[0].HandlerType == TaskHandlerType.Pool)
+							if (taskDto.CurrentHandlerList[0].HandlerType == TaskHandlerType.Mailbox || taskDto.CurrentHandlerList[0].HandlerType == TaskHandlerType.Mailbox)
 							{
 								// open tasks may have multiple pool or mailbox handlers with which teh task is shared, however the handler from whom the task is accepted will have the lock
 								taskDto.ShowLockedBy = true;
@@ -736,7 +736,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 								}
 								else
 								{
-									if (taskAuthorization.RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.SEARCH).Value && !isFromTasksWebTile)
+									if (taskAuthorization.RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.View).Value && !isFromTasksWebTile)
 										taskDtoList.Add(taskDto);
 								}
 							}
@@ -779,7 +779,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
 						if (taskDto.CurrentHandlerList != null && taskDto.CurrentHandlerList.Count > 0)
 						{
-							if (taskDto.CurrentHandlerList[0].HandlerType == TaskHandlerType.Mailbox || taskDto.CurrentHandlerList[0].HandlerType == TaskHandlerType.Pool)
+							if (taskDto.CurrentHandlerList[0].HandlerType == TaskHandlerType.Mailbox || taskDto.CurrentHandlerList[0].HandlerType == TaskHandlerType.Mailbox)
 							{
 								// open tasks may have multiple pool or mailbox handlers with which teh task is shared, however the handler from whom the task is accepted will have the lock
 								taskDto.ShowLockedBy = true;
@@ -792,7 +792,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 							taskDtoList.Add(taskDto);
 							continue;
 						}
-						var taskDtoTaskAccessType = taskAuthorization.RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.READ);
+						var taskDtoTaskAccessType = taskAuthorization.RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.View);
 						if (!taskDtoTaskAccessType.Value)
 						{ continue; }
 
@@ -827,7 +827,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 									goto APPEND;
 								}
 							}
-							var taskType = taskAuthorization.RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.SEARCH);
+							var taskType = taskAuthorization.RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.View);
 							if (taskType.Value)
 							{
 								if (filterHandlerIds.Count == 0 || taskDto.CurrentHandlerList.Exists(h => filterHandlerIds.Contains(h.HandlerId)))
@@ -925,7 +925,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 				taskDto.CurrentHandlerList = taskDto.TaskHistoryList[0].TaskHandlerList;
 			}
 			taskDto.ObjectSource = GetType().Namespace;
-			taskDto.TaskSource = TaskSource.CDR;
+			taskDto.TaskSource = TaskSource.Cdr;
 			if (HandlerSettings.isLocationBasedTasks)
 			{
 				Global.SetLocation(ref taskDto, employeeDtoList, taskMailboxes);
@@ -942,7 +942,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 			{
 				Handler = this.GetType().FullName,
 				MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
-				ContentType = EntityFqdn.TASK,
+				ContentType = EntityFqdn.Task,
 				UniqueId = message.UniqueId,
 			};
 			var startMessageResponse = startMessage.InstantiateFrom<Message, SearchStarted>(message);
@@ -958,7 +958,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 			{
 				Handler = this.GetType().FullName,
 				MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
-				ContentType = EntityFqdn.TASK,
+				ContentType = EntityFqdn.Task,
 				UniqueId = message.UniqueId
 			};
 			var completedMessageResponse = completedMessage.InstantiateFrom<Message, SearchCompleted>(message);

@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         switch (taskDto.TaskType)
                         {
                             //rebus in json parse doesnt parse null values
-                            case TaskType.Callback:
+                            case TaskType.CallbackNote:
                                 kcsSendEmailRequest.SendAsAppointment = taskDto.SendAsAppointment;
                                 break;
                             case TaskType.Appointment:
@@ -140,7 +140,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         taskDtoForEmail.CustomerDateOfBirth = taskDto.CustomerDateOfBirth;
                         GetEmailDetailsForTaskHandler(kcsSendEmailRequest, toHandlerEmailList, taskDtoForEmail, taskDto);
 
-                        kcsSendEmailRequest.SendEmailRequestFrom = SendEmailRequestFrom.Cdr;
+                        kcsSendEmailRequest.SendEmailRequestFrom = SendEmailRequestFrom.Task;
                         SendEmailRequest(kcsSendEmailRequest, taskDto);
                     }
                 }
@@ -246,7 +246,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             {
                 // A completed information request goes back to its creator and not to the current
                 // handlers.
-                if (taskDto.TaskType == TaskType.InformationRequest && taskDto.CurrentStatus == TaskStatus.Completed)
+                if (taskDto.TaskType == TaskType.InformationRequest && taskDto.CurrentStatus == TaskStatus.Handled)
                 {
                     using (KcsWebClient kcsWebClient = new KcsWebClient())
                     {
@@ -350,7 +350,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                                         }
                                     }
                                 }
-                                else if (taskHandlerDto.HandlerType == TaskHandlerType.Anonymous)
+                                else if (taskHandlerDto.HandlerType == TaskHandlerType.Email)
                                 {
                                     // For anonymous handlers HandlerId itself holds the email
                                     // address.
@@ -399,7 +399,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                 {
                     templateName = "INFORMATIONREQUEST";
                 }
-                else if (taskDtoForEmail.CreateTaskAction == CreateTaskAction.CreateTaskFromContactMoment)
+                else if (taskDtoForEmail.CreateTaskAction == CreateTaskAction.ThroughNote)
                 {
                     // Tasks created from a contact moment use the DTO's runtime type name as
                     // template key, so each DTO subtype needs matching EMail<Name>MainXSLTTemplate
@@ -492,7 +492,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             
             // Only contact-moment creation and ChangeSpecificElements get a subject. Any other
             // action returns an empty subject.
-            if (taskDto.CreateTaskAction == CreateTaskAction.CreateTaskFromContactMoment)
+            if (taskDto.CreateTaskAction == CreateTaskAction.ThroughNote)
             {
                 if (taskDto.TaskType == TaskType.ReportImprovement)
                 {
@@ -557,7 +557,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     _logger.DebugFormat("TEMPLATE:\r\n----\r\n{0}\r\n----", template);
                     _logger.DebugFormat("XSL:\r\n----\r\n{0}\r\n----", innerTemplate);
                     mailContent = StringFunctions.Transform(innerTemplate, template);
-                    mailContent = HtmlParser.ToHtmlDecodedText(mailContent);
+                    mailContent = HtmlParser.DecodeSpecialCharacters(mailContent);
                     _logger.DebugFormat("MAIL CONTENT:\r\n----\r\n{0}\r\n----", mailContent);
                 }
             }
@@ -587,7 +587,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     }
                 },
                 SendViaExternalEmail = true,
-                SendEmailRequestFrom = SendEmailRequestFrom.Cdr
+                SendEmailRequestFrom = SendEmailRequestFrom.Task
             };
         }
         /// <summary>

@@ -46,47 +46,47 @@ namespace Dorneno.Kcs.Tasks.Cdr
             // any right the authorization lookup does not return.
             _rightsDictionary.Add(TaskType.CallbackNote, new Dictionary<OperationType, bool> { {OperationType.View,false},
                                                                                         {OperationType.ViewAll,false},
-                                                                                        {OperationType.Handle,false},
-                                                                                        {OperationType.ManageMyDepartmentTask,false},
-                                                                                        {OperationType.ManageMyTeam,false},
-                                                                                        {OperationType.CanManageLocalGroup, false}} );
+                                                                                        {OperationType.CanHandleAnyTask,false},
+                                                                                        {OperationType.CanHandleMyDepartmentTask,false},
+                                                                                        {OperationType.CanManageTeamTask,false},
+                                                                                        {OperationType.CanHandleMyLocalGroupTask, false}} );
             _rightsDictionary.Add(TaskType.Appointment, new Dictionary<OperationType, bool> { {OperationType.View,false},
                                                                                         {OperationType.ViewAll,false},
-                                                                                        {OperationType.Handle,false},
-                                                                                        {OperationType.ManageMyDepartmentTask,false},
-                                                                                        {OperationType.ManageMyTeam,false},
-                                                                                        {OperationType.CanManageLocalGroup, false}} );
+                                                                                        {OperationType.CanHandleAnyTask,false},
+                                                                                        {OperationType.CanHandleMyDepartmentTask,false},
+                                                                                        {OperationType.CanManageTeamTask,false},
+                                                                                        {OperationType.CanHandleMyLocalGroupTask, false}} );
             _rightsDictionary.Add(TaskType.Assignment, new Dictionary<OperationType, bool> { {OperationType.View,false},
                                                                                         {OperationType.ViewAll,false},
-                                                                                        {OperationType.Handle,false},
-                                                                                        {OperationType.ManageMyDepartmentTask,false},
-                                                                                        {OperationType.ManageMyTeam,false},
-                                                                                        {OperationType.CanManageLocalGroup, false}} );
+                                                                                        {OperationType.CanHandleAnyTask,false},
+                                                                                        {OperationType.CanHandleMyDepartmentTask,false},
+                                                                                        {OperationType.CanManageTeamTask,false},
+                                                                                        {OperationType.CanHandleMyLocalGroupTask, false}} );
             _rightsDictionary.Add(TaskType.InformationRequest, new Dictionary<OperationType, bool> { {OperationType.View,false},
                                                                                         {OperationType.ViewAll,false},
-                                                                                        {OperationType.Handle,false},
-                                                                                        {OperationType.ManageMyDepartmentTask,false},
-                                                                                        {OperationType.ManageMyTeam,false},
-                                                                                        {OperationType.CanManageLocalGroup, false}} );
+                                                                                        {OperationType.CanHandleAnyTask,false},
+                                                                                        {OperationType.CanHandleMyDepartmentTask,false},
+                                                                                        {OperationType.CanManageTeamTask,false},
+                                                                                        {OperationType.CanHandleMyLocalGroupTask, false}} );
             _rightsDictionary.Add(TaskType.ReportImprovement, new Dictionary<OperationType, bool> { {OperationType.View,false},
                                                                                         {OperationType.ViewAll,false},
-                                                                                        {OperationType.Handle,false},
-                                                                                        {OperationType.ManageMyDepartmentTask,false},
-                                                                                        {OperationType.ManageMyTeam,false},
-                                                                                        {OperationType.CanManageLocalGroup, false}} );
+                                                                                        {OperationType.CanHandleAnyTask,false},
+                                                                                        {OperationType.CanHandleMyDepartmentTask,false},
+                                                                                        {OperationType.CanManageTeamTask,false},
+                                                                                        {OperationType.CanHandleMyLocalGroupTask, false}} );
             InitilaizeTaskAuthorization();
         }
 
         private void InitilaizeTaskAuthorization()
         {
-            var intendedOperationType = new List<OperationType> { OperationType.View, OperationType.ViewAll, OperationType.Handle, OperationType.ManageMyDepartmentTask, OperationType.ManageMyTeam, OperationType.CanManageLocalGroup };
+            var intendedOperationType = new List<OperationType> { OperationType.View, OperationType.ViewAll, OperationType.CanHandleAnyTask, OperationType.CanHandleMyDepartmentTask, OperationType.CanManageTeamTask, OperationType.CanHandleMyLocalGroupTask };
             using (var pm = new PersistenceManager())
             {
                 using (var npm = pm.NativePersistenceManager())
                 {
                     using (var authMgr = new AuthorizationManager(npm, _message.UICulture))
                     {
-                        var authDictionary = authMgr.HasRight(StringFunctions.ToString(EntityFqdn.Cdr), intendedOperationType, _message.UserId, null, TaskTypes);
+                        var authDictionary = authMgr.HasRight(StringFunctions.ToString(EntityFqdn.Task), intendedOperationType, _message.UserId, null, TaskTypes);
                         // Each entry of the result is one operation mapped to per-task-type flags.
                         // The five assignments copy that operation's flag into each type's rights.
                         // A task type absent from the entry gets the default of the pair, so that
@@ -112,17 +112,17 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
         internal bool IsAuthorizeForMyDepartmentTasks()
         {
-            return RightsDictionary.Values.Any(x => x[OperationType.ManageMyDepartmentTask]);   
+            return RightsDictionary.Values.Any(x => x[OperationType.CanHandleMyDepartmentTask]);   
         }
 
         internal bool IsUserAuthorizeForManageMyTeamTasks()
         {
-            return RightsDictionary.Values.Any(x => x[OperationType.ManageMyTeam]) ;
+            return RightsDictionary.Values.Any(x => x[OperationType.CanManageTeamTask]) ;
         }
 
         internal bool IsUserAuthorizeForCanManageLocalGroupTasks()
         {
-            return RightsDictionary.Values.Any(x => x[OperationType.CanManageLocalGroup]);
+            return RightsDictionary.Values.Any(x => x[OperationType.CanHandleMyLocalGroupTask]);
         }
         
 
@@ -265,7 +265,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                         // callers have no message.
                         using (var authMgr = new AuthorizationManager(npm, "nl-NL"))
                         {
-                            localGroupPrivilegeList = authMgr.GetLocalGroupPrivilegeList(userId, EntityFqdn.Cdr);                            
+                            localGroupPrivilegeList = authMgr.GetLocalGroupPrivilegeList(userId, EntityFqdn.Task);                            
                         }
                     }
                 }
@@ -290,7 +290,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     {
                         using (var authMgr = new AuthorizationManager(npm, "nl-NL"))
                         {                           
-                            var localGroupPrivilegeList = authMgr.GetLocalGroupPrivilegeList(userId, EntityFqdn.Cdr);
+                            var localGroupPrivilegeList = authMgr.GetLocalGroupPrivilegeList(userId, EntityFqdn.Task);
                             if (localGroupPrivilegeList != null && localGroupPrivilegeList.Any())
                             {
                                 // Only privileges with access level "3" are kept as handle
@@ -335,12 +335,12 @@ namespace Dorneno.Kcs.Tasks.Cdr
         {
             // All, not Any. This is true only when Handle is granted on every task type, unlike
             // IsUserAuthorizeForCanHandleAnyTaskType.
-            return RightsDictionary.Values.All(x => x[OperationType.Handle]);
+            return RightsDictionary.Values.All(x => x[OperationType.CanHandleAnyTask]);
         }
 
         internal bool IsUserAuthorizeForCanHandleAnyTaskType()
         {
-            return RightsDictionary.Values.Any(x => x[OperationType.Handle]);
+            return RightsDictionary.Values.Any(x => x[OperationType.CanHandleAnyTask]);
         }
 
         internal string GetQueryForCanHandleAnyTaskType()
@@ -352,23 +352,23 @@ namespace Dorneno.Kcs.Tasks.Cdr
             // Class numbers 1 to 5 are tied to CallbackNote, Appointment, Assignment,
             // ReportImprovement and InformationRequest in this order. A type with the Handle right
             // matches every open task of its class, whoever handles it.
-            if (_rightsDictionary[Dorneno.Kcs.Tasks.Dtos.TaskType.CallbackNote].Single(x => x.Key == OperationType.Handle).Value)
+            if (_rightsDictionary[Dorneno.Kcs.Tasks.Dtos.TaskType.CallbackNote].Single(x => x.Key == OperationType.CanHandleAnyTask).Value)
             {
                 authorizationQuery = authorizationQuery + " t.class = 1 or";
             }
-            if (_rightsDictionary[Dorneno.Kcs.Tasks.Dtos.TaskType.Appointment].Single(x => x.Key == OperationType.Handle).Value)
+            if (_rightsDictionary[Dorneno.Kcs.Tasks.Dtos.TaskType.Appointment].Single(x => x.Key == OperationType.CanHandleAnyTask).Value)
             {
                 authorizationQuery = authorizationQuery + " t.class = 2 or";
             }
-            if (_rightsDictionary[Dorneno.Kcs.Tasks.Dtos.TaskType.Assignment].Single(x => x.Key == OperationType.Handle).Value)
+            if (_rightsDictionary[Dorneno.Kcs.Tasks.Dtos.TaskType.Assignment].Single(x => x.Key == OperationType.CanHandleAnyTask).Value)
             {
                 authorizationQuery = authorizationQuery + " t.class = 3 or";
             }
-            if (_rightsDictionary[Dorneno.Kcs.Tasks.Dtos.TaskType.ReportImprovement].Single(x => x.Key == OperationType.Handle).Value)
+            if (_rightsDictionary[Dorneno.Kcs.Tasks.Dtos.TaskType.ReportImprovement].Single(x => x.Key == OperationType.CanHandleAnyTask).Value)
             {
                 authorizationQuery = authorizationQuery + " t.class = 4 or";
             }
-            if (_rightsDictionary[Dorneno.Kcs.Tasks.Dtos.TaskType.InformationRequest].Single(x => x.Key == OperationType.Handle).Value)
+            if (_rightsDictionary[Dorneno.Kcs.Tasks.Dtos.TaskType.InformationRequest].Single(x => x.Key == OperationType.CanHandleAnyTask).Value)
             {
                 authorizationQuery = authorizationQuery + " t.class = 5 or";
             }
@@ -395,8 +395,8 @@ namespace Dorneno.Kcs.Tasks.Cdr
         {
             var isMyTask = false;
             if (taskDto.CurrentHandlerList.Where(handler =>
-                                            (RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.ManageMyDepartmentTask).Value && myTaskHandlerIds.Contains(handler.HandlerId))
-                                            || (RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.ManageMyTeam).Value && myTaskHandlerIds.Contains(handler.HandlerId))
+                                            (RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.CanHandleMyDepartmentTask).Value && myTaskHandlerIds.Contains(handler.HandlerId))
+                                            || (RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.CanManageTeamTask).Value && myTaskHandlerIds.Contains(handler.HandlerId))
                                             || (myTaskHandlerIds.Contains(handler.HandlerId) && (accessLevel == string.Empty || accessLevel == "3"))).FirstOrDefault() != null)
             {
                 isMyTask = true;
@@ -415,7 +415,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             bool isTaskTypeAllowedForMyTask = true;
             if (myDepartmentEmployeeList != null && myDepartmentEmployeeList.Any())
             {
-                if (!RightsDictionary[taskType].Single(x => x.Key == OperationType.ManageMyDepartmentTask).Value
+                if (!RightsDictionary[taskType].Single(x => x.Key == OperationType.CanHandleMyDepartmentTask).Value
                     && (currentHandlerList != null && currentHandlerList.All(x => myDepartmentEmployeeList.Contains(x.HandlerId))))
                 {
                     isTaskTypeAllowedForMyTask = false;
@@ -424,7 +424,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
 
             if (myTeamEmployeeList != null && myTeamEmployeeList.Any())
             {
-                if (!RightsDictionary[taskType].Single(x => x.Key == OperationType.ManageMyTeam).Value
+                if (!RightsDictionary[taskType].Single(x => x.Key == OperationType.CanManageTeamTask).Value
                     && (currentHandlerList != null && currentHandlerList.All(x => myTeamEmployeeList.Contains(x.HandlerId))))
                 {
                     isTaskTypeAllowedForMyTask = false;
@@ -489,7 +489,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
         /// </summary>
         internal bool CanViewCompletely(TaskDto taskDto, string userId, string sessionId,List<string> nnpIds,string roleId)
         {            
-            if (RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.Handle).Value)
+            if (RightsDictionary[taskDto.TaskType].Single(x => x.Key == OperationType.CanHandleAnyTask).Value)
             {               
                 return true;               
             }

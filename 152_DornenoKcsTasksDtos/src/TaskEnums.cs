@@ -12,7 +12,24 @@ namespace Dorneno.Kcs.Tasks.Dtos
         Appointment,
         Assignment,
         ReportImprovement,
-        InformationRequest
+        InformationRequest,
+        Action,
+        Approval,
+        CDR,
+        CitizenNotification,
+        Collaboration,
+        Complaint,
+        Contact,
+        FileUpload,
+        FollowUp,
+        Information,
+        Intake,
+        Mail,
+        Opinion,
+        PrivateTask,
+        Retention,
+        SELF,
+        Workflow
     }
 
     public enum SubTaskType
@@ -20,13 +37,16 @@ namespace Dorneno.Kcs.Tasks.Dtos
         None,
         Post,
         Email,
-        SocialMedia
+        SocialMedia,
+        Assessment
     }
 
     public enum TaskReplyBy
     {
         User,
-        Handler
+        Handler,
+        NotReplied,
+        Mail
     }
 
     /// <summary>
@@ -66,7 +86,10 @@ namespace Dorneno.Kcs.Tasks.Dtos
         Person,
         Organization,
         Note,
-        Task
+        Task,
+        Case,
+        LexxServiceCase,
+        Project
     }
 
     /// <summary>
@@ -82,7 +105,8 @@ namespace Dorneno.Kcs.Tasks.Dtos
     public enum CreateTaskAction
     {
         Direct,
-        ThroughNote
+        ThroughNote,
+        ChangeSpecificElements
     }
 
     /// <summary>

@@ -19,6 +19,8 @@ namespace Dorneno.Kcs.Tasks.Messages
         {
         }
 
+        public bool HandleOnBehalf { get; set; }
+
         /// <summary>
         /// The answer and free text apply to every task id in the list.
         /// </summary>

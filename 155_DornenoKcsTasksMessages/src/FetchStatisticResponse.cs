@@ -12,5 +12,12 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchStatisticResponse()
         {
         }
+
+        public Dorneno.Kcs.Core.Dtos.StatisticDto OpenedTaskOnMyName { get; set; }
+        public Dorneno.Kcs.Core.Dtos.StatisticDto OpenedTaskOnMyRole { get; set; }
+        public Dorneno.Kcs.Core.Dtos.StatisticDto OpenedTaskOnMyDepartment { get; set; }
+        public Dorneno.Kcs.Core.Dtos.StatisticDto CreatedTaskByMe { get; set; }
+        public Dorneno.Kcs.Core.Dtos.StatisticDto CreatedTaskByRole { get; set; }
+        public Dorneno.Kcs.Core.Dtos.StatisticDto CreatedTaskByDepartment { get; set; }
     }
 }

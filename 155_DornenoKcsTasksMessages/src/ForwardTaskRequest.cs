@@ -12,6 +12,8 @@ namespace Dorneno.Kcs.Tasks.Messages
         public ForwardTaskRequest()
         {
         }
+
+        public ForwardTaskType ForwardTaskType { get; set; }
         /// <summary>
         /// Forwarding is described by a whole TaskDto.
         /// </summary>

@@ -12,6 +12,8 @@ namespace Dorneno.Kcs.Tasks.Messages
         public GetCBNLimitResponse()
         {
         }
+
+        public bool IsSlotAvailable { get; set; }
     }
     #endregion
 }

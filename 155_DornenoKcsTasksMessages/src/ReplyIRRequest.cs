@@ -12,6 +12,8 @@ namespace Dorneno.Kcs.Tasks.Messages
         public ReplyIRRequest()
         {
         }
+
+        public Dorneno.Kcs.Tasks.Dtos.TaskDto TaskDto { get; set; }
     }
     #endregion
 }

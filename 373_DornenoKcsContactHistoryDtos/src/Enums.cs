@@ -7,7 +7,8 @@ namespace Dorneno.Kcs.ContactHistory.Dtos
 	public enum ContactHistoryType
 	{
 		ContactHistory,
-		CallbackAttempt
+		CallbackAttempt,
+		Note
 	}
 
 	public enum ContactSourceOption
@@ -22,6 +23,11 @@ namespace Dorneno.Kcs.ContactHistory.Dtos
 		ReportImprovement,
 		InformationResponse,
 		IncomingCall,
+		KCOO,
+		Klant,
+		Overlegpartner,
+		Collega,
+		Instantie
 	}
 
 	/// <summary>
