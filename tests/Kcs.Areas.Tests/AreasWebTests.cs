@@ -96,11 +96,16 @@ namespace Kcs.Areas.Tests
         /// <summary>
         /// As above, waiting for the first callback that <paramref name="match"/> accepts.
         /// </summary>
-        public static async Task<JToken> Invoke(string url, string callback, string method, Func<JToken, bool> match, params object[] args)
+        public static Task<JToken> Invoke(string url, string callback, string method, Func<JToken, bool> match, params object[] args) => InvokeHub(url, "KcsHub", callback, method, match, args);
+
+        /// <summary>
+        /// As above, on the named hub of the web part.
+        /// </summary>
+        public static async Task<JToken> InvokeHub(string url, string hubName, string callback, string method, Func<JToken, bool> match, params object[] args)
         {
             using (var connection = new HubConnection(url, new Dictionary<string, string> { ["SessionId"] = SessionId, ["UICulture"] = "nl-NL" }))
             {
-                var hub = connection.CreateHubProxy("KcsHub");
+                var hub = connection.CreateHubProxy(hubName);
                 var answered = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
                 hub.On<JToken>(callback, list => { if (match == null || match(list)) answered.TrySetResult(list); });
                 await connection.Start(new LongPollingTransport());

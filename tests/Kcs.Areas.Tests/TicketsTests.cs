@@ -25,7 +25,7 @@ namespace Kcs.Areas.Tests
         }
 
         // One ticket type, as the configuration manager's ticket settings screen stores it.
-        static IList<ConfigurationVariableDto> Settings()
+        internal static IList<ConfigurationVariableDto> Settings()
         {
             var settings = new Dorneno.Kcs.Tickets.Cdr.DefaultConfigurationSettings().GetSettingsList();
             var configuration = new TicketsConfigurationDto();
@@ -140,7 +140,13 @@ namespace Kcs.Areas.Tests
 
         Task<CreateOrUpdateTicketResponse> Create(string description)
         {
-            var ticket = new TicketDto
+            var ticket = NewTicket(description);
+            return _programs.Ask<CreateOrUpdateTicketResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new CreateOrUpdateTicketRequest { Ticket = ticket, UniqueId = ticket.Id }, r => r.UniqueId == ticket.Id);
+        }
+
+        internal static TicketDto NewTicket(string description)
+        {
+            return new TicketDto
             {
                 Id = Guid.NewGuid().ToString("N"),
                 TicketTypeId = TicketsPrograms.TicketTypeId,
@@ -153,7 +159,45 @@ namespace Kcs.Areas.Tests
                 FieldDataList = new List<TicketFieldDataDto>(),
                 ThirdParties = new List<TicketThirdPartyDto>(),
             };
-            return _programs.Ask<CreateOrUpdateTicketResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new CreateOrUpdateTicketRequest { Ticket = ticket, UniqueId = ticket.Id }, r => r.UniqueId == ticket.Id);
+        }
+    }
+
+    public sealed class TicketsWebPrograms : AreaPrograms
+    {
+        public TicketsWebPrograms()
+            : base(new[] { ("Dorneno.Kcs.Tickets.Cdr.exe", TicketsPrograms.Queue) }, TicketsPrograms.Settings(),
+                  "Dorneno.Kcs.Tickets.Dtos.TicketTypeDto")
+        {
+            WebUrl = StartWeb("263_Web");
+        }
+
+        public string WebUrl { get; }
+    }
+
+    /// <summary>
+    /// The tickets web part (263) under the ASP.NET host, as the browser calls it over SignalR.
+    /// </summary>
+    [Collection("Areas")]
+    public class TicketsWebTests : IClassFixture<TicketsWebPrograms>
+    {
+        readonly TicketsWebPrograms _programs;
+
+        public TicketsWebTests(TicketsWebPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task TicketsHubShowsTheTicketToTheCaller()
+        {
+            var ticket = TicketsTests.NewTicket("Shown " + Guid.NewGuid().ToString("N"));
+            var id = Assert.Single(await _programs.SendAndWait(HubQueueName.TICKET, TicketsPrograms.Queue, new CreateOrUpdateTicketRequest { Ticket = ticket, UniqueId = ticket.Id },
+                _programs.CdrDatabase, "select TicketId from Ticket where Description = @id", ticket.Description));
+
+            var shown = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "TicketsHub", "ticketDetailResponse", "FetchDetail", null, id);
+
+            Assert.Equal(ticket.Description, (string)shown["Description"]);
         }
     }
 }
