@@ -118,7 +118,7 @@ public class RebusHost
 
                // Failed messages go to the "error" queue after RetryAttempts tries.
                o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
-            }).Logging(l => l.Log4Net()).Routing(r => r.TypeBasedRoutingFromAppConfig()).Sagas(m => m.StoreInNDb()).Events(e =>
+            }).Logging(l => l.Log4Net()).Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All })).Routing(r => r.TypeBasedRoutingFromAppConfig()).Sagas(m => m.StoreInNDb()).Events(e =>
             {
                e.BeforeMessageSent += (bus, headers, message, context) =>
                {

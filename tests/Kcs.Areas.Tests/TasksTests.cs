@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Tasks.Dtos;
+using Dorneno.Kcs.Tasks.Messages;
+using Xunit;
+using TaskStatus = Dorneno.Kcs.Tasks.Dtos.TaskStatus;
+
+namespace Kcs.Areas.Tests
+{
+    public sealed class TasksPrograms : AreaPrograms
+    {
+        public const string Queue = "dorneno.kcs.tasks.cdr";
+
+        public TasksPrograms()
+            : base(new[] { ("Dorneno.Kcs.Tasks.Cdr.exe", Queue) },
+                  new Dorneno.Kcs.Tasks.Cdr.DefaultConfigurationSettings().GetSettingsList(),
+                  "Dorneno.Kcs.Tasks.Entities.Task")
+        {
+        }
+    }
+
+    /// <summary>
+    /// The tasks store's jobs as the tasks hub sends them.
+    /// </summary>
+    [Collection("Areas")]
+    public class TasksTests : IClassFixture<TasksPrograms>
+    {
+        readonly TasksPrograms _programs;
+
+        public TasksTests(TasksPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task CreateStoresTheCallbackNoteWithItsHandler()
+        {
+            var question = "Call about the permit " + Guid.NewGuid().ToString("N");
+            var response = await Create(question);
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            Assert.Equal(new[] { question }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select CustomerQuestion from Task where TaskId = @id", response.TaskId, question));
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.CdrDatabase,
+                "select h.HandlerId from TaskHandler h join TaskHistory th on th.TaskHistoryId = h.TaskHistoryId where th.TaskId = @id", response.TaskId, AreaPrograms.UserId));
+        }
+
+        Task<CreateTaskResponse> Create(string question)
+        {
+            var task = new CallbackNoteDto
+            {
+                TaskType = TaskType.CallbackNote,
+                CustomerQuestion = question,
+                ContactPerson = "Dhr. J. Jansen",
+                ContactPhoneNumber = "0201234567",
+                CurrentStatus = TaskStatus.Unhandled,
+                Priority = 2,
+                RequiredCallbackDate = DateTime.Now.AddDays(1),
+                RelatedEntityList = new List<RelatedEntityDto>(),
+                MeetingRoomList = new List<MeetingRoomDto>(),
+                TaskHistoryList = new List<TaskHistoryDto>
+                {
+                    new TaskHistoryDto
+                    {
+                        Status = TaskStatus.Unhandled,
+                        DateRecorded = DateTime.Now,
+                        CreatedById = AreaPrograms.UserId,
+                        TaskHandlerList = new List<TaskHandlerDto> { new TaskHandlerDto { HandlerId = AreaPrograms.UserId, HandlerType = TaskHandlerType.Employee } },
+                    },
+                },
+            };
+            var uniqueId = Guid.NewGuid().ToString("N");
+            return _programs.Ask<CreateTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = uniqueId, ReturnAddress = HubQueueName.TASK }, r => r.UniqueId == uniqueId);
+        }
+    }
+}
