@@ -48,6 +48,36 @@ namespace Kcs.Areas.Tests
                 "select h.HandlerId from TaskHandler h join TaskHistory th on th.TaskHistoryId = h.TaskHistoryId where th.TaskId = @id", response.TaskId, AreaPrograms.UserId));
         }
 
+        [Fact]
+        public async Task HandleClosesTheTask()
+        {
+            var created = await Create("Handle " + Guid.NewGuid().ToString("N"));
+            var task = new CallbackNoteDto
+            {
+                Id = created.TaskId,
+                TaskType = TaskType.CallbackNote,
+                CurrentStatus = TaskStatus.Handled,
+                Result = "Called back",
+                TaskHistoryList = new List<TaskHistoryDto> { new TaskHistoryDto { Status = TaskStatus.Handled, DateRecorded = DateTime.Now, CreatedById = AreaPrograms.UserId, Reason = "Called back", TaskHandlerList = new List<TaskHandlerDto>() } },
+            };
+
+            var response = await _programs.Ask<HandleTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new HandleTaskRequest(task) { ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            Assert.Equal(new[] { ((int)TaskStatus.Handled).ToString() }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select CurrentStatus from Task where TaskId = @id", created.TaskId, ((int)TaskStatus.Handled).ToString()));
+        }
+
+        [Fact]
+        public async Task DeleteRemovesTheTask()
+        {
+            var created = await Create("Delete " + Guid.NewGuid().ToString("N"));
+
+            var response = await _programs.Ask<DeleteTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new DeleteTaskRequest(new CallbackNoteDto { Id = created.TaskId, TaskType = TaskType.CallbackNote }) { ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            Assert.Empty(_programs.ColumnOnceEqual(_programs.CdrDatabase, "select TaskId from Task where TaskId = @id", created.TaskId));
+        }
+
         Task<CreateTaskResponse> Create(string question)
         {
             var task = new CallbackNoteDto
