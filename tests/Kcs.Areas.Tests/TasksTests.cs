@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Tasks.Dtos;
@@ -46,6 +47,19 @@ namespace Kcs.Areas.Tests
             Assert.Equal(new[] { question }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select CustomerQuestion from Task where TaskId = @id", response.TaskId, question));
             Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.CdrDatabase,
                 "select h.HandlerId from TaskHandler h join TaskHistory th on th.TaskHistoryId = h.TaskHistoryId where th.TaskId = @id", response.TaskId, AreaPrograms.UserId));
+        }
+
+        [Fact]
+        public async Task SearchFindsTheTaskByAWordOfItsQuestion()
+        {
+            var word = "Permit" + Guid.NewGuid().ToString("N");
+            var created = await Create("Call about the " + word);
+            await Create("Something else " + Guid.NewGuid().ToString("N"));
+            var search = new SearchDto { StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "DORNENO.KCS.TASKS.DTOS.TASKDTO.CUSTOMERQUESTION", Value = word, CompareType = StringCompareType.Contains } } };
+
+            var response = await _programs.Ask<SearchTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new SearchTaskRequest { SearchDto = search, ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(created.TaskId, Assert.Single(response.TaskDtoList).Id);
         }
 
         [Fact]
