@@ -63,6 +63,36 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task ForwardAssignsTheTaskToTheNewHandler()
+        {
+            var created = await Create("Forward " + Guid.NewGuid().ToString("N"));
+            const string department = "d0000000000000000000000000000002";
+            var task = new CallbackNoteDto
+            {
+                Id = created.TaskId,
+                TaskType = TaskType.CallbackNote,
+                CurrentStatus = TaskStatus.Forwarded,
+                TaskHistoryList = new List<TaskHistoryDto>
+                {
+                    new TaskHistoryDto
+                    {
+                        Status = TaskStatus.Forwarded,
+                        DateRecorded = DateTime.Now,
+                        CreatedById = AreaPrograms.UserId,
+                        Reason = "Other department",
+                        TaskHandlerList = new List<TaskHandlerDto> { new TaskHandlerDto { HandlerId = department, HandlerType = TaskHandlerType.Department } },
+                    },
+                },
+            };
+
+            var response = await _programs.Ask<ForwardTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new ForwardTaskRequest(task) { ForwardTaskType = ForwardTaskType.SendTo, ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            Assert.Contains(department, _programs.ColumnOnceEqual(_programs.CdrDatabase,
+                "select h.HandlerId from TaskHandler h join TaskHistory th on th.TaskHistoryId = h.TaskHistoryId where th.TaskId = @id order by h.HandlerId", created.TaskId, AreaPrograms.UserId, department));
+        }
+
+        [Fact]
         public async Task HandleClosesTheTask()
         {
             var created = await Create("Handle " + Guid.NewGuid().ToString("N"));
