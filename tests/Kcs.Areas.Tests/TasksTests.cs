@@ -124,7 +124,14 @@ namespace Kcs.Areas.Tests
 
         Task<CreateTaskResponse> Create(string question)
         {
-            var task = new CallbackNoteDto
+            var task = NewTask(question);
+            var uniqueId = Guid.NewGuid().ToString("N");
+            return _programs.Ask<CreateTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = uniqueId, ReturnAddress = HubQueueName.TASK }, r => r.UniqueId == uniqueId);
+        }
+
+        internal static TaskDto NewTask(string question)
+        {
+            return new CallbackNoteDto
             {
                 TaskType = TaskType.CallbackNote,
                 CustomerQuestion = question,
@@ -146,8 +153,49 @@ namespace Kcs.Areas.Tests
                     },
                 },
             };
-            var uniqueId = Guid.NewGuid().ToString("N");
-            return _programs.Ask<CreateTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = uniqueId, ReturnAddress = HubQueueName.TASK }, r => r.UniqueId == uniqueId);
+        }
+    }
+
+    public sealed class TasksWebPrograms : AreaPrograms
+    {
+        public TasksWebPrograms()
+            : base(new[] { ("Dorneno.Kcs.Tasks.Coordinator.exe", "dorneno.kcs.tasks.coordinator"), ("Dorneno.Kcs.Tasks.Cdr.exe", TasksPrograms.Queue) },
+                  new Dorneno.Kcs.Tasks.Cdr.DefaultConfigurationSettings().GetSettingsList(),
+                  "Dorneno.Kcs.Tasks.Entities.Task")
+        {
+            WebUrl = StartWeb("156_Web");
+        }
+
+        public string WebUrl { get; }
+    }
+
+    /// <summary>
+    /// The tasks web part (156) under the ASP.NET host, as the browser calls it over SignalR: its
+    /// search goes through the Tasks Coordinator to the Tasks Cdr.
+    /// </summary>
+    [Collection("Areas")]
+    public class TasksWebTests : IClassFixture<TasksWebPrograms>
+    {
+        readonly TasksWebPrograms _programs;
+
+        public TasksWebTests(TasksWebPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task TasksHubSearchFindsTheTaskByAWordOfItsQuestion()
+        {
+            var word = "Parking" + Guid.NewGuid().ToString("N");
+            var task = TasksTests.NewTask("Call about " + word);
+            var id = Assert.Single(await _programs.SendAndWait(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = Guid.NewGuid().ToString("N") },
+                _programs.CdrDatabase, "select TaskId from Task where CustomerQuestion = @id", task.CustomerQuestion));
+            var search = new SearchDto { StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "DORNENO.KCS.TASKS.DTOS.TASKDTO.CUSTOMERQUESTION", Value = word, CompareType = StringCompareType.Contains } } };
+
+            var found = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "SearchTaskResponse", "AdvancedSearch", null, search, "m-tasks", null);
+
+            Assert.Equal(id, (string)Assert.Single(found["TaskDtoList"])["Id"]);
         }
     }
 }
