@@ -7,6 +7,9 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         SqlServer,
         MySql,
-        Oracle
+        Oracle,
+        SQLLite,
+        PostGreSql,
+        Informix
     }
 }

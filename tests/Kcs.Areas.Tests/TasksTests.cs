@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Dorneno.Kcs.Core.Dtos;
+using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Tasks.Dtos;
+using Dorneno.Kcs.Tasks.Messages;
+using Xunit;
+using TaskStatus = Dorneno.Kcs.Tasks.Dtos.TaskStatus;
+
+namespace Kcs.Areas.Tests
+{
+    public sealed class TasksPrograms : AreaPrograms
+    {
+        public const string Queue = "dorneno.kcs.tasks.cdr";
+
+        public TasksPrograms()
+            : base(new[] { ("Dorneno.Kcs.Tasks.Cdr.exe", Queue) },
+                  new Dorneno.Kcs.Tasks.Cdr.DefaultConfigurationSettings().GetSettingsList(),
+                  "Dorneno.Kcs.Tasks.Entities.Task")
+        {
+        }
+    }
+
+    /// <summary>
+    /// The tasks store's jobs as the tasks hub sends them.
+    /// </summary>
+    [Collection("Areas")]
+    public class TasksTests : IClassFixture<TasksPrograms>
+    {
+        readonly TasksPrograms _programs;
+
+        public TasksTests(TasksPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task CreateStoresTheCallbackNoteWithItsHandler()
+        {
+            var question = "Call about the permit " + Guid.NewGuid().ToString("N");
+            var response = await Create(question);
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            Assert.Equal(new[] { question }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select CustomerQuestion from Task where TaskId = @id", response.TaskId, question));
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.CdrDatabase,
+                "select h.HandlerId from TaskHandler h join TaskHistory th on th.TaskHistoryId = h.TaskHistoryId where th.TaskId = @id", response.TaskId, AreaPrograms.UserId));
+        }
+
+        [Fact]
+        public async Task SearchFindsTheTaskByAWordOfItsQuestion()
+        {
+            var word = "Permit" + Guid.NewGuid().ToString("N");
+            var created = await Create("Call about the " + word);
+            await Create("Something else " + Guid.NewGuid().ToString("N"));
+            var search = new SearchDto { StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "DORNENO.KCS.TASKS.DTOS.TASKDTO.CUSTOMERQUESTION", Value = word, CompareType = StringCompareType.Contains } } };
+
+            var response = await _programs.Ask<SearchTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new SearchTaskRequest { SearchDto = search, ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(created.TaskId, Assert.Single(response.TaskDtoList).Id);
+        }
+
+        [Fact]
+        public async Task ForwardAssignsTheTaskToTheNewHandler()
+        {
+            var created = await Create("Forward " + Guid.NewGuid().ToString("N"));
+            const string department = "d0000000000000000000000000000002";
+            var task = new CallbackNoteDto
+            {
+                Id = created.TaskId,
+                TaskType = TaskType.CallbackNote,
+                CurrentStatus = TaskStatus.Forwarded,
+                TaskHistoryList = new List<TaskHistoryDto>
+                {
+                    new TaskHistoryDto
+                    {
+                        Status = TaskStatus.Forwarded,
+                        DateRecorded = DateTime.Now,
+                        CreatedById = AreaPrograms.UserId,
+                        Reason = "Other department",
+                        TaskHandlerList = new List<TaskHandlerDto> { new TaskHandlerDto { HandlerId = department, HandlerType = TaskHandlerType.Department } },
+                    },
+                },
+            };
+
+            var response = await _programs.Ask<ForwardTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new ForwardTaskRequest(task) { ForwardTaskType = ForwardTaskType.SendTo, ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            Assert.Contains(department, _programs.ColumnOnceEqual(_programs.CdrDatabase,
+                "select h.HandlerId from TaskHandler h join TaskHistory th on th.TaskHistoryId = h.TaskHistoryId where th.TaskId = @id order by h.HandlerId", created.TaskId, AreaPrograms.UserId, department));
+        }
+
+        [Fact]
+        public async Task HandleClosesTheTask()
+        {
+            var created = await Create("Handle " + Guid.NewGuid().ToString("N"));
+            var task = new CallbackNoteDto
+            {
+                Id = created.TaskId,
+                TaskType = TaskType.CallbackNote,
+                CurrentStatus = TaskStatus.Handled,
+                Result = "Called back",
+                TaskHistoryList = new List<TaskHistoryDto> { new TaskHistoryDto { Status = TaskStatus.Handled, DateRecorded = DateTime.Now, CreatedById = AreaPrograms.UserId, Reason = "Called back", TaskHandlerList = new List<TaskHandlerDto>() } },
+            };
+
+            var response = await _programs.Ask<HandleTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new HandleTaskRequest(task) { ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            Assert.Equal(new[] { ((int)TaskStatus.Handled).ToString() }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select CurrentStatus from Task where TaskId = @id", created.TaskId, ((int)TaskStatus.Handled).ToString()));
+        }
+
+        [Fact]
+        public async Task DeleteRemovesTheTask()
+        {
+            var created = await Create("Delete " + Guid.NewGuid().ToString("N"));
+
+            var response = await _programs.Ask<DeleteTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new DeleteTaskRequest(new CallbackNoteDto { Id = created.TaskId, TaskType = TaskType.CallbackNote }) { ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            Assert.Empty(_programs.ColumnOnceEqual(_programs.CdrDatabase, "select TaskId from Task where TaskId = @id", created.TaskId));
+        }
+
+        Task<CreateTaskResponse> Create(string question)
+        {
+            var task = NewTask(question);
+            var uniqueId = Guid.NewGuid().ToString("N");
+            return _programs.Ask<CreateTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = uniqueId, ReturnAddress = HubQueueName.TASK }, r => r.UniqueId == uniqueId);
+        }
+
+        internal static TaskDto NewTask(string question)
+        {
+            return new CallbackNoteDto
+            {
+                TaskType = TaskType.CallbackNote,
+                CustomerQuestion = question,
+                ContactPerson = "Dhr. J. Jansen",
+                ContactPhoneNumber = "0201234567",
+                CurrentStatus = TaskStatus.Unhandled,
+                Priority = 2,
+                RequiredCallbackDate = DateTime.Now.AddDays(1),
+                RelatedEntityList = new List<RelatedEntityDto>(),
+                MeetingRoomList = new List<MeetingRoomDto>(),
+                TaskHistoryList = new List<TaskHistoryDto>
+                {
+                    new TaskHistoryDto
+                    {
+                        Status = TaskStatus.Unhandled,
+                        DateRecorded = DateTime.Now,
+                        CreatedById = AreaPrograms.UserId,
+                        TaskHandlerList = new List<TaskHandlerDto> { new TaskHandlerDto { HandlerId = AreaPrograms.UserId, HandlerType = TaskHandlerType.Employee } },
+                    },
+                },
+            };
+        }
+    }
+
+    public sealed class TasksWebPrograms : AreaPrograms
+    {
+        public TasksWebPrograms()
+            : base(new[] { ("Dorneno.Kcs.Tasks.Coordinator.exe", "dorneno.kcs.tasks.coordinator"), ("Dorneno.Kcs.Tasks.Cdr.exe", TasksPrograms.Queue) },
+                  new Dorneno.Kcs.Tasks.Cdr.DefaultConfigurationSettings().GetSettingsList(),
+                  "Dorneno.Kcs.Tasks.Entities.Task")
+        {
+            WebUrl = StartWeb("156_Web");
+        }
+
+        public string WebUrl { get; }
+    }
+
+    /// <summary>
+    /// The tasks web part (156) under the ASP.NET host, as the browser calls it over SignalR: its
+    /// search goes through the Tasks Coordinator to the Tasks Cdr.
+    /// </summary>
+    [Collection("Areas")]
+    public class TasksWebTests : IClassFixture<TasksWebPrograms>
+    {
+        readonly TasksWebPrograms _programs;
+
+        public TasksWebTests(TasksWebPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task TasksHubSearchFindsTheTaskByAWordOfItsQuestion()
+        {
+            var word = "Parking" + Guid.NewGuid().ToString("N");
+            var task = TasksTests.NewTask("Call about " + word);
+            var id = Assert.Single(await _programs.SendAndWait(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = Guid.NewGuid().ToString("N") },
+                _programs.CdrDatabase, "select TaskId from Task where CustomerQuestion = @id", task.CustomerQuestion));
+            var search = new SearchDto { StringCriteriaList = new List<StringCriteriaDto> { new StringCriteriaDto { Name = "DORNENO.KCS.TASKS.DTOS.TASKDTO.CUSTOMERQUESTION", Value = word, CompareType = StringCompareType.Contains } } };
+
+            var found = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "SearchTaskResponse", "AdvancedSearch", null, search, "m-tasks", null);
+
+            Assert.Equal(id, (string)Assert.Single(found["TaskDtoList"])["Id"]);
+        }
+    }
+}
