@@ -5,7 +5,7 @@ using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using VelviVia.Mappings;
+using VelviVia.Mapping;
 using VelviVia.Entities;
 using VelviVia.EDI.Interface;
 

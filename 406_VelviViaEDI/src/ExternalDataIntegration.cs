@@ -17,10 +17,12 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Xml;
 using System.Security.Cryptography;
+using GaltaNia = Dorneno.GaltaNia;
+using ItemIncludeDeletedRecords = Dorneno.GaltaNia.GaltaNia.ItemIncludeDeletedRecords;
 
 namespace VelviVia.EDI
 {
-  public class ExternalDataIntegration : GaltaNiaContainer
+  public class ExternalDataIntegration : Dorneno.GaltaNias.OGaltaNiaContainer
   {
     EDISubscription m_esRepositoryData;
     EntityDefinition m_entityDefinition;

@@ -45,6 +45,10 @@ namespace Dorneno.DornenoApp
 			String = TEXT,
 			Boolean = BOOL,
 			Integer = NUMERIC,
+			TEXT_FIELD = TEXT,
+			NUMERIC_FIELD = NUMERIC,
+			DATE_FIELD = DATE,
+			Memo = MEMO,
 			// A number shown as the text of its value; no column's name gives this kind.
 			DORNENO_FIELD_TYPE_ENUM = 5
 		}

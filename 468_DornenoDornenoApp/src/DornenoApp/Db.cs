@@ -210,6 +210,7 @@ namespace Dorneno.DornenoApp.Db
 		SqlServer = SQLSERVER,
 		MSSQL2005 = SQLSERVER,
 		Oracle = ORACLE,
+		Orcl = ORACLE,
 		MySql = MYSQL,
 		ODBC,
 		ODBCDATALINK,

@@ -26,7 +26,7 @@ namespace Dorneno.EvdaBex
 			stInvalidValue
 		}
 
-		private readonly App m_App;
+		protected readonly App m_App;
 		private readonly IGaltaNia m_Item;
 		private readonly List<KeyValuePair<string, string>> m_lstFilters = new List<KeyValuePair<string, string>>();
 		private string m_sFilterSql = string.Empty;
