@@ -18,6 +18,8 @@ using Microsoft.IdentityModel.Tokens;
 
 using FileGenerationResult = Dorneno.EvdaBex.FileGenerationResult;
 using Status = Dorneno.EvdaBex.Status;
+using FileGenerationType = Dorneno.EvdaBex.FileGenerationType;
+using FileGenerationStatusValue = Dorneno.EvdaBex.FileGenerationStatusValue;
 
 namespace VelviVia.FileGeneration
 {
@@ -129,7 +131,7 @@ namespace VelviVia.FileGeneration
 				if (discon_result != null)
 				{
 					result.Result = discon_result.Result;
-					result.FileGenerationType = discon_result.FileGenerationType;
+					result.FileGenerationType = (FileGenerationType)Enum.Parse(typeof(FileGenerationType), discon_result.FileGenerationType.ToString());
 				}
 			}
 			catch (Exception discon_exception)
@@ -174,7 +176,7 @@ namespace VelviVia.FileGeneration
 				if (discon_result != null)
 				{
 					result.Description = discon_result.Description;
-					result.FileGenerationStatus = discon_result.FileGenerationStatus;
+					result.FileGenerationStatus = (FileGenerationStatusValue)Enum.Parse(typeof(FileGenerationStatusValue), discon_result.FileGenerationStatus.ToString());
 				}
 			}
 			catch (Exception discon_exception)

@@ -159,6 +159,8 @@ namespace Dorneno.DornenoApp
 		public bool WFAllowStartByConnectSystem { get { return B("WFALLOWSTARTBYCONNECTSYSTEM"); } }
 		public string WorkflowDelayField { get { return S("WORKFLOWDELAYFIELD"); } }
 		public string ZtcCustomerId { get { return S("ZTCCUSTOMERID"); } }
+		public string DcrFileGenerationURL { get { return S("DCRFILEGENERATIONURL"); } }
+		public string DcrInstanceId { get { return S("DCRINSTANCEID"); } }
 		public string ZTCDecisionListRootBook { get { return S("ZTCDECISIONLISTROOTBOOK"); } }
 		public string ZtcRootBookKey { get { return S("ZTCROOTBOOKKEY"); } }
 		public string ZtcRootExclusiveDocumentBookKey { get { return S("ZTCROOTEXCLUSIVEDOCUMENTBOOKKEY"); } }

@@ -12,6 +12,23 @@ namespace Dorneno.EvdaBex
 {
 	public static partial class CommonWeb
 	{
+		/// <summary>The application of the current web request (kept in the request's items, else in its session); null outside a request.</summary>
+		public static App DornenoApp
+		{
+			get
+			{
+				HttpContext ctx = HttpContext.Current;
+				if (ctx == null)
+					return null;
+				return (ctx.Items["DornenoApp"] ?? (ctx.Session == null ? null : ctx.Session["DornenoApp"])) as App;
+			}
+			set
+			{
+				if (HttpContext.Current != null)
+					HttpContext.Current.Items["DornenoApp"] = value;
+			}
+		}
+
 		/// <summary>The file name of the page the current request asks for, in lower case ("viewfile.aspx"); "" outside a request.</summary>
 		public static string WebPageName
 		{
