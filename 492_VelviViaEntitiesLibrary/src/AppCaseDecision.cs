@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Dorneno.GaltaNia;
 using VelviVia.Entities.Library;
 using VelviVia.Entities;
-using FileRepEnt = VelviVia.Entities.FileRepresentation;
 using Exceptions=VelviVia.Exceptions;
 using Dorneno.DornenoApp;
 using System.Diagnostics;

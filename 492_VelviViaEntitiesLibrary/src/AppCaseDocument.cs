@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using VelviVia.Entities.Library;
 using VelviVia.Entities;
-using FileRepEnt = VelviVia.Entities.FileRepresentation;
 using Exceptions = VelviVia.Exceptions;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Data;
-using Dorneno.DornenoApp.Expression;
 using Dorneno.DornenoApp;
 
 using VelviVia.Mapping;
 using VelviVia.Exceptions;
-using VelviVia.RelationChecker;
 
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;

@@ -10,7 +10,6 @@ using System.Web;
 using System.Web.Caching;
 using System.Xml;
 using VelviVia.Entities.Government;
-using VelviVia.Entities.Process;
 using VelviVia.EDI.Subscription;
 using VelviVia.Exceptions;
 using Dorneno.DornenoApp;
@@ -18,7 +17,7 @@ using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.Ztc;
 using Dorneno.GaltaNia;
 using VelviVia.Mapping;
-using Entity = VelviVia.Entities.Framework.Entity;
+using Entity = VelviVia.Entities.Entity;
 using VelviVia.EDI;
 
 namespace VelviVia.Entities.Library
@@ -1510,7 +1509,7 @@ namespace VelviVia.Entities.Library
         /// Inserts a entity in DossierWeb.h
         /// </summary>
         /// <returns>The item key of the newly created item.</returns>
-        public virtual VelviVia.Entities.Framework.Entity Insert()
+        public virtual VelviVia.Entities.Entity Insert()
         {
             try
             {
@@ -1626,7 +1625,7 @@ namespace VelviVia.Entities.Library
         /// <summary>
         /// Updates a entity in DossierWeb.h
         /// </summary>
-        public virtual VelviVia.Entities.Framework.Entity Update()
+        public virtual VelviVia.Entities.Entity Update()
         {
             string sItemKey = DornenoGlobal.ConvertNullAndTrim(Item.ItemKey);
             WriteMessage("Update", "Updating item entity with ItemKey " + sItemKey + " received", Item.ItemType, "Info");
