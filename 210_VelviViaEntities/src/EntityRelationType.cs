@@ -20,6 +20,24 @@ namespace VelviVia.Entities
         MainFolder = 12,
         Link = 13,
         Reference = 14,
-        RelationLink = 15
+        RelationLink = 15,
+        // The kinds of link that the entities (492) ask for when they list an entity's linked entities.
+        Simple = 16,
+        Hierarchical = 17,
+        HierarchicalBook = 18,
+        NonHierarchical = 19,
+        Up = 20,
+        Down = 21,
+        Equal = 22,
+        RELATED = 23,
+        CaseTypeOnly = 24,
+        RelatedCaseTypeOnly = 25,
+        DependentCaseTypeOnly = 26,
+        CauseCaseTypeOnly = 27,
+        SubstantiatedCaseTypeOnly = 28,
+        CaseRelation = 29,
+        CaseRelationAll = 30,
+        AllCaseTypes = 31,
+        AllCaseTypesReverse = 32
     }
 }

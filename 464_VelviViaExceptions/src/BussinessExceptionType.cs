@@ -172,6 +172,31 @@ namespace VelviVia.Exceptions
         /// <summary>
         /// Case type valid until expired
         /// </summary>
-        CaseTypeExpired
+        CaseTypeExpired,
+        // The entities (492) name these kinds otherwise; the names below that stand for a kind above keep its code.
+        DocumentTypeNotValid,
+        NoRoleSpecifiedForEntityLink,
+        MissingCase,
+        InvalidSystem,
+        EntityConfigurationInvalidCollectionIdentifierMapping,
+        ConversionToPDFFailed,
+        CaseNotFound,
+        ItemRoleInvalid,
+        InvalidRelationType = InvalidEntityRelationType,
+        ItemAlreadyExists = PrimaryKeyViolation,
+        FileDoesNotExist = FileNotFound,
+        ToManyEntitiesFoundOnRelease = LinkedEntitiesCountExceedsLimit,
+        TaskHasNoMainEntity = TaskMainEntityNull,
+        ItemNotValid = ValidationViolation,
+        TooManyPossibleLookupValues = InvalidLookupLength,
+        TaskStatusIsNotValid = InvalidTaskStatus,
+        TaskStartDateAfterEndDate = InvalidTaskEndDate,
+        TaskMainEntityCannotBeChanged = InvalidTaskMainEntity,
+        TaskActionCodeIsNotValid = InvalidTaskActionCode,
+        RelationAlreadyExists = AlreadyLinkedEntities,
+        MultipleEntityDefinitionsFound = SharedSystemWithMultipleEntityDefinationsWithSameName,
+        InsufficientRights = SystemInsufficientRights,
+        InValidItemTypeForRole = InvalidItemTypeForRole,
+        IdentifierIsEmpty = MissingIdentifier
     }
 }

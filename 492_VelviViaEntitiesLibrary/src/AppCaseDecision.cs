@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Dorneno.GaltaNia;
+using GaltaNia = Dorneno.GaltaNia;
 using VelviVia.Entities.Library;
 using VelviVia.Entities;
 using Exceptions=VelviVia.Exceptions;

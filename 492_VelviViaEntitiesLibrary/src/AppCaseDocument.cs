@@ -9,6 +9,7 @@ using Dorneno.DornenoApp.Db;
 using System.Diagnostics;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using GaltaNia = Dorneno.GaltaNia;
 using VelviVia.Mapping;
 
 namespace VelviVia.Entities.Library

@@ -6,6 +6,7 @@ using Dorneno;
 using VelviVia.Mapping;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using GaltaNia = Dorneno.GaltaNia;
 using VelviVia.Exceptions;
 using System.Data;
 

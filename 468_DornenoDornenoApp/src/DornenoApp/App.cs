@@ -49,6 +49,8 @@ namespace Dorneno.DornenoApp
 			NUMERIC_FIELD = NUMERIC,
 			DATE_FIELD = DATE,
 			Memo = MEMO,
+			YesNo = BOOL,
+			TextSingleLine = TEXT,
 			// A number shown as the text of its value; no column's name gives this kind.
 			DORNENO_FIELD_TYPE_ENUM = 5
 		}

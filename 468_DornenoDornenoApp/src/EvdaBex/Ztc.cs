@@ -23,8 +23,10 @@ namespace Dorneno.EvdaBex.Ztc
 		[XmlAttribute] public string CustomerId { get; set; }
 		[XmlAttribute] public string CustomerName { get; set; }
 		[XmlAttribute] public string OrganizationalUnitId { get; set; }
+		[XmlAttribute] public bool SkipWorkflow { get; set; }
 
 		[XmlElement("CaseTypeDocuments")] public CaseTypeDocuments CaseTypeDocuments { get; set; }
+		[XmlElement("CaseTypeDecisions")] public CaseTypeDecisions CaseTypeDecisions { get; set; }
 		[XmlElement("CasetypePartnerCustomers")] public CasetypePartnerCustomers CasetypePartnerCustomers { get; set; }
 		[XmlElement("Properties")] public CaseTypeProperties CaseTypeProperties { get; set; }
 		[XmlElement("Results")] public CaseTypeResults CaseTypeResults { get; set; }
@@ -72,6 +74,41 @@ namespace Dorneno.EvdaBex.Ztc
 		[XmlAttribute] public string DecisionTakerId { get; set; }
 		[XmlAttribute] public string SecretaryId { get; set; }
 		[XmlAttribute] public string SkipApprovalPhase { get; set; }
+		[XmlAttribute] public string Category { get; set; }
+		[XmlAttribute] public string Catchword { get; set; }
+		[XmlAttribute] public string GenericDescription { get; set; }
+		[XmlAttribute] public string ModelUrl { get; set; }
+		[XmlAttribute] public int Direction { get; set; }
+		[XmlAttribute] public string Confidentiality { get; set; }
+		[XmlAttribute] public string Remark { get; set; }
+		[XmlAttribute] public DateTime ValidFrom { get; set; }
+		[XmlAttribute] public DateTime ValidUntil { get; set; }
+		[XmlAttribute] public string MessageTypeCode { get; set; }
+		[XmlAttribute] public string MessageText { get; set; }
+	}
+
+	public class CaseTypeDecisions
+	{
+		[XmlElement("CaseTypeDecision")] public CaseTypeDecision[] CaseTypeDecision { get; set; }
+	}
+
+	public class CaseTypeDecision
+	{
+		[XmlElement("Decision")] public CaseTypeDecisionData CaseTypeDecisionData { get; set; }
+	}
+
+	/// <summary>A decision (kind) of the case type, as the case-type sync (414) reads it: /CaseType/CaseTypeDecisions/CaseTypeDecision/Decision.</summary>
+	public class CaseTypeDecisionData
+	{
+		[XmlAttribute("Id")] public string DecisionId { get; set; }
+		[XmlAttribute] public string Description { get; set; }
+		[XmlAttribute] public int Category { get; set; }
+		[XmlAttribute] public string GenericDescription { get; set; }
+		[XmlAttribute] public int PublicationTerm { get; set; }
+		[XmlAttribute] public string PublicationText { get; set; }
+		[XmlAttribute] public int Publish { get; set; }
+		[XmlAttribute] public int ReactionTerm { get; set; }
+		[XmlAttribute] public string Remark { get; set; }
 	}
 
 	public class CasetypePartnerCustomers
@@ -114,6 +151,8 @@ namespace Dorneno.EvdaBex.Ztc
 	{
 		[XmlAttribute] public string Id { get; set; }
 		[XmlAttribute] public string Description { get; set; }
+		[XmlAttribute] public int Sequence { get; set; }
+		[XmlAttribute] public string HandlingRoleId { get; set; }
 	}
 
 	public class CaseTypeExternalApplications

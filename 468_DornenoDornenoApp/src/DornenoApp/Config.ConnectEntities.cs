@@ -1,0 +1,71 @@
+// The settings that Connect's entities (492) read, each the key of its name in capitals (see Config.S), and the
+// scenarios of an entity's save or fetch that a setting may bypass.
+using System;
+using System.Linq;
+using Dorneno.EvdaBex;
+
+namespace Dorneno.DornenoApp
+{
+	/// <summary>The parts of an entity's save or fetch that BYPASSCONNECTSCENARIOS may skip.</summary>
+	public enum ConnectScenario
+	{
+		XmlData,
+		Notes,
+		GeoLocations,
+		MemoFields,
+		Barcode,
+		GetFileSize,
+		GetFileVersions,
+		NeighbourhoodServices
+	}
+
+	public partial class Config
+	{
+		public string FolderLocationsBookKey { get { return S("FOLDERLOCATIONSBOOKKEY"); } }
+		public string DefaultExternalExternalIdentifierType { get { return S("DEFAULTEXTERNALIDENTIFIERTYPE"); } }
+		public bool ConnectSkipItemValidation { get { return B("CONNECTSKIPITEMVALIDATION"); } }
+		public string ConnectMergeDescriptionField { get { return S("CONNECTMERGEDESCRIPTIONFIELD"); } }
+		public bool AllowExternalSubscriptions { get { return B("ALLOWEXTERNALSUBSCRIPTIONS"); } }
+		public bool DisableEntityMappingCache { get { return B("DISABLEENTITYMAPPINGCACHE"); } }
+		/// <summary>The most entities a Connect call returns; 0: no limit.</summary>
+		public int ConnectMaxEntitiesToReturn { get { return S("CONNECTMAXENTITIESTORETURN").ConvertNullToInt32(); } }
+		/// <summary>The characters typed before a lookup field lists its values (3 when not set).</summary>
+		public int LookupLength { get { int i = S("LOOKUPLENGTH").ConvertNullToInt32(); return i > 0 ? i : 3; } }
+
+		/// <summary>The folder of Connect's temporary files (CONNECTTEMPPATH, else TEMPPATH, else the system's).</summary>
+		public string ConnectTempPath
+		{
+			get
+			{
+				string s = S("CONNECTTEMPPATH");
+				if (s.Length == 0)
+					s = TempPath;
+				return s.Length == 0 ? System.IO.Path.GetTempPath() : s;
+			}
+		}
+
+		/// <summary>Whether Connect traces each step (the program's setting ConnectProfiling).</summary>
+		public static bool IsConnectProfilingEnabled
+		{
+			get { return System.Configuration.ConfigurationManager.AppSettings["ConnectProfiling"].ConvertNullToBool(); }
+		}
+
+		/// <summary>Whether BYPASSCONNECTSCENARIOS names the scenario: entries separated by ';', each the scenario's name,
+		/// optionally followed by ':' and the system code and ':' and the entity definition key it is limited to.</summary>
+		public bool BypassConnectScenario(ConnectScenario eScenario, string sEntityDefinitionKey, string sSystemCode, bool bMultipleEntitiesInvolved)
+		{
+			foreach (string sEntry in S("BYPASSCONNECTSCENARIOS").Split(';').Select(s => s.Trim()).Where(s => s.Length > 0))
+			{
+				string[] asPart = sEntry.Split(':');
+				if (!String.Equals(asPart[0].Trim(), eScenario.ToString(), StringComparison.OrdinalIgnoreCase))
+					continue;
+				if (asPart.Length > 1 && asPart[1].Trim().Length > 0 && !String.Equals(asPart[1].Trim(), sSystemCode ?? String.Empty, StringComparison.OrdinalIgnoreCase))
+					continue;
+				if (asPart.Length > 2 && asPart[2].Trim().Length > 0 && !String.Equals(asPart[2].Trim(), sEntityDefinitionKey ?? String.Empty, StringComparison.OrdinalIgnoreCase))
+					continue;
+				return true;
+			}
+			return false;
+		}
+	}
+}
