@@ -3,9 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Dorneno.GaltaNia;
+using GaltaNia = Dorneno.GaltaNia;
 using VelviVia.Entities.Library;
 using VelviVia.Entities;
-using FileRepEnt = VelviVia.Entities.FileRepresentation;
 using Exceptions=VelviVia.Exceptions;
 using Dorneno.DornenoApp;
 using System.Diagnostics;
