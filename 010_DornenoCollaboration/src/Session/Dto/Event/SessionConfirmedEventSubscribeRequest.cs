@@ -14,7 +14,7 @@ namespace Dorneno.Collaboration.Session.Dto.Event
         /// <summary>
         /// Read-only, so callers cannot point this request at another event.
         /// </summary>
-        public WebhookType Event { get { return WebhookType.SessionConfirmed; } }
+        public WebhookType Event { get { return WebhookType.CollaborationSessionConfirmed; } }
         public AuthorizationType AuthorizationType { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace Dorneno.Collaboration.Session.Dto.Event
     {
         public string Url { get; set; }
         public string Token { get; set; }
-        public WebhookType Event { get { return WebhookType.SessionEnded; } }
+        public WebhookType Event { get { return WebhookType.CollaborationSessionEnded; } }
         public AuthorizationType AuthorizationType { get; set; }
     }
 }
