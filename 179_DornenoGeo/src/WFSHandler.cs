@@ -47,7 +47,7 @@ namespace Dorneno.Geo
     Dictionary<WFSReqParam, string> RequestParams;
     private Dictionary<string, bool> m_dicBooksAllowed = new Dictionary<string, bool>();
     private DornenoApp.App m_App;
-    private Connect.Mapping.ConnectSystem m_ConnectSystem = null;
+    private VelviVia.Mapping.ConnectSystem m_ConnectSystem = null;
 
     /// <summary>
     /// Must stay false. The fields below are filled per request and would leak between requests if
@@ -375,7 +375,7 @@ namespace Dorneno.Geo
     {
       if (m_ConnectSystem != null && m_EntityDefinition == null)
       {
-        m_EntityDefinition = new Connect.Mapping.EntityDefinition(app);
+        m_EntityDefinition = new VelviVia.Mapping.EntityDefinition(app);
         m_EntityDefinition.ConnectSystem = m_ConnectSystem;
       }
       return m_EntityDefinition;

@@ -56,7 +56,7 @@ namespace Dorneno.DornenoApp
 			return cmd;
 		}
 
-		internal DataTable ParamQuery(string sTable, string sSql, params object[] aoValues)
+		public DataTable ParamQuery(string sTable, string sSql, params object[] aoValues)
 		{
 			DataSet ds = new DataSet();
 			DataConn.SqlQuery(ParamCommand(sSql, aoValues), ds, sTable);

@@ -162,5 +162,12 @@ namespace Dorneno.DornenoApp
 		public string ZTCDecisionListRootBook { get { return S("ZTCDECISIONLISTROOTBOOK"); } }
 		public string ZtcRootBookKey { get { return S("ZTCROOTBOOKKEY"); } }
 		public string ZtcRootExclusiveDocumentBookKey { get { return S("ZTCROOTEXCLUSIVEDOCUMENTBOOKKEY"); } }
+		/// <summary>The WFS service (179) traces every request.</summary>
+		public bool GeoWfsServiceLogging { get { return B("GEOWFSSERVICELOGGING"); } }
+		/// <summary>The folder fields (comma list) the WFS service adds to each feature, under GeoWfsExtraFieldNames.</summary>
+		public string GeoWfsExtraFields { get { return S("GEOWFSEXTRAFIELDS"); } }
+		public string GeoWfsExtraFieldNames { get { return S("GEOWFSEXTRAFIELDNAMES"); } }
+		/// <summary>The WFS service answers a bounding box of any size.</summary>
+		public bool GeoWfsDisableBBoxCheck { get { return B("GEOWFSDISABLEBBOXCHECK"); } }
 	}
 }

@@ -187,7 +187,10 @@ namespace Dorneno.DornenoApp.Db
 		ItemIdx7,
 		ItemRelIdx4,
 		ItemRelIdx5,
-		DornenoStringIdx1
+		DornenoStringIdx1,
+		ItemRelParentChild,
+		ItemRelChildKey,
+		ItemSubItem
 	}
 
 	public enum DbProvider

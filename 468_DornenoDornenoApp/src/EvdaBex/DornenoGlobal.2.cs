@@ -34,6 +34,20 @@ namespace Dorneno.EvdaBex
 			return d == Math.Floor(d) && Math.Abs(d) < long.MaxValue ? ConvertNumToStr((long)d) : d.ToString(CultureInfo.InvariantCulture);
 		}
 
+		/// <summary>As above, with the given decimal separator.</summary>
+		public static string ConvertNumToStr(object oValue, string sDecimalSeparator)
+		{
+			return ConvertNumToStr(oValue).Replace(".", sDecimalSeparator ?? ".");
+		}
+
+		/// <summary>The text an enum value is written as: its XmlEnum name, else its name.</summary>
+		public static string EnumToString(this Enum value)
+		{
+			System.Reflection.FieldInfo fi = value.GetType().GetField(value.ToString());
+			var attribute = fi == null ? null : (System.Xml.Serialization.XmlEnumAttribute)Attribute.GetCustomAttribute(fi, typeof(System.Xml.Serialization.XmlEnumAttribute));
+			return attribute != null && attribute.Name != null ? attribute.Name : value.ToString();
+		}
+
 		/// <summary>The position of sFind in the builder from iStart, or -1.</summary>
 		public static int StringBuilderIndexOf(StringBuilder sb, string sFind, int iStart, bool bIgnoreCase)
 		{

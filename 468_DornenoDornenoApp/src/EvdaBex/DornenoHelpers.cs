@@ -427,7 +427,7 @@ namespace Dorneno.EvdaBex
 			return (s ?? string.Empty).Replace("'", string.Empty).Replace("\"", string.Empty).Replace("--", string.Empty).Replace(";", string.Empty);
 		}
 
-		public static string UrlEncode(string s)
+		public static string UrlEncode(this string s)
 		{
 			return Uri.EscapeDataString(s ?? string.Empty);
 		}
@@ -437,7 +437,7 @@ namespace Dorneno.EvdaBex
 			return System.Net.WebUtility.HtmlEncode(s ?? string.Empty);
 		}
 
-		public static string XmlEncode(string s)
+		public static string XmlEncode(this string s)
 		{
 			return System.Security.SecurityElement.Escape(s ?? string.Empty);
 		}
