@@ -80,6 +80,12 @@ namespace Dorneno.Kcs.Core.Global
         EnumCombo = Enum,
         Int = Integer,
         Pairs = Dictionary,
-        TextMultiline = Text
+        TextMultiline = Text,
+        SettingGroup = RssFeeds + 3,
+        SecretString = Password,
+        WhatsAppConfiguration = RssFeeds + 4,
+        TrueFalse = Boolean,
+        Body = Text,
+        Server = Url
     }
 }

@@ -7,7 +7,22 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
     {
         Unhandled = 0,
         Handled = 1,
-        All = 2
+        All = 2,
+        Open = Unhandled,
+        Closed = Handled,
+        Completed = Handled,
+        Automatic = Handled,
+        Done = Handled,
+        FINISHED = Handled,
+        Inbox = Unhandled,
+        InProgress = Unhandled,
+        NotFinished = Unhandled,
+        FollowUp = Unhandled,
+        Pending = Unhandled,
+        Opened = Unhandled,
+        UnhandledWaiting = Unhandled,
+        PROCESSING = Unhandled,
+        Unprocessed = Unhandled
     }
 
     /// <summary>
@@ -18,7 +33,8 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         All = 0,
         WhatsApp = 1,
         Twitter = 2,
-        Facebook = 3
+        Facebook = 3,
+        Web = 4
     }
 
     public enum MessageMediaType
@@ -30,7 +46,13 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         /// <summary>
         /// Gap after 3 means new media kinds can take 4 to 9 without moving Other.
         /// </summary>
-        Other = 10
+        Other = 10,
+        NONE = Text,
+        IMAGE = Image,
+        OTHER = Other,
+        File = Other,
+        Picture = Image,
+        Hyperlink = 4
     }
 
     public enum SocialMediaSearchType
@@ -38,7 +60,24 @@ namespace Dorneno.Kcs.SocialMedia.Dtos
         All = 0,
         New = 1,
         My = 2,
-        Published = 3
+        Published = 3,
+        Unread = New,
+        DirectMessage = 4,
+        Notification = 5,
+        Closed = 6,
+        Objects = 7,
+        OpenAll = 8,
+        OpenMe = My,
+        Client = My,
+        MessageAssigned = My,
+        Normal = New,
+        SearchNewMessage = New,
+        Open = OpenAll,
+        Latest = OpenAll,
+        Timeline = Published,
+        Related = 9,
+        MessageCount = 10,
+        NewMessageCount = 11
     }
     public enum SocialMediaReplyBy
     {
