@@ -51,13 +51,14 @@ namespace Dorneno.Kcs.Core.Messages
         }
 
         /// <summary>
-        /// The same, with the prepared reply of the reply's own type.
+        /// The same, with the prepared reply of the reply's own type, for callers that name only the
+        /// source and reply types.
         /// </summary>
-        public static TResult InstantiateFrom<TSource, TResult>(this TResult message, TResult prepared, TSource source)
+        public static TResult InstantiateFrom<TSource, TResult>(this TResult message, Message prepared, TSource source)
             where TSource : Message
             where TResult : Message
         {
-            return message.InstantiateFrom<TResult, TSource, TResult>(prepared, source);
+            return message.InstantiateFrom<TResult, TSource, TResult>((TResult)prepared, source);
         }
 
         /// <summary>
