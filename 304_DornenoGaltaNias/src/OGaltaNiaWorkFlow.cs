@@ -64,6 +64,24 @@ namespace Dorneno.GaltaNias
 				return null;
 			}
 		}
+
+		/// <summary>A workflow without laid-down steps for the item: an instance under the item, linked to it, with no workflow
+		/// behind it; its steps are added by hand (AddManualActivity). With bCommitMainItem the item is saved with the link.</summary>
+		public IGaltaNiaWFInstance AddManualWorkflow(string sMainItemKey, bool bCommitMainItem)
+		{
+			IGaltaNia diItem = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sMainItemKey, Application);
+			var diInstance = new OGaltaNiaWFInstance();
+			diInstance.Application = Application;
+			if (diItem == null || !diInstance.NewItem(sMainItemKey, "WORKFLOWINSTANCE"))
+				return null;
+			diInstance.MainItemKey = sMainItemKey;
+			diInstance.Commit();
+			diItem.LinkItemByKey(diInstance.ItemKey, diItem.ItemType + "WF", false);
+			if (bCommitMainItem)
+				diItem.Commit();
+			diInstance.MainItem = diItem;
+			return diInstance;
+		}
 	}
 
 	/// <summary>A running workflow (WORKFLOWINSTANCE) for its main item (URL).</summary>
@@ -114,6 +132,26 @@ namespace Dorneno.GaltaNias
 		public string MainItemBookKey
 		{
 			get { return MainItemKey.Length > 0 ? Application.Item.GetItemParent(MainItemKey) : string.Empty; }
+		}
+
+		/// <summary>The workflow's name (TEXT1; empty for a manual workflow).</summary>
+		public string WorkflowName
+		{
+			get { return DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]); }
+		}
+
+		/// <summary>Adds a step by hand: a new WORKFLOWLINKINSTANCE under the instance, linked to it, for its main item;
+		/// the caller fills and commits it.</summary>
+		public IGaltaNia AddManualActivity()
+		{
+			var diLink = new OGaltaNiaWFLinkInstance();
+			diLink.Application = Application;
+			if (!diLink.NewItem(ItemKey, "WORKFLOWLINKINSTANCE"))
+				return null;
+			diLink.ItemDataRow["URL"] = MainItemKey;
+			diLink.Commit();
+			LinkItemByKey(diLink.ItemKey, "WFINSTANCELINK", true); // as LinkInstanceKeys reads the steps
+			return diLink;
 		}
 
 		/// <summary>The keys of the instance's steps.</summary>
@@ -185,6 +223,17 @@ namespace Dorneno.GaltaNias
 		}
 
 		public bool SkipMainItemMacroUpdate { get; set; }
+
+		/// <summary>The running workflow the step is linked to (WFINSTANCELINK); null when none.</summary>
+		public IGaltaNiaWFInstance WorkflowInstance
+		{
+			get
+			{
+				string[] saKeys = GetRelItemKeys("WORKFLOWINSTANCE", "WFINSTANCELINK", false);
+				return saKeys == null || saKeys.Length == 0 ? null
+					: Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(saKeys[0], Application, "WORKFLOWINSTANCE") as IGaltaNiaWFInstance;
+			}
+		}
 
 		/// <summary>The step is due (DATE3) its delay in days (the setting WorkflowDelayField names the field) after it started (DATE1, else when it was made).</summary>
 		public void CalculateDueDate()

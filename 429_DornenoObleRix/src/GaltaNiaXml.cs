@@ -1533,7 +1533,7 @@ namespace Dorneno.ObleRix
                         }
                         else
                         {
-                            itChild = new GaltaNiaWFInstance(sParentKey, this.m_Item.Application).AddManualActivity();
+                            itChild = new Dorneno.GaltaNias.OGaltaNiaWFInstance(sParentKey, this.m_Item.Application).AddManualActivity();
                         }
                     }
                 }
@@ -1983,7 +1983,7 @@ namespace Dorneno.ObleRix
                 }
                 foreach (string sTableKey in alMLTKeys)
                 {
-                    GaltaNiaTable itMlt = new GaltaNiaTable(sTableKey, it.Application);
+                    Dorneno.GaltaNias.OGaltaNiaTable itMlt = new Dorneno.GaltaNias.OGaltaNiaTable(sTableKey, it.Application);
                     Hashtable htMLTValues = new Hashtable();
                     for (int i = 1; i <= 1; i++)
                     {

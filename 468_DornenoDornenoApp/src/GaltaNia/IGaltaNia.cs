@@ -73,16 +73,21 @@ namespace Dorneno.GaltaNia
 		/// <summary>Saving the step does not recompute the main item's macros.</summary>
 		bool SkipMainItemMacroUpdate { get; set; }
 		void CalculateDueDate();
+		/// <summary>The running workflow the step belongs to.</summary>
+		IGaltaNiaWFInstance WorkflowInstance { get; }
 	}
 
 	public interface IGaltaNiaWorkFlow : IGaltaNia
 	{
 		/// <summary>Starts the workflow for the item.</summary>
 		void AddInstanceToItem(IGaltaNia diItem);
+		/// <summary>Starts a workflow without steps laid down for the item, to which steps are added by hand.</summary>
+		IGaltaNiaWFInstance AddManualWorkflow(string sMainItemKey, bool bCommitMainItem);
 	}
 
 	public interface IGaltaNiaWFInstance : IGaltaNia
 	{
+		string WorkflowName { get; }
 		void CalculateDueDate();
 	}
 
