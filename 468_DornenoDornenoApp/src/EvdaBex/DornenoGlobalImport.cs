@@ -28,6 +28,25 @@ namespace Dorneno.EvdaBex
 			return Dorneno.NortaLia.DornenoCrc32(iCrc, sVal);
 		}
 
+		/// <summary>The text (HTML or plain) with every character outside ASCII written as a numeric entity (&amp;#N;); the
+		/// markup stays as it is.</summary>
+		public static string HtmlEntityEncode(string sText)
+		{
+			if (string.IsNullOrEmpty(sText))
+				return sText;
+			var sb = new StringBuilder(sText.Length);
+			for (int i = 0; i < sText.Length; i++)
+			{
+				if (sText[i] < 128)
+					sb.Append(sText[i]);
+				else if (char.IsHighSurrogate(sText[i]) && i + 1 < sText.Length && char.IsLowSurrogate(sText[i + 1]))
+					sb.Append("&#").Append(char.ConvertToUtf32(sText[i], sText[++i])).Append(';');
+				else
+					sb.Append("&#").Append((int)sText[i]).Append(';');
+			}
+			return sb.ToString();
+		}
+
 		/// <summary>A reader of the text file and the encoding its byte order mark names.</summary>
 		public static StreamReader OpenStreamReaderWithEncoding(string sFile, out Encoding encoding)
 		{

@@ -1,0 +1,89 @@
+// The page helpers of CommonWeb that the web parts and the editor (197) use, declared nowhere in the first commit:
+// written from their callers (197's Quill, 012's Common, 319's CommonShared).
+using System;
+using System.Web;
+using System.Web.Configuration;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using Dorneno.DornenoApp;
+
+namespace Dorneno.EvdaBex
+{
+	public static partial class CommonWeb
+	{
+		/// <summary>The engine for the current request (see GetDornenoApp).</summary>
+		public static App DornenoApp
+		{
+			get { return GetDornenoApp(HttpContext.Current); }
+		}
+
+		/// <summary>The engine for the request: opened once per request from the site's settings (appSettings), working for
+		/// the signed-in user, and closed when the request ends; null outside a request.</summary>
+		public static App GetDornenoApp(HttpContext context)
+		{
+			if (context == null)
+				return null;
+			var app = context.Items["DornenoApp"] as App;
+			if (app == null)
+			{
+				app = new App(WebConfigurationManager.AppSettings);
+				if (context.User != null && context.User.Identity.IsAuthenticated)
+					app.User = new DornenoUser(app, context.User.Identity.Name);
+				context.Items["DornenoApp"] = app;
+				context.DisposeOnPipelineCompleted(app);
+			}
+			return app;
+		}
+
+		/// <summary>Adds the style sheet to the page's head once.</summary>
+		public static void AddCssStyleSheet(Page page, string sStyleSheetUrl)
+		{
+			if (page == null || page.Header == null || string.IsNullOrEmpty(sStyleSheetUrl))
+				return;
+			var link = new HtmlLink { ID = HeaderId(sStyleSheetUrl), Href = sStyleSheetUrl };
+			link.Attributes["rel"] = "stylesheet";
+			link.Attributes["type"] = "text/css";
+			AddToHeader(page, link);
+		}
+
+		/// <summary>Adds the script to the page's head once (async when bAsync).</summary>
+		public static void AddScriptHeader(Page page, string sJsUrl, bool bAsync)
+		{
+			if (page == null || page.Header == null || string.IsNullOrEmpty(sJsUrl))
+				return;
+			var script = new HtmlGenericControl("script") { ID = HeaderId(sJsUrl) };
+			script.Attributes["type"] = "text/javascript";
+			script.Attributes["src"] = sJsUrl;
+			if (bAsync)
+				script.Attributes["async"] = "async";
+			AddToHeader(page, script);
+		}
+
+		/// <summary>Adds the script of that address to the page under the name given, once; nothing when there is no address.</summary>
+		public static void IncludeJsUrl(Page page, string sName, string sUrl)
+		{
+			if (page == null || string.IsNullOrEmpty(sUrl))
+				return;
+			if (!sUrl.Contains("/") && !string.IsNullOrEmpty(sName))
+				sUrl = sName.TrimEnd('/') + "/" + sUrl;
+			page.ClientScript.RegisterClientScriptInclude(typeof(CommonWeb), sName, sUrl);
+		}
+
+		private static string HeaderId(string sUrl)
+		{
+			var chars = sUrl.ToCharArray();
+			for (int i = 0; i < chars.Length; i++)
+				if (!char.IsLetterOrDigit(chars[i]))
+					chars[i] = '_';
+			return "h_" + new string(chars);
+		}
+
+		private static void AddToHeader(Page page, Control ctl)
+		{
+			foreach (Control c in page.Header.Controls)
+				if (string.Compare(c.ID, ctl.ID, true) == 0)
+					return;
+			page.Header.Controls.Add(ctl);
+		}
+	}
+}
