@@ -74,7 +74,10 @@ namespace Dorneno.EvdaBex
 		{
 			foreach (IDornenoObjectFactory f in Factories())
 			{
-				object obj = f.CreateObject(aoArgs);
+				object obj;
+				// A factory that cannot make an object from these arguments (429's reads an item as the second) gives none.
+				try { obj = f.CreateObject(aoArgs); }
+				catch (Exception e) { Trace.Write(e); continue; }
 				if (obj != null && tInterface.IsInstanceOfType(obj))
 					return obj;
 			}
