@@ -49,7 +49,7 @@ namespace Dorneno.EvdaBex
 	/// <summary>Implemented by OPritaNorSignRecords.</summary>
 	public interface IPritaNorSignRecords : IPritaNor
 	{
-		Dorneno.GaltaNia.GaltaNiaSelection BlobItemSelection { get; set; }
+		Dorneno.GaltaNias.OGaltaNiaSelection BlobItemSelection { get; set; }
 		IniFile DigitalSignFile { get; }
 	}
 

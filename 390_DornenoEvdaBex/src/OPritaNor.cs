@@ -592,15 +592,15 @@ namespace Dorneno.EvdaBex
 			set {m_sReportItemKey = value;}
 		}
 		
-		protected GaltaNia.GaltaNiaSelection CreateSelectionItem(string sItemType)
+		protected Dorneno.GaltaNias.OGaltaNiaSelection CreateSelectionItem(string sItemType)
 		{
-			GaltaNia.GaltaNiaSelection oSelection = null;
+			Dorneno.GaltaNias.OGaltaNiaSelection oSelection = null;
 			
 			try
 			{
 				if (sItemType.Length > 0)
 				{
-					oSelection = new GaltaNia.GaltaNiaSelection();
+					oSelection = new Dorneno.GaltaNias.OGaltaNiaSelection();
 					oSelection.Application = Application;
 					oSelection.StartSelection(sItemType);
 				}

@@ -13,7 +13,7 @@ namespace Dorneno.EvdaBex
 	public class OPritaNorSignRecords : OPritaNor, IPritaNorSignRecords
 	{
 		private IniFile				    m_iniDigitalSign;
-		private Dorneno.GaltaNia.GaltaNiaSelection		
+		private Dorneno.GaltaNias.OGaltaNiaSelection		
 							m_diBlobItems;
 		private const string	ERROR_CODE = "ERROR";
 		private Hashtable m_htWFLinkInstanceKeys;
@@ -46,7 +46,7 @@ namespace Dorneno.EvdaBex
 		#endregion
 
 		#region PROPERTIES
-		public Dorneno.GaltaNia.GaltaNiaSelection BlobItemSelection
+		public Dorneno.GaltaNias.OGaltaNiaSelection BlobItemSelection
 		{
 			get
 			{

@@ -69,7 +69,7 @@ namespace Dorneno.EvdaBex
 								iTotal++;
 								this.UpdateBulkProgress(iCurrent + 1);
 							}
-							(new GaltaNiaSelection(m_sCWSelectionKey, this.Application)).ClearSelection();
+							(new Dorneno.GaltaNias.OGaltaNiaSelection(m_sCWSelectionKey, this.Application)).ClearSelection();
 						}
 						this.Status = "Completed";
 					}
@@ -825,7 +825,7 @@ namespace Dorneno.EvdaBex
 		private string CreatePrintSelectionItem(string sItemKeys, string sItemType)
 		{
 			string sSelectionKey = string.Empty;
-			GaltaNiaSelection oSelection = null;
+			Dorneno.GaltaNias.OGaltaNiaSelection oSelection = null;
 			try
 			{
 				if (sItemKeys.Length > 0 && sItemType.Length > 0)
@@ -833,7 +833,7 @@ namespace Dorneno.EvdaBex
 					string [] crSepItemKeys = sItemKeys.Split('|');
 					if (crSepItemKeys != null && crSepItemKeys.Length > 0)
 					{
-						oSelection = new GaltaNiaSelection();
+						oSelection = new Dorneno.GaltaNias.OGaltaNiaSelection();
 						oSelection.Application = this.Application;
 						// The selection key comes from StartSelection; empty keys in the list are
 						// skipped so none are added.

@@ -221,6 +221,30 @@ namespace Dorneno.DornenoApp.WorkFlow
 				" AND (ARCHIVED IS NULL OR ARCHIVED = 0) AND ITEM_DELETED IS NULL ORDER BY ITEM_CREATED DESC", dr["SUBJECT1"].ConvertNullAndTrim(), dr["IT_PARENT_KEY"].ConvertNullAndTrim())).ConvertNullAndTrim();
 		}
 
+		/// <summary>Completes the step (PROCESSED), with CompleteCase every open step of its main item too; the user must
+		/// be allowed to edit the step. The remarks and the chosen result are not kept here.</summary>
+		public WFCompleteResult CompleteProcess(IGaltaNiaWFLinkInstance diLink, string sRemarks, WFCompleteMode mode, string sSelectedResult = "")
+		{
+			try
+			{
+				if (diLink == null || !diLink.Exists)
+					return WFCompleteResult.Failed;
+				if (!diLink.Rights.MayEdit)
+					return WFCompleteResult.FailedRights;
+				diLink.ItemDataRow["PROCESSED"] = "J";
+				diLink.Commit();
+				if (mode == WFCompleteMode.CompleteCase && diLink.MainItem != null)
+					m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE ITEM SET PROCESSED = 'J' WHERE URL = {0} AND ITEMTYPE_KEY = 'WORKFLOWLINKINSTANCE' AND ITEM_DELETED IS NULL",
+						diLink.MainItem.ItemKey));
+				return WFCompleteResult.Succeeded;
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine(ex);
+				return WFCompleteResult.Failed;
+			}
+		}
+
 		public DataTable GetActiveWorkflowLinkInstances(string sMainItemKey)
 		{
 			return GetActiveWorkflowLinkInstances(sMainItemKey, false);

@@ -186,6 +186,13 @@ namespace Dorneno.DornenoRpt
 		}
 
 		public List<DornenoRptQuery> Queries { get; } = new List<DornenoRptQuery>();
+
+		/// <summary>The document type details given (none: empty details); the report adds nothing to them here.</summary>
+		public DocumentTypeDetails GetFullDocumentTypeDetails(DocumentTypeDetails details)
+		{
+			details = details ?? new DocumentTypeDetails();
+			return details;
+		}
 		/// <summary>Only folders are listed below the top level.</summary>
 		public bool ShowOnlyFolders { get; set; }
 		public bool ForXmlResult { get; set; }

@@ -1,0 +1,30 @@
+// The document type details that a merge from a case overview is given (as JSON) and declared nowhere: written from its
+// callers (390's OPritaNorMergeFilesFromCaseOverview).
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Json;
+using System.Text;
+
+namespace Dorneno.DornenoRpt
+{
+	/// <summary>The books that the new documents may go to.</summary>
+	[DataContract]
+	public class DocumentTypeDetails
+	{
+		private List<string> m_BookKeys;
+
+		[DataMember]
+		public List<string> BookKeys
+		{
+			get { return m_BookKeys ?? (m_BookKeys = new List<string>()); }
+			set { m_BookKeys = value; }
+		}
+
+		public static DocumentTypeDetails FromJson(string sJson)
+		{
+			using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(sJson)))
+				return (DocumentTypeDetails)new DataContractJsonSerializer(typeof(DocumentTypeDetails)).ReadObject(ms);
+		}
+	}
+}
