@@ -1,7 +1,6 @@
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.Exceptions;
 using Dorneno.GaltaNia;
 using Microsoft.Win32;
 using System;

@@ -54,6 +54,41 @@ namespace Dorneno.EvdaBex
 			}
 		}
 
+		/// <summary>The file item's thumbnail (type 1, its first page within 150 pixels) kept as a JPEG in THUMBNAILS (BLOB_KEY,
+		/// THUMB_TYPE, THUMB_TIMESTAMP now, FILE_PATH the file, THUMB_DATA the picture), in place of an older one.</summary>
+		public bool CreateDornenoThumbnails(Dorneno.GaltaNia.IGaltaNiaBlob dib, string sFile)
+		{
+			IsScanPdf = dib.IsScan;
+			if (!CreateThumbnailWithSize(sFile, new Size(150, 150), 1))
+				return false;
+			byte[] abData;
+			using (var ms = new MemoryStream())
+			{
+				m_bmpThumbnail.Save(ms, ImageFormat.Jpeg);
+				abData = ms.ToArray();
+			}
+			Exec("DELETE FROM THUMBNAILS WHERE BLOB_KEY = @p0 AND THUMB_TYPE = 1", dib.ItemKey);
+			Exec("INSERT INTO THUMBNAILS (BLOB_KEY, THUMB_TYPE, THUMB_TIMESTAMP, FILE_PATH, THUMB_DATA) VALUES (@p0, 1, @p1, @p2, @p3)",
+				dib.ItemKey, DateTime.Now.ToString("yyyyMMddHHmmss"), sFile, abData);
+			return true;
+		}
+
+		private void Exec(string sSql, params object[] aoValues)
+		{
+			using (var cmd = m_App.DataConn.Connection.CreateCommand())
+			{
+				cmd.CommandText = sSql;
+				for (int i = 0; i < aoValues.Length; i++)
+				{
+					var par = cmd.CreateParameter();
+					par.ParameterName = "@p" + i;
+					par.Value = aoValues[i];
+					cmd.Parameters.Add(par);
+				}
+				cmd.ExecuteNonQuery();
+			}
+		}
+
 		public bool SaveThumbnailAsJpeg(string sFile)
 		{
 			return Save(sFile, ImageFormat.Jpeg);

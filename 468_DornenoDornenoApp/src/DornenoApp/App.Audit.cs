@@ -77,7 +77,23 @@ namespace Dorneno.DornenoApp
 		/// <summary>True when audit records of that kind are kept (the setting AUDIT_&lt;KIND&gt;).</summary>
 		public bool AuditEnabled(App.AuditType eType)
 		{
-			return B(App.AuditTypeName(eType));
+			return !m_bAuditingSuspended && B(App.AuditTypeName(eType));
+		}
+
+		private bool m_bAuditingSuspended;
+
+		/// <summary>No audit records are kept until ResumeAuditing is given what this returned (whether auditing was
+		/// already suspended: "1", else "").</summary>
+		public string SuspendAuditing()
+		{
+			string sWas = m_bAuditingSuspended ? "1" : string.Empty;
+			m_bAuditingSuspended = true;
+			return sWas;
+		}
+
+		public void ResumeAuditing(string sSuspended)
+		{
+			m_bAuditingSuspended = sSuspended == "1";
 		}
 	}
 }

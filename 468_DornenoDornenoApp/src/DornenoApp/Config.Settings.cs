@@ -38,6 +38,16 @@ namespace Dorneno.DornenoApp
 		public bool AlwaysCopyLinkedFields { get { return B("ALWAYSCOPYLINKEDFIELDS"); } }
 		public bool AnonymizerEnabled { get { return B("ANONYMIZERENABLED"); } }
 		public bool AnswerBookUseRights { get { return B("ANSWERBOOKUSERIGHTS"); } }
+		public bool CreateThumbnailsWhileIndexing { get { return B("CREATETHUMBNAILSWHILEINDEXING"); } }
+		/// <summary>The data indexer's pause between its runs, in minutes.</summary>
+		public int DataIndexerInterval { get { return S("DATAINDEXERINTERVAL").ConvertNullToInt32(); } }
+		public bool DataIndexerUseSchedule { get { return B("DATAINDEXERUSESCHEDULE"); } }
+		/// <summary>When the data indexer may run ("HH:mm"), with DataIndexerUseSchedule.</summary>
+		public string DataIndexerScheduledStartTime { get { return S("DATAINDEXERSCHEDULEDSTARTTIME"); } }
+		public string DataIndexerScheduledEndTime { get { return S("DATAINDEXERSCHEDULEDENDTIME"); } }
+		public bool DoNotGenerateThumbnailsInWeb { get { return B("DONOTGENERATETHUMBNAILSINWEB"); } }
+		/// <summary>The file extensions the data indexer passes over (|-list, ".ext").</summary>
+		public string SkipIndexingExtensions { get { return S("SKIPINDEXINGEXTENSIONS"); } }
 		public string AspxSite { get { return S("ASPXSITE"); } }
 		public bool AutoLinkFolderContacts { get { return B("AUTOLINKFOLDERCONTACTS"); } }
 		public int AutoOcrScanMaxPages { get { return S("AUTOOCRSCANMAXPAGES").ConvertNullToInt32(); } }

@@ -187,7 +187,12 @@ namespace Dorneno.DornenoApp.Db
 		ItemIdx7,
 		ItemRelIdx4,
 		ItemRelIdx5,
-		DornenoStringIdx1
+		DornenoStringIdx1,
+		BLOBIT,
+		DATA1,
+		DATA2,
+		FOLDER,
+		PRIMARY
 	}
 
 	public enum DbProvider
@@ -212,6 +217,7 @@ namespace Dorneno.DornenoApp.Db
 		Oracle = ORACLE,
 		MySql = MYSQL,
 		ODBC,
+		Odbc = ODBC,
 		ODBCDATALINK,
 		MSACCESSODBC,
 		MSAccess,

@@ -15,6 +15,22 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Item
 	{
+		/// <summary>The key of the live file item (BLOB) kept in that file (its name in SUBJECT2, its whole path compared in
+		/// capitals); "" when there is none.</summary>
+		public string GetItemKeyFromFile(string sFile)
+		{
+			sFile = sFile ?? string.Empty;
+			DataTable dt = m_App.ParamQuery("ITEM", "SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'BLOB' AND ITEM_DELETED IS NULL AND UPPER(SUBJECT2) = {0}",
+				System.IO.Path.GetFileName(sFile).ToUpperInvariant());
+			foreach (DataRow dr in dt.Rows)
+			{
+				var blob = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(dr[0].ConvertNullAndTrim(), m_App, "BLOB") as IGaltaNiaBlob;
+				if (blob != null && string.Compare(blob.FileName, sFile, StringComparison.OrdinalIgnoreCase) == 0)
+					return blob.ItemKey;
+			}
+			return string.Empty;
+		}
+
 		/// <summary>A new item of the type under the parent (not committed yet); null when the object model holds no such type.</summary>
 		public IGaltaNia CreateItem(string sParentKey, string sItemType)
 		{

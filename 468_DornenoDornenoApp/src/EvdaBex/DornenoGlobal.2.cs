@@ -207,6 +207,17 @@ namespace Dorneno.EvdaBex
 
 	public partial class DornenoDate
 	{
+		/// <summary>Now is between the two times of day ("HH:mm"); a span past midnight (22:00-06:00) counts on both days.
+		/// Without both times it is always.</summary>
+		public static bool IsBetweenTimes(string sStart, string sEnd)
+		{
+			TimeSpan tsStart, tsEnd;
+			if (!TimeSpan.TryParse(sStart, CultureInfo.InvariantCulture, out tsStart) || !TimeSpan.TryParse(sEnd, CultureInfo.InvariantCulture, out tsEnd))
+				return true;
+			TimeSpan tsNow = DateTime.Now.TimeOfDay;
+			return tsStart <= tsEnd ? tsNow >= tsStart && tsNow < tsEnd : tsNow >= tsStart || tsNow < tsEnd;
+		}
+
 		public static string IsoDateTime(DateTime dt, bool bUseTime)
 		{
 			return bUseTime ? dt.IsoDateTime() : dt.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);

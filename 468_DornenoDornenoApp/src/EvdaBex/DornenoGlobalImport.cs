@@ -28,6 +28,39 @@ namespace Dorneno.EvdaBex
 			return Dorneno.NortaLia.DornenoCrc32(iCrc, sVal);
 		}
 
+		/// <summary>Opens the connection unless it is open; false when it could not be opened.</summary>
+		public static bool TryOpen(this System.Data.IDbConnection conn)
+		{
+			try
+			{
+				if (conn.State != System.Data.ConnectionState.Open)
+					conn.Open();
+				return true;
+			}
+			catch (Exception e)
+			{
+				System.Diagnostics.Trace.WriteLine(e);
+				return false;
+			}
+		}
+
+		/// <summary>The folder the program runs from.</summary>
+		public static string BaseDirectory
+		{
+			get { return AppDomain.CurrentDomain.BaseDirectory; }
+		}
+
+		/// <summary>The text is made of hexadecimal digits only (an item key); false when empty.</summary>
+		public static bool IsHexaDecimal(string sText)
+		{
+			if (string.IsNullOrEmpty(sText))
+				return false;
+			foreach (char c in sText)
+				if (!Uri.IsHexDigit(c))
+					return false;
+			return true;
+		}
+
 		/// <summary>The text (HTML or plain) with every character outside ASCII written as a numeric entity (&amp;#N;); the
 		/// markup stays as it is.</summary>
 		public static string HtmlEntityEncode(string sText)

@@ -12,6 +12,13 @@ namespace Dorneno.EvdaBex
 {
 	public static class DornenoAspose
 	{
+		/// <summary>A web page saved under a .pdf name is to be converted to a real PDF; no renderer is served here, so the file
+		/// stays as it is and false is returned (also for a real PDF or another file).</summary>
+		public static bool TryToCorrectHtmlFileSavedAsPdf(string sFile)
+		{
+			return false;
+		}
+
 		/// <summary>
 		/// Takes the macro code (the VBA project part) out of a macro-enabled OpenXml file (.docm, .xlsm, .pptm, .ppam);
 		/// the binary formats (.doc, .xls, .ppt, .rtf) stay as they are, since no library that reads them is served here.
