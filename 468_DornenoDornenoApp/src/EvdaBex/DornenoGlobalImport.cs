@@ -28,22 +28,6 @@ namespace Dorneno.EvdaBex
 			return Dorneno.NortaLia.DornenoCrc32(iCrc, sVal);
 		}
 
-		/// <summary>Opens the connection unless it is open; false when it could not be opened.</summary>
-		public static bool TryOpen(this System.Data.IDbConnection conn)
-		{
-			try
-			{
-				if (conn.State != System.Data.ConnectionState.Open)
-					conn.Open();
-				return true;
-			}
-			catch (Exception e)
-			{
-				System.Diagnostics.Trace.WriteLine(e);
-				return false;
-			}
-		}
-
 		/// <summary>The folder the program runs from.</summary>
 		public static string BaseDirectory
 		{
