@@ -190,7 +190,12 @@ namespace Dorneno.DornenoApp.Db
 		DornenoStringIdx1,
 		ItemRelParentChild,
 		ItemRelChildKey,
-		ItemSubItem
+		ItemSubItem,
+		BLOBIT,
+		DATA1,
+		DATA2,
+		FOLDER,
+		PRIMARY
 	}
 
 	public enum DbProvider
@@ -216,6 +221,7 @@ namespace Dorneno.DornenoApp.Db
 		Orcl = ORACLE,
 		MySql = MYSQL,
 		ODBC,
+		Odbc = ODBC,
 		ODBCDATALINK,
 		MSACCESSODBC,
 		MSAccess,
