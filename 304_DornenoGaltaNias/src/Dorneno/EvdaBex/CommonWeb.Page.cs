@@ -11,30 +11,6 @@ namespace Dorneno.EvdaBex
 {
 	public static partial class CommonWeb
 	{
-		/// <summary>The engine for the current request (see GetDornenoApp).</summary>
-		public static App DornenoApp
-		{
-			get { return GetDornenoApp(HttpContext.Current); }
-		}
-
-		/// <summary>The engine for the request: opened once per request from the site's settings (appSettings), working for
-		/// the signed-in user, and closed when the request ends; null outside a request.</summary>
-		public static App GetDornenoApp(HttpContext context)
-		{
-			if (context == null)
-				return null;
-			var app = context.Items["DornenoApp"] as App;
-			if (app == null)
-			{
-				app = new App(WebConfigurationManager.AppSettings);
-				if (context.User != null && context.User.Identity.IsAuthenticated)
-					app.User = new DornenoUser(app, context.User.Identity.Name);
-				context.Items["DornenoApp"] = app;
-				context.DisposeOnPipelineCompleted(app);
-			}
-			return app;
-		}
-
 		/// <summary>Adds the style sheet to the page's head once.</summary>
 		public static void AddCssStyleSheet(Page page, string sStyleSheetUrl)
 		{

@@ -12,7 +12,8 @@ namespace Dorneno.EvdaBex
 {
 	public static partial class CommonWeb
 	{
-		/// <summary>The application of the current web request (kept in the request's items, else in its session); null outside a request.</summary>
+		/// <summary>The application of the current web request (kept in the request's items, else in its session, else opened for
+		/// the request: see GetDornenoApp); null outside a request.</summary>
 		public static App DornenoApp
 		{
 			get
@@ -20,7 +21,7 @@ namespace Dorneno.EvdaBex
 				HttpContext ctx = HttpContext.Current;
 				if (ctx == null)
 					return null;
-				return (ctx.Items["DornenoApp"] ?? (ctx.Session == null ? null : ctx.Session["DornenoApp"])) as App;
+				return (ctx.Items["DornenoApp"] ?? (ctx.Session == null ? null : ctx.Session["DornenoApp"])) as App ?? GetDornenoApp(ctx);
 			}
 			set
 			{
