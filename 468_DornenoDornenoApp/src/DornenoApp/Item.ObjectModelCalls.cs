@@ -135,19 +135,6 @@ namespace Dorneno.DornenoApp
 				" WHERE F.DEFAULT_IS_MACRO = 1 AND UPPER(F.DEFAULTVALUE) LIKE {0}", "%ANY " + (sItemType ?? string.Empty).Trim().ToUpperInvariant() + "%");
 		}
 
-		/// <summary>The KCS system of that code (CONNECTSYSTEMS: SYSTEM_KEY, SYSTEM_CODE, SYSTEM_DESCRIPTION); null when
-		/// there is none.</summary>
-		public Dictionary<string, string> GetSystemDictionaryByCode(string sSystemCode)
-		{
-			DataTable dt = m_App.ParamQuery("CONNECTSYSTEMS", "SELECT SYSTEM_KEY, SYSTEM_CODE, SYSTEM_DESCRIPTION FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = {0}", sSystemCode ?? string.Empty);
-			if (dt.Rows.Count == 0)
-				return null;
-			var dict = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-			foreach (DataColumn dc in dt.Columns)
-				dict[dc.ColumnName] = dt.Rows[0][dc].ConvertNullAndTrim();
-			return dict;
-		}
-
 		/// <summary>The system's entity definitions (ENTITYDEFINITION: ENTITYTYPE_KEY, MARK, UNIQUE_FIELD...) for the
 		/// item's book, else for its item type; null when there are none.</summary>
 		public DataRow[] GetEntityDefinitionRows(IGaltaNia item, string sSystemKey)
