@@ -32,5 +32,12 @@ namespace Dorneno.Zgw.Base.Models
 
         [EnumMember(Value = @"partial_update")]
         Partial_Update = 5,
+
+        // The texts that the audit mapper (433) compares a stored action with.
+        add = 6,
+        modify = 7,
+        remove = 8,
+        download = 9,
+        view = 10,
     }
 }

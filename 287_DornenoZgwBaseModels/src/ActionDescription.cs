@@ -31,5 +31,13 @@ namespace Dorneno.Zgw.Base.Models
 
         [EnumMember(Value = @"Object deels bijgewerkt")]
         Object_Partially_Updated = 5,
+
+        // The display texts that the audit mapper (433) gives a stored action.
+        toevoegen = 6,
+        wijzigen = 7,
+        verwijderen = 8,
+        downloaden = 9,
+        inzien = 10,
+        raadplegen = 11,
     }
 }

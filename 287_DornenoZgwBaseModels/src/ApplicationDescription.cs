@@ -30,5 +30,10 @@ namespace Dorneno.Zgw.Base.Models
 
         [EnumMember(Value = @"Besluiten API")]
         Besluitregistratiecomponen = 5,
+
+        // The display texts that the audit mapper (433) gives a source.
+        ZRC = 6,
+        DRC = 7,
+        BRC = 8,
     }
 }

@@ -18,5 +18,9 @@ namespace Dorneno.Zgw.Base.Models
 
         [EnumMember(Value = @"Objectinformatieobject")]
         Objectinformatieobject = 1,
+
+        // The resource names that the audit mapper (433) looks for in a stored resource.
+        Document = 2,
+        Objectdocument = 3,
     }
 }

@@ -24,5 +24,11 @@ namespace Dorneno.Zgw.Base.Models
 
         [EnumMember(Value = @"Resultaten")]
         Resultaten = 3,
+
+        // The resource names that the audit mapper (433) looks for in a stored resource.
+        zaak = 4,
+        zaakobject = 5,
+        status = 6,
+        result = 7,
     }
 }

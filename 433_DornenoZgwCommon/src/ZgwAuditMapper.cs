@@ -145,7 +145,7 @@ namespace Dorneno.Zgw.Common
                     switch (auditTrail.Bron)
                     {
 
-                        case AuditTrailBron.zrc:
+                        case AuditTrailBron.Zrc:
                             // Matching is by substring, so the order of these checks matters: a
                             // Resource containing both "zaak" and "zaakobject" hits the first
                             // branch.
@@ -172,7 +172,7 @@ namespace Dorneno.Zgw.Common
                             }
                             break;
 
-                        case AuditTrailBron.drc:
+                        case AuditTrailBron.Drc:
                             if (auditTrail.Resource.IndexOf(DrcResourceType.Document.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                             {
                                 auditTrail.HoofdObject = auditTrail.ResourceUrl = Utility.BuildEntityUrl(uriDict[Constants.DrcRootUri], uuid, Constants.Enkelvoudiginformatieobjecten);
@@ -184,12 +184,12 @@ namespace Dorneno.Zgw.Common
                             }
                             break;
 
-                        case AuditTrailBron.brc:
+                        case AuditTrailBron.Brc:
                             if (auditTrail.Resource.IndexOf(BrcResourceType.Besluit.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                             {
                                 auditTrail.HoofdObject = auditTrail.ResourceUrl = Utility.BuildEntityUrl(uriDict[Constants.BrcRootUri], uuid, Constants.Besluiten);
                             }
-                            else if (auditTrail.Resource.IndexOf(BrcResourceType.BesluitInformatieObject.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                            else if (auditTrail.Resource.IndexOf(BrcResourceType.Besluitinformatieobject.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                             {
                                 auditTrail.HoofdObject = Utility.BuildEntityUrl(uriDict[Constants.BrcRootUri], uuid, Constants.Besluiten);
                                 auditTrail.ResourceUrl = Utility.BuildEntityUrl(uriDict[Constants.BrcRootUri], uuid, Constants.Besluitinformatieobjecten);
@@ -216,15 +216,15 @@ namespace Dorneno.Zgw.Common
             // A source outside these three leaves ApplicatieWeergave unset.
             switch (auditTrail.Bron)
             {
-                case AuditTrailBron.zrc:
+                case AuditTrailBron.Zrc:
                     auditTrail.ApplicatieWeergave = ApplicationDescription.ZRC.ToString();
                     break;
 
-                case AuditTrailBron.drc:
+                case AuditTrailBron.Drc:
                     auditTrail.ApplicatieWeergave = ApplicationDescription.DRC.ToString();
                     break;
 
-                case AuditTrailBron.brc:
+                case AuditTrailBron.Brc:
                     auditTrail.ApplicatieWeergave = ApplicationDescription.BRC.ToString();
                     break;
             }
@@ -254,7 +254,7 @@ namespace Dorneno.Zgw.Common
             {
                 auditTrail.ActieWeergave = ActionDescription.downloaden.ToString();
             }
-            else if (string.Compare(auditTrail.Actie, Dorneno.Zgw.Base.Models.Action.list.ToString(), true) == 0)
+            else if (string.Compare(auditTrail.Actie, Dorneno.Zgw.Base.Models.Action.List.ToString(), true) == 0)
             {
                 // "list" is shown as inzien and "view" as raadplegen.
                 auditTrail.ActieWeergave = ActionDescription.inzien.ToString();

@@ -45,6 +45,7 @@ namespace Dorneno.DornenoApp
 			String = TEXT,
 			Boolean = BOOL,
 			Integer = NUMERIC,
+			NUM = NUMERIC,
 			// A number shown as the text of its value; no column's name gives this kind.
 			DORNENO_FIELD_TYPE_ENUM = 5
 		}

@@ -162,5 +162,8 @@ namespace Dorneno.DornenoApp
 		public string ZTCDecisionListRootBook { get { return S("ZTCDECISIONLISTROOTBOOK"); } }
 		public string ZtcRootBookKey { get { return S("ZTCROOTBOOKKEY"); } }
 		public string ZtcRootExclusiveDocumentBookKey { get { return S("ZTCROOTEXCLUSIVEDOCUMENTBOOKKEY"); } }
+		public bool ZGWProfilingEnabled { get { return B("ZGWPROFILINGENABLED"); } }
+		/// <summary>The ZGW services' profiling, where no application is at hand: the program's own setting.</summary>
+		public static bool IsZgwProfilingEnabled() { return System.Configuration.ConfigurationManager.AppSettings["ZGWProfilingEnabled"].ConvertNullToBool(); }
 	}
 }

@@ -116,6 +116,11 @@ namespace Dorneno.DornenoApp
 			return m_App.DataConn.SqlExec(Command("INSERT INTO GLOBALMEMO (SESSION_VARIABLE, SESSION_MEMO) VALUES (@p0, @p1)", sName, sMemo)) > 0;
 		}
 
+		public bool DeleteGlobalMemo(string sName)
+		{
+			return m_App.DataConn.SqlExec(Command("DELETE FROM GLOBALMEMO WHERE SESSION_VARIABLE = @p0", sName)) > 0;
+		}
+
 		private IDbCommand Command(string sSql, params object[] aoValues)
 		{
 			IDbCommand cmd = m_App.DataConn.Connection.CreateCommand();

@@ -13,6 +13,12 @@ namespace Dorneno.EvdaBex
 		/// <summary>The longest value a one-line text field holds; a longer used length is edited on several lines.</summary>
 		private const int MaxSingleLineLength = 255;
 
+		/// <summary>The outside name (a ZGW property) that the field is mapped to (FIELDMAP).</summary>
+		public string FieldMap
+		{
+			get { return Text("FIELDMAP"); }
+		}
+
 		public bool AutoNum
 		{
 			get { return Flag("AUTONUM"); }

@@ -162,6 +162,14 @@ namespace Dorneno.EvdaBex
 			return i >= 0 ? m_lstFields[i] : null;
 		}
 
+		/// <summary>The column of the first field mapped to that outside name (FIELDMAP, compared without case); null
+		/// when none is.</summary>
+		public string GetDornenoFieldFromFieldMap(string sFieldMap)
+		{
+			DornenoField df = m_lstFields.FirstOrDefault(f => !string.IsNullOrEmpty(sFieldMap) && string.Equals(f.FieldMap.Trim(), sFieldMap.Trim(), StringComparison.OrdinalIgnoreCase));
+			return df == null ? null : df.Field;
+		}
+
 		public void RemoveAt(int iIndex)
 		{
 			m_lstFields.RemoveAt(iIndex);

@@ -67,6 +67,8 @@ namespace Dorneno.EvdaBex.Ztc
 	public class CaseTypeDocumentData
 	{
 		[XmlAttribute("Id")] public string DocumentId { get; set; }
+		/// <summary>The key of the book that holds the documents of this kind.</summary>
+		[XmlAttribute] public string DocumentKey { get; set; }
 		[XmlAttribute] public string Description { get; set; }
 		[XmlAttribute] public string ChapterSetId { get; set; }
 		[XmlAttribute] public string DecisionTakerId { get; set; }
@@ -180,6 +182,21 @@ namespace Dorneno.EvdaBex.Ztc
 		{
 			app.DataConn.SqlExec(app.ParamCommand("DELETE FROM GLOBALMEMO WHERE SESSION_VARIABLE = {0}", GlobalMemoKey(guidId)));
 			app.DataConn.SqlExec(app.ParamCommand("INSERT INTO GLOBALMEMO (SESSION_VARIABLE, SESSION_MEMO) VALUES ({0}, {1})", GlobalMemoKey(guidId), sXml ?? string.Empty));
+		}
+
+		/// <summary>The case type of that version: the catalogue's answer kept for the version's id, else that of
+		/// the item (a case book or an item in it) when it is that version; null when neither is.</summary>
+		public static CaseType GetZtcCaseTypeInfoFromVersionId(string sVersionId, App app, string sItemKey = null)
+		{
+			Guid guidId;
+			string sXml;
+			CaseType ct;
+			if (Guid.TryParse(sVersionId, out guidId) && GetZtcXmlFromGlobalMemo(app, guidId, out sXml) && (ct = CaseType.FromXml(sXml)) != null)
+				return ct;
+			if (string.IsNullOrEmpty(sItemKey))
+				return null;
+			ct = FindCaseType(Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, app), 0);
+			return ct != null && string.Equals(ct.VersionId, sVersionId, StringComparison.OrdinalIgnoreCase) ? ct : null;
 		}
 
 		private static string GlobalMemoKey(Guid guidId)
