@@ -162,6 +162,12 @@ namespace Dorneno.DornenoApp
 		public string ZTCDecisionListRootBook { get { return S("ZTCDECISIONLISTROOTBOOK"); } }
 		public string ZtcRootBookKey { get { return S("ZTCROOTBOOKKEY"); } }
 		public string ZtcRootExclusiveDocumentBookKey { get { return S("ZTCROOTEXCLUSIVEDOCUMENTBOOKKEY"); } }
+		public int ZgwDefaultPageSize { get { return S("ZGWDEFAULTPAGESIZE").ConvertNullToInt32(); } }
+		public string ZgwKenmerkWithMark { get { return S("ZGWKENMERKWITHMARK"); } }
+		public string ZgwZaakObjectBookKey { get { return S("ZGWZAAKOBJECTBOOKKEY"); } }
+		public string ZgwUnknownCitizenBookED { get { return S("ZGWUNKNOWNCITIZENBOOKED"); } }
+		public string ZgwUnknownCompanyBookED { get { return S("ZGWUNKNOWNCOMPANYBOOKED"); } }
+		public long ZgwAllowedFilePartUploadMaxSizeInBytes { get { return S("ZGWALLOWEDFILEPARTUPLOADMAXSIZEINBYTES").ConvertNullToInt64(); } }
 		public bool ZGWProfilingEnabled { get { return B("ZGWPROFILINGENABLED"); } }
 		/// <summary>The ZGW services' profiling, where no application is at hand: the program's own setting.</summary>
 		public static bool IsZgwProfilingEnabled() { return System.Configuration.ConfigurationManager.AppSettings["ZGWProfilingEnabled"].ConvertNullToBool(); }

@@ -205,6 +205,9 @@ namespace Dorneno.EvdaBex.Ztc
 	/// <summary>One possible result of a case type; <c>RetentionSource</c> is a number of the retention source or a property id.</summary>
 	public class CaseTypeResult
 	{
+		/// <summary>The result type's id (the catalogue's resultaattype UUID).</summary>
+		[System.Xml.Serialization.XmlAttribute("Id")]
+		public string ResultId { get; set; }
 		[System.Xml.Serialization.XmlAttribute]
 		public string Description { get; set; }
 		[System.Xml.Serialization.XmlAttribute]

@@ -30,6 +30,7 @@ namespace Dorneno.EvdaBex.Ztc
 		[XmlElement("Results")] public CaseTypeResults CaseTypeResults { get; set; }
 		[XmlElement("Statusses")] public CaseTypeStatusses CaseTypeStatusses { get; set; }
 		[XmlElement("CaseTypeExternalApplications")] public CaseTypeExternalApplications CaseTypeExternalApplications { get; set; }
+		[XmlElement("CaseTypeDecisions")] public CaseTypeDecisions CaseTypeDecisions { get; set; }
 
 		private static readonly XmlSerializer s_xs = new XmlSerializer(typeof(CaseType));
 
@@ -116,6 +117,28 @@ namespace Dorneno.EvdaBex.Ztc
 	{
 		[XmlAttribute] public string Id { get; set; }
 		[XmlAttribute] public string Description { get; set; }
+		/// <summary>The status's place in the case's course (1 first).</summary>
+		[XmlAttribute] public int Sequence { get; set; }
+		/// <summary>The status type's id (the catalogue's statustype UUID), as the ZGW services name it.</summary>
+		[XmlIgnore] public string StatusId { get { return Id; } }
+	}
+
+	public class CaseTypeDecisions
+	{
+		[XmlElement("CaseTypeDecision")] public CaseTypeDecision[] CaseTypeDecision { get; set; }
+	}
+
+	/// <summary>A decision (kind) of the case type.</summary>
+	public class CaseTypeDecision
+	{
+		[XmlElement("Decision")] public CaseTypeDecisionData CaseTypeDecisionData { get; set; }
+	}
+
+	public class CaseTypeDecisionData
+	{
+		[XmlAttribute("Id")] public string DecisionId { get; set; }
+		[XmlAttribute] public string Description { get; set; }
+		[XmlAttribute] public string DeletedOn { get; set; }
 	}
 
 	public class CaseTypeExternalApplications
@@ -133,7 +156,7 @@ namespace Dorneno.EvdaBex.Ztc
 	{
 		/// <summary>The case type of an item: that of the case-type XML it holds (a case book's metadata item), else
 		/// of its book's metadata item, else (an activity) of its main item's; null when none is found.</summary>
-		public static ZtcInfo GetZtcCaseTypeInfo(IGaltaNia di)
+		public static ZtcInfo GetZtcCaseTypeInfo(this IGaltaNia di)
 		{
 			try
 			{
