@@ -45,8 +45,8 @@ namespace Dorneno.Zgw.Drc.Mappers
             // This default object is kept when the memo is empty and no body is given, so every
             // later assignment works on a fresh instance.
             EnkelvoudigInformatieObjectExpanded informatieObject = new EnkelvoudigInformatieObjectExpanded();
-            var document = GaltaNia.GetIGaltaNiaFromExpiringCache(blobItem.ParentItem, app, "DOCUMENT") as IGaltaNiaDocument;
-            var container = GaltaNia.GetIGaltaNiaFromExpiringCache(document.ParentItem, app, "CONTAINER") as IGaltaNiaContainer;
+            var document = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(blobItem.ParentItem, app, "DOCUMENT") as IGaltaNiaDocument;
+            var container = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(document.ParentItem, app, "CONTAINER") as IGaltaNiaContainer;
             bool isExclDocBook = string.Compare(DornenoGlobal.ConvertNullAndTrim(app.Config.ZtcRootExclusiveDocumentBookKey), container.ItemKey, true) == 0;
             // An exclusive-book document whose memo is filled is taken from the memo as it stands.
             // The metadata fields below are then skipped, but the blob-based fields after the

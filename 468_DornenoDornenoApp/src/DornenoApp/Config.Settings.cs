@@ -168,6 +168,7 @@ namespace Dorneno.DornenoApp
 		public string ZgwUnknownCitizenBookED { get { return S("ZGWUNKNOWNCITIZENBOOKED"); } }
 		public string ZgwUnknownCompanyBookED { get { return S("ZGWUNKNOWNCOMPANYBOOKED"); } }
 		public long ZgwAllowedFilePartUploadMaxSizeInBytes { get { return S("ZGWALLOWEDFILEPARTUPLOADMAXSIZEINBYTES").ConvertNullToInt64(); } }
+		public bool SignedPdfReplacesOriginalFile { get { return B("SIGNEDPDFREPLACESORIGINALFILE"); } }
 		public bool ZGWProfilingEnabled { get { return B("ZGWPROFILINGENABLED"); } }
 		/// <summary>The ZGW services' profiling, where no application is at hand: the program's own setting.</summary>
 		public static bool IsZgwProfilingEnabled() { return System.Configuration.ConfigurationManager.AppSettings["ZGWProfilingEnabled"].ConvertNullToBool(); }

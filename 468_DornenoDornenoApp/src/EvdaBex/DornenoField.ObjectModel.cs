@@ -129,6 +129,12 @@ namespace Dorneno.EvdaBex
 
 	public static partial class DornenoGlobal
 	{
+		/// <summary>The MIME type of a file by its extension (application/octet-stream when it is not known).</summary>
+		public static string GetContentTypeFromExtension(string sFileName)
+		{
+			return System.Web.MimeMapping.GetMimeMapping(sFileName ?? string.Empty);
+		}
+
 		/// <summary>The item column a field name stands for: without a table alias ("A.COMPANY" is COMPANY), in capitals.</summary>
 		public static string TranslateItemField(string sField)
 		{

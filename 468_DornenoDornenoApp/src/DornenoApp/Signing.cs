@@ -2,10 +2,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 
-namespace Dorneno.EvdaBex
+namespace Dorneno.DornenoApp
 {
 	public static class Signing
 	{
@@ -17,6 +17,25 @@ namespace Dorneno.EvdaBex
 			".DOC", ".DOCX", ".DOCM", ".RTF", ".XLS", ".XLSX", ".XLSB", ".XLSM", ".PPT", ".PPTX", ".PPTM", ".PPS", ".PPSM", ".PPSX", ".MSG", ".PDF",
 			".VSD", ".VSDX", ".VDX", ".VSS", ".VSX", ".EML"
 		};
+
+		/// <summary>The kind of signing information kept in an item's signing memo (SIGNINFO's type).</summary>
+		public enum InfoType
+		{
+			SigningService,
+			Status,
+			DocumentStatus,
+			TransactionStatus,
+			SignReportFailed
+		}
+
+		/// <summary>True when the item's signing memo holds signing information (a SIGNINFO node).</summary>
+		public static bool HasSigningInfo(IGaltaNia di, bool bNoCache)
+		{
+			if (di == null || string.IsNullOrEmpty(di.ItemKey))
+				return false;
+			string sXml = di.Application.Item.GetMemoDataFromXml(di.ItemKey, Item.MemoNode.mnSigning);
+			return sXml.IndexOf("<SIGNINFO", StringComparison.OrdinalIgnoreCase) >= 0;
+		}
 
 		private static readonly object s_oLock = new object();
 		private static string[] s_asSigners;
