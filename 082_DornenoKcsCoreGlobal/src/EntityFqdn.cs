@@ -256,7 +256,17 @@ namespace Dorneno.Kcs.Core.Global
         Dorneno_Base_Task,
         Dorneno_Base_Appointment,
         Dorneno_Base_EMail,
-        ExternalAppointment
+        ExternalAppointment,
+        Dorneno_Cmc_Facade_Proxy_Communication_Caseworker,
+        Dorneno_Cmc_Facade_Proxy_Communication_DepartmentCase,
+        [EnumMember(Value = "Dorneno_Kcs_Tickets_Dtos_TicketTypeDto")]
+        TicketTypeDto,
+        Intake,
+        ContactView,
+        DocumentLocationLink,
+        Enum_AttachmentLink,
+        Dorneno_Kcs_Objects_LexxServices_Entities_Case,
+        Dorneno_Kcs_Projects_Entities_Project
     }
 
 

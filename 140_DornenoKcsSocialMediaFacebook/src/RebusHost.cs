@@ -16,6 +16,7 @@ using Rebus.Bus;
 using Rebus.CastleWindsor;
 using Rebus.Compression;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers;
 using Rebus.Messages;
 using Rebus.Persistence.InMem;
@@ -90,10 +91,11 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // After RetryAttempts failed deliveries a message is moved to the "error"
                         // queue.
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                     {
                         // "-1" turns the expiry off; any other value marks every outgoing message

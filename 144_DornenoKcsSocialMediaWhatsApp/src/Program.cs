@@ -3,6 +3,7 @@ using Rebus.Bus;
 using log4net;
 using log4net.Config;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Persistence.InMem;
 using Rebus.Activation;
 using log4net.Core;
@@ -114,10 +115,11 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // After RetryAttempts failed deliveries, a message moves to the "error"
                         // queue.
-                        o.SimpleRetryStrategy(errorQueueAddress: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Events(e =>
                         e.BeforeMessageSent +=
                           (bus, headers, message, context) =>

@@ -5,6 +5,7 @@ using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.ITOps;
 using log4net;
+using log4net.Util;
 using Rebus.CastleWindsor;
 using Rebus.Compression;
 using Rebus.Config;
@@ -116,12 +117,8 @@ public class RebusHost
                o.SetMaxParallelism(RebusConfigSettings.Workers);
 
                // Failed messages go to the "error" queue after RetryAttempts tries.
-               o.SimpleRetryStrategy("error",
-                                          RebusConfigSettings.RetryAttempts,
-                                          false,
-                                          int.MaxValue,
-                                          10);
-            }).Logging(l => l.Log4Net()).Routing(r => r.TypeBasedRoutingFromAppConfig()).Sagas(m => m.StoreInNDb()).Events(e =>
+               o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
+            }).Logging(l => l.Log4Net()).Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All })).Routing(r => r.TypeBasedRoutingFromAppConfig()).Sagas(m => m.StoreInNDb()).Events(e =>
             {
                e.BeforeMessageSent += (bus, headers, message, context) =>
                {

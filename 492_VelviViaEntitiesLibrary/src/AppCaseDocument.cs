@@ -3,13 +3,13 @@ using System.Collections.Generic;
 
 using VelviVia.Entities.Library;
 using VelviVia.Entities;
-using FileRepEnt = VelviVia.Entities.FileRepresentation;
 using Exceptions = VelviVia.Exceptions;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using System.Diagnostics;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using GaltaNia = Dorneno.GaltaNia;
 using VelviVia.Mapping;
 
 namespace VelviVia.Entities.Library

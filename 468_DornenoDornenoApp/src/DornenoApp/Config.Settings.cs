@@ -159,6 +159,8 @@ namespace Dorneno.DornenoApp
 		public bool WFAllowStartByConnectSystem { get { return B("WFALLOWSTARTBYCONNECTSYSTEM"); } }
 		public string WorkflowDelayField { get { return S("WORKFLOWDELAYFIELD"); } }
 		public string ZtcCustomerId { get { return S("ZTCCUSTOMERID"); } }
+		public string DcrFileGenerationURL { get { return S("DCRFILEGENERATIONURL"); } }
+		public string DcrInstanceId { get { return S("DCRINSTANCEID"); } }
 		public string ZTCDecisionListRootBook { get { return S("ZTCDECISIONLISTROOTBOOK"); } }
 		public string ZtcRootBookKey { get { return S("ZTCROOTBOOKKEY"); } }
 		public string ZtcRootExclusiveDocumentBookKey { get { return S("ZTCROOTEXCLUSIVEDOCUMENTBOOKKEY"); } }
@@ -172,5 +174,12 @@ namespace Dorneno.DornenoApp
 		public bool ZGWProfilingEnabled { get { return B("ZGWPROFILINGENABLED"); } }
 		/// <summary>The ZGW services' profiling, where no application is at hand: the program's own setting.</summary>
 		public static bool IsZgwProfilingEnabled() { return System.Configuration.ConfigurationManager.AppSettings["ZGWProfilingEnabled"].ConvertNullToBool(); }
+		/// <summary>The WFS service (179) traces every request.</summary>
+		public bool GeoWfsServiceLogging { get { return B("GEOWFSSERVICELOGGING"); } }
+		/// <summary>The folder fields (comma list) the WFS service adds to each feature, under GeoWfsExtraFieldNames.</summary>
+		public string GeoWfsExtraFields { get { return S("GEOWFSEXTRAFIELDS"); } }
+		public string GeoWfsExtraFieldNames { get { return S("GEOWFSEXTRAFIELDNAMES"); } }
+		/// <summary>The WFS service answers a bounding box of any size.</summary>
+		public bool GeoWfsDisableBBoxCheck { get { return B("GEOWFSDISABLEBBOXCHECK"); } }
 	}
 }

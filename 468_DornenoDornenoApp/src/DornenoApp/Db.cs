@@ -190,7 +190,10 @@ namespace Dorneno.DornenoApp.Db
 		ItemIdx7,
 		ItemRelIdx4,
 		ItemRelIdx5,
-		DornenoStringIdx1
+		DornenoStringIdx1,
+		ItemRelParentChild,
+		ItemRelChildKey,
+		ItemSubItem
 	}
 
 	public enum DbProvider
@@ -213,6 +216,7 @@ namespace Dorneno.DornenoApp.Db
 		SqlServer = SQLSERVER,
 		MSSQL2005 = SQLSERVER,
 		Oracle = ORACLE,
+		Orcl = ORACLE,
 		MySql = MYSQL,
 		ODBC,
 		ODBCDATALINK,

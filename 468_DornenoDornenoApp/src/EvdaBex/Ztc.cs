@@ -23,14 +23,15 @@ namespace Dorneno.EvdaBex.Ztc
 		[XmlAttribute] public string CustomerId { get; set; }
 		[XmlAttribute] public string CustomerName { get; set; }
 		[XmlAttribute] public string OrganizationalUnitId { get; set; }
+		[XmlAttribute] public bool SkipWorkflow { get; set; }
 
 		[XmlElement("CaseTypeDocuments")] public CaseTypeDocuments CaseTypeDocuments { get; set; }
+		[XmlElement("CaseTypeDecisions")] public CaseTypeDecisions CaseTypeDecisions { get; set; }
 		[XmlElement("CasetypePartnerCustomers")] public CasetypePartnerCustomers CasetypePartnerCustomers { get; set; }
 		[XmlElement("Properties")] public CaseTypeProperties CaseTypeProperties { get; set; }
 		[XmlElement("Results")] public CaseTypeResults CaseTypeResults { get; set; }
 		[XmlElement("Statusses")] public CaseTypeStatusses CaseTypeStatusses { get; set; }
 		[XmlElement("CaseTypeExternalApplications")] public CaseTypeExternalApplications CaseTypeExternalApplications { get; set; }
-		[XmlElement("CaseTypeDecisions")] public CaseTypeDecisions CaseTypeDecisions { get; set; }
 
 		private static readonly XmlSerializer s_xs = new XmlSerializer(typeof(CaseType));
 
@@ -75,6 +76,41 @@ namespace Dorneno.EvdaBex.Ztc
 		[XmlAttribute] public string DecisionTakerId { get; set; }
 		[XmlAttribute] public string SecretaryId { get; set; }
 		[XmlAttribute] public string SkipApprovalPhase { get; set; }
+		[XmlAttribute] public string Category { get; set; }
+		[XmlAttribute] public string Catchword { get; set; }
+		[XmlAttribute] public string GenericDescription { get; set; }
+		[XmlAttribute] public string ModelUrl { get; set; }
+		[XmlAttribute] public int Direction { get; set; }
+		[XmlAttribute] public string Confidentiality { get; set; }
+		[XmlAttribute] public string Remark { get; set; }
+		[XmlAttribute] public DateTime ValidFrom { get; set; }
+		[XmlAttribute] public DateTime ValidUntil { get; set; }
+		[XmlAttribute] public string MessageTypeCode { get; set; }
+		[XmlAttribute] public string MessageText { get; set; }
+	}
+
+	public class CaseTypeDecisions
+	{
+		[XmlElement("CaseTypeDecision")] public CaseTypeDecision[] CaseTypeDecision { get; set; }
+	}
+
+	public class CaseTypeDecision
+	{
+		[XmlElement("Decision")] public CaseTypeDecisionData CaseTypeDecisionData { get; set; }
+	}
+
+	/// <summary>A decision (kind) of the case type, as the case-type sync (414) reads it: /CaseType/CaseTypeDecisions/CaseTypeDecision/Decision.</summary>
+	public class CaseTypeDecisionData
+	{
+		[XmlAttribute("Id")] public string DecisionId { get; set; }
+		[XmlAttribute] public string Description { get; set; }
+		[XmlAttribute] public int Category { get; set; }
+		[XmlAttribute] public string GenericDescription { get; set; }
+		[XmlAttribute] public int PublicationTerm { get; set; }
+		[XmlAttribute] public string PublicationText { get; set; }
+		[XmlAttribute] public int Publish { get; set; }
+		[XmlAttribute] public int ReactionTerm { get; set; }
+		[XmlAttribute] public string Remark { get; set; }
 	}
 
 	public class CasetypePartnerCustomers
@@ -121,24 +157,7 @@ namespace Dorneno.EvdaBex.Ztc
 		[XmlAttribute] public int Sequence { get; set; }
 		/// <summary>The status type's id (the catalogue's statustype UUID), as the ZGW services name it.</summary>
 		[XmlIgnore] public string StatusId { get { return Id; } }
-	}
-
-	public class CaseTypeDecisions
-	{
-		[XmlElement("CaseTypeDecision")] public CaseTypeDecision[] CaseTypeDecision { get; set; }
-	}
-
-	/// <summary>A decision (kind) of the case type.</summary>
-	public class CaseTypeDecision
-	{
-		[XmlElement("Decision")] public CaseTypeDecisionData CaseTypeDecisionData { get; set; }
-	}
-
-	public class CaseTypeDecisionData
-	{
-		[XmlAttribute("Id")] public string DecisionId { get; set; }
-		[XmlAttribute] public string Description { get; set; }
-		[XmlAttribute] public string DeletedOn { get; set; }
+		[XmlAttribute] public string HandlingRoleId { get; set; }
 	}
 
 	public class CaseTypeExternalApplications
