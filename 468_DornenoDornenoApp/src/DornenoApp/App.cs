@@ -45,6 +45,7 @@ namespace Dorneno.DornenoApp
 			String = TEXT,
 			Boolean = BOOL,
 			Integer = NUMERIC,
+			NUM = NUMERIC,
 			TEXT_FIELD = TEXT,
 			NUMERIC_FIELD = NUMERIC,
 			DATE_FIELD = DATE,

@@ -174,6 +174,16 @@ namespace Dorneno.DornenoApp
 		public string ZTCDecisionListRootBook { get { return S("ZTCDECISIONLISTROOTBOOK"); } }
 		public string ZtcRootBookKey { get { return S("ZTCROOTBOOKKEY"); } }
 		public string ZtcRootExclusiveDocumentBookKey { get { return S("ZTCROOTEXCLUSIVEDOCUMENTBOOKKEY"); } }
+		public int ZgwDefaultPageSize { get { return S("ZGWDEFAULTPAGESIZE").ConvertNullToInt32(); } }
+		public string ZgwKenmerkWithMark { get { return S("ZGWKENMERKWITHMARK"); } }
+		public string ZgwZaakObjectBookKey { get { return S("ZGWZAAKOBJECTBOOKKEY"); } }
+		public string ZgwUnknownCitizenBookED { get { return S("ZGWUNKNOWNCITIZENBOOKED"); } }
+		public string ZgwUnknownCompanyBookED { get { return S("ZGWUNKNOWNCOMPANYBOOKED"); } }
+		public long ZgwAllowedFilePartUploadMaxSizeInBytes { get { return S("ZGWALLOWEDFILEPARTUPLOADMAXSIZEINBYTES").ConvertNullToInt64(); } }
+		public bool SignedPdfReplacesOriginalFile { get { return B("SIGNEDPDFREPLACESORIGINALFILE"); } }
+		public bool ZGWProfilingEnabled { get { return B("ZGWPROFILINGENABLED"); } }
+		/// <summary>The ZGW services' profiling, where no application is at hand: the program's own setting.</summary>
+		public static bool IsZgwProfilingEnabled() { return System.Configuration.ConfigurationManager.AppSettings["ZGWProfilingEnabled"].ConvertNullToBool(); }
 		/// <summary>The WFS service (179) traces every request.</summary>
 		public bool GeoWfsServiceLogging { get { return B("GEOWFSSERVICELOGGING"); } }
 		/// <summary>The folder fields (comma list) the WFS service adds to each feature, under GeoWfsExtraFieldNames.</summary>

@@ -13,6 +13,12 @@ namespace Dorneno.EvdaBex
 		/// <summary>The longest value a one-line text field holds; a longer used length is edited on several lines.</summary>
 		private const int MaxSingleLineLength = 255;
 
+		/// <summary>The outside name (a ZGW property) that the field is mapped to (FIELDMAP).</summary>
+		public string FieldMap
+		{
+			get { return Text("FIELDMAP"); }
+		}
+
 		public bool AutoNum
 		{
 			get { return Flag("AUTONUM"); }
@@ -123,6 +129,12 @@ namespace Dorneno.EvdaBex
 
 	public static partial class DornenoGlobal
 	{
+		/// <summary>The MIME type of a file by its extension (application/octet-stream when it is not known).</summary>
+		public static string GetContentTypeFromExtension(string sFileName)
+		{
+			return System.Web.MimeMapping.GetMimeMapping(sFileName ?? string.Empty);
+		}
+
 		/// <summary>The item column a field name stands for: without a table alias ("A.COMPANY" is COMPANY), in capitals.</summary>
 		public static string TranslateItemField(string sField)
 		{
