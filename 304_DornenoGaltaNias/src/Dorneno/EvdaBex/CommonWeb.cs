@@ -21,12 +21,12 @@ namespace Dorneno.EvdaBex
 				HttpContext ctx = HttpContext.Current;
 				if (ctx == null)
 					return null;
-				return (ctx.Items["DornenoApp"] ?? (ctx.Session == null ? null : ctx.Session["DornenoApp"])) as App ?? GetDornenoApp(ctx);
+				return (ctx.Items[AppItemKey] ?? (ctx.Session == null ? null : ctx.Session[AppItemKey])) as App ?? GetDornenoApp(ctx);
 			}
 			set
 			{
 				if (HttpContext.Current != null)
-					HttpContext.Current.Items["DornenoApp"] = value;
+					HttpContext.Current.Items[AppItemKey] = value;
 			}
 		}
 
