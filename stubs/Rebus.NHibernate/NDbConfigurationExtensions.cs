@@ -29,7 +29,7 @@ namespace Rebus.NHibernate
             configurer.Register(c =>
             {
                 Directory.CreateDirectory(Root);
-                return new JsonFileSubscriptionStorage(Path.Combine(Root, "subscriptions.json"), true);
+                return new SharedFileSubscriptionStorage(Path.Combine(Root, "subscriptions.json"));
             });
         }
     }
