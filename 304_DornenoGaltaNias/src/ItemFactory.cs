@@ -237,6 +237,9 @@ namespace Dorneno.GaltaNias
                     case "WORKFLOWLINKINSTANCE":
                         it = new OGaltaNiaWFLinkInstance();
                         break;
+                    case "WORKFLOWLINK":
+                        it = new OGaltaNiaWFLink();
+                        break;
                     default:
                         it = new OGaltaNia();
                         break;

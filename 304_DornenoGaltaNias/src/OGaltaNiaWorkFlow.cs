@@ -35,6 +35,12 @@ namespace Dorneno.GaltaNias
 			get { return IsDeleted; }
 		}
 
+		/// <summary>BOL3 of the workflow, the flag its field list reads that no other member names.</summary>
+		public bool IsPartnerCasetypeWorkflow
+		{
+			get { return DornenoGlobal.ConvertNullToBool(ItemDataRow["BOL3"]); }
+		}
+
 		public void AddInstanceToItem(IGaltaNia diItem)
 		{
 			WorkflowLinkError error;
@@ -192,7 +198,7 @@ namespace Dorneno.GaltaNias
 	}
 
 	/// <summary>A step of a running workflow (WORKFLOWLINKINSTANCE): its kind in NUM1, its main item's key in URL, its due date in DATE3.</summary>
-	public class OGaltaNiaWFLinkInstance : OGaltaNia, IGaltaNiaWFLinkInstance
+	public class OGaltaNiaWFLinkInstance : OGaltaNia, IGaltaNiaWFLinkInstance, IGaltaNiaDecisionLinkInstance
 	{
 		private IGaltaNia m_diMainItem;
 
@@ -246,6 +252,86 @@ namespace Dorneno.GaltaNias
 				return;
 			ItemDataRow["DATE3"] = dtStart.Date.AddDays(Math.Floor(DornenoGlobal.ConvertNullToDouble(ItemDataRow[sDelayField])));
 			Commit();
+		}
+
+		public string WorkflowInstanceKey
+		{
+			get
+			{
+				IGaltaNiaWFInstance diInstance = WorkflowInstance;
+				return diInstance == null ? string.Empty : diInstance.ItemKey;
+			}
+		}
+
+		/// <summary>The workflow's step (WORKFLOWLINK, relation WFLINK) the step was made from; null when none.</summary>
+		public IGaltaNiaWFLink WorkflowLink
+		{
+			get
+			{
+				string[] saKeys = GetRelItemKeys("WORKFLOWLINK", "WFLINK", false);
+				return saKeys == null || saKeys.Length == 0 ? null
+					: Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(saKeys[0], Application, "WORKFLOWLINK") as IGaltaNiaWFLink;
+			}
+		}
+
+		/// <summary>A decision (LinkType.Decision) is taken as NUM2 says.</summary>
+		public LinkDecisionType DecisionType
+		{
+			get { return (LinkDecisionType)DornenoGlobal.ConvertNullToInt32(ItemDataRow["NUM2"]); }
+		}
+
+		/// <summary>The step is for a user role when its handler (TEXT3) is the name of a role (USRROLE).</summary>
+		public WFActionHandlerType ActionHandlerType
+		{
+			get { return HandlerRoleKey.Length > 0 ? WFActionHandlerType.UserRole : WFActionHandlerType.User; }
+		}
+
+		private string HandlerRoleKey
+		{
+			get
+			{
+				DataTable dt = Application.ParamQuery("ITEM", "SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'USRROLE' AND SUBJECT1 = {0} AND ITEM_DELETED IS NULL",
+					DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT3"]));
+				return dt.Rows.Count == 0 ? string.Empty : DornenoGlobal.ConvertNullAndTrim(dt.Rows[0][0]);
+			}
+		}
+
+		/// <summary>The step's handler is still its role, not one of the role's users.</summary>
+		public bool AssignedToUserRole
+		{
+			get { return ActionHandlerType == WFActionHandlerType.UserRole; }
+		}
+
+		/// <summary>The user is the step's handler (TEXT3: the user's full or user name); with bIncludeUserRoles also when
+		/// the handler is a role the user is in.</summary>
+		public bool CanHandleActivity(DornenoUser user, bool bIncludeUserRoles)
+		{
+			string sHandler = DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT3"]);
+			if (user == null || sHandler.Length == 0)
+				return false;
+			if (string.Compare(sHandler, user.FullName, true) == 0 || string.Compare(sHandler, user.UserName, true) == 0)
+				return true;
+			string sRoleKey = bIncludeUserRoles ? HandlerRoleKey : string.Empty;
+			return sRoleKey.Length > 0 && Application.Item.ItemRelExists(sRoleKey, user.UserItemKey);
+		}
+
+		public bool UpdateByBulkActionXml(System.Xml.XmlDocument xdItemData, out int iCanArchive, bool bSkipMainItemMacroUpdate)
+		{
+			SkipMainItemMacroUpdate = bSkipMainItemMacroUpdate;
+			return UpdateByBulkActionXml(xdItemData, out iCanArchive);
+		}
+	}
+
+	/// <summary>A step of a workflow (WORKFLOWLINK) under its workflow.</summary>
+	public class OGaltaNiaWFLink : OGaltaNia, IGaltaNiaWFLink
+	{
+		public OGaltaNiaWFLink() : base() { }
+
+		public OGaltaNiaWFLink(string sItemKey, App app) : base(sItemKey, app) { }
+
+		public IGaltaNiaWorkFlow Workflow
+		{
+			get { return Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(Application.Item.GetItemParent(ItemKey), Application, "WORKFLOW") as IGaltaNiaWorkFlow; }
 		}
 	}
 }

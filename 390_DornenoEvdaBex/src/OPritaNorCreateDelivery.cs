@@ -49,7 +49,7 @@ namespace Dorneno.EvdaBex
             {
                 if (GetParameters())
                 {
-                    GaltaNiaDocument diDoc = new GaltaNiaDocument();
+                    Dorneno.GaltaNias.OGaltaNiaDocument diDoc = new Dorneno.GaltaNias.OGaltaNiaDocument();
                     diDoc.Application = Application;
                     IGaltaNia diLb = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(m_sLBCatalogItem, Application);
  

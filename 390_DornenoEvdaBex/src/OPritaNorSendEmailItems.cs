@@ -54,7 +54,7 @@ namespace Dorneno.EvdaBex
 						{
 							float fProgress = 1;
 							Dorneno.DornenoApp.Email.SendEmailParameter oEmailParam;
-							oEmailParam = Dorneno.DornenoApp.Email.SetEmailParametersFromXml(m_sMailXml, m_sMailBodyText);
+							oEmailParam = Application.Email.SetEmailParametersFromXml(m_sMailXml, m_sMailBodyText);
 							// Set before any record is appended so AppendMailBody builds one
 							// overview body instead of separate mails.
 							oEmailParam.BulkEmailOverview = true;

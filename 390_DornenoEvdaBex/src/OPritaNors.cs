@@ -293,13 +293,13 @@ namespace Dorneno.EvdaBex
 				if (lsNewDocumentItemKeys.Count > 0)
 				{
 					base.Report.Layout.TemplateKey = m_sTemplateKey;
-					base.Report.Layout.LayoutType = DecosRptLayout.DecosLayoutType.FileFromQuery;
+					base.Report.Layout.LayoutType = DornenoRptLayout.DornenoLayoutType.FileFromQuery;
                     string timestamp = DornenoGlobal.TimestampString();
                     base.Report.OutputFileName = base.Report.OutputFileNameForMailMerge(timestamp);
 					string outputfilename = base.Report.OutputFileName;
 					// The wildcard replaces the timestamp part of the name, so earlier mail-merge
 					// outputs with the same base name are deleted before the new file is written.
-					System.IO.DecosFso.DeleteFile(outputfilename.Replace("-" + timestamp, "*"));
+					System.IO.DornenoFso.DeleteFile(outputfilename.Replace("-" + timestamp, "*"));
 					// The handler is added on every call and never removed, so repeated runs on
 					// the same report raise progress more than once.
 					Report.onCreateReportProgressChange += SetProgressChanged;
@@ -307,7 +307,7 @@ namespace Dorneno.EvdaBex
 					// All new document keys are merged in one pass into a single output file, e.g.
 					// three folders with two addresses each give one file of six documents.
 					base.Report.ToMergeFile(string.Join("|", lsNewDocumentItemKeys), m_sTemplateKey, outputfilename);
-					base.Application.Config.ToShortDecosPath(ref outputfilename, false);
+					base.Application.Config.ToShortDornenoPath(ref outputfilename, false);
 					return outputfilename;
 				}
 				else
@@ -605,7 +605,7 @@ namespace Dorneno.EvdaBex
 
 				// In Normal user mode archive rights are enough to modify an item even without
 				// edit rights.
-				if (oGaltaNia.Rights.MayEdit || (Application.User.Mode == DecosUser.UserMode.Normal && oGaltaNia.Rights.MayArchive))
+				if (oGaltaNia.Rights.MayEdit || (Application.User.Mode == DornenoUser.UserMode.Normal && oGaltaNia.Rights.MayArchive))
 				{
 					// Items in external content books fall through to FailedRights, as items
 					// without rights do.
@@ -669,7 +669,7 @@ namespace Dorneno.EvdaBex
 					string sPluralItemName = string.Empty;
 					if (Report != null && Report.Query != null)
 					{
-						sPluralItemName = Application.GetDecosStringFromTable("ITEMTYPE", Report.Query.ItemType, "PLURAL").ToLower();
+						sPluralItemName = Application.GetDornenoStringFromTable("ITEMTYPE", Report.Query.ItemType, "PLURAL").ToLower();
 						sPluralItemName = sPluralItemName.Replace("&", "");
 					}
 					if (ArchiveSucceeded > 0)

@@ -302,6 +302,64 @@ namespace Dorneno.DornenoApp.WorkFlow
 			return lst;
 		}
 
+		/// <summary>The item the workflow instance runs for (its URL).</summary>
+		public string GetItemFromWorkFlowInstance(string sInstanceKey)
+		{
+			return m_App.Item.QueryField("URL", sInstanceKey ?? string.Empty).ConvertNullAndTrim();
+		}
+
+		/// <summary>Ends the running workflow: the instance and every open step of it (WFINSTANCELINK) are processed.</summary>
+		public void TerminateWorkflowInstance(string sInstanceKey)
+		{
+			if (string.IsNullOrEmpty(sInstanceKey))
+				return;
+			m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE ITEM SET PROCESSED = 'J' WHERE ITEMTYPE_KEY = 'WORKFLOWLINKINSTANCE' AND ITEM_DELETED IS NULL" +
+				" AND ITEM_KEY IN (SELECT CHILD_KEY FROM ITEMREL WHERE PARENT_KEY = {0} AND RELTYPE_KEY = 'WFINSTANCELINK' AND ITEMREL_DELETED IS NULL)", sInstanceKey));
+			m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE ITEM SET PROCESSED = 'J' WHERE ITEM_KEY = {0}", sInstanceKey));
+		}
+
+		/// <summary>Hands a step that waits for its role to one user (its handler, TEXT3), with the remark (TEXT5) when
+		/// given; the error says why it could not be (no user, a user outside the step's role, not saved).</summary>
+		public void AssignActivity(IGaltaNiaWFLinkInstance diLink, string sRemark, string sNewHandler, out string sError)
+		{
+			sError = string.Empty;
+			if (string.IsNullOrEmpty(sNewHandler))
+			{
+				sError = m_App.LoadString("WF_ASSIGN_NOUSER");
+				return;
+			}
+			string sRole = diLink.ItemDataRow["TEXT3"].ConvertNullAndTrim();
+			string sFullName = null;
+			foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT U.* FROM ITEM R JOIN ITEMREL L ON L.PARENT_KEY = R.ITEM_KEY JOIN ITEM U ON U.ITEM_KEY = L.CHILD_KEY" +
+				" WHERE R.ITEMTYPE_KEY = 'USRROLE' AND R.SUBJECT1 = {0} AND R.ITEM_DELETED IS NULL AND L.ITEMREL_DELETED IS NULL AND U.ITEMTYPE_KEY = 'USRINFO'" +
+				" AND U.ITEM_DELETED IS NULL", sRole).Rows)
+				if (string.Compare(dr["TEXT7"].ConvertNullAndTrim(), sNewHandler, true) == 0 || string.Compare(DornenoUser.GetFullNameFromDataRow(m_App, dr), sNewHandler, true) == 0)
+					sFullName = DornenoUser.GetFullNameFromDataRow(m_App, dr);
+			if (sFullName == null)
+			{
+				sError = m_App.LoadString("WF_ASSIGN_NOTINROLE");
+				return;
+			}
+			diLink.ItemDataRow["TEXT3"] = sFullName;
+			if (!string.IsNullOrEmpty(sRemark))
+				diLink.ItemDataRow["TEXT5"] = sRemark;
+			try
+			{
+				diLink.Commit();
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine(ex);
+				sError = m_App.LoadString("WF_ASSIGN_NOTSAVED");
+			}
+		}
+
+		/// <summary>A checklist's outcome (APPROVED, REJECTED...) in the language: its CHECKLIST_&lt;outcome&gt; string.</summary>
+		public string TranslateChekclistOutcome(string sOutcome, string sLanguage)
+		{
+			return m_App.LoadString("CHECKLIST_" + sOutcome, sLanguage);
+		}
+
 		/// <summary>Removes the links between the item and its workflow instances (an item moved elsewhere
 		/// leaves its workflows behind).</summary>
 		public void UnlinkWorkflowsFromMainItem(IGaltaNia diItem)
@@ -464,6 +522,83 @@ namespace Dorneno.DornenoApp.Email
 		}
 
 		private static readonly Regex s_rxImage = new Regex("(<img[^>]+src\\s*=\\s*['\"])([^'\"]+)(['\"])", RegexOptions.IgnoreCase);
+
+		/// <summary>The mail's parameters from the XML the send form writes (BulkMailAction: ITEMKEY, TO, CC, SUBJECT,
+		/// SENDCOPY, FROM, ATTACHMENT, CHANGEDFILENAMES, SENDFILEAS, DATAOPTION), with the HTML body given.</summary>
+		public SendEmailParameter SetEmailParametersFromXml(string sXml, string sHtmlBody)
+		{
+			var p = new SendEmailParameter();
+			p.Initialize();
+			p.HtmlBodyText = sHtmlBody ?? string.Empty;
+			if (string.IsNullOrEmpty(sXml))
+				return p;
+			var xd = new System.Xml.XmlDocument();
+			xd.LoadXml(sXml);
+			Func<string, string> v = s => DornenoGlobal.GetXmlNodeValue(xd.DocumentElement, s);
+			p.ItemKey = v("ITEMKEY");
+			p.To = v("TO");
+			p.Cc = v("CC");
+			p.Subject = v("SUBJECT");
+			p.SendCopy = v("SENDCOPY").ConvertNullToBool();
+			p.From = v("FROM");
+			p.SelectedFiles = v("ATTACHMENT").Replace(',', '|');
+			p.ChangedFileName = v("CHANGEDFILENAMES").Replace(',', '|');
+			p.SendFileAs = v("SENDFILEAS");
+			p.DataOption = v("DATAOPTION");
+			return p;
+		}
+
+		/// <summary>Adds the item's chosen files (blob keys separated by "|", or ALL) to the mail: as files, or, with
+		/// SendAttachmentAsShortcut, as links in the body. A file given another name is sent as a copy of that name.</summary>
+		public SendEmailParameter SetAttachments(SendEmailParameter p, string sSelectedFiles, string sChangedFileNames, IGaltaNia diItem)
+		{
+			if (diItem == null || string.IsNullOrEmpty(sSelectedFiles))
+				return p;
+			List<string> lstKeys = new List<string>();
+			if (string.Compare(sSelectedFiles, "ALL", true) == 0)
+			{
+				foreach (DataRow dr in m_App.ParamQuery("ITEMREL", "SELECT CHILD_KEY FROM ITEMREL WHERE PARENT_KEY = {0} AND CHILD_TYPE = 'BLOB' AND ITEMREL_DELETED IS NULL ORDER BY SEQUENCE", diItem.ItemKey).Rows)
+					lstKeys.Add(dr[0].ConvertNullAndTrim());
+			}
+			else
+				lstKeys.AddRange(sSelectedFiles.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries));
+			string[] saNames = (sChangedFileNames ?? string.Empty).Split('|');
+			for (int i = 0; i < lstKeys.Count; i++)
+			{
+				if (p.SendAttachmentAsShortcut)
+				{
+					string sHtml;
+					string sText = GetMailURLText(lstKeys[i], true, true, out sHtml, false);
+					p.BodyText = (p.BodyText ?? string.Empty) + Environment.NewLine + sText;
+					p.HtmlBodyText = (p.HtmlBodyText ?? string.Empty) + "<br>" + sHtml;
+					continue;
+				}
+				var diBlob = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(lstKeys[i], m_App, "BLOB") as IGaltaNiaBlob;
+				string sPath = diBlob == null ? string.Empty : diBlob.LocalPath;
+				if (string.IsNullOrEmpty(sPath) || !System.IO.File.Exists(sPath))
+					continue;
+				if (i < saNames.Length && saNames[i].Trim().Length > 0)
+				{
+					string sDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), DornenoGlobal.DornenoGetUID());
+					System.IO.Directory.CreateDirectory(sDir);
+					string sCopy = System.IO.Path.Combine(sDir, System.IO.Path.GetFileName(saNames[i].Trim()));
+					System.IO.File.Copy(sPath, sCopy, true);
+					sPath = sCopy;
+				}
+				p.AddAttachment(sPath);
+			}
+			return p;
+		}
+
+		/// <summary>Keeps the user's choices of the send form for the next mail: how files go (EMAIL_FILES) and which
+		/// data (EMAIL_FIELDS).</summary>
+		public void AddEmailDataUserVar(SendEmailParameter p, string sSendFileAs, string sDataOption)
+		{
+			if (m_App.User == null)
+				return;
+			m_App.User.SetUserVar("EMAIL_FILES", sSendFileAs ?? string.Empty);
+			m_App.User.SetUserVar("EMAIL_FIELDS", sDataOption ?? string.Empty);
+		}
 
 		/// <summary>Sends the mail with its files through the SMTP server (SMTPSERVER, the SMTPPORT setting,
 		/// SMTPUSER/SMTPPASSWORD when set), from its sender, else the Dorneno mailbox, else the user's own address; a

@@ -30,6 +30,7 @@ namespace Dorneno.DornenoApp
 			Number = NUMERIC,
 			Numeric = NUMERIC,
 			Int = NUMERIC,
+			Enum = TEXT,
 			Float = NUMERIC,
 			Date = DATE,
 			DateTime = DATE,
@@ -439,6 +440,8 @@ namespace Dorneno.DornenoApp.WorkFlow
 	public enum LinkType
 	{
 		StartPoint = 0,
+		/// <summary>A decision of a kind no other number names (no file numbers it).</summary>
+		Decision = 1,
 		Action = 2,
 		EndPoint = 3,
 		WaitPoint = 4,
@@ -451,6 +454,15 @@ namespace Dorneno.DornenoApp.WorkFlow
 		AutomaticDecision = 23,
 		LinkSkip = 100,
 		LinkFork = 101
+	}
+
+	/// <summary>Where a step instance stands, as its NUM1 tells it (see LinkType): an action is being done, a wait
+	/// point waits; a suspended step has a number of its own that no file gives.</summary>
+	public enum LinkStatus
+	{
+		Active = 2,
+		Waiting = 4,
+		Suspended = 5
 	}
 
 	public enum WorkflowLinkError
@@ -486,6 +498,19 @@ namespace Dorneno.DornenoApp.Email
 			if (!string.IsNullOrEmpty(sPath))
 				Attachments.Add(sPath);
 		}
+
+		/// <summary>How the files go with the mail: "0" not, "1" attached, "2" as shortcuts (links).</summary>
+		public string SendFileAs { get; set; }
+		/// <summary>The files chosen: blob keys separated by "|", or ALL for every file of the item.</summary>
+		public string SelectedFiles { get; set; }
+		/// <summary>The names the chosen files are sent under, in their order, separated by "|".</summary>
+		public string ChangedFileName { get; set; }
+		/// <summary>Which of the item's data goes into the mail (the user's choice, kept as EMAIL_FIELDS).</summary>
+		public string DataOption { get; set; }
+		/// <summary>The files are sent as links to them.</summary>
+		public bool SendAttachmentAsShortcut { get; set; }
+		/// <summary>One mail goes out with the data of every item of a bulk action.</summary>
+		public bool BulkEmailOverview { get; set; }
 
 		/// <summary>Clears every value, as for a new e-mail.</summary>
 		public void Initialize()

@@ -48,5 +48,22 @@ namespace Dorneno.DornenoApp
 			}
 			return false;
 		}
+
+		/// <summary>A full path inside the document root made as the engine stores it (relative to that root, from a
+		/// backslash); true when it lies inside one of the engine's folders (see ToFullDornenoPath).</summary>
+		public bool ToShortDornenoPath(ref string sPath, bool bUnused)
+		{
+			string sFull = sPath;
+			if (!ToFullDornenoPath(ref sFull))
+				return false;
+			if (!String.IsNullOrEmpty(DocRoot))
+			{
+				string sRootFull = System.IO.Path.GetFullPath(DocRoot.Replace('\\', System.IO.Path.DirectorySeparatorChar)).TrimEnd(System.IO.Path.DirectorySeparatorChar);
+				string sFullPath = System.IO.Path.GetFullPath(sFull.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+				if (sFullPath.StartsWith(sRootFull + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+					sPath = "\\" + sFullPath.Substring(sRootFull.Length + 1).Replace(System.IO.Path.DirectorySeparatorChar, '\\');
+			}
+			return true;
+		}
 	}
 }

@@ -35,7 +35,11 @@ namespace Dorneno.DornenoApp
 		public bool AllowInvisibleWorkflow { get { return B("ALLOWINVISIBLEWORKFLOW"); } }
 		public bool AllowMultiConBook { get { return B("ALLOWMULTICONBOOK"); } }
 		public bool AllowToRenameFiles { get { return B("ALLOWTORENAMEFILES"); } }
-		public bool AlwaysCopyLinkedFields { get { return B("ALWAYSCOPYLINKEDFIELDS"); } }
+		public bool AlwaysCopyLinkedFields { get { return m_bAlwaysCopyLinkedFields ?? B("ALWAYSCOPYLINKEDFIELDS"); } set { m_bAlwaysCopyLinkedFields = value; } }
+		private bool? m_bAlwaysCopyLinkedFields;
+		public bool AllowEquivalentRelationshipForFolder { get { return B("ALLOWEQUIVALENTRELATIONSHIPFORFOLDER"); } }
+		/// <summary>Where the signing requests (one ini file a report) are written.</summary>
+		public string PdfSignPath { get { return S("PDFSIGNPATH"); } }
 		public bool AnonymizerEnabled { get { return B("ANONYMIZERENABLED"); } }
 		public bool AnswerBookUseRights { get { return B("ANSWERBOOKUSERIGHTS"); } }
 		public bool CreateThumbnailsWhileIndexing { get { return B("CREATETHUMBNAILSWHILEINDEXING"); } }

@@ -78,6 +78,12 @@ namespace Dorneno.DornenoApp
 			return String.IsNullOrEmpty(s) ? sDefault : s;
 		}
 
+		/// <summary>The variable's value, else the default given.</summary>
+		public string GetGlobalVar(string sName, string sDefault)
+		{
+			return GetGlobalVar(sName, sDefault, null, false);
+		}
+
 		public string GetGlobalVar(string sName)
 		{
 			IDbCommand cmd = Command("SELECT SESSION_VALUE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = @p0", sName);

@@ -10,6 +10,7 @@ namespace Dorneno.DornenoApp.Db
 	public enum Index
 	{
 		NONE,
+		oqi_ITEMREL__ByRelTypeKey_and_ParentItem,
 		ADMINISTRATION,
 		AK1_ITEMREL,
 		AdminLevelRight1,

@@ -1,6 +1,7 @@
 // The ini reader that the first commit uses and declares nowhere, written from its callers: reads
 // "key=value" lines under "[section]" headers (case-insensitive; ';' starts a comment line).
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace Dorneno.EvdaBex
@@ -66,6 +67,44 @@ namespace Dorneno.EvdaBex
 					return sLine.Substring(iEq + 1).Trim();
 			}
 			return sDefault;
+		}
+
+		private List<string> m_lstLines;
+
+		/// <summary>Sets the key of the section (adding either when missing); kept until SaveSettings.</summary>
+		public void IniWriteValue(string sSection, string sKey, string sValue)
+		{
+			if (m_lstLines == null)
+				m_lstLines = !String.IsNullOrEmpty(Path) && File.Exists(Path) ? new List<string>(File.ReadAllLines(Path)) : new List<string>();
+			int iSection = m_lstLines.FindIndex(l => String.Compare(l.Trim(), "[" + sSection + "]", true) == 0);
+			if (iSection < 0)
+			{
+				m_lstLines.Add("[" + sSection + "]");
+				m_lstLines.Add(sKey + "=" + sValue);
+				return;
+			}
+			int i = iSection + 1;
+			for (; i < m_lstLines.Count && !m_lstLines[i].Trim().StartsWith("["); i++)
+			{
+				int iEq = m_lstLines[i].IndexOf('=');
+				if (iEq > 0 && String.Compare(m_lstLines[i].Substring(0, iEq).Trim(), sKey, true) == 0)
+				{
+					m_lstLines[i] = sKey + "=" + sValue;
+					return;
+				}
+			}
+			m_lstLines.Insert(i, sKey + "=" + sValue);
+		}
+
+		/// <summary>Writes the values set into the file.</summary>
+		public void SaveSettings()
+		{
+			if (m_lstLines == null || String.IsNullOrEmpty(Path))
+				return;
+			string sDir = System.IO.Path.GetDirectoryName(Path);
+			if (!String.IsNullOrEmpty(sDir))
+				Directory.CreateDirectory(sDir);
+			File.WriteAllLines(Path, m_lstLines);
 		}
 	}
 }

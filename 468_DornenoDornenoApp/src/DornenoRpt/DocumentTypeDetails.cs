@@ -8,11 +8,15 @@ using System.Text;
 
 namespace Dorneno.DornenoRpt
 {
-	/// <summary>The books that the new documents may go to.</summary>
+	/// <summary>The document type (its name) and the books that the new documents may go to.</summary>
 	[DataContract]
 	public class DocumentTypeDetails
 	{
 		private List<string> m_BookKeys;
+
+		/// <summary>The document type's name.</summary>
+		[DataMember]
+		public string Name { get; set; }
 
 		[DataMember]
 		public List<string> BookKeys

@@ -1,5 +1,6 @@
 // Stand-in for the engine's report engine (the report definition format and its renderer are in no file here): a
-// report is the XML its callers read (`Query` nodes with ItemType, Level, Show and `Fields/Field` with Name, Show,
+// report is the XML its callers read (the report node's ItemType, the type of the items it lists, and
+// AllowFirstLevelAtRootLevel; `Query` nodes with ItemType, Level, Show and `Fields/Field` with Name, Show,
 // DisplayWidth, Format, Label; a `Layout` node with the layout type, template and schedule), kept in the report
 // item's memo. Its result lists, per level-1 query, the live items of that type with their shown fields, and under
 // each the linked items of the next level's type (`DornenoResult/ITEM[@KEY]`, one element per field).
@@ -111,6 +112,88 @@ namespace Dorneno.DornenoRpt
 			return xd;
 		}
 
+		/// <summary>Where the report's output file is written.</summary>
+		public string OutputFileName { get; set; }
+
+		/// <summary>The output file of a mail merge: MailMerge-&lt;report key&gt;-&lt;timestamp&gt;.txt in the temp folder.</summary>
+		public string OutputFileNameForMailMerge(string sTimestamp)
+		{
+			string sDir = m_App.Config.TempPath;
+			if (String.IsNullOrEmpty(sDir))
+				sDir = System.IO.Path.GetTempPath();
+			return DornenoGlobal.AssemblePath(sDir, "MailMerge-" + Key + "-" + sTimestamp + ".txt");
+		}
+
+		/// <summary>The items of the report's type (the report node's ItemType): `Items` (ItemType, Count) with an `Item`
+		/// (Key) each, under which every shown query of the next level lists the linked items of its type the same
+		/// way.</summary>
+		public XmlDocument GenerateKeys()
+		{
+			var xd = new XmlDocument();
+			xd.AppendChild(xd.CreateElement("DornenoResult"));
+			var lKeys = new List<string>();
+			if (Query.ItemType.Length > 0)
+				foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = {0} AND ITEM_DELETED IS NULL" + m_App.Item.ItemArchivedCond(Query.ItemType) + " ORDER BY ITEM_KEY", Query.ItemType).Rows)
+					lKeys.Add(dr[0].ConvertNullAndTrim());
+			AddKeys(xd, xd.DocumentElement, Query, lKeys);
+			return xd;
+		}
+
+		private void AddKeys(XmlDocument xd, XmlNode xnParent, DornenoRptQuery q, List<string> lKeys)
+		{
+			XmlElement xeItems = xd.CreateElement("Items");
+			xeItems.SetAttribute("ItemType", q.ItemType);
+			xeItems.SetAttribute("Count", lKeys.Count.ToString());
+			xnParent.AppendChild(xeItems);
+			foreach (string sKey in lKeys)
+			{
+				XmlElement xeItem = xd.CreateElement("Item");
+				xeItem.SetAttribute("Key", sKey);
+				xeItems.AppendChild(xeItem);
+				foreach (DornenoRptQuery qChild in q.ChildQueries())
+				{
+					if (qChild.Show != (int)DornenoRptQueryShow.Normally)
+						continue;
+					var lChildKeys = new List<string>();
+					foreach (DataRow dr in m_App.ParamQuery("ITEMREL", "SELECT R.CHILD_KEY FROM ITEMREL R JOIN ITEM I ON I.ITEM_KEY = R.CHILD_KEY WHERE R.PARENT_KEY = {0} AND I.ITEMTYPE_KEY = {1}" +
+						" AND R.ITEMREL_DELETED IS NULL AND I.ITEM_DELETED IS NULL ORDER BY R.SEQUENCE", sKey, qChild.ItemType).Rows)
+						lChildKeys.Add(dr[0].ConvertNullAndTrim());
+					AddKeys(xd, xeItem, qChild, lChildKeys);
+				}
+			}
+		}
+
+		/// <summary>The keys of the items the report lists (those of GenerateKeys' first level).</summary>
+		public string[] GetGeneratedKeys()
+		{
+			var lKeys = new List<string>();
+			foreach (XmlNode xn in GenerateKeys().SelectNodes("/DornenoResult/Items/Item"))
+				lKeys.Add(xn.Attributes["Key"].Value);
+			return lKeys.ToArray();
+		}
+
+		/// <summary>Stand-in for the mail merge renderer: writes into the output file, per item (keys separated by "|"),
+		/// a `[key]` section with the template's key and the item's fields as FIELD=value lines.</summary>
+		public void ToMergeFile(string sItemKeys, string sTemplateKey, string sOutputFile)
+		{
+			string[] saKeys = (sItemKeys ?? String.Empty).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+			var sb = new System.Text.StringBuilder();
+			for (int i = 0; i < saKeys.Length; i++)
+			{
+				sb.AppendLine("[" + saKeys[i] + "]").AppendLine("TEMPLATE=" + sTemplateKey);
+				DataTable dt = m_App.ParamQuery("ITEM", "SELECT * FROM ITEM WHERE ITEM_KEY = {0}", saKeys[i]);
+				if (dt.Rows.Count > 0)
+					foreach (DataColumn dc in dt.Columns)
+						if (dt.Rows[0][dc].ConvertNullAndTrim().Length > 0)
+							sb.AppendLine(dc.ColumnName + "=" + dt.Rows[0][dc].ConvertNullAndTrim());
+				Progress(100 * (i + 1) / saKeys.Length);
+			}
+			string sDir = System.IO.Path.GetDirectoryName(sOutputFile);
+			if (!String.IsNullOrEmpty(sDir))
+				System.IO.Directory.CreateDirectory(sDir);
+			System.IO.File.WriteAllText(sOutputFile, sb.ToString());
+		}
+
 		/// <summary>An empty result document (`DornenoResult`).</summary>
 		public XmlDocument ReportXmlDocument()
 		{
@@ -134,7 +217,9 @@ namespace Dorneno.DornenoRpt
 			List = 2,
 			Column = 3,
 			OneDocumentPerRow = 4,
-			FullLayout = 5
+			FullLayout = 5,
+			/// <summary>One file merged from the template for the items given (no file numbers it).</summary>
+			FileFromQuery = 6
 		}
 
 		public DornenoLayoutType LayoutType { get; set; } = DornenoLayoutType.Row;
@@ -163,9 +248,37 @@ namespace Dorneno.DornenoRpt
 		}
 	}
 
+	/// <summary>Whether a query's items are shown in the result.</summary>
+	public enum DornenoRptQueryShow
+	{
+		Hidden = 0,
+		Normally = 1
+	}
+
 	/// <summary>One query of a report: the items of a type at a level, with the fields it shows.</summary>
 	public class DornenoRptQuery
 	{
+		/// <summary>The report's queries this one is one of.</summary>
+		internal DornenoRptQueryList Owner { get; set; }
+
+		/// <summary>The queries of the next level below this one (those that follow it in the definition, before the
+		/// next one of its own level or above).</summary>
+		internal List<DornenoRptQuery> ChildQueries()
+		{
+			var l = new List<DornenoRptQuery>();
+			List<DornenoRptQuery> lAll = Owner.Queries;
+			for (int i = lAll.IndexOf(this) + 1; i < lAll.Count && lAll[i].Level > Level; i++)
+				if (lAll[i].Level == Level + 1)
+					l.Add(lAll[i]);
+			return l;
+		}
+
+		/// <summary>The query of the next level below this one for that item type; null when there is none.</summary>
+		public DornenoRptQuery FindQuery(string sItemType)
+		{
+			return ChildQueries().Find(q => String.Equals(q.ItemType, sItemType, StringComparison.OrdinalIgnoreCase));
+		}
+
 		public string ItemType { get; set; } = String.Empty;
 		public int Level { get; set; }
 		public int Show { get; set; }
@@ -173,8 +286,8 @@ namespace Dorneno.DornenoRpt
 		public List<Dictionary<string, string>> Fields { get; } = new List<Dictionary<string, string>>();
 	}
 
-	/// <summary>The report's queries.</summary>
-	public class DornenoRptQueryList
+	/// <summary>The report's queries; itself the query at level 0, of the report's item type.</summary>
+	public class DornenoRptQueryList : DornenoRptQuery
 	{
 		private readonly App m_App;
 		private readonly DornenoRpt m_Rpt;
@@ -183,6 +296,15 @@ namespace Dorneno.DornenoRpt
 		{
 			m_App = app;
 			m_Rpt = rpt;
+			Owner = this;
+		}
+
+		private bool m_bAllowFirstLevelAtRootLevel;
+
+		/// <summary>Whether the level-1 items are listed as the report's own items.</summary>
+		public bool AllowFirstLevelAtRootLevel()
+		{
+			return m_bAllowFirstLevelAtRootLevel;
 		}
 
 		public List<DornenoRptQuery> Queries { get; } = new List<DornenoRptQuery>();
@@ -200,13 +322,16 @@ namespace Dorneno.DornenoRpt
 		internal void FromXml(XmlNode xnReport)
 		{
 			Queries.Clear();
+			ItemType = Attr(xnReport, "ItemType");
+			m_bAllowFirstLevelAtRootLevel = Attr(xnReport, "AllowFirstLevelAtRootLevel") == "1";
 			foreach (XmlNode xn in xnReport.SelectNodes("descendant-or-self::Query"))
 			{
 				var q = new DornenoRptQuery
 				{
 					ItemType = Attr(xn, "ItemType"),
 					Level = Attr(xn, "Level").ConvertNullToInt32(),
-					Show = Attr(xn, "Show").ConvertNullToInt32()
+					Show = Attr(xn, "Show").ConvertNullToInt32(),
+					Owner = this
 				};
 				foreach (XmlNode xnField in xn.SelectNodes("Fields/Field"))
 				{
@@ -226,6 +351,8 @@ namespace Dorneno.DornenoRpt
 
 		public void ToXml(ref XmlDocument xd, ref XmlNode xnParent)
 		{
+			((XmlElement)xnParent).SetAttribute("ItemType", ItemType);
+			((XmlElement)xnParent).SetAttribute("AllowFirstLevelAtRootLevel", m_bAllowFirstLevelAtRootLevel ? "1" : "0");
 			XmlElement xeQueries = xd.CreateElement("Queries");
 			foreach (DornenoRptQuery q in Queries)
 			{

@@ -145,7 +145,7 @@ namespace Dorneno.EvdaBex
 
 		/// <summary>Whether links of the relation type are stored in both directions. No file names such a relation type,
 		/// so none is.</summary>
-		public static bool ItemRelShouldBeDuplicated(string sRelType)
+		public static bool ItemRelShouldBeDuplicated(this string sRelType)
 		{
 			return false;
 		}

@@ -26,7 +26,7 @@ namespace Dorneno.EvdaBex
 		}
 
 		/// <summary>A stored number as text (a whole number without decimals); "" for none.</summary>
-		public static string ConvertNumToStr(object oValue)
+		public static string ConvertNumToStr(this object oValue)
 		{
 			if (oValue == null || oValue == DBNull.Value || ConvertNullAndTrim(oValue).Length == 0)
 				return String.Empty;
@@ -216,6 +216,19 @@ namespace Dorneno.EvdaBex
 			{
 				return sEncrypted;
 			}
+		}
+
+		/// <summary>The text of the first node the path selects; empty when none.</summary>
+		public static string GetXmlNodeValue(System.Xml.XmlNode xn, string sXPath)
+		{
+			System.Xml.XmlNode xnValue = xn == null ? null : xn.SelectSingleNode(sXPath);
+			return xnValue == null ? string.Empty : xnValue.InnerText;
+		}
+
+		/// <summary>The extensions of the files that can be signed, as "|.EXT|": PDF, which the signing writes.</summary>
+		public static string GetSignExtensionList()
+		{
+			return "|.PDF|";
 		}
 	}
 

@@ -494,7 +494,7 @@ namespace Dorneno.EvdaBex
 		}
 
 		/// <summary>The text with its script taken out.</summary>
-		public static string RemoveScript(string s, bool bUnused)
+		public static string RemoveScript(this string s, bool bUnused = false)
 		{
 			return s == null ? null : s_rxScript.Replace(s, string.Empty);
 		}
@@ -528,7 +528,7 @@ namespace Dorneno.EvdaBex
 			return xa == null ? sDefault : xa.Value;
 		}
 
-		public static XmlDocument CreateXmlDocument(string sXml, bool bPreserveWhitespace, bool bStripInvalidChars)
+		public static XmlDocument CreateXmlDocument(this string sXml, bool bPreserveWhitespace, bool bStripInvalidChars)
 		{
 			var xd = new XmlDocument { PreserveWhitespace = bPreserveWhitespace };
 			xd.LoadXml(bStripInvalidChars ? StripInvalidXmlChars(sXml) : sXml);

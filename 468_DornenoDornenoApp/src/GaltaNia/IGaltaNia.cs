@@ -59,10 +59,25 @@ namespace Dorneno.GaltaNia
 		Dorneno.EvdaBex.IDornenoFileGenerator CreateExternalFileGenerator();
 	}
 
+	/// <summary>The kind of a decision step (LinkType.Decision) by how it is taken (no file numbers them).</summary>
+	public enum LinkDecisionType
+	{
+		Choice = 1,
+		Checklist = 2
+	}
+
+	/// <summary>Who a step is for: a user, or a user role (one of whose users takes it on).</summary>
+	public enum WFActionHandlerType
+	{
+		User,
+		UserRole
+	}
+
 	public interface IGaltaNiaDecisionLinkInstance : IGaltaNia
 	{
 		/// <summary>The item (case or document) the workflow runs for.</summary>
 		IGaltaNia MainItem { get; set; }
+		LinkDecisionType DecisionType { get; }
 	}
 
 	public interface IGaltaNiaWFLinkInstance : IGaltaNia
@@ -75,10 +90,21 @@ namespace Dorneno.GaltaNia
 		void CalculateDueDate();
 		/// <summary>The running workflow the step belongs to.</summary>
 		IGaltaNiaWFInstance WorkflowInstance { get; }
+		string WorkflowInstanceKey { get; }
+		/// <summary>The workflow's step (WORKFLOWLINK) this one was made from; null when none.</summary>
+		IGaltaNiaWFLink WorkflowLink { get; }
+		WFActionHandlerType ActionHandlerType { get; }
+		/// <summary>The step waits for one of its role's users to take it on.</summary>
+		bool AssignedToUserRole { get; }
+		bool CanHandleActivity(DornenoUser user, bool bIncludeUserRoles);
+		/// <summary>As IGaltaNia.UpdateByBulkActionXml, without recomputing the main item's macros when asked.</summary>
+		bool UpdateByBulkActionXml(System.Xml.XmlDocument xdItemData, out int iCanArchive, bool bSkipMainItemMacroUpdate);
 	}
 
 	public interface IGaltaNiaWorkFlow : IGaltaNia
 	{
+		/// <summary>The workflow is one of a partner's case type, whose steps only their handlers may take.</summary>
+		bool IsPartnerCasetypeWorkflow { get; }
 		/// <summary>Starts the workflow for the item.</summary>
 		void AddInstanceToItem(IGaltaNia diItem);
 		/// <summary>Starts a workflow without steps laid down for the item, to which steps are added by hand.</summary>
@@ -93,6 +119,8 @@ namespace Dorneno.GaltaNia
 
 	public interface IGaltaNiaWFLink : IGaltaNia
 	{
+		/// <summary>The workflow the step is part of.</summary>
+		IGaltaNiaWorkFlow Workflow { get; }
 	}
 
 	public interface IGaltaNiaChecklist : IGaltaNia
