@@ -8,6 +8,8 @@ namespace VelviVia.Entities
         Active = 0,
         Completed = 1,
         Forwarded = 2,
-        Suspended = 3
+        Suspended = 3,
+        Handled = 4,
+        Inactive = 5
     }
 }

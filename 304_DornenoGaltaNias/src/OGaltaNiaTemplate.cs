@@ -100,6 +100,12 @@ namespace Dorneno.GaltaNias
 			return DornenoObjectManager.InstantiatePluggableObject(typeof(IDornenoFileGenerator)) as IDornenoFileGenerator;
 		}
 
+		/// <summary>The templates (files: ITEM_KEY, TEXT1 their names) that stand in the folder.</summary>
+		public DataSet GetTemplates(string sTemplateFolderKey)
+		{
+			return ParamSql.Query(Application, "TEMPLATES", "SELECT ITEM_KEY, TEXT1 FROM ITEM WHERE IT_PARENT_KEY = @p0 AND ITEMTYPE_KEY = 'BLOB' AND ITEM_DELETED IS NULL ORDER BY TEXT1", sTemplateFolderKey).DataSet;
+		}
+
 		public bool IsAvailableInProfile(string sItemProfileKey)
 		{
 			return ParamSql.FirstString(Application, "SELECT CHILD_KEY FROM ITEMPROFILEREL WHERE CONTAINER_KEY = @p0 AND CHILD_KEY = @p1", sItemProfileKey, ItemKey).Length > 0;

@@ -18,6 +18,7 @@ using Dorneno.EvdaBex.Ztc;
 using Dorneno.GaltaNia;
 using VelviVia.Mapping;
 using Entity = VelviVia.Entities.Entity;
+using DornenoApp = Dorneno.DornenoApp;
 using VelviVia.EDI;
 
 namespace VelviVia.Entities.Library
@@ -810,7 +811,7 @@ namespace VelviVia.Entities.Library
                     if (slTables.Count > 0)
                     {
                         // Yes we have lower level fields
-                        GaltaNiaTable dornenoTable = new GaltaNiaTable(Item.FormFields[sTableField, true].TableKey, Application);
+                        Dorneno.GaltaNias.OGaltaNiaTable dornenoTable = new Dorneno.GaltaNias.OGaltaNiaTable(Item.FormFields[sTableField, true].TableKey, Application);
                         string sSelectedValueKey = string.Empty;
                         string sSelectedValue = string.Empty;
                         bool sValueChanged = false;
@@ -889,7 +890,7 @@ namespace VelviVia.Entities.Library
         {
             try
             {
-                GaltaNiaTable oGaltaNiaTable = new GaltaNiaTable(sTableKey, Application);
+                Dorneno.GaltaNias.OGaltaNiaTable oGaltaNiaTable = new Dorneno.GaltaNias.OGaltaNiaTable(sTableKey, Application);
                 // A "key|value" input is looked up by both parts. A plain value is looked up with
                 // an empty key.
                 if (sSelectedValue.IndexOf('|') > 0)
@@ -3905,7 +3906,7 @@ namespace VelviVia.Entities.Library
                 // folder, keyed by item key.
                 if (sPropertyName == "MergeTemplates")
                 {
-                    Dorneno.GaltaNia.GaltaNiaTemplate galtaNiaTemplate = new Dorneno.GaltaNia.GaltaNiaTemplate();
+                    Dorneno.GaltaNias.OGaltaNiaTemplate galtaNiaTemplate = new Dorneno.GaltaNias.OGaltaNiaTemplate();
                     galtaNiaTemplate.Application = this.Application;
                     string sTemplateFolderKey = Item.ParentItem;
                     DataSet dsTemplates = galtaNiaTemplate.GetTemplates(sTemplateFolderKey);
@@ -3976,7 +3977,7 @@ namespace VelviVia.Entities.Library
                             }
                         }
 
-                        GaltaNiaTable galtaNiaTable = new GaltaNiaTable(sTableKey, Application);
+                        Dorneno.GaltaNias.OGaltaNiaTable galtaNiaTable = new Dorneno.GaltaNias.OGaltaNiaTable(sTableKey, Application);
                         if (sUsedChildKey.Length == 0)
                         {
                             sUsedChildKey = galtaNiaTable.ChildType;

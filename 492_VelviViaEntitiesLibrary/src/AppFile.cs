@@ -602,7 +602,7 @@ namespace VelviVia.Entities.Library
             // never refreshed here.
             if (FileEntity.FileVersions == null && !Application.Config.BypassConnectScenario(ConnectScenario.GetFileVersions, Mapping.EntityDefinitionKey, ConnectSystem.SystemCode, MultipleEntitiesInvolved))
             {
-                GaltaNiaBlob oFileItem = new GaltaNiaBlob();
+                Dorneno.GaltaNias.OGaltaNiaBlob oFileItem = new Dorneno.GaltaNias.OGaltaNiaBlob();
                 oFileItem.ItemKey = FileEntity.DornenoUniqueID;
                 oFileItem.Application = Application;
                 if (((IGaltaNia)oFileItem).Exists)

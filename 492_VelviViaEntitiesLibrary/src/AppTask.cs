@@ -7,6 +7,7 @@ using VelviVia.Mapping;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using GaltaNia = Dorneno.GaltaNia;
+using DornenoApp = Dorneno.DornenoApp;
 using VelviVia.Exceptions;
 using System.Data;
 

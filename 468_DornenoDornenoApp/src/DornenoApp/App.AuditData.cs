@@ -82,6 +82,18 @@ namespace Dorneno.DornenoApp
 			AddAuditData("NODE|NODETYPE|ALLOWACCESS", sAdminNodeKey + "|" + sNodeType + "|" + (bAllowAccess ? "1" : "0"), "ADMINLEVEL", sAdminLevelKey);
 		}
 
+		/// <summary>Writes at once that the user viewed the item (AUDIT_DOCVIEW).</summary>
+		public void AddViewItemAudit(string sItemKey)
+		{
+			m_App.AuditRecord(String.Empty, sItemKey, App.AuditType.AUDIT_DOCVIEW, String.Empty, Db.Index.NONE, "View " + sItemKey);
+		}
+
+		/// <summary>Writes at once that the user opened (read) a file of the item.</summary>
+		public void AddOpenFileAudit(string sFileName, string sAction, string sItemKey)
+		{
+			m_App.AuditRecord(String.Empty, sItemKey, App.AuditType.FileAction, String.Empty, Db.Index.NONE, sAction + " " + sFileName);
+		}
+
 		public void CommitAuditTransaction()
 		{
 			CommitAuditTransaction(null);

@@ -10,7 +10,7 @@ using Dorneno.GaltaNia;
 
 namespace Dorneno.EvdaBex
 {
-	public class DornenoMacro
+	public partial class DornenoMacro
 	{
 		private static readonly Regex s_rxRelated = new Regex("^%([A-Z]+)_([A-Z0-9_]+)%$", RegexOptions.IgnoreCase);
 		private static readonly Regex s_rxColumn = new Regex("%([A-Z0-9_]+)%", RegexOptions.IgnoreCase);

@@ -26,6 +26,9 @@ namespace Dorneno.EvdaBex
 			Create = 32,
 			Delete = 64,
 			Moderator = 128,
+			AddActivity = 256,
+			EditActivity = 512,
+			DeleteActivity = 1024,
 			ebrAllowMarkingAsArchived = 8192,
 			Archive = ebrAllowMarkingAsArchived,
 			EditProcessedItem = 131072
