@@ -24,6 +24,9 @@ namespace Dorneno.GaltaNias
 			get { return DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]); }
 		}
 
+		/// <summary>The item type the workflow is run for (the manual workflow takes that of the item it is started for).</summary>
+		public string WorkflowType { get; set; }
+
 		/// <summary>The user may start the workflow when the user may see it.</summary>
 		public bool HasWorkflowRights
 		{
@@ -192,9 +195,26 @@ namespace Dorneno.GaltaNias
 	}
 
 	/// <summary>A step of a running workflow (WORKFLOWLINKINSTANCE): its kind in NUM1, its main item's key in URL, its due date in DATE3.</summary>
-	public class OGaltaNiaWFLinkInstance : OGaltaNia, IGaltaNiaWFLinkInstance
+	public class OGaltaNiaWFLinkInstance : OGaltaNia, IGaltaNiaWFLinkInstance, IGaltaNiaDecisionLinkInstance
 	{
 		private IGaltaNia m_diMainItem;
+		private DornenoChecklistInstance m_cliChecklist;
+
+		public string MainItemKey
+		{
+			get { return ItemDataRow == null ? string.Empty : DornenoGlobal.ConvertNullAndTrim(ItemDataRow["URL"]); }
+		}
+
+		/// <summary>A decision step's kind (NUM1).</summary>
+		public LinkDecisionType DecisionType
+		{
+			get { return (LinkDecisionType)DornenoGlobal.ConvertNullToInt32(ItemDataRow["NUM1"]); }
+		}
+
+		public DornenoChecklistInstance ChecklistInstance
+		{
+			get { return m_cliChecklist ?? (m_cliChecklist = new DornenoChecklistInstance(Application, ItemKey)); }
+		}
 
 		public OGaltaNiaWFLinkInstance() : base() { }
 

@@ -325,7 +325,7 @@ namespace VelviVia.Entities.Library
                     EntityDefinition oEntityDefinition = new EntityDefinition(Application, Mapping.GetItemKeyForTask(Mapping.EntityDefinitionKey), false);
                     if (!string.IsNullOrEmpty(oEntityDefinition.EntityTypeKey))
                     {
-                        Entity oEntityMain = new EntityType(Application, oEntityDefinition.EntityTypeKey).EntityInstance;
+                        Entity oEntityMain = (Entity)new EntityType(Application, oEntityDefinition.EntityTypeKey).EntityInstance;
                         oEntityMain.Identifier = string.Empty;
                         oEntityMain.DornenoUniqueID = DornenoGlobal.ConvertNullAndTrim(((IGaltaNiaWFLinkInstance)Item).MainItemKey);
                         AppEntity oAppEntity = AppEntity.GetAppEntityFromEntity(Application, oEntityMain, ConnectSystem, null, false);

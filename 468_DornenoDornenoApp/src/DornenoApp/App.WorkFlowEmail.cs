@@ -76,7 +76,7 @@ namespace Dorneno.DornenoApp.WorkFlow
 		ForwardCompleteManual
 	}
 
-	public class AppWorkFlow
+	public partial class AppWorkFlow
 	{
 		private readonly App m_App;
 

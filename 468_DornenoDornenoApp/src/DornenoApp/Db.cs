@@ -217,9 +217,11 @@ namespace Dorneno.DornenoApp.Db
 		OraOleDb,
 		MYSQL,
 		// The data connection reports SQLSERVER, ORACLE and MYSQL; the full-text code (297) and its
-		// callers name the same providers SqlServer, MSSQL2005, Oracle and MySql.
+		// callers name the same providers SqlServer, MSSQL2005, Oracle and MySql (the Connect entities, 492:
+		// MicrosoftSqlServer).
 		SqlServer = SQLSERVER,
 		MSSQL2005 = SQLSERVER,
+		MicrosoftSqlServer = SQLSERVER,
 		Oracle = ORACLE,
 		Orcl = ORACLE,
 		MySql = MYSQL,

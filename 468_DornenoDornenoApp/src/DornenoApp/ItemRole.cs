@@ -37,6 +37,13 @@ namespace Dorneno.DornenoApp
 			return ds;
 		}
 
+		/// <summary>The live role of that name (SUBJECT1); null when there is none.</summary>
+		public static IGaltaNiaRole GetRoleItemByName(App app, string sName)
+		{
+			string sKey = DornenoGlobal.ConvertNullAndTrim(app.DataConn.SqlFirstString(app.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'ROLE' AND SUBJECT1 = {0} AND ITEM_DELETED IS NULL", sName ?? string.Empty)));
+			return sKey.Length == 0 ? null : Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, app, "ROLE") as IGaltaNiaRole;
+		}
+
 		private static void InsertNode(DataTable dt, string sKey, string sName)
 		{
 			DataRow dr = dt.NewRow();

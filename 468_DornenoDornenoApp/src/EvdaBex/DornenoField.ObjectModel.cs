@@ -32,6 +32,13 @@ namespace Dorneno.EvdaBex
 			set { Set("TABLEVALUES", value ? 1 : 0); }
 		}
 
+		/// <summary>The field's table is looked up only from a typed beginning (LIMITED_ENTRY): its values are not all listed.</summary>
+		public bool FastTable
+		{
+			get { return Flag("LIMITED_ENTRY"); }
+			set { Set("LIMITED_ENTRY", value ? 1 : 0); }
+		}
+
 		public string MandatoryMacro
 		{
 			get { return Text("MANDATORY_MACRO"); }

@@ -59,6 +59,9 @@ namespace Dorneno.EvdaBex
 
 		/// <summary>True when the item key condition alone chooses the items (not within the book).</summary>
 		public bool IsSpecialItemKeyFilter { get; set; }
+		/// <summary>The filter looks an item up by an outside system's identifier (Connect): a value given with "=" is
+		/// compared as a whole, without reading OR/AND, brackets or wildcards in it.</summary>
+		public bool ConnectIdentityFilter { get; set; }
 
 		/// <summary>A condition that lets items added since the list was made through as well.</summary>
 		public string NewItemKeyFilterClause { get; set; }
@@ -226,6 +229,8 @@ namespace Dorneno.EvdaBex
 		{
 			if (s_asFieldOperators.Any(op => sField.EndsWith(op, StringComparison.OrdinalIgnoreCase)))
 				return sField + " " + sValue.Trim();
+			if (ConnectIdentityFilter && sValue.TrimStart().StartsWith("=") && !sValue.TrimStart().StartsWith("=="))
+				return "(" + sField + " = " + m_App.DataConn.SqlEncode(sValue.TrimStart().Substring(1).Trim()) + ")";
 			List<string> lstTerms = new List<string>();
 			foreach (var term in SplitTerms(sValue))
 			{

@@ -237,6 +237,17 @@ namespace Dorneno.EvdaBex
 			return (sType.Length > 0 ? sType : m_App.Item.GetItemType(df.TableKey)).ToUpperInvariant();
 		}
 
+		/// <summary>The item's values of the profile's fields, by field (as ValidateItem takes them).</summary>
+		public Hashtable GetItemFields(IGaltaNia diItem)
+		{
+			Hashtable ht = new Hashtable(StringComparer.OrdinalIgnoreCase);
+			DataRow dr = diItem == null ? null : diItem.ItemDataRow;
+			foreach (DornenoField df in m_lstFields)
+				if (dr != null && dr.Table.Columns.Contains(df.Field))
+					ht[df.Field] = dr[df.Field];
+			return ht;
+		}
+
 		public string ValidateItem(IGaltaNia diItem)
 		{
 			return ValidateItem(null, ValidateItemFormat.NotifyBookValidationErrors, diItem);

@@ -59,16 +59,30 @@ namespace Dorneno.GaltaNia
 		Dorneno.EvdaBex.IDornenoFileGenerator CreateExternalFileGenerator();
 	}
 
+	/// <summary>The kind of a decision step (its NUM1, numbered as the step kinds of LinkType).</summary>
+	public enum LinkDecisionType
+	{
+		ChecklistDecision = 20,
+		SubWorkflowDecision = 21,
+		ManualDecision = 22,
+		AutomaticDecision = 23
+	}
+
 	public interface IGaltaNiaDecisionLinkInstance : IGaltaNia
 	{
 		/// <summary>The item (case or document) the workflow runs for.</summary>
 		IGaltaNia MainItem { get; set; }
+		LinkDecisionType DecisionType { get; }
+		/// <summary>The step's checklist and its answers (for a checklist decision).</summary>
+		Dorneno.EvdaBex.DornenoChecklistInstance ChecklistInstance { get; }
 	}
 
 	public interface IGaltaNiaWFLinkInstance : IGaltaNia
 	{
 		/// <summary>The item (case or document) the workflow runs for.</summary>
 		IGaltaNia MainItem { get; set; }
+		/// <summary>The key of the item the workflow runs for.</summary>
+		string MainItemKey { get; }
 		Dorneno.DornenoApp.WorkFlow.LinkType LinkInstanceType { get; }
 		/// <summary>Saving the step does not recompute the main item's macros.</summary>
 		bool SkipMainItemMacroUpdate { get; set; }
@@ -83,12 +97,16 @@ namespace Dorneno.GaltaNia
 		void AddInstanceToItem(IGaltaNia diItem);
 		/// <summary>Starts a workflow without steps laid down for the item, to which steps are added by hand.</summary>
 		IGaltaNiaWFInstance AddManualWorkflow(string sMainItemKey, bool bCommitMainItem);
+		/// <summary>The item type the workflow is run for.</summary>
+		string WorkflowType { get; set; }
 	}
 
 	public interface IGaltaNiaWFInstance : IGaltaNia
 	{
 		string WorkflowName { get; }
 		void CalculateDueDate();
+		/// <summary>Adds a step by hand; the caller fills and commits it.</summary>
+		IGaltaNia AddManualActivity();
 	}
 
 	public interface IGaltaNiaWFLink : IGaltaNia
