@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using VelviVia.Entities;
-using VelviVia.Entities.Library.Common;
 using VelviVia.Exceptions;
 using VelviVia.Events.Subscription;
 namespace VelviVia.Events

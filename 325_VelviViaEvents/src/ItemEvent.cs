@@ -12,6 +12,7 @@ using VelviVia.Mapping;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using GaltaNia = Dorneno.GaltaNia;
 
 namespace VelviVia.Events
 {
@@ -49,7 +50,7 @@ namespace VelviVia.Events
 
 		#region "private"
 
-		DornenoApp.App				m_oAppObject;
+		Dorneno.DornenoApp.App				m_oAppObject;
 
 		private EventType			m_evtEventType; 
 
@@ -70,12 +71,12 @@ namespace VelviVia.Events
 		#region "constructors"
 
 
-		public ItemEvent(DornenoApp.App oApp )
+		public ItemEvent(Dorneno.DornenoApp.App oApp )
 			: this( oApp, string.Empty )
 		{
 		}
 
-		public ItemEvent(DornenoApp.App oApp,
+		public ItemEvent(Dorneno.DornenoApp.App oApp,
 						 string       sItemEventKey)
 		{
 			m_oAppObject    = oApp;
@@ -93,7 +94,7 @@ namespace VelviVia.Events
 
 		#region "properties"
 
-		protected DornenoApp.App DornenoApp
+		protected Dorneno.DornenoApp.App DornenoApp
 		{
 			get {
 					return m_oAppObject;
@@ -104,13 +105,13 @@ namespace VelviVia.Events
 				}
 		}
 
-		public static void CreateIndexes(DornenoApp.App app)
+		public static void CreateIndexes(Dorneno.DornenoApp.App app)
 		{
 			CreateIndex(app, "IDX1", "ITEM_KEY");
 			CreateIndex(app, "IDX2", "APPLICATION_KEY");
 		}
 
-		private static void CreateIndex(DornenoApp.App app, string sIdx, string sField)
+		private static void CreateIndex(Dorneno.DornenoApp.App app, string sIdx, string sField)
 		{
 			try
 			{
@@ -590,7 +591,7 @@ namespace VelviVia.Events
 		/// When indexing should be done mostly in the same way, as in priority queue processing,
 		/// please use this fragment in the where-clause that selects the list of items to index.
 		///
-		public static string PriorityItemEventFilterSQL(DornenoApp.App app)
+		public static string PriorityItemEventFilterSQL(Dorneno.DornenoApp.App app)
 		{
 			// The filter is built once per process and cached in a static field; later changes to
 			// the configuration are not picked up. Without configured keys the default is
@@ -868,7 +869,7 @@ namespace VelviVia.Events
 			return (false);
 		}
 
-		public static bool Delete(DornenoApp.App app, string sItemEventKey)
+		public static bool Delete(Dorneno.DornenoApp.App app, string sItemEventKey)
 		{
 			try
 			{
@@ -1466,7 +1467,7 @@ namespace VelviVia.Events
 
 					if( propertyInfo != null && sDornenoField.Length > 0 )
 					{
-						DornenoApp.App.FieldType fieldType = Dorneno.DornenoApp.App.ItemFieldType(sDornenoField);
+						Dorneno.DornenoApp.App.FieldType fieldType = Dorneno.DornenoApp.App.ItemFieldType(sDornenoField);
 
 						if (fieldType == Dorneno.DornenoApp.App.FieldType.Boolean &&
 							propertyInfo.PropertyType == typeof(bool))

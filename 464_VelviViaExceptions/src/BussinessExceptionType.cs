@@ -196,6 +196,7 @@ namespace VelviVia.Exceptions
         RelationAlreadyExists = AlreadyLinkedEntities,
         MultipleEntityDefinitionsFound = SharedSystemWithMultipleEntityDefinationsWithSameName,
         InsufficientRights = SystemInsufficientRights,
+        NotAuthorized = SystemInsufficientRights,
         InValidItemTypeForRole = InvalidItemTypeForRole,
         IdentifierIsEmpty = MissingIdentifier
     }

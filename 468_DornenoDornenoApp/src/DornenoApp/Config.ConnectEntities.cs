@@ -27,6 +27,16 @@ namespace Dorneno.DornenoApp
 		public string ConnectMergeDescriptionField { get { return S("CONNECTMERGEDESCRIPTIONFIELD"); } }
 		public bool AllowExternalSubscriptions { get { return B("ALLOWEXTERNALSUBSCRIPTIONS"); } }
 		public bool DisableEntityMappingCache { get { return B("DISABLEENTITYMAPPINGCACHE"); } }
+		/// <summary>Connect's services publish their metadata and its events are received (CONNECTENABLED).</summary>
+		public bool ConnectEnabled { get { return B("CONNECTENABLED"); } }
+		/// <summary>The item event forwarder takes the events of the priority applications first.</summary>
+		public bool PriorityItemEventProcessing { get { return B("PRIORITYITEMEVENTPROCESSING"); } }
+		/// <summary>The applications whose events come first (a list; CONNECT... when empty).</summary>
+		public string PriorityItemEventApplicationKeys { get { return S("PRIORITYITEMEVENTAPPLICATIONKEYS"); } }
+		/// <summary>The most item events forwarded in one round; 0: no limit.</summary>
+		public int MaxConnectEventsForwardedAtOnce { get { return S("MAXCONNECTEVENTSFORWARDEDATONCE").ConvertNullToInt32(); } }
+		/// <summary>The item event forwarder reads the events with a data reader on a connection of its own.</summary>
+		public bool UseDataReaderInItemEventProcessor { get { return B("USEDATAREADERINITEMEVENTPROCESSOR"); } }
 		/// <summary>The most entities a Connect call returns; 0: no limit.</summary>
 		public int ConnectMaxEntitiesToReturn { get { return S("CONNECTMAXENTITIESTORETURN").ConvertNullToInt32(); } }
 		/// <summary>The characters typed before a lookup field lists its values (3 when not set).</summary>

@@ -237,6 +237,7 @@ namespace Dorneno.DornenoApp.Db
 		PostgreSQL = PostgreSql,
 		DORNENO_DB_PROVIDER_DB,
 		DORNENO_DB_PROVIDER_DB2,
+		SqlAnyWhere,
 		Sql = SQLSERVER
 	}
 

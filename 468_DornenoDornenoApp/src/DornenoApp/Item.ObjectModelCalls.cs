@@ -149,6 +149,14 @@ namespace Dorneno.DornenoApp
 			return adr == null ? null : adr[0];
 		}
 
+		/// <summary>The key of the system's (first) entity definition of that entity type; empty when it has none.</summary>
+		public string GetEntityDefinitionByTypeForSystem(string sSystemKey, string sEntityType)
+		{
+			DataTable dt = m_App.ParamQuery("ENTITYDEFINITION", "SELECT ENTITYDEFINITION_KEY FROM ENTITYDEFINITION WHERE SYSTEM_KEY = {0} AND UPPER(ENTITYTYPE_KEY) = {1} ORDER BY ENTITYDEFINITION_KEY",
+				sSystemKey ?? string.Empty, (sEntityType ?? string.Empty).ToUpperInvariant());
+			return dt.Rows.Count == 0 ? string.Empty : DornenoGlobal.ConvertNullAndTrim(dt.Rows[0][0]);
+		}
+
 		private DataRow[] EntityDefinitions(IGaltaNia item, string sSystemKey, string sEntityType)
 		{
 			if (item == null || string.IsNullOrEmpty(sSystemKey))
