@@ -92,7 +92,7 @@ namespace VelviVia.Events.BackgroundTasks
             try
             {
                 Working = true;
-                using ( var serviceSingleton = new Dorneno.EvdaBex.Singleton( this.DornenoApp, Dorneno.EvdaBex.SingletonTask.VelviViaForwardItemEvents ) )
+                using ( var serviceSingleton = new Dorneno.DornenoApp.Singleton( this.DornenoApp, Dorneno.DornenoApp.SingletonTask.VelviViaForwardItemEvents ) )
                 {
                     // Only one forwarder runs at a time; a process that fails to get the singleton
                     // waits one minute and returns, leaving the next attempt to its caller.
@@ -825,7 +825,7 @@ namespace VelviVia.Events.BackgroundTasks
                         oItemEventData = GetItemEventDataObject( oItemEvent.Type );
                         oItemEvent.SystemUserName = sSystemUserName;
                         // BLOBLAPPEND is sent to subscribers as UPDATE.
-                        oItemEventData.EventType = oItemEvent.Type == ItemEvent.EventType.BLOBLAPPEND ? ItemEvent.EventType.UPDATE.ToString() : oItemEvent.Type.ToString();
+                        oItemEventData.EventType = oItemEvent.Type == ItemEvent.EventType.UpdateBlob ? ItemEvent.EventType.Update.ToString() : oItemEvent.Type.ToString();
                         oItemEventData.OldEntity = oItemEvent.GetOldEntityFromEvent( sEntityDefinitionKey );
                         oItemEventData.Entity = oItemEvent.GetEntityFromEvent( sEntityDefinitionKey );
                         if ( !String.IsNullOrEmpty( oItemEvent.UserName ) )
@@ -833,7 +833,7 @@ namespace VelviVia.Events.BackgroundTasks
                         else
                             oItemEventData.InitiatedBy = oItemEvent.SourceApplication;
 
-                        if ( oItemEvent.Type == ItemEvent.EventType.LINK || oItemEvent.Type == ItemEvent.EventType.UNLINK || ( oItemEvent.Type == ItemEvent.EventType.FINALUNLINK ) )
+                        if ( oItemEvent.Type == ItemEvent.EventType.Link || oItemEvent.Type == ItemEvent.EventType.Unlink || ( oItemEvent.Type == ItemEvent.EventType.FinalUnlink ) )
                         {
                             ( oItemEventData as LinkUnlinkItemEventData ).LinkedEntity = oItemEvent.GetLinkedUnlinkedEntityFromEvent( sEntityDefinitionKey );
                         }
@@ -940,9 +940,9 @@ namespace VelviVia.Events.BackgroundTasks
             ItemEventData oItemEventData = null;
             try
             {
-                if ( eventType == ItemEvent.EventType.LINK ||
-                    eventType == ItemEvent.EventType.UNLINK ||
-                    eventType == ItemEvent.EventType.FINALUNLINK )
+                if ( eventType == ItemEvent.EventType.Link ||
+                    eventType == ItemEvent.EventType.Unlink ||
+                    eventType == ItemEvent.EventType.FinalUnlink )
                 {
                     oItemEventData = new LinkUnlinkItemEventData();
                 }
@@ -1051,7 +1051,7 @@ namespace VelviVia.Events.BackgroundTasks
                 {
                     ItemEvent oItemEvent;
                     oItemEvent = new ItemEvent(this.DornenoApp);
-                    oItemEvent.Type = VelviVia.Events.BackgroundTasks.ItemEvent.EventType.FINALUNLINK;
+                    oItemEvent.Type = ItemEvent.EventType.FinalUnlink;
                     oItemEvent.SourceApplication = DornenoGlobal.ConvertNullAndTrim(drItemEventData["APPLICATION_KEY"]);
                     oItemEvent.UserName = DornenoGlobal.ConvertNullAndTrim(drItemEventData["USER_NAME"]);
                     oItemEvent.ItemKey = sItemKey;
@@ -1083,7 +1083,7 @@ namespace VelviVia.Events.BackgroundTasks
                 {
                     // The event is copied into a DataRow because RegisterFinalUnlinkEvent takes a
                     // row rather than the reader.
-                    DataRow drItemEvent = VelviVia.Events.BackgroundTasks.ItemEvent.DataRowFromReader( drItemEventData );
+                    DataRow drItemEvent = ItemEvent.DataRowFromReader( drItemEventData );
                     if ( drItemEvent != null )
                     {
                         RegisterFinalUnlinkEvent( drItemEvent, string.Empty );
@@ -1119,7 +1119,7 @@ namespace VelviVia.Events.BackgroundTasks
                                     string sRelItemKey = string.Empty;
                                     // One row is reused for every related key, and its key columns
                                     // are overwritten before each registration.
-                                    DataRow drNew = VelviVia.Events.BackgroundTasks.ItemEvent.DataRowFromReader(drItemEventData);
+                                    DataRow drNew = ItemEvent.DataRowFromReader(drItemEventData);
                                     if ( drNew != null )
                                     {
                                         for ( int i = 0; i < asRelItemKeys.Length; i++ )
@@ -1160,7 +1160,7 @@ namespace VelviVia.Events.BackgroundTasks
             finally
             {
                 // Runs on every exit so no cached rows carry over to the next event.
-                VelviVia.Events.BackgroundTasks.ItemEvent.ResetDataRows();
+                ItemEvent.ResetDataRows();
             }
         }
     }

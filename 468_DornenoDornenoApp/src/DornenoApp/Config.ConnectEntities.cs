@@ -37,6 +37,16 @@ namespace Dorneno.DornenoApp
 		public int MaxConnectEventsForwardedAtOnce { get { return S("MAXCONNECTEVENTSFORWARDEDATONCE").ConvertNullToInt32(); } }
 		/// <summary>The item event forwarder reads the events with a data reader on a connection of its own.</summary>
 		public bool UseDataReaderInItemEventProcessor { get { return B("USEDATAREADERINITEMEVENTPROCESSOR"); } }
+		/// <summary>The seconds the item event forwarder waits between rounds (EVENTFORWARDINGINTERVAL; 5 when not set).</summary>
+		public int EventForwardingInterval { get { int i = S("EVENTFORWARDINGINTERVAL").ConvertNullToInt32(); return i > 0 ? i : 5; } }
+		/// <summary>Item events that carry no change (DONOTPROCESSEMPTYCHAINUPDATE) are not forwarded.</summary>
+		public bool ConnectNoEmptyItemEvents { get { return B("CONNECTNOEMPTYITEMEVENTS"); } }
+		/// <summary>How often a subscriber's call is tried again after it failed; 0: not again.</summary>
+		public int ConnectEventMaxRetryCount { get { return S("CONNECTEVENTMAXRETRYCOUNT").ConvertNullToInt32(); } }
+		/// <summary>The milliseconds waited before a failed call is tried again.</summary>
+		public int ConnectDelayForEventRetryMilliseconds { get { return S("CONNECTDELAYFOREVENTRETRYMILLISECONDS").ConvertNullToInt32(); } }
+		/// <summary>The item types (a pipe list) whose last unlink is forwarded as a FINALUNLINK event.</summary>
+		public string ItemTypesForFinalUnlinkEvent { get { return S("ITEMTYPESFORFINALUNLINKEVENT"); } }
 		/// <summary>The most entities a Connect call returns; 0: no limit.</summary>
 		public int ConnectMaxEntitiesToReturn { get { return S("CONNECTMAXENTITIESTORETURN").ConvertNullToInt32(); } }
 		/// <summary>The characters typed before a lookup field lists its values (3 when not set).</summary>

@@ -126,8 +126,26 @@ namespace Dorneno.EvdaBex
 
 namespace Dorneno.EvdaBex.Apm
 {
-	public static class Transaction
+	/// <summary>An APM transaction around a unit of work (an item event, a background round), started on the served
+	/// Elastic APM agent when it is configured and ended when disposed.</summary>
+	public class Transaction : System.IDisposable
 	{
+		private readonly Elastic.Apm.Api.ITransaction m_tr;
+
+		public Transaction(string sName, string sType) : this(sName, sType, null) { }
+
+		public Transaction(string sName, string sType, Elastic.Apm.Api.DistributedTracingData dtd)
+		{
+			if (Elastic.Apm.Agent.IsConfigured)
+				m_tr = Elastic.Apm.Agent.Tracer.StartTransaction(sName, sType, dtd);
+		}
+
+		public void Dispose()
+		{
+			if (m_tr != null)
+				m_tr.End();
+		}
+
 		/// <summary>A span of the running APM transaction, or null when there is none.</summary>
 		public static Elastic.Apm.Api.ISpan CreateSpanForCurrentTransaction(string sName, string sType, string sSubType, string sAction)
 		{

@@ -198,7 +198,9 @@ namespace Dorneno.DornenoApp.Db
 		DATA1,
 		DATA2,
 		FOLDER,
-		PRIMARY
+		PRIMARY,
+		// the name the item event forwarder (336) gives it
+		VelviViaForwardItemEvents_ItemEvent_ApplicationKey = ItemEvent_ApplicationKey
 	}
 
 	public enum DbProvider
@@ -238,7 +240,8 @@ namespace Dorneno.DornenoApp.Db
 		DORNENO_DB_PROVIDER_DB,
 		DORNENO_DB_PROVIDER_DB2,
 		SqlAnyWhere,
-		Sql = SQLSERVER
+		Sql = SQLSERVER,
+		Mssql = SQLSERVER
 	}
 
 	public enum DbDataType

@@ -61,6 +61,22 @@ namespace Dorneno.DornenoApp
 			return m_App.DataConn.SqlExec(Command("UPDATE ITEM SET " + ColumnName(sField) + " = {0} WHERE ITEM_KEY = {1}", sValue, sItemKey)) > 0;
 		}
 
+		public enum HasRelationsResult
+		{
+			Unknown,
+			ItemHasRelations,
+			ItemHasNoRelations
+		}
+
+		/// <summary>Whether the item has live links to items of the type: as their parent (bAsParent) or as their child.</summary>
+		public HasRelationsResult HasRelations(string sItemKey, string sItemType, bool bAsParent)
+		{
+			string sSql = bAsParent
+				? "SELECT COUNT(*) FROM ITEMREL WHERE PARENT_KEY = {0} AND CHILD_TYPE = {1} AND ITEMREL_DELETED IS NULL"
+				: "SELECT COUNT(*) FROM ITEMREL WHERE CHILD_KEY = {0} AND PARENT_TYPE = {1} AND ITEMREL_DELETED IS NULL";
+			return m_App.DataConn.SqlFirstNum(Command(sSql, sItemKey ?? string.Empty, sItemType ?? string.Empty)) > 0 ? HasRelationsResult.ItemHasRelations : HasRelationsResult.ItemHasNoRelations;
+		}
+
 		/// <summary>True when the item exists and is not deleted.</summary>
 		public bool ItemExists(string sItemKey)
 		{
