@@ -7,7 +7,7 @@ using System.Threading;
 using System.Web;
 using System.Web.Caching;
 using VelviVia.Exceptions;
-using VelviVia.Mappings;
+using VelviVia.Mapping;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 

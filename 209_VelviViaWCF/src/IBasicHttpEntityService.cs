@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.ServiceModel;
 using Stream = System.IO.Stream;
+using CaseMetaData = VelviVia.Entities.CaseMetaData;
 
 namespace VelviVia.WCF
 {
