@@ -199,7 +199,9 @@ namespace Dorneno.DornenoApp.Db
 		DATA1,
 		DATA2,
 		FOLDER,
-		PRIMARY
+		PRIMARY,
+		// the name the item event forwarder (336) gives it
+		VelviViaForwardItemEvents_ItemEvent_ApplicationKey = ItemEvent_ApplicationKey
 	}
 
 	public enum DbProvider
@@ -218,9 +220,11 @@ namespace Dorneno.DornenoApp.Db
 		OraOleDb,
 		MYSQL,
 		// The data connection reports SQLSERVER, ORACLE and MYSQL; the full-text code (297) and its
-		// callers name the same providers SqlServer, MSSQL2005, Oracle and MySql.
+		// callers name the same providers SqlServer, MSSQL2005, Oracle and MySql (the Connect entities, 492:
+		// MicrosoftSqlServer).
 		SqlServer = SQLSERVER,
 		MSSQL2005 = SQLSERVER,
+		MicrosoftSqlServer = SQLSERVER,
 		Oracle = ORACLE,
 		Orcl = ORACLE,
 		MySql = MYSQL,
@@ -236,7 +240,9 @@ namespace Dorneno.DornenoApp.Db
 		PostgreSQL = PostgreSql,
 		DORNENO_DB_PROVIDER_DB,
 		DORNENO_DB_PROVIDER_DB2,
-		Sql = SQLSERVER
+		SqlAnyWhere,
+		Sql = SQLSERVER,
+		Mssql = SQLSERVER
 	}
 
 	public enum DbDataType
