@@ -36,13 +36,23 @@ namespace Dorneno.Zgw.Common
         }
 
         /// <summary>
+        /// As above; a mandatory field (one every item has) that no field map names is its own Dorneno field.
+        /// </summary>
+        public static string GetDornenoFieldFromFieldMap(this IGaltaNia galtaNia, string mapFiled, bool mandatory)
+        {
+            string dornenoField = GetDornenoFieldFromFieldMap(galtaNia, mapFiled);
+            return mandatory && string.IsNullOrEmpty(dornenoField) ? mapFiled : dornenoField;
+        }
+
+        /// <summary>
         /// Gets string Field value From Dorneno Field using FieldMap Dictionary
         /// </summary>
         /// <param name="galtaNia">Dorneno Item</param>
         /// <param name="field">Field</param>
         /// <param name="isItemField">true if item field</param>
+        /// <param name="mandatory">true if the field is one every item has: unmapped, it is read under its own name</param>
         /// <returns>Dorneno Field value</returns>
-        public static string GetStringDornenoFieldValueFromFieldMap(this IGaltaNia galtaNia, string field, bool isItemField = false)
+        public static string GetStringDornenoFieldValueFromFieldMap(this IGaltaNia galtaNia, string field, bool isItemField = false, bool mandatory = false)
         {
             var fieldValue = string.Empty;
             if (string.IsNullOrEmpty(field))
@@ -50,7 +60,7 @@ namespace Dorneno.Zgw.Common
                 return string.Empty;
             }
 
-            fieldValue = isItemField ? field : GetDornenoFieldFromFieldMap(galtaNia, field);
+            fieldValue = isItemField ? field : GetDornenoFieldFromFieldMap(galtaNia, field, mandatory);
 
             if (string.IsNullOrEmpty(fieldValue))
             {
@@ -104,7 +114,8 @@ namespace Dorneno.Zgw.Common
         /// <param name="field">Dorneno Field</param>
         /// <param name="isItemField">true if item field</param>
         /// <returns>Dorneno Field value</returns>
-        public static DateTime? GetDateDornenoFieldValueFromFieldMap(this IGaltaNia galtaNia, string field, bool isItemField = false)
+        /// <param name="mandatory">true if the field is one every item has: unmapped, it is read under its own name</param>
+        public static DateTime? GetDateDornenoFieldValueFromFieldMap(this IGaltaNia galtaNia, string field, bool isItemField = false, bool mandatory = false)
         {
             // MinValue stands for "no date": it is kept when the field is unmapped and mapped to
             // null on return.
@@ -121,7 +132,7 @@ namespace Dorneno.Zgw.Common
             }
             else
             {
-                dornenoField = GetDornenoFieldFromFieldMap(galtaNia, field);
+                dornenoField = GetDornenoFieldFromFieldMap(galtaNia, field, mandatory);
             }
 
             if (!string.IsNullOrEmpty(dornenoField))
@@ -168,9 +179,11 @@ namespace Dorneno.Zgw.Common
         /// <param name="fieldMap">Field Map</param>
         /// <param name="isPartialUpdate">true if partial update for javascript object</param>
         /// <param name="isFieldMapADornenoField">true if it is a Dorneno field and not a field map</param>
-        public static void SetItemFieldForFieldMap(this IGaltaNia galtaNia, DateTimeOffset newValue, string fieldMap, bool isPartialUpdate, bool isFieldMapADornenoField = false, bool considerTimeStamp = true)
+        /// <param name="isDate">true if only the date is kept (no time of day)</param>
+        public static void SetItemFieldForFieldMap(this IGaltaNia galtaNia, DateTimeOffset newValue, string fieldMap, bool isPartialUpdate, bool isFieldMapADornenoField = false, bool considerTimeStamp = true, bool isDate = false)
         {
             string dornenoField = isFieldMapADornenoField ? fieldMap : GetDornenoFieldFromFieldMap(galtaNia, fieldMap);
+            considerTimeStamp = considerTimeStamp && !isDate;
             if (!string.IsNullOrEmpty(dornenoField))
             {
                 // A MinValue offset means "no date": a partial update keeps the stored value, a
@@ -187,14 +200,18 @@ namespace Dorneno.Zgw.Common
         /// <param name="fieldMap">Field Map</param>
         /// <param name="isPartialUpdate">true if partial update for javascript object</param>
         /// <param name="isFieldMapADornenoField">true if it is a Dorneno field and not a field map</param>
-        public static void SetItemFieldForFieldMap(this IGaltaNia galtaNia, DateTimeOffset? newValue, string fieldMap, bool isPartialUpdate, bool isFieldMapADornenoField = false, bool considerTimeStamp = true)
+        /// <param name="isDate">true if only the date is kept (no time of day)</param>
+        /// <param name="mandatory">true if the field is one every item has: unmapped, it is written under its own name</param>
+        /// <param name="forceNull">true if a full update with no value empties the field (null) rather than writing the empty date</param>
+        public static void SetItemFieldForFieldMap(this IGaltaNia galtaNia, DateTimeOffset? newValue, string fieldMap, bool isPartialUpdate, bool isFieldMapADornenoField = false, bool considerTimeStamp = true, bool isDate = false, bool mandatory = false, bool forceNull = false)
         {
-            string dornenoField = isFieldMapADornenoField ? fieldMap : GetDornenoFieldFromFieldMap(galtaNia, fieldMap);
+            string dornenoField = isFieldMapADornenoField ? fieldMap : GetDornenoFieldFromFieldMap(galtaNia, fieldMap, mandatory);
+            considerTimeStamp = considerTimeStamp && !isDate;
             if (!string.IsNullOrEmpty(dornenoField))
             {
                 // Null behaves like the MinValue case of the non-nullable overload: a partial
                 // update keeps the value, a full update clears it.
-                galtaNia.ItemDataRow[dornenoField] = newValue.HasValue ? GetDateTime(newValue.Value.DateTime, considerTimeStamp) : (isPartialUpdate ? galtaNia.ItemDataRow[dornenoField] : GetDateTime(DateTime.MinValue, considerTimeStamp));
+                galtaNia.ItemDataRow[dornenoField] = newValue.HasValue ? GetDateTime(newValue.Value.DateTime, considerTimeStamp) : (isPartialUpdate ? galtaNia.ItemDataRow[dornenoField] : (forceNull ? (object)DBNull.Value : GetDateTime(DateTime.MinValue, considerTimeStamp)));
             }
         }
 

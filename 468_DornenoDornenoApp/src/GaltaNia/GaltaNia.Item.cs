@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Xml;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
@@ -261,5 +262,22 @@ namespace Dorneno.GaltaNia
 		public string[] GetRelItemKeys(string sRelItemType, string sRelType, bool bIsParent) { return I.GetRelItemKeys(sRelItemType, sRelType, bIsParent); }
 		public string[] GetRelItemKeys(string sRelItemType, string sRelType, bool bIsParent, string sItemFilterCondition) { return I.GetRelItemKeys(sRelItemType, sRelType, bIsParent, sItemFilterCondition); }
 		public string[] GetRelItemKeys(string sRelItemType, bool bIsParent, Dorneno.GaltaNia.GaltaNia.ItemRelIncludeRecords irInclude) { return I.GetRelItemKeys(sRelItemType, bIsParent, irInclude); }
+		public string[] GetRelItemKeys(string sRelItemType, string sRelType) { return I.GetRelItemKeys(sRelItemType, sRelType); }
+
+		/// <summary>The keys of the related items of the type (parents when the relation type has their type as its parent
+		/// type), live links first; unless useSkipDeletedRelations, the deleted links follow. Null when there are none.</summary>
+		public string[] GetRelItemKeys(string sRelItemType, string sRelType, GetRelItemKeysParameters oParameters = null, bool useSkipDeletedRelations = true)
+		{
+			bool bIsParent = string.Compare(Application.Item.GetRelTypeParentType(sRelType), sRelItemType, true) == 0;
+			string[] asKeys = I.GetRelItemKeys(sRelItemType, sRelType, bIsParent, oParameters);
+			if (useSkipDeletedRelations)
+				return asKeys;
+			GetRelItemKeysParameters oDeleted = oParameters != null ? oParameters.Clone() : new GetRelItemKeysParameters();
+			oDeleted.IncludeRecords = ItemRelIncludeRecords.OnlyDeletedItemRels;
+			string[] asDeletedKeys = I.GetRelItemKeys(sRelItemType, sRelType, bIsParent, oDeleted);
+			if (asDeletedKeys == null || asDeletedKeys.Length == 0)
+				return asKeys;
+			return (asKeys ?? new string[0]).Concat(asDeletedKeys).Distinct().ToArray();
+		}
 	}
 }

@@ -372,6 +372,8 @@ namespace Dorneno.GaltaNia
 		string[] GetRelItemKeys(string sRelItemType, string sRelType, bool bIsParent);
 		string[] GetRelItemKeys(string sRelItemType, string sRelType, bool bIsParent, string sItemFilterCondition);
 		string[] GetRelItemKeys(string sRelItemType, bool bIsParent, Dorneno.GaltaNia.GaltaNia.ItemRelIncludeRecords irInclude);
+		string[] GetRelItemKeys(string sRelItemType, string sRelType);
+		string[] GetRelItemKeys(string sRelItemType, string sRelType, GetRelItemKeysParameters oParameters = null, bool useSkipDeletedRelations = true);
 	}
 
 	/// <summary>Implemented by OGaltaNiaAction.</summary>
