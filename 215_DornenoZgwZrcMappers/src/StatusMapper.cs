@@ -5,6 +5,7 @@ using Dorneno.GaltaNia;
 using Dorneno.Zgw.Common;
 using Dorneno.Zgw.Exceptions;
 using Dorneno.Zgw.Zrc.Interfaces;
+using Status = Dorneno.Zgw.Zrc.Interfaces.Status;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,10 +1,8 @@
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.Ztc;
-using Dorneno.EvdaBex.Ztc.Enums;
 using Dorneno.GaltaNia;
 using Dorneno.Zgw.Common;
-using Dorneno.Zgw.Common.Query;
 using Dorneno.Zgw.Exceptions;
 using Dorneno.Zgw.Zrc.Interfaces;
 using Dorneno.Zgw.Zrc.Mappers;
@@ -290,7 +288,7 @@ namespace Dorneno.Zgw.Zrc.Mappers
             // loaded again as a folder item and mapped in full through ToZaak.
             foreach (object zaakRow in dornenoContainerItem.ItemDataSet.Tables["ITEM"]?.Rows)
             {
-                zaak = (GaltaNia.GetIGaltaNiaFromExpiringCache(((DataRow)zaakRow)["ITEM_KEY"].ToString(), App, "FOLDER") as IGaltaNiaFolder).ToZaak(App, uriDcitionary);
+                zaak = (GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(((DataRow)zaakRow)["ITEM_KEY"].ToString(), App, "FOLDER") as IGaltaNiaFolder).ToZaak(App, uriDcitionary);
                 paginatedZgwResponse.Add(zaak);
             }
 

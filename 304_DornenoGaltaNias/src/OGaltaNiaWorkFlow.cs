@@ -173,6 +173,25 @@ namespace Dorneno.GaltaNias
 			}
 		}
 
+		/// <summary>The instance's steps (its WORKFLOWLINKINSTANCE children) that are not deleted, narrowed by the
+		/// instance's Filter and sorted by its OrderBy (else oldest first), as table ITEM; the steps that only watch
+		/// (status WATCH) are left out unless bIncludeWatch.</summary>
+		public DataSet GetVisibleWorkflowLinkInstances(bool bIncludeWatch)
+		{
+			string sFilter = Filter == null ? string.Empty : Filter.GetFilterSQL();
+			string sOrderBy = string.IsNullOrEmpty(OrderBy) ? "ITEM_CREATED" : OrderBy;
+			DataTable dt = Application.ParamQuery("ITEM", "SELECT * FROM ITEM WHERE IT_PARENT_KEY = {0} AND ITEMTYPE_KEY = 'WORKFLOWLINKINSTANCE' AND ITEM_DELETED IS NULL"
+				+ (sFilter.Length > 0 ? " AND " + sFilter.Replace("{", "{{").Replace("}", "}}") : string.Empty) + " ORDER BY " + sOrderBy, ItemKey);
+			if (!bIncludeWatch)
+				foreach (DataRow dr in dt.Select())
+					if (string.Compare(Application.WorkFlow.TranslateStatus(DornenoGlobal.ConvertNullAndTrim(dr["MARK"])), "WATCH", true) == 0)
+						dt.Rows.Remove(dr);
+			DataSet ds = dt.DataSet ?? new DataSet();
+			if (dt.DataSet == null)
+				ds.Tables.Add(dt);
+			return ds;
+		}
+
 		/// <summary>The instance (started DATE1) is due (DATE2) when its last step is (the steps' DATE3).</summary>
 		public void CalculateDueDate()
 		{

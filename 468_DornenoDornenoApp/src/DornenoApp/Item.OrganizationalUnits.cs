@@ -26,6 +26,18 @@ namespace Dorneno.DornenoApp
 			return dt.Rows.Count == 0 ? null : dt.DefaultView[0];
 		}
 
+		/// <summary>The first unit (in order) whose field (OU_CODE, OU_RSIN...) holds the value, the deleted ones too when
+		/// asked; null when none.</summary>
+		public DataRowView GetOrganisationalUnitRowFromCode(string sValue, string sField, bool bIncludeDeleted, bool bDecisionMaking)
+		{
+			if (String.IsNullOrEmpty(sValue))
+				return null;
+			foreach (DataRowView drv in GetOrganizationalUnitTable(bIncludeDeleted, bDecisionMaking).DefaultView)
+				if (String.Compare(drv[sField].ConvertNullAndTrim(), sValue.Trim(), true) == 0)
+					return drv;
+			return null;
+		}
+
 		/// <summary>The RSIN of the live unit with that code; "" when none. The flags do not change it.</summary>
 		public string GetRsinFromOrganisationalUnitCode(string sOuCode, bool bFlag1, bool bFlag2)
 		{

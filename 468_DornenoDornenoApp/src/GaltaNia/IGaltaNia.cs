@@ -89,6 +89,7 @@ namespace Dorneno.GaltaNia
 	{
 		string WorkflowName { get; }
 		void CalculateDueDate();
+		System.Data.DataSet GetVisibleWorkflowLinkInstances(bool bIncludeWatch);
 	}
 
 	public interface IGaltaNiaWFLink : IGaltaNia
