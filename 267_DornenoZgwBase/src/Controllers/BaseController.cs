@@ -1,5 +1,4 @@
 using Dorneno.DornenoApp;
-using Dorneno.TorraDex.Common;
 using Dorneno.Zgw.Base.Filters;
 using Dorneno.Zgw.Common;
 using Newtonsoft.Json;
@@ -36,7 +35,7 @@ namespace Dorneno.Zgw.Base.Controllers
 			{
 				if (m_App == null)
 				{
-					m_App = TorraDex.CommonShared.DornenoApp;
+					m_App = EvdaBex.CommonWeb.DornenoApp;
 				}
 				return m_App;
 			}

@@ -1,6 +1,5 @@
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.TorraDex.Common;
 using Dorneno.Zgw.Base.Controllers;
 using Dorneno.Zgw.Base.Services;
 using Dorneno.Zgw.Exceptions;
@@ -65,7 +64,7 @@ namespace Dorneno.Zgw.Base.Filters
                 if (userId.IndexOf('@') > 0)
                 {
 					// Extract the user name from an e-mail address.
-					userId = Dorneno.TorraDex.Common.DornenoApp.User.UserNameFromEmailAddress(userId);
+					userId = Dorneno.EvdaBex.CommonWeb.DornenoApp.User.UserNameFromEmailAddress(userId);
 				}
 
 				controller.App = GetAndValidateApplicationObject(userId);
@@ -94,7 +93,7 @@ namespace Dorneno.Zgw.Base.Filters
 		private string GetSharedSecret(string clientId)
 		{
 			string clientSecret = string.Empty;
-			var connectSystem = new VelviVia.Mapping.ConnectSystem(TorraDex.Common.DornenoApp);
+			var connectSystem = new VelviVia.Mapping.ConnectSystem(EvdaBex.CommonWeb.DornenoApp);
 			connectSystem.SystemCode = clientId;
 
 			if (connectSystem.SystemKey.Length > 0 && !string.IsNullOrEmpty(connectSystem.ApiClientSecret))

@@ -8,7 +8,6 @@ using System.Net.Http.Headers;
 using Dorneno.Zgw.Common;
 using Microsoft.IdentityModel.Tokens;
 using System.Web.Http.Controllers;
-using Dorneno.TorraDex.Common;
 using VelviVia;
 using VelviVia.Mapping;
 

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Dorneno.Zgw.Base.Models;
 using System.Linq;
 using Dorneno.Zgw.Base.Clients;
-using Dorneno.TorraDex.Common;
 using Dorneno.GaltaNia;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;

@@ -372,6 +372,13 @@ namespace Dorneno.DornenoApp
 		}
 
 		/// <summary>What an audit record tells of; Config.AuditEnabled says which kinds are recorded.</summary>
+		/// <summary>How a web request's application opens the database (the access mode of GetWebAppObject).</summary>
+		public enum AccessMode
+		{
+			ACC_READ = 1,
+			ACC_READWRITE = 2
+		}
+
 		public enum AuditType
 		{
 			General,

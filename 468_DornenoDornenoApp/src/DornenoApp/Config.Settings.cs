@@ -174,6 +174,10 @@ namespace Dorneno.DornenoApp
 		public string ZTCDecisionListRootBook { get { return S("ZTCDECISIONLISTROOTBOOK"); } }
 		public string ZtcRootBookKey { get { return S("ZTCROOTBOOKKEY"); } }
 		public string ZtcRootExclusiveDocumentBookKey { get { return S("ZTCROOTEXCLUSIVEDOCUMENTBOOKKEY"); } }
+		/// <summary>The case type catalogue (ZTC) the ZGW APIs read: ZGWZTCAPIROOTURL, ZGWZTCCLIENTID, ZGWZTCCLIENTSECRET.</summary>
+		public ZgwExternalApi ZgwZtcExternalApi { get { return new ZgwExternalApi(S("ZGWZTCAPIROOTURL"), S("ZGWZTCCLIENTID"), S("ZGWZTCCLIENTSECRET")); } }
+		/// <summary>The notification component (NRC) the ZGW events go to: ZGWNRCAPIROOTURL, ZGWNRCCLIENTID, ZGWNRCCLIENTSECRET.</summary>
+		public ZgwExternalApi ZgwNrcExternalApi { get { return new ZgwExternalApi(S("ZGWNRCAPIROOTURL"), S("ZGWNRCCLIENTID"), S("ZGWNRCCLIENTSECRET")); } }
 		public int ZgwDefaultPageSize { get { return S("ZGWDEFAULTPAGESIZE").ConvertNullToInt32(); } }
 		public string ZgwKenmerkWithMark { get { return S("ZGWKENMERKWITHMARK"); } }
 		public string ZgwZaakObjectBookKey { get { return S("ZGWZAAKOBJECTBOOKKEY"); } }
@@ -191,5 +195,20 @@ namespace Dorneno.DornenoApp
 		public string GeoWfsExtraFieldNames { get { return S("GEOWFSEXTRAFIELDNAMES"); } }
 		/// <summary>The WFS service answers a bounding box of any size.</summary>
 		public bool GeoWfsDisableBBoxCheck { get { return B("GEOWFSDISABLEBBOXCHECK"); } }
+	}
+
+	/// <summary>An outside ZGW API: its root address and the client id and secret its tokens are signed with.</summary>
+	public class ZgwExternalApi
+	{
+		public ZgwExternalApi(string sApiRootUrl, string sClientId, string sClientSecret)
+		{
+			ApiRootUrl = sApiRootUrl;
+			ClientId = sClientId;
+			ClientSecret = sClientSecret;
+		}
+
+		public string ApiRootUrl { get; }
+		public string ClientId { get; }
+		public string ClientSecret { get; }
 	}
 }

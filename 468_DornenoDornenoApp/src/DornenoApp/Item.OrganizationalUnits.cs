@@ -26,6 +26,16 @@ namespace Dorneno.DornenoApp
 			return dt.Rows.Count == 0 ? null : dt.DefaultView[0];
 		}
 
+		/// <summary>The key of the live item of the type whose MARK holds the value (a case type book's ZTC version id); ""
+		/// when there is none.</summary>
+		public string GetItemKeyByMark(string sMark, string sItemType)
+		{
+			if (String.IsNullOrEmpty(sMark))
+				return String.Empty;
+			return m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = {0} AND MARK = {1} AND ITEM_DELETED IS NULL",
+				sItemType, sMark)).ConvertNullAndTrim();
+		}
+
 		/// <summary>The first unit (in order) whose field (OU_CODE, OU_RSIN...) holds the value, the deleted ones too when
 		/// asked; null when none.</summary>
 		public DataRowView GetOrganisationalUnitRowFromCode(string sValue, string sField, bool bIncludeDeleted, bool bDecisionMaking)

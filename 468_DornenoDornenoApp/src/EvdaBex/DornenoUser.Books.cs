@@ -39,12 +39,12 @@ namespace Dorneno.EvdaBex
 		}
 
 		/// <summary>The user's own user item (USRINFO); null when the user is not known.</summary>
-		public Dorneno.GaltaNia.IGaltaNia UserItem
+		public Dorneno.GaltaNia.IGaltaNiaUser UserItem
 		{
 			get
 			{
 				string sItemKey = UserItemKey;
-				return sItemKey.Length == 0 ? null : Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_App, "USRINFO");
+				return sItemKey.Length == 0 ? null : Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_App, "USRINFO") as Dorneno.GaltaNia.IGaltaNiaUser;
 			}
 		}
 

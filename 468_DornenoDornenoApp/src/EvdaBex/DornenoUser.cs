@@ -70,6 +70,16 @@ namespace Dorneno.EvdaBex
 			}
 		}
 
+		/// <summary>The name of the user whose user item (USRINFO) has that e-mail address (EMAIL1); empty when there is none.</summary>
+		public string UserNameFromEmailAddress(string sEmailAddress)
+		{
+			if (String.IsNullOrEmpty(sEmailAddress))
+				return String.Empty;
+			string sItemKey = m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'USRINFO' AND ITEM_DELETED IS NULL AND UPPER(EMAIL1) = {0}",
+				sEmailAddress.Trim().ToUpperInvariant())).ConvertNullAndTrim();
+			return sItemKey.Length == 0 ? String.Empty : UserNameFromItemKey(sItemKey);
+		}
+
 		/// <summary>The name of the user whose user item has that key; empty when there is none.</summary>
 		public string UserNameFromItemKey(string sItemKey)
 		{

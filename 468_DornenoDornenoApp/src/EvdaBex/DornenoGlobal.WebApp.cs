@@ -1,0 +1,45 @@
+// The application of a web request for a named user, which the web services (the ZGW APIs, Connect's WCF services, the
+// TorraDex web services) ask DornenoGlobal for and the first commit declares nowhere.
+using System;
+using System.Web;
+using System.Web.Configuration;
+using Dorneno.DornenoApp;
+
+namespace Dorneno.EvdaBex
+{
+	public static partial class DornenoGlobal
+	{
+		/// <summary>How the application of GetWebAppObject is kept: for the request (Default), or for the request of a
+		/// user whom the caller has authenticated (userAuthenticated).</summary>
+		public enum WebAppCacheProperties
+		{
+			Default,
+			userAuthenticated
+		}
+
+		/// <summary>The application of the request for the user: opened on the web site's settings, signed in as the user and
+		/// kept in the request's items under the application name and the user until the request ends (then closed). The
+		/// access mode (App.AccessMode) is the caller's wish; the application opens the database as it always does.</summary>
+		public static App GetWebAppObject(HttpContext context, string sAppName, string sUserName, int iAccessMode, WebAppCacheProperties cacheProperties)
+		{
+			string sKey = "DornenoWebApp|" + sAppName + "|" + (sUserName ?? string.Empty).ToUpperInvariant();
+			App app = context == null ? null : context.Items[sKey] as App;
+			if (app != null)
+				return app;
+			app = new App(WebConfigurationManager.AppSettings);
+			app.User = new DornenoUser(app, sUserName);
+			if (context != null)
+			{
+				context.Items[sKey] = app;
+				HttpApplication web = context.ApplicationInstance;
+				if (web != null)
+				{
+					EventHandler onEnd = null;
+					onEnd = (sender, e) => { web.EndRequest -= onEnd; app.Dispose(); };
+					web.EndRequest += onEnd;
+				}
+			}
+			return app;
+		}
+	}
+}
