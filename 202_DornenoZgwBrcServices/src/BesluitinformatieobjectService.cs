@@ -118,5 +118,24 @@ namespace Dorneno.Zgw.Brc.Services
 
             return await Task.FromResult(BesluitinformatieobjectMapper.GetBesluitInformatieObject(galtaNiaBlob, document, decisionKey, App, zgwUriDict)).ConfigureAwait(true);
         }
+    
+        /// <inheritdoc />
+        public async Task DeleteAsync(Guid uuid)
+        {
+            IGaltaNiaBlob galtaNiaBlob = _zgwItemSvc.GetItem(uuid, "BLOB") as IGaltaNiaBlob;
+            IGaltaNiaDocument document = _zgwItemSvc.GetItem(galtaNiaBlob.ParentItem, "DOCUMENT", true) as IGaltaNiaDocument;
+
+            // The link that ReadAsync reads is the one removed.
+            string relType = this.App.Item.GetRelType("DOCUMENT", "CDECISION");
+            string[] decisionKeys = document.GetRelItemKeys("CDECISION", relType, true);
+            if (decisionKeys == null || !decisionKeys.Any())
+            {
+                throw new NotFoundException($"Passed informatieobjecten with UUID:'{uuid}' is not mapped with any Besluit.");
+            }
+
+            document.UnlinkItemByKey(decisionKeys[0], relType, true);
+            document.Commit();
+            await Task.CompletedTask.ConfigureAwait(true);
+        }
     }
 }

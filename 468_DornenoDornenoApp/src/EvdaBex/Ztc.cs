@@ -103,6 +103,8 @@ namespace Dorneno.EvdaBex.Ztc
 	public class CaseTypeDecisionData
 	{
 		[XmlAttribute("Id")] public string DecisionId { get; set; }
+		/// <summary>The key of the book that holds the decisions of this kind.</summary>
+		[XmlAttribute] public string DecisionBookKey { get; set; }
 		[XmlAttribute] public string Description { get; set; }
 		[XmlAttribute] public int Category { get; set; }
 		[XmlAttribute] public string GenericDescription { get; set; }
