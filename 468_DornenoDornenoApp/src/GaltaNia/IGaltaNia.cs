@@ -127,6 +127,7 @@ namespace Dorneno.GaltaNia
 		void CalculateDueDate();
 		/// <summary>Adds a step by hand; the caller fills and commits it.</summary>
 		IGaltaNia AddManualActivity();
+		System.Data.DataSet GetVisibleWorkflowLinkInstances(bool bIncludeWatch);
 	}
 
 	public interface IGaltaNiaWFLink : IGaltaNia
@@ -412,6 +413,8 @@ namespace Dorneno.GaltaNia
 		string[] GetRelItemKeys(string sRelItemType, string sRelType, bool bIsParent);
 		string[] GetRelItemKeys(string sRelItemType, string sRelType, bool bIsParent, string sItemFilterCondition);
 		string[] GetRelItemKeys(string sRelItemType, bool bIsParent, Dorneno.GaltaNia.GaltaNia.ItemRelIncludeRecords irInclude);
+		string[] GetRelItemKeys(string sRelItemType, string sRelType);
+		string[] GetRelItemKeys(string sRelItemType, string sRelType, GetRelItemKeysParameters oParameters = null, bool useSkipDeletedRelations = true);
 	}
 
 	/// <summary>Implemented by OGaltaNiaAction.</summary>
