@@ -48,7 +48,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_OPENSEARCHURL";
             configuration.DisplayOrder = 2;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.DependentTransportable;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             Result.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -65,7 +65,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_XMLURL";
             configuration.DisplayOrder = 3;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.DependentTransportable;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             Result.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -75,14 +75,14 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             configuration.Value = @"<?xml version=""1.0"" encoding=""utf-8""?> <xsl:stylesheet version=""1.0"" xmlns:overheidproduct=""http://standaarden.overheid.nl/product/terms/"" xmlns:xsl=""http://www.w3.org/1999/XSL/Transform"" xmlns:msxsl=""urn:schemas-microsoft-com:xslt"" exclude-result-prefixes=""msxsl"">   <xsl:output method=""xml"" indent=""yes""/>   <xsl:template match=""/"">     <Descriptions>       <xsl:if test=""overheidproduct:scproduct/overheidproduct:body/overheidproduct:productHTML!= ''"">         <Description Title=""Omschrijving"" DisplayOrder=""1"">           <xsl:text disable-output-escaping=""yes"">&lt;![CDATA[</xsl:text>           <xsl:copy-of select=""overheidproduct:scproduct/overheidproduct:body/overheidproduct:productHTML/node()""/>           <xsl:text disable-output-escaping=""yes"">]]&gt;</xsl:text>         </Description>       </xsl:if>     </Descriptions>   </xsl:template> </xsl:stylesheet>";
             configuration.NamespaceFqdn = objectSource;
             configuration.HelpContextKey = "HELP_XSLT_CONFIGURATION";
-            configuration.ValueType = ConfigurationValueType.Multiline;
+            configuration.ValueType = ConfigurationValueType.TextMultiline;
             configuration.LastChangedDate = DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_XSLT";
             configuration.DisplayOrder = 7;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.DependentTransportable;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             Result.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -91,14 +91,14 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             configuration.Value = @"";
             configuration.NamespaceFqdn = objectSource;
             configuration.HelpContextKey = "HELP_INTERNALXSLT_CONFIGURATION";
-            configuration.ValueType = ConfigurationValueType.Multiline;
+            configuration.ValueType = ConfigurationValueType.TextMultiline;
             configuration.LastChangedDate = DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_INTERNALXSLT";
             configuration.DisplayOrder = 8;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.DependentTransportable;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             Result.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -114,7 +114,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             configuration.IsAdvanced = true;
             configuration.NameKey = "HANDLERSETTINGNAME_EFORMXPATHQUERY";
             configuration.DisplayOrder = 11;
-            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.DependentTransportable;
+            configuration.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             Result.Add(configuration);
 
             configuration = new ConfigurationVariableDto();
@@ -172,7 +172,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             configuration.Value = "20";
             configuration.NamespaceFqdn = objectSource;
             configuration.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            configuration.ValueType = ConfigurationValueType.Numeric;
+            configuration.ValueType = ConfigurationValueType.Number;
             configuration.LastChangedDate = DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;
@@ -203,7 +203,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             configuration.Value = "180";
             configuration.NamespaceFqdn = objectSource;
             configuration.HelpContextKey = "HELP_HEALTHCHECKDEFERTIMEINMINUTES_CONFIGURATION";
-            configuration.ValueType = ConfigurationValueType.Numeric;
+            configuration.ValueType = ConfigurationValueType.Number;
             configuration.LastChangedDate = DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;
@@ -219,7 +219,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             configuration.Value = "0";
             configuration.NamespaceFqdn = objectSource;
             configuration.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            configuration.ValueType = ConfigurationValueType.Combo;
+            configuration.ValueType = ConfigurationValueType.DropDownList;
             configuration.LastChangedDate = DateTime.Now;
             configuration.IsEncrypted = false;
             configuration.IsSettingVisible = true;

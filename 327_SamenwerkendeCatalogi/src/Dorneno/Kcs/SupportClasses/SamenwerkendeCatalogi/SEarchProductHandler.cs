@@ -116,7 +116,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             {
                 Handler = this._objectSource,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
-                AlternateSearchType = AlternateSearchType.Spellcheck,
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(this._objectSource),
                 UserId = requestMessage.UserId,
@@ -176,7 +176,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     SessionId = requestMessage.SessionId,
                     UserId = requestMessage.UserId,
-                    AlternateSearchType = AlternateSearchType.Suggestions,
+                    AlternateSearchType = AlternateSearchType.AlternateSuggestionSearch,
                     Suggestions = suggestions,
                     UniqueId = requestMessage.UniqueId
                 };
@@ -238,7 +238,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             {
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.PRODUCTAPI,
+                ContentType = EntityFqdn.Product,
                 UniqueId = message.UniqueId
 
             };
@@ -258,7 +258,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
 
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.PRODUCTAPI,
+                ContentType = EntityFqdn.Product,
                 UniqueId = message.UniqueId
             };
             var message1 = MessageExtension.InstantiateFrom<Message, SearchCompleted>(searchCompleted, message);

@@ -66,7 +66,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
 
             if (_webClient == null)
             {
-                _webClient = new KcsWebClient();
+                _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
             }
 
             string urlString = _settings.OpenSearchUrl;
@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             {
                 if (_webClient == null)
                 {
-                    _webClient = new KcsWebClient();
+                    _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
 
                 string urlString = _settings.XmlUrl.Replace("%ID%", productDto.Id);
@@ -149,7 +149,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             {
                 if (_webClient == null)
                 {
-                    _webClient = new KcsWebClient();
+                    _webClient = new Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient();
                 }
 
                 string urlString = _settings.XmlUrl.Replace("%ID%", productId);

@@ -110,7 +110,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
                 responseMessage.DtoList = tempProductDtoList.ToList();
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.Products_Product;
+                responseMessage.ResponseEntityType = EntityFqdn.Product;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
         }
@@ -120,7 +120,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
             var message = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Products_Product,
+                ContentType = EntityFqdn.Product,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             };
@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi
                 var message = new SearchCompleted
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.Products_Product,
+                    ContentType = EntityFqdn.Product,
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     UniqueId = requestMessage.UniqueId
                 };

@@ -69,7 +69,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             settings.IsAdvanced = true;
             settings.NameKey = "HANDLERSETTINGNAME_OPENSEARCHURL";
             settings.DisplayOrder = 2;
-            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             dtos.Add(settings);
 
             // The %ID% token stands for the product identifier, so a replacement URL should keep
@@ -86,7 +86,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             settings.IsAdvanced = true;
             settings.NameKey = "HANDLERSETTINGNAME_XMLURL";
             settings.DisplayOrder = 3;
-            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             dtos.Add(settings);
 
             // The base URL defaults to empty and must be filled in per environment, because the
@@ -104,7 +104,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             settings.IsAdvanced = true;
             settings.NameKey = "HANDLERSETTINGNAME_BASEURL";
             settings.DisplayOrder = 4;
-            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             dtos.Add(settings);
 
             // The default stylesheet matches a root element named product and emits a single
@@ -138,7 +138,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             // XSLT entries start at DisplayOrder 7, after the URL group, which leaves 5 and 6
             // free.
             settings.DisplayOrder = 7;
-            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             dtos.Add(settings);
 
             settings = new ConfigurationVariableDto();
@@ -153,7 +153,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             settings.IsAdvanced = true;
             settings.NameKey = "HANDLERSETTINGNAME_INTERNALXSLT";
             settings.DisplayOrder = 8;
-            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             dtos.Add(settings);
 
             settings = new ConfigurationVariableDto();
@@ -168,7 +168,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             settings.IsAdvanced = true;
             settings.NameKey = "HANDLERSETTINGNAME_EFORMXPATHQUERY";
             settings.DisplayOrder = 11;
-            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependant;
+            settings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             dtos.Add(settings);
 
             // Health-check entries are hidden from the settings screen and do not depend on the
@@ -274,9 +274,9 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             settings.Value = "";
             settings.NamespaceFqdn = objectSource;
             settings.HelpContextKey = "HELP_PRODUCTHANDLERSTYPO3_CERTIFICATEAPICLIENTID";
-            // The client secret and the client URL also use the ClientId value type, so they are
+            // The client secret and the client URL also use the String value type, so they are
             // stored the same way as the client id.
-            settings.ValueType = ConfigurationValueType.ClientId;
+            settings.ValueType = ConfigurationValueType.String;
             settings.LastChangedDate = DateTime.Now;
             settings.IsEncrypted = true;
             settings.IsSettingVisible = true;
@@ -291,7 +291,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             settings.Value = "";
             settings.NamespaceFqdn = objectSource;
             settings.HelpContextKey = "HELP_PRODUCTHANDLERSTYPO3_CERTIFICATEAPICLIENTSECRET";
-            settings.ValueType = ConfigurationValueType.ClientId;
+            settings.ValueType = ConfigurationValueType.String;
             settings.LastChangedDate = DateTime.Now;
             settings.IsEncrypted = true;
             settings.IsSettingVisible = true;
@@ -306,7 +306,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             settings.Value = "https://certificates-api.example";
             settings.NamespaceFqdn = objectSource;
             settings.HelpContextKey = "HELP_PRODUCTHANDLERSTYPO3_CERTIFICATEAPICLIENTURL";
-            settings.ValueType = ConfigurationValueType.ClientId;
+            settings.ValueType = ConfigurationValueType.String;
             settings.LastChangedDate = DateTime.Now;
             settings.IsEncrypted = true;
             settings.IsSettingVisible = true;

@@ -71,21 +71,21 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             try
             {
                 businessException.UICulture = uiCulture;
-                result.CheckType = HealthCheckType.InternetConnectionCheck;
+                result.CheckType = HealthCheckType.CheckInternetConnection;
                 result.CheckResult = default(HealthCheckResultType);
                 result.ExecutedOn = DateTime.Now;
 
                 using (Typo3Helper helper = new Typo3Helper(_handlerSettings,_objectSource))
                 {
                     helper.SearchProductsByQuery(_handlerSettings.AppSettings["SEARCHQUERYFORHEALTHCHECK"]);                    
-                    result.CheckResult = HealthCheckResultType.Success;
+                    result.CheckResult = HealthCheckResultType.Passed;
                 }
             }
             catch (Exception ex)
             {
                 _logger.Error(businessException.MessageText, ex);
                 result.ResultDescription = businessException.MessageText + " [Exception:" + ex.Message + "]";
-                result.CheckResult = HealthCheckResultType.Unhealthy;
+                result.CheckResult = HealthCheckResultType.Failed;
             }
             return result;
         }
@@ -102,7 +102,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
                 ResourceConstant.CultureLanguageId = uiCulture;
                 
                 businessException.UICulture = uiCulture;
-                result.CheckType = HealthCheckType.HandlerConfigurationCheck;
+                result.CheckType = HealthCheckType.CheckConfigurationSetting;
                 result.CheckResult = default(HealthCheckResultType);
                 result.ExecutedOn = DateTime.Now;
 
@@ -119,7 +119,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
                 }
                 if (string.IsNullOrEmpty(invalidSettings))
                 {
-                    result.CheckResult = HealthCheckResultType.Success;
+                    result.CheckResult = HealthCheckResultType.Passed;
                 }
                 else
                 {
@@ -130,7 +130,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
             {
                 _logger.Error(businessException.MessageText);
                 result.ResultDescription = businessException.MessageText + " [Exception:" + ex.Message + "]";
-                result.CheckResult = HealthCheckResultType.Unhealthy;
+                result.CheckResult = HealthCheckResultType.Failed;
             }
             return result;
         }

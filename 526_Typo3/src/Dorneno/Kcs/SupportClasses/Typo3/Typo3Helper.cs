@@ -182,7 +182,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
                     // The caption comes from the resource named
                     // "<ObjectSource>.HandlerSettingName".
                     productDto.ObjectSourceCaption = Resources.ToString(productDto.ObjectSource + ".HandlerSettingName");
-                    productDto.RelatedEntityFqdn = EntityFqdn.Dorneno_Syntergration_Entities_Product_Product;
+                    productDto.RelatedEntityFqdn = EntityFqdn.Product;
 
                 }
             }
@@ -206,7 +206,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
 
                 productDto.ObjectSourceCaption = Resources.ToString(productDto.ObjectSource + ".HandlerSettingName");
                 productDto.SourceApplicationDeeplink= GetXpathString(entry, "link");
-                productDto.RelatedEntityFqdn = EntityFqdn.Dorneno_Syntergration_Entities_Product_Product;
+                productDto.RelatedEntityFqdn = EntityFqdn.Product;
 
             }
 
@@ -229,7 +229,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
                     {
                         var productRelationDto = new EntityRelationDto
                         {
-                            EntityType = EntityFqdn.Dorneno_Syntergration_Entities_Product_Product,
+                            EntityType = EntityFqdn.Product,
                             EntitySource = _objectSource, 
                             EntityId = GetXpathString(entryNode, "id")
                         };
@@ -251,7 +251,7 @@ namespace Dorneno.Kcs.SupportClasses.Typo3
                     {
                         var relatedEntity = new EntityRelationDto
                         {
-                            EntityType = EntityFqdn.Dorneno_Syntergration_Entities_Faq_Faq
+                            EntityType = EntityFqdn.QuestionAnswer
                         };
 
                         var objectSource = _objectSource;
