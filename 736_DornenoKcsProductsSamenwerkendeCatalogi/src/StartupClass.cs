@@ -1,0 +1,26 @@
+using Dorneno.Kcs.Products.Messages;
+using Rebus.Bus;
+using RebusHost;
+
+namespace Dorneno.Kcs.Products.SamenwerkendeCatalogi
+{
+    /// <summary>
+    /// Runs once the bus has started: subscribes to the product requests its handlers answer.
+    /// </summary>
+    public class StartupClass : IWantToRunAfterStartingTheBus
+    {
+        private readonly IBus _bus;
+
+        public StartupClass(IBus bus)
+        {
+            _bus = bus;
+        }
+
+        public void Start()
+        {
+            _bus.Subscribe<SearchProductRequest>();
+            _bus.Subscribe<FetchProductDetailRequest>();
+            _bus.Subscribe<SearchRelatedProductToNative>();
+        }
+    }
+}
