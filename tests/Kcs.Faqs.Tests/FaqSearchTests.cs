@@ -42,6 +42,9 @@ namespace Kcs.Faqs.Tests
         public readonly ConcurrentDictionary<string, string> SimSite = new ConcurrentDictionary<string, string>();
         public readonly ConcurrentDictionary<string, string> GxPublic = new ConcurrentDictionary<string, string>();
         public readonly ConcurrentDictionary<string, string> GxPublicRelated = new ConcurrentDictionary<string, string>();
+        public readonly ConcurrentDictionary<string, string> Typo3Products = new ConcurrentDictionary<string, string>();
+        public readonly ConcurrentDictionary<string, string> Typo3Related = new ConcurrentDictionary<string, string>();
+        public readonly ConcurrentDictionary<string, string> Catalogue = new ConcurrentDictionary<string, string>();
         public const string EmbraceApiKey = "embrace-test-key";
         public string BaseUrl { get; }
 
@@ -118,6 +121,28 @@ namespace Kcs.Faqs.Tests
                 string related;
                 body = "<product><id>" + id + "</id><title>" + SecurityElement.Escape(GxPublic[id]) + "</title><gerelateerdeproducten>"
                     + (GxPublicRelated.TryGetValue(id, out related) ? "<id>" + related + "</id>" : "") + "</gerelateerdeproducten></product>";
+            }
+            else if (context.Request.Url.AbsolutePath.StartsWith("/typo3/product/") && Typo3Products.ContainsKey(context.Request.Url.AbsolutePath.Substring("/typo3/product/".Length)))
+            {
+                // A product page of the site as XML, with its short description and related products.
+                var id = context.Request.Url.AbsolutePath.Substring("/typo3/product/".Length);
+                string related;
+                body = "<product><id>" + id + "</id><name>" + SecurityElement.Escape(Typo3Products[id]) + "</name><shortDescription>About " + SecurityElement.Escape(Typo3Products[id])
+                    + "</shortDescription><relatedProducts>" + (Typo3Related.TryGetValue(id, out related) ? "<product><id>" + related + "</id></product>" : "") + "</relatedProducts></product>";
+            }
+            else if (context.Request.Url.AbsolutePath.StartsWith("/sc/"))
+            {
+                // The government product catalogue's search service: the products whose title holds
+                // the keyword, or the one with the product id, as scproduct records.
+                var keyword = (context.Request.QueryString["keyword"] ?? "").ToLowerInvariant();
+                var productId = context.Request.QueryString["productID"];
+                body = "<searchRetrieveResponse xmlns:overheidproduct=\"http://standaarden.overheid.nl/product/terms/\" xmlns:dcterms=\"http://purl.org/dc/terms/\"><records>"
+                    + string.Concat(Catalogue.Where(p => productId != null ? p.Key == productId : keyword.Length > 0 && p.Value.ToLowerInvariant().Contains(keyword)).Select(p =>
+                        "<record><overheidproduct:scproduct><overheidproduct:meta><overheidproduct:owmskern><dcterms:identifier>" + BaseUrl + "sc/p/" + p.Key + "</dcterms:identifier><dcterms:title>"
+                        + SecurityElement.Escape(p.Value) + "</dcterms:title></overheidproduct:owmskern><overheidproduct:scmeta><overheidproduct:productID>" + p.Key
+                        + "</overheidproduct:productID></overheidproduct:scmeta></overheidproduct:meta><overheidproduct:body><overheidproduct:productHTML>&lt;p&gt;About "
+                        + SecurityElement.Escape(SecurityElement.Escape(p.Value)) + "&lt;/p&gt;</overheidproduct:productHTML></overheidproduct:body></overheidproduct:scproduct></record>"))
+                    + "</records></searchRetrieveResponse>";
             }
             else
             {
@@ -205,7 +230,18 @@ namespace Kcs.Faqs.Tests
             gxPublic.First(s => s.Name == "OPENSEARCHURL").Value = KnowledgeBases.BaseUrl + "gxpublic/search?query=%QUERY%";
             gxPublic.First(s => s.Name == "XMLURL").Value = KnowledgeBases.BaseUrl + "gxpublic/product?objectid=%ID%";
             gxPublic.First(s => s.Name == "BASEURL").Value = KnowledgeBases.BaseUrl + "gxpublic";
-            var settings = typo3.Concat(embrace).Concat(sduVind).Concat(simSite).Concat(gxPublic).ToList();
+            var typo3Products = new Dorneno.Kcs.Products.Typo3.DefaultConfigurationSettings().GetSettingsList();
+            typo3Products.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
+            typo3Products.First(s => s.Name == "XMLURL").Value = KnowledgeBases.BaseUrl + "typo3/product/%ID%";
+            typo3Products.First(s => s.Name == "BASEURL").Value = KnowledgeBases.BaseUrl + "typo3";
+            // Stored encrypted: empty values can't be read back, so the certificate API's client is entered too.
+            typo3Products.First(s => s.Name == "CERTIFICATEAPICLIENTID").Value = "kcs";
+            typo3Products.First(s => s.Name == "CERTIFICATEAPICLIENTSECRET").Value = Convert.ToBase64String(Encoding.UTF8.GetBytes("kcs"));
+            var catalogue = new Dorneno.Kcs.Products.SamenwerkendeCatalogi.DefaultConfigurationSettings().GetSettingsList();
+            catalogue.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
+            catalogue.First(s => s.Name == "OPENSEARCHURL").Value = KnowledgeBases.BaseUrl + "sc/search?keyword=%QUERY%";
+            catalogue.First(s => s.Name == "XMLURL").Value = KnowledgeBases.BaseUrl + "sc/search?productID=%ID%";
+            var settings = typo3.Concat(embrace).Concat(sduVind).Concat(simSite).Concat(gxPublic).Concat(typo3Products).Concat(catalogue).ToList();
             foreach (var setting in settings.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
             {
                 // Stored encrypted, as the configuration manager's import does.
@@ -235,6 +271,16 @@ namespace Kcs.Faqs.Tests
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
                 && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.sduvind") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.simsite") && ReadShared(subscriptions).Contains("dorneno.kcs.products.gxpublic")))
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+            // Started once the others' subscriptions are stored, as the two Coordinators write the
+            // one subscriptions file: ready once the Coordinator has stored each request they take.
+            Start("Dorneno.Kcs.Products.Typo3.exe", environment);
+            Start("Dorneno.Kcs.Products.SamenwerkendeCatalogi.exe", environment);
+            while (watch.Elapsed < TimeSpan.FromSeconds(150) && _programs.All(p => !p.HasExited)
+                && !(Subscribed(subscriptions, "FetchProductDetailRequest", "dorneno.kcs.products.typo3") && Subscribed(subscriptions, "SearchProductRequest", "dorneno.kcs.products.samenwerkendecatalogi")
+                    && Subscribed(subscriptions, "FetchProductDetailRequest", "dorneno.kcs.products.samenwerkendecatalogi")))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -295,6 +341,12 @@ namespace Kcs.Faqs.Tests
                 start.EnvironmentVariables[pair.Key] = pair.Value;
             }
             _programs.Add(Process.Start(start));
+        }
+
+        static bool Subscribed(string path, string request, string queue)
+        {
+            var topics = JsonConvert.DeserializeObject<Dictionary<string, string[]>>(ReadShared(path)) ?? new Dictionary<string, string[]>();
+            return topics.Any(t => t.Key.StartsWith("Dorneno.Kcs.Products.Messages." + request + ",") && t.Value.Contains(queue));
         }
 
         static string ReadShared(string path)
@@ -512,6 +564,73 @@ namespace Kcs.Faqs.Tests
             var product = Assert.IsType<Dorneno.Kcs.Products.Dtos.ProductDto>(answered.Task.Result.DetailDto);
             Assert.False(product.Partial);
             Assert.Equal("gx-11", Assert.Single(product.RelatedEntityList).EntityId);
+        }
+
+        async Task<Dorneno.Kcs.Products.Dtos.ProductDto> FetchDetail(string id, string source)
+        {
+            var answered = new TaskCompletionSource<Dorneno.Kcs.Products.Messages.FetchProductDetailResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<Dorneno.Kcs.Products.Messages.FetchProductDetailResponse>(r =>
+            {
+                if ((r.DetailDto as Dorneno.Kcs.Products.Dtos.ProductDto)?.Id == id) answered.TrySetResult(r);
+                return Task.CompletedTask;
+            }), HubQueueName.PRODUCT))
+            {
+                await hub.Bus.Publish(new Dorneno.Kcs.Products.Messages.FetchProductDetailRequest
+                {
+                    MessageId = "m-" + id,
+                    UICulture = "nl-NL",
+                    ReturnAddress = HubQueueName.PRODUCT,
+                    PartialDto = new Dorneno.Kcs.Products.Dtos.ProductDto { Id = id, ObjectSource = source, Partial = true },
+                });
+                Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(30))) == answered.Task, "No detail from " + source);
+            }
+            return (Dorneno.Kcs.Products.Dtos.ProductDto)answered.Task.Result.DetailDto;
+        }
+
+        [Fact]
+        public async Task Typo3DetailIsFetchedFromTheSiteWithItsDescriptionAndRelatedProducts()
+        {
+            _programs.KnowledgeBases.Typo3Products["t3-1"] = "Building permit";
+            _programs.KnowledgeBases.Typo3Related["t3-1"] = "t3-2";
+            var product = await FetchDetail("t3-1", "Dorneno.Kcs.Products.Typo3");
+
+            Assert.False(product.Partial);
+            Assert.Contains("About Building permit", Assert.Single(product.Descriptions).Description);
+            Assert.Equal(new[] { "t3-2" }, product.RelatedEntityList.Where(r => r.EntityType == Dorneno.Kcs.Core.Global.EntityFqdn.Product).Select(r => r.EntityId));
+        }
+
+        [Fact]
+        public async Task SamenwerkendeCatalogiSearchFindsTheCatalogueProductsByName()
+        {
+            var word = "licence" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            _programs.KnowledgeBases.Catalogue["sc-1"] = "Market " + word;
+            _programs.KnowledgeBases.Catalogue["sc-2"] = "Dog tax";
+            var answered = new TaskCompletionSource<Dorneno.Kcs.Products.Messages.SearchProductResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<Dorneno.Kcs.Products.Messages.SearchProductResponse>(r =>
+            {
+                if (r.Handler == "Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi.SearchProductHandler") answered.TrySetResult(r);
+                return Task.CompletedTask;
+            }), HubQueueName.PRODUCT))
+            {
+                await hub.Bus.Publish(new Dorneno.Kcs.Products.Messages.SearchProductRequest { MessageId = "m-sc", UICulture = "nl-NL", SearchDto = NameSearch(word) });
+                Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(30))) == answered.Task, "No Samenwerkende Catalogi answer");
+            }
+
+            var product = Assert.Single(answered.Task.Result.ProductDtoList);
+            Assert.Equal("sc-1", product.Id);
+            Assert.Equal("Market " + word, product.Name);
+            Assert.Equal("Dorneno.Kcs.Products.SamenwerkendeCatalogi", product.ObjectSource);
+        }
+
+        [Fact]
+        public async Task SamenwerkendeCatalogiDetailIsFetchedWithTheCataloguesDescription()
+        {
+            _programs.KnowledgeBases.Catalogue["sc-10"] = "Street party permit";
+            var product = await FetchDetail("sc-10", "Dorneno.Kcs.Products.SamenwerkendeCatalogi");
+
+            Assert.False(product.Partial);
+            Assert.Equal("Street party permit", product.Name);
+            Assert.Contains("About Street party permit", Assert.Single(product.Descriptions).Description);
         }
     }
 }
