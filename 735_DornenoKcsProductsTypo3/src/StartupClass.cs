@@ -22,7 +22,8 @@ namespace Dorneno.Kcs.Products.Typo3
 
         public void Start()
         {
-            _bus.Subscribe<FetchProductDetailRequest>();
+            // Each subscription request is sent before the next one.
+            _bus.Subscribe<FetchProductDetailRequest>().Wait();
             _bus.DeferLocal(TimeSpan.FromSeconds(RebusConfigSettings.StartUpDeferTime), new HealthCheckRequest());
         }
     }

@@ -18,9 +18,10 @@ namespace Dorneno.Kcs.Products.SamenwerkendeCatalogi
 
         public void Start()
         {
-            _bus.Subscribe<SearchProductRequest>();
-            _bus.Subscribe<FetchProductDetailRequest>();
-            _bus.Subscribe<SearchRelatedProductToNative>();
+            // Each subscription request is sent before the next one.
+            _bus.Subscribe<SearchProductRequest>().Wait();
+            _bus.Subscribe<FetchProductDetailRequest>().Wait();
+            _bus.Subscribe<SearchRelatedProductToNative>().Wait();
         }
     }
 }
