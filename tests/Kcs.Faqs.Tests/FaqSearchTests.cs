@@ -173,6 +173,7 @@ namespace Kcs.Faqs.Tests
         readonly List<Process> _programs = new List<Process>();
         public KnowledgeBases KnowledgeBases { get; } = new KnowledgeBases();
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-faq-tests-" + Guid.NewGuid().ToString("N"));
+        public string CatalogueFolder => Path.Combine(Folder, "catalogue");
         public string NativeDatabase { get; } = "kcstest_faq_" + Guid.NewGuid().ToString("N").Substring(0, 12);
         public string SduVindWord { get; } = "boat" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
@@ -274,10 +275,14 @@ namespace Kcs.Faqs.Tests
             {
                 System.Threading.Thread.Sleep(200);
             }
-            // Started once the others' subscriptions are stored, as the two Coordinators write the
-            // one subscriptions file: ready once the Coordinator has stored each request they take.
-            Start("Dorneno.Kcs.Products.Typo3.exe", environment);
-            Start("Dorneno.Kcs.Products.SamenwerkendeCatalogi.exe", environment);
+            // Typo3 and Samenwerkende Catalogi with a Products Coordinator of their own, on a queue
+            // folder of their own (beside them on one folder, GXPublic's subscriptions went missing
+            // from the shared file, cause not found): ready once each request they take is stored.
+            var catalogueHost = environment.ToDictionary(p => p.Key, p => p.Key == "REBUS_MSMQ_FOLDER" ? CatalogueFolder : p.Value);
+            Start("Dorneno.Kcs.Products.Coordinator.exe", catalogueHost);
+            Start("Dorneno.Kcs.Products.Typo3.exe", catalogueHost);
+            Start("Dorneno.Kcs.Products.SamenwerkendeCatalogi.exe", catalogueHost);
+            subscriptions = Path.Combine(CatalogueFolder, "subscriptions.json");
             while (watch.Elapsed < TimeSpan.FromSeconds(150) && _programs.All(p => !p.HasExited)
                 && !(Subscribed(subscriptions, "FetchProductDetailRequest", "dorneno.kcs.products.typo3") && Subscribed(subscriptions, "SearchProductRequest", "dorneno.kcs.products.samenwerkendecatalogi")
                     && Subscribed(subscriptions, "FetchProductDetailRequest", "dorneno.kcs.products.samenwerkendecatalogi")))
@@ -298,10 +303,11 @@ namespace Kcs.Faqs.Tests
         /// <summary>
         /// A bus on the web hub's FAQ queue, which sends the FAQ messages to the Coordinator.
         /// </summary>
-        public BuiltinHandlerActivator StartHub(Action<BuiltinHandlerActivator> handlers, string queue = null)
+        public BuiltinHandlerActivator StartHub(Action<BuiltinHandlerActivator> handlers, string queue = null, string folder = null)
         {
             var hub = new BuiltinHandlerActivator();
             handlers(hub);
+            Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", folder ?? Folder);
             Configure.With(hub)
                 .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
                 .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
@@ -309,6 +315,7 @@ namespace Kcs.Faqs.Tests
                 .Subscriptions(s => s.StoreInNDb())
                 .Routing(r => r.TypeBased().MapAssemblyOf<SearchFaqRequest>(CoordinatorQueue))
                 .Start();
+            Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", Folder);
             return hub;
         }
 
@@ -573,7 +580,7 @@ namespace Kcs.Faqs.Tests
             {
                 if ((r.DetailDto as Dorneno.Kcs.Products.Dtos.ProductDto)?.Id == id) answered.TrySetResult(r);
                 return Task.CompletedTask;
-            }), HubQueueName.PRODUCT))
+            }), HubQueueName.PRODUCT, _programs.CatalogueFolder))
             {
                 await hub.Bus.Publish(new Dorneno.Kcs.Products.Messages.FetchProductDetailRequest
                 {
@@ -610,7 +617,7 @@ namespace Kcs.Faqs.Tests
             {
                 if (r.Handler == "Dorneno.Kcs.SupportClasses.SamenwerkendeCatalogi.SearchProductHandler") answered.TrySetResult(r);
                 return Task.CompletedTask;
-            }), HubQueueName.PRODUCT))
+            }), HubQueueName.PRODUCT, _programs.CatalogueFolder))
             {
                 await hub.Bus.Publish(new Dorneno.Kcs.Products.Messages.SearchProductRequest { MessageId = "m-sc", UICulture = "nl-NL", SearchDto = NameSearch(word) });
                 Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(30))) == answered.Task, "No Samenwerkende Catalogi answer");
