@@ -52,14 +52,6 @@ namespace Dorneno.DornenoApp
 			dt.Rows.InsertAt(dr, 0);
 		}
 
-		/// <summary>The live role (ROLE item) of that name (SUBJECT1, in any case); null when there is none.</summary>
-		public static IGaltaNiaRole GetRoleItemByName(App app, string sName)
-		{
-			string sKey = app.DataConn.SqlFirstString(app.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = {0} AND ITEM_DELETED IS NULL AND UPPER(SUBJECT1) = {1}",
-				"ROLE", (sName ?? string.Empty).Trim().ToUpperInvariant())).ConvertNullAndTrim();
-			return sKey.Length == 0 ? null : Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, app, "ROLE") as IGaltaNiaRole;
-		}
-
 		/// <summary>The XML of a role link: one "linkrole" element with the entries as attributes.</summary>
 		public static void GenerateLinkRoleXML(StringDictionary sdLinkRole, ref XmlDocument xdLinkData)
 		{
