@@ -235,7 +235,7 @@ namespace Dorneno.Integrations.Admin.Services
             {
                 // The missing-instance exception is caught below and only logged, so callers never
                 // see it.
-                Integration instance = this.GetIntegration(instanceId, false, true);
+                Models.Integration instance = this.GetIntegration(instanceId, false, true);
 
                 if (instance == null)
                     throw new Exception(string.Format("Instance not found for InstanceId:'{0}'", instanceId)); 
@@ -257,7 +257,7 @@ namespace Dorneno.Integrations.Admin.Services
         /// Delete debug logs from database for given instance id
         /// </summary>
         /// <param name="instance">instance to delete application DEBUG logs</param>
-        private void DeleteDebugApplicationLog(Integration instance)
+        private void DeleteDebugApplicationLog(Models.Integration instance)
         {
             try
             {
@@ -282,7 +282,7 @@ namespace Dorneno.Integrations.Admin.Services
         /// Delete debug log files for each configurated components
         /// </summary>
         /// <param name="instance">instance to delete debug log files </param>
-        private void DeleteLogFiles(Integration instance)
+        private void DeleteLogFiles(Models.Integration instance)
         {
             try
             {
@@ -348,7 +348,7 @@ namespace Dorneno.Integrations.Admin.Services
         /// Delete connectMapping log files
         /// </summary>
         /// <param name="instance">instance to delete debug logs</param>
-        private void DeleteConnectMappingLogs(Integration instance)
+        private void DeleteConnectMappingLogs(Models.Integration instance)
         {
             logger.DebugFormat("Deleting ConnectMapping Logs..");
 
@@ -430,7 +430,7 @@ namespace Dorneno.Integrations.Admin.Services
             if (integ != null)
             {
                 logger.DebugFormat("Get Configuration file  for {0} integration ", integ.Name);
-                retValue = Utility.GetCommonConfigurationFilePath(integ.InstallPath);
+                retValue = Configuration.Utility.GetCommonConfigurationFilePath(integ.InstallPath);
             }
             else
                 logger.DebugFormat("No integration instance found with id {0} ", instanceId);

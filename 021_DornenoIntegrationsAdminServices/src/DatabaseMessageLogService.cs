@@ -130,5 +130,30 @@ namespace Dorneno.Integrations.Admin.Services
 
             Logger.DebugFormat("Successfully added MessageLogRel.");
         }
+
+        /// <summary>Sets the unique ids of a session's detail row, adding the row when it has none.</summary>
+        public void UpdateMessageDetails(string sessionId, string uniqueId1, string uniqueId2)
+        {
+            var messageLog = Get(sessionId);
+            if (messageLog == null)
+                return;
+            var detail = MessageLogDetails.Get(messageLog.Id);
+            if (detail == null)
+            {
+                MessageLogDetails.Add(new MessageLogDetail { MessageLogId = messageLog.Id, UniqueId1 = uniqueId1, UniqueId2 = uniqueId2 });
+            }
+            else
+            {
+                detail.UniqueId1 = uniqueId1;
+                detail.UniqueId2 = uniqueId2;
+                MessageLogDetails.Edit(detail, messageLog.Id);
+            }
+        }
+
+        public MessageLogDetail GetMessageLogDetails(string messageLogId)
+        {
+            int id;
+            return int.TryParse(messageLogId, out id) ? MessageLogDetails.Get(id) : null;
+        }
     }
 }

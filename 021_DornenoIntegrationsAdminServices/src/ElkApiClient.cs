@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
-using Dorneno.Integrations.Admin.Services.Interface;
 using Dorneno.Integrations.Admin.Utility;
 using log4net;
 

@@ -229,7 +229,7 @@ namespace Dorneno.Integrations.Admin.Services
         }
 
         
-        public string GetMessageLogPath(Integration integration, Module module)
+        public string GetMessageLogPath(Models.Integration integration, Module module)
         {
             var cacheKey = string.Format(CACHEKEY_MESSAGELOGPATH + "_" + integration.GUID + "_" + module.ShortName);
             var messageLogPath = CacheManager.Get<string>(cacheKey);
@@ -244,7 +244,7 @@ namespace Dorneno.Integrations.Admin.Services
             return messageLogPath;
         }
 
-        private string PrivateGetMessageLogPath(Integration integration, Module module)
+        private string PrivateGetMessageLogPath(Models.Integration integration, Module module)
         {           
             // First check appsettings for "install path override"
             var appSettingInstallPath = ConfigurationManager.AppSettings[integration.GUID + "_InstallPath"]?.ToString();

@@ -9,6 +9,6 @@ namespace Dorneno.Integrations.Admin.Services
     /// </summary>
     public interface ICleanUpBusProvider
     {
-        IBus GetBus(Integration integration);
+        IBus GetBus(Models.Integration integration);
     }
 }

@@ -14,7 +14,7 @@ namespace Dorneno.Integrations.Admin.Services
     {
         XElement Get(string sessionId, MessageType messageType, bool includeFileContent = false);
         XElement Get(MessageLog messageLog, MessageType messageType, bool includeFileContent = false);
-        string GetMessageLogPath(Integration integration, Module module);
+        string GetMessageLogPath(Models.Integration integration, Module module);
         bool DeleteBefore(DateTime timeStamp);
     }
 }

@@ -126,7 +126,7 @@ namespace Dorneno.Integrations.Admin.Services
 
                 // A null result here gives status NEW, which is the only status an install
                 // accepts.
-                Integration integration = GetIntegration(configuration.InstanceId);
+                Models.Integration integration = GetIntegration(configuration.InstanceId);
                 ValidatePackage(package, integration, PackageStatus.NEW, InstallationAction.Install);
 
                 // Only one default (unnamed) instance is allowed per product. Any existing
@@ -134,7 +134,7 @@ namespace Dorneno.Integrations.Admin.Services
                 if (!useInstanceName)
                     ValidateDefaultInstallation(configuration);
 
-                Integration newIntegration = installationManager.Install(package, configuration, useInstanceName);
+                Models.Integration newIntegration = installationManager.Install(package, configuration, useInstanceName);
                 if (newIntegration == null)
                     throw new Exception("Failed to install integration");
 
@@ -197,9 +197,9 @@ namespace Dorneno.Integrations.Admin.Services
                 IntegrationPackage package = GetIntegrationPackage(Token);
                 // The package version must be strictly higher than the installed one to count as
                 // UPGRADE.
-                Integration existingIntegration = GetIntegration(instanceId);
+                Models.Integration existingIntegration = GetIntegration(instanceId);
                 ValidatePackage(package, existingIntegration, PackageStatus.UPGRADE, InstallationAction.Upgrade);
-                Integration newIntegration = installationManager.Upgrade(existingIntegration, package);
+                Models.Integration newIntegration = installationManager.Upgrade(existingIntegration, package);
                 if (newIntegration == null)
                     throw new Exception("Failed to upgrade integration.");
 
@@ -238,7 +238,7 @@ namespace Dorneno.Integrations.Admin.Services
 
                 Token = token;
                 ProgressChanged("Preparing...", 0);
-                Integration integration = GetIntegration(instanceId);
+                Models.Integration integration = GetIntegration(instanceId);
                 bool success = installationManager.Uninstall(integration);
                 if (!success)
                     throw new Exception("Failed to upgrade integration.");
@@ -279,7 +279,7 @@ namespace Dorneno.Integrations.Admin.Services
             }
         }
 
-        private void ValidatePackage(IntegrationPackage package, Integration integration, PackageStatus expectedStatus, InstallationAction currentAction)
+        private void ValidatePackage(IntegrationPackage package, Models.Integration integration, PackageStatus expectedStatus, InstallationAction currentAction)
         {
             ProgressChanged("Validating Package...", 0);
 
@@ -335,7 +335,7 @@ namespace Dorneno.Integrations.Admin.Services
         /// System.Version: 1.2.10 is above 1.2.9, and "1.2" is below "1.2.0" because a missing
         /// build part sorts lowest. A parse failure is logged and gives INVALID.
         /// </summary>
-        private PackageStatus GetInstallationStatus(IntegrationPackage package, Integration integration)
+        private PackageStatus GetInstallationStatus(IntegrationPackage package, Models.Integration integration)
         {
             var packageStatus = PackageStatus.INVALID;
             try
@@ -366,13 +366,13 @@ namespace Dorneno.Integrations.Admin.Services
         /// Inserts/Update integration into the database.
         /// </summary>
         /// <param name="integration">The integration.</param>
-        private Integration InsertUpdateIntegration(Integration integration)
+        private Models.Integration InsertUpdateIntegration(Models.Integration integration)
         {
             logger.Debug("InsertUpdateIntegration : Start");
 
             // Deleted rows are included so that reinstalling an uninstalled GUID updates the old
             // row instead of adding a second one. Setting IsDeleted to null undeletes it.
-            Integration oldIntegration = GetIntegration(integration.GUID, includeDeleted: true);
+            Models.Integration oldIntegration = GetIntegration(integration.GUID, deleted: true);
             if (oldIntegration == null)
             {
                 if (InsertIntegration(integration))
@@ -395,14 +395,14 @@ namespace Dorneno.Integrations.Admin.Services
             return integration;
         }
 
-        private Integration DeleteIntegration(Integration integration)
+        private Models.Integration DeleteIntegration(Models.Integration integration)
         {
-            Integration deletedIntegration = null;
+            Models.Integration deletedIntegration = null;
             logger.Debug("DeleteIntegration : Start");
 
             // Deleted rows are not looked up, so an already deleted integration returns null and
             // nothing is marked.
-            Integration oldIntegration = GetIntegration(integration.GUID);
+            Models.Integration oldIntegration = GetIntegration(integration.GUID);
             if (oldIntegration != null)
             {
                 bool result = MarkAsDelete(oldIntegration);

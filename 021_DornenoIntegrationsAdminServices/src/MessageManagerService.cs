@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using Dorneno.Integrations.Admin.Models;
+using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Common;
 using Dorneno.Integrations.Common.Extensions;
 using Dorneno.Integrations.ExternalData.Messages;

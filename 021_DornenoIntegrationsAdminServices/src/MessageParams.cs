@@ -9,7 +9,7 @@ namespace Dorneno.Integrations.Admin.Services
     /// </summary>
     public class MessageParams
     {
-        public Integration Integration { get; set; }
+        public Models.Integration Integration { get; set; }
         public Module Module { get; set; }
         public MessageDto Msg { get; set; }
         public XElement RequestXml { get; set; }

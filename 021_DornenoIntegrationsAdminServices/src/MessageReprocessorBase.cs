@@ -45,7 +45,7 @@ namespace Dorneno.Integrations.Admin.Services
         /// <summary>
         /// Logs the message in database
         /// </summary>
-        protected void LogMessage(string message, Integration integration, Module module, string sessionId, MessageDto msg, MessageType msgType)
+        protected void LogMessage(string message, Models.Integration integration, Module module, string sessionId, MessageDto msg, MessageType msgType)
         {
             Message logMsg = new Message
             {
@@ -136,7 +136,7 @@ namespace Dorneno.Integrations.Admin.Services
                 SessionId = sessionId
             };
 
-            Integration integration = Integrations.Get(messageDto.InstanceId);
+            Models.Integration integration = Integrations.Get(messageDto.InstanceId);
             if (integration == null)
                 throw new InvalidOperationException("Unable to find Integration for instance-" + messageDto.InstanceId);
             messageParams.Integration = integration;
@@ -258,7 +258,7 @@ namespace Dorneno.Integrations.Admin.Services
         /// Prefix "stufzkn" with instance "Prod" gives "stufzkn-prod". A null integration or an
         /// empty instance name gives the bare prefix.
         /// </summary>
-        private static string GetHost(string hostPrefix, Integration integration)
+        private static string GetHost(string hostPrefix, Models.Integration integration)
         {
             return
                 integration is not null && !string.IsNullOrWhiteSpace(integration.InstanceName)

@@ -1,5 +1,4 @@
 using Dorneno.Integrations.Admin.Common;
-using Dorneno.Integrations.Common.Configuration;
 using System;
 using System.IO;
 using System.Reflection;

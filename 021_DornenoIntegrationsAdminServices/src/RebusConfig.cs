@@ -3,7 +3,7 @@ using System;
 
 namespace Dorneno.Integrations.Admin.Services 
 {
-     public class RebusConfig : IDetermineMessageOwnership
+     public class RebusConfig
      {
         private string m_sWorkerRoleEndpoint;
         /// <summary>

@@ -14,7 +14,7 @@ namespace Dorneno.Integrations.Admin.Services
     /// Collects bus replies in one static list shared by all instances. Waiters are woken through a
     /// monitor on lockObject.
     /// </summary>
-    public class ResponseHandler : IResponseHandler
+    public class ResponseHandler : IResponseHandler, IHandleMessages<BaseMessage>
     {
         static ILog logger = log4net.LogManager.GetLogger(typeof(ResponseHandler));
 

@@ -7,7 +7,7 @@ using System.Linq;
 using Dorneno.Integration.Admin.Repositories;
 using Dorneno.Integrations.Admin.Models;
 using Dorneno.Integrations.Common.Caching;
-using Dorneno.Integrations.DataLayer;
+
 using Dorneno.Integrations.Models;
 using log4net;
 

@@ -2,7 +2,6 @@ using Dorneno.Integrations.Admin.Models;
 using Dorneno.Integrations.Admin.Utility;
 using Dorneno.Integrations.Base;
 using Dorneno.Integrations.Base.Dtos;
-using Dorneno.Integrations.Base.sender;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.DataLayer;
 using log4net;
@@ -99,7 +98,7 @@ namespace Dorneno.Integrations.Admin.Services
             return app;
         }
 
-        private Vendor GetVendor(Integration integration, string application)
+        private Vendor GetVendor(Models.Integration integration, string application)
         {
             Vendor vendor = MessageProcessorHelper.GetConfigurations(integration)
                                    .GetVendors()

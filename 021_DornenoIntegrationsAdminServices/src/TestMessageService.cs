@@ -39,7 +39,7 @@ namespace Dorneno.Integrations.Admin.Services
             var response = new TestResponse();
             try {
                 stopWatch.Start();
-                response.Content = WebUtil.SendSoapRequest(requestxml, request.Url, action);
+                response.Content = WebUtil.SendSoapRequest(requestxml, request.Url, action, "POST", "text/xml; charset=utf-8", null, null);
                 stopWatch.Stop();
                 response.Success = true;
                 logger.Debug("Sent message successfully.");

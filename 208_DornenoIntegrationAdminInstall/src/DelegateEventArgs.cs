@@ -13,6 +13,7 @@ namespace Dorneno.Integration.Admin.Install
         Error,
         Info,
         Warn,
-        Fatal
+        Fatal,
+        Warning = Warn
     }
 }

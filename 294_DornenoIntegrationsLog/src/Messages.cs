@@ -15,7 +15,8 @@ namespace Dorneno.Integrations.Log
         Response,
         Fault,
         Acknowledgement,
-        Notification
+        Notification,
+        Error
     }
 
     /// <summary>

@@ -99,3 +99,214 @@ namespace Dorneno.Integrations.Admin.Dtos.RESTAPI
         public CompanyFields fields { get; set; }
     }
 }
+
+namespace Dorneno.Integrations.Admin.Dtos
+{
+    using System.Collections.Generic;
+
+    /// <summary>A message to send to an integration's endpoint from the test page.</summary>
+    public class TestRequest
+    {
+        public string Content { get; set; }
+        public string Url { get; set; }
+    }
+
+    /// <summary>What the endpoint answered a test message.</summary>
+    public class TestResponse
+    {
+        public string Content { get; set; }
+        public bool Success { get; set; }
+        public string Error { get; set; }
+        public double ResponseTime { get; set; }
+    }
+
+    /// <summary>The failed messages of one integration to send again.</summary>
+    public class ReprocessFailureMessage
+    {
+        public string InstanceId { get; set; }
+        public List<string> FailSessionIds { get; set; }
+    }
+
+    /// <summary>One global setting of the admin.</summary>
+    public class Setting
+    {
+        public string Name { get; set; }
+        public string Value { get; set; }
+    }
+
+    /// <summary>How a list of the document system's entities is to be read.</summary>
+    public class Parameters
+    {
+    }
+}
+
+namespace Dorneno.Integrations.Admin.Dtos.Events
+{
+    public enum ProgressAction
+    {
+        Delete,
+        Download,
+        ReprocessFailure
+    }
+
+    public enum ProgressStatus
+    {
+        Started,
+        InProgress,
+        Success,
+        Completed,
+        Exception,
+        Aborted
+    }
+
+    /// <summary>How far a long-running admin action (clean-up, download, reprocessing) got.</summary>
+    public class ProgressEventArgs : EventArgs
+    {
+        public ProgressEventArgs(int recordsProcessed, int totalRecords, ProgressAction actionType, DateTime startTime, ProgressStatus status,
+            int failedRecords = 0, string message = null, bool errorOccurred = false, int actualRecordsCount = 0)
+        {
+            RecordsProcessed = recordsProcessed;
+            TotalRecords = totalRecords;
+            ActionType = actionType;
+            StartTime = startTime;
+            Status = status.ToString();
+            FailedRecords = failedRecords;
+            Message = message;
+            ErrorOccurred = errorOccurred;
+            ActualRecordsCount = actualRecordsCount;
+        }
+
+        public int RecordsProcessed { get; set; }
+        public int TotalRecords { get; set; }
+        public ProgressAction ActionType { get; set; }
+        public DateTime StartTime { get; set; }
+        /// <summary>A ProgressStatus by name.</summary>
+        public string Status { get; set; }
+        public int FailedRecords { get; set; }
+        public string Message { get; set; }
+        public bool ErrorOccurred { get; set; }
+        public int ActualRecordsCount { get; set; }
+    }
+
+    public delegate void BulkReprocessMessageProgressHandler(ProgressEventArgs e);
+
+    public delegate void CleanupProgressHandler(ProgressEventArgs e);
+
+    public delegate void RestApiProgressHandler(ProgressEventArgs e);
+}
+
+namespace Dorneno.Integrations.Admin.Dtos.RESTAPI
+{
+    using System.Collections.Generic;
+
+    /// <summary>The document system's OAuth token answer.</summary>
+    public class RESTToken
+    {
+        public string access_token { get; set; }
+        public string refresh_token { get; set; }
+        public string token_type { get; set; }
+        public int expires_in { get; set; }
+    }
+
+    /// <summary>A page of the document system's citizens.</summary>
+    public class CitizenResponse
+    {
+        public int count { get; set; }
+        public List<CitizenContent> content { get; set; }
+    }
+
+    /// <summary>A page of the document system's companies.</summary>
+    public class CompanyResponse
+    {
+        public int count { get; set; }
+        public List<CompanyContent> content { get; set; }
+    }
+
+    public class EntityFields
+    {
+        public bool? isProcessed { get; set; }
+    }
+
+    public class EntityContent
+    {
+        public string key { get; set; }
+        public EntityFields fields { get; set; }
+    }
+
+    public class Link
+    {
+        public string rel { get; set; }
+        public string href { get; set; }
+    }
+
+    /// <summary>An item of the document system with its links, or the items behind one link.</summary>
+    public class EntityResponse
+    {
+        public int count { get; set; }
+        public List<EntityContent> content { get; set; } = new List<EntityContent>();
+        public List<Link> links { get; set; } = new List<Link>();
+    }
+
+    /// <summary>The signed-in user's session of the document system.</summary>
+    public class Session
+    {
+        public string userItemKey { get; set; }
+        public string fullName { get; set; }
+    }
+
+    public class UserFields
+    {
+        /// <summary>The administrative-rights flag of a user item.</summary>
+        public bool bol1 { get; set; }
+    }
+
+    public class User
+    {
+        public string key { get; set; }
+        public UserFields fields { get; set; }
+    }
+
+    /// <summary>A filter of the ZGW audit messages, and one audit message.</summary>
+    public class ZgwMessageDto
+    {
+        public string Uuid { get; set; }
+        public string Source { get; set; }
+        public string ApplicationId { get; set; }
+        public string Action { get; set; }
+        public int? HttpResult { get; set; }
+        public string ResourceObjectType { get; set; }
+        public DateTime? AuditDate { get; set; }
+        public DateTime? StartDate { get; set; }
+        public DateTime? EndDate { get; set; }
+        public int Page { get; set; }
+    }
+
+    /// <summary>One page of the ZGW audit messages.</summary>
+    public class ZgwMessageResponseDto
+    {
+        public List<ZgwMessageDto> Records { get; set; } = new List<ZgwMessageDto>();
+        public int TotalCount { get; set; }
+        public int FixedPageSize { get; set; }
+    }
+}
+
+namespace Dorneno.Integrations.Admin.Dtos
+{
+    /// <summary>
+    /// A package against what is installed. The installer library (019) names the same states in
+    /// its own words, which stand here as the same values.
+    /// </summary>
+    public enum PackageStatus
+    {
+        INVALID,
+        NEW,
+        EXISTING,
+        UPGRADE,
+        DOWNGRADE,
+        Unknown = INVALID,
+        Install = NEW,
+        AlreadyExist = EXISTING,
+        Upgrade = UPGRADE,
+        CanNotInstall = DOWNGRADE
+    }
+}

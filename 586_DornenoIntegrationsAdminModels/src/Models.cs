@@ -20,7 +20,8 @@ namespace Dorneno.Integrations.Admin.Models
         public string InstallPath { get; set; }
         public string PackagePath { get; set; }
         public string MetadataXml { get; set; }
-        public bool IsDeleted { get; set; }
+        /// <summary>"TRUE" once the integration is removed (kept as a text flag in the table).</summary>
+        public string IsDeleted { get; set; }
     }
 
     /// <summary>
@@ -43,25 +44,38 @@ namespace Dorneno.Integrations.Admin.Models
     public class GlobalVar
     {
         [Key]
-        public int Id { get; set; }
+        public string sessionVariable { get; set; }
+        public string SessionValue { get; set; }
     }
 
     public class Progress
     {
         [Key]
-        public int Id { get; set; }
+        public string ID { get; set; }
+        public string ProcessId { get; set; }
+        public int ProgressPercentage { get; set; }
+        public string Message { get; set; }
+        public string timestamp { get; set; }
+        public string Status { get; set; }
+        public string Remark { get; set; }
     }
 
     public class IntegrationAudit
     {
         [Key]
-        public int Id { get; set; }
+        public string ProcessId { get; set; }
+        public string Action { get; set; }
+        public string Status { get; set; }
+        public string Timestamp { get; set; }
+        public string Remark { get; set; }
     }
 
     public class Product
     {
         [Key]
-        public int Id { get; set; }
+        public string ProductID { get; set; }
+        public string Name { get; set; }
+        public string FTPPath { get; set; }
     }
 
     public class MessageContent
@@ -73,18 +87,50 @@ namespace Dorneno.Integrations.Admin.Models
     public class Module
     {
         [Key]
+        public string ShortName { get; set; }
+        public string Name { get; set; }
+        public string ProductId { get; set; }
+        /// <summary>1 for a module that serves requests, 0 for one that sends them.</summary>
+        public int IsServer { get; set; }
+        public string MessageLogPath { get; set; }
+    }
+}
+
+namespace Dorneno.Integrations.Admin.Models
+{
+    using Dorneno.Integrations.Models;
+
+    /// <summary>A logged message as the admin lists it.</summary>
+    public class MessageDto
+    {
         public int Id { get; set; }
+        public string InstanceId { get; set; }
+        public string SessionId { get; set; }
+        public string ModuleId { get; set; }
+        public DateTime MessageDate { get; set; }
+        public double ResponseTime { get; set; }
+        public MessageStatus Status { get; set; }
+        public string StUFType { get; set; }
+        public string StatusTypeName { get; set; }
+        public string MessageTypeName { get; set; }
+        public int IsServer { get; set; }
+        public string Integration { get; set; }
+        public Dorneno.Integrations.Base.Dtos.SystemDto Sender { get; set; }
+        public Dorneno.Integrations.Base.Dtos.SystemDto Receiver { get; set; }
+        public string UniqueId1 { get; set; }
+        public string UniqueId2 { get; set; }
     }
 
-    public class MessageLogRel
+    /// <summary>A package version on the download server.</summary>
+    public class Package : IComparable<Package>
     {
-        [Key]
-        public int Id { get; set; }
-    }
+        public string Version { get; set; }
+        public string FTPPath { get; set; }
 
-    public class ItemCleanUp
-    {
-        [Key]
-        public int Id { get; set; }
+        /// <summary>Packages are ordered by version number (1.10 after 1.9).</summary>
+        public int CompareTo(Package other)
+        {
+            return new Version(Version).CompareTo(new Version(other.Version));
+        }
     }
 }

@@ -101,6 +101,13 @@ namespace Microsoft.Web.Administration
         /// <summary>No IIS sites exist here: the collection is empty.</summary>
         public List<Site> Sites { get; } = new List<Site>();
 
+        private readonly Configuration applicationHostConfiguration = new Configuration();
+
+        public Configuration GetApplicationHostConfiguration()
+        {
+            return applicationHostConfiguration;
+        }
+
         public void CommitChanges()
         {
         }

@@ -1,3 +1,4 @@
+using Dorneno.Generic;
 using Dorneno.Integrations.Admin.Dtos;
 using Dorneno.Integrations.Admin.Entities;
 using Dorneno.Integrations.Admin.Models;
@@ -82,7 +83,7 @@ namespace Dorneno.Integrations.Admin.InstallerLib
         public static void RestoreBackupFile(string integrationName, string instanceName, string backupPath)
         {
             string integrationInstallPath = GetIntegrationInstallPath(integrationName, instanceName);
-            InstallManager.FileCompressor.UnZipFile(backupPath, integrationInstallPath, true);
+            Utility.InstallManager.FileCompressor.UnZipFile(backupPath, integrationInstallPath, true);
         }
 
         #region Private functions

@@ -1,3 +1,4 @@
+using Dorneno.Generic;
 using Dorneno.Integration.Admin.Install;
 using Dorneno.Integrations.Admin.Common;
 using Dorneno.Integrations.Admin.Dtos;

@@ -1,0 +1,33 @@
+// The integration admin's tables beside the message log that its services (021) use and the first
+// commit declares nowhere: written from their callers, with the members they use.
+using System.ComponentModel.DataAnnotations;
+
+namespace Dorneno.Integrations.Models
+{
+    /// <summary>Links a message that created child messages to each child.</summary>
+    public class MessageLogRel
+    {
+        [Key]
+        public int Id { get; set; }
+        public string ParentSessionID { get; set; }
+        public string ChildSessionID { get; set; }
+    }
+
+    /// <summary>A citizen or company queued for clean-up.</summary>
+    public class ItemCleanUp
+    {
+        [Key]
+        public int Id { get; set; }
+        public string Key { get; set; }
+        public int EntityType { get; set; }
+        public string ProductId { get; set; }
+    }
+
+    /// <summary>The kind of entity a clean-up works on.</summary>
+    public enum EntityType
+    {
+        All,
+        Citizen,
+        Company
+    }
+}
