@@ -9,7 +9,7 @@ using System.Threading;
 
 namespace Dorneno.Integrations.Admin.Background
 {
-    public partial class BackgroundService : ServiceBase
+    public partial class BackgroundService
     {
         private static readonly ILog _logger = LogManager.GetLogger(typeof(BackgroundService));
         

@@ -1,5 +1,6 @@
 using log4net;
 using Dorneno.Integrations.Admin.Models;
+using Dorneno.Integrations.Base.Dtos;
 using System;
 using System.Linq;
 using System.Xml.Linq;

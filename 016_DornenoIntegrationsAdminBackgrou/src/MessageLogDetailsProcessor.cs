@@ -22,7 +22,7 @@ namespace Dorneno.Integrations.Admin.Background
         private static readonly ILog logger = LogManager.GetLogger(typeof(PrepareMessageLogDetails));
 
         private ServiceContext context;
-        private IMessageContentService messageContentService;
+        private Services.IMessageContentService messageContentService;
         private const string LASTPROCESSEDMESSAGESEQUENCE = "BG_LAST_PROCESSED_MESSAGE_SEQUENCE";
         private const string PROCESSMESSAGEBATCHSIZE = "BG_PROCESS_MESSAGE_BATCH_SIZE";
 
@@ -46,7 +46,7 @@ namespace Dorneno.Integrations.Admin.Background
         /// <summary>
         /// Created on first use and reused for the lifetime of this processor.
         /// </summary>
-        private IMessageContentService MessageContentService => messageContentService ?? (messageContentService = MessageContentServiceFactory.GetInstance(context));
+        private Services.IMessageContentService MessageContentService => messageContentService ?? (messageContentService = MessageContentServiceFactory.GetInstance(context));
 
         #endregion
 

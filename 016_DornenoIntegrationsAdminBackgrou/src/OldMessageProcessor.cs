@@ -2,6 +2,7 @@ using log4net;
 using Dorneno.Integrations.Admin.Models;
 using Dorneno.Integrations.Admin.Services;
 using Dorneno.Integrations.Models;
+using Dorneno.Integrations.Base.Dtos;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -52,6 +52,11 @@ namespace Dorneno.Integrations.Admin.Services
             return new ConfigurationSettingManager(instanceId, integration?.Version);
         }
 
+        public void SaveConfiguration(string name, string value)
+        {
+            SetPropertyValue(name, value);
+        }
+
         public List<Setting> GetConfigurations()
         {
             return GlobalVar.GetAll().ToList().Select(x => new Setting { Name = x.sessionVariable, Value = x.SessionValue }).ToList();

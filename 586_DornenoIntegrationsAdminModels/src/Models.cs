@@ -111,6 +111,11 @@ namespace Dorneno.Integrations.Admin.Models
         public double ResponseTime { get; set; }
         public MessageStatus Status { get; set; }
         public string StUFType { get; set; }
+        /// <summary>Request, Response or Fault, as a message file of the log folder is named.</summary>
+        public string MessageType { get; set; }
+        public string TimeStamp { get; set; }
+        public string RequestMessagePath { get; set; }
+        public string ResponseMessagePath { get; set; }
         public string StatusTypeName { get; set; }
         public string MessageTypeName { get; set; }
         public int IsServer { get; set; }
