@@ -1,5 +1,6 @@
 // The bus provider that BulkReprocessMessageService starts with, which the first commit names and
-// declares nowhere: a one-way Rebus client on the machine's MSMQ transport, one per integration.
+// declares nowhere: a one-way Rebus client on the machine's MSMQ transport, one per integration,
+// sending each message type to the endpoint that the program's <rebus><endpoints> names for it.
 using System.Collections.Concurrent;
 using Rebus.Activation;
 using Rebus.Bus;
@@ -15,6 +16,7 @@ namespace Dorneno.Integrations.Admin.Services
         {
             return buses.GetOrAdd(integration.GUID, _ => Configure.With(new BuiltinHandlerActivator())
                 .Transport(t => t.UseMsmqAsOneWayClient())
+                .Routing(r => r.TypeBasedRoutingFromAppConfig())
                 .Start());
         }
     }

@@ -123,6 +123,8 @@ namespace Dorneno.Integrations.Admin.Dtos
     /// <summary>The failed messages of one integration to send again.</summary>
     public class ReprocessFailureMessage
     {
+        /// <summary>The page's token, under which progress is reported.</summary>
+        public string Token { get; set; }
         public string InstanceId { get; set; }
         public List<string> FailSessionIds { get; set; }
     }
@@ -132,6 +134,31 @@ namespace Dorneno.Integrations.Admin.Dtos
     {
         public string Name { get; set; }
         public string Value { get; set; }
+    }
+
+    /// <summary>The kind of entity a clean-up works on.</summary>
+    public enum EntityType
+    {
+        All,
+        Citizen,
+        Company
+    }
+
+    /// <summary>Which records of the document system a clean-up lists.</summary>
+    public enum RecordType
+    {
+        All,
+        Active,
+        Inactive,
+        Orphan,
+        Inconsistant
+    }
+
+    /// <summary>A clean-up listing: how many records there are, and a preview of them.</summary>
+    public class CleanupData
+    {
+        public int TotalCount { get; set; }
+        public List<CleanUpDto> Records { get; set; }
     }
 
     /// <summary>How a list of the document system's entities is to be read.</summary>
@@ -184,6 +211,21 @@ namespace Dorneno.Integrations.Admin.Dtos.Events
         public string Status { get; set; }
         public int FailedRecords { get; set; }
         public string Message { get; set; }
+        public bool ErrorOccurred { get; set; }
+        public int ActualRecordsCount { get; set; }
+    }
+
+    /// <summary>A progress report as the admin web site sends it to the page: with the time run and the time left.</summary>
+    public class CleanUpProgressEventArgs
+    {
+        public ProgressAction ActionType { get; set; }
+        public int RecordsProcessed { get; set; }
+        public int TotalRecords { get; set; }
+        public int FailedRecords { get; set; }
+        public TimeSpan TimeRunning { get; set; }
+        public TimeSpan TimeLeft { get; set; }
+        public string Message { get; set; }
+        public string Status { get; set; }
         public bool ErrorOccurred { get; set; }
         public int ActualRecordsCount { get; set; }
     }
@@ -264,29 +306,6 @@ namespace Dorneno.Integrations.Admin.Dtos.RESTAPI
     {
         public string key { get; set; }
         public UserFields fields { get; set; }
-    }
-
-    /// <summary>A filter of the ZGW audit messages, and one audit message.</summary>
-    public class ZgwMessageDto
-    {
-        public string Uuid { get; set; }
-        public string Source { get; set; }
-        public string ApplicationId { get; set; }
-        public string Action { get; set; }
-        public int? HttpResult { get; set; }
-        public string ResourceObjectType { get; set; }
-        public DateTime? AuditDate { get; set; }
-        public DateTime? StartDate { get; set; }
-        public DateTime? EndDate { get; set; }
-        public int Page { get; set; }
-    }
-
-    /// <summary>One page of the ZGW audit messages.</summary>
-    public class ZgwMessageResponseDto
-    {
-        public List<ZgwMessageDto> Records { get; set; } = new List<ZgwMessageDto>();
-        public int TotalCount { get; set; }
-        public int FixedPageSize { get; set; }
     }
 }
 

@@ -138,4 +138,79 @@ namespace Dorneno.Integrations.Admin.Models
             return new Version(Version).CompareTo(new Version(other.Version));
         }
     }
+
+    /// <summary>A filter of the ZGW audit messages, and one audit message.</summary>
+    public class ZgwMessageDto
+    {
+        public string Uuid { get; set; }
+        public string Source { get; set; }
+        public string ApplicationId { get; set; }
+        public string Action { get; set; }
+        public int? HttpResult { get; set; }
+        public string ResourceObjectType { get; set; }
+        public DateTime? AuditDate { get; set; }
+        public DateTime? StartDate { get; set; }
+        public DateTime? EndDate { get; set; }
+        public int Page { get; set; }
+    }
+
+    /// <summary>One page of the ZGW audit messages.</summary>
+    public class ZgwMessageResponseDto
+    {
+        public System.Collections.Generic.List<ZgwMessageDto> Records { get; set; } = new System.Collections.Generic.List<ZgwMessageDto>();
+        public int TotalCount { get; set; }
+        public int FixedPageSize { get; set; }
+    }
+
+    /// <summary>Install a package from the download server.</summary>
+    public class InstallRequestFTP
+    {
+        public string Token { get; set; }
+        public Package Package { get; set; }
+        public bool UseInstanceName { get; set; }
+    }
+
+    /// <summary>Install the package uploaded to this server.</summary>
+    public class InstallRequestLocal
+    {
+        public string Token { get; set; }
+        public bool UseInstanceName { get; set; }
+    }
+
+    /// <summary>Upgrade an installed integration from the download server.</summary>
+    public class UpgradeRequestFTP
+    {
+        public string Token { get; set; }
+        public Package Package { get; set; }
+        public string InstanceID { get; set; }
+    }
+
+    /// <summary>Upgrade an installed integration with the uploaded package.</summary>
+    public class UpgradeRequestLocal
+    {
+        public string Token { get; set; }
+        public string InstanceID { get; set; }
+    }
+}
+
+namespace Dorneno.Integrations.Models
+{
+    using System.ComponentModel.DataAnnotations;
+    using Dorneno.Integrations.Admin.Dtos;
+
+    /// <summary>
+    /// A citizen or company listed for a clean-up, kept under the listing's key (the page's token
+    /// and the entity kind) for the bulk actions.
+    /// </summary>
+    public class ItemCleanUp
+    {
+        [Key]
+        public int Id { get; set; }
+        public string Key { get; set; }
+        public string DornenoUniqueId { get; set; }
+        public string Identifier { get; set; }
+        public string Name { get; set; }
+        public string Status { get; set; }
+        public EntityType EntityType { get; set; }
+    }
 }

@@ -1,4 +1,3 @@
-using Dorneno.Integrations.Admin.Exception;
 using Dorneno.Integrations.Admin.Services;
 using Dorneno.Integrations.Common.Util;
 using log4net;

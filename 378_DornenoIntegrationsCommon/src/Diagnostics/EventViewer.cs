@@ -13,7 +13,8 @@ namespace Dorneno.Integrations.Common.Diagnostics
         Fatal,
         Gui,
         FileLog,
-        Assigned
+        Assigned,
+        Ui
     }
 
     public static class EventViewer

@@ -12,22 +12,4 @@ namespace Dorneno.Integrations.Models
         public string ParentSessionID { get; set; }
         public string ChildSessionID { get; set; }
     }
-
-    /// <summary>A citizen or company queued for clean-up.</summary>
-    public class ItemCleanUp
-    {
-        [Key]
-        public int Id { get; set; }
-        public string Key { get; set; }
-        public int EntityType { get; set; }
-        public string ProductId { get; set; }
-    }
-
-    /// <summary>The kind of entity a clean-up works on.</summary>
-    public enum EntityType
-    {
-        All,
-        Citizen,
-        Company
-    }
 }

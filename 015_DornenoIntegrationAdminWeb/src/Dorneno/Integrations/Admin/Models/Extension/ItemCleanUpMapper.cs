@@ -15,7 +15,7 @@ namespace Dorneno.Integrations.Admin.Models.Extension
         /// Copies the shared fields one to one. Entity Name becomes FullName, and EntityType is not
         /// checked here.
         /// </summary>
-        public static IList<CitizenDto> MapEntityToCitizenDto(List<ItemCleanUp> itemCleanUps)
+        public static IList<CitizenDto> MapEntityToCitizenDto(this List<ItemCleanUp> itemCleanUps)
         {
             if (itemCleanUps == null || !itemCleanUps.Any()) return null;
             var citizenDtos = new List<CitizenDto>();
@@ -35,7 +35,7 @@ namespace Dorneno.Integrations.Admin.Models.Extension
         /// Every entity produced gets the same key and EntityType.Citizen. A null or empty list
         /// gives null, so callers must check for null before iterating.
         /// </summary>
-        public static List<ItemCleanUp> MapCitizenDtoToEntity(IList<CitizenDto> citizenDtos, string key)
+        public static List<ItemCleanUp> MapCitizenDtoToEntity(this IList<CitizenDto> citizenDtos, string key)
         {
             if (citizenDtos == null || !citizenDtos.Any()) return null;
             var itemCleanUps = new List<ItemCleanUp>();
@@ -57,7 +57,7 @@ namespace Dorneno.Integrations.Admin.Models.Extension
         /// Same as the citizen mapper, except CompanyName maps to Name and every item is tagged
         /// EntityType.Company.
         /// </summary>
-        public static List<ItemCleanUp> MapCompanyDtoToEntity(IList<CompanyDto> companyDtos, string key)
+        public static List<ItemCleanUp> MapCompanyDtoToEntity(this IList<CompanyDto> companyDtos, string key)
         {
             if (companyDtos == null || !companyDtos.Any()) return null;
             var itemCleanUps = new List<ItemCleanUp>();
@@ -79,7 +79,7 @@ namespace Dorneno.Integrations.Admin.Models.Extension
         /// Entity Name becomes CompanyName. Entities are not filtered by EntityType, so citizen
         /// rows passed in come back as companies.
         /// </summary>
-        public static IList<CompanyDto> MapEntityToCompanyDto(List<ItemCleanUp> itemCleanUps)
+        public static IList<CompanyDto> MapEntityToCompanyDto(this List<ItemCleanUp> itemCleanUps)
         {
             if (itemCleanUps == null || !itemCleanUps.Any()) return null;
             var companyDtos = new List<CompanyDto>();

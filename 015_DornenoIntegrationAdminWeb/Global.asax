@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Dorneno.Integration.Admin.Web.Global" Language="C#" %>
