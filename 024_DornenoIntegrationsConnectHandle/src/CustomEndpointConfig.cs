@@ -25,7 +25,6 @@ namespace Dorneno.Integrations.ConnectHandler
             try
             {
                 Log4netManager.Initialize("ConnectHandler");
-                SetLoggingLibrary.Log4Net();
                 if (!BootStraper.Start("CH"))
                 {
                     var errorMessage = "Failed to Initialize Configurations.";
@@ -33,8 +32,9 @@ namespace Dorneno.Integrations.ConnectHandler
                     Common.Diagnostics.EventViewer.LogError(Common.Diagnostics.LogType.Application, eventSource, errorMessage);
                     throw new System.Exception(errorMessage);
                 }
-                Configure.With(AllAssemblies.Except("SQLite.Interop.dll"))
-                    .SpringFrameworkBuilder().BinarySerializer().Log4Net();
+                Configuration = new EndpointConfiguration(GetType().Namespace);
+                Configuration.AssemblyScanner().ExcludeAssemblies("SQLite.Interop.dll");
+                Configuration.UseSerialization<XmlSerializer>();
             }
             catch (System.Exception ex)
             {

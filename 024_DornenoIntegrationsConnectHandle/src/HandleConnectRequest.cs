@@ -10,6 +10,7 @@ using log4net;
 using NServiceBus;
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 
 namespace Dorneno.Integrations.ConnectHandler
 {
@@ -28,7 +29,7 @@ namespace Dorneno.Integrations.ConnectHandler
         /// <summary>
         /// ConnectConfiguarionProvider
         /// </summary>
-        private IConnectConfiguarionProvider connectConfiguarionProvider;
+        private IConnectConfigurationProvider connectConfiguarionProvider;
 
         /// <summary>
         /// Service Factory
@@ -51,7 +52,7 @@ namespace Dorneno.Integrations.ConnectHandler
         /// <summary>
         /// NSerivice Bus
         /// </summary>
-        public IBus Bus { get; set; }
+        public IMessageHandlerContext Bus { get; set; }
 
         /// <summary>
         /// ConnectEntityService
@@ -76,9 +77,9 @@ namespace Dorneno.Integrations.ConnectHandler
         /// <summary>
         /// ConfiguarionProvider
         /// </summary>
-        public IConnectConfiguarionProvider ConnectConfiguarionProvider
+        public IConnectConfigurationProvider ConnectConfiguarionProvider
         {
-            get { return connectConfiguarionProvider ?? (connectConfiguarionProvider = new Integration.Connect.Configuration.ConnectConfiguarionProvider(this.ConfigurationSettingManager)); }
+            get { return connectConfiguarionProvider ?? (connectConfiguarionProvider = new Integration.Connect.Configuration.ConnectConfigurationProvider(this.ConfigurationSettingManager)); }
             set { connectConfiguarionProvider = value; }
         }
 
@@ -107,14 +108,21 @@ namespace Dorneno.Integrations.ConnectHandler
             }
             logger.DebugFormat("ConnectUrl ={0} ", connectEntityServiceSetting.ConnectUrl);
             var connectEntityService = VelviVia.ConnectEntityServiceFactory.Instance.Create(connectEntityServiceSetting);
-            return new Connect.DataServices.ServiceFactory(new DataServiceContext { ConnectEntityService = connectEntityService, ConfiguarionProvider = this.ConnectConfiguarionProvider });
+            return new Connect.DataServices.ServiceFactory(new DataServiceContext { ConnectEntityService = connectEntityService, ConfigurationProvider = this.ConnectConfiguarionProvider });
         }
 
         /// <summary>
         /// Handle request
         /// </summary>
         /// <param name="message">VelviViaRequest</param>
-        public void Handle(VelviViaRequest message)
+        public Task Handle(VelviViaRequest message, IMessageHandlerContext context)
+        {
+            Bus = context;
+            Handle(message);
+            return Task.CompletedTask;
+        }
+
+        private void Handle(VelviViaRequest message)
         {
             logger.Debug("VelviViaHandler: Start");
             try
@@ -134,7 +142,7 @@ namespace Dorneno.Integrations.ConnectHandler
                     CorrelationId = message.CorrelationId,
                 };
                 businessExceptionMessage.ExceptionDetails = ConnectBusinessException.ToDto(cbe);
-                Bus.Reply(businessExceptionMessage);
+                Bus.Reply(businessExceptionMessage).GetAwaiter().GetResult();
             }
             catch (System.Exception ex)
             {
@@ -147,7 +155,7 @@ namespace Dorneno.Integrations.ConnectHandler
                 {
                     Code = "BE0000",
                 };
-                Bus.Reply(businessExceptionMessage);
+                Bus.Reply(businessExceptionMessage).GetAwaiter().GetResult();
                 logger.Error(ex);
             }
         }
@@ -192,7 +200,7 @@ namespace Dorneno.Integrations.ConnectHandler
             var documentResponse = new DocumentResponse { CorrelationId = message.CorrelationId };
             documentResponse.Success = true;
             documentResponse.Documents = documentDtos;
-            Bus.Reply(documentResponse);
+            Bus.Reply(documentResponse).GetAwaiter().GetResult();
             logger.Debug("Document request: End");
         }
 
@@ -211,9 +219,9 @@ namespace Dorneno.Integrations.ConnectHandler
             var caseDto = this.ServiceFactory.ConnectService.ProcessCase(message.Case, message.Action, message.CheckInitiatorSubscriber ? message.System : default(SystemDto));
             var caseResponse = new CaseResponse { CorrelationId = message.CorrelationId };
             caseResponse.Success = true;
-            caseResponse.Cases = new System.Collections.Generic.List<Connect.Dtos.CaseDto>();
+            caseResponse.Cases = new System.Collections.Generic.List<CaseDto>();
             caseResponse.Cases.Add(caseDto);
-            Bus.Reply(caseResponse);
+            Bus.Reply(caseResponse).GetAwaiter().GetResult();
             logger.Debug("Case request: End");
         }
 
@@ -227,7 +235,7 @@ namespace Dorneno.Integrations.ConnectHandler
             var documentDtos = this.ServiceFactory.ConnectService.GetDocuments(message.Filter, message.LinkedObject);
             var documentResponse = new DocumentResponse { CorrelationId = message.CorrelationId };
             documentResponse.Documents = documentDtos;
-            Bus.Reply(documentResponse);
+            Bus.Reply(documentResponse).GetAwaiter().GetResult();
             logger.Debug("Document query request: End");
         }
 
@@ -245,7 +253,7 @@ namespace Dorneno.Integrations.ConnectHandler
             var cases = this.ServiceFactory.ConnectService.GetCase(message.Filter, message.LinkedObject);
             var caseResponse = new CaseResponse { CorrelationId = message.CorrelationId };
             caseResponse.Cases = cases;
-            Bus.Reply(caseResponse);
+            Bus.Reply(caseResponse).GetAwaiter().GetResult();
             logger.Debug("Reply CaseQueryRequest: End");
             if (caseResponse.Cases != null)
             {

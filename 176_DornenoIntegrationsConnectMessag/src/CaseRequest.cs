@@ -11,5 +11,9 @@ namespace Dorneno.Integrations.Connect.Messages
     public CaseRequest() 
     {
     }
+
+    public Base.Dtos.CaseDto Case { get; set; }
+
+    public Base.Dtos.Action Action { get; set; }
   }
 }

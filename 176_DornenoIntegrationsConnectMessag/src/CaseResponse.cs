@@ -11,5 +11,7 @@ namespace Dorneno.Integrations.Connect.Messages
     public CaseResponse() 
     {
     }
+
+    public global::System.Collections.Generic.List<Base.Dtos.CaseDto> Cases { get; set; }
   }
 }

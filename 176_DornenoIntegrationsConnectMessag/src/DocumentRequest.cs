@@ -11,5 +11,11 @@ namespace Dorneno.Integrations.Connect.Messages
     public DocumentRequest() 
     {  
     }
+
+    public global::System.Collections.Generic.List<Base.Dtos.DocumentDto> Documents { get; set; }
+
+    public string CaseIdentifier { get; set; }
+
+    public Base.Dtos.Action Action { get; set; }
   }
 }

@@ -11,5 +11,7 @@ namespace Dorneno.Integrations.Connect.Messages
     public DocumentResponse() : base()
     {      
     }
+
+    public global::System.Collections.Generic.List<Base.Dtos.DocumentDto> Documents { get; set; }
   }
 }

@@ -12,5 +12,11 @@ namespace Dorneno.Integrations.Connect.Messages
       : base()
     {
     }
+
+    /// <summary>The calling system; the handler replaces it with the vendor registered for its application.</summary>
+    public Base.Dtos.SystemDto System { get; set; }
+
+    /// <summary>Whether the case's initiator must be a subscriber of the calling system.</summary>
+    public bool CheckInitiatorSubscriber { get; set; }
   }
 }

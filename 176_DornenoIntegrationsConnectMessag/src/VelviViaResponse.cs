@@ -12,5 +12,7 @@ namespace Dorneno.Integrations.Connect.Messages
       : base()
     {
     }
+
+    public bool Success { get; set; }
   }
 }
