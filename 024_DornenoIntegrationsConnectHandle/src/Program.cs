@@ -17,6 +17,9 @@ namespace Dorneno.Integrations.ConnectHandler
             var folder = Environment.GetEnvironmentVariable("NSERVICEBUS_FOLDER");
             if (!string.IsNullOrEmpty(folder))
                 transport.StorageDirectory(folder);
+            config.Configuration.UsePersistence<LearningPersistence>();
+            // The integrations' messages derive from BaseMessage, which marks no NServiceBus interface.
+            config.Configuration.Conventions().DefiningMessagesAs(t => typeof(Base.Messages.BaseMessage).IsAssignableFrom(t));
             config.Configuration.SendFailedMessagesTo("error");
             var endpoint = Endpoint.Start(config.Configuration).GetAwaiter().GetResult();
             Console.WriteLine("Connect handler started.");
