@@ -12,7 +12,9 @@ namespace Dorneno.Integrations.Common.Diagnostics
         ReceptionService,
         Fatal,
         Gui,
-        FileLog
+        FileLog,
+        Assigned,
+        Ui
     }
 
     public static class EventViewer
