@@ -20,6 +20,7 @@ using Microsoft.Web.Administration;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
+using Dorneno.EvdaBex.Db;
 using Dorneno.Platform.SDK;
 using Dorneno.Platform.Client.Webhook.Dto.Models;
 
@@ -760,7 +761,7 @@ namespace Dorneno.Configuration
                 return new WebhookSubscribeRequest
                 {
                     Url = DornenoGlobal.AssembleURL(sRestApiUrl, "collaboration/" + eventType.ToString().ToLower().Replace("collaboration", string.Empty)),
-                    AuthorizationType = AuthorizationType.Basic,
+                    AuthorizationType = AuthorizationType.BasicAuth,
                     Token = sToken,
                     Event = eventType
                 };

@@ -121,6 +121,14 @@ namespace Dorneno.EvdaBex
 			else
 				File.WriteAllText(sPath, sText);
 		}
+
+		public static void WriteText(string sPath, string sText, bool bAppend, System.Text.Encoding encoding)
+		{
+			if (bAppend)
+				File.AppendAllText(sPath, sText, encoding);
+			else
+				File.WriteAllText(sPath, sText, encoding);
+		}
 	}
 }
 

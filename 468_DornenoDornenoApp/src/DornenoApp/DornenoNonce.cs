@@ -29,5 +29,13 @@ namespace Dorneno.DornenoApp
 			return sNonce;
 		}
 
+		/// <summary>Makes the table that keeps the tokens (the application's cache, DECOSCACHE) when the database has none.</summary>
+		public static void CheckNonceTable(App app)
+		{
+			if (!app.DataConn.TableExists("DECOSCACHE"))
+				app.DataConn.SqlExec("CREATE TABLE DECOSCACHE (CACHE_VARIABLE VARCHAR(255) NOT NULL, CACHE_USER VARCHAR(64) NOT NULL, CACHE_DEPENDS VARCHAR(255), "
+					+ "CACHE_DATE DATETIME, CACHE_VALUE LONGTEXT, PRIMARY KEY (CACHE_VARIABLE, CACHE_USER))");
+		}
+
 	}
 }

@@ -89,6 +89,13 @@ namespace Dorneno.EvdaBex
 			set { Set("MANDATORY", value ? 1 : 0); }
 		}
 
+		/// <summary>The key of the field's caption (DORNENO_STRING).</summary>
+		public string StringKey
+		{
+			get { return Text("STRING_KEY"); }
+			set { Set("STRING_KEY", value); }
+		}
+
 		public bool ReadOnly
 		{
 			get { return Flag("READONLY"); }

@@ -61,17 +61,19 @@ namespace Dorneno.EvdaBex
 			}
 		}
 
-		/// <summary>Copies every file of the source folder (and its subfolders) into the target folder, replacing older copies.</summary>
-		public static void CopyFilesToTargetDirectory(string sSourceDir, string sTargetDir)
+		/// <summary>Copies every file of the source folder (and its subfolders) into the target folder, replacing older copies;
+		/// false when there is no source folder or target.</summary>
+		public static bool CopyFilesToTargetDirectory(string sSourceDir, string sTargetDir)
 		{
 			if (String.IsNullOrEmpty(sSourceDir) || !Directory.Exists(sSourceDir) || String.IsNullOrEmpty(sTargetDir))
-				return;
+				return false;
 			foreach (string sFile in Directory.GetFiles(sSourceDir, "*", SearchOption.AllDirectories))
 			{
 				string sTarget = Path.Combine(sTargetDir, sFile.Substring(sSourceDir.Length).TrimStart(Path.DirectorySeparatorChar, '/', '\\'));
 				Directory.CreateDirectory(Path.GetDirectoryName(sTarget));
 				File.Copy(sFile, sTarget, true);
 			}
+			return true;
 		}
 	}
 }

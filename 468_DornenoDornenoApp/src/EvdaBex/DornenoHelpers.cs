@@ -124,6 +124,13 @@ namespace Dorneno.EvdaBex
 			return !FileExists(sPath);
 		}
 
+		/// <summary>Deletes the folder with all it holds, when it exists.</summary>
+		public static void DeleteDirectory(string sPath)
+		{
+			if (DirectoryExists(sPath))
+				Directory.Delete(sPath, true);
+		}
+
 		public static void CopyFile(string sSource, string sTarget)
 		{
 			CopyFile(sSource, sTarget, true);

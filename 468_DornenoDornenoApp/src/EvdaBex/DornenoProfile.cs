@@ -156,8 +156,11 @@ namespace Dorneno.EvdaBex
 			return m_lstFields.FindIndex(f => string.Compare(f.Field, s, true) == 0);
 		}
 
+		/// <summary>The field of that column; a profile not read yet is read first.</summary>
 		public DornenoField FindField(string sField)
 		{
+			if (m_dtFields == null && ProfileKey.Length > 0)
+				Load();
 			int i = IndexOf(sField);
 			return i >= 0 ? m_lstFields[i] : null;
 		}

@@ -11,6 +11,18 @@ namespace Dorneno.EvdaBex.Db
 	{
 		public const string GlobalVar = "SEARCHTIMESTAMP";
 
+		/// <summary>Sets the mark, when the database has none yet, to its newest item's timestamp: what is saved from then on
+		/// is indexed later.</summary>
+		public static void EnsureDatabaseIsUpToDate(App app)
+		{
+			if (app.Config.GetGlobalVar(GlobalVar).Length == 0)
+			{
+				string sNewest = app.DataConn.SqlFirstString("SELECT MAX(ITEM_TIMESTAMP) FROM ITEM").ConvertNullAndTrim();
+				if (sNewest.Length > 0)
+					app.Config.SetGlobalVar(GlobalVar, sNewest);
+			}
+		}
+
 		/// <summary>Moves the mark to the saved item's timestamp when that is newer.</summary>
 		public static void UpdateOnSuccess(App app, DataRow drItem)
 		{
