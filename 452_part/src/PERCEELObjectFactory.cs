@@ -4,7 +4,6 @@ using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoClientTools;
 using System.Data;
 
 public class PERCEELObjectFactory: IDornenoObjectFactory
