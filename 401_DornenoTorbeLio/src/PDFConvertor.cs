@@ -5,10 +5,10 @@ using Dorneno.EvdaBex;
 using Dorneno.Pdf;
 using Microsoft.Win32;
 using System.Data;
-using Decos.DecosApp;
-using Decos.DFPPDF;
+using Dorneno.DornenoApp;
+using DFPPDF;
 using Dorneno.GaltaNia;
-using Decos.MiraTix;
+using Dorneno.MiraTix;
 
 namespace Dorneno.TorbeLio
 {
@@ -35,8 +35,8 @@ namespace Dorneno.TorbeLio
 
 		private bool m_bStopping;
 
-		internal Dorneno.DecosApp.App m_App;
-		internal Dorneno.DFPPDF.DecosFilePrinter m_FilePrinter;
+		internal Dorneno.DornenoApp.App m_App;
+		internal DFPPDF.DornenoFilePrinter m_FilePrinter;
 		private System.Collections.Queue m_BlobQueue;
 		private bool m_bFailed;
 		private Hashtable m_htFiles;
@@ -136,7 +136,7 @@ namespace Dorneno.TorbeLio
 
 			m_BlobQueue = new System.Collections.Queue();
 			CheckFailedConversions();
-			DecosAspose.AddAsposeFontFolders(m_App);
+			DornenoAspose.AddAsposeFontFolders(m_App);
 		}
 
 		private void CheckFailedConversions()
@@ -145,13 +145,13 @@ namespace Dorneno.TorbeLio
 			string[] sFiles = System.IO.Directory.GetFiles(DestinationPath, "*.pdf");
 			foreach (string sFile in sFiles)
 			{
-				if (DecosFSO.FileLength(sFile) == 0 || DecosPDFFile.IsCorruptPdf(sFile))
+				if (DornenoFSO.FileLength(sFile) == 0 || DornenoPDFFile.IsCorruptPdf(sFile))
 				{
 					try
 					{
-						DecosFSO.DeleteFile(sFile);
+						DornenoFSO.DeleteFile(sFile);
 						System.Diagnostics.Trace.WriteLine("Failed conversion detected: " + sFile, "WARNING");
-						string sVerticalLinePrefix = DecosGlobal.GetVerticalLinePrefixFromFileName(sFile);
+						string sVerticalLinePrefix = DornenoGlobal.GetVerticalLinePrefixFromFileName(sFile);
 						if (!string.IsNullOrEmpty(sVerticalLinePrefix))
 						{
 							// Sets BOL8 to "1", the same value the crawler treats as already
@@ -162,7 +162,7 @@ namespace Dorneno.TorbeLio
 							string[] sSourceFiles = System.IO.Directory.GetFiles(SourcePath, sVerticalLinePrefix + "｜*.*");
 							foreach (string sSourceFile in sSourceFiles)
 							{
-								DecosFSO.DeleteFile(sSourceFile);
+								DornenoFSO.DeleteFile(sSourceFile);
 							}
 
 						}
@@ -201,18 +201,18 @@ namespace Dorneno.TorbeLio
 			App.DataConn.CloseDatabaseConnection();
 		}
 
-		private DecosFilePrinter FilePrinter
+		private DornenoFilePrinter FilePrinter
 		{
 			get
 			{
 				// Created on first use. The print event handler is attached only once.
 				if(m_FilePrinter == null)
 				{
-					m_FilePrinter = new DecosFilePrinter(SourcePath, DestinationPath); 
+					m_FilePrinter = new DornenoFilePrinter(SourcePath, DestinationPath); 
 					SetFilePrinterSettings();
 					try
 					{
-						m_FilePrinter.Printer = DecosFilePrinter.GetDefaultPrinterType();
+						m_FilePrinter.Printer = DornenoFilePrinter.GetDefaultPrinterType();
 					}
 					catch (Exception ex)
 					{
@@ -228,10 +228,10 @@ namespace Dorneno.TorbeLio
 		{
 			m_FilePrinter.ConvertMsgToPdf = App.Config.ConvertMsgToPdf;
 			m_FilePrinter.ConvertEmlToPdf = App.Config.ConvertEmlToPdf;
-			m_FilePrinter.PdfAConversionErrorAction = App.Config.PdfAConversionErrorAction;
+			m_FilePrinter.PdfAConversionErrorAction = (DFPPDF.PdfConvertErrorAction)App.Config.PdfAConversionErrorAction;
 			m_FilePrinter.PdfConversionPdfA1bFileExtensions = App.Config.PdfConversionPdfA1bFileExtensions;
-			m_FilePrinter.PdfConversionPdfACompliance = App.Config.PdfConversionPdfACompliance;
-			m_FilePrinter.PdfConversionPdfVersion = App.Config.PdfConversionPdfVersion;
+			m_FilePrinter.PdfConversionPdfACompliance = (DFPPDF.PdfACompliance)App.Config.PdfConversionPdfACompliance;
+			m_FilePrinter.PdfConversionPdfVersion = (DFPPDF.PdfVersion)App.Config.PdfConversionPdfVersion;
 			m_FilePrinter.OriginalExtensionSeparator = m_sOriginalExtensionSeparator;
 			m_FilePrinter.EmailHeaderStrings = GetEmailHeaderStrings();
 			m_FilePrinter.SaveConvertedPdfAsUtf8 = App.Config.SaveConvertedPdfAsUtf8;
@@ -247,7 +247,7 @@ namespace Dorneno.TorbeLio
 			string sHeadersNeeded = "FROM|TO|CC|BCC|SUBJECT|ATTACHMENT|DATE";
 			foreach (string sHeader in sHeadersNeeded.Split('|'))
 			{
-				DecosGlobal.AddStringToList(ref sHeaderStrings, App.LoadString("CONVERTMAILTOPDF_" + sHeader, App.Config.DefaultLanguage), "|");
+				DornenoGlobal.AddStringToList(ref sHeaderStrings, App.LoadString("CONVERTMAILTOPDF_" + sHeader, App.Config.DefaultLanguage), "|");
 			}
 			return sHeaderStrings;
 		}
@@ -381,7 +381,7 @@ namespace Dorneno.TorbeLio
 				DataSet dsBooks = new DataSet();
 
 				m_App.ReadOnlyDataConn.SqlQuery(sQuery,
-					dsBooks, "CONTAINER", Dorneno.DecosApp.Db.Index.ItEM_QUERY_4);
+					dsBooks, "CONTAINER", Dorneno.DornenoApp.Db.Index.ItEM_QUERY_4);
 
 				//Check whether any results returned
 				if (dsBooks.Tables.Count > 0 && dsBooks.Tables[0].Rows.Count > 0)
@@ -396,15 +396,15 @@ namespace Dorneno.TorbeLio
 						DataRow oBook = dsBooks.Tables[0].Rows[i];
 						
 						//Check if there are any documents under this books
-						LoopThroughAllDocuments(DecosGlobal.ConvertNullAndTrim(oBook[0]), sLastCrawlTimeStamp);
+						LoopThroughAllDocuments(DornenoGlobal.ConvertNullAndTrim(oBook[0]), sLastCrawlTimeStamp);
 
-						if (!ValidConnection() || Global.Error.OutOfMemory)
+						if (!ValidConnection() || Pdf.Global.Error.OutOfMemory)
 						{
                             // Saves the timestamp of the book being processed when the stop
                             // happens, so the next crawl restarts at that book and not after it.
                             // The query uses ">=", so a book sharing that timestamp is read again
                             // rather than skipped.
-                            string sFailedCrawlTimeStamp = DecosGlobal.ConvertNullAndTrim(oBook[1]);
+                            string sFailedCrawlTimeStamp = DornenoGlobal.ConvertNullAndTrim(oBook[1]);
                             System.Diagnostics.Trace.WriteLine("Out of memory error, stopping pdf converstion with timestamp " + sFailedCrawlTimeStamp);
                             m_App.Config.SetGlobalVar("PDFCONVERSIONLASTCRAWL", sFailedCrawlTimeStamp);
 							return;
@@ -418,7 +418,7 @@ namespace Dorneno.TorbeLio
                     // The stored crawl mark is the time this pass started, not the time of the
                     // last row. Items changed while the pass was running have later timestamps and
                     // are picked up on the next crawl.
-                    m_App.Config.SetGlobalVar("PDFCONVERSIONLASTCRAWL", DecosGlobal.TimestampString(dtStartCrawl));
+                    m_App.Config.SetGlobalVar("PDFCONVERSIONLASTCRAWL", DornenoGlobal.TimestampString(dtStartCrawl));
 
 				}
 				else if (App.Config.IsProfiling)
@@ -436,7 +436,7 @@ namespace Dorneno.TorbeLio
 		{
 			try
 			{
-				GaltaNiaContainer dic = new GaltaNiaContainer(sBookKey, m_App);
+				Dorneno.GaltaNias.OGaltaNiaContainer dic = new Dorneno.GaltaNias.OGaltaNiaContainer(sBookKey, m_App);
 				dic.DisplayContext["ReadOnly"] = true;
                 if (dic.AreHandledItemsReadOnly())
                 {
@@ -463,7 +463,7 @@ namespace Dorneno.TorbeLio
                             DataRow oDoc = dsDocs.Tables[0].Rows[i];
 						
                             //Check if there are any files under this document
-                            LoopThroughAllFiles(DecosGlobal.ConvertNullAndTrim(oDoc[0]));
+                            LoopThroughAllFiles(DornenoGlobal.ConvertNullAndTrim(oDoc[0]));
 
                             // Flushes a batch whenever the row index is a nonzero multiple of
                             // NumberOfPDFDocumentsToConvert, and always on the last row. With a
@@ -487,7 +487,7 @@ namespace Dorneno.TorbeLio
                             }
                             // When the connection drops or memory runs out, the pending files are
                             // logged and the container is abandoned unconverted.
-                            if (!ValidConnection() || Global.Error.OutOfMemory)
+                            if (!ValidConnection() || Pdf.Global.Error.OutOfMemory)
                             {
                                 System.Text.StringBuilder s = new System.Text.StringBuilder();
 
@@ -512,7 +512,7 @@ namespace Dorneno.TorbeLio
         {
             // The time window only applies once a crawl mark exists. The first crawl, with an
             // empty mark, always runs to the end whatever the schedule.
-            if (!string.IsNullOrEmpty(sLastCrawlTimeStamp) && !DecosDate.IsBetweenTimes(m_StartTime, m_EndTime))
+            if (!string.IsNullOrEmpty(sLastCrawlTimeStamp) && !DornenoDate.IsBetweenTimes(m_StartTime, m_EndTime))
             {
                 System.Diagnostics.Trace.WriteLine("Pdf converter will stop running as it is out side scheduled time");
                 return true;
@@ -540,12 +540,12 @@ namespace Dorneno.TorbeLio
 
                         DataRow docBlobs = dsBlobs.Tables[0].Rows[i];
                         // "1" in BOL8 means the blob already has a PDF.
-                        if (DecosGlobal.ConvertNullAndTrim(docBlobs[bol8ColumnIndex]) == "1")
+                        if (DornenoGlobal.ConvertNullAndTrim(docBlobs[bol8ColumnIndex]) == "1")
                         { //converted to pdf
                             continue;
                         }
 
-                        string sItemKey = DecosGlobal.ConvertNullAndTrim(docBlobs[itemKeyColumnIndex]);
+                        string sItemKey = DornenoGlobal.ConvertNullAndTrim(docBlobs[itemKeyColumnIndex]);
                         string sSourceFileName = PrepareBlob(sItemKey);
 
 						if (sSourceFileName.Length > 0)
@@ -572,7 +572,7 @@ namespace Dorneno.TorbeLio
 			DataSet dsBlobs = null;
 			try
 			{
-				GaltaNiaDocument document = new GaltaNiaDocument(sDocumentKey);
+				Dorneno.GaltaNias.OGaltaNiaDocument document = new Dorneno.GaltaNias.OGaltaNiaDocument(sDocumentKey);
 				document.DisplayContext["ReadOnly"] = true;
 				document.Application = m_App;
 
@@ -624,12 +624,12 @@ namespace Dorneno.TorbeLio
                     bool bConvertToPdf = false;
                     if (dib.IsScan)
                     {
-                        bool scanPdfExists = DecosFSO.FileExists(dib.FileName);
+                        bool scanPdfExists = DornenoFSO.FileExists(dib.FileName);
                         if (!scanPdfExists)
                         {
                             System.Diagnostics.Trace.WriteLine("Item Key [" + sBlobKey + "] : creating scan pdf [" + dib.FileName + "]");
                             dib.ToPDF(string.Empty);
-                            scanPdfExists = DecosFSO.FileExists(dib.FileName);
+                            scanPdfExists = DornenoFSO.FileExists(dib.FileName);
 
                             // For a sign request, a scan PDF that has just been created is
                             // returned straight away as its own file path, without going through
@@ -683,7 +683,7 @@ namespace Dorneno.TorbeLio
 
                     if (bConvertToPdf)
                     {
-                        if (App.Config.DatabaseFileStorageEnabled || DecosFSO.FileExists(sOriginalFilePath))
+                        if (App.Config.DatabaseFileStorageEnabled || DornenoFSO.FileExists(sOriginalFilePath))
                         {
                             if (bCreateCopyOfOriginalFile && !App.Config.DatabaseFileStorageEnabled)
                             {
@@ -693,7 +693,7 @@ namespace Dorneno.TorbeLio
                                 if (bSignPdf)
                                 { //remove extension and append .pdf
                                     string sTargetFile = sOriginalFileName;
-                                    sTargetFile = DecosGlobal.AppendExtension(sOriginalFileName, "pdf", App.Config.OriginalExtensionSeparator);
+                                    sTargetFile = DornenoGlobal.AppendExtension(sOriginalFileName, "pdf", App.Config.OriginalExtensionSeparator);
                                     if (sTargetFile.StartsWith(@"\"))
                                     {
                                         sTargetFile = sTargetFile.Replace(@"\", "");
@@ -704,17 +704,17 @@ namespace Dorneno.TorbeLio
                                     // original. The replace works on the path text, so every
                                     // occurrence of the file name in the path changes.
                                     sOldFile = sOriginalFilePath.Replace(sOriginalFileName, sTargetFile);
-                                    if(DecosFSO.FileExists(sOldFile))
+                                    if(DornenoFSO.FileExists(sOldFile))
                                     {
-                                        DecosFSO.DeleteFile(sOldFile);
+                                        DornenoFSO.DeleteFile(sOldFile);
                                     }
 
-									sPath = DecosGlobal.AssemblePath(sPath, sOriginalFileName);
+									sPath = DornenoGlobal.AssemblePath(sPath, sOriginalFileName);
                                 }
                                 else
                                 {
-									sPath = DecosGlobal.CorrectTargetFile(sPath, sOriginalFileName, false, null);
-                                    DecosFSO.CopyFile(sOriginalFilePath, sPath);
+									sPath = DornenoGlobal.CorrectTargetFile(sPath, sOriginalFileName, false, null);
+                                    DornenoFSO.CopyFile(sOriginalFilePath, sPath);
                                 }
                                 sOriginalFilePath = sPath;
                                 sOriginalFileName = System.IO.Path.GetFileName(sOriginalFilePath);
@@ -722,7 +722,7 @@ namespace Dorneno.TorbeLio
 							// Queued files are named "blobkey｜filename" with a full-width bar.
 							// CheckFailedConversions uses this prefix to find the files that
 							// belong to a blob.
-							sDestination = DecosGlobal.AssemblePath(SourcePath, sBlobKey + "｜" + sOriginalFileName);
+							sDestination = DornenoGlobal.AssemblePath(SourcePath, sBlobKey + "｜" + sOriginalFileName);
                             if (App.Config.DatabaseFileStorageEnabled)
                             {
                                 if (dib.DatabaseBlob.WriteDefaultToDisk(sDestination))
@@ -739,7 +739,7 @@ namespace Dorneno.TorbeLio
                                 // The file content decides here: a non-PDF extension over PDF
                                 // bytes is queued as ".pdf" so that the printer treats it as a
                                 // PDF.
-                                if (sOriginalFileExtension != "|.PDF|" && DecosGlobal.IsPDF(sOriginalFilePath))
+                                if (sOriginalFileExtension != "|.PDF|" && DornenoGlobal.IsPDF(sOriginalFilePath))
                                 {
                                     System.Diagnostics.Trace.WriteLine(string.Format("{0} is a PDF file with wrong extension", System.IO.Path.GetFileName(sOriginalFilePath)), "WARNING");
                                     sDestination = System.IO.Path.ChangeExtension(sDestination, ".pdf");
@@ -749,7 +749,7 @@ namespace Dorneno.TorbeLio
                                 // ignoring case.
                                 if (string.Compare(sOriginalFilePath, sDestination, true) != 0)
                                 {
-                                    DecosFSO.CopyFile(sOriginalFilePath, sDestination, true);
+                                    DornenoFSO.CopyFile(sOriginalFilePath, sDestination, true);
                                 }
                             }
                             return sDestination;
@@ -820,19 +820,19 @@ namespace Dorneno.TorbeLio
 			string sBlobKey = string.Empty;
 			try
 			{
-				if (eType == PDFEventType.onPrinting || eType == PDFEventType.onErrorPrinting)
+				if (eType == PDFEventType.OnFilePrint || eType == PDFEventType.OnFilePrintFail)
 				{
-                    string sSourceFile = DecosGlobal.AssemblePath(eArgs.CurrentDirectory, eArgs.Filename);
+                    string sSourceFile = DornenoGlobal.AssemblePath(eArgs.CurrentDirectory, eArgs.Filename);
                     // Looks the file up under its full path in m_htFiles first and only then in
                     // the copy table. The same source file in both tables always resolves to the
                     // m_htFiles entry.
                     if (m_htFiles != null && m_htFiles.ContainsKey(sSourceFile))
                     {
-                        sBlobKey = DecosGlobal.ConvertNullAndTrim(m_htFiles[sSourceFile]);
+                        sBlobKey = DornenoGlobal.ConvertNullAndTrim(m_htFiles[sSourceFile]);
                     }
                     else if (m_htCopyOfficeFiles != null && m_htCopyOfficeFiles.ContainsKey(sSourceFile))
                     {
-                        sBlobKey = DecosGlobal.ConvertNullAndTrim(m_htCopyOfficeFiles[sSourceFile]);
+                        sBlobKey = DornenoGlobal.ConvertNullAndTrim(m_htCopyOfficeFiles[sSourceFile]);
                         // Entries in m_htCopyOfficeFiles carry a "|0" or "|1" sign suffix, which
                         // is removed here to get the plain blob key.
                         int iPos = sBlobKey.IndexOf("|");
@@ -851,18 +851,18 @@ namespace Dorneno.TorbeLio
 			// onEndPrinting looks the file up by eArgs.Filename alone, while onPrinting and
 			// onErrorPrinting join CurrentDirectory to it first. The table keys must match
 			// whichever form the printer reports.
-			if (eType == PDFEventType.onEndPrinting)
+			if (eType == PDFEventType.OnFilePrintedSuccessfully)
 			{
 				System.Diagnostics.Trace.WriteLine(string.Format("Converted {0} to {1}", eArgs.Filename, eArgs.OutputFile));
 				string sSourceFile		= eArgs.Filename;
 				string sDestinationFile	= eArgs.OutputFile;
                 bool bSignPdf = false;
-                if (DecosFSO.FileExists(sDestinationFile))
+                if (DornenoFSO.FileExists(sDestinationFile))
 				{
                     if (m_htFiles != null && m_htFiles.ContainsKey(sSourceFile))
                     {
                         System.Diagnostics.Trace.WriteLine(string.Format("Converted file found key {0} file {1}", m_htFiles[sSourceFile].ToString(), sSourceFile));
-                        GaltaNiaBlob dib = GetBlobItem(m_htFiles, sSourceFile, out bSignPdf);
+                        Dorneno.GaltaNias.OGaltaNiaBlob dib = GetBlobItem(m_htFiles, sSourceFile, out bSignPdf);
 
                         if ((object)dib != null)
                         {
@@ -884,7 +884,7 @@ namespace Dorneno.TorbeLio
                             // ".PDF" file.
                             if (FilePrinter.bScanPdf)
                             {
-                                DecosFSO.CopyFile(sDestinationFile, DecosGlobal.AssemblePath(m_App.Config.ScanRoot, DecosGlobal.GetFileNameWithoutVerticalLinePrefix(sDestinationFile)), true);
+                                DornenoFSO.CopyFile(sDestinationFile, DornenoGlobal.AssemblePath(m_App.Config.ScanRoot, DornenoGlobal.GetFileNameWithoutVerticalLinePrefix(sDestinationFile)), true);
                             }
                             dib.ProcessConvertedPdf(sDestinationFile);
                             sBlobKey = dib.ItemKey;
@@ -896,7 +896,7 @@ namespace Dorneno.TorbeLio
                     }
                     else if (m_htCopyOfficeFiles != null && m_htCopyOfficeFiles.ContainsKey(sSourceFile))
                     {
-                        GaltaNiaBlob dib = GetBlobItem(m_htCopyOfficeFiles, sSourceFile, out bSignPdf);
+                        Dorneno.GaltaNias.OGaltaNiaBlob dib = GetBlobItem(m_htCopyOfficeFiles, sSourceFile, out bSignPdf);
                         if ((object)dib != null)
                         {
                             AddHeaderFooterToPdf(dib, sDestinationFile);
@@ -909,7 +909,7 @@ namespace Dorneno.TorbeLio
                                 ServerSignFile(sDestinationFile);
                             }
                             //Create as attachment
-                            CopyBlob(dib, sDestinationFile, DecosGlobal.GetFileNameWithoutVerticalLinePrefix(sDestinationFile), m_sNewDescription, m_sUserName, bSignPdf);
+                            CopyBlob(dib, sDestinationFile, DornenoGlobal.GetFileNameWithoutVerticalLinePrefix(sDestinationFile), m_sNewDescription, m_sUserName, bSignPdf);
                             sBlobKey = dib.ItemKey;
                         }
                     }
@@ -928,21 +928,21 @@ namespace Dorneno.TorbeLio
 				}
 				
 			}
-			else if (eType == PDFEventType.onPrinting)
+			else if (eType == PDFEventType.OnFilePrint)
 			{
 				if(sBlobKey.Length > 0)
 				{
 					UpdatePDFConversionStatus(sBlobKey, PdfConversionStatus.Converting, string.Empty);
 				}
 			}
-			else if (eType == PDFEventType.onErrorPrinting)
+			else if (eType == PDFEventType.OnFilePrintFail)
 			{
 				// Any error in the batch makes ConvertToPDF return false, even if other files in
 				// it succeeded.
 				m_bFailed = true;
-				if (Global.Error.OutOfMemory)
+				if (Pdf.Global.Error.OutOfMemory)
 				{
-					string sFileName = DecosGlobal.ConvertNullAndTrim(eArgs.Filename);
+					string sFileName = DornenoGlobal.ConvertNullAndTrim(eArgs.Filename);
 					System.Diagnostics.Trace.WriteLine("\t\tFile ["+sFileName+"] is not converted into PDF due to out of memory exception.");
 					Stop();
 					return;
@@ -960,11 +960,11 @@ namespace Dorneno.TorbeLio
 			// Whatever handling the converted PDF needs must be done above.
 			if (!string.IsNullOrEmpty(eArgs.Filename))
 			{
-				DecosFSO.DeleteFile(eArgs.Filename);
+				DornenoFSO.DeleteFile(eArgs.Filename);
 			}
 			if (!string.IsNullOrEmpty(eArgs.OutputFile))
 			{
-				DecosFSO.DeleteFile(eArgs.OutputFile);
+				DornenoFSO.DeleteFile(eArgs.OutputFile);
 			}
 			
 		}
@@ -985,7 +985,7 @@ namespace Dorneno.TorbeLio
 					}
 				
 				
-					DecosPdfHeaderFooter deps = new DecosPdfHeaderFooter();
+					DornenoPdfHeaderFooter deps = new DornenoPdfHeaderFooter();
 					using(Aspose.Pdf.Document doc = deps.AddHeaderFooterToPDF(sPdfFile, sHeader, sFooter))
 					{
 						if (doc != null)
@@ -993,7 +993,7 @@ namespace Dorneno.TorbeLio
 							FilePrinter.SavePdf(doc, sPdfFile);
 						}
 					}
-					if (Global.Error.OutOfMemory)
+					if (Pdf.Global.Error.OutOfMemory)
 					{
 						Stop();
 					}
@@ -1017,7 +1017,7 @@ namespace Dorneno.TorbeLio
 					{
 						return true;
 					}
-					string sProducer = DecosPDFFile.GetPdfProducer(sPdfFile);
+					string sProducer = DornenoPDFFile.GetPdfProducer(sPdfFile);
 					// Skips PDFs that already carry this producer prefix, so a PDF that was passed
 					// through is not stamped a second time. Scans, or setups without that
 					// passthrough, are always stamped.
@@ -1055,16 +1055,16 @@ namespace Dorneno.TorbeLio
 				// the source item instead.
 				if (!bSignPdf)
 				{
-					sNewItemKey = DecosGlobal.DecosGetUID();
-					GaltaNiaBlob diNewItem = new GaltaNiaBlob();
+					sNewItemKey = DornenoGlobal.DornenoGetUID();
+					Dorneno.GaltaNias.OGaltaNiaBlob diNewItem = new Dorneno.GaltaNias.OGaltaNiaBlob();
 					diNewItem.Application = (diSrcItem as IGaltaNia).Application;
 					diNewItem.NewItem((diSrcItem as IGaltaNia).ParentItem, "BLOB", sNewItemKey, sFileToLink, sTargetFileName);
-					string sOldDescription = DecosGlobal.ConvertNullAndTrim((diSrcItem as IGaltaNia).ItemDataRow["TEXT1"]);
+					string sOldDescription = DornenoGlobal.ConvertNullAndTrim((diSrcItem as IGaltaNia).ItemDataRow["TEXT1"]);
 					(diNewItem as Dorneno.GaltaNia.GaltaNia).ItemDataRow["SUBJECT2"] = sTargetFileName;
 				
 					if (sDescription != null && sDescription.Length > 0)
 					{
-						(diNewItem as Dorneno.GaltaNia.GaltaNia).ItemDataRow["TEXT1"] = DecosGlobal.ConvertNullAndTrim(sDescription + (sOldDescription.Length>0 ? "-" + sOldDescription : string.Empty));
+						(diNewItem as Dorneno.GaltaNia.GaltaNia).ItemDataRow["TEXT1"] = DornenoGlobal.ConvertNullAndTrim(sDescription + (sOldDescription.Length>0 ? "-" + sOldDescription : string.Empty));
 					}
 					else if (sOldDescription.Length > 0)
 					{
@@ -1092,7 +1092,7 @@ namespace Dorneno.TorbeLio
 				}
 				else
 				{
-					string sOriginalName = DecosGlobal.ConvertNullAndTrim(diSrcItem.ItemDataRow["SUBJECT2"]);
+					string sOriginalName = DornenoGlobal.ConvertNullAndTrim(diSrcItem.ItemDataRow["SUBJECT2"]);
 					diSrcItem.StoreFile(diSrcItem.ParentItem, sFileToLink, sTargetFileName);
 					// StoreFile may overwrite SUBJECT2. The original name is written back
 					// afterwards.
@@ -1106,9 +1106,9 @@ namespace Dorneno.TorbeLio
 			return sNewItemKey;
 		}
 
-        private GaltaNiaBlob GetBlobItem(Hashtable htBlob, string sSourceFileName, out bool bSignPdf)
+        private Dorneno.GaltaNias.OGaltaNiaBlob GetBlobItem(Hashtable htBlob, string sSourceFileName, out bool bSignPdf)
 		{
-			GaltaNiaBlob oBlobItem = null;
+			Dorneno.GaltaNias.OGaltaNiaBlob oBlobItem = null;
             bSignPdf = false;
 			try
 			{
@@ -1125,7 +1125,7 @@ namespace Dorneno.TorbeLio
                 // The entry is removed before the item is loaded, so each converted file is
                 // handled only once, even if the loading fails.
                 htBlob.Remove(sSourceFileName);
-                oBlobItem = (GaltaNiaBlob)Dorneno.GaltaNia.GaltaNia.GetItemFromKey(sBlobKey, m_App, "BLOB");
+                oBlobItem = (Dorneno.GaltaNias.OGaltaNiaBlob)Dorneno.GaltaNia.GaltaNia.GetItemFromKey(sBlobKey, m_App, "BLOB");
 			}
 			catch(Exception ex)
 			{
@@ -1142,12 +1142,12 @@ namespace Dorneno.TorbeLio
 				{
 					// The SOURCE and DEST folders are both created under TempPath\DecosPDFConv,
 					// and the path is cached after the first call.
-					string sPath = DecosGlobal.AssemblePath(TempPath, @"DecosPDFConv");
+					string sPath = DornenoGlobal.AssemblePath(TempPath, @"DecosPDFConv");
 					if (!System.IO.Directory.Exists(sPath))
 					{
 						System.IO.Directory.CreateDirectory(sPath);
 					}
-					sPath = DecosGlobal.AssemblePath(sPath, @"SOURCE");
+					sPath = DornenoGlobal.AssemblePath(sPath, @"SOURCE");
 					if (!System.IO.Directory.Exists(sPath))
 					{
 						System.IO.Directory.CreateDirectory(sPath);
@@ -1165,12 +1165,12 @@ namespace Dorneno.TorbeLio
 			{
 				if (m_sDestPath.Length == 0)
 				{
-					string sPath = DecosGlobal.AssemblePath(TempPath, "DecosPDFConv");
+					string sPath = DornenoGlobal.AssemblePath(TempPath, "DecosPDFConv");
 					if (!System.IO.Directory.Exists(sPath))
 					{
 						System.IO.Directory.CreateDirectory(sPath);
 					}
-					sPath = DecosGlobal.AssemblePath(sPath, @"DEST");
+					sPath = DornenoGlobal.AssemblePath(sPath, @"DEST");
 					if (!System.IO.Directory.Exists(sPath))
 					{
 						System.IO.Directory.CreateDirectory(sPath);
@@ -1234,7 +1234,7 @@ namespace Dorneno.TorbeLio
 
 		public static System.Diagnostics.PerformanceCounter NewPeformanceCounter(string _categoryName, string _counterName, string _instanceName)
 		{
-			return DecosGlobal.NewPerformanceCounter(_categoryName, _counterName, _instanceName);
+			return DornenoGlobal.NewPerformanceCounter(_categoryName, _counterName, _instanceName);
 		}
 
 		private void CopyOfficeDocsAsPDF(EvdaBex.PdfConversionRequest oItemInfo)
@@ -1279,15 +1279,15 @@ namespace Dorneno.TorbeLio
                             //Loop through all the blobs to fetch their information.
                             foreach (DataRow oRow in dsBlobs.Tables[0].Rows)
                             {
-                                string sItemKey = DecosGlobal.ConvertNullAndTrim(oRow[itemKeyIndex]);
-                                bool bHasPdf = DecosGlobal.ConvertNullToBool(oRow[bol8Index]);
+                                string sItemKey = DornenoGlobal.ConvertNullAndTrim(oRow[itemKeyIndex]);
+                                bool bHasPdf = DornenoGlobal.ConvertNullToBool(oRow[bol8Index]);
                                 // BOL1 is read by column name, so a result set without that column
                                 // throws, and the catch ends the whole request.
-                                bool bSignPdf = DecosGlobal.ConvertNullToBool(oRow["BOL1"]);
+                                bool bSignPdf = DornenoGlobal.ConvertNullToBool(oRow["BOL1"]);
 
                                 if (!bSignPdf)
                                 {
-                                    string sOriginalFileExtension = ("|" + System.IO.Path.GetExtension(DecosGlobal.ConvertNullAndTrim(oRow["SUBJECT2"])) + "|").ToUpper();
+                                    string sOriginalFileExtension = ("|" + System.IO.Path.GetExtension(DornenoGlobal.ConvertNullAndTrim(oRow["SUBJECT2"])) + "|").ToUpper();
                                     // When the row is not marked for signing, this variable is
                                     // reused to mean "convertible type", applying the same mail
                                     // settings as the crawler.
@@ -1341,7 +1341,7 @@ namespace Dorneno.TorbeLio
 
                 if (!bValidOffice)
                 {
-                    string sOriginalFileExtension = ("|" + System.IO.Path.GetExtension(DecosGlobal.ConvertNullAndTrim((dib as IGaltaNia).ItemDataRow["SUBJECT2"])) + "|").ToUpper();
+                    string sOriginalFileExtension = ("|" + System.IO.Path.GetExtension(DornenoGlobal.ConvertNullAndTrim((dib as IGaltaNia).ItemDataRow["SUBJECT2"])) + "|").ToUpper();
                     bValidOffice = VALIDOFFICEFILEEXTS.IndexOf(sOriginalFileExtension) >= 0;
                 }
 
@@ -1349,7 +1349,7 @@ namespace Dorneno.TorbeLio
                 {
                     bool bPrepareBlob = true;
                     // Skips blobs whose PDF really exists, or which are checked out.
-                    if (BlobHasPdf((dib as IGaltaNia).ItemKey, DecosGlobal.ConvertNullToBool((dib as IGaltaNia).ItemDataRow["BOL8"])))
+                    if (BlobHasPdf((dib as IGaltaNia).ItemKey, DornenoGlobal.ConvertNullToBool((dib as IGaltaNia).ItemDataRow["BOL8"])))
                     {
                         bPrepareBlob = false;
                         System.Diagnostics.Trace.WriteLine("Not converting BLOB " + (dib as IGaltaNia).ItemKey + " because it already has a PDF.");
@@ -1392,7 +1392,7 @@ namespace Dorneno.TorbeLio
                     FilePrinter.ConvertMsgToPdf = true;
                     FilePrinter.ConvertEmlToPdf = true;
                     string sTargetFileName = "｜" + System.IO.Path.GetFileName(dib.OriginalFilePath) + ".pdf";
-                    sDestination = System.IO.DecosTempFile.GetTempFileName(m_App.Config.TempPath, sTargetFileName);
+                    sDestination = System.IO.EvtaDorFile.GetTempFileName(m_App.Config.TempPath, sTargetFileName);
                     if (FilePrinter.SaveAsPDF(dib.OriginalFilePath, sDestination))
                     {
                         AddHeaderFooterToPdf(dib, sDestination);
@@ -1402,7 +1402,7 @@ namespace Dorneno.TorbeLio
                         }
                         if (pdfConversionRequest.CreateNewCopy)
                         {
-                            CopyBlob(dib, sDestination, DecosGlobal.GetFileNameWithoutVerticalLinePrefix(sDestination), m_sNewDescription, m_sUserName, pdfConversionRequest.SignPdf);
+                            CopyBlob(dib, sDestination, DornenoGlobal.GetFileNameWithoutVerticalLinePrefix(sDestination), m_sNewDescription, m_sUserName, pdfConversionRequest.SignPdf);
                         }
                         else
                         {
@@ -1423,7 +1423,7 @@ namespace Dorneno.TorbeLio
                 // collection runs every time.
                 if (!string.IsNullOrEmpty(sDestination))
                 {
-                    DecosFSO.DeleteFile(sDestination);
+                    DornenoFSO.DeleteFile(sDestination);
                 }
                 GC.Collect();
             }
@@ -1439,13 +1439,13 @@ namespace Dorneno.TorbeLio
 				{
 					IGaltaNiaBlob dib = (IGaltaNiaBlob)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_App, "BLOB");
 					string sPdfFile = dib.PDFFileName;
-					sPdfFile = DecosGlobal.AssemblePath(DecosFSO.GetDirectoryName(dib.FileName), sPdfFile);
+					sPdfFile = DornenoGlobal.AssemblePath(DornenoFSO.GetDirectoryName(dib.FileName), sPdfFile);
 
 					// The BOL8 flag is only trusted when the PDF file exists and is either remote
 					// or has PDF content.
 					bHasPDF = sPdfFile.Length > 0 //we get any physical file, everything okay, no need to convert
-						&& DecosFSO.FileExists(sPdfFile) //physical file exists
-						&& (DecosFSO.IsRemote(sPdfFile) || DecosGlobal.IsPDF(sPdfFile)); //remote file or a physical does have the format
+						&& DornenoFSO.FileExists(sPdfFile) //physical file exists
+						&& (DornenoFSO.IsRemote(sPdfFile) || DornenoGlobal.IsPDF(sPdfFile)); //remote file or a physical does have the format
 
 					if (!bHasPDF)
 					{
@@ -1557,7 +1557,7 @@ namespace Dorneno.TorbeLio
 				CopyOfficeDocsAsPDF(oItemInfo);
                 // Copy requests are only converted at once on that server type. Elsewhere the
                 // queued files wait for the next batch.
-                if(ConfigDecosOnline.IsDecosOnlineServer)
+                if(ConfigDornenoOnline.IsDornenoOnlineServer)
                 {
                     ConvertToPDF(true);
                 }				
@@ -1581,7 +1581,7 @@ namespace Dorneno.TorbeLio
 							for(int i = 0; i < dsBlobs.Tables[0].Rows.Count; i++)
 							{
 								DataRow oRow = dsBlobs.Tables[0].Rows[i];
-								string sItemKey = DecosGlobal.ConvertNullAndTrim(oRow[itemKeyColumnIndex]);
+								string sItemKey = DornenoGlobal.ConvertNullAndTrim(oRow[itemKeyColumnIndex]);
                                 PrepareBlobForPDF(oItemInfo, sItemKey);
 							}
 						}
@@ -1641,7 +1641,7 @@ namespace Dorneno.TorbeLio
 			string s = sDefaultValue;
 			try
 			{
-				DecosGlobal.CheckRegistryPath(Registry.LocalMachine, ServiceRegistryKey);
+				DornenoGlobal.CheckRegistryPath(Registry.LocalMachine, ServiceRegistryKey);
 				using (RegistryKey key = Registry.LocalMachine.OpenSubKey(ServiceRegistryKey, false))
 				{
 					if (key != null)
@@ -1670,7 +1670,7 @@ namespace Dorneno.TorbeLio
 		{
 			try
 			{
-				DecosGlobal.CheckRegistryPath(Registry.LocalMachine, ServiceRegistryKey);
+				DornenoGlobal.CheckRegistryPath(Registry.LocalMachine, ServiceRegistryKey);
 				using (RegistryKey key = Registry.LocalMachine.OpenSubKey(ServiceRegistryKey, true))
 				{
 					if (key != null)
@@ -1696,7 +1696,7 @@ namespace Dorneno.TorbeLio
 				{
 					sServiceRegistryKey += @"\" + m_sAdminSection;
 				}
-				return DecosGlobal.GetMachineWow6432RegistryKey(sServiceRegistryKey);
+				return DornenoGlobal.GetMachineWow6432RegistryKey(sServiceRegistryKey);
 			}
 		}
 

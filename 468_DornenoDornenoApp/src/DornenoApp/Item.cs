@@ -96,6 +96,12 @@ namespace Dorneno.DornenoApp
 			return String.IsNullOrEmpty(sTableAlias) ? String.Empty : sTableAlias + ".";
 		}
 
+		/// <summary>True when the file item's original is a scan (its BOL1), as the blob's IsScan reads it.</summary>
+		public bool IsScanItemKey(string sItemKey)
+		{
+			return Dorneno.EvdaBex.DornenoGlobal.ConvertNullToBool(m_App.DataConn.SqlFirstString(Command("SELECT BOL1 FROM ITEM WHERE ITEM_KEY = {0}", sItemKey)));
+		}
+
 		public string GetItemMemo(string sItemKey)
 		{
 			IDbCommand cmd = Command("SELECT MEMO FROM ITEM WHERE ITEM_KEY = {0}", sItemKey);

@@ -61,6 +61,20 @@ namespace Dorneno.EvdaBex
 			}
 		}
 
+		/// <summary>A writable counter of the category, counter and instance; null when the machine has no such category.</summary>
+		public static PerformanceCounter NewPerformanceCounter(string sCategoryName, string sCounterName, string sInstanceName)
+		{
+			try
+			{
+				return new PerformanceCounter(sCategoryName, sCounterName, sInstanceName, false);
+			}
+			catch (Exception e)
+			{
+				Trace.WriteLine(e);
+				return null;
+			}
+		}
+
 		/// <summary>Copies every file of the source folder (and its subfolders) into the target folder, replacing older copies;
 		/// false when there is no source folder or target.</summary>
 		public static bool CopyFilesToTargetDirectory(string sSourceDir, string sTargetDir)

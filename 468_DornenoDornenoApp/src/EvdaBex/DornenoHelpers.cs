@@ -358,8 +358,19 @@ namespace Dorneno.EvdaBex
 		public static string GetFileNameWithoutVerticalLinePrefix(string sPath)
 		{
 			string sName = Path.GetFileName(sPath ?? string.Empty);
-			int i = sName.IndexOf('|');
+			int i = sName.IndexOfAny(VerticalLines);
 			return i >= 0 ? sName.Substring(i + 1) : sName;
+		}
+
+		/// <summary>The bars that part a file's key prefix from its name: '|', and '\uFF5C' where a file name cannot hold '|'.</summary>
+		private static readonly char[] VerticalLines = { '|', '\uFF5C' };
+
+		/// <summary>The prefix (a file item's key) before the bar of a file name; empty when the name has none.</summary>
+		public static string GetVerticalLinePrefixFromFileName(string sPath)
+		{
+			string sName = Path.GetFileName(sPath ?? string.Empty);
+			int i = sName.IndexOfAny(VerticalLines);
+			return i > 0 ? sName.Substring(0, i) : string.Empty;
 		}
 
 		public static string GetFileNameWithPrefix(string sPrefix, string sFileName)

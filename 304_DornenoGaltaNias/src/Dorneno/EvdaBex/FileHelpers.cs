@@ -19,6 +19,15 @@ namespace Dorneno.EvdaBex
 			return false;
 		}
 
+		/// <summary>Adds the installation's font folders (PdfConversionCustomFontsFolder) to the renderer's fonts. The Office
+		/// renderer is not served here (a stand-in converts nothing), so the folder is only traced.</summary>
+		public static void AddAsposeFontFolders(App app)
+		{
+			string sFolder = app.Config.PdfConversionCustomFontsFolder;
+			if (!string.IsNullOrEmpty(sFolder))
+				Trace.WriteLine("Font folder for PDF conversion (no renderer here): " + sFolder);
+		}
+
 		/// <summary>
 		/// Takes the macro code (the VBA project part) out of a macro-enabled OpenXml file (.docm, .xlsm, .pptm, .ppam);
 		/// the binary formats (.doc, .xls, .ppt, .rtf) stay as they are, since no library that reads them is served here.
