@@ -182,6 +182,10 @@ namespace VelviVia.Exceptions
         ConversionToPDFFailed,
         CaseNotFound,
         ItemRoleInvalid,
+        // The Connect services (209) refuse a call with these: wrong system credentials, impersonation the system may not use, a client address outside the allowed range.
+        JOIN_WRONG_SYSTEM_CREDENTIALS_EXCEPTION,
+        JOIN_IMPERSONATION_FORBIDDEN_EXCEPTION,
+        JOIN_IP_NOT_ALLOWED_EXCEPTION,
         InvalidRelationType = InvalidEntityRelationType,
         ItemAlreadyExists = PrimaryKeyViolation,
         FileDoesNotExist = FileNotFound,

@@ -7,6 +7,44 @@ namespace Dorneno.DornenoApp
 		public bool ConnectEnableSha256Certificate { get { return B("CONNECTENABLESHA256CERTIFICATE"); } }
 		public bool ValidationsEnabled { get { return B("VALIDATIONSENABLED"); } }
 		public bool AllowEditPluginItems { get { return B("ALLOWEDITPLUGINITEMS"); } }
+		/// <summary>The addresses (a space list) the worker hosts the entity service at, the SHA-256 certificate's one, and the basic HTTP service's.</summary>
+		public string ConnectEntityServiceURL { get { return S("CONNECTENTITYSERVICEURL"); } }
+		public string ConnectEntityServiceSha256CertURL { get { return S("CONNECTENTITYSERVICESHA256CERTURL"); } }
+		public string ConnectBasicHttpEntityServiceURL { get { return S("CONNECTBASICHTTPENTITYSERVICEURL"); } }
+		/// <summary>The basic HTTP entity service (sign-in by token) may be hosted.</summary>
+		public bool AllowBasicAuthConnect { get { return B("ALLOWBASICAUTHCONNECT"); } }
+		/// <summary>A proxy or load balancer takes https and hands the services plain http.</summary>
+		public bool ConnectEnableHttpsProxy { get { return B("CONNECTENABLEHTTPSPROXY"); } }
+		/// <summary>The client addresses the services answer (see App.CheckIPMask; empty: all).</summary>
+		public string ConnectClientIPRange { get { return S("CONNECTCLIENTIPRANGE"); } }
+		/// <summary>Faults carry the exception's details.</summary>
+		public bool ErrorLogging { get { return B("ERRORLOGGING"); } }
+		public string ServiceBusRelayId { get { return S("SERVICEBUSRELAYID"); } }
+		public string ConnectCustomerRelayName { get { return S("CONNECTCUSTOMERRELAYNAME"); } }
+		/// <summary>When the services' WSDL was last switched on (a date; see ShowConnectWsdl).</summary>
+		public string ConnectWsdlEnabledTimestamp { get { return S("CONNECTWSDLENABLEDTIMESTAMP"); } }
+
+		/// <summary>The services show their WSDL for a day after it was switched on.</summary>
+		public static bool ShowConnectWsdl(string sEnabledTimestamp)
+		{
+			System.DateTime dtEnabled;
+			return System.DateTime.TryParse(sEnabledTimestamp, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dtEnabled)
+				&& System.DateTime.Now < dtEnabled.AddDays(1);
+		}
+
+		/// <summary>The key the basic HTTP service's tokens are encrypted with: the MD5 of CONNECTTOKENENCRYPTIONKEY, else
+		/// of the database's connection string (so each installation has its own).</summary>
+		public byte[] ConnectTokenEncryptionKey
+		{
+			get
+			{
+				string sKey = S("CONNECTTOKENENCRYPTIONKEY");
+				if (sKey.Length == 0)
+					sKey = m_App.DataConn.ConnectionString;
+				using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+					return md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(sKey));
+			}
+		}
 
 		/// <summary>Whether the database holds the shared entity subscriptions (ENTITY_SHARES).</summary>
 		public bool EntitySharesTableExists { get { return m_App.DataConn.TableExists("ENTITY_SHARES"); } }

@@ -110,6 +110,12 @@ namespace Dorneno.DornenoApp
 			return false;
 		}
 
+		/// <summary>There is no online (shared) server here, so no site address names a customer.</summary>
+		public static string GetDornenoOnlineCustomerFromMideTecSite(string sUrl)
+		{
+			return string.Empty;
+		}
+
 		/// <summary>There is no online (shared) server here: the application stays as it is.</summary>
 		public static void ConnectDornenoOnlineCustomerApp(ref App app, string sCustomer)
 		{

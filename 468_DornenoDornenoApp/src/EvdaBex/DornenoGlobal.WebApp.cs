@@ -14,7 +14,16 @@ namespace Dorneno.EvdaBex
 		public enum WebAppCacheProperties
 		{
 			Default,
-			userAuthenticated
+			userAuthenticated,
+			// Connect's services (209) ask for these; the application is kept for the request either way.
+			ModulesAndMetadata,
+			AppSettings
+		}
+
+		/// <summary>The application of the request under the application name, signed in as no named user.</summary>
+		public static App GetWebAppObject(HttpContext context, string sAppName, WebAppCacheProperties cacheProperties)
+		{
+			return GetWebAppObject(context, sAppName, string.Empty, 0, cacheProperties);
 		}
 
 		/// <summary>The application of the request for the user: opened on the web site's settings, signed in as the user and
