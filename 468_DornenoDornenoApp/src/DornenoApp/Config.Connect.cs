@@ -1,5 +1,7 @@
 // The settings of Connect (the VelviVia services 209, 251 and the worker 515), each the key of its name
 // in capitals (see Config.S).
+using Dorneno.EvdaBex;
+
 namespace Dorneno.DornenoApp
 {
 	public partial class Config
@@ -21,6 +23,14 @@ namespace Dorneno.DornenoApp
 		public bool ErrorLogging { get { return B("ERRORLOGGING"); } }
 		public string ServiceBusRelayId { get { return S("SERVICEBUSRELAYID"); } }
 		public string ConnectCustomerRelayName { get { return S("CONNECTCUSTOMERRELAYNAME"); } }
+		/// <summary>The worker also offers the basic HTTP entity service through the Service Bus relay, signed in as the relay user.</summary>
+		public bool EnableServiceBusRelay { get { return B("ENABLESERVICEBUSRELAY"); } }
+		public string ServiceBusRelayUser { get { return S("SERVICEBUSRELAYUSER"); } }
+		public string ServiceBusRelayPassword { get { return S("SERVICEBUSRELAYPASSWORD"); } }
+		/// <summary>Several workers serve the same database (the worker's thread restarts are not traced).</summary>
+		public bool ConnectHighAvailabilityEnabled { get { return B("CONNECTHIGHAVAILABILITYENABLED"); } }
+		/// <summary>The event subscriptions the database holds (EVENTSUBSCRIPTION rows).</summary>
+		public int EventSubscriptions { get { return m_App.DataConn.TableExists("EVENTSUBSCRIPTION") ? m_App.DataConn.SqlFirstString("SELECT COUNT(*) FROM EVENTSUBSCRIPTION").ConvertNullToInt32() : 0; } }
 		/// <summary>When the services' WSDL was last switched on (a date; see ShowConnectWsdl).</summary>
 		public string ConnectWsdlEnabledTimestamp { get { return S("CONNECTWSDLENABLEDTIMESTAMP"); } }
 

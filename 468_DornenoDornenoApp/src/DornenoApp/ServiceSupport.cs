@@ -93,12 +93,14 @@ namespace Dorneno.DornenoApp
 
 		public bool TraceOnlyExceptions { get { return S("TRACEONLYEXCEPTIONS").ConvertNullToBool(); } }
 
-		/// <summary>The proxy of the PROXYSERVER setting ("host:port") for all web requests; none without it.</summary>
-		public void ConfigureWebProxy()
+		/// <summary>The proxy of the PROXYSERVER setting ("host:port") for all web requests; none without it. Whether one
+		/// was set.</summary>
+		public bool ConfigureWebProxy()
 		{
 			string sProxy = S("PROXYSERVER");
 			if (sProxy.Length > 0)
 				WebRequest.DefaultWebProxy = new WebProxy(sProxy, true);
+			return sProxy.Length > 0;
 		}
 	}
 
@@ -116,9 +118,22 @@ namespace Dorneno.DornenoApp
 			return string.Empty;
 		}
 
-		/// <summary>There is no online (shared) server here: the application stays as it is.</summary>
-		public static void ConnectDornenoOnlineCustomerApp(ref App app, string sCustomer)
+		/// <summary>There is no online (shared) server here: the application stays as it is (false: no customer's).</summary>
+		public static bool ConnectDornenoOnlineCustomerApp(ref App app, string sCustomer)
 		{
+			return false;
+		}
+
+		/// <summary>The programs an online customer may have.</summary>
+		public enum CustomerAppType
+		{
+			Connect
+		}
+
+		/// <summary>There is no online (shared) server here, so there are no customers.</summary>
+		public static string[] ListCustomers(CustomerAppType eAppType)
+		{
+			return new string[0];
 		}
 	}
 

@@ -56,7 +56,7 @@ namespace Dorneno.EvdaBex
 		}
 
 		/// <summary>Removes the status; a kind-0 status of the user named (this user when none is named).</summary>
-		public bool DeleteAppStatus(string sKey, int iKind, string sName, string sUserName)
+		public bool DeleteAppStatus(string sKey, int iKind, string sName, string sUserName = null)
 		{
 			string sUser = String.IsNullOrEmpty(sUserName) ? UserName : Normalize(sUserName);
 			return m_App.DataConn.SqlExec(AppStatusCommand("DELETE FROM APP_STATUS WHERE MENU_KEY = @p0 AND STATUS_KIND = @p1 AND SESSION_VARIABLE = @p2", sKey, iKind, sName, sUser)) > 0;
