@@ -11,6 +11,7 @@ namespace VelviVia.Tests
 {
     /// <summary>The Connect service host (251) started from the console as its Main runs it, on the database of
     /// the QuanoBex.ini that the registry names (a registry of the test's own, MONO_REGISTRY_PATH).</summary>
+    [Collection("Connect registry")]
     public class ConnectServiceTests : IDisposable
     {
         private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";

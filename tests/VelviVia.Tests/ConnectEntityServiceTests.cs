@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using Dorneno.DornenoApp;
+using Microsoft.Win32;
+using MySql.Data.MySqlClient;
+using VelviVia.Mapping;
+using VelviVia.WCF;
+using Xunit;
+
+namespace VelviVia.Tests
+{
+    /// <summary>The Connect entity service over basic HTTP (209), hosted as the worker (515) hosts it, through
+    /// BasicEntityServiceFactory on this machine, on the engine's database of the QuanoBex.ini that the registry names.</summary>
+    [Collection("Connect registry")]
+    public class ConnectEntityServiceTests : IDisposable
+    {
+        private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        private const string Database = "g23_connect_entity";
+        private const string Url = "http://127.0.0.1:42410/connect/webservices/BasicHttpEntityService.svc";
+        private readonly string m_sDir = Path.Combine(Path.GetTempPath(), "g23_connect_entity_" + Guid.NewGuid().ToString("N"));
+        private readonly ServiceHost m_Host;
+        private readonly ChannelFactory<IBasicHttpEntityService> m_Factory;
+
+        public ConnectEntityServiceTests()
+        {
+            Directory.CreateDirectory(m_sDir);
+            Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
+            var csb = new MySqlConnectionStringBuilder(Server);
+            string sIni = Path.Combine(m_sDir, "QuanoBex.ini");
+            File.WriteAllText(sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
+                ";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
+                "\nCONNECTENABLED=1\nALLOWBASICAUTHCONNECT=1\n");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(m_sDir, "registry"));
+            using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\WOW6432Node\Dorneno\Settings"))
+                key.SetValue("AdminIniPath", sIni);
+
+            var app = new App(sIni, null);
+            app.DataConn.UpgradeDbVersion();
+            // Two systems, each with a collection of citizens of its own (the administrator's set-up).
+            AddSystem(app, "G23SYS", "secret", "G23CITIZENS");
+            AddSystem(app, "G23OTHER", "other", "G23OTHERCITIZENS");
+
+            // As the worker's hosts do: the application first, then the factory's host at the address.
+            Common.SetConnectAppObject(app);
+            m_Host = (ServiceHost)new BasicEntityServiceFactory().CreateServiceHost(null, new[] { new Uri(Url) });
+            m_Host.Open();
+            m_Factory = new ChannelFactory<IBasicHttpEntityService>(new BasicHttpBinding { Namespace = "www.vendor.example/services" }, Url);
+        }
+
+        private static void AddSystem(App app, string sCode, string sPassword, string sCollection)
+        {
+            var system = new ConnectSystem(app) { SystemCode = sCode, Description = sCode };
+            Assert.True(system.Insert());
+            system.Password = sPassword;
+            Assert.True(system.Update());
+            using (var conn = new MySqlConnection(Server + ";database=" + Database))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand("INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, MARK, DESCRIPTION, FIXED) VALUES (@k, @s, 'CITIZEN', 'ADDRESS', @m, @m, '0')", conn);
+                cmd.Parameters.AddWithValue("@k", Guid.NewGuid().ToString("N"));
+                cmd.Parameters.AddWithValue("@s", system.SystemKey);
+                cmd.Parameters.AddWithValue("@m", sCollection);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        public void Dispose()
+        {
+            m_Factory.Abort();
+            m_Host.Abort();
+            Exec("DROP DATABASE IF EXISTS " + Database);
+            Directory.Delete(m_sDir, true);
+        }
+
+        private static void Exec(string sSql)
+        {
+            using (var conn = new MySqlConnection(Server))
+            {
+                conn.Open();
+                new MySqlCommand(sSql, conn).ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void A_system_signs_in_and_lists_its_own_collections()
+        {
+            IBasicHttpEntityService service = m_Factory.CreateChannel();
+            try
+            {
+                string sToken = service.GetToken("G23SYS", "secret");
+                Assert.False(string.IsNullOrEmpty(sToken));
+
+                var collections = service.GetCollectionIdentifiers("Citizen", sToken);
+                Assert.Equal(new[] { "G23CITIZENS" }, collections.Rows.Cast<System.Data.DataRow>().Select(r => r["MARK"].ToString()).ToArray());
+
+                // A wrong password and a made-up token are refused.
+                Assert.ThrowsAny<FaultException>(() => service.GetToken("G23SYS", "wrong"));
+                Assert.ThrowsAny<FaultException>(() => service.GetCollectionIdentifiers("Citizen", "bm90IGEgdG9rZW4="));
+            }
+            finally
+            {
+                ((ICommunicationObject)service).Abort();
+            }
+        }
+    }
+}
