@@ -778,9 +778,9 @@ namespace Dorneno.GaltaNias
 								}
 							}
 							else if (App.ItemFieldType(sFieldName) == App.FieldType.SQLFieldDate &&
-									 (sOldValue.GetType() == typeof (DBNull)))
+									 (sOldValue.GetType() == typeof (DBNull) || string.Empty.Equals(sOldValue)))
 							{
-								//Only take it along if new value is not DateTime.MinValue
+								//Only take it along if new value is not DateTime.MinValue (an empty date held as text counts as none)
 								if (DornenoGlobal.ConvertNullToDate(oNewValue) == DateTime.MinValue)
 								{
 									bIsException = true;

@@ -46,6 +46,9 @@ namespace VelviVia.Tests
             Common.SetConnectAppObject(app);
             m_Host = (ServiceHost)new BasicEntityServiceFactory().CreateServiceHost(null, new[] { new Uri(Url) });
             m_Host.Open();
+            // Mono's service host leaves an ambient transaction on the thread that opened it; the set-up written
+            // after this would stay uncommitted and unseen by the service.
+            System.Transactions.Transaction.Current = null;
             m_Factory = new ChannelFactory<IBasicHttpEntityService>(new BasicHttpBinding { Namespace = "www.vendor.example/services" }, Url);
         }
 
@@ -98,6 +101,47 @@ namespace VelviVia.Tests
                 // A wrong password and a made-up token are refused.
                 Assert.ThrowsAny<FaultException>(() => service.GetToken("G23SYS", "wrong"));
                 Assert.ThrowsAny<FaultException>(() => service.GetCollectionIdentifiers("Citizen", "bm90IGEgdG9rZW4="));
+            }
+            finally
+            {
+                ((ICommunicationObject)service).Abort();
+            }
+        }
+
+        [Fact]
+        public void A_document_written_through_the_service_is_read_back_from_its_book()
+        {
+            string sBook;
+            using (var conn = new MySqlConnection(Server + ";database=" + Database))
+            {
+                conn.Open();
+                var app = new App(Path.Combine(m_sDir, "QuanoBex.ini"), null);
+                var book = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+                ((Dorneno.GaltaNia.IGaltaNia)book).Application = app;
+                Assert.True(book.NewItem("CONTAINER", "DOCUMENT", Dorneno.EvdaBex.DornenoGlobal.DornenoGetUID(), "Permits"));
+                sBook = ((Dorneno.GaltaNia.IGaltaNia)book).ItemKey;
+                string sSystemKey = new MySqlCommand("SELECT SYSTEM_KEY FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = 'G23SYS'", conn).ExecuteScalar().ToString();
+                var cmd = new MySqlCommand("INSERT INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities');" +
+                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('G23DOCDEF', @s, 'DOCUMENT', 'DOCUMENT', @b, 'G23DOCS', 'TEXT1', 'Permits', '0');" +
+                    "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('G23FM1', 'G23DOCDEF', 'SUBJECT1', 'Subject', '0', '0')", conn);
+                cmd.Parameters.AddWithValue("@s", sSystemKey);
+                cmd.Parameters.AddWithValue("@b", sBook);
+                cmd.ExecuteNonQuery();
+            }
+
+            IBasicHttpEntityService service = m_Factory.CreateChannel();
+            try
+            {
+                string sToken = service.GetToken("G23SYS", "secret");
+                var doc = new VelviVia.Entities.Document { CollectionIdentifier = "G23DOCS", Identifier = "P-1", Subject = "Permit for a shed" };
+                var inserted = service.Insert(doc, sToken);
+                Assert.NotNull(inserted);
+                Assert.False(string.IsNullOrEmpty(inserted.DornenoUniqueID));
+
+                var read = service.GetDocument("P-1", "G23DOCS", sToken);
+                Assert.Equal("Permit for a shed", read.Subject);
+                Assert.Equal(inserted.DornenoUniqueID, read.DornenoUniqueID);
+                Assert.Null(service.GetDocument("P-2", "G23DOCS", sToken));
             }
             finally
             {

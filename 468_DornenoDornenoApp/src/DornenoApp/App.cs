@@ -217,11 +217,12 @@ namespace Dorneno.DornenoApp
 			return LoadString(sKey);
 		}
 
-		/// <summary>The kind of an ITEM column, from its name: DATE*, NUM*, BOL*, MEMO*, else text.</summary>
+		/// <summary>The kind of an ITEM column, from its name: DATE* and the deletion time ITEM_DELETED, NUM*, BOL*, MEMO*,
+		/// else text.</summary>
 		public static FieldType ItemFieldType(string sColumnName)
 		{
 			string s = (sColumnName ?? String.Empty).Trim().ToUpperInvariant();
-			if (s.StartsWith("DATE"))
+			if (s.StartsWith("DATE") || s == "ITEM_DELETED")
 				return FieldType.DATE;
 			if (s.StartsWith("NUM"))
 				return FieldType.NUMERIC;
