@@ -136,7 +136,7 @@ namespace VelviVia.WCF
             return filter == null || filter.EndRecord <= 0 ? 0 : filter.EndRecord - Math.Max(filter.StartRecord, 0);
         }
 
-        private T[] List<T>(string sCollectionIdentifier, Filter filter, out int iRecordCount) where T : Entity, new()
+        private T[] FromCollection<T>(string sCollectionIdentifier, Filter filter, out int iRecordCount) where T : Entity, new()
         {
             T oTemplate = new T();
             oTemplate.CollectionIdentifier = sCollectionIdentifier;
@@ -150,10 +150,10 @@ namespace VelviVia.WCF
             return lstEntities.OfType<T>().ToArray();
         }
 
-        private T[] List<T>(string sCollectionIdentifier, Filter filter) where T : Entity, new()
+        private T[] FromCollection<T>(string sCollectionIdentifier, Filter filter) where T : Entity, new()
         {
             int iRecordCount;
-            return List<T>(sCollectionIdentifier, filter, out iRecordCount);
+            return FromCollection<T>(sCollectionIdentifier, filter, out iRecordCount);
         }
 
         private Entity[] Linked(Entity oEntity, Entity oRelEntity, string sRelEntity, string sCollectionIdentifier, EntityRelationType enumRelType, Filter filter)
@@ -183,56 +183,56 @@ namespace VelviVia.WCF
         public Document GetDocument(string sIdentifier) { return Get<Document>(sIdentifier, null); }
         public Document GetDocument(string sIdentifier, string sCollectionIdentifier) { return Get<Document>(sIdentifier, sCollectionIdentifier); }
         public Document[] GetDocuments(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<Document>(saIdentifiers, saCollectionIdentifiers); }
-        public Document[] GetDocuments(string sCollectionIdentifier, Filter filter) { return List<Document>(sCollectionIdentifier, filter); }
+        public Document[] GetDocuments(string sCollectionIdentifier, Filter filter) { return FromCollection<Document>(sCollectionIdentifier, filter); }
         public BAGObject GetBAGObject(string sIdentifier) { return Get<BAGObject>(sIdentifier, null); }
         public BAGObject GetBAGObject(string sIdentifier, string sCollectionIdentifier) { return Get<BAGObject>(sIdentifier, sCollectionIdentifier); }
         public BAGObject[] GetBAGObjects(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<BAGObject>(saIdentifiers, saCollectionIdentifiers); }
-        public BAGObject[] GetBAGObjects(string sCollectionIdentifier, Filter filter) { return List<BAGObject>(sCollectionIdentifier, filter); }
+        public BAGObject[] GetBAGObjects(string sCollectionIdentifier, Filter filter) { return FromCollection<BAGObject>(sCollectionIdentifier, filter); }
         public Company GetCompany(string sIdentifier) { return Get<Company>(sIdentifier, null); }
         public Company GetCompany(string sIdentifier, string sCollectionIdentifier) { return Get<Company>(sIdentifier, sCollectionIdentifier); }
         public Company[] GetCompanies(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<Company>(saIdentifiers, saCollectionIdentifiers); }
-        public Company[] GetCompanies(string sCollectionIdentifier, Filter filter) { return List<Company>(sCollectionIdentifier, filter); }
+        public Company[] GetCompanies(string sCollectionIdentifier, Filter filter) { return FromCollection<Company>(sCollectionIdentifier, filter); }
         public CompanyNHR GetCompanyNHR(string sIdentifier) { return Get<CompanyNHR>(sIdentifier, null); }
         public CompanyNHR GetCompanyNHR(string sIdentifier, string sCollectionIdentifier) { return Get<CompanyNHR>(sIdentifier, sCollectionIdentifier); }
         public CompanyNHR[] GetCompanyNHRs(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<CompanyNHR>(saIdentifiers, saCollectionIdentifiers); }
-        public CompanyNHR[] GetCompanyNHRs(string sCollectionIdentifier, Filter filter) { return List<CompanyNHR>(sCollectionIdentifier, filter); }
+        public CompanyNHR[] GetCompanyNHRs(string sCollectionIdentifier, Filter filter) { return FromCollection<CompanyNHR>(sCollectionIdentifier, filter); }
         public Case GetCase(string sIdentifier) { return Get<Case>(sIdentifier, null); }
         public Case GetCase(string sIdentifier, string sCollectionIdentifier) { return Get<Case>(sIdentifier, sCollectionIdentifier); }
         public Case[] GetCases(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<Case>(saIdentifiers, saCollectionIdentifiers); }
-        public Case[] GetCases(string sCollectionIdentifier, Filter filter) { return List<Case>(sCollectionIdentifier, filter); }
+        public Case[] GetCases(string sCollectionIdentifier, Filter filter) { return FromCollection<Case>(sCollectionIdentifier, filter); }
         public CaseType GetCaseType(string sIdentifier) { return Get<CaseType>(sIdentifier, null); }
         public CaseType GetCaseType(string sIdentifier, string sCollectionIdentifier) { return Get<CaseType>(sIdentifier, sCollectionIdentifier); }
         public CaseType[] GetCaseTypes(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<CaseType>(saIdentifiers, saCollectionIdentifiers); }
-        public CaseType[] GetCaseTypes(string sCollectionIdentifier, Filter filter) { return List<CaseType>(sCollectionIdentifier, filter); }
+        public CaseType[] GetCaseTypes(string sCollectionIdentifier, Filter filter) { return FromCollection<CaseType>(sCollectionIdentifier, filter); }
         public Citizen GetCitizen(string sIdentifier) { return Get<Citizen>(sIdentifier, null); }
         public Citizen GetCitizen(string sIdentifier, string sCollectionIdentifier) { return Get<Citizen>(sIdentifier, sCollectionIdentifier); }
         public Citizen[] GetCitizens(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<Citizen>(saIdentifiers, saCollectionIdentifiers); }
-        public Citizen[] GetCitizens(string sCollectionIdentifier, Filter filter) { return List<Citizen>(sCollectionIdentifier, filter); }
+        public Citizen[] GetCitizens(string sCollectionIdentifier, Filter filter) { return FromCollection<Citizen>(sCollectionIdentifier, filter); }
         public Folder GetFolder(string sIdentifier) { return Get<Folder>(sIdentifier, null); }
         public Folder GetFolder(string sIdentifier, string sCollectionIdentifier) { return Get<Folder>(sIdentifier, sCollectionIdentifier); }
         public Folder[] GetFolders(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<Folder>(saIdentifiers, saCollectionIdentifiers); }
-        public Folder[] GetFolders(string sCollectionIdentifier, Filter filter) { return List<Folder>(sCollectionIdentifier, filter); }
+        public Folder[] GetFolders(string sCollectionIdentifier, Filter filter) { return FromCollection<Folder>(sCollectionIdentifier, filter); }
         public Person GetPerson(string sIdentifier) { return Get<Person>(sIdentifier, null); }
         public Person GetPerson(string sIdentifier, string sCollectionIdentifier) { return Get<Person>(sIdentifier, sCollectionIdentifier); }
         public Person[] GetPersons(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<Person>(saIdentifiers, saCollectionIdentifiers); }
-        public Person[] GetPersons(string sCollectionIdentifier, Filter filter) { return List<Person>(sCollectionIdentifier, filter); }
+        public Person[] GetPersons(string sCollectionIdentifier, Filter filter) { return FromCollection<Person>(sCollectionIdentifier, filter); }
         public Meeting GetMeeting(string sIdentifier) { return Get<Meeting>(sIdentifier, null); }
         public Meeting GetMeeting(string sIdentifier, string sCollectionIdentifier) { return Get<Meeting>(sIdentifier, sCollectionIdentifier); }
         public Meeting[] GetMeetings(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<Meeting>(saIdentifiers, saCollectionIdentifiers); }
-        public Meeting[] GetMeetings(string sCollectionIdentifier, Filter filter) { return List<Meeting>(sCollectionIdentifier, filter); }
-        public Meeting[] GetMeetings(string sCollectionIdentifier, Filter filter, out int RecordCount) { return List<Meeting>(sCollectionIdentifier, filter, out RecordCount); }
+        public Meeting[] GetMeetings(string sCollectionIdentifier, Filter filter) { return FromCollection<Meeting>(sCollectionIdentifier, filter); }
+        public Meeting[] GetMeetings(string sCollectionIdentifier, Filter filter, out int RecordCount) { return FromCollection<Meeting>(sCollectionIdentifier, filter, out RecordCount); }
         public Topic GetTopic(string sIdentifier) { return Get<Topic>(sIdentifier, null); }
         public Topic GetTopic(string sIdentifier, string sCollectionIdentifier) { return Get<Topic>(sIdentifier, sCollectionIdentifier); }
         public Topic[] GetTopics(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<Topic>(saIdentifiers, saCollectionIdentifiers); }
-        public Topic[] GetTopics(string sCollectionIdentifier, Filter filter) { return List<Topic>(sCollectionIdentifier, filter); }
+        public Topic[] GetTopics(string sCollectionIdentifier, Filter filter) { return FromCollection<Topic>(sCollectionIdentifier, filter); }
         public CaseDocument GetCaseDocument(string sIdentifier) { return Get<CaseDocument>(sIdentifier, null); }
         public CaseDocument GetCaseDocument(string sIdentifier, string sCollectionIdentifier) { return Get<CaseDocument>(sIdentifier, sCollectionIdentifier); }
         public CaseDocument[] GetCaseDocuments(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<CaseDocument>(saIdentifiers, saCollectionIdentifiers); }
-        public CaseDocument[] GetCaseDocuments(string sCollectionIdentifier, Filter filter) { return List<CaseDocument>(sCollectionIdentifier, filter); }
+        public CaseDocument[] GetCaseDocuments(string sCollectionIdentifier, Filter filter) { return FromCollection<CaseDocument>(sCollectionIdentifier, filter); }
         public CaseDecision GetCaseDecision(string sIdentifier) { return Get<CaseDecision>(sIdentifier, null); }
         public CaseDecision GetCaseDecision(string sIdentifier, string sCollectionIdentifier) { return Get<CaseDecision>(sIdentifier, sCollectionIdentifier); }
         public CaseDecision[] GetCaseDecisions(string[] saIdentifiers, string[] saCollectionIdentifiers) { return GetMany<CaseDecision>(saIdentifiers, saCollectionIdentifiers); }
-        public CaseDecision[] GetCaseDecisions(string sCollectionIdentifier, Filter filter) { return List<CaseDecision>(sCollectionIdentifier, filter); }
+        public CaseDecision[] GetCaseDecisions(string sCollectionIdentifier, Filter filter) { return FromCollection<CaseDecision>(sCollectionIdentifier, filter); }
         public MailingCode GetMailingCode(string sIdentifier) { return Get<MailingCode>(sIdentifier, null); }
 
         public Task GetTask(string sIdentifier, string sCollectionIdentifier, Entity oParentEntity)

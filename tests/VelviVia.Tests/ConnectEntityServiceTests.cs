@@ -142,6 +142,12 @@ namespace VelviVia.Tests
                 Assert.Equal("Permit for a shed", read.Subject);
                 Assert.Equal(inserted.DornenoUniqueID, read.DornenoUniqueID);
                 Assert.Null(service.GetDocument("P-2", "G23DOCS", sToken));
+
+                // The collection searched by a property: only the matching document.
+                service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G23DOCS", Identifier = "P-2", Subject = "Permit for a garage" }, sToken);
+                var filter = new VelviVia.Filters.Filter();
+                filter.Add(new VelviVia.Filters.FilterCondition { PropertyName = "Subject", Operator = "=", PropertyValue = "Permit for a garage" });
+                Assert.Equal(new[] { "P-2" }, service.GetDocuments("G23DOCS", filter, sToken).Select(d => d.Identifier).ToArray());
             }
             finally
             {
