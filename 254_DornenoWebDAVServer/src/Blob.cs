@@ -246,7 +246,7 @@ namespace Dorneno.WebDAV.Server
                         if (vers.Length > 0)
                         {
                             // Takes the first matching version file from the version folder.
-                            tempFile = Dorneno.TorraDex.CommonShared.ExtractVersion(this, vers[0]);
+                            tempFile = Dorneno.EvdaBex.CommonWeb.ExtractVersion(this, vers[0]);
                             // Keeps the extracted temp copy from being deleted while it is still
                             // being served.
                             BaseDAVHandler.AbortFileDeletion(tempFile);

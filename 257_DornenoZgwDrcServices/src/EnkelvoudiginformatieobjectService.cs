@@ -3,7 +3,6 @@ using Dorneno.EldeTra.Interfaces;
 using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.Ztc;
 using Dorneno.GaltaNia;
-using Dorneno.TorraDex;
 using Dorneno.Zgw.Base;
 using Dorneno.Zgw.Base.Models;
 using Dorneno.Zgw.Base.Services;
@@ -35,6 +34,22 @@ namespace Dorneno.Zgw.Drc.Services
         {
             base.InitServiceFromController(serviceContext);
             _zgwItemSvc.InitServiceFromController(serviceContext);
+        }
+
+        /// <summary>The informatieobjecten whose identification (the blob's item key) and source organisation match; one page, as
+        /// the document is found by its key. Without an identification no document is looked up.</summary>
+        public async Task<Response> List(string identificatie = null, string bronorganisatie = null, int? page = null)
+        {
+            var response = new Response() { Results = new System.Collections.Generic.List<EnkelvoudigInformatieObject>() };
+            IGaltaNiaBlob blob = string.IsNullOrEmpty(identificatie) ? null : _zgwItemSvc.GetItem(identificatie, "BLOB", false) as IGaltaNiaBlob;
+            if (blob != null && (page ?? 1) == 1)
+            {
+                var informatieObject = EnkelvoudigInformatieMapper.ToEnkelvoudigInformatieObject(blob, App, null, null, zgwUriDict);
+                if (string.IsNullOrEmpty(bronorganisatie) || string.Compare(informatieObject.Bronorganisatie, bronorganisatie) == 0)
+                    response.Results.Add(informatieObject);
+            }
+            response.Count = response.Results.Count;
+            return await Task.FromResult(response).ConfigureAwait(true);
         }
 
         public async Task<EnkelvoudigInformatieObjectExpanded> ReadAsync(Guid uuid, int? versie, string registratieOp, string expand = null)
@@ -129,7 +144,7 @@ namespace Dorneno.Zgw.Drc.Services
                     {
                         versionTemporaryFilePath = blob.GetFileVersionName(versie.Value);
                     }
-                    versionTemporaryFilePath = CommonShared.ExtractVersion(blob, versionTemporaryFilePath);
+                    versionTemporaryFilePath = CommonWeb.ExtractVersion(blob, versionTemporaryFilePath);
                     if (!string.IsNullOrEmpty(versionTemporaryFilePath))
                     {
                         // The version is copied into memory so the extracted temporary file can be
@@ -142,7 +157,7 @@ namespace Dorneno.Zgw.Drc.Services
                             versionStream.CopyTo(memoryStream);
                         }
                         memoryStream.Seek(0, SeekOrigin.Begin);
-                        CommonShared.RemoveVersionTempFile(blob, versionTemporaryFilePath);
+                        CommonWeb.RemoveVersionTempFile(blob, versionTemporaryFilePath);
                         response.Stream = memoryStream;
                     }
                 }
@@ -250,7 +265,7 @@ namespace Dorneno.Zgw.Drc.Services
                 // For example, 25 MB with a 10 MB maximum gives parts of 10, 10 and 5 MB, with
                 // sequence numbers 1, 2 and 3.
                 sizeOfFilePart = maxFilePartSizeInBytes > fileLength ? fileLength : maxFilePartSizeInBytes;
-                GaltaNiaBlobPart filePartItem = GaltaNia.GaltaNia.GetItemFromType("BLOBPART") as GaltaNiaBlobPart;
+                Dorneno.GaltaNias.OGaltaNiaBlobPart filePartItem = GaltaNia.GaltaNia.GetIGaltaNiaFromType("BLOBPART") as Dorneno.GaltaNias.OGaltaNiaBlobPart;
                 filePartItem.Application = App;
                 // Returning false here leaves any parts already committed in place; the caller
                 // then deletes the document item.
@@ -383,7 +398,7 @@ namespace Dorneno.Zgw.Drc.Services
             LockEnkelvoudigInformatieObject response = new LockEnkelvoudigInformatieObject();
             string enkelvoudigInformatieObjectItemKey = Utility.ToItemKey(uuid);
             IGaltaNiaBlob blob = _zgwItemSvc.GetItem(uuid, "BLOB") as IGaltaNiaBlob;
-            GaltaNia.GaltaNia galtaNiaBlobParentDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(blob.ParentItem, App, "DOCUMENT");
+            IGaltaNia galtaNiaBlobParentDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(blob.ParentItem, App, "DOCUMENT");
             IGaltaNiaDocument galtaNiaDocument = galtaNiaBlobParentDocument as IGaltaNiaDocument;
             // Locking an already checked-out document is refused, whoever holds the lock.
             if (!string.IsNullOrEmpty(galtaNiaDocument.CheckedOutBy))
@@ -412,7 +427,7 @@ namespace Dorneno.Zgw.Drc.Services
             if (string.IsNullOrEmpty(failMessage))
             {
                 string currentUserSecurityGroupId = DornenoGlobal.DornenoGetUID();
-                App.User.SetAppStatus(itemKey, (int)GaltaNia.GaltaNia.SecurityGroup.Document, "ENKELVOUDIGINFORMATIEOBJECTCHECKOUT", currentUserSecurityGroupId);
+                App.User.SetAppStatus(itemKey, (int)Item.AppStatusItemKinds.AppDocument, "ENKELVOUDIGINFORMATIEOBJECTCHECKOUT", currentUserSecurityGroupId);
                 return currentUserSecurityGroupId;
             }
             else
@@ -425,7 +440,7 @@ namespace Dorneno.Zgw.Drc.Services
         {
             string enkelvoudigInformatieObjectItemKey = Utility.ToItemKey(uuid);
             IGaltaNiaBlob blob = _zgwItemSvc.GetItem(uuid, "BLOB") as IGaltaNiaBlob;
-            GaltaNia.GaltaNia galtaNiaBlobParentDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(blob.ParentItem, App, "DOCUMENT");
+            IGaltaNia galtaNiaBlobParentDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(blob.ParentItem, App, "DOCUMENT");
             IGaltaNiaDocument galtaNiaDocument = galtaNiaBlobParentDocument as IGaltaNiaDocument;
             if (string.IsNullOrEmpty(galtaNiaDocument.CheckedOutBy))
             {
@@ -440,7 +455,7 @@ namespace Dorneno.Zgw.Drc.Services
                 string failedMessage = galtaNiaDocument.UpdateCheckInOutStatus(false);
                 if (string.IsNullOrEmpty(failedMessage))
                 {
-                    App.User.DeleteAppStatus(enkelvoudigInformatieObjectItemKey, (int)GaltaNia.GaltaNia.SecurityGroup.Document, "ENKELVOUDIGINFORMATIEOBJECTCHECKOUT", string.Empty);
+                    App.User.DeleteAppStatus(enkelvoudigInformatieObjectItemKey, (int)Item.AppStatusItemKinds.AppDocument, "ENKELVOUDIGINFORMATIEOBJECTCHECKOUT", string.Empty);
                 }
                 else
                 {
@@ -459,7 +474,7 @@ namespace Dorneno.Zgw.Drc.Services
 
         private bool IsEnkelvoudigInformatieObjectLockedByCurrentUser(string enkelvoudigInformatieObjectItemKey, string lockKey, App app)
         {
-            return string.Compare(app.User.GetAppStatus(enkelvoudigInformatieObjectItemKey, (int)GaltaNia.GaltaNia.SecurityGroup.Document, "ENKELVOUDIGINFORMATIEOBJECTCHECKOUT"), lockKey) == 0;
+            return string.Compare(app.User.GetAppStatus(enkelvoudigInformatieObjectItemKey, (int)Item.AppStatusItemKinds.AppDocument, "ENKELVOUDIGINFORMATIEOBJECTCHECKOUT"), lockKey) == 0;
 
         }
 
@@ -484,7 +499,7 @@ namespace Dorneno.Zgw.Drc.Services
                 }
             }
             IGaltaNiaBlob blob = _zgwItemSvc.GetItem(uuid, "BLOB") as IGaltaNiaBlob;
-            GaltaNia.GaltaNia galtaNiaBlobParentDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(blob.ParentItem, App, "DOCUMENT");
+            IGaltaNia galtaNiaBlobParentDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(blob.ParentItem, App, "DOCUMENT");
             IGaltaNiaDocument documentParentOfBlob = galtaNiaBlobParentDocument as IGaltaNiaDocument;
             try
             {
@@ -534,7 +549,7 @@ namespace Dorneno.Zgw.Drc.Services
 
         private void UpdateMemoIfAExclusiveRootBookDocument(IGaltaNiaDocument galtaNiaDocument, App app, EnkelvoudigInformatieObjectWithLockData requestBody, bool isPartialUpdate)
         {
-            GaltaNia.GaltaNia documentContainer = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaDocument.ParentItem, app, "CONTAINER");
+            IGaltaNia documentContainer = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaDocument.ParentItem, app, "CONTAINER");
             // Only documents that got a memo at creation keep a JSON copy of the request, and that
             // copy is kept in step with the update here.
             if (!string.IsNullOrEmpty(galtaNiaDocument.Memo))//double-check if it's a exclusive document folder document

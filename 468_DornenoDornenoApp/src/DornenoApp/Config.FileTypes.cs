@@ -19,5 +19,11 @@ namespace Dorneno.DornenoApp
 			string sDisallowed = "|" + Dorneno.NortaLia.ALWAYS_DISALLOWEDFILEEXTENSIONS + "|" + S("DISALLOWEDFILEEXTENSIONS").Replace(".", String.Empty) + "|";
 			return sDisallowed.ToLowerInvariant().IndexOf("|" + sExtension + "|", StringComparison.Ordinal) < 0;
 		}
+
+		/// <summary>True when a file of that MIME type may be stored: its extension is allowed (see FileTypeIsAllowed).</summary>
+		public bool MimeTypeIsAllowed(string sMimeType)
+		{
+			return FileTypeIsAllowed(Dorneno.EvdaBex.DornenoGlobal.GetExtensionFromContentType(sMimeType));
+		}
 	}
 }

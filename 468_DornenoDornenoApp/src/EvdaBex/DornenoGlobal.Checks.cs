@@ -75,5 +75,17 @@ namespace Dorneno.EvdaBex
 			string s = System.Web.MimeMapping.GetMimeMapping("f" + (sExt.Length > 0 ? sExt : sFileName ?? string.Empty));
 			return s == "application/octet-stream" && !string.IsNullOrEmpty(sDefault) ? sDefault : s;
 		}
+
+		/// <summary>The extension (with its dot) of a MIME type: the subtype's own name when it maps back to that type (application/pdf
+		/// gives .pdf), else the extension the machine's MIME database gives it; empty when neither knows it.</summary>
+		public static string GetExtensionFromContentType(string sContentType)
+		{
+			string sType = (sContentType ?? string.Empty).Split(';')[0].Trim().ToLowerInvariant();
+			string sExt = "." + sType.Substring(sType.IndexOf('/') + 1);
+			if (sType.IndexOf('/') > 0 && string.Compare(System.Web.MimeMapping.GetMimeMapping("f" + sExt), sType, true) == 0)
+				return sExt;
+			using (Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"MIME\Database\Content Type\" + sType))
+				return rk == null ? string.Empty : ConvertNullAndTrim(rk.GetValue("Extension"));
+		}
 	}
 }
