@@ -186,7 +186,7 @@ namespace Dorneno.Zgw.Zrc.Services
             // The known book filters are placed on the container even when a case is given. In
             // that case the identifier filters are placed on the case item instead, and
             // IT_PARENT_KEY limits the results to this book.
-            var addressContainer = GaltaNia.GetIGaltaNiaFromExpiringCache(bookKey, App, "CONTAINER") as IGaltaNiaContainer;
+            var addressContainer = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(bookKey, App, "CONTAINER") as IGaltaNiaContainer;
             if (rolBody.Zaak != null)
             {
                 var zaakUuid = Utility.GetUuidFromUrl(zgwUriDict["zrcRootUri"], new Uri(rolBody.Zaak), "/zaken/");
@@ -197,7 +197,7 @@ namespace Dorneno.Zgw.Zrc.Services
                     throw new BadRequestException("Zaak url with invalid id.");
                 }
 
-                var zaakItem = GaltaNia.GetIGaltaNiaFromExpiringCache(Utility.ToItemKey(zaakUuid), App, "FOLDER") as IGaltaNiaFolder;
+                var zaakItem = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(Utility.ToItemKey(zaakUuid), App, "FOLDER") as IGaltaNiaFolder;
                 SetFilterForListAddress(addressContainer, zaakItem, rolBody, betrokkeneType);
                 // The start record is worked out from the page and the configured page size, so
                 // page and count stay consistent with the links in CreatePaginatedResponse.
@@ -398,7 +398,7 @@ namespace Dorneno.Zgw.Zrc.Services
             // rows of the ITEM table.
             foreach (System.Data.DataRow row in galtaNiaContainer.ItemDataSet.Tables["ITEM"]?.Rows)
             {
-                IGaltaNiaAddress addressItem = GaltaNia.GetIGaltaNiaFromExpiringCache(DornenoGlobal.ConvertNullAndTrim(row["ITEM_KEY"]), this.App, "ADDRESS") as IGaltaNiaAddress;
+                IGaltaNiaAddress addressItem = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(DornenoGlobal.ConvertNullAndTrim(row["ITEM_KEY"]), this.App, "ADDRESS") as IGaltaNiaAddress;
                 addressItems.Add(addressItem);
             }
             return addressItems;
@@ -490,7 +490,7 @@ namespace Dorneno.Zgw.Zrc.Services
             if (!string.IsNullOrEmpty(zaakItemKey))
             {
                 rol.Zaak = Utility.BuildEntityUrl(zgwUriDict["zrcRootUri"], new Guid(zaakItemKey), "zaken").ToString();
-                return GaltaNia.GetIGaltaNiaFromExpiringCache(zaakItemKey, App, null);
+                return GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(zaakItemKey, App, null);
             }
 
             return null;
@@ -890,9 +890,19 @@ namespace Dorneno.Zgw.Zrc.Services
             Utility.LogZgwActivity("End: RollenService CreateAsync --> ProcessNonNaturalCitizen", "Processes Non Natural Citizen");
             return false;
         }
+        /// <summary>
+        /// Stand-in for the external data source (Connect's outside register), which is not served here: the address that
+        /// Connect brought into the book before under that identifier (its external identifier, typed by the request's
+        /// client); null when none.
+        /// </summary>
+        private IGaltaNia GetExternalEntityByIdentifier(string identifier, string bookKey)
+        {
+            return App.Item.GetItemByExternalIdentifier(ClientId, identifier, "ADDRESS", bookKey) as IGaltaNiaAddress;
+        }
+
         private IGaltaNia CreateNewAddress(Rol rol, string bookKey)
         {
-            IGaltaNia addressItem = GaltaNia.GetItemFromType("ADDRESS");
+            IGaltaNia addressItem = GaltaNia.GaltaNia.GetIGaltaNiaFromType("ADDRESS");
 
             addressItem.Application = App;
 
@@ -949,7 +959,7 @@ namespace Dorneno.Zgw.Zrc.Services
 
                 if (!String.IsNullOrEmpty(addressBookKey))
                 {
-                    var addressContainer = GaltaNia.GetIGaltaNiaFromKey(addressBookKey, App, "CONTAINER") as IGaltaNiaContainer;
+                    var addressContainer = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(addressBookKey, App, "CONTAINER") as IGaltaNiaContainer;
 
                     var fieldCode = MappersCommon.GetDornenoFieldFromFieldMap(addressContainer, @field);
                     // When the field map gives no column for this field, no search runs and the
@@ -965,7 +975,7 @@ namespace Dorneno.Zgw.Zrc.Services
                         if (!String.IsNullOrEmpty(itemKeyFound))
                         {
                             Trace.WriteLine($"Citizen/company found in DORRITIA address book with '" + @field + $"' = '{fieldValue}'.");
-                            addressItem = GaltaNia.GetIGaltaNiaFromExpiringCache(itemKeyFound, App, joinsBookValue) as IGaltaNiaAddress;
+                            addressItem = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(itemKeyFound, App, joinsBookValue) as IGaltaNiaAddress;
                         }
                     }
                 }

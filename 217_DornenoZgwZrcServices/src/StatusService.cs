@@ -13,6 +13,7 @@ using Dorneno.Zgw.Zrc.Interfaces;
 using Dorneno.Zgw.Zrc.Mappers;
 using Dorneno.Zgw.Zrc.Services.Interface;
 using System.Diagnostics;
+using Status = Dorneno.Zgw.Zrc.Interfaces.Status;
 
 namespace Dorneno.Zgw.Zrc.Services
 {

@@ -221,7 +221,7 @@ namespace Dorneno.Zgw.Zrc.Services
         private string GetConnectSystemKey(App App, string clientId)
         {
             string connectSystemKey = string.Empty;
-            VelviVia.Mapping.ConnectSystem connectSystem = new Connect.Mapping.ConnectSystem(App);
+            VelviVia.Mapping.ConnectSystem connectSystem = new VelviVia.Mapping.ConnectSystem(App);
             connectSystem.SystemCode = clientId;
             // An unknown client code gives an empty SystemKey, which callers treat as no system.
             if (connectSystem.SystemKey.Length > 0)

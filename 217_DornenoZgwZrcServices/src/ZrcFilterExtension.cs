@@ -67,7 +67,7 @@ namespace Dorneno.Zgw.Zrc.Services
             {
                 // Text equality leaves out the operator, because a bare value on a text field
                 // already means equals.
-                if (App.ItemFieldType(sField) == App.FieldType.fiText && sOperatorChar == "=")
+                if (App.ItemFieldType(sField) == App.FieldType.TEXT && sOperatorChar == "=")
                 {
                     di.Filter.FilterValues[iPos] += " " + binaryOperator + " " + sValue;
                 }
@@ -78,7 +78,7 @@ namespace Dorneno.Zgw.Zrc.Services
             }
             else
             {
-                if (App.ItemFieldType(sField) == App.FieldType.fiText && sOperatorChar == "=")
+                if (App.ItemFieldType(sField) == App.FieldType.TEXT && sOperatorChar == "=")
                 {
                     di.Filter.AddFilter(sField, sValue);
                 }

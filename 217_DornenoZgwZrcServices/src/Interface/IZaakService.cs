@@ -1,4 +1,4 @@
-using Dorneno.Zgw.Base.Exceptions;
+using Dorneno.Zgw.Exceptions;
 using Dorneno.Zgw.Base.Services;
 using Dorneno.Zgw.Zrc.Interfaces;
 using System;

@@ -3,6 +3,7 @@
 // books below it, and a file's thumbnail.
 using System;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -74,6 +75,16 @@ namespace Dorneno.DornenoApp
 			{
 				return null; // not an image
 			}
+		}
+	}
+
+	public partial class App
+	{
+		/// <summary>True when the text can be the name (MARK) of a Connect entity definition: letters, digits, '-', '_' and
+		/// '.', as the callers check it before it goes into their query.</summary>
+		public bool IsValidEntityCollectionId(string sCollectionId)
+		{
+			return !string.IsNullOrWhiteSpace(sCollectionId) && sCollectionId.Trim().ToCharArray().All(c => char.IsLetterOrDigit(c) || c == '-' || c == '_' || c == '.');
 		}
 	}
 }

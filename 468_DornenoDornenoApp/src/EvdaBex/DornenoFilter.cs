@@ -104,6 +104,12 @@ namespace Dorneno.EvdaBex
 				m_lstFilters.Add(new KeyValuePair<string, string>(sField.Trim(), sValue ?? string.Empty));
 		}
 
+		/// <summary>Narrows the list to the items of those keys (a pipe list).</summary>
+		public void AddItemKeyFilter(string sItemKeys)
+		{
+			AddFilter("ITEM_KEY", string.Join(" OR ", (sItemKeys ?? string.Empty).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries)));
+		}
+
 		public void RemoveFilter(string sField)
 		{
 			m_lstFilters.RemoveAll(kv => string.Compare(kv.Key, (sField ?? string.Empty).Trim(), true) == 0);

@@ -139,6 +139,10 @@ namespace Dorneno.EvdaBex.Ztc
 		[XmlAttribute] public string VersionId { get; set; }
 		[XmlAttribute] public string Name { get; set; }
 		[XmlAttribute] public bool CopyFromMainCase { get; set; }
+		/// <summary>When the property was taken off the case type; empty while it stands.</summary>
+		[XmlAttribute] public string DeletedOn { get; set; }
+		/// <summary>The property's place among the case type's properties.</summary>
+		[XmlAttribute] public int SeqNo { get; set; }
 	}
 
 	public class CaseTypeResults
