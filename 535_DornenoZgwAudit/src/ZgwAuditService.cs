@@ -162,15 +162,15 @@ namespace Dorneno.Zgw.Audit
                     // These checks are independent ifs, not else-ifs, so a URI containing more
                     // than one API name ends up with the last match (documents over decisions over
                     // cases).
-                    if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.Zaken.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                    if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.ZrcApi.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                     {
                         wijzigingen = await this.GetWijzigingenObjectFromZrc(auditTrail.Uuid);
                     }
-                    if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.Besluiten.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                    if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.BrcApi.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                     {
                         wijzigingen = await this.GetWijzigingenObjectFromBrc(auditTrail.Uuid);
                     }
-                    if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.Documenten.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                    if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.DrcApi.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                     {
                         wijzigingen = await this.GetWijzigingenObjectFromrDrc(auditTrail.Uuid);
                     }
@@ -202,43 +202,43 @@ namespace Dorneno.Zgw.Audit
                             if (actionContext.ActionDescriptor.ActionName.IndexOf(Dorneno.Zgw.Base.Models.Action.List.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                             {
                                 auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.List.ToString();
-                                auditTrail.ActieWeergave = Base.Models.ActionDescription.List.ToString();
+                                auditTrail.ActieWeergave = Base.Models.ActionDescription.List_Retrieved.ToString();
                             }
                             else
                             {
-                                auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.View.ToString();
-                                auditTrail.ActieWeergave = Base.Models.ActionDescription.View.ToString();
+                                auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.view.ToString();
+                                auditTrail.ActieWeergave = Base.Models.ActionDescription.Object_Retrieved.ToString();
                             }
                         }
                         else
                         {
-                            auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.View.ToString();
-                            auditTrail.ActieWeergave = Base.Models.ActionDescription.View.ToString();
+                            auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.view.ToString();
+                            auditTrail.ActieWeergave = Base.Models.ActionDescription.Object_Retrieved.ToString();
                         }
                         break;
                     }
                 case "POST":
                     {
                         auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.Create.ToString();
-                        auditTrail.ActieWeergave = Base.Models.ActionDescription.Create.ToString();
+                        auditTrail.ActieWeergave = Base.Models.ActionDescription.Object_Created.ToString();
                         break;
                     }
                 case "PUT":
                     {
-                        auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.Modify.ToString();
-                        auditTrail.ActieWeergave = Base.Models.ActionDescription.Modify.ToString();
+                        auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.modify.ToString();
+                        auditTrail.ActieWeergave = Base.Models.ActionDescription.Object_Updated.ToString();
                         break;
                     }
                 case "PATCH":
                     {
-                        auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.Patch.ToString();
-                        auditTrail.ActieWeergave = Base.Models.ActionDescription.Patch.ToString();
+                        auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.Partial_Update.ToString();
+                        auditTrail.ActieWeergave = Base.Models.ActionDescription.Object_Partially_Updated.ToString();
                         break;
                     }
                 case "DELETE":
                     {
-                        auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.Delete.ToString();
-                        auditTrail.ActieWeergave = Base.Models.ActionDescription.Delete.ToString();
+                        auditTrail.Actie = Dorneno.Zgw.Base.Models.Action.remove.ToString();
+                        auditTrail.ActieWeergave = Base.Models.ActionDescription.Object_Destroyed.ToString();
                         break;
                     }
             }
@@ -261,17 +261,17 @@ namespace Dorneno.Zgw.Audit
                 auditTrail.GebruikersId = !string.IsNullOrEmpty(App.User.EmailAddress) ? App.User.EmailAddress : App.User.UserName;
                 var methodType = actionContext.Request.Method.Method;
 
-                if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.Zaken.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.ZrcApi.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                 {
-                    auditTrail.Bron = Dorneno.Zgw.Base.Models.AuditTrailBron.ZAAK;
+                    auditTrail.Bron = Dorneno.Zgw.Base.Models.AuditTrailBron.Zrc;
                 }
-                else if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.Besluiten.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                else if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.BrcApi.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                 {
-                    auditTrail.Bron = Dorneno.Zgw.Base.Models.AuditTrailBron.BESLUIT;
+                    auditTrail.Bron = Dorneno.Zgw.Base.Models.AuditTrailBron.Brc;
                 }
-                else if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.Documenten.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                else if (actionContext.Request.RequestUri.ToString().IndexOf(Dorneno.Zgw.Base.Models.Api.DrcApi.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                 {
-                    auditTrail.Bron = Dorneno.Zgw.Base.Models.AuditTrailBron.DOCUMENT;
+                    auditTrail.Bron = Dorneno.Zgw.Base.Models.AuditTrailBron.Drc;
                 }
 
                 auditTrail.Resource = actionContext.ControllerContext.ControllerDescriptor.ControllerName;
@@ -316,11 +316,11 @@ namespace Dorneno.Zgw.Audit
                 object argObject;
                 JToken jToken = null;
                 Trace.TraceInformation("Function name : SetObjectUuid() -> ZgwAuditService.cs .Set resource unique id from action context action arguments.");
-                if (actionContext.ActionArguments.TryGetValue(Dorneno.Zgw.Base.Models.AuditProperty.ObjectUuid.ToString().ToLower(), out argObject))
+                if (actionContext.ActionArguments.TryGetValue(Dorneno.Zgw.Base.Models.AuditProperty.Uuid.ToString().ToLower(), out argObject))
                 {
                     auditTrail.Uuid = Guid.Parse(argObject.ToString());
                 }
-                else if (actionContext.ActionArguments.TryGetValue(Dorneno.Zgw.Base.Models.AuditProperty.ResourceUuid.ToString().ToLower(), out argObject))
+                else if (actionContext.ActionArguments.TryGetValue(Dorneno.Zgw.Base.Models.AuditProperty.Zaak_uuid.ToString().ToLower(), out argObject))
                 {
                     auditTrail.Uuid = Guid.Parse(argObject.ToString());
                 }
@@ -333,12 +333,12 @@ namespace Dorneno.Zgw.Audit
                     JObject jResponseObj = JObject.Parse(content);
                     switch (auditTrail.Bron)
                     {
-                        case Dorneno.Zgw.Base.Models.AuditTrailBron.ZAAK:
+                        case Dorneno.Zgw.Base.Models.AuditTrailBron.Zrc:
                             {
                                 // A main resource, such as a case itself, carries its own url; a
                                 // sub-resource carries a link to its parent, so the Uuid is taken
                                 // from that parent link instead.
-                                if (auditTrail.Resource.IndexOf(Dorneno.Zgw.Base.Models.ZrcResourceType.Zaak.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                                if (auditTrail.Resource.IndexOf(Dorneno.Zgw.Base.Models.ZrcResourceType.Zaken.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                                 {
                                     jResponseObj.TryGetValue(Dorneno.Zgw.Base.Models.AuditProperty.Url.ToString(), StringComparison.InvariantCultureIgnoreCase, out jToken);
                                     // If the property is missing, jToken stays null and the
@@ -352,21 +352,21 @@ namespace Dorneno.Zgw.Audit
                                 }
                                 break;
                             }
-                        case Dorneno.Zgw.Base.Models.AuditTrailBron.DOCUMENT:
+                        case Dorneno.Zgw.Base.Models.AuditTrailBron.Drc:
                             {
-                                if (auditTrail.Resource.IndexOf(Dorneno.Zgw.Base.Models.DrcResourceType.EnkelvoudigInformatieObject.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                                if (auditTrail.Resource.IndexOf(Dorneno.Zgw.Base.Models.DrcResourceType.Enkelvoudiginformatieobject.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                                 {
                                     jResponseObj.TryGetValue(Dorneno.Zgw.Base.Models.AuditProperty.Url.ToString(), StringComparison.InvariantCultureIgnoreCase, out jToken);
                                     auditTrail.Uuid = Dorneno.Zgw.Common.Utility.GetUuidFromUrl(zgwUriDict["drcRootUri"], new Uri(jToken.ToString()), "/enkelvoudiginformatieobjecten/");
                                 }
                                 else
                                 {
-                                    jResponseObj.TryGetValue(Dorneno.Zgw.Base.Models.AuditProperty.Informatieobject.ToString(), StringComparison.InvariantCultureIgnoreCase, out jToken);
+                                    jResponseObj.TryGetValue(Dorneno.Zgw.Base.Models.AuditProperty.InformatieObject.ToString(), StringComparison.InvariantCultureIgnoreCase, out jToken);
                                     auditTrail.Uuid = Dorneno.Zgw.Common.Utility.GetUuidFromUrl(zgwUriDict["drcRootUri"], new Uri(jToken.ToString()), "/enkelvoudiginformatieobjecten/");
                                 }
                                 break;
                             }
-                        case Dorneno.Zgw.Base.Models.AuditTrailBron.BESLUIT:
+                        case Dorneno.Zgw.Base.Models.AuditTrailBron.Brc:
                             {
                                 if (auditTrail.Resource.IndexOf(Dorneno.Zgw.Base.Models.BrcResourceType.Besluit.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
                                 {

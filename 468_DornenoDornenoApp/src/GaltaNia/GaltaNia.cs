@@ -323,7 +323,7 @@ namespace Dorneno.GaltaNia
 		{
 			if (String.IsNullOrEmpty(sItemKey))
 				return null;
-			IGaltaNia item = app.Cache.ExpiringCache[ExpiringCacheKey(sItemKey)] as IGaltaNia;
+			IGaltaNia item = app.Config.UseExpiringItemCache ? app.Cache.ExpiringCache[ExpiringCacheKey(sItemKey)] as IGaltaNia : null;
 			if (item == null)
 			{
 				item = String.IsNullOrEmpty(sItemType) ? GetIGaltaNiaFromKey(sItemKey, app) : GetIGaltaNiaFromKey(sItemKey, app, sItemType);
