@@ -53,7 +53,7 @@ namespace Dorneno.Zgw.Base.Models
         public DateTimeOffset Aanmaakdatum { get; set; }
 
         [JsonProperty("wijzigingen")]
-        public Wijzigingen Wijzigingen { get; set; }
+        public Wijzigingen Wijzigingen { get; set; } = new Wijzigingen();
     }
 
     /// <summary>De resource voor en na de wijziging.</summary>
