@@ -4,7 +4,17 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Web.Http;
 using System.Web.Http.Controllers;
+using System.Web.Http.Dependencies;
+using System.Web.Http.Filters;
+using System.Web.Http.Hosting;
+using System.Web.Http.Routing;
+using Dorneno.Zgw.Audit.Filters;
+using Dorneno.Zgw.Base.Controllers;
 using Dorneno.DornenoApp;
 using Dorneno.Zgw.Audit;
 using Dorneno.Zgw.Base;
@@ -18,8 +28,8 @@ using Xunit;
 
 namespace Zgw.Tests
 {
-	/// <summary>The ZGW audit trail (535) as the ZRC web part binds it: a request's entry built before the action, written after it, and read
-	/// back for the object, on an engine opened on MariaDB.</summary>
+	/// <summary>The ZGW audit trail (535) as the ZRC web part joins it: its audit filter builds a request's entry before the action and
+	/// writes it after, and the entry is read back for the object, on an engine opened on MariaDB.</summary>
 	public class AuditTrailTests : IDisposable
 	{
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
@@ -61,30 +71,44 @@ namespace Zgw.Tests
 			return new ZgwAuditService(zaakSvc, new BesluitService(itemSvc), new EnkelvoudiginformatieobjectService(itemSvc), tokenSvc);
 		}
 
+		/// <summary>Hands the audit service to the filter, as the web part's container does.</summary>
+		private sealed class Resolver : IDependencyResolver
+		{
+			private readonly object m_Service;
+			public Resolver(object service) { m_Service = service; }
+			public object GetService(Type serviceType) { return serviceType.IsInstanceOfType(m_Service) ? m_Service : null; }
+			public IEnumerable<object> GetServices(Type serviceType) { return new object[0]; }
+			public IDependencyScope BeginScope() { return this; }
+			public void Dispose() { }
+		}
+
 		[Fact]
-		public async System.Threading.Tasks.Task ACaseCreatedIsAuditedForTheApplicationAndReadBack()
+		public async Task ACaseCreatedIsAuditedForTheApplicationAndReadBack()
 		{
 			var app = new App(m_sIni, null);
 			app.DataConn.UpgradeDbVersion();
 			app.User = new Dorneno.EvdaBex.DornenoUser(app, "jdoe");
 			var tokenSvc = new TokenService();
 			var audit = NewAuditService(tokenSvc);
-			var ctx = new ServiceContext { App = app, ClientId = "zaaksysteem" };
-			audit.ServiceContext = ctx;
-			audit.InitServiceFromController(ctx);
-
 			Guid caseId = Guid.NewGuid();
 			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY) VALUES ('CASES', 'CONTAINER', 'FOLDER', 'ROOT')");
 			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('" + caseId.ToString("N").ToUpperInvariant() + "', 'FOLDER', 'CASES')");
+
+			// A POST on the ZRC's cases, through the audit filter that the ZRC controllers carry.
+			var config = new HttpConfiguration { DependencyResolver = new Resolver(audit) };
 			var request = new HttpRequestMessage(HttpMethod.Post, BaseUrl + "zrcapi/v1/zaken");
 			request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", tokenSvc.GetToken("zaaksysteem", "a-secret-of-thirty-two-characters!"));
-			var controller = new HttpControllerDescriptor { ControllerName = "Zaken" };
-			var action = new HttpActionContext(new HttpControllerContext { Request = request, ControllerDescriptor = controller },
-				new ReflectedHttpActionDescriptor(controller, typeof(Dorneno.Zgw.Zrc.Services.Interface.IZaakService).GetMethod("CreateAsync")));
+			request.Properties[HttpPropertyKeys.HttpConfigurationKey] = config;
+			var controller = new BaseControllerBase { App = app, ClientId = "zaaksysteem", Request = request };
+			var descriptor = new HttpControllerDescriptor(config, "Zaken", typeof(BaseControllerBase));
+			var controllerContext = new HttpControllerContext(config, new HttpRouteData(new HttpRoute()), request) { Controller = controller, ControllerDescriptor = descriptor };
+			var action = new HttpActionContext(controllerContext,
+				new ReflectedHttpActionDescriptor(descriptor, typeof(Dorneno.Zgw.Zrc.Services.Interface.IZaakService).GetMethod("CreateAsync")));
+			var filter = new ZgwAuditFilter();
 
-			var trail = await audit.InitAuditTrail(action);
+			await filter.OnActionExecutingAsync(action, CancellationToken.None);
 			action.Response = new HttpResponseMessage(HttpStatusCode.Created) { Content = new StringContent("{\"url\":\"" + audit.zgwUriDict["zrcRootUri"] + "zaken/" + caseId + "\"}") };
-			Assert.True(await audit.CommitAuditTrail(action, trail));
+			await filter.OnActionExecutedAsync(new HttpActionExecutedContext(action, null), CancellationToken.None);
 
 			var read = (await audit.AuditReadListAsync(caseId)).Single();
 			Assert.Equal("zaaksysteem", read.ApplicatieId);
