@@ -22,52 +22,6 @@ using Xunit;
 namespace Kcs.Areas.Tests
 {
     /// <summary>
-    /// A stand-in for Eduarte's web services on this machine: the enrolments and related persons
-    /// of the students it is given, and the absences registered with it.
-    /// </summary>
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public sealed class EduarteStandIn : IVerbintenissen, IDeelnemers, ISetPresentie
-    {
-        public const string ApiKey = "eduarte-test-key";
-        public ConcurrentDictionary<int, List<verbintenis>> Enrolments { get; } = new ConcurrentDictionary<int, List<verbintenis>>();
-        public ConcurrentDictionary<int, List<bpv>> Internships { get; } = new ConcurrentDictionary<int, List<bpv>>();
-        public ConcurrentDictionary<int, List<Persoon>> Relatives { get; } = new ConcurrentDictionary<int, List<Persoon>>();
-        public ConcurrentBag<waarneming> Observations { get; } = new ConcurrentBag<waarneming>();
-
-        public verbintenis[] getInschrijvingenVanDeelnemer(string apiKey, int deelnemernummer) => Check(apiKey, Enrolments, deelnemernummer);
-
-        public bpv[] getBPVsVanDeelnemer(string apiKey, int deelnemernummer, string peildatum, int aantal) => Check(apiKey, Internships, deelnemernummer);
-
-        public Persoon[] getRelaties(string apiKey, int deelnemernummer) => Check(apiKey, Relatives, deelnemernummer);
-
-        // The domains connector does not ask for students; the persons connector (342) does.
-        public Deelnemer getDeelnemer(string apiKey, int deelnemernummer) => null;
-
-        public Deelnemer[] zoekDeelnemersOpNaam(string apiKey, string naam, int aantal) => null;
-
-        public contactgegevensresultaat updateContactgegevens(string apiKey, long deelnemernummer, contactgegeven contactgegeven) => null;
-
-        public verwerkingsresultaat registreerOfUpdateWaarneming(string apiKey, waarneming waarneming)
-        {
-            if (apiKey != ApiKey || waarneming == null || waarneming.deelnemerNummer <= 0)
-            {
-                return new verwerkingsresultaat { status = verwerkingsstatus.fout };
-            }
-            Observations.Add(waarneming);
-            return new verwerkingsresultaat { status = verwerkingsstatus.ok };
-        }
-
-        static T[] Check<T>(string apiKey, ConcurrentDictionary<int, List<T>> store, int student)
-        {
-            if (apiKey != ApiKey)
-            {
-                throw new FaultException("Unknown API key");
-            }
-            return store.TryGetValue(student, out var items) ? items.ToArray() : new T[0];
-        }
-    }
-
-    /// <summary>
     /// The Domains Coordinator and the Eduarte connector on the Eduarte stand-in, with the
     /// domain screens configured, and the Domains web part under the ASP.NET host.
     /// </summary>
@@ -108,7 +62,7 @@ namespace Kcs.Areas.Tests
             OnOwnThread(_host.Close);
         }
 
-        static void OnOwnThread(Action action)
+        internal static void OnOwnThread(Action action)
         {
             using (System.Threading.ExecutionContext.SuppressFlow())
             {
