@@ -285,7 +285,7 @@ namespace Dorneno.Kcs.Availability.GroupWise
                 availabilityDto.StartDate = freeBusyBlock.startDate.ToLocalTime();
 
                 availabilityDto.EndDate = freeBusyBlock.endDate.ToLocalTime();
-                if (freeBusyBlock.acceptLevel == acceptLevel.open)
+                if (freeBusyBlock.acceptLevel == AcceptLevel.open)
                 {
                     availabilityDto.FreeBusyStatus = FreeBusyStatus.Available;
                 }

@@ -68,7 +68,7 @@ namespace Dorneno.Kcs.Availability.GroupWise
             }.InstantiateFrom(request);
 
             // The reply goes to the request's return address, correlated through InstantiateFrom.
-            await _bus.Send(request.ReturnAddress, responseMessage);
+            await _bus.Advanced.Routing.Send(request.ReturnAddress, responseMessage);
         }
 
         /// <summary>
