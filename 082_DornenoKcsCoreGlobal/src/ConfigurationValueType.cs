@@ -86,6 +86,8 @@ namespace Dorneno.Kcs.Core.Global
         WhatsAppConfiguration = RssFeeds + 4,
         TrueFalse = Boolean,
         Body = Text,
-        Server = Url
+        Server = Url,
+        PASSWORD = Password,
+        ENUM = Enum
     }
 }

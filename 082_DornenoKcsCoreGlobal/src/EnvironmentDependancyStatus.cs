@@ -31,6 +31,10 @@ namespace Dorneno.Kcs.Core.Global
         Independent = False,
         Dependent = True,
         Independant = Independent,
-        Maybe = NotApplicable
+        Maybe = NotApplicable,
+        ENVIRONMENT_DEPENDANT = True,
+        NOT_ENVIRONMENT_DEPENDANT = False,
+        Password = True,
+        DirectAccess = False
     }
 }

@@ -20,6 +20,7 @@ public enum LoggingLevel
         Status = None + 1,
         OFF = Off,
         Informational = Info,
-        LogAllErrors = Error
+        LogAllErrors = Error,
+        DEBUG = Debug
     }
 }

@@ -4,12 +4,14 @@ using Dorneno.Kcs.Core.Messages;
 namespace Dorneno.Kcs.Employees.Messages
 {
 	/// <summary>
-	/// Adds no members to Message, so the type alone identifies the request.
+	/// CalledFromStartup marks the request that the start sends.
 	/// </summary>
 	public class CacheEmployeeNoteRequest : Message
 	{
 		public CacheEmployeeNoteRequest()
 		{
 		}
+
+		public bool CalledFromStartup { get; set; }
 	}
 }

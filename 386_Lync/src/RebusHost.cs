@@ -11,7 +11,6 @@ using Rebus.Handlers;
 using Rebus.Subscriptions;
 using Castle.MicroKernel;
 using System.Collections.Generic;
-using Rebus.Config.Outgoing;
 using log4net;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;

@@ -3,6 +3,7 @@ using System.Reflection;
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Castle.Windsor;
+using Installer = Castle.Windsor.Installer;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
 using log4net;
