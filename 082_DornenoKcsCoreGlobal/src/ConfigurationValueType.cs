@@ -88,6 +88,7 @@ namespace Dorneno.Kcs.Core.Global
         Body = Text,
         Server = Url,
         PASSWORD = Password,
-        ENUM = Enum
+        ENUM = Enum,
+        Logging = LoggingLevel
     }
 }

@@ -11,6 +11,7 @@ using System.IO;
 using Newtonsoft.Json;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Dtos;
 
 namespace Dorneno.Kcs.Employees.Delve
 {

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using KcsWebClient = Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient;
 
 namespace Dorneno.Kcs.Employees.Delve
 {

@@ -1,6 +1,5 @@
 using Dorneno.Kcs.Configuration;
 using static Dorneno.Kcs.Configuration.ApplicationSettings;
-using Dorneno.Kcs.Configuration.ApplicationSettings.Sections;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Employees.Dtos;
@@ -8,7 +7,6 @@ using Dorneno.Kcs.SupportClasses.AllHandlers;
 using log4net;
 using log4net.Repository.Hierarchy;
 using Microsoft.Identity.Client.Kerberos;
-using Microsoft.SharePoint.Client;
 using PnP.Framework;
 using System;
 using System.Collections.Generic;
@@ -19,6 +17,8 @@ using System.Net.Http;
 using System.Security.Policy;
 using System.Text.RegularExpressions;
 using System.Xml;
+using KcsWebClient = Dorneno.Kcs.SupportClasses.AllHandlers.KcsWebClient;
+using AuthenticationManager = PnP.Framework.AuthenticationManager;
 
 namespace Dorneno.Kcs.Employees.Delve
 {
