@@ -113,6 +113,7 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private int freeBusySessionIdField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
         public int freeBusySessionId {
             get {
                 return this.freeBusySessionIdField;
@@ -626,6 +627,7 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private FreeBusyStats freeBusyStatsField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
         public FreeBusyStats freeBusyStats {
             get {
                 return this.freeBusyStatsField;
@@ -638,7 +640,8 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private FreeBusyInfo[] freeBusyInfoField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayItemAttribute("user", IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("user", Namespace="http://schemas.novell.com/2005/01/GroupWise/types", IsNullable=false)]
         public FreeBusyInfo[] freeBusyInfo {
             get {
                 return this.freeBusyInfoField;
@@ -651,6 +654,7 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private Status statusField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
         public Status status {
             get {
                 return this.statusField;
@@ -993,6 +997,7 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private Authentication authField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
         public Authentication auth {
             get {
                 return this.authField;
@@ -1027,6 +1032,7 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private Status statusField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
         public Status status {
             get {
                 return this.statusField;
@@ -1688,7 +1694,8 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private NameAndEmail[] usersField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayItemAttribute("user", IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
+        [System.Xml.Serialization.XmlArrayItemAttribute("user", Namespace="http://schemas.novell.com/2005/01/GroupWise/types", IsNullable=false)]
         public NameAndEmail[] users {
             get {
                 return this.usersField;
@@ -1701,6 +1708,7 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private System.DateTime startDateField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
         public System.DateTime startDate {
             get {
                 return this.startDateField;
@@ -1713,6 +1721,7 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private System.DateTime endDateField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
         public System.DateTime endDate {
             get {
                 return this.endDateField;
@@ -1735,6 +1744,7 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private int freeBusySessionIdField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
         public int freeBusySessionId {
             get {
                 return this.freeBusySessionIdField;
@@ -1747,6 +1757,7 @@ namespace Dorneno.Kcs.Availability.GroupWise {
         private Status statusField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.novell.com/2005/01/GroupWise/types")]
         public Status status {
             get {
                 return this.statusField;
