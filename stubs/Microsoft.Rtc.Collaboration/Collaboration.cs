@@ -1,6 +1,6 @@
-// Stand-in for the Lync Unified Communications Managed API (Microsoft.Rtc.Collaboration), which is not served here: a plain
-// stand-in for the Lync server's client platform. The platform starts and a user endpoint is established at once, without a
-// server; presence queries and subscriptions end without notifications, as no Lync server publishes presence on this machine.
+// Stand-in for the Lync Unified Communications Managed API (Microsoft.Rtc.Collaboration), which is not served here: the Lync
+// server's client platform. The platform starts and a user endpoint is established at once, without a server; presence is read
+// from the presence store on this machine (PresenceStore), which is empty unless LYNC_STANDIN_ROOT names its folder.
 using System;
 using System.Net;
 using System.Threading.Tasks;

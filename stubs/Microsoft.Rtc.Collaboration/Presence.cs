@@ -1,5 +1,5 @@
 // Stand-in for the Lync Unified Communications Managed API (Microsoft.Rtc.Collaboration), which is not served here: its presence
-// types. No Lync server publishes presence on this machine, so a query ends without results and a view receives no notification.
+// types. A query answers from the presence store; a view notifies the presence of each subscribed presentity, and each change.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -82,28 +82,53 @@ namespace Microsoft.Rtc.Collaboration.Presence
         public IAsyncResult BeginPresenceQuery(IEnumerable<string> targets, string[] categories,
             EventHandler<RemotePresentitiesNotificationEventArgs> queryResultsHandler, AsyncCallback userCallback, object state)
         {
+            var uris = targets.ToList();
             return AsyncOperation.Begin(() =>
             {
                 if (_endpoint.State != LocalEndpointState.Established)
                     throw new InvalidOperationException("The endpoint is not established.");
+                var store = PresenceStore.ReadAll();
+                var found = uris.Where(store.ContainsKey).Select(u => PresenceStore.Notification(u, store[u], categories)).ToList();
+                queryResultsHandler?.Invoke(this, new RemotePresentitiesNotificationEventArgs(found));
             }, userCallback, state);
         }
 
-        public IList<RemotePresentityNotification> EndPresenceQuery(IAsyncResult result)
+        public void EndPresenceQuery(IAsyncResult result)
         {
             AsyncOperation.End(result);
-            return new List<RemotePresentityNotification>();
         }
     }
 
     public class RemotePresenceView
     {
         readonly LocalEndpoint _endpoint;
-        readonly HashSet<string> _subscribed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        // The subscribed presentities, each with the presence last notified (null before the first).
+        readonly Dictionary<string, string> _subscribed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        readonly System.Threading.Timer _poll;
 
         public RemotePresenceView(LocalEndpoint endpoint)
         {
             _endpoint = endpoint ?? throw new ArgumentNullException(nameof(endpoint));
+            _poll = new System.Threading.Timer(_ => Notify(), null, System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
+        }
+
+        void Notify()
+        {
+            var store = PresenceStore.ReadAll();
+            var changed = new List<RemotePresentityNotification>();
+            lock (_subscribed)
+            {
+                foreach (var uri in _subscribed.Keys.ToList())
+                {
+                    if (!store.TryGetValue(uri, out var presence)) continue;
+                    var text = Newtonsoft.Json.JsonConvert.SerializeObject(presence);
+                    if (text == _subscribed[uri]) continue;
+                    _subscribed[uri] = text;
+                    changed.Add(PresenceStore.Notification(uri, presence, null));
+                }
+            }
+            if (changed.Any())
+                PresenceNotificationReceived?.Invoke(this, new RemotePresentitiesNotificationEventArgs(changed));
         }
 
         public event EventHandler<RemotePresentitiesNotificationEventArgs> PresenceNotificationReceived;
@@ -112,14 +137,21 @@ namespace Microsoft.Rtc.Collaboration.Presence
         {
             if (_endpoint.State != LocalEndpointState.Established)
                 throw new InvalidOperationException("The endpoint is not established.");
-            foreach (var target in subscriptionTargets)
-                _subscribed.Add(target.PresentityUri);
+            lock (_subscribed)
+            {
+                foreach (var target in subscriptionTargets)
+                    if (!_subscribed.ContainsKey(target.PresentityUri)) _subscribed[target.PresentityUri] = null;
+            }
+            _poll.Change(0, 500);
         }
 
         public void StartUnsubscribingToPresentities(IEnumerable<string> presentityUris)
         {
-            foreach (var uri in presentityUris)
-                _subscribed.Remove(uri);
+            lock (_subscribed)
+            {
+                foreach (var uri in presentityUris)
+                    _subscribed.Remove(uri);
+            }
         }
     }
 }
