@@ -95,6 +95,7 @@ public class RebusHost
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts); 
                     }).Logging(l => l.Log4Net())
+                    .Serialization(s => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(s, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                     {
