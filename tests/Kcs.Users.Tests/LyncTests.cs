@@ -28,15 +28,19 @@ namespace Kcs.Users.Tests
                 ["USERNAME"] = "kcs",
                 ["PASSWORD"] = "geheim",
                 ["USERDOMAIN"] = "KCS",
+                ["EMPLOYEEPICTURE"] = "TRUE",
             };
             ImportEncryptedSettings(new Dorneno.Kcs.Availability.Lync.DefaultConfigurationSettings().GetSettingsList(), values);
             ImportEncryptedSettings(new Dorneno.Kcs.Employees.Lync.DefaultConfigurationSettings().GetSettingsList(), values);
             ODataAnswers["Employees"] = q => "[{\"EMAILADDRESS\":\"jane.doe@kcs.test\"}]";
+            ODataAnswers["jane.jpg"] = q => "JPEG jane";
+            var odata = Column(NativeDatabase, "SELECT SettingValue FROM ApplicationSettings WHERE SettingKey = @id", "ODataBaseURL").Single();
             PresenceStore.Publish("sip:jane.doe@kcs.test", new PublishedPresence
             {
                 Availability = PresenceAvailability.Busy,
                 PersonalNote = "Vandaag thuis",
                 EmailAddress = "jane.doe@kcs.test",
+                PhotoUri = odata + "jane.jpg",
             });
             Start("Dorneno.Kcs.Availability.Lync.exe", AvailabilityQueue);
             Start("Dorneno.Kcs.Employees.Lync.exe", EmployeesQueue);
@@ -91,6 +95,27 @@ namespace Kcs.Users.Tests
             var employee = Assert.Single(answer.Task.Result.Employees);
             Assert.Equal("jane.doe@kcs.test", employee.EmailAddress);
             Assert.Equal("Vandaag thuis", employee.Note);
+        }
+
+        [Fact]
+        public async Task AnEmployeesPictureIsFetchedFromTheContactCard()
+        {
+            var answer = new TaskCompletionSource<CacheEmployeeResponse>();
+            using (var hub = _programs.StartHub("dorneno.kcs.employees.coordinator",
+                h => h.Handle<CacheEmployeeResponse>(m =>
+                {
+                    if (m.CacheEmployeeDataType == Dorneno.Kcs.Employees.Dtos.CacheEmployeeDataType.LyncPicture) answer.TrySetResult(m);
+                    return Task.CompletedTask;
+                }),
+                r => r.Map<CacheEmployeePictureRequest>(LyncPrograms.EmployeesQueue)))
+            {
+                await hub.Bus.Send(new CacheEmployeePictureRequest());
+                await Programs.WithTimeout(answer.Task);
+            }
+
+            var employee = Assert.Single(answer.Task.Result.Employees);
+            Assert.Equal("jane.doe@kcs.test", employee.EmailAddress);
+            Assert.Equal("JPEG jane", System.Text.Encoding.UTF8.GetString(employee.ImageContent));
         }
     }
 }
