@@ -75,11 +75,11 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
         [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public string entiteittype { get; set; }
 
-        public Identificatiee identificatie { get; set; }
+        public ZaakIdentificatiee identificatie { get; set; }
 
         public Omschrijvinge omschrijving { get; set; }
 
-        public Zaakniveaue zaakniveau { get; set; }
+        public ZaakNiveaue zaakniveau { get; set; }
 
         [XmlArray(Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlArrayItem("extraElement")]
@@ -89,7 +89,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
         public ZAKZKTbasis[] isVan { get; set; }
 
         [XmlElement("heeftAlsInitiator")]
-        public ZAKBTRbasis[] heeftAlsInitiator { get; set; }
+        public ZAKBTRINIbasis[] heeftAlsInitiator { get; set; }
 
         [XmlElement("heeftRelevant")]
         public ZAKEDCbasis[] heeftRelevant { get; set; }

@@ -177,7 +177,7 @@ namespace Dorneno.Integrations.StUFZKN.Common
             return correlationId;
         }
 
-        public static string ConstructFirstLetters(string value)
+        public static string ConstructFirstLetters(this string value)
         {
             string firstLetters = string.Empty;
 

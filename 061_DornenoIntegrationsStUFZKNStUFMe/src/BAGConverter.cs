@@ -204,7 +204,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
             {
                 // An address object is preferred. The public-space object is used only when no
                 // address object passes validation.
-                object aoaOpr = this.GetAoaZknbasis(zakLk02.@object[0].heeftBetrekkingOp[0].gerelateerde, verwerkingssoort) ??
+                object aoaOpr = (object)this.GetAoaZknbasis(zakLk02.@object[0].heeftBetrekkingOp[0].gerelateerde, verwerkingssoort) ??
                                 this.GetOprZknbasis(zakLk02.@object[0].heeftBetrekkingOp[0].gerelateerde, verwerkingssoort);
 
                 // caseObject is replaced only when something was found, so an existing relation
@@ -324,7 +324,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
                 zakLk01.@object[0].heeftBetrekkingOp[0].gerelateerde.Items != null && zakLk01.@object[0].heeftBetrekkingOp[0].gerelateerde.Items.Length > 0)
             {
                 // Same selection and replacement rules as the Lk02 path.
-                object aoaOpr = this.GetAoaZknbasis(zakLk01.@object[0].heeftBetrekkingOp[0].gerelateerde, verwerkingssoort) ??
+                object aoaOpr = (object)this.GetAoaZknbasis(zakLk01.@object[0].heeftBetrekkingOp[0].gerelateerde, verwerkingssoort) ??
                                 this.GetOprZknbasis(zakLk01.@object[0].heeftBetrekkingOp[0].gerelateerde, verwerkingssoort);
                 if (aoaOpr != null)
                 {

@@ -3,7 +3,6 @@ using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Common;
 using Dorneno.Integrations.StUF.ZKN.v0310;
 using Dorneno.Integrations.StUFZKN.Common;
-using Dorneno.Integrations.StUFZKN.Common.Dtos;
 using Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces;
 using log4net;
 using System.Collections.Generic;

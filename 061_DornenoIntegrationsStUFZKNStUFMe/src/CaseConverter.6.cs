@@ -9,7 +9,6 @@ using log4net;
 using Dorneno.Integrations.Base.Messages;
 using Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces;
 using AutoMapper;
-using Dorneno.Integrations.Base.Exceptions;
 using Dorneno.Integrations.StUF.Extention;
 using Dorneno.Integrations.StUFZKN.Common;
 

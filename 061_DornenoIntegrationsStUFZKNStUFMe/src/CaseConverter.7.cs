@@ -1,16 +1,5 @@
 using AutoMapper;
-using Dorneno.Integrations.Base.Model;
-using Dorneno.Integrations.Base.Model.Enum;
-using Dorneno.Integrations.Common.Model;
 using Dorneno.Integrations.Configuration;
-using Dorneno.Integrations.Identification.Models;
-using Dorneno.Integrations.StUF.Model;
-using Dorneno.Integrations.StUF.ZKN.Interfaces;
-using Dorneno.Integrations.StUF.ZKN.Model;
-using Dorneno.Integrations.StUFZKN.Common.Helper;
-using Dorneno.Integrations.StUFZKN.Messages.Builders;
-using Dorneno.Integrations.StUFZKN.Messages.Enums;
-using Dorneno.Integrations.StUFZKN.Messages.EntityBuilders;
 using Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces;
 using log4net;
 using System;

@@ -13,7 +13,7 @@ using log4net;
 
 namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
 {
-    public class CaseConverter : BaseConverter, ICaseConverter
+    public partial class CaseConverter : BaseConverter, ICaseConverter
     {
         private readonly ILog logger;
         private readonly IConfigurationSettingManager configurationSettingManager;

@@ -1,9 +1,7 @@
 using Dorneno.Integrations.Base.Dtos;
-using Dorneno.Integrations.Base.Enums;
 using Dorneno.Integrations.Common.Extensions;
 using Dorneno.Integrations.StUF;
 using Dorneno.Integrations.StUF.ZKN.v0310;
-using Dorneno.Integrations.StUFZKN.Messages.Interfaces;
 using Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces;
 using log4net;
 using System;

@@ -1025,11 +1025,11 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
                     {
                         PostadresType _value = postadresType.Value;
                         Logger.DebugFormat("PostadresTypee = {0}", _value);
-                        if (_value == PostadresType.P)
+                        if (_value == PostadresType.Postbus)
                         {
                             addressDto.Street = "Postbus";
                         }
-                        else if (_value == PostadresType.A)
+                        else if (_value == PostadresType.Antwoordnummer)
                         {
                             addressDto.Street = "Antwoordnummer";
                         }
@@ -1766,7 +1766,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
 		private static T MapZakRequest<T>(ZAKLKRequest request) where T : new() {
 			// Mappings are initialised on every call before mapping.
 			MapperConfiguration.InitializeMappings();
-			return AutoMapper.Mapper.Map<ZAKLKRequest, T>(request);
+			return Mapper.Map<ZAKLKRequest, T>(request);
 		}
 		#endregion
 	}

@@ -3,16 +3,11 @@ using Dorneno.Integrations.StUFZKN.Messages;
 using log4net;
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Dorneno.Integrations.Base.Enums;
 using Dorneno.Integrations.StUFZKN.Common;
 using Dorneno.Integrations.Common.Extensions;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Configuration;
-using Dorneno.Integrations.Identification.Exceptions;
-using Dorneno.Integrations.StUFZKN.Common.Exceptions;
-using Dorneno.Integrations.StUFZKN.Messages.Interfaces;
 using Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces;
-using AppContext = Dorneno.Integrations.StUFZKN.Messages.AppContext;
 
 namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
 {

@@ -127,7 +127,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager
             citizenbasis.voorletters = new Voorletterse { Value = citizen.FirstLetters };
             if (citizen.BirthDay.HasValue)
             {
-                citizenbasis.geboortedatum = new Datume { Value = citizen.BirthDay.Value.ToDecimal() };
+                citizenbasis.geboortedatum = new DatumMetIndicator { Value = citizen.BirthDay.Value.ToDecimal() };
             }
             if (!string.IsNullOrEmpty(citizen.Sex))
             {

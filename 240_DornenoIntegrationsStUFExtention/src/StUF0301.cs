@@ -112,6 +112,9 @@ namespace Dorneno.Integrations.StUF {
                 this.applicatieField = value;
             }
         }
+
+        /// <remarks/>
+        public string administratie { get; set; }
     }
     
     /// <remarks/>
@@ -390,6 +393,44 @@ namespace Dorneno.Integrations.StUF {
         
         /// <remarks/>
         onbekend,
+
+        /// <remarks/>
+        geenWaarde,
+
+        /// <remarks/>
+        waardeOnbekend,
+
+        /// <remarks/>
+        vastgesteldOnbekend,
+
+        /// <remarks/>
+        nietGeautoriseerd,
+
+        /// <remarks/>
+        geenWaardeOnbekend,
+
+        /// <remarks/>
+        Gemarkeerdalsonbekend,
+
+        /// <remarks/>
+        Item2,
     }
-    
+
+    /// <summary>
+    /// StUF 0301 formats shared by the StUF messages.
+    /// </summary>
+    public static class StufConstant {
+        /// <summary>A StUF Tijdstip: year to milliseconds.</summary>
+        public const string DateTimeFormat = "yyyyMMddHHmmssfff";
+    }
+
+    /// <summary>
+    /// The StUF entiteittype of the case's role relations.
+    /// </summary>
+    public static class StufEntiteitXokType {
+        public const string ZAKBTRINI = "ZAKBTRINI";
+        public const string ZAKBTRBLH = "ZAKBTRBLH";
+        public const string ZAKBTRGMC = "ZAKBTRGMC";
+        public const string ZAKBTROVR = "ZAKBTROVR";
+    }
 }

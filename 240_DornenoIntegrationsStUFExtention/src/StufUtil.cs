@@ -316,7 +316,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// <param name="obj">Object</param>
         /// <param name="noValue">The default value to return if StUFDataType.noValue is specified.</param>
         /// <returns></returns>
-        public static T GetValue<T>(this Object obj, T noValue)
+        public static T GetValue<T>(this Object obj, T noValue = default(T))
         {
             // A noValue marker other than nietOndersteund or onbekend yields default(T), not the
             // caller's noValue.

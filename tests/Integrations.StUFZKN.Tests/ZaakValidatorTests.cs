@@ -23,10 +23,10 @@ namespace Integrations.StUFZKN.Tests
                 {
                     new ZAKbasis
                     {
-                        identificatie = new Identificatiee { Value = "Z-2026-1" },
+                        identificatie = new ZaakIdentificatiee { Value = "Z-2026-1" },
                         omschrijving = new Omschrijvinge { Value = "Vergunning" },
                         isVan = new[] { new ZAKZKTbasis { gerelateerde = new ZKTbasis { code = new Codee { Value = "ZT1" } } } },
-                        heeftAlsInitiator = new[] { new ZAKBTRbasis { gerelateerde = new BTRbasis { Items = new object[] { initiator } } } }
+                        heeftAlsInitiator = new[] { new ZAKBTRINIbasis { gerelateerde = new BTRbasis { Items = new object[] { initiator } } } }
                     }
                 }
             };

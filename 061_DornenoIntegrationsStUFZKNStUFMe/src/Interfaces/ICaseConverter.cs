@@ -1,7 +1,5 @@
 using Dorneno.Integrations.Base.Dtos;
-using Dorneno.Integrations.Base.Enums;
 using Dorneno.Integrations.StUF.ZKN.v0310;
-using Dorneno.Integrations.StUFZKN.Common.Exceptions;
 using Dorneno.Integrations.StUFZKN.Messages;
 using System.Collections.Generic;
 

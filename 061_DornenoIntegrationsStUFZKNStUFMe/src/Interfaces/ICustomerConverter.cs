@@ -1,5 +1,4 @@
 using Dorneno.Integrations.Base.Dtos;
-using Dorneno.Integrations.Base.Enums;
 using Dorneno.Integrations.StUF.ZKN.v0310;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.StUF.ZKN.v0310;
-using Dorneno.Integrations.StUFZKN.Common.Exceptions;
 
 namespace Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces
 {

@@ -1,5 +1,4 @@
 using Dorneno.Integrations.Base.Dtos;
-using Dorneno.Integrations.Base.Enums;
 using Dorneno.Integrations.StUF.ZKN.v0310;
 
 namespace Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces
