@@ -792,3 +792,41 @@ namespace Dorneno.Integrations.StUF.ZDS.v0120 {
     public partial class CreeerZaakZAKkennisgeving : Dorneno.Integrations.StUF.ZKN.v0310.ZAKkennisgeving {
     }
 }
+
+namespace Dorneno.Integrations.StUF.ZDS {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="EDC-kennisgeving-uzd", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    public partial class EDCkennisgevinguzd : Dorneno.Integrations.StUF.ZKN.v0310.EDCkennisgeving {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="EDC-antwoord-gzdb", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    public partial class EDCantwoordgzdb : Dorneno.Integrations.StUF.ZKN.v0310.EDCbasis {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="Parameters-antwoord-gzdb", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    public partial class ParametersAntwoordgzdb {
+        [XmlElement(Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public bool indicatorVervolgvraag { get; set; }
+
+        [XmlIgnore]
+        public bool indicatorVervolgvraagSpecified { get; set; }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    public partial class AntwoordEDCAntwoord {
+        public EDCantwoordgzdb @object { get; set; }
+    }
+
+    public partial class AntwoordEDC {
+        public ParametersAntwoordgzdb parameters { get; set; }
+
+        public AntwoordEDCAntwoord antwoord { get; set; }
+    }
+}

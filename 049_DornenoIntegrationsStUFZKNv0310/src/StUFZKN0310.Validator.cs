@@ -57,7 +57,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
 
     public partial class Bv01Bericht
     {
-        public Stuurgegevens stuurgegevens { get; set; }
+        public Bv01BerichtStuurgegevens stuurgegevens { get; set; }
 
         [XmlElement("melding")]
         public string[] melding { get; set; }
@@ -65,7 +65,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
 
     public partial class Fo01Bericht
     {
-        public Stuurgegevens stuurgegevens { get; set; }
+        public Fo01BerichtStuurgegevens stuurgegevens { get; set; }
 
         public Foutbericht body { get; set; }
     }
@@ -165,9 +165,8 @@ namespace Dorneno.Integrations.StUF.ZDS.v0120
         public StUF.ZKN.v0310.ZAKbasis zaak { get; set; }
     }
 
-    public partial class UpdateBesluitBSLkennisgeving
+    public partial class UpdateBesluitBSLkennisgeving : StUF.ZKN.v0310.BSLbasis
     {
-        public StUF.ZKN.v0310.DocumentIdentificatiee identificatie { get; set; }
     }
 
     public partial class Di01Stuurgegevensoz : BaseStuurgegevens
@@ -194,15 +193,14 @@ namespace Dorneno.Integrations.StUF.ZDS
         public string functie { get; set; }
     }
 
-    public partial class EDCcce
+    public partial class EDCcce : StUF.ZKN.v0310.EDCbasis
     {
-        public StUF.ZKN.v0310.DocumentIdentificatiee identificatie { get; set; }
     }
 
     public partial class KennisgevingEDC
     {
         [XmlElement("object")]
-        public StUF.ZKN.v0310.EDCkennisgeving[] @object { get; set; }
+        public EDCkennisgevinguzd[] @object { get; set; }
     }
 
     public partial class VraagEDC

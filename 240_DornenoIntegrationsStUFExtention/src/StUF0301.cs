@@ -356,6 +356,12 @@ namespace Dorneno.Integrations.StUF {
         
         /// <remarks/>
         Fo03,
+
+        /// <remarks/>
+        Bv01,
+
+        /// <remarks/>
+        Fo01,
         
         /// <remarks/>
         Di02,
@@ -414,6 +420,22 @@ namespace Dorneno.Integrations.StUF {
 
         /// <remarks/>
         Item2,
+    }
+
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Bv01BerichtStuurgegevens : BaseStuurgegevens {
+        /// <remarks/>
+        public string entiteittype { get; set; }
+    }
+
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Fo01BerichtStuurgegevens : BaseStuurgegevens {
+        /// <remarks/>
+        public string entiteittype { get; set; }
     }
 
     /// <summary>
