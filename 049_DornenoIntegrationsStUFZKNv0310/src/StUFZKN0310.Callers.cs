@@ -94,12 +94,6 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
-    public partial class ParametersAntwoordSynchroon {
-    }
-
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
     public partial class ZAKStuurgegevensLa01 {
     }
 

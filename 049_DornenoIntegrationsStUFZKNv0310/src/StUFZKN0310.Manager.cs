@@ -783,9 +783,101 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
     public partial class STTLk01 {
         public Stuurgegevens stuurgegevens { get; set; }
     }
+
+    public partial class ZAKbasis {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public OEHMDWVRAbasisScope scope { get; set; }
+
+        [XmlIgnore]
+        public bool scopeSpecified { get; set; }
+    }
+
+    public partial class ZAKantwoord : ZAKbasis {
+    }
+
+    public partial class StuurgegevensLa01 : BaseStuurgegevens {
+        public string entiteittype { get; set; }
+    }
+
+    public partial class EDCantwoord : EDCbasis {
+    }
+
+    public partial class ZAKSTTbasis {
+        public Indicatiee indicatieLaatsteStatus { get; set; }
+    }
+
+    public partial class ZAKEDCbasis {
+        public Datume registratiedatum { get; set; }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class ParametersAntwoordSynchroon {
+        public bool indicatorVervolgvraag { get; set; }
+
+        [XmlIgnore]
+        public bool indicatorVervolgvraagSpecified { get; set; }
+
+        [XmlElement(DataType = "integer")]
+        public string aantalVoorkomens { get; set; }
+    }
+}
+
+namespace Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag {
+    public partial class ZAKStuurgegevensLa01 : BaseStuurgegevens {
+        public string entiteittype { get; set; }
+    }
+
+    public partial class zakLa01 {
+        public ZAKStuurgegevensLa01 stuurgegevens { get; set; }
+
+        public ParametersAntwoordSynchroon parameters { get; set; }
+
+        [XmlElement("antwoord")]
+        public ZAKantwoord[] antwoord { get; set; }
+    }
+
+    public partial class edcLa01 {
+        public EDCStuurgegevensLa01 stuurgegevens { get; set; }
+
+        public ParametersAntwoordSynchroon parameters { get; set; }
+
+        [XmlElement("antwoord")]
+        public EDCantwoord[] antwoord { get; set; }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    public partial class EDCStuurgegevensLa01 : BaseStuurgegevens {
+        public string entiteittype { get; set; }
+    }
 }
 
 namespace Dorneno.Integrations.StUF.ZDS.v0120 {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="GeefBesluitdetails-BSL-antwoord", Namespace="http://www.stufstandaarden.nl/koppelvlak/zds0120")]
+    public partial class GeefBesluitdetailsBSLantwoord : Dorneno.Integrations.StUF.ZKN.v0310.BSLbasis {
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.stufstandaarden.nl/koppelvlak/zds0120")]
+    public partial class GeefBesluitdetailsBSLLa01Antwoord {
+        public GeefBesluitdetailsBSLantwoord @object { get; set; }
+    }
+
+    public partial class GeefBesluitdetailsBSLLa01 {
+        public BSLStuurgegevensLa01 stuurgegevens { get; set; }
+
+        public Dorneno.Integrations.StUF.ZKN.v0310.ParametersAntwoordSynchroon parameters { get; set; }
+
+        public GeefBesluitdetailsBSLLa01Antwoord antwoord { get; set; }
+    }
+
+
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="CreeerZaak-ZAK-kennisgeving", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]

@@ -1452,7 +1452,8 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
-    public partial class OEHMDWVRAbasisScope {
+    public enum OEHMDWVRAbasisScope {
+        queryLinkedTo,
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
@@ -2161,7 +2162,13 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
-    public partial class Vervalreden {
+    public enum Vervalreden {
+        [System.Xml.Serialization.XmlEnumAttribute("Besluit met tijdelijke werking")]
+        Besluitmettijdelijkewerking,
+        [System.Xml.Serialization.XmlEnumAttribute("Besluit ingetrokken door overheid")]
+        Besluitingetrokkendooroverheid,
+        [System.Xml.Serialization.XmlEnumAttribute("Besluit ingetrokken o.v.v. aanvrager")]
+        Besluitingetrokkenovvaanvrager,
     }
 
     /// <remarks/>

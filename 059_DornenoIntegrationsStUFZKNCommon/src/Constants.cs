@@ -131,3 +131,16 @@ namespace Dorneno.Integrations.StUFZKN.Common
         public const string TOELICHTING ="Toelichting";
     }
 }
+
+namespace Dorneno.Integrations.StUFZKN.Common
+{
+    /// <summary>
+    /// The filter names of a Connect query, by the names of <see cref="Constants"/>.
+    /// </summary>
+    public enum Filter
+    {
+        SenderType,
+        ApplicationCode,
+        FileExternalId
+    }
+}

@@ -115,6 +115,9 @@ namespace Dorneno.Integrations.StUF {
 
         /// <remarks/>
         public string administratie { get; set; }
+
+        /// <remarks/>
+        public string gebruiker { get; set; }
     }
     
     /// <remarks/>
@@ -359,6 +362,9 @@ namespace Dorneno.Integrations.StUF {
 
         /// <remarks/>
         Bv01,
+
+        /// <remarks/>
+        La01,
 
         /// <remarks/>
         Fo01,

@@ -1,7 +1,6 @@
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Common.Extensions;
 using Dorneno.Integrations.Configuration;
-using Dorneno.Integrations.Exception;
 using Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag;
 using log4net;
 using System;

@@ -314,7 +314,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
                 {
                     if (Cases[0].DocumentList != null && Cases[0].DocumentList.Any())
                     {
-                        Cases[0].DocumentList = Cases[0].DocumentList.FindAll(x => (x.IsPublished.HasValue && x.IsPublished.Value) && x.IsProcessed.HasValue && x.IsProcessed.Value);
+                        Cases[0].DocumentList = Cases[0].DocumentList.FindAll(x => (x.IsPublished.HasValue && x.IsPublished.Value) && x.IsProcessed);
                     }
                 }
 

@@ -43,7 +43,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
             try
             {
                 FilterDto filter = new();
-                LinkedObjectEnum linkedObjectEnum = LinkedObjectEnum.none;
+                LinkedObjectEnum linkedObjectEnum = LinkedObjectEnum.None;
 
                 var fileExternalId = request.gelijk.identificatie.Value;
                 // The message log is first tagged with the external file id alone; the document
@@ -60,10 +60,10 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
                 filter.Filters.Add(Filter.FileExternalId.ToString(), fileExternalId);
                 // Files must be linked, because the response is filled only for a document that
                 // has at least one file.
-                linkedObjectEnum = LinkedObjectEnum.files;
+                linkedObjectEnum = LinkedObjectEnum.File;
                 linkedObjectEnum |= LinkedObjectEnum.osirisAddresses;
                 linkedObjectEnum |= LinkedObjectEnum.osirisContactPreferences;
-                documents = new ConnectRepository(ConfigurationSettingManager).DocumentQueryRequest(filter: filter, linkedObjName: linkedObjectEnum);
+                documents = new ConnectRepository(ConfigurationSettingManager).DocumentQueryRequest(filter, linkedObjectEnum);
                 // Only the first returned document is used, for logging and for the response.
                 var doc = documents.FirstOrDefault();
                 if (doc != null)

@@ -186,7 +186,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
                     bslLv01RequestValidator.ValidateRequest();
                     logger.Debug("Validation done");
 
-                    var bslLa01Response = CaseDecisionQueryRequestProcessor.Process(bslLV01Request: bslLV01Request);
+                    var bslLa01Response = CaseDecisionQueryRequestProcessor.Process(bslLV01Request);
                     Bus.Reply(bslLa01Response).GetAwaiter().GetResult();
                     logger.Debug("Handle BSLLV01Request : Ends");
 
@@ -201,14 +201,14 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
 
         private void HandleCaseDecisionQuery(ZAKLV01Request zaklv01Request)
         {
-            var zaklA01Response = CaseDecisionQueryRequestProcessor.Process(zaklv01Request: zaklv01Request);
+            var zaklA01Response = CaseDecisionQueryRequestProcessor.Process(zaklv01Request);
             Bus.Reply(zaklA01Response).GetAwaiter().GetResult();
         }
 
         private void HandleCaseQuery(ZAKLV01Request zaklv01Request)
         {
             CaseQueryRequestProcessor caseQueryRequestProcessor = new(ConfigurationSettingManager);
-            var zakla01Response = caseQueryRequestProcessor.Process(zaklv01Request: zaklv01Request);
+            var zakla01Response = caseQueryRequestProcessor.Process(zaklv01Request);
             Bus.Reply(zakla01Response).GetAwaiter().GetResult();
         }
         /// <summary>

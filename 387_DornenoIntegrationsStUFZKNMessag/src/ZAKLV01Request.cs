@@ -68,6 +68,18 @@ namespace Dorneno.Integrations.StUFZKN.Messages
         /// <summary>
         /// The case with everything linked to it (the validator's L scope).
         /// </summary>
-        L
+        L,
+        /// <summary>
+        /// The case with its statuses, documents and decisions.
+        /// </summary>
+        All,
+        /// <summary>
+        /// The case with its last status.
+        /// </summary>
+        LastStatus,
+        /// <summary>
+        /// The case with its documents.
+        /// </summary>
+        Documents
     }
 }

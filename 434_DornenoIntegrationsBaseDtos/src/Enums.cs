@@ -44,6 +44,10 @@ namespace Dorneno.Integrations.Base.Dtos
         [EnumMember]
         DocumentToCase = 16384,
         [EnumMember]
+        osirisAddresses = 32768,
+        [EnumMember]
+        osirisContactPreferences = 65536,
+        [EnumMember]
         Root = CaseType | Citizen | Company,
         [EnumMember]
         Metadata = Document | File,

@@ -50,6 +50,7 @@ namespace Dorneno.Integrations.Base.Dtos
     public enum OrganizationType
     {
         BackOffice,
-        Web
+        Web,
+        ContentRegistry
     }
 }

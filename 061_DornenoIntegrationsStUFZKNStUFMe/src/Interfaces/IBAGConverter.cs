@@ -12,7 +12,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces
         /// <summary>
         /// T selects the StUF type the BAG object is written as.
         /// </summary>
-        void SetBAGObject<T>(CaseDto stUfCaseDto, ZAKbasis caseObject, Verwerkingssoort? verwerkingssoort) where T : class;
+        void SetBAGObject<T>(CaseDto stUfCaseDto, ZAKbasis caseObject, Verwerkingssoort? verwerkingssoort = null) where T : class;
         string CreateBAGIdentifier(AOAzknbasis aoaZknbasis);
     }
 }

@@ -38,7 +38,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces
         /// </summary>
         void SetStatus(ZAKbasis caseObject, CaseDto stUFCaseDto, Verwerkingssoort? Verwerkingssoort, bool isStatusChanged, string statusDate = null);
 
-        void SetCaseType(ZAKbasis caseObject, CaseDto stUFCaseDto, Verwerkingssoort? verwerkingssoort);
+        void SetCaseType(ZAKbasis caseObject, CaseDto stUFCaseDto, Verwerkingssoort? verwerkingssoort = null);
 
         void SetKenmerk(ZAKbasis caseObject, CaseDto caseDto);
 
