@@ -24,23 +24,25 @@ namespace Topshelf
         {
             var configurator = new ServiceConfigurator<T>();
             configureCallback(configurator);
-            ServiceBuilder = () => configurator.Build();
+            ServiceBuilder = () => configurator.Build(ServiceName);
         }
     }
 
     public class ServiceConfigurator<T> where T : class
     {
         private Func<T> _factory;
+        private Func<string, T> _namedFactory;
         private Action<T> _start;
         private Action<T> _stop;
 
         public void ConstructUsing(Func<T> factory) { _factory = factory; }
+        public void ConstructUsing(Func<string, T> factory) { _namedFactory = factory; }
         public void WhenStarted(Action<T> start) { _start = start; }
         public void WhenStopped(Action<T> stop) { _stop = stop; }
 
-        internal IRunningService Build()
+        internal IRunningService Build(string serviceName)
         {
-            T service = _factory != null ? _factory() : Activator.CreateInstance<T>();
+            T service = _namedFactory != null ? _namedFactory(serviceName) : _factory != null ? _factory() : Activator.CreateInstance<T>();
             return new RunningService<T>(service, _start, _stop);
         }
     }

@@ -12,7 +12,8 @@ namespace Dorneno.Integrations.Common.Diagnostics
         ReceptionService,
         Fatal,
         Gui,
-        FileLog
+        FileLog,
+        Service
     }
 
     public static class EventViewer
