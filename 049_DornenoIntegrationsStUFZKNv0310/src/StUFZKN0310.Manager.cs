@@ -742,12 +742,19 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/zkn/0310", IncludeInSchema=false)]
     public enum ItemsChoiceType {
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:authentiek")]
         authentiek,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:huisletter")]
         huisletter,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:huisnummer")]
         huisnummer,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:huisnummertoevoeging")]
         huisnummertoevoeging,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:postadresNummer")]
         postadresNummer,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:postadresType")]
         postadresType,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.egem.nl/StUF/sector/bg/0310:straatnaam")]
         straatnaam,
     }
 
@@ -774,7 +781,8 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
 
     public partial class Toelichtinge {
         [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
-        public bool exact { get; set; }
+        [System.ComponentModel.DefaultValueAttribute(true)]
+        public bool exact { get; set; } = true;
 
         [XmlIgnore]
         public bool exactSpecified { get; set; }
@@ -790,6 +798,311 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
 
         [XmlIgnore]
         public bool scopeSpecified { get; set; }
+    }
+
+// StUF values carry their noValue marker, which StufUtil reads.
+    public partial class Authentiek {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Bestandsformaate {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Codee {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class DatumMetIndicator {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Datume {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class DocumentAuteure {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class DocumentIdentificatiee {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class DocumentTaale {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class DocumentTitele {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class DocumentVersiee {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Emailadrese {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class FunctieMDWe {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Geslachtsnaame {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Handelsnaame {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Huisletteringe {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Huisnummeringe {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Huisnummertoevoeginge {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Identificatiee {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Indicatiee {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class NaamgevingObjecte {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class ObjectNummeringe {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Omschrijvinge {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Postcodee {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class RoepnaamMDWe {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class StatutaireNaame {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Straatnaame {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Telefoonnummere {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Toelichtinge {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Urle {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class VertrouwelijkAanduidinge {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class VestigingsNummere {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Volgnummere {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Voorletterse {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Voornamene {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class VoorvoegselGeslachtsnaame {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class WoonplaatsNaame {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class ZaakIdentificatie {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
+    }
+
+    public partial class Zaakniveaue {
+        [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        public Dorneno.Integrations.StUF.NoValue noValue { get; set; }
+
+        [XmlIgnore]
+        public bool noValueSpecified { get; set; }
     }
 
     public partial class ZAKantwoord : ZAKbasis {
