@@ -41,7 +41,8 @@ namespace Integrations.StUFZKN.Tests
             var exe = Path.Combine(bin, "Dorneno.Integrations.StUFZKN.ReceptionHandler.exe");
             File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace("http://127.0.0.1:9183/config/", prefix));
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
-                + "<add key=\"ServiceBusWorkers\" value=\"1\" /></Settings></root>";
+                + "<add key=\"ServiceBusWorkers\" value=\"1\" /></Settings>"
+                + "<ArrayOfVendor><Vendor><Id>1</Id><Application>APPA</Application><Organization>GEM</Organization></Vendor></ArrayOfVendor></root>";
             _configuration = new CloudConfigurationService.ConfigurationService(prefix);
             _configuration.Settings[InstanceId] = settings;
             File.WriteAllText(Path.Combine(product, "ReceptionHandler_Settings.xml"), settings);
@@ -57,6 +58,9 @@ namespace Integrations.StUFZKN.Tests
             };
             start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = Queues;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // The integration database (SQLite, beside the program): the handlers' process states and message log.
+            File.WriteAllBytes(Path.Combine(bin, "StUFZKN.s3db"), new byte[0]);
+            start.EnvironmentVariables["StUF_DBConnectionString"] = "Data Source=StUFZKN.s3db";
             _program = Process.Start(start);
             _program.OutputDataReceived += (s, e) => { };
             _program.BeginOutputReadLine();
@@ -92,6 +96,23 @@ namespace Integrations.StUFZKN.Tests
         [Fact]
         public async Task ACaseQuestionFromAnUnknownSenderIsAnsweredWithTheRefusal()
         {
+            var question = new ZAKLV01Request
+            {
+                CorrelationId = Guid.NewGuid().ToString(),
+                stuurgegevens = new StuurgegevensLv01 { zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "ONBEKEND" } },
+                gelijk = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = "Z-2026-9" } },
+                parameters = new ParametersVraag()
+            };
+
+            var answer = await Send(ReceptionHandlerProgram.SyncQueue, question);
+
+            Assert.Equal(question.CorrelationId, answer.CorrelationId);
+            Assert.Equal("StUF0002", answer.ExceptionDetails.Code);
+        }
+
+        // Sends as the reception service does (JSON with type names) and waits for the handler's answer.
+        async Task<BusinessExceptionMessage> Send(string queue, object message)
+        {
             var answered = new TaskCompletionSource<BusinessExceptionMessage>();
             var previous = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
             Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", _program.Queues);
@@ -99,9 +120,9 @@ namespace Integrations.StUFZKN.Tests
             {
                 using (var sender = new BuiltinHandlerActivator())
                 {
-                    sender.Handle<BusinessExceptionMessage>(message =>
+                    sender.Handle<BusinessExceptionMessage>(answer =>
                     {
-                        answered.TrySetResult(message);
+                        answered.TrySetResult(answer);
                         return Task.CompletedTask;
                     });
                     Configure.With(sender)
@@ -110,19 +131,11 @@ namespace Integrations.StUFZKN.Tests
                         .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(2)))
                         .Start();
 
-                    var question = new ZAKLV01Request
-                    {
-                        CorrelationId = Guid.NewGuid().ToString(),
-                        stuurgegevens = new StuurgegevensLv01 { zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "ONBEKEND" } },
-                        gelijk = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = "Z-2026-9" } },
-                        parameters = new ParametersVraag()
-                    };
-                    await sender.Bus.Advanced.Routing.Send(ReceptionHandlerProgram.SyncQueue, question);
+                    await sender.Bus.Advanced.Routing.Send(queue, message);
 
                     var done = await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(60)));
                     Assert.Same(answered.Task, done);
-                    Assert.Equal(question.CorrelationId, answered.Task.Result.CorrelationId);
-                    Assert.Equal("StUF0002", answered.Task.Result.ExceptionDetails.Code);
+                    return answered.Task.Result;
                 }
             }
             finally
