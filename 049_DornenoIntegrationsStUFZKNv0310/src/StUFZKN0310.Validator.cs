@@ -57,7 +57,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
 
     public partial class Bv01Bericht
     {
-        public Stuurgegevens stuurgegevens { get; set; }
+        public Bv01BerichtStuurgegevens stuurgegevens { get; set; }
 
         [XmlElement("melding")]
         public string[] melding { get; set; }
@@ -65,7 +65,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
 
     public partial class Fo01Bericht
     {
-        public Stuurgegevens stuurgegevens { get; set; }
+        public Fo01BerichtStuurgegevens stuurgegevens { get; set; }
 
         public Foutbericht body { get; set; }
     }
@@ -75,11 +75,11 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
         [XmlAttribute(Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public string entiteittype { get; set; }
 
-        public Identificatiee identificatie { get; set; }
+        public ZaakIdentificatiee identificatie { get; set; }
 
         public Omschrijvinge omschrijving { get; set; }
 
-        public Zaakniveaue zaakniveau { get; set; }
+        public ZaakNiveaue zaakniveau { get; set; }
 
         [XmlArray(Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlArrayItem("extraElement")]
@@ -89,7 +89,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
         public ZAKZKTbasis[] isVan { get; set; }
 
         [XmlElement("heeftAlsInitiator")]
-        public ZAKBTRbasis[] heeftAlsInitiator { get; set; }
+        public ZAKBTRINIbasis[] heeftAlsInitiator { get; set; }
 
         [XmlElement("heeftRelevant")]
         public ZAKEDCbasis[] heeftRelevant { get; set; }
@@ -165,9 +165,8 @@ namespace Dorneno.Integrations.StUF.ZDS.v0120
         public StUF.ZKN.v0310.ZAKbasis zaak { get; set; }
     }
 
-    public partial class UpdateBesluitBSLkennisgeving
+    public partial class UpdateBesluitBSLkennisgeving : StUF.ZKN.v0310.BSLbasis
     {
-        public StUF.ZKN.v0310.DocumentIdentificatiee identificatie { get; set; }
     }
 
     public partial class Di01Stuurgegevensoz : BaseStuurgegevens
@@ -194,15 +193,14 @@ namespace Dorneno.Integrations.StUF.ZDS
         public string functie { get; set; }
     }
 
-    public partial class EDCcce
+    public partial class EDCcce : StUF.ZKN.v0310.EDCbasis
     {
-        public StUF.ZKN.v0310.DocumentIdentificatiee identificatie { get; set; }
     }
 
     public partial class KennisgevingEDC
     {
         [XmlElement("object")]
-        public StUF.ZKN.v0310.EDCkennisgeving[] @object { get; set; }
+        public EDCkennisgevinguzd[] @object { get; set; }
     }
 
     public partial class VraagEDC

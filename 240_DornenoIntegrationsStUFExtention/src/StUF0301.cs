@@ -112,6 +112,12 @@ namespace Dorneno.Integrations.StUF {
                 this.applicatieField = value;
             }
         }
+
+        /// <remarks/>
+        public string administratie { get; set; }
+
+        /// <remarks/>
+        public string gebruiker { get; set; }
     }
     
     /// <remarks/>
@@ -353,6 +359,15 @@ namespace Dorneno.Integrations.StUF {
         
         /// <remarks/>
         Fo03,
+
+        /// <remarks/>
+        Bv01,
+
+        /// <remarks/>
+        La01,
+
+        /// <remarks/>
+        Fo01,
         
         /// <remarks/>
         Di02,
@@ -390,6 +405,60 @@ namespace Dorneno.Integrations.StUF {
         
         /// <remarks/>
         onbekend,
+
+        /// <remarks/>
+        geenWaarde,
+
+        /// <remarks/>
+        waardeOnbekend,
+
+        /// <remarks/>
+        vastgesteldOnbekend,
+
+        /// <remarks/>
+        nietGeautoriseerd,
+
+        /// <remarks/>
+        geenWaardeOnbekend,
+
+        /// <remarks/>
+        Gemarkeerdalsonbekend,
+
+        /// <remarks/>
+        Item2,
     }
-    
+
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Bv01BerichtStuurgegevens : BaseStuurgegevens {
+        /// <remarks/>
+        public string entiteittype { get; set; }
+    }
+
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.egem.nl/StUF/StUF0301")]
+    public partial class Fo01BerichtStuurgegevens : BaseStuurgegevens {
+        /// <remarks/>
+        public string entiteittype { get; set; }
+    }
+
+    /// <summary>
+    /// StUF 0301 formats shared by the StUF messages.
+    /// </summary>
+    public static class StufConstant {
+        /// <summary>A StUF Tijdstip: year to milliseconds.</summary>
+        public const string DateTimeFormat = "yyyyMMddHHmmssfff";
+    }
+
+    /// <summary>
+    /// The StUF entiteittype of the case's role relations.
+    /// </summary>
+    public static class StufEntiteitXokType {
+        public const string ZAKBTRINI = "ZAKBTRINI";
+        public const string ZAKBTRBLH = "ZAKBTRBLH";
+        public const string ZAKBTRGMC = "ZAKBTRGMC";
+        public const string ZAKBTROVR = "ZAKBTROVR";
+    }
 }

@@ -1,7 +1,5 @@
 using Dorneno.Integrations.Base.Dtos;
-using Dorneno.Integrations.Base.Enums;
 using Dorneno.Integrations.StUF.ZKN.v0310;
-using Dorneno.Integrations.StUFZKN.Common.Exceptions;
 using Dorneno.Integrations.StUFZKN.Messages;
 using System.Collections.Generic;
 
@@ -40,7 +38,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFMessageManager.Interfaces
         /// </summary>
         void SetStatus(ZAKbasis caseObject, CaseDto stUFCaseDto, Verwerkingssoort? Verwerkingssoort, bool isStatusChanged, string statusDate = null);
 
-        void SetCaseType(ZAKbasis caseObject, CaseDto stUFCaseDto, Verwerkingssoort? verwerkingssoort);
+        void SetCaseType(ZAKbasis caseObject, CaseDto stUFCaseDto, Verwerkingssoort? verwerkingssoort = null);
 
         void SetKenmerk(ZAKbasis caseObject, CaseDto caseDto);
 

@@ -14,7 +14,8 @@ namespace Dorneno.Integrations.Common.Diagnostics
         Gui,
         FileLog,
         Assigned,
-        Ui
+        Ui,
+        Service
     }
 
     public static class EventViewer
