@@ -54,7 +54,7 @@ namespace Dorneno.Kcs.Documents.Corsa
             corsaIPCVar.NameKey = "HANDLERSETTINGNAME_APIURL";
             corsaIPCVar.DisplayOrder = 1;
             // Machine dependent, because each machine may reach a different service address.
-            corsaIPCVar.IsEnvironmentDependant = EnvironmentDependancyStatus.MachineDependant;
+            corsaIPCVar.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             list.Add(corsaIPCVar);
             
             var corsaResultPerResponseCVar = new ConfigurationVariableDto();
@@ -63,7 +63,7 @@ namespace Dorneno.Kcs.Documents.Corsa
             corsaResultPerResponseCVar.Value = "20";
             corsaResultPerResponseCVar.NamespaceFqdn = GetType().Namespace;
             corsaResultPerResponseCVar.HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION";
-            corsaResultPerResponseCVar.ValueType = ConfigurationValueType.Integer32;
+            corsaResultPerResponseCVar.ValueType = ConfigurationValueType.Integer;
             corsaResultPerResponseCVar.LastChangedDate = DateTime.Now;
             corsaResultPerResponseCVar.IsEncrypted = false;
             corsaResultPerResponseCVar.IsSettingVisible = true;
@@ -80,7 +80,7 @@ namespace Dorneno.Kcs.Documents.Corsa
             logginingLevelCVar.NamespaceFqdn = GetType().Namespace;
             logginingLevelCVar.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
             // Stored as a 64-bit integer, unlike the 32-bit result count above.
-            logginingLevelCVar.ValueType = ConfigurationValueType.Integer64;
+            logginingLevelCVar.ValueType = ConfigurationValueType.Long;
             logginingLevelCVar.LastChangedDate = DateTime.Now;
             logginingLevelCVar.IsEncrypted = false;
             logginingLevelCVar.IsSettingVisible = true;
@@ -105,7 +105,7 @@ namespace Dorneno.Kcs.Documents.Corsa
             corsaApplicationIdCVar.IsAdvanced = true;
             corsaApplicationIdCVar.NameKey = "HANDLERSETTINGNAME_APPLICATIONID";
             corsaApplicationIdCVar.DisplayOrder = 4;
-            corsaApplicationIdCVar.IsEnvironmentDependant = EnvironmentDependancyStatus.MachineDependant;
+            corsaApplicationIdCVar.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             list.Add(corsaApplicationIdCVar);
 
             var corsaConnectionIdCVar = new ConfigurationVariableDto();
@@ -120,7 +120,7 @@ namespace Dorneno.Kcs.Documents.Corsa
             corsaConnectionIdCVar.IsAdvanced = true;
             corsaConnectionIdCVar.NameKey = "HANDLERSETTINGNAME_CONNECTIONID";
             corsaConnectionIdCVar.DisplayOrder = 5;
-            corsaConnectionIdCVar.IsEnvironmentDependant = EnvironmentDependancyStatus.MachineDependant;
+            corsaConnectionIdCVar.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             list.Add(corsaConnectionIdCVar);
 
             var corsaUserNameCvar = new ConfigurationVariableDto();
@@ -136,7 +136,7 @@ namespace Dorneno.Kcs.Documents.Corsa
             corsaUserNameCvar.IsAdvanced = true;
             corsaUserNameCvar.NameKey = "HANDLERSETTINGNAME_USERNAME";
             corsaUserNameCvar.DisplayOrder = 6;
-            corsaUserNameCvar.IsEnvironmentDependant = EnvironmentDependancyStatus.MachineDependant;
+            corsaUserNameCvar.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             list.Add(corsaUserNameCvar);
 
             var corsaPasswordCvar = new ConfigurationVariableDto();
@@ -152,7 +152,7 @@ namespace Dorneno.Kcs.Documents.Corsa
             corsaPasswordCvar.IsAdvanced = true;
             corsaPasswordCvar.NameKey = "HANDLERSETTINGNAME_PASSWORD";
             corsaPasswordCvar.DisplayOrder = 7;
-            corsaPasswordCvar.IsEnvironmentDependant = EnvironmentDependancyStatus.MachineDependant;
+            corsaPasswordCvar.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             list.Add(corsaPasswordCvar);
 
             var corsaClientCertificateVar = new ConfigurationVariableDto();
@@ -171,7 +171,7 @@ namespace Dorneno.Kcs.Documents.Corsa
             // Display orders jump from 7 to 20, which leaves room for more connection settings
             // between the two groups.
             corsaClientCertificateVar.DisplayOrder = 20;
-            corsaClientCertificateVar.IsEnvironmentDependant = EnvironmentDependancyStatus.MachineDependant;
+            corsaClientCertificateVar.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             list.Add(corsaClientCertificateVar);
 
             var corsaClientCertificatePassword = new ConfigurationVariableDto();
@@ -186,7 +186,7 @@ namespace Dorneno.Kcs.Documents.Corsa
             corsaClientCertificatePassword.IsAdvanced = true;
             corsaClientCertificatePassword.NameKey = "HANDLERSETTINGNAME_CLIENTCERTIFICATEPASSWORD";
             corsaClientCertificatePassword.DisplayOrder = 21;
-            corsaClientCertificatePassword.IsEnvironmentDependant = EnvironmentDependancyStatus.MachineDependant;
+            corsaClientCertificatePassword.IsEnvironmentDependant = EnvironmentDependancyStatus.True;
             list.Add(corsaClientCertificatePassword);
 
             var certificateAPICLIENTIDSetting = new ConfigurationVariableDto();

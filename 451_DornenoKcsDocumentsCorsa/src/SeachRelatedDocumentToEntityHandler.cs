@@ -108,13 +108,13 @@ namespace Dorneno.Kcs.Documents.Corsa
             NewMessage.Handler = this.GetType().FullName;
             // The reply reuses the incoming correlation id, so MessageContext.Current must exist,
             // meaning this must run inside a Rebus handler.
-            NewMessage.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+            NewMessage.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             NewMessage.SessionId = message.SessionId;
             NewMessage.UniqueId = message.UniqueId;
             NewMessage.DtoList = dtoList.ToList<Core.Dtos.BaseDto>();
             NewMessage.UserId = message.UserId;
             NewMessage.UICulture = message.UICulture;
-            NewMessage.ResponseEntityType = Core.Global.EntityFqdn.KcsDocumentsCorsaDocumentDto;
+            NewMessage.ResponseEntityType = Core.Global.EntityFqdn.Documents;
 
             await AldevikBus.Send(Bus, message.ReturnAddress, NewMessage);
         }
@@ -150,8 +150,8 @@ namespace Dorneno.Kcs.Documents.Corsa
         {
             SearchStarted message = new SearchStarted();
             message.Handler = GetType().FullName;
-            message.ContentType = Core.Global.EntityFqdn.KcsDocumentsCorsaDocumentDto;
-            message.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+            message.ContentType = Core.Global.EntityFqdn.Documents;
+            message.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             message.UniqueId = requestMessage.UniqueId;
 
             SearchStarted responseMessage = MessageExtension.InstantiateFrom(message, requestMessage);
@@ -167,8 +167,8 @@ namespace Dorneno.Kcs.Documents.Corsa
             {
                 SearchCompleted message = new SearchCompleted();
                 message.Handler = GetType().FullName;
-                message.ContentType = Core.Global.EntityFqdn.KcsDocumentsCorsaDocumentDto;
-                message.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+                message.ContentType = Core.Global.EntityFqdn.Documents;
+                message.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 message.UniqueId = requestMessage.UniqueId;
                 SearchCompleted responseMessage = MessageExtension.InstantiateFrom(message, requestMessage);
 

@@ -115,13 +115,13 @@ namespace Dorneno.Kcs.Documents.Corsa
         {
             SearchRelatedResponse responseMessage = MessageExtension.InstantiateFrom(new SearchRelatedResponse(), requestMessage);
             responseMessage.Handler = GetType().FullName;
-            responseMessage.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+            responseMessage.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             responseMessage.SessionId = requestMessage.SessionId;
             responseMessage.UniqueId = requestMessage.UniqueId;
             responseMessage.DtoList = fileDocumentDtoList;
             responseMessage.UserId = requestMessage.UserId;
             responseMessage.UICulture = requestMessage.UICulture;
-            responseMessage.ResponseEntityType = Core.Global.EntityFqdn.KcsDocumentsFileDocumentDto;
+            responseMessage.ResponseEntityType = Core.Global.EntityFqdn.FileDocument;
 
             await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
         }
@@ -130,8 +130,8 @@ namespace Dorneno.Kcs.Documents.Corsa
         {
             SearchStarted message = new SearchStarted();
             message.Handler = GetType().FullName;
-            message.ContentType = Core.Global.EntityFqdn.KcsDocumentsFileDocumentDto;
-            message.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+            message.ContentType = Core.Global.EntityFqdn.FileDocument;
+            message.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             message.UniqueId = requestMessage.UniqueId;
 
             SearchStarted responseMessage = MessageExtension.InstantiateFrom(message, requestMessage);
@@ -147,8 +147,8 @@ namespace Dorneno.Kcs.Documents.Corsa
             {
                 SearchCompleted message = new SearchCompleted();
                 message.Handler = GetType().FullName;
-                message.ContentType = Core.Global.EntityFqdn.KcsDocumentsFileDocumentDto;
-                message.MessageId = MessageContext.Current.Headers[Rebus.Headers.CorrelationId];
+                message.ContentType = Core.Global.EntityFqdn.FileDocument;
+                message.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 message.UniqueId = requestMessage.UniqueId;
                 SearchCompleted responseMessage = MessageExtension.InstantiateFrom(message, requestMessage);
 
