@@ -7,6 +7,11 @@ namespace Dorneno.Kcs.Core.Global
         /// </summary>
         Document,
         CaseBaseDocument,
-        Both
+        Both,
+        // The document method setting of the VelviVia documents connector (527) also names these.
+        NotSet,
+        None = NotSet,
+        Old,
+        WorkflowFlag
     }
 }

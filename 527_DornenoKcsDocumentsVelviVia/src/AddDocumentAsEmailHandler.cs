@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     {
                         // Method, type and case are kept only for case documents; for any other
                         // method they stay at their defaults in the new document.
-                        if (message.Document.DocumentMethod == DocumentMethod.CaseDocument)
+                        if (message.Document.DocumentMethod == DocumentMethod.CaseBaseDocument)
                         {
                             Data.DocumentMethod = message.Document.DocumentMethod;
                             Data.DocumentType = message.Document.DocumentType;

@@ -9,6 +9,7 @@ using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Resources;
 using Dorneno.Kcs.SupportClasses.VelviVia;
+using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using Dorneno.Kcs.Reports.Dtos;
 using Dorneno.Kcs.Reports.Messages;
 using Dorneno.Kcs.Core.Dtos;
@@ -20,7 +21,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
     /// CacheLetterCountHandler handles the CacheLetterCountRequest message to store the count of letterbox present
     /// </summary>
     /// <seealso cref="Rebus.Handlers.IHandleMessages&lt;Dorneno.Kcs.Documents.Messages.CacheLetterCountRequest&gt;" />
-    [Schema(ClassType.OPENBARE_RUIMTE)]
+    [Schema(ClassType.Handler)]
     public class CacheLetterCountHandler : IHandleMessages<CacheLetterCountRequest>
     {
         #region Declaration
@@ -139,7 +140,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
 
                                     // Save the total letters in report log
                                     LogReportHandler logReportHandler = new LogReportHandler(Bus);
-                                    logReportHandler.LogDocumentCount(LetterCount, LogReportAction.LOGDOCUMENTCOUNT);
+                                    logReportHandler.LogDocumentCount(LetterCount, LogReportAction.EmailCounts);
                                 }
                             }
                         }
@@ -166,7 +167,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
 
                                     // Save the total letters in report log
                                     LogReportHandler logReportHandler = new LogReportHandler(Bus);
-                                    logReportHandler.LogDocumentCount(LetterBoxCount, LogReportAction.LOGDOCUMENTCOUNT);
+                                    logReportHandler.LogDocumentCount(LetterBoxCount, LogReportAction.EmailCounts);
                                 }
                             }
                         }

@@ -10,7 +10,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
     /// The schema attribute ties these defaults to the HangFireSchedulerService class type and not
     /// to a document class type.
     /// </summary>
-    [Schema(ClassType.HangFireSchedulerService)]
+    [Schema(ClassType.Handler)]
     public class DefaultConfigurationSettings : IDefaultConfigurationSettings
     {
         /// <summary>
@@ -61,14 +61,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "TRUE",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_HANDLERENABLED_CONFIGURATION",
-                ValueType = ConfigurationValueType.BoolValue,
+                ValueType = ConfigurationValueType.Boolean,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_HANDLERENABLED",
                 DisplayOrder = 1,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(handlerEnabled);
@@ -81,14 +81,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = string.Empty,
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CASEHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.StringValue,
+                ValueType = ConfigurationValueType.String,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CONNECTRELAYURL",
                 DisplayOrder = 4,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(connectRelayUrl);
@@ -100,14 +100,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "http://203.0.113.10/midetec/aspx/connect/webservices/EntityService.svc",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DOCUMENTHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.StringValue,
+                ValueType = ConfigurationValueType.String,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CONNECTURL",
                 DisplayOrder = 5,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(connectUrl);
@@ -120,14 +120,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "KCS",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DOCUMENTHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.LongStringValue,
+                ValueType = ConfigurationValueType.Text,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CONNECTSYSTEMCODE",
                 DisplayOrder = 17,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(connectSystemCode);
@@ -140,14 +140,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "<connect-password>",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DOCUMENTHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.PasswordStringValue,
+                ValueType = ConfigurationValueType.Password,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CONNECTPASSWORD",
                 DisplayOrder = 14,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(connectPassword);
@@ -160,14 +160,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = string.Empty,
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DOCUMENTHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.CommaDelimitedStringValue,
+                ValueType = ConfigurationValueType.StringList,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_NEWDOCUMENTCOLLECTIONIDENTIFIER",
                 DisplayOrder = 6,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(newDocumentCollectionIdentifier);
@@ -180,14 +180,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = string.Empty,
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DOCUMENTHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.MultiSelectValue,
+                ValueType = ConfigurationValueType.MultipleChoiceFromList,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_DOCUMENTCOLLECTIONIDENTIFIERS",
                 DisplayOrder = 8,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(documentCollectionIdentifiers);
@@ -198,14 +198,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = string.Empty,
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DOCUMENTHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.MultiSelectValue,
+                ValueType = ConfigurationValueType.MultipleChoiceFromList,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_RELATEDCOLLECTIONIDENTIFIERS",
                 DisplayOrder = 9,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(relatedCollectionIdentifiers);
@@ -218,14 +218,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "FALSE",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DOCUMENTHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.BoolValue,
+                ValueType = ConfigurationValueType.Boolean,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_DOCUMENTAPPLYFILTER",
                 DisplayOrder = 2,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(applyFilter);
@@ -238,14 +238,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "50",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DOCUMENTHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.IntegerValue,
+                ValueType = ConfigurationValueType.Integer,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_APPLYSEARCHRECORDLIMIT",
                 DisplayOrder = 3,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(applySearchRecordLimit);
@@ -256,14 +256,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = string.Empty,
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CASEDOCUMENTHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.CommaDelimitedStringValue,
+                ValueType = ConfigurationValueType.StringList,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_NEWCASEDOCUMENTCOLLECTIONIDENTIFIER",
                 DisplayOrder = 7,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(newCaseDocumentCollectionIdentifier);
@@ -275,14 +275,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "20",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_RESULTPERRESPONSE_CONFIGURATION",
-                ValueType = ConfigurationValueType.IntegerValue,
+                ValueType = ConfigurationValueType.Integer,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_RESULTPERRESPONSE",
                 DisplayOrder = 16,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(resultPerResponse);
@@ -296,14 +296,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 NamespaceFqdn = this.GetType().Namespace,
                 VariableParameter = "DocumentMethod",
                 HelpContextKey = "HELP_DOCUMENTMETHOD_CONFIGURATION",
-                ValueType = ConfigurationValueType.GlobalConfigurationVariableValue,
+                ValueType = ConfigurationValueType.Integer,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_DOCUMENTMETHOD",
                 DisplayOrder = 12,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(documentMethodVariable);
@@ -314,14 +314,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "FALSE",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_ENABLETEMPLATE_CONFIGURATION",
-                ValueType = ConfigurationValueType.BoolValue,
+                ValueType = ConfigurationValueType.Boolean,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ENABLETEMPLATE",
                 DisplayOrder = 13,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(enableTemplate);
@@ -332,14 +332,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = string.Empty,
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DASHBOARDCOLLECTIONIDENTIFIERS_CONFIGURATION",
-                ValueType = ConfigurationValueType.MultiSelectValue,
+                ValueType = ConfigurationValueType.MultipleChoiceFromList,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_DASHBOARDCOLLECTIONIDENTIFIERS",
                 DisplayOrder = 10,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(dashboardCollectionIdentifiers);
@@ -350,14 +350,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = string.Empty,
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_DASHBOARDTITLE_CONFIGURATION",
-                ValueType = ConfigurationValueType.LongStringValue,
+                ValueType = ConfigurationValueType.Text,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_DASHBOARDTITLE",
                 DisplayOrder = 11,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(dashboardTitle);
@@ -369,14 +369,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "True",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CASEDOCUMENTHANDLERSVELVIVIA_CONFIGURATION",
-                ValueType = ConfigurationValueType.BoolValue,
+                ValueType = ConfigurationValueType.Boolean,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = false,
                 NameKey = "HANDLERSETTINGNAME_IAMRESPONSIBLEFORADDOPERATION",
                 DisplayOrder = 12,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(iamResponsbileForAddChildOperation);
@@ -389,14 +389,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "FALSE",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_ENABLEHTTPSOFFLOADING_CONFIGURATION",
-                ValueType = ConfigurationValueType.BoolValue,
+                ValueType = ConfigurationValueType.Boolean,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_ENABLEHTTPSOFFLOADING",
                 DisplayOrder = 13,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(enableHttpsOffloading);
@@ -407,14 +407,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = string.Empty,
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_SCHEDULELETTERCOUNTTIME_CONFIGURATION",
-                ValueType = ConfigurationValueType.LongStringValue,
+                ValueType = ConfigurationValueType.Text,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_SCHEDULELETTERCOUNTTIME",
                 DisplayOrder = 14,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(scheduleLetterCountTime);
@@ -425,14 +425,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "2",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_HANDLINGLETTERRELATEDDEFERTIME_CONFIGURATION",
-                ValueType = ConfigurationValueType.IntegerValue,
+                ValueType = ConfigurationValueType.Integer,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_HANDLINGLETTERRELATEDDEFERTIME",
                 DisplayOrder = 15,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(handlingLetterRelatedDeferTime);
@@ -445,14 +445,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = string.Empty,
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_CONNECTVIAURL_CONFIGURATION",
-                ValueType = ConfigurationValueType.StringValue,
+                ValueType = ConfigurationValueType.String,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = true,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_CONNECTVIAURL",
                 DisplayOrder = 16,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent
             };
 
             settingsList.Add(ConnectViaUrl);
@@ -464,14 +464,14 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 Value = "0",
                 NamespaceFqdn = this.GetType().Namespace,
                 HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION",
-                ValueType = ConfigurationValueType.GlobalConfigurationVariableValue,
+                ValueType = ConfigurationValueType.Integer,
                 LastChangedDate = System.DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
                 IsAdvanced = true,
                 NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL",
                 DisplayOrder = 17,
-                IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentIndependent
+                IsEnvironmentDependant = EnvironmentDependancyStatus.Independent
             };
 
             settingsList.Add(loggingLevel);

@@ -16,7 +16,7 @@ using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 
 namespace Dorneno.Kcs.Documents.VelviVia
 {
-    [Schema(ClassType.DOCUMENT)]
+    [Schema(ClassType.Handler)]
     public class FetchEntityStatisticHandler : IHandleMessages<FetchEntityStatisticRequest>
     {
         private ILog _logger;

@@ -12,6 +12,7 @@ using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Documents.VelviVia
 {
@@ -55,7 +56,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
 
                 if (Bus != null)
                 {
-                    BusinessExceptionMessage reply = message.GetMessageUsingException<DocumentBusinessExceptionMessage>(ex);
+                    BusinessExceptionMessage reply = ExceptionTransmitter.GetMessageUsingException<DocumentBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(Bus, message.ReturnAddress, reply);
                 }
                 SendResponseMessage(null, message);

@@ -11,6 +11,7 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Documents.VelviVia
 {

@@ -491,7 +491,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             get
             {
                 
-                LoggingLevel Log = LoggingLevel.NoLog;
+                LoggingLevel Log = LoggingLevel.Off;
 
                 try
                 {

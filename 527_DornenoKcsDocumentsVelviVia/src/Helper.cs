@@ -303,7 +303,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                             // Companies are looked up after persons, so when both exist the first
                             // company's name overwrites the person-based PrimarySubjectName. Both
                             // kinds still end up in Stakeholders.
-                            List<CompanyNHR> companies = GetRelatedOrganizations(velviViaClient, document, ConnectCollections.GetCollection(velviViaClient, EntityFqdn.Company, false));
+                            List<CompanyNHR> companies = GetRelatedOrganizations(velviViaClient, document, ConnectCollections.GetCollection(velviViaClient, EntityFqdn.Organization, false));
                             if (companies != null && companies.Count > 0)
                             {
                                 documentDto.PrimarySubjectName = companies[0].CompanyName;
@@ -375,7 +375,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                         if (isContactPerson)
                         {
                             relatedEntities = velviViaClient.GetLinkedEntitiesWithRelationType(relatedToEntity, "Person", col,
-                                EntityRelationType.ContactPerson);
+                                EntityRelationType.SubEntity);
 
                             if (relatedEntities != null && relatedEntities.Count > 0)
                             {

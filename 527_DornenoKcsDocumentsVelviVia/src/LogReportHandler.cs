@@ -9,6 +9,7 @@ using Dorneno.Kcs.Core.Resources;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Documents.Dtos;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.Core.Interfaces;
@@ -17,7 +18,6 @@ using Dorneno.Kcs.Reports.Messages;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Reports.Dtos;
 using Dorneno.Kcs.Email.Messages;
-using Dorneno.Kcs.Core.Logging;
 using Dorneno.Kcs.Core.Messages;
 
 
@@ -126,7 +126,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                             CreatedById = message.UserId,
                             CreatedDate = DateTime.Now
                         },
-                        Action = LogReportAction.Actie
+                        Action = LogReportAction.Insert
                     };
                     await AldevikBus.Send(Bus, ComponentQueueName.REPORTS_TRIGGER_LISTENER, logReportDataRequest);
                 }

@@ -45,7 +45,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                         List<string> entityID = null;
 
                         List<string> collections = null;
-                        if (ServiceHelper.ParseIdentifier(requestMessage.DocumentDto.Id, ref entityID, ref collections))
+                        if (ServiceHelper.ParseIdentifier(requestMessage.DocumentDto.Id, out entityID, out collections))
                         {
                             var filter = GetFilter(requestMessage.DocumentDto.Id);
                             if (collections != null && collections.Count > 0)

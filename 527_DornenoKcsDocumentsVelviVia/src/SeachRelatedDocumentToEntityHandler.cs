@@ -7,19 +7,17 @@ using Dorneno.Kcs.Documents.Dtos;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Resources;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
 using System.Threading.Tasks;
-using Dorneno.Kcs.Core.MideTecService;
 using Dorneno.Kcs.Core.Messages;
 using Rebus.Pipeline;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
-using Dorneno.Kcs.Core.Logging;
 using Dorneno.Kcs.Core.Interfaces;
-using Dorneno.Kcs.Core.ProgressNotification.Messages;
 
 namespace Dorneno.Kcs.Documents.VelviVia
 {
@@ -137,7 +135,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                                 // For a case document object the entity is fetched as an Action
                                 // with the last flag true, and the search runs over the case
                                 // document collections with no filter.
-                                documentDtoList = Helper.GetRelatedDocument(serviceConnection.VelviViaClient, serviceConnection.GetEntity(Core.Global.EntityFqdn.Action, message.SearchRelatedObject.ObjectId, false, true), caseDocumentRelatedCollectionIds, null);
+                                documentDtoList = Helper.GetRelatedDocument(serviceConnection.VelviViaClient, serviceConnection.GetEntity(Core.Global.EntityFqdn.Document, message.SearchRelatedObject.ObjectId, false, true), caseDocumentRelatedCollectionIds, null);
                             }
                             else
                             {
@@ -155,7 +153,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     {
                         // Action objects are left out of this step because they were already
                         // covered by the case document branch above.
-                        if (caseDocumentRelatedCollectionIds != null && caseDocumentRelatedCollectionIds.Count > 0 && Core.Global.StringFunctions.ToEntityFqdn(message.SearchRelatedObject.ObjectType) != EntityFqdn.Action)
+                        if (caseDocumentRelatedCollectionIds != null && caseDocumentRelatedCollectionIds.Count > 0 && Core.Global.StringFunctions.ToEntityFqdn(message.SearchRelatedObject.ObjectType) != EntityFqdn.Document)
                         {
                             try
                             {
@@ -219,7 +217,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 responseMessage.DtoList = dtoList;
                 responseMessage.UserId = requestMessage.UserId;
                 responseMessage.UICulture = requestMessage.UICulture;
-                responseMessage.ResponseEntityType = EntityFqdn.Action;
+                responseMessage.ResponseEntityType = EntityFqdn.Document;
 
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
             }
@@ -230,7 +228,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var searchStarted = new SearchStarted()
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Action,
+                ContentType = EntityFqdn.Document,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             }.InstantiateFrom(requestMessage);
@@ -250,7 +248,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 var searchCompleted = new SearchCompleted()
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.Action,
+                    ContentType = EntityFqdn.Document,
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     UniqueId = requestMessage.UniqueId
                 }.InstantiateFrom(requestMessage);

@@ -7,19 +7,17 @@ using Dorneno.Kcs.Documents.Dtos;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Resources;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
 using System.Threading.Tasks;
-using Dorneno.Kcs.Core.MideTecService;
 using Dorneno.Kcs.Core.Messages;
 using Rebus.Pipeline;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
-using Dorneno.Kcs.Core.Logging;
 using Dorneno.Kcs.Core.Interfaces;
-using Dorneno.Kcs.Core.ProgressNotification.Messages;
 
 namespace Dorneno.Kcs.Documents.VelviVia
 {
@@ -88,7 +86,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             // Only Action objects whose source contains ".VELVIVIA" are searched; a null
             // ObjectSource throws here and the error path in Handle deals with it.
             if (message != null && message.SearchRelatedObject != null && string.IsNullOrEmpty(message.SearchRelatedObject.ObjectType) == false
-                && EntityFqdn.Action == Core.Global.StringFunctions.ToEntityFqdn(message.SearchRelatedObject.ObjectType) && message.SearchRelatedObject.ObjectSource.ToUpperInvariant().Contains(".VELVIVIA"))
+                && EntityFqdn.Document == Core.Global.StringFunctions.ToEntityFqdn(message.SearchRelatedObject.ObjectType) && message.SearchRelatedObject.ObjectSource.ToUpperInvariant().Contains(".VELVIVIA"))
             {
                 var fileDocumentDtoList = new List<Core.Dtos.FileDocumentDto>();
 
@@ -107,7 +105,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                         {
                             // For a case document object the entity is always fetched as an Action
                             // with the last flag true; otherwise its own type is used.
-                            fileDocumentDtoList = Helper.GetRelatedFileDocuments(serviceConnection.VelviViaClient, serviceConnection.GetEntity(EntityFqdn.Action, message.SearchRelatedObject.ObjectId, false, true), relatedCollectionIds);
+                            fileDocumentDtoList = Helper.GetRelatedFileDocuments(serviceConnection.VelviViaClient, serviceConnection.GetEntity(EntityFqdn.Document, message.SearchRelatedObject.ObjectId, false, true), relatedCollectionIds);
                         }
                         else
                         {

@@ -14,6 +14,7 @@ using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.AllHandlers;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Task = System.Threading.Tasks.Task;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
@@ -109,8 +110,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var alternateSearchResponse = new AlternateSearchResponse
             {
                 Handler = GetType().Namespace,
-                MessageId = MessageContext.Current.Headers[MessageContext.HeaderName_CorrelationId],
-                AlternateSearchType = AlternateSearchType.ResultListView,
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
+                AlternateSearchType = AlternateSearchType.AlternateHandlerSearch,
                 SessionId = requestMessage.SessionId,
                 HandlerCaption = ApplicationSettings.GetHandlerCaption(GetType().Namespace),
                 UserId = requestMessage.UserId,
@@ -125,7 +126,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var searchValidationResponse = new SearchValidationResponse
             {
                 Handler = GetType().FullName,
-                MessageId = MessageContext.Current.Headers[MessageContext.HeaderName_CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 SearchValidationResultDto = searchValidationResultDto,
                 UniqueId = message.UniqueId
             }.InstantiateFrom(message);
@@ -154,7 +155,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 SendSearchValidationResponseMessage(searchValidationResultDto, searchDocumentRequest);
             }
 
-            if (searchValidationResultDto.Result != SearchValidationResult.NotPerformSearchOperation)
+            if (searchValidationResultDto.Result != SearchValidationResult.Error)
             {
                 var connectServiceHelper = new ConnectServiceConnection(
                     searchDocumentRequest.LogOnName,
@@ -192,7 +193,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
 
                         // Case-based collections are skipped when documents are searched as plain
                         // documents.
-                        if (HandlerSettings.DocumentMethod != DocumentMethod.SearchAsDocument)
+                        if (HandlerSettings.DocumentMethod != DocumentMethod.Document)
                         {
                             if (caseBasedCollection != null && caseBasedCollection.Count > 0)
                             {
@@ -276,7 +277,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                             case "DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.ID":
                                 // The ID criterion is turned into a NotEqual condition on
                                 // Identifier, ignoring the user's compare type.
-                                stringCompareOperator = ServiceHelper.GetComparisonOperator(StringCompareType.NotEqual);
+                                stringCompareOperator = ServiceHelper.GetComparisonOperator(StringCompareType.NotEqualsTo);
                                 var identifiersNotEqual = ServiceHelper.ParseIdentifier(stringCriteria.Value);
                                 filterCondition = ServiceHelper.GetFilterCondition("Identifier", identifiersNotEqual.ToLowerInvariant(), stringCompareOperator);
                                 filterConditions.Add(filterCondition);
@@ -401,7 +402,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var searchDocumentResponse = new SearchDocumentResponse
             {
                 Handler = GetType().FullName,
-                MessageId = MessageContext.Current.Headers[MessageContext.HeaderName_CorrelationId],
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 DocumentDtoList = documentDtoList,
                 SessionId = message.SessionId,
                 UniqueId = message.UniqueId
@@ -415,8 +416,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var searchStarted = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_Documents_Dtos_DocumentDto,
-                MessageId = MessageContext.Current.Headers[MessageContext.HeaderName_CorrelationId],
+                ContentType = EntityFqdn.Documents,
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = message.UniqueId
             }.InstantiateFrom(message);
 
@@ -428,8 +429,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var searchCompleted = new SearchCompleted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_Documents_Dtos_DocumentDto,
-                MessageId = MessageContext.Current.Headers[MessageContext.HeaderName_CorrelationId],
+                ContentType = EntityFqdn.Documents,
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = message.UniqueId
             }.InstantiateFrom(message);
 

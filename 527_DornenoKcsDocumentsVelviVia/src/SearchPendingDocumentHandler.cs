@@ -14,6 +14,7 @@ using Dorneno.Kcs.Documents.Dtos;
 using Dorneno.Kcs.Documents.Entities;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia;
+using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using log4net;
 using NHibernate;
 using Rebus.Bus;
@@ -174,7 +175,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var pendingItemsCountDtoList = new List<PendingItemsCountDto>();
             pendingItemsCountDtoList.Add(new PendingItemsCountDto()
             {
-                ItemType = PendingItemType.Documents,
+                ItemType = PendingItemType.Document,
                 Count = documentDtoList.Count
             });
             var fetchPendingItemCountResponse = new FetchPendingItemCountResponse()
@@ -184,7 +185,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 PendingItemsCountDtoList = pendingItemsCountDtoList,
                 SessionId = message.SessionId,
                 UniqueId = message.UniqueId
-            }.InstantiateFrom<FetchPendingItemCountResponse>(message);
+            }.InstantiateFrom(message);
             await AldevikBus.Send(Bus, message.ReturnAddress, fetchPendingItemCountResponse);
         }
 
@@ -228,7 +229,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 DocumentDtoList = documentDtoList,
                 SessionId = message.SessionId,
                 UniqueId = message.UniqueId
-            }.InstantiateFrom<SearchDocumentResponse>(message);
+            }.InstantiateFrom(message);
             await AldevikBus.Send(Bus, message.ReturnAddress, searchDocumentResponse);
         }
 
@@ -237,10 +238,10 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var notification = new SearchStarted()
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Documents_Entities_Document,
+                ContentType = EntityFqdn.Document,
                 MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = message.UniqueId
-            }.InstantiateFrom<SearchStarted>(message);
+            }.InstantiateFrom(message);
             await AldevikBus.Send(Bus, message.ReturnAddress, notification);
         }
 
@@ -249,10 +250,10 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var notification = new SearchCompleted()
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Documents_Entities_Document,
+                ContentType = EntityFqdn.Document,
                 MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = message.UniqueId
-            }.InstantiateFrom<SearchCompleted>(message);
+            }.InstantiateFrom(message);
             await AldevikBus.Send(Bus, message.ReturnAddress, notification);
         }
 

@@ -10,6 +10,7 @@ using Dorneno.Kcs.Documents.Dtos;
 using Dorneno.Kcs.Documents.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Task = System.Threading.Tasks.Task;
 using log4net;
 using Rebus.Bus;
 using Rebus.Handlers;
@@ -111,7 +112,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                     {
                         // Only items that are documents from this same source are looked up;
                         // others are skipped.
-                        if (!string.IsNullOrEmpty(m.ObjectType) && EntityFqdn.Dorneno_Kcs_Documents_Dtos_DocumentDto == m.ObjectType.ToEntityFqdn() 
+                        if (!string.IsNullOrEmpty(m.ObjectType) && EntityFqdn.Documents == m.ObjectType.ToEntityFqdn() 
                         && !string.IsNullOrEmpty(m.ObjectSource) && string.Compare(m.ObjectSource, GetType().Namespace, StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             var filter = Helper.GetRelatedSearchFilter();
@@ -120,7 +121,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                                 List<DocumentDto> resultList = null;
                                 // The query runs on all related collections, not only the non-case
                                 // ones; the check above just gates it.
-                                var result = connectServiceHelper.GetRelatedItems(m.ObjectId, EntityFqdn.Dorneno_Kcs_Documents_Dtos_DocumentDto, EntityFqdn.Dorneno_Kcs_Documents_Dtos_DocumentDto,
+                                var result = connectServiceHelper.GetRelatedItems(m.ObjectId, EntityFqdn.Documents, EntityFqdn.Documents,
                                   collections, false, false, filter);
                                 if (result != null && result.Count > 0)
                                 {
@@ -141,7 +142,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
                                 }
                             }
 
-                            if (HandlerSettings.DocumentMethod != DocumentMethod.SearchAsDocument
+                            if (HandlerSettings.DocumentMethod != DocumentMethod.Document
                                 && caseDocumentBasedCollection != null && caseDocumentBasedCollection.Count > 0)
                             {
                                 //no related call for case based documents. Work around to get
@@ -202,13 +203,13 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 var searchRelatedResponse = new SearchRelatedResponse().InstantiateFrom(requestMessage);
 
                 searchRelatedResponse.Handler = GetType().FullName;
-                searchRelatedResponse.MessageId = MessageContext.Current.Headers[MessageContext.HeaderName_CorrelationId];
+                searchRelatedResponse.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
                 searchRelatedResponse.SessionId = requestMessage.SessionId;
                 searchRelatedResponse.UniqueId = requestMessage.UniqueId;
                 searchRelatedResponse.DtoList = baseDtoList;
                 searchRelatedResponse.UserId = requestMessage.UserId;
                 searchRelatedResponse.UICulture = requestMessage.UICulture;
-                searchRelatedResponse.ResponseEntityType = EntityFqdn.Dorneno_Kcs_Documents_Dtos_DocumentDto;
+                searchRelatedResponse.ResponseEntityType = EntityFqdn.Documents;
                 await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchRelatedResponse);
             }
         }
@@ -218,8 +219,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var searchStarted = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_Documents_Dtos_DocumentDto,
-                MessageId = MessageContext.Current.Headers[MessageContext.HeaderName_CorrelationId],
+                ContentType = EntityFqdn.Documents,
+                MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                 UniqueId = requestMessage.UniqueId
             }.InstantiateFrom(requestMessage);
 
@@ -237,8 +238,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 var searchCompleted = new SearchCompleted
                 {
                     Handler = GetType().FullName,
-                    ContentType = EntityFqdn.Dorneno_Kcs_Documents_Dtos_DocumentDto,
-                    MessageId = MessageContext.Current.Headers[MessageContext.HeaderName_CorrelationId],
+                    ContentType = EntityFqdn.Documents,
+                    MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId],
                     UniqueId = requestMessage.UniqueId
                 }.InstantiateFrom(requestMessage);
 

@@ -38,13 +38,13 @@ namespace Dorneno.Kcs.Documents.VelviVia
 		{
 			var constructor = new BuildSearchDto();
 			// ID allows only Equals, so partial-match searches on ID are not supported.
-			constructor.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.ID", new List<StringCompareType> { StringCompareType.Equals });
-			constructor.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.IDENTIFICATION", new List<StringCompareType> { StringCompareType.Equals, StringCompareType.Contains, StringCompareType.StartsWith });
-			constructor.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.SUBJECT", new List<StringCompareType> { StringCompareType.Equals, StringCompareType.Contains, StringCompareType.StartsWith });
+			constructor.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.ID", new List<StringCompareType> { StringCompareType.EqualsTo });
+			constructor.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.IDENTIFICATION", new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.Contains, StringCompareType.StartsWith });
+			constructor.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.SUBJECT", new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.Contains, StringCompareType.StartsWith });
 			// RECEIVEDDATE is the only date field and the only one allowing ordering and Unequal
 			// comparisons.
-			constructor.AddDateField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.RECEIVEDDATE", new List<DateCompareType> { DateCompareType.Equals, DateCompareType.Lower, DateCompareType.LowerOrEquals, DateCompareType.Greater, DateCompareType.GreaterOrEquals, DateCompareType.Unequal });
-			constructor.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.DESCRIPTION", new List<StringCompareType> { StringCompareType.Equals, StringCompareType.Contains, StringCompareType.StartsWith });
+			constructor.AddDateField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.RECEIVEDDATE", new List<DateCompareType> { DateCompareType.EqualsTo, DateCompareType.LessThan, DateCompareType.LessThanEqualsTo, DateCompareType.GreaterThan, DateCompareType.GreaterThanEqualsTo, DateCompareType.NotEqualTo });
+			constructor.AddStringField("DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.DESCRIPTION", new List<StringCompareType> { StringCompareType.EqualsTo, StringCompareType.Contains, StringCompareType.StartsWith });
 			// Assigned last, so the field is set only after every field has been added.
 			_supportedSearchDto = constructor.SearchDto;
 		}
