@@ -106,7 +106,9 @@ namespace Dorneno.Kcs.Tasks.Dtos
     {
         Direct,
         ThroughNote,
-        ChangeSpecificElements
+        ChangeSpecificElements,
+        // A task read from an outside system (VelviVia, 459), not created by KCS.
+        Read
     }
 
     /// <summary>

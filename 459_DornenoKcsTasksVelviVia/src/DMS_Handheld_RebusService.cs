@@ -25,7 +25,7 @@ using Rebus.Timeouts;
 /// </summary>
 public class RebusHost
 {
-    private static readonly ILog _logger = LogManager.GetLogger(typeof(RebusHost));
+    private static readonly log4net.ILog _logger = LogManager.GetLogger(typeof(RebusHost));
 
     public static void Main(string[] args)
     {
@@ -108,9 +108,10 @@ public class RebusHost
                         // message at a time.
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         // Failed messages go to the "error" queue after RetryAttempts tries.
-                        o.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
+                        o.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false, int.MaxValue, 10);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(sz => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(sz, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
                     .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                     {

@@ -11,7 +11,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
   /// There are only processing definitions, so no changeble information. The default
   /// settings in this clas will always apply.
   /// </summary>
-  [Schema(ClassType.Utility)]
+  [Schema(ClassType.Handler)]
   public class DefaultConfigurationSettings : IDefaultConfigurationSettings
   {
     /// <summary>
@@ -78,7 +78,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
         IsAdvanced = true,
         NameKey = "HANDLERSETTINGNAME_CONNECTRELAYURL",
         DisplayOrder = 2,
-        IsEnvironmentDependant = EnvironmentDependancyStatus.Mandatory
+        IsEnvironmentDependant = EnvironmentDependancyStatus.True
       };
       settingsList.Add(setting);
 
@@ -95,7 +95,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
         IsAdvanced = true,
         NameKey = "HANDLERSETTINGNAME_CONNECTURL",
         DisplayOrder = 2,
-        IsEnvironmentDependant = EnvironmentDependancyStatus.Mandatory
+        IsEnvironmentDependant = EnvironmentDependancyStatus.True
       };
       settingsList.Add(setting);
 
@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
         IsAdvanced = true,
         NameKey = "HANDLERSETTINGNAME_CONNECTSYSTEMCODE",
         DisplayOrder = 3,
-        IsEnvironmentDependant = EnvironmentDependancyStatus.Mandatory
+        IsEnvironmentDependant = EnvironmentDependancyStatus.True
       };
       settingsList.Add(setting);
 
@@ -129,7 +129,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
         IsAdvanced = true,
         NameKey = "HANDLERSETTINGNAME_CONNECTPASSWORD",
         DisplayOrder = 4,
-        IsEnvironmentDependant = EnvironmentDependancyStatus.Mandatory
+        IsEnvironmentDependant = EnvironmentDependancyStatus.True
       };
       settingsList.Add(setting);
 
@@ -180,7 +180,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
         IsAdvanced = true,
         NameKey = "HANDLERSETTINGNAME_ENABLEHTTPSOFFLOADING",
         DisplayOrder = 12,
-        IsEnvironmentDependant = EnvironmentDependancyStatus.Mandatory
+        IsEnvironmentDependant = EnvironmentDependancyStatus.True
       };
       settingsList.Add(setting);
 
@@ -197,7 +197,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
         IsAdvanced = true,
         NameKey = "HANDLERSETTINGNAME_CONNECTVIAURL",
         DisplayOrder = 13,
-        IsEnvironmentDependant = EnvironmentDependancyStatus.Mandatory
+        IsEnvironmentDependant = EnvironmentDependancyStatus.True
       };
       settingsList.Add(setting);
 

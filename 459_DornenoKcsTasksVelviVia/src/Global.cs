@@ -31,7 +31,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                 {
                     using (AuthorizationManager authorizationManager = new AuthorizationManager(persistenceMgr, requestMessage.UICulture))
                     {
-                        bool? isAuthorize = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.All_Tasks), OperationType.Administer, requestMessage.UserId);
+                        bool? isAuthorize = authorizationManager.HasRight(StringFunctions.ToString(EntityFqdn.Task), OperationType.Admin, requestMessage.UserId);
                         // A null answer from HasRight counts as no right.
                         hasRights = isAuthorize.HasValue && isAuthorize.Value ? true : false;
                     }

@@ -11,6 +11,7 @@ using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Tasks.Dtos;
 using Dorneno.Kcs.Tasks.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Users.Authorization;

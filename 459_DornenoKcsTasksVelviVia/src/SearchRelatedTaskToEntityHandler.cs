@@ -10,6 +10,7 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.SupportClasses.VelviVia;
 using Dorneno.Kcs.Tasks.Dtos;
@@ -132,7 +133,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
       contentsMessage.DtoList = taskDtoList;
       contentsMessage.UserId = requestMessage.UserId;
       contentsMessage.UICulture = requestMessage.UICulture;
-      contentsMessage.ResponseEntityType = EntityFqdn.Kcs_Tasks_Dtos_Task;
+      contentsMessage.ResponseEntityType = EntityFqdn.Task;
       await AldevikBus.Send(Bus, requestMessage.ReturnAddress, contentsMessage);
     }
 
@@ -141,7 +142,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
       SearchStarted message = new SearchStarted()
       {
         Handler = this.GetType().FullName,
-        ContentType = EntityFqdn.Kcs_Tasks_Dtos_Task,
+        ContentType = EntityFqdn.Task,
         MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"],
         UniqueId = requestMessage.UniqueId
       }.InstantiateFrom(requestMessage);
@@ -157,7 +158,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
         SearchCompleted message = new SearchCompleted()
         {
           Handler = this.GetType().FullName,
-          ContentType = EntityFqdn.Kcs_Tasks_Dtos_Task,
+          ContentType = EntityFqdn.Task,
           MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"],
           UniqueId = requestMessage.UniqueId
         }.InstantiateFrom(requestMessage);

@@ -5,7 +5,9 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Core.Resources;
 using Dorneno.Kcs.SupportClasses.VelviVia;
+using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
+using Task = System.Threading.Tasks.Task;
 using Dorneno.Kcs.Tasks.Dtos;
 using Dorneno.Kcs.Tasks.Messages;
 using log4net;
@@ -91,7 +93,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                     // On failure the error goes back to the requester, followed by a completed
                     // notice; that notice is skipped if the failure happened before the started
                     // notice was sent.
-                    var busException = message.GetMessageUsingException<TaskBusinessExceptionMessage>(exception);
+                    var busException = ExceptionTransmitter.GetMessageUsingException<TaskBusinessExceptionMessage>(message, exception);
                     await AldevikBus.Send(Bus, message.ReturnAddress, busException);
                     await SendSearchCompletedNotification(message);
                 }
@@ -221,7 +223,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
             responseMessage.DtoList = taskDtoList;
             responseMessage.UserId = requestMessage.UserId;
             responseMessage.UICulture = requestMessage.UICulture;
-            responseMessage.ResponseEntityType = EntityFqdn.Dorneno_Kcs_Tasks_Dtos_TaskDto;
+            responseMessage.ResponseEntityType = EntityFqdn.Task;
             await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
 
         }
@@ -235,7 +237,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
             SearchStarted notificationMessage = new SearchStarted
             {
                 Handler = this.GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_Tasks_Dtos_TaskDto,
+                ContentType = EntityFqdn.Task,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             };
@@ -258,7 +260,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                 SearchCompleted notificationMessage = new SearchCompleted
                 {
                     Handler = this.GetType().FullName,
-                    ContentType = EntityFqdn.Dorneno_Kcs_Tasks_Dtos_TaskDto,
+                    ContentType = EntityFqdn.Task,
                     MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                     UniqueId = requestMessage.UniqueId
                 };

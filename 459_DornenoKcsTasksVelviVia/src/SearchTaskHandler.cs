@@ -4,6 +4,7 @@ using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia;
+using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using Dorneno.Kcs.Tasks.Dtos;
 using Dorneno.Kcs.Tasks.Messages;
 using log4net;
@@ -66,7 +67,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                 _logger.Error(exception);
                 if (_bus != null)
                 {
-                    var busException = message.GetMessageUsingException<TaskBusinessExceptionMessage>(exception);
+                    var busException = ExceptionTransmitter.GetMessageUsingException<TaskBusinessExceptionMessage>(message, exception);
                     // The error goes to the task hub queue, while the started and completed
                     // notices are replies to the sender.
                     await AldevikBus.Send(_bus,HubQueueName.TASK, busException);
@@ -211,14 +212,14 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                                         return valueCriteria.Value.HasValue && t.CreatedDate.HasValue && t.CreatedDate.Value.Date > valueCriteria.Value.Value.Date;
                                     }).ToList();
                                     break;
-                                case DateCompareType.LessThanOrEqual:
+                                case DateCompareType.LessThanEqualsTo:
                                     var dateCriteriaLessThanEqual = dateCriteria;
                                     resultList = resultList.Where(delegate (TaskDto t)
                                     {
                                         return dateCriteriaLessThanEqual.Value.HasValue && t.CreatedDate.HasValue && t.CreatedDate.Value.Date <= dateCriteriaLessThanEqual.Value.Value.Date;
                                     }).ToList();
                                     break;
-                                case DateCompareType.GreaterThanOrEqual:
+                                case DateCompareType.GreaterThanEqualsTo:
                                     var dateCriteriaGreaterThanEqual = dateCriteria;
                                     resultList = resultList.Where(delegate (TaskDto t)
                                     {
@@ -289,7 +290,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
             {
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_Tasks_Dtos_TaskDto,
+                ContentType = EntityFqdn.Task,
                 UniqueId = message.UniqueId
             };
 
@@ -307,7 +308,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
             {
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.Dorneno_Kcs_Tasks_Dtos_TaskDto,
+                ContentType = EntityFqdn.Task,
                 UniqueId = message.UniqueId
             };
 

@@ -1,5 +1,5 @@
 using Rebus.Bus;
-using RebusHost;
+using static RebusHost;
 using System;
 using Dorneno.Kcs.Tasks.Messages;
 

@@ -43,7 +43,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
             {
                 // Only the Overview category is fetched; a null client yields an empty list, never
                 // null.
-                var taskEntities = velviViaClient.GetTasksByCategory(TaskCategory.Overview, currentLogOnUserName, filter);
+                var taskEntities = velviViaClient.GetTasksByCategory(TaskCategory.Active, currentLogOnUserName, filter);
                 if (taskEntities != null && taskEntities.Count > 0)
                 {
                     // ToTaskDtoList is only reached with a non-empty list here, so it does not
@@ -162,7 +162,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                     CallBetweenStartDate = task.StartDate,
                     CallBetweenEndDate = task.EndDate,
                     RequiredCallbackDate = task.DueDate,
-                    CurrentStatus = TaskStatus.New
+                    CurrentStatus = TaskStatus.Unhandled
                 };
 
                 // for velvivia tasks, statusCode can be null and will be internally convert to a new task
@@ -170,7 +170,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                 string statusResourceKey = "CallbackNoteStatus_" + assignmentDto.CurrentStatus.ToString();
                 // The status text comes from the resource key "CallbackNoteStatus_New".
                 assignmentDto.CurrentStatusText = Dorneno.Kcs.Core.Resources.Resources.ToString(statusResourceKey);
-                assignmentDto.TaskSource = TaskSource.VelviVia;                
+                assignmentDto.TaskSource = TaskSource.Connect;                
                 assignmentDto.SourceApplicationDeeplink = task.EntityUrl;
                 assignmentDto.TaskType = TaskType.CallbackNote;
 
@@ -212,7 +212,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
             if (taskItem != null)
             {
                 taskItem.ForegroundColor = "#000000";
-                if (taskItem.RequiredCallbackDate.HasValue && taskItem.CurrentStatus == TaskStatus.New)
+                if (taskItem.RequiredCallbackDate.HasValue && taskItem.CurrentStatus == TaskStatus.Unhandled)
                 {
                     // Only New tasks with a due date are coloured: due today gives "#FFADAD",
                     // overdue gives "#FF0000", and everything else stays black.
@@ -257,7 +257,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                 switch (mainTaskEntity.GetType().Name.ToUpperInvariant())
                 {
                     case "FOLDER":
-                        relatedEntityList.Add(GetRelatedEntityDto(taskId, relatedEntityId, Dorneno.Kcs.Core.Global.EntityFqdn.Folder));
+                        relatedEntityList.Add(GetRelatedEntityDto(taskId, relatedEntityId, Dorneno.Kcs.Core.Global.EntityFqdn.Case));
                         break;
                     case "DOCUMENT":
                         relatedEntityList.Add(GetRelatedEntityDto(taskId, relatedEntityId, Dorneno.Kcs.Core.Global.EntityFqdn.Document));
