@@ -12,6 +12,8 @@ namespace Dorneno.Kcs.Core.Global
         FreeBusy,
         Planning,
         BookedTimeSpot,
-        GS
+        GS,
+        // Free appointment time slots (the Qmatic connector, 281).
+        Time
     }
 }

@@ -35,6 +35,11 @@ namespace Dorneno.Kcs.Core.Global
         /// <summary>
         /// Resource is unavailable.
         /// </summary>
-        UnAvailableResource = 7
+        UnAvailableResource = 7,
+        // The booking statuses the Qmatic connector (281) also names: an invalid request, and the
+        // service's error codes 420 and 410.
+        InValid = 8,
+        FailedInvalidParameter = 9,
+        FailedValidation = 10
     }
 } 

@@ -133,6 +133,8 @@ namespace Dorneno.Kcs.Tasks.Dtos
         AppointmentNotFound = 5,
         AppointmentUnitLimitEmailExceed = 6,
         AppointmentTenantLimitEmailExceed = 7,
-        None = -1
+        None = -1,
+        // A booking the SmartCJM connector (374) could not make for another reason.
+        Failure = 8
     }
 }

@@ -4,7 +4,7 @@ using System;
 namespace Dorneno.Kcs.Tasks.Messages
 {
     /// <summary>
-    /// Carries no data of its own.
+    /// The booking status and the booked appointment.
     /// </summary>
     [System.Serializable]
     public class BookSmartCJMAppointmentResponse : Message
@@ -12,5 +12,8 @@ namespace Dorneno.Kcs.Tasks.Messages
         public BookSmartCJMAppointmentResponse()
         {
         }
+
+        public Dorneno.Kcs.Tasks.Dtos.SmartCJMAppointmentStatus Status { get; set; }
+        public Dorneno.Kcs.Tasks.Dtos.SmartCJMAppointmentDto AppointmentDto { get; set; }
     }
 }

@@ -4,7 +4,7 @@ using System;
 namespace Dorneno.Kcs.Tasks.Messages
 {
     /// <summary>
-    /// Carries no data of its own.
+    /// The result of the deletion.
     /// </summary>
     [System.Serializable]
     public class DeleteSmartCJMAppointmentResponse : Message
@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Tasks.Messages
         public DeleteSmartCJMAppointmentResponse()
         {
         }
+
+        public ActionResult Result { get; set; }
     }
 }

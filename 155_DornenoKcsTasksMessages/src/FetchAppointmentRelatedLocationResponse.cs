@@ -4,7 +4,7 @@ using System;
 namespace Dorneno.Kcs.Tasks.Messages
 {
     /// <summary>
-    /// Carries no data of its own.
+    /// Carries the Qmatic branches.
     /// </summary>
     [System.Serializable]
     public class FetchAppointmentRelatedLocationResponse : Message
@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchAppointmentRelatedLocationResponse()
         {
         }
+
+        public System.Collections.Generic.List<Dorneno.Kcs.Tasks.Dtos.QmaticLocationDto> QmaticLocationList { get; set; }
     }
 }

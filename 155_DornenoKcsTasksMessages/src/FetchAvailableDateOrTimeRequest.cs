@@ -4,7 +4,7 @@ using System;
 namespace Dorneno.Kcs.Tasks.Messages
 {
     /// <summary>
-    /// Carries no data of its own.
+    /// The branch, service and (for times) date whose free dates or times are asked.
     /// </summary>
     [System.Serializable]
     public class FetchAvailableDateOrTimeRequest : Message
@@ -12,5 +12,10 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchAvailableDateOrTimeRequest()
         {
         }
+
+        public Dorneno.Kcs.Tasks.Dtos.QmaticAvailabilityType QmaticAvailabilityType { get; set; }
+        public string SelectedDate { get; set; }
+        public string SelectedLocationPublicId { get; set; }
+        public string SelectedServicePublicId { get; set; }
     }
 }

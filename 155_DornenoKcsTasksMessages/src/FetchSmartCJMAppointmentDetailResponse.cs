@@ -4,7 +4,7 @@ using System;
 namespace Dorneno.Kcs.Tasks.Messages
 {
     /// <summary>
-    /// Carries no data of its own.
+    /// The appointment asked for.
     /// </summary>
     [System.Serializable]
     public class FetchSmartCJMAppointmentDetailResponse : Message
@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchSmartCJMAppointmentDetailResponse()
         {
         }
+
+        public Dorneno.Kcs.Tasks.Dtos.SmartCJMAppointmentDto AppointmentDto { get; set; }
     }
 }

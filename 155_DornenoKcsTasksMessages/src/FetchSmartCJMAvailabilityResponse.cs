@@ -4,7 +4,7 @@ using System;
 namespace Dorneno.Kcs.Tasks.Messages
 {
     /// <summary>
-    /// Carries no data of its own.
+    /// The free appointment dates and times.
     /// </summary>
     [System.Serializable]
     public class FetchSmartCJMAvailabilityResponse : Message
@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchSmartCJMAvailabilityResponse()
         {
         }
+
+        public System.Collections.Generic.List<Dorneno.Kcs.Tasks.Dtos.SmartCJMAppointmentDateDto> AppointmentDateDto { get; set; }
     }
 }

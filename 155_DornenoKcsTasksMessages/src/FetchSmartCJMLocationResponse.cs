@@ -4,7 +4,7 @@ using System;
 namespace Dorneno.Kcs.Tasks.Messages
 {
     /// <summary>
-    /// Carries no data of its own.
+    /// The SmartCJM locations.
     /// </summary>
     [System.Serializable]
     public class FetchSmartCJMLocationResponse : Message
@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchSmartCJMLocationResponse()
         {
         }
+
+        public System.Collections.Generic.List<Dorneno.Kcs.Tasks.Dtos.SmartCJMLocationDto> LocationList { get; set; }
     }
 }

@@ -4,7 +4,7 @@ using System;
 namespace Dorneno.Kcs.Tasks.Messages
 {
     /// <summary>
-    /// Carries no data of its own.
+    /// The SmartCJM services.
     /// </summary>
     [System.Serializable]
     public class FetchSmartCJMServiceResponse : Message
@@ -12,5 +12,7 @@ namespace Dorneno.Kcs.Tasks.Messages
         public FetchSmartCJMServiceResponse()
         {
         }
+
+        public System.Collections.Generic.List<Dorneno.Kcs.Tasks.Dtos.SmartCJMServicesDto> ServiceList { get; set; }
     }
 }

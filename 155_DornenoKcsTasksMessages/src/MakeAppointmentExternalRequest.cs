@@ -21,6 +21,10 @@ namespace Dorneno.Kcs.Tasks.Messages
         public string BsnNumber { get; set; }
         public Dorneno.Kcs.Tasks.Dtos.CustomerInformationDto CustomerInformation { get; set; }
 
+
+        public string LocationWisePublicId { get; set; }
+        public string ServiceWisePublicId { get; set; }
+        public Dorneno.Kcs.Tasks.Dtos.TaskDto TaskDto { get; set; }
     }
 
     #endregion MakeAppointmentExternalRequest

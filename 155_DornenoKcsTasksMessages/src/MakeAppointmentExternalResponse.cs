@@ -5,7 +5,7 @@ namespace Dorneno.Kcs.Tasks.Messages
     #region MakeAppointmentExternalResponse
 
     /// <summary>
-    /// Carries no data of its own and derives from Message.
+    /// The booked appointment and the booking status.
     /// </summary>
     [System.Serializable]
     public class MakeAppointmentExternalResponse : Message
@@ -13,6 +13,11 @@ namespace Dorneno.Kcs.Tasks.Messages
         public MakeAppointmentExternalResponse()
         {
         }
+
+        public string AppointmentId { get; set; }
+        public System.DateTime? StartDate { get; set; }
+        public System.DateTime? EndDate { get; set; }
+        public Dorneno.Kcs.Core.Global.QmaticAppointmentStatus Status { get; set; }
     }
 
     #endregion MakeAppointmentExternalResponse

@@ -45,7 +45,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                     _logger.Debug("Selected Service wise Public Id " + request.SelectedServicePublicId);
                     switch (request.QmaticAvailabilityType)
                     {
-                        case QmaticAvailabilityType.Dates:
+                        case QmaticAvailabilityType.Date:
                             string availableDatesUrl = string.Format(urlString + "calendar-backend/public/api/v1/branches/{0}/services/{1}/dates", request.SelectedLocationPublicId, request.SelectedServicePublicId);
                             _logger.Debug("Url Formed is " + availableDatesUrl);
 
@@ -56,12 +56,12 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                             {
                                 _logger.Debug("Available Dates Found are " + _response.AvailableDateList.Count.ToString());
                             }
-                            _response.QmaticAvailabilityType = QmaticAvailabilityType.Dates;
+                            _response.QmaticAvailabilityType = QmaticAvailabilityType.Date;
                             // This call is not awaited, so a failed send is not caught by the
                             // catch block below.
                             SendFetchAvailableDateOrTimeResponse(request, _response);
                             break;
-                        case QmaticAvailabilityType.Times:
+                        case QmaticAvailabilityType.Time:
                             DateTime selectedDateTime = DateTime.Now;
                             // A SelectedDate that cannot be parsed falls back to today.
                             if (!DateTime.TryParse(request.SelectedDate, out selectedDateTime))
@@ -94,7 +94,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                             
                             _response.AvailabilityCollectionList = new List<AvailabilityCollectionDto>();
                             _response.AvailabilityCollectionList.Add(_availableCollectionDto);
-                            _response.QmaticAvailabilityType = QmaticAvailabilityType.Times;
+                            _response.QmaticAvailabilityType = QmaticAvailabilityType.Time;
                             
                             SendFetchAvailableDateOrTimeResponse(request, _response);
                             break;

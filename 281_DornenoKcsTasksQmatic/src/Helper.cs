@@ -62,7 +62,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
         /// </summary>
         public static ActionResult DeleteQmaticAppointment(String url)
         {
-            var result = ActionResult.UnprocessableEntity;
+            var result = ActionResult.Error;
 
             try
             {
@@ -297,7 +297,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                                         {
                                             var task = new AppointmentDto();
                                             task.TaskSource = TaskSource.Qmatic;
-                                            task.TaskType = TaskType.Task;
+                                            task.TaskType = TaskType.Appointment;
                                             if (item["publicId"] != null)
                                             {
                                                 task.Id = item["publicId"].ToString();
@@ -376,13 +376,13 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                                                     // The caller's entity type decides whether the
                                                     // person is treated as an employee or as a customer.
                                                     // The stored row does not record which one it is.
-                                                    if (entityFqdn == EntityFqdn.Employees_Person)
+                                                    if (entityFqdn == EntityFqdn.Employee)
                                                     {
-                                                        task.MainEntityType = MainEntityType.Employee;
+                                                        task.MainEntityType = MainEntityType.Person;
                                                     }
                                                     else
                                                     {
-                                                        task.MainEntityType = MainEntityType.Customer;
+                                                        task.MainEntityType = MainEntityType.Person;
                                                     }
                                                     task.MainEntitySource = searchRelatedObject.ObjectSource;
                                                     task.CreatedById = data.CreatedBy;
@@ -390,7 +390,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                                                     task.CurrentHandlerTextList = task.StringRepresentation;
                                                 }
                                             }
-                                            task.RelatedEntityFqdn = EntityFqdn.Employees_Department;
+                                            task.RelatedEntityFqdn = EntityFqdn.Department;
                                             task.ObjectSource = "Dorneno.Kcs.Tasks.Qmatic";
                                             task.RelatedEntityList = new List<RelatedEntityDto>();
                                             GetRelatedEntityDto(task.Id, task.MainEntityObject.Id, entityFqdn);
@@ -427,7 +427,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
         /// </summary>
         public static QmaticAppointmentStatus BookAppointment(string url, string bodyContent, TaskDto taskData, out string id)
         {
-            var status = QmaticAppointmentStatus.NONE;
+            var status = QmaticAppointmentStatus.None;
             id = string.Empty;
             if (!string.IsNullOrEmpty(url) && !string.IsNullOrEmpty(bodyContent) && taskData != null)
             {
@@ -534,7 +534,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
 
                                     }
                                 }
-                                status = QmaticAppointmentStatus.Completed;
+                                status = QmaticAppointmentStatus.AppointmentBooked;
                             }
                         }
                     }
@@ -557,7 +557,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
                     catch (Exception ex)
                     {
                         _logger.Error(ex);
-                        status = QmaticAppointmentStatus.Failed;
+                        status = QmaticAppointmentStatus.UnknownError;
                     }
                 }
                 _logger.Debug("Done with creating External Appointment ....");
@@ -572,13 +572,13 @@ namespace Dorneno.Kcs.Tasks.Qmatic
         /// </summary>
         private static QmaticAppointmentStatus SetErrorStatus(string errorCode)
         {
-            var status = QmaticAppointmentStatus.NONE;
+            var status = QmaticAppointmentStatus.None;
             if (!string.IsNullOrEmpty(errorCode))
             {
                 switch (errorCode)
                 {
                     case "440":
-                        status = QmaticAppointmentStatus.FailedValidationDate;
+                        status = QmaticAppointmentStatus.InvalidDateSelection;
                         break;
                     case "420":
                         status = QmaticAppointmentStatus.FailedInvalidParameter;

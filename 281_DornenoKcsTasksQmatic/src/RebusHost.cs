@@ -105,9 +105,10 @@ public class RebusHost
                     // messages are handled strictly one at a time.
                     o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                     o.SetMaxParallelism(RebusConfigSettings.Workers);
-                    o.SimpleRetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
+                    o.RetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                 })
                 .Logging(l => l.Log4Net())
+                .Serialization(sz => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(sz, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
                 .Events(e =>
                 {
@@ -243,7 +244,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
     /// Supplies the three default settings this handler exposes: whether it is enabled, the service
     /// URL, and the logging level.
     /// </summary>
-    [Dorneno.Kcs.Core.Global.Schema(Core.Global.ClassType.Information)]
+    [Dorneno.Kcs.Core.Global.Schema(Core.Global.ClassType.Handler)]
     public class DefaultConfigurationSettings : IDefaultConfigurationSettings
     {
         private System.Collections.Generic.IList<Configuration.Dtos.ConfigurationVariableDto> settingsList;
@@ -276,7 +277,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
             DefaultConfigSettings.IsAdvanced = true;
             DefaultConfigSettings.NameKey = "HANDLERSETTINGNAME_HANDLERENABLED";
             DefaultConfigSettings.DisplayOrder = 1;
-            DefaultConfigSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.NonEnvironmentDependant;
+            DefaultConfigSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(DefaultConfigSettings);
 
             DefaultConfigSettings = new Configuration.Dtos.ConfigurationVariableDto();
@@ -294,7 +295,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
             DefaultConfigSettings.IsAdvanced = true;
             DefaultConfigSettings.NameKey = "HANDLERSETTINGNAME_QMATICWEBSERVICEURL";
             DefaultConfigSettings.DisplayOrder = 2;
-            DefaultConfigSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.EnvironmentDependant;
+            DefaultConfigSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.Dependent;
             settingsList.Add(DefaultConfigSettings);
 
             DefaultConfigSettings = new Configuration.Dtos.ConfigurationVariableDto();
@@ -302,14 +303,14 @@ namespace Dorneno.Kcs.Tasks.Qmatic
             DefaultConfigSettings.Value = "0";
             DefaultConfigSettings.NamespaceFqdn = this.GetType().Namespace;
             DefaultConfigSettings.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            DefaultConfigSettings.ValueType = Core.Global.ConfigurationValueType.LogLevel;
+            DefaultConfigSettings.ValueType = Core.Global.ConfigurationValueType.LoggingLevel;
             DefaultConfigSettings.LastChangedDate = DateTime.Now;
             DefaultConfigSettings.IsEncrypted = false;
             DefaultConfigSettings.IsSettingVisible = true;
             DefaultConfigSettings.IsAdvanced = true;
             DefaultConfigSettings.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             DefaultConfigSettings.DisplayOrder = 3;
-            DefaultConfigSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.NonEnvironmentDependant;
+            DefaultConfigSettings.IsEnvironmentDependant = EnvironmentDependancyStatus.NotEnvironmentDependant;
             settingsList.Add(DefaultConfigSettings);
         }
     }

@@ -14,6 +14,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
     using Dorneno.Kcs.Core.Global;
     using Dorneno.Kcs.Core.Messages;
     using Dorneno.Kcs.SupportClasses.VelviVia;
+    using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
     using Dorneno.Kcs.Tasks.Dtos;
     using Dorneno.Kcs.Tasks.Messages;
 
@@ -120,7 +121,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
             {
                 // Only persons and organisations with a non-empty ObjectId are searched. Any other
                 // entity type gives a null list, and no response is sent.
-                if ((entityFqdn.Equals(EntityFqdn.CmPerson) || entityFqdn.Equals(EntityFqdn.CmOrganization)) && requestMessage.SearchRelatedObject != null && !string.IsNullOrEmpty(requestMessage.SearchRelatedObject.ObjectId))
+                if ((entityFqdn.Equals(EntityFqdn.Person) || entityFqdn.Equals(EntityFqdn.Organization)) && requestMessage.SearchRelatedObject != null && !string.IsNullOrEmpty(requestMessage.SearchRelatedObject.ObjectId))
                 {
                     this._logger.Debug("Searching appointment by bsn number : ");
                     fetchedAppointment = Helper.FetchAppointmentsByCustomerId(requestMessage.SearchRelatedObject, entityFqdn);
@@ -159,7 +160,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
             // A deployment of type OfpAllCases reports results as case files, and any other
             // deployment reports them as tasks. The started and completed notifications use the
             // same rule and should stay in step with this one.
-            responseMessage.ResponseEntityType = (ProcessConfiguration.DeploymentType == DeploymentType.OfpAllCases) ? EntityFqdn.CmCaseFile : EntityFqdn.TaTask;
+            responseMessage.ResponseEntityType = (ProcessConfiguration.DeploymentType == DeploymentType.OfpAllCases) ? EntityFqdn.Case : EntityFqdn.Task;
             await AldevikBus.Send(this.Bus, requestMessage.ReturnAddress, responseMessage);
         }
 
@@ -173,7 +174,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
             var messageToSend = new SearchStarted
             {
                 Handler = this.GetType().FullName,
-                ContentType = ProcessConfiguration.DeploymentType == DeploymentType.OfpAllCases ? EntityFqdn.CmCaseFile : EntityFqdn.TaTask,
+                ContentType = ProcessConfiguration.DeploymentType == DeploymentType.OfpAllCases ? EntityFqdn.Case : EntityFqdn.Task,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             };
@@ -192,7 +193,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
             var messageToSend = new SearchCompleted
             {
                 Handler = this.GetType().FullName,
-                ContentType = ProcessConfiguration.DeploymentType == DeploymentType.OfpAllCases ? EntityFqdn.CmCaseFile : EntityFqdn.TaTask,
+                ContentType = ProcessConfiguration.DeploymentType == DeploymentType.OfpAllCases ? EntityFqdn.Case : EntityFqdn.Task,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             };

@@ -2,7 +2,7 @@ namespace Dorneno.Kcs.Tasks.Qmatic
 {
     using Rebus.Bus;
     using Dorneno.Kcs.Tasks.Messages;
-    using RebusHost;
+    using static RebusHost;
 
     /// <summary>
     /// Rebus startup class

@@ -1,5 +1,6 @@
 using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Tasks.Dtos;
 using Dorneno.Kcs.Tasks.Entities;
 using Dorneno.Kcs.Tasks.Messages;
@@ -8,6 +9,7 @@ using Rebus.Bus;
 using Rebus.Handlers;
 using System;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace Dorneno.Kcs.Tasks.SmartCJM
 {
@@ -36,7 +38,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                 if (request != null && HandlerSettings.IsHandlerEnabled)
                 {
                     string uid = string.Empty;
-                    SmartCJMAppointmentStatus status = SmartCJMAppointmentStatus.UnDefined;
+                    SmartCJMAppointmentStatus status = SmartCJMAppointmentStatus.None;
 
                     if (string.IsNullOrEmpty(request.SecretKey))
                     {
@@ -47,7 +49,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                         if (!string.IsNullOrEmpty(uid))
                         {
                             status = Helper.BookAppointment(HandlerSettings.ApiURL + "/appointment/book", uid, request);
-                            if (status == SmartCJMAppointmentStatus.Success)
+                            if (status == SmartCJMAppointmentStatus.AppointmentBooked)
                             {
                                 appoitmentDto = Helper.GetAppointment(HandlerSettings.ApiURL + "/appointment/get", uid);
                             }
@@ -63,7 +65,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                         else
                         {
                             // Nothing was reserved, so there is nothing to release.
-                            status = SmartCJMAppointmentStatus.PreservationFailed;
+                            status = SmartCJMAppointmentStatus.AppointmentNotPreserved;
                         }
                     }
                     else
@@ -72,7 +74,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                         // An edit goes through the same call with the edit endpoint and the
                         // request's own Uid, with no reservation step and no release on failure.
                         status = Helper.BookAppointment(HandlerSettings.ApiURL + "/appointment/edit", request.Uid, request);
-                        if (status == SmartCJMAppointmentStatus.Success)
+                        if (status == SmartCJMAppointmentStatus.AppointmentBooked)
                         {
                             appoitmentDto = Helper.GetAppointment(HandlerSettings.ApiURL + "/appointment/get", request.Uid);
                         }

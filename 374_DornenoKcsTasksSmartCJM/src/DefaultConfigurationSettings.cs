@@ -40,7 +40,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
             HandlerEnabled.DisplayOrder = 1;
             // The enable flag and the logging level are common for all environments, while the API
             // URL and key are set per environment.
-            HandlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.COMMON_FOR_ENVIRONMENTS;
+            HandlerEnabled.IsEnvironmentDependant = EnvironmentDependancyStatus.Global;
             settingsList.Add(HandlerEnabled);
 
             ConfigurationVariableDto apiURL = new ConfigurationVariableDto();
@@ -56,7 +56,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
             apiURL.IsAdvanced = true;
             apiURL.NameKey = "HANDLERSETTINGNAME_APIURL";
             apiURL.DisplayOrder = 2;
-            apiURL.IsEnvironmentDependant = EnvironmentDependancyStatus.UNIQUE_PER_ENVIRONMENT;
+            apiURL.IsEnvironmentDependant = EnvironmentDependancyStatus.Environment;
             settingsList.Add(apiURL);
 
             ConfigurationVariableDto apiKey = new ConfigurationVariableDto();
@@ -64,14 +64,14 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
             apiKey.Value = "";
             apiKey.NamespaceFqdn = GetType().Namespace;
             apiKey.HelpContextKey = "HELP_APIKEY_CONFIGURATION";
-            apiKey.ValueType = ConfigurationValueType.ENCRYPTED_STRING;
+            apiKey.ValueType = ConfigurationValueType.Encrypted;
             apiKey.LastChangedDate = DateTime.Now;
             apiKey.IsEncrypted = true;
             apiKey.IsSettingVisible = true;
             apiKey.IsAdvanced = true;
             apiKey.NameKey = "HANDLERSETTINGNAME_APIKEY";
             apiKey.DisplayOrder = 3;
-            apiKey.IsEnvironmentDependant = EnvironmentDependancyStatus.UNIQUE_PER_ENVIRONMENT;
+            apiKey.IsEnvironmentDependant = EnvironmentDependancyStatus.Environment;
             settingsList.Add(apiKey);
 
             ConfigurationVariableDto logginglevel = new ConfigurationVariableDto();
@@ -80,14 +80,14 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
             logginglevel.Value = "0";
             logginglevel.NamespaceFqdn = GetType().Namespace;
             logginglevel.HelpContextKey = "HELP_LOGGINGLEVEL_CONFIGURATION";
-            logginglevel.ValueType = ConfigurationValueType.USERLOGLEVELTYPE;
+            logginglevel.ValueType = ConfigurationValueType.LoggingLevel;
             logginglevel.LastChangedDate = DateTime.Now;
             logginglevel.IsEncrypted = false;
             logginglevel.IsSettingVisible = true;
             logginglevel.IsAdvanced = true;
             logginglevel.NameKey = "HANDLERSETTINGNAME_LOGGINGLEVEL";
             logginglevel.DisplayOrder = 4;
-            logginglevel.IsEnvironmentDependant = EnvironmentDependancyStatus.COMMON_FOR_ENVIRONMENTS;
+            logginglevel.IsEnvironmentDependant = EnvironmentDependancyStatus.Global;
             settingsList.Add(logginglevel);
 
         }

@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
 {
     public class DeleteExternalTaskHandler : IHandleMessages<DeleteSmartCJMAppointmentRequest>
     {
-        private ILog _logger;
+        private log4net.ILog _logger;
         public DeleteExternalTaskHandler(IBus bus)
         {
             _bus = bus;

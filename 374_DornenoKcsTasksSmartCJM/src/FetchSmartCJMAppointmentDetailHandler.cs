@@ -16,7 +16,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
 {
     public class FetchSmartCJMAppointmentDetailHandler : IHandleMessages<FetchSmartCJMAppointmentDetailRequest>
     {
-        private ILog _logger;
+        private log4net.ILog _logger;
         public FetchSmartCJMAppointmentDetailHandler(IBus bus)
         {
             _bus = bus;

@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
 {
     public class FetchSmartCJMAvailabilityHandler : IHandleMessages<FetchSmartCJMAvailabilityRequest>
     {
-        private ILog _logger;
+        private log4net.ILog _logger;
         public FetchSmartCJMAvailabilityHandler(IBus bus)
         {
             _bus = bus;

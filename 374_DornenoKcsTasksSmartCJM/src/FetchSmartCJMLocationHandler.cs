@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
 {
     public class FetchSmartCJMLocationHandler : IHandleMessages<FetchAppointmentRelatedLocationRequest>
     {
-        private ILog _logger;
+        private log4net.ILog _logger;
         public FetchSmartCJMLocationHandler(IBus bus)
         {
             _bus = bus;

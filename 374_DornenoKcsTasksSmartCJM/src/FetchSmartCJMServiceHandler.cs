@@ -17,7 +17,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
 {
     public class FetchSmartCJMServiceHandler : IHandleMessages<FetchSmartCJMServiceRequest>
     {
-        private ILog _logger;
+        private log4net.ILog _logger;
         public FetchSmartCJMServiceHandler(IBus bus)
         {
             _bus = bus;

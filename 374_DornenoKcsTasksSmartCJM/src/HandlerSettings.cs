@@ -105,7 +105,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
         {
             get
             {
-                LoggingLevel loggingLevel = LoggingLevel.INFO;
+                LoggingLevel loggingLevel = LoggingLevel.Info;
                 try
                 {
                     // A missing or non-numeric value falls back to INFO. The key is

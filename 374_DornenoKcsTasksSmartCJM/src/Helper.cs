@@ -229,7 +229,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                 {
                     appointmentDto = new SmartCJMAppointmentDto();
                     appointmentDto.Id = id;
-                    appointmentDto.TaskSource = TaskSource.Kcs;
+                    appointmentDto.TaskSource = TaskSource.Cdr;
                     appointmentDto.TaskType = TaskType.Appointment;
                     appointmentDto.MainEntityObject = new BaseDto();
                     appointmentDto.MainEntityObject.Id = externalAppointment.PersonId;
@@ -291,12 +291,12 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                         appointmentDto.CustomerQuestion = responseObject["details_json"]["comment"].ToString();
                         appointmentDto.CustomerDateOfBirth = GetDOB(responseObject["details_json"]["birthday"]);
                     }
-                    appointmentDto.RelatedEntityFqdn = EntityFqdn.Client;
+                    appointmentDto.RelatedEntityFqdn = EntityFqdn.Person;
                     // This source string must stay identical to the one saved in BookAppointment
                     // and filtered on in FetchAppointmentsByCustomerId, or booked appointments
                     // stop being listed.
                     appointmentDto.ObjectSource = "Dorneno.Kcs.Tasks.SmartCJM";
-                    appointmentDto.CurrentStatus = TaskStatus.New;
+                    appointmentDto.CurrentStatus = TaskStatus.Unhandled;
                     appointmentDto.RelatedEntityList = new List<RelatedEntityDto>()
                     {
                         new RelatedEntityDto()
@@ -305,7 +305,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                             // by the same "Organization" test used for the contact name.
                             TaskId = appointmentDto.Id,
                             RelatedEntityId = appointmentDto.MainEntityObject.Id,
-                            EntityType = externalAppointment.ReferenceId.IndexOf("Organization") > 0 ? EntityFqdn.Organization : EntityFqdn.People,
+                            EntityType = externalAppointment.ReferenceId.IndexOf("Organization") > 0 ? EntityFqdn.Organization : EntityFqdn.Person,
                             ObjectSource = externalAppointment.ReferenceId
                         }
                     };
@@ -675,7 +675,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
 
                             // A SUCCESS response still counts as a failed booking unless the first
                             // item's appointment_status is exactly "reserved".
-                            result = appointmentArray[0]["appointment_status"].ToString() == "reserved" ? SmartCJMAppointmentStatus.Success : SmartCJMAppointmentStatus.Failure;
+                            result = appointmentArray[0]["appointment_status"].ToString() == "reserved" ? SmartCJMAppointmentStatus.AppointmentBooked : SmartCJMAppointmentStatus.Failure;
                             var externalAppointment = new ExternalAppointment();
                             externalAppointment.PersonId = request.EntityId;
                             externalAppointment.ExternalAppointmentId = id;
@@ -737,7 +737,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                         break;
                     case "APPOINTMENT_NOT_PRESERVED":
                         // A hold that is no longer present is reported as expired.
-                        result = SmartCJMAppointmentStatus.AppointmentExpired;
+                        result = SmartCJMAppointmentStatus.AppointmentNotPreserved;
                         break;
                     case "SERVICES_REQUIRED":
                         result = SmartCJMAppointmentStatus.ServiceRequired;
@@ -746,10 +746,10 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                         result = SmartCJMAppointmentStatus.AppointmentNotFound;
                         break;
                     case "APPOINTMENT_UNIT_LIMIT_EMAIL_EXCEED":
-                        result = SmartCJMAppointmentStatus.UnitOrganizationLimitExceed;
+                        result = SmartCJMAppointmentStatus.AppointmentUnitLimitEmailExceed;
                         break;
                     case "APPOINTMENT_TENANT_LIMIT_EMAIL_EXCEED":
-                        result = SmartCJMAppointmentStatus.TenantOrganizationLimitExceed;
+                        result = SmartCJMAppointmentStatus.AppointmentTenantLimitEmailExceed;
                         break;
                     default:
                         break;

@@ -100,9 +100,10 @@ public class RebusHost
                    options.SetMaxParallelism(RebusConfigSettings.Workers);
                    // Failed messages go to the "error" queue after RetryAttempts tries, without
                    // second-level retries.
-                   options.SimpleRetryStrategy("error", RebusConfigSettings.RetryAttempts, false, Int32.MaxValue, 10);
+                   options.RetryStrategy("error", RebusConfigSettings.RetryAttempts, false, Int32.MaxValue, 10);
                })
                 .Logging(l => l.Log4Net())
+                .Serialization(sz => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(sz, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
                 .Events(e =>
                 {

@@ -3,6 +3,7 @@ using Dorneno.Kcs.Core.Exceptions;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.SupportClasses.VelviVia;
+using VelviViaService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService;
 using Dorneno.Kcs.Tasks.Messages;
 using log4net;
 using Rebus.Bus;
@@ -92,8 +93,8 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
                 // so no results.
                 switch (entityFqdn)
                 {
-                    case EntityFqdn.MelbeLia_Kcs_Customer_International:
-                    case EntityFqdn.MelbeLia_Kcs_Customer_NationaleVerstrekkers:
+                    case EntityFqdn.Person:
+                    case EntityFqdn.Organization:
                         if (requestMessage.SearchRelatedObject != null && !string.IsNullOrEmpty(requestMessage.SearchRelatedObject.ObjectId))
                         {
                             _logger.DebugFormat("Searching appointment by objectId : {0}", requestMessage.SearchRelatedObject.ObjectId);
@@ -127,7 +128,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
             responseMessage.DtoList = taskDtoList;
             responseMessage.UserId = requestMessage.UserId;
             responseMessage.UICulture = requestMessage.UICulture;
-            responseMessage.ResponseEntityType = EntityFqdn.MelbeLia_Kcs_Appointment;
+            responseMessage.ResponseEntityType = EntityFqdn.Appointment;
             await AldevikBus.Send(Bus, requestMessage.ReturnAddress, responseMessage);
         }
 
@@ -139,7 +140,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
             SearchStarted searchStartedMessage = new SearchStarted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.MelbeLia_Kcs_Appointment,
+                ContentType = EntityFqdn.Appointment,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             };
@@ -158,7 +159,7 @@ namespace Dorneno.Kcs.Tasks.SmartCJM
             SearchCompleted searchCompletedMessage = new SearchCompleted
             {
                 Handler = GetType().FullName,
-                ContentType = EntityFqdn.MelbeLia_Kcs_Appointment,
+                ContentType = EntityFqdn.Appointment,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 UniqueId = requestMessage.UniqueId
             };
