@@ -22,16 +22,18 @@ namespace Kcs.Documents.Tests
     {
         public const string Corsa = "dorneno.kcs.documents.corsa";
         static CorsaWebService _service;
+        // The Coordinator, started first so that its queue is there when the connector subscribes.
+        static DocumentsPrograms _coordinator;
 
         public CorsaWebService Service => _service;
 
         public DocumentsCorsaPrograms()
-            : base(new[] { ("Dorneno.Kcs.Documents.Coordinator.exe", DocumentsPrograms.Queue), ("Dorneno.Kcs.Documents.Corsa.exe", Corsa) }, Settings())
+            : base(new[] { ("Dorneno.Kcs.Documents.Corsa.exe", Corsa) }, Settings())
         {
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = System.Diagnostics.Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(60) && Failure == null
-                && !(File.Exists(subscriptions) && Read(subscriptions).Contains(Corsa)))
+                && !(File.Exists(subscriptions) && Read(subscriptions).Contains(Corsa)) && _coordinator.Failure == null)
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -39,6 +41,7 @@ namespace Kcs.Documents.Tests
 
         static IEnumerable<ConfigurationVariableDto> Settings()
         {
+            _coordinator = new DocumentsPrograms();
             _service = new CorsaWebService(int.Parse(Environment.GetEnvironmentVariable("CORSA_TEST_PORT") ?? "42210"), "kcs", "corsa-secret");
             var values = new Dictionary<string, string> { ["APIURL"] = _service.Url, ["USERNAME"] = "kcs", ["PASSWORD"] = "corsa-secret", ["APPLICATIONID"] = "KCS", ["CONNECTIONID"] = "KCS" };
             var settings = new Dorneno.Kcs.Documents.Corsa.DefaultConfigurationSettings().GetSettingsList();
@@ -64,6 +67,7 @@ namespace Kcs.Documents.Tests
         void IDisposable.Dispose()
         {
             Dispose();
+            _coordinator.Dispose();
             _service.Dispose();
         }
     }
