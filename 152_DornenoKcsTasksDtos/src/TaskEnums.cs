@@ -106,7 +106,9 @@ namespace Dorneno.Kcs.Tasks.Dtos
     {
         Direct,
         ThroughNote,
-        ChangeSpecificElements
+        ChangeSpecificElements,
+        // A task read from an outside system (VelviVia, 459), not created by KCS.
+        Read
     }
 
     /// <summary>
@@ -131,6 +133,8 @@ namespace Dorneno.Kcs.Tasks.Dtos
         AppointmentNotFound = 5,
         AppointmentUnitLimitEmailExceed = 6,
         AppointmentTenantLimitEmailExceed = 7,
-        None = -1
+        None = -1,
+        // A booking the SmartCJM connector (374) could not make for another reason.
+        Failure = 8
     }
 }
