@@ -34,3 +34,27 @@ CREATE TABLE IF NOT EXISTS ApplicationLog (
     InstanceId TEXT,
     ThreadName TEXT
 );
+-- The admin's settings, installed integrations and their modules (the integration admin's
+-- services and background service, 021 and 016, through 014's EF6 contexts).
+CREATE TABLE IF NOT EXISTS GlobalVar (
+    sessionVariable TEXT PRIMARY KEY,
+    SessionValue TEXT
+);
+CREATE TABLE IF NOT EXISTS Integration (
+    GUID TEXT PRIMARY KEY,
+    IntegrationId TEXT,
+    Name TEXT,
+    Version TEXT,
+    InstanceName TEXT,
+    InstallPath TEXT,
+    PackagePath TEXT,
+    MetadataXml TEXT,
+    IsDeleted TEXT
+);
+CREATE TABLE IF NOT EXISTS Module (
+    ShortName TEXT PRIMARY KEY,
+    Name TEXT,
+    ProductId TEXT,
+    IsServer INTEGER,
+    MessageLogPath TEXT
+);

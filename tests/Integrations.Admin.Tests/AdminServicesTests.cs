@@ -15,13 +15,13 @@ using Xunit;
 namespace Integrations.Admin.Tests
 {
     /// <summary>The admin services' jobs that need no admin database: the test message and the reply handler.</summary>
+    [Collection(AdminDatabase.Collection)]
     public class AdminServicesTests
     {
-        public AdminServicesTests()
+        public AdminServicesTests(AdminDatabase database)
         {
-            // The admin database, in the SQL Server form whose connection the services can make
-            // here (no EF6 provider for SQLite is served); the jobs under test do not query it.
-            Environment.SetEnvironmentVariable("StUF_DBConnectionString", "Data Source=127.0.0.1;Initial Catalog=g22_admin;user id=kcs;password=kcs");
+            // The services' context opens the admin database; the jobs under test do not query it.
+            Environment.SetEnvironmentVariable("StUF_DBConnectionString", database.ConnectionString);
         }
 
         /// <summary>

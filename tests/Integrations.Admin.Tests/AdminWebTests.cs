@@ -2,7 +2,11 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.IdentityModel.Tokens.Jwt;
 using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Security.Claims;
+using Microsoft.IdentityModel.Tokens;
 using System.Text;
 using Xunit;
 
@@ -18,6 +22,9 @@ namespace Integrations.Admin.Tests
         readonly Process _host;
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "g22-adminweb-" + Guid.NewGuid().ToString("N"));
+
+        /// <summary>The site's admin database (SQLite).</summary>
+        public AdminDatabase Database { get; } = new AdminDatabase();
 
         public AdminWebSite()
         {
@@ -39,9 +46,7 @@ namespace Integrations.Admin.Tests
                 WorkingDirectory = Root,
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            // The admin database, in the SQL Server form whose connection the services can make
-            // here (no EF6 provider for SQLite is served); the call under test does not query it.
-            start.EnvironmentVariables["StUF_DBConnectionString"] = "Data Source=127.0.0.1;Initial Catalog=g22_admin;user id=kcs;password=kcs";
+            start.EnvironmentVariables["StUF_DBConnectionString"] = Database.ConnectionString;
             _host = Process.Start(start);
             _host.OutputDataReceived += (s, e) => { };
             _host.BeginOutputReadLine();
@@ -50,6 +55,12 @@ namespace Integrations.Admin.Tests
         /// <summary>Posts JSON as the admin page does, retrying while the site starts.</summary>
         public HttpResponseMessage Post(string path, string json)
         {
+            return Send(() => new HttpRequestMessage(HttpMethod.Post, "http://127.0.0.1:" + Port + path) { Content = new StringContent(json, Encoding.UTF8, "application/json") });
+        }
+
+        /// <summary>Sends a request, made anew for each try while the site starts.</summary>
+        public HttpResponseMessage Send(Func<HttpRequestMessage> request)
+        {
             var watch = Stopwatch.StartNew();
             using (var client = new HttpClient())
             {
@@ -57,7 +68,7 @@ namespace Integrations.Admin.Tests
                 {
                     try
                     {
-                        return client.PostAsync("http://127.0.0.1:" + Port + path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+                        return client.SendAsync(request()).Result;
                     }
                     catch (AggregateException) when (watch.Elapsed < TimeSpan.FromSeconds(90) && !_host.HasExited)
                     {
@@ -80,6 +91,7 @@ namespace Integrations.Admin.Tests
             catch (InvalidOperationException)
             {
             }
+            Database.Dispose();
             try
             {
                 Directory.Delete(Root, true);
@@ -109,6 +121,43 @@ namespace Integrations.Admin.Tests
             var response = _site.Post("/api/message/SendTestMessage", "{\"Url\":\"http://127.0.0.1:42101/\",\"Content\":\"<a/>\"}");
 
             Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+        }
+
+        /// <summary>
+        /// A call signed in with a bearer token, as the admin checks it against its database (the
+        /// caller's address among the whitelisted ones, the token signed with the Connect client
+        /// secret and naming the Connect system), is answered from the database; a token signed
+        /// with another key is refused.
+        /// </summary>
+        [Fact]
+        public void SignedInCallIsAnsweredFromTheDatabase()
+        {
+            const string secret = "g22b-connect-client-secret-for-the-admin-tests";
+            foreach (var setting in new[] { new[] { "WhitelistedIPs", "10.0.0.9|127.0.0.1" }, new[] { "ConnectClientSecret", secret }, new[] { "ConnectSystem", "connect-system-1" }, new[] { "BG_OLD_MSG_CLEANUP_DURATION", "30" } })
+                _site.Database.Execute("INSERT OR REPLACE INTO GlobalVar (sessionVariable, SessionValue) VALUES (@p0, @p1)", setting[0], setting[1]);
+
+            var signedIn = _site.Send(() => Get("/api/configuration", Token(secret, "connect-system-1")));
+            var body = signedIn.Content.ReadAsStringAsync().Result;
+            Assert.Equal(HttpStatusCode.OK, signedIn.StatusCode);
+            Assert.Contains("BG_OLD_MSG_CLEANUP_DURATION", body);
+            Assert.Contains("\"30\"", body);
+
+            var otherKey = _site.Send(() => Get("/api/configuration", Token("another-secret-key-of-at-least-32-bytes", "connect-system-1")));
+            Assert.Equal(HttpStatusCode.Unauthorized, otherKey.StatusCode);
+        }
+
+        static HttpRequestMessage Get(string path, string token)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1:" + AdminWebSite.Port + path);
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+            return request;
+        }
+
+        static string Token(string secret, string connectSystemId)
+        {
+            var credentials = new SigningCredentials(new SymmetricSecurityKey(Encoding.UTF8.GetBytes(secret)), SecurityAlgorithms.HmacSha256);
+            return new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(
+                claims: new[] { new Claim("ConnectSystemId", connectSystemId) }, expires: DateTime.UtcNow.AddMinutes(5), signingCredentials: credentials));
         }
     }
 }
