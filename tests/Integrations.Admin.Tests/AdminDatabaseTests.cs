@@ -2,6 +2,7 @@ using System;
 using Dorneno.Integrations.Admin.Background;
 using Dorneno.Integrations.Admin.Services;
 using Dorneno.Integrations.Common.Extensions;
+using Dorneno.Integrations.Models;
 using Xunit;
 
 namespace Integrations.Admin.Tests
@@ -47,9 +48,7 @@ namespace Integrations.Admin.Tests
             Environment.SetEnvironmentVariable("BG_OLD_MSG_CLEANUP_STARTTIME", DateTime.Now.ToString("HH:mm"));
             try
             {
-                var type = typeof(ContinuousBackgroundProcess).Assembly.GetType("Dorneno.Integrations.Admin.Background.CleanUpOldMessages");
-                var task = (ContinuousBackgroundProcess)Activator.CreateInstance(type);
-                task.DoWork();
+                Create("CleanUpOldMessages").DoWork();
             }
             finally
             {
@@ -58,6 +57,47 @@ namespace Integrations.Admin.Tests
 
             Assert.Equal("recent", _database.Execute("SELECT group_concat(SessionId) FROM MessageLog"));
             Assert.Equal(2L, _database.Execute("SELECT group_concat(MessageLogId) FROM MessageLogDetail") is string s ? long.Parse(s) : -1L);
+        }
+
+        /// <summary>
+        /// The background service's in-progress task marks the messages still initiated after its
+        /// timeout as failed, and leaves newer ones.
+        /// </summary>
+        [Fact]
+        public void InProgressTaskMarksTimedOutMessagesAsFailed()
+        {
+            var initiated = (int)MessageStatus.Initiated;
+            _database.Execute("DELETE FROM MessageLogDetail; DELETE FROM MessageLog;");
+            _database.Execute("INSERT INTO MessageLog (Id, SessionId, TimeStamp, Status) VALUES (11, 'timedout', @p0, @p2), (12, 'waiting', @p1, @p2)",
+                DateTime.Now.AddMinutes(-10).ToDornenoDateString(), DateTime.Now.ToDornenoDateString(), initiated);
+
+            Create("InProgressMessagehandler").DoWork();
+
+            Assert.Equal((long)MessageStatus.Failed, _database.Execute("SELECT Status FROM MessageLog WHERE Id = 11"));
+            Assert.Equal((long)initiated, _database.Execute("SELECT Status FROM MessageLog WHERE Id = 12"));
+        }
+
+        /// <summary>
+        /// The background service's message log details task gives each message log without
+        /// details its detail row (the message type from its operation) and records how far it got.
+        /// </summary>
+        [Fact]
+        public void MessageLogDetailsTaskAddsTheMissingDetails()
+        {
+            _database.Execute("DELETE FROM MessageLogDetail; DELETE FROM MessageLog; DELETE FROM GlobalVar WHERE sessionVariable = 'BG_LAST_PROCESSED_MESSAGE_SEQUENCE';");
+            _database.Execute("INSERT INTO MessageLog (Id, SessionId, ModuleId, TimeStamp, Status, Operation) VALUES (21, 's21', 'ZKN_SER', @p0, 1, 'creeerZaak_ZakLk01')", DateTime.Now.ToDornenoDateString());
+
+            Create("PrepareMessageLogDetails").DoWork();
+
+            Assert.Equal("creeerZaak_ZakLk01", _database.Execute("SELECT StUFMessageType FROM MessageLogDetail WHERE MessageLogId = 21"));
+            Assert.Equal("21", _database.Execute("SELECT SessionValue FROM GlobalVar WHERE sessionVariable = 'BG_LAST_PROCESSED_MESSAGE_SEQUENCE'"));
+        }
+
+        /// <summary>A background task, created as the service discovers it.</summary>
+        static ContinuousBackgroundProcess Create(string name)
+        {
+            var type = typeof(ContinuousBackgroundProcess).Assembly.GetType("Dorneno.Integrations.Admin.Background." + name);
+            return (ContinuousBackgroundProcess)Activator.CreateInstance(type);
         }
     }
 }
