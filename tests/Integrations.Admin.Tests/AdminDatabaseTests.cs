@@ -1,0 +1,103 @@
+using System;
+using Dorneno.Integrations.Admin.Background;
+using Dorneno.Integrations.Admin.Services;
+using Dorneno.Integrations.Common.Extensions;
+using Dorneno.Integrations.Models;
+using Xunit;
+
+namespace Integrations.Admin.Tests
+{
+    /// <summary>The admin's jobs on its database (SQLite through the EF6 provider of the programs' settings).</summary>
+    [Collection(AdminDatabase.Collection)]
+    public class AdminDatabaseTests
+    {
+        readonly AdminDatabase _database;
+
+        public AdminDatabaseTests(AdminDatabase database)
+        {
+            _database = database;
+            Environment.SetEnvironmentVariable("StUF_DBConnectionString", database.ConnectionString);
+        }
+
+        /// <summary>A setting kept in the database (GlobalVar) is read by the configuration service.</summary>
+        [Fact]
+        public void ConfigurationServiceReadsASettingFromTheDatabase()
+        {
+            _database.Execute("INSERT OR REPLACE INTO GlobalVar (sessionVariable, SessionValue) VALUES (@p0, @p1)", "ConnectSystem", "connect-42");
+
+            using (var context = new ServiceContext())
+            {
+                var service = new ConfigurationService(context);
+                Assert.Equal("connect-42", service.GetStringSettingValue("ConnectSystem", true));
+                Assert.Equal("fallback", service.GetStringSettingValue("NotKept", true, "fallback"));
+            }
+        }
+
+        /// <summary>
+        /// The background service's clean-up task, created as the service discovers it, deletes in
+        /// its daily window the message logs (and their details) older than the kept days.
+        /// </summary>
+        [Fact]
+        public void CleanUpTaskDeletesOldMessageLogs()
+        {
+            var old = DateTime.Now.AddDays(-200).ToDornenoDateString();
+            var recent = DateTime.Now.AddDays(-2).ToDornenoDateString();
+            _database.Execute("DELETE FROM MessageLogDetail; DELETE FROM MessageLog;");
+            _database.Execute("INSERT INTO MessageLog (Id, SessionId, TimeStamp, Status) VALUES (1, 'old', @p0, 2), (2, 'recent', @p1, 2)", old, recent);
+            _database.Execute("INSERT INTO MessageLogDetail (MessageLogId, StUFMessageType) VALUES (1, 'Lk01'), (2, 'Lk01')");
+            Environment.SetEnvironmentVariable("BG_OLD_MSG_CLEANUP_STARTTIME", DateTime.Now.ToString("HH:mm"));
+            try
+            {
+                Create("CleanUpOldMessages").DoWork();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BG_OLD_MSG_CLEANUP_STARTTIME", null);
+            }
+
+            Assert.Equal("recent", _database.Execute("SELECT group_concat(SessionId) FROM MessageLog"));
+            Assert.Equal(2L, _database.Execute("SELECT group_concat(MessageLogId) FROM MessageLogDetail") is string s ? long.Parse(s) : -1L);
+        }
+
+        /// <summary>
+        /// The background service's in-progress task marks the messages still initiated after its
+        /// timeout as failed, and leaves newer ones.
+        /// </summary>
+        [Fact]
+        public void InProgressTaskMarksTimedOutMessagesAsFailed()
+        {
+            var initiated = (int)MessageStatus.Initiated;
+            _database.Execute("DELETE FROM MessageLogDetail; DELETE FROM MessageLog;");
+            _database.Execute("INSERT INTO MessageLog (Id, SessionId, TimeStamp, Status) VALUES (11, 'timedout', @p0, @p2), (12, 'waiting', @p1, @p2)",
+                DateTime.Now.AddMinutes(-10).ToDornenoDateString(), DateTime.Now.ToDornenoDateString(), initiated);
+
+            Create("InProgressMessagehandler").DoWork();
+
+            Assert.Equal((long)MessageStatus.Failed, _database.Execute("SELECT Status FROM MessageLog WHERE Id = 11"));
+            Assert.Equal((long)initiated, _database.Execute("SELECT Status FROM MessageLog WHERE Id = 12"));
+        }
+
+        /// <summary>
+        /// The background service's message log details task gives each message log without
+        /// details its detail row (the message type from its operation) and records how far it got.
+        /// </summary>
+        [Fact]
+        public void MessageLogDetailsTaskAddsTheMissingDetails()
+        {
+            _database.Execute("DELETE FROM MessageLogDetail; DELETE FROM MessageLog; DELETE FROM GlobalVar WHERE sessionVariable = 'BG_LAST_PROCESSED_MESSAGE_SEQUENCE';");
+            _database.Execute("INSERT INTO MessageLog (Id, SessionId, ModuleId, TimeStamp, Status, Operation) VALUES (21, 's21', 'ZKN_SER', @p0, 1, 'creeerZaak_ZakLk01')", DateTime.Now.ToDornenoDateString());
+
+            Create("PrepareMessageLogDetails").DoWork();
+
+            Assert.Equal("creeerZaak_ZakLk01", _database.Execute("SELECT StUFMessageType FROM MessageLogDetail WHERE MessageLogId = 21"));
+            Assert.Equal("21", _database.Execute("SELECT SessionValue FROM GlobalVar WHERE sessionVariable = 'BG_LAST_PROCESSED_MESSAGE_SEQUENCE'"));
+        }
+
+        /// <summary>A background task, created as the service discovers it.</summary>
+        static ContinuousBackgroundProcess Create(string name)
+        {
+            var type = typeof(ContinuousBackgroundProcess).Assembly.GetType("Dorneno.Integrations.Admin.Background." + name);
+            return (ContinuousBackgroundProcess)Activator.CreateInstance(type);
+        }
+    }
+}
