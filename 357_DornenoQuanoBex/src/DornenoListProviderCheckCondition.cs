@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Data;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using GaltaNiaCheck = Dorneno.GaltaNias.OGaltaNiaCheck;
 
 namespace Dorneno.QuanoBex
 {

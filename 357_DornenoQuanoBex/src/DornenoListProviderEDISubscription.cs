@@ -3,7 +3,6 @@ using System.Text;
 using Dorneno.EvdaBex;
 using System.Data;
 using System.Diagnostics;
-using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.QuanoBex
 {
@@ -15,7 +14,7 @@ namespace Dorneno.QuanoBex
         internal override FieldInfo[] GetProfile()
         {
             return new FieldInfo[]{
-                        new FieldInfo("DESCRIPTION", Dorneno.TorraDex.Common.DornenoApp.LoadString("EDISUBSCRIPTION_DESCRIPTION"), "", "DESCRIPTION",  100 /* px */, 100 /* % */)
+                        new FieldInfo("DESCRIPTION", Dorneno.EvdaBex.CommonWeb.DornenoApp.LoadString("EDISUBSCRIPTION_DESCRIPTION"), "", "DESCRIPTION",  100 /* px */, 100 /* % */)
                         };
         }
 

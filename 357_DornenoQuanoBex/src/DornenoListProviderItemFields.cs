@@ -5,6 +5,7 @@ namespace Dorneno.QuanoBex
 	using System;
 	using System.Data;
 	using System.Diagnostics;
+	using GaltaNiaContainer = Dorneno.GaltaNias.OGaltaNiaContainer;
 
 	/// <summary>
 	/// Declaration of class <c>DornenoListProviderItemFields</c>, inherited from <see cref="DornenoListProvider" />.

@@ -5,6 +5,7 @@ using System.Text;
 using System.Diagnostics;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp.Db;
+using GaltaNiaTable = Dorneno.GaltaNias.OGaltaNiaTable;
 
 
 namespace Dorneno.QuanoBex

@@ -7,7 +7,6 @@ using System.Web;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
-using Dorneno.TorraDex;
 using Dorneno.GaltaNia;
 
 namespace Dorneno.QuanoBex
@@ -612,7 +611,7 @@ namespace Dorneno.QuanoBex
         // highlighted-field table.
         if (!string.IsNullOrEmpty(ParentKey))
         {
-          IGaltaNiaRule rule = new Dorneno.GaltaNia.GaltaNiaRule(ParentKey, m_App);
+          IGaltaNiaRule rule = new Dorneno.GaltaNias.OGaltaNiaRule(ParentKey, m_App);
           if (rule.Exists)
           {
             dttbData = rule.GetHighlightedFieldsAsDataTable();
@@ -726,7 +725,7 @@ namespace Dorneno.QuanoBex
         // that does not exist gives an empty table, so the grid can still show its columns.
         if (!string.IsNullOrEmpty(ParentKey))
         {
-          IGaltaNiaRule rule = new Dorneno.GaltaNia.GaltaNiaRule(ParentKey, m_App);
+          IGaltaNiaRule rule = new Dorneno.GaltaNias.OGaltaNiaRule(ParentKey, m_App);
           if (rule.Exists)
           {
             dttbData = rule.GetConditionsAsDataTable();

@@ -8,6 +8,7 @@ using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp.Db;
 using System.Reflection;
+using GaltaNiaAdminLevel = Dorneno.GaltaNias.OGaltaNiaAdminLevel;
 
 namespace Dorneno.QuanoBex
 {

@@ -9,6 +9,8 @@ using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
 using GaltaNiaUser = Dorneno.GaltaNias.OGaltaNiaUser;
 using Db = Dorneno.DornenoApp.Db;
+using GaltaNiaContainer = Dorneno.GaltaNias.OGaltaNiaContainer;
+using GaltaNiaTemplate = Dorneno.GaltaNias.OGaltaNiaTemplate;
 
 namespace Dorneno.QuanoBex
 {

@@ -2,6 +2,7 @@ using System;
 
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
+using GaltaNiaAdminContainer = Dorneno.GaltaNias.OGaltaNiaAdminContainer;
 
 
 namespace Dorneno.QuanoBex

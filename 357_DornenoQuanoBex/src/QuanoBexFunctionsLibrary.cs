@@ -17,6 +17,7 @@ using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
 using Dorneno;
+using GaltaNiaAdminLevel = Dorneno.GaltaNias.OGaltaNiaAdminLevel;
 namespace Dorneno.QuanoBex
 {
     public struct TreeNodeItem
@@ -199,7 +200,7 @@ namespace Dorneno.QuanoBex
                                 // overwritten.
                                 if (string.Compare(tnTreeNodeItem.RightsCheckKey, "WELCOME", true) != 0 &&
                                     ItemAdminLevel.GetAdminLevelRight(tnTreeNodeItem.RightsCheckKey, AdminLevelKey) ==
-                                    GaltaNiaAdminLevel.AdminRightResult.noResult)
+                                    Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminRightResult.noResult)
                                 {
                                     // Children are handled before the parent entry gets its own
                                     // right, and ProcessAppMenuChildNodes also sets the right of
@@ -224,14 +225,14 @@ namespace Dorneno.QuanoBex
 
                     if (!bAppMenuRightsOnly)
                     {
-                        GaltaNiaAdminLevel.AdminNodeType nodeType = GetNodeTypeFromItemType(sItemNodeType);
+                        Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType nodeType = GetNodeTypeFromItemType(sItemNodeType);
                         string sKeyField = string.Empty;
                         switch (nodeType)
                         {
-                            case GaltaNiaAdminLevel.AdminNodeType.UserProfiles:
+                            case Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.UserProfiles:
                                 sKeyField = "USERPROFILE_KEY";
                                 break;
-                            case GaltaNiaAdminLevel.AdminNodeType.ItemProfiles:
+                            case Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.ItemProfiles:
                                 sKeyField = "ITEMPROFILE_KEY";
                                 break;
                             default:
@@ -241,7 +242,7 @@ namespace Dorneno.QuanoBex
 
                         //go up all parent items in case of folders
                         //deny siblings that have no right set yet
-                        if (nodeType == GaltaNiaAdminLevel.AdminNodeType.Folders)
+                        if (nodeType == Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.Folders)
                         {
                             string sItemNodeKey = sAdminNodeKey;
                             // Walks from the chosen folder up to the root container and denies
@@ -304,7 +305,7 @@ namespace Dorneno.QuanoBex
                 tnTreeNodeItem.ParseFromXmlNode(xnParentNode, m_App.User.Language);
 
                 if (ItemAdminLevel.GetAdminLevelRight(tnTreeNodeItem.RightsCheckKey, 
-                    AdminLevelKey) == GaltaNiaAdminLevel.AdminRightResult.noResult)
+                    AdminLevelKey) == Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminRightResult.noResult)
                 {
                     string sRightsCheckKey = tnTreeNodeItem.RightsCheckKey;
                     if (sRightsCheckKey.StartsWith("BOOKS|"))
@@ -330,7 +331,7 @@ namespace Dorneno.QuanoBex
             }
         }
 
-        private void ProcessSiblingNodes(string sCurrentNodeKey, string sParentNodeKey, string sKeyField, string sAdminLevelKey, GaltaNiaAdminLevel.AdminNodeType nodeType)
+        private void ProcessSiblingNodes(string sCurrentNodeKey, string sParentNodeKey, string sKeyField, string sAdminLevelKey, Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType nodeType)
         {
             // An empty table is created first so the null check still holds if the lookups return
             // null.
@@ -339,7 +340,7 @@ namespace Dorneno.QuanoBex
 
             try
             {
-                if (nodeType == GaltaNiaAdminLevel.AdminNodeType.ItemProfiles)
+                if (nodeType == Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.ItemProfiles)
                 {
                     dtSiblingKeys = DornenoProfile.GetSiblingItemProfileKeys(sCurrentNodeKey, sParentNodeKey, m_App);
                 }
@@ -358,7 +359,7 @@ namespace Dorneno.QuanoBex
 
                         // Only siblings with no right yet are denied. An explicit allow or deny
                         // given earlier is kept.
-                        if (ItemAdminLevel.GetAdminLevelRight(sNodeKey, sAdminLevelKey) == GaltaNiaAdminLevel.AdminRightResult.noResult)
+                        if (ItemAdminLevel.GetAdminLevelRight(sNodeKey, sAdminLevelKey) == Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminRightResult.noResult)
                         {
                             ItemAdminLevel.SetAdminLevelRight(sNodeKey, sAdminLevelKey, false);
                         }
@@ -376,18 +377,18 @@ namespace Dorneno.QuanoBex
         /// "BOOKS|" or the suffixes PROFILE and WORKFLOWS, and anything else stays None. A null
         /// type reaches the default branch, throws on StartsWith, is logged and returns None.
         /// </summary>
-        private GaltaNiaAdminLevel.AdminNodeType GetNodeTypeFromItemType(string sItemType)
+        private Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType GetNodeTypeFromItemType(string sItemType)
         {
-            GaltaNiaAdminLevel.AdminNodeType nodeType = GaltaNiaAdminLevel.AdminNodeType.None;
+            Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.None;
             try
             { 
                 switch (sItemType)
                 {
                     case "_USERSROOT":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.UsersRoot;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.UsersRoot;
                         break;
                     case "_USERPROFILES":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.UserProfiles;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.UserProfiles;
                         break;
                     case "ONDERHOUDMENU":
                     case "BOOKS|ADDRESS":
@@ -396,7 +397,7 @@ namespace Dorneno.QuanoBex
                     case "BOOKS|FOLDER":
                     case "BOOKS|DSPITEM":
                     case "BOOKS|LBCATALOG":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.Folders;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.Folders;
                         break;
                     case "_ITEMPROFILES":
                     case "_DEFPROFILES":
@@ -408,49 +409,49 @@ namespace Dorneno.QuanoBex
                     case "LBCATALOGPROFILE":
                     case "WORKFLOWPROFILE":
                     case "ACTIVITYPROFILE":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.ItemProfiles;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.ItemProfiles;
                         break;
                     case "_FORMULAS":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.Formulas;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.Formulas;
                         break;
                     case "_CATCHWORD":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.Catchword;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.Catchword;
                         break;
                     case "TABLEMENU":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.Tablemenu;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.Tablemenu;
                         break;
                     case "_TEMPLATES":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.Templates;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.Templates;
                         break;
                     case "_TEMPLATEBLOCK":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.TemplateBlock;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.TemplateBlock;
                         break;
                     case "_EXCELREPORTS":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.ExcelReports;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.ExcelReports;
                         break;
                     case "_REPORTS":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.Reports;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.Reports;
                         break;
                     case "_ADDRESSWORKFLOWS":
                     case "_DOCWORKFLOWS":
                     case "_FOLDERWORKFLOWS":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.Workflows;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.Workflows;
                         break;
                     case "_USERROLES":
-                        nodeType = GaltaNiaAdminLevel.AdminNodeType.UserRoles;
+                        nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.UserRoles;
                         break;
                     default:
                         if (sItemType.StartsWith("BOOKS|"))
                         {
-                            nodeType = GaltaNiaAdminLevel.AdminNodeType.Folders;
+                            nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.Folders;
                         }
                         else if (sItemType.EndsWith("PROFILE"))
                         {
-                            nodeType = GaltaNiaAdminLevel.AdminNodeType.ItemProfiles;
+                            nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.ItemProfiles;
                         }
                         else if (sItemType.EndsWith("WORKFLOWS"))
                         {
-                            nodeType = GaltaNiaAdminLevel.AdminNodeType.Workflows;
+                            nodeType = Dorneno.GaltaNia.GaltaNiaAdminLevel.AdminNodeType.Workflows;
                         }
                         break;
                 }

@@ -13,7 +13,6 @@ using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoRpt;
-using Dorneno.TorraDex;
 using WelteRia;
 using Dorneno.Saml2;
 using GaltaNiaUser = Dorneno.GaltaNias.OGaltaNiaUser;
@@ -614,7 +613,7 @@ namespace Dorneno.QuanoBex
 
         public static string BackgroundServiceUrl
         {
-            get { return Dorneno.TorraDex.Common.BackgroundServiceUrl; }
+            get { return Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.BackgroundServiceUrl; }
         }
 
         /// <summary>
@@ -629,7 +628,7 @@ namespace Dorneno.QuanoBex
 
             try
             {
-                var svrBackGroundService = DornenoGlobal.GetBackgroundServiceObject(oChannel, out bChannelRegistered, Dorneno.TorraDex.Common.DornenoApp);
+                var svrBackGroundService = DornenoGlobal.GetBackgroundServiceObject(oChannel, out bChannelRegistered, Dorneno.EvdaBex.CommonWeb.DornenoApp);
                 bRunning = svrBackGroundService != null;
             }
             catch (Exception ex)

@@ -143,7 +143,8 @@ namespace Dorneno.DornenoApp
 		/// <summary>Whether a contact book's form lets the user choose the address type (the setting, for every book).</summary>
 		public bool ShowContactBookAddressTypeSelection(string sContactBookKey) { return B("SHOWCONTACTBOOKADDRESSTYPESELECTION"); }
 		public bool ShowFolderMap { get { return B("SHOWFOLDERMAP"); } }
-		public bool SigningServiceEnabled { get { return B("SIGNINGSERVICEENABLED"); } }
+		public bool SigningServiceEnabled { get { return m_bSigningServiceEnabled ?? B("SIGNINGSERVICEENABLED"); } set { m_bSigningServiceEnabled = value; } }
+		private bool? m_bSigningServiceEnabled;
 		public string SigningServiceMobilePhoneFieldContact { get { return S("SIGNINGSERVICEMOBILEPHONEFIELDCONTACT"); } }
 		public string SigningServiceMobilePhoneFieldUser { get { return S("SIGNINGSERVICEMOBILEPHONEFIELDUSER"); } }
 		public bool SigningServiceMobilePhoneRequired { get { return B("SIGNINGSERVICEMOBILEPHONEREQUIRED"); } }
