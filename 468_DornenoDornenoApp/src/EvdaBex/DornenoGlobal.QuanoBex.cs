@@ -21,6 +21,17 @@ namespace Dorneno.EvdaBex
 			MideTecBulkScanner = 32
 		}
 
+		/// <summary>The flags of a user item's BOL6: set, the user is disabled (the users list shows it inverted).</summary>
+		[Flags]
+		public enum ItemBol6
+		{
+			Enabled = 1
+		}
+
+		/// <summary>The index hints of plain ITEM and ITEMREL queries: none, the database chooses.</summary>
+		public const Dorneno.DornenoApp.Db.Index ITEM_DB_INDEX = Dorneno.DornenoApp.Db.Index.NONE;
+		public const Dorneno.DornenoApp.Db.Index ITEMREL_DB_INDEX = Dorneno.DornenoApp.Db.Index.NONE;
+
 		/// <summary>The text made safe inside a single- or double-quoted JavaScript string.</summary>
 		public static string JSEncode(string s)
 		{
@@ -92,6 +103,13 @@ namespace Dorneno.DornenoApp
 			}
 			return iCount;
 		}
+	}
+
+	public partial class App
+	{
+		/// <summary>The index hints of the management lists of elements and catchwords: none, the database chooses.</summary>
+		public const Db.Index idxElementType = Db.Index.NONE;
+		public const Db.Index idxCatchword = Db.Index.NONE;
 	}
 
 	public partial class Config
