@@ -5,7 +5,7 @@ using System;
 
 namespace Dorneno.DornenoApp
 {
-	public class ConfigLicense
+	public partial class ConfigLicense
 	{
 		public enum LicenseOption
 		{

@@ -4,6 +4,7 @@
 using System;
 using System.Web;
 using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
 
 namespace Dorneno.EvdaBex
 {
@@ -120,5 +121,60 @@ namespace Dorneno.DornenoApp
 		public bool SamlRemoveSessionInsteadOfLogout { get { return B("SAMLREMOVESESSIONINSTEADOFLOGOUT"); } }
 		/// <summary>The folder of the full-text index.</summary>
 		public string IndexRoot { get { return S("INDEXROOT"); } }
+		/// <summary>The ADFS address whose groups are the user roles.</summary>
+		public string AdfsUrl { get { return S("ADFSURL"); } }
+		public bool UseUserProfileUserTable { get { return B("USEUSERPROFILEUSERTABLE"); } }
+		/// <summary>The item field that holds a workflow's extension.</summary>
+		public string WorkflowExtensionField { get { return S("WORKFLOWEXTENSIONFIELD"); } }
+		public bool UseSoap { get { return B("USESOAP"); } }
+		public string DDCServerName { get { return S("DDCSERVERNAME"); } }
+		/// <summary>The address of the background service (.NET remoting).</summary>
+		public string BackgroundServiceUrl { get { return S("BACKGROUNDSERVICEURL"); } }
+		public bool OverwriteUserRightsWhenLinkingUserProfile { get { return B("OVERWRITEUSERRIGHTSWHENLINKINGUSERPROFILE"); } }
+		public bool HasPersonalDocumentBooks { get { return B("HASPERSONALDOCUMENTBOOKS"); } }
+		public bool FunctionsEnabled { get { return B("FUNCTIONSENABLED"); } }
+		/// <summary>The application's full title in texts (%1 of a resource string).</summary>
+		public string AppTitleLong { get { return S("APPTITLELONG"); } }
+		/// <summary>The audit log (ALM) is a licensed module: on only with a valid licence and its setting.</summary>
+		public bool ALMIsLicensed { get { return License.CheckLicense() && B("ALMLICENSED"); } }
+		/// <summary>How long audit rows are kept; the audit is licensed, so 0 without a valid licence.</summary>
+		public int AuditRetentionMonths { get { return License.CheckLicense() ? S("AUDITRETENTIONMONTHS").ConvertNullToInt32() : 0; } }
+	}
+
+	public partial class ConfigLicense
+	{
+		/// <summary>Without a valid licence the licence counts as expired.</summary>
+		public bool LicenseExpired { get { return !CheckLicense(); } }
+	}
+}
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoUser
+	{
+		/// <summary>The module flags (DornenoGlobal.UserType) of the user's own user item (its NUM5).</summary>
+		private int UserTypeFlags()
+		{
+			string sItemKey = UserItemKey;
+			foreach (System.Data.DataRow dr in Users().Rows)
+				if (string.Compare(DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]), sItemKey, true) == 0)
+					return DornenoGlobal.ConvertNullToInt32(dr["NUM5"]);
+			return 0;
+		}
+
+		public bool IsDDSPUser()
+		{
+			return (UserTypeFlags() & (int)DornenoGlobal.UserType.DocumentScanning) != 0;
+		}
+
+		public bool IsViewclient()
+		{
+			return (UserTypeFlags() & (int)DornenoGlobal.UserType.MideTecViewer) != 0;
+		}
+
+		public bool IsDDWEUser()
+		{
+			return (UserTypeFlags() & (int)DornenoGlobal.UserType.Dossierbuilder) != 0;
+		}
 	}
 }
