@@ -66,6 +66,96 @@ namespace Dorneno.EvdaBex
 			context.Response.Cookies.Set(cookie);
 		}
 
+		/// <summary>The key of this process's tokens and cookie values, drawn once at random.</summary>
+		private static readonly byte[] s_abTokenKey = NewTokenKey();
+
+		private static byte[] NewTokenKey()
+		{
+			byte[] ab = new byte[32];
+			using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+				rng.GetBytes(ab);
+			return ab;
+		}
+
+		/// <summary>The keyed hash (hex) of the values joined by '|'.</summary>
+		private static string TokenOf(byte[] abKey, params string[] asValues)
+		{
+			using (var hmac = new System.Security.Cryptography.HMACSHA256(abKey))
+			{
+				byte[] ab = hmac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(string.Join("|", asValues)));
+				return BitConverter.ToString(ab).Replace("-", string.Empty);
+			}
+		}
+
+		/// <summary>The token of a signed-in user at an address, which the site hands its pages and checks on
+		/// their calls.</summary>
+		public static string GetTokenFromIP(string sIPAddress, string sUserName)
+		{
+			return TokenOf(s_abTokenKey, "TOKEN", (sUserName ?? string.Empty).ToUpperInvariant(), sIPAddress ?? string.Empty);
+		}
+
+		/// <summary>The value of the management session cookie of a user at an address.</summary>
+		public static string GetSessionCookieValue(string sUserName, string sIPAddress)
+		{
+			return TokenOf(s_abTokenKey, "SESSION", (sUserName ?? string.Empty).ToUpperInvariant(), sIPAddress ?? string.Empty);
+		}
+
+		/// <summary>The access cookie of a user at an address: the secret that access tokens are made with.</summary>
+		public static string GetAccessCookie(string sUserName, string sIPAddress)
+		{
+			return TokenOf(s_abTokenKey, "ACCESS", (sUserName ?? string.Empty).ToUpperInvariant(), sIPAddress ?? string.Empty);
+		}
+
+		/// <summary>The access token of one record (its primary key) made with the access cookie.</summary>
+		public static string GetAccessToken(string sPrimaryKey, string sAccessCookie)
+		{
+			return TokenOf(System.Text.Encoding.UTF8.GetBytes(sAccessCookie ?? string.Empty), sPrimaryKey ?? string.Empty);
+		}
+
+		/// <summary>True when the client's token is the access token of the record made with the access cookie.</summary>
+		public static bool IsAccessTokenValid(string sTokenFromClient, string sPrimaryKey, string sAccessCookie)
+		{
+			if (string.IsNullOrEmpty(sTokenFromClient) || string.IsNullOrEmpty(sAccessCookie))
+				return false;
+			return string.Compare(sTokenFromClient, GetAccessToken(sPrimaryKey, sAccessCookie), true) == 0;
+		}
+
+		/// <summary>The table as XML: an element of the table's name holding a ROW per row, each holding an element
+		/// per column that has a value.</summary>
+		public static string DataTableToXml(System.Data.DataTable dt)
+		{
+			var sw = new System.IO.StringWriter();
+			using (var xw = System.Xml.XmlWriter.Create(sw, new System.Xml.XmlWriterSettings { OmitXmlDeclaration = true }))
+			{
+				xw.WriteStartElement(string.IsNullOrEmpty(dt.TableName) ? "TABLE" : System.Xml.XmlConvert.EncodeName(dt.TableName));
+				foreach (System.Data.DataRow dr in dt.Rows)
+				{
+					xw.WriteStartElement("ROW");
+					foreach (System.Data.DataColumn dc in dt.Columns)
+						DataColumnToXml(dr, dc, xw);
+					xw.WriteEndElement();
+				}
+				xw.WriteEndElement();
+			}
+			return sw.ToString();
+		}
+
+		/// <summary>Writes the row's value of the column as an element of the column's name; false (nothing
+		/// written) when the row has no value there.</summary>
+		public static bool DataColumnToXml(System.Data.DataRow drow, System.Data.DataColumn dc, System.Xml.XmlWriter xw)
+		{
+			object o = drow[dc];
+			if (o == null || o == DBNull.Value)
+				return false;
+			xw.WriteStartElement(System.Xml.XmlConvert.EncodeName(dc.ColumnName));
+			if (o is DateTime)
+				xw.WriteString(System.Xml.XmlConvert.ToString((DateTime)o, System.Xml.XmlDateTimeSerializationMode.Unspecified));
+			else
+				xw.WriteString(Convert.ToString(o, System.Globalization.CultureInfo.InvariantCulture));
+			xw.WriteEndElement();
+			return true;
+		}
+
 		/// <summary>The address the request came from.</summary>
 		public static string GetRemoteIP(HttpContext context)
 		{
