@@ -28,9 +28,7 @@ namespace Dorneno.QuanoBex
 			sAdminLevelKey = (sAdminLevelKey ?? string.Empty).Trim();
 			if (sAdminLevelKey.Length == 0 || string.Compare(sAdminLevelKey, "SUPERADMINLEVEL", true) == 0)
 				return;
-			sbQuery.Append(bNoWhere ? " WHERE " : " AND ");
-			bNoWhere = false;
-			sbQuery.Append(sKeyFieldName + " NOT IN (SELECT CHILD_KEY FROM ITEMREL WHERE PARENT_KEY = " + m_App.DataConn.SqlEncode(sAdminLevelKey)
+			sbQuery.Append(DornenoGlobal.ClauseConcat(ref bNoWhere) + sKeyFieldName + " NOT IN (SELECT CHILD_KEY FROM ITEMREL WHERE PARENT_KEY = " + m_App.DataConn.SqlEncode(sAdminLevelKey)
 				+ " AND CHILD_TYPE = 'ADMINLEVELRIGHT' AND SEQUENCE = 0 AND ITEMREL_DELETED IS NULL)");
 		}
 	}

@@ -32,6 +32,19 @@ namespace Dorneno.EvdaBex
 		/// <summary>The index hints of plain ITEM and ITEMREL queries: none, the database chooses.</summary>
 		public const Dorneno.DornenoApp.Db.Index ITEM_DB_INDEX = Dorneno.DornenoApp.Db.Index.NONE;
 		public const Dorneno.DornenoApp.Db.Index ITEMREL_DB_INDEX = Dorneno.DornenoApp.Db.Index.NONE;
+		public const Dorneno.DornenoApp.Db.Index DATASET_DB_INDEX = Dorneno.DornenoApp.Db.Index.NONE;
+
+		/// <summary>The word that joins the next condition to a query: WHERE for its first (bNoWhere, then cleared),
+		/// else AND.</summary>
+		public static string ClauseConcat(ref bool bNoWhere)
+		{
+			if (bNoWhere)
+			{
+				bNoWhere = false;
+				return " WHERE ";
+			}
+			return " AND ";
+		}
 
 		/// <summary>The text made safe inside a single- or double-quoted JavaScript string.</summary>
 		public static string JSEncode(string s)
@@ -201,6 +214,7 @@ namespace Dorneno.DornenoApp
 		/// <summary>The index hints of the management lists of elements and catchwords: none, the database chooses.</summary>
 		public const Db.Index idxElementType = Db.Index.NONE;
 		public const Db.Index idxCatchword = Db.Index.NONE;
+		public const Db.Index idxItemByParentChildAndReltype = Db.Index.NONE;
 	}
 
 	public partial class Config
