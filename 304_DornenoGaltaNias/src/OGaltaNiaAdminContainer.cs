@@ -16,6 +16,10 @@ namespace Dorneno.GaltaNias
         {
         }
 
+        public OGaltaNiaAdminContainer(string sItemKey, Dorneno.DornenoApp.App app) : base(sItemKey, app)
+        {
+        }
+
         public void AddItemToContainer(string sItemKey)
         {
             AddNonItemToContainer(sItemKey, "ITEM");

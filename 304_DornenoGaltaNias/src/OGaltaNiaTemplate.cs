@@ -15,6 +15,8 @@ namespace Dorneno.GaltaNias
 	{
 		public OGaltaNiaTemplate() : base() { }
 
+		public OGaltaNiaTemplate(string sItemKey) : this(sItemKey, null) { }
+
 		public OGaltaNiaTemplate(string sItemKey, App app) : base(sItemKey, app) { }
 
 		public string TemplateName

@@ -169,7 +169,7 @@ namespace Dorneno.QuanoBex
 
             try
 			{
-				oParent = new global::Dorneno.GaltaNia.GaltaNiaTable(sItemKey);
+				oParent = new GaltaNiaTable(sItemKey);
                 
                 oParent.Application = m_App; // set for language
 

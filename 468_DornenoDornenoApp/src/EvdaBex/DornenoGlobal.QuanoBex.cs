@@ -207,6 +207,20 @@ namespace Dorneno.DornenoApp
 			}
 			return iCount;
 		}
+
+		/// <summary>The administration levels (a |-list of ADMINLEVEL keys) linked to the item (a user item) by
+		/// USERADMINLEVEL, in either direction; empty when there are none.</summary>
+		public string GetAdminLevelsForItem(string sItemKey)
+		{
+			System.Data.DataSet ds = new System.Data.DataSet();
+			m_App.DataConn.SqlQuery(Command("SELECT CASE WHEN PARENT_KEY = {0} THEN CHILD_KEY ELSE PARENT_KEY END AS LEVEL_KEY FROM ITEMREL"
+				+ " WHERE RELTYPE_KEY = 'USERADMINLEVEL' AND ITEMREL_DELETED IS NULL AND ((PARENT_KEY = {0} AND CHILD_TYPE = 'ADMINLEVEL') OR (CHILD_KEY = {0} AND PARENT_TYPE = 'ADMINLEVEL'))",
+				sItemKey ?? string.Empty), ds, "ITEMREL");
+			var keys = new System.Collections.Generic.List<string>();
+			foreach (System.Data.DataRow dr in ds.Tables[0].Rows)
+				keys.Add(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(dr["LEVEL_KEY"]));
+			return string.Join("|", keys);
+		}
 	}
 
 	public partial class App
