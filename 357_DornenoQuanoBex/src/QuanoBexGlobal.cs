@@ -849,7 +849,7 @@ namespace Dorneno.QuanoBex
                     DornenoGlobal.SetCookie("SAuth1", null, true);
                 }
 
-                Config.Logout(sParams);
+                Dorneno.Saml2.Config.Logout(sParams);
             }
             else
             {
