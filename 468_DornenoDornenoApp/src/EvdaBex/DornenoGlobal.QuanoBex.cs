@@ -296,3 +296,43 @@ namespace Dorneno.EvdaBex
 		}
 	}
 }
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoUserProfileProvider
+	{
+		/// <summary>The profile keys the user of that user item holds (DORNENO_USER.USERPROFILE_KEY); bUseCache is
+		/// not used: the list is read each time.</summary>
+		public System.Collections.Generic.List<string> GetLinkedUserProfileKeys(string sUserItemKey, bool bUseCache)
+		{
+			var lst = new System.Collections.Generic.List<string>();
+			string sUserName;
+			if (DornenoUser.FindUserByItemKey(m_App, sUserItemKey, out sUserName))
+				foreach (string s in new DornenoUser(m_App, sUserName).UserProfileKey.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+					if (s.Trim().Length > 0)
+						lst.Add(s.Trim());
+			return lst;
+		}
+
+		/// <summary>Gives the user of that user item the profile; true when it was not linked yet and now is.</summary>
+		public bool LinkUserWithUserProfile(string sUserItemKey, string sProfileKey)
+		{
+			var lst = GetLinkedUserProfileKeys(sUserItemKey, false);
+			sProfileKey = (sProfileKey ?? string.Empty).Trim();
+			if (sProfileKey.Length == 0 || lst.Exists(s => string.Compare(s, sProfileKey, true) == 0))
+				return false;
+			lst.Add(sProfileKey);
+			return new DornenoUser(m_App).SaveUserProfileKeys(sUserItemKey, "|" + string.Join("|", lst) + "|");
+		}
+
+		/// <summary>Takes the profile from the user of that user item; true when it was linked.</summary>
+		public bool UnlinkUserFromUserProfile(string sUserItemKey, string sProfileKey)
+		{
+			var lst = GetLinkedUserProfileKeys(sUserItemKey, false);
+			int iRemoved = lst.RemoveAll(s => string.Compare(s, (sProfileKey ?? string.Empty).Trim(), true) == 0);
+			if (iRemoved == 0)
+				return false;
+			return new DornenoUser(m_App).SaveUserProfileKeys(sUserItemKey, lst.Count == 0 ? string.Empty : "|" + string.Join("|", lst) + "|");
+		}
+	}
+}

@@ -164,7 +164,7 @@ namespace Dorneno.EvdaBex
 	}
 
 	/// <summary>Links between users and user profiles: the |-list DORNENO_USER.USERPROFILE_KEY of each user.</summary>
-	public class DornenoUserProfileProvider
+	public partial class DornenoUserProfileProvider
 	{
 		private readonly App m_App;
 
