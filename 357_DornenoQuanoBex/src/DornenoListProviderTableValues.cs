@@ -5,6 +5,7 @@ using System.Text;
 using System.Diagnostics;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp.Db;
+using GaltaNiaTable = Dorneno.GaltaNias.OGaltaNiaTable;
 
 
 namespace Dorneno.QuanoBex
@@ -168,7 +169,7 @@ namespace Dorneno.QuanoBex
 
             try
 			{
-				oParent = new global::Dorneno.GaltaNia.GaltaNiaTable(sItemKey);
+				oParent = new GaltaNiaTable(sItemKey);
                 
                 oParent.Application = m_App; // set for language
 
