@@ -28,10 +28,10 @@ using Xunit;
 namespace Kcs.SocialMedia.Tests
 {
     /// <summary>
-    /// Fresh Native and Cdr databases made by the migrator, the Facebook connector's default
-    /// handler settings imported with one page, and the social media Coordinator and the Facebook
-    /// connector running under Mono on one queue folder; the Facebook graph that the connector
-    /// reads and writes is kept in the same folder.
+    /// Fresh Native and Cdr databases made by the migrator, the connectors' default handler
+    /// settings imported with one page or account each, and the social media Coordinator, the
+    /// Facebook, Twitter and WhatsApp connectors and the web part running under Mono on one queue
+    /// folder; the Facebook graph that the connector reads and writes is kept in the same folder.
     /// </summary>
     public sealed class SocialMediaPrograms : IDisposable
     {
@@ -47,6 +47,9 @@ namespace Kcs.SocialMedia.Tests
 
         public string WebUrl { get; }
         public TwitterApiStandIn Twitter { get; } = new TwitterApiStandIn();
+        public WhatsAppApiStandIn WhatsApp { get; } = new WhatsAppApiStandIn();
+        public const string WhatsAppNumber = "31201234567";
+        public static readonly string WebHookUrl = "http://localhost:43010/";
 
         public SocialMediaPrograms()
         {
@@ -95,13 +98,18 @@ namespace Kcs.SocialMedia.Tests
             twitter.First(s => s.Name == "CONFIGURETWITTERACCOUNTS").Value =
                 "<TwitterAccounts><TwitterAccount Id=\"t1\" ScreenName=\"townhall\" ApiKey=\"key\" ApiSecretKey=\"secret\" AccessToken=\"100-token\" AccessTokenSecret=\"token-secret\" SourceName=\"Town hall on Twitter\" SourceId=\"B\" AllowToPublishNewPost=\"true\" /></TwitterAccounts>";
             twitter.First(s => s.Name == "PUBLICSEARCHURL").Value = Twitter.BaseUrl + "1.1/search/tweets.json?q={0}&count=100";
+            var whatsApp = new Dorneno.Kcs.SocialMedia.WhatsApp.DefaultConfigurationSettings().GetSettingsList();
+            whatsApp.First(s => s.Name == "CONFIGUREWHATSAPPACCOUNTS").Value =
+                "<WhatsAppAccounts><WhatsAppAccount Id=\"w1\" MobileNumber=\"" + WhatsAppNumber + "\" ApiUrl=\"" + WhatsApp.BaseUrl + "v1.0/message\" AccessToken=\"product-token\" SourceName=\"Town hall on WhatsApp\" SourceId=\"C\" /></WhatsAppAccounts>";
+            whatsApp.First(s => s.Name == "WEBHOOKPORTNUMBER").Value = new Uri(WebHookUrl).Port.ToString();
             // An encrypted setting left empty can't be read back: the single-account keys, which
-            // the account list above replaces, get a value.
-            foreach (var setting in twitter.Where(s => s.IsEncrypted && string.IsNullOrEmpty(s.Value)))
+            // the account list above replaces, and the media store, which only media messages
+            // use, get a value.
+            foreach (var setting in twitter.Concat(whatsApp).Where(s => s.IsEncrypted && string.IsNullOrEmpty(s.Value)))
             {
                 setting.Value = "unused";
             }
-            facebook = facebook.Concat(twitter).ToList();
+            facebook = facebook.Concat(twitter).Concat(whatsApp).ToList();
             foreach (var setting in facebook.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
             {
                 setting.Value = Cryptographer.Encrypt(setting.Value);
@@ -120,6 +128,16 @@ namespace Kcs.SocialMedia.Tests
             File.WriteAllText(twitterConfig, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(twitterConfig), "key=\"TwitterApiUrl\" value=\"[^\"]*\"", "key=\"TwitterApiUrl\" value=\"" + Twitter.BaseUrl + "\""));
             Start("Dorneno.Kcs.SocialMedia.Twitter.exe", "", environment);
             {
+                // In a container the WhatsApp web hook listens on port 81; elsewhere on
+                // WEBHOOKPORTNUMBER, where the database variables are read encrypted.
+                var outside = new Dictionary<string, string>(environment) { ["ALDEVIK_EnvironmentType"] = "server" };
+                foreach (var key in environment.Keys.Where(k => k.StartsWith("ALDEVIK_Database") && k != "ALDEVIK_DatabaseType"))
+                {
+                    outside[key] = Cryptographer.Encrypt(environment[key]);
+                }
+                Start("Dorneno.Kcs.SocialMedia.WhatsApp.exe", "", outside);
+            }
+            {
                 // The social media web part, served from its folder by the xsp4 stand-in.
                 var parts = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
                 Start("Xsp4Host.exe", "--root \"" + Path.Combine(parts, "143_Web") + "\" --port " + new Uri(WebUrl).Port, environment);
@@ -128,7 +146,7 @@ namespace Kcs.SocialMedia.Tests
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.facebook") && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.twitter") && Answers(WebUrl + "signalr/ping")))
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.facebook") && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.twitter") && ReadShared(subscriptions).Contains("dorneno.kcs.socialmedia.whatsapp") && Answers(WebUrl + "signalr/ping")))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -183,10 +201,10 @@ namespace Kcs.SocialMedia.Tests
         }
 
         /// <summary>
-        /// A New search of the web part's hub as a SignalR client sends it; the first item of the
+        /// A search (New unless told) of the web part's hub as a SignalR client sends it; the first item of the
         /// answers whose message is the text.
         /// </summary>
-        public async Task<JToken> SearchThroughTheHub(SocialMediaType type, string text)
+        public async Task<JToken> SearchThroughTheHub(SocialMediaType type, string text, SocialMediaSearchType searchType = SocialMediaSearchType.New)
         {
             using (var connection = new HubConnection(WebUrl, new Dictionary<string, string> { ["SessionId"] = Guid.NewGuid().ToString("N"), ["UICulture"] = "nl-NL" }))
             {
@@ -198,7 +216,7 @@ namespace Kcs.SocialMedia.Tests
                     if (post != null) found.TrySetResult(post);
                 });
                 await connection.Start(new LongPollingTransport());
-                await hub.Invoke("AdvancedSearch", null, type, SocialMediaSearchType.New, "m-" + Guid.NewGuid().ToString("N"));
+                await hub.Invoke("AdvancedSearch", null, type, searchType, "m-" + Guid.NewGuid().ToString("N"));
                 Assert.True(await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(60))) == found.Task, "No search answer reached the client" + (Failure == null ? "" : ": " + Failure));
                 return found.Task.Result;
             }
@@ -212,6 +230,7 @@ namespace Kcs.SocialMedia.Tests
                 if (!program.WaitForExit(10000)) program.Kill();
             }
             Twitter.Dispose();
+            WhatsApp.Dispose();
             foreach (var database in new[] { NativeDatabase, CdrDatabase })
             {
                 Execute(Server, "DROP DATABASE IF EXISTS " + database);
@@ -347,7 +366,8 @@ namespace Kcs.SocialMedia.Tests
                 Type = SocialMediaType.Facebook,
                 DateTime = DateTime.Now
             };
-            var replied = await _programs.Ask<ReplyMessageResponse>(new ReplyMessageRequest(reply, null, SocialMediaType.Facebook) { UserId = "u-1", LogOnName = "agent", SessionId = "s-1" }, r => true);
+            // The WhatsApp connector answers a reply of another type with an Exception result.
+            var replied = await _programs.Ask<ReplyMessageResponse>(new ReplyMessageRequest(reply, null, SocialMediaType.Facebook) { UserId = "u-1", LogOnName = "agent", SessionId = "s-1" }, r => r.Handler == typeof(Dorneno.Kcs.SocialMedia.Facebook.ReplyMessageHandler).FullName);
             Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, replied.Result);
 
             dynamic comments = new FacebookClient(SocialMediaPrograms.PageToken).Get("/" + postId.Split('|')[1] + "/comments");
