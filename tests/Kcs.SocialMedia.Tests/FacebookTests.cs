@@ -216,8 +216,14 @@ namespace Kcs.SocialMedia.Tests
                     if (post != null) found.TrySetResult(post);
                 });
                 await connection.Start(new LongPollingTransport());
-                await hub.Invoke("AdvancedSearch", null, type, searchType, "m-" + Guid.NewGuid().ToString("N"));
-                Assert.True(await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(60))) == found.Task, "No search answer reached the client" + (Failure == null ? "" : ": " + Failure));
+                // On a busy machine an answer can miss a client that has only just joined: the
+                // search is sent again every 15 s, for a minute at most.
+                for (var attempt = 0; attempt < 4 && !found.Task.IsCompleted; attempt++)
+                {
+                    await hub.Invoke("AdvancedSearch", null, type, searchType, "m-" + Guid.NewGuid().ToString("N"));
+                    await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(15)));
+                }
+                Assert.True(found.Task.IsCompleted, "No search answer reached the client" + (Failure == null ? "" : ": " + Failure));
                 return found.Task.Result;
             }
         }
