@@ -230,12 +230,6 @@ namespace Dorneno.GaltaNias
 			get { return ItemDataRow == null ? string.Empty : DornenoGlobal.ConvertNullAndTrim(ItemDataRow["URL"]); }
 		}
 
-		/// <summary>A decision step's kind (NUM1).</summary>
-		public LinkDecisionType DecisionType
-		{
-			get { return (LinkDecisionType)DornenoGlobal.ConvertNullToInt32(ItemDataRow["NUM1"]); }
-		}
-
 		public DornenoChecklistInstance ChecklistInstance
 		{
 			get { return m_cliChecklist ?? (m_cliChecklist = new DornenoChecklistInstance(Application, ItemKey)); }
