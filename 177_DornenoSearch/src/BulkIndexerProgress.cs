@@ -3,12 +3,9 @@ using Dorneno.Search.Entities;
 using System;
 using System.Diagnostics;
 using Dorneno.Search.Enums;
-using Dorneno.Search.BL;
-using static Dorneno.Search.BL.SearchItemBL;
 using Dorneno.Search;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using Dorneno.Search.Proxies;
 using Newtonsoft.Json.Linq;
 
 namespace Dorneno.Search

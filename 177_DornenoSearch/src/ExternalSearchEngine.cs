@@ -1,3 +1,4 @@
+using Dorneno.EvdaBex.Db;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -613,7 +613,7 @@ namespace Dorneno.Search
 
                 // A forced collection after every query releases that query's DataTables and LOB
                 // values before the next one runs.
-                ImagingGCCollect.GCCollect(true);
+                ImagingGCCollect.GCCollect(GC.MaxGeneration, false, true, true);
             }
         }
 
@@ -1685,7 +1685,7 @@ namespace Dorneno.Search
                     // trimmed strings can be reclaimed. It also runs when the retry itself throws.
                     if (bCollectedAfter413)
                     {
-                        ImagingGCCollect.GCCollect(true);
+                        ImagingGCCollect.GCCollect(GC.MaxGeneration, false, true, true);
                     }
                 }
             }
@@ -1834,7 +1834,7 @@ namespace Dorneno.Search
                         // Use a robust fallback wrapper which splits the batch and/or clears MEMO on error
                         iBulkIndexedCount = this.TryAddOrUpdateItemsWithFallback(contextAction.Engine, 
                             contextAction.ListOfDataRow, sUpdateIndex);
-                        ImagingGCCollect.GCCollect(true);
+                        ImagingGCCollect.GCCollect(GC.MaxGeneration, false, true, true);
                     }
 
                     // The rows were added to this counter before sending (in AddOrUpdateItems).
@@ -2043,10 +2043,10 @@ namespace Dorneno.Search
                 }
                 else if (m_bManagedDataAccessReader &&
                     String.Compare(sColumnName, "MEMO", true) == 0
-                    && dbReader is Oracle.ManagedDataAccess.Client.OracleDataReader)
+                    && dbReader is global::Oracle.ManagedDataAccess.Client.OracleDataReader)
                 {
                     CopyValueForOracleDAMemoField(
-                        dbReader as Oracle.ManagedDataAccess.Client.OracleDataReader
+                        dbReader as global::Oracle.ManagedDataAccess.Client.OracleDataReader
                         , drMainItem, iTargetColIndex, iSourceColIndex);
                     return;
                 }

@@ -263,6 +263,17 @@ namespace Dorneno.GaltaNias
 
 		public bool SkipMainItemMacroUpdate { get; set; }
 
+		/// <summary>The step's links to the action books it stands in (ITEMREL: PARENT_KEY, RELTYPE_KEY, SEQUENCE).</summary>
+		public System.Data.DataSet PendingItemRelation
+		{
+			get
+			{
+				var ds = new System.Data.DataSet("ITEMREL");
+				ds.Tables.Add(Application.ParamQuery("ITEMREL", "SELECT PARENT_KEY, RELTYPE_KEY, SEQUENCE FROM ITEMREL WHERE CHILD_KEY = {0} AND ITEMREL_DELETED IS NULL AND PARENT_KEY LIKE 'AB\\_%'", ItemKey).Copy());
+				return ds;
+			}
+		}
+
 		/// <summary>The running workflow the step is linked to (WFINSTANCELINK); null when none.</summary>
 		public IGaltaNiaWFInstance WorkflowInstance
 		{

@@ -284,6 +284,7 @@ namespace Oracle.ManagedDataAccess.Client
 		public abstract OracleClob GetOracleClob(int i);
 		public abstract OracleBinary GetOracleBinary(int i);
 		public abstract OracleString GetOracleString(int i);
+		public abstract object GetOracleValue(int i);
 	}
 
 	public sealed class OracleError
@@ -315,12 +316,14 @@ namespace Oracle.ManagedDataAccess.Types
 	{
 		public bool IsNull { get { return Value == null; } }
 		public string Value { get; set; }
+		public void Close() { }
 	}
 
 	public sealed class OracleBlob
 	{
 		public bool IsNull { get { return Value == null; } }
 		public byte[] Value { get; set; }
+		public void Close() { }
 	}
 
 	public struct OracleBinary

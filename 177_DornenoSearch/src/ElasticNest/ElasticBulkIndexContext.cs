@@ -2,10 +2,6 @@ namespace Dorneno.Search.ElasticNest
 {
     using System.Collections.Generic;
     using Dorneno.EvdaBex.Orm.Model;
-    using Dorneno.EvdaBex.Search;
-    using Dorneno.EvdaBex.Search.DataDefinitions;
-    using Dorneno.EvdaBex.Search.Globalization;
-    using Dorneno.EvdaBex.Security;
     using Dorneno.Diagnostics;
     using Nest;
     using Newtonsoft.Json.Linq;

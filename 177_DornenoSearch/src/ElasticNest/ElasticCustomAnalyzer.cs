@@ -1,11 +1,6 @@
 namespace Dorneno.Search.ElasticNest
 {
     using Dorneno.EvdaBex.Orm.Model;
-    using Dorneno.EvdaBex.Search;
-    using Dorneno.EvdaBex.Search.DataDefinitions;
-    using Dorneno.EvdaBex.Search.Globalization;
-    using Dorneno.Search.ElasticNest.Tokenizer;
-    using Dorneno.Search.ElasticNest.TokenFilter;
 
     /// <summary>
     /// This class implements analyzer to be used with elastic search engine

@@ -1,3 +1,4 @@
+using Dorneno.EvdaBex.Db;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -61,7 +62,7 @@ namespace Dorneno.Search.ElasticNest
 							{
 								ExceptionDispatchInfo.Capture(exception).Throw();
 							}
-							bulkContext.Engine.DornenoLog.Error(exception);
+							bulkContext.Engine.DornenoLog.Error(exception.Message, exception);
 						}
 						else
 						{

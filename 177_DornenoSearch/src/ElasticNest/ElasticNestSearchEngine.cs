@@ -1,7 +1,6 @@
 #region
 
 using Dorneno.DornenoApp;
-using Dorneno.Search.Constants;
 using Dorneno.Search.Entities;
 using Dorneno.Search.Enums;
 using Dorneno.Search.ElasticNest.ElasticEntities;
@@ -14,9 +13,7 @@ using System.Linq;
 using System.Data;
 using Newtonsoft.Json;
 using Nest;
-using Dorneno.Search.Models.Mapping;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoApp.Config;
 using System.Net;
 using System.Net.Security;
 using Dorneno.EvdaBex;

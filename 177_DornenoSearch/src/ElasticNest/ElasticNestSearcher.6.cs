@@ -141,19 +141,18 @@ namespace Dorneno.Search.ElasticNest
                     // function output. With a constant seed, the random score gives the same order
                     // for the same documents on every call.
                     qcDescriptor.FunctionScore(fs => fs
-                        .BoostMode(FunctionBoostMode.Replace)
+                        .BoostMode(FunctionBoostMode.Replace).ScoreMode(FunctionScoreMode.Sum)
                         .Query(q =>
                         {
                             // At least one should clause must match whenever any exist. With an
                             // empty search phrase, the should list holds a match_all, so that
                             // requirement is always met and only the must clauses and the
                             // authorization filter narrow the hits.
-                            BoolQueryDescriptor<QueryContainer> requestBoolQuery = q.Bool(bl => bl.Must(lstMustQueryContainer.ToArray()).Should(lstShouldQueryContainer.ToArray()).MinimumShouldMatch(lstShouldQueryContainer.Count > 0 ? 1 : 0).Filter(GetAuthorizationFilter()));
+                            QueryContainer requestBoolQuery = q.Bool(bl => bl.Must(lstMustQueryContainer.ToArray()).Should(lstShouldQueryContainer.ToArray()).MinimumShouldMatch(lstShouldQueryContainer.Count > 0 ? 1 : 0).Filter(GetAuthorizationFilter()));
                             return requestBoolQuery;
                         })
                         .Functions(f =>
                         {
-                            f.ScoreMode(FunctionScoreMode.Sum);
                             f.RandomScore(p => p.Seed(long.MaxValue).Weight(1.0));
                             return f;
                         })
@@ -201,7 +200,7 @@ namespace Dorneno.Search.ElasticNest
                                         // Each word gets the regular search-phrase queries with no
                                         // filter fields. Any one word matching is enough under
                                         // MinimumShouldMatch(1).
-                                        var wordSubQueries = this.GetQueryObjectForSearchPhrase(word, filterFields: null);
+                                        var wordSubQueries = this.GetQueryObjectForSearchPhrase(word, null);
                                         if (wordSubQueries is not null && wordSubQueries.Count > 0)
                                             lstOrShouldQueryContainer.AddRange(wordSubQueries);
                                     }
@@ -209,7 +208,7 @@ namespace Dorneno.Search.ElasticNest
                                     {
                                         var qcDescriptorOr = new QueryContainerDescriptor<QueryContainer>();
                                         qcDescriptorOr.FunctionScore(fs => fs
-                                            .BoostMode(FunctionBoostMode.Replace)
+                                            .BoostMode(FunctionBoostMode.Replace).ScoreMode(FunctionScoreMode.Sum)
                                             .Query(q =>
                                             {
                                                 // The must list is reused unchanged, so item type,
@@ -222,7 +221,6 @@ namespace Dorneno.Search.ElasticNest
                                             })
                                             .Functions(f =>
                                             {
-                                                f.ScoreMode(FunctionScoreMode.Sum);
                                                 f.RandomScore(p => p.Seed(long.MaxValue).Weight(1.0));
                                                 return f;
                                             })
@@ -534,7 +532,7 @@ namespace Dorneno.Search.ElasticNest
                 {
                     lstMustQueryContainer.AddRange(lstPendingItemQueryContainers);
                 }
-                var lstShouldQueryContainer = GetQueryObjectForSearchPhrase(this.m_bsRequest.SearchPhrase, filterFields: this.m_bsRequest.FilterFieldsToSearch);
+                var lstShouldQueryContainer = GetQueryObjectForSearchPhrase(this.m_bsRequest.SearchPhrase, this.m_bsRequest.FilterFieldsToSearch);
                 // A negative Skip counts as 0. A negative Take means up to 10000.
                 iSkip = Math.Max(m_bsRequest.Skip, 0);
                 int iSize = m_bsRequest.Take < 0 ? 10000 : m_bsRequest.Take;

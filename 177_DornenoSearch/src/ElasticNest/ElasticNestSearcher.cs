@@ -10,8 +10,6 @@ namespace Dorneno.Search.ElasticNest
 {
     internal partial class ElasticNestSearcher : IDisposable
     {
-        private ElasticNestSearchEngine SearchEngine { get; set; }
-
         private BookSearchRequest m_bsRequest;
         private const int UPBOOSTFACTOR = 3;
         private const int DOWNBOOSTFACTOR = -2;

@@ -1,3 +1,4 @@
+using Dorneno.Diagnostics;
 using System;
 using System.Linq;
 using Nest;
@@ -44,14 +45,14 @@ namespace Dorneno.Search.ElasticNest
 
                 // Both completion suggesters take the same prefix in one request; each reads the
                 // "<field>_suggestion" field of the index.
-                ISuggestResponse<object> suggestionsResponse = this.SearchEngine.ElasticClientObject.Suggest<object>(suggest => suggest
-                                                                                      .Index(SearchEngine.IndexName)
+                ISearchResponse<object> suggestionsResponse = this.SearchEngine.ElasticClientObject.Search<object>(search => search.Size(0)
+                                                                                      .Index(SearchEngine.IndexName).Suggest(suggest => suggest
                                                                                         .Completion("suggestions_company", cmpltn => cmpltn
                                                                                         .Field(asSuggestionFields[1] + "_suggestion")
                                                                                         .Prefix(srRequest.SearchPhrase))
                                                                                         .Completion("suggestions_subject1", cmpltn => cmpltn
                                                                                         .Field(asSuggestionFields[0] + "_suggestion")
-                                                                                        .Prefix(srRequest.SearchPhrase)));
+                                                                                        .Prefix(srRequest.SearchPhrase))));
 
                 // The fields array is passed along but the translation looks results up by the
                 // fixed suggester names.
@@ -60,7 +61,7 @@ namespace Dorneno.Search.ElasticNest
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
-                SearchEngine.DornenoTracer.Error("Error in SuggestForPhrase in Elastic Search"+ex);         
+                SearchEngine.DornenoLog.Error("Error in SuggestForPhrase in Elastic Search"+ex);         
             }
 
             return srResult;
@@ -77,8 +78,8 @@ namespace Dorneno.Search.ElasticNest
                 {
                     // Lowercased and trimmed before being sent to both phrase suggesters.
                     sSearchPhrase = DornenoGlobal.ConvertNullAndTrim(sSearchPhrase.ToLower());
-                    var oSimilarSuggestionsResponse = this.SearchEngine.ElasticClientObject.Suggest<object>(suggest => suggest
-                                                                                      .Index(SearchEngine.IndexName)
+                    var oSimilarSuggestionsResponse = this.SearchEngine.ElasticClientObject.Search<object>(search => search.Size(0)
+                                                                                      .Index(SearchEngine.IndexName).Suggest(suggest => suggest
                                                                                       .Phrase("similarsuggestions_company", phraseSuggestion => phraseSuggestion
                                                                                                                   .Text(sSearchPhrase)
                                                                                                                   .Field("company.phrase_suggestion")
@@ -89,7 +90,7 @@ namespace Dorneno.Search.ElasticNest
                                                                                                                   .Field("subject1.phrase_suggestion")
                                                                                                                   .DirectGenerator(d => d.Field("subject1.phrase_suggestion").SuggestMode(this.SuggestMode))
                                                                                                                   .Size(1)
-                                                                                                                  .GramSize(3)));
+                                                                                                                  .GramSize(3))));
 
                     sSimilarSearchText = TranslateSimilarSearchResult(oSimilarSuggestionsResponse);
                 }
@@ -106,25 +107,25 @@ namespace Dorneno.Search.ElasticNest
 
         #region Private Methods
 
-        private string TranslateSimilarSearchResult(ISuggestResponse<object> oSimilarSuggestionsResponse)
+        private string TranslateSimilarSearchResult(ISearchResponse<object> oSimilarSuggestionsResponse)
         {
             string sSimilarSearchText = string.Empty;
             try
             {
                 // An empty or missing response leaves the result as an empty string.
-                if (oSimilarSuggestionsResponse != null && oSimilarSuggestionsResponse.Suggestions != null && oSimilarSuggestionsResponse.Suggestions.Count > 0)
+                if (oSimilarSuggestionsResponse != null && oSimilarSuggestionsResponse.Suggest != null && oSimilarSuggestionsResponse.Suggest.Keys.Any())
                 {
                     // Company wins: the subject1 correction is read only when company has no
                     // options.
-                    if (oSimilarSuggestionsResponse.Suggestions["similarsuggestions_company"] != null && oSimilarSuggestionsResponse.Suggestions["similarsuggestions_company"].First().Options.Count > 0)
+                    if (oSimilarSuggestionsResponse.Suggest["similarsuggestions_company"] != null && oSimilarSuggestionsResponse.Suggest["similarsuggestions_company"].First().Options.Count > 0)
                     {
                         // FirstOrDefault can yield null if every option text is empty, so callers
                         // may get null as well as empty.
-                        sSimilarSearchText = oSimilarSuggestionsResponse.Suggestions["similarsuggestions_company"].First().Options.Where(record => !string.IsNullOrEmpty(record.Text)).Select(record => record.Text).FirstOrDefault();
+                        sSimilarSearchText = oSimilarSuggestionsResponse.Suggest["similarsuggestions_company"].First().Options.Where(record => !string.IsNullOrEmpty(record.Text)).Select(record => record.Text).FirstOrDefault();
                     }
-                    else if (oSimilarSuggestionsResponse.Suggestions["similarsuggestions_subject1"] != null && oSimilarSuggestionsResponse.Suggestions["similarsuggestions_subject1"].First().Options.Count > 0)
+                    else if (oSimilarSuggestionsResponse.Suggest["similarsuggestions_subject1"] != null && oSimilarSuggestionsResponse.Suggest["similarsuggestions_subject1"].First().Options.Count > 0)
                     {
-                        sSimilarSearchText = oSimilarSuggestionsResponse.Suggestions["similarsuggestions_subject1"].First().Options.Where(record => !string.IsNullOrEmpty(record.Text)).Select(record => record.Text).FirstOrDefault();
+                        sSimilarSearchText = oSimilarSuggestionsResponse.Suggest["similarsuggestions_subject1"].First().Options.Where(record => !string.IsNullOrEmpty(record.Text)).Select(record => record.Text).FirstOrDefault();
                     }
                 }
 
@@ -132,7 +133,7 @@ namespace Dorneno.Search.ElasticNest
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
-                SearchEngine.DornenoTracer.Error("Error in Translating Similar suggestion response in Elastic Search "+ex);
+                SearchEngine.DornenoLog.Error("Error in Translating Similar suggestion response in Elastic Search "+ex);
             }
             return sSimilarSearchText;
         }
@@ -141,7 +142,7 @@ namespace Dorneno.Search.ElasticNest
         /// Builds the type-ahead list with company matches ahead of subject1 matches, dropping
         /// empty texts.
         /// </summary>
-        private List<string> TranslateSuggestResult(ISuggestResponse<object> suggestionsResponse,string[] asSuggestionFields)
+        private List<string> TranslateSuggestResult(ISearchResponse<object> suggestionsResponse,string[] asSuggestionFields)
         {
             List<string> lstSuggestions = new List<string>();       
             try
@@ -149,22 +150,22 @@ namespace Dorneno.Search.ElasticNest
                 //to start with show company suggestions then subject1 suggestions
 
                 //company suggestions
-                if (suggestionsResponse.Suggestions["suggestions_company"] != null && suggestionsResponse.Suggestions["suggestions_company"].Count > 0)
+                if (suggestionsResponse.Suggest["suggestions_company"] != null && suggestionsResponse.Suggest["suggestions_company"].Length > 0)
                 {
-                    var companySuggestions = suggestionsResponse.Suggestions["suggestions_company"].First();
+                    var companySuggestions = suggestionsResponse.Suggest["suggestions_company"].First();
                     lstSuggestions.AddRange(companySuggestions.Options.Where(record => !string.IsNullOrEmpty(record.Text)).Select(record => record.Text));
                 }
                 //subject1 suggestions
-                if (suggestionsResponse.Suggestions["suggestions_subject1"] != null && suggestionsResponse.Suggestions["suggestions_subject1"].Count > 0)
+                if (suggestionsResponse.Suggest["suggestions_subject1"] != null && suggestionsResponse.Suggest["suggestions_subject1"].Length > 0)
                 {
-                    var subject1Suggestions = suggestionsResponse.Suggestions["suggestions_subject1"].First();
+                    var subject1Suggestions = suggestionsResponse.Suggest["suggestions_subject1"].First();
                     lstSuggestions.AddRange(subject1Suggestions.Options.Where(record => !string.IsNullOrEmpty(record.Text)).Select(record => record.Text));
                 }
             }
             catch(Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
-                SearchEngine.DornenoTracer.Error("Error in calculating search suggestions in elastic search "+ex);
+                SearchEngine.DornenoLog.Error("Error in calculating search suggestions in elastic search "+ex);
             }
 
             // Distinct keeps the first occurrence, so text found in both fields stays in its

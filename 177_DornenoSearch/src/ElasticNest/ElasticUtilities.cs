@@ -1,7 +1,5 @@
 namespace Dorneno.Search.ElasticNest
 {
-    using Dorneno.EvdaBex.Search;
-    using Dorneno.EvdaBex.Search.DataDefinitions;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
 

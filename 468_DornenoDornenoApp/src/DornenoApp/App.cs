@@ -53,6 +53,13 @@ namespace Dorneno.DornenoApp
 			Memo = MEMO,
 			YesNo = BOOL,
 			TextSingleLine = TEXT,
+			BOOLEAN = BOOL,
+			DF_BOOLEAN = BOOL,
+			/// <summary>A whole number indexed as text (no column's name gives this kind).</summary>
+			INTEGER = 6,
+			LONG = NUMERIC,
+			Characters = TEXT,
+			NumField = NUMERIC,
 			// A number shown as the text of its value; no column's name gives this kind.
 			DORNENO_FIELD_TYPE_ENUM = 5
 		}
@@ -460,7 +467,12 @@ namespace Dorneno.DornenoApp.WorkFlow
 		ManualDecision = 22,
 		AutomaticDecision = 23,
 		LinkSkip = 100,
-		LinkFork = 101
+		LinkFork = 101,
+		/// <summary>A step instance waiting to be handled, the next one waiting behind it, and one passed over (no file
+		/// numbers them).</summary>
+		Pending = 102,
+		NextStepPending = 103,
+		Ignored = 104
 	}
 
 	/// <summary>Where a step instance stands, as its NUM1 tells it (see LinkType): an action is being done, a wait

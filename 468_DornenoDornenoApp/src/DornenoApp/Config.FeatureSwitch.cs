@@ -7,6 +7,7 @@ namespace Dorneno.DornenoApp
 	public enum Feature
 	{
 		Cascade,
+		FilterAdvancedSearch,
 		EFCoreCompatibility,
 		EufSchemaCompetence,
 		FEATURE_MULTIFACTORAUTH,

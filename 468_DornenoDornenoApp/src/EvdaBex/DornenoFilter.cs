@@ -364,5 +364,19 @@ namespace Dorneno.EvdaBex
 		public string Join { get; set; }
 		public string Operator { get; set; }
 		public string Value { get; set; }
+		/// <summary>The search engine's names of Value and Operator.</summary>
+		public string FilterValue { get { return Value; } set { Value = value; } }
+		public string FilterOperator { get { return Operator; } set { Operator = value; } }
+		/// <summary>How the search engine takes the term: a value searched for (the default), a logical operator
+		/// (FilterOperator) between the terms around it, or a pattern.</summary>
+		public FilterOperations FilterOperation { get; set; }
+	}
+
+	public enum FilterOperations
+	{
+		Search,
+		LogicalOperator,
+		ViewAs,
+		EQUALS
 	}
 }

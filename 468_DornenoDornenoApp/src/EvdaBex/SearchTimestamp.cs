@@ -7,7 +7,7 @@ using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex.Db
 {
-	public static class SearchTimestamp
+	public static partial class SearchTimestamp
 	{
 		public const string GlobalVar = "SEARCHTIMESTAMP";
 

@@ -93,6 +93,8 @@ namespace Dorneno.GaltaNia
 		/// <summary>The key of the item the workflow runs for.</summary>
 		string MainItemKey { get; }
 		Dorneno.DornenoApp.WorkFlow.LinkType LinkInstanceType { get; }
+		/// <summary>The step's links to its action books (ITEMREL: PARENT_KEY, RELTYPE_KEY, SEQUENCE).</summary>
+		System.Data.DataSet PendingItemRelation { get; }
 		/// <summary>Saving the step does not recompute the main item's macros.</summary>
 		bool SkipMainItemMacroUpdate { get; set; }
 		void CalculateDueDate();

@@ -1,4 +1,4 @@
-using Dorneno.DornenoApp.App;
+using static Dorneno.DornenoApp.App;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using System;
