@@ -13,7 +13,7 @@ namespace Dorneno.Search.Enums
 
 	public enum ExternalSearchEngineErrorCode
 	{
-		None, Success, ConfigError, ConnectionFail, NoConnection, IndexNotReady, IndexNotUpdated, IndexReadOnly, ReadOnlyIndex,
+		None = 0, Success = 0, ConfigError, ConnectionFail, NoConnection, IndexNotReady, IndexNotUpdated, IndexReadOnly, ReadOnlyIndex,
 		SearchIndexVersionError, SearchSuggestSimilarInit
 	}
 }
