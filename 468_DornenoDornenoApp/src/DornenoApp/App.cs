@@ -56,7 +56,6 @@ namespace Dorneno.DornenoApp
 			Memo = MEMO,
 			YesNo = BOOL,
 			TextSingleLine = TEXT,
-			BOOLEAN = BOOL,
 			DF_BOOLEAN = BOOL,
 			/// <summary>A whole number indexed as text (no column's name gives this kind).</summary>
 			INTEGER = 6,

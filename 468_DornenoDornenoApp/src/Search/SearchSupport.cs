@@ -340,11 +340,6 @@ namespace Dorneno.EvdaBex.Db
 {
 	public static partial class SearchTimestamp
 	{
-		/// <summary>The mark is the global variable SEARCHTIMESTAMP, which needs no table of its own.</summary>
-		public static void EnsureDatabaseIsUpToDate(App app)
-		{
-		}
-
 		/// <summary>Moves the mark to the newest timestamp of the items indexed; none when the list is null.</summary>
 		public static void UpdateOnSuccess(App app, List<string> lstItemKeys)
 		{
