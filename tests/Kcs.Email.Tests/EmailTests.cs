@@ -7,6 +7,7 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Email.Dtos;
 using Dorneno.Kcs.Email.Messages;
 using Kcs.Areas.Tests;
+using MimeKit;
 using Xunit;
 
 namespace Kcs.Email.Tests
@@ -15,6 +16,7 @@ namespace Kcs.Email.Tests
     {
         public const string CoordinatorQueue = "dorneno.kcs.email.coordinator";
         public const string BasketsQueue = "dorneno.kcs.baskets.native";
+        public const string ScheduleQueue = "dorneno.kcs.email.schedule";
 
         /// <summary>The mail server the components are pointed at.</summary>
         public static readonly MailServer Mail = new MailServer("Archive", "Sent", "Callback");
@@ -25,6 +27,7 @@ namespace Kcs.Email.Tests
                     ("Dorneno.Kcs.Email.Coordinator.exe", CoordinatorQueue),
                     ("Dorneno.Kcs.Email.Send.exe", "dorneno.kcs.email.send"),
                     ("Dorneno.Kcs.Email.Receive.exe", "dorneno.kcs.email.receive"),
+                    ("Dorneno.Kcs.Email.Schedule.exe", ScheduleQueue),
                 }, Settings())
         {
         }
@@ -50,7 +53,8 @@ namespace Kcs.Email.Tests
             Set(receive, "CALLBACKNOTEFOLDERNAME", "Callback");
             Set(receive, "MAILRECEIVERENABLESSL", "False");
             // Encrypted settings are stored encrypted, as the configuration manager imports them.
-            var all = send.Concat(receive).ToList();
+            var schedule = new Dorneno.Kcs.Email.Schedule.DefaultConfigurationSettings().GetSettingsList();
+            var all = send.Concat(receive).Concat(schedule).ToList();
             all.Where(s => s.IsEncrypted).ToList().ForEach(s => s.Value = Cryptographer.Encrypt(s.Value ?? string.Empty));
             return all;
         }
@@ -97,6 +101,83 @@ namespace Kcs.Email.Tests
             var header = found.EmailDtoList.Single().Header;
             Assert.Equal(subject, header.Subject);
             Assert.Equal("desk@kcs.test", header.From);
+        }
+    
+        [Fact]
+        public async Task ReceivedMailIsFoundAndAnswered()
+        {
+            var subject = "Permit " + Guid.NewGuid().ToString("N");
+            var question = new MimeMessage();
+            question.From.Add(new MailboxAddress("Citizen", "citizen@kcs.test"));
+            question.To.Add(new MailboxAddress("Desk", "desk@kcs.test"));
+            question.Subject = subject;
+            question.Date = DateTimeOffset.Now;
+            question.Body = new TextPart("plain") { Text = "When is my permit ready?" };
+            EmailPrograms.Mail.Deliver("INBOX", question);
+
+            var found = await _programs.Ask<SearchEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue,
+                new FullTextSearchEmailRequest { Query = subject, EmailSource = EmailSource.Inbox });
+            var loaded = found.EmailDtoList.Single();
+            Assert.Equal("citizen@kcs.test", loaded.Header.From);
+
+            // The answer, as the hub sends it for a loaded mail: the mail goes out and the question is archived.
+            loaded.IsArchivable = true;
+            var answer = new EmailDto
+            {
+                Header = new EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = "RE: " + subject },
+                Body = new EmailBodyDto { Body = "Tomorrow.", IsBodyHtml = false },
+            };
+            var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EmailPrograms.CoordinatorQueue,
+                new SendEmailRequest(answer, loaded) { UniqueId = Guid.NewGuid().ToString() });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+            var delivered = EmailPrograms.Mail.Messages("INBOX").Single(m => m.Subject == "RE: " + subject);
+            Assert.Equal("citizen@kcs.test", delivered.To.Mailboxes.Single().Address);
+            Assert.Single(EmailPrograms.Mail.Messages("Archive"), m => m.Subject == subject);
+            Assert.DoesNotContain(EmailPrograms.Mail.Messages("INBOX"), m => m.Subject == subject);
+        }
+    }
+
+    /// <summary>
+    /// The Schedule component's timer job: a task reply mail in the inbox is moved to the callback
+    /// folder and handed on to the tasks store.
+    /// </summary>
+    [Collection("Areas")]
+    public class EmailScheduleTests : IClassFixture<EmailPrograms>
+    {
+        readonly EmailPrograms _programs;
+
+        public EmailScheduleTests(EmailPrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async Task TaskReplyMailIsHandedOnToTheTasksStore()
+        {
+            var subject = "RE: Callback request [#4711#] " + Guid.NewGuid().ToString("N");
+            var reply = new MimeMessage();
+            reply.From.Add(new MailboxAddress("Citizen", "citizen@kcs.test"));
+            reply.To.Add(new MailboxAddress("Desk", "desk@kcs.test"));
+            reply.Subject = subject;
+            reply.Date = DateTimeOffset.Now;
+            reply.Body = new TextPart("plain") { Text = "Please call me after five." };
+            EmailPrograms.Mail.Deliver("INBOX", reply);
+
+            var handedOn = new TaskCompletionSource<HandleTaskRelatedEmailRequest>();
+            using (var tasks = _programs.StartHub(ComponentQueueName.TASKS_CDR, r => r.Map<CheckEmailTaskRequest>(EmailPrograms.ScheduleQueue),
+                h => h.Handle<HandleTaskRelatedEmailRequest>(m => { handedOn.TrySetResult(m); return Task.CompletedTask; })))
+            {
+                // The run that the timer defers to the Schedule's own queue.
+                await tasks.Bus.Send(new CheckEmailTaskRequest());
+                Assert.True(await Task.WhenAny(handedOn.Task, Task.Delay(TimeSpan.FromSeconds(60))) == handedOn.Task, "no task reply was handed on");
+            }
+            var content = handedOn.Task.Result.TaskRelatedEmailContentList.Single();
+            Assert.Equal("4711", content.ReferenceNumber);
+            Assert.Equal("Please call me after five.", content.EmailBodyContent);
+            Assert.False(string.IsNullOrEmpty(content.EmailUniqueId));
+            Assert.Single(EmailPrograms.Mail.Messages("Callback"), m => m.Subject == subject);
+            Assert.DoesNotContain(EmailPrograms.Mail.Messages("INBOX"), m => m.Subject == subject);
         }
     }
 }

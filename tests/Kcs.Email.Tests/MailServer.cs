@@ -141,10 +141,12 @@ namespace Kcs.Email.Tests
                         case "LOGIN":
                             break;
                         case "LIST":
-                            if (args.EndsWith("\"\"")) { send("* LIST (\\Noselect) \"/\" \"\""); }
+                        case "LSUB":
+                            // Every folder is subscribed.
+                            if (args.EndsWith("\"\"")) { send("* " + command + " (\\Noselect) \"/\" \"\""); }
                             foreach (var name in _folders.Keys.Where(n => ListMatches(args, n)))
                             {
-                                send("* LIST (\\HasNoChildren) \"/\" \"" + name + "\"");
+                                send("* " + command + " (\\HasNoChildren) \"/\" \"" + name + "\"");
                             }
                             break;
                         case "SELECT":
