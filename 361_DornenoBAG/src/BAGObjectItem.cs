@@ -5,7 +5,6 @@ using System.Xml;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoProfile;
 
 namespace Dorneno.BAG
 {

@@ -9,7 +9,6 @@ using System.Text;
 using System.Web;
 using System.Web.Caching;
 using System.Xml;
-using VelviVia.EDI.Interface.AppAdapter.API;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace Dorneno.EvdaBex
 {
-	public static class Encryption
+	public static partial class Encryption
 	{
 		/// <summary>The MD5 hash of the text (UTF-8), as lower-case hexadecimal.</summary>
 		public static string MD5(string sText)
