@@ -12,6 +12,7 @@ using VelviVia.EDI.Interface;
 using VelviVia.Entities;
 using VelviVia.Entities.Government;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.BAG
 {
@@ -33,7 +34,7 @@ namespace Dorneno.BAG
       try
       {
         Dorneno.EvdaBex.DornenoGlobal.EnsureSecurityProtocol();
-        m_app = app == null ? Dorneno.BAG.EDI.Common.GetConnectWebAppObject() : app;
+        m_app = app == null ? VelviVia.WCF.Common.GetConnectWebAppObject() : app;
         m_bq = BAGQuery.CreateInstance(m_app);
 
         if (m_bq != null)

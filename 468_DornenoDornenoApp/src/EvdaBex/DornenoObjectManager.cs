@@ -25,10 +25,11 @@ namespace Dorneno.EvdaBex
 			return InstantiatePluggableObject(tInterface, tDefault, null, null);
 		}
 
-		/// <summary>The factories are asked for the object type given (for instance "BAG").</summary>
+		/// <summary>The factories are asked for the object type given (for instance "BAG"), that type's own
+		/// (&lt;type&gt;ObjectFactory, such as 516's BAGObjectFactory) first.</summary>
 		public static object InstantiatePluggableObject(Type tInterface, string sObjectType)
 		{
-			return FromFactories(tInterface, new object[] { sObjectType });
+			return FromFactories(tInterface, new object[] { sObjectType }, sObjectType + "ObjectFactory");
 		}
 
 		public static object InstantiatePluggableObject(Type tInterface, string sInitMethod, object[] aoInitArgs)
@@ -70,9 +71,9 @@ namespace Dorneno.EvdaBex
 			return null;
 		}
 
-		internal static object FromFactories(Type tInterface, object[] aoArgs)
+		internal static object FromFactories(Type tInterface, object[] aoArgs, string sFactoryName = null)
 		{
-			foreach (IDornenoObjectFactory f in Factories())
+			foreach (IDornenoObjectFactory f in Factories().OrderBy(f => String.Equals(f.GetType().Name, sFactoryName, StringComparison.OrdinalIgnoreCase) ? 0 : 1))
 			{
 				object obj;
 				// A factory that cannot make an object from these arguments (429's reads an item as the second) gives none.
