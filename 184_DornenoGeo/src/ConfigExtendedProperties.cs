@@ -14,6 +14,7 @@ using VelviVia;
 using VelviVia.Entities;
 using VelviVia.Entities.Government;
 using VelviVia.EDI;
+using File = System.IO.File;
 
 namespace Dorneno.Geo
 {

@@ -236,6 +236,7 @@ namespace Dorneno.DornenoApp.Db
 		SqlServer = SQLSERVER,
 		MSSQL2005 = SQLSERVER,
 		MicrosoftSqlServer = SQLSERVER,
+		MsSql = SQLSERVER,
 		Oracle = ORACLE,
 		Orcl = ORACLE,
 		MySql = MYSQL,
