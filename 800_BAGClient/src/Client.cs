@@ -1,8 +1,10 @@
-// The BAG2 client library ("BAG2 Common dll") that 361's BAG2Svc calls and no part holds: the program's own client of
-// its BAG2 address service, written from its callers with the members they use. It asks the service over HTTP with
-// JSON bodies; the service's address is the program's appSettings key BAG2Url, else the environment variable
-// BAG2_URL, with the basic authentication user and password of BAG2User/BAG2Password (BAG2_USER/BAG2_PASSWORD).
+// The BAG2 client library ("BAG2 Common dll") that 361's BAG2Svc and 460's geo service call and no part holds: the
+// program's own client of its BAG2 address service, written from its callers with the members they use. It asks the
+// service over HTTP with JSON bodies; the service's address is the program's appSettings key BAG2Url, else the
+// environment variable BAG2_URL, with the basic authentication user and password of BAG2User/BAG2Password
+// (BAG2_USER/BAG2_PASSWORD).
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Net;
 using System.Net.Http;
@@ -67,6 +69,31 @@ namespace BAG.Client
 					return new AdresseerbaarObjectResponse { QueryResult = BAGObjectQueryResult.InvalidQuery };
 				response.EnsureSuccessStatusCode();
 				return JsonConvert.DeserializeObject<AdresseerbaarObjectResponse>(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+			}
+		}
+
+		/// <summary>The location (RD) of an address: postal code, house number, letter and addition; null when there is none.</summary>
+		public Task<BAGPoint> FindLocationAsync(BAGLocationQuery query)
+		{
+			return PostAsync<BAGPoint>("locaties/zoeken", query);
+		}
+
+		/// <summary>Which of the objects changed since the time each query gives: the changed ones, those that did not
+		/// change (with their last change) and the ids that no longer exist.</summary>
+		public Task<BAGSyncQueryResult> FindUpdatedAsync(List<BAGSyncQuery> queries)
+		{
+			return PostAsync<BAGSyncQueryResult>("adresseerbareobjecten/wijzigingen", queries);
+		}
+
+		private async Task<T> PostAsync<T>(string sPath, object oBody) where T : class
+		{
+			var content = new StringContent(JsonConvert.SerializeObject(oBody), Encoding.UTF8, "application/json");
+			using (HttpResponseMessage response = await m_http.PostAsync(sPath, content).ConfigureAwait(false))
+			{
+				if (response.StatusCode == HttpStatusCode.NotFound)
+					return null;
+				response.EnsureSuccessStatusCode();
+				return JsonConvert.DeserializeObject<T>(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
 			}
 		}
 

@@ -1,4 +1,5 @@
-// The BAG2 service's objects as the client hands them to 361's BAG2Svc (see Client.cs): with the members it reads.
+// The BAG2 service's objects as the client hands them to 361's BAG2Svc and 460's geo service (see Client.cs): with the
+// members they read.
 using System;
 using System.Collections.Generic;
 
@@ -150,5 +151,34 @@ namespace BAG.Client
 	{
 		public BAGObjectQueryResult QueryResult { get; set; }
 		public List<AdresseerbaarObject> Data { get; set; }
+	}
+
+	/// <summary>An address whose location is asked.</summary>
+	public class BAGLocationQuery
+	{
+		public string PostalCode { get; set; }
+		public int HouseNumber { get; set; }
+		public string HouseLetter { get; set; }
+		public string HouseNumberAddition { get; set; }
+	}
+
+	/// <summary>An object whose changes since a time are asked.</summary>
+	public class BAGSyncQuery
+	{
+		public long Id { get; set; }
+		public DateTimeOffset UpdatedSince { get; set; }
+	}
+
+	public class BAGObjectNotUpdated
+	{
+		public long Id { get; set; }
+		public DateTimeOffset LastUpdated { get; set; }
+	}
+
+	public class BAGSyncQueryResult
+	{
+		public List<AdresseerbaarObject> Updated { get; set; }
+		public List<BAGObjectNotUpdated> NotUpdated { get; set; }
+		public List<long> NotFound { get; set; }
 	}
 }
