@@ -215,7 +215,6 @@ namespace Dorneno.BAG.BAGLV2 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("ItemsElementName")]
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public BAGObjectIdType[] ItemsElementName {
             get {
