@@ -16,6 +16,18 @@ namespace Aspose.Cells
         /// assembly, then as an embedded resource of the caller. Not found: FileNotFoundException.
         /// Found: InvalidOperationException, since this stand-in can verify no licence.
         /// </summary>
+        /// <summary>
+        /// A licence read from a stream: none is accepted, since this stand-in can verify no licence.
+        /// </summary>
+        public void SetLicense(Stream stream)
+        {
+            if (stream == null)
+            {
+                throw new ArgumentNullException(nameof(stream));
+            }
+            throw new InvalidOperationException("The license is not valid for this product.");
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetLicense(string licenseName)
         {

@@ -16,7 +16,7 @@ namespace Aspose.Cells
 {
     public enum LoadFormat { Auto, Html, Xlsx }
 
-    public enum SaveFormat { Xlsx, Excel97To2003 }
+    public enum SaveFormat { Xlsx, Excel97To2003, Pdf, Html, Xlsb, Xlsm, MHtml, Xps }
 
     public enum TextAlignmentType { General, Left, Center, Right, Justify }
 
@@ -69,12 +69,21 @@ namespace Aspose.Cells
         }
     }
 
+    public enum CalculationPrecisionStrategy { None, Round, Decimal }
+
+    public class CalculationOptions
+    {
+        public bool IgnoreError { get; set; }
+
+        public CalculationPrecisionStrategy PrecisionStrategy { get; set; }
+    }
+
     public class ImportTableOptions
     {
         public bool IsFieldNameShown { get; set; }
     }
 
-    public class Workbook
+    public class Workbook : IDisposable
     {
         public Workbook()
         {
@@ -93,6 +102,22 @@ namespace Aspose.Cells
         }
 
         public WorksheetCollection Worksheets { get; } = new WorksheetCollection();
+
+        /// <summary>The stand-in reads no spreadsheet file, so a workbook holds no macros.</summary>
+        public bool HasMacro => false;
+
+        public void RemoveMacro()
+        {
+        }
+
+        /// <summary>Cells keep plain values: there are no formulas to calculate.</summary>
+        public void CalculateFormula(CalculationOptions options)
+        {
+        }
+
+        public void Dispose()
+        {
+        }
 
         public Style CreateStyle()
         {
@@ -136,6 +161,8 @@ namespace Aspose.Cells
 
         public int ActiveSheetIndex { get; set; }
 
+        public int Count => _sheets.Count;
+
         public void RemoveAt(int index)
         {
             _sheets.RemoveAt(index);
@@ -161,6 +188,8 @@ namespace Aspose.Cells
         }
 
         public string Name { get; }
+
+        public bool IsVisible { get; set; } = true;
 
         public Cells Cells { get; }
 

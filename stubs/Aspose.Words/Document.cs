@@ -12,7 +12,7 @@ using Aspose.Words.Replacing;
 
 namespace Aspose.Words
 {
-    public enum SaveFormat { Doc, Docx, Html, Pdf, Xps, Text }
+    public enum SaveFormat { Doc, Docx, Html, Pdf, Xps, Text, Png, Bmp, Jpeg, Emf }
 
     public enum LoadFormat { Auto, Doc, Docx, Html, Rtf, WordML, Odt, Mhtml, FlatOpc, DocPreWord60, Dot, Docm, Dotx, Dotm, Ott }
 
@@ -75,6 +75,24 @@ namespace Aspose.Words
         public void Save(string fileName, SaveFormat saveFormat)
         {
             File.WriteAllText(fileName, GetText(), Encoding.UTF8);
+        }
+
+        /// <summary>The stand-in loads text only, so a document holds no macros.</summary>
+        public bool HasMacros => false;
+
+        public void RemoveMacros()
+        {
+        }
+
+        /// <summary>The nodes of the type among the children, or among all descendants when isDeep.</summary>
+        public NodeCollection GetChildNodes(NodeType nodeType, bool isDeep)
+        {
+            return new NodeCollection((isDeep ? Descendants() : this).Where(n => nodeType == NodeType.Any || n.NodeType == nodeType).ToList());
+        }
+
+        public void Save(string fileName, Saving.SaveOptions saveOptions)
+        {
+            Save(fileName, saveOptions.SaveFormat);
         }
 
         public void Save(Stream stream, SaveFormat saveFormat)

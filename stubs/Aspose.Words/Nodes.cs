@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Aspose.Words
 {
-    public enum NodeType { Any, Document, Section, Body, Paragraph, Run, Table, Row, Cell }
+    public enum NodeType { Any, Document, Section, Body, Paragraph, Run, Table, Row, Cell, Shape }
 
     public abstract class Node
     {

@@ -47,7 +47,7 @@ namespace Dorneno.EvdaBex
 
 		/// <summary>The path for a file of that name in the folder that overwrites no other file: the name itself, else
 		/// with " (2)", " (3)"... before the extension.</summary>
-		public static string CorrectTargetFile(string sTargetPath, string sTargetFileName, bool bRunningInContainer, App app)
+		public static string CorrectTargetFile(string sTargetPath, string sTargetFileName, bool bRunningInContainer, App app = null)
 		{
 			string sName = string.Concat((sTargetFileName ?? string.Empty).Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c));
 			string sFile = AssemblePath(sTargetPath, sName);

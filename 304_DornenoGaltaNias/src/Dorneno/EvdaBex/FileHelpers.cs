@@ -12,6 +12,10 @@ namespace Dorneno.EvdaBex
 {
 	public static class DornenoAspose
 	{
+		/// <summary>The renderer's licence, embedded as a resource: none ships with the build, so there is no stream and
+		/// the renderer refuses it.</summary>
+		public static Stream LicResourceStream => null;
+
 		/// <summary>A web page saved under a .pdf name is to be converted to a real PDF; no renderer is served here, so the file
 		/// stays as it is and false is returned (also for a real PDF or another file).</summary>
 		public static bool TryToCorrectHtmlFileSavedAsPdf(string sFile)
