@@ -54,6 +54,12 @@ namespace Dorneno.EvdaBex
 			return HttpUtility.JavaScriptStringEncode(s);
 		}
 
+		/// <summary>The text as a single-quoted JavaScript string literal.</summary>
+		public static string JSEncodeQuoted(string s)
+		{
+			return "'" + JSEncode(s) + "'";
+		}
+
 		/// <summary>Sets a cookie of the current response; a null value removes it (expired); a session cookie has no
 		/// expiry.</summary>
 		public static void SetCookie(string sName, string sValue, bool bSessionCookie)
