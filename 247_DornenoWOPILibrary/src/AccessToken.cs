@@ -1,7 +1,6 @@
 // The access token of a WOPI link (WOPILink.GetWopiSrcAndAccessToken) that the WOPI endpoints (WOPIRequest) check,
-// declared nowhere in the first commit: the user, the item and an expiry signed with the web site's machine key.
+// declared nowhere in the first commit: the user, the item and an expiry signed with the site's key.
 using System;
-using System.Configuration;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web.Configuration;
@@ -16,8 +15,8 @@ namespace Dorneno.WOPI.Library
         private static byte[] m_abKey;
 
         /// <summary>
-        /// The validation key of the site's &lt;machineKey&gt;, which the servers of one site share; a key drawn once
-        /// per process when the site lets ASP.NET generate it.
+        /// The key WOPIACCESSTOKENKEY, which the servers of one site share: the site's setting (its appSettings, where the
+        /// engine's settings are), else the environment variable; a key drawn once per process when neither is set.
         /// </summary>
         private static byte[] Key
         {
@@ -25,10 +24,9 @@ namespace Dorneno.WOPI.Library
             {
                 if (m_abKey == null)
                 {
-                    MachineKeySection mks = ConfigurationManager.GetSection("system.web/machineKey") as MachineKeySection;
-                    string sKey = mks == null ? null : mks.ValidationKey;
+                    string sKey = WebConfigurationManager.AppSettings["WOPIACCESSTOKENKEY"] ?? Environment.GetEnvironmentVariable("WOPIACCESSTOKENKEY");
                     byte[] ab;
-                    if (string.IsNullOrEmpty(sKey) || sKey.StartsWith("AutoGenerate", StringComparison.OrdinalIgnoreCase))
+                    if (string.IsNullOrEmpty(sKey))
                     {
                         ab = new byte[32];
                         using (RandomNumberGenerator rng = RandomNumberGenerator.Create())

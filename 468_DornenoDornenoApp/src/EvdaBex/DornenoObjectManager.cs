@@ -87,7 +87,16 @@ namespace Dorneno.EvdaBex
 		private static IEnumerable<Type> Implementers(Type tInterface)
 		{
 			return Assemblies().SelectMany(a => Types(a))
-				.Where(t => t.IsClass && !t.IsAbstract && tInterface.IsAssignableFrom(t));
+				.Where(t => t.IsClass && !t.IsAbstract && IsAssignable(tInterface, t));
+		}
+
+		/// <summary>False also for a type that cannot be loaded here (a web application's bin holds assemblies whose
+		/// types need libraries that are not installed).</summary>
+		private static bool IsAssignable(Type tInterface, Type t)
+		{
+			try { return tInterface.IsAssignableFrom(t); }
+			catch (TypeLoadException) { return false; }
+			catch (FileNotFoundException) { return false; }
 		}
 
 		private static List<IDornenoObjectFactory> Factories()
@@ -104,10 +113,13 @@ namespace Dorneno.EvdaBex
 			}
 		}
 
-		/// <summary>The loaded assemblies and the Dorneno assemblies beside the program.</summary>
+		/// <summary>The loaded assemblies and the Dorneno assemblies beside the program (a web application's: in its bin).</summary>
 		private static IEnumerable<Assembly> Assemblies()
 		{
 			string sDir = AppDomain.CurrentDomain.BaseDirectory;
+			string sPrivateBin = AppDomain.CurrentDomain.RelativeSearchPath;
+			if (!string.IsNullOrEmpty(sPrivateBin) && Directory.Exists(Path.Combine(sDir, sPrivateBin.Split(';')[0])))
+				sDir = Path.Combine(sDir, sPrivateBin.Split(';')[0]);
 			foreach (string sFile in Directory.GetFiles(sDir, "Dorneno.*.dll"))
 			{
 				try { Assembly.LoadFrom(sFile); }
