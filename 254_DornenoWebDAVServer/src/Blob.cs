@@ -8,6 +8,7 @@ namespace Dorneno.WebDAV.Server
     using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
     using Dorneno.GaltaNia;
+    using GaltaNiaBlob = Dorneno.GaltaNias.OGaltaNiaBlob;
     using Dorneno.WebDAV.Server.Handler;
 
     /// <summary>

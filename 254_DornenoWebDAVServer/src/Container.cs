@@ -7,6 +7,7 @@ namespace Dorneno.WebDAV.Server
     using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
     using Dorneno.GaltaNia;
+    using GaltaNiaContainer = Dorneno.GaltaNias.OGaltaNiaContainer;
 
     /// <summary>
     /// Container WebDAV (Dorneno Item) methods

@@ -7,6 +7,7 @@ namespace Dorneno.WebDAV.Server
     using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
     using Dorneno.GaltaNia;
+    using GaltaNiaDocument = Dorneno.GaltaNias.OGaltaNiaDocument;
 
     /// <summary>
     /// Document (GaltaNia) WebDAV methods

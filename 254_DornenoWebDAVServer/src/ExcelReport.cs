@@ -11,7 +11,7 @@ namespace Dorneno.WebDAV.Server
     /// <summary>
     /// ExcelReport WebDAV (Dorneno Item) class
     /// </summary>
-    public class ExcelReport : GaltaNia, IWebDavItem
+    public class ExcelReport : Dorneno.GaltaNias.OGaltaNia, IWebDavItem
     {
         /// <summary>
         /// The WebDavServer used

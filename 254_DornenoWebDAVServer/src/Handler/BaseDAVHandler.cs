@@ -2,6 +2,7 @@ namespace Dorneno.WebDAV.Server.Handler
 {
     using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
+    using Lock = Dorneno.WebDAV.Server.Lock;
     using System;
     using System.Text;
     using System.IO;
