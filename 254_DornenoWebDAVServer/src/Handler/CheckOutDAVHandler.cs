@@ -3,6 +3,7 @@ namespace Dorneno.WebDAV.Server.Handler
     using System;
     using System.Xml;
     using Dorneno.DornenoApp;
+    using Lock = Dorneno.WebDAV.Server.Lock;
     using System.Diagnostics;
 
     internal class CheckOutDAVHandler : BaseDAVHandler
