@@ -8,6 +8,7 @@ namespace Dorneno.WebDAV.Server.Handler
 	using System.Web;
 	using System.Diagnostics;
 	using System.ComponentModel;
+	using Container = Dorneno.WebDAV.Server.Container;
 	using System.Collections;
 	using Dorneno.EvdaBex;
 	using Dorneno.GaltaNia;
