@@ -12,9 +12,9 @@ namespace Dorneno.NotificationTracker
     /// </summary>
     internal static class HubClient
     {
-        static Microsoft.AspNet.SignalR.Client.Hubs.HubConnection _hubConnection;
+        static Microsoft.AspNet.SignalR.Client.HubConnection _hubConnection;
 
-        static Microsoft.AspNet.SignalR.Client.Hubs.IHubProxy _notificationHubProxy;
+        static Microsoft.AspNet.SignalR.Client.IHubProxy _notificationHubProxy;
 
         public static string NotificationHostUrl { get; set; }
 
@@ -23,7 +23,7 @@ namespace Dorneno.NotificationTracker
             try
             {
                 NotificationHostUrl = sNotificationHostUrl;
-                _hubConnection = new Microsoft.AspNet.SignalR.Client.Hubs.HubConnection(sNotificationHostUrl);
+                _hubConnection = new Microsoft.AspNet.SignalR.Client.HubConnection(sNotificationHostUrl);
                 // SignalR only subscribes hubs whose proxies exist before Start, so the proxy is
                 // created here, ahead of any Start call.
                 _notificationHubProxy = _hubConnection.CreateHubProxy("NotificationHub");
@@ -38,11 +38,11 @@ namespace Dorneno.NotificationTracker
             // already hold the new value.
             return false;
         }
-        public static Microsoft.AspNet.SignalR.Client.Hubs.IHubProxy NotificationHubProxy
+        public static Microsoft.AspNet.SignalR.Client.IHubProxy NotificationHubProxy
         {
             get { return _notificationHubProxy; }
         }
-        public static Microsoft.AspNet.SignalR.Client.Hubs.HubConnection DornenoHubConnection
+        public static Microsoft.AspNet.SignalR.Client.HubConnection DornenoHubConnection
         {
             get { return _hubConnection; }
         }

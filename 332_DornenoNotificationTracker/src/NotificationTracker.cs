@@ -1,4 +1,5 @@
 using Dorneno.EvdaBex;
+using Dorneno.DornenoApp;
 using Microsoft.AspNet.SignalR.Client;
 using System;
 using System.Diagnostics;
