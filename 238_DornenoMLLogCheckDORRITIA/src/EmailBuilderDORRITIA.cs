@@ -148,9 +148,9 @@ namespace Dorneno.ML.LogCheck.DORRITIA
 
             // Every category key must be present: indexing a missing key throws
             // KeyNotFoundException, unlike the hourly path, which skips missing categories.
-            allParts[0] = WriteLogonWarningsPerDayToString((dynamic)reports[WarningCategory.Logons]);
-            allParts[1] = WriteProfileKeyWarningsToString((dynamic)reports[WarningCategory.Profkey]);
-            allParts[2] = WriteWarningsPerDayToString((dynamic)reports[WarningCategory.General]);
+            allParts[0] = WriteLogonWarningsPerDayToString((dynamic)reports[WarningCategory.FailedLogonsPerUser]);
+            allParts[1] = WriteProfileKeyWarningsToString((dynamic)reports[WarningCategory.ProfileKeyAdmin]);
+            allParts[2] = WriteWarningsPerDayToString((dynamic)reports[WarningCategory.ActionsPerUser]);
             allParts[3] = WriteSearchTermWarningsToString((dynamic)reports[WarningCategory.SearchTerms]);
 
             // Each section starts with blank lines, so trimming '\n' removes the leading ones from
@@ -164,13 +164,13 @@ namespace Dorneno.ML.LogCheck.DORRITIA
 
             // One dynamic out variable is reused for every category; each report is bound to its
             // writer's parameter type at run time.
-            if (reports.TryGetValue(WarningCategory.Logons, out dynamic report))
+            if (reports.TryGetValue(WarningCategory.FailedLogonsPerUser, out dynamic report))
                 allWarnings += WriteLogonWarningsPerHourToString(report);
 
-            if (reports.TryGetValue(WarningCategory.Profkey, out report))
+            if (reports.TryGetValue(WarningCategory.ProfileKeyAdmin, out report))
                 allWarnings += WriteProfileKeyWarningsToString(report);
 
-            if (reports.TryGetValue(WarningCategory.General, out report))
+            if (reports.TryGetValue(WarningCategory.ActionsPerUser, out report))
                 allWarnings += WriteWarningsPerHourToString(report);
 
             if (reports.TryGetValue(WarningCategory.SearchTerms, out report))
@@ -195,7 +195,7 @@ namespace Dorneno.ML.LogCheck.DORRITIA
                 {
                     case AuditLogMonitorCheckPeriod.Hourly:
                         return CombineAllHourlyWarnings(reports);
-                    case AuditLogMonitorCheckPeriod.Dayly:
+                    case AuditLogMonitorCheckPeriod.Daily:
                         return CombineAllDaylyWarnings(reports);
                 }
             }

@@ -1,7 +1,6 @@
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoLib;
 using Dorneno.ML.LogCheck.Common;
 using System;
 using System.Collections.Generic;

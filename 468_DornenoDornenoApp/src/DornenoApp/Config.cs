@@ -79,6 +79,12 @@ namespace Dorneno.DornenoApp
 		}
 
 		/// <summary>The variable's value, else the default given.</summary>
+		public string GetGlobalVar(string sName, string sDefault, bool bNoCache)
+		{
+			return GetGlobalVar(sName, sDefault, null, bNoCache);
+		}
+
+		/// <summary>The variable's value, else the default given.</summary>
 		public string GetGlobalVar(string sName, string sDefault)
 		{
 			return GetGlobalVar(sName, sDefault, null, false);

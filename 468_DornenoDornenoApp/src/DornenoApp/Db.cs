@@ -252,7 +252,10 @@ namespace Dorneno.DornenoApp.Db
 		DORNENO_DB_PROVIDER_DB2,
 		SqlAnyWhere,
 		Sql = SQLSERVER,
-		Mssql = SQLSERVER
+		Mssql = SQLSERVER,
+		// The log check (238) names Oracle and PostgreSQL ORA and POSTGRES.
+		ORA = ORACLE,
+		POSTGRES = PostgreSql
 	}
 
 	public enum DbDataType
