@@ -8,8 +8,9 @@ using System.Xml;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using GaltaNiaGeneral = Dorneno.GaltaNias.OGaltaNia;
 using Dorneno.DornenoRpt;
-using Microsoft.Office.DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Packaging;
 
 namespace Dorneno.WorksheetReport
 {

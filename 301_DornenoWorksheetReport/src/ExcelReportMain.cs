@@ -5,6 +5,7 @@ using System.Diagnostics;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
+using GaltaNiaGeneral = Dorneno.GaltaNias.OGaltaNia;
 
 namespace Dorneno.WorksheetReport
 {

@@ -222,7 +222,14 @@ namespace Dorneno.DornenoRpt
 			FileFromQuery = 6
 		}
 
+		/// <summary>The form of the output; the worksheet report (301) asks for the data itself (rpOutput_DCO).</summary>
+		public enum DornenoOutputFormat
+		{
+			rpOutput_DCO
+		}
+
 		public DornenoLayoutType LayoutType { get; set; } = DornenoLayoutType.Row;
+		public DornenoOutputFormat OutputFormat { get; set; } = DornenoOutputFormat.rpOutput_DCO;
 		public string TemplateKey { get; set; } = String.Empty;
 		public bool IsScheduled { get; set; }
 

@@ -11,7 +11,7 @@ namespace Dorneno.EvdaBex
 
 	public class DornenoDailyUsage
 	{
-		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore }
+		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard }
 
 		private const string DISKSPACE = "DAILYUSAGE_DISKSPACE";
 		private readonly App m_App;
@@ -54,6 +54,12 @@ namespace Dorneno.EvdaBex
 			else if (lDiskLimit > 0 && Read(DISKSPACE) + lNewSize - lOldSize > lDiskLimit)
 				Status = DailyUsageStatus.DiskSpaceLimit;
 			return Status == DailyUsageStatus.Ok;
+		}
+
+		/// <summary>True when a new file of lSize bytes stays within the limits.</summary>
+		public bool IsUsageAllowed(UsageAction eAction, long lSize)
+		{
+			return IsUsageAllowed(eAction, 0, lSize);
 		}
 
 		/// <summary>Counts a file of lSize bytes: uploaded and stored, or removed for a delete.</summary>
