@@ -29,7 +29,7 @@ namespace Dorneno.ManagementReports
 
                 if (!string.IsNullOrEmpty(szTableDepartmentItemKey))
                 {
-                    GaltaNia.GaltaNiaTable itemTable = new GaltaNiaTable(szTableDepartmentItemKey, App);
+                    Dorneno.GaltaNias.OGaltaNiaTable itemTable = new Dorneno.GaltaNias.OGaltaNiaTable(szTableDepartmentItemKey, App);
                     m_AllDepartmens = itemTable.GetTableValues();
                 }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Dorneno.DornenoApp.Db.Select;
 using Dorneno.DornenoApp.Db;
 using Dorneno.GaltaNia;
 using System.Diagnostics;

@@ -24,27 +24,27 @@ namespace Telerik.Reporting
     public enum BarDataPointLabelAlignment { InsideEnd, Center, End, OutsideColumn, InsideBase }
     public enum ShapeType { Line }
 
-    public class ItemCollection : List<ReportItemBase>
-    {
-        public ItemCollection(ReportItemBase owner) { Owner = owner; }
-        public ReportItemBase Owner { get; }
-        public new void Add(ReportItemBase item) { item.Parent = Owner; base.Add(item); }
-        public void AddRange(ReportItemBase[] items) { foreach (var item in items) Add(item); }
-        public ReportItemBase[] Find(string name, bool recursive)
-        {
-            var found = new List<ReportItemBase>();
-            foreach (var item in this)
-            {
-                if (item.Name == name) found.Add(item);
-                if (recursive) found.AddRange(item.Items.Find(name, true));
-            }
-            return found.ToArray();
-        }
-        public ReportItemBase this[string name] => this.FirstOrDefault(i => i.Name == name);
-    }
-
     public abstract class ReportItemBase
     {
+        public class ItemCollection : List<ReportItemBase>
+        {
+            public ItemCollection(ReportItemBase owner) { Owner = owner; }
+            public ReportItemBase Owner { get; }
+            public new void Add(ReportItemBase item) { item.Parent = Owner; base.Add(item); }
+            public void AddRange(ReportItemBase[] items) { foreach (var item in items) Add(item); }
+            public ReportItemBase[] Find(string name, bool recursive)
+            {
+                var found = new List<ReportItemBase>();
+                foreach (var item in this)
+                {
+                    if (item.Name == name) found.Add(item);
+                    if (recursive) found.AddRange(item.Items.Find(name, true));
+                }
+                return found.ToArray();
+            }
+            public ReportItemBase this[string name] => this.FirstOrDefault(i => i.Name == name);
+        }
+
         protected ReportItemBase() { Items = new ItemCollection(this); }
         public string Name { get; set; }
         public ItemCollection Items { get; }

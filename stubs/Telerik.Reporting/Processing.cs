@@ -18,7 +18,10 @@ namespace Telerik.Reporting
         public IReportDocument ReportDocument { get; set; }
     }
 
-    public interface IReportDocument { }
+    public interface IReportDocument
+    {
+        IEnumerable<Report> Reports { get; }
+    }
 
     public class Parameter
     {
@@ -28,9 +31,15 @@ namespace Telerik.Reporting
         public object Value { get; set; }
     }
 
-    public class ParameterCollection : List<Parameter> { }
+    public class ParameterCollection : List<Parameter>
+    {
+        public void Add(string name, object value) { Add(new Parameter(name, value)); }
+    }
 
-    public partial class Report : IReportDocument { }
+    public partial class Report : IReportDocument
+    {
+        public IEnumerable<Report> Reports { get { yield return this; } }
+    }
 }
 
 namespace Telerik.Reporting.Processing

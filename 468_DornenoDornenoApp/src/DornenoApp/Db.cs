@@ -186,6 +186,8 @@ namespace Dorneno.DornenoApp.Db
 		itmTheIndex,
 		xifitemrel_childkey,
 		xifitemrel_parentkey,
+		// The management reports' (207) hint on ITEMREL by parent.
+		IDX_ITEMREL_PAR,
 		none = NONE,
 		UNKNOWN = NONE,
 		idx_none = NONE,

@@ -12,6 +12,12 @@ namespace Dorneno.EvdaBex
 			Value = dt;
 		}
 
+		/// <summary>The date as the language's culture writes a short date (language "nl", "en"...).</summary>
+		public string ToString(string sLanguage)
+		{
+			return Value.ToString("d", new System.Globalization.CultureInfo(sLanguage));
+		}
+
 		/// <summary>The date as yyyyMMddHHmmss.</summary>
 		public string yyyymmddhhmmss()
 		{

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using Telerik.Reporting;
-using Telerik.Reporting.Charting;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp.Db;
 using System.Resources;

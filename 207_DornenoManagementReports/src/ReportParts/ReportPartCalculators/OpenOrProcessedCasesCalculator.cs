@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Telerik.Reporting;
-using Telerik.Reporting.Charting;
 using Dorneno.EvdaBex;
 using Dorneno.ManagementReports;
 using Dorneno.DornenoApp.Db;

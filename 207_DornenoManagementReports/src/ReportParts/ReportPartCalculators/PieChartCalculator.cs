@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Telerik.Reporting;
-using Telerik.Reporting.Charting;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp.Db;
 using System.Resources;
