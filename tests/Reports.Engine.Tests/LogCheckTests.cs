@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using Dorneno.ML.Config;
+using Dorneno.ML.LogCheck.Common;
+using Dorneno.ML.LogCheck.DORRITIA;
+using Xunit;
+
+namespace Reports.Engine.Tests
+{
+	/// <summary>The audit log monitor's short-term check (238) as its background job runs it, behind the licence check.</summary>
+	public class LogCheckTests
+	{
+		[Fact]
+		public void FailedLogonsAtTheThresholdAreFlaggedAndSavedForTheMail()
+		{
+			using (var db = new EngineDatabase("logcheck", "ALMCHECKPERIOD=Hourly", "ALMWARNINGCATEGORIES=FailedLogonsPerUser", "ALMTHRESHOLDFAILEDLOGONS=3"))
+			{
+				var app = db.App;
+				for (int i = 0; i < 4; i++)
+					Audit(db, i < 3 ? "jdoe" : "asmith", "AUDIT_LOGON", "Incorrect user name or password");
+				Audit(db, "asmith", "AUDIT_LOGON", "Logged on");
+
+				using (var cfg = new Config(app))
+					Assert.True(cfg.CreateAggregateTable());
+				using (var collector = new ShortTermDataCollectorDORRITIA(app))
+					collector.GenerateReports();
+
+				AuditLogMonitorCheckPeriod period;
+				var reports = ShortTermDataCollectorDORRITIA.GetSavedReports(app, out period);
+				Assert.Equal(AuditLogMonitorCheckPeriod.Hourly, period);
+				var warnings = Assert.IsType<List<AuditDayCount>>(reports[WarningCategory.FailedLogonsPerUser]);
+				var warning = Assert.Single(warnings);
+				Assert.Equal("jdoe", warning.UserKey, ignoreCase: true);
+				Assert.Equal(3, warning.CountDay);
+
+				// The mail step reads the saved warnings once and removes them.
+				using (var builder = new EmailBuilderDORRITIA(app))
+					Assert.NotNull(builder.CombineAllWarnings());
+				Assert.Null(ShortTermDataCollectorDORRITIA.GetSavedReports(app, out period));
+			}
+		}
+
+		private static void Audit(EngineDatabase db, string sUser, string sType, string sMemo)
+		{
+			db.Sql("INSERT INTO DORNENO_AUDIT (AUDIT_KEY, AUDIT_DATE, USER_KEY, AUDIT_TYPE, AUDIT_DETAILS_MEMO) VALUES (@p0, @p1, @p2, @p3, @p4)",
+				Guid.NewGuid().ToString("N").ToUpperInvariant(), DateTime.Now.AddMinutes(-10), sUser, sType, sMemo);
+		}
+	}
+}
