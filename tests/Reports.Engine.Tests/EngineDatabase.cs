@@ -25,7 +25,7 @@ namespace Reports.Engine.Tests
 			Directory.CreateDirectory(Folder);
 			m_sIni = Path.Combine(Folder, "QuanoBex.ini");
 			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + m_sDatabase +
-				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + sSqlDir + "\n" + string.Join("\n", asSettings) + "\n");
+				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + sSqlDir + "\nREPORTROOT=" + Path.Combine(Folder, "Reports") + "\n" + string.Join("\n", asSettings) + "\n");
 			App = new App(m_sIni, null);
 			App.DataConn.UpgradeDbVersion();
 		}

@@ -1,0 +1,46 @@
+using System;
+using System.Data;
+using System.Linq;
+using Dorneno.ManagementReports;
+using Xunit;
+
+namespace Reports.Engine.Tests
+{
+	/// <summary>A management report (207) computes its figures from the cases (folders) of a case type book in the period.</summary>
+	public class ManagementReportTests
+	{
+		[Fact]
+		public void TheCaseTypeReportCountsTheCasesOfItsBookInThePeriodByStatus()
+		{
+			using (var db = new EngineDatabase("mgmtreport", "DISABLEINDEXHINTS=1"))
+			{
+				db.Sql("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('BOOK1', 'CONTAINER', 'ROOT', 'Permits')");
+				Case(db, "C1", "BOOK1", "2026-11-03", "0", "Intake", null, null);
+				Case(db, "C2", "BOOK1", "2026-11-10", "0", "Intake", null, null);
+				Case(db, "C3", "BOOK1", "2026-11-12", "0", "Review", null, null);
+				Case(db, "C4", "BOOK1", "2026-11-05", "1", "Closed", "Granted", null);
+				Case(db, "C5", "BOOK1", "2026-10-01", "0", "Intake", null, null);       // before the period
+				Case(db, "C6", "BOOK2", "2026-11-05", "0", "Intake", null, null);       // another case type
+				Case(db, "C7", "BOOK1", "2026-11-06", "0", "Intake", null, "20261107"); // deleted
+
+				var report = new CaseTypeReport(db.App) { StartDate = new DateTime(2026, 11, 1), EndDate = new DateTime(2026, 11, 30) };
+				report.Generate("Permits", "BOOK1", "casetype");
+
+				Assert.Equal(new[] { "Intake=2", "Review=1" }, PieFigures(report, "OpenCasesPie"));
+				Assert.Equal(new[] { "Granted=1" }, PieFigures(report, "ClosedCasesPie"));
+			}
+		}
+
+		private static string[] PieFigures(ReportBase report, string sGraph)
+		{
+			var table = Assert.IsType<DataTable>(report.TelerikReport.Items.Find(sGraph, true).Single().DataSource);
+			return table.Rows.Cast<DataRow>().Select(r => r["Status"] + "=" + r["Number"]).OrderBy(s => s).ToArray();
+		}
+
+		private static void Case(EngineDatabase db, string sKey, string sBook, string sIntake, string sProcessed, string sTitle, string sFunction, string sDeleted)
+		{
+			db.Sql("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, DATE5, DOCUMENT_DATE, PROCESSED, TITLE, `FUNCTION`, ITEM_DELETED) VALUES (@p0, 'FOLDER', @p1, @p2, @p2, @p3, @p4, @p5, @p6)",
+				sKey, sBook, DateTime.Parse(sIntake), sProcessed, sTitle, sFunction, sDeleted);
+		}
+	}
+}
