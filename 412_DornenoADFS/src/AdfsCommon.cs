@@ -231,6 +231,23 @@ namespace Dorneno.ADFS
             sSignInUrl += (sSignInUrl.IndexOf('?') < 0 ? "?" : "&") + "username=" + HttpUtility.UrlEncode(sPrefillUserName);
         }
 
+        /// <summary>Sets the sign-in URL's wctx parameter (where the federation service returns to), replacing one it has.</summary>
+        public static void AddOrReplaceWctx(ref string sSignInUrl, string sWctx)
+        {
+            if (string.IsNullOrEmpty(sSignInUrl))
+                return;
+            string sValue = "wctx=" + HttpUtility.UrlEncode(sWctx ?? string.Empty);
+            int iQuery = sSignInUrl.IndexOf('?');
+            if (iQuery < 0)
+            {
+                sSignInUrl += "?" + sValue;
+                return;
+            }
+            List<string> lParts = sSignInUrl.Substring(iQuery + 1).Split('&').Where(p => !p.StartsWith("wctx=", StringComparison.OrdinalIgnoreCase)).ToList();
+            lParts.Add(sValue);
+            sSignInUrl = sSignInUrl.Substring(0, iQuery + 1) + string.Join("&", lParts.Where(p => p.Length > 0));
+        }
+
         public static void ResetCookie(string sCookieName, HttpContext hc = null)
         {
             if (hc == null)
@@ -386,9 +403,46 @@ namespace Dorneno.ADFS
         }
     }
 
-    /// <summary>The way the current user signed in, and the hook that adds a user's groups to its identity.</summary>
-    public static class UserIdentity
+    /// <summary>The way the current user signed in, and the hook that adds a user's groups to its identity. An instance is
+    /// the identity a sign-in gave, read from the login result handler's answer (one "claim type: value" a line, see
+    /// AdfsCommon.GetUserIdentityClaimsText).</summary>
+    public class UserIdentity
     {
+        public UserIdentity(string sClaimsText, AdfsConfig config)
+        {
+            Config = config;
+            foreach (string sLine in (sClaimsText ?? string.Empty).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int iSep = sLine.IndexOf(": ", StringComparison.Ordinal);
+                if (iSep > 0)
+                    Claims.Add(new KeyValuePair<string, string>(sLine.Substring(0, iSep), sLine.Substring(iSep + 2)));
+            }
+        }
+
+        public AdfsConfig Config { get; private set; }
+
+        /// <summary>The claims as the handler listed them, in order.</summary>
+        public List<KeyValuePair<string, string>> Claims { get; } = new List<KeyValuePair<string, string>>();
+
+        /// <summary>The user's login name as the engine keeps it: the name claim, else the UPN, else the e-mail address.</summary>
+        public string LoginName
+        {
+            get
+            {
+                foreach (string sType in new[] { "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/name", "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/upn", "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/emailaddress" })
+                    foreach (KeyValuePair<string, string> kv in Claims)
+                        if (string.Equals(kv.Key, sType, StringComparison.OrdinalIgnoreCase) && kv.Value.Length > 0)
+                            return NormalizeJoinLoginName(kv.Value);
+                return string.Empty;
+            }
+        }
+
+        /// <summary>Handed to OnResolveGroupId with each group id to resolve.</summary>
+        public object OnResolveGroupIdContext;
+
+        /// <summary>Resolves a group id of the identity's group claims to its group.</summary>
+        public event AdfsResolveGroupId OnResolveGroupId;
+
         /// <summary>A login name as the engine keeps user names: without a domain part ("DOMAIN\\name"), trimmed, upper case.</summary>
         public static string NormalizeJoinLoginName(string sLoginName)
         {

@@ -15,6 +15,13 @@ namespace Dorneno.ADFS.Graph
 
         public AdfsConfig Config { get; private set; }
 
+        /// <summary>Stand-in for the Azure AD (Microsoft Graph) group look-up, a sign-in service that is not reachable
+        /// here: no group is found.</summary>
+        public UserGroup GetGroup(string sGroupId, bool bCheckSecurityGroup)
+        {
+            return null;
+        }
+
         public void Dispose()
         {
             Config = null;
