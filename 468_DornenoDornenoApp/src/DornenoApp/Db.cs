@@ -187,6 +187,8 @@ namespace Dorneno.DornenoApp.Db
 		itmTheIndex,
 		xifitemrel_childkey,
 		xifitemrel_parentkey,
+		// The management reports' (207) hint on ITEMREL by parent.
+		IDX_ITEMREL_PAR,
 		none = NONE,
 		UNKNOWN = NONE,
 		idx_none = NONE,
@@ -254,7 +256,10 @@ namespace Dorneno.DornenoApp.Db
 		DORNENO_DB_PROVIDER_DB2,
 		SqlAnyWhere,
 		Sql = SQLSERVER,
-		Mssql = SQLSERVER
+		Mssql = SQLSERVER,
+		// The log check (238) names Oracle and PostgreSQL ORA and POSTGRES.
+		ORA = ORACLE,
+		POSTGRES = PostgreSql
 	}
 
 	public enum DbDataType
