@@ -79,7 +79,7 @@ class AldeRix
                     {
                         // Shares the lock with the timer, so a status write and a stop never
                         // overlap.
-                        using (Dorneno.EvdaBex.TimedLock.Lock(m_dcbps))
+                        using (Dorneno.DornenoApp.TimedLock.Lock(m_dcbps))
                         {
                             if (m_dcbps.StartedBackgroundProcess != null)
                             {
@@ -104,7 +104,7 @@ class AldeRix
             if (m_dcbps.StartedBackgroundProcess != null)
             {
                 // Runs on a thread-pool thread, so the write is serialised with the kill thread.
-                using (Dorneno.EvdaBex.TimedLock.Lock(m_dcbps))
+                using (Dorneno.DornenoApp.TimedLock.Lock(m_dcbps))
                 {
                     m_dcbps.StartedBackgroundProcess.WriteStatusToDb();
                 }
@@ -117,12 +117,12 @@ class AldeRix
         // Ctrl+C and Ctrl+Break are not acted on, yet still reported as handled.
         if (((CtrlType == Dorneno.BackgroundServices.ConsoleCtrlHandler.CtrlTypes.CTRL_SHUTDOWN_EVENT) || (CtrlType == Dorneno.BackgroundServices.ConsoleCtrlHandler.CtrlTypes.CTRL_LOGOFF_EVENT) || (CtrlType == Dorneno.BackgroundServices.ConsoleCtrlHandler.CtrlTypes.CTRL_CLOSE_EVENT)))
         {
-            using (Dorneno.EvdaBex.TimedLock.Lock((m_CtrlHandler)))
+            using (Dorneno.DornenoApp.TimedLock.Lock((m_CtrlHandler)))
             {
                 // Unregistered first so further events do not call stop again.
                 Dorneno.BackgroundServices.ConsoleCtrlHandler.SetConsoleCtrlHandler(m_CtrlHandler, false);
             }
-            using (Dorneno.EvdaBex.TimedLock.Lock(m_dcbps))
+            using (Dorneno.DornenoApp.TimedLock.Lock(m_dcbps))
             {
                 m_dcbps.StartedBackgroundProcess.OnServiceStop();
             }

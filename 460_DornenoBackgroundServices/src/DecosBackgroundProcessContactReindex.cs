@@ -3,10 +3,10 @@ using System.Collections;
 using System.Data;
 using System.Diagnostics;
 
-using Decos.DecosApp;
-using Decos.DecosApp.Db;
+using Dorneno.DornenoApp;
+using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
-using Decos.DecosRpt;
+using Dorneno.DornenoRpt;
 
 namespace Dorneno.BackgroundServices
 {
@@ -14,7 +14,7 @@ namespace Dorneno.BackgroundServices
 	/// Renumbers contact persons per case file and per contact container; each group is numbered
 	/// from 1 in creation order.
 	/// </summary>
-	internal class DecosBackgroundProcessContactReindex : DecosBackgroundProcess 
+	internal class DecosBackgroundProcessContactReindex : DornenoBackgroundProcess 
 	{
 		private string m_sReindexingStatusMessage = string.Empty;
 		public override void Work()
@@ -29,7 +29,7 @@ namespace Dorneno.BackgroundServices
 				}
 
 				SetStartTime();
-				m_App = CreateDecosApp(this.GetName());
+				m_App = CreateDornenoApp(this.GetName());
 
 				StatusPercentage = 0;
 				ReindexContacts();
@@ -90,7 +90,7 @@ namespace Dorneno.BackgroundServices
 						{
 							break;
 						}
-						sItemKey = DecosGlobal.ConvertNullAndTrim(oRw["ITEM_KEY"]);
+						sItemKey = DornenoGlobal.ConvertNullAndTrim(oRw["ITEM_KEY"]);
 						oContact.ItemKey = sItemKey;
 
 						//See if we're processing a new file
@@ -111,7 +111,7 @@ namespace Dorneno.BackgroundServices
 								//See if we already found the file's contact
 								if (htContactOnContainer.Contains(sTokenOnItemFile)) 
 								{
-									sTokenTextOnItemFile = DecosGlobal.ConvertNullAndTrim(htContactOnContainer[sTokenOnItemFile]);
+									sTokenTextOnItemFile = DornenoGlobal.ConvertNullAndTrim(htContactOnContainer[sTokenOnItemFile]);
 								}
 								else 
 								{
@@ -162,7 +162,7 @@ namespace Dorneno.BackgroundServices
 						lSeq++;
 
 						//Update statusbar
-						StatusText = m_sReindexingStatusMessage.Replace("%1",DecosGlobal.ConvertNumToStr(iProcessed));
+						StatusText = m_sReindexingStatusMessage.Replace("%1",DornenoGlobal.ConvertNumToStr(iProcessed));
 						// The first pass fills 0 to 50 percent: 10 of 40 rows gives 12.
 						StatusPercentage = (iProcessed * 50)/(Ds.Tables["CONTACTITEM"].Rows.Count);
 						iProcessed++;
@@ -198,7 +198,7 @@ namespace Dorneno.BackgroundServices
 							}
 						}
 						//Update statusbar
-						StatusText = m_sReindexingStatusMessage.Replace("%1",DecosGlobal.ConvertNumToStr(iProcessed));
+						StatusText = m_sReindexingStatusMessage.Replace("%1",DornenoGlobal.ConvertNumToStr(iProcessed));
 						// The second pass fills 50 to 100 percent: 5 of 20 containers gives 62.
 						StatusPercentage = (iStatusCount * 50)/(Ds.Tables["CONTACTITEM"].Rows.Count)+50;
 						iStatusCount++;

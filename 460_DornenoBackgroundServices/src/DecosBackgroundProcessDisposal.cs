@@ -8,11 +8,11 @@ using System.Collections;
 using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.security;
 
-using Decos.DecosApp;
-using Decos.DecosApp.Users;
+using Dorneno.DornenoApp;
+using Dorneno.DornenoApp.Users;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Decos.DecosRpt;
+using Dorneno.DornenoRpt;
 using Dorneno.ManagementReports;
 using Dorneno.ADFS;
 using System.Timers;
@@ -24,7 +24,7 @@ namespace Dorneno.BackgroundServices
     /// Runs one action on a disposal list, chosen by the Action parameter; SIGN keeps the job alive
     /// until the signing tool writes its status file.
     /// </summary>
-    public class DecosBackgroundProcessDisposal : DecosBackgroundProcess
+    public class DecosBackgroundProcessDisposal : DornenoBackgroundProcess
     {
         private string m_sAction = string.Empty;
         
@@ -65,10 +65,10 @@ namespace Dorneno.BackgroundServices
             try
             {
                 //To work this needs an decos app
-                m_App = CreateDecosApp(this.GetName());
+                m_App = CreateDornenoApp(this.GetName());
                 // Admin mode gives the job full privileges regardless of the requesting user.
                 m_App.IsAdminApp = true;     // Make sure we have full privs
-                m_App.User = new DecosUser(m_App, this.User);
+                m_App.User = new DornenoUser(m_App, this.User);
                 m_App.SetFormatLanguage(m_App.User.Language);
 
                 SetStartTime();
@@ -210,8 +210,8 @@ namespace Dorneno.BackgroundServices
                             if (!this.OpenOutputFileWithoutDDC(sOutputPath, true))
                             {
                                 this.OutputAction = "OPENURLWITHDDC";
-                                this.Output = "Decos-" + DecosGlobal.TimestampString() + ".ddc?DDCAction=open&FilePath=DESTRUCTIONLISTROOT&FileName=" + System.IO.Path.GetFileName(sOutputPath)
-                                    + "&AccessToken=" + this.GetAccessToken(DecosGlobal.AssemblePath("DESTRUCTIONLISTROOT", System.IO.Path.GetFileName(sOutputPath)));
+                                this.Output = "Decos-" + DornenoGlobal.TimestampString() + ".ddc?DDCAction=open&FilePath=DESTRUCTIONLISTROOT&FileName=" + System.IO.Path.GetFileName(sOutputPath)
+                                    + "&AccessToken=" + this.GetAccessToken(DornenoGlobal.AssemblePath("DESTRUCTIONLISTROOT", System.IO.Path.GetFileName(sOutputPath)));
                             }
                             break;
                         }
@@ -224,8 +224,8 @@ namespace Dorneno.BackgroundServices
                                 if (!this.OpenOutputFileWithoutDDC(sOutputPath, true))
                                 {
                                     this.OutputAction = "OPENURLWITHDDC";
-                                    this.Output = "Decos-" + DecosGlobal.TimestampString() + ".ddc?DDCAction=open&FilePath=DESTRUCTIONLISTROOT&FileName=" + System.IO.Path.GetFileName(sOutputPath)
-                                        + "&AccessToken=" + this.GetAccessToken(DecosGlobal.AssemblePath("DESTRUCTIONLISTROOT", System.IO.Path.GetFileName(sOutputPath)));
+                                    this.Output = "Decos-" + DornenoGlobal.TimestampString() + ".ddc?DDCAction=open&FilePath=DESTRUCTIONLISTROOT&FileName=" + System.IO.Path.GetFileName(sOutputPath)
+                                        + "&AccessToken=" + this.GetAccessToken(DornenoGlobal.AssemblePath("DESTRUCTIONLISTROOT", System.IO.Path.GetFileName(sOutputPath)));
                                 }
                             }
                             else
@@ -273,7 +273,7 @@ namespace Dorneno.BackgroundServices
                         StatusText = "Done";
                     }
                     Done = true;
-                    Dorneno.DecosApp.BgRequest.SetProcessedTimestamp(m_App, this.StandardParameters.BgRequestKey);
+                    Dorneno.DornenoApp.BgRequest.SetProcessedTimestamp(m_App, this.StandardParameters.BgRequestKey);
                 }
 
                 //A sign request doesn't end here, it'll re-attach to this object once the DDCSign.exe has finished
@@ -302,9 +302,9 @@ namespace Dorneno.BackgroundServices
             {
                 string sNewFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sFilePath), "{0}-" + System.IO.Path.GetFileName(sFilePath));
                 //First do a recursive delete of all previous versions.
-                System.IO.DecosFso.DeleteFile(string.Format(sNewFilePath, '*'));
+                System.IO.DornenoFso.DeleteFile(string.Format(sNewFilePath, '*'));
                 //Now create a new copy
-                sFilePath = string.Format(sNewFilePath, DecosGlobal.TimestampString());
+                sFilePath = string.Format(sNewFilePath, DornenoGlobal.TimestampString());
                 System.IO.File.Copy(sFile, sFilePath);
             }
             return sFilePath;
@@ -318,7 +318,7 @@ namespace Dorneno.BackgroundServices
 
         private DateTime GetPdfTimestamp()
         {
-            return EvdaBex.DecosFSO.GetLastWriteTime(m_itDisposal.DestructionListPdf);
+            return EvdaBex.DornenoFSO.GetLastWriteTime(m_itDisposal.DestructionListPdf);
         }
 
         public override string GetName()

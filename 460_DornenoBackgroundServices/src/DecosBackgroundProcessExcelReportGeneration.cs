@@ -2,15 +2,15 @@ using System;
 using System.Xml;
 using System.Diagnostics;
 
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Decos.DecosRpt;
+using Dorneno.DornenoRpt;
 
 using Dorneno.WorksheetReport;
 
 namespace Dorneno.BackgroundServices
 {
-    public class DecosBackgroundProcessExcelReportGeneration : DecosBackgroundProcess
+    public class DecosBackgroundProcessExcelReportGeneration : DornenoBackgroundProcess
     {
         private string m_sKey = string.Empty;
 
@@ -34,7 +34,7 @@ namespace Dorneno.BackgroundServices
         {
             if (this.m_App == null)
             {
-                m_App = CreateDecosApp(this.GetName());
+                m_App = CreateDornenoApp(this.GetName());
             }
 
             SetDecosAppParameters();
@@ -95,10 +95,10 @@ namespace Dorneno.BackgroundServices
                         if (m_sKey.Length > 0 && sOutputPath.Length > 0)
                         {
                             sOutputFilename = System.IO.Path.GetFileName(sOutputPath);
-                            sOutputDirectory = DecosFSO.GetDirectoryName(sOutputPath);
+                            sOutputDirectory = DornenoFSO.GetDirectoryName(sOutputPath);
 
                             ExcelReportMain mng = new ExcelReportMain(m_App);
-                            m_App.Item.onProgressChanged += new Dorneno.DecosApp.Item.ProgressChanged(OnGenerateExcelReport);
+                            m_App.Item.OnProgressChanged += new Dorneno.DornenoApp.Item.ProgressChanged(OnGenerateExcelReport);
                             if (mng != null)
                             {
                                 System.Diagnostics.Trace.WriteLine("DecosBackgroundProcessExcelReportGeneration: Processing...");
@@ -110,7 +110,7 @@ namespace Dorneno.BackgroundServices
                             this.StatusText = "DONE";
                             this.OutputAction = "OPENURLWITHDDC";
                             m_App.Config.ToShortDecosPath(ref sOutputDirectory, false);
-                            string url = "DecosDC.ddc?DDCAction=open&FilePath=" + sOutputDirectory + "&FileName=" + DecosGlobal.UrlEncode(sOutputFilename);
+                            string url = "DecosDC.ddc?DDCAction=open&FilePath=" + sOutputDirectory + "&FileName=" + DornenoGlobal.UrlEncode(sOutputFilename);
                             if (string.Compare(sAction, "EDIT", true) == 0)
                             {
                                 url += "&ExcelReportAction=EDIT";
@@ -120,7 +120,7 @@ namespace Dorneno.BackgroundServices
                                 url += "&ReadOnly=1&ExcelReportAction=SHOW";
                             }
 
-                            url += "&AccessToken=" + this.GetAccessToken(DecosGlobal.AssemblePath(sOutputDirectory, sOutputFilename));
+                            url += "&AccessToken=" + this.GetAccessToken(DornenoGlobal.AssemblePath(sOutputDirectory, sOutputFilename));
                             this.Output = url + "&decos.ddc";
                             // Pipe-separated fields read by the status page; CLOSEME=1 closes it.
                             this.StatusAdditionalInfo = "CLOSEME=1|OUTPUTACTION=" + this.OutputAction + "|OUTPUTURL=" + this.Output + "|ITEMKEY=" + this.m_sKey;
@@ -171,7 +171,7 @@ namespace Dorneno.BackgroundServices
                     }
                     else if (IsInsideFolder(m_App.Config.DotRoot, sFileName))
                     {
-                        sOutputPath = DecosGlobal.AssemblePath(m_App.Config.DotRoot, sFileName);
+                        sOutputPath = DornenoGlobal.AssemblePath(m_App.Config.DotRoot, sFileName);
                     }
                 }
                 else if (string.Compare(sAction, "SHOW", true) == 0)
@@ -194,17 +194,17 @@ namespace Dorneno.BackgroundServices
                         string sTempFile = System.IO.Path.GetFileNameWithoutExtension(sFileName) + "-" + sDateAdd + System.IO.Path.GetExtension(sFileName);
 
                         // Create directory under merge folder to store the temp file
-                        string sTempDirPath = DecosGlobal.AssemblePath(DecosGlobal.AssemblePath(m_App.Config.CommonPath, "~MERGE"), User);
-                        if (!DecosFSO.DirectoryExists(sTempDirPath))
+                        string sTempDirPath = DornenoGlobal.AssemblePath(DornenoGlobal.AssemblePath(m_App.Config.CommonPath, "~MERGE"), User);
+                        if (!DornenoFSO.DirectoryExists(sTempDirPath))
                         {
-                            DecosFSO.CreateDirectory(sTempDirPath);
+                            DornenoFSO.CreateDirectory(sTempDirPath);
                         }
 
                         // Set source and destination paths for copy
-                        string sTempFilePath = DecosGlobal.AssemblePath(sTempDirPath, sTempFile);
+                        string sTempFilePath = DornenoGlobal.AssemblePath(sTempDirPath, sTempFile);
 
                         // Do the copy
-                        DecosFSO.CopyFile(DecosGlobal.AssemblePath(m_App.Config.DotRoot, sFileName), sTempFilePath);
+                        DornenoFSO.CopyFile(DornenoGlobal.AssemblePath(m_App.Config.DotRoot, sFileName), sTempFilePath);
                         sOutputPath = sTempFilePath;
                     }
                 }
@@ -261,7 +261,7 @@ namespace Dorneno.BackgroundServices
                 m_xd.LoadXml(Parameters);
                 m_sKey = m_xd.ChildNodes[0].ChildNodes[0].Attributes["ITEM_KEY"].Value;
 
-                DecosRpt.DecosRpt x = new DecosRpt.DecosRpt(m_App);
+                DornenoRpt.DornenoRpt x = new DornenoRpt.DornenoRpt(m_App);
                 x.Key = m_sKey;
 
                 this.StatusFilePath = x.StatusFilePath;
@@ -282,11 +282,11 @@ namespace Dorneno.BackgroundServices
                 // The description is built once and cached; on failure the base text is returned.
                 if (m_sReportDescription.Length == 0 && m_sKey.Length > 0)
                 {
-                    DecosRpt.DecosRpt x = new DecosRpt.DecosRpt(m_App);
+                    DornenoRpt.DornenoRpt x = new DornenoRpt.DornenoRpt(m_App);
                     x.Key = m_sKey;
 
                     m_sReportDescription = base.ToString()
-                        + " [" + DecosGlobal.ConvertNullAndTrim(x.ReportItem.ItemDataRow["TEXT1"]) + "]";
+                        + " [" + DornenoGlobal.ConvertNullAndTrim(x.ReportItem.ItemDataRow["TEXT1"]) + "]";
                 }
 
                 if (m_sReportDescription.Length > 0)

@@ -4,8 +4,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Collections;
 
-using Decos.DecosApp;
-using Decos.DecosApp.Db;
+using Dorneno.DornenoApp;
+using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 
 namespace Dorneno.BackgroundServices
@@ -15,7 +15,7 @@ namespace Dorneno.BackgroundServices
     /// as each scan item's memo.
     /// </summary>
     public class
-        DecosBackgroundProcessOCRReindex : DecosBackgroundProcess
+        DecosBackgroundProcessOCRReindex : DornenoBackgroundProcess
     {
         public override void Work()
         {
@@ -23,7 +23,7 @@ namespace Dorneno.BackgroundServices
             {
                 this.SetStartTime();
 
-                m_App = this.CreateDecosApp(this.GetName());
+                m_App = this.CreateDornenoApp(this.GetName());
                 m_App.User.LoadUserData(this.User);
                 m_App.Audit.Data.WriteAuditRecord(
                     "REINDEXOCR", String.Empty);
@@ -46,14 +46,14 @@ namespace Dorneno.BackgroundServices
 
                 string text = string.Empty;
 
-                DecosOcr decosOCr = new DecosOcr(m_App);
+                DornenoOcr decosOCr = new DornenoOcr(m_App);
 
                 // Process every blob
                 for (int c = 0; c < docItems.Tables[0].Rows.Count; ++c)
                 {
                     // Abort is checked once per blob, so a blob that has started is finished
                     // before the loop stops.
-                    if (ProcessState == DecosBackgroundProcess.BackgroundProcessState.AbortProcess)
+                    if (ProcessState == DornenoBackgroundProcess.BackgroundProcessState.AbortProcess)
                         break;
 
                     DataRow blobItem = docItems.Tables[0].Rows[c];
@@ -61,8 +61,8 @@ namespace Dorneno.BackgroundServices
                     ds = new DataSet();
 
                     // SUBJECT2 holds the blob's file path relative to the scan root.
-                    string blobPath = Path.Combine(m_App.Config.ScanRoot, DecosGlobal.ConvertNullAndTrim(blobItem["SUBJECT2"]));
-                    string parentItemKey = DecosGlobal.ConvertNullAndTrim(blobItem["ITEM_KEY"]);
+                    string blobPath = Path.Combine(m_App.Config.ScanRoot, DornenoGlobal.ConvertNullAndTrim(blobItem["SUBJECT2"]));
+                    string parentItemKey = DornenoGlobal.ConvertNullAndTrim(blobItem["ITEM_KEY"]);
 
                     // 33
                     m_App.DataConn.SqlQuery(
@@ -81,13 +81,13 @@ namespace Dorneno.BackgroundServices
                         // Extract the Tiff
                         string sTempFile = EvtaDorFile.GetTempFileName(m_App.Config.TempPath, ".tif");
 
-                        if (DecosFSO.ExtractTiff(blobPath, iPage, sTempFile))
+                        if (DornenoFSO.ExtractTiff(blobPath, iPage, sTempFile))
                         {
                             if (File.Exists(sTempFile))
                             {
                                 text = String.Empty;
 
-                                if (DecosGlobal.IsPDF(sTempFile))
+                                if (DornenoGlobal.IsPDF(sTempFile))
                                 {
                                     // The extracted file keeps a .tif name even when its content
                                     // is PDF, so it is renamed before PDF recognition. The whole
@@ -95,7 +95,7 @@ namespace Dorneno.BackgroundServices
                                     // as well.
                                     string sTempPDFFile = sTempFile.ToLower().Replace(".tif", ".pdf");
 
-                                    System.IO.DecosFso.MoveFile(sTempFile, sTempPDFFile);
+                                    System.IO.DornenoFso.MoveFile(sTempFile, sTempPDFFile);
                                     sTempFile = sTempPDFFile;
 
                                     text = decosOCr.OcrPdf(sTempFile);
@@ -106,7 +106,7 @@ namespace Dorneno.BackgroundServices
                                 }
 
                                 m_App.Item.SetItemMemo(
-                                    DecosGlobal.ConvertNullAndTrim(scanItem["ITEM_KEY"]),
+                                    DornenoGlobal.ConvertNullAndTrim(scanItem["ITEM_KEY"]),
                                     text
                                     );
 
@@ -153,7 +153,7 @@ namespace Dorneno.BackgroundServices
                         }
                     }
 
-                    string sBlobKey = DecosGlobal.ConvertNullAndTrim(blobItem["ITEM_KEY"]);
+                    string sBlobKey = DornenoGlobal.ConvertNullAndTrim(blobItem["ITEM_KEY"]);
                     if (sBlobKey.Length > 0)
                     {
                         // Update timestamp ...

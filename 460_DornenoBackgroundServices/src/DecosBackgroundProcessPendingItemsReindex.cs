@@ -7,7 +7,7 @@ namespace Dorneno.BackgroundServices
     /// Rebuilds workflow pending-item data in a fixed sequence of steps. The percentages are fixed
     /// milestones reached after each step, not measured progress.
     /// </summary>
-    public class DecosBackgroundProcessPendingItemsReindex : DecosBackgroundProcess
+    public class DecosBackgroundProcessPendingItemsReindex : DornenoBackgroundProcess
     {
         public override void Work()
         {
@@ -15,7 +15,7 @@ namespace Dorneno.BackgroundServices
             {
                 this.SetStartTime();
 
-                m_App = this.CreateDecosApp(this.GetName());
+                m_App = this.CreateDornenoApp(this.GetName());
                 m_App.User.LoadUserData(this.User);
                 m_App.Audit.Data.WriteAuditRecord(
                     "REINDEXPENDINGITEMS", String.Empty);

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 
 namespace Dorneno.BackgroundServices
@@ -10,7 +10,7 @@ namespace Dorneno.BackgroundServices
     /// Builds an access-rights report and hands the resulting file to the client as a stream.
     /// </summary>
     public class
-        DecosBackgroundProcessPrintRights : DecosBackgroundProcess
+        DecosBackgroundProcessPrintRights : DornenoBackgroundProcess
     {
         /// <summary>
         /// base(false) is passed the same way as in the scan page processor; its meaning lies in
@@ -28,7 +28,7 @@ namespace Dorneno.BackgroundServices
         {
             try
             {
-                m_App = this.CreateDecosApp(this.GetName());
+                m_App = this.CreateDornenoApp(this.GetName());
                 m_App.User.LoadUserData(this.User);
 
                 this.StatusText = "PRINTRIGHTS";
@@ -43,7 +43,7 @@ namespace Dorneno.BackgroundServices
                 // indexes 0 to 3.
                 if (this.m_sParameters.Length > 4)
                 {
-                    m_App.Item.onProgressChanged += new Item.ProgressChanged(this.OnPrintRights);
+                    m_App.Item.OnProgressChanged += new Item.ProgressChanged(this.OnPrintRights);
                     m_sReportName = objReport.PrintRights(
                         m_App.Config.CommonPath,
                         this.m_sParameters[4],

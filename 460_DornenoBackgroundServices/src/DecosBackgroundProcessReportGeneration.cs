@@ -1,7 +1,7 @@
 using System;
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Decos.DecosRpt;
+using Dorneno.DornenoRpt;
 
 namespace Dorneno.BackgroundServices
 {
@@ -11,7 +11,7 @@ namespace Dorneno.BackgroundServices
     /// and LayoutType (overview report type)
     /// </summary>
     internal class
-        DecosBackgroundProcessReportGeneration : DecosBackgroundProcess
+        DecosBackgroundProcessReportGeneration : DornenoBackgroundProcess
     {
         /// <summary>
         /// Parameters are
@@ -24,7 +24,7 @@ namespace Dorneno.BackgroundServices
             {
                 SetStartTime();
 
-                m_App = this.CreateDecosApp(this.GetName());
+                m_App = this.CreateDornenoApp(this.GetName());
                 SetDecosAppParameters();
                 string[] arrParameters = null;
                 WriteToProfiler("Parameters: " + Parameters, "Work");
@@ -39,20 +39,20 @@ namespace Dorneno.BackgroundServices
                         // For example, "5_1_DISPOSALLISTEXPORT" gives the layout type 5, forced
                         // HTML and a disposal-list export.
                         string[] layoutType = arrParameters[1].Split('_');
-                        DecosRptLayout.DecosLayoutType decosLayoutType = (DecosRptLayout.DecosLayoutType)DecosGlobal.ConvertStrToNum(layoutType[0]);
+                        DornenoRptLayout.DornenoLayoutType decosLayoutType = (DornenoRptLayout.DornenoLayoutType)DornenoGlobal.ConvertStrToNum(layoutType[0]);
                         WriteToProfiler("Report Type: " + decosLayoutType.ToString(), "Work");
                         string tempRoot = arrParameters[2];
                         WriteToProfiler("Temp Report Root: " + tempRoot, "Work");
 
                         using (Report objReport = new Report(m_App, reportKey, decosLayoutType, tempRoot))
                         {
-                            if (decosLayoutType == DecosRptLayout.DecosLayoutType.WorkSheetReport || decosLayoutType == DecosRptLayout.DecosLayoutType.MailMergeDocument)
+                            if (decosLayoutType == DornenoRptLayout.DornenoLayoutType.WorkSheetReport || decosLayoutType == DornenoRptLayout.DornenoLayoutType.MailMergeDocument)
                             {
                                 // The second layout part is read only for worksheet and mail-merge
                                 // layouts.
                                 if (layoutType.Length > 1)
                                 {
-                                    objReport.ForceHtmlOverview = DecosGlobal.ConvertNullToBool(layoutType[1]);
+                                    objReport.ForceHtmlOverview = DornenoGlobal.ConvertNullToBool(layoutType[1]);
                                 }
                             }
                             objReport.StatusChanged += new Report.StatusChangedEventHandler(OnCreateReportProgressChanged);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Decos.TorraDex;
 
@@ -12,7 +12,7 @@ namespace Dorneno.BackgroundServices
     /// Process the ScanPage, This is a replace fuction for all the Link/Unlink and other "ScanPages Functions".
     /// </summary>
     internal class
-        DecosBackgroundProcessScanPageProcessor : DecosBackgroundProcess
+        DecosBackgroundProcessScanPageProcessor : DornenoBackgroundProcess
     {
         /// <summary>
         /// Caches the ToString description after the first call.
@@ -30,7 +30,7 @@ namespace Dorneno.BackgroundServices
         {
             // The app is created in the constructor, not in Work, because BuildStatusURL uses it
             // before Work runs.
-            m_App = this.CreateDecosApp(this.GetName());
+            m_App = this.CreateDornenoApp(this.GetName());
             this.UseOperationIDAsProcessID = true;
             this.StoreProgressToFile = true;
         }
@@ -45,21 +45,21 @@ namespace Dorneno.BackgroundServices
                 // Status ID's to display on the frontend
                 StatusAdditionalInfo = String.Empty;
                 SetStartTime();
-                m_App.Item.onProgressChanged += new Item.ProgressChanged(this.OnScanPageProgressChange);
+                m_App.Item.OnProgressChanged += new Item.ProgressChanged(this.OnScanPageProgressChange);
                 WriteToProfiler("Starting Scan link processor with parameters:" + Parameters, "Work");
                 // The XML parameters are DOCUMENTITEMKEY, ACTION, TARGETID, TOTALPAGES,
                 // SELECTEDNODES, SOURCEID and CREATESCANCOPY.
                 if ((this.Parameters.Length > 0)) 
                 {
-                    string sDocumentItemKey = DecosGlobal.ConvertNullAndTrim(
+                    string sDocumentItemKey = DornenoGlobal.ConvertNullAndTrim(
                         GetParameterFromXml("DOCUMENTITEMKEY"));
-                    string sAction = DecosGlobal.ConvertNullAndTrim(
+                    string sAction = DornenoGlobal.ConvertNullAndTrim(
                         GetParameterFromXml("ACTION"));
-                    string sTargetID = DecosGlobal.ConvertNullAndTrim(
+                    string sTargetID = DornenoGlobal.ConvertNullAndTrim(
                         GetParameterFromXml("TARGETID"));
-                    int totalPages = DecosGlobal.ConvertNullToInt32(
+                    int totalPages = DornenoGlobal.ConvertNullToInt32(
                         GetParameterFromXml("TOTALPAGES"));
-                    string sSelectedNodes = DecosGlobal.ConvertNullAndTrim(
+                    string sSelectedNodes = DornenoGlobal.ConvertNullAndTrim(
                         GetParameterFromXml("SELECTEDNODES"));
 
                     // SPROCESSONDEMAND is the only action that runs without any selected nodes.
@@ -89,7 +89,7 @@ namespace Dorneno.BackgroundServices
                         }
                         else if (sResult.StartsWith("ALERT|"))
                         {
-                            StatusAdditionalInfo = "CLOSEME=" + DecosGlobal.JSEscape(sResult.Substring(6, sResult.Length - 6)) + "|ERROR=0";
+                            StatusAdditionalInfo = "CLOSEME=" + DornenoGlobal.JSEscape(sResult.Substring(6, sResult.Length - 6)) + "|ERROR=0";
                             success = false;
                         }
 
@@ -149,8 +149,8 @@ namespace Dorneno.BackgroundServices
         {
             try
             {
-                string sSourceID = DecosGlobal.ConvertNullAndTrim(GetParameterFromXml("SOURCEID"));
-                bool createScanCopy = DecosGlobal.ConvertNullToBool(GetParameterFromXml("CREATESCANCOPY"));
+                string sSourceID = DornenoGlobal.ConvertNullAndTrim(GetParameterFromXml("SOURCEID"));
+                bool createScanCopy = DornenoGlobal.ConvertNullToBool(GetParameterFromXml("CREATESCANCOPY"));
 
                 // build array from itemkey1|itemkey2|itemkey3 ... -> selectedKeys[i] = itemkeyi
                 string[] selectedKeys = new string[0];
@@ -193,7 +193,7 @@ namespace Dorneno.BackgroundServices
 
                             if (sValidPath.Length > 0)
                             {
-                                return "ALERT|" + DecosGlobal.JSEscape(sValidPath);
+                                return "ALERT|" + DornenoGlobal.JSEscape(sValidPath);
                             }
 
                             if (linkedScans.Count > 0)
@@ -330,7 +330,7 @@ namespace Dorneno.BackgroundServices
             WriteToProfiler("Status Changed: " + (iProgress + 1).ToString() + " " + sStatus, "OnScanPageProgrssChange");
             if (sStatus.Length > 0)
             {
-                this.StatusMessage = DecosGlobal.JSEscape(sStatus);
+                this.StatusMessage = DornenoGlobal.JSEscape(sStatus);
                 this.StatusText = sStatus;
             }
 
@@ -363,9 +363,9 @@ namespace Dorneno.BackgroundServices
                 StatusURL = this.m_App.Item.GetStatusFileHTMLURL(sDocumenItemKey);
                 OperationID = sDocumenItemKey + "-" + User;
                 //Make sure that the previous status file is deleted.
-                if (DecosFSO.FileExists(StatusFilePath))
+                if (DornenoFSO.FileExists(StatusFilePath))
                 {
-                    DecosFSO.DeleteFile(StatusFilePath);
+                    DornenoFSO.DeleteFile(StatusFilePath);
                 }
             }
             catch (Exception ex)
@@ -381,9 +381,9 @@ namespace Dorneno.BackgroundServices
             {
                 if (m_sReportDescription.Length == 0)
                 {
-                    string sAction = DecosGlobal.ConvertNullAndTrim(GetParameterFromXml("ACTION"));
+                    string sAction = DornenoGlobal.ConvertNullAndTrim(GetParameterFromXml("ACTION"));
                     // Built only once; an empty description would be rebuilt on the next call.
-                    int totalPages = (int) DecosGlobal.ConvertNullToInt32(GetParameterFromXml("TOTALPAGES"));
+                    int totalPages = (int) DornenoGlobal.ConvertNullToInt32(GetParameterFromXml("TOTALPAGES"));
                     m_sReportDescription = base.ToString() + " [" + sAction + ": " + totalPages.ToString() + " pages]";
                 }
 

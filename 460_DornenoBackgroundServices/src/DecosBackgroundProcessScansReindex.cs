@@ -2,8 +2,8 @@ using System;
 using System.Data;
 using System.Diagnostics;
 
-using Decos.DecosApp;
-using Decos.DecosApp.Db;
+using Dorneno.DornenoApp;
+using Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 
 namespace Dorneno.BackgroundServices
@@ -13,7 +13,7 @@ namespace Dorneno.BackgroundServices
     /// scan groups for documents that have flagged TIFF blobs.
     /// </summary>
     public class
-        DecosBackgroundProcessScansReindex : DecosBackgroundProcess
+        DecosBackgroundProcessScansReindex : DornenoBackgroundProcess
     {
         public override void Work()
         {
@@ -21,7 +21,7 @@ namespace Dorneno.BackgroundServices
             {
                 this.SetStartTime();
 
-                m_App = this.CreateDecosApp(this.GetName());
+                m_App = this.CreateDornenoApp(this.GetName());
                 m_App.User.LoadUserData(this.User);
                 m_App.Audit.Data.WriteAuditRecord(
                     "REINDEXSCANS", String.Empty);
@@ -107,7 +107,7 @@ namespace Dorneno.BackgroundServices
                         this.StatusPercentage = System.Convert.ToInt32(45f + (iIndex * (100 - 45)) / (float)iCount);
                         iIndex++;
 
-                        m_App.Blob.UpdateScanGroups(DecosGlobal.ConvertNullAndTrim(r[0]));
+                        m_App.Blob.UpdateScanGroups(DornenoGlobal.ConvertNullAndTrim(r[0]));
                     }
                 }
 

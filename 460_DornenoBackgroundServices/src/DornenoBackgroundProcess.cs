@@ -533,7 +533,7 @@ namespace Dorneno.BackgroundServices
 								tsElapsed.Minutes.ToString("00") + ":" +
 								tsElapsed.Seconds.ToString("00");
 						}
-						using (EvdaBex.TimedLock.Lock(StatusNode))
+						using (DornenoApp.TimedLock.Lock(StatusNode))
 						{
 							StatusNode.Attributes.GetNamedItem("progress").Value = value.ToString();
 							StatusNode.Attributes.GetNamedItem("eta").Value = eta;
@@ -707,7 +707,7 @@ namespace Dorneno.BackgroundServices
 			{
 				if (StatusNode != null)
 				{
-					using (EvdaBex.TimedLock.Lock(StatusNode))
+					using (DornenoApp.TimedLock.Lock(StatusNode))
 					{
 						StatusNode.Attributes.GetNamedItem(sAttributeName).Value = (bConvertToUpper ? DornenoGlobal.ConvertNullAndTrim(sValue).ToUpper() : DornenoGlobal.ConvertNullAndTrim(sValue));
 					}

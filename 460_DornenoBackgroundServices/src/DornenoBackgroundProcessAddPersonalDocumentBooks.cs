@@ -16,7 +16,7 @@ namespace Dorneno.BackgroundServices
 				// Uses the overload that does not load the user's data.
 				m_App = this.CreateDornenoApp(this.GetName());
 				DornenoApp.Item item = new DornenoApp.Item(m_App);
-				item.onProgressChanged += new DornenoApp.Item.ProgressChanged(OnAddPersonalDocumentBooksProgressChanged);
+				item.OnProgressChanged += new DornenoApp.Item.ProgressChanged(OnAddPersonalDocumentBooksProgressChanged);
 				item.CreatePersonalDocumentBook();
 				// Done is set only on success. When an exception occurs it is logged and Done
 				// stays false.

@@ -2,17 +2,12 @@ using System;
 using System.Xml;
 using System.Diagnostics;
 
-using Dorneno.ML.LogCheck;
-using Dorneno.ML.LogCheck.DORRITIA;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoRpt;
-using Dorneno.Geo.Configuration;
-using Dorneno.BAG.Common;
 using Dorneno.Signing.Common;
 using Dorneno.SigningService.Client;
-using BAG.Client;
 
 namespace Dorneno.BackgroundServices
 {

@@ -3,15 +3,10 @@ using System.IO;
 using System.Xml;
 using System.Diagnostics;
 
-using Dorneno.ML.LogCheck;
-using Dorneno.ML.LogCheck.DORRITIA;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
-using Dorneno.Geo.Configuration;
-using Dorneno.BAG.Common;
 using Dorneno.Signing.Common;
 using Dorneno.SigningService.Client;
-using BAG.Client;
 
 namespace Dorneno.BackgroundServices
 {
@@ -47,7 +42,7 @@ namespace Dorneno.BackgroundServices
                 if (Parameters.Length > 0)
                 {
                     m_sParameters = Parameters.Split('|');
-                    m_App.Item.onProgressChanged += OnGenerateAuditReport;
+                    m_App.Item.OnProgressChanged += OnGenerateAuditReport;
 
                     m_App.Audit.Data.WriteAuditRecord("AUDITTRAIL", string.Empty); 
                     m_App.Audit.Data.AddAuditData("Parameters", Parameters, null, null);

@@ -3,16 +3,11 @@ using System.IO;
 using System.Threading;
 using System.Diagnostics;
 
-using Dorneno.ML.LogCheck;
-using Dorneno.ML.LogCheck.DORRITIA;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
-using Dorneno.Geo.Configuration;
-using Dorneno.BAG.Common;
 using Dorneno.Signing.Common;
 using Dorneno.SigningService.Client;
-using BAG.Client;
 
 namespace Dorneno.BackgroundServices
 {

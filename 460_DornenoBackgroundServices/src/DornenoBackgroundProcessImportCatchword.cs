@@ -49,7 +49,7 @@ namespace Dorneno.BackgroundServices
 
                         DornenoCatchwordTerm ctw = new DornenoCatchwordTerm(m_App);
 
-                        m_App.Item.onProgressChanged += new Dorneno.DornenoApp.Item.ProgressChanged(OnCatchwordTermsUpdated);
+                        m_App.Item.OnProgressChanged += new Dorneno.DornenoApp.Item.ProgressChanged(OnCatchwordTermsUpdated);
                         ctw.ImportRelations = m_bImportRelations;
 
 						switch (m_sAction)

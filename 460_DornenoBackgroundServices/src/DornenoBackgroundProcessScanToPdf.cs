@@ -38,7 +38,7 @@ namespace Dorneno.BackgroundServices
                     bool bHasDDC = DornenoGlobal.ConvertNullToBool(this.GetParameterFromXml("HASDDC"));
                     if (sBlobKey.Length > 0)
                     {
-                        m_App.Item.onProgressChanged += new DornenoApp.Item.ProgressChanged(OnConvertfileProgressChanged);
+                        m_App.Item.OnProgressChanged += new DornenoApp.Item.ProgressChanged(OnConvertfileProgressChanged);
                         IGaltaNiaBlob idiBlob = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sBlobKey, m_App, "BLOB") as IGaltaNiaBlob;
                         if (idiBlob != null
                             && idiBlob.IsScan)

@@ -32,7 +32,7 @@ namespace Dorneno.BackgroundServices
 				//Create audit record for using the option.
 				m_App.Audit.Data.WriteAuditRecord("REINDEXCATCHWORD", string.Empty);
 				DornenoCatchwordTerm dct = new DornenoCatchwordTerm(m_App);
-				m_App.Item.onProgressChanged += new Dorneno.DornenoApp.Item.ProgressChanged(dct_onCatchwordTermsUpdated);
+				m_App.Item.OnProgressChanged += new Dorneno.DornenoApp.Item.ProgressChanged(dct_onCatchwordTermsUpdated);
 				dct.Reindex();
 
 				this.StatusPercentage = 100;

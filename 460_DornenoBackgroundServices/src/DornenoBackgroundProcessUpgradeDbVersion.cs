@@ -25,7 +25,7 @@ namespace Dorneno.BackgroundServices
 
 				this.StatusText = "UPGRADE DATABASE";;
 
-				m_App.Item.onProgressChanged += new Dorneno.DornenoApp.Item.ProgressChanged(OnUpdatingDatabase);
+				m_App.Item.OnProgressChanged += new Dorneno.DornenoApp.Item.ProgressChanged(OnUpdatingDatabase);
 				int iError = m_App.DataConn.UpgradeDbVersion();
 
 				this.OutputAction = "REFRESHPARENT";

@@ -22,7 +22,7 @@ namespace Dorneno.BackgroundServices
                 m_App.User.LoadUserData(User);
                 StatusText = "VERIFYING AND UPDATING DATABASE INDEX";
                 //display percentage completion, only display when installing DornenoOnline since may take a few minutes
-                m_App.Item.onProgressChanged += OnUpdatingDatabaseIndex;
+                m_App.Item.OnProgressChanged += OnUpdatingDatabaseIndex;
                 // Done is set before StatusText so progress reporting still shows the final
                 // outcome. A negative count means the whole run threw.
                 int iCreateDropIndexFaild = VerifyAndUpdateDbIndex();

@@ -62,8 +62,22 @@ namespace System.Management
         public bool IsSynchronized { get { return false; } }
         public object SyncRoot { get { return this; } }
         public void CopyTo(Array array, int index) { ((ICollection)_items).CopyTo(array, index); }
-        public IEnumerator GetEnumerator() { return _items.GetEnumerator(); }
+        public ManagementObjectEnumerator GetEnumerator() { return new ManagementObjectEnumerator(_items); }
+        IEnumerator IEnumerable.GetEnumerator() { return _items.GetEnumerator(); }
         public void Dispose() { }
+
+        public class ManagementObjectEnumerator : IEnumerator, IDisposable
+        {
+            private readonly List<ManagementObject> _list;
+            private int _index = -1;
+
+            internal ManagementObjectEnumerator(List<ManagementObject> list) { _list = list; }
+            public ManagementBaseObject Current { get { return _list[_index]; } }
+            object IEnumerator.Current { get { return Current; } }
+            public bool MoveNext() { return ++_index < _list.Count; }
+            public void Reset() { _index = -1; }
+            public void Dispose() { }
+        }
     }
 
     public class ManagementClass : IDisposable

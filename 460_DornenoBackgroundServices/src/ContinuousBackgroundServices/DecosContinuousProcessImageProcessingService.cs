@@ -7,7 +7,7 @@ using System.Runtime.Remoting.Channels.Tcp;
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 {
-  public class DecosContinuousProcessImageProcessingService : DecosContinuousBackgroundProcess
+  public class DecosContinuousProcessImageProcessingService : DornenoContinuousBackgroundProcess
   {
     private TcpChannel m_tcpChannel;
     private bool m_bChannelRegistered;

@@ -202,9 +202,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
         protected virtual bool IsSingletonTask { get { return true; } } // To disabled set to false in the subclass
 
-        protected EvdaBex.Singleton m_sng;
+        protected DornenoApp.Singleton m_sng;
 
-        protected EvdaBex.Singleton Singleton
+        protected DornenoApp.Singleton Singleton
         {
             get { return m_sng; }
         }
@@ -229,7 +229,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             }
             // The singleton is disposed by the using block when work ends, and m_sng is then
             // cleared, so Singleton is non-null only while work is in progress.
-            var sng = m_sng = new EvdaBex.Singleton(this.Application, this.SingletonTaskId);
+            var sng = m_sng = new DornenoApp.Singleton(this.Application, this.SingletonTaskId);
             using (sng)
             {
                 // Acquire(2) decides whether this job may run now. If it is not acquired, false is
@@ -706,7 +706,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     {
                         // The singleton held by the PID is deleted before the kill, so the next
                         // worker can acquire it without waiting for it to expire.
-                        EvdaBex.Singleton.DeleteSingletonForPID(app, p.Id);
+                        DornenoApp.Singleton.DeleteSingletonForPID(app, p.Id);
                         p.Kill();
 
                         var sMsg = "Terminated duplicate process " + sProcessCmd;

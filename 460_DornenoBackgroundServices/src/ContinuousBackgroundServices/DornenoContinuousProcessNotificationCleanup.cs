@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Diagnostics;   //Trace
 using System.Text;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.Serialization;
 using Microsoft.Win32;
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 {  

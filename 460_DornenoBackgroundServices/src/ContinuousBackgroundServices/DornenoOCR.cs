@@ -5,7 +5,6 @@ using Dorneno.EvdaBex;
 using Dorneno.DornenoFtp;
 using Dorneno.GaltaNia;
 using Dorneno.NortaLia;
-using Dorneno.Geo.Configuration;
 using System;
 using System.Collections;
 using System.Collections.Generic;

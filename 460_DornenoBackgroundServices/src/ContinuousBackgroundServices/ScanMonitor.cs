@@ -11,7 +11,7 @@ using System.Data;
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 {
-  public class ScanMonitor : DecosContinuousBackgroundProcess
+  public class ScanMonitor : DornenoContinuousBackgroundProcess
   {
     private ScanJobMonitor m_ScanJobMonitor;
     private PerfStats m_PerfStats;
@@ -21,7 +21,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
     public override void Initialize()
     {
-      if(SharedDecosOnlineService)
+      if(SharedDornenoOnlineService)
       {
         Trace.WriteLine("Scan Monitor task is performed by DecosOnline service.");
         CanAddService = false;
@@ -40,7 +40,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
     public override void Work()
     {
-      Dorneno.DecosApp.DecosNonce.RemoveOutdatedNonces(Application);
+      Dorneno.DornenoApp.DornenoNonce.RemoveOutdatedNonces(Application);
 
       RemoveEmptyScanSourceDirs();
 
@@ -48,9 +48,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
       // scan job monitor and detector are now embedded
       string sScanSource = Application.Config.ScanSource.Replace("%USER%", "");
-      if(SharedDecosOnlineService && !Directory.Exists(sScanSource))
+      if(SharedDornenoOnlineService && !Directory.Exists(sScanSource))
       {
-        Trace.WriteLine("Scan source directory [" + sScanSource + "] does not exist for DecosOnline customer " + DecosOnlineCustomer);
+        Trace.WriteLine("Scan source directory [" + sScanSource + "] does not exist for DecosOnline customer " + DornenoOnlineCustomer);
         return;
       }
       var od = new OnDemandScanProcess(Application, AdminSection);
@@ -67,9 +67,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
         sw.Start();
 
         bMoreScansInQueue = m_ScanJobMonitor.Work();
-        if(!bMoreScansInQueue && SharedDecosOnlineService)
+        if(!bMoreScansInQueue && SharedDornenoOnlineService)
         {
-          Trace.WriteLine(m_ScanJobMonitor.ScanJobsProcessed + " scan job(s) processed for DecosOnline customer " + DecosOnlineCustomer);
+          Trace.WriteLine(m_ScanJobMonitor.ScanJobsProcessed + " scan job(s) processed for DecosOnline customer " + DornenoOnlineCustomer);
           // only process 1 job at a time for DecosOnline service
           break;
         }
@@ -126,7 +126,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
           m_ProcessData = new SortedDictionary<string, string>();
           m_ProcessData.Add("SCANMONITOR_SCANJOBSPROCESSED", (m_ScanJobMonitor != null) ? m_ScanJobMonitor.ScanJobsProcessed.ToString() : "0");
           m_ProcessData.Add("SCANMONITOR_SCANPAGESPROCESSED", (m_ScanJobMonitor != null) ? m_ScanJobMonitor.ScanPagesProcessed.ToString() : "0");
-          m_ProcessData.Add("SCANMONITOR_STATUSGENERATIONDATE", DecosGlobal.TimestampString(System.DateTime.Now));
+          m_ProcessData.Add("SCANMONITOR_STATUSGENERATIONDATE", DornenoGlobal.TimestampString(System.DateTime.Now));
         }
         catch(System.Exception ex)
         {
@@ -145,12 +145,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
         string sScanSource = Application.Config.ScanSource.Replace("%USER%", string.Empty);
         string inWebScanFolders = GetPipeSeparatedBulkScanUsers();
 
-        string[] aUserDirs = System.IO.DecosFso.GetDirectories(sScanSource, false);
+        string[] aUserDirs = System.IO.DornenoFso.GetDirectories(sScanSource, false);
         bool bRemoveDir = true;
         foreach (string sUserDir in aUserDirs)
         {
           string sQueueDir = Path.Combine(sUserDir, "Queue");
-          if (System.IO.DecosFso.DirectoryExists(sQueueDir))
+          if (System.IO.DornenoFso.DirectoryExists(sQueueDir))
           {
             RemoveEmptyDirAndFiles(sQueueDir);
           }
@@ -179,9 +179,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
     {
       string pipeSeparatedUsers = string.Empty;
       string val = string.Empty;
-      foreach (DataRow ur in EvdaBex.DecosUser.GetBulkScanUsers(Application)?.Tables[0]?.Rows)
+      foreach (DataRow ur in EvdaBex.DornenoUser.GetBulkScanUsers(Application)?.Tables[0]?.Rows)
       {
-        val = DecosGlobal.ConvertNullAndTrim(ur["VALUEMEMBER"]);
+        val = DornenoGlobal.ConvertNullAndTrim(ur["VALUEMEMBER"]);
         pipeSeparatedUsers = pipeSeparatedUsers + "|" + val;
       }
 
@@ -211,7 +211,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
           foreach (var file in dirInfo.GetFiles().Where(fi => fi.Length == 0).ToList())
           {
             Trace.WriteLine("Deleting 0kb file " + file.FullName);
-            DecosFSO.DeleteFile(file.FullName);
+            DornenoFSO.DeleteFile(file.FullName);
           }
           // then check for emptiness again
           if (!dirInfo.EnumerateFileSystemInfos().Any())
@@ -223,7 +223,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
         if (bRemoveDir)
         {
           Trace.WriteLine("Deleting empty user scansource directory" + sDir);
-          DecosFSO.DeleteDirectory(sDir);
+          DornenoFSO.DeleteDirectory(sDir);
         }
       }
       catch (System.Exception ex)

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Dorneno.BackgroundServices.Dispatching;
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.Search.Interfaces;
@@ -11,9 +10,9 @@ using Dorneno.Search.Entities;
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 {
-  public class SearchIndexer : DecosContinuousBackgroundProcess
+  public class SearchIndexer : DornenoContinuousBackgroundProcess
   {
-    private string m_sSearchIndexerInstalledTimestamp = DecosGlobal.TimestampString();
+    private string m_sSearchIndexerInstalledTimestamp = DornenoGlobal.TimestampString();
      
     private const string LASTITERATION = "SearchIdxLastIteration";
     private const string PROCESS_NAME = "SEARCHINDEXER";
@@ -143,7 +142,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
       int failed = 0;
       try
       {
-        string sZulu = DecosGlobal.TimestampString(System.DateTime.Now.AddSeconds(0 - EXCLUDENEWITEMSECONDS));
+        string sZulu = DornenoGlobal.TimestampString(System.DateTime.Now.AddSeconds(0 - EXCLUDENEWITEMSECONDS));
         string sSQL =
           IndexItemsSqlQueryPrefix +
           "ITEM_TIMESTAMP<" + Application.DataConn.SqlEncode(sZulu) + " AND " +
@@ -159,10 +158,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             {
               while(oDataReader.Read())
               {
-                string sItemKey = DecosGlobal.ConvertNullAndTrim(oDataReader[0]);
-                string sItemType = DecosGlobal.ConvertNullAndTrim(oDataReader[1]);
-                bool bIndexChildRecords = DecosGlobal.ConvertNullAndTrim(oDataReader[2]).Length > 0;
-                string sMainItemKey = (string.Compare(sItemType, "WORKFLOWLINKINSTANCE", true) == 0) ? DecosGlobal.ConvertNullAndTrim(oDataReader[3]) : string.Empty;
+                string sItemKey = DornenoGlobal.ConvertNullAndTrim(oDataReader[0]);
+                string sItemType = DornenoGlobal.ConvertNullAndTrim(oDataReader[1]);
+                bool bIndexChildRecords = DornenoGlobal.ConvertNullAndTrim(oDataReader[2]).Length > 0;
+                string sMainItemKey = (string.Compare(sItemType, "WORKFLOWLINKINSTANCE", true) == 0) ? DornenoGlobal.ConvertNullAndTrim(oDataReader[3]) : string.Empty;
 
                 IndexItemObject indexObject = new IndexItemObject()
                 {
@@ -209,7 +208,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
     private int GetIteration()
     {
-      return Math.Max(0, DecosGlobal.ConvertNullToInt32(GetSetting(LASTITERATION)));
+      return Math.Max(0, DornenoGlobal.ConvertNullToInt32(GetSetting(LASTITERATION)));
     }
 
     public override void Dispose()

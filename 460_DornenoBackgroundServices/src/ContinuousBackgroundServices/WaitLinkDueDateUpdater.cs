@@ -5,16 +5,16 @@ using Dorneno.EvdaBex;
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 {
-  public class WaitLinkDueDateUpdater : DecosContinuousBackgroundProcess
+  public class WaitLinkDueDateUpdater : DornenoContinuousBackgroundProcess
   {
-    private string m_sRegKeyPath = DecosGlobal.GetMachineWow6432RegistryKey("Software\\Decos\\LantaLia");
+    private string m_sRegKeyPath = DornenoGlobal.GetMachineWow6432RegistryKey("Software\\Decos\\LantaLia");
     private string m_sRegKeyLastIteration = "WaitLinkDueDateLastIteration";
     private bool m_bShouldStop;
     private static bool m_bInstanceRunning;
 
     public override void Initialize()
     {
-      if(SharedDecosOnlineService)
+      if(SharedDornenoOnlineService)
       {
         Trace.WriteLine("Wait Link Monitor is not available on the DecosOnline server, wait links cannot be used.");
         CanAddService = false;
@@ -33,7 +33,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
     public override void Work()
     {
       string sLastDueDateUpdateTimestamp = GetLastDueDateUpdateTimeStamp();
-      string sTimestamp = DecosGlobal.TimestampString();
+      string sTimestamp = DornenoGlobal.TimestampString();
       try
       {
         if(!m_bInstanceRunning)
@@ -49,7 +49,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
               "AND L.NUM4 = 5" +
               " AND M.ITEM_TIMESTAMP >= " + Application.DataConn.SqlEncode(sLastDueDateUpdateTimestamp) +
               " AND I.PROCESSED = 'N' AND I.ITEM_DELETED IS NULL AND L.ITEM_DELETED IS NULL";
-            using(System.Data.IDataReader dr = GetDataReader(sSql, DecosApp.Db.Index.MainQueue, "I"))
+            using(System.Data.IDataReader dr = GetDataReader(sSql, DornenoApp.Db.Index.MainQueue, "I"))
             {
               if(dr != null)
               {
@@ -59,16 +59,16 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
                   try
                   {
-                    string sIRecKey = DecosGlobal.ConvertNullAndTrim(dr["WFLINKINSTANCEKEY"]);
-                    string sMainItemKey = DecosGlobal.ConvertNullAndTrim(dr["MAINITEMKEY"]);
-                    string sFieldName = DecosGlobal.ConvertNullAndTrim(dr["FIELDTOUSE"]);
-                    string sMainItemType = DecosGlobal.ConvertNullAndTrim(dr["MAINITEMTYPE"]);
+                    string sIRecKey = DornenoGlobal.ConvertNullAndTrim(dr["WFLINKINSTANCEKEY"]);
+                    string sMainItemKey = DornenoGlobal.ConvertNullAndTrim(dr["MAINITEMKEY"]);
+                    string sFieldName = DornenoGlobal.ConvertNullAndTrim(dr["FIELDTOUSE"]);
+                    string sMainItemType = DornenoGlobal.ConvertNullAndTrim(dr["MAINITEMTYPE"]);
                     GaltaNia.IGaltaNia iMainItem = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sMainItemKey, Application, sMainItemType);
                     if(iMainItem != null && iMainItem.Exists && !iMainItem.IsProcessed &&
-                      !DecosApp.WorkFlow.IsLinkInstanceForUnlinkedWorkflow(Application, sIRecKey))
+                      !DornenoApp.WorkFlow.IsLinkInstanceForUnlinkedWorkflow(Application, sIRecKey))
                     {
                       //now recompute... 
-                      System.DateTime DueDate = DecosGlobal.ConvertNullToDate(iMainItem.ItemDataRow[sFieldName]);
+                      System.DateTime DueDate = DornenoGlobal.ConvertNullToDate(iMainItem.ItemDataRow[sFieldName]);
 
                       string sUpdSql = "UPDATE ITEM SET DATE3 = " + Application.DataConn.DateToSql(DueDate, true) + ", ITEM_TIMESTAMP = " + Application.DataConn.DateToSql(System.DateTime.Now, true) + " WHERE ITEM_KEY = " + Application.DataConn.SqlEncode(sIRecKey) + " AND ITEMTYPE_KEY = 'WORKFLOWLINKINSTANCE'";
                       Application.DataConn.SqlExec(sUpdSql);
@@ -120,7 +120,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
     private string GetLastDueDateUpdateTimeStamp()
     {
-      string sTimestamp = DecosGlobal.TimestampString();
+      string sTimestamp = DornenoGlobal.TimestampString();
       string sReadTimestamp = string.Empty;
 
       try
@@ -129,7 +129,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
         if (!string.IsNullOrEmpty(sSavedTimestamp))
           return sSavedTimestamp;
 
-        DecosGlobal.CheckRegistryPath(Microsoft.Win32.Registry.LocalMachine, m_sRegKeyPath);
+        DornenoGlobal.CheckRegistryPath(Microsoft.Win32.Registry.LocalMachine, m_sRegKeyPath);
         using(var rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(m_sRegKeyPath))
         {
           if(rk != null)
@@ -138,7 +138,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
           }
         }
 
-        if(DecosGlobal.ConvertNullAndTrim(sReadTimestamp).Length > 0)
+        if(DornenoGlobal.ConvertNullAndTrim(sReadTimestamp).Length > 0)
         {
           sTimestamp = sReadTimestamp;
         }

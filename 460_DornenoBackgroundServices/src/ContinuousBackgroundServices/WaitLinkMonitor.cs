@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using Dorneno.ManagementReports;
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 {
-  public class WaitLinkMonitor : DecosContinuousBackgroundProcess
+  public class WaitLinkMonitor : DornenoContinuousBackgroundProcess
   {
     private bool m_bShouldStop;
     private static bool m_bInstanceRunning;
@@ -21,7 +21,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
     public override void Initialize()
     {
-      if(SharedDecosOnlineService)
+      if(SharedDornenoOnlineService)
       {
         Trace.WriteLine("Wait Link Monitor is not available on the DecosOnline server, wait links cannot be used.");
         CanAddService = false;
@@ -52,7 +52,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
               "WHERE L.ITEMTYPE_KEY = 'WORKFLOWLINK' AND L.NUM1 = 4 AND I.ITEMTYPE_KEY = 'WORKFLOWLINKINSTANCE' AND I.NUM1 = 4 " +
               "AND I.PROCESSED = 'N' AND I.ITEM_DELETED IS NULL AND L.ITEM_DELETED IS NULL";
 
-            using(System.Data.IDataReader dr = GetDataReader(sSql, DecosApp.Db.Index.MainQueue, "I"))
+            using(System.Data.IDataReader dr = GetDataReader(sSql, DornenoApp.Db.Index.MainQueue, "I"))
             {
               if(dr != null)
               {
@@ -63,10 +63,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                   try
                   {
                     GaltaNia.IGaltaNiaWaitPointLinkInstance iWaitPointLinkInstance =
-                      DecosApp.WorkFlow.GetILinkInstanceFromLinkType(DecosApp.WorkFlow.LinkType.WaitPoint) as
+                      DornenoApp.WorkFlow.GetILinkInstanceFromLinkType(DornenoApp.WorkFlow.LinkType.WaitPoint) as
                         GaltaNia.IGaltaNiaWaitPointLinkInstance;
                     iWaitPointLinkInstance.Application = Application;
-                    iWaitPointLinkInstance.ItemKey = DecosGlobal.ConvertNullAndTrim(dr[0]);
+                    iWaitPointLinkInstance.ItemKey = DornenoGlobal.ConvertNullAndTrim(dr[0]);
                     if(iWaitPointLinkInstance.MainItem == null || iWaitPointLinkInstance.MainItem.IsProcessed || iWaitPointLinkInstance.IsUnlinked)
                     {
                       m_iWaitlinksInProcessedWorkflows++;

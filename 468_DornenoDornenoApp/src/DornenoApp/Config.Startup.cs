@@ -27,7 +27,8 @@ namespace Dorneno.DornenoApp
 		public string IndexAspPath { get { return m_sIndexAspPath ?? S("INDEXASPPATH"); } set { m_sIndexAspPath = value; } }
 		private string m_sIndexAspPath;
 		/// <summary>The site's address as users reach it.</summary>
-		public string MideTecSite { get { return S("SERVERHTMLNAME"); } }
+		public string MideTecSite { get { return m_sMideTecSite ?? S("SERVERHTMLNAME"); } set { m_sMideTecSite = value; } }
+		private string m_sMideTecSite;
 		/// <summary>The address of the REST API that the collaboration platform's webhooks call back.</summary>
 		public string TMAServerBaseUrl { get { return S("TMASERVERBASEURL"); } }
 		/// <summary>The installation's name (its ini section), which prefixes its global variables.</summary>

@@ -148,6 +148,9 @@ namespace Dorneno.EvdaBex.Apm
 				m_tr = Elastic.Apm.Agent.Tracer.StartTransaction(sName, sType, dtd);
 		}
 
+		/// <summary>The agent's transaction; null when the agent is not configured.</summary>
+		public Elastic.Apm.Api.ITransaction Current { get { return m_tr; } }
+
 		public void Dispose()
 		{
 			if (m_tr != null)

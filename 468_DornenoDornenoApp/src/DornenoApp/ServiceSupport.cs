@@ -112,6 +112,11 @@ namespace Dorneno.DornenoApp
 			return false;
 		}
 
+		public static bool GetNextDornenoOnlineCustomer(ref App app, ref string sCustomer)
+		{
+			return GetNextDornenoOnlineCustomer(null, ref app, ref sCustomer);
+		}
+
 		/// <summary>There is no online (shared) server here, so no site address names a customer.</summary>
 		public static string GetDornenoOnlineCustomerFromMideTecSite(string sUrl)
 		{
@@ -175,9 +180,34 @@ namespace Dorneno.DornenoApp
 			return sPath;
 		}
 
-		private void Append(string sText, bool bNewLine)
+		private readonly System.Collections.Generic.HashSet<int> m_hsIsolated = new System.Collections.Generic.HashSet<int>();
+		private readonly System.Collections.Generic.HashSet<int> m_hsExcluded = new System.Collections.Generic.HashSet<int>();
+
+		/// <summary>From now on only the isolated threads (by their hash code) are traced.</summary>
+		public void IsolateThread(int iThreadHash)
 		{
 			lock (m_oLock)
+			{
+				m_hsExcluded.Remove(iThreadHash);
+				m_hsIsolated.Add(iThreadHash);
+			}
+		}
+
+		/// <summary>The thread (by its hash code) is no longer traced.</summary>
+		public void ExcludeThread(int iThreadHash)
+		{
+			lock (m_oLock)
+			{
+				m_hsIsolated.Remove(iThreadHash);
+				m_hsExcluded.Add(iThreadHash);
+			}
+		}
+
+		private void Append(string sText, bool bNewLine)
+		{
+			int iThread = System.Threading.Thread.CurrentThread.GetHashCode();
+			lock (m_oLock)
+				if (!m_hsExcluded.Contains(iThread) && (m_hsIsolated.Count == 0 || m_hsIsolated.Contains(iThread)))
 				File.AppendAllText(FileName, bNewLine ? sText + Environment.NewLine : sText);
 		}
 

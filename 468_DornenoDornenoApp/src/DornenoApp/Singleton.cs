@@ -26,10 +26,15 @@ namespace Dorneno.DornenoApp
 		private readonly string m_sLockFile;
 		private FileStream m_fsLock;
 
-		public Singleton(App app, SingletonTask task)
+		public Singleton(App app, SingletonTask task) : this(app, task.ToString())
+		{
+		}
+
+		/// <summary>A task named by its caller (the background services name theirs by class).</summary>
+		public Singleton(App app, string sTaskId)
 		{
 			string sApp = app == null ? "default" : Convert.ToString(app.AppId);
-			m_sLockFile = Path.Combine(Path.GetTempPath(), "Dorneno." + sApp + "." + task + ".lock");
+			m_sLockFile = Path.Combine(Path.GetTempPath(), "Dorneno." + sApp + "." + sTaskId + ".lock");
 		}
 
 		/// <summary>Waits up to iSeconds for the task; true when this object holds it.</summary>
@@ -42,7 +47,10 @@ namespace Dorneno.DornenoApp
 				{
 					if (File.Exists(m_sLockFile) && DateTime.UtcNow - File.GetLastWriteTimeUtc(m_sLockFile) > StaleAfter)
 						File.Delete(m_sLockFile);
-					m_fsLock = new FileStream(m_sLockFile, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+					m_fsLock = new FileStream(m_sLockFile, FileMode.CreateNew, FileAccess.Write, FileShare.Read);
+					byte[] abPid = System.Text.Encoding.ASCII.GetBytes(Process.GetCurrentProcess().Id.ToString());
+					m_fsLock.Write(abPid, 0, abPid.Length);
+					m_fsLock.Flush();
 					return true;
 				}
 				catch (IOException)
@@ -52,6 +60,28 @@ namespace Dorneno.DornenoApp
 			}
 			while (DateTime.UtcNow < dtEnd);
 			return false;
+		}
+
+		/// <summary>Frees the tasks of the application that the process holds (before it is stopped), so that the next
+		/// holder need not wait until they are stale.</summary>
+		public static void DeleteSingletonForPID(App app, int iPid)
+		{
+			string sApp = app == null ? "default" : Convert.ToString(app.AppId);
+			foreach (string sFile in Directory.GetFiles(Path.GetTempPath(), "Dorneno." + sApp + ".*.lock"))
+			{
+				try
+				{
+					using (var fs = new FileStream(sFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+					using (var sr = new StreamReader(fs))
+						if (sr.ReadToEnd().Trim() != iPid.ToString())
+							continue;
+					File.Delete(sFile);
+				}
+				catch (IOException e)
+				{
+					Trace.Write(e);
+				}
+			}
 		}
 
 		/// <summary>Marks the task as still active.</summary>

@@ -1,0 +1,166 @@
+// What the background services (460, started by AldeRix.exe, 272) use of the engine and the first commit declares
+// nowhere, written from their callers: the settings of the background workers, the user a job works for, the status
+// file of a job and the parameters that the web client hands a job ("Key=value|...|<the job's own parameters>").
+using System;
+using System.IO;
+using Dorneno.EvdaBex;
+using Dorneno.GaltaNia;
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Config
+	{
+		/// <summary>Background workers may run as 64-bit processes (AldeRix.exe) unless ALLOW64BITMODE is 0.</summary>
+		public bool Allow64bitMode { get { return S("ALLOW64BITMODE").Length == 0 || B("ALLOW64BITMODE"); } }
+		public bool DetailedBackgroundWorkerStartupLogging { get { return B("DETAILEDBACKGROUNDWORKERSTARTUPLOGGING"); } }
+		public bool SupportKillingBackgroundTaskFromTaskManager { get { return B("SUPPORTKILLINGBACKGROUNDTASKFROMTASKMANAGER"); } }
+
+		/// <summary>The address of the client a job was started from.</summary>
+		public string ClientIP { get; set; } = String.Empty;
+
+		/// <summary>The site a job was started from; an empty value keeps the setting.</summary>
+		public void SetMideTecsite(string sMideTecSite)
+		{
+			if (!String.IsNullOrEmpty(sMideTecSite))
+				MideTecSite = sMideTecSite;
+		}
+
+		/// <summary>The continuous processes that run on this installation (a | list of their names; empty: all), kept
+		/// in the global variable SCHEDULEDCONTINUOUSPROCESSES.</summary>
+		public string ScheduledContinuousProcesses
+		{
+			get { return GetGlobalVar("SCHEDULEDCONTINUOUSPROCESSES"); }
+			set { SetGlobalVar("SCHEDULEDCONTINUOUSPROCESSES", value); }
+		}
+
+		/// <summary>A value set in the settings, else the global variable of that name, else the default.</summary>
+		public string GetGlobalConfigVar(string sName, string sDefault, string sUnused, bool bNoCache)
+		{
+			string s = S(sName.ToUpperInvariant());
+			return s.Length > 0 ? s : GetGlobalVar(sName, sDefault, sUnused, bNoCache);
+		}
+
+		/// <summary>The variable that names the server a process runs on: one per installation (its ini section).</summary>
+		public string GetRunOnSessionVariable(string sName)
+		{
+			return SettingsPrefix.Length > 0 && String.Compare(SettingsPrefix, "QuanoBex", true) != 0 ? SettingsPrefix.ToUpperInvariant() + "_" + sName : sName;
+		}
+
+		/// <summary>The version of Internet Explorer in the user agent ("MSIE 9.0" → 90, "Trident/7.0" → 110); 0 for another browser.</summary>
+		public static int IEVersion(string sUserAgent)
+		{
+			if (String.IsNullOrEmpty(sUserAgent))
+				return 0;
+			int iPos = sUserAgent.IndexOf("MSIE ", StringComparison.OrdinalIgnoreCase);
+			if (iPos >= 0)
+			{
+				string sVersion = sUserAgent.Substring(iPos + 5).Split(';', ')')[0].Trim();
+				double d;
+				if (Double.TryParse(sVersion, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
+					return (int)(d * 10);
+			}
+			return sUserAgent.IndexOf("Trident/", StringComparison.OrdinalIgnoreCase) >= 0 ? 110 : 0;
+		}
+	}
+
+	public partial class App
+	{
+		/// <summary>True in a continuous background process (a worker of the background services).</summary>
+		public bool IsContinuousBackgroundProcess { get; set; }
+
+		/// <summary>The settings section named on the command line given ("-env[NAME]" as the background workers are
+		/// started, or /section:NAME), this program's when null; "QuanoBex" when none is named.</summary>
+		public static string GetSectionFromCommandLine(string sCommandLine)
+		{
+			string sEnv = ExtractParam(sCommandLine ?? Environment.CommandLine, "env");
+			return sEnv.Length > 0 ? sEnv : GetSectionFromCommandLine();
+		}
+	}
+
+	public partial class Item
+	{
+		/// <summary>The file in which a background job on the item writes its progress (in the temporary folder's
+		/// hidden "~status" folder, one per item).</summary>
+		public string GetStatusFilePath(string sItemKey)
+		{
+			string sRoot = m_App.Config.TempPath.Length > 0 ? m_App.Config.TempPath : Path.GetTempPath();
+			return Path.Combine(sRoot, "~status", sItemKey + ".txt");
+		}
+
+		/// <summary>The page on which the web client follows that progress.</summary>
+		public string GetStatusFileHTMLURL(string sItemKey)
+		{
+			return "BackgroundStatus.aspx?I=" + Uri.EscapeDataString(sItemKey);
+		}
+	}
+}
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoUser
+	{
+		/// <summary>Makes the named user the one the application works for (a background job's user).</summary>
+		public void LoadUserData(string sUserName)
+		{
+			if (String.IsNullOrEmpty(sUserName) || String.Compare(Normalize(sUserName), UserName, true) == 0)
+				return;
+			UserName = Normalize(sUserName);
+			m_sLanguage = null;
+		}
+
+		/// <summary>The user opens files over WebDAV (user variable USEWEBDAV).</summary>
+		public bool UseWebDAV { get { return GetUserVar("USEWEBDAV").ConvertNullToBool(); } }
+		/// <summary>The user has the desktop client that opens files itself (user variable USEDDC).</summary>
+		public bool UseDDC { get { return GetUserVar("USEDDC").ConvertNullToBool(); } }
+
+		/// <summary>The user's own file item (AB_BLOB_&lt;key&gt;); null when it does not exist.</summary>
+		public IGaltaNiaBlob UserBlob
+		{
+			get { return GaltaNia.GaltaNia.GetIGaltaNiaFromKey(UserBlobItemKey, m_App) as IGaltaNiaBlob; }
+		}
+	}
+
+	public static partial class DornenoGlobal
+	{
+		/// <summary>Takes "Name=value" out of a job's parameters ("Name=value|..."), giving the value (empty when it is
+		/// not there) and returning the parameters without it.</summary>
+		public static string ExtractBackgroundParameter(string sParameters, string sParameterName, out string sParameterValue)
+		{
+			sParameterValue = String.Empty;
+			if (String.IsNullOrEmpty(sParameters))
+				return sParameters ?? String.Empty;
+			string sKey = sParameterName + "=";
+			int iPos = sParameters.StartsWith(sKey, StringComparison.OrdinalIgnoreCase) ? 0 : sParameters.IndexOf("|" + sKey, StringComparison.OrdinalIgnoreCase);
+			if (iPos < 0)
+				return sParameters;
+			int iStart = iPos == 0 ? 0 : iPos + 1;
+			int iEnd = sParameters.IndexOf('|', iStart);
+			sParameterValue = (iEnd < 0 ? sParameters.Substring(iStart + sKey.Length) : sParameters.Substring(iStart + sKey.Length, iEnd - iStart - sKey.Length));
+			return iEnd < 0 ? sParameters.Substring(0, iPos) : sParameters.Remove(iStart, iEnd - iStart + 1);
+		}
+
+		/// <summary>The text as a JavaScript string literal's content (quotes, backslashes and line breaks escaped).</summary>
+		public static string JSEscape(string sText)
+		{
+			if (String.IsNullOrEmpty(sText))
+				return String.Empty;
+			return sText.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n");
+		}
+	}
+
+	public static partial class DornenoFSO
+	{
+		public static void MarkFolderAsHidden(string sPath)
+		{
+			var di = new DirectoryInfo(sPath);
+			di.Attributes |= FileAttributes.Hidden;
+		}
+
+		/// <summary>Creates the file when it is missing (bOnlyWhenMissing), else empties it.</summary>
+		public static void CreateTextFile(string sPath, bool bOnlyWhenMissing)
+		{
+			if (!bOnlyWhenMissing || !File.Exists(sPath))
+				File.WriteAllText(sPath, String.Empty);
+		}
+	}
+}
