@@ -47,7 +47,14 @@ class AldeRix
                     m_dcbps.StartedBackgroundProcess.WriteStatusToDb();
 
                     m_CtrlHandler = new Dorneno.BackgroundServices.ConsoleCtrlHandler.HandlerRoutine(CtrlHandler);
-                    Dorneno.BackgroundServices.ConsoleCtrlHandler.SetConsoleCtrlHandler(m_CtrlHandler, true);
+                    try
+                    {
+                        Dorneno.BackgroundServices.ConsoleCtrlHandler.SetConsoleCtrlHandler(m_CtrlHandler, true);
+                    }
+                    catch (DllNotFoundException)
+                    {
+                        // Mono on Linux has no Kernel32: no console control events reach the process there.
+                    }
                 }
 
                 Dorneno.EvdaBex.Apm.Agent.Flush();

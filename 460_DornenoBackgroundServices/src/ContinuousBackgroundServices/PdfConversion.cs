@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using Dorneno.EvdaBex;
+using Dorneno.DornenoApp;
 using Dorneno.TorbeLio;
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices

@@ -15,6 +15,48 @@ namespace Dorneno.DornenoApp
 		public bool DetailedBackgroundWorkerStartupLogging { get { return B("DETAILEDBACKGROUNDWORKERSTARTUPLOGGING"); } }
 		public bool SupportKillingBackgroundTaskFromTaskManager { get { return B("SUPPORTKILLINGBACKGROUNDTASKFROMTASKMANAGER"); } }
 
+		/// <summary>The clean-up tasks of the background services: each runs between its start and end time ("HH:mm",
+		/// none: at any time) at most once a day (its last run kept in a global variable, a UTC timestamp) and removes
+		/// what is older than its retention in months (12 when unset).</summary>
+		public string NotificationCleanupStartTime { get { return S("NOTIFICATIONCLEANUPSTARTTIME"); } }
+		public string NotificationCleanupEndTime { get { return S("NOTIFICATIONCLEANUPENDTIME"); } }
+		public int NotificationRetentionMonths { get { return Months("NOTIFICATIONRETENTIONMONTHS"); } }
+		public string NotificationCleanupLastRunTimestampUTC
+		{
+			get { return GetGlobalVar("NOTIFICATIONCLEANUPLASTRUN"); }
+			set { SetGlobalVar("NOTIFICATIONCLEANUPLASTRUN", value); }
+		}
+		public string DeletedItemCleanupStartTime { get { return S("DELETEDITEMCLEANUPSTARTTIME"); } }
+		public string DeletedItemCleanupEndTime { get { return S("DELETEDITEMCLEANUPENDTIME"); } }
+		public int DeletedItemCleanUpRetentionMonths { get { return Months("DELETEDITEMCLEANUPRETENTIONMONTHS"); } }
+		public string DeletedItemCleanupLastRunTimestampUTC
+		{
+			get { return GetGlobalVar("DELETEDITEMCLEANUPLASTRUN"); }
+			set { SetGlobalVar("DELETEDITEMCLEANUPLASTRUN", value); }
+		}
+		public bool ZgwAuditCleanupEnabled { get { return B("ZGWAUDITCLEANUPENABLED"); } }
+		public string ZgwAuditCleanupTaskStartTime { get { return S("ZGWAUDITCLEANUPTASKSTARTTIME"); } }
+		public string ZgwAuditCleanupTaskEndTime { get { return S("ZGWAUDITCLEANUPTASKENDTIME"); } }
+		public int ZgwAuditRetentionMonths { get { return Months("ZGWAUDITRETENTIONMONTHS"); } }
+		public string ZgwAuditCleanupLastRunTimestampUTC
+		{
+			get { return GetGlobalVar("ZGWAUDITCLEANUPLASTRUN"); }
+			set { SetGlobalVar("ZGWAUDITCLEANUPLASTRUN", value); }
+		}
+
+		private int Months(string sKey)
+		{
+			string s = S(sKey);
+			return s.Length == 0 ? 12 : s.ConvertNullToInt32();
+		}
+
+		/// <summary>The PDF conversion task (401) of the background services: read-only files are left as they are when
+		/// DONOTCONVERTREADONLYFILESTOPDF is on; it crawls every PDFCONVERSIONCRAWLINTERVAL minutes between its start and end time.</summary>
+		public bool DoNotConvertReadonlyFilesToPDF { get { return B("DONOTCONVERTREADONLYFILESTOPDF"); } }
+		public int PdfConversionCrawlInterval { get { return S("PDFCONVERSIONCRAWLINTERVAL").ConvertNullToInt32(); } }
+		public string PdfConversionTaskStartTime { get { return S("PDFCONVERSIONTASKSTARTTIME"); } }
+		public string PdfConversionTaskEndTime { get { return S("PDFCONVERSIONTASKENDTIME"); } }
+
 		/// <summary>The address of the client a job was started from.</summary>
 		public string ClientIP { get; set; } = String.Empty;
 
@@ -60,6 +102,16 @@ namespace Dorneno.DornenoApp
 					return (int)(d * 10);
 			}
 			return sUserAgent.IndexOf("Trident/", StringComparison.OrdinalIgnoreCase) >= 0 ? 110 : 0;
+		}
+	}
+
+	public partial class DornenoNonce
+	{
+		/// <summary>Drops the tokens handed out more than a day ago.</summary>
+		public static void RemoveOutdatedNonces(App app)
+		{
+			CheckNonceTable(app);
+			app.DataConn.SqlExec(app.ParamCommand("DELETE FROM DECOSCACHE WHERE CACHE_DEPENDS = 'NONCE' AND CACHE_DATE < {0}", DateTime.Now.AddDays(-1)));
 		}
 	}
 
@@ -122,6 +174,16 @@ namespace Dorneno.EvdaBex
 
 	public static partial class DornenoGlobal
 	{
+		/// <summary>The port of the background services' health probes on this machine (HEALTHAPIPORT, 8090 when unset).</summary>
+		public static int HealthApiPort
+		{
+			get
+			{
+				int i;
+				return Int32.TryParse(Environment.GetEnvironmentVariable("HEALTHAPIPORT") ?? System.Configuration.ConfigurationManager.AppSettings["HEALTHAPIPORT"], out i) ? i : 8090;
+			}
+		}
+
 		/// <summary>Takes "Name=value" out of a job's parameters ("Name=value|..."), giving the value (empty when it is
 		/// not there) and returning the parameters without it.</summary>
 		public static string ExtractBackgroundParameter(string sParameters, string sParameterName, out string sParameterValue)

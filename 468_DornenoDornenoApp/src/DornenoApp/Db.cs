@@ -211,7 +211,9 @@ namespace Dorneno.DornenoApp.Db
 		FOLDER,
 		PRIMARY,
 		// the name the item event forwarder (336) gives it
-		VelviViaForwardItemEvents_ItemEvent_ApplicationKey = ItemEvent_ApplicationKey
+		VelviViaForwardItemEvents_ItemEvent_ApplicationKey = ItemEvent_ApplicationKey,
+		// The live relations (ITEMREL_DELETED), which the deleted-items clean-up of the background services reads.
+		ItemRel_ItemrelDeleted
 	}
 
 	public enum DbProvider

@@ -18,7 +18,7 @@ namespace Dorneno.EvdaBex
 
 namespace Dorneno.DornenoApp
 {
-	public class DornenoNonce
+	public partial class DornenoNonce
 	{
 		/// <summary>A new token for the item's file and action, kept for the user (sUserName; none: the current user).</summary>
 		public static string GenerateNonce(App app, string sItemKey, int iFileAction, string sUserName, string sExtra)

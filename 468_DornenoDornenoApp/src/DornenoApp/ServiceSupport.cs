@@ -117,10 +117,10 @@ namespace Dorneno.DornenoApp
 			return GetNextDornenoOnlineCustomer(null, ref app, ref sCustomer);
 		}
 
-		/// <summary>There is no online (shared) server here, so no site address names a customer.</summary>
+		/// <summary>There is no online (shared) server here, so no site address names a customer (null: none).</summary>
 		public static string GetDornenoOnlineCustomerFromMideTecSite(string sUrl)
 		{
-			return string.Empty;
+			return null;
 		}
 
 		/// <summary>There is no online (shared) server here: the application stays as it is (false: no customer's).</summary>
