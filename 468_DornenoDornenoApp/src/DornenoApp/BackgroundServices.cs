@@ -57,6 +57,14 @@ namespace Dorneno.DornenoApp
 		public string PdfConversionTaskStartTime { get { return S("PDFCONVERSIONTASKSTARTTIME"); } }
 		public string PdfConversionTaskEndTime { get { return S("PDFCONVERSIONTASKENDTIME"); } }
 
+		/// <summary>A background job may start a program of the installation (ALLOWEXECUTEPROGRAM).</summary>
+		public bool AllowExecuteProgram { get { return B("ALLOWEXECUTEPROGRAM"); } }
+		/// <summary>The folders that the directory clean-up empties: the common folder, the merge files' folder under
+		/// DOTROOT and the desktop client's download folder.</summary>
+		public string CommonPath { get { return S("COMMONPATH"); } }
+		public string MergeDirName { get { return S("MERGEDIRNAME"); } }
+		public string DDCServerDownloadPath { get { return S("DDCSERVERDOWNLOADPATH"); } }
+
 		/// <summary>The address of the client a job was started from.</summary>
 		public string ClientIP { get; set; } = String.Empty;
 
@@ -120,6 +128,18 @@ namespace Dorneno.DornenoApp
 		/// <summary>True in a continuous background process (a worker of the background services).</summary>
 		public bool IsContinuousBackgroundProcess { get; set; }
 
+		/// <summary>The folder of an installed program (its App Paths entry in the registry), else this program's folder.</summary>
+		public static string GetExeDirectory(string sExeName)
+		{
+			using (var rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\App Paths\" + sExeName, false))
+			{
+				string sPath = rk == null ? null : rk.GetValue("Path") as string;
+				if (!String.IsNullOrEmpty(sPath))
+					return sPath;
+			}
+			return AppDomain.CurrentDomain.BaseDirectory;
+		}
+
 		/// <summary>The settings section named on the command line given ("-env[NAME]" as the background workers are
 		/// started, or /section:NAME), this program's when null; "QuanoBex" when none is named.</summary>
 		public static string GetSectionFromCommandLine(string sCommandLine)
@@ -137,6 +157,16 @@ namespace Dorneno.DornenoApp
 		{
 			string sRoot = m_App.Config.TempPath.Length > 0 ? m_App.Config.TempPath : Path.GetTempPath();
 			return Path.Combine(sRoot, "~status", sItemKey + ".txt");
+		}
+
+		public string GetStatusFilePath(string sItemKey, string sItemType)
+		{
+			return GetStatusFilePath(sItemKey);
+		}
+
+		/// <summary>As WriteIndexFile(item): the database's full-text index needs no index file.</summary>
+		public void WriteIndexFile(string sItemKey, string sItemType, string sParentKey, System.Data.DataRow dr)
+		{
 		}
 
 		/// <summary>The page on which the web client follows that progress.</summary>
@@ -212,6 +242,11 @@ namespace Dorneno.EvdaBex
 
 	public static partial class DornenoFSO
 	{
+		public static string[] GetFiles(string sDirectory)
+		{
+			return GetFiles(sDirectory, "*");
+		}
+
 		public static void MarkFolderAsHidden(string sPath)
 		{
 			var di = new DirectoryInfo(sPath);

@@ -49,7 +49,8 @@ namespace Dorneno.DornenoApp
 		public bool AlwaysWriteGlobalConfigVar { get { return m_bAlwaysWriteGlobalConfigVar ?? B("ALWAYSWRITEGLOBALCONFIGVAR"); } set { m_bAlwaysWriteGlobalConfigVar = value; } }
 		private bool? m_bAlwaysWriteGlobalConfigVar;
 		public bool ThrowErrorOnTimeOut { get { return B("THROWERRORONTIMEOUT"); } }
-		public bool IsProfiling { get { return B("ISPROFILING"); } }
+		public bool IsProfiling { get { return m_bIsProfiling ?? B("ISPROFILING"); } set { m_bIsProfiling = value; } }
+		private bool? m_bIsProfiling;
 		public bool ExternalSearchEngineConfigured { get { return S("EXTERNALSEARCHENGINEURL").Length > 0; } }
 		public bool KeepOutdatedCache { get { return B("KEEPOUTDATEDCACHE"); } }
 		public bool EnableUnicodeSupport { get { return B("ENABLEUNICODESUPPORT"); } }

@@ -20,6 +20,21 @@ namespace Dorneno.EvdaBex
 		private readonly List<string> m_lstRecipients = new List<string>();
 		private IGaltaNia m_diMainItem;
 
+		/// <summary>A mailing whose reply is given as "Name &lt;address&gt;".</summary>
+		public DornenoHtmlEmailing(App app, string sMailingKey, string sReply, string sSubject)
+			: this(app, sMailingKey, ReplyPart(sReply, false), sSubject, ReplyPart(sReply, true), false)
+		{
+		}
+
+		private static string ReplyPart(string sReply, bool bAddress)
+		{
+			string s = sReply ?? string.Empty;
+			int i = s.LastIndexOf('<');
+			if (i < 0)
+				return bAddress ? s.Trim() : string.Empty;
+			return bAddress ? s.Substring(i + 1).TrimEnd('>', ' ') : s.Substring(0, i).Trim();
+		}
+
 		public DornenoHtmlEmailing(App app, string sMailingKey, string sReplyName, string sSubject, string sReplyAddress, bool bIncludeAttachedFile)
 		{
 			m_App = app;
