@@ -7,6 +7,8 @@ using Dorneno.GaltaNia;
 using Dorneno.Search.Interfaces;
 using Dorneno.Search;
 using Dorneno.Search.Entities;
+using Dorneno.EvdaBex.Db;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 {

@@ -208,6 +208,8 @@ namespace Dorneno.Search.Entities
 		/// <summary>Index the item as deleted (kept in the index under ContainerKey).</summary>
 		public bool MarkAsDeleted { get; set; }
 		public string ContainerKey { get; set; }
+		/// <summary>The item a workflow step belongs to (the step's URL), whose index record the step is kept with.</summary>
+		public string MainItemKey { get; set; }
 	}
 }
 

@@ -355,6 +355,31 @@ namespace Dorneno.EvdaBex.Db
 			if (di != null)
 				UpdateOnSuccess(di.Application, di.ItemDataRow);
 		}
+
+		/// <summary>The ITEM table has the column that the search indexer compares with ITEM_TIMESTAMP (IT_TIMESTAMP_SEARCH).</summary>
+		public static bool DatabaseIsUpToDate(App app)
+		{
+			return app.DataConn.ItemColumnExists("IT_TIMESTAMP_SEARCH");
+		}
+
+		/// <summary>When the search indexer was installed (global variable SEARCHINDEXERINSTALLED): until a full re-index
+		/// is completed it indexes only what was saved since.</summary>
+		public static string SearchIndexerInstalledTimestamp(App app)
+		{
+			return app.Config.GetGlobalVar("SEARCHINDEXERINSTALLED");
+		}
+
+		/// <summary>A full re-index of the items has been completed (global variable SEARCHFULLREINDEXCOMPLETED).</summary>
+		public static bool FullReindexIsCompleted(App app)
+		{
+			return app.Config.GetGlobalVar("SEARCHFULLREINDEXCOMPLETED").ConvertNullToBool();
+		}
+
+		/// <summary>The search engine can take items: it is configured (EXTERNALSEARCHENGINEURL).</summary>
+		public static bool SearchIsHealthy(App app)
+		{
+			return app.Config.ExternalSearchEngineConfigured;
+		}
 	}
 }
 
