@@ -44,6 +44,37 @@ namespace Dorneno.DornenoApp
 			set { SetGlobalVar("ZGWAUDITCLEANUPLASTRUN", value); }
 		}
 
+		public bool AuditCleanupEnabled { get { return B("AUDITCLEANUPENABLED"); } }
+		public string AuditCleanupTaskStartTime { get { return S("AUDITCLEANUPTASKSTARTTIME"); } }
+		public string AuditCleanupTaskEndTime { get { return S("AUDITCLEANUPTASKENDTIME"); } }
+		/// <summary>The audit kinds the clean-up removes (a | list of kinds without AUDIT_).</summary>
+		public string AuditCleanupTypes { get { return S("AUDITCLEANUPTYPES"); } }
+		public string AuditCleanupLastRunTimestampUTC
+		{
+			get { return GetGlobalVar("AUDITCLEANUPLASTRUN"); }
+			set { SetGlobalVar("AUDITCLEANUPLASTRUN", value); }
+		}
+
+		/// <summary>The audit trail is kept on the application's own database here (App.AuditDataConn).</summary>
+		public bool AuditUseExternalDb { get { return false; } }
+
+		/// <summary>Creates the audit table on that connection when it has none (as the shipped schema holds it).</summary>
+		public static void AuditCreateTable(IDornenoDataConn conn)
+		{
+			if (!conn.TableExists("DORNENO_AUDIT"))
+				conn.SqlExec("CREATE TABLE DORNENO_AUDIT (AUDIT_KEY VARCHAR(32) NOT NULL PRIMARY KEY, AUDIT_DATE DATETIME, USER_KEY VARCHAR(64), "
+					+ "AUDIT_TYPE VARCHAR(64), TABLE_NAME VARCHAR(32), KEY_REF VARCHAR(32), AUDIT_DETAILS_MEMO LONGTEXT)");
+		}
+
+		/// <summary>The audit type (AUDIT_&lt;KIND&gt;) is one of the engine's kinds.</summary>
+		public static bool ConfigAuditTypeAllowed(string sAuditType, bool bUnused)
+		{
+			foreach (App.AuditType e in Enum.GetValues(typeof(App.AuditType)))
+				if (String.Compare(App.AuditTypeName(e), sAuditType, true) == 0)
+					return true;
+			return false;
+		}
+
 		private int Months(string sKey)
 		{
 			string s = S(sKey);
