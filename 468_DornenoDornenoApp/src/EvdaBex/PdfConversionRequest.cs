@@ -21,5 +21,25 @@ namespace Dorneno.EvdaBex
 		public bool CreateNewCopy { get; set; }
 
 		public bool IsScanPdf { get; set; }
+
+		/// <summary>The request as the background job is handed it: an element per member under the document's root
+		/// (as the XML serializer writes the class); a member that is not there keeps its default.</summary>
+		public static PdfConversionRequest FromXml(System.Xml.XmlDocument document)
+		{
+			var request = new PdfConversionRequest();
+			if (document == null || document.DocumentElement == null)
+				return request;
+			foreach (var property in typeof(PdfConversionRequest).GetProperties())
+			{
+				System.Xml.XmlElement element = document.DocumentElement[property.Name];
+				if (element == null)
+					continue;
+				if (property.PropertyType == typeof(bool))
+					property.SetValue(request, element.InnerText.ConvertNullToBool());
+				else
+					property.SetValue(request, element.InnerText);
+			}
+			return request;
+		}
 	}
 }
