@@ -19,6 +19,14 @@ namespace Dorneno.GaltaNias
 
 		public OGaltaNiaWorkFlow(string sItemKey, App app) : base(sItemKey, app) { }
 
+		/// <summary>Why the workflow could not be linked to an item of that type, in the user's language; empty when it was.</summary>
+		public static string GetWorkflowLinkErrorMessage(WorkflowLinkError error, string sItemType, App app)
+		{
+			if (error == WorkflowLinkError.NoError || error == WorkflowLinkError.None)
+				return string.Empty;
+			return app.LoadString("WORKFLOWLINKERROR_" + error.ToString().ToUpperInvariant(), app.User.Language);
+		}
+
 		public string WorkflowName
 		{
 			get { return DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]); }

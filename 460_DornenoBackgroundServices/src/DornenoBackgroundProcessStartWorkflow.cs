@@ -4,6 +4,7 @@ using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp.WorkFlow;
+using Dorneno.GaltaNias;
 
 namespace Dorneno.BackgroundServices
 {
@@ -61,13 +62,13 @@ namespace Dorneno.BackgroundServices
                             if (idiItem.CanLinkWorkflowInBackground())
                             {
                                 //create the workflow item
-                                GaltaNiaWorkFlow workflow = new GaltaNiaWorkFlow(sWorkflowKey, m_App);
+                                OGaltaNiaWorkFlow workflow = new OGaltaNiaWorkFlow(sWorkflowKey, m_App);
 
                                 //Start the workflow
                                 WorkflowLinkError enmLinkError = WorkflowLinkError.NoError;
                                 workflow.AddInstanceToItem(idiItem, out enmLinkError, DefaultWorklowASyncSettings.Background);
 
-                                string sErrorMessage = GaltaNiaWorkFlow.GetWorkflowLinkErrorMessage(enmLinkError, idiItem.ItemType, m_App);
+                                string sErrorMessage = OGaltaNiaWorkFlow.GetWorkflowLinkErrorMessage(enmLinkError, idiItem.ItemType, m_App);
                                 if(sErrorMessage.Length == 0)
                                 {//No error message means that no error occurred.
                                     sErrorMessage = "NoError";

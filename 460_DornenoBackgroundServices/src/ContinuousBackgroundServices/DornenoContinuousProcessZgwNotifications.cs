@@ -272,7 +272,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
                         // Changed cases may also need a separate status or result notification,
                         // which can replace the case notification.
-                        if ((string.Compare(sItemType, "FOLDER", true) == 0) && (itemEvent.Type == ItemEvent.EventType.Change))
+                        if ((string.Compare(sItemType, "FOLDER", true) == 0) && (itemEvent.Type == ItemEvent.EventType.Update))
                         {
                             this.SendNotificationForStatusOrResultIfChanged(itemEvent, message, out bSendCaseChangedNotification);
                         }
@@ -464,7 +464,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             {
                 Kenmerken = this.GetKenmerken(oItemEvent.ItemType, oItemEvent.ItemKey),
                 Kanaal = sChannel,
-                Actie = (oItemEvent.Type == ItemEvent.EventType.Add) ? CREATEEVENT : oItemEvent.Type.ToString(),// NRC is expecting 'Create' and not 'Add' as action at this moment! 
+                Actie = (oItemEvent.Type == ItemEvent.EventType.New) ? CREATEEVENT : oItemEvent.Type.ToString(),// NRC is expecting 'Create' and not 'Add' as action at this moment! 
                 Resource = this.ChannelNameFromEventItemType(oItemEvent.ItemType),
                 ResourceUrl = String.Compare(oItemEvent.ItemType, "FOLDER", true) == 0 ? Utility.BuildEntityUrl(zrcBaseUrl, new Guid(oItemEvent.ItemKey), "zaken") : Utility.BuildEntityUrl(drcBaseUrl, new Guid(oItemEvent.ItemKey), "enkelvoudiginformatieobjecten"),
                 Aanmaakdatum = DornenoGlobal.TimestampToDateUTC(oItemEvent.EventTimeStamp).AddDays(-1)

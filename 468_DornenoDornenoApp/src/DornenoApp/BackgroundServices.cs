@@ -96,6 +96,9 @@ namespace Dorneno.DornenoApp
 		public string MergeDirName { get { return S("MERGEDIRNAME"); } }
 		public string DDCServerDownloadPath { get { return S("DDCSERVERDOWNLOADPATH"); } }
 
+		/// <summary>The ZGW API is a licensed module: on only with a valid licence and its setting ZGWAPILICENSED.</summary>
+		public bool ZGWAPIIsLicensed { get { return License.CheckLicense() && B("ZGWAPILICENSED"); } }
+
 		/// <summary>The address of the client a job was started from.</summary>
 		public string ClientIP { get; set; } = String.Empty;
 
