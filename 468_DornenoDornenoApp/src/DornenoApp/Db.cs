@@ -250,11 +250,11 @@ namespace Dorneno.DornenoApp.Db
 		Arabella,
 		PostgreSql,
 		PostgreSQL = PostgreSql,
-		// A provider that the background services name (its indexes are all unique); none connects here.
-		Onstage,
 		DORNENO_DB_PROVIDER_DB,
 		DORNENO_DB_PROVIDER_DB2,
 		SqlAnyWhere,
+		// A provider that the background services name (its indexes are all unique); none connects here.
+		Onstage,
 		Sql = SQLSERVER,
 		Mssql = SQLSERVER
 	}
