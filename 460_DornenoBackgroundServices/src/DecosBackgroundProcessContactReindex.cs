@@ -61,7 +61,7 @@ namespace Dorneno.BackgroundServices
 				string sItemKey = string.Empty;
 				bool bFirstContactPerFile = false;
 				Hashtable htContactOnContainer = new Hashtable();
-				GaltaNia.GaltaNiaContact oContact = new GaltaNia.GaltaNiaContact(string.Empty, m_App);
+				Dorneno.GaltaNias.OGaltaNiaContact oContact = new Dorneno.GaltaNias.OGaltaNiaContact(string.Empty, m_App);
 				long lSeq = 0;
 				// Counts across both passes, so the "%1" in the status message keeps rising from
 				// the first pass into the second.

@@ -99,6 +99,14 @@ namespace Dorneno.DornenoApp
 		/// <summary>The ZGW API is a licensed module: on only with a valid licence and its setting ZGWAPILICENSED.</summary>
 		public bool ZGWAPIIsLicensed { get { return License.CheckLicense() && B("ZGWAPILICENSED"); } }
 
+		/// <summary>The contacts have been numbered again per file (global variable REINDEXCONTACT), as the contacts'
+		/// re-index job records.</summary>
+		public bool ReindexContact
+		{
+			get { return GetGlobalVar("REINDEXCONTACT").ConvertNullToBool(); }
+			set { SetGlobalVar("REINDEXCONTACT", value ? "1" : "0"); }
+		}
+
 		/// <summary>The address of the client a job was started from.</summary>
 		public string ClientIP { get; set; } = String.Empty;
 

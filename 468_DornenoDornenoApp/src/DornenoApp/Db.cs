@@ -213,7 +213,12 @@ namespace Dorneno.DornenoApp.Db
 		// the name the item event forwarder (336) gives it
 		VelviViaForwardItemEvents_ItemEvent_ApplicationKey = ItemEvent_ApplicationKey,
 		// The live relations (ITEMREL_DELETED), which the deleted-items clean-up of the background services reads.
-		ItemRel_ItemrelDeleted
+		ItemRel_ItemrelDeleted,
+		// The hints of the contacts' re-index (460): items by parent and by type, relations by child and by parent and type.
+		iITEM_PARENT,
+		iITEM_TYPE,
+		iITEMREL_CHILD_DELETED,
+		iITEMREL_PARENT_RELTYPE
 	}
 
 	public enum DbProvider
