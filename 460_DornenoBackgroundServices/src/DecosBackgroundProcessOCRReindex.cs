@@ -81,7 +81,7 @@ namespace Dorneno.BackgroundServices
                         // Extract the Tiff
                         string sTempFile = EvtaDorFile.GetTempFileName(m_App.Config.TempPath, ".tif");
 
-                        if (DornenoFSO.ExtractTiff(blobPath, iPage, sTempFile))
+                        if (DornenoFso.ExtractTiff(blobPath, iPage, sTempFile))
                         {
                             if (File.Exists(sTempFile))
                             {

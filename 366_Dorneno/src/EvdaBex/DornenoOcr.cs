@@ -25,6 +25,12 @@ namespace Dorneno.EvdaBex
 			m_App = app;
 		}
 
+		/// <summary>Stops the OCR engine to free its files: none runs in the process here (the text comes from the PDF's
+		/// text layer), so there is nothing to stop.</summary>
+		public void Terminate()
+		{
+		}
+
 		public string OcrPdf(string sFile)
 		{
 			return OcrPdf(sFile, 0, 0, 0, 0);

@@ -218,7 +218,10 @@ namespace Dorneno.DornenoApp.Db
 		iITEM_PARENT,
 		iITEM_TYPE,
 		iITEMREL_CHILD_DELETED,
-		iITEMREL_PARENT_RELTYPE
+		iITEMREL_PARENT_RELTYPE,
+		// The scans' and OCR re-index hints: an item's files, a file's scan pages.
+		ItemIDX31,
+		ItemIDX33
 	}
 
 	public enum DbProvider
