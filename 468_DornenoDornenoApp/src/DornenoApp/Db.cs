@@ -214,7 +214,17 @@ namespace Dorneno.DornenoApp.Db
 		FOLDER,
 		PRIMARY,
 		// the name the item event forwarder (336) gives it
-		VelviViaForwardItemEvents_ItemEvent_ApplicationKey = ItemEvent_ApplicationKey
+		VelviViaForwardItemEvents_ItemEvent_ApplicationKey = ItemEvent_ApplicationKey,
+		// The live relations (ITEMREL_DELETED), which the deleted-items clean-up of the background services reads.
+		ItemRel_ItemrelDeleted,
+		// The hints of the contacts' re-index (460): items by parent and by type, relations by child and by parent and type.
+		iITEM_PARENT,
+		iITEM_TYPE,
+		iITEMREL_CHILD_DELETED,
+		iITEMREL_PARENT_RELTYPE,
+		// The scans' and OCR re-index hints: an item's files, a file's scan pages.
+		ItemIDX31,
+		ItemIDX33
 	}
 
 	public enum DbProvider
@@ -255,6 +265,8 @@ namespace Dorneno.DornenoApp.Db
 		DORNENO_DB_PROVIDER_DB,
 		DORNENO_DB_PROVIDER_DB2,
 		SqlAnyWhere,
+		// A provider that the background services name (its indexes are all unique); none connects here.
+		Onstage,
 		Sql = SQLSERVER,
 		Mssql = SQLSERVER,
 		// The log check (238) names Oracle and PostgreSQL ORA and POSTGRES.
