@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Web.Http;
 
-using Dorneno.TorraDex.Common;
 using SydaFen.RestApi;
 using Dorneno.Zgw.Zrc.Web;
 
@@ -28,7 +27,7 @@ namespace Dorneno.Zgw.Zrc.Web
 
         public static void Start()
         {
-            if (!DornenoApp.Config.ZGWAPIIsLicensed)
+            if (!Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.ZGWAPIIsLicensed)
                 return;
 
             // Uh oh. Apparently the DependencyResolver isn't even inited. Since debugging usually doesn't cause the Application_Start() to break, we need to do some sanity checks

@@ -93,8 +93,8 @@ namespace Dorneno.Zgw.Zrc.Web
 				// Normally we should be able to use the ApiDoc controller in DornenoApp, which can provide the base path for DrcApi including possibly a server name.
 				// However, using it as it is (with min_version = 1.3) will result in an internal server error 101 because its cifscontroller is not implemented for fileservice.
 				// This means we need to resolve our own base path. It may matter on Production to not simply use the host.
-				if (Dorneno.TorraDex.CommonShared.DornenoApp != null)
-					m_sBasePath = Dorneno.TorraDex.CommonShared.DornenoApp.Config.AspxSite;
+				if (Dorneno.EvdaBex.CommonWeb.DornenoApp != null)
+					m_sBasePath = Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.AspxSite;
 				else
 				{
 					string cDrcServerRoot = message.GetRequestContext().VirtualPathRoot;

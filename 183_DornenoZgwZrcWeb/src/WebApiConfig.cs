@@ -1,4 +1,3 @@
-using Dorneno.TorraDex.Common;
 
 using System.Web.Http;
 using System.Web.Http.ModelBinding.Binders;
@@ -6,6 +5,7 @@ using Dorneno.Zgw.Zrc.Headers;
 using Ninject;
 using Microsoft.Web.Http;
 using Microsoft.Web.Http.Routing;
+using Microsoft.Web.Http.Versioning;
 using Dorneno.Zgw.Audit;
 using Dorneno.Zgw.Zrc.Services.Interface;
 using Dorneno.Zgw.Zrc.Services;
@@ -24,7 +24,7 @@ namespace Dorneno.Zgw.Zrc.Web
 		public static void Register(HttpConfiguration config)
 		{
 			// only if the license is active, we can enable the swagger ui + endpoint
-			if (DornenoApp.Config.ZGWAPIIsLicensed)
+			if (Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.ZGWAPIIsLicensed)
 			{
 				SwaggerConfig.Register();
 
@@ -67,11 +67,18 @@ namespace Dorneno.Zgw.Zrc.Web
 			kernel.Bind<IHttpService>().To<HttpService>();
 			kernel.Bind<ITokenService>().To<TokenService>();
 			kernel.Bind<IClaimsAuthorizationService>().To<ClaimsAuthorizationService>();
+			kernel.Bind<IAcClient>().To<AcClient>();
 			kernel.Bind<IZRCAuthorizationService>().To<ZRCAuthorizationService>();
 			kernel.Bind<IZgwItemService>().To<ZgwItemService>();
 			kernel.Bind<IZaakinformatieobjectenService>().To<ZaakinformatieobjectenService>();
 			kernel.Bind<IRollenService>().To<RollenService>();
 			kernel.Bind<IZaakobjectenService>().To<ZaakobjectenService>();
+		}
+
+		/// <summary>The versioned API explorer (the actions grouped by the versions their controllers declare), which Swagger's documents read.</summary>
+		internal static void InitVersionedApiExplorer(HttpConfiguration config)
+		{
+			config.AddVersionedApiExplorer();
 		}
 
 		private static void InitHeadersBiding(HttpConfiguration config)
@@ -87,7 +94,7 @@ namespace Dorneno.Zgw.Zrc.Web
 		/// </summary>
 		internal static bool SwaggerEnabled
 		{
-			get { return Dorneno.TorraDex.CommonShared.DornenoApp.Config.SwaggerEnabled; }
+			get { return Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.SwaggerEnabled; }
 		}
 	}
 

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Web;
 using System.Web.Http;
-using Dorneno.TorraDex.Common;
 
 using Ninject.Web.Common;
 using SydaFen.RestApi;
@@ -19,7 +18,7 @@ namespace Dorneno.Zgw.Drc.Web
 
         public static void Start()
         {
-            if (!DornenoApp.Config.ZGWAPIIsLicensed) return;
+            if (!Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.ZGWAPIIsLicensed) return;
 
             Trace.WriteLine("ZGW DRC webapi config start");
             Trace.WriteLine(GlobalConfiguration.Configuration.DependencyResolver.ToString());

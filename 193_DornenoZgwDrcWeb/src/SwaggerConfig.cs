@@ -1,4 +1,3 @@
-using Dorneno.TorraDex;
 using Dorneno.Zgw.Drc.ActionFilters;
 using Swashbuckle.Application;
 using Swashbuckle.Swagger;
@@ -64,7 +63,7 @@ namespace Dorneno.Zgw.Drc.Web
         {
             if (m_sBasePath == null)
             {
-                var apps = CommonShared.DornenoApp;
+                var apps = Dorneno.EvdaBex.CommonWeb.DornenoApp;
                 if (apps != null)
                 {
                     m_sBasePath = apps.Config.AspxSite;

@@ -1,5 +1,3 @@
-using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
 using Dorneno.Zgw.Drc.Services;
 using Dorneno.Zgw.Drc.Services.Interfaces;
 using Microsoft.Web.Http.Description;
@@ -17,7 +15,7 @@ namespace Dorneno.Zgw.Drc.Web
 
         public static void Register(HttpConfiguration config)
         {
-            if (DornenoApp.Config.ZGWAPIIsLicensed)
+            if (Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.ZGWAPIIsLicensed)
             {
                 SwaggerConfig.Register();
 
@@ -46,8 +44,14 @@ namespace Dorneno.Zgw.Drc.Web
             kernel.Bind<IDRCAuthorizationService>().To<DRCAuthorizationService>();
         }
 
+        /// <summary>The versioned API explorer (the actions grouped by the versions their controllers declare), which Swagger's documents read.</summary>
+        internal static void InitVersionedApiExplorer(HttpConfiguration config)
+        {
+            config.AddVersionedApiExplorer();
+        }
+
         #region properties
-        internal static bool SwaggerEnabled => CommonShared.DornenoApp.Config.SwaggerEnabled;
+        internal static bool SwaggerEnabled => Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.SwaggerEnabled;
         #endregion
     }
 }

@@ -5,6 +5,7 @@ using System.Web.Http.Controllers;
 using System.Linq;
 using System.Diagnostics;
 using Dorneno.Zgw.Drc.Interfaces;
+using Dorneno.Zgw.Zrc.Headers;
 
 namespace Dorneno.Zgw.Drc.ActionFilters
 {

@@ -5,8 +5,7 @@ using Microsoft.Web.Http;
 using Microsoft.Web.Http.Routing;
 using Ninject.Web.Common;
 using SydaFen.RestApi;
-using Dorneno.TorraDex.Common;
-using Dorneno.Zgw.Brc.ActionFilters;
+using Dorneno.Zgw.Zrc.ActionFilters;
 
 namespace Dorneno.Zgw.Brc.Web {
 	public static class NinjectBrcWebCommon {
@@ -16,7 +15,7 @@ namespace Dorneno.Zgw.Brc.Web {
 		/// Nothing is initialised when the API is not licensed.
 		/// </summary>
 		public static void Start() {
-            if (!DornenoApp.Config.ZGWAPIIsLicensed)
+            if (!Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.ZGWAPIIsLicensed)
                 return;
             Trace.WriteLine("ZGW BRC webapi config start");
             Trace.WriteLine(GlobalConfiguration.Configuration.DependencyResolver.ToString());
@@ -42,7 +41,7 @@ namespace Dorneno.Zgw.Brc.Web {
             {
                 System.Diagnostics.Trace.WriteLine("BRC Webapi config InitServices started");
                 // The portal kernel may not exist yet at startup; this polls for it.
-                if (Portal.RestApi.NinjectWebCommon.bootstrapper.Kernel == null)
+                if (NinjectWebCommon.bootstrapper.Kernel == null)
                 {
                     // The counter is static and never reset, so the 15 attempts are shared across
                     // all calls in the process.
@@ -66,7 +65,7 @@ namespace Dorneno.Zgw.Brc.Web {
                     InitServices();
                     return;
                 }
-                WebApiConfig.InitDependencyInjection(Portal.RestApi.NinjectWebCommon.bootstrapper.Kernel);
+                WebApiConfig.InitDependencyInjection(NinjectWebCommon.bootstrapper.Kernel);
                 Trace.WriteLine("BRC Webapi config InitServices sucessfully completed");
                 WriteEventLog("BRC Webapi config InitServices sucessfully completed", System.Diagnostics.EventLogEntryType.SuccessAudit);
             }

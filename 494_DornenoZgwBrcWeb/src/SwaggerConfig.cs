@@ -9,9 +9,7 @@ using System.Web.Http.Routing;
 using Swashbuckle.Application;
 using Swashbuckle.Swagger;
 using Microsoft.Web.Http.Description;
-using DEx = Dorneno.TorraDex;
-using Dorneno.TorraDex;
-using Dorneno.Zgw.Brc.ActionFilters;
+using Dorneno.Zgw.Zrc.ActionFilters;
 
 
 namespace Dorneno.Zgw.Brc.Web
@@ -77,9 +75,9 @@ namespace Dorneno.Zgw.Brc.Web
 			{
 				// Prefers the configured site address; otherwise builds the root from the request
 				// host with an https scheme and the virtual root.
-				if (DEx.CommonShared.DornenoApp != null)
+				if (Dorneno.EvdaBex.CommonWeb.DornenoApp != null)
 				{
-					m_sBasePath = DEx.CommonShared.DornenoApp.Config.AspxSite;
+					m_sBasePath = Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.AspxSite;
 				}
 				else
 				{

@@ -11,7 +11,7 @@ using Microsoft.Web.Http.Versioning;
 
 using Dorneno.Zgw.Brc.Services;
 using Dorneno.Zgw.Brc.Services.Interfaces;
-using Dorneno.Zgw.Brc.ActionFilters;
+using Dorneno.Zgw.Zrc.ActionFilters;
 
 namespace Dorneno.Zgw.Brc.Web
 {
@@ -26,7 +26,7 @@ namespace Dorneno.Zgw.Brc.Web
         public static void Register(HttpConfiguration config)
 		{
 			// Without the license neither documentation nor the redirect route is registered.
-			if (Dorneno.TorraDex.Common.DornenoApp.Config.ZGWAPIIsLicensed)
+			if (Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.ZGWAPIIsLicensed)
 			{
 				SwaggerConfig.Register();
 				
@@ -51,11 +51,17 @@ namespace Dorneno.Zgw.Brc.Web
 			kernel.Bind<IBesluitinformatieobjectService>().To<BesluitinformatieobjectService>();
 		}
 
+		/// <summary>The versioned API explorer (the actions grouped by the versions their controllers declare), which Swagger's documents read.</summary>
+		internal static void InitVersionedApiExplorer(HttpConfiguration config)
+		{
+			config.AddVersionedApiExplorer();
+		}
+
 		internal static bool SwaggerEnabled
 		{
 			get
 			{
-				return Dorneno.TorraDex.CommonShared.DornenoApp.Config.SwaggerEnabled;
+				return Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.SwaggerEnabled;
 			}
 		}
 	}

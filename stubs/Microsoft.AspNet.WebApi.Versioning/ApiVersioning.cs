@@ -92,3 +92,119 @@ namespace System.Net.Http
         }
     }
 }
+
+namespace Microsoft.Web.Http.Description
+{
+    using System.Collections.ObjectModel;
+    using System.Linq;
+    using System.Web.Http.Description;
+
+    /// <summary>An action's description in one API version (its group).</summary>
+    public class VersionedApiDescription : ApiDescription
+    {
+        public string GroupName { get; set; }
+
+        public ApiVersion ApiVersion { get; set; }
+
+        public bool IsDeprecated { get; set; }
+    }
+
+    /// <summary>The actions of one API version.</summary>
+    public class ApiDescriptionGroup
+    {
+        public ApiDescriptionGroup(ApiVersion apiVersion, string name)
+        {
+            ApiVersion = apiVersion;
+            Name = name;
+        }
+
+        public ApiVersion ApiVersion { get; }
+
+        public string Name { get; }
+
+        public bool IsDeprecated { get; set; }
+
+        public Collection<VersionedApiDescription> ApiDescriptions { get; } = new Collection<VersionedApiDescription>();
+    }
+
+    /// <summary>The API explorer's actions grouped by the versions that their controllers declare ([ApiVersion]); a group is named "v" and the version.</summary>
+    public class VersionedApiExplorer : IApiExplorer
+    {
+        private readonly ApiExplorer explorer;
+        private Collection<ApiDescriptionGroup> groups;
+
+        public VersionedApiExplorer(HttpConfiguration configuration)
+        {
+            explorer = new ApiExplorer(configuration);
+        }
+
+        public Collection<ApiDescriptionGroup> ApiDescriptions
+        {
+            get { return groups ?? (groups = Group()); }
+        }
+
+        Collection<ApiDescription> IApiExplorer.ApiDescriptions
+        {
+            get { return new Collection<ApiDescription>(ApiDescriptions.SelectMany(g => g.ApiDescriptions).Cast<ApiDescription>().ToList()); }
+        }
+
+        private Collection<ApiDescriptionGroup> Group()
+        {
+            var result = new Dictionary<string, ApiDescriptionGroup>();
+            foreach (ApiDescription description in explorer.ApiDescriptions)
+            {
+                var declared = description.ActionDescriptor.ControllerDescriptor.GetCustomAttributes<ApiVersionAttribute>(true).Select(a => a.Version);
+                foreach (ApiVersion version in declared)
+                {
+                    string name = "v" + version.ToString();
+                    if (!result.TryGetValue(name, out ApiDescriptionGroup group))
+                    {
+                        result[name] = group = new ApiDescriptionGroup(version, name);
+                    }
+                    var versioned = new VersionedApiDescription
+                    {
+                        GroupName = name,
+                        ApiVersion = version,
+                        HttpMethod = description.HttpMethod,
+                        RelativePath = description.RelativePath,
+                        ActionDescriptor = description.ActionDescriptor,
+                        Route = description.Route,
+                        Documentation = description.Documentation
+                    };
+                    foreach (ApiParameterDescription parameter in description.ParameterDescriptions)
+                    {
+                        versioned.ParameterDescriptions.Add(parameter);
+                    }
+                    group.ApiDescriptions.Add(versioned);
+                }
+            }
+            return new Collection<ApiDescriptionGroup>(result.Values.ToList());
+        }
+    }
+
+    public static class ApiDescriptionExtensions
+    {
+        /// <summary>The version group of a versioned explorer's description; null for others.</summary>
+        public static string GetGroupName(this ApiDescription apiDescription)
+        {
+            return (apiDescription as VersionedApiDescription)?.GroupName;
+        }
+    }
+}
+
+namespace Microsoft.Web.Http.Versioning
+{
+    using System.Web.Http.Description;
+    using Microsoft.Web.Http.Description;
+
+    public static class HttpConfigurationExtensions
+    {
+        /// <summary>Puts the versioned API explorer in the configuration's services.</summary>
+        public static VersionedApiExplorer AddVersionedApiExplorer(this HttpConfiguration configuration)
+        {
+            var explorer = new VersionedApiExplorer(configuration);
+            configuration.Services.Replace(typeof(IApiExplorer), explorer);
+            return explorer;
+        }
+    }
+}

@@ -21,6 +21,11 @@ namespace Ninject
 
         T Get<T>();
 
+        object Get(Type service);
+
+        /// <summary>The service, or null when nothing is bound to it and it is no concrete class.</summary>
+        object TryGet(Type service);
+
         IEnumerable<object> GetAll(Type service);
 
         void Load(IEnumerable<INinjectModule> modules);
@@ -60,6 +65,23 @@ namespace Ninject
         {
             Flush();
             return container.Resolve(service);
+        }
+
+        public object TryGet(Type service)
+        {
+            Flush();
+            if (!container.Kernel.HasComponent(service) && !(service.IsClass && !service.IsAbstract && !service.IsGenericTypeDefinition))
+            {
+                return null;
+            }
+            try
+            {
+                return container.Resolve(service);
+            }
+            catch (Castle.MicroKernel.ComponentNotFoundException)
+            {
+                return null;
+            }
         }
 
         public IEnumerable<object> GetAll(Type service)

@@ -181,7 +181,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
                 throw new BadRequestException("Content-Type Header is missing or incorrect. Expected value: application/json");
             }
             var zaakObject = ConvertObjectTo<ZaakObject>(body);
-            await ZrcAuthService.AuthorizeResultUpdateAsync(zaakObject.Zaak);
+            ZrcAuthService.AuthorizeResultUpdateAsync(zaakObject.Zaak);
             return await ZaakobjectenService.UpdateAsync(uuid, zaakObject, true);
         }
 

@@ -183,6 +183,8 @@ namespace Dorneno.DornenoApp
 		public ZgwExternalApi ZgwZtcExternalApi { get { return new ZgwExternalApi(S("ZGWZTCAPIROOTURL"), S("ZGWZTCCLIENTID"), S("ZGWZTCCLIENTSECRET")); } }
 		/// <summary>The notification component (NRC) the ZGW events go to: ZGWNRCAPIROOTURL, ZGWNRCCLIENTID, ZGWNRCCLIENTSECRET.</summary>
 		public ZgwExternalApi ZgwNrcExternalApi { get { return new ZgwExternalApi(S("ZGWNRCAPIROOTURL"), S("ZGWNRCCLIENTID"), S("ZGWNRCCLIENTSECRET")); } }
+		/// <summary>The authorization component (AC) that keeps the applications' ZGW authorizations: ZGWACAPIROOTURL, ZGWACCLIENTID, ZGWACCLIENTSECRET.</summary>
+		public ZgwExternalApi ZgwAcExternalApi { get { return new ZgwExternalApi(S("ZGWACAPIROOTURL"), S("ZGWACCLIENTID"), S("ZGWACCLIENTSECRET")); } }
 		public int ZgwDefaultPageSize { get { return S("ZGWDEFAULTPAGESIZE").ConvertNullToInt32(); } }
 		public string ZgwKenmerkWithMark { get { return S("ZGWKENMERKWITHMARK"); } }
 		public string ZgwZaakObjectBookKey { get { return S("ZGWZAAKOBJECTBOOKKEY"); } }
@@ -191,6 +193,10 @@ namespace Dorneno.DornenoApp
 		public long ZgwAllowedFilePartUploadMaxSizeInBytes { get { return S("ZGWALLOWEDFILEPARTUPLOADMAXSIZEINBYTES").ConvertNullToInt64(); } }
 		public bool SignedPdfReplacesOriginalFile { get { return B("SIGNEDPDFREPLACESORIGINALFILE"); } }
 		public bool ZGWProfilingEnabled { get { return B("ZGWPROFILINGENABLED"); } }
+		/// <summary>The ZGW APIs (ZRC, DRC, BRC) are a licensed module: on only with a valid licence and its setting.</summary>
+		public bool ZGWAPIIsLicensed { get { return License.CheckLicense() && B("ZGWAPILICENSED"); } }
+		/// <summary>The REST APIs' Swagger documents and pages.</summary>
+		public bool SwaggerEnabled { get { return B("SWAGGERENABLED"); } }
 		/// <summary>The ZGW services' profiling, where no application is at hand: the program's own setting.</summary>
 		public static bool IsZgwProfilingEnabled() { return System.Configuration.ConfigurationManager.AppSettings["ZGWProfilingEnabled"].ConvertNullToBool(); }
 		/// <summary>The WFS service (179) traces every request.</summary>

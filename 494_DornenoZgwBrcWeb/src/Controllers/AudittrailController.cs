@@ -8,7 +8,6 @@ using System.Collections.Generic;
 
 using Dorneno.Zgw;
 using Dorneno.Zgw.Zrc.Headers;
-using Dorneno.Zgw.Services;
 using Dorneno.Zgw.Exceptions;
 using Dorneno.Zgw.Brc.Interfaces;
 using Dorneno.Zgw.Brc.Services;

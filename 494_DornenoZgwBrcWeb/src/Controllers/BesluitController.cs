@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using Dorneno.Zgw;
 using Dorneno.Zgw.Base.Models;
 using Dorneno.Zgw.Zrc.Headers;
-using Dorneno.Zgw.Services;
 using Dorneno.Zgw.Exceptions;
 using Dorneno.Zgw.Brc.Interfaces;
 using Dorneno.Zgw.Brc.Services;

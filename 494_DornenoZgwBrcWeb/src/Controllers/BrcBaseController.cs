@@ -1,9 +1,6 @@
-using Dorneno.TorraDex.Common;
 using System.Net.Http;
 
 
-using SydaFen.Loader;
-using Dorneno.DornenoDmsApi;
 
 using System.Net.Http.Headers;
 using System.Web;
@@ -15,10 +12,9 @@ using System.Web.Http.Description;
 using Dorneno.Zgw;
 using Dorneno.Zgw.Exceptions;
 using Dorneno.Zgw.Zrc.Headers;
-using Dorneno.Zgw.Services;
 using Dorneno.Zgw.Base.Controllers;
 using Dorneno.Zgw.Audit.Filters;
-using Dorneno.Zgw.Brc.ActionFilters;
+using Dorneno.Zgw.Zrc.ActionFilters;
 
 namespace Dorneno.Zgw.Brc.Web.Controllers
 {

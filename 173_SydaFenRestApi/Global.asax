@@ -1,0 +1,1 @@
+<%@ Application Inherits="SydaFen.RestApi.WebApiApplication" Language="C#" %>
