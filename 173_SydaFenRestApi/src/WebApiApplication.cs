@@ -25,23 +25,25 @@ namespace SydaFen.RestApi
 	{
 		public static void Register(HttpConfiguration config)
 		{
-			var constraintResolver = new DefaultInlineConstraintResolver();
-			constraintResolver.ConstraintMap["apiVersion"] = typeof(ApiVersionRouteConstraint);
-			config.MapHttpAttributeRoutes(constraintResolver);
+			// The parts first: the routes that a part ignores (an API that is not licensed) go before the controllers' routes.
 			foreach (MethodInfo register in PartRegistrations())
 			{
 				register.Invoke(null, new object[] { config });
 			}
+			var constraintResolver = new DefaultInlineConstraintResolver();
+			constraintResolver.ConstraintMap["apiVersion"] = typeof(ApiVersionRouteConstraint);
+			config.MapHttpAttributeRoutes(constraintResolver);
 		}
 
 		/// <summary>The static Register(HttpConfiguration) of each web part's WebApiConfig in the application's bin folder.</summary>
 		private static MethodInfo[] PartRegistrations()
 		{
 			string bin = HostingEnvironment.IsHosted ? Path.Combine(HostingEnvironment.ApplicationPhysicalPath, "bin") : AppDomain.CurrentDomain.BaseDirectory;
+			string self = typeof(WebApiConfig).Assembly.GetName().Name;
 			return Directory.GetFiles(bin, "*.dll")
-				.Select(f => { try { return Assembly.Load(AssemblyName.GetAssemblyName(f)); } catch (BadImageFormatException) { return null; } })
-				.Where(a => a != null && a != typeof(WebApiConfig).Assembly && a.GetReferencedAssemblies().Any(r => r.Name == typeof(WebApiConfig).Assembly.GetName().Name))
-				.SelectMany(a => a.GetTypes().Where(t => t.Name == "WebApiConfig"))
+				.Select(f => { try { return Assembly.ReflectionOnlyLoadFrom(f); } catch (BadImageFormatException) { return null; } catch (FileLoadException) { return null; } })
+				.Where(a => a != null && a.GetReferencedAssemblies().Any(r => r.Name == self))
+				.SelectMany(a => Assembly.Load(a.GetName()).GetTypes().Where(t => t.Name == "WebApiConfig"))
 				.Select(t => t.GetMethod("Register", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(HttpConfiguration) }, null))
 				.Where(m => m != null)
 				.ToArray();

@@ -82,18 +82,27 @@ namespace WebActivatorEx
             return Assemblies().SelectMany(a => a.GetCustomAttributes(typeof(T), false).Cast<T>()).OrderBy(a => a.Order).ToList();
         }
 
-        /// <summary>The assemblies of the application's bin folder (else of the program's folder).</summary>
+        /// <summary>The assemblies of the application's bin folder (else of the program's folder) that use this one; the others
+        /// are only read, not loaded.</summary>
         private static IEnumerable<Assembly> Assemblies()
         {
             string root = HostingEnvironment.IsHosted ? Path.Combine(HostingEnvironment.ApplicationPhysicalPath, "bin") : AppDomain.CurrentDomain.BaseDirectory;
+            string self = typeof(ActivationManager).Assembly.GetName().Name;
             var result = new List<Assembly>();
             foreach (string file in Directory.GetFiles(root, "*.dll"))
             {
                 try
                 {
-                    result.Add(Assembly.Load(AssemblyName.GetAssemblyName(file)));
+                    Assembly read = Assembly.ReflectionOnlyLoadFrom(file);
+                    if (read.GetReferencedAssemblies().Any(r => r.Name == self))
+                    {
+                        result.Add(Assembly.Load(read.GetName()));
+                    }
                 }
                 catch (BadImageFormatException)
+                {
+                }
+                catch (FileLoadException)
                 {
                 }
             }

@@ -87,7 +87,15 @@ namespace Dorneno.EvdaBex
 		private static IEnumerable<Type> Implementers(Type tInterface)
 		{
 			return Assemblies().SelectMany(a => Types(a))
-				.Where(t => t.IsClass && !t.IsAbstract && tInterface.IsAssignableFrom(t));
+				.Where(t => IsImplementer(t, tInterface));
+		}
+
+		/// <summary>A type whose fields need an assembly that is not there (a web application's bin holds such, e.g. WPF
+		/// renderers) fails to load on the first check: it implements nothing here.</summary>
+		private static bool IsImplementer(Type t, Type tInterface)
+		{
+			try { return t.IsClass && !t.IsAbstract && tInterface.IsAssignableFrom(t); }
+			catch (TypeLoadException) { return false; }
 		}
 
 		private static List<IDornenoObjectFactory> Factories()
