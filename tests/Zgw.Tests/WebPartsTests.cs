@@ -42,9 +42,11 @@ namespace Zgw.Tests
 			m_sIni = Path.Combine(Path.GetTempPath(), "h8_zgw_web_QuanoBex.ini");
 			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
 				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
-				"\nBASEURL=" + BaseUrl + "\nZGWACAPIROOTURL=" + AcUrl + "\nZGWACCLIENTID=joinzaken\nZGWACCLIENTSECRET=a-secret-of-thirty-two-characters!\nZGWAPILICENSED=1\n");
+				"\nBASEURL=" + BaseUrl + "\nZGWACAPIROOTURL=" + AcUrl + "\nZGWACCLIENTID=joinzaken\nZGWACCLIENTSECRET=a-secret-of-thirty-two-characters!\nZGWAPILICENSED=1\nZTCROOTBOOKKEY=CASES\n");
 			m_App = new App(m_sIni, null);
 			m_App.DataConn.UpgradeDbVersion();
+			// The cache reads its settings once; outside a web application they are read with no request.
+			HttpRuntime.Cache.Insert("h8-zgw-cache-settings", string.Empty, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(1));
 			// The request's application, as the web application keeps it for a request.
 			HttpContext.Current = new HttpContext(new HttpRequest("", BaseUrl, ""), new HttpResponse(TextWriter.Null));
 			Dorneno.EvdaBex.CommonWeb.DornenoApp = m_App;
@@ -179,6 +181,49 @@ namespace Zgw.Tests
 				AuthorizedTypesModel types = service.GetAuthorizedTypesAgainstClaims(new ClaimsAuthorizationModel { ApplicationId = "reader", ZgwComponent = "Zaakregistratiecomponent", Claims = new[] { "zaken.lezen" } });
 				Assert.False(types.HasAllAuthorizations);
 				Assert.Equal(Vertrouwelijkheidaanduiding.intern, types.TypesWithConfidentiality[new Uri(caseType)]);
+				ac.Stop();
+			}
+		}
+
+		[Fact]
+		public async Task ACaseIsReadThroughTheZrcAndARequestWithoutItsCrsHeadersIsRefused()
+		{
+			const string secret = "a-secret-of-thirty-two-characters!";
+			// The application (a Connect system with its API client secret, the column that the server's start adds) and its user.
+			m_App.DataConn.SqlExec("ALTER TABLE CONNECTSYSTEMS ADD APICLIENT_SECRET VARCHAR(64)");
+			m_App.DataConn.SqlExec("INSERT INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE, APICLIENT_SECRET) VALUES ('ZAAKSYSTEEMSYSTEM', 'ZAAKSYSTEEM', '" + secret + "')");
+			string kcv = string.Empty;
+			string encryptedKey = Dorneno.EvdaBex.DornenoGlobal.DornenoEncrypt("ZAAKSYSTEEMUSER", ref kcv);
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY) VALUES ('ZAAKSYSTEEMUSER', 'USRINFO')");
+			m_App.DataConn.SqlExec("INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY) VALUES ('ZAAKSYSTEEM', '" + Dorneno.EvdaBex.DornenoGlobal.DornenoGetKCV("ZAAKSYSTEEM") + "', '" + encryptedKey + "')");
+			m_App.User = new Dorneno.EvdaBex.DornenoUser(m_App, "zaaksysteem");
+			HttpContext.Current.Items["DornenoWebApp|ZGW|ZAAKSYSTEEM"] = m_App;
+			Guid caseId = Guid.NewGuid();
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY) VALUES ('CASES', 'CONTAINER', 'FOLDER', 'ROOT')");
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('" + caseId.ToString("N").ToUpperInvariant() + "', 'FOLDER', 'CASES')");
+			var config = LicensedConfiguration();
+			using (HttpListener ac = StartAc(new Dictionary<string, string> { { "zaaksysteem", "{\"heeftAlleAutorisaties\":true,\"autorisaties\":[]}" } }))
+			using (var server = new HttpServer(config))
+			using (var client = new HttpClient(server))
+			{
+				Func<bool, HttpRequestMessage> read = withCrs =>
+				{
+					var request = new HttpRequestMessage(HttpMethod.Get, BaseUrl + "zrcapi/v1/zaken/" + caseId);
+					request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", new TokenService().GetToken("zaaksysteem", secret));
+					if (withCrs)
+					{
+						request.Headers.Add("Accept-Crs", "EPSG:4326");
+						request.Headers.Add("Content-Crs", "EPSG:4326");
+					}
+					return request;
+				};
+				HttpResponseMessage response = await client.SendAsync(read(true));
+				string body = await response.Content.ReadAsStringAsync();
+				Assert.True(response.StatusCode == HttpStatusCode.OK, body);
+				Assert.EndsWith("zaken/" + caseId, (string)JObject.Parse(body)["url"]);
+
+				response = await client.SendAsync(read(false));
+				Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
 				ac.Stop();
 			}
 		}
