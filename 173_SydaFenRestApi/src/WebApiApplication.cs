@@ -2,12 +2,15 @@
 // controllers' attribute routes ("<api>/v{api-version:apiVersion}/..."), with the "apiVersion" constraint of API versioning,
 // and the configuration of each web part in bin (the ZGW parts' WebApiConfig.Register).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Http;
+using System.Web.Http.Controllers;
+using System.Web.Http.Dispatcher;
 using System.Web.Http.Routing;
 using Microsoft.Web.Http.Routing;
 
@@ -30,9 +33,37 @@ namespace SydaFen.RestApi
 			{
 				register.Invoke(null, new object[] { config });
 			}
+			MapControllerRoutes(config);
+		}
+
+		/// <summary>The controllers' attribute routes, with the "apiVersion" constraint; the parts' controllers of one name (each
+		/// API has its Audittrail controller) are each kept.</summary>
+		public static void MapControllerRoutes(HttpConfiguration config)
+		{
+			config.Services.Replace(typeof(IHttpControllerSelector), new PartsControllerSelector(config));
 			var constraintResolver = new DefaultInlineConstraintResolver();
 			constraintResolver.ConstraintMap["apiVersion"] = typeof(ApiVersionRouteConstraint);
 			config.MapHttpAttributeRoutes(constraintResolver);
+		}
+
+		/// <summary>Web API's controller selector keeps one controller a name; the attribute routes are mapped from every controller,
+		/// keyed by its full name, and name their controller themselves.</summary>
+		private sealed class PartsControllerSelector : DefaultHttpControllerSelector
+		{
+			private readonly Lazy<IDictionary<string, HttpControllerDescriptor>> m_Controllers;
+
+			public PartsControllerSelector(HttpConfiguration config) : base(config)
+			{
+				m_Controllers = new Lazy<IDictionary<string, HttpControllerDescriptor>>(() => config.Services.GetHttpControllerTypeResolver()
+					.GetControllerTypes(config.Services.GetAssembliesResolver())
+					.ToDictionary(t => t.FullName, t => new HttpControllerDescriptor(config, t.Name.Substring(0, t.Name.Length - ControllerSuffix.Length), t), StringComparer.OrdinalIgnoreCase)
+					as IDictionary<string, HttpControllerDescriptor>);
+			}
+
+			public override IDictionary<string, HttpControllerDescriptor> GetControllerMapping()
+			{
+				return m_Controllers.Value;
+			}
 		}
 
 		/// <summary>The static Register(HttpConfiguration) of each web part's WebApiConfig in the application's bin folder.</summary>

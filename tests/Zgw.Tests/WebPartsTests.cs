@@ -104,9 +104,7 @@ namespace Zgw.Tests
 			}
 			var config = new HttpConfiguration { DependencyResolver = new Resolver(kernel) };
 			typeof(Dorneno.Zgw.Zrc.Web.WebApiConfig).GetMethod("InitHeadersBiding", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { config });
-			var constraints = new DefaultInlineConstraintResolver();
-			constraints.ConstraintMap["apiVersion"] = typeof(ApiVersionRouteConstraint);
-			config.MapHttpAttributeRoutes(constraints);
+			SydaFen.RestApi.WebApiConfig.MapControllerRoutes(config);
 			config.EnsureInitialized();
 			return config;
 		}
@@ -185,45 +183,97 @@ namespace Zgw.Tests
 			}
 		}
 
-		[Fact]
-		public async Task ACaseIsReadThroughTheZrcAndARequestWithoutItsCrsHeadersIsRefused()
+		private const string Secret = "a-secret-of-thirty-two-characters!";
+
+		/// <summary>The application "zaaksysteem" (a Connect system with its API client secret, in the column that the server's start
+		/// adds) with its user, and the cases book (the case type catalogue's root book).</summary>
+		private void AddApplication()
 		{
-			const string secret = "a-secret-of-thirty-two-characters!";
 			// The application (a Connect system with its API client secret, the column that the server's start adds) and its user.
 			m_App.DataConn.SqlExec("ALTER TABLE CONNECTSYSTEMS ADD APICLIENT_SECRET VARCHAR(64)");
-			m_App.DataConn.SqlExec("INSERT INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE, APICLIENT_SECRET) VALUES ('ZAAKSYSTEEMSYSTEM', 'ZAAKSYSTEEM', '" + secret + "')");
+			m_App.DataConn.SqlExec("INSERT INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE, APICLIENT_SECRET) VALUES ('ZAAKSYSTEEMSYSTEM', 'ZAAKSYSTEEM', '" + Secret + "')");
 			string kcv = string.Empty;
 			string encryptedKey = Dorneno.EvdaBex.DornenoGlobal.DornenoEncrypt("ZAAKSYSTEEMUSER", ref kcv);
 			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY) VALUES ('ZAAKSYSTEEMUSER', 'USRINFO')");
 			m_App.DataConn.SqlExec("INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY) VALUES ('ZAAKSYSTEEM', '" + Dorneno.EvdaBex.DornenoGlobal.DornenoGetKCV("ZAAKSYSTEEM") + "', '" + encryptedKey + "')");
 			m_App.User = new Dorneno.EvdaBex.DornenoUser(m_App, "zaaksysteem");
 			HttpContext.Current.Items["DornenoWebApp|ZGW|ZAAKSYSTEEM"] = m_App;
-			Guid caseId = Guid.NewGuid();
 			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY) VALUES ('CASES', 'CONTAINER', 'FOLDER', 'ROOT')");
+			m_App.DataConn.SqlExec("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('ROOTCASETYPEKEY', 'CASES')");
+		}
+
+		private Guid AddCase()
+		{
+			Guid caseId = Guid.NewGuid();
 			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('" + caseId.ToString("N").ToUpperInvariant() + "', 'FOLDER', 'CASES')");
+			return caseId;
+		}
+
+		/// <summary>A request as the application sends it: its token, and the Crs headers when asked.</summary>
+		private static HttpRequestMessage Request(HttpMethod method, string url, bool withCrs = true)
+		{
+			var request = new HttpRequestMessage(method, BaseUrl + url);
+			request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", new TokenService().GetToken("zaaksysteem", Secret));
+			if (withCrs)
+			{
+				request.Headers.Add("Accept-Crs", "EPSG:4326");
+				request.Headers.Add("Content-Crs", "EPSG:4326");
+			}
+			return request;
+		}
+
+		private static HttpListener StartAcForApplication()
+		{
+			return StartAc(new Dictionary<string, string> { { "zaaksysteem", "{\"heeftAlleAutorisaties\":true,\"autorisaties\":[]}" } });
+		}
+
+		[Fact]
+		public async Task ACaseIsReadThroughTheZrcAndARequestWithoutItsCrsHeadersIsRefused()
+		{
+			AddApplication();
+			Guid caseId = AddCase();
 			var config = LicensedConfiguration();
-			using (HttpListener ac = StartAc(new Dictionary<string, string> { { "zaaksysteem", "{\"heeftAlleAutorisaties\":true,\"autorisaties\":[]}" } }))
+			using (HttpListener ac = StartAcForApplication())
 			using (var server = new HttpServer(config))
 			using (var client = new HttpClient(server))
 			{
-				Func<bool, HttpRequestMessage> read = withCrs =>
-				{
-					var request = new HttpRequestMessage(HttpMethod.Get, BaseUrl + "zrcapi/v1/zaken/" + caseId);
-					request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", new TokenService().GetToken("zaaksysteem", secret));
-					if (withCrs)
-					{
-						request.Headers.Add("Accept-Crs", "EPSG:4326");
-						request.Headers.Add("Content-Crs", "EPSG:4326");
-					}
-					return request;
-				};
-				HttpResponseMessage response = await client.SendAsync(read(true));
+				HttpResponseMessage response = await client.SendAsync(Request(HttpMethod.Get, "zrcapi/v1/zaken/" + caseId));
 				string body = await response.Content.ReadAsStringAsync();
 				Assert.True(response.StatusCode == HttpStatusCode.OK, body);
 				Assert.EndsWith("zaken/" + caseId, (string)JObject.Parse(body)["url"]);
 
-				response = await client.SendAsync(read(false));
+				response = await client.SendAsync(Request(HttpMethod.Get, "zrcapi/v1/zaken/" + caseId, false));
 				Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+				ac.Stop();
+			}
+		}
+
+		[Fact]
+		public async Task CasesAreListedAndACaseAuditTrailIsReturned()
+		{
+			AddApplication();
+			Guid first = AddCase();
+			Guid second = AddCase();
+			var config = LicensedConfiguration();
+			using (HttpListener ac = StartAcForApplication())
+			using (var server = new HttpServer(config))
+			using (var client = new HttpClient(server))
+			{
+				HttpResponseMessage response = await client.SendAsync(Request(HttpMethod.Get, "zrcapi/v1/zaken"));
+				string body = await response.Content.ReadAsStringAsync();
+				Assert.True(response.StatusCode == HttpStatusCode.OK, body);
+				var urls = ((JArray)JObject.Parse(body)["results"]).Select(r => (string)r["url"]).ToList();
+				Assert.Contains(urls, u => u.EndsWith(first.ToString()));
+				Assert.Contains(urls, u => u.EndsWith(second.ToString()));
+
+				// The case read is audited for the application, and its trail returned.
+				Assert.Equal(HttpStatusCode.OK, (await client.SendAsync(Request(HttpMethod.Get, "zrcapi/v1/zaken/" + first))).StatusCode);
+				response = await client.SendAsync(Request(HttpMethod.Get, "zrcapi/v1/zaken/" + first + "/audittrail"));
+				body = await response.Content.ReadAsStringAsync();
+				Assert.True(response.StatusCode == HttpStatusCode.OK, body);
+				JObject entry = (JObject)JArray.Parse(body).Single();
+				Assert.Equal("zaaksysteem", (string)entry["applicatieId"]);
+				Assert.Equal(200, (int)entry["resultaat"]);
 				ac.Stop();
 			}
 		}
