@@ -32,6 +32,13 @@ namespace Dorneno.Zgw.Brc.Services
         {
         }
 
+        /// <summary>The item service reads the decisions for the same request as this service.</summary>
+        public override void InitServiceFromController(Dorneno.Zgw.Base.ServiceContext serviceContext)
+        {
+            base.InitServiceFromController(serviceContext);
+            _zgwItemSvc.InitServiceFromController(serviceContext);
+        }
+
         public void AuthorizeBesluitCreateAsync(Besluit besluit)
         {
             // Get folder

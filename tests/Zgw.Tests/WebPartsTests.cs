@@ -277,5 +277,6 @@ namespace Zgw.Tests
 				ac.Stop();
 			}
 		}
+
 	}
 }
