@@ -277,6 +277,5 @@ namespace Zgw.Tests
 				ac.Stop();
 			}
 		}
-
 	}
 }
