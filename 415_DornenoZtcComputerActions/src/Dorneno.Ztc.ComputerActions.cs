@@ -14,6 +14,8 @@ using System.ServiceModel;
 using System.Web;
 using System.Xml;
 using System.Xml.Linq;
+using GaltaNiaHtmlTemplate = Dorneno.GaltaNias.OGaltaNiaHtmlTemplate;
+using GaltaNiaTable = Dorneno.GaltaNias.OGaltaNiaTable;
 
 namespace Dorneno.Ztc.ComputerActions
 {

@@ -68,6 +68,12 @@ namespace Dorneno.DornenoApp
 			return SetGlobalVar(sName, sValue);
 		}
 
+		/// <summary>A global variable that holds configuration (as GetGlobalVar).</summary>
+		public string GetGlobalConfigVar(string sName, string sDefault)
+		{
+			return GetGlobalVar(sName, sDefault);
+		}
+
 		public bool DeleteGlobalVar(string sName)
 		{
 			return m_App.DataConn.SqlExec(Command("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = @p0", sName)) > 0;

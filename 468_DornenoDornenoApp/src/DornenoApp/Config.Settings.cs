@@ -174,6 +174,8 @@ namespace Dorneno.DornenoApp
 		public bool WFAllowStartByConnectSystem { get { return B("WFALLOWSTARTBYCONNECTSYSTEM"); } }
 		public string WorkflowDelayField { get { return S("WORKFLOWDELAYFIELD"); } }
 		public string ZtcCustomerId { get { return S("ZTCCUSTOMERID"); } }
+		/// <summary>The ZTC catalogue's web service (ZtcService.svc); empty: the catalogue's own address.</summary>
+		public string ZtcCustomServiceUrl { get { return S("ZTCCUSTOMSERVICEURL") ?? string.Empty; } }
 		public string DcrFileGenerationURL { get { return S("DCRFILEGENERATIONURL"); } }
 		public string DcrInstanceId { get { return S("DCRINSTANCEID"); } }
 		public string ZTCDecisionListRootBook { get { return S("ZTCDECISIONLISTROOTBOOK"); } }

@@ -252,7 +252,8 @@ namespace Dorneno.DornenoApp.Db
 		DORNENO_DB_PROVIDER_DB2,
 		SqlAnyWhere,
 		Sql = SQLSERVER,
-		Mssql = SQLSERVER
+		Mssql = SQLSERVER,
+		DbProviderMsSql = SQLSERVER
 	}
 
 	public enum DbDataType

@@ -40,6 +40,44 @@ namespace Dorneno.DornenoApp
 			return true;
 		}
 
+		/// <summary>The items of an item's role set (GetRoleDataSet: a table per linked type with ITEM_KEY, ROLE_KEY and
+		/// ITEMREL_EXTENSION_KEY) that hold that role (all when none is given), as GetRoleAndItemrelExtKey reads them:
+		/// item key → "role|relation extension key".</summary>
+		public Hashtable GetSelectedRoleItems(DataSet dsRoles, string sRoleKey)
+		{
+			var ht = new Hashtable();
+			if (dsRoles == null)
+				return ht;
+			foreach (DataTable dt in dsRoles.Tables)
+				if (dt.Columns.Contains("ITEM_KEY") && dt.Columns.Contains("ROLE_KEY"))
+					foreach (DataRow dr in dt.Rows)
+					{
+						string sRole = dr["ROLE_KEY"].ConvertNullAndTrim();
+						if (!string.IsNullOrEmpty(sRoleKey) && string.Compare(sRole, sRoleKey, true) != 0)
+							continue;
+						string sExt = dt.Columns.Contains("ITEMREL_EXTENSION_KEY") ? dr["ITEMREL_EXTENSION_KEY"].ConvertNullAndTrim() : string.Empty;
+						ht[dr["ITEM_KEY"].ConvertNullAndTrim()] = sRole + "|" + sExt;
+					}
+			return ht;
+		}
+
+		/// <summary>A follow-up case takes the main case's values of the fields on its form (not its own key, type,
+		/// parent or dates of creation and change).</summary>
+		public void CopyMainCaseFieldsToSubcase(IGaltaNiaFolder diSubcase, IGaltaNia diMainCase)
+		{
+			if (diSubcase == null || diMainCase == null || diSubcase.FormFields == null)
+				return;
+			DataRow drMain = diMainCase.ItemDataRow;
+			foreach (DornenoField df in diSubcase.FormFields)
+			{
+				string sField = df.Field;
+				if (string.IsNullOrEmpty(sField) || drMain == null || !drMain.Table.Columns.Contains(sField)
+					|| "|ITEM_KEY|ITEMTYPE_KEY|ITEMTYPE_KEY2|IT_PARENT_KEY|ITEM_CREATED|ITEM_MODIFIED|ITEM_TIMESTAMP|".Contains("|" + sField.ToUpperInvariant() + "|"))
+					continue;
+				diSubcase.ItemDataRow[sField] = drMain[sField];
+			}
+		}
+
 		/// <summary>A contact linked without a relation extension fits the address (parent) when it stands under it or
 		/// is linked to it; any address fits when none is given.</summary>
 		public bool VerifyContactDuplicates(string sItemKey, string sParentKey, string sContactKey)

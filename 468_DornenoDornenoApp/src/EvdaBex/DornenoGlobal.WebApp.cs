@@ -17,7 +17,11 @@ namespace Dorneno.EvdaBex
 			userAuthenticated,
 			// Connect's services (209) ask for these; the application is kept for the request either way.
 			ModulesAndMetadata,
-			AppSettings
+			AppSettings,
+			// The ZTC computer actions (303) ask for these; likewise kept for the request.
+			Environment,
+			Databases,
+			Tables
 		}
 
 		/// <summary>The application of the request under the application name, signed in as no named user.</summary>

@@ -31,7 +31,17 @@ namespace Dorneno.EvdaBex
 				HtmlTemplate = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sMailingKey, app) as IGaltaNiaHtmlTemplate;
 		}
 
+		public DornenoHtmlEmailing(App app, string sMailingKey, string sReplyName, string sSubject)
+			: this(app, sMailingKey, sReplyName, sSubject, string.Empty, false)
+		{
+		}
+
 		public IGaltaNiaHtmlTemplate HtmlTemplate { get; private set; }
+		/// <summary>The address that answers go to: the mail goes from it when no reply address was given.</summary>
+		public string ReplyTo { get; set; }
+		/// <summary>The case's result remarks (CaseResultRemarks) follow the template's text.</summary>
+		public bool IncludeCaseResultRemarks { get; set; }
+		public string CaseResultRemarks { get; set; }
 		/// <summary>The main item's files go with each mail.</summary>
 		public bool IncludeAttachedFile { get; set; }
 		/// <summary>The mailing is written to a preview file, not sent.</summary>
@@ -79,6 +89,8 @@ namespace Dorneno.EvdaBex
 		public bool Send(bool bSend)
 		{
 			string sHtml = HtmlTemplate == null ? string.Empty : HtmlTemplate.GetTemplateContent();
+			if (IncludeCaseResultRemarks && !string.IsNullOrEmpty(CaseResultRemarks))
+				sHtml += "<p>" + System.Net.WebUtility.HtmlEncode(CaseResultRemarks) + "</p>";
 			if (!bSend)
 			{
 				MailPreviewFileGUID = Guid.NewGuid().ToString("N");
@@ -95,6 +107,8 @@ namespace Dorneno.EvdaBex
 				p.Subject = m_sSubject;
 				p.HtmlBodyText = sHtml;
 				p.ItemKey = m_diMainItem == null ? string.Empty : m_diMainItem.ItemKey;
+				if (m_sReplyAddress.Length == 0 && !string.IsNullOrEmpty(ReplyTo))
+					p.From = ReplyTo;
 				if (m_sReplyAddress.Length > 0)
 					p.From = m_sReplyName.Length > 0 ? m_sReplyName + " <" + m_sReplyAddress + ">" : m_sReplyAddress;
 				if (IncludeAttachedFile && m_diMainItem != null)

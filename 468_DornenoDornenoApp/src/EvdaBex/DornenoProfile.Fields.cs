@@ -27,6 +27,15 @@ namespace Dorneno.EvdaBex
 			return df;
 		}
 
+		/// <summary>The profile's field that takes that level of the table; null when it has none.</summary>
+		public DornenoField GetFieldFromTableKey(string sTableKey, int iLevel)
+		{
+			foreach (DornenoField df in this)
+				if (string.Compare(df.TableKey, sTableKey, true) == 0 && Math.Max(df.TableLevel, 1) == iLevel)
+					return df;
+			return null;
+		}
+
 		private static void SetColumn(DataRow dr, string sColumn, object oValue)
 		{
 			if (!dr.Table.Columns.Contains(sColumn))

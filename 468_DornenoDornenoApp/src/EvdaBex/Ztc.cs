@@ -218,6 +218,16 @@ namespace Dorneno.EvdaBex.Ztc
 			return CaseType.FromXml(sXml) != null ? sXml : string.Empty;
 		}
 
+		/// <summary>The case type's XML (xmldata with CaseType) that a ZTC workflow step carries in its memo; empty when
+		/// it carries none.</summary>
+		public static string GetCaseTypeXmlFromWorkflowLinkInstance(IGaltaNiaWFLinkInstance diLinkInstance)
+		{
+			string sMemo = diLinkInstance == null ? null : diLinkInstance.Memo;
+			int iStart = string.IsNullOrEmpty(sMemo) ? -1 : sMemo.IndexOf("<xmldata", StringComparison.Ordinal);
+			int iEnd = iStart < 0 ? -1 : sMemo.IndexOf("</xmldata>", iStart, StringComparison.Ordinal);
+			return iEnd < 0 ? string.Empty : sMemo.Substring(iStart, iEnd + "</xmldata>".Length - iStart);
+		}
+
 		/// <summary>The catalogue's XML kept for that id; false when none is kept.</summary>
 		public static bool GetZtcXmlFromGlobalMemo(App app, Guid guidId, out string sXml)
 		{

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="Dorneno.Ztc.ComputerActionServices.ZtcComputerActions, Dorneno.Ztc.ComputerActionServices" %>
