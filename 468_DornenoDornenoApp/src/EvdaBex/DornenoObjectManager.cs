@@ -87,7 +87,14 @@ namespace Dorneno.EvdaBex
 		private static IEnumerable<Type> Implementers(Type tInterface)
 		{
 			return Assemblies().SelectMany(a => Types(a))
-				.Where(t => t.IsClass && !t.IsAbstract && tInterface.IsAssignableFrom(t));
+				.Where(t => t.IsClass && !t.IsAbstract && IsAssignable(tInterface, t));
+		}
+
+		/// <summary>A type whose fields name an assembly that is not here (a web site's bin holds such) implements nothing.</summary>
+		private static bool IsAssignable(Type tInterface, Type t)
+		{
+			try { return tInterface.IsAssignableFrom(t); }
+			catch (TypeLoadException) { return false; }
 		}
 
 		private static List<IDornenoObjectFactory> Factories()
@@ -104,10 +111,12 @@ namespace Dorneno.EvdaBex
 			}
 		}
 
-		/// <summary>The loaded assemblies and the Dorneno assemblies beside the program.</summary>
+		/// <summary>The loaded assemblies and the Dorneno assemblies beside the program (a web site's: in its bin).</summary>
 		private static IEnumerable<Assembly> Assemblies()
 		{
-			string sDir = AppDomain.CurrentDomain.BaseDirectory;
+			string sDir = (AppDomain.CurrentDomain.RelativeSearchPath ?? AppDomain.CurrentDomain.BaseDirectory).Split(';')[0];
+			if (!Directory.Exists(sDir))
+				sDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sDir);
 			foreach (string sFile in Directory.GetFiles(sDir, "Dorneno.*.dll"))
 			{
 				try { Assembly.LoadFrom(sFile); }
