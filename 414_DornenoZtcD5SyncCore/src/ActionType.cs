@@ -107,7 +107,7 @@ namespace Dorneno.Ztc.D5SyncCore
                     // deleted.
                     if (MappingField.GetActionType(sCaseTypeId, sZtcId, out sD5key) && !string.IsNullOrWhiteSpace(sD5key))
                     {
-                        IGaltaNiaAction oDornenoAction = (GaltaNia.GetIGaltaNiaFromKey(sD5key, m_App, _ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
+                        IGaltaNiaAction oDornenoAction = (GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sD5key, m_App, _ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
                         if(oDornenoAction != null && oDornenoAction.Exists)
                         {
                             oDornenoAction.DeleteItem();
@@ -189,11 +189,11 @@ namespace Dorneno.Ztc.D5SyncCore
                 }
                 // Starts as an unbound instance; it is only used directly when no existing action
                 // code is found and a new one is created.
-                IGaltaNiaAction oDornenoAction = (GaltaNia.GetIGaltaNiaFromType(_ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
+                IGaltaNiaAction oDornenoAction = (GaltaNia.GaltaNia.GetIGaltaNiaFromType(_ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
                 //Check whether there are any existing action codes already mapped
                 if (MappingField.GetActionType(sCaseTypeVersionId, sZtcId, out sD5key) && !string.IsNullOrWhiteSpace(sD5key))
                 {
-                    oDornenoAction = (GaltaNia.GetIGaltaNiaFromKey(sD5key, m_App, _ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
+                    oDornenoAction = (GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sD5key, m_App, _ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
                     //ActionCode Found in D5 have to update
                     if (oDornenoAction == null)
                     {
@@ -214,7 +214,7 @@ namespace Dorneno.Ztc.D5SyncCore
                     }
                     else
                     {
-                        oDornenoAction = (GaltaNia.GetIGaltaNiaFromKey(sD5key, m_App, _ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
+                        oDornenoAction = (GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sD5key, m_App, _ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
                         //ActionCode Found in D5 have to update
                         if (oDornenoAction == null)
                         {
@@ -272,7 +272,7 @@ namespace Dorneno.Ztc.D5SyncCore
                         }
                         else
                         {
-                            IGaltaNiaAction osStatus = (GaltaNia.GetIGaltaNiaFromType(_ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
+                            IGaltaNiaAction osStatus = (GaltaNia.GaltaNia.GetIGaltaNiaFromType(_ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
                             osStatus.Application = m_App;
                             bool bCreate = osStatus.NewItem("FOLDERACTION", _ITEMTYPES.ITEM_ACTION);
                             // If NewItem fails, no mapping is stored, so the next run tries again.
@@ -308,7 +308,7 @@ namespace Dorneno.Ztc.D5SyncCore
                 {
                     foreach (string sKey in oActionTypeIDs)
                     {
-                        IGaltaNiaAction oDornenoAction = (GaltaNia.GetIGaltaNiaFromKey(sKey, m_App, _ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
+                        IGaltaNiaAction oDornenoAction = (GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, m_App, _ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
                         if (oDornenoAction.Exists)
                         {
                             oDornenoAction.DeleteItem();
@@ -333,7 +333,7 @@ namespace Dorneno.Ztc.D5SyncCore
                 // and repeated runs find it instead of creating another.
                 string sRejectedCaseKey = "REJECTEDCASEACTIONCODEKEY0000000";
 
-                IGaltaNiaAction oDornenoAction = (GaltaNia.GetIGaltaNiaFromKey(sRejectedCaseKey, m_App, _ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
+                IGaltaNiaAction oDornenoAction = (GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sRejectedCaseKey, m_App, _ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
 
                 if (oDornenoAction != null)
                 {
@@ -396,7 +396,7 @@ namespace Dorneno.Ztc.D5SyncCore
 
                         // Unlike the manual-decision codes, every row is written and committed on
                         // each run, so these codes are refreshed from the resource each time.
-                        IGaltaNiaAction oDornenoAction = (GaltaNia.GetIGaltaNiaFromType(_ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
+                        IGaltaNiaAction oDornenoAction = (GaltaNia.GaltaNia.GetIGaltaNiaFromType(_ITEMTYPES.ITEM_ACTION) as IGaltaNiaAction);
                         oDornenoAction.Application = m_App;
                         if (!bExists)
                         {

@@ -1,8 +1,8 @@
 using System;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoApp.Constants;
 using System.Diagnostics;
+using GaltaNiaAdminContainer = Dorneno.GaltaNias.OGaltaNiaAdminContainer;
 
 namespace Dorneno.Ztc.D5SyncCore
 {

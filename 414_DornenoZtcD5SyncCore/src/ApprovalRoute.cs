@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
+using GaltaNiaApprovalRoute = Dorneno.GaltaNias.OGaltaNiaApprovalRoute;
 
 namespace Dorneno.Ztc.D5SyncCore
 {
@@ -245,7 +246,7 @@ namespace Dorneno.Ztc.D5SyncCore
 
                                         bool bShouldCreateNewApprovalRoute = false;
 
-                                        IGaltaNiaApprovalRoute icApprovalRoute = (GaltaNia.GetIGaltaNiaFromKey(sOldApprovalRouteD5ItemKey, m_App, GaltaNiaTypeKeys.APPROVALROUTE)) as IGaltaNiaApprovalRoute;
+                                        IGaltaNiaApprovalRoute icApprovalRoute = (GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sOldApprovalRouteD5ItemKey, m_App, GaltaNiaTypeKeys.APPROVALROUTE)) as IGaltaNiaApprovalRoute;
 
                                         if (icApprovalRoute != null)
                                         {
@@ -504,7 +505,7 @@ namespace Dorneno.Ztc.D5SyncCore
                 if (lstApprovalRouteDetails != null && lstApprovalRouteDetails.Count > 0)
                 {
                     // Get existing related handlingRoles to be compared with the one received from service call
-                    IGaltaNiaApprovalRoute icApprovalRoute = (GaltaNia.GetIGaltaNiaFromKey(sApprovalRouteItemKey, m_App, GaltaNiaTypeKeys.APPROVALROUTE)) as IGaltaNiaApprovalRoute;
+                    IGaltaNiaApprovalRoute icApprovalRoute = (GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sApprovalRouteItemKey, m_App, GaltaNiaTypeKeys.APPROVALROUTE)) as IGaltaNiaApprovalRoute;
                     GetRelItemKeysParameters parameters = new GetRelItemKeysParameters();
                     parameters.IncludeItemRelExtensionKey = true;
                     parameters.OrderBy = DornenoRelFields.SEQUENCE;
@@ -568,7 +569,7 @@ namespace Dorneno.Ztc.D5SyncCore
                                         }
                                         else
                                         {
-                                            IGaltaNia itemBatch = GaltaNia.GetIGaltaNiaFromKey(sExistingAllowToEdit, m_App);
+                                            IGaltaNia itemBatch = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sExistingAllowToEdit, m_App);
                                             itemBatch.ItemDataRow[DornenoFields.BOL1] = bIsAllowToEdit ? "1" : "0";
                                             itemBatch.Commit();
                                         }

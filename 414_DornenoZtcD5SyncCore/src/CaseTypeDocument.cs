@@ -587,11 +587,11 @@ namespace Dorneno.Ztc.D5SyncCore
         private IGaltaNiaTemplate CreateDocumentTemplate(string sDescription, string sExtension, string sDocModelUrl)
         {
             //Check if Template already exists by
-            IGaltaNiaTemplate dciTemplate = GaltaNia.GaltaNiaTemplate.GetItemFromTemplateDescription(sDescription, DornenoConstants.ItemType.DOCUMENT, m_App);
+            IGaltaNiaTemplate dciTemplate = Dorneno.GaltaNias.OGaltaNiaTemplate.GetItemFromTemplateDescription(sDescription, DornenoConstants.ItemType.DOCUMENT, m_App);
             if (dciTemplate == null || !dciTemplate.Exists)
             {
                 // Create the new or existing template
-                dciTemplate = new GaltaNia.GaltaNiaTemplate();
+                dciTemplate = new Dorneno.GaltaNias.OGaltaNiaTemplate();
                 dciTemplate.Application = m_App;
                 if (!string.IsNullOrEmpty(sExtension))
                 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex.Apm;
+using GaltaNiaContainer = Dorneno.GaltaNias.OGaltaNiaContainer;
 
 namespace Dorneno.Ztc.D5SyncCore
 {

@@ -74,7 +74,7 @@ namespace Dorneno.Ztc.D5SyncCore
             string sNewProfile = string.Empty;
             try
             {
-                IGaltaNiaContainer idic = GaltaNia.GetIGaltaNiaFromKey(Global.RootCaseTypeKey, m_App, "CONTAINER") as IGaltaNiaContainer;
+                IGaltaNiaContainer idic = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(Global.RootCaseTypeKey, m_App, "CONTAINER") as IGaltaNiaContainer;
                 if (idic != null)
                 {
                     DornenoProfile dp = new DornenoProfile(m_App, DornenoProfile.ProfileType.Book);
@@ -1824,7 +1824,7 @@ namespace Dorneno.Ztc.D5SyncCore
             try
             {
                 string documentBookItemProfileKey;
-                var rootBookFolder = GaltaNia.GetIGaltaNiaFromKey(Global.RootCaseTypeKey, m_App, "CONTAINER") as IGaltaNiaContainer;
+                var rootBookFolder = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(Global.RootCaseTypeKey, m_App, "CONTAINER") as IGaltaNiaContainer;
 
                 //DOC#951137 Handling multiple Root Exclusive document Book creation/mapping issue
                 if (!MappingField.RootCaseAttributeExists("exclusivedocumentbookprofilekey", out documentBookItemProfileKey))
@@ -2282,7 +2282,7 @@ namespace Dorneno.Ztc.D5SyncCore
                 string sCaseTypeKey = string.Empty;
                 if (MappingField.CaseTypeExists(sCaseTypeVersionId, ref sCaseTypeKey))
                 {
-                    dic = GaltaNia.GetIGaltaNiaFromKey(sCaseTypeKey, oApp, "CONTAINER") as IGaltaNiaContainer;
+                    dic = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sCaseTypeKey, oApp, "CONTAINER") as IGaltaNiaContainer;
                     sProfileKey = DornenoGlobal.ConvertNullAndTrim(dic.ItemDataRow["ITEMPROFILE_KEY2"]);
                     if (string.IsNullOrWhiteSpace(sProfileKey))
                     {

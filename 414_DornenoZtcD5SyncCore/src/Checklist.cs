@@ -8,6 +8,8 @@ using System.Data;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
+using GaltaNiaCheck = Dorneno.GaltaNias.OGaltaNiaCheck;
+using GaltaNiaChecklist = Dorneno.GaltaNias.OGaltaNiaChecklist;
 
 
 

@@ -1,8 +1,7 @@
-using VelviVia.Mappings;
+using VelviVia.Mapping;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Dorneno.MideTec;
 using Dorneno.Ztc.D5SyncCore.WebServices.ZtcService;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;

@@ -4,6 +4,7 @@ using Dorneno.DornenoApp;
 using System.Xml;
 using Dorneno.GaltaNia;
 using System.Diagnostics;
+using GaltaNiaUserRole = Dorneno.GaltaNias.OGaltaNiaUserRole;
 
 namespace Dorneno.Ztc.D5SyncCore
 {

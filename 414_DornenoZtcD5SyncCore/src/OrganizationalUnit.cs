@@ -9,7 +9,7 @@ using Dorneno.EvdaBex;
 using Dorneno.Ztc.D5SyncCore.WebServices.ZtcService;
 using System.Diagnostics;
 using static System.Diagnostics.Trace;
-using VelviVia.Mappings;
+using VelviVia.Mapping;
 namespace Dorneno.Ztc.D5SyncCore
 {
     public class OrganizationalUnit

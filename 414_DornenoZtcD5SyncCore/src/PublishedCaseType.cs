@@ -6,7 +6,10 @@ using System.Diagnostics;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp;
-using VelviVia.Mappings;
+using VelviVia.Mapping;
+using GaltaNiaWorkFlow = Dorneno.GaltaNias.OGaltaNiaWorkFlow;
+using GaltaNiaUserRole = Dorneno.GaltaNias.OGaltaNiaUserRole;
+using GaltaNiaContainer = Dorneno.GaltaNias.OGaltaNiaContainer;
 
 namespace Dorneno.Ztc.D5SyncCore
 {

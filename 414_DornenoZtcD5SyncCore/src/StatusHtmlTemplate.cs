@@ -5,6 +5,8 @@ using System.Reflection;
 using System.Text;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
+using GaltaNiaHtmlTemplate = Dorneno.GaltaNias.OGaltaNiaHtmlTemplate;
+using GaltaNiaBlob = Dorneno.GaltaNias.OGaltaNiaBlob;
 
 namespace Dorneno.Ztc.D5SyncCore
 {

@@ -10,6 +10,7 @@ using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 
 using Dorneno.Ztc.D5SyncCore.WebServices;
+using GaltaNiaTable = Dorneno.GaltaNias.OGaltaNiaTable;
 
 namespace Dorneno.Ztc.D5SyncCore
 {

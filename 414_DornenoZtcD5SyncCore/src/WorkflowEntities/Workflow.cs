@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
-using VelviVia.Mappings;
+using VelviVia.Mapping;
 using System.Diagnostics;
 using System.Data;
 using System.Text;
 using System.Xml;
-using Dorneno.DornenoApp.Profiles;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoApp.Fields;
 using Dorneno.DornenoApp.WorkFlow;
-using Dorneno.DornenoApp.Queries;
 using Dorneno.EvdaBex;
 
 

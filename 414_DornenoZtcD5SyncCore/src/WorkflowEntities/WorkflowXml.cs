@@ -7,6 +7,7 @@ using System.Data;
 using System.Text;
 using System.Xml;
 using System.Xml.XPath;
+using GaltaNiaChecklist = Dorneno.GaltaNias.OGaltaNiaChecklist;
 
 namespace Dorneno.Ztc.D5SyncCore.WorkflowEntities
 {

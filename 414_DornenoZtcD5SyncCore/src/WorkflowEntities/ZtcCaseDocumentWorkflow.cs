@@ -4,6 +4,7 @@ using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using System.Diagnostics;
 using System.Xml;
+using GaltaNiaWorkFlow = Dorneno.GaltaNias.OGaltaNiaWorkFlow;
 
 namespace Dorneno.Ztc.D5SyncCore.WorkflowEntities
 {
