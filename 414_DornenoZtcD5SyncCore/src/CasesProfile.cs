@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml;
 
 using Dorneno.DornenoApp;
-using Dorneno.DornenoApp.Cache;
 using Dorneno.DornenoApp.Db;
 using Dorneno.DornenoAppAssist;
 using Dorneno.EvdaBex;

@@ -628,6 +628,37 @@ namespace Dorneno.Ztc.D5SyncCore
             return string.Empty;
         }
 
+        // The engine's conversions and attribute look-ups, as the synchronisation's classes call them on Global.
+        internal static string GetAttributeValue(ref XmlNode xn, string sAttribute)
+        {
+            return DornenoGlobal.GetAttributeValue(ref xn, sAttribute);
+        }
+
+        internal static string GetAttributeValueFromNode(XmlNode xn, string sAttribute)
+        {
+            return DornenoGlobal.GetAttributeValueFromNode(xn, sAttribute, string.Empty);
+        }
+
+        internal static string ConvertNullAndTrim(object oValue)
+        {
+            return DornenoGlobal.ConvertNullAndTrim(oValue is XmlAttribute ? ((XmlAttribute)oValue).Value : oValue);
+        }
+
+        internal static int ConvertNullToInt32(object oValue)
+        {
+            return DornenoGlobal.ConvertNullToInt32(oValue);
+        }
+
+        internal static bool ConvertNullToBool(object oValue)
+        {
+            return DornenoGlobal.ConvertNullToBool(oValue);
+        }
+
+        internal static double ConvertStrToNum(string sValue)
+        {
+            return DornenoGlobal.ConvertNullToDouble(sValue);
+        }
+
         public static bool IsValidEntity(XmlNode oEntity)
         {
             bool bValid = false;

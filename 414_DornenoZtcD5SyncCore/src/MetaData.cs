@@ -6,6 +6,7 @@ using System.Xml;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.Ztc.D5SyncCore
 {

@@ -10,6 +10,8 @@ using Dorneno.Ztc.D5SyncCore.WebServices.ZtcService;
 using System.Diagnostics;
 using static System.Diagnostics.Trace;
 using VelviVia.Mapping;
+using ZtcService = Dorneno.Ztc.D5SyncCore.WebServices.ZtcService;
+using Db = Dorneno.DornenoApp.Db;
 namespace Dorneno.Ztc.D5SyncCore
 {
     public class OrganizationalUnit

@@ -11,6 +11,7 @@ using Dorneno.GaltaNia;
 
 using Dorneno.Ztc.D5SyncCore.WebServices;
 using GaltaNiaTable = Dorneno.GaltaNias.OGaltaNiaTable;
+using ZtcService = Dorneno.Ztc.D5SyncCore.WebServices.ZtcService;
 
 namespace Dorneno.Ztc.D5SyncCore
 {

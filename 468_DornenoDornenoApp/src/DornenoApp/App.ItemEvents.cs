@@ -40,6 +40,8 @@ namespace Dorneno.DornenoApp
 		public bool InsertItemEvent(InsertItemEventContext ctx)
 		{
 			App app = ctx.DornenoApp ?? this;
+			if (app.Config.DisableItemEvents)
+				return false;
 			IDbCommand cmd = app.DataConn.Connection.CreateCommand();
 			cmd.CommandText = "INSERT INTO ITEMEVENT (ITEMEVENT_KEY, EVENTTYPE_KEY, APPLICATION_KEY, USER_NAME, ITEMTYPE_KEY, ITEM_KEY, EVENT_TIMESTAMP, EVENT_DATA)"
 				+ " VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)";

@@ -63,7 +63,14 @@ namespace Dorneno.DornenoApp
 			Characters = TEXT,
 			NumField = NUMERIC,
 			// A number shown as the text of its value; no column's name gives this kind.
-			DORNENO_FIELD_TYPE_ENUM = 5
+			DORNENO_FIELD_TYPE_ENUM = 5,
+			// the names the case type synchronisation (414) gives them
+			fldTYPE_CHAR = TEXT,
+			fldTYPE_DBL = NUMERIC,
+			fldTYPE_DATE = DATE,
+			fldTYPE_BOOL = BOOL,
+			/// <summary>A field whose values come from a table (no column's name gives this kind).</summary>
+			TABLE = 7
 		}
 
 		[Flags]
@@ -475,7 +482,14 @@ namespace Dorneno.DornenoApp.WorkFlow
 		/// numbers them).</summary>
 		Pending = 102,
 		NextStepPending = 103,
-		Ignored = 104
+		Ignored = 104,
+		// the names the case type synchronisation (414) gives the steps it lays down
+		Start = StartPoint,
+		End = EndPoint,
+		Wait = WaitPoint,
+		/// <summary>A step that sets the case's status, and a decision on the case type's statuses (no file numbers them).</summary>
+		Status = 24,
+		StatusDecision = 25
 	}
 
 	/// <summary>Where a step instance stands, as its NUM1 tells it (see LinkType): an action is being done, a wait

@@ -114,6 +114,20 @@ namespace Dorneno.DornenoApp
 			}
 		}
 
+		/// <summary>Drops, for the listed users (all when none), every entry of an item type: those of that name and those that
+		/// depend on it (BOOK-FOLDER...).</summary>
+		public void CacheResetAll(string sUsers, string sItemType)
+		{
+			CacheReset(sItemType, sUsers);
+			CacheReset("BOOK", sUsers, sItemType);
+		}
+
+		/// <summary>Drops the entries of that name and those that depend on it, for all users.</summary>
+		public void Clear(string sName)
+		{
+			CacheReset(sName, string.Empty);
+		}
+
 		private static string Normalize(string sUser)
 		{
 			return (sUser ?? string.Empty).Trim().ToUpperInvariant();

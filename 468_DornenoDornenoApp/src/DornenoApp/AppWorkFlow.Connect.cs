@@ -39,5 +39,14 @@ namespace Dorneno.DornenoApp.WorkFlow
 			return m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'ACTION' AND SUBJECT1 = {0} AND ITEM_DELETED IS NULL",
 				sActionName)).ConvertNullAndTrim();
 		}
+
+		/// <summary>The action code of that name among a folder's or a document's action codes; empty when there is none.</summary>
+		public string GetActionCodeKeyFromName(string sActionName, Dorneno.GaltaNia.Constants.ActionCodeOwnerType owner)
+		{
+			if (string.IsNullOrEmpty(sActionName))
+				return string.Empty;
+			return m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'ACTION' AND SUBJECT1 = {0} AND IT_PARENT_KEY = {1} AND ITEM_DELETED IS NULL",
+				sActionName, owner == Dorneno.GaltaNia.Constants.ActionCodeOwnerType.OWNER_FOLDER ? "FOLDERACTION" : "DOCUMENTACTION")).ConvertNullAndTrim();
+		}
 	}
 }

@@ -175,6 +175,23 @@ namespace Dorneno.DornenoApp
 		public string WorkflowDelayField { get { return S("WORKFLOWDELAYFIELD"); } }
 		public string ZtcCustomerId { get { return S("ZTCCUSTOMERID"); } }
 		/// <summary>The ZTC catalogue's web service (ZtcService.svc); empty: the catalogue's own address.</summary>
+		/// <summary>The case type synchronisation's settings: the catalogue's publication environment, the process-modelling
+		/// service (iNavigator), whether it may add item fields, the table values it filters on.</summary>
+		public string ZtcPublicationEnvId { get { return S("ZTCPUBLICATIONENVID") ?? string.Empty; } }
+		public string ZtcVhicUrl { get { return S("ZTCVHICURL") ?? string.Empty; } }
+		public bool ZtcAddExtraItemFields { get { return B("ZTCADDEXTRAITEMFIELDS"); } }
+		public string ZTCTableFilterValues { get { return S("ZTCTABLEFILTERVALUES") ?? string.Empty; } }
+		/// <summary>The folder shared by the installation's programs (the ZTC mapping's backups are kept there).</summary>
+		public string CommonPath { get { return S("COMMONPATH") ?? string.Empty; } }
+		/// <summary>The global memo of an organizational unit's chapter set (an entry of it when a name is given): ZTCCH and the
+		/// MD5 of the three, which fits a global memo's name.</summary>
+		public string GetZTCChaptersMemoKey(string sOrganizationalUnitId, string sChapterSetId, string sName)
+		{
+			using (var md5 = System.Security.Cryptography.MD5.Create())
+				return "ZTCCH" + BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(sOrganizationalUnitId + "|" + sChapterSetId + "|" + sName))).Replace("-", string.Empty);
+		}
+		/// <summary>While set, the application writes no item events (App.InsertItemEvent).</summary>
+		public bool DisableItemEvents { get; set; }
 		public string ZtcCustomServiceUrl { get { return S("ZTCCUSTOMSERVICEURL") ?? string.Empty; } }
 		public string DcrFileGenerationURL { get { return S("DCRFILEGENERATIONURL"); } }
 		public string DcrInstanceId { get { return S("DCRINSTANCEID"); } }

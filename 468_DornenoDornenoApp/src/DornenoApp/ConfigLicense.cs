@@ -34,6 +34,7 @@ namespace Dorneno.DornenoApp
 
 		/// <summary>The licensed company and modules: none without a licence.</summary>
 		public string CompanyName { get { return String.Empty; } }
+		public string DornenoCompanyName { get { return CompanyName; } }
 		public string Modules { get { return String.Empty; } }
 
 		public int Users { get { return 0; } }

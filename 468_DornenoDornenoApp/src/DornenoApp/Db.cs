@@ -211,7 +211,11 @@ namespace Dorneno.DornenoApp.Db
 		FOLDER,
 		PRIMARY,
 		// the name the item event forwarder (336) gives it
-		VelviViaForwardItemEvents_ItemEvent_ApplicationKey = ItemEvent_ApplicationKey
+		VelviViaForwardItemEvents_ItemEvent_ApplicationKey = ItemEvent_ApplicationKey,
+		// the names the case type synchronisation (414) gives them
+		XPK_ITEM,
+		XPK_ITEMPROFILE_USER,
+		FirstRow = First
 	}
 
 	public enum DbProvider
@@ -253,7 +257,12 @@ namespace Dorneno.DornenoApp.Db
 		SqlAnyWhere,
 		Sql = SQLSERVER,
 		Mssql = SQLSERVER,
-		DbProviderMsSql = SQLSERVER
+		DbProviderMsSql = SQLSERVER,
+		// the names the case type synchronisation (414) gives them
+		OracleClient = ORACLE,
+		OracleOledb = OraOleDb,
+		OracleOciDotNet = ORACLEDA,
+		ACCESS = MSAccess
 	}
 
 	public enum DbDataType

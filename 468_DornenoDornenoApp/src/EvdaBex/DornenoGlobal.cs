@@ -25,7 +25,8 @@ namespace Dorneno.EvdaBex
 			fqoNotEqual,
 			AND = And,
 			OR = Or,
-			IN = In
+			IN = In,
+			FilterQueryOperator_Equal = Equal
 		}
 
 		/// <summary>The value as trimmed text; null and DBNull give an empty string.</summary>

@@ -106,9 +106,23 @@ namespace Dorneno.EvdaBex
 			return !String.IsNullOrEmpty(sPath) && Directory.Exists(sPath);
 		}
 
-		public static void CreateDirectory(string sPath)
+		/// <summary>Creates the folder; true when it exists afterwards.</summary>
+		public static bool CreateDirectory(string sPath)
 		{
 			Directory.CreateDirectory(sPath);
+			return Directory.Exists(sPath);
+		}
+
+		/// <summary>The folders in the folder; none when it does not exist.</summary>
+		public static string[] GetDirectories(string sPath)
+		{
+			return DirectoryExists(sPath) ? Directory.GetDirectories(sPath) : new string[0];
+		}
+
+		/// <summary>Moves the folder to the new path.</summary>
+		public static void MoveDirectory(string sFrom, string sTo)
+		{
+			Directory.Move(sFrom, sTo);
 		}
 
 		public static string GetDirectoryName(string sPath)
@@ -534,10 +548,37 @@ namespace Dorneno.EvdaBex
 			return GetAttributeValueFromNode(xn, sName, string.Empty);
 		}
 
+		/// <summary>Sets the element's attribute, adding it when it has none.</summary>
+		public static void SetAttributeValue(ref XmlNode xn, string sName, string sValue)
+		{
+			((XmlElement)xn).SetAttribute(sName, sValue);
+		}
+
+		public static string GetXmlAttribute(XmlNode xn, string sName)
+		{
+			return GetAttributeValueFromNode(xn, sName, string.Empty);
+		}
+
+		/// <summary>Whether the value is one of the |-list's values (bIgnoreCase: in any case).</summary>
+		public static bool ValueInPipeSeparatedList(string sList, string sValue, bool bIgnoreCase)
+		{
+			return (sList ?? string.Empty).Split('|').Any(s => string.Compare(s, sValue ?? string.Empty, bIgnoreCase) == 0);
+		}
+
 		public static string GetAttributeValue(XmlAttributeCollection xac, string sName)
 		{
 			XmlAttribute xa = xac == null ? null : xac[sName];
 			return xa == null ? string.Empty : xa.Value;
+		}
+
+		public static string GetAttributeValue(ref XmlNode xn, string sName, string sDefault)
+		{
+			return GetAttributeValueFromNode(xn, sName, sDefault);
+		}
+
+		public static string GetAttributeValueFromNode(XmlNode xn, string sName)
+		{
+			return GetAttributeValueFromNode(xn, sName, string.Empty);
 		}
 
 		public static string GetAttributeValueFromNode(XmlNode xn, string sName, string sDefault)
