@@ -2676,7 +2676,7 @@ namespace Dorneno.Ztc.D5SyncCore
                         sQuery = "DELETE FROM ITEMFIELD WHERE ITEMPROFILE_KEY = " + m_App.DataConn.SqlEncode("WORKFLOWLINKINSTANCE") + " AND FIELD=" + m_App.DataConn.SqlEncode("BOL6");
                         m_App.DataConn.SqlExec(sQuery);
 
-                        i = profileObj.AddField("BOL6");
+                        i = profileObj.AddField("BOL6") != null ? 1 : 0;
                     }
 
                     DornenoField df = profileObj.FindField("BOL6");

@@ -639,6 +639,11 @@ namespace Dorneno.Ztc.D5SyncCore
             return DornenoGlobal.GetAttributeValueFromNode(xn, sAttribute, string.Empty);
         }
 
+        internal static string GetAttributeValueFromNode(XmlNode xn, string sAttribute, string sDefault)
+        {
+            return DornenoGlobal.GetAttributeValueFromNode(xn, sAttribute, sDefault);
+        }
+
         internal static string ConvertNullAndTrim(object oValue)
         {
             return DornenoGlobal.ConvertNullAndTrim(oValue is XmlAttribute ? ((XmlAttribute)oValue).Value : oValue);

@@ -30,7 +30,7 @@ namespace Dorneno.EvdaBex
 			m_ptType = ptType;
 		}
 
-		public string ProfileKey { get; private set; }
+		public string ProfileKey { get; set; }
 
 		/// <summary>True when the profile is shown in the admin application: fields are not left out there.</summary>
 		public bool ShownInAdmin { get; set; }
