@@ -9,5 +9,20 @@ namespace Dorneno.GaltaNias
 		public OGaltaNiaCheck() : base() { }
 
 		public OGaltaNiaCheck(string sItemKey, App app) : base(sItemKey, app) { }
+
+		public bool IsOptional { get { return Flag("BOL1"); } set { ItemDataRow["BOL1"] = value ? 1 : 0; } }
+		public bool IsAutomatic { get { return Flag("BOL2"); } set { ItemDataRow["BOL2"] = value ? 1 : 0; } }
+		public bool IsDefaultEmpty { get { return Flag("BOL3"); } set { ItemDataRow["BOL3"] = value ? 1 : 0; } }
+		public bool AnswerDoesNotAffectOutcome { get { return Flag("BOL4"); } set { ItemDataRow["BOL4"] = value ? 1 : 0; } }
+
+		public void SetDescription(string sDescription, string sLanguage)
+		{
+			ItemDataRow["SUBJECT1"] = sDescription ?? string.Empty;
+		}
+
+		private bool Flag(string sColumn)
+		{
+			return Dorneno.EvdaBex.DornenoGlobal.ConvertNullToBool(ItemDataRow[sColumn]);
+		}
 	}
 }

@@ -9,5 +9,16 @@ namespace Dorneno.GaltaNias
 		public OGaltaNiaChecklist() : base() { }
 
 		public OGaltaNiaChecklist(string sItemKey, App app) : base(sItemKey, app) { }
+
+		public string Description
+		{
+			get { return Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]); }
+			set { ItemDataRow["SUBJECT1"] = value ?? string.Empty; }
+		}
+
+		public void MarkHidden(bool bHidden)
+		{
+			ItemDataRow["BOL1"] = bHidden ? 1 : 0;
+		}
 	}
 }

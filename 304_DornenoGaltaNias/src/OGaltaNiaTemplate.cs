@@ -118,6 +118,33 @@ namespace Dorneno.GaltaNias
 			return ParamSql.FirstString(Application, "SELECT CHILD_KEY FROM ITEMPROFILEREL WHERE CONTAINER_KEY = @p0 AND CHILD_KEY = @p1", sBookKey, ItemKey).Length > 0;
 		}
 
+		public bool NewItem(string sParentKey, string sTemplateName, string sItemType, string sFileName, string sPath, bool bCommit)
+		{
+			if (!NewItem(string.IsNullOrEmpty(sParentKey) ? "DOCUMENTTEMPLATE" : sParentKey, "BLOB"))
+				return false;
+			ItemDataRow["TEXT1"] = sTemplateName ?? string.Empty;
+			ItemDataRow["SUBJECT2"] = string.IsNullOrEmpty(sPath) ? sFileName ?? string.Empty : Path.Combine(sPath, sFileName ?? string.Empty);
+			ItemDataRow["ITEMTYPE_KEY2"] = sItemType ?? string.Empty;
+			if (bCommit)
+				Commit();
+			return true;
+		}
+
+		public bool NewItem(string sTemplateName)
+		{
+			return NewItem(string.Empty, sTemplateName, string.Empty, string.Empty, string.Empty, true);
+		}
+
+		public void InsertTemplateRelation(string sColumn, string sKey)
+		{
+			if (string.IsNullOrEmpty(sKey) || IsAvailableInBook(sKey))
+				return;
+			if (string.Compare(sColumn, "CONTAINER_KEY", true) == 0)
+				Application.DataConn.SqlExec(ParamSql.Command(Application, "INSERT INTO ITEMPROFILEREL (CONTAINER_KEY, CHILD_KEY) VALUES (@p0, @p1)", sKey, ItemKey));
+			else
+				Application.DataConn.SqlExec(ParamSql.Command(Application, "INSERT INTO ITEMPROFILEREL (CONTAINER_KEY, CHILD_KEY) VALUES (@p1, @p0)", sKey, ItemKey));
+		}
+
 		/// <summary>The live template of that name (TEXT1); null when there is none.</summary>
 		public static IGaltaNiaTemplate GetItemFromTemplateDescription(string sTemplateName, string sItemType, App app)
 		{

@@ -24,6 +24,53 @@ namespace Dorneno.GaltaNias
 			get { return DornenoGlobal.ConvertNullAndTrim(ItemDataRow["TEXT1"]); }
 		}
 
+		/// <summary>Makes the workflow from a workflow file: a new workflow is a WORKFLOW item in the book of its item type's
+		/// workflows (&lt;type&gt;WORKFLOWS, FOLDER when the file names none) named as the file's root (TEXT1); the file's XML is
+		/// kept as the workflow's memo (the step engine that would lay its links down as items is in no file).</summary>
+		public string ImportWorkflow(string sFilePath)
+		{
+			System.Xml.XmlDocument xd = new System.Xml.XmlDocument();
+			try
+			{
+				xd.Load(sFilePath);
+			}
+			catch (Exception e)
+			{
+				return "IMPORT_INVALIDFILE: " + e.Message;
+			}
+			if (xd.DocumentElement == null || xd.DocumentElement.Name != "DornenoWorkflow")
+				return "IMPORT_INVALIDFILE";
+			string sType = xd.DocumentElement.GetAttribute("Type");
+			WorkflowType = sType.Length == 0 ? "FOLDER" : sType;
+			if (!Exists && !NewItem(WorkflowType + "WORKFLOWS", "WORKFLOW"))
+				return "IMPORT_CREATEFAILED";
+			ItemDataRow["TEXT1"] = xd.DocumentElement.GetAttribute("Name");
+			Memo = xd.OuterXml;
+			Commit();
+			return "IMPORT_SUCCESS";
+		}
+
+		/// <summary>The live workflow of that name (TEXT1) for the item type; null when there is none.</summary>
+		public static IGaltaNiaWorkFlow GetWorkflowItemByName(string sName, string sItemType, App app)
+		{
+			return Find(app, "TEXT1", sName, sItemType);
+		}
+
+		/// <summary>The live workflow of that external id (IT_EXTID) for the item type; null when there is none.</summary>
+		public static IGaltaNiaWorkFlow GetWorkflowItemById(string sId, string sItemType, App app)
+		{
+			return Find(app, "IT_EXTID", sId, sItemType);
+		}
+
+		private static IGaltaNiaWorkFlow Find(App app, string sColumn, string sValue, string sItemType)
+		{
+			if (string.IsNullOrEmpty(sValue))
+				return null;
+			string sKey = ParamSql.FirstString(app, "SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'WORKFLOW' AND IT_PARENT_KEY = @p0 AND " + sColumn + " = @p1 AND ITEM_DELETED IS NULL",
+				sItemType + "WORKFLOWS", sValue);
+			return sKey.Length > 0 ? new OGaltaNiaWorkFlow(sKey, app) : null;
+		}
+
 		/// <summary>The item type the workflow is run for (the manual workflow takes that of the item it is started for).</summary>
 		public string WorkflowType { get; set; }
 

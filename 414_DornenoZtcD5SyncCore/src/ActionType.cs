@@ -314,7 +314,7 @@ namespace Dorneno.Ztc.D5SyncCore
                             oDornenoAction.DeleteItem();
                             // The mapping is marked deleted only when the item existed; mappings
                             // for items that are already gone stay unmarked.
-                            MappingField.MarkDeleted("actiontype", sKey, isD5Id: true);
+                            MappingField.MarkDeleted("actiontype", sKey, true, bKeyIsZtcKey: false);
                         }
                     }
                 }

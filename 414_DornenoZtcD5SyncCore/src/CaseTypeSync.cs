@@ -586,5 +586,29 @@ namespace Dorneno.Ztc.D5SyncCore
             return false;
         }
 
+
+        /// <summary>The role that status notifications go to (the global setting ZtcStatusNotificationRoleName, Initiator by
+        /// default, as the computer actions read it) is made when no ROLE item has that name.</summary>
+        private void VerifyInitiatorRoleExists()
+        {
+            try
+            {
+                string sRoleName = m_App.Config.GetGlobalConfigVar("ZtcStatusNotificationRoleName", "Initiator");
+                if (DornenoApp.ItemRole.GetRoleItemByName(m_App, sRoleName) == null)
+                {
+                    IGaltaNia diRole = GaltaNia.GaltaNia.GetIGaltaNiaFromType("ROLE");
+                    diRole.Application = m_App;
+                    if (diRole.NewItem("ROLE", "ROLE"))
+                    {
+                        diRole.ItemDataRow["SUBJECT1"] = sRoleName;
+                        diRole.Commit();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine(ex);
+            }
+        }
     }
 }

@@ -9,9 +9,10 @@ using System.Xml;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using Dorneno.Ztc.D5SyncCore.WorkflowEntities;
 using GaltaNiaWorkFlow = Dorneno.GaltaNias.OGaltaNiaWorkFlow;
 
-namespace Dorneno.Ztc.D5SyncCore.WorkflowEntities
+namespace Dorneno.Ztc.D5SyncCore
 {
     public class ZtcWorkflow
     {

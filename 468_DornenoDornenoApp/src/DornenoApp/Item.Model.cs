@@ -13,6 +13,12 @@ namespace Dorneno.DornenoApp
 		private DataTable m_dtItem;
 
 		/// <summary>An empty table with the ITEM table's columns, for new item rows.</summary>
+		/// <summary>Reads the ITEM table's columns again on next use (after a column was added).</summary>
+		public void ResetItemFieldsCache()
+		{
+			m_dtItem = null;
+		}
+
 		public DataTable ItemDataTable
 		{
 			get

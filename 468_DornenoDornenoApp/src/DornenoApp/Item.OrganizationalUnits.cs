@@ -36,6 +36,15 @@ namespace Dorneno.DornenoApp
 				sItemType, sMark)).ConvertNullAndTrim();
 		}
 
+		/// <summary>As GetItemKeyByMark, among the items under that parent (book).</summary>
+		public string GetItemKeyByMark(string sMark, string sItemType, string sParentKey)
+		{
+			if (String.IsNullOrEmpty(sMark))
+				return String.Empty;
+			return m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = {0} AND MARK = {1} AND IT_PARENT_KEY = {2} AND ITEM_DELETED IS NULL",
+				sItemType, sMark, sParentKey ?? string.Empty)).ConvertNullAndTrim();
+		}
+
 		/// <summary>The first unit (in order) whose field (OU_CODE, OU_RSIN...) holds the value, the deleted ones too when
 		/// asked; null when none.</summary>
 		public DataRowView GetOrganisationalUnitRowFromCode(string sValue, string sField, bool bIncludeDeleted, bool bDecisionMaking)

@@ -73,6 +73,14 @@ namespace Dorneno.DornenoApp
 			}
 		}
 
+		/// <summary>As IsItemField; bNoCache reads the ITEM table's columns again first.</summary>
+		public bool IsItemField(string sField, bool bNoCache)
+		{
+			if (bNoCache)
+				ResetItemFieldsCache();
+			return IsItemField(sField);
+		}
+
 		public bool IsItemField(string sField)
 		{
 			return !String.IsNullOrEmpty(sField) && ItemFields.Split(',').Any(s => String.Compare(s, sField.Trim(), true) == 0);

@@ -206,6 +206,14 @@ namespace Dorneno.EvdaBex
 			return true;
 		}
 
+		/// <summary>All users: their user items (USRINFO, ITEM_KEY).</summary>
+		public static DataTable GetAllUserList(App app)
+		{
+			DataSet ds = new DataSet();
+			app.DataConn.SqlQuery("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'USRINFO' AND ITEM_DELETED IS NULL", ds, "ITEM");
+			return ds.Tables["ITEM"];
+		}
+
 		private static DataTable Users(App app, string sKcvColumn, string sKcv)
 		{
 			IDbCommand cmd = app.DataConn.Connection.CreateCommand();

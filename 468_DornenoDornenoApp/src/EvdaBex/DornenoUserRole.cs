@@ -44,6 +44,14 @@ namespace Dorneno.EvdaBex
 			return ds;
 		}
 
+		/// <summary>All user roles (live USRROLE items): ITEM_KEY and SUBJECT1 (the name), by name, in a table of that name.</summary>
+		public DataTable GetAllUserRoles(string sTableName)
+		{
+			var ds = new DataSet("ITEM");
+			m_App.DataConn.SqlQuery("SELECT ITEM_KEY, SUBJECT1 FROM ITEM WHERE ITEMTYPE_KEY = 'USRROLE' AND ITEM_DELETED IS NULL ORDER BY SUBJECT1", ds, sTableName);
+			return ds.Tables[sTableName];
+		}
+
 		/// <summary>The roles that hold at least one user: ITEM_KEY and SUBJECT1 (the name), by name.</summary>
 		public static DataSet GetUserRolesWithUsers(App app)
 		{

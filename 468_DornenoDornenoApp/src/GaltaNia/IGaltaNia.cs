@@ -57,6 +57,13 @@ namespace Dorneno.GaltaNia
 		bool CanUseClientMerge();
 		bool IsAvailableInProfile(string sItemProfileKey);
 		Dorneno.EvdaBex.IDornenoFileGenerator CreateExternalFileGenerator();
+		/// <summary>A new template of that name in the book (DOCUMENTTEMPLATE when none is given) for the item type, on the
+		/// file of that name in that folder (under DOTROOT); bCommit stores it at once.</summary>
+		bool NewItem(string sParentKey, string sTemplateName, string sItemType, string sFileName, string sPath, bool bCommit);
+		/// <summary>A new template of that name without a file, stored at once.</summary>
+		bool NewItem(string sTemplateName);
+		/// <summary>The template may be used by the item profile or book whose key the column names (ITEMPROFILEREL).</summary>
+		void InsertTemplateRelation(string sColumn, string sKey);
 	}
 
 	/// <summary>The kind of a decision step (its NUM1): by how it is taken (no file numbers them), or numbered as the step kinds of LinkType.</summary>
@@ -121,6 +128,18 @@ namespace Dorneno.GaltaNia
 		IGaltaNiaWFInstance AddManualWorkflow(string sMainItemKey, bool bCommitMainItem);
 		/// <summary>The item type the workflow is run for.</summary>
 		string WorkflowType { get; set; }
+		/// <summary>The workflow's name (TEXT1).</summary>
+		string WorkflowName { get; }
+		/// <summary>Makes the workflow (when it is new) from a workflow file (DornenoWorkflow: Name, Type, its links):
+		/// IMPORT_SUCCESS, or what was wrong with the file.</summary>
+		string ImportWorkflow(string sFilePath);
+	}
+
+	/// <summary>How a workflow is started for an item (its NUM2), numbered as the designer (476) numbers them.</summary>
+	public enum WFStartType
+	{
+		Synchronous = 1,
+		Asynchronous = 2
 	}
 
 	public interface IGaltaNiaWFInstance : IGaltaNia
@@ -140,10 +159,21 @@ namespace Dorneno.GaltaNia
 
 	public interface IGaltaNiaChecklist : IGaltaNia
 	{
+		/// <summary>The checklist's general description (SUBJECT1).</summary>
+		string Description { get; set; }
+		/// <summary>Hides the checklist (BOL1), or shows it again.</summary>
+		void MarkHidden(bool bHidden);
 	}
 
+	/// <summary>A check's flags are its BOL1 to BOL4 (no file names their columns).</summary>
 	public interface IGaltaNiaCheck : IGaltaNia
 	{
+		bool IsOptional { get; set; }
+		bool IsAutomatic { get; set; }
+		bool IsDefaultEmpty { get; set; }
+		bool AnswerDoesNotAffectOutcome { get; set; }
+		/// <summary>The check's description (SUBJECT1) as it reads in that language.</summary>
+		void SetDescription(string sDescription, string sLanguage);
 	}
 
 	public interface IGaltaNiaChapter : IGaltaNia

@@ -197,6 +197,12 @@ namespace Dorneno.Search.Entities
 		public DateTime Timestamp { get; set; }
 	}
 
+	/// <summary>A field that the index is to hold from now on (an ITEM column added by the case type synchronisation).</summary>
+	public class AddFieldToIndexRequest
+	{
+		public string FieldName { get; set; }
+	}
+
 	/// <summary>An item to (re)index or remove from the index.</summary>
 	public class IndexItemObject
 	{
@@ -221,5 +227,6 @@ namespace Dorneno.Search.Interfaces
 		BookSearchResult BookSearch(BookSearchRequest request);
 		void AddOrUpdateItem(IndexItemObject item);
 		bool DeleteItem(IndexItemObject item, bool bForceImmediateDelete);
+		void AddFieldToIndex(AddFieldToIndexRequest request);
 	}
 }
