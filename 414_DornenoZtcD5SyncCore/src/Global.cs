@@ -1,8 +1,7 @@
-using VelviVia.Mappings;
+using VelviVia.Mapping;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Dorneno.MideTec;
 using Dorneno.Ztc.D5SyncCore.WebServices.ZtcService;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
@@ -627,6 +626,42 @@ namespace Dorneno.Ztc.D5SyncCore
                 System.Diagnostics.Trace.WriteLine(e);
             }
             return string.Empty;
+        }
+
+        // The engine's conversions and attribute look-ups, as the synchronisation's classes call them on Global.
+        internal static string GetAttributeValue(ref XmlNode xn, string sAttribute)
+        {
+            return DornenoGlobal.GetAttributeValue(ref xn, sAttribute);
+        }
+
+        internal static string GetAttributeValueFromNode(XmlNode xn, string sAttribute)
+        {
+            return DornenoGlobal.GetAttributeValueFromNode(xn, sAttribute, string.Empty);
+        }
+
+        internal static string GetAttributeValueFromNode(XmlNode xn, string sAttribute, string sDefault)
+        {
+            return DornenoGlobal.GetAttributeValueFromNode(xn, sAttribute, sDefault);
+        }
+
+        internal static string ConvertNullAndTrim(object oValue)
+        {
+            return DornenoGlobal.ConvertNullAndTrim(oValue is XmlAttribute ? ((XmlAttribute)oValue).Value : oValue);
+        }
+
+        internal static int ConvertNullToInt32(object oValue)
+        {
+            return DornenoGlobal.ConvertNullToInt32(oValue);
+        }
+
+        internal static bool ConvertNullToBool(object oValue)
+        {
+            return DornenoGlobal.ConvertNullToBool(oValue);
+        }
+
+        internal static double ConvertStrToNum(string sValue)
+        {
+            return DornenoGlobal.ConvertNullToDouble(sValue);
         }
 
         public static bool IsValidEntity(XmlNode oEntity)

@@ -224,7 +224,11 @@ namespace Dorneno.DornenoApp.Db
 		iITEMREL_PARENT_RELTYPE,
 		// The scans' and OCR re-index hints: an item's files, a file's scan pages.
 		ItemIDX31,
-		ItemIDX33
+		ItemIDX33,
+		// the names the case type synchronisation (414) gives them
+		XPK_ITEM,
+		XPK_ITEMPROFILE_USER,
+		FirstRow = First
 	}
 
 	public enum DbProvider
@@ -271,7 +275,13 @@ namespace Dorneno.DornenoApp.Db
 		Mssql = SQLSERVER,
 		// The log check (238) names Oracle and PostgreSQL ORA and POSTGRES.
 		ORA = ORACLE,
-		POSTGRES = PostgreSql
+		POSTGRES = PostgreSql,
+		DbProviderMsSql = SQLSERVER,
+		// the names the case type synchronisation (414) gives them
+		OracleClient = ORACLE,
+		OracleOledb = OraOleDb,
+		OracleOciDotNet = ORACLEDA,
+		ACCESS = MSAccess
 	}
 
 	public enum DbDataType
