@@ -5,7 +5,6 @@ using System.Collections.Specialized;
 using System.Configuration;
 using System.Data;
 using System.IO;
-using Dorneno.GenericProviders;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 
@@ -369,7 +368,7 @@ namespace WelteRia
             if (!m_bInitialized || m_DornenoApp == null)
             {
                 if (m_DornenoApp == null)
-                    m_DornenoApp = Dorneno.TorraDex.CommonShared.DornenoApp;
+                    m_DornenoApp = Dorneno.EvdaBex.CommonWeb.DornenoApp;
 
                 if (m_DornenoApp == null)
                     throw new DornenoProviderException("DornenoApp creation error. Check fusion log.", DornenoProviderException.ProviderType.SessionStateProvider, null);

@@ -176,6 +176,17 @@ namespace Dorneno.EvdaBex
 				return string.Empty;
 			return context.Request.UserHostAddress ?? string.Empty;
 		}
+
+		/// <summary>The IPv4 form of an address (an IPv4 address, or one mapped into IPv6); null when it has none.</summary>
+		public static string GetIPv4Address(string sAddress)
+		{
+			System.Net.IPAddress ip;
+			if (!System.Net.IPAddress.TryParse(sAddress ?? string.Empty, out ip))
+				return null;
+			if (ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+				return ip.ToString();
+			return ip.IsIPv4MappedToIPv6 ? ip.MapToIPv4().ToString() : null;
+		}
 	}
 }
 

@@ -17,7 +17,10 @@ namespace Dorneno.EvdaBex
 			userAuthenticated,
 			// Connect's services (209) ask for these; the application is kept for the request either way.
 			ModulesAndMetadata,
-			AppSettings
+			AppSettings,
+			// The membership and personalization providers (454) ask for these; kept for the request either way.
+			DoNotUseAppId,
+			DoNotUseAccind
 		}
 
 		/// <summary>The application of the request under the application name, signed in as no named user.</summary>
