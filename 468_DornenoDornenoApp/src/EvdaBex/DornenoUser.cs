@@ -213,7 +213,7 @@ namespace Dorneno.EvdaBex
 			par.ParameterName = "@kcv";
 			par.Value = sKcv;
 			cmd.Parameters.Add(par);
-			cmd.CommandText = "SELECT USER_KEY, USER_KCV, ITEM_KEY FROM DORNENO_USER WHERE " + sKcvColumn + " = @kcv";
+			cmd.CommandText = "SELECT USER_KEY, USER_KCV, ITEM_KEY, ACCESS_CODE FROM DORNENO_USER WHERE " + sKcvColumn + " = @kcv";
 			DataSet ds = new DataSet();
 			app.DataConn.SqlQuery(cmd, ds, "DORNENO_USER");
 			return ds.Tables["DORNENO_USER"];
