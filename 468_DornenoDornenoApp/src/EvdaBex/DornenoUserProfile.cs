@@ -7,7 +7,7 @@ using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
 {
-	public class DornenoUserProfile
+	public partial class DornenoUserProfile
 	{
 		/// <summary>The names (a |-list) of the profiles whose keys are given (one key or a |-list); true when one is known.</summary>
 		public static bool FindByKey(App app, string sKeys, out string sNames)
