@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using Dorneno.EvdaBex;
 
 namespace Dorneno.QuanoBex
 {

@@ -75,7 +75,7 @@ namespace Dorneno.EvdaBex
 				m_dtFields = new DataTable("ITEMFIELD");
 				return;
 			}
-			string sLanguage = m_App.User.Language;
+			string sLanguage = string.IsNullOrEmpty(Language) ? m_App.User.Language : Language;
 			string sSelect = "SELECT F.*, S.DESCRIPTION FROM ITEMFIELD F LEFT JOIN DORNENO_STRING S ON S.STRING_KEY = F.STRING_KEY AND S.LANGUAGE_CODE = {0} AND (S.STRING_TYPE IS NULL OR S.STRING_TYPE = 'SINGULAR')";
 			if (m_ptType == ProfileType.ItemFields)
 			{
