@@ -57,11 +57,6 @@ namespace Dorneno.QuanoBex
 		}
 
 		private QuanoBexRights	m_Rights			= null;
-		/// <summary>The application's strings (LoadString).</summary>
-		protected Dorneno.DornenoApp.App Resources
-		{
-			get { return m_App; }
-		}
 		internal bool DeduplicateList				= false;
 		internal bool IncludeArchived				= false;
 		private string m_sChangesToBePreserved		= string.Empty;

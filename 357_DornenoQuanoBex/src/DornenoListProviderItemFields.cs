@@ -844,10 +844,10 @@ namespace Dorneno.QuanoBex
 							{
 								for (int i = 0; i < containerList.Count; i++)
 								{
-									Dorneno.GaltaNia.GaltaNiaContainer item = new Dorneno.GaltaNia.GaltaNiaContainer(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(containerList[i]), m_App);
+									GaltaNiaContainer item = new GaltaNiaContainer(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(containerList[i]), m_App);
 									if (item != null)
 									{
-										Dorneno.EvdaBex.Ztc.ZtcCaseTypeInfo info = Dorneno.EvdaBex.Ztc.ZtcCommon.GetZtcCaseTypeInfo(item.MetaDataItem);
+										Dorneno.EvdaBex.Ztc.ZtcInfo info = Dorneno.EvdaBex.Ztc.ZtcCommon.GetZtcCaseTypeInfo(item.MetaDataItem);
 										if (info != null)
 										{
 											isZtcCasetype = true;
@@ -894,7 +894,7 @@ namespace Dorneno.QuanoBex
 							{
 								for (int i = 0; i < containerList.Count; i++)
 								{
-									Dorneno.GaltaNia.GaltaNiaContainer item = new Dorneno.GaltaNia.GaltaNiaContainer(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(containerList[i]), m_App);
+									GaltaNiaContainer item = new GaltaNiaContainer(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(containerList[i]), m_App);
 									if (item != null)
 									{
 										if (item.DecisionMakingDocumentBook)
