@@ -4,7 +4,7 @@ namespace Dorneno.GaltaNias
 	using Dorneno.GaltaNia;
 
 	/// <summary>One check (CHECK) of a checklist.</summary>
-	public class OGaltaNiaCheck : OGaltaNia, IGaltaNiaCheck
+	public partial class OGaltaNiaCheck : OGaltaNia, IGaltaNiaCheck
 	{
 		public OGaltaNiaCheck() : base() { }
 

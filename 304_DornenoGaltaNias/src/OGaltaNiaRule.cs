@@ -12,7 +12,7 @@ namespace Dorneno.GaltaNias
 	/// as the rules form saves them, &lt;condition composite="AND"&gt; with a ROW (NAME, OPERATOR, VALUE, COMPOSITE) per
 	/// condition, followed by &lt;highlightedfields&gt; with a ROW (NAME, PROFILE) per field shown in the report.
 	/// </summary>
-	public class OGaltaNiaRule : OGaltaNia, IGaltaNiaRule
+	public partial class OGaltaNiaRule : OGaltaNia, IGaltaNiaRule
 	{
 		public OGaltaNiaRule() : base() { }
 

@@ -11,7 +11,7 @@ namespace Dorneno.GaltaNias
 	/// A document template: a BLOB item in the template book (DOCUMENTTEMPLATE). Its file is the template, TEXT1 its name
 	/// (set from the file name when it is stored); the item profiles and books that may use it are its ITEMPROFILEREL rows (CONTAINER_KEY, CHILD_KEY).
 	/// </summary>
-	public class OGaltaNiaTemplate : OGaltaNiaBlob, IGaltaNiaTemplate
+	public partial class OGaltaNiaTemplate : OGaltaNiaBlob, IGaltaNiaTemplate
 	{
 		public OGaltaNiaTemplate() : base() { }
 

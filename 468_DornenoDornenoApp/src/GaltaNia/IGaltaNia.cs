@@ -47,6 +47,8 @@ namespace Dorneno.GaltaNia
 
 	public interface IGaltaNiaTemplate : IGaltaNia
 	{
+		/// <summary>Lets the profile (sRelType "ITEMPROFILE_KEY") or book ("CONTAINER_KEY") use the template.</summary>
+		void InsertTemplateRelation(string sRelType, string sKey);
 		string TemplateName { get; }
 		string TemplateFileName { get; }
 		string TemplateFilePath { get; }
@@ -156,6 +158,12 @@ namespace Dorneno.GaltaNia
 
 	public interface IGaltaNiaRule : IGaltaNia
 	{
+		/// <summary>The rule's conditions (NAME, OPERATOR, VALUE, COMPOSITE), and the same table empty.</summary>
+		System.Data.DataTable GetConditionsAsDataTable();
+		System.Data.DataTable CreateEmptyTable();
+		/// <summary>The fields the rule's report highlights (NAME, PROFILE), and the same table empty.</summary>
+		System.Data.DataTable GetHighlightedFieldsAsDataTable();
+		System.Data.DataTable CreateEmptyTableForHighlightedFields();
 	}
 
 	public interface IGaltaNiaActionLinkInstance : IGaltaNia
