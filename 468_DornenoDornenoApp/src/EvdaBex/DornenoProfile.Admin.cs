@@ -75,4 +75,23 @@ namespace Dorneno.EvdaBex
 			return DornenoGlobal.ConvertNullAndTrim(app.DataConn.SqlFirstString(app.ParamCommand("SELECT ITEMTYPE_KEY FROM ITEMPROFILE WHERE ITEMPROFILE_KEY = {0}", (sProfileKey ?? string.Empty).Trim())));
 		}
 	}
+
+	public partial class DornenoField
+	{
+		/// <summary>Adds to a profile's field table (ITEMFIELD rows) a field for an item column the profile does not use
+		/// yet: the column's name and length, shown nowhere and not required; the new row.</summary>
+		public static DataRow AddDefaultItemField(DataTable dtTarget, string sFieldName, int iMaxLength)
+		{
+			DataRow dr = dtTarget.NewRow();
+			if (dtTarget.Columns.Contains("FIELD"))
+				dr["FIELD"] = sFieldName;
+			if (dtTarget.Columns.Contains("USED_LEN") && iMaxLength > 0)
+				dr["USED_LEN"] = iMaxLength;
+			foreach (string sFlag in new[] { "SHOW_IN_FORM", "SHOW_IN_LIST", "MANDATORY", "READONLY" })
+				if (dtTarget.Columns.Contains(sFlag) && dr[sFlag] == DBNull.Value)
+					dr[sFlag] = 0;
+			dtTarget.Rows.Add(dr);
+			return dr;
+		}
+	}
 }
