@@ -1,6 +1,9 @@
 // The marks the management site's config editor (357's DornenoConfigEditor) reads by reflection on the settings it
-// shows and the first commit declares nowhere; written from that caller.
+// shows, and the checks and choices it asks of the engine's settings, which the first commit declares nowhere; written
+// from that caller (and the audit clean-up of 460, which asks the same audit type check).
 using System;
+using System.Collections;
+using System.Linq;
 
 namespace Dorneno.DornenoApp
 {
@@ -33,5 +36,39 @@ namespace Dorneno.DornenoApp
 		}
 
 		public string WarningMessage { get; private set; }
+	}
+
+	public partial class Config
+	{
+		/// <summary>Whether the audit type (an App.AuditType name, with or without its "AUDIT_" prefix) is one the
+		/// settings may name.</summary>
+		public static bool ConfigAuditTypeAllowed(string sAuditType, bool bIgnoreCase)
+		{
+			string s = (sAuditType ?? string.Empty).Trim();
+			return s.Length > 0 && Enum.GetNames(typeof(App.AuditType)).Any(n =>
+				string.Compare(n, s, bIgnoreCase) == 0 || string.Compare(App.AuditTypeName((App.AuditType)Enum.Parse(typeof(App.AuditType), n)), s, bIgnoreCase) == 0);
+		}
+
+		/// <summary>Whether the signing provider's settings object cannot be edited: none, or one holding no setting.</summary>
+		public static bool InvalidSigningServiceProviderSettingsObject(object oSettings)
+		{
+			IEnumerable settings = oSettings as IEnumerable;
+			return settings == null || !settings.Cast<object>().Any(o => o != null);
+		}
+	}
+}
+
+namespace Dorneno
+{
+	/// <summary>The kinds of warnings of the audit log monitor (the ML log check), which its settings choose from.</summary>
+	public enum WarningCategory
+	{
+		General,
+		Logons,
+		FailedLogonsPerUser,
+		ActionsPerUser,
+		Profkey,
+		ProfileKeyAdmin,
+		SearchTerms
 	}
 }
