@@ -21,7 +21,10 @@ namespace Dorneno.EvdaBex
 			// The ZTC computer actions (303) ask for these; likewise kept for the request.
 			Environment,
 			Databases,
-			Tables
+			Tables,
+			// The membership and personalization providers (454) ask for these; kept for the request either way.
+			DoNotUseAppId,
+			DoNotUseAccind
 		}
 
 		/// <summary>The application of the request under the application name, signed in as no named user.</summary>
