@@ -348,7 +348,7 @@ namespace Dorneno.Integrations.StUF.Key2GBAV {
         
         [System.ServiceModel.OperationContractAttribute(Action="", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        System.Threading.Tasks.Task<vraagResponse> vraagAsync(vraagRequest request);
+        vraagResponse vraag(vraagRequest request);
     }
     
     /// <remarks/>
@@ -398,15 +398,17 @@ namespace Dorneno.Integrations.StUF.Key2GBAV {
                 base(binding, remoteAddress) {
         }
         
-        System.Threading.Tasks.Task<vraagResponse> LrdPlusSoapBinding.vraagAsync(vraagRequest request) {
-            return base.Channel.vraagAsync(request);
+        vraagResponse LrdPlusSoapBinding.vraag(vraagRequest request) {
+            return base.Channel.vraag(request);
         }
         
+        // The contract's operation is synchronous: Mono's WCF proxy answers a Task-returning
+        // operation with no task at all; the call runs on the thread pool instead.
         public System.Threading.Tasks.Task<vraagResponse> vraagAsync(Header header, Vraag @in) {
             vraagRequest inValue = new vraagRequest();
             inValue.header = header;
             inValue.@in = @in;
-            return ((LrdPlusSoapBinding)(this)).vraagAsync(inValue);
+            return System.Threading.Tasks.Task.Run(() => ((LrdPlusSoapBinding)(this)).vraag(inValue));
         }
     }
 }
