@@ -18,6 +18,20 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
         [XmlElement("object")]
         public EDCkennisgeving[] @object { get; set; }
     }
+
+    public partial class ZAKLk02
+    {
+        public Stuurgegevens stuurgegevens { get; set; }
+        public ParametersKennisgeving parameters { get; set; }
+    }
+
+    public partial class EDCLk02
+    {
+        public Stuurgegevens stuurgegevens { get; set; }
+        public ParametersKennisgeving parameters { get; set; }
+        [XmlElement("object")]
+        public EDCkennisgeving[] @object { get; set; }
+    }
 }
 
 namespace Dorneno.Integrations.StUF.ZKN.v0310

@@ -223,6 +223,19 @@ namespace Dorneno.Integrations.StUF {
                 this.stuurgegevensField = value;
             }
         }
+        
+        private string[] meldingField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("melding")]
+        public string[] melding {
+            get {
+                return this.meldingField;
+            }
+            set {
+                this.meldingField = value;
+            }
+        }
     }
     
     /// <remarks/>

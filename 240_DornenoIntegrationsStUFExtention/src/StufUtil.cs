@@ -29,7 +29,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// </summary>
         /// <param name="stuurgegevens">The stuurgegevens.</param>
         /// <returns></returns>
-        public static string GetReferentienummer(BaseStuurgegevens stuurgegevens)
+        public static string GetReferentienummer(this BaseStuurgegevens stuurgegevens)
         {
             // A null stuurgegevens yields an empty string rather than null, so callers can test
             // the result with string checks.
@@ -71,7 +71,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// <param name="beException">The execption message.</param>
         /// <param name="stuurgegevens">The stuurgegevens.</param>
         /// <returns></returns>
-        public static FaultException<Fo03Bericht> CreateFo03BerichtException(BusinessExceptionMessage beException, BaseStuurgegevens stuurgegevens = null)
+        public static FaultException<Fo03Bericht> CreateFo03BerichtException(this BusinessExceptionMessage beException, BaseStuurgegevens stuurgegevens = null)
         {
             // A null beException returns null rather than a fault, so callers must check before
             // throwing.
@@ -111,7 +111,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// <param name="beException">The message exception.</param>
         /// <param name="stuurgegevens">The stuurgegevens.</param>
         /// <returns></returns>
-        public static FaultException<Fo02Bericht> CreateFo02BerichtException(BusinessExceptionMessage beException, BaseStuurgegevens stuurgegevens = null)
+        public static FaultException<Fo02Bericht> CreateFo02BerichtException(this BusinessExceptionMessage beException, BaseStuurgegevens stuurgegevens = null)
         {
             FaultException<Fo02Bericht> exception = null;
             if(beException != null)

@@ -399,7 +399,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
             logger.DebugFormat("Error Message : {0}", exceptionInfo.Message);
             foutbericht.code = exceptionInfo.Code;
             logger.DebugFormat("Error Code : {0}", exceptionInfo.Code);
-            foutbericht.plek = Foutplek.Server;
+            foutbericht.plek = Foutplek.server;
             foutbericht.detailsXML = new FoutdetailsXML();
 
             var fo02Bericht = new Fo02Bericht
