@@ -7,7 +7,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
     {
     }
 
-    public partial class StuurgegevensLv01 : BaseStuurgegevens
+    public partial class StuurgegevensLv01 : Stuurgegevens
     {
     }
 
@@ -151,7 +151,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
 
 namespace Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag
 {
-    public partial class EDCStuurgegevensLv01 : BaseStuurgegevens
+    public partial class EDCStuurgegevensLv01 : StuurgegevensLv01
     {
     }
 }

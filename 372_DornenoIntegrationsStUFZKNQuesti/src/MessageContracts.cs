@@ -53,7 +53,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
-        public BeantwoordVraag.zakLv01 zakLv01;
+        public StUF.ZKN.v0310.BeantwoordVraag.zakLv01 zakLv01;
 
         /// <summary>
         /// Default constructor required by Xml SOAP serialization.
@@ -66,7 +66,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// Constructor for adding the deserialized StUF zakLv01 message.
         /// </summary>
         /// <param name="zakLv011"> deserialized StUF zakLv01 message.</param>
-        public ZAKLv01RequestWrapper(BeantwoordVraag.zakLv01 zakLv011)
+        public ZAKLv01RequestWrapper(StUF.ZKN.v0310.BeantwoordVraag.zakLv01 zakLv011)
         {
             this.zakLv01 = zakLv011;
         }
@@ -85,7 +85,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
-        public BeantwoordVraag.edcLv01 edcLv01;
+        public StUF.ZKN.v0310.BeantwoordVraag.edcLv01 edcLv01;
 
         /// <summary>
         /// Default constructor required by Xml SOAP serialization.
@@ -98,7 +98,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// Constructor for adding the deserialized StUF edcLv01 message.
         /// </summary>
         /// <param name="edclv011">deserialized StUF edcLv01 message.</param>
-        public EDCLV01RequestWrapper(BeantwoordVraag.edcLv01 edclv011)
+        public EDCLV01RequestWrapper(StUF.ZKN.v0310.BeantwoordVraag.edcLv01 edclv011)
         {
             this.edcLv01 = edclv011;
         }
@@ -356,7 +356,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
-        public BeantwoordVraag.zakLa01 zakLa01;
+        public StUF.ZKN.v0310.BeantwoordVraag.zakLa01 zakLa01;
 
         XmlSerializerNamespaces xsn = new XmlSerializerNamespaces();
 
@@ -371,7 +371,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// Constructor for adding the deserialized StUF zakLa01 message.
         /// </summary>
         /// <param name="zakLa011"> deserialized StUF zakLA01 message.</param>
-        public ZAKLA01ResponseWrapper(BeantwoordVraag.zakLa01 zakLa011)
+        public ZAKLA01ResponseWrapper(StUF.ZKN.v0310.BeantwoordVraag.zakLa01 zakLa011)
         {
             this.zakLa01 = zakLa011;
         }
@@ -410,7 +410,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
-        public BeantwoordVraag.edcLa01 edcLa01;
+        public StUF.ZKN.v0310.BeantwoordVraag.edcLa01 edcLa01;
 
         XmlSerializerNamespaces xsn = new XmlSerializerNamespaces();
 
@@ -425,7 +425,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// Constructor for adding the edcLa01 deserialized StUF message.
         /// </summary>
         /// <param name="edcLa011"> deserialized StUF edcLa01 message.</param>
-        public EDCLA01ResponseWrapper(BeantwoordVraag.edcLa01 edcLa011)
+        public EDCLA01ResponseWrapper(StUF.ZKN.v0310.BeantwoordVraag.edcLa01 edcLa011)
         {
             this.edcLa01 = edcLa011;
         }

@@ -80,6 +80,13 @@ namespace Dorneno.Integrations.StUFZKN.Messages
         /// <summary>
         /// The case with its documents.
         /// </summary>
-        Documents
+        Documents,
+        /// <summary>
+        /// The ZDS questions' scopes (372): case details, status, status and result, documents.
+        /// </summary>
+        CaseDetails,
+        CaseState,
+        CaseStateAndResult,
+        CaseDocuments
     }
 }
