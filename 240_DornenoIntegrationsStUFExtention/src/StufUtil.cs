@@ -100,7 +100,7 @@ namespace Dorneno.Integrations.StUF.Extention
                 };
                 // The fault reason is empty and the action URI names the Fo03 message, so clients
                 // tell the fault type by the action and the detail body, not the reason text.
-                exception = new FaultException<Fo03Bericht>(fo03bericht, string.Empty, null, "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
+                exception = new FaultException<Fo03Bericht>(fo03bericht, string.Empty, new FaultCode("Sender"), "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
             }
             return exception;
         }
@@ -138,7 +138,7 @@ namespace Dorneno.Integrations.StUF.Extention
                 };
                 // Same pattern as the Fo03 fault, but with the Fo02 action URI used for
                 // synchronous replies.
-                exception = new FaultException<Fo02Bericht>(fo02bericht, string.Empty, null, "http://www.egem.nl/StUF/StUF0301/Fo02Bericht");
+                exception = new FaultException<Fo02Bericht>(fo02bericht, string.Empty, new FaultCode("Sender"), "http://www.egem.nl/StUF/StUF0301/Fo02Bericht");
             }
             return exception;
         }

@@ -36,12 +36,12 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/zakLk02", ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
         [FaultContract(typeof(FaultResponseWrapper), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "FaultResponse", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
-        Task<ZAKLk02ResponseWrapper> zakLk02(ZAKLk02RequestWrapper zakLk02);
+        ZAKLk02ResponseWrapper zakLk02(ZAKLk02RequestWrapper zakLk02);
 
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/edcLk02", ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
         [FaultContract(typeof(FaultResponseWrapper), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "FaultResponse", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
-        Task<EDCLk02ResponseWrapper> edcLk02(EDCLk02RequestWrapper edcLk02);
+        EDCLk02ResponseWrapper edcLk02(EDCLk02RequestWrapper edcLk02);
     }
 
     /// <summary>
@@ -202,7 +202,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
             set => configurationSettingManager = value;
         }
 
-        public async Task<ZAKLk02ResponseWrapper> zakLk02(ZAKLk02RequestWrapper zakLk02Request)
+        public ZAKLk02ResponseWrapper zakLk02(ZAKLk02RequestWrapper zakLk02Request)
         {
             logger.Debug("zakLk02 : Starts");
             ZAKLk02ResponseWrapper retValue = null;
@@ -254,7 +254,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
 
                 // The correlation id must be set before sending, since the reply is matched to the
                 // waiting request by it.
-                await ServiceBus.Send(zakLk02);
+                ServiceBus.Send(zakLk02).GetAwaiter().GetResult();
 
                 // Blocks this thread until the reply arrives or the handler gives up; null means
                 // timeout and becomes fault BE10001.
@@ -300,7 +300,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
             return retValue;
         }
 
-        public async Task<EDCLk02ResponseWrapper> edcLk02(EDCLk02RequestWrapper edcLk02Request)
+        public EDCLk02ResponseWrapper edcLk02(EDCLk02RequestWrapper edcLk02Request)
         {
             logger.Debug("edcLk02 : Starts");
             EDCLk02ResponseWrapper retValue = null;
@@ -329,7 +329,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
 
                 edcLk02.DistributedTracingData = Apm.Agent.GetCurrentDistributedTracingData();
 
-                await ServiceBus.Send(edcLk02);
+                ServiceBus.Send(edcLk02).GetAwaiter().GetResult();
 
                 var responseObject = ResponseHandler.WaitForResponse<EDCLK02Response>(edcLk02.CorrelationId);
                 if (responseObject == null)

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Integration.StUFZKN.ReceptionService.Global" Language="C#" %>

@@ -1,0 +1,212 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Threading.Tasks;
+using Dorneno.Integrations.Base.Dtos;
+using Dorneno.Integrations.Base.Messages;
+using Dorneno.Integrations.StUF.ZKN.v0310;
+using Dorneno.Integrations.StUFZKN.Messages;
+using Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync;
+using Newtonsoft.Json;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.Serialization.Json;
+using Xunit;
+
+namespace Integrations.StUFZKN.Tests
+{
+    /// <summary>
+    /// The StUF-ZKN reception service (311) as installed: its product folder holds Web.config,
+    /// Global.asax, the services' .svc files, the settings file and bin, served by the xsp4 host,
+    /// with its settings at the cloud configuration stand-in. The test takes the reception
+    /// handler's part on the synchronous queue: it answers what the service hands on.
+    /// </summary>
+    public sealed class ReceptionServiceSite : IDisposable
+    {
+        public const string SyncQueue = "Dorneno.Integrations.StUFZKN.ReceptionHandlerSyncQueue";
+        const string InstanceId = "5B2E7C1A-3D4F-4E60-8A9B-0C1D2E3F4A20";
+        readonly Process _host;
+        readonly CloudConfigurationService.ConfigurationService _configuration;
+        readonly BuiltinHandlerActivator _handler = new BuiltinHandlerActivator();
+
+        public string Root { get; } = Path.Combine(Path.GetTempPath(), "h2-zkn-" + Guid.NewGuid().ToString("N"));
+        public string Queues => Path.Combine(Root, "queues");
+        public string BaseUrl { get; }
+
+        public ReceptionServiceSite()
+        {
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "311_DornenoIntegrationStUFZKNRecepti"));
+            var product = Path.Combine(Root, "ReceptionService");
+            Directory.CreateDirectory(Path.Combine(product, "bin"));
+            foreach (var file in new[] { "Web.config", "Global.asax", "VerwerkSynchroneKennisgeving.svc", "BeantwoordVraag.svc" })
+            {
+                File.Copy(Path.Combine(part, file), Path.Combine(product, file));
+            }
+            foreach (var file in Directory.GetFiles(Path.Combine(part, "bin")))
+            {
+                File.Copy(file, Path.Combine(product, "bin", Path.GetFileName(file)));
+            }
+            var configPrefix = "http://127.0.0.1:" + Port("STUFZKN_SERVICE_CONFIG_TEST_PORT", 43211) + "/config/";
+            var config = Path.Combine(product, "Web.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9184/config/", configPrefix));
+            _configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
+            var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
+                + "<add key=\"MaxWaitPeriod\" value=\"20000\" /><add key=\"TempFilePath\" value=\"" + Path.Combine(Root, "files") + "\" />"
+                + "</Settings></root>";
+            _configuration.Settings[InstanceId] = settings;
+            File.WriteAllText(Path.Combine(product, "ReceptionService_Settings.xml"), settings);
+            File.WriteAllText(Path.Combine(product, "ReceptionService.ixml"), "<Product><Version>1.0.0</Version></Product>");
+
+            StartHandler();
+
+            var port = Port("STUFZKN_SERVICE_TEST_PORT", 43210);
+            BaseUrl = "http://127.0.0.1:" + port + "/";
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Xsp4Host.exe") + "\" --root \"" + product + "\" --port " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = product,
+            };
+            start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = Queues;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            _host = Process.Start(start);
+            _host.OutputDataReceived += (s, e) => { };
+            _host.BeginOutputReadLine();
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && !_host.HasExited)
+            {
+                try
+                {
+                    using (var client = new WebClient())
+                    {
+                        client.DownloadString(BaseUrl + "VerwerkSynchroneKennisgeving.svc");
+                    }
+                    break;
+                }
+                catch (WebException)
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+        }
+
+        // The reception handler's part: a case numbered "Z-1" is refused as the handler refuses an
+        // unknown case (a business exception), any other is registered under its number.
+        void StartHandler()
+        {
+            var previous = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
+            Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", Queues);
+            try
+            {
+                _handler.Handle<ZAKLK02Request>(async (bus, context, request) =>
+                {
+                    var number = ((ZAKkennisgeving)request.@object[0]).identificatie.Value;
+                    if (number == "Z-1")
+                    {
+                        await bus.Reply(new BusinessExceptionMessage { CorrelationId = request.CorrelationId, ExceptionDetails = new BusinessExceptionDto { Code = "BE120006", Message = "refused" } });
+                    }
+                    else
+                    {
+                        await bus.Reply(new ZAKLK02Response { CorrelationId = request.CorrelationId, Number = number, Identifier = "ID-" + number });
+                    }
+                });
+                Configure.With(_handler)
+                    .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                    .Transport(t => t.UseMsmq(SyncQueue))
+                    .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(2)))
+                    .Start();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", previous);
+            }
+        }
+
+        static int Port(string variable, int fallback)
+        {
+            var value = Environment.GetEnvironmentVariable(variable);
+            return string.IsNullOrEmpty(value) ? fallback : int.Parse(value);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (!_host.HasExited)
+                {
+                    _host.Kill();
+                    _host.WaitForExit(10000);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            _handler.Dispose();
+            _configuration.Dispose();
+            if (Environment.GetEnvironmentVariable("H2_KEEP") == null) { try { Directory.Delete(Root, true); } catch (IOException) { } }
+        }
+    }
+
+    /// <summary>The synchronous notification contract as a case system calls it.</summary>
+    [ServiceContract(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
+    public interface IVerwerkSynchroneKennisgevingClient
+    {
+        [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/zakLk02", ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
+        [XmlSerializerFormat(SupportFaults = true)]
+        ZAKLk02ResponseWrapper zakLk02(ZAKLk02RequestWrapper zakLk02);
+    }
+
+    public class ReceptionServiceTests : IClassFixture<ReceptionServiceSite>
+    {
+        readonly ReceptionServiceSite _site;
+
+        public ReceptionServiceTests(ReceptionServiceSite site)
+        {
+            _site = site;
+        }
+
+        [Fact]
+        public void ASynchronousCaseNotificationIsHandedOnAndAcknowledgedWithTheCaseNumber()
+        {
+            var answer = Post("Z-2026-7");
+
+            Assert.Equal(new[] { "Z-2026-7", "ID-Z-2026-7" }, answer.Bv02Bericht.melding);
+        }
+
+        // The refusal comes back at once as a fault, not after the wait for an answer (20 s here).
+        // Mono's WCF sends the service's Fo02 fault, whose detail type the contract does not
+        // declare, as an internal-error fault without its detail.
+        [Fact]
+        public void ANotificationTheHandlerRefusesIsAnsweredWithAFault()
+        {
+            var watch = Stopwatch.StartNew();
+
+            Assert.ThrowsAny<FaultException>(() => Post("Z-1"));
+            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15));
+        }
+
+        ZAKLk02ResponseWrapper Post(string caseNumber)
+        {
+            var factory = new ChannelFactory<IVerwerkSynchroneKennisgevingClient>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "VerwerkSynchroneKennisgeving.svc"));
+            try
+            {
+                var notification = new ZAKLk02
+                {
+                    stuurgegevens = new Stuurgegevens { referentienummer = "REF-" + caseNumber },
+                    parameters = new ParametersKennisgeving { mutatiesoort = Mutatiesoort.W },
+                    @object = new[] { new ZAKkennisgeving { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = caseNumber } } },
+                };
+                return factory.CreateChannel().zakLk02(new ZAKLk02RequestWrapper(notification));
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+    }
+}
