@@ -24,7 +24,7 @@ namespace Integrations.StUFZKN.Tests
     /// with its settings at the cloud configuration stand-in. The test takes the reception
     /// handler's part on the synchronous queue: it answers what the service hands on.
     /// </summary>
-    public sealed class ReceptionServiceSite : IDisposable
+    public class ReceptionServiceSite : IDisposable
     {
         public const string SyncQueue = "Dorneno.Integrations.StUFZKN.ReceptionHandlerSyncQueue";
         const string InstanceId = "5B2E7C1A-3D4F-4E60-8A9B-0C1D2E3F4A20";
@@ -33,11 +33,17 @@ namespace Integrations.StUFZKN.Tests
         readonly BuiltinHandlerActivator _handler = new BuiltinHandlerActivator();
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "h2-zkn-" + Guid.NewGuid().ToString("N"));
-        public string Queues => Path.Combine(Root, "queues");
+        public string Queues { get; }
         public string BaseUrl { get; }
 
-        public ReceptionServiceSite()
+        public ReceptionServiceSite() : this(null)
         {
+        }
+
+        // With a queue folder given, the reception handler that serves it answers; else the test does.
+        protected ReceptionServiceSite(string queues)
+        {
+            Queues = queues ?? Path.Combine(Root, "queues");
             var bin = AppDomain.CurrentDomain.BaseDirectory;
             var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "311_DornenoIntegrationStUFZKNRecepti"));
             var product = Path.Combine(Root, "ReceptionService");
@@ -61,7 +67,10 @@ namespace Integrations.StUFZKN.Tests
             File.WriteAllText(Path.Combine(product, "ReceptionService_Settings.xml"), settings);
             File.WriteAllText(Path.Combine(product, "ReceptionService.ixml"), "<Product><Version>1.0.0</Version></Product>");
 
-            StartHandler();
+            if (queues == null)
+            {
+                StartHandler();
+            }
 
             var port = Port("STUFZKN_SERVICE_TEST_PORT", 43210);
             BaseUrl = "http://127.0.0.1:" + port + "/";
@@ -133,7 +142,7 @@ namespace Integrations.StUFZKN.Tests
             return string.IsNullOrEmpty(value) ? fallback : int.Parse(value);
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             try
             {
@@ -149,6 +158,24 @@ namespace Integrations.StUFZKN.Tests
             _handler.Dispose();
             _configuration.Dispose();
             if (Environment.GetEnvironmentVariable("H2_KEEP") == null) { try { Directory.Delete(Root, true); } catch (IOException) { } }
+        }
+    }
+
+    /// <summary>
+    /// The reception service with the reception handler program (060) behind it on the same queues.
+    /// </summary>
+    public sealed class QuestionServiceSite : ReceptionServiceSite
+    {
+        static ReceptionHandlerProgram handler;
+
+        public QuestionServiceSite() : base((handler = new ReceptionHandlerProgram()).Queues)
+        {
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            handler.Dispose();
         }
     }
 
@@ -202,6 +229,42 @@ namespace Integrations.StUFZKN.Tests
                     @object = new[] { new ZAKkennisgeving { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = caseNumber } } },
                 };
                 return factory.CreateChannel().zakLk02(new ZAKLk02RequestWrapper(notification));
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+    }
+
+    public class QuestionServiceTests : IClassFixture<QuestionServiceSite>
+    {
+        readonly QuestionServiceSite _site;
+
+        public QuestionServiceTests(QuestionServiceSite site)
+        {
+            _site = site;
+        }
+
+        // The question goes through the reception handler's validation (237), which refuses a
+        // sender that is not a registered vendor; the refusal comes back at once as a fault.
+        [Fact]
+        public void ACaseQuestionIsHandedToTheReceptionHandlerAndItsRefusalAnswered()
+        {
+            var factory = new ChannelFactory<Dorneno.Integrations.StUFZKN.QuestionHandlingService.IBeantwoordVraag>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "BeantwoordVraag.svc"));
+            try
+            {
+                var question = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01
+                {
+                    stuurgegevens = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.ZAKStuurgegevensLv01 { referentienummer = "REF-Q1", zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "ONBEKEND" } },
+                    parameters = new ParametersVraag(),
+                    gelijk = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = "Z-2026-9" } },
+                    scope = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01Scope { @object = new ZAKbasis { entiteittype = "ZAK" } },
+                };
+                var watch = Stopwatch.StartNew();
+
+                Assert.ThrowsAny<FaultException>(() => factory.CreateChannel().zakLv01(new Dorneno.Integrations.StUFZKN.QuestionHandlingService.ZAKLv01RequestWrapper(question)));
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15));
             }
             finally
             {
