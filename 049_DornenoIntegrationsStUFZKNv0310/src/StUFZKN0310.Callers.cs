@@ -24,12 +24,6 @@ namespace Dorneno.Integrations.StUF.ZDS.v0120 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.stufstandaarden.nl/koppelvlak/zds0120")]
-    public partial class ParametersLk01 {
-    }
-
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.stufstandaarden.nl/koppelvlak/zds0120")]
     public partial class UpdateBesluitBSLkennisgeving {
     }
 

@@ -148,7 +148,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// </summary>
         /// <param name="stuurgegevens">The stuurgegevens.</param>
         /// <returns></returns>
-        public static Bv03Bericht GetBv03Bericht(BaseStuurgegevens stuurgegevens)
+        public static Bv03Bericht GetBv03Bericht(this BaseStuurgegevens stuurgegevens)
         {
             // Only stuurgegevens is set. The acknowledgement carries no body and always takes the
             // configured sender, never the incoming receiver.

@@ -93,8 +93,8 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
             logger.Debug("checking if request is from CMD service");
 
             string forwardedBy = HttpContext.Current?.Request?.Headers?.GetValues("ForwardedBy")?.FirstOrDefault();
-            logger.DebugFormat("forwardedBy {0} IsReqLocal : {1}", forwardedBy, HttpContext.Current.Request.IsLocal);
-            if (HttpContext.Current.Request.IsLocal && forwardedBy == "JIA")
+            logger.DebugFormat("forwardedBy {0} IsReqLocal : {1}", forwardedBy, HttpContext.Current?.Request?.IsLocal);
+            if (HttpContext.Current?.Request?.IsLocal == true && forwardedBy == "JIA")
             {
                 if (ConfigurationSettingManager?.Metadata?.CustomerId == Stuurgegevens?.ontvanger?.organisatie)
                 {

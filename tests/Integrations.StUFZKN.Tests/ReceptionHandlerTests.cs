@@ -84,6 +84,8 @@ namespace Integrations.StUFZKN.Tests
         }
     }
 
+    // The programs of this collection share the configuration stand-in's port: they run one after another.
+    [Collection("StUF-ZKN programs")]
     public class ReceptionHandlerTests : IClassFixture<ReceptionHandlerProgram>
     {
         readonly ReceptionHandlerProgram _program;

@@ -27,28 +27,30 @@ namespace Integrations.StUFZKN.Tests
     public class ReceptionServiceSite : IDisposable
     {
         public const string SyncQueue = "Dorneno.Integrations.StUFZKN.ReceptionHandlerSyncQueue";
+        public const string AsyncQueue = "Dorneno.Integrations.StUFZKN.ReceptionHandlerQueue";
         const string InstanceId = "5B2E7C1A-3D4F-4E60-8A9B-0C1D2E3F4A20";
         readonly Process _host;
         readonly CloudConfigurationService.ConfigurationService _configuration;
         readonly BuiltinHandlerActivator _handler = new BuiltinHandlerActivator();
+        readonly BuiltinHandlerActivator _notifications = new BuiltinHandlerActivator();
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "h2-zkn-" + Guid.NewGuid().ToString("N"));
         public string Queues { get; }
         public string BaseUrl { get; }
 
-        public ReceptionServiceSite() : this(null)
+        public ReceptionServiceSite() : this(null, 43210)
         {
         }
 
         // With a queue folder given, the reception handler that serves it answers; else the test does.
-        protected ReceptionServiceSite(string queues)
+        protected ReceptionServiceSite(string queues, int slot)
         {
             Queues = queues ?? Path.Combine(Root, "queues");
             var bin = AppDomain.CurrentDomain.BaseDirectory;
             var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "311_DornenoIntegrationStUFZKNRecepti"));
             var product = Path.Combine(Root, "ReceptionService");
             Directory.CreateDirectory(Path.Combine(product, "bin"));
-            foreach (var file in new[] { "Web.config", "Global.asax", "VerwerkSynchroneKennisgeving.svc", "BeantwoordVraag.svc" })
+            foreach (var file in new[] { "Web.config", "Global.asax", "VerwerkSynchroneKennisgeving.svc", "BeantwoordVraag.svc", "OntvangAsynchroon.svc" })
             {
                 File.Copy(Path.Combine(part, file), Path.Combine(product, file));
             }
@@ -56,13 +58,14 @@ namespace Integrations.StUFZKN.Tests
             {
                 File.Copy(file, Path.Combine(product, "bin", Path.GetFileName(file)));
             }
-            var configPrefix = "http://127.0.0.1:" + Port("STUFZKN_SERVICE_CONFIG_TEST_PORT", 43211) + "/config/";
+            var configPrefix = "http://127.0.0.1:" + (Port("STUFZKN_SERVICE_CONFIG_TEST_PORT", 43211) + (slot - 43210) * 2) + "/config/";
             var config = Path.Combine(product, "Web.config");
             File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9184/config/", configPrefix));
             _configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
                 + "<add key=\"MaxWaitPeriod\" value=\"20000\" /><add key=\"TempFilePath\" value=\"" + Path.Combine(Root, "files") + "\" />"
-                + "</Settings></root>";
+                + "<add key=\"ReceiverOrganization\" value=\"GEM\" /><add key=\"ReceiverApplication\" value=\"BACKEND\" />"
+                + "</Settings><ArrayOfVendor><Vendor><Id>1</Id><Application>APPA</Application><Organization>GEM</Organization></Vendor></ArrayOfVendor></root>";
             _configuration.Settings[InstanceId] = settings;
             File.WriteAllText(Path.Combine(product, "ReceptionService_Settings.xml"), settings);
             File.WriteAllText(Path.Combine(product, "ReceptionService.ixml"), "<Product><Version>1.0.0</Version></Product>");
@@ -72,7 +75,7 @@ namespace Integrations.StUFZKN.Tests
                 StartHandler();
             }
 
-            var port = Port("STUFZKN_SERVICE_TEST_PORT", 43210);
+            var port = Port("STUFZKN_SERVICE_TEST_PORT", 43210) + (slot - 43210) * 2;
             BaseUrl = "http://127.0.0.1:" + port + "/";
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Xsp4Host.exe") + "\" --root \"" + product + "\" --port " + port)
             {
@@ -106,12 +109,15 @@ namespace Integrations.StUFZKN.Tests
 
         // The reception handler's part: a case numbered "Z-1" is refused as the handler refuses an
         // unknown case (a business exception), any other is registered under its number.
+        public System.Collections.Concurrent.BlockingCollection<ZAKLK01Request> HandedOn { get; } = new System.Collections.Concurrent.BlockingCollection<ZAKLK01Request>();
+
         void StartHandler()
         {
             var previous = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
             Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", Queues);
             try
             {
+                StartNotificationQueue();
                 _handler.Handle<ZAKLK02Request>(async (bus, context, request) =>
                 {
                     var number = ((ZAKkennisgeving)request.@object[0]).identificatie.Value;
@@ -136,6 +142,21 @@ namespace Integrations.StUFZKN.Tests
             }
         }
 
+        // The asynchronous queue: what the notification service hands on is kept for the test.
+        void StartNotificationQueue()
+        {
+            _notifications.Handle<ZAKLK01Request>(request =>
+            {
+                HandedOn.Add(request);
+                return Task.CompletedTask;
+            });
+            Configure.With(_notifications)
+                .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                .Transport(t => t.UseMsmq(AsyncQueue))
+                .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(2)))
+                .Start();
+        }
+
         static int Port(string variable, int fallback)
         {
             var value = Environment.GetEnvironmentVariable(variable);
@@ -156,6 +177,7 @@ namespace Integrations.StUFZKN.Tests
             {
             }
             _handler.Dispose();
+            _notifications.Dispose();
             _configuration.Dispose();
             if (Environment.GetEnvironmentVariable("H2_KEEP") == null) { try { Directory.Delete(Root, true); } catch (IOException) { } }
         }
@@ -168,7 +190,7 @@ namespace Integrations.StUFZKN.Tests
     {
         static ReceptionHandlerProgram handler;
 
-        public QuestionServiceSite() : base((handler = new ReceptionHandlerProgram()).Queues)
+        public QuestionServiceSite() : base((handler = new ReceptionHandlerProgram()).Queues, 43211)
         {
         }
 
@@ -188,6 +210,7 @@ namespace Integrations.StUFZKN.Tests
         ZAKLk02ResponseWrapper zakLk02(ZAKLk02RequestWrapper zakLk02);
     }
 
+    [Collection("StUF-ZKN programs")]
     public class ReceptionServiceTests : IClassFixture<ReceptionServiceSite>
     {
         readonly ReceptionServiceSite _site;
@@ -217,6 +240,54 @@ namespace Integrations.StUFZKN.Tests
             Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15));
         }
 
+        [Fact]
+        public void AValidCaseKennisgevingIsAcknowledgedAndHandedOnAndOneFromAnUnknownSenderRefused()
+        {
+            var answer = PostLk01("APPA", "Z-2026-11");
+
+            Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv03, answer.Bv03Bericht.stuurgegevens.berichtcode);
+            Assert.True(_site.HandedOn.TryTake(out var handedOn, TimeSpan.FromSeconds(20)));
+            Assert.Equal("Z-2026-11", handedOn.@object[0].identificatie.Value);
+
+            Assert.ThrowsAny<FaultException>(() => PostLk01("ONBEKEND", "Z-2026-12"));
+            Assert.False(_site.HandedOn.TryTake(out _, TimeSpan.FromSeconds(2)));
+        }
+
+        Bv03Response PostLk01(string sender, string caseNumber)
+        {
+            var factory = new ChannelFactory<IOntvangAsynchroon>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "OntvangAsynchroon.svc"));
+            try
+            {
+                var initiator = new NPSNININGbasis { Items = new object[] { new BSNe { Value = "123456782" } } };
+                var kennisgeving = new ZAKLk01
+                {
+                    stuurgegevens = new ZAKStuurgegevensLk01
+                    {
+                        zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = sender },
+                        ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" },
+                        referentienummer = "REF-" + caseNumber,
+                    },
+                    parameters = new ParametersKennisgeving { mutatiesoort = Mutatiesoort.T },
+                    @object = new[]
+                    {
+                        new ZAKkennisgeving
+                        {
+                            entiteittype = "ZAK",
+                            identificatie = new ZaakIdentificatiee { Value = caseNumber },
+                            omschrijving = new Omschrijvinge { Value = "Vergunning" },
+                            isVan = new[] { new ZAKZKTbasis { gerelateerde = new ZKTbasis { code = new Codee { Value = "ZT1" } } } },
+                            heeftAlsInitiator = new[] { new ZAKBTRINIbasis { gerelateerde = new BTRbasis { Items = new object[] { initiator } } } },
+                        }
+                    }
+                };
+                return factory.CreateChannel().zakLk01(new ZAKLk01RequestWrapper(kennisgeving));
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+
         ZAKLk02ResponseWrapper Post(string caseNumber)
         {
             var factory = new ChannelFactory<IVerwerkSynchroneKennisgevingClient>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "VerwerkSynchroneKennisgeving.svc"));
@@ -237,6 +308,7 @@ namespace Integrations.StUFZKN.Tests
         }
     }
 
+    [Collection("StUF-ZKN programs")]
     public class QuestionServiceTests : IClassFixture<QuestionServiceSite>
     {
         readonly QuestionServiceSite _site;
