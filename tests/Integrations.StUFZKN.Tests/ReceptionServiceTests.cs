@@ -253,9 +253,20 @@ namespace Integrations.StUFZKN.Tests
             Assert.False(_site.HandedOn.TryTake(out _, TimeSpan.FromSeconds(2)));
         }
 
-        Bv03Response PostLk01(string sender, string caseNumber)
+        // The reception API (311's ReceptionController) takes the same message and forwards it to the service.
+        [Fact]
+        public void AKennisgevingPostedToTheReceptionApiIsForwardedToTheServiceAndAcknowledged()
         {
-            var factory = new ChannelFactory<IOntvangAsynchroon>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "OntvangAsynchroon.svc"));
+            var answer = PostLk01("APPA", "Z-2026-21", "api/OntvangAsynchroon");
+
+            Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv03, answer.Bv03Bericht.stuurgegevens.berichtcode);
+            Assert.True(_site.HandedOn.TryTake(out var handedOn, TimeSpan.FromSeconds(20)));
+            Assert.Equal("Z-2026-21", handedOn.@object[0].identificatie.Value);
+        }
+
+        Bv03Response PostLk01(string sender, string caseNumber, string path = "OntvangAsynchroon.svc")
+        {
+            var factory = new ChannelFactory<IOntvangAsynchroon>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + path));
             try
             {
                 var initiator = new NPSNININGbasis { Items = new object[] { new BSNe { Value = "123456782" } } };
