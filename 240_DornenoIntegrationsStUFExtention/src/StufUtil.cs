@@ -29,7 +29,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// </summary>
         /// <param name="stuurgegevens">The stuurgegevens.</param>
         /// <returns></returns>
-        public static string GetReferentienummer(BaseStuurgegevens stuurgegevens)
+        public static string GetReferentienummer(this BaseStuurgegevens stuurgegevens)
         {
             // A null stuurgegevens yields an empty string rather than null, so callers can test
             // the result with string checks.
@@ -71,7 +71,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// <param name="beException">The execption message.</param>
         /// <param name="stuurgegevens">The stuurgegevens.</param>
         /// <returns></returns>
-        public static FaultException<Fo03Bericht> CreateFo03BerichtException(BusinessExceptionMessage beException, BaseStuurgegevens stuurgegevens = null)
+        public static FaultException<Fo03Bericht> CreateFo03BerichtException(this BusinessExceptionMessage beException, BaseStuurgegevens stuurgegevens = null)
         {
             // A null beException returns null rather than a fault, so callers must check before
             // throwing.
@@ -100,7 +100,7 @@ namespace Dorneno.Integrations.StUF.Extention
                 };
                 // The fault reason is empty and the action URI names the Fo03 message, so clients
                 // tell the fault type by the action and the detail body, not the reason text.
-                exception = new FaultException<Fo03Bericht>(fo03bericht, string.Empty, null, "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
+                exception = new FaultException<Fo03Bericht>(fo03bericht, string.Empty, new FaultCode("Sender"), "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
             }
             return exception;
         }
@@ -111,7 +111,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// <param name="beException">The message exception.</param>
         /// <param name="stuurgegevens">The stuurgegevens.</param>
         /// <returns></returns>
-        public static FaultException<Fo02Bericht> CreateFo02BerichtException(BusinessExceptionMessage beException, BaseStuurgegevens stuurgegevens = null)
+        public static FaultException<Fo02Bericht> CreateFo02BerichtException(this BusinessExceptionMessage beException, BaseStuurgegevens stuurgegevens = null)
         {
             FaultException<Fo02Bericht> exception = null;
             if(beException != null)
@@ -138,7 +138,7 @@ namespace Dorneno.Integrations.StUF.Extention
                 };
                 // Same pattern as the Fo03 fault, but with the Fo02 action URI used for
                 // synchronous replies.
-                exception = new FaultException<Fo02Bericht>(fo02bericht, string.Empty, null, "http://www.egem.nl/StUF/StUF0301/Fo02Bericht");
+                exception = new FaultException<Fo02Bericht>(fo02bericht, string.Empty, new FaultCode("Sender"), "http://www.egem.nl/StUF/StUF0301/Fo02Bericht");
             }
             return exception;
         }
@@ -148,7 +148,7 @@ namespace Dorneno.Integrations.StUF.Extention
         /// </summary>
         /// <param name="stuurgegevens">The stuurgegevens.</param>
         /// <returns></returns>
-        public static Bv03Bericht GetBv03Bericht(BaseStuurgegevens stuurgegevens)
+        public static Bv03Bericht GetBv03Bericht(this BaseStuurgegevens stuurgegevens)
         {
             // Only stuurgegevens is set. The acknowledgement carries no body and always takes the
             // configured sender, never the incoming receiver.

@@ -1,0 +1,358 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Threading.Tasks;
+using Dorneno.Integrations.Base.Dtos;
+using Dorneno.Integrations.Base.Messages;
+using Dorneno.Integrations.StUF.ZKN.v0310;
+using Dorneno.Integrations.StUFZKN.Messages;
+using Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync;
+using Newtonsoft.Json;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.Serialization.Json;
+using Xunit;
+
+namespace Integrations.StUFZKN.Tests
+{
+    /// <summary>
+    /// The StUF-ZKN reception service (311) as installed: its product folder holds Web.config,
+    /// Global.asax, the services' .svc files, the settings file and bin, served by the xsp4 host,
+    /// with its settings at the cloud configuration stand-in. The test takes the reception
+    /// handler's part on the synchronous queue: it answers what the service hands on.
+    /// </summary>
+    public class ReceptionServiceSite : IDisposable
+    {
+        public const string SyncQueue = "Dorneno.Integrations.StUFZKN.ReceptionHandlerSyncQueue";
+        public const string AsyncQueue = "Dorneno.Integrations.StUFZKN.ReceptionHandlerQueue";
+        const string InstanceId = "5B2E7C1A-3D4F-4E60-8A9B-0C1D2E3F4A20";
+        readonly Process _host;
+        readonly CloudConfigurationService.ConfigurationService _configuration;
+        readonly BuiltinHandlerActivator _handler = new BuiltinHandlerActivator();
+        readonly BuiltinHandlerActivator _notifications = new BuiltinHandlerActivator();
+
+        public string Root { get; } = Path.Combine(Path.GetTempPath(), "h2-zkn-" + Guid.NewGuid().ToString("N"));
+        public string Queues { get; }
+        public string BaseUrl { get; }
+
+        public ReceptionServiceSite() : this(null, 43210)
+        {
+        }
+
+        // With a queue folder given, the reception handler that serves it answers; else the test does.
+        protected ReceptionServiceSite(string queues, int slot)
+        {
+            Queues = queues ?? Path.Combine(Root, "queues");
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "311_DornenoIntegrationStUFZKNRecepti"));
+            var product = Path.Combine(Root, "ReceptionService");
+            Directory.CreateDirectory(Path.Combine(product, "bin"));
+            foreach (var file in new[] { "Web.config", "Global.asax", "VerwerkSynchroneKennisgeving.svc", "BeantwoordVraag.svc", "OntvangAsynchroon.svc" })
+            {
+                File.Copy(Path.Combine(part, file), Path.Combine(product, file));
+            }
+            foreach (var file in Directory.GetFiles(Path.Combine(part, "bin")))
+            {
+                File.Copy(file, Path.Combine(product, "bin", Path.GetFileName(file)));
+            }
+            var configPrefix = "http://127.0.0.1:" + (Port("STUFZKN_SERVICE_CONFIG_TEST_PORT", 43211) + (slot - 43210) * 2) + "/config/";
+            var config = Path.Combine(product, "Web.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9184/config/", configPrefix));
+            _configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
+            var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
+                + "<add key=\"MaxWaitPeriod\" value=\"20000\" /><add key=\"TempFilePath\" value=\"" + Path.Combine(Root, "files") + "\" />"
+                + "<add key=\"ReceiverOrganization\" value=\"GEM\" /><add key=\"ReceiverApplication\" value=\"BACKEND\" />"
+                + "</Settings><ArrayOfVendor><Vendor><Id>1</Id><Application>APPA</Application><Organization>GEM</Organization></Vendor></ArrayOfVendor></root>";
+            _configuration.Settings[InstanceId] = settings;
+            File.WriteAllText(Path.Combine(product, "ReceptionService_Settings.xml"), settings);
+            File.WriteAllText(Path.Combine(product, "ReceptionService.ixml"), "<Product><Version>1.0.0</Version></Product>");
+
+            if (queues == null)
+            {
+                StartHandler();
+            }
+
+            var port = Port("STUFZKN_SERVICE_TEST_PORT", 43210) + (slot - 43210) * 2;
+            BaseUrl = "http://127.0.0.1:" + port + "/";
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Xsp4Host.exe") + "\" --root \"" + product + "\" --port " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = product,
+            };
+            start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = Queues;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            _host = Process.Start(start);
+            _host.OutputDataReceived += (s, e) => { };
+            _host.BeginOutputReadLine();
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && !_host.HasExited)
+            {
+                try
+                {
+                    using (var client = new WebClient())
+                    {
+                        client.DownloadString(BaseUrl + "VerwerkSynchroneKennisgeving.svc");
+                    }
+                    break;
+                }
+                catch (WebException)
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+        }
+
+        // The reception handler's part: a case numbered "Z-1" is refused as the handler refuses an
+        // unknown case (a business exception), any other is registered under its number.
+        public System.Collections.Concurrent.BlockingCollection<ZAKLK01Request> HandedOn { get; } = new System.Collections.Concurrent.BlockingCollection<ZAKLK01Request>();
+
+        void StartHandler()
+        {
+            var previous = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
+            Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", Queues);
+            try
+            {
+                StartNotificationQueue();
+                _handler.Handle<ZAKLK02Request>(async (bus, context, request) =>
+                {
+                    var number = ((ZAKkennisgeving)request.@object[0]).identificatie.Value;
+                    if (number == "Z-1")
+                    {
+                        await bus.Reply(new BusinessExceptionMessage { CorrelationId = request.CorrelationId, ExceptionDetails = new BusinessExceptionDto { Code = "BE120006", Message = "refused" } });
+                    }
+                    else
+                    {
+                        await bus.Reply(new ZAKLK02Response { CorrelationId = request.CorrelationId, Number = number, Identifier = "ID-" + number });
+                    }
+                });
+                Configure.With(_handler)
+                    .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                    .Transport(t => t.UseMsmq(SyncQueue))
+                    .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(2)))
+                    .Start();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", previous);
+            }
+        }
+
+        // The asynchronous queue: what the notification service hands on is kept for the test.
+        void StartNotificationQueue()
+        {
+            _notifications.Handle<ZAKLK01Request>(request =>
+            {
+                HandedOn.Add(request);
+                return Task.CompletedTask;
+            });
+            Configure.With(_notifications)
+                .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                .Transport(t => t.UseMsmq(AsyncQueue))
+                .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(2)))
+                .Start();
+        }
+
+        static int Port(string variable, int fallback)
+        {
+            var value = Environment.GetEnvironmentVariable(variable);
+            return string.IsNullOrEmpty(value) ? fallback : int.Parse(value);
+        }
+
+        public virtual void Dispose()
+        {
+            try
+            {
+                if (!_host.HasExited)
+                {
+                    _host.Kill();
+                    _host.WaitForExit(10000);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            _handler.Dispose();
+            _notifications.Dispose();
+            _configuration.Dispose();
+            if (Environment.GetEnvironmentVariable("H2_KEEP") == null) { try { Directory.Delete(Root, true); } catch (IOException) { } }
+        }
+    }
+
+    /// <summary>
+    /// The reception service with the reception handler program (060) behind it on the same queues.
+    /// </summary>
+    public sealed class QuestionServiceSite : ReceptionServiceSite
+    {
+        static ReceptionHandlerProgram handler;
+
+        public QuestionServiceSite() : base((handler = new ReceptionHandlerProgram()).Queues, 43211)
+        {
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            handler.Dispose();
+        }
+    }
+
+    /// <summary>The synchronous notification contract as a case system calls it.</summary>
+    [ServiceContract(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
+    public interface IVerwerkSynchroneKennisgevingClient
+    {
+        [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/zakLk02", ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
+        [XmlSerializerFormat(SupportFaults = true)]
+        ZAKLk02ResponseWrapper zakLk02(ZAKLk02RequestWrapper zakLk02);
+    }
+
+    [Collection("StUF-ZKN programs")]
+    public class ReceptionServiceTests : IClassFixture<ReceptionServiceSite>
+    {
+        readonly ReceptionServiceSite _site;
+
+        public ReceptionServiceTests(ReceptionServiceSite site)
+        {
+            _site = site;
+        }
+
+        [Fact]
+        public void ASynchronousCaseNotificationIsHandedOnAndAcknowledgedWithTheCaseNumber()
+        {
+            var answer = Post("Z-2026-7");
+
+            Assert.Equal(new[] { "Z-2026-7", "ID-Z-2026-7" }, answer.Bv02Bericht.melding);
+        }
+
+        // The refusal comes back at once as a fault, not after the wait for an answer (20 s here).
+        // Mono's WCF sends the service's Fo02 fault, whose detail type the contract does not
+        // declare, as an internal-error fault without its detail.
+        [Fact]
+        public void ANotificationTheHandlerRefusesIsAnsweredWithAFault()
+        {
+            var watch = Stopwatch.StartNew();
+
+            Assert.ThrowsAny<FaultException>(() => Post("Z-1"));
+            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15));
+        }
+
+        [Fact]
+        public void AValidCaseKennisgevingIsAcknowledgedAndHandedOnAndOneFromAnUnknownSenderRefused()
+        {
+            var answer = PostLk01("APPA", "Z-2026-11");
+
+            Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv03, answer.Bv03Bericht.stuurgegevens.berichtcode);
+            Assert.True(_site.HandedOn.TryTake(out var handedOn, TimeSpan.FromSeconds(20)));
+            Assert.Equal("Z-2026-11", handedOn.@object[0].identificatie.Value);
+
+            Assert.ThrowsAny<FaultException>(() => PostLk01("ONBEKEND", "Z-2026-12"));
+            Assert.False(_site.HandedOn.TryTake(out _, TimeSpan.FromSeconds(2)));
+        }
+
+        // The reception API (311's ReceptionController) takes the same message and forwards it to the service.
+        [Fact]
+        public void AKennisgevingPostedToTheReceptionApiIsForwardedToTheServiceAndAcknowledged()
+        {
+            var answer = PostLk01("APPA", "Z-2026-21", "api/OntvangAsynchroon");
+
+            Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv03, answer.Bv03Bericht.stuurgegevens.berichtcode);
+            Assert.True(_site.HandedOn.TryTake(out var handedOn, TimeSpan.FromSeconds(20)));
+            Assert.Equal("Z-2026-21", handedOn.@object[0].identificatie.Value);
+        }
+
+        Bv03Response PostLk01(string sender, string caseNumber, string path = "OntvangAsynchroon.svc")
+        {
+            var factory = new ChannelFactory<IOntvangAsynchroon>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + path));
+            try
+            {
+                var initiator = new NPSNININGbasis { Items = new object[] { new BSNe { Value = "123456782" } } };
+                var kennisgeving = new ZAKLk01
+                {
+                    stuurgegevens = new ZAKStuurgegevensLk01
+                    {
+                        zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = sender },
+                        ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" },
+                        referentienummer = "REF-" + caseNumber,
+                    },
+                    parameters = new ParametersKennisgeving { mutatiesoort = Mutatiesoort.T },
+                    @object = new[]
+                    {
+                        new ZAKkennisgeving
+                        {
+                            entiteittype = "ZAK",
+                            identificatie = new ZaakIdentificatiee { Value = caseNumber },
+                            omschrijving = new Omschrijvinge { Value = "Vergunning" },
+                            isVan = new[] { new ZAKZKTbasis { gerelateerde = new ZKTbasis { code = new Codee { Value = "ZT1" } } } },
+                            heeftAlsInitiator = new[] { new ZAKBTRINIbasis { gerelateerde = new BTRbasis { Items = new object[] { initiator } } } },
+                        }
+                    }
+                };
+                return factory.CreateChannel().zakLk01(new ZAKLk01RequestWrapper(kennisgeving));
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+
+        ZAKLk02ResponseWrapper Post(string caseNumber)
+        {
+            var factory = new ChannelFactory<IVerwerkSynchroneKennisgevingClient>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "VerwerkSynchroneKennisgeving.svc"));
+            try
+            {
+                var notification = new ZAKLk02
+                {
+                    stuurgegevens = new Stuurgegevens { referentienummer = "REF-" + caseNumber },
+                    parameters = new ParametersKennisgeving { mutatiesoort = Mutatiesoort.W },
+                    @object = new[] { new ZAKkennisgeving { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = caseNumber } } },
+                };
+                return factory.CreateChannel().zakLk02(new ZAKLk02RequestWrapper(notification));
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+    }
+
+    [Collection("StUF-ZKN programs")]
+    public class QuestionServiceTests : IClassFixture<QuestionServiceSite>
+    {
+        readonly QuestionServiceSite _site;
+
+        public QuestionServiceTests(QuestionServiceSite site)
+        {
+            _site = site;
+        }
+
+        // The question goes through the reception handler's validation (237), which refuses a
+        // sender that is not a registered vendor; the refusal comes back at once as a fault.
+        [Fact]
+        public void ACaseQuestionIsHandedToTheReceptionHandlerAndItsRefusalAnswered()
+        {
+            var factory = new ChannelFactory<Dorneno.Integrations.StUFZKN.QuestionHandlingService.IBeantwoordVraag>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "BeantwoordVraag.svc"));
+            try
+            {
+                var question = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01
+                {
+                    stuurgegevens = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.ZAKStuurgegevensLv01 { referentienummer = "REF-Q1", zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "ONBEKEND" } },
+                    parameters = new ParametersVraag(),
+                    gelijk = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = "Z-2026-9" } },
+                    scope = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01Scope { @object = new ZAKbasis { entiteittype = "ZAK" } },
+                };
+                var watch = Stopwatch.StartNew();
+
+                Assert.ThrowsAny<FaultException>(() => factory.CreateChannel().zakLv01(new Dorneno.Integrations.StUFZKN.QuestionHandlingService.ZAKLv01RequestWrapper(question)));
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15));
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+    }
+}
