@@ -4,7 +4,7 @@ namespace Dorneno.GaltaNias
 	using Dorneno.GaltaNia;
 
 	/// <summary>A checklist (CHECKLIST) of a case type or workflow link; its checks are its CHECK children.</summary>
-	public class OGaltaNiaChecklist : OGaltaNia, IGaltaNiaChecklist
+	public partial class OGaltaNiaChecklist : OGaltaNia, IGaltaNiaChecklist
 	{
 		public OGaltaNiaChecklist() : base() { }
 

@@ -367,7 +367,7 @@ namespace Dorneno.GaltaNias
 	}
 
 	/// <summary>A step of a workflow (WORKFLOWLINK) under its workflow.</summary>
-	public class OGaltaNiaWFLink : OGaltaNia, IGaltaNiaWFLink
+	public partial class OGaltaNiaWFLink : OGaltaNia, IGaltaNiaWFLink
 	{
 		public OGaltaNiaWFLink() : base() { }
 

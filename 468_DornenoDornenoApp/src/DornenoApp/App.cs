@@ -45,6 +45,7 @@ namespace Dorneno.DornenoApp
 			Normal = TEXT,
 			FieldText = TEXT,
 			BOOLEAN = BOOL,
+			DATETIME = DATE,
 			NUMBER = NUMERIC,
 			String = TEXT,
 			Boolean = BOOL,

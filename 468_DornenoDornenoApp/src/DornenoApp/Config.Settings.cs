@@ -72,7 +72,8 @@ namespace Dorneno.DornenoApp
 		public string DestructionListRoot { get { return S("DESTRUCTIONLISTROOT"); } }
 		public bool DisableAutomaticWorkflow { get { return m_bDisableAutomaticWorkflow ?? B("DISABLEAUTOMATICWORKFLOW"); } set { m_bDisableAutomaticWorkflow = value; } }
 		private bool? m_bDisableAutomaticWorkflow;
-		public bool DisableWriteFTIndex { get { return B("DISABLEWRITEFTINDEX"); } }
+		public bool DisableWriteFTIndex { get { return m_bDisableWriteFTIndex ?? B("DISABLEWRITEFTINDEX"); } set { m_bDisableWriteFTIndex = value; } }
+		private bool? m_bDisableWriteFTIndex;
 		public string DocRoot { get { return S("DOCROOT"); } }
 		public int DocumentCheckOutDays { get { return S("DOCUMENTCHECKOUTDAYS").ConvertNullToInt32(); } }
 		public bool DoNotAllowUnlinkFiles { get { return m_bDoNotAllowUnlinkFiles ?? B("DONOTALLOWUNLINKFILES"); } set { m_bDoNotAllowUnlinkFiles = value; } }

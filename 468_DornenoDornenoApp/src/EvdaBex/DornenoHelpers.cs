@@ -606,7 +606,7 @@ namespace Dorneno.EvdaBex
 			return DateTime.SpecifyKind(TimestampToDate(sTimestamp), DateTimeKind.Utc);
 		}
 
-		public static DateTime StringToDate(string sValue)
+		public static DateTime StringToDate(this string sValue)
 		{
 			return DornenoDate.StringToDate(sValue);
 		}

@@ -132,13 +132,13 @@ namespace Dorneno.GaltaNia
 		System.Data.DataSet GetVisibleWorkflowLinkInstances(bool bIncludeWatch);
 	}
 
-	public interface IGaltaNiaWFLink : IGaltaNia
+	public partial interface IGaltaNiaWFLink : IGaltaNia
 	{
 		/// <summary>The workflow the step is part of.</summary>
 		IGaltaNiaWorkFlow Workflow { get; }
 	}
 
-	public interface IGaltaNiaChecklist : IGaltaNia
+	public partial interface IGaltaNiaChecklist : IGaltaNia
 	{
 	}
 
