@@ -182,7 +182,7 @@ namespace Dorneno.Workflow.Designer
                 if (DornenoGlobal.IsXMLDocumentNullOrEmpty(xdXmlData) == false)
                 {
 
-                    ComputerActionCallType eCallType = GetCallType(xdXmlData);
+                    ComputerActionCallType eCallType = (ComputerActionCallType)GetCallType(xdXmlData);
                     if (eCallType == ComputerActionCallType.HtmlEmailing || 
                         eCallType == ComputerActionCallType.CreateNewItemAndHtmlEmailing)
                     {

@@ -136,7 +136,7 @@ namespace Dorneno.Workflow.Designer
             {
                 if (DornenoGlobal.IsXMLDocumentNullOrEmpty(xdXmlData) == false)
                 {
-                    if (GetCallType(xdXmlData) == ComputerActionCallType.CreateItemAndStartWorkflow)
+                    if (GetCallType(xdXmlData) == (int)ComputerActionCallType.CreateItemAndStartWorkflow)
                     {
                         if (base.FromXML(xdXmlData) == true)
                         {

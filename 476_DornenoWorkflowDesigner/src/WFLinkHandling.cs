@@ -8,7 +8,8 @@ using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
 using Dorneno.QuanoBex;
 using System.Diagnostics;
-using Dorneno.DornenoApp.ItemDef;
+using GaltaNiaUserRole = Dorneno.GaltaNias.OGaltaNiaUserRole;
+using GaltaNiaUser = Dorneno.GaltaNias.OGaltaNiaUser;
 
 
 namespace Dorneno.Workflow.Designer

@@ -4,13 +4,13 @@ using Dorneno.Workflow.Designer.Interfaces;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
 using Dorneno.QuanoBex;
-using Dorneno.DornenoLib;
 using System.ComponentModel;
 using System.Xml;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using Dorneno.DornenoApp;
+using GaltaNiaWFLink = Dorneno.GaltaNias.OGaltaNiaWFLink;
 
 
 namespace Dorneno.Workflow.Designer
@@ -178,7 +178,7 @@ namespace Dorneno.Workflow.Designer
                        // conditions until one with ccNone ends the group, then resets.
                        string sFieldOperator = ac.FieldDescription + ac.OperatorString + ac.Value;
 
-                        if(ac.Composite != AutomaticCondition.TCompositeCondition.ccNone)
+                        if(ac.Composite != CompositeOperator.None)
                         {
                             sFieldOperator = sFieldOperator + ac.Composite.ToString();
                         }
@@ -191,7 +191,7 @@ namespace Dorneno.Workflow.Designer
                             break;
                         }
 
-                        if(ac.Composite == AutomaticCondition.TCompositeCondition.ccNone)
+                        if(ac.Composite == CompositeOperator.None)
                         {
                             sFriendly = string.Empty;
                         }

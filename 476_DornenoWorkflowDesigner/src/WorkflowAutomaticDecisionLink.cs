@@ -3,7 +3,6 @@ using System.Xml;
 using System.ComponentModel;
 
 using Dorneno.GaltaNia;
-using Dorneno.DornenoApplication;
 using Dorneno.QuanoBex;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
@@ -12,6 +11,7 @@ using Dorneno.Workflow.Designer.Interfaces;
 using System.Runtime.Serialization;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using GaltaNiaWFLink = Dorneno.GaltaNias.OGaltaNiaWFLink;
 
 namespace Dorneno.Workflow.Designer
 {

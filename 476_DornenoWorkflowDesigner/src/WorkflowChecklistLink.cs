@@ -6,8 +6,9 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.Serialization;
 using Dorneno.Workflow.Designer.Interfaces;
-using Dorneno.Global;
 using System.ComponentModel;
+using GaltaNiaChecklist = Dorneno.GaltaNias.OGaltaNiaChecklist;
+using GaltaNiaTable = Dorneno.GaltaNias.OGaltaNiaTable;
 
 namespace Dorneno.Workflow.Designer
 {
@@ -35,7 +36,7 @@ namespace Dorneno.Workflow.Designer
         {
             // Init runs in both constructors, so every checklist link is typed ChecklistDecision
             // and offers forwarding, handling, processing time and action settings.
-            LinkType = Globals.LinkTypes.ChecklistDecision;
+            LinkType = LinkTypes.ChecklistDecision;
             LinkForwarding.Supported = true;
             LinkHandling.Supported = true;
             LinkProcessingTime.Supported = true;
@@ -56,12 +57,12 @@ namespace Dorneno.Workflow.Designer
         /// <summary>
         /// Returns the link type.
         /// </summary>
-		public override Globals.LinkTypes LinkType
+		public override LinkTypes LinkType
 		{
-			get { return Globals.LinkTypes.ChecklistDecision;}
+			get { return LinkTypes.ChecklistDecision;}
 			// Any value assigned is ignored, so a deserialized or edited type can never change
 			// this link's kind.
-			set { base.LinkType = Globals.LinkTypes.ChecklistDecision;}
+			set { base.LinkType = LinkTypes.ChecklistDecision;}
 		}
 
         public override string DesignerSubDescription
@@ -90,7 +91,7 @@ namespace Dorneno.Workflow.Designer
         /// Gets or sets the Checklist itemkey.
         /// </summary>
 		[DataMember]
-        [PropertyEditor(Dorneno.WCF.Common.Enums.EditorType.DropDownEditor, new string[] { "CHECKLIST", "ChecklistName" })]
+        [PropertyEditor(EditorType.DropDownEditor, new string[] { "CHECKLIST", "ChecklistName" })]
         [Category("DEFAULTCATEGORY")]
         [CategoryOrder(1)]
         [PropertyOrder(1)]
@@ -214,7 +215,7 @@ namespace Dorneno.Workflow.Designer
         {
             // The constructor that takes a WFLink item does not set the type, but the getter
             // always returns Collector, so the reported type is the same either way.
-            LinkType = Globals.LinkTypes.Collector;
+            LinkType = LinkTypes.Collector;
         }
         /// <summary>
         /// Creates the object from an existing WFLink item.
@@ -225,15 +226,15 @@ namespace Dorneno.Workflow.Designer
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public override Globals.LinkTypes LinkType
+        public override LinkTypes LinkType
         {
             get
             {
-                return Globals.LinkTypes.Collector;
+                return LinkTypes.Collector;
             }
             set
             {
-                base.LinkType = Globals.LinkTypes.Collector;
+                base.LinkType = LinkTypes.Collector;
             }
         }
 
@@ -315,11 +316,11 @@ namespace Dorneno.Workflow.Designer
         /// <summary>
         /// Overrides the link type.
         /// </summary>
-        public override Globals.LinkTypes LinkType
+        public override LinkTypes LinkType
         {
             // The getter always reports Unknown; the setter's value goes only to the base, which
             // subclasses can read through their own overrides.
-            get { return Globals.LinkTypes.Unknown; }
+            get { return LinkTypes.Unknown; }
             set { base.LinkType = value; }
         }
         #endregion
@@ -365,7 +366,7 @@ namespace Dorneno.Workflow.Designer
         /// </summary>
         public WorkflowEndPointLink()
 		{
-            LinkType = Globals.LinkTypes.EndPoint;
+            LinkType = LinkTypes.EndPoint;
         }
 
         /// <summary>
@@ -394,10 +395,10 @@ namespace Dorneno.Workflow.Designer
         /// <summary>
         /// Overrides the link type.
         /// </summary>
-        public override Globals.LinkTypes LinkType
+        public override LinkTypes LinkType
         {
-            get { return Globals.LinkTypes.EndPoint; }
-            set { base.LinkType = Globals.LinkTypes.EndPoint; }
+            get { return LinkTypes.EndPoint; }
+            set { base.LinkType = LinkTypes.EndPoint; }
         }
 
         #endregion
@@ -408,7 +409,7 @@ namespace Dorneno.Workflow.Designer
         /// Gets or sets the result table value.
         /// </summary>
         [DataMember]
-        [PropertyEditor(Dorneno.WCF.Common.Enums.EditorType.DropDownEditor, new string[] { "TABLEVALUES", "DesignerSubDescription" })]
+        [PropertyEditor(EditorType.DropDownEditor, new string[] { "TABLEVALUES", "DesignerSubDescription" })]
         [Category("DEFAULTCATEGORY")]
         [CategoryOrder(1)]
         public string ResultValueItemkey
@@ -482,7 +483,7 @@ namespace Dorneno.Workflow.Designer
 						// The link's DEPARTMENT column holds the result value key. It is cleared
 						// whenever the owning workflow item has a blank DEPARTMENT, so a result
 						// value is kept only for workflows that have one.
-						if (DornenoGlobal.ConvertNullAndTrim(((GaltaNia)LinkItem.Workflow).ItemDataRow["DEPARTMENT"]).Length == 0)
+						if (DornenoGlobal.ConvertNullAndTrim(((GaltaNia.GaltaNia)LinkItem.Workflow).ItemDataRow["DEPARTMENT"]).Length == 0)
 						{
 							// Flowlist doesn't have a department in it. So clear the link DEPARTMENT field.
 							this.ResultValueItemkey = string.Empty;

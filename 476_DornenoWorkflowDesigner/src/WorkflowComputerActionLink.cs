@@ -3,8 +3,6 @@ using System.Xml;
 using System.ComponentModel;
 
 using Dorneno.GaltaNia;
-using Dorneno.DornenoApplication;
-using Dorneno.DornenoApp.Integrate;
 using Dorneno.QuanoBex;
 using Dorneno.EvdaBex;
 using Dorneno.Workflow.Designer.Interfaces;

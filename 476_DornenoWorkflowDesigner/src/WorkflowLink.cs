@@ -7,10 +7,10 @@ using System.Collections.ObjectModel;
 using System.Reflection;
 using System.Linq;
 using System.ComponentModel;
-using Dorneno.EvdaBex.Interfaces;
 using Dorneno.Workflow.Designer.Interfaces;
 using System.Runtime.Serialization;
 using Dorneno.QuanoBex;
+using GaltaNiaWFLink = Dorneno.GaltaNias.OGaltaNiaWFLink;
 
 namespace Dorneno.Workflow.Designer
 {
@@ -365,20 +365,20 @@ namespace Dorneno.Workflow.Designer
                     // refined by DecisionType. A decision with an unlisted DecisionType keeps the
                     // raw cast value, and the factory returns null for it.
                     eLinkType = (LinkTypes)(sbyte)diWFLink.LinkType;
-                    if (diWFLink.LinkType == Dorneno.DornenoApp.WorkFlow.LinkType.LT_Decision)
+                    if (diWFLink.LinkType == Dorneno.DornenoApp.WorkFlow.LinkType.Decision)
                     {
                         switch (diWFLink.DecisionType)
                         {
-                            case LinkDecisionType.LDT_Auto:
+                            case LinkDecisionType.AutomaticDecision:
                             eLinkType = LinkTypes.AutomaticDecision;
                             break;
-                            case LinkDecisionType.LDT_Manual:
+                            case LinkDecisionType.ManualDecision:
                             eLinkType = LinkTypes.ManualDecision;
                             break;
-                            case LinkDecisionType.LDT_Checklist:
+                            case LinkDecisionType.ChecklistDecision:
                             eLinkType = LinkTypes.ChecklistDecision;
                             break;
-                            case LinkDecisionType.LDT_SubWorkflow:
+                            case LinkDecisionType.SubWorkflowDecision:
                             eLinkType = LinkTypes.SubWorkflowDecision;
                             break;
                         }

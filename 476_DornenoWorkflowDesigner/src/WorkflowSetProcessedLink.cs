@@ -6,6 +6,7 @@ using Dorneno.QuanoBex;
 using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.ComponentModel;
+using GaltaNiaTable = Dorneno.GaltaNias.OGaltaNiaTable;
 
 namespace Dorneno.Workflow.Designer
 {

@@ -6,6 +6,7 @@ using Dorneno.GaltaNia;
 using Dorneno.QuanoBex;
 using Dorneno.Shared;
 using Dorneno.Workflow.Designer.Interfaces;
+using GaltaNiaWorkFlow = Dorneno.GaltaNias.OGaltaNiaWorkFlow;
 
 namespace Dorneno.Workflow.Designer
 {

@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.ServiceModel;
+using Dorneno.GaltaNia;
 using Dorneno.Workflow.Designer.WCF;
 
 namespace Dorneno.Workflow.Designer.Interfaces

@@ -12,12 +12,12 @@ using System.Threading;
 using System.Web;
 using System.Web.Security;
 using Dorneno.QuanoBex;
-using Dorneno.QuanoBex.Exceptions;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoApp.PlugIn;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.Workflow.Designer.Interfaces;
+using GaltaNiaWorkFlow = Dorneno.GaltaNias.OGaltaNiaWorkFlow;
+using GaltaNiaTable = Dorneno.GaltaNias.OGaltaNiaTable;
 
 namespace Dorneno.Workflow.Designer.WCF
 {
@@ -926,13 +926,13 @@ namespace Dorneno.Workflow.Designer.WCF
                     if (sParentKey.StartsWith("EXCLUSIVEDOCUMENTFOLDERBOOKS|"))
                     {
                         sParentKey = sParentKey.Replace("EXCLUSIVEDOCUMENTFOLDERBOOKS|", String.Empty);
-                        retItems = CustomTreeViewItem.GetCollectionFromDataTable(this.GetList("EXCLUSIVEDOCBOOKS|" + sParentKey), "ITEM_KEY", "TEXT1", sParentKey, trimKeys: true);
+                        retItems = CustomTreeViewItem.GetCollectionFromDataTable(this.GetList("EXCLUSIVEDOCBOOKS|" + sParentKey), "ITEM_KEY", "TEXT1", sParentKey, false, true);
                         CustomTreeViewItem exclusiveFolderItem = null;
                         if (retItems != null && retItems.Count == 1)
                         {
                             exclusiveFolderItem = retItems[0];
                         }
-                        retItems = CustomTreeViewItem.GetCollectionFromDataTable(this.GetList("BOOKS|" + sParentKey), "ITEM_KEY", "TEXT1", sParentKey, loadExclusiveDocumentFolderBooks: true);
+                        retItems = CustomTreeViewItem.GetCollectionFromDataTable(this.GetList("BOOKS|" + sParentKey), "ITEM_KEY", "TEXT1", sParentKey, bLoadExclusiveDocumentFolderBooks: true);
                         if (exclusiveFolderItem != null)
                         {
                             retItems.Insert(0, exclusiveFolderItem);
@@ -940,7 +940,7 @@ namespace Dorneno.Workflow.Designer.WCF
                     }
                     else if (sParentKey.StartsWith("EXCLUSIVEDOCBOOKS|"))
                     {
-                        retItems = CustomTreeViewItem.GetCollectionFromDataTable(this.GetList(sParentKey), "ITEM_KEY", "TEXT1", sParentKey, loadExclusiveDocumentFolderBooks: false, trimKeys: true);
+                        retItems = CustomTreeViewItem.GetCollectionFromDataTable(this.GetList(sParentKey), "ITEM_KEY", "TEXT1", sParentKey, false, true);
                     }
                     else
                     {
@@ -1092,7 +1092,7 @@ namespace Dorneno.Workflow.Designer.WCF
             {
                 if (!String.IsNullOrEmpty(sActionCodeKey))
                 {
-                    IGaltaNia oAction = GaltaNia.GetIGaltaNiaFromKey(sActionCodeKey, this.DornenoApplication, "ACTION");
+                    IGaltaNia oAction = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sActionCodeKey, this.DornenoApplication, "ACTION");
                     if (oAction != null && oAction.Exists)
                     {
                         // NUM1 gives the term in days and BOL2 says whether it counts work days. A
