@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Workflow.Designer.WCF.WFDesignerApplication" Language="C#" %>
