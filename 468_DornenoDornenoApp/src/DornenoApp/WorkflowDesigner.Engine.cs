@@ -2,7 +2,8 @@
 // handling role linked by WFLINKHANDLINGROLE, the distribution algorithm by WFLINKDISTALGO, the action code by
 // WORKFLOWLINKACTION, the outcome table by WFOUTCOMETABLE; the status value in TITLE, the result value in DEPARTMENT,
 // the wait kind in NUM4), the steps that follow a step (its DECISION children's DECISIONTARGET links), the book tree's
-// questions, the storage switches and the admin node check.
+// questions, a storage switch and the admin node check. (Config.DisableItemEvents and DornenoUser.GetAllUserList, which it
+// also calls, come with the case type sync's engine members.)
 using System;
 using System.Data;
 using System.Web;
@@ -100,10 +101,6 @@ namespace Dorneno.DornenoApp
 	{
 		/// <summary>Workflow table lists show each value once (setting DEDUPLICATEWORKFLOWTABLEVALUES).</summary>
 		public bool DeduplicateWorkflowTableValues { get { return B("DEDUPLICATEWORKFLOWTABLEVALUES"); } }
-
-		/// <summary>Item events are not raised while this is set (setting DISABLEITEMEVENTS until set here).</summary>
-		public bool DisableItemEvents { get { return m_bDisableItemEvents ?? B("DISABLEITEMEVENTS"); } set { m_bDisableItemEvents = value; } }
-		private bool? m_bDisableItemEvents;
 	}
 }
 
@@ -146,12 +143,6 @@ namespace Dorneno.EvdaBex
 		public bool MayControlAdminNode(string sAdminNodeKey, string sAdminNodePath)
 		{
 			return IsAdminUser() || IsSuperAdmin();
-		}
-
-		/// <summary>The live users (their user items: key and name).</summary>
-		public static DataTable GetAllUserList(App app)
-		{
-			return app.ParamQuery("ITEM", "SELECT ITEM_KEY, SUBJECT1, TEXT1 FROM ITEM WHERE ITEMTYPE_KEY = 'USER' AND ITEM_DELETED IS NULL ORDER BY SUBJECT1");
 		}
 	}
 }
