@@ -135,16 +135,6 @@ namespace Dorneno.GaltaNias
 			return NewItem(string.Empty, sTemplateName, string.Empty, string.Empty, string.Empty, true);
 		}
 
-		public void InsertTemplateRelation(string sColumn, string sKey)
-		{
-			if (string.IsNullOrEmpty(sKey) || IsAvailableInBook(sKey))
-				return;
-			if (string.Compare(sColumn, "CONTAINER_KEY", true) == 0)
-				Application.DataConn.SqlExec(ParamSql.Command(Application, "INSERT INTO ITEMPROFILEREL (CONTAINER_KEY, CHILD_KEY) VALUES (@p0, @p1)", sKey, ItemKey));
-			else
-				Application.DataConn.SqlExec(ParamSql.Command(Application, "INSERT INTO ITEMPROFILEREL (CONTAINER_KEY, CHILD_KEY) VALUES (@p1, @p0)", sKey, ItemKey));
-		}
-
 		/// <summary>The live template of that name (TEXT1); null when there is none.</summary>
 		public static IGaltaNiaTemplate GetItemFromTemplateDescription(string sTemplateName, string sItemType, App app)
 		{

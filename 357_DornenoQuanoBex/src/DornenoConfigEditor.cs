@@ -10,6 +10,7 @@ using Dorneno.SigningService.Client;
 using System.ComponentModel.Design;
 using System.Collections;
 using Dorneno.EvdaBex;
+using Dorneno.ML.Config;
 
 namespace Dorneno.QuanoBex
 {

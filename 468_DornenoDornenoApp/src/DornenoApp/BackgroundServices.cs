@@ -66,14 +66,6 @@ namespace Dorneno.DornenoApp
 					+ "AUDIT_TYPE VARCHAR(64), TABLE_NAME VARCHAR(32), KEY_REF VARCHAR(32), AUDIT_DETAILS_MEMO LONGTEXT)");
 		}
 
-		/// <summary>The audit type (AUDIT_&lt;KIND&gt;) is one of the engine's kinds.</summary>
-		public static bool ConfigAuditTypeAllowed(string sAuditType, bool bUnused)
-		{
-			foreach (App.AuditType e in Enum.GetValues(typeof(App.AuditType)))
-				if (String.Compare(App.AuditTypeName(e), sAuditType, true) == 0)
-					return true;
-			return false;
-		}
 
 		private int Months(string sKey)
 		{
@@ -90,14 +82,9 @@ namespace Dorneno.DornenoApp
 
 		/// <summary>A background job may start a program of the installation (ALLOWEXECUTEPROGRAM).</summary>
 		public bool AllowExecuteProgram { get { return B("ALLOWEXECUTEPROGRAM"); } }
-		/// <summary>The folders that the directory clean-up empties: the common folder, the merge files' folder under
-		/// DOTROOT and the desktop client's download folder.</summary>
-		public string CommonPath { get { return S("COMMONPATH"); } }
 		public string MergeDirName { get { return S("MERGEDIRNAME"); } }
 		public string DDCServerDownloadPath { get { return S("DDCSERVERDOWNLOADPATH"); } }
 
-		/// <summary>The ZGW API is a licensed module: on only with a valid licence and its setting ZGWAPILICENSED.</summary>
-		public bool ZGWAPIIsLicensed { get { return License.CheckLicense() && B("ZGWAPILICENSED"); } }
 
 		/// <summary>The contacts have been numbered again per file (global variable REINDEXCONTACT), as the contacts'
 		/// re-index job records.</summary>

@@ -58,17 +58,3 @@ namespace Dorneno.DornenoApp
 	}
 }
 
-namespace Dorneno
-{
-	/// <summary>The kinds of warnings of the audit log monitor (the ML log check), which its settings choose from.</summary>
-	public enum WarningCategory
-	{
-		General,
-		Logons,
-		FailedLogonsPerUser,
-		ActionsPerUser,
-		Profkey,
-		ProfileKeyAdmin,
-		SearchTerms
-	}
-}

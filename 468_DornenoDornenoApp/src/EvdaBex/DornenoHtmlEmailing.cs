@@ -46,11 +46,6 @@ namespace Dorneno.EvdaBex
 				HtmlTemplate = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sMailingKey, app) as IGaltaNiaHtmlTemplate;
 		}
 
-		public DornenoHtmlEmailing(App app, string sMailingKey, string sReplyName, string sSubject)
-			: this(app, sMailingKey, sReplyName, sSubject, string.Empty, false)
-		{
-		}
-
 		public IGaltaNiaHtmlTemplate HtmlTemplate { get; private set; }
 		/// <summary>The address that answers go to: the mail goes from it when no reply address was given.</summary>
 		public string ReplyTo { get; set; }

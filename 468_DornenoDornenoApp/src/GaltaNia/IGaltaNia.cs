@@ -64,8 +64,6 @@ namespace Dorneno.GaltaNia
 		bool NewItem(string sParentKey, string sTemplateName, string sItemType, string sFileName, string sPath, bool bCommit);
 		/// <summary>A new template of that name without a file, stored at once.</summary>
 		bool NewItem(string sTemplateName);
-		/// <summary>The template may be used by the item profile or book whose key the column names (ITEMPROFILEREL).</summary>
-		void InsertTemplateRelation(string sColumn, string sKey);
 	}
 
 	/// <summary>The kind of a decision step (its NUM1): by how it is taken (no file numbers them), or numbered as the step kinds of LinkType.</summary>
