@@ -415,7 +415,7 @@ namespace Dorneno.ManagementReports
         }
 
         public ManagementReportOutputFormat OutputFormat { get; set; }
-        public enum ManagementReportOutputFormat { MHtml, Pdf, Html }
+        public enum ManagementReportOutputFormat { MHtml, Pdf, Html, Unknown }
         #endregion
 
         /// <summary>

@@ -9,7 +9,6 @@ using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.security;
 
 using Dorneno.DornenoApp;
-using Dorneno.DornenoApp.Users;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoRpt;
@@ -503,13 +502,13 @@ namespace Dorneno.BackgroundServices
             try
             {
                 AcroFields oAcroFields = new PdfReader(sFilePath).AcroFields;
-                List<string> lstSignatureNames = oAcroFields.GetSignatureNames();
+                IList<string> lstSignatureNames = oAcroFields.GetSignatureNames();
                 for (int i = 0; i < lstSignatureNames.Count; i++)
                 {
                     string sSignatureName = (string)lstSignatureNames[i];
                     if (sSignatureName != null)
                     {
-                        PdfPKCS7 pdfpkcs7 = oAcroFields.VerifySignature(sSignatureName);
+                        PdfPkcs7 pdfpkcs7 = oAcroFields.VerifySignature(sSignatureName);
                         string sSignerName = pdfpkcs7.SignName;
                         // Falls back to the certificate subject CN when the signature holds no
                         // signer name.
@@ -535,7 +534,7 @@ namespace Dorneno.BackgroundServices
         /// </summary>
         /// <param name="pk">PDFPKCS7 object of the signature as returned by iTextSharp.text.pdf.AcroFields.VerifySignature(sFieldName)</param>
         /// <returns>Human readable name of the signer</returns>
-        private static string GetSignatureCommonName(PdfPKCS7 pk)
+        private static string GetSignatureCommonName(PdfPkcs7 pk)
         {
             // Looks up X509Name.CN and GetValueList by reflection from the "itextsharp5" assembly;
             // each missing piece is traced and leads to an empty string.

@@ -97,9 +97,9 @@ namespace Dorneno.BackgroundServices
 
             // Convert the output format to the output format
             if (sOutputFormat == "HTML")
-                outputformat = ManagementReports.ReportBase.ManagementReportOutputFormat.HTML;
+                outputformat = ManagementReports.ReportBase.ManagementReportOutputFormat.Html;
             else if (sOutputFormat == "Pdf")
-                outputformat = ManagementReports.ReportBase.ManagementReportOutputFormat.PDF;
+                outputformat = ManagementReports.ReportBase.ManagementReportOutputFormat.Pdf;
 
             // Parse the string to date
             DateTime dtStartDate = DornenoDate.StringToDate(sStartDate);

@@ -180,6 +180,8 @@ namespace Dorneno.DornenoApp
 		/// service (iNavigator), whether it may add item fields, the table values it filters on.</summary>
 		public string ZtcPublicationEnvId { get { return S("ZTCPUBLICATIONENVID") ?? string.Empty; } }
 		public string ZtcVhicUrl { get { return S("ZTCVHICURL") ?? string.Empty; } }
+		/// <summary>Hours between two case type synchronisations from the process-modelling service (0: off).</summary>
+		public int ZtcVhicSyncInterval { get { return S("ZTCVHICSYNCINTERVAL").ConvertNullToInt32(); } }
 		public bool ZtcAddExtraItemFields { get { return B("ZTCADDEXTRAITEMFIELDS"); } }
 		public string ZTCTableFilterValues { get { return S("ZTCTABLEFILTERVALUES") ?? string.Empty; } }
 		/// <summary>The folder shared by the installation's programs (the ZTC mapping's backups are kept there).</summary>
