@@ -37,7 +37,7 @@ namespace Dorneno.BackgroundServices
                 m_App = CreateDornenoApp(this.GetName());
             }
 
-            SetDecosAppParameters();
+            SetDornenoAppParameters();
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace Dorneno.BackgroundServices
                             error = false;
                             this.StatusText = "DONE";
                             this.OutputAction = "OPENURLWITHDDC";
-                            m_App.Config.ToShortDecosPath(ref sOutputDirectory, false);
+                            m_App.Config.ToShortDornenoPath(ref sOutputDirectory, false);
                             string url = "DecosDC.ddc?DDCAction=open&FilePath=" + sOutputDirectory + "&FileName=" + DornenoGlobal.UrlEncode(sOutputFilename);
                             if (string.Compare(sAction, "EDIT", true) == 0)
                             {

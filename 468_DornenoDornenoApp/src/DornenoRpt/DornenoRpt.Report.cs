@@ -30,6 +30,11 @@ namespace Dorneno.DornenoRpt
 
 		/// <summary>The report item's key.</summary>
 		public string Key { get; set; }
+		/// <summary>The report item (type REPORT).</summary>
+		public Dorneno.GaltaNia.IGaltaNia ReportItem { get { return Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(Key, m_App, "REPORT"); } }
+		/// <summary>The file and page in which a background job on the report writes its progress.</summary>
+		public string StatusFilePath { get { return m_App.Item.GetStatusFilePath(Key); } }
+		public string StatusHTMLURL { get { return m_App.Item.GetStatusFileHTMLURL(Key); } }
 		/// <summary>Only the report's own attributes and queries are read, not the layout's details.</summary>
 		public bool LoadOnlyTopLevel { get; set; }
 		public DornenoRptLayout Layout { get; private set; }
