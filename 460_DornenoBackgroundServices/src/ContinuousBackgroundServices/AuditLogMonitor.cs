@@ -90,17 +90,17 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
                     // ShouldRun also outputs the last run time; only the long-term collector uses
                     // it.
-                    if (s.ShouldRun(Scheduler.ScheduledTask.StoreLongTermData, out dtLastRun))
+                    if (s.ShouldRun(Scheduler.ScheduledTask.LongTermDataCollector, out dtLastRun))
                     {
                         this.RunLongTermCollector(s, dtLastRun);
                     }
 
-                    if (s.ShouldRun(Scheduler.ScheduledTask.MonitorInShortTerm, out dtLastRun))
+                    if (s.ShouldRun(Scheduler.ScheduledTask.ShortTermDataCollector, out dtLastRun))
                     {
                         this.RunShortTermCollector(s);
                     }
 
-                    if (s.ShouldRun(Scheduler.ScheduledTask.CombineWarnings, out dtLastRun))
+                    if (s.ShouldRun(Scheduler.ScheduledTask.EmailBuilder, out dtLastRun))
                     {
                         this.RunEmailBuilder(s);
                     }
@@ -112,7 +112,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
         {
             // Progress 0 marks start and -1 marks end; an exception in between leaves the task
             // shown as started.
-            s.IndicateProgress(Scheduler.ScheduledTask.CombineWarnings, 0);
+            s.IndicateProgress(Scheduler.ScheduledTask.EmailBuilder, 0);
 
             //
             // --- Create warning report based on log files ---
@@ -141,7 +141,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 this.Application.Config.ALMEmailSchedule.CompleteScheduledMailing();
             }
 
-            s.IndicateProgress(Scheduler.ScheduledTask.CombineWarnings, -1);
+            s.IndicateProgress(Scheduler.ScheduledTask.EmailBuilder, -1);
         }
 
         private void RunLongTermCollector(Scheduler s, DateTime dtLastRun)
@@ -150,7 +150,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             // scheduler says.
             if (dtLastRun < DateTime.Now.AddDays(-7))
             {
-                s.IndicateProgress(Scheduler.ScheduledTask.StoreLongTermData, 0);
+                s.IndicateProgress(Scheduler.ScheduledTask.LongTermDataCollector, 0);
 
                 using (LongTermDataCollectorDORRITIA ltdc = new LongTermDataCollectorDORRITIA(this.Application, s))
                 {
@@ -171,13 +171,13 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     ltdc.WriteAggregateTable(lThresholds);
                 }
 
-                s.IndicateProgress(Scheduler.ScheduledTask.StoreLongTermData, -1);
+                s.IndicateProgress(Scheduler.ScheduledTask.LongTermDataCollector, -1);
             }
         }
 
         private void RunShortTermCollector(Scheduler s)
         {
-            s.IndicateProgress(Scheduler.ScheduledTask.MonitorInShortTerm, 0);
+            s.IndicateProgress(Scheduler.ScheduledTask.ShortTermDataCollector, 0);
 
             //
             // --- Create error input file based on audit table ---
@@ -188,7 +188,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 std.GenerateReports();
             }
 
-            s.IndicateProgress(Scheduler.ScheduledTask.MonitorInShortTerm, -1);
+            s.IndicateProgress(Scheduler.ScheduledTask.ShortTermDataCollector, -1);
         }
 
 
