@@ -11,7 +11,7 @@ using Dorneno.EvdaBex;
 
 namespace Dorneno.QuanoBex
 {
-	public class QuanoBexRights : DornenoRights
+	public partial class QuanoBexRights : DornenoRights
 	{
 		private readonly App m_App;
 
