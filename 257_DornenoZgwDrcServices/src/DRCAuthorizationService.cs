@@ -24,6 +24,13 @@ namespace Dorneno.Zgw.Drc.Services
 
 		public DRCAuthorizationService(IClaimsAuthorizationService claimsAuthsvc, ITokenService tokenSvc, IZgwItemService itemSvc) : base(claimsAuthsvc, tokenSvc, itemSvc) { }
 
+        /// <summary>The item service reads the documents and their types for the same request as this service.</summary>
+        public override void InitServiceFromController(ServiceContext serviceContext)
+        {
+            base.InitServiceFromController(serviceContext);
+            _zgwItemSvc.InitServiceFromController(serviceContext);
+        }
+
         public async Task AuthorizeInformatieObjectCreateAsync(string informatieobjecttypeUrl)
         {
             var informatieObjectTypeUri = new Uri(informatieobjecttypeUrl);

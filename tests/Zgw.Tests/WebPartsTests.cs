@@ -30,7 +30,7 @@ namespace Zgw.Tests
 	{
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
 		private const string Database = "h8_zgw_web";
-		private const string BaseUrl = "http://127.0.0.1:43820/";
+		internal const string BaseUrl = "http://127.0.0.1:43820/";
 		private const string AcUrl = "http://127.0.0.1:43821/acapi/";
 		private readonly string m_sIni;
 		private readonly App m_App;
@@ -95,7 +95,7 @@ namespace Zgw.Tests
 
 		/// <summary>What a part's start does when the API is licensed: its services bound into the host's kernel, its header
 		/// binders, the controllers' routes with the API version constraint and the kernel as Web API's resolver.</summary>
-		private static HttpConfiguration LicensedConfiguration()
+		internal static HttpConfiguration LicensedConfiguration()
 		{
 			var kernel = new StandardKernel();
 			foreach (Type webApiConfig in new[] { typeof(Dorneno.Zgw.Zrc.Web.WebApiConfig), typeof(Dorneno.Zgw.Drc.Web.WebApiConfig), typeof(Dorneno.Zgw.Brc.Web.WebApiConfig) })
@@ -183,11 +183,11 @@ namespace Zgw.Tests
 			}
 		}
 
-		private const string Secret = "a-secret-of-thirty-two-characters!";
+		internal const string Secret = "a-secret-of-thirty-two-characters!";
 
 		/// <summary>The application "zaaksysteem" (a Connect system with its API client secret, in the column that the server's start
 		/// adds) with its user, and the cases book (the case type catalogue's root book).</summary>
-		private void AddApplication()
+		internal static void AddApplication(App m_App)
 		{
 			// The application (a Connect system with its API client secret, the column that the server's start adds) and its user.
 			m_App.DataConn.SqlExec("ALTER TABLE CONNECTSYSTEMS ADD APICLIENT_SECRET VARCHAR(64)");
@@ -210,7 +210,7 @@ namespace Zgw.Tests
 		}
 
 		/// <summary>A request as the application sends it: its token, and the Crs headers when asked.</summary>
-		private static HttpRequestMessage Request(HttpMethod method, string url, bool withCrs = true)
+		internal static HttpRequestMessage Request(HttpMethod method, string url, bool withCrs = true)
 		{
 			var request = new HttpRequestMessage(method, BaseUrl + url);
 			request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", new TokenService().GetToken("zaaksysteem", Secret));
@@ -230,7 +230,7 @@ namespace Zgw.Tests
 		[Fact]
 		public async Task ACaseIsReadThroughTheZrcAndARequestWithoutItsCrsHeadersIsRefused()
 		{
-			AddApplication();
+			AddApplication(m_App);
 			Guid caseId = AddCase();
 			var config = LicensedConfiguration();
 			using (HttpListener ac = StartAcForApplication())
@@ -251,7 +251,7 @@ namespace Zgw.Tests
 		[Fact]
 		public async Task CasesAreListedAndACaseAuditTrailIsReturned()
 		{
-			AddApplication();
+			AddApplication(m_App);
 			Guid first = AddCase();
 			Guid second = AddCase();
 			var config = LicensedConfiguration();
