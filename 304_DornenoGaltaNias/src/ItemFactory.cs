@@ -208,6 +208,7 @@ namespace Dorneno.GaltaNias
                         it = new OGaltaNiaQrSplitterPage();
                         break;
                     case "DECISION":
+                    case "CDECISION":
                         it = new OGaltaNiaDecision();
                         break;
                     case "GEOMAPLAYER":
