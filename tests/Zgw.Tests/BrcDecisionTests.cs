@@ -29,21 +29,30 @@ namespace Zgw.Tests
 			ZtcCommon.InsertZtcXmlIntoGlobalMemo(m_App, m_CaseTypeVersion, xml);
 		}
 
-		[Fact]
-		public async Task ADecisionIsCreatedForACaseAndRead()
+		private Guid AddCase()
 		{
 			Guid caseId = Guid.NewGuid();
 			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('" + caseId.ToString("N").ToUpperInvariant() + "', 'FOLDER', 'OMGEVINGSVERGUNNING')");
-			HttpConfiguration config = WebPartsTests.LicensedConfiguration();
-			using (var server = new HttpServer(config))
+			return caseId;
+		}
+
+		private static HttpRequestMessage Create(string caseUrl, string typeUrl)
+		{
+			var decision = new JObject { ["besluittype"] = typeUrl, ["zaak"] = caseUrl, ["datum"] = "2026-12-01", ["ingangsdatum"] = "2026-12-02" };
+			HttpRequestMessage request = WebPartsTests.Request(HttpMethod.Post, "brcapi/v1/besluiten");
+			request.Content = new StringContent(decision.ToString(), System.Text.Encoding.UTF8, "application/json");
+			return request;
+		}
+
+		[Fact]
+		public async Task ADecisionIsCreatedForACaseAndRead()
+		{
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
 			using (var client = new HttpClient(server))
 			{
-				string caseUrl = WebPartsTests.BaseUrl + "zrcapi/v1.0/zaken/" + caseId;
+				string caseUrl = WebPartsTests.BaseUrl + "zrcapi/v1.0/zaken/" + AddCase();
 				string typeUrl = ZtcUrl + "v1.0/besluittypen/" + m_DecisionType;
-				var decision = new JObject { ["besluittype"] = typeUrl, ["zaak"] = caseUrl, ["datum"] = "2026-12-01", ["ingangsdatum"] = "2026-12-02" };
-				HttpRequestMessage request = WebPartsTests.Request(HttpMethod.Post, "brcapi/v1/besluiten");
-				request.Content = new StringContent(decision.ToString(), System.Text.Encoding.UTF8, "application/json");
-				HttpResponseMessage response = await Send(client, request);
+				HttpResponseMessage response = await Send(client, Create(caseUrl, typeUrl));
 				string body = await response.Content.ReadAsStringAsync();
 				Assert.True(response.StatusCode == HttpStatusCode.Created, body);
 				string url = (string)JObject.Parse(body)["url"];
@@ -55,6 +64,19 @@ namespace Zgw.Tests
 				Assert.Equal(url, (string)read["url"]);
 				Assert.Equal(caseUrl, (string)read["zaak"]);
 				Assert.Equal(typeUrl, (string)read["besluittype"]);
+			}
+		}
+
+		[Fact]
+		public async Task ADecisionOfATypeThatTheCaseTypeDoesNotHaveIsRefused()
+		{
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				string caseUrl = WebPartsTests.BaseUrl + "zrcapi/v1.0/zaken/" + AddCase();
+				HttpResponseMessage response = await Send(client, Create(caseUrl, ZtcUrl + "v1.0/besluittypen/" + Guid.NewGuid()));
+				Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
+				Assert.Equal("0", m_App.DataConn.SqlFirstString("SELECT COUNT(*) FROM ITEM WHERE ITEMTYPE_KEY = 'CDECISION'"));
 			}
 		}
 	}

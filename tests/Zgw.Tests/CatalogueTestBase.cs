@@ -29,6 +29,9 @@ namespace Zgw.Tests
 		protected readonly App m_App;
 		private readonly HttpContext m_Context;
 
+		/// <summary>The AC's applications: each client id with its application as the AC answers it.</summary>
+		protected readonly ConcurrentDictionary<string, string> Applicaties = new ConcurrentDictionary<string, string>();
+
 		/// <summary>The catalogue's informatieobjecttypen: each type's UUID with its confidentiality.</summary>
 		protected readonly ConcurrentDictionary<Guid, string> InformatieObjectTypen = new ConcurrentDictionary<Guid, string>();
 
@@ -52,6 +55,7 @@ namespace Zgw.Tests
 			Dorneno.EvdaBex.CommonWeb.DornenoApp = m_App;
 			WebPartsTests.AddApplication(m_App);
 
+			Applicaties["zaaksysteem"] = "{\"heeftAlleAutorisaties\":true,\"autorisaties\":[]}";
 			m_Listener = new HttpListener();
 			m_Listener.Prefixes.Add(ListenerUrl);
 			m_Listener.Start();
@@ -104,8 +108,9 @@ namespace Zgw.Tests
 		private string Answer(HttpListenerRequest request)
 		{
 			string path = request.Url.AbsolutePath;
+			string application;
 			if (path.EndsWith("/acapi/applicaties/consumer"))
-				return request.QueryString["clientId"] == "zaaksysteem" ? "{\"heeftAlleAutorisaties\":true,\"autorisaties\":[]}" : null;
+				return Applicaties.TryGetValue(request.QueryString["clientId"] ?? string.Empty, out application) ? application : null;
 			int at = path.LastIndexOf("/informatieobjecttypen/", StringComparison.Ordinal);
 			Guid id;
 			string confidentiality;

@@ -28,30 +28,41 @@ namespace Zgw.Tests
 			Directory.Delete(DocRoot, true);
 		}
 
+		/// <summary>A document of that type as the application posts it.</summary>
+		private static HttpRequestMessage Create(string typeUrl)
+		{
+			var document = new JObject
+			{
+				["bronorganisatie"] = "123456782",
+				["creatiedatum"] = "2026-12-01",
+				["titel"] = "Aanvraag",
+				["auteur"] = "J. Jansen",
+				["taal"] = "nld",
+				["vertrouwelijkheidaanduiding"] = "openbaar",
+				["bestandsnaam"] = "aanvraag.txt",
+				["inhoud"] = Convert.ToBase64String(Encoding.UTF8.GetBytes("De aanvraag.")),
+				["informatieobjecttype"] = typeUrl
+			};
+			HttpRequestMessage request = WebPartsTests.Request(HttpMethod.Post, "drcapi/v1/enkelvoudiginformatieobjecten");
+			request.Content = new StringContent(document.ToString());
+			request.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
+			return request;
+		}
+
+		private Guid NewType(string confidentiality)
+		{
+			Guid typeId = Guid.NewGuid();
+			InformatieObjectTypen[typeId] = confidentiality;
+			return typeId;
+		}
+
 		[Fact]
 		public async Task ADocumentIsStoredAndDownloaded()
 		{
-			Guid typeId = Guid.NewGuid();
-			InformatieObjectTypen[typeId] = "openbaar";
-			HttpConfiguration config = WebPartsTests.LicensedConfiguration();
-			using (var server = new HttpServer(config))
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
 			using (var client = new HttpClient(server))
 			{
-				var document = new JObject
-				{
-					["bronorganisatie"] = "123456782",
-					["creatiedatum"] = "2026-12-01",
-					["titel"] = "Aanvraag",
-					["auteur"] = "J. Jansen",
-					["taal"] = "nld",
-					["bestandsnaam"] = "aanvraag.txt",
-					["inhoud"] = Convert.ToBase64String(Encoding.UTF8.GetBytes("De aanvraag.")),
-					["informatieobjecttype"] = ZtcUrl + "v1.0/informatieobjecttypen/" + typeId
-				};
-				HttpRequestMessage request = WebPartsTests.Request(HttpMethod.Post, "drcapi/v1/enkelvoudiginformatieobjecten");
-				request.Content = new StringContent(document.ToString());
-				request.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
-				HttpResponseMessage response = await Send(client, request);
+				HttpResponseMessage response = await Send(client, Create(ZtcUrl + "v1.0/informatieobjecttypen/" + NewType("openbaar")));
 				string body = await response.Content.ReadAsStringAsync();
 				Assert.True(response.StatusCode == HttpStatusCode.Created, body);
 				string url = (string)JObject.Parse(body)["url"];
@@ -60,6 +71,26 @@ namespace Zgw.Tests
 				body = await response.Content.ReadAsStringAsync();
 				Assert.True(response.StatusCode == HttpStatusCode.OK, body);
 				Assert.Equal("De aanvraag.", body);
+			}
+		}
+
+		[Fact]
+		public async Task ADocumentIsRefusedWhenTheCatalogueDoesNotKnowItsTypeOrItsTypeIsAboveTheApplicationsConfidentiality()
+		{
+			string secretType = ZtcUrl + "v1.0/informatieobjecttypen/" + NewType("geheim");
+			Applicaties["zaaksysteem"] = "{\"heeftAlleAutorisaties\":false,\"autorisaties\":[{\"component\":\"drc\",\"scopes\":[\"documenten.aanmaken\"]," +
+				"\"informatieobjecttype\":\"" + secretType + "\",\"maxVertrouwelijkheidaanduiding\":\"intern\"}]}";
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				HttpResponseMessage response = await Send(client, Create(ZtcUrl + "v1.0/informatieobjecttypen/" + Guid.NewGuid()));
+				JObject fout = JObject.Parse(await response.Content.ReadAsStringAsync());
+				Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+				Assert.Equal("invalid-resource", (string)fout["invalidParams"][0]["code"]);
+
+				// The document says it is public; its type, as the catalogue keeps it, is secret.
+				response = await Send(client, Create(secretType));
+				Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
 			}
 		}
 	}
