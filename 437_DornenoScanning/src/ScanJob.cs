@@ -33,7 +33,7 @@ namespace Dorneno.Scanning
         private string m_sFaxName = System.String.Empty;
         private string m_sStatusFile = System.String.Empty;
        private System.Collections.ArrayList m_alScanPages = new System.Collections.ArrayList();
-        Dorneno.MiraTix.DecosPDFFile m_PdfFile = null;
+        Dorneno.MiraTix.DornenoPDFFile m_PdfFile = null;
         private BarcodeConfig m_oBarcodeWatcherConfig = null;
         int m_iPrevScanNumber = 0;
         private int m_iDetectQRSplitterPages = -1;
@@ -117,8 +117,8 @@ namespace Dorneno.Scanning
 
 		public string OutputDirectory
 		{
-            get { return System.IO.DecosFso.TrimPath(m_sOutputDirectory); }
-            set { m_sOutputDirectory = System.IO.DecosFso.TrimPath(value); }
+            get { return System.IO.DornenoFso.TrimPath(m_sOutputDirectory); }
+            set { m_sOutputDirectory = System.IO.DornenoFso.TrimPath(value); }
 		}
 
 		public string TempDirectory
@@ -139,7 +139,7 @@ namespace Dorneno.Scanning
 
         internal string GetTempFileName()
         {
-            return System.IO.DecosTempFile.GetTempFileName(this.TempDirectory, ".dstmp");
+            return System.IO.EvtaDorFile.GetTempFileName(this.TempDirectory, ".dstmp");
         }
 
         internal bool DetectQRSplitterPages
@@ -408,9 +408,9 @@ namespace Dorneno.Scanning
                 System.Text.StringBuilder sbBarcodes = new System.Text.StringBuilder("[BARCODES]\r\n");
 
                 bool bHasQRS = false;
-				if (System.IO.DecosFso.DirectoryExists(this.OutputDirectory) == false)
+				if (System.IO.DornenoFso.DirectoryExists(this.OutputDirectory) == false)
 				{
-					System.IO.DecosFso.CreateDirectory(this.OutputDirectory);
+					System.IO.DornenoFso.CreateDirectory(this.OutputDirectory);
 				}
                 string sScanPrefix = (FaxName.Length > 0) ? "F" : System.String.Empty;
                 int iBarcodeCount = 0;
@@ -496,16 +496,16 @@ namespace Dorneno.Scanning
                                     // and then moved, so no part-written page file ever appears
                                     // under its final name. Any existing file of that name is
                                     // replaced.
-                                    if (System.IO.DecosFso.IsRemote(this.OutputDirectory))
+                                    if (System.IO.DornenoFso.IsRemote(this.OutputDirectory))
                                     {
                                         string sTempFilePath = this.GetTempFileName();
                                         page.WritePage(sTempFilePath);
-                                        if (System.IO.DecosFso.FileExists(sPageFilePath))
+                                        if (System.IO.DornenoFso.FileExists(sPageFilePath))
                                         {
-                                            System.IO.DecosFso.DeleteFile(sPageFilePath);
+                                            System.IO.DornenoFso.DeleteFile(sPageFilePath);
                                             System.Diagnostics.Trace.WriteLine("Overwrite existing " + sPageFilePath);
                                         }
-                                        System.IO.DecosFso.MoveFile(sTempFilePath, sPageFilePath);
+                                        System.IO.DornenoFso.MoveFile(sTempFilePath, sPageFilePath);
                                     }
                                     else
                                     {
@@ -553,7 +553,7 @@ namespace Dorneno.Scanning
                     if (bHasQRS)
                     {
                         // convertor has to process QR output, so write a .QRDSI result file
-                        System.IO.DecosFso.DeleteFile(sDsiFilePath);
+                        System.IO.DornenoFso.DeleteFile(sDsiFilePath);
                         sbDsi.Append("ProcessQROutput=1\r\n");
                         sDsiFilePath = System.IO.Path.ChangeExtension(sDsiFilePath, ".QRDSI");
                     }
@@ -598,14 +598,14 @@ namespace Dorneno.Scanning
             {
                 sDSIFileName = "F" + sDSIFileName;
             }
-            if (System.IO.DecosFso.DirectoryExists(this.OutputDirectory) == false)
+            if (System.IO.DornenoFso.DirectoryExists(this.OutputDirectory) == false)
             {
-                System.IO.DecosFso.CreateDirectory(this.OutputDirectory);
+                System.IO.DornenoFso.CreateDirectory(this.OutputDirectory);
             }
             string sDSIFilePathTmp = System.IO.Path.Combine(this.OutputDirectory, sDSIFileName);
             // The empty placeholder .DSI is created only on local folders. On remote folders the
             // file first appears when WriteDsiPages writes it.
-            if (!System.IO.DecosFso.IsRemote(sDSIFilePathTmp))
+            if (!System.IO.DornenoFso.IsRemote(sDSIFilePathTmp))
             {
                 using (System.IO.File.Create(sDSIFilePathTmp))
                 {
@@ -652,7 +652,7 @@ namespace Dorneno.Scanning
 			{
                 // Sorting only changes the scan order. Every name is still parsed, so the maximum
                 // is numeric: "10" beats "9" even though it sorts before it as text.
-                string[] files = System.IO.DecosFso.GetFiles(sScanSourceDirectory, ((sFaxName != null) && (sFaxName.Length > 0)) ? "F*.DSI" : "*.DSI");
+                string[] files = System.IO.DornenoFso.GetFiles(sScanSourceDirectory, ((sFaxName != null) && (sFaxName.Length > 0)) ? "F*.DSI" : "*.DSI");
                 System.Array.Sort(files);
 				for (int iFile = files.Length - 1; iFile >= 0; iFile--)
 				{
@@ -754,7 +754,7 @@ namespace Dorneno.Scanning
                     m_PdfFile.ClosePdf();
                     try
                     {
-                        System.IO.DecosFso.DeleteFile(m_PdfFile.FileName);
+                        System.IO.DornenoFso.DeleteFile(m_PdfFile.FileName);
                     }
                     catch
                     {
@@ -800,7 +800,7 @@ namespace Dorneno.Scanning
                 {
                     if (page != null && page.OutputFile.Length > 0)
                     {
-                        if (System.IO.DecosFso.FileExists(page.OutputFile))
+                        if (System.IO.DornenoFso.FileExists(page.OutputFile))
                         {
                             outputFiles.Add(page.OutputFile);
                         }
@@ -810,7 +810,7 @@ namespace Dorneno.Scanning
             }
         }
 
-        internal Dorneno.MiraTix.DecosPDFFile PdfFile
+        internal Dorneno.MiraTix.DornenoPDFFile PdfFile
         {
             get { return m_PdfFile; }
             set { m_PdfFile = value; }

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 
-using Decos.MiraTix;
+using Dorneno.MiraTix;
 
 namespace Dorneno.Scanning
 {
@@ -226,7 +226,7 @@ namespace Dorneno.Scanning
 					// 60 kB page (61440 bytes > 51200) counts as non-blank without being parsed.
 					if (ScanBlankPageMaxPdfPageSizeKB > 0)
 					{
-						long lPdfPageSize = System.IO.DecosFso.FileLength(m_sTempImageFile);
+						long lPdfPageSize = System.IO.DornenoFso.FileLength(m_sTempImageFile);
 						if (lPdfPageSize > KILOBYTE * ScanBlankPageMaxPdfPageSizeKB)
 						{
 							// Assume page will have contents:
@@ -266,7 +266,7 @@ namespace Dorneno.Scanning
 								{
 									// First image is null => Could not save the image in the page, save the page and load
 									// it with Decos Common Imaging:
-									System.IO.MemoryStream ms = DecosPDFFile.ConvertUnsupportedPageImage(m_sTempImageFile, m_bPdfColorImage);
+									System.IO.MemoryStream ms = DornenoPDFFile.ConvertUnsupportedPageImage(m_sTempImageFile, m_bPdfColorImage);
 									if (ms != null)
 									{
 										using (Bitmap bpg = new Bitmap(ms))
@@ -358,7 +358,7 @@ namespace Dorneno.Scanning
 			{
 				if (ColorType == ColorType.Pdf && m_sbPdfText == null)
 				{
-					return DecosPDFGetContent.GetPdfPageContent(m_sTempImageFile, 1, PdfContentType.Image, out m_aPdfImages, out m_sbPdfText, out m_bPdfColorImage);
+					return DornenoPDFGetContent.GetPdfPageContent(m_sTempImageFile, 1, PdfContentType.Image, out m_aPdfImages, out m_sbPdfText, out m_bPdfColorImage);
 				}
 			}
 			catch (Exception ex)

@@ -27,7 +27,12 @@ namespace Dorneno.MiraTix
             EAN = 0x02,
             Code128 = 0x04,
             QRCode = 0x08,
-            All = Code39 | EAN | Code128 | QRCode
+            All = Code39 | EAN | Code128 | QRCode,
+            // The scanning part's names (437): any linear barcode, Data Matrix (which this
+            // reader does not read) and the document index QR code, a QR code.
+            AnyBarcode = Code39 | EAN | Code128,
+            DataMatrix = 0x10,
+            DecosIndexQrCode = QRCode
         }
 
         public static BarcodeType FullScanBarcodeTypes

@@ -20,6 +20,12 @@ namespace Dorneno.MiraTix
         RGB = Color,
         Color32 = Color,
         PDF = Pdf,
-        Unknown = Invalid
+        Unknown = Invalid,
+        // The scanning part's names (437): a black and white page, a grey page, a JPEG-compressed
+        // colour page, and an 8-bit palette page kept as TIFF.
+        Monochrome = BlackWhite,
+        GrayScale = Jpeg,
+        JpegCompressedColor = Jpeg,
+        Palette = Tiff
     }
 }

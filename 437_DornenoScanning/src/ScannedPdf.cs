@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+
+using Dorneno.MiraTix;
+
+namespace Dorneno.Scanning
+{
+	/// <summary>
+	/// A scanned PDF in a watched folder, handed to the job monitor as MultiPageTiff hands a TIFF: each PDF page
+	/// becomes a page of the job (kept as a one-page PDF), written out as the batch's page files.
+	/// </summary>
+	public class ScannedPdf
+	{
+		string m_sFileName;
+
+		public ScannedPdf(string sFileName)
+		{
+			m_sFileName = sFileName;
+		}
+
+		internal bool AddToJobMonitor(string sOutputDirectory, string sFaxName, ScanJobMonitor sjm, BarcodeConfig bc)
+		{
+			try
+			{
+				CreateJob(sOutputDirectory, sFaxName, sjm, bc, true);
+				return true;
+			}
+			catch (Exception e) { System.Diagnostics.Trace.Write(e); }
+			return false;
+		}
+
+		/// <summary>Works on a temporary copy; with bMoveSource the source is backed up and deleted first.</summary>
+		internal ScanJob CreateJob(string sOutputDirectory, string sFaxName, ScanJobMonitor sjm, BarcodeConfig bc, bool bMoveSource)
+		{
+			string sTempFile = sjm.GetTempFileName(".pdf");
+			DornenoFso.CopyFile(m_sFileName, sTempFile, true);
+			if (DornenoFso.FileLength(sTempFile) <= 0)
+			{
+				DornenoFso.DeleteFile(sTempFile);
+				return null;
+			}
+			if (bMoveSource)
+			{
+				sjm.StoreScanBackup(m_sFileName, sOutputDirectory);
+				DornenoFso.DeleteFile(m_sFileName);
+			}
+			ScanJob sj = sjm.CreateScanJob(m_sFileName);
+			sj.OutputDirectory = sOutputDirectory;
+			sj.FaxName = sFaxName;
+			sj.BarcodeWatcherConfig = bc;
+			DornenoPDFFile pdf = new DornenoPDFFile(sTempFile);
+			sj.PdfFile = pdf;
+			for (int iPage = 1; iPage <= pdf.Pages; iPage++)
+			{
+				string sPageFile = EvtaDorFile.GetTempFileName(sj.TempDirectory, ".pdf");
+				if (pdf.ExtractAndSavePdfPage(iPage, sPageFile))
+					sj.AddPageImageFile(sPageFile, 0, iPage);
+			}
+			sj.EndScanJob();
+			return sj;
+		}
+	}
+}
