@@ -58,6 +58,8 @@ namespace Dorneno.DornenoApp
 			NUMERIC_FIELD = NUMERIC,
 			DATE_FIELD = DATE,
 			Memo = MEMO,
+			Bol = BOOL,
+			Num = NUMERIC,
 			YesNo = BOOL,
 			TextSingleLine = TEXT,
 			DF_BOOLEAN = BOOL,
