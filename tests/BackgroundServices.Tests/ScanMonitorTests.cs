@@ -1,0 +1,142 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Threading;
+using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
+using Dorneno.GaltaNia;
+using Microsoft.Win32;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+// Both test classes point the registry's AdminIniPath at their own engine.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BackgroundServices.Tests
+{
+	/// <summary>The scan monitor (460's ScanMonitor, on 437's ScanJobMonitor) run by AldeRix.exe as the services run it: a
+	/// scan dropped in a user's scan source folder becomes a scan batch (.DSI with its page files) in that folder, which
+	/// 222's BarcodeFile files as a new document of a book.</summary>
+	public class ScanMonitorTests : IDisposable
+	{
+		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+		private const string Database = "i7_scanmonitor_tests";
+		private const string SettingsKey = @"SOFTWARE\WOW6432Node\Dorneno\Settings";
+		private readonly string m_sRoot = Path.Combine(Path.GetTempPath(), "i7_scanmonitor");
+		private readonly string m_sIni;
+		private readonly object m_oPreviousIniPath;
+
+		public ScanMonitorTests()
+		{
+			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
+			if (Directory.Exists(m_sRoot))
+				Directory.Delete(m_sRoot, true);
+			Directory.CreateDirectory(Path.Combine(m_sRoot, "scans", "ADMIN"));
+			Directory.CreateDirectory(Path.Combine(m_sRoot, "temp"));
+			Directory.CreateDirectory(Path.Combine(m_sRoot, "docroot"));
+			var csb = new MySqlConnectionStringBuilder(Server);
+			m_sIni = Path.Combine(m_sRoot, "QuanoBex.ini");
+			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
+				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
+				"\nDOCROOT=" + Path.Combine(m_sRoot, "docroot") + "\nTEMPPATH=" + Path.Combine(m_sRoot, "temp") +
+				"\nSCANSOURCE=" + Path.Combine(m_sRoot, "scans", "%USER%") + "\nSCANDETECTIONINTERVAL=1\nSCANFILEMONITORDELAYSECONDS=1\n");
+			using (var key = Registry.LocalMachine.CreateSubKey(SettingsKey))
+			{
+				m_oPreviousIniPath = key.GetValue("AdminIniPath");
+				key.SetValue("AdminIniPath", m_sIni);
+			}
+		}
+
+		public void Dispose()
+		{
+			using (var key = Registry.LocalMachine.CreateSubKey(SettingsKey))
+			{
+				if (m_oPreviousIniPath == null)
+					key.DeleteValue("AdminIniPath", false);
+				else
+					key.SetValue("AdminIniPath", m_oPreviousIniPath);
+			}
+			Exec("DROP DATABASE IF EXISTS " + Database);
+			Directory.Delete(m_sRoot, true);
+		}
+
+		private static object Exec(string sSql)
+		{
+			using (var conn = new MySqlConnection(Server))
+			{
+				conn.Open();
+				return new MySqlCommand(sSql, conn).ExecuteScalar();
+			}
+		}
+
+		[Fact]
+		public void AScanDroppedInAUsersFolderBecomesABatchThatIsFiledAsADocument()
+		{
+			using (var app = new App(m_sIni, null))
+			{
+				app.DataConn.UpgradeDbVersion();
+				app.User = new DornenoUser(app, "ADMIN");
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+			}
+			string sUserDir = Path.Combine(m_sRoot, "scans", "ADMIN"), sScan = Path.Combine(sUserDir, "scan.tif");
+			using (var bmp = new Bitmap(200, 100))
+			{
+				using (Graphics g = Graphics.FromImage(bmp))
+				{
+					g.Clear(Color.White);
+					g.FillRectangle(Brushes.Black, 20, 20, 120, 40);
+				}
+				bmp.Save(sScan, ImageFormat.Tiff);
+			}
+
+			string sBin = AppDomain.CurrentDomain.BaseDirectory, sExe = Path.Combine(sBin, "AldeRix.exe");
+			bool bMono = Type.GetType("Mono.Runtime") != null;
+			var start = new ProcessStartInfo(bMono ? "mono" : sExe, (bMono ? "\"" + sExe + "\" " : "") + "Dorneno.BackgroundServices.ContinuousBackgroundServices.ScanMonitor")
+				{ UseShellExecute = false, WorkingDirectory = sBin, RedirectStandardInput = true };
+			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			string sDsi = Path.Combine(sUserDir, "1.DSI");
+			using (Process p = Process.Start(start))
+			{
+				try
+				{
+					for (int i = 0; i < 120 && !(File.Exists(sDsi) && File.ReadAllText(sDsi).Contains("Pages=")) && !p.HasExited; i++)
+						Thread.Sleep(500);
+				}
+				finally
+				{
+					if (!p.HasExited)
+					{
+						p.StandardInput.WriteLine("kill");
+						p.WaitForExit(5000);
+						if (!p.HasExited)
+							p.Kill();
+					}
+				}
+			}
+			Assert.False(File.Exists(sScan));
+			Assert.Contains("Pages=1", File.ReadAllText(sDsi));
+			string[] asPages = ObriRo.BarcodeFile.GetPages(sDsi, 0);
+			Assert.Equal(new[] { Path.Combine(sUserDir, "1.000") }, asPages);
+
+			using (var app = new App(m_sIni, null))
+			{
+				app.User = new DornenoUser(app, "ADMIN");
+				using (var monitor = new Dorneno.Scanning.ScanJobMonitor(true))
+				using (var barcodeFile = new ObriRo.BarcodeFile(app, monitor, false))
+				{
+					IGaltaNia doc = barcodeFile.AddBlob("LETTERSBOOK", "CONTAINER", asPages);
+					Assert.NotNull(doc);
+					Assert.Equal("DOCUMENT", doc.ItemType);
+					string[] asBlobs = doc.GetRelItemKeys("BLOB", "", true);
+					Assert.Single(asBlobs);
+					var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(asBlobs[0], app, "BLOB");
+					Assert.True(blob.IsScan);
+				}
+			}
+		}
+	}
+}
