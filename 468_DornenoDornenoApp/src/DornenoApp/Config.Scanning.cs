@@ -48,10 +48,18 @@ namespace Dorneno.DornenoApp
 			get { return WatcherIds("FAXWATCHERS").Select(id => new ConfigFax.FaxWatcher(this, id)).ToList(); }
 		}
 
+		/// <summary>The barcode watchers of the settings; watchers added (the barcode monitor's migration of the old
+		/// service's BarcodeConfig.xml) are kept for the application's run.</summary>
 		public List<ConfigBarcode.BarcodeWatcher> BarcodeWatchers
 		{
-			get { return WatcherIds("BARCODEWATCHERS").Select(id => new ConfigBarcode.BarcodeWatcher(this, id)).ToList(); }
+			get { return m_lstBarcodeWatchers ?? (m_lstBarcodeWatchers = WatcherIds("BARCODEWATCHERS").Select(id => new ConfigBarcode.BarcodeWatcher(this, id)).ToList()); }
 		}
+		private List<ConfigBarcode.BarcodeWatcher> m_lstBarcodeWatchers;
+
+		/// <summary>The old barcode service's folders (one watcher).</summary>
+		public string BarcodeFailedPath { get { return S("BARCODEFAILEDPATH"); } }
+		public string BarcodeInputPath { get { return S("BARCODEINPUTPATH"); } }
+		public string BarcodeOutputPath { get { return S("BARCODEOUTPUTPATH"); } }
 
 		private IEnumerable<string> WatcherIds(string sSetting)
 		{
@@ -117,10 +125,13 @@ namespace Dorneno.DornenoApp.ConfigFax
 
 namespace Dorneno.DornenoApp.ConfigBarcode
 {
-	/// <summary>A barcode folder that the barcode monitor watches: settings BARCODEWATCHER_&lt;id&gt;_INPUT, _OUTPUT, ...</summary>
+	/// <summary>A barcode folder that the barcode monitor watches: settings BARCODEWATCHER_&lt;id&gt;_INPUT, _OUTPUT,
+	/// _WORKPATH, _FAILPATH, _MINLEN, _EMPTYSIZE, _REGEXP, _PRINTSCAN, _MANUALCRAWL (437's BarcodeConfig's names); a
+	/// value set on the watcher holds for its run.</summary>
 	public class BarcodeWatcher
 	{
 		readonly Config m_Config;
+		readonly System.Collections.Specialized.NameValueCollection m_nvSet = new System.Collections.Specialized.NameValueCollection();
 
 		public BarcodeWatcher(Config config, string sId)
 		{
@@ -128,8 +139,33 @@ namespace Dorneno.DornenoApp.ConfigBarcode
 			Id = sId;
 		}
 
+		/// <summary>A new watcher of the application.</summary>
+		public BarcodeWatcher(App app) : this(app.Config, Guid.NewGuid().ToString("N").ToUpperInvariant())
+		{
+		}
+
 		public string Id { get; private set; }
-		public string InputPath { get { return m_Config.S("BARCODEWATCHER_" + Id + "_INPUT"); } }
+
+		string Get(string sName)
+		{
+			return m_nvSet[sName] ?? m_Config.S("BARCODEWATCHER_" + Id + "_" + sName);
+		}
+
+		int GetInt(string sName, int iDefault)
+		{
+			int i;
+			return Int32.TryParse(Get(sName), out i) ? i : iDefault;
+		}
+
+		public string InputPath { get { return Get("INPUT"); } set { m_nvSet["INPUT"] = value; } }
+		public string OutputPath { get { return Get("OUTPUT"); } set { m_nvSet["OUTPUT"] = value; } }
+		public string WorkPath { get { return Get("WORKPATH"); } set { m_nvSet["WORKPATH"] = value; } }
+		public string FailedPath { get { return Get("FAILPATH"); } set { m_nvSet["FAILPATH"] = value; } }
+		public int MinLength { get { return GetInt("MINLEN", 3); } set { m_nvSet["MINLEN"] = value.ToString(); } }
+		public int EmptyPageSize { get { return GetInt("EMPTYSIZE", 5000); } set { m_nvSet["EMPTYSIZE"] = value.ToString(); } }
+		public string RegularExpression { get { return Get("REGEXP"); } set { m_nvSet["REGEXP"] = value; } }
+		public bool PrintAndScanFolder { get { return Get("PRINTSCAN") == "1"; } set { m_nvSet["PRINTSCAN"] = value ? "1" : "0"; } }
+		public int ManualCrawlTimeSpan { get { return GetInt("MANUALCRAWL", 0); } set { m_nvSet["MANUALCRAWL"] = value.ToString(); } }
 	}
 }
 
