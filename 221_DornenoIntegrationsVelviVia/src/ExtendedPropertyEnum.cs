@@ -34,6 +34,10 @@ namespace Dorneno.Integrations.VelviVia
         Boolean,
         Bool,
         DateTime,
-        Decimal
+        Decimal,
+        /// <summary>
+        /// An option (choice list) property; its chosen value is kept as a string.
+        /// </summary>
+        OPTION
     }
 }

@@ -392,6 +392,13 @@ namespace Dorneno.Integrations.StUF {
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("5")]
         Item5,
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("Du02")]
+        Bericht07,
+
+        /// <remarks>The synchronous acknowledgement (Bv02) under the name the free messages use.</remarks>
+        Bericht01 = Bv02,
     }
     
     /// <remarks/>

@@ -398,12 +398,12 @@ namespace Dorneno.Integrations.StUFZKN.VrijeBerichtenService
                         checkedOutDocFilePath = edcCheckOut_Response.FilePath;
                         // If the file is missing, the answer is still returned with whatever
                         // content the reply already held.
-                        if (File.Exists(edcCheckOut_Response.FilePath))
+                        if (System.IO.File.Exists(edcCheckOut_Response.FilePath))
                         {
                             // The document bytes are read from the shared file path given in the
                             // reply, not carried in the bus message. The file is deleted once it
                             // has been copied into the answer.
-                            response.Document.antwoord.@object.inhoud.Value = File.ReadAllBytes(edcCheckOut_Response.FilePath);
+                            response.Document.antwoord.@object.inhoud.Value = System.IO.File.ReadAllBytes(edcCheckOut_Response.FilePath);
                             //Delete file after reading
                             CommonUtility.DeleteFile(edcCheckOut_Response.FilePath);
                         }
@@ -762,7 +762,7 @@ namespace Dorneno.Integrations.StUFZKN.VrijeBerichtenService
                 // case with no organisation code and no user has no list at all.
                 if (!string.IsNullOrWhiteSpace(organisationCode))
                 {
-                    createCase.ExtendedProperties = new List<VelviVia.Entities.ExtendedPropertyValue>();
+                    createCase.ExtendedProperties = new List<global::VelviVia.Entities.ExtendedPropertyValue>();
                     createCase.ExtendedProperties.Add(VelviViaUtilities.SetExtendedProperties(ORGANISATIONCODE, organisationCode, ExtendedPropertyEnum.OPTION));
                     Logger.DebugFormat("Extended property {0} added with value {1}", ORGANISATIONCODE, organisationCode);
                 }
@@ -773,7 +773,7 @@ namespace Dorneno.Integrations.StUFZKN.VrijeBerichtenService
                     // created here if that step was skipped.
                     if (createCase.ExtendedProperties == null)
                     {
-                        createCase.ExtendedProperties = new List<VelviVia.Entities.ExtendedPropertyValue>();
+                        createCase.ExtendedProperties = new List<global::VelviVia.Entities.ExtendedPropertyValue>();
                     }
                     createCase.ExtendedProperties.Add(VelviViaUtilities.SetExtendedProperties(VISIBLEFOR, userName, ExtendedPropertyEnum.OPTION));
                     Logger.DebugFormat("Extended property {0} added with value {1}", VISIBLEFOR, userName);

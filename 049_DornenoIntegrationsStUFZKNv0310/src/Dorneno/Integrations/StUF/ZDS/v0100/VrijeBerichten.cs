@@ -63,31 +63,6 @@ namespace Dorneno.Integrations.StUF.ZDS.v0100
         public EDCgdie document { get; set; }
     }
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [XmlType(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
-    public partial class ZAKgzie
-    {
-        public ZaakIdentificatie identificatie { get; set; }
-    }
-
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [XmlType(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
-    public partial class EDCgdie
-    {
-        public ZaakIdentificatie identificatie { get; set; }
-    }
-
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
-    [System.SerializableAttribute()]
-    [XmlType(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
-    public partial class ZaakIdentificatie
-    {
-        [XmlText]
-        public string Value { get; set; }
-    }
-
     public interface ISOAPVrijeBerichten
     {
         genereerZaakIdentificatie_Du02 genereerZaakIdentificatie_Di02(genereerZaakIdentificatie_Di02 genereerZaakIdentificatie_Di021);
