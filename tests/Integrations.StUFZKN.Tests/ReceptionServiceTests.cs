@@ -50,7 +50,7 @@ namespace Integrations.StUFZKN.Tests
             var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "311_DornenoIntegrationStUFZKNRecepti"));
             var product = Path.Combine(Root, "ReceptionService");
             Directory.CreateDirectory(Path.Combine(product, "bin"));
-            foreach (var file in new[] { "Web.config", "Global.asax", "VerwerkSynchroneKennisgeving.svc", "BeantwoordVraag.svc", "OntvangAsynchroon.svc" })
+            foreach (var file in new[] { "Web.config", "Global.asax", "VerwerkSynchroneKennisgeving.svc", "BeantwoordVraag.svc", "OntvangAsynchroon.svc", "VrijeBerichten.svc" })
             {
                 File.Copy(Path.Combine(part, file), Path.Combine(product, file));
             }
@@ -64,7 +64,7 @@ namespace Integrations.StUFZKN.Tests
             _configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
                 + "<add key=\"MaxWaitPeriod\" value=\"20000\" /><add key=\"TempFilePath\" value=\"" + Path.Combine(Root, "files") + "\" />"
-                + "<add key=\"ReceiverOrganization\" value=\"GEM\" /><add key=\"ReceiverApplication\" value=\"BACKEND\" />"
+                + "<add key=\"MunicipalityCode\" value=\"0363\" /><add key=\"ReceiverOrganization\" value=\"GEM\" /><add key=\"ReceiverApplication\" value=\"BACKEND\" />"
                 + "</Settings><ArrayOfVendor><Vendor><Id>1</Id><Application>APPA</Application><Organization>GEM</Organization></Vendor></ArrayOfVendor></root>";
             _configuration.Settings[InstanceId] = settings;
             File.WriteAllText(Path.Combine(product, "ReceptionService_Settings.xml"), settings);

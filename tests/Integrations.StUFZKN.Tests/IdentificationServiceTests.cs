@@ -1,0 +1,65 @@
+using System;
+using System.ServiceModel;
+using Dorneno.Integrations.StUF;
+using Dorneno.Integrations.StUF.ZDS;
+using Dorneno.Integrations.StUFZKN.VrijeBerichtenService;
+using Xunit;
+
+namespace Integrations.StUFZKN.Tests
+{
+    /// <summary>The reception service (311) with 300's free-message service, on ports of its own.</summary>
+    public sealed class IdentificationServiceSite : ReceptionServiceSite
+    {
+        public IdentificationServiceSite() : base(null, 43785)
+        {
+        }
+    }
+
+    [Collection("StUF-ZKN programs")]
+    public class IdentificationServiceTests : IClassFixture<IdentificationServiceSite>
+    {
+        readonly IdentificationServiceSite _site;
+
+        public IdentificationServiceTests(IdentificationServiceSite site)
+        {
+            _site = site;
+        }
+
+        // A registered vendor asks for a case and a document identification (genereerZaak/DocumentIdentificatie
+        // Di02, ZDS 0100) and gets a new identifier each: the municipality code followed by a Guid.
+        [Fact]
+        public void TheIdentificationServiceIssuesACaseAndADocumentIdentifier()
+        {
+            var factory = new ChannelFactory<IVrijeBerichten>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "VrijeBerichten.svc"));
+            try
+            {
+                var service = factory.CreateChannel();
+                var caseAnswer = service.genereerZaakIdentificatie_Di02(new GenereerZaakIdentificatieDi02RequestWrapper(new Dorneno.Integrations.StUF.ZDS.v0100.genereerZaakIdentificatie_Di02
+                {
+                    stuurgegevens = new Di02Stuurgegevensgzi { berichtcode = Berichtcode.Di02, zender = Sender(), ontvanger = Receiver(), referentienummer = "REF-I1", functie = "genereerZaakidentificatie" }
+                })).genereerZaakIdentificatie_Du02;
+                var documentAnswer = service.genereerDocumentIdentificatie_Di02(new GenereerDocumentIdentificatieDi02RequestWrapper(new Dorneno.Integrations.StUF.ZDS.v0100.genereerDocumentIdentificatie_Di02
+                {
+                    stuurgegevens = new Di02Stuurgegevensgdi { berichtcode = Berichtcode.Di02, zender = Sender(), ontvanger = Receiver(), referentienummer = "REF-I2", functie = "genereerDocumentidentificatie" }
+                })).genereerDocumentIdentificatie_Du02;
+
+                var caseId = caseAnswer.zaak.identificatie.Value;
+                var documentId = documentAnswer.document.identificatie.Value;
+                Assert.Equal(Berichtcode.Bericht07, caseAnswer.stuurgegevens.berichtcode);
+                Assert.StartsWith("0363", caseId);
+                Assert.True(Guid.TryParse(caseId.Substring(4), out _));
+                Assert.StartsWith("0363", documentId);
+                Assert.True(Guid.TryParse(documentId.Substring(4), out _));
+                Assert.NotEqual(caseId, documentId);
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+
+        static Systeem Sender() => new Systeem { organisatie = "GEM", applicatie = "APPA" };
+
+        static Systeem Receiver() => new Systeem { organisatie = "GEM", applicatie = "BACKEND" };
+    }
+}
