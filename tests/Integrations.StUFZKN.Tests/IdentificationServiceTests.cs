@@ -58,6 +58,25 @@ namespace Integrations.StUFZKN.Tests
             }
         }
 
+        // The sender is validated before an identifier is made: an application that is no
+        // registered vendor gets a fault.
+        [Fact]
+        public void AnIdentificationAskedByAnUnknownApplicationIsRefusedWithAFault()
+        {
+            var factory = new ChannelFactory<IVrijeBerichten>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "VrijeBerichten.svc"));
+            try
+            {
+                Assert.ThrowsAny<FaultException>(() => factory.CreateChannel().genereerZaakIdentificatie_Di02(new GenereerZaakIdentificatieDi02RequestWrapper(new Dorneno.Integrations.StUF.ZDS.v0100.genereerZaakIdentificatie_Di02
+                {
+                    stuurgegevens = new Di02Stuurgegevensgzi { berichtcode = Berichtcode.Di02, zender = new Systeem { organisatie = "GEM", applicatie = "ONBEKEND" }, ontvanger = Receiver(), referentienummer = "REF-I3" }
+                })));
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+
         static Systeem Sender() => new Systeem { organisatie = "GEM", applicatie = "APPA" };
 
         static Systeem Receiver() => new Systeem { organisatie = "GEM", applicatie = "BACKEND" };
