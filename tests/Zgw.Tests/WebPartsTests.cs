@@ -95,7 +95,7 @@ namespace Zgw.Tests
 
 		/// <summary>What a part's start does when the API is licensed: its services bound into the host's kernel, its header
 		/// binders, the controllers' routes with the API version constraint and the kernel as Web API's resolver.</summary>
-		private static HttpConfiguration LicensedConfiguration()
+		internal static HttpConfiguration LicensedConfiguration()
 		{
 			var kernel = new StandardKernel();
 			foreach (Type webApiConfig in new[] { typeof(Dorneno.Zgw.Zrc.Web.WebApiConfig), typeof(Dorneno.Zgw.Drc.Web.WebApiConfig), typeof(Dorneno.Zgw.Brc.Web.WebApiConfig) })
