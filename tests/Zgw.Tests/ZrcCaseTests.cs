@@ -167,5 +167,27 @@ namespace Zgw.Tests
 				Assert.Equal((string)created["url"], (string)listed["results"].Single()["url"]);
 			}
 		}
+
+		[Fact]
+		public async Task CasesAreListedAndAFilterThatMatchesNoneFindsNone()
+		{
+			// The cases book's profile maps the case's identification (its ZGW name) to its mark.
+			m_App.DataConn.SqlExec("UPDATE ITEM SET ITEMPROFILE_KEY2 = 'CASEDEF' WHERE ITEM_KEY = 'CASES'");
+			m_App.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, SHOW_IN_FORM, SHOW_IN_LIST, FIELDMAP) VALUES ('CASEDEFMARK', 'CASEDEF', 'MARK', 1, 1, 'identificatie')");
+			var cases = new[] { Guid.NewGuid(), Guid.NewGuid() };
+			for (int i = 0; i < cases.Length; i++)
+				m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, MARK) VALUES ('" + cases[i].ToString("N").ToUpperInvariant() + "', 'FOLDER', 'CASES', 'Z-" + i + "')");
+			using (var server = new System.Web.Http.HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				JToken all = await Send(client, Request(HttpMethod.Get, "zrcapi/v1/zaken"), HttpStatusCode.OK);
+				Assert.Equal(2, (int)all["count"]);
+				JToken one = await Send(client, Request(HttpMethod.Get, "zrcapi/v1/zaken?identificatie=Z-1"), HttpStatusCode.OK);
+				Assert.EndsWith(cases[1].ToString(), (string)one["results"].Single()["url"]);
+				JToken none = await Send(client, Request(HttpMethod.Get, "zrcapi/v1/zaken?identificatie=Z-9"), HttpStatusCode.OK);
+				Assert.Equal(0, (int)none["count"]);
+				Assert.Empty(none["results"]);
+			}
+		}
 	}
 }
