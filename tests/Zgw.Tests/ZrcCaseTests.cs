@@ -151,20 +151,27 @@ namespace Zgw.Tests
 		}
 
 		[Fact]
-		public async Task ACaseIsCreatedUnderItsCaseTypeAndReadBack()
+		public async Task ACaseIsCreatedUnderItsCaseTypeAndListedByIt()
 		{
 			string caseType = AddCaseType("PERMITS");
 			using (var server = new System.Web.Http.HttpServer(WebPartsTests.LicensedConfiguration()))
 			using (var client = new HttpClient(server))
 			{
 				JToken created = await Send(client, Request(HttpMethod.Post, "zrcapi/v1/zaken",
-					"{\"zaaktype\":\"" + caseType + "\",\"bronorganisatie\":\"\",\"startdatum\":\"2026-12-01\"}"), HttpStatusCode.Created);
+					"{\"zaaktype\":\"" + caseType + "\"}"), HttpStatusCode.Created);
 				Guid caseId = (Guid)created["uuid"];
 				Assert.Equal("PERMITS", Scalar("SELECT IT_PARENT_KEY FROM ITEM WHERE ITEM_KEY = '" + caseId.ToString("N").ToUpperInvariant() + "'"));
 
 				// Listed by its case type: the case type's book holds it.
 				JToken listed = await Send(client, Request(HttpMethod.Get, "zrcapi/v1/zaken?zaaktype=" + Uri.EscapeDataString(caseType)), HttpStatusCode.OK);
 				Assert.Equal((string)created["url"], (string)listed["results"].Single()["url"]);
+
+				// A case type that the catalogue does not know is refused.
+				JToken refused = await Send(client, Request(HttpMethod.Post, "zrcapi/v1/zaken",
+					"{\"zaaktype\":\"" + OutsideUrl + "ztcapi/v1.0/zaaktypen/" + Guid.NewGuid() + "\"}"), HttpStatusCode.BadRequest);
+				JToken invalid = refused["invalidParams"].Single();
+				Assert.Equal("zaaktype", (string)invalid["name"]);
+				Assert.Equal("invalid-resource", (string)invalid["code"]);
 			}
 		}
 
