@@ -327,13 +327,13 @@ namespace Dorneno.Integrations.StUFZKN.Common
             }
         }
 
-        public static string GetStatusTimeStamp(string externalId, IDBUtility sqlUtility, bool ignoreDBStatus = false)
+        public static string GetStatusTimeStamp(string externalId, IDBUtility sqlUtility, bool incrementTimestamp = false)
         {
             logger.Debug("Getting status timestamp.");
 
             string statusTimestamp = string.Empty;
 
-            if (!ignoreDBStatus)
+            if (!incrementTimestamp)
             {
                 statusTimestamp = sqlUtility.GetCaseStatusTimestamp(externalId);
             }

@@ -31,15 +31,15 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             kennisgeving.verwerkingssoortSpecified = true;
             SetFileProperties(kennisgeving, documentDto, fileDto, vendor, includeFileDetails);
             logger.Debug("Assigining case details...");
-            // The case relation reuses Item0 only when the document itself is Item0; every other
-            // processing kind marks the case as Item4.
-            var caseVerwerkingssoort = verwerkingssoort == Verwerkingssoort.Item0 ? Verwerkingssoort.Item0 : Verwerkingssoort.Item4;
+            // The case relation reuses T only when the document itself is T; every other
+            // processing kind marks the case as I.
+            var caseVerwerkingssoort = verwerkingssoort == Verwerkingssoort.T ? Verwerkingssoort.T : Verwerkingssoort.I;
             EDCZAKbasis caseDetails = GetCaseDetails(documentDto, caseVerwerkingssoort, vendor.UseMarkAsCaseId);
             logger.Debug("Assigining CaseType...");
             caseDetails.gerelateerde.isVan = new ZAKZKTbasis[1];
             // LinkedCase must not be null here or in GetCaseDetails; the case type is always sent
-            // as Item4.
-            caseDetails.gerelateerde.isVan[0] = CaseConverter.CreateZAKZKTbasis(documentDto.LinkedCase.CaseType, Verwerkingssoort.Item4);
+            // as I.
+            caseDetails.gerelateerde.isVan[0] = CaseConverter.CreateZAKZKTbasis(documentDto.LinkedCase.CaseType, Verwerkingssoort.I);
             kennisgeving.isRelevantVoor = new EDCZAKbasis[1];
             kennisgeving.isRelevantVoor[0] = caseDetails;
 
@@ -113,7 +113,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
         }
 
         /// <summary>
-        /// Builds the case relation for a document; the related case itself is always marked Item4.
+        /// Builds the case relation for a document; the related case itself is always marked I.
         /// </summary>
         protected EDCZAKbasis GetCaseDetails(DocumentDto documentDto, Verwerkingssoort verwerkingssoort, bool useMarkAsCaseId)
         {
@@ -122,7 +122,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             caseDetails.verwerkingssoortSpecified = true;
 
             caseDetails.gerelateerde = new ZAKbasis();
-            caseDetails.gerelateerde.verwerkingssoort = Verwerkingssoort.Item4;
+            caseDetails.gerelateerde.verwerkingssoort = Verwerkingssoort.I;
             caseDetails.gerelateerde.verwerkingssoortSpecified = true;
 
             logger.DebugFormat("Case UseMarkAsCaseId={0}", useMarkAsCaseId);
@@ -159,10 +159,10 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             }
 
             kennisgeving.isRelevantVoor = new EDCZAKbasis[1];
-            kennisgeving.isRelevantVoor[0] = GetCaseDetails(documentDto, Verwerkingssoort.Item1, vendor.UseMarkAsCaseId);
+            kennisgeving.isRelevantVoor[0] = GetCaseDetails(documentDto, Verwerkingssoort.W, vendor.UseMarkAsCaseId);
             logger.Debug("Assigining CaseType...");
             kennisgeving.isRelevantVoor[0].gerelateerde.isVan = new ZAKZKTbasis[1];
-            kennisgeving.isRelevantVoor[0].gerelateerde.isVan[0] = CaseConverter.CreateZAKZKTbasis(documentDto.LinkedCase.CaseType, Verwerkingssoort.Item4);
+            kennisgeving.isRelevantVoor[0].gerelateerde.isVan[0] = CaseConverter.CreateZAKZKTbasis(documentDto.LinkedCase.CaseType, Verwerkingssoort.I);
 
             // Unlike SetFileProperties, vendor is not null-checked here, and the extra elements
             // are replaced rather than appended.
@@ -176,8 +176,8 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
                 };
             }
 
-            // The document itself is marked Item2 while its case relation uses Item1.
-            kennisgeving.verwerkingssoort = Verwerkingssoort.Item2;
+            // The document itself is marked V while its case relation uses W.
+            kennisgeving.verwerkingssoort = Verwerkingssoort.V;
             kennisgeving.verwerkingssoortSpecified = true;
             return kennisgeving;
         }

@@ -1,4 +1,5 @@
 using System.ServiceModel;
+using Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync;
 
 namespace Dorneno.Integrations.StUFZKN.StUF0310
 {
@@ -10,7 +11,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
         /// rather than the zkn namespace.
         /// </summary>
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/zakLk02", ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
-        [FaultContract(typeof(Fo02ResponseWrapper), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "FaultResponse", Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.ZKN.v0310.FaultResponseWrapper), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "FaultResponse", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         ZAKLk02ResponseWrapper zakLk02(ZAKLk02RequestWrapper zakLk02);
 
@@ -19,7 +20,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
         /// cover both operations alike.
         /// </summary>
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/edcLk02", ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
-        [FaultContract(typeof(Fo02ResponseWrapper), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "FaultResponse", Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.ZKN.v0310.FaultResponseWrapper), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "FaultResponse", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         EDCLk02ResponseWrapper edcLk02(EDCLk02RequestWrapper edcLk02);
     }

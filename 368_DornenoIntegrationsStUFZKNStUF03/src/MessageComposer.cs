@@ -38,14 +38,14 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             // Exactly one kennisgeving object for a create, with verwerkingssoort T.
             caseLk02.@object[0] = GetCase<ZAKLk02>(Case, NewCase.Vendor.UseMarkAsCaseId, Verwerkingssoort.T);
 
-            CaseConverter.SetCaseHandler(caseLk02.@object[0], Case, Verwerkingssoort.T);
-            CaseConverter.SetCaseResponsiblePerson(caseLk02.@object[0], Case, Verwerkingssoort.T);
+            CaseConverter.SetCaseHandler<BaseStUF>(caseLk02.@object[0], Case, Verwerkingssoort.T);
+            CaseConverter.SetCaseResponsiblePerson<BaseStUF>(caseLk02.@object[0], Case, Verwerkingssoort.T);
 
             // A new case always asks for an incremented status timestamp, so its status does not
             // reuse a time already stored for this ExternalId.
             var timestampToIncrease = CommonUtility.GetStatusTimeStamp(Case.ExternalId, SQLUtility, incrementTimestamp: true);
 
-            CaseConverter.SetStatus(caseLk02.@object[0], Case, Verwerkingssoort.T, incrementTimestamp: true, timestampToIncrease);
+            CaseConverter.SetStatus(caseLk02.@object[0], Case, Verwerkingssoort.T, isStatusChanged: true, timestampToIncrease);
 
 
             logger.Debug("NewCase: End");
@@ -123,7 +123,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
 
             caseLk02.@object[1] = GetCase<ZAKLk02>(Case, NewCase.Vendor.UseMarkAsCaseId, Verwerkingssoort.W);
             var timestampToIncrease2 = CommonUtility.GetStatusTimeStamp(Case.ExternalId, SQLUtility, incrementTimestamp: IsStatusChanged);
-            CaseConverter.SetStatus(caseLk02.@object[1], Case, Verwerkingssoort.T, incrementTimestamp: IsStatusChanged, timestampToIncrease2);
+            CaseConverter.SetStatus(caseLk02.@object[1], Case, Verwerkingssoort.T, isStatusChanged: IsStatusChanged, timestampToIncrease2);
             caseLk02.@object[1].tijdvakGeldigheid = GetTijdvakGeldigheid(false);
             // Only the new state gets a registration time.
             caseLk02.@object[1].tijdstipRegistratie = GetTijdstipe();

@@ -36,11 +36,11 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
             caseLk01.@object = new ZAKkennisgeving[1];
 
             caseLk01.@object[0] = GetCase<ZAKLk01>(Case, NewCase.Vendor.UseMarkAsCaseId, Verwerkingssoort.T);
-            CaseConverter.SetCaseHandler(caseLk01.@object[0], Case, Verwerkingssoort.T);
-            CaseConverter.SetCaseResponsiblePerson(caseLk01.@object[0], Case, Verwerkingssoort.T);
+            CaseConverter.SetCaseHandler<BaseStUF>(caseLk01.@object[0], Case, Verwerkingssoort.T);
+            CaseConverter.SetCaseResponsiblePerson<BaseStUF>(caseLk01.@object[0], Case, Verwerkingssoort.T);
             // A create always increments the status timestamp for this ExternalId.
             var timestampToIncrease = CommonUtility.GetStatusTimeStamp(Case.ExternalId, SQLUtility, incrementTimestamp: true);
-            CaseConverter.SetStatus(caseLk01.@object[0], Case, Verwerkingssoort.T, incrementTimestamp: true , timestampToIncrease);
+            CaseConverter.SetStatus(caseLk01.@object[0], Case, Verwerkingssoort.T, isStatusChanged: true , timestampToIncrease);
 
             logger.Debug("NewCase: End");
             return caseLk01;
@@ -112,7 +112,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
 
             caseLk01.@object[1] = GetCase<ZAKLk01>(Case, NewCase.Vendor.UseMarkAsCaseId, Verwerkingssoort.W);
             var timestampToIncrease2 = CommonUtility.GetStatusTimeStamp(Case.ExternalId, SQLUtility, incrementTimestamp: IsStatusChanged);
-            CaseConverter.SetStatus(caseLk01.@object[1], Case, Verwerkingssoort.T, incrementTimestamp: IsStatusChanged, timestampToIncrease2);
+            CaseConverter.SetStatus(caseLk01.@object[1], Case, Verwerkingssoort.T, isStatusChanged: IsStatusChanged, timestampToIncrease2);
             caseLk01.@object[1].tijdvakGeldigheid = GetTijdvakGeldigheid(false);
             caseLk01.@object[1].tijdstipRegistratie = GetTijdstipe();
 

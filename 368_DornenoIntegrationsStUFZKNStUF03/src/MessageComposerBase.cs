@@ -2,7 +2,7 @@ using log4net;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
-using Dorneno.Integrations.StUFZKN.Repository;
+using DI.StUFZKN.Repository;
 using Dorneno.Integrations.StUFZKN.Messages;
 using Dorneno.Integrations.StUFZKN.Common;
 using Dorneno.Integrations.StUF.ZKN.v0310;

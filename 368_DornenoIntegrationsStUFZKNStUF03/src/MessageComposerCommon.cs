@@ -1,5 +1,5 @@
-using Dorneno.Integrations.StUFZKN.Messages.Messages;
-using Dorneno.Integrations.StUFZKN.Repository;
+using Dorneno.Integrations.StUFZKN.Messages;
+using DI.StUFZKN.Repository;
 using System;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.Connect.Dtos;

@@ -594,7 +594,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
                 WebUtil.GetWebResponseContent(ex.Response);
                 //Bypass Request and keep going on
                 string responseStr = WebUtil.GetWebResponseContent(ex.Response);
-                WriteLog(uniqueSessionId, responseStr, Log.MessageType.FaultResponse);
+                WriteLog(uniqueSessionId, responseStr, Log.MessageType.Fault);
 
                 cKResponse = PrepareResponseMessage(false, "Unknown Error Occurred");
             }

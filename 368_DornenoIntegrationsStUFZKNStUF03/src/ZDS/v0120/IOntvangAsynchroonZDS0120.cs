@@ -10,8 +10,8 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310.ZDS.v0120
     {
         /// <remarks/>
         [OperationContract(Action = "http://www.stufstandaarden.nl/koppelvlak/zds0120/overdragenZaak_Di01", ReplyAction = "*")]
-        [FaultContract(typeof(Fo03ResponseWrapper), Action = "http://www.stufstandaarden.nl/koppelvlak/zds0120/overdragenZaak_Di01", Name = "Fo03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.ZKN.v0310.FaultResponseWrapper), Action = "http://www.stufstandaarden.nl/koppelvlak/zds0120/overdragenZaak_Di01", Name = "Fo03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
-        Bv03Response overdragenZaak_Di01(overdragenZaak_Di01Request request);
+        Dorneno.Integrations.StUF.ZKN.v0310.Bv03Response overdragenZaak_Di01(overdragenZaak_Di01Request request);
     }
 }

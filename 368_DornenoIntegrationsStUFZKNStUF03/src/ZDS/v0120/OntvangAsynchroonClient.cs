@@ -10,12 +10,12 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310.ZDS.v0120
     /// </summary>
     [DebuggerStepThrough]
     [GeneratedCode("System.ServiceModel", "4.0.0.0")]
-    public class OntvangAsynchroonClient : ClientBase<IOntvangAsynchroon>, IOntvangAsynchroon
+    public class OntvangAsynchroonZDS0120Client : ClientBase<IOntvangAsynchroonZDS0120>, IOntvangAsynchroonZDS0120
     {
         /// <summary>
         /// Client van de ZDS service
         /// </summary>
-        public OntvangAsynchroonClient()
+        public OntvangAsynchroonZDS0120Client()
         {
         }
 
@@ -23,7 +23,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310.ZDS.v0120
         /// Client van de ZDS service
         /// </summary>
         /// <param name="endpointConfigurationName"></param>
-        public OntvangAsynchroonClient(string endpointConfigurationName) : base(endpointConfigurationName)
+        public OntvangAsynchroonZDS0120Client(string endpointConfigurationName) : base(endpointConfigurationName)
         {
         }
 
@@ -32,7 +32,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310.ZDS.v0120
         /// </summary>
         /// <param name="endpointConfigurationName"></param>
         /// <param name="remoteAddress"></param>
-        public OntvangAsynchroonClient(string endpointConfigurationName, string remoteAddress) : base(endpointConfigurationName, remoteAddress)
+        public OntvangAsynchroonZDS0120Client(string endpointConfigurationName, string remoteAddress) : base(endpointConfigurationName, remoteAddress)
         {
         }
 
@@ -41,7 +41,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310.ZDS.v0120
         /// </summary>
         /// <param name="endpointConfigurationName"></param>
         /// <param name="remoteAddress"></param>
-        public OntvangAsynchroonClient(string endpointConfigurationName, EndpointAddress remoteAddress) : base(endpointConfigurationName, remoteAddress)
+        public OntvangAsynchroonZDS0120Client(string endpointConfigurationName, EndpointAddress remoteAddress) : base(endpointConfigurationName, remoteAddress)
         {
         }
 
@@ -50,11 +50,11 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310.ZDS.v0120
         /// </summary>
         /// <param name="binding"></param>
         /// <param name="remoteAddress"></param> 
-        public OntvangAsynchroonClient(System.ServiceModel.Channels.Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress)
+        public OntvangAsynchroonZDS0120Client(System.ServiceModel.Channels.Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress)
         {
         }
 
-        public Bv03Response overdragenZaak_Di01(overdragenZaak_Di01Request request)
+        public Dorneno.Integrations.StUF.ZKN.v0310.Bv03Response overdragenZaak_Di01(overdragenZaak_Di01Request request)
         {
             return this.Channel.overdragenZaak_Di01(request);
         }
@@ -63,7 +63,7 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310.ZDS.v0120
         {
             overdragenZaak_Di01Request inValue = new overdragenZaak_Di01Request();
             inValue.overdragenZaak_Di01 = di01_overdragenZaak;
-            return ((IOntvangAsynchroon)(this)).overdragenZaak_Di01(inValue).Bv03Bericht;
+            return ((IOntvangAsynchroonZDS0120)(this)).overdragenZaak_Di01(inValue).Bv03Bericht;
         }
     }
 }
