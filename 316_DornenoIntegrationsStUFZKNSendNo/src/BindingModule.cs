@@ -1,4 +1,3 @@
-using Dorneno.Integrations.Messaging.Core;
 using Dorneno.Integrations.StUFZKN.Common.db;
 using Dorneno.Integrations.StUFZKN.Messages;
 using Ninject.Modules;

@@ -11,6 +11,8 @@ using Dorneno.Integrations.Base.Messages;
 using Dorneno.Integrations.StUFZKN.StUF0310;
 using Dorneno.Integrations.Configuration;
 
+using SendCaseNotificationTypeDto = Dorneno.Integrations.Base.Dtos.SendCaseNotificationTypeDto;
+
 namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
 {
     /// <summary>

@@ -12,6 +12,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using Dorneno.Integrations.Configuration;
 
+using SendCaseNotificationTypeDto = Dorneno.Integrations.Base.Dtos.SendCaseNotificationTypeDto;
+
 namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
 {
     /// <summary>
@@ -100,20 +102,20 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                         // File link, file property and file parent changes are looked up by
                         // FileExternalId. Any ChangeType not listed here falls through to the
                         // DocumentExternalId lookup in the last branch.
-                        if (RequestMessage.ChangeType == Common.SendCaseNotificationTypeDto.FileLinked ||
-                            RequestMessage.ChangeType == Common.SendCaseNotificationTypeDto.FilePropertiesUpdated ||
-                            RequestMessage.ChangeType == Common.SendCaseNotificationTypeDto.FileParentChanged)
+                        if (RequestMessage.ChangeType == SendCaseNotificationTypeDto.FileLinked ||
+                            RequestMessage.ChangeType == SendCaseNotificationTypeDto.FilePropertiesUpdated ||
+                            RequestMessage.ChangeType == SendCaseNotificationTypeDto.FileParentChanged)
                         {
                             SendDoumentNotification("FileExternalId", RequestMessage.NewDocument.UniqueId);
                         }
-                        else if (RequestMessage.ChangeType == Common.SendCaseNotificationTypeDto.Deleted)
+                        else if (RequestMessage.ChangeType == SendCaseNotificationTypeDto.Deleted)
                         {
                             // A deleted document is announced straight from the message, with no
                             // repository lookup.
                             GetDocumentRequestTransmitor(RequestMessage.NewDocument).SendDeleteNotificationForMessageDestribution();
 
                         }
-                        else if (RequestMessage.ChangeType == Common.SendCaseNotificationTypeDto.FileUnlinked)
+                        else if (RequestMessage.ChangeType == SendCaseNotificationTypeDto.FileUnlinked)
                         {
                             SendFileDeleteNotification(RequestMessage.NewDocument);
                         }
@@ -173,7 +175,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                     DocumentDto clonenewDocumentDto = newDocumentDto;
                     DocumentDto oldDocumentDto = null;
                     //Old Case required in case of property changed event.
-                    if (RequestMessage.ChangeType == Common.SendCaseNotificationTypeDto.PropertiesUpdated && RequestMessage.OldDocument != null)
+                    if (RequestMessage.ChangeType == SendCaseNotificationTypeDto.PropertiesUpdated && RequestMessage.OldDocument != null)
                     {
                         logger.DebugFormat("Mapping old case details...");
                         oldDocumentDto = RequestMessage.OldDocument;
@@ -182,8 +184,8 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                         oldDocumentDto.LinkedCase = clonenewDocumentDto.LinkedCase;
                     }
 
-                    if (RequestMessage.ChangeType == Common.SendCaseNotificationTypeDto.FilePropertiesUpdated ||
-                        RequestMessage.ChangeType == Common.SendCaseNotificationTypeDto.FileParentChanged)
+                    if (RequestMessage.ChangeType == SendCaseNotificationTypeDto.FilePropertiesUpdated ||
+                        RequestMessage.ChangeType == SendCaseNotificationTypeDto.FileParentChanged)
                     {
                         logger.DebugFormat("Data.SendDocumentNotificationType is: {0}", RequestMessage.ChangeType);
                         // For file changes, old and new refer to the same object, so the

@@ -16,6 +16,8 @@ using System.Text.RegularExpressions;
 using Dorneno.Integrations.Apm;
 using Dorneno.Integrations.StUFZKN.Messages.StUFZKN0310;
 
+using SendCaseNotificationTypeDto = Dorneno.Integrations.Base.Dtos.SendCaseNotificationTypeDto;
+
 namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
 {
     /// <summary>

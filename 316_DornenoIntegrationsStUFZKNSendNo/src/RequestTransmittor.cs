@@ -1,6 +1,6 @@
 using log4net;
 using Dorneno.Integrations.StUFZKN.Common;
-using Dorneno.Integrations.StUFZKN.Repository;
+using DI.StUFZKN.Repository;
 using System;
 using System.Linq;
 using Dorneno.Integrations.Base.Dtos;
@@ -8,11 +8,12 @@ using Dorneno.Integrations.StUFZKN.Messages;
 using Dorneno.Integrations.StUFZKN.StUF0310;
 using log4net.Util;
 using Dorneno.Integrations.StUFZKN.Common.BusinessExceptions;
-using Dorneno.Integrations.StUFZKN.StUF0310.Factory;
 using Dorneno.Integrations.StUFZKN.Common.db;
 using Dorneno.Integrations.Configuration;
 using System.Collections.Generic;
 using Dorneno.Integrations.StUFZKN.Messages.StUFZKN0310;
+
+using SendCaseNotificationTypeDto = Dorneno.Integrations.Base.Dtos.SendCaseNotificationTypeDto;
 
 namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
 {

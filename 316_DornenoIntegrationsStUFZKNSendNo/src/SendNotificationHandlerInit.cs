@@ -1,7 +1,6 @@
 using Dorneno.Integrations.Base.Messages;
 using Dorneno.Integrations.Common;
 using Dorneno.Integrations.Common.Caching;
-using Dorneno.Integrations.Common.Exceptions;
 using Dorneno.Integrations.Configuration;
 using Dorneno.Integrations.StUFZKN.Common;
 using Dorneno.Integrations.StUFZKN.Common.db;
@@ -14,6 +13,8 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Timers;
+
+using SendCaseNotificationTypeDto = Dorneno.Integrations.Base.Dtos.SendCaseNotificationTypeDto;
 
 namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
 {
@@ -158,20 +159,20 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
 
                 if (string.Compare(itemType, "FILE", StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    if (message.ChangeType == Common.SendCaseNotificationTypeDto.FilePropertiesUpdated)
+                    if (message.ChangeType == SendCaseNotificationTypeDto.FilePropertiesUpdated)
                     {
                         // The stored pending event is read before it is overwritten below. The
                         // empty change type matches the key that SetEventDetails uses for document
                         // events.
                         Event eventDetails = DbUtility.GetEventDetails(message.NewDocument.UniqueId, itemType, "");
-                        if (eventDetails != null && Enum.TryParse(eventDetails.EventType, out Common.SendCaseNotificationTypeDto eventType))
+                        if (eventDetails != null && Enum.TryParse(eventDetails.EventType, out SendCaseNotificationTypeDto eventType))
                         {
-                            if (eventType == Common.SendCaseNotificationTypeDto.FileParentChanged)
+                            if (eventType == SendCaseNotificationTypeDto.FileParentChanged)
                             {
                                 // A parent change already waiting for this file is not lost when a
                                 // later property update arrives. The stronger type is kept, so a
                                 // burst still ends as FileParentChanged.
-                                message.ChangeType = Common.SendCaseNotificationTypeDto.FileParentChanged;
+                                message.ChangeType = SendCaseNotificationTypeDto.FileParentChanged;
                             }
                         }
                     }
