@@ -9,15 +9,17 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationService
     using log4net;
     using Dorneno.Integrations.Messaging;
     using Common;
+    using SendCaseNotificationTypeDto = Base.Dtos.SendCaseNotificationTypeDto;
     using Messages;
     using System;
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
-    using Connect.Entities;
+    using global::VelviVia.Entities;
+    using VelviVia = global::VelviVia;
     using VelviVia;
     using Apm;
-    using Connect.Events.Interface;
+    using global::VelviVia.Events.Interface;
     using Identification;
     using Configuration;
 
@@ -394,7 +396,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationService
             // Assign the change type
             if (String.Compare(itemEventData.EventType, "New", StringComparison.OrdinalIgnoreCase) == 0)
             {
-                caseChanged.ChangeType = SendCaseNotificationTypeDto.Create;
+                caseChanged.ChangeType = SendCaseNotificationTypeDto.New;
             }
 
             else if (String.Compare(itemEventData.EventType, "Update", StringComparison.OrdinalIgnoreCase) == 0)
@@ -1032,7 +1034,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationService
             // Assign the change type
             if (String.Compare(itemEventData.EventType, "New", StringComparison.OrdinalIgnoreCase) == 0)
             {
-                documentChanged.ChangeType = SendCaseNotificationTypeDto.Create;
+                documentChanged.ChangeType = SendCaseNotificationTypeDto.New;
 
             }
 
@@ -1094,33 +1096,33 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationService
 
             if (String.Compare(itemEventData.EventType, "New", StringComparison.OrdinalIgnoreCase) == 0)
             {
-                documentChanged.ChangeType = SendCaseNotificationTypeDto.DocumentCreated;
+                documentChanged.ChangeType = SendCaseNotificationTypeDto.NewFile;
 
             }
 
             else if (String.Compare(itemEventData.EventType, "Update", StringComparison.OrdinalIgnoreCase) == 0)
             {
-                documentChanged.ChangeType = SendCaseNotificationTypeDto.DocumentUpdated;
+                documentChanged.ChangeType = SendCaseNotificationTypeDto.ChangedFile;
                 // Update, Upload and Link set OldDocument to the same DTO as NewDocument, so old
                 // and new are identical for file events.
                 documentChanged.OldDocument = newDocumentDto;
             }
             else if (String.Compare(itemEventData.EventType, "Upload", StringComparison.OrdinalIgnoreCase) == 0)
             {
-                documentChanged.ChangeType = SendCaseNotificationTypeDto.FileUpLoaded;
+                documentChanged.ChangeType = SendCaseNotificationTypeDto.ChangedFileContent;
                 documentChanged.OldDocument = newDocumentDto;
             }
 
             else if (String.Compare(itemEventData.EventType, "Delete", StringComparison.OrdinalIgnoreCase) == 0)
             {
 
-                documentChanged.ChangeType = SendCaseNotificationTypeDto.DocumentDeleted;
+                documentChanged.ChangeType = SendCaseNotificationTypeDto.DeleteFile;
 
             }
             else if ((string.Compare(itemEventData.EventType, "Link", StringComparison.OrdinalIgnoreCase) == 0))
             {
 
-                documentChanged.ChangeType = SendCaseNotificationTypeDto.DocumentUpdated;
+                documentChanged.ChangeType = SendCaseNotificationTypeDto.ChangedFile;
                 documentChanged.OldDocument = newDocumentDto;
             }
 

@@ -160,11 +160,11 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationService
                 case "CASE":
                     // Cases are looked up within the entity's collection and files by item key
                     // only, so the collection identifier is ignored for files.
-                    result = EntityService.GetCaseFromCollection(itemKey: itemKey, collectionIdentifier: collectionIdentifier);
+                    result = EntityService.GetCaseFromCollection(itemKey, collectionIdentifier);
                     break;
 
                 case "FILE":
-                    result = EntityService.GetFile(itemKey: itemKey);
+                    result = EntityService.GetFile(itemKey);
                     break;
 
                 default:

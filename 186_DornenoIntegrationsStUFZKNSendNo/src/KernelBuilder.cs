@@ -1,7 +1,6 @@
 using System.Data.Entity.Core.EntityClient;
 using System.Linq.Expressions;
 using System.ServiceModel;
-using Dorneno.Integrations.Base.Service.Security;
 using Dorneno.Integrations.DataLayer;
 using Dorneno.Integrations.Messaging;
 using Dorneno.Integrations.StUFZKN.Messaging;

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Integrations.StUFZKN.SendNotificationService.Global" Language="C#" %>
