@@ -22,11 +22,17 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
         V,
     }
 
+    [XmlInclude(typeof(ParametersLk01))]
+    [XmlInclude(typeof(ParametersLk02))]
     public partial class ParametersKennisgeving {
         public IndicatorOvername indicatorOvername { get; set; }
 
         [XmlIgnore]
         public bool indicatorOvernameSpecified { get; set; }
+    }
+
+    [XmlInclude(typeof(ZAKStuurgegevensLk02))]
+    public partial class Stuurgegevens {
     }
 
     public partial class ZAKkennisgeving {

@@ -200,9 +200,11 @@ namespace StUFZKN.Register
                 : children.Any(e => Has(e, path, index + 1, value));
         }
 
+        /// <summary>The acknowledgement's element takes the namespace the notification's element came in (Mono's WCF writes and reads it without one).</summary>
         private static XElement Bv03(XElement message)
         {
-            return new XElement(StUF + "Bv03Bericht", Stuurgegevens(message, "Bv03", StUF + "stuurgegevens"));
+            var ns = message.Name.Namespace == XNamespace.None ? XNamespace.None : StUF;
+            return new XElement(ns + "Bv03Bericht", Stuurgegevens(message, "Bv03", StUF + "stuurgegevens"));
         }
 
         private static XElement Fault(string code, string text)
