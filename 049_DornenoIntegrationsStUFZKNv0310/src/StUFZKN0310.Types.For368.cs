@@ -35,7 +35,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
     public partial class Stuurgegevens {
     }
 
-    public partial class ZAKkennisgeving {
+    public partial class ZAKbasis {
         [XmlElement(Namespace="http://www.egem.nl/StUF/StUF0301")]
         public TijdvakGeldigheid tijdvakGeldigheid { get; set; }
 
