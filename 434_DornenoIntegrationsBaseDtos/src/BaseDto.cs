@@ -42,6 +42,7 @@ namespace Dorneno.Integrations.Base.Dtos
         public string Audit { get; set; }
 
         [DataMember]
+        [System.Xml.Serialization.XmlIgnore]
         public Dictionary<string, string> ExtendedProperties { get; set; }
     }
 }

@@ -20,12 +20,13 @@ namespace Integrations.StUFZKN.Tests
     /// case system through the StUF-ZKN 0310 sender (368): the case system's stand-in keeps the
     /// zakLk01 it is sent.
     /// </summary>
+    [Collection("StUF-ZKN programs")]
     public class SendNotificationTests
     {
         [Fact]
         public void ACaseNotificationIsSentOnToTheCaseSystem()
         {
-            var port = int.Parse(Environment.GetEnvironmentVariable("STUFZKN_SEND_TEST_PORT") ?? "44340");
+            var port = int.Parse(Environment.GetEnvironmentVariable("STUFZKN_SEND_CASE_TEST_PORT") ?? "44342");
             // The program's integration database (SQLite): the composers open it for the case status times.
             var database = Path.Combine(Path.GetTempPath(), "stufzkn-send-" + Guid.NewGuid().ToString("N") + ".s3db");
             File.WriteAllBytes(database, new byte[0]);
