@@ -5,13 +5,15 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
-using Dorneno.Integrations.Base.Dtos;
-using Dorneno.Integrations.StUFZKN.Messages;
-using Newtonsoft.Json;
-using Rebus.Activation;
-using Rebus.Config;
-using Rebus.Serialization.Json;
+using System.Collections.Generic;
+using System.ServiceModel;
 using StUFZKN.Register;
+using Case = VelviVia.Entities.Case;
+using CaseType = VelviVia.Entities.CaseType;
+using ExtendedPropertyValue = VelviVia.Entities.ExtendedPropertyValue;
+using ExtendedPropertyStringValue = VelviVia.Entities.ExtendedPropertyStringValue;
+using VelviVia.Events.Interface;
+using Task = System.Threading.Tasks.Task;
 using Xunit;
 
 namespace Integrations.StUFZKN.Tests
@@ -26,12 +28,14 @@ namespace Integrations.StUFZKN.Tests
         public const string Queue = "Dorneno.Integrations.StUFZKN.SendNotificationHandlerQueue";
         public const string InstanceId = "7A2D3B5F-1C8E-4D66-8E4F-31B1D1FFEE31";
         readonly Process _program;
+        Process _service;
         readonly CloudConfigurationService.ConfigurationService _configuration;
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "stufzkn-send-" + Guid.NewGuid().ToString("N"));
         public string Queues => Path.Combine(Root, "queues");
         public ZknRegister CaseSystem { get; }
         public string Database { get; }
+        public string EventHandlerUrl { get; private set; }
 
         public SendNotificationHandlerProgram()
         {
@@ -83,6 +87,58 @@ namespace Integrations.StUFZKN.Tests
             {
                 System.Threading.Thread.Sleep(200);
             }
+            Serve(prefix, settings);
+        }
+
+        /// <summary>Serves the send notification service (186), which Connect calls with its item events, from its own product folder.</summary>
+        void Serve(string configPrefix, string settings)
+        {
+            var part = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "186_DornenoIntegrationsStUFZKNSendNo"));
+            var product = Path.Combine(Root, "SendNotificationService");
+            Directory.CreateDirectory(Path.Combine(product, "bin"));
+            foreach (var file in new[] { "Web.config", "Global.asax", "EventHandler.svc" })
+            {
+                File.Copy(Path.Combine(part, file), Path.Combine(product, file));
+            }
+            foreach (var file in Directory.GetFiles(Path.Combine(part, "bin")))
+            {
+                File.Copy(file, Path.Combine(product, "bin", Path.GetFileName(file)));
+            }
+            var config = Path.Combine(product, "Web.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9185/config/", configPrefix));
+            File.WriteAllText(Path.Combine(product, "SendNotificationService_Settings.xml"), settings);
+            File.WriteAllText(Path.Combine(product, "SendNotificationService.ixml"), "<Product><Version>1.0.0</Version></Product>");
+
+            var port = Environment.GetEnvironmentVariable("STUFZKN_SEND_SERVICE_TEST_PORT") ?? "44343";
+            EventHandlerUrl = "http://127.0.0.1:" + port + "/EventHandler.svc";
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xsp4Host.exe") + "\" --root \"" + product + "\" --port " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = product,
+            };
+            start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = Queues;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            _service = Process.Start(start);
+            _service.OutputDataReceived += (s, e) => { };
+            _service.BeginOutputReadLine();
+            var waited = Stopwatch.StartNew();
+            while (waited.Elapsed < TimeSpan.FromSeconds(60) && !_service.HasExited)
+            {
+                try
+                {
+                    using (var client = new System.Net.WebClient())
+                    {
+                        client.DownloadString(EventHandlerUrl);
+                    }
+                    return;
+                }
+                catch (System.Net.WebException)
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
         }
 
         public void Execute(string sql)
@@ -97,6 +153,11 @@ namespace Integrations.StUFZKN.Tests
 
         public void Dispose()
         {
+            if (_service != null && !_service.HasExited)
+            {
+                _service.Kill();
+                _service.WaitForExit(10000);
+            }
             if (!_program.HasExited)
             {
                 _program.Kill();
@@ -119,27 +180,28 @@ namespace Integrations.StUFZKN.Tests
         }
 
         /// <summary>
-        /// A case deletion reaches the case system that was sent the case before: the handler waits its
-        /// interval, takes the stored event and sends a zakLk01 with the case marked for deletion.
+        /// Connect reports a case's deletion to the send notification service (186), which hands it to the
+        /// handler (316); the case system that was sent the case before gets a zakLk01 marking it for deletion.
         /// </summary>
         [Fact]
-        public async Task ACaseDeletionIsSentOnToTheCaseSystem()
+        public async Task ACaseNotificationIsSentOnToTheCaseSystem()
         {
             // The case system was sent this case before (the handler sends a deletion only then).
             _program.Execute("insert into CaseStatus (SystemId, CaseId, InstanceId) values ('ZSA', 'ZK2026-000077', '" + SendNotificationHandlerProgram.InstanceId + "')");
-            var deletion = new SendCaseNotificationRequest
+            var deleted = new Case
             {
-                CorrelationId = Guid.NewGuid().ToString(),
-                ChangeType = SendCaseNotificationTypeDto.Delete,
-                NewCase = new CaseDto
+                Identifier = "ZK2026-000077", ExternalId = "ZK2026-000077", CaseNumber = "77", DornenoUniqueID = "77",
+                Description = "Melding geluidsoverlast", DateCreated = new DateTime(2026, 12, 1),
+                CaseType = new CaseType
                 {
-                    Number = "77", ExternalId = "ZK2026-000077", UniqueId = "ZK2026-000077", ItemKey = "77",
-                    Description = "Melding geluidsoverlast",
-                    CaseType = new CaseTypeDto { Code = "MG", Description = "Melding", Subscribers = "ZSA" }
+                    Identifier = "MG", Description = "Melding",
+                    ExtendedProperties = new List<ExtendedPropertyValue> { new ExtendedPropertyStringValue { Name = "Subscribers", Value = "ZSA" } }
                 }
             };
 
-            await Send(deletion);
+            var factory = new ChannelFactory<IEventHandler>(new BasicHttpBinding(), new EndpointAddress(_program.EventHandlerUrl));
+            Assert.True(factory.CreateChannel().HandleEvent(new ItemEventData { EventType = "Delete", Entity = deleted }));
+            factory.Close();
 
             XElement kept = null;
             var waited = Stopwatch.StartNew();
@@ -150,28 +212,6 @@ namespace Integrations.StUFZKN.Tests
             }
             Assert.NotNull(kept);
             Assert.Equal("V", (string)kept.Attribute(ZknRegister.StUF + "verwerkingssoort"));
-        }
-
-        // Sends as the send notification service (186) does: JSON with type names, one way.
-        async Task Send(object message)
-        {
-            var previous = Environment.GetEnvironmentVariable("REBUS_MSMQ_FOLDER");
-            Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", _program.Queues);
-            try
-            {
-                using (var sender = new BuiltinHandlerActivator())
-                {
-                    Configure.With(sender)
-                        .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
-                        .Transport(t => t.UseMsmqAsOneWayClient())
-                        .Start();
-                    await sender.Bus.Advanced.Routing.Send(SendNotificationHandlerProgram.Queue, message);
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("REBUS_MSMQ_FOLDER", previous);
-            }
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Integrations.StUFZKN.Tests
     public class SendNotificationTests
     {
         [Fact]
-        public void ACaseNotificationIsSentOnToTheCaseSystem()
+        public void ANewCaseIsSentToItsCaseSystemAndMarkedAsSent()
         {
             var port = int.Parse(Environment.GetEnvironmentVariable("STUFZKN_SEND_CASE_TEST_PORT") ?? "44342");
             // The program's integration database (SQLite): the composers open it for the case status times.
