@@ -6,6 +6,21 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="ZAK-StuurgegevensLk02", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
     public partial class ZAKStuurgegevensLk02 : Stuurgegevens {
+        public ZAKStuurgegevensLk02() {
+            this.berichtcode = Berichtcode.Lk02;
+        }
+    }
+
+    public partial class ZAKStuurgegevensLk01 {
+        public ZAKStuurgegevensLk01() {
+            this.berichtcode = Berichtcode.Lk01;
+        }
+    }
+
+    public partial class EDCStuurgegevensLk01 {
+        public EDCStuurgegevensLk01() {
+            this.berichtcode = Berichtcode.Lk01;
+        }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]

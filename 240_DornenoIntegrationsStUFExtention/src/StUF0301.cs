@@ -392,6 +392,12 @@ namespace Dorneno.Integrations.StUF {
         /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("5")]
         Item5,
+        
+        /// <remarks/>
+        Lk01,
+        
+        /// <remarks/>
+        Lk02,
     }
     
     /// <remarks/>

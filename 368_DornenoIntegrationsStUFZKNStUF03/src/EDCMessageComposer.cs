@@ -35,9 +35,11 @@ namespace Dorneno.Integrations.StUFZKN.StUF0310
 
         private EDCLk02 Compose(DocumentRequest0310 request, Mutatiesoort mutatiesoort, params EDCkennisgeving[] objects)
         {
+            var stuurgegevens = GetStuurgegevens<Stuurgegevens>(request.NewDocument.LinkedCase?.OrganisationCode, request.SenderApplication, request.SenderOrganization, request.Vendor);
+            stuurgegevens.berichtcode = Dorneno.Integrations.StUF.Berichtcode.Lk02;
             return new EDCLk02
             {
-                stuurgegevens = GetStuurgegevens<Stuurgegevens>(request.NewDocument.LinkedCase?.OrganisationCode, request.SenderApplication, request.SenderOrganization, request.Vendor),
+                stuurgegevens = stuurgegevens,
                 parameters = GetParameters<ParametersLk02>(mutatiesoort, null),
                 @object = objects
             };
