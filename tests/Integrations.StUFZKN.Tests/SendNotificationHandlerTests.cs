@@ -1,0 +1,217 @@
+using System;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+using System.Collections.Generic;
+using System.ServiceModel;
+using StUFZKN.Register;
+using Case = VelviVia.Entities.Case;
+using CaseType = VelviVia.Entities.CaseType;
+using ExtendedPropertyValue = VelviVia.Entities.ExtendedPropertyValue;
+using ExtendedPropertyStringValue = VelviVia.Entities.ExtendedPropertyStringValue;
+using VelviVia.Events.Interface;
+using Task = System.Threading.Tasks.Task;
+using Xunit;
+
+namespace Integrations.StUFZKN.Tests
+{
+    /// <summary>
+    /// The send notification handler (316) installed as a product folder, with its settings from the cloud
+    /// configuration stand-in (one back-office case system, the stand-in of stubs/StUFZKN.Register) and the
+    /// integration database of 059's schema, running on the MSMQ stand-in.
+    /// </summary>
+    public sealed class SendNotificationHandlerProgram : IDisposable
+    {
+        public const string Queue = "Dorneno.Integrations.StUFZKN.SendNotificationHandlerQueue";
+        public const string InstanceId = "7A2D3B5F-1C8E-4D66-8E4F-31B1D1FFEE31";
+        readonly Process _program;
+        Process _service;
+        readonly CloudConfigurationService.ConfigurationService _configuration;
+
+        public string Root { get; } = Path.Combine(Path.GetTempPath(), "stufzkn-send-" + Guid.NewGuid().ToString("N"));
+        public string Queues => Path.Combine(Root, "queues");
+        public ZknRegister CaseSystem { get; }
+        public string Database { get; }
+        public string EventHandlerUrl { get; private set; }
+
+        public SendNotificationHandlerProgram()
+        {
+            CaseSystem = new ZknRegister(int.Parse(Environment.GetEnvironmentVariable("STUFZKN_SEND_TEST_PORT") ?? "44340"));
+            var product = Path.Combine(Root, "SendNotificationHandler");
+            var bin = Path.Combine(product, "bin");
+            Directory.CreateDirectory(bin);
+            foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+            }
+            var prefix = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("STUFZKN_SEND_CONFIG_TEST_PORT") ?? "44341") + "/config/";
+            var exe = Path.Combine(bin, "Dorneno.Integrations.StUFZKN.SendNotificationHandler.exe");
+            File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace("http://127.0.0.1:9183/config/", prefix));
+            var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
+                + "<add key=\"ServiceBusWorkers\" value=\"1\" /><add key=\"SendCaseNotificationTimerInterval\" value=\"200\" />"
+                + "<add key=\"SenderOrganizationBackOffice\" value=\"0363\" /><add key=\"SenderApplicationBackOffice\" value=\"KCS\" /></Settings>"
+                + "<ArrayOfVendor><Vendor><Id>ZSA</Id><Application>ZSA</Application><Organization>0363</Organization>"
+                + "<OrganizationType>BackOffice</OrganizationType><Async>true</Async><StUFVersion>0310</StUFVersion>"
+                + "<SubscriberEndPoint>" + CaseSystem.Url + "</SubscriberEndPoint><UseMarkAsCaseId>true</UseMarkAsCaseId>"
+                + "<SendDeleteNotifications>true</SendDeleteNotifications></Vendor></ArrayOfVendor></root>";
+            _configuration = new CloudConfigurationService.ConfigurationService(prefix);
+            _configuration.Settings[InstanceId] = settings;
+            File.WriteAllText(Path.Combine(product, "SendNotificationHandler_Settings.xml"), settings);
+            File.WriteAllText(Path.Combine(product, "SendNotificationHandler.ixml"), "<Product><Version>1.0.0</Version></Product>");
+
+            // The integration database (SQLite, beside the program) with 059's schema.
+            Database = Path.Combine(bin, "StUFZKN.s3db");
+            SQLiteConnection.CreateFile(Database);
+            Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StUFZKN.SQLite.sql")));
+
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = bin,
+            };
+            start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = Queues;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["StUF_DBConnectionString"] = "Data Source=StUFZKN.s3db";
+            _program = Process.Start(start);
+            _program.OutputDataReceived += (s, e) => { };
+            _program.BeginOutputReadLine();
+
+            var waited = Stopwatch.StartNew();
+            while (!Directory.Exists(Path.Combine(Queues, Queue)) && waited.Elapsed < TimeSpan.FromSeconds(90) && !_program.HasExited)
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+            Serve(prefix, settings);
+        }
+
+        /// <summary>Serves the send notification service (186), which Connect calls with its item events, from its own product folder.</summary>
+        void Serve(string configPrefix, string settings)
+        {
+            var part = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "186_DornenoIntegrationsStUFZKNSendNo"));
+            var product = Path.Combine(Root, "SendNotificationService");
+            Directory.CreateDirectory(Path.Combine(product, "bin"));
+            foreach (var file in new[] { "Web.config", "Global.asax", "EventHandler.svc" })
+            {
+                File.Copy(Path.Combine(part, file), Path.Combine(product, file));
+            }
+            foreach (var file in Directory.GetFiles(Path.Combine(part, "bin")))
+            {
+                File.Copy(file, Path.Combine(product, "bin", Path.GetFileName(file)));
+            }
+            var config = Path.Combine(product, "Web.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9185/config/", configPrefix));
+            File.WriteAllText(Path.Combine(product, "SendNotificationService_Settings.xml"), settings);
+            File.WriteAllText(Path.Combine(product, "SendNotificationService.ixml"), "<Product><Version>1.0.0</Version></Product>");
+
+            var port = Environment.GetEnvironmentVariable("STUFZKN_SEND_SERVICE_TEST_PORT") ?? "44343";
+            EventHandlerUrl = "http://127.0.0.1:" + port + "/EventHandler.svc";
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xsp4Host.exe") + "\" --root \"" + product + "\" --port " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = product,
+            };
+            start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = Queues;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            _service = Process.Start(start);
+            _service.OutputDataReceived += (s, e) => { };
+            _service.BeginOutputReadLine();
+            var waited = Stopwatch.StartNew();
+            while (waited.Elapsed < TimeSpan.FromSeconds(60) && !_service.HasExited)
+            {
+                try
+                {
+                    using (var client = new System.Net.WebClient())
+                    {
+                        client.DownloadString(EventHandlerUrl);
+                    }
+                    return;
+                }
+                catch (System.Net.WebException)
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+        }
+
+        public void Execute(string sql)
+        {
+            using (var connection = new SQLiteConnection("Data Source=" + Database))
+            using (var command = new SQLiteCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        public void Dispose()
+        {
+            if (_service != null && !_service.HasExited)
+            {
+                _service.Kill();
+                _service.WaitForExit(10000);
+            }
+            if (!_program.HasExited)
+            {
+                _program.Kill();
+                _program.WaitForExit(10000);
+            }
+            _configuration.Dispose();
+            CaseSystem.Dispose();
+            try { Directory.Delete(Root, true); } catch (IOException) { }
+        }
+    }
+
+    [Collection("StUF-ZKN programs")]
+    public class SendNotificationHandlerTests : IClassFixture<SendNotificationHandlerProgram>
+    {
+        readonly SendNotificationHandlerProgram _program;
+
+        public SendNotificationHandlerTests(SendNotificationHandlerProgram program)
+        {
+            _program = program;
+        }
+
+        /// <summary>
+        /// Connect reports a case's deletion to the send notification service (186), which hands it to the
+        /// handler (316); the case system that was sent the case before gets a zakLk01 marking it for deletion.
+        /// </summary>
+        [Fact]
+        public async Task ACaseNotificationIsSentOnToTheCaseSystem()
+        {
+            // The case system was sent this case before (the handler sends a deletion only then).
+            _program.Execute("insert into CaseStatus (SystemId, CaseId, InstanceId) values ('ZSA', 'ZK2026-000077', '" + SendNotificationHandlerProgram.InstanceId + "')");
+            var deleted = new Case
+            {
+                Identifier = "ZK2026-000077", ExternalId = "ZK2026-000077", CaseNumber = "77", DornenoUniqueID = "77",
+                Description = "Melding geluidsoverlast", DateCreated = new DateTime(2026, 12, 1),
+                CaseType = new CaseType
+                {
+                    Identifier = "MG", Description = "Melding",
+                    ExtendedProperties = new List<ExtendedPropertyValue> { new ExtendedPropertyStringValue { Name = "Subscribers", Value = "ZSA" } }
+                }
+            };
+
+            var factory = new ChannelFactory<IEventHandler>(new BasicHttpBinding(), new EndpointAddress(_program.EventHandlerUrl));
+            Assert.True(factory.CreateChannel().HandleEvent(new ItemEventData { EventType = "Delete", Entity = deleted }));
+            factory.Close();
+
+            XElement kept = null;
+            var waited = Stopwatch.StartNew();
+            while (kept == null && waited.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(250);
+                kept = _program.CaseSystem.Cases.FirstOrDefault(c => (string)c.Element(ZknRegister.ZKN + "identificatie") == "ZK2026-000077");
+            }
+            Assert.NotNull(kept);
+            Assert.Equal("V", (string)kept.Attribute(ZknRegister.StUF + "verwerkingssoort"));
+        }
+    }
+}
