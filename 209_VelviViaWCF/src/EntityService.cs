@@ -98,7 +98,9 @@ namespace VelviVia.WCF
             T oEntity = new T();
             oEntity.Identifier = sIdentifier;
             oEntity.CollectionIdentifier = sCollectionIdentifier;
-            return Open(oEntity).Retrieve() as T;
+            AppEntity oAppEntity = Open(oEntity);
+            // One that is not in the book comes from the book's EDI subscription, where it has one.
+            return (oAppEntity.Retrieve() ?? oAppEntity.RetrieveEDIEntity(sIdentifier)) as T;
         }
 
         private T[] GetMany<T>(string[] saIdentifiers, string[] saCollectionIdentifiers) where T : Entity, new()

@@ -620,8 +620,8 @@ namespace VelviVia.Events.BackgroundTasks
                                     connectCredentials = oIEventHandler.ReturnCredentials();
                                     // The header values are read inside the scope because
                                     // OperationContext.Current is valid only there.
-                                    receivedHmac = (OperationContext.Current.IncomingMessageProperties[HttpResponseMessageProperty.Name] as HttpResponseMessageProperty).Headers.Get("X-Dorneno-HMAC");
-                                    receivedHmacNonce = (OperationContext.Current.IncomingMessageProperties[HttpResponseMessageProperty.Name] as HttpResponseMessageProperty).Headers.Get("X-Dorneno-Nonce");
+                                    receivedHmac = (OperationContext.Current.IncomingMessageProperties?[HttpResponseMessageProperty.Name] as HttpResponseMessageProperty)?.Headers.Get("X-Dorneno-HMAC");
+                                    receivedHmacNonce = (OperationContext.Current.IncomingMessageProperties?[HttpResponseMessageProperty.Name] as HttpResponseMessageProperty)?.Headers.Get("X-Dorneno-Nonce");
                                 }
                                 bRetry = false;
                             }

@@ -1419,8 +1419,8 @@ if (Application.Config.IsProfiling)
         oCred = client.ReturnCredentials();
         // Response headers are read inside the same OperationContextScope; after the scope ends
         // the incoming properties of this call are no longer reachable.
-        clientHMAC = ((HttpResponseMessageProperty)OperationContext.Current.IncomingMessageProperties[HttpResponseMessageProperty.Name]).Headers.Get("X-Dorneno-HMAC");
-        responseNonce = ((HttpResponseMessageProperty)OperationContext.Current.IncomingMessageProperties[HttpResponseMessageProperty.Name]).Headers.Get("X-Dorneno-Nonce");
+        clientHMAC = (OperationContext.Current.IncomingMessageProperties?[HttpResponseMessageProperty.Name] as HttpResponseMessageProperty)?.Headers.Get("X-Dorneno-HMAC");
+        responseNonce = (OperationContext.Current.IncomingMessageProperties?[HttpResponseMessageProperty.Name] as HttpResponseMessageProperty)?.Headers.Get("X-Dorneno-Nonce");
       }
       return new Tuple<ConnectCredentials, string, string>(oCred, clientHMAC, responseNonce);
     }

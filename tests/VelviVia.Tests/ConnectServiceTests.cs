@@ -72,6 +72,11 @@ namespace VelviVia.Tests
                 RedirectStandardError = true,
                 WorkingDirectory = m_sBin
             };
+            // This process keeps the registry folder it first used; the host gets one of its own, written as a file.
+            string sKey = Path.Combine(m_sDir, "host-registry", "LocalMachine", "software", "wow6432node", "dorneno", "settings");
+            Directory.CreateDirectory(sKey);
+            File.WriteAllText(Path.Combine(sKey, "values.xml"), "<values><value name=\"AdminIniPath\" type=\"string\">" + System.Security.SecurityElement.Escape(Path.Combine(m_sDir, "QuanoBex.ini")) + "</value></values>");
+            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(m_sDir, "host-registry");
             using (var p = Process.Start(psi))
             {
                 var output = new System.Text.StringBuilder();
