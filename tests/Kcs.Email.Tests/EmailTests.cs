@@ -135,6 +135,18 @@ namespace Kcs.Email.Tests
             Assert.Single(EmailPrograms.Mail.Messages("Archive"), m => m.Subject == subject);
             Assert.DoesNotContain(EmailPrograms.Mail.Messages("INBOX"), m => m.Subject == subject);
         }
+
+        [Fact]
+        public async Task LockedMailIsHeldByTheUserUntilUnlocked()
+        {
+            var mailId = Guid.NewGuid().ToString("N") + "|Inbox|desk@kcs.test";
+            const string owner = "select UserId from UserMailRelationship where EmailUniqueId = @id";
+            await _programs.Ask<LockEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new LockEmailRequest(mailId));
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.NativeDatabase, owner, mailId, AreaPrograms.UserId));
+
+            await _programs.Ask<UnlockEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new UnlockEmailRequest(mailId));
+            Assert.Empty(_programs.ColumnOnceEqual(_programs.NativeDatabase, owner, mailId));
+        }
     }
 
     /// <summary>
