@@ -51,6 +51,9 @@ namespace Kcs.Areas.Tests
         static readonly string[] Databases = { "kcstest_arn_" + Suffix, "kcstest_arc_" + Suffix, "kcstest_ark_" + Suffix };
         static readonly Dictionary<string, string> SharedEnvironment = new Dictionary<string, string>();
         static readonly List<string> EntityPrivileges = new List<string>();
+        /// <summary>Further privileges of the test user, and further OData answers by entity set (the path's last segment).</summary>
+        protected static readonly List<EntityPrivilegeDto> MorePrivileges = new List<EntityPrivilegeDto>();
+        protected static readonly Dictionary<string, string> ODataAnswers = new Dictionary<string, string>();
         static HttpListener _odata;
         readonly List<Process> _programs = new List<Process>();
         // What each program writes, read as it comes so that a full pipe never stops a program.
@@ -296,6 +299,7 @@ namespace Kcs.Areas.Tests
                         entityPrivilege.privilegeItems.Add(new PrivilegeSetItemDto { Allow = true, Privilege = new PrivilegeDto { OperationType = Dorneno.Kcs.Core.Global.OperationType.View } });
                         privileges.EntityPrivileges.Add(entityPrivilege);
                     }
+                    privileges.EntityPrivileges.AddRange(MorePrivileges);
                 }
                 var userId = context.Request.QueryString["$filter"].Split('\'')[1];
                 body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = JsonConvert.SerializeObject(privileges) } });
@@ -313,6 +317,11 @@ namespace Kcs.Areas.Tests
                 {
                     body = JsonConvert.SerializeObject(new[] { new { Id = UserId, DepartmentId = DepartmentId } });
                 }
+            }
+            else
+            {
+                lock (EntityPrivileges) ODataAnswers.TryGetValue(context.Request.Url.Segments.Last(), out body);
+                body = body ?? "[]";
             }
             var bytes = Encoding.UTF8.GetBytes(body);
             context.Response.ContentType = "application/json";
