@@ -374,7 +374,7 @@ namespace Dorneno.DornenoApp.WorkFlow
 
 namespace Dorneno.DornenoApp.Email
 {
-	public class AppEmail
+	public partial class AppEmail
 	{
 		private readonly App m_App;
 
