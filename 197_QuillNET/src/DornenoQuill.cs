@@ -10,6 +10,22 @@ namespace Quill.NET
 {
 	public static class DornenoQuill
 	{
+		/// <summary>How the editor's font classes apply where other styles name a font: as usual, or over them.</summary>
+		public enum FontsCssStyle { Normal, Overrule }
+
+		/// <summary>The style rules of the editor's font classes (ql-font-&lt;name&gt;) for the fonts of the setting EDITORFONTS
+		/// (a pipe list; Arial, Courier New, Georgia, Times New Roman and Verdana when unset).</summary>
+		public static string FontsCss(App app, FontsCssStyle style)
+		{
+			string sFonts = app.Config.S("EDITORFONTS");
+			var sb = new StringBuilder();
+			foreach (string sFont in (sFonts.Length > 0 ? sFonts : "Arial|Courier New|Georgia|Times New Roman|Verdana").Split('|'))
+				if (sFont.Trim().Length > 0)
+					sb.AppendFormat(".ql-font-{0}{{font-family:'{1}'{2};}}", sFont.Trim().ToLowerInvariant().Replace(" ", "-"), sFont.Trim(),
+						style == FontsCssStyle.Overrule ? " !important" : string.Empty);
+			return sb.ToString();
+		}
+
 		public static string ToolbarId(int iInstanceId) { return "ql_toolbar_" + iInstanceId; }
 
 		public static string EditorId(int iInstanceId) { return "ql_editor_" + iInstanceId; }

@@ -7,5 +7,8 @@ namespace Dorneno.DornenoNetwork
 	{
 		/// <summary>Traces what is sent when set.</summary>
 		public static bool DebugSocket;
+
+		/// <summary>Traces what succeeded too when set.</summary>
+		public static bool TraceSuccessMessages;
 	}
 }

@@ -12,7 +12,7 @@ using Dorneno.MiraTix;
 
 namespace Dorneno.EvdaBex
 {
-	public class DornenoThumbnail : IDisposable
+	public partial class DornenoThumbnail : IDisposable
 	{
 		private readonly App m_App;
 		private Bitmap m_bmpThumbnail;

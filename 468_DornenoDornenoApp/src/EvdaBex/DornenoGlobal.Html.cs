@@ -32,7 +32,7 @@ namespace Dorneno.EvdaBex
 		{
 			if (String.IsNullOrEmpty(sHtml) || sHtml.IndexOf("font-family", StringComparison.OrdinalIgnoreCase) >= 0 || sHtml.IndexOf("<font", StringComparison.OrdinalIgnoreCase) >= 0)
 				return sHtml ?? String.Empty;
-			return "<div style=\"font-family: " + sFont + "; font-size: " + iPointSize + "pt\">" + sHtml + "</div>";
+			return DefaultMemoFontStyle(sFont, iPointSize) + sHtml + "</div>";
 		}
 	}
 }

@@ -76,19 +76,64 @@ namespace Dorneno.Html
 	{
 		private readonly Hap.HtmlNode m_Parent;
 
+		private readonly List<Hap.HtmlNode> m_lFound;
+
 		internal HtmlNodeCollection(Hap.HtmlNode parent)
 		{
 			m_Parent = parent;
 		}
 
-		public int Count { get { return m_Parent.ChildNodes.Count; } }
+		private HtmlNodeCollection(List<Hap.HtmlNode> found)
+		{
+			m_lFound = found;
+		}
 
-		public HtmlNode this[int i] { get { return HtmlNode.Wrap(m_Parent.ChildNodes[i]); } }
+		private IList<Hap.HtmlNode> Items { get { return m_lFound ?? (IList<Hap.HtmlNode>)m_Parent.ChildNodes; } }
+
+		public int Count { get { return Items.Count; } }
+
+		public HtmlNode this[int i] { get { return HtmlNode.Wrap(Items[i]); } }
 
 		public IEnumerator<HtmlNode> GetEnumerator()
 		{
-			foreach (Hap.HtmlNode node in new List<Hap.HtmlNode>(m_Parent.ChildNodes))
+			foreach (Hap.HtmlNode node in new List<Hap.HtmlNode>(Items))
 				yield return HtmlNode.Wrap(node);
+		}
+
+		/// <summary>The elements of that name (any case) among these nodes and, when bRecursive, below them.</summary>
+		public HtmlNodeCollection FindByName(string sName, bool bRecursive)
+		{
+			List<Hap.HtmlNode> found = new List<Hap.HtmlNode>();
+			foreach (Hap.HtmlNode node in Items)
+				foreach (Hap.HtmlNode n in bRecursive ? node.DescendantsAndSelf() : new[] { node })
+					if (n.NodeType == Hap.HtmlNodeType.Element && String.Compare(n.Name, sName, StringComparison.OrdinalIgnoreCase) == 0)
+						found.Add(n);
+			return new HtmlNodeCollection(found);
+		}
+
+		/// <summary>Removes the script elements and the script attributes (on...) among and below these nodes; true when
+		/// there were any.</summary>
+		public bool RemoveScript()
+		{
+			bool bFound = false;
+			foreach (Hap.HtmlNode node in new List<Hap.HtmlNode>(Items))
+				foreach (Hap.HtmlNode n in new List<Hap.HtmlNode>(node.DescendantsAndSelf()))
+				{
+					if (n.NodeType != Hap.HtmlNodeType.Element) continue;
+					if (String.Compare(n.Name, "script", StringComparison.OrdinalIgnoreCase) == 0)
+					{
+						n.Remove();
+						bFound = true;
+						continue;
+					}
+					foreach (Hap.HtmlAttribute a in new List<Hap.HtmlAttribute>(n.Attributes))
+						if (a.Name.StartsWith("on", StringComparison.OrdinalIgnoreCase))
+						{
+							a.Remove();
+							bFound = true;
+						}
+				}
+			return bFound;
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()

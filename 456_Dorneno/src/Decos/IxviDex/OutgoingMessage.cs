@@ -4,13 +4,15 @@ using System.IO;
 using System.Diagnostics;
 using System.Text;
 using System.Collections.Generic;
-using Decos.DecosNetwork;
-using Decos.DecosNetwork.SMTP.Client;
-using Decos.DecosNetwork.Mime;
+using Dorneno.DornenoNetwork;
+using Dorneno.DornenoNetwork.SMTP.Client;
+using Dorneno.DornenoNetwork.Mime;
 using Dorneno.EvdaBex;
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
-using Decos.IxviDex.Mapi;
+using Dorneno.GaltaNias;
+using Dorneno.IxviDex.Mapi;
+using Dorneno.IxviDex;
 
 
 namespace Decos.IxviDex
@@ -22,7 +24,7 @@ namespace Decos.IxviDex
 	/// </summary>
 	public class OutgoingMessage
 	{
-		private Dorneno.DecosApp.App m_App;
+		private Dorneno.DornenoApp.App m_App;
 
 		// Allowed are 76, 77, 512 and 1000, see http://tools.ietf.org/html/rfc2821#section-4.5.3.1
 		// According to other sources, 998 would be the max. My MailServer doesn't accept text parts with lines above 992 characters (error: "Syntax error while parsing Body-Section - Line contains too many characters (maximum is 1000)").
@@ -165,7 +167,7 @@ namespace Decos.IxviDex
 
         public bool HtmlEmailOverview { get; set; }
 
-        public OutgoingMessage(Dorneno.DecosApp.App app)
+        public OutgoingMessage(Dorneno.DornenoApp.App app)
 		{
             m_sServer = app.Email.SMTPServer();
             m_sSmtpUser = app.Email.SMTPUser;
@@ -203,7 +205,7 @@ namespace Decos.IxviDex
 				string[] sBccAddresses = (string[])m_alBcc.ToArray(typeof(string));
 				
 				string sAttachments = "";
-				foreach (Dorneno.DecosNetwork.Mime.Attachment attach in m_alAttach)
+				foreach (Dorneno.DornenoNetwork.Mime.Attachment attach in m_alAttach)
 				{
 					if (sAttachments.Length > 0) sAttachments += ";";
 					// Attachments that have a CID are inline images referenced from HTML, so they
@@ -276,7 +278,7 @@ namespace Decos.IxviDex
 				System.Diagnostics.Trace.WriteLine("Subject, body and date set");
 				// The enum values 1, 3 and 5 are passed on as their numeric value.
 				objConstr.Priority = Convert.ToInt32(m_Priority);
-				objConstr.MessageID = FormatMessageId(DecosGlobal.DecosGetUID());
+				objConstr.MessageID = FormatMessageId(DornenoGlobal.DornenoGetUID());
 
 				try
 				{
@@ -295,20 +297,20 @@ namespace Decos.IxviDex
 							}
 						}
 
-						objConstr.Attachments.Add(new Dorneno.DecosNetwork.Mime.Attachment("attachments.txt", sFile.ToArray()));
+						objConstr.Attachments.Add(new Dorneno.DornenoNetwork.Mime.Attachment("attachments.txt", sFile.ToArray()));
 						sFile.Close();
 						sFile.Dispose();
 					}
 
 					// Exceptions while adding attachments are only traced, so the message is still
 					// sent with whatever attachments were added before the failure.
-					foreach (Dorneno.DecosNetwork.Mime.Attachment attach in m_alAttach)
+					foreach (Dorneno.DornenoNetwork.Mime.Attachment attach in m_alAttach)
 					{
 						System.Diagnostics.Trace.WriteLine("Adding attachment");
 						objConstr.Attachments.Add(attach);
 					}
 
-					foreach (Dorneno.DecosNetwork.Mime.Attachment attach in m_alStationaryAttach)
+					foreach (Dorneno.DornenoNetwork.Mime.Attachment attach in m_alStationaryAttach)
 					{
 						System.Diagnostics.Trace.WriteLine("Adding stationary attachment");
                         // With Microsoft Graph, stationary images go in as ordinary attachments.
@@ -333,7 +335,7 @@ namespace Decos.IxviDex
 				if (MessageDataFile.Length > 0)
 				{
 					// Construct mail from file
-					using (StreamReader sr = DecosGlobal.OpenStreamReaderWithEncoding(m_sMessageDataFile))
+					using (StreamReader sr = DornenoGlobal.OpenStreamReaderWithEncoding(m_sMessageDataFile))
 					{
 						using (Stream objSourceFile = new MemoryStream())
 						{
@@ -341,7 +343,7 @@ namespace Decos.IxviDex
 							{
 								// Entity encoding happens before the length test, so the 512 limit
 								// applies to the encoded text, not to the raw line from the file.
-								string sLine = DecosGlobal.HtmlEntityEncode(sr.ReadLine());
+								string sLine = DornenoGlobal.HtmlEntityEncode(sr.ReadLine());
 								string sShortenedLine = string.Empty;
 
 								if (sLine.Length > MAX_SMTP_LINE_LENGTH)
@@ -423,7 +425,7 @@ namespace Decos.IxviDex
 						aBcc.CopyTo(toAddresses, objConstr.To.Length + objConstr.Cc.Length);
 
 						// Subscribe to PartOfMessageIsSent event  NOTE: we don't really need it, but for testing from backup account it can be nice
-						if (DecosNetwork.Core.DebugSocket) objClient.PartOfMessageIsSent += new SMTP_PartOfMessage_EventHandler(this.objClient_PartOfMessageIsSent);
+						if (Dorneno.DornenoNetwork.Core.DebugSocket) objClient.PartOfMessageIsSent += new SMTP_PartOfMessage_EventHandler(this.objClient_PartOfMessageIsSent);
 
 						bResult = objClient.Send(toAddresses, m_sFromEmail, objSourceFile);
 					}
@@ -484,7 +486,7 @@ namespace Decos.IxviDex
 		    // new implementation: we may determine the sender on runtime
 		    try
 		    {
-		        if (!string.IsNullOrEmpty(m_App.Config.SendSecureEmailsFrom) && Dorneno.DecosApp.Email.ValidEmailAddress(m_App.Config.SendSecureEmailsFrom))
+		        if (!string.IsNullOrEmpty(m_App.Config.SendSecureEmailsFrom) && Dorneno.DornenoApp.Email.AppEmail.ValidEmailAddress(m_App.Config.SendSecureEmailsFrom))
 		        {
 		            m_sFromEmail = m_App.Config.SendSecureEmailsFrom;
 		        }
@@ -568,7 +570,7 @@ namespace Decos.IxviDex
 
 		private void objClient_PartOfMessageIsSent(object sender,PartOfMessage_EventArgs e)
 		{
-			if (DecosNetwork.Core.DebugSocket)
+			if (Dorneno.DornenoNetwork.Core.DebugSocket)
 				Trace.WriteLine("Bytes of message sent: " + e.TotalSent.ToString());
 		}
 
@@ -580,7 +582,7 @@ namespace Decos.IxviDex
 			}
 		}
 
-		private void FindAndLinkAddressContact(GaltaNiaDocument diEmail, ArrayList alEmails)
+		private void FindAndLinkAddressContact(OGaltaNiaDocument diEmail, ArrayList alEmails)
 		{
 			string sReceiverBook = string.Empty;
 			string sContactKey = string.Empty;
@@ -641,7 +643,7 @@ namespace Decos.IxviDex
 
 			System.Diagnostics.Trace.WriteLine("Saving sent message in book  " + bookKey + " and linking to document " + itemKey);
 
-			GaltaNiaDocument docDocument = new GaltaNiaDocument();
+			OGaltaNiaDocument docDocument = new OGaltaNiaDocument();
 			IGaltaNiaBlob objBlob = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("BLOB") as IGaltaNiaBlob;
 
 			docDocument.Application = m_App;
@@ -739,17 +741,17 @@ namespace Decos.IxviDex
 			docDocument.Commit();
 
 			// Process all attachments
-			foreach (Dorneno.DecosNetwork.Mime.Attachment attach in this.Attachments)
+			foreach (Dorneno.DornenoNetwork.Mime.Attachment attach in this.Attachments)
 			{
 				// First save the file to disk
-				string filename = System.IO.DecosTempFile.GetTempFileName(m_App.Config.TempPath);
+				string filename = System.IO.EvtaDorFile.GetTempFileName(m_App.Config.TempPath);
 				using (FileStream fsInput = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write))
 				{
 					fsInput.Write(attach.FileData, 0, attach.FileData.Length);
 				}
 
 				objBlob.NewItem(docDocument.ItemKey, "BLOB", "", filename, attach.FileName);
-				DecosFSO.DeleteFile(filename);
+				DornenoFSO.DeleteFile(filename);
 			}
 		}
 
@@ -787,13 +789,13 @@ namespace Decos.IxviDex
 				sHtml += "</td></tr></table></center>";
 				sHtml += "<br/>";
 				
-				sHtml = sHtml + "<table border='0' width='100%'><tr><td class='header' valign='top'>Onderwerp:</td><td class='value'>" + DecosGlobal.HtmlEncode(msg.Subject) + "</td></tr>";
+				sHtml = sHtml + "<table border='0' width='100%'><tr><td class='header' valign='top'>Onderwerp:</td><td class='value'>" + DornenoGlobal.HtmlEncode(msg.Subject) + "</td></tr>";
 				sHtml = sHtml + "<tr><td class='header' valign='top'>Datum:</td><td class='value'>" + msg.MessageDate.ToString("dd-MM-yyyy hh:mm") + "</td></tr>";
-				sHtml = sHtml + "<tr><td class='header' valign='top'>Text:</td><td class='value'>" + DecosGlobal.HtmlEncode(msg.TextMessage) + "</td></tr>";
+				sHtml = sHtml + "<tr><td class='header' valign='top'>Text:</td><td class='value'>" + DornenoGlobal.HtmlEncode(msg.TextMessage) + "</td></tr>";
 				if (msg.Attachments != null)
 				{
 					sHtml += "<tr><td class='header' valign='top'>Attachments:</td><td class='value'>";
-					foreach (Attachment att in msg.Attachments)
+					foreach (Dorneno.IxviDex.Attachment att in msg.Attachments)
 					{
 						sHtml = sHtml + att.FileName	+ "<br/>";
 					}
@@ -812,7 +814,7 @@ namespace Decos.IxviDex
 				if (msg.Attachments != null)
 				{
 					sText += "\r\nAttachments:\r\n\r\n";
-					foreach (Attachment att in msg.Attachments)
+					foreach (Dorneno.IxviDex.Attachment att in msg.Attachments)
 					{
 						sText = sText + att.FileName + "\r\n";
 					}
@@ -825,7 +827,7 @@ namespace Decos.IxviDex
 
 				// Deny messages and error reports are sent from the Decos mailbox in the From
 				// header, while m_sFromEmail is used as the envelope sender.
-				objConstr.From = m_App.Email.DecosMailboxFrom();
+				objConstr.From = m_App.Email.DornenoMailboxFrom();
 				objConstr.To = new string[] {sEmailAddress};
 				objConstr.Subject = "Niet geregistreerd: " + msg.Subject;
 				objConstr.Body = sText;
@@ -833,7 +835,7 @@ namespace Decos.IxviDex
 				objConstr.Date = DateTime.Now;
 				// The value 1 matches MessagePriority.High.
 				objConstr.Priority = 1; // High priority
-                objConstr.MessageID = DecosGlobal.DecosGetUID();
+                objConstr.MessageID = DornenoGlobal.DornenoGetUID();
 
                 objConstr.SecureEmail = this.SecureEmail;
 				objConstr.CustomHeaderKeys = m_App.Config.CustomHeaderKeys;
@@ -842,7 +844,7 @@ namespace Decos.IxviDex
 				// The CID EXCLAMATION matches the cid:EXCLAMATION image reference in the HTML body
 				// built above.
 				Stream objStream = GetType().Assembly.GetManifestResourceStream("Decos.IxviDex.Resources.Exclamation.png");
-                Dorneno.DecosNetwork.Mime.Attachment att2 = new Dorneno.DecosNetwork.Mime.Attachment("excl.png", objStream);
+                Dorneno.DornenoNetwork.Mime.Attachment att2 = new Dorneno.DornenoNetwork.Mime.Attachment("excl.png", objStream);
                 att2.CID = "EXCLAMATION";
 				objConstr.Attachments.Add(att2);
 
@@ -870,13 +872,13 @@ namespace Decos.IxviDex
 				StringBuilder sbHtml = new StringBuilder("<html><head><style><!-- td, body { font-family: Tahoma; font-size: 9pt; } td.header { background-color: #a0a0a0; width: 150px; font-weight: bold; } td.value { background-color: #e0e0e0; } //--></style></head><body><center><table style='border: 1px solid #ff1010;'><tr><td valign='middle'>&nbsp;&nbsp;</td><td style='font-weight: bold; color: #ff1010;'>");
 				sbHtml.Append(sError);
 				sbHtml.Append("</td></tr></table></center><br/><table border='0' width='100%'><tr><td class='header' valign='top'>Onderwerp:</td><td class='value'>");
-				sbHtml.Append(DecosGlobal.HtmlEncode(this.Subject));
+				sbHtml.Append(DornenoGlobal.HtmlEncode(this.Subject));
 				sbHtml.Append("</td></tr><tr><td class='header' valign='top'>Datum:</td><td class='value'>");
 				sbHtml.Append(DateTime.Now.ToString("dd-MM-yyyy hh:mm"));
 				sbHtml.Append("</td></tr><tr><td class='header' valign='top'>Text:</td><td class='value'>");
-				sbHtml.Append(DecosGlobal.HtmlEncode(this.Text));
+				sbHtml.Append(DornenoGlobal.HtmlEncode(this.Text));
 				sbHtml.Append("</td></tr><tr><td class='header' valign='top'>Attachments:</td><td class='value'>");
-				foreach (Dorneno.DecosNetwork.Mime.Attachment att in this.Attachments)
+				foreach (Dorneno.DornenoNetwork.Mime.Attachment att in this.Attachments)
 				{
 					sbHtml.Append(att.FileName + "<br/>");
 				}
@@ -890,7 +892,7 @@ namespace Decos.IxviDex
 				sbText.Append("\r\nTekst: \r\n\r\n");
 				sbText.Append(this.Text);
 				sbText.Append("\r\nAttachments:\r\n\r\n");
-				foreach (Dorneno.DecosNetwork.Mime.Attachment att in this.Attachments)
+				foreach (Dorneno.DornenoNetwork.Mime.Attachment att in this.Attachments)
 				{
 					sbText.Append(att.FileName + "\r\n");
 				}
@@ -900,14 +902,14 @@ namespace Decos.IxviDex
 				//create the object
 				SMTP_Client objClient = this.GetSMTPClientObject(objConstr);
 
-				objConstr.From = m_App.Email.DecosMailboxFrom();
+				objConstr.From = m_App.Email.DornenoMailboxFrom();
 				objConstr.To = new string[] {sRecipient};
 				objConstr.Subject = sSubject;
 				objConstr.Body = sbText.ToString();
 				objConstr.BodyHtml = sbHtml.ToString();
 				objConstr.Date = DateTime.Now;
 				objConstr.Priority = 1; // High priority
-				objConstr.MessageID = DecosGlobal.DecosGetUID();
+				objConstr.MessageID = DornenoGlobal.DornenoGetUID();
 
 				objConstr.SecureEmail = this.SecureEmail;
 				objConstr.CustomHeaderKeys = m_App.Config.CustomHeaderKeys;
@@ -940,7 +942,7 @@ namespace Decos.IxviDex
 			// Null or empty input is replaced by a new UID, so sMessageId[0] below never indexes
 			// an empty string.
 			if (sMessageId == null || sMessageId == "")
-				sMessageId = Dorneno.EvdaBex.DecosGlobal.DecosGetUID();
+				sMessageId = Dorneno.EvdaBex.DornenoGlobal.DornenoGetUID();
 
 			// 55 is only the initial capacity. The builder grows for longer ids.
 			StringBuilder retVal = new StringBuilder(55);

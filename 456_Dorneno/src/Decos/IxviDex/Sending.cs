@@ -12,16 +12,16 @@ using System.Collections.Generic;
 
 using PreMailer.Net;
 
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Decos.DecosNetwork.Mime;
+using Dorneno.DornenoNetwork.Mime;
 
 namespace Decos.IxviDex
 {
     public class Sending : IDisposable
     {
         #region globals
-        Dorneno.DecosApp.App m_App;
+        Dorneno.DornenoApp.App m_App;
 
         //A Filesystemwatcher to detect incoming email from calling applications (like Workflow.Control)
         System.IO.FileSystemWatcher m_Watch;
@@ -83,9 +83,9 @@ namespace Decos.IxviDex
         #region constructor
 
         // constructor 
-        public Sending(Dorneno.DecosApp.App app)
+        public Sending(Dorneno.DornenoApp.App app)
         {
-            if (!ConfigDecosOnline.IsDecosOnlineServer)
+            if (!ConfigDornenoOnline.IsDornenoOnlineServer)
             {
                 Trace.WriteLine("New sending object created");
             }
@@ -93,7 +93,7 @@ namespace Decos.IxviDex
             // copy params     
             m_App = app;
 
-            Dorneno.DecosNetwork.Core.DebugSocket = m_App.Config.IsProfiling;
+            Dorneno.DornenoNetwork.Core.DebugSocket = m_App.Config.IsProfiling;
 
             m_dicCurrentlyProcessedFiles = new ConcurrentDictionary<string, int>();
 
@@ -133,12 +133,12 @@ namespace Decos.IxviDex
         {
             // On a DecosOnline server no watcher is created, yet the method still reports success
             // so the constructor's retry loop ends.
-            bool ok = ConfigDecosOnline.IsDecosOnlineServer;
+            bool ok = ConfigDornenoOnline.IsDornenoOnlineServer;
             try
             {
                 // Reading OutBoxPath can itself reset m_Watch to null when the path changed, so it
                 // is read before the null check.
-                if (System.IO.Directory.Exists(OutBoxPath) && m_Watch == null && !ConfigDecosOnline.IsDecosOnlineServer)
+                if (System.IO.Directory.Exists(OutBoxPath) && m_Watch == null && !ConfigDornenoOnline.IsDornenoOnlineServer)
                 {
                     // The filter is "*.txt", wider than the "mail*.txt" pattern used when polling.
                     // Files starting with "maildata" are screened out later in ProcessTextFile.
@@ -190,7 +190,7 @@ namespace Decos.IxviDex
                 {
                     // A zero-byte file is still being written. It is picked up again by the
                     // Changed event or by the next polling pass.
-                    if (DecosFSO.FileLength(e.FullPath) > 0)
+                    if (DornenoFSO.FileLength(e.FullPath) > 0)
                     {
                         // this must always be reset to null, because you just added an email
                         // please note this object is not thread sage !!!
@@ -238,15 +238,15 @@ namespace Decos.IxviDex
             string sRet = string.Empty;
             try
             {
-                string sEmailPath = DecosGlobal.AssemblePath(m_App.Config.DocRoot, "email\\stationary");
-                if (DecosFSO.DirectoryExists(sEmailPath))
+                string sEmailPath = DornenoGlobal.AssemblePath(m_App.Config.DocRoot, "email\\stationary");
+                if (DornenoFSO.DirectoryExists(sEmailPath))
                 {
                     // The default stationery is only a fallback. A stationery file for the sender,
                     // when present, replaces it on the next step.
                     if (bAllowDefault)
                     {
-                        string sDefaultSat = DecosGlobal.AssemblePath(sEmailPath, string.Format(@"default\{0}", STATIONARYFILENAME));
-                        if (DecosFSO.FileExists(sDefaultSat))
+                        string sDefaultSat = DornenoGlobal.AssemblePath(sEmailPath, string.Format(@"default\{0}", STATIONARYFILENAME));
+                        if (DornenoFSO.FileExists(sDefaultSat))
                         {
                             sRet = sDefaultSat;
                         }
@@ -254,8 +254,8 @@ namespace Decos.IxviDex
 
                     // sFromEmail is used as a folder name. Callers also pass HTMLOVERVIEWSUBDIR
                     // here, so the same lookup serves the HTML overview stationery.
-                    string sSat = DecosGlobal.AssemblePath(sEmailPath, string.Format(@"{0}\{1}", sFromEmail, STATIONARYFILENAME));
-                    if (DecosFSO.FileExists(sSat))
+                    string sSat = DornenoGlobal.AssemblePath(sEmailPath, string.Format(@"{0}\{1}", sFromEmail, STATIONARYFILENAME));
+                    if (DornenoFSO.FileExists(sSat))
                     {
                         sRet = sSat;
                     }
@@ -265,8 +265,8 @@ namespace Decos.IxviDex
                     {
                         // For notifications the result is a directory, not a file. Callers treat
                         // it as the image folder and do not load it as XML.
-                        string notificationSat = DecosGlobal.AssemblePath(sEmailPath, "Notifications");
-                        if (DecosFSO.DirectoryExists(notificationSat))
+                        string notificationSat = DornenoGlobal.AssemblePath(sEmailPath, "Notifications");
+                        if (DornenoFSO.DirectoryExists(notificationSat))
                             sRet = notificationSat;
                     }
                 }
@@ -295,12 +295,12 @@ namespace Decos.IxviDex
                 return;
             }
 
-            if (!DecosFSO.DirectoryExists(sPath))
+            if (!DornenoFSO.DirectoryExists(sPath))
                 return;
 
             // Only files matching mail*.txt are polled. The date argument is passed to
             // GetEmailFiles as-is.
-            string[] saTextFiles = DecosFSO.GetEmailFiles(sPath, "mail*.txt", DateTime.Now);
+            string[] saTextFiles = DornenoFSO.GetEmailFiles(sPath, "mail*.txt", DateTime.Now);
             for (int i = 0; i < saTextFiles.Length; i++)
             {
                 /** Try/Catch for each file */
@@ -363,7 +363,7 @@ namespace Decos.IxviDex
                                     if (xnClass != null && xnClass.Value.Contains("userwrapperuser") && bAddImages)
                                     {
                                         string userPhotoFolder = Path.Combine(this.m_App.Config.DocRoot, "userphoto");
-                                        if (!DecosFSO.FileExists(DecosGlobal.AssemblePath(userPhotoFolder, xnSrc.Value)))
+                                        if (!DornenoFSO.FileExists(DornenoGlobal.AssemblePath(userPhotoFolder, xnSrc.Value)))
                                         {
                                             xnSrc.Value = "cid:" + AddRelatedAttachments(ref o, "nophoto.png", sImagePath, false);
                                         }
@@ -476,7 +476,7 @@ namespace Decos.IxviDex
                     // A unique placeholder is inserted through the DOM and replaced afterwards as
                     // a string. This keeps the body HTML, which need not be well-formed XML, out
                     // of the XML parser.
-                    string Uid = "#" + DecosGlobal.DecosGetUID() + "#";
+                    string Uid = "#" + DornenoGlobal.DornenoGetUID() + "#";
                     xmlNode.InnerXml += Uid;
 
                     string fullHtml = xmlDoc.OuterXml;
@@ -531,7 +531,7 @@ namespace Decos.IxviDex
                         }
 
                         // remove the table with the arial font settings so the generated template with different font settings has precedence
-                        string defaultFontTable = DecosGlobal.DefaultMemoFontStyle("Arial", 10);
+                        string defaultFontTable = DornenoGlobal.DefaultMemoFontStyle("Arial", 10);
                         body = body.Replace(defaultFontTable, string.Empty);
                     }
 
@@ -539,7 +539,7 @@ namespace Decos.IxviDex
                     // plain text message is encoded instead, with CRLF turned into line breaks.
                     if (body.Length == 0)
                     {
-                        body = DecosGlobal.FixTextLinks(DecosGlobal.HtmlEncode(sTextMessage).Replace("\r\n", "&nbsp;<br>"));
+                        body = DornenoGlobal.FixTextLinks(DornenoGlobal.HtmlEncode(sTextMessage).Replace("\r\n", "&nbsp;<br>"));
                     }
 
                     // The stylesheet is moved into the stationery's head so it is not left inside
@@ -554,8 +554,8 @@ namespace Decos.IxviDex
                 Trace.Write(exc);
             }
 
-            sTextMessage = DecosGlobal.HtmlEncode(sTextMessage).Replace("\r\n", "&nbsp;<br>");
-            sTextMessage = DecosGlobal.FixTextLinks(sTextMessage);
+            sTextMessage = DornenoGlobal.HtmlEncode(sTextMessage).Replace("\r\n", "&nbsp;<br>");
+            sTextMessage = DornenoGlobal.FixTextLinks(sTextMessage);
             o.Html = "<html><body style='font-family: Courier New; font-size: 10pt;'>" +
                      sTextMessage + "</body></html>";
         }
@@ -606,7 +606,7 @@ namespace Decos.IxviDex
                     if (endBodyIndex != -1)
                     {
                         // only insert the text message and nothing else now
-                        tempString = tempString.Substring(0, endBodyIndex + 1) + "<span style='" + fontSpec + "'>" + DecosGlobal.HtmlEncode(sTextMessage).Replace("\r\n", "&nbsp;<br>") + "<br/></span>" + tempString.Substring(endBodyIndex + 1);
+                        tempString = tempString.Substring(0, endBodyIndex + 1) + "<span style='" + fontSpec + "'>" + DornenoGlobal.HtmlEncode(sTextMessage).Replace("\r\n", "&nbsp;<br>") + "<br/></span>" + tempString.Substring(endBodyIndex + 1);
                     }
                 }
 
@@ -663,7 +663,7 @@ namespace Decos.IxviDex
 
                 for (int i = 0; i < aEmailAddress.Length; i++)
                 {
-                    emailItem = DecosGlobal.ConvertNullAndTrim(aEmailAddress[i]);
+                    emailItem = DornenoGlobal.ConvertNullAndTrim(aEmailAddress[i]);
                     if (emailItem != null && emailItem.Length > 0)
                     {
                         validMail = false;
@@ -681,9 +681,9 @@ namespace Decos.IxviDex
                             // Then let's check if the email has a valid e-mail address
                             for (int j = 0; j < m_dtEmails.Rows.Count; j++)
                             {
-                                if (string.Compare(DecosGlobal.ConvertNullAndTrim(m_dtEmails.Rows[j]["TEXT1"]), emailItem, true) == 0)
+                                if (string.Compare(DornenoGlobal.ConvertNullAndTrim(m_dtEmails.Rows[j]["TEXT1"]), emailItem, true) == 0)
                                 {
-                                    emailKeys = DecosGlobal.ConvertNullAndTrim(m_dtEmails.Rows[j]["ITEM_KEY"]);
+                                    emailKeys = DornenoGlobal.ConvertNullAndTrim(m_dtEmails.Rows[j]["ITEM_KEY"]);
                                     // In DM we have email keys or no key. So a Key address can have email addresses. It can be more than one. The divider is ;
                                     if (emailKeys.Length > 0)
                                     {
@@ -699,15 +699,15 @@ namespace Decos.IxviDex
                                         for (int k = 0; k < presetKey.Length; k++)
                                         {
                                             emailLocalPart = string.Empty;
-                                            if (DecosGlobal.ConvertNullAndTrim(presetKey[k]).Length > 0)
+                                            if (DornenoGlobal.ConvertNullAndTrim(presetKey[k]).Length > 0)
                                             {
-                                                if (GetAndCheckValidEmailId(DecosGlobal.ConvertNullAndTrim(presetKey[k]), ref emailLocalPart))
+                                                if (GetAndCheckValidEmailId(DornenoGlobal.ConvertNullAndTrim(presetKey[k]), ref emailLocalPart))
                                                 {
-                                                    DecosGlobal.AddStringToList(ref emails, emailLocalPart, ";");
+                                                    DornenoGlobal.AddStringToList(ref emails, emailLocalPart, ";");
                                                 }
                                                 else
                                                 {
-                                                    Trace.WriteLine("Error: Invalid e-mail [" + DecosGlobal.ConvertNullAndTrim(presetKey[k]) + "] address was used in addressing the mail <" + emailItem + ">");
+                                                    Trace.WriteLine("Error: Invalid e-mail [" + DornenoGlobal.ConvertNullAndTrim(presetKey[k]) + "] address was used in addressing the mail <" + emailItem + ">");
                                                 }
                                             }
                                         }
@@ -776,7 +776,7 @@ namespace Decos.IxviDex
                     if (!m_App.Email.GetEmailIdFromSMTP(sEmailAddr, ref localInternetPart))
                     {
                         localInternetPart = m_App.Email.GetSmtpFromEmailAddress(sEmailAddr);
-                        if (Dorneno.DecosApp.Email.ValidEmailAddress(localInternetPart))
+                        if (Dorneno.DornenoApp.Email.AppEmail.ValidEmailAddress(localInternetPart))
                         {
                             sRet = localInternetPart;
                             ok = true;
@@ -817,14 +817,14 @@ namespace Decos.IxviDex
                 if (Path.GetFileName(sFile).ToLower().StartsWith("maildata"))
                     return false;
 
-                if(!DecosFSO.FileExists(sFile))
+                if(!DornenoFSO.FileExists(sFile))
                 {
                     return false;
                 }
 
                 // A file still locked by its writer is skipped. It is picked up by a later watcher
                 // event or polling pass.
-                if (!DecosFSO.CanBeOpened(sFile, System.IO.FileShare.ReadWrite))
+                if (!DornenoFSO.CanBeOpened(sFile, System.IO.FileShare.ReadWrite))
                 {
                     return false;
                 }
@@ -875,14 +875,14 @@ namespace Decos.IxviDex
                 Trace.WriteLine("File OK, sending ...");
 
                 //Remove the .busy file extension if it already exists, so we can overwrite it.
-                if (DecosFSO.FileExists(sLocalFile + ".busy"))
+                if (DornenoFSO.FileExists(sLocalFile + ".busy"))
                 {
-                    DecosFSO.DeleteFile(sLocalFile + ".busy");
+                    DornenoFSO.DeleteFile(sLocalFile + ".busy");
                 }
 
                 // The rename to .busy keeps the file out of the mail*.txt polling pattern and the
                 // watcher's *.txt filter while it is being sent.
-                DecosFSO.MoveFile(sLocalFile, sLocalFile + ".busy");
+                DornenoFSO.MoveFile(sLocalFile, sLocalFile + ".busy");
 
                 //Send the outgoing message
                 if (outgoingMessage.Send())
@@ -910,24 +910,24 @@ namespace Decos.IxviDex
 
                     try
                     {
-                        DecosFSO.DeleteFile(sLocalFile + ".busy");
-                        if (!string.IsNullOrEmpty(outgoingMessage.HtmlBodyPath) && DecosFSO.FileExists(outgoingMessage.HtmlBodyPath))
+                        DornenoFSO.DeleteFile(sLocalFile + ".busy");
+                        if (!string.IsNullOrEmpty(outgoingMessage.HtmlBodyPath) && DornenoFSO.FileExists(outgoingMessage.HtmlBodyPath))
                         {
-                            DecosFSO.DeleteFile(outgoingMessage.HtmlBodyPath);
+                            DornenoFSO.DeleteFile(outgoingMessage.HtmlBodyPath);
                         }
-                        if (!string.IsNullOrEmpty(outgoingMessage.MessageDataFile) && DecosFSO.FileExists(outgoingMessage.MessageDataFile))
+                        if (!string.IsNullOrEmpty(outgoingMessage.MessageDataFile) && DornenoFSO.FileExists(outgoingMessage.MessageDataFile))
                         {
-                            DecosFSO.DeleteFile(outgoingMessage.MessageDataFile);
+                            DornenoFSO.DeleteFile(outgoingMessage.MessageDataFile);
                         }
                         //Remove the attached files and images that were part of the mail.
                         foreach (string sTempFile in outgoingMessage.TempFiles)
                         {
-                            DecosFSO.DeleteFile(DecosGlobal.AssemblePath(sTempDir, sTempFile));
+                            DornenoFSO.DeleteFile(DornenoGlobal.AssemblePath(sTempDir, sTempFile));
 
                             // the attachment is maybe also in the outbox directory, if all fails, we'll just have an orphan file which we'll deal with later
-                            if (DecosFSO.FileExists(DecosGlobal.AssemblePath(OutBoxPath, sTempFile)))          // the outbox directory always ends with (back)slash
+                            if (DornenoFSO.FileExists(DornenoGlobal.AssemblePath(OutBoxPath, sTempFile)))          // the outbox directory always ends with (back)slash
                             {
-                                DecosFSO.DeleteFile(DecosGlobal.AssemblePath(OutBoxPath, sTempFile));
+                                DornenoFSO.DeleteFile(DornenoGlobal.AssemblePath(OutBoxPath, sTempFile));
                             }
                         }
                     }
@@ -949,7 +949,7 @@ namespace Decos.IxviDex
                         if (InsertResendStamp(sLocalFile, sLocalFile))
                         {
                             //Remove the .busy files...
-                            DecosFSO.DeleteFile(sLocalFile + ".busy");
+                            DornenoFSO.DeleteFile(sLocalFile + ".busy");
                             outgoingMessage.TempFiles.Clear();
                         }
                         else
@@ -958,7 +958,7 @@ namespace Decos.IxviDex
                             // the file is moved from name.busy to name.busy.failed inside the
                             // outbox.
                             sLocalFile += ".busy";
-                            DecosFSO.MoveFile(sLocalFile, sLocalFile += ".failed");
+                            DornenoFSO.MoveFile(sLocalFile, sLocalFile += ".failed");
                         }
                     }
                     else
@@ -975,9 +975,9 @@ namespace Decos.IxviDex
                     //remove attached files.
                     foreach (string sTempFile in outgoingMessage.TempFiles)
                     {
-                        if (DecosFSO.FileExists(DecosGlobal.AssemblePath(sTempDir, sTempFile)))
+                        if (DornenoFSO.FileExists(DornenoGlobal.AssemblePath(sTempDir, sTempFile)))
                         {
-                            DecosFSO.DeleteFile(DecosGlobal.AssemblePath(sTempDir, sTempFile));
+                            DornenoFSO.DeleteFile(DornenoGlobal.AssemblePath(sTempDir, sTempFile));
                         }
                     }
                 }
@@ -1008,27 +1008,27 @@ namespace Decos.IxviDex
         private string MoveFileToFailedFolder(ref string sLocalFile, OutgoingMessage outgoingMessage)
         {
             // send failed,  rename to .busy.failed
-            if (!DecosFSO.FileExists(sLocalFile))
+            if (!DornenoFSO.FileExists(sLocalFile))
                 sLocalFile += ".busy"; // not necessary to check the content of the busy file
-            string failedPath = DecosGlobal.AssemblePath(DecosGlobal.AssemblePath(m_App.Config.DocRoot, "email"), "failed");
-            if (!DecosFSO.DirectoryExists(failedPath))
+            string failedPath = DornenoGlobal.AssemblePath(DornenoGlobal.AssemblePath(m_App.Config.DocRoot, "email"), "failed");
+            if (!DornenoFSO.DirectoryExists(failedPath))
             {
-                DecosFSO.CreateDirectory(failedPath);
+                DornenoFSO.CreateDirectory(failedPath);
             }
             // The timestamp prefix keeps a repeated failure of the same file name from colliding
             // with earlier ones.
-            string sFailedLocalFile = DecosGlobal.AssemblePath(failedPath, GetFreeFailedSlot(Path.GetFileName(sLocalFile) + ".failed"));
-            DecosFSO.MoveFile(sLocalFile, sFailedLocalFile);
+            string sFailedLocalFile = DornenoGlobal.AssemblePath(failedPath, GetFreeFailedSlot(Path.GetFileName(sLocalFile) + ".failed"));
+            DornenoFSO.MoveFile(sLocalFile, sFailedLocalFile);
 
-            if (!string.IsNullOrEmpty(outgoingMessage.HtmlBodyPath) && DecosFSO.FileExists(outgoingMessage.HtmlBodyPath))
+            if (!string.IsNullOrEmpty(outgoingMessage.HtmlBodyPath) && DornenoFSO.FileExists(outgoingMessage.HtmlBodyPath))
             {
-                string sFailedHtmlFile = DecosGlobal.AssemblePath(failedPath, GetFreeFailedSlot(Path.GetFileName(outgoingMessage.HtmlBodyPath) + ".failed"));
-                DecosFSO.MoveFile(outgoingMessage.HtmlBodyPath, sFailedHtmlFile);
+                string sFailedHtmlFile = DornenoGlobal.AssemblePath(failedPath, GetFreeFailedSlot(Path.GetFileName(outgoingMessage.HtmlBodyPath) + ".failed"));
+                DornenoFSO.MoveFile(outgoingMessage.HtmlBodyPath, sFailedHtmlFile);
             }
-            if (!string.IsNullOrEmpty(outgoingMessage.MessageDataFile) && DecosFSO.FileExists(outgoingMessage.MessageDataFile))
+            if (!string.IsNullOrEmpty(outgoingMessage.MessageDataFile) && DornenoFSO.FileExists(outgoingMessage.MessageDataFile))
             {
-                string sFailedMessageDataFile = DecosGlobal.AssemblePath(failedPath, GetFreeFailedSlot(Path.GetFileName(outgoingMessage.MessageDataFile) + ".failed"));
-                DecosFSO.MoveFile(outgoingMessage.MessageDataFile, sFailedMessageDataFile);
+                string sFailedMessageDataFile = DornenoGlobal.AssemblePath(failedPath, GetFreeFailedSlot(Path.GetFileName(outgoingMessage.MessageDataFile) + ".failed"));
+                DornenoFSO.MoveFile(outgoingMessage.MessageDataFile, sFailedMessageDataFile);
             }
             return sFailedLocalFile;
         }
@@ -1060,7 +1060,7 @@ namespace Decos.IxviDex
         {
 
             //Check if the email txt file does not exist
-            if (!DecosFSO.FileExists(sLocalFile))
+            if (!DornenoFSO.FileExists(sLocalFile))
             {
                 return null;
             }
@@ -1079,7 +1079,7 @@ namespace Decos.IxviDex
 
             // The file is opened shared for read and write so a writer that still has it open does
             // not block parsing. It is decoded as Windows-1252.
-            using (Stream moveStream = DecosGlobal.FileSystem.File.Open(sLocalFile, System.IO.FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (Stream moveStream = DornenoGlobal.FileSystem.File.Open(sLocalFile, System.IO.FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (StreamReader srMailText = new StreamReader(moveStream, Encoding.GetEncoding(1252)))
             {
                 Trace.WriteLine("Processing text file " + sLocalFile);
@@ -1238,7 +1238,7 @@ namespace Decos.IxviDex
                                         // contain a '<' for the split below.
                                         if (aLine[1].ToUpper().Replace(" ", "") == "<DECOSMAILBOX>")
                                         {
-                                            emailFrom = m_App.Email.DecosMailboxFrom().Split('<');
+                                            emailFrom = m_App.Email.DornenoMailboxFrom().Split('<');
                                         }
                                         else
                                         {
@@ -1309,7 +1309,7 @@ namespace Decos.IxviDex
                             //Specify at which moment the mail should be send...
                             case "GROUPSENDAFTER":
                                 {
-                                    DateTime ddSendAfter = DecosDate.StringToDate(aLine[1]);
+                                    DateTime ddSendAfter = DornenoDate.StringToDate(aLine[1]);
                                     outgoingMessage.GroupSendAfter = ddSendAfter;
                                     break;
                                 }
@@ -1317,7 +1317,7 @@ namespace Decos.IxviDex
                             //retrying itself every x minute untill all went well...
                             case "RESENDAFTER":
                                 {
-                                    DateTime ddResendAfter = DecosDate.StringToDate(aLine[1]);
+                                    DateTime ddResendAfter = DornenoDate.StringToDate(aLine[1]);
                                     outgoingMessage.ResendAfter = ddResendAfter;
                                     break;
                                 }
@@ -1337,7 +1337,7 @@ namespace Decos.IxviDex
                             //Indicates if the mail should use the notification stationary.
                             case "SENDNOTIFICATIONSTATIONARY":
                                 {
-                                    bUseNotificationStationary = DecosGlobal.ConvertNullToBool(aLine[1]);
+                                    bUseNotificationStationary = DornenoGlobal.ConvertNullToBool(aLine[1]);
                                     break;
                                 }
                             #region Body
@@ -1446,8 +1446,8 @@ namespace Decos.IxviDex
                                             else if (outgoingMessage.Html == null || outgoingMessage.Html.Length == 0)
                                             {
                                                 // add only converted text converted text version                                                    
-                                                sTextMessage = DecosGlobal.HtmlEncode(sTextMessage).Replace("\r\n", "&nbsp;<br>");
-                                                sTextMessage = DecosGlobal.FixTextLinks(sTextMessage);
+                                                sTextMessage = DornenoGlobal.HtmlEncode(sTextMessage).Replace("\r\n", "&nbsp;<br>");
+                                                sTextMessage = DornenoGlobal.FixTextLinks(sTextMessage);
                                                 outgoingMessage.Html = "<html>" + Environment.NewLine +
                                                                        "<body style='font-family: Courier New; font-size: 10pt;'>" + Environment.NewLine +
                                                                        sTextMessage + Environment.NewLine +
@@ -1472,8 +1472,8 @@ namespace Decos.IxviDex
                     if (bFoundHTMLAttachment && sHTMLAttachmentLocation.Length > 0)
                     {
                         // HTML Overview bestand
-                        outgoingMessage.Text = DecosGlobal.HTMLToText(outgoingMessage.Text, false);
-                        string retval = GetHTMLBody(sHTMLAttachmentLocation, DecosGlobal.XmlEncode(outgoingMessage.Text), true);
+                        outgoingMessage.Text = DornenoGlobal.HTMLToText(outgoingMessage.Text, false);
+                        string retval = GetHTMLBody(sHTMLAttachmentLocation, DornenoGlobal.XmlEncode(outgoingMessage.Text), true);
                         if (retval.Length > 0)
                         {
                             XmlDocument xmld = new XmlDocument();
@@ -1512,7 +1512,7 @@ namespace Decos.IxviDex
             {
                 if (!string.IsNullOrEmpty(o.Html))
                 {
-                    string style = DecosQuill.FontsCss(this.m_App, Dorneno.DecosApp.DecosQuill.FontsCssStyle.Overrule);
+                    string style = Quill.NET.DornenoQuill.FontsCss(this.m_App, Quill.NET.DornenoQuill.FontsCssStyle.Overrule);
 
                     // Insert fonts css in stylesheet
                     int insertPos = o.Html.IndexOf("</style>", StringComparison.OrdinalIgnoreCase);
@@ -1625,11 +1625,11 @@ namespace Decos.IxviDex
         private string GetRemoteOrLocalFile(string sTargetFile, bool bRemote, string sRemotePath, string sLocalPath, ref ArrayList alRemoveFiles)
         {
             //First determine if the file exists on the remote path
-            string fileRef = DecosGlobal.AssemblePath(sRemotePath, sTargetFile);
+            string fileRef = DornenoGlobal.AssemblePath(sRemotePath, sTargetFile);
 
             try
             {
-                if (!DecosFSO.FileExists(fileRef))
+                if (!DornenoFSO.FileExists(fileRef))
                 {
                     //Ok, the file doesn't exist on the remote path, so we set the fileRef to string.empty, so we can validate it later
                     fileRef = string.Empty;
@@ -1639,8 +1639,8 @@ namespace Decos.IxviDex
                     if (bRemote)
                     {
                         //Copy the file to the local path
-                        string tempFile = DecosGlobal.AssemblePath(sLocalPath, sTargetFile);
-                        DecosFSO.CopyFile(fileRef, tempFile, true);
+                        string tempFile = DornenoGlobal.AssemblePath(sLocalPath, sTargetFile);
+                        DornenoFSO.CopyFile(fileRef, tempFile, true);
                         fileRef = tempFile;
                     }
                     //And finally add the file to the removal list, we want to remove afterwards...
@@ -1683,13 +1683,13 @@ namespace Decos.IxviDex
                         }
                         else
                         {
-                            cid = DecosGlobal.DecosGetUID();
+                            cid = DornenoGlobal.DornenoGetUID();
                         }
-                        string imgAtt = DecosGlobal.AssemblePath(sImagePath, sImage);
+                        string imgAtt = DornenoGlobal.AssemblePath(sImagePath, sImage);
 
-                        if (DecosGlobal.FileSystem.File.Exists(imgAtt))
+                        if (DornenoGlobal.FileSystem.File.Exists(imgAtt))
                         {
-                            using (Stream stream = DecosGlobal.FileSystem.File.OpenRead(imgAtt))
+                            using (Stream stream = DornenoGlobal.FileSystem.File.OpenRead(imgAtt))
                             {
                                 Attachment attachment = new Attachment(imgAtt, stream);
                                 attachment.CID = cid;
@@ -1698,7 +1698,7 @@ namespace Decos.IxviDex
 
                             if (bDeleteOnSuccess)
                             {
-                                DecosFSO.DeleteFile(imgAtt);
+                                DornenoFSO.DeleteFile(imgAtt);
                             }
                         }
                     }
@@ -1721,7 +1721,7 @@ namespace Decos.IxviDex
             bool added = false;
             try
             {
-                string attachment = DecosGlobal.AssemblePath(sLocalPath, sAttachmentFile);
+                string attachment = DornenoGlobal.AssemblePath(sLocalPath, sAttachmentFile);
 
                 // Maximum size kontrolleren voor DOOR-117
 
@@ -1733,7 +1733,7 @@ namespace Decos.IxviDex
                         // A setting that is not a number is logged, and the attachment is then
                         // added with no size limit.
                         long lSize = long.Parse(sMaxAttachmentSize);
-                        long lSizeImage = DecosFSO.FileLength(attachment);
+                        long lSizeImage = DornenoFSO.FileLength(attachment);
                         if (lSizeImage > lSize)
                         {
                             // file to large
@@ -1756,7 +1756,7 @@ namespace Decos.IxviDex
             }
             catch (Exception e)
             {
-                Trace.WriteLine("Exception while adding attachment " + DecosGlobal.AssemblePath(sLocalPath, sAttachmentFile));
+                Trace.WriteLine("Exception while adding attachment " + DornenoGlobal.AssemblePath(sLocalPath, sAttachmentFile));
                 Trace.WriteLine(e);
                 oMessage.AddErrorMessage(e.Message);
                 added = true;
@@ -1777,11 +1777,11 @@ namespace Decos.IxviDex
 
             try
             {
-                if (sFilePath != null && sFilePath.Length > 0 && DecosFSO.FileExists(sFilePath))
+                if (sFilePath != null && sFilePath.Length > 0 && DornenoFSO.FileExists(sFilePath))
                 {
                     // read the file
-                    Encoding encoding = DecosGlobal.GetFileEncoding(sFilePath);
-                    retVal = DecosGlobal.HtmlEntityEncode(DecosFSO.ReadAllText(sFilePath, encoding));
+                    Encoding encoding = DornenoGlobal.GetFileEncoding(sFilePath);
+                    retVal = DornenoGlobal.HtmlEntityEncode(DornenoFSO.ReadAllText(sFilePath, encoding));
                     if (bAddOnlyBody)
                     {
                         int end_body = -1;
@@ -1851,7 +1851,7 @@ namespace Decos.IxviDex
         /// </summary>
         private string GetFreeFailedSlot(string sFailedFile)
         {
-            return DecosGlobal.TimestampString() + sFailedFile;
+            return DornenoGlobal.TimestampString() + sFailedFile;
         }
 
         /// <summary>
@@ -1863,10 +1863,10 @@ namespace Decos.IxviDex
         {
             try
             {
-                string sNewFile = DecosTempFile.GetTempFileName(m_App.Config.TempPath);
+                string sNewFile = EvtaDorFile.GetTempFileName(m_App.Config.TempPath);
                 using (StreamWriter textWriter = new StreamWriter(sNewFile)) //No Encoding -> UTF has to remain
                 {
-                    using (StreamReader textReader = DecosGlobal.OpenStreamReaderWithEncoding(sFile))
+                    using (StreamReader textReader = DornenoGlobal.OpenStreamReaderWithEncoding(sFile))
                     {
                         try
                         {
@@ -1891,8 +1891,8 @@ namespace Decos.IxviDex
                     }
                     textWriter.Close();
                 }
-                DecosFSO.DeleteFile(sFile);
-                DecosFSO.MoveFile(sNewFile, sFile);
+                DornenoFSO.DeleteFile(sFile);
+                DornenoFSO.MoveFile(sNewFile, sFile);
                 return true;
             }
             catch (Exception e)
@@ -1927,7 +1927,7 @@ namespace Decos.IxviDex
             if (!File.Exists(sSrcFile) && File.Exists(sSrcFile + ".busy"))
                 sSrcFile += ".busy";
 
-            using (System.IO.StreamReader srTextReader = Dorneno.EvdaBex.DecosGlobal.OpenStreamReaderWithEncoding(sSrcFile))
+            using (System.IO.StreamReader srTextReader = Dorneno.EvdaBex.DornenoGlobal.OpenStreamReaderWithEncoding(sSrcFile))
             {
                 bool warningDialog = true;
                 bool resetWatcher = false;
@@ -1940,14 +1940,14 @@ namespace Decos.IxviDex
                 try
                 {
                     //Find an available file name for the mail file with the new "resendafter" date
-                    if (DecosFSO.FileExists(sTargetFile))
+                    if (DornenoFSO.FileExists(sTargetFile))
                     {
                         // The original name is normally free again because it was renamed to
                         // .busy. Otherwise the first mailNNNN.txt, 0001 to 9999, with no .busy or
                         // .busy.failed sibling is used.
                         for (int i = 1; i <= 9999; i++) // To avoid an endless loop
                         {
-                            sTargetFile = DecosGlobal.AssemblePath(OutBoxPath, "mail" + i.ToString().PadLeft(4, '0') + ".txt");
+                            sTargetFile = DornenoGlobal.AssemblePath(OutBoxPath, "mail" + i.ToString().PadLeft(4, '0') + ".txt");
                             if (!File.Exists(sTargetFile) && !File.Exists(sTargetFile + ".busy") && !File.Exists(sTargetFile + ".busy.failed"))
                             {
                                 warningDialog = false;
@@ -1971,9 +1971,9 @@ namespace Decos.IxviDex
                         string strTempLocalFile = GetEmailLocalTempFile();
                         // The dummy temp file is copied to the target first to claim the name. The
                         // target is overwritten with the real content at the end.
-                        DecosFSO.CopyFile(strTempLocalFile, sTargetFile);
+                        DornenoFSO.CopyFile(strTempLocalFile, sTargetFile);
 
-                        using (System.IO.Stream moveStream = DecosGlobal.FileSystem.File.Open(strTempLocalFile, System.IO.FileMode.Truncate, FileAccess.Write, FileShare.None))
+                        using (System.IO.Stream moveStream = DornenoGlobal.FileSystem.File.Open(strTempLocalFile, System.IO.FileMode.Truncate, FileAccess.Write, FileShare.None))
                         using (StreamWriter stWriter = new StreamWriter(moveStream, Encoding.GetEncoding(1252)))
                         {
                             if (stWriter != null && srTextReader != null)
@@ -1994,7 +1994,7 @@ namespace Decos.IxviDex
                                         case "BODY":
                                         case "DATA":  //Make sure this is always the last
                                             {
-                                                sResendTime = new DecosDate(DateTime.Now.AddHours(1)).yyyymmddhhmmss();
+                                                sResendTime = new DornenoDate(DateTime.Now.AddHours(1)).yyyymmddhhmmss();
                                                 stWriter.WriteLine("resendafter=" + sResendTime);
                                                 Trace.WriteLine(string.Format("{0} is scheduled to be resent at {1}." ,Path.GetFileName(sTargetFile), sResendTime));
                                             }
@@ -2021,8 +2021,8 @@ namespace Decos.IxviDex
                                 }
                             }
                         }
-                        DecosFSO.CopyFile(strTempLocalFile, sTargetFile);
-                        DecosFSO.DeleteFile(strTempLocalFile);
+                        DornenoFSO.CopyFile(strTempLocalFile, sTargetFile);
+                        DornenoFSO.DeleteFile(strTempLocalFile);
                         success = true;
                     }
                     return success;
@@ -2054,7 +2054,7 @@ namespace Decos.IxviDex
             try
             {
                 strTempCossEmailPath = m_App.Config.TempPath;
-                strTempCossEmailPath = Dorneno.EvdaBex.DecosGlobal.AssemblePath(strTempCossEmailPath, "IxviDexService");
+                strTempCossEmailPath = Dorneno.EvdaBex.DornenoGlobal.AssemblePath(strTempCossEmailPath, "IxviDexService");
                 if (!System.IO.Directory.Exists(strTempCossEmailPath))
                 {
                     System.IO.Directory.CreateDirectory(strTempCossEmailPath);
@@ -2077,7 +2077,7 @@ namespace Decos.IxviDex
             string tempFile = string.Empty;
             try
             {
-                tempFile = System.IO.DecosTempFile.GetTempFileName(GetEmailLocalPath());
+                tempFile = System.IO.EvtaDorFile.GetTempFileName(GetEmailLocalPath());
                 //Write a file to temp so, it will create a file that is unique..
                 using (System.IO.StreamWriter sw = new System.IO.StreamWriter(tempFile))  
                 {
@@ -2098,13 +2098,13 @@ namespace Decos.IxviDex
         // check and install updated notification images if needed
         public void InstallStationary()
         {
-            if (!DecosGlobal.FileSystem.Directory.Exists(m_App.Config.DocRoot))
+            if (!DornenoGlobal.FileSystem.Directory.Exists(m_App.Config.DocRoot))
                 return;
 
-            string notificationSat = DecosGlobal.AssemblePath(m_App.Config.DocRoot, "email\\stationary\\notifications");
-            if (!DecosFSO.DirectoryExists(notificationSat))
+            string notificationSat = DornenoGlobal.AssemblePath(m_App.Config.DocRoot, "email\\stationary\\notifications");
+            if (!DornenoFSO.DirectoryExists(notificationSat))
             {
-                DecosFSO.CreateDirectory(notificationSat);
+                DornenoFSO.CreateDirectory(notificationSat);
             }
 
             InstallStationary(notificationSat, "Decos_logo.png", new DateTime(2016, 03, 14));
@@ -2122,13 +2122,13 @@ namespace Decos.IxviDex
             //First, determine if the file is outdated, if not, keep it
             try
             {
-                sPath = DecosGlobal.AssemblePath(sPath, sFileName);
+                sPath = DornenoGlobal.AssemblePath(sPath, sFileName);
 
-                if (DecosGlobal.FileSystem.File.Exists(sPath))
+                if (DornenoGlobal.FileSystem.File.Exists(sPath))
                 {
                     // The file's last-write time is used as its version stamp. InstallStationary
                     // sets it to the given date, so a reinstalled file counts as current.
-                    if (DecosGlobal.FileSystem.File.GetLastWriteTimeUtc(sPath) < dtFileDate)
+                    if (DornenoGlobal.FileSystem.File.GetLastWriteTimeUtc(sPath) < dtFileDate)
                     {
                         Trace.WriteLine(string.Format("{0} is outdated (last modified before {1:dd MMM yyyy}).", sPath, dtFileDate));
                     }
@@ -2146,7 +2146,7 @@ namespace Decos.IxviDex
                 {
                     if (input != null)
                     {
-                        using (Stream output = DecosGlobal.FileSystem.File.Create(sTempPath))
+                        using (Stream output = DornenoGlobal.FileSystem.File.Create(sTempPath))
                         {
                             byte[] bytes = new byte[65536];
                             int bytesRead;
@@ -2159,16 +2159,16 @@ namespace Decos.IxviDex
                 }
 
                 //Then move the file to the proper place
-                if (DecosGlobal.FileSystem.File.Exists(sTempPath))
+                if (DornenoGlobal.FileSystem.File.Exists(sTempPath))
                 {
                     //Before moving it, set the date of the temp file to, whatever it has to be.
 
                     //we add 2 hours to ensure the date stays the same with Daylight Savings Time
-                    DecosGlobal.FileSystem.File.SetLastWriteTimeUtc(sTempPath, dtFileDate.AddHours(2));
+                    DornenoGlobal.FileSystem.File.SetLastWriteTimeUtc(sTempPath, dtFileDate.AddHours(2));
 
-                    if (DecosGlobal.FileSystem.File.Exists(sPath))
-                        DecosGlobal.FileSystem.File.Delete(sPath);
-                    DecosGlobal.FileSystem.File.Move(sTempPath, sPath);
+                    if (DornenoGlobal.FileSystem.File.Exists(sPath))
+                        DornenoGlobal.FileSystem.File.Delete(sPath);
+                    DornenoGlobal.FileSystem.File.Move(sTempPath, sPath);
                     Trace.WriteLine("Created or updated " + sPath);
                     success = true;
                     return true;

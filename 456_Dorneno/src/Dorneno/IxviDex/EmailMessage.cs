@@ -359,7 +359,7 @@ namespace Dorneno.IxviDex
                     HtmlDocument hdoc = HtmlDocument.Create(sHtml, true);
 
                     // report on sscript to possibly detect virus please!
-                    if (Dorneno.EvdaBex.DornenoGlobal.RemoveScript(hdoc.Nodes, Dorneno.EvdaBex.DornenoGlobal.RemoveScriptFor.MailWithoutDanger))
+                    if (hdoc.Nodes.RemoveScript())
                     {
                         Trace.WriteLine("Script detected in e-mail!", "WARNING");
                     }

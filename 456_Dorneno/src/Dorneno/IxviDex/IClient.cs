@@ -18,6 +18,6 @@ namespace Dorneno.IxviDex
 
 	public interface IExchangeOAuth
 	{
-		ExchangeOAuthAccessToken OutlookAccessToken { get; }
+		ImapOAuthAccessToken OutlookAccessToken { get; }
 	}
 }

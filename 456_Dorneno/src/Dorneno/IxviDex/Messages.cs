@@ -525,7 +525,7 @@ namespace Dorneno.IxviDex
 				// throws. An empty ID falls back to the MD5 of the UID.
 				if(m_sMessageID.Length > 0)
 					return m_sMessageID;
-                return DornenoGlobal.MD5(UID.ToString());
+                return Encryption.MD5(UID.ToString());
 			}
 			set
 			{  

@@ -156,7 +156,7 @@ namespace Dorneno.IxviDex
 				// its own.
 				if( m_sHtml.Length>0 && m_sText.Length==0 )
 				{
-					m_sText = DornenoGlobal.ConvertHtmlToText( m_sHtml ).Trim();				
+					m_sText = DornenoGlobal.HTMLToText( m_sHtml ).Trim();				
 				}
 				return( true );
 			}

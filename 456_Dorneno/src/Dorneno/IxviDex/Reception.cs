@@ -3,6 +3,8 @@ namespace Dorneno.IxviDex {
 	using Dorneno.DornenoApp.Email;
 	using Dorneno.EvdaBex;
 	using Dorneno.GaltaNia;
+	using Dorneno.GaltaNias;
+	using Decos.IxviDex;
 	using Dorneno.DornenoNetwork;
 	using System;
 	using System.Collections;
@@ -154,7 +156,7 @@ namespace Dorneno.IxviDex {
                     // iOldLastUID and the same messages are fetched again next run.
                     iOldLastUID = ea.SetLastUID(folders[iCounter], iNewLastUID);
                     try {
-                      GaltaNia di = new GaltaNiaDocument();
+                      GaltaNia di = new OGaltaNiaDocument();
                       IGaltaNiaBlob b = GaltaNia.GetIGaltaNiaFromType("BLOB") as IGaltaNiaBlob;
                       di.Application = m_App;
                       b.Application = m_App;
@@ -242,7 +244,7 @@ namespace Dorneno.IxviDex {
                                 Trace.WriteLine("Not registered: " + ea.Address + "/" + msg.MessageID + ", UID: " + msg.UID.ToString());
                               } else {
                                 RegisterMessageData(msg, di, ea, folders[iCounter]);
-                                GaltaNiaDocument diCopy = null;
+                                OGaltaNiaDocument diCopy = null;
                                 if (bCopy) diCopy = SaveMessageCopy(di, ea);
                                 SaveMessageBodyAndAttachments(ea, di, b, msg, diCopy);
                                 if (ea.DeleteEmails) alUIDDeleteList.Add(msg.UID);
@@ -315,7 +317,7 @@ namespace Dorneno.IxviDex {
       Trace.WriteLine("E-mail Reception Ended");
     }
 
-    public static void SaveMessageBodyAndAttachments(EmailAddress eaAddr, GaltaNia di, IGaltaNiaBlob b, Message msg, GaltaNiaDocument di2) {
+    public static void SaveMessageBodyAndAttachments(EmailAddress eaAddr, GaltaNia di, IGaltaNiaBlob b, Message msg, OGaltaNiaDocument di2) {
       // Body and attachments are stored either as separate parts or as one .EML file, never both;
       // the memo falls back to text converted from HTML when the plain text is blank.
       if (!di.Application.Config.EmailSaveReceivedMessagesAsEml) { // save received emails as html/txt/attachments            
@@ -354,7 +356,7 @@ namespace Dorneno.IxviDex {
     private static string EmailExtId(string sAddress, string sMessageID) {
       // Both parts are upper-cased before hashing, so address and message id match
       // case-insensitively; the result is the same key ExistsInDatabase queries.
-      return (DornenoGlobal.MD5(sAddress.ToUpper()) + DornenoGlobal.MD5(sMessageID.ToUpper())).ToUpper();
+      return (Encryption.MD5(sAddress.ToUpper()) + Encryption.MD5(sMessageID.ToUpper())).ToUpper();
     }
 
     public static bool RegisterMessageData(Message msg, GaltaNia di, EmailAddress eaAddr, string sFolder) {
@@ -386,11 +388,11 @@ namespace Dorneno.IxviDex {
       return false;
     }
 
-    private GaltaNiaDocument SaveMessageCopy(GaltaNia di, EmailAddress eaAddr) {
+    private OGaltaNiaDocument SaveMessageCopy(GaltaNia di, EmailAddress eaAddr) {
       try {
         if (eaAddr.CopyContainer.Length > 0) {
           object[] vaRow = di.ItemDataRow.ItemArray;
-          GaltaNiaDocument diCopy = new GaltaNiaDocument();
+          OGaltaNiaDocument diCopy = new OGaltaNiaDocument();
           diCopy.Application = this.m_App;
           diCopy.NewItem(eaAddr.CopyContainer, "DOCUMENT");
           // These identity fields of the new copy are saved because copying the whole source row
@@ -590,7 +592,7 @@ namespace Dorneno.IxviDex {
         string sKey = DornenoGlobal.GetCustomProperty(sFile, "CONTAINER_ITEM_KEY");
         Trace.WriteLine("CONTAINER_ITEM_KEY : " + sKey + " found for attachment " + sFile);
         if (sKey.Length > 0) {
-          IGaltaNiaContainer diCon = new GaltaNiaContainer(sKey, this.m_App);
+          IGaltaNiaContainer diCon = new OGaltaNiaContainer(sKey, this.m_App);
           // Only a key pointing at an existing item of type CONTAINER is used; the new item takes
           // the container's ItemType2 as its type.
           if (diCon.Exists && string.Compare(diCon.ItemType, "CONTAINER", true) == 0) {
@@ -631,7 +633,7 @@ namespace Dorneno.IxviDex {
       if (app.Config.ExternalIdColumnExists) {
         string sExtID = Reception.EmailExtId(sAddress, sMsgId);
         string sSql = "SELECT ITEM_KEY FROM ITEM WHERE IT_EXTID=" + app.DataConn.SqlEncode(sExtID) + " AND ITEMTYPE_KEY='DOCUMENT' AND ITEMPROFILE_KEY2='EMAIL'";
-        return app.DataConn.SqlFirstString(sSql, Db.Index.NONSECURE_INSERT);
+        return app.DataConn.SqlFirstString(sSql, Dorneno.DornenoApp.Db.Index.NONSECURE_INSERT);
       }
       return string.Empty;
     }
