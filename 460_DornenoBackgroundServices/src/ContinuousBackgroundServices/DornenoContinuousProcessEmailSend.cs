@@ -5,6 +5,7 @@ using System.Threading;
 
 using Dorneno.DornenoApp;
 using Dorneno.IxviDex;
+using Decos.IxviDex;
 using Dorneno.EvdaBex;
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices

@@ -232,10 +232,27 @@ namespace Dorneno.DornenoApp.Email
 			return new DornenoUser(m_App).UserNameFromEmailAddress(GetSmtpFromEmailAddress(sSender)).Length > 0;
 		}
 
+		private int? m_iSendPeriod, m_iRecvPeriod;
+
+		/// <summary>The minutes between the mail send job's rounds (the setting SENDPERIOD).</summary>
+		public int SendPeriod
+		{
+			get { return m_iSendPeriod ?? m_App.Config.S("SENDPERIOD").ConvertNullToInt32(); }
+			set { m_iSendPeriod = value; }
+		}
+
+		/// <summary>The minutes between the mail reception job's rounds (the setting RECVPERIOD).</summary>
+		public int RecvPeriod
+		{
+			get { return m_iRecvPeriod ?? m_App.Config.S("RECVPERIOD").ConvertNullToInt32(); }
+			set { m_iRecvPeriod = value; }
+		}
+
 		/// <summary>Reads the mail settings again (the mailboxes are read anew when next asked).</summary>
 		public void ReadSettings()
 		{
 			m_lAddresses = null;
+			m_iSendPeriod = m_iRecvPeriod = null;
 		}
 	}
 }
