@@ -11,8 +11,8 @@ namespace Dorneno.DornenoApp
 	public partial class Config
 	{
 		public string OutboxDirectory { get { return S("OUTBOXDIRECTORY"); } }
-		/// <summary>How long (minutes) the mail send job goes on sending before it ends its run.</summary>
-		public double ContinousEmailSendTaskInterval { get { return S("CONTINOUSEMAILSENDTASKINTERVAL").ConvertNullToInt32(); } }
+		/// <summary>How long (minutes) the mail send job goes on sending before it ends its run (5 when unset).</summary>
+		public double ContinousEmailSendTaskInterval { get { int i = S("CONTINOUSEMAILSENDTASKINTERVAL").ConvertNullToInt32(); return i > 0 ? i : 5; } }
 		public bool OutboxDirectoryExists { get { return OutboxDirectory.Length > 0 && Directory.Exists(OutboxDirectory); } }
 		/// <summary>Extra headers of every message sent: pipe lists of names and their values.</summary>
 		public string[] CustomHeaderKeys { get { return List("CUSTOMHEADERKEYS"); } }
