@@ -160,6 +160,39 @@ namespace VelviVia.Tests
         }
 
         [Fact]
+        public void An_item_saved_through_the_engine_is_registered_by_the_event_plugin()
+        {
+            AddDocumentCollection("J1EVDEF", "J1EVDOCS");
+            var subscription = new VelviVia.Events.Subscription.EventSubscription(Dorneno.EvdaBex.DornenoGlobal.DornenoGetUID(), m_App)
+            {
+                Description = "Permit changes",
+                EntityDefinition = "J1EVDEF",
+                EndpointURL = "http://127.0.0.1:44402/events"
+            };
+            Assert.True(subscription.Insert());
+            Assert.True(subscription.Update());
+            m_App.AppId = "J1TEST";
+            new VelviVia.Events.EventPlugin().Init(m_App);
+
+            Entity inserted = VelviVia.Entities.Library.AppEntity.GetAppEntityFromEntity(m_App,
+                new Document { CollectionIdentifier = "J1EVDOCS", Identifier = "EV-2", Subject = "Permit for a shed" }, new ConnectSystem(m_App) { SystemCode = "I6SYS" }).Insert();
+            Assert.NotNull(inserted);
+            using (var conn = new MySqlConnection(Server + ";database=" + Database))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand("SELECT EVENTTYPE_KEY, APPLICATION_KEY, ITEMTYPE_KEY, EVENT_DATA FROM ITEMEVENT WHERE ITEM_KEY = @k", conn);
+                cmd.Parameters.AddWithValue("@k", inserted.DornenoUniqueID);
+                var rows = new List<string>();
+                using (var reader = cmd.ExecuteReader())
+                    while (reader.Read())
+                        rows.Add(reader.GetString(0) + "|" + reader.GetString(1) + "|" + reader.GetString(2) + "|" + reader.GetString(3));
+                // The item type, then each field with its old and new value.
+                Assert.Contains(rows, r => r.StartsWith("New|J1TEST|DOCUMENT|DOCUMENT\u0002ITEM_KEY\u0003\u0003" + inserted.DornenoUniqueID));
+                Assert.Contains(rows, r => r.StartsWith("Update|J1TEST|DOCUMENT|DOCUMENT\u0002") && r.Contains("\u0002SUBJECT1\u0003\u0003Permit for a shed"));
+            }
+        }
+
+        [Fact]
         public void A_published_event_is_forwarded_to_its_subscriber_by_the_worker()
         {
             AddDocumentCollection("I6EVDEF", "I6EVDOCS");

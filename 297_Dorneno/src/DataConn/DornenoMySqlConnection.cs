@@ -331,7 +331,8 @@ namespace Dorneno.DataConn
 							}
 							// The ?column parameter takes its value from the DataSet row set
 							// below.
-							da.UpdateCommand = new MySqlCommand(sIndividualUpdate);
+							da.UpdateCommand = new MySqlCommand(sIndividualUpdate, conn);
+							da.UpdateCommand.Parameters.Add(new MySqlParameter("?" + sBlobColumnName, null) { SourceColumn = sBlobColumnName });
 							// A non-string column is treated as binary and gets the encoded bytes.
 							// Empty text is stored as NULL.
 							if (dtColType.Equals(sBlobColumnName.GetType()) == false)

@@ -1,6 +1,7 @@
 // What happens to items (LINK, UPLOAD, UNDELETE...), told to whoever listens to the application (the plug-ins
 // and services that follow item changes), and the application's other small members its callers use.
 using System;
+using System.Data;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 
@@ -13,18 +14,48 @@ namespace Dorneno.DornenoApp
 		/// <summary>Raised for each item event.</summary>
 		public event ItemEventHandler OnItemEvent;
 
-		/// <summary>An event on an item: its type, its key and what the event carries.</summary>
+		public delegate void AppEventHandler(string sEventName, object oEventData);
+
+		/// <summary>Raised for each event of the application; the event plug-ins (325, 471) bind to it by name.</summary>
+		public event AppEventHandler OnEvent;
+
+		public void RaiseOnEvent(string sEventName, object oEventData)
+		{
+			AppEventHandler handler = OnEvent;
+			if (handler != null)
+				handler(sEventName, oEventData);
+		}
+
+		/// <summary>An event on an item: its type, its key and what the event carries; told as "ItemEvent" with the
+		/// event type, application, user, item type, item key and data.</summary>
 		public void ItemEvent(string sEventType, string sItemType, string sItemKey, string sEventData)
 		{
 			ItemEventHandler handler = OnItemEvent;
 			if (handler != null)
 				handler(sEventType, sItemType, sItemKey, sEventData);
+			RaiseOnEvent("ItemEvent", new string[] { sEventType, AppId, UserNameOrAppId, sItemType, sItemKey, sEventData });
 		}
 
+		/// <summary>An event on an item; a NEW or UPDATE event carries the item type, then each field (of an update: each
+		/// changed one) with its old and new value (the data the event plug-ins store and the event forwarder reads).</summary>
 		public void ItemEvent(string sEventType, IGaltaNia item)
 		{
-			if (item != null)
-				ItemEvent(sEventType, item.ItemType, item.ItemKey, string.Empty);
+			if (item == null)
+				return;
+			string sEventData = string.Empty;
+			DataRow dr = item.ItemDataRow;
+			if (dr != null && (sEventType == "NEW" || sEventType == "UPDATE"))
+			{
+				sEventData = item.ItemType;
+				foreach (DataColumn col in dr.Table.Columns)
+				{
+					string sOld = sEventType == "UPDATE" && dr.HasVersion(DataRowVersion.Original) ? DornenoGlobal.ConvertNullAndTrim(dr[col, DataRowVersion.Original]) : string.Empty;
+					string sNew = DornenoGlobal.ConvertNullAndTrim(dr[col]);
+					if (sOld != sNew)
+						sEventData += "\u0002" + col.ColumnName + "\u0003" + sOld + "\u0003" + sNew;
+				}
+			}
+			ItemEvent(sEventType, item.ItemType, item.ItemKey, sEventData);
 		}
 
 		/// <summary>The connection for queries only: the application's connection, as no separate read-only database is set up.</summary>
