@@ -425,7 +425,8 @@ namespace Dorneno.DataConn
 								// Add extra optimistic concurrency condition
 								sUpdate += " AND (" + sCond +")";
 							}
-							da.UpdateCommand = new MySqlCommand(sUpdate);
+							da.UpdateCommand = new MySqlCommand(sUpdate, conn);
+							da.UpdateCommand.Parameters.Add(new MySqlParameter("?blobvalue", null) { SourceColumn = sBlobColumnName });
 							// Using BLOB column
 							ds.Tables[0].Rows[0][sBlobColumnName] = btBlobData;
 							try
