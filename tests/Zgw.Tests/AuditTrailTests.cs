@@ -39,6 +39,7 @@ namespace Zgw.Tests
 
 		public AuditTrailTests()
 		{
+			CatalogueTestBase.SetWebAppPaths();
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
 			var csb = new MySqlConnectionStringBuilder(Server);
 			m_sIni = Path.Combine(Path.GetTempPath(), "g24_zgw_QuanoBex.ini");

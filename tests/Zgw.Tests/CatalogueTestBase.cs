@@ -47,9 +47,7 @@ namespace Zgw.Tests
 				"\nZGWZTCAPIROOTURL=" + ZtcUrl + "\nZGWZTCCLIENTID=joinzaken\nZGWZTCCLIENTSECRET=" + WebPartsTests.Secret + "\nZTCROOTBOOKKEY=CASES\n" + sIniSettings);
 			m_App = new App(m_sIni, null);
 			m_App.DataConn.UpgradeDbVersion();
-			// Outside a web application the web configuration (which the program's app settings are read from) has no virtual path.
-			AppDomain.CurrentDomain.SetData(".appVPath", "/");
-			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			SetWebAppPaths();
 			HttpRuntime.Cache.Insert("h8-zgw-cache-settings", string.Empty, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(1));
 			HttpContext.Current = m_Context = new HttpContext(new HttpRequest("", WebPartsTests.BaseUrl, ""), new HttpResponse(TextWriter.Null));
 			Dorneno.EvdaBex.CommonWeb.DornenoApp = m_App;
@@ -60,6 +58,14 @@ namespace Zgw.Tests
 			m_Listener.Prefixes.Add(ListenerUrl);
 			m_Listener.Start();
 			Task.Run(() => Listen());
+		}
+
+		/// <summary>Outside a web application the web configuration (which the program's app settings are read from) has no virtual
+		/// path; every test class sets it before the configuration is first read, as System.Web keeps what it finds then.</summary>
+		internal static void SetWebAppPaths()
+		{
+			AppDomain.CurrentDomain.SetData(".appVPath", "/");
+			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 		}
 
 		public virtual void Dispose()

@@ -37,6 +37,7 @@ namespace Zgw.Tests
 
 		public WebPartsTests()
 		{
+			CatalogueTestBase.SetWebAppPaths();
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
 			var csb = new MySqlConnectionStringBuilder(Server);
 			m_sIni = Path.Combine(Path.GetTempPath(), "h8_zgw_web_QuanoBex.ini");

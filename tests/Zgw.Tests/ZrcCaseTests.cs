@@ -33,6 +33,7 @@ namespace Zgw.Tests
 
 		public ZrcCaseTests()
 		{
+			CatalogueTestBase.SetWebAppPaths();
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
 			var csb = new MySqlConnectionStringBuilder(Server);
 			m_sIni = Path.Combine(Path.GetTempPath(), "i1_zgw_zrc_QuanoBex.ini");
