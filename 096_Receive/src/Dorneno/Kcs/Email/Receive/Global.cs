@@ -541,10 +541,12 @@ namespace Dorneno.Kcs.Email.Receive
 
         private void ConnectToMailServer()
         {
-            if (_client == null)
+            // Each Disconnect disposes the client's Imap, so every connection gets a fresh client.
+            if (_client != null)
             {
-                _client = new KcsImapClient();
+                ((IDisposable)_client).Dispose();
             }
+            _client = new KcsImapClient();
             _mailServer = configureMailInformation.MailReceiveServer;
             // A null port setting converts to 0. Non-numeric text throws FormatException.
             int portNumber = Convert.ToInt32(configureMailInformation.MailReceiverPortNumber, CultureInfo.InvariantCulture);

@@ -54,6 +54,8 @@ namespace Dorneno.Kcs.Email.Receive
                     if (string.IsNullOrEmpty(requestMessage.ArchiveEmail.ObjectSource))
                         return;
                     EmailDto arhivedEmail = null;
+                    // The archive step rewrites the loaded mail's uid: the unlock takes the one the lock was made for.
+                    string lockedUid = requestMessage.ArchiveEmail.Header.Uid;
 
                     // When nothing was archived, the caller still gets a response, with no
                     // ArchievedMailId, and no unlock, relationship entry or link follows.
@@ -64,7 +66,7 @@ namespace Dorneno.Kcs.Email.Receive
                     }
 
                     //Unlock Archive/Reply Mail
-                    UnlockEmailRequest unlockEmailRequest = new UnlockEmailRequest() { EmailUniqueId = requestMessage.ArchiveEmail.Header.Uid };
+                    UnlockEmailRequest unlockEmailRequest = new UnlockEmailRequest() { EmailUniqueId = lockedUid };
                     unlockEmailRequest.SessionId = requestMessage.SessionId;
                     unlockEmailRequest.LogOnName = requestMessage.LogOnName;
                     unlockEmailRequest.FromHandler = "Dorneno.Kcs.Email.Receive";
