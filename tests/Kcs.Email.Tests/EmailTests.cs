@@ -127,9 +127,22 @@ namespace Kcs.Email.Tests
                 Header = new EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = "RE: " + subject },
                 Body = new EmailBodyDto { Body = "Tomorrow.", IsBodyHtml = false },
             };
-            var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EmailPrograms.CoordinatorQueue,
-                new SendEmailRequest(answer, loaded) { UniqueId = Guid.NewGuid().ToString() });
-            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+            // Receive links the archived question to the answer it finds in the mailbox, through the SystemComponents Native.
+            var linked = new TaskCompletionSource<Dorneno.Kcs.Core.Messages.CreateOrUpdateEntityLinkRequest>();
+            using (_programs.StartHub(ComponentQueueName.SYSTEM_COMPONENTS_NATIVE, r => { },
+                h => h.Handle<Dorneno.Kcs.Core.Messages.CreateOrUpdateEntityLinkRequest>(m => { linked.TrySetResult(m); return Task.CompletedTask; })))
+            {
+                var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EmailPrograms.CoordinatorQueue,
+                    new SendEmailRequest(answer, loaded) { UniqueId = Guid.NewGuid().ToString() });
+                Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+                Assert.True(await Task.WhenAny(linked.Task, Task.Delay(TimeSpan.FromSeconds(60))) == linked.Task, "question and answer were not linked");
+            }
+            var link = linked.Task.Result.EntityLinkDtoList.Single();
+            Assert.Equal(subject, ((EmailDto)link.SourceObject.ObjectItem).Header.Subject);
+            Assert.Equal("RE: " + subject, ((EmailDto)link.TargetObject.ObjectItem).Header.Subject);
+            // The archived question stays credited to the answering user.
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.NativeDatabase,
+                "select UserId from UserMailRelationship where EmailUniqueId = @id", link.SourceObject.ObjectId, AreaPrograms.UserId));
             var delivered = EmailPrograms.Mail.Messages("INBOX").Single(m => m.Subject == "RE: " + subject);
             Assert.Equal("citizen@kcs.test", delivered.To.Mailboxes.Single().Address);
             Assert.Single(EmailPrograms.Mail.Messages("Archive"), m => m.Subject == subject);

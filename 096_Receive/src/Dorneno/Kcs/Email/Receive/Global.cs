@@ -648,6 +648,7 @@ namespace Dorneno.Kcs.Email.Receive
                     mailbox = configureMailInformation.ArchiveFolderName;
                     break;
                 case EmailSource.EmailInBox:
+                case EmailSource.Mailbox:
                     mailbox = configureMailInformation.MailReceiverBox;
                     break;
                 case EmailSource.CallbackNoteEmail:
