@@ -1,7 +1,6 @@
 using Dorneno.QuanoBex;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.TorraDex;
 using Dorneno.Join.Management.Authorization.Model;
 using Dorneno.Join.Management.Common;
 using Dorneno.Join.Management.Controllers;

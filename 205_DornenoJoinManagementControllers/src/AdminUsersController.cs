@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
 using System.Xml;
+using GaltaNiaUser = Dorneno.GaltaNias.OGaltaNiaUser;
 
 namespace Dorneno.Join.Management.Controllers
 {

@@ -76,7 +76,7 @@ namespace Dorneno.Join.Management.Controllers
                 // resolve in that language.
                 if (m_App == null)
                 {
-                    m_App = Dorneno.TorraDex.Common.DornenoApp;
+                    m_App = Dorneno.EvdaBex.CommonWeb.DornenoApp;
                     m_App.User.Language = Language;
                 }
                 return m_App;

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http.Controllers;
 using Dorneno.Join.Management.Common;
-using Dorneno.TorraDex;
 using Dorneno.DornenoApp;
 using System.Web.Http;
 
@@ -25,7 +24,7 @@ namespace Dorneno.Join.Management.Controllers
       {
         if (m_App == null)
         {
-          m_App = TorraDex.Common.DornenoApp;
+          m_App = Dorneno.EvdaBex.CommonWeb.DornenoApp;
         }
         return m_App;
       }

@@ -222,7 +222,7 @@ namespace Dorneno.Join.Management.Controllers
             // matching read side uses the same switch.
             if (!m_App.Config.SetBookHandlersFromUserRights)
             {
-                DornenoRightsCache rc = new DornenoRightsCache(m_App);
+                AppCacheRights rc = m_App.Cache.Rights;
                 rc.CacheAllBookHandlerRights(right.EntityId);
                 DornenoBookHandlerRightsCache hr = rc.BookHandlerRights;
                 if (hr != null)

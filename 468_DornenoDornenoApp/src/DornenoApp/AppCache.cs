@@ -157,9 +157,14 @@ namespace Dorneno.DornenoApp
 					m_dicUsers[sUser] = DornenoRights.ReadRows(m_App, null, sUser, DornenoRights.UserProfiles(m_App, sUser));
 		}
 
-		/// <summary>Reads one book's rights rows again for every user whose rows are kept.</summary>
+		/// <summary>The handlers of the book last given to <see cref="CacheAllBookHandlerRights"/>.</summary>
+		public DornenoBookHandlerRightsCache BookHandlerRights { get; private set; }
+
+		/// <summary>Reads one book's rights rows again for every user whose rows are kept, and its handlers
+		/// (<see cref="BookHandlerRights"/>).</summary>
 		public void CacheAllBookHandlerRights(string sBookKey)
 		{
+			BookHandlerRights = DornenoBookHandlerRightsCache.Load(m_App, sBookKey);
 			lock (m_dicUsers)
 				foreach (var kv in m_dicUsers)
 				{

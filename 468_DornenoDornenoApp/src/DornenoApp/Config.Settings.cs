@@ -200,6 +200,10 @@ namespace Dorneno.DornenoApp
 		public string DcrInstanceId { get { return S("DCRINSTANCEID"); } }
 		public string ZTCDecisionListRootBook { get { return S("ZTCDECISIONLISTROOTBOOK"); } }
 		public string ZtcRootBookKey { get { return S("ZTCROOTBOOKKEY"); } }
+		/// <summary>Documents are signed by the engine's own digital signature (when the signing service is not used).</summary>
+		public bool DigitalSignatureEnabled { get { return B("DIGITALSIGNATUREENABLED"); } }
+		/// <summary>The client addresses (a |-list) besides the fixed ones that may call the management Web API.</summary>
+		public string WhiteListedBeheerIPs { get { return S("WHITELISTEDBEHEERIPS"); } }
 		public string ZtcRootExclusiveDocumentBookKey { get { return S("ZTCROOTEXCLUSIVEDOCUMENTBOOKKEY"); } }
 		/// <summary>The case type catalogue (ZTC) the ZGW APIs read: ZGWZTCAPIROOTURL, ZGWZTCCLIENTID, ZGWZTCCLIENTSECRET.</summary>
 		public ZgwExternalApi ZgwZtcExternalApi { get { return new ZgwExternalApi(S("ZGWZTCAPIROOTURL"), S("ZGWZTCCLIENTID"), S("ZGWZTCCLIENTSECRET")); } }

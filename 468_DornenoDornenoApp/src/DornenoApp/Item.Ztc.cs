@@ -53,5 +53,30 @@ namespace Dorneno.DornenoApp
 			}
 			return false;
 		}
+
+		/// <summary>The item key of the book mapped to the ZTC case type id (the mapping's casetype table: ztcid,
+		/// itemkey), rows marked deleted left out; "" when it is not mapped.</summary>
+		public string GetItemKeyFromZtcCaseTypeId(string sZtcCaseTypeId)
+		{
+			return MappedCaseTypeValue("ztcid", sZtcCaseTypeId, "itemkey");
+		}
+
+		/// <summary>The ZTC case type id mapped to the book; "" when it is not mapped.</summary>
+		public string GetZtcCaseTypeIdFromItemKey(string sItemKey)
+		{
+			return MappedCaseTypeValue("itemkey", sItemKey, "ztcid");
+		}
+
+		private string MappedCaseTypeValue(string sColumn, string sValue, string sResultColumn)
+		{
+			DataTable dt = String.IsNullOrEmpty(sValue) ? null : GetMappingDataSet().Tables["casetype"];
+			if (dt == null || !dt.Columns.Contains(sColumn) || !dt.Columns.Contains(sResultColumn))
+				return String.Empty;
+			foreach (DataRow dr in dt.Rows)
+				if (String.Compare(DornenoGlobal.ConvertNullAndTrim(dr[sColumn]), sValue.Trim(), true) == 0
+					&& !(dt.Columns.Contains("deleted") && DornenoGlobal.ConvertNullToBool(dr["deleted"])))
+					return DornenoGlobal.ConvertNullAndTrim(dr[sResultColumn]);
+			return String.Empty;
+		}
 	}
 }

@@ -33,5 +33,13 @@ namespace Dorneno.EvdaBex
 					return oValue.ToString();
 			}
 		}
+
+		/// <summary>The first run of digits in the text ("100px" gives "100", "ADMINMENU_RIGHT_4" gives "4"); "" when
+		/// it has none.</summary>
+		public static string NumericPart(string sValue)
+		{
+			System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(sValue ?? String.Empty, "[0-9]+");
+			return m.Success ? m.Value : String.Empty;
+		}
 	}
 }

@@ -19,6 +19,7 @@ namespace Dorneno.EvdaBex
 	{
 		private readonly App m_App;
 		private readonly int m_iRights;
+		private readonly string m_sItemKey, m_sUserName, m_sProfileKeys;
 
 		/// <summary>The rights rows of one item that bear on one user.</summary>
 		public class ItemRightsRows
@@ -83,7 +84,10 @@ namespace Dorneno.EvdaBex
 		private DornenoRights(App app, string sItemKey, string sUserName, string sProfileKeys)
 		{
 			m_App = app;
-			m_iRights = GetRights(app, (sItemKey ?? string.Empty).Trim(), (sUserName ?? string.Empty).Trim().ToUpperInvariant(), sProfileKeys);
+			m_sItemKey = (sItemKey ?? string.Empty).Trim();
+			m_sUserName = (sUserName ?? string.Empty).Trim().ToUpperInvariant();
+			m_sProfileKeys = sProfileKeys;
+			m_iRights = GetRights(app, m_sItemKey, m_sUserName, sProfileKeys);
 		}
 
 		public int Value

@@ -54,6 +54,35 @@ namespace Dorneno.EvdaBex
 		{
 			return String.Join("|", new DornenoUserProfileProvider(app).GetLinkedUserItemKeys(sProfileKey ?? String.Empty).ToArray());
 		}
+
+		private DataTable m_dtLinkedUsers;
+
+		/// <summary>The user items (ITEM rows, with the user name as USERNAME) of the users that hold the profile; the
+		/// profile keeps the table for <see cref="UpdateUsersDetails"/>.</summary>
+		public DataTable GetUsersLinkedToProfile()
+		{
+			List<string> keys = new DornenoUserProfileProvider(Application).GetLinkedUserItemKeys(ProfileKey ?? String.Empty);
+			m_dtLinkedUsers = Application.ParamQuery("ITEM", "SELECT ITEM.*, TEXT7 AS USERNAME FROM ITEM WHERE ITEMTYPE_KEY = 'USRINFO' AND ITEM_DELETED IS NULL AND "
+				+ (keys.Count == 0 ? "1 = 0" : DornenoGlobal.GetFilterQueryFromKeyBatch(keys, Application.DataConn.DbType, true, "ITEM_KEY")));
+			return m_dtLinkedUsers;
+		}
+
+		/// <summary>Writes to the user items the fields changed in the table that <see cref="GetUsersLinkedToProfile"/>
+		/// gave (the users' rights).</summary>
+		public void UpdateUsersDetails()
+		{
+			if (m_dtLinkedUsers == null)
+				return;
+			foreach (DataRow dr in m_dtLinkedUsers.Rows)
+			{
+				if (dr.RowState != DataRowState.Modified)
+					continue;
+				foreach (DataColumn dc in m_dtLinkedUsers.Columns)
+					if (dc.ColumnName != "USERNAME" && dc.ColumnName != "ITEM_KEY" && !Equals(dr[dc, DataRowVersion.Original], dr[dc]))
+						Application.DataConn.SqlExec(Application.ParamCommand("UPDATE ITEM SET " + dc.ColumnName + " = {0} WHERE ITEM_KEY = {1}", dr[dc], dr["ITEM_KEY"].ConvertNullAndTrim()));
+			}
+			m_dtLinkedUsers.AcceptChanges();
+		}
 	}
 
 	public partial class DornenoFilter
