@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.Join.Management.Controllers.WebApiApplication" Language="C#" %>
