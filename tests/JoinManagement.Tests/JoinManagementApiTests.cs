@@ -7,6 +7,8 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Script.Serialization;
 using System.Xml;
+using System.Text;
+using Dorneno;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
@@ -46,6 +48,11 @@ namespace JoinManagement.Tests
 			var cases = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
 			cases.Application = app;
 			Assert.True(cases.NewItem("ROOT", "FOLDER", "CASESBOOK", "Cases", "CASES"));
+			// Two users of the profile "Clerks": the first may check items in and out and check them in for a
+			// delegate (action-button bits 1 and 2 of NUM4), the second only check them in and out.
+			Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7, NUM4) VALUES ('U1', 'USRINFO', 'USERMENU', 'CLERK', 3), ('U2', 'USRINFO', 'USERMENU', 'AIDE', 1);" +
+				" INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, USERPROFILE_KEY, ITEM_KEY) VALUES " + UserRow("CLERK", "U1") + ", " + UserRow("AIDE", "U2") + ";" +
+				" INSERT INTO USERPROFILE (USERPROFILE_KEY, PROFILE_NAME) VALUES ('P_CLERKS', 'Clerks')");
 			app.Dispose();
 
 			// The part's folder (Global.asax, Web.config, bin) on this database; the cases book is the ZTC root.
@@ -110,6 +117,31 @@ namespace JoinManagement.Tests
 			}
 		}
 
+		private static string UserRow(string sName, string sItemKey)
+		{
+			return "('" + NortaLia.DornenoEncrypt(sName) + "', '" + NortaLia.DornenoGetKCV(sName) + "', '|P_CLERKS|', '" + NortaLia.DornenoEncrypt(sItemKey) + "')";
+		}
+
+		/// <summary>Posts JSON to the API with the API key.</summary>
+		public HttpResponseMessage Post(string sPath, string sJson)
+		{
+			using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(120) })
+			{
+				var request = new HttpRequestMessage(HttpMethod.Post, "http://127.0.0.1:" + Port + "/" + sPath) { Content = new StringContent(sJson, Encoding.UTF8, "application/json") };
+				request.Headers.Add("api_key", ApiKey);
+				return client.SendAsync(request).Result;
+			}
+		}
+
+		public static string Scalar(string sSql)
+		{
+			using (var conn = new MySqlConnection(Server + ";database=" + Database))
+			{
+				conn.Open();
+				return Convert.ToString(new MySqlCommand(sSql, conn).ExecuteScalar());
+			}
+		}
+
 		private static void Exec(string sSql)
 		{
 			using (var conn = new MySqlConnection(Server))
@@ -167,6 +199,29 @@ namespace JoinManagement.Tests
 			Assert.True(response.IsSuccessStatusCode, sBody);
 			var types = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(sBody);
 			Assert.Equal(new[] { "DOCUMENT", "FOLDER", "Casetype" }, types.Select(t => (string)t["Id"]).ToArray());
+		}
+
+		/// <summary>
+		/// A profile's privileges are those all its users hold (read from their user items); saving the list with one
+		/// more right gives it to every user of the profile.
+		/// </summary>
+		[Fact]
+		public void AProfilesPrivilegesAreThoseOfAllItsUsersAndASavedRightReachesEachUser()
+		{
+			HttpResponseMessage response = m_Site.Get("adminapi/AdminUserGroups/P_CLERKS/Privileges", true);
+			string sBody = response.Content.ReadAsStringAsync().Result;
+			Assert.True(response.IsSuccessStatusCode, sBody);
+			var privileges = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(sBody);
+			Func<string, bool> value = sId => (bool)privileges.Single(p => (string)p["Id"] == sId)["Value"];
+			Assert.True(value("ACT_RIGHT_0"));
+			Assert.False(value("ACT_RIGHT_1"));
+			Assert.False(value("ACT_RIGHT_2"));
+
+			privileges.Single(p => (string)p["Id"] == "ACT_RIGHT_1")["Value"] = true;
+			HttpResponseMessage saved = m_Site.Post("adminapi/AdminUserGroups/P_CLERKS/Privileges", new JavaScriptSerializer().Serialize(privileges));
+			Assert.True(saved.IsSuccessStatusCode, saved.Content.ReadAsStringAsync().Result);
+			Assert.Equal("3", JoinManagementSite.Scalar("SELECT CAST(NUM4 AS SIGNED) FROM ITEM WHERE ITEM_KEY = 'U1'"));
+			Assert.Equal("3", JoinManagementSite.Scalar("SELECT CAST(NUM4 AS SIGNED) FROM ITEM WHERE ITEM_KEY = 'U2'"));
 		}
 	}
 }
