@@ -44,14 +44,14 @@ namespace JoinManagement.Tests
 			app.DataConn.UpgradeDbVersion();
 			var letters = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
 			letters.Application = app;
-			Assert.True(letters.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+			Assert.True(letters.NewItem("DOCUMENT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
 			var cases = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
 			cases.Application = app;
-			Assert.True(cases.NewItem("ROOT", "FOLDER", "CASESBOOK", "Cases", "CASES"));
+			Assert.True(cases.NewItem("FOLDER", "FOLDER", "CASESBOOK", "Cases", "CASES"));
 			// Two users of the profile "Clerks": the first may check items in and out and check them in for a
 			// delegate (action-button bits 1 and 2 of NUM4), the second only check them in and out.
 			Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7, NUM4) VALUES ('U1', 'USRINFO', 'USERMENU', 'CLERK', 3), ('U2', 'USRINFO', 'USERMENU', 'AIDE', 1);" +
-				" INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, USERPROFILE_KEY, ITEM_KEY) VALUES " + UserRow("CLERK", "U1") + ", " + UserRow("AIDE", "U2") + ";" +
+				" INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, USERPROFILE_KEY, ITEM_KEY, ITEM_KCV) VALUES " + UserRow("CLERK", "U1") + ", " + UserRow("AIDE", "U2") + ";" +
 				" INSERT INTO USERPROFILE (USERPROFILE_KEY, PROFILE_NAME) VALUES ('P_CLERKS', 'Clerks')");
 			app.Dispose();
 
@@ -119,7 +119,7 @@ namespace JoinManagement.Tests
 
 		private static string UserRow(string sName, string sItemKey)
 		{
-			return "('" + NortaLia.DornenoEncrypt(sName) + "', '" + NortaLia.DornenoGetKCV(sName) + "', '|P_CLERKS|', '" + NortaLia.DornenoEncrypt(sItemKey) + "')";
+			return "('" + NortaLia.DornenoEncrypt(sName) + "', '" + NortaLia.DornenoGetKCV(sName) + "', '|P_CLERKS|', '" + NortaLia.DornenoEncrypt(sItemKey) + "', '" + NortaLia.DornenoGetKCV(sItemKey) + "')";
 		}
 
 		/// <summary>Posts JSON to the API with the API key.</summary>
@@ -222,6 +222,31 @@ namespace JoinManagement.Tests
 			Assert.True(saved.IsSuccessStatusCode, saved.Content.ReadAsStringAsync().Result);
 			Assert.Equal("3", JoinManagementSite.Scalar("SELECT CAST(NUM4 AS SIGNED) FROM ITEM WHERE ITEM_KEY = 'U1'"));
 			Assert.Equal("3", JoinManagementSite.Scalar("SELECT CAST(NUM4 AS SIGNED) FROM ITEM WHERE ITEM_KEY = 'U2'"));
+		}
+
+		/// <summary>
+		/// Rights saved for a profile on a book (read and change, and handling its items) are what a user of the
+		/// profile without rights of his own then has there, marked as inherited.
+		/// </summary>
+		[Fact]
+		public void AProfilesSavedBookRightsAndHandlerRightAreInheritedByItsUser()
+		{
+			string sValues = "[{\"Id\":\"NoAccess\",\"Value\":false},{\"Id\":\"Read\",\"Value\":true},{\"Id\":\"Change\",\"Value\":true},"
+				+ "{\"Id\":\"Add\",\"Value\":false},{\"Id\":\"Delete\",\"Value\":false},{\"Id\":\"Handle\",\"Value\":true}]";
+			HttpResponseMessage saved = m_Site.Post("adminapi/AdminUserGroups/P_CLERKS/EntityRights",
+				"[{\"EntityId\":\"LETTERSBOOK\",\"UserOrGroupId\":\"P_CLERKS\",\"Values\":" + sValues + "}]");
+			Assert.True(saved.IsSuccessStatusCode, saved.Content.ReadAsStringAsync().Result);
+
+			HttpResponseMessage response = m_Site.Get("adminapi/AdminUsers/U2/EntityRights/DOCUMENT", true);
+			string sBody = response.Content.ReadAsStringAsync().Result;
+			Assert.True(response.IsSuccessStatusCode, sBody);
+			var rights = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(sBody);
+			var letters = rights.FirstOrDefault(r => (string)r["EntityId"] == "LETTERSBOOK");
+			Assert.True(letters != null, sBody);
+			var values = ((System.Collections.ArrayList)letters["Values"]).Cast<Dictionary<string, object>>().ToDictionary(v => (string)v["Id"]);
+			Assert.Equal(new[] { false, true, true, false, false, true },
+				new[] { "NoAccess", "Read", "Change", "Add", "Delete", "Handle" }.Select(sId => (bool)values[sId]["Value"]).ToArray());
+			Assert.True((bool)values["Read"]["Inherited"]);
 		}
 	}
 }
