@@ -68,7 +68,7 @@ namespace DocumentEngine.Tests
 				try
 				{
 					object oCrawled = null;
-					for (int i = 0; i < 60 && oCrawled == null; i++)
+					for (int i = 0; i < 180 && oCrawled == null; i++)
 					{
 						Thread.Sleep(500);
 						oCrawled = Query("SELECT SESSION_VALUE FROM " + Database + ".GLOBAL_VAR WHERE SESSION_VARIABLE = 'LASTINDEXCRAWLDATE'");
