@@ -163,8 +163,8 @@ namespace Kcs.Email.Tests
     }
 
     /// <summary>
-    /// The Schedule component's timer job: a task reply mail in the inbox is moved to the callback
-    /// folder and handed on to the tasks store.
+    /// The Schedule component's timer jobs: a task reply mail in the inbox is moved to the callback
+    /// folder and handed on to the tasks store; the mailbox's folders are counted for the reports.
     /// </summary>
     [Collection("Areas")]
     public class EmailScheduleTests : IClassFixture<EmailPrograms>
@@ -203,6 +203,36 @@ namespace Kcs.Email.Tests
             Assert.False(string.IsNullOrEmpty(content.EmailUniqueId));
             Assert.Single(EmailPrograms.Mail.Messages("Callback"), m => m.Subject == subject);
             Assert.DoesNotContain(EmailPrograms.Mail.Messages("INBOX"), m => m.Subject == subject);
+        }
+
+        [Fact]
+        public async Task MailCountReachesTheReports()
+        {
+            var question = new MimeMessage();
+            question.From.Add(new MailboxAddress("Citizen", "citizen@kcs.test"));
+            question.To.Add(new MailboxAddress("Desk", "desk@kcs.test"));
+            question.Subject = "Count " + Guid.NewGuid().ToString("N");
+            question.Date = DateTimeOffset.Now;
+            question.Body = new TextPart("plain") { Text = "Counted." };
+            EmailPrograms.Mail.Deliver("INBOX", question);
+            EmailPrograms.Mail.Deliver("Archive", question);
+
+            var counted = new TaskCompletionSource<Dorneno.Kcs.Reports.Messages.LogReportDataRequest>();
+            using (var reports = _programs.StartHub(ComponentQueueName.REPORTS_TRIGGER_LISTENER, r => r.Map<CheckEmailCountRequest>(EmailPrograms.ScheduleQueue),
+                h => h.Handle<Dorneno.Kcs.Reports.Messages.LogReportDataRequest>(m => { counted.TrySetResult(m); return Task.CompletedTask; })))
+            {
+                // The daily run that the timer defers to the Schedule's own queue.
+                await reports.Bus.Send(new CheckEmailCountRequest());
+                Assert.True(await Task.WhenAny(counted.Task, Task.Delay(TimeSpan.FromSeconds(60))) == counted.Task, "no mail count arrived");
+            }
+            var count = Assert.IsType<Dorneno.Kcs.Reports.Dtos.EmailCountDto>(counted.Task.Result.EntityDto);
+            Assert.Equal(Dorneno.Kcs.Reports.Messages.LogReportAction.EmailCounts, counted.Task.Result.Action);
+            Assert.Equal("desk", count.Mailbox);
+            Assert.Equal(EmailPrograms.Mail.Messages("INBOX").Count, count.TotalCount);
+            Assert.Equal(EmailPrograms.Mail.Messages("INBOX").Count, count.InboxCount);
+            Assert.Equal(EmailPrograms.Mail.Messages("Archive").Count, count.ArchiveCount);
+            Assert.Equal(EmailPrograms.Mail.Messages("Callback").Count, count.CallbackCount);
+            Assert.Equal(EmailPrograms.Mail.Messages("Sent").Count, count.SentEmailCount);
         }
     }
 }

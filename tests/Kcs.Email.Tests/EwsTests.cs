@@ -50,6 +50,9 @@ namespace Kcs.Email.Tests
             settings.First(s => s.Name == "MULTIPLEEMAILCONFIGURATION").Value = "<MAILBOXES><MAILBOX><MAILBOXLOGINNAME>" + Mailbox
                 + "</MAILBOXLOGINNAME><MAILBOXNICENAME>Desk</MAILBOXNICENAME><MAILBOXINBOX>INBOX</MAILBOXINBOX><MAILBOXARCHIVE>Archive</MAILBOXARCHIVE></MAILBOX></MAILBOXES>";
             settings.Where(s => s.IsEncrypted).ToList().ForEach(s => s.Value = Cryptographer.Encrypt(s.Value ?? string.Empty));
+            // The desk's mailbox has the archive folder its configuration names.
+            var url = new Uri(EwsUrl);
+            Directory.CreateDirectory(Path.Combine(EwsRoot, url.Host + "_" + url.Port, Mailbox, "Archive"));
             return settings;
         }
 
@@ -71,7 +74,8 @@ namespace Kcs.Email.Tests
 
     /// <summary>
     /// A mail in the desk's Exchange inbox is found by a search, as the Coordinator publishes the
-    /// hub's search to the EWS component.
+    /// hub's search to the EWS component, then shown, archived or deleted; the desk's pending mails
+    /// are counted.
     /// </summary>
     [Collection("Areas")]
     public class EwsTests : IClassFixture<EwsPrograms>
@@ -84,21 +88,88 @@ namespace Kcs.Email.Tests
             Assert.True(_programs.Failure == null, _programs.Failure);
         }
 
-        [Fact]
-        public async Task MailInTheExchangeInboxIsFound()
+        static ExchangeService Account(string mailbox)
         {
-            var subject = "Parking " + Guid.NewGuid().ToString("N");
-            var citizen = new ExchangeService(ExchangeVersion.Exchange2013) { Url = new Uri(EwsPrograms.EwsUrl), ImpersonatedUserId = new ImpersonatedUserId(ConnectingIdType.SmtpAddress, "citizen@kcs.test") };
-            var question = new EmailMessage(citizen) { Subject = subject, Body = new MessageBody(BodyType.Text, "May I park in front of the town hall?") };
+            return new ExchangeService(ExchangeVersion.Exchange2013) { Url = new Uri(EwsPrograms.EwsUrl), ImpersonatedUserId = new ImpersonatedUserId(ConnectingIdType.SmtpAddress, mailbox) };
+        }
+
+        /// <summary>A citizen's mail to the desk, as the search finds it.</summary>
+        async Task<Dorneno.Kcs.Email.Dtos.EmailDto> DeliverAndFind(string subject, string text)
+        {
+            var question = new EmailMessage(Account("citizen@kcs.test")) { Subject = subject, Body = new MessageBody(BodyType.Text, text) };
             question.ToRecipients.Add(EwsPrograms.Mailbox);
             question.Send();
 
             var found = await _programs.Ask<SearchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue,
                 new FullTextSearchEmailRequest { Query = subject, EmailSource = EmailSource.Inbox });
-            var mail = Assert.Single(found.EmailDtoList);
+            return Assert.Single(found.EmailDtoList);
+        }
+
+        static List<string> Subjects(WellKnownFolderName folder)
+        {
+            return Account(EwsPrograms.Mailbox).FindItems(folder, new ItemView(int.MaxValue)).Items.Select(i => i.Subject).ToList();
+        }
+
+        [Fact]
+        public async Task MailInTheExchangeInboxIsFound()
+        {
+            var subject = "Parking " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "May I park in front of the town hall?");
             Assert.Equal(subject, mail.Header.Subject);
             Assert.Equal("citizen@kcs.test", mail.Header.From);
             Assert.Equal(EwsPrograms.Mailbox, mail.Mailbox);
+        }
+
+        [Fact]
+        public async Task FoundMailIsShownWithItsBody()
+        {
+            var subject = "Noise " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "The neighbours are loud every night.");
+
+            var detail = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEmailRequest { PartialDto = mail });
+            var shown = Assert.IsType<Dorneno.Kcs.Email.Dtos.EmailDto>(detail.DetailDto);
+            Assert.Equal(subject, shown.Header.Subject);
+            Assert.Equal("citizen@kcs.test", shown.Header.From);
+            Assert.Equal("The neighbours are loud every night.", shown.Body.Body);
+            Assert.False(shown.Partial);
+        }
+
+        [Fact]
+        public async Task ArchivedMailMovesToTheArchiveFolder()
+        {
+            var subject = "Waste " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "The bin was not emptied.");
+
+            var archived = await _programs.Ask<ArchiveEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new ArchiveEmailRequest { EntityId = mail.Id });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, archived.Result);
+            Assert.Equal(mail.Id, archived.OriginalEntityId);
+            var folder = Account(EwsPrograms.Mailbox).FindFolders(WellKnownFolderName.Root, new FolderView(int.MaxValue) { Traversal = FolderTraversal.Deep }).Single(f => f.DisplayName == "Archive");
+            Assert.Contains(subject, Account(EwsPrograms.Mailbox).FindItems(folder.Id, new ItemView(int.MaxValue)).Items.Select(i => i.Subject));
+            Assert.DoesNotContain(subject, Subjects(WellKnownFolderName.Inbox));
+        }
+
+        [Fact]
+        public async Task DeletedMailLeavesTheInbox()
+        {
+            var subject = "Spam " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "Buy now.");
+
+            var deleted = await _programs.Ask<DeleteEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new DeleteEmailRequest { EntityId = mail.Id });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, deleted.Result);
+            Assert.DoesNotContain(subject, Subjects(WellKnownFolderName.Inbox));
+            Assert.Contains(subject, Subjects(WellKnownFolderName.DeletedItems));
+        }
+
+        [Fact]
+        public async Task PendingMailsOfTheDeskAreCounted()
+        {
+            await DeliverAndFind("Pending " + Guid.NewGuid().ToString("N"), "Still waiting.");
+            int inbox = Subjects(WellKnownFolderName.Inbox).Count;
+
+            var counted = await _programs.Ask<Dorneno.Kcs.Core.Messages.FetchPendingItemCountResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchPendingEmailCountRequest());
+            Assert.Equal(inbox, counted.TotalCount);
+            var desk = counted.PendingItemsCountDtoList.Single(c => c.ObjectSource == EwsPrograms.Mailbox && c.UserID == string.Empty);
+            Assert.Equal(inbox, desk.Count);
         }
     }
 }
