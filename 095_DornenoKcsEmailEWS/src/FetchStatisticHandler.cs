@@ -65,11 +65,9 @@ namespace Dorneno.Kcs.Email.EWS
         /// <returns>The task of handling the request</returns>
         public async Task Handle(FetchStatisticRequest request)
         {
-            // The count runs on a separate thread, so Handle returns straight away and Rebus
-            // acknowledges the message before the work is done. Errors on that thread never reach
-            // Rebus retries; HandleFetchStatistic catches them.
-            Thread thread = new Thread(HandleFetchStatistic);
-            thread.Start(request);
+            // The count runs on a pool thread within the message's context, which its answer is
+            // sent from. HandleFetchStatistic catches its errors, so they never reach Rebus retries.
+            await Task.Run(() => HandleFetchStatistic(request));
         }
 
         #endregion
@@ -390,8 +388,6 @@ namespace Dorneno.Kcs.Email.EWS
             FetchStatisticResponse response = new FetchStatisticResponse();
 
             response.Handler = this.GetType().FullName;
-            // This reads MessageContext.Current on the worker thread, where the Rebus context of
-            // the original message may not be available.
             response.MessageId = MessageContext.Current.Headers[Rebus.Messages.Headers.CorrelationId];
             response.SessionId = message.SessionId;
             response.StatisticList = statisticList;

@@ -48,7 +48,7 @@ namespace Kcs.Email.Tests
             settings.First(s => s.Name == "MAILRECEIVERSERVER").Value = EwsUrl;
             settings.First(s => s.Name == "MAILRECEIVERLOGIN").Value = Mailbox;
             settings.First(s => s.Name == "MULTIPLEEMAILCONFIGURATION").Value = "<MAILBOXES><MAILBOX><MAILBOXLOGINNAME>" + Mailbox
-                + "</MAILBOXLOGINNAME><MAILBOXNICENAME>Desk</MAILBOXNICENAME><MAILBOXINBOX>INBOX</MAILBOXINBOX><MAILBOXARCHIVE>Archive</MAILBOXARCHIVE></MAILBOX></MAILBOXES>";
+                + "</MAILBOXLOGINNAME><MAILBOXNICENAME>Desk</MAILBOXNICENAME><MAILBOXINBOX>INBOX</MAILBOXINBOX><MAILBOXARCHIVE>Archive</MAILBOXARCHIVE><MAILBOXAUTOEMAIL>SentItems</MAILBOXAUTOEMAIL></MAILBOX></MAILBOXES>";
             settings.Where(s => s.IsEncrypted).ToList().ForEach(s => s.Value = Cryptographer.Encrypt(s.Value ?? string.Empty));
             // The desk's mailbox has the archive folder its configuration names.
             var url = new Uri(EwsUrl);
@@ -75,7 +75,7 @@ namespace Kcs.Email.Tests
     /// <summary>
     /// A mail in the desk's Exchange inbox is found by a search, as the Coordinator publishes the
     /// hub's search to the EWS component, then shown, archived or deleted; the desk's pending mails
-    /// are counted.
+    /// are counted and the oldest is handed out.
     /// </summary>
     [Collection("Areas")]
     public class EwsTests : IClassFixture<EwsPrograms>
@@ -158,6 +158,36 @@ namespace Kcs.Email.Tests
             Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, deleted.Result);
             Assert.DoesNotContain(subject, Subjects(WellKnownFolderName.Inbox));
             Assert.Contains(subject, Subjects(WellKnownFolderName.DeletedItems));
+        }
+
+        [Fact]
+        public async Task OldestPendingMailIsHandedOutAndLocked()
+        {
+            await DeliverAndFind("Oldest " + Guid.NewGuid().ToString("N"), "First come, first served.");
+            // The mails already held by a user are passed over.
+            var held = new HashSet<string>(_programs.Column(_programs.NativeDatabase, "select EmailUniqueId from UserMailRelationship where @id is null", null).Select(id => id.Split('|')[0]));
+            var oldest = Account(EwsPrograms.Mailbox).FindItems(WellKnownFolderName.Inbox, new ItemView(int.MaxValue)).Items
+                .Where(i => !held.Contains(i.Id.UniqueId)).OrderBy(i => i.DateTimeReceived).First();
+
+            var handedOut = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new GetOldestPendingEmailRequest());
+            var mail = Assert.IsType<Dorneno.Kcs.Email.Dtos.EmailDto>(handedOut.DetailDto);
+            Assert.Equal(oldest.Subject, mail.Header.Subject);
+            Assert.Equal(AreaPrograms.UserId, mail.Header.HandlerId);
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.NativeDatabase,
+                "select UserId from UserMailRelationship where EmailUniqueId = @id", mail.Id, AreaPrograms.UserId));
+        }
+
+        [Fact]
+        public async Task MailboxStatisticCountsTheOpenMails()
+        {
+            await DeliverAndFind("Statistic " + Guid.NewGuid().ToString("N"), "Counted once.");
+            int inbox = Subjects(WellKnownFolderName.Inbox).Count;
+
+            var statistic = await _programs.Ask<FetchStatisticResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchStatisticRequest());
+            var desk = Assert.Single(statistic.StatisticList);
+            Assert.Equal("Desk", desk.Mailbox);
+            Assert.Equal(inbox - desk.Parked, desk.Opened);
+            Assert.Equal(0, desk.Handled);
         }
 
         [Fact]
