@@ -56,11 +56,11 @@ namespace Dorneno.Kcs.Email.EWS
                 EmailMessage emailMessage;
                 // A unique id of "Sentbox" means the email is looked up by the Guid parsed from
                 // the id together with the requesting user; every other id goes through the plain
-                // lookup with the full EmailId.
+                // lookup with the Exchange id parsed from it.
                 if (string.Compare(uniqueId, "Sentbox", StringComparison.OrdinalIgnoreCase) == 0)
                     emailMessage = ewsClient.GetEmailByExtendedId(Guid.Parse(id), message.UserId);
                 else
-                    emailMessage = ewsClient.GetEmailById("", message.EmailId) as EmailMessage;
+                    emailMessage = ewsClient.GetEmailById("", id) as EmailMessage;
 
                 // Loading MIME content and subject in one call keeps it to a single Exchange round
                 // trip. If the lookup returned null, this line throws, and the catch below only

@@ -191,6 +191,18 @@ namespace Kcs.Email.Tests
         }
 
         [Fact]
+        public async Task MailIsFetchedAsFileForTheDocuments()
+        {
+            var subject = "Permit " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "Please file this mail.");
+
+            // Without a requesting handler the file goes to the VelviVia documents connector.
+            var file = await _programs.Ask<FetchEmailAsFileResponse>(ComponentQueueName.DOCUMENTS_VELVIVIA, EwsPrograms.Queue, new FetchEmailAsFileRequest { EmailId = mail.Id });
+            Assert.Equal(subject, file.Subject);
+            Assert.False(string.IsNullOrEmpty(file.DownloadTicketId));
+        }
+
+        [Fact]
         public async Task PendingMailsOfTheDeskAreCounted()
         {
             await DeliverAndFind("Pending " + Guid.NewGuid().ToString("N"), "Still waiting.");
