@@ -94,9 +94,9 @@ namespace Kcs.Email.Tests
         }
 
         /// <summary>A citizen's mail to the desk, as the search finds it.</summary>
-        async Task<Dorneno.Kcs.Email.Dtos.EmailDto> DeliverAndFind(string subject, string text)
+        async Task<Dorneno.Kcs.Email.Dtos.EmailDto> DeliverAndFind(string subject, string text, string citizen = "citizen@kcs.test")
         {
-            var question = new EmailMessage(Account("citizen@kcs.test")) { Subject = subject, Body = new MessageBody(BodyType.Text, text) };
+            var question = new EmailMessage(Account(citizen)) { Subject = subject, Body = new MessageBody(BodyType.Text, text) };
             question.ToRecipients.Add(EwsPrograms.Mailbox);
             question.Send();
 
@@ -200,6 +200,21 @@ namespace Kcs.Email.Tests
             var file = await _programs.Ask<FetchEmailAsFileResponse>(ComponentQueueName.DOCUMENTS_VELVIVIA, EwsPrograms.Queue, new FetchEmailAsFileRequest { EmailId = mail.Id });
             Assert.Equal(subject, file.Subject);
             Assert.False(string.IsNullOrEmpty(file.DownloadTicketId));
+        }
+
+        [Fact]
+        public async Task MailsOfAPersonAreFoundByTheirAddress()
+        {
+            var citizen = "jan." + Guid.NewGuid().ToString("N") + "@kcs.test";
+            var subject = "Subsidy " + Guid.NewGuid().ToString("N");
+            await DeliverAndFind(subject, "About my subsidy.", citizen);
+            await DeliverAndFind("Other " + Guid.NewGuid().ToString("N"), "Someone else.");
+
+            var related = await _programs.Ask<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>(HubQueueName.EMAIL, EwsPrograms.Queue,
+                new SearchRelatedEmailToEntity { SearchRelatedObject = new Dorneno.Kcs.Core.Dtos.SearchRelatedObject { ExtendedId = citizen } });
+            var mail = Assert.IsType<Dorneno.Kcs.Email.Dtos.EmailDto>(Assert.Single(related.DtoList));
+            Assert.Equal(subject, mail.Header.Subject);
+            Assert.Equal(EmailSource.Inbox, mail.Header.EmailSource);
         }
 
         [Fact]
