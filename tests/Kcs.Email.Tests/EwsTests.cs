@@ -188,6 +188,11 @@ namespace Kcs.Email.Tests
             Assert.Equal("Desk", desk.Mailbox);
             Assert.Equal(inbox - desk.Parked, desk.Opened);
             Assert.Equal(0, desk.Handled);
+
+            // The area's figures of the dashboard: the mails received today and those still open.
+            var figures = await _programs.Ask<FetchEmailStatisticResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEntityStatisticRequest());
+            Assert.Equal(inbox, figures.EmailStatisticDto.Opened);
+            Assert.Equal(inbox, figures.EmailStatisticDto.Created);
         }
 
         [Fact]
