@@ -94,10 +94,11 @@ namespace Kcs.Email.Tests
         }
 
         /// <summary>A citizen's mail to the desk, as the search finds it.</summary>
-        async Task<Dorneno.Kcs.Email.Dtos.EmailDto> DeliverAndFind(string subject, string text, string citizen = "citizen@kcs.test")
+        async Task<Dorneno.Kcs.Email.Dtos.EmailDto> DeliverAndFind(string subject, string text, string citizen = "citizen@kcs.test", Action<EmailMessage> prepare = null)
         {
             var question = new EmailMessage(Account(citizen)) { Subject = subject, Body = new MessageBody(BodyType.Text, text) };
             question.ToRecipients.Add(EwsPrograms.Mailbox);
+            prepare?.Invoke(question);
             question.Send();
 
             var found = await _programs.Ask<SearchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue,
@@ -220,6 +221,21 @@ namespace Kcs.Email.Tests
             var mail = Assert.IsType<Dorneno.Kcs.Email.Dtos.EmailDto>(Assert.Single(related.DtoList));
             Assert.Equal(subject, mail.Header.Subject);
             Assert.Equal(EmailSource.Inbox, mail.Header.EmailSource);
+        }
+
+        [Fact]
+        public async Task AttachmentOfAMailIsDownloaded()
+        {
+            var scan = System.Text.Encoding.ASCII.GetBytes("scan of the permit " + Guid.NewGuid().ToString("N"));
+            var mail = await DeliverAndFind("Attached " + Guid.NewGuid().ToString("N"), "See the scan.", prepare: m => m.Attachments.AddFileAttachment("permit.txt", scan));
+
+            var download = await _programs.Ask<FileDocumentDownloadResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FileDocumentDownloadRequest
+            {
+                FileDocumentName = "permit.txt",
+                FileDocument = new Dorneno.Kcs.Core.Dtos.FileDocumentDto { ObjectSource = "Dorneno.Kcs.Email.EWS", ParentId = mail.Id, FileName = "permit.txt" },
+            });
+            Assert.False(string.IsNullOrEmpty(download.TicketId));
+            Assert.Equal(scan, File.ReadAllBytes(download.LocalFileName));
         }
 
         [Fact]
