@@ -224,16 +224,18 @@ namespace Kcs.Email.Tests
         }
 
         [Fact]
-        public async Task AttachmentOfAMailIsDownloaded()
+        public async Task AttachmentOfAMailIsListedAndDownloaded()
         {
             var scan = System.Text.Encoding.ASCII.GetBytes("scan of the permit " + Guid.NewGuid().ToString("N"));
             var mail = await DeliverAndFind("Attached " + Guid.NewGuid().ToString("N"), "See the scan.", prepare: m => m.Attachments.AddFileAttachment("permit.txt", scan));
 
-            var download = await _programs.Ask<FileDocumentDownloadResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FileDocumentDownloadRequest
-            {
-                FileDocumentName = "permit.txt",
-                FileDocument = new Dorneno.Kcs.Core.Dtos.FileDocumentDto { ObjectSource = "Dorneno.Kcs.Email.EWS", ParentId = mail.Id, FileName = "permit.txt" },
-            });
+            // The mail's attachments are listed as documents, and the one chosen is downloaded.
+            var listed = await _programs.Ask<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new SearchRelatedAttachmentToEmailRequest(mail));
+            var document = Assert.IsType<Dorneno.Kcs.Core.Dtos.FileDocumentDto>(Assert.Single(listed.DtoList));
+            Assert.Equal("permit.txt", document.FileName);
+            Assert.Equal(mail.Id, document.ParentId);
+            var download = await _programs.Ask<FileDocumentDownloadResponse>(HubQueueName.EMAIL, EwsPrograms.Queue,
+                new FileDocumentDownloadRequest { FileDocumentName = document.FileName, FileDocument = document });
             Assert.False(string.IsNullOrEmpty(download.TicketId));
             Assert.Equal(scan, File.ReadAllBytes(download.LocalFileName));
         }
