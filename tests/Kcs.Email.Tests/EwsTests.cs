@@ -48,8 +48,11 @@ namespace Kcs.Email.Tests
             settings.First(s => s.Name == "MAILRECEIVERSERVER").Value = EwsUrl;
             settings.First(s => s.Name == "MAILRECEIVERLOGIN").Value = Mailbox;
             settings.First(s => s.Name == "MULTIPLEEMAILCONFIGURATION").Value = "<MAILBOXES><MAILBOX><MAILBOXLOGINNAME>" + Mailbox
-                + "</MAILBOXLOGINNAME><MAILBOXNICENAME>Desk</MAILBOXNICENAME><MAILBOXINBOX>INBOX</MAILBOXINBOX><MAILBOXARCHIVE>Archive</MAILBOXARCHIVE></MAILBOX></MAILBOXES>";
+                + "</MAILBOXLOGINNAME><MAILBOXNICENAME>Desk</MAILBOXNICENAME><MAILBOXINBOX>INBOX</MAILBOXINBOX><MAILBOXARCHIVE>Archive</MAILBOXARCHIVE><MAILBOXAUTOEMAIL>SentItems</MAILBOXAUTOEMAIL></MAILBOX></MAILBOXES>";
             settings.Where(s => s.IsEncrypted).ToList().ForEach(s => s.Value = Cryptographer.Encrypt(s.Value ?? string.Empty));
+            // The desk's mailbox has the archive folder its configuration names.
+            var url = new Uri(EwsUrl);
+            Directory.CreateDirectory(Path.Combine(EwsRoot, url.Host + "_" + url.Port, Mailbox, "Archive"));
             return settings;
         }
 
@@ -71,7 +74,8 @@ namespace Kcs.Email.Tests
 
     /// <summary>
     /// A mail in the desk's Exchange inbox is found by a search, as the Coordinator publishes the
-    /// hub's search to the EWS component.
+    /// hub's search to the EWS component, then shown, archived or deleted; the desk's pending mails
+    /// are counted and the oldest is handed out.
     /// </summary>
     [Collection("Areas")]
     public class EwsTests : IClassFixture<EwsPrograms>
@@ -84,21 +88,168 @@ namespace Kcs.Email.Tests
             Assert.True(_programs.Failure == null, _programs.Failure);
         }
 
-        [Fact]
-        public async Task MailInTheExchangeInboxIsFound()
+        static ExchangeService Account(string mailbox)
         {
-            var subject = "Parking " + Guid.NewGuid().ToString("N");
-            var citizen = new ExchangeService(ExchangeVersion.Exchange2013) { Url = new Uri(EwsPrograms.EwsUrl), ImpersonatedUserId = new ImpersonatedUserId(ConnectingIdType.SmtpAddress, "citizen@kcs.test") };
-            var question = new EmailMessage(citizen) { Subject = subject, Body = new MessageBody(BodyType.Text, "May I park in front of the town hall?") };
+            return new ExchangeService(ExchangeVersion.Exchange2013) { Url = new Uri(EwsPrograms.EwsUrl), ImpersonatedUserId = new ImpersonatedUserId(ConnectingIdType.SmtpAddress, mailbox) };
+        }
+
+        /// <summary>A citizen's mail to the desk, as the search finds it.</summary>
+        async Task<Dorneno.Kcs.Email.Dtos.EmailDto> DeliverAndFind(string subject, string text, string citizen = "citizen@kcs.test", Action<EmailMessage> prepare = null)
+        {
+            var question = new EmailMessage(Account(citizen)) { Subject = subject, Body = new MessageBody(BodyType.Text, text) };
             question.ToRecipients.Add(EwsPrograms.Mailbox);
+            prepare?.Invoke(question);
             question.Send();
 
             var found = await _programs.Ask<SearchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue,
                 new FullTextSearchEmailRequest { Query = subject, EmailSource = EmailSource.Inbox });
-            var mail = Assert.Single(found.EmailDtoList);
+            return Assert.Single(found.EmailDtoList);
+        }
+
+        static List<string> Subjects(WellKnownFolderName folder)
+        {
+            return Account(EwsPrograms.Mailbox).FindItems(folder, new ItemView(int.MaxValue)).Items.Select(i => i.Subject).ToList();
+        }
+
+        [Fact]
+        public async Task MailInTheExchangeInboxIsFound()
+        {
+            var subject = "Parking " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "May I park in front of the town hall?");
             Assert.Equal(subject, mail.Header.Subject);
             Assert.Equal("citizen@kcs.test", mail.Header.From);
             Assert.Equal(EwsPrograms.Mailbox, mail.Mailbox);
+        }
+
+        [Fact]
+        public async Task FoundMailIsShownWithItsBody()
+        {
+            var subject = "Noise " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "The neighbours are loud every night.");
+
+            var detail = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEmailRequest { PartialDto = mail });
+            var shown = Assert.IsType<Dorneno.Kcs.Email.Dtos.EmailDto>(detail.DetailDto);
+            Assert.Equal(subject, shown.Header.Subject);
+            Assert.Equal("citizen@kcs.test", shown.Header.From);
+            Assert.Equal("The neighbours are loud every night.", shown.Body.Body);
+            Assert.False(shown.Partial);
+        }
+
+        [Fact]
+        public async Task ArchivedMailMovesToTheArchiveFolder()
+        {
+            var subject = "Waste " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "The bin was not emptied.");
+
+            var archived = await _programs.Ask<ArchiveEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new ArchiveEmailRequest { EntityId = mail.Id });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, archived.Result);
+            Assert.Equal(mail.Id, archived.OriginalEntityId);
+            var folder = Account(EwsPrograms.Mailbox).FindFolders(WellKnownFolderName.Root, new FolderView(int.MaxValue) { Traversal = FolderTraversal.Deep }).Single(f => f.DisplayName == "Archive");
+            Assert.Contains(subject, Account(EwsPrograms.Mailbox).FindItems(folder.Id, new ItemView(int.MaxValue)).Items.Select(i => i.Subject));
+            Assert.DoesNotContain(subject, Subjects(WellKnownFolderName.Inbox));
+        }
+
+        [Fact]
+        public async Task DeletedMailLeavesTheInbox()
+        {
+            var subject = "Spam " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "Buy now.");
+
+            var deleted = await _programs.Ask<DeleteEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new DeleteEmailRequest { EntityId = mail.Id });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, deleted.Result);
+            Assert.DoesNotContain(subject, Subjects(WellKnownFolderName.Inbox));
+            Assert.Contains(subject, Subjects(WellKnownFolderName.DeletedItems));
+        }
+
+        [Fact]
+        public async Task OldestPendingMailIsHandedOutAndLocked()
+        {
+            await DeliverAndFind("Oldest " + Guid.NewGuid().ToString("N"), "First come, first served.");
+            // The mails already held by a user are passed over.
+            var held = new HashSet<string>(_programs.Column(_programs.NativeDatabase, "select EmailUniqueId from UserMailRelationship where @id is null", null).Select(id => id.Split('|')[0]));
+            var oldest = Account(EwsPrograms.Mailbox).FindItems(WellKnownFolderName.Inbox, new ItemView(int.MaxValue)).Items
+                .Where(i => !held.Contains(i.Id.UniqueId)).OrderBy(i => i.DateTimeReceived).First();
+
+            var handedOut = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new GetOldestPendingEmailRequest());
+            var mail = Assert.IsType<Dorneno.Kcs.Email.Dtos.EmailDto>(handedOut.DetailDto);
+            Assert.Equal(oldest.Subject, mail.Header.Subject);
+            Assert.Equal(AreaPrograms.UserId, mail.Header.HandlerId);
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.NativeDatabase,
+                "select UserId from UserMailRelationship where EmailUniqueId = @id", mail.Id, AreaPrograms.UserId));
+        }
+
+        [Fact]
+        public async Task MailboxStatisticCountsTheOpenMails()
+        {
+            await DeliverAndFind("Statistic " + Guid.NewGuid().ToString("N"), "Counted once.");
+            int inbox = Subjects(WellKnownFolderName.Inbox).Count;
+
+            var statistic = await _programs.Ask<FetchStatisticResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchStatisticRequest());
+            var desk = Assert.Single(statistic.StatisticList);
+            Assert.Equal("Desk", desk.Mailbox);
+            Assert.Equal(inbox - desk.Parked, desk.Opened);
+            Assert.Equal(0, desk.Handled);
+
+            // The area's figures of the dashboard: the mails received today and those still open.
+            var figures = await _programs.Ask<FetchEmailStatisticResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEntityStatisticRequest());
+            Assert.Equal(inbox, figures.EmailStatisticDto.Opened);
+            Assert.Equal(inbox, figures.EmailStatisticDto.Created);
+        }
+
+        [Fact]
+        public async Task MailIsFetchedAsFileForTheDocuments()
+        {
+            var subject = "Permit " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "Please file this mail.");
+
+            // Without a requesting handler the file goes to the VelviVia documents connector.
+            var file = await _programs.Ask<FetchEmailAsFileResponse>(ComponentQueueName.DOCUMENTS_VELVIVIA, EwsPrograms.Queue, new FetchEmailAsFileRequest { EmailId = mail.Id });
+            Assert.Equal(subject, file.Subject);
+            Assert.False(string.IsNullOrEmpty(file.DownloadTicketId));
+        }
+
+        [Fact]
+        public async Task MailsOfAPersonAreFoundByTheirAddress()
+        {
+            var citizen = "jan." + Guid.NewGuid().ToString("N") + "@kcs.test";
+            var subject = "Subsidy " + Guid.NewGuid().ToString("N");
+            await DeliverAndFind(subject, "About my subsidy.", citizen);
+            await DeliverAndFind("Other " + Guid.NewGuid().ToString("N"), "Someone else.");
+
+            var related = await _programs.Ask<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>(HubQueueName.EMAIL, EwsPrograms.Queue,
+                new SearchRelatedEmailToEntity { SearchRelatedObject = new Dorneno.Kcs.Core.Dtos.SearchRelatedObject { ExtendedId = citizen } });
+            var mail = Assert.IsType<Dorneno.Kcs.Email.Dtos.EmailDto>(Assert.Single(related.DtoList));
+            Assert.Equal(subject, mail.Header.Subject);
+            Assert.Equal(EmailSource.Inbox, mail.Header.EmailSource);
+        }
+
+        [Fact]
+        public async Task AttachmentOfAMailIsListedAndDownloaded()
+        {
+            var scan = System.Text.Encoding.ASCII.GetBytes("scan of the permit " + Guid.NewGuid().ToString("N"));
+            var mail = await DeliverAndFind("Attached " + Guid.NewGuid().ToString("N"), "See the scan.", prepare: m => m.Attachments.AddFileAttachment("permit.txt", scan));
+
+            // The mail's attachments are listed as documents, and the one chosen is downloaded.
+            var listed = await _programs.Ask<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new SearchRelatedAttachmentToEmailRequest(mail));
+            var document = Assert.IsType<Dorneno.Kcs.Core.Dtos.FileDocumentDto>(Assert.Single(listed.DtoList));
+            Assert.Equal("permit.txt", document.FileName);
+            Assert.Equal(mail.Id, document.ParentId);
+            var download = await _programs.Ask<FileDocumentDownloadResponse>(HubQueueName.EMAIL, EwsPrograms.Queue,
+                new FileDocumentDownloadRequest { FileDocumentName = document.FileName, FileDocument = document });
+            Assert.False(string.IsNullOrEmpty(download.TicketId));
+            Assert.Equal(scan, File.ReadAllBytes(download.LocalFileName));
+        }
+
+        [Fact]
+        public async Task PendingMailsOfTheDeskAreCounted()
+        {
+            await DeliverAndFind("Pending " + Guid.NewGuid().ToString("N"), "Still waiting.");
+            int inbox = Subjects(WellKnownFolderName.Inbox).Count;
+
+            var counted = await _programs.Ask<Dorneno.Kcs.Core.Messages.FetchPendingItemCountResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchPendingEmailCountRequest());
+            Assert.Equal(inbox, counted.TotalCount);
+            var desk = counted.PendingItemsCountDtoList.Single(c => c.ObjectSource == EwsPrograms.Mailbox && c.UserID == string.Empty);
+            Assert.Equal(inbox, desk.Count);
         }
     }
 }
