@@ -9,11 +9,6 @@ namespace Dorneno.DornenoApp
 {
 	public partial class App
 	{
-		public delegate void ItemEventHandler(string sEventType, string sItemType, string sItemKey, string sEventData);
-
-		/// <summary>Raised for each item event.</summary>
-		public event ItemEventHandler OnItemEvent;
-
 		public delegate void AppEventHandler(string sEventName, object oEventData);
 
 		/// <summary>Raised for each event of the application; the event plug-ins (325, 471) bind to it by name.</summary>
@@ -30,9 +25,6 @@ namespace Dorneno.DornenoApp
 		/// event type, application, user, item type, item key and data.</summary>
 		public void ItemEvent(string sEventType, string sItemType, string sItemKey, string sEventData)
 		{
-			ItemEventHandler handler = OnItemEvent;
-			if (handler != null)
-				handler(sEventType, sItemType, sItemKey, sEventData);
 			RaiseOnEvent("ItemEvent", new string[] { sEventType, AppId, UserNameOrAppId, sItemType, sItemKey, sEventData });
 		}
 
