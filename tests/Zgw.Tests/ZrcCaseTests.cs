@@ -24,7 +24,6 @@ namespace Zgw.Tests
 		private const string Database = "i1_zgw_zrc";
 		private const string BaseUrl = "http://127.0.0.1:44300/";
 		private const string OutsideUrl = "http://127.0.0.1:44301/";
-		private const string Secret = "a-secret-of-thirty-two-characters!";
 		private readonly string m_sIni;
 		private readonly App m_App;
 		/// <summary>The catalogue's case types (JSON) by their URL, as the ZTC keeps what is published to it.</summary>
@@ -39,15 +38,15 @@ namespace Zgw.Tests
 			m_sIni = Path.Combine(Path.GetTempPath(), "i1_zgw_zrc_QuanoBex.ini");
 			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
 				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
-				"\nBASEURL=" + BaseUrl + "\nZGWACAPIROOTURL=" + OutsideUrl + "acapi/\nZGWACCLIENTID=joinzaken\nZGWACCLIENTSECRET=" + Secret +
-				"\nZGWZTCAPIROOTURL=" + OutsideUrl + "ztcapi/\nZGWZTCCLIENTID=joinzaken\nZGWZTCCLIENTSECRET=" + Secret + "\nZGWAPILICENSED=1\nZTCROOTBOOKKEY=CASES\n");
+				"\nBASEURL=" + BaseUrl + "\nZGWACAPIROOTURL=" + OutsideUrl + "acapi/\nZGWACCLIENTID=joinzaken\nZGWACCLIENTSECRET=" + WebPartsTests.Secret +
+				"\nZGWZTCAPIROOTURL=" + OutsideUrl + "ztcapi/\nZGWZTCCLIENTID=joinzaken\nZGWZTCCLIENTSECRET=" + WebPartsTests.Secret + "\nZGWAPILICENSED=1\nZTCROOTBOOKKEY=CASES\n");
 			m_App = new App(m_sIni, null);
 			m_App.DataConn.UpgradeDbVersion();
 			HttpRuntime.Cache.Insert("i1-zgw-cache-settings", string.Empty, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(1));
 			// The request's context, kept across the request's awaits (the catalogue is asked over HTTP) as ASP.NET keeps it.
 			CallContext.LogicalSetData("c", new HttpContext(new HttpRequest("", BaseUrl, ""), new HttpResponse(TextWriter.Null)));
 			Dorneno.EvdaBex.CommonWeb.DornenoApp = m_App;
-			AddApplication();
+			WebPartsTests.AddApplication(m_App);
 			m_Outside = StartOutside();
 		}
 
@@ -104,20 +103,6 @@ namespace Zgw.Tests
 			return listener;
 		}
 
-		/// <summary>The application (a Connect system with its API client secret) and its user, and the cases book, as in <see cref="WebPartsTests"/>.</summary>
-		private void AddApplication()
-		{
-			m_App.DataConn.SqlExec("ALTER TABLE CONNECTSYSTEMS ADD APICLIENT_SECRET VARCHAR(64)");
-			m_App.DataConn.SqlExec("INSERT INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE, APICLIENT_SECRET) VALUES ('ZAAKSYSTEEMSYSTEM', 'ZAAKSYSTEEM', '" + Secret + "')");
-			string kcv = string.Empty;
-			string encryptedKey = Dorneno.EvdaBex.DornenoGlobal.DornenoEncrypt("ZAAKSYSTEEMUSER", ref kcv);
-			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY) VALUES ('ZAAKSYSTEEMUSER', 'USRINFO')");
-			m_App.DataConn.SqlExec("INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY) VALUES ('ZAAKSYSTEEM', '" + Dorneno.EvdaBex.DornenoGlobal.DornenoGetKCV("ZAAKSYSTEEM") + "', '" + encryptedKey + "')");
-			m_App.User = new Dorneno.EvdaBex.DornenoUser(m_App, "zaaksysteem");
-			HttpContext.Current.Items["DornenoWebApp|ZGW|ZAAKSYSTEEM"] = m_App;
-			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY) VALUES ('CASES', 'CONTAINER', 'FOLDER', 'ROOT')");
-			m_App.DataConn.SqlExec("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('ROOTCASETYPEKEY', 'CASES')");
-		}
 
 		/// <summary>A case type published in the catalogue, and its case type book (marked with the type's id) under the cases book.</summary>
 		private string AddCaseType(string bookKey)
@@ -132,7 +117,7 @@ namespace Zgw.Tests
 		private static HttpRequestMessage Request(HttpMethod method, string url, string json = null)
 		{
 			var request = new HttpRequestMessage(method, BaseUrl + url);
-			request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", new TokenService().GetToken("zaaksysteem", Secret));
+			request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", new TokenService().GetToken("zaaksysteem", WebPartsTests.Secret));
 			request.Headers.Add("Accept-Crs", "EPSG:4326");
 			request.Headers.Add("Content-Crs", "EPSG:4326");
 			if (json != null)
