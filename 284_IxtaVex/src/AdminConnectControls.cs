@@ -12,7 +12,6 @@ namespace IxtaVex
 	using VelviVia.Mapping;
 	using VelviVia.EDI.Subscription;
 	using VelviVia.Events.Subscription;
-	using Dorneno.TorraDex;
 
 	internal class VelviViaControlsCommon
 	{
@@ -312,7 +311,7 @@ namespace IxtaVex
 		/// </summary>
 		protected void Page_Init(object sender, EventArgs e)
 		{
-			Common.IncludeJSFile(this.Page, "Dorneno.TorraDex.Common.js");
+			CommonWeb.AddScriptHeader(this.Page, "Dorneno.TorraDex.Common.js", false);
 			txtEDISubscriptionEndpointURL.Attributes.Add("autocomplete", "off");
 			txtEDISubscriptionEndpointAssembly.Attributes.Add("autocomplete", "off");
 			txtEDISubscriptionEndpointClass.Attributes.Add("autocomplete", "off");
@@ -339,7 +338,7 @@ namespace IxtaVex
 
 				// When the shares table is absent, the systems list stays unbound and the row is
 				// hidden. No system is then selected.
-				if (Common.DornenoApp.Config.EntitySharesTableExists)
+				if (CommonWeb.DornenoApp.Config.EntitySharesTableExists)
 				{
 					trSharedSystem.Visible = true;
 					LoadSystems();
@@ -355,22 +354,22 @@ namespace IxtaVex
 
 		private void LoadLabelText()
 		{
-			lblEntityDefinition.Text = Common.DornenoApp.LoadString("EDISUBSCRIPTION_ENTITYDEFINITION");
-			lblRelatedEntityDefinitions.Text = Common.DornenoApp.LoadString("EDISUBSCRIPTION_RELATEDENTITYDEFINITION");
-			lblEDISubscriptionEndpointType.Text = Common.DornenoApp.LoadString("EDISUBSCRIPTION_ENDPOINT");
-			lblEDISubscriptionDescription.Text = Common.DornenoApp.LoadString("EDISUBSCRIPTION_DESCRIPTION");
-			lblEDISubscriptionEndpointClass.Text = Common.DornenoApp.LoadString("EDISUBSCRIPTION_ENDPOINT_CLASS");
-			rbEndPointAssembly.Text = Common.DornenoApp.LoadString("EDISUBSCRIPTION_ENDPOINT_ASSEMBLY");
-			rbEndPointUrl.Text = Common.DornenoApp.LoadString("EDISUBSCRIPTION_ENDPOINT_URL");
+			lblEntityDefinition.Text = CommonWeb.DornenoApp.LoadString("EDISUBSCRIPTION_ENTITYDEFINITION");
+			lblRelatedEntityDefinitions.Text = CommonWeb.DornenoApp.LoadString("EDISUBSCRIPTION_RELATEDENTITYDEFINITION");
+			lblEDISubscriptionEndpointType.Text = CommonWeb.DornenoApp.LoadString("EDISUBSCRIPTION_ENDPOINT");
+			lblEDISubscriptionDescription.Text = CommonWeb.DornenoApp.LoadString("EDISUBSCRIPTION_DESCRIPTION");
+			lblEDISubscriptionEndpointClass.Text = CommonWeb.DornenoApp.LoadString("EDISUBSCRIPTION_ENDPOINT_CLASS");
+			rbEndPointAssembly.Text = CommonWeb.DornenoApp.LoadString("EDISUBSCRIPTION_ENDPOINT_ASSEMBLY");
+			rbEndPointUrl.Text = CommonWeb.DornenoApp.LoadString("EDISUBSCRIPTION_ENDPOINT_URL");
 
-			lblSystemKey.Text = Common.DornenoApp.LoadString("EDISUBSCRIPTION_SYSTEM_USEDBY");
+			lblSystemKey.Text = CommonWeb.DornenoApp.LoadString("EDISUBSCRIPTION_SYSTEM_USEDBY");
 		}
 
 		private void LoadEntityDefinitions()
 		{
 			try
 			{
-				EntityDefinition oEntityDefinition	= new EntityDefinition(CommonShared.DornenoApp);
+				EntityDefinition oEntityDefinition	= new EntityDefinition(CommonWeb.DornenoApp);
 				DataTable oEntityDefinitionData		= oEntityDefinition.GetEntityDefinitions();
 
 				// A null or empty table leaves the list as it was rather than clearing it.
@@ -392,7 +391,7 @@ namespace IxtaVex
 		{
 			try
 			{
-				EDISubscription oEDISubscription = new EDISubscription(CommonShared.DornenoApp, Request.QueryString.Get("ITEM_KEY"));
+				EDISubscription oEDISubscription = new EDISubscription(CommonWeb.DornenoApp, Request.QueryString.Get("ITEM_KEY"));
 
 				string sEntityDefinitionKey = oEDISubscription.EntityDefinitionKey;
 				if (ddlEntityDefinition.Items.FindByValue(sEntityDefinitionKey) != null)
@@ -411,7 +410,7 @@ namespace IxtaVex
 				// added to it.
 				if (sEntityDefinitionKey.Length > 0)
 				{
-					string sSystemKey = new EntityDefinition(CommonShared.DornenoApp, sEntityDefinitionKey, false).ConnectSystem.SystemKey;
+					string sSystemKey = new EntityDefinition(CommonWeb.DornenoApp, sEntityDefinitionKey, false).ConnectSystem.SystemKey;
 					hdfOriginalSystemKey.Value = sSystemKey;						// Store the original system key
 
 					if (ddlSystems.Items.FindByValue(sSystemKey) != null)
@@ -470,7 +469,7 @@ namespace IxtaVex
 		{
 			try
 			{
-				EntityDefinition oEntityDefinition = new EntityDefinition(CommonShared.DornenoApp);
+				EntityDefinition oEntityDefinition = new EntityDefinition(CommonWeb.DornenoApp);
 				// Related definitions are limited to the CONTACT item type.
 				DataTable oEntityDefinitionData = oEntityDefinition.GetEntityDefinitionsByItemType("CONTACT");
 				if (oEntityDefinitionData != null && oEntityDefinitionData.Rows.Count > 0)
@@ -493,7 +492,7 @@ namespace IxtaVex
 		/// </summary>
 		private void LoadSystems()
 		{
-			DataTable oSystemTable = new ConnectSystem(Common.DornenoApp).GetConnectSystems();
+			DataTable oSystemTable = new ConnectSystem(CommonWeb.DornenoApp).GetConnectSystems();
 			
 			if (oSystemTable != null)
 			{

@@ -2,7 +2,7 @@ namespace IxtaVex
 {
 	using VelviVia.EDI.Subscription;
 	using VelviVia.Events.Subscription;
-	using Dorneno.TorraDex;
+	using Dorneno.EvdaBex;
 
 	/// <summary>
 	/// Supplies endpoint suggestions. Each method has the prefixText, count, contextKey signature
@@ -16,12 +16,12 @@ namespace IxtaVex
 			// subscriptions.
 			if (string.Compare(contextKey, "EVENTSUBSCRIPTION", true) == 0)
 			{
-				EventSubscription oEventSubscription = new EventSubscription(CommonShared.DornenoApp);
+				EventSubscription oEventSubscription = new EventSubscription(CommonWeb.DornenoApp);
 				return oEventSubscription.GetEndPointURLs(prefixText);
 			}
 			else // EDISUBSCRIPTION
 			{
-				EDISubscription oEDISubscription = new EDISubscription(CommonShared.DornenoApp);
+				EDISubscription oEDISubscription = new EDISubscription(CommonWeb.DornenoApp);
 				return oEDISubscription.GetEndPointURLs(prefixText);
 			}
 		}
@@ -30,19 +30,19 @@ namespace IxtaVex
 		{
 			if (string.Compare(contextKey, "EVENTSUBSCRIPTION", true) == 0)
 			{
-				EventSubscription oEventSubscription = new EventSubscription(CommonShared.DornenoApp);
+				EventSubscription oEventSubscription = new EventSubscription(CommonWeb.DornenoApp);
 				return oEventSubscription.GetEndPointAssemblies(prefixText);
 			}
 			else // EDISUBSCRIPTION
 			{
-				EDISubscription oEDISubscription = new EDISubscription(CommonShared.DornenoApp);
+				EDISubscription oEDISubscription = new EDISubscription(CommonWeb.DornenoApp);
 				return oEDISubscription.GetEndPointAssemblies(prefixText);
 			}
 		}
 
 		public string[] GetEndpointClasses(string prefixText, int count, string contextKey)
 		{
-			EDISubscription oEDISubscription = new EDISubscription(CommonShared.DornenoApp);
+			EDISubscription oEDISubscription = new EDISubscription(CommonWeb.DornenoApp);
 			
 			// A null or empty contextKey skips the lookup and yields null.
 			if (!string.IsNullOrEmpty(contextKey))

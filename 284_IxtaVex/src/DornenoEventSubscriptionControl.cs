@@ -12,8 +12,6 @@ using System.Web.SessionState;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using Dorneno.TorraDex;
-using TorraDex = Dorneno.TorraDex;
 
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
@@ -22,8 +20,6 @@ using VelviVia.Mapping;
 
 using VelviVia.Events.Subscription;
 
-using SubscriptionData = VelviVia.EDI.Subscription.SubscriptionData;
-using WsdlFileInfo = VelviVia.EDI.Subscription.WsdlFileInfo;
 using AjaxControlToolkit;
 
 namespace IxtaVex
@@ -81,13 +77,13 @@ namespace IxtaVex
 		/// </summary>
 		private void LoadLabelText()
 		{
-			this.lblEntityDefinition.Text = TorraDex.Common.DornenoApp.LoadString("EVENTSUBSCRIPTION_ENTITYDEFINITION");
+			this.lblEntityDefinition.Text = CommonWeb.DornenoApp.LoadString("EVENTSUBSCRIPTION_ENTITYDEFINITION");
 
-			this.lblEventSubscriptionDescription.Text = TorraDex.Common.DornenoApp.LoadString("EVENTSUBSCRIPTION_DESC");
+			this.lblEventSubscriptionDescription.Text = CommonWeb.DornenoApp.LoadString("EVENTSUBSCRIPTION_DESC");
 
-			this.lblEventSubscriptionEndpointType.Text = TorraDex.Common.DornenoApp.LoadString("EVENTSUBSCRIPTION_ENDPOINT");
-			this.rbEndPointUrl.Text = TorraDex.Common.DornenoApp.LoadString("EVENTSUBSCRIPTION_ENDPOINT_URL");
-			this.rbEndPointAssembly.Text = TorraDex.Common.DornenoApp.LoadString("EVENTSUBSCRIPTION_ENDPOINT_ASSEMBLY");
+			this.lblEventSubscriptionEndpointType.Text = CommonWeb.DornenoApp.LoadString("EVENTSUBSCRIPTION_ENDPOINT");
+			this.rbEndPointUrl.Text = CommonWeb.DornenoApp.LoadString("EVENTSUBSCRIPTION_ENDPOINT_URL");
+			this.rbEndPointAssembly.Text = CommonWeb.DornenoApp.LoadString("EVENTSUBSCRIPTION_ENDPOINT_ASSEMBLY");
 		}
 
 		/// <summary>
@@ -99,7 +95,7 @@ namespace IxtaVex
 
 			try
 			{
-				dtbEntityDefinitions = new EntityDefinition(TorraDex.CommonShared.DornenoApp).GetEntityDefinitions();
+				dtbEntityDefinitions = new EntityDefinition(CommonWeb.DornenoApp).GetEntityDefinitions();
 
 				if(dtbEntityDefinitions != null && dtbEntityDefinitions.Rows.Count > 0)
 				{
@@ -124,7 +120,7 @@ namespace IxtaVex
 
 			try
 			{
-				esTemp = new EventSubscription(Request.QueryString.Get("ITEM_KEY"), TorraDex.CommonShared.DornenoApp);
+				esTemp = new EventSubscription(Request.QueryString.Get("ITEM_KEY"), CommonWeb.DornenoApp);
 
 				// A stored entity definition that is no longer in the list is left unselected
 				// instead of causing an error.

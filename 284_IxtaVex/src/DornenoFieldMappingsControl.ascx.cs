@@ -10,8 +10,6 @@ using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using VelviVia.Mapping;
-using Dorneno.TorraDex;
-using TorraDex = Dorneno.TorraDex;
 using System.Reflection;
 using System.Web;
 using System.Web.UI.WebControls;
@@ -94,7 +92,7 @@ namespace IxtaVex
                 // flags must be known before LoadFieldMappings builds the rows.
                 if (string.Compare(EntityDefinition.EntityTypeKey, "CASETYPE", true) == 0)
                 {
-                    App oApp = TorraDex.CommonShared.DornenoApp;
+                    App oApp = CommonWeb.DornenoApp;
                     if (oApp != null)
                     {
                         // test if is Book in book "meta data" with the dorneno auto store system.
@@ -103,7 +101,7 @@ namespace IxtaVex
                         {
                             // Both flags are set only when the bit is present. They stay false
                             // when the app, the book or the flag is missing.
-                            if ((book.BookProperties & App.BookFlags.flgBookNameReadOnly) == App.BookFlags.flgBookNameReadOnly)
+                            if ((book.BookProperties & App.BookProperty.flgBookNameReadOnly) == App.BookProperty.flgBookNameReadOnly)
                             {
                                 m_bIsBookNameReadOnly = true;
                                 m_bIsZtcCaseTypeED = string.Compare(book.HierarchicalRootBookKeyOfMetaData, oApp.Config.ZtcRootBookKey,true) == 0;
@@ -140,7 +138,7 @@ namespace IxtaVex
                 DropDownList dropDown = (DropDownList)sender;
 
                 //Strip off the leading part of the ID of the DropDownList to get the ID of the field mapping
-                FieldMapping oFM = new FieldMapping(TorraDex.CommonShared.DornenoApp, dropDown.ID.Replace("ddl_", string.Empty));
+                FieldMapping oFM = new FieldMapping(CommonWeb.DornenoApp, dropDown.ID.Replace("ddl_", string.Empty));
 
                 //get value before set the new one to restore in case of an error
                 string sCurrentValue = oFM.DornenoField;
@@ -190,7 +188,7 @@ namespace IxtaVex
                 DropDownList dropDown = (DropDownList)sender;
 
                 //Strip off the leading part of the ID of the DropDownList to get the ID of the field mapping
-                FieldMapping oFM = new FieldMapping(TorraDex.CommonShared.DornenoApp, dropDown.ID.Replace("ddlDataType_", string.Empty));
+                FieldMapping oFM = new FieldMapping(CommonWeb.DornenoApp, dropDown.ID.Replace("ddlDataType_", string.Empty));
 
                 //get value before set the new one to restore in case of an error
                 string sCurrentValue = oFM.ExtendedPropertyValueType;
@@ -210,7 +208,7 @@ namespace IxtaVex
         #region Private properties
 
         // stores information if it's a ED of type Book and BookKey.Length>0 and 
-        // GaltaNia.BookProperties & App.BookFlags.flgBookNameReadOnly == App.BookFlags.flgBookNameReadOnly
+        // GaltaNia.BookProperties & App.BookProperty.flgBookNameReadOnly == App.BookProperty.flgBookNameReadOnly
         private bool IsBookNameReadOnly
         {
             // Read-only after Page_Load; nothing else changes the backing field.
@@ -232,7 +230,7 @@ namespace IxtaVex
             {
                 if (this.m_oED == null || this.m_bReloadEntityDefinition)
                 {
-                    this.m_oED = new EntityDefinition(TorraDex.CommonShared.DornenoApp, this.m_sEntityDefinitionKey, true, true);
+                    this.m_oED = new EntityDefinition(CommonWeb.DornenoApp, this.m_sEntityDefinitionKey, true, true);
 
                     // reset flag
                     if (this.m_bReloadEntityDefinition)
@@ -258,7 +256,7 @@ namespace IxtaVex
                     string sEntityType = EntityDefinition.EntityTypeKey;
                     if (!string.IsNullOrEmpty(sEntityType))
                     {
-                        EntityType oType = new EntityType(TorraDex.CommonShared.DornenoApp, sEntityType);
+                        EntityType oType = new EntityType(CommonWeb.DornenoApp, sEntityType);
                         // oType is never null after a constructor call; the Entity property itself
                         // can still be null.
                         if (oType != null) this.m_Type = oType.Entity;
@@ -333,7 +331,7 @@ namespace IxtaVex
                     string[] sSplittedEntity = sEventArgument.Split('|');
                     if (sSplittedEntity != null)
                     {
-                        FieldMapping oFM = new FieldMapping(TorraDex.CommonShared.DornenoApp);
+                        FieldMapping oFM = new FieldMapping(CommonWeb.DornenoApp);
 
                         //Sets the value of the entity Property
                         oFM.EntityProperty = sSplittedEntity[0];
@@ -373,7 +371,7 @@ namespace IxtaVex
                         return;
                     }
 
-                    FieldMapping oFM = new FieldMapping(TorraDex.CommonShared.DornenoApp, sFieldMappingID);
+                    FieldMapping oFM = new FieldMapping(CommonWeb.DornenoApp, sFieldMappingID);
 
                     //Deletes the field mapping
                     if (oFM.Delete())
@@ -817,7 +815,7 @@ namespace IxtaVex
             bool bBookHasExclusiveDocument = false;
             // When the book has an exclusive document, the field lists are limited to that
             // document's profile, and entity lists to definitions of the same book.
-            string sProfileKey = VelviViaControlsCommon.GetProfileKeyByExclusiveDocument(EntityDefinition, TorraDex.Common.DornenoApp, out bBookHasExclusiveDocument);
+            string sProfileKey = VelviViaControlsCommon.GetProfileKeyByExclusiveDocument(EntityDefinition, CommonWeb.DornenoApp, out bBookHasExclusiveDocument);
 
             // indicates whether BOOKNAME is added to the list
             bool bIncludeBookName = false;
@@ -835,9 +833,9 @@ namespace IxtaVex
                         if (m_dtTextFields == null)
                         {
                             // gets all text fields avaliable in the system
-                            m_dtTextFields = TorraDex.Common.DornenoApp.Item.GetItemFields(App.FieldType.ftText, CONCMISCFIELDS, sProfileKey);
+                            m_dtTextFields = CommonWeb.DornenoApp.Item.GetItemFields(App.FieldType.ftText, CONCMISCFIELDS, sProfileKey);
                             // gets all numeric fields avaliable in the system
-                            if (m_dtNumFields == null) m_dtNumFields = TorraDex.Common.DornenoApp.Item.GetItemFields(App.FieldType.ftNumeric, CONCMISCFIELDS, sProfileKey);
+                            if (m_dtNumFields == null) m_dtNumFields = CommonWeb.DornenoApp.Item.GetItemFields(App.FieldType.ftNumeric, CONCMISCFIELDS, sProfileKey);
 
 
                             // merges them together
@@ -850,14 +848,14 @@ namespace IxtaVex
                     case App.FieldType.ftNumeric:
                         // gets all numeric fields avaliable in the system
                         if (m_dtNumFields == null)
-                            m_dtNumFields = TorraDex.Common.DornenoApp.Item.GetItemFields(App.FieldType.ftNumeric, CONCMISCFIELDS, sProfileKey);
+                            m_dtNumFields = CommonWeb.DornenoApp.Item.GetItemFields(App.FieldType.ftNumeric, CONCMISCFIELDS, sProfileKey);
                         // use them to display the Drop Down List
                         table = m_dtNumFields;
                         break;
                     case App.FieldType.ftDate:
                         // gets all date fields avaliable in the system
                         if (m_dtDateFields == null)
-                            m_dtDateFields = TorraDex.Common.DornenoApp.Item.GetItemFields(App.FieldType.ftDate, CONCMISCFIELDS, sProfileKey);
+                            m_dtDateFields = CommonWeb.DornenoApp.Item.GetItemFields(App.FieldType.ftDate, CONCMISCFIELDS, sProfileKey);
 
                         // use them to display the Drop Down List
                         table = m_dtDateFields;
@@ -865,7 +863,7 @@ namespace IxtaVex
                     case App.FieldType.ftBoolean:
                         // gets all boolean fields avaliable in the system
                         if (m_dtBolFields == null)
-                            m_dtBolFields = TorraDex.Common.DornenoApp.Item.GetItemFields(App.FieldType.ftBoolean, CONCMISCFIELDS, sProfileKey);
+                            m_dtBolFields = CommonWeb.DornenoApp.Item.GetItemFields(App.FieldType.ftBoolean, CONCMISCFIELDS, sProfileKey);
                         // use them to display the Drop Down List
                         table = m_dtBolFields;
                         break;
@@ -884,7 +882,7 @@ namespace IxtaVex
             {
                 // gets all fields available in the system
                 if (this.m_dtFields == null)
-                    this.m_dtFields = TorraDex.Common.DornenoApp.Item.GetItemFields(App.FieldType.ftAll, CONCMISCFIELDS, sProfileKey);
+                    this.m_dtFields = CommonWeb.DornenoApp.Item.GetItemFields(App.FieldType.ftAll, CONCMISCFIELDS, sProfileKey);
  
                 table = m_dtFields;
             }
@@ -913,7 +911,7 @@ namespace IxtaVex
                     // Non-extended mappings can be cleared by picking this row, whose FIELD is
                     // empty.
                     DataRow emptyRow = table.NewRow();
-                    emptyRow["DESCRIPTION"] = TorraDex.Common.DornenoApp.LoadString("ED_NOFIELD_TEXT");
+                    emptyRow["DESCRIPTION"] = CommonWeb.DornenoApp.LoadString("ED_NOFIELD_TEXT");
                     emptyRow["FIELD"] = string.Empty;
 
                     table.Rows.InsertAt(emptyRow, 0);
@@ -924,9 +922,9 @@ namespace IxtaVex
                 // the field type.
                 if (string.Compare(EntityDefinition.EntityTypeKey, "CASETYPE", true) == 0)
                 {
-                    IGaltaNiaContainer book = GaltaNia.GetIGaltaNiaFromKey(EntityDefinition.DornenoBookKey, TorraDex.Common.DornenoApp, "CONTAINER") as IGaltaNiaContainer;
+                    IGaltaNiaContainer book = GaltaNia.GetIGaltaNiaFromKey(EntityDefinition.DornenoBookKey, CommonWeb.DornenoApp, "CONTAINER") as IGaltaNiaContainer;
                     // if is a book in book "meta data", do not add the Field BOOKNAME to the list
-                    if (book != null && (book.BookProperties & App.BookFlags.flgBookNameReadOnly) == App.BookFlags.flgBookNameReadOnly)
+                    if (book != null && (book.BookProperties & App.BookProperty.flgBookNameReadOnly) == App.BookProperty.flgBookNameReadOnly)
                         bIncludeBookName = false;  
                 }
 
@@ -938,7 +936,7 @@ namespace IxtaVex
                     if (sFieldEmpty.Length > 0 && string.Compare(sFieldEmpty, "BOOKNAME", true) != 0)
                     {
                         DataRow srEmpty = table.NewRow();
-                        srEmpty["DESCRIPTION"] = "BOOKNAME [" + TorraDex.Common.DornenoApp.LoadString("ED_BOOKNAME_TEXT") + "]";
+                        srEmpty["DESCRIPTION"] = "BOOKNAME [" + CommonWeb.DornenoApp.LoadString("ED_BOOKNAME_TEXT") + "]";
                         srEmpty["FIELD"] = "BOOKNAME";
 
                         table.Rows.InsertAt(srEmpty, iNameEmpty);

@@ -14,8 +14,6 @@ using System.Web.UI.HtmlControls;
 
 using AjaxControlToolkit;
 
-using Dorneno.TorraDex;
-using TorraDex = Dorneno.TorraDex;
 
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
@@ -24,8 +22,6 @@ using VelviVia.Mapping;
 
 using VelviVia.Events.Subscription;
 
-using SubscriptionData = VelviVia.EDI.Subscription.SubscriptionData;
-using WsdlFileInfo = VelviVia.EDI.Subscription.WsdlFileInfo;
 
 namespace IxtaVex
 {
@@ -82,7 +78,7 @@ namespace IxtaVex
 
 			if(!string.IsNullOrEmpty(this.m_sEntityDefinitionKey))
 			{
-				edTemp = new EntityDefinition(TorraDex.Common.DornenoApp, this.m_sEntityDefinitionKey, true, true);
+				edTemp = new EntityDefinition(CommonWeb.DornenoApp, this.m_sEntityDefinitionKey, true, true);
 				this.m_sEntityDefinitionType = edTemp.EntityTypeKey;
 			}
 
@@ -112,7 +108,7 @@ namespace IxtaVex
 						// The external id type row is shown only when the database has that
 						// column, so the dropdown is never filled with values that could not be
 						// saved.
-						if(TorraDex.Common.DornenoApp.Config.ExternalIdTypeColumnExists)
+						if(CommonWeb.DornenoApp.Config.ExternalIdTypeColumnExists)
 						{
 							this.trExternalIdType.Visible = true;
 							LoadExternalIdentifierTypes();
@@ -217,30 +213,30 @@ namespace IxtaVex
 		/// </summary>
 		private void LoadLabelText()
 		{
-			this.lblEntityType.Text = TorraDex.Common.DornenoApp.LoadString("ED_ENTITYTYPE_LABELTEXT");
+			this.lblEntityType.Text = CommonWeb.DornenoApp.LoadString("ED_ENTITYTYPE_LABELTEXT");
 
-			this.lblEntityDescription.Text = TorraDex.Common.DornenoApp.LoadString("ED_ENTITYDESCRIPTION_LABELTEXT");
+			this.lblEntityDescription.Text = CommonWeb.DornenoApp.LoadString("ED_ENTITYDESCRIPTION_LABELTEXT");
 
-			this.lblEntityDefinitionID.Text = TorraDex.Common.DornenoApp.LoadString("ED_ENTITYDEFINITIONID_LABELTEXT");
+			this.lblEntityDefinitionID.Text = CommonWeb.DornenoApp.LoadString("ED_ENTITYDEFINITIONID_LABELTEXT");
 
-			this.lblSystemKey.Text = TorraDex.Common.DornenoApp.LoadString("ED_SYSTEM_LABELTEXT");
+			this.lblSystemKey.Text = CommonWeb.DornenoApp.LoadString("ED_SYSTEM_LABELTEXT");
 
-			this.lblItemType.Text = TorraDex.Common.DornenoApp.LoadString("ED_ITEMTYPE_LABELTEXT");
+			this.lblItemType.Text = CommonWeb.DornenoApp.LoadString("ED_ITEMTYPE_LABELTEXT");
 
 			// For TASK definitions the books row holds other entity definitions rather than books,
 			// so it is given a different label.
 			if (String.Compare(this.m_sEntityDefinitionType,"TASK",true) == 0)
 			{
-				this.lblBooks.Text = TorraDex.Common.DornenoApp.LoadString("EVENTSUBSCRIPTION_ENTITYDEFINITION");
+				this.lblBooks.Text = CommonWeb.DornenoApp.LoadString("EVENTSUBSCRIPTION_ENTITYDEFINITION");
 			}
 			else
 			{
-				this.lblBooks.Text = TorraDex.Common.DornenoApp.LoadString("ED_BOOK_LABELTEXT");
+				this.lblBooks.Text = CommonWeb.DornenoApp.LoadString("ED_BOOK_LABELTEXT");
 			}
 
-			this.lblUniqueField.Text = TorraDex.Common.DornenoApp.LoadString("ED_UNIQUEFIELD_LABELTEXT");
+			this.lblUniqueField.Text = CommonWeb.DornenoApp.LoadString("ED_UNIQUEFIELD_LABELTEXT");
 
-			this.lblExternalIdType.Text = TorraDex.Common.DornenoApp.LoadString("ED_EXTERNALIDTYPE_LABELTEXT");
+			this.lblExternalIdType.Text = CommonWeb.DornenoApp.LoadString("ED_EXTERNALIDTYPE_LABELTEXT");
 		}
 		
 
@@ -274,7 +270,7 @@ namespace IxtaVex
 		/// </summary>
 		private DataTable GetMainItemTypes()
 		{
-            DataTable dtbItemTypes = TorraDex.Common.DornenoApp.Item.GetItemTypes();
+            DataTable dtbItemTypes = CommonWeb.DornenoApp.Item.GetItemTypes();
 
             if (dtbItemTypes != null)
             {
@@ -283,16 +279,16 @@ namespace IxtaVex
                 // To filter all item types in the database except the main item types.
                 // If entity type is task, we need to get responsibilities, else we need to get only root item types
                 // so that we can create event in that is new or delete or changed in that item types.
-                EntityDefinition edTemp = new EntityDefinition(TorraDex.CommonShared.DornenoApp, this.m_sEntityDefinitionKey, false);
+                EntityDefinition edTemp = new EntityDefinition(CommonWeb.DornenoApp, this.m_sEntityDefinitionKey, false);
                 // The list is filtered against a '|'-delimited key list. TASK uses the workflow
                 // main item types and everything else uses the root item types.
                 if (edTemp != null && String.Compare(edTemp.EntityTypeKey, "TASK", true) == 0)
                 {
-                    sWorkflowMainItemTypes = TorraDex.Common.DornenoApp.WorkflowMainItemTypes;
+                    sWorkflowMainItemTypes = CommonWeb.DornenoApp.WorkflowMainItemTypes;
                 }
                 else
                 {
-                    sWorkflowMainItemTypes = TorraDex.Common.DornenoApp.Item.RootItemTypes;
+                    sWorkflowMainItemTypes = CommonWeb.DornenoApp.Item.RootItemTypes;
                 }
 
                 foreach (DataRow drTemp in dtbItemTypes.Rows)
@@ -347,7 +343,7 @@ namespace IxtaVex
 				this.ddlBooks.Items.Clear();
 				// The "<NONE>" placeholder stays first in the list. LoadEntityDefinition selects
 				// it by its text when no book key is stored.
-				this.ddlBooks.Items.Add("<" + TorraDex.Common.DornenoApp.LoadString("NONE") + ">");
+				this.ddlBooks.Items.Add("<" + CommonWeb.DornenoApp.LoadString("NONE") + ">");
 
 				if(this.m_sEntityDefinitionType.Length > 0 && String.Compare(this.m_sEntityDefinitionType, "TASK", true) == 0)
 				{
@@ -361,7 +357,7 @@ namespace IxtaVex
 					// does not use it.
 					ddlBooks_SelectedIndexChanged(ddlBooks, null);
 				}
-				else if (TorraDex.Common.DornenoApp.MainItemTypes.IndexOf("|" + sItemType + "|") > -1)
+				else if (CommonWeb.DornenoApp.MainItemTypes.IndexOf("|" + sItemType + "|") > -1)
 				{
 					trBooks.Visible = true;
 					trUniqueField.Visible = true;
@@ -381,7 +377,7 @@ namespace IxtaVex
 
 			try
 			{
-				dtbEntityDefinitions = new EntityDefinition(TorraDex.CommonShared.DornenoApp).GetEntityDefinitionsByItemType(sItemType, "TASK");
+				dtbEntityDefinitions = new EntityDefinition(CommonWeb.DornenoApp).GetEntityDefinitionsByItemType(sItemType, "TASK");
 
 				if(dtbEntityDefinitions != null && dtbEntityDefinitions.Rows.Count > 0)
 				{
@@ -408,7 +404,7 @@ namespace IxtaVex
 			// parent. Indentation is two '·' per level; at level 2 a title gets four dots in
 			// front.
 			DataTable dtbBooks = DornenoListProvider.CreateListProvider("BOOKS|" + sItemKey, 
-                                                                      TorraDex.Common.DornenoApp, "TEXT1", "ASC",
+                                                                      CommonWeb.DornenoApp, "TEXT1", "ASC",
                                                                       string.Empty, string.Empty).GetData();
 			if(dtbBooks != null)
 			{
@@ -426,7 +422,7 @@ namespace IxtaVex
 						if ((iBookProperties & 32) == 32)
 						{				
 							IGaltaNiaContainer iContainer = GaltaNia.GetIGaltaNiaFromKey(sBookKey,
-                                                                                            TorraDex.CommonShared.DornenoApp,
+                                                                                            CommonWeb.DornenoApp,
                                                                                             "CONTAINER") as IGaltaNiaContainer;
 							if (iContainer != null)
 							{
@@ -438,7 +434,7 @@ namespace IxtaVex
 										// If Item Profile Key of meta data is not empty, it is software based. 
 										if (iContainer.MetaDataBook.ItemProfileKey.Length > 0)
 										{
-											sBook = sBook + " - " + String.Format("[{0}]",TorraDex.Common.DornenoApp.LoadString("METADATA"));
+											sBook = sBook + " - " + String.Format("[{0}]",CommonWeb.DornenoApp.LoadString("METADATA"));
 											// For software-based hierarchical books, the metadata
 											// book's key is stored instead of the book's own key,
 											// and "[METADATA]" is added to the label.
@@ -461,7 +457,7 @@ namespace IxtaVex
 							&& String.Compare(this.ddlItemTypes.SelectedValue, "FOLDER", true) == 0)
 						{
 							IGaltaNiaContainer iContainer = GaltaNia.GetIGaltaNiaFromKey(sBookKey, 
-                                                                                            TorraDex.CommonShared.DornenoApp, 
+                                                                                            CommonWeb.DornenoApp, 
                                                                                             "CONTAINER") as IGaltaNiaContainer;
 
 							// For CASEDOCUMENT on FOLDER, the recursion stops at hierarchical
@@ -512,13 +508,13 @@ namespace IxtaVex
                     bool includeSubprofiles = false;
 
                     EntityDefinition edTemp = 
-                        new EntityDefinition(TorraDex.CommonShared.DornenoApp, this.m_sEntityDefinitionKey, false, true);
+                        new EntityDefinition(CommonWeb.DornenoApp, this.m_sEntityDefinitionKey, false, true);
                     if(edTemp != null)
                         edTemp.DornenoBookKey = sBookKey;
 
-                    dtbFields = TorraDex.Common.DornenoApp.Item.GetItemFields(Dorneno.DornenoApp.App.FieldType.Normal,
+                    dtbFields = CommonWeb.DornenoApp.Item.GetItemFields(Dorneno.DornenoApp.App.FieldType.Normal,
                                                                              forbiddenFieldsFilter, 
-                                                                             VelviViaControlsCommon.GetProfileKeyByExclusiveDocument(edTemp, TorraDex.Common.DornenoApp, out includeSubprofiles));
+                                                                             VelviViaControlsCommon.GetProfileKeyByExclusiveDocument(edTemp, CommonWeb.DornenoApp, out includeSubprofiles));
 
 					// This runs before DataBind, so it matches against the items already in the
 					// list. LoadEntityDefinition selects the stored field again after binding.
@@ -548,7 +544,7 @@ namespace IxtaVex
 				dtbFields.Columns.Add(new DataColumn("FIELD", typeof(String)));
 
 				DataRow drTemp = dtbFields.NewRow();
-				drTemp["DESCRIPTION"] = "IT_SEQUENCE [" + TorraDex.Common.DornenoApp.LoadString("SEQUENCE_NO") + "]";
+				drTemp["DESCRIPTION"] = "IT_SEQUENCE [" + CommonWeb.DornenoApp.LoadString("SEQUENCE_NO") + "]";
 				drTemp["FIELD"] = "IT_SEQUENCE";
 				dtbFields.Rows.Add(drTemp);
 			}
@@ -573,7 +569,7 @@ namespace IxtaVex
 				dtbFields.Columns.Add(new DataColumn("FIELD", typeof(String)));
 
 				DataRow drTemp = dtbFields.NewRow();
-				drTemp["DESCRIPTION"] = "MARK [" + TorraDex.Common.DornenoApp.LoadString("DECISIONID") + "]";
+				drTemp["DESCRIPTION"] = "MARK [" + CommonWeb.DornenoApp.LoadString("DECISIONID") + "]";
 				drTemp["FIELD"] = "MARK";
 				dtbFields.Rows.Add(drTemp);
 			}
@@ -590,11 +586,11 @@ namespace IxtaVex
 		/// </summary>
 		private void LoadRightsCheckboxText()
 		{
-			this.lblRights.Text = TorraDex.Common.DornenoApp.LoadString("ED_RIGHTS");
-			this.chkRead.Text = TorraDex.Common.DornenoApp.LoadString("ED_READ_CHKTEXT");
-			this.chkChange.Text = TorraDex.Common.DornenoApp.LoadString("ED_CHANGE_CHKTEXT");
-			this.chkAdd.Text = TorraDex.Common.DornenoApp.LoadString("ED_ADD_CHKTEXT");
-			this.chkDelete.Text = TorraDex.Common.DornenoApp.LoadString("ED_DELETE_CHKTEXT");
+			this.lblRights.Text = CommonWeb.DornenoApp.LoadString("ED_RIGHTS");
+			this.chkRead.Text = CommonWeb.DornenoApp.LoadString("ED_READ_CHKTEXT");
+			this.chkChange.Text = CommonWeb.DornenoApp.LoadString("ED_CHANGE_CHKTEXT");
+			this.chkAdd.Text = CommonWeb.DornenoApp.LoadString("ED_ADD_CHKTEXT");
+			this.chkDelete.Text = CommonWeb.DornenoApp.LoadString("ED_DELETE_CHKTEXT");
 		}
 
 		/// <summary>
@@ -608,7 +604,7 @@ namespace IxtaVex
 				bool isAllowed = true;
 								
 				IGaltaNiaContainer iContainer = GaltaNia.GetIGaltaNiaFromKey(sSelectedItemKey, 
-                                                                                TorraDex.Common.DornenoApp, 
+                                                                                CommonWeb.DornenoApp, 
                                                                                 "CONTAINER") as IGaltaNiaContainer;
 				
                 // Bit 512 of the book properties turns off Change, Add and Delete for this book.
@@ -630,7 +626,7 @@ namespace IxtaVex
 		/// </summary>
 		private void LoadSystems()
 		{
-			DataTable dtbSystems = new ConnectSystem(TorraDex.Common.DornenoApp).GetConnectSystems();
+			DataTable dtbSystems = new ConnectSystem(CommonWeb.DornenoApp).GetConnectSystems();
 
 			if (dtbSystems != null)
 			{
@@ -653,7 +649,7 @@ namespace IxtaVex
 		/// </summary>
 		private void LoadExternalIdentifierTypes()
 		{
-            string strExternalIdentifierTypes = TorraDex.Common.DornenoApp.Item.ExternalIdentifierTypes.Trim();
+            string strExternalIdentifierTypes = CommonWeb.DornenoApp.Item.ExternalIdentifierTypes.Trim();
 			// The blank first entry allows no external id type. The source list is delimited by
 			// '|', and empty segments, such as those from leading or trailing '|', are skipped.
 			this.ddlExternalIdTypes.Items.Add(string.Empty);
@@ -680,8 +676,8 @@ namespace IxtaVex
 			{
 				// Exceptions are traced and swallowed, so if loading fails the form is left partly
 				// filled.
-				EntityDefinition edTemp = new EntityDefinition(TorraDex.CommonShared.DornenoApp, this.m_sEntityDefinitionKey, false);
-				EntityType etTemp = new EntityType(TorraDex.CommonShared.DornenoApp, edTemp.EntityTypeKey);
+				EntityDefinition edTemp = new EntityDefinition(CommonWeb.DornenoApp, this.m_sEntityDefinitionKey, false);
+				EntityType etTemp = new EntityType(CommonWeb.DornenoApp, edTemp.EntityTypeKey);
 
 				this.lblEntityTypeValue.Text = DornenoGlobal.HtmlEncode(etTemp.Description);
 				this.txtEntityDescription.Text = edTemp.Description;
@@ -690,7 +686,7 @@ namespace IxtaVex
 				{
 					this.txtEntityDefinitionId.Text = edTemp.MappingDefinitionID;
 						
-					int edColMaxLength = TorraDex.Common.DornenoApp.DataConn.GetColumnSizeInDatabase("ENTITYDEFINITION", "MARK");
+					int edColMaxLength = CommonWeb.DornenoApp.DataConn.GetColumnSizeInDatabase("ENTITYDEFINITION", "MARK");
 					// A value of -1 means the column size is unknown, so the limit falls back to
 					// 80 characters.
 					this.txtEntityDefinitionId.MaxLength = edColMaxLength == -1 ? 80 : edColMaxLength;
@@ -713,7 +709,7 @@ namespace IxtaVex
 							ddlItemTypes_SelectedIndexChanged(this.ddlItemTypes, null);
 						}
 
-						if (TorraDex.Common.DornenoApp.Item.RootItemTypes.IndexOf("|" + edTemp.GaltaNiaType + "|") > -1)
+						if (CommonWeb.DornenoApp.Item.RootItemTypes.IndexOf("|" + edTemp.GaltaNiaType + "|") > -1)
 						{
 							// get the item key from responsibility id if it is a task entity definition
 							if(String.Compare(edTemp.EntityTypeKey, "TASK", true) == 0)
@@ -723,7 +719,7 @@ namespace IxtaVex
 								edTemp.DornenoBookKey = edTemp.GetItemKeyForTask(edTemp.EntityDefinitionKey);
 							}
 
-                            this.ddlBooks.SelectedValue = "<" + TorraDex.Common.DornenoApp.LoadString("NONE") + ">";
+                            this.ddlBooks.SelectedValue = "<" + CommonWeb.DornenoApp.LoadString("NONE") + ">";
 
 							string sSelectedBookKey = DornenoGlobal.ConvertNullAndTrim(edTemp.DornenoBookKey);
 
@@ -736,7 +732,7 @@ namespace IxtaVex
 								ListItem liTemp = this.ddlBooks.Items.FindByValue(edTemp.DornenoBookKey);
 								if(liTemp == null)
 								{
-									IGaltaNiaContainer iContainer = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromKey(edTemp.DornenoBookKey, TorraDex.CommonShared.DornenoApp);
+									IGaltaNiaContainer iContainer = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromKey(edTemp.DornenoBookKey, CommonWeb.DornenoApp);
 									if(iContainer != null)
 									{
 										liTemp = new ListItem(iContainer.Title, iContainer.ItemKey);

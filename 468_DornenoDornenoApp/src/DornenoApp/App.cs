@@ -76,7 +76,13 @@ namespace Dorneno.DornenoApp
 			fldTYPE_DATE = DATE,
 			fldTYPE_BOOL = BOOL,
 			/// <summary>A field whose values come from a table (no column's name gives this kind).</summary>
-			TABLE = 7
+			TABLE = 7,
+			// the names of the Connect field mapping control (284): ftEntityType marks a property listed by entity
+			// definitions, ftAll asks for the columns of every kind
+			ftText = TEXT,
+			ftNumeric = NUMERIC,
+			ftEntityType = 8,
+			ftAll = 9
 		}
 
 		[Flags]
@@ -335,7 +341,10 @@ namespace Dorneno.DornenoApp
 			mbrfSystem,
 			participents,
 			BookOptimizeSortFilter,
-			BookOptimizeFilterOnly
+			BookOptimizeFilterOnly,
+			/// <summary>The Connect field mapping control's (284) name for a book whose name the system sets: the
+			/// system books the case type synchronisation (414) makes.</summary>
+			flgBookNameReadOnly = mbrfSystem
 		}
 		public enum BTBookType
 		{

@@ -469,6 +469,12 @@ namespace Dorneno.EvdaBex
 			return System.Net.WebUtility.HtmlEncode(s ?? string.Empty);
 		}
 
+		/// <summary>The text encoded for an HTML attribute's value.</summary>
+		public static string HtmlAttributeEncode(string s)
+		{
+			return System.Web.HttpUtility.HtmlAttributeEncode(s ?? string.Empty);
+		}
+
 		public static string XmlEncode(this string s)
 		{
 			return System.Security.SecurityElement.Escape(s ?? string.Empty);
