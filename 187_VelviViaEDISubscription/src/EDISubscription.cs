@@ -362,7 +362,7 @@ namespace VelviVia.EDI.Subscription
                 if (sEndpoint.Length > 0)
                 {
                     DataSet oDS = new DataSet();
-                    string sQueryString = "SELECT DISTINCT(" + sEndpoint + ") FROM EDISubscription WHERE ";
+                    string sQueryString = "SELECT DISTINCT(" + sEndpoint + ") FROM EDISUBSCRIPTION WHERE ";
                     // The assembly filter applies only to class lookups. Values are upper-cased so
                     // the comparison does not depend on case.
                     if ((string.Compare(sEndpoint, "CLASSNAME", true) == 0) && sAssemblyName.Length > 0)
