@@ -12,7 +12,7 @@ namespace Dorneno.DornenoApp
 	public partial class Item
 	{
 		/// <summary>The item types the engine knows (its own, those books hold, the main and workflow main types of the
-		/// settings): ITEMTYPE with ITEMTYPE_KEY and DESCRIPTION (the type's name, its STR_ string).</summary>
+		/// settings): ITEMTYPE with ITEMTYPE_KEY and DESCRIPTION (the type's name, its STR_ string, else the key).</summary>
 		public DataTable GetItemTypes()
 		{
 			var dt = new DataTable("ITEMTYPE");
@@ -21,8 +21,9 @@ namespace Dorneno.DornenoApp
 			string sTypes = WordList.ITEMTYPEKEYS + "|" + RootItemTypes + "|" + m_App.MainItemTypes + "|" + m_App.WorkflowMainItemTypes;
 			foreach (string sType in sTypes.Split('|').Select(s => s.Trim().ToUpperInvariant()).Where(s => s.Length > 0).Distinct().OrderBy(s => s, StringComparer.Ordinal))
 			{
-				string sName = m_App.GetDornenoString(sType == "DOCUMENT" ? "STR_DOC" : "STR_" + sType);
-				dt.Rows.Add(sType, string.IsNullOrEmpty(sName) ? sType : sName);
+				string sKey = sType == "DOCUMENT" ? "STR_DOC" : "STR_" + sType;
+				string sName = m_App.GetDornenoString(sKey);
+				dt.Rows.Add(sType, string.IsNullOrEmpty(sName) || sName == sKey ? sType : sName);
 			}
 			return dt;
 		}
