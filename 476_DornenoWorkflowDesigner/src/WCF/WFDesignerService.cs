@@ -24,7 +24,7 @@ namespace Dorneno.Workflow.Designer.WCF
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Required)]
     [ServiceBehavior(AddressFilterMode = AddressFilterMode.Any,
         MaxItemsInObjectGraph = 2147483647,
-        InstanceContextMode = InstanceContextMode.PerSession,
+        InstanceContextMode = InstanceContextMode.PerCall,
         Name = "WFDesignerService",
         Namespace = "Dorneno.Workflow.Designer.WCF"
         , ConcurrencyMode = ConcurrencyMode.Multiple
@@ -44,17 +44,37 @@ namespace Dorneno.Workflow.Designer.WCF
         #region " Constructor "
 
         /// <summary>
-        /// The session is authorised when it is created, because the instance is per session. If
-        /// the check fails, the constructor throws and no operation runs for that session.
+        /// The call is authorised when its instance is created, because the instance is per call (basic
+        /// HTTP has no session). If the check fails, the constructor throws and the operation does not run.
         /// </summary>
         public WFDesignerService()
         {
+            SetRequestContext();
             IsUserAuthorized();
         }
 
         public WFDesignerService(App app)
         {
+            SetRequestContext();
             IsUserAuthorized(app);
+        }
+
+        /// <summary>
+        /// Mono's WCF runs the service (its constructor and operations) off the request's thread, where
+        /// HttpContext.Current is null; the request's context is the one its request context holds.
+        /// </summary>
+        private static void SetRequestContext()
+        {
+            object oContext = OperationContext.Current == null ? null : OperationContext.Current.RequestContext;
+            foreach (string sProperty in new[] { "Context", "Source" })
+            {
+                System.Reflection.PropertyInfo oProperty = oContext == null ? null : oContext.GetType().GetProperty(sProperty);
+                oContext = oProperty == null ? null : oProperty.GetValue(oContext, null);
+            }
+            if (oContext is HttpContext)
+            {
+                HttpContext.Current = (HttpContext)oContext;
+            }
         }
 
         #endregion
