@@ -67,6 +67,7 @@ namespace Dorneno.ADFS
 
         private string m_sAadHomeRealm; // Home realm domain (without subdomain prefix)
         private string m_sAzureAppProxyUrl; // Azure Application Proxy URL if one was configured
+        private string m_sAadGraphUrl; // Microsoft Graph root URL, read by Graph.Aad
         private string m_sAadSsoThumbprint; // Thumbprint of Microsoft Azure Federated SSO Certificate
         private string m_sAadLoginCertThumbprint; // Thumbprint of AAD login.microsoftonline.com Certificate
 
@@ -319,6 +320,7 @@ namespace Dorneno.ADFS
                     ac.AadSecretId = GlobalConfig.AadSecretId;
                     if (!string.IsNullOrEmpty(GlobalConfig.AadSsoThumbprint)) ac.AadSsoThumbprint = GlobalConfig.AadSsoThumbprint;
                     ac.AadHomeRealm = GlobalConfig.AadHomeRealm;
+                    ac.AadGraphUrl = GlobalConfig.AadGraphUrl;
 
                     ac.JoinUserGroups = GlobalConfig.JoinUserGroups;
                     ac.AdminUserGroups = GlobalConfig.AdminUserGroups;
@@ -2498,6 +2500,15 @@ namespace Dorneno.ADFS
             set { m_sAzureAppProxyUrl = value; }
         }
 
+        [Category("Azure Active Directory - additional settings")]
+        [Description("Root URL of Microsoft Graph, used to read Active Directory groups, members and photos. Empty: https://graph.microsoft.com")]
+        [DisplayName("Microsoft Graph URL")]
+        public string AadGraphUrl
+            {
+            get { return string.IsNullOrEmpty(m_sAadGraphUrl) ? "https://graph.microsoft.com" : m_sAadGraphUrl.TrimEnd('/'); }
+            set { m_sAadGraphUrl = value; }
+            }
+
         public string FindAadTenantBrandingUrl(string sLoginPageHtml, AadTenantBranding atbImageType = AadTenantBranding.Illustration)
             {
             try
@@ -3092,6 +3103,7 @@ namespace Dorneno.ADFS
             "m_sAadKeyTimestamp",
             "m_sAadHomeRealm",
             "m_sAzureAppProxyUrl",
+            "m_sAadGraphUrl",
             "m_sAadSsoThumbprint",
             "m_sAadLoginCertThumbprint",
 
