@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace Dorneno.ADFS.Graph.Tests
+{
+    public class AadGraphTests
+    {
+        [Fact]
+        public void GroupAndMembersAreReadFromGraph()
+        {
+            const string sGroupId = "5e0c4a8f-2c51-4f4e-9d47-0c5a3b6f2a11";
+            using (var graph = new GraphStandIn("http://127.0.0.1:44631/", "app-1", "s&cret+1"))
+            {
+                graph.Groups[sGroupId] = new Dictionary<string, object> { { "id", sGroupId }, { "displayName", " Medewerkers " }, { "onPremisesSecurityIdentifier", null }, { "securityEnabled", true } };
+                graph.Members[sGroupId] = new List<Dictionary<string, object>>
+                {
+                    new Dictionary<string, object> { { "id", "0b7b6a1e-3d2c-4a8e-9f10-2a1b3c4d5e6f" }, { "userPrincipalName", "J.Jansen@example.nl" }, { "givenName", "Jan" }, { "surname", "Jansen" }, { "mail", "Jan.Jansen@Example.nl" } },
+                    new Dictionary<string, object> { { "id", "1c8c7b2f-4e3d-5b9f-0a21-3b2c4d5e6f70" }, { "userPrincipalName", "guest@other.org" } },
+                };
+
+                AdfsConfig.UseRegistry = false;
+                AdfsConfig ac = new AdfsConfig();
+                ac.AdfsUrl = "http://127.0.0.1:44631/tenant-1";
+                ac.AadClientId = "app-1";
+                ac.AadKey = "s&cret+1";
+                ac.AadGraphUrl = "http://127.0.0.1:44631/graph";
+
+                using (AadGraph ag = new AadGraph(ac))
+                {
+                    UserGroup ug = ag.GetGroup(sGroupId, true);
+                    Assert.Null(ag.LastException);
+                    Assert.NotNull(ug);
+                    Assert.Equal("Medewerkers" + UserGroup.SUFFIX_AZURE, ug.Name);
+                    Assert.Equal(sGroupId, ug.Id);
+
+                    var members = new Dictionary<string, GroupMember>();
+                    ag.GetGroupMembers(ug, members);
+                    Assert.Equal(2, members.Count);
+                    GroupMember m = members["j.jansen@example.nl"];
+                    Assert.Equal("jan.jansen@example.nl", m.AlternateEmailAddress);
+                    Assert.Contains(ug, m.MemberOf);
+                }
+            }
+        }
+    }
+}
