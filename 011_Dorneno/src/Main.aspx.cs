@@ -18,7 +18,6 @@ using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using hwebParser;
 using Dorneno.Signing;
-using Dorneno.NortaLia;
 using Dorneno.Wopi;
 using Dorneno.ADFS;
 using Dorneno.WOPI.Library.SDK;

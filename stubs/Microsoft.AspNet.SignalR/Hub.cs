@@ -21,7 +21,10 @@ namespace Microsoft.AspNet.SignalR
 
         public virtual Task OnReconnected() => Task.CompletedTask;
 
-        public virtual Task OnDisconnected(bool stopCalled) => Task.CompletedTask;
+        public virtual Task OnDisconnected(bool stopCalled) => OnDisconnected();
+
+        /// <summary>The form of SignalR 1.x, which its hubs override.</summary>
+        public virtual Task OnDisconnected() => Task.CompletedTask;
 
         public void Dispose()
         {
@@ -183,6 +186,9 @@ namespace Microsoft.AspNet.SignalR
         public bool EnableDetailedErrors { get; set; }
 
         public bool EnableJavaScriptProxies { get; set; } = true;
+
+        /// <summary>SignalR 1.x: whether browsers may call from other sites.</summary>
+        public bool EnableCrossDomain { get; set; }
     }
 }
 

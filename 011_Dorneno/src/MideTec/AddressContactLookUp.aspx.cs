@@ -7,7 +7,7 @@ namespace MideTec
 
     using Dorneno.DornenoApp;
     using Dorneno.TorraDex;
-    using EvdaBex;
+    using Dorneno.EvdaBex;
     using Dorneno.TorraDex.EditFormControls;
 
 

@@ -8,7 +8,7 @@ namespace MideTec
     using System.Web.Services;
     using Dorneno.TorraDex;
     using Dorneno.DornenoApp;
-    using EvdaBex;
+    using Dorneno.EvdaBex;
 
     public partial class DornenoBookCounters : PartBase, IMideTecPart
     {

@@ -3,12 +3,12 @@ using System.Web;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Decos.TorraDex;
 using Dorneno.GaltaNia;
 using System.Drawing.Imaging;
-using Decos.MiraTix;
+using Dorneno.MiraTix;
 using System.Collections.Generic;
 using System.Collections;
 using System.Security;
@@ -44,7 +44,7 @@ namespace Decos.SydaFen
 		private int m_iHeight = IMG_HEIGHT;
         private int m_iPageNumber = 1;
 		private const string LINKFILEFOLDER = "Queue";
-		private DecosApp.App m_App;
+		private App m_App;
 
         private App DecosApp
         {
@@ -72,9 +72,9 @@ namespace Decos.SydaFen
 
 				// Missing or non-numeric values become 0 and are then replaced with defaults
 				// below.
-				m_iWidth = DecosGlobal.ConvertNullToInt32(context.Request.QueryString["w"]);
-				m_iHeight = DecosGlobal.ConvertNullToInt32(context.Request.QueryString["h"]);
-                m_iPageNumber = DecosGlobal.ConvertNullToInt32(context.Request.QueryString["p"]);
+				m_iWidth = DornenoGlobal.ConvertNullToInt32(context.Request.QueryString["w"]);
+				m_iHeight = DornenoGlobal.ConvertNullToInt32(context.Request.QueryString["h"]);
+                m_iPageNumber = DornenoGlobal.ConvertNullToInt32(context.Request.QueryString["p"]);
 
                 // if we don't have a requested size (width and height = 0), but are on a tablet, use a somewhat higher resolution so that the tiles look nice and sharp
                 if (m_iWidth == 0 && m_iHeight == 0)
@@ -189,12 +189,12 @@ namespace Decos.SydaFen
 					{
 						if (sLocalFile != null && sLocalFile.Length > 0)
 						{
-							if (DecosGlobal.ConvertNullToBool(context.Request.QueryString["UnlinkedFile"]))
+							if (DornenoGlobal.ConvertNullToBool(context.Request.QueryString["UnlinkedFile"]))
 							{
 
 								// open com file (other application work with same file)
 								string sQueuingPath = this.DecosApp.Config.GetFileQueuingPath("");
-								string sQueuedFile = DecosGlobal.AssemblePath(sQueuingPath, sLocalFile);
+								string sQueuedFile = DornenoGlobal.AssemblePath(sQueuingPath, sLocalFile);
 								// Rejects names that resolve outside the queuing folder, such as
 								// ones containing "..".
 								if (!IsPathInFolder(sQueuingPath, sQueuedFile))
@@ -235,7 +235,7 @@ namespace Decos.SydaFen
 				{
                     // The converted temporary file is deleted on every exit path, including early
                     // returns and exceptions.
-                    System.IO.DecosFso.DeleteFile(sFile);
+                    System.IO.DornenoFso.DeleteFile(sFile);
 				}
 			}
 		}
@@ -288,7 +288,7 @@ namespace Decos.SydaFen
 								   oGaltaNiaBlob.DatabaseBlob.CurrentFileVersion.DefaultFileRepresentation.DBinary.GetStream(
 									   EldeTra.Interfaces.IDBinaryAccess.Read, true))
 							{
-								DecosGlobal.CopyStream(fileStream, stream, true, false);
+								DornenoGlobal.CopyStream(fileStream, stream, true, false);
 							}
 						}
 
@@ -329,25 +329,25 @@ namespace Decos.SydaFen
 			try 
 			{
 				// create temp jpg file
-				sTempJpgFile = System.IO.DecosTempFile.GetTempFileName(this.DecosApp.Config.TempPath, ".scan.pdf"); // using a .jpg extension doesn't work with the imageprocesseringservice, so we use a pdf, the imageservice doesn't care either way since it just creates a png as output
+				sTempJpgFile = System.IO.EvtaDorFile.GetTempFileName(this.DecosApp.Config.TempPath, ".scan.pdf"); // using a .jpg extension doesn't work with the imageprocesseringservice, so we use a pdf, the imageservice doesn't care either way since it just creates a png as output
 				// replace UserName in scanpath
-				sScanfile = DecosGlobal.AssemblePath(this.DecosApp.Config.ScanSource, sScanfile);
+				sScanfile = DornenoGlobal.AssemblePath(this.DecosApp.Config.ScanSource, sScanfile);
 				sScanfile = sScanfile.Replace("%USER%", this.DecosApp.User.UserName);
 				// Containment is checked against the expanded scan folder, so names cannot escape
 				// that user's folder.
-				string sScanFolder = DecosGlobal.ConvertNullAndTrim(this.DecosApp.Config.ScanSource).Replace("%USER%", this.DecosApp.User.UserName);
+				string sScanFolder = DornenoGlobal.ConvertNullAndTrim(this.DecosApp.Config.ScanSource).Replace("%USER%", this.DecosApp.User.UserName);
 				if (!IsPathInFolder(sScanFolder, sScanfile))
 				{
 					CommonWeb.DontCache(response);
 					return;
 				}
 
-				DateTime dtModified = DecosFSO.GetLastWriteTime(sScanfile); 
-				if (DecosGlobal.IsPDF(sScanfile))
+				DateTime dtModified = DornenoFSO.GetLastWriteTime(sScanfile); 
+				if (DornenoGlobal.IsPDF(sScanfile))
 				{
 					// The placeholder temp file is deleted first because File.Copy without
 					// overwrite fails when the target exists.
-					System.IO.DecosFso.DeleteFile(sTempJpgFile);
+					System.IO.DornenoFso.DeleteFile(sTempJpgFile);
 					File.Copy(sScanfile, sTempJpgFile);
 					response.ContentType = "image/png";
 					GenerateImageForFile(sTempJpgFile, response);
@@ -398,11 +398,11 @@ namespace Decos.SydaFen
 				// Both temporary files are removed regardless of how the method exits.
 				if (!string.IsNullOrEmpty(sThumbnailFile))
 				{
-                    System.IO.DecosFso.DeleteFile(sThumbnailFile);
+                    System.IO.DornenoFso.DeleteFile(sThumbnailFile);
 				}
 				if (!string.IsNullOrEmpty(sTempJpgFile))
 				{
-                    System.IO.DecosFso.DeleteFile(sTempJpgFile);
+                    System.IO.DornenoFso.DeleteFile(sTempJpgFile);
 				}
 			}
 		}

@@ -1,7 +1,9 @@
 using System;
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Decos.TorraDex;
+using Dorneno.TorraDex;
+using Dorneno.SydaFen;
 using System.Diagnostics;
 
 namespace Decos.SydaFen
@@ -10,12 +12,12 @@ namespace Decos.SydaFen
     /// Admin-only popup page that exposes a prefilled helpdesk feedback form URL through
     /// SupportURL.
     /// </summary>
-    public class SupportPage : TorraDex.DecosBasePage
+    public class SupportPage : Dorneno.TorraDex.DornenoBasePage
     {
 
         protected override void OnPreInit(EventArgs e)
         {
-            Common.SetWaplMasterPage(this, typeof(DecosPopupMaster));
+            Common.SetWaplMasterPage(this, typeof(DornenoPopupMaster));
             base.OnPreInit(e);
         }
         protected void Page_Init(object sender, EventArgs e)
@@ -38,7 +40,7 @@ namespace Decos.SydaFen
                 Response.Redirect(Common.DefaultPage, true);
                 return;
             }
-            DecosCommon.SetPopupMasterPageProperties((DecosPopupMaster)Master, "SupportPage");
+            DornenoCommon.SetPopupMasterPageProperties((DornenoPopupMaster)Master, "SupportPage");
         }
 
 
@@ -59,22 +61,22 @@ namespace Decos.SydaFen
                         ticketType = "JOIN now";
                     }
 
-                    var joinVersion = DecosGlobal.GetVersionofJoin(DecosApp.Config.DllVersion);
+                    var joinVersion = DornenoGlobal.GetVersionofJoin(DecosApp.Config.DllVersion);
                     // Every value is URL-encoded separately because names, titles and the thanks
                     // text contain spaces and punctuation; the leading "?&" leaves an empty first
                     // parameter.
                     url = string.Format("/widgets/feedback_widget/new?&widgetType=embedded&screenshot=no&helpdesk_ticket[requester]={0}&helpdesk_ticket[name]={1}&helpdesk_ticket[ticket_type]={2}&helpdesk_ticket[custom_field][cf_versie_416176]={3}&submitTitle={4}&submitThanks={5}",
-                        DecosGlobal.UrlEncode(DecosGlobal.ConvertNullAndTrim(DecosApp.User.EmailAddress)),
-                        DecosGlobal.UrlEncode(DecosGlobal.ConvertNullAndTrim(DecosApp.User.FullName)),
-                        DecosGlobal.UrlEncode(ticketType),
-                        DecosGlobal.UrlEncode(joinVersion),
-                        DecosGlobal.UrlEncode(submitTitle),
-                        DecosGlobal.UrlEncode(submitThanks)
+                        DornenoGlobal.UrlEncode(DornenoGlobal.ConvertNullAndTrim(DecosApp.User.EmailAddress)),
+                        DornenoGlobal.UrlEncode(DornenoGlobal.ConvertNullAndTrim(DecosApp.User.FullName)),
+                        DornenoGlobal.UrlEncode(ticketType),
+                        DornenoGlobal.UrlEncode(joinVersion),
+                        DornenoGlobal.UrlEncode(submitTitle),
+                        DornenoGlobal.UrlEncode(submitThanks)
                         );
 
                     // On any failure the exception is traced and an empty string is returned, so
                     // callers must handle an empty URL.
-                    url = DecosGlobal.AssembleURL(DecosApp.Config.SupportPageUrl, url);
+                    url = DornenoGlobal.AssembleURL(DecosApp.Config.SupportPageUrl, url);
                 }
                 catch (Exception ex)
                 {

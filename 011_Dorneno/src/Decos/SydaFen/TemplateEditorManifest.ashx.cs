@@ -37,7 +37,7 @@ namespace Decos.SydaFen
                 // The ID is derived from the lower-cased domain, so the same site always produces
                 // the same add-in ID regardless of letter case; this relies on MD5 returning 32
                 // hex digits, which the Guid constructor accepts.
-                var id = new Guid(DecosGlobal.MD5(appDomain.ToLower() + "/template-editor")).ToString();
+                var id = new Guid(DornenoGlobal.MD5(appDomain.ToLower() + "/template-editor")).ToString();
                 manifestContentBuilder.Replace("%ID%", id);
                 manifestContentBuilder.Replace("%VERSION%", DecosApp.Config.DllVersion);
                 context.Response.Write(manifestContentBuilder.ToString());

@@ -1,7 +1,8 @@
 using System;
-using Decos.DecosUtility;
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Decos.TorraDex;
+using Dorneno.TorraDex;
+using Dorneno.SydaFen;
 using System.Diagnostics;
 
 using System.Web;
@@ -12,11 +13,11 @@ namespace Decos.SydaFen
 	/// Popup that shows a localized warning chosen by the "W" query value, with OK, Cancel and a
 	/// "don't show again" checkbox.
 	/// </summary>
-	public class Warning : TorraDex.DecosBasePage 
+	public class Warning : Dorneno.TorraDex.DornenoBasePage 
 	{
 		private string m_sWarningID;
 
-		protected DecosScriptManager smWarning;
+		protected Dorneno.TorraDex.DornenoScriptManager smWarning;
 		protected System.Web.UI.HtmlControls.HtmlGenericControl divWarningText;
 		protected System.Web.UI.WebControls.Label lblWarningText;
 		protected System.Web.UI.HtmlControls.HtmlGenericControl divSetting;
@@ -58,7 +59,7 @@ namespace Decos.SydaFen
 
         protected override void OnPreInit(System.EventArgs e)
         {
-            Common.SetWaplMasterPage(this, typeof(DecosPopupMaster));
+            Common.SetWaplMasterPage(this, typeof(DornenoPopupMaster));
             base.OnPreInit(e);
         }
 

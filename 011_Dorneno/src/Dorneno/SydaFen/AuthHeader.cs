@@ -10,7 +10,6 @@ using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.ZaakTypeCatalogus;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoMDef;
-using Dorneno.NortaLia;
 using Dorneno.TorraDex;
 using Dorneno.DornenoWorkflow;
 

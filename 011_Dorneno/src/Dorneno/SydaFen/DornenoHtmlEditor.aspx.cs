@@ -13,7 +13,7 @@ namespace Dorneno.SydaFen
 	/// </summary>
 	public class DornenoHtmlEditor : TorraDex.DornenoBasePage
 	{
-		private GaltaNia.GaltaNiaHtmlTemplate m_diTemplate;
+		private Dorneno.GaltaNias.OGaltaNiaHtmlTemplate m_diTemplate;
 
 		protected System.Web.UI.ScriptManager ScriptManager;
 		protected System.Web.UI.WebControls.Literal litTemplateName;
@@ -48,7 +48,7 @@ namespace Dorneno.SydaFen
 			string sItemKey = DornenoGlobal.ConvertNullAndTrim(Request.QueryString["I"]);
 			if (sItemKey.Length > 0)
 			{
-				m_diTemplate = new GaltaNia.GaltaNiaHtmlTemplate(sItemKey, DornenoApp);
+				m_diTemplate = new Dorneno.GaltaNias.OGaltaNiaHtmlTemplate(sItemKey, DornenoApp);
 				// The type compare ignores case. Any other type, or missing edit rights, redirects
 				// to the item page.
 				if (String.Compare(m_diTemplate.ItemType2, "HTMLMAIL", true) == 0 &&

@@ -6,12 +6,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Dorneno.TorraDex;
-using Dorneno.NortaLia;
 using Dorneno.EvdaBex;
 using System.Diagnostics;
 using System.ComponentModel;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoApp.Config;
+using static Dorneno.DornenoApp.Config;
 
 namespace Dorneno.SydaFen
 {

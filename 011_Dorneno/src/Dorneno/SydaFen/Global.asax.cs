@@ -5,7 +5,6 @@ using System.Web.UI;
 using Microsoft.AspNet.SignalR;
 using System.Web.Routing;
 using System.Web.SessionState;
-using Microsoft.AspNet.SignalR.SystemWeb;
 using Microsoft.Security.Application;
 using System.Threading;
 using Newtonsoft.Json;

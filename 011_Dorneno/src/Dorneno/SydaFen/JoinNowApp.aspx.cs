@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
-using EvdaBex.Ztc;
+using Dorneno.EvdaBex.Ztc;
 using SydaFen.RestApi;
 using Dorneno.TorraDex.Common;
 using Newtonsoft.Json;

@@ -1,4 +1,4 @@
-using Dorneno.EvdaBex.DornenoUser;
+using static Dorneno.EvdaBex.DornenoUser;
 using System;
 using System.Web;
 using Dorneno.TorraDex;

@@ -1,4 +1,4 @@
-using Dorneno.EvdaBex.DornenoUser;
+using static Dorneno.EvdaBex.DornenoUser;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
 using Dorneno.TorraDex.Common;

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Web;
 using Decos.TorraDex.Common;
 using Dorneno.GaltaNia;
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 
 namespace Decos.SydaFen.HttpHandlers
 {

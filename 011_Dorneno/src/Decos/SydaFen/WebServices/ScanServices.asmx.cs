@@ -2,9 +2,10 @@ using System;
 using System.Collections.Generic;
 using AjaxControlToolkit;
 using Dorneno.EvdaBex;
-using Decos.MiraTix;
+using Dorneno.MiraTix;
 using Dorneno.GaltaNia;
 using Decos.TorraDex;
+using Dorneno.SydaFen;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -37,7 +38,7 @@ namespace Decos.SydaFen.WebServices
 
             try
             {
-                Dorneno.GaltaNia.IGaltaNiaScan di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, DecosApplication, "SCAN") as Dorneno.GaltaNia.IGaltaNiaScan;
+                Dorneno.GaltaNia.IGaltaNiaScan di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, DornenoApplication, "SCAN") as Dorneno.GaltaNia.IGaltaNiaScan;
                 sb.Append("");
 
                 DataTable dtNotes = di.GetStickyNotes();
@@ -48,20 +49,20 @@ namespace Decos.SydaFen.WebServices
                         sb.Append("[");
                         foreach (DataRow drNote in dtNotes.Rows)
                         {
-                            double dLeft = DecosGlobal.ConvertNullToInt32(drNote["NUM1"]) / 10000.0;
-                            double dTop = DecosGlobal.ConvertNullToInt32(drNote["NUM2"]) / 10000.0;
+                            double dLeft = DornenoGlobal.ConvertNullToInt32(drNote["NUM1"]) / 10000.0;
+                            double dTop = DornenoGlobal.ConvertNullToInt32(drNote["NUM2"]) / 10000.0;
 
-                            string sEditedBy = DecosGlobal.ConvertNullAndTrim(drNote["ITEM_CREATED_BY"]);
-                            sEditedBy = DecosApplication.Item.GetFullNameFromUserName(sEditedBy);
-                            sEditedBy = DecosGlobal.JSEncodeQuoted(sEditedBy);
+                            string sEditedBy = DornenoGlobal.ConvertNullAndTrim(drNote["ITEM_CREATED_BY"]);
+                            sEditedBy = DornenoApplication.Item.GetFullNameFromUserName(sEditedBy);
+                            sEditedBy = DornenoGlobal.JSEncodeQuoted(sEditedBy);
 
-                            string sMemo = DecosGlobal.ConvertNullAndTrim(drNote["MEMO"]);
-                            sMemo = DecosGlobal.JSEncodeQuoted(sMemo);
+                            string sMemo = DornenoGlobal.ConvertNullAndTrim(drNote["MEMO"]);
+                            sMemo = DornenoGlobal.JSEncodeQuoted(sMemo);
 
                             sb.Append("[");
-                            sb.Append(DecosGlobal.JSEncodeQuoted(DecosGlobal.ConvertNullAndTrim(drNote["ITEM_KEY"])) + "," +
-                                      DecosGlobal.ConvertNumToStr(dLeft, ".") + "," +
-                                      DecosGlobal.ConvertNumToStr(dTop, ".") + "," +
+                            sb.Append(DornenoGlobal.JSEncodeQuoted(DornenoGlobal.ConvertNullAndTrim(drNote["ITEM_KEY"])) + "," +
+                                      DornenoGlobal.ConvertNumToStr(dLeft, ".") + "," +
+                                      DornenoGlobal.ConvertNumToStr(dTop, ".") + "," +
                                       sEditedBy + "," +
                                       sMemo);
                             sb.Append("],");
@@ -95,13 +96,13 @@ namespace Decos.SydaFen.WebServices
 
             try
             {
-                IGaltaNia di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, DecosApplication, "STICKYNOTE");
+                IGaltaNia di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, DornenoApplication, "STICKYNOTE");
                 string sParentItem = di.ParentItem;
                 di.DeleteItem();
 
-                IGaltaNiaScan disParent = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sParentItem, DecosApplication, "SCAN") as Dorneno.GaltaNia.IGaltaNiaScan;
+                IGaltaNiaScan disParent = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sParentItem, DornenoApplication, "SCAN") as Dorneno.GaltaNia.IGaltaNiaScan;
                 if ((disParent != null) && (disParent.Exists))
-                    DecosApplication.Item.SetItemTimeStamp(disParent.ParentItem); // Force cache refresh
+                    DornenoApplication.Item.SetItemTimeStamp(disParent.ParentItem); // Force cache refresh
                 return true;
             }
             catch (Exception ex)
@@ -126,11 +127,11 @@ namespace Decos.SydaFen.WebServices
 
             try
             {
-                Dorneno.GaltaNia.IGaltaNiaScan di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, DecosApplication, "SCAN") as Dorneno.GaltaNia.IGaltaNiaScan;
-                di.SaveScanMarkers(DecosGlobal.ConvertStrToNum(sNum1),
-                                    DecosGlobal.ConvertStrToNum(sNum2),
-                                    DecosGlobal.ConvertStrToNum(sNum3),
-                                    DecosGlobal.ConvertStrToNum(sNum4));
+                Dorneno.GaltaNia.IGaltaNiaScan di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, DornenoApplication, "SCAN") as Dorneno.GaltaNia.IGaltaNiaScan;
+                di.SaveScanMarkers(DornenoGlobal.ConvertStrToNum(sNum1),
+                                    DornenoGlobal.ConvertStrToNum(sNum2),
+                                    DornenoGlobal.ConvertStrToNum(sNum3),
+                                    DornenoGlobal.ConvertStrToNum(sNum4));
                 return true;
             }
             catch (Exception ex)
@@ -151,7 +152,7 @@ namespace Decos.SydaFen.WebServices
 
             try
             {
-                Dorneno.GaltaNia.IGaltaNiaScan di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, DecosApplication, "SCAN") as Dorneno.GaltaNia.IGaltaNiaScan;
+                Dorneno.GaltaNia.IGaltaNiaScan di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, DornenoApplication, "SCAN") as Dorneno.GaltaNia.IGaltaNiaScan;
                 DataTable dtMarkers = di.GetMarkers();
 
                 StringBuilder sb = new StringBuilder();
@@ -163,17 +164,17 @@ namespace Decos.SydaFen.WebServices
                         sb.Append("[");
                         foreach (DataRow drMarker in dtMarkers.Rows)
                         {
-                            sItemKey = DecosGlobal.ConvertNullAndTrim(drMarker["ITEM_KEY"]);
-                            double dLeft = DecosGlobal.ConvertNullToInt32(drMarker["NUM1"]) / 10000.0;
-                            double dTop = DecosGlobal.ConvertNullToInt32(drMarker["NUM2"]) / 10000.0;
-                            double dWidth = DecosGlobal.ConvertNullToInt32(drMarker["NUM3"]) / 10000.0;
-                            double dHeight = DecosGlobal.ConvertNullToInt32(drMarker["NUM4"]) / 10000.0;
+                            sItemKey = DornenoGlobal.ConvertNullAndTrim(drMarker["ITEM_KEY"]);
+                            double dLeft = DornenoGlobal.ConvertNullToInt32(drMarker["NUM1"]) / 10000.0;
+                            double dTop = DornenoGlobal.ConvertNullToInt32(drMarker["NUM2"]) / 10000.0;
+                            double dWidth = DornenoGlobal.ConvertNullToInt32(drMarker["NUM3"]) / 10000.0;
+                            double dHeight = DornenoGlobal.ConvertNullToInt32(drMarker["NUM4"]) / 10000.0;
                             sb.Append("[");
                             sb.Append("'" + sItemKey + "'," +
-                                      DecosGlobal.ConvertNumToStr(dLeft, ".") + "," +
-                                      DecosGlobal.ConvertNumToStr(dTop, ".") + ",'" +
-                                      DecosGlobal.ConvertNumToStr(dWidth, ".") + "','" +
-                                      DecosGlobal.ConvertNumToStr(dHeight, ".") + "'");
+                                      DornenoGlobal.ConvertNumToStr(dLeft, ".") + "," +
+                                      DornenoGlobal.ConvertNumToStr(dTop, ".") + ",'" +
+                                      DornenoGlobal.ConvertNumToStr(dWidth, ".") + "','" +
+                                      DornenoGlobal.ConvertNumToStr(dHeight, ".") + "'");
                             sb.Append("],");
                         }
                         if (sb.ToString().Contains(","))
@@ -203,7 +204,7 @@ namespace Decos.SydaFen.WebServices
 
             try
             {
-                IGaltaNiaScan di = new GaltaNiaScan(sItemKey, DecosApplication);
+                IGaltaNiaScan di = new GaltaNiaScan(sItemKey, DornenoApplication);
                 di.DeleteMarkers();
 
                 return true;
@@ -224,7 +225,7 @@ namespace Decos.SydaFen.WebServices
             {
                 try
                 {
-                    Dorneno.DecosApp.App da = DecosApplication;
+                    Dorneno.DecosApp.App da = DornenoApplication;
                     if (sScanKey.IndexOf(".") < 0)
                     {
                         Dorneno.GaltaNia.IGaltaNiaScan di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sScanKey, da, "SCAN") as Dorneno.GaltaNia.IGaltaNiaScan;
@@ -234,18 +235,18 @@ namespace Decos.SydaFen.WebServices
                     else
                     {
                         string sScansDir = da.Config.ScanSource.ToUpper().Replace("%USER%", Dorneno.ADFS.UserIdentity.GetJoinLoginName(User));
-                        sScansDir = DecosGlobal.AssemblePath(sScansDir, sScanKey);
-                        if (System.IO.DecosFso.FileExists(sScansDir))
+                        sScansDir = DornenoGlobal.AssemblePath(sScansDir, sScanKey);
+                        if (System.IO.DornenoFso.FileExists(sScansDir))
                         {
                             //Create a temp copy
-                            string sTempFile = System.IO.DecosTempFile.GetTempFileName(da.Config.TempPath, ".tif");
+                            string sTempFile = System.IO.EvtaDorFile.GetTempFileName(da.Config.TempPath, ".tif");
                             File.Copy(sScansDir, sTempFile);
-                            Dorneno.EvdaBex.DecosOcr decosOcr = new Dorneno.EvdaBex.DecosOcr(DecosApplication);
+                            Dorneno.EvdaBex.DornenoOcr decosOcr = new Dorneno.EvdaBex.DornenoOcr(DornenoApplication);
                             if (decosOcr.OcrEnabled())
                             {
                                 sResult = decosOcr.Ocr(sTempFile, dLeft, dTop, dWidth, dHeight);
                                 if (sResult.StartsWith("<hocr>") && sResult.EndsWith("</hocr>"))
-                                    sResult = DecosGlobal.HTMLToText(sResult, false);
+                                    sResult = DornenoGlobal.HTMLToText(sResult, false);
                             }
                             File.Delete(sTempFile);
                         }
@@ -287,7 +288,7 @@ namespace Decos.SydaFen.WebServices
                 CreateParameterNode(xmlDoc, ref xnParentNode, "SELECTEDNODES", sSelection);
                 
                 ExcludeLinkedScansFromScanList(sAction, sSelection, bCreateScanCopy);
-                DecosGlobal.StartBackgroundProcess("ScanPageProcessor", xmlDoc.InnerXml, DecosApplication, null, null, null);
+                DornenoGlobal.StartBackgroundProcess("ScanPageProcessor", xmlDoc.InnerXml, DornenoApplication, null, null, null);
 
                 return "OK";
             }
@@ -311,8 +312,8 @@ namespace Decos.SydaFen.WebServices
                 if (bCreateScanCopy)
                     return;
 
-                string sCacheKey = string.Format("LINKED_SCANS_{0}", DecosApplication.User.UserName);
-                DecosApplication.Cache.ExpiringCache.Add(
+                string sCacheKey = string.Format("LINKED_SCANS_{0}", DornenoApplication.User.UserName);
+                DornenoApplication.Cache.ExpiringCache.Add(
                              sCacheKey,
                              sSelectedScans,
                              null,
@@ -320,7 +321,7 @@ namespace Decos.SydaFen.WebServices
                              System.Web.Caching.Cache.NoSlidingExpiration,
                              System.Web.Caching.CacheItemPriority.Normal,
                              null);
-                DecosApplication.Config.ResetScanXmlCache();
+                DornenoApplication.Config.ResetScanXmlCache();
             }
             catch (Exception ex)
             {
@@ -332,9 +333,9 @@ namespace Decos.SydaFen.WebServices
         {
             try
             {
-                string sCacheKey = string.Format("LINKED_SCANS_{0}", DecosApplication.User.UserName);
-                DecosApplication.Cache.ExpiringCache.Remove(sCacheKey);
-                DecosApplication.Config.ResetScanXmlCache();
+                string sCacheKey = string.Format("LINKED_SCANS_{0}", DornenoApplication.User.UserName);
+                DornenoApplication.Cache.ExpiringCache.Remove(sCacheKey);
+                DornenoApplication.Config.ResetScanXmlCache();
             }
             catch (Exception ex)
             {
@@ -349,8 +350,8 @@ namespace Decos.SydaFen.WebServices
                 XmlNode xnNode = null;
 
                 xnNode = xmlDoc.CreateNode(XmlNodeType.Element, "PARAMETER", "");
-                xnNode.Attributes.Append(DecosGlobal.CreateAttribute(ref xmlDoc, "KEY", sKey));
-                xnNode.Attributes.Append(DecosGlobal.CreateAttribute(ref xmlDoc, "VALUE", sValue));
+                xnNode.Attributes.Append(DornenoGlobal.CreateAttribute(ref xmlDoc, "KEY", sKey));
+                xnNode.Attributes.Append(DornenoGlobal.CreateAttribute(ref xmlDoc, "VALUE", sValue));
                 xnParentNode.AppendChild(xnNode);
             }
             catch (Exception ex)
@@ -402,9 +403,9 @@ namespace Decos.SydaFen.WebServices
                 if (User.Identity.IsAuthenticated == false)
                     return;
 
-                string sUserName = DecosApplication.User.UserName;
-                string sUserDir = DecosGlobal.AssemblePath(DecosApplication.Config.TempPath, sUserName);
-                string sLocalDir = DecosGlobal.AssemblePath(DecosApplication.Config.TempPath, sUserName + "\\" + sKey);
+                string sUserName = DornenoApplication.User.UserName;
+                string sUserDir = DornenoGlobal.AssemblePath(DornenoApplication.Config.TempPath, sUserName);
+                string sLocalDir = DornenoGlobal.AssemblePath(DornenoApplication.Config.TempPath, sUserName + "\\" + sKey);
                 if (!IsInsideFolder(sLocalDir, sUserDir))
                     return;
                 if (Directory.Exists(sLocalDir))
@@ -440,7 +441,7 @@ namespace Decos.SydaFen.WebServices
             try
             {
                 if (!sKey.Contains("."))
-                    return CommonShared.GetOpenFileRefForBlobWithJS(GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, DecosApplication) as IGaltaNiaBlob);
+                    return CommonShared.GetOpenFileRefForBlobWithJS(GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, DornenoApplication) as IGaltaNiaBlob);
             }
             catch (Exception ex)
             {
@@ -454,22 +455,22 @@ namespace Decos.SydaFen.WebServices
         {
             try
             {
-                DecosApp.App da = DecosApplication;
+                DecosApp.App da = DornenoApplication;
                 if ((da != null) && (da.Config.HasDDC))
                 {
                     string queuingPath = da.Config.GetFileQueuingPath("");
-                    da.Config.ToShortDecosPath(ref queuingPath, false);
+                    da.Config.ToShortDornenoPath(ref queuingPath, false);
 
                     //Remove Non-Breaking-Spaces
-                    sFileName = DecosGlobal.NbspToSpaces(sFileName);
+                    sFileName = DornenoGlobal.NbspToSpaces(sFileName);
 
-                    string sFilePath = DecosGlobal.AssemblePath(queuingPath, sFileName);
-                    string sAccessToken = DecosGlobal.GetAccessCookie(DecosApplication.User.UserName, DecosGlobal.GetRemoteIP(Context)).Replace("|", string.Empty);
+                    string sFilePath = DornenoGlobal.AssemblePath(queuingPath, sFileName);
+                    string sAccessToken = DornenoGlobal.GetAccessCookie(DornenoApplication.User.UserName, DornenoGlobal.GetRemoteIP(Context)).Replace("|", string.Empty);
 
                     string sRef = string.Format("decos{0:yyyyMMddHHmmss}.ddc?FilePath={1}&FileName={2}&DDCACTION=open", System.DateTime.Now, queuingPath, sFileName);
                     sRef = sRef + "&ReadOnly=1";
-                    sRef = sRef + "&AccessToken=" + DecosGlobal.GetAccessToken(sFilePath, sAccessToken);
-                    sRef = "javascript:OpenFileUsingDDC(" + DecosGlobal.JSEncodeQuoted(sRef) + ");";
+                    sRef = sRef + "&AccessToken=" + DornenoGlobal.GetAccessToken(sFilePath, sAccessToken);
+                    sRef = "javascript:OpenFileUsingDDC(" + DornenoGlobal.JSEncodeQuoted(sRef) + ");";
                     return sRef;
                 }
             }
@@ -488,11 +489,11 @@ namespace Decos.SydaFen.WebServices
         {
             try
             {
-                if (Enum.IsDefined(typeof(Dorneno.DecosApp.Config.FileviewerModes), iMode))
+                if (Enum.IsDefined(typeof(Dorneno.DornenoApp.Config.FileviewerModes), iMode))
                 {
-                    if (DecosApplication.User.GetUserVar("SCANVIEWER_VIEWERMODE") != iMode.ToString())
+                    if (DornenoApplication.User.GetUserVar("SCANVIEWER_VIEWERMODE") != iMode.ToString())
                     {
-                        DecosApplication.User.SetUserVar("SCANVIEWER_VIEWERMODE", iMode.ToString());
+                        DornenoApplication.User.SetUserVar("SCANVIEWER_VIEWERMODE", iMode.ToString());
                         return true;
                     }
                 }
@@ -511,32 +512,32 @@ namespace Decos.SydaFen.WebServices
             try
             {
                 // Only check if a relevant source-directory has been configured:
-                if (string.IsNullOrEmpty(DecosApplication.Config.ScanSource))
+                if (string.IsNullOrEmpty(DornenoApplication.Config.ScanSource))
                     return iFiles;
-                if (DecosApplication.Config.SharedScanSource && !DecosApplication.User.BulkScanningEnabled)
+                if (DornenoApplication.Config.SharedScanSource && !DornenoApplication.User.BulkScanningEnabled)
                     return iFiles;
 
                 //Truncate to second precission, and make sure the client updates again, also on the changes in the last seconds.
-                DateTime dtTimestamp = Dorneno.EvdaBex.DecosGlobal.TruncateToSeconds(Dorneno.EvdaBex.DecosGlobal.TimestampToDate(sTimestamp) + new TimeSpan(0,0,10), 15);
+                DateTime dtTimestamp = Dorneno.EvdaBex.DornenoGlobal.TruncateToSeconds(Dorneno.EvdaBex.DornenoGlobal.TimestampToDate(sTimestamp) + new TimeSpan(0,0,10), 15);
 
                 // Scandirectory must exist
-                string sScanDir = DecosApplication.Config.ScanSourceUserDir(DecosApplication.User.UserName);
-                if (!Dorneno.EvdaBex.DecosFSO.DirectoryExists(sScanDir))
+                string sScanDir = DornenoApplication.Config.ScanSourceUserDir(DornenoApplication.User.UserName);
+                if (!Dorneno.EvdaBex.DornenoFSO.DirectoryExists(sScanDir))
                     return iFiles;
                 
                 //Retrieve Cache-variable
-                string cacheVariable = string.Concat("wscss.", (DecosGlobal.DecosCrc32(sScanDir) + dtTimestamp.Ticks).ToString());
-                object cachedValue = DecosApplication.Cache.ExpiringCache[cacheVariable];
+                string cacheVariable = string.Concat("wscss.", (DornenoGlobal.DornenoCrc32(sScanDir) + dtTimestamp.Ticks).ToString());
+                object cachedValue = DornenoApplication.Cache.ExpiringCache[cacheVariable];
                 if (cachedValue != null)
                     return (int)cachedValue;
 
                 // Count scan files:
                 //Get scan-files from scanning
-                foreach (string file in Dorneno.EvdaBex.DecosFSO.GetFiles(sScanDir, "*.DSI"))
+                foreach (string file in Dorneno.EvdaBex.DornenoFSO.GetFiles(sScanDir, "*.DSI"))
                 {
                     try
                     {
-                        if (Dorneno.EvdaBex.DecosFSO.GetLastWriteTime(file) > dtTimestamp)
+                        if (Dorneno.EvdaBex.DornenoFSO.GetLastWriteTime(file) > dtTimestamp)
                             iFiles++;
                     }
                     catch (Exception ex)
@@ -546,14 +547,14 @@ namespace Decos.SydaFen.WebServices
                 }
 
                 //Get scan-files from queuing
-                string sQueueDir = DecosApplication.Config.GetFileQueuingPath(DecosApplication.User.UserName);
-                if (Dorneno.EvdaBex.DecosFSO.DirectoryExists(sQueueDir))
+                string sQueueDir = DornenoApplication.Config.GetFileQueuingPath(DornenoApplication.User.UserName);
+                if (Dorneno.EvdaBex.DornenoFSO.DirectoryExists(sQueueDir))
                 {
-                    foreach (string file in Dorneno.EvdaBex.DecosFSO.GetFiles(sQueueDir, "*.*"))
+                    foreach (string file in Dorneno.EvdaBex.DornenoFSO.GetFiles(sQueueDir, "*.*"))
                     {
                         try
                         {
-                            if (Dorneno.EvdaBex.DecosFSO.GetLastWriteTime(file) > dtTimestamp)
+                            if (Dorneno.EvdaBex.DornenoFSO.GetLastWriteTime(file) > dtTimestamp)
                                 iFiles++;
                         }
                         catch (Exception ex)
@@ -563,11 +564,11 @@ namespace Decos.SydaFen.WebServices
                     }
                 }
 
-                DecosApplication.Cache.ExpiringCache.Add(cacheVariable, iFiles, null, DateTime.Now.AddSeconds(17), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.Normal, null);
+                DornenoApplication.Cache.ExpiringCache.Add(cacheVariable, iFiles, null, DateTime.Now.AddSeconds(17), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.Normal, null);
 
                 if(iFiles > 0)
                 {
-                    DecosApplication.Config.ResetScanXmlCache();
+                    DornenoApplication.Config.ResetScanXmlCache();
                 }
             }
             catch (Exception ex)
@@ -600,7 +601,7 @@ namespace Decos.SydaFen.WebServices
                 ScanListManager.SortScanPages(sValidNodes, ref lstSelectedScans, ref lstSelectedScanItemKeys,
                                   ref lstDeepZoomImages, ref lstSelectedDocuments);
 
-                DecosApp.App decosApp = DecosApplication;
+                DecosApp.App decosApp = DornenoApplication;
                 string bsScanDir = decosApp.Config.ScanSourceUserDir(decosApp.User.UserName);
 
                 // scanitem can have non dsi's in the deepzoom list.  This needs to be filtered, apart from some other constraints that get filtered in deepzoomcontrol.rotate
@@ -614,12 +615,12 @@ namespace Decos.SydaFen.WebServices
                         Dorneno.GaltaNia.IGaltaNia di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(sKey, decosApp, "SCAN");
                         if (di != null)
                         {
-                            int iRotation = DecosGlobal.ConvertNullToInt32(di.ItemDataRow["NUM3"]);
+                            int iRotation = DornenoGlobal.ConvertNullToInt32(di.ItemDataRow["NUM3"]);
                             if (counterClockwise)
                                 di.ItemDataRow["NUM3"] = (iRotation + 360 - 90) % 360;
                             else
                                 di.ItemDataRow["NUM3"] = (iRotation + 90) % 360;
-                            di.ItemDataRow["ITEM_TIMESTAMP"] = DecosGlobal.TimestampString();
+                            di.ItemDataRow["ITEM_TIMESTAMP"] = DornenoGlobal.TimestampString();
                             di.Commit();
                         }
                     }
@@ -627,7 +628,7 @@ namespace Decos.SydaFen.WebServices
 
                 foreach (string sNode in lstSelectedScans)
                 {
-                    string sScanFile = DecosGlobal.AssemblePath(bsScanDir, ScanListManager.RemoveParentIDsFromNode(sNode));
+                    string sScanFile = DornenoGlobal.AssemblePath(bsScanDir, ScanListManager.RemoveParentIDsFromNode(sNode));
 
                     if (!sScanFile.ToUpper().EndsWith(".DSI"))
                     {
@@ -649,11 +650,11 @@ namespace Decos.SydaFen.WebServices
             return false;
         }
 
-        private static void RotateImage(string sFile, bool bCounterClockwise, ColorType ct, Dorneno.DecosApp.App app)
+        private static void RotateImage(string sFile, bool bCounterClockwise, ColorType ct, Dorneno.DornenoApp.App app)
         {
             try
             {
-                string strTempFile = System.IO.DecosTempFile.GetTempFileName(app.Config.TempPath);
+                string strTempFile = System.IO.EvtaDorFile.GetTempFileName(app.Config.TempPath);
                 bool bRotated = false;
 
                 Imaging ip = new Imaging();
@@ -691,12 +692,12 @@ namespace Decos.SydaFen.WebServices
             }
         }
 
-        private static void RotatePdf(string sFile, bool bCounterClockwise, Dorneno.DecosApp.App app)
+        private static void RotatePdf(string sFile, bool bCounterClockwise, Dorneno.DornenoApp.App app)
         {
             try
             {
-                DecosPDFFile pdf = new DecosPDFFile(sFile);
-                string tempFile = System.IO.DecosTempFile.GetTempFileName(app.Config.TempPath);
+                DornenoPDFFile pdf = new DornenoPDFFile(sFile);
+                string tempFile = System.IO.EvtaDorFile.GetTempFileName(app.Config.TempPath);
                 
                 using (System.IO.FileStream fs = new System.IO.FileStream(tempFile, System.IO.FileMode.OpenOrCreate))
                 {
@@ -725,7 +726,7 @@ namespace Decos.SydaFen.WebServices
 
             try
             {
-                DecosApplication.Config.SetGlobalMemo("SELECTEDSCANS_" + Dorneno.ADFS.UserIdentity.GetJoinLoginName(User), sSelectedScans, false);
+                DornenoApplication.Config.SetGlobalMemo("SELECTEDSCANS_" + Dorneno.ADFS.UserIdentity.GetJoinLoginName(User), sSelectedScans, false);
             }
             catch (Exception ex)
             {
@@ -746,7 +747,7 @@ namespace Decos.SydaFen.WebServices
 
             try
             {
-                sResult = DecosApplication.Config.GetGlobalMemo("SELECTEDSCANS_" + Dorneno.ADFS.UserIdentity.GetJoinLoginName(User), true);
+                sResult = DornenoApplication.Config.GetGlobalMemo("SELECTEDSCANS_" + Dorneno.ADFS.UserIdentity.GetJoinLoginName(User), true);
             }
             catch (Exception ex)
             {
@@ -764,10 +765,10 @@ namespace Decos.SydaFen.WebServices
             {
                 if (!string.IsNullOrEmpty(sXmlButtonId))
                 {
-                    XmlDocument xmlDoc = DecosGlobal.CreateXmlDocument(sXmlButtonId, true, true);
+                    XmlDocument xmlDoc = DornenoGlobal.CreateXmlDocument(sXmlButtonId, true, true);
                     if (xmlDoc != null)
                     {
-                        sKey = DecosGlobal.GetXmlNodeValue(xmlDoc, "//BUTTON");
+                        sKey = DornenoGlobal.GetXmlNodeValue(xmlDoc, "//BUTTON");
                         
                         if (bScanTree)
                         {
@@ -797,7 +798,7 @@ namespace Decos.SydaFen.WebServices
                 if (User.Identity.IsAuthenticated == false)
                     return html;
 
-                sNodeId = DecosGlobal.ConvertNullAndTrim(sNodeId);
+                sNodeId = DornenoGlobal.ConvertNullAndTrim(sNodeId);
                 if (string.IsNullOrWhiteSpace(sNodeId))
                     return html;
 
@@ -805,7 +806,7 @@ namespace Decos.SydaFen.WebServices
                 if (arrIds.Length < 2)
                     return html;
 
-                DecosApp.App decosApp = DecosApplication;
+                DecosApp.App decosApp = DornenoApplication;
                 if (string.Compare(decosApp.Item.GetItemType(arrIds[1]), "DOCUMENT", true) != 0)
                     return html;
 

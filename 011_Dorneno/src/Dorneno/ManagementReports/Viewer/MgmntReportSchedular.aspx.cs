@@ -6,7 +6,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Dorneno.TorraDex;
 using System.Xml;
-using Dorneno.DornenoRpt.DornenoRptLayout;
+using static Dorneno.DornenoRpt.DornenoRptLayout;
 using AjaxControlToolkit;
 using System.Diagnostics;
 using Dorneno.GaltaNia;

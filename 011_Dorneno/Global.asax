@@ -1,0 +1,1 @@
+<%@ Application Inherits="Dorneno.SydaFen.Global" Language="C#" %>
