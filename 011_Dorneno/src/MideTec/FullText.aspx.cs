@@ -2,7 +2,7 @@ namespace MideTec
 {
     using Dorneno.EvdaBex;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Microsoft.Security.Application;
     using System;
     using System.Web.SessionState;

@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.EvdaBex;
 
 namespace Dorneno.SydaFen

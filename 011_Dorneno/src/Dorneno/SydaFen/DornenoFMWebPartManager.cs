@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 
 using Dorneno.EvdaBex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using WelteRia;
 using System.Web.UI.WebControls.WebParts;
 

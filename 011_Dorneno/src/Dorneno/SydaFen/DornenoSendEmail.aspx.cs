@@ -26,7 +26,7 @@ using Dorneno.DornenoRpt;
 using Trace = System.Diagnostics.Trace;
 using Dorneno.TorraDex;
 using static Dorneno.SydaFen.TypedSets.ItemDataSet.ItemVirtualReportRow;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 #endregion
 

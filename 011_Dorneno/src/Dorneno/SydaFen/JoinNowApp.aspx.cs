@@ -9,7 +9,7 @@ using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
 using Dorneno.EvdaBex.Ztc;
 using SydaFen.RestApi;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Newtonsoft.Json;
 
 namespace Dorneno.SydaFen

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.ADFS;
 
 namespace Dorneno.SydaFen

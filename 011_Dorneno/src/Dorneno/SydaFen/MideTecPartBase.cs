@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.WebControls;
 
 using Dorneno.EvdaBex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.GaltaNia;
 using Microsoft.Security.Application;
 

@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Dorneno.EvdaBex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using System.IO;
 using System.Reflection;
 

@@ -6,7 +6,7 @@ using System.Data;
 using Dorneno.TorraDex;
 using System.Web.UI.WebControls;
 using System.Web.UI;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.SydaFen
 {

@@ -5,7 +5,7 @@ using Dorneno.TorraDex;
 using System.Diagnostics;
 using System.Web;
 using System.Configuration;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.SydaFen
 {

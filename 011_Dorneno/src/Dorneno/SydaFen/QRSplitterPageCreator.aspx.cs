@@ -2,7 +2,7 @@ using static Dorneno.EvdaBex.DornenoUser;
 using System;
 using System.Web;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.SydaFen
 {

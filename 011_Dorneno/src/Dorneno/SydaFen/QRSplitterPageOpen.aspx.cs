@@ -1,7 +1,7 @@
 using static Dorneno.EvdaBex.DornenoUser;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using System;
 using System.IO;
 using System.Web;

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Web.UI.HtmlControls;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.SydaFen
 {

@@ -1,5 +1,5 @@
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using System;
 
 namespace Dorneno.SydaFen

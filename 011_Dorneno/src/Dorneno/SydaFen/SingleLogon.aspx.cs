@@ -1,7 +1,7 @@
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using MideTec.Authentication;
 using System;
 using System.Web;

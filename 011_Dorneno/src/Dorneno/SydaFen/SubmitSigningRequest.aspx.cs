@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Diagnostics;
 using Dorneno.DornenoRpt;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.TorraDex.Common.EmailConnectorClient;
 
 namespace Dorneno.SydaFen

@@ -12,7 +12,7 @@ using System.Xml.XPath;
 using Dorneno.TorraDex;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex.EditFormControls;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.WOPI.Library;
 using Microsoft.Security.Application;
 using System.Diagnostics;

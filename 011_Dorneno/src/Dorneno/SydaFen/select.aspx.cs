@@ -11,7 +11,7 @@ namespace Dorneno.SydaFen {
   using Dorneno.GaltaNia;
   using Dorneno.TorraDex;
   using Dorneno.TorraDex.EditFormControls;
-  using Dorneno.TorraDex.Common;
+  using static Dorneno.TorraDex.Common;
 
   public class Select : DornenoBasePage {
     #region Variables

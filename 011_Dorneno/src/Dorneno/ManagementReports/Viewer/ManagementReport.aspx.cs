@@ -13,7 +13,7 @@ using Dorneno.EvdaBex.Ztc;
 using System.Runtime.Remoting;
 using Dorneno.TorraDex.Ztc;
 using Dorneno.EvdaBex.WSHighlightContent;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.TorraDex;
 using Dorneno.TorraDex.ZaakDossier;
 

@@ -9,7 +9,7 @@ using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
 using Dorneno.WebSecurity;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Microsoft.Security.Application;
 using Dorneno.EldeTra.Interfaces;
 
