@@ -442,7 +442,7 @@ namespace Dorneno.SydaFen
                     else if (string.Compare(id, "lblReplicas") == 0)
                     {
                         // This ID match is case-sensitive, unlike the other exact IDs.
-                        SetActualLabelContent(lbl, this.DornenoApp.Config.Replicas.ToString());
+                        SetActualLabelContent(lbl, this.DornenoApp.Config.NumberOfReplicas.ToString());
                     }
                 }
             }
