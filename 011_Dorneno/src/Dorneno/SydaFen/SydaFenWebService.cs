@@ -4,9 +4,6 @@ using System.Security.Principal;
 using Dorneno.DornenoApp;
 using Dorneno.TorraDex;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoScript;
-using Dorneno.DornenoTypeLib;
-using Dorneno.DornenoWorkflow;
 
 namespace Dorneno.SydaFen {
 	public class SydaFenWebService : System.Web.Services.WebService {

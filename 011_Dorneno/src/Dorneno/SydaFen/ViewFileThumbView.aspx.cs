@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using Dorneno.TorraDex;
-using Dorneno.VelviViaor;
 using Dorneno.DornenoApp;
 
 namespace Dorneno.SydaFen {
