@@ -292,7 +292,7 @@ namespace Dorneno.RssLib
 
                 if (sItemKey.Length > 0)
                 {
-                    Dorneno.GaltaNia.GaltaNiaGeneral di = new Dorneno.GaltaNia.GaltaNiaGeneral(sItemKey, m_App);
+                    GaltaNiaGeneral di = new GaltaNiaGeneral(sItemKey, m_App);
                     if (di != null)
                     {
                         if (di.Exists && m_App.Audit.Exists(di.ItemKey))

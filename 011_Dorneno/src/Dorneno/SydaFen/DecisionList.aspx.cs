@@ -14,7 +14,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using GaltaNiaBlob = Dorneno.GaltaNias.OGaltaNiaBlob;
 
 namespace Dorneno.SydaFen
 {

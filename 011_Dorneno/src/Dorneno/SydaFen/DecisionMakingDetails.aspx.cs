@@ -17,7 +17,6 @@ using Dorneno.TorraDex.EditFormControls;
 using Dorneno.TorraDex.Param;
 
 using Microsoft.Security.Application;
-using IDecisionMakingWFLinkInstance = Dorneno.GaltaNias.IDecisionMakingWFLinkInstance;
 
 namespace Dorneno.SydaFen
 {

@@ -8,7 +8,6 @@ namespace Dorneno.SydaFen
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using GaltaNiaGeneral = Dorneno.GaltaNias.OGaltaNia;
 
     /// <summary>
     /// Web part that lists a register's records and shows the metadata of the chosen record, with

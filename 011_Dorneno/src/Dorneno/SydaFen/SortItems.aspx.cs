@@ -41,7 +41,7 @@ namespace Dorneno.SydaFen
             string sOrderBy = "";
             string sItemType;
             string[] sRelItemKeys;
-            GaltaNia.GaltaNiaGeneral di;
+            GaltaNiaGeneral di;
             bool bItemIsParent;
 
             sItemKey = Request.QueryString.Get("I");
@@ -50,7 +50,7 @@ namespace Dorneno.SydaFen
             if (!(string.IsNullOrEmpty(sItemKey)))
             {
                 //Determine item type (in case not set in URL)
-                di = new GaltaNia.GaltaNiaGeneral(sItemKey, this.DornenoApp);
+                di = new GaltaNiaGeneral(sItemKey, this.DornenoApp);
                 sItemType = di.ItemType;
                 if (!di.Rights.MayEdit)
                 {
