@@ -2,7 +2,6 @@ using System;
 
 using Microsoft.Security.Application;
 
-using Dorneno.SydaFen.Locale;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
 using Dorneno.GaltaNia;

@@ -8,8 +8,6 @@ using System.Web.UI.HtmlControls;
 using Microsoft.Security.Application;
 
 using Dorneno.EvdaBex;
-using Dorneno.SydaFen.Const;
-using Dorneno.SydaFen.Locale;
 using Dorneno.TorraDex;
 using Dorneno.GaltaNia;
 

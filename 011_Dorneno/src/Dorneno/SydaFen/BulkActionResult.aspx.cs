@@ -1,7 +1,5 @@
 using System;
 
-using Dorneno.SydaFen.Const;
-using Dorneno.SydaFen.Locale;
 using Dorneno.TorraDex;
 using Dorneno.EvdaBex;
 

@@ -1,9 +1,6 @@
 using System;
 using Dorneno.TorraDex;
-using Dorneno.SydaFen.Const;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoGrid.Workspace;
-using VelviVia.Globals;
 using EntityFramework = VelviVia.Entities;
 
 namespace Dorneno.SydaFen
