@@ -1,8 +1,8 @@
-using Dorneno.EvdaBex.DornenoUser;
+using static Dorneno.EvdaBex.DornenoUser;
 using System;
 using System.Web;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.SydaFen
 {
