@@ -74,7 +74,7 @@ namespace Dorneno.Office.AddIn.Graph
                             double dAgeMinutes = DateTime.Now.Subtract(DornenoGlobal.TimestampToDate(sTimestamp)).TotalMinutes;
                             if (dAgeMinutes < MAX_JOIN_ITEM_AGE_MINUTES && !m_App.Item.HasChildren(sKey, "BLOB"))
                             {
-                                GaltaNia.GaltaNia di = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, m_App);
+                                IGaltaNia di = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, m_App);
                                 // ...join item still exists and has no children, so delete it now
                                 di.DeleteItem();
                             }

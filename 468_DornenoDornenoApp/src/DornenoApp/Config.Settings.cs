@@ -186,6 +186,8 @@ namespace Dorneno.DornenoApp
 		public string ZTCTableFilterValues { get { return S("ZTCTABLEFILTERVALUES") ?? string.Empty; } }
 		/// <summary>The folder shared by the installation's programs (the ZTC mapping's backups are kept there).</summary>
 		public string CommonPath { get { return S("COMMONPATH") ?? string.Empty; } }
+		/// <summary>Whether the Office add-in writes mail addresses as "Name &lt;address&gt;" rather than the bare address.</summary>
+		public bool OfficeAddInIncludeNameInEmailAddresses { get { return B("OFFICEADDININCLUDENAMEINEMAILADDRESSES"); } }
 		/// <summary>The global memo of an organizational unit's chapter set (an entry of it when a name is given): ZTCCH and the
 		/// MD5 of the three, which fits a global memo's name.</summary>
 		public string GetZTCChaptersMemoKey(string sOrganizationalUnitId, string sChapterSetId, string sName)

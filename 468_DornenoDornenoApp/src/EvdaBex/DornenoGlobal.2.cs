@@ -108,6 +108,13 @@ namespace Dorneno.EvdaBex
 			return DateTime.MinValue;
 		}
 
+		/// <summary>Whether a text is base64: a multiple of four characters of the base64 alphabet, padded with at most two '='.</summary>
+		public static bool IsBase64String(string s)
+		{
+			s = (s ?? String.Empty).Trim();
+			return s.Length > 0 && s.Length % 4 == 0 && Regex.IsMatch(s, @"^[A-Za-z0-9+/]*={0,2}$");
+		}
+
 		/// <summary>"yyyy-MM-dd HH:mm:ss".</summary>
 		public static string IsoDateTime(this DateTime dt)
 		{

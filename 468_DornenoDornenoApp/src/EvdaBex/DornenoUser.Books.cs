@@ -67,6 +67,18 @@ namespace Dorneno.EvdaBex
 			}
 		}
 
+		/// <summary>Whether a mail address ("Name &lt;address&gt;" or the bare address) is the user's own (EMAIL1).</summary>
+		public bool EmailAddressMatchesUser(string sAddress)
+		{
+			string sOwn = EmailAddress;
+			if (sOwn.Length == 0 || String.IsNullOrEmpty(sAddress))
+				return false;
+			int i = sAddress.LastIndexOf('<');
+			if (i >= 0)
+				sAddress = sAddress.Substring(i + 1).TrimEnd('>');
+			return String.Compare(sAddress.Trim(), sOwn, true) == 0;
+		}
+
 		/// <summary>The key of the user's administration level; "" when none is linked.</summary>
 		public string AdminLevel
 		{
