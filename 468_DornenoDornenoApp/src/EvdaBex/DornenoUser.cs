@@ -8,6 +8,9 @@ namespace Dorneno.EvdaBex
 {
 	public partial class DornenoUser
 	{
+		/// <summary>The warnings a user can switch off (the site shows them by name, upper case).</summary>
+		public enum WarningID { HandleActivity, HandleSetting }
+
 		private readonly App m_App;
 		private string m_sLanguage;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 
 using Dorneno.DornenoApp;
-using Dorneno.DornenoApp.Util;
 using Dorneno.EvdaBex;
 
 namespace Dorneno.TorraDex

@@ -1,0 +1,59 @@
+// The site's settings (TorraDex: 319, 349, 211, 012) that the engine declared nowhere, written from their callers: each is the key of its
+// name in upper case, read as the other settings are (S).
+using System;
+using Dorneno.EvdaBex;
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Config
+	{
+		public bool AcceptMatchingXsrfCookie { get { return B("ACCEPTMATCHINGXSRFCOOKIE"); } }
+		public bool AllowPendingTasksInFrameMode { get { return B("ALLOWPENDINGTASKSINFRAMEMODE"); } }
+		public bool AlwaysHasDDC { get { return B("ALWAYSHASDDC"); } }
+		public bool CORSHeadersEnabledInWebConfig { get { return B("CORSHEADERSENABLEDINWEBCONFIG"); } }
+		public bool CanShowHandleActivityInAnswer { get { return B("CANSHOWHANDLEACTIVITYINANSWER"); } }
+		public bool DDCDisableNonceSecurity { get { return B("DDCDISABLENONCESECURITY"); } }
+		public bool DisableFreshworks { get { return B("DISABLEFRESHWORKS"); } }
+		public bool DoNotElevatePendingItemRights { get { return B("DONOTELEVATEPENDINGITEMRIGHTS"); } }
+		public bool DontShowHandleActivityAsCheckedInAnswer { get { return B("DONTSHOWHANDLEACTIVITYASCHECKEDINANSWER"); } }
+		public bool EnableFileLocking { get { return B("ENABLEFILELOCKING"); } }
+		public bool EnableJavascriptConsoleLogging { get { return B("ENABLEJAVASCRIPTCONSOLELOGGING"); } }
+		public bool ForceCaseDocumentBookSelection { get { return B("FORCECASEDOCUMENTBOOKSELECTION"); } }
+		public bool GeneratePdfFromScanInBackground { get { return B("GENERATEPDFFROMSCANINBACKGROUND"); } }
+		public bool HideSysInfoPage { get { return B("HIDESYSINFOPAGE"); } }
+		public bool InitializeAdfsAtApplicationStart { get { return B("INITIALIZEADFSATAPPLICATIONSTART"); } }
+		public bool JOINNowAlwaysPromptForAddressLinking { get { return B("JOINNOWALWAYSPROMPTFORADDRESSLINKING"); } }
+		public bool MayUseAadSync { get { return B("MAYUSEAADSYNC"); } }
+		public bool MinifyJS { get { return B("MINIFYJS"); } }
+		public bool OOSEnableDDCButton { get { return B("OOSENABLEDDCBUTTON"); } }
+		public bool OOSEnableWebDAV { get { return B("OOSENABLEWEBDAV"); } }
+		public bool OfficeAddInEnabled { get { return B("OFFICEADDINENABLED"); } }
+		public bool OpenFolderInDocumentAction { get { return B("OPENFOLDERINDOCUMENTACTION"); } }
+		public bool SharedScanSource { get { return B("SHAREDSCANSOURCE"); } }
+		public bool ShowMoveTarget { get { return B("SHOWMOVETARGET"); } }
+		public bool StreamFilesFromSource { get { return B("STREAMFILESFROMSOURCE"); } }
+		public bool StreamJavascriptBlocks { get { return B("STREAMJAVASCRIPTBLOCKS"); } }
+		public bool SupportSubSplitterPages { get { return B("SUPPORTSUBSPLITTERPAGES"); } }
+		public bool TMAAppEnabled { get { return B("TMAAPPENABLED"); } }
+		public bool UseCustomNames { get { return B("USECUSTOMNAMES"); } }
+		public bool UseDornenoEmlViewer { get { return B("USEDORNENOEMLVIEWER"); } }
+		public bool UseDornenoMsgViewer { get { return B("USEDORNENOMSGVIEWER"); } }
+		public string AadJoinUserGroups { get { return S("AADJOINUSERGROUPS"); } }
+		public string AadSyncUpnDomains { get { return S("AADSYNCUPNDOMAINS"); } }
+		public string AdminWebsite { get { return S("ADMINWEBSITE"); } }
+		public string FontsPath { get { return S("FONTSPATH"); } }
+		public string ItemPagePopupWindowShortUrl { get { return S("ITEMPAGEPOPUPWINDOWSHORTURL"); } }
+		public string Proxy { get { return S("PROXY"); } }
+		public string ProxyUser { get { return S("PROXYUSER"); } }
+		public string ProxyPassword { get { return S("PROXYPASSWORD"); } }
+		public string SupportClientScript { get { return S("SUPPORTCLIENTSCRIPT"); } }
+		public int MaxAutoCompleteListSize { get { return S("MAXAUTOCOMPLETELISTSIZE").ConvertNullToInt32(); } }
+		public int UserSessionIdleTimeoutMinutes { get { return S("USERSESSIONIDLETIMEOUTMINUTES").ConvertNullToInt32(); } }
+
+		/// <summary>The DDC client may open files: always (ALWAYSHASDDC) or where HASDDC is set.</summary>
+		public bool HasDDC { get { return AlwaysHasDDC || B("HASDDC"); } }
+
+		/// <summary>The web proxy has been set up for this process (AuthenticatedProxy sets it once).</summary>
+		public bool WebProxyConfigured { get; set; }
+	}
+}
