@@ -14,6 +14,9 @@ namespace Dorneno.DornenoApp
 		/// <summary>Raised for each event of the application; the event plug-ins (325, 471) bind to it by name.</summary>
 		public event AppEventHandler OnEvent;
 
+		/// <summary>The answer of the form scan plug-in to the last form scan event raised (FormScanStart, FormscanWordlist...), which it sets.</summary>
+		public string FormScanResult { get; set; }
+
 		public void RaiseOnEvent(string sEventName, object oEventData)
 		{
 			AppEventHandler handler = OnEvent;

@@ -43,14 +43,13 @@ namespace Dorneno.EvdaBex
 			sBlob = (sBlob ?? string.Empty).ToUpper();
 			sUser = sUser ?? string.Empty;
 			string sTokenUser = sUser.Length > 16 ? sUser.Substring(0, 16) : sUser;
-			string sKCV = string.Empty;
 			System.Text.StringBuilder sb = new System.Text.StringBuilder(sBlob);
-			string sToken = DornenoGlobal.DornenoEncrypt(sTokenUser, ref sKCV);
+			string sToken = DornenoGlobal.DornenoEncrypt(sTokenUser);
 			sb.Append(sTokenUser.Length == 16 ? sUser : sTokenUser);
 			if (bLimitedUse || bForWebDAV)
 			{
 				string sTimestamp = DateTime.UtcNow.ToFileTimeUtc().ToString("X16");
-				sToken += DornenoGlobal.DornenoEncrypt(sTimestamp, ref sKCV);
+				sToken += DornenoGlobal.DornenoEncrypt(sTimestamp);
 				sb.Append(sTimestamp);
 				if (!bForWebDAV)
 				{

@@ -8,10 +8,11 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Web.Configuration;
 using System.Security.Cryptography;
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
+using Dorneno.TorraDex;
 using Dorneno.GaltaNia;
-using JoinNowEntities;
+using JoinNow.Entities;
 using System.Xml.Serialization;
 using Dorneno.ADFS;
 
@@ -19,7 +20,7 @@ namespace Decos.TorraDex
 {
 	public class DDCWebService : WebService
 	{
-		private Dorneno.DecosApp.App		m_App;
+		private Dorneno.DornenoApp.App		m_App;
 		private const string			sTeardownServiceName = "rkbo1nn";
 		public Header					ClientHeader;
 
@@ -32,11 +33,11 @@ namespace Decos.TorraDex
 		/// Get the app wapl level DecosApp obect, Client header and global web.config is used
 		/// to populate DecosApp
 		/// </summary>
-		protected Dorneno.DecosApp.App DecosApplication
+		protected Dorneno.DornenoApp.App DecosApplication
 		{
 			get 
 			{ 
-				if (m_App == null) this.m_App = CommonShared.DecosApp;
+				if (m_App == null) this.m_App = CommonShared.DornenoApp;
 				return m_App; 
 
 			}
@@ -98,7 +99,7 @@ namespace Decos.TorraDex
 
             if (clsDecosEncryption.NortaLiaDecrypt(sUnlockCode).Equals(sTeardownServiceName))
             {
-                string sIP = Header.HexIP(Dorneno.EvdaBex.DecosGlobal.GetRemoteIP(System.Web.HttpContext.Current));
+                string sIP = Header.HexIP(Dorneno.EvdaBex.DornenoGlobal.GetRemoteIP(System.Web.HttpContext.Current));
                 string sUniID = DateTime.UtcNow.Ticks.ToString();
                 return Encryption.RijnDaelEncrypt(sIP + sUniID);
             }
@@ -117,11 +118,11 @@ namespace Decos.TorraDex
 		public string Download(string sFileLocation, ref long lFileSize)
 		{
             if (ClientHeader.Authenticated()
-                    && DecosApplication.DailyUsage.IsUsageAllowed(DecosDailyUsage.UsageAction.ConvertDocument, Dorneno.EvdaBex.DecosFSO.FileLength(sFileLocation))
-                    && DecosApplication.Config.ToFullDecosPath(ref sFileLocation, true))
+                    && DecosApplication.DailyUsage.IsUsageAllowed(DornenoDailyUsage.UsageAction.ConvertDocument, Dorneno.EvdaBex.DornenoFSO.FileLength(sFileLocation))
+                    && DecosApplication.Config.ToFullDornenoPath(ref sFileLocation, true))
 			{
                 bool isSignIni = IsSignIni(sFileLocation);
-                DecosNonce nonce = isSignIni ? null : DecosNonce.GetAndRemoveNonce(DecosApplication, ClientHeader.Nonce, "Download " + sFileLocation);
+                DornenoNonce nonce = isSignIni ? null : DornenoNonce.GetAndRemoveNonce(DecosApplication, ClientHeader.Nonce, "Download " + sFileLocation);
                 if (isSignIni || (nonce != null && nonce.IsValid(DecosApplication) || DecosApplication.Config.DDCDisableNonceSecurity))
 				{
 					AddToAuditLog("Download", sFileLocation);
@@ -148,9 +149,9 @@ namespace Decos.TorraDex
                     {
                         string name = Path.GetFileNameWithoutExtension(sFileLocation);
                         string folder = Path.GetFileName(Path.GetDirectoryName(sFileLocation));
-                        if (name.Length == 32 && DecosGlobal.IsHexaDecimal(name))
+                        if (name.Length == 32 && DornenoGlobal.IsHexaDecimal(name))
                         {
-                            IGaltaNiaBlob blob = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(name, this.DecosApplication, "BLOB") as IGaltaNiaBlob;
+                            IGaltaNiaBlob blob = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(name, this.DecosApplication, "BLOB") as IGaltaNiaBlob;
                             return blob != null && blob.FileExists && blob.FileName.IndexOf(string.Format("\\{0}\\", folder), StringComparison.OrdinalIgnoreCase) >= 0;
                         }
                     }
@@ -172,9 +173,9 @@ namespace Decos.TorraDex
         [SoapHeader("ClientHeader", Direction = SoapHeaderDirection.In)]
         public string DownloadOldVersion(string sFileLocation, ref long lFileSize)
         {
-            if ((ClientHeader.Authenticated()) && (DecosApplication.Config.ToFullDecosPath(ref sFileLocation, true)))
+            if ((ClientHeader.Authenticated()) && (DecosApplication.Config.ToFullDornenoPath(ref sFileLocation, true)))
             {
-				DecosNonce nonce = DecosNonce.GetAndRemoveNonce(DecosApplication, ClientHeader.Nonce, "DownloadOldVersion " + sFileLocation);
+				DornenoNonce nonce = DornenoNonce.GetAndRemoveNonce(DecosApplication, ClientHeader.Nonce, "DownloadOldVersion " + sFileLocation);
                 if ((nonce != null && nonce.IsValid(DecosApplication)) || DecosApplication.Config.DDCDisableNonceSecurity)
                 {
                     AddToAuditLog("Download", sFileLocation);
@@ -196,7 +197,7 @@ namespace Decos.TorraDex
 		{
 			if(ClientHeader.Authenticated()) 
 			{
-				DecosApplication.Config.ToFullDecosPath(ref sDownloadUrl, true);				
+				DecosApplication.Config.ToFullDornenoPath(ref sDownloadUrl, true);				
 
 				sDownloadUrl = HttpUtility.UrlDecode(sDownloadUrl);
 				int iLastIndex = sDownloadUrl.LastIndexOf("/");
@@ -222,11 +223,11 @@ namespace Decos.TorraDex
 				{
 					return clsFile.BeginUpload();
 				}
-				DecosNonce nonce = DecosNonce.GetAndRemoveNonce(DecosApplication, ClientHeader.Nonce, "StartUpload");
+				DornenoNonce nonce = DornenoNonce.GetAndRemoveNonce(DecosApplication, ClientHeader.Nonce, "StartUpload");
 				if (nonce != null && nonce.IsValid(DecosApplication))
 				{
 					string tempfile = clsFile.BeginUpload();
-					return DecosNonce.GenerateNonce(DecosApplication, nonce.BlobKey, 86400, nonce.UserItemKey) + "|" + tempfile;
+					return DornenoNonce.GenerateNonce(DecosApplication, nonce.BlobKey, 86400, nonce.UserItemKey) + "|" + tempfile;
 				}
 			}
             return string.Empty; 
@@ -271,8 +272,8 @@ namespace Decos.TorraDex
 		public bool MoveFile(string sSourcePath, string sTargetPath, bool bOverWrite)
 		{
 			return ClientHeader.Authenticated() && 
-                DecosApplication.Config.ToFullDecosPath(ref sSourcePath, false) && 
-                DecosApplication.Config.ToFullDecosPath(ref sTargetPath, false)  && 
+                DecosApplication.Config.ToFullDornenoPath(ref sSourcePath, false) && 
+                DecosApplication.Config.ToFullDornenoPath(ref sTargetPath, false)  && 
                 clsFileSystemObject.MoveFile(sSourcePath,sTargetPath, bOverWrite);
 		}
 
@@ -281,7 +282,7 @@ namespace Decos.TorraDex
 		public bool DeleteFile(string sPath)
 		{
 			return ClientHeader.Authenticated() && 
-                DecosApplication.Config.ToFullDecosPath(ref sPath, false) && 
+                DecosApplication.Config.ToFullDornenoPath(ref sPath, false) && 
                 clsFileSystemObject.DeleteFile(sPath);
 		}
 
@@ -290,7 +291,7 @@ namespace Decos.TorraDex
 		public bool FileExist(string sPath)
 		{
 			return ClientHeader.Authenticated() && 
-                DecosApplication.Config.ToFullDecosPath(ref sPath, true) && 
+                DecosApplication.Config.ToFullDornenoPath(ref sPath, true) && 
                 clsFileSystemObject.FileExist(sPath);
 		}
 
@@ -298,7 +299,7 @@ namespace Decos.TorraDex
 		[SoapHeader("ClientHeader", Direction = SoapHeaderDirection.In)]
 		public string ReadIniFile(string sIniFile, string sSection, string sKeyName)
 		{
-			if(ClientHeader.Authenticated() && DecosApplication.Config.ToFullDecosPath(ref sIniFile, true)) 
+			if(ClientHeader.Authenticated() && DecosApplication.Config.ToFullDornenoPath(ref sIniFile, true)) 
 				return clsFileSystemObject.ReadIniFile(sIniFile, sSection, sKeyName);
 			return "";
 		}
@@ -307,7 +308,7 @@ namespace Decos.TorraDex
 		[SoapHeader("ClientHeader", Direction = SoapHeaderDirection.In)]
 		public void WriteIniFile(string sIniFile, string sSection, string sKeyName, string sValue)
 		{
-			if(ClientHeader.Authenticated() && DecosApplication.Config.ToFullDecosPath(ref sIniFile, false)) 
+			if(ClientHeader.Authenticated() && DecosApplication.Config.ToFullDornenoPath(ref sIniFile, false)) 
 				clsFileSystemObject.WriteIniFile(sIniFile, sSection, sKeyName, sValue);
 		}
 
@@ -315,7 +316,7 @@ namespace Decos.TorraDex
 		[SoapHeader("ClientHeader", Direction = SoapHeaderDirection.In)]
 		public DateTime DateLastModified(string sFile)
 		{
-			if(ClientHeader.Authenticated() && DecosApplication.Config.ToFullDecosPath(ref sFile, false))
+			if(ClientHeader.Authenticated() && DecosApplication.Config.ToFullDornenoPath(ref sFile, false))
 				return clsFileSystemObject.DateLastModified(sFile);
 			return DateTime.MinValue;
 		}
@@ -324,7 +325,7 @@ namespace Decos.TorraDex
 		[SoapHeader("ClientHeader", Direction = SoapHeaderDirection.In)]
 		public long FileSize(string sFile)
 		{
-			if(ClientHeader.Authenticated() && DecosApplication.Config.ToFullDecosPath(ref sFile, false))
+			if(ClientHeader.Authenticated() && DecosApplication.Config.ToFullDornenoPath(ref sFile, false))
 				return clsFileSystemObject.FileSize(sFile);
 			return 0;
 		}
@@ -343,8 +344,8 @@ namespace Decos.TorraDex
 			int iTimeOffset = 0;
 			try
 			{
-				DecosDate dtClientDate = new DecosDate(sClientTimeStamp);
-				iTimeOffset = DecosDate.GetTimeZoneOffSet(DateTime.Now) - dtClientDate.GetTimeZoneOffSet();
+				DornenoDate dtClientDate = new DornenoDate(sClientTimeStamp);
+				iTimeOffset = DornenoDate.GetTimeZoneOffSet(DateTime.Now) - dtClientDate.GetTimeZoneOffSet();
 			}
 			catch(Exception x)
 			{
@@ -360,7 +361,7 @@ namespace Decos.TorraDex
         {
             if (ClientHeader.Authenticated())
             {
-                return DecosGlobal.SendCallToConvertToPdf(this.DecosApplication, sBlobItemKey, string.Empty, sUserName, true);
+                return DornenoGlobal.SendCallToConvertToPdf(this.DecosApplication, sBlobItemKey, string.Empty, sUserName, true);
             }
             return string.Empty;
 
@@ -405,7 +406,7 @@ namespace Decos.TorraDex
                   if (!string.IsNullOrEmpty(sLockedBy) && string.Compare(sUserName, sLockedBy, true) != 0)
                   {
                       if (sLockedBy == "~WOPI") sLockedBy += "|Office Online";
-                      else sLockedBy = sLockedBy + "|" + fLock.DecosApp.Item.GetFullNameFromUserName(sLockedBy);
+                      else sLockedBy = sLockedBy + "|" + fLock.DornenoApp.Item.GetFullNameFromUserName(sLockedBy);
                       return sLockedBy;
                   }
                   return "FAILED";
@@ -445,11 +446,11 @@ namespace Decos.TorraDex
         [SoapHeader("ClientHeader", Direction = SoapHeaderDirection.In)]
         public bool StopUploadEx2(string sFileOnServer, string sTempFile, string sBackupFile, string sBlobKey, string sUserName)
         {
-            Dorneno.EvdaBex.DecosUser prevUser = null;
+            Dorneno.EvdaBex.DornenoUser prevUser = null;
             if (ClientHeader != null
                 && ClientHeader.Authenticated()
-                && DecosApplication.Config.ToFullDecosPath(ref sFileOnServer, true)
-                && DecosApplication.Config.ToFullDecosPath(ref sBackupFile, true)
+                && DecosApplication.Config.ToFullDornenoPath(ref sFileOnServer, true)
+                && DecosApplication.Config.ToFullDornenoPath(ref sBackupFile, true)
                 && DecosApplication.Config.IsAllowedUploadLocation(sFileOnServer))
             {
                 try
@@ -460,7 +461,7 @@ namespace Decos.TorraDex
                         if (string.Compare(DecosApplication.User.UserName, sUserName, true) != 0)
                         {
                             prevUser = DecosApplication.User;
-                            DecosApplication.User = new Dorneno.EvdaBex.DecosUser(DecosApplication, sUserName);
+                            DecosApplication.User = new Dorneno.EvdaBex.DornenoUser(DecosApplication, sUserName);
                         }
                     }
                     AddToAuditLog("Upload", sFileOnServer);
@@ -617,7 +618,7 @@ namespace Decos.TorraDex
 				{
 					if (m_bDownloadTemplate && m_diTemplate != null)
 					{
-						m_lDownloadFileSize = Dorneno.EvdaBex.DecosFSO.FileLength(m_diTemplate.TemplateFilePath);
+						m_lDownloadFileSize = Dorneno.EvdaBex.DornenoFSO.FileLength(m_diTemplate.TemplateFilePath);
 					}
 					else if (m_dibBlob != null)
 					{
@@ -644,7 +645,7 @@ namespace Decos.TorraDex
 				}
                 else
                 {
-					m_dibBlob = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_App.LbApp, "BLOB") as IGaltaNiaBlob;
+					m_dibBlob = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_App.LbApp, "BLOB") as IGaltaNiaBlob;
                 }
 			}
 			catch(Exception x)
@@ -673,7 +674,7 @@ namespace Decos.TorraDex
 
 		internal string GetFileName()
 		{
-			if(m_dibBlob.IsScan && !Dorneno.EvdaBex.DecosFSO.FileExists(m_dibBlob.FileName))
+			if(m_dibBlob.IsScan && !Dorneno.EvdaBex.DornenoFSO.FileExists(m_dibBlob.FileName))
 			{
 				m_dibBlob.ToPDF();
 			}
@@ -760,7 +761,7 @@ namespace Decos.TorraDex
 				string sDownloadFileName = Path.GetFileName(sTempFile);
 				if(m_App.LbApp.Config.StreamFilesFromSource)
 				{
-					return DecosDC.ToPipeSeparatedString(new Dorneno.EvdaBex.DecosDC(m_App.LbApp).DDCOpen(Path.GetDirectoryName(sTempFile), sDownloadFileName, Key));
+					return DornenoDC.ToPipeSeparatedString(new Dorneno.EvdaBex.DornenoDC(m_App.LbApp).DDCOpen(Path.GetDirectoryName(sTempFile), sDownloadFileName, Key));
 				}
 				string sCompressedFile = Path.Combine(MapPath, sDownloadFileName);
 				if(NortaLia.CompressFile(sTempFile, sCompressedFile))
@@ -802,8 +803,8 @@ namespace Decos.TorraDex
 			sTempFile += sExtension;
 			if(m_App.LbApp.Config.StreamFilesFromSource)
 			{
-				string sCameHereFrom = DecosGlobal.AssemblePath(m_App.LbApp.Config.CommonPath, Path.GetFileName(sTempFile));
-				if(System.IO.DecosFso.FileExists(sTempFile)) System.IO.File.Move(sTempFile, sCameHereFrom);
+				string sCameHereFrom = DornenoGlobal.AssemblePath(m_App.LbApp.Config.CommonPath, Path.GetFileName(sTempFile));
+				if(System.IO.DornenoFso.FileExists(sTempFile)) System.IO.File.Move(sTempFile, sCameHereFrom);
 				sTempFile = sCameHereFrom;
 			}
 			return sTempFile;

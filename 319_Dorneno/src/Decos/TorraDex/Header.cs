@@ -14,7 +14,7 @@ namespace Decos.TorraDex
     {
       try
       {
-        String hip = HexIP(Dorneno.EvdaBex.DecosGlobal.GetRemoteIP(System.Web.HttpContext.Current));
+        String hip = HexIP(Dorneno.EvdaBex.DornenoGlobal.GetRemoteIP(System.Web.HttpContext.Current));
         UpdateNonceFromToken();
         string decrypt = Dorneno.Encryption.RijndaelDecrypt(Token);
 

@@ -19,7 +19,7 @@ namespace Decos.TorraDex
 {
     public class clsDirectApp
     {
-        private Dorneno.DecosApp.App m_LbApp;
+        private Dorneno.DornenoApp.App m_LbApp;
         private const int MAX_FILENAME_LENGTH = 100;
         private string m_sTempPath = "";
         private int m_iUseAdfs = -1;
@@ -45,9 +45,9 @@ namespace Decos.TorraDex
             try
             {
                 sUserName = sUserName.ToUpper();
-                m_LbApp = Dorneno.EvdaBex.DecosGlobal.GetWebAppObject(hcAppContext, "DecosDirect", sUserName,
-                                sUserName.Length > 0 ? DDD.DecosGlobal.UserDatabaseOpenMode.OpenForLogin : DDD.DecosGlobal.UserDatabaseOpenMode.OpenOnly,
-                                Dorneno.EvdaBex.DecosGlobal.WebAppCacheProperties.IncludeLanguage);
+                m_LbApp = Dorneno.EvdaBex.DornenoGlobal.GetWebAppObject(hcAppContext, "DecosDirect", sUserName,
+                                sUserName.Length > 0 ? DDD.DornenoGlobal.UserDatabaseOpenMode.OpenForLogin : DDD.DornenoGlobal.UserDatabaseOpenMode.OpenOnly,
+                                Dorneno.EvdaBex.DornenoGlobal.WebAppCacheProperties.IncludeLanguage);
                 HttpContext.Current.Items["DDCUSERNAME"] = sUserName;
 
                 InitializeServer();
@@ -105,7 +105,7 @@ namespace Decos.TorraDex
         }
 
         #region Properties
-        public Dorneno.DecosApp.App LbApp
+        public Dorneno.DornenoApp.App LbApp
         {
             get
             {
@@ -297,7 +297,7 @@ namespace Decos.TorraDex
                             {
                                 if (!m_LbApp.Item.ItemExists(sItemKey))
                                 {
-                                    Dorneno.GaltaNia.IGaltaNiaContainer diBook = (Dorneno.GaltaNia.IGaltaNiaContainer)EvdaBex.DecosObjectManager.CreateObjectInstanceUsingGlobalVar(sSplitBookKeys[iIndex], typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp);
+                                    Dorneno.GaltaNia.IGaltaNiaContainer diBook = (Dorneno.GaltaNia.IGaltaNiaContainer)EvdaBex.DornenoObjectManager.CreateObjectInstanceUsingGlobalVar(sSplitBookKeys[iIndex], typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp);
                                     if (diBook != null && string.Compare(diBook.ItemType, "CONTAINER", true) == 0)
                                     {
                                         bProceed = diBook.PrepareChildItemForLink(ref sItemKey);
@@ -335,12 +335,12 @@ namespace Decos.TorraDex
                 {
                     if (diLink is Dorneno.GaltaNia.IGaltaNiaFolder && diLink.Container.HierarchicalRootBookKey == LbApp.Config.ZtcRootBookKey)
                     {
-                        if (!Dorneno.EvdaBex.DecosGlobal.ConvertNullToBool(di.ItemDataRow["IT_ZTC"]))
+                        if (!Dorneno.EvdaBex.DornenoGlobal.ConvertNullToBool(di.ItemDataRow["IT_ZTC"]))
                         {
                             di.ItemDataRow["IT_ZTC"] = "1";
                         }
                     }
-                    else if (Dorneno.EvdaBex.DecosGlobal.ConvertNullToBool(di.ItemDataRow["IT_ZTC"]) && !Dorneno.EvdaBex.DecosGlobal.ConvertNullToBool(diLink.ItemDataRow["IT_ZTC"]))
+                    else if (Dorneno.EvdaBex.DornenoGlobal.ConvertNullToBool(di.ItemDataRow["IT_ZTC"]) && !Dorneno.EvdaBex.DornenoGlobal.ConvertNullToBool(diLink.ItemDataRow["IT_ZTC"]))
                     {
                         diLink.ItemDataRow["IT_ZTC"] = "1";
                         LbApp.Item.UpdateItemField(diLink.ItemKey, "IT_ZTC", "1");
@@ -373,7 +373,7 @@ namespace Decos.TorraDex
             {
                 switch (m_LbApp.DataConn.DbType)
                 {
-                    case Dorneno.DecosApp.Db.DbProvider.MySql:
+                    case Dorneno.DornenoApp.Db.DbProvider.MySql:
                         if (bUseTime)
                         {
                             dtMyDate = new DateTime(Convert.ToInt32(sSqlDate.Substring(0, 4)), Convert.ToInt32(sSqlDate.Substring(4, 2)), Convert.ToInt32(sSqlDate.Substring(6, 2)), Convert.ToInt32(sSqlDate.Substring(8, 2)), Convert.ToInt32(sSqlDate.Substring(10, 2)), Convert.ToInt32(sSqlDate.Substring(12, 2)));
@@ -385,19 +385,19 @@ namespace Decos.TorraDex
                             sReturn = dtMyDate.ToString("yyyy-MM-dd");
                         }
                         break;
-                    case Dorneno.DecosApp.Db.DbProvider.SqlServer:
+                    case Dorneno.DornenoApp.Db.DbProvider.SqlServer:
                         sSql = "SELECT " + sSqlDate + " ";
                         sReturn = m_LbApp.DataConn.SqlFirstString(sSql);
                         break;
-                    case Dorneno.DecosApp.Db.DbProvider.Oracle:
+                    case Dorneno.DornenoApp.Db.DbProvider.Oracle:
                         sSql = "SELECT " + sSqlDate + " FROM DUAL";
                         sReturn = m_LbApp.DataConn.SqlFirstString(sSql);
                         break;
-                    case Dorneno.DecosApp.Db.DbProvider.PostgreSQL:
-                        sReturn = DDD.DecosDate.DEFAULT_TIMESTAMP;
+                    case Dorneno.DornenoApp.Db.DbProvider.PostgreSQL:
+                        sReturn = DDD.DornenoDate.DEFAULT_TIMESTAMP;
                         break;
                     default:
-                        sReturn = DDD.DecosDate.DEFAULT_TIMESTAMP;
+                        sReturn = DDD.DornenoDate.DEFAULT_TIMESTAMP;
                         break;
                 }
                 
@@ -470,11 +470,11 @@ namespace Decos.TorraDex
         {
             switch (m_LbApp.DataConn.DbType)
             {
-                case Dorneno.DecosApp.Db.DbProvider.MySql:
+                case Dorneno.DornenoApp.Db.DbProvider.MySql:
                     return ClientDBType.MySql;
-                case Dorneno.DecosApp.Db.DbProvider.SqlServer:
+                case Dorneno.DornenoApp.Db.DbProvider.SqlServer:
                     return ClientDBType.SqlServer;
-                case Dorneno.DecosApp.Db.DbProvider.Oracle:
+                case Dorneno.DornenoApp.Db.DbProvider.Oracle:
                     return ClientDBType.Oracle;
                 default:
                     return ClientDBType.SqlServer;
@@ -529,7 +529,7 @@ namespace Decos.TorraDex
 
         public DataSet GetBooks(string sParentKey, string sRelItemType, string sUserName, string sNeededRights)
         {
-            if (string.Compare(sParentKey, "LBCATALOG", true) == 0 && !m_LbApp.Config.License.LicenseOptionIsEnabled(Dorneno.DecosApp.ConfigLicense.LicenseOption.PortalCatalogBook))
+            if (string.Compare(sParentKey, "LBCATALOG", true) == 0 && !m_LbApp.Config.License.LicenseOptionIsEnabled(Dorneno.DornenoApp.ConfigLicense.LicenseOption.PortalCatalogBook))
                 return null;
             try
             {
@@ -561,7 +561,7 @@ namespace Decos.TorraDex
                     diParent = diItem.Container;
                     if (diParent.ExclusiveDocumentBooks.Count > 0)
                     {
-                        Dorneno.EvdaBex.DecosStringList dsl = new Dorneno.EvdaBex.DecosStringList(true, false, ',');
+                        Dorneno.EvdaBex.DornenoStringList dsl = new Dorneno.EvdaBex.DornenoStringList(true, false, ',');
                         foreach (String sKey in diParent.ExclusiveDocumentBooks.Keys)
                             dsl.AddStringToList(m_LbApp.DataConn.SqlEncode(sKey));
                         dsl.AddStringToList(m_LbApp.DataConn.SqlEncode(diParent.Container.RootExclusiveDocumentBook.ItemKey));
@@ -586,10 +586,10 @@ namespace Decos.TorraDex
                 for (int iRow = 0; iRow < dsBooks.Tables[0].Rows.Count; iRow++)
                 {
                     DataRow drRow = dsBooks.Tables[0].Rows[iRow];
-                    String sItemKey = DDD.DecosGlobal.ConvertNullAndTrim(drRow["ITEM_KEY"]);
+                    String sItemKey = DDD.DornenoGlobal.ConvertNullAndTrim(drRow["ITEM_KEY"]);
                     diChild = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_LbApp, Dorneno.GaltaNia.GaltaNia.CONTAINER) as Dorneno.GaltaNia.IGaltaNiaContainer;
                     if (diChild.MetaDataBook != null && diChild.MetaDataBook.ItemKey.Length > 0)
-                        drRow["METADATABOOKKEY"] = DDD.DecosGlobal.ConvertNullAndTrim(diChild.MetaDataBook.ItemKey);
+                        drRow["METADATABOOKKEY"] = DDD.DornenoGlobal.ConvertNullAndTrim(diChild.MetaDataBook.ItemKey);
                     if ((sItemKey.Length > 0) && (diParent != null) && String.Compare(diParent.ItemKey, "FOLDER", true) == 0)
                     {
                         if (diChild != null && diChild.RootExclusiveDocumentBook != null)
@@ -603,9 +603,9 @@ namespace Decos.TorraDex
                     }
 
                     Boolean bChildContainers = m_LbApp.Item.HasChildContainers(sItemKey);
-                    int iBitStatus = DDD.DecosGlobal.ConvertNullToInt32(drRow["NUM1"]);
+                    int iBitStatus = DDD.DornenoGlobal.ConvertNullToInt32(drRow["NUM1"]);
                     bool bLargeBook = (iBitStatus & 32) == 32;  // large book
-                    int iItemRights = Convert.ToInt32(DDD.DecosGlobal.ConvertNullAndTrim(drRow["ITEMRIGHTS"]));
+                    int iItemRights = Convert.ToInt32(DDD.DornenoGlobal.ConvertNullAndTrim(drRow["ITEMRIGHTS"]));
                     bool bUserRight = false;
                     bool bTagRight = false;
                     if (sNeededRights == "A")
@@ -689,12 +689,12 @@ namespace Decos.TorraDex
             {
                 if (!string.IsNullOrEmpty(sItemProfileKey))
                 {
-                    DDD.DecosProfile.ProfileType oPT = DDD.DecosProfile.ProfileType.Standard;
+                    DDD.DornenoProfile.ProfileType oPT = DDD.DornenoProfile.ProfileType.Standard;
                     if (bListView && !bFormView)
-                        oPT = DDD.DecosProfile.ProfileType.List;
+                        oPT = DDD.DornenoProfile.ProfileType.List;
                     else if (!bListView && bFormView)
-                        oPT = DDD.DecosProfile.ProfileType.Form;
-                    DDD.DecosProfile oProfile = new DDD.DecosProfile(m_LbApp, sItemProfileKey, oPT);
+                        oPT = DDD.DornenoProfile.ProfileType.Form;
+                    DDD.DornenoProfile oProfile = new DDD.DornenoProfile(m_LbApp, sItemProfileKey, oPT);
                     oProfile.Load();
                     dsFields = oProfile.ProfileDataTable.DataSet;
                 }
@@ -728,7 +728,7 @@ namespace Decos.TorraDex
 
             try
             {
-                m_LbApp.Item.GetBooksAsXML(sParentKey, sUserName, sNeededRights, ref sbOutput, Dorneno.DecosApp.Item.BooksXmlStyle.Menu);
+                m_LbApp.Item.GetBooksAsXML(sParentKey, sUserName, sNeededRights, ref sbOutput, Dorneno.DornenoApp.Item.BooksXmlStyle.Menu);
                 m_LbApp.Cache.Add(sbOutput.ToString(), sCacheKey, "BOOK", sUserName, null);
             }
             catch (Exception e)
@@ -745,7 +745,7 @@ namespace Decos.TorraDex
                 diD.Application = m_LbApp;
                 String sAuthor = diD.ItemDataRow["ITEM_CREATED_BY"].ToString();
                 String sAuthorKey = "";
-                Dorneno.EvdaBex.DecosUser.FindUserByName(m_LbApp, sAuthor, out sAuthorKey);
+                Dorneno.EvdaBex.DornenoUser.FindUserByName(m_LbApp, sAuthor, out sAuthorKey);
                 Dorneno.GaltaNia.GaltaNiaUser diAuthor = new Dorneno.GaltaNia.GaltaNiaUser(sAuthorKey);
                 diAuthor.Application = m_LbApp;
                 return diAuthor.FullName();
@@ -800,8 +800,8 @@ namespace Decos.TorraDex
                     sSql += ") AND A.ITEMTYPE_KEY = " + m_LbApp.DataConn.SqlEncode(sBookType) + 
                         " AND A.ITEM_DELETED IS NULL ";
 
-                    XmlDocument xQuery = DDD.DecosGlobal.CreateXmlDocument(sQuery, true, true);
-                    EvdaBex.DecosFilter dfDocuments = new EvdaBex.DecosFilter(m_LbApp);
+                    XmlDocument xQuery = DDD.DornenoGlobal.CreateXmlDocument(sQuery, true, true);
+                    EvdaBex.DornenoFilter dfDocuments = new EvdaBex.DornenoFilter(m_LbApp);
 
                     Boolean bFilter = false;
                     if (xQuery != null)
@@ -869,7 +869,7 @@ namespace Decos.TorraDex
                 diB.Application = m_LbApp;
                 String sBookName = diB.ItemDataRow["TEXT1"].ToString().TrimEnd();
 
-                return sBookName + "\\" + DDD.DecosGlobal.ConvertStrToNum(sBookSequence).ToString() + "\\" + DDD.DecosGlobal.ConvertStrToNum(sDocumentSequence).ToString();  //Converting to number is done to eliminate possible 0
+                return sBookName + "\\" + DDD.DornenoGlobal.ConvertStrToNum(sBookSequence).ToString() + "\\" + DDD.DornenoGlobal.ConvertStrToNum(sDocumentSequence).ToString();  //Converting to number is done to eliminate possible 0
 
             }
             catch (Exception e)
@@ -880,7 +880,7 @@ namespace Decos.TorraDex
 
         }
 
-        public DataSet GetListItems(String sFields, String sFilter, String sProcessName, bool bIsSaveForm, String sExternalFilterSql, long lMaxRecords, EvdaBex.DecosFilter externalFilter)
+        public DataSet GetListItems(String sFields, String sFilter, String sProcessName, bool bIsSaveForm, String sExternalFilterSql, long lMaxRecords, Dorneno.EvdaBex.DornenoFilter externalFilter)
         {
             try
             {
@@ -899,7 +899,7 @@ namespace Decos.TorraDex
                     if (sFilter != null && sFilter.IndexOf("IT_PARENT_KEY = '") > 0)
                     {
                         sParentKey = sFilter.Replace("A.IT_PARENT_KEY = '", "");
-                        sParentKey = DDD.DecosGlobal.ConvertNullAndTrim(sParentKey.Substring(0, 32));
+                        sParentKey = DDD.DornenoGlobal.ConvertNullAndTrim(sParentKey.Substring(0, 32));
                     }
                     sFilter = IncludeSubBooksKeysInFilter(sParentKey, sFilter, bIsSaveForm ? "A" : "R");
 
@@ -975,7 +975,7 @@ namespace Decos.TorraDex
                             int iMinSequence = diParent.MinSequence;
                             int iRange = 0; // Can be positive or negative
                             int iCharRange = m_LbApp.Config.CharRange;
-                            Dorneno.EvdaBex.DecosGlobal.CalculateCharRange(ref iCharRange, ref iMinSequence, ref iMaxSequence, ref iRange);
+                            Dorneno.EvdaBex.DornenoGlobal.CalculateCharRange(ref iCharRange, ref iMinSequence, ref iMaxSequence, ref iRange);
                             sQuery += " AND (A.IT_SEQUENCE >= " + iMaxSequence.ToString() + " AND A.IT_SEQUENCE < " + (iMaxSequence + iCharRange).ToString() + ")";
                         }
                     }
@@ -986,7 +986,7 @@ namespace Decos.TorraDex
                     if (m_LbApp.UsePluginType(sParentKey))
                     {
                         //cannot construct this type generically because otherwise we cannot pass constructor parameters
-                        Dorneno.GaltaNia.IGaltaNiaContainer diBook = (Dorneno.GaltaNia.IGaltaNiaContainer)EvdaBex.DecosObjectManager.CreateObjectInstanceUsingGlobalVar(sParentKey, typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp);
+                        Dorneno.GaltaNia.IGaltaNiaContainer diBook = (Dorneno.GaltaNia.IGaltaNiaContainer)EvdaBex.DornenoObjectManager.CreateObjectInstanceUsingGlobalVar(sParentKey, typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp);
 
                         if (diBook != null)
                         {
@@ -1007,7 +1007,7 @@ namespace Decos.TorraDex
                     {
 
                         String sIndexHint = String.Empty;
-                        Dorneno.DecosApp.Db.Index eDefaultIndex = Dorneno.DecosApp.Db.Index.ItemParentKey;
+                        Dorneno.DornenoApp.Db.Index eDefaultIndex = Dorneno.DornenoApp.Db.Index.ItemParentKey;
 
                         if (!bAddressContactLookupProcessName)
                         {
@@ -1015,7 +1015,7 @@ namespace Decos.TorraDex
                             if (sIndexHint.Length == 0)
                                 sIndexHint = m_LbApp.DataConn.FindBestIndexHint(sFilter, string.Empty);
                             if (sIndexHint.Length == 0)
-                                eDefaultIndex = sFilter.IndexOf("ITEM_KEY = '") >= 0 ? Dorneno.DecosApp.Db.Index.ItemKeyUnique : Dorneno.DecosApp.Db.Index.ItemParentKeyDeleted;
+                                eDefaultIndex = sFilter.IndexOf("ITEM_KEY = '") >= 0 ? Dorneno.DornenoApp.Db.Index.ItemKeyUnique : Dorneno.DornenoApp.Db.Index.ItemParentKeyDeleted;
                         }
                         if (sIndexHint.Length == 0)
                             sQuery = m_LbApp.DataConn.AddIndexHint(sQuery, eDefaultIndex, "A");
@@ -1103,9 +1103,9 @@ namespace Decos.TorraDex
                 if (sFldName.EndsWith("FUNCTION"))
                 {
                     //Correct the function name according to the database type
-                    if (m_LbApp.DataConn.DbType == Dorneno.DecosApp.Db.DbProvider.SqlServer && !sFldName.EndsWith("DFUNCTION"))
+                    if (m_LbApp.DataConn.DbType == Dorneno.DornenoApp.Db.DbProvider.SqlServer && !sFldName.EndsWith("DFUNCTION"))
                         sFldName = sFldName.Replace("FUNCTION", "DFUNCTION");
-                    else if (m_LbApp.DataConn.DbType != Dorneno.DecosApp.Db.DbProvider.SqlServer && sFldName.EndsWith("DFUNCTION"))
+                    else if (m_LbApp.DataConn.DbType != Dorneno.DornenoApp.Db.DbProvider.SqlServer && sFldName.EndsWith("DFUNCTION"))
                         sFldName = sFldName.Replace("DFUNCTION", "FUNCTION");
                 }
                 if (sFldName.Length > 0 && sFldName.IndexOf('.') < 0 && sItemFieldList.IndexOf("," + sFldName + ",") >= 0)
@@ -1128,7 +1128,7 @@ namespace Decos.TorraDex
                         String sAllSubKeys = m_LbApp.Item.GetPossibleHierachicalBookKeys(sBookKey, String.Empty, String.Empty, sNeededRight);
                         if (sAllSubKeys.Length > 0)
                         {
-                            DDD.DecosGlobal.AddStringToList(ref sAllSubKeys, m_LbApp.DataConn.SqlEncode(sBookKey), ", ");
+                            DDD.DornenoGlobal.AddStringToList(ref sAllSubKeys, m_LbApp.DataConn.SqlEncode(sBookKey), ", ");
                             String sNewFilter = "IT_PARENT_KEY IN (" + sAllSubKeys + ")";
                             sFilter = sFilter.Replace("IT_PARENT_KEY = " + m_LbApp.DataConn.SqlEncode(sBookKey), sNewFilter);
                         }
@@ -1150,20 +1150,20 @@ namespace Decos.TorraDex
             {
                 switch (m_LbApp.DataConn.DbType)
                 {
-                    case Dorneno.DecosApp.Db.DbProvider.SqlServer:
+                    case Dorneno.DornenoApp.Db.DbProvider.SqlServer:
                         if (sSql.IndexOf("DISTINCT") > -1)
                         {
-                            sReturn = "SELECT DISTINCT TOP " + DDD.DecosGlobal.ConvertNumToStr(lMaxRecords) + sSql.Substring(sSql.IndexOf("DISTINCT") + 8);
+                            sReturn = "SELECT DISTINCT TOP " + DDD.DornenoGlobal.ConvertNumToStr(lMaxRecords) + sSql.Substring(sSql.IndexOf("DISTINCT") + 8);
                         }
                         else
-                            sReturn = "SELECT TOP " + DDD.DecosGlobal.ConvertNumToStr(lMaxRecords) + sSql.Substring(6);
+                            sReturn = "SELECT TOP " + DDD.DornenoGlobal.ConvertNumToStr(lMaxRecords) + sSql.Substring(6);
                         break;
-                    case Dorneno.DecosApp.Db.DbProvider.MySql:
-                    case Dorneno.DecosApp.Db.DbProvider.PostgreSQL:
-                        sReturn = sSql + " LIMIT " + DDD.DecosGlobal.ConvertNumToStr(lMaxRecords);
+                    case Dorneno.DornenoApp.Db.DbProvider.MySql:
+                    case Dorneno.DornenoApp.Db.DbProvider.PostgreSQL:
+                        sReturn = sSql + " LIMIT " + DDD.DornenoGlobal.ConvertNumToStr(lMaxRecords);
                         break;
-                    case Dorneno.DecosApp.Db.DbProvider.Oracle:
-                        sReturn = "SELECT * FROM (" + sSql + ") WHERE ROWNUM <= " + DDD.DecosGlobal.ConvertNumToStr(lMaxRecords);
+                    case Dorneno.DornenoApp.Db.DbProvider.Oracle:
+                        sReturn = "SELECT * FROM (" + sSql + ") WHERE ROWNUM <= " + DDD.DornenoGlobal.ConvertNumToStr(lMaxRecords);
                         break;
                     default:
                         break;
@@ -1208,8 +1208,8 @@ namespace Decos.TorraDex
                             sProfile = diBook.ItemProfileKey;
                             if (sProfile.IndexOf("|") > 0)
                                 sProfile = sProfile.Substring(sProfile.LastIndexOf("|") + 1);
-                            if (DDD.DecosGlobal.ConvertNullAndTrim(htBooks[sProfile]).Length == 0)
-                                htBooks[sProfile] = DDD.DecosGlobal.ConvertNullAndTrim(diBook.ItemDataRow["TEXT1"]);
+                            if (DDD.DornenoGlobal.ConvertNullAndTrim(htBooks[sProfile]).Length == 0)
+                                htBooks[sProfile] = DDD.DornenoGlobal.ConvertNullAndTrim(diBook.ItemDataRow["TEXT1"]);
                         }
 
                     }
@@ -1232,7 +1232,7 @@ namespace Decos.TorraDex
 
         public DataSet GetItemProfile(String sDocumentBookKey, bool bListView, bool bFormView)
         {
-            DDD.DecosProfile oProfile;
+            DDD.DornenoProfile oProfile;
             DataSet dsFields = null;
             CorrectPersonalDocumentBookKey(ref sDocumentBookKey);
             try
@@ -1240,12 +1240,12 @@ namespace Decos.TorraDex
                 Dorneno.GaltaNia.GaltaNiaContainer diB = new Dorneno.GaltaNia.GaltaNiaContainer(sDocumentBookKey, m_LbApp);
                 String sProfile = diB.ItemProfileKey;
                 if (sProfile.Length == 0)
-                    sProfile = DDD.DecosProfile.GetDefaultProfileByType(m_LbApp.Item.GetItemType2(sDocumentBookKey).ToUpper());
+                    sProfile = DDD.DornenoProfile.GetDefaultProfileByType(m_LbApp.Item.GetItemType2(sDocumentBookKey).ToUpper());
 
                 if (bListView)
-                    oProfile = new DDD.DecosProfile(m_LbApp, sProfile, DDD.DecosProfile.ProfileType.List);
+                    oProfile = new DDD.DornenoProfile(m_LbApp, sProfile, DDD.DornenoProfile.ProfileType.List);
                 else
-                    oProfile = new DDD.DecosProfile(m_LbApp, sProfile, DDD.DecosProfile.ProfileType.Form);
+                    oProfile = new DDD.DornenoProfile(m_LbApp, sProfile, DDD.DornenoProfile.ProfileType.Form);
 
                 DataTable dtHierarchy = null;
                 //Hierarchical book profile
@@ -1284,23 +1284,23 @@ namespace Decos.TorraDex
 
                 DataRow drRemoveItemAppliesTo = null;
                 for (int i = 0; i < dsFields.Tables[0].Rows.Count; i++)
-                    if (oProfile.Contains("ITEM_APPLIES_TO") && DDD.DecosGlobal.ConvertNullAndTrim(dsFields.Tables[0].Rows[i]["FIELD"]).ToUpper() == "ITEM_APPLIES_TO")
+                    if (oProfile.Contains("ITEM_APPLIES_TO") && DDD.DornenoGlobal.ConvertNullAndTrim(dsFields.Tables[0].Rows[i]["FIELD"]).ToUpper() == "ITEM_APPLIES_TO")
                     {
                         dsFields.Tables[0].Rows[i]["TABLE_KEY"] = "ITEM_APPLIES_TO";
                         if (!m_LbApp.User.ShowItemAppliesToField())
                             drRemoveItemAppliesTo = dsFields.Tables[0].Rows[i];
-                        if (drRemoveItemAppliesTo == null && bListView && !DDD.DecosGlobal.ConvertNullToBool(dsFields.Tables[0].Rows[i]["SHOW_IN_LIST"]))
+                        if (drRemoveItemAppliesTo == null && bListView && !DDD.DornenoGlobal.ConvertNullToBool(dsFields.Tables[0].Rows[i]["SHOW_IN_LIST"]))
                             drRemoveItemAppliesTo = dsFields.Tables[0].Rows[i];
-                        if (drRemoveItemAppliesTo == null && bFormView && !DDD.DecosGlobal.ConvertNullToBool(dsFields.Tables[0].Rows[i]["SHOW_IN_FORM"]))
+                        if (drRemoveItemAppliesTo == null && bFormView && !DDD.DornenoGlobal.ConvertNullToBool(dsFields.Tables[0].Rows[i]["SHOW_IN_FORM"]))
                             drRemoveItemAppliesTo = dsFields.Tables[0].Rows[i];
                     }
                     else
                     {
-                        String f = DDD.DecosGlobal.ConvertNullAndTrim(dsFields.Tables[0].Rows[i]["FIELD"]).ToUpper();
-                        String defaultValue = DDD.DecosGlobal.ConvertNullAndTrim(dsFields.Tables[0].Rows[i]["DEFAULTVALUE"]);
-                        if (defaultValue.Length > 0 && f.IndexOf("DATE") > -1 && !DDD.DecosGlobal.ConvertNullToBool(dsFields.Tables[0].Rows[i]["DEFAULT_IS_MACRO"]))
+                        String f = DDD.DornenoGlobal.ConvertNullAndTrim(dsFields.Tables[0].Rows[i]["FIELD"]).ToUpper();
+                        String defaultValue = DDD.DornenoGlobal.ConvertNullAndTrim(dsFields.Tables[0].Rows[i]["DEFAULTVALUE"]);
+                        if (defaultValue.Length > 0 && f.IndexOf("DATE") > -1 && !DDD.DornenoGlobal.ConvertNullToBool(dsFields.Tables[0].Rows[i]["DEFAULT_IS_MACRO"]))
                         {
-                            defaultValue = DDD.DecosGlobal.TimestampString(DDD.DecosGlobal.StringToDate(defaultValue));
+                            defaultValue = DDD.DornenoGlobal.TimestampString(DDD.DornenoGlobal.StringToDate(defaultValue));
                             dsFields.Tables[0].Rows[i]["DEFAULTVALUE"] = defaultValue;
                         }
                         else
@@ -1331,15 +1331,15 @@ namespace Decos.TorraDex
 
         public DataSet GetAddressContactProfile(String sAddressBookKey)
         {
-            DDD.DecosProfile oProfile;
+            DDD.DornenoProfile oProfile;
             DataSet dsOut = null;
             try
             {
                 if (sAddressBookKey != null && sAddressBookKey.Length > 0)
                 {
                     String sProfile;
-                    sProfile = DDD.DecosProfile.GetDefaultProfileByType("CONTACT");
-                    oProfile = new DDD.DecosProfile(m_LbApp, sProfile, DDD.DecosProfile.ProfileType.List);
+                    sProfile = DDD.DornenoProfile.GetDefaultProfileByType("CONTACT");
+                    oProfile = new DDD.DornenoProfile(m_LbApp, sProfile, DDD.DornenoProfile.ProfileType.List);
                     int iIndex = oProfile.IndexOf("COMPANY");
                     if (iIndex >= 0)
                     {
@@ -1350,14 +1350,14 @@ namespace Decos.TorraDex
                     {
                         sProfile = m_LbApp.Item.GetItemProfile2(sAddressBookKey);
                         if (sProfile.Length == 0)
-                            sProfile = DDD.DecosProfile.GetDefaultProfileByType("ADDRESS");
-                        oProfile = new DDD.DecosProfile(m_LbApp, sProfile, DDD.DecosProfile.ProfileType.List);
+                            sProfile = DDD.DornenoProfile.GetDefaultProfileByType("ADDRESS");
+                        oProfile = new DDD.DornenoProfile(m_LbApp, sProfile, DDD.DornenoProfile.ProfileType.List);
                         iIndex = oProfile.IndexOf("COMPANY");
                         if (iIndex >= 0)
                         {
                             dsOut.Tables[0].DefaultView.Sort = "LIST_SEQUENCE";
                             foreach (DataRow drSort in dsOut.Tables[0].DefaultView.Table.Rows)
-                                drSort["LIST_SEQUENCE"] = DDD.DecosGlobal.ConvertNullToInt32(drSort["LIST_SEQUENCE"]) + 1;
+                                drSort["LIST_SEQUENCE"] = DDD.DornenoGlobal.ConvertNullToInt32(drSort["LIST_SEQUENCE"]) + 1;
                             DataRow drRow = dsOut.Tables[0].NewRow();
                             foreach (DataColumn dc in dsOut.Tables[0].Columns)
                                 drRow[dc.ColumnName] = oProfile.ProfileDataTable.Rows[iIndex][dc.ColumnName];
@@ -1385,7 +1385,7 @@ namespace Decos.TorraDex
         {
             DataRow drRow = null;
             for (int i = 0; i < dsFields.Tables[0].Rows.Count; i++)
-                if (DDD.DecosGlobal.ConvertNullAndTrim(dsFields.Tables[0].Rows[i]["FIELD"]).ToUpper() == sField)
+                if (DDD.DornenoGlobal.ConvertNullAndTrim(dsFields.Tables[0].Rows[i]["FIELD"]).ToUpper() == sField)
                 {
                     drRow = dsFields.Tables[0].Rows[i];
                     break;
@@ -1423,7 +1423,7 @@ namespace Decos.TorraDex
                     {
                         if (m_LbApp.UsePluginType(sTableBookKey) || m_LbApp.UsePluginType(m_LbApp.Item.GetItemParent(sTableBookKey)))
                         {
-                            Dorneno.GaltaNia.IGaltaNiaContainer parentObj = EvdaBex.DecosObjectManager.CreateObjectInstanceUsingGlobalVar(sTableBookKey, typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp) as Dorneno.GaltaNia.IGaltaNiaContainer;
+                            Dorneno.GaltaNia.IGaltaNiaContainer parentObj = EvdaBex.DornenoObjectManager.CreateObjectInstanceUsingGlobalVar(sTableBookKey, typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp) as Dorneno.GaltaNia.IGaltaNiaContainer;
 
                             if (parentObj != null)
                             {
@@ -1443,7 +1443,7 @@ namespace Decos.TorraDex
 
                     sProfile = diTarget.ItemProfileKey;
 
-                    DDD.DecosProfile oProfile = new DDD.DecosProfile(m_LbApp, sProfile, DDD.DecosProfile.ProfileType.Form);
+                    DDD.DornenoProfile oProfile = new DDD.DornenoProfile(m_LbApp, sProfile, DDD.DornenoProfile.ProfileType.Form);
                     sReturn = oProfile.GetRelatedItemFieldValues(sSourceItemKey, sSourceItemType, sPrevResult, sFolderTabKey, sTableBookKey);
                 }
             }
@@ -1463,7 +1463,7 @@ namespace Decos.TorraDex
             String sFoundCode = "";
             try
             {
-                Dorneno.DecosApp.PostCode pcPostCode = new Dorneno.DecosApp.PostCode(m_LbApp);
+                Dorneno.DornenoApp.PostCode pcPostCode = new Dorneno.DornenoApp.PostCode(m_LbApp);
                 sFoundCode = pcPostCode.FindPostalCode(sMinCode, sMaxCode, lHouseNum, sHouseNum);
             }
             catch (Exception ex)
@@ -1502,14 +1502,14 @@ namespace Decos.TorraDex
                 if (sItemKey.Equals("ITEM_APPLIES_TO"))
                     sItemKey = "USERMENU";
                 String sTimeStamp = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_LbApp).Timestamp;
-                if (sTimeStamp.CompareTo(DDD.DecosDate.DEFAULT_TIMESTAMP) < 0)
-                    sTimeStamp = DDD.DecosDate.DEFAULT_TIMESTAMP;
+                if (sTimeStamp.CompareTo(DDD.DornenoDate.DEFAULT_TIMESTAMP) < 0)
+                    sTimeStamp = DDD.DornenoDate.DEFAULT_TIMESTAMP;
                 return sTimeStamp;
             }
             catch (Exception e)
             {
                 LogError("GetItemTimeStamp",e);
-                return DDD.DecosDate.DEFAULT_TIMESTAMP;
+                return DDD.DornenoDate.DEFAULT_TIMESTAMP;
             }
         }
 
@@ -1557,8 +1557,8 @@ namespace Decos.TorraDex
         {
             if (!m_LbApp.Config.JOINNowAllowOldScanApp)
             {
-                sTableKey = DDD.DecosGlobal.ConvertNullAndTrim(sTableKey);
-                sChildType = DDD.DecosGlobal.ConvertNullAndTrim(sChildType);
+                sTableKey = DDD.DornenoGlobal.ConvertNullAndTrim(sTableKey);
+                sChildType = DDD.DornenoGlobal.ConvertNullAndTrim(sChildType);
 
                 //user tables should not be exposed unless the old scan app is allowed
                 if ((String.Compare(sTableKey, "USERS", true) == 0)
@@ -1574,7 +1574,7 @@ namespace Decos.TorraDex
         {
             try
             {
-                XmlDocument xDoc = DDD.DecosGlobal.CreateXmlDocument(sXml, true, true);
+                XmlDocument xDoc = DDD.DornenoGlobal.CreateXmlDocument(sXml, true, true);
                 if (xDoc != null)
                 {
                     if (xDoc.DocumentElement.LocalName == "ADFSGROUPS")
@@ -1664,11 +1664,11 @@ namespace Decos.TorraDex
             String sItemKey = String.Empty;
             Hashtable htFields;
             Boolean bUseInputMasks = false;
-            Dorneno.EvdaBex.DecosProfile oProfile = null;
+            Dorneno.EvdaBex.DornenoProfile oProfile = null;
             try
             {
                 
-                xDoc = DDD.DecosGlobal.CreateXmlDocument(sXml, true, true);
+                xDoc = DDD.DornenoGlobal.CreateXmlDocument(sXml, true, true);
                 if (xDoc == null)
                 {
                     Trace.WriteLine("ValidateItem:XML doc is null.");
@@ -1685,7 +1685,7 @@ namespace Decos.TorraDex
                                 sParentKey = xChild.InnerText;
                                 CorrectPersonalDocumentBookKey(ref sParentKey);
                                 {
-                                    oProfile = new Dorneno.EvdaBex.DecosProfile(m_LbApp, m_LbApp.Item.GetItemProfile2(sParentKey), Dorneno.EvdaBex.DecosProfile.ProfileType.Form);
+                                    oProfile = new Dorneno.EvdaBex.DornenoProfile(m_LbApp, m_LbApp.Item.GetItemProfile2(sParentKey), Dorneno.EvdaBex.DornenoProfile.ProfileType.Form);
                                     oProfile.Load();
                                     //Check for inputmask column
                                     bUseInputMasks = oProfile.ProfileDataTable.Columns.Contains("INPUTMASK");
@@ -1696,9 +1696,9 @@ namespace Decos.TorraDex
                             case "ITEMTYPE_KEY": sItemType = xChild.InnerText;
                                 break;
                         }
-                        switch (Dorneno.DecosApp.App.ItemFieldType(xChild.Name.ToUpper()))
+                        switch (Dorneno.DornenoApp.App.ItemFieldType(xChild.Name.ToUpper()))
                         {
-                            case Dorneno.DecosApp.App.FieldType.Date:
+                            case Dorneno.DornenoApp.App.FieldType.Date:
                                 {
                                     String sDate = xChild.InnerText;
                                     DateTime dtNewDate;
@@ -1711,13 +1711,13 @@ namespace Decos.TorraDex
                                         htFields.Add(xChild.Name.ToUpper(), dtNewDate);
                                     break;
                                 }
-                            case Dorneno.DecosApp.App.FieldType.Num:
+                            case Dorneno.DornenoApp.App.FieldType.Num:
                                 if (oProfile != null && oProfile[xChild.Name.ToUpper(), true] != null && bUseInputMasks && oProfile[xChild.Name.ToUpper(), true].InputMask.Length > 0)
                                     htFields.Add(xChild.Name.ToUpper(), xChild.InnerText);
                                 else
-                                    htFields.Add(xChild.Name.ToUpper(), DDD.DecosGlobal.ConvertStrToNum(xChild.InnerText));
+                                    htFields.Add(xChild.Name.ToUpper(), DDD.DornenoGlobal.ConvertStrToNum(xChild.InnerText));
                                 break;
-                            case Dorneno.DecosApp.App.FieldType.ExtendedField:
+                            case Dorneno.DornenoApp.App.FieldType.ExtendedField:
                                 break;
                             default:
                                 String sValue = xChild.InnerText;
@@ -1851,7 +1851,7 @@ namespace Decos.TorraDex
                                 sValue += ";";
                             if (bDocItemTypeIsBlob && String.Compare(xChild.Name, "SUBJECT2", true) == 0)
                             {
-                                sValue += DDD.DecosGlobal.StripIlligalDirChars(aValues[i], string.Empty, null, m_LbApp.Config.EnableUnicodeFilenames); //strip from filename and not from filepath
+                                sValue += DDD.DornenoGlobal.StripIlligalDirChars(aValues[i], string.Empty, null, m_LbApp.Config.EnableUnicodeFilenames); //strip from filename and not from filepath
                                 CloneAttachmentParent(aValues[i], ref sParentKey, sItemKey);
                             }
                             else
@@ -1887,7 +1887,7 @@ namespace Decos.TorraDex
                             GetExtensionByProcess(ClientApplicationId, out oClientApp);
                             diB.AllowAllFileExtensions = oClientApp == ClientApp.Groupwise;
                         }
-                        if (bDocItemTypeIsBlob && !String.IsNullOrEmpty(sPath) && DDD.DecosFSO.FileLength(sPath) > 0)
+                        if (bDocItemTypeIsBlob && !String.IsNullOrEmpty(sPath) && DDD.DornenoFSO.FileLength(sPath) > 0)
                             bDocItemTypeIsBlob = false;
                         if (bDocItemTypeIsBlob)
                         {
@@ -1916,14 +1916,14 @@ namespace Decos.TorraDex
                 {
                     String sSubject1, sSubject2;
                     String sPath = CalculateNewFileName(ref sExtension, alFieldsToSave, alValuesToSave, sParentKey, ref sMemoValue, diD, bMemoFieldIsDocMemo, out sSubject1, out sSubject2);
-                    if (!String.IsNullOrEmpty(sPath) && !DDD.DecosFSO.FileExists(sPath))
+                    if (!String.IsNullOrEmpty(sPath) && !DDD.DornenoFSO.FileExists(sPath))
                     {
                         String sDirectory = Path.GetDirectoryName(sPath);
-                        if (!DDD.DecosFSO.DirectoryExists(sDirectory))
+                        if (!DDD.DornenoFSO.DirectoryExists(sDirectory))
                         {
-                            DDD.DecosFSO.CreateDirectory(sDirectory);
+                            DDD.DornenoFSO.CreateDirectory(sDirectory);
                         }
-                        DDD.DecosFSO.CreateTextFile(sPath, false);
+                        DDD.DornenoFSO.CreateTextFile(sPath, false);
                     }
                     AddField(ref alFieldsToSave, ref alValuesToSave, "BOL1", "0");
                     AddField(ref alFieldsToSave, ref alValuesToSave, "SUBJECT1", sSubject1);
@@ -1940,7 +1940,7 @@ namespace Decos.TorraDex
                     if ((sField.IndexOf("SEQUENCE") < 0) && (sField.IndexOf("PARENT_KEY") < 0) && (sField.IndexOf("ITEMTYPE_KEY") < 0))
                     {
                         Object oValue = alValuesToSave[iItemRow];
-                        if (Dorneno.DecosApp.App.ItemFieldType(sField) == Dorneno.DecosApp.App.FieldType.Date && (alValuesToSave[iItemRow].GetType() == typeof(System.String)))
+                        if (Dorneno.DornenoApp.App.ItemFieldType(sField) == Dorneno.DornenoApp.App.FieldType.Date && (alValuesToSave[iItemRow].GetType() == typeof(System.String)))
                         {
                             //only convert to date if valid!
                             DateTime dtDate = SqlDecode(oValue.ToString());
@@ -1956,22 +1956,22 @@ namespace Decos.TorraDex
                         {
                             if (diD.FormFields[sField, true].AutoNum)
                             {
-                                if (diD.FormFields[sField, true].FieldType == Dorneno.DecosApp.App.FieldType.Num)
+                                if (diD.FormFields[sField, true].FieldType == Dorneno.DornenoApp.App.FieldType.Num)
                                 {
-                                    if (Dorneno.EvdaBex.DecosGlobal.ConvertStrToNum(diD.FormFields[sField, true].DefaultValue) == Dorneno.EvdaBex.DecosGlobal.ConvertStrToNum(oValue.ToString()))
+                                    if (Dorneno.EvdaBex.DornenoGlobal.ConvertStrToNum(diD.FormFields[sField, true].DefaultValue) == Dorneno.EvdaBex.DornenoGlobal.ConvertStrToNum(oValue.ToString()))
                                         bSaveField = false;
                                 }
-                                else if (diD.FormFields[sField, true].DefaultValue == oValue.ToString() || diD_DataRow[sField] == DDD.DecosGlobal.Parse(sField, oValue))
+                                else if (diD.FormFields[sField, true].DefaultValue == oValue.ToString() || diD_DataRow[sField] == DDD.DornenoGlobal.Parse(sField, oValue))
                                     bSaveField = false;
                             }
-                            if (diD.FormFields[sField, true].FieldType == Dorneno.DecosApp.App.FieldType.Num)
+                            if (diD.FormFields[sField, true].FieldType == Dorneno.DornenoApp.App.FieldType.Num)
                             {
                                 if (diD.FormFields[sField, true] != null && diD.FormFields.ProfileDataTable.Columns.Contains("INPUTMASK") && diD.FormFields[sField, true].InputMask.Length > 0)
-                                    oValue = DDD.DecosGlobal.ConvertNullAndTrim(oValue.ToString());
+                                    oValue = DDD.DornenoGlobal.ConvertNullAndTrim(oValue.ToString());
                                 else
-                                    oValue = DDD.DecosGlobal.ConvertStrToNum(oValue.ToString());
+                                    oValue = DDD.DornenoGlobal.ConvertStrToNum(oValue.ToString());
                             }
-                            if (diD.FormFields[sField, true].FieldType == Dorneno.DecosApp.App.FieldType.Str)
+                            if (diD.FormFields[sField, true].FieldType == Dorneno.DornenoApp.App.FieldType.Str)
                             {
                                 if (String.Compare(sField, "MEMO") != 0)
                                     oValue = oValue.ToString().Trim();
@@ -1981,13 +1981,13 @@ namespace Decos.TorraDex
                         {
                             if (diD.FormFields[sField, true] != null && diD.FormFields.ProfileDataTable.Columns.Contains("INPUTMASK"))
                             {
-                                if (diD.FormFields[sField, true].FieldType == Dorneno.DecosApp.App.FieldType.Str || diD.FormFields[sField, true].FieldType == Dorneno.DecosApp.App.FieldType.Num)
+                                if (diD.FormFields[sField, true].FieldType == Dorneno.DornenoApp.App.FieldType.Str || diD.FormFields[sField, true].FieldType == Dorneno.DornenoApp.App.FieldType.Num)
                                 {
                                     if (diD.FormFields[sField, true].InputMask.Length > 0)
-                                        oValue = DDD.DecosProfile.StripInputMaskFromValue(diD.FormFields[sField, true], DDD.DecosGlobal.ConvertNullAndTrim(oValue));
+                                        oValue = DDD.DornenoProfile.StripInputMaskFromValue(diD.FormFields[sField, true], DDD.DornenoGlobal.ConvertNullAndTrim(oValue));
                                 }
                             }
-                            diD_DataRow[alFieldsToSave[iItemRow].ToString()] = DDD.DecosGlobal.Parse(alFieldsToSave[iItemRow].ToString(), oValue);
+                            diD_DataRow[alFieldsToSave[iItemRow].ToString()] = DDD.DornenoGlobal.Parse(alFieldsToSave[iItemRow].ToString(), oValue);
                         }
                         if (diD.FormFields.Contains(alFieldsToSave[iItemRow].ToString()) && diD.FormFields[alFieldsToSave[iItemRow].ToString(), true].IsCustomItemTypeTableField(out sSelection))
                         {
@@ -1995,7 +1995,7 @@ namespace Decos.TorraDex
                             if (xNodeKey != null)
                             {
                                 if (!htFieldsToSave.Contains(sSelection))
-                                    htFieldsToSave.Add(sSelection, DDD.DecosGlobal.GetAttributeValueFromNode(xNodeKey, "KEY", string.Empty));
+                                    htFieldsToSave.Add(sSelection, DDD.DornenoGlobal.GetAttributeValueFromNode(xNodeKey, "KEY", string.Empty));
                             }
                         }
                     }
@@ -2007,9 +2007,9 @@ namespace Decos.TorraDex
                     ri = GetItemRelationInfo(diD, Dorneno.GaltaNia.GaltaNia.FOLDER);
                     LinkItemsByKey(diD, sFolderKey, ri.RelTypeKey, (String.Compare(ri.ParentKey, diD.ItemKey) != 0));
                     if (String.Compare(ri.ParentType, Dorneno.GaltaNia.GaltaNia.FOLDER, true) == 0 && String.Compare(ri.RelTypeKey, Dorneno.GaltaNia.GaltaNia.FOLDERDOC1, true) == 0
-                         && String.Compare(diD.ItemType, Dorneno.EvdaBex.DecosProfile.DOCUMENT, true) == 0)
+                         && String.Compare(diD.ItemType, Dorneno.EvdaBex.DornenoProfile.DOCUMENT, true) == 0)
                     {
-                        Dorneno.GaltaNia.IGaltaNiaFolder fb = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sFolderKey, CommonShared.DecosApp, Dorneno.GaltaNia.GaltaNia.FOLDER) as Dorneno.GaltaNia.IGaltaNiaFolder;
+                        Dorneno.GaltaNia.IGaltaNiaFolder fb = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sFolderKey, CommonShared.DornenoApp, Dorneno.GaltaNia.GaltaNia.FOLDER) as Dorneno.GaltaNia.IGaltaNiaFolder;
                         fb.SendNotificationForLinkedItem(diD);
                     }
                 }
@@ -2023,7 +2023,7 @@ namespace Decos.TorraDex
                 {
                     foreach (String sKey in htFieldsToSave.Keys)
                     {
-                        String sKeysToLink = DDD.DecosGlobal.ConvertNullAndTrim(htFieldsToSave[sKey]);
+                        String sKeysToLink = DDD.DornenoGlobal.ConvertNullAndTrim(htFieldsToSave[sKey]);
                         if (sKeysToLink.Length > 0)
                         {
                             Dorneno.GaltaNia.GaltaNia.RelTypeInfo riLink = diD.GetRelTypeInfo(diD.ItemKey, sKey);
@@ -2085,8 +2085,8 @@ namespace Decos.TorraDex
                 long lSequence, lLocalSequence;
 
                 Dorneno.GaltaNia.IGaltaNia diDocument = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sParentKey, m_LbApp);
-                sChild = DDD.DecosGlobal.ConvertNumToStr(Convert.ToInt64(diDocument.ItemDataRow["IT_SEQUENCE"]));
-                sParent = DDD.DecosGlobal.ConvertNullAndTrim(diDocument.ItemDataRow["IT_PARENT_KEY"]);
+                sChild = DDD.DornenoGlobal.ConvertNumToStr(Convert.ToInt64(diDocument.ItemDataRow["IT_SEQUENCE"]));
+                sParent = DDD.DornenoGlobal.ConvertNullAndTrim(diDocument.ItemDataRow["IT_PARENT_KEY"]);
                 CorrectPersonalDocumentBookKey(ref sParent);
                 lSequence = Convert.ToInt64(diD.ItemDataRow["IT_SEQUENCE"]);
                 //Append the attachment's description to the document memo
@@ -2095,7 +2095,7 @@ namespace Decos.TorraDex
                     sMemoValue = diDocument.Memo + Environment.NewLine + sMemoValue;
                     diDocument.Memo = sMemoValue;
                 }
-                sSubject1 = DDD.DecosGlobal.ConvertNullAndTrim(diDocument.Container.ItemDataRow["TEXT2"]);
+                sSubject1 = DDD.DornenoGlobal.ConvertNullAndTrim(diDocument.Container.ItemDataRow["TEXT2"]);
                 if (sSubject1.Length > 0)
                 {
                     if (!sSubject1.StartsWith("\\")) sSubject1 = "\\" + sSubject1;
@@ -2106,12 +2106,12 @@ namespace Decos.TorraDex
                 sSubject2 = diD.CalculateFileNameMacro(diD.ParentItem);
                 int i = sFields.IndexOf("SUBJECT2");
                 int iExtraChars = 0;
-                if (i > -1 && DDD.DecosGlobal.ConvertNullAndTrim(sValues[i]).Length > 0)
+                if (i > -1 && DDD.DornenoGlobal.ConvertNullAndTrim(sValues[i]).Length > 0)
                 {
-                    sExtension = Path.GetExtension(DDD.DecosGlobal.ConvertNullAndTrim(sValues[i]));
-                    if (Path.GetFileNameWithoutExtension(DDD.DecosGlobal.ConvertNullAndTrim(sValues[i])).Length > 0)
+                    sExtension = Path.GetExtension(DDD.DornenoGlobal.ConvertNullAndTrim(sValues[i]));
+                    if (Path.GetFileNameWithoutExtension(DDD.DornenoGlobal.ConvertNullAndTrim(sValues[i])).Length > 0)
                     {
-                        String sDocName = Path.GetFileNameWithoutExtension(DDD.DecosGlobal.ConvertNullAndTrim(sValues[i]));
+                        String sDocName = Path.GetFileNameWithoutExtension(DDD.DornenoGlobal.ConvertNullAndTrim(sValues[i]));
                         iExtraChars = sDocName.Length + sExtension.Length;
                         if (sSubject2.Length + 1 + iExtraChars > MAX_FILENAME_LENGTH)
                         {
@@ -2136,13 +2136,13 @@ namespace Decos.TorraDex
                 //add directory and document number if file exists already
                 lLocalSequence = 0;
 
-                sFileName = DDD.DecosGlobal.AssemblePath(m_LbApp.Config.DocRoot, sSubject1 + sSubject2);  
+                sFileName = DDD.DornenoGlobal.AssemblePath(m_LbApp.Config.DocRoot, sSubject1 + sSubject2);  
                 String sFileWithoutExtension = Path.GetFileNameWithoutExtension(sFileName);
                 while (File.Exists(sFileName))
                 {
                     lLocalSequence++;
                     sSubject2 = sFileWithoutExtension + "_" + lLocalSequence + sExtension;
-                    sFileName = DDD.DecosGlobal.AssemblePath(m_LbApp.Config.DocRoot, sSubject1 + sSubject2);
+                    sFileName = DDD.DornenoGlobal.AssemblePath(m_LbApp.Config.DocRoot, sSubject1 + sSubject2);
                 }
             }
             catch (Exception ex)
@@ -2172,7 +2172,7 @@ namespace Decos.TorraDex
                     diBD.DisableUpdateLinkedMathMacros = true;
                     diBD.DisplayContext["DisableAutomaticWorkflow"] = true;
                     //Clone document: update subject1
-                    String sSubject1 = DDD.DecosGlobal.ConvertNullAndTrim(diBD.ItemDataRow["SUBJECT1"]).Split('[')[0].TrimEnd(); //subject1 doesn't need filename as extra
+                    String sSubject1 = DDD.DornenoGlobal.ConvertNullAndTrim(diBD.ItemDataRow["SUBJECT1"]).Split('[')[0].TrimEnd(); //subject1 doesn't need filename as extra
 
                     if (m_LbApp.FileMainItemTypes.IndexOf("|" + diBD.ItemType + "|") >= 0 && diBD.NewItem(diBD.ParentItem, diBD.ItemType))
                     {
@@ -2222,10 +2222,10 @@ namespace Decos.TorraDex
                                                                         + " AND ITEM_DELETED IS NULL{4} ORDER BY IT_SEQUENCE",
                                                            m_LbApp.DataConn.SqlEncode(diBD.ParentItem), 
                                                            m_LbApp.DataConn.SqlEncode(diBD.ItemType), 
-                                                           DDD.DecosGlobal.ConvertNullToInt32(diBD.ItemDataRow["IT_SEQUENCE"]), 
+                                                           DDD.DornenoGlobal.ConvertNullToInt32(diBD.ItemDataRow["IT_SEQUENCE"]), 
                                                            m_LbApp.DataConn.SqlEncode(sAttachmentName),
                                                            sNotInKeys);
-                            String sItemKey = m_LbApp.DataConn.SqlFirstString(sFirstStringQuery, Dorneno.DecosApp.Db.Index.ItemParentKeyDeleted);
+                            String sItemKey = m_LbApp.DataConn.SqlFirstString(sFirstStringQuery, Dorneno.DornenoApp.Db.Index.ItemParentKeyDeleted);
                             if (!String.IsNullOrEmpty(sItemKey))
                             {
                                 sParentKey = sItemKey;
@@ -2297,7 +2297,7 @@ namespace Decos.TorraDex
                             {
                                 if (!sContactKey.Equals(string.Empty))
                                 {
-                                    riLink = GetItemRelationInfo(diD, DDD.DecosProfile.CONTACT);
+                                    riLink = GetItemRelationInfo(diD, DDD.DornenoProfile.CONTACT);
                                     LinkItemsByKey(diD, sContactKey, riLink.RelTypeKey, (String.Compare(diD.ItemKey, riLink.ParentKey) != 0));
                                 }
                                 else if (!m_LbApp.Config.DoNotAutoLinkPrimaryContact)
@@ -2305,7 +2305,7 @@ namespace Decos.TorraDex
                                     string[] sContactKeys = null;
                                     Dorneno.GaltaNia.IGaltaNiaAddress diA = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sAddressKeys[i], m_LbApp, Dorneno.GaltaNia.GaltaNia.ADDRESS) as Dorneno.GaltaNia.IGaltaNiaAddress;
                                     diA.Application = m_LbApp;
-                                    sContactKeys = diA.GetRelItemKeys(Dorneno.GaltaNia.GaltaNia.CONTACT, Dorneno.EvdaBex.DecosProfile.ADRCON1, true); 
+                                    sContactKeys = diA.GetRelItemKeys(Dorneno.GaltaNia.GaltaNia.CONTACT, Dorneno.EvdaBex.DornenoProfile.ADRCON1, true); 
                                     if (sContactKeys != null && sContactKeys.Length == 1)
                                         LinkItemsByKey(diD, sContactKeys[0], Dorneno.GaltaNia.GaltaNia.CONTACTDOC1, true);
                                 }
@@ -2339,28 +2339,28 @@ namespace Decos.TorraDex
                 String[] sDateTimeElements;
                 switch (m_LbApp.DataConn.DbType)
                 {
-                    case Dorneno.DecosApp.Db.DbProvider.MySql:
-                    case Dorneno.DecosApp.Db.DbProvider.PostgreSQL:
-                        return new DDD.DecosDate(sEncodedDate).Value;
-                    case Dorneno.DecosApp.Db.DbProvider.Oracle:
+                    case Dorneno.DornenoApp.Db.DbProvider.MySql:
+                    case Dorneno.DornenoApp.Db.DbProvider.PostgreSQL:
+                        return new DDD.DornenoDate(sEncodedDate).Value;
+                    case Dorneno.DornenoApp.Db.DbProvider.Oracle:
                         sEncodedDate = sEncodedDate.ToUpper().Replace("TO_DATE('", "");
                         sEncodedDate = sEncodedDate.Replace("', 'DD-MM-YYYY HH24:MI')", "");
                         sEncodedDate = sEncodedDate.Replace("', ':SS')", "");
                         sEncodedDate = sEncodedDate.Replace("', 'DD-MM-YYYY')", "");
                         sDateTimeElements = sEncodedDate.Split(" -:".ToCharArray());
                         if (sDateTimeElements.Length == 5)
-                            dtNewDateTime = new DDD.DecosDate((int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[2]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[1]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[0]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[3]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[4]), 0).Value;
+                            dtNewDateTime = new DDD.DornenoDate((int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[2]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[1]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[0]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[3]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[4]), 0).Value;
                         else if (sDateTimeElements.Length == 3)
-                            dtNewDateTime = new DDD.DecosDate((int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[2]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[1]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[0]), 0, 0, 0).Value;
+                            dtNewDateTime = new DDD.DornenoDate((int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[2]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[1]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[0]), 0, 0, 0).Value;
                         return dtNewDateTime;
-                    case Dorneno.DecosApp.Db.DbProvider.SqlServer:
+                    case Dorneno.DornenoApp.Db.DbProvider.SqlServer:
                         sEncodedDate = sEncodedDate.ToUpper().Replace("CONVERT(DATETIME, '", "");
                         sEncodedDate = sEncodedDate.Replace("', 120)", "");
                         sDateTimeElements = sEncodedDate.Split(" -:".ToCharArray());
                         if (sDateTimeElements.Length == 5)
-                            dtNewDateTime = new DDD.DecosDate((int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[0]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[1]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[2]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[3]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[4]), 0).Value;
+                            dtNewDateTime = new DDD.DornenoDate((int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[0]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[1]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[2]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[3]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[4]), 0).Value;
                         else if (sDateTimeElements.Length == 3)
-                            dtNewDateTime = new DDD.DecosDate((int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[0]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[1]), (int)DDD.DecosGlobal.ConvertStrToNum(sDateTimeElements[2]), 0, 0, 0).Value;
+                            dtNewDateTime = new DDD.DornenoDate((int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[0]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[1]), (int)DDD.DornenoGlobal.ConvertStrToNum(sDateTimeElements[2]), 0, 0, 0).Value;
                         return dtNewDateTime;
                     default:
                         break;
@@ -2412,23 +2412,23 @@ namespace Decos.TorraDex
                     {
                         DataRow drBlobItem = dsBlobItems.Tables[0].Rows[i];
                         String sFileName = string.Empty;
-                        if (DDD.DecosGlobal.ConvertNullToBool(drBlobItem["BOL1"]))
-                            sFileName = DDD.DecosGlobal.ConvertNullAndTrim(drBlobItem["SUBJECT2"]).Replace(".DSC", ".PDF");
+                        if (DDD.DornenoGlobal.ConvertNullToBool(drBlobItem["BOL1"]))
+                            sFileName = DDD.DornenoGlobal.ConvertNullAndTrim(drBlobItem["SUBJECT2"]).Replace(".DSC", ".PDF");
                         else                            
-                            sFileName = DDD.DecosGlobal.ConvertNullAndTrim(drBlobItem["SUBJECT2"]);
-                        String sDescription = DDD.DecosGlobal.ConvertNullAndTrim(drBlobItem["TEXT1"]);
-                        String sCreator = DDD.DecosGlobal.ConvertNullAndTrim(drBlobItem["ITEM_CREATED_BY"]);
+                            sFileName = DDD.DornenoGlobal.ConvertNullAndTrim(drBlobItem["SUBJECT2"]);
+                        String sDescription = DDD.DornenoGlobal.ConvertNullAndTrim(drBlobItem["TEXT1"]);
+                        String sCreator = DDD.DornenoGlobal.ConvertNullAndTrim(drBlobItem["ITEM_CREATED_BY"]);
                         String sSequence = string.Empty;
                         try
                         {
                             // Format date field
                             sSequence = 
-                                DDD.DecosDate.DateFormat((DateTime)drBlobItem["ITEM_CREATED"], false, true, m_LbApp.User.Language, false).ToString();
+                                DDD.DornenoDate.DateFormat((DateTime)drBlobItem["ITEM_CREATED"], false, true, m_LbApp.User.Language, false).ToString();
                         }
                         catch {}
 
                         // When converted from pdf then the filenames must sometimes be adjusted because no (.PDF) filename extension is available
-                        if (DDD.DecosGlobal.ConvertNullToBool(drBlobItem["BOL8"]) && !sFileName.ToUpper().EndsWith(".PDF"))
+                        if (DDD.DornenoGlobal.ConvertNullToBool(drBlobItem["BOL8"]) && !sFileName.ToUpper().EndsWith(".PDF"))
                             sFileName += ".pdf";
                         drBlobItem["SUBJECT2"] = sFileName;
 
@@ -2518,7 +2518,7 @@ namespace Decos.TorraDex
             {
                 if (m_iUseAdfs < 0 && m_LbApp != null)
                 {
-                    if (!DDD.DecosGlobal.ConvertNullToBool(ConfigurationManager.AppSettings["USEADFS"]) || !m_LbApp.Config.UseAdfs || !m_LbApp.Config.Adfs.Valid)
+                    if (!DDD.DornenoGlobal.ConvertNullToBool(ConfigurationManager.AppSettings["USEADFS"]) || !m_LbApp.Config.UseAdfs || !m_LbApp.Config.Adfs.Valid)
                         m_iUseAdfs = 0;
                     else
                         m_iUseAdfs = 1;
@@ -2536,7 +2536,7 @@ namespace Decos.TorraDex
                 {
                     String sValidDomain = string.Empty;
 
-                    if (DDD.DecosGlobal.ConvertNullAndTrim(GetConfigSetting("SingleLogonDomain")).Length == 0)
+                    if (DDD.DornenoGlobal.ConvertNullAndTrim(GetConfigSetting("SingleLogonDomain")).Length == 0)
                         sValidDomain = m_LbApp.Config.ValidDomain;
                     Boolean bUseSingleLogon = m_LbApp.Config.UseSingleLogon;
                     result = m_LbApp.Config.MayUseSingleLogon(sDestIP, out sValidDomain);
@@ -2579,7 +2579,7 @@ namespace Decos.TorraDex
                 {
                     return 3;  // no database connection
                 }
-                sPassword = DDD.DecosGlobal.DecosDecrypt2(sPassword);
+                sPassword = DDD.DornenoGlobal.DecosDecrypt2(sPassword);
                 switch (m_LbApp.User.Login(sUser, sPassword, false, m_sClientVersion))
                 {
                     case Dorneno.ADFS.LoginResult.Validated:
@@ -2609,7 +2609,7 @@ namespace Decos.TorraDex
         {
             String sReturn = string.Empty;
             Boolean bCompleteInfo = String.Compare(sUserName, m_LbApp.User.UserName, true) == 0;
-            DDD.DecosUser du = bCompleteInfo ? m_LbApp.User : new DDD.DecosUser(m_LbApp, sUserName);
+            DDD.DornenoUser du = bCompleteInfo ? m_LbApp.User : new DDD.DornenoUser(m_LbApp, sUserName);
             if (du.UserItem == null)
             {
                 return null;
@@ -2635,23 +2635,23 @@ namespace Decos.TorraDex
             else
             {
                 xItem = xDoc.CreateElement("FULLNAME");
-                xItem.InnerXml = DDD.DecosGlobal.XmlEncode(du.FullName);
+                xItem.InnerXml = DDD.DornenoGlobal.XmlEncode(du.FullName);
                 xInfo.AppendChild(xItem);
 
                 xItem = xDoc.CreateElement("LANGUAGE");
-                xItem.InnerXml = DDD.DecosGlobal.XmlEncode(du.Language);
+                xItem.InnerXml = DDD.DornenoGlobal.XmlEncode(du.Language);
                 xInfo.AppendChild(xItem);
 
                 xItem = xDoc.CreateElement("PHONE");
-                xItem.InnerXml = DDD.DecosGlobal.XmlEncode(drUser["PHONE1"].ToString());
+                xItem.InnerXml = DDD.DornenoGlobal.XmlEncode(drUser["PHONE1"].ToString());
                 xInfo.AppendChild(xItem);
 
                 xItem = xDoc.CreateElement("FAX");
-                xItem.InnerXml = DDD.DecosGlobal.XmlEncode(drUser["FAX1"].ToString());
+                xItem.InnerXml = DDD.DornenoGlobal.XmlEncode(drUser["FAX1"].ToString());
                 xInfo.AppendChild(xItem);
 
                 xItem = xDoc.CreateElement("LOC");
-                xItem.InnerXml = DDD.DecosGlobal.XmlEncode(drUser["DEPARTMENT"].ToString());
+                xItem.InnerXml = DDD.DornenoGlobal.XmlEncode(drUser["DEPARTMENT"].ToString());
                 xInfo.AppendChild(xItem);
 
                 xItem = xDoc.CreateElement("CHECKINOUT");
@@ -2664,7 +2664,7 @@ namespace Decos.TorraDex
 
                 // Outlook pref
                 xItem = xDoc.CreateElement("CheckInByDefault");
-                xItem.InnerXml = DDD.DecosGlobal.ConvertNullToInt32(du.CheckInByDefault).ToString();
+                xItem.InnerXml = DDD.DornenoGlobal.ConvertNullToInt32(du.CheckInByDefault).ToString();
                 xInfo.AppendChild(xItem);
 
                 xItem = xDoc.CreateElement("OnlyAddNewItems");
@@ -2680,7 +2680,7 @@ namespace Decos.TorraDex
                 xInfo.AppendChild(xItem);
 
                 xItem = xDoc.CreateElement("StoreCompleteEmail");
-                xItem.InnerXml = DDD.DecosGlobal.ConvertNullToInt32(du.MailSavingMode).ToString();
+                xItem.InnerXml = DDD.DornenoGlobal.ConvertNullToInt32(du.MailSavingMode).ToString();
                 xInfo.AppendChild(xItem);
 
                 xItem = xDoc.CreateElement("SaveMailPreferences");
@@ -2711,7 +2711,7 @@ namespace Decos.TorraDex
             {
                 if (!m_LbApp.Config.DDCDisableNonceSecurity && m_LbApp.Config.StreamFilesFromSource)
                 {
-                    Dorneno.DecosApp.DecosNonce.SetNonceUserVar(m_LbApp, sItemKey, Dorneno.DecosApp.DecosNonce.MAX_TEN_SECONDS);
+                    Dorneno.DornenoApp.DornenoNonce.SetNonceUserVar(m_LbApp, sItemKey, Dorneno.DornenoApp.DornenoNonce.MAX_TEN_SECONDS);
                 }
                 clsBlob oBlob = new clsBlob(sItemKey, this);
                 if (!oBlob.DownloadTemplate)
@@ -2747,15 +2747,15 @@ namespace Decos.TorraDex
             {
                 if (m_LbApp.Config.StreamFilesFromSource)
                 {
-                    Dorneno.EvdaBex.DecosDC dcDC = new DDD.DecosDC(m_LbApp);
+                    Dorneno.EvdaBex.DornenoDC dcDC = new DDD.DornenoDC(m_LbApp);
                     if (!m_LbApp.Config.DDCDisableNonceSecurity)
                     {
-                        Dorneno.DecosApp.DecosNonce.SetNonceUserVar(m_LbApp, sItemKey, Dorneno.DecosApp.DecosNonce.MAX_TEN_SECONDS);
+                        Dorneno.DornenoApp.DornenoNonce.SetNonceUserVar(m_LbApp, sItemKey, Dorneno.DornenoApp.DornenoNonce.MAX_TEN_SECONDS);
                     }
                     String sLocKey, sLocCode, sBlobParentKey;
                     int iScanNr;
-                    DDD.DecosDC.GetFileInfoFromBlobKey(sItemKey, m_LbApp, out sLocKey, out sLocCode, out sBlobParentKey, out iScanNr);
-                    sTempFile = DDD.DecosDC.ToPipeSeparatedString(dcDC.DDCOpen(sLocCode, sLocKey, sItemKey));
+                    DDD.DornenoDC.GetFileInfoFromBlobKey(sItemKey, m_LbApp, out sLocKey, out sLocCode, out sBlobParentKey, out iScanNr);
+                    sTempFile = DDD.DornenoDC.ToPipeSeparatedString(dcDC.DDCOpen(sLocCode, sLocKey, sItemKey));
 
                 }
                 else
@@ -2778,10 +2778,10 @@ namespace Decos.TorraDex
             try
             {
                 String sScanDir = m_LbApp.Config.ScanSourceUserDir(sUsername);
-                if (!DDD.DecosFSO.DirectoryExists(sScanDir))
-                    DDD.DecosFSO.CreateDirectory(sScanDir);
+                if (!DDD.DornenoFSO.DirectoryExists(sScanDir))
+                    DDD.DornenoFSO.CreateDirectory(sScanDir);
                 int iScanNumber = Dorneno.Scanning.ScanJob.GetMaxScanNumber(sScanDir, null) + 1;
-                String sTempFile = DDD.DecosGlobal.AssemblePath(sScanDir, iScanNumber.ToString());
+                String sTempFile = DDD.DornenoGlobal.AssemblePath(sScanDir, iScanNumber.ToString());
                 m_LbApp.Config.ToShortDecosPath(ref sTempFile, false);
                 return sTempFile;
             }
@@ -2797,7 +2797,7 @@ namespace Decos.TorraDex
             try
             {
                 
-                if (!m_LbApp.Config.ToFullDecosPath(ref sFilePath, false))
+                if (!m_LbApp.Config.ToFullDornenoPath(ref sFilePath, false))
                     return false;
                 String sTmpPath = clsFileSystemObject.GetTempPath();
                 if (!sFilePath.StartsWith(sTmpPath, StringComparison.InvariantCultureIgnoreCase))
@@ -2828,7 +2828,7 @@ namespace Decos.TorraDex
         {
             try
             {
-                if (!m_LbApp.Config.ToFullDecosPath(ref sScanBaseName, false))
+                if (!m_LbApp.Config.ToFullDornenoPath(ref sScanBaseName, false))
                     return false;
                 String sScanSource = m_LbApp.Config.ScanSource.Replace("%USER%", "");
                 if (!sScanBaseName.ToLower().StartsWith(sScanSource.ToLower()))
@@ -2855,7 +2855,7 @@ namespace Decos.TorraDex
         {
             try
             {
-                if (!m_LbApp.Config.ToFullDecosPath(ref sTempFile, false))
+                if (!m_LbApp.Config.ToFullDornenoPath(ref sTempFile, false))
                     return false;
                 clsBlob oBlob = new clsBlob(sItemKey, sTempFile, this, false);
                 oBlob.ClientApplicationId = ClientApplicationId;
@@ -2872,7 +2872,7 @@ namespace Decos.TorraDex
         {
             try
             {
-                if (!m_LbApp.Config.ToFullDecosPath(ref sScanBaseName, false))
+                if (!m_LbApp.Config.ToFullDornenoPath(ref sScanBaseName, false))
                     return false;
                 TearDown();
                 return true;
@@ -2889,7 +2889,7 @@ namespace Decos.TorraDex
             String[] sMergeFields = null;
             try
             {
-                sMergeFields = Dorneno.EvdaBex.DecosMerge.MERGEFIELDMACROS;
+                sMergeFields = Dorneno.EvdaBex.DornenoMerge.MERGEFIELDMACROS;
             }
             catch (Exception ex)
             {
@@ -2903,7 +2903,7 @@ namespace Decos.TorraDex
             bool bRet = false;
             try
             {
-                if (CommonShared.DecosApp.Item.ItemExists(sBookKey))
+                if (CommonShared.DornenoApp.Item.ItemExists(sBookKey))
                     bRet = true;
             }
             catch (Exception ex)
@@ -2920,7 +2920,7 @@ namespace Decos.TorraDex
             {
                 Dorneno.GaltaNia.IGaltaNiaBlob diB = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_LbApp, Dorneno.GaltaNia.GaltaNia.BLOB) as Dorneno.GaltaNia.IGaltaNiaBlob;
                 diB.Application = m_LbApp;
-                String sDBParentKey = DDD.DecosGlobal.ConvertNullAndTrim(diB.ItemDataRow["IT_PARENT_KEY"]);
+                String sDBParentKey = DDD.DornenoGlobal.ConvertNullAndTrim(diB.ItemDataRow["IT_PARENT_KEY"]);
                 CorrectPersonalDocumentBookKey(ref sDBParentKey);
                 if (sDBParentKey == "")
                     return sTabFile;
@@ -2934,11 +2934,11 @@ namespace Decos.TorraDex
                 String sServerName = diB.GetFileName();
 
                 sTabFile = "<FILE> " + Environment.NewLine;
-                sTabFile = sTabFile + "  <SERVERPATH>" + DDD.DecosGlobal.XmlEncode(sServerName) + "</SERVERPATH>" + Environment.NewLine;
-                sTabFile = sTabFile + "  <AUTHOR>" + DDD.DecosGlobal.XmlEncode(sAuthor) + "</AUTHOR>" + Environment.NewLine;
-                sTabFile = sTabFile + "  <SUBJECT>" + DDD.DecosGlobal.XmlEncode(sSubject) + "</SUBJECT>" + Environment.NewLine;
+                sTabFile = sTabFile + "  <SERVERPATH>" + DDD.DornenoGlobal.XmlEncode(sServerName) + "</SERVERPATH>" + Environment.NewLine;
+                sTabFile = sTabFile + "  <AUTHOR>" + DDD.DornenoGlobal.XmlEncode(sAuthor) + "</AUTHOR>" + Environment.NewLine;
+                sTabFile = sTabFile + "  <SUBJECT>" + DDD.DornenoGlobal.XmlEncode(sSubject) + "</SUBJECT>" + Environment.NewLine;
                 sTabFile = sTabFile + "  <DATE>" + sCdate + "</DATE>" + Environment.NewLine;
-                sTabFile = sTabFile + "  <ITEMLOCATION>" + DDD.DecosGlobal.XmlEncode(sBookSequence) + "</ITEMLOCATION>" + Environment.NewLine;
+                sTabFile = sTabFile + "  <ITEMLOCATION>" + DDD.DornenoGlobal.XmlEncode(sBookSequence) + "</ITEMLOCATION>" + Environment.NewLine;
                 sTabFile = sTabFile + "  <URL>" + sUrL + "</URL>" + Environment.NewLine;
                 sTabFile += "</FILE>";
             }
@@ -2977,18 +2977,18 @@ namespace Decos.TorraDex
                 Dorneno.GaltaNia.IGaltaNia diD = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(m_LbApp.Item.GetItemParent(sBlobItemKey), m_LbApp);
                 diD.Application = m_LbApp;
 
-                DDD.DecosRights rights = new DDD.DecosRights(m_LbApp, diD, m_LbApp.User);
+                DDD.DornenoRights rights = new DDD.DornenoRights(m_LbApp, diD, m_LbApp.User);
                 if (diD.AreHandledItemsReadOnly())
                 {
-                    String sProcessed = DDD.DecosGlobal.ConvertNullAndTrim(diD.ItemDataRow["PROCESSED"]);
-                    if (DDD.DecosGlobal.ConvertNullAndTrim(diD.ItemDataRow["ITEMTYPE_KEY"]).Equals("DOCUMENT"))
+                    String sProcessed = DDD.DornenoGlobal.ConvertNullAndTrim(diD.ItemDataRow["PROCESSED"]);
+                    if (DDD.DornenoGlobal.ConvertNullAndTrim(diD.ItemDataRow["ITEMTYPE_KEY"]).Equals("DOCUMENT"))
                     {
                         if (sProcessed.Equals("1") || sProcessed.Equals("Y") || sProcessed.Equals("J"))
                             return rights.MayView;
                     }
                 }
                 if (m_LbApp.User.IsViewclient() && m_LbApp.Config.ViewClientsEditOwnFiles &&
-                        !DDD.DecosGlobal.ConvertNullAndTrim(diD.ItemDataRow["ITEM_CREATED_BY"]).ToUpper().Equals(m_LbApp.User.UserName.ToUpper()))
+                        !DDD.DornenoGlobal.ConvertNullAndTrim(diD.ItemDataRow["ITEM_CREATED_BY"]).ToUpper().Equals(m_LbApp.User.UserName.ToUpper()))
                     return true;
 
                 return !rights.MayEdit && rights.MayView;
@@ -3006,7 +3006,7 @@ namespace Decos.TorraDex
             {
                 if (sUser == null || sUser.Length == 0)
                     return false;
-                DDD.DecosUser dcUser = new DDD.DecosUser(m_LbApp, sUser);
+                DDD.DornenoUser dcUser = new DDD.DornenoUser(m_LbApp, sUser);
                 return dcUser.IsDecosDirectUser() && !dcUser.PasswordExpired;
             }
             catch (Exception ex) 
@@ -3021,7 +3021,7 @@ namespace Decos.TorraDex
             Dorneno.GaltaNia.IGaltaNia diD = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(m_LbApp.Item.GetItemParent(sBlobItemKey), m_LbApp);
             diD.Application = m_LbApp;
 
-            Boolean bMayView = new DDD.DecosRights(m_LbApp, diD, m_LbApp.User).MayView;
+            Boolean bMayView = new DDD.DornenoRights(m_LbApp, diD, m_LbApp.User).MayView;
             if (bMayView)
             {
                 //Check the deleted status of the ITEM 
@@ -3058,7 +3058,7 @@ namespace Decos.TorraDex
                 }
                 String sOut = string.Empty;
                 sOut = DatasetToXML(dsTemplates);
-                String sItemKey = DDD.DecosGlobal.ConvertNullAndTrim(Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sBookKey, m_LbApp).ItemDataRow["URL"]);
+                String sItemKey = DDD.DornenoGlobal.ConvertNullAndTrim(Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sBookKey, m_LbApp).ItemDataRow["URL"]);
                 if (sItemKey.Trim().Length > 0)
                 {
                     sOut = sOut.Replace("<ITEM_KEY>" + sItemKey + "</ITEM_KEY>", "<ITEM_KEY default='yes'>" + sItemKey + "</ITEM_KEY>");
@@ -3082,15 +3082,15 @@ namespace Decos.TorraDex
                 Dorneno.GaltaNia.GaltaNiaContainer diC = (Dorneno.GaltaNia.GaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetItemFromType(Dorneno.GaltaNia.GaltaNia.CONTAINER);
                 diC.ItemKey = sBookKey;
                 diC.Application = m_LbApp;
-                String sItemKey = DDD.DecosGlobal.ConvertNullAndTrim(diC.ItemDataRow["URL"]);
+                String sItemKey = DDD.DornenoGlobal.ConvertNullAndTrim(diC.ItemDataRow["URL"]);
                 if (sItemKey.Trim().Length > 0)
                 {
                     Dorneno.GaltaNia.GaltaNiaTemplate diT = new Dorneno.GaltaNia.GaltaNiaTemplate(sItemKey);
                     diT.Application = m_LbApp;
                     sb.Append("<ITEM><ITEM>");
                     sb.Append("<ITEM_KEY>" + sItemKey + "</ITEM_KEY>");
-                    sb.Append("<TEMPLATELOCATION>" + DDD.DecosGlobal.AssemblePath(DDD.DecosGlobal.ConvertNullAndTrim(diT.ItemDataRow["SUBJECT1"]), DDD.DecosGlobal.ConvertNullAndTrim(diT.ItemDataRow["SUBJECT2"])) + "</TEMPLATELOCATION>");
-                    sb.Append("<TEXT1>" + DDD.DecosGlobal.ConvertNullAndTrim(diT.ItemDataRow["TEXT1"]) + "</TEXT1>");
+                    sb.Append("<TEMPLATELOCATION>" + DDD.DornenoGlobal.AssemblePath(DDD.DornenoGlobal.ConvertNullAndTrim(diT.ItemDataRow["SUBJECT1"]), DDD.DornenoGlobal.ConvertNullAndTrim(diT.ItemDataRow["SUBJECT2"])) + "</TEMPLATELOCATION>");
+                    sb.Append("<TEXT1>" + DDD.DornenoGlobal.ConvertNullAndTrim(diT.ItemDataRow["TEXT1"]) + "</TEXT1>");
                     sb.Append("</ITEM></ITEM>");
                 }
                 return sb.ToString();
@@ -3113,7 +3113,7 @@ namespace Decos.TorraDex
                     //Check if this is a content control template: because the three cc templates are normal templates we cannot know it beforehand!
                     if (diTpl.IsContentControlTemplate)
                         diTpl.DisplayContext["BlobKeyForContentControl"] = sBlobItemKey;
-                    DDD.DecosMerge oMerge = new DDD.DecosMerge(diTpl);
+                    DDD.DornenoMerge oMerge = new DDD.DornenoMerge(diTpl);
                     if (sMergeFile != "")
                         oMerge.MergeDataFile = sMergeFile;
                     Dorneno.GaltaNia.IGaltaNia diD = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sDocumentItemKey, m_LbApp);
@@ -3128,7 +3128,7 @@ namespace Decos.TorraDex
                         String sTempFile = clsFileSystemObject.GetTempFileName();
                         oMerge.Merge(sTempFile);
                         diBlob.Update(sTempFile, m_LbApp.Config.UseVersionManagement);
-                        DDD.DecosFSO.DeleteFile(sTempFile);
+                        DDD.DornenoFSO.DeleteFile(sTempFile);
                     }
                 }
                 else
@@ -3148,7 +3148,7 @@ namespace Decos.TorraDex
         public String GetDotMergeFile(String sDocItemKey, String sTemplate, ref long lFileSize, String sDownloadPath)
         {
             clsBlob oBlob = new clsBlob(sDocItemKey, this);
-            if (!string.IsNullOrEmpty(sTemplate) && !System.IO.DecosFso.FileExists(sTemplate))
+            if (!string.IsNullOrEmpty(sTemplate) && !System.IO.DornenoFso.FileExists(sTemplate))
             {
                 sTemplate = Path.Combine(m_LbApp.Config.DotRoot, Path.GetFileName(sTemplate));
             }
@@ -3156,11 +3156,11 @@ namespace Decos.TorraDex
             oBlob.User = m_LbApp.User.UserName;
             if (!m_LbApp.Config.DDCDisableNonceSecurity)
             {
-                Dorneno.DecosApp.DecosNonce.SetNonceUserVar(m_LbApp, oBlob.Key, Dorneno.DecosApp.DecosNonce.MAX_ONE_DAY); //One day
+                Dorneno.DornenoApp.DornenoNonce.SetNonceUserVar(m_LbApp, oBlob.Key, Dorneno.DornenoApp.DornenoNonce.MAX_ONE_DAY); //One day
             }
             try
             {
-                String sTempFile = oBlob.Download(sDownloadPath, System.IO.DecosFso.FileExists(sTemplate));
+                String sTempFile = oBlob.Download(sDownloadPath, System.IO.DornenoFso.FileExists(sTemplate));
                 lFileSize = oBlob.DownloadFileSize;
                 return sTempFile;
             }
@@ -3289,7 +3289,7 @@ namespace Decos.TorraDex
                 }
                 else
                    objConfig = m_LbApp.Config;
-                return DDD.DecosGlobal.ConvertNullAndTrim(objConfig.GetType().InvokeMember(sSetting, System.Reflection.BindingFlags.GetProperty, null, objConfig, null));
+                return DDD.DornenoGlobal.ConvertNullAndTrim(objConfig.GetType().InvokeMember(sSetting, System.Reflection.BindingFlags.GetProperty, null, objConfig, null));
             }
             catch (Exception ex)
             {
@@ -3317,7 +3317,7 @@ namespace Decos.TorraDex
             {
                 Dorneno.GaltaNia.IGaltaNia di = new Dorneno.GaltaNia.GaltaNiaDocument(sItemKey);
                 di.Application = m_LbApp;
-                String sBarcode = DDD.DecosGlobal.ConvertNullAndTrim(di.ItemDataRow["BARCODE"]);
+                String sBarcode = DDD.DornenoGlobal.ConvertNullAndTrim(di.ItemDataRow["BARCODE"]);
                 if (sBarcode.Length == 0)
                 {
                     sBarcode = di.GenerateBarcode();
@@ -3392,7 +3392,7 @@ namespace Decos.TorraDex
                     sReturn = m_LbApp.Item.QueryField(sIDField, sDocKey);
                 else
                 {
-                    Dorneno.EvdaBex.DecosMacro dmMacro = new Dorneno.EvdaBex.DecosMacro(m_LbApp);
+                    Dorneno.EvdaBex.DornenoMacro dmMacro = new Dorneno.EvdaBex.DornenoMacro(m_LbApp);
                     Dorneno.GaltaNia.IGaltaNia diD = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sDocKey, m_LbApp, Dorneno.GaltaNia.GaltaNia.DOCUMENT);
                     double d = 0;
                     sReturn = dmMacro.EvalItemMathMacro(sIDField, diD, ref d);
@@ -3410,7 +3410,7 @@ namespace Decos.TorraDex
         {
             try
             {
-                XmlDocument xDoc = DDD.DecosGlobal.CreateXmlDocument(sXml, true, true);
+                XmlDocument xDoc = DDD.DornenoGlobal.CreateXmlDocument(sXml, true, true);
 
                 if (xDoc != null)
                 {
@@ -3496,7 +3496,7 @@ namespace Decos.TorraDex
                         {
 
                             Object oValue = alValuesToSave[iItemRow];
-                            if (Dorneno.DecosApp.App.ItemFieldType(alFieldsToSave[iItemRow].ToString()) == Dorneno.DecosApp.App.FieldType.Date && (alValuesToSave[iItemRow].GetType() == typeof(System.String)))
+                            if (Dorneno.DornenoApp.App.ItemFieldType(alFieldsToSave[iItemRow].ToString()) == Dorneno.DornenoApp.App.FieldType.Date && (alValuesToSave[iItemRow].GetType() == typeof(System.String)))
                             {
                                 //only convert to date if valid!
                                 DateTime dtDate = SqlDecode(oValue.ToString());
@@ -3507,11 +3507,11 @@ namespace Decos.TorraDex
                             }
                             if (String.Compare(alFieldsToSave[iItemRow].ToString(), "ITEM_APPLIES_TO", true) == 0)
                                 oValue = m_LbApp.User.NormalizeItemAppliesToValue(oValue.ToString());
-                            diD_DataRow[alFieldsToSave[iItemRow].ToString()] = DDD.DecosGlobal.Parse(alFieldsToSave[iItemRow].ToString(), oValue);
+                            diD_DataRow[alFieldsToSave[iItemRow].ToString()] = DDD.DornenoGlobal.Parse(alFieldsToSave[iItemRow].ToString(), oValue);
                         }
                         else if (alFieldsToSave[iItemRow].ToString().ToUpper().CompareTo("MEMO") == 0)
                         {
-                            diD.Memo = DDD.DecosGlobal.ConvertNullAndTrim(alValuesToSave[iItemRow]);
+                            diD.Memo = DDD.DornenoGlobal.ConvertNullAndTrim(alValuesToSave[iItemRow]);
                         }
                     }
                 }
@@ -3530,7 +3530,7 @@ namespace Decos.TorraDex
 
         public void AuditRecord(String sItemKey, String sMemo)
         {
-            m_LbApp.AuditRecord("", sItemKey, Dorneno.DecosApp.App.AuditType.ValueChange, "", Dorneno.DecosApp.Db.Index.ItemParentKey, sMemo, true, null);
+            m_LbApp.AuditRecord("", sItemKey, Dorneno.DornenoApp.App.AuditType.ValueChange, "", Dorneno.DornenoApp.Db.Index.ItemParentKey, sMemo, true, null);
         }
 
         public String GetItemParent(String sItemKey)
@@ -3614,7 +3614,7 @@ namespace Decos.TorraDex
             String sXml = String.Empty;
             try
             {
-                m_LbApp.Item.TransformationFile = DDD.DecosGlobal.AssemblePath(m_LbApp.Config.DotRoot, "OfficeLink.XSL");
+                m_LbApp.Item.TransformationFile = DDD.DornenoGlobal.AssemblePath(m_LbApp.Config.DotRoot, "OfficeLink.XSL");
                 sItemType = m_LbApp.Item.GetItemType(sItemKey);
                 sXml = m_LbApp.Item.ExportItemXml(sItemKey, sItemType, bIncludeChildren);
                 m_LbApp.Item.TransformationFile = "";
@@ -3630,8 +3630,8 @@ namespace Decos.TorraDex
         {
             try
             {
-                Dorneno.DecosApp.AppWordList.Application = m_LbApp;
-                return Dorneno.DecosApp.AppWordList.WordListKeyFromBookKey(sBookKey);
+                Dorneno.DornenoApp.AppWordList.Application = m_LbApp;
+                return Dorneno.DornenoApp.AppWordList.WordListKeyFromBookKey(sBookKey);
             }
             catch (Exception ex)
             {
@@ -3648,9 +3648,9 @@ namespace Decos.TorraDex
                 if (sNewExtension[0] != '.') //Ensure that the extension starts with a .
                     sNewExtension = "." + sNewExtension;
                 Dorneno.GaltaNia.IGaltaNiaBlob diD = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_LbApp, Dorneno.GaltaNia.GaltaNia.BLOB) as Dorneno.GaltaNia.IGaltaNiaBlob;
-                if (String.Compare(DDD.DecosGlobal.ConvertNullAndTrim(diD.ItemDataRow["ITEMTYPE_KEY"]), Dorneno.GaltaNia.GaltaNia.BLOB) == 0)
+                if (String.Compare(DDD.DornenoGlobal.ConvertNullAndTrim(diD.ItemDataRow["ITEMTYPE_KEY"]), Dorneno.GaltaNia.GaltaNia.BLOB) == 0)
                 {
-                    String sSubject2 = DDD.DecosGlobal.ConvertNullAndTrim(diD.ItemDataRow["SUBJECT2"]);
+                    String sSubject2 = DDD.DornenoGlobal.ConvertNullAndTrim(diD.ItemDataRow["SUBJECT2"]);
                     if (diD.GetFileSize() == -1)
                     {
                         String sExt = Path.GetExtension(sSubject2);
@@ -3685,8 +3685,8 @@ namespace Decos.TorraDex
             {
                 if (m_LbApp != null && m_LbApp.Config.UseClientTimeOffset == false)
                     return 0;
-                DateTime clientTime = DDD.DecosGlobal.TimestampToDate(sClientTimeStamp);
-                iOffSet = DDD.DecosGlobal.GetTimeZoneOffSet(clientTime);
+                DateTime clientTime = DDD.DornenoGlobal.TimestampToDate(sClientTimeStamp);
+                iOffSet = DDD.DornenoGlobal.GetTimeZoneOffSet(clientTime);
                 m_LbApp.Config.SetClientTimeOffset(m_LbApp.Config.ClientIP, iOffSet);
                 iOffSet = m_LbApp.Config.ClientTimeOffset;
             }
@@ -3705,7 +3705,7 @@ namespace Decos.TorraDex
             DataSet dtBlobItems = null;
             try
             {
-                sItemKey = DDD.DecosGlobal.ConvertNullAndTrim(sItemKey);
+                sItemKey = DDD.DornenoGlobal.ConvertNullAndTrim(sItemKey);
                 if (sItemKey.Length > 0)
                 {
                     ArrayList alRelDocs = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, m_LbApp).GetRelatedDocumentItems();
@@ -3724,7 +3724,7 @@ namespace Decos.TorraDex
                             drRelItem["ITEM_KEY"] = reldoc.ItemKey;
                             drRelItem["BOOKNAME"] = reldoc.BookName;
                             drRelItem["SEQUENCE"] = reldoc.Sequence;
-                            drRelItem["SUBJECT1"] = DDD.DecosGlobal.ConvertNullAndTrim(reldoc.DocumentItem.ItemDataRow["SUBJECT1"]);
+                            drRelItem["SUBJECT1"] = DDD.DornenoGlobal.ConvertNullAndTrim(reldoc.DocumentItem.ItemDataRow["SUBJECT1"]);
                             dtRelItems.Tables[0].Rows.Add(drRelItem);
                             sFileTable = GetBlobItems(reldoc.ItemKey, sProcessName);
                             if (sFileTable.Length > 0)
@@ -3766,7 +3766,7 @@ namespace Decos.TorraDex
                 Dorneno.GaltaNia.IGaltaNiaContainer di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sRootBookKey, m_LbApp) as Dorneno.GaltaNia.IGaltaNiaContainer;
                 if (di != null && m_LbApp.FileMainItemTypes.IndexOf(di.ItemType2) != -1 && !di.IsExclusiveDocumentBook)
                     sNeededRight = "A";
-                m_LbApp.Item.GetBooksAsXML(sRootBookKey, m_LbApp.User.UserName, sNeededRight, ref sbBooks, Dorneno.DecosApp.Item.BooksXmlStyle.FloatingValues, true, string.Empty, false, sSubBookKey);
+                m_LbApp.Item.GetBooksAsXML(sRootBookKey, m_LbApp.User.UserName, sNeededRight, ref sbBooks, Dorneno.DornenoApp.Item.BooksXmlStyle.FloatingValues, true, string.Empty, false, sSubBookKey);
                 sBookXml = sbBooks.ToString();
                 if (sBookXml.Length > 0)
                 {
@@ -3787,9 +3787,9 @@ namespace Decos.TorraDex
                         foreach (XmlNode xBook in xBooks.DocumentElement.ChildNodes)
                         {
                             drBook = dsBooks.Tables[0].NewRow();
-                            drBook["DISPLAYMEMBER"] = DDD.DecosGlobal.GetAttributeValueFromNode(xBook, "TEXT1", string.Empty);
-                            drBook["VALUEMEMBER"] = DDD.DecosGlobal.GetAttributeValueFromNode(xBook, "ITEM_KEY", string.Empty);
-                            drBook["CHILDS"] = DDD.DecosGlobal.GetAttributeValueFromNode(xBook, "HASCHILDREN", string.Empty);
+                            drBook["DISPLAYMEMBER"] = DDD.DornenoGlobal.GetAttributeValueFromNode(xBook, "TEXT1", string.Empty);
+                            drBook["VALUEMEMBER"] = DDD.DornenoGlobal.GetAttributeValueFromNode(xBook, "ITEM_KEY", string.Empty);
+                            drBook["CHILDS"] = DDD.DornenoGlobal.GetAttributeValueFromNode(xBook, "HASCHILDREN", string.Empty);
                             dsBooks.Tables[0].Rows.Add(drBook);
                         }
                     }
@@ -3815,7 +3815,7 @@ namespace Decos.TorraDex
                     Dorneno.GaltaNia.IGaltaNia oRootB = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sRootBookKey, m_LbApp);
                     if (oRootB != null && oRootB.Exists)
                     {
-                        String sBookFieldLabel = DDD.DecosGlobal.ConvertNullAndTrim(oRootB.ItemDataRow["TEXT4"]);
+                        String sBookFieldLabel = DDD.DornenoGlobal.ConvertNullAndTrim(oRootB.ItemDataRow["TEXT4"]);
                         if (sBookFieldLabel.Length > 0)
                         {
                             dtHierarchyFieldDesc = new DataTable("SubBookFieldDesc");
@@ -3879,16 +3879,16 @@ namespace Decos.TorraDex
                             }
                            if (lSplitParentKeysStatusAvailable.Count > 0)
                             {
-                                sFilter = DDD.DecosGlobal.GetFilterQueryFromKeyBatch(lSplitParentKeysStatusAvailable, m_LbApp.DataConn.DbType, true, sPrefix + "IT_PARENT_KEY", DDD.DecosGlobal.FilterQueryOperator.And,  string.Empty) + " AND (" + m_LbApp.DataConn.UpperWhenNeeded("A.PROCESSED") + " = 'N' OR A.PROCESSED IS NULL)";
+                                sFilter = DDD.DornenoGlobal.GetFilterQueryFromKeyBatch(lSplitParentKeysStatusAvailable, m_LbApp.DataConn.DbType, true, sPrefix + "IT_PARENT_KEY", DDD.DornenoGlobal.FilterQueryOperator.And,  string.Empty) + " AND (" + m_LbApp.DataConn.UpperWhenNeeded("A.PROCESSED") + " = 'N' OR A.PROCESSED IS NULL)";
                             }
                            if (lSplitParentKeysStatusNotAvailable.Count > 0)
                             {
                                 if (sFilter.Length > 0)
                                 {
-                                    sFilter = "((" + sFilter + ") OR (" +DDD.DecosGlobal.GetFilterQueryFromKeyBatch(lSplitParentKeysStatusNotAvailable, m_LbApp.DataConn.DbType, true, sPrefix + "IT_PARENT_KEY", DDD.DecosGlobal.FilterQueryOperator.And, string.Empty) + "))";
+                                    sFilter = "((" + sFilter + ") OR (" +DDD.DornenoGlobal.GetFilterQueryFromKeyBatch(lSplitParentKeysStatusNotAvailable, m_LbApp.DataConn.DbType, true, sPrefix + "IT_PARENT_KEY", DDD.DornenoGlobal.FilterQueryOperator.And, string.Empty) + "))";
                                 }
                                 else
-                                    sFilter = DDD.DecosGlobal.GetFilterQueryFromKeyBatch(lSplitParentKeysStatusNotAvailable, m_LbApp.DataConn.DbType, true, sPrefix + "IT_PARENT_KEY", DDD.DecosGlobal.FilterQueryOperator.And, string.Empty);
+                                    sFilter = DDD.DornenoGlobal.GetFilterQueryFromKeyBatch(lSplitParentKeysStatusNotAvailable, m_LbApp.DataConn.DbType, true, sPrefix + "IT_PARENT_KEY", DDD.DornenoGlobal.FilterQueryOperator.And, string.Empty);
                                    
                             }
                            sWhereCondition = sFilter + " AND " + sWhereCondition;
@@ -3896,7 +3896,7 @@ namespace Decos.TorraDex
                         }
                         else
                         {
-                            sWhereCondition = DDD.DecosGlobal.GetFilterQueryFromKeyBatch(new List<string>(sParentKey.Split(',')), m_LbApp.DataConn.DbType, false, sPrefix + "IT_PARENT_KEY", DDD.DecosGlobal.FilterQueryOperator.And,  string.Empty) + " AND " + sWhereCondition;
+                            sWhereCondition = DDD.DornenoGlobal.GetFilterQueryFromKeyBatch(new List<string>(sParentKey.Split(',')), m_LbApp.DataConn.DbType, false, sPrefix + "IT_PARENT_KEY", DDD.DornenoGlobal.FilterQueryOperator.And,  string.Empty) + " AND " + sWhereCondition;
                         }
                     }
                     else
@@ -3938,7 +3938,7 @@ namespace Decos.TorraDex
                         dtItemTypes.Columns.Add("DESCRIPTION", typeof(System.String));
                     foreach (DataRow dr in dtItemTypes.Rows)
                     {
-                        String sItemTypeKey = DDD.DecosGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]);
+                        String sItemTypeKey = DDD.DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]);
                         String sDescription = string.Empty;
                         if (m_LbApp.Item.IsRootContainer(sItemTypeKey))
                         {
@@ -3950,9 +3950,9 @@ namespace Decos.TorraDex
                         }
                         else
                         {
-                            sDescription = m_LbApp.GetDecosString(DDD.DecosGlobal.ConvertNullAndTrim(dr["STRING_KEY"]));
+                            sDescription = m_LbApp.GetDecosString(DDD.DornenoGlobal.ConvertNullAndTrim(dr["STRING_KEY"]));
                         }
-                        dr["DESCRIPTION"] = DDD.DecosGlobal.FirstUpper(sDescription);
+                        dr["DESCRIPTION"] = DDD.DornenoGlobal.FirstUpper(sDescription);
                     }
                     dtItemTypes.AcceptChanges();
                     dsItemTypes = dtItemTypes.DataSet;
@@ -4055,7 +4055,7 @@ namespace Decos.TorraDex
                         //Cache the key of the first related item
                         String sFirstRelatedItemKeyCacheKey = string.Empty;
                         if (dsRelated != null && dsRelated.Tables.Count > 0 && dsRelated.Tables[0].Rows.Count > 0)
-                            sFirstRelatedItemKeyCacheKey = DDD.DecosGlobal.ConvertNullAndTrim(dsRelated.Tables[0].Rows[0]["ITEM_KEY"]);
+                            sFirstRelatedItemKeyCacheKey = DDD.DornenoGlobal.ConvertNullAndTrim(dsRelated.Tables[0].Rows[0]["ITEM_KEY"]);
                         m_LbApp.Cache.InMemoryCache.Add("FirstKey_" + sMainItemKey + sRelatedItemType, sFirstRelatedItemKeyCacheKey);
                     }
 
@@ -4085,17 +4085,17 @@ namespace Decos.TorraDex
                         {
                             DataSet dsDesc = GetRelatedItems(sMainItemKey, sRelatedItemType);
                             if (dsDesc != null && dsDesc.Tables.Count > 0 && dsDesc.Tables[0].Rows.Count > 0)
-                                sFirstKeyCacheKey = DDD.DecosGlobal.ConvertNullAndTrim(dsDesc.Tables[0].Rows[0]["ITEM_KEY"]);
+                                sFirstKeyCacheKey = DDD.DornenoGlobal.ConvertNullAndTrim(dsDesc.Tables[0].Rows[0]["ITEM_KEY"]);
                         }
                         else
-                            sFirstKeyCacheKey = DDD.DecosGlobal.ConvertNullAndTrim(m_LbApp.Cache.InMemoryCache[sKey]);
+                            sFirstKeyCacheKey = DDD.DornenoGlobal.ConvertNullAndTrim(m_LbApp.Cache.InMemoryCache[sKey]);
                         String sProfile = diD.SetLinkedProfile(sRelatedItemType, sFirstKeyCacheKey);
                         if (sProfile.Length == 0 && String.Compare(diD.ItemType, sRelatedItemType) != 0)
-                            sProfile = DDD.DecosProfile.GetDefaultProfileByType(sRelatedItemType);
-                        DDD.DecosProfile oProfile = null;
+                            sProfile = DDD.DornenoProfile.GetDefaultProfileByType(sRelatedItemType);
+                        DDD.DornenoProfile oProfile = null;
                         if (sProfile.Length > 0)
                         {
-                            oProfile = new DDD.DecosProfile(m_LbApp, sProfile, DDD.DecosProfile.ProfileType.List);
+                            oProfile = new DDD.DornenoProfile(m_LbApp, sProfile, DDD.DornenoProfile.ProfileType.List);
                             oProfile.AllowBookFields = true;
                             oProfile.Load();
                         }
@@ -4141,21 +4141,21 @@ namespace Decos.TorraDex
                     String sStringKey = string.Empty;
                     foreach (System.Data.DataRow dr in dtItemTypes.Rows)
                     {
-                        sItemType = DDD.DecosGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]);
+                        sItemType = DDD.DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]);
                         if (sItemType.Length > 0 && m_LbApp.Item.IsCustomItemType(sItemType))
                         {
                             sStringKey = "STR_" + sItemType;
-                            sDescription = DDD.DecosGlobal.ConvertNullAndTrim(m_LbApp.GetDecosString(sStringKey, m_LbApp.User.Language, "PLURAL"));
+                            sDescription = DDD.DornenoGlobal.ConvertNullAndTrim(m_LbApp.GetDecosString(sStringKey, m_LbApp.User.Language, "PLURAL"));
                             if (sDescription.Length > 0)
                             {
                                 sDescription = sDescription.Replace("&", string.Empty);
-                                dr["PLURAL"] = DDD.DecosGlobal.FirstUpper(sDescription);
+                                dr["PLURAL"] = DDD.DornenoGlobal.FirstUpper(sDescription);
                             }
-                            sDescription = DDD.DecosGlobal.ConvertNullAndTrim(m_LbApp.GetDecosString(sStringKey, m_LbApp.User.Language, "SINGULAR"));
+                            sDescription = DDD.DornenoGlobal.ConvertNullAndTrim(m_LbApp.GetDecosString(sStringKey, m_LbApp.User.Language, "SINGULAR"));
                             if (sDescription.Length > 0)
                             {
                                 sDescription = sDescription.Replace("&", string.Empty);
-                                dr["SINGULAR"] = DDD.DecosGlobal.FirstUpper(sDescription);
+                                dr["SINGULAR"] = DDD.DornenoGlobal.FirstUpper(sDescription);
                             }
                         }
                         else
@@ -4187,7 +4187,7 @@ namespace Decos.TorraDex
                         asEvalPart = sPart.Split('=');
                         if (asEvalPart.Length == 1)  //This is an IS NULL or IS NOT NULL condition
                             asEvalPart = System.Text.RegularExpressions.Regex.Split(sPart, "IS");
-                        sField = DDD.DecosGlobal.ConvertNullAndTrim(asEvalPart[0]);
+                        sField = DDD.DornenoGlobal.ConvertNullAndTrim(asEvalPart[0]);
                         iIndex = sField.IndexOf(".");
                         if (iIndex > 0)
                             sField = sField.Substring(iIndex + 1);

@@ -1,6 +1,7 @@
-using Decos.DecosApp;
+using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Decos.MiraTix;
+using Dorneno.TorraDex;
+using Dorneno.MiraTix;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -24,14 +25,14 @@ namespace Decos.TorraDex
         [DllImport("kernel32")]
         private static extern int GetPrivateProfileString(string section, string key, string def, System.Text.StringBuilder retVal, int size, string filePath);
 
-        private static Dorneno.DecosApp.App m_DecosApp = null;
-        public static Dorneno.DecosApp.App DecosApp
+        private static Dorneno.DornenoApp.App m_DecosApp = null;
+        public static Dorneno.DornenoApp.App DecosApp
         {
             get 
             {
                 if (m_DecosApp == null)
                 {
-                    m_DecosApp = CommonShared.DecosApp;
+                    m_DecosApp = CommonShared.DornenoApp;
                 }
                 return m_DecosApp; 
             }
@@ -102,7 +103,7 @@ namespace Decos.TorraDex
                                     {
                                         case "GROUPSENDAFTER":
                                         {
-                                            DecosDate dtLimit = new DecosDate(sParts[1]);
+                                            DornenoDate dtLimit = new DornenoDate(sParts[1]);
                                             if (dtLimit.Value > dtSendDate)
                                             {
                                                 bSent = false;
@@ -112,7 +113,7 @@ namespace Decos.TorraDex
 
                                         case "RESENDAFTER":
                                         {
-                                            DecosDate dtLimit = new DecosDate(sParts[1]);
+                                            DornenoDate dtLimit = new DornenoDate(sParts[1]);
                                             if (dtLimit.Value > dtSendDate)
                                             {
                                                 bSent = false;
@@ -248,7 +249,7 @@ namespace Decos.TorraDex
 		/// Section. If the Inikey is not found then it return a ""</returns>
 		public static string ReadIniFile( string sIniFile, string sSection, string sKeyName)
 		{
-			if( DecosApp.Config.ToFullDecosPath( ref sIniFile, true ) )
+			if( DecosApp.Config.ToFullDornenoPath( ref sIniFile, true ) )
 			{
 				System.Text.StringBuilder Val = new System.Text.StringBuilder(255);
 				GetPrivateProfileString( sSection, sKeyName,"", Val, 255,  sIniFile);
@@ -268,7 +269,7 @@ namespace Decos.TorraDex
 		/// <param name="sKeyName">Entry in which the Value needs to be written</param>
 		public static void WriteIniFile( string sIniFile,string sSection, string sKeyName, string sValue)
 		{
-			if ( DecosApp.Config.ToFullDecosPath( ref sIniFile, false ) )
+			if ( DecosApp.Config.ToFullDornenoPath( ref sIniFile, false ) )
 			{
 				WritePrivateProfileString( sSection,sKeyName,sValue,sIniFile);
 			}
@@ -325,7 +326,7 @@ namespace Decos.TorraDex
         {
             try
             {
-                return new DecosDate(File.GetLastWriteTime(sFile)).yyyymmddhhmmss();
+                return new DornenoDate(File.GetLastWriteTime(sFile)).yyyymmddhhmmss();
             }
             catch
             {
@@ -338,7 +339,7 @@ namespace Decos.TorraDex
         {
             try
             {
-                DecosDate dtLastModified = new DecosDate(sTimeStamp);
+                DornenoDate dtLastModified = new DornenoDate(sTimeStamp);
                 File.SetLastWriteTime(sFile, dtLastModified.Value);
             }
             catch
@@ -436,7 +437,7 @@ namespace Decos.TorraDex
                         {
                             DateTime start = DateTime.Now;
                             var result = PdfaWriter.CheckImageCorruption(sTempFile);
-                            Dorneno.DecosApp.App.GCCollect(0, true, false, true);
+                            Dorneno.DornenoApp.App.GCCollect(0, true, false, true);
                             double millis = DateTime.Now.Subtract(start).TotalMilliseconds;
                             Trace.WriteLine("Image corruption check result " + result + ", duration " + Math.Round(millis) + " ms.");
                         }
@@ -467,7 +468,7 @@ namespace Decos.TorraDex
                 {
                     lock (m_oLockObject)
                     {
-                        m_iCheckScanPageCorruption = CommonShared.DecosApp.Config.CheckScanPageCorruption ? 1 : 0;
+                        m_iCheckScanPageCorruption = CommonShared.DornenoApp.Config.CheckScanPageCorruption ? 1 : 0;
                     }
                 }
                 return(m_iCheckScanPageCorruption == 1);
@@ -495,7 +496,7 @@ namespace Decos.TorraDex
             {
                 if (m_sTempDirectory == null)
                 {
-                    m_sTempDirectory = CommonShared.DecosApp.Config.TempPath;
+                    m_sTempDirectory = CommonShared.DornenoApp.Config.TempPath;
                 }
                 result = m_sTempDirectory;
             }
@@ -508,12 +509,12 @@ namespace Decos.TorraDex
 
         public static bool IsAllowedTempFilePath(string sFilePath, string[] asExpectedExtensions = null, string sTempDirectory = null)
         {
-            return CommonShared.DecosApp.Config.IsAllowedTempFilePath(sFilePath, asExpectedExtensions, sTempDirectory);
+            return CommonShared.DornenoApp.Config.IsAllowedTempFilePath(sFilePath, asExpectedExtensions, sTempDirectory);
         }
 
         public static string GetTempFileName()
         {
-            return System.IO.DecosTempFile.GetTempFileName(GetTempPath());
+            return System.IO.EvtaDorFile.GetTempFileName(GetTempPath());
         }
 
         public static string[] SplittTiff(string sTiffFile, string sDestination, int iPage)
@@ -617,14 +618,14 @@ namespace Decos.TorraDex
             return string.Empty;
         }
 
-        private static AppProxy m_App = null;
+        private static Dorneno.DornenoApp.App m_App = null;
         public static void ItemEvent(string sEventType, string sAppId, string sUserKey, string sItemType, string sItemKey, string sEventData)
         {
             try
             {
                 if (m_App == null)
                 {
-                    m_App = new AppProxy(AppProxy.GetQuanoBexIniPath());
+                    m_App = new Dorneno.DornenoApp.App(Dorneno.DornenoApp.App.GetQuanoBexIniPath());
                 }
                 m_App.RaiseOnEvent("ItemEvent", new string[] {sEventType, sAppId, sUserKey, sItemType, sItemKey, sEventData });
             }
@@ -681,14 +682,14 @@ namespace Decos.TorraDex
             {
                 if (sFile.Length > 0 && FileExist(sFile))
                 {
-                    DecosPDFFile df = new DecosPDFFile(sFile);
+                    DornenoPDFFile df = new DornenoPDFFile(sFile);
                     int ibpc;
                     int ipgc;
                     int icsp;
                     int ivcl;
                     if (df.GetPdfImageData(out ipgc, out ibpc, out icsp, out ivcl))
                     {
-                        string tmpfile = System.IO.DecosTempFile.GetTempFileName(clsFileSystemObject.GetTempPath(), ".png");
+                        string tmpfile = System.IO.EvtaDorFile.GetTempFileName(clsFileSystemObject.GetTempPath(), ".png");
                         result = df.PDFPageToImageConvertor(tmpfile, iPage, ibpc, icsp, ivcl);
                     }
                 }

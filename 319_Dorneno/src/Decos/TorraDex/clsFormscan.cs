@@ -8,11 +8,11 @@ namespace Decos.TorraDex
     public class clsFormscan
     {
         private static int m_iAvailableTemplates = -1;
-        private static AppProxy m_App;
+        private static Dorneno.DornenoApp.App m_App;
 
         static clsFormscan()
         {
-            m_App = new AppProxy(AppProxy.GetQuanoBexIniPath());
+            m_App = new Dorneno.DornenoApp.App(Dorneno.DornenoApp.App.GetQuanoBexIniPath());
         }
 
 

@@ -3721,7 +3721,7 @@ namespace Dorneno.TorraDex
 							{
 								string btnID = "btnHandle_" + sListRowItemKey;
 								sHandleWarningMsg = app.LoadString("CHECKLISTVALIDATION_WARNING");
-								sCommand = sCommand + " return ShowChecklistWarningMessage(" + DornenoGlobal.JSEscapeQuoted(sHandleWarningMsg) + ",'" + btnID + "');";
+								sCommand = sCommand + " return ShowChecklistWarningMessage(" + DornenoGlobal.JSEncodeQuoted(sHandleWarningMsg) + ",'" + btnID + "');";
 							}
 							if (sCommand.IndexOf("return ") < 0)
 							{
@@ -3748,7 +3748,7 @@ namespace Dorneno.TorraDex
 								}
 
 								string sURL = "Answer.aspx?WFLI=" + sListRowItemKey + "&ShowPopup=1";
-								AddPopupActionCommand(sdSortedMenuItem, clientIdPrefix, "btnAnswer_" + sListRowItemKey, app.LoadString("PENDINGITEM_SETTINGMENU_ADDDOCUMENT"), "showPendingItemPopup('" + sURL + "','" + sPopupActionsBehaviorID + "'," + DornenoGlobal.JSEscapeQuoted(sHandleWarningMsg) + ");return false;");
+								AddPopupActionCommand(sdSortedMenuItem, clientIdPrefix, "btnAnswer_" + sListRowItemKey, app.LoadString("PENDINGITEM_SETTINGMENU_ADDDOCUMENT"), "showPendingItemPopup('" + sURL + "','" + sPopupActionsBehaviorID + "'," + DornenoGlobal.JSEncodeQuoted(sHandleWarningMsg) + ");return false;");
 
 							}
 						}
@@ -4159,7 +4159,7 @@ namespace Dorneno.TorraDex
 					}
 					if (sFormNameKey != null)
 					{
-						sCheckListNotAcceptedAlertMessage = DornenoGlobal.JSEscapeQuoted(DornenoApp.LoadString(sFormNameKey));
+						sCheckListNotAcceptedAlertMessage = DornenoGlobal.JSEncodeQuoted(DornenoApp.LoadString(sFormNameKey));
 					}
 					sOnClick = "javascript:" + ((string.IsNullOrEmpty(sScript)) ? string.Empty : sScript);
 					sOnClick = sOnClick + " ValidateAndShowAnswer('Answer.aspx?WFLI=" + diItem.ItemKey +
