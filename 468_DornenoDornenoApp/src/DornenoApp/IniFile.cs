@@ -6,8 +6,13 @@ using System.IO;
 
 namespace Dorneno.EvdaBex
 {
-	public class IniFile
+	public class IniFile : IDisposable
 	{
+		/// <summary>Nothing is held open: each read and write goes to the file at once (callers use the file in a using block).</summary>
+		public void Dispose()
+		{
+		}
+
 		public IniFile(string sPath, string sSection)
 		{
 			Path = sPath;

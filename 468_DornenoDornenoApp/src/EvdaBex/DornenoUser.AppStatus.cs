@@ -26,6 +26,12 @@ namespace Dorneno.DornenoApp.User
 
 namespace Dorneno.EvdaBex
 {
+	/// <summary>Where a status holds (its STATUS_KIND): for the user (Local, 0) or for all users (Global).</summary>
+	public static class SessionData
+	{
+		public enum Locality { Local = 0, Global = 1 }
+	}
+
 	public partial class DornenoUser
 	{
 		public string GetAppStatus(string sKey, int iKind, string sName)

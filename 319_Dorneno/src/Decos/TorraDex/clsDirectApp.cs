@@ -746,7 +746,7 @@ namespace Decos.TorraDex
                 String sAuthor = diD.ItemDataRow["ITEM_CREATED_BY"].ToString();
                 String sAuthorKey = "";
                 Dorneno.EvdaBex.DornenoUser.FindUserByName(m_LbApp, sAuthor, out sAuthorKey);
-                Dorneno.GaltaNia.GaltaNiaUser diAuthor = new Dorneno.GaltaNia.GaltaNiaUser(sAuthorKey);
+                Dorneno.GaltaNias.OGaltaNiaUser diAuthor = new Dorneno.GaltaNias.OGaltaNiaUser(sAuthorKey);
                 diAuthor.Application = m_LbApp;
                 return diAuthor.FullName();
             }
@@ -783,7 +783,7 @@ namespace Decos.TorraDex
                     sSql = " A.IT_PARENT_KEY IN (";
                     int iNumBooks = 0;
 
-                    Dorneno.GaltaNia.GaltaNiaContainer diBook = new Dorneno.GaltaNia.GaltaNiaContainer();
+                    Dorneno.GaltaNias.OGaltaNiaContainer diBook = new Dorneno.GaltaNias.OGaltaNiaContainer();
                     diBook.Application = m_LbApp;
                     for (int iBooks = 0; iBooks < sBookKeys.Length; iBooks++)
                     {
@@ -862,10 +862,10 @@ namespace Decos.TorraDex
                 String sDocumentSequence = diD.ItemDataRow["IT_SEQUENCE"].ToString();
                 String sDocumentParentKey = diD.ItemDataRow["IT_PARENT_KEY"].ToString();
                 CorrectPersonalDocumentBookKey(ref sDocumentParentKey);
-                Dorneno.GaltaNia.GaltaNiaDocument diT = new Dorneno.GaltaNia.GaltaNiaDocument(sDocumentParentKey);
+                Dorneno.GaltaNias.OGaltaNiaDocument diT = new Dorneno.GaltaNias.OGaltaNiaDocument(sDocumentParentKey);
                 diT.Application = m_LbApp;
                 String sBookSequence = diT.ItemDataRow["IT_SEQUENCE"].ToString();
-                Dorneno.GaltaNia.GaltaNiaContainer diB = new Dorneno.GaltaNia.GaltaNiaContainer(diT.ItemDataRow["IT_PARENT_KEY"].ToString());
+                Dorneno.GaltaNias.OGaltaNiaContainer diB = new Dorneno.GaltaNias.OGaltaNiaContainer(diT.ItemDataRow["IT_PARENT_KEY"].ToString());
                 diB.Application = m_LbApp;
                 String sBookName = diB.ItemDataRow["TEXT1"].ToString().TrimEnd();
 
@@ -1204,7 +1204,7 @@ namespace Decos.TorraDex
                     {
                         if (sBookKey.Length > 0)
                         {
-                            diBook = new Dorneno.GaltaNia.GaltaNiaContainer(sBookKey, m_LbApp);
+                            diBook = new Dorneno.GaltaNias.OGaltaNiaContainer(sBookKey, m_LbApp);
                             sProfile = diBook.ItemProfileKey;
                             if (sProfile.IndexOf("|") > 0)
                                 sProfile = sProfile.Substring(sProfile.LastIndexOf("|") + 1);
@@ -1237,7 +1237,7 @@ namespace Decos.TorraDex
             CorrectPersonalDocumentBookKey(ref sDocumentBookKey);
             try
             {
-                Dorneno.GaltaNia.GaltaNiaContainer diB = new Dorneno.GaltaNia.GaltaNiaContainer(sDocumentBookKey, m_LbApp);
+                Dorneno.GaltaNias.OGaltaNiaContainer diB = new Dorneno.GaltaNias.OGaltaNiaContainer(sDocumentBookKey, m_LbApp);
                 String sProfile = diB.ItemProfileKey;
                 if (sProfile.Length == 0)
                     sProfile = DDD.DornenoProfile.GetDefaultProfileByType(m_LbApp.Item.GetItemType2(sDocumentBookKey).ToUpper());
@@ -1533,10 +1533,10 @@ namespace Decos.TorraDex
                     }
                     DataSet dsTable = null;
                     if (string.Compare(sChildType, Dorneno.GaltaNia.GaltaNia.FOLDERTAB, true) == 0)
-                        dsTable = (new Dorneno.GaltaNia.GaltaNiaFolderTab(sTableKey, m_LbApp)).GetFolderTabs(sTableKey);
+                        dsTable = (new Dorneno.GaltaNias.OGaltaNiaFolderTab(sTableKey, m_LbApp)).GetFolderTabs(sTableKey);
                     else
                     {
-                        Dorneno.GaltaNia.GaltaNiaTable diT = new Dorneno.GaltaNia.GaltaNiaTable(sTableKey);
+                        Dorneno.GaltaNias.OGaltaNiaTable diT = new Dorneno.GaltaNias.OGaltaNiaTable(sTableKey);
 
                         diT.Application = m_LbApp;
                         if (sBookKey == null)
@@ -2395,7 +2395,7 @@ namespace Decos.TorraDex
         public DataSet GetBlobItemsDataSet(String sItemKey, String sProcessName)
         {
             DataSet dsBlobItems = null;
-            Dorneno.GaltaNia.GaltaNiaDocument diD = new Dorneno.GaltaNia.GaltaNiaDocument(sItemKey);
+            Dorneno.GaltaNias.OGaltaNiaDocument diD = new Dorneno.GaltaNias.OGaltaNiaDocument(sItemKey);
             try
             {
                 diD.ItemKey = sItemKey;
@@ -2472,7 +2472,7 @@ namespace Decos.TorraDex
         public DataSet GetDropDownBook(String sItemType, String sBookKey)
         {
             CorrectPersonalDocumentBookKey(ref sBookKey);
-            Dorneno.GaltaNia.GaltaNiaContainer diD = new Dorneno.GaltaNia.GaltaNiaContainer(sBookKey);
+            Dorneno.GaltaNias.OGaltaNiaContainer diD = new Dorneno.GaltaNias.OGaltaNiaContainer(sBookKey);
             diD.Application = m_LbApp;
             try
             {
@@ -2924,7 +2924,7 @@ namespace Decos.TorraDex
                 CorrectPersonalDocumentBookKey(ref sDBParentKey);
                 if (sDBParentKey == "")
                     return sTabFile;
-                Dorneno.GaltaNia.GaltaNiaDocument diD = new Dorneno.GaltaNia.GaltaNiaDocument(sDBParentKey);
+                Dorneno.GaltaNias.OGaltaNiaDocument diD = new Dorneno.GaltaNias.OGaltaNiaDocument(sDBParentKey);
                 diD.Application = m_LbApp;
                 String sAuthor = GetAuthor(sItemKey);
                 String sSubject = diB.ItemDataRow["TEXT1"].ToString().TrimEnd();
@@ -3042,7 +3042,7 @@ namespace Decos.TorraDex
             CorrectPersonalDocumentBookKey(ref sBookKey);
             DataSet dsTemplates = null;
             String sTplDir;
-            Dorneno.GaltaNia.GaltaNiaTemplate diTpl = new Dorneno.GaltaNia.GaltaNiaTemplate();
+            Dorneno.GaltaNias.OGaltaNiaTemplate diTpl = new Dorneno.GaltaNias.OGaltaNiaTemplate();
             diTpl.Application = m_LbApp;
             try
             {
@@ -3079,13 +3079,13 @@ namespace Decos.TorraDex
             StringBuilder sb = new StringBuilder();
             try
             {
-                Dorneno.GaltaNia.GaltaNiaContainer diC = (Dorneno.GaltaNia.GaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetItemFromType(Dorneno.GaltaNia.GaltaNia.CONTAINER);
+                Dorneno.GaltaNias.OGaltaNiaContainer diC = (Dorneno.GaltaNias.OGaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetItemFromType(Dorneno.GaltaNia.GaltaNia.CONTAINER);
                 diC.ItemKey = sBookKey;
                 diC.Application = m_LbApp;
                 String sItemKey = DDD.DornenoGlobal.ConvertNullAndTrim(diC.ItemDataRow["URL"]);
                 if (sItemKey.Trim().Length > 0)
                 {
-                    Dorneno.GaltaNia.GaltaNiaTemplate diT = new Dorneno.GaltaNia.GaltaNiaTemplate(sItemKey);
+                    Dorneno.GaltaNias.OGaltaNiaTemplate diT = new Dorneno.GaltaNias.OGaltaNiaTemplate(sItemKey);
                     diT.Application = m_LbApp;
                     sb.Append("<ITEM><ITEM>");
                     sb.Append("<ITEM_KEY>" + sItemKey + "</ITEM_KEY>");
@@ -3106,7 +3106,7 @@ namespace Decos.TorraDex
         {
             try
             {
-                Dorneno.GaltaNia.GaltaNiaTemplate diTpl = Dorneno.GaltaNia.GaltaNiaTemplate.GetItemFromTemplate(sTemplate, m_LbApp, "DOCUMENTTEMPLATE");
+                Dorneno.GaltaNias.OGaltaNiaTemplate diTpl = Dorneno.GaltaNias.OGaltaNiaTemplate.GetItemFromTemplate(sTemplate, m_LbApp, "DOCUMENTTEMPLATE");
                 if (diTpl != null)
                 {
                     diTpl.Application = m_LbApp;
@@ -3315,7 +3315,7 @@ namespace Decos.TorraDex
         {
             try
             {
-                Dorneno.GaltaNia.IGaltaNia di = new Dorneno.GaltaNia.GaltaNiaDocument(sItemKey);
+                Dorneno.GaltaNia.IGaltaNia di = new Dorneno.GaltaNias.OGaltaNiaDocument(sItemKey);
                 di.Application = m_LbApp;
                 String sBarcode = DDD.DornenoGlobal.ConvertNullAndTrim(di.ItemDataRow["BARCODE"]);
                 if (sBarcode.Length == 0)
@@ -3569,7 +3569,7 @@ namespace Decos.TorraDex
         {
             try
             {
-                Dorneno.GaltaNia.IGaltaNiaFolderTab diT = new Dorneno.GaltaNia.GaltaNiaFolderTab(sFolderItemKey, m_LbApp);
+                Dorneno.GaltaNia.IGaltaNiaFolderTab diT = new Dorneno.GaltaNias.OGaltaNiaFolderTab(sFolderItemKey, m_LbApp);
                 return diT.GetFolderTabs(sFolderItemKey);
             }
             catch (Exception ex)
@@ -3841,7 +3841,7 @@ namespace Decos.TorraDex
             {
                 if (sParentKey != null)
                 {
-                    Dorneno.GaltaNia.GaltaNiaContainer diLB = new Dorneno.GaltaNia.GaltaNiaContainer(sParentKey, m_LbApp);
+                    Dorneno.GaltaNias.OGaltaNiaContainer diLB = new Dorneno.GaltaNias.OGaltaNiaContainer(sParentKey, m_LbApp);
                     for (int i = 0; i < sFilterFields.Length; i++)
                         diLB.Filter.AddFilter(sFilterFields[i], sFilterValues[i]);
 

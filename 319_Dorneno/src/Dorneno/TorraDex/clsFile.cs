@@ -5,6 +5,7 @@ using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.EldeTra.Interfaces;
 using Dorneno.GaltaNia;
+using Decos.TorraDex;
 
 namespace Dorneno.TorraDex
 {

@@ -1105,7 +1105,7 @@ namespace Dorneno.TorraDex.EditFormControls
                     {
                         if (diDocument != null && CommonShared.CanEdit(diDocument))
                         {
-                            Dorneno.GaltaNia.GaltaNiaTemplate diTemplate = new Dorneno.GaltaNia.GaltaNiaTemplate(sTemplateKey, this.DornenoApp);
+                            Dorneno.GaltaNias.OGaltaNiaTemplate diTemplate = new Dorneno.GaltaNias.OGaltaNiaTemplate(sTemplateKey, this.DornenoApp);
                             if (diTemplate != null && diTemplate.Exists)
                             {
                                 string sContentTemplateBookKey = diTemplate.LinkedBook;

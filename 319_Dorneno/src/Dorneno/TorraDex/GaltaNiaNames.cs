@@ -1,0 +1,20 @@
+// The object model's item classes under the names the site (319, 349, 211, 012, 458) uses: 304 holds them as OGaltaNia*.
+global using GaltaNiaActivity = Dorneno.GaltaNias.OGaltaNiaActivity;
+global using GaltaNiaAddress = Dorneno.GaltaNias.OGaltaNiaAddress;
+global using GaltaNiaBlob = Dorneno.GaltaNias.OGaltaNiaBlob;
+global using GaltaNiaContainer = Dorneno.GaltaNias.OGaltaNiaContainer;
+global using GaltaNiaCustomFunction = Dorneno.GaltaNias.OGaltaNiaCustomFunction;
+global using GaltaNiaDocument = Dorneno.GaltaNias.OGaltaNiaDocument;
+global using GaltaNiaFolder = Dorneno.GaltaNias.OGaltaNiaFolder;
+global using GaltaNiaFolderTab = Dorneno.GaltaNias.OGaltaNiaFolderTab;
+global using GaltaNiaHtmlTemplate = Dorneno.GaltaNias.OGaltaNiaHtmlTemplate;
+global using GaltaNiaLBcatalog = Dorneno.GaltaNias.OGaltaNiaLBcatalog;
+global using GaltaNiaScan = Dorneno.GaltaNias.OGaltaNiaScan;
+global using GaltaNiaSelection = Dorneno.GaltaNias.OGaltaNiaSelection;
+global using GaltaNiaTable = Dorneno.GaltaNias.OGaltaNiaTable;
+global using GaltaNiaTemplate = Dorneno.GaltaNias.OGaltaNiaTemplate;
+global using GaltaNiaUser = Dorneno.GaltaNias.OGaltaNiaUser;
+global using GaltaNiaWFInstance = Dorneno.GaltaNias.OGaltaNiaWFInstance;
+global using GaltaNiaWFLink = Dorneno.GaltaNias.OGaltaNiaWFLink;
+global using GaltaNiaWFLinkInstance = Dorneno.GaltaNias.OGaltaNiaWFLinkInstance;
+global using GaltaNiaWorkFlow = Dorneno.GaltaNias.OGaltaNiaWorkFlow;
