@@ -12,7 +12,8 @@ namespace JoinNow.Entities
         PowerPoint,
         GroupWise,
         Explorer,
-        LibreOffice
+        LibreOffice,
+        Business
     }
 
     public enum JoinNowAppMode

@@ -37,7 +37,26 @@ namespace Dorneno.ADFS
         ConnectUserNotAllowedToLogin,
         Fallbacked,
         LoginFallbackFailedOnException,
-        NoLoginCertificates
+        NoLoginCertificates,
+        // The outcomes the sites (319's CommonShared, the DDC service) tell apart besides.
+        Validated,
+        LoginNotValid,
+        LoginValidPasswordExpired,
+        UserDisabled,
+        AutoLogout,
+        SessionStateChanged,
+        DifferentSessionData,
+        InvalidSingleLogon,
+        NotDornenoDirect,
+        NotDornenoDirectButAllowed,
+        ClaimNotFound,
+        CouldNotDecodeUserClaims,
+        NoUserClaimsNoFallback,
+        IdpProblem,
+        IdpCommunicationFailure,
+        IdpInvalidSignatureCertificate,
+        IdpInvalidSignatureMethod,
+        IdpKMSIUpdateRequired
     }
 
     /// <summary>
@@ -50,6 +69,7 @@ namespace Dorneno.ADFS
         Federation,
         JWT,
         Unknown,
-        Oidc = JWT
+        Oidc = JWT,
+        None = NotAuthenticated
     }
 }

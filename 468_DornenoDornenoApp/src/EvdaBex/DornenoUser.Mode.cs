@@ -13,7 +13,10 @@ namespace Dorneno.EvdaBex
 			umAdmin = 1,
 			umArchive = 2,
 			Destruction = 3,
-			Archive = umArchive
+			Archive = umArchive,
+			NormalMode = Normal,
+			/// <summary>The user works in the personal books only.</summary>
+			PersonalMode = 4
 		}
 
 		public UserMode Mode

@@ -31,7 +31,21 @@ namespace Dorneno.EvdaBex
 			DeleteActivity = 1024,
 			ebrAllowMarkingAsArchived = 8192,
 			Archive = ebrAllowMarkingAsArchived,
-			EditProcessedItem = 131072
+			EditProcessedItem = 131072,
+			CheckIn = CheckInOrCheckOut,
+			DeleteBlob = 2048,
+			DornenoActionButtonRightDeleteFile = DeleteBlob,
+			Edit = 4096,
+			Upload = 16384,
+			Move = 32768,
+			SignFile = 65536,
+			CreateLetter = 262144,
+			AddLetter = 524288,
+			DeleteWorkFlow = 1048576,
+			Workflow = 2097152,
+			Delegate = 4194304,
+			UserConfig = 8388608,
+			UsersAction = 16777216
 		}
 
 		/// <summary>The user item's action-button rights (NUM4); 0 when the user is not known.</summary>

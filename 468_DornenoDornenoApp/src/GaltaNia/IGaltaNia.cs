@@ -71,6 +71,7 @@ namespace Dorneno.GaltaNia
 	{
 		Choice = 1,
 		Checklist = 2,
+		Form = 3,
 		ChecklistDecision = 20,
 		SubWorkflowDecision = 21,
 		ManualDecision = 22,

@@ -2758,12 +2758,12 @@ namespace Dorneno.TorraDex
 					if (joinNowAppMode != JoinNowAppMode.None || joinNowAppType != JoinNowAppType.None)
 					{
 						sUrl += ((sUrl.EndsWith(".aspx") || sUrl.EndsWith(".ashx")) ? "?" : "&");
-						sUrl += JNQueryParam.JoinNowAppMode.ToString() + "=" + joinNowAppMode.ToString() + "&" + JNQueryParam.JoinNowAppType.ToString() + "=" + joinNowAppType.ToString();
+						sUrl += JNQueryParam.JoinNowAppmode.ToString() + "=" + joinNowAppMode.ToString() + "&" + JNQueryParam.JoinNowAppType.ToString() + "=" + joinNowAppType.ToString();
 					   if (!Config.IsJoinNowDesktopClient)
                         {
 	                        var mailItemId = app.User.CurrentMailItemId;
 	                        if (!string.IsNullOrEmpty(mailItemId))
-	                           sUrl += $"&{JNQueryParam.MailItemId}={DornenoGlobal.UrlEncode(mailItemId)}";
+	                           sUrl += $"&{JNQueryParam.MID}={DornenoGlobal.UrlEncode(mailItemId)}";
 						}
 					}
 				}
@@ -2782,7 +2782,7 @@ namespace Dorneno.TorraDex
 				if (HttpContext.Current != null && HttpContext.Current.Request != null)
 				{
 					bool bFound = false;
-					var joinnowmode = Config.ParseJoinNowAppMode(DornenoGlobal.ConvertNullAndTrim(HttpContext.Current.Request.QueryString[JNQueryParam.JoinNowAppMode.ToString()]));
+					var joinnowmode = Config.ParseJoinNowAppMode(DornenoGlobal.ConvertNullAndTrim(HttpContext.Current.Request.QueryString[JNQueryParam.JoinNowAppmode.ToString()]));
 					if (joinnowmode != JoinNowAppMode.None)
 					{
 						app.User.CurrentJoinNowAppMode = joinnowmode;
@@ -2804,7 +2804,7 @@ namespace Dorneno.TorraDex
 					}
 					else // try from cookie
 					{
-						joinnowmode = Config.ParseJoinNowAppMode(DornenoGlobal.GetCookie(JNCookie.JoinNowAppMode.ToString(), false));
+						joinnowmode = Config.ParseJoinNowAppMode(DornenoGlobal.GetCookie(JNCookie.JNAM.ToString(), false));
 						if (joinnowmode != JoinNowAppMode.None)
 						{
 							bFound = true;
@@ -2814,7 +2814,7 @@ namespace Dorneno.TorraDex
 					}
 					if (bFound && !Config.IsJoinNowDesktopClient)
 					{
-						var mailItemId = HttpContext.Current.Request.QueryString[JNQueryParam.MailItemId.ToString()];
+						var mailItemId = HttpContext.Current.Request.QueryString[JNQueryParam.MID.ToString()];
 						if (!string.IsNullOrEmpty(mailItemId))
 						{
 							app.User.CurrentMailItemId = mailItemId;
@@ -3717,7 +3717,7 @@ namespace Dorneno.TorraDex
 							}
 
 							string sHandleWarningMsg = string.Empty;
-							if (diDecisionLinkInstance != null && diDecisionLinkInstance.DecisionType == LinkDecisionType.CheckList && !diDecisionLinkInstance.ChecklistInstance.AllCheckAccepted)
+							if (diDecisionLinkInstance != null && diDecisionLinkInstance.DecisionType == LinkDecisionType.Checklist && !diDecisionLinkInstance.ChecklistInstance.AllCheckAccepted)
 							{
 								string btnID = "btnHandle_" + sListRowItemKey;
 								sHandleWarningMsg = app.LoadString("CHECKLISTVALIDATION_WARNING");
@@ -4146,7 +4146,7 @@ namespace Dorneno.TorraDex
 							case LinkDecisionType.Form:
 								sColumnName = "'TEXT5'";
 								break;
-							case LinkDecisionType.CheckList:
+							case LinkDecisionType.Checklist:
 								if (DornenoApp.Config.DontShowHandleActivityAsCheckedInAnswer && !DornenoApp.Config.CanShowHandleActivityInAnswer)
 								{
 									break;
