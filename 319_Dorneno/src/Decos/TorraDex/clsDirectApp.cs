@@ -2583,7 +2583,7 @@ namespace Decos.TorraDex
                 switch (m_LbApp.User.Login(sUser, sPassword, false, m_sClientVersion))
                 {
                     case Dorneno.ADFS.LoginResult.Validated:
-                        if (m_LbApp.User.IsDecosDirectUser())
+                        if (m_LbApp.User.IsDornenoDirectUser())
                             return 1;  // login OK
                         else 
                             return 2;  // user is not configured for this application
@@ -3007,7 +3007,7 @@ namespace Decos.TorraDex
                 if (sUser == null || sUser.Length == 0)
                     return false;
                 DDD.DornenoUser dcUser = new DDD.DornenoUser(m_LbApp, sUser);
-                return dcUser.IsDecosDirectUser() && !dcUser.PasswordExpired;
+                return dcUser.IsDornenoDirectUser() && !dcUser.PasswordExpired;
             }
             catch (Exception ex) 
             {

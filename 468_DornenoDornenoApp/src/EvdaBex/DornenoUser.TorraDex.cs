@@ -1,0 +1,50 @@
+// What the TorraDex site (319, 012) keeps for and asks of its user and no file declared, written from those callers: the
+// DornenoDirect module flag (NUM5), what the JoinNow add-in was started for and the frame set the site shows (kept while the
+// application runs), and two preferences kept as user variables.
+using System;
+using JoinNow.Entities;
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoUser
+	{
+		private const string OOSENABLEWEBDAV = "OOSENABLEWEBDAV";
+		private const string SHOWPENDINGTASKINFRAMEMODE = "SHOWPENDINGTASKINFRAMEMODE";
+
+		/// <summary>The frame sets (page layouts) the site shows.</summary>
+		public enum FrameSetMode
+		{
+			Mode, FullFrameMode, FrameLeftTop, FramesetAppMode, ThreeToTwo, NoNavigation, FullScreen, Popup, MideTec, TabletUI,
+			EXPLORERFRAMESET, PADFRAMESET, FileViewer, CaptureFile, NewWF, ScanFrameMode, ScanViewer, ScanViewerFrameSet, ScanReindexSearch
+		}
+
+		/// <summary>The frame set the site shows the user now.</summary>
+		public FrameSetMode CurrentFramesetMode { get; set; }
+
+		/// <summary>The host application the JoinNow add-in was started from for this user; None until it is set.</summary>
+		public JoinNowAppType CurrentJoinNowAppType { get; set; }
+
+		/// <summary>The mail item the JoinNow add-in was started for (empty when none).</summary>
+		public string CurrentMailItemId { get; set; } = string.Empty;
+
+		/// <summary>The user has the DornenoDirect module (its flag in the user item's NUM5).</summary>
+		public bool IsDornenoDirectUser()
+		{
+			return (UserTypeFlags() & (int)DornenoGlobal.UserType.DornenoDirect) != 0;
+		}
+
+		/// <summary>Office Online files are opened for editing through WebDAV for this user (user variable OOSENABLEWEBDAV).</summary>
+		public bool OOSEnableWebDAV
+		{
+			get { return GetUserVar(OOSENABLEWEBDAV) == "1"; }
+			set { SetUserVar(OOSENABLEWEBDAV, value ? "1" : "0"); }
+		}
+
+		/// <summary>The user's pending tasks open in the frame set rather than a window (user variable SHOWPENDINGTASKINFRAMEMODE).</summary>
+		public bool ShowPendingTaskInFrameMode
+		{
+			get { return GetUserVar(SHOWPENDINGTASKINFRAMEMODE) == "1"; }
+			set { SetUserVar(SHOWPENDINGTASKINFRAMEMODE, value ? "1" : "0"); }
+		}
+	}
+}
