@@ -128,7 +128,7 @@ namespace Dorneno.TorraDex
           case Dorneno.GaltaNia.LinkDecisionType.PreDecision:
             lblMessage.Text = Dorneno.EvdaBex.DornenoGlobal.JSEncode(DornenoApp.LoadString("DECISIONNOTIFCATIONMESSAGE"));
             break;
-          case Dorneno.GaltaNia.LinkDecisionType.CheckList:
+          case Dorneno.GaltaNia.LinkDecisionType.Checklist:
             lblMessage.Text = Dorneno.EvdaBex.DornenoGlobal.JSEncode(DornenoApp.LoadString("CHECKLISTNOTIFCATIONMESSAGE"));
 
             break;

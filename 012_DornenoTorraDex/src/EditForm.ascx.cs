@@ -1802,7 +1802,7 @@ namespace Dorneno.TorraDex
                     IGaltaNiaDecisionLinkInstance dlInstance = this.DisplayItem as IGaltaNiaDecisionLinkInstance;
                     if (dlInstance != null)
                     {
-                        bDisplayItemIsChecklist = dlInstance.DecisionType == LinkDecisionType.CheckList;
+                        bDisplayItemIsChecklist = dlInstance.DecisionType == LinkDecisionType.Checklist;
                     }
                 }
 

@@ -634,7 +634,7 @@ namespace Dorneno.TorraDex
 						switch(this.m_diWfLInk.DecisionType)
 						{
 							case LinkDecisionType.Beslissing:
-							case LinkDecisionType.CheckList:
+							case LinkDecisionType.Checklist:
 								sReturnValue = DornenoGlobal.ConvertNullAndTrim(this.m_diWfLInk.ItemDataRow["TEXT7"]);
 								break;
 							case LinkDecisionType.SubWorkflow:

@@ -50,6 +50,21 @@ namespace Dorneno.DornenoApp
 		public int MaxAutoCompleteListSize { get { return S("MAXAUTOCOMPLETELISTSIZE").ConvertNullToInt32(); } }
 		public int UserSessionIdleTimeoutMinutes { get { return S("USERSESSIONIDLETIMEOUTMINUTES").ConvertNullToInt32(); } }
 
+		public bool AppendFileDescriptionToAttachmentNames { get { return B("APPENDFILEDESCRIPTIONTOATTACHMENTNAMES"); } }
+		public bool CheckScanPageCorruption { get { return B("CHECKSCANPAGECORRUPTION"); } }
+		public bool DisableCompressionDDC { get { return B("DISABLECOMPRESSIONDDC"); } }
+		public bool DoNotAutoLinkPrimaryContact { get { return B("DONOTAUTOLINKPRIMARYCONTACT"); } }
+		public bool HideFolderTabsInLinkScreen { get { return B("HIDEFOLDERTABSINLINKSCREEN"); } }
+		public bool JOINNowAllowOldScanApp { get { return B("JOINNOWALLOWOLDSCANAPP"); } }
+		public bool TruncateUserNamesForSingleLogon { get { return B("TRUNCATEUSERNAMESFORSINGLELOGON"); } }
+		public bool UseClientTimeOffset { get { return B("USECLIENTTIMEOFFSET"); } }
+		public bool UseSingleLogon { get { return B("USESINGLELOGON"); } }
+		public bool ViewClientsEditOwnFiles { get { return B("VIEWCLIENTSEDITOWNFILES"); } }
+		public string ExternalBookList { get { return S("EXTERNALBOOKLIST"); } }
+		public string ValidDomain { get { return S("VALIDDOMAIN"); } }
+		public int MaxListColumnWidth { get { return S("MAXLISTCOLUMNWIDTH").ConvertNullToInt32(); } }
+		public int MinStrictFilterLength { get { return S("MINSTRICTFILTERLENGTH").ConvertNullToInt32(); } }
+
 		/// <summary>The DDC client may open files: always (ALWAYSHASDDC) or where HASDDC is set.</summary>
 		public bool HasDDC { get { return AlwaysHasDDC || B("HASDDC"); } }
 

@@ -14,6 +14,7 @@ using System.Text.RegularExpressions;
 using System.Collections.Specialized;
 using JoinNow.Entities;
 using DDD = Dorneno.EvdaBex;
+using Dorneno.TorraDex;
 
 namespace Decos.TorraDex
 {
@@ -297,7 +298,7 @@ namespace Decos.TorraDex
                             {
                                 if (!m_LbApp.Item.ItemExists(sItemKey))
                                 {
-                                    Dorneno.GaltaNia.IGaltaNiaContainer diBook = (Dorneno.GaltaNia.IGaltaNiaContainer)EvdaBex.DornenoObjectManager.CreateObjectInstanceUsingGlobalVar(sSplitBookKeys[iIndex], typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp);
+                                    Dorneno.GaltaNia.IGaltaNiaContainer diBook = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.EvdaBex.DornenoObjectManager.CreateObjectInstanceUsingGlobalVar(sSplitBookKeys[iIndex], typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp);
                                     if (diBook != null && string.Compare(diBook.ItemType, "CONTAINER", true) == 0)
                                     {
                                         bProceed = diBook.PrepareChildItemForLink(ref sItemKey);
@@ -801,7 +802,7 @@ namespace Decos.TorraDex
                         " AND A.ITEM_DELETED IS NULL ";
 
                     XmlDocument xQuery = DDD.DornenoGlobal.CreateXmlDocument(sQuery, true, true);
-                    EvdaBex.DornenoFilter dfDocuments = new EvdaBex.DornenoFilter(m_LbApp);
+                    Dorneno.EvdaBex.DornenoFilter dfDocuments = new Dorneno.EvdaBex.DornenoFilter(m_LbApp);
 
                     Boolean bFilter = false;
                     if (xQuery != null)
@@ -986,7 +987,7 @@ namespace Decos.TorraDex
                     if (m_LbApp.UsePluginType(sParentKey))
                     {
                         //cannot construct this type generically because otherwise we cannot pass constructor parameters
-                        Dorneno.GaltaNia.IGaltaNiaContainer diBook = (Dorneno.GaltaNia.IGaltaNiaContainer)EvdaBex.DornenoObjectManager.CreateObjectInstanceUsingGlobalVar(sParentKey, typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp);
+                        Dorneno.GaltaNia.IGaltaNiaContainer diBook = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.EvdaBex.DornenoObjectManager.CreateObjectInstanceUsingGlobalVar(sParentKey, typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp);
 
                         if (diBook != null)
                         {
@@ -1423,7 +1424,7 @@ namespace Decos.TorraDex
                     {
                         if (m_LbApp.UsePluginType(sTableBookKey) || m_LbApp.UsePluginType(m_LbApp.Item.GetItemParent(sTableBookKey)))
                         {
-                            Dorneno.GaltaNia.IGaltaNiaContainer parentObj = EvdaBex.DornenoObjectManager.CreateObjectInstanceUsingGlobalVar(sTableBookKey, typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp) as Dorneno.GaltaNia.IGaltaNiaContainer;
+                            Dorneno.GaltaNia.IGaltaNiaContainer parentObj = Dorneno.EvdaBex.DornenoObjectManager.CreateObjectInstanceUsingGlobalVar(sTableBookKey, typeof(Dorneno.GaltaNia.IGaltaNiaContainer), m_LbApp) as Dorneno.GaltaNia.IGaltaNiaContainer;
 
                             if (parentObj != null)
                             {

@@ -4,6 +4,7 @@ using System.Diagnostics;
 
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.TorraDex
 {

@@ -5,6 +5,7 @@ namespace Dorneno.TorraDex
 	using Dorneno.ADFS;
 	using Dorneno.DornenoApp;
 	using Dorneno.EvdaBex;
+	using Db = Dorneno.DornenoApp.Db;
 	using Dorneno.GaltaNia;
 	using JoinNow.Entities;
 	using Microsoft.IdentityModel.Tokens;

@@ -8,6 +8,7 @@ using System.Web;
 using System.Xml;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
+using Dorneno.DornenoAppAssist;
 using System.Security.Principal;
 
 using IGaltaNia = Dorneno.GaltaNia.IGaltaNia;
