@@ -49,6 +49,11 @@ namespace Dorneno.DornenoApp
 			return false;
 		}
 
+		public bool ToShortDornenoPath(ref string sPath)
+		{
+			return ToShortDornenoPath(ref sPath, false);
+		}
+
 		/// <summary>A full path inside the document root made as the engine stores it (relative to that root, from a
 		/// backslash); true when it lies inside one of the engine's folders (see ToFullDornenoPath).</summary>
 		public bool ToShortDornenoPath(ref string sPath, bool bUnused)

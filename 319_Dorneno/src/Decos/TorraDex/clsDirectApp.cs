@@ -2762,7 +2762,7 @@ namespace Decos.TorraDex
                 else
                 {
                     String sTempFileName = clsFileSystemObject.GetTempFileName();
-                    m_LbApp.Config.ToShortDecosPath(ref sTempFileName, false);
+                    m_LbApp.Config.ToShortDornenoPath(ref sTempFileName, false);
                     sTempFile = sTempFileName;
                 }
             }
@@ -2783,7 +2783,7 @@ namespace Decos.TorraDex
                     DDD.DornenoFSO.CreateDirectory(sScanDir);
                 int iScanNumber = Dorneno.Scanning.ScanJob.GetMaxScanNumber(sScanDir, null) + 1;
                 String sTempFile = DDD.DornenoGlobal.AssemblePath(sScanDir, iScanNumber.ToString());
-                m_LbApp.Config.ToShortDecosPath(ref sTempFile, false);
+                m_LbApp.Config.ToShortDornenoPath(ref sTempFile, false);
                 return sTempFile;
             }
             catch (Exception ex)
@@ -3946,12 +3946,12 @@ namespace Decos.TorraDex
                             String sStringKey = "STR_" + sItemTypeKey;
                             if (String.Compare(sItemTypeKey, "DOCUMENT", true) == 0)
                                 sStringKey = "STR_DOC";
-                            sDescription = m_LbApp.GetDecosString(sStringKey, m_LbApp.User.Language, "PLURAL");
+                            sDescription = m_LbApp.GetDornenoString(sStringKey, m_LbApp.User.Language, "PLURAL");
                             sDescription = sDescription.Replace("&", string.Empty);
                         }
                         else
                         {
-                            sDescription = m_LbApp.GetDecosString(DDD.DornenoGlobal.ConvertNullAndTrim(dr["STRING_KEY"]));
+                            sDescription = m_LbApp.GetDornenoString(DDD.DornenoGlobal.ConvertNullAndTrim(dr["STRING_KEY"]));
                         }
                         dr["DESCRIPTION"] = DDD.DornenoGlobal.FirstUpper(sDescription);
                     }
@@ -4146,13 +4146,13 @@ namespace Decos.TorraDex
                         if (sItemType.Length > 0 && m_LbApp.Item.IsCustomItemType(sItemType))
                         {
                             sStringKey = "STR_" + sItemType;
-                            sDescription = DDD.DornenoGlobal.ConvertNullAndTrim(m_LbApp.GetDecosString(sStringKey, m_LbApp.User.Language, "PLURAL"));
+                            sDescription = DDD.DornenoGlobal.ConvertNullAndTrim(m_LbApp.GetDornenoString(sStringKey, m_LbApp.User.Language, "PLURAL"));
                             if (sDescription.Length > 0)
                             {
                                 sDescription = sDescription.Replace("&", string.Empty);
                                 dr["PLURAL"] = DDD.DornenoGlobal.FirstUpper(sDescription);
                             }
-                            sDescription = DDD.DornenoGlobal.ConvertNullAndTrim(m_LbApp.GetDecosString(sStringKey, m_LbApp.User.Language, "SINGULAR"));
+                            sDescription = DDD.DornenoGlobal.ConvertNullAndTrim(m_LbApp.GetDornenoString(sStringKey, m_LbApp.User.Language, "SINGULAR"));
                             if (sDescription.Length > 0)
                             {
                                 sDescription = sDescription.Replace("&", string.Empty);

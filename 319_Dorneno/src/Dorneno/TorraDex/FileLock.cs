@@ -85,7 +85,7 @@ namespace Dorneno.TorraDex
                 // When locking is disabled in configuration, both lock and unlock report false.
                 if (m_dApp.Config.EnableFileLocking)
                 {
-                    IGaltaNiaBlob dib = GaltaNia.GetIGaltaNiaFromType("BLOB") as IGaltaNiaBlob;
+                    IGaltaNiaBlob dib = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("BLOB") as IGaltaNiaBlob;
                     dib.Application = m_dApp;
                     dib.ItemKey = sBlobKey;
 
@@ -115,7 +115,7 @@ namespace Dorneno.TorraDex
             {
                 if (m_dApp.Config.EnableFileLocking)
                 {
-                    IGaltaNiaBlob dib = GaltaNia.GetIGaltaNiaFromType("BLOB") as IGaltaNiaBlob;
+                    IGaltaNiaBlob dib = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("BLOB") as IGaltaNiaBlob;
                     dib.Application = m_dApp;
                     dib.ItemKey = sBlobKey;
 
@@ -140,7 +140,7 @@ namespace Dorneno.TorraDex
         public string FileLockedBy(string sBlobKey)
         {
             // Passes a WOPI lock timeout of one second.
-            return LockedBy(GaltaNia.GetIGaltaNiaFromKey(sBlobKey, m_dApp, "BLOB") as IGaltaNiaBlob, 1);
+            return LockedBy(Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sBlobKey, m_dApp, "BLOB") as IGaltaNiaBlob, 1);
         }
 
         /// <summary>

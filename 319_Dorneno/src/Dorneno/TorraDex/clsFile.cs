@@ -62,7 +62,7 @@ namespace Dorneno.TorraDex
                 IDbFileStorageFileRepresentation oDefaultRepresentation = null;
                 if (app.Config.DatabaseFileStorageEnabled && m_sLocation.StartsWith(@"BLOB\\"))
                 {
-                    oDefaultRepresentation = GaltaNia.GaltaNiaBlob.GetDefaultRepresentationFromLocation(m_sLocation, app);
+                    oDefaultRepresentation = Dorneno.GaltaNias.OGaltaNiaBlob.GetDefaultRepresentationFromLocation(m_sLocation, app);
                     if (oDefaultRepresentation != null)
                     {
                         bFileExists = oDefaultRepresentation.DBinary.Exists;
@@ -127,7 +127,7 @@ namespace Dorneno.TorraDex
                 {
                     if (m_sLocation.StartsWith(@"BLOB\\"))
                     {
-                        IDbFileStorageFileRepresentation oDefaultRepresentation = GaltaNia.GaltaNiaBlob.GetDefaultRepresentationFromLocation(m_sLocation, app);
+                        IDbFileStorageFileRepresentation oDefaultRepresentation = Dorneno.GaltaNias.OGaltaNiaBlob.GetDefaultRepresentationFromLocation(m_sLocation, app);
                         bool bFileLocationExists = ((IDbFileStorageFileStorage)oDefaultRepresentation).Exists;
 
                         if (!bFileLocationExists)
