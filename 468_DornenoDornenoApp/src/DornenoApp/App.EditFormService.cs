@@ -23,6 +23,17 @@ namespace Dorneno.DornenoApp
 		CompleteCase
 	}
 
+	public partial class App
+	{
+		private EditFormService m_EditFormService;
+
+		/// <summary>The application's edit form service (one per application).</summary>
+		public EditFormService EditFormService
+		{
+			get { return m_EditFormService ?? (m_EditFormService = new EditFormService(this)); }
+		}
+	}
+
 	/// <summary>The item work of the edit form, on the engine.</summary>
 	public class EditFormService
 	{

@@ -65,6 +65,29 @@ namespace Dorneno.DornenoApp
 		public int MaxListColumnWidth { get { return S("MAXLISTCOLUMNWIDTH").ConvertNullToInt32(); } }
 		public int MinStrictFilterLength { get { return S("MINSTRICTFILTERLENGTH").ConvertNullToInt32(); } }
 
+		/// <summary>The key under which the current user's scan tree (349's FileDataSource) is kept in the expiring cache; empty without a user.</summary>
+		public string ScanXmlCacheKey
+		{
+			get { return m_App == null || m_App.User == null || string.IsNullOrEmpty(m_App.User.UserName) ? string.Empty : "SCANXML_" + m_App.User.UserName.ToUpperInvariant(); }
+		}
+
+		/// <summary>Drops the current user's kept scan tree, so that it is read again.</summary>
+		public void ResetScanXmlCache()
+		{
+			string sKey = ScanXmlCacheKey;
+			if (sKey.Length > 0)
+				m_App.Cache.ExpiringCache.Remove(sKey);
+		}
+
+		/// <summary>The folder of the files queued for filing (FILEQUEUINGPATH, else "FileQueue" under TEMPPATH); a user's own folder under it when a user is given.</summary>
+		public string GetFileQueuingPath(string sUserName)
+		{
+			string sRoot = S("FILEQUEUINGPATH");
+			if (sRoot.Length == 0)
+				sRoot = DornenoGlobal.AssemblePath(TempPath, "FileQueue");
+			return string.IsNullOrEmpty(sUserName) ? sRoot : DornenoGlobal.AssemblePath(sRoot, sUserName);
+		}
+
 		/// <summary>The DDC client may open files: always (ALWAYSHASDDC) or where HASDDC is set.</summary>
 		public bool HasDDC { get { return AlwaysHasDDC || B("HASDDC"); } }
 
