@@ -88,6 +88,33 @@ namespace Dorneno.DornenoApp
 			return string.IsNullOrEmpty(sUserName) ? sRoot : DornenoGlobal.AssemblePath(sRoot, sUserName);
 		}
 
+		/// <summary>A file the site may write or hand on: inside the temporary folder (sTempDirectory, else TEMPPATH) and, when
+		/// extensions are given, of one of them.</summary>
+		public bool IsAllowedTempFilePath(string sFilePath, string[] asExpectedExtensions, string sTempDirectory)
+		{
+			string sDir = string.IsNullOrEmpty(sTempDirectory) ? TempPath : sTempDirectory;
+			if (string.IsNullOrEmpty(sFilePath) || string.IsNullOrEmpty(sDir))
+				return false;
+			string sFull = System.IO.Path.GetFullPath(sFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+			string sRoot = System.IO.Path.GetFullPath(sDir.Replace('\\', System.IO.Path.DirectorySeparatorChar)).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+			if (!sFull.StartsWith(sRoot, StringComparison.OrdinalIgnoreCase))
+				return false;
+			if (asExpectedExtensions == null || asExpectedExtensions.Length == 0)
+				return true;
+			string sExtension = System.IO.Path.GetExtension(sFull);
+			foreach (string s in asExpectedExtensions)
+				if (string.Compare("." + (s ?? string.Empty).TrimStart('.'), sExtension, true) == 0)
+					return true;
+			return false;
+		}
+
+		/// <summary>A file may be uploaded to that place: it lies inside one of the engine's folders (see ToFullDornenoPath).</summary>
+		public bool IsAllowedUploadLocation(string sPath)
+		{
+			string sFull = sPath;
+			return !string.IsNullOrEmpty(sPath) && ToFullDornenoPath(ref sFull);
+		}
+
 		/// <summary>The DDC client may open files: always (ALWAYSHASDDC) or where HASDDC is set.</summary>
 		public bool HasDDC { get { return AlwaysHasDDC || B("HASDDC"); } }
 

@@ -14,6 +14,44 @@ namespace Dorneno.EvdaBex
 			return NortaLia.DornenoEncrypt(sClear ?? string.Empty);
 		}
 
+		/// <summary>How far a client's clock (its local time, read now) is behind the server's time zone, in minutes.</summary>
+		public static int GetTimeZoneOffSet(DateTime dtClientTime)
+		{
+			return DornenoDate.GetTimeZoneOffSet(DateTime.Now) - DornenoDate.GetTimeZoneOffSet(dtClientTime);
+		}
+
+		/// <summary>The text without the characters an XML name (NCName) may not hold, so that it can serve as an id.</summary>
+		public static string StripInvalidXmlNCNameChars(string s)
+		{
+			if (string.IsNullOrEmpty(s))
+				return string.Empty;
+			StringBuilder sb = new StringBuilder(s.Length);
+			foreach (char c in s)
+				if (sb.Length == 0 ? System.Xml.XmlConvert.IsStartNCNameChar(c) : System.Xml.XmlConvert.IsNCNameChar(c))
+					sb.Append(c);
+			return sb.ToString();
+		}
+
+		/// <summary>Writes a setting to an appSettings file (&lt;appSettings&gt;&lt;add key= value=/&gt;), adding it when missing.</summary>
+		public static void UpdateAppSetting(string sFile, string sKey, string sValue)
+		{
+			System.Xml.XmlDocument xd = new System.Xml.XmlDocument();
+			xd.Load(sFile);
+			System.Xml.XmlElement root = xd.DocumentElement;
+			System.Xml.XmlElement add = null;
+			foreach (System.Xml.XmlNode n in root.SelectNodes("add"))
+				if (n is System.Xml.XmlElement && string.Compare(((System.Xml.XmlElement)n).GetAttribute("key"), sKey, true) == 0)
+					add = (System.Xml.XmlElement)n;
+			if (add == null)
+			{
+				add = xd.CreateElement("add");
+				add.SetAttribute("key", sKey);
+				root.AppendChild(add);
+			}
+			add.SetAttribute("value", sValue ?? string.Empty);
+			xd.Save(sFile);
+		}
+
 		/// <summary>The text encoded for an HTML attribute value.</summary>
 		public static string HtmlAttributeEncode(string s)
 		{

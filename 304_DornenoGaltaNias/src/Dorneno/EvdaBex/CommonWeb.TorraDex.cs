@@ -84,5 +84,30 @@ namespace Dorneno.EvdaBex
 				sUrl += DornenoScriptPostfix;
 			return "<script type=\"text/javascript\" src=\"" + HttpUtility.HtmlAttributeEncode(sUrl) + "\"" + (bAsync ? " async=\"async\"" : string.Empty) + "></script>";
 		}
+
+		/// <summary>The address of a page of the management site ("~/page.aspx"): under the ADMINWEBSITE setting, else under this site.</summary>
+		public static string ToAdminAbsoluteUrl(App app, string sUrl)
+		{
+			string sPath = (sUrl ?? string.Empty).StartsWith("~/") ? sUrl.Substring(2) : (sUrl ?? string.Empty).TrimStart('/');
+			string sBase = app == null ? null : app.Config.AdminWebsite;
+			if (string.IsNullOrEmpty(sBase))
+				sBase = Config.AppBaseUrl;
+			return sBase.TrimEnd('/') + "/" + sPath;
+		}
+
+		/// <summary>Answers with a script that shows the message (when given) and sends the whole window (or the named frame) to
+		/// the address; the response ends there when bEndResponse.</summary>
+		public static void WriteTopRedirect(string sUrl, string sMessage = null, bool bEndResponse = true, string sFrameName = null)
+		{
+			HttpResponse response = HttpContext.Current.Response;
+			response.Clear();
+			response.ContentType = "text/html";
+			string sTarget = string.IsNullOrEmpty(sFrameName) ? "top" : "top.frames[" + DornenoGlobal.JSEncodeQuoted(sFrameName) + "]";
+			response.Write("<html><body><script type=\"text/javascript\">" +
+				(string.IsNullOrEmpty(sMessage) ? string.Empty : "alert(" + DornenoGlobal.JSEncodeQuoted(sMessage) + ");") +
+				sTarget + ".location.href=" + DornenoGlobal.JSEncodeQuoted(sUrl) + ";</script></body></html>");
+			if (bEndResponse)
+				HttpContext.Current.ApplicationInstance.CompleteRequest();
+		}
 	}
 }

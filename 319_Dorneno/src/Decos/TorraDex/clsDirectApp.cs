@@ -2580,7 +2580,7 @@ namespace Decos.TorraDex
                 {
                     return 3;  // no database connection
                 }
-                sPassword = DDD.DornenoGlobal.DecosDecrypt2(sPassword);
+                sPassword = DDD.DornenoGlobal.DornenoDecrypt2(sPassword);
                 switch (m_LbApp.User.Login(sUser, sPassword, false, m_sClientVersion))
                 {
                     case Dorneno.ADFS.LoginResult.Validated:
