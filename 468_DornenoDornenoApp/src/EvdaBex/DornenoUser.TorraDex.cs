@@ -46,5 +46,28 @@ namespace Dorneno.EvdaBex
 			get { return GetUserVar(SHOWPENDINGTASKINFRAMEMODE) == "1"; }
 			set { SetUserVar(SHOWPENDINGTASKINFRAMEMODE, value ? "1" : "0"); }
 		}
+
+		// The JoinNow and mail preferences of the user (personal settings, the DornenoDirect and add-in services), each a user variable.
+		public bool DeleteEmails { get { return BoolVar("DELETEEMAILS"); } set { SetBoolVar("DELETEEMAILS", value); } }
+		public bool SaveEmailPreferences { get { return BoolVar("SAVEEMAILPREFERENCES"); } set { SetBoolVar("SAVEEMAILPREFERENCES", value); } }
+		/// <summary>The complete mail is stored (not its text only).</summary>
+		public bool MailSavingMode { get { return BoolVar("MAILSAVINGMODE"); } set { SetBoolVar("MAILSAVINGMODE", value); } }
+		public bool OnlyAddNewItems { get { return BoolVar("ONLYADDNEWITEMS"); } set { SetBoolVar("ONLYADDNEWITEMS", value); } }
+		public bool CheckOutByDefault { get { return BoolVar("CHECKOUTBYDEFAULT"); } set { SetBoolVar("CHECKOUTBYDEFAULT", value); } }
+		public DefaultCheckInMode CheckInByDefault
+		{
+			get { return (DefaultCheckInMode)DornenoGlobal.ConvertNullToInt32(GetUserVar("CHECKINBYDEFAULT")); }
+			set { SetUserVar("CHECKINBYDEFAULT", ((int)value).ToString()); }
+		}
+
+		private bool BoolVar(string sName)
+		{
+			return GetUserVar(sName) == "1";
+		}
+
+		private void SetBoolVar(string sName, bool bValue)
+		{
+			SetUserVar(sName, bValue ? "1" : "0");
+		}
 	}
 }

@@ -109,5 +109,34 @@ namespace Dorneno.EvdaBex
 			if (bEndResponse)
 				HttpContext.Current.ApplicationInstance.CompleteRequest();
 		}
+
+		/// <summary>The kept number of pending steps of an action book (its menu count); -1 when none is kept.</summary>
+		public static int GetActionBookCount(App app, string sActionBookKey)
+		{
+			object o = app.Cache.ExpiringCache["ACTIONBOOKCOUNT_" + sActionBookKey];
+			return o is int ? (int)o : -1;
+		}
+
+		/// <summary>Keeps the number of pending steps of an action book for a minute.</summary>
+		public static void SetActionBookCount(App app, string sActionBookKey, int iCount)
+		{
+			app.Cache.ExpiringCache.Insert("ACTIONBOOKCOUNT_" + sActionBookKey, iCount, null, DateTime.Now.AddMinutes(1), System.Web.Caching.Cache.NoSlidingExpiration);
+		}
+
+		/// <summary>Records the sign-in session of the user (the user variable SESSIONID, dropped again at logout).</summary>
+		public static void SetSessionIdUserVar(App app, string sUserName, string sSessionId)
+		{
+			app.User.SetUserVar(sUserName, "SESSIONID", sSessionId);
+		}
+
+		/// <summary>The user principal name is of a domain that may sign in (AADSYNCUPNDOMAINS, a |-list; any when empty or when the name has no domain).</summary>
+		public static bool UpnDomainAllowed(App app, string sUpn)
+		{
+			string sDomains = app == null ? string.Empty : app.Config.AadSyncUpnDomains;
+			int i = (sUpn ?? string.Empty).LastIndexOf('@');
+			if (string.IsNullOrEmpty(sDomains) || i < 0)
+				return true;
+			return Array.Exists(sDomains.Split('|'), d => string.Compare(d.Trim().TrimStart('@'), sUpn.Substring(i + 1), true) == 0);
+		}
 	}
 }
