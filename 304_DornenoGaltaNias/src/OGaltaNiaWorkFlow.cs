@@ -318,6 +318,39 @@ namespace Dorneno.GaltaNias
 
 		public bool SkipMainItemMacroUpdate { get; set; }
 
+		/// <summary>The step is done: PROCESSED holds a yes ('Y', 'J' or 1).</summary>
+		public bool IsCompleted
+		{
+			get
+			{
+				string s = ItemDataRow == null ? string.Empty : DornenoGlobal.ConvertNullAndTrim(ItemDataRow["PROCESSED"]).ToUpperInvariant();
+				return s == "Y" || s == "J" || s == "1";
+			}
+		}
+
+		/// <summary>The step's main item is postponed: a POSTPONEMENT of it has not ended.</summary>
+		public bool IsSuspended
+		{
+			get
+			{
+				string sMainItemKey = MainItemKey;
+				return sMainItemKey.Length > 0 &&
+					Application.ParamQuery("POSTPONEMENT", "SELECT ITEM_KEY FROM POSTPONEMENT WHERE ITEM_KEY = {0} AND ENDDATE IS NULL", sMainItemKey).Rows.Count > 0;
+			}
+		}
+
+		/// <summary>The step waits to be handled: neither done nor postponed.</summary>
+		public bool IsActive
+		{
+			get { return !IsCompleted && !IsSuspended; }
+		}
+
+		/// <summary>The step was added by hand: no step of a workflow design (WFLINK) made it.</summary>
+		public bool IsManual
+		{
+			get { return WorkflowLink == null; }
+		}
+
 		/// <summary>The step's links to the action books it stands in (ITEMREL: PARENT_KEY, RELTYPE_KEY, SEQUENCE).</summary>
 		public System.Data.DataSet PendingItemRelation
 		{

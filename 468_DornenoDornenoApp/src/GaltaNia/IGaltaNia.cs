@@ -96,6 +96,14 @@ namespace Dorneno.GaltaNia
 
 	public interface IGaltaNiaWFLinkInstance : IGaltaNia
 	{
+		/// <summary>The step is done (PROCESSED).</summary>
+		bool IsCompleted { get; }
+		/// <summary>The step's main item is postponed (a running POSTPONEMENT).</summary>
+		bool IsSuspended { get; }
+		/// <summary>The step waits to be handled: neither done nor postponed.</summary>
+		bool IsActive { get; }
+		/// <summary>The step was added by hand, not made from a step of a workflow design.</summary>
+		bool IsManual { get; }
 		/// <summary>The item (case or document) the workflow runs for.</summary>
 		IGaltaNia MainItem { get; set; }
 		/// <summary>The key of the item the workflow runs for.</summary>
