@@ -1,5 +1,5 @@
 // What the TorraDex site (319, 012) keeps for and asks of its user and no file declared, written from those callers: the
-// DornenoDirect module flag (NUM5), what the JoinNow add-in was started for and the frame set the site shows (kept while the
+// DornenoDirect and bulk scanner module flags (NUM5), what the JoinNow add-in was started for and the frame set the site shows (kept while the
 // application runs), and two preferences kept as user variables.
 using System;
 using JoinNow.Entities;
@@ -31,6 +31,12 @@ namespace Dorneno.EvdaBex
 		public bool IsDornenoDirectUser()
 		{
 			return (UserTypeFlags() & (int)DornenoGlobal.UserType.DornenoDirect) != 0;
+		}
+
+		/// <summary>The user scans in bulk for others (the MideTec bulk scanner flag in the user item's NUM5).</summary>
+		public bool BulkScanningEnabled
+		{
+			get { return (UserTypeFlags() & (int)DornenoGlobal.UserType.MideTecBulkScanner) != 0; }
 		}
 
 		/// <summary>Office Online files are opened for editing through WebDAV for this user (user variable OOSENABLEWEBDAV).</summary>
