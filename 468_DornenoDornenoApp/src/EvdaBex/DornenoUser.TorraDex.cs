@@ -1,6 +1,6 @@
 // What the TorraDex site (319, 012) keeps for and asks of its user and no file declared, written from those callers: the
 // DornenoDirect and bulk scanner module flags (NUM5), what the JoinNow add-in was started for and the frame set the site shows (kept while the
-// application runs), and two preferences kept as user variables.
+// application runs), and the user's preferences, kept as user variables.
 using System;
 using JoinNow.Entities;
 
