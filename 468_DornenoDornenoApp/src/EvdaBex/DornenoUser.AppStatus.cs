@@ -68,6 +68,12 @@ namespace Dorneno.EvdaBex
 			return m_App.DataConn.SqlExec(AppStatusCommand("DELETE FROM APP_STATUS WHERE MENU_KEY = @p0 AND STATUS_KIND = @p1 AND SESSION_VARIABLE = @p2", sKey, iKind, sName, sUser)) > 0;
 		}
 
+		/// <summary>Removes every status of the key and kind (a kind-0 one of this user only).</summary>
+		public bool DeleteAppStatus(string sKey, int iKind)
+		{
+			return m_App.DataConn.SqlExec(AppStatusCommand("DELETE FROM APP_STATUS WHERE MENU_KEY = @p0 AND STATUS_KIND = @p1", sKey, iKind, null, UserName)) > 0;
+		}
+
 		private IDbCommand AppStatusCommand(string sSql, string sKey, int iKind, string sName, string sUser, string sValue = null)
 		{
 			if (iKind == 0)
