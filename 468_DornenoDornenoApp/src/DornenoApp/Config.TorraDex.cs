@@ -52,7 +52,6 @@ namespace Dorneno.DornenoApp
 
 		public bool AppendFileDescriptionToAttachmentNames { get { return B("APPENDFILEDESCRIPTIONTOATTACHMENTNAMES"); } }
 		public bool CheckScanPageCorruption { get { return B("CHECKSCANPAGECORRUPTION"); } }
-		public bool DisableCompressionDDC { get { return B("DISABLECOMPRESSIONDDC"); } }
 		public bool DoNotAutoLinkPrimaryContact { get { return B("DONOTAUTOLINKPRIMARYCONTACT"); } }
 		public bool HideFolderTabsInLinkScreen { get { return B("HIDEFOLDERTABSINLINKSCREEN"); } }
 		public bool JOINNowAllowOldScanApp { get { return B("JOINNOWALLOWOLDSCANAPP"); } }
@@ -113,6 +112,12 @@ namespace Dorneno.DornenoApp
 		{
 			string sFull = sPath;
 			return !string.IsNullOrEmpty(sPath) && ToFullDornenoPath(ref sFull);
+		}
+
+		/// <summary>The size in MB from which files the DDC service hands out are no longer compressed (NortaLia.DisableCompression; 50 when unset).</summary>
+		public int DisableCompressionDDC
+		{
+			get { string s = S("DISABLECOMPRESSIONDDC"); return s.Length == 0 ? 50 : s.ConvertNullToInt32(); }
 		}
 
 		/// <summary>The DDC client may open files: always (ALWAYSHASDDC) or where HASDDC is set.</summary>

@@ -764,7 +764,7 @@ namespace Decos.TorraDex
 					return DornenoDC.ToPipeSeparatedString(new Dorneno.EvdaBex.DornenoDC(m_App.LbApp).DDCOpen(Path.GetDirectoryName(sTempFile), sDownloadFileName, Key));
 				}
 				string sCompressedFile = Path.Combine(MapPath, sDownloadFileName);
-				if(NortaLia.CompressFile(sTempFile, sCompressedFile))
+				if(Dorneno.NortaLia.CompressFile(sTempFile, sCompressedFile))
 				{
 					try
 					{
