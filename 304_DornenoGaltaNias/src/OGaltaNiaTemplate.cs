@@ -143,7 +143,7 @@ namespace Dorneno.GaltaNias
 		}
 
 		/// <summary>The live template of that file name (SUBJECT2) in the book given; null when there is none.</summary>
-		public static IGaltaNiaTemplate GetItemFromTemplate(string sTemplateFileName, App app, string sParentKey)
+		public static OGaltaNiaTemplate GetItemFromTemplate(string sTemplateFileName, App app, string sParentKey)
 		{
 			string sKey = ParamSql.FirstString(app, "SELECT ITEM_KEY FROM ITEM WHERE IT_PARENT_KEY = @p0 AND ITEMTYPE_KEY = 'BLOB' AND SUBJECT2 = @p1 AND ITEM_DELETED IS NULL", sParentKey, sTemplateFileName);
 			return sKey.Length > 0 ? new OGaltaNiaTemplate(sKey, app) : null;

@@ -74,6 +74,22 @@ namespace Dorneno.EvdaBex
 			return m_App.DataConn.SqlExec(AppStatusCommand("DELETE FROM APP_STATUS WHERE MENU_KEY = @p0 AND STATUS_KIND = @p1", sKey, iKind, null, UserName)) > 0;
 		}
 
+		/// <summary>Removes the statuses of the key and kind except those named (a kind-0 one of this user only).</summary>
+		public bool DeleteAppStatus(string sKey, int iKind, string[] asKeep)
+		{
+			if (asKeep == null || asKeep.Length == 0)
+				return DeleteAppStatus(sKey, iKind);
+			bool bDeleted = false;
+			foreach (DataRow dr in m_App.ParamQuery("APP_STATUS", "SELECT SESSION_VARIABLE FROM APP_STATUS WHERE MENU_KEY = {0} AND STATUS_KIND = {1}" +
+				(iKind == 0 ? " AND USER_KEY = {2}" : String.Empty), sKey ?? String.Empty, iKind, UserName).Rows)
+			{
+				string sName = dr["SESSION_VARIABLE"].ConvertNullAndTrim();
+				if (Array.IndexOf(asKeep, sName) < 0)
+					bDeleted |= DeleteAppStatus(sKey, iKind, sName);
+			}
+			return bDeleted;
+		}
+
 		private IDbCommand AppStatusCommand(string sSql, string sKey, int iKind, string sName, string sUser, string sValue = null)
 		{
 			if (iKind == 0)
