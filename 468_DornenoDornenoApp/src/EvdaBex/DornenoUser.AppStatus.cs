@@ -26,6 +26,12 @@ namespace Dorneno.DornenoApp.User
 
 namespace Dorneno.EvdaBex
 {
+	/// <summary>Where a status holds (its STATUS_KIND): for the user (Local, 0) or for all users (Global).</summary>
+	public static class SessionData
+	{
+		public enum Locality { Local = 0, Global = 1 }
+	}
+
 	public partial class DornenoUser
 	{
 		public string GetAppStatus(string sKey, int iKind, string sName)
@@ -60,6 +66,28 @@ namespace Dorneno.EvdaBex
 		{
 			string sUser = String.IsNullOrEmpty(sUserName) ? UserName : Normalize(sUserName);
 			return m_App.DataConn.SqlExec(AppStatusCommand("DELETE FROM APP_STATUS WHERE MENU_KEY = @p0 AND STATUS_KIND = @p1 AND SESSION_VARIABLE = @p2", sKey, iKind, sName, sUser)) > 0;
+		}
+
+		/// <summary>Removes every status of the key and kind (a kind-0 one of this user only).</summary>
+		public bool DeleteAppStatus(string sKey, int iKind)
+		{
+			return m_App.DataConn.SqlExec(AppStatusCommand("DELETE FROM APP_STATUS WHERE MENU_KEY = @p0 AND STATUS_KIND = @p1", sKey, iKind, null, UserName)) > 0;
+		}
+
+		/// <summary>Removes the statuses of the key and kind except those named (a kind-0 one of this user only).</summary>
+		public bool DeleteAppStatus(string sKey, int iKind, string[] asKeep)
+		{
+			if (asKeep == null || asKeep.Length == 0)
+				return DeleteAppStatus(sKey, iKind);
+			bool bDeleted = false;
+			foreach (DataRow dr in m_App.ParamQuery("APP_STATUS", "SELECT SESSION_VARIABLE FROM APP_STATUS WHERE MENU_KEY = {0} AND STATUS_KIND = {1}" +
+				(iKind == 0 ? " AND USER_KEY = {2}" : String.Empty), sKey ?? String.Empty, iKind, UserName).Rows)
+			{
+				string sName = dr["SESSION_VARIABLE"].ConvertNullAndTrim();
+				if (Array.IndexOf(asKeep, sName) < 0)
+					bDeleted |= DeleteAppStatus(sKey, iKind, sName);
+			}
+			return bDeleted;
 		}
 
 		private IDbCommand AppStatusCommand(string sSql, string sKey, int iKind, string sName, string sUser, string sValue = null)

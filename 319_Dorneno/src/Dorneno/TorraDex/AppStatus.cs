@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 
 using Dorneno.DornenoApp;
-using Dorneno.DornenoApp.Util;
 using Dorneno.EvdaBex;
+using Db = Dorneno.DornenoApp.Db;
 
 namespace Dorneno.TorraDex
 {

@@ -5,6 +5,7 @@ namespace Dorneno.TorraDex
 	using Dorneno.ADFS;
 	using Dorneno.DornenoApp;
 	using Dorneno.EvdaBex;
+	using Db = Dorneno.DornenoApp.Db;
 	using Dorneno.GaltaNia;
 	using JoinNow.Entities;
 	using Microsoft.IdentityModel.Tokens;
@@ -2758,12 +2759,12 @@ namespace Dorneno.TorraDex
 					if (joinNowAppMode != JoinNowAppMode.None || joinNowAppType != JoinNowAppType.None)
 					{
 						sUrl += ((sUrl.EndsWith(".aspx") || sUrl.EndsWith(".ashx")) ? "?" : "&");
-						sUrl += JNQueryParam.JoinNowAppMode.ToString() + "=" + joinNowAppMode.ToString() + "&" + JNQueryParam.JoinNowAppType.ToString() + "=" + joinNowAppType.ToString();
+						sUrl += JNQueryParam.JoinNowAppmode.ToString() + "=" + joinNowAppMode.ToString() + "&" + JNQueryParam.JoinNowAppType.ToString() + "=" + joinNowAppType.ToString();
 					   if (!Config.IsJoinNowDesktopClient)
                         {
 	                        var mailItemId = app.User.CurrentMailItemId;
 	                        if (!string.IsNullOrEmpty(mailItemId))
-	                           sUrl += $"&{JNQueryParam.MailItemId}={DornenoGlobal.UrlEncode(mailItemId)}";
+	                           sUrl += $"&{JNQueryParam.MID}={DornenoGlobal.UrlEncode(mailItemId)}";
 						}
 					}
 				}
@@ -2782,7 +2783,7 @@ namespace Dorneno.TorraDex
 				if (HttpContext.Current != null && HttpContext.Current.Request != null)
 				{
 					bool bFound = false;
-					var joinnowmode = Config.ParseJoinNowAppMode(DornenoGlobal.ConvertNullAndTrim(HttpContext.Current.Request.QueryString[JNQueryParam.JoinNowAppMode.ToString()]));
+					var joinnowmode = Config.ParseJoinNowAppMode(DornenoGlobal.ConvertNullAndTrim(HttpContext.Current.Request.QueryString[JNQueryParam.JoinNowAppmode.ToString()]));
 					if (joinnowmode != JoinNowAppMode.None)
 					{
 						app.User.CurrentJoinNowAppMode = joinnowmode;
@@ -2804,7 +2805,7 @@ namespace Dorneno.TorraDex
 					}
 					else // try from cookie
 					{
-						joinnowmode = Config.ParseJoinNowAppMode(DornenoGlobal.GetCookie(JNCookie.JoinNowAppMode.ToString(), false));
+						joinnowmode = Config.ParseJoinNowAppMode(DornenoGlobal.GetCookie(JNCookie.JNAM.ToString(), false));
 						if (joinnowmode != JoinNowAppMode.None)
 						{
 							bFound = true;
@@ -2814,7 +2815,7 @@ namespace Dorneno.TorraDex
 					}
 					if (bFound && !Config.IsJoinNowDesktopClient)
 					{
-						var mailItemId = HttpContext.Current.Request.QueryString[JNQueryParam.MailItemId.ToString()];
+						var mailItemId = HttpContext.Current.Request.QueryString[JNQueryParam.MID.ToString()];
 						if (!string.IsNullOrEmpty(mailItemId))
 						{
 							app.User.CurrentMailItemId = mailItemId;
@@ -3717,11 +3718,11 @@ namespace Dorneno.TorraDex
 							}
 
 							string sHandleWarningMsg = string.Empty;
-							if (diDecisionLinkInstance != null && diDecisionLinkInstance.DecisionType == LinkDecisionType.CheckList && !diDecisionLinkInstance.ChecklistInstance.AllCheckAccepted)
+							if (diDecisionLinkInstance != null && diDecisionLinkInstance.DecisionType == LinkDecisionType.Checklist && !diDecisionLinkInstance.ChecklistInstance.AllCheckAccepted)
 							{
 								string btnID = "btnHandle_" + sListRowItemKey;
 								sHandleWarningMsg = app.LoadString("CHECKLISTVALIDATION_WARNING");
-								sCommand = sCommand + " return ShowChecklistWarningMessage(" + DornenoGlobal.JSEscapeQuoted(sHandleWarningMsg) + ",'" + btnID + "');";
+								sCommand = sCommand + " return ShowChecklistWarningMessage(" + DornenoGlobal.JSEncodeQuoted(sHandleWarningMsg) + ",'" + btnID + "');";
 							}
 							if (sCommand.IndexOf("return ") < 0)
 							{
@@ -3748,7 +3749,7 @@ namespace Dorneno.TorraDex
 								}
 
 								string sURL = "Answer.aspx?WFLI=" + sListRowItemKey + "&ShowPopup=1";
-								AddPopupActionCommand(sdSortedMenuItem, clientIdPrefix, "btnAnswer_" + sListRowItemKey, app.LoadString("PENDINGITEM_SETTINGMENU_ADDDOCUMENT"), "showPendingItemPopup('" + sURL + "','" + sPopupActionsBehaviorID + "'," + DornenoGlobal.JSEscapeQuoted(sHandleWarningMsg) + ");return false;");
+								AddPopupActionCommand(sdSortedMenuItem, clientIdPrefix, "btnAnswer_" + sListRowItemKey, app.LoadString("PENDINGITEM_SETTINGMENU_ADDDOCUMENT"), "showPendingItemPopup('" + sURL + "','" + sPopupActionsBehaviorID + "'," + DornenoGlobal.JSEncodeQuoted(sHandleWarningMsg) + ");return false;");
 
 							}
 						}
@@ -4146,7 +4147,7 @@ namespace Dorneno.TorraDex
 							case LinkDecisionType.Form:
 								sColumnName = "'TEXT5'";
 								break;
-							case LinkDecisionType.CheckList:
+							case LinkDecisionType.Checklist:
 								if (DornenoApp.Config.DontShowHandleActivityAsCheckedInAnswer && !DornenoApp.Config.CanShowHandleActivityInAnswer)
 								{
 									break;
@@ -4159,7 +4160,7 @@ namespace Dorneno.TorraDex
 					}
 					if (sFormNameKey != null)
 					{
-						sCheckListNotAcceptedAlertMessage = DornenoGlobal.JSEscapeQuoted(DornenoApp.LoadString(sFormNameKey));
+						sCheckListNotAcceptedAlertMessage = DornenoGlobal.JSEncodeQuoted(DornenoApp.LoadString(sFormNameKey));
 					}
 					sOnClick = "javascript:" + ((string.IsNullOrEmpty(sScript)) ? string.Empty : sScript);
 					sOnClick = sOnClick + " ValidateAndShowAnswer('Answer.aspx?WFLI=" + diItem.ItemKey +

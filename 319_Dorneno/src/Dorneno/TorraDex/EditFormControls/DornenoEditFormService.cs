@@ -8,6 +8,7 @@ using System.Web;
 using System.Xml;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
+using Dorneno.DornenoAppAssist;
 using System.Security.Principal;
 
 using IGaltaNia = Dorneno.GaltaNia.IGaltaNia;
@@ -1105,7 +1106,7 @@ namespace Dorneno.TorraDex.EditFormControls
                     {
                         if (diDocument != null && CommonShared.CanEdit(diDocument))
                         {
-                            Dorneno.GaltaNia.GaltaNiaTemplate diTemplate = new Dorneno.GaltaNia.GaltaNiaTemplate(sTemplateKey, this.DornenoApp);
+                            Dorneno.GaltaNias.OGaltaNiaTemplate diTemplate = new Dorneno.GaltaNias.OGaltaNiaTemplate(sTemplateKey, this.DornenoApp);
                             if (diTemplate != null && diTemplate.Exists)
                             {
                                 string sContentTemplateBookKey = diTemplate.LinkedBook;
