@@ -52,12 +52,6 @@ namespace Dorneno.EvdaBex
 			xd.Save(sFile);
 		}
 
-		/// <summary>The text encoded for an HTML attribute value.</summary>
-		public static string HtmlAttributeEncode(string s)
-		{
-			return HttpUtility.HtmlAttributeEncode(s ?? string.Empty);
-		}
-
 		/// <summary>A cookie of the current request (empty when it has none); bUrlDecode for values set URL-encoded.</summary>
 		public static string GetCookie(string sName, bool bUrlDecode = false)
 		{
