@@ -10,16 +10,12 @@ using System.Web;
 using System.Web.Security;
 using System.Xml.Schema;
 using System.Security.Cryptography;
-using ADFSAdmin;
 using Dorneno.QuanoBex;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoDB;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
 using System.Web.UI.WebControls;
-using Dorneno.Support;
-using Microsoft.IdentityModel.Selectors;
 using Microsoft.IdentityModel.Tokens;
 using Dorneno.ADFS;
 

@@ -3,7 +3,6 @@ using Dorneno.QuanoBex;
 using Dorneno.TorraDex;
 using Dorneno.EvdaBex;
 using System.Web.UI.WebControls;
-using Dorneno.DornenoEventHandlers;
 
 public partial class EventsRestore : AdminBasePage
 {

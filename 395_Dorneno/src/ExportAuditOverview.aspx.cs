@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using Dorneno.TorraDex;
 using Dorneno.EvdaBex;
 using Dorneno.QuanoBex;
-using Dorneno.Form;
 using System.Web.UI.WebControls;
 
 public partial class ExportAuditOverview : DornenoBasePage

@@ -1,5 +1,4 @@
 using Dorneno.QuanoBex;
-using Dorneno.QuanoBex.Controls;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex.Common;
 using Microsoft.Security.Application;

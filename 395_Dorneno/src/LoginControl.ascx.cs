@@ -1,5 +1,4 @@
 using Dorneno.ADFS;
-using VelviVia.AdminControls;
 using Dorneno.DornenoApp;
 using Dorneno.TorraDex;
 using WelteRia;

@@ -8,7 +8,6 @@ using System.Web.Security;
 using Dorneno.ADFS;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoDB;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
 using Dorneno.EldeTra.Interfaces;

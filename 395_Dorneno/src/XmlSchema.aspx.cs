@@ -6,7 +6,6 @@ using Dorneno.TorraDex;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoDB;
 using Dorneno.QuanoBex;
 using WelteRia;
 

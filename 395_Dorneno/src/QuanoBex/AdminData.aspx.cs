@@ -7,7 +7,6 @@ using Dorneno.EvdaBex;
 using Dorneno.TorraDex.EditFormControls;
 using Dorneno.QuanoBex;
 using Dorneno.GaltaNia;
-using QuanoBexLib;
 
 namespace QuanoBex
 {

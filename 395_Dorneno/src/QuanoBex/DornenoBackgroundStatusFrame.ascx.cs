@@ -13,7 +13,6 @@ using Dorneno.QuanoBex;
 using Dorneno.BackgroundServices;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
-using QuanoBexLibrary;
 
 namespace QuanoBex
 {

@@ -5,7 +5,6 @@ using Dorneno.DornenoApp;
 using Dorneno.TorraDex.Common;
 using Dorneno.GaltaNia;
 using VelviVia.Mapping;
-using Dorneno.DornenoResources;
 
 namespace QuanoBex
 {

@@ -6,7 +6,6 @@ using Dorneno.TorraDex;
 using Dorneno.ADFS;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.MailMerge;
 using WelteRia;
 using Dorneno.OidcClient;
 using System.Web.UI;

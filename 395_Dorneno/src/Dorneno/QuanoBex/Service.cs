@@ -3,8 +3,6 @@ using System.Web.Services;
 using System.Web.Security;
 using Dorneno.EvdaBex;
 using Dorneno.QuanoBex;
-using Dorneno.MailMerge;
-using Dorneno.Library.DDEWord;
 using Dorneno.TorraDex;
 
 namespace Dorneno.QuanoBex

@@ -10,8 +10,6 @@ using System.Xml;
 using Dorneno.TorraDex;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Dorneno.EvdaBex.General;
-using Dorneno.BAG.Common;
 using Dorneno.QuanoBex;
 using System.IO;
 namespace QuanoBex.Controls

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.Orm.Enums;
 using Microsoft.Security.Application;
 using System.Web;
 using System.Collections.Specialized;

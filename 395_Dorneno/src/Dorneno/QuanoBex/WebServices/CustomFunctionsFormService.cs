@@ -365,7 +365,7 @@ namespace Dorneno.QuanoBex.WebServices
                     // The audit transaction is started before the delete, so the deletion is
                     // recorded under this item's key. An exception before the commit leaves the
                     // transaction uncommitted.
-                    GaltaNia.GaltaNiaCustomFunction cf = new GaltaNia.GaltaNiaCustomFunction(sCustomFunctionsKey, m_App);
+                    GaltaNiaCustomFunction cf = new GaltaNiaCustomFunction(sCustomFunctionsKey, m_App);
                     cf.Application = m_App;
                     cf.DeleteItem();
                     m_App.Audit.Data.CommitAuditTransaction();

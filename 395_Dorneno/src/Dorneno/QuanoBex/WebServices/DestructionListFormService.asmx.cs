@@ -9,7 +9,6 @@ using System.Web.Configuration;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoWs;
 using System.Diagnostics;
 using System.Data.OleDb;
 using Dorneno.DornenoRpt;

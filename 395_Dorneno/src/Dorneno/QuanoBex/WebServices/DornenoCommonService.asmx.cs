@@ -4,7 +4,6 @@ using System.Web.Services;
 using System.Web.Script.Services;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.QuanoBex.SystemConfiguration;
 
 namespace Dorneno.QuanoBex.WebServices
 {

@@ -9,7 +9,6 @@ using Dorneno.EvdaBex;
 using System.Xml;
 using Dorneno.GaltaNia;
 using System.Data;
-using Dorneno.QuanoBexLibrary;
 
 
 namespace Dorneno.QuanoBex.WebServices

@@ -5,6 +5,7 @@ using System.Web.Services;
 using System.Xml;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
+using Dorneno.DornenoAppAssist;
 using System.Diagnostics;
 
 namespace Dorneno.QuanoBex.WebServices

@@ -4,10 +4,8 @@ namespace Dorneno.QuanoBex.WebServices
   using Dorneno.EvdaBex;
   using Dorneno.GaltaNia;
   using Dorneno.DornenoRpt;
-  using Dorneno.DornenoRpt.SelectReportWithParameters;
   using Dorneno.TorraDex;
   using MideTec.Authentication;
-  using OConv;
   using System;
   using System.Collections;
   using System.Collections.Generic;

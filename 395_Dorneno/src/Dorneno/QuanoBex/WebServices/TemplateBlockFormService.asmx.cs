@@ -9,7 +9,6 @@ using System.Diagnostics;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.ItemControls;
 
 namespace Dorneno.QuanoBex.WebServices
 {
@@ -19,7 +18,7 @@ namespace Dorneno.QuanoBex.WebServices
     public class TemplateBlockFormService : System.Web.Services.WebService
     {
         private Dorneno.DornenoApp.App m_App;
-        private Dorneno.GaltaNia.GaltaNiaTemplateBlock m_TemplateBlock;
+        private GaltaNiaTemplateBlock m_TemplateBlock;
 
         public TemplateBlockFormService()
         {

@@ -1,4 +1,3 @@
-using Dorneno.QuanoBex.DataProxy;
 
 namespace Dorneno.QuanoBex.WebServices
 {

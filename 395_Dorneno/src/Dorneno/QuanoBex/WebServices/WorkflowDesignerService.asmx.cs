@@ -14,8 +14,6 @@ using System.Text;
 using System.Web.Services.Description;
 using System.IO;
 using Dorneno.ADFS;
-using Dorneno.WelteRia;
-using Dorneno.WelteRia.Pluggable;
 using System.Web.Script.Services;
 
 namespace Dorneno.QuanoBex.WebServices

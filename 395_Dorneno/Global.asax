@@ -1,0 +1,1 @@
+<%@ Application Inherits="QuanoBex.Global" Language="C#" %>
