@@ -43,8 +43,8 @@ namespace Dorneno.DornenoApp
 				m_atdCurrent.ItemKey = sItemKey;
 		}
 
-		/// <summary>Adds a change to the running transaction: "action field=value, ..." for the item.</summary>
-		public void AddAuditData(string sFields, string sValues, string sAction, string sItemKey)
+		/// <summary>Adds a change to the running transaction: "action field=value, ..." for the item (the site names a field and its value alone).</summary>
+		public void AddAuditData(string sFields, string sValues, string sAction = null, string sItemKey = null)
 		{
 			if (m_atdCurrent == null)
 				return;

@@ -76,7 +76,11 @@ namespace Dorneno.DornenoApp
 			fldTYPE_DATE = DATE,
 			fldTYPE_BOOL = BOOL,
 			/// <summary>A field whose values come from a table (no column's name gives this kind).</summary>
-			TABLE = 7
+			TABLE = 7,
+			// the kinds the management site's formula form (395) lists a profile's fields by; AllTypes: every kind
+			AllTypes = -1,
+			NumberType = NUMERIC,
+			DateType = DATE
 		}
 
 		[Flags]
