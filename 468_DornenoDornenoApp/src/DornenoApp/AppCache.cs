@@ -122,6 +122,12 @@ namespace Dorneno.DornenoApp
 			CacheReset("BOOK", sUsers, sItemType);
 		}
 
+		/// <summary>Drops every cached entry of every user; the number dropped.</summary>
+		public int CacheResetAll()
+		{
+			return m_App.DataConn.SqlExec("DELETE FROM DECOSCACHE");
+		}
+
 		/// <summary>Drops the entries of that name and those that depend on it, for all users.</summary>
 		public void Clear(string sName)
 		{

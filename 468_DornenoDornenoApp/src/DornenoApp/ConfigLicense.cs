@@ -41,6 +41,42 @@ namespace Dorneno.DornenoApp
 		public int ViewClients { get { return 0; } }
 		public int DornenoDirectUsers { get { return 0; } }
 		public int DSPUsers { get { return 0; } }
+		public int WorkstationUsers { get { return 0; } }
+		public int LicenseOptions { get { return 0; } }
+		public string LicenseKey { get { return String.Empty; } }
+		public string PostCode { get { return String.Empty; } }
+
+		/// <summary>Takes a licence entered on the management site (395's options form); its key cannot be checked
+		/// here, so none is taken: false.</summary>
+		public bool SetLicense(string sCompany, string sLicenseKey, int iOptions, int iUsers, int iViewClients, int iDornenoDirectUsers,
+			int iWorkstationUsers, int iDSPUsers, string sPostCode, string sModules)
+		{
+			return false;
+		}
+
+		/// <summary>Stores a licence taken by SetLicense: there is none to store.</summary>
+		public void CommitLicense()
+		{
+		}
+
+		/// <summary>Drops a licence set and not stored: there is none.</summary>
+		public void ResetChanges(bool bReload)
+		{
+		}
+	}
+
+	public partial class App
+	{
+		/// <summary>The licensed modules (ITEM_KEY, TEXT1 the name, CHECKED) as the management site lists them: none
+		/// without a licence.</summary>
+		public System.Data.DataTable GetLicenseModulesWithNames()
+		{
+			var dt = new System.Data.DataTable("MODULES");
+			dt.Columns.Add("ITEM_KEY", typeof(string));
+			dt.Columns.Add("TEXT1", typeof(string));
+			dt.Columns.Add("CHECKED", typeof(bool));
+			return dt;
+		}
 	}
 
 	public partial class Config

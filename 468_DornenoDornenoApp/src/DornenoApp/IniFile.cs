@@ -71,6 +71,12 @@ namespace Dorneno.EvdaBex
 
 		private List<string> m_lstLines;
 
+		/// <summary>Sets a key of this file's own section (as IniReadValue reads it); kept until SaveSettings.</summary>
+		public void IniWriteValue(string sKey, string sValue)
+		{
+			IniWriteValue(Section, sKey, sValue);
+		}
+
 		/// <summary>Sets the key of the section (adding either when missing); kept until SaveSettings.</summary>
 		public void IniWriteValue(string sSection, string sKey, string sValue)
 		{

@@ -7,11 +7,12 @@ using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
 {
-	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit }
+	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit, ValidLicense = Ok, Possible = Ok }
 
 	public class DornenoDailyUsage
 	{
-		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard }
+		/// <summary>MetaDataDownload: a file handed out, which stores and uploads nothing; DeleteDocument: a delete.</summary>
+		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard, MetaDataDownload, DeleteDocument }
 
 		private const string DISKSPACE = "DAILYUSAGE_DISKSPACE";
 		private readonly App m_App;
@@ -47,6 +48,10 @@ namespace Dorneno.EvdaBex
 		public bool IsUsageAllowed(UsageAction eAction, long lOldSize, long lNewSize)
 		{
 			Status = DailyUsageStatus.Ok;
+			if (eAction == UsageAction.MetaDataDownload)
+				return true;
+			if (eAction == UsageAction.DeleteDocument)
+				eAction = UsageAction.Delete;
 			long lUploadLimit = 1000L * m_App.Config.DailyUsageLimitBandwidthUL;
 			long lDiskLimit = 1000L * m_App.Config.DailyUsageLimitDiskSpace;
 			if (eAction != UsageAction.Delete && lUploadLimit > 0 && Read(UploadVar) + lNewSize > lUploadLimit)
@@ -65,7 +70,9 @@ namespace Dorneno.EvdaBex
 		/// <summary>Counts a file of lSize bytes: uploaded and stored, or removed for a delete.</summary>
 		public void UpdateDailyUsage(UsageAction eAction, long lSize)
 		{
-			if (eAction == UsageAction.Delete)
+			if (eAction == UsageAction.MetaDataDownload)
+				return;
+			if (eAction == UsageAction.Delete || eAction == UsageAction.DeleteDocument)
 				UpdateDailyUsage(eAction, lSize, 0);
 			else
 				UpdateDailyUsage(eAction, 0, lSize);
@@ -74,7 +81,9 @@ namespace Dorneno.EvdaBex
 		/// <summary>Counts a stored file going from lOldSize to lNewSize bytes; what is stored anew counts as uploaded today.</summary>
 		public void UpdateDailyUsage(UsageAction eAction, long lOldSize, long lNewSize)
 		{
-			if (lNewSize > 0 && eAction != UsageAction.Delete)
+			if (eAction == UsageAction.MetaDataDownload)
+				return;
+			if (lNewSize > 0 && eAction != UsageAction.Delete && eAction != UsageAction.DeleteDocument)
 				Write(UploadVar, Read(UploadVar) + lNewSize);
 			Write(DISKSPACE, Math.Max(0, Read(DISKSPACE) + lNewSize - lOldSize));
 		}

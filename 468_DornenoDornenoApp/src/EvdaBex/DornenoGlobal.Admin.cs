@@ -69,3 +69,53 @@ namespace Dorneno.EvdaBex
 		}
 	}
 }
+
+namespace Dorneno.EvdaBex
+{
+	public static partial class DornenoGlobal
+	{
+		/// <summary>Sets (bOn) or clears bit iBit (0: the lowest) of the value.</summary>
+		public static void DornenoSetBit(ref int iValue, int iBit, bool bOn)
+		{
+			if (bOn)
+				iValue |= 1 << iBit;
+			else
+				iValue &= ~(1 << iBit);
+		}
+
+		/// <summary>The text with each run of characters that are no letter or digit replaced by sReplacement.</summary>
+		public static string ReplaceNonAlphaNumericChars(string sValue, string sReplacement)
+		{
+			return Regex.Replace(sValue ?? String.Empty, @"[^\p{L}\p{Nd}]+", sReplacement ?? String.Empty);
+		}
+
+		private const int MAX_FILE_NAME_LENGTH = 255;
+
+		/// <summary>The file name cut to what a file system takes (255 characters), keeping its extension.</summary>
+		public static string TruncateLongFileName(string sFileName)
+		{
+			if (sFileName == null || sFileName.Length <= MAX_FILE_NAME_LENGTH)
+				return sFileName;
+			string sExt = System.IO.Path.GetExtension(sFileName);
+			if (sExt.Length >= MAX_FILE_NAME_LENGTH)
+				return sFileName.Substring(0, MAX_FILE_NAME_LENGTH);
+			return sFileName.Substring(0, MAX_FILE_NAME_LENGTH - sExt.Length) + sExt;
+		}
+	}
+
+	public static partial class DornenoFSO
+	{
+		/// <summary>The number of files in the folder (not below it) that match one of the patterns of the |-list
+		/// (*.tmp|*.log); 0 when the folder is missing.</summary>
+		public static int CountFiles(string sDir, string sPatterns)
+		{
+			if (String.IsNullOrEmpty(sDir) || !System.IO.Directory.Exists(sDir))
+				return 0;
+			var files = new System.Collections.Generic.HashSet<string>(StringComparer.OrdinalIgnoreCase);
+			foreach (string sPattern in (sPatterns ?? String.Empty).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+				foreach (string sFile in System.IO.Directory.GetFiles(sDir, sPattern.Trim()))
+					files.Add(sFile);
+			return files.Count;
+		}
+	}
+}

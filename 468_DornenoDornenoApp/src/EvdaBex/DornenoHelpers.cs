@@ -464,7 +464,7 @@ namespace Dorneno.EvdaBex
 			return Uri.EscapeDataString(s ?? string.Empty);
 		}
 
-		public static string HtmlEncode(string s)
+		public static string HtmlEncode(this string s)
 		{
 			return System.Net.WebUtility.HtmlEncode(s ?? string.Empty);
 		}
@@ -581,7 +581,7 @@ namespace Dorneno.EvdaBex
 			return GetAttributeValueFromNode(xn, sName, string.Empty);
 		}
 
-		public static string GetAttributeValueFromNode(XmlNode xn, string sName, string sDefault)
+		public static string GetAttributeValueFromNode(this XmlNode xn, string sName, string sDefault)
 		{
 			XmlAttribute xa = xn == null || xn.Attributes == null ? null : xn.Attributes[sName];
 			return xa == null ? sDefault : xa.Value;
