@@ -16,6 +16,14 @@ namespace Dorneno.GaltaNias
     {
         private ArrayList m_alOptions = null;
 
+        public OGaltaNiaCustomFunction() : base()
+        {
+        }
+
+        public OGaltaNiaCustomFunction(string sItemKey, App app) : base(sItemKey, app)
+        {
+        }
+
         /// <summary>
         /// The cached options list is cleared along with the base state, so stale entries do not
         /// survive a reset.

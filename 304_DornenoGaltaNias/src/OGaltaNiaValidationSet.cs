@@ -17,6 +17,10 @@ namespace Dorneno.GaltaNias {
         /// </summary>
         ArrayList m_alRules = null;
 
+        public OGaltaNiaValidationSet() : base() { }
+
+        public OGaltaNiaValidationSet(string sItemKey, App app) : base(sItemKey, app) { }
+
         public override void Reset() {
             base.Reset();
             if (m_alRules != null)

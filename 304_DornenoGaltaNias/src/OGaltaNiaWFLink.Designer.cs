@@ -66,6 +66,11 @@ namespace Dorneno.GaltaNias
 		public string Name
 		{
 			get { return ItemDataRow == null ? string.Empty : DornenoGlobal.ConvertNullAndTrim(ItemDataRow["SUBJECT1"]); }
+			set
+			{
+				if (ItemDataRow != null)
+					ItemDataRow["SUBJECT1"] = value ?? string.Empty;
+			}
 		}
 	}
 }

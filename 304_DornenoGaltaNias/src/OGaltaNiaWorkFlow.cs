@@ -19,6 +19,8 @@ namespace Dorneno.GaltaNias
 
 		public OGaltaNiaWorkFlow(string sItemKey, App app) : base(sItemKey, app) { }
 
+		public OGaltaNiaWorkFlow(string sItemKey) : this(sItemKey, null) { }
+
 		/// <summary>Why the workflow could not be linked to an item of that type, in the user's language; empty when it was.</summary>
 		public static string GetWorkflowLinkErrorMessage(WorkflowLinkError error, string sItemType, App app)
 		{

@@ -116,6 +116,12 @@ namespace Dorneno.EvdaBex
 				(sStringType ?? String.Empty).ToUpperInvariant(), sDescription ?? String.Empty, m_sKey, sLanguage ?? String.Empty)) > 0;
 		}
 
+		/// <summary>The text of the type in the user's language.</summary>
+		public string ToString(string sStringType)
+		{
+			return ToString(sStringType, m_App.User == null ? m_App.Config.DefaultLanguage : m_App.User.Language);
+		}
+
 		public string ToString(string sStringType, string sLanguage)
 		{
 			return m_App.GetDornenoString(m_sKey, sLanguage, sStringType);

@@ -42,7 +42,7 @@ namespace Dorneno.GaltaNia
 
 	public partial interface IGaltaNiaChecklist
 	{
-		string Name { get; }
+		string Name { get; set; }
 	}
 }
 

@@ -199,7 +199,7 @@ namespace Dorneno.QuanoBex.WebServices
                         }
                         else
                         {
-                            if (dornenoUser.Login(sUserName, sPassword) == LoginResult.Succeeded)
+                            if (dornenoUser.Login(sUserName, sPassword) == LoginResult.Success)
                             {
                                 m_App.User.SetUserVar(sUserName, AUDITTRAILAUTH, sToken);
                                 return "1";

@@ -89,7 +89,7 @@ namespace Dorneno.QuanoBex.WebServices
                         XmlAttribute oAttrChanged = oXml.DocumentElement.Attributes["changed"];
                         if (oAttrChanged != null && oAttrChanged.Value == "1")
                         {
-                            GaltaNia.GaltaNiaGeneral oGaltaNia = new GaltaNiaGeneral(sExcelReportKey, this.m_App);
+                            GaltaNiaGeneral oGaltaNia = new GaltaNiaGeneral(sExcelReportKey, this.m_App);
 
                             XmlNode oItem = oXml.ChildNodes[0];
                             String sExcelOverviewName = String.Empty;

@@ -958,7 +958,7 @@ namespace Dorneno.QuanoBex.WebServices
 
                             for (int i = 0; i < arrEmailAddress.Length; i++)
                             {
-                                if (!string.IsNullOrEmpty(arrEmailAddress[i]) && !m_App.Email.IsValidEmailAddress(arrEmailAddress[i]))
+                                if (!string.IsNullOrEmpty(arrEmailAddress[i]) && !Dorneno.DornenoApp.Email.AppEmail.ValidEmailAddress(arrEmailAddress[i]))
                                 {
                                     bValidAddresses = true;
                                     break;

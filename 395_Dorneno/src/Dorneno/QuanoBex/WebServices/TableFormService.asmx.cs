@@ -165,7 +165,7 @@ namespace Dorneno.QuanoBex.WebServices
                     while (i < iTotalrightscount)
                     {
                         eBulkRightItem = (DornenoUser.PritaNorRights)iRightItem;
-                        if (eBulkRightItem != DornenoUser.PritaNorRights.BulkActionRightNothing)
+                        if (eBulkRightItem != DornenoUser.PritaNorRights.None)
                         {
                             dt.Rows[iBARightsIndex][1] = user.CheckBulkActionRight(eBulkRightItem);
                             iBARightsIndex++;
