@@ -4,6 +4,7 @@
 using System;
 using System.Data;
 using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
 using Microsoft.Win32;
 
 namespace Dorneno.EvdaBex
@@ -58,6 +59,42 @@ namespace Dorneno.DornenoApp
 		{
 			object o = rk == null ? null : rk.GetValue(sName);
 			return o == null ? String.Empty : Convert.ToString(o);
+		}
+	}
+}
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Item
+	{
+		/// <summary>The admin container (management folder) that holds the row of the table (REL_TABLE, REL_KEY in
+		/// ADMINCONTREL); "" when none does.</summary>
+		public string GetAdminContainerOfItem(string sKey, string sTable)
+		{
+			return m_App.DataConn.SqlFirstString(Command("SELECT ADMINCONT_KEY FROM ADMINCONTREL WHERE REL_TABLE = {0} AND REL_KEY = {1}",
+				(sTable ?? String.Empty).Trim().ToUpperInvariant(), (sKey ?? String.Empty).Trim())).ConvertNullAndTrim();
+		}
+
+		/// <summary>The types that books hold (ITEM_KEY) with the key of their name (STRING_KEY: STR_DOC for documents,
+		/// else STR_&lt;type&gt;), in the order of RootItemTypes.</summary>
+		public DataTable GetRootItemTypesWithStringKeys()
+		{
+			var dt = new DataTable("ITEMTYPE");
+			dt.Columns.Add("ITEM_KEY", typeof(string));
+			dt.Columns.Add("STRING_KEY", typeof(string));
+			foreach (string sType in RootItemTypes.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+				dt.Rows.Add(sType, sType == "DOCUMENT" ? "STR_DOC" : "STR_" + sType);
+			return dt;
+		}
+
+		/// <summary>The users (their USRINFO items: ITEM_KEY, TEXT7 the name) in one table; with bOnlyEnabled those not
+		/// disabled (BOL6).</summary>
+		public DataSet GetDataSetWithUserNames(bool bOnlyEnabled)
+		{
+			var ds = new DataSet();
+			m_App.DataConn.SqlQuery(Command("SELECT ITEM_KEY, TEXT7 FROM ITEM WHERE ITEMTYPE_KEY = 'USRINFO' AND ITEM_DELETED IS NULL"
+				+ (bOnlyEnabled ? " AND (BOL6 IS NULL OR BOL6 <> 1)" : String.Empty) + " ORDER BY TEXT7"), ds, "ITEM");
+			return ds;
 		}
 	}
 }
