@@ -7,7 +7,7 @@ using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
 {
-	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit, ValidLicense = Ok, Possible = Ok }
+	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit }
 
 	public class DornenoDailyUsage
 	{

@@ -113,7 +113,7 @@ namespace Dorneno.QuanoBex.WebServices
                             }
                             oGaltaNia.Commit();
 
-                            if (m_App.DailyUsage.Status != DailyUsageStatus.Possible)
+                            if (m_App.DailyUsage.Status != DailyUsageStatus.Ok)
                             {
                                 // Usage check failed.
                                 sReturn = "FAILED|" + m_App.DailyUsage.StatusMessage;

@@ -67,7 +67,7 @@ namespace Dorneno.QuanoBex.WebServices
 													   node.Attributes["CHILD_TYPE"].Value,
 													   node.Attributes["ITEM_DELETED"].Value,
 													   node.Attributes["SEQUENCE"].Value);
-						if (!bRet && m_App.DailyUsage.Status != DailyUsageStatus.ValidLicense)
+						if (!bRet && m_App.DailyUsage.Status != DailyUsageStatus.Ok)
 						{
 							sRet = m_App.DailyUsage.StatusMessage;
 							break;
