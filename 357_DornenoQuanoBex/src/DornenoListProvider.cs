@@ -281,6 +281,11 @@ namespace Dorneno.QuanoBex
 			return CreateSelectionListProvider(sListType, mApp, "", "", "", false, "", "", "");
 		}
 
+		/// <summary>A selection list of the item's related items, unsorted and unfiltered (the management site's selection lists).</summary>
+		public static Dorneno.QuanoBex.DornenoListProvider CreateSelectionListProvider(string sListType, Dorneno.DornenoApp.App mApp, string sItemKey, string sRelItemType, string sRelType, bool bIsParent) {
+			return CreateSelectionListProvider(sListType, mApp, sItemKey, sRelItemType, sRelType, bIsParent, "", "", "");
+		}
+
 		public static Dorneno.QuanoBex.DornenoListProvider CreateSelectionListProvider(string sListType, Dorneno.DornenoApp.App mApp, string sItemKey, string sRelItemType, string sRelType, bool bIsParent, string sSortField, string sSortDirection, string sFilter) {				// managing lists
 			Dorneno.QuanoBex.DornenoListProvider provider = null;
 			string strParam = "";
