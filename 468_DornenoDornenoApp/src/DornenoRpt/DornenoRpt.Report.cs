@@ -294,8 +294,38 @@ namespace Dorneno.DornenoRpt
 		public string ItemType { get; set; } = String.Empty;
 		public int Level { get; set; }
 		public int Show { get; set; }
-		/// <summary>Name, Show, DisplayWidth, Format, Label of each field, as read.</summary>
-		public List<Dictionary<string, string>> Fields { get; } = new List<Dictionary<string, string>>();
+		/// <summary>Name, Show, DisplayWidth, Format, Label... of each field, as read.</summary>
+		public List<DornenoRptField> Fields { get; } = new List<DornenoRptField>();
+	}
+
+	/// <summary>A field a query shows: the attributes of its `Field` node (kept as read and written back), the ones the
+	/// management site's overview form (395) sets by name.</summary>
+	public class DornenoRptField : Dictionary<string, string>
+	{
+		private string Get(string sName)
+		{
+			string s;
+			return TryGetValue(sName, out s) ? s : String.Empty;
+		}
+
+		private int GetInt(string sName)
+		{
+			return Get(sName).ConvertNullToInt32();
+		}
+
+		public string Name { get { return Get("Name"); } set { this["Name"] = value ?? String.Empty; } }
+		public string Label { get { return Get("Label"); } set { this["Label"] = value ?? String.Empty; } }
+		public string Format { get { return Get("Format"); } set { this["Format"] = value ?? String.Empty; } }
+		/// <summary>1: the field is shown.</summary>
+		public int Show { get { return GetInt("Show"); } set { this["Show"] = value.ToString(); } }
+		public int DisplayWidth { get { return GetInt("DisplayWidth"); } set { this["DisplayWidth"] = value.ToString(); } }
+		public int DisplayOrder { get { return GetInt("DisplayOrder"); } set { this["DisplayOrder"] = value.ToString(); } }
+		public int SortOrder { get { return GetInt("SortOrder"); } set { this["SortOrder"] = value.ToString(); } }
+		public int SortDescending { get { return GetInt("SortDescending"); } set { this["SortDescending"] = value.ToString(); } }
+		/// <summary>The filter conditions on the field.</summary>
+		public string QueryCond1 { get { return Get("QueryCond1"); } set { this["QueryCond1"] = value ?? String.Empty; } }
+		public string QueryCond2 { get { return Get("QueryCond2"); } set { this["QueryCond2"] = value ?? String.Empty; } }
+		public string QueryCond3 { get { return Get("QueryCond3"); } set { this["QueryCond3"] = value ?? String.Empty; } }
 	}
 
 	/// <summary>The report's queries; itself the query at level 0, of the report's item type.</summary>
@@ -347,7 +377,7 @@ namespace Dorneno.DornenoRpt
 				};
 				foreach (XmlNode xnField in xn.SelectNodes("Fields/Field"))
 				{
-					var field = new Dictionary<string, string>();
+					var field = new DornenoRptField();
 					foreach (XmlAttribute att in xnField.Attributes)
 						field[att.Name] = att.Value;
 					q.Fields.Add(field);
