@@ -295,7 +295,7 @@ namespace Dorneno.DornenoRpt
 		public int Level { get; set; }
 		public int Show { get; set; }
 		/// <summary>Name, Show, DisplayWidth, Format, Label... of each field, as read.</summary>
-		public List<DornenoRptField> Fields { get; } = new List<DornenoRptField>();
+		public DornenoRptFields Fields { get; } = new DornenoRptFields();
 	}
 
 	/// <summary>A field a query shows: the attributes of its `Field` node (kept as read and written back), the ones the
@@ -326,6 +326,16 @@ namespace Dorneno.DornenoRpt
 		public string QueryCond1 { get { return Get("QueryCond1"); } set { this["QueryCond1"] = value ?? String.Empty; } }
 		public string QueryCond2 { get { return Get("QueryCond2"); } set { this["QueryCond2"] = value ?? String.Empty; } }
 		public string QueryCond3 { get { return Get("QueryCond3"); } set { this["QueryCond3"] = value ?? String.Empty; } }
+	}
+
+	/// <summary>The fields of a query.</summary>
+	public class DornenoRptFields : List<DornenoRptField>
+	{
+		/// <summary>The field of that name; null when the query shows none.</summary>
+		public DornenoRptField FindField(string sName)
+		{
+			return Find(f => String.Equals(f.Name, (sName ?? String.Empty).Trim(), StringComparison.OrdinalIgnoreCase));
+		}
 	}
 
 	/// <summary>The report's queries; itself the query at level 0, of the report's item type.</summary>
