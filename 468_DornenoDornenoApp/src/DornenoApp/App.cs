@@ -82,7 +82,11 @@ namespace Dorneno.DornenoApp
 			ftText = TEXT,
 			ftNumeric = NUMERIC,
 			ftEntityType = 8,
-			ftAll = 9
+			ftAll = 9,
+			// the kinds the management site's formula form (395) lists a profile's fields by; AllTypes: every kind
+			AllTypes = -1,
+			NumberType = NUMERIC,
+			DateType = DATE
 		}
 
 		[Flags]

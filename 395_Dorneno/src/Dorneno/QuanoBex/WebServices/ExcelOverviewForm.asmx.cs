@@ -89,7 +89,7 @@ namespace Dorneno.QuanoBex.WebServices
                         XmlAttribute oAttrChanged = oXml.DocumentElement.Attributes["changed"];
                         if (oAttrChanged != null && oAttrChanged.Value == "1")
                         {
-                            GaltaNia.GaltaNiaGeneral oGaltaNia = new Dorneno.GaltaNia.GaltaNiaGeneral(sExcelReportKey, this.m_App);
+                            GaltaNiaGeneral oGaltaNia = new GaltaNiaGeneral(sExcelReportKey, this.m_App);
 
                             XmlNode oItem = oXml.ChildNodes[0];
                             String sExcelOverviewName = String.Empty;
@@ -113,7 +113,7 @@ namespace Dorneno.QuanoBex.WebServices
                             }
                             oGaltaNia.Commit();
 
-                            if (m_App.DailyUsage.Status != DailyUsageStatus.Possible)
+                            if (m_App.DailyUsage.Status != DailyUsageStatus.Ok)
                             {
                                 // Usage check failed.
                                 sReturn = "FAILED|" + m_App.DailyUsage.StatusMessage;
