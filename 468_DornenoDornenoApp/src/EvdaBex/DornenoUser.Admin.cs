@@ -31,12 +31,6 @@ namespace Dorneno.EvdaBex
 				sKey, iKind, null, null), ds, "APP_STATUS");
 			return ds.Tables["APP_STATUS"];
 		}
-
-		/// <summary>Removes every status of the key and kind (this user's, for kind 0).</summary>
-		public bool DeleteAppStatus(string sKey, int iKind)
-		{
-			return m_App.DataConn.SqlExec(AppStatusCommand("DELETE FROM APP_STATUS WHERE MENU_KEY = @p0 AND STATUS_KIND = @p1", sKey, iKind, null, null)) > 0;
-		}
 	}
 }
 
