@@ -78,11 +78,11 @@ namespace Dorneno.DornenoApp
 			/// <summary>A field whose values come from a table (no column's name gives this kind).</summary>
 			TABLE = 7,
 			// the names of the Connect field mapping control (284): ftEntityType marks a property listed by entity
-			// definitions, ftAll asks for the columns of every kind
+			// definitions, ftAll asks for the columns of every kind (395's AllTypes)
 			ftText = TEXT,
 			ftNumeric = NUMERIC,
 			ftEntityType = 8,
-			ftAll = 9,
+			ftAll = AllTypes,
 			// the kinds the management site's formula form (395) lists a profile's fields by; AllTypes: every kind
 			AllTypes = -1,
 			NumberType = NUMERIC,
