@@ -2,9 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
-using Dorneno.Cast.WebPages.BagLib;
-using Dorneno.Cast.WebPages.BagGeoCodeLib;
-using Dorneno.Internet;
 using Dorneno.Geo;
 
 namespace Dorneno.Geo
@@ -493,12 +490,12 @@ namespace Dorneno.Geo
                 if (m_iSourceCoordinateSystem != m_iTargetCoordinateSystem)
                 {
                     Dorneno.Geo.EPSG toSys = (Dorneno.Geo.EPSG)m_iTargetCoordinateSystem;
-                    if ((fromSys != Dorneno.Geo.EPSG.WGS84) && (toSys != Dorneno.Geo.EPSG.WGS84))
+                    if ((fromSys != Dorneno.Geo.EPSG.LatLong) && (toSys != Dorneno.Geo.EPSG.LatLong))
                     {
                         GeoCommon.ToLongLat(adXY, fromSys);
-                        fromSys = Dorneno.Geo.EPSG.WGS84;
+                        fromSys = Dorneno.Geo.EPSG.LatLong;
                     }
-                    if (fromSys == Dorneno.Geo.EPSG.WGS84)
+                    if (fromSys == Dorneno.Geo.EPSG.LatLong)
                     {
                         if (!GeoCommon.FromLongLat(adXY, toSys))
                             m_iOutsideValidRange++;
@@ -696,8 +693,8 @@ namespace Dorneno.Geo
             {
                 // Web Mercator and World Mercator are treated as the same system here, so no
                 // conversion runs between them.
-                case ((int)Dorneno.Geo.EPSG.WEBMERCATOR): return (iCS2 == (int)Dorneno.Geo.EPSG.WORLDMERCATOR);
-                case ((int)Dorneno.Geo.EPSG.WORLDMERCATOR): return (iCS2 == (int)Dorneno.Geo.EPSG.WEBMERCATOR);
+                case ((int)Dorneno.Geo.EPSG.WebMercator): return (iCS2 == (int)Dorneno.Geo.EPSG.OpenLayersMercator);
+                case ((int)Dorneno.Geo.EPSG.OpenLayersMercator): return (iCS2 == (int)Dorneno.Geo.EPSG.WebMercator);
                 default: return (false);
             }
         }

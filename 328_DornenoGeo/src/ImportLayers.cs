@@ -13,7 +13,7 @@ using System.Collections.Specialized;
 
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
-using Dorneno.DornenoApp.Item;
+using static Dorneno.DornenoApp.Item;
 using Dorneno.EvdaBex;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Tar;
@@ -678,7 +678,7 @@ namespace Dorneno.Geo
 
 			// When AddToBBox returns false, the layer's box string is replaced by the running
 			// combined WGS84 box.
-			if (!GeoCommon.AddToBBox(dVal, ref m_WGS84BoundingBox, EPSG.WGS84))
+			if (!GeoCommon.AddToBBox(dVal, ref m_WGS84BoundingBox, EPSG.LatLong))
 				sBoundingBox = String.Format(CultureInfo.InvariantCulture, "{0:0.0#######} {1:0.0#######} {2:0.0#######} {3:0.0#######}", 
 					m_WGS84BoundingBox[0], m_WGS84BoundingBox[1], m_WGS84BoundingBox[2], m_WGS84BoundingBox[3]);
 		}

@@ -1438,7 +1438,7 @@ namespace Dorneno.Geo
           }
         }
         if (iCountFeatures > 0)
-          return (uint)MinZoomFromFeatureCount(iCountFeatures, EPSG.Rijksdriehoek, adblWGS84BBox);
+          return (uint)MinZoomFromFeatureCount(iCountFeatures, EPSG.RD, adblWGS84BBox);
       }
       catch (Exception e)
       {

@@ -46,7 +46,7 @@ namespace Dorneno.Geo
               IGaltaNia item = obj.FindObjectItem(app, sExternalId);
               if (item == null)
               {
-                item = GaltaNia.GetIGaltaNiaFromType("COBJECT");
+                item = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("COBJECT");
                 item.Application = app;
                 // If NewItem fails, the item is still filled and committed below without the
                 // external ID set.
@@ -127,7 +127,7 @@ namespace Dorneno.Geo
     private static double[] AppendGeoLocation(XmlDocument xdPerceel, double[] adblBBox)
     {
       // The box center is read as [longitude, latitude], so index 1 is written as latitude.
-      if (GeoCommon.IsValidBBox(adblBBox, EPSG.WGS84))
+      if (GeoCommon.IsValidBBox(adblBBox, EPSG.LatLong))
       {
         var xeLocation = AppendChildElement(xdPerceel.DocumentElement, "locatie", null);
 
