@@ -35,7 +35,7 @@ namespace Dorneno.DornenoApp
 	}
 
 	/// <summary>The item work of the edit form, on the engine.</summary>
-	public class EditFormService
+	public partial class EditFormService
 	{
 		private readonly App m_App;
 
