@@ -152,10 +152,24 @@ namespace Dorneno.DornenoApp
 			System.Xml.XmlDocument xd = DornenoGlobal.CreateXmlDocument(sXmlItemData, true, true);
 			if (diItem == null || !diItem.Exists || xd == null || xd.DocumentElement == null)
 				return string.Empty;
+			return ValidatePostedFields(diItem, xd.DocumentElement);
+		}
+
+		/// <summary>Checks the fields posted in the form's item element (one child per field) against the item's profile, its other
+		/// fields as they are: empty when all hold, else the faults, one a line. A value the save still turns into the stored one
+		/// (a table's description, a masked or formatted value) is checked only for being filled.</summary>
+		public string ValidatePostedFields(IGaltaNia diItem, System.Xml.XmlNode xnItem)
+		{
 			Hashtable htValues = diItem.FormFields.GetItemFields(diItem);
-			foreach (System.Xml.XmlNode xn in xd.DocumentElement.ChildNodes)
-				if (xn.NodeType == System.Xml.XmlNodeType.Element && diItem.FormFields.FindField(xn.Name) != null)
-					htValues[xn.Name] = xn.InnerText;
+			foreach (System.Xml.XmlNode xn in xnItem.ChildNodes)
+			{
+				DornenoField df = xn.NodeType == System.Xml.XmlNodeType.Element ? diItem.FormFields.FindField(xn.Name) : null;
+				if (df == null)
+					continue;
+				string sValue = xn.InnerText;
+				if (sValue.Trim().Length == 0 || (df.TableKey.Length == 0 && df.InputMask.Length == 0 && !df.HasFormat))
+					htValues[df.Field] = sValue;
+			}
 			return diItem.ValidateItem(htValues, DornenoProfile.ValidateItemFormat.NotifyBookValidationErrors);
 		}
 

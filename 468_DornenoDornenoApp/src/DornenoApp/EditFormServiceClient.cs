@@ -1,10 +1,7 @@
 // The edit form's service as the sites' DornenoEditFormService calls it (using (new EditFormServiceClient(app)) { ... }), which the
 // first commit declares nowhere: written from those callers, in-process on the engine's items, profiles and workflow steps.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Data;
-using System.Diagnostics;
 using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Text;
@@ -58,11 +55,7 @@ namespace Dorneno.DornenoApp
 			XmlNode xnItem = xdItemData == null || xdItemData.ChildNodes.Count == 0 ? null : xdItemData.ChildNodes[0];
 			if (xnItem == null)
 				return m_App.LoadString("ERROR_VALIDATEANDSAVEEDITFORMDATA");
-			Hashtable htValues = diItem.FormFields.GetItemFields(diItem);
-			foreach (XmlNode xnField in xnItem.ChildNodes)
-				if (xnField.NodeType == XmlNodeType.Element && diItem.FormFields.FindField(xnField.Name) != null)
-					htValues[xnField.Name] = xnField.InnerText;
-			string sErrors = diItem.ValidateItem(htValues, DornenoProfile.ValidateItemFormat.NotifyBookValidationErrors);
+			string sErrors = m_App.EditFormService.ValidatePostedFields(diItem, xnItem);
 			if (!string.IsNullOrEmpty(sErrors))
 				return sErrors;
 			if (!diItem.UpdateByEditFormXml(xdItemData))
@@ -192,8 +185,8 @@ namespace Dorneno.DornenoApp
 			return diNew.ItemKey;
 		}
 
-		/// <summary>Starts the workflow for the item (a running instance linked to it, as the workflow's manual start does); the
-		/// instance key, or "FAILED".</summary>
+		/// <summary>Starts the workflow for the item (the workflow's own start); the key of the item's new running workflow, or
+		/// "FAILED".</summary>
 		public string HandleLinkWorkflowAction(string sItemKey, string sWorkflowKey)
 		{
 			IGaltaNia diItem = GetItem(sItemKey);
@@ -202,17 +195,14 @@ namespace Dorneno.DornenoApp
 				return "FAILED";
 			if (!diItem.Rights.MayEdit)
 				return NoRights(diItem, "INSUFFICIENTRIGHTS_ONITEM_EDIT", "HandleLinkWorkflowAction");
-			IGaltaNiaWFInstance diInstance = diWorkflow.AddManualWorkflow(diItem.ItemKey, true);
-			if (diInstance == null)
-				return "FAILED";
-			diInstance.ItemDataRow["URL"] = diItem.ItemKey;
-			diInstance.ItemDataRow["TEXT1"] = diWorkflow.ItemKey;
-			diInstance.Commit();
-			return diInstance.ItemKey;
+			diWorkflow.AddInstanceToItem(diItem);
+			string sInstanceKey = m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT ITEM_KEY FROM ITEM WHERE IT_PARENT_KEY = {0} AND URL = {1}" +
+				" AND ITEMTYPE_KEY = 'WORKFLOWINSTANCE' AND ITEM_DELETED IS NULL ORDER BY ITEM_CREATED DESC", diWorkflow.ItemKey, diItem.ItemKey)).ConvertNullAndTrim();
+			return sInstanceKey.Length > 0 ? sInstanceKey : "FAILED";
 		}
 
-		/// <summary>The item's manual workflow (a running instance without a design under the item), made when it has none; its
-		/// key, or "FAILED".</summary>
+		/// <summary>The item's manual workflow (a running instance without steps laid down, under the item), started when it has
+		/// none; its key, or "FAILED".</summary>
 		public string LinkManualWorkflowAction(string sItemKey)
 		{
 			IGaltaNia diItem = GetItem(sItemKey);
@@ -223,13 +213,12 @@ namespace Dorneno.DornenoApp
 				return diInstance.ItemKey;
 			if (!diItem.Rights.MayEdit)
 				return NoRights(diItem, "INSUFFICIENTRIGHTS_ONITEM_EDIT", "LinkManualWorkflowAction");
-			IGaltaNia diNew = m_App.Item.CreateItem(diItem.ItemKey, "WORKFLOWINSTANCE");
-			if (diNew == null)
+			IGaltaNiaWorkFlow diWorkflow = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("WORKFLOW") as IGaltaNiaWorkFlow;
+			if (diWorkflow == null)
 				return "FAILED";
-			diNew.ItemDataRow["URL"] = diItem.ItemKey;
-			diNew.Commit();
-			diItem.LinkItemByKey(diNew.ItemKey, diItem.ItemType + "WF", false);
-			return diNew.ItemKey;
+			diWorkflow.Application = m_App;
+			diInstance = diWorkflow.AddManualWorkflow(diItem.ItemKey, true);
+			return diInstance == null ? "FAILED" : diInstance.ItemKey;
 		}
 
 		/// <summary>Writes the memo field of the item; "OK", or the reason it was not written.</summary>
