@@ -279,9 +279,9 @@ namespace Dorneno.DornenoApp
 					diMain.LinkItemByKey(sKeyToLink, sRelTypeKey, false, sItemType, sItemRelExtra ?? string.Empty);
 			}
 			else if (string.IsNullOrEmpty(sItemRelExtra))
-				diMain.UnlinkItemByKey(sKeyToLink, sRelTypeKey, true);
+				diMain.UnlinkItemByKey(sKeyToLink, sRelTypeKey, false);
 			else
-				diMain.UnlinkItemByKey(sKeyToLink, sRelTypeKey, true, sItemRelExtra);
+				diMain.UnlinkItemByKey(sKeyToLink, sRelTypeKey, false, sItemRelExtra);
 			return string.Empty;
 		}
 
