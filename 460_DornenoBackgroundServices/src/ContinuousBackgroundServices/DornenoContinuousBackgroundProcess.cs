@@ -541,6 +541,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     if (this.Application.Config.DetailedBackgroundWorkerStartupLogging)
                         Trace.WriteLine("Starting [" + this.GetName() + "] " + sBackgroundProcessInstance);
                     ProcessStartInfo psibw = new ProcessStartInfo(sExe, sCommandLineArguments);
+                    // OnServiceStop tells the worker to stop on its standard input.
+                    psibw.UseShellExecute = false;
+                    psibw.RedirectStandardInput = true;
                     if (NoConsoleWindow)
                         psibw.CreateNoWindow = true;
 

@@ -144,5 +144,11 @@ namespace Dorneno.EvdaBex
 		{
 			return IsAdminUser() || IsSuperAdmin();
 		}
+
+		/// <summary>The same check as its callers in 223 and 395 call it, with a flag (true, false) that it does not need.</summary>
+		public bool MayControlAdminNode(string sAdminNodeKey, string sAdminNodePath, bool bFlag)
+		{
+			return MayControlAdminNode(sAdminNodeKey, sAdminNodePath);
+		}
 	}
 }

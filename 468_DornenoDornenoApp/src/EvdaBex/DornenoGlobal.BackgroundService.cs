@@ -1,15 +1,38 @@
-// Stand-in for the remoting link to the background service, whose host is in no file here: no channel is
-// registered and no service object is had, so callers see the service as not running.
+// The remoting link to the background service (LantaLia, 223) at the BACKGROUNDSERVICEURL setting
+// (tcp://host:port/BackgroundServiceCall): null when the service does not answer there.
+using System;
+using System.Diagnostics;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
+using Dorneno.BackgroundServices;
 using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
 {
 	public static partial class DornenoGlobal
 	{
-		public static object GetBackgroundServiceObject(TcpChannel oChannel, out bool bChannelRegistered, App app)
+		public static IBackgroundServiceCall GetBackgroundServiceObject(TcpChannel oChannel, out bool bChannelRegistered, App app)
 		{
 			bChannelRegistered = false;
+			string sUrl = app == null ? string.Empty : app.Config.BackgroundServiceUrl;
+			if (string.IsNullOrEmpty(sUrl))
+				return null;
+			try
+			{
+				if (oChannel != null && ChannelServices.GetChannel(oChannel.ChannelName) == null)
+				{
+					ChannelServices.RegisterChannel(oChannel, false);
+					bChannelRegistered = true;
+				}
+				var oService = (IBackgroundServiceCall)Activator.GetObject(typeof(IBackgroundServiceCall), sUrl);
+				oService.GetStatus(null, false);
+				return oService;
+			}
+			catch (Exception ex)
+			{
+				Trace.WriteLine(ex);
+			}
 			return null;
 		}
 	}
