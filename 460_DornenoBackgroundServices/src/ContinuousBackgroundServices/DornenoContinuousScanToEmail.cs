@@ -1,17 +1,13 @@
 using System;
 using System.Collections;
-using Dorneno.DornenoApp.Filing;
 using Dorneno.EvdaBex;
 using System.IO;
-using Dorneno.TorraLix;
 using System.Text;
 using Newtonsoft.Json;
 using Dorneno.Scanning;
 using Dorneno.IxviDex;
 using System.Xml;
-using Dorneno.EvdaBex.Collections;
 using Dorneno.GaltaNia;
-using Dorneno.GaltaNia.Collections;
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 {

@@ -26,6 +26,12 @@ namespace Dorneno.DornenoApp
 			}
 		}
 
+		/// <summary>Scan to e-mail (460's DornenoContinuousScanToEmail): the folder of the mails' JSON files and their
+		/// attachments, the book a mail's new document goes to, and whether PDF attachments are split as scans.</summary>
+		public string ScanToEmailWatchFolder { get { return S("SCANTOEMAILWATCHFOLDER"); } }
+		public string EmailScanBookKey { get { return S("EMAILSCANBOOKKEY"); } }
+		public bool TreatPDFsAsScansInScanToEmail { get { return B("TREATPDFSASSCANSINSCANTOEMAIL"); } }
+
 		public bool DoNotDeleteScanSourceFolderForBulkScanUser { get { return B("DONOTDELETESCANSOURCEFOLDERFORBULKSCANUSER"); } }
 		public bool DisableBarcodeDetectionInScanMonitor { get { return B("DISABLEBARCODEDETECTIONINSCANMONITOR"); } }
 		public bool ScanmonitorPerformanceStatsCollection { get { return B("SCANMONITORPERFORMANCESTATSCOLLECTION"); } }

@@ -34,6 +34,22 @@ namespace Dorneno.EvdaBex
 			return sXml.Replace(" />", "/>").Replace("\r\n", "\n").Replace("\n", "\r\n");
 		}
 
+		/// <summary>XML that did not load, mended for a second try (callers in 012 and 460): characters that XML does not
+		/// allow are dropped and, with bEscapeAmpersands, an &amp; that starts no entity or character reference is escaped.</summary>
+		public static string CorrectXML(string sXml, bool bEscapeAmpersands)
+		{
+			if (String.IsNullOrEmpty(sXml))
+				return String.Empty;
+			var sb = new StringBuilder(sXml.Length);
+			foreach (char c in sXml)
+				if (System.Xml.XmlConvert.IsXmlChar(c) || Char.IsSurrogate(c))
+					sb.Append(c);
+			string s = sb.ToString();
+			if (bEscapeAmpersands)
+				s = System.Text.RegularExpressions.Regex.Replace(s, "&(?!(?:[A-Za-z_][A-Za-z0-9._-]*|#[0-9]+|#x[0-9A-Fa-f]+);)", "&amp;");
+			return s;
+		}
+
 		/// <summary>The CRC-32 of the key followed by the XML (UTF-8).</summary>
 		public static int XMLCrc32(string sXml, string sKey)
 		{
