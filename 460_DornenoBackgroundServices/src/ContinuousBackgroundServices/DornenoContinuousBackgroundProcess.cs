@@ -458,7 +458,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
                     // First try to stop the process
                     this.m_pcBackgroundWorker.StandardInput.WriteLine(KILL); // Signal the app to stop if it still runs
-                    m_pcBackgroundWorker.CloseMainWindow(); // In case of a Windows application and its application object is listening for this event, the application object then invokes an application-specific method to shut down cleanly.
+                    // Mono's CloseMainWindow ends the process at once, before it has read the stop above.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        m_pcBackgroundWorker.CloseMainWindow(); // In case of a Windows application and its application object is listening for this event, the application object then invokes an application-specific method to shut down cleanly.
 
                     // A whole-service stop waits about one second per worker so shutdown is not
                     // held up by many jobs. A single job stop waits up to 30 seconds.
