@@ -12,9 +12,8 @@ using Dorneno;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
 using Dorneno.TorraDex.FullTextControls;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.GaltaNia;
-using Dorneno.Globalization;
 using Microsoft.Security.Application;
 
 

@@ -6,7 +6,6 @@ using System.Diagnostics;
 
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoGeoBag;
 
 using WelteRia;
 

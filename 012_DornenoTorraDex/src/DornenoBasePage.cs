@@ -19,7 +19,6 @@ using Dorneno.ADFS;
 
 using Microsoft.Security.Application;
 
-using Dorneno.Saml2.Configuration;
 
 using Dorneno.OidcClient;
 

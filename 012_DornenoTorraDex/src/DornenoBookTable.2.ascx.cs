@@ -11,7 +11,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Dorneno.GaltaNia;
-using Resources = Dorneno.EvdaBex.TorraDex.Resources;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.TorraDex.EditFormControls;
@@ -21,8 +20,7 @@ using System.Linq;
 using Dorneno.Search.Enums;
 using Dorneno.Search.Entities;
 using Quill;
-using Dorneno.EvdaBex.WorkFlow;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.BAG;
 
 namespace Dorneno.TorraDex

@@ -10,7 +10,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Dorneno.EvdaBex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.DornenoApp;
 using Dorneno.TorraDex.EditFormControls;
 using Dorneno.GaltaNia;

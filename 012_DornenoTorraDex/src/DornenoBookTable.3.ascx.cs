@@ -12,11 +12,9 @@ using JoinNow.Entities;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.TorraDex.EditFormControls;
-using Dorneno.Utils.Html;
 using Dorneno.Utils.JoinNow;
-using Dorneno.Utils.Life;
 using System.Diagnostics;
 
 namespace Dorneno.TorraDex

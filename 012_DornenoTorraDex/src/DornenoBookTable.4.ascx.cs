@@ -12,7 +12,7 @@ using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.Utils.JoinNow;
 
 #region Partial Class DornenoBookTable

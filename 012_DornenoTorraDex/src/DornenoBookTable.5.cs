@@ -11,15 +11,11 @@ using System.Collections.Specialized;
 
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
-using Dorneno.EvdaBex.Query;
 using Dorneno.GaltaNia;
 
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.TorraDex.EditFormControls;
-using Dorneno.TorraDex.ListScreenControls;
-using charteris.com.HttpHandlers;
 
-using Dorneno.Saml2.Configuration;
 using Dorneno.Search.Entities;
 
 

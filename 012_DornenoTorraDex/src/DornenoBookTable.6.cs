@@ -6,31 +6,15 @@ using System.Web.UI;
 
 using System;
 using Charteris.Web.HttpHandlers;
-using EvdaBex;
 using System.Collections.Generic;
 using Dorneno.Search.Interfaces;
 using Dorneno.BAG;
-using Dorneno.Auth;
-using MideTec.ExternalSystem;
-using Dorneno.Auth.Helpers;
-using Dorneno.Print;
 using Dorneno.ManagementReports;
-using Dorneno.Search.Ztc.Search;
-using Dorneno.TorraDex.Singleton;
-using Dorneno.ActRights;
-using Dorneno.RightsMgr;
 using Dorneno.Search.Enums;
-using Dorneno.Linking;
-using Dorneno.TorraDex.Web.ExternalSystem;
 using System.Runtime.Remoting.Messaging;
 using System.Web.UI.HtmlControls;
-using Dorneno.TorraDex.Common.CustomHelper;
-using Dorneno.TorraDex.Web.ExternalSystem.Options;
-using Dorneno.TorraDex.Common;
-using Dorneno.TorraDex.Common.Enums;
-using Dorneno.TorraDex.Common.ZTC;
+using static Dorneno.TorraDex.Common;
 using Dorneno.TorraDex.EditFormControls;
-using Dorneno.ActRights.Infrastructure;
 using System.Diagnostics.Eventing.Reader;
 
 namespace Dorneno.TorraDex

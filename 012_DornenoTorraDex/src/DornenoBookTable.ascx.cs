@@ -10,7 +10,7 @@ using System.Web.UI.WebControls;
 using System.Xml;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.DornenoApp;
 using Dorneno.Search.Entities;
 using JoinNow.Entities;

@@ -10,7 +10,7 @@ using System.Xml;
 using AjaxControlToolkit;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
-using Dorneno.DornenoApp.App;
+using static Dorneno.DornenoApp.App;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex.EditFormControls;

@@ -12,7 +12,6 @@ using System.Web.UI.HtmlControls;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex.EditFormControls;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoData;
 using System.Diagnostics;
 using System.Linq;
 

@@ -8,7 +8,7 @@ using System.Diagnostics;
 using System.Web;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.TorraDex
 {

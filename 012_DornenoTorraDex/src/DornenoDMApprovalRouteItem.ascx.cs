@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Web.UI;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
+using IDecisionMakingWFLinkInstance = Dorneno.GaltaNias.IDecisionMakingWFLinkInstance;
 
 namespace Dorneno.TorraDex
 {

@@ -13,7 +13,7 @@ using Quill.NET;
 using System.Web.UI.HtmlControls;
 using Dorneno.GaltaNia;
 using AjaxControlToolkit;
-using Dorneno.DornenoApp.Item;
+using static Dorneno.DornenoApp.Item;
 using Dorneno.TorraDex;
 using System.Security.Cryptography;
 

@@ -6,9 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.Provider;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoHtmlParser;
 
 namespace Dorneno.TorraDex
 {

@@ -12,7 +12,6 @@ using System.Web.UI.WebControls.WebParts;
 using Newtonsoft.Json.Linq;
 
 using Dorneno.DornenoApp;
-using Dorneno.Common;
 using Dorneno.EvdaBex;
 using Dorneno.EvdaBex.Ztc;
 using Dorneno.GaltaNia;

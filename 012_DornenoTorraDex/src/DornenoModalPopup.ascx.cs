@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 
 using AjaxControlToolkit;
 
-using Dorneno.Common;
 using Dorneno.EvdaBex;
 
 namespace Dorneno.TorraDex

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Diagnostics;
 
-using Dorneno.Common;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using darrenjohnstone.net.FileUpload;

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using Dorneno.EvdaBex;
-using Dorneno.Common;
 using Dorneno.GaltaNia;
 
 namespace Dorneno.TorraDex

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Text;
 using System.Xml;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoApp.Item;
+using static Dorneno.DornenoApp.Item;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 

@@ -19,7 +19,7 @@ namespace Dorneno.TorraDex
         private string m_sItemType = string.Empty;
         private string m_sNoItemsMessage = string.Empty;
         private string m_sColumnToAdd = string.Empty;
-        private Dorneno.GaltaNia.GaltaNiaAddress m_diAddress;
+        private Dorneno.GaltaNias.OGaltaNiaAddress m_diAddress;
         private DataSet m_dsData;
         protected System.Web.UI.HtmlControls.HtmlGenericControl tableContainer;
 

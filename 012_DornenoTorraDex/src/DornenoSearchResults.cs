@@ -8,9 +8,7 @@ using System.Diagnostics;
 #region Dorneno Libraries
 using Dorneno.TorraDex.FullTextControls;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoEform;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoAssert;
 using Dorneno.GaltaNia;
 using Dorneno.Search;
 using Dorneno.Search.Entities;

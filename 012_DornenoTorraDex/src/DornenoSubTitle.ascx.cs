@@ -14,7 +14,6 @@ using Microsoft.Security.Application;
 using System.Xml;
 using Dorneno.EvdaBex.Ztc;
 using System.Linq;
-using Dorneno.EvdaBex.WFTask.WFTaskActivity;
 using static Dorneno.EvdaBex.DornenoUser;
 
 namespace Dorneno.TorraDex

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoDataLayer;
 using System.Collections.Specialized;
 
 namespace Dorneno.TorraDex

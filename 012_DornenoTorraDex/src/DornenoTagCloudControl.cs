@@ -5,9 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 #region Dorneno Libraries
 using Dorneno.DornenoApp;
-using Dorneno.DornenoEform;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoAssert;
 using Dorneno.TorraDex.FullTextControls;
 using VRK.Controls;
 #endregion

@@ -13,13 +13,10 @@ namespace Dorneno.TorraDex
     using System.Web.UI.WebControls;
     using System.IO;
     using AjaxControlToolkit;
-    using Dorneno.DataAccess;
     using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
     using Dorneno.GaltaNia;
-    using Dorneno.DictionaryWrapper;
     using Charteris.Web.HttpHandlers;
-    using CommonShared = TorraDex.Common;
 
     public partial class DornenoThumbnailViewer: System.Web.UI.UserControl
     {

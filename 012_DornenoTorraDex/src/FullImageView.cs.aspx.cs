@@ -10,7 +10,6 @@ using Dorneno.TorraDex.EditFormControls;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoSql;
 using Dorneno.EldeTra.Interfaces;
 using Microsoft.Security.Application;
 using static Dorneno.EvdaBex.DornenoGlobal;

@@ -4,8 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoAcl;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.TorraDex
 {

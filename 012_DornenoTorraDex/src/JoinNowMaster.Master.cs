@@ -778,7 +778,7 @@ namespace Dorneno.TorraDex
     /// Gets the dorneno cache.
     /// </summary>
     /// <value>The dorneno cache.</value>
-    private Dorneno.DornenoApp.Cache DornenoCache
+    private Dorneno.DornenoApp.AppCache DornenoCache
     {
       get { return m_App.Cache; }
     }

@@ -3,10 +3,8 @@ using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using JoinNow.Entities;
-using JoinNow.BLL;
 using Dorneno.Utils.JoinNow;
 using System.Collections.Generic;
-using Dorneno.Utils.Extensions;
 using System.Web.UI.WebControls;
 
 namespace Dorneno.TorraDex

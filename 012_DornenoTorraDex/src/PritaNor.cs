@@ -3,14 +3,10 @@ using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoJSCompress;
 using System.Diagnostics;
 using AjaxControlToolkit;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoAcl;
-using Charteris.Common.Licenses;
-using MideTec.ApiClient;
 using Charteris.Web.HttpHandlers;
 
 namespace Dorneno.TorraDex

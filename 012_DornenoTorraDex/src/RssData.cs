@@ -8,7 +8,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Web;
 using System.Diagnostics;
 using Dorneno.EvdaBex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.TorraDex.EditFormControls;
 
 namespace Dorneno.TorraDex

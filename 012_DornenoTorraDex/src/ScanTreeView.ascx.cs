@@ -1,11 +1,11 @@
 using System;
 using Dorneno.DornenoApp;
 using Dorneno.Office.AddIn;
+using Config = Dorneno.DornenoApp.Config;
 using System.Web;
 using System.Web.UI;
 using Dorneno.EvdaBex;
 using System.Web.UI.HtmlControls;
-using Dorneno.MideTec.ReqRespClasses;
 using System.Diagnostics;
 using Dorneno.GaltaNia;
 

@@ -10,8 +10,7 @@ using System.Web.UI.HtmlControls;
 using Dorneno.EvdaBex;
 using WorkFlow = Dorneno.DornenoApp.WorkFlow;
 using Dorneno.GaltaNia;
-using Dorneno.TorraDex.Common;
-using Dorneno.DornenoConverters.utils;
+using static Dorneno.TorraDex.Common;
 using Microsoft.Security.Application;
 
 namespace Dorneno.TorraDex

@@ -4,24 +4,18 @@ using System.Data;
 using static Dorneno.DornenoApp.App;
 using Dorneno.DornenoApp.WorkFlow;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.StoredQuery;
-using Dorneno.EvdaBex.SystemQuery;
 using Dorneno.GaltaNia;
 
 using Dorneno.TorraDex.EditFormControls;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Dorneno.DornenoApp.ExceptionHandling;
-using Dorneno.EvdaBex.DataSets;
 using System.Security.Cryptography;
 using System.Linq;
 
 using System.Resources;
 
-using DornenoGhostScript;
 using System.Diagnostics;
 using System.Web;
-using Dorneno.DornenoUtilities;
 
 namespace Dorneno.TorraDex {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using static Dorneno.DornenoApp.App;
-using Dorneno.DornenoApp.ExceptionHandling;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
@@ -13,12 +12,6 @@ using System.Web.UI.WebControls;
 using Dorneno.DornenoApp.WorkFlow;
 using Newtonsoft.Json.Linq;
 using System.Linq;
-using DornenoGhostScript;
-using Dorneno.EvdaBex.Document;
-using Dorneno.EvdaBex.StoredQuery;
-using static Dorneno.EvdaBex.Document.TextGenerator;
-using static Dorneno.EvdaBex.DornenoGlobalTypes;
-using Dorneno.DornenoUtilities;
 namespace Dorneno.TorraDex {
 	public class WorkflowItemGrid : System.Web.UI.UserControl {
 		private GaltaNia.IGaltaNiaWFLinkInstance m_diWorkflowLinkInstance;

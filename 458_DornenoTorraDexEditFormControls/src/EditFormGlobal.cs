@@ -5,8 +5,7 @@ using System.Data;
 using Dorneno.GaltaNia;
 using System.Web.UI.WebControls;
 using System.Web.UI;
-using Dorneno.DornenoApp.Util;
-using Dorneno.DornenoApp.Item;
+using static Dorneno.DornenoApp.Item;
 using Dorneno.DornenoApp.User;
 
 namespace Dorneno.TorraDex.EditFormControls

@@ -5,7 +5,7 @@ namespace Dorneno.TorraDex.EditFormControls
     using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
     using Dorneno.GaltaNia;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
     using System.Diagnostics;
     using System.Web.UI.WebControls;

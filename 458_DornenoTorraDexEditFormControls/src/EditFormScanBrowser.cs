@@ -7,7 +7,7 @@ namespace Dorneno.TorraDex.EditFormControls
     using System.Web.UI.WebControls;
     using Dorneno.EvdaBex;
     using Dorneno.GaltaNia;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
 
     /// <summary>
     /// summary description for EditFormScanBrowser.

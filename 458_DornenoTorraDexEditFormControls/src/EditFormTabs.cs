@@ -2,7 +2,7 @@ using AjaxControlToolkit;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +12,6 @@ using System.Web.UI.HtmlControls;
 using System.Web;
 using System.Diagnostics;
 using System.Web.Configuration;
-using Dorneno.TorraDex.Common.Ztc;
 namespace Dorneno.TorraDex.EditFormControls
 {
     /// <summary>

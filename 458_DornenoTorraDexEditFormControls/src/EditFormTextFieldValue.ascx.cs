@@ -10,7 +10,7 @@ using Microsoft.Security.Application;
 using Dorneno.EvdaBex;
 
 using Dorneno.DornenoApp;
-using Dorneno.EvdaBex.CommonWebDAV;
+using static Dorneno.EvdaBex.CommonWebDAV;
 using Dorneno.GaltaNia;
 
 using Dorneno.WOPI.Converter;

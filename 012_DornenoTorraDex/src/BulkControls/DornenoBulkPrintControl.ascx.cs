@@ -9,7 +9,7 @@ using System.Diagnostics;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
 
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.TorraDex.BulkControls
 {

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Diagnostics;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 using Microsoft.Security.Application;
 

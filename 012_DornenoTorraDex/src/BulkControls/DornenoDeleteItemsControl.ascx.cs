@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
 
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.TorraDex.BulkControls
 {

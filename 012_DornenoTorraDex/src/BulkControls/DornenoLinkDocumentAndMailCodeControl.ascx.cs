@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace Dorneno.TorraDex.BulkControls
 {

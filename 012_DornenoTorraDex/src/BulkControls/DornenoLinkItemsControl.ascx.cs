@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoIndex;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoRpt;
 

@@ -11,7 +11,7 @@ using System.Diagnostics;
 
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoRpt;
 

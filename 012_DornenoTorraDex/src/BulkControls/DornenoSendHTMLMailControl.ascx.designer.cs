@@ -73,7 +73,7 @@ namespace Dorneno.TorraDex.BulkControls {
         /// Auto-generated field.
         /// To modify move field declaration from designer file to code-behind file.
         /// </remarks>
-        protected Dorneno.TorraDex.BulkControls.DornenoSelectRolesControl DornenoSelectRolesControl;
+        protected Dorneno.TorraDex.DornenoSelectRolesControl DornenoSelectRolesControl;
         
         /// <summary>
         /// lblSubject control.
