@@ -9,14 +9,14 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Config
 	{
-		private static string UserAgent
+		private static string UserAgentString
 		{
 			get { return HttpContext.Current == null ? string.Empty : (HttpContext.Current.Request.UserAgent ?? string.Empty); }
 		}
 
 		private static bool UserAgentHas(string s)
 		{
-			return UserAgent.IndexOf(s, StringComparison.OrdinalIgnoreCase) >= 0;
+			return UserAgentString.IndexOf(s, StringComparison.OrdinalIgnoreCase) >= 0;
 		}
 
 		/// <summary>The browser in lower case: "edge", "ie" and its version ("ie11"), "chrome", "firefox", "safari", else as ASP.NET names it.</summary>
