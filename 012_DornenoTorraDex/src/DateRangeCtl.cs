@@ -295,7 +295,7 @@ namespace Dorneno.TorraDex
             }
             catch (Exception exException)
             {
-                Trace.Write(exException);
+                System.Diagnostics.Trace.Write(exException);
             }
         }
 
@@ -318,7 +318,7 @@ namespace Dorneno.TorraDex
             }
             catch (Exception exException)
             {
-                Trace.Write(exException);
+                System.Diagnostics.Trace.Write(exException);
             }
         }
 
@@ -359,7 +359,7 @@ namespace Dorneno.TorraDex
             }
             catch (Exception exException)
             {
-                Trace.Write(exException);
+                System.Diagnostics.Trace.Write(exException);
             }
         } // ShowBreadCrumb
 
@@ -510,7 +510,7 @@ namespace Dorneno.TorraDex
             }
             catch (Exception exException)
             {
-                Trace.Write(exException);
+                System.Diagnostics.Trace.Write(exException);
             }
         }
 
@@ -808,7 +808,7 @@ namespace Dorneno.TorraDex
             }
             catch (System.Exception exException)
             {
-                Trace.WriteLine(exException);
+                System.Diagnostics.Trace.WriteLine(exException);
             }
         }
 
