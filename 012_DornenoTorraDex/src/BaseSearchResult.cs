@@ -221,7 +221,7 @@ namespace Dorneno.TorraDex
 						resultRow["DATE_CREATED"] = DornenoGlobal.ConvertNullToDate(srcRow["ITEM_CREATED"]);
 						resultRow["DATE_MODIFIED"] = DornenoGlobal.TimestampToDate(DornenoGlobal.ConvertNullAndTrim(srcRow["ITEM_TIMESTAMP"]));
 
-						GaltaNia.GaltaNiaGeneral tableItem;
+						GaltaNiaGeneral tableItem;
 						string sTitle = m_App.SearchEngine.GetSearchTitle(srcRow, out sItemTypeKey, SearchTitleField, out tableItem);
 						// A title of "/" marks an item that has no title.
 						if (string.Compare(sTitle, "/") == 0)

@@ -224,7 +224,7 @@ namespace Dorneno.TorraDex
             // add name column
             try
             {
-                GaltaNia.GaltaNiaContainer idecosBook = new GaltaNiaContainer(sBookKey, Common.DornenoApp);
+                GaltaNiaContainer idecosBook = new GaltaNiaContainer(sBookKey, Common.DornenoApp);
                 if (idecosBook != null)
                 {
                     string s = idecosBook.Title;

@@ -2275,7 +2275,7 @@ namespace Dorneno.TorraDex
 
           if (diContainer != null)
           {
-            Dorneno.GaltaNia.GaltaNiaTemplate galtaniaTemplate = new Dorneno.GaltaNia.GaltaNiaTemplate();
+            GaltaNiaTemplate galtaniaTemplate = new GaltaNiaTemplate();
             galtaniaTemplate.Application = app;
             DataSet ds = galtaniaTemplate.GetTemplates(diContainer.ItemKey, string.Empty, string.Empty, string.Empty, true, false, ".MSG");
 

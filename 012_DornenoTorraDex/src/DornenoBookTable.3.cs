@@ -11,6 +11,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml;
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex.EditFormControls;

@@ -50,22 +50,22 @@ namespace Dorneno.TorraDex
         // Publicly accessible of FullImageView's ItemKey.
         public string ItemKey => m_sItemKey;
 
-        public string sZoomIn => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_ZOOMIN"));
-        public string sZoomOut => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_ZOOMOUT"));
-        public string sFitToWidth => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_FITTOWIDTH"));
-        public string sFitPage => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_FITPAGE"));
-        public string sActualSize => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_ACTUALSIZE"));
+        public string sZoomIn => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_ZOOMIN"));
+        public string sZoomOut => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_ZOOMOUT"));
+        public string sFitToWidth => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_FITTOWIDTH"));
+        public string sFitPage => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_FITPAGE"));
+        public string sActualSize => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_ACTUALSIZE"));
         public string LoadingFailedText => JSEncode(CommonShared.FileErrorMessage(BlobItem, "FILEVIEWER_PAGETOOLARGE", DornenoApp));
-        public string sRotateLeft => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_ROTATELEFT"));
-        public string sRotateRight => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_ROTATERIGHT"));
-        public string sShowNotes => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_SHOWNOTES"));
-        public string sNewNotes => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_NEWNOTES"));
-        public string sShowMarkings => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_SHOWMARKINGS"));
-        public string sNewMarking => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_NEWMARKING"));
-        public string sDeleteMarkings => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_DELETEMARKING"));
-        public string sLoadingMsg => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_LOADINGMSG"));
-        public string sToolTipDeleteNote => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_DeleteNoteToolTip"));
-        public string OcrToolTip => ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_OcrToolTip"));
+        public string sRotateLeft => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_ROTATELEFT"));
+        public string sRotateRight => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_ROTATERIGHT"));
+        public string sShowNotes => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_SHOWNOTES"));
+        public string sNewNotes => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_NEWNOTES"));
+        public string sShowMarkings => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_SHOWMARKINGS"));
+        public string sNewMarking => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_NEWMARKING"));
+        public string sDeleteMarkings => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_DELETEMARKING"));
+        public string sLoadingMsg => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_LOADINGMSG"));
+        public string sToolTipDeleteNote => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_DeleteNoteToolTip"));
+        public string OcrToolTip => DornenoGlobal.ConvertNullAndTrim(GetGlobalResourceObject("SydaFen", "PNGViewer_OcrToolTip"));
 
         private Dorneno.DornenoApp.App DornenoApp
         {
@@ -192,20 +192,20 @@ namespace Dorneno.TorraDex
                 m_sScanBatch = Microsoft.Security.Application.Sanitizer.GetSafeHtmlFragment(Request.QueryString["batch"]);
                 m_sScanPage = Microsoft.Security.Application.Sanitizer.GetSafeHtmlFragment(Request.QueryString["page"]);
                 // p takes precedence. SPN is only consulted when p is missing, zero or negative.
-                m_iPageNumber = ConvertNullToInt32(Request.QueryString["p"]);
+                m_iPageNumber = DornenoGlobal.ConvertNullToInt32(Request.QueryString["p"]);
    
-                m_bUnlinkedFile = ConvertNullToBool(Request.QueryString["UnlinkedFile"]);
+                m_bUnlinkedFile = DornenoGlobal.ConvertNullToBool(Request.QueryString["UnlinkedFile"]);
 
                 // A supplied TSP value preloads the cached page count, so GetPageCount returns it
                 // without opening the file.
                 if (Request.QueryString["TSP"] != null)
                 {
-                    m_iPageCount = ConvertNullToInt32(Request.QueryString["TSP"]);
+                    m_iPageCount = DornenoGlobal.ConvertNullToInt32(Request.QueryString["TSP"]);
                 }
 
                 if (m_iPageNumber <= 0)
                 {
-                    m_iPageNumber = ConvertNullToInt32(Request.QueryString["SPN"]);
+                    m_iPageNumber = DornenoGlobal.ConvertNullToInt32(Request.QueryString["SPN"]);
                 }
 
                 // The audit is written on every load, before any rights check, with an empty file
@@ -221,7 +221,7 @@ namespace Dorneno.TorraDex
                 hdnItemKey.Value = m_sItemKey;
 
                 hdnPageCount.Value = GetPageCount().ToString();
-                hdnHandlerUI.Value = ConvertNullAndTrim(Request.QueryString["HandlerUI"]);
+                hdnHandlerUI.Value = DornenoGlobal.ConvertNullAndTrim(Request.QueryString["HandlerUI"]);
 
                 string sPngHandlerUrl = string.Empty;
 
@@ -237,7 +237,7 @@ namespace Dorneno.TorraDex
                         sPngHandlerUrl = "PNGHandler.ashx?scan=" + m_sItemKey + "&dt=" + CommonShared.ScanPageDateTimeQueryParam(DornenoApp, m_sItemKey, null);
                         // The saved rotation of the scan item is passed to the client through a
                         // hidden field.
-                        hdnRotation.Value = ConvertNullAndTrim(di.ItemDataRow["NUM3"]);
+                        hdnRotation.Value = DornenoGlobal.ConvertNullAndTrim(di.ItemDataRow["NUM3"]);
                     }
                     else
                     {

@@ -455,7 +455,7 @@ namespace Dorneno.TorraDex
         if (!string.IsNullOrEmpty(sTableKey))
         {
           bool bFoundNullKey = false;
-          GaltaNia.GaltaNiaTable it = new GaltaNia.GaltaNiaTable(sTableKey, Common.DornenoApp);
+          GaltaNiaTable it = new GaltaNiaTable(sTableKey, Common.DornenoApp);
           foreach (DataRow dr in it.GetTableValues().Tables[0].Rows)
           {
             string sValueMember = DornenoGlobal.ConvertNullAndTrim(dr["VALUEMEMBER"]);

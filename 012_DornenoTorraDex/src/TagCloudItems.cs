@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 
 using Dorneno.DornenoApp;
+using Db = Dorneno.DornenoApp.Db;
 using Dorneno.EvdaBex;
 
 namespace Dorneno.TorraDex
