@@ -12,9 +12,8 @@ using Dorneno;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
 using Dorneno.TorraDex.FullTextControls;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.GaltaNia;
-using Dorneno.Globalization;
 using Microsoft.Security.Application;
 
 
@@ -225,7 +224,7 @@ namespace Dorneno.TorraDex
             // add name column
             try
             {
-                GaltaNia.GaltaNiaContainer idecosBook = new GaltaNiaContainer(sBookKey, Common.DornenoApp);
+                GaltaNiaContainer idecosBook = new GaltaNiaContainer(sBookKey, Common.DornenoApp);
                 if (idecosBook != null)
                 {
                     string s = idecosBook.Title;
