@@ -7,11 +7,12 @@ namespace Dorneno.EvdaBex
 {
 	public static class DornenoUtil
 	{
-		/// <summary>What the holder of a token may do with the file.</summary>
+		/// <summary>What the holder of a token may do with the file; its value is the token's validity in seconds
+		/// (GenerateNonce's number), as the MideTec DDC handler gives them: 2 for signing, 60 otherwise.</summary>
 		public enum ENonceFileAction
 		{
-			NoSigning = 0,
-			Signing = 1
+			NoSigning = 60,
+			Signing = 2
 		}
 	}
 }
@@ -20,12 +21,14 @@ namespace Dorneno.DornenoApp
 {
 	public partial class DornenoNonce
 	{
-		/// <summary>A new token for the item's file and action, kept for the user (sUserName; none: the current user).</summary>
-		public static string GenerateNonce(App app, string sItemKey, int iFileAction, string sUserName, string sExtra)
+		/// <summary>A new token for the item's file, valid for iValidity seconds, kept for the user whose user item is
+		/// sUserItemKey (none: the current user's) and the session sSessionKey.</summary>
+		public static string GenerateNonce(App app, string sItemKey, int iValidity, string sUserItemKey, string sSessionKey)
 		{
 			string sNonce = Guid.NewGuid().ToString("N");
-			string sUser = sUserName ?? (app.User == null ? string.Empty : app.User.UserName);
-			app.Cache.Add(sItemKey + "|" + iFileAction, "NONCE-" + sNonce, "NONCE", sUser);
+			string sUser = sUserItemKey ?? (app.User == null ? string.Empty : app.User.UserItemKey);
+			app.Cache.Add(String.Join("|", sItemKey ?? string.Empty, iValidity.ToString(), sUser, sSessionKey ?? string.Empty),
+				NONCEPREFIX + sNonce, NONCEDEPENDS, sUser);
 			return sNonce;
 		}
 

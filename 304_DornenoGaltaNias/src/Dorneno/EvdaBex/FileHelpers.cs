@@ -71,7 +71,7 @@ namespace Dorneno.EvdaBex
 		}
 	}
 
-	public static class DornenoDC
+	public partial class DornenoDC
 	{
 		/// <summary>The document a blob (file) belongs to, that document's book and sequence, and the blob's own sequence in the document.</summary>
 		public static void GetFileInfoFromBlobKey(string sBlobKey, App app, out string sDocItemKey, out string sDocBookKey, out string sDocItemSequence, out int iDocPageNumber)
