@@ -87,7 +87,7 @@ namespace Decos.TorraDex
         public bool TearDown(string sServiceName)
         {
             return ClientHeader.Authenticated() &&
-                clsDecosEncryption.NortaLiaDecrypt(sServiceName).Equals(sTeardownServiceName);
+                DornenoGlobal.DornenoDecrypt(sServiceName).Equals(sTeardownServiceName);
         }
 
 		[WebMethod]
@@ -97,7 +97,7 @@ namespace Decos.TorraDex
 
 			clsFileSystemObject.InitializeTrace();
 
-            if (clsDecosEncryption.NortaLiaDecrypt(sUnlockCode).Equals(sTeardownServiceName))
+            if (DornenoGlobal.DornenoDecrypt(sUnlockCode).Equals(sTeardownServiceName))
             {
                 string sIP = Header.HexIP(Dorneno.EvdaBex.DornenoGlobal.GetRemoteIP(System.Web.HttpContext.Current));
                 string sUniID = DateTime.UtcNow.Ticks.ToString();

@@ -16,7 +16,7 @@ namespace Decos.TorraDex
       {
         String hip = HexIP(Dorneno.EvdaBex.DornenoGlobal.GetRemoteIP(System.Web.HttpContext.Current));
         UpdateNonceFromToken();
-        string decrypt = Dorneno.Encryption.RijndaelDecrypt(Token);
+        string decrypt = Dorneno.EvdaBex.Encryption.RijndaelDecrypt(Token);
 
         // is het hexip bekend?
         if (decrypt.StartsWith(hip))
