@@ -94,7 +94,7 @@ namespace Dorneno.GaltaNia
 		Dorneno.EvdaBex.DornenoChecklistInstance ChecklistInstance { get; }
 	}
 
-	public interface IGaltaNiaWFLinkInstance : IGaltaNia
+	public partial interface IGaltaNiaWFLinkInstance : IGaltaNia
 	{
 		/// <summary>The step is done (PROCESSED).</summary>
 		bool IsCompleted { get; }

@@ -6,6 +6,7 @@ namespace Dorneno.TorraDex
 	using Dorneno.DornenoApp;
 	using Dorneno.EvdaBex;
 	using Db = Dorneno.DornenoApp.Db;
+	using WorkFlow = Dorneno.DornenoApp.WorkFlow;
 	using Dorneno.GaltaNia;
 	using JoinNow.Entities;
 	using Microsoft.IdentityModel.Tokens;
