@@ -19,17 +19,28 @@ namespace Dorneno.DornenoApp
 
 	public partial class Item
 	{
-		/// <summary>Which books the XML of the tree holds.</summary>
+		/// <summary>What the XML of the tree is for (all give the same BOOK elements).</summary>
 		public enum BooksXmlStyle
 		{
-			AllBooks
+			AllBooks,
+			Menu,
+			HierarchicalList,
+			FloatingValues,
+			AddableBooks,
+			Complete,
+			Default,
+			Normal,
+			ReadFastStrict,
+			SubBooks,
+			ShowSudentFolder
 		}
 
 		/// <summary>Adds a line "level|key|name" (separated by CR) for each book below the root that the user may see,
-		/// depth first in their sequence; sCondition (on their ITEM columns) limits them.</summary>
-		public void GetBooksAsText(string sRootKey, string sUserName, string sCondition, bool bUnused, ref StringBuilder sb)
+		/// depth first in their sequence; sNeededRights (letters: R view, A add, W or E edit, D delete) limits them to the
+		/// books on which the user holds those rights.</summary>
+		public void GetBooksAsText(string sRootKey, string sUserName, string sNeededRights, bool bUnused, ref StringBuilder sb)
 		{
-			foreach (BookNode node in BookTree(sRootKey, sUserName, sCondition))
+			foreach (BookNode node in BookTree(sRootKey, sUserName, sNeededRights))
 			{
 				if (sb.Length > 0)
 					sb.Append(SpecialChar.CR_CHAR);
@@ -39,10 +50,10 @@ namespace Dorneno.DornenoApp
 
 		/// <summary>Adds a BOOK element (KEY, NAME, TYPE: what it holds) for each book below the root that the user may
 		/// see, sub-books inside their book; no BOOKS element around them.</summary>
-		public void GetBooksAsXML(string sRootKey, string sUserName, string sCondition, ref StringBuilder sb, BooksXmlStyle eStyle, bool bUnused)
+		public void GetBooksAsXML(string sRootKey, string sUserName, string sNeededRights, ref StringBuilder sb, BooksXmlStyle eStyle, bool bUnused)
 		{
 			int iOpen = 0;
-			foreach (BookNode node in BookTree(sRootKey, sUserName, sCondition))
+			foreach (BookNode node in BookTree(sRootKey, sUserName, sNeededRights))
 			{
 				for (; iOpen >= node.Level; iOpen--)
 					sb.Append("</BOOK>");
@@ -59,30 +70,43 @@ namespace Dorneno.DornenoApp
 			public string Key, Name, Type;
 		}
 
-		private List<BookNode> BookTree(string sRootKey, string sUserName, string sCondition)
+		private List<BookNode> BookTree(string sRootKey, string sUserName, string sNeededRights)
 		{
 			List<BookNode> lst = new List<BookNode>();
 			DornenoUser user = new DornenoUser(m_App, string.IsNullOrEmpty(sUserName) ? m_App.User.UserName : sUserName);
-			AddBooks(lst, sRootKey, 1, user, sCondition, new HashSet<string>(StringComparer.OrdinalIgnoreCase) { sRootKey ?? string.Empty });
+			AddBooks(lst, sRootKey, 1, user, (sNeededRights ?? string.Empty).ToUpperInvariant(), new HashSet<string>(StringComparer.OrdinalIgnoreCase) { sRootKey ?? string.Empty });
 			return lst;
 		}
 
-		private void AddBooks(List<BookNode> lst, string sParentKey, int iLevel, DornenoUser user, string sCondition, HashSet<string> seen)
+		private void AddBooks(List<BookNode> lst, string sParentKey, int iLevel, DornenoUser user, string sNeededRights, HashSet<string> seen)
 		{
 			DataSet ds = new DataSet();
-			IDbCommand cmd = Command("SELECT ITEM_KEY, TEXT1, ITEMTYPE_KEY2 FROM ITEM WHERE IT_PARENT_KEY = {0} AND ITEMTYPE_KEY = 'CONTAINER' AND ITEM_DELETED IS NULL", sParentKey);
-			if (!string.IsNullOrWhiteSpace(sCondition))
-				cmd.CommandText += " AND (" + sCondition + ")";
-			cmd.CommandText += " ORDER BY IT_SEQUENCE, TEXT1";
+			IDbCommand cmd = Command("SELECT ITEM_KEY, TEXT1, ITEMTYPE_KEY2 FROM ITEM WHERE IT_PARENT_KEY = {0} AND ITEMTYPE_KEY = 'CONTAINER' AND ITEM_DELETED IS NULL ORDER BY IT_SEQUENCE, TEXT1", sParentKey);
 			m_App.DataConn.SqlQuery(cmd, ds, "ITEM");
 			foreach (DataRow dr in ds.Tables["ITEM"].Rows)
 			{
 				string sKey = DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]);
-				if (!seen.Add(sKey) || !new DornenoRights(m_App, sKey, "CONTAINER", user, null).MayView)
+				if (!seen.Add(sKey))
+					continue;
+				DornenoRights rights = new DornenoRights(m_App, sKey, "CONTAINER", user, null);
+				if (!rights.MayView || (sNeededRights.IndexOf('A') >= 0 && !rights.MayAdd) || ((sNeededRights.IndexOf('W') >= 0 || sNeededRights.IndexOf('E') >= 0) && !rights.MayEdit)
+					|| (sNeededRights.IndexOf('D') >= 0 && !rights.MayDelete))
 					continue;
 				lst.Add(new BookNode { Level = iLevel, Key = sKey, Name = DornenoGlobal.ConvertNullAndTrim(dr["TEXT1"]), Type = DornenoGlobal.ConvertNullAndTrim(dr["ITEMTYPE_KEY2"]) });
-				AddBooks(lst, sKey, iLevel + 1, user, sCondition, seen);
+				AddBooks(lst, sKey, iLevel + 1, user, sNeededRights, seen);
 			}
+		}
+
+		public void GetBooksAsXML(string sRootKey, string sUserName, string sNeededRights, ref StringBuilder sb, BooksXmlStyle eStyle)
+		{
+			GetBooksAsXML(sRootKey, sUserName, sNeededRights, ref sb, eStyle, false);
+		}
+
+		/// <summary>As above, below the sub-book sSubBookKey of the root when one is given.</summary>
+		public void GetBooksAsXML(string sRootKey, string sUserName, string sNeededRights, ref StringBuilder sb, BooksXmlStyle eStyle, bool bUnused,
+			string sUnused, bool bUnused2, string sSubBookKey)
+		{
+			GetBooksAsXML(string.IsNullOrEmpty(sSubBookKey) ? sRootKey : sSubBookKey, sUserName, sNeededRights, ref sb, eStyle, bUnused);
 		}
 
 		/// <summary>Drops the cached book texts of the user whose action book (TEXT7 of the book) took the step.</summary>
