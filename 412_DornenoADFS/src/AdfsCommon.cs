@@ -406,7 +406,7 @@ namespace Dorneno.ADFS
     /// <summary>The way the current user signed in, and the hook that adds a user's groups to its identity. An instance is
     /// the identity a sign-in gave, read from the login result handler's answer (one "claim type: value" a line, see
     /// AdfsCommon.GetUserIdentityClaimsText).</summary>
-    public class UserIdentity
+    public partial class UserIdentity
     {
         public UserIdentity(string sClaimsText, AdfsConfig config)
         {
@@ -502,7 +502,7 @@ namespace Dorneno.ADFS
     /// The session cookie handler: the session token in chunks of the given size; the text last read is kept
     /// (<see cref="CookieText"/>) so that a cookie that cannot be read can be reported.
     /// </summary>
-    public class CookieHandler : ChunkedCookieHandler
+    public partial class CookieHandler : ChunkedCookieHandler
     {
         public CookieHandler(int iChunkSize) : base(iChunkSize)
         {
