@@ -160,6 +160,7 @@ namespace Dorneno.EvdaBex
 			{
 				m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE DORNENO_USER SET ACCESS_CODE = {0} WHERE ITEM_KCV = {1}",
 					NortaLia.DornenoSetUserPassword(sNew, sPassword), NortaLia.DornenoGetKCV(sItemKey.Trim())));
+				SetPasswordDate(sNew);
 				int iScore = 0;
 				foreach (Func<char, bool> f in new Func<char, bool>[] { char.IsLower, char.IsUpper, char.IsDigit, c => !char.IsLetterOrDigit(c) })
 					if (System.Linq.Enumerable.Any(sPassword, f))
