@@ -137,17 +137,3 @@ namespace Dorneno.EvdaBex
 		}
 	}
 }
-
-namespace Dorneno.DornenoApp
-{
-	public static partial class ExpiringCacheAdminExtensions
-	{
-		/// <summary>Drops the entry the management pages keep under the key: those running in this process share its
-		/// ASP.NET cache; the management site's own process keeps its entry until it expires.</summary>
-		public static void RemoveAdmin(this System.Web.Caching.Cache cache, string sKey)
-		{
-			if (cache != null && !String.IsNullOrEmpty(sKey))
-				cache.Remove(sKey);
-		}
-	}
-}
