@@ -13,7 +13,7 @@ using System.Collections.Specialized;
 
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Db;
-using Dorneno.DornenoApp.Item;
+using static Dorneno.DornenoApp.Item;
 using Dorneno.EvdaBex;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Tar;

@@ -9,7 +9,10 @@ namespace Dorneno.Geo
         WebMercator = 3857,
         LatLong = 4326,
         RD = 28992,
-        OpenLayersMercator = 900913
+        OpenLayersMercator = 900913,
+        // the names the map layers (328) give them
+        Rijksdriehoek = RD,
+        WGS84 = LatLong
     }
 
     public enum Base36Encoding
