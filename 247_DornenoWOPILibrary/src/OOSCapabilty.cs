@@ -13,5 +13,8 @@ namespace Dorneno.WOPI.Library
       /// </summary>
       EditAfterConversion,
       Invalid,       // item not supported by microsoft
+      // the site's names: Office Online can show the file, or must be used to edit it
+      CanUse = View,
+      MustUse = Edit
    }
 }

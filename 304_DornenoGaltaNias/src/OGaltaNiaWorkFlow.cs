@@ -151,7 +151,7 @@ namespace Dorneno.GaltaNias
 	}
 
 	/// <summary>A running workflow (WORKFLOWINSTANCE) for its main item (URL).</summary>
-	public class OGaltaNiaWFInstance : OGaltaNia, IGaltaNiaWFInstance
+	public partial class OGaltaNiaWFInstance : OGaltaNia, IGaltaNiaWFInstance
 	{
 		private IGaltaNia m_diMainItem;
 

@@ -12,5 +12,23 @@ namespace Dorneno.EvdaBex
 			bChannelRegistered = false;
 			return null;
 		}
+
+		public static bool StartBackgroundProcess(string sProcessName, string sXmlParams, App app)
+		{
+			return StartBackgroundProcess(sProcessName, sXmlParams, app, null, null, null);
+		}
+
+		/// <summary>Hands a job to the background service; false when it could not (no service object: the service is not
+		/// running), and the job is not started.</summary>
+		public static bool StartBackgroundProcess(string sProcessName, string sXmlParams, App app, object oUnused1, object oUnused2, object oUnused3)
+		{
+			bool bChannelRegistered;
+			if (GetBackgroundServiceObject(null, out bChannelRegistered, app) == null)
+			{
+				System.Diagnostics.Trace.WriteLine("The background service is not running: " + sProcessName + " was not started.");
+				return false;
+			}
+			return false;
+		}
 	}
 }

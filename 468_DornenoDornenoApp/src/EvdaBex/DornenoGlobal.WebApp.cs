@@ -24,7 +24,9 @@ namespace Dorneno.EvdaBex
 			Tables,
 			// The membership and personalization providers (454) ask for these; kept for the request either way.
 			DoNotUseAppId,
-			DoNotUseAccind
+			DoNotUseAccind,
+			// The DDC service (319) asks for the user's language with it; the application reads it from the user either way.
+			IncludeLanguage
 		}
 
 		/// <summary>The application of the request under the application name, signed in as no named user.</summary>

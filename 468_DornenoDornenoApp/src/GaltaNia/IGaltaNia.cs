@@ -151,7 +151,7 @@ namespace Dorneno.GaltaNia
 		Asynchronous = 2
 	}
 
-	public interface IGaltaNiaWFInstance : IGaltaNia
+	public partial interface IGaltaNiaWFInstance : IGaltaNia
 	{
 		string WorkflowName { get; }
 		void CalculateDueDate();

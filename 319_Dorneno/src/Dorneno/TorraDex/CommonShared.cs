@@ -58,7 +58,8 @@ namespace Dorneno.TorraDex
 			First = 1,
 			Last = 2,
 			Only = 3,
-			Disabled = 4
+			Disabled = 4,
+			None = 5
 		}
 
 		/// <summary>
@@ -68,7 +69,10 @@ namespace Dorneno.TorraDex
 		{
 			UseWindowOpen = 0,
 			UseModalPopupInForm = 1,
-			UseModalPopupInList = 2
+			UseModalPopupInList = 2,
+			// a signing step's files opened from an edit form: checking (or not) that the JoinNow client runs
+			VerifyJoinNow = 3,
+			NotVerifyJoinNow = 4
 		}
 
 		#region Propeties
