@@ -86,7 +86,11 @@ namespace Dorneno.DornenoApp
 			// the kinds the management site's formula form (395) lists a profile's fields by; AllTypes: every kind
 			AllTypes = -1,
 			NumberType = NUMERIC,
-			DateType = DATE
+			DateType = DATE,
+			// the names the DDC service (319) gives them: a text field, and a field of the item's extended fields
+			// (no column's name gives this kind)
+			Str = TEXT,
+			ExtendedField = 10
 		}
 
 		[Flags]

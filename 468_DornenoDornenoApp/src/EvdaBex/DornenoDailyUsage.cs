@@ -7,12 +7,14 @@ using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
 {
-	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit }
+	/// <summary>DailyUsageRecordExists: the site's name of Ok (the day's usage is recorded and within the limits).</summary>
+	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit, DailyUsageRecordExists = Ok }
 
 	public class DornenoDailyUsage
 	{
-		/// <summary>MetaDataDownload: a file handed out, which stores and uploads nothing; DeleteDocument: a delete.</summary>
-		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard, MetaDataDownload, DeleteDocument }
+		/// <summary>MetaDataDownload: a file handed out, which stores and uploads nothing (so is ConvertDocument, a file
+		/// handed to the DDC to convert); DeleteDocument: a delete.</summary>
+		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard, MetaDataDownload, DeleteDocument, ConvertDocument }
 
 		private const string DISKSPACE = "DAILYUSAGE_DISKSPACE";
 		private readonly App m_App;
@@ -48,7 +50,7 @@ namespace Dorneno.EvdaBex
 		public bool IsUsageAllowed(UsageAction eAction, long lOldSize, long lNewSize)
 		{
 			Status = DailyUsageStatus.Ok;
-			if (eAction == UsageAction.MetaDataDownload)
+			if (eAction == UsageAction.MetaDataDownload || eAction == UsageAction.ConvertDocument)
 				return true;
 			if (eAction == UsageAction.DeleteDocument)
 				eAction = UsageAction.Delete;
@@ -70,7 +72,7 @@ namespace Dorneno.EvdaBex
 		/// <summary>Counts a file of lSize bytes: uploaded and stored, or removed for a delete.</summary>
 		public void UpdateDailyUsage(UsageAction eAction, long lSize)
 		{
-			if (eAction == UsageAction.MetaDataDownload)
+			if (eAction == UsageAction.MetaDataDownload || eAction == UsageAction.ConvertDocument)
 				return;
 			if (eAction == UsageAction.Delete || eAction == UsageAction.DeleteDocument)
 				UpdateDailyUsage(eAction, lSize, 0);

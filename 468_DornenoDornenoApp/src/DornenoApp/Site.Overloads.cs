@@ -1,0 +1,82 @@
+// Forms in which the DDC service (319) calls engine members that stand in another form, written from its callers.
+using System;
+using System.Data;
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Item
+	{
+		/// <summary>As GetRootItemTypesWithStringKeys(); the callers pick the types they want from it.</summary>
+		public DataTable GetRootItemTypesWithStringKeys(bool bUnused)
+		{
+			return GetRootItemTypesWithStringKeys();
+		}
+	}
+
+	public partial class App
+	{
+		public string AuditRecord(string sTableName, string sKeyRef, AuditType eType, string sSql, Db.Index idxHint, string sDetails, bool bFlag, object oUnused)
+		{
+			return AuditRecord(sTableName, sKeyRef, eType, sSql, idxHint, sDetails);
+		}
+	}
+}
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoDate
+	{
+		public DornenoDate(int iYear, int iMonth, int iDay, int iHour, int iMinute, int iSecond)
+		{
+			Value = new DateTime(iYear, iMonth, iDay, iHour, iMinute, iSecond);
+		}
+	}
+}
+
+namespace Dorneno.EvdaBex
+{
+	public static partial class DornenoGlobal
+	{
+		public static string SendCallToConvertToPdf(Dorneno.DornenoApp.App app, string sItemKey, string sTargetFile, string sUserName, bool bOption1)
+		{
+			return SendCallToConvertToPdf(app, sItemKey, sTargetFile, sUserName, bOption1, false, false);
+		}
+	}
+
+	public partial class DornenoUser
+	{
+		private const string RSSMRU = "RSSMRU";
+		private const int RSSMRUSIZE = 20;
+
+		/// <summary>Puts the item first in the user's most recently used items (the user variable RSSMRU: keys separated
+		/// by '|', newest first, at most 20).</summary>
+		public void AddKeyToRssMru(string sItemKey)
+		{
+			if (string.IsNullOrEmpty(sItemKey) || UserName.Length == 0)
+				return;
+			var lst = new System.Collections.Generic.List<string>(GetUserVar(RSSMRU).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries));
+			lst.RemoveAll(s => string.Equals(s, sItemKey, StringComparison.OrdinalIgnoreCase));
+			lst.Insert(0, sItemKey);
+			if (lst.Count > RSSMRUSIZE)
+				lst.RemoveRange(RSSMRUSIZE, lst.Count - RSSMRUSIZE);
+			SetUserVar(RSSMRU, string.Join("|", lst));
+		}
+	}
+}
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Item
+	{
+		/// <summary>The item that carries the barcode, with its name (TEXT1); false when none does.</summary>
+		public bool FindItemByBarcode(string sBarcode, out string sItemKey, out string sName, bool bUnused)
+		{
+			sName = string.Empty;
+			string sItemType;
+			if (!FindItemByBarcode(sBarcode, out sItemKey, out sItemType))
+				return false;
+			sName = QueryField("TEXT1", sItemKey);
+			return true;
+		}
+	}
+}
