@@ -460,6 +460,12 @@ namespace Dorneno.WOPI.Library
         /// Returns a link to OOSFrame.aspx, or the editor link itself for the tablet UI; null when
         /// the item cannot be shown.
         /// </summary>
+        /// <summary>As below, for the file's current version, not for the viewer.</summary>
+        public string GetFrameUrl(IGaltaNiaBlob dib)
+        {
+            return GetFrameUrl(dib, null, false);
+        }
+
         public string GetFrameUrl(IGaltaNiaBlob dib, string sFileVersion, bool bForViewer)
         {
             try

@@ -64,13 +64,13 @@ namespace Dorneno.DornenoApp
 		}
 
 		/// <summary>Gives the link between the main item and the related item the role the XML names (or takes its role
-		/// away for NONE or none).</summary>
-		public static void LinkRoleFromXML(IGaltaNia diMainItem, string sXmlLinkData)
+		/// away for NONE or none); false when the XML names no related item or the role cannot be had.</summary>
+		public static bool LinkRoleFromXML(IGaltaNia diMainItem, string sXmlLinkData)
 		{
 			try
 			{
 				if (diMainItem == null || string.IsNullOrEmpty(sXmlLinkData))
-					return;
+					return false;
 				XmlDocument xd = new XmlDocument();
 				xd.LoadXml(sXmlLinkData);
 				XmlElement xe = xd.DocumentElement;
@@ -79,7 +79,7 @@ namespace Dorneno.DornenoApp
 				string sRelType = xe.GetAttribute("reltypekey");
 				string sRoleKey = xe.GetAttribute("rolekey");
 				if (sRelatedKey.Length == 0)
-					return;
+					return false;
 				string sRelatedType = app.Item.GetItemType(sRelatedKey);
 				IGaltaNiaRelExtension ext = diMainItem.RelExtension;
 				if (xe.GetAttribute("ismainitemparent") == "1")
@@ -90,16 +90,18 @@ namespace Dorneno.DornenoApp
 				{
 					if (ext.Exists && ext.RoleItem != null)
 						ext.RoleItem.UnlinkItemByKey(ext.ItemKey, "ROLEITEMRELEXT", false);
-					return;
+					return true;
 				}
 				IGaltaNiaRole role = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sRoleKey, app, "ROLE") as IGaltaNiaRole;
-				if (role != null)
-					role.LinkRole(diMainItem);
+				if (role == null)
+					return false;
+				return role.LinkRole(diMainItem);
 			}
 			catch (Exception ex)
 			{
 				Trace.WriteLine(ex);
 			}
+			return false;
 		}
 	}
 }

@@ -80,3 +80,38 @@ namespace Dorneno.DornenoApp
 		}
 	}
 }
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoField
+	{
+		/// <summary>As IsCustomItemTypeTableField(out, out), with the table's item type only.</summary>
+		public bool IsCustomItemTypeTableField(out string sTableItemType)
+		{
+			string sTableField;
+			return IsCustomItemTypeTableField(out sTableItemType, out sTableField);
+		}
+	}
+
+	public partial class DornenoProfile
+	{
+		/// <summary>Checks the values given by field against the profile's fields (see ValidateItem(Hashtable, format, item)).</summary>
+		public string ValidateItem(System.Collections.Hashtable htValues)
+		{
+			return ValidateItem(htValues, ValidateItemFormat.NotifyBookValidationErrors, null);
+		}
+	}
+}
+
+namespace Dorneno.DornenoApp.WorkFlow
+{
+	public partial class AppWorkFlow
+	{
+		/// <summary>The action code of that name for items of the type: a folder's (FOLDERACTION) or else a document's.</summary>
+		public string GetActionCodeKeyFromName(string sActionName, string sItemType)
+		{
+			return GetActionCodeKeyFromName(sActionName, string.Equals(sItemType, "FOLDER", StringComparison.OrdinalIgnoreCase)
+				? Dorneno.GaltaNia.Constants.ActionCodeOwnerType.OWNER_FOLDER : Dorneno.GaltaNia.Constants.ActionCodeOwnerType.OWNER_DOCUMENT);
+		}
+	}
+}

@@ -4238,7 +4238,7 @@ namespace Dorneno.TorraDex
 					object oObj = oApp.Cache.ExpiringCache[sKey];
 					if (oObj == null)
 					{
-						IGaltaNia oItem = GaltaNia.GetIGaltaNiaFromExpiringCache(sPendingItemContainerKey, oApp, GaltaNia.Container);
+						IGaltaNia oItem = GaltaNia.GetIGaltaNiaFromExpiringCache(sPendingItemContainerKey, oApp, GaltaNia.CONTAINER);
 						oObj = (oItem != null && oItem.Rights.MayView);
 						oApp.Cache.ExpiringCache.Insert(sKey, oObj, null, System.Web.Caching.Cache.NoAbsoluteExpiration, new TimeSpan(0, 15, 0));
 					}
