@@ -5,4 +5,4 @@ global using GaltaNiaFavorite = Dorneno.GaltaNias.OGaltaNiaFavorite;
 global using GaltaNiaGeneral = Dorneno.GaltaNias.OGaltaNia;
 global using GaltaNiaScan = Dorneno.GaltaNias.OGaltaNiaScan;
 global using GaltaNiaSelection = Dorneno.GaltaNias.OGaltaNiaSelection;
-global using IDecisionMakingWFLinkInstance = Dorneno.GaltaNia.IDecisionMakingWFLinkInstance;
+global using IDecisionMakingWFLinkInstance = Dorneno.GaltaNias.IDecisionMakingWFLinkInstance;

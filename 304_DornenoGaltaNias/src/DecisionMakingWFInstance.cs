@@ -6,6 +6,8 @@ namespace Dorneno.GaltaNias
 	public interface IDecisionMakingWFLinkInstance : IGaltaNiaWFLinkInstance
 	{
 		bool AllowedToEdit(out string sMessage, string sStatus);
+		/// <summary>Handles the activities that were filled in in the feedback activities, not in the main one.</summary>
+		void HandleFeedbackActivities();
 	}
 
 	/// <summary>The workflow of a document in a decision-making book.</summary>

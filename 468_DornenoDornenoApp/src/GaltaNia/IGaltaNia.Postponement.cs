@@ -14,13 +14,6 @@ namespace Dorneno.GaltaNia
 		Postponement Postponement { get; }
 	}
 
-	/// <summary>A step instance of a decision-making process (concept, approval route, meeting).</summary>
-	public interface IDecisionMakingWFLinkInstance : IGaltaNiaWFLinkInstance
-	{
-		/// <summary>Handles the activities that were filled in in the feedback activities, not in the main one.</summary>
-		void HandleFeedbackActivities();
-	}
-
 	public class Postponement
 	{
 		private readonly IGaltaNiaWFLinkInstance m_diLink;

@@ -26,6 +26,7 @@ using IGaltaNiaDecisionLinkInstance = Dorneno.GaltaNia.IGaltaNiaDecisionLinkInst
 using IGaltaNiaRole = Dorneno.GaltaNia.IGaltaNiaRole;
 using IDornenoCheckInstance = Dorneno.EvdaBex.IDornenoCheckInstance;
 using IGaltaNiaDecisionChapter = Dorneno.GaltaNia.IGaltaNiaDecisionChapter;
+using IDecisionMakingWFLinkInstance = Dorneno.GaltaNias.IDecisionMakingWFLinkInstance;
 
 using Newtonsoft.Json;
 using Dorneno.WOPI.Converter;
