@@ -145,3 +145,19 @@ namespace Dorneno.DornenoApp
 		}
 	}
 }
+
+namespace Dorneno.EvdaBex
+{
+	public partial class DornenoProfile
+	{
+		/// <summary>As GetRelatedItemFieldValues(item, type), added to what an earlier related item gave (sPrevResult, in the
+		/// same form); the tab and table book the form asks from do not change the values.</summary>
+		public string GetRelatedItemFieldValues(string sItemKey, string sRelItemType, string sPrevResult, string sUnusedTabKey, string sUnusedTableBookKey)
+		{
+			string sValues = GetRelatedItemFieldValues(sItemKey, sRelItemType);
+			if (string.IsNullOrEmpty(sPrevResult))
+				return sValues;
+			return sValues.Length == 0 ? sPrevResult : sPrevResult + sValues.Substring(1);
+		}
+	}
+}
