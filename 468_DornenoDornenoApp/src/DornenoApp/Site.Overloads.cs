@@ -161,3 +161,18 @@ namespace Dorneno.EvdaBex
 		}
 	}
 }
+
+namespace Dorneno.EvdaBex
+{
+	public static partial class DornenoGlobal
+	{
+		/// <summary>The address at which the site's report handler (RptContent.ashx) serves the user's report file of that
+		/// name (in the user's folder under the report root): its name without extension as key, the extension as type.</summary>
+		public static string GetReportContentUrl(string sFileName)
+		{
+			string sName = System.IO.Path.GetFileNameWithoutExtension(sFileName ?? string.Empty);
+			string sExt = System.IO.Path.GetExtension(sFileName ?? string.Empty).TrimStart('.');
+			return "RptContent.ashx?key=" + Uri.EscapeDataString(sName) + "&type=" + Uri.EscapeDataString(sExt);
+		}
+	}
+}
