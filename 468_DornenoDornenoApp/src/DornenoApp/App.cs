@@ -86,7 +86,11 @@ namespace Dorneno.DornenoApp
 			// the kinds the management site's formula form (395) lists a profile's fields by; AllTypes: every kind
 			AllTypes = -1,
 			NumberType = NUMERIC,
-			DateType = DATE
+			DateType = DATE,
+			// the names the DDC service (319) gives them: a text field, and a field of the item's extended fields
+			// (no column's name gives this kind)
+			Str = TEXT,
+			ExtendedField = 10
 		}
 
 		[Flags]
@@ -508,7 +512,12 @@ namespace Dorneno.DornenoApp.WorkFlow
 		Wait = WaitPoint,
 		/// <summary>A step that sets the case's status, and a decision on the case type's statuses (no file numbers them).</summary>
 		Status = 24,
-		StatusDecision = 25
+		StatusDecision = 25,
+		/// <summary>The names the site gives a decision the handler takes (a decision link, whose instance is an
+		/// IGaltaNiaDecisionLinkInstance), and a step handled by filling in a form (no file numbers it).</summary>
+		DecisionLink = Decision,
+		InteractiveDecision = Decision,
+		FormsLink = 26
 	}
 
 	/// <summary>Where a step instance stands, as its NUM1 tells it (see LinkType): an action is being done, a wait

@@ -6,6 +6,7 @@ namespace Dorneno.TorraDex
 	using Dorneno.DornenoApp;
 	using Dorneno.EvdaBex;
 	using Db = Dorneno.DornenoApp.Db;
+	using WorkFlow = Dorneno.DornenoApp.WorkFlow;
 	using Dorneno.GaltaNia;
 	using JoinNow.Entities;
 	using Microsoft.IdentityModel.Tokens;
@@ -57,7 +58,8 @@ namespace Dorneno.TorraDex
 			First = 1,
 			Last = 2,
 			Only = 3,
-			Disabled = 4
+			Disabled = 4,
+			None = 5
 		}
 
 		/// <summary>
@@ -67,7 +69,10 @@ namespace Dorneno.TorraDex
 		{
 			UseWindowOpen = 0,
 			UseModalPopupInForm = 1,
-			UseModalPopupInList = 2
+			UseModalPopupInList = 2,
+			// a signing step's files opened from an edit form: checking (or not) that the JoinNow client runs
+			VerifyJoinNow = 3,
+			NotVerifyJoinNow = 4
 		}
 
 		#region Propeties
@@ -4233,7 +4238,7 @@ namespace Dorneno.TorraDex
 					object oObj = oApp.Cache.ExpiringCache[sKey];
 					if (oObj == null)
 					{
-						IGaltaNia oItem = GaltaNia.GetIGaltaNiaFromExpiringCache(sPendingItemContainerKey, oApp, GaltaNia.Container);
+						IGaltaNia oItem = GaltaNia.GetIGaltaNiaFromExpiringCache(sPendingItemContainerKey, oApp, GaltaNia.CONTAINER);
 						oObj = (oItem != null && oItem.Rights.MayView);
 						oApp.Cache.ExpiringCache.Insert(sKey, oObj, null, System.Web.Caching.Cache.NoAbsoluteExpiration, new TimeSpan(0, 15, 0));
 					}
