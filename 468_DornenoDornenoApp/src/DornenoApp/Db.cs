@@ -231,10 +231,6 @@ namespace Dorneno.DornenoApp.Db
 		// the names the case type synchronisation (414) gives them
 		XPK_ITEM,
 		XPK_ITEMPROFILE_USER,
-		// the map layers' hints (328): items by parent, the default item index, layers by area and feature type
-		AK_ITEM_PARENT,
-		IK_ITEM_DEFAULT,
-		GEOMAPLAYERS_BY_AREA_AND_FEAT,
 		FirstRow = First
 	}
 
