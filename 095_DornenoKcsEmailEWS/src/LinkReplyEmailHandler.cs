@@ -63,7 +63,7 @@ namespace Dorneno.Kcs.Email.EWS
                 string archieveMailbox = string.Empty;
                 // On failure a response still goes back, with no archived id, so the caller is not
                 // left waiting.
-                if (!ArchiveEmail(requestMessage.ArchiveEmail.Header.Uid, requestMessage.ArchiveEmail, out archieveEmail, out archieveMailbox))
+                if (!ArchiveEmail(requestMessage.ArchiveEmail.Header.Uid, requestMessage.ArchiveEmail, requestMessage.UserId, out archieveEmail, out archieveMailbox))
                 {
                     await SendLinkEmailResponse(archieveEmail,requestMessage);
                     return;
@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.Email.EWS
         /// Moves the email into the archive folder, or fetches it when already archived, and
         /// returns its new DTO and mailbox.
         /// </summary>
-        private bool ArchiveEmail(string emailUniqueId, EmailDto archiveEmail, out EmailDto archievedEmail, out string archieveMailbox)
+        private bool ArchiveEmail(string emailUniqueId, EmailDto archiveEmail, string userId, out EmailDto archievedEmail, out string archieveMailbox)
         {
             archievedEmail = null;
             bool valueToReturn = false;
@@ -155,7 +155,7 @@ namespace Dorneno.Kcs.Email.EWS
                 // the path below.
                 emailUniqueId = Helper.ParseId(emailUniqueId, out source);
                 
-                archieveMailbox = EmailHelper.GetMailboxForEmail(archiveEmail, emailUniqueId);
+                archieveMailbox = EmailHelper.GetMailboxForEmail(archiveEmail, userId);
 
                 using (EWSClient ewsClient = new EWSClient(archieveMailbox))
                 {

@@ -49,6 +49,9 @@ namespace Kcs.Email.Tests
             settings.First(s => s.Name == "MAILRECEIVERLOGIN").Value = Mailbox;
             settings.First(s => s.Name == "MULTIPLEEMAILCONFIGURATION").Value = "<MAILBOXES><MAILBOX><MAILBOXLOGINNAME>" + Mailbox
                 + "</MAILBOXLOGINNAME><MAILBOXNICENAME>Desk</MAILBOXNICENAME><MAILBOXINBOX>INBOX</MAILBOXINBOX><MAILBOXARCHIVE>Archive</MAILBOXARCHIVE><MAILBOXAUTOEMAIL>SentItems</MAILBOXAUTOEMAIL></MAILBOX></MAILBOXES>";
+            // The desk sends through Exchange, and its mail ids carry their mailbox.
+            settings.First(s => s.Name == "HANDLERENABLED").Value = "True";
+            settings.First(s => s.Name == "MAILBOXWISEACCESSENABLED").Value = "True";
             settings.Where(s => s.IsEncrypted).ToList().ForEach(s => s.Value = Cryptographer.Encrypt(s.Value ?? string.Empty));
             // The desk's mailbox has the archive folder its configuration names.
             var url = new Uri(EwsUrl);
@@ -68,6 +71,8 @@ namespace Kcs.Email.Tests
         public override void Dispose()
         {
             base.Dispose();
+            // The Schedule component of the other e-mail tests keeps to its IMAP route.
+            Column(NativeDatabase, "update ConfigurationVariable set Value = 'False' where Name = 'HANDLERENABLED' and Fqdn = 'Dorneno.Kcs.Email.EWS' and @id is null", null);
             try { Directory.Delete(EwsRoot, true); } catch (IOException) { }
         }
     }
@@ -250,6 +255,78 @@ namespace Kcs.Email.Tests
             Assert.Equal(inbox, counted.TotalCount);
             var desk = counted.PendingItemsCountDtoList.Single(c => c.ObjectSource == EwsPrograms.Mailbox && c.UserID == string.Empty);
             Assert.Equal(inbox, desk.Count);
+        }
+
+        [Fact]
+        public async Task MailSentThroughExchangeReachesTheCitizen()
+        {
+            var subject = "Permit ready " + Guid.NewGuid().ToString("N");
+            var mail = new Dorneno.Kcs.Email.Dtos.EmailDto
+            {
+                Header = new Dorneno.Kcs.Email.Dtos.EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = subject },
+                Body = new Dorneno.Kcs.Email.Dtos.EmailBodyDto { Body = "Your permit is ready.", IsBodyHtml = false },
+            };
+            var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EwsPrograms.Queue,
+                new SendEmailRequest(mail, null) { UniqueId = Guid.NewGuid().ToString() });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+
+            // Sent from the user's default mailbox, a copy kept in its Sent Items.
+            var delivered = (EmailMessage)Account("citizen@kcs.test").FindItems(WellKnownFolderName.Inbox, new ItemView(int.MaxValue)).Items.Single(i => i.Subject == subject);
+            Assert.Equal(EwsPrograms.Mailbox, delivered.From.Address);
+            Assert.Equal("Your permit is ready.", delivered.Body.Text);
+            Assert.Contains(subject, Subjects(WellKnownFolderName.SentItems));
+        }
+
+        [Fact]
+        public async Task AnswerIsLinkedToItsArchivedQuestion()
+        {
+            var subject = "Parking permit " + Guid.NewGuid().ToString("N");
+            var found = await DeliverAndFind(subject, "When is my parking permit ready?");
+            var detail = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEmailRequest { PartialDto = found });
+
+            // The answer, as the hub sends it for the opened mail: it goes out, the question is archived and linked to it.
+            var question = (Dorneno.Kcs.Email.Dtos.EmailDto)detail.DetailDto;
+            question.IsArchivable = true;
+            var answer = new Dorneno.Kcs.Email.Dtos.EmailDto
+            {
+                Header = new Dorneno.Kcs.Email.Dtos.EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = "RE: " + subject },
+                Body = new Dorneno.Kcs.Email.Dtos.EmailBodyDto { Body = "Tomorrow.", IsBodyHtml = false },
+            };
+            var linked = new TaskCompletionSource<Dorneno.Kcs.Core.Messages.CreateOrUpdateEntityLinkRequest>();
+            using (_programs.StartHub(ComponentQueueName.SYSTEM_COMPONENTS_NATIVE, r => { },
+                h => h.Handle<Dorneno.Kcs.Core.Messages.CreateOrUpdateEntityLinkRequest>(m => { linked.TrySetResult(m); return Task.CompletedTask; })))
+            {
+                var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EwsPrograms.Queue,
+                    new SendEmailRequest(answer, question) { UniqueId = Guid.NewGuid().ToString() });
+                Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+                Assert.True(await Task.WhenAny(linked.Task, Task.Delay(TimeSpan.FromSeconds(60))) == linked.Task, "question and answer were not linked");
+            }
+            var link = linked.Task.Result.EntityLinkDtoList.Single();
+            Assert.Equal(subject, ((Dorneno.Kcs.Email.Dtos.EmailDto)link.SourceObject.ObjectItem).Header.Subject);
+            Assert.Equal("RE: " + subject, ((Dorneno.Kcs.Email.Dtos.EmailDto)link.TargetObject.ObjectItem).Header.Subject);
+            Assert.DoesNotContain(subject, Subjects(WellKnownFolderName.Inbox));
+            // The archived question stays credited to the answering user.
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.NativeDatabase,
+                "select UserId from UserMailRelationship where EmailUniqueId = @id", link.SourceObject.ObjectId, AreaPrograms.UserId));
+        }
+
+        [Fact]
+        public async Task LinkedMailIsFoundFromItsStoredReference()
+        {
+            var subject = "Linked " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "Linked to my case.");
+
+            // The references the SystemComponents Native keeps for an entity: only this component's are read back.
+            var related = await _programs.Ask<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>(HubQueueName.EMAIL, EwsPrograms.Queue,
+                new SearchRelatedEmailToNative { SearchRelatedObjectList = new List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject>
+                {
+                    new Dorneno.Kcs.Core.Dtos.SearchRelatedObject { ObjectId = mail.Id, ObjectSource = "Dorneno.Kcs.Email.EWS" },
+                    new Dorneno.Kcs.Core.Dtos.SearchRelatedObject { ObjectId = mail.Id, ObjectSource = "Dorneno.Kcs.Email.Receive" },
+                } });
+            var found = Assert.IsType<Dorneno.Kcs.Email.Dtos.EmailDto>(Assert.Single(related.DtoList));
+            Assert.Equal(subject, found.Header.Subject);
+            Assert.Equal(mail.Id, found.Id);
+            Assert.Equal(EmailSource.Inbox, found.Header.EmailSource);
         }
     }
 }
