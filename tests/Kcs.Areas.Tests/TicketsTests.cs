@@ -37,7 +37,7 @@ namespace Kcs.Areas.Tests
 
     /// <summary>
     /// The tickets store's jobs as the tickets hub sends them: issue a ticket, find it, show it,
-    /// assign it, handle (close) it, count it, delete it.
+    /// assign it, call the customer, handle (close) it, count it, delete it.
     /// </summary>
     [Collection("Areas")]
     public class TicketsTests : IClassFixture<TicketsPrograms>
@@ -114,6 +114,22 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(ActionResult.Success, response.Result);
             Assert.Equal(new[] { "afgesloten" }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select State from Ticket where TicketId = @id", created.Ticket.Id, "afgesloten"));
+        }
+
+        [Fact]
+        public async Task CallAttemptIsCountedOnTheTicket()
+        {
+            var created = await Create("Call back " + Guid.NewGuid().ToString("N"));
+            var request = new AttemptTicketRequest
+            {
+                AttemptHistory = new TicketHistoryDto { Id = Guid.NewGuid().ToString("N"), TicketId = created.Ticket.Id, Status = TicketStatus.Attempted, Reason = "No answer", DateRecorded = DateTime.Now, CreatedById = AreaPrograms.UserId },
+            };
+
+            var response = await _programs.Ask<AttemptTicketResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, request);
+
+            Assert.Equal(ActionResult.Success, response.Result);
+            var detail = await _programs.Ask<FetchTicketDetailResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new FetchTicketDetailRequest { TicketId = created.Ticket.Id });
+            Assert.Equal(1, detail.Ticket.Attempts);
         }
 
         [Fact]
