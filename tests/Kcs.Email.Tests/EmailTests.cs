@@ -42,6 +42,10 @@ namespace Kcs.Email.Tests
             // Mono's SMTP client refuses default credentials: the account logs on.
             Set(send, "MAILSENDERLOGIN", "desk");
             Set(send, "MAILSENDERPASSWORD", "secret");
+            // A send through Exchange (the request's or SENDEMAILTHROUGHEXCHANGE) goes to the EWS stand-in.
+            Set(send, "EXCHANGESERVER", EwsPrograms.EwsUrl);
+            Set(send, "EXCHANGELOGONNAME", "desk@kcs.test");
+            Environment.SetEnvironmentVariable("EWS_STANDIN_ROOT", EwsPrograms.EwsRoot);
             var receive = new Dorneno.Kcs.Email.Receive.DefaultConfigurationSettings().GetSettingsList();
             Set(receive, "MAILRECEIVERSERVER", "127.0.0.1");
             Set(receive, "MAILRECEIVERPORTNUMBER", Mail.ImapPort.ToString());
@@ -104,6 +108,31 @@ namespace Kcs.Email.Tests
         }
     
         [Fact]
+        public async Task MailSentThroughExchangeReachesTheCitizen()
+        {
+            var subject = "Call back " + Guid.NewGuid().ToString("N");
+            var mail = new EmailDto
+            {
+                Header = new EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = subject },
+                Body = new EmailBodyDto { Body = "<p>We will call you tomorrow.</p>", IsBodyHtml = true },
+            };
+            // As the tasks store sends its mails.
+            var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EmailPrograms.CoordinatorQueue,
+                new SendEmailRequest(mail, null) { UniqueId = Guid.NewGuid().ToString(), SendThroughExchange = true });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+
+            var citizen = new Microsoft.Exchange.WebServices.Data.ExchangeService(Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2013)
+            {
+                Url = new Uri(EwsPrograms.EwsUrl),
+                ImpersonatedUserId = new Microsoft.Exchange.WebServices.Data.ImpersonatedUserId(Microsoft.Exchange.WebServices.Data.ConnectingIdType.SmtpAddress, "citizen@kcs.test"),
+            };
+            var delivered = (Microsoft.Exchange.WebServices.Data.EmailMessage)citizen.FindItems(Microsoft.Exchange.WebServices.Data.WellKnownFolderName.Inbox,
+                new Microsoft.Exchange.WebServices.Data.ItemView(int.MaxValue)).Items.Single(i => i.Subject == subject);
+            Assert.Equal("desk@kcs.test", delivered.From.Address);
+            Assert.DoesNotContain(EmailPrograms.Mail.Messages("INBOX"), m => m.Subject == subject);
+        }
+
+        [Fact]
         public async Task ReceivedMailIsFoundAndAnswered()
         {
             var subject = "Permit " + Guid.NewGuid().ToString("N");
@@ -159,6 +188,19 @@ namespace Kcs.Email.Tests
 
             await _programs.Ask<UnlockEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new UnlockEmailRequest(mailId));
             Assert.Empty(_programs.ColumnOnceEqual(_programs.NativeDatabase, owner, mailId));
+        }
+
+        [Fact]
+        public async Task LockedMailIsAssignedToAnotherUser()
+        {
+            var mailId = Guid.NewGuid().ToString("N") + "|Inbox|desk@kcs.test";
+            const string colleague = "c011ea9ec011ea9ec011ea9ec011ea9e";
+            await _programs.Ask<LockEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new LockEmailRequest(mailId));
+
+            var assigned = await _programs.Ask<AssignEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new AssignEmailRequest(mailId, colleague));
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, assigned.Result);
+            Assert.Equal(new[] { colleague }, _programs.ColumnOnceEqual(_programs.NativeDatabase,
+                "select UserId from UserMailRelationship where EmailUniqueId = @id", mailId, colleague));
         }
     }
 

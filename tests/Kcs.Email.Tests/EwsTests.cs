@@ -26,7 +26,7 @@ namespace Kcs.Email.Tests
         public const string Queue = "dorneno.kcs.email.ews";
         public const string Mailbox = "desk@kcs.test";
         public static readonly string EwsUrl = "http://127.0.0.1:" + FreePort() + "/EWS/Exchange.asmx";
-        static readonly string EwsRoot = Path.Combine(Path.GetTempPath(), "kcs-ews-tests-" + Guid.NewGuid().ToString("N"));
+        internal static readonly string EwsRoot = Path.Combine(Path.GetTempPath(), "kcs-ews-tests-" + Guid.NewGuid().ToString("N"));
 
         public EwsPrograms()
             : base(new[] { ("Dorneno.Kcs.Email.EWS.exe", Queue) }, Settings())
