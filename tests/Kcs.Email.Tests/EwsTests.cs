@@ -18,8 +18,8 @@ using ExchangeVersion = Microsoft.Exchange.WebServices.Data.ExchangeVersion;
 namespace Kcs.Email.Tests
 {
     /// <summary>
-    /// The EWS component alone, its Exchange server the EWS stand-in at a URL on this machine, the
-    /// desk's mailbox configured and allowed to the test user.
+    /// The EWS component beside the Coordinator, its Exchange server the EWS stand-in at a URL on
+    /// this machine, the desk's mailbox configured and allowed to the test user.
     /// </summary>
     public sealed class EwsPrograms : AreaPrograms
     {
@@ -29,7 +29,7 @@ namespace Kcs.Email.Tests
         internal static readonly string EwsRoot = Path.Combine(Path.GetTempPath(), "kcs-ews-tests-" + Guid.NewGuid().ToString("N"));
 
         public EwsPrograms()
-            : base(new[] { ("Dorneno.Kcs.Email.EWS.exe", Queue) }, Settings())
+            : base(new[] { ("Dorneno.Kcs.Email.Coordinator.exe", EmailPrograms.CoordinatorQueue), ("Dorneno.Kcs.Email.EWS.exe", Queue) }, Settings())
         {
         }
 
@@ -255,6 +255,17 @@ namespace Kcs.Email.Tests
             Assert.Equal(inbox, counted.TotalCount);
             var desk = counted.PendingItemsCountDtoList.Single(c => c.ObjectSource == EwsPrograms.Mailbox && c.UserID == string.Empty);
             Assert.Equal(inbox, desk.Count);
+        }
+
+        [Fact]
+        public async Task MemoOfAMailIsShownWithIt()
+        {
+            var mail = await DeliverAndFind("Memo " + Guid.NewGuid().ToString("N"), "Please call me back.");
+
+            var updated = await _programs.Ask<UpdateEmailMemoResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new UpdateEmailMemoRequest { EmailId = mail.Id, Memo = "Called, no answer" });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, updated.Result);
+            var detail = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEmailRequest { PartialDto = mail });
+            Assert.Equal("Called, no answer", ((Dorneno.Kcs.Email.Dtos.EmailDto)detail.DetailDto).Memo);
         }
 
         [Fact]
