@@ -106,7 +106,7 @@ namespace Dorneno.Kcs.Email.Send
                 MessageId = requestMessage.MessageId
             };
 
-            Bus.SendLocal(emailBasketAddressRequest);
+            AldevikBus.Send(Bus, emailBasketAddressRequest);
         }
 
         public IBus Bus

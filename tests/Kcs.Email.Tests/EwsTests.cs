@@ -269,6 +269,36 @@ namespace Kcs.Email.Tests
         }
 
         [Fact]
+        public async Task SenderLinkedToAPersonIsShownWithTheMail()
+        {
+            var citizen = "piet." + Guid.NewGuid().ToString("N") + "@kcs.test";
+            var mail = await DeliverAndFind("Linked sender " + Guid.NewGuid().ToString("N"), "Who am I?", citizen);
+            const string personsQueue = "dorneno.kcs.persons.cdr";
+            var personId = Guid.NewGuid().ToString("N");
+
+            // The address is linked to a person through the Coordinator, which hands the address on to the person's store.
+            var updated = new TaskCompletionSource<Dorneno.Kcs.Persons.Messages.CreateOrUpdatePersonRequest>();
+            using (_programs.StartHub(personsQueue, r => { },
+                h => h.Handle<Dorneno.Kcs.Persons.Messages.CreateOrUpdatePersonRequest>(m => { updated.TrySetResult(m); return Task.CompletedTask; })))
+            {
+                var linked = await _programs.Ask<LinkEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new LinkEmailRequest
+                {
+                    LinkEmailDto = new Dorneno.Kcs.Email.Dtos.LinkEmailDto { SourceId = citizen, TargetId = personId, TargetType = StringFunctions.ToString(EntityFqdn.Person), TargetSource = personsQueue, TargetDetail = "Piet" },
+                    PersonDto = new Dorneno.Kcs.Persons.Dtos.PersonDto { Id = personId },
+                    OperationMode = RecordOperationMode.New,
+                });
+                Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, linked.Result);
+                Assert.True(await Task.WhenAny(updated.Task, Task.Delay(TimeSpan.FromSeconds(60))) == updated.Task, "the person's store got no update");
+            }
+            Assert.Equal(citizen, updated.Task.Result.PersonDto.EmailAddress);
+
+            var detail = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEmailRequest { PartialDto = mail });
+            var person = Assert.Single(((Dorneno.Kcs.Email.Dtos.EmailDto)detail.DetailDto).LinkedEntityList);
+            Assert.Equal(personId, person.TargetId);
+            Assert.Equal("Piet", person.TargetDetail);
+        }
+
+        [Fact]
         public async Task MailSentThroughExchangeReachesTheCitizen()
         {
             var subject = "Permit ready " + Guid.NewGuid().ToString("N");
@@ -292,7 +322,8 @@ namespace Kcs.Email.Tests
         public async Task AnswerIsLinkedToItsArchivedQuestion()
         {
             var subject = "Parking permit " + Guid.NewGuid().ToString("N");
-            var found = await DeliverAndFind(subject, "When is my parking permit ready?");
+            var citizen = "kees." + Guid.NewGuid().ToString("N") + "@kcs.test";
+            var found = await DeliverAndFind(subject, "When is my parking permit ready?", citizen);
             var detail = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEmailRequest { PartialDto = found });
 
             // The answer, as the hub sends it for the opened mail: it goes out, the question is archived and linked to it.
@@ -300,7 +331,7 @@ namespace Kcs.Email.Tests
             question.IsArchivable = true;
             var answer = new Dorneno.Kcs.Email.Dtos.EmailDto
             {
-                Header = new Dorneno.Kcs.Email.Dtos.EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = "RE: " + subject },
+                Header = new Dorneno.Kcs.Email.Dtos.EmailHeaderDto { To = new List<string> { citizen }, Subject = "RE: " + subject },
                 Body = new Dorneno.Kcs.Email.Dtos.EmailBodyDto { Body = "Tomorrow.", IsBodyHtml = false },
             };
             var linked = new TaskCompletionSource<Dorneno.Kcs.Core.Messages.CreateOrUpdateEntityLinkRequest>();
@@ -319,6 +350,9 @@ namespace Kcs.Email.Tests
             // The archived question stays credited to the answering user.
             Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.NativeDatabase,
                 "select UserId from UserMailRelationship where EmailUniqueId = @id", link.SourceObject.ObjectId, AreaPrograms.UserId));
+            // The citizen's address is offered when the desk writes its next mail.
+            var addresses = await _programs.Ask<FetchEmailBasketAddressResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new FetchEmailBasketAddressRequest { Query = citizen.Substring(0, 20) });
+            Assert.Equal(citizen, Assert.Single(addresses.EmailBasketAddressDtoList).EmailAddress);
         }
 
         [Fact]
