@@ -29,28 +29,34 @@ namespace Kcs.Email.Tests
         internal static readonly string EwsRoot = Path.Combine(Path.GetTempPath(), "kcs-ews-tests-" + Guid.NewGuid().ToString("N"));
 
         public EwsPrograms()
-            : base(new[] { ("Dorneno.Kcs.Email.Coordinator.exe", EmailPrograms.CoordinatorQueue), ("Dorneno.Kcs.Email.EWS.exe", Queue) }, Settings())
+            : base(Components, Settings())
         {
+            // The desk sends through Exchange while these tests run (EWS reads it at its first job).
+            Column(NativeDatabase, "update ConfigurationVariable set Value = 'True' where Name = 'HANDLERENABLED' and Fqdn = 'Dorneno.Kcs.Email.EWS' and @id is null", null);
         }
 
-        static IEnumerable<ConfigurationVariableDto> Settings()
+        internal static readonly (string, string)[] Components = { ("Dorneno.Kcs.Email.Coordinator.exe", EmailPrograms.CoordinatorQueue), ("Dorneno.Kcs.Email.EWS.exe", Queue) };
+
+        internal static IEnumerable<ConfigurationVariableDto> Settings()
         {
             // The stand-in keeps the mailboxes here, for the component and the test alike.
             Environment.SetEnvironmentVariable("EWS_STANDIN_ROOT", EwsRoot);
             lock (MorePrivileges)
             {
-                var mailboxAccess = new EntityPrivilegeDto { EntityFqdn = StringFunctions.ToString(EntityFqdn.Email) };
-                mailboxAccess.privilegeItems.Add(new PrivilegeSetItemDto { Allow = true, AllowedData = Mailbox, Privilege = new PrivilegeDto { OperationType = OperationType.MailboxAccess } });
-                MorePrivileges.Add(mailboxAccess);
-                ODataAnswers["UsersSettings"] = "[{\"KEY\":\"mailboxPreference\",\"VALUE\":\"" + Mailbox + "|" + Mailbox + "\"}]";
+                if (!ODataAnswers.ContainsKey("UsersSettings"))
+                {
+                    var mailboxAccess = new EntityPrivilegeDto { EntityFqdn = StringFunctions.ToString(EntityFqdn.Email) };
+                    mailboxAccess.privilegeItems.Add(new PrivilegeSetItemDto { Allow = true, AllowedData = Mailbox, Privilege = new PrivilegeDto { OperationType = OperationType.MailboxAccess } });
+                    MorePrivileges.Add(mailboxAccess);
+                    ODataAnswers["UsersSettings"] = "[{\"KEY\":\"mailboxPreference\",\"VALUE\":\"" + Mailbox + "|" + Mailbox + "\"}]";
+                }
             }
             var settings = new Dorneno.Kcs.Email.EWS.DefaultConfigurationSettings().GetSettingsList();
             settings.First(s => s.Name == "MAILRECEIVERSERVER").Value = EwsUrl;
             settings.First(s => s.Name == "MAILRECEIVERLOGIN").Value = Mailbox;
             settings.First(s => s.Name == "MULTIPLEEMAILCONFIGURATION").Value = "<MAILBOXES><MAILBOX><MAILBOXLOGINNAME>" + Mailbox
                 + "</MAILBOXLOGINNAME><MAILBOXNICENAME>Desk</MAILBOXNICENAME><MAILBOXINBOX>INBOX</MAILBOXINBOX><MAILBOXARCHIVE>Archive</MAILBOXARCHIVE><MAILBOXAUTOEMAIL>SentItems</MAILBOXAUTOEMAIL></MAILBOX></MAILBOXES>";
-            // The desk sends through Exchange, and its mail ids carry their mailbox.
-            settings.First(s => s.Name == "HANDLERENABLED").Value = "True";
+            // The desk's mail ids carry their mailbox.
             settings.First(s => s.Name == "MAILBOXWISEACCESSENABLED").Value = "True";
             settings.Where(s => s.IsEncrypted).ToList().ForEach(s => s.Value = Cryptographer.Encrypt(s.Value ?? string.Empty));
             // The desk's mailbox has the archive folder its configuration names.
