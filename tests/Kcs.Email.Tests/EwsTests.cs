@@ -325,6 +325,35 @@ namespace Kcs.Email.Tests
         }
 
         [Fact]
+        public async Task AppointmentSentThroughExchangeReachesTheCitizensCalendar()
+        {
+            var subject = "Appointment " + Guid.NewGuid().ToString("N");
+            var start = DateTime.Today.AddDays(2).AddHours(10);
+            var invitation = new SendEmailRequest(new Dorneno.Kcs.Email.Dtos.EmailDto
+            {
+                Header = new Dorneno.Kcs.Email.Dtos.EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = subject },
+                Body = new Dorneno.Kcs.Email.Dtos.EmailBodyDto { Body = "Your appointment at the desk.", IsBodyHtml = false },
+            }, null) { UniqueId = Guid.NewGuid().ToString(), SendAsAppointment = true, AppointmentStart = start, AppointmentEnd = start.AddMinutes(30), SessionId = AreaPrograms.SessionId, UserId = AreaPrograms.UserId };
+            using (var hub = _programs.StartHub(HubQueueName.EMAIL, r => r.Map<SendEmailRequest>(EwsPrograms.Queue), h => { }))
+            {
+                await hub.Bus.Send(invitation);
+            }
+
+            // The invitation answers nothing: it stands in the citizen's calendar, from the desk's.
+            Appointment appointment = null;
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (appointment == null && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(500);
+                appointment = Account("citizen@kcs.test").FindItems(WellKnownFolderName.Calendar, new ItemView(int.MaxValue)).Items.OfType<Appointment>().FirstOrDefault(a => a.Subject == subject);
+            }
+            Assert.NotNull(appointment);
+            Assert.Equal(start.ToUniversalTime(), appointment.Start.ToUniversalTime());
+            Assert.Equal(EwsPrograms.Mailbox, appointment.Organizer.Address);
+            Assert.Contains(subject, Account(EwsPrograms.Mailbox).FindItems(WellKnownFolderName.Calendar, new ItemView(int.MaxValue)).Items.Select(i => i.Subject));
+        }
+
+        [Fact]
         public async Task AnswerIsLinkedToItsArchivedQuestion()
         {
             var subject = "Parking permit " + Guid.NewGuid().ToString("N");
