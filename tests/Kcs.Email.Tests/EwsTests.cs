@@ -18,37 +18,46 @@ using ExchangeVersion = Microsoft.Exchange.WebServices.Data.ExchangeVersion;
 namespace Kcs.Email.Tests
 {
     /// <summary>
-    /// The EWS component alone, its Exchange server the EWS stand-in at a URL on this machine, the
-    /// desk's mailbox configured and allowed to the test user.
+    /// The EWS component beside the Coordinator, its Exchange server the EWS stand-in at a URL on
+    /// this machine, the desk's mailbox configured and allowed to the test user.
     /// </summary>
     public sealed class EwsPrograms : AreaPrograms
     {
         public const string Queue = "dorneno.kcs.email.ews";
         public const string Mailbox = "desk@kcs.test";
         public static readonly string EwsUrl = "http://127.0.0.1:" + FreePort() + "/EWS/Exchange.asmx";
-        static readonly string EwsRoot = Path.Combine(Path.GetTempPath(), "kcs-ews-tests-" + Guid.NewGuid().ToString("N"));
+        internal static readonly string EwsRoot = Path.Combine(Path.GetTempPath(), "kcs-ews-tests-" + Guid.NewGuid().ToString("N"));
 
         public EwsPrograms()
-            : base(new[] { ("Dorneno.Kcs.Email.EWS.exe", Queue) }, Settings())
+            : base(Components, Settings())
         {
+            // The desk sends through Exchange while these tests run (EWS reads it at its first job).
+            Column(NativeDatabase, "update ConfigurationVariable set Value = 'True' where Name = 'HANDLERENABLED' and Fqdn = 'Dorneno.Kcs.Email.EWS' and @id is null", null);
         }
 
-        static IEnumerable<ConfigurationVariableDto> Settings()
+        internal static readonly (string, string)[] Components = { ("Dorneno.Kcs.Email.Coordinator.exe", EmailPrograms.CoordinatorQueue), ("Dorneno.Kcs.Email.EWS.exe", Queue) };
+
+        internal static IEnumerable<ConfigurationVariableDto> Settings()
         {
             // The stand-in keeps the mailboxes here, for the component and the test alike.
             Environment.SetEnvironmentVariable("EWS_STANDIN_ROOT", EwsRoot);
             lock (MorePrivileges)
             {
-                var mailboxAccess = new EntityPrivilegeDto { EntityFqdn = StringFunctions.ToString(EntityFqdn.Email) };
-                mailboxAccess.privilegeItems.Add(new PrivilegeSetItemDto { Allow = true, AllowedData = Mailbox, Privilege = new PrivilegeDto { OperationType = OperationType.MailboxAccess } });
-                MorePrivileges.Add(mailboxAccess);
-                ODataAnswers["UsersSettings"] = "[{\"KEY\":\"mailboxPreference\",\"VALUE\":\"" + Mailbox + "|" + Mailbox + "\"}]";
+                if (!ODataAnswers.ContainsKey("UsersSettings"))
+                {
+                    var mailboxAccess = new EntityPrivilegeDto { EntityFqdn = StringFunctions.ToString(EntityFqdn.Email) };
+                    mailboxAccess.privilegeItems.Add(new PrivilegeSetItemDto { Allow = true, AllowedData = Mailbox, Privilege = new PrivilegeDto { OperationType = OperationType.MailboxAccess } });
+                    MorePrivileges.Add(mailboxAccess);
+                    ODataAnswers["UsersSettings"] = "[{\"KEY\":\"mailboxPreference\",\"VALUE\":\"" + Mailbox + "|" + Mailbox + "\"}]";
+                }
             }
             var settings = new Dorneno.Kcs.Email.EWS.DefaultConfigurationSettings().GetSettingsList();
             settings.First(s => s.Name == "MAILRECEIVERSERVER").Value = EwsUrl;
             settings.First(s => s.Name == "MAILRECEIVERLOGIN").Value = Mailbox;
             settings.First(s => s.Name == "MULTIPLEEMAILCONFIGURATION").Value = "<MAILBOXES><MAILBOX><MAILBOXLOGINNAME>" + Mailbox
                 + "</MAILBOXLOGINNAME><MAILBOXNICENAME>Desk</MAILBOXNICENAME><MAILBOXINBOX>INBOX</MAILBOXINBOX><MAILBOXARCHIVE>Archive</MAILBOXARCHIVE><MAILBOXAUTOEMAIL>SentItems</MAILBOXAUTOEMAIL></MAILBOX></MAILBOXES>";
+            // The desk's mail ids carry their mailbox.
+            settings.First(s => s.Name == "MAILBOXWISEACCESSENABLED").Value = "True";
             settings.Where(s => s.IsEncrypted).ToList().ForEach(s => s.Value = Cryptographer.Encrypt(s.Value ?? string.Empty));
             // The desk's mailbox has the archive folder its configuration names.
             var url = new Uri(EwsUrl);
@@ -68,6 +77,8 @@ namespace Kcs.Email.Tests
         public override void Dispose()
         {
             base.Dispose();
+            // The Schedule component of the other e-mail tests keeps to its IMAP route.
+            Column(NativeDatabase, "update ConfigurationVariable set Value = 'False' where Name = 'HANDLERENABLED' and Fqdn = 'Dorneno.Kcs.Email.EWS' and @id is null", null);
             try { Directory.Delete(EwsRoot, true); } catch (IOException) { }
         }
     }
@@ -250,6 +261,152 @@ namespace Kcs.Email.Tests
             Assert.Equal(inbox, counted.TotalCount);
             var desk = counted.PendingItemsCountDtoList.Single(c => c.ObjectSource == EwsPrograms.Mailbox && c.UserID == string.Empty);
             Assert.Equal(inbox, desk.Count);
+        }
+
+        [Fact]
+        public async Task MemoOfAMailIsShownWithIt()
+        {
+            var mail = await DeliverAndFind("Memo " + Guid.NewGuid().ToString("N"), "Please call me back.");
+
+            var updated = await _programs.Ask<UpdateEmailMemoResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new UpdateEmailMemoRequest { EmailId = mail.Id, Memo = "Called, no answer" });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, updated.Result);
+            var detail = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEmailRequest { PartialDto = mail });
+            Assert.Equal("Called, no answer", ((Dorneno.Kcs.Email.Dtos.EmailDto)detail.DetailDto).Memo);
+        }
+
+        [Fact]
+        public async Task SenderLinkedToAPersonIsShownWithTheMail()
+        {
+            var citizen = "piet." + Guid.NewGuid().ToString("N") + "@kcs.test";
+            var mail = await DeliverAndFind("Linked sender " + Guid.NewGuid().ToString("N"), "Who am I?", citizen);
+            const string personsQueue = "dorneno.kcs.persons.cdr";
+            var personId = Guid.NewGuid().ToString("N");
+
+            // The address is linked to a person through the Coordinator, which hands the address on to the person's store.
+            var updated = new TaskCompletionSource<Dorneno.Kcs.Persons.Messages.CreateOrUpdatePersonRequest>();
+            using (_programs.StartHub(personsQueue, r => { },
+                h => h.Handle<Dorneno.Kcs.Persons.Messages.CreateOrUpdatePersonRequest>(m => { updated.TrySetResult(m); return Task.CompletedTask; })))
+            {
+                var linked = await _programs.Ask<LinkEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new LinkEmailRequest
+                {
+                    LinkEmailDto = new Dorneno.Kcs.Email.Dtos.LinkEmailDto { SourceId = citizen, TargetId = personId, TargetType = StringFunctions.ToString(EntityFqdn.Person), TargetSource = personsQueue, TargetDetail = "Piet" },
+                    PersonDto = new Dorneno.Kcs.Persons.Dtos.PersonDto { Id = personId },
+                    OperationMode = RecordOperationMode.New,
+                });
+                Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, linked.Result);
+                Assert.True(await Task.WhenAny(updated.Task, Task.Delay(TimeSpan.FromSeconds(60))) == updated.Task, "the person's store got no update");
+            }
+            Assert.Equal(citizen, updated.Task.Result.PersonDto.EmailAddress);
+
+            var detail = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEmailRequest { PartialDto = mail });
+            var person = Assert.Single(((Dorneno.Kcs.Email.Dtos.EmailDto)detail.DetailDto).LinkedEntityList);
+            Assert.Equal(personId, person.TargetId);
+            Assert.Equal("Piet", person.TargetDetail);
+        }
+
+        [Fact]
+        public async Task MailSentThroughExchangeReachesTheCitizen()
+        {
+            var subject = "Permit ready " + Guid.NewGuid().ToString("N");
+            var mail = new Dorneno.Kcs.Email.Dtos.EmailDto
+            {
+                Header = new Dorneno.Kcs.Email.Dtos.EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = subject },
+                Body = new Dorneno.Kcs.Email.Dtos.EmailBodyDto { Body = "Your permit is ready.", IsBodyHtml = false },
+            };
+            var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EwsPrograms.Queue,
+                new SendEmailRequest(mail, null) { UniqueId = Guid.NewGuid().ToString() });
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+
+            // Sent from the user's default mailbox, a copy kept in its Sent Items.
+            var delivered = (EmailMessage)Account("citizen@kcs.test").FindItems(WellKnownFolderName.Inbox, new ItemView(int.MaxValue)).Items.Single(i => i.Subject == subject);
+            Assert.Equal(EwsPrograms.Mailbox, delivered.From.Address);
+            Assert.Equal("Your permit is ready.", delivered.Body.Text);
+            Assert.Contains(subject, Subjects(WellKnownFolderName.SentItems));
+        }
+
+        [Fact]
+        public async Task AppointmentSentThroughExchangeReachesTheCitizensCalendar()
+        {
+            var subject = "Appointment " + Guid.NewGuid().ToString("N");
+            var start = DateTime.Today.AddDays(2).AddHours(10);
+            var invitation = new SendEmailRequest(new Dorneno.Kcs.Email.Dtos.EmailDto
+            {
+                Header = new Dorneno.Kcs.Email.Dtos.EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = subject },
+                Body = new Dorneno.Kcs.Email.Dtos.EmailBodyDto { Body = "Your appointment at the desk.", IsBodyHtml = false },
+            }, null) { UniqueId = Guid.NewGuid().ToString(), SendAsAppointment = true, AppointmentStart = start, AppointmentEnd = start.AddMinutes(30), SessionId = AreaPrograms.SessionId, UserId = AreaPrograms.UserId };
+            using (var hub = _programs.StartHub(HubQueueName.EMAIL, r => r.Map<SendEmailRequest>(EwsPrograms.Queue), h => { }))
+            {
+                await hub.Bus.Send(invitation);
+            }
+
+            // The invitation answers nothing: it stands in the citizen's calendar, from the desk's.
+            Appointment appointment = null;
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (appointment == null && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(500);
+                appointment = Account("citizen@kcs.test").FindItems(WellKnownFolderName.Calendar, new ItemView(int.MaxValue)).Items.OfType<Appointment>().FirstOrDefault(a => a.Subject == subject);
+            }
+            Assert.NotNull(appointment);
+            Assert.Equal(start.ToUniversalTime(), appointment.Start.ToUniversalTime());
+            Assert.Equal(EwsPrograms.Mailbox, appointment.Organizer.Address);
+            Assert.Contains(subject, Account(EwsPrograms.Mailbox).FindItems(WellKnownFolderName.Calendar, new ItemView(int.MaxValue)).Items.Select(i => i.Subject));
+        }
+
+        [Fact]
+        public async Task AnswerIsLinkedToItsArchivedQuestion()
+        {
+            var subject = "Parking permit " + Guid.NewGuid().ToString("N");
+            var citizen = "kees." + Guid.NewGuid().ToString("N") + "@kcs.test";
+            var found = await DeliverAndFind(subject, "When is my parking permit ready?", citizen);
+            var detail = await _programs.Ask<FetchEmailResponse>(HubQueueName.EMAIL, EwsPrograms.Queue, new FetchEmailRequest { PartialDto = found });
+
+            // The answer, as the hub sends it for the opened mail: it goes out, the question is archived and linked to it.
+            var question = (Dorneno.Kcs.Email.Dtos.EmailDto)detail.DetailDto;
+            question.IsArchivable = true;
+            var answer = new Dorneno.Kcs.Email.Dtos.EmailDto
+            {
+                Header = new Dorneno.Kcs.Email.Dtos.EmailHeaderDto { To = new List<string> { citizen }, Subject = "RE: " + subject },
+                Body = new Dorneno.Kcs.Email.Dtos.EmailBodyDto { Body = "Tomorrow.", IsBodyHtml = false },
+            };
+            var linked = new TaskCompletionSource<Dorneno.Kcs.Core.Messages.CreateOrUpdateEntityLinkRequest>();
+            using (_programs.StartHub(ComponentQueueName.SYSTEM_COMPONENTS_NATIVE, r => { },
+                h => h.Handle<Dorneno.Kcs.Core.Messages.CreateOrUpdateEntityLinkRequest>(m => { linked.TrySetResult(m); return Task.CompletedTask; })))
+            {
+                var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EwsPrograms.Queue,
+                    new SendEmailRequest(answer, question) { UniqueId = Guid.NewGuid().ToString() });
+                Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+                Assert.True(await Task.WhenAny(linked.Task, Task.Delay(TimeSpan.FromSeconds(60))) == linked.Task, "question and answer were not linked");
+            }
+            var link = linked.Task.Result.EntityLinkDtoList.Single();
+            Assert.Equal(subject, ((Dorneno.Kcs.Email.Dtos.EmailDto)link.SourceObject.ObjectItem).Header.Subject);
+            Assert.Equal("RE: " + subject, ((Dorneno.Kcs.Email.Dtos.EmailDto)link.TargetObject.ObjectItem).Header.Subject);
+            Assert.DoesNotContain(subject, Subjects(WellKnownFolderName.Inbox));
+            // The archived question stays credited to the answering user.
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.NativeDatabase,
+                "select UserId from UserMailRelationship where EmailUniqueId = @id", link.SourceObject.ObjectId, AreaPrograms.UserId));
+            // The citizen's address is offered when the desk writes its next mail.
+            var addresses = await _programs.Ask<FetchEmailBasketAddressResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue, new FetchEmailBasketAddressRequest { Query = citizen.Substring(0, 20) });
+            Assert.Equal(citizen, Assert.Single(addresses.EmailBasketAddressDtoList).EmailAddress);
+        }
+
+        [Fact]
+        public async Task LinkedMailIsFoundFromItsStoredReference()
+        {
+            var subject = "Linked " + Guid.NewGuid().ToString("N");
+            var mail = await DeliverAndFind(subject, "Linked to my case.");
+
+            // The references the SystemComponents Native keeps for an entity: only this component's are read back.
+            var related = await _programs.Ask<Dorneno.Kcs.Core.Messages.SearchRelatedResponse>(HubQueueName.EMAIL, EwsPrograms.Queue,
+                new SearchRelatedEmailToNative { SearchRelatedObjectList = new List<Dorneno.Kcs.Core.Dtos.SearchRelatedObject>
+                {
+                    new Dorneno.Kcs.Core.Dtos.SearchRelatedObject { ObjectId = mail.Id, ObjectSource = "Dorneno.Kcs.Email.EWS" },
+                    new Dorneno.Kcs.Core.Dtos.SearchRelatedObject { ObjectId = mail.Id, ObjectSource = "Dorneno.Kcs.Email.Receive" },
+                } });
+            var found = Assert.IsType<Dorneno.Kcs.Email.Dtos.EmailDto>(Assert.Single(related.DtoList));
+            Assert.Equal(subject, found.Header.Subject);
+            Assert.Equal(mail.Id, found.Id);
+            Assert.Equal(EmailSource.Inbox, found.Header.EmailSource);
         }
     }
 }
