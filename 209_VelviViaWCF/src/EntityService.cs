@@ -52,7 +52,12 @@ namespace VelviVia.WCF
                 if (m_sCaller != null)
                     return m_sCaller;
                 ServiceSecurityContext ctx = ServiceSecurityContext.Current;
-                return ctx != null && !ctx.IsAnonymous && ctx.PrimaryIdentity != null ? ctx.PrimaryIdentity.Name : string.Empty;
+                if (ctx != null && !ctx.IsAnonymous && ctx.PrimaryIdentity != null)
+                    return ctx.PrimaryIdentity.Name;
+                // Mono's WCF validates the user name token (SystemValidator) but makes no identity of it: its name, then.
+                var security = OperationContext.Current != null ? OperationContext.Current.IncomingMessageProperties.Security : null;
+                var token = security != null ? security.IncomingSupportingTokens.Select(t => t.SecurityToken).OfType<System.IdentityModel.Tokens.UserNameSecurityToken>().FirstOrDefault() : null;
+                return token != null ? token.UserName : string.Empty;
             }
         }
 
@@ -126,7 +131,8 @@ namespace VelviVia.WCF
             {
                 if (oCondition == null || string.IsNullOrEmpty(oCondition.PropertyName))
                     continue;
-                string sValue = (string.IsNullOrEmpty(oCondition.Operator) ? "=" : oCondition.Operator.Trim()) + (oCondition.PropertyValue ?? string.Empty);
+                // A space between: a word operator (Like) joined to its value is no operator to the engine's filter.
+                string sValue = (string.IsNullOrEmpty(oCondition.Operator) ? "=" : oCondition.Operator.Trim()) + " " + (oCondition.PropertyValue ?? string.Empty);
                 string sPrevious;
                 dctFilters[oCondition.PropertyName] = dctFilters.TryGetValue(oCondition.PropertyName, out sPrevious) ? sPrevious + " AND " + sValue : sValue;
             }
