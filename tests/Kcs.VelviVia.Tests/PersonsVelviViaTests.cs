@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.ServiceModel;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Core.Dtos;
@@ -9,6 +11,14 @@ using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Persons.Dtos;
 using Dorneno.Kcs.Persons.Messages;
 using Dorneno.Kcs.Persons.VelviVia;
+using Dorneno.Kcs.SupportClasses.VelviVia;
+using IEntityService = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.IEntityService;
+using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
+using Dorneno.GaltaNia;
+using VelviVia.Mapping;
+using VelviVia.Tests;
+using VelviVia.WCF;
 using Xunit;
 using Citizen = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.Citizen;
 
@@ -16,37 +26,75 @@ namespace Kcs.Areas.Tests
 {
     /// <summary>
     /// The persons Coordinator and the VelviVia person connector (426), its CONNECTURL pointed at
-    /// the VelviVia entity service replacement on this machine.
+    /// the Connect entity service (209) on this machine, hosted as the worker hosts it on an engine
+    /// database whose Connect system keeps its citizens in a book.
     /// </summary>
     public sealed class PersonsVelviViaPrograms : AreaPrograms, IDisposable
     {
         public const string Coordinator = "dorneno.kcs.persons.coordinator";
         public const string Connector = "dorneno.kcs.persons.velvivia";
         public const string Collection = "Burgers";
-        const int Port = 9160;
-        readonly VelviViaEntityService _service;
+        public const string SystemCode = "KCSPERSONS";
+        public const string Password = "secret";
+        const string Database = "g23_kcs_persons";
+        const string Url = "http://127.0.0.1:44600/connect/webservices/EntityService.svc";
+        readonly string _engineFolder = Path.Combine(Path.GetTempPath(), Database + "_" + Guid.NewGuid().ToString("N"));
+        readonly ServiceHost _service;
         readonly InProcessConnector _connector;
-
-        public VelviViaEntityService Service => _service;
 
         public PersonsVelviViaPrograms()
             : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
         {
-            _service = new VelviViaEntityService(Port);
+            var app = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
+            // The system's citizens and those of another collection, each in a book of their own.
+            AddCitizensBook(app, ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, Collection), Collection);
+            AddCitizensBook(app, ConnectEntityServiceTests.AddSystem(app, Database, "KCSOTHER", "other", "Elders"), "Elders");
+            // The KCS user, known to the engine as a user of its own.
+            ConnectEntityServiceTests.Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7) VALUES ('U1', 'USRINFO', 'USERMENU', 'TESTER');" +
+                " INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY, ITEM_KCV) VALUES ('" + Dorneno.NortaLia.DornenoEncrypt("TESTER") + "', '" + Dorneno.NortaLia.DornenoGetKCV("TESTER") +
+                "', '" + Dorneno.NortaLia.DornenoEncrypt("U1") + "', '" + Dorneno.NortaLia.DornenoGetKCV("U1") + "')");
+            Common.SetConnectAppObject(app);
+            _service = (ServiceHost)new EntityServiceFactory().CreateServiceHost(null, new[] { new Uri(Url) });
+            _service.Open();
+            // Mono's service host leaves an ambient transaction on the thread that opened it.
+            System.Transactions.Transaction.Current = null;
+
+            // The handler as the connector's start registers it: it connects to CONNECTURL itself.
             _connector = new InProcessConnector(Connector,
-                handlers => handlers.Register((bus, context) => new SearchPersonHandler(bus) { VelviViaClient = _service.Channel() }),
+                handlers => handlers.Register((bus, context) => new SearchPersonHandler(bus)),
                 routes => routes.MapAssemblyOf<SearchPersonRequest>(Coordinator));
             new StartupClass(_connector.Activator.Bus).Start();
         }
 
-        /// <summary>The connector's default handler settings: the service on this machine, one citizens' collection.</summary>
+        /// <summary>The collection's entity definition given a book, its entity type, identifier and field mappings.</summary>
+        static void AddCitizensBook(App app, ConnectSystem system, string collection)
+        {
+            var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+            ((IGaltaNia)book).Application = app;
+            Assert.True(book.NewItem("CONTAINER", "ADDRESS", DornenoGlobal.DornenoGetUID(), collection));
+            // The system acts for the KCS user who searches ("SYSTEM\user").
+            ConnectEntityServiceTests.Exec("USE " + Database + ";" +
+                "UPDATE CONNECTSYSTEMS SET SYSTEM_ALLOWIMPERSONATION = 1 WHERE SYSTEM_KEY = '" + system.SystemKey + "';" +
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CITIZEN', 'VelviVia.Entities.Government.Citizen', 'VelviVia.Entities');" +
+                "UPDATE ENTITYDEFINITION SET ITEM_KEY = '" + ((IGaltaNia)book).ItemKey + "', UNIQUE_FIELD = 'TEXT1' WHERE MARK = '" + collection + "';" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) SELECT CONCAT(MARK, F.P), ENTITYDEFINITION_KEY, F.I, F.P, '0', '0' FROM ENTITYDEFINITION, " +
+                "(SELECT 'FIRSTNAME' I, 'FirstName' P UNION SELECT 'SURNAME', 'LastName' UNION SELECT 'ZIPCODE', 'ZipCode') F WHERE MARK = '" + collection + "'");
+        }
+
+        /// <summary>A channel to the entity service, as the connectors open one (the system's password, HTTPS offloading's per-message credentials).</summary>
+        public IEntityService Channel() => (IEntityService)new ConnectServiceConnection("tester", Password, SystemCode, Url, true, "").VelviViaClient;
+
+        /// <summary>The connector's default handler settings: the service on this machine, its system, one citizens' collection.</summary>
         static IEnumerable<ConfigurationVariableDto> Settings()
         {
-            var url = VelviViaEntityService.UrlOf(Port);
             var settings = new DefaultConfigurationSettings().GetSettingsList();
             foreach (var setting in settings)
             {
-                if (setting.Name == "CONNECTURL") setting.Value = url;
+                if (setting.Name == "CONNECTURL") setting.Value = Url;
+                if (setting.Name == "CONNECTSYSTEMCODE") setting.Value = SystemCode;
+                if (setting.Name == "CONNECTPASSWORD") setting.Value = Password;
+                // Credentials in each message: Mono's WCF keeps no security session.
+                if (setting.Name == "ENABLEHTTPSOFFLOADING") setting.Value = "TRUE";
                 if (setting.Name == "PERSONCOLLECTIONIDENTIFIERS") setting.Value = Collection;
                 // Encrypted as the configuration manager imports them.
                 if (setting.IsEncrypted) setting.Value = Cryptographer.Encrypt(setting.Value ?? "");
@@ -58,7 +106,9 @@ namespace Kcs.Areas.Tests
         {
             _connector.Dispose();
             Dispose();
-            _service.Dispose();
+            _service.Abort();
+            ConnectEntityServiceTests.Exec("DROP DATABASE IF EXISTS " + Database);
+            Directory.Delete(_engineFolder, true);
         }
 
         /// <summary>
@@ -75,6 +125,7 @@ namespace Kcs.Areas.Tests
                 SearchDto = new SearchDto(),
                 SessionId = SessionId,
                 UserId = UserId,
+                LogOnName = "tester",
                 UICulture = "nl-NL",
                 AlternateSearchType = AlternateSearchType.None
             };
@@ -111,11 +162,10 @@ namespace Kcs.Areas.Tests
         [Fact]
         public async Task AZipCodeSearchGetsTheCitizensOfVelviVia()
         {
-            var service = _programs.Service.Channel();
-            service.Insert(new Citizen { CollectionIdentifier = PersonsVelviViaPrograms.Collection, FirstName = "Anna", LastName = "Jansen", ZipCode = "1234AB" });
-            service.Insert(new Citizen { CollectionIdentifier = PersonsVelviViaPrograms.Collection, FirstName = "Piet", LastName = "Jansen", ZipCode = "1234AC" });
-            service.Insert(new Citizen { CollectionIdentifier = PersonsVelviViaPrograms.Collection, FirstName = "Kees", LastName = "Pieters", ZipCode = "5678CD" });
-            service.Insert(new Citizen { CollectionIdentifier = "Elders", FirstName = "Joop", LastName = "Jansen", ZipCode = "1234AD" });
+            var service = _programs.Channel();
+            service.Insert(new Citizen { CollectionIdentifier = PersonsVelviViaPrograms.Collection, Identifier = "B1", FirstName = "Anna", LastName = "Jansen", ZipCode = "1234AB" });
+            service.Insert(new Citizen { CollectionIdentifier = PersonsVelviViaPrograms.Collection, Identifier = "B2", FirstName = "Piet", LastName = "Jansen", ZipCode = "1234AC" });
+            service.Insert(new Citizen { CollectionIdentifier = PersonsVelviViaPrograms.Collection, Identifier = "B3", FirstName = "Kees", LastName = "Pieters", ZipCode = "5678CD" });
 
             var found = await _programs.Search("1234A");
 

@@ -25,22 +25,10 @@ namespace VelviVia.Tests
 
         public ConnectEntityServiceTests()
         {
-            Directory.CreateDirectory(m_sDir);
-            Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
-            var csb = new MySqlConnectionStringBuilder(Server);
-            string sIni = Path.Combine(m_sDir, "QuanoBex.ini");
-            File.WriteAllText(sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
-                ";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
-                "\nCONNECTENABLED=1\nALLOWBASICAUTHCONNECT=1\n");
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(m_sDir, "registry"));
-            using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\WOW6432Node\Dorneno\Settings"))
-                key.SetValue("AdminIniPath", sIni);
-
-            var app = new App(sIni, null);
-            app.DataConn.UpgradeDbVersion();
+            var app = CreateEngine(Database, m_sDir);
             // Two systems, each with a collection of citizens of its own (the administrator's set-up).
-            AddSystem(app, "G23SYS", "secret", "G23CITIZENS");
-            AddSystem(app, "G23OTHER", "other", "G23OTHERCITIZENS");
+            AddSystem(app, Database, "G23SYS", "secret", "G23CITIZENS");
+            AddSystem(app, Database, "G23OTHER", "other", "G23OTHERCITIZENS");
 
             // As the worker's hosts do: the application first, then the factory's host at the address.
             Common.SetConnectAppObject(app);
@@ -52,13 +40,33 @@ namespace VelviVia.Tests
             m_Factory = new ChannelFactory<IBasicHttpEntityService>(new BasicHttpBinding { Namespace = "www.vendor.example/services" }, Url);
         }
 
-        private static void AddSystem(App app, string sCode, string sPassword, string sCollection)
+        /// <summary>A new engine database with Connect enabled, named by a QuanoBex.ini in the folder that the registry
+        /// (Mono's, in the folder) names, as the worker finds it.</summary>
+        public static App CreateEngine(string sDatabase, string sDir)
+        {
+            Directory.CreateDirectory(sDir);
+            Exec("DROP DATABASE IF EXISTS " + sDatabase + "; CREATE DATABASE " + sDatabase);
+            var csb = new MySqlConnectionStringBuilder(Server);
+            string sIni = Path.Combine(sDir, "QuanoBex.ini");
+            File.WriteAllText(sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + sDatabase +
+                ";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
+                "\nCONNECTENABLED=1\nALLOWBASICAUTHCONNECT=1\n");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(sDir, "registry"));
+            using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\WOW6432Node\Dorneno\Settings"))
+                key.SetValue("AdminIniPath", sIni);
+
+            var app = new App(sIni, null);
+            app.DataConn.UpgradeDbVersion();
+            return app;
+        }
+
+        public static ConnectSystem AddSystem(App app, string sDatabase, string sCode, string sPassword, string sCollection)
         {
             var system = new ConnectSystem(app) { SystemCode = sCode, Description = sCode };
             Assert.True(system.Insert());
             system.Password = sPassword;
             Assert.True(system.Update());
-            using (var conn = new MySqlConnection(Server + ";database=" + Database))
+            using (var conn = new MySqlConnection(Server + ";database=" + sDatabase))
             {
                 conn.Open();
                 var cmd = new MySqlCommand("INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, MARK, DESCRIPTION, FIXED) VALUES (@k, @s, 'CITIZEN', 'ADDRESS', @m, @m, '0')", conn);
@@ -67,6 +75,7 @@ namespace VelviVia.Tests
                 cmd.Parameters.AddWithValue("@m", sCollection);
                 cmd.ExecuteNonQuery();
             }
+            return system;
         }
 
         public void Dispose()
@@ -77,7 +86,7 @@ namespace VelviVia.Tests
             Directory.Delete(m_sDir, true);
         }
 
-        private static void Exec(string sSql)
+        public static void Exec(string sSql)
         {
             using (var conn = new MySqlConnection(Server))
             {
