@@ -82,7 +82,7 @@ namespace Kcs.Areas.Tests
         }
 
         /// <summary>A channel to the entity service, as the connectors open one (the system's password, HTTPS offloading's per-message credentials).</summary>
-        public IEntityService Channel() => (IEntityService)new ConnectServiceConnection("tester", Password, SystemCode, Url, true, "").VelviViaClient;
+        public IEntityService Channel(string password = Password) => (IEntityService)new ConnectServiceConnection("tester", password, SystemCode, Url, true, "").VelviViaClient;
 
         /// <summary>The connector's default handler settings: the service on this machine, its system, one citizens' collection.</summary>
         static IEnumerable<ConfigurationVariableDto> Settings()
@@ -171,6 +171,12 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(new[] { "Anna", "Piet" }, found.Select(p => p.Details.FormalName.FirstNames[0]).OrderBy(n => n));
             Assert.All(found, p => Assert.Equal("Jansen", p.Details.FormalName.Surname));
+        }
+
+        [Fact]
+        public void AConnectorWithAWrongPasswordIsRefused()
+        {
+            Assert.ThrowsAny<FaultException>(() => _programs.Channel("wrong").GetCollectionIdentifiers("CITIZEN"));
         }
 
         [Fact]
