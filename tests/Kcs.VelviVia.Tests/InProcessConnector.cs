@@ -11,9 +11,9 @@ namespace Kcs.Areas.Tests
     /// <summary>
     /// A VelviVia connector's handlers on its own queue, in the test process, as its start wires
     /// them (shared queue folder and subscriptions, JSON with type names, its messages routed to
-    /// the area's Coordinator), with the VelviVia channel that the handlers take handed in: the
-    /// channel that the connectors build themselves needs WCF message security, which Mono does
-    /// not carry out.
+    /// the area's Coordinator), with the handlers as the test registers them (a VelviVia channel
+    /// handed in to a test replacement of the entity service, or none: the handler then connects
+    /// to the Connect entity service at its CONNECTURL itself).
     /// </summary>
     public sealed class InProcessConnector : IDisposable
     {

@@ -46,9 +46,7 @@ namespace Kcs.Areas.Tests
             : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
         {
             var app = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
-            // The system's citizens and those of another collection, each in a book of their own.
             AddCitizensBook(app, ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, Collection), Collection);
-            AddCitizensBook(app, ConnectEntityServiceTests.AddSystem(app, Database, "KCSOTHER", "other", "Elders"), "Elders");
             // The KCS user, known to the engine as a user of its own.
             ConnectEntityServiceTests.Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7) VALUES ('U1', 'USRINFO', 'USERMENU', 'TESTER');" +
                 " INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY, ITEM_KCV) VALUES ('" + Dorneno.NortaLia.DornenoEncrypt("TESTER") + "', '" + Dorneno.NortaLia.DornenoGetKCV("TESTER") +
