@@ -169,9 +169,9 @@ namespace VelviVia.WCF
             myBinding.Security.Mode = SecurityMode.Message;
             myBinding.Security.Message.ClientCredentialType = MessageCredentialType.UserName;
             myBinding.Security.Message.NegotiateServiceCredential = false;
-            // Each message carries the system's credentials (as the KCS connectors send them with HTTPS offloading):
-            // Mono's WCF keeps no security session, its client has no session channel for one.
-            myBinding.Security.Message.EstablishSecurityContext = false;
+            // Under Mono each message carries the system's credentials (as the KCS connectors send them with HTTPS
+            // offloading): Mono's WCF keeps no security session, its client has no session channel for one.
+            myBinding.Security.Message.EstablishSecurityContext = Type.GetType("Mono.Runtime") == null;
             myBinding.MaxReceivedMessageSize = int.MaxValue; // 2147483647
             myBinding.MaxBufferPoolSize = int.MaxValue; // 2147483647
             myBinding.ReaderQuotas.MaxStringContentLength = int.MaxValue; // 2147483647
