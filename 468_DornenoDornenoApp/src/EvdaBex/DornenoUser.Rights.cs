@@ -13,9 +13,10 @@ namespace Dorneno.EvdaBex
 	public partial class DornenoUser
 	{
 		/// <summary>The action-button rights, one bit of the user item's NUM4 each. Marking as archived is 8192 and
-		/// editing processed items 131072, as their callers say; the other bits are named in no file and take free bits.</summary>
+		/// editing processed items 131072, as their callers say; the other bits are named in no file and take free bits
+		/// (the site's names of the same right stand beside them; bits past 2^30 only administrators hold).</summary>
 		[Flags]
-		public enum DornenoActionButtonRights
+		public enum DornenoActionButtonRights : long
 		{
 			None = 0,
 			CheckInOrCheckOut = 1,
@@ -45,23 +46,57 @@ namespace Dorneno.EvdaBex
 			Workflow = 2097152,
 			Delegate = 4194304,
 			UserConfig = 8388608,
-			UsersAction = 16777216
+			UsersAction = 16777216,
+			CheckOut = CheckInOrCheckOut,
+			checkOut = CheckInOrCheckOut,
+			HandleActivity = AfhandelenActiviteit,
+			ActionDelete = Delete,
+			AddFile = Upload,
+			AttachFiles = Upload,
+			DeleteFile = DeleteBlob,
+			MoveItem = Move,
+			Sign = SignFile,
+			DigitallySignFiles = SignFile,
+			CreateDocument = CreateLetter,
+			AddDocument = AddLetter,
+			CreateNewActivity = AddActivity,
+			CreateNewManualActivity = AddActivity,
+			LinkWorkflow = Workflow,
+			UnlinkWorkflow = DeleteWorkFlow,
+			UNLINKWORKFLOW = DeleteWorkFlow,
+			ViewHistory = 1L << 25,
+			HistoryView = ViewHistory,
+			ViewAudit = 1L << 26,
+			AttachScans = 1L << 27,
+			NewFileImage = 1L << 28,
+			CopyItem = 1L << 29,
+			CancelPendingItem = 1L << 30,
+			AllowLinkExternalBlob = 1L << 31,
+			CreateAndEditDocuments = 1L << 32,
+			EmailHtmlDocs = 1L << 33,
+			XsActBtnSendHtmlMail = EmailHtmlDocs,
+			GeneratePersonalReport = 1L << 34,
+			MayEmail = 1L << 35,
+			ReadEmail = 1L << 36,
+			RIGHT_ONEHANDLER = 1L << 37,
+			previewPane = 1L << 38,
+			ACTIONCANVIEWONLINEUSERS = 1L << 39
 		}
 
 		/// <summary>The user item's action-button rights (NUM4); 0 when the user is not known.</summary>
-		public int ActionButtonRights
+		public long ActionButtonRights
 		{
 			get
 			{
 				string sItemKey = UserItemKey;
-				return sItemKey.Length == 0 ? 0 : (int)DornenoGlobal.ConvertNullToDouble(m_App.Item.QueryField("NUM4", sItemKey));
+				return sItemKey.Length == 0 ? 0 : (long)DornenoGlobal.ConvertNullToDouble(m_App.Item.QueryField("NUM4", sItemKey));
 			}
 		}
 
 		/// <summary>Whether the user has the right: its bit is set on the user item, or the user is an administrator.</summary>
 		public bool CheckActionButtonRight(DornenoActionButtonRights eRight)
 		{
-			return (ActionButtonRights & (int)eRight) == (int)eRight || IsAdminUser();
+			return (ActionButtonRights & (long)eRight) == (long)eRight || IsAdminUser();
 		}
 
 		/// <summary>The rights of the check-in and check-out buttons, asked as every other action-button right.</summary>

@@ -5,7 +5,20 @@ namespace Dorneno.Search.Enums
 	public enum ExternalSearchEngineType
 	{
 		None,
-		ElasticSearch
+		ElasticSearch,
+		Disabled = None,
+		DoNotUse = None
+	}
+
+	/// <summary>What the lists do with their filter bar while an external search engine answers them (the setting
+	/// FILTERBARBEHAVIOURFOREXTERNALSEARCHENGINE; no file gives the numbers, these are this build's).</summary>
+	public enum FilterBarBehaviourForExternalSearchEngineType
+	{
+		ALWAYS_KEEP_FILTER_BAR,
+		HIDE_NO_RESULTS,
+		ShowSearchBarInDirectoryTree,
+		ClientSideUsing,
+		ServerCrawling
 	}
 }
 
