@@ -133,7 +133,7 @@ namespace Dorneno.TorraDex {
                                 m_sTitle = Book.Title.Replace("\\", " \\ ");
                             }
 
-                            if (m_App.User.Mode == DornenoUser.UserMode.umArchive) {
+                            if (m_App.User.Mode == Dorneno.EvdaBex.DornenoUser.UserMode.umArchive) {
                                 m_sTitle = m_sTitle + " " + m_App.LoadString("ARCHIVEMODE");
                             }
                         }

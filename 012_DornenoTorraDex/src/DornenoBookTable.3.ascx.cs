@@ -57,7 +57,7 @@ namespace Dorneno.TorraDex
                             // The row id then carries the display name, so the rights object, the
                             // click URL and the "R_" row id all use that name instead of the item
                             // key.
-                            sRowId = DornenoUser.GetFullNameFromDataRow(m_App, dr, null);
+                            sRowId = Dorneno.EvdaBex.DornenoUser.GetFullNameFromDataRow(m_App, dr, null);
                         }
 
                         if (dr.Table.Columns.Contains("DEPARTMENT"))
@@ -187,7 +187,7 @@ namespace Dorneno.TorraDex
                                 // handler when the list is not shown in the list body.
                                 if (!ShownInListBody && OnRowClick.StartsWith("RelItemRowClickPopup"))
                                 {
-                                    if (m_dic.Application.User.CurrentFramesetMode == DornenoUser.FrameSetMode.FramesetAppMode)
+                                    if (m_dic.Application.User.CurrentFramesetMode == Dorneno.EvdaBex.DornenoUser.FrameSetMode.FramesetAppMode)
                                     {
                                         sItemDetailsUrl += "&FramesetMode=" + m_dic.Application.User.CurrentFramesetMode.ToString();
                                     }

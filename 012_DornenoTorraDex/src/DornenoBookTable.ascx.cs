@@ -126,7 +126,7 @@ namespace Dorneno.TorraDex
             {
                 DornenoApp.App dornenoApp = this.m_App;
 
-                if (this.ShowToggleMenuButton && dornenoApp.User.CurrentFramesetMode == DornenoUser.FrameSetMode.FrameLeftTop
+                if (this.ShowToggleMenuButton && dornenoApp.User.CurrentFramesetMode == Dorneno.EvdaBex.DornenoUser.FrameSetMode.FrameLeftTop
                    && CommonShared.CanSetFramesetColsFromJavascript)
                 {
                     this.tdToggleMenu.Visible = true;

@@ -33,6 +33,25 @@ namespace Dorneno.Office.AddIn
             m_App = null;
         }
 
+        /// <summary>The add-in's pages are off: the installation has no Office add-in (OFFICEADDINENABLED).</summary>
+        public bool Disabled
+        {
+            get { return !m_App.Config.OfficeAddInEnabled; }
+        }
+
+        /// <summary>Includes the add-in's script (JoinNow.js, which holds DisableJS to disable the form) in the page.</summary>
+        public void IncludeJs(System.Web.UI.Page page)
+        {
+            if (page != null && !page.ClientScript.IsClientScriptIncludeRegistered(typeof(Config), "JoinNow.js"))
+                page.ClientScript.RegisterClientScriptInclude(typeof(Config), "JoinNow.js", page.ResolveClientUrl("~/JoinNow.js"));
+        }
+
+        /// <summary>The title of the add-in's page for the mode it was started in (string OFFICEADDIN_TITLE_&lt;MODE&gt;).</summary>
+        public string GetAddInPageTitle(JoinNow.Entities.JoinNowAppMode eMode)
+        {
+            return m_App.LoadString("OFFICEADDIN_TITLE_" + eMode.ToString().ToUpperInvariant());
+        }
+
         /// <summary>The folder of the EML and ZIP files: COMMONPATH, else TEMPPATH, else the temp folder.</summary>
         public string CommonPath
         {
