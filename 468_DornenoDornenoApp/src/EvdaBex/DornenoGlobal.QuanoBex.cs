@@ -55,7 +55,7 @@ namespace Dorneno.EvdaBex
 		}
 
 		/// <summary>The text as a single-quoted JavaScript string literal.</summary>
-		public static string JSEncodeQuoted(string s)
+		public static string JSEncodeQuoted(this string s)
 		{
 			return "'" + JSEncode(s) + "'";
 		}

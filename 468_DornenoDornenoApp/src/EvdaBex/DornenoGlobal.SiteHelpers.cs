@@ -36,6 +36,28 @@ namespace Dorneno.EvdaBex
 			return GetWebAppObject(context, sAppName, sUserName, (int)eMode, cacheProperties);
 		}
 
+		/// <summary>The application of the request for the user (GetWebAppObject with the default access and keeping).</summary>
+		public static App GetWebAppObject(HttpContext context, string sAppName, string sUserName)
+		{
+			return GetWebAppObject(context, sAppName, sUserName, 0, WebAppCacheProperties.Default);
+		}
+
+		/// <summary>The text with each of those characters replaced by the replacement.</summary>
+		public static string StripChars(string sText, char[] achStrip, string sReplacement)
+		{
+			if (string.IsNullOrEmpty(sText) || achStrip == null)
+				return sText ?? string.Empty;
+			System.Text.StringBuilder sb = new System.Text.StringBuilder(sText.Length);
+			foreach (char c in sText)
+			{
+				if (Array.IndexOf(achStrip, c) >= 0)
+					sb.Append(sReplacement);
+				else
+					sb.Append(c);
+			}
+			return sb.ToString();
+		}
+
 		/// <summary>The text as a single-quoted JavaScript literal for a form's script (an onclick attribute).</summary>
 		public static string JSEncodeFormValue(string s)
 		{

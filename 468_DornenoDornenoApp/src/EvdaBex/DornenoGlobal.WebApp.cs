@@ -24,7 +24,10 @@ namespace Dorneno.EvdaBex
 			Tables,
 			// The membership and personalization providers (454) ask for these; kept for the request either way.
 			DoNotUseAppId,
-			DoNotUseAccind
+			DoNotUseAccind,
+			// The TorraDex site (012) asks for these; likewise kept for the request.
+			CacheUserVars,
+			CustomCatchment
 		}
 
 		/// <summary>The application of the request under the application name, signed in as no named user.</summary>

@@ -60,6 +60,12 @@ namespace Dorneno.EvdaBex
 			new object[] { "ASSIGNACTIONSTOUSERFROMUSERROLE", PritaNorRights.XsBlkActBulkHandleAssignActivityToUserFromUserRole }
 		};
 
+		/// <summary>A variable of the user, read from the database each time (user variables are not cached).</summary>
+		public string GetUserVar(string sUserName, string sName, string sDefault, bool bNoCache)
+		{
+			return GetUserVar(sUserName, sName, sDefault);
+		}
+
 		public TextSize PreferredTextSize
 		{
 			get { return (TextSize)DornenoGlobal.ConvertNullToInt32(GetUserVar("TEXTSIZE", ((int)TextSize.Normal).ToString())); }
