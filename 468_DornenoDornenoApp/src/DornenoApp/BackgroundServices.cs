@@ -220,7 +220,7 @@ namespace Dorneno.EvdaBex
 		}
 
 		/// <summary>The user opens files over WebDAV (user variable USEWEBDAV).</summary>
-		public bool UseWebDAV { get { return GetUserVar("USEWEBDAV").ConvertNullToBool(); } }
+		public bool UseWebDAV { get { return GetUserVar("USEWEBDAV").ConvertNullToBool(); } set { SetUserVar("USEWEBDAV", value ? "1" : "0"); } }
 		/// <summary>The user has the desktop client that opens files itself (user variable USEDDC).</summary>
 		public bool UseDDC { get { return GetUserVar("USEDDC").ConvertNullToBool(); } }
 

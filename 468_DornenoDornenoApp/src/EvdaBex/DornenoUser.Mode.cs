@@ -16,7 +16,11 @@ namespace Dorneno.EvdaBex
 			Archive = umArchive,
 			NormalMode = Normal,
 			/// <summary>The user works in the personal books only.</summary>
-			PersonalMode = 4
+			PersonalMode = 4,
+			// The modes of the site's anonymous and external users and of the add-in's saving; no file gives their numbers.
+			Anonymous = 5,
+			External = 6,
+			Save = 7
 		}
 
 		public UserMode Mode

@@ -114,6 +114,7 @@ namespace Dorneno.EvdaBex
 		public string DefaultAddressType
 		{
 			get { return GetUserVar("DEFAULTADDRESSTYPE"); }
+			set { SetUserVar("DEFAULTADDRESSTYPE", value); }
 		}
 
 		public bool SetUserVar(string sName, string sValue)
