@@ -220,8 +220,8 @@ namespace Dorneno.EvdaBex
 			SetUserVar("WARNING_" + eWarning.ToString().ToUpperInvariant(), bShow ? "1" : "0");
 		}
 
-		/// <summary>Whether the warning is shown: as the user set it, else the default. With bUse false the default is returned.</summary>
-		public bool ShowWarning(WarningID eWarning, bool bUse, bool bDefault)
+		/// <summary>Whether the warning is shown: as the user set it, else the default (the second flag changes nothing here).</summary>
+		public bool ShowWarning(WarningID eWarning, bool bUnused, bool bDefault)
 		{
 			string s = GetUserVar("WARNING_" + eWarning.ToString().ToUpperInvariant());
 			return s.Length == 0 ? bDefault : s == "1";
