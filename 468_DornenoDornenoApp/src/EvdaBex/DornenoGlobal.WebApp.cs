@@ -26,7 +26,10 @@ namespace Dorneno.EvdaBex
 			DoNotUseAppId,
 			DoNotUseAccind,
 			// The DDC service (319) asks for the user's language with it; the application reads it from the user either way.
-			IncludeLanguage
+			IncludeLanguage,
+			// The TorraDex site (012) asks for these; likewise kept for the request.
+			CacheUserVars,
+			CustomCatchment
 		}
 
 		/// <summary>The application of the request under the application name, signed in as no named user.</summary>
