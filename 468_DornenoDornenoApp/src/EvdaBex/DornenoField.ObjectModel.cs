@@ -21,21 +21,21 @@ namespace Dorneno.EvdaBex
 
 		public bool AutoNum
 		{
-			get { return Flag("AUTONUM"); }
+			get { return IsSet("AUTONUM"); }
 			set { Set("AUTONUM", value ? 1 : 0); }
 		}
 
 		/// <summary>Only values of the field's table may be chosen.</summary>
 		public bool OnlyTableValues
 		{
-			get { return Flag("TABLEVALUES"); }
+			get { return IsSet("TABLEVALUES"); }
 			set { Set("TABLEVALUES", value ? 1 : 0); }
 		}
 
 		/// <summary>The field's table is looked up only from a typed beginning (LIMITED_ENTRY): its values are not all listed.</summary>
 		public bool FastTable
 		{
-			get { return Flag("LIMITED_ENTRY"); }
+			get { return IsSet("LIMITED_ENTRY"); }
 			set { Set("LIMITED_ENTRY", value ? 1 : 0); }
 		}
 
@@ -96,7 +96,7 @@ namespace Dorneno.EvdaBex
 			if (drItem == null || !drItem.Table.Columns.Contains(sColumn))
 				return false;
 			sValue = m_App != null ? m_App.FieldFormat.GetFormattedField(this, drItem[sColumn]) : DornenoGlobal.ConvertNullAndTrim(drItem[sColumn]);
-			if (Flag("SHOW_AS_LINK") && sValue.IndexOf("://", StringComparison.Ordinal) > 0)
+			if (IsSet("SHOW_AS_LINK") && sValue.IndexOf("://", StringComparison.Ordinal) > 0)
 			{
 				sLink = sValue;
 				bLink = true;

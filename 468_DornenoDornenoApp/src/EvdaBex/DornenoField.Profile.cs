@@ -13,13 +13,13 @@ namespace Dorneno.EvdaBex
 
 		public bool ShowInForm
 		{
-			get { return Flag("SHOW_IN_FORM"); }
+			get { return IsSet("SHOW_IN_FORM"); }
 			set { Set("SHOW_IN_FORM", value ? 1 : 0); }
 		}
 
 		public bool ShowInList
 		{
-			get { return Flag("SHOW_IN_LIST"); }
+			get { return IsSet("SHOW_IN_LIST"); }
 			set { Set("SHOW_IN_LIST", value ? 1 : 0); }
 		}
 
@@ -56,7 +56,7 @@ namespace Dorneno.EvdaBex
 		/// <summary>Only values of the field's table may be entered.</summary>
 		public bool LimitedEntryField
 		{
-			get { return Flag("LIMITED_ENTRY"); }
+			get { return IsSet("LIMITED_ENTRY"); }
 			set { Set("LIMITED_ENTRY", value ? 1 : 0); }
 		}
 

@@ -73,7 +73,7 @@ namespace Dorneno.EvdaBex
 
 		public bool DefaultIsMacro
 		{
-			get { return Flag("DEFAULT_IS_MACRO"); }
+			get { return IsSet("DEFAULT_IS_MACRO"); }
 			set { Set("DEFAULT_IS_MACRO", value ? 1 : 0); }
 		}
 
@@ -85,7 +85,7 @@ namespace Dorneno.EvdaBex
 
 		public bool Mandatory
 		{
-			get { return Flag("MANDATORY"); }
+			get { return IsSet("MANDATORY"); }
 			set { Set("MANDATORY", value ? 1 : 0); }
 		}
 
@@ -98,19 +98,19 @@ namespace Dorneno.EvdaBex
 
 		public bool ReadOnly
 		{
-			get { return Flag("READONLY"); }
+			get { return IsSet("READONLY"); }
 			set { Set("READONLY", value ? 1 : 0); }
 		}
 
 		public bool MaxOneTableValue
 		{
-			get { return Flag("MAX_ONE_TABLEVALUE"); }
+			get { return IsSet("MAX_ONE_TABLEVALUE"); }
 			set { Set("MAX_ONE_TABLEVALUE", value ? 1 : 0); }
 		}
 
 		public bool UniqueValue
 		{
-			get { return Flag("UNIQUEVALUE"); }
+			get { return IsSet("UNIQUEVALUE"); }
 			set { Set("UNIQUEVALUE", value ? 1 : 0); }
 		}
 
@@ -124,7 +124,7 @@ namespace Dorneno.EvdaBex
 			return DornenoGlobal.ConvertNullAndTrim(Value(sColumn));
 		}
 
-		private bool Flag(string sColumn)
+		private bool IsSet(string sColumn)
 		{
 			return DornenoGlobal.ConvertNullToBool(Value(sColumn));
 		}
