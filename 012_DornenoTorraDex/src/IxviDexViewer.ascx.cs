@@ -150,8 +150,8 @@ namespace Dorneno.TorraDex
               // skips the audit record so printing does not log a second open.
               if (!string.IsNullOrEmpty(decEmailMessage.FileName) && string.IsNullOrEmpty(sViewMode))
       		    {
-					  if(DornenoApplication.Config.AuditEnabled((Dorneno.DornenoApp.App.AuditType)DornenoApp.App.eAuditType.SendAndReceive))
-						DornenoApplication.AuditRecord(ItemKey, (Dorneno.DornenoApp.App.AuditType)DornenoApp.App.eAuditType.SendAndReceive, "<FileName>" +
+					  if(DornenoApplication.Config.AuditEnabled((Dorneno.DornenoApp.App.AuditType)DornenoApp.App.AuditType.SendAndReceive))
+						DornenoApplication.AuditRecord(ItemKey, (Dorneno.DornenoApp.App.AuditType)DornenoApp.App.AuditType.SendAndReceive, "<FileName>" +
                                                                         decEmailMessage.FileName + "</FileName>" +
                                                                         "<FileAction>Open</FileAction>");
       		    }
