@@ -28,7 +28,7 @@ namespace Dorneno.EvdaBex
 		}
 
 		/// <summary>The profile's field that takes that level of the table; null when it has none.</summary>
-		public DornenoField GetFieldFromTableKey(string sTableKey, int iLevel)
+		public DornenoField GetFieldFromTableKey(string sTableKey, int iLevel = 1)
 		{
 			foreach (DornenoField df in this)
 				if (string.Compare(df.TableKey, sTableKey, true) == 0 && Math.Max(df.TableLevel, 1) == iLevel)
