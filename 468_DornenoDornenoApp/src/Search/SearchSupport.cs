@@ -88,7 +88,7 @@ namespace Dorneno.DornenoApp
 	}
 
 	/// <summary>The tabs of a text search's result: one bucket per item type.</summary>
-	public class AppSearchEngine
+	public partial class AppSearchEngine
 	{
 		public ItemtypeBucket GetItemTypeBucket(string sItemTypeKey, string sName)
 		{
