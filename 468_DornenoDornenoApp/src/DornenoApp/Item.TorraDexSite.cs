@@ -17,6 +17,18 @@ namespace Dorneno.DornenoApp
 		/// <summary>The style sheet ExportItemXml runs its XML through; none when empty.</summary>
 		public string TransformationFile { get; set; } = string.Empty;
 
+		/// <summary>The item types a search may ask for: the types that books hold (RootItemTypes), each with its name.</summary>
+		public System.Collections.SortedList SearchItemTypes
+		{
+			get
+			{
+				System.Collections.SortedList list = new System.Collections.SortedList();
+				foreach (string sType in RootItemTypes.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+					list[sType] = m_App.GetDornenoStringFromTable("ITEMTYPE", sType, "SINGULAR");
+				return list;
+			}
+		}
+
 		/// <summary>The live links below the item per relation type, for the (child type, relation type) pairs given; a
 		/// relation type may list several as "A','B" (each counted under its own name).</summary>
 		public Dictionary<string, int> CountMultipleChildren(string sItemKey, List<string> lstRelItemTypes, List<string> lstRelTypes)
