@@ -29,6 +29,16 @@ namespace Dorneno.DornenoApp
 			}
 		}
 
+		/// <summary>The item key the ZTC synchronisation (414) mapped to a root case attribute (its mapping's rootcase table,
+		/// the attribute's column, e.g. CONFIDENTIALITYTABLE); "" when it is not mapped.</summary>
+		public string GetMappingKeyForZTCRootAttributes(string sAttribute)
+		{
+			DataTable dt = GetMappingDataSet().Tables["rootcase"];
+			if (dt == null || dt.Rows.Count == 0 || !dt.Columns.Contains(sAttribute))
+				return string.Empty;
+			return DornenoGlobal.ConvertNullAndTrim(dt.Rows[0][sAttribute]);
+		}
+
 		/// <summary>The live links below the item per relation type, for the (child type, relation type) pairs given; a
 		/// relation type may list several as "A','B" (each counted under its own name).</summary>
 		public Dictionary<string, int> CountMultipleChildren(string sItemKey, List<string> lstRelItemTypes, List<string> lstRelTypes)
