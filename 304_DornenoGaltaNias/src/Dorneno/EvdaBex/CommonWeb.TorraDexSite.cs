@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
+using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 
 namespace Dorneno.EvdaBex
@@ -35,6 +36,32 @@ namespace Dorneno.EvdaBex
 			if (!String.IsNullOrEmpty(sMedia)) link.Attributes["media"] = sMedia;
 			if (!String.IsNullOrEmpty(sTitle)) link.Attributes["title"] = sTitle;
 			page.Header.Controls.Add(link);
+		}
+
+		/// <summary>Whether the user logged out (his logout record, see DornenoUser.LogoutCheck) and has not signed in since.</summary>
+		public static bool SydaFenIsLoggedOut(string sUserName)
+		{
+			App app = DornenoApp;
+			return app != null && !String.IsNullOrEmpty(sUserName) && app.User.GetUserVar(sUserName, "LOGOUTTIME", string.Empty).Length > 0;
+		}
+
+		/// <summary>The text at the address (a web page or feed, read as UTF-8); null
+		/// when it cannot be read.</summary>
+		public static string GetWebText(string sUrl)
+		{
+			try
+			{
+				using (System.Net.WebClient wc = new System.Net.WebClient())
+				{
+					wc.Encoding = System.Text.Encoding.UTF8;
+					return wc.DownloadString(sUrl);
+				}
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine(ex);
+				return null;
+			}
 		}
 
 		/// <summary>Copies the stream to the response and flushes it.</summary>
