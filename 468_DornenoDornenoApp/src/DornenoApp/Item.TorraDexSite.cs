@@ -39,6 +39,17 @@ namespace Dorneno.DornenoApp
 			return DornenoGlobal.ConvertNullAndTrim(dt.Rows[0][sAttribute]);
 		}
 
+		/// <summary>The custom functions enabled in the book for items of the type: the CUSTOMFUNCTION items linked below the
+		/// book by the relation type CF&lt;type&gt;BOOK (as the management site's book service links them); none while custom
+		/// functions are not enabled (FUNCTIONSENABLED).</summary>
+		public string[] GetEnabledCustomFunctions(string sBookKey, string sItemType)
+		{
+			if (!m_App.Config.FunctionsEnabled || String.IsNullOrEmpty(sBookKey))
+				return new string[0];
+			Dorneno.GaltaNia.IGaltaNia diBook = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sBookKey, m_App);
+			return diBook == null ? new string[0] : diBook.GetRelItemKeys("CUSTOMFUNCTION", "CF" + sItemType + "BOOK", true) ?? new string[0];
+		}
+
 		/// <summary>The live links below the item per relation type, for the (child type, relation type) pairs given; a
 		/// relation type may list several as "A','B" (each counted under its own name).</summary>
 		public Dictionary<string, int> CountMultipleChildren(string sItemKey, List<string> lstRelItemTypes, List<string> lstRelTypes)
