@@ -50,6 +50,19 @@ namespace Dorneno.DornenoApp
 			return diBook == null ? new string[0] : diBook.GetRelItemKeys("CUSTOMFUNCTION", "CF" + sItemType + "BOOK", true) ?? new string[0];
 		}
 
+		/// <summary>Resolves a favorite (a FAVORITES item: its MARK the book it stands for, its ITEMTYPE_KEY2 the book's item
+		/// type, as OGaltaNiaFavorite keeps them) to its book and that book's item type; false, leaving both as they are, when
+		/// the key is no favorite.</summary>
+		public bool GetFavoriteData(string sFavoriteKey, ref string sBookKey, ref string sItemType)
+		{
+			DataTable dt = m_App.ParamQuery("ITEM", "SELECT MARK, ITEMTYPE_KEY2 FROM ITEM WHERE ITEM_KEY = {0} AND ITEMTYPE_KEY = 'FAVORITES' AND ITEM_DELETED IS NULL", sFavoriteKey);
+			if (dt == null || dt.Rows.Count == 0 || DornenoGlobal.ConvertNullAndTrim(dt.Rows[0]["MARK"]).Length == 0)
+				return false;
+			sBookKey = DornenoGlobal.ConvertNullAndTrim(dt.Rows[0]["MARK"]);
+			sItemType = DornenoGlobal.ConvertNullAndTrim(dt.Rows[0]["ITEMTYPE_KEY2"]);
+			return true;
+		}
+
 		/// <summary>The live links below the item per relation type, for the (child type, relation type) pairs given; a
 		/// relation type may list several as "A','B" (each counted under its own name).</summary>
 		public Dictionary<string, int> CountMultipleChildren(string sItemKey, List<string> lstRelItemTypes, List<string> lstRelTypes)
