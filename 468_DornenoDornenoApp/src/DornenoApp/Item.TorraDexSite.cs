@@ -63,6 +63,14 @@ namespace Dorneno.DornenoApp
 			return true;
 		}
 
+		/// <summary>The process information of the action code of that description (the memo of the ACTION item GetActionInfo
+		/// finds: one of the main item type before a general one); "" when there is none.</summary>
+		public string GetActionProcessInfo(string sActionDescription, string sMainItemType)
+		{
+			string sInfo = GetActionInfo(sActionDescription, sMainItemType);
+			return sInfo.Length == 0 ? string.Empty : GetItemMemo(sInfo.Split('|')[0]).Trim();
+		}
+
 		/// <summary>The live links below the item per relation type, for the (child type, relation type) pairs given; a
 		/// relation type may list several as "A','B" (each counted under its own name).</summary>
 		public Dictionary<string, int> CountMultipleChildren(string sItemKey, List<string> lstRelItemTypes, List<string> lstRelTypes)
