@@ -1,7 +1,7 @@
 // Application members that the TorraDex site (012, 458, 319) calls and no file declares, written from those calls: the
 // standard route plug-in (280's AppStandardRoute, loaded by name as its Init(App) asks), and the user's activity mark
 // that the active users list reads (OGaltaNiaUser.GetActiveUsers: user variable APPACTIVE-<AppId>, valued
-// "<timestamp>|<client information>").
+// "<timestamp>|<client information>"), and whether it serves the MideTec site.
 using System;
 using Dorneno.EvdaBex;
 
@@ -28,6 +28,12 @@ namespace Dorneno.DornenoApp
 				}
 				return m_StandardRoute;
 			}
+		}
+
+		/// <summary>Whether the application serves the MideTec (SydaFen) site: its pages set the application id MIDETEC.</summary>
+		public bool IsSydaFen
+		{
+			get { return String.Compare(AppId, "MIDETEC", StringComparison.OrdinalIgnoreCase) == 0; }
 		}
 
 		/// <summary>Marks the user active in this application now, from the client described.</summary>
