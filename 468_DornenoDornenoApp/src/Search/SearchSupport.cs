@@ -65,7 +65,7 @@ namespace Dorneno.DornenoApp
 		private AppSearchEngine m_SearchEngine;
 
 		/// <summary>The text search's result tabs.</summary>
-		public AppSearchEngine SearchEngine { get { return m_SearchEngine ?? (m_SearchEngine = new AppSearchEngine()); } }
+		public AppSearchEngine SearchEngine { get { return m_SearchEngine ?? (m_SearchEngine = new AppSearchEngine(this)); } }
 
 		/// <summary>The program's log for that class: written to the program's trace listeners.</summary>
 		public static Dorneno.Diagnostics.ILog GetILog<T>()
