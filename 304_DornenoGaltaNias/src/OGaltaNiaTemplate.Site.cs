@@ -29,22 +29,3 @@ namespace Dorneno.GaltaNias
 		}
 	}
 }
-
-namespace Dorneno.EvdaBex
-{
-	using Dorneno.GaltaNia;
-
-	public partial class DornenoGMap
-	{
-		/// <summary>The item has a location (its own or that of an address or object it is linked to).</summary>
-		public static bool IsLocationItem(IGaltaNia di)
-		{
-			return di != null && GetGeoLocationForItem(di.Application, di.ItemKey, di.ItemType) != null;
-		}
-
-		public static bool IsLocationItem(IGaltaNia di, bool bUnused1, bool bUnused2)
-		{
-			return IsLocationItem(di);
-		}
-	}
-}

@@ -94,8 +94,6 @@ namespace Dorneno.DornenoApp
 		public GeoMapType GeoStandardMap { get { return (GeoMapType)S("GEOSTANDARDMAP").ConvertNullToInt32(); } }
 		public bool ShowCaseDocumentsTreeMenuItem { get { return B("SHOWCASEDOCUMENTSTREEMENUITEM"); } }
 		public bool WebPart_OpenInNewWindow { get { return B("WEBPART_OPENINNEWWINDOW"); } }
-		public bool UseAdfsOrSamlOrOidc { get { return UseAdfs || UseSaml || UseOidc; } }
-		public bool PostCodeEnabled() { return B("POSTCODEENABLED"); }
 
 		public MsTeamConfiguration MsTeamConfig
 		{
@@ -126,13 +124,6 @@ namespace Dorneno.DornenoApp
 				return false;
 			string sUsers = S("SPAUSERS");
 			return sUsers.Length == 0 || ("|" + sUsers.ToUpperInvariant() + "|").Contains("|" + (sUserName ?? string.Empty).Trim().ToUpperInvariant() + "|");
-		}
-
-		/// <summary>The tabs (related item types) the item type shows, '|'-separated, as the management site stores them;
-		/// empty when none is configured, ALL_TABS_HIDDEN when all are hidden.</summary>
-		public string GetConfiguredTabs(string sItemType)
-		{
-			return GetGlobalConfigVar("TAB_" + (sItemType ?? string.Empty).ToUpperInvariant() + "_VIEW", string.Empty);
 		}
 
 		/// <summary>The item type shows the tab of the related item type: every tab while none is configured.</summary>

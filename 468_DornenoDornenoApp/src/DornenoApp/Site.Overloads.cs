@@ -120,18 +120,6 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Item
 	{
-		/// <summary>The book a favorite (an item of the user's favorites, FAVORITES) points to (its MARK) and that book's
-		/// item type (ITEMTYPE_KEY2); false, leaving both as they are, when the key is no favorite.</summary>
-		public bool GetFavoriteData(string sFavoriteKey, ref string sBookKey, ref string sBookItemType)
-		{
-			System.Data.DataTable dt = m_App.ParamQuery("ITEM", "SELECT MARK, ITEMTYPE_KEY2 FROM ITEM WHERE ITEM_KEY = {0} AND ITEMTYPE_KEY = 'FAVORITES' AND ITEM_DELETED IS NULL",
-				sFavoriteKey ?? string.Empty);
-			if (dt.Rows.Count == 0)
-				return false;
-			sBookKey = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(dt.Rows[0]["MARK"]);
-			sBookItemType = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(dt.Rows[0]["ITEMTYPE_KEY2"]);
-			return true;
-		}
 	}
 
 	public partial class Config

@@ -7,11 +7,6 @@ namespace Dorneno.EvdaBex
 {
 	public static partial class CommonWeb
 	{
-		/// <summary>The documents related to the item (see IGaltaNia.GetRelatedDocumentItems).</summary>
-		public static ArrayList GetRelatedDocumentItems(IGaltaNia di)
-		{
-			return di == null ? new ArrayList() : di.GetRelatedDocumentItems();
-		}
 
 		/// <summary>When the user's photo (the user's own file item, AB_BLOB_&lt;user&gt;) last changed, as its timestamp, so
 		/// that the photo's address changes with it; empty when the user has none.</summary>
