@@ -13,7 +13,25 @@ namespace JoinNow.Entities
         GroupWise,
         Explorer,
         LibreOffice,
-        Business
+        Business,
+        // the names the site (012) checks: Windows' file explorer is Explorer; mail from Outlook or a mail client
+        // (its files on NAS storage), an Outlook appointment, a document or file brought in (BestandIn), the
+        // portal without the DMS, the address, create and JoinNow flows, inserting from My Documents or a scan batch
+        WindowsFileExplorer = Explorer,
+        OutlookEmail = Business + 1,
+        OutlookCalendar,
+        MailClient,
+        MailClientOnNasStorage,
+        Document,
+        DocumentIn,
+        BestandIn,
+        DMSOnly,
+        ADDRESS,
+        CREATE,
+        CREATE_PAF,
+        JOINNOW,
+        InsertFromMyDocument,
+        InsertFromScanBatch
     }
 
     public enum JoinNowAppMode
@@ -26,6 +44,25 @@ namespace JoinNow.Entities
         MyOrganization,
         MobileUpload,
         DossierViewer,
+        // the names the site (012) checks: opening an existing document is Open, adding to a folder is Save; the others
+        // are modes of their own
+        OpenExistingJoinNowDocument = Open,
+        AddToJoinNowFolder = Save,
+        OpenJoinNowFolderInMsOffice = DossierViewer + 1,
+        EditDocument,
+        Select,
+        Email,
+        Data,
+        JoinNow,
+        PortalActivate,
+        Read_Simplified,
+        Edit_Simplified,
+        Actor,
+        MASTER,
+        SECONDARY,
+        INPROGRESS_ACTIVITIES,
+        PAFTASKS_MANAGER,
+        DOCTEAMSESMANAGER,
     }
 
     /// <summary>

@@ -495,6 +495,23 @@ namespace Dorneno.DornenoApp.WorkFlow
 		SubWorkflowDecision = 21,
 		ManualDecision = 22,
 		AutomaticDecision = 23,
+		// the names the site's workflow views (012) give the steps: the older start, end, handler (action) and decision
+		// link (Checklist/ActionLink: the decision whose kind ITEMTYPE_KEY2 gives, as WfLinkNode reads it), the decision
+		// on a checklist (folded into Checklist) and on a sub workflow
+		StartOfProcess = StartPoint,
+		EndOfProcess = EndPoint,
+		HandlerLink = Action,
+		ActionLink = Decision,
+		Checklist = Decision,
+		edlDecision = Decision,
+		DecisionTable = ChecklistDecision,
+		SubWfLink = SubWorkflowDecision,
+		/// <summary>A step waiting a number of days, a step added by hand, a decision-making (meeting) step and a
+		/// deadline (no file numbers them).</summary>
+		DayLink = 30,
+		Manually = 31,
+		ltDecisionMaking = 32,
+		Deadline = 33,
 		LinkSkip = 100,
 		LinkFork = 101,
 		/// <summary>A step instance waiting to be handled, the next one waiting behind it, and one passed over (no file

@@ -69,13 +69,36 @@ namespace Dorneno.GaltaNia
 	/// <summary>The kind of a decision step (its NUM1): by how it is taken (no file numbers them), or numbered as the step kinds of LinkType.</summary>
 	public enum LinkDecisionType
 	{
+		/// <summary>No kind found yet (a workflow view's node before it is read).</summary>
+		NotDefined = 0,
 		Choice = 1,
 		Checklist = 2,
 		Form = 3,
 		ChecklistDecision = 20,
 		SubWorkflowDecision = 21,
 		ManualDecision = 22,
-		AutomaticDecision = 23
+		AutomaticDecision = 23,
+		// the names the site (012, 458) gives them: a decision the handler takes (as a decision instance's NUM2 says,
+		// Choice; in a workflow view's node, ManualDecision), on a checklist, on a sub workflow, taken automatically
+		Beslissing = Choice,
+		Manual = Choice,
+		edlkdecManualDecision = Choice,
+		ldtHandler = ManualDecision,
+		ldtChecklist = Checklist,
+		DecisionTable = Checklist,
+		ldtSubWfLink = SubWorkflowDecision,
+		SubWorkflow = SubWorkflowDecision,
+		SubworkflowInstance = SubWorkflowDecision,
+		WorkflowLink = AutomaticDecision,
+		/// <summary>A decision step that is an action, and one asked again (no file numbers them).</summary>
+		Action = 30,
+		Question_Repeat = 31,
+		/// <summary>The notices a decision form shows: before the decision, the decision document checked out by
+		/// someone, the decision recorded (no file numbers them; they are not stored).</summary>
+		PreDecision = 40,
+		CheckedOut = 41,
+		Checkout = CheckedOut,
+		RecordDecision = 42
 	}
 
 	/// <summary>Who a step is for: a user, or a user role (one of whose users takes it on).</summary>
@@ -94,7 +117,7 @@ namespace Dorneno.GaltaNia
 		Dorneno.EvdaBex.DornenoChecklistInstance ChecklistInstance { get; }
 	}
 
-	public interface IGaltaNiaWFLinkInstance : IGaltaNia
+	public partial interface IGaltaNiaWFLinkInstance : IGaltaNia
 	{
 		/// <summary>The step is done (PROCESSED).</summary>
 		bool IsCompleted { get; }
