@@ -153,7 +153,7 @@ namespace Dorneno.TorraDex
             {
                 // Case-insensitive match of the step's ItemType2 against the Agenderen link type
                 // name.
-                m_bAgenderenActivity = string.Compare(PendingItem.ItemType2, Dorneno.GaltaNia.DecisionMakingLinkType.Agenderen.ToString(), true) == 0 ? true : false;
+                m_bAgenderenActivity = string.Compare(PendingItem.ItemType2, Dorneno.EvdaBex.DecisionMakingLinkType.Agenderen.ToString(), true) == 0 ? true : false;
             }           
 
             // Must run after m_bAgenderenActivity is set above.

@@ -282,7 +282,7 @@ namespace Dorneno.TorraDex
 			string sStyle = "workflowlinkdefault";
 
 			// Figure out if this this link can have an action date or not
-			if( WorkFlow.LinkTypeCanHaveActionHandler( hwlWfLinkNode.NodeDefinition.LinkType ) )
+			if( WorkFlow.AppWorkFlow.LinkTypeCanHaveActionHandler( hwlWfLinkNode.NodeDefinition.LinkType ) )
 			{
 				DateTime dtBegin = DornenoGlobal.ConvertNullToDate( hwlWfLinkNode.ItemDataRow[ "DATE1" ] );
 				DateTime dtDue = DornenoGlobal.ConvertNullToDate( hwlWfLinkNode.ItemDataRow[ "DATE3" ] );

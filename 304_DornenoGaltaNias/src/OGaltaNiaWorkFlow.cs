@@ -277,7 +277,7 @@ namespace Dorneno.GaltaNias
 	}
 
 	/// <summary>A step of a running workflow (WORKFLOWLINKINSTANCE): its kind in NUM1, its main item's key in URL, its due date in DATE3.</summary>
-	public class OGaltaNiaWFLinkInstance : OGaltaNia, IGaltaNiaWFLinkInstance, IGaltaNiaDecisionLinkInstance
+	public partial class OGaltaNiaWFLinkInstance : OGaltaNia, IGaltaNiaWFLinkInstance, IGaltaNiaDecisionLinkInstance
 	{
 		private IGaltaNia m_diMainItem;
 		private DornenoChecklistInstance m_cliChecklist;

@@ -108,10 +108,9 @@ namespace Dorneno.GaltaNia
 		UserRole
 	}
 
-	public interface IGaltaNiaDecisionLinkInstance : IGaltaNia
+	/// <summary>A decision step: a step (IGaltaNiaWFLinkInstance) whose kind of decision NUM2 gives.</summary>
+	public interface IGaltaNiaDecisionLinkInstance : IGaltaNiaWFLinkInstance
 	{
-		/// <summary>The item (case or document) the workflow runs for.</summary>
-		IGaltaNia MainItem { get; set; }
 		LinkDecisionType DecisionType { get; }
 		/// <summary>The step's checklist and its answers (for a checklist decision).</summary>
 		Dorneno.EvdaBex.DornenoChecklistInstance ChecklistInstance { get; }
