@@ -76,5 +76,26 @@ namespace Dorneno.GaltaNias
 				return sTableKey.Length == 0 || diMain.FormFields == null ? null : diMain.FormFields.GetFieldFromTableKey(sTableKey, 1);
 			}
 		}
+
+		/// <summary>The status the step's design step sets (its TITLE: a TABLECON value, whose text is its SUBJECT1), and in
+		/// sNextStatus that of the first following design step that sets one; empty when none.</summary>
+		public string GetCurrentStatusFromWFLInstance(out string sNextStatus)
+		{
+			sNextStatus = string.Empty;
+			IGaltaNiaWFLink diLink = WorkflowLink;
+			if (diLink == null)
+				return string.Empty;
+			foreach (string sNextKey in Application.WorkFlow.GetNextLinksForLink(diLink.ItemKey))
+			{
+				string sValueKey = DornenoGlobal.ConvertNullAndTrim(Application.Item.QueryField("TITLE", sNextKey));
+				if (sValueKey.Length > 0)
+				{
+					sNextStatus = DornenoGlobal.ConvertNullAndTrim(Application.Item.QueryField("SUBJECT1", sValueKey));
+					break;
+				}
+			}
+			string sStatusKey = diLink.StatusTableValueKey;
+			return sStatusKey.Length == 0 ? string.Empty : DornenoGlobal.ConvertNullAndTrim(Application.Item.QueryField("SUBJECT1", sStatusKey));
+		}
 	}
 }

@@ -126,5 +126,26 @@ namespace Dorneno.DornenoApp.WorkFlow
 				return diLink.CanHandleActivity(m_App.User, true);
 			return true;
 		}
+	
+		/// <summary>The item's open steps by handler (TEXT3): for each, "instance key|action (TEXT7)|due date (DATE3)", in
+		/// the order the steps were made.</summary>
+		public SortedList<string, System.Collections.ArrayList> GetActiveHandlersDetail(string sMainItemKey)
+		{
+			var lst = new SortedList<string, System.Collections.ArrayList>(StringComparer.OrdinalIgnoreCase);
+			if (string.IsNullOrEmpty(sMainItemKey))
+				return lst;
+			foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT I.TEXT3, I.TEXT7, I.DATE3, R.PARENT_KEY FROM ITEM I JOIN ITEMREL R ON R.CHILD_KEY = I.ITEM_KEY" +
+				" AND R.RELTYPE_KEY = 'WFINSTANCELINK' AND R.ITEMREL_DELETED IS NULL WHERE I.URL = {0} AND I.ITEMTYPE_KEY = 'WORKFLOWLINKINSTANCE' AND I.ITEM_DELETED IS NULL" +
+				" AND (I.PROCESSED IS NULL OR I.PROCESSED NOT IN ('Y', 'J', 'y', 'j', '1')) ORDER BY I.ITEM_CREATED", sMainItemKey).Rows)
+			{
+				string sHandler = dr["TEXT3"].ConvertNullAndTrim();
+				if (!lst.ContainsKey(sHandler))
+					lst.Add(sHandler, new System.Collections.ArrayList());
+				DateTime dtDue = DornenoGlobal.ConvertNullToDate(dr["DATE3"]);
+				lst[sHandler].Add(dr["PARENT_KEY"].ConvertNullAndTrim() + "|" + dr["TEXT7"].ConvertNullAndTrim() + "|" +
+					(dtDue == DateTime.MinValue ? string.Empty : dtDue.ToShortDateString()));
+			}
+			return lst;
+		}
 	}
 }

@@ -15,5 +15,8 @@ namespace Dorneno.GaltaNia
 		Dorneno.EvdaBex.Ztc.CaseTypeStatus[] GetCaseTypeStatuses(Dorneno.EvdaBex.Ztc.CaseType oCaseType);
 		/// <summary>The main item's field that holds the workflow's status table (the workflow's TITLE); null when none.</summary>
 		Dorneno.EvdaBex.DornenoField StatusTableField { get; }
+		/// <summary>The status (a value of the workflow's status table) the step's design step sets, and in sNextStatus
+		/// the one the next design step sets; empty when none.</summary>
+		string GetCurrentStatusFromWFLInstance(out string sNextStatus);
 	}
 }
