@@ -97,5 +97,13 @@ namespace Dorneno.GaltaNias
 			string sStatusKey = diLink.StatusTableValueKey;
 			return sStatusKey.Length == 0 ? string.Empty : DornenoGlobal.ConvertNullAndTrim(Application.Item.QueryField("SUBJECT1", sStatusKey));
 		}
+
+		/// <summary>Sets the step's outcome (TEXT5) from its checklist's answers, as the actionable-message replies do: the
+		/// outcome text of all checks holding, or of not all (the caller saves it).</summary>
+		public void CalculateCheckListOutcome()
+		{
+			ChecklistInstance.EvaluateAutoChecks();
+			ItemDataRow["TEXT5"] = ChecklistInstance.OutCome();
+		}
 	}
 }

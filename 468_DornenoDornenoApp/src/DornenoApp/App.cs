@@ -525,7 +525,12 @@ namespace Dorneno.DornenoApp.WorkFlow
 		Wait = WaitPoint,
 		/// <summary>A step that sets the case's status, and a decision on the case type's statuses (no file numbers them).</summary>
 		Status = 24,
-		StatusDecision = 25
+		StatusDecision = 25,
+		/// <summary>The names the site gives a decision the handler takes (a decision link, whose instance is an
+		/// IGaltaNiaDecisionLinkInstance), and a step handled by filling in a form (no file numbers it).</summary>
+		DecisionLink = Decision,
+		InteractiveDecision = Decision,
+		FormsLink = 26
 	}
 
 	/// <summary>Where a step instance stands, as its NUM1 tells it (see LinkType): an action is being done, a wait

@@ -19,4 +19,10 @@ namespace Dorneno.GaltaNia
 		/// the one the next design step sets; empty when none.</summary>
 		string GetCurrentStatusFromWFLInstance(out string sNextStatus);
 	}
+
+	public partial interface IGaltaNiaDecisionLinkInstance
+	{
+		/// <summary>Sets the step's outcome (TEXT5) from its checklist's answers (the caller saves it).</summary>
+		void CalculateCheckListOutcome();
+	}
 }

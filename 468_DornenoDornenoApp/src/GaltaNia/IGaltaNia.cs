@@ -109,7 +109,7 @@ namespace Dorneno.GaltaNia
 	}
 
 	/// <summary>A decision step: a step (IGaltaNiaWFLinkInstance) whose kind of decision NUM2 gives.</summary>
-	public interface IGaltaNiaDecisionLinkInstance : IGaltaNiaWFLinkInstance
+	public partial interface IGaltaNiaDecisionLinkInstance : IGaltaNiaWFLinkInstance
 	{
 		LinkDecisionType DecisionType { get; }
 		/// <summary>The step's checklist and its answers (for a checklist decision).</summary>

@@ -3699,7 +3699,7 @@ namespace Dorneno.TorraDex
 						IGaltaNiaDecisionLinkInstance diDecisionLinkInstance = null;
 						if (diWFLinkInstance != null)
 						{
-							if (diWFLinkInstance.LinkInstanceType == WorkFlow.LinkType.DecisionLink)
+							if (diWFLinkInstance.LinkInstanceType == Dorneno.DornenoApp.WorkFlow.LinkType.DecisionLink)
 							{
 								diDecisionLinkInstance = diWFLinkInstance as IGaltaNiaDecisionLinkInstance;
 							}
@@ -3766,7 +3766,7 @@ namespace Dorneno.TorraDex
 						{
 							string sURL = "AddNote.aspx?WFKEY=" + DornenoGlobal.SQLStrip(diWFLinkInstance.ItemKey);
 							string sOnClick = "closepopup('" + sPopupActionsBehaviorID + "');showpopup(" + DornenoGlobal.JSEncodeQuoted(sURL) + ", 'blank', 600 , 400 , 'toolbar=no,menubar=no' , true);return false;";
-							if (diWFLinkInstance.LinkInstanceType != WorkFlow.LinkType.FormsLink)
+							if (diWFLinkInstance.LinkInstanceType != Dorneno.DornenoApp.WorkFlow.LinkType.FormsLink)
 							{
 								AddPopupActionCommand(sdSortedMenuItem, clientIdPrefix, "btnAddNote_" + sListRowItemKey, app.LoadString("WORKFLOWCOMMENTS_ADD_COMMENT"), sOnClick);
 							}
@@ -3793,7 +3793,7 @@ namespace Dorneno.TorraDex
 
 					if (diWFLinkInstance != null && diWFLinkInstance.IsActive && !bTabletMode)
 					{
-						if ((diWFLinkInstance.LinkInstanceType != WorkFlow.LinkType.DecisionLink || DornenoGlobal.ConvertNullAndTrim(diWFLinkInstance.ItemDataRow["TEXT5"]).Length != 0))
+						if ((diWFLinkInstance.LinkInstanceType != Dorneno.DornenoApp.WorkFlow.LinkType.DecisionLink || DornenoGlobal.ConvertNullAndTrim(diWFLinkInstance.ItemDataRow["TEXT5"]).Length != 0))
 						{
 							AddSignfileOptionInList(sdSortedMenuItem, clientIdPrefix, diWFLinkInstance);
 						}
@@ -4059,7 +4059,7 @@ namespace Dorneno.TorraDex
 			IGaltaNiaDecisionLinkInstance diDecisionLinkInstance = null;
 			if (diWFLinkInstance != null)
 			{
-				if (diWFLinkInstance.LinkInstanceType == WorkFlow.LinkType.DecisionLink)
+				if (diWFLinkInstance.LinkInstanceType == Dorneno.DornenoApp.WorkFlow.LinkType.DecisionLink)
 				{
 					diDecisionLinkInstance = diWFLinkInstance as IGaltaNiaDecisionLinkInstance;
 				}
