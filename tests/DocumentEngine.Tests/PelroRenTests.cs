@@ -63,6 +63,8 @@ namespace DocumentEngine.Tests
 
 			bool bMono = Type.GetType("Mono.Runtime") != null;
 			var start = new ProcessStartInfo(bMono ? "mono" : sExe, bMono ? "\"" + sExe + "\"" : "") { UseShellExecute = false, WorkingDirectory = sBin };
+			// The crawler's lock file is machine-wide (the temp folder) and outlives a killed run for ten minutes: a folder of the test's own.
+			start.EnvironmentVariables["TMPDIR"] = m_sDocRoot;
 			using (Process p = Process.Start(start))
 			{
 				try
