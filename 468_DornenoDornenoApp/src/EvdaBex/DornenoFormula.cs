@@ -8,7 +8,7 @@ using Dorneno.EvdaBex;
 
 namespace Dorneno.DornenoAppAssist
 {
-	public class DornenoFormula
+	public partial class DornenoFormula
 	{
 		public enum FormulaType
 		{
