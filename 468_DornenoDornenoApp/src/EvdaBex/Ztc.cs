@@ -24,6 +24,8 @@ namespace Dorneno.EvdaBex.Ztc
 		[XmlAttribute] public string CustomerName { get; set; }
 		[XmlAttribute] public string OrganizationalUnitId { get; set; }
 		[XmlAttribute] public bool SkipWorkflow { get; set; }
+		/// <summary>The case may be extended (the case item's BOL5 then says it was).</summary>
+		[XmlAttribute] public bool Extensible { get; set; }
 
 		[XmlElement("CaseTypeDocuments")] public CaseTypeDocuments CaseTypeDocuments { get; set; }
 		[XmlElement("CaseTypeDecisions")] public CaseTypeDecisions CaseTypeDecisions { get; set; }

@@ -21,6 +21,10 @@ namespace Dorneno.EvdaBex
 		public event MergeFieldValueEventHandler MergeFieldValueEvent;
 
 		private const string MERGETABLE = "MERGEDATA";
+
+		/// <summary>The macros a merge field may apply to its field ("MACRO(FIELD)"), which the DDC service offers the client. No
+		/// file names one: the merge takes the field's value as it is (RemoveMacroFromMergeField), so none is offered.</summary>
+		public static readonly string[] MERGEFIELDMACROS = new string[0];
 		private readonly IGaltaNiaTemplate m_diTemplate;
 		private readonly IGaltaNiaTemplateBlock m_diBlock;
 		private DornenoProfile m_dpProfile;
