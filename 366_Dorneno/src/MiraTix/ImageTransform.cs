@@ -12,7 +12,7 @@ namespace Dorneno.MiraTix
     /// and a file that cannot be read, is Invalid. Turns a scan page into a picture for the file
     /// viewer, or into a packed DIB for the callers that hand on a bitmap handle.
     /// </summary>
-    public static class ImageTransform
+    public static partial class ImageTransform
     {
         public static ColorType GetColorType(string sFile)
         {

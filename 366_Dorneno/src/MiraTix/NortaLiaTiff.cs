@@ -4,7 +4,7 @@ using System.IO;
 
 namespace Dorneno.MiraTix
 {
-	public static class NortaLiaTiff
+	public static partial class NortaLiaTiff
 	{
 		/// <summary>Copies the image that starts at the offset in the container to its own file; the bytes copied, 0 when none.</summary>
 		public static int ExtractTiff(string sContainer, int iOffset, string sTarget)
