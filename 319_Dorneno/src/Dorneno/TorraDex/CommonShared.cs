@@ -36,7 +36,7 @@ namespace Dorneno.TorraDex
 	/// <summary>
 	/// Summary description for CommonShared
 	/// </summary>
-	public class CommonShared
+	public partial class CommonShared
 	{
 		public const int DefaultButtonImageSize = 24;
 
