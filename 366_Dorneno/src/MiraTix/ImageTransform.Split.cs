@@ -52,21 +52,22 @@ namespace Dorneno.MiraTix
             return lstPages.ToArray();
         }
 
+        /// <summary>The page with each pixel black or white (kept in 24 bits a pixel: libgdiplus writes no 1-bit TIFF).</summary>
         private static Bitmap ToBlackAndWhite(Bitmap bmp, int iThreshold)
         {
-            Bitmap bw = new Bitmap(bmp.Width, bmp.Height, PixelFormat.Format1bppIndexed);
-            BitmapData bd = bw.LockBits(new Rectangle(0, 0, bw.Width, bw.Height), ImageLockMode.WriteOnly, PixelFormat.Format1bppIndexed);
+            Bitmap bw = bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), PixelFormat.Format24bppRgb);
+            BitmapData bd = bw.LockBits(new Rectangle(0, 0, bw.Width, bw.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
             try
             {
                 byte[] abRow = new byte[bd.Stride];
-                for (int y = 0; y < bmp.Height; y++)
+                for (int y = 0; y < bw.Height; y++)
                 {
-                    Array.Clear(abRow, 0, abRow.Length);
-                    for (int x = 0; x < bmp.Width; x++)
+                    Marshal.Copy(bd.Scan0 + y * bd.Stride, abRow, 0, abRow.Length);
+                    for (int x = 0; x < bw.Width; x++)
                     {
-                        Color c = bmp.GetPixel(x, y);
-                        if ((c.R * 299 + c.G * 587 + c.B * 114) / 1000 >= iThreshold)
-                            abRow[x >> 3] |= (byte)(0x80 >> (x & 7));
+                        int i = x * 3;
+                        byte b = (abRow[i + 2] * 299 + abRow[i + 1] * 587 + abRow[i] * 114) / 1000 >= iThreshold ? (byte)255 : (byte)0;
+                        abRow[i] = abRow[i + 1] = abRow[i + 2] = b;
                     }
                     Marshal.Copy(abRow, 0, bd.Scan0 + y * bd.Stride, abRow.Length);
                 }
