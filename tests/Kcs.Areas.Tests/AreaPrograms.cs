@@ -44,6 +44,7 @@ namespace Kcs.Areas.Tests
         public const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
         public const string SessionId = "a1b2c3d4e5f60718293a4b5c6d7e8f90";
         public const string DepartmentId = "d1e2p3a4r5t6m7e8n9t0000000000001";
+        public const string UserEmail = "tester@example.org";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         // The core caches the database names of the environment, so every area of this test
         // process shares one set of databases and one queue folder.
@@ -311,11 +312,11 @@ namespace Kcs.Areas.Tests
             }
             else if (context.Request.Url.AbsolutePath.EndsWith("/Employees"))
             {
-                // The test user is the one employee of department DepartmentId.
+                // The test user is the one employee (of department DepartmentId).
                 var filter = context.Request.QueryString["$filter"];
-                if (filter == "ID eq '" + UserId + "'" || filter == "DEPARTMENTID eq '" + DepartmentId + "'")
+                if (filter == null || filter == "ID eq '" + UserId + "'" || filter == "DEPARTMENTID eq '" + DepartmentId + "'")
                 {
-                    body = JsonConvert.SerializeObject(new[] { new { Id = UserId, DepartmentId = DepartmentId } });
+                    body = JsonConvert.SerializeObject(new[] { new { Id = UserId, DepartmentId = DepartmentId, EMAILADDRESS = UserEmail } });
                 }
             }
             else

@@ -6,6 +6,7 @@ using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
+using SendEmailRequest = Dorneno.Kcs.Email.Messages.SendEmailRequest;
 using Dorneno.Kcs.Tickets.Dtos;
 using Dorneno.Kcs.Tickets.Messages;
 using Newtonsoft.Json;
@@ -29,8 +30,16 @@ namespace Kcs.Areas.Tests
         {
             var settings = new Dorneno.Kcs.Tickets.Cdr.DefaultConfigurationSettings().GetSettingsList();
             var configuration = new TicketsConfigurationDto();
-            configuration.TicketTypes.Add(new TicketTypeDto { Id = TicketTypeId, Title = "Melding", DefaultState = "nieuw", WarnDueDateInNumberOfDays = 2, IsPublished = true });
+            configuration.TicketTypes.Add(new TicketTypeDto { Id = TicketTypeId, Title = "Melding", DefaultState = "nieuw", WarnDueDateInNumberOfDays = 2, IsPublished = true,
+                EmailNotifications = new List<EmailNotificationDto> { new EmailNotificationDto { Type = EmailNotificationType.FirstReminder, IsEnabled = true, Subject = "Herinnering", HtmlBody = "<table><tbody><tr><td>melding</td></tr></tbody></table>" } } });
             settings.Single(s => s.Name == "TICKETSCONFIGURATION").Value = JsonConvert.SerializeObject(configuration);
+            // Saved filters as the settings screen stores them: one for everyone, one switched off, one for another user.
+            settings.Single(s => s.Name == "TICKETFILTERCONFIGURATION").Value = JsonConvert.SerializeObject(new[]
+            {
+                new TicketFilterDto { Title = "Open", Enabled = true },
+                new TicketFilterDto { Title = "Old", Enabled = false },
+                new TicketFilterDto { Title = "Someone else's", Enabled = true, Handlers = "e0000000000000000000000000000009|0" },
+            });
             return settings;
         }
     }
@@ -152,6 +161,59 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(ActionResult.Success, response.Result);
             Assert.Empty(_programs.ColumnOnceEqual(_programs.CdrDatabase, "select Description from Ticket where TicketId = @id", created.Ticket.Id));
+        }
+
+        [Fact]
+        public async Task FilterAnswersTheEnabledFiltersTheUserMayUse()
+        {
+            var response = await _programs.Ask<GetTicketFilterResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new GetTicketFilterRequest());
+
+            Assert.Equal(new[] { "Open" }, response.TicketFilters.Select(f => f.Title));
+        }
+
+        [Fact]
+        public async Task LinkAndUnlinkKeepTheTicketsRelatedEntity()
+        {
+            var created = await Create("Link " + Guid.NewGuid().ToString("N"));
+            var ticket = new SearchRelatedObject { ObjectId = created.Ticket.Id, ObjectType = "Ticket" };
+            var person = new List<SearchRelatedObject> { new SearchRelatedObject { ObjectId = Guid.NewGuid().ToString("N"), ObjectType = "Person", ObjectSource = "Native" } };
+            const string linked = "select EntityId from TicketRelatedEntity where TicketId = @id";
+
+            var link = await _programs.Ask<LinkEntityResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new LinkEntityRequest { SourceObject = ticket, DestinationObjects = person, UniqueId = Guid.NewGuid().ToString("N") });
+
+            Assert.Equal(ActionResult.Success, link.Result);
+            Assert.Equal(new[] { person[0].ObjectId }, _programs.ColumnOnceEqual(_programs.CdrDatabase, linked, created.Ticket.Id, person[0].ObjectId));
+
+            var unlink = await _programs.Ask<UnlinkRelatedEntityResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new UnlinkRelatedEntityRequest { SourceObject = ticket, DestinationObjects = person });
+
+            Assert.Equal(ActionResult.Success, unlink.Result);
+            Assert.Empty(_programs.ColumnOnceEqual(_programs.CdrDatabase, linked, created.Ticket.Id));
+        }
+
+        [Fact]
+        public async Task ReminderMailsTheHandlerAndCountsTheSentReminder()
+        {
+            // The store sends no reminders on Saturday or Sunday.
+            if (DateTime.Now.DayOfWeek == DayOfWeek.Saturday || DateTime.Now.DayOfWeek == DayOfWeek.Sunday)
+            {
+                return;
+            }
+            var created = await Create("Remind " + Guid.NewGuid().ToString("N"));
+            var mailed = new TaskCompletionSource<SendEmailRequest>();
+            // The Email Coordinator's part: take the mail and answer the sender as it does.
+            using (var mail = _programs.StartHub(ComponentQueueName.EMAIL_COORDINATOR, r => r.Map<ActionResponse>(TicketsPrograms.Queue), h => h.Handle<SendEmailRequest>(async (bus, context, m) =>
+            {
+                if (m.SendEmailRequestFrom != SendEmailRequestFrom.Ticket) return;
+                mailed.TrySetResult(m);
+                await bus.Send(new ActionResponse { MessageId = m.MessageId, UniqueId = m.OriginalSagaUniqueId, SessionId = m.SessionId, Result = ActionResult.Success });
+            })))
+            {
+                var counted = await _programs.SendAndWait(HubQueueName.TICKET, TicketsPrograms.Queue, new SendTicketReminderRequest { TicketIdList = new List<string> { created.Ticket.Id } },
+                    _programs.CdrDatabase, "select ReminderCount from Ticket where TicketId = @id and ReminderCount > 0", created.Ticket.Id);
+
+                Assert.Equal(new[] { "1" }, counted);
+                Assert.Equal(new[] { AreaPrograms.UserEmail }, (await mailed.Task).EmailDetail.Header.To);
+            }
         }
 
         Task<CreateOrUpdateTicketResponse> Create(string description)
