@@ -61,6 +61,8 @@ namespace Dorneno.Kcs.Tickets.Cdr
                         // does not schedule another; only scheduler requests keep the chain going.
                         await _bus.DeferLocal(Common.GetScheduleTime(), new SendTicketReminderRequest());
                     }
+                    // Nothing to keep: the start-up request's saga has no id to be stored under.
+                    MarkAsComplete();
                     return;
                 }
                 // A request that correlates to an existing saga is ignored here, so each pass

@@ -198,7 +198,7 @@ namespace Kcs.Areas.Tests
             {
                 return;
             }
-            var created = await Create("Remind " + Guid.NewGuid().ToString("N"));
+            var created = await Create("Remind " + Guid.NewGuid().ToString("N"), DateTime.Today);
             var mailed = new TaskCompletionSource<SendEmailRequest>();
             // The Email Coordinator's part: take the mail and answer the sender as it does.
             using (var mail = _programs.StartHub(ComponentQueueName.EMAIL_COORDINATOR, r => r.Map<ActionResponse>(TicketsPrograms.Queue), h => h.Handle<SendEmailRequest>(async (bus, context, m) =>
@@ -216,9 +216,10 @@ namespace Kcs.Areas.Tests
             }
         }
 
-        Task<CreateOrUpdateTicketResponse> Create(string description)
+        Task<CreateOrUpdateTicketResponse> Create(string description, DateTime? dueDate = null)
         {
             var ticket = NewTicket(description);
+            ticket.DueDate = dueDate;
             return _programs.Ask<CreateOrUpdateTicketResponse>(HubQueueName.TICKET, TicketsPrograms.Queue, new CreateOrUpdateTicketRequest { Ticket = ticket, UniqueId = ticket.Id }, r => r.UniqueId == ticket.Id);
         }
 
