@@ -114,7 +114,7 @@ namespace Dorneno.WebDAV.Server.Handler
 			try 
 			{
 				// Get searchengine
-				Dorneno.DornenoApp.SearchEngine engine = this.App.SearchEngine;
+				Dorneno.DornenoApp.AppSearchEngine engine = this.App.SearchEngine;
 				
 				// Execute search
 				dataSet = engine.Query(m_sQuery, m_sFormula, m_sItemTypes, false); 

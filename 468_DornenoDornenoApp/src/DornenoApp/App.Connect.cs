@@ -31,6 +31,14 @@ namespace Dorneno.DornenoApp
 			return false;
 		}
 
+		/// <summary>As CheckIPMask(sIPMask, sIPAddress), but an empty mask allows every address only with bEmptyMaskAllows.</summary>
+		public bool CheckIPMask(string sIPMask, string sIPAddress, bool bEmptyMaskAllows)
+		{
+			if (string.IsNullOrWhiteSpace(sIPMask))
+				return bEmptyMaskAllows;
+			return CheckIPMask(sIPMask, sIPAddress);
+		}
+
 		private static bool MaskEntryMatches(string sEntry, IPAddress ipAddress)
 		{
 			IPAddress ipFrom, ipTo;

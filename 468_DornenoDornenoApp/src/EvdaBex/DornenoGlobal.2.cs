@@ -82,7 +82,7 @@ namespace Dorneno.EvdaBex
 			return double.TryParse((sValue ?? String.Empty).Trim(), NumberStyles.Any, nfi, out d) ? d : 0;
 		}
 
-		public static double ConvertStrToNum(string sValue)
+		public static double ConvertStrToNum(this string sValue)
 		{
 			return ConvertStrToNum(sValue, ".");
 		}

@@ -29,7 +29,10 @@ namespace Dorneno.EvdaBex
 			IncludeLanguage,
 			// The TorraDex site (012) asks for these; likewise kept for the request.
 			CacheUserVars,
-			CustomCatchment
+			CustomCatchment,
+			// The WebDAV server (254) asks for these; likewise kept for the request.
+			IncludePasswordChanges,
+			UseCache
 		}
 
 		/// <summary>The application of the request under the application name, signed in as no named user.</summary>

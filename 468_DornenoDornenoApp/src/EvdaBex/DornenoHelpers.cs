@@ -233,7 +233,9 @@ namespace Dorneno.EvdaBex
 		public enum IsNumericCheck
 		{
 			Any,
-			PositiveLongInt
+			PositiveLongInt,
+			// A whole number, signed or not: no decimal separator (the WebDAV server's version numbers, 254).
+			NoDecimals
 		}
 
 		public static bool IsNumeric(string sValue)
@@ -242,12 +244,17 @@ namespace Dorneno.EvdaBex
 			return double.TryParse(sValue, NumberStyles.Any, CultureInfo.InvariantCulture, out d);
 		}
 
-		public static bool IsNumeric(string sValue, IsNumericCheck check)
+		public static bool IsNumeric(this string sValue, IsNumericCheck check)
 		{
 			if (check == IsNumericCheck.PositiveLongInt)
 			{
 				long l;
 				return long.TryParse(sValue, NumberStyles.None, CultureInfo.InvariantCulture, out l);
+			}
+			if (check == IsNumericCheck.NoDecimals)
+			{
+				long l;
+				return long.TryParse(sValue, NumberStyles.AllowLeadingSign | NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite, CultureInfo.InvariantCulture, out l);
 			}
 			return IsNumeric(sValue);
 		}
