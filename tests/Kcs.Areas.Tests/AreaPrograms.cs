@@ -311,9 +311,9 @@ namespace Kcs.Areas.Tests
             }
             else if (context.Request.Url.AbsolutePath.EndsWith("/Employees"))
             {
-                // The test user is the one employee of department DepartmentId.
+                // The test user is the one employee (of department DepartmentId).
                 var filter = context.Request.QueryString["$filter"];
-                if (filter == "ID eq '" + UserId + "'" || filter == "DEPARTMENTID eq '" + DepartmentId + "'")
+                if (filter == null || filter == "ID eq '" + UserId + "'" || filter == "DEPARTMENTID eq '" + DepartmentId + "'")
                 {
                     body = JsonConvert.SerializeObject(new[] { new { Id = UserId, DepartmentId = DepartmentId } });
                 }

@@ -122,6 +122,48 @@ namespace Kcs.Areas.Tests
             Assert.Empty(_programs.ColumnOnceEqual(_programs.CdrDatabase, "select TaskId from Task where TaskId = @id", created.TaskId));
         }
 
+        [Fact]
+        public async Task BulkHandleClosesEveryTask()
+        {
+            var first = await Create("Bulk " + Guid.NewGuid().ToString("N"));
+            var second = await Create("Bulk " + Guid.NewGuid().ToString("N"));
+
+            var response = await _programs.Ask<BulkHandleTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new BulkHandleTaskRequest("Called back", "", new List<string> { first.TaskId, second.TaskId }) { ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(ActionResult.Successful, response.Result);
+            var handled = ((int)TaskStatus.Handled).ToString();
+            foreach (var id in new[] { first.TaskId, second.TaskId })
+            {
+                Assert.Equal(new[] { handled }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select CurrentStatus from Task where TaskId = @id", id, handled));
+            }
+        }
+
+        [Fact]
+        public async Task CallbackAttemptCountsTheAttempt()
+        {
+            var created = await Create("Attempt " + Guid.NewGuid().ToString("N"));
+            var task = NewTask("Attempt");
+            task.Id = created.TaskId;
+            task.CallbackAttemptCount = 1;
+            task.CallbackAttemptDate = DateTime.Now;
+
+            var response = await _programs.Ask<CallbackAttemptTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new CallbackAttemptTaskRequest(task, false) { ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(ActionResult.Ok, response.Result);
+            Assert.Equal(new[] { "1" }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select CallbackAttemptCount from Task where TaskId = @id", created.TaskId, "1"));
+        }
+
+        [Fact]
+        public async Task ReminderIsRecordedForTheTasksHandler()
+        {
+            var created = await Create("Remind " + Guid.NewGuid().ToString("N"));
+
+            var reminded = await _programs.SendAndWait(HubQueueName.TASK, TasksPrograms.Queue, new SendTaskReminderRequest(new List<string> { created.TaskId }),
+                _programs.CdrDatabase, "select TaskId from TaskReminder where TaskId = @id", created.TaskId);
+
+            Assert.Equal(new[] { created.TaskId }, reminded);
+        }
+
         Task<CreateTaskResponse> Create(string question)
         {
             var task = NewTask(question);
