@@ -179,6 +179,78 @@ namespace Kcs.Email.Tests
         }
 
         [Fact]
+        public async Task AppointmentSentThroughExchangeReachesTheCitizensCalendar()
+        {
+            var subject = "Appointment " + Guid.NewGuid().ToString("N");
+            var start = DateTime.Today.AddDays(2).AddHours(10);
+            var invitation = new SendEmailRequest(new EmailDto
+            {
+                Header = new EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = subject },
+                Body = new EmailBodyDto { Body = "Your appointment at the desk.", IsBodyHtml = false },
+            }, null) { UniqueId = Guid.NewGuid().ToString(), SendThroughExchange = true, SendAsAppointment = true, AppointmentStart = start, AppointmentEnd = start.AddMinutes(30), SessionId = AreaPrograms.SessionId, UserId = AreaPrograms.UserId };
+            using (var hub = _programs.StartHub(EmailPrograms.BasketsQueue, r => r.Map<SendEmailRequest>(EmailPrograms.CoordinatorQueue), h => { }))
+            {
+                await hub.Bus.Send(invitation);
+            }
+
+            // The invitation answers nothing: it stands in the citizen's calendar.
+            var citizen = Exchange("citizen@kcs.test");
+            Microsoft.Exchange.WebServices.Data.Appointment appointment = null;
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (appointment == null && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(500);
+                appointment = citizen.FindItems(Microsoft.Exchange.WebServices.Data.WellKnownFolderName.Calendar, new Microsoft.Exchange.WebServices.Data.ItemView(int.MaxValue))
+                    .Items.OfType<Microsoft.Exchange.WebServices.Data.Appointment>().FirstOrDefault(a => a.Subject == subject);
+            }
+            Assert.NotNull(appointment);
+            Assert.Equal(start.ToUniversalTime(), appointment.Start.ToUniversalTime());
+            Assert.Equal("desk@kcs.test", appointment.Organizer.Address);
+        }
+
+        [Fact]
+        public async Task AnswerSentThroughExchangeIsLinkedToItsQuestion()
+        {
+            var subject = "Licence " + Guid.NewGuid().ToString("N");
+            var question = new MimeMessage();
+            question.From.Add(new MailboxAddress("Citizen", "citizen@kcs.test"));
+            question.To.Add(new MailboxAddress("Desk", "desk@kcs.test"));
+            question.Subject = subject;
+            question.Date = DateTimeOffset.Now;
+            question.Body = new TextPart("plain") { Text = "When is my licence ready?" };
+            EmailPrograms.Mail.Deliver("INBOX", question);
+            var found = await _programs.Ask<SearchEmailResponse>(HubQueueName.EMAIL, EmailPrograms.CoordinatorQueue,
+                new FullTextSearchEmailRequest { Query = subject, EmailSource = EmailSource.Inbox });
+            var loaded = found.EmailDtoList.Single();
+            loaded.IsArchivable = true;
+            var answer = new EmailDto
+            {
+                Header = new EmailHeaderDto { To = new List<string> { "citizen@kcs.test" }, Subject = "RE: " + subject },
+                Body = new EmailBodyDto { Body = "Next week.", IsBodyHtml = false },
+            };
+
+            var sent = await _programs.Ask<SendEmailResponse>(EmailPrograms.BasketsQueue, EmailPrograms.CoordinatorQueue,
+                new SendEmailRequest(answer, loaded) { UniqueId = Guid.NewGuid().ToString(), SendThroughExchange = true });
+
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, sent.Result);
+            Assert.Single(Exchange("citizen@kcs.test").FindItems(Microsoft.Exchange.WebServices.Data.WellKnownFolderName.Inbox,
+                new Microsoft.Exchange.WebServices.Data.ItemView(int.MaxValue)).Items, i => i.Subject == "RE: " + subject);
+            // Receive archives the question and credits it to the answering user.
+            Assert.Single(EmailPrograms.Mail.Messages("Archive"), m => m.Subject == subject);
+            Assert.Equal(new[] { AreaPrograms.UserId }, _programs.ColumnOnceEqual(_programs.NativeDatabase,
+                "select UserId from UserMailRelationship where EmailUniqueId = @id", sent.EmailDto.Id, AreaPrograms.UserId));
+        }
+
+        static Microsoft.Exchange.WebServices.Data.ExchangeService Exchange(string mailbox)
+        {
+            return new Microsoft.Exchange.WebServices.Data.ExchangeService(Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2013)
+            {
+                Url = new Uri(EwsPrograms.EwsUrl),
+                ImpersonatedUserId = new Microsoft.Exchange.WebServices.Data.ImpersonatedUserId(Microsoft.Exchange.WebServices.Data.ConnectingIdType.SmtpAddress, mailbox),
+            };
+        }
+
+        [Fact]
         public async Task LockedMailIsHeldByTheUserUntilUnlocked()
         {
             var mailId = Guid.NewGuid().ToString("N") + "|Inbox|desk@kcs.test";
