@@ -44,9 +44,10 @@ namespace Dorneno.QuanoBex
 			else
 				foreach (string sName in Enum.GetNames(tFlags))
 				{
-					int iValue = Convert.ToInt32(Enum.Parse(tFlags, sName));
-					int iBit = iValue == 0 || (iValue & (iValue - 1)) != 0 ? -1 : (int)Math.Round(Math.Log(iValue, 2));
-					if (iBit >= 0 && !bits.Exists(kv => kv.Key == iBit))
+					long lValue = Convert.ToInt64(Enum.Parse(tFlags, sName));
+					int iBit = lValue == 0 || (lValue & (lValue - 1)) != 0 ? -1 : (int)Math.Round(Math.Log(lValue, 2));
+					// the user item's rights field is an int: rights on higher bits are an administrator's only
+					if (iBit >= 0 && iBit < 31 && !bits.Exists(kv => kv.Key == iBit))
 						bits.Add(new KeyValuePair<int, string>(iBit, sName));
 				}
 			string[] asDesc = bWithDescriptions ? m_App.LoadString(sStringKey).Split('|') : new string[0];
