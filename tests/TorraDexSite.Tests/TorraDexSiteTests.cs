@@ -45,6 +45,8 @@ namespace TorraDexSite.Tests
 			App app = OpenApp("JDOE");
 			app.DataConn.UpgradeDbVersion();
 			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7, SURNAME) VALUES ('U1', 'USRINFO', 'USERMENU', 'JDOE', 'Doe')");
+			app.DataConn.SqlExec("INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY, ITEM_KCV) VALUES ('" + NortaLia.DornenoEncrypt("JDOE") + "', '" +
+				NortaLia.DornenoGetKCV("JDOE") + "', '" + NortaLia.DornenoEncrypt("U1") + "', '" + NortaLia.DornenoGetKCV("U1") + "')");
 			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
 			book.Application = app;
 			Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
@@ -162,45 +164,56 @@ namespace TorraDexSite.Tests
 			m_Site = site;
 		}
 
-		/// <summary>
-		/// The WebDAV link that the site makes for a stored file (Dav/blob/token/file) opens it in its application: the file
-		/// is read (GET) and saved (PUT), and the engine then holds the new text. A link whose token was not made for the
-		/// blob is refused.
-		/// </summary>
-		[Fact]
-		public void FileIsReadAndWrittenOverWebDav()
+		/// <summary>The WebDAV link that the site makes for the stored file, for the user: Dav/blob/token/file.</summary>
+		private string WebDavLink()
 		{
-			string sLink;
 			using (App app = m_Site.OpenApp("JDOE"))
 			{
 				var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB");
-				sLink = m_Site.Url + CommonWebDAV.CreateWebDAVUrl(blob, "offer.txt", null);
+				return m_Site.Url + CommonWebDAV.CreateWebDAVUrl(blob, "offer.txt", null);
 			}
-			Func<HttpMethod, string, HttpContent, HttpRequestMessage> request = (method, sUrl, content) =>
+		}
+
+		/// <summary>A WebDAV request as the office application sends it.</summary>
+		private HttpResponseMessage WebDav(HttpMethod method, string sUrl, HttpContent content = null)
+		{
+			return m_Site.Send(() =>
 			{
 				var message = new HttpRequestMessage(method, sUrl) { Content = content };
 				message.Headers.UserAgent.ParseAdd(OfficeAgent);
 				return message;
-			};
+			});
+		}
 
-			var get = m_Site.Send(() => request(HttpMethod.Get, sLink, null));
+		/// <summary>
+		/// The WebDAV link opens the stored file in its application: the file is read (GET) and saved (PUT), and the engine
+		/// then holds the new text.
+		/// </summary>
+		[Fact]
+		public void FileIsReadAndWrittenOverWebDav()
+		{
+			string sLink = WebDavLink();
+			var get = WebDav(HttpMethod.Get, sLink);
 			Assert.Equal(HttpStatusCode.OK, get.StatusCode);
 			Assert.Equal("First draft", get.Content.ReadAsStringAsync().Result);
 
-			var put = m_Site.Send(() => request(HttpMethod.Put, sLink, new ByteArrayContent(Encoding.ASCII.GetBytes("Final text"))));
+			var put = WebDav(HttpMethod.Put, sLink, new ByteArrayContent(Encoding.ASCII.GetBytes("Final text")));
 			Assert.Equal(HttpStatusCode.Created, put.StatusCode);
 			using (App app = m_Site.OpenApp("JDOE"))
 			{
 				var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB");
 				Assert.Equal("Final text", File.ReadAllText(blob.FileName));
 			}
+		}
 
-			// The token's check sum no longer matches: refused.
-			string[] asParts = sLink.Split('/');
+		/// <summary>A link whose token's check sum does not match the blob and user is refused.</summary>
+		[Fact]
+		public void WebDavRefusesAWrongToken()
+		{
+			string[] asParts = WebDavLink().Split('/');
 			string sToken = asParts[asParts.Length - 2];
 			asParts[asParts.Length - 2] = sToken.Substring(0, sToken.Length - 1) + (sToken.EndsWith("0") ? "1" : "0");
-			var refused = m_Site.Send(() => request(HttpMethod.Get, string.Join("/", asParts), null));
-			Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
+			Assert.Equal(HttpStatusCode.Forbidden, WebDav(HttpMethod.Get, string.Join("/", asParts)).StatusCode);
 		}
 
 		/// <summary>
@@ -216,7 +229,7 @@ namespace TorraDexSite.Tests
 			Assert.Equal("OK", (string)Call("LockFile", sToken, ("sUserName", "JDOE"), ("sBlobItemKey", m_Site.BlobKey)));
 			using (App app = m_Site.OpenApp("JDOE"))
 				Assert.Equal("JDOE", ((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).LockedBy.ToUpperInvariant());
-			Assert.StartsWith("JDOE|", (string)Call("LockFile", sToken, ("sUserName", "ASMITH"), ("sBlobItemKey", m_Site.BlobKey)));
+			Assert.Equal("JDOE|Doe", (string)Call("LockFile", sToken, ("sUserName", "ASMITH"), ("sBlobItemKey", m_Site.BlobKey)));
 
 			Assert.Equal("FAILED", (string)Call("LockFile", sToken, ("sUserName", "JDOE"), ("sBlobItemKey", "")));
 		}
