@@ -40,7 +40,7 @@ namespace TorraDexSite.Tests
 			Directory.CreateDirectory(sDocRoot);
 			m_sIni = Path.Combine(m_sRoot, "QuanoBex.ini");
 			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=" + sConnect + "\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
-				"\nDOCROOT=" + sDocRoot + "\nASPXSITE=" + Url + "\nENABLEFILELOCKING=1\n");
+				"\nDOCROOT=" + sDocRoot + "\nASPXSITE=" + Url + "\n");
 
 			App app = OpenApp("JDOE");
 			app.DataConn.UpgradeDbVersion();
@@ -70,15 +70,13 @@ namespace TorraDexSite.Tests
 				File.Copy(sFile, Path.Combine(sWeb, "bin", Path.GetFileName(sFile)));
 			File.Copy(Path.Combine(sSite, "WebServices", "DDCWebService.asmx"), Path.Combine(sWeb, "WebServices", "DDCWebService.asmx"));
 			XDocument config = XDocument.Load(Path.Combine(sSite, "Web.config"));
-			XElement settings = config.Root.Element("appSettings");
-			foreach (XElement add in settings.Elements("add"))
+			foreach (XElement add in config.Root.Element("appSettings").Elements("add"))
 			{
 				string sKey = (string)add.Attribute("key");
 				if (sKey == "CONNECT") add.SetAttributeValue("value", sConnect);
 				if (sKey == "DOCROOT") add.SetAttributeValue("value", sDocRoot);
 				if (sKey == "ASPXSITE") add.SetAttributeValue("value", Url);
 			}
-			settings.Add(new XElement("add", new XAttribute("key", "ENABLEFILELOCKING"), new XAttribute("value", "1")));
 			config.Save(Path.Combine(sWeb, "Web.config"));
 
 			string sExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xsp4Host.exe");
