@@ -18,11 +18,19 @@ namespace Dorneno.Saml2 {
         public static event LoggedIn OnLoggedIn;
         public static event LoggedOut OnLoggedOut;
 
-        /// <summary>Loads the settings and registers the module before the application starts.</summary>
+        /// <summary>Why the last PreApplicationStart failed; null when it succeeded.</summary>
+        public static string PreApplicationStartErrorMessage { get; private set; }
+
+        /// <summary>Loads the settings and registers the module before the application starts; a failure is kept in PreApplicationStartErrorMessage.</summary>
         public static void PreApplicationStart(string sWebAppUrl) {
-            Config.InitializePublicProperties();
-            if (Config.Enabled)
-                DynamicModuleUtility.RegisterModule(typeof(HttpModule));
+            PreApplicationStartErrorMessage = null;
+            try {
+                Config.InitializePublicProperties();
+                if (Config.Enabled)
+                    DynamicModuleUtility.RegisterModule(typeof(HttpModule));
+            } catch (Exception ex) {
+                PreApplicationStartErrorMessage = ex.Message;
+            }
         }
 
         public void Init(HttpApplication context) {

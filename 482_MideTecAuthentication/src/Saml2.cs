@@ -6,6 +6,7 @@ using Dorneno.DornenoApp;
 using Dorneno.TorraDex;
 using Dorneno.Saml2;
 using Sustainsys.Saml2;
+using Config = Dorneno.Saml2.Config;
 
 namespace MideTec.Authentication
 {

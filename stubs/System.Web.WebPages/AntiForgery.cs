@@ -1,4 +1,4 @@
-// Stand-in for ASP.NET Web Pages' anti-forgery helper (System.Web.WebPages), which is not served here: it issues a cookie token and a form token bound to the signed-in user and checks that they belong together.
+// Stand-in for ASP.NET Web Pages' anti-forgery helper (System.Web.WebPages), which is not served here: it issues a cookie token and a form token bound to the signed-in user (by the claim AntiForgeryConfig names, else the name) and checks that they belong together.
 using System.Security.Cryptography;
 using System.Text;
 using System.Web.Mvc;
@@ -55,6 +55,13 @@ namespace System.Web.Helpers
 			HttpContext context = HttpContext.Current;
 			if (context == null || context.User == null || context.User.Identity == null || !context.User.Identity.IsAuthenticated)
 				return string.Empty;
+			System.Security.Claims.ClaimsIdentity identity = context.User.Identity as System.Security.Claims.ClaimsIdentity;
+			if (identity != null && !string.IsNullOrEmpty(AntiForgeryConfig.UniqueClaimTypeIdentifier))
+			{
+				System.Security.Claims.Claim claim = identity.FindFirst(AntiForgeryConfig.UniqueClaimTypeIdentifier);
+				if (claim != null)
+					return claim.Value;
+			}
 			return context.User.Identity.Name ?? string.Empty;
 		}
 
@@ -71,6 +78,15 @@ namespace System.Web.Helpers
 				rng.GetBytes(bytes);
 			return bytes;
 		}
+	}
+}
+
+namespace System.Web.Helpers
+{
+	public static class AntiForgeryConfig
+	{
+		/// <summary>The claim type that identifies the signed-in user in the tokens (else the identity's name).</summary>
+		public static string UniqueClaimTypeIdentifier { get; set; }
 	}
 }
 
