@@ -18,9 +18,8 @@ namespace Kcs.Web.Tests
 {
     /// <summary>
     /// The KCS pages (166) signing in through OpenID Connect (169's module, set up by 226 from the OIDC
-    /// settings and the site's address `KcsApplicationUrl` of a migrated Native database), and an OpenID Connect provider that this class runs on
-    /// 127.0.0.1: its metadata, the sign-in of one user (an authorization code), the token endpoint (the
-    /// code for an id_token signed with an RSA key made here) and its keys (JWKS).
+    /// settings and the site's address `KcsApplicationUrl` of a migrated Native database), and an OpenID Connect provider
+    /// (<see cref="OidcProvider"/>) on 127.0.0.1.
     /// </summary>
     public sealed class OidcHosts : IDisposable
     {
@@ -28,9 +27,7 @@ namespace Kcs.Web.Tests
         public const string ClientSecret = "kcs-web-secret";
         public const string UserName = "tester@example.org";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
-        readonly HttpListener _provider = new HttpListener();
-        readonly RSACryptoServiceProvider _key = new RSACryptoServiceProvider(2048);
-        readonly ConcurrentDictionary<string, string> _codes = new ConcurrentDictionary<string, string>();
+        readonly OidcProvider _provider = new OidcProvider(ClientId, ClientSecret, UserName);
         readonly string _native = "kcstest_oid_" + Guid.NewGuid().ToString("N").Substring(0, 12);
         Process _host;
 
@@ -39,10 +36,7 @@ namespace Kcs.Web.Tests
 
         public OidcHosts()
         {
-            ProviderUrl = "http://127.0.0.1:" + FreePort() + "/";
-            _provider.Prefixes.Add(ProviderUrl);
-            _provider.Start();
-            _provider.BeginGetContext(Answer, null);
+            ProviderUrl = _provider.Url;
 
             Execute(Server, "CREATE DATABASE " + _native);
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + _native, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
@@ -101,102 +95,9 @@ namespace Kcs.Web.Tests
             }
         }
 
-        /// <summary>The provider: metadata, the user's sign-in (a code for the client's redirect), the token endpoint and its keys.</summary>
-        void Answer(IAsyncResult result)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = _provider.EndGetContext(result);
-                _provider.BeginGetContext(Answer, null);
-            }
-            catch (Exception)
-            {
-                return;
-            }
-            var request = context.Request;
-            var response = context.Response;
-            object answer = null;
-            switch (request.Url.AbsolutePath)
-            {
-                case "/.well-known/openid-configuration":
-                    answer = new Dictionary<string, string>
-                    {
-                        ["issuer"] = ProviderUrl,
-                        ["authorization_endpoint"] = ProviderUrl + "authorize",
-                        ["token_endpoint"] = ProviderUrl + "token",
-                        ["jwks_uri"] = ProviderUrl + "jwks",
-                    };
-                    break;
-                case "/jwks":
-                    var key = _key.ExportParameters(false);
-                    answer = new { keys = new[] { new { kty = "RSA", use = "sig", alg = "RS256", kid = "k1", n = Base64Url(key.Modulus), e = Base64Url(key.Exponent) } } };
-                    break;
-                case "/authorize":
-                    // The user signs in here; the client gets a code for its redirect address.
-                    if (request.QueryString["client_id"] == ClientId && request.QueryString["response_type"] == "code")
-                    {
-                        var code = Guid.NewGuid().ToString("N");
-                        _codes[code] = request.QueryString["redirect_uri"];
-                        response.Redirect(request.QueryString["redirect_uri"] + "?code=" + code + "&state=" + Uri.EscapeDataString(request.QueryString["state"] ?? ""));
-                    }
-                    else
-                    {
-                        response.StatusCode = 400;
-                    }
-                    break;
-                case "/token":
-                    var form = HttpUtility.ParseQueryString(new StreamReader(request.InputStream).ReadToEnd());
-                    string redirect;
-                    if (form["grant_type"] == "authorization_code" && form["client_id"] == ClientId && form["client_secret"] == ClientSecret
-                        && _codes.TryRemove(form["code"] ?? "", out redirect) && redirect == form["redirect_uri"])
-                    {
-                        answer = new { access_token = Guid.NewGuid().ToString("N"), token_type = "Bearer", expires_in = 3600, id_token = IdToken() };
-                    }
-                    else
-                    {
-                        response.StatusCode = 400;
-                        answer = new { error = "invalid_grant" };
-                    }
-                    break;
-                default:
-                    response.StatusCode = 404;
-                    break;
-            }
-            if (answer != null)
-            {
-                var bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(answer));
-                response.ContentType = "application/json";
-                response.OutputStream.Write(bytes, 0, bytes.Length);
-            }
-            response.Close();
-        }
-
-        /// <summary>The user's id_token, signed RS256 with the provider's key.</summary>
-        string IdToken()
-        {
-            long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
-            var header = Base64Url(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { alg = "RS256", typ = "JWT", kid = "k1" })));
-            var payload = Base64Url(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new
-            {
-                iss = ProviderUrl, aud = ClientId, sub = "u1", preferred_username = UserName, email = UserName, iat = now, exp = now + 3600,
-            })));
-            var signature = _key.SignData(Encoding.UTF8.GetBytes(header + "." + payload), CryptoConfig.MapNameToOID("SHA256"));
-            return header + "." + payload + "." + Base64Url(signature);
-        }
-
-        static string Base64Url(byte[] bytes)
-        {
-            return Convert.ToBase64String(bytes).TrimEnd('=').Replace('+', '-').Replace('/', '_');
-        }
-
         static int FreePort()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
+            return OidcProvider.FreePort();
         }
 
         static void Execute(string connectionString, string sql, params (string Name, string Value)[] parameters)
@@ -217,7 +118,7 @@ namespace Kcs.Web.Tests
                 _host.StandardInput.WriteLine();
                 if (!_host.WaitForExit(10000)) _host.Kill();
             }
-            _provider.Close();
+            _provider.Dispose();
             Execute(Server, "DROP DATABASE IF EXISTS " + _native);
         }
     }
