@@ -90,7 +90,16 @@ namespace Dorneno.DornenoApp
 			// the names the DDC service (319) gives them: a text field, and a field of the item's extended fields
 			// (no column's name gives this kind)
 			Str = TEXT,
-			ExtendedField = 10
+			ExtendedField = 10,
+			// the names the TorraDex site's lists and edit forms (012, 458) give them: yes/no and bit fields are flags,
+			// choice, multi-language and character fields texts, a real decimal field a number
+			Integer_YesNo = BOOL,
+			EdfcBit = BOOL,
+			BitField = BOOL,
+			Choice = TEXT,
+			MultiLang = TEXT,
+			Character = TEXT,
+			DECFLD_REAL = NUMERIC
 		}
 
 		[Flags]

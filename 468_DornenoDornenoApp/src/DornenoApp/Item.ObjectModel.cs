@@ -60,7 +60,13 @@ namespace Dorneno.DornenoApp
 			ManyToMany,
 			OneToMany,
 			ManyToOne,
-			OneToOne
+			OneToOne,
+			// the edit form's names (458): a relation allowing at most one related item is One (one on each side) or
+			// ZeroOrOne (the many side links to one at most)
+			MANY2MANY = ManyToMany,
+			ONE2MANY = OneToMany,
+			One = OneToOne,
+			ZeroOrOne = ManyToOne
 		}
 
 		private readonly ItemCache m_DataCache = new ItemCache();

@@ -107,7 +107,7 @@ namespace Dorneno.EvdaBex
 
 	/// <summary>Field values as the forms and mails show them: dates in the field's format (else the day), numbers
 	/// without needless decimals, flags as 1/0, other values trimmed.</summary>
-	public class FieldFormat
+	public partial class FieldFormat
 	{
 		public string Language { get; set; }
 

@@ -47,7 +47,7 @@ namespace Dorneno.EvdaBex
 		/// a changed one its ITEMFIELD columns.</summary>
 		public void CommitFields()
 		{
-			if (m_dtFields == null)
+			if (m_dtFields == null || NeverStoreChanges)
 				return;
 			DataTable dtTable = m_App.ParamQuery("ITEMFIELD", "SELECT * FROM ITEMFIELD WHERE 1 = 0");
 			if (!m_dtFields.Columns.Contains("ITEMFIELD_KEY"))

@@ -116,7 +116,9 @@ namespace Dorneno.EvdaBex
 			Edit = 2,
 			Add = 4,
 			Delete = 8,
-			AddEditDelete = Add | Edit | Delete
+			AddEditDelete = Add | Edit | Delete,
+			/// <summary>The right to read (the site's name for View).</summary>
+			dRread = View
 		}
 	}
 
