@@ -224,7 +224,7 @@ namespace Dorneno.Search.Interfaces
 	using Dorneno.Search.Entities;
 
 	/// <summary>The external search engine service as the engine calls it (App.ExternalSearchEngineServiceClient).</summary>
-	public interface IExternalSearchEngineService
+	public partial interface IExternalSearchEngineService
 	{
 		BookSearchResult BookSearch(BookSearchRequest request);
 		void AddOrUpdateItem(IndexItemObject item);

@@ -6,6 +6,8 @@ namespace Dorneno.Search.Enums
 	{
 		None,
 		ElasticSearch,
+		/// <summary>The Empolis engine, which answers abstracts with highlights only; nothing sets it up here.</summary>
+		Empolis,
 		Disabled = None,
 		DoNotUse = None
 	}
