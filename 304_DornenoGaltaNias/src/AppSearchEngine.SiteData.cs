@@ -25,7 +25,7 @@ namespace Dorneno.DornenoApp
 				if (sParentKey.Length > 0)
 				{
 					OGaltaNia diParent = new OGaltaNia(sParentKey, engine.Application);
-					if (diParent.ItemDataRow != null)
+					if (diParent.Exists)
 					{
 						tableItem = diParent;
 						drTitle = diParent.ItemDataRow;
