@@ -8,5 +8,7 @@ namespace Dorneno.TorraDex
         RecentOrUnread = 0,
         All = 1,
         WaitCursor = 2,
+        /// <summary>The full list (the notifications page): another name of All.</summary>
+        List = All,
     }
 }
