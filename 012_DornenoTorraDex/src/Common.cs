@@ -46,7 +46,8 @@ namespace Dorneno.TorraDex
     {
       Disabled,
       Thumbnails,
-      List
+      List,
+      None = Disabled
     }
 
     public enum Styles : int

@@ -90,7 +90,8 @@ namespace Dorneno.TorraDex
             DoNotShow = 0,
             ShowFolderTab = 1,
             ShowFolderTabInDropdown = 2,
-            ShowFolderTabInLinkScreen = 3
+            ShowFolderTabInLinkScreen = 3,
+            ShowAdhocOnly = ShowFolderTabInLinkScreen
         }
         private FolderTabDisplayType m_iShowFolderTabs = FolderTabDisplayType.Unknown;
 

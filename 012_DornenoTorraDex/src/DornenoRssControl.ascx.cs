@@ -72,7 +72,7 @@ namespace Dorneno.TorraDex
         private int m_iMaxRows = 10;
         private int m_iContentHeight = 400;
 
-        public enum RssEnclosureStyle { AutoDetect = 0, AsAttachment = 1, RssTop = 2, RssLeft = 3, RssRight = 4 }
+        public enum RssEnclosureStyle { AutoDetect = 0, AsAttachment = 1, RssTop = 2, RssLeft = 3, RssRight = 4, Auto = AutoDetect }
         public RssEnclosureStyle EnclosureStyle
         {
             get { return m_resEnclosureStyle; }
@@ -80,7 +80,7 @@ namespace Dorneno.TorraDex
         }
         private RssEnclosureStyle m_resEnclosureStyle;
 
-        public enum RssHeaderStyle { Default = 0, HideImage = 1, Hide = 2 }
+        public enum RssHeaderStyle { Default = 0, HideImage = 1, Hide = 2, Picture = Default }
         public RssHeaderStyle ChannelHeaderStyle
         {
             get { return m_rhsChannelHeaderStyle; }

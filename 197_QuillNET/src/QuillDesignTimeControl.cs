@@ -7,7 +7,9 @@ namespace Quill.NET
 {
     public enum EditorStyle
     {
-        NotSet, HtmlEditor, Memo, DecisionMaking
+        NotSet, HtmlEditor, Memo, DecisionMaking,
+        // other names: the page's full HTML editor; the decision-making chapter editor with its own save
+        Full = HtmlEditor, FullToolbarWithCustomSaveButton = DecisionMaking
     }
 
     public enum ToolbarLocation

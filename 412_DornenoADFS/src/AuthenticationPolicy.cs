@@ -56,7 +56,12 @@ namespace Dorneno.ADFS
         IdpCommunicationFailure,
         IdpInvalidSignatureCertificate,
         IdpInvalidSignatureMethod,
-        IdpKMSIUpdateRequired
+        IdpKMSIUpdateRequired,
+        // the identity provider's challenge did not come back with a signed-in user
+        ChallengeFailure,
+        // other names
+        Nothing = None,
+        LogOff = LogOut
     }
 
     /// <summary>

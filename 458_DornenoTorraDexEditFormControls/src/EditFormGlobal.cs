@@ -612,7 +612,18 @@ namespace Dorneno.TorraDex.EditFormControls
 			NewWindow,
 			ModifyBulkItem,
 			HandleBulkItem,
-			MergeFilesFromCaseOverviewBulkItem
+			MergeFilesFromCaseOverviewBulkItem,
+			// the edit form of a new item to link, and of a file to link
+			LinkNewItem,
+			LinkFile,
+			// other names: the related item shown as a form or a list, the item page, and the bulk forms (every row
+			// with its checkbox; a workflow step's handling; a bulk action)
+			Form = RelItemForm,
+			List = RelItemList,
+			ItemPage = Default,
+			ItemPageBulk = ModifyBulkItem,
+			BulkWorkflowFlow = HandleBulkItem,
+			BulkAction = MergeFilesFromCaseOverviewBulkItem
 		}
 		/// <summary>
 		/// Compensate for font and scaling differences between browsers.

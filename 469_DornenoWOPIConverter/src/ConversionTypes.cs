@@ -19,6 +19,12 @@ namespace Dorneno.WOPI.Converter
         Word,
         Excel,
         NotNeeded,
-        Converted
+        Converted,
+        // other names
+        ConversionNotSupported = NotSupported,
+        ConvertToDocX = Word,
+        ConvertToXlsX = Excel,
+        NoConversion = NotNeeded,
+        FileWasConverted = Converted
     }
 }

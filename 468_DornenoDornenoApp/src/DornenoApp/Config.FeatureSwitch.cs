@@ -18,7 +18,9 @@ namespace Dorneno.DornenoApp
 		SelectableAddressDetails,
 		SinglePageApplication,
 		TransitionToOrm,
-		UseOrm
+		UseOrm,
+		CaseDocumentsTree,
+		SmallGlobalSearchbox
 	}
 
 	public partial class Config

@@ -66,7 +66,8 @@ namespace Dorneno.EldeTra.Interfaces
 		OK,
 		NOTHING_TO_ROLLBACK,
 		INCONSISTENT_ROLLBACK,
-		INVALID_PARAMETER
+		INVALID_PARAMETER,
+		Successful = OK
 	}
 
 	public enum CheckInOutStatus

@@ -8,7 +8,7 @@ using Dorneno.DornenoApp;
 namespace Dorneno.EvdaBex
 {
 	/// <summary>DailyUsageRecordExists: the site's name of Ok (the day's usage is recorded and within the limits).</summary>
-	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit, DailyUsageRecordExists = Ok }
+	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit, DailyUsageRecordExists = Ok, Success = Ok }
 
 	public class DornenoDailyUsage
 	{

@@ -17,7 +17,9 @@ namespace Dorneno.EvdaBex
 		{
 			Unknown, FileNotFound, NotAllowed, FileUsingWindowOpen, FileUsingDDC, FileUsingWebDAV, HyperLinkUsingPopup, HyperLinkUsingItemPage,
 			BackgroundGeneratePdfFromScan, ExternalServerSideTemplateEditSession, ShowInOfficeOnline, WebDAVUsingActiveXControl, InlineDDC, DDCWindow,
-			DCSHandler, Streaming, OpenLocal, OpenHttp, OpenHttpPost, OpenWebdav, OpenUrl, OpenWopi
+			DCSHandler, Streaming, OpenLocal, OpenHttp, OpenHttpPost, OpenWebdav, OpenUrl, OpenWopi,
+			// other names: a plain WebDAV link, and WebDAV through the browser's control, which falls back to another way
+			WebDAVOnly = FileUsingWebDAV, WebDAVWithFailover = WebDAVUsingActiveXControl
 		}
 
 		// the last WebDAV access of each blob: blob key -> user and time (UTC)

@@ -14,5 +14,10 @@ namespace Dorneno.TorraDex
         /// Shows shelves below books
         /// </summary>
         Vertical,
+
+        /// <summary>
+        /// Another name of Horizontal
+        /// </summary>
+        HorizontalLayout = Horizontal,
     }
 }

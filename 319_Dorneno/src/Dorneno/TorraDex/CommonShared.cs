@@ -59,7 +59,10 @@ namespace Dorneno.TorraDex
 			Last = 2,
 			Only = 3,
 			Disabled = 4,
-			None = 5
+			None = 5,
+			// other names: the only item of the list is first and last; an item not in the list is None, as NavigateFromItem gives it
+			Single = Only,
+			NotFound = None
 		}
 
 		/// <summary>
@@ -72,7 +75,14 @@ namespace Dorneno.TorraDex
 			UseModalPopupInList = 2,
 			// a signing step's files opened from an edit form: checking (or not) that the JoinNow client runs
 			VerifyJoinNow = 3,
-			NotVerifyJoinNow = 4
+			NotVerifyJoinNow = 4,
+			// the file viewer's modes: editing a step's document and signing a file (both close the popup once opened),
+			// the pending item's files, and the download choice of files kept in the system
+			EditDocument = 5,
+			SignBlob = 6,
+			Put = 7,
+			FilesWithinADMSystem = 8,
+			DownloadFile = FilesWithinADMSystem
 		}
 
 		#region Propeties

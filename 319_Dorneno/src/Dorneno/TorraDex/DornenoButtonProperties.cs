@@ -17,7 +17,16 @@ namespace Dorneno.TorraDex
             AlwaysShowInToolbar,
             AlwaysHideOnMobile,
             ShowInDropdown,
-            Invisible
+            Invisible,
+            // a button without an image: listed in the toolbar but taking no slot of the visible buttons
+            AlwaysVisibleIfImage,
+            // the browse buttons (LPREV, LNEXT), outside the toolbar's fixed buttons
+            Numbered,
+            // other names: a plain button and a primary (Save, Open file) one always stand in the toolbar; a secondary
+            // one is not drawn on tablets
+            LeftAligned = AlwaysShowInToolbar,
+            Primary = AlwaysShowInToolbar,
+            AlwaysHidden = AlwaysHideOnMobile
         }
 
         /// <summary>

@@ -129,7 +129,13 @@ namespace Dorneno.TorraDex
         {
             Unknown = 0,
             SingleFrame,
-            ThreeFrame
+            ThreeFrame,
+            // other names: the frames shown (open), or the item stacked in one frame (closed); no frame state yet
+            FrameSet = ThreeFrame,
+            FrameOpen = ThreeFrame,
+            Inline = SingleFrame,
+            FrameClosed = SingleFrame,
+            NotActive = Unknown
         }
         #endregion
         #region Methods
