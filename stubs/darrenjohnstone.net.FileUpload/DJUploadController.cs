@@ -44,6 +44,12 @@ namespace darrenjohnstone.net.FileUpload
     public class UploadStatus
     {
         public List<UploadedFile> UploadedFiles { get; } = new List<UploadedFile>();
+
+        /// <summary>The file the upload reached last (all are stored by the time the page reads it); null when none.</summary>
+        public UploadedFile CurrentFile
+        {
+            get { return UploadedFiles.Count == 0 ? null : UploadedFiles[UploadedFiles.Count - 1]; }
+        }
     }
 
     /// <summary>
