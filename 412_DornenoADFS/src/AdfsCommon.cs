@@ -18,7 +18,7 @@ namespace Dorneno.ADFS
     /// <summary>
     /// URL, cookie, certificate and settings helpers shared by the federation configuration and the modules.
     /// </summary>
-    public static class AdfsCommon
+    public static partial class AdfsCommon
     {
         private const string FederationMetadataSuffix = "FederationMetadata/2007-06/FederationMetadata.xml";
         private static readonly string[] AadHosts = { "login.microsoftonline.com", "login.windows.net", "sts.windows.net" };

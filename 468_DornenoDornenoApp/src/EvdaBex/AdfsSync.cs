@@ -21,7 +21,7 @@ namespace Dorneno.EvdaBex
 		Deleted
 	}
 
-	public class AdfsSync : IDisposable
+	public partial class AdfsSync : IDisposable
 	{
 		private static readonly string[] s_asGroupClaimTypes =
 		{
