@@ -582,11 +582,11 @@ namespace Dorneno.TorraDex {
                 if( bHasCharFilter && this.IncludeCharFilter && ("|WORKFLOWLINKINSTANCE|ACTIVITY|".IndexOf(ItemType) == -1) ) {
                     if( FilterFieldsAsString().Length > 0 ) {
 
-                        this.AppStatus.SetCharFilter( sBookKey, "SELECTION" );
+                        AppStatus.SetCharFilter( sBookKey, "SELECTION" );
 
                     } else if ( string.Compare( AppStatus.GetCharFilter(sBookKey, ItemType), "SELECTION") == 0) {
 
-                        this.AppStatus.SetCharFilter( sBookKey, string.Empty );
+                        AppStatus.SetCharFilter( sBookKey, string.Empty );
 
                     }
                 }

@@ -1145,7 +1145,7 @@ namespace Dorneno.TorraDex
         /// Adds the folder tabs filter.
         /// </summary>
         /// <returns></returns>
-        private UserControl AddFolderTabsFilter()
+        private DornenoFolderTabs AddFolderTabsFilter()
         {
             try
             {

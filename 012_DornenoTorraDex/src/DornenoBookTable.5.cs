@@ -85,7 +85,7 @@ namespace Dorneno.TorraDex
 									// The current cell count is passed as this column's index, so
 									// the call has to happen before the cell is added to
 									// htrFilterBar.
-									HtmlTable tableResizeHier = this.GetTableHeaderResizeControl(htrFilterBar.Cells.Count, m_dhbFolderDropDowns, sFolderDropDownWidth, null, false);
+									HtmlTable tableResizeHier = GetTableHeaderResizeControl(htrFilterBar.Cells.Count, m_dhbFolderDropDowns, sFolderDropDownWidth, null, false);
 									cell.Controls.Add(tableResizeHier);
 								}
 								else
@@ -118,7 +118,7 @@ namespace Dorneno.TorraDex
 							string sDropDownWidth = GetHierachicalBookDropDownWidth("F_HC");
 							htmlDropDownHeaderCell.Style[HtmlTextWriterStyle.Width] = sDropDownWidth;
 
-							HtmlTable tableResizeHier = this.GetTableHeaderResizeControl(htrFilterBar.Cells.Count, m_dhbDropDowns, sDropDownWidth, null, false);
+							HtmlTable tableResizeHier = GetTableHeaderResizeControl(htrFilterBar.Cells.Count, m_dhbDropDowns, sDropDownWidth, null, false);
 							htmlDropDownHeaderCell.Controls.Add(tableResizeHier);
 						}
 						else

@@ -376,7 +376,7 @@ namespace Dorneno.TorraDex
 			string stitle = string.Empty;
 			// The class chosen above is passed on, so the inner HTML can depend on the style of
 			// the cell.
-			string sInnerHtml =  this.TableCellInnerHtml(m_App, dfField, dr, iColIndex, htmlCellDiv.Attributes["class"], out stitle, false);
+			string sInnerHtml =  TableCellInnerHtml(m_App, dfField, dr, iColIndex, htmlCellDiv.Attributes["class"], out stitle, false);
 
 			// In pending-item lists TEXT7 shows an action code built from TEXT7 and TEXT9, and
 			// TEXT9 shows the formatted item reference in place of its value.
@@ -437,7 +437,7 @@ namespace Dorneno.TorraDex
 			if (dr != null )
 			{
 				string stitle;
-				sInnerHtml = this.TableCellInnerHtml(m_App, dfField, dr, iColIndex, htmlCellDiv.Attributes["class"], out stitle, false);
+				sInnerHtml = TableCellInnerHtml(m_App, dfField, dr, iColIndex, htmlCellDiv.Attributes["class"], out stitle, false);
 				htmlCellDiv.Attributes.Add("title", stitle);
 
 				string sType = string.Empty;

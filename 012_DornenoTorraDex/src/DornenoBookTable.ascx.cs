@@ -586,8 +586,8 @@ namespace Dorneno.TorraDex
                     // A full clear resets the stored filter state, the advanced-search keys, the
                     // char filter and the book's filter SQL. Setting the filter lists to null
                     // makes them reload on their next read.
-                    this.AppStatus.ClearFilter(this.ExtractAppStatusMenuKey(this.MenuKey), this.RelTypePrefix);
-                    this.AppStatus.ResetAdvancedSearchKeys();
+                    AppStatus.ClearFilter(this.ExtractAppStatusMenuKey(this.MenuKey), this.RelTypePrefix);
+                    AppStatus.ResetAdvancedSearchKeys();
                     this.m_aFilterFields = null;
                     this.m_aFilterConditions = null;
                     this.m_bFilterIsCleared = true;
@@ -835,7 +835,7 @@ namespace Dorneno.TorraDex
                                 {
                                     sCharFilter = "OTHER";
                                 }
-                                this.AppStatus.SetCharFilter(this.Book.ItemKey, sCharFilter);
+                                AppStatus.SetCharFilter(this.Book.ItemKey, sCharFilter);
                             }
                         }
                         // KeysOnly is saved here and put back after the load, so this keys-only
@@ -874,7 +874,7 @@ namespace Dorneno.TorraDex
                 if (iPageNumber > 0)
                 {
                     this.m_iPageNumber = iPageNumber;
-                    this.AppStatus.SetPageNumber(ExtractAppStatusMenuKey(this.BookKey), this.RelTypePrefix, iPageNumber);
+                    AppStatus.SetPageNumber(ExtractAppStatusMenuKey(this.BookKey), this.RelTypePrefix, iPageNumber);
                 }
             }
             catch (Exception E)
@@ -1008,7 +1008,7 @@ namespace Dorneno.TorraDex
                     {
                         m_iTableLevel = m_App.Item.DecodeTableLevel(ref sBookKey);
                         hdnTableLevel.Value = m_iTableLevel.ToString();
-                        this.m_iPageNumber = this.AppStatus.GetPageNumber(sBookKey, this.RelTypePrefix);
+                        this.m_iPageNumber = AppStatus.GetPageNumber(sBookKey, this.RelTypePrefix);
                         this.m_iIsHierarchicalBook = -1;
                         this.ContentIsExternal = false;
 
