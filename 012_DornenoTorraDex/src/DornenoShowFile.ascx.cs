@@ -11,6 +11,7 @@ using System.IO;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using clsDirectApp = Decos.TorraDex.clsDirectApp;
 
 namespace Dorneno.TorraDex
 {
