@@ -84,7 +84,7 @@ namespace Dorneno.TorraDex.EditFormControls
 					sValue = DornenoGlobal.ConvertNullAndTrim(Properties.Item.ItemDataRow[sField]);
 					if (sField.StartsWith("EMAIL"))
 					{
-						if (sValue.Length > 0 && Email.ValidEmailAddress(sValue))
+						if (sValue.Length > 0 && Dorneno.DornenoApp.Email.AppEmail.ValidEmailAddress(sValue))
 						{
 							sUrl = "mailto:" + sValue;
 						}

@@ -78,7 +78,7 @@ namespace Dorneno.TorraDex.EditFormControls
                 {
                     // The control is created through the shared helper with the page rather than
                     // with new, so it is built as a user control of this page.
-                    this.m_dhbDropDown = Common.CommonShared.InitWaplUserControl<DornenoHierarchicalBookDropDowns>(Page);
+                    this.m_dhbDropDown = CommonShared.InitWaplUserControl<DornenoHierarchicalBookDropDowns>(Page);
                     
                     //Do not show the search button if the parent is a folder
                     m_dhbDropDown.ShowSearchButton = (!String.Equals(diContainerParent.ItemType2, "FOLDER", StringComparison.OrdinalIgnoreCase));

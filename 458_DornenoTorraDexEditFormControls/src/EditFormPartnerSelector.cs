@@ -85,7 +85,7 @@ namespace Dorneno.TorraDex.EditFormControls
                     //fill up the dropdownlist with all the partner in the folder
                     if (dsPartners != null && dsPartners.Tables.Count > 0 && dsPartners.Tables[0].Rows.Count > 0)
                     {
-                        this.m_dibDropDown = Common.CommonShared.InitWaplUserControl<DornenoDropDownList>(Page);
+                        this.m_dibDropDown = CommonShared.InitWaplUserControl<DornenoDropDownList>(Page);
                         // This id follows the HBDDL_ prefix used by the hierarchy selector, so
                         // scripts that look up dropdowns by id can find it.
                         this.m_dibDropDown.ID = "HBDDL_t_e_URL";
@@ -188,7 +188,7 @@ namespace Dorneno.TorraDex.EditFormControls
                         ChainPartnerOrganization = m_App.Config.ZtcCustomerId;
                         Organization = m_App.LoadString("CHAINS_ONLYTHISORGNIZATION");
 
-                        m_dibDropDown = Common.CommonShared.InitWaplUserControl<DornenoDropDownList>(Page);
+                        m_dibDropDown = CommonShared.InitWaplUserControl<DornenoDropDownList>(Page);
                         m_dibDropDown.ID = "HBDDL_t_e_URL";
                         m_dibDropDown.Items.Add(new ListItem(ChainPartnersWithShareDossier, sSharedDocKey));
                         m_dibDropDown.Items.Add(new ListItem(Organization, ChainPartnerOrganization));
