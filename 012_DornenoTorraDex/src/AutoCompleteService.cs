@@ -756,11 +756,11 @@ namespace Dorneno.TorraDex
                             // item it points at before further use.
                             if (sFormItemKey != null && sFormItemKey.Length > 0 && "|CONTAINER|FAVORITES|".IndexOf("|" + sFormType + "|") < 0 && !bListView)       // deze kan af want zit ook in GetPrevTableValues()
                             {
-                                tableContainer.CurrentTableValueStyle = GaltaNiaTable.TableValueStyle.TableValueKey;
+                                tableContainer.CurrentTableValueStyle = Dorneno.GaltaNia.GaltaNiaTable.TableValueStyle.TableValueKey;
                             }
                             else
                             {
-                                tableContainer.CurrentTableValueStyle = GaltaNiaTable.TableValueStyle.TabletroonValueKey;
+                                tableContainer.CurrentTableValueStyle = Dorneno.GaltaNia.GaltaNiaTable.TableValueStyle.TabletroonValueKey;
 
                                 if (String.Compare(sFormType, "FAVORITES") == 0)
                                 {
@@ -872,7 +872,7 @@ namespace Dorneno.TorraDex
                                 //this was a table-level-down refresh
                                 sChildType = tableContainer.Application.Item.GetItemType2(sParentKey);			//if parentkey is tablebuffer on one level one, then this returns the parenttype (ie CONTAINER)
                                 //if the sourceform was also a native form update the parent with the sourceform. (e.g. if a form with a combokey is rendered as a pop-up from mainform-context)
-                                if (tableContainer.CurrentTableValueStyle == GaltaNiaTable.TableValueStyle.TabletroonValueKey && tableContainer.Application.Item.RootItemTypes.IndexOf("|" + sItemType + "|") >= 0)
+                                if (tableContainer.CurrentTableValueStyle == Dorneno.GaltaNia.GaltaNiaTable.TableValueStyle.TabletroonValueKey && tableContainer.Application.Item.RootItemTypes.IndexOf("|" + sItemType + "|") >= 0)
                                     sParentKey = sFormItemKey;
                             }
                         }

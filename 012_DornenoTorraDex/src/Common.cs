@@ -468,7 +468,7 @@ namespace Dorneno.TorraDex
         // entries; the return value counts the removed keys.
         sKey = sKey.ToLower();
         // The cache is locked while the enumeration runs and entries are removed.
-        using (Dorneno.EvdaBex.TimedLock.Lock(HttpContext.Current.Cache))
+        using (Dorneno.DornenoApp.TimedLock.Lock(HttpContext.Current.Cache))
         {
           while (enumerator.MoveNext())
           {
@@ -1785,7 +1785,7 @@ namespace Dorneno.TorraDex
           default: // Item defaults
             // Without a stored choice, deep zoom follows the configured default and is off only
             // when that default is Unspecified.
-            return (App.ViewerModes.Unspecified != DornenoApp.Config.FileviewerDefaultMode);
+            return (Config.FileviewerModes.Unspecified != DornenoApp.Config.FileviewerDefaultMode);
         }
       }
     }

@@ -4,6 +4,7 @@ namespace Dorneno.TorraDex
     using Dorneno.DornenoApp.WorkFlow;
     using Dorneno.EvdaBex;
     using Dorneno.GaltaNia;
+    using GaltaNiaContainer = Dorneno.GaltaNias.OGaltaNiaContainer;
     using darrenjohnstone.net.FileUpload;
     using Microsoft.Security.Application;
     using System;

@@ -159,7 +159,7 @@ namespace Dorneno.TorraDex {
         private void GetCustomFilterValue(IGaltaNiaContainer dic, ref string sFilterValue) {
             string sPartnerItemKey = DornenoGlobal.ConvertNullAndTrim(dic.ItemDataRow["URL"]);
 
-            IGaltaNiaTable idTable = GaltaNia.GetIGaltaNiaFromKey(sPartnerItemKey, m_App, "TABLE") as IGaltaNiaTable;
+            IGaltaNiaTable idTable = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sPartnerItemKey, m_App, "TABLE") as IGaltaNiaTable;
             // FETCHURL has to be set in the display context before the table values are read.
             idTable.DisplayContext["ITEMTYPE"] = "FETCHURL";
             DataSet ds = new DataSet();

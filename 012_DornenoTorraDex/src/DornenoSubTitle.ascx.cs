@@ -364,7 +364,7 @@ namespace Dorneno.TorraDex
 
                 if (dornenoRights != null && dornenoRights.MayEdit)
                 {
-                    IGaltaNia diMainItem = GaltaNia.GetIGaltaNiaFromKey(PendingItem.MainItemKey, m_App);
+                    IGaltaNia diMainItem = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(PendingItem.MainItemKey, m_App);
                     
                     AddNewDecisionOptionToNewItemMenu(diMainItem);
                     

@@ -35,7 +35,7 @@ namespace Dorneno.TorraDex
             m_iVersionMinor = DornenoGlobal.ConvertNullToInt32(this.Request.QueryString["VERSIONMINOR"]);
             if (strBlobKey.Length > 0 && DornenoGlobal.IsVersionNumber(m_iVersionMajor, m_iVersionMinor))
             {
-                m_dib = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(strBlobKey, m_App, "BLOB") as IGaltaNiaBlob;
+                m_dib = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(strBlobKey, m_App, "BLOB") as IGaltaNiaBlob;
                 if (m_dib.Exists)
                 {
                     if (m_dib.Rights.MayView)

@@ -36,7 +36,7 @@ namespace Dorneno.TorraDex
 
             if (strBlobKey.Length > 0)
             {
-                m_dib = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(strBlobKey, m_App, "BLOB") as IGaltaNiaBlob;
+                m_dib = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(strBlobKey, m_App, "BLOB") as IGaltaNiaBlob;
                 if (m_dib.Exists)
                 {
                     if (m_dib.Rights.MayView)

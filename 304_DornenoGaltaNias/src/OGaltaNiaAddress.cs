@@ -12,7 +12,7 @@ namespace Dorneno.GaltaNias
     /// <summary>
     /// Summary description for OGaltaNiaAddress.
     /// </summary>
-    public class OGaltaNiaAddress : OGaltaNia, IGaltaNiaAddress
+    public partial class OGaltaNiaAddress : OGaltaNia, IGaltaNiaAddress
     {
         private string m_sDuplicateAddressKey = string.Empty;
 

@@ -13,7 +13,7 @@ using Dorneno.GaltaNia;
 
 namespace Dorneno.GaltaNias
 {
-	public class OGaltaNiaDocument : OGaltaNia,
+	public partial class OGaltaNiaDocument : OGaltaNia,
 		IGaltaNiaDocument
 	{
 		#region OGaltaNiaDocument constructors

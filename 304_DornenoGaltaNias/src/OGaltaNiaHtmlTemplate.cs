@@ -14,7 +14,7 @@ namespace Dorneno.GaltaNias
 	/// HTML mailing template; the HTML lives in a file under DocRoot, and embedded images point to
 	/// BLOB items via StreamFile.aspx.
 	/// </summary>
-	public class OGaltaNiaHtmlTemplate : OGaltaNia, IGaltaNiaHtmlTemplate
+	public partial class OGaltaNiaHtmlTemplate : OGaltaNia, IGaltaNiaHtmlTemplate
 	{
 		public OGaltaNiaHtmlTemplate()
 		{

@@ -8,7 +8,7 @@ namespace Dorneno.GaltaNias
 	using Dorneno.DornenoApp.Db;
 	using Dorneno.GaltaNia;
 
-	public class OGaltaNiaLBcatalog : OGaltaNia, IGaltaNiaLBcatalog
+	public partial class OGaltaNiaLBcatalog : OGaltaNia, IGaltaNiaLBcatalog
 	{
 		public OGaltaNiaLBcatalog()
 		{

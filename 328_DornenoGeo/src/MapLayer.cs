@@ -19,7 +19,7 @@ namespace Dorneno.Geo
   using Dorneno.EvdaBex;
   using Dorneno.GaltaNia;
 
-  public class MapLayer
+  public partial class MapLayer
   {
     #region consts
 

@@ -73,10 +73,11 @@ namespace Dorneno.TorraDex
 
                             // Rows are grouped by BOL1 first, with null treated as '0'; only
                             // IT_SEQUENCE follows the requested sort direction.
+                            string sPrimarySort = PrimarySortField.Length > 0 ? "I." + PrimarySortField + (SortOrder == enuSortOrder.Descending ? " DESC, " : ", ") : string.Empty;
                             if (SortOrder == enuSortOrder.Ascending)
-                                oParameters.OrderBy = "COALESCE(I.BOL1, '0'), I.IT_SEQUENCE";
+                                oParameters.OrderBy = "COALESCE(I.BOL1, '0'), " + sPrimarySort + "I.IT_SEQUENCE";
                             else
-                                oParameters.OrderBy = "COALESCE(I.BOL1, '0'), I.IT_SEQUENCE DESC";
+                                oParameters.OrderBy = "COALESCE(I.BOL1, '0'), " + sPrimarySort + "I.IT_SEQUENCE DESC";
 
                             // Both lists keep the order returned here. lScanBatchKeys gets exactly
                             // one key per entry of oScans, so the two stay index-aligned for the

@@ -13,7 +13,7 @@ namespace Dorneno.TorraDex
     /// Derive from this class to retrieve scans from folders on disk, folders from a file server,
     /// folders from a scanner device suppoting the TWAIN interface or any other image location.
     /// </summary>
-    public abstract class ScanListDataSource
+    public abstract partial class ScanListDataSource
     {
         #region fields
 

@@ -6,6 +6,7 @@ namespace Dorneno.TorraDex.EditFormControls
     using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
     using Dorneno.GaltaNia;
+    using GaltaNiaContainer = Dorneno.GaltaNias.OGaltaNiaContainer;
     using Dorneno.TorraDex.EditFormControls;
 
     /// <summary>

@@ -5,6 +5,7 @@ namespace Dorneno.TorraDex.EditFormControls
     using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
     using Dorneno.GaltaNia;
+    using GaltaNiaContainer = Dorneno.GaltaNias.OGaltaNiaContainer;
     using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
     using System.Diagnostics;

@@ -12,7 +12,10 @@ namespace Dorneno.Geo
         OpenLayersMercator = 900913,
         // the names the map layers (328) give them
         Rijksdriehoek = RD,
-        WGS84 = LatLong
+        WGS84 = LatLong,
+        // the names the site's map view (012) gives them
+        Unknown = NotSet,
+        WorldMercator = WebMercator
     }
 
     public enum Base36Encoding

@@ -86,7 +86,7 @@ namespace Dorneno.EvdaBex
 	using Dorneno.DornenoApp;
 
 	/// <summary>A text of the application by its key (see App.GetDornenoString).</summary>
-	public class DornenoString
+	public partial class DornenoString
 	{
 		private readonly App m_App;
 		private readonly string m_sKey;

@@ -8,6 +8,8 @@ namespace Dorneno.DornenoApp
 		public enum FileviewerModes
 		{
 			Normal = 0,
+			/// <summary>The site's name (App.ViewerModes) of the mode set when no other is chosen.</summary>
+			Unspecified = Normal,
 			Basic = 1,
 			Image = 3,
 			Deepzoom = 4,

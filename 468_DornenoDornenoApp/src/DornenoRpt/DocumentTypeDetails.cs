@@ -10,7 +10,7 @@ namespace Dorneno.DornenoRpt
 {
 	/// <summary>The document type (its name) and the books that the new documents may go to.</summary>
 	[DataContract]
-	public class DocumentTypeDetails
+	public partial class DocumentTypeDetails
 	{
 		private List<string> m_BookKeys;
 

@@ -62,6 +62,7 @@ namespace Dorneno.DornenoRpt
 		{
 			if (xnReport == null)
 				return false;
+			WorkflowKey = xnReport.Attributes == null || xnReport.Attributes["WorkflowKey"] == null ? String.Empty : xnReport.Attributes["WorkflowKey"].Value;
 			XmlNode xnLayout = xnReport.SelectSingleNode("descendant-or-self::Layout");
 			if (xnLayout != null && !LoadOnlyTopLevel)
 				Layout.FromXml(xnLayout);
@@ -88,6 +89,7 @@ namespace Dorneno.DornenoRpt
 				return false;
 			var xd = new XmlDocument();
 			XmlNode xnReport = xd.CreateElement("DornenoReport");
+			((XmlElement)xnReport).SetAttribute("WorkflowKey", WorkflowKey ?? String.Empty);
 			Layout.ToXml(ref xd, ref xnReport);
 			Query.ToXml(ref xd, ref xnReport);
 			xd.AppendChild(xnReport);
@@ -214,7 +216,7 @@ namespace Dorneno.DornenoRpt
 		}
 	}
 
-	public class DornenoRptLayout
+	public partial class DornenoRptLayout
 	{
 		public enum DornenoLayoutType
 		{
@@ -224,7 +226,13 @@ namespace Dorneno.DornenoRpt
 			OneDocumentPerRow = 4,
 			FullLayout = 5,
 			/// <summary>One file merged from the template for the items given (no file numbers it).</summary>
-			FileFromQuery = 6
+			FileFromQuery = 6,
+			/// <summary>The kinds the site's progress bar and button bar (012, 458) ask for; no file numbers them.</summary>
+			DORNENO_LAYOUT = 0,
+			CAF_LAYOUT = 7,
+			PASSTHROUGH_LAYOUT = 8,
+			PeriodicOverview = 9,
+			ManagementReport = 10
 		}
 
 		/// <summary>The form of the output; the worksheet report (301) asks for the data itself (rpOutput_DCO).</summary>
@@ -248,6 +256,7 @@ namespace Dorneno.DornenoRpt
 				LayoutType = (DornenoLayoutType)iType;
 			TemplateKey = a["TemplateKey"] == null ? String.Empty : a["TemplateKey"].Value;
 			IsScheduled = a["IsScheduled"] != null && a["IsScheduled"].Value == "1";
+			RecurInfo = EmailOverviewInfo.FromXml(xnLayout.SelectSingleNode("RecurInfo"));
 		}
 
 		public void ToXml(ref XmlDocument xd, ref XmlNode xnParent)
@@ -256,6 +265,7 @@ namespace Dorneno.DornenoRpt
 			xe.SetAttribute("LayoutType", ((int)LayoutType).ToString());
 			xe.SetAttribute("TemplateKey", TemplateKey);
 			xe.SetAttribute("IsScheduled", IsScheduled ? "1" : "0");
+			RecurInfo.ToXml(xd, xe);
 			xnParent.AppendChild(xe);
 		}
 	}
@@ -339,7 +349,7 @@ namespace Dorneno.DornenoRpt
 	}
 
 	/// <summary>The report's queries; itself the query at level 0, of the report's item type.</summary>
-	public class DornenoRptQueryList : DornenoRptQuery
+	public partial class DornenoRptQueryList : DornenoRptQuery
 	{
 		private readonly App m_App;
 		private readonly DornenoRpt m_Rpt;

@@ -11,7 +11,7 @@ using Dorneno.GaltaNia;
 
 namespace Dorneno.EvdaBex
 {
-	public class DornenoHtmlEmailing
+	public partial class DornenoHtmlEmailing
 	{
 		private readonly App m_App;
 		private readonly string m_sReplyName;

@@ -45,7 +45,7 @@ namespace Dorneno.GaltaNia
 	}
 	/// <summary>Implemented nowhere in the first commit; its callers' members are not written yet.</summary>
 
-	public interface IGaltaNiaTemplate : IGaltaNiaBlob
+	public partial interface IGaltaNiaTemplate : IGaltaNiaBlob
 	{
 		/// <summary>Lets the profile (sRelType "ITEMPROFILE_KEY") or book ("CONTAINER_KEY") use the template.</summary>
 		void InsertTemplateRelation(string sRelType, string sKey);

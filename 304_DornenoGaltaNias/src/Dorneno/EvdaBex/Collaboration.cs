@@ -15,7 +15,7 @@ namespace Dorneno.EvdaBex
 		public string DocumentId { get; set; }
 	}
 
-	public class Collaboration
+	public partial class Collaboration
 	{
 		private const string SESSIONMEMO = "COLLABORATION_";
 		private const string SESSIONVAR = "COLLABORATIONSESSION_";

@@ -313,7 +313,7 @@ namespace Dorneno.TorraDex
 		/// </summary>
 		/// <param name="sBlobKey">The key of the blob whose file is to be opened</param>
 		/// <returns>The javascript command that can be used to show the blob's file</returns>
-		private static string GetOpenFileRefForBlobWithJS(string sBlobKey)
+		public static string GetOpenFileRefForBlobWithJS(string sBlobKey)
 		{
 			return GetOpenFileRefForBlobWithJS(sBlobKey, string.Empty);
 		}
