@@ -2190,7 +2190,7 @@ namespace Dorneno.TorraDex
 
     public static string GetRejectionToUserRole(Dorneno.GaltaNia.IGaltaNiaWFLinkInstance WorkflowLinkInstance)
     {
-      return (Dorneno.DornenoApp.WorkFlow.GetRejectionToUserRole(WorkflowLinkInstance));
+      return (Dorneno.DornenoApp.WorkFlow.AppWorkFlow.GetRejectionToUserRole(WorkflowLinkInstance));
     }
 
     public static Button GetRejectCaseButton(Dorneno.GaltaNia.IGaltaNiaWFLinkInstance WorkflowLinkInstance)
@@ -2455,7 +2455,7 @@ namespace Dorneno.TorraDex
       {
         if (string.Compare(diFormItem.ItemType.ToUpper(), "WORKFLOWLINKINSTANCE") == 0)
         {
-          if (diFormItem is Dorneno.GaltaNia.IDecisionMakingWFLinkInstance)
+          if (diFormItem is Dorneno.GaltaNias.IDecisionMakingWFLinkInstance)
           {
             sJavaScriptClick = string.Format("DecisionMakingDetails.aspx?I={0}", diFormItem.ItemKey);
           }

@@ -162,7 +162,7 @@ namespace Dorneno.TorraDex
                             row.Attributes.Add("class", ListDataRowCssClass);
                             if (PendingItemsList)
                             {
-                                Dorneno.DornenoApp.WorkFlow.FillEmptyWorkflowLinkInstanceTextFieldsFromMainItem(App, dr, ListFields, true);
+                                Dorneno.DornenoApp.WorkFlow.AppWorkFlow.FillEmptyWorkflowLinkInstanceTextFieldsFromMainItem(App, dr, ListFields, true);
                                 if(CurrentItemKey == sRowId)
                                 row.Attributes["class"] = "decosbooktablerowD53 decosbooktablechecked";
 

@@ -47,7 +47,7 @@ namespace Dorneno.TorraDex {
                         switch( sItemTypeKey )
                         {
                             case "WORKFLOWLINKINSTANCE":
-                                sRelatedKey = DornenoApp.WorkFlow.GetWorkflowMainItemKeyFromDataRow( m_App, dr );
+                                sRelatedKey = DornenoApp.WorkFlow.AppWorkFlow.GetWorkflowMainItemKeyFromDataRow( m_App, dr );
                                 break;
                             case "ACTIVITY":
                                 sRelatedKey = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(dr[ "IT_PARENT_KEY" ]);

@@ -12,6 +12,7 @@ using System.Diagnostics;
 using Quill.NET;
 using System.Web.UI.HtmlControls;
 using Dorneno.GaltaNia;
+using IDecisionMakingWFLinkInstance = Dorneno.GaltaNias.IDecisionMakingWFLinkInstance;
 using AjaxControlToolkit;
 using static Dorneno.DornenoApp.Item;
 using Dorneno.TorraDex;

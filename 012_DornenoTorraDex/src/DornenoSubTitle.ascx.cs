@@ -10,6 +10,7 @@ using Dorneno.DornenoApp;
 using System.Collections.Generic;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using IDecisionMakingWFLinkInstance = Dorneno.GaltaNias.IDecisionMakingWFLinkInstance;
 using Microsoft.Security.Application;
 using System.Xml;
 using Dorneno.EvdaBex.Ztc;

@@ -12,6 +12,7 @@ using AjaxControlToolkit;
 using System.Diagnostics;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using IDecisionMakingWFLinkInstance = Dorneno.GaltaNias.IDecisionMakingWFLinkInstance;
 using Microsoft.Security.Application;
 using Dorneno.TorraDex.EditFormControls;
 using Quill.NET;

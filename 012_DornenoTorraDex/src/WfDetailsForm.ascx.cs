@@ -86,7 +86,7 @@ namespace Dorneno.TorraDex
 			{
 				WfLinkNodeManager wfbd = new WfLinkNodeManager();			
 				string refnr = wfbd.GetItemReference(this.ItemKey);
-				GaltaNiaWorkFlow di = new GaltaNiaWorkFlow(this.ItemKey, this.Common.DornenoApp);
+				GaltaNiaWorkFlow di = new GaltaNiaWorkFlow(this.ItemKey, Common.DornenoApp);
 				// The title is left unchanged when the item has no reference number; failures are
 				// only traced, so rendering still goes on.
 				if (refnr.Length > 0)
@@ -140,7 +140,7 @@ namespace Dorneno.TorraDex
 		/// </summary>
 		private void RenderWfInstanceDetails()
 		{
-			WfLinkHistory wlh = new WfLinkHistory(this.Common.DornenoApp, this.ItemKey);
+			WfLinkHistory wlh = new WfLinkHistory(Common.DornenoApp, this.ItemKey);
 			DateTime dtMinDate;
 			DateTime dtMaxDate;
 			this.GetMinAndMaxDate(wlh, out dtMinDate, out dtMaxDate);
@@ -184,7 +184,7 @@ namespace Dorneno.TorraDex
 			string sOutcome = DornenoGlobal.ConvertNullAndTrim(iwlLinkNode.ItemDataRow["TEXT5"]);
 			if (sOutcome.Length > 0)
 			{
-                sOutcome = this.Common.DornenoApp.LoadString("OUTCOME") + ": " + sOutcome;
+                sOutcome = Common.DornenoApp.LoadString("OUTCOME") + ": " + sOutcome;
 			}
 			bool bIsHandled = iwlLinkNode.Handled;
 
@@ -305,7 +305,7 @@ namespace Dorneno.TorraDex
 		{
 			if (this.m_bLongTermWorkflow) 
 			{	
-				string stringValue = new DornenoDate(dtValue).ToString(this.Common.DornenoApp.User.Language);
+				string stringValue = new DornenoDate(dtValue).ToString(Common.DornenoApp.User.Language);
 				// Removes the year and then a leading or trailing dash, which assumes a
 				// dash-separated date format; another separator keeps its stray character.
 				stringValue = stringValue.Replace(dtValue.Year.ToString(), "");
@@ -437,7 +437,7 @@ namespace Dorneno.TorraDex
             //Legend button
 			HtmlAnchor hrefLegend = new HtmlAnchor();
 			hrefLegend.Attributes.Add("class","workflowprogresslegend");
-			hrefLegend.InnerHtml = DornenoGlobal.HtmlEncode(this.Common.DornenoApp.LoadString("WFLEGENDTITLE")) + "&nbsp;";
+			hrefLegend.InnerHtml = DornenoGlobal.HtmlEncode(Common.DornenoApp.LoadString("WFLEGENDTITLE")) + "&nbsp;";
 			hrefLegend.HRef = "#legend";
 
 			hc.Align = "right";
@@ -511,7 +511,7 @@ namespace Dorneno.TorraDex
 			try
 			{
 				// Haal WF Link Instance op
-				m_diWfLinkInstance = (IGaltaNiaWFLinkInstance)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(m_sItemKey, this.Common.DornenoApp, "WORKFLOWLINKINSTANCE");
+				m_diWfLinkInstance = (IGaltaNiaWFLinkInstance)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(m_sItemKey, Common.DornenoApp, "WORKFLOWLINKINSTANCE");
 
 				// Deleted items are allowed, so details can still be shown for steps of past runs.
 				m_diWfLinkInstance.AllowDeleted = true;
@@ -557,7 +557,7 @@ namespace Dorneno.TorraDex
 				System.Diagnostics.Trace.Write(ex);
 				// Any failure while loading or rendering falls back to one "no details" row in
 				// place of an exception.
-				AddTableRow(string.Empty, this.Common.DornenoApp.LoadString("WFNODETAILS"));
+				AddTableRow(string.Empty, Common.DornenoApp.LoadString("WFNODETAILS"));
 			}
 		}
 
@@ -638,18 +638,18 @@ namespace Dorneno.TorraDex
 								sReturnValue = DornenoGlobal.ConvertNullAndTrim(this.m_diWfLInk.ItemDataRow["TEXT7"]);
 								break;
 							case LinkDecisionType.SubWorkflow:
-								sReturnValue = this.Common.DornenoApp.LoadString("SUBWORKFLOW");
+								sReturnValue = Common.DornenoApp.LoadString("SUBWORKFLOW");
 								break;
 							default:
 								// Other decision types fall back to the link type name,
 								// upper-cased, as resource key, the same as non-decision links.
-								sReturnValue = this.Common.DornenoApp.LoadString(this.m_diWfLInk.LinkType.ToString().ToUpper());
+								sReturnValue = Common.DornenoApp.LoadString(this.m_diWfLInk.LinkType.ToString().ToUpper());
 								break;
 						}
 					}
 					else
 					{
-						sReturnValue = this.Common.DornenoApp.LoadString(this.m_diWfLInk.LinkType.ToString().ToUpper());
+						sReturnValue = Common.DornenoApp.LoadString(this.m_diWfLInk.LinkType.ToString().ToUpper());
 					}
 				}
 			}
@@ -689,16 +689,16 @@ namespace Dorneno.TorraDex
 		/// </summary>
 		private void RenderWfLinkDetails()
 		{
-			m_diWfLInk = new GaltaNiaWFLink(m_sItemKey, this.Common.DornenoApp);
+			m_diWfLInk = new GaltaNiaWFLink(m_sItemKey, Common.DornenoApp);
 
 			// ActieType
 			if (m_diWfLInk.ActionCodeName.Length > 0)
 			{
-				AddTableRow(this.Common.DornenoApp.LoadString("ACTTYPE"), m_diWfLInk.ActionCodeName);
+				AddTableRow(Common.DornenoApp.LoadString("ACTTYPE"), m_diWfLInk.ActionCodeName);
 			}
 			else
 			{
-				AddTableRow(this.Common.DornenoApp.LoadString("LINKTYPE"), this.GetWFLinkValue());
+				AddTableRow(Common.DornenoApp.LoadString("LINKTYPE"), this.GetWFLinkValue());
 			}
 
 			// Handler
@@ -709,22 +709,22 @@ namespace Dorneno.TorraDex
 				// other handler values are shown as stored.
 				if (string.Compare(sActionHandler, "%HANDLER%", true) == 0)
 				{
-					sActionHandler = this.Common.DornenoApp.LoadString("MAINITEMHANDLER");
+					sActionHandler = Common.DornenoApp.LoadString("MAINITEMHANDLER");
 				}
 				else if (string.Compare(sActionHandler, "%PREVHANDLER%", true) == 0)
 				{
-                    sActionHandler = this.Common.DornenoApp.LoadString("PREVHANDLER");
+                    sActionHandler = Common.DornenoApp.LoadString("PREVHANDLER");
 				}				
-				AddTableRow(this.Common.DornenoApp.LoadString("ACTHANDLER"), sActionHandler );
+				AddTableRow(Common.DornenoApp.LoadString("ACTHANDLER"), sActionHandler );
 			}	
 
 			// Rol en distribution 
 			if (m_diWfLInk.UserRoleName.Length > 0)
 			{
-				AddTableRow(this.Common.DornenoApp.LoadString("ACTROLE"), m_diWfLInk.UserRoleName);
+				AddTableRow(Common.DornenoApp.LoadString("ACTROLE"), m_diWfLInk.UserRoleName);
 				// The distribution algorithm code is itself used as the resource key for its
 				// label.
-				AddTableRow(this.Common.DornenoApp.LoadString("ACTDISTALGO"), this.Common.DornenoApp.LoadString(m_diWfLInk.DistributionAlgorithm));
+				AddTableRow(Common.DornenoApp.LoadString("ACTDISTALGO"), Common.DornenoApp.LoadString(m_diWfLInk.DistributionAlgorithm));
 			}
 			// Duur. Alleen inseb tonen bij bepaalde activiteitsoorten 
 			if ((m_diWfLInk.LinkType == Dorneno.DornenoApp.WorkFlow.LinkType.Decision && (m_diWfLInk.DecisionType == LinkDecisionType.Action || m_diWfLInk.DecisionType == LinkDecisionType.SubWorkflow) || m_diWfLInk.LinkType == Dorneno.DornenoApp.WorkFlow.LinkType.Action))
@@ -743,7 +743,7 @@ namespace Dorneno.TorraDex
 				string sValue = String.Empty;
 				if (iTotalDays > 0)
 				{
-					sValue = iTotalDays.ToString() + " " + this.Common.DornenoApp.LoadString( m_diWfLInk.UseWeekDays() ? "WORKDAYS" : "DAYS");
+					sValue = iTotalDays.ToString() + " " + Common.DornenoApp.LoadString( m_diWfLInk.UseWeekDays() ? "WORKDAYS" : "DAYS");
 				}
 				// Hours are shown when there are any, or when there are no whole days, so a zero
 				// duration still reads as "0 hours" instead of an empty value.
@@ -753,10 +753,10 @@ namespace Dorneno.TorraDex
 					{
 						sValue = sValue + " - ";
 					}
-					sValue = sValue + iTotalHours.ToString() + " " + this.Common.DornenoApp.LoadString("HOURS");
+					sValue = sValue + iTotalHours.ToString() + " " + Common.DornenoApp.LoadString("HOURS");
 				}
 
-				AddTableRow(this.Common.DornenoApp.LoadString("DURATION"), sValue);
+				AddTableRow(Common.DornenoApp.LoadString("DURATION"), sValue);
 			}
 		}
 

@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.ComponentModel;
 using Dorneno.GaltaNia;
+using IDecisionMakingWFLinkInstance = Dorneno.GaltaNias.IDecisionMakingWFLinkInstance;
 using Dorneno.EvdaBex;
 using AjaxControlToolkit;
 using Dorneno.DornenoApp;

@@ -3,7 +3,7 @@ namespace Dorneno.GaltaNias
 	using Dorneno.GaltaNia;
 
 	/// <summary>A step of a decision-making workflow: whether the current user may still edit the decision document in its status.</summary>
-	public interface IDecisionMakingWFLinkInstance : IGaltaNiaWFLinkInstance
+	public partial interface IDecisionMakingWFLinkInstance : IGaltaNiaWFLinkInstance
 	{
 		bool AllowedToEdit(out string sMessage, string sStatus);
 		/// <summary>Handles the activities that were filled in in the feedback activities, not in the main one.</summary>

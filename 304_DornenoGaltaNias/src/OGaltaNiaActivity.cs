@@ -11,7 +11,7 @@ using System.Data;
 
 namespace Dorneno.GaltaNias
 {
-    public class OGaltaNiaActivity : OGaltaNia, IGaltaNiaActivity
+    public partial class OGaltaNiaActivity : OGaltaNia, IGaltaNiaActivity
     {
         private int m_iMayHandle = -1;
         private DornenoUser m_duHandler = null;

@@ -13,7 +13,7 @@ namespace Dorneno.GaltaNias
 	/// runs for by the relation "&lt;item type&gt;WF" and keeping that item's key in URL; the instance's steps are its
 	/// WORKFLOWLINKINSTANCE children (relation WFINSTANCELINK), whose NUM1 is the step's kind (LinkType).
 	/// </summary>
-	public class OGaltaNiaWorkFlow : OGaltaNia, IGaltaNiaWorkFlow
+	public partial class OGaltaNiaWorkFlow : OGaltaNia, IGaltaNiaWorkFlow
 	{
 		public OGaltaNiaWorkFlow() : base() { }
 

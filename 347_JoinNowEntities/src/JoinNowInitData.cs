@@ -10,6 +10,8 @@ namespace JoinNow.Entities
         RecentList,
         NewItem,
         OpenFile,
+        // the step in which the user selects the file to open (012's name)
+        SelectFile = OpenFile,
     }
 
     public enum JNQueryParam

@@ -14,7 +14,7 @@ using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
 {
-	public interface IDornenoCheckInstance
+	public partial interface IDornenoCheckInstance
 	{
 		string ItemKey { get; }
 		string Question { get; }
@@ -22,7 +22,7 @@ namespace Dorneno.EvdaBex
 		bool Checked { get; set; }
 	}
 
-	public class DornenoCheckInstance : IDornenoCheckInstance
+	public partial class DornenoCheckInstance : IDornenoCheckInstance
 	{
 		private readonly DornenoChecklistInstance m_cli;
 		private readonly XmlElement m_xe;
@@ -49,7 +49,7 @@ namespace Dorneno.EvdaBex
 		}
 	}
 
-	public class DornenoChecklistInstance : IEnumerable
+	public partial class DornenoChecklistInstance : IEnumerable
 	{
 		private readonly App m_App;
 		private readonly string m_sStepKey;

@@ -68,7 +68,7 @@ namespace Dorneno.EvdaBex.Ztc
 	}
 
 	/// <summary>A document (kind) of the case type: its id and the decision-making roles and chapters set for it.</summary>
-	public class CaseTypeDocumentData
+	public partial class CaseTypeDocumentData
 	{
 		[XmlAttribute("Id")] public string DocumentId { get; set; }
 		/// <summary>The key of the book that holds the documents of this kind.</summary>
@@ -157,7 +157,7 @@ namespace Dorneno.EvdaBex.Ztc
 		[XmlElement("Status")] public CaseTypeStatus[] Statusses { get; set; }
 	}
 
-	public class CaseTypeStatus
+	public partial class CaseTypeStatus
 	{
 		[XmlAttribute] public string Id { get; set; }
 		[XmlAttribute] public string Description { get; set; }

@@ -14,7 +14,7 @@ namespace Dorneno.GaltaNia
 		Postponement Postponement { get; }
 	}
 
-	public class Postponement
+	public partial class Postponement
 	{
 		private readonly IGaltaNiaWFLinkInstance m_diLink;
 

@@ -149,7 +149,7 @@ namespace Dorneno.GaltaNia
 		bool UpdateByBulkActionXml(System.Xml.XmlDocument xdItemData, out int iCanArchive, bool bSkipMainItemMacroUpdate);
 	}
 
-	public interface IGaltaNiaWorkFlow : IGaltaNia
+	public partial interface IGaltaNiaWorkFlow : IGaltaNia
 	{
 		/// <summary>The workflow is one of a partner's case type, whose steps only their handlers may take.</summary>
 		bool IsPartnerCasetypeWorkflow { get; }
