@@ -19,13 +19,14 @@ namespace Dorneno.GaltaNias
 
 	public partial class OGaltaNiaWFLinkInstance
 	{
-		/// <summary>The sub workflow a sub-workflow step runs: the key its design step keeps in TEXT1 (as the designer
-		/// (476) stores it); false, and "", when the step has none.</summary>
+		/// <summary>The sub workflow a sub-workflow step runs: the workflow whose key its design step keeps in TEXT1 (as
+		/// the designer (476) stores it); false, and "", when the step has none.</summary>
 		public bool GetSubWorkflowKey(out string sWorkflowKey)
 		{
 			IGaltaNiaWFLink diLink = WorkflowLink;
-			sWorkflowKey = diLink == null || diLink.DecisionType != LinkDecisionType.SubWorkflowDecision ? string.Empty
-				: DornenoGlobal.ConvertNullAndTrim(diLink.ItemDataRow["TEXT1"]);
+			sWorkflowKey = diLink == null ? string.Empty : DornenoGlobal.ConvertNullAndTrim(diLink.ItemDataRow["TEXT1"]);
+			if (sWorkflowKey.Length > 0 && string.Compare(Application.Item.GetItemType(sWorkflowKey), "WORKFLOW", true) != 0)
+				sWorkflowKey = string.Empty; // TEXT1 of other steps holds the handler's profile
 			return sWorkflowKey.Length > 0;
 		}
 	}
