@@ -46,7 +46,8 @@ namespace Dorneno.TorraDex
     {
       Disabled,
       Thumbnails,
-      List
+      List,
+      None = Disabled
     }
 
     public enum Styles : int
@@ -468,7 +469,7 @@ namespace Dorneno.TorraDex
         // entries; the return value counts the removed keys.
         sKey = sKey.ToLower();
         // The cache is locked while the enumeration runs and entries are removed.
-        using (Dorneno.EvdaBex.TimedLock.Lock(HttpContext.Current.Cache))
+        using (Dorneno.DornenoApp.TimedLock.Lock(HttpContext.Current.Cache))
         {
           while (enumerator.MoveNext())
           {
@@ -1785,7 +1786,7 @@ namespace Dorneno.TorraDex
           default: // Item defaults
             // Without a stored choice, deep zoom follows the configured default and is off only
             // when that default is Unspecified.
-            return (App.ViewerModes.Unspecified != DornenoApp.Config.FileviewerDefaultMode);
+            return (Config.FileviewerModes.Unspecified != DornenoApp.Config.FileviewerDefaultMode);
         }
       }
     }
@@ -2190,7 +2191,7 @@ namespace Dorneno.TorraDex
 
     public static string GetRejectionToUserRole(Dorneno.GaltaNia.IGaltaNiaWFLinkInstance WorkflowLinkInstance)
     {
-      return (Dorneno.DornenoApp.WorkFlow.GetRejectionToUserRole(WorkflowLinkInstance));
+      return (Dorneno.DornenoApp.WorkFlow.AppWorkFlow.GetRejectionToUserRole(WorkflowLinkInstance));
     }
 
     public static Button GetRejectCaseButton(Dorneno.GaltaNia.IGaltaNiaWFLinkInstance WorkflowLinkInstance)
@@ -2455,7 +2456,7 @@ namespace Dorneno.TorraDex
       {
         if (string.Compare(diFormItem.ItemType.ToUpper(), "WORKFLOWLINKINSTANCE") == 0)
         {
-          if (diFormItem is Dorneno.GaltaNia.IDecisionMakingWFLinkInstance)
+          if (diFormItem is Dorneno.GaltaNias.IDecisionMakingWFLinkInstance)
           {
             sJavaScriptClick = string.Format("DecisionMakingDetails.aspx?I={0}", diFormItem.ItemKey);
           }

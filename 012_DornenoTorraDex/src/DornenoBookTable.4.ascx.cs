@@ -47,7 +47,7 @@ namespace Dorneno.TorraDex {
                         switch( sItemTypeKey )
                         {
                             case "WORKFLOWLINKINSTANCE":
-                                sRelatedKey = DornenoApp.WorkFlow.GetWorkflowMainItemKeyFromDataRow( m_App, dr );
+                                sRelatedKey = DornenoApp.WorkFlow.AppWorkFlow.GetWorkflowMainItemKeyFromDataRow( m_App, dr );
                                 break;
                             case "ACTIVITY":
                                 sRelatedKey = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(dr[ "IT_PARENT_KEY" ]);
@@ -582,11 +582,11 @@ namespace Dorneno.TorraDex {
                 if( bHasCharFilter && this.IncludeCharFilter && ("|WORKFLOWLINKINSTANCE|ACTIVITY|".IndexOf(ItemType) == -1) ) {
                     if( FilterFieldsAsString().Length > 0 ) {
 
-                        this.AppStatus.SetCharFilter( sBookKey, "SELECTION" );
+                        AppStatus.SetCharFilter( sBookKey, "SELECTION" );
 
                     } else if ( string.Compare( AppStatus.GetCharFilter(sBookKey, ItemType), "SELECTION") == 0) {
 
-                        this.AppStatus.SetCharFilter( sBookKey, string.Empty );
+                        AppStatus.SetCharFilter( sBookKey, string.Empty );
 
                     }
                 }

@@ -10,6 +10,7 @@ using Dorneno.DornenoApp;
 using System.Collections.Generic;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
+using IDecisionMakingWFLinkInstance = Dorneno.GaltaNias.IDecisionMakingWFLinkInstance;
 using Microsoft.Security.Application;
 using System.Xml;
 using Dorneno.EvdaBex.Ztc;
@@ -364,7 +365,7 @@ namespace Dorneno.TorraDex
 
                 if (dornenoRights != null && dornenoRights.MayEdit)
                 {
-                    IGaltaNia diMainItem = GaltaNia.GetIGaltaNiaFromKey(PendingItem.MainItemKey, m_App);
+                    IGaltaNia diMainItem = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(PendingItem.MainItemKey, m_App);
                     
                     AddNewDecisionOptionToNewItemMenu(diMainItem);
                     

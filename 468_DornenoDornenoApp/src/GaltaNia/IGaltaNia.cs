@@ -45,7 +45,7 @@ namespace Dorneno.GaltaNia
 	}
 	/// <summary>Implemented nowhere in the first commit; its callers' members are not written yet.</summary>
 
-	public interface IGaltaNiaTemplate : IGaltaNiaBlob
+	public partial interface IGaltaNiaTemplate : IGaltaNiaBlob
 	{
 		/// <summary>Lets the profile (sRelType "ITEMPROFILE_KEY") or book ("CONTAINER_KEY") use the template.</summary>
 		void InsertTemplateRelation(string sRelType, string sKey);
@@ -149,7 +149,7 @@ namespace Dorneno.GaltaNia
 		bool UpdateByBulkActionXml(System.Xml.XmlDocument xdItemData, out int iCanArchive, bool bSkipMainItemMacroUpdate);
 	}
 
-	public interface IGaltaNiaWorkFlow : IGaltaNia
+	public partial interface IGaltaNiaWorkFlow : IGaltaNia
 	{
 		/// <summary>The workflow is one of a partner's case type, whose steps only their handlers may take.</summary>
 		bool IsPartnerCasetypeWorkflow { get; }
