@@ -26,7 +26,7 @@ namespace SydaFen.RestApi.Model
                     // is rejected, while "1.2.3.x" counts 3 and is accepted.
                     foreach (string sPart in sRequestedVersion.Split('.'))
                     {
-                        if (!DornenoGlobal.IsNumeric(sPart, DornenoGlobal.IsNumericCheck.Int))
+                        if (!DornenoGlobal.IsNumeric(sPart, DornenoGlobal.IsNumericCheck.NoDecimals))
                             break;
                         iNumericCount++;
                     }

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 
 using Dorneno.ADFS;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoAppServer;
 
 namespace SydaFen.RestApi.Model
 {

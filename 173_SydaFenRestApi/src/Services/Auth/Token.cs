@@ -1,5 +1,4 @@
 using System;
-using Dorneno.TorraDex.Common.Logging;
 using Dorneno.Shared;
 using Newtonsoft.Json;
 

@@ -1,0 +1,13 @@
+// DornenoGlobal members the REST API (173) calls and the engine declared nowhere, written from those callers.
+namespace Dorneno.EvdaBex
+{
+	public static partial class DornenoGlobal
+	{
+		/// <summary>The text encoded as one value of a URL (the REST API passes a whole query string on as one value); the flag
+		/// asks for what UrlEncode always does: every reserved character escaped.</summary>
+		public static string UrlEncode(this string s, bool bEncodeReserved)
+		{
+			return UrlEncode(s);
+		}
+	}
+}
