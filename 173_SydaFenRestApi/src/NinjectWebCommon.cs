@@ -8,6 +8,9 @@ using System.Web.Http;
 using System.Web.Http.Dependencies;
 using Ninject;
 using Ninject.Web.Common;
+using SydaFen.RestApi.Services.Auth;
+using SydaFen.RestApi.Services.Config;
+using SydaFen.RestApi.Services.Session;
 
 [assembly: WebActivatorEx.PreApplicationStartMethod(typeof(SydaFen.RestApi.NinjectWebCommon), "Start", Order = -1)]
 [assembly: WebActivatorEx.ApplicationShutdownMethod(typeof(SydaFen.RestApi.NinjectWebCommon), "Stop")]
@@ -31,8 +34,17 @@ namespace SydaFen.RestApi
 		private static IKernel CreateKernel()
 		{
 			var kernel = new StandardKernel();
+			RegisterServices(kernel);
 			GlobalConfiguration.Configuration.DependencyResolver = new NinjectResolver(kernel);
 			return kernel;
+		}
+
+		/// <summary>The API's own services, which its controllers take in their constructors.</summary>
+		private static void RegisterServices(IKernel kernel)
+		{
+			kernel.Bind<IAuthService>().To<AuthService>();
+			kernel.Bind<IConfigService>().To<ConfigService>();
+			kernel.Bind<ISessionService>().To<SessionService>();
 		}
 
 		/// <summary>Web API's resolver on the kernel: what nothing is bound to and is no class is left to Web API's defaults.</summary>

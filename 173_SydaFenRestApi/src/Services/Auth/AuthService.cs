@@ -130,9 +130,23 @@ namespace SydaFen.RestApi.Services.Auth
 			ConnectSystem oClient = Client(sClientId);
 			if (oClient == null)
 				return AuthRequestErrors.invalid_client;
-			if (sClientSecret != null && (string.IsNullOrEmpty(oClient.ApiClientSecret) || !Cryptography.SlowEquals(oClient.ApiClientSecret, sClientSecret)))
+			if (sClientSecret != null && (string.IsNullOrEmpty(oClient.ApiClientSecret) || !SameSecret(oClient.ApiClientSecret, sClientSecret)))
 				return AuthRequestErrors.invalid_client;
 			return AuthRequestErrors.None;
+		}
+
+		/// <summary>Compares the secrets in constant time (over their hashes).</summary>
+		private static bool SameSecret(string a, string b)
+		{
+			using (var sha = SHA256.Create())
+			{
+				byte[] ha = sha.ComputeHash(Encoding.UTF8.GetBytes(a));
+				byte[] hb = sha.ComputeHash(Encoding.UTF8.GetBytes(b));
+				int iDiff = 0;
+				for (int i = 0; i < ha.Length; i++)
+					iDiff |= ha[i] ^ hb[i];
+				return iDiff == 0;
+			}
 		}
 
 		/// <summary>The site's sign-in page (ASPXSITE), which comes back to the authorize endpoint with the request's query.</summary>
