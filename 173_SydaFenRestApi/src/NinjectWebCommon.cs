@@ -11,6 +11,9 @@ using Ninject.Web.Common;
 using SydaFen.RestApi.Services.Auth;
 using SydaFen.RestApi.Services.Config;
 using SydaFen.RestApi.Services.Session;
+using SydaFen.RestApi.Services.Hateoas;
+using SydaFen.RestApi.Services.Item;
+using SydaFen.RestApi.Services.Workflow;
 
 [assembly: WebActivatorEx.PreApplicationStartMethod(typeof(SydaFen.RestApi.NinjectWebCommon), "Start", Order = -1)]
 [assembly: WebActivatorEx.ApplicationShutdownMethod(typeof(SydaFen.RestApi.NinjectWebCommon), "Stop")]
@@ -45,6 +48,10 @@ namespace SydaFen.RestApi
 			kernel.Bind<IAuthService>().To<AuthService>();
 			kernel.Bind<IConfigService>().To<ConfigService>();
 			kernel.Bind<ISessionService>().To<SessionService>();
+			kernel.Bind<IHateoasService>().To<HateoasService>();
+			kernel.Bind<IConnectMappingService>().To<ConnectMappingService>();
+			kernel.Bind<IItemRightsService>().To<ItemRightsService>();
+			kernel.Bind<IWorkflowsService>().To<WorkflowsService>();
 		}
 
 		/// <summary>Web API's resolver on the kernel: what nothing is bound to and is no class is left to Web API's defaults.</summary>

@@ -1,6 +1,5 @@
 // Other names of this API's and the engine's namespaces that the first commit's files use: Portal.RestApi is SydaFen.RestApi;
-// DornenoApp, EvdaBex and GaltaNia are the engine's Dorneno.* namespaces.
+// DornenoApp and GaltaNia are the engine's Dorneno.* namespaces.
 global using Portal = SydaFen;
 global using DornenoApp = Dorneno.DornenoApp;
-global using EvdaBex = Dorneno.EvdaBex;
 global using GaltaNia = Dorneno.GaltaNia;

@@ -112,26 +112,13 @@ namespace SydaFen.RestApi.Model
         public bool ShowAsLink { get; set; }
     }
 
-    public class Link
+    public class Link : Services.Hateoas.Hateoas
     {
         /// <summary>
         /// Standard relation names for Link.Rel.
         /// </summary>
         public const string SELF = "self";
         public const string WEB = "web";
-
-        public string Rel { get; set; }
-        public string Href { get; set; }
-    }
-
-    /// <summary>
-    /// A list of notifications with the total count and the count of unread ones.
-    /// </summary>
-    public class Notification : BaseHateoasObject
-    {
-        public List<NotificationField> Content { get; set; }
-        public int? Count { get; set; }
-        public int? UnreadNotificationsCount { get; set; }
     }
 
     #endregion

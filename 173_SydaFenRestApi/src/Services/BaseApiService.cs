@@ -2,6 +2,10 @@
 // request's application and caller (InitServiceFromController copies them from the controller), which engine properties
 // the API shows, and the If-Modified-Since check.
 using System;
+using System.Collections.Generic;
+using Dorneno.GaltaNia;
+using SydaFen.RestApi.Model;
+using SydaFen.RestApi.Services.Hateoas;
 using System.Net;
 using System.Reflection;
 using System.Web.Http;
@@ -51,6 +55,23 @@ namespace SydaFen.RestApi.Services
 					return false;
 			}
 			return true;
+		}
+
+		/// <summary>The paging links of a list (self, and next/previous where there are more): under the resource and its item
+		/// type, with the request's $skip and $top (the user's list page size when no $top is given).</summary>
+		protected List<Link> AddPaginationLinks(IGaltaNia di, string sItemType, ODataQueryParameters oDataQuery, IHateoasService hateoas, int iCount, string sResource)
+		{
+			oDataQuery = oDataQuery ?? new ODataQueryParameters();
+			int iSkip = oDataQuery.Skip ?? 0;
+			int iTop = oDataQuery.Top ?? (App != null && App.User != null ? App.User.ListPageSize : 0);
+			var links = new List<Link> { hateoas.GetHateoasReference(Link.SELF, oDataQuery, sResource, sItemType) };
+			if (iTop <= 0)
+				return links;
+			if (iSkip + iTop < iCount)
+				links.Add(hateoas.GetHateoasReference("next", new ODataQueryParameters { Skip = iSkip + iTop, Top = iTop, Filter = oDataQuery.Filter, OrderBy = oDataQuery.OrderBy }, sResource, sItemType));
+			if (iSkip > 0)
+				links.Add(hateoas.GetHateoasReference("prev", new ODataQueryParameters { Skip = Math.Max(0, iSkip - iTop), Top = iTop, Filter = oDataQuery.Filter, OrderBy = oDataQuery.OrderBy }, sResource, sItemType));
+			return links;
 		}
 
 		/// <summary>Answers 304 Not Modified when the caller's copy (If-Modified-Since) is as new as the resource.</summary>

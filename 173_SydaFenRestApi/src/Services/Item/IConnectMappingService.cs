@@ -1,5 +1,4 @@
 using VelviVia.Mapping;
-using VelviVia.Mappings;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using SydaFen.RestApi.Model;

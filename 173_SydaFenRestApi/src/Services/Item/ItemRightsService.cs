@@ -3,7 +3,6 @@ using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using SydaFen.RestApi.Filters;
-using SydaFen.RestApi.Helpers;
 using Ninject;
 using System;
 using System.Net.Http;

@@ -10,6 +10,7 @@ using Dorneno.EvdaBex;
 using SydaFen.RestApi.Services.Hateoas;
 using SydaFen.RestApi.Services.Item;
 using System.Xml;
+using ValidationType = SydaFen.RestApi.Services.Item.ValidationType;
 namespace SydaFen.RestApi.Services.Workflow
 {
     /// <summary>
@@ -111,7 +112,7 @@ namespace SydaFen.RestApi.Services.Workflow
             }
             // The action right is checked before the item is loaded, so a user without it is
             // refused even for keys that do not exist.
-            if (!this.App.User.CheckActionButtonRight(EvdaBex.DornenoUser.DornenoActionButtonRights.UNLINKWORKFLOW))
+            if (!this.App.User.CheckActionButtonRight(DornenoUser.DornenoActionButtonRights.UNLINKWORKFLOW))
             {
                 throw new ForbiddenException();
             }
