@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -139,6 +140,27 @@ namespace Zgw.Tests
 			response = await Get(config, "api/v1/session/listpagesize", token);
 			Assert.Equal(HttpStatusCode.OK, response.StatusCode);
 			Assert.Equal("35", JToken.Parse(await response.Content.ReadAsStringAsync()).ToString());
+		}
+
+		[Fact]
+		public async Task TheWorkflowsOfAnItemTypeAreListed()
+		{
+			// The folders' workflows: WORKFLOW items under FOLDERWORKFLOWS (one kept out of lists by BOL1).
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('FOLDERWORKFLOWS', 'CONTAINER', 'ROOT')");
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('WFPERMIT', 'WORKFLOW', 'FOLDERWORKFLOWS', 'Permit')");
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('WFCOMPLAINT', 'WORKFLOW', 'FOLDERWORKFLOWS', 'Complaint')");
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1, BOL1) VALUES ('WFSYNCED', 'WORKFLOW', 'FOLDERWORKFLOWS', 'Synced', 1)");
+			var config = HostConfiguration();
+			string token = await SignIn(config, Secret);
+
+			HttpResponseMessage response = await Get(config, "api/v1/workflows/folder", token);
+			string body = await response.Content.ReadAsStringAsync();
+			Assert.True(response.StatusCode == HttpStatusCode.OK, body);
+			JObject result = JObject.Parse(body);
+			Assert.Equal(2, (int)result["Count"]);
+			Assert.Equal(new[] { "Complaint", "Permit" }, result["Content"].Select(w => (string)w["WorkflowName"]).OrderBy(n => n));
+			Assert.Contains(result["Content"], w => (string)w["Key"] == "WFPERMIT");
+			Assert.Equal(HttpStatusCode.BadRequest, (await Get(config, "api/v1/workflows/nosuchtype", token)).StatusCode);
 		}
 
 		[Fact]
