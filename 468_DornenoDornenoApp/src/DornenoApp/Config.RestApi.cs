@@ -6,6 +6,8 @@ namespace Dorneno.DornenoApp
 	{
 		/// <summary>Whether the API's calls are counted for the Connect API analytics (VelviViaAPIAnalytics).</summary>
 		public bool EnableConnectAPIAnalytic { get { return B("ENABLECONNECTAPIANALYTIC"); } }
+		/// <summary>The controllers left out of the API's Swagger document (a | list of their route names).</summary>
+		public string ExcludedControllersInSwagger { get { return S("EXCLUDEDCONTROLLERSINSWAGGER"); } }
 		/// <summary>The chatbot's tenant, answered with a user's details (auth/userinfo).</summary>
 		public string JoniAiTenantId { get { return S("JONIAITENANTID"); } }
 		/// <summary>The key the chatbot's tokens are signed with (JoniAi.GenerateToken).</summary>

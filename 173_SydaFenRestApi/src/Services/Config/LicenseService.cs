@@ -34,7 +34,8 @@ namespace SydaFen.RestApi.Services.Config
                     return false;
                 }
 
-                return App.Config.License.CommitLicense();
+                App.Config.License.CommitLicense();
+                return true;
             }
             catch(Exception ex)
             {
