@@ -19,5 +19,11 @@ namespace Dorneno.DornenoApp
 					sSystemKey, sLevel ?? string.Empty);
 			return dt.Rows.Count == 0 ? null : dt.Select();
 		}
+	
+		/// <summary>The profile field mapped to the case type's property (the ZTC mapping's "field" row); empty when none is.</summary>
+		public string GetFieldFromZtcPropertyVersionId(string sCaseTypeVersionId, string sPropertyVersionId)
+		{
+			return GetD5MappedRetentionSourceField(sCaseTypeVersionId, null, sPropertyVersionId);
+		}
 	}
 }

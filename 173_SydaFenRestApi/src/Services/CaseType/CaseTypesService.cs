@@ -30,7 +30,7 @@ namespace SydaFen.RestApi.Services.CaseType
         {
             // This call sits outside the try, so an unknown version id throws NotFound instead of
             // returning null.
-            CaseType caseType = GetCaseTypeFromVersionId(sVersionID);
+            Dorneno.EvdaBex.Ztc.CaseType caseType = GetCaseTypeFromVersionId(sVersionID);
 
             try
             {
@@ -69,10 +69,10 @@ namespace SydaFen.RestApi.Services.CaseType
         /// Tries to get the ztc casetype from versionid and check if it's not null
         /// </summary>
         /// <param name="sVersionID">Version id of the casetype</param>
-        public CaseType GetCaseTypeFromVersionId(string sVersionID)
+        public Dorneno.EvdaBex.Ztc.CaseType GetCaseTypeFromVersionId(string sVersionID)
         {
             // A null case type becomes NotFoundException, so callers never receive null from here.
-            CaseType caseType = ZtcCommon.GetZtcCaseTypeInfoFromVersionId(sVersionID, App, null);
+            Dorneno.EvdaBex.Ztc.CaseType caseType = ZtcCommon.GetZtcCaseTypeInfoFromVersionId(sVersionID, App, null);
 
             if (caseType == null)
             {

@@ -9,7 +9,7 @@ namespace SydaFen.RestApi.Services.CaseType
         /// Retrieve the case type using case type version ID.
         /// Returns null if the version ID is not a case type.
         /// </summary>
-        CaseType GetCaseTypeFromVersionId(string sVersionID);
+        Dorneno.EvdaBex.Ztc.CaseType GetCaseTypeFromVersionId(string sVersionID);
         /// <summary>
         /// Retrieve dictionary for the case type fields
         /// </summary>

@@ -5,7 +5,7 @@ namespace SydaFen.RestApi.Services.User
     /// <summary>
     /// Operations to read a user's picture or the role picture and to upload a user's picture.
     /// </summary>
-    public interface IUserService
+    public partial interface IUserService
     {
         Model.BlobInfo GetUserPicture(string sUserItemKey);
 

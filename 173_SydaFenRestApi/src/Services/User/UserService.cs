@@ -6,7 +6,6 @@ using System.Linq;
 using System.IO;
 using System.Web;
 using Dorneno.GaltaNia;
-using Dorneno.Shared.Log;
 using Dorneno.DornenoApp;
 
 namespace SydaFen.RestApi.Services.User
