@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace Dorneno.DornenoApp
 {
-	public class AuditTransactionData
+	public partial class AuditTransactionData
 	{
 		public string ItemKey { get; set; }
 		public string TableName { get; set; }

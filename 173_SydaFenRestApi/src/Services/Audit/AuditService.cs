@@ -5,10 +5,6 @@ using SydaFen.RestApi.Model;
 using System.Security.Principal;
 using System.Data;
 
-using SydaFen.RestApi.Extensions;
-using SydaFen.RestApi.Exceptions;
-using SydaFen.RestApi.Helpers;
-using SydaFen.RestApi.Services.Agenda;
 using SydaFen.RestApi.Services.Item;
 
 using Dorneno.DornenoApp;
@@ -17,7 +13,6 @@ using Dorneno.EvdaBex;
 using System.Net.Http;
 using System.Web.Http;
 using System.Linq;
-using SydaFen.RestApi.Exceptions.Errors;
 
 namespace SydaFen.RestApi.Services.Audit
 {
