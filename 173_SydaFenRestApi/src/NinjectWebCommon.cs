@@ -8,6 +8,12 @@ using System.Web.Http;
 using System.Web.Http.Dependencies;
 using Ninject;
 using Ninject.Web.Common;
+using SydaFen.RestApi.Services.Auth;
+using SydaFen.RestApi.Services.Config;
+using SydaFen.RestApi.Services.Session;
+using SydaFen.RestApi.Services.Hateoas;
+using SydaFen.RestApi.Services.Item;
+using SydaFen.RestApi.Services.Workflow;
 
 [assembly: WebActivatorEx.PreApplicationStartMethod(typeof(SydaFen.RestApi.NinjectWebCommon), "Start", Order = -1)]
 [assembly: WebActivatorEx.ApplicationShutdownMethod(typeof(SydaFen.RestApi.NinjectWebCommon), "Stop")]
@@ -31,8 +37,21 @@ namespace SydaFen.RestApi
 		private static IKernel CreateKernel()
 		{
 			var kernel = new StandardKernel();
+			RegisterServices(kernel);
 			GlobalConfiguration.Configuration.DependencyResolver = new NinjectResolver(kernel);
 			return kernel;
+		}
+
+		/// <summary>The API's own services, which its controllers take in their constructors.</summary>
+		private static void RegisterServices(IKernel kernel)
+		{
+			kernel.Bind<IAuthService>().To<AuthService>();
+			kernel.Bind<IConfigService>().To<ConfigService>();
+			kernel.Bind<ISessionService>().To<SessionService>();
+			kernel.Bind<IHateoasService>().To<HateoasService>();
+			kernel.Bind<IConnectMappingService>().To<ConnectMappingService>();
+			kernel.Bind<IItemRightsService>().To<ItemRightsService>();
+			kernel.Bind<IWorkflowsService>().To<WorkflowsService>();
 		}
 
 		/// <summary>Web API's resolver on the kernel: what nothing is bound to and is no class is left to Web API's defaults.</summary>
