@@ -42,6 +42,8 @@ namespace Dorneno.GaltaNias
                 if (oInitArgs != null && oInitArgs.Length > 0)
                 {
                     InitialiseItem(it, oInitArgs);
+                    if (DecisionMakingWFLinkInstance.IsDecisionMakingStep(it)) // the step's kind is in its row (ITEMTYPE_KEY2)
+                        InitialiseItem(it = new DecisionMakingWFLinkInstance(), oInitArgs);
                 }
                 return it;
             }
