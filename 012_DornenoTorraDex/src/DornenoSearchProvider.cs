@@ -67,10 +67,10 @@ namespace Dorneno.TorraDex
 			string sUrl = context.Request.Url.AbsoluteUri;
 			if (sUrl != null)
 			{
-				// The lowercased "decossearchprovider." name is matched against the request URL.
+				// The lowercased "dornenosearchprovider." name (the path the site links, DornenoSearchProvider.axd) is matched against the request URL.
 				// When it is found past position 0, everything before it becomes the base site, so
 				// the icon and search URLs point at the host the browser actually used.
-				int iDornenoSearchProvider = sUrl.ToLower().LastIndexOf("/decossearchprovider.");
+				int iDornenoSearchProvider = sUrl.ToLower().LastIndexOf("/dornenosearchprovider.");
 				if (iDornenoSearchProvider > 0)
 				{
 					sAspxSite = sUrl.Substring(0, iDornenoSearchProvider);

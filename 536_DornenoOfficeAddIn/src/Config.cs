@@ -17,7 +17,7 @@ namespace Dorneno.Office.AddIn
     /// ZIP files in the common folder. The hash is the MD5 of the message id, which fits a global
     /// variable's name.
     /// </summary>
-    public class Config : IDisposable
+    public partial class Config : IDisposable
     {
         private const string FILE_PREFIX = "OFFICEADDIN_";
         private const int MAX_FILE_AGE_HOURS = 24;

@@ -46,7 +46,7 @@ namespace Dorneno.TorraDex.DornenoFullTextControls
                 case "CatchwordSearch": Common.SetSelectedSearchMode(Common.SearchMode.CatchwordSearch); break;
                 // Any unrecognised or null mode, including typos and case variants, falls back to
                 // free-text search and still reports success.
-                default: Common.SetSelectedSearchMode(Common.SearchMode.FreeTextSearch); break;
+                default: Common.SetSelectedSearchMode(Common.SearchMode.SimpleSearch); break;
             }
             return true;
         }
