@@ -100,9 +100,15 @@ namespace Xsp4Host
 
         public override string GetUriPath() => Request.Url.AbsolutePath;
 
-        public override string GetFilePath() => GetUriPath();
+        // As xsp4 splits them: the path up to a page or service file (.asmx, .aspx, .ashx, .axd, .svc) and what follows it
+        // (a script method: WebServices/X.asmx/Method).
+        public override string GetFilePath() => GetUriPath().Substring(0, GetUriPath().Length - GetPathInfo().Length);
 
-        public override string GetPathInfo() => "";
+        public override string GetPathInfo()
+        {
+            var match = System.Text.RegularExpressions.Regex.Match(GetUriPath(), @"^.*?\.(asmx|aspx|ashx|axd|svc)(?=/)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return match.Success ? GetUriPath().Substring(match.Length) : "";
+        }
 
         public override string GetQueryString() => Request.Url.Query.TrimStart('?');
 

@@ -11,6 +11,7 @@ using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using MySql.Data.MySqlClient;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace TorraDexSite.Tests
@@ -21,15 +22,23 @@ namespace TorraDexSite.Tests
 	/// </summary>
 	public sealed class TorraDexSite : IDisposable
 	{
-		public const int Port = 44800;
+		public const int Port = 44840;
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
-		private const string Database = "s7_torradex_site";
+		private const string Database = "t3_torradex_site";
 		private readonly Process m_Host;
-		private readonly string m_sRoot = Path.Combine(Path.GetTempPath(), "s7-torradex-" + Guid.NewGuid().ToString("N"));
+		private readonly string m_sRoot = Path.Combine(Path.GetTempPath(), "t3-torradex-" + Guid.NewGuid().ToString("N"));
 		private readonly string m_sIni;
 
 		public string Url { get; } = "http://127.0.0.1:" + Port + "/";
 		public string BlobKey { get; }
+		public string DocumentKey { get; }
+		public const string Password = "Secret-42";
+		/// <summary>
+		/// A book field's auto-complete context: the edit form (458's AceContext) writes the book first, then the type it
+		/// holds; 468's EditFormService.AceIdx reads them the other way round (ItemType = 1), so the test sends them in the
+		/// order it reads.
+		/// </summary>
+		public const string BookContext = "DOCUMENT|LETTERSBOOK";
 
 		public TorraDexSite()
 		{
@@ -47,12 +56,19 @@ namespace TorraDexSite.Tests
 			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7, SURNAME) VALUES ('U1', 'USRINFO', 'USERMENU', 'JDOE', 'Doe')");
 			app.DataConn.SqlExec("INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY, ITEM_KCV) VALUES ('" + NortaLia.DornenoEncrypt("JDOE") + "', '" +
 				NortaLia.DornenoGetKCV("JDOE") + "', '" + NortaLia.DornenoEncrypt("U1") + "', '" + NortaLia.DornenoGetKCV("U1") + "')");
+			Assert.Equal(ChangePasswordResult.Success, new DornenoUser(app, "jdoe").ChangeUser("jdoe", Password, null));
 			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
 			book.Application = app;
 			Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+			// The letters' edit form shows the subject.
+			app.DataConn.SqlExec("INSERT INTO ITEMPROFILE (ITEMPROFILE_KEY, PROFILE_NAME, ITEMTYPE_KEY) VALUES ('PLETTER', 'Letters', 'DOCUMENT')");
+			app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_FORM) VALUES ('F1', 'PLETTER', 'SUBJECT1', 40, 1)");
+			((IGaltaNia)book).ItemDataRow["ITEMPROFILE_KEY2"] = "PLETTER";
+			((IGaltaNia)book).Commit();
 			IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
 			doc.ItemDataRow["SUBJECT1"] = "Offer";
 			doc.Commit();
+			DocumentKey = doc.ItemKey;
 			string sUpload = Path.Combine(m_sRoot, "offer.txt");
 			File.WriteAllText(sUpload, "First draft");
 			var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
@@ -68,7 +84,9 @@ namespace TorraDexSite.Tests
 			Directory.CreateDirectory(Path.Combine(sWeb, "WebServices"));
 			foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "bin")))
 				File.Copy(sFile, Path.Combine(sWeb, "bin", Path.GetFileName(sFile)));
-			File.Copy(Path.Combine(sSite, "WebServices", "DDCWebService.asmx"), Path.Combine(sWeb, "WebServices", "DDCWebService.asmx"));
+			foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "WebServices"), "*.asmx"))
+				File.Copy(sFile, Path.Combine(sWeb, "WebServices", Path.GetFileName(sFile)));
+			File.Copy(Path.Combine(sSite, "Login.aspx"), Path.Combine(sWeb, "Login.aspx"));
 			XDocument config = XDocument.Load(Path.Combine(sSite, "Web.config"));
 			foreach (XElement add in config.Root.Element("appSettings").Elements("add"))
 			{
@@ -105,7 +123,7 @@ namespace TorraDexSite.Tests
 		public HttpResponseMessage Send(Func<HttpRequestMessage> request)
 		{
 			var watch = Stopwatch.StartNew();
-			using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(120) })
+			using (var client = new HttpClient(new HttpClientHandler { UseCookies = false, AllowAutoRedirect = false }) { Timeout = TimeSpan.FromSeconds(120) })
 				while (true)
 				{
 					try
@@ -117,6 +135,45 @@ namespace TorraDexSite.Tests
 						System.Threading.Thread.Sleep(500);
 					}
 				}
+		}
+
+		/// <summary>Signs in on the site's sign-in page (Login.aspx) as a browser does; gives the sign-in cookie.</summary>
+		public string SignIn(string sUser, string sPassword)
+		{
+			string sPage = Send(() => new HttpRequestMessage(HttpMethod.Get, Url + "Login.aspx")).Content.ReadAsStringAsync().Result;
+			var fields = System.Text.RegularExpressions.Regex.Matches(sPage, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\"")
+				.Cast<System.Text.RegularExpressions.Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+			fields["LoginForm$UserName"] = sUser;
+			fields["LoginForm$Password"] = sPassword;
+			fields["LoginForm$LoginButton"] = "Log In";
+			var answer = Send(() => new HttpRequestMessage(HttpMethod.Post, Url + "Login.aspx") { Content = new FormUrlEncodedContent(fields) });
+			return answer.Headers.TryGetValues("Set-Cookie", out var cookies)
+				? string.Join("; ", cookies.Where(c => c.StartsWith(".DORNENOTORRADEX=")).Select(c => c.Split(';')[0])) : string.Empty;
+		}
+
+		/// <summary>Calls a script web method of the site (JSON, as the pages' scripts call them) with the sign-in cookie; gives "d".</summary>
+		public Newtonsoft.Json.Linq.JToken CallScript(string sService, string sMethod, string sCookie, object args)
+		{
+			var response = Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Post, Url + "WebServices/" + sService + ".asmx/" + sMethod)
+				{ Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(args), Encoding.UTF8, "application/json") };
+				if (!string.IsNullOrEmpty(sCookie))
+					message.Headers.Add("Cookie", sCookie);
+				return message;
+			});
+			string sAnswer = response.Content.ReadAsStringAsync().Result;
+			Assert.True(response.IsSuccessStatusCode, sAnswer);
+			return Newtonsoft.Json.Linq.JObject.Parse(sAnswer)["d"];
+		}
+
+		public string Query(string sSql)
+		{
+			using (var conn = new MySqlConnection(Server + ";database=" + Database))
+			{
+				conn.Open();
+				return Convert.ToString(new MySqlCommand(sSql, conn).ExecuteScalar());
+			}
 		}
 
 		private static void Exec(string sSql)
@@ -230,6 +287,80 @@ namespace TorraDexSite.Tests
 			Assert.Equal("JDOE|Doe", (string)Call("LockFile", sToken, ("sUserName", "ASMITH"), ("sBlobItemKey", m_Site.BlobKey)));
 
 			Assert.Equal("FAILED", (string)Call("LockFile", sToken, ("sUserName", "JDOE"), ("sBlobItemKey", "")));
+		}
+
+		/// <summary>
+		/// A user signs in on the site's sign-in page, lists the documents of a book through the auto-complete service
+		/// (GetBookContentsList, as the edit form's book fields call it) and saves a field of one through the edit-form
+		/// service; the engine holds the new subject. Without the sign-in the list is refused.
+		/// </summary>
+		[Fact]
+		public void ASignedInUserListsABookAndSavesAFieldThroughTheSiteServices()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Assert.NotEqual(string.Empty, sCookie);
+			var list = new { prefixText = "", count = 0, contextKey = TorraDexSite.BookContext };
+			Assert.Equal(new[] { m_Site.DocumentKey + "|[Offer]" }, m_Site.CallScript("AutoCompleteServices", "GetBookContentsList", sCookie, list).ToObject<string[]>());
+			Assert.Equal(JTokenType.Null, m_Site.CallScript("AutoCompleteServices", "GetBookContentsList", null, list).Type);
+
+			string sSaved = (string)m_Site.CallScript("EditFormServices", "WebSvcValidateAndSaveEditFormData", sCookie, new
+			{
+				sEditFormAction = "Item.aspx?I=" + m_Site.DocumentKey,
+				sXmlItemData = "<ITEM key=\"" + m_Site.DocumentKey + "\"><SUBJECT1>Final offer</SUBJECT1></ITEM>",
+			});
+			Assert.Equal(string.Empty, sSaved);
+			Assert.Equal("Final offer", m_Site.Query("SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'"));
+		}
+
+		/// <summary>
+		/// The auto-complete service lists a book's documents when its drop-down opens (no text typed, no limit), and nothing
+		/// with a limit and no text typed, or when the field names no context.
+		/// </summary>
+		[Fact]
+		public void AutoCompleteServiceListsABookWhenItsDropDownOpens()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, int, string, JToken> list = (sPrefix, iCount, sContext) => m_Site.CallScript("AutoCompleteServices", "GetBookContentsList", sCookie, new { prefixText = sPrefix, count = iCount, contextKey = sContext });
+			Assert.Equal(new[] { m_Site.DocumentKey + "|[Offer]" }, list("", 0, TorraDexSite.BookContext).ToObject<string[]>());
+			Assert.Equal(JTokenType.Null, list("", 10, TorraDexSite.BookContext).Type);
+			Assert.Equal(JTokenType.Null, list("", 0, "").Type);
+		}
+
+		/// <summary>The edit-form service counts a document's files, and refuses a check-in/out naming no action.</summary>
+		[Fact]
+		public void EditFormServiceCountsLinkedFilesAndRefusesAnEmptyAction()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Assert.Equal(1, (int)m_Site.CallScript("EditFormServices", "WebSvcGetLinkedItemCount", sCookie, new { sSourceItemKey = m_Site.DocumentKey, sRelItemType = "BLOB", sRelTypeKey = "", bIsParent = true }));
+			Assert.Equal("FAILED", (string)m_Site.CallScript("EditFormServices", "WebSvcHandleCheckInOut", sCookie, new { sItemKey = m_Site.DocumentKey, sCheckInOut = "" }));
+		}
+
+		/// <summary>The search service keeps the user's search mode and visualisation options; an option without a name is refused.</summary>
+		[Fact]
+		public void SearchServiceKeepsTheUsersChoices()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Assert.True((bool)m_Site.CallScript("SearchServices", "SetSelectedSearchMode", sCookie, new { sSelectedSearchMode = "AdvancedSearch" }));
+			Assert.True((bool)m_Site.CallScript("SearchServices", "AddOrRemoveVisualizationOption", sCookie, new { sID = "THUMBNAILS", bVisible = true }));
+			using (App app = m_Site.OpenApp("JDOE"))
+				Assert.Equal("1", app.User.GetUserVar("JDOE", "VISOPTION_THUMBNAILS", null, true));
+			Assert.False((bool)m_Site.CallScript("SearchServices", "AddOrRemoveVisualizationOption", sCookie, new { sID = "", bVisible = true }));
+		}
+
+		/// <summary>
+		/// The site's handlers answer at the paths its pages name: the full-text search description points at the site's
+		/// search page, the health check answers OK, and report content sends a caller who has not signed in to the sign-in page.
+		/// </summary>
+		[Fact]
+		public void HandlersAnswerAtTheSitesPaths()
+		{
+			Func<string, HttpResponseMessage> get = sPath => m_Site.Send(() => new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sPath));
+			string sSearch = get("DornenoSearchProvider.axd").Content.ReadAsStringAsync().Result;
+			Assert.Contains("template=\"" + m_Site.Url + "DornenoFullTextPage.aspx?Query={searchTerms}\"", sSearch);
+			Assert.Equal("OK", get("HealthCheck.ashx").Content.ReadAsStringAsync().Result);
+			var report = get("rptcontent.axd?key=report&type=html");
+			Assert.Equal(HttpStatusCode.Redirect, report.StatusCode);
+			Assert.Contains("Login.aspx", report.Headers.Location.ToString());
 		}
 
 		/// <summary>Calls a DDC web method over SOAP 1.1 with the client's token header; gives the method's result.</summary>
