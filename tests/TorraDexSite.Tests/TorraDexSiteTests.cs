@@ -349,7 +349,8 @@ namespace TorraDexSite.Tests
 
 		/// <summary>
 		/// The site's handlers answer at the paths its pages name: the full-text search description points at the site's
-		/// search page, the health check answers OK, and report content sends a caller who has not signed in to the sign-in page.
+		/// search page, the health check answers OK, the map script is served, the cache view stays hidden while the
+		/// site's setting does not show it, and report content sends a caller who has not signed in to the sign-in page.
 		/// </summary>
 		[Fact]
 		public void HandlersAnswerAtTheSitesPaths()
@@ -358,6 +359,10 @@ namespace TorraDexSite.Tests
 			string sSearch = get("DornenoSearchProvider.axd").Content.ReadAsStringAsync().Result;
 			Assert.Contains("template=\"" + m_Site.Url + "DornenoFullTextPage.aspx?Query={searchTerms}\"", sSearch);
 			Assert.Equal("OK", get("HealthCheck.ashx").Content.ReadAsStringAsync().Result);
+			var script = get("Dorneno.TorraDex.Geo.js.axd");
+			Assert.Equal(HttpStatusCode.OK, script.StatusCode);
+			Assert.Contains("javascript", script.Content.Headers.ContentType.MediaType);
+			Assert.Equal(HttpStatusCode.NotFound, get("CacheView.axd").StatusCode);
 			var report = get("rptcontent.axd?key=report&type=html");
 			Assert.Equal(HttpStatusCode.Redirect, report.StatusCode);
 			Assert.Contains("Login.aspx", report.Headers.Location.ToString());
