@@ -34,9 +34,8 @@ namespace TorraDexSite.Tests
 		public string DocumentKey { get; }
 		public const string Password = "Secret-42";
 		/// <summary>
-		/// A book field's auto-complete context: the edit form (458's AceContext) writes the book first, then the type it
-		/// holds; 468's EditFormService.AceIdx reads them the other way round (ItemType = 1), so the test sends them in the
-		/// order it reads.
+		/// A book list's auto-complete context as 012's GetBookContentsList reads it (468's EditFormService.AceIdx, in the
+		/// order of 458's AceContext): the second part is handed to GetListItems as the book.
 		/// </summary>
 		public const string BookContext = "DOCUMENT|LETTERSBOOK";
 
