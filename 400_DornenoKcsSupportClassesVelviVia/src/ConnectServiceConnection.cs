@@ -342,6 +342,11 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
                 chanFactory.Endpoint.EndpointBehaviors.Remove(clientBehavior);
             }
             chanFactory.Endpoint.EndpointBehaviors.Add(userCreds);
+            // Mono's WS binding always carries a transaction flow element, whose factory leaves an ambient
+            // transaction on the thread that opens it (never completed: every later query of the thread joined it).
+            var ambientTransaction = System.Transactions.Transaction.Current;
+            chanFactory.Open();
+            System.Transactions.Transaction.Current = ambientTransaction;
 
             // VelviVia v1.1 support
             if (!string.IsNullOrEmpty(connectViaUrl))

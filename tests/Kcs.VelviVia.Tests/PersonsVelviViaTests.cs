@@ -36,17 +36,22 @@ namespace Kcs.Areas.Tests
         public const string Collection = "Burgers";
         public const string SystemCode = "KCSPERSONS";
         public const string Password = "secret";
+        public const string DocumentsConnector = "dorneno.kcs.documents.velvivia";
+        public const string DocumentsCollection = "Documenten";
         const string Database = "g23_kcs_persons";
         const string Url = "http://127.0.0.1:44600/connect/webservices/EntityService.svc";
         readonly string _engineFolder = Path.Combine(Path.GetTempPath(), Database + "_" + Guid.NewGuid().ToString("N"));
         readonly ServiceHost _service;
         readonly InProcessConnector _connector;
+        readonly InProcessConnector _documents;
 
         public PersonsVelviViaPrograms()
             : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
         {
             var app = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
-            AddCitizensBook(app, ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, Collection), Collection);
+            var system = ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, Collection);
+            AddCitizensBook(app, system, Collection);
+            AddDocumentsBook(app, system);
             // The KCS user, known to the engine as a user of its own.
             ConnectEntityServiceTests.Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7) VALUES ('U1', 'USRINFO', 'USERMENU', 'TESTER');" +
                 " INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY, ITEM_KCV) VALUES ('" + Dorneno.NortaLia.DornenoEncrypt("TESTER") + "', '" + Dorneno.NortaLia.DornenoGetKCV("TESTER") +
@@ -62,6 +67,22 @@ namespace Kcs.Areas.Tests
                 handlers => handlers.Register((bus, context) => new SearchPersonHandler(bus)),
                 routes => routes.MapAssemblyOf<SearchPersonRequest>(Coordinator));
             new StartupClass(_connector.Activator.Bus).Start();
+            // The documents connector (527) on the same service: its search handler as its start registers it.
+            _documents = new InProcessConnector(DocumentsConnector,
+                handlers => handlers.Register((bus, context) => new Dorneno.Kcs.Documents.VelviVia.SearchDocumentHandler(bus)),
+                routes => routes.MapAssemblyOf<Dorneno.Kcs.Documents.Messages.SearchDocumentRequest>("dorneno.kcs.documents.coordinator"));
+        }
+
+        /// <summary>The documents' collection in a book of its own, for the same system.</summary>
+        static void AddDocumentsBook(App app, ConnectSystem system)
+        {
+            var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+            ((IGaltaNia)book).Application = app;
+            Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), DocumentsCollection));
+            ConnectEntityServiceTests.Exec("USE " + Database + ";" +
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSDOCDEF', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + ((IGaltaNia)book).ItemKey + "', '" + DocumentsCollection + "', 'TEXT1', '" + DocumentsCollection + "', '0');" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('KCSDOCFM1', 'KCSDOCDEF', 'SUBJECT1', 'Subject', '0', '0')");
         }
 
         /// <summary>The collection's entity definition given a book, its entity type, identifier and field mappings.</summary>
@@ -85,7 +106,8 @@ namespace Kcs.Areas.Tests
         /// <summary>The connector's default handler settings: the service on this machine, its system, one citizens' collection.</summary>
         static IEnumerable<ConfigurationVariableDto> Settings()
         {
-            var settings = new DefaultConfigurationSettings().GetSettingsList();
+            var settings = new DefaultConfigurationSettings().GetSettingsList()
+                .Concat(new Dorneno.Kcs.Documents.VelviVia.DefaultConfigurationSettings().GetSettingsList()).ToList();
             foreach (var setting in settings)
             {
                 if (setting.Name == "CONNECTURL") setting.Value = Url;
@@ -94,6 +116,9 @@ namespace Kcs.Areas.Tests
                 // Credentials in each message: Mono's WCF keeps no security session.
                 if (setting.Name == "ENABLEHTTPSOFFLOADING") setting.Value = "TRUE";
                 if (setting.Name == "PERSONCOLLECTIONIDENTIFIERS") setting.Value = Collection;
+                if (setting.Name == "DOCUMENTCOLLECTIONIDENTIFIERS") setting.Value = DocumentsCollection;
+                // Documents only: no case-document collections.
+                if (setting.Name == "DOCUMENTMETHOD") setting.Value = "0";
                 // Encrypted as the configuration manager imports them.
                 if (setting.IsEncrypted) setting.Value = Cryptographer.Encrypt(setting.Value ?? "");
             }
@@ -103,6 +128,7 @@ namespace Kcs.Areas.Tests
         void IDisposable.Dispose()
         {
             _connector.Dispose();
+            _documents.Dispose();
             Dispose();
             _service.Abort();
             ConnectEntityServiceTests.Exec("DROP DATABASE IF EXISTS " + Database);
@@ -143,6 +169,40 @@ namespace Kcs.Areas.Tests
     }
 
     /// <summary>
+    /// A document search as the Documents Coordinator publishes it, on the documents connector's
+    /// queue, answered at the documents hub queue.
+    /// </summary>
+    public static class DocumentsVelviViaSearch
+    {
+        public static async Task<List<Dorneno.Kcs.Documents.Dtos.DocumentDto>> SearchDocuments(this PersonsVelviViaPrograms programs, string subject)
+        {
+            var found = new List<Dorneno.Kcs.Documents.Dtos.DocumentDto>();
+            var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var request = new Dorneno.Kcs.Documents.Messages.SearchDocumentRequest
+            {
+                SearchDto = new SearchDto(),
+                SessionId = AreaPrograms.SessionId,
+                UserId = AreaPrograms.UserId,
+                LogOnName = "tester",
+                UICulture = "nl-NL",
+                AlternateSearchType = AlternateSearchType.None
+            };
+            request.SearchDto.StringCriteriaList.Add(new StringCriteriaDto { Name = "DORNENO.KCS.DOCUMENTS.DTOS.DOCUMENTDTO.SUBJECT", CompareType = StringCompareType.Equal, Value = subject });
+            using (var hub = programs.StartHub(HubQueueName.DOCUMENT, r => r.Map<Dorneno.Kcs.Documents.Messages.SearchDocumentRequest>(PersonsVelviViaPrograms.DocumentsConnector), h =>
+            {
+                h.Handle<Dorneno.Kcs.Documents.Messages.SearchDocumentResponse>(m => { lock (found) found.AddRange(m.DocumentDtoList ?? new List<Dorneno.Kcs.Documents.Dtos.DocumentDto>()); return Task.CompletedTask; });
+                h.Handle<SearchCompleted>(m => { done.TrySetResult(true); return Task.CompletedTask; });
+            }))
+            {
+                await hub.Bus.Send(request);
+                Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                await Task.Delay(1000);
+                lock (found) return found.ToList();
+            }
+        }
+    }
+
+    /// <summary>
     /// A person search published by the persons Coordinator reaches the VelviVia connector, which
     /// asks the VelviVia entity service for the citizens of its collection and answers the hub.
     /// </summary>
@@ -169,6 +229,19 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(new[] { "Anna", "Piet" }, found.Select(p => p.Details.FormalName.FirstNames[0]).OrderBy(n => n));
             Assert.All(found, p => Assert.Equal("Jansen", p.Details.FormalName.Surname));
+        }
+
+        [Fact]
+        public async Task ADocumentSearchGetsTheDocumentsOfVelviViaBySubject()
+        {
+            var service = _programs.Channel();
+            service.Insert(new Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.Document { CollectionIdentifier = PersonsVelviViaPrograms.DocumentsCollection, Identifier = "D1", Subject = "Vergunning schuur" });
+            service.Insert(new Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.Document { CollectionIdentifier = PersonsVelviViaPrograms.DocumentsCollection, Identifier = "D2", Subject = "Vergunning garage" });
+
+            var found = await _programs.SearchDocuments("Vergunning garage");
+
+            Assert.Equal(new[] { "D2" }, found.Select(d => d.Identification));
+            Assert.Equal("Dorneno.Kcs.Documents.VelviVia", found[0].ObjectSource);
         }
 
         [Fact]
