@@ -245,6 +245,14 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task ADocumentSubjectThatVelviViaDoesNotKnowIsAnsweredWithNoDocuments()
+        {
+            var found = await _programs.SearchDocuments("Onbekend onderwerp");
+
+            Assert.Empty(found);
+        }
+
+        [Fact]
         public void AConnectorWithAWrongPasswordIsRefused()
         {
             Assert.ThrowsAny<FaultException>(() => _programs.Channel("wrong").GetCollectionIdentifiers("CITIZEN"));
