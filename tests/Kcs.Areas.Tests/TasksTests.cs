@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
@@ -162,6 +163,50 @@ namespace Kcs.Areas.Tests
                 _programs.CdrDatabase, "select TaskId from TaskReminder where TaskId = @id", created.TaskId);
 
             Assert.Equal(new[] { created.TaskId }, reminded);
+        }
+
+        [Fact]
+        public async Task ReminderHistoryListsTheRunWithItsTask()
+        {
+            var created = await Create("History " + Guid.NewGuid().ToString("N"));
+            await _programs.SendAndWait(HubQueueName.TASK, TasksPrograms.Queue, new SendTaskReminderRequest(new List<string> { created.TaskId }),
+                _programs.CdrDatabase, "select TaskId from TaskReminder where TaskId = @id", created.TaskId);
+
+            var response = await _programs.Ask<GetTaskRemindersResponse>(HubQueueName.TASK, TasksPrograms.Queue, new GetTaskRemindersRequest(DateTime.Today, DateTime.Today),
+                r => r.TaskReminderRunList.Any(run => run.TaskReminderList != null && run.TaskReminderList.Any(t => t.TaskId == created.TaskId)));
+
+            Assert.Equal(DateTime.Today, response.TaskReminderRunList.Single(run => run.TaskReminderList.Any(t => t.TaskId == created.TaskId)).RunDate.Value.Date);
+        }
+
+        [Fact]
+        public async Task DueCheckRemindsOnlyTheOverdueTask()
+        {
+            var overdue = NewTask("Overdue " + Guid.NewGuid().ToString("N"));
+            overdue.RequiredCallbackDate = DateTime.Now.AddDays(-2);
+            var uniqueId = Guid.NewGuid().ToString("N");
+            var late = await _programs.Ask<CreateTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = overdue, UniqueId = uniqueId, ReturnAddress = HubQueueName.TASK }, r => r.UniqueId == uniqueId);
+            var notDue = await Create("Not due " + Guid.NewGuid().ToString("N"));
+
+            var reminded = await _programs.SendAndWait(HubQueueName.TASK, TasksPrograms.Queue, new CheckTaskDueRequest(),
+                _programs.CdrDatabase, "select TaskId from TaskReminder where TaskId = @id", late.TaskId);
+
+            Assert.Equal(new[] { late.TaskId }, reminded);
+            Assert.Empty(_programs.Column(_programs.CdrDatabase, "select TaskId from TaskReminder where TaskId = @id", notDue.TaskId));
+        }
+
+        [Fact]
+        public async Task RelatedSearchFindsTheOpenTaskOfAPerson()
+        {
+            var person = Guid.NewGuid().ToString("N");
+            var task = NewTask("Related " + Guid.NewGuid().ToString("N"));
+            task.RelatedEntityList.Add(new RelatedEntityDto { RelatedEntityId = person, EntityType = EntityFqdn.Person, EntityTitle = "J. Jansen" });
+            var uniqueId = Guid.NewGuid().ToString("N");
+            var created = await _programs.Ask<CreateTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = uniqueId, ReturnAddress = HubQueueName.TASK }, r => r.UniqueId == uniqueId);
+
+            var response = await _programs.Ask<SearchRelatedResponse>(HubQueueName.TASK, TasksPrograms.Queue,
+                new SearchRelatedTaskToEntity { SearchRelatedObject = new SearchRelatedObject { ObjectId = person, ObjectType = "Dorneno.Kcs.Persons.Entities.Person" }, ReturnAddress = HubQueueName.TASK });
+
+            Assert.Equal(created.TaskId, Assert.Single(response.DtoList).Id);
         }
 
         Task<CreateTaskResponse> Create(string question)
