@@ -854,7 +854,8 @@ namespace Dorneno.GaltaNias
                     sql.Append(", ITEM B");
                 }
 
-                if(RelExtension.AddressItemKey.Length > 0)
+                // No relation extension without the ITEMRELEXTENSIONEXIST setting.
+                if(RelExtension != null && RelExtension.AddressItemKey.Length > 0)
                 {
                     sql.Append(" LEFT OUTER JOIN ITEM E ON R.ITEMREL_EXTENSION_KEY = E.ITEM_KEY");
                 }
@@ -988,7 +989,7 @@ namespace Dorneno.GaltaNias
 
                 sql.Append(sFilter);
 
-                if (RelExtension.AddressItemKey.Length > 0)
+                if (RelExtension != null && RelExtension.AddressItemKey.Length > 0)
                 {
                     // The extension item must belong to the given address and not be deleted;
                     // relations without an extension item are kept.

@@ -38,12 +38,16 @@ namespace Kcs.Areas.Tests
         public const string Password = "secret";
         public const string DocumentsConnector = "dorneno.kcs.documents.velvivia";
         public const string DocumentsCollection = "Documenten";
+        public const string TasksConnector = "dorneno.kcs.tasks.velvivia";
         const string Database = "g23_kcs_persons";
         const string Url = "http://127.0.0.1:44600/connect/webservices/EntityService.svc";
         readonly string _engineFolder = Path.Combine(Path.GetTempPath(), Database + "_" + Guid.NewGuid().ToString("N"));
         readonly ServiceHost _service;
         readonly InProcessConnector _connector;
         readonly InProcessConnector _documents;
+        readonly InProcessConnector _tasks;
+        readonly App _engine;
+        static string _documentsBook;
 
         public PersonsVelviViaPrograms()
             : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
@@ -52,6 +56,8 @@ namespace Kcs.Areas.Tests
             var system = ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, Collection);
             AddCitizensBook(app, system, Collection);
             AddDocumentsBook(app, system);
+            AddTasksDefinition();
+            _engine = app;
             // The KCS user, known to the engine as a user of its own.
             ConnectEntityServiceTests.Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7) VALUES ('U1', 'USRINFO', 'USERMENU', 'TESTER');" +
                 " INSERT INTO DORNENO_USER (USER_KEY, USER_KCV, ITEM_KEY, ITEM_KCV) VALUES ('" + Dorneno.NortaLia.DornenoEncrypt("TESTER") + "', '" + Dorneno.NortaLia.DornenoGetKCV("TESTER") +
@@ -71,6 +77,45 @@ namespace Kcs.Areas.Tests
             _documents = new InProcessConnector(DocumentsConnector,
                 handlers => handlers.Register((bus, context) => new Dorneno.Kcs.Documents.VelviVia.SearchDocumentHandler(bus)),
                 routes => routes.MapAssemblyOf<Dorneno.Kcs.Documents.Messages.SearchDocumentRequest>("dorneno.kcs.documents.coordinator"));
+            // The tasks connector (459) on the same service: its search handler as its start registers it.
+            _tasks = new InProcessConnector(TasksConnector,
+                handlers => handlers.Register((bus, context) => new Dorneno.Kcs.Tasks.VelviVia.SearchTaskHandler(bus)),
+                routes => routes.MapAssemblyOf<Dorneno.Kcs.Tasks.Messages.SearchTaskRequest>("dorneno.kcs.tasks.coordinator"));
+        }
+
+        /// <summary>The system's tasks: the workflow steps on the items of its documents' book (the TASK definition names the documents' definition).</summary>
+        static void AddTasksDefinition()
+        {
+            ConnectEntityServiceTests.Exec("USE " + Database + ";" +
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('TASK', 'VelviVia.Entities.Task', 'VelviVia.Entities');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) SELECT 'KCSTASKDEF', SYSTEM_KEY, 'TASK', 'WORKFLOWLINKINSTANCE', 'KCSDOCDEF', 'Taken', 'IT_SEQUENCE', 'Taken', '0' FROM ENTITYDEFINITION WHERE ENTITYDEFINITION_KEY = 'KCSDOCDEF';" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('KCSTASKFM1', 'KCSTASKDEF', 'SUBJECT1', 'Subject', '0', '0')");
+        }
+
+        /// <summary>
+        /// A user made through the engine, with its action books, and a document of the documents'
+        /// book whose manual workflow has one step handed to the user, in the user's active book.
+        /// </summary>
+        public string AddStepForNewUser(string userName, string subject)
+        {
+            var user = (IGaltaNiaUser)GaltaNia.GetIGaltaNiaFromType("USRINFO");
+            user.Application = _engine;
+            Assert.True(user.NewItem(userName));
+            user.InitActionBooks();
+            var document = GaltaNia.GetIGaltaNiaFromType("DOCUMENT");
+            document.Application = _engine;
+            Assert.True(document.NewItem(_documentsBook, "DOCUMENT"));
+            document.ItemDataRow["SUBJECT1"] = subject;
+            document.Commit();
+            var workflow = (IGaltaNiaWorkFlow)GaltaNia.GetIGaltaNiaFromType("WORKFLOW");
+            workflow.Application = _engine;
+            var step = workflow.AddManualWorkflow(document.ItemKey, true).AddManualActivity();
+            step.ItemDataRow["SUBJECT1"] = subject;
+            step.ItemDataRow["TEXT3"] = userName;
+            step.ItemDataRow["NUM1"] = (double)Dorneno.DornenoApp.WorkFlow.LinkType.Action;
+            step.Commit();
+            GaltaNia.GetIGaltaNiaFromKey("AB_ACTIVE_" + Dorneno.EvdaBex.DornenoUser.ToUserKey18(userName), _engine, "CONTAINER").LinkItemByKey(step.ItemKey, "WFPENDINGITEM", false);
+            return step.ItemKey;
         }
 
         /// <summary>The documents' collection in a book of its own, for the same system.</summary>
@@ -79,6 +124,7 @@ namespace Kcs.Areas.Tests
             var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
             ((IGaltaNia)book).Application = app;
             Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), DocumentsCollection));
+            _documentsBook = ((IGaltaNia)book).ItemKey;
             ConnectEntityServiceTests.Exec("USE " + Database + ";" +
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSDOCDEF', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + ((IGaltaNia)book).ItemKey + "', '" + DocumentsCollection + "', 'TEXT1', '" + DocumentsCollection + "', '0');" +
@@ -107,7 +153,8 @@ namespace Kcs.Areas.Tests
         static IEnumerable<ConfigurationVariableDto> Settings()
         {
             var settings = new DefaultConfigurationSettings().GetSettingsList()
-                .Concat(new Dorneno.Kcs.Documents.VelviVia.DefaultConfigurationSettings().GetSettingsList()).ToList();
+                .Concat(new Dorneno.Kcs.Documents.VelviVia.DefaultConfigurationSettings().GetSettingsList())
+                .Concat(new Dorneno.Kcs.Tasks.VelviVia.DefaultConfigurationSettings().GetSettingsList()).ToList();
             foreach (var setting in settings)
             {
                 if (setting.Name == "CONNECTURL") setting.Value = Url;
@@ -129,6 +176,7 @@ namespace Kcs.Areas.Tests
         {
             _connector.Dispose();
             _documents.Dispose();
+            _tasks.Dispose();
             Dispose();
             _service.Abort();
             ConnectEntityServiceTests.Exec("DROP DATABASE IF EXISTS " + Database);
@@ -203,6 +251,38 @@ namespace Kcs.Areas.Tests
     }
 
     /// <summary>
+    /// A task search as the Tasks Coordinator publishes it, on the tasks connector's queue,
+    /// answered at the tasks hub queue.
+    /// </summary>
+    public static class TasksVelviViaSearch
+    {
+        public static async Task<List<Dorneno.Kcs.Tasks.Dtos.TaskDto>> SearchTasks(this PersonsVelviViaPrograms programs, string logOnName)
+        {
+            var found = new List<Dorneno.Kcs.Tasks.Dtos.TaskDto>();
+            var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var request = new Dorneno.Kcs.Tasks.Messages.SearchTaskRequest
+            {
+                SearchDto = new SearchDto(),
+                SessionId = AreaPrograms.SessionId,
+                UserId = AreaPrograms.UserId,
+                LogOnName = logOnName,
+                UICulture = "nl-NL"
+            };
+            using (var hub = programs.StartHub(HubQueueName.TASK, r => r.Map<Dorneno.Kcs.Tasks.Messages.SearchTaskRequest>(PersonsVelviViaPrograms.TasksConnector), h =>
+            {
+                h.Handle<Dorneno.Kcs.Tasks.Messages.SearchTaskResponse>(m => { lock (found) found.AddRange(m.TaskDtoList ?? new List<Dorneno.Kcs.Tasks.Dtos.TaskDto>()); return Task.CompletedTask; });
+                h.Handle<SearchCompleted>(m => { done.TrySetResult(true); return Task.CompletedTask; });
+            }))
+            {
+                await hub.Bus.Send(request);
+                Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                await Task.Delay(1000);
+                lock (found) return found.ToList();
+            }
+        }
+    }
+
+    /// <summary>
     /// A person search published by the persons Coordinator reaches the VelviVia connector, which
     /// asks the VelviVia entity service for the citizens of its collection and answers the hub.
     /// </summary>
@@ -250,6 +330,17 @@ namespace Kcs.Areas.Tests
             var found = await _programs.SearchDocuments("Onbekend onderwerp");
 
             Assert.Empty(found);
+        }
+
+        [Fact]
+        public async Task ATaskSearchGetsTheStepsInTheUsersActiveBook()
+        {
+            var step = _programs.AddStepForNewUser("BEHANDELAAR", "Bel de aanvrager terug");
+
+            var found = await _programs.SearchTasks("behandelaar");
+
+            Assert.Equal(new[] { step }, found.Select(t => t.Id));
+            Assert.Equal("Bel de aanvrager terug", found[0].CustomerQuestion);
         }
 
         [Fact]
