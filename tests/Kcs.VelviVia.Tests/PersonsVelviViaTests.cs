@@ -53,6 +53,9 @@ namespace Kcs.Areas.Tests
             : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
         {
             var app = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
+            // The books' files under the engine's folder, for the engine and the service's applications.
+            File.AppendAllText(Path.Combine(_engineFolder, "QuanoBex.ini"), "DOCROOT=" + Path.Combine(_engineFolder, "docs") + "\n");
+            app = new App(Path.Combine(_engineFolder, "QuanoBex.ini"), null);
             var system = ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, Collection);
             AddCitizensBook(app, system, Collection);
             AddDocumentsBook(app, system);
@@ -73,14 +76,34 @@ namespace Kcs.Areas.Tests
                 handlers => handlers.Register((bus, context) => new SearchPersonHandler(bus)),
                 routes => routes.MapAssemblyOf<SearchPersonRequest>(Coordinator));
             new StartupClass(_connector.Activator.Bus).Start();
-            // The documents connector (527) on the same service: its search handler as its start registers it.
+            // The documents connector (527) on the same service: its search and file handlers as its start registers them.
             _documents = new InProcessConnector(DocumentsConnector,
-                handlers => handlers.Register((bus, context) => new Dorneno.Kcs.Documents.VelviVia.SearchDocumentHandler(bus)),
+                handlers =>
+                {
+                    handlers.Register((bus, context) => new Dorneno.Kcs.Documents.VelviVia.SearchDocumentHandler(bus));
+                    handlers.Register((bus, context) => new Dorneno.Kcs.Documents.VelviVia.FileDocumentDownloadHandler(bus));
+                },
                 routes => routes.MapAssemblyOf<Dorneno.Kcs.Documents.Messages.SearchDocumentRequest>("dorneno.kcs.documents.coordinator"));
             // The tasks connector (459) on the same service: its search handler as its start registers it.
             _tasks = new InProcessConnector(TasksConnector,
                 handlers => handlers.Register((bus, context) => new Dorneno.Kcs.Tasks.VelviVia.SearchTaskHandler(bus)),
                 routes => routes.MapAssemblyOf<Dorneno.Kcs.Tasks.Messages.SearchTaskRequest>("dorneno.kcs.tasks.coordinator"));
+        }
+
+        /// <summary>A document of the documents' book with a file of the given text, made through the engine; the file's key.</summary>
+        public string AddDocumentFile(string subject, string fileName, string text)
+        {
+            var document = GaltaNia.GetIGaltaNiaFromType("DOCUMENT");
+            document.Application = _engine;
+            Assert.True(document.NewItem(_documentsBook, "DOCUMENT"));
+            document.ItemDataRow["SUBJECT1"] = subject;
+            document.Commit();
+            var path = Path.Combine(_engineFolder, fileName);
+            File.WriteAllText(path, text);
+            var file = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+            file.Application = _engine;
+            Assert.True(file.NewItem(document.ItemKey, "BLOB", DornenoGlobal.DornenoGetUID(), path));
+            return file.ItemKey;
         }
 
         /// <summary>The system's tasks: the workflow steps on the items of its documents' book (the TASK definition names the documents' definition).</summary>
@@ -123,12 +146,15 @@ namespace Kcs.Areas.Tests
         {
             var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
             ((IGaltaNia)book).Application = app;
-            Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), DocumentsCollection));
+            Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), DocumentsCollection, "DOCUMENTEN"));
             _documentsBook = ((IGaltaNia)book).ItemKey;
             ConnectEntityServiceTests.Exec("USE " + Database + ";" +
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSDOCDEF', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + ((IGaltaNia)book).ItemKey + "', '" + DocumentsCollection + "', 'TEXT1', '" + DocumentsCollection + "', '0');" +
-                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('KCSDOCFM1', 'KCSDOCDEF', 'SUBJECT1', 'Subject', '0', '0')");
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('KCSDOCFM1', 'KCSDOCDEF', 'SUBJECT1', 'Subject', '0', '0');" +
+                // The documents' files.
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('FILE', 'VelviVia.Entities.File', 'VelviVia.Entities');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSFILEDEF', '" + system.SystemKey + "', 'FILE', 'BLOB', NULL, NULL, 'IT_SEQUENCE', 'Bestanden', '0')");
         }
 
         /// <summary>The collection's entity definition given a book, its entity type, identifier and field mappings.</summary>
@@ -341,6 +367,18 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(new[] { step }, found.Select(t => t.Id));
             Assert.Equal("Bel de aanvrager terug", found[0].CustomerQuestion);
+        }
+
+        [Fact]
+        public async Task AFileOfAVelviViaDocumentIsFetched()
+        {
+            var file = _programs.AddDocumentFile("Brief aan Jansen", "brief.txt", "Geachte heer Jansen");
+
+            var response = await _programs.Ask<Dorneno.Kcs.Documents.Messages.FileDocumentDownloadResponse>(HubQueueName.DOCUMENT, PersonsVelviViaPrograms.DocumentsConnector,
+                new Dorneno.Kcs.Documents.Messages.FileDocumentDownloadRequest(file, "brief.txt") { FileDocument = new FileDocumentDto { ObjectSource = "Dorneno.Kcs.Documents.VelviVia" }, ReturnAddress = HubQueueName.DOCUMENT, LogOnName = "tester" });
+
+            Assert.Equal("brief.txt", response.OriginalFileName);
+            Assert.Equal("Geachte heer Jansen", File.ReadAllText(response.LocalFileName));
         }
 
         [Fact]
