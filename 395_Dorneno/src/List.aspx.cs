@@ -1,6 +1,6 @@
 using Dorneno.QuanoBex;
 using Dorneno.EvdaBex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Microsoft.Security.Application;
 using System;
 using System.Collections.Generic;

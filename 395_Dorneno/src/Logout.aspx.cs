@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using Dorneno.ADFS;
 using Dorneno.QuanoBex;
 using Dorneno.EvdaBex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 public partial class Logout : AdminBasePage
 {
 	protected HtmlForm form1;

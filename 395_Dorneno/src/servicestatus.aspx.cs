@@ -1,6 +1,6 @@
 using Dorneno.QuanoBex;
 using Dorneno.DornenoApp;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using System;
 using System.Text;
 using System.Web;

@@ -1,8 +1,7 @@
 using System;
 using System.Data.OleDb;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
-using Dorneno.TorraDex.FireSessionEvents;
+using static Dorneno.TorraDex.Common;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex.EditFormControls;
 using Dorneno.QuanoBex;

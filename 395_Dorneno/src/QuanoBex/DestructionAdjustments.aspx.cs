@@ -1,16 +1,13 @@
 using System;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
-using Dorneno.TorraDex.Session;
+using static Dorneno.TorraDex.Common;
 using System.Diagnostics;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using Dorneno.QuanoBex;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex.Orm;
-using Dorneno.TorraDex.FireSessionEvents;
-using Dorneno.TorraDex.Dialog;
 
 namespace QuanoBex
 {

@@ -1,11 +1,10 @@
 using System;
 using System.Text;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.EvdaBex;
 using Dorneno.QuanoBex;
 using Dorneno.GaltaNia;
-using Dorneno.TorraDex.FireSessionEvents;
 using System.IO;
 
 namespace QuanoBex

@@ -1,6 +1,6 @@
 using System;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 using Dorneno.QuanoBex;
 using Dorneno.EvdaBex;

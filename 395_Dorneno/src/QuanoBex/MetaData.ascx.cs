@@ -3,7 +3,7 @@ using System.Web.UI;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Microsoft.Security.Application;
 
 namespace QuanoBex

@@ -2,7 +2,7 @@ using System;
 using Dorneno.QuanoBex;
 using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.GaltaNia;
 using VelviVia.Mapping;
 

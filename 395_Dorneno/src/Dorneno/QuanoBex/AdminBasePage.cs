@@ -11,7 +11,6 @@ using Dorneno.OidcClient;
 using System.Web.UI;
 using Microsoft.IdentityModel.Web;
 using System.Web.Security;
-using Dorneno.TorraDex.UserDialogs;
 
 namespace Dorneno.QuanoBex
 {

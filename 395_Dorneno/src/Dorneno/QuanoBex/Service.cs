@@ -12,7 +12,7 @@ namespace Dorneno.QuanoBex
     /// namespace.
     /// </summary>
     [WebService(Namespace="http://services.example/webservices")]
-    public class Service : DDCWebService
+    public class Service : Decos.TorraDex.DDCWebService
     {
     }
 }

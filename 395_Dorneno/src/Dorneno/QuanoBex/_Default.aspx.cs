@@ -11,7 +11,7 @@ namespace Dorneno.QuanoBex
   using Dorneno.EvdaBex;
   using Dorneno.DornenoApp;
   using System.Globalization;
-  using Dorneno.TorraDex.CommonShared;
+  using static Dorneno.TorraDex.CommonShared;
   using System.Threading;
   
   public class _Default : MasterPage

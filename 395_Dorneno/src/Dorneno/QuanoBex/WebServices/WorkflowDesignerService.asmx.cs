@@ -9,7 +9,6 @@ using System.Data;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp;
-using MathParser;
 using System.Text;
 using System.Web.Services.Description;
 using System.IO;
