@@ -60,7 +60,7 @@ public partial class Controls_AuditRecordControl : System.Web.UI.UserControl
         }
         catch (Exception ex)
         {
-            Trace.WriteLine(ex);
+            System.Diagnostics.Trace.WriteLine(ex);
         }
     }
 

@@ -40,7 +40,7 @@ public partial class CatchwordControl : System.Web.UI.UserControl
         }
         catch (Exception ex)
         {
-            Trace.WriteLine(ex);
+            System.Diagnostics.Trace.WriteLine(ex);
         }
     }
     #endregion Protected methods

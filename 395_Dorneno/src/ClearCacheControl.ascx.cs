@@ -45,7 +45,7 @@ public partial class ClearCacheControl : System.Web.UI.UserControl
         }
         catch (Exception ex)
         {
-            Trace.WriteLine(ex);
+            System.Diagnostics.Trace.WriteLine(ex);
         }
     }
     #endregion Protected methods

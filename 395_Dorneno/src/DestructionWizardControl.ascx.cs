@@ -101,7 +101,7 @@ public partial class DestructionWizardControl : System.Web.UI.UserControl
         }
         catch (Exception ex)
         {
-            Trace.WriteLine(ex);
+            System.Diagnostics.Trace.WriteLine(ex);
         }
     }
 
@@ -167,7 +167,7 @@ public partial class DestructionWizardControl : System.Web.UI.UserControl
         }
         catch (Exception ex)
         {
-            Trace.WriteLine(ex);
+            System.Diagnostics.Trace.WriteLine(ex);
         }
 
         return (lstrRet);
@@ -362,7 +362,7 @@ public partial class DestructionWizardControl : System.Web.UI.UserControl
         }
         catch (Exception ex)
         {
-            Trace.WriteLine(ex);
+            System.Diagnostics.Trace.WriteLine(ex);
         }
 
         return intRet;

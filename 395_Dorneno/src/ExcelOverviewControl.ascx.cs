@@ -50,7 +50,7 @@ public partial class ExcelOverviewControl : System.Web.UI.UserControl
         }
         catch (Exception ex)
         {
-            Trace.WriteLine(ex);
+            System.Diagnostics.Trace.WriteLine(ex);
         }
     }
     #endregion Protected methods

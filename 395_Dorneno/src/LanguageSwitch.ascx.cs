@@ -41,7 +41,7 @@ public partial class LanguageSwitch : System.Web.UI.UserControl
         }
         catch (Exception ex)
         {
-            Trace.WriteLine(ex);
+            System.Diagnostics.Trace.WriteLine(ex);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace QuanoBex.Controls {
                 this.Tab1.AddTab(tabs[1], "divCustomFunctionItemTypes", "divCustomFunctionItemTypes");
 
             } catch (Exception ex) {
-                Trace.WriteLine(ex);
+                System.Diagnostics.Trace.WriteLine(ex);
             }
         }
 

@@ -1,0 +1,6 @@
+// The controls its markup declares (the markup is not in the first commit).
+
+public partial class UserProfileControl
+{
+    protected global::TabControl Tab1;
+}
