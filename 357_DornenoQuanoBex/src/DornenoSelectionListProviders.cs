@@ -847,7 +847,14 @@ namespace Dorneno.QuanoBex
         Deleted = -1,
         NoChange = 0,
         Added = 1,
-        Modified = 2
+        Modified = 2,
+        // the names BookService's exclusive-book list sends (its ROWSTATE); "unchanged" rows of that list are
+        // pairs added to it, a guess, as no file numbers them
+        none = NoChange,
+        rownew = NewRow,
+        rowdeleted = Deleted,
+        rowunchanged = Added,
+        rowchanged = Modified
     }
 
 

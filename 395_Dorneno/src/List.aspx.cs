@@ -37,67 +37,67 @@ public partial class List : AdminBasePage
 			// only the shared scripts above it are skipped. The value is upper-cased, so the exact
 			// comparisons below match any casing of the query value.
 			string type = Sanitizer.GetSafeHtmlFragment(Request.QueryString["type"]).ToUpper();
-			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "QuanoBexApp/QuanoBexAppListData.js" + CommonWeb.DornenoVersionPostfix)));
-			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "ListControl.js" + CommonWeb.DornenoVersionPostfix)));
-			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "DragDrop.js" + CommonWeb.DornenoVersionPostfix)));
-			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "DornenoCommon.js" + CommonWeb.DornenoVersionPostfix)));
-			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "NewAdminContainer.js" + CommonWeb.DornenoVersionPostfix)));
-			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "PopupDialogControl.js" + CommonWeb.DornenoVersionPostfix)));
+			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "QuanoBexApp/QuanoBexAppListData.js" + CommonWeb.DornenoScriptPostfix)));
+			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "ListControl.js" + CommonWeb.DornenoScriptPostfix)));
+			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "DragDrop.js" + CommonWeb.DornenoScriptPostfix)));
+			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "DornenoCommon.js" + CommonWeb.DornenoScriptPostfix)));
+			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "NewAdminContainer.js" + CommonWeb.DornenoScriptPostfix)));
+			ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "PopupDialogControl.js" + CommonWeb.DornenoScriptPostfix)));
 			// "BOOK|", "WORKFLOW|", "ITEMPROFILES|" and "DISPOSALLIST|" are prefix matches
 			// followed by a subtype. For example, "WORKFLOW|DSP" matches. The other types must
 			// match the whole value.
 			if (type.StartsWith("BOOK|") || string.Compare(type, "USERS") == 0 || string.Compare(type, "USERPROFILES") == 0)
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "TreeView.js" + CommonWeb.DornenoVersionPostfix)));
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "PrintRightsControl.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "TreeView.js" + CommonWeb.DornenoScriptPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "PrintRightsControl.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 
 			// Several types share the upload control. The catchword, template, item-profile and
 			// workflow scripts further down are added after it.
 			if (string.Compare("CATCHWORD", type) == 0 || type.StartsWith("WORKFLOW|") || type.StartsWith("ITEMPROFILES|") || string.Compare(type, "TEMPLATES") == 0 || string.Compare("SYSTEMCONFIGURATION", type) == 0)
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "UploadControl.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "UploadControl.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 			if (string.Compare("CATCHWORD", type) == 0)
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "catchwordform.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "catchwordform.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 			if (type.StartsWith("ITEMPROFILES|"))
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "ItemProfileControl.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "ItemProfileControl.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 
 			if (string.Compare(type, "TEMPLATES") == 0)
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "templatecontrol.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "templatecontrol.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 			if (string.Compare("OVERVIEWS", type) == 0 || type.StartsWith("DISPOSALLIST|"))
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "OverviewControl.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "OverviewControl.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 			if (type.StartsWith("WORKFLOW|"))
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "WorkflowControl.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "WorkflowControl.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 			if (type.StartsWith("DISPOSALLIST|"))
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "DestructionWizardControl.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "DestructionWizardControl.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 			if (string.Compare(type, "ENTITYDEFINITION", true) == 0)
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "EntityDefinitionControl.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "EntityDefinitionControl.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 			if (string.Compare(type, "SYSTEMCONFIGURATION", true) == 0)
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "SystemConfigurationControl.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "SystemConfigurationControl.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 			if (string.Compare("VALIDATIONSETS", type, true) == 0)
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "ValidationsControl.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "ValidationsControl.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 			if (string.Compare("CUSTOMFUNCTIONS", type, true) == 0)
 			{
-				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "CustomFunctionsControl.js" + CommonWeb.DornenoVersionPostfix)));
+				ScriptProxy1.Scripts.Add(new ScriptReference(DornenoGlobal.AssemblePath(jsPath, "CustomFunctionsControl.js" + CommonWeb.DornenoScriptPostfix)));
 			}
 		}
 		catch (Exception ex)

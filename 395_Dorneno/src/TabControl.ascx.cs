@@ -188,7 +188,7 @@ public partial class TabControl : System.Web.UI.UserControl
 
     // The version postfix is appended to the script URL so browsers fetch a new copy when it
     // changes.
-    this.Page.ClientScript.RegisterClientScriptInclude("TabControl", "javascript/TabControl.js" + CommonWeb.DornenoVersionPostfix);
+    this.Page.ClientScript.RegisterClientScriptInclude("TabControl", "javascript/TabControl.js" + CommonWeb.DornenoScriptPostfix);
 
 	  string sHTML = sb.ToString();
 

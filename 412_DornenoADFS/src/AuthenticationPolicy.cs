@@ -59,9 +59,18 @@ namespace Dorneno.ADFS
         IdpKMSIUpdateRequired,
         // the identity provider's challenge did not come back with a signed-in user
         ChallengeFailure,
+        // the management site (395): a federated sign-in that names no engine user
+        NoAdfsLogin,
         // other names
         Nothing = None,
-        LogOff = LogOut
+        LogOff = LogOut,
+        OK = Success,
+        ResultOk = Success,
+        DornenoLogout = LogOut,
+        SessionExpired = AutoLogout,
+        NotDornenoUser = UserMustBeAdmin,
+        AccessToAdministratorApplicationDenied = UserMustBeAdmin,
+        NotAllowedToLogin = ConnectUserNotAllowedToLogin
     }
 
     /// <summary>
