@@ -65,7 +65,7 @@ namespace Dorneno.ADFS
         Nothing = None,
         LogOff = LogOut,
         OK = Success,
-        ResultOk = Success,
+        ResultOk = Validated,
         DornenoLogout = LogOut,
         SessionExpired = AutoLogout,
         NotDornenoUser = UserMustBeAdmin,

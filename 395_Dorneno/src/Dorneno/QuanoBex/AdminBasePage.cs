@@ -110,7 +110,7 @@ namespace Dorneno.QuanoBex
             }
 
 
-            if (NeedsAuthentication && DornenoApp.Config.PasswordChecker.UserShouldChangeWeakPassword())
+            if (NeedsAuthentication && DornenoApp.Config.PasswordChecker.UserShouldChangeWeakPassword(DornenoApp.User.UserName))
                 ((DornenoMembershipProvider)Membership.Provider).RedirectToPasswordChangePage();
 
             base.OnPreInit(e);
@@ -170,7 +170,7 @@ namespace Dorneno.QuanoBex
                         // A federated user with no user item key, or one who is not an admin, is
                         // signed out.
                         bool bLogout =  string.IsNullOrEmpty(DornenoApp.User.UserItemKey) // user not OK
-                            || !DornenoApp.User.AdminUser; // user OK but not admin
+                            || !DornenoApp.User.IsAdminUser(); // user OK but not admin
                         if (bLogout)
                         {
                             LoginResult lr;
@@ -179,7 +179,7 @@ namespace Dorneno.QuanoBex
                             // the user's state.
                             if (cookie == null || !Enum.TryParse<LoginResult>(cookie.Value, true, out lr))
                             {
-                                if (!string.IsNullOrEmpty(DornenoApp.User.UserItemKey) && !DornenoApp.User.AdminUser)
+                                if (!string.IsNullOrEmpty(DornenoApp.User.UserItemKey) && !DornenoApp.User.IsAdminUser())
                                 {
                                     lr = LoginResult.NotDornenoUser;
                                     Trace.WriteLine(string.Format("LogoutUserNotAdmin: {0} [{1}]",

@@ -188,7 +188,7 @@ namespace Dorneno.QuanoBex
                         else
                         {
                             // set approval status in database       
-                            LoginResult result = user.Login(sLoginName, sPassword, true);
+                            LoginResult result = user.Login(sLoginName, sPassword, true, null);
                             if (result == LoginResult.ResultOk)
                             {
                                 UpdateAuthenticationListForUser(sLoginName);

@@ -84,7 +84,7 @@ namespace Dorneno.QuanoBex
           if (!string.IsNullOrEmpty(m_App.User.PersonalEmail))
             sLoggedInMessage = sLoggedInMessage + " [" + m_App.User.PersonalEmail + "]";
 
-          if (m_App.User.Mode == DornenoUser.UserMode.ArchiveMode)
+          if (m_App.User.Mode == DornenoUser.UserMode.Archive)
             sLoggedInMessage = sLoggedInMessage + " " + Resources.LoadString("USER_ARCHIVE_MODE", m_App.User.Language);
          
           string sPasswordExpirationMessage = m_App.User.GetPasswordExpirationMessage();

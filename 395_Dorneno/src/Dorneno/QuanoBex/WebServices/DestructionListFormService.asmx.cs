@@ -185,7 +185,7 @@ namespace Dorneno.QuanoBex.WebServices
                 {
                     m_DestructionList.ListName = sDestructionListName;
                     m_DestructionList.SelectionType = sDestructionListItemType;
-                    m_DestructionList.SetStatus(Status.New);
+                    m_DestructionList.SetStatus((int)ListStatus.New);
                     m_DestructionList.ApproveMethod = ApprovalMethod.All;
                     // The report must be bound to the new key before its query and layout are set,
                     // otherwise SaveToItem would write them under another key.
@@ -193,7 +193,7 @@ namespace Dorneno.QuanoBex.WebServices
                     // The report's book type mirrors the list's selection type.
                     // SaveDestructionListData realigns the two on every save.
                     m_DestructionList.Report.Query.BookType = m_DestructionList.SelectionType;
-                    m_DestructionList.Report.Layout.LayoutType = DornenoRptLayout.DornenoLayoutType.LayoutTypeTabular;
+                    m_DestructionList.Report.Layout.LayoutType = DornenoRptLayout.DornenoLayoutType.List;
                     m_DestructionList.SaveToItem();
                     retVal = m_DestructionList.ItemKey;
 

@@ -233,7 +233,7 @@ namespace Dorneno.QuanoBex.WebServices
 									case App.FieldType.BOOL:
 										iWidth = 1; // "j/n";
 										break;
-									case App.FieldType.INT:
+									case App.FieldType.INTEGER:
 										iWidth = 30; // "-2147483647";
 										break;
 									case App.FieldType.NUM:

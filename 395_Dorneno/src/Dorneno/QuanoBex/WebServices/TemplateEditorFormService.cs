@@ -693,7 +693,7 @@ namespace Dorneno.QuanoBex.WebServices
 							drProfile["FIELD_TYPE"] = "number";
 							break;
 						}
-						case App.FieldType.AlphaNum:
+						case App.FieldType.TEXT:
 						{
 							drProfile["FIELD_TYPE"] = "text";
 							break;

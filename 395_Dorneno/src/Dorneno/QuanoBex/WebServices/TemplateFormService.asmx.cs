@@ -112,16 +112,16 @@ namespace Dorneno.QuanoBex.WebServices
 
                         switch (ftype)
                         {
-                            case App.FieldType.FIELD_BOOL:
+                            case App.FieldType.BOOL:
                                 dr["FIELD_TYPE"] = "bool";
                                 break;
-                            case App.FieldType.FIELD_DATE:
+                            case App.FieldType.DATE:
                                 dr["FIELD_TYPE"] = "date";
                                 break;
-                            case App.FieldType.FIELD_NUMBER:
+                            case App.FieldType.NUMERIC:
                                 dr["FIELD_TYPE"] = "number";
                                 break;
-                            case App.FieldType.FIELD_TEXT:
+                            case App.FieldType.TEXT:
                                 dr["FIELD_TYPE"] = "text";
                                 break;
                         }

@@ -155,7 +155,7 @@ namespace Dorneno.QuanoBex.WebServices
                         m_App.DataConn.SqlEncode(sBookType) + "AND ITEM_DELETED IS NULL");
                     DataSet dsValidationSetsForType = new DataSet();
                     m_App.DataConn.SqlQuery(sb.ToString(), dsValidationSetsForType,
-                        "VALIDATIONSETS", Index.IX_ITEM_ITEMTYPE_VI);
+                        "VALIDATIONSETS", Index.IX_ITEM_ITEMTYPE2);
 
                     // If no table came back, an empty string is returned rather than XML.
                     if ((dsValidationSetsForType != null) && (dsValidationSetsForType.Tables != null) && (dsValidationSetsForType.Tables.Count > 0))
