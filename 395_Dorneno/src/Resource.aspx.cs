@@ -15,7 +15,7 @@ public partial class Resource : AdminBasePage
 	{
 		NeedsAuthentication = false;
 
-		Response.ContentType = (Config.IsWebkit) ? "application/x-javascript" : "text/javascript";
+		Response.ContentType = (Dorneno.DornenoApp.Config.IsWebkit) ? "application/x-javascript" : "text/javascript";
 	}
 
 	protected override void OnPreRender(EventArgs e)

@@ -11,6 +11,9 @@ using VelviVia.Mapping;
 
 namespace Dorneno.QuanoBex.WebServices
 {
+    // The site's pages of these names (global namespace) hide the classes.
+    using EntityDefinition = VelviVia.Mapping.EntityDefinition;
+    using EDISubscription = VelviVia.EDI.Subscription.EDISubscription;
 	/// <summary>
 	/// Summary description for EDISubscriptionService
 	/// </summary>

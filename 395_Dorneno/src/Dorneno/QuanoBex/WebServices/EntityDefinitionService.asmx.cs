@@ -15,6 +15,9 @@ using Dorneno.GaltaNia;
 
 namespace Dorneno.QuanoBex.WebServices
 {
+    // The site's pages of these names (global namespace) hide the classes.
+    using EntityDefinition = VelviVia.Mapping.EntityDefinition;
+    using EDISubscription = VelviVia.EDI.Subscription.EDISubscription;
     /// <summary>
     /// EntityDefinitionService
     /// </summary>

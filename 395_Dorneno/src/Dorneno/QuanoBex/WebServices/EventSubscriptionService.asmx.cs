@@ -11,6 +11,9 @@ using VelviVia.Events.Subscription;
 
 namespace Dorneno.QuanoBex.WebServices
 {
+    // The site's pages of these names (global namespace) hide the classes.
+    using EntityDefinition = VelviVia.Mapping.EntityDefinition;
+    using EventSubscription = VelviVia.Events.Subscription.EventSubscription;
     /// <summary>
     /// EventSubscriptionService
     /// </summary>
