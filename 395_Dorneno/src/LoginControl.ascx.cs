@@ -50,7 +50,7 @@ public partial class LoginControl : System.Web.UI.UserControl
                         // Non-super-admins never type an address: the box is overwritten with the
                         // masked form on every postback, and the real address below is used for
                         // sending and checking.
-                        txtEmail.Text = Dorneno.DornenoApp.Email.ObfuscateEmail(DornenoApp.User.EmailAddress);
+                        txtEmail.Text = Dorneno.DornenoApp.Email.AppEmail.ObfuscateEmail(DornenoApp.User.EmailAddress);
                     }
 
 
@@ -77,7 +77,7 @@ public partial class LoginControl : System.Web.UI.UserControl
                     else if (txtEmail.Text.Length > 0 && txtOTP.Text.Length == 0)
                     {
 
-                        if (!DornenoApp.Email.IsValidEmailAddress(sEmail))
+                        if (!Dorneno.DornenoApp.Email.AppEmail.ValidEmailAddress(sEmail))
                         {
                             m_sLastErrorMessage = FailureText.Text = DornenoApp.LoadString("OTP_EMAIL_INVALID");
                             LoginForm.FindControl("divOTP").Visible = false;
@@ -225,7 +225,7 @@ public partial class LoginControl : System.Web.UI.UserControl
             {
                 if (!DornenoApp.User.IsSuperAdmin())
                 {
-                    txtEmail.Text = Dorneno.DornenoApp.Email.ObfuscateEmail(DornenoApp.User.EmailAddress);
+                    txtEmail.Text = Dorneno.DornenoApp.Email.AppEmail.ObfuscateEmail(DornenoApp.User.EmailAddress);
                     txtEmail.Enabled = false;
                     // A code is sent here on every render for non-super-admins, in addition to any
                     // sent during Page_Load.

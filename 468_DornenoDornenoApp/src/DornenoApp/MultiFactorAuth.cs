@@ -7,7 +7,7 @@ using System.Web;
 
 namespace Dorneno.DornenoApp
 {
-	public class MultiFactorAuth
+	public partial class MultiFactorAuth
 	{
 		private readonly App m_App;
 
