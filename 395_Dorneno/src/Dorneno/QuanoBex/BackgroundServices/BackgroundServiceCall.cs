@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Xml;
 using Dorneno.EvdaBex;
+using Dorneno.DornenoApp;
 
 namespace Dorneno.QuanoBex.BackgroundServices
 {

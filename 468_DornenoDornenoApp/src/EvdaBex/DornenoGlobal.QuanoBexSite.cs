@@ -1,0 +1,48 @@
+// What the management site's application (395's Global.asax) does at the end of each request, written from its calls:
+// a secure connection is kept secure (HSTS) and its cookies are sent over it only; cookies carry the SameSite mode of
+// the setting COOKIESAMESITE (Lax when unset; None only over a secure connection).
+using System;
+using System.Web;
+
+namespace Dorneno.EvdaBex
+{
+	public static partial class DornenoGlobal
+	{
+		/// <summary>Over a secure connection the browser is told to keep using it (Strict-Transport-Security).</summary>
+		public static void WriteHeadersForSecureConnection(HttpRequest request, HttpResponse response)
+		{
+			if (IsSecureConnection(request) && response.Headers["Strict-Transport-Security"] == null)
+				response.AppendHeader("Strict-Transport-Security", "max-age=31536000");
+		}
+
+		/// <summary>Marks every cookie of the answer Secure over a secure connection (always with bForce).</summary>
+		public static void SecureAllCookies(HttpRequest request, HttpResponse response, bool bForce)
+		{
+			if (!bForce && !IsSecureConnection(request))
+				return;
+			foreach (string sName in response.Cookies.AllKeys)
+				response.Cookies[sName].Secure = true;
+		}
+
+		/// <summary>Gives the answer's cookies the SameSite mode of the setting COOKIESAMESITE (Lax, Strict, None; Lax when
+		/// unset), written into the cookie's path as browsers read it; None only over a secure connection.</summary>
+		public static void SetCookieSameSite(HttpRequest request)
+		{
+			HttpContext context = HttpContext.Current;
+			if (context == null)
+				return;
+			string sMode = System.Configuration.ConfigurationManager.AppSettings["COOKIESAMESITE"];
+			if (string.IsNullOrEmpty(sMode))
+				sMode = "Lax";
+			if (string.Compare(sMode, "None", true) == 0 && !IsSecureConnection(request))
+				sMode = "Lax";
+			foreach (string sName in context.Response.Cookies.AllKeys)
+			{
+				HttpCookie cookie = context.Response.Cookies[sName];
+				string sPath = cookie.Path ?? "/";
+				if (sPath.IndexOf("SameSite=", StringComparison.OrdinalIgnoreCase) < 0)
+					cookie.Path = sPath + "; SameSite=" + sMode;
+			}
+		}
+	}
+}
