@@ -65,7 +65,7 @@ public partial class StreamFile : DornenoBasePage
                else
                {
                   //Not authenticated, create &  use special appobject with rights of RSS user
-                  oApp = DornenoGlobal.GetWebAppObject(HttpContext.Current, "RSS", sLoginName, 1, DornenoGlobal.WebAppCacheProperties.AdminBackend);
+                  oApp = DornenoGlobal.GetWebAppObject(HttpContext.Current, "RSS", sLoginName, 1, DornenoGlobal.WebAppCacheProperties.DoNotUseAccind);
                }
 
                if (oApp.Config.RSSAllowAnonymousAccess || sLoginName.Length > 0)
@@ -170,7 +170,7 @@ public partial class StreamFile : DornenoBasePage
       }
       catch (Exception Ex)
       {
-         Trace.Write(Ex);
+         System.Diagnostics.Trace.Write(Ex);
       }
       return false;
    }
@@ -186,8 +186,8 @@ public partial class StreamFile : DornenoBasePage
       {
          if (HttpContext.Current.User.Identity.IsAuthenticated && dib.Application.User.UseWebDAV && dib.ItemKey == dib.Application.User.UserBlobItemKey)
          {
-            CommonShared.OpenFileMethod openMethod = CommonShared.OpenFileMethod.DownloadViaWebDAV;
-            string sWebDavUrl = CommonShared.GetWebDavUrl(dib, string.Empty, ref openMethod, string.Empty, true);
+            CommonWebDAV.OpenFileMethod openMethod = CommonWebDAV.OpenFileMethod.FileUsingWebDAV;
+            string sWebDavUrl = CommonWebDAV.GetWebDavUrl(dib, string.Empty, ref openMethod, string.Empty, true);
             // An empty URL falls back to normal streaming.
             if (!string.IsNullOrEmpty(sWebDavUrl))
             {
@@ -198,7 +198,7 @@ public partial class StreamFile : DornenoBasePage
       }
       catch (Exception ex)
       {
-         Trace.Write(ex);
+         System.Diagnostics.Trace.Write(ex);
       }
       return false;
    }

@@ -1,6 +1,6 @@
 using Dorneno.QuanoBex;
 using Dorneno.DornenoApp;
-using static Dorneno.TorraDex.Common;
+using Dorneno.TorraDex;
 using System;
 using System.Text;
 using System.Web;

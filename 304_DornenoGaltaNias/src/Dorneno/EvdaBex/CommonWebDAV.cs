@@ -10,7 +10,7 @@ using Dorneno.GaltaNia;
 
 namespace Dorneno.EvdaBex
 {
-	public static class CommonWebDAV
+	public static partial class CommonWebDAV
 	{
 		/// <summary>How a file is opened from the web site.</summary>
 		public enum OpenFileMethod

@@ -54,7 +54,7 @@ namespace Dorneno.QuanoBex.WebServices
                     // list.
                     if (m_DestructionList == null)
                     {
-                        m_DestructionList = GaltaNia.GetIGaltaNiaFromType("DESTRUCTIONLIST") as IGaltaNiaDestructionList;
+                        m_DestructionList = GaltaNia.GaltaNia.GetIGaltaNiaFromType("DESTRUCTIONLIST") as IGaltaNiaDestructionList;
                         m_DestructionList.Application = m_App;
                     }
 
@@ -176,7 +176,7 @@ namespace Dorneno.QuanoBex.WebServices
 
                 if (m_DestructionList == null)
                 {
-                    m_DestructionList = GaltaNia.GetIGaltaNiaFromType("DESTRUCTIONLIST") as IGaltaNiaDestructionList;
+                    m_DestructionList = GaltaNia.GaltaNia.GetIGaltaNiaFromType("DESTRUCTIONLIST") as IGaltaNiaDestructionList;
                     m_DestructionList.Application = m_App;
                 }
                 // If NewItem fails, retVal stays empty and the audit transaction is still
@@ -244,7 +244,7 @@ namespace Dorneno.QuanoBex.WebServices
 
                 if (m_DestructionList == null)
                 {
-                    m_DestructionList = GaltaNia.GetIGaltaNiaFromType("DESTRUCTIONLIST") as IGaltaNiaDestructionList;
+                    m_DestructionList = GaltaNia.GaltaNia.GetIGaltaNiaFromType("DESTRUCTIONLIST") as IGaltaNiaDestructionList;
                     m_DestructionList.Application = m_App;
                 }
                 m_DestructionList.ItemKey = sItemKey;
@@ -891,7 +891,7 @@ namespace Dorneno.QuanoBex.WebServices
                     m_App.Audit.Data.CommitAuditTransaction(null);
 
                     m_App.Audit.Data.StartAuditTransaction("COPYDESTRUCTIONLIST", "ITEM");
-                    IGaltaNiaDestructionList sourceDestructionList = GaltaNia.GetIGaltaNiaFromKey(sSourceDestructionListKey, m_App, "DESTRUCTIONLIST") as IGaltaNiaDestructionList;
+                    IGaltaNiaDestructionList sourceDestructionList = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sSourceDestructionListKey, m_App, "DESTRUCTIONLIST") as IGaltaNiaDestructionList;
                     destructionListKey = sourceDestructionList.CopyDestructionList();
 
                     m_App.Audit.Data.SetTransactionItemKey(destructionListKey);
@@ -963,7 +963,7 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 if (InitAndAuthorizeApp(sToken))
                 {
-                    IGaltaNiaDestructionList destructionList = GaltaNia.GetIGaltaNiaFromKey(sDestructionListItemKey, m_App, "DESTRUCTIONLIST") as IGaltaNiaDestructionList;
+                    IGaltaNiaDestructionList destructionList = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sDestructionListItemKey, m_App, "DESTRUCTIONLIST") as IGaltaNiaDestructionList;
                     // sItemKeys and sStatus are passed through unchanged. No result is returned,
                     // so failures only show up in the trace.
                     destructionList.UpdateDestructionList(sItemKeys, sStatus);
@@ -984,7 +984,7 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 if (InitAndAuthorizeApp(sToken))
                 {
-                    IGaltaNiaDestructionList destructionList = GaltaNia.GetIGaltaNiaFromKey(sDestructionListItemKey, m_App, "DESTRUCTIONLIST") as IGaltaNiaDestructionList;
+                    IGaltaNiaDestructionList destructionList = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sDestructionListItemKey, m_App, "DESTRUCTIONLIST") as IGaltaNiaDestructionList;
                     retVal = destructionList.Approve();
                 }
             }
@@ -1005,7 +1005,7 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 if (InitAndAuthorizeApp(sToken))
                 {
-                    IGaltaNiaDestructionList destructionList = GaltaNia.GetIGaltaNiaFromKey(sDestructionListItemKey, m_App, "DESTRUCTIONLIST") as IGaltaNiaDestructionList;
+                    IGaltaNiaDestructionList destructionList = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sDestructionListItemKey, m_App, "DESTRUCTIONLIST") as IGaltaNiaDestructionList;
                     retVal = destructionList.ResetApprovals();
                 }
             }

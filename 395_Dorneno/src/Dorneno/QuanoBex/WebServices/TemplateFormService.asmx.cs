@@ -667,11 +667,11 @@ namespace Dorneno.QuanoBex.WebServices
                     IGaltaNiaBlob blob = GaltaNia.GetIGaltaNiaFromKey(sTemplateKey, m_App, "BLOB") as IGaltaNiaBlob;
                     if (blob != null)
                     {
-                        url = CommonShared.CreateWebDAVUrl(blob, null, null);
+                        url = CommonWebDAV.CreateWebDAVUrl(blob, null, null);
                     }
                     else
                     {
-                        url = CommonShared.CreateWebDAVUrl(m_App, sTemplateKey, sFileName, null);
+                        url = CommonWebDAV.CreateWebDAVUrl(m_App, sTemplateKey, sFileName, null);
                     }
                 }
             }

@@ -436,7 +436,7 @@ namespace Dorneno.QuanoBex.WebServices
                     if (string.IsNullOrEmpty(sWfName) == true)
                     {
                         // A null or empty name falls back to the localised default.
-                        sWfName = Dorneno.EvdaBex.Resources.LoadString("NEWWORKFLOWNAME");
+                        sWfName = Resources.LoadString("NEWWORKFLOWNAME");
                     }
                     sNewWorkflowItemKey = l_wfDesigner.NewWorkflow(sWfParentKey,sWfName);
                     // Set the default administrator rights
@@ -480,7 +480,7 @@ namespace Dorneno.QuanoBex.WebServices
                     // Save with false then stores them as a new workflow instead of an update.
                     dsWorkflowInfo.Tables["GENERALINFO"].Rows[0]["ITEM_KEY"] = DornenoGlobal.DornenoGetUID();
                     // The copy prefix from resources goes before the original SUBJECT1.
-                    dsWorkflowInfo.Tables["GENERALINFO"].Rows[0]["SUBJECT1"] = Dorneno.EvdaBex.Resources.LoadString("WORKFLOW_COPY_NAME") + dsWorkflowInfo.Tables["GENERALINFO"].Rows[0]["SUBJECT1"];
+                    dsWorkflowInfo.Tables["GENERALINFO"].Rows[0]["SUBJECT1"] = Resources.LoadString("WORKFLOW_COPY_NAME") + dsWorkflowInfo.Tables["GENERALINFO"].Rows[0]["SUBJECT1"];
 
                     dsWorkflowInfo.AcceptChanges();
 
