@@ -271,7 +271,7 @@ namespace Dorneno.QuanoBex.WebServices
             {
                 if (m_diAdminLevel == null)
                 {
-                    m_diAdminLevel = new GaltaNiaAdminLevel(string.Empty, QuanoBexGlobal.Application);
+                    m_diAdminLevel = new Dorneno.GaltaNias.OGaltaNiaAdminLevel(string.Empty, QuanoBexGlobal.Application);
                 }
                 return m_diAdminLevel;
             }
