@@ -1,6 +1,7 @@
 // What the management site's application (395's Global.asax) does at the end of each request, written from its calls:
 // a secure connection is kept secure (HSTS) and its cookies are sent over it only; cookies carry the SameSite mode of
-// the setting COOKIESAMESITE (Lax when unset; None only over a secure connection).
+// the setting COOKIESAMESITE (Lax when unset; None only over a secure connection). Also the custom function form's
+// uploaded button image, made to fit its size.
 using System;
 using System.Web;
 
@@ -43,6 +44,30 @@ namespace Dorneno.EvdaBex
 				if (sPath.IndexOf("SameSite=", StringComparison.OrdinalIgnoreCase) < 0)
 					cookie.Path = sPath + "; SameSite=" + sMode;
 			}
+		}
+	
+		/// <summary>Makes the uploaded image at the path fit within the width and height given (scaled down, its proportions
+		/// kept, saved in its own format); false when the file is no image.</summary>
+		public static bool ResizeUploadedImage(string sPath, int iMaxWidth, int iMaxHeight)
+		{
+			System.Drawing.Image image;
+			try
+			{
+				image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(sPath)));
+			}
+			catch (ArgumentException)
+			{
+				return false;
+			}
+			using (image)
+			{
+				if (image.Width <= iMaxWidth && image.Height <= iMaxHeight)
+					return true;
+				double dScale = Math.Min((double)iMaxWidth / image.Width, (double)iMaxHeight / image.Height);
+				using (var resized = new System.Drawing.Bitmap(image, Math.Max(1, (int)(image.Width * dScale)), Math.Max(1, (int)(image.Height * dScale))))
+					resized.Save(sPath, image.RawFormat);
+			}
+			return true;
 		}
 	}
 }

@@ -708,7 +708,7 @@ namespace Dorneno.QuanoBex.WebServices
             string sUserRolesData = string.Empty;
             try
             {
-                sUserRolesData = QuanoBexGlobal.DataTableToXml(DornenoListProvider.CreateListProvider("USERROLES", DornenoApplication,"SUBJECT1").GetData());
+                sUserRolesData = QuanoBexGlobal.DataTableToXml(DornenoListProvider.CreateListProvider("USERROLES", DornenoApplication, "SUBJECT1", "", "", "").GetData());
             }
             catch (Exception ex)
             {
