@@ -2296,7 +2296,7 @@ namespace Dorneno.QuanoBex.WebServices
               foreach (DataRow dr in ds.Tables[0].Rows)
               {
                 string sEmailAdr = DornenoGlobal.ConvertNullAndTrim(dr[0]);
-                if (DornenoApp.Email.ValidEmailAddress(sEmailAdr))
+                if (Dorneno.DornenoApp.Email.AppEmail.ValidEmailAddress(sEmailAdr))
                 {
                   items.Add(sEmailAdr);
                 }
