@@ -69,5 +69,33 @@ namespace Dorneno.EvdaBex
 			}
 			return true;
 		}
+	
+		/// <summary>The background service that runs on the machine named (a job's RUN_ON_ setting): the address of
+		/// BACKGROUNDSERVICEURL with that machine as its host; null when it does not answer.</summary>
+		public static Dorneno.BackgroundServices.IBackgroundServiceCall GetRemoteBackgroundServiceObject(System.Runtime.Remoting.Channels.Tcp.TcpChannel oChannel,
+			out bool bChannelRegistered, string sMachine, Dorneno.DornenoApp.App app)
+		{
+			bChannelRegistered = false;
+			string sUrl = app == null ? string.Empty : app.Config.BackgroundServiceUrl;
+			if (string.IsNullOrEmpty(sUrl) || string.IsNullOrEmpty(sMachine))
+				return null;
+			try
+			{
+				if (oChannel != null && System.Runtime.Remoting.Channels.ChannelServices.GetChannel(oChannel.ChannelName) == null)
+				{
+					System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(oChannel, false);
+					bChannelRegistered = true;
+				}
+				var oService = (Dorneno.BackgroundServices.IBackgroundServiceCall)Activator.GetObject(typeof(Dorneno.BackgroundServices.IBackgroundServiceCall),
+					new UriBuilder(sUrl) { Host = sMachine }.Uri.ToString());
+				oService.GetStatus(null, false);
+				return oService;
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine(ex);
+			}
+			return null;
+		}
 	}
 }
