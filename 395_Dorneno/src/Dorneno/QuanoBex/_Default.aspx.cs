@@ -11,7 +11,7 @@ namespace Dorneno.QuanoBex
   using Dorneno.EvdaBex;
   using Dorneno.DornenoApp;
   using System.Globalization;
-  using Dorneno.TorraDex.CommonShared;
+  using static Dorneno.TorraDex.CommonShared;
   using System.Threading;
   
   public class _Default : MasterPage
@@ -84,7 +84,7 @@ namespace Dorneno.QuanoBex
           if (!string.IsNullOrEmpty(m_App.User.PersonalEmail))
             sLoggedInMessage = sLoggedInMessage + " [" + m_App.User.PersonalEmail + "]";
 
-          if (m_App.User.Mode == DornenoUser.UserMode.ArchiveMode)
+          if (m_App.User.Mode == DornenoUser.UserMode.Archive)
             sLoggedInMessage = sLoggedInMessage + " " + Resources.LoadString("USER_ARCHIVE_MODE", m_App.User.Language);
          
           string sPasswordExpirationMessage = m_App.User.GetPasswordExpirationMessage();

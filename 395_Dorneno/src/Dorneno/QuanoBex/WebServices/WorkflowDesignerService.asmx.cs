@@ -9,7 +9,6 @@ using System.Data;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp;
-using MathParser;
 using System.Text;
 using System.Web.Services.Description;
 using System.IO;
@@ -437,7 +436,7 @@ namespace Dorneno.QuanoBex.WebServices
                     if (string.IsNullOrEmpty(sWfName) == true)
                     {
                         // A null or empty name falls back to the localised default.
-                        sWfName = Dorneno.EvdaBex.Resources.LoadString("NEWWORKFLOWNAME");
+                        sWfName = Resources.LoadString("NEWWORKFLOWNAME");
                     }
                     sNewWorkflowItemKey = l_wfDesigner.NewWorkflow(sWfParentKey,sWfName);
                     // Set the default administrator rights
@@ -481,7 +480,7 @@ namespace Dorneno.QuanoBex.WebServices
                     // Save with false then stores them as a new workflow instead of an update.
                     dsWorkflowInfo.Tables["GENERALINFO"].Rows[0]["ITEM_KEY"] = DornenoGlobal.DornenoGetUID();
                     // The copy prefix from resources goes before the original SUBJECT1.
-                    dsWorkflowInfo.Tables["GENERALINFO"].Rows[0]["SUBJECT1"] = Dorneno.EvdaBex.Resources.LoadString("WORKFLOW_COPY_NAME") + dsWorkflowInfo.Tables["GENERALINFO"].Rows[0]["SUBJECT1"];
+                    dsWorkflowInfo.Tables["GENERALINFO"].Rows[0]["SUBJECT1"] = Resources.LoadString("WORKFLOW_COPY_NAME") + dsWorkflowInfo.Tables["GENERALINFO"].Rows[0]["SUBJECT1"];
 
                     dsWorkflowInfo.AcceptChanges();
 
@@ -709,7 +708,7 @@ namespace Dorneno.QuanoBex.WebServices
             string sUserRolesData = string.Empty;
             try
             {
-                sUserRolesData = QuanoBexGlobal.DataTableToXml(DornenoListProvider.CreateListProvider("USERROLES", DornenoApplication,"SUBJECT1").GetData());
+                sUserRolesData = QuanoBexGlobal.DataTableToXml(DornenoListProvider.CreateListProvider("USERROLES", DornenoApplication, "SUBJECT1", "", "", "").GetData());
             }
             catch (Exception ex)
             {
