@@ -16,14 +16,9 @@ using System.Web.UI.WebControls.Expressions;
 using Dorneno.SydaFen;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
-using hwebParser;
-using Dorneno.Signing;
-using Dorneno.Wopi;
 using Dorneno.ADFS;
-using Dorneno.WOPI.Library.SDK;
 using VelviVia;
 using Dorneno.WOPI.Converter;
-using Dorneno.TorraDex.Security;
 
 public partial class Main : DornenoBasePage
 {

@@ -7,11 +7,8 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.ZaakTypeCatalogus;
 using Dorneno.GaltaNia;
-using Dorneno.DornenoMDef;
 using Dorneno.TorraDex;
-using Dorneno.DornenoWorkflow;
 
 
 namespace Dorneno.SydaFen

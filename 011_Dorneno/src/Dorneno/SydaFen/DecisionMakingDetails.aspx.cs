@@ -14,7 +14,6 @@ using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
 using Dorneno.TorraDex.EditFormControls;
-using Dorneno.TorraDex.Param;
 
 using Microsoft.Security.Application;
 

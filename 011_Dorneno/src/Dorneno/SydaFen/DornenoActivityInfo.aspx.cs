@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
-using Dorneno.DornenoWorkflow;
 
 
 namespace Dorneno.SydaFen

@@ -9,7 +9,7 @@ namespace Dorneno.SydaFen
     using Dorneno.EvdaBex;
     using Dorneno.EvdaBex.Ztc;
     using Dorneno.DornenoApp;
-    using Dorneno.DornenoApp.SearchEngine;
+    using static Dorneno.DornenoApp.SearchEngine;
     using Dorneno.TorraDex;
     using Dorneno.TorraDex.EditFormControls;
     #endregion

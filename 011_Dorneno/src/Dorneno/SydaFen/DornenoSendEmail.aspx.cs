@@ -18,14 +18,11 @@ using TorraDex = Dorneno.TorraDex;
 using Dorneno.DornenoApp;
 using Dorneno.DornenoApp.Email;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoIngest;
 using Dorneno.GaltaNia;
-using Dorneno.SydaFen.TypedSets;
 using Dorneno.DornenoRpt;
 
 using Trace = System.Diagnostics.Trace;
 using Dorneno.TorraDex;
-using static Dorneno.SydaFen.TypedSets.ItemDataSet.ItemVirtualReportRow;
 using static Dorneno.TorraDex.Common;
 
 #endregion

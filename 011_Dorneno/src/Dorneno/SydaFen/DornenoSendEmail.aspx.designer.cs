@@ -12,7 +12,7 @@ namespace Dorneno.SydaFen
     protected global::System.Web.UI.WebControls.Literal litMail_RegInfo;
     protected global::System.Web.UI.HtmlControls.HtmlTableRow FROMTR;
     protected global::System.Web.UI.WebControls.Literal litMail_EmailFrom;
-    protected global::Dorneno.SydaFen.DornenoDropDownList ddlSender_Email_Value;
+    protected global::Dorneno.DornenoDropDownList ddlSender_Email_Value;
     protected global::System.Web.UI.WebControls.Literal litMail_EmailTo;
     protected global::System.Web.UI.WebControls.TextBox txtMail_EmailTo_Value;
     protected global::AjaxControlToolkit.AutoCompleteExtender aceEmailTo;
@@ -38,10 +38,10 @@ namespace Dorneno.SydaFen
     protected global::System.Web.UI.WebControls.Literal litMail_Subject;
     protected global::System.Web.UI.WebControls.TextBox txtMail_Subject_Value;
     protected global::System.Web.UI.WebControls.Literal litMail_Data;
-    protected global::Dorneno.SydaFen.DornenoDropDownList ddlMail_Data_Value;
+    protected global::Dorneno.DornenoDropDownList ddlMail_Data_Value;
     protected global::System.Web.UI.HtmlControls.HtmlTableRow trFileSelection;
     protected global::System.Web.UI.WebControls.Literal litMail_Files;
-    protected global::Dorneno.SydaFen.DornenoDropDownList ddlMail_Files_Value;
+    protected global::Dorneno.DornenoDropDownList ddlMail_Files_Value;
     protected global::System.Web.UI.WebControls.Literal litMail_SelectFile;
     protected global::System.Web.UI.WebControls.Label lblMail_FileCount;
     protected global::Dorneno.TorraDex.DornenoHtmlEditor HtmlEditor1;

@@ -14,7 +14,6 @@ using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
 using System.Web.UI.HtmlControls;
-using Dorneno.Security;
 
 namespace Dorneno.SydaFen
 {

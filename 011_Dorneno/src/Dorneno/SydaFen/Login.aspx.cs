@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Diagnostics;
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
-using Dorneno.SydaFen.RestClasses;
 using WelteRia;
 using Dorneno.ADFS;
 

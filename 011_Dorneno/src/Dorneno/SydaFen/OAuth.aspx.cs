@@ -1,7 +1,6 @@
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
 using SydaFen.RestApi.Model;
-using SydaFen.RestApi.Services.Auth;
 using System;
 using System.Text;
 using System.Web;

@@ -10,7 +10,6 @@ using Dorneno.EvdaBex.Ztc;
 using Dorneno.EvdaBex.Orm;
 using Dorneno.ADFS;
 using Dorneno.TorraDex;
-using Dorneno.SydaFen.RestClasses;
 using MideTec.Authentication;
 using System.Runtime;
 

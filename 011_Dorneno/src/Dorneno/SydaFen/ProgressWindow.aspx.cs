@@ -6,8 +6,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoMail;
-using Dorneno.DornenoReport;
 using Dorneno.DornenoRpt;
 using Dorneno.TorraDex;
 using Microsoft.Security.Application;

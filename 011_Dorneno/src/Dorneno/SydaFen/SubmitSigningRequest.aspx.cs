@@ -12,7 +12,6 @@ using System.Xml;
 using System.Diagnostics;
 using Dorneno.DornenoRpt;
 using static Dorneno.TorraDex.Common;
-using Dorneno.TorraDex.Common.EmailConnectorClient;
 
 namespace Dorneno.SydaFen
 {

@@ -6,7 +6,7 @@ using Dorneno.TorraDex;
 namespace Dorneno.SydaFen
 {
     [System.Web.Services.WebServiceAttribute(Namespace = "http://webservices.example/webservices")]
-	public class Service : Dorneno.TorraDex.DDCWebService
+	public class Service : Decos.TorraDex.DDCWebService
 	{
 	
 		public Service()

@@ -2,7 +2,7 @@ using System;
 using Microsoft.Security.Application;
 using System.Diagnostics;
 using System.Web;
-using Decos.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoApp;
 

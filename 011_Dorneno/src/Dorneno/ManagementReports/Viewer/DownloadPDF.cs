@@ -2,8 +2,6 @@ using System;
 using System.Web;
 using System.Text.RegularExpressions;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoVolumeServer;
-using Dorneno.TorraDex.ZaakDossier;
 
 
 namespace Dorneno.ManagementReports.Viewer

@@ -7,15 +7,11 @@ using Dorneno.TorraDex;
 
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoVolumeServer;
 using Dorneno.TorraDex.EditFormControls;
 using Dorneno.EvdaBex.Ztc;
 using System.Runtime.Remoting;
-using Dorneno.TorraDex.Ztc;
-using Dorneno.EvdaBex.WSHighlightContent;
 using static Dorneno.TorraDex.Common;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.ZaakDossier;
 
 namespace Dorneno.ManagementReports.Viewer
 {

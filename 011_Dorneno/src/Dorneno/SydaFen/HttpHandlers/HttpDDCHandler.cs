@@ -8,7 +8,6 @@ using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
-using Dorneno.WebSecurity;
 using static Dorneno.TorraDex.Common;
 using Microsoft.Security.Application;
 using Dorneno.EldeTra.Interfaces;

@@ -9,8 +9,6 @@ namespace Dorneno.TorraDex.WebServices
   using System.Xml;
   using BAG;
   using Dorneno.BAG;
-  using Dorneno.BAG.Common;
-  using VelviVia.Entities.Core;
   using VelviVia.Entities.Government;
   using Dorneno.DornenoApp;
   using Dorneno.EvdaBex;

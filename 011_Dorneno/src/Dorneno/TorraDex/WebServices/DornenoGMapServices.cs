@@ -8,7 +8,6 @@ namespace Dorneno.TorraDex.WebServices
     using Dorneno.DornenoApp;
     using Dorneno.EvdaBex;
     using Dorneno.SydaFen;
-    using Dorneno.Math;
 
     [WebService(Namespace = "http://www.dorneno.nl/webservices")]
     [ScriptService]
