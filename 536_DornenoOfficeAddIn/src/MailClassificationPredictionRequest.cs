@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 
 namespace Dorneno.Office.AddIn
 {
-    public class MailClassificationPredictionRequest
+    public partial class MailClassificationPredictionRequest
     {
         /// <summary>The readable text of a mail body: HTML without its style and script blocks and
         /// tags, entities decoded, line breaks kept; a text body stays as it is.</summary>
