@@ -6,6 +6,7 @@ using System.Threading;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Decos.TorraDex;
+using Dorneno.TorraDex;
 using Dorneno.GaltaNia;
 using System.Drawing.Imaging;
 using Dorneno.MiraTix;

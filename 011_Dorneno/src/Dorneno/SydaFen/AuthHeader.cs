@@ -9,6 +9,7 @@ using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
+using Decos.TorraDex;
 
 
 namespace Dorneno.SydaFen

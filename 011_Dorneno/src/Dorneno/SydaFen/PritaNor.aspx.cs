@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Web.SessionState;
 
 using Dorneno.EvdaBex;
+using Dorneno.TorraDex;
 
 
 namespace Dorneno.SydaFen

@@ -12,6 +12,7 @@ using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 using Dorneno.TorraDex;
+using Decos.TorraDex;
 using WelteRia;
 using Dorneno.Utils.JoinNow;
 using JoinNow.Entities;

@@ -5,6 +5,7 @@ using Dorneno.EvdaBex;
 using Dorneno.MiraTix;
 using Dorneno.GaltaNia;
 using Decos.TorraDex;
+using Dorneno.TorraDex;
 using Dorneno.SydaFen;
 using System.Data;
 using System.Drawing;
