@@ -5,6 +5,7 @@ using System.Diagnostics;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Decos.TorraDex;
+using Dorneno.TorraDex;
 
 namespace Dorneno.BackgroundServices
 {
@@ -158,7 +159,7 @@ namespace Dorneno.BackgroundServices
                     selectedKeys = sSelection.Split('|');
 
                 ScanListManager scanlistmanager = new ScanListManager();
-                scanlistmanager.DecosApp = m_App;
+                scanlistmanager.DornenoApp = m_App;
                 scanlistmanager.UserKey = m_App.User.UserName;
                 scanlistmanager.ItemKey = sDocumentItemKey;
                 scanlistmanager.SetProgressCallback(WriteProgress);

@@ -65,7 +65,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     string sMainItemType = DornenoGlobal.ConvertNullAndTrim(dr["MAINITEMTYPE"]);
                     GaltaNia.IGaltaNia iMainItem = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sMainItemKey, Application, sMainItemType);
                     if(iMainItem != null && iMainItem.Exists && !iMainItem.IsProcessed &&
-                      !DornenoApp.WorkFlow.IsLinkInstanceForUnlinkedWorkflow(Application, sIRecKey))
+                      !GaltaNia.WorkFlow.IsLinkInstanceForUnlinkedWorkflow(Application, sIRecKey))
                     {
                       //now recompute... 
                       System.DateTime DueDate = DornenoGlobal.ConvertNullToDate(iMainItem.ItemDataRow[sFieldName]);

@@ -395,7 +395,7 @@ namespace Dorneno.GaltaNia
 	}
 
 	/// <summary>Workflow step instances by kind.</summary>
-	public static class WorkFlow
+	public static partial class WorkFlow
 	{
 		public static IGaltaNiaWFLinkInstance GetILinkInstanceFromLinkType(Dorneno.DornenoApp.WorkFlow.LinkType eType)
 		{
