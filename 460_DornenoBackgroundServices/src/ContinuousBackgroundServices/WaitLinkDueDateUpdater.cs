@@ -70,7 +70,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                       //now recompute... 
                       System.DateTime DueDate = DornenoGlobal.ConvertNullToDate(iMainItem.ItemDataRow[sFieldName]);
 
-                      string sUpdSql = "UPDATE ITEM SET DATE3 = " + Application.DataConn.DateToSql(DueDate, true) + ", ITEM_TIMESTAMP = " + Application.DataConn.DateToSql(System.DateTime.Now, true) + " WHERE ITEM_KEY = " + Application.DataConn.SqlEncode(sIRecKey) + " AND ITEMTYPE_KEY = 'WORKFLOWLINKINSTANCE'";
+                      string sUpdSql = "UPDATE ITEM SET DATE3 = " + Application.DataConn.DateToSql(DueDate, true) + ", ITEM_TIMESTAMP = " + Application.DataConn.SqlEncode(DornenoGlobal.TimestampString()) + " WHERE ITEM_KEY = " + Application.DataConn.SqlEncode(sIRecKey) + " AND ITEMTYPE_KEY = 'WORKFLOWLINKINSTANCE'";
                       Application.DataConn.SqlExec(sUpdSql);
 
                       Trace.WriteLine(sIRecKey + " waitlink due date is updated");

@@ -1,0 +1,140 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Dorneno.BackgroundServices;
+using Dorneno.DornenoApp;
+using Microsoft.Win32;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace BackgroundServices.Tests
+{
+	/// <summary>The jobs of 460 that wait for the TorraDex site library (012) or engine members written for it: continuous
+	/// processes run by AldeRix.exe by name, one-shot jobs called as the service host calls them (its BaseService makes
+	/// the job by its default constructor, sets its user and parameters and runs Work).</summary>
+	public class BackgroundJobsTests : IDisposable
+	{
+		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+		private const string Database = "t5_bgjobs_tests";
+		private const string SettingsKey = @"SOFTWARE\WOW6432Node\Dorneno\Settings";
+		private readonly string m_sIni = Path.Combine(Path.GetTempPath(), "t5_bgjobs_QuanoBex.ini");
+		private readonly object m_oPreviousIniPath;
+
+		public BackgroundJobsTests()
+		{
+			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
+			var csb = new MySqlConnectionStringBuilder(Server);
+			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
+				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") + "\n");
+			using (var key = Registry.LocalMachine.CreateSubKey(SettingsKey))
+			{
+				m_oPreviousIniPath = key.GetValue("AdminIniPath");
+				key.SetValue("AdminIniPath", m_sIni);
+			}
+			using (var app = new App(m_sIni, null))
+				app.DataConn.UpgradeDbVersion();
+		}
+
+		public void Dispose()
+		{
+			using (var key = Registry.LocalMachine.CreateSubKey(SettingsKey))
+			{
+				if (m_oPreviousIniPath == null)
+					key.DeleteValue("AdminIniPath", false);
+				else
+					key.SetValue("AdminIniPath", m_oPreviousIniPath);
+			}
+			Exec("DROP DATABASE IF EXISTS " + Database);
+			File.Delete(m_sIni);
+		}
+
+		private static object Exec(string sSql)
+		{
+			using (var conn = new MySqlConnection(Server))
+			{
+				conn.Open();
+				return new MySqlCommand(sSql, conn).ExecuteScalar();
+			}
+		}
+
+		/// <summary>AldeRix.exe runs the continuous process (full type name) for one round; in a container its worker then
+		/// keeps the task until its next round, so it is stopped as the services stop it once the round's result is there.</summary>
+		private static void RunInAldeRix(string sProcess, Func<bool> done)
+		{
+			string sBin = AppDomain.CurrentDomain.BaseDirectory, sExe = Path.Combine(sBin, "AldeRix.exe");
+			bool bMono = Type.GetType("Mono.Runtime") != null;
+			var start = new ProcessStartInfo(bMono ? "mono" : sExe, (bMono ? "\"" + sExe + "\" " : "") + "Dorneno.BackgroundServices.ContinuousBackgroundServices." + sProcess)
+				{ UseShellExecute = false, WorkingDirectory = sBin, RedirectStandardInput = true };
+			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			using (Process p = Process.Start(start))
+			{
+				for (int i = 0; i < 180 && !done() && !p.HasExited; i++)
+					Thread.Sleep(500);
+				if (!p.HasExited)
+				{
+					p.StandardInput.WriteLine("kill");
+					if (!p.WaitForExit(10000))
+						p.Kill();
+				}
+			}
+		}
+
+		[Fact]
+		public void AnAutoResumePostponementPastItsEndIsResumed()
+		{
+			Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEM_CREATED, ITEM_TIMESTAMP, PROCESSED) VALUES " +
+				"('L1', 'WORKFLOWLINKINSTANCE', '20260101000000', '20260101000000', 'N'), ('L2', 'WORKFLOWLINKINSTANCE', '20260101000000', '20260101000000', 'N')");
+			// L1 was postponed for auto resume until yesterday; L2 until next week.
+			Exec("INSERT INTO " + Database + ".POSTPONEMENT (WFLINKINSTANCE_KEY, STARTDATE, EXPECTED_ENDDATE, AUTORESUME) VALUES " +
+				"('L1', DATE_SUB(NOW(), INTERVAL 5 DAY), DATE_SUB(NOW(), INTERVAL 1 DAY), 1), ('L2', DATE_SUB(NOW(), INTERVAL 5 DAY), DATE_ADD(NOW(), INTERVAL 7 DAY), 1)");
+
+			RunInAldeRix("PostponementAutoResume", () => Exec("SELECT ENDDATE FROM " + Database + ".POSTPONEMENT WHERE WFLINKINSTANCE_KEY = 'L1'") is DateTime);
+
+			Assert.Equal("L1", Exec("SELECT GROUP_CONCAT(WFLINKINSTANCE_KEY) FROM " + Database + ".POSTPONEMENT WHERE ENDDATE IS NOT NULL"));
+			Assert.Equal("5", Exec("SELECT POSTPONED_DAYS FROM " + Database + ".POSTPONEMENT WHERE WFLINKINSTANCE_KEY = 'L1'").ToString());
+		}
+
+		[Fact]
+		public void AWaitLinkTakesItsDueDateFromTheFieldOfItsItem()
+		{
+			using (var app = new App(m_sIni, null))
+				app.Config.SetGlobalVar("WAITLINKDUEDATELASTITERATION", "20260101000000");
+			// The wait link (NUM1 4) takes its due date (NUM4 5) from the item's DATE1; W1 of a running workflow, W2 of one
+			// whose item was unlinked from it.
+			Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEM_CREATED, ITEM_TIMESTAMP, NUM1, NUM4, TEXT2, IT_PARENT_KEY, URL, PROCESSED, DATE1) VALUES " +
+				"('WL', 'WORKFLOWLINK', '20260101000000', '20260101000000', 4, 5, 'DATE1', NULL, NULL, NULL, NULL), " +
+				"('D1', 'DOCUMENT', '20260101000000', '" + DateTime.Now.ToString("yyyyMMddHHmmss") + "', NULL, NULL, NULL, NULL, NULL, 'N', '2027-03-01'), " +
+				"('WF1', 'WORKFLOWINSTANCE', '20260101000000', '20260101000000', NULL, NULL, NULL, NULL, 'D1', 'N', NULL), " +
+				"('WF2', 'WORKFLOWINSTANCE', '20260101000000', '20260101000000', NULL, NULL, NULL, NULL, 'D1', 'N', NULL), " +
+				"('W1', 'WORKFLOWLINKINSTANCE', '20260101000000', '20260101000000', 4, NULL, NULL, 'WL', 'D1', 'N', NULL), " +
+				"('W2', 'WORKFLOWLINKINSTANCE', '20260101000000', '20260101000000', 4, NULL, NULL, 'WL', 'D1', 'N', NULL)");
+			Exec("INSERT INTO " + Database + ".ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY) VALUES " +
+				"('R1', 'D1', 'DOCUMENT', 'WF1', 'WORKFLOWINSTANCE', 'DOCUMENTWF'), " +
+				"('R2', 'WF1', 'WORKFLOWINSTANCE', 'W1', 'WORKFLOWLINKINSTANCE', 'WFINSTANCELINK'), " +
+				"('R3', 'WF2', 'WORKFLOWINSTANCE', 'W2', 'WORKFLOWLINKINSTANCE', 'WFINSTANCELINK')");
+
+			RunInAldeRix("WaitLinkDueDateUpdater", () => Exec("SELECT SESSION_VALUE FROM " + Database + ".GLOBAL_VAR WHERE SESSION_VARIABLE = 'WAITLINKDUEDATELASTITERATION'") as string != "20260101000000");
+
+			Assert.Equal("2027-03-01", Exec("SELECT DATE_FORMAT(DATE3, '%Y-%m-%d') FROM " + Database + ".ITEM WHERE ITEM_KEY = 'W1'"));
+			Assert.Equal(DBNull.Value, Exec("SELECT DATE3 FROM " + Database + ".ITEM WHERE ITEM_KEY = 'W2'"));
+		}
+
+		[Fact]
+		public void TheThesaurusReindexCountsTheTermsLevelsAndPathsAgain()
+		{
+			using (var app = new App(m_sIni, null))
+				new Dorneno.EvdaBex.DornenoCatchwordTerm(app);
+			Exec("INSERT INTO " + Database + ".CATCHWORD (ITEM_KEY, CTW_DESC, CTW_PATH, CTW_LEVEL) VALUES " +
+				"('T1', 'Buildings', 'T1', 3), ('T2', 'Schools', 'T1|T2', 0), ('T3', 'Primary schools', 'T1|T2|T3', 7)");
+
+			var job = new DornenoBackgroundProcessThesaurusReindex { User = "ADMIN" };
+			job.SetParameters(string.Empty);
+			job.Work();
+
+			Assert.True(job.Done);
+			Assert.Equal("0,1,2", Exec("SELECT GROUP_CONCAT(CTW_LEVEL ORDER BY ITEM_KEY) FROM " + Database + ".CATCHWORD"));
+			Assert.Equal("Buildings|Schools|Primary schools", Exec("SELECT CTW_PATH_DESC FROM " + Database + ".CATCHWORD WHERE ITEM_KEY = 'T3'"));
+		}
+	}
+}
