@@ -20,13 +20,14 @@ namespace BackgroundServices.Tests
 		private const string SettingsKey = @"SOFTWARE\WOW6432Node\Dorneno\Settings";
 		private readonly string m_sIni = Path.Combine(Path.GetTempPath(), "t5_bgjobs_QuanoBex.ini");
 		private readonly object m_oPreviousIniPath;
+		private readonly string m_sScans = Path.Combine(Path.GetTempPath(), "t5_bgjobs_scans");
 
 		public BackgroundJobsTests()
 		{
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
 			var csb = new MySqlConnectionStringBuilder(Server);
 			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
-				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") + "\n");
+				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") + "\nSCANSOURCE=" + m_sScans + "\n");
 			using (var key = Registry.LocalMachine.CreateSubKey(SettingsKey))
 			{
 				m_oPreviousIniPath = key.GetValue("AdminIniPath");
@@ -47,6 +48,8 @@ namespace BackgroundServices.Tests
 			}
 			Exec("DROP DATABASE IF EXISTS " + Database);
 			File.Delete(m_sIni);
+			if (Directory.Exists(m_sScans))
+				Directory.Delete(m_sScans, true);
 		}
 
 		private static object Exec(string sSql)
@@ -135,6 +138,32 @@ namespace BackgroundServices.Tests
 			Assert.True(job.Done);
 			Assert.Equal("0,1,2", Exec("SELECT GROUP_CONCAT(CTW_LEVEL ORDER BY ITEM_KEY) FROM " + Database + ".CATCHWORD"));
 			Assert.Equal("Buildings|Schools|Primary schools", Exec("SELECT CTW_PATH_DESC FROM " + Database + ".CATCHWORD WHERE ITEM_KEY = 'T3'"));
+		}
+			[Fact]
+		public void TheScanPageProcessorDeletesTheSelectedPagesOfTheUsersScans()
+		{
+			// Two batches in the user's scan folder; both pages of batch 1 are selected for deletion.
+			string sUserDir = Path.Combine(m_sScans, "ADMIN");
+			Directory.CreateDirectory(sUserDir);
+			File.WriteAllText(Path.Combine(sUserDir, "1.DSI"), "[INFO]\r\nPages=2\r\n");
+			File.WriteAllText(Path.Combine(sUserDir, "1.000"), "page 1");
+			File.WriteAllText(Path.Combine(sUserDir, "1.001"), "page 2");
+			File.WriteAllText(Path.Combine(sUserDir, "2.DSI"), "[INFO]\r\nPages=1\r\n");
+			File.WriteAllText(Path.Combine(sUserDir, "2.000"), "page 1");
+
+			var job = (DornenoBackgroundProcess)Activator.CreateInstance(typeof(DornenoBackgroundProcess).Assembly.GetType("Dorneno.BackgroundServices.DecosBackgroundProcessScanPageProcessor"));
+			job.User = "admin";
+			job.SetParameters("<PARAMETERS><PARAMETER KEY=\"ACTION\" VALUE=\"SDELETE\" /><PARAMETER KEY=\"TOTALPAGES\" VALUE=\"2\" />" +
+				"<PARAMETER KEY=\"SELECTEDNODES\" VALUE=\"Root_Scans_1.DSI_1.000|Root_Scans_1.DSI_1.001\" /></PARAMETERS>");
+			job.BuildStatusURL();
+			job.Work();
+
+			Assert.True(job.Done);
+			Assert.False(File.Exists(Path.Combine(sUserDir, "1.000")));
+			Assert.False(File.Exists(Path.Combine(sUserDir, "1.001")));
+			Assert.False(File.Exists(Path.Combine(sUserDir, "1.DSI")));
+			Assert.True(File.Exists(Path.Combine(sUserDir, "2.000")));
+			Assert.True(File.Exists(Path.Combine(sUserDir, "2.DSI")));
 		}
 	}
 }

@@ -162,6 +162,8 @@ namespace Dorneno.BagTools
 			var dbp = (DornenoBackgroundProcess)Activator.CreateInstance(t);
 			dbp.User = sUserName;
 			dbp.SetParameters(sParameters);
+			// The job loads its user and names its status file (and, for some, its id) for the client.
+			dbp.BuildStatusURL();
 			XmlNode xn;
 			using (TimedLock.Lock(BackgroundServiceCall.xdStatus))
 			{
