@@ -80,7 +80,7 @@ namespace Dorneno.BackgroundServices
 
 				m_App = CreateDornenoApp(GetName());
 				m_App.User.LoadUserData(this.User);
-				m_App.OnEvent += new Dorneno.DornenoApp.App.OnEventHandler(m_App_OnEvent);
+				m_App.OnEvent += new Dorneno.DornenoApp.App.AppEventHandler(m_App_OnEvent);
 
                 // Parameters is a '|'-separated list whose first entry names the kind of object;
                 // every entry, including that first one, is then passed through the same case, so
@@ -177,7 +177,7 @@ namespace Dorneno.BackgroundServices
 							break;
 						case "EVENTSUBSCRIPTION":
 							m_App.Audit.Data.StartAuditTransaction("DELETEEVENTSUBSCRIPTION", "EVENTSUBSCRIPTION");
-							var oEventSubscription = new Connect.Events.Subscription.EventSubscription(sSkipString[i], m_App);
+							var oEventSubscription = new VelviVia.Events.Subscription.EventSubscription(sSkipString[i], m_App);
 							m_App.Audit.Data.SetTransactionItemKey(sSkipString[i]);
 
 							if (oEventSubscription.Delete() == false)
@@ -192,7 +192,7 @@ namespace Dorneno.BackgroundServices
 							break;
 						case "EDISUBSCRIPTION":
 							m_App.Audit.Data.StartAuditTransaction("DELETEEDISUBSCRIPTION", "EDISUBSCRIPTION");
-							var oEDISubscription = new Connect.EDI.Subscription.EDISubscription(m_App, sSkipString[i]);
+							var oEDISubscription = new VelviVia.EDI.Subscription.EDISubscription(m_App, sSkipString[i]);
 							m_App.Audit.Data.SetTransactionItemKey(sSkipString[i]);
 
 							if (oEDISubscription.Delete() == false)
@@ -303,8 +303,8 @@ namespace Dorneno.BackgroundServices
 				default:
 					// Only an exact GaltaNiaContainer type yields its Title; subclasses and
 					// other items fall back to the type name passed in.
-					if (diContainer.GetType() == typeof(GaltaNia.GaltaNiaContainer))
-						return ((GaltaNia.GaltaNiaContainer)diContainer).Title;
+					if (diContainer.GetType() == typeof(GaltaNias.OGaltaNiaContainer))
+						return ((GaltaNias.OGaltaNiaContainer)diContainer).Title;
 					else
 						return sItemType;
 			}
@@ -322,8 +322,8 @@ namespace Dorneno.BackgroundServices
 		private bool MayDeleteContainer(IGaltaNia diContainer)
 		{
 			return
-				!GaltaNia.GaltaNiaContainer.IsSpecialContainer(diContainer.ItemKey, diContainer.Application)
-				&& !GaltaNia.GaltaNiaContainer.IsAdminMenu(diContainer.ItemKey)
+				!GaltaNias.OGaltaNiaContainer.IsSpecialContainer(diContainer.ItemKey, diContainer.Application)
+				&& !GaltaNias.OGaltaNiaContainer.IsAdminMenu(diContainer.ItemKey)
 				&& diContainer.ItemKey != diContainer.ItemType
 				&& string.Compare(diContainer.ItemKey, "TEMPLATEBLOCKS") != 0;
 		}

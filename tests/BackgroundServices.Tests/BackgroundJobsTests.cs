@@ -165,5 +165,23 @@ namespace BackgroundServices.Tests
 			Assert.True(File.Exists(Path.Combine(sUserDir, "2.000")));
 			Assert.True(File.Exists(Path.Combine(sUserDir, "2.DSI")));
 		}
+			[Fact]
+		public void TheDeleteJobDeletesATermOfTheThesaurusWithTheTermsBelowIt()
+		{
+			using (var app = new App(m_sIni, null))
+				new Dorneno.EvdaBex.DornenoCatchwordTerm(app);
+			Exec("INSERT INTO " + Database + ".CATCHWORD (ITEM_KEY, CTW_DESC, CTW_PATH, CTW_LEVEL) VALUES ('T1', 'Buildings', 'T1', 0), " +
+				"('T2', 'Schools', 'T1|T2', 1), ('T3', 'Primary schools', 'T1|T2|T3', 2), ('T4', 'Offices', 'T1|T4', 1)");
+			Exec("INSERT INTO " + Database + ".CATCHWORDREL (CATCHWORDREL_KEY, CTW_KEY, CTW_REL_KEY, CTW_RELTYPE) VALUES ('C1', 'T3', 'T4', 'RT')");
+
+			var job = new DornenoBackgroundProcessDeleteContainer { User = "admin" };
+			job.SetParameters("CATCHWORD|T2");
+			job.BuildStatusURL();
+			job.Work();
+
+			Assert.True(job.Done);
+			Assert.Equal("T1,T4", Exec("SELECT GROUP_CONCAT(ITEM_KEY ORDER BY ITEM_KEY) FROM " + Database + ".CATCHWORD WHERE CTW_DELETED IS NULL"));
+			Assert.Equal(0L, Exec("SELECT COUNT(*) FROM " + Database + ".CATCHWORDREL"));
+		}
 	}
 }

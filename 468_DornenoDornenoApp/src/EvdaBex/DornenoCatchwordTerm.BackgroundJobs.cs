@@ -1,7 +1,9 @@
-// The thesaurus re-index of the background services (460's thesaurus re-index and catchword jobs call Reindex), which
-// no file declares: each live term's level and path descriptions are counted again from its path (CTW_PATH, the keys
+// What the background services (460) and the thesaurus page (395) call on the thesaurus, which no file declares.
+// Reindex (the thesaurus re-index and catchword import jobs): each live term's level and path descriptions are counted again from its path (CTW_PATH, the keys
 // from the root down to the term). The descriptions along the path are joined by '|', as the keys are (no file gives
 // the separator of CTW_PATH_DESC). Progress goes to Item.OnProgressChanged, which the jobs listen to.
+// DeleteMultipleCatchwords (the delete job, the thesaurus page): the terms, given as a '|' or ',' list (no file gives
+// the separator), and the terms below them are marked deleted (CTW_DELETED: the time) and their relations dropped.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -31,6 +33,23 @@ namespace Dorneno.EvdaBex
 				m_App.Item.Status = sKey;
 				m_App.Item.SetProgress(++iDone * 100 / dt.Rows.Count);
 			}
+		}
+	
+		/// <summary>Deletes the terms (keys) with the terms below them; returns how many were deleted.</summary>
+		public int DeleteMultipleCatchwords(string sKeys)
+		{
+			int iDeleted = 0;
+			foreach (string sKey in (sKeys ?? string.Empty).Split(new[] { '|', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).Where(s => s.Length > 0))
+			{
+				DataTable dt = m_App.ParamQuery("CATCHWORD", "SELECT ITEM_KEY FROM CATCHWORD WHERE (ITEM_KEY = {0} OR CTW_PATH LIKE {1})" + LIVE, sKey, PathOf(sKey) + "|%");
+				foreach (DataRow dr in dt.Rows)
+				{
+					string sTerm = DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]);
+					m_App.DataConn.SqlExec(m_App.ParamCommand("DELETE FROM CATCHWORDREL WHERE CTW_KEY = {0} OR CTW_REL_KEY = {0}", sTerm));
+					iDeleted += m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE CATCHWORD SET CTW_DELETED = {0} WHERE ITEM_KEY = {1}", DornenoGlobal.TimestampString(), sTerm));
+				}
+			}
+			return iDeleted;
 		}
 	}
 }
