@@ -183,5 +183,25 @@ namespace BackgroundServices.Tests
 			Assert.Equal("T1,T4", Exec("SELECT GROUP_CONCAT(ITEM_KEY ORDER BY ITEM_KEY) FROM " + Database + ".CATCHWORD WHERE CTW_DELETED IS NULL"));
 			Assert.Equal(0L, Exec("SELECT COUNT(*) FROM " + Database + ".CATCHWORDREL"));
 		}
+			[Fact]
+		public void TheScanReindexRelinksTheFilesAndNumbersTheScanGroupsOfADocument()
+		{
+			// Three scanned files of a document, their parent key lost and their scan groups 5, 5 and 9.
+			Exec("INSERT INTO " + Database + ".RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('DOCUMENTTIFF', 'DOCUMENT', 'BLOB')");
+			Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEM_CREATED, ITEM_TIMESTAMP, BOL1, NUM3) VALUES " +
+				"('D1', 'DOCUMENT', '20260101000000', '20260101000000', NULL, NULL), ('B1', 'BLOB', '20260101000000', '20260101000000', 1, 5), " +
+				"('B2', 'BLOB', '20260101000000', '20260101000000', 1, 5), ('B3', 'BLOB', '20260101000000', '20260101000000', 1, 9)");
+			Exec("INSERT INTO " + Database + ".ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY, SEQUENCE, PRIMARY_REL) VALUES " +
+				"('R1', 'D1', 'DOCUMENT', 'B3', 'BLOB', 'DOCUMENTTIFF', 3, '1'), ('R2', 'D1', 'DOCUMENT', 'B1', 'BLOB', 'DOCUMENTTIFF', 1, '1'), " +
+				"('R3', 'D1', 'DOCUMENT', 'B2', 'BLOB', 'DOCUMENTTIFF', 2, '1')");
+
+			var job = new DecosBackgroundProcessScansReindex { User = "admin" };
+			job.SetParameters(string.Empty);
+			job.BuildStatusURL();
+			job.Work();
+
+			Assert.True(job.Done);
+			Assert.Equal("B1:D1:1,B2:D1:2,B3:D1:3", Exec("SELECT GROUP_CONCAT(CONCAT(ITEM_KEY, ':', IT_PARENT_KEY, ':', NUM3) ORDER BY ITEM_KEY) FROM " + Database + ".ITEM WHERE ITEMTYPE_KEY = 'BLOB'"));
+		}
 	}
 }
