@@ -203,5 +203,33 @@ namespace BackgroundServices.Tests
 			Assert.True(job.Done);
 			Assert.Equal("B1:D1:1,B2:D1:2,B3:D1:3", Exec("SELECT GROUP_CONCAT(CONCAT(ITEM_KEY, ':', IT_PARENT_KEY, ':', NUM3) ORDER BY ITEM_KEY) FROM " + Database + ".ITEM WHERE ITEMTYPE_KEY = 'BLOB'"));
 		}
+			[Fact]
+		public void AScheduledManagementReportIsGivenItsNextDateFromItsSchedule()
+		{
+			// (The report layouts' texts are not shipped, so 207 renders no file here and nothing is mailed.)
+			DateTime dtDue = DateTime.Today.AddDays(-1).AddHours(8);
+			string sReport;
+			using (var app = new App(m_sIni, null))
+			{
+				app.User = new Dorneno.EvdaBex.DornenoUser(app, "admin");
+				var book = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				((Dorneno.GaltaNia.IGaltaNia)book).Application = app;
+				Assert.True(book.NewItem("CONTAINER", "REPORT", "RPTMANAGEMENTREPORTS", "Management reports"));
+				Dorneno.GaltaNia.IGaltaNia report = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("REPORT");
+				report.Application = app;
+				Assert.True(report.NewItem("RPTMANAGEMENTREPORTS", "REPORT"));
+				report.ItemDataRow["BOL3"] = 1;
+				report.ItemDataRow["NUM1"] = 0;
+				report.ItemDataRow["DATE1"] = dtDue;
+				report.Commit();
+				sReport = report.ItemKey;
+				// Daily, every other day, as the scheduler page (011) keeps it.
+				Assert.True(app.Item.SetItemMemo(sReport, "<ManagementReport Recipients=\"manager@example.org\" EmailText=\"Cases\" RecurType=\"DAILY\" EveryWeekDay=\"false\" DayInterval=\"2\" />"));
+			}
+
+			RunInAldeRix("DornenoContinuousBackgroundProcessManagementReportGeneration", () => (Exec("SELECT DATE1 FROM " + Database + ".ITEM WHERE ITEM_KEY = '" + sReport + "'") as DateTime?) != dtDue);
+
+			Assert.Equal(dtDue.AddDays(2), Exec("SELECT DATE1 FROM " + Database + ".ITEM WHERE ITEM_KEY = '" + sReport + "'"));
+		}
 	}
 }

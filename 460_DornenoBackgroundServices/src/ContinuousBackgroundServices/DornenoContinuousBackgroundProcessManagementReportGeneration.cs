@@ -291,7 +291,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
         /// </summary>
         public string GenerateReport(DateTime dtStartDate, DateTime dtEndDate, string sReportType, string sKeys, string sTitle)
         {
-            ReportBase.ManagementReportOutputFormat outpf = ReportBase.ManagementReportOutputFormat.PDF_LANDSCAPE;
+            ReportBase.ManagementReportOutputFormat outpf = ReportBase.ManagementReportOutputFormat.Pdf;
             if(sReportType=="AllCasesReport")
             {
                 OverallReport objOverallReport = new OverallReport(this.Application);
