@@ -61,6 +61,14 @@ namespace BackgroundServices.Tests
 			}
 		}
 
+		/// <summary>The thesaurus tables as DornenoCatchwordTerm makes them on first use (once a process, so not for each test's database).</summary>
+		private static void CreateThesaurusTables()
+		{
+			Exec("CREATE TABLE " + Database + ".CATCHWORD (ITEM_KEY VARCHAR(32) NOT NULL PRIMARY KEY, CTW_DESC VARCHAR(255), CTW_PATH VARCHAR(2000), CTW_PATH_DESC TEXT, " +
+				"CTW_LEVEL INT, CTW_OBSOLETE SMALLINT, CTW_SCOPE_NOTE TEXT, CTW_DELETED VARCHAR(32))");
+			Exec("CREATE TABLE " + Database + ".CATCHWORDREL (CATCHWORDREL_KEY VARCHAR(32) NOT NULL PRIMARY KEY, CTW_KEY VARCHAR(32), CTW_REL_KEY VARCHAR(32), CTW_RELTYPE VARCHAR(8))");
+		}
+
 		/// <summary>AldeRix.exe runs the continuous process (full type name) for one round; in a container its worker then
 		/// keeps the task until its next round, so it is stopped as the services stop it once the round's result is there.</summary>
 		private static void RunInAldeRix(string sProcess, Func<bool> done)
@@ -126,8 +134,7 @@ namespace BackgroundServices.Tests
 		[Fact]
 		public void TheThesaurusReindexCountsTheTermsLevelsAndPathsAgain()
 		{
-			using (var app = new App(m_sIni, null))
-				new Dorneno.EvdaBex.DornenoCatchwordTerm(app);
+			CreateThesaurusTables();
 			Exec("INSERT INTO " + Database + ".CATCHWORD (ITEM_KEY, CTW_DESC, CTW_PATH, CTW_LEVEL) VALUES " +
 				"('T1', 'Buildings', 'T1', 3), ('T2', 'Schools', 'T1|T2', 0), ('T3', 'Primary schools', 'T1|T2|T3', 7)");
 
@@ -168,8 +175,7 @@ namespace BackgroundServices.Tests
 			[Fact]
 		public void TheDeleteJobDeletesATermOfTheThesaurusWithTheTermsBelowIt()
 		{
-			using (var app = new App(m_sIni, null))
-				new Dorneno.EvdaBex.DornenoCatchwordTerm(app);
+			CreateThesaurusTables();
 			Exec("INSERT INTO " + Database + ".CATCHWORD (ITEM_KEY, CTW_DESC, CTW_PATH, CTW_LEVEL) VALUES ('T1', 'Buildings', 'T1', 0), " +
 				"('T2', 'Schools', 'T1|T2', 1), ('T3', 'Primary schools', 'T1|T2|T3', 2), ('T4', 'Offices', 'T1|T4', 1)");
 			Exec("INSERT INTO " + Database + ".CATCHWORDREL (CATCHWORDREL_KEY, CTW_KEY, CTW_REL_KEY, CTW_RELTYPE) VALUES ('C1', 'T3', 'T4', 'RT')");
