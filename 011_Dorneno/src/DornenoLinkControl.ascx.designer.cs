@@ -1,0 +1,4 @@
+public partial class DornenoLinkControl
+{
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl divPanel;
+}

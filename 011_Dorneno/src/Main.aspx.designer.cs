@@ -1,0 +1,4 @@
+public partial class Main
+{
+    protected global::System.Web.UI.HtmlControls.HtmlIframe ifrMainFrameset;
+}
