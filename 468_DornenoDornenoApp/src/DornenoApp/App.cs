@@ -359,6 +359,9 @@ namespace Dorneno.DornenoApp
 			participents,
 			BookOptimizeSortFilter,
 			BookOptimizeFilterOnly,
+			/// <summary>A book that divides its parent book: the search results of 011 show its own name as the location, not the
+			/// full path of books.</summary>
+			Divider,
 			/// <summary>The Connect field mapping control's (284) name for a book whose name the system sets: the
 			/// system books the case type synchronisation (414) makes.</summary>
 			flgBookNameReadOnly = mbrfSystem

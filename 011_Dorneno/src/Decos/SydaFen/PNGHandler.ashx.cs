@@ -287,7 +287,7 @@ namespace Decos.SydaFen
                             // Binary will always be local cached for definite database import
 							using (var fileStream =
 								   oGaltaNiaBlob.DatabaseBlob.CurrentFileVersion.DefaultFileRepresentation.DBinary.GetStream(
-									   EldeTra.Interfaces.IDBinaryAccess.Read, true))
+									   Dorneno.EldeTra.Interfaces.IDBinaryAccess.Read, true))
 							{
 								DornenoGlobal.CopyStream(fileStream, stream, true, false);
 							}

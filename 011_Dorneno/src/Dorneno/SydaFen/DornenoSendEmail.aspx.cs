@@ -835,7 +835,7 @@ namespace Dorneno.SydaFen
           {
             auditItemKey = PendingItem.MainItemKey;
           }
-          TorraDex.Common.DornenoApp.AuditRecord("ITEM", auditItemKey, App.AuditType.Max, string.Empty, Db.DBNull, string.Empty, true);
+          TorraDex.Common.DornenoApp.AuditRecord("ITEM", auditItemKey, App.AuditType.Max, string.Empty, Dorneno.DornenoApp.Db.Index.NONE, string.Empty, true);
         }
         DornenoApp.Email.AddEmailDataUserVar(sep, hfFilesDropDownOption.Value, hfDataOption.Value);
         Quill.NET.Quill.RemoveSavedQuillText(sep.ItemKey);

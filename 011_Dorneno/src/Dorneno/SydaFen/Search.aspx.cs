@@ -685,7 +685,7 @@ namespace Dorneno.SydaFen
                         //Attach the book name with location value
                         string sBookName = string.Empty;
 
-                    if ((idiSearchResult.ParentBookProperties & ItemProperties.Divider) == ItemProperties.Divider)
+                    if ((idiSearchResult.ParentBookProperties & Dorneno.DornenoApp.App.BookProperty.Divider) == Dorneno.DornenoApp.App.BookProperty.Divider)
                      {
                      sBookName = this.DornenoApp.Item.BookName(idiSearchResult.ParentItem);
                      }

@@ -622,7 +622,7 @@ namespace Dorneno.TorraDex.WebServices
                 if (User.Identity.IsAuthenticated)
                 {
                     App app = DornenoApplication;
-                    if ((app.Item.BookProperties(sFolderBookKey) & (int)DornenoMetaBook.BookProperty.STF_EXCLUSIVE_ALL_MODIFY) == (int)DornenoMetaBook.BookProperty.STF_EXCLUSIVE_ALL_MODIFY)
+                    if (((int)app.Item.BookProperties(sFolderBookKey) & (int)App.BookProperty.STF_EXCLUSIVE_ALL_MODIFY) == (int)App.BookProperty.STF_EXCLUSIVE_ALL_MODIFY)
                         return "ALL";
                     return CommonShared.GetExclusiveDocumentBookNames(app, sFolderBookKey);
                 }

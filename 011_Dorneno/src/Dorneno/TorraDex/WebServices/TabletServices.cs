@@ -1,3 +1,4 @@
+using Decos.TorraDex;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
