@@ -19,7 +19,9 @@ namespace Dorneno.TorraDex {
 		public enum ItemDisplayMode {
 			Default = 0,
 			ShowAllProfileFields = 1,
-			NewManualActivity = 2
+			NewManualActivity = 2,
+			// 011's name of the new manual activity page's mode
+			GroupedByWorkflow = NewManualActivity
 		}
 
 		private Dorneno.TorraDex.EditFormControls.EditFormFieldProperties m_efpDecisionOutcome;

@@ -31,7 +31,10 @@ namespace JoinNow.Entities
         CREATE_PAF,
         JOINNOW,
         InsertFromMyDocument,
-        InsertFromScanBatch
+        InsertFromScanBatch,
+        // the add-in's own app types whose mail the site (011) classifies; no file gives their numbers
+        Archive,
+        ContentPartner
     }
 
     public enum JoinNowAppMode
@@ -63,6 +66,10 @@ namespace JoinNow.Entities
         INPROGRESS_ACTIVITIES,
         PAFTASKS_MANAGER,
         DOCTEAMSESMANAGER,
+        // the site's (011) names: mail mode is Email; the add-in's attachment dialog opened to edit or only to view
+        Mail = Email,
+        FormEdit = DOCTEAMSESMANAGER + 1,
+        View,
     }
 
     /// <summary>

@@ -57,7 +57,7 @@ namespace Microsoft.AspNet.SignalR
         public string Get(string key) => _values[key];
     }
 
-    public class HubCallerContext
+    public partial class HubCallerContext
     {
         public HubCallerContext(string connectionId, INameValueCollection queryString)
         {

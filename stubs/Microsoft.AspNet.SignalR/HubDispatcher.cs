@@ -14,7 +14,7 @@ using Newtonsoft.Json.Linq;
 namespace Microsoft.AspNet.SignalR.Hubs
 {
     /// <summary>One client connection: the hubs it uses, its query string and the messages waiting for its next poll.</summary>
-    public class Connection
+    public partial class Connection
     {
         static readonly ConcurrentDictionary<string, Connection> Connections = new ConcurrentDictionary<string, Connection>();
         static readonly ConcurrentDictionary<string, HashSet<string>> Groups = new ConcurrentDictionary<string, HashSet<string>>(StringComparer.Ordinal);
@@ -187,7 +187,7 @@ namespace Microsoft.AspNet.SignalR.Hubs
             var type = Find(hubName);
             using (var hub = (Hub)Activator.CreateInstance(type))
             {
-                hub.Context = new HubCallerContext(connection.Id, connection.QueryString) { Request = new HubRequest(connection.RemoteIpAddress) };
+                hub.Context = new HubCallerContext(connection.Id, connection.QueryString) { Request = new HubRequest(connection.RemoteIpAddress), User = connection.User };
                 hub.Clients = new HubConnectionContext(NameOf(type), connection.Id);
                 hub.Groups = new GroupManager(NameOf(type));
                 if (call != null)
@@ -270,6 +270,7 @@ namespace Microsoft.AspNet.SignalR.Hubs
             {
                 var hubs = JArray.Parse(request.Query["connectionData"] ?? "[]").Select(h => NameOf(Find((string)(h["Name"] ?? h["name"])))).Where(h => h != null);
                 connection = Connection.Open(token, hubs, request.Query, request.RemoteIpAddress);
+                connection.User = request.User;
                 foreach (var hub in connection.Hubs)
                 {
                     await Run(hub, connection, h => path == "/reconnect" ? h.OnReconnected() : h.OnConnected());

@@ -20,7 +20,9 @@ namespace Dorneno.EvdaBex
 			// The modes of the site's anonymous and external users and of the add-in's saving; no file gives their numbers.
 			Anonymous = 5,
 			External = 6,
-			Save = 7
+			Save = 7,
+			/// <summary>The user works without workflow: the site shows no pending-item links (no file gives its number).</summary>
+			NoWorkflow = 8
 		}
 
 		public UserMode Mode
