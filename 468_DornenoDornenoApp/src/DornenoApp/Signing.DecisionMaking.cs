@@ -5,7 +5,7 @@ using Dorneno.EvdaBex;
 
 namespace Dorneno.DornenoApp
 {
-	public static partial class Signing
+	public partial class Signing
 	{
 		/// <summary>The e-mail addresses of the live users and contacts that have one (not only those that can sign), by address.</summary>
 		public static string[] GetSignCopyToList(App app)

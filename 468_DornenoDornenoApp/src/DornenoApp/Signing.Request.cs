@@ -9,7 +9,7 @@ using Dorneno.EvdaBex;
 
 namespace Dorneno.DornenoApp
 {
-	public class SigningRequestFile
+	public partial class SigningRequestFile
 	{
 		/// <summary>The key of the file's BLOB item.</summary>
 		public string ItemKey { get; set; }
@@ -52,7 +52,7 @@ namespace Dorneno.DornenoApp
 		public SigningRequestAdditionalData AdditionalData { get; set; }
 	}
 
-	public static partial class Signing
+	public partial class Signing
 	{
 		private const string REQUEST_USERVAR = "SIGNINGREQUEST";
 		private static readonly XmlSerializer s_RequestSerializer = new XmlSerializer(typeof(SigningRequest));

@@ -7,7 +7,7 @@ using Dorneno.GaltaNia;
 
 namespace Dorneno.DornenoApp
 {
-	public static partial class Signing
+	public partial class Signing
 	{
 		/// <summary>The extensions (upper case, with the dot) of the files that are saved as PDF to be signed: those the PDF conversion (401) takes.</summary>
 		public static readonly string[] DefaultSavePdfExtensions =

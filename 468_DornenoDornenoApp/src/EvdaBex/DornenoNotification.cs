@@ -16,7 +16,7 @@ namespace Dorneno.EvdaBex
 		DataSet GetAllNotifications(string sUserName);
 	}
 
-	public class DornenoNotification : IDornenoNotification
+	public partial class DornenoNotification : IDornenoNotification
 	{
 		/// <summary>How many of the newest notifications the list shows (a choice: no file gives it).</summary>
 		public const int RecentCount = 50;

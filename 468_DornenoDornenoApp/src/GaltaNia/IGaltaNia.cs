@@ -179,7 +179,7 @@ namespace Dorneno.GaltaNia
 		void CalculateDueDate();
 		/// <summary>Adds a step by hand; the caller fills and commits it.</summary>
 		IGaltaNia AddManualActivity();
-		System.Data.DataSet GetVisibleWorkflowLinkInstances(bool bIncludeWatch);
+		System.Data.DataSet GetVisibleWorkflowLinkInstances(bool bIncludeWatch = false);
 	}
 
 	public partial interface IGaltaNiaWFLink : IGaltaNia
