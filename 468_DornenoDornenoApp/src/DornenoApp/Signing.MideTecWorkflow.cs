@@ -12,13 +12,6 @@ using Dorneno.GaltaNia;
 
 namespace Dorneno.DornenoApp
 {
-	/// <summary>Where the signing service puts a signed file's audit log: appended to the file, or as a file of its own.</summary>
-	public enum AuditLogBehavior
-	{
-		Append,
-		SeparateFile
-	}
-
 	public partial class SigningRequestFile
 	{
 		public AuditLogBehavior AuditLog { get; set; }
