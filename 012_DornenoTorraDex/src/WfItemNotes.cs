@@ -551,7 +551,7 @@ namespace Dorneno.TorraDex
     {
         private DornenoUserImage.MiraTixType m_utType;
 
-        public enum MiraTixType { User = 0, UserRole = 1 };
+        public enum MiraTixType { User = 0, UserRole = 1, Role = UserRole, SystemRole = UserRole };
 
         private string m_sIdentifier = string.Empty;
         private string m_sCssClass = string.Empty;

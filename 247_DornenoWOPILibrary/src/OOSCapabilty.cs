@@ -13,8 +13,14 @@ namespace Dorneno.WOPI.Library
       /// </summary>
       EditAfterConversion,
       Invalid,       // item not supported by microsoft
+      /// <summary>
+      /// The MideTec site's (011) converted preview: shown after the back-end conversion, view only.
+      /// </summary>
+      Preview,
       // the site's names: Office Online can show the file, or must be used to edit it
       CanUse = View,
-      MustUse = Edit
+      MustUse = Edit,
+      // the MideTec site's name: converted first, then edited
+      PreviewThenEdit = EditAfterConversion
    }
 }

@@ -291,7 +291,9 @@ namespace Dorneno.TorraDex
             /// Ascending is zero, so a new data source sorts ascending until SortOrder is set.
             /// </summary>
             Ascending = 0,
-            Descending
+            Descending,
+            // the MideTec site's (011) name of the default order
+            SORT_DEFAULT = Ascending
         }
         #endregion
     }

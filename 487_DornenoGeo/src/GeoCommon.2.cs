@@ -15,7 +15,14 @@ namespace Dorneno.Geo
         WGS84 = LatLong,
         // the names the site's map view (012) gives them
         Unknown = NotSet,
-        WorldMercator = WebMercator
+        WorldMercator = WebMercator,
+        // the names the MideTec site (011) gives them
+        WebMercatorWKID = WebMercator,
+        WebMercatorWKID_Google = OpenLayersMercator,
+        WebmercatorPseudo = WebMercator,
+        WGS84Geographic = LatLong,
+        DutchRD = RD,
+        ReCRSRD = RD
     }
 
     public enum Base36Encoding

@@ -6,7 +6,7 @@ using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
 {
-	public class ImageProcessingServiceClient : IDisposable
+	public partial class ImageProcessingServiceClient : IDisposable
 	{
 		private readonly App m_App;
 

@@ -128,7 +128,7 @@ namespace Dorneno.EvdaBex
 	}
 
 	/// <summary>The SHA256 hash of a file, as upper-case hexadecimal; empty when hashing is off.</summary>
-	public class FileHash
+	public partial class FileHash
 	{
 		private readonly string m_sFilePath;
 		private readonly bool m_bEnabled;

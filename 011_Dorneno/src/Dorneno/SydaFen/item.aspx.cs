@@ -426,7 +426,7 @@ namespace Dorneno.SydaFen
             try
             {
 
-                Dorneno.GaltaNia.GaltaNiaBlob blobItem = new Dorneno.GaltaNia.GaltaNiaBlob();
+                GaltaNiaBlob blobItem = new GaltaNiaBlob();
                 blobItem.Application = DornenoApp;
 
                 string sErrorMessage = string.Empty;

@@ -122,6 +122,7 @@ namespace Dorneno.EvdaBex
 				settings["SIGNDOC"] = "1";
 			if (!string.IsNullOrEmpty(PdfSignIniPath))
 				settings["PDFSIGNINI"] = PdfSignIniPath;
+			AddFileSettings(settings);
 			return settings;
 		}
 

@@ -813,7 +813,7 @@ namespace Decos.SydaFen.WebServices
 
                 var scanListMgr = new ScanListManager();
 
-                scanListMgr.DecosApp = decosApp;
+                scanListMgr.DornenoApp = decosApp;
                 scanListMgr.SortOrder = ScanListDataSource.enuSortOrder.SORT_DEFAULT;
                 scanListMgr.ItemKey = arrIds[1];
 
