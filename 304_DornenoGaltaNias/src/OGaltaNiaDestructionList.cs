@@ -16,6 +16,7 @@ namespace Dorneno.GaltaNias
     using iTextSharp.text;
     using iTextSharp.text.pdf;
     using Index = Dorneno.DornenoApp.Db.Index;
+    using Font = iTextSharp.text.Font;
 
     public class OGaltaNiaDestructionList : OGaltaNia, IGaltaNiaDestructionList, IGaltaNia
     {

@@ -24,14 +24,14 @@ namespace Dorneno.DornenoRpt
 		public DornenoRpt(App app)
 		{
 			m_App = app;
-			Layout = new DornenoRptLayout();
+			Layout = new DornenoRptLayout { Owner = this };
 			Query = new DornenoRptQueryList(app, this);
 		}
 
 		/// <summary>The report item's key.</summary>
 		public string Key { get; set; }
 		/// <summary>The report item (type REPORT).</summary>
-		public Dorneno.GaltaNia.IGaltaNia ReportItem { get { return Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(Key, m_App, "REPORT"); } }
+		public Dorneno.GaltaNia.IGaltaNia ReportItem { get { return m_ReportItem ?? Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(Key, m_App, "REPORT"); } set { m_ReportItem = value; } }
 		/// <summary>The file and page in which a background job on the report writes its progress.</summary>
 		public string StatusFilePath { get { return m_App.Item.GetStatusFilePath(Key); } }
 		public string StatusHTMLURL { get { return m_App.Item.GetStatusFileHTMLURL(Key); } }
@@ -227,6 +227,12 @@ namespace Dorneno.DornenoRpt
 			FullLayout = 5,
 			/// <summary>One file merged from the template for the items given (no file numbers it).</summary>
 			FileFromQuery = 6,
+			/// <summary>The kinds the sites' report pages and background service name (no file numbers them).</summary>
+			NotSpecified = -1,
+			Grid = 11,
+			Report = 12,
+			Cockpit = 13,
+			XmlFilePub = 14,
 			/// <summary>The kinds the site's progress bar and button bar (012, 458) ask for; no file numbers them.</summary>
 			DORNENO_LAYOUT = 0,
 			CAF_LAYOUT = 7,
@@ -257,6 +263,7 @@ namespace Dorneno.DornenoRpt
 			TemplateKey = a["TemplateKey"] == null ? String.Empty : a["TemplateKey"].Value;
 			IsScheduled = a["IsScheduled"] != null && a["IsScheduled"].Value == "1";
 			RecurInfo = EmailOverviewInfo.FromXml(xnLayout.SelectSingleNode("RecurInfo"));
+			ReadReportsXml(xnLayout);
 		}
 
 		public void ToXml(ref XmlDocument xd, ref XmlNode xnParent)
@@ -266,6 +273,7 @@ namespace Dorneno.DornenoRpt
 			xe.SetAttribute("TemplateKey", TemplateKey);
 			xe.SetAttribute("IsScheduled", IsScheduled ? "1" : "0");
 			RecurInfo.ToXml(xd, xe);
+			WriteReportsXml(xd, xe);
 			xnParent.AppendChild(xe);
 		}
 	}
@@ -278,7 +286,7 @@ namespace Dorneno.DornenoRpt
 	}
 
 	/// <summary>One query of a report: the items of a type at a level, with the fields it shows.</summary>
-	public class DornenoRptQuery
+	public partial class DornenoRptQuery
 	{
 		/// <summary>The report's queries this one is one of.</summary>
 		internal DornenoRptQueryList Owner { get; set; }
@@ -339,7 +347,7 @@ namespace Dorneno.DornenoRpt
 	}
 
 	/// <summary>The fields of a query.</summary>
-	public class DornenoRptFields : List<DornenoRptField>
+	public partial class DornenoRptFields : List<DornenoRptField>
 	{
 		/// <summary>The field of that name; null when the query shows none.</summary>
 		public DornenoRptField FindField(string sName)
@@ -386,6 +394,7 @@ namespace Dorneno.DornenoRpt
 			Queries.Clear();
 			ItemType = Attr(xnReport, "ItemType");
 			m_bAllowFirstLevelAtRootLevel = Attr(xnReport, "AllowFirstLevelAtRootLevel") == "1";
+			ReadAttributes(xnReport);
 			foreach (XmlNode xn in xnReport.SelectNodes("descendant-or-self::Query"))
 			{
 				var q = new DornenoRptQuery
@@ -395,6 +404,7 @@ namespace Dorneno.DornenoRpt
 					Show = Attr(xn, "Show").ConvertNullToInt32(),
 					Owner = this
 				};
+				q.ReadAttributes(xn);
 				foreach (XmlNode xnField in xn.SelectNodes("Fields/Field"))
 				{
 					var field = new DornenoRptField();
@@ -415,6 +425,7 @@ namespace Dorneno.DornenoRpt
 		{
 			((XmlElement)xnParent).SetAttribute("ItemType", ItemType);
 			((XmlElement)xnParent).SetAttribute("AllowFirstLevelAtRootLevel", m_bAllowFirstLevelAtRootLevel ? "1" : "0");
+			WriteAttributes((XmlElement)xnParent);
 			XmlElement xeQueries = xd.CreateElement("Queries");
 			foreach (DornenoRptQuery q in Queries)
 			{
@@ -422,6 +433,7 @@ namespace Dorneno.DornenoRpt
 				xeQuery.SetAttribute("ItemType", q.ItemType);
 				xeQuery.SetAttribute("Level", q.Level.ToString());
 				xeQuery.SetAttribute("Show", q.Show.ToString());
+				q.WriteAttributes(xeQuery);
 				XmlElement xeFields = xd.CreateElement("Fields");
 				foreach (Dictionary<string, string> field in q.Fields)
 				{

@@ -24,7 +24,7 @@ namespace Dorneno.DornenoRpt
 	public partial class DornenoRptLayout
 	{
 		/// <summary>Who the report is mailed to when it is generated on its schedule.</summary>
-		public class EmailOverviewInfo
+		public partial class EmailOverviewInfo
 		{
 			/// <summary>The addresses, separated by ";".</summary>
 			public string Recipients { get; set; } = String.Empty;
@@ -34,13 +34,15 @@ namespace Dorneno.DornenoRpt
 				var info = new EmailOverviewInfo();
 				if (xn != null && xn.Attributes != null && xn.Attributes["Recipients"] != null)
 					info.Recipients = xn.Attributes["Recipients"].Value;
+				if (xn != null && xn.Attributes != null)
+					info.ReadAttributes(xn);
 				return info;
 			}
 
 			internal void ToXml(XmlDocument xd, XmlElement xeLayout)
 			{
 				XmlElement xe = xd.CreateElement("RecurInfo");
-				xe.SetAttribute("Recipients", Recipients ?? String.Empty);
+				ToXML(xd, xe);
 				xeLayout.AppendChild(xe);
 			}
 		}

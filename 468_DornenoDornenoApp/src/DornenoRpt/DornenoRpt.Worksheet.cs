@@ -18,6 +18,15 @@ namespace Dorneno.DornenoRpt
 				DataTable dt = m_App.ParamQuery("ITEM", "SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = {0}", Key ?? String.Empty);
 				return dt.Rows.Count > 0 ? dt.Rows[0][0].ConvertNullAndTrim() : String.Empty;
 			}
+			set
+			{
+				Dorneno.GaltaNia.IGaltaNia di = ReportItem;
+				if (di == null)
+					return;
+				di.ItemDataRow["SUBJECT1"] = value ?? String.Empty;
+				di.ItemDataRow["TEXT1"] = value ?? String.Empty;
+				di.Commit();
+			}
 		}
 
 		/// <summary>Column 0 is ITEM_KEY, then one column per shown field (named as the field); htNameLabel maps each

@@ -113,7 +113,7 @@ namespace Dorneno.SydaFen
           trReportButton.Visible = false;
         }
 
-        DornenoRpt rpt = new DornenoRpt(app);
+        DornenoRpt.DornenoRpt rpt = new DornenoRpt.DornenoRpt(app);
         rpt.FromKey(m_sReportKey);
         // For table container reports that allow first-level items at root, the first shown
         // level-1 ADDRESS or CONTACT query decides item type, profile and book.
