@@ -264,7 +264,7 @@ namespace Dorneno.WOPI.Library
         /// <summary>
         /// Returns script that opens the editor, or null when the item cannot be shown.
         /// </summary>
-        public string GetShowOfficeOnlineJs(IGaltaNiaBlob dib, string sFileVersionNo)
+        public string GetShowOfficeOnlineJs(IGaltaNiaBlob dib, string sFileVersionNo = null)
         {
             try
             {

@@ -8,7 +8,11 @@ namespace Dorneno.WOPI.Converter
         Succeeded,
         Failed,
         NotNeeded,
-        NotSupported
+        NotSupported,
+        /// <summary>Other names the sites (011) use: converted is succeeded; a file that needs no conversion opens as
+        /// it is (in protected view).</summary>
+        Converted = Succeeded,
+        ProtectedView = NotNeeded
     }
 
     /// <summary>What a blob's file needs: conversion to Word or Excel, nothing (already a new format), or it was

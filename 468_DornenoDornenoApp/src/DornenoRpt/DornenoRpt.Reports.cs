@@ -46,6 +46,13 @@ namespace Dorneno.DornenoRpt
 			}
 		}
 
+		/// <summary>The map file of the report's output (beside OutputFileName, with the extension .gmap.xml; a guess), as
+		/// the report page's map button opens it.</summary>
+		public string GMapXmlReference
+		{
+			get { return String.IsNullOrEmpty(OutputFileName) ? String.Empty : System.IO.Path.ChangeExtension(OutputFileName, ".gmap.xml"); }
+		}
+
 		/// <summary>The keys of the items the report lists, separated by "|"; kept until ResetKeysListCache.</summary>
 		public string GetKeysWithGenerateKey()
 		{

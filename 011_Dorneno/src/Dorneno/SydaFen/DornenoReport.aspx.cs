@@ -29,7 +29,7 @@ namespace Dorneno.SydaFen
     protected HtmlTable tblRptButton;
     protected HtmlTableRow trReportButton;
     protected HtmlTableCell tdBulkActionCell;
-    protected PritaNor dbaBulkAction;
+    protected Dorneno.TorraDex.PritaNor dbaBulkAction;
     protected HtmlTableCell tdMergeTemplate;
     protected DornenoMergeTemplate dmtTemplates;
     protected HtmlTableCell tdReportButtonsR;

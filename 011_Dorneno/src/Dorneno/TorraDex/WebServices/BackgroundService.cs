@@ -48,7 +48,7 @@ namespace Dorneno.TorraDex.WebServices
 					if (objBackgroundServiceCall != null)
 					{
 						// create a background request which can be used for e.g. e-mailing purposes
-						string lBgRequestKey = BgRequest.Save(this.DornenoApplication, "BulkAction", sParameters, sItemKey, sBulkAction,  PritaNor.GetServerName(this.DornenoApplication));
+						string lBgRequestKey = BgRequest.Save(this.DornenoApplication, "BulkAction", sParameters, sItemKey, sBulkAction,  Dorneno.EvdaBex.PritaNor.GetServerName(this.DornenoApplication));
 						string sNewParams = Dorneno.EvdaBex.DornenoGlobal.AddStandardParameters(sParameters, this.DornenoApplication, lBgRequestKey);
 
 						// Send a call to the service. Works asynchronous
@@ -609,7 +609,7 @@ namespace Dorneno.TorraDex.WebServices
 					}
 					else if (string.Compare(sBookType, "TABLECON", true) == 0)
 					{
-						new GaltaNia.GaltaNiaTable(sBookKey, this.DornenoApplication);
+						new GaltaNias.OGaltaNiaTable(sBookKey, this.DornenoApplication);
 						if (numberOfTableLevels >= 1)
 						{
 							rptDefaultObject.Query.ItemProfileKey = "MULTITABLECONDEF";
@@ -1002,7 +1002,7 @@ namespace Dorneno.TorraDex.WebServices
 					var dToDate = Dorneno.EvdaBex.DornenoGlobal.TimestampToDate(sLastModifiedTimestamp);
 					var diBlob = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(sBlobKey, this.DornenoApplication, "BLOB") as IGaltaNiaBlob;
 					if (diBlob != null && diBlob.UseVersionManagement && diBlob.GetFileModifiedDate(true) > dToDate.AddSeconds(2))
-						diBlob.CreateFirstVersionFile();
+						diBlob.CreateFirstVersionFile(null);
 				}
 			}
 			catch (Exception e)

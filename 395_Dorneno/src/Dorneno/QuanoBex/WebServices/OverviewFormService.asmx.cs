@@ -3,6 +3,7 @@ namespace Dorneno.QuanoBex.WebServices
   using Dorneno.DornenoApp;
   using Dorneno.EvdaBex;
   using Dorneno.GaltaNia;
+  using GaltaNiaAdminLevel = Dorneno.GaltaNias.OGaltaNiaAdminLevel;
   using Dorneno.DornenoRpt;
   using Dorneno.TorraDex;
   using MideTec.Authentication;
