@@ -2,6 +2,7 @@ using Dorneno.EvdaBex;
 using SydaFen.RestApi.Filters;
 using SydaFen.RestApi.Model;
 using SydaFen.RestApi.Services.Auth;
+using JoniAi = SydaFen.RestApi.Services.Auth.JoniAi;
 using Microsoft.Web.Http;
 using Swashbuckle.Examples;
 using Swashbuckle.Swagger.Annotations;

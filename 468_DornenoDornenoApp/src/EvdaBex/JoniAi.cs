@@ -1,7 +1,8 @@
 // The chatbot (Joni AI) link that 011's background service (the chat button) and 173's token exchange use and no file
-// declared, written from those callers and the settings 468 declares for it: a token for the signed-in user, a JWT
-// (HS256) signed with JONIAISECRET carrying the user, the tenant (JONIAITENANTID) and one hour of validity; the
-// button's data is the chatbot's site (JONIAIWEBSITE), the tenant and that token. The claim names are guesses.
+// declared, written from those callers and the settings 468 declares for it: a token for the signed-in user, the JWT
+// (HS256) that 173's token exchange (SydaFen.RestApi.Services.Auth.JoniAi) makes, signed with JONIAISECRET, with the
+// user, the tenant (JONIAITENANTID) and one hour of validity; the button's data (names guessed) is the chatbot's site
+// (JONIAIWEBSITE), the tenant and that token.
 using System;
 using System.Text;
 using Dorneno.DornenoApp;
@@ -31,8 +32,9 @@ namespace Dorneno.EvdaBex
 				return String.Empty;
 			long lNow = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
 			string sHeader = Base64Url(Encoding.UTF8.GetBytes("{\"alg\":\"HS256\",\"typ\":\"JWT\"}"));
-			string sPayload = Base64Url(Encoding.UTF8.GetBytes("{\"sub\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(app.User.UserName) + "\",\"tenant_id\":\""
-				+ System.Web.HttpUtility.JavaScriptStringEncode(app.Config.JoniAiTenantId) + "\",\"iat\":" + lNow + ",\"exp\":" + (lNow + 3600) + "}"));
+			Func<string, string> js = v => "\"" + System.Web.HttpUtility.JavaScriptStringEncode(v ?? String.Empty) + "\"";
+			string sPayload = Base64Url(Encoding.UTF8.GetBytes("{\"sub\":" + js(app.User.UserItemKey) + ",\"name\":" + js(app.User.FullName) + ",\"email\":" + js(app.User.EmailAddress)
+				+ ",\"tenant_id\":" + js(app.Config.JoniAiTenantId) + ",\"iat\":" + lNow + ",\"exp\":" + (lNow + 3600) + "}"));
 			using (var hmac = new System.Security.Cryptography.HMACSHA256(Encoding.UTF8.GetBytes(sSecret)))
 				return sHeader + "." + sPayload + "." + Base64Url(hmac.ComputeHash(Encoding.UTF8.GetBytes(sHeader + "." + sPayload)));
 		}
