@@ -61,6 +61,8 @@ namespace Dorneno.ADFS
         ChallengeFailure,
         // the management site (395): a federated sign-in that names no engine user
         NoAdfsLogin,
+        // the MideTec site (011): signed in, but the policy must be accepted first
+        InvalidAndAcceptPolicy,
         // other names
         Nothing = None,
         LogOff = LogOut,
@@ -70,7 +72,15 @@ namespace Dorneno.ADFS
         SessionExpired = AutoLogout,
         NotDornenoUser = UserMustBeAdmin,
         AccessToAdministratorApplicationDenied = UserMustBeAdmin,
-        NotAllowedToLogin = ConnectUserNotAllowedToLogin
+        NotAllowedToLogin = ConnectUserNotAllowedToLogin,
+        // the MideTec site's (011) names
+        User_Authenticated = Success,
+        UserNameNotFoundOrNotActive = InvalidUsername,
+        LoginNotAllowed = ConnectUserNotAllowedToLogin,
+        TabletDeniedRights = TabletAppModeDenied,
+        CooldownLockout = CooldownInProgress,
+        InsufficientPermissionsForTemplateEditor = UserMustBeAdmin,
+        PendingAuthentication = WillCreateUser
     }
 
     /// <summary>

@@ -32,7 +32,12 @@ namespace Dorneno.EvdaBex
 			CustomCatchment,
 			// The WebDAV server (254) asks for these; likewise kept for the request.
 			IncludePasswordChanges,
-			UseCache
+			UseCache,
+			// The MideTec site (011) asks for these; likewise kept for the request.
+			HttpCache,
+			CMSRegistration,
+			UserOnly,
+			All
 		}
 
 		/// <summary>The application of the request under the application name, signed in as no named user.</summary>
