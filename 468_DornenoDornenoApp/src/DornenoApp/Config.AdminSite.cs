@@ -4,6 +4,7 @@
 using System;
 using System.Configuration;
 using System.Text.RegularExpressions;
+using Dorneno.EvdaBex;
 
 namespace Dorneno.DornenoApp
 {
