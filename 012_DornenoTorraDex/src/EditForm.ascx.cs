@@ -351,7 +351,10 @@ namespace Dorneno.TorraDex
             ModifyBulkItem = 4,
             HandleBulkItem = 5,
             QRSplitterPageDefaultValuesForm = 6,
-            MergeFilesFromCaseOverviewBulkItem = 7
+            MergeFilesFromCaseOverviewBulkItem = 7,
+            // the management site's (395) names of the standard form (tabs as the item type defines them)
+            tabbed = Default,
+            EditFormTable = Default
         }
 
         #endregion Private Fields

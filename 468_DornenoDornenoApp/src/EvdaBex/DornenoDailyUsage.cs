@@ -14,7 +14,7 @@ namespace Dorneno.EvdaBex
 	{
 		/// <summary>MetaDataDownload: a file handed out, which stores and uploads nothing (so is ConvertDocument, a file
 		/// handed to the DDC to convert); DeleteDocument: a delete.</summary>
-		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard, MetaDataDownload, DeleteDocument, ConvertDocument }
+		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard, MetaDataDownload, DeleteDocument, ConvertDocument, DownloadBlob }
 
 		private const string DISKSPACE = "DAILYUSAGE_DISKSPACE";
 		private readonly App m_App;
@@ -74,7 +74,10 @@ namespace Dorneno.EvdaBex
 		{
 			if (eAction == UsageAction.MetaDataDownload || eAction == UsageAction.ConvertDocument)
 				return;
-			if (eAction == UsageAction.Delete || eAction == UsageAction.DeleteDocument)
+			// a file sent to the browser counts as downloaded today, and leaves the disk space as it is
+			if (eAction == UsageAction.DownloadBlob)
+				Write("DAILYUSAGE_DOWNLOAD_" + DateTime.Today.ToString("yyyyMMdd"), Read("DAILYUSAGE_DOWNLOAD_" + DateTime.Today.ToString("yyyyMMdd")) + lSize);
+			else if (eAction == UsageAction.Delete || eAction == UsageAction.DeleteDocument)
 				UpdateDailyUsage(eAction, lSize, 0);
 			else
 				UpdateDailyUsage(eAction, 0, lSize);

@@ -18,7 +18,12 @@ namespace Dorneno.EvdaBex
 		{
 			None = 0,
 			galtaNiaHandlerYes = 1,
-			galtaNiaHandlerForDeletion = 2
+			galtaNiaHandlerForDeletion = 2,
+			// The management site's rights service (395): a handler set on the item itself, which a book's choice does not
+			// replace, and a book's choice of handler or not (bits guessed; the cache keeps only handler or not).
+			Overruled = 4,
+			BookNotOverruled = 8,
+			BookOverruled = 8 | galtaNiaHandlerYes
 		}
 
 		/// <summary>True when the item has no rights row of its own for the user (without a user: for the profiles),
@@ -50,7 +55,7 @@ namespace Dorneno.EvdaBex
 
 	/// <summary>The handlers of one book (BOOKHANDLER rows), read once; changes are written on <see cref="Commit"/>.
 	/// The application keeps the last one read for a book in its in-memory cache as "&lt;book&gt;-BOOKHANDLERCACHE".</summary>
-	public class DornenoBookHandlerRightsCache
+	public partial class DornenoBookHandlerRightsCache
 	{
 		private readonly App m_App;
 		private readonly string m_sBookKey;
