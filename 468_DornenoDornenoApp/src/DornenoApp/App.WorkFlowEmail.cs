@@ -36,6 +36,7 @@ namespace Dorneno.DornenoApp
 		public Email.AppEmail Email
 		{
 			get { return m_emEmail ?? (m_emEmail = new Email.AppEmail(this)); }
+			set { m_emEmail = value; }
 		}
 
 		/// <summary>A command on the application's connection with its values as parameters @p0, @p1... named

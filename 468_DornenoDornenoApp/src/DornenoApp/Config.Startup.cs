@@ -32,14 +32,15 @@ namespace Dorneno.DornenoApp
 		/// <summary>The address of the REST API that the collaboration platform's webhooks call back.</summary>
 		public string TMAServerBaseUrl { get { return S("TMASERVERBASEURL"); } }
 		/// <summary>The installation's name (its ini section), which prefixes its global variables.</summary>
-		public string SettingsPrefix { get { return IniFile == null ? String.Empty : IniFile.Section ?? String.Empty; } }
+		public string SettingsPrefix { get { return m_sSettingsPrefix ?? (IniFile == null ? String.Empty : IniFile.Section ?? String.Empty); } set { m_sSettingsPrefix = value; } }
+		private string m_sSettingsPrefix;
 
 		public bool EnJoinEnabled { get { return License.CheckLicense() && B("ENJOINENABLED"); } }
 		public bool CollaborationEnabled { get { return License.CheckLicense() && B("COLLABORATIONENABLED"); } }
 		public string CollaborationPlatformUrl { get { return S("COLLABORATIONPLATFORMURL"); } }
 		public string CollaborationClientID { get { return S("COLLABORATIONCLIENTID"); } }
 		public string CollaborationClientSecret { get { return S("COLLABORATIONCLIENTSECRET"); } }
-		public string CollaborationSystemID { get { return S("COLLABORATIONSYSTEMID"); } }
+		public string CollaborationSystemID { get { return S("COLLABORATIONSYSTEMID"); } set { SetS("COLLABORATIONSYSTEMID", value); } }
 		/// <summary>The collaboration system's password in plain text (the database holds it encrypted only).</summary>
 		public string CollaborationSystemPassword { get { return S("COLLABORATIONSYSTEMPASSWORD"); } set { SetS("COLLABORATIONSYSTEMPASSWORD", value); } }
 		/// <summary>True once every webhook event of the collaboration platform is subscribed (global variable).</summary>

@@ -269,7 +269,7 @@ namespace Dorneno.QuanoBex.WebServices
                     di_Mailbox.Commit();
                     // Email is rebuilt after the commit so that later calls on m_App, such as
                     // EmailAddressKey, see the saved state.
-                    m_App.Email = new DornenoApp.Email(m_App);
+                    m_App.Email = new DornenoApp.Email.AppEmail(m_App);
                     // The key is read back from the row after the commit, because a change to
                     // TXTEMAILADDRESS may have written a new ITEM_KEY.
                     di_Mailbox.ItemKey = DornenoGlobal.ConvertNullAndTrim(di_Mailbox.ItemDataRow["ITEM_KEY"]);
