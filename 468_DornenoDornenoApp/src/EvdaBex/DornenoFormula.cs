@@ -47,6 +47,7 @@ namespace Dorneno.DornenoAppAssist
 			m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE ITEM SET SUBJECT1 = {0}, TEXT1 = {1}, TEXT2 = {2}, TEXT3 = {3}, NUM1 = {4}, NUM2 = {5}, BOL1 = {6} WHERE ITEM_KEY = {7}",
 				FormulaName ?? string.Empty, FormulaItemType ?? string.Empty, BookKey ?? string.Empty, FormulaField ?? string.Empty, (int)FormulaValueType, IncrementBy,
 				CoupledToDate ? 1 : 0, FormulaKey));
+			CommitValues();
 		}
 
 		/// <summary>The key of the formula of that name; empty when there is none.</summary>
