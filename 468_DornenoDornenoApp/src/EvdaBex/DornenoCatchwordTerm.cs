@@ -14,7 +14,7 @@ using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
 {
-	public class DornenoCatchwordTerm
+	public partial class DornenoCatchwordTerm
 	{
 		private const string LIVE = " AND CTW_DELETED IS NULL";
 		private const string PREFERRED_ONLY = " AND ITEM_KEY NOT IN (SELECT CTW_KEY FROM CATCHWORDREL WHERE CTW_RELTYPE = 'USE')";
