@@ -56,7 +56,7 @@ namespace Dorneno.DornenoApp
 namespace Dorneno.EvdaBex
 {
 	/// <summary>The audit records of the application (here: the ZGW audit trail).</summary>
-	public class DornenoAuditRecord
+	public partial class DornenoAuditRecord
 	{
 		private readonly App m_App;
 
