@@ -115,3 +115,69 @@ namespace Dorneno.DornenoApp
 		}
 	}
 }
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Config
+	{
+		/// <summary>Takes a watcher (its id) out of the list setting (FAXWATCHERS, BARCODEWATCHERS) and empties its settings
+		/// (&lt;KIND&gt;WATCHER_&lt;id&gt;_&lt;NAME&gt;).</summary>
+		internal bool DeleteWatcher(string sListSetting, string sPrefix, string sId, string[] asNames)
+		{
+			string[] asIds = S(sListSetting).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] asLeft = Array.FindAll(asIds, s => !String.Equals(s.Trim(), sId, StringComparison.OrdinalIgnoreCase));
+			if (asLeft.Length == asIds.Length)
+				return false;
+			SetS(sListSetting, String.Join("|", asLeft));
+			foreach (string sName in asNames)
+				SetS(sPrefix + sId + "_" + sName, String.Empty);
+			return true;
+		}
+	}
+}
+
+namespace Dorneno.DornenoApp.ConfigFax
+{
+	public partial class FaxWatcher
+	{
+		/// <summary>The watcher of that id of the application.</summary>
+		public FaxWatcher(App app, string sId) : this(app.Config, sId)
+		{
+		}
+
+		/// <summary>A new watcher of the application.</summary>
+		public FaxWatcher(App app) : this(app.Config, System.Guid.NewGuid().ToString("N").ToUpperInvariant())
+		{
+		}
+
+		/// <summary>The watcher's id, as the config editor names it.</summary>
+		public string Guid { get { return Id; } }
+
+		/// <summary>Takes the watcher out of the settings.</summary>
+		public bool Delete()
+		{
+			return m_Config.DeleteWatcher("FAXWATCHERS", "FAXWATCHER_", Id, new[] { "INPUT", "FAXNAME", "USER" });
+		}
+	}
+}
+
+namespace Dorneno.DornenoApp.ConfigBarcode
+{
+	public partial class BarcodeWatcher
+	{
+		/// <summary>The watcher of that id of the application.</summary>
+		public BarcodeWatcher(App app, string sId) : this(app.Config, sId)
+		{
+		}
+
+		/// <summary>The watcher's id, as the config editor names it.</summary>
+		public string Guid { get { return Id; } }
+
+		/// <summary>Takes the watcher out of the settings.</summary>
+		public bool Delete()
+		{
+			return m_Config.DeleteWatcher("BARCODEWATCHERS", "BARCODEWATCHER_", Id,
+				new[] { "INPUT", "OUTPUT", "WORKPATH", "FAILPATH", "MINLEN", "EMPTYSIZE", "REGEXP", "PRINTSCAN", "MANUALCRAWL" });
+		}
+	}
+}

@@ -109,7 +109,7 @@ namespace Dorneno.DornenoApp
 namespace Dorneno.DornenoApp.ConfigFax
 {
 	/// <summary>A fax folder that the scan monitor watches: settings FAXWATCHER_&lt;id&gt;_INPUT, _FAXNAME, _USER.</summary>
-	public class FaxWatcher
+	public partial class FaxWatcher
 	{
 		readonly Config m_Config;
 
@@ -134,7 +134,7 @@ namespace Dorneno.DornenoApp.ConfigBarcode
 	/// <summary>A barcode folder that the barcode monitor watches: settings BARCODEWATCHER_&lt;id&gt;_INPUT, _OUTPUT,
 	/// _WORKPATH, _FAILPATH, _MINLEN, _EMPTYSIZE, _REGEXP, _PRINTSCAN, _MANUALCRAWL (437's BarcodeConfig's names); a
 	/// value set on the watcher holds for its run.</summary>
-	public class BarcodeWatcher
+	public partial class BarcodeWatcher
 	{
 		readonly Config m_Config;
 		readonly System.Collections.Specialized.NameValueCollection m_nvSet = new System.Collections.Specialized.NameValueCollection();
@@ -146,7 +146,7 @@ namespace Dorneno.DornenoApp.ConfigBarcode
 		}
 
 		/// <summary>A new watcher of the application.</summary>
-		public BarcodeWatcher(App app) : this(app.Config, Guid.NewGuid().ToString("N").ToUpperInvariant())
+		public BarcodeWatcher(App app) : this(app.Config, System.Guid.NewGuid().ToString("N").ToUpperInvariant())
 		{
 		}
 
