@@ -122,6 +122,12 @@ namespace Dorneno.DornenoApp
 	{
 		/// <summary>Takes a watcher (its id) out of the list setting (FAXWATCHERS, BARCODEWATCHERS) and empties its settings
 		/// (&lt;KIND&gt;WATCHER_&lt;id&gt;_&lt;NAME&gt;).</summary>
+		/// <summary>Sets a setting and writes it into the ini section (as the config editor's import does).</summary>
+		internal void WriteSetting(string sKey, string sValue)
+		{
+			SetS(sKey, sValue);
+		}
+
 		internal bool DeleteWatcher(string sListSetting, string sPrefix, string sId, string[] asNames)
 		{
 			string[] asIds = S(sListSetting).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
