@@ -834,6 +834,8 @@ namespace Dorneno.GaltaNia
 	/// <summary>Implemented by OGaltaNiaDestructionList.</summary>
 	public interface IGaltaNiaDestructionList : IGaltaNia
 	{
+		/// <summary>The federated sign-in link that lets the user approve the list; empty for a user who signs in otherwise.</summary>
+		string ApprovalAuthUrl(Dorneno.EvdaBex.DornenoUser du, string sAdditionalQueryParameters, bool bFullAdminUrl = false);
 		event DestructionListProgressChange onDestructionListProgressChange;
 		string ListName { get; set; }
 		string SelectionType { get; set; }
