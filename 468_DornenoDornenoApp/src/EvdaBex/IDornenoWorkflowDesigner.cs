@@ -8,18 +8,18 @@ using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
 {
-	public interface IDornenoWorkflowDesigner
+	public partial interface IDornenoWorkflowDesigner
 	{
 		App Application { get; set; }
 		/// <summary>The workflow's key.</summary>
 		string ItemKey { get; set; }
-		/// <summary>The workflow's definition: tables WORKFLOWLINKS (the steps' ITEM rows), ROLEACTIONALGO (PARENT_KEY the
-		/// step, CHILD_TYPE ACTION / DISTRIBUTIONALGORITHM / USRROLE, ITEM_KEY, SUBJECT1), HANDLERS (PARENT_KEY, HANDLER) and
+		/// <summary>The workflow's definition: tables GENERALINFO (the workflow's ITEM row), WORKFLOWLINKS (the steps' ITEM rows), ROLEACTIONALGO (PARENT_KEY the
+		/// step, CHILD_TYPE ACTION / DISTRIBUTIONALGORITHM / USRROLE, ITEM_KEY, SUBJECT1), HANDLERS (PARENT_KEY, HANDLER, HANDLER_KEY) and
 		/// DECISION (PARENT_KEY, CHILD_KEY, CHILD_TYPE DECISION or WORKFLOWLINK, MEMO: a decision's outcome XML).</summary>
 		DataSet Load();
 	}
 
-	public class DornenoWorkflowDesigner : IDornenoWorkflowDesigner
+	public partial class DornenoWorkflowDesigner : IDornenoWorkflowDesigner
 	{
 		public App Application { get; set; }
 		public string ItemKey { get; set; }
@@ -28,12 +28,13 @@ namespace Dorneno.EvdaBex
 		{
 			var ds = new DataSet("WORKFLOW");
 			string sKey = ItemKey ?? string.Empty;
+			ds.Tables.Add(GeneralInfoTable(sKey));
 			ds.Tables.Add(Application.ParamQuery("WORKFLOWLINKS", "SELECT * FROM ITEM WHERE IT_PARENT_KEY = {0} AND ITEMTYPE_KEY = 'WORKFLOWLINK' AND ITEM_DELETED IS NULL ORDER BY IT_SEQUENCE", sKey).Copy());
 			ds.Tables.Add(Application.ParamQuery("ROLEACTIONALGO", "SELECT R.PARENT_KEY, CASE R.RELTYPE_KEY WHEN 'WORKFLOWLINKACTION' THEN 'ACTION' WHEN 'WFLINKDISTALGO' THEN 'DISTRIBUTIONALGORITHM' ELSE 'USRROLE' END AS CHILD_TYPE," +
 				" R.CHILD_KEY AS ITEM_KEY, I.SUBJECT1 FROM ITEMREL R JOIN ITEM L ON L.ITEM_KEY = R.PARENT_KEY LEFT JOIN ITEM I ON I.ITEM_KEY = R.CHILD_KEY" +
 				" WHERE L.IT_PARENT_KEY = {0} AND L.ITEMTYPE_KEY = 'WORKFLOWLINK' AND L.ITEM_DELETED IS NULL AND R.ITEMREL_DELETED IS NULL" +
 				" AND R.RELTYPE_KEY IN ('WORKFLOWLINKACTION', 'WFLINKDISTALGO', 'WFLINKHANDLINGROLE')", sKey).Copy());
-			ds.Tables.Add(Application.ParamQuery("HANDLERS", "SELECT R.PARENT_KEY, COALESCE(I.SUBJECT1, R.CHILD_KEY) AS HANDLER FROM ITEMREL R JOIN ITEM L ON L.ITEM_KEY = R.PARENT_KEY" +
+			ds.Tables.Add(Application.ParamQuery("HANDLERS", "SELECT R.PARENT_KEY, COALESCE(I.SUBJECT1, R.CHILD_KEY) AS HANDLER, R.CHILD_KEY AS HANDLER_KEY FROM ITEMREL R JOIN ITEM L ON L.ITEM_KEY = R.PARENT_KEY" +
 				" LEFT JOIN ITEM I ON I.ITEM_KEY = R.CHILD_KEY WHERE L.IT_PARENT_KEY = {0} AND L.ITEMTYPE_KEY = 'WORKFLOWLINK' AND L.ITEM_DELETED IS NULL" +
 				" AND R.ITEMREL_DELETED IS NULL AND R.RELTYPE_KEY = 'WFLINKHANDLINGUSR'", sKey).Copy());
 			DataTable dtDecision = new DataTable("DECISION");
