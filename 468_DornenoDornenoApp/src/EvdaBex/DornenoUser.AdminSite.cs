@@ -22,15 +22,7 @@ namespace Dorneno.EvdaBex
 			return !String.IsNullOrEmpty(sUserName) && GetUserVar(sUserName, "LOGOUTTIME", String.Empty).Length > 0;
 		}
 
-		/// <summary>The user has any bulk-action right (a bit of the user item's NUM2, see CheckBulkActionRight) or is an administrator.</summary>
-		public bool HasBulkRights
-		{
-			get
-			{
-				string sItemKey = UserItemKey;
-				return sItemKey.Length > 0 && (int)DornenoGlobal.ConvertNullToDouble(m_App.Item.QueryField("NUM2", sItemKey)) != 0 || IsAdminUser();
-			}
-		}
+		// HasBulkRights (011's report page) is written by the reports' helper (DornenoUser.Reports.cs), the same rule.
 
 		/// <summary>The user gets notices by e-mail (user variable EMAILNOTIFICATIONS).</summary>
 		public bool SubscribedEmailNotifications { get { return BoolVar("EMAILNOTIFICATIONS"); } set { SetBoolVar("EMAILNOTIFICATIONS", value); } }
