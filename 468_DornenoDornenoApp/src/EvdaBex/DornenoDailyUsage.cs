@@ -14,7 +14,7 @@ namespace Dorneno.EvdaBex
 	{
 		/// <summary>MetaDataDownload: a file handed out, which stores and uploads nothing (so is ConvertDocument, a file
 		/// handed to the DDC to convert); DeleteDocument: a delete.</summary>
-		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard, MetaDataDownload, DeleteDocument, ConvertDocument, DownloadBlob }
+		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard, MetaDataDownload, DeleteDocument, ConvertDocument, DownloadBlob = 9 }
 
 		private const string DISKSPACE = "DAILYUSAGE_DISKSPACE";
 		private readonly App m_App;

@@ -22,7 +22,7 @@ namespace Dorneno.EvdaBex
 			return !String.IsNullOrEmpty(sUserName) && GetUserVar(sUserName, "LOGOUTTIME", String.Empty).Length > 0;
 		}
 
-		// HasBulkRights (011's report page) is written by the reports' helper (DornenoUser.Reports.cs), the same rule.
+		// HasBulkRights, which the report page asks, is in DornenoUser.Reports.cs.
 
 		/// <summary>The user gets notices by e-mail (user variable EMAILNOTIFICATIONS).</summary>
 		public bool SubscribedEmailNotifications { get { return BoolVar("EMAILNOTIFICATIONS"); } set { SetBoolVar("EMAILNOTIFICATIONS", value); } }
