@@ -157,22 +157,6 @@ namespace Dorneno.EvdaBex
 				InsertRelation(sSelectedKey, sPreferredKey, "USE");
 		}
 
-		/// <summary>Marks the terms (a '|'- or comma list of keys) and the terms below them deleted, and drops their relations.</summary>
-		public void DeleteMultipleCatchwords(string sKeys)
-		{
-			string sNow = DateTime.Now.TimestampString();
-			foreach (string sKey in (sKeys ?? String.Empty).Split(new[] { '|', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()))
-			{
-				string sPath = PathOf(sKey);
-				foreach (DataRow dr in m_App.ParamQuery("CATCHWORD", "SELECT ITEM_KEY FROM CATCHWORD WHERE ITEM_KEY = {0} OR CTW_PATH LIKE {1}", sKey, sPath + "|%").Rows)
-				{
-					string sTerm = dr["ITEM_KEY"].ConvertNullAndTrim();
-					m_App.DataConn.SqlExec(m_App.ParamCommand("UPDATE CATCHWORD SET CTW_DELETED = {0} WHERE ITEM_KEY = {1}", sNow, sTerm));
-					m_App.DataConn.SqlExec(m_App.ParamCommand("DELETE FROM CATCHWORDREL WHERE CTW_KEY = {0} OR CTW_REL_KEY = {0}", sTerm));
-				}
-			}
-		}
-
 		/// <summary>A new term with the title below the selected term; with no term selected a new thesaurus (level 0), whose
 		/// item sits under the parent given. Its key.</summary>
 		public string NewCatchwordTerm(string sParentKey, string sTitle, string sSelectedNodeKey)
