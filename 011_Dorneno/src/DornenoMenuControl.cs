@@ -279,7 +279,7 @@ public class DornenoMenuControl : MideTecPartBase
                         string sKey = m_values[i].ToString();
                         DornenoRights rights = new DornenoRights(Dorneno.TorraDex.Common.DornenoApp);
                         //Check if special container is allowed
-                        if (Dorneno.GaltaNia.GaltaNiaContainer.IsSpecialContainer(sKey) &&
+                        if (Dorneno.GaltaNias.OGaltaNiaContainer.IsSpecialContainer(sKey, Dorneno.TorraDex.Common.DornenoApp) &&
                             rights.CalculateRightsForSpecialContainer(sKey) == 0)
                         {
                             // Special containers the current user has no rights to are dropped

@@ -27,7 +27,7 @@ using Dorneno.EvdaBex.Ztc;
 
 namespace Dorneno.TorraDex
 {
-  public class Common
+  public partial class Common
   {
     public Common()
     {
@@ -39,7 +39,12 @@ namespace Dorneno.TorraDex
     {
       AdvancedSearch,
       CatchwordSearch,
-      SimpleSearch
+      SimpleSearch,
+      AdvancedDatabaseSearch = AdvancedSearch,
+      CatchwordsSearch = CatchwordSearch,
+      SimpleDatabaseSearch = SimpleSearch,
+      Expert = AdvancedSearch,
+      SEARCHENGINE = SimpleSearch
     }
 
     public enum ThumbnailViewerMode : int
@@ -340,7 +345,7 @@ namespace Dorneno.TorraDex
 
     public static void SetSelectedSearchMode(SearchMode sm)
     {
-      DornenoApp.User.SetUserVar(SESSION_SEARCHMODE, sm.ToString().ToUpper());
+      DornenoApp.User.SetUserVar(SESSION_SEARCHMODE, sm == SearchMode.AdvancedSearch ? "ADVANCEDSEARCH" : sm == SearchMode.CatchwordSearch ? "CATCHWORDSEARCH" : "SIMPLESEARCH");
     }
 
     public static string DornenoRSSURL

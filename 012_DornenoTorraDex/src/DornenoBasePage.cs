@@ -27,7 +27,7 @@ namespace Dorneno.TorraDex
   /// <summary>
   /// base class for MideTec pages containing all common code
   /// </summary>
-  public class DornenoBasePage : Page
+  public partial class DornenoBasePage : Page
   {
     public Dorneno.DornenoApp.App DornenoApp { get { return CommonWeb.GetDornenoApp(HttpContext.Current); } }
 

@@ -10,7 +10,7 @@ using Dorneno.MiraTix;
 
 namespace Dorneno.EvdaBex
 {
-	public class DornenoOcr
+	public partial class DornenoOcr
 	{
 		/// <summary>An error after which OCR cannot go on in this process (the background job stops).</summary>
 		public class CriticalOCRException : Exception

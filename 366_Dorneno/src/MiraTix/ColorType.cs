@@ -20,6 +20,7 @@ namespace Dorneno.MiraTix
         RGB = Color,
         Color32 = Color,
         PDF = Pdf,
+        MultipageAdobe = Pdf,
         Unknown = Invalid,
         // The scanning part's names (437): a black and white page, a grey page, a JPEG-compressed
         // colour page, and an 8-bit palette page kept as TIFF.

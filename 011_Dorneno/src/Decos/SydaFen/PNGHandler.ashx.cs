@@ -125,7 +125,7 @@ namespace Decos.SydaFen
 					if (!CheckCacheState(context, sScanKey, null, bCacheImage))
 					{
 						// conver first scan page
-						var oDecosScanItem = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sScanKey, this.DecosApp, "SCAN") as IGaltaNiaScan;
+						var oDecosScanItem = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sScanKey, this.DecosApp, "SCAN") as IGaltaNiaScan;
 
 						// Viewing rights are checked before conversion; a denied request returns
 						// without a body.
@@ -249,7 +249,7 @@ namespace Decos.SydaFen
 		{
 			try 
 			{
-				IGaltaNiaBlob oGaltaNiaBlob = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sBlobkey, this.DecosApp, "BLOB") as IGaltaNiaBlob;
+				IGaltaNiaBlob oGaltaNiaBlob = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sBlobkey, this.DecosApp, "BLOB") as IGaltaNiaBlob;
 				if (oGaltaNiaBlob != null)
 				{
 					// Marks the blob as accessed by the file viewer before rights are evaluated.

@@ -124,7 +124,7 @@ namespace Dorneno.SydaFen
                     }
                     catch (Exception ex)
                     {
-                        Trace.Write(ex);
+                        System.Diagnostics.Trace.Write(ex);
                     }
                     return DornenoRssControl.RssEnclosureStyle.AutoDetect.ToString();
                 }
@@ -208,7 +208,7 @@ namespace Dorneno.SydaFen
                     }
                     catch (Exception ex)
                     {
-                        Trace.Write(ex);
+                        System.Diagnostics.Trace.Write(ex);
                     }
                     return DornenoRssControl.RssHeaderStyle.Default.ToString();
                 }

@@ -226,7 +226,7 @@ namespace Decos.SydaFen.WebServices
             {
                 try
                 {
-                    Dorneno.DecosApp.App da = DornenoApplication;
+                    Dorneno.DornenoApp.App da = DornenoApplication;
                     if (sScanKey.IndexOf(".") < 0)
                     {
                         Dorneno.GaltaNia.IGaltaNiaScan di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sScanKey, da, "SCAN") as Dorneno.GaltaNia.IGaltaNiaScan;
@@ -442,7 +442,7 @@ namespace Decos.SydaFen.WebServices
             try
             {
                 if (!sKey.Contains("."))
-                    return CommonShared.GetOpenFileRefForBlobWithJS(GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, DornenoApplication) as IGaltaNiaBlob);
+                    return CommonShared.GetOpenFileRefForBlobWithJS(Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sKey, DornenoApplication) as IGaltaNiaBlob);
             }
             catch (Exception ex)
             {
@@ -456,7 +456,7 @@ namespace Decos.SydaFen.WebServices
         {
             try
             {
-                DecosApp.App da = DornenoApplication;
+                Dorneno.DornenoApp.App da = DornenoApplication;
                 if ((da != null) && (da.Config.HasDDC))
                 {
                     string queuingPath = da.Config.GetFileQueuingPath("");
@@ -602,7 +602,7 @@ namespace Decos.SydaFen.WebServices
                 ScanListManager.SortScanPages(sValidNodes, ref lstSelectedScans, ref lstSelectedScanItemKeys,
                                   ref lstDeepZoomImages, ref lstSelectedDocuments);
 
-                DecosApp.App decosApp = DornenoApplication;
+                Dorneno.DornenoApp.App decosApp = DornenoApplication;
                 string bsScanDir = decosApp.Config.ScanSourceUserDir(decosApp.User.UserName);
 
                 // scanitem can have non dsi's in the deepzoom list.  This needs to be filtered, apart from some other constraints that get filtered in deepzoomcontrol.rotate
@@ -807,7 +807,7 @@ namespace Decos.SydaFen.WebServices
                 if (arrIds.Length < 2)
                     return html;
 
-                DecosApp.App decosApp = DornenoApplication;
+                Dorneno.DornenoApp.App decosApp = DornenoApplication;
                 if (string.Compare(decosApp.Item.GetItemType(arrIds[1]), "DOCUMENT", true) != 0)
                     return html;
 
