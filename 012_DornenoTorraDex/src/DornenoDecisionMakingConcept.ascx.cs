@@ -63,7 +63,11 @@ namespace Dorneno.TorraDex
             /// <summary>
             /// Show decision chapters
             /// </summary>
-            DecisionStep
+            DecisionStep,
+            /// <summary>
+            /// The final decision's tab (011): the decision chapters
+            /// </summary>
+            DecisionFinale = DecisionStep
         }
 
         /// <summary>

@@ -8,5 +8,7 @@ namespace Dorneno.TorraDex
         Memo = 1,
         PendingItem = 2,
         AddNote = 3,
+        // The decision-making details page's (011) activity pane; no file numbers it.
+        StatusDropDown = 4,
     }
 }

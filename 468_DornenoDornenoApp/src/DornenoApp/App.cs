@@ -68,6 +68,11 @@ namespace Dorneno.DornenoApp
 			LONG = NUMERIC,
 			Characters = TEXT,
 			NumField = NUMERIC,
+			// the MideTec site's (011) names
+			FIELD_DATE = DATE,
+			FIELD_BOOL = BOOL,
+			Datetime = DATE,
+			Logical = BOOL,
 			// A number shown as the text of its value; no column's name gives this kind.
 			DORNENO_FIELD_TYPE_ENUM = 5,
 			// the names the case type synchronisation (414) gives them

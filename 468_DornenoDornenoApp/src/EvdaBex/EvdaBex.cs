@@ -118,7 +118,10 @@ namespace Dorneno.EvdaBex
 			Delete = 8,
 			AddEditDelete = Add | Edit | Delete,
 			/// <summary>The right to read (the site's name for View).</summary>
-			dRread = View
+			dRread = View,
+			// the MideTec site's (011) names
+			VIEW = View,
+			ADD = Add
 		}
 	}
 

@@ -7,12 +7,6 @@ namespace Dorneno.GaltaNia
 {
 	public partial class GaltaNiaContainer
 	{
-		/// <summary>The plug-in's container item, where the site wants the interface.</summary>
-		public static implicit operator IGaltaNiaContainer(GaltaNiaContainer container)
-		{
-			return container == null ? null : container.m_diContainer;
-		}
-
 		public App Application
 		{
 			get { return m_diContainer.Application; }

@@ -98,7 +98,11 @@ namespace Dorneno.GaltaNia
 		PreDecision = 40,
 		CheckedOut = 41,
 		Checkout = CheckedOut,
-		RecordDecision = 42
+		RecordDecision = 42,
+		/// <summary>The MideTec site's (011) kinds: a step only acknowledged (its decision fields TEXT5/TEXT7 hidden), and a
+		/// validating decision (no file numbers them).</summary>
+		Ok = 32,
+		Validative = 33
 	}
 
 	/// <summary>Who a step is for: a user, or a user role (one of whose users takes it on).</summary>

@@ -388,7 +388,7 @@ namespace Dorneno.SydaFen
                 if (caseitem != null && caseitem.CaseType != null && caseitem.CaseType.Extensible)
                 {
                     //check whether the case is already extended or not
-                    IGaltaNiaContainer cmContainer = new GaltaNiaContainer(this.WFLinkInstance.MainItem.ParentItem, this.DornenoApp);
+                    IGaltaNiaContainer cmContainer = new Dorneno.GaltaNias.OGaltaNiaContainer(this.WFLinkInstance.MainItem.ParentItem, this.DornenoApp);
                     if (cmContainer != null && cmContainer.MetaDataItem != null && cmContainer.MetaDataItem.ItemDataRow != null)
                     {
                         // NUM3 on the parent container's metadata holds the days the case was

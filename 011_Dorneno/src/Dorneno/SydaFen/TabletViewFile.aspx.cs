@@ -98,7 +98,7 @@ namespace Dorneno.SydaFen
                         if (string.Compare(sParentItemKey, "DOCUMENTTEMPLATE", true) != 0)
                         {
                             sParentItemKey = blob.Application.Item.GetItemParent(sParentItemKey);
-                            iParentItemSequence = blob.Application.Item.QueryNumericField("IT_SEQUENCE", blob.ParentItem);
+                            iParentItemSequence = (int)blob.Application.Item.QueryNumericField("IT_SEQUENCE", blob.ParentItem);
                         }
                         else
                         {

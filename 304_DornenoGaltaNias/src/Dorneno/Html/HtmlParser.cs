@@ -7,7 +7,7 @@ using Hap = HtmlAgilityPack;
 
 namespace Dorneno.Html
 {
-	public class HtmlDocument
+	public partial class HtmlDocument
 	{
 		private readonly Hap.HtmlDocument m_Doc;
 

@@ -256,7 +256,7 @@ namespace Dorneno.TorraDex.WebServices
 					item.DisplayContext["ShownInListBody"] = true;
 					if ((string.Compare(item.ItemType, "CONTAINER", true) == 0 && string.Compare(item.ItemType2, "FOLDER") == 0)
 						|| string.Compare(item.ItemType, "FOLDER", true) == 0)
-						contItem = new GaltaNiaContainer(item.ContainerItemKey, app);
+						contItem = new Dorneno.GaltaNias.OGaltaNiaContainer(item.ContainerItemKey, app);
 
 					XmlDocument doc = new XmlDocument();
 					doc.LoadXml(sListRowData);
