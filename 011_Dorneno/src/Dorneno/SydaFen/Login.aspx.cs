@@ -72,9 +72,9 @@ namespace Dorneno.SydaFen
             {
               // Check whether the IP address of the client is in the list of accepted IP adresses for Single Logon
               string sClientIpAddress = DornenoGlobal.GetIPv4Address(DornenoGlobal.GetRemoteIP(HttpContext.Current));
-              // UseSingleLogon holds '|'-separated IP masks. The first mask that matches the
+              // SINGLELOGONIPMASK holds '|'-separated IP masks. The first mask that matches the
               // client address enables single logon. An empty setting yields one empty mask.
-              foreach (string sIpMask in base.DornenoApp.Config.UseSingleLogon.Split('|'))
+              foreach (string sIpMask in base.DornenoApp.Config.S("SINGLELOGONIPMASK").Split('|'))
               {
                 if (base.DornenoApp.CheckIPMask(sIpMask, sClientIpAddress, true))
                 {
