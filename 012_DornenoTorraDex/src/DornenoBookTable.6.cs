@@ -81,7 +81,11 @@ namespace Dorneno.TorraDex
         {
             Default = 0,
             D53 = 1,
-            JoinNow = 2
+            JoinNow = 2,
+            // the MideTec site's (011) lists: its own back office list is the default one; the pending items with thumbnails and a related-items list (no file numbers them)
+            BACKOFFICE = Default,
+            ListWithThumbnails = 3,
+            DisplayRelatedItemsList = 4
         }
 
         private enum FolderTabDisplayType

@@ -21,7 +21,9 @@ namespace Dorneno.TorraDex
             ScanviewerStyle = 0x10,
             ShowItemCountWithPreviousNext = 0x20,
             HiddenPanel = 0x40,
-            ShowEditFieldInHiddenPanel = 0x40 | 0x2
+            ShowEditFieldInHiddenPanel = 0x40 | 0x2,
+            // the MideTec site's (011) search page (a guess: the range)
+            TR = ShowRange
         }
 
         public delegate void PageNumberChangedEvent(object sender, int iNewPage);

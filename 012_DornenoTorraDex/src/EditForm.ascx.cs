@@ -351,7 +351,11 @@ namespace Dorneno.TorraDex
             ModifyBulkItem = 4,
             HandleBulkItem = 5,
             QRSplitterPageDefaultValuesForm = 6,
-            MergeFilesFromCaseOverviewBulkItem = 7
+            MergeFilesFromCaseOverviewBulkItem = 7,
+            // the MideTec site's (011) item page: its window "Answer" and "NewWindow"
+            Normal = Default,
+            Hidden = Answer,
+            SimpleNewWindow = NewWindow
         }
 
         #endregion Private Fields

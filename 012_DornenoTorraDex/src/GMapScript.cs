@@ -32,7 +32,9 @@ namespace Dorneno.TorraDex
     public enum GMapStyle
     {
       FullTextSearchFrame = 0,
-      OverviewResultWindow
+      OverviewResultWindow,
+      // the map web service's (011) style for links from other sites (no file numbers it)
+      ExternalLinks = 2
     };
     public GMapStyle MapStyle
     {

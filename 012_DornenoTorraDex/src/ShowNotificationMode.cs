@@ -10,5 +10,8 @@ namespace Dorneno.TorraDex
         WaitCursor = 2,
         /// <summary>The full list (the notifications page): another name of All.</summary>
         List = All,
+        // the MideTec site's (011) notification pages: the unread ones, and those of others (no file numbers it)
+        Unread = RecentOrUnread,
+        Foreign = 3
     }
 }

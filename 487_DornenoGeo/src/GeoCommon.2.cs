@@ -22,6 +22,8 @@ namespace Dorneno.Geo
     {
         Default = 0,
         Differential = 0x01,
-        LeadingZeros = 0x02
+        LeadingZeros = 0x02,
+        // the BAG services' (011) encoding, written as plain base 36 (no file gives its meaning)
+        x100m = 0x04
     };
 }

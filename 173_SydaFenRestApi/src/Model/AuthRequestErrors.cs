@@ -15,6 +15,8 @@ namespace SydaFen.RestApi.Model
         invalid_scope = 6,
         server_error = 7,
         temporarily_unavailable = 8,
-        unsupported_token_type = 9
+        unsupported_token_type = 9,
+        // the MideTec site's (011) name
+        NoError = None
     }
 }

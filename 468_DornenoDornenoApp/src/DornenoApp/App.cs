@@ -468,7 +468,9 @@ namespace Dorneno.DornenoApp
 			Logical,
 			Admin,
 			Gewijzigd,
-			A
+			A,
+			// the MideTec site's (011) send e-mail page (a guess: the mail sent)
+			Max = SendAndReceive
 		}
 	}
 

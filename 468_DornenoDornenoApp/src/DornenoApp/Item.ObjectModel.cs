@@ -66,7 +66,10 @@ namespace Dorneno.DornenoApp
 			MANY2MANY = ManyToMany,
 			ONE2MANY = OneToMany,
 			One = OneToOne,
-			ZeroOrOne = ManyToOne
+			ZeroOrOne = ManyToOne,
+			// the MideTec site's (011) select page: relation types that allow one item only
+			EXCLUSIVE = OneToOne,
+			LIMITED = ManyToOne
 		}
 
 		private readonly ItemCache m_DataCache = new ItemCache();

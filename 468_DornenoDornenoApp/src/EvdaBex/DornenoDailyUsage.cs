@@ -7,14 +7,14 @@ using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
 {
-	/// <summary>DailyUsageRecordExists: the site's name of Ok (the day's usage is recorded and within the limits).</summary>
-	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit, DailyUsageRecordExists = Ok, Success = Ok }
+	/// <summary>DailyUsageRecordExists, Pass, StatusOk: the sites' names of Ok (the day's usage is recorded and within the limits).</summary>
+	public enum DailyUsageStatus { Ok, BandwidthUploadLimit, DiskSpaceLimit, DailyUsageRecordExists = Ok, Success = Ok, Pass = Ok, StatusOk = Ok }
 
 	public class DornenoDailyUsage
 	{
 		/// <summary>MetaDataDownload: a file handed out, which stores and uploads nothing (so is ConvertDocument, a file
-		/// handed to the DDC to convert); DeleteDocument: a delete.</summary>
-		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard, MetaDataDownload, DeleteDocument, ConvertDocument }
+		/// handed to the DDC to convert); DeleteDocument: a delete; AddFile: an upload; Open: a file opened for editing in the DDC, stored again (a guess).</summary>
+		public enum UsageAction { Upload, Update, Delete, SCAN, UpdateDatastore, CreateNewTaskCard, MetaDataDownload, DeleteDocument, ConvertDocument, AddFile = Upload, Open = Update }
 
 		private const string DISKSPACE = "DAILYUSAGE_DISKSPACE";
 		private readonly App m_App;

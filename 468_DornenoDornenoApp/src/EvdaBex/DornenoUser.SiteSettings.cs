@@ -21,7 +21,10 @@ namespace Dorneno.EvdaBex
 			Disabled = 0,
 			TextSize_80P = 80,
 			TextSize_90P = 90,
-			Normal = 100
+			Normal = 100,
+			// the MideTec site's (011) names
+			TextSize_100P = Normal,
+			Undefined = Disabled
 		}
 
 		/// <summary>How long lists are shown, in the order of PERSONALSETTINGS_PAGESELECTIONCONTENT (names are this build's).</summary>

@@ -15,7 +15,9 @@ namespace Dorneno.EvdaBex
 		public enum FrameSetMode
 		{
 			Mode, FullFrameMode, FrameLeftTop, FramesetAppMode, ThreeToTwo, NoNavigation, FullScreen, Popup, MideTec, TabletUI,
-			EXPLORERFRAMESET, PADFRAMESET, FileViewer, CaptureFile, NewWF, ScanFrameMode, ScanViewer, ScanViewerFrameSet, ScanReindexSearch
+			EXPLORERFRAMESET, PADFRAMESET, FileViewer, CaptureFile, NewWF, ScanFrameMode, ScanViewer, ScanViewerFrameSet, ScanReindexSearch,
+			// the MideTec site's (011) main page: the mode numbered 4
+			Mode_4 = ThreeToTwo
 		}
 
 		/// <summary>The frame set the site shows the user now.</summary>

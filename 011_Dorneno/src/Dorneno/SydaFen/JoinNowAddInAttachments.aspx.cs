@@ -37,7 +37,7 @@ namespace Dorneno.SydaFen
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            m_AppMode = Dorneno.DornenoApp.Config.ParseJoinNowAppMode(Request.QueryString[JNQueryParam.appMode.ToString()]);
+            m_AppMode = Dorneno.DornenoApp.Config.ParseJoinNowAppMode(Request.QueryString[JNQueryParam.JoinNowAppmode.ToString()]);
             m_sToken = Request.QueryString["UD"];
 
             SetControlText();

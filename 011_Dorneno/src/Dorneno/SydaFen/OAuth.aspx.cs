@@ -1,6 +1,7 @@
 using Dorneno.EvdaBex;
 using Dorneno.TorraDex;
 using SydaFen.RestApi.Model;
+using SydaFen.RestApi.Services.Auth;
 using System;
 using System.Text;
 using System.Web;

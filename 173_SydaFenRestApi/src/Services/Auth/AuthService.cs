@@ -21,7 +21,7 @@ using VelviVia.Mapping;
 
 namespace SydaFen.RestApi.Services.Auth
 {
-	public class AuthService : BaseApiService, IAuthService
+	public partial class AuthService : BaseApiService, IAuthService
 	{
 		/// <summary>The application name under which the API opens the engine for a request (DornenoGlobal.GetWebAppObject).</summary>
 		internal const string AppName = "RESTAPI";

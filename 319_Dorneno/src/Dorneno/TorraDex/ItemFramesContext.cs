@@ -135,7 +135,9 @@ namespace Dorneno.TorraDex
             FrameOpen = ThreeFrame,
             Inline = SingleFrame,
             FrameClosed = SingleFrame,
-            NotActive = Unknown
+            NotActive = Unknown,
+            // the MideTec site's (011) item page: the item frames set up (a guess)
+            Initialized = ThreeFrame
         }
         #endregion
         #region Methods
