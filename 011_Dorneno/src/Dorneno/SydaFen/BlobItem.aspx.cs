@@ -103,7 +103,7 @@ public class BlobItem : DornenoBasePage
 
 						// On a tablet the file is streamed into this response itself instead of
 						// loading StreamFile.aspx in the frame.
-						if (galtaNia.Application.Config.TabletDetected)
+						if (Dorneno.DornenoApp.Config.TabletDetected)
 						{
 							DornenoCommon.StreamAuthenticatedBlob(galtaNia.ItemKey, sBlobToken);
 						}

@@ -14,6 +14,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
+using Encoder = Microsoft.Security.Application.Encoder;
 
 namespace Dorneno.SydaFen
 {

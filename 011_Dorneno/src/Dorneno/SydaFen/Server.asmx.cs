@@ -1107,7 +1107,7 @@ namespace Dorneno.SydaFen
 				if (ClientHeader.Authenticated())
 				{
 					clsDirectApp reqApp = new clsDirectApp(ClientHeader.UserId, Context);
-					bool output = reqApp.IsDornenoDirectUser(sUser);
+					bool output = reqApp.IsDecosDirectUser(sUser);
 					if (output)
 					{
 						string RequestIp = DornenoGlobal.GetRemoteIP(HttpContext.Current);

@@ -1,0 +1,70 @@
+// What the MideTec site (011) asks of the items: the current user's organisational units (those whose secretary or
+// decision-outcome role the user is in), a unit's name, whether a book has sub-books the user may use, a link's
+// sequence by its ITEMREL key, and whether the user already has a favorite of that name.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Dorneno.EvdaBex;
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Item
+	{
+		/// <summary>The codes of the live units whose secretary or decision-outcome role the current user is in, as "|A|B|";
+		/// "" when none.</summary>
+		public string GetCurrentUserOrganizationalUnitCodes()
+		{
+			string sUserItemKey = m_App.User == null ? string.Empty : m_App.User.UserItemKey;
+			DornenoUserRole roles = new DornenoUserRole(m_App);
+			List<string> codes = new List<string>();
+			foreach (DataRow dr in GetOrganizationalUnitTable(false, true).Rows)
+			{
+				if (roles.LinkedWithUserRole(sUserItemKey, dr["SECRETARYROLE_KEY"].ConvertNullAndTrim())
+					|| roles.LinkedWithUserRole(sUserItemKey, dr["PROCESSDECISIONOUTCOMEROLE_KEY"].ConvertNullAndTrim()))
+					codes.Add(dr["OU_CODE"].ConvertNullAndTrim());
+			}
+			return codes.Count == 0 ? string.Empty : "|" + String.Join("|", codes) + "|";
+		}
+
+		/// <summary>The name of the unit with that code (the deleted ones too); the code itself when there is none.</summary>
+		public string GetOrganizationalUnitNameFromCode(string sCode)
+		{
+			DataRowView drv = GetOrganisationalUnitRowFromCode(sCode, "OU_CODE", true, true);
+			return drv == null ? sCode : drv["OU_NAME"].ConvertNullAndTrim();
+		}
+
+		/// <summary>Whether a book below sParentKey (directly, or at any depth with bRecursive) gives the current user the
+		/// rights asked (view, add, edit, delete).</summary>
+		public bool HasAccessibleChildContainers(string sParentKey, DornenoRights.Rights rights, bool bRecursive, bool bUnused)
+		{
+			string sNeeded = ((rights & DornenoRights.Rights.Add) != 0 ? "A" : string.Empty) + ((rights & DornenoRights.Rights.Edit) != 0 ? "W" : string.Empty)
+				+ ((rights & DornenoRights.Rights.Delete) != 0 ? "D" : string.Empty);
+			foreach (BookNode node in BookTree(sParentKey, null, sNeeded))
+				if (bRecursive || node.Level == 1)
+					return true;
+			return false;
+		}
+
+		/// <summary>Sets the sequence of the live link with that ITEMREL key.</summary>
+		public bool UpdateItemRelSequence(string sItemRelKey, long lSequence)
+		{
+			return m_App.DataConn.SqlExec(Command("UPDATE ITEMREL SET SEQUENCE = {0} WHERE ITEMREL_KEY = {1} AND ITEMREL_DELETED IS NULL", lSequence, sItemRelKey)) > 0;
+		}
+
+		/// <summary>Whether the current user has a live favorite of that name; then sMessage is "RETRY|title|name", a
+		/// title (FAVORITE_ALREADYEXISTS) and the name the favorite would get instead ("name [n]", numbered as favorites are).</summary>
+		public bool FavoriteAlreadyExists(string sFavoriteName, out string sMessage)
+		{
+			sMessage = string.Empty;
+			string sName = (sFavoriteName ?? string.Empty).Trim();
+			string sBook = m_App.User.FavoritesBookKey();
+			if (sName.Length == 0 || m_App.ParamQuery("ITEM", "SELECT ITEM_KEY FROM ITEM WHERE IT_PARENT_KEY = {0} AND ITEMTYPE_KEY = 'FAVORITES' AND TEXT1 = {1} AND ITEM_DELETED IS NULL",
+				sBook, sName).Rows.Count == 0)
+				return false;
+			int iMax = DornenoGlobal.ConvertNullToInt32(m_App.DataConn.SqlFirstString(m_App.ParamCommand("SELECT MAX(NUM1) FROM ITEM WHERE IT_PARENT_KEY = {0} AND ITEM_DELETED IS NULL AND (TEXT1 = {1} OR TEXT1 LIKE {2})",
+				sBook, sName, sName.Replace("[", "[[]") + " [%]")));
+			sMessage = "RETRY|" + m_App.LoadString("FAVORITE_ALREADYEXISTS") + "|" + sName + " [" + Math.Max(1, iMax) + "]";
+			return true;
+		}
+	}
+}
