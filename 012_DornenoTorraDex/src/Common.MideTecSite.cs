@@ -18,5 +18,11 @@ namespace Dorneno.TorraDex
       context.Response.Redirect(sUrl, false);
       context.ApplicationInstance.CompleteRequest();
     }
+
+    /// <summary>Adds a link element (an icon) to the page's header, for every medium and without a title.</summary>
+    public static void AddLink(System.Web.UI.Page page, string sRel, string sType, string sSizes, string sHRef)
+    {
+      AddLink(page, sRel, sType, sSizes, sHRef, null, null);
+    }
   }
 }

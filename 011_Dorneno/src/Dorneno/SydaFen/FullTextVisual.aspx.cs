@@ -99,7 +99,7 @@ namespace Dorneno.SydaFen
                         if (m_sCustomFileName.Length > 0)
                         {
                             UserControl uc = new UserControl();
-                            FullTextControls.VisualControl vc = (FullTextControls.VisualControl)uc.LoadControl(m_sCustomFileName);
+                            TorraDex.FullTextControls.VisualControl vc = (TorraDex.FullTextControls.VisualControl)uc.LoadControl(m_sCustomFileName);
                             vc.SessionStateKey = m_sSessionStateKey;
                             pnlVisualControl.Controls.Add(vc);
                             vc.CollectData();

@@ -69,7 +69,7 @@ namespace Dorneno.SydaFen
             GlobalConfiguration.Configure(Dorneno.Zgw.Zrc.Web.WebApiConfig.Register);
             GlobalConfiguration.Configure(Dorneno.Zgw.Drc.Web.WebApiConfig.Register);
             GlobalConfiguration.Configure(Dorneno.Zgw.Brc.Web.WebApiConfig.Register);
-            GlobalConfiguration.Configure(SydaFen.RestApi.WebApiConfig.Register);
+            GlobalConfiguration.Configure(global::SydaFen.RestApi.WebApiConfig.Register);
 
             // Configure serialization formatters for converting Json responses to strongly written .net objects
             GlobalConfiguration.Configuration.Formatters.JsonFormatter.SerializerSettings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;

@@ -46,12 +46,12 @@ public class MideTecPartBase : UserControl, IWebPart
             sRet = (string)GetLocalResourceObject ( sResourceName );
             if ( sRet!=null&&sRet.Length>0 )
             {
-                DornenoApp.AppId = "MIDETEC";
+                TorraDex.Common.DornenoApp.AppId = "MIDETEC";
                 // Values starting with "~/" are app-relative paths and are returned without
                 // custom-name replacement.
                 if ( !sRet.StartsWith ( "~/" ) )
                 {
-                    sRet = DornenoApp.ReplaceCustomNames ( sRet, DornenoApp.User.Language );
+                    sRet = TorraDex.Common.DornenoApp.ReplaceCustomNames ( sRet, TorraDex.Common.DornenoApp.User.Language );
                 }
             }
         }
@@ -128,7 +128,7 @@ public class MideTecPartBase : UserControl, IWebPart
             if ( m_sManagementReportUser.Length==0 )
             {
                 //get from settings
-                m_sManagementReportUser = DornenoApp.Config.WebPart_ManagementReportUser;
+                m_sManagementReportUser = TorraDex.Common.DornenoApp.Config.WebPart_ManagementReportUser;
                 if ( m_sManagementReportUser==null||m_sManagementReportUser.Length==0 )
                 {
                     // Fallback user when the portal setting is null or empty.

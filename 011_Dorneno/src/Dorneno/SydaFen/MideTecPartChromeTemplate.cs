@@ -476,7 +476,7 @@ public class MideTecPartChromeTemplate : WebPartChrome
           {
               int index = sRenderedVerbs.IndexOf ( "if (__wpmDeleteWarning" ) ;
 
-              string message = DornenoApp.LoadString ( "WEBPARTREMOVE_ERROR_MESSAGE" );
+              string message = TorraDex.Common.DornenoApp.LoadString ( "WEBPARTREMOVE_ERROR_MESSAGE" );
               if ( index > 0 )
               {
                   sRenderedVerbs = sRenderedVerbs.Substring(0,index) + "alert('" + message + "');return false;" + sRenderedVerbs.Substring(index);
@@ -487,7 +487,7 @@ public class MideTecPartChromeTemplate : WebPartChrome
             // Assumes the part is a GenericWebPart whose child has a template control; other parts
             // would throw here.
             string strCategory = Path.GetFileNameWithoutExtension(((GenericWebPart)webPart).ChildControl.TemplateControl.AppRelativeVirtualPath) + " - " + webPart.Title;
-            sRenderedVerbs = sRenderedVerbs.Replace("!confirm(__wpmDeleteWarning)) { return false; };","!confirm(__wpmDeleteWarning)) { return false; };" + DornenoApp.Config.GetTrackEventScript("WebPartDelete" , DornenoGlobal.JSEncodeQuoted(strCategory))); 
+            sRenderedVerbs = sRenderedVerbs.Replace("!confirm(__wpmDeleteWarning)) { return false; };","!confirm(__wpmDeleteWarning)) { return false; };" + TorraDex.Common.DornenoApp.Config.GetTrackEventScript("WebPartDelete" , DornenoGlobal.JSEncodeQuoted(strCategory))); 
 
           }
         }

@@ -131,7 +131,7 @@ namespace Dorneno.SydaFen
         /// </summary>
         private bool TryLogin(string sLogonUserIdentity)
         {
-            if (DornenoApp.Config.SingleLogonEnabled && DornenoUser.GetUserAndDomainFromWindowsID(sLogonUserIdentity, out string sUser, out string sDomain) && DornenoApp.User.IsValidSingleLogonDomain(sDomain, 0))
+            if (DornenoApp.Config.SingleLogonEnabled && Dorneno.EvdaBex.DornenoUser.GetUserAndDomainFromWindowsID(sLogonUserIdentity, out string sUser, out string sDomain) && DornenoApp.User.IsValidSingleLogonDomain(sDomain, 0))
             {
                 string sLogEntry = sUser;
                 if (sUser.Length > 16)
@@ -185,7 +185,7 @@ namespace Dorneno.SydaFen
                             {
                                 if (Membership.ValidateUser(sUID, sToken)
                                     && !app.User.JustLoggedOut(sUID)
-                                    && ((Providers.DornenoMembershipProvider)Membership.Provider).LoginResult == ADFS.LoginResult.Success)
+                                    && ((WelteRia.DornenoMembershipProvider)Membership.Provider).LoginResult == ADFS.LoginResult.Success)
                                 {
                                     Common.ClearGlobalFilter(app, Page, sUID);
                                     AutoLogin.Value = "2";

@@ -1400,7 +1400,7 @@ namespace Dorneno.SydaFen {
             string sUserId = sUserIds[i];
             // One USRINFO item is reused for each id by changing its key.
             curItem.ItemKey = sUserId;
-            sFullName = DornenoUser.GetFullNameFromDataRow(this.DornenoApp, curItem.ItemDataRow);
+            sFullName = Dorneno.EvdaBex.DornenoUser.GetFullNameFromDataRow(this.DornenoApp, curItem.ItemDataRow);
             sLinkedDataStringList.AddStringToList(sFullName);
           }
           Page.ClientScript.RegisterClientScriptBlock(typeof(Select), "OnLinkHandlersComplete", string.Format("LayerParent().onLinkHandlersSelected({0}, false, {1});", DornenoGlobal.JSEncodeQuoted(sLinkedDataStringList.ToString()), DornenoGlobal.JSEncodeQuoted(this.m_sHandlerField)), true);

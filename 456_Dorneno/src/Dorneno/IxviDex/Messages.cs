@@ -492,7 +492,7 @@ namespace Dorneno.IxviDex
 	/// <summary>
 	/// Summary description for Message.
 	/// </summary>
-	public class Message : IDisposable
+	public partial class Message : IDisposable
 	{
 		#region Fields
 		public Address					From;
