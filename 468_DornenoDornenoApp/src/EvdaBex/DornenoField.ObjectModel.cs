@@ -143,7 +143,7 @@ namespace Dorneno.EvdaBex
 		}
 
 		/// <summary>The item column a field name stands for: without a table alias ("A.COMPANY" is COMPANY), in capitals.</summary>
-		public static string TranslateItemField(string sField)
+		public static string TranslateItemField(this string sField)
 		{
 			string s = (sField ?? string.Empty).Trim();
 			int i = s.LastIndexOf('.');

@@ -50,10 +50,14 @@ namespace Dorneno.EvdaBex
 			return !string.IsNullOrEmpty(sUserName) && DornenoGlobal.ConvertNullToBool(GetUserVar(sUserName, USEDDWEAUTHENTICATION, "0"));
 		}
 
-		/// <summary>Lets the user sign in with the engine's own password (or no longer) beside the federated sign-in.</summary>
-		public void UseDDWEAuthentication(string sUserName, bool bUse)
+		/// <summary>As the one-argument form, for the user of that user item (the sites pass the key FindUserByName gives,
+		/// or UserItemKey); the flag is not used.</summary>
+		public bool UseDDWEAuthentication(string sUserItemKey, bool bUnused)
 		{
-			SetUserVar(sUserName, USEDDWEAUTHENTICATION, bUse ? "1" : "0");
+			if (!m_App.Config.UseAdfsOrSamlOrOidc)
+				return true;
+			string sUserName = string.IsNullOrEmpty(sUserItemKey) ? string.Empty : UserNameFromItemKey(sUserItemKey);
+			return !string.IsNullOrEmpty(sUserName) && DornenoGlobal.ConvertNullToBool(GetUserVar(sUserName, USEDDWEAUTHENTICATION, "0"));
 		}
 
 		/// <summary>True when the user's second factor comes from the identity provider (MFA.aspx) rather than a code by

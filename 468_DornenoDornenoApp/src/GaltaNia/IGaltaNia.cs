@@ -109,7 +109,9 @@ namespace Dorneno.GaltaNia
 	public enum WFActionHandlerType
 	{
 		User,
-		UserRole
+		UserRole,
+		// the MideTec site's (011) name
+		USERROLE = UserRole
 	}
 
 	/// <summary>A decision step: a step (IGaltaNiaWFLinkInstance) whose kind of decision NUM2 gives.</summary>

@@ -387,7 +387,7 @@ namespace Dorneno.SydaFen
         {
           // A login by email is replaced with the account name, so the later redirect, language
           // sync and LoggedIn handling use the name.
-          if (Dorneno.DornenoApp.Email.ValidEmailAddress(LoginForm.UserName))
+          if (Dorneno.DornenoApp.Email.AppEmail.ValidEmailAddress(LoginForm.UserName))
           {
             LoginForm.UserName = DornenoUser.FindUserByEmail(DornenoApp, LoginForm.UserName);
           }
@@ -536,7 +536,7 @@ namespace Dorneno.SydaFen
         if (!bIsSuperAdmin)
         {
           LoginForm.FindControl("imgBackButton").Visible = false;
-          if (string.IsNullOrEmpty(dornenoApp.User.EmailAddress) || !Dorneno.DornenoApp.Email.ValidEmailAddress(dornenoApp.User.EmailAddress))
+          if (string.IsNullOrEmpty(dornenoApp.User.EmailAddress) || !Dorneno.DornenoApp.Email.AppEmail.ValidEmailAddress(dornenoApp.User.EmailAddress))
           {
             divEmailOtp.Attributes["class"] = "row loginrow hidden-enjoin fieldscontainer";
             m_sLastErrorMessage = fl.Text = dornenoApp.LoadString("OTP_EMAILNOTFOUND_OR_INVALID");
@@ -550,7 +550,7 @@ namespace Dorneno.SydaFen
         // does not trigger a new send.
         if (txtOTP.Text.Length == 0 && txtOTPEmail.Text.Length > 0)
         {
-          if (!Dorneno.DornenoApp.Email.ValidEmailAddress(txtOTPEmail.Text))
+          if (!Dorneno.DornenoApp.Email.AppEmail.ValidEmailAddress(txtOTPEmail.Text))
           {
             m_sLastErrorMessage = fl.Text = dornenoApp.LoadString("OTP_EMAIL_INVALID");
             return;
@@ -583,8 +583,8 @@ namespace Dorneno.SydaFen
           if (txtOTPEmail.Text.Length > 0)
           {
             // Only non-super-admins see a masked address, since they did not type it themselves.
-            string email = bIsSuperAdmin ? txtOTPEmail.Text : Dorneno.DornenoApp.Email.ObfuscateEmail(txtOTPEmail.Text);
-            lblOtp.Text = DornenoGlobal.HtmlEncode(email) + " | <a href='Logout.aspx'> Logout</a>";
+            string sShownEmail = bIsSuperAdmin ? txtOTPEmail.Text : Dorneno.DornenoApp.Email.AppEmail.ObfuscateEmail(txtOTPEmail.Text);
+            lblOtp.Text = DornenoGlobal.HtmlEncode(sShownEmail) + " | <a href='Logout.aspx'> Logout</a>";
             m_sLastErrorMessage = fl.Text = (resend ? dornenoApp.LoadString("OTP_ENTER_OTP_CODERESENT") : string.Empty) + dornenoApp.LoadString("OTP_ENTER_OTP_INEMAIL");
             divEmailOtp.Attributes["class"] = "row loginrow hidden-enjoin fieldscontainer";
             divHello.Attributes["class"] = "hidden-enjoin";

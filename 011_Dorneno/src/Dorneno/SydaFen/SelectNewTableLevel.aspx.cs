@@ -71,7 +71,7 @@ namespace Dorneno.SydaFen
             string sSubLevelName = this.txtLevelName.Text;
             if(!string.IsNullOrEmpty(sSubLevelName))
             {
-                GaltaNiaTable dit = new GaltaNiaTable(this.m_sTableKey, this.DornenoApp);
+                Dorneno.GaltaNias.OGaltaNiaTable dit = new Dorneno.GaltaNias.OGaltaNiaTable(this.m_sTableKey, this.DornenoApp);
                 if(dit.NewSubItem(sSubLevelName, this.m_iTableLevel + 1))
                 {
                     // After creating the sublevel, it should be visible but not selected.

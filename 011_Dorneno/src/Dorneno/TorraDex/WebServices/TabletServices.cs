@@ -345,7 +345,7 @@ namespace Dorneno.TorraDex.WebServices
 			{
 				if (AuditInfo.AuditEnabled)
 				{
-					AuditInfo audit = new AuditInfo(sAction, sFile);
+					Decos.TorraDex.AuditInfo audit = new Decos.TorraDex.AuditInfo(sAction, sFile);
 					audit.WriteAudit();
 				}
 			}
