@@ -18,7 +18,7 @@ using Dorneno.TorraDex;
 
 namespace Decos.TorraDex
 {
-    public class clsDirectApp
+    public partial class clsDirectApp
     {
         private Dorneno.DornenoApp.App m_LbApp;
         private const int MAX_FILENAME_LENGTH = 100;
