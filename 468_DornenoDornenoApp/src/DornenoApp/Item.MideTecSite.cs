@@ -1,6 +1,6 @@
 // What the MideTec site (011) asks of the items: the current user's organisational units (those whose secretary or
 // decision-outcome role the user is in), a unit's name, whether a book has sub-books the user may use, a link's
-// sequence by its ITEMREL key, and whether the user already has a favorite of that name.
+// sequence and extension item by its ITEMREL key, a table's levels, and whether the user already has a favorite of that name.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -65,6 +65,41 @@ namespace Dorneno.DornenoApp
 				sBook, sName, sName.Replace("[", "[[]") + " [%]")));
 			sMessage = "RETRY|" + m_App.LoadString("FAVORITE_ALREADYEXISTS") + "|" + sName + " [" + Math.Max(1, iMax) + "]";
 			return true;
+		}
+
+		/// <summary>The extension item of the link with that ITEMREL key (ITEMREL_EXTENSION_KEY, a RELEXTENSION item), made
+		/// with bCreate when the link has none; null while links carry no extensions (ItemRelExtensionExist).</summary>
+		public Dorneno.GaltaNia.GaltaNia GetItemRelExtension(string sItemRelKey, bool bCreate)
+		{
+			if (String.IsNullOrEmpty(sItemRelKey) || !m_App.Config.ItemRelExtensionExist)
+				return null;
+			string sExtensionKey = m_App.DataConn.SqlFirstString(Command("SELECT ITEMREL_EXTENSION_KEY FROM ITEMREL WHERE ITEMREL_KEY = {0}", sItemRelKey)).ConvertNullAndTrim();
+			Dorneno.GaltaNia.IGaltaNia di = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sExtensionKey, m_App, "RELEXTENSION");
+			if (bCreate && (di == null || !di.Exists))
+			{
+				var ext = di as Dorneno.GaltaNia.IGaltaNiaRelExtension;
+				if (ext == null || !ext.CreateItemRelExtension(sItemRelKey, true))
+					return null;
+			}
+			return di as Dorneno.GaltaNia.GaltaNia;
+		}
+
+		/// <summary>The level names of a multi-level table (its TABLE item's TEXT1 to TEXT9, up to the first empty one, as
+		/// OGaltaNiaTable.NewSubItem stores them).</summary>
+		public string[] GetTableLevels(string sTableKey)
+		{
+			List<string> levels = new List<string>();
+			DataTable dt = m_App.ParamQuery("ITEM", "SELECT * FROM ITEM WHERE ITEM_KEY = {0}", sTableKey ?? string.Empty);
+			if (dt.Rows.Count == 0)
+				return levels.ToArray();
+			for (int i = 1; i <= 9 && dt.Columns.Contains("TEXT" + i); i++)
+			{
+				string sName = dt.Rows[0]["TEXT" + i].ConvertNullAndTrim();
+				if (sName.Length == 0)
+					break;
+				levels.Add(sName);
+			}
+			return levels.ToArray();
 		}
 	}
 }
