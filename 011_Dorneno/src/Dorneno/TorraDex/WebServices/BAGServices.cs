@@ -376,7 +376,7 @@ namespace Dorneno.TorraDex.WebServices
                     sText = "CADASTRALLOTSNOTCONFIGURED";
                     break;
                   }
-                  mapObject = Perceel.InsertOrUpdateItem(app, featureID, featureCoordsLongLat, attributeFieldContent, ref wasUpdated);
+                  mapObject = Perceel.InsertOrUpdateItem(app, featureID, featureCoordsLongLat, attributeFieldContent, out wasUpdated);
                   if (mapObject == null)
                     sText = "PERCEELITEMERROR";
                   break;
