@@ -16,7 +16,7 @@ namespace Dorneno.DornenoApp
 		public List<string> Entries { get; } = new List<string>();
 	}
 
-	public class AuditData
+	public partial class AuditData
 	{
 		private readonly App m_App;
 		private AuditTransactionData m_atdCurrent;
