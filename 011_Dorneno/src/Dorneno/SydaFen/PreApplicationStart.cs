@@ -35,7 +35,7 @@ namespace Dorneno.SydaFen
 
       // SAML2 is tried first, then OIDC. If either reports that it is configured, the
       // WS-Federation setup below is skipped. || stops Oidc from running once Saml2 succeeds.
-      if (Saml2.PreApplicationStart(oApp, oApp.Config.AspxSite) || Oidc.PreApplicationStart(oApp, oApp.Config.AspxSite))
+      if (MideTec.Authentication.Saml2.PreApplicationStart(oApp, oApp.Config.AspxSite) || Oidc.PreApplicationStart(oApp, oApp.Config.AspxSite))
       {
         
       }

@@ -9,7 +9,7 @@ namespace Dorneno.SydaFen
 	/// </summary>
 	public class SearchAddress : DornenoBasePage
 	{
-        protected DornenoSearchAddressControl DornenoSearchAddressControl1;
+        protected Dorneno.TorraDex.DornenoSearchAddressControl DornenoSearchAddressControl1;
 
         private string m_sType = string.Empty;
         private string m_sAddress = string.Empty;
