@@ -40,7 +40,7 @@ namespace Dorneno.TorraDex
 		}
 	}
 
-	public class MailClassificationResponseProcessor
+	public partial class MailClassificationResponseProcessor
 	{
 		private readonly App m_App;
 		private readonly MailClassificationResponse m_Response;
