@@ -1,6 +1,6 @@
 // What the MideTec site (011) asks of the items: the current user's organisational units (those whose secretary or
 // decision-outcome role the user is in), a unit's name, whether a book has sub-books the user may use, a link's
-// sequence and extension item by its ITEMREL key, a table's levels, and whether the user already has a favorite of that name.
+// sequence and extension item by its ITEMREL key, a table's levels, whether files are linked to an item, and whether the user already has a favorite of that name.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -100,6 +100,17 @@ namespace Dorneno.DornenoApp
 				levels.Add(sName);
 			}
 			return levels.ToArray();
+		}
+
+		/// <summary>Whether files are linked to the item: a live file (BLOB) below it, or below a live document linked to it.</summary>
+		public bool HasLinkDocFiles(string sItemKey)
+		{
+			if (String.IsNullOrEmpty(sItemKey))
+				return false;
+			return m_App.ParamQuery("ITEMREL", "SELECT R.CHILD_KEY FROM ITEMREL R INNER JOIN ITEM I ON I.ITEM_KEY = R.CHILD_KEY WHERE R.PARENT_KEY = {0} AND R.CHILD_TYPE = 'BLOB'"
+				+ " AND R.ITEMREL_DELETED IS NULL AND I.ITEM_DELETED IS NULL UNION SELECT B.CHILD_KEY FROM ITEMREL D INNER JOIN ITEMREL B ON B.PARENT_KEY = D.CHILD_KEY"
+				+ " INNER JOIN ITEM I ON I.ITEM_KEY = B.CHILD_KEY WHERE D.PARENT_KEY = {0} AND D.CHILD_TYPE = 'DOCUMENT' AND D.ITEMREL_DELETED IS NULL AND B.CHILD_TYPE = 'BLOB'"
+				+ " AND B.ITEMREL_DELETED IS NULL AND I.ITEM_DELETED IS NULL", sItemKey).Rows.Count > 0;
 		}
 	}
 }
