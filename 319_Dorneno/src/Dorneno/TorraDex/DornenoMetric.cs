@@ -1,4 +1,4 @@
-// How often the user takes a way through the JoinNow app (011's JoinNowApp page): the breadcrumb, or a book of the left
+// How often the user takes a way through the JoinNow app (011's JoinNowApp page; beside JoinNowMetadata, in the same namespace): the breadcrumb, or a book of the left
 // menu (its key). Each use counts one up in the user's variable METRIC_<id>, with the time of the last use in
 // METRICDATE_<id>.
 using Dorneno.DornenoApp;
