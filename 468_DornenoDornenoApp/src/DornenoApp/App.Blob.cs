@@ -6,7 +6,7 @@ using Dorneno.EvdaBex;
 
 namespace Dorneno.DornenoApp
 {
-	public class AppBlob
+	public partial class AppBlob
 	{
 		private readonly App m_App;
 

@@ -10,7 +10,7 @@ using DocumentFormat.OpenXml.Packaging;
 
 namespace Dorneno.EvdaBex
 {
-	public static class DornenoAspose
+	public static partial class DornenoAspose
 	{
 		/// <summary>The renderer's licence, embedded as a resource: none ships with the build, so there is no stream and
 		/// the renderer refuses it.</summary>
