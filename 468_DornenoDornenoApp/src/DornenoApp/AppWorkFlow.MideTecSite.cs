@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
 
-namespace Dorneno.DornenoApp
+namespace Dorneno.DornenoApp.WorkFlow
 {
 	public partial class AppWorkFlow
 	{

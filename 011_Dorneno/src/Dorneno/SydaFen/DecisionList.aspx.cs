@@ -653,7 +653,7 @@ namespace Dorneno.SydaFen
 											if (sbDecisionListHTML.ToString().Contains(sBookMark + "_TEXT%"))
 											{
 												chapterText = DornenoApp.Item.GetMemoDataFromXml(sCaseTypeKey, Dorneno.DornenoApp.Item.MemoNode.BuildUp);
-												chapterText = Dorneno.DornenoApp.AppWorkFlow.CleanDecisionListMarkup(chapterText);
+												chapterText = Dorneno.DornenoApp.WorkFlow.AppWorkFlow.CleanDecisionListMarkup(chapterText);
 												// Image tokens created for the chapter are collected
 												// so the finally block can remove them after the PDF
 												// exists.
