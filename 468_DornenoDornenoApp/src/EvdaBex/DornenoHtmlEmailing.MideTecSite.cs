@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Mail;
 using Dorneno.DornenoApp;
+using Dorneno.DornenoApp.Email;
 using Dorneno.GaltaNia;
 
 namespace Dorneno.EvdaBex
