@@ -354,7 +354,11 @@ namespace Dorneno.TorraDex
             MergeFilesFromCaseOverviewBulkItem = 7,
             // the management site's (395) names of the standard form (tabs as the item type defines them)
             tabbed = Default,
-            EditFormTable = Default
+            EditFormTable = Default,
+            // the MideTec site's (011) item page: its window "Answer" and "NewWindow"
+            Normal = Default,
+            Hidden = Answer,
+            SimpleNewWindow = NewWindow
         }
 
         #endregion Private Fields
