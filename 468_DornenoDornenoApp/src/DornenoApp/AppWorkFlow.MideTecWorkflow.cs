@@ -258,27 +258,6 @@ namespace Dorneno.DornenoApp.WorkFlow
 			return string.IsNullOrEmpty(sHtml) ? string.Empty : s_rxMarkup.Replace(sHtml, string.Empty);
 		}
 
-		private static readonly Regex s_rxImgSrc = new Regex(@"(<img\b[^>]*\bsrc\s*=\s*[""'])([^""']+)([""'])", RegexOptions.IgnoreCase);
-
-		/// <summary>Lets the PDF conversion, which has no session, fetch the images of the document's text: a token
-		/// (kept in the expiring cache as IMGTOKEN_&lt;token&gt; with the document's key, for an hour) is added to each
-		/// image address on this site; the token, for the caller to remove when the PDF is made.</summary>
-		public string InsertImgToken(IGaltaNia diItem, ref string sHtml)
-		{
-			string sToken = Guid.NewGuid().ToString("N");
-			if (string.IsNullOrEmpty(sHtml) || diItem == null)
-				return sToken;
-			m_App.Cache.ExpiringCache.Insert("IMGTOKEN_" + sToken, diItem.ItemKey, null, DateTime.UtcNow.AddHours(1), System.Web.Caching.Cache.NoSlidingExpiration);
-			sHtml = s_rxImgSrc.Replace(sHtml, m =>
-			{
-				string sSrc = m.Groups[2].Value;
-				if (sSrc.StartsWith("data:", StringComparison.OrdinalIgnoreCase) || Regex.IsMatch(sSrc, "^[a-z]+://", RegexOptions.IgnoreCase))
-					return m.Value;
-				return m.Groups[1].Value + sSrc + (sSrc.Contains("?") ? "&" : "?") + "token=" + sToken + m.Groups[3].Value;
-			});
-			return sToken;
-		}
-
 		/// <summary>The end date of each status the step's workflow went through (CONCEPT, ACCORDEREN...: the status in
 		/// upper case) as the user's language writes dates.</summary>
 		public Dictionary<string, string> GetEndDateList(IGaltaNiaWFLinkInstance diLink)
