@@ -9,7 +9,7 @@ namespace Dorneno.GaltaNias
 	using Dorneno.EvdaBex;
 	using Dorneno.GaltaNia;
 
-	public class DecisionMakingWFLinkInstance : OGaltaNiaWFLinkInstance, IDecisionMakingWFLinkInstance
+	public partial class DecisionMakingWFLinkInstance : OGaltaNiaWFLinkInstance, IDecisionMakingWFLinkInstance
 	{
 		public DecisionMakingWFLinkInstance() : base() { }
 

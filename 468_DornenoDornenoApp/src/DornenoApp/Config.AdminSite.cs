@@ -55,6 +55,10 @@ namespace Dorneno.DornenoApp
 		public int ScanBlankPageComplexityColor { get { return I("SCANBLANKPAGECOMPLEXITYCOLOR", 50); } }
 		public bool SigningServiceEnabledWithZynyoServiceProvider { get { return SigningServiceEnabled && String.Equals(S("SIGNINGSERVICEPROVIDER").Trim(), "Zynyo", StringComparison.OrdinalIgnoreCase); } }
 		public bool SigningServiceProviderSupportsDraftRequests { get { return B("SIGNINGSERVICEPROVIDERSUPPORTSDRAFTREQUESTS"); } }
+		/// <summary>The signing service's provider (SIGNINGSERVICEPROVIDER, by name; ESB when unset or unknown).</summary>
+		public Dorneno.SigningService.Client.ProviderType SigningServiceProvider { get { Dorneno.SigningService.Client.ProviderType e; return Enum.TryParse(S("SIGNINGSERVICEPROVIDER").Trim(), true, out e) ? e : Dorneno.SigningService.Client.ProviderType.ESB; } }
+		/// <summary>What the site is hosted on (HOSTINGPLATFORM, by name; Windows when unset or unknown).</summary>
+		public Platform HostingPlatform { get { Platform e; return Enum.TryParse(S("HOSTINGPLATFORM").Trim(), true, out e) ? e : Platform.Windows; } }
 		public bool SigningServiceSupportsSignInOrder { get { return B("SIGNINGSERVICESUPPORTSSIGNINORDER"); } }
 		/// <summary>The largest file converted to SVG for the viewer, in MB (default 10).</summary>
 		public int SvgConversionMaxSize { get { return I("SVGCONVERSIONMAXSIZE", 10); } }
