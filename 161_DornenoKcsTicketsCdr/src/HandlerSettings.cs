@@ -245,6 +245,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 						ticketSyncConfigurationDto.ConnectPassword = connectNode.SelectSingleNode("Password")?.InnerText;
 						ticketSyncConfigurationDto.ConnectCaseCollection = connectNode.SelectSingleNode("CaseCollection")?.InnerText;
 						ticketSyncConfigurationDto.ConnectDocumentCollection = connectNode.SelectSingleNode("DocumentCollection")?.InnerText;
+						ticketSyncConfigurationDto.EnableHttpsOffloading = string.Equals(connectNode.SelectSingleNode("EnableHttpsOffloading")?.InnerText, "TRUE", StringComparison.OrdinalIgnoreCase);
 					}
 
 					ticketSyncConfigurationDto.SyncCriteriaList = new List<TicketSyncCriteriaDto>();

@@ -36,7 +36,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 			{
 				if (_connectServiceConnection == null)
 				{
-					_connectServiceConnection = new ConnectServiceConnection(HandlerSettings.TicketSyncConfiguration.ConnectUser, HandlerSettings.TicketSyncConfiguration.ConnectPassword, HandlerSettings.TicketSyncConfiguration.ConnectSystemCode, HandlerSettings.TicketSyncConfiguration.ConnectUrl, false,string.Empty);
+					_connectServiceConnection = new ConnectServiceConnection(HandlerSettings.TicketSyncConfiguration.ConnectUser, HandlerSettings.TicketSyncConfiguration.ConnectPassword, HandlerSettings.TicketSyncConfiguration.ConnectSystemCode, HandlerSettings.TicketSyncConfiguration.ConnectUrl, HandlerSettings.TicketSyncConfiguration.EnableHttpsOffloading, string.Empty);
 					_connectServiceConnection.InitConnection();
 				}
 

@@ -16,6 +16,10 @@ namespace Dorneno.Kcs.Tickets.Dtos
         public string ConnectCaseCollection { get; set; }
         public string ConnectDocumentCollection { get; set; }
         /// <summary>
+        /// Credentials in each message, no security session (as the VelviVia connectors' ENABLEHTTPSOFFLOADING).
+        /// </summary>
+        public bool EnableHttpsOffloading { get; set; }
+        /// <summary>
         /// Criteria a ticket is checked against for syncing; null when not set.
         /// </summary>
         public List<TicketSyncCriteriaDto> SyncCriteriaList { get; set; }
