@@ -39,6 +39,9 @@ namespace Kcs.Areas.Tests
         public const string DocumentsConnector = "dorneno.kcs.documents.velvivia";
         public const string DocumentsCollection = "Documenten";
         public const string TasksConnector = "dorneno.kcs.tasks.velvivia";
+        public const string TicketsCdr = "dorneno.kcs.tickets.cdr";
+        public const string CasesCollection = "Zaken";
+        public const string TicketTypeId = "5a1b2c3d4e5f60718293a4b5c6d7e8f9";
         const string Database = "g23_kcs_persons";
         const string Url = "http://127.0.0.1:44600/connect/webservices/EntityService.svc";
         readonly string _engineFolder = Path.Combine(Path.GetTempPath(), Database + "_" + Guid.NewGuid().ToString("N"));
@@ -50,7 +53,7 @@ namespace Kcs.Areas.Tests
         static string _documentsBook;
 
         public PersonsVelviViaPrograms()
-            : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
+            : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Tickets.Cdr.exe", TicketsCdr) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
         {
             var app = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
             // The books' files under the engine's folder, for the engine and the service's applications.
@@ -60,6 +63,7 @@ namespace Kcs.Areas.Tests
             AddCitizensBook(app, system, Collection);
             AddDocumentsBook(app, system);
             AddTasksDefinition();
+            AddCasesBook(app, system);
             _engine = app;
             // The KCS user, known to the engine as a user of its own.
             ConnectEntityServiceTests.Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT7) VALUES ('U1', 'USRINFO', 'USERMENU', 'TESTER');" +
@@ -157,6 +161,18 @@ namespace Kcs.Areas.Tests
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSFILEDEF', '" + system.SystemKey + "', 'FILE', 'BLOB', NULL, NULL, 'IT_SEQUENCE', 'Bestanden', '0')");
         }
 
+        /// <summary>The cases' collection in a book of its own, numbered by the system; the case's ticket number (an integer extended property) in NUM1.</summary>
+        static void AddCasesBook(App app, ConnectSystem system)
+        {
+            var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+            ((IGaltaNia)book).Application = app;
+            Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), CasesCollection, "ZAKEN"));
+            ConnectEntityServiceTests.Exec("USE " + Database + ";" +
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CASE', 'VelviVia.Entities.Case', 'VelviVia.Entities');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSCASEDEF', '" + system.SystemKey + "', 'CASE', 'DOCUMENT', '" + ((IGaltaNia)book).ItemKey + "', '" + CasesCollection + "', 'IT_SEQUENCE', '" + CasesCollection + "', '0');" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES ('KCSCASEFM1', 'KCSCASEDEF', 'NUM1', 'KCRS case number', '1', '0', 'Integer')");
+        }
+
         /// <summary>The collection's entity definition given a book, its entity type, identifier and field mappings.</summary>
         static void AddCitizensBook(App app, ConnectSystem system, string collection)
         {
@@ -180,7 +196,18 @@ namespace Kcs.Areas.Tests
         {
             var settings = new DefaultConfigurationSettings().GetSettingsList()
                 .Concat(new Dorneno.Kcs.Documents.VelviVia.DefaultConfigurationSettings().GetSettingsList())
-                .Concat(new Dorneno.Kcs.Tasks.VelviVia.DefaultConfigurationSettings().GetSettingsList()).ToList();
+                .Concat(new Dorneno.Kcs.Tasks.VelviVia.DefaultConfigurationSettings().GetSettingsList())
+                .Concat(new Dorneno.Kcs.Tickets.Cdr.DefaultConfigurationSettings().GetSettingsList()).ToList();
+            // The Tickets Cdr: one ticket type with a list field, and its sync to the cases' collection of the service, for tickets whose "Soort" is a complaint.
+            var ticketType = new Dorneno.Kcs.Tickets.Dtos.TicketTypeDto { Id = TicketTypeId, Title = "Melding", DefaultState = "nieuw", IsPublished = true,
+                States = new FieldListDto { Entries = new List<FieldListEntryDto> { new FieldListEntryDto { Key = "nieuw", Title = "Nieuw" } } } };
+            ticketType.Fields.Add(new FieldDto { Id = "soort-1", Title = "Soort", DataType = FieldDataType.List, FieldList = new FieldListDto { Entries = new List<FieldListEntryDto> { new FieldListEntryDto { Key = "K", Title = "Klacht" }, new FieldListEntryDto { Key = "V", Title = "Vraag" } } } });
+            var tickets = new Dorneno.Kcs.Tickets.Dtos.TicketsConfigurationDto();
+            tickets.TicketTypes.Add(ticketType);
+            settings.Single(s => s.Name == "TICKETSCONFIGURATION").Value = Newtonsoft.Json.JsonConvert.SerializeObject(tickets);
+            settings.Single(s => s.Name == "TICKETSYNCCONFIGURATION").Value = "<TicketSyncConfiguration><EnableSync>true</EnableSync><ConnectConfiguration><ConnectUrl>" + Url + "</ConnectUrl><SystemCode>" + SystemCode +
+                "</SystemCode><User>tester</User><Password>" + Password + "</Password><CaseCollection>" + CasesCollection + "</CaseCollection><EnableHttpsOffloading>TRUE</EnableHttpsOffloading></ConnectConfiguration>" +
+                "<SyncCriteriaList><SyncCriteria><Field>Soort</Field><Value>K</Value><Condition>AND</Condition></SyncCriteria></SyncCriteriaList></TicketSyncConfiguration>";
             foreach (var setting in settings)
             {
                 if (setting.Name == "CONNECTURL") setting.Value = Url;
@@ -379,6 +406,58 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal("brief.txt", response.OriginalFileName);
             Assert.Equal("Geachte heer Jansen", File.ReadAllText(response.LocalFileName));
+        }
+
+        [Fact]
+        public async Task ACreatedTicketIsSyncedAsACaseOfVelviVia()
+        {
+            var number = await CreateTicket("K");
+
+            Assert.Contains(number, await CaseNumbersOnceHolding(number));
+        }
+
+        [Fact]
+        public async Task ATicketThatMissesTheSyncCriteriaGetsNoCase()
+        {
+            var missed = await CreateTicket("V");
+            // The store syncs one ticket after the other: once the next ticket's case is there, the first one's sync has run.
+            var next = await CreateTicket("K");
+
+            Assert.DoesNotContain(missed, await CaseNumbersOnceHolding(next));
+        }
+
+        /// <summary>Issues a ticket with the given "Soort" as the tickets hub sends it; its number.</summary>
+        async Task<int> CreateTicket(string soort)
+        {
+            var ticket = new Dorneno.Kcs.Tickets.Dtos.TicketDto
+            {
+                Id = Guid.NewGuid().ToString("N"),
+                TicketTypeId = PersonsVelviViaPrograms.TicketTypeId,
+                Description = "Losliggende stoeptegel",
+                State = "nieuw",
+                HandlerList = new List<Dorneno.Kcs.Tickets.Dtos.TicketHandlerDto> { new Dorneno.Kcs.Tickets.Dtos.TicketHandlerDto { Id = Guid.NewGuid().ToString("N"), HandlerId = AreaPrograms.UserId, HandlerType = Dorneno.Kcs.Tickets.Dtos.HandlerType.Employee, IsActive = true } },
+                RelatedEntityList = new List<Dorneno.Kcs.Tickets.Dtos.RelatedEntityDto>(),
+                FieldDataList = new List<Dorneno.Kcs.Tickets.Dtos.TicketFieldDataDto> { new Dorneno.Kcs.Tickets.Dtos.TicketFieldDataDto { Id = Guid.NewGuid().ToString("N"), FieldId = "soort-1", FieldType = FieldDataType.List, Data = soort } },
+                ThirdParties = new List<Dorneno.Kcs.Tickets.Dtos.TicketThirdPartyDto>(),
+            };
+            var response = await _programs.Ask<Dorneno.Kcs.Tickets.Messages.CreateOrUpdateTicketResponse>(HubQueueName.TICKET, PersonsVelviViaPrograms.TicketsCdr,
+                new Dorneno.Kcs.Tickets.Messages.CreateOrUpdateTicketRequest { Ticket = ticket, UniqueId = ticket.Id }, r => r.UniqueId == ticket.Id);
+            Assert.Equal(ActionResult.Success, response.Result);
+            return response.Ticket.Number;
+        }
+
+        /// <summary>The ticket numbers of the service's cases, once the given one is among them or after a minute.</summary>
+        async Task<List<int>> CaseNumbersOnceHolding(int number)
+        {
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            List<int> numbers;
+            while (!(numbers = _programs.Channel().GetCasesFromCollection(PersonsVelviViaPrograms.CasesCollection, null).Where(c => c.ExtendedProperties != null)
+                .SelectMany(c => c.ExtendedProperties.OfType<Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.ExtendedPropertyIntegerValue>().Where(p => p.Name == "KCRS case number").Select(p => p.Value)).ToList()).Contains(number)
+                && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(500);
+            }
+            return numbers;
         }
 
         [Fact]
