@@ -19,7 +19,8 @@ namespace QuanoBex
 			App.RegisterDefaultAssemblyRedirects();
 			Dorneno.EvdaBex.Orm.DbSession.LogSqlInConsole = false;
 			AdfsConfig.UseRegistry = false;
-			App application = CommonShared.DornenoApp;
+			// No request runs yet at the start: the engine is opened from the site's settings, as for a request.
+			App application = CommonShared.DornenoApp ?? new App(System.Web.Configuration.WebConfigurationManager.AppSettings);
 			if (DornenoGlobal.RunningInContainer())
 			{
 				AdfsConfig.DontUseCertificateStoreForAdfsIssuerCertificates = true;
