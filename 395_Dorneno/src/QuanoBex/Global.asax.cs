@@ -40,8 +40,10 @@ namespace QuanoBex
 
 			CommonShared.UpdateWebConfigFromAppSettings();
 
-			// Validators emit their own script instead of relying on the jQuery unobtrusive mode.
-			ValidationSettings.UnobtrusiveValidationMode = UnobtrusiveValidationMode.None;
+			// Validators emit their own script instead of relying on the jQuery unobtrusive mode (Mono's System.Web has no
+			// such mode: its validators always do).
+			if (typeof(Page).Assembly.GetType("System.Web.UI.ValidationSettings") != null)
+				SetValidationMode();
 
 			//Configure the custom WAP providers and account manager
 			if (UseAdfs) CommonShared.AdfsApplicationStart();
@@ -53,6 +55,12 @@ namespace QuanoBex
 			GlobalConfiguration.Configuration.Formatters.JsonFormatter.SerializerSettings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
 			GlobalConfiguration.Configuration.Formatters.Remove(GlobalConfiguration.Configuration.Formatters.XmlFormatter);
 			GlobalConfiguration.Configuration.EnsureInitialized();
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private static void SetValidationMode()
+		{
+			ValidationSettings.UnobtrusiveValidationMode = UnobtrusiveValidationMode.None;
 		}
 
 		protected void Application_AuthenticateRequest(object sender, EventArgs e)
@@ -67,6 +75,13 @@ namespace QuanoBex
 				System.Threading.Thread.Sleep(250); //prevents bruteforcing of authentication ticket.
 				throw new HttpException(401, "Unauthorized");
 			}
+		}
+
+		protected void Application_PostAuthenticateRequest(object sender, EventArgs e)
+		{
+			// The pages and services work on QuanoBexGlobal.Application: the request's engine, for its signed-in user (as
+			// the workflow designer's service sets it).
+			QuanoBexGlobal.Application = CommonShared.DornenoApp;
 		}
 
 		protected void Application_Error(object sender, EventArgs e)
