@@ -18,18 +18,20 @@ namespace TorraDexSite.Tests
 {
 	/// <summary>
 	/// The TorraDex site served by the ASP.NET host from a copy of its folder (Web.config, WebServices/, bin/) on the
-	/// engine over MariaDB, holding a book with a document and its file.
+	/// engine over MariaDB, holding a book with a document and its file. Another site (part folder, port, database) is
+	/// served the same way through the protected constructor.
 	/// </summary>
-	public sealed class TorraDexSite : IDisposable
+	public class TorraDexSite : IDisposable
 	{
-		public const int Port = 44840;
+		public readonly int Port;
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
-		private const string Database = "t3_torradex_site";
+		private readonly string Database;
+		private readonly string m_sCookie;
 		private readonly Process m_Host;
 		private readonly string m_sRoot = Path.Combine(Path.GetTempPath(), "t3-torradex-" + Guid.NewGuid().ToString("N"));
 		private readonly string m_sIni;
 
-		public string Url { get; } = "http://127.0.0.1:" + Port + "/";
+		public string Url { get; }
 		public string BlobKey { get; }
 		public string DocumentKey { get; }
 		public const string Password = "Secret-42";
@@ -39,8 +41,15 @@ namespace TorraDexSite.Tests
 		/// </summary>
 		public const string BookContext = "DOCUMENT|LETTERSBOOK";
 
-		public TorraDexSite()
+		public TorraDexSite() : this("012_DornenoTorraDex", 44840, "t3_torradex_site")
 		{
+		}
+
+		protected TorraDexSite(string sPart, int iPort, string sDatabase)
+		{
+			Port = iPort;
+			Database = sDatabase;
+			Url = "http://127.0.0.1:" + Port + "/";
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
 			var csb = new MySqlConnectionStringBuilder(Server);
 			string sConnect = "DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database + ";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";";
@@ -77,7 +86,7 @@ namespace TorraDexSite.Tests
 			app.Dispose();
 
 			// The site's folder as installed, its settings pointed at this database.
-			string sSite = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "012_DornenoTorraDex"));
+			string sSite = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", sPart));
 			string sWeb = Path.Combine(m_sRoot, "web");
 			Directory.CreateDirectory(Path.Combine(sWeb, "bin"));
 			Directory.CreateDirectory(Path.Combine(sWeb, "WebServices"));
@@ -85,8 +94,10 @@ namespace TorraDexSite.Tests
 				File.Copy(sFile, Path.Combine(sWeb, "bin", Path.GetFileName(sFile)));
 			foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "WebServices"), "*.asmx"))
 				File.Copy(sFile, Path.Combine(sWeb, "WebServices", Path.GetFileName(sFile)));
-			File.Copy(Path.Combine(sSite, "Login.aspx"), Path.Combine(sWeb, "Login.aspx"));
+			foreach (string sFile in Directory.GetFiles(sSite).Where(f => !f.EndsWith(".csproj")))
+				File.Copy(sFile, Path.Combine(sWeb, Path.GetFileName(sFile)));
 			XDocument config = XDocument.Load(Path.Combine(sSite, "Web.config"));
+			m_sCookie = (string)config.Root.Element("system.web").Element("authentication").Element("forms").Attribute("name") + "=";
 			foreach (XElement add in config.Root.Element("appSettings").Elements("add"))
 			{
 				string sKey = (string)add.Attribute("key");
@@ -136,18 +147,24 @@ namespace TorraDexSite.Tests
 				}
 		}
 
+		/// <summary>True for a site that checks its script calls against forgery: its sign-in's XSRF cookies are kept with the
+		/// sign-in cookie, and CallScript sends the XSRF-TOKEN cookie's value back in the X-XSRF-TOKEN header, as its scripts do.</summary>
+		protected virtual bool ChecksXsrf => false;
+
 		/// <summary>Signs in on the site's sign-in page (Login.aspx) as a browser does; gives the sign-in cookie.</summary>
 		public string SignIn(string sUser, string sPassword)
 		{
 			string sPage = Send(() => new HttpRequestMessage(HttpMethod.Get, Url + "Login.aspx")).Content.ReadAsStringAsync().Result;
 			var fields = System.Text.RegularExpressions.Regex.Matches(sPage, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\"")
 				.Cast<System.Text.RegularExpressions.Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
-			fields["LoginForm$UserName"] = sUser;
-			fields["LoginForm$Password"] = sPassword;
-			fields["LoginForm$LoginButton"] = "Log In";
+			// The sign-in control's field names, under the user control that holds it where there is one.
+			string sForm = System.Text.RegularExpressions.Regex.Match(sPage, "name=\"([^\"]*LoginForm\\$)UserName\"").Groups[1].Value;
+			fields[sForm + "UserName"] = sUser;
+			fields[sForm + "Password"] = sPassword;
+			fields[sForm + "LoginButton"] = "Log In";
 			var answer = Send(() => new HttpRequestMessage(HttpMethod.Post, Url + "Login.aspx") { Content = new FormUrlEncodedContent(fields) });
 			return answer.Headers.TryGetValues("Set-Cookie", out var cookies)
-				? string.Join("; ", cookies.Where(c => c.StartsWith(".DORNENOTORRADEX=")).Select(c => c.Split(';')[0])) : string.Empty;
+				? string.Join("; ", cookies.Where(c => c.StartsWith(m_sCookie) || (ChecksXsrf && (c.StartsWith("XSRF-TOKEN=") || c.StartsWith("V-XSRF-TOKEN=")))).Select(c => c.Split(';')[0])) : string.Empty;
 		}
 
 		/// <summary>Calls a script web method of the site (JSON, as the pages' scripts call them) with the sign-in cookie; gives "d".</summary>
@@ -159,6 +176,9 @@ namespace TorraDexSite.Tests
 				{ Content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(args), Encoding.UTF8, "application/json") };
 				if (!string.IsNullOrEmpty(sCookie))
 					message.Headers.Add("Cookie", sCookie);
+				var xsrf = System.Text.RegularExpressions.Regex.Match(sCookie ?? string.Empty, "(?:^|; )XSRF-TOKEN=([^;]*)");
+				if (xsrf.Success)
+					message.Headers.Add("X-XSRF-TOKEN", xsrf.Groups[1].Value);
 				return message;
 			});
 			string sAnswer = response.Content.ReadAsStringAsync().Result;

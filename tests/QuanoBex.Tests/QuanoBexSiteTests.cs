@@ -1,0 +1,107 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace QuanoBex.Tests
+{
+	/// <summary>The management site (395) served by the ASP.NET host on the engine over MariaDB, as the TorraDex site's
+	/// fixture serves its site (a book LETTERSBOOK holding letters of the profile PLETTER); its user JDOE is an administrator
+	/// (the user item's BOL1), as the site lets only those in.</summary>
+	public sealed class QuanoBexSite : TorraDexSite.Tests.TorraDexSite
+	{
+		public QuanoBexSite() : base("395_Dorneno", 44880, "w1_quanobex_site")
+		{
+			Query("UPDATE ITEM SET BOL1 = 1 WHERE ITEM_KEY = 'U1'");
+		}
+
+		protected override bool ChecksXsrf => true;
+
+		/// <summary>Signs in on Login.aspx as the administrator; gives the cookies and the token the services take (GetToken).</summary>
+		public string SignInWithToken(out string sToken)
+		{
+			string sCookie = SignIn("jdoe", Password);
+			sToken = (string)CallScript("BookService", "GetToken", sCookie, new { });
+			return sCookie;
+		}
+	}
+
+	public class QuanoBexSiteTests : IClassFixture<QuanoBexSite>
+	{
+		private readonly QuanoBexSite m_Site;
+		private readonly string m_sCookie;
+		private readonly string m_sToken;
+
+		public QuanoBexSiteTests(QuanoBexSite site)
+		{
+			m_Site = site;
+			m_sCookie = site.SignInWithToken(out m_sToken);
+		}
+
+		private JToken Call(string sService, string sMethod, object args)
+		{
+			return m_Site.CallScript(sService, sMethod, m_sCookie, args);
+		}
+
+		[Fact]
+		public void AnAdministratorSignsInAndAWrongPasswordIsRefused()
+		{
+			Assert.Contains(".DORNENOADMIN=", m_sCookie);
+			Assert.NotEmpty(m_sToken);
+			Assert.DoesNotMatch(@"\.DORNENOADMIN=[^;]", m_Site.SignIn("jdoe", "secret-42"));
+		}
+
+		[Fact]
+		public void TheProfilesOfAnItemTypeAreListed()
+		{
+			Assert.Contains("<PROFILE_NAME>Letters</PROFILE_NAME>", (string)Call("BookService", "GetItemProfiles", new { sToken = m_sToken, sItemType = "DOCUMENT" }));
+			var lists = Call("BookService", "GetList", new { sToken = m_sToken, sItemType = "ITEMPROFILES|DOCUMENT;ITEMPROFILES|FOLDER" }).Select(t => (string)t).ToArray();
+			Assert.Contains("PLETTER", lists[0]);
+			Assert.DoesNotContain("PLETTER", lists[1]);
+			Assert.Empty((string)Call("BookService", "GetItemProfiles", new { sToken = "", sItemType = "DOCUMENT" }));
+		}
+
+		private static string UserRights(string sUseProfile, string sRead)
+		{
+			return "<RIGHTS><RIGHT><RIGHTS_PARENT_TYPE>ITEM</RIGHTS_PARENT_TYPE><RIGHTS_PARENT_KEY>LETTERSBOOK</RIGHTS_PARENT_KEY>" +
+				"<RIGHTS_CHILD_TYPE>USER</RIGHTS_CHILD_TYPE><RIGHTS_DATA><ITEM><ITEM_KEY>U1</ITEM_KEY><ITEM_DESC>JDOE</ITEM_DESC>" +
+				"<ITEMRIGHT_USEPROFILE>" + sUseProfile + "</ITEMRIGHT_USEPROFILE><ITEMRIGHT_READ>" + sRead + "</ITEMRIGHT_READ>" +
+				"<ITEMRIGHT_CHANGE>1</ITEMRIGHT_CHANGE></ITEM></RIGHTS_DATA></RIGHT></RIGHTS>";
+		}
+
+		[Fact]
+		public void AUsersRightsOnABookAreSavedAndGivenBackToTheProfile()
+		{
+			const string sRows = "SELECT COUNT(*) FROM ITEMPROFILE_USER WHERE ITEM_KEY = 'LETTERSBOOK' AND USER_KEY = 'JDOE'";
+			Assert.True((bool)Call("RightsDataService", "CommitRights", new { sToken = m_sToken, sXml = UserRights("0", "1") }));
+			Assert.Equal("1", m_Site.Query(sRows));
+			Assert.True((bool)Call("RightsDataService", "CommitRights", new { sToken = m_sToken, sXml = UserRights("1", "0") }));
+			Assert.Equal("0", m_Site.Query(sRows));
+			Assert.False((bool)Call("RightsDataService", "CommitRights", new { sToken = m_sToken, sXml = "" }));
+		}
+
+		[Fact]
+		public void ASettingIsSaved()
+		{
+			const string sValue = "SELECT SESSION_VALUE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = 'QUANOBEXMAXLISTLENGTH'";
+			Assert.Contains("STATUS='1'", (string)Call("OptionsService", "SaveOptionsData",
+				new { sToken = m_sToken, sXML = "<OPTIONS><SETTINGS><QUANOBEXMAXLISTLENGTH>250</QUANOBEXMAXLISTLENGTH></SETTINGS></OPTIONS>" }));
+			Assert.Equal("250", m_Site.Query(sValue));
+			Call("OptionsService", "SaveOptionsData",
+				new { sToken = m_sToken, sXML = "<OPTIONS><SETTINGS><QUANOBEXMAXLISTLENGTH>40</QUANOBEXMAXLISTLENGTH></SETTINGS></OPTIONS>" });
+			Assert.Equal("40", m_Site.Query(sValue));
+			Assert.DoesNotContain("STATUS='1'", (string)Call("OptionsService", "SaveOptionsData", new { sToken = m_sToken, sXML = "" }));
+		}
+
+		[Fact]
+		public void AThesaurusTermIsAddedBelowItsParentAndFoundByItsDescription()
+		{
+			string sRoot = (string)Call("CatchwordFormService", "NewCatchwordTerm", new { sToken = m_sToken, sParentKey = "", sTitle = "Animals", sSelectedNodeKey = "" });
+			string sTerm = (string)Call("CatchwordFormService", "NewCatchwordTerm", new { sToken = m_sToken, sParentKey = sRoot, sTitle = "Cats", sSelectedNodeKey = sRoot });
+			var path = Call("CatchwordFormService", "GetCatchwordPathDesc", new { sToken = m_sToken, sCatchwordKey = sTerm });
+			Assert.Equal(sRoot + "|" + sTerm, (string)path[0]);
+			Assert.Equal("Animals|Cats", (string)path[1]);
+			Assert.Equal(sTerm, (string)Call("CatchwordFormService", "FetchCatchwordExistOfCTWDescription", new { sToken = m_sToken, sCTWDescription = "Cats" }));
+			Assert.Empty((string)Call("CatchwordFormService", "NewCatchwordTerm", new { sToken = "", sParentKey = sRoot, sTitle = "Dogs", sSelectedNodeKey = sRoot }));
+		}
+	}
+}
