@@ -25,7 +25,12 @@ namespace QuanoBex.Tests
 		}
 	}
 
-	public class QuanoBexSiteTests : IClassFixture<QuanoBexSite>
+	/// <summary>The one served site, shared by the site's test classes.</summary>
+	[CollectionDefinition("QuanoBexSite")]
+	public class QuanoBexSiteCollection : ICollectionFixture<QuanoBexSite> { }
+
+	[Collection("QuanoBexSite")]
+	public class QuanoBexSiteTests
 	{
 		private readonly QuanoBexSite m_Site;
 		private readonly string m_sCookie;
