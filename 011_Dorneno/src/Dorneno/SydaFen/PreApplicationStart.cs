@@ -22,7 +22,7 @@ namespace Dorneno.SydaFen
       // These static settings are applied once at application start, before any request.
       DbSession.PreferReadCaching = true;
       AdfsConfig.UseRegistry = false;
-      Dorneno.DornenoApp.App oApp = CommonShared.DornenoApp;
+      Dorneno.DornenoApp.App oApp = CommonShared.DornenoApp ?? new Dorneno.DornenoApp.App(System.Web.Configuration.WebConfigurationManager.AppSettings);
 
       // In containers, ADFS issuer certificates are not read from the certificate store, and the
       // site root is derived from the configured AspxSite.
