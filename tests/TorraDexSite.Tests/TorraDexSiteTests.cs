@@ -20,16 +20,16 @@ namespace TorraDexSite.Tests
 	/// The TorraDex site served by the ASP.NET host from a copy of its folder (Web.config, WebServices/, bin/) on the
 	/// engine over MariaDB, holding a book with a document and its file.
 	/// </summary>
-	public sealed class TorraDexSite : IDisposable
+	public class TorraDexSite : IDisposable
 	{
 		public const int Port = 44840;
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
-		private const string Database = "t3_torradex_site";
+		private readonly string Database;
 		private readonly Process m_Host;
 		private readonly string m_sRoot = Path.Combine(Path.GetTempPath(), "t3-torradex-" + Guid.NewGuid().ToString("N"));
 		private readonly string m_sIni;
 
-		public string Url { get; } = "http://127.0.0.1:" + Port + "/";
+		public string Url { get; }
 		public string BlobKey { get; }
 		public string DocumentKey { get; }
 		public const string Password = "Secret-42";
@@ -39,8 +39,15 @@ namespace TorraDexSite.Tests
 		/// </summary>
 		public const string BookContext = "DOCUMENT|LETTERSBOOK";
 
-		public TorraDexSite()
+		public TorraDexSite() : this("012_DornenoTorraDex", Port, "t3_torradex_site")
 		{
+		}
+
+		/// <summary>A site of the document system (its folder beside the tests' root), served on the port from a database of the name.</summary>
+		protected TorraDexSite(string sSiteFolder, int iPort, string sDatabase)
+		{
+			Database = sDatabase;
+			Url = "http://127.0.0.1:" + iPort + "/";
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
 			var csb = new MySqlConnectionStringBuilder(Server);
 			string sConnect = "DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database + ";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";";
@@ -74,18 +81,21 @@ namespace TorraDexSite.Tests
 			blob.Application = app;
 			Assert.True(blob.NewItem(doc.ItemKey, "BLOB", "", sUpload));
 			BlobKey = blob.ItemKey;
+			Prepare(app);
 			app.Dispose();
 
 			// The site's folder as installed, its settings pointed at this database.
-			string sSite = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "012_DornenoTorraDex"));
+			string sSite = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", sSiteFolder));
 			string sWeb = Path.Combine(m_sRoot, "web");
 			Directory.CreateDirectory(Path.Combine(sWeb, "bin"));
 			Directory.CreateDirectory(Path.Combine(sWeb, "WebServices"));
 			foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "bin")))
 				File.Copy(sFile, Path.Combine(sWeb, "bin", Path.GetFileName(sFile)));
-			foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "WebServices"), "*.asmx"))
-				File.Copy(sFile, Path.Combine(sWeb, "WebServices", Path.GetFileName(sFile)));
-			File.Copy(Path.Combine(sSite, "Login.aspx"), Path.Combine(sWeb, "Login.aspx"));
+			if (Directory.Exists(Path.Combine(sSite, "WebServices")))
+				foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "WebServices"), "*.asmx"))
+					File.Copy(sFile, Path.Combine(sWeb, "WebServices", Path.GetFileName(sFile)));
+			foreach (string sFile in Directory.GetFiles(sSite).Where(f => f.EndsWith(".aspx") || f.EndsWith(".asmx") || f.EndsWith(".asax")))
+				File.Copy(sFile, Path.Combine(sWeb, Path.GetFileName(sFile)));
 			XDocument config = XDocument.Load(Path.Combine(sSite, "Web.config"));
 			foreach (XElement add in config.Root.Element("appSettings").Elements("add"))
 			{
@@ -97,7 +107,7 @@ namespace TorraDexSite.Tests
 			config.Save(Path.Combine(sWeb, "Web.config"));
 
 			string sExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xsp4Host.exe");
-			var start = new ProcessStartInfo("mono", "\"" + sExe + "\" --root \"" + sWeb + "\" --port " + Port + " --address 127.0.0.1")
+			var start = new ProcessStartInfo("mono", "\"" + sExe + "\" --root \"" + sWeb + "\" --port " + iPort + " --address 127.0.0.1")
 			{
 				UseShellExecute = false,
 				RedirectStandardInput = true,
@@ -108,6 +118,11 @@ namespace TorraDexSite.Tests
 			m_Host = Process.Start(start);
 			m_Host.OutputDataReceived += (s, e) => { };
 			m_Host.BeginOutputReadLine();
+		}
+
+		/// <summary>Adds what a site's jobs need to the engine's data before the site starts.</summary>
+		protected virtual void Prepare(App app)
+		{
 		}
 
 		/// <summary>The engine as the site opens it, for the user.</summary>

@@ -1,0 +1,110 @@
+using System;
+using System.Net.Http;
+using System.Text;
+using System.Xml.Linq;
+using Dorneno;
+using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
+using TorraDexSite.Tests;
+using Xunit;
+
+namespace MideTec.Tests
+{
+	/// <summary>
+	/// The MideTec site (011) served by the ASP.NET host from a copy of its folder on the engine over MariaDB (the TorraDex
+	/// site's fixture: the book LETTERSBOOK with a document and its file, the user JDOE), the user holding the DornenoDirect
+	/// module (the user item's NUM5 flag 4) that the site's server service asks for.
+	/// </summary>
+	public sealed class MideTecSite : TorraDexSite.Tests.TorraDexSite
+	{
+		public const int SitePort = 44890;
+
+		public MideTecSite() : base("011_Dorneno", SitePort, "x1_midetec_site")
+		{
+		}
+
+		protected override void Prepare(App app)
+		{
+			app.DataConn.SqlExec("UPDATE ITEM SET NUM5 = 4 WHERE ITEM_KEY = 'U1'");
+		}
+	}
+
+	public class MideTecSiteTests : IClassFixture<MideTecSite>
+	{
+		private static readonly XNamespace Ns = "http://www.dorneno.example/decosdirect/server";
+		private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+		private readonly MideTecSite m_Site;
+		/// <summary>The client's id (32 characters and more) and its session id, the id encrypted, as the client sends them.</summary>
+		private readonly string m_sClientId = Guid.NewGuid().ToString("N") + "01";
+
+		public MideTecSiteTests(MideTecSite site)
+		{
+			m_Site = site;
+		}
+
+		/// <summary>Calls a method of the site's server service (Server.asmx) over SOAP 1.1 with the client's header; gives its result.</summary>
+		private XElement Call(string sMethod, string sUserId, params (string Name, object Value)[] args)
+		{
+			var header = new XElement(Ns + "AuthHeader", new XElement(Ns + "ClientId", m_sClientId),
+				new XElement(Ns + "SessionId", NortaLia.DornenoEncrypt(m_sClientId)), new XElement(Ns + "UserId", sUserId));
+			var envelope = new XElement(Soap + "Envelope", new XElement(Soap + "Header", header),
+				new XElement(Soap + "Body", new XElement(Ns + sMethod, Array.ConvertAll(args, a => new XElement(Ns + a.Name, a.Value)))));
+			var response = m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Post, m_Site.Url + "Server.asmx")
+				{ Content = new StringContent(envelope.ToString(), Encoding.UTF8, "text/xml") };
+				message.Headers.Add("SOAPAction", "\"" + Ns.NamespaceName + "/" + sMethod + "\"");
+				return message;
+			});
+			string sAnswer = response.Content.ReadAsStringAsync().Result;
+			Assert.True(response.IsSuccessStatusCode, sAnswer);
+			return XDocument.Parse(sAnswer).Root.Element(Soap + "Body").Element(Ns + sMethod + "Response").Element(Ns + sMethod + "Result");
+		}
+
+		/// <summary>Signs in through the server service's Login (the password encrypted as the client sends it); gives its answer.</summary>
+		private int Login(string sPassword)
+		{
+			return (int)Call("Login", "", ("sUser", "JDOE"), ("sPassWord", DornenoGlobal.DornenoEncrypt2(sPassword)));
+		}
+
+		/// <summary>The site starts (its pre-start on the engine from its settings) and a user signs in through the server
+		/// service's login method; a wrong password is refused.</summary>
+		[Fact]
+		public void AUserSignsInThroughTheServerService()
+		{
+			Assert.Equal(4, Login("wrong"));
+			Assert.Equal(1, Login(TorraDexSite.Tests.TorraDexSite.Password));
+		}
+
+		/// <summary>A signed-in client lists the documents of a book; a client that has not signed in gets none.</summary>
+		[Fact]
+		public void ASignedInClientListsABooksDocuments()
+		{
+			Assert.Equal(1, Login(TorraDexSite.Tests.TorraDexSite.Password));
+			var list = Call("GetListItems", "JDOE", ("sFields", "A.SUBJECT1"), ("sFilter", "A.ITEMTYPE_KEY = 'DOCUMENT' AND A.IT_PARENT_KEY = 'LETTERSBOOK'"),
+				("sProcessName", ""), ("bIsSaveForm", "false"));
+			Assert.Contains(m_Site.DocumentKey, list.ToString());
+			Assert.Contains("Offer", list.ToString());
+		}
+
+		/// <summary>A signed-in client opens a document (its XML) and saves a field of it; the engine holds the new subject.</summary>
+		[Fact]
+		public void ASignedInClientOpensADocumentAndSavesAField()
+		{
+			Assert.Equal(1, Login(TorraDexSite.Tests.TorraDexSite.Password));
+			Assert.Contains("Offer", (string)Call("GetItemXml", "JDOE", ("sItemKey", m_Site.DocumentKey), ("sItemType", "DOCUMENT"), ("bIncludeChildren", "false")));
+			Call("UpdateItems", "JDOE", ("sItemKey", m_Site.DocumentKey), ("sXml", "<ITEMS><ITEM><ITEMTYPE_KEY>DOCUMENT</ITEMTYPE_KEY><SUBJECT1>Final offer</SUBJECT1></ITEM></ITEMS>"));
+			Assert.Equal("Final offer", m_Site.Query("SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'"));
+		}
+
+		/// <summary>The server service tells a DornenoDirect user and a book's profile; a user name left empty is no such user.</summary>
+		[Fact]
+		public void ServerServiceAnswersForUsersAndBooks()
+		{
+			Assert.Equal(1, Login(TorraDexSite.Tests.TorraDexSite.Password));
+			Assert.True((bool)Call("IsDornenoDirectUser", "", ("sUser", "JDOE")));
+			Assert.False((bool)Call("IsDornenoDirectUser", "", ("sUser", "")));
+			Assert.Contains("SUBJECT1", Call("GetItemProfile", "JDOE", ("sDocumentBookKey", "LETTERSBOOK"), ("bListView", "false"), ("bFormView", "true")).ToString());
+		}
+	}
+}
