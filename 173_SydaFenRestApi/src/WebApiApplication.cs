@@ -29,7 +29,8 @@ namespace SydaFen.RestApi
 		public static void Register(HttpConfiguration config)
 		{
 			// The parts first: the routes that a part ignores (an API that is not licensed) go before the controllers' routes.
-			foreach (MethodInfo register in PartRegistrations())
+			// A site that registers its parts itself (011's Global) has their routes in place already.
+			foreach (MethodInfo register in config.Routes.Count == 0 ? PartRegistrations() : new MethodInfo[0])
 			{
 				register.Invoke(null, new object[] { config });
 			}
@@ -67,6 +68,19 @@ namespace SydaFen.RestApi
 		}
 
 		/// <summary>The static Register(HttpConfiguration) of each web part's WebApiConfig in the application's bin folder.</summary>
+		/// <summary>An assembly's types that load here (a site's pages may name controls the runtime's System.Web lacks).</summary>
+		private static IEnumerable<Type> LoadableTypes(Assembly assembly)
+		{
+			try
+			{
+				return assembly.GetTypes();
+			}
+			catch (ReflectionTypeLoadException e)
+			{
+				return e.Types.Where(t => t != null);
+			}
+		}
+
 		private static MethodInfo[] PartRegistrations()
 		{
 			string bin = HostingEnvironment.IsHosted ? Path.Combine(HostingEnvironment.ApplicationPhysicalPath, "bin") : AppDomain.CurrentDomain.BaseDirectory;
@@ -74,7 +88,7 @@ namespace SydaFen.RestApi
 			return Directory.GetFiles(bin, "*.dll")
 				.Select(f => { try { return Assembly.ReflectionOnlyLoadFrom(f); } catch (BadImageFormatException) { return null; } catch (FileLoadException) { return null; } })
 				.Where(a => a != null && a.GetReferencedAssemblies().Any(r => r.Name == self))
-				.SelectMany(a => Assembly.Load(a.GetName()).GetTypes().Where(t => t.Name == "WebApiConfig"))
+				.SelectMany(a => LoadableTypes(Assembly.Load(a.GetName())).Where(t => t.Name == "WebApiConfig"))
 				.Select(t => t.GetMethod("Register", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(HttpConfiguration) }, null))
 				.Where(m => m != null)
 				.ToArray();

@@ -57,8 +57,10 @@ namespace MideTec.Tests
 				return message;
 			});
 			string sAnswer = response.Content.ReadAsStringAsync().Result;
-			Assert.True(response.IsSuccessStatusCode, sAnswer);
-			return XDocument.Parse(sAnswer).Root.Element(Soap + "Body").Element(Ns + sMethod + "Response").Element(Ns + sMethod + "Result");
+			Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + sAnswer);
+			XElement result = XDocument.Parse(sAnswer).Root.Element(Soap + "Body").Element(Ns + sMethod + "Response")?.Element(Ns + sMethod + "Result");
+			Assert.True(result != null, sAnswer);
+			return result;
 		}
 
 		/// <summary>Signs in through the server service's Login (the password encrypted as the client sends it); gives its answer.</summary>

@@ -56,7 +56,14 @@ namespace Dorneno.SydaFen
 
             CommonShared.UpdateWebConfigFromAppSettings();
 
-            ValidationSettings.UnobtrusiveValidationMode = UnobtrusiveValidationMode.None;
+            try
+            {
+                SetUnobtrusiveValidationModeNone();
+            }
+            catch (TypeLoadException)
+            {
+                // Mono's System.Web has no ValidationSettings: its validators never use the unobtrusive mode.
+            }
 
             if (UseAdfs)
             {
@@ -77,6 +84,12 @@ namespace Dorneno.SydaFen
             GlobalConfiguration.Configuration.Formatters.JsonFormatter.SerializerSettings.ContractResolver = new CamelCasePropertyNamesContractResolver();
 
             GlobalConfiguration.Configuration.EnsureInitialized();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void SetUnobtrusiveValidationModeNone()
+        {
+            ValidationSettings.UnobtrusiveValidationMode = UnobtrusiveValidationMode.None;
         }
 
         protected void Application_AuthenticateRequest(Object sender, EventArgs e)
