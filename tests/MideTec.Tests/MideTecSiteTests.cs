@@ -34,8 +34,8 @@ namespace MideTec.Tests
 		private static readonly XNamespace Ns = "http://www.dorneno.example/decosdirect/server";
 		private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
 		private readonly MideTecSite m_Site;
-		/// <summary>The client's id (32 characters and more) and its session id, the id encrypted, as the client sends them.</summary>
-		private readonly string m_sClientId = Guid.NewGuid().ToString("N") + "01";
+		/// <summary>The client's id (32 hexadecimal digits) and its session id, the id encrypted, as the client sends them.</summary>
+		private readonly string m_sClientId = Guid.NewGuid().ToString("N").ToUpperInvariant();
 
 		public MideTecSiteTests(MideTecSite site)
 		{
