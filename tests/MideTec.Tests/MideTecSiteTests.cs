@@ -58,9 +58,9 @@ namespace MideTec.Tests
 			});
 			string sAnswer = response.Content.ReadAsStringAsync().Result;
 			Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + sAnswer);
-			XElement result = XDocument.Parse(sAnswer).Root.Element(Soap + "Body").Element(Ns + sMethod + "Response")?.Element(Ns + sMethod + "Result");
-			Assert.True(result != null, sAnswer);
-			return result;
+			XElement answer = XDocument.Parse(sAnswer).Root.Element(Soap + "Body").Element(Ns + sMethod + "Response");
+			Assert.True(answer != null, sAnswer);
+			return answer.Element(Ns + sMethod + "Result");
 		}
 
 		/// <summary>Signs in through the server service's Login (the password encrypted as the client sends it); gives its answer.</summary>
@@ -89,24 +89,25 @@ namespace MideTec.Tests
 			Assert.Contains("Offer", list.ToString());
 		}
 
-		/// <summary>A signed-in client opens a document (its XML) and saves a field of it; the engine holds the new subject.</summary>
+		/// <summary>A signed-in client opens a document's file (the title it shows: book, document and file) and saves a field of
+		/// the document; the engine holds the new subject.</summary>
 		[Fact]
 		public void ASignedInClientOpensADocumentAndSavesAField()
 		{
 			Assert.Equal(1, Login(TorraDexSite.Tests.TorraDexSite.Password));
-			Assert.Contains("Offer", (string)Call("GetItemXml", "JDOE", ("sItemKey", m_Site.DocumentKey), ("sItemType", "DOCUMENT"), ("bIncludeChildren", "false")));
+			Assert.StartsWith("Letters\\", (string)Call("GetDocumentTitle", "JDOE", ("sDocumentId", m_Site.BlobKey)));
 			Call("UpdateItems", "JDOE", ("sItemKey", m_Site.DocumentKey), ("sXml", "<ITEMS><ITEM><ITEMTYPE_KEY>DOCUMENT</ITEMTYPE_KEY><SUBJECT1>Final offer</SUBJECT1></ITEM></ITEMS>"));
 			Assert.Equal("Final offer", m_Site.Query("SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'"));
 		}
 
-		/// <summary>The server service tells a DornenoDirect user and a book's profile; a user name left empty is no such user.</summary>
+		/// <summary>The server service tells a DornenoDirect user and the user's books; a user name left empty is no such user.</summary>
 		[Fact]
 		public void ServerServiceAnswersForUsersAndBooks()
 		{
 			Assert.Equal(1, Login(TorraDexSite.Tests.TorraDexSite.Password));
 			Assert.True((bool)Call("IsDornenoDirectUser", "", ("sUser", "JDOE")));
 			Assert.False((bool)Call("IsDornenoDirectUser", "", ("sUser", "")));
-			Assert.Contains("SUBJECT1", Call("GetItemProfile", "JDOE", ("sDocumentBookKey", "LETTERSBOOK"), ("bListView", "false"), ("bFormView", "true")).ToString());
+			Assert.Contains("Letters", (string)Call("GetBooksAsXML", "JDOE", ("sParentKey", ""), ("sNeededRights", "")));
 		}
 	}
 }
