@@ -100,14 +100,14 @@ namespace MideTec.Tests
 			Assert.Equal("Final offer", m_Site.Query("SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'"));
 		}
 
-		/// <summary>The server service tells a DornenoDirect user and the user's books; a user name left empty is no such user.</summary>
+		/// <summary>The server service tells a DornenoDirect user and a stored file's extension; a user name left empty is no such user.</summary>
 		[Fact]
 		public void ServerServiceAnswersForUsersAndBooks()
 		{
 			Assert.Equal(1, Login(TorraDexSite.Tests.TorraDexSite.Password));
 			Assert.True((bool)Call("IsDornenoDirectUser", "", ("sUser", "JDOE")));
 			Assert.False((bool)Call("IsDornenoDirectUser", "", ("sUser", "")));
-			Assert.Contains("Letters", (string)Call("GetBooksAsXML", "JDOE", ("sParentKey", ""), ("sNeededRights", "")));
+			Assert.Equal("txt", ((string)Call("GetExtension", "JDOE", ("sItemKey", m_Site.BlobKey))).TrimStart('.').ToLowerInvariant());
 		}
 	}
 }
