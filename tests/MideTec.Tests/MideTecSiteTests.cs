@@ -33,6 +33,9 @@ namespace MideTec.Tests
 	{
 		private static readonly XNamespace Ns = "http://www.dorneno.example/decosdirect/server";
 		private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+		private static readonly XNamespace Xsi = "http://www.w3.org/2001/XMLSchema-instance";
+		private static readonly XNamespace Xsd = "http://www.w3.org/2001/XMLSchema";
+		private static readonly XNamespace Actions = "http://www.vendor.example/workflow/defaultcomputeractions";
 		private readonly MideTecSite m_Site;
 		/// <summary>The client's id (32 hexadecimal digits) and its session id, the id encrypted, as the client sends them.</summary>
 		private readonly string m_sClientId = Guid.NewGuid().ToString("N").ToUpperInvariant();
@@ -45,22 +48,30 @@ namespace MideTec.Tests
 		/// <summary>Calls a method of the site's server service (Server.asmx) over SOAP 1.1 with the client's header; gives its result.</summary>
 		private XElement Call(string sMethod, string sUserId, params (string Name, object Value)[] args)
 		{
+			return Call("Server.asmx", Ns, sMethod, sUserId, args);
+		}
+
+		/// <summary>Calls a web method of one of the site's services over SOAP 1.1 (with the server service's client header when a user is given).</summary>
+		private XElement Call(string sService, XNamespace ns, string sMethod, string sUserId, params (string Name, object Value)[] args)
+		{
 			var header = new XElement(Ns + "AuthHeader", new XElement(Ns + "ClientId", m_sClientId),
 				new XElement(Ns + "SessionId", NortaLia.DornenoEncrypt(m_sClientId)), new XElement(Ns + "UserId", sUserId));
-			var envelope = new XElement(Soap + "Envelope", new XElement(Soap + "Header", header),
-				new XElement(Soap + "Body", new XElement(Ns + sMethod, Array.ConvertAll(args, a => new XElement(Ns + a.Name, a.Value)))));
+			var envelope = new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "xsd", Xsd.NamespaceName), new XAttribute(XNamespace.Xmlns + "xsi", Xsi.NamespaceName),
+				new XElement(Soap + "Body", new XElement(ns + sMethod, Array.ConvertAll(args, a => a.Value is XElement value ? value : new XElement(ns + a.Name, a.Value)))));
+			if (sUserId != null)
+				envelope.AddFirst(new XElement(Soap + "Header", header));
 			var response = m_Site.Send(() =>
 			{
-				var message = new HttpRequestMessage(HttpMethod.Post, m_Site.Url + "Server.asmx")
+				var message = new HttpRequestMessage(HttpMethod.Post, m_Site.Url + sService)
 				{ Content = new StringContent(envelope.ToString(), Encoding.UTF8, "text/xml") };
-				message.Headers.Add("SOAPAction", "\"" + Ns.NamespaceName + "/" + sMethod + "\"");
+				message.Headers.Add("SOAPAction", "\"" + ns.NamespaceName + "/" + sMethod + "\"");
 				return message;
 			});
 			string sAnswer = response.Content.ReadAsStringAsync().Result;
 			Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + sAnswer);
-			XElement answer = XDocument.Parse(sAnswer).Root.Element(Soap + "Body").Element(Ns + sMethod + "Response");
+			XElement answer = XDocument.Parse(sAnswer).Root.Element(Soap + "Body").Element(ns + sMethod + "Response");
 			Assert.True(answer != null, sAnswer);
-			return answer.Element(Ns + sMethod + "Result");
+			return answer.Element(ns + sMethod + "Result");
 		}
 
 		/// <summary>Signs in through the server service's Login (the password encrypted as the client sends it); gives its answer.</summary>
@@ -108,6 +119,19 @@ namespace MideTec.Tests
 			Assert.True((bool)Call("IsDornenoDirectUser", "", ("sUser", "JDOE")));
 			Assert.False((bool)Call("IsDornenoDirectUser", "", ("sUser", "")));
 			Assert.Equal("txt", ((string)Call("GetExtension", "JDOE", ("sItemKey", m_Site.BlobKey))).TrimStart('.').ToLowerInvariant());
+		}
+
+		/// <summary>A workflow step's computer action (DefaultComputerActions.asmx, as the workflow designer's web calls name it)
+		/// sets a field of an item; a field left empty is not set.</summary>
+		[Fact]
+		public void ComputerActionSetsAFieldOfAnItem()
+		{
+			Func<string, bool> change = sField => (bool)Call("DefaultComputerActions.asmx", Actions, "ChangeItemFieldValue", null,
+				("sComputeractionLinkInstance", ""), ("sComputerActionPath", ""), ("sSourceItemKey", m_Site.DocumentKey), ("sFieldToSet", sField),
+				("oValueToSet", new XElement(Actions + "oValueToSet", new XAttribute(Xsi + "type", "xsd:string"), "Approved")), ("bIsMacroValue", "false"));
+			Assert.True(change("TEXT9"));
+			Assert.Equal("Approved", m_Site.Query("SELECT TEXT9 FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'"));
+			Assert.False(change(""));
 		}
 	}
 }
