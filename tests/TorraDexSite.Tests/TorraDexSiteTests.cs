@@ -83,6 +83,7 @@ namespace TorraDexSite.Tests
 			blob.Application = app;
 			Assert.True(blob.NewItem(doc.ItemKey, "BLOB", "", sUpload));
 			BlobKey = blob.ItemKey;
+			Prepare(app);
 			app.Dispose();
 
 			// The site's folder as installed, its settings pointed at this database.
@@ -92,8 +93,9 @@ namespace TorraDexSite.Tests
 			Directory.CreateDirectory(Path.Combine(sWeb, "WebServices"));
 			foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "bin")))
 				File.Copy(sFile, Path.Combine(sWeb, "bin", Path.GetFileName(sFile)));
-			foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "WebServices"), "*.asmx"))
-				File.Copy(sFile, Path.Combine(sWeb, "WebServices", Path.GetFileName(sFile)));
+			if (Directory.Exists(Path.Combine(sSite, "WebServices")))
+				foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "WebServices"), "*.asmx"))
+					File.Copy(sFile, Path.Combine(sWeb, "WebServices", Path.GetFileName(sFile)));
 			foreach (string sFile in Directory.GetFiles(sSite).Where(f => !f.EndsWith(".csproj")))
 				File.Copy(sFile, Path.Combine(sWeb, Path.GetFileName(sFile)));
 			XDocument config = XDocument.Load(Path.Combine(sSite, "Web.config"));
@@ -108,7 +110,7 @@ namespace TorraDexSite.Tests
 			config.Save(Path.Combine(sWeb, "Web.config"));
 
 			string sExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xsp4Host.exe");
-			var start = new ProcessStartInfo("mono", "\"" + sExe + "\" --root \"" + sWeb + "\" --port " + Port + " --address 127.0.0.1")
+			var start = new ProcessStartInfo("mono", "\"" + sExe + "\" --root \"" + sWeb + "\" --port " + iPort + " --address 127.0.0.1")
 			{
 				UseShellExecute = false,
 				RedirectStandardInput = true,
@@ -119,6 +121,11 @@ namespace TorraDexSite.Tests
 			m_Host = Process.Start(start);
 			m_Host.OutputDataReceived += (s, e) => { };
 			m_Host.BeginOutputReadLine();
+		}
+
+		/// <summary>Adds what a site's jobs need to the engine's data before the site starts.</summary>
+		protected virtual void Prepare(App app)
+		{
 		}
 
 		/// <summary>The engine as the site opens it, for the user.</summary>
