@@ -41,6 +41,7 @@ namespace Dorneno.DornenoApp
 			CharLargeTextOrRTF = MEMO,
 			ftLongInteger = NUMERIC,
 			ftDate = DATE,
+			ftDateTime = DATE,
 			ftDecimal = NUMERIC,
 			ftShortAlpha = TEXT,
 			ftLongAlpha = MEMO,

@@ -1,11 +1,13 @@
 namespace Dorneno.TorraDex.WebServices
 {
+    extern alias DornenoMath;
     using System;
     using System.Text;
     using System.Web;
     using System.Web.Script.Services;
     using System.Web.Services;
     using Dorneno.DornenoApp;
+    using DornenoMath::Dorneno.Math;
     using Dorneno.EvdaBex;
     using Dorneno.SydaFen;
 
