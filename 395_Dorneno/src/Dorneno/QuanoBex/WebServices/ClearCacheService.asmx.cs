@@ -30,9 +30,7 @@ namespace Dorneno.QuanoBex.WebServices
         [WebMethod]
         public bool CacheResetAll(string sToken)
         {
-            // Starts as true and nothing sets it false, so the caller gets true even when
-            // authorisation fails or the reset throws.
-            bool bResult = true;
+            bool bResult = false;
             try
             {
                 if (InitAndAuthorizeApp(sToken))
@@ -46,6 +44,7 @@ namespace Dorneno.QuanoBex.WebServices
                     m_App.Audit.Data.AddAuditData("AffectedRecords", iResult.ToString(), null, null);
 
                     m_App.Audit.Data.CommitAuditTransaction();
+                    bResult = true;
                 }
             }
             catch (Exception ex)

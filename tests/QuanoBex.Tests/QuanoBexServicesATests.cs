@@ -1,0 +1,161 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace QuanoBex.Tests
+{
+	/// <summary>The management site's web services, called as its scripts call them by a signed-in administrator with the
+	/// token: each answers two calls with data and refuses an empty argument that it checks.</summary>
+	[Collection("QuanoBexSite")]
+	public class QuanoBexServicesATests
+	{
+		private readonly QuanoBexSite m_Site;
+		private readonly string m_sCookie;
+		private readonly string m_sToken;
+
+		public QuanoBexServicesATests(QuanoBexSite site)
+		{
+			m_Site = site;
+			m_sCookie = site.SignInWithToken(out m_sToken);
+		}
+
+		private JToken Call(string sService, string sMethod, object args)
+		{
+			return m_Site.CallScript(sService, sMethod, m_sCookie, args);
+		}
+
+		[Fact]
+		public void AnEventSubscriptionIsMadeAndFilledIn()
+		{
+			string sKey = (string)Call("EventSubscriptionService", "NewEventSubscription", new { sToken = m_sToken });
+			Assert.Equal("1", m_Site.Query("SELECT COUNT(*) FROM EVENTSUBSCRIPTION WHERE EVENTSUBSCRIPTION_KEY = '" + sKey + "'"));
+			Assert.True((bool)Call("EventSubscriptionService", "UpdateEventSubscription", new { sToken = m_sToken,
+				sXml = "<EVENTSUBSCRIPTION><EVENTSUBSCRIPTION_KEY>" + sKey + "</EVENTSUBSCRIPTION_KEY><EVENTSUBSCRIPTION_DESC>Letters out</EVENTSUBSCRIPTION_DESC><URL>http://127.0.0.1/events</URL></EVENTSUBSCRIPTION>" }));
+			Assert.Equal("Letters out", m_Site.Query("SELECT DESCRIPTION FROM EVENTSUBSCRIPTION WHERE EVENTSUBSCRIPTION_KEY = '" + sKey + "'"));
+			Assert.False((bool)Call("EventSubscriptionService", "UpdateEventSubscription", new { sToken = m_sToken, sXml = "" }));
+		}
+
+		[Fact]
+		public void AnEdiSubscriptionIsMadeAndFilledIn()
+		{
+			string sKey = (string)Call("EDISubscriptionService", "NewEDISubscription", new { sToken = m_sToken });
+			Assert.Equal("1", m_Site.Query("SELECT COUNT(*) FROM EDISUBSCRIPTION WHERE EDISUBSCRIPTION_KEY = '" + sKey + "'"));
+			Assert.True((bool)Call("EDISubscriptionService", "UpdateEDISubscription", new { sToken = m_sToken,
+				sXml = "<EDISUBSCRIPTION><EDISUBSCRIPTION_KEY>" + sKey + "</EDISUBSCRIPTION_KEY><DESCRIPTION>Invoices</DESCRIPTION><CLASSNAME>Invoice</CLASSNAME></EDISUBSCRIPTION>" }));
+			Assert.Equal("Invoices", m_Site.Query("SELECT DESCRIPTION FROM EDISUBSCRIPTION WHERE EDISUBSCRIPTION_KEY = '" + sKey + "'"));
+			Assert.False((bool)Call("EDISubscriptionService", "UpdateEDISubscription", new { sToken = m_sToken, sXml = "" }));
+		}
+
+		[Fact]
+		public void TheCacheIsCleared()
+		{
+			const string sCount = "SELECT COUNT(*) FROM DECOSCACHE";
+			m_Site.Query("INSERT INTO DECOSCACHE (CACHE_VARIABLE, CACHE_USER, CACHE_VALUE) VALUES ('MENU', 'JDOE', 'x'), ('LIST', 'JDOE', 'y')");
+			Assert.True((bool)Call("ClearCacheService", "CacheResetAll", new { sToken = m_sToken }));
+			Assert.Equal("0", m_Site.Query(sCount));
+			m_Site.Query("INSERT INTO DECOSCACHE (CACHE_VARIABLE, CACHE_USER, CACHE_VALUE) VALUES ('MENU', 'JDOE', 'x')");
+			Assert.False((bool)Call("ClearCacheService", "CacheResetAll", new { sToken = "" }));
+			Assert.Equal("1", m_Site.Query(sCount));
+			Assert.True((bool)Call("ClearCacheService", "CacheResetAll", new { sToken = m_sToken }));
+			Assert.Equal("0", m_Site.Query(sCount));
+		}
+
+		[Fact]
+		public void AnAdministrationLevelIsMadeAndRead()
+		{
+			string sKey = (string)Call("AdminLevelService", "NewAdminLevel", new { sToken = m_sToken });
+			Assert.Equal("ADMINLEVEL", m_Site.Query("SELECT ITEMTYPE_KEY FROM ITEM WHERE ITEM_KEY = '" + sKey + "'"));
+			Assert.NotEmpty((string)Call("AdminLevelService", "GetAdminLevelInfo", new { sToken = m_sToken, sAdminLevelKey = sKey }));
+			Assert.Empty((string)Call("AdminLevelService", "GetAdminLevelInfo", new { sToken = "", sAdminLevelKey = sKey }));
+		}
+
+		[Fact]
+		public void TheEditFormCountsADocumentsFilesAndRefusesAnEmptyAction()
+		{
+			Assert.Equal(1, (int)Call("EditFormServices", "WebSvcGetLinkedItemCount", new { sSourceItemKey = m_Site.DocumentKey, sRelItemType = "BLOB", sRelTypeKey = "", bIsParent = true }));
+			Assert.Equal(0, (int)Call("EditFormServices", "WebSvcGetLinkedItemCount", new { sSourceItemKey = m_Site.BlobKey, sRelItemType = "BLOB", sRelTypeKey = "", bIsParent = true }));
+			Assert.Equal("FAILED", (string)Call("EditFormServices", "WebSvcHandleCheckInOut", new { sItemKey = m_Site.DocumentKey, sCheckInOut = "" }));
+		}
+
+		[Fact]
+		public void TheAutoCompleteListsABook()
+		{
+			var list = Call("AutoCompleteServices", "GetBookContentsList", new { prefixText = "", count = 0, contextKey = QuanoBexSite.BookContext });
+			Assert.Equal(new[] { m_Site.DocumentKey + "|[Offer]" }, list.ToObject<string[]>());
+			Assert.Equal(new[] { m_Site.DocumentKey + "|[Offer]" }, Call("AutoCompleteServices", "GetBookContentsList", new { prefixText = "Off", count = 10, contextKey = QuanoBexSite.BookContext }).ToObject<string[]>());
+			Assert.Equal(JTokenType.Null, Call("AutoCompleteServices", "GetBookContentsList", new { prefixText = "", count = 0, contextKey = "" }).Type);
+		}
+
+		[Fact]
+		public void TheUserProfilesAreNamed()
+		{
+			m_Site.Query("INSERT INTO USERPROFILE (USERPROFILE_KEY, PROFILE_NAME) VALUES ('UPCLERK', 'Clerks') ON DUPLICATE KEY UPDATE PROFILE_NAME = 'Clerks'");
+			Assert.Contains("Clerks", Call("DornenoCommonService", "GetUserProfileNames", new { sToken = m_sToken }).ToObject<string[]>());
+			Assert.Null(Call("DornenoCommonService", "GetUserProfileNames", new { sToken = "" }).ToObject<string[]>());
+		}
+			[Fact]
+		public void AFailedEventIsRestored()
+		{
+			const string sFailed = "INSERT INTO ITEMEVENTFAILED (ITEMEVENT_KEY, EVENTTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, EVENT_DATA) VALUES ('{0}', 'UPDATE', 'DOCUMENT', 'D1', '<event/>')";
+			m_Site.Query(string.Format(sFailed, "EV1"));
+			m_Site.Query(string.Format(sFailed, "EV2"));
+			Assert.True((bool)Call("EventsRestoreService", "Restore", new { sToken = m_sToken, sXML = "<EVENTS><EVENT ITEMEVENT_KEY=\"EV1\"/></EVENTS>" }));
+			Assert.Equal("<event/>", m_Site.Query("SELECT EVENT_DATA FROM ITEMEVENT WHERE ITEMEVENT_KEY = 'EV1'"));
+			Assert.Equal("EV2", m_Site.Query("SELECT GROUP_CONCAT(ITEMEVENT_KEY) FROM ITEMEVENTFAILED WHERE ITEMEVENT_KEY LIKE 'EV%'"));
+			Assert.True((bool)Call("EventsRestoreService", "Restore", new { sToken = m_sToken, sXML = "<EVENTS><EVENT ITEMEVENT_KEY=\"EV2\"/></EVENTS>" }));
+			Assert.Equal("2", m_Site.Query("SELECT COUNT(*) FROM ITEMEVENT WHERE ITEMEVENT_KEY LIKE 'EV%'"));
+			Assert.False((bool)Call("EventsRestoreService", "Restore", new { sToken = m_sToken, sXML = "" }));
+		}
+
+		[Fact]
+		public void AnEntityDefinitionIsMadeForAnEntityType()
+		{
+			m_Site.Query("INSERT INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME) VALUES ('PERSON', 'Person'), ('FILE', 'File') ON DUPLICATE KEY UPDATE CLASSNAME = CLASSNAME");
+			string sTypes = (string)Call("EntityDefinitionService", "GetEntityTypes", new { sToken = m_sToken });
+			Assert.Contains("PERSON", sTypes);
+			Assert.DoesNotContain(">FILE<", sTypes);
+			string sKey = (string)Call("EntityDefinitionService", "NewEntityDefinition", new { sToken = m_sToken, sSaveXml = "<ED><ENTITYTYPE>PERSON</ENTITYTYPE><SYSTEM_KEY>SYS1</SYSTEM_KEY></ED>" });
+			Assert.Equal("PERSON", m_Site.Query("SELECT ENTITYTYPE_KEY FROM ENTITYDEFINITION WHERE ENTITYDEFINITION_KEY = '" + sKey + "'"));
+			Assert.Empty((string)Call("EntityDefinitionService", "NewEntityDefinition", new { sToken = m_sToken, sSaveXml = "" }));
+		}
+			[Fact]
+		public void AChecklistIsMadeAndRead()
+		{
+			string sKey = (string)Call("ChecklistFormService", "NewChecklist", new { sToken = m_sToken });
+			Assert.Equal("CHECKLIST", m_Site.Query("SELECT ITEMTYPE_KEY FROM ITEM WHERE ITEM_KEY = '" + sKey + "'"));
+			var info = Call("ChecklistFormService", "GetChecklistInfo", new { sToken = m_sToken, sItemkey = sKey });
+			Assert.Equal(m_Site.Query("SELECT MARK FROM ITEM WHERE ITEM_KEY = '" + sKey + "'"), (string)info[0]);
+			Assert.Equal(JTokenType.Null, Call("ChecklistFormService", "GetChecklistInfo", new { sToken = "", sItemkey = sKey }).Type);
+		}
+
+		[Fact]
+		public void AFormulaIsMadeAndRead()
+		{
+			string sKey = (string)Call("FormulaForm", "NewFormula", new { sToken = m_sToken });
+			Assert.NotEmpty(sKey);
+			var info = Call("FormulaForm", "GetFormulaInfo", new { sToken = m_sToken, sFormulaKey = sKey });
+			Assert.Contains(sKey, (string)info[0]);
+			Assert.Equal(JTokenType.Null, Call("FormulaForm", "GetFormulaInfo", new { sToken = "", sFormulaKey = sKey })[0].Type);
+		}
+
+		[Fact]
+		public void AnExcelOverviewIsMadeAndRead()
+		{
+			string sKey = (string)Call("ExcelOverviewForm", "NewExcelOverview", new { sToken = m_sToken });
+			Assert.Equal("EXCELREPORT", m_Site.Query("SELECT ITEMTYPE_KEY FROM ITEM WHERE ITEM_KEY = '" + sKey + "'"));
+			m_Site.Query("UPDATE ITEM SET TEXT1 = 'Monthly' WHERE ITEM_KEY = '" + sKey + "'");
+			Assert.Equal("Monthly", (string)Call("ExcelOverviewForm", "GetExcelOverviewInfo", new { sToken = m_sToken, sItemKey = sKey })[0]);
+			Assert.Equal(JTokenType.Null, Call("ExcelOverviewForm", "GetExcelOverviewInfo", new { sToken = "", sItemKey = sKey })[0].Type);
+		}
+
+		[Fact]
+		public void ACustomFunctionIsMadeUnderACleanName()
+		{
+			string sKey = (string)Call("CustomFunctionsFormService", "NewCustomFunctions", new { sToken = m_sToken, sCustomFunctionName = "Sum Of Lines!" });
+			Assert.Equal("SumOfLines", m_Site.Query("SELECT TEXT1 FROM ITEM WHERE ITEM_KEY = '" + sKey + "'"));
+			var info = Call("CustomFunctionsFormService", "GetCustomFunctionsGeneralInfo", new { sToken = m_sToken, sCustomFunctionsItemKey = sKey, sLanguageCode = "" });
+			Assert.Contains("SumOfLines", (string)info[0]);
+			Assert.Empty((string)Call("CustomFunctionsFormService", "NewCustomFunctions", new { sToken = "", sCustomFunctionName = "Sum" }));
+		}
+	}
+}
