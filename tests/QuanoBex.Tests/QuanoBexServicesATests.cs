@@ -61,36 +61,39 @@ namespace QuanoBex.Tests
 		}
 
 		[Fact]
-		public void AnAdministrationLevelIsMadeAndRead()
+		public void AnAdministrationLevelIsMadeNamedAndRead()
 		{
 			string sKey = (string)Call("AdminLevelService", "NewAdminLevel", new { sToken = m_sToken });
 			Assert.Equal("ADMINLEVEL", m_Site.Query("SELECT ITEMTYPE_KEY FROM ITEM WHERE ITEM_KEY = '" + sKey + "'"));
-			Assert.NotEmpty((string)Call("AdminLevelService", "GetAdminLevelInfo", new { sToken = m_sToken, sAdminLevelKey = sKey }));
+			Assert.True((bool)Call("AdminLevelService", "SaveAdminLevelData", new { sToken = m_sToken, sAdminLevelKey = sKey,
+				sXML = "<DATA><ADMINLEVEL changed=\"1\"><TEXT1>Clerks</TEXT1></ADMINLEVEL></DATA>" }));
+			Assert.Equal("Clerks", (string)Call("AdminLevelService", "GetAdminLevelInfo", new { sToken = m_sToken, sAdminLevelKey = sKey }));
 			Assert.Empty((string)Call("AdminLevelService", "GetAdminLevelInfo", new { sToken = "", sAdminLevelKey = sKey }));
 		}
 
 		[Fact]
-		public void TheEditFormCountsADocumentsFilesAndRefusesAnEmptyAction()
+		public void TheEditFormShowsAPaperclipForFilesAndRefusesAnEmptyAction()
 		{
-			Assert.Equal(1, (int)Call("EditFormServices", "WebSvcGetLinkedItemCount", new { sSourceItemKey = m_Site.DocumentKey, sRelItemType = "BLOB", sRelTypeKey = "", bIsParent = true }));
-			Assert.Equal(0, (int)Call("EditFormServices", "WebSvcGetLinkedItemCount", new { sSourceItemKey = m_Site.BlobKey, sRelItemType = "BLOB", sRelTypeKey = "", bIsParent = true }));
+			Assert.NotEmpty((string)Call("EditFormServices", "WebSvcShowPaperclipForTab", new { sMainItem = m_Site.DocumentKey, sItemType = "BLOB", sRelType = "", bIsParent = true }));
+			Assert.Empty((string)Call("EditFormServices", "WebSvcShowPaperclipForTab", new { sMainItem = m_Site.BlobKey, sItemType = "BLOB", sRelType = "", bIsParent = true }));
 			Assert.Equal("FAILED", (string)Call("EditFormServices", "WebSvcHandleCheckInOut", new { sItemKey = m_Site.DocumentKey, sCheckInOut = "" }));
 		}
 
 		[Fact]
-		public void TheAutoCompleteListsABook()
+		public void TheAutoCompleteListsTheSubscriptionsEndpoints()
 		{
-			var list = Call("AutoCompleteServices", "GetBookContentsList", new { prefixText = "", count = 0, contextKey = QuanoBexSite.BookContext });
-			Assert.Equal(new[] { m_Site.DocumentKey + "|[Offer]" }, list.ToObject<string[]>());
-			Assert.Equal(new[] { m_Site.DocumentKey + "|[Offer]" }, Call("AutoCompleteServices", "GetBookContentsList", new { prefixText = "Off", count = 10, contextKey = QuanoBexSite.BookContext }).ToObject<string[]>());
-			Assert.Equal(JTokenType.Null, Call("AutoCompleteServices", "GetBookContentsList", new { prefixText = "", count = 0, contextKey = "" }).Type);
+			m_Site.Query("INSERT INTO EVENTSUBSCRIPTION (EVENTSUBSCRIPTION_KEY, URL) VALUES ('ACES1', 'http://127.0.0.1/hooks/letters')");
+			m_Site.Query("INSERT INTO EDISUBSCRIPTION (EDISUBSCRIPTION_KEY, ASSEMBLY, CLASSNAME) VALUES ('ACEDI1', 'Invoices.Edi', 'Invoice')");
+			Assert.Contains("http://127.0.0.1/hooks/letters", Call("AutoCompleteServices", "GetEndpointURLs", new { prefixText = "http://127.0.0.1/ho", count = 10, contextKey = "EVENTSUBSCRIPTION" }).ToObject<string[]>());
+			Assert.Contains("Invoices.Edi", Call("AutoCompleteServices", "GetEndpointAssemblies", new { prefixText = "Inv", count = 10, contextKey = "EDISUBSCRIPTION" }).ToObject<string[]>());
+			Assert.Equal(JTokenType.Null, Call("AutoCompleteServices", "GetEndpointClasses", new { prefixText = "Inv", count = 10, contextKey = "" }).Type);
 		}
 
 		[Fact]
 		public void TheUserProfilesAreNamed()
 		{
 			m_Site.Query("INSERT INTO USERPROFILE (USERPROFILE_KEY, PROFILE_NAME) VALUES ('UPCLERK', 'Clerks') ON DUPLICATE KEY UPDATE PROFILE_NAME = 'Clerks'");
-			Assert.Contains("Clerks", Call("DornenoCommonService", "GetUserProfileNames", new { sToken = m_sToken }).ToObject<string[]>());
+			Assert.Contains("<PROFILE_NAME>Clerks</PROFILE_NAME>", (string)Call("DornenoCommonService", "GetUserProfileNames", new { sToken = m_sToken })[1]);
 			Assert.Null(Call("DornenoCommonService", "GetUserProfileNames", new { sToken = "" }).ToObject<string[]>());
 		}
 			[Fact]
@@ -110,7 +113,8 @@ namespace QuanoBex.Tests
 		[Fact]
 		public void AnEntityDefinitionIsMadeForAnEntityType()
 		{
-			m_Site.Query("INSERT INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME) VALUES ('PERSON', 'Person'), ('FILE', 'File') ON DUPLICATE KEY UPDATE CLASSNAME = CLASSNAME");
+			m_Site.Query("INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, STRING_KEY) VALUES ('PERSON', 'SPERSON'), ('FILE', 'SFILE')");
+			m_Site.Query("INSERT IGNORE INTO DORNENO_STRING (STRING_KEY, LANGUAGE_CODE, STRING_TYPE, DESCRIPTION) VALUES ('SPERSON', '', 'SINGULAR', 'Person'), ('SFILE', '', 'SINGULAR', 'File')");
 			string sTypes = (string)Call("EntityDefinitionService", "GetEntityTypes", new { sToken = m_sToken });
 			Assert.Contains("PERSON", sTypes);
 			Assert.DoesNotContain(">FILE<", sTypes);

@@ -159,7 +159,7 @@ namespace Dorneno.QuanoBex.WebServices
 
         }
 
-        [WebMethod]
+        [WebMethod(MessageName = "GetProfileFieldsOfType")]
         public String GetProfileFields(String sToken, String sProfileKey, App.FieldType iFieldType)
         {
             if (!InitAndAuthorizeApp(sToken))
