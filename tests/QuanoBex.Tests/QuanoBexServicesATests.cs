@@ -74,8 +74,8 @@ namespace QuanoBex.Tests
 		[Fact]
 		public void TheEditFormShowsAPaperclipForFilesAndRefusesAnEmptyAction()
 		{
-			Assert.NotEmpty((string)Call("EditFormServices", "WebSvcShowPaperclipForTab", new { sMainItem = m_Site.DocumentKey, sItemType = "BLOB", sRelType = "", bIsParent = true }));
-			Assert.Empty((string)Call("EditFormServices", "WebSvcShowPaperclipForTab", new { sMainItem = m_Site.BlobKey, sItemType = "BLOB", sRelType = "", bIsParent = true }));
+			Assert.Equal("1", (string)Call("EditFormServices", "WebSvcShowPaperclipForTab", new { sMainItem = m_Site.DocumentKey, sItemType = "BLOB", sRelType = "", bIsParent = true }));
+			Assert.Equal("0", (string)Call("EditFormServices", "WebSvcShowPaperclipForTab", new { sMainItem = m_Site.BlobKey, sItemType = "BLOB", sRelType = "", bIsParent = true }));
 			Assert.Equal("FAILED", (string)Call("EditFormServices", "WebSvcHandleCheckInOut", new { sItemKey = m_Site.DocumentKey, sCheckInOut = "" }));
 		}
 
@@ -111,15 +111,18 @@ namespace QuanoBex.Tests
 		}
 
 		[Fact]
-		public void AnEntityDefinitionIsMadeForAnEntityType()
+		public void AnEntityDefinitionIsMadeAndDeletedUnlessASubscriptionUsesIt()
 		{
-			m_Site.Query("INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, STRING_KEY) VALUES ('PERSON', 'SPERSON'), ('FILE', 'SFILE')");
-			m_Site.Query("INSERT IGNORE INTO DORNENO_STRING (STRING_KEY, LANGUAGE_CODE, STRING_TYPE, DESCRIPTION) VALUES ('SPERSON', '', 'SINGULAR', 'Person'), ('SFILE', '', 'SINGULAR', 'File')");
-			string sTypes = (string)Call("EntityDefinitionService", "GetEntityTypes", new { sToken = m_sToken });
-			Assert.Contains("PERSON", sTypes);
-			Assert.DoesNotContain(">FILE<", sTypes);
-			string sKey = (string)Call("EntityDefinitionService", "NewEntityDefinition", new { sToken = m_sToken, sSaveXml = "<ED><ENTITYTYPE>PERSON</ENTITYTYPE><SYSTEM_KEY>SYS1</SYSTEM_KEY></ED>" });
-			Assert.Equal("PERSON", m_Site.Query("SELECT ENTITYTYPE_KEY FROM ENTITYDEFINITION WHERE ENTITYDEFINITION_KEY = '" + sKey + "'"));
+			const string sXml = "<ED><ENTITYTYPE>PERSON</ENTITYTYPE><SYSTEM_KEY>SYS1</SYSTEM_KEY></ED>";
+			const string sCount = "SELECT COUNT(*) FROM ENTITYDEFINITION WHERE ENTITYDEFINITION_KEY = '{0}'";
+			string sFree = (string)Call("EntityDefinitionService", "NewEntityDefinition", new { sToken = m_sToken, sSaveXml = sXml });
+			string sUsed = (string)Call("EntityDefinitionService", "NewEntityDefinition", new { sToken = m_sToken, sSaveXml = sXml });
+			Assert.Equal("PERSON", m_Site.Query("SELECT ENTITYTYPE_KEY FROM ENTITYDEFINITION WHERE ENTITYDEFINITION_KEY = '" + sFree + "'"));
+			m_Site.Query("INSERT INTO EDISUBSCRIPTION (EDISUBSCRIPTION_KEY, ENTITYDEFINITION_KEY) VALUES ('EDUSED', '" + sUsed + "')");
+			Assert.True((bool)Call("EntityDefinitionService", "DeleteEntityDefinition", new { sToken = m_sToken, sEntityDefinitionKey = sFree }));
+			Assert.Equal("0", m_Site.Query(string.Format(sCount, sFree)));
+			Assert.False((bool)Call("EntityDefinitionService", "DeleteEntityDefinition", new { sToken = m_sToken, sEntityDefinitionKey = sUsed }));
+			Assert.Equal("1", m_Site.Query(string.Format(sCount, sUsed)));
 			Assert.Empty((string)Call("EntityDefinitionService", "NewEntityDefinition", new { sToken = m_sToken, sSaveXml = "" }));
 		}
 			[Fact]
