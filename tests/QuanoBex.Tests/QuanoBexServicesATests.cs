@@ -164,5 +164,29 @@ namespace QuanoBex.Tests
 			Assert.Contains("SumOfLines", (string)info[0]);
 			Assert.Empty((string)Call("CustomFunctionsFormService", "NewCustomFunctions", new { sToken = "", sCustomFunctionName = "Sum" }));
 		}
+			[Fact]
+		public void TheAuditFormLetsInAnAdministratorWhoSignsInAgain()
+		{
+			// The audit form's token carries the client's time after the site's token.
+			string sToken = (string)Call("AuditRecordFormService", "GetToken", new { });
+			Assert.Equal("0", (string)Call("AuditRecordFormService", "AuthenticateUser", new { sToken, sUserName = "jdoe", sPassword = "secret-42" }));
+			Assert.False((bool)Call("AuditRecordFormService", "GetAuthenticationStatus", new { sToken, sUserName = "jdoe" }));
+			Assert.Equal("1", (string)Call("AuditRecordFormService", "AuthenticateUser", new { sToken, sUserName = "jdoe", sPassword = QuanoBexSite.Password }));
+			Assert.True((bool)Call("AuditRecordFormService", "GetAuthenticationStatus", new { sToken, sUserName = "jdoe" }));
+			Assert.Contains("<AUDIT_TYPE>Update</AUDIT_TYPE>", (string)Call("AuditRecordFormService", "GetAuditTypeStatusValue", new { sToken }));
+			Assert.False((bool)Call("AuditRecordFormService", "GetAuthenticationStatus", new { sToken, sUserName = "" }));
+		}
+
+		[Fact]
+		public void ADestructionListIsMadeAndRead()
+		{
+			string sKey = (string)Call("DestructionListFormService", "NewDestructionList", new { sToken = m_sToken, sParentKey = "DESTRUCTIONLISTS",
+				sDestructionListItemType = "DOCUMENT", sDestructionListName = "old letters", sAdminContainerId = "" });
+			Assert.Equal("DESTRUCTIONLIST", m_Site.Query("SELECT ITEMTYPE_KEY FROM ITEM WHERE ITEM_KEY = '" + sKey + "'"));
+			var info = Call("DestructionListFormService", "GetDestructionListGeneralInfo", new { sToken = m_sToken, sDestructionListItemKey = sKey });
+			Assert.Contains("<TEXT1>Old letters</TEXT1>", (string)info[0]);
+			Assert.Contains("SelectionType=\"DOCUMENT\"", (string)info[3]);
+			Assert.Equal(JTokenType.Null, Call("DestructionListFormService", "GetDestructionListGeneralInfo", new { sToken = "", sDestructionListItemKey = sKey })[0].Type);
+		}
 	}
 }
