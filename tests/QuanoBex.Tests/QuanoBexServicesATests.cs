@@ -90,10 +90,12 @@ namespace QuanoBex.Tests
 		}
 
 		[Fact]
-		public void TheUserProfilesAreNamed()
+		public void TheCommonServiceNamesTheUserProfilesAndMakesASubscription()
 		{
 			m_Site.Query("INSERT INTO USERPROFILE (USERPROFILE_KEY, PROFILE_NAME) VALUES ('UPCLERK', 'Clerks') ON DUPLICATE KEY UPDATE PROFILE_NAME = 'Clerks'");
 			Assert.Contains("<PROFILE_NAME>Clerks</PROFILE_NAME>", (string)Call("DornenoCommonService", "GetUserProfileNames", new { sToken = m_sToken })[1]);
+			string sKey = (string)Call("DornenoCommonService", "NewEventSubscription", new { sToken = m_sToken });
+			Assert.Equal("1", m_Site.Query("SELECT COUNT(*) FROM EVENTSUBSCRIPTION WHERE EVENTSUBSCRIPTION_KEY = '" + sKey + "'"));
 			Assert.Null(Call("DornenoCommonService", "GetUserProfileNames", new { sToken = "" }).ToObject<string[]>());
 		}
 			[Fact]
