@@ -1,0 +1,129 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace QuanoBex.Tests
+{
+	/// <summary>The management site's other web services, called as the site's scripts call them: signed in, with the token
+	/// from GetToken and the XSRF header.</summary>
+	[Collection("QuanoBexSite")]
+	public class QuanoBexServicesBTests
+	{
+		private readonly QuanoBexSite m_Site;
+		private readonly string m_sCookie;
+		private readonly string m_sToken;
+
+		public QuanoBexServicesBTests(QuanoBexSite site)
+		{
+			m_Site = site;
+			m_sCookie = site.SignInWithToken(out m_sToken);
+		}
+
+		private JToken Call(string sService, string sMethod, object args)
+		{
+			return m_Site.CallScript(sService, sMethod, m_sCookie, args);
+		}
+
+		[Fact]
+		public void AUserProfileIsMadeAndReadAndAnEmptySaveIsRefused()
+		{
+			string sKey = (string)Call("UserProfileService", "NewUserProfile", new { sToken = m_sToken });
+			Assert.NotEmpty(sKey);
+			Assert.Equal("1", m_Site.Query("SELECT COUNT(*) FROM USERPROFILE WHERE USERPROFILE_KEY = '" + sKey + "'"));
+			var info = Call("UserProfileService", "GetUserProfileInfo", new { sToken = m_sToken, sUserProfileKey = sKey });
+			Assert.False((bool)info[1]);
+			Assert.False((bool)info[3]);
+			Assert.False((bool)Call("UserProfileService", "SaveUserProfileData", new { sToken = m_sToken, sUserProfileKey = sKey, sXML = " " }));
+		}
+
+		[Fact]
+		public void AUserRoleIsMadeReadAndDeleted()
+		{
+			string sKey = (string)Call("UserRolesFormService", "NewUserRole", new { sToken = m_sToken });
+			Assert.NotEmpty(sKey);
+			Assert.Equal("1", m_Site.Query("SELECT COUNT(*) FROM ITEM WHERE ITEM_KEY = '" + sKey + "' AND ITEMTYPE_KEY = 'USRROLE'"));
+			var info = Call("UserRolesFormService", "GetUserRoleInfo", new { sToken = m_sToken, sUserRoleKey = sKey });
+			Assert.Equal("0", (string)info[1]);
+			Assert.Equal("OK", (string)Call("UserRolesFormService", "DeleteUserRole", new { sToken = m_sToken, sUserRoleKey = sKey }));
+			Assert.Equal("1", m_Site.Query("SELECT COUNT(*) FROM ITEM WHERE ITEM_KEY = '" + sKey + "' AND ITEM_DELETED IS NOT NULL"));
+			Assert.Empty((string)Call("UserRolesFormService", "DeleteUserRole", new { sToken = "", sUserRoleKey = sKey }));
+		}
+
+		[Fact]
+		public void ATableIsMadeAndItsLevelsListed()
+		{
+			string sKey = (string)Call("TableFormService", "NewTable", new { sToken = m_sToken });
+			Assert.NotEmpty(sKey);
+			string sLevel = (string)Call("TableFormService", "NewTableLevel", new { sToken = m_sToken, sTableItemKey = sKey, sParentKey = "", iLevel = 1, sLevelText = "Colour" });
+			Assert.Contains("Colour", (string)Call("TableFormService", "GetTables", new { sToken = m_sToken, sTableItemKey = sKey }));
+			Assert.Equal(string.Empty, (string)Call("TableFormService", "NewTable", new { sToken = "" }));
+		}
+
+		[Fact]
+		public void AValidationSetIsMadeWithItsNameOrTheDefaultName()
+		{
+			string sKey = (string)Call("ValidationSetFormService", "NewValidationSet", new { sToken = m_sToken, sValidationSetType = "DOCUMENT", sValidationSetName = "Letter checks" });
+			Assert.Equal("Letter checks", m_Site.Query("SELECT TEXT1 FROM ITEM WHERE ITEM_KEY = '" + sKey + "'"));
+			Assert.Contains(sKey, (string)Call("ValidationSetFormService", "GetValidationSetsUsingType", new { sToken = m_sToken, sBookType = "DOCUMENT" }));
+			Assert.Empty((string)Call("ValidationSetFormService", "NewValidationSet", new { sToken = "", sValidationSetType = "DOCUMENT", sValidationSetName = "Other checks" }));
+		}
+
+		[Fact]
+		public void AnAdminContainerIsMadeAndListed()
+		{
+			Assert.True((bool)Call("ListDataService", "CreateAdminContainer", new { sToken = m_sToken, sListType = "USERS", sAdminContainerName = "Office" }));
+			Assert.Contains("Office", (string)Call("ListDataService", "GetAdminContainers", new { sToken = m_sToken, sListType = "USERS" }));
+			Assert.Equal(string.Empty, (string)Call("ListDataService", "GetQuanoBexMaxListLength", new { sToken = "" }));
+		}
+			[Fact]
+		public void AnItemProfileIsClonedFromItsBaseAndRead()
+		{
+			string sKey = (string)Call("ItemProfileFormService", "NewItemProfile", new { sToken = m_sToken, sItemType = "ITEMPROFILES|PLETTER" });
+			Assert.NotEmpty(sKey);
+			var info = Call("ItemProfileFormService", "GetProfileInfo", new { sToken = m_sToken, sItemProfileKey = sKey });
+			Assert.Equal("DOCUMENT", (string)info[1]);
+			Assert.Empty((string)Call("ItemProfileFormService", "NewItemProfile", new { sToken = m_sToken, sItemType = "" }));
+		}
+
+		[Fact]
+		public void AMailboxIsMadeAndRead()
+		{
+			string sKey = (string)Call("MailboxFormService", "NewMailbox", new { sToken = m_sToken });
+			Assert.NotEmpty(sKey);
+			Assert.Contains("<MAILBOX>", (string)Call("MailboxFormService", "GetMailboxInfo", new { sToken = m_sToken, sItemKey = sKey }));
+			Assert.Empty((string)Call("MailboxFormService", "NewMailbox", new { sToken = "" }));
+		}
+
+		[Fact]
+		public void ATemplateBlockIsMadeAndItsNameIsTaken()
+		{
+			string sKey = (string)Call("TemplateBlockFormService", "NewTemplateBlock", new { sToken = m_sToken });
+			Assert.NotEmpty(sKey);
+			Assert.True((bool)Call("TemplateBlockFormService", "SaveTemplateBlockData", new { sToken = m_sToken, sItemKey = sKey,
+				sXML = "<TEMPLATEBLOCK><MAIN changed=\"1\"><MARK> Letter head! </MARK></MAIN></TEMPLATEBLOCK>" }));
+			string sName = m_Site.Query("SELECT MARK FROM ITEM WHERE ITEM_KEY = '" + sKey + "'");
+			Assert.Equal("Letter_head", sName);
+			Assert.True((bool)Call("TemplateBlockFormService", "IsTemplateBlockNameExist", new { sToken = m_sToken, sTemplateBlockName = sName, sTemplateBlockItemKey = "OTHER" }));
+			Assert.False((bool)Call("TemplateBlockFormService", "IsTemplateBlockNameExist", new { sToken = m_sToken, sTemplateBlockName = sName, sTemplateBlockItemKey = sKey }));
+			Assert.False((bool)Call("TemplateBlockFormService", "IsTemplateBlockNameExist", new { sToken = m_sToken, sTemplateBlockName = sName, sTemplateBlockItemKey = "" }));
+		}
+
+		[Fact]
+		public void AUserNameIsAvailableOnlyWhenNobodyHasIt()
+		{
+			Assert.False((bool)Call("UserFormService", "IsUserNameAvailable", new { sToken = m_sToken, sUserItemkey = "NEWUSER", sUserName = "JDOE" }));
+			Assert.True((bool)Call("UserFormService", "IsUserNameAvailable", new { sToken = m_sToken, sUserItemkey = "NEWUSER", sUserName = "ASMITH" }));
+			Assert.False((bool)Call("UserFormService", "IsUserNameAvailable", new { sToken = m_sToken, sUserItemkey = "NEWUSER", sUserName = "" }));
+		}
+			[Fact]
+		public void ATemplateIsMadeAndDeleted()
+		{
+			string sKey = (string)Call("TemplateFormService", "NewTemplate", new { sToken = m_sToken });
+			Assert.NotEmpty(sKey);
+			Assert.Equal("1", m_Site.Query("SELECT COUNT(*) FROM ITEM WHERE ITEM_KEY = '" + sKey + "' AND ITEM_DELETED IS NULL"));
+			Assert.True((bool)Call("TemplateFormService", "DeleteTemplate", new { sToken = m_sToken, sTemplateKey = sKey }));
+			Assert.Equal("0", m_Site.Query("SELECT COUNT(*) FROM ITEM WHERE ITEM_KEY = '" + sKey + "' AND ITEM_DELETED IS NULL"));
+			Assert.False((bool)Call("TemplateFormService", "DeleteTemplate", new { sToken = "", sTemplateKey = sKey }));
+		}
+	}
+}
