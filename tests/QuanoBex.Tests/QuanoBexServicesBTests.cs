@@ -125,5 +125,24 @@ namespace QuanoBex.Tests
 			Assert.Equal("0", m_Site.Query("SELECT COUNT(*) FROM ITEM WHERE ITEM_KEY = '" + sKey + "' AND ITEM_DELETED IS NULL"));
 			Assert.False((bool)Call("TemplateFormService", "DeleteTemplate", new { sToken = "", sTemplateKey = sKey }));
 		}
+			[Fact]
+		public void TheBooksAndProfilesToPrintRightsOfAreListed()
+		{
+			Assert.Contains("LETTERSBOOK", (string)Call("PrintRightsFormService", "GetBooks", new { sToken = m_sToken, sParentKey = "ROOT", bChecked = true }));
+			Assert.Contains("PLETTER", (string)Call("PrintRightsFormService", "GetItemProfiles", new { sToken = m_sToken, sItemProfileType = "ITEMPROFILES|DOCUMENT", bChecked = false }));
+			Assert.DoesNotContain("PLETTER", (string)Call("PrintRightsFormService", "GetItemProfiles", new { sToken = m_sToken, sItemProfileType = "", bChecked = false }));
+		}
+
+		[Fact]
+		public void AConnectSystemIsChangedAndListedAndNoneIsMadeWithoutALicence()
+		{
+			m_Site.Query("INSERT INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE, SYSTEM_DESCRIPTION) VALUES ('CS1', 'CRM', 'Old')");
+			Assert.True((bool)Call("SystemConfigurationService", "UpdateSystemConfiguration", new { sToken = m_sToken,
+				sXml = "<SYSTEM><SYSTEM_KEY>CS1</SYSTEM_KEY><SYSTEM_CODE>SALES</SYSTEM_CODE><SYSTEM_DESCRIPTION>Customers</SYSTEM_DESCRIPTION></SYSTEM>" }));
+			Assert.Equal("Customers", m_Site.Query("SELECT SYSTEM_DESCRIPTION FROM CONNECTSYSTEMS WHERE SYSTEM_KEY = 'CS1'"));
+			Assert.Contains("<SYSTEM_CODE>SALES</SYSTEM_CODE>", (string)Call("SystemConfigurationService", "GetConnectSystems", new { sToken = m_sToken }));
+			Assert.False((bool)Call("SystemConfigurationService", "UpdateSystemConfiguration", new { sToken = m_sToken, sXml = "" }));
+			Assert.Empty((string)Call("SystemConfigurationService", "NewSystemConfiguration", new { sToken = m_sToken }));
+		}
 	}
 }
