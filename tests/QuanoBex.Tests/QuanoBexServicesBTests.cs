@@ -144,5 +144,17 @@ namespace QuanoBex.Tests
 			Assert.False((bool)Call("SystemConfigurationService", "UpdateSystemConfiguration", new { sToken = m_sToken, sXml = "" }));
 			Assert.Empty((string)Call("SystemConfigurationService", "NewSystemConfiguration", new { sToken = m_sToken }));
 		}
+			[Fact]
+		public void AUserIsLinkedToAProfileAndListedAmongItsUsers()
+		{
+			string sProfile = (string)Call("UserProfileService", "NewUserProfile", new { sToken = m_sToken });
+			Assert.Equal("PROFILEUSERS_FAILEDLIST|", (string)Call("SelectionListService", "AddItemsToAdminContainer", new { sToken = m_sToken, sItemKey = sProfile,
+				sRelItemType = "USRINFO", sRelType = "USERPROFILE", bIsParent = true, sAdminContainer = "LINKED_PROFILEUSERS", sItems = "<ITEMS><ITEM key=\"U1\"/></ITEMS>", sListType = "PROFILEUSERS" }));
+			var linked = Call("SelectionListService", "GetData", new { sToken = m_sToken, sItemKey = sProfile, sRelItemType = "USRINFO", sRelType = "USERPROFILE", bIsParent = true,
+				sListType = "PROFILEUSERS", sAdminContainer = "LINKED_PROFILEUSERS", sFilter = "", sSortColumn = "", sSortDirection = "" });
+			Assert.Contains("<ITEM_KEY>U1</ITEM_KEY>", (string)linked[1]);
+			Assert.Empty((string)Call("SelectionListService", "AddItemsToAdminContainer", new { sToken = m_sToken, sItemKey = sProfile,
+				sRelItemType = "USRINFO", sRelType = "USERPROFILE", bIsParent = true, sAdminContainer = "LINKED_PROFILEUSERS", sItems = "", sListType = "PROFILEUSERS" }));
+		}
 	}
 }
