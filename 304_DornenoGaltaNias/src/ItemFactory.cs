@@ -179,6 +179,7 @@ namespace Dorneno.GaltaNias
                     case "MAILBOX":
                         it = new Dorneno.GaltaNia.OGaltaNiaMailBox();
                         break;
+                    case "REPORT":
                     case "RPT":
                         it = new OGaltaNiaRpt();
                         break;

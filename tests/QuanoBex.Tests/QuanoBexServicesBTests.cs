@@ -156,5 +156,24 @@ namespace QuanoBex.Tests
 			Assert.Empty((string)Call("SelectionListService", "AddItemsToAdminContainer", new { sToken = m_sToken, sItemKey = sProfile,
 				sRelItemType = "USRINFO", sRelType = "USERPROFILE", bIsParent = true, sAdminContainer = "LINKED_PROFILEUSERS", sItems = "", sListType = "PROFILEUSERS" }));
 		}
+			[Fact]
+		public void AWorkflowIsMadeAndItsGeneralInfoRead()
+		{
+			string sKey = (string)Call("WorkflowDesignerService", "NewWorkflow", new { sToken = m_sToken, sWfParentKey = "WORKFLOWS", sWfName = "Permits" });
+			Assert.NotEmpty(sKey);
+			var info = Call("WorkflowDesignerService", "GetGeneralWorkflowInfo", new { sToken = m_sToken, sWorkflowKey = sKey });
+			Assert.Contains("<TEXT1>Permits</TEXT1>", (string)info[0]);
+			Assert.True(Call("WorkflowDesignerService", "GetGeneralWorkflowInfo", new { sToken = m_sToken, sWorkflowKey = " " }).All(t => t.Type == JTokenType.Null));
+		}
+
+		[Fact]
+		public void AnOverviewIsMadeAndRead()
+		{
+			string sKey = (string)Call("OverviewFormService", "NewReport", new { sToken = m_sToken, sReportType = "DOCUMENT", sReportName = "Letters list", iReportLayoutType = 0 });
+			Assert.NotEmpty(sKey);
+			Assert.Equal("Letters list", m_Site.Query("SELECT TEXT1 FROM ITEM WHERE ITEM_KEY = '" + sKey + "' AND IT_PARENT_KEY = 'RPTGLOBAL' AND ITEMTYPE_KEY = 'REPORT'"));
+			Assert.Contains("BookType=\"DOCUMENT\"", (string)Call("OverviewFormService", "GetReportXML", new { sToken = m_sToken, sItemKey = sKey }));
+			Assert.Empty((string)Call("OverviewFormService", "NewReport", new { sToken = "", sReportType = "DOCUMENT", sReportName = "Other list", iReportLayoutType = 0 }));
+		}
 	}
 }
