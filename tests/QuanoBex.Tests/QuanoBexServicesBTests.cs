@@ -1,4 +1,8 @@
 using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -22,6 +26,24 @@ namespace QuanoBex.Tests
 		private JToken Call(string sService, string sMethod, object args)
 		{
 			return m_Site.CallScript(sService, sMethod, m_sCookie, args);
+		}
+
+		/// <summary>Calls a SOAP web method of the site with the sign-in cookie, as the template editor does; gives its result.</summary>
+		private XElement CallSoap(string sService, string sMethod, params (string Name, string Value)[] args)
+		{
+			XNamespace ns = "http://www.dorneno.example/QuanoBex/WebServices";
+			XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
+			var envelope = new XElement(soap + "Envelope", new XElement(soap + "Body", new XElement(ns + sMethod, args.Select(a => new XElement(ns + a.Name, a.Value)))));
+			var response = m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Post, m_Site.Url + "WebServices/" + sService + ".asmx") { Content = new StringContent(envelope.ToString(), Encoding.UTF8, "text/xml") };
+				message.Headers.Add("SOAPAction", "\"" + ns.NamespaceName + "/" + sMethod + "\"");
+				message.Headers.Add("Cookie", m_sCookie);
+				return message;
+			});
+			string sAnswer = response.Content.ReadAsStringAsync().Result;
+			Assert.True(response.IsSuccessStatusCode, sAnswer);
+			return XDocument.Parse(sAnswer).Root.Element(soap + "Body").Element(ns + sMethod + "Response").Element(ns + sMethod + "Result");
 		}
 
 		[Fact]
@@ -174,6 +196,19 @@ namespace QuanoBex.Tests
 			Assert.Equal("Letters list", m_Site.Query("SELECT TEXT1 FROM ITEM WHERE ITEM_KEY = '" + sKey + "' AND IT_PARENT_KEY = 'RPTGLOBAL' AND ITEMTYPE_KEY = 'REPORT'"));
 			Assert.Contains("BookType=\"DOCUMENT\"", (string)Call("OverviewFormService", "GetReportXML", new { sToken = m_sToken, sItemKey = sKey }));
 			Assert.Empty((string)Call("OverviewFormService", "NewReport", new { sToken = "", sReportType = "DOCUMENT", sReportName = "Other list", iReportLayoutType = 0 }));
+		}
+			[Fact]
+		public void TheTemplateEditorSignsInWithTheTicketAndListsTheTemplateBlocks()
+		{
+			string sBlock = (string)Call("TemplateBlockFormService", "NewTemplateBlock", new { sToken = m_sToken });
+			Call("TemplateBlockFormService", "SaveTemplateBlockData", new { sToken = m_sToken, sItemKey = sBlock,
+				sXML = "<TEMPLATEBLOCK><MAIN changed=\"1\"><MARK>Footer</MARK><MEMO>Kind regards</MEMO></MAIN></TEMPLATEBLOCK>" });
+			string sTicket = Regex.Match(m_sCookie, @"\.DORNENOADMIN=([^;]*)").Groups[1].Value;
+			string sToken = CallSoap("TemplateEditorFormService", "GetAuthToken", ("sAuth", sTicket)).Value + "|" + sTicket;
+			Assert.Equal("true", CallSoap("TemplateEditorFormService", "Authenticate", ("sToken", sToken)).Value);
+			Assert.Contains("BLOCK_Footer", CallSoap("TemplateEditorFormService", "GetTemplateBlocks", ("sToken", sToken)).ToString());
+			Assert.Equal("Kind regards", CallSoap("TemplateEditorFormService", "GetTemplateBlockMemo", ("sToken", sToken), ("sTemplateBlockItemKey", sBlock)).Value);
+			Assert.Equal("false", CallSoap("TemplateEditorFormService", "Authenticate", ("sToken", "")).Value);
 		}
 	}
 }
