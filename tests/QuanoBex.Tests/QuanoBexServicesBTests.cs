@@ -210,5 +210,18 @@ namespace QuanoBex.Tests
 			Assert.Equal("Kind regards", CallSoap("TemplateEditorFormService", "GetTemplateBlockMemo", ("sToken", sToken), ("sTemplateBlockItemKey", sBlock)).Value);
 			Assert.Equal("false", CallSoap("TemplateEditorFormService", "Authenticate", ("sToken", "")).Value);
 		}
+			[Fact]
+		public void ADeletedTemplateIsRestored()
+		{
+			string sKey = (string)Call("TemplateFormService", "NewTemplate", new { sToken = m_sToken });
+			string sDeleted = "SELECT COUNT(*) FROM ITEM WHERE ITEM_KEY = '" + sKey + "' AND ITEM_DELETED IS NOT NULL";
+			Call("TemplateFormService", "DeleteTemplate", new { sToken = m_sToken, sTemplateKey = sKey });
+			string sXml = "<ITEMS><ITEM ITEMREL_KEY=\"\" PARENT_KEY=\"DOCUMENTTEMPLATE\" CHILD_KEY=\"" + sKey + "\" CHILD_TYPE=\"DOCUMENT\" ITEM_DELETED=\"1\" SEQUENCE=\"\"/></ITEMS>";
+			Assert.Empty((string)Call("RestoreService", "Restore", new { sToken = m_sToken, sXML = sXml }));
+			Assert.Equal("0", m_Site.Query(sDeleted));
+			Call("TemplateFormService", "DeleteTemplate", new { sToken = m_sToken, sTemplateKey = sKey });
+			Call("RestoreService", "Restore", new { sToken = m_sToken, sXML = "" });
+			Assert.Equal("1", m_Site.Query(sDeleted));
+		}
 	}
 }
