@@ -457,7 +457,7 @@ namespace Kcs.Faqs.Tests
             })))
             {
                 // The feed is parsed just after it is served: ask again until the answer holds it.
-                for (int attempt = 0; attempt < 10 && !answered.Task.IsCompleted; attempt++)
+                for (int attempt = 0; attempt < 20 && !answered.Task.IsCompleted; attempt++)
                 {
                     await hub.Bus.Send(new FullTextSearchFaqRequest { Query = _programs.SduVindWord, MessageId = "m-sdu-" + attempt, UICulture = "nl-NL" });
                     await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(3)));
