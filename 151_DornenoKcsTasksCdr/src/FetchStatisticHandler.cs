@@ -184,7 +184,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
             {
                 // Intake tasks the user created count for the department even when nobody in the
                 // department handles them.
-                taskList = taskList.Where(t => IsHandler(t.TaskHistoryList, departmentMemberList) || (t.TaskType == TaskType.Intake && t.CreatedById == userId)).ToList();
+                taskList = taskList.Where(t => IsHandler(t.TaskHistoryList, departmentMemberList) || (t.TaskType == TaskType.InformationRequest && t.CreatedById == userId)).ToList();
             }
 
             return GetTaskByList(taskList);
@@ -257,7 +257,7 @@ namespace Dorneno.Kcs.Tasks.Cdr
                     statisticDto.StatisticItems.Add(act);
                 }
                     
-                count = taskList.Count(c => c.TaskType == TaskType.Intake);
+                count = taskList.Count(c => c.TaskType == TaskType.InformationRequest);
                 if (count > 0)
                 {
                     StatisticItemDto intk = new StatisticItemDto();

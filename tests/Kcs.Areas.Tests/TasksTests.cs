@@ -209,6 +209,55 @@ namespace Kcs.Areas.Tests
             Assert.Equal(created.TaskId, Assert.Single(response.DtoList).Id);
         }
 
+        [Fact]
+        public async Task StatisticsCountTheInformationRequestUnderIntake()
+        {
+            var before = await Statistics();
+            await CreateCommitted(NewTask("Stat call " + Guid.NewGuid().ToString("N")));
+            await CreateCommitted(InformationRequest("Stat question " + Guid.NewGuid().ToString("N"), AreaPrograms.UserId));
+
+            var after = await Statistics();
+
+            Assert.Equal(Intake(before.OpenedTaskOnMyName) + 1, Intake(after.OpenedTaskOnMyName));
+        }
+
+        [Fact]
+        public async Task StatisticsCountTheUsersInformationRequestForAnotherHandlerOnlyForTheDepartment()
+        {
+            var before = await Statistics();
+            await CreateCommitted(InformationRequest("Stat other " + Guid.NewGuid().ToString("N"), Guid.NewGuid().ToString("N")));
+
+            var after = await Statistics();
+
+            Assert.Equal(Intake(before.OpenedTaskOnMyDepartment) + 1, Intake(after.OpenedTaskOnMyDepartment));
+            Assert.Equal(Intake(before.OpenedTaskOnMyName), Intake(after.OpenedTaskOnMyName));
+        }
+
+        static int Intake(StatisticDto statistic)
+        {
+            return statistic.StatisticItems.Where(i => i.Type == "Intake").Sum(i => i.Count);
+        }
+
+        Task<FetchStatisticResponse> Statistics()
+        {
+            return _programs.Ask<FetchStatisticResponse>(HubQueueName.TASK, TasksPrograms.Queue, new FetchStatisticRequest { ReturnAddress = HubQueueName.TASK });
+        }
+
+        static TaskDto InformationRequest(string question, string handlerId)
+        {
+            var task = Newtonsoft.Json.JsonConvert.DeserializeObject<InformationRequestDto>(Newtonsoft.Json.JsonConvert.SerializeObject(NewTask(question)));
+            task.TaskType = TaskType.InformationRequest;
+            task.TaskHistoryList[0].TaskHandlerList[0].HandlerId = handlerId;
+            return task;
+        }
+
+        async Task CreateCommitted(TaskDto task)
+        {
+            var uniqueId = Guid.NewGuid().ToString("N");
+            var created = await _programs.Ask<CreateTaskResponse>(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = uniqueId, ReturnAddress = HubQueueName.TASK }, r => r.UniqueId == uniqueId);
+            Assert.Equal(new[] { created.TaskId }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select TaskId from Task where TaskId = @id", created.TaskId, created.TaskId));
+        }
+
         Task<CreateTaskResponse> Create(string question)
         {
             var task = NewTask(question);
