@@ -329,12 +329,13 @@ namespace Dorneno.Kcs.Tickets.Cdr
                         sendEmailRequest.FromHandler = "Dorneno.Kcs.Tickets.Cdr";
                         sendEmailRequest.UserId = requestMessage.UserId;
                         sendEmailRequest.SendEmailRequestFrom = SendEmailRequestFrom.Ticket;
+                        // The mapping is recorded before the send: the callers do not await this
+                        // method, so what follows the send may run after the saga is stored, and
+                        // ActionResponse looks up tickets by MessageId (a response that matches no
+                        // recorded id changes nothing).
+                        Data.ProcessTicketList.Add(sendEmailRequest.MessageId, ticketIdList);
                         await AldevikBus.Send(_bus,
                               ComponentQueueName.EMAIL_COORDINATOR, sendEmailRequest);
-                        // The mapping is recorded after the send, and ActionResponse looks up
-                        // tickets by MessageId, so a response that matches no recorded id changes
-                        // nothing.
-                        Data.ProcessTicketList.Add(sendEmailRequest.MessageId, ticketIdList);
             }
 
         }
