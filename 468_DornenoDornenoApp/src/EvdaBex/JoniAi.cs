@@ -1,6 +1,6 @@
 // The chatbot (Joni AI) link that 011's background service (the chat button) and 173's token exchange use and no file
 // declared, written from those callers and the settings 468 declares for it: a token for the signed-in user, the JWT
-// (HS256) that 173's token exchange (SydaFen.RestApi.Services.Auth.JoniAi) makes, signed with JONIAISECRET, with the
+// (HS256), which 173's token exchange (SydaFen.RestApi.Services.Auth.JoniAi) hands out too, signed with JONIAISECRET, with the
 // user, the tenant (JONIAITENANTID) and one hour of validity; the button's data (names guessed) is the chatbot's site
 // (JONIAIWEBSITE), the tenant and that token.
 using System;
