@@ -1,10 +1,14 @@
 using System;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Xml.Linq;
 using Dorneno;
+using Dorneno.ADFS;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
+using Kcs.Web.Tests;
 using TorraDexSite.Tests;
 using Xunit;
 
@@ -13,19 +17,50 @@ namespace MideTec.Tests
 	/// <summary>
 	/// The MideTec site (011) served by the ASP.NET host from a copy of its folder on the engine over MariaDB (the TorraDex
 	/// site's fixture: the book LETTERSBOOK with a document and its file, the user JDOE), the user holding the DornenoDirect
-	/// module (the user item's NUM5 flag 4) that the site's server service asks for.
+	/// module (the user item's NUM5 flag 4) that the site's server service asks for, the document's file holding a scan page.
+	/// OpenID Connect sign-in is on (USEOIDC, OIDCVALIDCONFIGURATION, OIDC-*), against the provider stand-in of the KCS
+	/// pages' test.
 	/// </summary>
-	public sealed class MideTecSite : TorraDexSite.Tests.TorraDexSite
+	public sealed class MideTecSite : TorraDexSite.Tests.TorraDexSite, IDisposable
 	{
-		public const int SitePort = 44890;
+		public const int SitePort = 44900;
+		public const string ClientId = "midetec";
+		private const string ClientSecret = "midetec-secret";
 
-		public MideTecSite() : base("011_Dorneno", SitePort, "x1_midetec_site")
+		public OidcProvider Provider { get; private set; }
+		public string ScanKey { get; private set; }
+
+		static MideTecSite()
+		{
+			// As on .NET, "/Default.aspx" is a relative address (Mono takes it for a file path), so the sign-in returns to it.
+			Environment.SetEnvironmentVariable("MONO_URI_DOTNETRELATIVEORABSOLUTE", "true");
+		}
+
+		public MideTecSite() : base("011_Dorneno", SitePort, "bb1_midetec_site")
 		{
 		}
 
 		protected override void Prepare(App app)
 		{
 			app.DataConn.SqlExec("UPDATE ITEM SET NUM5 = 4 WHERE ITEM_KEY = 'U1'");
+			// A scan page of the document's file, as the engine links one (EditFormService.LinkScan).
+			using (var client = new EditFormServiceClient(app))
+				ScanKey = client.LinkScan(BlobKey).Split('|')[1];
+			Assert.Equal("SCAN", app.Item.GetItemType(ScanKey));
+			Provider = new OidcProvider(ClientId, ClientSecret, "jdoe", SitePort + 1);
+		}
+
+		protected override void Configure(XElement appSettings)
+		{
+			foreach (var setting in new[] { ("USEOIDC", "true"), ("OIDCVALIDCONFIGURATION", "true"), ("OIDC-CLIENTID", ClientId), ("OIDC-CLIENTSECRET", ClientSecret),
+				("OIDC-METADATAURL", Provider.Url + ".well-known/openid-configuration") })
+				appSettings.Add(new XElement("add", new XAttribute("key", setting.Item1), new XAttribute("value", setting.Item2)));
+		}
+
+		public new void Dispose()
+		{
+			base.Dispose();
+			Provider.Dispose();
 		}
 	}
 
@@ -132,6 +167,81 @@ namespace MideTec.Tests
 			Assert.True(change("TEXT9"));
 			Assert.Equal("Approved", m_Site.Query("SELECT TEXT9 FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'"));
 			Assert.False(change(""));
+		}
+
+		/// <summary>Signs in at the OpenID Connect provider as the user named and brings the code back to the site's
+		/// OidcAuth.ashx, as a browser sent there by the site does; the site's answer.</summary>
+		private HttpResponseMessage OidcSignIn(string sUser)
+		{
+			using (var client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, UseCookies = false }) { Timeout = TimeSpan.FromSeconds(120) })
+			{
+				client.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) Firefox/120.0");
+				var answer = client.GetAsync(m_Site.Provider.Url + "authorize?response_type=code&scope=openid%20profile%20email&client_id=" + MideTecSite.ClientId +
+					"&redirect_uri=" + Uri.EscapeDataString(m_Site.Url + "OidcAuth.ashx") + "&state=%2FDefault.aspx&login_hint=" + sUser).Result;
+				Assert.StartsWith(m_Site.Url + "OidcAuth.ashx?code=", answer.Headers.Location.OriginalString);
+				// The site started (the first request waits for it).
+				m_Site.Send(() => new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "Server.asmx"));
+				return client.GetAsync(answer.Headers.Location).Result;
+			}
+		}
+
+		/// <summary>The cookies a site's answer set, by name. The site marks every cookie Secure (its end of request), so a
+		/// browser keeps them for https only; they are sent back here as such a browser sends them.</summary>
+		private static System.Collections.Generic.Dictionary<string, string> Cookies(HttpResponseMessage answer)
+		{
+			return answer.Headers.GetValues("Set-Cookie").Select(c => c.Split(';')[0].Split(new[] { '=' }, 2)).ToDictionary(c => c[0], c => c[1]);
+		}
+
+		/// <summary>The cookies the site set for a user signed in through OpenID Connect.</summary>
+		private string SignedInCookie()
+		{
+			return string.Join("; ", Cookies(OidcSignIn("jdoe")).Select(c => c.Key + "=" + c.Value));
+		}
+
+		/// <summary>A user of the engine signed in at the provider gets a session on the site (the site's start wires 482's
+		/// OpenID Connect, 169's module and 319's sign-in); a name the engine does not know is sent to sign out.</summary>
+		[Fact]
+		public void AUserSignsInThroughOpenIdConnect()
+		{
+			var answer = OidcSignIn("jdoe");
+			Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+			Assert.Equal("/Default.aspx", answer.Headers.Location.OriginalString);
+			var site = Cookies(answer);
+			Assert.True(site.ContainsKey("jwt"), string.Join(", ", site.Keys));
+			Assert.Equal("1", site["D5LoggedIn"]);
+			Assert.Equal("JDOE", site["D5UserName"]);
+			Assert.False(string.IsNullOrEmpty(site["D5SessionId"]));
+
+			answer = OidcSignIn("nobody");
+			Assert.StartsWith("/OidcLogout.ashx?r=" + (int)LoginResult.InvalidUsername + "&u=", answer.Headers.Location.OriginalString);
+		}
+
+		/// <summary>A signed-in user's markers on a scan page are kept and given back (ScanServices.asmx, as the scan viewer
+		/// calls it); an empty scan key gives none, and so does a caller not signed in.</summary>
+		[Fact]
+		public void ScanServicesKeepAScanPagesMarkers()
+		{
+			string sCookie = SignedInCookie();
+			Assert.True((bool)m_Site.CallScript("ScanServices", "WebSvcSaveMarkers", sCookie,
+				new { sItemKey = m_Site.ScanKey, sNum1 = "1000", sNum2 = "2000", sNum3 = "3000", sNum4 = "4000" }));
+			Assert.Contains(",0.1,0.2,'0.3','0.4']", (string)m_Site.CallScript("ScanServices", "WebSvcGetMarkers", sCookie, new { sItemKey = m_Site.ScanKey }));
+			Assert.Equal("", (string)m_Site.CallScript("ScanServices", "WebSvcGetMarkers", sCookie, new { sItemKey = "" }));
+			Assert.Equal("", (string)m_Site.CallScript("ScanServices", "WebSvcGetMarkers", null, new { sItemKey = m_Site.ScanKey }));
+		}
+
+		/// <summary>A signed-in user's editor text for an item is kept in the global memo and removed (QuillServices.asmx); an
+		/// empty key removes nothing.</summary>
+		[Fact]
+		public void QuillServicesKeepAndRemoveAUsersText()
+		{
+			string sCookie = SignedInCookie();
+			string sStored = "SELECT SESSION_MEMO FROM GLOBALMEMO WHERE SESSION_VARIABLE LIKE 'ql%." + m_Site.DocumentKey + "'";
+			m_Site.CallScript("QuillServices", "WebSvcSaveQuillText", sCookie, new { sItemKey = m_Site.DocumentKey, sHtmlData = "<p>Draft reply</p>" });
+			Assert.Contains("Draft reply", m_Site.Query(sStored));
+			m_Site.CallScript("QuillServices", "WebSvcRemoveSavedQuillText", sCookie, new { sItemKey = "" });
+			Assert.Contains("Draft reply", m_Site.Query(sStored));
+			m_Site.CallScript("QuillServices", "WebSvcRemoveSavedQuillText", sCookie, new { sItemKey = m_Site.DocumentKey });
+			Assert.Equal("", m_Site.Query(sStored));
 		}
 	}
 }
