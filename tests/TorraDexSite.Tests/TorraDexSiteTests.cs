@@ -107,6 +107,7 @@ namespace TorraDexSite.Tests
 				if (sKey == "DOCROOT") add.SetAttributeValue("value", sDocRoot);
 				if (sKey == "ASPXSITE") add.SetAttributeValue("value", Url);
 			}
+			Configure(config.Root.Element("appSettings"));
 			config.Save(Path.Combine(sWeb, "Web.config"));
 
 			string sExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xsp4Host.exe");
@@ -125,6 +126,11 @@ namespace TorraDexSite.Tests
 
 		/// <summary>Adds what a site's jobs need to the engine's data before the site starts.</summary>
 		protected virtual void Prepare(App app)
+		{
+		}
+
+		/// <summary>Adds a site's own settings to its Web.config's appSettings before it starts.</summary>
+		protected virtual void Configure(XElement appSettings)
 		{
 		}
 

@@ -106,15 +106,21 @@ namespace Dorneno.EvdaBex
 	public static partial class DornenoFSO
 	{
 		/// <summary>The number of files in the folder (not below it) that match one of the patterns of the |-list
-		/// (*.tmp|*.log); 0 when the folder is missing.</summary>
+		/// (*.tmp|*.log); a pattern with a folder part (*\*.*) counts in the subfolders that part matches; 0 when the
+		/// folder is missing.</summary>
 		public static int CountFiles(string sDir, string sPatterns)
 		{
 			if (String.IsNullOrEmpty(sDir) || !System.IO.Directory.Exists(sDir))
 				return 0;
 			var files = new System.Collections.Generic.HashSet<string>(StringComparer.OrdinalIgnoreCase);
 			foreach (string sPattern in (sPatterns ?? String.Empty).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
-				foreach (string sFile in System.IO.Directory.GetFiles(sDir, sPattern.Trim()))
-					files.Add(sFile);
+			{
+				string sFilePattern = sPattern.Trim().Replace('\\', '/');
+				int iFolder = sFilePattern.LastIndexOf('/');
+				foreach (string sFolder in iFolder < 0 ? new[] { sDir } : System.IO.Directory.GetDirectories(sDir, sFilePattern.Substring(0, iFolder)))
+					foreach (string sFile in System.IO.Directory.GetFiles(sFolder, sFilePattern.Substring(iFolder + 1)))
+						files.Add(sFile);
+			}
 			return files.Count;
 		}
 	}

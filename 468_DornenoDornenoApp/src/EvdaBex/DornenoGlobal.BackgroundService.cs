@@ -46,12 +46,14 @@ namespace Dorneno.EvdaBex
 		public static bool StartBackgroundProcess(string sProcessName, string sXmlParams, App app, object oUnused1, object oUnused2, object oUnused3)
 		{
 			bool bChannelRegistered;
-			if (GetBackgroundServiceObject(null, out bChannelRegistered, app) == null)
+			IBackgroundServiceCall oService = GetBackgroundServiceObject(null, out bChannelRegistered, app);
+			if (oService == null)
 			{
 				System.Diagnostics.Trace.WriteLine("The background service is not running: " + sProcessName + " was not started.");
 				return false;
 			}
-			return false;
+			oService.SendCall(sProcessName, string.Empty, AddStandardParameters(sXmlParams, app, null), app.User == null ? string.Empty : app.User.UserName);
+			return true;
 		}
 	}
 }

@@ -200,6 +200,10 @@ namespace Dorneno.BagTools
 						{
 							using (var dbp = (DornenoBackgroundProcess)Activator.CreateInstance(t))
 								m_dicJobTypes[dbp.GetName()] = t;
+							// Callers also name a job by its class name after "BackgroundProcess" (CustomButtonImages, MailRequest).
+							int iName = t.Name.IndexOf("BackgroundProcess", StringComparison.Ordinal) + "BackgroundProcess".Length;
+							if (iName >= "BackgroundProcess".Length && iName < t.Name.Length && !m_dicJobTypes.ContainsKey(t.Name.Substring(iName)))
+								m_dicJobTypes[t.Name.Substring(iName)] = t;
 						}
 						catch (Exception ex)
 						{
