@@ -162,5 +162,22 @@ namespace QuanoBex.Tests
 			Assert.Equal(3, Files("TEMPPATH_PDFPNG"));
 			Assert.Equal("", (string)Call("CleanDirService", "GetCleanDirOptions", new { sToken = "" }));
 		}
+
+		/// <summary>The configuration editor's ADFS pane: the sign-in settings of 412, which carry the editor's metadata (the
+		/// engine's own settings carry none, so GetData answers empty lists), with their names, groups and values; a change
+		/// is answered with the value set.</summary>
+		[Fact]
+		public void TheAdfsSettingsAreGivenToTheEditorAndAChangeIsSet()
+		{
+			var pane = JObject.Parse((string)Call("ConfigurationEditorService", "GetADFSData", new { sToken = m_sToken, sSettingPrefix = "" }));
+			Assert.Equal("Allow login fallback", (string)pane["configpropertymetadata"]["AllowLoginFallback"]["name"]);
+			Assert.Equal("Application Preferences", (string)pane["configpropertymetadata"]["AllowLoginFallback"]["group"]);
+			Assert.Equal("boolean", (string)pane["configpropertymetadata"]["AllowLoginFallback"]["type"]);
+			Assert.Equal("Administrators", (string)pane["mainconfigproperties"]["AdminUserGroups"]);
+			var saved = JArray.Parse((string)Call("ConfigurationEditorService", "SaveAdfsData",
+				new { sToken = m_sToken, data = "[{\"PropertyName\":\"AdminUserGroups\",\"PropertyValue\":\"Clerks|Archivists\"}]" }));
+			Assert.Equal("Clerks|Archivists", (string)saved.Single()["propertyValue"]);
+			Assert.Equal("", (string)Call("ConfigurationEditorService", "GetADFSData", new { sToken = "", sSettingPrefix = "" }));
+		}
 	}
 }
