@@ -9,11 +9,13 @@ namespace Dorneno.EvdaBex
 {
 	public partial class DornenoGMap
 	{
-		/// <summary>The item's location row (ITEM_KEY, NUMXLNG, NUMYLAT); null when it has none.</summary>
+		/// <summary>The item's location row (ITEM_KEY, NUMADDRESS, NUMXLNG, NUMYLAT, and IT_PARENT_KEY, the book of the
+		/// row's item, which the map's item marker reads); null when it has none.</summary>
 		public static DataRow GetGeoLocationForItem(App app, string sItemKey, string sItemType)
 		{
-			DataTable dt = ParamSql.Query(app, "DECOSGEO", "SELECT G.ITEM_KEY, G.NUMXLNG, G.NUMYLAT FROM DECOSGEO G WHERE G.ITEM_KEY = @p0" +
-				" UNION ALL SELECT G.ITEM_KEY, G.NUMXLNG, G.NUMYLAT FROM DECOSGEO G, ITEMREL A WHERE A.CHILD_KEY = @p0 AND A.PARENT_KEY = G.ITEM_KEY" +
+			const string sColumns = "SELECT G.ITEM_KEY, G.NUMADDRESS, G.NUMXLNG, G.NUMYLAT, (SELECT P.IT_PARENT_KEY FROM ITEM P WHERE P.ITEM_KEY = G.ITEM_KEY) AS IT_PARENT_KEY";
+			DataTable dt = ParamSql.Query(app, "DECOSGEO", sColumns + " FROM DECOSGEO G WHERE G.ITEM_KEY = @p0" +
+				" UNION ALL " + sColumns + " FROM DECOSGEO G, ITEMREL A WHERE A.CHILD_KEY = @p0 AND A.PARENT_KEY = G.ITEM_KEY" +
 				" AND A.PARENT_TYPE IN ('ADDRESS', 'COBJECT') AND A.ITEMREL_DELETED IS NULL", sItemKey);
 			return dt != null && dt.Rows.Count > 0 ? dt.Rows[0] : null;
 		}

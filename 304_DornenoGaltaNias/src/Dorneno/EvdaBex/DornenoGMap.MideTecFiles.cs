@@ -205,7 +205,7 @@ namespace Dorneno.EvdaBex
 			if (dt == null || dt.Rows.Count == 0)
 				return null;
 			DataSet ds = new DataSet("DECOSGEO");
-			ds.Tables.Add(dt);
+			ds.Tables.Add(dt.Copy());
 			return ds;
 		}
 
@@ -295,7 +295,7 @@ namespace Dorneno.EvdaBex
 				" ORDER BY ABS(G.NUMXLNG - {6}) + ABS(G.NUMYLAT - {7}), I.ITEM_KEY",
 				dLng - dDelta, dLng + dDelta, dLat - dDelta, dLat + dDelta, sItemType ?? string.Empty, sBookKey ?? string.Empty, dLng, dLat);
 			DataSet ds = new DataSet("DECOSGEO");
-			ds.Tables.Add(dt);
+			ds.Tables.Add(dt.Copy());
 			return ds;
 		}
 

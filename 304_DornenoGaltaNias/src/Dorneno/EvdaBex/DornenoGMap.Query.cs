@@ -36,7 +36,7 @@ namespace Dorneno.EvdaBex
 			if (sBookKey.Length > 0)
 				sSql += " AND I.IT_PARENT_KEY = {6}";
 			DataSet ds = new DataSet("DECOSGEO");
-			ds.Tables.Add(app.ParamQuery("DECOSGEO", sSql, dblMinLat, dblMaxLat, dblMinLng, dblMaxLng, xe.GetAttribute("T"), DateTime.Today.AddYears(-1), sBookKey));
+			ds.Tables.Add(app.ParamQuery("DECOSGEO", sSql, dblMinLat, dblMaxLat, dblMinLng, dblMaxLng, xe.GetAttribute("T"), DateTime.Today.AddYears(-1), sBookKey).Copy());
 			return ds;
 		}
 
