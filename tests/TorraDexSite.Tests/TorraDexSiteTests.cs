@@ -105,6 +105,7 @@ namespace TorraDexSite.Tests
 				string sKey = (string)add.Attribute("key");
 				if (sKey == "CONNECT") add.SetAttributeValue("value", sConnect);
 				if (sKey == "DOCROOT") add.SetAttributeValue("value", sDocRoot);
+				if (sKey == "TEMPPATH") add.SetAttributeValue("value", Directory.CreateDirectory(Path.Combine(m_sRoot, "temp")).FullName);
 				if (sKey == "ASPXSITE") add.SetAttributeValue("value", Url);
 			}
 			config.Save(Path.Combine(sWeb, "Web.config"));
@@ -235,6 +236,7 @@ namespace TorraDexSite.Tests
 		}
 	}
 
+	[Collection("TorraDexSite")]
 	public class TorraDexSiteTests : IClassFixture<TorraDexSite>
 	{
 		private const string OfficeAgent = "Microsoft Office Word 2014";

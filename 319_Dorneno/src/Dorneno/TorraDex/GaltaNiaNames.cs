@@ -5,6 +5,7 @@ global using GaltaNiaBlob = Dorneno.GaltaNias.OGaltaNiaBlob;
 global using GaltaNiaContainer = Dorneno.GaltaNias.OGaltaNiaContainer;
 global using GaltaNiaCustomFunction = Dorneno.GaltaNias.OGaltaNiaCustomFunction;
 global using GaltaNiaDocument = Dorneno.GaltaNias.OGaltaNiaDocument;
+global using GaltaNiaFavorite = Dorneno.GaltaNias.OGaltaNiaFavorite;
 global using GaltaNiaFolder = Dorneno.GaltaNias.OGaltaNiaFolder;
 global using GaltaNiaFolderTab = Dorneno.GaltaNias.OGaltaNiaFolderTab;
 global using GaltaNiaHtmlTemplate = Dorneno.GaltaNias.OGaltaNiaHtmlTemplate;

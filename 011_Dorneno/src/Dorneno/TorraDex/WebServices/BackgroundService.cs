@@ -17,9 +17,7 @@ using Dorneno.GaltaNia;
 using Dorneno.DornenoRpt;
 using Dorneno.EvdaBex;
 using VelviVia.Entities;
-using SydaFen.RestApi.Model;
 using Newtonsoft.Json;
-using System.Web.Http;
 
 namespace Dorneno.TorraDex.WebServices
 {

@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using Dorneno;
+using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
+using Dorneno.GaltaNia;
+using Xunit;
+
+namespace TorraDexSite.Tests
+{
+	/// <summary>The TorraDex site's list, tablet and background script services (WebServices/*.asmx), called as the pages' scripts call them.</summary>
+	/// <remarks>In the collection of TorraDexSiteTests: both serve the site on the same port and database, one after the other.</remarks>
+	[Collection("TorraDexSite")]
+	public class TorraDexListServicesTests : IClassFixture<TorraDexSite>
+	{
+		private const string ClientId = "0123456789ABCDEF0123456789ABCDEF";
+		private readonly TorraDexSite m_Site;
+
+		public TorraDexListServicesTests(TorraDexSite site)
+		{
+			m_Site = site;
+		}
+
+		/// <summary>
+		/// The list service saves the current book as a favorite (a second one of the same name is refused with a free name)
+		/// and counts an item's children; a frame size the user drags is kept, an empty one is refused.
+		/// </summary>
+		[Fact]
+		public void ListServiceSavesAFavoriteAndCountsChildren()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			var favorite = new { sBookKey = "LETTERSBOOK", sXmlFilterData = "", sFavoriteName = "My letters" };
+			string sKey = (string)m_Site.CallScript("ListServices", "WebSvcAddFavorite", sCookie, favorite);
+			Assert.Equal("My letters", m_Site.Query("SELECT TEXT1 FROM ITEM WHERE ITEM_KEY = '" + sKey + "' AND ITEMTYPE_KEY = 'FAVORITES'"));
+			Assert.StartsWith("RETRY|", (string)m_Site.CallScript("ListServices", "WebSvcAddFavorite", sCookie, favorite));
+
+			Assert.Equal(1, (int)m_Site.CallScript("ListServices", "WebSvcCountChildren", sCookie, new { sItemKey = m_Site.DocumentKey, sChildType = "BLOB", sRelType = "" }));
+
+			Assert.Equal("OK", (string)m_Site.CallScript("ListServices", "WebSvcSaveUserVar", sCookie, new { sUserVar = "LISTFRAMESIZE", sNewValue = "30" }));
+			using (App app = m_Site.OpenApp("JDOE"))
+				Assert.Equal("30", app.User.GetUserVar("JDOE", "LISTFRAMESIZE", null, true));
+			Assert.Equal("FAILED", (string)m_Site.CallScript("ListServices", "WebSvcSaveUserVar", sCookie, new { sUserVar = "LISTFRAMESIZE", sNewValue = "" }));
+		}
+
+		/// <summary>
+		/// A tablet takes a token with its unlock code and client id, and uploads a file (compressed as the client sends it) in
+		/// parts as the new content of a stored file; without the unlock code it gets no token.
+		/// </summary>
+		[Fact]
+		public void TabletServiceUploadsAFileWithItsToken()
+		{
+			string sToken = (string)m_Site.CallScript("TabletServices", "GetToken", null, new { sUnlockCode = DornenoGlobal.DornenoEncrypt("<UNLOCK_CODE>"), sClientID = ClientId });
+			Assert.NotEqual(string.Empty, sToken);
+			string sUpload = (string)m_Site.CallScript("TabletServices", "StartUpload", null, new { sToken, sItemKey = m_Site.BlobKey });
+			Assert.NotEqual(string.Empty, sUpload);
+
+			string sSource = Path.GetTempFileName(), sCompressed = Path.GetTempFileName();
+			File.WriteAllText(sSource, "Note written on the tablet");
+			Assert.True(NortaLia.CompressFile(sSource, sCompressed));
+			string sPart = Convert.ToBase64String(File.ReadAllBytes(sCompressed));
+			File.Delete(sSource);
+			File.Delete(sCompressed);
+			Assert.True((bool)m_Site.CallScript("TabletServices", "UploadFilePart", null, new { sToken, sUploadPath = sUpload, sFilePart = sPart, lOffSet = 0 }));
+			Assert.True((bool)m_Site.CallScript("TabletServices", "EndUpload", null, new { sToken, sItemKey = m_Site.BlobKey, sUploadPath = sUpload }));
+			using (App app = m_Site.OpenApp("JDOE"))
+				Assert.Equal("Note written on the tablet", File.ReadAllText(((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).FileName));
+
+			Assert.Equal(string.Empty, (string)m_Site.CallScript("TabletServices", "GetToken", null, new { sUnlockCode = "", sClientID = ClientId }));
+		}
+
+		/// <summary>
+		/// The background service makes a book's personal report (its report query on the book) once and finds it again, and
+		/// describes a book's form fields; it keeps the selected items for a report in the session, not an empty selection.
+		/// </summary>
+		[Fact]
+		public void BackgroundServiceMakesAPersonalReportOfABook()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			var report = new { sBookKey = "LETTERSBOOK", sXMLRelInfo = "" };
+			string sReportKey = (string)m_Site.CallScript("BackgroundService", "WebSvcCreatePersonalReport", sCookie, report);
+			Assert.Equal("REPORT", m_Site.Query("SELECT ITEMTYPE_KEY FROM ITEM WHERE ITEM_KEY = '" + sReportKey + "'"));
+			Assert.Equal(sReportKey, (string)m_Site.CallScript("BackgroundService", "WebSvcCreatePersonalReport", sCookie, report));
+
+			Assert.StartsWith("<Items><SUBJECT1>", (string)m_Site.CallScript("BackgroundService", "WebSvcReturnBookProfileXml", sCookie, new { sBookKey = "LETTERSBOOK", sOverviewBookKey = "LETTERSBOOK" }));
+
+			Assert.Equal("OK", (string)m_Site.CallScript("BackgroundService", "WebSvcSetSelectedKeysInSession", sCookie, new { sSelectedKeys = "<ITEMS><ITEM>" + m_Site.DocumentKey + "</ITEM></ITEMS>" }));
+			Assert.Equal(string.Empty, (string)m_Site.CallScript("BackgroundService", "WebSvcSetSelectedKeysInSession", sCookie, new { sSelectedKeys = "" }));
+		}
+	}
+}
