@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 using Dorneno;
+using Dorneno.BackgroundServices;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.GaltaNia;
@@ -85,6 +90,59 @@ namespace TorraDexSite.Tests
 
 			Assert.Equal("OK", (string)m_Site.CallScript("BackgroundService", "WebSvcSetSelectedKeysInSession", sCookie, new { sSelectedKeys = "<ITEMS><ITEM>" + m_Site.DocumentKey + "</ITEM></ITEMS>" }));
 			Assert.Equal(string.Empty, (string)m_Site.CallScript("BackgroundService", "WebSvcSetSelectedKeysInSession", sCookie, new { sSelectedKeys = "" }));
+		}
+
+		/// <summary>
+		/// The background service hands a job (here the zip of files) to the background service at BACKGROUNDSERVICEURL, as the
+		/// user, the standard parameters before the job's own; report data is handed on, an empty one is not.
+		/// </summary>
+		[Fact]
+		public void BackgroundServiceHandsJobsToTheBackgroundService()
+		{
+			var service = new BackgroundServiceCalls();
+			var channel = new TcpChannel(m_Site.Port + 1);
+			ChannelServices.RegisterChannel(channel, false);
+			RemotingServices.Marshal(service, "BackgroundServiceCall");
+			try
+			{
+				string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+				string sFiles = "<PARAMETERS><BLOB>" + m_Site.BlobKey + "</BLOB></PARAMETERS>";
+				Assert.Equal("OK", (string)m_Site.CallScript("BackgroundService", "StartFilesDownloadInZip", sCookie, new { xmlFilesParam = sFiles }));
+				string sCall = Assert.Single(service.Calls);
+				Assert.StartsWith("GENERATEZIP||JDOE|MideTecsite=", sCall);
+				Assert.EndsWith("|" + sFiles, sCall);
+
+				m_Site.CallScript("BackgroundService", "WebSvcTransformReportData", sCookie, new { sXmlReportData = "<REPORT KEY=\"R1\"/>" });
+				Assert.StartsWith("TRANSFORMREPORTDATA||JDOE|", service.Calls[1]);
+				m_Site.CallScript("BackgroundService", "WebSvcTransformReportData", sCookie, new { sXmlReportData = "" });
+				Assert.Equal(2, service.Calls.Count);
+			}
+			finally
+			{
+				RemotingServices.Disconnect(service);
+				ChannelServices.UnregisterChannel(channel);
+			}
+		}
+
+		/// <summary>The background service's remoting object as the test serves it: it keeps the calls it is sent.</summary>
+		private class BackgroundServiceCalls : MarshalByRefObject, IBackgroundServiceCall
+		{
+			public readonly List<string> Calls = new List<string>();
+
+			public void SendCall(string sCall, string sAction, string sParameters, string sUserName)
+			{
+				lock (Calls)
+					Calls.Add(sCall + "|" + sAction + "|" + sUserName + "|" + sParameters);
+			}
+
+			public string GetStatus(string sUserName = null, bool bIncludeActionsOfOtherUser = false) => "<root runningProcesses=\"0\" />";
+			public string GetStatusForProcess(string sProcessID) => throw new NotSupportedException();
+			public string GetContinuousBackgroundProcStatus() => throw new NotSupportedException();
+			public bool RestartContinuousProcess(string id) => throw new NotSupportedException();
+			public bool SendRemoveProcessCall(string sProcessID) => throw new NotSupportedException();
+			public bool ToggleEnableContinuousProcess(string id) => throw new NotSupportedException();
+			public void ToggleTracingForProcess(string id) => throw new NotSupportedException();
+			public string GetRemoteContinuousProcessXml(string sProcessName) => throw new NotSupportedException();
 		}
 	}
 }

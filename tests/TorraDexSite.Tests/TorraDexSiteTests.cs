@@ -106,6 +106,7 @@ namespace TorraDexSite.Tests
 				if (sKey == "CONNECT") add.SetAttributeValue("value", sConnect);
 				if (sKey == "DOCROOT") add.SetAttributeValue("value", sDocRoot);
 				if (sKey == "TEMPPATH") add.SetAttributeValue("value", Directory.CreateDirectory(Path.Combine(m_sRoot, "temp")).FullName);
+				if (sKey == "BACKGROUNDSERVICEURL") add.SetAttributeValue("value", "tcp://127.0.0.1:" + (iPort + 1) + "/BackgroundServiceCall");
 				if (sKey == "ASPXSITE") add.SetAttributeValue("value", Url);
 			}
 			config.Save(Path.Combine(sWeb, "Web.config"));

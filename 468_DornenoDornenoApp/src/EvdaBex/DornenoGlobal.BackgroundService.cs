@@ -41,17 +41,29 @@ namespace Dorneno.EvdaBex
 			return StartBackgroundProcess(sProcessName, sXmlParams, app, null, null, null);
 		}
 
-		/// <summary>Hands a job to the background service; false when it could not (no service object: the service is not
-		/// running), and the job is not started.</summary>
+		/// <summary>Hands a job to the background service (the call sProcessName, no action, the standard parameters before
+		/// sXmlParams, as the user); false when it could not (no service object: the service is not running), and the job is
+		/// not started.</summary>
 		public static bool StartBackgroundProcess(string sProcessName, string sXmlParams, App app, object oUnused1, object oUnused2, object oUnused3)
 		{
-			bool bChannelRegistered;
-			if (GetBackgroundServiceObject(null, out bChannelRegistered, app) == null)
+			var oChannel = new TcpChannel();
+			bool bChannelRegistered = false;
+			try
 			{
-				System.Diagnostics.Trace.WriteLine("The background service is not running: " + sProcessName + " was not started.");
-				return false;
+				IBackgroundServiceCall oService = GetBackgroundServiceObject(oChannel, out bChannelRegistered, app);
+				if (oService == null)
+				{
+					System.Diagnostics.Trace.WriteLine("The background service is not running: " + sProcessName + " was not started.");
+					return false;
+				}
+				oService.SendCall(sProcessName, string.Empty, AddStandardParameters(sXmlParams, app, null), app.User.UserName);
+				return true;
 			}
-			return false;
+			finally
+			{
+				if (bChannelRegistered)
+					ChannelServices.UnregisterChannel(oChannel);
+			}
 		}
 	}
 }
