@@ -105,6 +105,8 @@ namespace TorraDexSite.Tests
 				string sKey = (string)add.Attribute("key");
 				if (sKey == "CONNECT") add.SetAttributeValue("value", sConnect);
 				if (sKey == "DOCROOT") add.SetAttributeValue("value", sDocRoot);
+				if (sKey == "TEMPPATH") add.SetAttributeValue("value", Directory.CreateDirectory(Path.Combine(m_sRoot, "temp")).FullName);
+				if (sKey == "BACKGROUNDSERVICEURL") add.SetAttributeValue("value", "tcp://127.0.0.1:" + (iPort + 1) + "/BackgroundServiceCall");
 				if (sKey == "ASPXSITE") add.SetAttributeValue("value", Url);
 			}
 			Configure(config.Root.Element("appSettings"));
@@ -241,6 +243,7 @@ namespace TorraDexSite.Tests
 		}
 	}
 
+	[Collection("TorraDexSite")]
 	public class TorraDexSiteTests : IClassFixture<TorraDexSite>
 	{
 		private const string OfficeAgent = "Microsoft Office Word 2014";
