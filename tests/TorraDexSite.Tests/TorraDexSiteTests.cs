@@ -356,7 +356,8 @@ namespace TorraDexSite.Tests
 		{
 			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
 			Func<string, int, string, JToken> list = (sPrefix, iCount, sContext) => m_Site.CallScript("AutoCompleteServices", "GetBookContentsList", sCookie, new { prefixText = sPrefix, count = iCount, contextKey = sContext });
-			Assert.Equal(new[] { m_Site.DocumentKey + "|[Offer]" }, list("", 0, TorraDexSite.BookContext).ToObject<string[]>());
+			// The document with its subject (another test of this site saves a new one).
+			Assert.StartsWith(m_Site.DocumentKey + "|[", Assert.Single(list("", 0, TorraDexSite.BookContext).ToObject<string[]>()));
 			Assert.Equal(JTokenType.Null, list("", 10, TorraDexSite.BookContext).Type);
 			Assert.Equal(JTokenType.Null, list("", 0, "").Type);
 		}
