@@ -131,7 +131,9 @@ namespace EvdaBex
                 Trace.Write(ex);
                 bOk = false;
             }
-            Raise(bOk ? PDFEventType.OnFilePrintedSuccessfully : PDFEventType.OnFilePrintFail, e);
+            // A converted file is named by its full path (as its caller, 401, looks it up at the end); the other events
+            // name it in CurrentDirectory.
+            Raise(bOk ? PDFEventType.OnFilePrintedSuccessfully : PDFEventType.OnFilePrintFail, bOk ? new PrintEventArgs(sFolder, sFile, sOutput) : e);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace DocumentLibraries.Tests
             Assert.True(File.Exists(Path.Combine(target, "sub", "note.txt.pdf")));
             Assert.False(File.Exists(Path.Combine(source, "letter.txt")));
             Assert.True(File.Exists(Path.Combine(source, "drawing.xyz")));
-            Assert.Contains("OnFilePrintedSuccessfully letter.txt", events);
+            Assert.Contains("OnFilePrintedSuccessfully " + Path.Combine(source, "letter.txt"), events);
             Assert.Contains("OnEmptyFile empty.txt", events);
             Assert.Equal("OnConversionComplete ", events[events.Count - 1]);
         }

@@ -1,7 +1,6 @@
 // File helpers that the object model (304) calls on DornenoGlobal and the first commit declares nowhere: version
 // files, target names that do not overwrite, Word files with content controls (DocumentFormat.OpenXml), images of
-// custom item types, and the engine's second cipher. Converting a file to PDF is a renderer's work, which is not served
-// here: the call converts nothing.
+// custom item types, and the engine's second cipher. A file is converted to PDF by the background service (223, 460).
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -10,6 +9,7 @@ using System.Security.Cryptography;
 using System.Text;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
+using Dorneno.BackgroundServices;
 using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
@@ -37,11 +37,22 @@ namespace Dorneno.EvdaBex
 			}
 		}
 
-		/// <summary>Stand-in for the PDF conversion service, which is not served here: no PDF is made and the answer is
-		/// empty, which the callers take as a conversion that did not happen.</summary>
-		public static string SendCallToConvertToPdf(App app, string sItemKey, string sTargetFile, string sUserName, bool bOption1, bool bOption2, bool bOption3)
+		/// <summary>Hands the conversion of an item's files to PDF (a file, a document's files, or a |-list of items) to the
+		/// background service, as a PdfConversionRequest for its job BACKGROUNDSERVICE_CONVERTPDF (460, on 401), with a
+		/// background request the job marks processed or failed. Empty when the job is handed on; when the service does not
+		/// answer, the text BACKGROUND_ERROR, which the callers show or read as a failure. The PDF becomes a new file (with
+		/// the description given) when a description, several items or signing is asked and not bInPlace; else it becomes
+		/// the file's own PDF. The original is kept either way, so bKeepOriginal changes nothing (a guess: no file names
+		/// the options).</summary>
+		public static string SendCallToConvertToPdf(App app, string sItemKey, string sTargetFile, string sUserName, bool bSignPdf, bool bKeepOriginal, bool bInPlace)
 		{
-			Trace.WriteLine("No PDF conversion service here; item " + sItemKey + " is not converted.");
+			IBackgroundServiceCall oService = GetBackgroundServiceObject(null, out bool bChannelRegistered, app);
+			if (oService == null)
+				return app.LoadString("BACKGROUND_ERROR");
+			string sXml = new PdfConversionRequest { SourceKey = sItemKey ?? string.Empty, TargetFileDesc = sTargetFile ?? string.Empty, UserName = sUserName ?? string.Empty,
+				SignPdf = bSignPdf, CreateNewCopy = !bInPlace && (bSignPdf || !string.IsNullOrEmpty(sTargetFile) || (sItemKey ?? string.Empty).Contains("|")) }.ToXml();
+			string sBgRequestKey = BgRequest.Save(app, "ConvertPdf", sXml, sItemKey, string.Empty, Environment.MachineName);
+			oService.SendCall("CONVERTPDF", string.Empty, AddStandardParameters(sXml, app, sBgRequestKey), sUserName);
 			return string.Empty;
 		}
 

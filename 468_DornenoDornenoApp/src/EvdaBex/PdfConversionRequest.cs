@@ -41,5 +41,18 @@ namespace Dorneno.EvdaBex
 			}
 			return request;
 		}
+
+		/// <summary>The request as FromXml reads it: an element per member that is set, booleans as 1 or 0.</summary>
+		public string ToXml()
+		{
+			var element = new System.Xml.Linq.XElement("PdfConversionRequest");
+			foreach (var property in typeof(PdfConversionRequest).GetProperties())
+			{
+				object value = property.GetValue(this);
+				if (value != null)
+					element.Add(new System.Xml.Linq.XElement(property.Name, value is bool ? ((bool)value ? "1" : "0") : value));
+			}
+			return element.ToString(System.Xml.Linq.SaveOptions.DisableFormatting);
+		}
 	}
 }
