@@ -16,6 +16,17 @@ namespace QuanoBex.Tests
 
 		protected override bool ChecksXsrf => true;
 
+		/// <summary>The served copy of the site's folder, beside the engine's DOCROOT.</summary>
+		public string WebRoot { get; private set; }
+
+		/// <summary>The site's COMMONPATH (where uploads are kept), beside the engine's DOCROOT.</summary>
+		protected override void Configure(System.Xml.Linq.XElement appSettings)
+		{
+			string sRoot = System.IO.Path.GetDirectoryName((string)appSettings.Elements("add").First(a => (string)a.Attribute("key") == "DOCROOT").Attribute("value"));
+			WebRoot = System.IO.Path.Combine(sRoot, "web");
+			appSettings.Add(new System.Xml.Linq.XElement("add", new System.Xml.Linq.XAttribute("key", "COMMONPATH"), new System.Xml.Linq.XAttribute("value", System.IO.Path.Combine(sRoot, "common"))));
+		}
+
 		/// <summary>Signs in on Login.aspx as the administrator; gives the cookies and the token the services take (GetToken).</summary>
 		public string SignInWithToken(out string sToken)
 		{
