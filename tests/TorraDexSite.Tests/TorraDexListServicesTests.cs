@@ -99,11 +99,7 @@ namespace TorraDexSite.Tests
 		[Fact]
 		public void BackgroundServiceHandsJobsToTheBackgroundService()
 		{
-			var service = new BackgroundServiceCalls();
-			var channel = new TcpChannel(m_Site.Port + 1);
-			ChannelServices.RegisterChannel(channel, false);
-			RemotingServices.Marshal(service, "BackgroundServiceCall");
-			try
+			ServeBackgroundService(service =>
 			{
 				string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
 				string sFiles = "<PARAMETERS><BLOB>" + m_Site.BlobKey + "</BLOB></PARAMETERS>";
@@ -116,6 +112,62 @@ namespace TorraDexSite.Tests
 				Assert.StartsWith("TRANSFORMREPORTDATA||JDOE|", service.Calls[1]);
 				m_Site.CallScript("BackgroundService", "WebSvcTransformReportData", sCookie, new { sXmlReportData = "" });
 				Assert.Equal(2, service.Calls.Count);
+			});
+		}
+
+		/// <summary>
+		/// The PDF conversion service (SOAP, as the pages' scripts call it) hands a file to the background service's
+		/// conversion job, as a new file with the description given or in place of the file's own PDF.
+		/// </summary>
+		[Fact]
+		public void PdfConversionServiceHandsAFileToTheBackgroundService()
+		{
+			ServeBackgroundService(service =>
+			{
+				string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+				Assert.Equal(string.Empty, ConvertToPdf("ConvertToPDF", sCookie, "As PDF"));
+				string sCall = Assert.Single(service.Calls);
+				Assert.StartsWith("CONVERTPDF||JDOE|", sCall);
+				Assert.Contains(m_Site.BlobKey, sCall);
+				Assert.Contains("As PDF", sCall);
+
+				Assert.Equal(string.Empty, ConvertToPdf("ConvertToPDFInPlace", sCookie, ""));
+				Assert.StartsWith("CONVERTPDF||JDOE|", service.Calls[1]);
+				Assert.DoesNotContain("As PDF", service.Calls[1]);
+			});
+		}
+
+		/// <summary>Calls the PDF conversion service over SOAP 1.1 for the site's file, as JDOE; gives the method's answer.</summary>
+		private string ConvertToPdf(string sMethod, string sCookie, string sDescription)
+		{
+			System.Xml.Linq.XNamespace ns = "http://www.dorneno.nl/DornenoPDFConversion";
+			System.Xml.Linq.XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
+			var envelope = new System.Xml.Linq.XElement(soap + "Envelope", new System.Xml.Linq.XElement(soap + "Body", new System.Xml.Linq.XElement(ns + sMethod,
+				new System.Xml.Linq.XElement(ns + "sSourceKey", m_Site.BlobKey), new System.Xml.Linq.XElement(ns + "sTargetFileDesc", sDescription),
+				new System.Xml.Linq.XElement(ns + "sUserName", "JDOE"))));
+			var response = m_Site.Send(() =>
+			{
+				var message = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, m_Site.Url + "WebServices/DornenoPDFConversion.asmx")
+				{ Content = new System.Net.Http.StringContent(envelope.ToString(), System.Text.Encoding.UTF8, "text/xml") };
+				message.Headers.Add("SOAPAction", "\"" + ns.NamespaceName + "/" + sMethod + "\"");
+				message.Headers.Add("Cookie", sCookie);
+				return message;
+			});
+			string sAnswer = response.Content.ReadAsStringAsync().Result;
+			Assert.True(response.IsSuccessStatusCode, sAnswer);
+			return (string)System.Xml.Linq.XDocument.Parse(sAnswer).Root.Element(soap + "Body").Element(ns + sMethod + "Response").Element(ns + sMethod + "Result") ?? string.Empty;
+		}
+
+		/// <summary>Serves the background service's remoting object at the site's BACKGROUNDSERVICEURL while the test runs.</summary>
+		private void ServeBackgroundService(Action<BackgroundServiceCalls> test)
+		{
+			var service = new BackgroundServiceCalls();
+			var channel = new TcpChannel(m_Site.Port + 1);
+			ChannelServices.RegisterChannel(channel, false);
+			RemotingServices.Marshal(service, "BackgroundServiceCall");
+			try
+			{
+				test(service);
 			}
 			finally
 			{
