@@ -34,7 +34,7 @@ namespace BackgroundServices.Tests
 			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
 				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
 				"\nDOCROOT=" + Path.Combine(m_sRoot, "docroot") + "\nTEMPPATH=" + Path.Combine(m_sRoot, "temp") +
-				"\nBACKGROUNDSERVICEURL=tcp://127.0.0.1:44941/BackgroundServiceCall\nDISABLEINDEXHINTS=1\n");
+				"\nBACKGROUNDSERVICEURL=tcp://127.0.0.1:44941/BackgroundServiceCall\n");
 			using (var key = Registry.LocalMachine.CreateSubKey(SettingsKey))
 			{
 				m_oPreviousIniPath = key.GetValue("AdminIniPath");

@@ -12,7 +12,7 @@ namespace Reports.Engine.Tests
 		[Fact]
 		public void TheCaseTypeReportCountsTheCasesOfItsBookInThePeriodByStatus()
 		{
-			using (var db = new EngineDatabase("mgmtreport", "DISABLEINDEXHINTS=1"))
+			using (var db = new EngineDatabase("mgmtreport"))
 			{
 				db.Sql("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('BOOK1', 'CONTAINER', 'ROOT', 'Permits')");
 				Case(db, "C1", "BOOK1", "2026-11-03", "0", "Intake", null, null);
