@@ -122,6 +122,10 @@ namespace Xsp4Host
 
         public override string GetProtocol() => "http";
 
+        // The whole answer is kept and sent at the end of the request (EndOfRequest), as a gateway does: System.Web then
+        // writes no chunk framing into the body when a handler flushes early.
+        public override string GetServerVariable(string name) => name == "GATEWAY_INTERFACE" ? "CGI/1.1" : base.GetServerVariable(name);
+
         public override bool IsSecure() => false;
 
         public override string GetRemoteAddress() => Request.RemoteEndPoint.Address.ToString();

@@ -24,6 +24,8 @@ namespace MideTec.Tests
 	public sealed class MideTecSite : TorraDexSite.Tests.TorraDexSite, IDisposable
 	{
 		public const int SitePort = 44900;
+		/// <summary>The test classes that share the site (one host on its port).</summary>
+		public const string Collection = "MideTec site";
 		public const string ClientId = "midetec";
 		private const string ClientSecret = "midetec-secret";
 
@@ -64,7 +66,8 @@ namespace MideTec.Tests
 		}
 	}
 
-	public class MideTecSiteTests : IClassFixture<MideTecSite>
+	[Collection(MideTecSite.Collection)]
+	public class MideTecSiteTests
 	{
 		private static readonly XNamespace Ns = "http://www.dorneno.example/decosdirect/server";
 		private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";

@@ -73,9 +73,9 @@ namespace Dorneno.SydaFen
             RegisterLogin.InitializeFromAppSettings();
 
             // Register route table for ZGW (REST) Web API.
-            GlobalConfiguration.Configure(Dorneno.Zgw.Zrc.Web.WebApiConfig.Register);
-            GlobalConfiguration.Configure(Dorneno.Zgw.Drc.Web.WebApiConfig.Register);
-            GlobalConfiguration.Configure(Dorneno.Zgw.Brc.Web.WebApiConfig.Register);
+            Dorneno.Zgw.Zrc.Web.WebApiConfig.Register(GlobalConfiguration.Configuration);
+            Dorneno.Zgw.Drc.Web.WebApiConfig.Register(GlobalConfiguration.Configuration);
+            Dorneno.Zgw.Brc.Web.WebApiConfig.Register(GlobalConfiguration.Configuration);
             GlobalConfiguration.Configure(global::SydaFen.RestApi.WebApiConfig.Register);
 
             // Configure serialization formatters for converting Json responses to strongly written .net objects

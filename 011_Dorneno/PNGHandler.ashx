@@ -1,0 +1,1 @@
+<%@ WebHandler Class="Decos.SydaFen.PNGHandler, MideTec" %>

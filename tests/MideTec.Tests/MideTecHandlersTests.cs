@@ -1,0 +1,143 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using Dorneno.DornenoApp;
+using Dorneno.GaltaNia;
+using Xunit;
+
+namespace MideTec.Tests
+{
+	[CollectionDefinition(MideTecSite.Collection)]
+	public class MideTecSiteCollection : ICollectionFixture<MideTecSite>
+	{
+	}
+
+	/// <summary>The MideTec site's HTTP handlers (their .ashx files and Web.config's paths), called as its pages call them by a
+	/// user signed in through OpenID Connect.</summary>
+	[Collection(MideTecSite.Collection)]
+	public class MideTecHandlersTests
+	{
+		private readonly MideTecSite m_Site;
+
+		public MideTecHandlersTests(MideTecSite site)
+		{
+			m_Site = site;
+		}
+
+		private string m_sCookie;
+
+		/// <summary>The cookies of a user signed in through the provider (the site's OidcAuth.ashx).</summary>
+		private string Cookie
+		{
+			get
+			{
+				if (m_sCookie == null)
+				{
+					var answer = m_Site.Send(() => new HttpRequestMessage(HttpMethod.Get, m_Site.Provider.Url + "authorize?response_type=code&scope=openid&client_id=" +
+						MideTecSite.ClientId + "&redirect_uri=" + Uri.EscapeDataString(m_Site.Url + "OidcAuth.ashx") + "&state=%2FDefault.aspx&login_hint=jdoe"));
+					m_Site.Send(() => new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "Server.asmx"));
+					answer = m_Site.Send(() => new HttpRequestMessage(HttpMethod.Get, answer.Headers.Location));
+					m_sCookie = string.Join("; ", answer.Headers.GetValues("Set-Cookie").Select(c => c.Split(';')[0]));
+				}
+				return m_sCookie;
+			}
+		}
+
+		private HttpResponseMessage Get(string sPath, bool bSignedIn = true)
+		{
+			return m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sPath);
+				if (bSignedIn)
+					message.Headers.Add("Cookie", Cookie);
+				return message;
+			});
+		}
+
+		private static byte[] Bytes(HttpResponseMessage answer)
+		{
+			return answer.Content.ReadAsByteArrayAsync().Result;
+		}
+
+		/// <summary>A picture (600 x 400 PNG) stored as a file of the site's document; its key and stored file.</summary>
+		private (string Key, string File) Picture()
+		{
+			string sPicture = Path.Combine(Path.GetTempPath(), "bb6-" + Guid.NewGuid().ToString("N") + ".png");
+			using (var bmp = new Bitmap(600, 400))
+			{
+				using (Graphics g = Graphics.FromImage(bmp))
+					g.FillRectangle(Brushes.SteelBlue, 0, 0, 300, 400);
+				bmp.Save(sPicture, ImageFormat.Png);
+			}
+			App app = m_Site.OpenApp("JDOE");
+			try
+			{
+				var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+				blob.Application = app;
+				Assert.True(blob.NewItem(m_Site.DocumentKey, "BLOB", "", sPicture));
+				return (blob.ItemKey, blob.GetFileName());
+			}
+			finally
+			{
+				app.Dispose();
+				File.Delete(sPicture);
+			}
+		}
+
+		/// <summary>PNGHandler.ashx gives a stored picture's page as an image of the size asked; with no file it gives nothing.</summary>
+		[Fact]
+		public void PngHandlerGivesAFilesPage()
+		{
+			var answer = Get("PNGHandler.ashx?file=" + Picture().Key + "&w=300&h=300");
+			using (var img = Image.FromStream(new MemoryStream(Bytes(answer))))
+				Assert.Equal(300, img.Width);
+			Assert.Empty(Bytes(Get("PNGHandler.ashx")));
+		}
+
+		/// <summary>SVGHandler.ashx gives a file's page as the viewer's SVG; a missing file is answered with the viewer's error.</summary>
+		[Fact]
+		public void SvgHandlerGivesAFilesPage()
+		{
+			string sSvg = Get("SVGHandler.ashx?I=" + Picture().Key + "&p=1").Content.ReadAsStringAsync().Result;
+			Assert.StartsWith("<svg id=\"scansvg\"", sSvg);
+			Assert.Contains("color: red", Get("SVGHandler.ashx?I=&p=1").Content.ReadAsStringAsync().Result);
+		}
+
+		/// <summary>The thumbnail handler (at the lists' Thumbnail.aspx) gives a picture's thumbnail; an empty key gives none.</summary>
+		[Fact]
+		public void ThumbnailHandlerGivesAPicturesThumbnail()
+		{
+			using (var img = Image.FromStream(new MemoryStream(Bytes(Get("Thumbnail.aspx?B=" + Picture().Key + "&T=2")))))
+				Assert.Equal(256, img.Width);
+			Assert.Empty(Bytes(Get("Thumbnail.aspx?B=")));
+		}
+
+		/// <summary>The deep zoom handler gives a tile of the picture's file at a level; a tile outside the picture is none.</summary>
+		[Fact]
+		public void DeepZoomHandlerGivesATile()
+		{
+			var picture = Picture();
+			var answer = Get(picture.Key + ".dzi?file=" + Uri.EscapeDataString(picture.File) + "&tileLevel=10");
+			Assert.Equal("image/jpeg", answer.Content.Headers.ContentType.MediaType);
+			using (var img = Image.FromStream(new MemoryStream(Bytes(answer))))
+				Assert.Equal(256, img.Width);
+			Assert.Empty(Bytes(Get(picture.Key + ".dzi?file=" + Uri.EscapeDataString(picture.File) + "&tileLevel=10&tilePositionX=9")));
+		}
+
+		/// <summary>The editor's style sheet (CKEditorCss.ashx) holds the site's editor font; the progress window's status
+		/// (DornenoProgressWindowStatus.ashx) refuses an unknown request; DownloadPDF.ashx without a file goes back to the reports.</summary>
+		[Fact]
+		public void EditorStylesAndStatusAnswer()
+		{
+			var css = Get("CKEditorCss.ashx");
+			Assert.Equal("text/css", css.Content.Headers.ContentType.MediaType);
+			Assert.StartsWith(".join-dm *, .join-memo * { font-family: ", css.Content.ReadAsStringAsync().Result);
+			Assert.Equal("ERROR=1|STATUSMESSAGE=Unknown request type", Get("DornenoProgressWindowStatus.ashx?TYPE=NONE").Content.ReadAsStringAsync().Result);
+			Assert.EndsWith("/ManagementReport.aspx", Get("DownloadPDF.ashx").Headers.Location.OriginalString);
+		}
+	}
+}
