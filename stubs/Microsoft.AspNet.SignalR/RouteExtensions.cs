@@ -35,8 +35,9 @@ namespace System.Web.Routing
                 var path = owinContext.Request.Path;
                 owinContext.Request.PathBase += "/signalr";
                 owinContext.Request.Path = path.Length > "/signalr".Length ? path.Substring("/signalr".Length) : "/";
-                // Off the request thread, so that a long poll's awaits do not wait on its context.
-                Task.Run(() => HubDispatcher.ProcessRequest(owinContext, _configuration)).GetAwaiter().GetResult();
+                // Off the request thread, so that a long poll's awaits do not wait on its context; the hub's call still sees its
+                // request (HttpContext.Current), as hub methods do under ASP.NET.
+                Task.Run(() => { HttpContext.Current = context; return HubDispatcher.ProcessRequest(owinContext, _configuration); }).GetAwaiter().GetResult();
             }
         }
     }

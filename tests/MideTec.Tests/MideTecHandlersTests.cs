@@ -7,6 +7,9 @@ using System.Net;
 using System.Net.Http;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
+using System.Threading.Tasks;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
 using Xunit;
 
 namespace MideTec.Tests
@@ -138,6 +141,35 @@ namespace MideTec.Tests
 			Assert.StartsWith(".join-dm *, .join-memo * { font-family: ", css.Content.ReadAsStringAsync().Result);
 			Assert.Equal("ERROR=1|STATUSMESSAGE=Unknown request type", Get("DornenoProgressWindowStatus.ashx?TYPE=NONE").Content.ReadAsStringAsync().Result);
 			Assert.EndsWith("/ManagementReport.aspx", Get("DownloadPDF.ashx").Headers.Location.OriginalString);
+		}
+
+		/// <summary>The site's notification hub (served by Application_Start under signalr/ with UseSignalR) tells a signed-in
+		/// user's connection the user's unread notifications, from the engine, and passes on a count published for the user; a
+		/// count published for no user goes nowhere.</summary>
+		[Fact]
+		public async Task NotificationHubTellsAUsersUnreadCount()
+		{
+			var app = m_Site.OpenApp("JDOE");
+			Dorneno.EvdaBex.DornenoNotification.AlterTable(app);
+			app.DataConn.SqlExec("INSERT INTO NOTIFICATIONS (ID, USERNAME, RECEIVER, MARKEDASREAD) VALUES ('" + Guid.NewGuid().ToString("N") + "', 'ADMIN', 'JDOE', 0)");
+			app.Dispose();
+			using (var connection = new HubConnection(m_Site.Url))
+			{
+				connection.CookieContainer = new CookieContainer();
+				foreach (string sCookie in Cookie.Split(new[] { "; " }, StringSplitOptions.RemoveEmptyEntries))
+					connection.CookieContainer.SetCookies(new Uri(m_Site.Url), sCookie);
+				var hub = connection.CreateHubProxy("NotificationHub");
+				var counts = new System.Collections.Concurrent.BlockingCollection<int>();
+				hub.On<int>("updateTaskCount", counts.Add);
+				await connection.Start(new LongPollingTransport());
+				await hub.Invoke("GetUnReadTaskCount");
+				Assert.True(counts.TryTake(out int iCount, TimeSpan.FromSeconds(30)));
+				Assert.Equal(1, iCount);
+				await hub.Invoke("PublishTaskCount", "", 7);
+				await hub.Invoke("PublishTaskCount", "JDOE", 5);
+				Assert.True(counts.TryTake(out iCount, TimeSpan.FromSeconds(30)));
+				Assert.Equal(5, iCount);
+			}
 		}
 	}
 }
