@@ -171,5 +171,33 @@ namespace MideTec.Tests
 				Assert.Equal(5, iCount);
 			}
 		}
+
+		/// <summary>The DDC's stream (ddcstream.axd) gives a signed-in user's desktop client the message to open a document's
+		/// file; with no file it gives none.</summary>
+		[Fact]
+		public void DdcStreamOpensAFile()
+		{
+			string sMessage = Get("ddcstream.axd?B=" + m_Site.BlobKey + "&DDCAction=OPEN").Content.ReadAsStringAsync().Result;
+			Assert.Contains("ACTION=OPEN", sMessage);
+			Assert.Contains("\nUSER=JDOE", sMessage);
+			Assert.Contains("\nFILENAME=offer.txt", sMessage);
+			Assert.DoesNotContain("FILENAME=", Get("ddcstream.axd?B=&DDCAction=OPEN").Content.ReadAsStringAsync().Result);
+			Assert.DoesNotContain("FILENAME=", Get("ddcstream.axd?B=" + m_Site.BlobKey + "&DDCAction=OPEN", false).Content.ReadAsStringAsync().Result);
+		}
+
+		/// <summary>A book's RSS feed (LETTERSBOOK.rss) lists its documents for the user; the feed is kept in the site's cache
+		/// until ClearCache.ashx (local requests) removes it, after which a changed subject shows.</summary>
+		[Fact]
+		public void RssFeedListsABooksDocumentsUntilItsCacheIsCleared()
+		{
+			string sFeed = "LETTERSBOOK.rss?UID=" + Uri.EscapeDataString(Dorneno.EvdaBex.DornenoGlobal.DornenoEncrypt("JDOE"));
+			string sRss = Get(sFeed).Content.ReadAsStringAsync().Result;
+			Assert.StartsWith("<rss version=\"2.0\"><channel><title>Letters</title>", sRss);
+			Assert.Contains("<guid isPermaLink=\"false\">" + m_Site.DocumentKey + "</guid>", sRss);
+			m_Site.Query("UPDATE ITEM SET SUBJECT1 = 'Cached reply' WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'");
+			Assert.DoesNotContain("Cached reply", Get(sFeed).Content.ReadAsStringAsync().Result);
+			Get("ClearCache.ashx?k=" + Dorneno.EvdaBex.DornenoGlobal.DornenoCrc32("LETTERSBOOK.rssJDOE"));
+			Assert.Contains("Cached reply", Get(sFeed).Content.ReadAsStringAsync().Result);
+		}
 	}
 }

@@ -517,7 +517,7 @@ namespace Dorneno.RssLib
             DateTime dPubDate;
             if (dr["ITEM_CREATED"] != System.DBNull.Value)
             {
-                dPubDate = (DateTime)dr["ITEM_CREATED"];
+                dPubDate = DornenoGlobal.ConvertNullToDate(dr["ITEM_CREATED"]);
             }
             else
             {
