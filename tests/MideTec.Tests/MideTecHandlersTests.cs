@@ -199,5 +199,15 @@ namespace MideTec.Tests
 			Get("ClearCache.ashx?k=" + Dorneno.EvdaBex.DornenoGlobal.DornenoCrc32("LETTERSBOOK.rssJDOE"));
 			Assert.Contains("Cached reply", Get(sFeed).Content.ReadAsStringAsync().Result);
 		}
+
+		/// <summary>The map's proxy (GeoProxy.ashx) passes a request on to a map server of an allowed domain (PROXYALLOWEDDOMAINS:
+		/// here the provider stand-in's address) and gives its answer; a server of another domain is not asked.</summary>
+		[Fact]
+		public void GeoProxyPassesOnToAnAllowedServerOnly()
+		{
+			string sMetadata = m_Site.Provider.Url + ".well-known/openid-configuration";
+			Assert.Contains("\"authorization_endpoint\"", Get("GeoProxy.ashx?url=" + Uri.EscapeDataString(sMetadata)).Content.ReadAsStringAsync().Result);
+			Assert.Empty(Bytes(Get("GeoProxy.ashx?url=" + Uri.EscapeDataString(sMetadata.Replace("127.0.0.1", "localhost")))));
+		}
 	}
 }
