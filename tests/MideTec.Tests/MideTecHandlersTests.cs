@@ -209,5 +209,14 @@ namespace MideTec.Tests
 			Assert.Contains("\"authorization_endpoint\"", Get("GeoProxy.ashx?url=" + Uri.EscapeDataString(sMetadata)).Content.ReadAsStringAsync().Result);
 			Assert.Empty(Bytes(Get("GeoProxy.ashx?url=" + Uri.EscapeDataString(sMetadata.Replace("127.0.0.1", "localhost")))));
 		}
+
+		/// <summary>The blob handler (BlobHandler.ashx/&lt;token&gt;/&lt;file key&gt;.&lt;extension&gt;) streams a stored file to a signed-in
+		/// user; without sign-in, a token that does not verify gets no access.</summary>
+		[Fact]
+		public void BlobHandlerStreamsAFile()
+		{
+			Assert.Equal("First draft", Get("BlobHandler.ashx/none/" + m_Site.BlobKey + ".txt").Content.ReadAsStringAsync().Result);
+			Assert.DoesNotContain("First draft", Get("BlobHandler.ashx/none/" + m_Site.BlobKey + ".txt", false).Content.ReadAsStringAsync().Result);
+		}
 	}
 }
