@@ -132,7 +132,8 @@ namespace MideTec.Tests
 		}
 
 		/// <summary>The editor's style sheet (CKEditorCss.ashx) holds the site's editor font; the progress window's status
-		/// (DornenoProgressWindowStatus.ashx) refuses an unknown request; DownloadPDF.ashx without a file goes back to the reports.</summary>
+		/// (DornenoProgressWindowStatus.ashx) refuses an unknown request; DownloadPDF.ashx gives a generated report's file and,
+		/// without one, goes back to the reports.</summary>
 		[Fact]
 		public void EditorStylesAndStatusAnswer()
 		{
@@ -141,6 +142,12 @@ namespace MideTec.Tests
 			Assert.StartsWith(".join-dm *, .join-memo * { font-family: ", css.Content.ReadAsStringAsync().Result);
 			Assert.Equal("ERROR=1|STATUSMESSAGE=Unknown request type", Get("DornenoProgressWindowStatus.ashx?TYPE=NONE").Content.ReadAsStringAsync().Result);
 			Assert.EndsWith("/ManagementReport.aspx", Get("DownloadPDF.ashx").Headers.Location.OriginalString);
+			// The generated report's address as the background service gives it (the engine's short path under DOCROOT).
+			var report = Get("DownloadPDF.ashx?downloadLocation=" + Uri.EscapeDataString("\\LETTERS\\offer.txt"));
+			Assert.Contains("Content-Disposition: attachment; filename=offer.txt", report.ToString());
+			Assert.Equal("First draft", report.Content.ReadAsStringAsync().Result);
+			// No manifest file is installed: the template editor's manifest is not found.
+			Assert.Equal(HttpStatusCode.NotFound, Get("TemplateEditorManifest.ashx").StatusCode);
 		}
 
 		/// <summary>The site's notification hub (served by Application_Start under signalr/ with UseSignalR) tells a signed-in

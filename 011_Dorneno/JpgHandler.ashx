@@ -1,1 +1,0 @@
-<%@ WebHandler Class="Dorneno.SydaFen.JpgHandler, MideTec" %>

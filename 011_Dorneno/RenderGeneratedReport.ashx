@@ -1,0 +1,1 @@
+<%@ WebHandler Class="Dorneno.ManagementReports.Viewer.RenderGeneratedReport, MideTec" %>
