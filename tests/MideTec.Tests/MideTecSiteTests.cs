@@ -24,6 +24,8 @@ namespace MideTec.Tests
 	public sealed class MideTecSite : TorraDexSite.Tests.TorraDexSite, IDisposable
 	{
 		public const int SitePort = 44900;
+		/// <summary>The test classes that share the site (one host on its port).</summary>
+		public const string Collection = "MideTec site";
 		public const string ClientId = "midetec";
 		private const string ClientSecret = "midetec-secret";
 
@@ -52,7 +54,7 @@ namespace MideTec.Tests
 
 		protected override void Configure(XElement appSettings)
 		{
-			foreach (var setting in new[] { ("USEOIDC", "true"), ("OIDCVALIDCONFIGURATION", "true"), ("OIDC-CLIENTID", ClientId), ("OIDC-CLIENTSECRET", ClientSecret),
+			foreach (var setting in new[] { ("USEOIDC", "true"), ("OIDCVALIDCONFIGURATION", "true"), ("OIDC-CLIENTID", ClientId), ("OIDC-CLIENTSECRET", ClientSecret), ("RSSSERVERENABLED", "true"), ("PROXYALLOWEDDOMAINS", "127.0.0.1"),
 				("OIDC-METADATAURL", Provider.Url + ".well-known/openid-configuration") })
 				appSettings.Add(new XElement("add", new XAttribute("key", setting.Item1), new XAttribute("value", setting.Item2)));
 		}
@@ -64,7 +66,8 @@ namespace MideTec.Tests
 		}
 	}
 
-	public class MideTecSiteTests : IClassFixture<MideTecSite>
+	[Collection(MideTecSite.Collection)]
+	public class MideTecSiteTests
 	{
 		private static readonly XNamespace Ns = "http://www.dorneno.example/decosdirect/server";
 		private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
