@@ -129,7 +129,9 @@ namespace BackgroundServices.Tests
 				}
 				finally
 				{
-					ChannelServices.UnregisterChannel(channel);
+					// Registered here only when no channel of its name was (another test's remoting call may have made one).
+					if (Array.IndexOf(ChannelServices.RegisteredChannels, channel) >= 0)
+						ChannelServices.UnregisterChannel(channel);
 				}
 			});
 		}
@@ -166,7 +168,9 @@ namespace BackgroundServices.Tests
 				}
 				finally
 				{
-					ChannelServices.UnregisterChannel(channel);
+					// Registered here only when no channel of its name was (another test's remoting call may have made one).
+					if (Array.IndexOf(ChannelServices.RegisteredChannels, channel) >= 0)
+						ChannelServices.UnregisterChannel(channel);
 				}
 			});
 			// The stopped service has told its worker to stop, which frees its task; in a container the worker then
