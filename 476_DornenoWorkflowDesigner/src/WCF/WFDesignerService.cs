@@ -75,6 +75,9 @@ namespace Dorneno.Workflow.Designer.WCF
             {
                 HttpContext.Current = (HttpContext)oContext;
             }
+            // The binding flows no transaction: an ambient one on this thread was left by Mono's WCF and is never
+            // completed (every query of the operation joined it and kept its locks, so a later save waited and failed).
+            System.Transactions.Transaction.Current = null;
         }
 
         #endregion
