@@ -46,17 +46,24 @@ namespace Dorneno.EvdaBex
 		/// not started.</summary>
 		public static bool StartBackgroundProcess(string sProcessName, string sXmlParams, App app, object oUnused1, object oUnused2, object oUnused3)
 		{
+			if (SendBackgroundCall(app, oService => oService.SendCall(sProcessName, string.Empty, AddStandardParameters(sXmlParams, app, null), app.User == null ? string.Empty : app.User.UserName)))
+				return true;
+			System.Diagnostics.Trace.WriteLine("The background service is not running: " + sProcessName + " was not started.");
+			return false;
+		}
+
+		/// <summary>Makes the call on the background service, over a TCP channel registered for it when none is; false (and
+		/// no call) when the service does not answer.</summary>
+		private static bool SendBackgroundCall(App app, Action<IBackgroundServiceCall> call)
+		{
 			var oChannel = new TcpChannel();
 			bool bChannelRegistered = false;
 			try
 			{
 				IBackgroundServiceCall oService = GetBackgroundServiceObject(oChannel, out bChannelRegistered, app);
 				if (oService == null)
-				{
-					System.Diagnostics.Trace.WriteLine("The background service is not running: " + sProcessName + " was not started.");
 					return false;
-				}
-				oService.SendCall(sProcessName, string.Empty, AddStandardParameters(sXmlParams, app, null), app.User == null ? string.Empty : app.User.UserName);
+				call(oService);
 				return true;
 			}
 			finally

@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using System.Text;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
-using Dorneno.BackgroundServices;
 using Dorneno.DornenoApp;
 
 namespace Dorneno.EvdaBex
@@ -46,14 +45,12 @@ namespace Dorneno.EvdaBex
 		/// the options).</summary>
 		public static string SendCallToConvertToPdf(App app, string sItemKey, string sTargetFile, string sUserName, bool bSignPdf, bool bKeepOriginal, bool bInPlace)
 		{
-			IBackgroundServiceCall oService = GetBackgroundServiceObject(null, out bool bChannelRegistered, app);
-			if (oService == null)
-				return app.LoadString("BACKGROUND_ERROR");
 			string sXml = new PdfConversionRequest { SourceKey = sItemKey ?? string.Empty, TargetFileDesc = sTargetFile ?? string.Empty, UserName = sUserName ?? string.Empty,
 				SignPdf = bSignPdf, CreateNewCopy = !bInPlace && (bSignPdf || !string.IsNullOrEmpty(sTargetFile) || (sItemKey ?? string.Empty).Contains("|")) }.ToXml();
-			string sBgRequestKey = BgRequest.Save(app, "ConvertPdf", sXml, sItemKey, string.Empty, Environment.MachineName);
-			oService.SendCall("CONVERTPDF", string.Empty, AddStandardParameters(sXml, app, sBgRequestKey), sUserName);
-			return string.Empty;
+			// The background request is saved only once the service answers.
+			return SendBackgroundCall(app, oService => oService.SendCall("CONVERTPDF", string.Empty,
+				AddStandardParameters(sXml, app, BgRequest.Save(app, "ConvertPdf", sXml, sItemKey, string.Empty, Environment.MachineName)), sUserName))
+				? string.Empty : app.LoadString("BACKGROUND_ERROR");
 		}
 
 		/// <summary>The path for a file of that name in the folder that overwrites no other file: the name itself, else

@@ -201,9 +201,11 @@ namespace Dorneno.BagTools
 							using (var dbp = (DornenoBackgroundProcess)Activator.CreateInstance(t))
 								m_dicJobTypes[dbp.GetName()] = t;
 							// Callers also name a job by its class name after "BackgroundProcess" (CustomButtonImages, MailRequest).
-							int iName = t.Name.IndexOf("BackgroundProcess", StringComparison.Ordinal) + "BackgroundProcess".Length;
-							if (iName >= "BackgroundProcess".Length && iName < t.Name.Length && !m_dicJobTypes.ContainsKey(t.Name.Substring(iName)))
-								m_dicJobTypes[t.Name.Substring(iName)] = t;
+							const string sPrefix = "BackgroundProcess";
+							int iPrefix = t.Name.IndexOf(sPrefix, StringComparison.Ordinal);
+							string sClassName = iPrefix < 0 ? string.Empty : t.Name.Substring(iPrefix + sPrefix.Length);
+							if (sClassName.Length > 0 && !m_dicJobTypes.ContainsKey(sClassName))
+								m_dicJobTypes[sClassName] = t;
 						}
 						catch (Exception ex)
 						{
