@@ -31,19 +31,7 @@ namespace QuanoBex.Tests
 		/// <summary>Calls a SOAP web method of the site with the sign-in cookie, as the template editor does; gives its result.</summary>
 		private XElement CallSoap(string sService, string sMethod, params (string Name, string Value)[] args)
 		{
-			XNamespace ns = "http://www.dorneno.example/QuanoBex/WebServices";
-			XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
-			var envelope = new XElement(soap + "Envelope", new XElement(soap + "Body", new XElement(ns + sMethod, args.Select(a => new XElement(ns + a.Name, a.Value)))));
-			var response = m_Site.Send(() =>
-			{
-				var message = new HttpRequestMessage(HttpMethod.Post, m_Site.Url + "WebServices/" + sService + ".asmx") { Content = new StringContent(envelope.ToString(), Encoding.UTF8, "text/xml") };
-				message.Headers.Add("SOAPAction", "\"" + ns.NamespaceName + "/" + sMethod + "\"");
-				message.Headers.Add("Cookie", m_sCookie);
-				return message;
-			});
-			string sAnswer = response.Content.ReadAsStringAsync().Result;
-			Assert.True(response.IsSuccessStatusCode, sAnswer);
-			return XDocument.Parse(sAnswer).Root.Element(soap + "Body").Element(ns + sMethod + "Response").Element(ns + sMethod + "Result");
+			return m_Site.CallSoap("WebServices/" + sService + ".asmx", "http://www.dorneno.example/QuanoBex/WebServices", sMethod, m_sCookie, null, args);
 		}
 
 		[Fact]

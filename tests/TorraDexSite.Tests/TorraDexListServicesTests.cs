@@ -140,22 +140,8 @@ namespace TorraDexSite.Tests
 		/// <summary>Calls the PDF conversion service over SOAP 1.1 for the site's file, as JDOE; gives the method's answer.</summary>
 		private string ConvertToPdf(string sMethod, string sCookie, string sDescription)
 		{
-			System.Xml.Linq.XNamespace ns = "http://www.dorneno.nl/DornenoPDFConversion";
-			System.Xml.Linq.XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
-			var envelope = new System.Xml.Linq.XElement(soap + "Envelope", new System.Xml.Linq.XElement(soap + "Body", new System.Xml.Linq.XElement(ns + sMethod,
-				new System.Xml.Linq.XElement(ns + "sSourceKey", m_Site.BlobKey), new System.Xml.Linq.XElement(ns + "sTargetFileDesc", sDescription),
-				new System.Xml.Linq.XElement(ns + "sUserName", "JDOE"))));
-			var response = m_Site.Send(() =>
-			{
-				var message = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, m_Site.Url + "WebServices/DornenoPDFConversion.asmx")
-				{ Content = new System.Net.Http.StringContent(envelope.ToString(), System.Text.Encoding.UTF8, "text/xml") };
-				message.Headers.Add("SOAPAction", "\"" + ns.NamespaceName + "/" + sMethod + "\"");
-				message.Headers.Add("Cookie", sCookie);
-				return message;
-			});
-			string sAnswer = response.Content.ReadAsStringAsync().Result;
-			Assert.True(response.IsSuccessStatusCode, sAnswer);
-			return (string)System.Xml.Linq.XDocument.Parse(sAnswer).Root.Element(soap + "Body").Element(ns + sMethod + "Response").Element(ns + sMethod + "Result") ?? string.Empty;
+			return (string)m_Site.CallSoap("WebServices/DornenoPDFConversion.asmx", "http://www.dorneno.nl/DornenoPDFConversion", sMethod, sCookie, null,
+				("sSourceKey", m_Site.BlobKey), ("sTargetFileDesc", sDescription), ("sUserName", "JDOE")) ?? string.Empty;
 		}
 
 		/// <summary>Serves the background service's remoting object at the site's BACKGROUNDSERVICEURL while the test runs.</summary>

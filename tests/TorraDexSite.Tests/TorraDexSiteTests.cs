@@ -201,6 +201,27 @@ namespace TorraDexSite.Tests
 			return Newtonsoft.Json.Linq.JObject.Parse(sAnswer)["d"];
 		}
 
+		/// <summary>Calls a web method of the site over SOAP 1.1 (with the sign-in cookie and a SOAP header where given);
+		/// gives the method's result.</summary>
+		public XElement CallSoap(string sPath, XNamespace ns, string sMethod, string sCookie, XElement header, params (string Name, string Value)[] args)
+		{
+			XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
+			var envelope = new XElement(soap + "Envelope", new XElement(soap + "Body", new XElement(ns + sMethod, args.Select(a => new XElement(ns + a.Name, a.Value)))));
+			if (header != null)
+				envelope.AddFirst(new XElement(soap + "Header", header));
+			var response = Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Post, Url + sPath) { Content = new StringContent(envelope.ToString(), Encoding.UTF8, "text/xml") };
+				message.Headers.Add("SOAPAction", "\"" + ns.NamespaceName.TrimEnd('/') + "/" + sMethod + "\"");
+				if (!string.IsNullOrEmpty(sCookie))
+					message.Headers.Add("Cookie", sCookie);
+				return message;
+			});
+			string sAnswer = response.Content.ReadAsStringAsync().Result;
+			Assert.True(response.IsSuccessStatusCode, sAnswer);
+			return XDocument.Parse(sAnswer).Root.Element(soap + "Body").Element(ns + sMethod + "Response").Element(ns + sMethod + "Result");
+		}
+
 		public string Query(string sSql)
 		{
 			using (var conn = new MySqlConnection(Server + ";database=" + Database))
@@ -408,21 +429,7 @@ namespace TorraDexSite.Tests
 		private XElement Call(string sMethod, string sToken, params (string Name, string Value)[] args)
 		{
 			XNamespace ns = "http://tempuri.org/";
-			XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
-			var body = new XElement(ns + sMethod, args.Select(a => new XElement(ns + a.Name, a.Value)));
-			var envelope = new XElement(soap + "Envelope", new XElement(soap + "Body", body));
-			if (sToken != null)
-				envelope.AddFirst(new XElement(soap + "Header", new XElement(ns + "Header", new XElement(ns + "Token", sToken))));
-			var response = m_Site.Send(() =>
-			{
-				var message = new HttpRequestMessage(HttpMethod.Post, m_Site.Url + "WebServices/DDCWebService.asmx")
-				{ Content = new StringContent(envelope.ToString(), Encoding.UTF8, "text/xml") };
-				message.Headers.Add("SOAPAction", "\"http://tempuri.org/" + sMethod + "\"");
-				return message;
-			});
-			string sAnswer = response.Content.ReadAsStringAsync().Result;
-			Assert.True(response.IsSuccessStatusCode, sAnswer);
-			return XDocument.Parse(sAnswer).Root.Element(soap + "Body").Element(ns + sMethod + "Response").Element(ns + sMethod + "Result");
+			return m_Site.CallSoap("WebServices/DDCWebService.asmx", ns, sMethod, null, sToken == null ? null : new XElement(ns + "Header", new XElement(ns + "Token", sToken)), args);
 		}
 	}
 }
