@@ -461,8 +461,10 @@ namespace Dorneno.Kcs.Configuration.Manager
         }
 
         /// <summary>
-        /// Returns at most one type: the loop stops at the first match. An assembly whose types
-        /// cannot be loaded yields an empty list.
+        /// Returns at most one type: the loop stops at the first match. The match is the component's
+        /// default settings class, marked with a Schema attribute of whatever class type (components
+        /// name it HANDLERSETTING, Configuration, SettingsDto...). An assembly whose types cannot be
+        /// loaded yields an empty list.
         /// </summary>
         private static List<Type> GetConfigurationTypeObject(Assembly assembly)
         {
@@ -473,7 +475,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                 var assemblyTypes = assembly.GetTypes();
                 foreach (var assemblyType in assemblyTypes)
                 {
-                    if (SchemaHelper.IsValidClassType(assemblyType, ClassType.HANDLERSETTING))
+                    if (typeof(IDefaultConfigurationSettings).IsAssignableFrom(assemblyType) && assemblyType.IsDefined(typeof(SchemaAttribute), true))
                     {
                         configurationTypeList.Add(assemblyType);
                         break;
