@@ -725,7 +725,7 @@ namespace Dorneno.Kcs.Employees.Ldap
         /// </summary>
         internal static void FillSettings()
         {
-            _settings = Configuration.ConfigurationSettings.GetSettingsForHandler("Dorneno.Prinolor.Employees.Ldap");
+            _settings = Configuration.ConfigurationSettings.GetSettingsForHandler("Dorneno.Kcs.Employees.Ldap");
         }
 
         /// <summary>
