@@ -98,13 +98,15 @@ namespace Dorneno.Kcs.Configuration.Manager
         }
 
         /// <summary>
-        /// Saves every row shown (new rows are inserted).
+        /// Saves every row shown (new rows are inserted), but not the grid's row for a new entry,
+        /// whose pending item the list holds while that row is current.
         /// </summary>
         public void SaveRows()
         {
             this.dgvData.EndEdit();
-            PersistenceManager.Save<T>(_rows.ToList());
-            this.lblStatus.Text = _rows.Count + " rows saved";
+            var rows = _rows.Where((row, index) => index != this.dgvData.NewRowIndex).ToList();
+            PersistenceManager.Save<T>(rows);
+            this.lblStatus.Text = rows.Count + " rows saved";
         }
 
         private void EntityListForm_Load(object sender, EventArgs e)
