@@ -13,13 +13,13 @@ namespace Dorneno.Kcs.Databases.Native
         public override void Down()
         {
             base.Database.Logger = NativeDBLogger.NewNativeDBLogger;
-            ScriptExecuter.Try(() => Database.RemoveTable("ApplicationInfo"));
+            ScriptExecuter.Try(() => Database.RemoveTable("APPLICATIONINFO"));
         }
 
         public override void Up()
         {
             base.Database.Logger = NativeDBLogger.NewNativeDBLogger;
-            ScriptExecuter.Try(() => Database.AddTable("ApplicationInfo",
+            ScriptExecuter.Try(() => Database.AddTable("APPLICATIONINFO",
                 new Column("ApplicationInfoId", DbType.String, 32, ColumnProperty.NotNull),
                 new Column("AldevikVersion", DbType.String, 20, ColumnProperty.NotNull),
                 new Column("IsDatabasesMigrated", DbType.Boolean, ColumnProperty.Null),
@@ -30,7 +30,7 @@ namespace Dorneno.Kcs.Databases.Native
                 new Column("LastChangedDate", DbType.DateTime, ColumnProperty.Null)));
 
             // This uses the single-column AddPrimaryKey overload, unlike the other migrations.
-            ScriptExecuter.Try(() => Database.AddPrimaryKey("PK_ApplicationInfo", "ApplicationInfo", "ApplicationInfoId"));
+            ScriptExecuter.Try(() => Database.AddPrimaryKey("PK_ApplicationInfo", "APPLICATIONINFO", "ApplicationInfoId"));
         }
     }
 }
