@@ -116,6 +116,8 @@ namespace Kcs.Configuration.Tests
             Assert.Equal(1L, _db.Scalar("SELECT COUNT(*) FROM Entity WHERE Fqdn = 'Dorneno.Kcs.ContactHistory.Entities.ContactMoment' AND IsPrimaryEntity = 1"));
             Assert.Equal("", _db.Scalar("SELECT SettingValue FROM ApplicationSettings WHERE SettingKey = 'KcsApplicationUrl'"));
             Assert.Equal("TRUE", _db.Scalar("SELECT Value FROM ConfigurationVariable WHERE Fqdn = 'Dorneno.Kcs.ContactHistory.Cdr' AND Name = 'HANDLERENABLED'"));
+            // The Exchange task source names its settings class type Handler, not HANDLERSETTING.
+            Assert.Equal("0;1;3;4", _db.Scalar("SELECT Value FROM ConfigurationVariable WHERE Fqdn = 'Dorneno.Kcs.Tasks.Exchange' AND Name = 'REQUIREDTASKSTATUS'"));
             Assert.Equal("Weekly report", _db.Scalar("SELECT Description FROM CultureString WHERE StringId = 'REPORTNAME_GENERAL_WEEKLY' AND LanguageId = 'en-US'"));
             Assert.Contains("<Mode BaseOnType=\"Employee\" />", (string)_db.Scalar("SELECT Settings FROM Report WHERE NameKey = 'REPORTNAME_GENERAL_WEEKLY'"));
             // The full rights set holds every privilege.
@@ -235,6 +237,25 @@ namespace Kcs.Configuration.Tests
                 form.Close();
             }
             Assert.Equal("Weekoverzicht", _db.Scalar("SELECT Description FROM CultureString WHERE StringId = 'REPORTNAME_GENERAL_WEEKLY' AND LanguageId = 'nl-NL'"));
+        }
+
+        [Fact]
+        public void UserScreenSavesNoRowForTheGridsNewRow()
+        {
+            _db.Scalar("INSERT INTO Users (UserId, LogOnName) VALUES ('u0000000000000000000000000000002', 'editor')");
+            using (var form = new frmUser())
+            {
+                form.Show();
+                Application.DoEvents();
+                var grid = form.Controls.OfType<DataGridView>().Single();
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+                Application.DoEvents();
+                form.Rows.Single(u => u.LogOnName == "editor").FirstName = "Eddie";
+                form.SaveRows();
+                form.Close();
+            }
+            Assert.Equal("Eddie", _db.Scalar("SELECT FirstName FROM Users WHERE LogOnName = 'editor'"));
+            Assert.Equal(0L, _db.Scalar("SELECT COUNT(*) FROM Users WHERE LogOnName IS NULL"));
         }
 
         [Fact]
