@@ -18,8 +18,9 @@ namespace Kcs.Container.Tests
         /// <summary>
         /// The full run (no argument) on four empty databases, with the migrator installed under
         /// Configurations/Database.Migrator and the configuration manager under Configurations: it
-        /// migrates the four, imports the defaults through the configuration manager (a component
-        /// folder holds the settings and privilege assemblies) and saves how far it came.
+        /// migrates the four, imports the defaults through the configuration manager (from the
+        /// built Users CloudSync component folder, which holds the settings and privilege
+        /// assemblies) and saves how far it came; a second run repeats no step.
         /// </summary>
         [Fact]
         public void FullRunMigratesTheFourDatabasesImportsTheDefaultsAndSavesItsProgress()
@@ -30,15 +31,15 @@ namespace Kcs.Container.Tests
             string folder = Path.Combine(Path.GetTempPath(), name);
             string migrator = Path.Combine(folder, "Configurations", "Database.Migrator");
             Directory.CreateDirectory(migrator);
-            string component = Path.Combine(folder, "Components", "Dorneno.Kcs.ContactHistory.Cdr");
+            string component = Path.Combine(folder, "Components", "Dorneno.Kcs.Users.CloudSync");
             Directory.CreateDirectory(component);
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
             {
                 File.Copy(file, Path.Combine(migrator, Path.GetFileName(file)));
                 File.Copy(file, Path.Combine(folder, "Configurations", Path.GetFileName(file)));
-                if (file.EndsWith(".Entities.dll"))
-                    File.Copy(file, Path.Combine(component, Path.GetFileName(file)));
             }
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "345_DornenoKcsUsersCloudSync", "bin", "Debug")))
+                File.Copy(file, Path.Combine(component, Path.GetFileName(file)));
             var databases = new[] { "Native", "Cdr", "Cache", "Report" };
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dorneno.Kcs.StartupTool.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
@@ -57,6 +58,8 @@ namespace Kcs.Container.Tests
                 start.EnvironmentVariables["ALDEVIK_Database" + database + "User"] = builder.UserID;
                 start.EnvironmentVariables["ALDEVIK_Database" + database + "Password"] = builder.Password;
             }
+            string native = server + ";database=" + name + "Native";
+            string settings = "SELECT CONCAT(COUNT(*), ' ', MAX(LastChangedDate)) FROM ConfigurationVariable";
             try
             {
                 using (Process tool = Process.Start(start))
@@ -67,11 +70,22 @@ namespace Kcs.Container.Tests
 
                 foreach (string database in databases)
                     Assert.NotEmpty(Column(server + ";database=" + name + database, "SELECT Version FROM SchemaInfo"));
-                Assert.Equal(new[] { "True" }, Column(server + ";database=" + name + "Native", "SELECT IsDatabasesMigrated FROM ApplicationInfo"));
-                Assert.Contains("ODataBaseURL", Column(server + ";database=" + name + "Native", "SELECT SettingKey FROM ApplicationSettings"));
-                Assert.NotEmpty(Column(server + ";database=" + name + "Native", "SELECT PrivilegeSetItemId FROM PrivilegeSetItem"));
-                Assert.Contains("REPORTNAME_GENERAL_WEEKLY", Column(server + ";database=" + name + "Native", "SELECT NameKey FROM Report"));
-                Assert.Equal(new[] { "True" }, Column(server + ";database=" + name + "Native", "SELECT IsPrivilegesImported FROM ApplicationInfo"));
+                Assert.Equal(new[] { "True" }, Column(native, "SELECT IsDatabasesMigrated FROM APPLICATIONINFO"));
+                Assert.Contains("ODataBaseURL", Column(native, "SELECT SettingKey FROM ApplicationSettings"));
+                Assert.Equal(new[] { "True" }, Column(native, "SELECT Value FROM ConfigurationVariable WHERE Fqdn = 'Dorneno.Kcs.Users.CloudSync' AND Name = 'HANDLERENABLED'"));
+                Assert.NotEmpty(Column(native, "SELECT PrivilegeSetItemId FROM PrivilegeSetItem"));
+                Assert.Contains("REPORTNAME_GENERAL_WEEKLY", Column(native, "SELECT NameKey FROM Report"));
+                Assert.Equal(new[] { "True" }, Column(native, "SELECT IsPrivilegesImported FROM APPLICATIONINFO"));
+
+                // The second run finds its progress and imports nothing again.
+                List<string> imported = Column(native, settings);
+                using (Process tool = Process.Start(start))
+                {
+                    string output = tool.StandardOutput.ReadToEnd();
+                    Assert.True(tool.WaitForExit(300000), output);
+                }
+                Assert.Single(Column(native, "SELECT ApplicationInfoId FROM APPLICATIONINFO"));
+                Assert.Equal(imported, Column(native, settings));
             }
             finally
             {
