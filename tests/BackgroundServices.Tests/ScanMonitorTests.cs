@@ -71,6 +71,34 @@ namespace BackgroundServices.Tests
 			}
 		}
 
+		/// <summary>Runs the scan monitor as the services do until each batch given has its pages written.</summary>
+		private static void RunScanMonitor(params string[] asDsi)
+		{
+			string sBin = AppDomain.CurrentDomain.BaseDirectory, sExe = Path.Combine(sBin, "AldeRix.exe");
+			bool bMono = Type.GetType("Mono.Runtime") != null;
+			var start = new ProcessStartInfo(bMono ? "mono" : sExe, (bMono ? "\"" + sExe + "\" " : "") + "Dorneno.BackgroundServices.ContinuousBackgroundServices.ScanMonitor")
+				{ UseShellExecute = false, WorkingDirectory = sBin, RedirectStandardInput = true };
+			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			using (Process p = Process.Start(start))
+			{
+				try
+				{
+					for (int i = 0; i < 120 && !Array.TrueForAll(asDsi, s => File.Exists(s) && File.ReadAllText(s).Contains("Pages=")) && !p.HasExited; i++)
+						Thread.Sleep(500);
+				}
+				finally
+				{
+					if (!p.HasExited)
+					{
+						p.StandardInput.WriteLine("kill");
+						p.WaitForExit(5000);
+						if (!p.HasExited)
+							p.Kill();
+					}
+				}
+			}
+		}
+
 		[Fact]
 		public void AScanDroppedInAUsersFolderBecomesABatchThatIsFiledAsADocument()
 		{
@@ -93,30 +121,8 @@ namespace BackgroundServices.Tests
 				bmp.Save(sScan, ImageFormat.Tiff);
 			}
 
-			string sBin = AppDomain.CurrentDomain.BaseDirectory, sExe = Path.Combine(sBin, "AldeRix.exe");
-			bool bMono = Type.GetType("Mono.Runtime") != null;
-			var start = new ProcessStartInfo(bMono ? "mono" : sExe, (bMono ? "\"" + sExe + "\" " : "") + "Dorneno.BackgroundServices.ContinuousBackgroundServices.ScanMonitor")
-				{ UseShellExecute = false, WorkingDirectory = sBin, RedirectStandardInput = true };
-			start.EnvironmentVariables["MONO_IOMAP"] = "all";
 			string sDsi = Path.Combine(sUserDir, "1.DSI");
-			using (Process p = Process.Start(start))
-			{
-				try
-				{
-					for (int i = 0; i < 120 && !(File.Exists(sDsi) && File.ReadAllText(sDsi).Contains("Pages=")) && !p.HasExited; i++)
-						Thread.Sleep(500);
-				}
-				finally
-				{
-					if (!p.HasExited)
-					{
-						p.StandardInput.WriteLine("kill");
-						p.WaitForExit(5000);
-						if (!p.HasExited)
-							p.Kill();
-					}
-				}
-			}
+			RunScanMonitor(sDsi);
 			Assert.False(File.Exists(sScan));
 			Assert.Contains("Pages=1", File.ReadAllText(sDsi));
 			string[] asPages = ObriRo.BarcodeFile.GetPages(sDsi, 0);
@@ -137,6 +143,55 @@ namespace BackgroundServices.Tests
 					Assert.True(blob.IsScan);
 				}
 			}
+		}
+		[Fact]
+		public void AG4TiffAndAScannedPdfBecomeBatchesWithTheirPages()
+		{
+			using (var app = new App(m_sIni, null))
+				app.DataConn.UpgradeDbVersion();
+			string sUserDir = Path.Combine(m_sRoot, "scans", "ADMIN"), sTiff = Path.Combine(sUserDir, "fax.tif"), sPdf = Path.Combine(sUserDir, "scan.pdf");
+			string sJpg = Path.Combine(m_sRoot, "page.jpg");
+			using (var bmp = new Bitmap(400, 300))
+			{
+				using (Graphics g = Graphics.FromImage(bmp))
+				{
+					g.Clear(Color.White);
+					g.FillEllipse(Brushes.Black, 40, 40, 200, 120);
+				}
+				bmp.Save(sJpg, ImageFormat.Jpeg);
+				FreeImageAPI.FIBITMAP dib = FreeImageAPI.FreeImage.CreateFromBitmap(bmp), bw = FreeImageAPI.FreeImage.Dither(dib, FreeImageAPI.FREE_IMAGE_DITHER.FID_FS);
+				Assert.True(FreeImageAPI.FreeImage.Save(FreeImageAPI.FREE_IMAGE_FORMAT.FIF_TIFF, bw, sTiff, FreeImageAPI.FREE_IMAGE_SAVE_FLAGS.TIFF_CCITTFAX4));
+				FreeImageAPI.FreeImage.Unload(bw);
+				FreeImageAPI.FreeImage.Unload(dib);
+			}
+			using (var fs = File.Create(sPdf))
+			{
+				var doc = new iTextSharp.text.Document();
+				iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
+				doc.Open();
+				doc.Add(iTextSharp.text.Image.GetInstance(sJpg));
+				doc.NewPage();
+				doc.Add(iTextSharp.text.pdf.codec.TiffImage.GetTiffImage(new iTextSharp.text.pdf.RandomAccessFileOrArray(sTiff), 1));
+				doc.Close();
+			}
+
+			string sDsi1 = Path.Combine(sUserDir, "1.DSI"), sDsi2 = Path.Combine(sUserDir, "2.DSI");
+			RunScanMonitor(sDsi1, sDsi2);
+			Assert.False(File.Exists(sTiff));
+			Assert.False(File.Exists(sPdf));
+			string[] asPages = ObriRo.BarcodeFile.GetPages(sDsi1, 0);
+			string[] asPdfPages = ObriRo.BarcodeFile.GetPages(sDsi2, 0);
+			if (asPages.Length == 2)
+			{
+				string[] a = asPages; asPages = asPdfPages; asPdfPages = a;
+			}
+			string sTiffPage = Assert.Single(asPages);
+			using (var page = new Bitmap(sTiffPage))
+				Assert.Equal(400, page.Width);
+			Assert.Equal(2, asPdfPages.Length);
+			foreach (string sPage in asPdfPages)
+				using (var pdf = new Dorneno.MiraTix.DornenoPDFFile(sPage))
+					Assert.Equal(1, pdf.Pages);
 		}
 	}
 }

@@ -1189,7 +1189,16 @@ namespace Dorneno.MiraTix
 					}
 				}
 
-				if (bmp.PixelFormat == PixelFormat.Format1bppIndexed)
+				if (bmp.PixelFormat == PixelFormat.Format1bppIndexed && IsMono)
+				{
+					// libgdiplus writes no CCITT G4 TIFF: under Mono the page is written by FreeImage.
+					if (BitmapOpen(bmp))
+					{
+						FreeImageAPI.FreeImage.Save(FreeImageAPI.FREE_IMAGE_FORMAT.FIF_TIFF, m_fiPageBitmap, sFile, FreeImageAPI.FREE_IMAGE_SAVE_FLAGS.TIFF_CCITTFAX4);
+						BitmapClose();
+					}
+				}
+				else if (bmp.PixelFormat == PixelFormat.Format1bppIndexed)
 				{
 					using (EncoderParameters encparam = TiffGetSaveEncoderParameters(bmp, true))
 					{
@@ -1377,6 +1386,10 @@ namespace Dorneno.MiraTix
 			try
 			{
 				TiffClose();
+				// libgdiplus writes no CCITT G4 TIFF: under Mono FreeImage writes the page, and
+				// BitmapAppendPage adds later pages through FreeImage.
+				if (IsMono)
+					return FreeImageAPI.FreeImage.Save(FreeImageAPI.FREE_IMAGE_FORMAT.FIF_TIFF, m_fiPageBitmap, sFile, FreeImageAPI.FREE_IMAGE_SAVE_FLAGS.TIFF_CCITTFAX4);
 				m_bmpMultiBitmap = BitmapGetPage();
 				ImageCodecInfo codeci = TiffGetCodec();
 				using (EncoderParameters encparam = TiffGetSaveEncoderParameters(m_bmpMultiBitmap, true))
@@ -1448,6 +1461,8 @@ namespace Dorneno.MiraTix
 			}
 			return false;
 		}
+
+		private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
 
 		private static EncoderParameters TiffGetSaveEncoderParameters(Bitmap bmpPage, bool bFirstPage)
 		{
