@@ -29,7 +29,7 @@ namespace Dorneno.Scanning
 			return false;
 		}
 
-		/// <summary>Works on a temporary copy; with bMoveSource the source is backed up and deleted first.</summary>
+		/// <summary>Works on a temporary copy; with bMoveSource the source is backed up and deleted once the batch is written.</summary>
 		internal ScanJob CreateJob(string sOutputDirectory, string sFaxName, ScanJobMonitor sjm, BarcodeConfig bc, bool bMoveSource)
 		{
 			string sTempFile = sjm.GetTempFileName(".pdf");
@@ -38,11 +38,6 @@ namespace Dorneno.Scanning
 			{
 				DornenoFso.DeleteFile(sTempFile);
 				return null;
-			}
-			if (bMoveSource)
-			{
-				sjm.StoreScanBackup(m_sFileName, sOutputDirectory);
-				DornenoFso.DeleteFile(m_sFileName);
 			}
 			ScanJob sj = sjm.CreateScanJob(m_sFileName);
 			sj.OutputDirectory = sOutputDirectory;
@@ -57,6 +52,11 @@ namespace Dorneno.Scanning
 					sj.AddPageImageFile(sPageFile, 0, iPage);
 			}
 			sj.EndScanJob();
+			if (bMoveSource)
+			{
+				sjm.StoreScanBackup(m_sFileName, sOutputDirectory);
+				DornenoFso.DeleteFile(m_sFileName);
+			}
 			return sj;
 		}
 	}
