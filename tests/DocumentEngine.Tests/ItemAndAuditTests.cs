@@ -83,5 +83,30 @@ namespace DocumentEngine.Tests
 				"SELECT CONCAT(AUDIT_TYPE, '|', TABLE_NAME, '|', KEY_REF, '|', AUDIT_DETAILS_MEMO) FROM DORNENO_AUDIT"));
 			Assert.Equal(1, app.DataConn.SqlFirstNum("SELECT COUNT(*) FROM DORNENO_AUDIT"));
 		}
+		/// <summary>An item's update is told to the application's listeners with the changed field as the event data's first
+		/// change (the engine's ITEM_TIMESTAMP stamp left out), as the ZGW notifications read a case's status change.</summary>
+		[Fact]
+		public void AnUpdateEventCarriesTheChangedFieldFirst()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.User = new Dorneno.EvdaBex.DornenoUser(app, "admin");
+			var book = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+			book.Application = app;
+			Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+			Dorneno.GaltaNia.IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+			doc.ItemDataRow["SUBJECT1"] = "Received";
+			doc.Commit();
+			string sData = null;
+			app.OnEvent += (sName, oData) =>
+			{
+				var asEvent = oData as string[];
+				if (sName == "ItemEvent" && asEvent[0] == "UPDATE" && asEvent[4] == doc.ItemKey)
+					sData = asEvent[5];
+			};
+			doc.ItemDataRow["SUBJECT1"] = "In progress";
+			doc.Commit();
+			Assert.Equal("DOCUMENT\u0002SUBJECT1\u0003Received\u0003In progress", sData);
+		}
 	}
 }

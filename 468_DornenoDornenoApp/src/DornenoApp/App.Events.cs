@@ -32,7 +32,9 @@ namespace Dorneno.DornenoApp
 		}
 
 		/// <summary>An event on an item; a NEW or UPDATE event carries the item type, then each field (of an update: each
-		/// changed one) with its old and new value (the data the event plug-ins store and the event forwarder reads).</summary>
+		/// changed one but the engine's ITEM_TIMESTAMP stamp, so that the first change is the caller's, as the ZGW
+		/// notifications (460) and the ZGW events (471) read it) with its old and new value (the data the event plug-ins
+		/// store and the event forwarder reads).</summary>
 		public void ItemEvent(string sEventType, IGaltaNia item)
 		{
 			if (item == null)
@@ -46,7 +48,7 @@ namespace Dorneno.DornenoApp
 				{
 					string sOld = sEventType == "UPDATE" && dr.HasVersion(DataRowVersion.Original) ? DornenoGlobal.ConvertNullAndTrim(dr[col, DataRowVersion.Original]) : string.Empty;
 					string sNew = DornenoGlobal.ConvertNullAndTrim(dr[col]);
-					if (sOld != sNew)
+					if (sOld != sNew && !(sEventType == "UPDATE" && col.ColumnName == "ITEM_TIMESTAMP"))
 						sEventData += "\u0002" + col.ColumnName + "\u0003" + sOld + "\u0003" + sNew;
 				}
 			}
