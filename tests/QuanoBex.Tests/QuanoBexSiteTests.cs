@@ -18,13 +18,15 @@ namespace QuanoBex.Tests
 
 		/// <summary>The served copy of the site's folder, beside the engine's DOCROOT.</summary>
 		public string WebRoot { get; private set; }
+		public string CommonPath { get; private set; }
 
 		/// <summary>The site's COMMONPATH (where uploads are kept), beside the engine's DOCROOT.</summary>
 		protected override void Configure(System.Xml.Linq.XElement appSettings)
 		{
 			string sRoot = System.IO.Path.GetDirectoryName((string)appSettings.Elements("add").First(a => (string)a.Attribute("key") == "DOCROOT").Attribute("value"));
 			WebRoot = System.IO.Path.Combine(sRoot, "web");
-			appSettings.Add(new System.Xml.Linq.XElement("add", new System.Xml.Linq.XAttribute("key", "COMMONPATH"), new System.Xml.Linq.XAttribute("value", System.IO.Path.Combine(sRoot, "common"))));
+			CommonPath = System.IO.Path.Combine(sRoot, "common");
+			appSettings.Add(new System.Xml.Linq.XElement("add", new System.Xml.Linq.XAttribute("key", "COMMONPATH"), new System.Xml.Linq.XAttribute("value", CommonPath)));
 		}
 
 		/// <summary>Signs in on Login.aspx as the administrator; gives the cookies and the token the services take (GetToken).</summary>
@@ -106,6 +108,18 @@ namespace QuanoBex.Tests
 				new { sToken = m_sToken, sXML = "<OPTIONS><SETTINGS><QUANOBEXMAXLISTLENGTH>40</QUANOBEXMAXLISTLENGTH></SETTINGS></OPTIONS>" });
 			Assert.Equal("40", m_Site.Query(sValue));
 			Assert.DoesNotContain("STATUS='1'", (string)Call("OptionsService", "SaveOptionsData", new { sToken = m_sToken, sXML = "" }));
+		}
+
+		/// <summary>The configuration editor's settings import (a file in the common folder) keeps each setting as a global
+		/// configuration variable; a file outside that folder is refused.</summary>
+		[Fact]
+		public void ImportedSettingsAreKept()
+		{
+			System.IO.Directory.CreateDirectory(m_Site.CommonPath);
+			System.IO.File.WriteAllText(System.IO.Path.Combine(m_Site.CommonPath, "settings.xml"), "<Settings section=\"QuanoBex\"><Setting name=\"ScanBlankPageComplexity\">12</Setting></Settings>");
+			Assert.Equal("IMPORT_SUCCESS", (string)Call("ConfigurationEditorService", "ImportSettings", new { sToken = m_sToken, sFilePath = "settings.xml" }));
+			Assert.Equal("12", m_Site.Query("SELECT SESSION_VALUE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = 'SCANBLANKPAGECOMPLEXITY'"));
+			Assert.Equal("IMPORT_ERROR", (string)Call("ConfigurationEditorService", "ImportSettings", new { sToken = m_sToken, sFilePath = "../settings.xml" }));
 		}
 
 		[Fact]

@@ -11,11 +11,14 @@ namespace Dorneno.DornenoApp
 {
 	public partial class Config
 	{
-		/// <summary>Sets a setting for the application and writes it into its ini section.</summary>
+		/// <summary>Sets a setting for the application and writes it into its ini section; with AlwaysWriteGlobalConfigVar (the
+		/// config editor's import) also into the global configuration variable of its name, which holds beyond the request.</summary>
 		private void SetS(string sKey, string sValue)
 		{
 			if (AppSettings != null)
 				AppSettings[sKey] = sValue;
+			if (AlwaysWriteGlobalConfigVar)
+				SetGlobalConfigVar(sKey, sValue);
 			if (IniFile != null && !String.IsNullOrEmpty(IniFile.Section))
 			{
 				IniFile.IniWriteValue(IniFile.Section, sKey, sValue);
