@@ -25,10 +25,10 @@ namespace Dorneno.DornenoApp
 			return true;
 		}
 
-		/// <summary>The folder where the scans of a user arrive: the user's folder under the SCANSOURCE setting.</summary>
+		/// <summary>The folder where the scans of a user arrive: the user's folder under the SCANSOURCE setting (without its %USER% token, as the scan monitor reads it).</summary>
 		public string ScanSourceUserDir(string sUserName)
 		{
-			return DornenoGlobal.AssemblePath(S("SCANSOURCE"), sUserName);
+			return DornenoGlobal.AssemblePath(ScanSource.Replace("%USER%", string.Empty), sUserName);
 		}
 
 		public bool AllowAdminAccessDelegatedUserRoles { get { return B("ALLOWADMINACCESSDELEGATEDUSERROLES"); } }
