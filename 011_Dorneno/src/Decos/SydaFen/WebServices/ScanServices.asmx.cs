@@ -634,7 +634,7 @@ namespace Decos.SydaFen.WebServices
                     if (!sScanFile.ToUpper().EndsWith(".DSI"))
                     {
                         Dorneno.MiraTix.ColorType ct = ImageTransform.GetColorType(sScanFile);
-                        if (ct == ColorType.Color || ct == ColorType.Grayscale)
+                        if (ct == ColorType.Color || ct == ColorType.Tiff || ct == ColorType.Grayscale)
                             RotateImage(sScanFile, counterClockwise, ct, decosApp);
                         else if (ct == ColorType.MultipageAdobe)
                             RotatePdf(sScanFile, counterClockwise, decosApp);
