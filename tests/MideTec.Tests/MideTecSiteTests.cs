@@ -31,6 +31,8 @@ namespace MideTec.Tests
 
 		public OidcProvider Provider { get; private set; }
 		public string ScanKey { get; private set; }
+		/// <summary>The scan source's root; SCANSOURCE is its %USER% folder.</summary>
+		public readonly string ScanRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "i43-midetec-scans-" + Guid.NewGuid().ToString("N"));
 
 		static MideTecSite()
 		{
@@ -49,12 +51,16 @@ namespace MideTec.Tests
 			using (var client = new EditFormServiceClient(app))
 				ScanKey = client.LinkScan(BlobKey).Split('|')[1];
 			Assert.Equal("SCAN", app.Item.GetItemType(ScanKey));
+			var lots = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+			lots.Application = app;
+			Assert.True(lots.NewItem("ROOT", "COBJECT", "LOTSBOOK", "Lots", "LOTS"));
 			Provider = new OidcProvider(ClientId, ClientSecret, "jdoe", SitePort + 1);
 		}
 
 		protected override void Configure(XElement appSettings)
 		{
 			foreach (var setting in new[] { ("USEOIDC", "true"), ("OIDCVALIDCONFIGURATION", "true"), ("OIDC-CLIENTID", ClientId), ("OIDC-CLIENTSECRET", ClientSecret), ("RSSSERVERENABLED", "true"), ("PROXYALLOWEDDOMAINS", "127.0.0.1"),
+				("SCANSOURCE", System.IO.Path.Combine(ScanRoot, "%USER%")), ("CADASTRALLOTSBOOKKEY", "LOTSBOOK"),
 				("OIDC-METADATAURL", Provider.Url + ".well-known/openid-configuration") })
 				appSettings.Add(new XElement("add", new XAttribute("key", setting.Item1), new XAttribute("value", setting.Item2)));
 		}
@@ -63,6 +69,8 @@ namespace MideTec.Tests
 		{
 			base.Dispose();
 			Provider.Dispose();
+			if (System.IO.Directory.Exists(ScanRoot))
+				System.IO.Directory.Delete(ScanRoot, true);
 		}
 	}
 
@@ -245,6 +253,51 @@ namespace MideTec.Tests
 			Assert.Contains("Draft reply", m_Site.Query(sStored));
 			m_Site.CallScript("QuillServices", "WebSvcRemoveSavedQuillText", sCookie, new { sItemKey = m_Site.DocumentKey });
 			Assert.Equal("", m_Site.Query(sStored));
+		}
+		/// <summary>With SCANSOURCE holding %USER%, the scan viewer finds the user's batches in the user's folder under it
+		/// (ScanServices.asmx) and turns a batch's black and white page.</summary>
+		[Fact]
+		public void ScanServicesFindAUsersBatchAndTurnItsPage()
+		{
+			string sCookie = SignedInCookie();
+			string sDir = System.IO.Path.Combine(m_Site.ScanRoot, "JDOE"), sPage = System.IO.Path.Combine(sDir, "1.000");
+			System.IO.Directory.CreateDirectory(sDir);
+			System.IO.File.WriteAllText(System.IO.Path.Combine(sDir, "1.DSI"), "[INFO]\r\nVersion=1.0\r\nFormat=TIFFG4\r\nPages=1\r\n");
+			using (var bmp = new System.Drawing.Bitmap(300, 200))
+			{
+				using (var g = System.Drawing.Graphics.FromImage(bmp))
+				{
+					g.Clear(System.Drawing.Color.White);
+					g.FillRectangle(System.Drawing.Brushes.Black, 10, 10, 100, 50);
+				}
+				FreeImageAPI.FIBITMAP dib = FreeImageAPI.FreeImage.CreateFromBitmap(bmp), bw = FreeImageAPI.FreeImage.Dither(dib, FreeImageAPI.FREE_IMAGE_DITHER.FID_FS);
+				Assert.True(FreeImageAPI.FreeImage.Save(FreeImageAPI.FREE_IMAGE_FORMAT.FIF_TIFF, bw, sPage, FreeImageAPI.FREE_IMAGE_SAVE_FLAGS.TIFF_CCITTFAX4));
+				FreeImageAPI.FreeImage.Unload(bw);
+				FreeImageAPI.FreeImage.Unload(dib);
+			}
+
+			Assert.Equal(1, (int)m_Site.CallScript("ScanServices", "WebSvcCheckScanSource", sCookie, new { sTimestamp = "20000101000000" }));
+			Assert.True((bool)m_Site.CallScript("ScanServices", "WebSvcRotatePages", sCookie, new { sSelection = "1.000", counterClockwise = false }));
+			using (var page = new System.Drawing.Bitmap(sPage))
+			{
+				Assert.Equal(200, page.Width);
+				Assert.Equal(300, page.Height);
+			}
+		}
+
+		/// <summary>The map layers page's service (WebServices/BAGServices.asmx) links a cadastral lot drawn on the map to the
+		/// document: the lot plug-in (452) makes the lot in the lots book, and the same lot linked again is found, not made anew.</summary>
+		[Fact]
+		public void BagServicesLinkACadastralLotAndFindItAgain()
+		{
+			string sCookie = SignedInCookie();
+			var args = new { sItemKey = m_Site.DocumentKey, sItemType = "DOCUMENT", iCS = 28992, sFeatureType = "perceel",
+				sGeometry = "POLYGON((136000 455800,136050 455800,136050 455850,136000 455850,136000 455800))", sAttributes = "kadastraleaanduiding=UTR01A1234G0000|kadastralegemeente=UTR01" };
+			string[] asFirst = ((string)m_Site.CallScript("BAGServices", "LinkMapFeature", sCookie, args)).Split('|');
+			Assert.Equal("OK", asFirst[0]);
+			Assert.Equal("LOTSBOOK", m_Site.Query("SELECT IT_PARENT_KEY FROM ITEM WHERE ITEM_KEY = '" + asFirst[1] + "'"));
+			string[] asAgain = ((string)m_Site.CallScript("BAGServices", "LinkMapFeature", sCookie, args)).Split('|');
+			Assert.Equal(new[] { "OK", asFirst[1] }, asAgain.Take(2));
 		}
 	}
 }
