@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
@@ -70,7 +71,6 @@ namespace BackgroundServices.Tests
 			using (var app = new App(m_sIni, null))
 			{
 				app.DataConn.UpgradeDbVersion();
-				BgRequest.EnsureDatabaseIsUpToDate(app);
 				app.Config.ScheduledContinuousProcesses = "NONE";
 				app.User = new DornenoUser(app, "ADMIN");
 				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
@@ -97,13 +97,11 @@ namespace BackgroundServices.Tests
 					{
 						for (int i = 0; i < 60 && !p.HasExited && DornenoGlobal.GetBackgroundServiceObject(null, out bool bRegistered, app) == null; i++)
 							Thread.Sleep(500);
+						// Two conversions one after the other.
 						Assert.Equal(string.Empty, DornenoGlobal.SendCallToConvertToPdf(app, doc.ItemKey, "As PDF", "ADMIN"));
-						object oDone = null;
-						for (int i = 0; i < 120 && (oDone == null || oDone is DBNull); i++)
-						{
+						Assert.Equal(string.Empty, DornenoGlobal.SendCallToConvertToPdf(app, doc.ItemKey, "Again as PDF", "ADMIN"));
+						for (int i = 0; i < 120 && Convert.ToInt64(Exec("SELECT COUNT(*) FROM " + Database + ".BGREQUEST WHERE REQUEST_TYPE = 'ConvertPdf' AND COALESCE(PROCESSED_TS, FAILED_TS) IS NOT NULL")) < 2; i++)
 							Thread.Sleep(500);
-							oDone = Exec("SELECT COALESCE(PROCESSED_TS, FAILED_TS) FROM " + Database + ".BGREQUEST WHERE REQUEST_TYPE = 'ConvertPdf'");
-						}
 					}
 					finally
 					{
@@ -112,16 +110,19 @@ namespace BackgroundServices.Tests
 							p.Kill();
 					}
 				}
-				Assert.Equal(DBNull.Value, Exec("SELECT FAILED_TS FROM " + Database + ".BGREQUEST"));
-				Assert.NotEqual(DBNull.Value, Exec("SELECT PROCESSED_TS FROM " + Database + ".BGREQUEST"));
+				Assert.Equal(0L, Convert.ToInt64(Exec("SELECT COUNT(*) FROM " + Database + ".BGREQUEST WHERE FAILED_TS IS NOT NULL")));
+				Assert.Equal(2L, Convert.ToInt64(Exec("SELECT COUNT(*) FROM " + Database + ".BGREQUEST WHERE PROCESSED_TS IS NOT NULL")));
 
-				// The PDF is a new file of the document with the description asked; the text renderer's stand-in wrote the text.
+				// Each PDF is a new file of the document with the description asked; the text renderer's stand-in wrote the text.
 				string[] asBlobs = GaltaNia.GetIGaltaNiaFromKey(doc.ItemKey, app, "DOCUMENT").GetRelItemKeys("BLOB", "", true);
-				Assert.Equal(2, asBlobs.Length);
-				var pdf = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(Array.Find(asBlobs, s => s != blob.ItemKey), app, "BLOB");
-				Assert.Equal("As PDF", ((IGaltaNia)pdf).ItemDataRow["TEXT1"].ConvertNullAndTrim());
-				Assert.EndsWith(".pdf", pdf.FileName);
-				Assert.Equal("Dear reader", File.ReadAllText(pdf.FileName).Trim());
+				Assert.Equal(3, asBlobs.Length);
+				var asPdfs = Array.ConvertAll(Array.FindAll(asBlobs, s => s != blob.ItemKey), s => (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(s, app, "BLOB"));
+				Assert.Equal(new[] { "Again as PDF", "As PDF" }, Array.ConvertAll(asPdfs, pdf => ((IGaltaNia)pdf).ItemDataRow["TEXT1"].ConvertNullAndTrim()).OrderBy(s => s));
+				foreach (IGaltaNiaBlob pdf in asPdfs)
+				{
+					Assert.EndsWith(".pdf", pdf.FileName);
+					Assert.Equal("Dear reader", File.ReadAllText(pdf.FileName).Trim());
+				}
 			}
 		}
 	}

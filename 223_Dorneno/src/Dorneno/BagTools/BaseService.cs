@@ -2,7 +2,7 @@
 // BackgroundServiceCall (the remoting object that the web parts reach at BACKGROUNDSERVICEURL) and 460's jobs.
 // It opens the engine as every Dorneno service does (250's BaseD5Service), serves BackgroundServiceCall, runs a call's
 // one-shot job (a DornenoBackgroundProcess of that name) on a thread of its own with its status node in
-// BackgroundServiceCall.xdStatus, and keeps each scheduled continuous process of 460 running in its worker (AldeRix.exe).
+// BackgroundServiceCall.xdStatus (a job waiting for the running one of its kind), and keeps each scheduled continuous process of 460 running in its worker (AldeRix.exe).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -29,6 +29,9 @@ namespace Dorneno.BagTools
 		private readonly Dictionary<string, DornenoBackgroundProcess> m_dicProcesses = new Dictionary<string, DornenoBackgroundProcess>();
 		private readonly Dictionary<string, DornenoContinuousBackgroundProcess> m_dicContinuous = new Dictionary<string, DornenoContinuousBackgroundProcess>(StringComparer.OrdinalIgnoreCase);
 		private Dictionary<string, Type> m_dicJobTypes;
+		/// <summary>One lock a job kind: its calls are queued, as the PDF conversions (401) need, which share their print
+		/// queue folders and take a PDF still being written there for a failed one.</summary>
+		private readonly Dictionary<string, object> m_dicJobKindLocks = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 		private TcpChannel m_oChannel;
 
 		protected override string ShortServiceName { get { return "LantaLia"; } }
@@ -182,7 +185,11 @@ namespace Dorneno.BagTools
 			dbp.onRemoveCompletedProcess += sId => RemoveProcess(sId);
 			lock (m_dicProcesses)
 				m_dicProcesses[dbp.ProcessId] = dbp;
-			dbp.ProcessThread = new Thread(dbp.Work) { IsBackground = true, Name = dbp.GetName() };
+			object oKindLock;
+			lock (m_dicJobKindLocks)
+				if (!m_dicJobKindLocks.TryGetValue(dbp.GetName(), out oKindLock))
+					m_dicJobKindLocks[dbp.GetName()] = oKindLock = new object();
+			dbp.ProcessThread = new Thread(() => { lock (oKindLock) dbp.Work(); }) { IsBackground = true, Name = dbp.GetName() };
 			dbp.ProcessThread.Start();
 		}
 
