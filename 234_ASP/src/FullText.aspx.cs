@@ -4,7 +4,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using MideTec;
 
 public class FullText : MideTec.FullText, System.Web.SessionState.IRequiresSessionState
@@ -79,7 +79,7 @@ public class FullText : MideTec.FullText, System.Web.SessionState.IRequiresSessi
 		page.AddParsedSubObject(new LiteralControl("\r\n<body id=\"fulltextbody\" onload=\"bodyOnLoad()\">\r\n  "));
 		page.AddParsedSubObject(BuildTreeMenuForm());
 		page.AddParsedSubObject(new LiteralControl("\r\n</body>\r\n</html>\r\n"));
-		ValidateRequestMode = ValidateRequestMode.Disabled;
+		typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
 	}
 
 	private HtmlHead BuildHead()

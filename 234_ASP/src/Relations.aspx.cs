@@ -5,7 +5,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 /// <summary>
 /// Related-items page: a form holding a script manager and the related list control, built in code.

@@ -1,5 +1,6 @@
 // Stand-in for AjaxControlToolkit, which is not served here: its extenders keep the settings the pages give them and render no client script, so the controls they extend work as plain ASP.NET controls.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -7,19 +8,13 @@ using System.Web.UI.WebControls;
 namespace AjaxControlToolkit
 {
 	/// <summary>An extender of the control named by TargetControlID (looked up in its naming container).</summary>
-	public abstract class ExtenderControlBase : Control
+	public abstract class ExtenderControlBase : ExtenderControl
 	{
 		[DefaultValue(true)]
 		public bool Enabled
 		{
 			get { return (bool)(ViewState["Enabled"] ?? true); }
 			set { ViewState["Enabled"] = value; }
-		}
-
-		public string TargetControlID
-		{
-			get { return (string)ViewState["TargetControlID"] ?? string.Empty; }
-			set { ViewState["TargetControlID"] = value; }
 		}
 
 		public string BehaviorID
@@ -49,6 +44,21 @@ namespace AjaxControlToolkit
 		protected override void Render(HtmlTextWriter writer)
 		{
 			// No client behaviour: the extended control renders as it is.
+		}
+
+		/// <summary>No client behaviour, so no script manager is asked to register one.</summary>
+		protected override void OnPreRender(EventArgs e)
+		{
+		}
+
+		protected override IEnumerable<ScriptDescriptor> GetScriptDescriptors(Control targetControl)
+		{
+			return new ScriptDescriptor[0];
+		}
+
+		protected override IEnumerable<ScriptReference> GetScriptReferences()
+		{
+			return new ScriptReference[0];
 		}
 	}
 
@@ -136,6 +146,7 @@ namespace AjaxControlToolkit
 	public class TextBoxWatermarkExtender : ExtenderControlBase
 	{
 		public string WatermarkText { get; set; }
+		public string WatermarkCssClass { get; set; }
 
 		protected override void OnPreRender(EventArgs e)
 		{
@@ -184,9 +195,20 @@ namespace AjaxControlToolkit
 		public int OffsetY { get; set; }
 	}
 
+	public enum ModalPopupRepositionMode
+	{
+		None,
+		RepositionOnWindowResize,
+		RepositionOnWindowScroll,
+		RepositionOnWindowResizeAndScroll
+	}
+
 	public class ModalPopupExtender : ExtenderControlBase
 	{
 		public string CancelControlID { get; set; }
+		public string PopupControlID { get; set; }
+		public string BackgroundCssClass { get; set; }
+		public ModalPopupRepositionMode RepositionMode { get; set; }
 	}
 
 	public enum CollapsiblePanelExpandDirection
@@ -207,6 +229,9 @@ namespace AjaxControlToolkit
 		public CollapsiblePanelExpandDirection ExpandDirection { get; set; } = CollapsiblePanelExpandDirection.Vertical;
 		public bool ScrollContents { get; set; }
 		public bool SuppressPostBack { get; set; }
+		public string ImageControlID { get; set; }
+		public string CollapsedImage { get; set; }
+		public string ExpandedImage { get; set; }
 
 		public bool Collapsed
 		{

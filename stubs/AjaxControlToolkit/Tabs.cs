@@ -89,6 +89,9 @@ namespace AjaxControlToolkit
 
 		public event EventHandler ActiveTabChanged;
 
+		public bool AutoPostBack { get; set; }
+		public string OnClientActiveTabChanged { get; set; }
+
 		public TabPanelCollection Tabs
 		{
 			get { return (TabPanelCollection)Controls; }
@@ -117,6 +120,13 @@ namespace AjaxControlToolkit
 		protected override ControlCollection CreateControlCollection()
 		{
 			return new TabPanelCollection(this);
+		}
+
+		/// <summary>The markup's tab panels; the white space between them is dropped.</summary>
+		protected override void AddParsedSubObject(object obj)
+		{
+			if (!(obj is LiteralControl))
+				base.AddParsedSubObject(obj);
 		}
 
 		protected virtual void OnActiveTabChanged(EventArgs e)

@@ -98,6 +98,10 @@ namespace TorraDexSite.Tests
 					File.Copy(sFile, Path.Combine(sWeb, "WebServices", Path.GetFileName(sFile)));
 			foreach (string sFile in Directory.GetFiles(sSite).Where(f => !f.EndsWith(".csproj")))
 				File.Copy(sFile, Path.Combine(sWeb, Path.GetFileName(sFile)));
+			// The theme folder Mono compiles the pages' theme from.
+			if (Directory.Exists(Path.Combine(sSite, "App_Themes", "Dorneno")))
+				foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "App_Themes", "Dorneno")))
+					File.Copy(sFile, Path.Combine(Directory.CreateDirectory(Path.Combine(sWeb, "App_Themes", "Dorneno")).FullName, Path.GetFileName(sFile)));
 			XDocument config = XDocument.Load(Path.Combine(sSite, "Web.config"));
 			m_sCookie = (string)config.Root.Element("system.web").Element("authentication").Element("forms").Attribute("name") + "=";
 			foreach (XElement add in config.Root.Element("appSettings").Elements("add"))

@@ -36,8 +36,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private DornenoAdvancedFilterItemControl __BuildControl__control4() {
             DornenoAdvancedFilterItemControl __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((DornenoAdvancedFilterItemControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoAdvancedFilterItemControl))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((DornenoAdvancedFilterItemControl)(((System.IServiceProvider)null).GetService(typeof(DornenoAdvancedFilterItemControl))));
             }
             else {
                 __ctrl = new DornenoAdvancedFilterItemControl();
@@ -71,8 +71,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Repeater __BuildControlrptAdvancedFilter() {
             System.Web.UI.WebControls.Repeater __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((System.Web.UI.WebControls.Repeater)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Repeater))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((System.Web.UI.WebControls.Repeater)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Repeater))));
             }
             else {
                 __ctrl = new System.Web.UI.WebControls.Repeater();
@@ -96,8 +96,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Button __BuildControlbtnOK() {
             System.Web.UI.WebControls.Button __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 __ctrl = new System.Web.UI.WebControls.Button();

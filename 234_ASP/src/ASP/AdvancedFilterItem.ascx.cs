@@ -39,9 +39,9 @@ namespace ASP
     private AjaxControlToolkit.CollapsiblePanelExtender __BuildControlcpHeader()
     {
       AjaxControlToolkit.CollapsiblePanelExtender __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (AjaxControlToolkit.CollapsiblePanelExtender)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(AjaxControlToolkit.CollapsiblePanelExtender)));
+        __ctrl = (AjaxControlToolkit.CollapsiblePanelExtender)(((System.IServiceProvider)null).GetService(typeof(AjaxControlToolkit.CollapsiblePanelExtender)));
       }
       else
       {
@@ -72,9 +72,9 @@ namespace ASP
     private System.Web.UI.WebControls.Image __BuildControlimgExpandCollapse()
     {
       System.Web.UI.WebControls.Image __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image)));
+        __ctrl = (System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image)));
       }
       else
       {
@@ -95,9 +95,9 @@ namespace ASP
     private System.Web.UI.WebControls.Label __BuildControllblDescription()
     {
       System.Web.UI.WebControls.Label __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label)));
+        __ctrl = (System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label)));
       }
       else
       {
@@ -120,9 +120,9 @@ namespace ASP
     private System.Web.UI.WebControls.Panel __BuildControlpnlAdvancedFilterHeader()
     {
       System.Web.UI.WebControls.Panel __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel)));
+        __ctrl = (System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel)));
       }
       else
       {
@@ -160,9 +160,9 @@ namespace ASP
     private ASP.DornenoBookTable __BuildControldbtFilter()
     {
       ASP.DornenoBookTable __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (ASP.DornenoBookTable)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(ASP.DornenoBookTable)));
+        __ctrl = (ASP.DornenoBookTable)(((System.IServiceProvider)null).GetService(typeof(ASP.DornenoBookTable)));
       }
       else
       {
@@ -194,9 +194,9 @@ namespace ASP
     private System.Web.UI.WebControls.TextBox __BuildControltxtMemoFilter()
     {
       System.Web.UI.WebControls.TextBox __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox)));
+        __ctrl = (System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox)));
       }
       else
       {
@@ -218,9 +218,9 @@ namespace ASP
     private System.Web.UI.WebControls.Label __BuildControllblSchemaDefinitionHeader()
     {
       System.Web.UI.WebControls.Label __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label)));
+        __ctrl = (System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label)));
       }
       else
       {
@@ -237,9 +237,9 @@ namespace ASP
     private System.Web.UI.WebControls.Label __BuildControllblXmlFilterHeader()
     {
       System.Web.UI.WebControls.Label __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label)));
+        __ctrl = (System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label)));
       }
       else
       {
@@ -259,9 +259,9 @@ namespace ASP
     private System.Web.UI.WebControls.DropDownList __BuildControlcmbXmlSchemas()
     {
       System.Web.UI.WebControls.DropDownList __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DropDownList)));
+        __ctrl = (System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DropDownList)));
       }
       else
       {
@@ -280,9 +280,9 @@ namespace ASP
     private System.Web.UI.WebControls.TextBox __BuildControltxtXmlFilter()
     {
       System.Web.UI.WebControls.TextBox __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox)));
+        __ctrl = (System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox)));
       }
       else
       {
@@ -305,9 +305,9 @@ namespace ASP
     private System.Web.UI.WebControls.ImageButton __BuildControlimgXmlFilterPopup()
     {
       System.Web.UI.WebControls.ImageButton __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.ImageButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.ImageButton)));
+        __ctrl = (System.Web.UI.WebControls.ImageButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.ImageButton)));
       }
       else
       {
@@ -331,9 +331,9 @@ namespace ASP
     private System.Web.UI.WebControls.Panel __BuildControlxmlFilterBar()
     {
       System.Web.UI.WebControls.Panel __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel)));
+        __ctrl = (System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel)));
       }
       else
       {
@@ -401,9 +401,9 @@ namespace ASP
     private System.Web.UI.WebControls.Panel __BuildControlpnlAdvancedFilter()
     {
       System.Web.UI.WebControls.Panel __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel)));
+        __ctrl = (System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel)));
       }
       else
       {

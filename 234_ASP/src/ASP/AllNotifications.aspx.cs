@@ -75,11 +75,11 @@ namespace ASP
     {
       // If an activator is registered, the control comes from it. Otherwise it is constructed
       // directly.
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
       global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+        @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
       }
       else
       {
@@ -95,17 +95,17 @@ namespace ASP
     }
 
     [System.Diagnostics.DebuggerNonUserCode()]
-    private global::Notifications @__BuildControlntAllNotifications()
+    private global::ASP.Notifications @__BuildControlntAllNotifications()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
-      global::Notifications @__ctrl;
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
+      global::ASP.Notifications @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::Notifications)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Notifications))));
+        @__ctrl = ((global::ASP.Notifications)(((System.IServiceProvider)null).GetService(typeof(global::ASP.Notifications))));
       }
       else
       {
-        @__ctrl = new global::Notifications();
+        @__ctrl = new global::ASP.Notifications();
       }
       this.@ntAllNotifications = @__ctrl;
       @__ctrl.InitializeAsUserControl(this.Page);
@@ -126,7 +126,7 @@ namespace ASP
       global::Dorneno.TorraDex.DornenoScriptManager @__ctrl1 = this.@__BuildControlScriptManager1();
       @__parser.AddParsedSubObject(@__ctrl1);
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n  "));
-      global::Notifications @__ctrl2 = this.@__BuildControlntAllNotifications();
+      global::ASP.Notifications @__ctrl2 = this.@__BuildControlntAllNotifications();
       @__parser.AddParsedSubObject(@__ctrl2);
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n"));
     }

@@ -43,10 +43,10 @@ namespace ASP {
 
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                    @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.HtmlControls.HtmlTitle();
@@ -117,7 +117,7 @@ namespace ASP {
                 base.FrameworkInitialize();
                 this.@__BuildControlTree(this);
                 this.AddWrappedFileDependencies(global::ASP.answer_aspx.@__fileDependencies);
-                this.ValidateRequestMode = (System.Web.UI.ValidateRequestMode.Disabled);
+                typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
             }
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]

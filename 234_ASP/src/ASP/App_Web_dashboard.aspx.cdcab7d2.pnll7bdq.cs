@@ -80,7 +80,7 @@ namespace ASP {
             base.FrameworkInitialize();
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.dashboard_aspx.@__fileDependencies);
-            this.ValidateRequestMode = global::System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -136,7 +136,7 @@ namespace ASP {
             
             global::System.Web.UI.HtmlControls.HtmlGenericControl divWebPartSettings;
             
-            global::webpartmanagerpanel_ascx WebPartManagerPanel1;
+            global::ASP.webpartmanagerpanel_ascx WebPartManagerPanel1;
             
             global::System.Web.UI.HtmlControls.HtmlInputHidden hdnWindowScrollY;
             
@@ -169,7 +169,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlScriptManager1() {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::Dorneno.TorraDex.DornenoScriptManager)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager)) : new global::Dorneno.TorraDex.DornenoScriptManager();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::Dorneno.TorraDex.DornenoScriptManager)((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager)) : new global::Dorneno.TorraDex.DornenoScriptManager();
             // The field must be assigned before services and scripts are added, so the page holds
             // the same instance that renders.
             this.ScriptManager1 = @__ctrl;
@@ -276,7 +276,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpopupPlaceHolder() {
             global::System.Web.UI.WebControls.Panel @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::System.Web.UI.WebControls.Panel)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel)) : new global::System.Web.UI.WebControls.Panel();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::System.Web.UI.WebControls.Panel)((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel)) : new global::System.Web.UI.WebControls.Panel();
             this.popupPlaceHolder = @__ctrl;
             @__ctrl.ApplyStyleSheetSkin(this.Page);
             @__ctrl.ID = "popupPlaceHolder";
@@ -292,7 +292,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::AjaxControlToolkit.PopupControlExtender @__BuildControlmnuWebPartSettings() {
             global::AjaxControlToolkit.PopupControlExtender @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::AjaxControlToolkit.PopupControlExtender)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.PopupControlExtender)) : new global::AjaxControlToolkit.PopupControlExtender();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::AjaxControlToolkit.PopupControlExtender)((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.PopupControlExtender)) : new global::AjaxControlToolkit.PopupControlExtender();
             this.mnuWebPartSettings = @__ctrl;
             @__ctrl.ApplyStyleSheetSkin(this.Page);
             @__ctrl.ID = "mnuWebPartSettings";
@@ -312,7 +312,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlWebPartSettingMenu() {
             global::System.Web.UI.WebControls.Panel @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::System.Web.UI.WebControls.Panel)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel)) : new global::System.Web.UI.WebControls.Panel();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::System.Web.UI.WebControls.Panel)((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel)) : new global::System.Web.UI.WebControls.Panel();
             this.pnlWebPartSettingMenu = @__ctrl;
             @__ctrl.ApplyStyleSheetSkin(this.Page);
             @__ctrl.ID = "pnlWebPartSettingMenu";
@@ -384,7 +384,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button @__BuildControlbtnProductionMode() {
             global::System.Web.UI.WebControls.Button @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::System.Web.UI.WebControls.Button)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button)) : new global::System.Web.UI.WebControls.Button();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::System.Web.UI.WebControls.Button)((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button)) : new global::System.Web.UI.WebControls.Button();
             this.btnProductionMode = @__ctrl;
             @__ctrl.ApplyStyleSheetSkin(this.Page);
             @__ctrl.ID = "btnProductionMode";
@@ -400,7 +400,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button @__BuildControlbtnAddParts() {
             global::System.Web.UI.WebControls.Button @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::System.Web.UI.WebControls.Button)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button)) : new global::System.Web.UI.WebControls.Button();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::System.Web.UI.WebControls.Button)((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button)) : new global::System.Web.UI.WebControls.Button();
             this.btnAddParts = @__ctrl;
             @__ctrl.ApplyStyleSheetSkin(this.Page);
             @__ctrl.ID = "btnAddParts";
@@ -414,7 +414,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button @__BuildControlbtnEditParts() {
             global::System.Web.UI.WebControls.Button @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::System.Web.UI.WebControls.Button)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button)) : new global::System.Web.UI.WebControls.Button();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::System.Web.UI.WebControls.Button)((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button)) : new global::System.Web.UI.WebControls.Button();
             this.btnEditParts = @__ctrl;
             @__ctrl.ApplyStyleSheetSkin(this.Page);
             @__ctrl.ID = "btnEditParts";
@@ -428,7 +428,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button @__BuildControlbtnDefaultLayout() {
             global::System.Web.UI.WebControls.Button @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::System.Web.UI.WebControls.Button)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button)) : new global::System.Web.UI.WebControls.Button();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::System.Web.UI.WebControls.Button)((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button)) : new global::System.Web.UI.WebControls.Button();
             this.btnDefaultLayout = @__ctrl;
             @__ctrl.ApplyStyleSheetSkin(this.Page);
             @__ctrl.ID = "btnDefaultLayout";
@@ -467,7 +467,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button @__BuildControlbtnSaveConfiguration() {
             global::System.Web.UI.WebControls.Button @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::System.Web.UI.WebControls.Button)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button)) : new global::System.Web.UI.WebControls.Button();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::System.Web.UI.WebControls.Button)((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button)) : new global::System.Web.UI.WebControls.Button();
             this.btnSaveConfiguration = @__ctrl;
             @__ctrl.ApplyStyleSheetSkin(this.Page);
             @__ctrl.ID = "btnSaveConfiguration";
@@ -480,11 +480,11 @@ namespace ASP {
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::webpartmanagerpanel_ascx @__BuildControlWebPartManagerPanel1() {
+        private global::ASP.webpartmanagerpanel_ascx @__BuildControlWebPartManagerPanel1() {
             // A user control must be bound to the page by InitializeAsUserControl before it gets
             // its ID and joins the tree.
-            global::webpartmanagerpanel_ascx @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::webpartmanagerpanel_ascx)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::webpartmanagerpanel_ascx)) : new global::webpartmanagerpanel_ascx();
+            global::ASP.webpartmanagerpanel_ascx @__ctrl;
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::ASP.webpartmanagerpanel_ascx)((System.IServiceProvider)null).GetService(typeof(global::ASP.webpartmanagerpanel_ascx)) : new global::ASP.webpartmanagerpanel_ascx();
             this.WebPartManagerPanel1 = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
             // This ID is part of the hand-written drag element id in __RenderContent1, so it must
@@ -496,7 +496,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlhdnWindowScrollY() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::System.Web.UI.HtmlControls.HtmlInputHidden)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden)) : new global::System.Web.UI.HtmlControls.HtmlInputHidden();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::System.Web.UI.HtmlControls.HtmlInputHidden)((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden)) : new global::System.Web.UI.HtmlControls.HtmlInputHidden();
             this.hdnWindowScrollY = @__ctrl;
             @__ctrl.TemplateControl = this;
             @__ctrl.Attributes["type"] = "hidden";
@@ -507,7 +507,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlhdnWindowScrollX() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::System.Web.UI.HtmlControls.HtmlInputHidden)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden)) : new global::System.Web.UI.HtmlControls.HtmlInputHidden();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::System.Web.UI.HtmlControls.HtmlInputHidden)((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden)) : new global::System.Web.UI.HtmlControls.HtmlInputHidden();
             this.hdnWindowScrollX = @__ctrl;
             @__ctrl.TemplateControl = this;
             @__ctrl.Attributes["type"] = "hidden";

@@ -36,7 +36,7 @@ namespace ASP {
     
     protected global_asax @ApplicationInstance {
       get {
-        return ((global::global_asax)(((object)(this.Context.ApplicationInstance))));
+        return ((global::ASP.global_asax)(((object)(this.Context.ApplicationInstance))));
       }
     }
     
@@ -49,7 +49,7 @@ namespace ASP {
         global::System.Web.UI.WebControls.Label @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Label)(serviceProvider.GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
@@ -93,7 +93,7 @@ namespace ASP {
         global::System.Web.UI.WebControls.Panel @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Panel)(serviceProvider.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
@@ -147,7 +147,7 @@ namespace ASP {
         DornenoPaginationControl @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((DornenoPaginationControl)(serviceProvider.GetService(typeof(DornenoPaginationControl))));
             }

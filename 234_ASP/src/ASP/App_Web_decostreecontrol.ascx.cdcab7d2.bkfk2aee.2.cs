@@ -43,9 +43,9 @@ namespace ASP {
         /// ApplicationInstance property.
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -66,8 +66,8 @@ namespace ASP {
             // An activator registered with the runtime takes precedence, and the control comes
             // from it. Without one, a plain instance is created. Either way the field is
             // overwritten with the new instance.
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TreeView)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TreeView))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.TreeView)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TreeView))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TreeView();
@@ -116,8 +116,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.Panel __BuildControlpnlButtons() {
             global::System.Web.UI.WebControls.Panel @__ctrl;
             @__ctrl = this.pnlButtons;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();
@@ -148,11 +148,11 @@ namespace ASP {
         private global::Dorneno.TorraDex.DornenoButtonBar __BuildControldbb() {
             global::Dorneno.TorraDex.DornenoButtonBar @__ctrl;
             @__ctrl = this.dbb;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoButtonBar();
+                @__ctrl = new global::ASP.DornenoButtonBar();
             }
             this.dbb = @__ctrl;
             // A user control created with new needs this call to bind it to the page before its
@@ -205,8 +205,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlTableRow __BuildControltrButtonBar() {
             global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             @__ctrl = this.trButtonBar;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -221,8 +221,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhfSelectedBookKeys() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             @__ctrl = this.hfSelectedBookKeys;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();

@@ -43,7 +43,7 @@ namespace ASP {
     
     protected global_asax @ApplicationInstance {
       get {
-        return ((global::global_asax)(((object)(this.Context.ApplicationInstance))));
+        return ((global::ASP.global_asax)(((object)(this.Context.ApplicationInstance))));
       }
     }
     
@@ -178,7 +178,7 @@ namespace ASP {
         global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(serviceProvider.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
@@ -227,7 +227,7 @@ namespace ASP {
         global::System.Web.UI.HtmlControls.HtmlIframe @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlIframe)(serviceProvider.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlIframe))));
             }
@@ -286,7 +286,7 @@ namespace ASP {
         global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(serviceProvider.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
@@ -329,7 +329,7 @@ namespace ASP {
         global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(serviceProvider.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
@@ -548,7 +548,7 @@ namespace ASP {
     #line hidden
 
     #line 1 "Main.aspx"
-        this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+        typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
 
     #line default
     #line default

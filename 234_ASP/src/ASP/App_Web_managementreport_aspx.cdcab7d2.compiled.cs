@@ -44,7 +44,7 @@ namespace ASP {
     
     protected global_asax @ApplicationInstance {
       get {
-        return ((global::global_asax)(((object)(this.Context.ApplicationInstance))));
+        return ((global::ASP.global_asax)(((object)(this.Context.ApplicationInstance))));
       }
     }
     
@@ -181,7 +181,7 @@ namespace ASP {
         #line hidden
             // If a WebObjectActivator is configured, it supplies the instance. Otherwise the
             // control is created directly. Every builder method below follows the same pattern.
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(serviceProvider.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
@@ -245,7 +245,7 @@ namespace ASP {
         ReportViewer @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((ReportViewer)(serviceProvider.GetService(typeof(ReportViewer))));
             }
@@ -285,7 +285,7 @@ namespace ASP {
         ManagementReportTypeSelector @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((ManagementReportTypeSelector)(serviceProvider.GetService(typeof(ManagementReportTypeSelector))));
             }
@@ -325,7 +325,7 @@ namespace ASP {
         DateRangeSelector @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((DateRangeSelector)(serviceProvider.GetService(typeof(DateRangeSelector))));
             }
@@ -375,7 +375,7 @@ namespace ASP {
         global::System.Web.UI.WebControls.Button @__ctrl;
     
         #line hidden
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if (serviceProvider != null) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Button)(serviceProvider.GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }

@@ -40,9 +40,9 @@ namespace ASP {
         /// ApplicationInstance property.
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -52,8 +52,8 @@ namespace ASP {
             @__ctrl = this.hdnHandlerUI;
             // A registered activator supplies the instance, and otherwise one is created directly.
             // The field is then replaced either way.
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -67,11 +67,11 @@ namespace ASP {
         private global::Dorneno.TorraDex.DornenoButtonBar __BuildControldbbScan() {
             global::Dorneno.TorraDex.DornenoButtonBar @__ctrl;
             @__ctrl = this.dbbScan;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoButtonBar();
+                @__ctrl = new global::ASP.DornenoButtonBar();
             }
             this.dbbScan = @__ctrl;
             // Binds the directly created user control to the page before its ID and properties are
@@ -87,8 +87,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlIframe __BuildControlmapframe() {
             global::System.Web.UI.HtmlControls.HtmlIframe @__ctrl;
             @__ctrl = this.mapframe;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlIframe)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlIframe))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlIframe)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlIframe))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlIframe();

@@ -102,7 +102,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::DornenoSearchAddressControl @__BuildControlDornenoSearchAddressControl1() {
             global::DornenoSearchAddressControl @__ctrl;
-            @__ctrl = global::System.Web.HttpRuntime.WebObjectActivator != null ? (global::DornenoSearchAddressControl)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoSearchAddressControl)) : new global::DornenoSearchAddressControl();
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::DornenoSearchAddressControl)((System.IServiceProvider)null).GetService(typeof(global::DornenoSearchAddressControl)) : new global::DornenoSearchAddressControl();
             this.DornenoSearchAddressControl1 = @__ctrl;
             // Binds the user control to the page before its ID is set and it is added to the tree.
             @__ctrl.InitializeAsUserControl(this.Page);

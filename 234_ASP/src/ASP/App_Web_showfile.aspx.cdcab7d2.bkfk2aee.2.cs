@@ -56,9 +56,9 @@ namespace ASP {
         /// ApplicationInstance property.
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -92,8 +92,8 @@ namespace ASP {
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControlsmShowFile() {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             @__ctrl = this.smShowFile;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -118,8 +118,8 @@ namespace ASP {
         private global::DornenoShowFile __BuildControlctlShowFile() {
             global::DornenoShowFile @__ctrl;
             @__ctrl = this.ctlShowFile;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::DornenoShowFile)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoShowFile))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::DornenoShowFile)(((System.IServiceProvider)null).GetService(typeof(global::DornenoShowFile))));
             }
             else {
                 @__ctrl = new global::DornenoShowFile();
@@ -157,8 +157,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.Label __BuildControllblAnonymizeInfo() {
             global::System.Web.UI.WebControls.Label @__ctrl;
             @__ctrl = this.lblAnonymizeInfo;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -173,8 +173,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnFileValidationMsg() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             @__ctrl = this.hdnFileValidationMsg;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -188,8 +188,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlTextArea __BuildControltxtRemarks() {
             global::System.Web.UI.HtmlControls.HtmlTextArea @__ctrl;
             @__ctrl = this.txtRemarks;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTextArea)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTextArea))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTextArea)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTextArea))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTextArea();
@@ -232,8 +232,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.TextBox __BuildControltxtFilter() {
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             @__ctrl = this.txtFilter;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -302,7 +302,7 @@ namespace ASP {
             // The dependency list is attached to every instance, so any change to one of the
             // listed files triggers a recompile of the page.
             this.AddWrappedFileDependencies(global::ASP.showfile_aspx.@__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

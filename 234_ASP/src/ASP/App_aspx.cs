@@ -17,19 +17,17 @@ namespace ASP {
     #line hidden
 
     #line 4 "C:\DornenoWAPAppbuilder\2023.1\SydaFen\App.aspx"
-    using Dorneno.TorraDex.ListControls;
     
     #line default
     #line hidden
 
     #line 4 "C:\DornenoWAPAppbuilder\2023.1\SydaFen\App.aspx"
-    using Dorneno.TorraDex.UtilityControls;
     
     #line default
     #line hidden
 
     #line 5 "C:\DornenoWAPAppbuilder\2023.1\SydaFen\App.aspx"
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     
     #line default
     #line hidden
@@ -111,7 +109,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
             System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
-            System.IServiceProvider @__activator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
                 @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(@__activator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
@@ -127,7 +125,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control4() {
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            System.IServiceProvider @__activator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
                 @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(@__activator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
@@ -150,7 +148,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control5() {
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            System.IServiceProvider @__activator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
                 @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(@__activator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
@@ -171,7 +169,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control6() {
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            System.IServiceProvider @__activator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
                 @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(@__activator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
@@ -309,7 +307,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmWebApp() {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
-            System.IServiceProvider @__activator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
                 @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(@__activator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
@@ -436,7 +434,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private NotificationMenu @__BuildControlnm() {
             NotificationMenu @__ctrl;
-            System.IServiceProvider @__activator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
                 @__ctrl = ((NotificationMenu)(@__activator.GetService(typeof(NotificationMenu))));
             }
@@ -469,7 +467,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private UserAccountMenu @__BuildControluam() {
             UserAccountMenu @__ctrl;
-            System.IServiceProvider @__activator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
                 @__ctrl = ((UserAccountMenu)(@__activator.GetService(typeof(UserAccountMenu))));
             }
@@ -613,7 +611,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlTableRow @__BuildControltrLoadTimer() {
             System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
-            System.IServiceProvider @__activator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
                 @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(@__activator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
             }
@@ -647,7 +645,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControlfrmWebApp() {
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
-            System.IServiceProvider @__activator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
                 @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(@__activator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
@@ -1063,7 +1061,7 @@ namespace ASP {
             #line 2 "C:\DornenoWAPAppbuilder\2023.1\SydaFen\App.aspx"
             // Request validation is switched off for this page, so input read here is not screened
             // by ASP.NET.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
             
             #line default
             #line hidden

@@ -53,12 +53,12 @@ namespace ASP {
 
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.HtmlControls.HtmlTitle @__BuildControlpageTitle() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
                 // When an object activator is registered, it supplies the control. Otherwise the
                 // control is created directly, so both paths end with a control of the same type.
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                    @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.HtmlControls.HtmlTitle();
@@ -72,10 +72,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control2() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.HtmlControls.HtmlLink @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                    @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -88,10 +88,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control3() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.HtmlControls.HtmlLink @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                    @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -125,10 +125,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.WebControls.Label @__BuildControllblInfo() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.WebControls.Label @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                    @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.WebControls.Label();
@@ -144,10 +144,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.WebControls.Label @__BuildControlUserNameLabel() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.WebControls.Label @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                    @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.WebControls.Label();
@@ -164,10 +164,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.WebControls.TextBox @__BuildControlUserName() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.WebControls.TextBox @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+                    @__ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -183,10 +183,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.WebControls.RequiredFieldValidator @__BuildControlUserNameRequired() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.WebControls.RequiredFieldValidator @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
+                    @__ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.WebControls.RequiredFieldValidator();
@@ -205,10 +205,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.WebControls.Label @__BuildControlPasswordLabel() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.WebControls.Label @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                    @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.WebControls.Label();
@@ -225,10 +225,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.WebControls.TextBox @__BuildControlPassword() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.WebControls.TextBox @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+                    @__ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -243,10 +243,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.WebControls.RequiredFieldValidator @__BuildControlPasswordRequired() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.WebControls.RequiredFieldValidator @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
+                    @__ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.WebControls.RequiredFieldValidator();
@@ -265,10 +265,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.WebControls.Button @__BuildControlLoginButton() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.WebControls.Button @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                    @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.WebControls.Button();
@@ -289,10 +289,10 @@ namespace ASP {
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private System.Web.UI.HtmlControls.HtmlForm @__BuildControlfrmApproval() {
-                System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+                System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
                 System.Web.UI.HtmlControls.HtmlForm @__ctrl;
                 if ((@__serviceProvider != null)) {
-                    @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+                    @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
                 }
                 else {
                     @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();
@@ -350,7 +350,7 @@ namespace ASP {
                 base.FrameworkInitialize();
                 this.@__BuildControlTree(this);
                 this.AddWrappedFileDependencies(global::ASP.approval_aspx.@__fileDependencies);
-                this.ValidateRequestMode = (System.Web.UI.ValidateRequestMode.Disabled);
+                typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
             }
             
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -150,7 +150,7 @@ namespace ASP
             this.AddWrappedFileDependencies(__fileDependencies);
             // Request validation is disabled for this page, so query values reach the handler
             // without ASP.NET's built-in input screening.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         /// <summary>

@@ -43,9 +43,9 @@ namespace ASP
         {
             System.Web.UI.HtmlControls.HtmlIframe @__ctrl;
 
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlIframe)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlIframe))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlIframe)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlIframe))));
             }
             else
             {
@@ -65,9 +65,9 @@ namespace ASP
         {
             System.Web.UI.WebControls.Label @__ctrl;
 
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -86,9 +86,9 @@ namespace ASP
         {
             System.Web.UI.WebControls.Button @__ctrl;
 
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else
             {

@@ -77,11 +77,11 @@ namespace ASP
     {
       // If an activator is registered, the control comes from it. Otherwise it is constructed
       // directly. The same pattern is used for every control below.
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
       global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+        @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
       }
       else
       {
@@ -102,17 +102,17 @@ namespace ASP
     }
 
     [System.Diagnostics.DebuggerNonUserCode()]
-    private global::SelectCatchword @__BuildControlsc()
+    private global::ASP.SelectCatchword @__BuildControlsc()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
-      global::SelectCatchword @__ctrl;
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
+      global::ASP.SelectCatchword @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::SelectCatchword)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::SelectCatchword))));
+        @__ctrl = ((global::ASP.SelectCatchword)(((System.IServiceProvider)null).GetService(typeof(global::ASP.SelectCatchword))));
       }
       else
       {
-        @__ctrl = new global::SelectCatchword();
+        @__ctrl = new global::ASP.SelectCatchword();
       }
       this.@sc = @__ctrl;
       @__ctrl.InitializeAsUserControl(this.Page);
@@ -130,7 +130,7 @@ namespace ASP
       global::Dorneno.TorraDex.DornenoScriptManager @__ctrl1 = this.@__BuildControlsmAdvancedFilter();
       @__parser.AddParsedSubObject(@__ctrl1);
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n  "));
-      global::SelectCatchword @__ctrl2 = this.@__BuildControlsc();
+      global::ASP.SelectCatchword @__ctrl2 = this.@__BuildControlsc();
       @__parser.AddParsedSubObject(@__ctrl2);
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n"));
     }
@@ -161,7 +161,7 @@ namespace ASP
       this.@__BuildControlTree(this);
       this.AddWrappedFileDependencies(__fileDependencies);
       // Request validation is switched off for this page's controls.
-      this.ValidateRequestMode = global::System.Web.UI.ValidateRequestMode.Disabled;
+      typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
     }
 
     [System.Diagnostics.DebuggerNonUserCode()]

@@ -11,7 +11,7 @@ namespace ASP {
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class default_aspx : global::Dorneno.SydaFen.Default, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
+    public class default_aspx : global::Default, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -43,10 +43,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTitle();
@@ -65,10 +65,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControlform1() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();
@@ -101,7 +101,7 @@ namespace ASP {
             base.FrameworkInitialize();
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.default_aspx.@__fileDependencies);
-            this.ValidateRequestMode = (System.Web.UI.ValidateRequestMode.Disabled);
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -60,13 +60,13 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
-            System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTitle ctrl;
             // Uses the registered object activator when one exists, so an IoC container can supply
             // the control. Otherwise the control is created directly. If the activator returns
             // null, a null control is returned.
             if ((serviceProvider != null)) {
-                ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+                ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -94,10 +94,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputText @__BuildControltxtDiag() {
-            System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlInputText ctrl;
             if ((serviceProvider != null)) {
-                ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputText)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputText))));
+                ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputText)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputText))));
             }
             else {
                 ctrl = new global::System.Web.UI.HtmlControls.HtmlInputText();
@@ -115,10 +115,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlForm @__BuildControlform1() {
-            System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlForm ctrl;
             if ((serviceProvider != null)) {
-                ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();

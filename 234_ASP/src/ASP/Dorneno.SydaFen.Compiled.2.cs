@@ -65,7 +65,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(ASP.blank_aspx.@__fileDependencies);
             // Request validation is disabled for this page, so posted input is not checked for
             // markup by ASP.NET.
-            this.ValidateRequestMode = global::System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -120,13 +120,13 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.ImageButton @__BuildControlimgPendingItemsList() {
-            // Each builder uses HttpRuntime.WebObjectActivator when one is registered so controls
+            // Each builder uses ((System.IServiceProvider)null) when one is registered so controls
             // can be made by dependency injection. If none is registered, the control is created
             // directly.
-            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.ImageButton @__ctrl;
             if ((_parser != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.ImageButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.ImageButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.ImageButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.ImageButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.ImageButton();
@@ -149,10 +149,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlImage @__BuildControlimgBookType() {
-            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.HtmlControls.HtmlImage @__ctrl;
             if ((_parser != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlImage();
@@ -165,10 +165,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblActionCode() {
-            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((_parser != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -195,10 +195,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button @__BuildControlbtnStatus() {
-            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((_parser != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();
@@ -215,10 +215,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::AjaxControlToolkit.PopupControlExtender @__BuildControlPopupControlExtender1() {
-            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::AjaxControlToolkit.PopupControlExtender @__ctrl;
             if ((_parser != null)) {
-                @__ctrl = ((global::AjaxControlToolkit.PopupControlExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.PopupControlExtender))));
+                @__ctrl = ((global::AjaxControlToolkit.PopupControlExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.PopupControlExtender))));
             }
             else {
                 @__ctrl = new global::AjaxControlToolkit.PopupControlExtender();
@@ -253,10 +253,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlNewItemMenu() {
-            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((_parser != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();
@@ -292,10 +292,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::AjaxControlToolkit.PopupControlExtender @__BuildControlpopupPendingItemSettings() {
-            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::AjaxControlToolkit.PopupControlExtender @__ctrl;
             if ((_parser != null)) {
-                @__ctrl = ((global::AjaxControlToolkit.PopupControlExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.PopupControlExtender))));
+                @__ctrl = ((global::AjaxControlToolkit.PopupControlExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.PopupControlExtender))));
             }
             else {
                 @__ctrl = new global::AjaxControlToolkit.PopupControlExtender();
@@ -329,10 +329,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlSettings() {
-            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((_parser != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();
@@ -353,10 +353,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnPendingItemKey() {
-            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((_parser != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -370,10 +370,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnPostpone() {
-            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider _parser = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((_parser != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();

@@ -107,8 +107,8 @@ namespace ASP {
             // When an object activator is registered, controls come from it, for example through
             // dependency injection. Otherwise they are created directly. Every builder below
             // follows this pattern.
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -125,8 +125,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnBlobKey() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -141,8 +141,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnMainItemKey() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -157,8 +157,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnPageCount() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -173,8 +173,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnFileType() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -189,8 +189,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnHandlerUI() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -205,8 +205,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnRotation() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -221,11 +221,11 @@ namespace ASP {
         private global::Dorneno.TorraDex.DornenoButtonBar __BuildControldbbScan() {
             global::Dorneno.TorraDex.DornenoButtonBar @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoButtonBar();
+                @__ctrl = new global::ASP.DornenoButtonBar();
             }
             this.@dbbScan = @__ctrl;
             ((global::System.Web.UI.UserControl)(@__ctrl)).InitializeAsUserControl(this.Page);
@@ -240,11 +240,11 @@ namespace ASP {
         private global::Dorneno.TorraDex.DornenoPaginationControl __BuildControldpcFileView() {
             global::Dorneno.TorraDex.DornenoPaginationControl @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoPaginationControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoPaginationControl))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoPaginationControl)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoPaginationControl))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoPaginationControl();
+                @__ctrl = new global::ASP.DornenoPaginationControl();
             }
             this.@dpcFileView = @__ctrl;
             ((global::System.Web.UI.UserControl)(@__ctrl)).InitializeAsUserControl(this.Page);
@@ -282,8 +282,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlIframe __BuildControlscansvgframe() {
             global::System.Web.UI.HtmlControls.HtmlIframe @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlIframe)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlIframe))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlIframe)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlIframe))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlIframe();
@@ -300,8 +300,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlImage __BuildControlpreloadimage() {
             global::System.Web.UI.HtmlControls.HtmlImage @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlImage();
@@ -317,8 +317,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlImage __BuildControlscanimage() {
             global::System.Web.UI.HtmlControls.HtmlImage @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlImage();
@@ -617,8 +617,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlTitle __BuildControl__control3() {
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -635,8 +635,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlLink __BuildControl__control4() {
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -655,8 +655,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlLink __BuildControl__control5() {
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -672,8 +672,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlLink __BuildControl__control6() {
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -729,8 +729,8 @@ namespace ASP {
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControlsmAnswerDefinition() {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -746,8 +746,8 @@ namespace ASP {
         private global::ASP.DornenoAnswerDefinition __BuildControlDornenoAnswerDefinition() {
             global::ASP.DornenoAnswerDefinition @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::ASP.DornenoAnswerDefinition)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.DornenoAnswerDefinition))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::ASP.DornenoAnswerDefinition)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoAnswerDefinition))));
             }
             else {
                 @__ctrl = new global::ASP.DornenoAnswerDefinition();
@@ -785,8 +785,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlform1() {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
 
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -876,7 +876,7 @@ namespace ASP {
             // Attaches the shared file dependencies to this instance.
             this.AddWrappedFileDependencies(global::ASP.answerdefinition_aspx.__fileDependencies);
             // Request validation is turned off for this page.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -16,20 +16,15 @@ namespace ASP {
     using System.IO;
     using System.Net.Mail;
     using System.Net.Mime;
-    using Dorneno.BAG.EDIService;
-    using Dorneno.DornenoObjectBag;
-    using Dorneno.DornenoGeoBag;
+    using static Dorneno.BAG.EDIService;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
     using Dorneno.SydaFen;
-    using Dorneno.TorraDex.Classes.Security;
     using System.Web.Services;
     using AjaxControlToolkit;
-    using FileUpload;
     using System.Xml.XPath;
     using Dorneno.EvdaBex;
-    using Dorneno.BAG.EDIService.Drawing;
     using CKEditor.NET;
     using System.Web.UI.Adapters;
     using System.Web.UI.HtmlControls;
@@ -87,7 +82,7 @@ namespace ASP {
             // When the application registers a WebObjectActivator, every control comes from it and
             // must be returned as type T, otherwise the cast throws. When none is registered, the
             // control is created with its parameterless constructor.
-            System.IServiceProvider activator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider activator = ((System.IServiceProvider)null);
             if (activator != null) {
                 return ((T)(activator.GetService(typeof(T))));
             }
@@ -1510,7 +1505,7 @@ namespace ASP {
             // request mode is set.
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(decossendemail_aspx.__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -2,7 +2,7 @@
 
 namespace ASP {
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using System;
     using System.Web;
     using System.Web.SessionState;
@@ -46,8 +46,8 @@ namespace ASP {
         private global::System.Web.UI.WebControls.Label @__BuildControllblTemplates() {
             global::System.Web.UI.WebControls.Label @__ctrl;
 #line 22 "C:\INETPUB\WWWRoot\DornenoNewFileControl.ascx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -87,8 +87,8 @@ this.lblTemplates = @__ctrl;
         private DornenoDropDownList @__BuildControlddlTemplates() {
             DornenoDropDownList @__ctrl;
 #line 25 "C:\INETPUB\WWWRoot\DornenoNewFileControl.ascx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((DornenoDropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDropDownList))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(DornenoDropDownList))));
             }
             else {
                 @__ctrl = new DornenoDropDownList();
@@ -155,8 +155,8 @@ this.ddlTemplates = @__ctrl;
         private global::System.Web.UI.WebControls.Label @__BuildControllblDescription() {
             global::System.Web.UI.WebControls.Label @__ctrl;
 #line 32 "C:\INETPUB\WWWRoot\DornenoNewFileControl.ascx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -194,8 +194,8 @@ this.lblDescription = @__ctrl;
         private global::System.Web.UI.WebControls.TextBox @__BuildControltbDescription() {
             global::System.Web.UI.WebControls.TextBox @__ctrl;
 #line 35 "C:\INETPUB\WWWRoot\DornenoNewFileControl.ascx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -259,8 +259,8 @@ this.tbDescription = @__ctrl;
         private global::System.Web.UI.WebControls.Label @__BuildControllblVersionManagement() {
             global::System.Web.UI.WebControls.Label @__ctrl;
 #line 37 "C:\INETPUB\WWWRoot\DornenoNewFileControl.ascx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -298,8 +298,8 @@ this.lblVersionManagement = @__ctrl;
         private global::System.Web.UI.WebControls.CheckBox @__BuildControlchkVersionManagement() {
             global::System.Web.UI.WebControls.CheckBox @__ctrl;
 #line 40 "C:\INETPUB\WWWRoot\DornenoNewFileControl.ascx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.WebControls.CheckBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.CheckBox))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.WebControls.CheckBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.CheckBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.CheckBox();
@@ -337,8 +337,8 @@ this.chkVersionManagement = @__ctrl;
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnVersionManagement() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 #line 42 "C:\INETPUB\WWWRoot\DornenoNewFileControl.ascx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -372,8 +372,8 @@ this.hdnVersionManagement = @__ctrl;
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlNewFile() {
             global::System.Web.UI.WebControls.Panel @__ctrl;
 #line 30 "C:\INETPUB\WWWRoot\DornenoNewFileControl.ascx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();
@@ -509,8 +509,8 @@ this.pnlNewFile = @__ctrl;
         private global::System.Web.UI.WebControls.Button @__BuildControlbtnOk() {
             global::System.Web.UI.WebControls.Button @__ctrl;
 #line 60 "C:\INETPUB\WWWRoot\DornenoNewFileControl.ascx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();

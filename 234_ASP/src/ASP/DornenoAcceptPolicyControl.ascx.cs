@@ -32,7 +32,7 @@ namespace ASP
 
     private static T CreateControl<T>() where T : Control, new()
     {
-      IServiceProvider activator = HttpRuntime.WebObjectActivator;
+      IServiceProvider activator = ((System.IServiceProvider)null);
       return activator != null ? (T)activator.GetService(typeof(T)) : new T();
     }
 

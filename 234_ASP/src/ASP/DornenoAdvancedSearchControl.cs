@@ -60,7 +60,7 @@ namespace ASP {
             // When an activator is registered it supplies the instance, so a dependency container
             // can replace or configure controls; otherwise the constructor is used. Every builder
             // below follows this pattern.
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Label)(@__service.GetService(typeof(global::System.Web.UI.WebControls.Label))));
@@ -81,13 +81,13 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoSimpleSearchControl @__BuildControlwpSimpleSearch() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoSimpleSearchControl @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::Dorneno.TorraDex.DornenoSimpleSearchControl)(@__service.GetService(typeof(global::Dorneno.TorraDex.DornenoSimpleSearchControl))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoSimpleSearchControl();
+                @__ctrl = new global::ASP.DornenoSimpleSearchControl();
             }
             this.@wpSimpleSearch = @__ctrl;
             // User controls need InitializeAsUserControl against the page before their properties
@@ -103,7 +103,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlSimpleSearchControl() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Panel)(@__service.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
@@ -126,7 +126,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblSearchKeyword() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Label)(@__service.GetService(typeof(global::System.Web.UI.WebControls.Label))));
@@ -143,7 +143,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoDropDownList @__BuildControlddlSearchCondition() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoDropDownList @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::Dorneno.TorraDex.DornenoDropDownList)(@__service.GetService(typeof(global::Dorneno.TorraDex.DornenoDropDownList))));
@@ -160,7 +160,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblSearchItemTypes() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Label)(@__service.GetService(typeof(global::System.Web.UI.WebControls.Label))));
@@ -195,13 +195,13 @@ namespace ASP {
         /// </summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoTreeControl @__BuildControlwpAdvancedSearchBookTree() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoTreeControl @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::Dorneno.TorraDex.DornenoTreeControl)(@__service.GetService(typeof(global::Dorneno.TorraDex.DornenoTreeControl))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoTreeControl();
+                @__ctrl = new global::ASP.DornenoTreeControl();
             }
             this.@wpAdvancedSearchBookTree = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -223,7 +223,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblVisualizationOptions() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Label)(@__service.GetService(typeof(global::System.Web.UI.WebControls.Label))));
@@ -255,13 +255,13 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoVisualizationOptionsControl @__BuildControlwpDornenoVisualizationOptionsControl() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoVisualizationOptionsControl @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::Dorneno.TorraDex.DornenoVisualizationOptionsControl)(@__service.GetService(typeof(global::Dorneno.TorraDex.DornenoVisualizationOptionsControl))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoVisualizationOptionsControl();
+                @__ctrl = new global::ASP.DornenoVisualizationOptionsControl();
             }
             this.@wpDornenoVisualizationOptionsControl = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -304,7 +304,7 @@ namespace ASP {
         /// </summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlTableRow @__BuildControltrVisOptions() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(@__service.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
@@ -322,7 +322,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblOtherSearchOptions() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Label)(@__service.GetService(typeof(global::System.Web.UI.WebControls.Label))));
@@ -339,13 +339,13 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoOtherSearchOptionsControl @__BuildControlwpDornenoOtherSearchOptionControl() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoOtherSearchOptionsControl @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::Dorneno.TorraDex.DornenoOtherSearchOptionsControl)(@__service.GetService(typeof(global::Dorneno.TorraDex.DornenoOtherSearchOptionsControl))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoOtherSearchOptionsControl();
+                @__ctrl = new global::ASP.DornenoOtherSearchOptionsControl();
             }
             this.@wpDornenoOtherSearchOptionControl = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);

@@ -22,11 +22,11 @@ namespace ASP {
             }
         }
         
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
                 // This cast throws InvalidCastException if the running application instance is not
                 // global_asax.
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -79,8 +79,8 @@ namespace ASP {
             // dependency-injection container can build or wrap the control. Only when no activator
             // is registered is the control created with new. Every activator-backed builder in
             // this class follows this same rule.
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoButtonBar();
@@ -101,11 +101,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoPaginationControl @__BuildControldpcTop() {
             global::Dorneno.TorraDex.DornenoPaginationControl @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoPaginationControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoPaginationControl))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoPaginationControl)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoPaginationControl))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoPaginationControl();
+                @__ctrl = new global::ASP.DornenoPaginationControl();
             }
             this.dpcTop = @__ctrl;
             // As with the button bar, the pager is bound to the page first, then configured.
@@ -166,8 +166,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlTableRow @__BuildControltrTitleRow() {
             global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -186,11 +186,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoThumbnailViewer @__BuildControldtvFileThumbnails() {
             global::Dorneno.TorraDex.DornenoThumbnailViewer @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoThumbnailViewer)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoThumbnailViewer))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoThumbnailViewer)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoThumbnailViewer))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoThumbnailViewer();
+                @__ctrl = new global::ASP.DornenoThumbnailViewer();
             }
             this.dtvFileThumbnails = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -221,11 +221,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoPaginationControl @__BuildControldpcBottom() {
             global::Dorneno.TorraDex.DornenoPaginationControl @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoPaginationControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoPaginationControl))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoPaginationControl)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoPaginationControl))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoPaginationControl();
+                @__ctrl = new global::ASP.DornenoPaginationControl();
             }
             this.dpcBottom = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -274,8 +274,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlTableRow @__BuildControl__control4() {
             global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -299,8 +299,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlTable @__BuildControltdBookTable() {
             global::System.Web.UI.HtmlControls.HtmlTable @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTable)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTable)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTable();
@@ -321,8 +321,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhidLinkRole() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -335,8 +335,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhidUnchecked() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -349,8 +349,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhidHierarchicalRootBook() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -363,8 +363,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhidWebPartID() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -377,8 +377,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnArrangeCol() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -391,8 +391,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnTableLevel() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -405,8 +405,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnListFieldsProfileKey() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -419,8 +419,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnUpdateExclusiveDocBookDropDown() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -433,8 +433,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnExclusiveDocumentBook() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -451,8 +451,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::AjaxControlToolkit.PopupControlExtender @__BuildControlhovArrangeCols() {
             global::AjaxControlToolkit.PopupControlExtender @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::AjaxControlToolkit.PopupControlExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.PopupControlExtender))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::AjaxControlToolkit.PopupControlExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.PopupControlExtender))));
             }
             else {
                 @__ctrl = new global::AjaxControlToolkit.PopupControlExtender();
@@ -491,8 +491,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Button @__BuildControlbtnRefresh() {
             global::System.Web.UI.WebControls.Button @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();
@@ -513,8 +513,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlArrangeCols() {
             global::System.Web.UI.WebControls.Panel @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();

@@ -28,8 +28,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private SelectCatchword __BuildControlscCatchword() {
             SelectCatchword __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((SelectCatchword)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(SelectCatchword))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((SelectCatchword)(((System.IServiceProvider)null).GetService(typeof(SelectCatchword))));
             }
             else {
                 __ctrl = new SelectCatchword();
@@ -49,8 +49,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.CheckBox __BuildControlchkMatchAll() {
             System.Web.UI.WebControls.CheckBox __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((System.Web.UI.WebControls.CheckBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBox))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((System.Web.UI.WebControls.CheckBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBox))));
             }
             else {
                 __ctrl = new System.Web.UI.WebControls.CheckBox();
@@ -71,8 +71,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private DornenoTreeControl __BuildControlwtcAdvancedBooksTree() {
             DornenoTreeControl __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((DornenoTreeControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoTreeControl))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((DornenoTreeControl)(((System.IServiceProvider)null).GetService(typeof(DornenoTreeControl))));
             }
             else {
                 __ctrl = new DornenoTreeControl();

@@ -41,8 +41,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField @__BuildControlhdnSelectedTab() {
             System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HiddenField();
@@ -58,8 +58,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlAnchor @__BuildControlaApprovalRoute() {
             System.Web.UI.HtmlControls.HtmlAnchor @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlAnchor)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlAnchor))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlAnchor)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlAnchor))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlAnchor();
@@ -93,8 +93,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlAnchor @__BuildControlaBoardApproval() {
             System.Web.UI.HtmlControls.HtmlAnchor @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlAnchor)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlAnchor))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlAnchor)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlAnchor))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlAnchor();
@@ -129,8 +129,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private Dorneno.TorraDex.EditFormControls.EditFormFieldDescription @__BuildControleffDesc() {
             Dorneno.TorraDex.EditFormControls.EditFormFieldDescription @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.TorraDex.EditFormControls.EditFormFieldDescription)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.EditFormControls.EditFormFieldDescription))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.TorraDex.EditFormControls.EditFormFieldDescription)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.EditFormControls.EditFormFieldDescription))));
             }
             else {
                 @__ctrl = new Dorneno.TorraDex.EditFormControls.EditFormFieldDescription();
@@ -156,8 +156,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::ASP.decosdmapprovalrouteitem_ascx @__BuildControl__control3() {
             global::ASP.decosdmapprovalrouteitem_ascx @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::ASP.decosdmapprovalrouteitem_ascx)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.decosdmapprovalrouteitem_ascx))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::ASP.decosdmapprovalrouteitem_ascx)(((System.IServiceProvider)null).GetService(typeof(global::ASP.decosdmapprovalrouteitem_ascx))));
             }
             else {
                 @__ctrl = new global::ASP.decosdmapprovalrouteitem_ascx();
@@ -181,8 +181,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Repeater @__BuildControlrptApprovalItem() {
             System.Web.UI.WebControls.Repeater @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Repeater)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Repeater))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Repeater)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Repeater))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Repeater();
@@ -202,8 +202,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::ASP.decosdmapprovalrouteitem_ascx @__BuildControl__control5() {
             global::ASP.decosdmapprovalrouteitem_ascx @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::ASP.decosdmapprovalrouteitem_ascx)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.decosdmapprovalrouteitem_ascx))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::ASP.decosdmapprovalrouteitem_ascx)(((System.IServiceProvider)null).GetService(typeof(global::ASP.decosdmapprovalrouteitem_ascx))));
             }
             else {
                 @__ctrl = new global::ASP.decosdmapprovalrouteitem_ascx();
@@ -225,8 +225,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button @__BuildControl__control7() {
             System.Web.UI.WebControls.Button @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -256,8 +256,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Repeater @__BuildControlrptBoardRole() {
             System.Web.UI.WebControls.Repeater @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Repeater)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Repeater))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Repeater)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Repeater))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Repeater();

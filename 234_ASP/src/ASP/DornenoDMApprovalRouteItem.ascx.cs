@@ -55,10 +55,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoUserImage __BuildControldui() {
-            global::System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoUserImage @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoUserImage)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoUserImage))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoUserImage)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoUserImage))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoUserImage();
@@ -74,10 +74,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Label __BuildControllblUserName() {
-            global::System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -93,10 +93,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Label __BuildControllblDateTime() {
-            global::System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -110,10 +110,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnPendingItemKey() {
-            global::System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -125,10 +125,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnLayoutType() {
-            global::System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -140,10 +140,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.RadioButtonList __BuildControlrdApprovalDecision() {
-            global::System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButtonList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButtonList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButtonList))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButtonList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButtonList))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButtonList();
@@ -207,10 +207,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.TextBox __BuildControltxtAddNote() {
-            global::System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -227,10 +227,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Button __BuildControlbtnHandleApprovalItem() {
-            global::System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();
@@ -248,10 +248,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::AjaxControlToolkit.TextBoxWatermarkExtender __BuildControltbwme() {
-            global::System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::AjaxControlToolkit.TextBoxWatermarkExtender @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::AjaxControlToolkit.TextBoxWatermarkExtender)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.TextBoxWatermarkExtender))));
+                @__ctrl = ((global::AjaxControlToolkit.TextBoxWatermarkExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.TextBoxWatermarkExtender))));
             }
             else {
                 @__ctrl = new global::AjaxControlToolkit.TextBoxWatermarkExtender();

@@ -55,17 +55,17 @@ namespace ASP
     }
 
     [System.Diagnostics.DebuggerNonUserCode()]
-    private global::WfItemNotes @__BuildControlwpIc()
+    private global::ASP.WfItemNotes @__BuildControlwpIc()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
-      global::WfItemNotes @__ctrl;
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
+      global::ASP.WfItemNotes @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::WfItemNotes)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::WfItemNotes))));
+        @__ctrl = ((global::ASP.WfItemNotes)(((System.IServiceProvider)null).GetService(typeof(global::ASP.WfItemNotes))));
       }
       else
       {
-        @__ctrl = new global::WfItemNotes();
+        @__ctrl = new global::ASP.WfItemNotes();
       }
       this.@wpIc = @__ctrl;
       @__ctrl.InitializeAsUserControl(this.Page);
@@ -83,7 +83,7 @@ namespace ASP
       // Opens a three-column block. The item notes control goes in the centre column, which has a
       // 14px, semi-bold font.
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n<div style=\"background-color:white;\">\r\n<div class=\"column-left\"></div>\r\n<div class=\"column-center\" style=\"font-size:14px;font-weight:600\">\r\n"));
-      global::WfItemNotes @__ctrl2 = this.@__BuildControlwpIc();
+      global::ASP.WfItemNotes @__ctrl2 = this.@__BuildControlwpIc();
       @__parser.AddParsedSubObject(@__ctrl2);
       // Closes the centre column, adds an empty right column, and closes the wrapper. Keep it
       // paired with the opening markup, or the layout breaks.

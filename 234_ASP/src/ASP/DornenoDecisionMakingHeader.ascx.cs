@@ -72,9 +72,9 @@ namespace ASP
         {
             AjaxControlToolkit.PopupControlExtender @__ctrl;
 
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((AjaxControlToolkit.PopupControlExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(AjaxControlToolkit.PopupControlExtender))));
+                @__ctrl = ((AjaxControlToolkit.PopupControlExtender)(((System.IServiceProvider)null).GetService(typeof(AjaxControlToolkit.PopupControlExtender))));
             }
             else
             {
@@ -121,9 +121,9 @@ namespace ASP
         {
             System.Web.UI.WebControls.Panel @__ctrl;
 
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else
             {
@@ -178,9 +178,9 @@ namespace ASP
         {
             System.Web.UI.WebControls.ImageButton @__ctrl;
 
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((System.Web.UI.WebControls.ImageButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.ImageButton))));
+                @__ctrl = ((System.Web.UI.WebControls.ImageButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.ImageButton))));
             }
             else
             {
@@ -201,9 +201,9 @@ namespace ASP
         {
             System.Web.UI.WebControls.Label @__ctrl;
 
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {

@@ -48,10 +48,10 @@ namespace ASP
         {
             decosdmapprovalrouteitem_ascx @__ctrl;
             #line 5 "DornenoDecisionMakingProcess.ascx"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
                 #line 5 "DornenoDecisionMakingProcess.ascx"
-                @__ctrl = ((decosdmapprovalrouteitem_ascx)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(decosdmapprovalrouteitem_ascx))));
+                @__ctrl = ((decosdmapprovalrouteitem_ascx)(((System.IServiceProvider)null).GetService(typeof(decosdmapprovalrouteitem_ascx))));
             }
             else
             {
@@ -75,10 +75,10 @@ namespace ASP
         {
             DornenoDecisionMakingConcept @__ctrl;
             #line 8 "DornenoDecisionMakingProcess.ascx"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
                 #line 8 "DornenoDecisionMakingProcess.ascx"
-                @__ctrl = ((DornenoDecisionMakingConcept)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingConcept))));
+                @__ctrl = ((DornenoDecisionMakingConcept)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingConcept))));
             }
             else
             {

@@ -55,10 +55,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.DropDownList @__BuildControlddlFilterFields() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.DropDownList();
@@ -74,10 +74,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.TextBox @__BuildControltbFilterCondition() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.TextBox @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -94,10 +94,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlImage @__BuildControlImg1() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlImage @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlImage)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlImage))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlImage)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlImage))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlImage();
@@ -114,10 +114,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.LinkButton @__BuildControllbFilter() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.LinkButton @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.LinkButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LinkButton))));
+                @__ctrl = ((System.Web.UI.WebControls.LinkButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LinkButton))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.LinkButton();
@@ -135,10 +135,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlFilterControl() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Panel @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();

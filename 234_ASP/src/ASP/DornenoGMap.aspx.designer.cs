@@ -36,7 +36,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlTitle __BuildControl__control3() {
             global::System.Web.UI.HtmlControls.HtmlTitle __ctrl;
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             if (activator != null) {
                 __ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(activator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             } else {
@@ -84,7 +84,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControlsmEditForm() {
             global::Dorneno.TorraDex.DornenoScriptManager __ctrl;
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             if (activator != null) {
                 __ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(activator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             } else {
@@ -104,7 +104,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Label __BuildControllblTitle() {
             global::System.Web.UI.WebControls.Label __ctrl;
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             if (activator != null) {
                 __ctrl = ((global::System.Web.UI.WebControls.Label)(activator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
             } else {
@@ -120,7 +120,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.ImageButton __BuildControlbtnSettings() {
             global::System.Web.UI.WebControls.ImageButton __ctrl;
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             if (activator != null) {
                 __ctrl = ((global::System.Web.UI.WebControls.ImageButton)(activator.GetService(typeof(global::System.Web.UI.WebControls.ImageButton))));
             } else {
@@ -138,7 +138,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private GMapCtl __BuildControlgmap() {
             GMapCtl __ctrl;
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             if (activator != null) {
                 __ctrl = ((GMapCtl)(activator.GetService(typeof(GMapCtl))));
             } else {
@@ -155,7 +155,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Panel __BuildControlpnlLegend() {
             global::System.Web.UI.WebControls.Panel __ctrl;
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             if (activator != null) {
                 __ctrl = ((global::System.Web.UI.WebControls.Panel)(activator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             } else {
@@ -173,7 +173,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlfrmGMap() {
             global::System.Web.UI.HtmlControls.HtmlForm __ctrl;
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             if (activator != null) {
                 __ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(activator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             } else {
@@ -280,7 +280,7 @@ namespace ASP {
             base.FrameworkInitialize();
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -29,10 +29,10 @@ namespace ASP
 
  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
  private System.Web.UI.WebControls.HiddenField @__BuildControlhfSessionState() {
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  System.Web.UI.WebControls.HiddenField @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+ @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
  }
  else {
  @__ctrl = new System.Web.UI.WebControls.HiddenField();

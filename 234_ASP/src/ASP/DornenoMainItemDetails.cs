@@ -53,9 +53,9 @@ namespace ASP
             // Each control comes from WebObjectActivator when one is registered, so a
             // dependency-injection container can supply it. Otherwise it is created directly.
             global::AjaxControlToolkit.CollapsiblePanelExtender @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((global::AjaxControlToolkit.CollapsiblePanelExtender)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.CollapsiblePanelExtender))));
+                @__ctrl = ((global::AjaxControlToolkit.CollapsiblePanelExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.CollapsiblePanelExtender))));
             }
             else
             {
@@ -95,9 +95,9 @@ namespace ASP
         private global::System.Web.UI.WebControls.Image @__BuildControlimgExpandCollapse()
         {
             global::System.Web.UI.WebControls.Image @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((global::System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Image))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Image))));
             }
             else
             {
@@ -128,9 +128,9 @@ namespace ASP
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlItemHeader()
         {
             global::System.Web.UI.WebControls.Panel @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else
             {
@@ -160,9 +160,9 @@ namespace ASP
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlItemDetails()
         {
             global::System.Web.UI.WebControls.Panel @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else
             {

@@ -67,8 +67,8 @@ namespace ASP {
             // When a WebObjectActivator is registered, controls are created through it so
             // dependencies can be injected. Otherwise a plain constructor is used. Each builder
             // follows the same rule.
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -85,8 +85,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Label @__BuildControl__control4() {
             System.Web.UI.WebControls.Label @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -111,8 +111,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.TextBox @__BuildControl__control5() {
             System.Web.UI.WebControls.TextBox @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -130,8 +130,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Label @__BuildControl__control6() {
             System.Web.UI.WebControls.Label @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -152,8 +152,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.TextBox @__BuildControl__control7() {
             System.Web.UI.WebControls.TextBox @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -169,8 +169,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.RequiredFieldValidator @__BuildControl__control8() {
             System.Web.UI.WebControls.RequiredFieldValidator @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.RequiredFieldValidator();
@@ -193,8 +193,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Label @__BuildControl__control9() {
             System.Web.UI.WebControls.Label @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -215,8 +215,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.TextBox @__BuildControl__control10() {
             System.Web.UI.WebControls.TextBox @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -232,8 +232,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.RequiredFieldValidator @__BuildControl__control11() {
             System.Web.UI.WebControls.RequiredFieldValidator @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.RequiredFieldValidator();
@@ -251,8 +251,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.CompareValidator @__BuildControl__control12() {
             System.Web.UI.WebControls.CompareValidator @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.CompareValidator)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CompareValidator))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.CompareValidator)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CompareValidator))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.CompareValidator();
@@ -284,8 +284,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Literal @__BuildControl__control13() {
             System.Web.UI.WebControls.Literal @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Literal();
@@ -301,8 +301,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Button @__BuildControl__control14() {
             System.Web.UI.WebControls.Button @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -387,8 +387,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.ChangePassword @__BuildControlcpwChange() {
             System.Web.UI.WebControls.ChangePassword @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.ChangePassword)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.ChangePassword))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.ChangePassword)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.ChangePassword))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.ChangePassword();
@@ -428,8 +428,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Literal @__BuildControllblMustChange() {
             System.Web.UI.WebControls.Literal @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Literal();
@@ -445,8 +445,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnHiddenSubmit() {
             System.Web.UI.WebControls.Button @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -465,8 +465,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.HiddenField @__BuildControlhdnAction() {
             System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HiddenField();
@@ -482,8 +482,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.HiddenField @__BuildControlhdnReturnUrl() {
             System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HiddenField();
@@ -497,8 +497,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlLogin() {
             System.Web.UI.WebControls.Panel @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();

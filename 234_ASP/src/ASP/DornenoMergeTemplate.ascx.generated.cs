@@ -78,8 +78,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoDropDownList __BuildControlddlTemplates() {
             global::Dorneno.TorraDex.DornenoDropDownList @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoDropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoDropDownList))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoDropDownList))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoDropDownList();
@@ -103,11 +103,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoButtonBar __BuildControldbbExecute() {
             global::Dorneno.TorraDex.DornenoButtonBar @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoButtonBar();
+                @__ctrl = new global::ASP.DornenoButtonBar();
             }
             // The execute bar is initialized against this page the same way as the template
             // drop-down.

@@ -47,8 +47,8 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::AjaxControlToolkit.ModalPopupExtender @__BuildControlmdlPopup() {
             global::AjaxControlToolkit.ModalPopupExtender @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::AjaxControlToolkit.ModalPopupExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.ModalPopupExtender))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::AjaxControlToolkit.ModalPopupExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.ModalPopupExtender))));
             }
             else {
                 @__ctrl = new global::AjaxControlToolkit.ModalPopupExtender();
@@ -68,8 +68,8 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblPopUpHeader() {
             global::System.Web.UI.WebControls.Label @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();

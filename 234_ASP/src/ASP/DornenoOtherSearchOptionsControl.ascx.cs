@@ -40,13 +40,13 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.CheckBox @__BuildControlchkIncludeBlob()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.CheckBox @__ctrl;
             if ((@__serviceProvider != null))
             {
                 // If an activator is registered, the checkbox comes from it; otherwise it is
                 // constructed directly.
-                @__ctrl = (global::System.Web.UI.WebControls.CheckBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.CheckBox)));
+                @__ctrl = (global::System.Web.UI.WebControls.CheckBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.CheckBox)));
             }
             else
             {
@@ -70,11 +70,11 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.CheckBox @__BuildControlchkCombineSimilarResults()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.CheckBox @__ctrl;
             if ((@__serviceProvider != null))
             {
-                @__ctrl = (global::System.Web.UI.WebControls.CheckBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.CheckBox)));
+                @__ctrl = (global::System.Web.UI.WebControls.CheckBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.CheckBox)));
             }
             else
             {
@@ -92,11 +92,11 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.CheckBox @__BuildControlchkShowThumbnails()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.CheckBox @__ctrl;
             if ((@__serviceProvider != null))
             {
-                @__ctrl = (global::System.Web.UI.WebControls.CheckBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.CheckBox)));
+                @__ctrl = (global::System.Web.UI.WebControls.CheckBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.CheckBox)));
             }
             else
             {

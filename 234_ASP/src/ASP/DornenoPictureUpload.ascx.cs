@@ -18,13 +18,10 @@ namespace ASP {
   using Dorneno.TorraDex;
   using Dorneno.TorraDex.EditFormControls;
 
-  using Dorneno.BAG.EDIService;
-  using Dorneno.Geo.DornenoGeoBAG;
-  using Dorneno.Geo.DornenoObjectBAG;
+  using static Dorneno.BAG.EDIService;
   using Dorneno.EvdaBex;
 
   using Dorneno.SydaFen;
-  using Dorneno.SydaFen.Shared;
 
   /// <summary>
   /// Code-behind for the ascx markup. It builds the child controls in the order the markup lists
@@ -55,11 +52,11 @@ namespace ASP {
 
     [global::System.Diagnostics.DebuggerNonUserCode()]
     private global::darrenjohnstone.net.FileUpload.DJUploadController __BuildControlFileUploadController() {
-      global::System.IServiceProvider serviceProviderResolveTarget = global::System.Web.HttpRuntime.WebObjectActivator;
-      // The control comes from HttpRuntime.WebObjectActivator when one is registered, so a
+      global::System.IServiceProvider serviceProviderResolveTarget = ((System.IServiceProvider)null);
+      // The control comes from ((System.IServiceProvider)null) when one is registered, so a
       // dependency-injection container can supply it. Otherwise it is created directly. The other
       // builders below follow the same rule.
-      global::darrenjohnstone.net.FileUpload.DJUploadController @__ctrl = ((serviceProviderResolveTarget != null) ? ((global::darrenjohnstone.net.FileUpload.DJUploadController)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::darrenjohnstone.net.FileUpload.DJUploadController)))) : (new global::darrenjohnstone.net.FileUpload.DJUploadController()));
+      global::darrenjohnstone.net.FileUpload.DJUploadController @__ctrl = ((serviceProviderResolveTarget != null) ? ((global::darrenjohnstone.net.FileUpload.DJUploadController)(((System.IServiceProvider)null).GetService(typeof(global::darrenjohnstone.net.FileUpload.DJUploadController)))) : (new global::darrenjohnstone.net.FileUpload.DJUploadController()));
       // The field is assigned before the properties are set, so the base class and this builder
       // refer to the same instance.
       this.FileUploadController = @__ctrl;
@@ -75,8 +72,8 @@ namespace ASP {
 
     [global::System.Diagnostics.DebuggerNonUserCode()]
     private global::System.Web.UI.WebControls.FileUpload __BuildControlUpload() {
-      global::System.IServiceProvider serviceProviderResolveTarget = global::System.Web.HttpRuntime.WebObjectActivator;
-      global::System.Web.UI.WebControls.FileUpload @__ctrl = ((serviceProviderResolveTarget != null) ? ((global::System.Web.UI.WebControls.FileUpload)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.FileUpload)))) : (new global::System.Web.UI.WebControls.FileUpload()));
+      global::System.IServiceProvider serviceProviderResolveTarget = ((System.IServiceProvider)null);
+      global::System.Web.UI.WebControls.FileUpload @__ctrl = ((serviceProviderResolveTarget != null) ? ((global::System.Web.UI.WebControls.FileUpload)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.FileUpload)))) : (new global::System.Web.UI.WebControls.FileUpload()));
       this.Upload = @__ctrl;
       @__ctrl.ApplyStyleSheetSkin(this.Page);
       @__ctrl.ID = "Upload";
@@ -86,8 +83,8 @@ namespace ASP {
 
     [global::System.Diagnostics.DebuggerNonUserCode()]
     private global::System.Web.UI.WebControls.Label __BuildControllblError() {
-      global::System.IServiceProvider serviceProviderResolveTarget = global::System.Web.HttpRuntime.WebObjectActivator;
-      global::System.Web.UI.WebControls.Label @__ctrl = ((serviceProviderResolveTarget != null) ? ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label)))) : (new global::System.Web.UI.WebControls.Label()));
+      global::System.IServiceProvider serviceProviderResolveTarget = ((System.IServiceProvider)null);
+      global::System.Web.UI.WebControls.Label @__ctrl = ((serviceProviderResolveTarget != null) ? ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label)))) : (new global::System.Web.UI.WebControls.Label()));
       this.lblError = @__ctrl;
       @__ctrl.ApplyStyleSheetSkin(this.Page);
       @__ctrl.ID = "lblError";
@@ -99,8 +96,8 @@ namespace ASP {
 
     [global::System.Diagnostics.DebuggerNonUserCode()]
     private global::System.Web.UI.WebControls.Button __BuildControlbtnUpload() {
-      global::System.IServiceProvider serviceProviderResolveTarget = global::System.Web.HttpRuntime.WebObjectActivator;
-      global::System.Web.UI.WebControls.Button @__ctrl = ((serviceProviderResolveTarget != null) ? ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button)))) : (new global::System.Web.UI.WebControls.Button()));
+      global::System.IServiceProvider serviceProviderResolveTarget = ((System.IServiceProvider)null);
+      global::System.Web.UI.WebControls.Button @__ctrl = ((serviceProviderResolveTarget != null) ? ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button)))) : (new global::System.Web.UI.WebControls.Button()));
       this.btnUpload = @__ctrl;
       @__ctrl.ApplyStyleSheetSkin(this.Page);
       @__ctrl.ID = "btnUpload";

@@ -45,7 +45,7 @@ namespace ASP
       DornenoPictureUpload __ctrl;
       // When an activator is registered, the control comes from it, otherwise it is constructed
       // directly.
-      IServiceProvider activator = HttpRuntime.WebObjectActivator;
+      IServiceProvider activator = ((System.IServiceProvider)null);
       if (activator != null)
         __ctrl = (DornenoPictureUpload)activator.GetService(typeof(DornenoPictureUpload));
       else

@@ -48,10 +48,10 @@ namespace ASP {
             // the control is created directly. Every builder below follows this rule, and a
             // registered activator must return an instance of the requested type or the cast
             // fails.
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Panel QRSplitterPageXMLContent;
             if ((_tempServiceProvider != null)) {
-                QRSplitterPageXMLContent = ((global::System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                QRSplitterPageXMLContent = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 QRSplitterPageXMLContent = new global::System.Web.UI.WebControls.Panel();
@@ -80,10 +80,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.DropDownList __BuildControlddBooks() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.DropDownList ddBooks;
             if ((_tempServiceProvider != null)) {
-                ddBooks = ((global::System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
+                ddBooks = ((global::System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 ddBooks = new global::System.Web.UI.WebControls.DropDownList();
@@ -110,10 +110,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.DropDownList __BuildControlddWorkflows() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.DropDownList ddWorkflows;
             if ((_tempServiceProvider != null)) {
-                ddWorkflows = ((global::System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
+                ddWorkflows = ((global::System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 ddWorkflows = new global::System.Web.UI.WebControls.DropDownList();
@@ -140,10 +140,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.CheckBoxList __BuildControlcblLinkedAddresses() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.CheckBoxList cblLinkedAddresses;
             if ((_tempServiceProvider != null)) {
-                cblLinkedAddresses = ((global::System.Web.UI.WebControls.CheckBoxList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.CheckBoxList))));
+                cblLinkedAddresses = ((global::System.Web.UI.WebControls.CheckBoxList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.CheckBoxList))));
             }
             else {
                 cblLinkedAddresses = new global::System.Web.UI.WebControls.CheckBoxList();
@@ -159,10 +159,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button __BuildControlbtnButtonAddress() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button btnButtonAddress;
             if ((_tempServiceProvider != null)) {
-                btnButtonAddress = ((global::System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                btnButtonAddress = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 btnButtonAddress = new global::System.Web.UI.WebControls.Button();
@@ -181,10 +181,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button __BuildControlbtnButtonUnlinkAddress() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button btnButtonUnlinkAddress;
             if ((_tempServiceProvider != null)) {
-                btnButtonUnlinkAddress = ((global::System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                btnButtonUnlinkAddress = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 btnButtonUnlinkAddress = new global::System.Web.UI.WebControls.Button();
@@ -213,10 +213,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.CheckBoxList __BuildControlcblLinkedFolders() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.CheckBoxList cblLinkedFolders;
             if ((_tempServiceProvider != null)) {
-                cblLinkedFolders = ((global::System.Web.UI.WebControls.CheckBoxList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.CheckBoxList))));
+                cblLinkedFolders = ((global::System.Web.UI.WebControls.CheckBoxList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.CheckBoxList))));
             }
             else {
                 cblLinkedFolders = new global::System.Web.UI.WebControls.CheckBoxList();
@@ -232,10 +232,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button __BuildControlbtnButtonFolder() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button btnButtonFolder;
             if ((_tempServiceProvider != null)) {
-                btnButtonFolder = ((global::System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                btnButtonFolder = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 btnButtonFolder = new global::System.Web.UI.WebControls.Button();
@@ -253,10 +253,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button __BuildControlbtnButtonUnlinkFolder() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button btnButtonUnlinkFolder;
             if ((_tempServiceProvider != null)) {
-                btnButtonUnlinkFolder = ((global::System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                btnButtonUnlinkFolder = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 btnButtonUnlinkFolder = new global::System.Web.UI.WebControls.Button();
@@ -285,10 +285,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::ASP.EditForm __BuildControlMainEditForm() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::ASP.EditForm MainEditForm;
             if ((_tempServiceProvider != null)) {
-                MainEditForm = ((global::ASP.EditForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.EditForm))));
+                MainEditForm = ((global::ASP.EditForm)(((System.IServiceProvider)null).GetService(typeof(global::ASP.EditForm))));
             }
             else {
                 MainEditForm = new global::ASP.EditForm();
@@ -302,10 +302,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button __BuildControlbtnGenerateSplitterPage() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button btnGenerateSplitterPage;
             if ((_tempServiceProvider != null)) {
-                btnGenerateSplitterPage = ((global::System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                btnGenerateSplitterPage = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 btnGenerateSplitterPage = new global::System.Web.UI.WebControls.Button();
@@ -326,10 +326,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button __BuildControlbtnCloseForm() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button btnCloseForm;
             if ((_tempServiceProvider != null)) {
-                btnCloseForm = ((global::System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                btnCloseForm = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 btnCloseForm = new global::System.Web.UI.WebControls.Button();
@@ -349,10 +349,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label __BuildControllblMessage() {
-            global::System.IServiceProvider _tempServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider _tempServiceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label lblMessage;
             if ((_tempServiceProvider != null)) {
-                lblMessage = ((global::System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                lblMessage = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 lblMessage = new global::System.Web.UI.WebControls.Label();

@@ -22,7 +22,6 @@ namespace ASP {
 
     #line default
     #line hidden
-    using ASP;
 
     
     #line 1 "../../DornenoRelatedListItem.ascx"
@@ -74,11 +73,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private AjaxControlToolkit.CollapsiblePanelExtender @__BuildControlcpHeader() {
             global::System.IServiceProvider serviceProvider;
-            serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             AjaxControlToolkit.CollapsiblePanelExtender @__ctrl;
             if ((serviceProvider != null)) {
                 #line 29 "../../DornenoRelatedListItem.ascx"
-                @__ctrl = ((AjaxControlToolkit.CollapsiblePanelExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(AjaxControlToolkit.CollapsiblePanelExtender))));
+                @__ctrl = ((AjaxControlToolkit.CollapsiblePanelExtender)(((System.IServiceProvider)null).GetService(typeof(AjaxControlToolkit.CollapsiblePanelExtender))));
                 
                 #line default
                 #line hidden
@@ -185,11 +184,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Image @__BuildControlimgExpandCollapse() {
             global::System.IServiceProvider serviceProvider;
-            serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Image @__ctrl;
             if ((serviceProvider != null)) {
                 #line 40 "../../DornenoRelatedListItem.ascx"
-                @__ctrl = ((System.Web.UI.WebControls.Image)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                @__ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
                 
                 #line default
                 #line hidden
@@ -262,11 +261,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlRelatedItemTypeHeader() {
             global::System.IServiceProvider serviceProvider;
-            serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Panel @__ctrl;
             if ((serviceProvider != null)) {
                 #line 45 "../../DornenoRelatedListItem.ascx"
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
                 
                 #line default
                 #line hidden
@@ -339,11 +338,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlRelatedItemList() {
             global::System.IServiceProvider serviceProvider;
-            serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Panel @__ctrl;
             if ((serviceProvider != null)) {
                 #line 48 "../../DornenoRelatedListItem.ascx"
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
                 
                 #line default
                 #line hidden

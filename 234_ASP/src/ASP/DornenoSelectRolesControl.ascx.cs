@@ -59,7 +59,7 @@ namespace ASP
             #line 14 "DornenoSelectRolesControl.ascx"
             // When no WebObjectActivator is registered, controls are created with new. When one is
             // registered, it supplies the instance.
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -82,7 +82,7 @@ namespace ASP
                 #line hidden
                 
                 #line 14 "DornenoSelectRolesControl.ascx"
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlSelect)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlSelect))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlSelect)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlSelect))));
                 
                 #line default
                 #line hidden
@@ -122,7 +122,7 @@ namespace ASP
             System.Web.UI.HtmlControls.HtmlAnchor @__ctrl;
             
             #line 15 "DornenoSelectRolesControl.ascx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -145,7 +145,7 @@ namespace ASP
                 #line hidden
                 
                 #line 15 "DornenoSelectRolesControl.ascx"
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlAnchor)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlAnchor))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlAnchor)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlAnchor))));
                 
                 #line default
                 #line hidden
@@ -281,7 +281,7 @@ namespace ASP
             System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             
             #line 13 "DornenoSelectRolesControl.ascx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -304,7 +304,7 @@ namespace ASP
                 #line hidden
                 
                 #line 13 "DornenoSelectRolesControl.ascx"
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
                 
                 #line default
                 #line hidden
@@ -342,7 +342,7 @@ namespace ASP
             System.Web.UI.WebControls.Label @__ctrl;
             
             #line 22 "DornenoSelectRolesControl.ascx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -365,7 +365,7 @@ namespace ASP
                 #line hidden
                 
                 #line 22 "DornenoSelectRolesControl.ascx"
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
                 
                 #line default
                 #line hidden
@@ -411,7 +411,7 @@ namespace ASP
             System.Web.UI.WebControls.HiddenField @__ctrl;
             
             #line 23 "DornenoSelectRolesControl.ascx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -434,7 +434,7 @@ namespace ASP
                 #line hidden
                 
                 #line 23 "DornenoSelectRolesControl.ascx"
-                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
                 
                 #line default
                 #line hidden
@@ -468,7 +468,7 @@ namespace ASP
             System.Web.UI.WebControls.HiddenField @__ctrl;
             
             #line 24 "DornenoSelectRolesControl.ascx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -491,7 +491,7 @@ namespace ASP
                 #line hidden
                 
                 #line 24 "DornenoSelectRolesControl.ascx"
-                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
                 
                 #line default
                 #line hidden
@@ -521,7 +521,7 @@ namespace ASP
             System.Web.UI.WebControls.HiddenField @__ctrl;
             
             #line 25 "DornenoSelectRolesControl.ascx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -544,7 +544,7 @@ namespace ASP
                 #line hidden
                 
                 #line 25 "DornenoSelectRolesControl.ascx"
-                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
                 
                 #line default
                 #line hidden
@@ -689,7 +689,7 @@ namespace ASP
             System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             
             #line 21 "DornenoSelectRolesControl.ascx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -712,7 +712,7 @@ namespace ASP
                 #line hidden
                 
                 #line 21 "DornenoSelectRolesControl.ascx"
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
                 
                 #line default
                 #line hidden

@@ -40,13 +40,13 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtQuery()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             // If an object activator is registered, the text box is resolved through it; otherwise
             // it is created directly.
             if ((@__serviceProvider != null))
             {
-                @__ctrl = (global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox)));
+                @__ctrl = (global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox)));
             }
             else
             {
@@ -67,11 +67,11 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::AjaxControlToolkit.AutoCompleteExtender @__BuildControlaceFulltextSearch()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::AjaxControlToolkit.AutoCompleteExtender @__ctrl;
             if ((@__serviceProvider != null))
             {
-                @__ctrl = (global::AjaxControlToolkit.AutoCompleteExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.AutoCompleteExtender)));
+                @__ctrl = (global::AjaxControlToolkit.AutoCompleteExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.AutoCompleteExtender)));
             }
             else
             {
@@ -116,11 +116,11 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTableRow @__BuildControl__control3()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((@__serviceProvider != null))
             {
-                @__ctrl = (global::System.Web.UI.HtmlControls.HtmlTableRow)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow)));
+                @__ctrl = (global::System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow)));
             }
             else
             {
@@ -141,11 +141,11 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTable @__BuildControltblSimpleSearch()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTable @__ctrl;
             if ((@__serviceProvider != null))
             {
-                @__ctrl = (global::System.Web.UI.HtmlControls.HtmlTable)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable)));
+                @__ctrl = (global::System.Web.UI.HtmlControls.HtmlTable)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable)));
             }
             else
             {

@@ -29,7 +29,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image __BuildControlimgControl() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Image imgControl;
             if ((activator == null)) {
                 imgControl = new global::System.Web.UI.WebControls.Image();
@@ -47,7 +47,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HyperLink __BuildControlhlControl() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HyperLink hlControl;
             if ((activator == null)) {
                 hlControl = new global::System.Web.UI.WebControls.HyperLink();
@@ -67,7 +67,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Localize __BuildControllzControl() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Localize lzControl;
             if ((activator == null)) {
                 lzControl = new global::System.Web.UI.WebControls.Localize();
@@ -82,7 +82,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HyperLink __BuildControlhlControl2() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HyperLink hlControl2;
             if ((activator == null)) {
                 hlControl2 = new global::System.Web.UI.WebControls.HyperLink();

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.Caching;
 using System.Web.DynamicData;
 using System.Web.Profile;
-using System.Web.UI.WebControls.DataVisualization.Charting;
 using System.Web.SessionState;
 
 namespace ASP {
@@ -53,7 +52,7 @@ namespace ASP {
             global::System.Web.UI.WebControls.Image @__ctrl;
             
             #line 10 "C:\\Temp\\DornenoUserImage.ascx"
-            if ((global::System.Web.HttpRuntime.WebObjectActivator == null)) {
+            if ((((System.IServiceProvider)null) == null)) {
                 
                 #line default
                 #line hidden
@@ -72,7 +71,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 10 "C:\\Temp\\DornenoUserImage.ascx"
-                @__ctrl = ((global::System.Web.UI.WebControls.Image)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Image))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Image))));
                 
                 #line default
                 #line hidden

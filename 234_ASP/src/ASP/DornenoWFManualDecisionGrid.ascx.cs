@@ -73,10 +73,10 @@ namespace ASP
             // When an activator is registered, it supplies the list, so dependency injection can
             // replace or decorate it. Otherwise the list is created directly. If the activator
             // returns null, later member access fails.
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButtonList @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButtonList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButtonList))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButtonList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButtonList))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButtonList();
@@ -124,10 +124,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.PlaceHolder __BuildControlphNotification() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.PlaceHolder @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.PlaceHolder)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.PlaceHolder))));
+                @__ctrl = ((global::System.Web.UI.WebControls.PlaceHolder)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.PlaceHolder))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.PlaceHolder();
@@ -142,10 +142,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label __BuildControlwfnDescriptionLabel() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -162,10 +162,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::ASP.WfSingleItemNote __BuildControlwfn() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::ASP.WfSingleItemNote @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::ASP.WfSingleItemNote)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.WfSingleItemNote))));
+                @__ctrl = ((global::ASP.WfSingleItemNote)(((System.IServiceProvider)null).GetService(typeof(global::ASP.WfSingleItemNote))));
             }
             else {
                 @__ctrl = new global::ASP.WfSingleItemNote();
@@ -217,10 +217,10 @@ namespace ASP
         private global::System.Web.UI.WebControls.Button __BuildControlbtnStatus() {
             // The button is created the same way as the other server controls. It sets no text and
             // no click handler here, so those must come from the skin or from code.
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();

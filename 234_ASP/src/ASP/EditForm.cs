@@ -61,8 +61,8 @@ namespace ASP {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
             // When an object activator is registered, controls are created through it. Otherwise
             // the plain constructor is used. Every builder here follows this rule.
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -78,8 +78,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlinpMainItemType() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -93,8 +93,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlinpMainParentKey() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -108,8 +108,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlinpCurrentTab() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -123,8 +123,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlinpRelTypeKey() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -138,8 +138,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlinpRelItemViewMode() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -153,8 +153,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlinpUserLanguage() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -168,8 +168,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlinpEditFormAction() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -183,8 +183,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlinpDefaultSubTab() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -198,8 +198,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlinpRelItemKey() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -218,8 +218,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControlinpRelItemKeys() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -233,13 +233,13 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::DornenoButtonBar @__BuildControldbbEditForm() {
-            global::DornenoButtonBar @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::DornenoButtonBar)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoButtonBar))));
+        private global::ASP.DornenoButtonBar @__BuildControldbbEditForm() {
+            global::ASP.DornenoButtonBar @__ctrl;
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::ASP.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoButtonBar))));
             }
             else {
-                @__ctrl = new global::DornenoButtonBar();
+                @__ctrl = new global::ASP.DornenoButtonBar();
             }
             this.@dbbEditForm = @__ctrl;
             ((global::System.Web.UI.UserControl)(@__ctrl)).InitializeAsUserControl(this.Page);
@@ -254,13 +254,13 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::DornenoPaginationControl @__BuildControldpcEditForm() {
-            global::DornenoPaginationControl @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::DornenoPaginationControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoPaginationControl))));
+        private global::ASP.DornenoPaginationControl @__BuildControldpcEditForm() {
+            global::ASP.DornenoPaginationControl @__ctrl;
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::ASP.DornenoPaginationControl)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoPaginationControl))));
             }
             else {
-                @__ctrl = new global::DornenoPaginationControl();
+                @__ctrl = new global::ASP.DornenoPaginationControl();
             }
             this.@dpcEditForm = @__ctrl;
             ((global::System.Web.UI.UserControl)(@__ctrl)).InitializeAsUserControl(this.Page);
@@ -292,10 +292,10 @@ namespace ASP {
             @__ctrl.Width = "90%";
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n                "));
-            global::DornenoButtonBar @__ctrl1 = this.@__BuildControldbbEditForm();
+            global::ASP.DornenoButtonBar @__ctrl1 = this.@__BuildControldbbEditForm();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl(" \r\n                "));
-            global::DornenoPaginationControl @__ctrl2 = this.@__BuildControldpcEditForm();
+            global::ASP.DornenoPaginationControl @__ctrl2 = this.@__BuildControldpcEditForm();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n\t\t\t\t\t\t\t"));
             return @__ctrl;
@@ -338,8 +338,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.UpdatePanel @__BuildControlupdButtonBar() {
             global::System.Web.UI.UpdatePanel @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.UpdatePanel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.UpdatePanel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.UpdatePanel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.UpdatePanel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.UpdatePanel();
@@ -358,8 +358,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::AjaxControlToolkit.TabContainer @__BuildControltabMain() {
             global::AjaxControlToolkit.TabContainer @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::AjaxControlToolkit.TabContainer)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.TabContainer))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::AjaxControlToolkit.TabContainer)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.TabContainer))));
             }
             else {
                 @__ctrl = new global::AjaxControlToolkit.TabContainer();
@@ -387,13 +387,13 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::DornenoBookTable @__BuildControldbtTabList() {
-            global::DornenoBookTable @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::DornenoBookTable)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoBookTable))));
+        private global::ASP.DornenoBookTable @__BuildControldbtTabList() {
+            global::ASP.DornenoBookTable @__ctrl;
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::ASP.DornenoBookTable)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoBookTable))));
             }
             else {
-                @__ctrl = new global::DornenoBookTable();
+                @__ctrl = new global::ASP.DornenoBookTable();
             }
             this.@dbtTabList = @__ctrl;
             ((global::System.Web.UI.UserControl)(@__ctrl)).InitializeAsUserControl(this.Page);
@@ -420,7 +420,7 @@ namespace ASP {
             global::AjaxControlToolkit.TabContainer @__ctrl1 = this.@__BuildControltabMain();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("          \r\n        "));
-            global::DornenoBookTable @__ctrl2 = this.@__BuildControldbtTabList();
+            global::ASP.DornenoBookTable @__ctrl2 = this.@__BuildControldbtTabList();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl(" \r\n      "));
         }
@@ -428,8 +428,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.UpdatePanel @__BuildControlupdContent() {
             global::System.Web.UI.UpdatePanel @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.UpdatePanel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.UpdatePanel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.UpdatePanel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.UpdatePanel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.UpdatePanel();
@@ -469,8 +469,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.UpdateProgress @__BuildControlupProgress() {
             global::System.Web.UI.UpdateProgress @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.UpdateProgress)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.UpdateProgress))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.UpdateProgress)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.UpdateProgress))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.UpdateProgress();
@@ -487,13 +487,13 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::WfItemNotes @__BuildControlwpIc() {
-            global::WfItemNotes @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::WfItemNotes)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::WfItemNotes))));
+        private global::ASP.WfItemNotes @__BuildControlwpIc() {
+            global::ASP.WfItemNotes @__ctrl;
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::ASP.WfItemNotes)(((System.IServiceProvider)null).GetService(typeof(global::ASP.WfItemNotes))));
             }
             else {
-                @__ctrl = new global::WfItemNotes();
+                @__ctrl = new global::ASP.WfItemNotes();
             }
             this.@wpIc = @__ctrl;
             ((global::System.Web.UI.UserControl)(@__ctrl)).InitializeAsUserControl(this.Page);
@@ -506,8 +506,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnCurrentRelItemKey() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -558,7 +558,7 @@ namespace ASP {
             global::System.Web.UI.UpdateProgress @__ctrl12 = this.@__BuildControlupProgress();
             @__parser.AddParsedSubObject(@__ctrl12);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n  </div>\r\n  "));
-            global::WfItemNotes @__ctrl13 = this.@__BuildControlwpIc();
+            global::ASP.WfItemNotes @__ctrl13 = this.@__BuildControlwpIc();
             @__parser.AddParsedSubObject(@__ctrl13);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("  \r\n  "));
             global::System.Web.UI.WebControls.HiddenField @__ctrl14 = this.@__BuildControlhdnCurrentRelItemKey();

@@ -45,10 +45,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((customWebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -65,10 +65,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control4() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((customWebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -101,10 +101,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControllblInfo() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((customWebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -120,10 +120,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControlfrmEmptyItem() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((customWebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -169,7 +169,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(global::ASP.emptyitem_aspx.@__fileDependencies);
             // Request validation is disabled for this page and its controls. Request values read
             // here are not screened.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]

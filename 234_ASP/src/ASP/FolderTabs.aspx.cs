@@ -7,7 +7,7 @@ namespace ASP {
     using System.Web.UI.WebControls.WebParts;
     using System.Web.UI.HtmlControls;
     using System.Data.SqlClient;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using System.Collections.Generic;
     /// <summary>
     /// Page class for FolderTabs.aspx, a content page whose markup is built into the "MainContent"
@@ -58,9 +58,9 @@ namespace ASP {
             System.Web.UI.WebControls.Label @__ctrl;
             // A registered WebObjectActivator must return a non-null instance of the requested
             // type for every control built on this page.
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -94,9 +94,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControllblStandardTab() {
             System.Web.UI.WebControls.Label @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -128,9 +128,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlInputText @__BuildControltxtNewFolderTab() {
             System.Web.UI.HtmlControls.HtmlInputText @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlInputText)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlInputText))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlInputText)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlInputText))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlInputText();
@@ -178,9 +178,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnAddNewFolderTab() {
             System.Web.UI.WebControls.Button @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -245,9 +245,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private DornenoDropDownList @__BuildControlddlStandardTabs() {
             DornenoDropDownList @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((DornenoDropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDropDownList))));
+                @__ctrl = ((DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(DornenoDropDownList))));
             }
             else {
                 @__ctrl = new DornenoDropDownList();
@@ -287,9 +287,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.LinkButton @__BuildControlbtnShowTabs() {
             System.Web.UI.WebControls.LinkButton @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.LinkButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LinkButton))));
+                @__ctrl = ((System.Web.UI.WebControls.LinkButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LinkButton))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.LinkButton();
@@ -336,9 +336,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnAddStandardTab() {
             System.Web.UI.WebControls.Button @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -402,9 +402,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private FolderTabsList @__BuildControldftFolderTabs() {
             FolderTabsList @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((FolderTabsList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(FolderTabsList))));
+                @__ctrl = ((FolderTabsList)(((System.IServiceProvider)null).GetService(typeof(FolderTabsList))));
             }
             else {
                 @__ctrl = new FolderTabsList();
@@ -729,7 +729,7 @@ namespace ASP {
             // master page is applied later in the lifecycle.
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(foldertabs_aspx.@__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         #line default

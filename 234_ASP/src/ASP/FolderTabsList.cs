@@ -64,10 +64,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Label @__BuildControllblNoItems() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -98,10 +98,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnDelete() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -119,10 +119,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnUpdate() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();

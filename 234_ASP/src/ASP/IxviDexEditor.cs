@@ -46,13 +46,13 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoHtmlEditor @__BuildControlHTMLEditor() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoHtmlEditor @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::Dorneno.TorraDex.DornenoHtmlEditor)(@__service.GetService(typeof(global::Dorneno.TorraDex.DornenoHtmlEditor))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoHtmlEditor();
+                @__ctrl = new global::ASP.DornenoHtmlEditor();
             }
             this.@HTMLEditor = @__ctrl;
             // Tied to the page before use, like every user control.
@@ -63,13 +63,13 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.GaltaNiaProfile @__BuildControlItemProfile() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.GaltaNiaProfile @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::Dorneno.TorraDex.GaltaNiaProfile)(@__service.GetService(typeof(global::Dorneno.TorraDex.GaltaNiaProfile))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.GaltaNiaProfile();
+                @__ctrl = new global::ASP.GaltaNiaProfile();
             }
             this.@ItemProfile = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -93,7 +93,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.UpdatePanel @__BuildControlUpdatePanelItemProfile() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::System.Web.UI.UpdatePanel @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::System.Web.UI.UpdatePanel)(@__service.GetService(typeof(global::System.Web.UI.UpdatePanel))));

@@ -59,17 +59,17 @@ namespace ASP
     /// Builds the book list control and stores it in ctlBookList for the code-behind.
     /// </summary>
     [System.Diagnostics.DebuggerNonUserCode()]
-    private global::JoinNowBookList @__BuildControlctlBookList()
+    private global::ASP.JoinNowBookList @__BuildControlctlBookList()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
-      global::JoinNowBookList @__ctrl;
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
+      global::ASP.JoinNowBookList @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::JoinNowBookList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::JoinNowBookList))));
+        @__ctrl = ((global::ASP.JoinNowBookList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.JoinNowBookList))));
       }
       else
       {
-        @__ctrl = new global::JoinNowBookList();
+        @__ctrl = new global::ASP.JoinNowBookList();
       }
       this.@ctlBookList = @__ctrl;
       @__ctrl.InitializeAsUserControl(this.Page);
@@ -83,11 +83,11 @@ namespace ASP
     [System.Diagnostics.DebuggerNonUserCode()]
     private global::System.Web.UI.WebControls.WizardStep @__BuildControl__control4()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
       global::System.Web.UI.WebControls.WizardStep @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::System.Web.UI.WebControls.WizardStep)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.WizardStep))));
+        @__ctrl = ((global::System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.WizardStep))));
       }
       else
       {
@@ -97,24 +97,24 @@ namespace ASP
       @__ctrl.Title = "BookList";
       global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n          "));
-      global::JoinNowBookList @__ctrl1 = this.@__BuildControlctlBookList();
+      global::ASP.JoinNowBookList @__ctrl1 = this.@__BuildControlctlBookList();
       @__parser.AddParsedSubObject(@__ctrl1);
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n          "));
       return @__ctrl;
     }
 
     [System.Diagnostics.DebuggerNonUserCode()]
-    private global::JoinNowItemList @__BuildControlctlItemList()
+    private global::ASP.JoinNowItemList @__BuildControlctlItemList()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
-      global::JoinNowItemList @__ctrl;
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
+      global::ASP.JoinNowItemList @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::JoinNowItemList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::JoinNowItemList))));
+        @__ctrl = ((global::ASP.JoinNowItemList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.JoinNowItemList))));
       }
       else
       {
-        @__ctrl = new global::JoinNowItemList();
+        @__ctrl = new global::ASP.JoinNowItemList();
       }
       this.@ctlItemList = @__ctrl;
       @__ctrl.InitializeAsUserControl(this.Page);
@@ -128,11 +128,11 @@ namespace ASP
     [System.Diagnostics.DebuggerNonUserCode()]
     private global::System.Web.UI.WebControls.WizardStep @__BuildControl__control5()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
       global::System.Web.UI.WebControls.WizardStep @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::System.Web.UI.WebControls.WizardStep)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.WizardStep))));
+        @__ctrl = ((global::System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.WizardStep))));
       }
       else
       {
@@ -141,24 +141,24 @@ namespace ASP
       @__ctrl.Title = "ItemList";
       global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n            "));
-      global::JoinNowItemList @__ctrl1 = this.@__BuildControlctlItemList();
+      global::ASP.JoinNowItemList @__ctrl1 = this.@__BuildControlctlItemList();
       @__parser.AddParsedSubObject(@__ctrl1);
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n          "));
       return @__ctrl;
     }
 
     [System.Diagnostics.DebuggerNonUserCode()]
-    private global::JoinNowRecentList @__BuildControlctlRecentList()
+    private global::ASP.JoinNowRecentList @__BuildControlctlRecentList()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
-      global::JoinNowRecentList @__ctrl;
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
+      global::ASP.JoinNowRecentList @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::JoinNowRecentList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::JoinNowRecentList))));
+        @__ctrl = ((global::ASP.JoinNowRecentList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.JoinNowRecentList))));
       }
       else
       {
-        @__ctrl = new global::JoinNowRecentList();
+        @__ctrl = new global::ASP.JoinNowRecentList();
       }
       this.@ctlRecentList = @__ctrl;
       @__ctrl.InitializeAsUserControl(this.Page);
@@ -172,11 +172,11 @@ namespace ASP
     [System.Diagnostics.DebuggerNonUserCode()]
     private global::System.Web.UI.WebControls.WizardStep @__BuildControl__control6()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
       global::System.Web.UI.WebControls.WizardStep @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::System.Web.UI.WebControls.WizardStep)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.WizardStep))));
+        @__ctrl = ((global::System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.WizardStep))));
       }
       else
       {
@@ -185,24 +185,24 @@ namespace ASP
       @__ctrl.Title = "RecentList";
       global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n            "));
-      global::JoinNowRecentList @__ctrl1 = this.@__BuildControlctlRecentList();
+      global::ASP.JoinNowRecentList @__ctrl1 = this.@__BuildControlctlRecentList();
       @__parser.AddParsedSubObject(@__ctrl1);
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n          "));
       return @__ctrl;
     }
 
     [System.Diagnostics.DebuggerNonUserCode()]
-    private global::JoinNowNewItem @__BuildControlctlNewItem()
+    private global::ASP.JoinNowNewItem @__BuildControlctlNewItem()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
-      global::JoinNowNewItem @__ctrl;
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
+      global::ASP.JoinNowNewItem @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::JoinNowNewItem)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::JoinNowNewItem))));
+        @__ctrl = ((global::ASP.JoinNowNewItem)(((System.IServiceProvider)null).GetService(typeof(global::ASP.JoinNowNewItem))));
       }
       else
       {
-        @__ctrl = new global::JoinNowNewItem();
+        @__ctrl = new global::ASP.JoinNowNewItem();
       }
       this.@ctlNewItem = @__ctrl;
       @__ctrl.InitializeAsUserControl(this.Page);
@@ -216,11 +216,11 @@ namespace ASP
     [System.Diagnostics.DebuggerNonUserCode()]
     private global::System.Web.UI.WebControls.WizardStep @__BuildControl__control7()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
       global::System.Web.UI.WebControls.WizardStep @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::System.Web.UI.WebControls.WizardStep)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.WizardStep))));
+        @__ctrl = ((global::System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.WizardStep))));
       }
       else
       {
@@ -229,7 +229,7 @@ namespace ASP
       @__ctrl.Title = "NewItem";
       global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n            "));
-      global::JoinNowNewItem @__ctrl1 = this.@__BuildControlctlNewItem();
+      global::ASP.JoinNowNewItem @__ctrl1 = this.@__BuildControlctlNewItem();
       @__parser.AddParsedSubObject(@__ctrl1);
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n          "));
       return @__ctrl;
@@ -238,11 +238,11 @@ namespace ASP
     [System.Diagnostics.DebuggerNonUserCode()]
     private global::DornenoShowFile @__BuildControlctlOpenFile()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
       global::DornenoShowFile @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::DornenoShowFile)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoShowFile))));
+        @__ctrl = ((global::DornenoShowFile)(((System.IServiceProvider)null).GetService(typeof(global::DornenoShowFile))));
       }
       else
       {
@@ -260,11 +260,11 @@ namespace ASP
     [System.Diagnostics.DebuggerNonUserCode()]
     private global::System.Web.UI.WebControls.WizardStep @__BuildControl__control8()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
       global::System.Web.UI.WebControls.WizardStep @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::System.Web.UI.WebControls.WizardStep)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.WizardStep))));
+        @__ctrl = ((global::System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.WizardStep))));
       }
       else
       {
@@ -306,11 +306,11 @@ namespace ASP
     [System.Diagnostics.DebuggerNonUserCode()]
     private global::System.Web.UI.WebControls.Wizard @__BuildControlwzJoinNow()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
       global::System.Web.UI.WebControls.Wizard @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::System.Web.UI.WebControls.Wizard)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Wizard))));
+        @__ctrl = ((global::System.Web.UI.WebControls.Wizard)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Wizard))));
       }
       else
       {
@@ -348,11 +348,11 @@ namespace ASP
     [System.Diagnostics.DebuggerNonUserCode()]
     private global::System.Web.UI.UpdatePanel @__BuildControlupContentPanel()
     {
-      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+      global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
       global::System.Web.UI.UpdatePanel @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::System.Web.UI.UpdatePanel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.UpdatePanel))));
+        @__ctrl = ((global::System.Web.UI.UpdatePanel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.UpdatePanel))));
       }
       else
       {

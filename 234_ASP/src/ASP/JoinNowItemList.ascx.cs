@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using System.Web.Script.Serialization;
-using Dorneno.BAG.EDIService;
+using static Dorneno.BAG.EDIService;
 
 namespace ASP
 {

@@ -30,7 +30,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlIframe __BuildControlfrmJoinNowItem() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlIframe frmJoinNowItem;
             if ((activator == null)) {
                 frmJoinNowItem = new global::System.Web.UI.HtmlControls.HtmlIframe();
@@ -52,7 +52,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField __BuildControlhdnNewItemBookKey() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HiddenField hdnNewItemBookKey;
             if ((activator == null)) {
                 hdnNewItemBookKey = new global::System.Web.UI.WebControls.HiddenField();
@@ -71,7 +71,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField __BuildControlhdnNewJoinItemKey() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HiddenField hdnNewJoinItemKey;
             if ((activator == null)) {
                 hdnNewJoinItemKey = new global::System.Web.UI.WebControls.HiddenField();
@@ -88,7 +88,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField __BuildControlhdnNewJoinItemType() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HiddenField hdnNewJoinItemType;
             if ((activator == null)) {
                 hdnNewJoinItemType = new global::System.Web.UI.WebControls.HiddenField();
@@ -105,7 +105,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField __BuildControlhdnNewItemStep() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HiddenField hdnNewItemStep;
             if ((activator == null)) {
                 hdnNewItemStep = new global::System.Web.UI.WebControls.HiddenField();

@@ -72,7 +72,7 @@ namespace ASP
             // When no WebObjectActivator is registered, controls are created with new. When one is
             // registered, it supplies the instance, so a custom activator can substitute a
             // subclass.
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -97,7 +97,7 @@ namespace ASP
                 #line 4 "JoinNowStartup.aspx"
                 // The result of GetService is cast without a null check. An activator that returns
                 // null for HtmlTitle would cause a NullReferenceException on the next use.
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
                 
                 #line default
                 #line hidden
@@ -207,7 +207,7 @@ namespace ASP
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             
             #line 8 "JoinNowStartup.aspx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -230,7 +230,7 @@ namespace ASP
                 #line hidden
                 
                 #line 8 "JoinNowStartup.aspx"
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
                 
                 #line default
                 #line hidden
@@ -292,7 +292,7 @@ namespace ASP
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             
             #line 7 "JoinNowStartup.aspx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -315,7 +315,7 @@ namespace ASP
                 #line hidden
                 
                 #line 7 "JoinNowStartup.aspx"
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
                 
                 #line default
                 #line hidden
@@ -379,7 +379,7 @@ namespace ASP
             System.Web.UI.HtmlControls.HtmlImage @__ctrl;
             
             #line 23 "JoinNowStartup.aspx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -402,7 +402,7 @@ namespace ASP
                 #line hidden
                 
                 #line 23 "JoinNowStartup.aspx"
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlImage)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlImage))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlImage)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlImage))));
                 
                 #line default
                 #line hidden
@@ -461,7 +461,7 @@ namespace ASP
             System.Web.UI.WebControls.Label @__ctrl;
             
             #line 24 "JoinNowStartup.aspx"
-            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             
             #line default
             #line hidden
@@ -484,7 +484,7 @@ namespace ASP
                 #line hidden
                 
                 #line 24 "JoinNowStartup.aspx"
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
                 
                 #line default
                 #line hidden

@@ -10,9 +10,8 @@ namespace ASP {
     using System.Resources;
     using System.Web.Security;
     using darrenjohnstone.net.FileUpload;
-    using DornenoObjectBAG;
     using Dorneno.TorraDex.EditFormControls;
-    using Dorneno.BAG.EDIService;
+    using static Dorneno.BAG.EDIService;
     /// <summary>
     /// Page class for LinkFile.aspx. It builds the controls declared in the markup and assigns each
     /// one to the matching field inherited from Dorneno.SydaFen.LinkFile, so the base class works
@@ -69,9 +68,9 @@ namespace ASP {
             // When a WebObjectActivator is registered, every control is resolved through it rather
             // than constructed directly. It must return a non-null instance of the requested type,
             // because a null fails at the first member access below.
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTitle();
@@ -117,9 +116,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmEditForm() {
             Dorneno.TorraDex.DornenoScriptManager @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new Dorneno.TorraDex.DornenoScriptManager();
@@ -163,9 +162,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private darrenjohnstone.net.FileUpload.DJUploadController @__BuildControlFileUploadController() {
             darrenjohnstone.net.FileUpload.DJUploadController @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((darrenjohnstone.net.FileUpload.DJUploadController)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(darrenjohnstone.net.FileUpload.DJUploadController))));
+                @__ctrl = ((darrenjohnstone.net.FileUpload.DJUploadController)(((System.IServiceProvider)null).GetService(typeof(darrenjohnstone.net.FileUpload.DJUploadController))));
             }
             else {
                 @__ctrl = new darrenjohnstone.net.FileUpload.DJUploadController();
@@ -209,9 +208,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControllblUpload() {
             System.Web.UI.WebControls.Label @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -258,9 +257,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.FileUpload @__BuildControlfuFileUpload() {
             System.Web.UI.WebControls.FileUpload @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.FileUpload)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.FileUpload))));
+                @__ctrl = ((System.Web.UI.WebControls.FileUpload)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.FileUpload))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.FileUpload();
@@ -308,9 +307,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private DornenoProgressBarCtl @__BuildControlpb() {
             DornenoProgressBarCtl @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((DornenoProgressBarCtl)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoProgressBarCtl))));
+                @__ctrl = ((DornenoProgressBarCtl)(((System.IServiceProvider)null).GetService(typeof(DornenoProgressBarCtl))));
             }
             else {
                 @__ctrl = new DornenoProgressBarCtl();
@@ -352,9 +351,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnUpload() {
             System.Web.UI.WebControls.Button @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -416,9 +415,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnCancel() {
             System.Web.UI.WebControls.Button @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -484,9 +483,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControlSelectForm() {
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
-            System.IServiceProvider @isp = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @isp = ((System.IServiceProvider)null);
             if ((@isp != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();
@@ -727,7 +726,7 @@ namespace ASP {
             // Adds the shared dependency list to the response, where the output cache uses it to
             // drop a cached copy when one of those files changes.
             this.AddWrappedFileDependencies(linkfile_aspx.@__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         #line default

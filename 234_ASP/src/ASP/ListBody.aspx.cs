@@ -74,10 +74,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTitle __BuildControl__control3() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -93,10 +93,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlMeta __BuildControl__control4() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlMeta @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlMeta)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlMeta))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlMeta)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlMeta))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlMeta();
@@ -167,10 +167,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControlsmListBody() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -192,10 +192,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnParentKey() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -211,10 +211,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnChildType() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -229,10 +229,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnCurrentItemKey() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -245,10 +245,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnEvent() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -263,10 +263,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnSearchType() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -279,10 +279,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnScrollPos() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -297,10 +297,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnStrictFilterBook() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -313,10 +313,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnIsExclusiveDocumentRootBook() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -329,10 +329,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnFolderDropDownSel() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -345,10 +345,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnCaseDocumentDropDownSelKey() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -360,14 +360,14 @@ namespace ASP
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::DornenoBookTable __BuildControldbtList() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
-            global::DornenoBookTable @__ctrl;
+        private global::ASP.DornenoBookTable __BuildControldbtList() {
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
+            global::ASP.DornenoBookTable @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::DornenoBookTable)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoBookTable))));
+                @__ctrl = ((global::ASP.DornenoBookTable)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoBookTable))));
             }
             else {
-                @__ctrl = new global::DornenoBookTable();
+                @__ctrl = new global::ASP.DornenoBookTable();
             }
 
             this.dbtList = @__ctrl;
@@ -399,10 +399,10 @@ namespace ASP
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlListBodyForm() {
-            global::System.IServiceProvider __serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((__serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -484,7 +484,7 @@ namespace ASP
 
             __parser3.AddParsedSubObject(new global::System.Web.UI.LiteralControl("  \r\n    "));
 
-            global::DornenoBookTable @__ctrl14;
+            global::ASP.DornenoBookTable @__ctrl14;
             // The table is added after all the hidden fields, so they already exist in the form
             // when the table and its script run.
             @__ctrl14 = this.__BuildControldbtList();
@@ -539,7 +539,7 @@ namespace ASP
             base.FrameworkInitialize();
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.listbody_aspx.@__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

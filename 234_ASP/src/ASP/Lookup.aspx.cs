@@ -37,10 +37,10 @@ namespace ASP
  /// </summary>
  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
  private System.Web.UI.WebControls.Literal @__BuildControllMessage() {
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  System.Web.UI.WebControls.Literal @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+ @__ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
  }
  else {
  @__ctrl = new System.Web.UI.WebControls.Literal();
@@ -53,10 +53,10 @@ namespace ASP
  
  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
  private System.Web.UI.HtmlControls.HtmlForm @__BuildControlform1() {
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+ @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
  }
  else {
  @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -79,10 +79,10 @@ namespace ASP
  
  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
  private global::System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+ @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
  }
  else {
  @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();

@@ -75,10 +75,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.LinkButton @__BuildControllbDropDown() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.LinkButton @__ctrl;
             if ((customWebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.LinkButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LinkButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.LinkButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LinkButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.LinkButton();
@@ -113,10 +113,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image @__BuildControl__control5() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Image @__ctrl;
             if ((customWebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Image();
@@ -160,10 +160,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.LinkButton @__BuildControl__control4() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.LinkButton @__ctrl;
             if ((customWebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.LinkButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LinkButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.LinkButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LinkButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.LinkButton();
@@ -213,10 +213,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Repeater @__BuildControlrptrList() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Repeater @__ctrl;
             if ((customWebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Repeater)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Repeater))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Repeater)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Repeater))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Repeater();

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.Caching;
 using System.Web.DynamicData;
 using System.Web.Profile;
-using System.Web.UI.WebControls.DataVisualization.Charting;
 using System.Web.SessionState;
 
 namespace ASP {
@@ -51,7 +50,7 @@ namespace ASP {
             global::ASP.DornenoUserImage @__ctrl;
             
             #line 17 "C:\\Temp\\Notification.ascx"
-            if ((global::System.Web.HttpRuntime.WebObjectActivator == null)) {
+            if ((((System.IServiceProvider)null) == null)) {
                 
                 #line default
                 #line hidden
@@ -70,7 +69,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 17 "C:\\Temp\\Notification.ascx"
-                @__ctrl = ((global::ASP.DornenoUserImage)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.DornenoUserImage))));
+                @__ctrl = ((global::ASP.DornenoUserImage)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoUserImage))));
                 
                 #line default
                 #line hidden
@@ -112,7 +111,7 @@ namespace ASP {
             global::System.Web.UI.WebControls.Literal @__ctrl;
             
             #line 25 "C:\\Temp\\Notification.ascx"
-            if ((global::System.Web.HttpRuntime.WebObjectActivator == null)) {
+            if ((((System.IServiceProvider)null) == null)) {
                 
                 #line default
                 #line hidden
@@ -131,7 +130,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 25 "C:\\Temp\\Notification.ascx"
-                @__ctrl = ((global::System.Web.UI.WebControls.Literal)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Literal))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Literal))));
                 
                 #line default
                 #line hidden
@@ -165,7 +164,7 @@ namespace ASP {
             global::System.Web.UI.WebControls.Label @__ctrl;
             
             #line 27 "C:\\Temp\\Notification.ascx"
-            if ((global::System.Web.HttpRuntime.WebObjectActivator == null)) {
+            if ((((System.IServiceProvider)null) == null)) {
                 
                 #line default
                 #line hidden
@@ -184,7 +183,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 27 "C:\\Temp\\Notification.ascx"
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
                 
                 #line default
                 #line hidden

@@ -40,11 +40,11 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlNotifications()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((@__serviceProvider != null))
             {
-                @__ctrl = (global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel)));
+                @__ctrl = (global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel)));
             }
             else
             {
@@ -91,11 +91,11 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::AjaxControlToolkit.PopupControlExtender @__BuildControlpopUpNotifications()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::AjaxControlToolkit.PopupControlExtender @__ctrl;
             if ((@__serviceProvider != null))
             {
-                @__ctrl = (global::AjaxControlToolkit.PopupControlExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.PopupControlExtender)));
+                @__ctrl = (global::AjaxControlToolkit.PopupControlExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.PopupControlExtender)));
             }
             else
             {

@@ -85,8 +85,8 @@ namespace ASP {
             // When a WebObjectActivator is registered, controls come from it and may carry
             // injected dependencies; otherwise they are created directly. The same pattern repeats
             // for every control built on this page.
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTitle();
@@ -133,8 +133,8 @@ namespace ASP {
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmNotifcations() {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
 #line 1 "CompiledTemplates/Notifications.aspx.cs"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -173,8 +173,8 @@ namespace ASP {
         private Notifications @__BuildControlntNotifications() {
             Notifications @__ctrl;
 #line 1 "CompiledTemplates/Notifications.aspx.cs"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Notifications)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Notifications))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Notifications)(((System.IServiceProvider)null).GetService(typeof(Notifications))));
             }
             else {
                 @__ctrl = new Notifications();
@@ -208,8 +208,8 @@ namespace ASP {
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControlform1() {
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
 #line 1 "CompiledTemplates/Notifications.aspx.cs"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();

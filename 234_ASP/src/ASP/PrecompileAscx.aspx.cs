@@ -48,13 +48,13 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((customWebObjectActivator != null)) {
                 // When a custom WebObjectActivator is registered, the control comes from it so
                 // that injected services reach it. If none is registered, the plain constructor is
                 // used.
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -107,10 +107,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.ListView @__BuildControllstPrecompiledControls() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.ListView @__ctrl;
             if ((customWebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.ListView)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.ListView))));
+                @__ctrl = ((global::System.Web.UI.WebControls.ListView)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.ListView))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.ListView();
@@ -131,10 +131,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControlform1() {
-            System.IServiceProvider customWebObjectActivator = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider customWebObjectActivator = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((customWebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();

@@ -8,24 +8,8 @@ namespace ASP {
     using System.Web.UI.HtmlControls;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
-    using Dorneno.TorraDex.ExpandoTextBoxControl;
-    using Dorneno.TorraDex.DiGeLib;
-    using Dorneno.TorraDex.WFInfoService;
-    using Dorneno.TorraDex.ItemList;
-    using Dorneno.TorraDex.ProcessList;
-    using Dorneno.TorraDex.Parameters;
-    using Dorneno.TorraDex.ProcessPhaseControl;
-    using Dorneno.TorraDex.PendingItemList;
-    using Dorneno.TorraDex.SearchControl;
-    using Dorneno.TorraDex.Calendar;
-    using Dorneno.TorraDex.BulkActions;
-    using Dorneno.TorraDex.Mashup;
-    using Dorneno.TorraDex.ForbiddenWordManager;
-    using Dorneno.TorraDex.ListRequest;
-    using Dorneno.TorraDex.PersonalDashboard;
-    using Dorneno.TorraDex.DornenoOWViewer;
     
     
     /// <summary>
@@ -85,8 +69,8 @@ namespace ASP {
             // When a WebObjectActivator is registered, it creates the control so dependencies can
             // be injected. Otherwise the control is created directly. The same rule applies in
             // every builder below.
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.TorraDex.EditFormControls.DornenoDropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.EditFormControls.DornenoDropDownList))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.TorraDex.EditFormControls.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.EditFormControls.DornenoDropDownList))));
             }
             else {
                 @__ctrl = new Dorneno.TorraDex.EditFormControls.DornenoDropDownList();
@@ -102,8 +86,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private Dorneno.TorraDex.DornenoButtonBar @__BuildControldbbBulkExecute() {
             Dorneno.TorraDex.DornenoButtonBar @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.TorraDex.DornenoButtonBar)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoButtonBar))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.TorraDex.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoButtonBar))));
             }
             else {
                 @__ctrl = new Dorneno.TorraDex.DornenoButtonBar();

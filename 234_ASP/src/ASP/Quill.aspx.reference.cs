@@ -68,9 +68,9 @@ namespace ASP {
             // When a WebObjectActivator is registered, the control comes from that service
             // provider instead of being created with new. The same choice is made in each builder
             // below.
-            global::System.IServiceProvider @__activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -85,9 +85,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlMeta __BuildControl__control4() {
             global::System.Web.UI.HtmlControls.HtmlMeta @__ctrl;
-            global::System.IServiceProvider @__activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlMeta)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlMeta))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlMeta)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlMeta))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlMeta();
@@ -100,9 +100,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlLink __BuildControl__control5() {
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            global::System.IServiceProvider @__activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -118,9 +118,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlLink __BuildControl__control6() {
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            global::System.IServiceProvider @__activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -136,9 +136,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlLink __BuildControl__control7() {
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            global::System.IServiceProvider @__activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -152,9 +152,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlLink __BuildControl__control8() {
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            global::System.IServiceProvider @__activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -210,9 +210,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControldsm() {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
-            global::System.IServiceProvider @__activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 // Assigned to the dsm field before the ID is set, so the field refers to this
@@ -259,9 +259,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlfrmTopLevel() {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
-            global::System.IServiceProvider @__activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__activator = ((System.IServiceProvider)null);
             if ((@__activator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -379,7 +379,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(global::ASP.quill_aspx.__fileDependencies);
             // Turns off request validation for this page. Posted markup, such as HTML from the
             // editors, then reaches the page without raising HttpRequestValidationException.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Dorneno.SydaFen;
 using Dorneno.TorraDex;
-using ASP;
 
 namespace ASP
 {
@@ -91,7 +90,7 @@ namespace ASP
     /// </summary>
     private static T CreateControl<T>() where T : Control, new()
     {
-      IServiceProvider activator = HttpRuntime.WebObjectActivator;
+      IServiceProvider activator = ((System.IServiceProvider)null);
       return activator != null ? (T)activator.GetService(typeof(T)) : new T();
     }
 

@@ -64,8 +64,8 @@ namespace ASP {
             // When an object activator is registered with the runtime, the control is taken from
             // it; otherwise it is created directly. The cast assumes the activator returns an
             // HtmlInputHidden, so a service of another type throws here.
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -91,8 +91,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden __BuildControlinpRelDocFilter() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -116,11 +116,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoButtonBar __BuildControldbbScanList() {
             global::Dorneno.TorraDex.DornenoButtonBar @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoButtonBar))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoButtonBar();
+                @__ctrl = new global::ASP.DornenoButtonBar();
             }
             // The field is set before InitializeAsUserControl, so the button bar is already
             // reachable from the code-behind while its own tree is built against this page.
@@ -162,8 +162,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScanTree __BuildControldstUnlinked() {
             global::Dorneno.TorraDex.DornenoScanTree @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScanTree)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScanTree))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScanTree)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScanTree))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScanTree();
@@ -217,8 +217,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScanTree __BuildControldstLinked() {
             global::Dorneno.TorraDex.DornenoScanTree @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScanTree)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScanTree))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScanTree)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScanTree))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScanTree();

@@ -49,9 +49,9 @@ namespace ASP
             // When an activator is registered with HttpRuntime, the control comes from it so
             // dependency injection can supply the instance. Otherwise a plain instance is created.
             // Every builder that uses this pattern behaves the same way.
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlImage)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlImage))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlImage)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlImage))));
             }
             else
             {
@@ -73,9 +73,9 @@ namespace ASP
         {
             System.Web.UI.HtmlControls.HtmlAnchor @__ctrl;
 
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlAnchor)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlAnchor))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlAnchor)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlAnchor))));
             }
             else
             {
@@ -124,9 +124,9 @@ namespace ASP
         {
             System.Web.UI.WebControls.HyperLink @__ctrl;
 
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((System.Web.UI.WebControls.HyperLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HyperLink))));
+                @__ctrl = ((System.Web.UI.WebControls.HyperLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HyperLink))));
             }
             else
             {
@@ -190,9 +190,9 @@ namespace ASP
         {
             System.Web.UI.WebControls.Label @__ctrl;
 
-            if (global::System.Web.HttpRuntime.WebObjectActivator != null)
+            if (((System.IServiceProvider)null) != null)
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {

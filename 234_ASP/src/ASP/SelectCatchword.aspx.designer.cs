@@ -37,8 +37,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlTitle __BuildControl__control3() {
             System.Web.UI.HtmlControls.HtmlTitle __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 __ctrl = new System.Web.UI.HtmlControls.HtmlTitle();
@@ -75,8 +75,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControlsmEditForm() {
             global::Dorneno.TorraDex.DornenoScriptManager __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 __ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -97,8 +97,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private DornenoButtonBar __BuildControldbb() {
             DornenoButtonBar __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((DornenoButtonBar)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoButtonBar))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(DornenoButtonBar))));
             }
             else {
                 __ctrl = new DornenoButtonBar();
@@ -120,8 +120,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private SelectCatchword __BuildControlscControl() {
             SelectCatchword __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((SelectCatchword)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(SelectCatchword))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((SelectCatchword)(((System.IServiceProvider)null).GetService(typeof(SelectCatchword))));
             }
             else {
                 __ctrl = new SelectCatchword();
@@ -141,8 +141,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlForm __BuildControlSelectForm() {
             System.Web.UI.HtmlControls.HtmlForm __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 __ctrl = new System.Web.UI.HtmlControls.HtmlForm();
@@ -191,7 +191,7 @@ namespace ASP {
             base.FrameworkInitialize();
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         /// <summary>

@@ -56,10 +56,10 @@ namespace ASP {
             // When an activator is registered, it supplies every control. Otherwise a plain
             // instance is created. Either way, the field assignment and property settings below
             // are applied the same.
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.CheckBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.CheckBox)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBox));
+                @__ctrl = (System.Web.UI.WebControls.CheckBox)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBox));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.CheckBox();
@@ -82,10 +82,10 @@ namespace ASP {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.CheckBox __BuildControlchkGroupAlphabetically() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.CheckBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.CheckBox)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBox));
+                @__ctrl = (System.Web.UI.WebControls.CheckBox)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBox));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.CheckBox();
@@ -103,10 +103,10 @@ namespace ASP {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblSearchCtw() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.Label)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label));
+                @__ctrl = (System.Web.UI.WebControls.Label)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -123,10 +123,10 @@ namespace ASP {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TextBox __BuildControltxtSearchCtw() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.TextBox)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox));
+                @__ctrl = (System.Web.UI.WebControls.TextBox)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -149,10 +149,10 @@ namespace ASP {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::AjaxControlToolkit.TextBoxWatermarkExtender __BuildControltxtWtrMrk() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::AjaxControlToolkit.TextBoxWatermarkExtender @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::AjaxControlToolkit.TextBoxWatermarkExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.TextBoxWatermarkExtender))));
+                @__ctrl = ((global::AjaxControlToolkit.TextBoxWatermarkExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.TextBoxWatermarkExtender))));
             }
             else {
                 @__ctrl = new global::AjaxControlToolkit.TextBoxWatermarkExtender();
@@ -176,10 +176,10 @@ namespace ASP {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Panel __BuildControlpnlSearchCtw() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.Panel)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel));
+                @__ctrl = (System.Web.UI.WebControls.Panel)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();
@@ -212,10 +212,10 @@ namespace ASP {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblNotificationRow() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.Label)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label));
+                @__ctrl = (System.Web.UI.WebControls.Label)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -289,10 +289,10 @@ namespace ASP {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TreeView __BuildControltvCatchword() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TreeView @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.TreeView)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TreeView));
+                @__ctrl = (System.Web.UI.WebControls.TreeView)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TreeView));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.TreeView();
@@ -348,10 +348,10 @@ namespace ASP {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblListHeader() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.Label)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label));
+                @__ctrl = (System.Web.UI.WebControls.Label)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -368,10 +368,10 @@ namespace ASP {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.BulletedList __BuildControlblCatchWordTerm() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.BulletedList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.BulletedList)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.BulletedList));
+                @__ctrl = (System.Web.UI.WebControls.BulletedList)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.BulletedList));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.BulletedList();
@@ -392,10 +392,10 @@ namespace ASP {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Panel __BuildControlpnlSearchForm() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.Panel)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel));
+                @__ctrl = (System.Web.UI.WebControls.Panel)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();

@@ -63,8 +63,8 @@ namespace ASP {
             DornenoNewFilecontrol @__ctrl;
             // When the runtime has a WebObjectActivator registered, it creates the control so
             // dependency injection can supply it; otherwise the control is constructed directly.
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((DornenoNewFilecontrol)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoNewFilecontrol))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((DornenoNewFilecontrol)(((System.IServiceProvider)null).GetService(typeof(DornenoNewFilecontrol))));
             }
             else {
                 @__ctrl = new DornenoNewFilecontrol();
@@ -80,8 +80,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControl__control2() {
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();
@@ -123,7 +123,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(global::ASP.selectnewfile_aspx.@__fileDependencies);
             // Request validation is disabled, so posted values that look like markup reach the
             // page without an exception.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -33,7 +33,7 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(service.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
@@ -54,7 +54,7 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control4() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(service.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
@@ -87,7 +87,7 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Label @__BuildControllblLevelName() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Label)(service.GetService(typeof(global::System.Web.UI.WebControls.Label))));
@@ -107,7 +107,7 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.TextBox @__BuildControltxtLevelName() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(service.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
@@ -128,7 +128,7 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnOK() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Button)(service.GetService(typeof(global::System.Web.UI.WebControls.Button))));
@@ -151,7 +151,7 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControl__control5() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(service.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
@@ -229,7 +229,7 @@ namespace ASP {
             base.FrameworkInitialize();
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.selectnewtablelevel_aspx.@__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

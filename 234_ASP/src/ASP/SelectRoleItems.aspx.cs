@@ -89,11 +89,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private Dorneno.TorraDex.DornenoScriptManager __BuildControlsmSelectRoles()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
             }
             else
             {
@@ -111,11 +111,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlInputHidden __BuildControlinpSelectedKeys()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else
             {
@@ -138,11 +138,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblSelectedRoles()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -159,11 +159,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblSelectedAddress()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -180,11 +180,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblSelectedContacts()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -201,11 +201,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.CheckBoxList __BuildControlcblRole()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.CheckBoxList @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
+                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
             }
             else
             {
@@ -226,11 +226,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.CheckBoxList __BuildControlcblAddress()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.CheckBoxList @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
+                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
             }
             else
             {
@@ -249,11 +249,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.CheckBoxList __BuildControlcblContact()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.CheckBoxList @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
+                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
             }
             else
             {
@@ -353,11 +353,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.UpdatePanel __BuildControlupSelectRoles()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.UpdatePanel @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.UpdatePanel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.UpdatePanel))));
+                @__ctrl = ((System.Web.UI.UpdatePanel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.UpdatePanel))));
             }
             else
             {
@@ -376,11 +376,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControlbtnOk()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else
             {
@@ -536,13 +536,10 @@ namespace ASP
     using Dorneno.TorraDex;
     using Dorneno.EvdaBex;
     using System.Web.UI.WebControls.Expressions;
-    using FileUploadLibrary;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
     using System.Web.UI.WebControls.Adapters;
     using System.Web.UI.Adapters;
-    using Dorneno.DornenoObjectBAG;
-    using Dorneno.EvdaBex.DSWS;
 
 
     /// <summary>
@@ -586,11 +583,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControlrdbLabel()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -605,11 +602,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.RadioButton __BuildControlAllCasesReport()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RadioButton))));
             }
             else
             {
@@ -632,11 +629,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.RadioButton __BuildControlSpecificCaseReport()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RadioButton))));
             }
             else
             {
@@ -654,11 +651,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DropDownList __BuildControlCaseTypeDropdown()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DropDownList))));
             }
             else
             {
@@ -677,11 +674,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.RadioButton __BuildControlDepartmentReport()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RadioButton))));
             }
             else
             {
@@ -699,11 +696,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DropDownList __BuildControlDepartmentDropdown()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DropDownList))));
             }
             else
             {

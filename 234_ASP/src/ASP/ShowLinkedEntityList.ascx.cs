@@ -30,7 +30,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTableRow __BuildControl__control3() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((activator == null)) {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -60,7 +60,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTableRow __BuildControl__control5() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((activator == null)) {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -85,7 +85,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTableRow __BuildControl__control7() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((activator == null)) {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -111,7 +111,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Repeater __BuildControlrptList() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Repeater rptList;
             if ((activator == null)) {
                 rptList = new global::System.Web.UI.WebControls.Repeater();

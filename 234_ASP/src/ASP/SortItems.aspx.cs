@@ -65,8 +65,8 @@ namespace ASP {
             global::System.Web.UI.HtmlControls.HtmlInputSubmit @__ctrl;
             // When the runtime has an object activator, it creates the control, so dependency
             // injection can supply it. Otherwise the control is created directly.
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputSubmit)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputSubmit))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputSubmit)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputSubmit))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputSubmit();
@@ -199,7 +199,7 @@ namespace ASP {
             // The posted xml field holds markup such as <root><itemrel .../></root>, and request
             // validation would reject a post containing angle brackets. With validation off here,
             // the code that reads the field receives the raw text.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -251,8 +251,8 @@ namespace EditFormControls {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlImage @__BuildControlimgRuler() {
             global::System.Web.UI.HtmlControls.HtmlImage @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlImage();
@@ -279,8 +279,8 @@ namespace EditFormControls {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdfRuler() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();

@@ -46,9 +46,9 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private static T CreateControl<T>() where T : new() {
             System.IServiceProvider activator;
-            activator = System.Web.HttpRuntime.WebObjectActivator;
+            activator = ((System.IServiceProvider)null);
             if ((activator != null)) {
-                return ((T)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(T))));
+                return ((T)(((System.IServiceProvider)null).GetService(typeof(T))));
             }
             return new T();
         }
@@ -795,7 +795,7 @@ namespace ASP {
             base.FrameworkInitialize();
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(submitsigningrequest_aspx.@__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

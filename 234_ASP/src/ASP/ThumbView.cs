@@ -36,7 +36,7 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTableRow @__BuildControltrThumbs() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(service.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
@@ -58,7 +58,7 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTable @__BuildControltableThumbs() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.HtmlControls.HtmlTable @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTable)(service.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable))));

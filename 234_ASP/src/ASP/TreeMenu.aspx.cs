@@ -50,9 +50,9 @@ namespace ASP
         private System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control2()
         {
             System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else
             {
@@ -67,9 +67,9 @@ namespace ASP
         private System.Web.UI.HtmlControls.HtmlMeta @__BuildControl__control3()
         {
             System.Web.UI.HtmlControls.HtmlMeta @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlMeta)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlMeta))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlMeta)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlMeta))));
             }
             else
             {
@@ -100,9 +100,9 @@ namespace ASP
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmWebApp()
         {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else
             {
@@ -120,9 +120,9 @@ namespace ASP
         private DornenoTreeControl @__BuildControldtTreeMenu()
         {
             DornenoTreeControl @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((DornenoTreeControl)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoTreeControl))));
+                @__ctrl = ((DornenoTreeControl)(((System.IServiceProvider)null).GetService(typeof(DornenoTreeControl))));
             }
             else
             {
@@ -147,9 +147,9 @@ namespace ASP
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControlTreeMenuForm()
         {
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else
             {
@@ -193,7 +193,7 @@ namespace ASP
             base.FrameworkInitialize();
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(treemenu_aspx.__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]

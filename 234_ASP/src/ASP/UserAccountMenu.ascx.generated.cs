@@ -98,8 +98,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::AjaxControlToolkit.PopupControlExtender __BuildControlhovMenuUserAccount() {
             global::AjaxControlToolkit.PopupControlExtender @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::AjaxControlToolkit.PopupControlExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.PopupControlExtender))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::AjaxControlToolkit.PopupControlExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.PopupControlExtender))));
             }
             else {
                 @__ctrl = new global::AjaxControlToolkit.PopupControlExtender();

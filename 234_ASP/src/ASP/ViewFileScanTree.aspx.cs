@@ -74,8 +74,8 @@ namespace ASP {
 #line 1 "CompiledTemplates/ViewFileScanTree.aspx.cs"
             // Uses the registered WebObjectActivator when present so controls can receive injected
             // services; otherwise it constructs them directly.
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTitle();
@@ -89,8 +89,8 @@ namespace ASP {
         private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control4() {
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
 #line 1 "CompiledTemplates/ViewFileScanTree.aspx.cs"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -200,8 +200,8 @@ namespace ASP {
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlScriptManager1() {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
 #line 1 "CompiledTemplates/ViewFileScanTree.aspx.cs"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -235,8 +235,8 @@ namespace ASP {
         private ScanTreeView @__BuildControl__control9() {
             ScanTreeView @__ctrl;
 #line 1 "CompiledTemplates/ViewFileScanTree.aspx.cs"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((ScanTreeView)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(ScanTreeView))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((ScanTreeView)(((System.IServiceProvider)null).GetService(typeof(ScanTreeView))));
             }
             else {
                 @__ctrl = new ScanTreeView();
@@ -258,8 +258,8 @@ namespace ASP {
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControlform1() {
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
 #line 1 "CompiledTemplates/ViewFileScanTree.aspx.cs"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();

@@ -10,24 +10,8 @@ namespace ASP {
     using AjaxControlToolkit;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
-    using Dorneno.TorraDex.ExpandoTextBoxControl;
-    using Dorneno.TorraDex.DiGeLib;
-    using Dorneno.TorraDex.WFInfoService;
-    using Dorneno.TorraDex.ItemList;
-    using Dorneno.TorraDex.ProcessList;
-    using Dorneno.TorraDex.Parameters;
-    using Dorneno.TorraDex.ProcessPhaseControl;
-    using Dorneno.TorraDex.PendingItemList;
-    using Dorneno.TorraDex.SearchControl;
-    using Dorneno.TorraDex.Calendar;
-    using Dorneno.TorraDex.BulkActions;
-    using Dorneno.TorraDex.Mashup;
-    using Dorneno.TorraDex.ForbiddenWordManager;
-    using Dorneno.TorraDex.ListRequest;
-    using Dorneno.TorraDex.PersonalDashboard;
-    using Dorneno.TorraDex.DornenoOWViewer;
     
     
     /// <summary>
@@ -64,8 +48,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private Dorneno.TorraDex.DornenoUserImage @__BuildControldui() {
             Dorneno.TorraDex.DornenoUserImage @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.TorraDex.DornenoUserImage)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoUserImage))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.TorraDex.DornenoUserImage)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoUserImage))));
             }
             else {
                 @__ctrl = new Dorneno.TorraDex.DornenoUserImage();
@@ -78,10 +62,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControllblUserName() {
-            System.IServiceProvider svcProvider = (System.Web.HttpRuntime.WebObjectActivator);
+            System.IServiceProvider svcProvider = (((System.IServiceProvider)null));
             System.Web.UI.WebControls.Label @__ctrl;
             if ((svcProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -95,10 +79,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControllblDateTime() {
-            System.IServiceProvider svcProvider = (System.Web.HttpRuntime.WebObjectActivator);
+            System.IServiceProvider svcProvider = (((System.IServiceProvider)null));
             System.Web.UI.WebControls.Label @__ctrl;
             if ((svcProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -112,10 +96,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HyperLink @__BuildControlhlSource() {
-            System.IServiceProvider svcProvider = (System.Web.HttpRuntime.WebObjectActivator);
+            System.IServiceProvider svcProvider = (((System.IServiceProvider)null));
             System.Web.UI.WebControls.HyperLink @__ctrl;
             if ((svcProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HyperLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HyperLink))));
+                @__ctrl = ((System.Web.UI.WebControls.HyperLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HyperLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HyperLink();
@@ -133,10 +117,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TextBox @__BuildControltxtAddNote() {
-            System.IServiceProvider svcProvider = (System.Web.HttpRuntime.WebObjectActivator);
+            System.IServiceProvider svcProvider = (((System.IServiceProvider)null));
             System.Web.UI.WebControls.TextBox @__ctrl;
             if ((svcProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -152,10 +136,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private AjaxControlToolkit.TextBoxWatermarkExtender @__BuildControltbwme() {
-            System.IServiceProvider svcProvider = (System.Web.HttpRuntime.WebObjectActivator);
+            System.IServiceProvider svcProvider = (((System.IServiceProvider)null));
             AjaxControlToolkit.TextBoxWatermarkExtender @__ctrl;
             if ((svcProvider != null)) {
-                @__ctrl = ((AjaxControlToolkit.TextBoxWatermarkExtender)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(AjaxControlToolkit.TextBoxWatermarkExtender))));
+                @__ctrl = ((AjaxControlToolkit.TextBoxWatermarkExtender)(((System.IServiceProvider)null).GetService(typeof(AjaxControlToolkit.TextBoxWatermarkExtender))));
             }
             else {
                 @__ctrl = new AjaxControlToolkit.TextBoxWatermarkExtender();

@@ -28,8 +28,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlInputHidden __BuildControlinpMainItemKey() {
             System.Web.UI.HtmlControls.HtmlInputHidden __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 __ctrl = new System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -49,8 +49,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlInputHidden __BuildControlinpMainItemType() {
             System.Web.UI.HtmlControls.HtmlInputHidden __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 __ctrl = new System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -70,8 +70,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlInputHidden __BuildControlinpMainParentKey() {
             System.Web.UI.HtmlControls.HtmlInputHidden __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 __ctrl = new System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -91,8 +91,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private DornenoChecklistGrid __BuildControlwfChecklistGrid() {
             DornenoChecklistGrid __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((DornenoChecklistGrid)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoChecklistGrid))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((DornenoChecklistGrid)(((System.IServiceProvider)null).GetService(typeof(DornenoChecklistGrid))));
             }
             else {
                 __ctrl = new DornenoChecklistGrid();
@@ -161,8 +161,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private DornenoWFManualDecisionGrid __BuildControlwfDecisionGrid() {
             DornenoWFManualDecisionGrid __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((DornenoWFManualDecisionGrid)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoWFManualDecisionGrid))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((DornenoWFManualDecisionGrid)(((System.IServiceProvider)null).GetService(typeof(DornenoWFManualDecisionGrid))));
             }
             else {
                 __ctrl = new DornenoWFManualDecisionGrid();

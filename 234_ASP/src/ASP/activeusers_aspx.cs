@@ -19,56 +19,8 @@ namespace ASP {
     using System.Web.UI.WebControls.WebParts;
     using System.Xml.Serialization;
     using System.Xml.XPath;
-    using Dorneno.TorraDex.DataSourceBAG.AppBAG;
-    using Dorneno.TorraDex.DataSourceBAG.CardBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ColumnBAG;
-    using Dorneno.TorraDex.DataSourceBAG.EntityDefinitionBAG;
-    using Dorneno.TorraDex.DataSourceBAG.EntityDefinitionBindingBAG;
-    using Dorneno.TorraDex.DataSourceBAG.FeatureBAG;
-    using Dorneno.TorraDex.DataSourceBAG.MenuItemBAG;
-    using Dorneno.TorraDex.DataSourceBAG.OptionSetBAG;
-    using Dorneno.TorraDex.DataSourceBAG.OptionSetMemberBAG;
-    using Dorneno.TorraDex.DataSourceBAG.RelationshipDefinitionBAG;
-    using Dorneno.TorraDex.DataSourceBAG.RelationshipDefinitionBindingBAG;
-    using Dorneno.TorraDex.DataSourceBAG.RoleBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQueryBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQueryTableBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQueryJoinBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQueryColumnBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQueryFilterBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQuerySortBAG;
-    using Dorneno.TorraDex.DataSourceBAG.LookupQueryBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ViewBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ViewAppBAG;
-    using Dorneno.TorraDex.DataSourceBAG.PanelBAG;
-    using Dorneno.TorraDex.DataSourceBAG.AttachBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ProfileBAG;
-    using Dorneno.TorraDex.DataSourceBAG.LinkProfileRoleBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ProfileUserBAG;
-    using Dorneno.TorraDex.DataSourceBAG.TaskBAG;
-    using Dorneno.TorraDex.DataSourceBAG.TaskParameterDefinitionBAG;
-    using Dorneno.TorraDex.DataSourceBAG.TaskUserBAG;
-    using Dorneno.TorraDex.DataSourceBAG.TaskParameterValueBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SchedulerServiceBAG;
-    using Dorneno.TorraDex.DataSourceBAG.UINavigationBAG;
-    using Dorneno.TorraDex.DataSourceBAG.DocTypeBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ObjectDefinitionBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ObjectPropertyBAG;
-    using Dorneno.TorraDex.DataSourceBAG.GadgetBAG;
-    using Dorneno.TorraDex.DataSourceBAG.GadgetPaneBAG;
-    using Dorneno.TorraDex.DataSourceBAG.GadgetSettingBAG;
-    using Dorneno.TorraDex.DataSourceBAG.StorageServerBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ConnectionAPIMappingBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ConnectionBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ContextHistoryBAG;
-    using Dorneno.TorraDex.DataSourceBAG.MessageBAG;
-    using Dorneno.TorraDex.DataSourceBAG.MessageRecipientBAG;
-    using Dorneno.TorraDex.DataSourceBAG.UserFavoriteAppBAG;
-    using Dorneno.TorraDex.DataSourceBAG.UserFavoriteCardBAG;
-    using Dorneno.TorraDex.DataSourceBAG.UserSettingBAG;
-    using Dorneno.TorraDex.DataSourceBAG.UserRoleBAG;
     using Dorneno.TorraDex.EditFormControls;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using AjaxControlToolkit;
     
     
@@ -125,10 +77,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private Dorneno.TorraDex.DornenoScriptManager @__BuildControlScriptManager1() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new Dorneno.TorraDex.DornenoScriptManager();
@@ -145,10 +97,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.Timer @__BuildControlRefreshTimer() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.Timer @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.Timer)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.Timer))));
+                @__ctrl = ((System.Web.UI.Timer)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.Timer))));
             }
             else {
                 @__ctrl = new System.Web.UI.Timer();
@@ -162,14 +114,14 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
-        private global::DornenoActiveUsers @__BuildControlDornenoActiveUsers() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
-            global::DornenoActiveUsers @__ctrl;
+        private global::ASP.DornenoActiveUsers @__BuildControlDornenoActiveUsers() {
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
+            global::ASP.DornenoActiveUsers @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::DornenoActiveUsers)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoActiveUsers))));
+                @__ctrl = ((global::ASP.DornenoActiveUsers)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoActiveUsers))));
             }
             else {
-                @__ctrl = new global::DornenoActiveUsers();
+                @__ctrl = new global::ASP.DornenoActiveUsers();
             }
             this.DornenoActiveUsers = @__ctrl;
             ((System.Web.UI.UserControl)(@__ctrl)).InitializeAsUserControl(this.Page);
@@ -185,10 +137,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.WebControls.HiddenField @__BuildControlhdnActiveUsersMode() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HiddenField();
@@ -203,10 +155,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.WebControls.HiddenField @__BuildControlhdnOrientation() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HiddenField();
@@ -226,7 +178,7 @@ namespace ASP {
             System.Web.UI.Timer @__ctrl1 = this.@__BuildControlRefreshTimer();
             parser.AddParsedSubObject(@__ctrl1);
             parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n  "));
-            global::DornenoActiveUsers @__ctrl2 = this.@__BuildControlDornenoActiveUsers();
+            global::ASP.DornenoActiveUsers @__ctrl2 = this.@__BuildControlDornenoActiveUsers();
             parser.AddParsedSubObject(@__ctrl2);
             parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n  "));
             System.Web.UI.WebControls.HiddenField @__ctrl3 = this.@__BuildControlhdnActiveUsersMode();
@@ -256,10 +208,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.UpdatePanel @__BuildControlupMain() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.UpdatePanel @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.UpdatePanel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.UpdatePanel))));
+                @__ctrl = ((System.Web.UI.UpdatePanel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.UpdatePanel))));
             }
             else {
                 @__ctrl = new System.Web.UI.UpdatePanel();

@@ -12,7 +12,7 @@ namespace ASP {
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
 
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
 
 
     public class addnote_aspx : global::Dorneno.SydaFen.AddNote, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
@@ -67,10 +67,10 @@ namespace ASP {
             // When a WebObjectActivator is registered, it creates the control. Otherwise the
             // control is created directly. If the activator returns null for this type, the next
             // line throws NullReferenceException.
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTitle();
@@ -128,10 +128,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmAddComment() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -151,10 +151,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::ASP.WfItemNotes @__BuildControlwpIc() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::ASP.WfItemNotes @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((global::ASP.WfItemNotes)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.WfItemNotes))));
+                @__ctrl = ((global::ASP.WfItemNotes)(((System.IServiceProvider)null).GetService(typeof(global::ASP.WfItemNotes))));
             }
             else {
                 @__ctrl = new global::ASP.WfItemNotes();
@@ -171,10 +171,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlInputHidden @__BuildControl_inpMainItemKey() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -189,10 +189,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControl__control4() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();
@@ -277,7 +277,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(global::ASP.addnote_aspx.@__fileDependencies);
             // Request validation is turned off for the whole page, so posted note text that
             // contains markup reaches the handlers without HttpRequestValidationException.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

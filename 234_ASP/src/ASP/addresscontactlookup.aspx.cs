@@ -65,9 +65,9 @@ namespace ASP {
         /// The application instance is cast to the site's global class, so members it declares can
         /// be reached from the page.
         /// </summary>
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -77,7 +77,7 @@ namespace ASP {
             #line 11 "AddressContactLookUp.aspx"
             // When the runtime has an object activator registered, it supplies the control, so
             // dependency injection can reach it. Otherwise a new instance is created directly.
-            @__ctrl = (global::System.Web.HttpRuntime.WebObjectActivator != null) ? ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle)))) : new global::System.Web.UI.HtmlControls.HtmlTitle();
+            @__ctrl = (((System.IServiceProvider)null) != null) ? ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle)))) : new global::System.Web.UI.HtmlControls.HtmlTitle();
             
             #line default
             #line hidden
@@ -152,7 +152,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControlsmAddrContSearch() {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
-            @__ctrl = (global::System.Web.HttpRuntime.WebObjectActivator != null) ? ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager)))) : new global::Dorneno.TorraDex.DornenoScriptManager();
+            @__ctrl = (((System.IServiceProvider)null) != null) ? ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager)))) : new global::Dorneno.TorraDex.DornenoScriptManager();
             
             #line 13 "AddressContactLookUp.aspx"
             this.smAddrContSearch = @__ctrl;
@@ -203,7 +203,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnParentKey() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            @__ctrl = (global::System.Web.HttpRuntime.WebObjectActivator != null) ? ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField)))) : new global::System.Web.UI.WebControls.HiddenField();
+            @__ctrl = (((System.IServiceProvider)null) != null) ? ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField)))) : new global::System.Web.UI.WebControls.HiddenField();
             
             #line 21 "AddressContactLookUp.aspx"
             this.hdnParentKey = @__ctrl;
@@ -230,7 +230,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnChildType() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            @__ctrl = (global::System.Web.HttpRuntime.WebObjectActivator != null) ? ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField)))) : new global::System.Web.UI.WebControls.HiddenField();
+            @__ctrl = (((System.IServiceProvider)null) != null) ? ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField)))) : new global::System.Web.UI.WebControls.HiddenField();
             
             #line 22 "AddressContactLookUp.aspx"
             this.hdnChildType = @__ctrl;
@@ -255,7 +255,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnCurrentItemKey() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            @__ctrl = (global::System.Web.HttpRuntime.WebObjectActivator != null) ? ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField)))) : new global::System.Web.UI.WebControls.HiddenField();
+            @__ctrl = (((System.IServiceProvider)null) != null) ? ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField)))) : new global::System.Web.UI.WebControls.HiddenField();
             
             #line 23 "AddressContactLookUp.aspx"
             this.hdnCurrentItemKey = @__ctrl;
@@ -280,7 +280,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnEvent() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
-            @__ctrl = (global::System.Web.HttpRuntime.WebObjectActivator != null) ? ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField)))) : new global::System.Web.UI.WebControls.HiddenField();
+            @__ctrl = (((System.IServiceProvider)null) != null) ? ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField)))) : new global::System.Web.UI.WebControls.HiddenField();
             
             #line 24 "AddressContactLookUp.aspx"
             this.hdnEvent = @__ctrl;
@@ -303,9 +303,9 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::DornenoBookTable __BuildControldbtAdrConList() {
-            global::DornenoBookTable @__ctrl;
-            @__ctrl = (global::System.Web.HttpRuntime.WebObjectActivator != null) ? ((global::DornenoBookTable)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoBookTable)))) : new global::DornenoBookTable();
+        private global::ASP.DornenoBookTable __BuildControldbtAdrConList() {
+            global::ASP.DornenoBookTable @__ctrl;
+            @__ctrl = (((System.IServiceProvider)null) != null) ? ((global::ASP.DornenoBookTable)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoBookTable)))) : new global::ASP.DornenoBookTable();
             
             #line 25 "AddressContactLookUp.aspx"
             this.dbtAdrConList = @__ctrl;
@@ -473,7 +473,7 @@ namespace ASP {
             
             // The list is added after the hidden fields, inside the same panel. It refreshes
             // together with them.
-            global::DornenoBookTable __ctrl5 = this.__BuildControldbtAdrConList();
+            global::ASP.DornenoBookTable __ctrl5 = this.__BuildControldbtAdrConList();
 
             
             #line default
@@ -494,7 +494,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.UpdatePanel __BuildControlupdAddressContact() {
             global::System.Web.UI.UpdatePanel @__ctrl;
-            @__ctrl = (global::System.Web.HttpRuntime.WebObjectActivator != null) ? ((global::System.Web.UI.UpdatePanel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.UpdatePanel)))) : new global::System.Web.UI.UpdatePanel();
+            @__ctrl = (((System.IServiceProvider)null) != null) ? ((global::System.Web.UI.UpdatePanel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.UpdatePanel)))) : new global::System.Web.UI.UpdatePanel();
             
             #line 17 "AddressContactLookUp.aspx"
             this.updAddressContact = @__ctrl;
@@ -554,7 +554,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.UpdateProgress __BuildControlupProgress() {
             global::System.Web.UI.UpdateProgress @__ctrl;
-            @__ctrl = (global::System.Web.HttpRuntime.WebObjectActivator != null) ? ((global::System.Web.UI.UpdateProgress)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.UpdateProgress)))) : new global::System.Web.UI.UpdateProgress();
+            @__ctrl = (((System.IServiceProvider)null) != null) ? ((global::System.Web.UI.UpdateProgress)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.UpdateProgress)))) : new global::System.Web.UI.UpdateProgress();
             
             #line 35 "AddressContactLookUp.aspx"
             this.upProgress = @__ctrl;
@@ -596,7 +596,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlAddrContSearchForm() {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
-            @__ctrl = (global::System.Web.HttpRuntime.WebObjectActivator != null) ? ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm)))) : new global::System.Web.UI.HtmlControls.HtmlForm();
+            @__ctrl = (((System.IServiceProvider)null) != null) ? ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm)))) : new global::System.Web.UI.HtmlControls.HtmlForm();
             
             #line 12 "AddressContactLookUp.aspx"
             this.AddrContSearchForm = @__ctrl;
@@ -791,7 +791,7 @@ namespace ASP {
             base.FrameworkInitialize();
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(((object[])(global::ASP.addresscontactlookup_aspx.__fileDependencies)));
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -69,10 +69,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControlsmAdvancedFilter() {
-            global::System.IServiceProvider serviceProvider6 = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider6 = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((serviceProvider6 != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -92,10 +92,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::ASP.DornenoAdvancedFilterControlBase __BuildControlafc() {
-            global::System.IServiceProvider serviceProvider7 = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider7 = ((System.IServiceProvider)null);
             global::ASP.DornenoAdvancedFilterControlBase @__ctrl;
             if ((serviceProvider7 != null)) {
-                @__ctrl = ((global::ASP.DornenoAdvancedFilterControlBase)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.DornenoAdvancedFilterControlBase))));
+                @__ctrl = ((global::ASP.DornenoAdvancedFilterControlBase)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoAdvancedFilterControlBase))));
             }
             else {
                 @__ctrl = new global::ASP.DornenoAdvancedFilterControlBase();
@@ -146,7 +146,7 @@ namespace ASP {
             // Request validation is turned off for this page, so posted values reach the code
             // without being checked for markup. Any output of them has to be encoded where it is
             // written.
-            this.ValidateRequestMode = (global::System.Web.UI.ValidateRequestMode.Disabled);
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCode()]

@@ -71,10 +71,10 @@ namespace ASP {
             // Every builder below follows the same rule: when an object activator is registered,
             // the control comes from it; otherwise it is created directly. The activator must
             // return an instance of the requested type or the cast throws.
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTitle();
@@ -88,10 +88,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlMeta @__BuildControl__control4() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlMeta @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlMeta)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlMeta))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlMeta)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlMeta))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlMeta();
@@ -103,10 +103,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control5() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -119,10 +119,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control6() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -137,10 +137,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control7() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -153,10 +153,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control8() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -212,10 +212,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControldsm() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -258,10 +258,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlForm @__BuildControlfrmTopLevel() {
-            System.IServiceProvider FactoryServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider FactoryServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((FactoryServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();
@@ -374,7 +374,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(global::ASP.ckeditor_aspx.@__fileDependencies);
             // Request validation is disabled for this page, which lets posted HTML from the
             // rich-text editors reach the page without raising a validation error.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

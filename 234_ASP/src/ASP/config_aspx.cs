@@ -64,7 +64,6 @@ namespace ASP {
 
     #line default
     #line hidden
-    using ASP;
 
     
     #line 1 "../../Config.aspx"
@@ -171,7 +170,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(global::ASP.config_aspx.@__fileDependencies);
             #line 17 "../../Config.aspx"
             // Request validation is disabled for this page.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         #line default

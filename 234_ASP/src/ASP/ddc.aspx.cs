@@ -35,9 +35,9 @@ namespace ASP
 #line 1 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\ddc.aspx"
             // The activator is read once for the null check but read again for the call. Both
             // reads must return the same registration.
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -76,9 +76,9 @@ namespace ASP
         private global::System.Web.UI.HtmlControls.HtmlIframe __BuildControlifrDdc() {
             global::System.Web.UI.HtmlControls.HtmlIframe @__ctrl;
 #line 99 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\ddc.aspx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlIframe)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlIframe))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlIframe)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlIframe))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlIframe();
@@ -240,7 +240,7 @@ namespace ASP
 #line hidden
 
 #line 1 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\ddc.aspx"
-            this.ValidateRequestMode = global::System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
 
 #line default
 #line hidden
@@ -371,9 +371,9 @@ namespace ASP
 #line 7 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
             // When an object activator is registered, it builds the control so it can supply
             // dependencies. Otherwise the plain constructor is used.
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.MiraTixButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.MiraTixButton))));
+                @__ctrl = ((global::Dorneno.TorraDex.MiraTixButton)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.MiraTixButton))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.MiraTixButton();
@@ -446,9 +446,9 @@ namespace ASP
         private global::Dorneno.TorraDex.MiraTixButton __BuildControlimgPrev() {
             global::Dorneno.TorraDex.MiraTixButton @__ctrl;
 #line 8 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.MiraTixButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.MiraTixButton))));
+                @__ctrl = ((global::Dorneno.TorraDex.MiraTixButton)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.MiraTixButton))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.MiraTixButton();
@@ -516,9 +516,9 @@ namespace ASP
         private global::System.Web.UI.WebControls.Label __BuildControllblPageNumber() {
             global::System.Web.UI.WebControls.Label @__ctrl;
 #line 9 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -569,9 +569,9 @@ namespace ASP
         private global::System.Web.UI.WebControls.TextBox __BuildControltxtPageNumber() {
             global::System.Web.UI.WebControls.TextBox @__ctrl;
 #line 10 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -644,9 +644,9 @@ namespace ASP
         private global::System.Web.UI.WebControls.Label __BuildControllblPageCount() {
             global::System.Web.UI.WebControls.Label @__ctrl;
 #line 11 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -696,9 +696,9 @@ namespace ASP
         private global::System.Web.UI.WebControls.Button __BuildControl__control2() {
             global::System.Web.UI.WebControls.Button @__ctrl;
 #line 12 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 // This button has no ID and no Click handler, so posting through it only raises
@@ -730,9 +730,9 @@ namespace ASP
         private global::Dorneno.TorraDex.MiraTixButton __BuildControlimgNext() {
             global::Dorneno.TorraDex.MiraTixButton @__ctrl;
 #line 13 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.MiraTixButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.MiraTixButton))));
+                @__ctrl = ((global::Dorneno.TorraDex.MiraTixButton)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.MiraTixButton))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.MiraTixButton();
@@ -800,9 +800,9 @@ namespace ASP
         private global::Dorneno.TorraDex.MiraTixButton __BuildControlimgLast() {
             global::Dorneno.TorraDex.MiraTixButton @__ctrl;
 #line 14 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.MiraTixButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.MiraTixButton))));
+                @__ctrl = ((global::Dorneno.TorraDex.MiraTixButton)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.MiraTixButton))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.MiraTixButton();
@@ -870,9 +870,9 @@ namespace ASP
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnPageNumber() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 #line 15 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -905,9 +905,9 @@ namespace ASP
         private global::System.Web.UI.WebControls.HiddenField __BuildControlhdnTotalRecords() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 #line 16 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -940,9 +940,9 @@ namespace ASP
         private global::System.Web.UI.WebControls.Panel __BuildControlpnlPagination() {
             global::System.Web.UI.WebControls.Panel @__ctrl;
 #line 1 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\DornenoPaginationControl.ascx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();
@@ -1275,7 +1275,7 @@ namespace ASP
 #line hidden
 
 #line 1 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\Logout.aspx"
-            this.ValidateRequestMode = global::System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
 
 #line default
 #line hidden
@@ -1325,7 +1325,7 @@ namespace ASP
     /// <summary>
     /// mfa
     /// </summary>
-    public class mfa_aspx : global::Dorneno.SydaFen.MFA, global::System.Web.SessionState.IRequiresSessionState, global::System.Web.IHttpHandler {
+    public class mfa_aspx : global::QuanoBex.MFA, global::System.Web.SessionState.IRequiresSessionState, global::System.Web.IHttpHandler {
         
         /// <summary>
         /// DefaultProfile Convenience control.
@@ -1349,9 +1349,9 @@ namespace ASP
         private global::System.Web.UI.HtmlControls.HtmlTitle __BuildControl__control3() {
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
 #line 1 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\MFA.aspx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -1373,9 +1373,9 @@ namespace ASP
         private global::System.Web.UI.HtmlControls.HtmlLink __BuildControl__control4() {
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
 #line 4 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\MFA.aspx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -1474,9 +1474,9 @@ namespace ASP
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlform1() {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
 #line 7 "C:\DornenoDms\IncWWW9_0\inc9_021_server_v977\www_fl\Website\MFA.aspx"
-            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider @__provider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             if ((@__provider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();

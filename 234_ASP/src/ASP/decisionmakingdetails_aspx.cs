@@ -1,12 +1,11 @@
 namespace ASP
 {
-    using Dorneno.BAG.EDIService;
+    using static Dorneno.BAG.EDIService;
     using EvdaBex;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
-    using DornenoGeoBAG;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using System;
@@ -30,7 +29,6 @@ namespace ASP
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using CKEditor.NET;
-    using DornenoObjectBAG;
 	using AjaxControlToolkit;
 
     /// <summary>
@@ -142,14 +140,14 @@ namespace ASP
         [DebuggerNonUserCode()]
         private Dorneno.TorraDex.DornenoScriptManager __BuildControlsmDecisionMakingDetail()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             Dorneno.TorraDex.DornenoScriptManager __ctrl;
             // When a WebObjectActivator is registered, controls are taken from it, so it can
             // supply instances. Without one, they are created directly with new. The same pattern
             // repeats in each builder below.
             if ((__serviceProvider != null))
             {
-                __ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
+                __ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
             }
             else
             {
@@ -180,11 +178,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private Dorneno.SydaFen.DornenoSubTitle __BuildControlwpDornenoSubTitle()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             Dorneno.SydaFen.DornenoSubTitle __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((Dorneno.SydaFen.DornenoSubTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.SydaFen.DornenoSubTitle))));
+                __ctrl = ((Dorneno.SydaFen.DornenoSubTitle)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.DornenoSubTitle))));
             }
             else
             {
@@ -228,11 +226,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private Dorneno.SydaFen.DornenoPendingItemSummary __BuildControlwpDornenoPendingItemSummary()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             Dorneno.SydaFen.DornenoPendingItemSummary __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((Dorneno.SydaFen.DornenoPendingItemSummary)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.SydaFen.DornenoPendingItemSummary))));
+                __ctrl = ((Dorneno.SydaFen.DornenoPendingItemSummary)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.DornenoPendingItemSummary))));
             }
             else
             {
@@ -254,11 +252,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField __BuildControlhdnCurStepIdx()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.HiddenField __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+                __ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
             }
             else
             {
@@ -279,11 +277,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField __BuildControlhdnPendingItemKey()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.HiddenField __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+                __ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
             }
             else
             {
@@ -304,11 +302,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControlbtnPostback()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Button __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                __ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else
             {
@@ -334,11 +332,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.PlaceHolder __BuildControl__control7()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.PlaceHolder __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
+                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
             }
             else
             {
@@ -352,11 +350,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.PlaceHolder __BuildControl__control8()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.PlaceHolder __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
+                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
             }
             else
             {
@@ -401,11 +399,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControl__control13()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Button __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                __ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else
             {
@@ -454,11 +452,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.PlaceHolder __BuildControl__control14()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.PlaceHolder __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
+                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
             }
             else
             {
@@ -472,11 +470,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.PlaceHolder __BuildControl__control15()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.PlaceHolder __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
+                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
             }
             else
             {
@@ -525,11 +523,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.LinkButton __BuildControl__control23()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.LinkButton __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.LinkButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LinkButton))));
+                __ctrl = ((System.Web.UI.WebControls.LinkButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LinkButton))));
             }
             else
             {
@@ -566,11 +564,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control25()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -622,11 +620,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image __BuildControl__control26()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Image __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                __ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else
             {
@@ -687,11 +685,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.LinkButton __BuildControl__control32()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.LinkButton __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.LinkButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LinkButton))));
+                __ctrl = ((System.Web.UI.WebControls.LinkButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LinkButton))));
             }
             else
             {
@@ -726,11 +724,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control34()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -782,11 +780,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image __BuildControl__control35()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Image __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                __ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else
             {
@@ -841,11 +839,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DataList __BuildControl__control17()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.DataList __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.DataList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DataList))));
+                __ctrl = ((System.Web.UI.WebControls.DataList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DataList))));
             }
             else
             {
@@ -896,11 +894,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private DornenoDecisionMakingConcept __BuildControlwpConceptTab()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             DornenoDecisionMakingConcept __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((DornenoDecisionMakingConcept)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingConcept))));
+                __ctrl = ((DornenoDecisionMakingConcept)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingConcept))));
             }
             else
             {
@@ -918,11 +916,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.WizardStep __BuildControlwzsConcept()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.WizardStep __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.WizardStep)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.WizardStep))));
+                __ctrl = ((System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.WizardStep))));
             }
             else
             {
@@ -941,11 +939,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private DornenoDecisionMakingApproval __BuildControlwpApprovalTab()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             DornenoDecisionMakingApproval __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((DornenoDecisionMakingApproval)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingApproval))));
+                __ctrl = ((DornenoDecisionMakingApproval)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingApproval))));
             }
             else
             {
@@ -961,11 +959,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.WizardStep __BuildControlwzsApprove()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.WizardStep __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.WizardStep)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.WizardStep))));
+                __ctrl = ((System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.WizardStep))));
             }
             else
             {
@@ -984,11 +982,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private DornenoDecisionMakingMeeting __BuildControlwpMeetingTab()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             DornenoDecisionMakingMeeting __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((DornenoDecisionMakingMeeting)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingMeeting))));
+                __ctrl = ((DornenoDecisionMakingMeeting)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingMeeting))));
             }
             else
             {
@@ -1004,11 +1002,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.WizardStep __BuildControlwzsCollect()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.WizardStep __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.WizardStep)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.WizardStep))));
+                __ctrl = ((System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.WizardStep))));
             }
             else
             {
@@ -1027,11 +1025,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private DornenoDecisionMakingProcess __BuildControlwpProcessTab()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             DornenoDecisionMakingProcess __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((DornenoDecisionMakingProcess)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingProcess))));
+                __ctrl = ((DornenoDecisionMakingProcess)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingProcess))));
             }
             else
             {
@@ -1047,11 +1045,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.WizardStep __BuildControlwzsProcess()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.WizardStep __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.WizardStep)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.WizardStep))));
+                __ctrl = ((System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.WizardStep))));
             }
             else
             {
@@ -1074,11 +1072,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private DornenoDecisionMakingConcept __BuildControlwpDecisionTab()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             DornenoDecisionMakingConcept __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((DornenoDecisionMakingConcept)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingConcept))));
+                __ctrl = ((DornenoDecisionMakingConcept)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingConcept))));
             }
             else
             {
@@ -1094,11 +1092,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.WizardStep __BuildControlwzsDecision()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.WizardStep __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.WizardStep)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.WizardStep))));
+                __ctrl = ((System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.WizardStep))));
             }
             else
             {
@@ -1140,11 +1138,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Wizard __BuildControlwz()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Wizard __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Wizard)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Wizard))));
+                __ctrl = ((System.Web.UI.WebControls.Wizard)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Wizard))));
             }
             else
             {
@@ -1197,17 +1195,17 @@ namespace ASP
         /// System.Web.UI.Control を返します。
         /// </returns>
         [DebuggerNonUserCode()]
-        private global::WfItemNotes __BuildControlwpIcActivityPane()
+        private global::ASP.WfItemNotes __BuildControlwpIcActivityPane()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
-            global::WfItemNotes __ctrl;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
+            global::ASP.WfItemNotes __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((global::WfItemNotes)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::WfItemNotes))));
+                __ctrl = ((global::ASP.WfItemNotes)(((System.IServiceProvider)null).GetService(typeof(global::ASP.WfItemNotes))));
             }
             else
             {
-                __ctrl = new global::WfItemNotes();
+                __ctrl = new global::ASP.WfItemNotes();
             }
             // The notes pane keeps its default visibility, unlike the step controls, so it always
             // renders inside the panel.
@@ -1242,7 +1240,7 @@ namespace ASP
             System.Web.UI.HtmlControls.HtmlGenericControl __ctrl3 = this.__BuildControlspanCommentsHeader();
             __parser.AddParsedSubObject(__ctrl3);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</div>\t\r\n\t\t  "));
-            global::WfItemNotes __ctrl4 = this.__BuildControlwpIcActivityPane();
+            global::ASP.WfItemNotes __ctrl4 = this.__BuildControlwpIcActivityPane();
             __parser.AddParsedSubObject(__ctrl4);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t</div>\r\n\r\n  "));
         }
@@ -1256,11 +1254,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.UpdatePanel __BuildControlupDMD()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.UpdatePanel __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.UpdatePanel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.UpdatePanel))));
+                __ctrl = ((System.Web.UI.UpdatePanel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.UpdatePanel))));
             }
             else
             {
@@ -1366,7 +1364,7 @@ namespace ASP
             this.AddWrappedFileDependencies(decisionmakingdetails_aspx.__fileDependencies);
             // Request validation is turned off for this page, so posted values that contain markup
             // are not rejected by ASP.NET before page code sees them.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ namespace ASP {
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using System.Web.UI.HtmlControls;
-    using System.Web.UI.WebControls.DataVisualization.Charting;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
     /// <summary>
@@ -73,7 +72,7 @@ namespace ASP {
             #line 15 "C:\\Temp\\DornenoAcceptPolicy.aspx"
             // With no activator configured, the control is created directly. Otherwise dependency
             // injection supplies it, and the cast fails if the activator returns another type.
-            if ((global::System.Web.HttpRuntime.WebObjectActivator == null)) {
+            if ((((System.IServiceProvider)null) == null)) {
                 
                 #line default
                 #line hidden
@@ -92,7 +91,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 15 "C:\\Temp\\DornenoAcceptPolicy.aspx"
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
                 
                 #line default
                 #line hidden
@@ -142,7 +141,7 @@ namespace ASP {
             DornenoAcceptPolicyControl @__ctrl;
             
             #line 19 "C:\\Temp\\DornenoAcceptPolicy.aspx"
-            if ((global::System.Web.HttpRuntime.WebObjectActivator == null)) {
+            if ((((System.IServiceProvider)null) == null)) {
                 
                 #line default
                 #line hidden
@@ -161,7 +160,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 19 "C:\\Temp\\DornenoAcceptPolicy.aspx"
-                @__ctrl = ((DornenoAcceptPolicyControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoAcceptPolicyControl))));
+                @__ctrl = ((DornenoAcceptPolicyControl)(((System.IServiceProvider)null).GetService(typeof(DornenoAcceptPolicyControl))));
                 
                 #line default
                 #line hidden
@@ -289,7 +288,7 @@ namespace ASP {
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.decosacceptpolicy_aspx.@__fileDependencies);
             // Set after the tree is built. This applies to every control on the page.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

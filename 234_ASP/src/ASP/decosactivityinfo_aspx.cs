@@ -42,9 +42,9 @@ namespace ASP {
             global::System.Web.UI.WebControls.Panel @__ctrl;
             // When the runtime has an object activator, the panel comes from it. Otherwise it is
             // created directly, so both paths have to produce a Panel.
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();

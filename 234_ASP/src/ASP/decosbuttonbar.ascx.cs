@@ -1,5 +1,4 @@
 namespace ASP {
-    using DWS.Services;
     using System;
     using System.Web;
     using System.Web.Security;
@@ -46,10 +45,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlButtonBar() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();
@@ -67,14 +66,14 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::miratixdropdown_ascx @__BuildControlImgDrp() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
-            global::miratixdropdown_ascx @__ctrl;
+        private global::ASP.miratixdropdown_ascx @__BuildControlImgDrp() {
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
+            global::ASP.miratixdropdown_ascx @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::miratixdropdown_ascx)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::miratixdropdown_ascx))));
+                @__ctrl = ((global::ASP.miratixdropdown_ascx)(((System.IServiceProvider)null).GetService(typeof(global::ASP.miratixdropdown_ascx))));
             }
             else {
-                @__ctrl = new global::miratixdropdown_ascx();
+                @__ctrl = new global::ASP.miratixdropdown_ascx();
             }
             // The image drop-down and the list drop-down use the same control type and differ only
             // by ID and by how the owning class uses them.
@@ -87,14 +86,14 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::miratixdropdown_ascx @__BuildControllstDrp() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
-            global::miratixdropdown_ascx @__ctrl;
+        private global::ASP.miratixdropdown_ascx @__BuildControllstDrp() {
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
+            global::ASP.miratixdropdown_ascx @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::miratixdropdown_ascx)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::miratixdropdown_ascx))));
+                @__ctrl = ((global::ASP.miratixdropdown_ascx)(((System.IServiceProvider)null).GetService(typeof(global::ASP.miratixdropdown_ascx))));
             }
             else {
-                @__ctrl = new global::miratixdropdown_ascx();
+                @__ctrl = new global::ASP.miratixdropdown_ascx();
             }
             this.lstDrp = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -111,10 +110,10 @@ namespace ASP {
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n"));
-            global::miratixdropdown_ascx @__ctrl2 = this.@__BuildControlImgDrp();
+            global::ASP.miratixdropdown_ascx @__ctrl2 = this.@__BuildControlImgDrp();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n"));
-            global::miratixdropdown_ascx @__ctrl3 = this.@__BuildControllstDrp();
+            global::ASP.miratixdropdown_ascx @__ctrl3 = this.@__BuildControllstDrp();
             @__parser.AddParsedSubObject(@__ctrl3);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n\r\n \r\n"));
         }

@@ -11,7 +11,7 @@ namespace ASP {
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
 
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex;
     using Dorneno.TorraDex.EditFormControls;
 
@@ -75,10 +75,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.ScriptManager @__BuildControlScriptManager() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.ScriptManager @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.ScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.ScriptManager))));
+                @__ctrl = ((System.Web.UI.ScriptManager)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.ScriptManager))));
             }
             else {
                 @__ctrl = new System.Web.UI.ScriptManager();
@@ -96,10 +96,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Literal @__BuildControllitTemplateName() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Literal @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+                @__ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Literal();
@@ -114,10 +114,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::ASP.IxviDexEditor @__BuildControlEmailEditor1() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::ASP.IxviDexEditor @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((global::ASP.IxviDexEditor)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.IxviDexEditor))));
+                @__ctrl = ((global::ASP.IxviDexEditor)(((System.IServiceProvider)null).GetService(typeof(global::ASP.IxviDexEditor))));
             }
             else {
                 @__ctrl = new global::ASP.IxviDexEditor();
@@ -132,10 +132,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Button @__BuildControlcmdSave() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -206,7 +206,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(global::ASP.decoshtmleditor_aspx.@__fileDependencies);
             // Request validation is off for this page, so posted e-mail template HTML reaches
             // cmdSave_Click without HttpRequestValidationException.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

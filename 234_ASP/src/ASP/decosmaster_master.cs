@@ -11,22 +11,11 @@ namespace ASP {
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using CKEditor.NET;
-    using Dorneno.ClickOnce;
     using Dorneno.EvdaBex;
-    using Dorneno.EvdaBex.EditSetPropertiesScript;
-    using Dorneno.EvdaBex.EditToolScript;
-    using Dorneno.EvdaBex.ObjectPanelScript;
-    using Dorneno.EvdaBex.ToolbarControlScript;
-    using Dorneno.DornenoObjectBAG;
-    using Dorneno.DornenoObjectBAG.Common;
-    using Dorneno.DornenoObjectBAG.ObjectPanelExecuters;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
-    using Dorneno.TorraDex.Common.ParameterSupply;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
-    using FileUploadLibrary;
-    using GeoWebControls;
     
     
     /// <summary>
@@ -89,10 +78,10 @@ namespace ASP {
         private System.Web.UI.WebControls.Literal __BuildControllitPageTitle() {
             // Every control builder follows the same pattern. If a WebObjectActivator is
             // registered, the control is obtained from it. Otherwise it is created with new.
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Literal @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+                @__ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Literal();
@@ -104,10 +93,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTitle __BuildControl__control3() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTitle();
@@ -123,10 +112,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlMeta __BuildControl__control4() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlMeta @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlMeta)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlMeta))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlMeta)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlMeta))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlMeta();
@@ -140,10 +129,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlLink __BuildControl__control5() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -156,10 +145,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlLink __BuildControl__control6() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -172,10 +161,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlLink __BuildControl__control7() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -188,10 +177,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlLink __BuildControl__control8() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -206,10 +195,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlLink __BuildControl__control9() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
@@ -273,10 +262,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image __BuildControlimgSearchLogo() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Image @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                @__ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Image();
@@ -296,10 +285,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HyperLink __BuildControlhlHomePage() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HyperLink @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HyperLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HyperLink))));
+                @__ctrl = ((System.Web.UI.WebControls.HyperLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HyperLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HyperLink();
@@ -338,10 +327,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private DornenoButtonBar __BuildControldbb() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             DornenoButtonBar @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((DornenoButtonBar)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoButtonBar))));
+                @__ctrl = ((DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(DornenoButtonBar))));
             }
             else {
                 @__ctrl = new DornenoButtonBar();
@@ -358,10 +347,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Literal __BuildControllitAppTitle() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Literal @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+                @__ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Literal();
@@ -375,10 +364,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.LoginName __BuildControllnmLoginName() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.LoginName @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.LoginName)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LoginName))));
+                @__ctrl = ((System.Web.UI.WebControls.LoginName)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LoginName))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.LoginName();
@@ -393,10 +382,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HyperLink __BuildControlhlMemberpage() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HyperLink @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HyperLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HyperLink))));
+                @__ctrl = ((System.Web.UI.WebControls.HyperLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HyperLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HyperLink();
@@ -413,10 +402,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.LoginStatus __BuildControllstLoginStatus() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.LoginStatus @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.LoginStatus)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LoginStatus))));
+                @__ctrl = ((System.Web.UI.WebControls.LoginStatus)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LoginStatus))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.LoginStatus();
@@ -431,10 +420,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlAnchor __BuildControlbtnHelp() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlAnchor @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlAnchor)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlAnchor))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlAnchor)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlAnchor))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlAnchor();
@@ -454,10 +443,10 @@ namespace ASP {
         /// </summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Panel __BuildControlpnlLoginData() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Panel @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();
@@ -530,10 +519,10 @@ namespace ASP {
         /// </summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.ContentPlaceHolder __BuildControlMainContent() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.ContentPlaceHolder @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.ContentPlaceHolder)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.ContentPlaceHolder))));
+                @__ctrl = ((System.Web.UI.WebControls.ContentPlaceHolder)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.ContentPlaceHolder))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.ContentPlaceHolder();
@@ -563,10 +552,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlForm __BuildControlfrmTopLevel() {
-            System.IServiceProvider _parentServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider _parentServiceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((_parentServiceProvider != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();

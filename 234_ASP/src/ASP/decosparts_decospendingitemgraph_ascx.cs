@@ -42,13 +42,13 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblUserOrRole() {
-            // When HttpRuntime.WebObjectActivator is set, the control is resolved from it;
+            // When ((System.IServiceProvider)null) is set, the control is resolved from it;
             // otherwise it is created with new. The same pattern appears in every builder below
             // that checks the activator.
-            global::System.IServiceProvider service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((service != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -67,10 +67,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList @__BuildControlddlUserOrRole() {
-            global::System.IServiceProvider service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider service = ((System.IServiceProvider)null);
             global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList @__ctrl;
             if ((service != null)) {
-                @__ctrl = ((global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList))));
+                @__ctrl = ((global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList))));
             }
             else {
                 @__ctrl = new global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList();
@@ -159,10 +159,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlGraph() {
-            global::System.IServiceProvider service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((service != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();

@@ -42,10 +42,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblQuery() {
-            global::System.IServiceProvider service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((service != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -65,10 +65,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtQuery() {
-            global::System.IServiceProvider service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((service != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -87,10 +87,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HyperLink @__BuildControlhlExecute() {
-            global::System.IServiceProvider service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HyperLink @__ctrl;
             if ((service != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HyperLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HyperLink))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HyperLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HyperLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HyperLink();

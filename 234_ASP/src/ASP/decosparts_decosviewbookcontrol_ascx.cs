@@ -54,15 +54,15 @@ namespace ASP {
         /// __BuildControldbtContent 方法。
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        private global::DornenoBookTable __BuildControldbtContent() {
-            global::DornenoBookTable @__ctrl;
+        private global::ASP.DornenoBookTable __BuildControldbtContent() {
+            global::ASP.DornenoBookTable @__ctrl;
             // The activator is used when one is registered, so these custom controls can also be
             // created by dependency injection.
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::DornenoBookTable)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoBookTable))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::ASP.DornenoBookTable)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoBookTable))));
             }
             else {
-                @__ctrl = new global::DornenoBookTable();
+                @__ctrl = new global::ASP.DornenoBookTable();
             }
             this.dbtContent = @__ctrl;
             // A user control built in code has no parser to attach it to the page, so this call
@@ -88,8 +88,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Label __BuildControllblNoItemSelected() {
             global::System.Web.UI.WebControls.Label @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -110,8 +110,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Panel __BuildControlpnlBookContent() {
             global::System.Web.UI.WebControls.Panel @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();
@@ -124,7 +124,7 @@ namespace ASP {
             // share a container.
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n  "));
-            global::DornenoBookTable @__ctrl1 = this.__BuildControldbtContent();
+            global::ASP.DornenoBookTable @__ctrl1 = this.__BuildControldbtContent();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl(" \r\n  "));
             global::System.Web.UI.WebControls.Label @__ctrl2 = this.__BuildControllblNoItemSelected();
@@ -137,13 +137,13 @@ namespace ASP {
         /// __BuildControldtBooks 方法。
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        private global::DornenoTreeControl __BuildControldtBooks() {
-            global::DornenoTreeControl @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::DornenoTreeControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoTreeControl))));
+        private global::ASP.DornenoTreeControl __BuildControldtBooks() {
+            global::ASP.DornenoTreeControl @__ctrl;
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::ASP.DornenoTreeControl)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoTreeControl))));
             }
             else {
-                @__ctrl = new global::DornenoTreeControl();
+                @__ctrl = new global::ASP.DornenoTreeControl();
             }
             this.dtBooks = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -178,7 +178,7 @@ namespace ASP {
             // The fixed 260px height wrapper bounds the tree so a long book list scrolls inside
             // the 300px-wide settings box.
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n  <div class=\"WebPartSelectBooks\" style=\"height: 260px\">\r\n    "));
-            global::DornenoTreeControl @__ctrl1 = this.__BuildControldtBooks();
+            global::ASP.DornenoTreeControl @__ctrl1 = this.__BuildControldtBooks();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n  </div>\r\n"));
             return @__ctrl;

@@ -12,32 +12,14 @@ namespace ASP {
     using System.Web.Profile;
     using System.Web.Routing;
     using Dorneno.EvdaBex;
-    using Dorneno.SydaFen.EvdaBexServiceReference;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
-    using Dorneno.TorraDex.DornenoBnRootBook;
+    using static Dorneno.TorraDex.Common;
     using AjaxControlToolkit;
     using System.Web.UI.WebControls.Adapters;
     using Dorneno.TorraDex.EditFormControls;
-    using FileUploadLibrary;
     using CKEditor.NET;
-    using Dorneno.TorraDex.DornenoQbcForm;
-    using Dorneno.TorraDex.Editform;
-    using Dorneno.TorraDex.Excel;
-    using Dorneno.TorraDex.GoogleMaps;
-    using Dorneno.TorraDex.Internal;
-    using Dorneno.TorraDex.MSOffice;
-    using Dorneno.TorraDex.DornenoRequestManagment;
-    using Dorneno.TorraDex.SharePoint;
-    using Dorneno.TorraDex.Templates;
-    using Dorneno.TorraDex.Webparts;
-    using Dorneno.TorraDex.Workflow;
     using Dorneno.Utils;
-    using Dorneno.Utils.Web.Form;
-    using Dorneno.Security;
-    using Dorneno.Services.Messages;
-    using Dorneno.Workflow;
     using Microsoft.VisualBasic;
     
     
@@ -79,8 +61,8 @@ namespace ASP {
             System.Web.UI.WebControls.Label @__ctrl;
             // When a WebObjectActivator is registered, the container supplies the control so it
             // can be injected. Otherwise the control is created directly.
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -104,8 +86,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Label @__BuildControllblMessage() {
             System.Web.UI.WebControls.Label @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -124,8 +106,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.HtmlControls.HtmlIframe @__BuildControlifrBookContent() {
             System.Web.UI.HtmlControls.HtmlIframe @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlIframe)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlIframe))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlIframe)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlIframe))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlIframe();
@@ -145,8 +127,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlBookContent() {
             System.Web.UI.WebControls.Panel @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();
@@ -174,8 +156,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private Dorneno.TorraDex.DornenoTreeControl @__BuildControldtBooks() {
             Dorneno.TorraDex.DornenoTreeControl @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.TorraDex.DornenoTreeControl)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoTreeControl))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.TorraDex.DornenoTreeControl)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoTreeControl))));
             }
             else {
                 @__ctrl = new Dorneno.TorraDex.DornenoTreeControl();

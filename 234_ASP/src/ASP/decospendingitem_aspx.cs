@@ -125,10 +125,10 @@ namespace ASP
         {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             #line 5 "DornenoPendingItem.aspx"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
                 #line 5 "DornenoPendingItem.aspx"
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else
             {
@@ -161,10 +161,10 @@ namespace ASP
         {
             DornenoSubTitle @__ctrl;
             #line 40 "DornenoPendingItem.aspx"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
                 #line 40 "DornenoPendingItem.aspx"
-                @__ctrl = ((DornenoSubTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoSubTitle))));
+                @__ctrl = ((DornenoSubTitle)(((System.IServiceProvider)null).GetService(typeof(DornenoSubTitle))));
             }
             else
             {
@@ -213,10 +213,10 @@ namespace ASP
         {
             DornenoPendingItemSummary @__ctrl;
             #line 44 "DornenoPendingItem.aspx"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
                 #line 44 "DornenoPendingItem.aspx"
-                @__ctrl = ((DornenoPendingItemSummary)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoPendingItemSummary))));
+                @__ctrl = ((DornenoPendingItemSummary)(((System.IServiceProvider)null).GetService(typeof(DornenoPendingItemSummary))));
             }
             else
             {
@@ -247,10 +247,10 @@ namespace ASP
         {
             DornenoPendingItemStatusBar @__ctrl;
             #line 47 "DornenoPendingItem.aspx"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
                 #line 47 "DornenoPendingItem.aspx"
-                @__ctrl = ((DornenoPendingItemStatusBar)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoPendingItemStatusBar))));
+                @__ctrl = ((DornenoPendingItemStatusBar)(((System.IServiceProvider)null).GetService(typeof(DornenoPendingItemStatusBar))));
             }
             else
             {
@@ -281,10 +281,10 @@ namespace ASP
         {
             DornenoTabControl @__ctrl;
             #line 50 "DornenoPendingItem.aspx"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
                 #line 50 "DornenoPendingItem.aspx"
-                @__ctrl = ((DornenoTabControl)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoTabControl))));
+                @__ctrl = ((DornenoTabControl)(((System.IServiceProvider)null).GetService(typeof(DornenoTabControl))));
             }
             else
             {
@@ -435,7 +435,7 @@ namespace ASP
             base.FrameworkInitialize();
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(decospendingitem_aspx.__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]

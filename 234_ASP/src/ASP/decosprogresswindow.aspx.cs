@@ -1,5 +1,4 @@
 namespace ASP {
-    using DWS.Services;
     using System;
     using System.Web;
     using System.Web.Security;
@@ -68,10 +67,10 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
             // When a WebObjectActivator is registered, the control comes from it so an injection
             // container can supply it. Otherwise it is created directly.
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -123,10 +122,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmProgress() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -145,14 +144,14 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::DornenoProgressBarCtl @__BuildControlpb() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
-            global::DornenoProgressBarCtl @__ctrl;
+        private global::ASP.DornenoProgressBarCtl @__BuildControlpb() {
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
+            global::ASP.DornenoProgressBarCtl @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::DornenoProgressBarCtl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoProgressBarCtl))));
+                @__ctrl = ((global::ASP.DornenoProgressBarCtl)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoProgressBarCtl))));
             }
             else {
-                @__ctrl = new global::DornenoProgressBarCtl();
+                @__ctrl = new global::ASP.DornenoProgressBarCtl();
             }
             this.pb = @__ctrl;
             // The user control has to be bound to the page before it is used, so it loads its own
@@ -164,10 +163,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlForm @__BuildControlfrmProgressWindow() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -181,7 +180,7 @@ namespace ASP {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl1 = this.@__BuildControlsmProgress();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n    "));
-            global::DornenoProgressBarCtl @__ctrl2 = this.@__BuildControlpb();
+            global::ASP.DornenoProgressBarCtl @__ctrl2 = this.@__BuildControlpb();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n  "));
             return @__ctrl;
@@ -223,7 +222,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(decosprogresswindow_aspx.@__fileDependencies);
             // Request validation is switched off for this page, so posted markup reaches the page
             // as it is.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -46,8 +46,8 @@ namespace ASP {
         /// </remarks>
         private global::System.Web.UI.HtmlControls.HtmlTitle __BuildControl__control3() {
             global::System.Web.UI.HtmlControls.HtmlTitle __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 __ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -64,8 +64,8 @@ namespace ASP {
         /// </remarks>
         private global::System.Web.UI.HtmlControls.HtmlMeta __BuildControl__control4() {
             global::System.Web.UI.HtmlControls.HtmlMeta __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlMeta)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlMeta))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlMeta)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlMeta))));
             }
             else {
                 __ctrl = new global::System.Web.UI.HtmlControls.HtmlMeta();
@@ -129,8 +129,8 @@ namespace ASP {
         /// </remarks>
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControlsmReport() {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -152,8 +152,8 @@ namespace ASP {
         /// </remarks>
         private Dorneno.SydaFen.PritaNor __BuildControldbaBulkAction() {
             Dorneno.SydaFen.PritaNor @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.SydaFen.PritaNor)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.SydaFen.PritaNor))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.SydaFen.PritaNor)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.PritaNor))));
             }
             else {
                 @__ctrl = new Dorneno.SydaFen.PritaNor();
@@ -197,8 +197,8 @@ namespace ASP {
         /// </remarks>
         private Dorneno.SydaFen.DornenoMergeTemplate __BuildControldmtTemplates() {
             Dorneno.SydaFen.DornenoMergeTemplate @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.SydaFen.DornenoMergeTemplate)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.SydaFen.DornenoMergeTemplate))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.SydaFen.DornenoMergeTemplate)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.DornenoMergeTemplate))));
             }
             else {
                 @__ctrl = new Dorneno.SydaFen.DornenoMergeTemplate();
@@ -238,8 +238,8 @@ namespace ASP {
         /// </remarks>
         private Dorneno.SydaFen.DornenoButtonBar __BuildControldbbReportButtonsR() {
             Dorneno.SydaFen.DornenoButtonBar @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.SydaFen.DornenoButtonBar)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.SydaFen.DornenoButtonBar))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.SydaFen.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.DornenoButtonBar))));
             }
             else {
                 @__ctrl = new Dorneno.SydaFen.DornenoButtonBar();
@@ -298,8 +298,8 @@ namespace ASP {
         /// </remarks>
         private global::System.Web.UI.HtmlControls.HtmlTableRow __BuildControltrReportButton() {
             global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -319,8 +319,8 @@ namespace ASP {
         /// </remarks>
         private global::System.Web.UI.HtmlControls.HtmlIframe __BuildControlframeReport() {
             global::System.Web.UI.HtmlControls.HtmlIframe @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlIframe)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlIframe))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlIframe)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlIframe))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlIframe();
@@ -376,8 +376,8 @@ namespace ASP {
         /// </remarks>
         private global::System.Web.UI.HtmlControls.HtmlTableRow __BuildControl__control9() {
             global::System.Web.UI.HtmlControls.HtmlTableRow __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 __ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -409,8 +409,8 @@ namespace ASP {
         /// </remarks>
         private global::System.Web.UI.HtmlControls.HtmlTable __BuildControltblRptButton() {
             global::System.Web.UI.HtmlControls.HtmlTable @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTable)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTable)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTable();
@@ -433,8 +433,8 @@ namespace ASP {
         /// </remarks>
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlfrmReport() {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -492,7 +492,7 @@ namespace ASP {
             this.__BuildControlTree(this);
             // Editing any listed markup file invalidates this page's cache entry.
             this.AddWrappedFileDependencies(__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         /// <summary>

@@ -3,9 +3,8 @@
 namespace ASP {
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
-    using Dorneno.TorraDex.FusionChart;
     using System.Web;
     using System.Web.SessionState;
     using System.Web.Security;
@@ -61,8 +60,8 @@ namespace ASP {
         private global::System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
 #line 1 "C:\INETPUB\WWWRoot\decosrssiframe.aspx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -96,14 +95,14 @@ if (System.Web.HttpRuntime.WebObjectActivator != null) {
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]
-        private global::DornenoRssControl @__BuildControldrc() {
-            global::DornenoRssControl @__ctrl;
+        private global::ASP.DornenoRssControl @__BuildControldrc() {
+            global::ASP.DornenoRssControl @__ctrl;
 #line 10 "C:\INETPUB\WWWRoot\decosrssiframe.aspx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::DornenoRssControl)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoRssControl))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::ASP.DornenoRssControl)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoRssControl))));
             }
             else {
-                @__ctrl = new global::DornenoRssControl();
+                @__ctrl = new global::ASP.DornenoRssControl();
             }
 #line default
 #line hidden
@@ -138,8 +137,8 @@ this.drc = @__ctrl;
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnParentTitleElementId() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 #line 13 "C:\INETPUB\WWWRoot\decosrssiframe.aspx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -167,8 +166,8 @@ this.hdnParentTitleElementId = @__ctrl;
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnChannelTitle() {
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
 #line 15 "C:\INETPUB\WWWRoot\decosrssiframe.aspx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -195,8 +194,8 @@ this.hdnChannelTitle = @__ctrl;
         private global::System.Web.UI.HtmlControls.HtmlForm @__BuildControlRssIFrameForm() {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
 #line 17 "C:\INETPUB\WWWRoot\decosrssiframe.aspx"
-if (System.Web.HttpRuntime.WebObjectActivator != null) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+if (((System.IServiceProvider)null) != null) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -232,7 +231,7 @@ this.RssIFrameForm = @__ctrl;
 
 #line default
 #line hidden
-            global::DornenoRssControl @__ctrl1;
+            global::ASP.DornenoRssControl @__ctrl1;
 #line 23 "C:\INETPUB\WWWRoot\decosrssiframe.aspx"
 @__ctrl1 = this.@__BuildControldrc();
 
@@ -391,7 +390,7 @@ this.RssIFrameForm = @__ctrl;
             base.FrameworkInitialize();
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.decosrssiframe_aspx.@__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]

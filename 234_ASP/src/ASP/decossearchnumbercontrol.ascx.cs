@@ -12,32 +12,14 @@ namespace ASP {
     using System.Web.Profile;
     using System.Web.Routing;
     using Dorneno.EvdaBex;
-    using Dorneno.SydaFen.EvdaBexServiceReference;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
-    using Dorneno.TorraDex.DornenoBnRootBook;
+    using static Dorneno.TorraDex.Common;
     using AjaxControlToolkit;
     using System.Web.UI.WebControls.Adapters;
     using Dorneno.TorraDex.EditFormControls;
-    using FileUploadLibrary;
     using CKEditor.NET;
-    using Dorneno.TorraDex.DornenoQbcForm;
-    using Dorneno.TorraDex.Editform;
-    using Dorneno.TorraDex.Excel;
-    using Dorneno.TorraDex.GoogleMaps;
-    using Dorneno.TorraDex.Internal;
-    using Dorneno.TorraDex.MSOffice;
-    using Dorneno.TorraDex.DornenoRequestManagment;
-    using Dorneno.TorraDex.SharePoint;
-    using Dorneno.TorraDex.Templates;
-    using Dorneno.TorraDex.Webparts;
-    using Dorneno.TorraDex.Workflow;
     using Dorneno.Utils;
-    using Dorneno.Utils.Web.Form;
-    using Dorneno.Security;
-    using Dorneno.Services.Messages;
-    using Dorneno.Workflow;
     using Microsoft.VisualBasic;
     
     
@@ -73,8 +55,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Label @__BuildControllblQuery() {
             System.Web.UI.WebControls.Label @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -92,8 +74,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.TextBox @__BuildControltxtQuery() {
             System.Web.UI.WebControls.TextBox @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -109,8 +91,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.HyperLink @__BuildControlhlExecute() {
             System.Web.UI.WebControls.HyperLink @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HyperLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HyperLink))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.HyperLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HyperLink))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HyperLink();

@@ -59,9 +59,9 @@ namespace ASP
         private global::System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3()
         {
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else
             {
@@ -87,9 +87,9 @@ namespace ASP
         private global::System.Web.UI.HtmlControls.HtmlForm @__BuildControlform1()
         {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else
             {
@@ -138,7 +138,7 @@ namespace ASP
             this.AddWrappedFileDependencies(global::ASP.decosstreamimage_aspx.@__fileDependencies);
             // Request validation is turned off for this page, so its request input is not checked
             // for markup.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -39,9 +39,9 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Literal @__BuildControllitPageTitle() {
             global::System.Web.UI.WebControls.Literal @__ctrl;
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Literal)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Literal();
@@ -56,9 +56,9 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlTitle @__BuildControltitleDorneno() {
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -77,9 +77,9 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control3() {
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -150,7 +150,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(global::ASP.frameset_aspx.@__fileDependencies);
             // Request validation is disabled for this page after the tree is built. It is not
             // validated the way the activity info page is.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCode()]

@@ -9,24 +9,8 @@ namespace ASP {
     using System.Web.UI.HtmlControls;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
-    using Dorneno.TorraDex.ExpandoTextBoxControl;
-    using Dorneno.TorraDex.DiGeLib;
-    using Dorneno.TorraDex.WFInfoService;
-    using Dorneno.TorraDex.ItemList;
-    using Dorneno.TorraDex.ProcessList;
-    using Dorneno.TorraDex.Parameters;
-    using Dorneno.TorraDex.ProcessPhaseControl;
-    using Dorneno.TorraDex.PendingItemList;
-    using Dorneno.TorraDex.SearchControl;
-    using Dorneno.TorraDex.Calendar;
-    using Dorneno.TorraDex.BulkActions;
-    using Dorneno.TorraDex.Mashup;
-    using Dorneno.TorraDex.ForbiddenWordManager;
-    using Dorneno.TorraDex.ListRequest;
-    using Dorneno.TorraDex.PersonalDashboard;
-    using Dorneno.TorraDex.DornenoOWViewer;
     
     
     /// <summary>
@@ -77,8 +61,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private Dorneno.SydaFen.GaltaNiaHistoryControl @__BuildControlhist() {
             Dorneno.SydaFen.GaltaNiaHistoryControl @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.SydaFen.GaltaNiaHistoryControl)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.SydaFen.GaltaNiaHistoryControl))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.SydaFen.GaltaNiaHistoryControl)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.GaltaNiaHistoryControl))));
             }
             else {
                 @__ctrl = new Dorneno.SydaFen.GaltaNiaHistoryControl();
@@ -111,10 +95,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControldtNoAccess() {
-            System.IServiceProvider svcProvider = (System.Web.HttpRuntime.WebObjectActivator);
+            System.IServiceProvider svcProvider = (((System.IServiceProvider)null));
             System.Web.UI.WebControls.Label @__ctrl;
             if ((svcProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -181,7 +165,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(@__fileDependencies);
             // Request validation is disabled for this page, so posted input is not screened for
             // markup.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -22,7 +22,6 @@ namespace ASP {
 
     #line default
     #line hidden
-    using ASP;
 
     
     #line 1 "../../HtmlEmailingImages.aspx"
@@ -86,13 +85,13 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTitle @__BuildControllblTitle() {
             global::System.IServiceProvider serviceProvider;
-            serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((serviceProvider != null)) {
                 #line 23 "../../HtmlEmailingImages.aspx"
                 // An activator, when registered, must return a non-null HtmlTitle, because the
                 // result is used right away.
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
                 
                 #line default
                 #line hidden
@@ -149,11 +148,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputButton @__BuildControlbtnUploadNewImage() {
             global::System.IServiceProvider serviceProvider;
-            serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.HtmlControls.HtmlInputButton @__ctrl;
             if ((serviceProvider != null)) {
                 #line 41 "../../HtmlEmailingImages.aspx"
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputButton))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputButton))));
                 
                 #line default
                 #line hidden
@@ -192,11 +191,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTable @__BuildControltblImages() {
             global::System.IServiceProvider serviceProvider;
-            serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.HtmlControls.HtmlTable @__ctrl;
             if ((serviceProvider != null)) {
                 #line 42 "../../HtmlEmailingImages.aspx"
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTable)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTable)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable))));
                 
                 #line default
                 #line hidden
@@ -312,7 +311,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(global::ASP.htmlemailingimages_aspx.@__fileDependencies);
             #line 17 "../../HtmlEmailingImages.aspx"
             // Request validation is disabled for this page.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         #line default

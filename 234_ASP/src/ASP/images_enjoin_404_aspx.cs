@@ -11,32 +11,14 @@ namespace ASP {
     using System.Web.Profile;
     using System.Web.Routing;
     using Dorneno.EvdaBex;
-    using Dorneno.SydaFen.EvdaBexServiceReference;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
-    using Dorneno.TorraDex.DornenoBnRootBook;
+    using static Dorneno.TorraDex.Common;
     using AjaxControlToolkit;
     using System.Web.UI.WebControls.Adapters;
     using Dorneno.TorraDex.EditFormControls;
-    using FileUploadLibrary;
     using CKEditor.NET;
-    using Dorneno.TorraDex.DornenoQbcForm;
-    using Dorneno.TorraDex.Editform;
-    using Dorneno.TorraDex.Excel;
-    using Dorneno.TorraDex.GoogleMaps;
-    using Dorneno.TorraDex.Internal;
-    using Dorneno.TorraDex.MSOffice;
-    using Dorneno.TorraDex.DornenoRequestManagment;
-    using Dorneno.TorraDex.SharePoint;
-    using Dorneno.TorraDex.Templates;
-    using Dorneno.TorraDex.Webparts;
-    using Dorneno.TorraDex.Workflow;
     using Dorneno.Utils;
-    using Dorneno.Utils.Web.Form;
-    using Dorneno.Security;
-    using Dorneno.Services.Messages;
-    using Dorneno.Workflow;
     using Microsoft.VisualBasic;
     
     

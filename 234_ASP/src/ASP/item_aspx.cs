@@ -54,8 +54,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTitle __BuildControllblTitle() {
             System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null))
-                lblTitle = ((System.Web.UI.HtmlControls.HtmlTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
+            if ((((System.IServiceProvider)null) != null))
+                lblTitle = ((System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTitle))));
             else
                 lblTitle = new System.Web.UI.HtmlControls.HtmlTitle();
             @__ctrl = lblTitle;
@@ -66,8 +66,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlLink __BuildControl__control2() {
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null))
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+            if ((((System.IServiceProvider)null) != null))
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             else
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
             @__ctrl.Href = "editform.css?v=24.11.632.37598";
@@ -79,8 +79,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlLink __BuildControl__control3() {
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null))
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+            if ((((System.IServiceProvider)null) != null))
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             else
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
             @__ctrl.Href = "dropzone.css?v=24.11.632.37598";
@@ -92,8 +92,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlLink __BuildControl__control4() {
             System.Web.UI.HtmlControls.HtmlLink @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null))
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
+            if ((((System.IServiceProvider)null) != null))
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlLink))));
             else
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlLink();
             @__ctrl.Href = "editform-ie6.css";
@@ -191,8 +191,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private Dorneno.TorraDex.DornenoScriptManager __BuildControlsmEditForm() {
             Dorneno.TorraDex.DornenoScriptManager @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null))
-                smEditForm = ((Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
+            if ((((System.IServiceProvider)null) != null))
+                smEditForm = ((Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
             else
                 smEditForm = new Dorneno.TorraDex.DornenoScriptManager();
             @__ctrl = smEditForm;
@@ -214,11 +214,11 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private EditForm __BuildControlMainEditForm() {
             EditForm @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null))
-                MainEditForm = ((EditForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(EditForm))));
+            if ((((System.IServiceProvider)null) != null))
+                MainEditForm = ((EditForm)(((System.IServiceProvider)null).GetService(typeof(EditForm))));
             else
                 MainEditForm = new EditForm();
-            @__ctrl = MainEditForm;
+            @__ctrl = (EditForm)MainEditForm;
             // A user control created in code has to be tied to the page this way before its own
             // child controls and events work.
             MainEditForm.InitializeAsUserControl(this.Page);
@@ -229,8 +229,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlForm __BuildControlmain() {
             System.Web.UI.HtmlControls.HtmlForm @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null))
-                main = ((System.Web.UI.HtmlControls.HtmlForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
+            if ((((System.IServiceProvider)null) != null))
+                main = ((System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlForm))));
             else
                 main = new System.Web.UI.HtmlControls.HtmlForm();
             @__ctrl = main;
@@ -345,7 +345,7 @@ namespace ASP {
             // These are the dependencies built in the constructor. A change to any listed file
             // causes the page to be rebuilt.
             this.AddWrappedFileDependencies(global::ASP.item_aspx.__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]

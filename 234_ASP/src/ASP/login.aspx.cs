@@ -5,10 +5,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using FileUploadLibrary;
 using Dorneno.SydaFen;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 namespace ASP
 {
@@ -92,11 +91,11 @@ namespace ASP
             // When a WebObjectActivator is registered, every control is requested from it.
             // Otherwise it is created directly. The cast requires the activator to return an
             // instance of the requested control type.
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlIframe __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.HtmlControls.HtmlIframe)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlIframe))));
+                __ctrl = ((System.Web.UI.HtmlControls.HtmlIframe)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlIframe))));
             }
             else
             {
@@ -115,11 +114,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Panel __BuildControlpnlLogin()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Panel __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+                __ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else
             {
@@ -150,11 +149,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Login __BuildControlLoginForm()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Login __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Login)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Login))));
+                __ctrl = ((System.Web.UI.WebControls.Login)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Login))));
             }
             else
             {
@@ -240,11 +239,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image __BuildControl__control3()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Image __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                __ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else
             {
@@ -261,11 +260,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control4()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -282,11 +281,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image __BuildControl__control5()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Image __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                __ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else
             {
@@ -326,11 +325,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Literal __BuildControl__control7()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Literal __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+                __ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else
             {
@@ -344,11 +343,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Literal __BuildControl__control8()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Literal __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+                __ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else
             {
@@ -382,11 +381,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Literal __BuildControl__control10()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Literal __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+                __ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else
             {
@@ -419,11 +418,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image __BuildControl__control12()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Image __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                __ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else
             {
@@ -439,11 +438,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control13()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -481,11 +480,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Literal __BuildControl__control15()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Literal __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+                __ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else
             {
@@ -518,11 +517,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image __BuildControl__control17()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Image __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                __ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else
             {
@@ -538,11 +537,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control18()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -640,11 +639,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control22()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -665,11 +664,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DropDownList __BuildControl__control23()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.DropDownList __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DropDownList))));
+                __ctrl = ((System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DropDownList))));
             }
             else
             {
@@ -712,11 +711,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control25()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -733,11 +732,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TextBox __BuildControl__control26()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.TextBox __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+                __ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else
             {
@@ -754,11 +753,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.RequiredFieldValidator __BuildControl__control27()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.RequiredFieldValidator __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
+                __ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
             }
             else
             {
@@ -799,11 +798,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control29()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -820,11 +819,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TextBox __BuildControl__control30()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.TextBox __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+                __ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else
             {
@@ -842,11 +841,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.RequiredFieldValidator __BuildControl__control31()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.RequiredFieldValidator __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
+                __ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
             }
             else
             {
@@ -891,11 +890,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control33()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -911,11 +910,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TextBox __BuildControl__control34()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.TextBox __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+                __ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else
             {
@@ -930,11 +929,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.RequiredFieldValidator __BuildControl__control35()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.RequiredFieldValidator __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
+                __ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
             }
             else
             {
@@ -981,11 +980,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control37()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -1001,11 +1000,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TextBox __BuildControl__control38()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.TextBox __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+                __ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else
             {
@@ -1023,11 +1022,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.RequiredFieldValidator __BuildControl__control39()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.RequiredFieldValidator __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
+                __ctrl = ((System.Web.UI.WebControls.RequiredFieldValidator)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RequiredFieldValidator))));
             }
             else
             {
@@ -1044,11 +1043,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.LinkButton __BuildControl__control40()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.LinkButton __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.LinkButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LinkButton))));
+                __ctrl = ((System.Web.UI.WebControls.LinkButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LinkButton))));
             }
             else
             {
@@ -1083,11 +1082,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.CheckBox __BuildControl__control42()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.CheckBox __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.CheckBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBox))));
+                __ctrl = ((System.Web.UI.WebControls.CheckBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBox))));
             }
             else
             {
@@ -1105,11 +1104,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControl__control43()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                __ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else
             {
@@ -1137,11 +1136,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Literal __BuildControl__control44()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Literal __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Literal)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Literal))));
+                __ctrl = ((System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Literal))));
             }
             else
             {
@@ -1182,11 +1181,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControlbtnHiddenSubmit()
         {
-            System.IServiceProvider __serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                __ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else
             {
@@ -1214,7 +1213,7 @@ namespace ASP
             this.AddWrappedFileDependencies(__fileDependencies);
             // Request validation is switched off for this page, so posted fields are not rejected
             // for markup-like content. Handlers that read input must not rely on that check.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -114,10 +114,10 @@ namespace ASP {
         #region Web Form Designer generated code
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Literal @__BuildControllitPageTitle() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Literal @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Literal)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Literal))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Literal)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Literal))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Literal();
@@ -131,10 +131,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control2() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -150,10 +150,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlMeta @__BuildControl__control3() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlMeta @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlMeta)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlMeta))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlMeta)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlMeta))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlMeta();
@@ -165,10 +165,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlLink @__BuildControl__control4() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlLink @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -183,10 +183,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.ContentPlaceHolder @__BuildControlhead() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.ContentPlaceHolder @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.ContentPlaceHolder)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.ContentPlaceHolder))));
+                @__ctrl = ((global::System.Web.UI.WebControls.ContentPlaceHolder)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.ContentPlaceHolder))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.ContentPlaceHolder();
@@ -251,10 +251,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblQuote() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -273,10 +273,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.ContentPlaceHolder @__BuildControlLoginContent() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.ContentPlaceHolder @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.ContentPlaceHolder)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.ContentPlaceHolder))));
+                @__ctrl = ((global::System.Web.UI.WebControls.ContentPlaceHolder)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.ContentPlaceHolder))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.ContentPlaceHolder();
@@ -303,10 +303,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Image @__BuildControlimgDorneno() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Image @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Image)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Image))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Image))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Image();
@@ -360,10 +360,10 @@ namespace ASP {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlForm @__BuildControlform1() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();

@@ -39,10 +39,10 @@ namespace ASP
  private Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmNotoficationFrequency() {
  // When a WebObjectActivator is registered, it supplies every control so a dependency container
  // can build it. Otherwise the control is created directly with new.
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  Dorneno.TorraDex.DornenoScriptManager @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
+ @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
  }
  else {
  @__ctrl = new Dorneno.TorraDex.DornenoScriptManager();
@@ -62,10 +62,10 @@ namespace ASP
  
  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
  private System.Web.UI.WebControls.Label @__BuildControllblHelpText() {
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  System.Web.UI.WebControls.Label @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+ @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
  }
  else {
  @__ctrl = new System.Web.UI.WebControls.Label();
@@ -103,10 +103,10 @@ namespace ASP
  
  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
  private System.Web.UI.WebControls.Label @__BuildControllblFrequency() {
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  System.Web.UI.WebControls.Label @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+ @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
  }
  else {
  @__ctrl = new System.Web.UI.WebControls.Label();
@@ -166,10 +166,10 @@ namespace ASP
  
  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
  private System.Web.UI.WebControls.TextBox @__BuildControlTextBoxFrequency() {
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  System.Web.UI.WebControls.TextBox @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+ @__ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
  }
  else {
  @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -211,10 +211,10 @@ namespace ASP
  
  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
  private System.Web.UI.WebControls.Label @__BuildControllblHour() {
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  System.Web.UI.WebControls.Label @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+ @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
  }
  else {
  @__ctrl = new System.Web.UI.WebControls.Label();
@@ -284,10 +284,10 @@ namespace ASP
  
  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
  private global::System.Web.UI.HtmlControls.HtmlTableRow @__BuildControltrFrequency() {
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
+ @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
  }
  else {
  @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -305,10 +305,10 @@ namespace ASP
  
  [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
  private System.Web.UI.WebControls.Button @__BuildControlbtnSave() {
- System.IServiceProvider _serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+ System.IServiceProvider _serviceProvider = ((System.IServiceProvider)null);
  System.Web.UI.WebControls.Button @__ctrl;
  if ((_serviceProvider != null)) {
- @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+ @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
  }
  else {
  @__ctrl = new System.Web.UI.WebControls.Button();
@@ -413,7 +413,7 @@ namespace ASP
  this.@__BuildControlTree(this);
  this.AddWrappedFileDependencies(global::ASP.emailnotificationfrequency_aspx.@__fileDependencies);
  // Turns off request validation for this page. Posted values reach the code unfiltered.
- this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+ typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
  }
  
  /// <summary>

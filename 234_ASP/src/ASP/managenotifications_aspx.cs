@@ -18,56 +18,8 @@ namespace ASP {
     using System.Web.UI.WebControls.WebParts;
     using System.Xml.Serialization;
     using System.Xml.XPath;
-    using Dorneno.TorraDex.DataSourceBAG.AppBAG;
-    using Dorneno.TorraDex.DataSourceBAG.CardBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ColumnBAG;
-    using Dorneno.TorraDex.DataSourceBAG.EntityDefinitionBAG;
-    using Dorneno.TorraDex.DataSourceBAG.EntityDefinitionBindingBAG;
-    using Dorneno.TorraDex.DataSourceBAG.FeatureBAG;
-    using Dorneno.TorraDex.DataSourceBAG.MenuItemBAG;
-    using Dorneno.TorraDex.DataSourceBAG.OptionSetBAG;
-    using Dorneno.TorraDex.DataSourceBAG.OptionSetMemberBAG;
-    using Dorneno.TorraDex.DataSourceBAG.RelationshipDefinitionBAG;
-    using Dorneno.TorraDex.DataSourceBAG.RelationshipDefinitionBindingBAG;
-    using Dorneno.TorraDex.DataSourceBAG.RoleBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQueryBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQueryTableBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQueryJoinBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQueryColumnBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQueryFilterBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SelectQuerySortBAG;
-    using Dorneno.TorraDex.DataSourceBAG.LookupQueryBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ViewBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ViewAppBAG;
-    using Dorneno.TorraDex.DataSourceBAG.PanelBAG;
-    using Dorneno.TorraDex.DataSourceBAG.AttachBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ProfileBAG;
-    using Dorneno.TorraDex.DataSourceBAG.LinkProfileRoleBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ProfileUserBAG;
-    using Dorneno.TorraDex.DataSourceBAG.TaskBAG;
-    using Dorneno.TorraDex.DataSourceBAG.TaskParameterDefinitionBAG;
-    using Dorneno.TorraDex.DataSourceBAG.TaskUserBAG;
-    using Dorneno.TorraDex.DataSourceBAG.TaskParameterValueBAG;
-    using Dorneno.TorraDex.DataSourceBAG.SchedulerServiceBAG;
-    using Dorneno.TorraDex.DataSourceBAG.UINavigationBAG;
-    using Dorneno.TorraDex.DataSourceBAG.DocTypeBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ObjectDefinitionBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ObjectPropertyBAG;
-    using Dorneno.TorraDex.DataSourceBAG.GadgetBAG;
-    using Dorneno.TorraDex.DataSourceBAG.GadgetPaneBAG;
-    using Dorneno.TorraDex.DataSourceBAG.GadgetSettingBAG;
-    using Dorneno.TorraDex.DataSourceBAG.StorageServerBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ConnectionAPIMappingBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ConnectionBAG;
-    using Dorneno.TorraDex.DataSourceBAG.ContextHistoryBAG;
-    using Dorneno.TorraDex.DataSourceBAG.MessageBAG;
-    using Dorneno.TorraDex.DataSourceBAG.MessageRecipientBAG;
-    using Dorneno.TorraDex.DataSourceBAG.UserFavoriteAppBAG;
-    using Dorneno.TorraDex.DataSourceBAG.UserFavoriteCardBAG;
-    using Dorneno.TorraDex.DataSourceBAG.UserSettingBAG;
-    using Dorneno.TorraDex.DataSourceBAG.UserRoleBAG;
     using Dorneno.TorraDex.EditFormControls;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using AjaxControlToolkit;
     
     
@@ -109,10 +61,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmQREditForm() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new Dorneno.TorraDex.DornenoScriptManager();
@@ -129,10 +81,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.WebControls.Label @__BuildControllblHelpText() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -167,14 +119,14 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
-        private global::DornenoUserImage @__BuildControl__control4() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
-            global::DornenoUserImage @__ctrl;
+        private global::ASP.DornenoUserImage @__BuildControl__control4() {
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
+            global::ASP.DornenoUserImage @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::DornenoUserImage)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoUserImage))));
+                @__ctrl = ((global::ASP.DornenoUserImage)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoUserImage))));
             }
             else {
-                @__ctrl = new global::DornenoUserImage();
+                @__ctrl = new global::ASP.DornenoUserImage();
             }
             ((System.Web.UI.UserControl)(@__ctrl)).InitializeAsUserControl(this.Page);
             @__ctrl.ID = "dui";
@@ -184,10 +136,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.WebControls.Label @__BuildControl__control5() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -212,10 +164,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.WebControls.Image @__BuildControl__control7() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Image @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Image))));
+                @__ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Image))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Image();
@@ -232,7 +184,7 @@ namespace ASP {
         private void @__BuildControl__control3(System.Web.UI.Control @__ctrl) {
             System.Web.UI.IParserAccessor parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             parser.AddParsedSubObject(new System.Web.UI.LiteralControl("      \r\n        <tr>  \r\n          <td class=\"tduserimage\">\r\n          "));
-            global::DornenoUserImage @__ctrl1 = this.@__BuildControl__control4();
+            global::ASP.DornenoUserImage @__ctrl1 = this.@__BuildControl__control4();
             parser.AddParsedSubObject(@__ctrl1);
             parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n            </td><td class=\"tdusername\">\r\n          <div class=\"UserDiv currentuser\">\r\n            "));
             System.Web.UI.WebControls.Label @__ctrl2 = this.@__BuildControl__control5();
@@ -256,10 +208,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.WebControls.Repeater @__BuildControlrptUser() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Repeater @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Repeater)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Repeater))));
+                @__ctrl = ((System.Web.UI.WebControls.Repeater)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Repeater))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Repeater();
@@ -279,10 +231,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.WebControls.Label @__BuildControlLabelNotification() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -309,10 +261,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.WebControls.Image @__BuildControlImageFrequency() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Image @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Image))));
+                @__ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Image))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Image();
@@ -328,10 +280,10 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("AspNetCompiler", "4.0.30319.0")]
         private System.Web.UI.WebControls.Button @__BuildControlbtnSave() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -390,7 +342,7 @@ namespace ASP {
             base.FrameworkInitialize();
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.managenotifications_aspx.@__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -74,10 +74,10 @@ namespace ASP {
         /// </remarks>
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControlsmNotificationType() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -111,10 +111,10 @@ namespace ASP {
         /// </remarks>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblHelpText() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -183,10 +183,10 @@ namespace ASP {
         /// </remarks>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control4() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -274,10 +274,10 @@ namespace ASP {
         /// </remarks>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Repeater __BuildControlrptNotificationTypes() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Repeater @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Repeater)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Repeater))));
+                @__ctrl = ((System.Web.UI.WebControls.Repeater)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Repeater))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Repeater();
@@ -314,10 +314,10 @@ namespace ASP {
         /// </remarks>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControlbtnSave() {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -427,7 +427,7 @@ __w.Write("\'); //Issue/1494-Robin\r\n  </script>\r\n\r\n");
             this.__BuildControlTree(this);
             // This relies on the static dependency list that the first constructor call filled.
             this.AddWrappedFileDependencies(ASP.managenotificationtype_aspx.__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         /// <summary>

@@ -1,5 +1,4 @@
 namespace ASP {
-    using DWS.Services;
     using System;
     using System.Web;
     using System.Web.Security;
@@ -51,14 +50,14 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::DornenoMember @__BuildControlwpChangePassword() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
-            global::DornenoMember @__ctrl;
+        private global::ASP.DornenoMember @__BuildControlwpChangePassword() {
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
+            global::ASP.DornenoMember @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::DornenoMember)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoMember))));
+                @__ctrl = ((global::ASP.DornenoMember)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoMember))));
             }
             else {
-                @__ctrl = new global::DornenoMember();
+                @__ctrl = new global::ASP.DornenoMember();
             }
             // The field is set before initialization, so page code can reach the control early.
             this.wpChangePassword = @__ctrl;
@@ -74,7 +73,7 @@ namespace ASP {
         private void @__BuildControlContent1(System.Web.UI.Control @__ctrl) {
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n"));
-            global::DornenoMember @__ctrl1 = this.@__BuildControlwpChangePassword();
+            global::ASP.DornenoMember @__ctrl1 = this.@__BuildControlwpChangePassword();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl(" \r\n"));
         }
@@ -103,7 +102,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(member_aspx.@__fileDependencies);
             // Request validation is switched off, so posted values, including password fields,
             // reach the page without markup screening.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -53,14 +53,14 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTitle @__BuildControl__control3() {
-            // If HttpRuntime.WebObjectActivator is set, it creates the control; otherwise a plain
+            // If ((System.IServiceProvider)null) is set, it creates the control; otherwise a plain
             // constructor call does. The result is cast to HtmlTitle, so the activator must return
             // that type. If GetService returns null, the null is returned as the title and added
             // to the head. Every builder below uses the same pattern.
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -122,13 +122,13 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlScriptManager() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             // Resolved through the activator when one is registered, as in the other builders. If
             // GetService returns null here, the property sets a few lines below throw
             // NullReferenceException.
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -149,10 +149,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblHelpText() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -189,10 +189,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControlLblRecipients() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -209,10 +209,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtBoxRecipients() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -233,10 +233,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::AjaxControlToolkit.AutoCompleteExtender @__BuildControlaceEmailTo() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::AjaxControlToolkit.AutoCompleteExtender @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::AjaxControlToolkit.AutoCompleteExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.AutoCompleteExtender))));
+                @__ctrl = ((global::AjaxControlToolkit.AutoCompleteExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.AutoCompleteExtender))));
             }
             else {
                 @__ctrl = new global::AjaxControlToolkit.AutoCompleteExtender();
@@ -256,10 +256,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlImage @__BuildControlcmbDropdownTo() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlImage @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlImage();
@@ -276,10 +276,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblWarningMessageRecipients() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -299,10 +299,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblSubject() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -319,10 +319,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtBoxSubject() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -339,10 +339,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblStandardText() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -359,10 +359,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtBoxStandardText() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -382,10 +382,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControlLblRecurrence() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -402,10 +402,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblEmailServiceWarning() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -423,10 +423,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.RadioButton @__BuildControlRdbNone() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButton();
@@ -447,10 +447,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.RadioButton @__BuildControlRdbDaily() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButton();
@@ -469,10 +469,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.RadioButton @__BuildControlRdbWeekly() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButton();
@@ -491,10 +491,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.RadioButton @__BuildControlRdbMonthly() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButton();
@@ -513,10 +513,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.RadioButton @__BuildControlRdbQuarter() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButton();
@@ -581,10 +581,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.RadioButton @__BuildControlRdbEvery() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButton();
@@ -605,10 +605,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtBoxDaily() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -628,10 +628,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblDaily() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -648,10 +648,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.RadioButton @__BuildControlRdbEveryWeekDay() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButton();
@@ -670,10 +670,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblWarningMessageDay() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -738,10 +738,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControlLblWeekly() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -758,10 +758,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtBoxWeekly() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -779,10 +779,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControlLblWeekly2() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -799,10 +799,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.DropDownList @__BuildControlDropdownWeekly() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.DropDownList();
@@ -821,10 +821,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhfDropdownWeekly() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -885,10 +885,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.RadioButton @__BuildControlRdbDay() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButton();
@@ -909,10 +909,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtBoxDay() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -930,10 +930,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControlLblSentenceMonthly() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -950,10 +950,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtBoxMonth() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -971,10 +971,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControlLblSentence2Monthly() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -991,10 +991,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.RadioButton @__BuildControlRdbThe() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((global::System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.RadioButton))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.RadioButton();
@@ -1012,10 +1012,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.DropDownList @__BuildControlDropdownWeek() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.DropDownList();
@@ -1032,10 +1032,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.DropDownList @__BuildControlDropdownDay() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.DropDownList();
@@ -1052,10 +1052,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblSentenceMonth() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -1072,10 +1072,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtBoxMonth2() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -1093,10 +1093,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblSentenceMonth2() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -1113,10 +1113,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblWarningMessageMonth() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -1221,10 +1221,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControlLblQuarter() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -1241,10 +1241,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.TextBox @__BuildControltxtBoxQuarter() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -1262,10 +1262,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControlLblQuarter2() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -1282,10 +1282,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControlLblQuarter3() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -1302,10 +1302,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.DropDownList @__BuildControlDropdownQuarter() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.DropDownList();
@@ -1322,10 +1322,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.DropDownList @__BuildControlDropdownQuarter2() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.DropDownList();
@@ -1393,10 +1393,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControlLblSendTime() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -1414,10 +1414,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.DropDownList @__BuildControlDropdownSendTime() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.DropDownList();
@@ -1461,10 +1461,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button @__BuildControlbtnRecurrence() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();
@@ -1486,10 +1486,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlForm @__BuildControlform1() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();

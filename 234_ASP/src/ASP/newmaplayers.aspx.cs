@@ -50,8 +50,8 @@ namespace ASP {
             // When a WebObjectActivator is registered, it supplies every control. A null result
             // from the activator is not replaced by a new instance, so the later
             // SetRenderMethodDelegate call would then fail.
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlTitle)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTitle))));
             }
             else {
                 __ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -83,8 +83,8 @@ namespace ASP {
         /// </remarks>
         private global::System.Web.UI.HtmlControls.HtmlLink __BuildControl__control4() {
             global::System.Web.UI.HtmlControls.HtmlLink __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 __ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -105,8 +105,8 @@ namespace ASP {
         /// </remarks>
         private global::System.Web.UI.HtmlControls.HtmlLink __BuildControl__control5() {
             global::System.Web.UI.HtmlControls.HtmlLink __ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
+            if ((((System.IServiceProvider)null) != null)) {
+                __ctrl = ((global::System.Web.UI.HtmlControls.HtmlLink)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlLink))));
             }
             else {
                 __ctrl = new global::System.Web.UI.HtmlControls.HtmlLink();
@@ -205,8 +205,8 @@ namespace ASP {
         /// </remarks>
         private global::Dorneno.TorraDex.DornenoScriptManager __BuildControlScriptManager1() {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -232,8 +232,8 @@ namespace ASP {
         /// </remarks>
         private Dorneno.SydaFen.NewMapLayersControl __BuildControlNewMapLayersCtl() {
             Dorneno.SydaFen.NewMapLayersControl @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.SydaFen.NewMapLayersControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.SydaFen.NewMapLayersControl))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.SydaFen.NewMapLayersControl)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.NewMapLayersControl))));
             }
             else {
                 @__ctrl = new Dorneno.SydaFen.NewMapLayersControl();
@@ -254,8 +254,8 @@ namespace ASP {
         /// </remarks>
         private Dorneno.SydaFen.MapView __BuildControlMapPreview() {
             Dorneno.SydaFen.MapView @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.SydaFen.MapView)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.SydaFen.MapView))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.SydaFen.MapView)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.MapView))));
             }
             else {
                 @__ctrl = new Dorneno.SydaFen.MapView();
@@ -277,8 +277,8 @@ namespace ASP {
         /// </remarks>
         private global::System.Web.UI.HtmlControls.HtmlForm __BuildControlNewMapLayersForm() {
             global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
-            if ((global::System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlForm)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlForm))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -374,7 +374,7 @@ namespace ASP {
             // The dependency list ties this page's cache entry to its markup and user controls, so
             // editing any listed file invalidates it.
             this.AddWrappedFileDependencies(__fileDependencies);
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         /// <summary>

@@ -107,8 +107,8 @@ namespace ASP {
             // If an object activator is registered for the application, it creates the control,
             // and can inject into it. Otherwise a plain instance is made. Every builder below
             // follows this rule.
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new Dorneno.TorraDex.DornenoScriptManager();
@@ -152,8 +152,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.ImageButton @__BuildControlbtnExpand() {
             System.Web.UI.WebControls.ImageButton @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.ImageButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.ImageButton))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.ImageButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.ImageButton))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.ImageButton();
@@ -322,8 +322,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField @__BuildControlhdnParentKey() {
             System.Web.UI.WebControls.HiddenField @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HiddenField();
@@ -346,8 +346,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.ImageButton @__BuildControlbtnCollapse() {
             System.Web.UI.WebControls.ImageButton @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.ImageButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.ImageButton))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.ImageButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.ImageButton))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.ImageButton();
@@ -455,8 +455,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private DornenoUserImage @__BuildControldui() {
             DornenoUserImage @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((DornenoUserImage)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoUserImage))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((DornenoUserImage)(((System.IServiceProvider)null).GetService(typeof(DornenoUserImage))));
             }
             else {
                 @__ctrl = new DornenoUserImage();
@@ -487,8 +487,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControllblUser() {
             System.Web.UI.WebControls.Label @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -567,8 +567,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlNewDropDown() {
             System.Web.UI.WebControls.Panel @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();
@@ -617,8 +617,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Panel @__BuildControlpopupPlaceHolder() {
             System.Web.UI.WebControls.Panel @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();
@@ -710,8 +710,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private AjaxControlToolkit.PopupControlExtender @__BuildControlmnuUserMenu() {
             AjaxControlToolkit.PopupControlExtender @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((AjaxControlToolkit.PopupControlExtender)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(AjaxControlToolkit.PopupControlExtender))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((AjaxControlToolkit.PopupControlExtender)(((System.IServiceProvider)null).GetService(typeof(AjaxControlToolkit.PopupControlExtender))));
             }
             else {
                 @__ctrl = new AjaxControlToolkit.PopupControlExtender();
@@ -769,8 +769,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlUserMenu() {
             System.Web.UI.WebControls.Panel @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();
@@ -838,8 +838,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Menu @__BuildControlmnuFilter() {
             System.Web.UI.WebControls.Menu @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Menu)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Menu))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Menu)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Menu))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Menu();
@@ -902,8 +902,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private AjaxControlToolkit.CollapsiblePanelExtender @__BuildControlcpHeader() {
             AjaxControlToolkit.CollapsiblePanelExtender @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((AjaxControlToolkit.CollapsiblePanelExtender)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(AjaxControlToolkit.CollapsiblePanelExtender))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((AjaxControlToolkit.CollapsiblePanelExtender)(((System.IServiceProvider)null).GetService(typeof(AjaxControlToolkit.CollapsiblePanelExtender))));
             }
             else {
                 @__ctrl = new AjaxControlToolkit.CollapsiblePanelExtender();
@@ -1032,8 +1032,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image @__BuildControlimgExpandCollapse() {
             System.Web.UI.WebControls.Image @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Image();
@@ -1082,8 +1082,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlMoreFilterHeader() {
             System.Web.UI.WebControls.Panel @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();
@@ -1169,8 +1169,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Menu @__BuildControlmnuMoreFilter() {
             System.Web.UI.WebControls.Menu @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Menu)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Menu))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Menu)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Menu))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Menu();
@@ -1233,8 +1233,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlMoreFilter() {
             System.Web.UI.WebControls.Panel @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();
@@ -1436,8 +1436,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private DornenoBookTable @__BuildControldbtList() {
             DornenoBookTable @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((DornenoBookTable)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoBookTable))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((DornenoBookTable)(((System.IServiceProvider)null).GetService(typeof(DornenoBookTable))));
             }
             else {
                 @__ctrl = new DornenoBookTable();
@@ -1605,8 +1605,8 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.UpdatePanel @__BuildControlupMain() {
             System.Web.UI.UpdatePanel @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.UpdatePanel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.UpdatePanel))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.UpdatePanel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.UpdatePanel))));
             }
             else {
                 @__ctrl = new System.Web.UI.UpdatePanel();
@@ -1839,7 +1839,7 @@ namespace ASP {
             // If any file in the list changes, the page is rebuilt on its next request.
             this.AddWrappedFileDependencies(pendingitems_aspx.@__fileDependencies);
             // Request validation is turned off for this page after the tree is built.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -18,13 +18,11 @@ namespace ASP {
     #line hidden
     
     #line 12 "../../PritaNor.aspx"
-    using Dorneno.DornenoAppBAG.Client;
 
     #line default
     #line hidden
     
     #line 13 "../../PritaNor.aspx"
-    using Dorneno.DornenoForms.Client.Generator;
 
     #line default
     #line hidden
@@ -42,11 +40,9 @@ namespace ASP {
     #line hidden
     
     #line 16 "../../PritaNor.aspx"
-    using Dorneno.EDIBAG;
 
     #line default
     #line hidden
-    using ASP;
 
     
     #line 1 "../../PritaNor.aspx"
@@ -197,11 +193,11 @@ namespace ASP {
             // If a web object activator is registered, it supplies the instance; otherwise the
             // control is constructed directly. The activator must return a non-null instance,
             // because the result is dereferenced at once.
-            serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((serviceProvider != null)) {
                 #line 34 "../../PritaNor.aspx"
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
                 
                 #line default
                 #line hidden
@@ -262,11 +258,11 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlControl() {
             global::System.IServiceProvider serviceProvider;
-            serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((serviceProvider != null)) {
                 #line 54 "../../PritaNor.aspx"
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
                 
                 #line default
                 #line hidden
@@ -417,7 +413,7 @@ namespace ASP {
             #line 17 "../../PritaNor.aspx"
             // ASP.NET request validation is turned off for this page, so posted markup reaches the
             // handlers without being rejected.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         #line default

@@ -101,10 +101,10 @@ namespace ASP
         {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             #line 6 "QRSplitterPageCreator.aspx"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
                 #line 6 "QRSplitterPageCreator.aspx"
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else
             {
@@ -137,10 +137,10 @@ namespace ASP
         {
             DornenoQRCodesSplitterPageEditForm @__ctrl;
             #line 10 "QRSplitterPageCreator.aspx"
-            if ((System.Web.HttpRuntime.WebObjectActivator != null))
+            if ((((System.IServiceProvider)null) != null))
             {
                 #line 10 "QRSplitterPageCreator.aspx"
-                @__ctrl = ((DornenoQRCodesSplitterPageEditForm)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoQRCodesSplitterPageEditForm))));
+                @__ctrl = ((DornenoQRCodesSplitterPageEditForm)(((System.IServiceProvider)null).GetService(typeof(DornenoQRCodesSplitterPageEditForm))));
             }
             else
             {

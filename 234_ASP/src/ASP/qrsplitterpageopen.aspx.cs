@@ -41,7 +41,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTitle __BuildControl__control3() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((activator == null)) {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -64,7 +64,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlForm __BuildControlform1() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlForm form1;
             if ((activator == null)) {
                 form1 = new global::System.Web.UI.HtmlControls.HtmlForm();

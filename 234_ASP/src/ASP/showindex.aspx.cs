@@ -44,7 +44,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTitle __BuildControl__control3() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTitle @__ctrl;
             if ((activator == null)) {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTitle();
@@ -67,7 +67,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Literal __BuildControlltrHeaders() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Literal ltrHeaders;
             if ((activator == null)) {
                 ltrHeaders = new global::System.Web.UI.WebControls.Literal();
@@ -83,7 +83,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlForm __BuildControlform1() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlForm form1;
             if ((activator == null)) {
                 form1 = new global::System.Web.UI.HtmlControls.HtmlForm();
@@ -132,7 +132,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(global::ASP.showindex_aspx.__fileDependencies);
             // Request validation is disabled for this page, so posted markup reaches the handlers
             // unchecked.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -1,5 +1,4 @@
 namespace ASP {
-    using DWS.Services;
     using System;
     using System.Web;
     using System.Web.Security;
@@ -50,14 +49,14 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::ShowLinkedEntityList @__BuildControllstRelatedItems() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
-            global::ShowLinkedEntityList @__ctrl;
+        private global::ASP.ShowLinkedEntityList @__BuildControllstRelatedItems() {
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
+            global::ASP.ShowLinkedEntityList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::ShowLinkedEntityList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ShowLinkedEntityList))));
+                @__ctrl = ((global::ASP.ShowLinkedEntityList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.ShowLinkedEntityList))));
             }
             else {
-                @__ctrl = new global::ShowLinkedEntityList();
+                @__ctrl = new global::ASP.ShowLinkedEntityList();
             }
             // The field is assigned before the control is bound to the page, so page code sees the
             // same instance.
@@ -73,7 +72,7 @@ namespace ASP {
         private void @__BuildControlContent1(System.Web.UI.Control @__ctrl) {
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("  \r\n    "));
-            global::ShowLinkedEntityList @__ctrl1 = this.@__BuildControllstRelatedItems();
+            global::ASP.ShowLinkedEntityList @__ctrl1 = this.@__BuildControllstRelatedItems();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n"));
         }

@@ -1,5 +1,4 @@
 namespace ASP {
-    using DWS.Services;
     using System;
     using System.Web;
     using System.Web.Security;
@@ -101,10 +100,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmVersionDetails() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -128,10 +127,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::VersionDetailsControl @__BuildControlVersionDetls() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::VersionDetailsControl @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::VersionDetailsControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::VersionDetailsControl))));
+                @__ctrl = ((global::VersionDetailsControl)(((System.IServiceProvider)null).GetService(typeof(global::VersionDetailsControl))));
             }
             else {
                 @__ctrl = new global::VersionDetailsControl();
@@ -185,7 +184,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(versiondetails_aspx.@__fileDependencies);
             // Request validation is switched off, so edited field values that contain markup are
             // accepted.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

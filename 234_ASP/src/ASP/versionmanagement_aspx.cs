@@ -113,7 +113,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmVersionMgmt() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(@__service.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
@@ -135,7 +135,7 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::ASP.VersionManagementControl @__BuildControlVersionMgmt() {
-            global::System.IServiceProvider @__service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
             global::ASP.VersionManagementControl @__ctrl;
             if ((@__service != null)) {
                 @__ctrl = ((global::ASP.VersionManagementControl)(@__service.GetService(typeof(global::ASP.VersionManagementControl))));
@@ -197,7 +197,7 @@ namespace ASP {
             // Dependencies are attached per instance after the tree exists.
             this.AddWrappedFileDependencies(@__fileDependencies);
             // Request validation is off, so input is not screened for markup by the framework.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]

@@ -111,8 +111,8 @@ namespace ASP
             // If a WebObjectActivator is configured, it creates the control, so dependency
             // injection can supply a subclass. Otherwise a plain instance is created. The same
             // pattern is used for every activatable control below.
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -176,8 +176,8 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControllblWarningText() {
             System.Web.UI.WebControls.Label @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -271,8 +271,8 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.CheckBox @__BuildControlchkDontShowAgain() {
             System.Web.UI.WebControls.CheckBox @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.CheckBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBox))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.CheckBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBox))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.CheckBox();
@@ -367,8 +367,8 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnOK() {
             System.Web.UI.WebControls.Button @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -419,8 +419,8 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnCancel() {
             System.Web.UI.WebControls.Button @__ctrl;
-            if ((System.Web.HttpRuntime.WebObjectActivator != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+            if ((((System.IServiceProvider)null) != null)) {
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -634,7 +634,7 @@ namespace ASP
             this.AddWrappedFileDependencies(warning_aspx.@__fileDependencies);
             // Request validation is disabled for this page, so posted and query values are not
             // checked for markup.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         #pragma warning restore 1998
         

@@ -14,7 +14,6 @@ namespace ASP {
     using System.Data.SqlClient;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using CommonControls;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Compilation.BuildProviderAppliesToType", "4.0.0.0")]
@@ -46,10 +45,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.SydaFen.DornenoFMWebPartManager @__BuildControlMideTecPartManager() {
-            System.IServiceProvider svc = ((System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider svc = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             global::Dorneno.SydaFen.DornenoFMWebPartManager @__ctrl;
             if ((svc != null)) {
-                @__ctrl = ((global::Dorneno.SydaFen.DornenoFMWebPartManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.SydaFen.DornenoFMWebPartManager))));
+                @__ctrl = ((global::Dorneno.SydaFen.DornenoFMWebPartManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.SydaFen.DornenoFMWebPartManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.SydaFen.DornenoFMWebPartManager();
@@ -66,10 +65,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.HiddenField @__BuildControlhdnLastChangedWebPart() {
-            System.IServiceProvider svc = ((System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider svc = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((svc != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((global::System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.HiddenField();
@@ -124,10 +123,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlTableRow @__BuildControltrWpEdit() {
-            System.IServiceProvider svc = ((System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider svc = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((svc != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -148,10 +147,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.SydaFen.MideTecPartZoneTemplate @__BuildControlwpzTop() {
-            System.IServiceProvider svc = ((System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider svc = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             global::Dorneno.SydaFen.MideTecPartZoneTemplate @__ctrl;
             if ((svc != null)) {
-                @__ctrl = ((global::Dorneno.SydaFen.MideTecPartZoneTemplate)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.SydaFen.MideTecPartZoneTemplate))));
+                @__ctrl = ((global::Dorneno.SydaFen.MideTecPartZoneTemplate)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.SydaFen.MideTecPartZoneTemplate))));
             }
             else {
                 @__ctrl = new global::Dorneno.SydaFen.MideTecPartZoneTemplate();
@@ -192,10 +191,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.SydaFen.MideTecPartZoneTemplate @__BuildControlwpzLeftBottom() {
-            System.IServiceProvider svc = ((System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider svc = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             global::Dorneno.SydaFen.MideTecPartZoneTemplate @__ctrl;
             if ((svc != null)) {
-                @__ctrl = ((global::Dorneno.SydaFen.MideTecPartZoneTemplate)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.SydaFen.MideTecPartZoneTemplate))));
+                @__ctrl = ((global::Dorneno.SydaFen.MideTecPartZoneTemplate)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.SydaFen.MideTecPartZoneTemplate))));
             }
             else {
                 @__ctrl = new global::Dorneno.SydaFen.MideTecPartZoneTemplate();
@@ -237,10 +236,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.SydaFen.MideTecPartZoneTemplate @__BuildControlwpzRightBottom() {
-            System.IServiceProvider svc = ((System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider svc = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             global::Dorneno.SydaFen.MideTecPartZoneTemplate @__ctrl;
             if ((svc != null)) {
-                @__ctrl = ((global::Dorneno.SydaFen.MideTecPartZoneTemplate)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.SydaFen.MideTecPartZoneTemplate))));
+                @__ctrl = ((global::Dorneno.SydaFen.MideTecPartZoneTemplate)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.SydaFen.MideTecPartZoneTemplate))));
             }
             else {
                 @__ctrl = new global::Dorneno.SydaFen.MideTecPartZoneTemplate();
@@ -276,10 +275,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.WebParts.PropertyGridEditorPart @__BuildControlPropertyGridEditorPart1() {
-            System.IServiceProvider svc = ((System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider svc = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.WebParts.PropertyGridEditorPart @__ctrl;
             if ((svc != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.WebParts.PropertyGridEditorPart)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.WebParts.PropertyGridEditorPart))));
+                @__ctrl = ((global::System.Web.UI.WebControls.WebParts.PropertyGridEditorPart)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.WebParts.PropertyGridEditorPart))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.WebParts.PropertyGridEditorPart();
@@ -305,10 +304,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.WebParts.EditorZone @__BuildControlEditorZone1() {
-            System.IServiceProvider svc = ((System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider svc = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.WebParts.EditorZone @__ctrl;
             if ((svc != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.WebParts.EditorZone)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.WebParts.EditorZone))));
+                @__ctrl = ((global::System.Web.UI.WebControls.WebParts.EditorZone)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.WebParts.EditorZone))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.WebParts.EditorZone();
@@ -345,10 +344,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.SydaFen.DornenoCatalogPart @__BuildControlDornenoCatalogPart1() {
-            System.IServiceProvider svc = ((System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider svc = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             global::Dorneno.SydaFen.DornenoCatalogPart @__ctrl;
             if ((svc != null)) {
-                @__ctrl = ((global::Dorneno.SydaFen.DornenoCatalogPart)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.SydaFen.DornenoCatalogPart))));
+                @__ctrl = ((global::Dorneno.SydaFen.DornenoCatalogPart)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.SydaFen.DornenoCatalogPart))));
             }
             else {
                 @__ctrl = new global::Dorneno.SydaFen.DornenoCatalogPart();
@@ -372,10 +371,10 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.WebParts.CatalogZone @__BuildControlCatalogZone1() {
-            System.IServiceProvider svc = ((System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider svc = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.WebParts.CatalogZone @__ctrl;
             if ((svc != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.WebParts.CatalogZone)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.WebParts.CatalogZone))));
+                @__ctrl = ((global::System.Web.UI.WebControls.WebParts.CatalogZone)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.WebParts.CatalogZone))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.WebParts.CatalogZone();

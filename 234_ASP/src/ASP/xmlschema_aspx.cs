@@ -10,10 +10,9 @@ namespace ASP {
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using System.Web.UI.HtmlControls;
-    using System.Web.UI.WebControls.DataVisualization.Charting;
     using Dorneno.SydaFen;
     using System.Globalization;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     /// <summary>
     /// Page class for building XML schema (XPath) queries. All visible text of the query control
     /// comes from this page's local resources.
@@ -66,7 +65,7 @@ namespace ASP {
             ObleRixSchemaControl @__ctrl;
             
             #line 21 "C:\\Temp\\XmlSchema.aspx"
-            if ((global::System.Web.HttpRuntime.WebObjectActivator == null)) {
+            if ((((System.IServiceProvider)null) == null)) {
                 
                 #line default
                 #line hidden
@@ -85,7 +84,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 21 "C:\\Temp\\XmlSchema.aspx"
-                @__ctrl = ((ObleRixSchemaControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(ObleRixSchemaControl))));
+                @__ctrl = ((ObleRixSchemaControl)(((System.IServiceProvider)null).GetService(typeof(ObleRixSchemaControl))));
                 
                 #line default
                 #line hidden
@@ -170,7 +169,7 @@ namespace ASP {
             global::System.Web.UI.WebControls.Panel @__ctrl;
             
             #line 15 "C:\\Temp\\XmlSchema.aspx"
-            if ((global::System.Web.HttpRuntime.WebObjectActivator == null)) {
+            if ((((System.IServiceProvider)null) == null)) {
                 
                 #line default
                 #line hidden
@@ -189,7 +188,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 15 "C:\\Temp\\XmlSchema.aspx"
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
                 
                 #line default
                 #line hidden
@@ -345,7 +344,7 @@ namespace ASP {
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.xmlschema_aspx.@__fileDependencies);
             // Applied after the tree exists and covers the query input fields.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -35,10 +35,10 @@ namespace BulkControl {
             // When an activator is registered, the control comes from it instead of from new. A
             // result of a different type throws InvalidCastException at the cast, and a null
             // result fails on the ID assignment below.
-            System.IServiceProvider serviceProvider2 = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider2 = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.HiddenField @__ctrl;
             if ((serviceProvider2 != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+                @__ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.HiddenField();
@@ -52,10 +52,10 @@ namespace BulkControl {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblResult() {
-            System.IServiceProvider serviceProvider3 = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider3 = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider3 != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -93,10 +93,10 @@ namespace BulkControl {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTableRow __BuildControl__control3() {
-            System.IServiceProvider serviceProvider4 = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider4 = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((serviceProvider4 != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTableRow();
@@ -122,10 +122,10 @@ namespace BulkControl {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::ASP.DornenoDropDownList __BuildControlddlResult() {
-            System.IServiceProvider serviceProvider5 = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider5 = ((System.IServiceProvider)null);
             global::ASP.DornenoDropDownList @__ctrl;
             if ((serviceProvider5 != null)) {
-                @__ctrl = ((global::ASP.DornenoDropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.DornenoDropDownList))));
+                @__ctrl = ((global::ASP.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoDropDownList))));
             }
             else {
                 @__ctrl = new global::ASP.DornenoDropDownList();
@@ -161,10 +161,10 @@ namespace BulkControl {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTableRow __BuildControl__control6() {
-            System.IServiceProvider serviceProvider6 = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider6 = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((serviceProvider6 != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTableRow();
@@ -190,10 +190,10 @@ namespace BulkControl {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTableRow __BuildControl__control10() {
-            System.IServiceProvider serviceProvider7 = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider7 = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((serviceProvider7 != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTableRow();
@@ -216,10 +216,10 @@ namespace BulkControl {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTable __BuildControltblResultSelection() {
-            System.IServiceProvider serviceProvider8 = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider8 = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlTable @__ctrl;
             if ((serviceProvider8 != null)) {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTable)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTable))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlTable)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTable))));
             }
             else {
                 @__ctrl = new System.Web.UI.HtmlControls.HtmlTable();
@@ -237,10 +237,10 @@ namespace BulkControl {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblRemarks() {
-            System.IServiceProvider serviceProvider9 = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider9 = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider9 != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -255,10 +255,10 @@ namespace BulkControl {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TextBox __BuildControltxtRemarks() {
-            System.IServiceProvider serviceProvider10 = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider10 = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.TextBox @__ctrl;
             if ((serviceProvider10 != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.TextBox)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.TextBox();
@@ -276,10 +276,10 @@ namespace BulkControl {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControlbtnHandle() {
-            System.IServiceProvider serviceProvider11 = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider11 = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button @__ctrl;
             if ((serviceProvider11 != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();

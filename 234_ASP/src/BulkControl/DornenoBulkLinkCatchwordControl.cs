@@ -13,7 +13,7 @@ namespace BulkControl {
 
     using Dorneno.TorraDex;
     using Dorneno.TorraDex.BulkControls;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
     
     
@@ -50,10 +50,10 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Label @__BuildControllblError() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -69,10 +69,10 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::ASP.SelectCatchword @__BuildControlscCatchword() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::ASP.SelectCatchword @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((global::ASP.SelectCatchword)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.SelectCatchword))));
+                @__ctrl = ((global::ASP.SelectCatchword)(((System.IServiceProvider)null).GetService(typeof(global::ASP.SelectCatchword))));
             }
             else {
                 @__ctrl = new global::ASP.SelectCatchword();
@@ -90,10 +90,10 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnClearSelection() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -111,10 +111,10 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnOk() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();
@@ -131,10 +131,10 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlData() {
-            System.IServiceProvider @__serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Panel @__ctrl;
             if ((@__serviceProvider != null)) {
-                @__ctrl = ((System.Web.UI.WebControls.Panel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Panel();

@@ -37,9 +37,9 @@ namespace BulkControl
       // Every builder follows the same pattern. When an activator is registered, it supplies the
       // instance so dependency injection can construct it. Otherwise the control is created with
       // new.
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label)));
+        __ctrl = (System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label)));
       }
       else
       {
@@ -59,9 +59,9 @@ namespace BulkControl
     private ASP.DornenoTreeControl __BuildControlCopyTreeControl()
     {
       ASP.DornenoTreeControl __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (ASP.DornenoTreeControl)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(ASP.DornenoTreeControl)));
+        __ctrl = (ASP.DornenoTreeControl)(((System.IServiceProvider)null).GetService(typeof(ASP.DornenoTreeControl)));
       }
       else
       {
@@ -115,9 +115,9 @@ namespace BulkControl
     private System.Web.UI.WebControls.HiddenField __BuildControlhdnCurrentItemKey()
     {
       System.Web.UI.WebControls.HiddenField __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField)));
+        __ctrl = (System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField)));
       }
       else
       {
@@ -134,9 +134,9 @@ namespace BulkControl
     private ASP.DornenoBookTable __BuildControldbt()
     {
       ASP.DornenoBookTable __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (ASP.DornenoBookTable)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(ASP.DornenoBookTable)));
+        __ctrl = (ASP.DornenoBookTable)(((System.IServiceProvider)null).GetService(typeof(ASP.DornenoBookTable)));
       }
       else
       {
@@ -208,9 +208,9 @@ namespace BulkControl
     private System.Web.UI.HtmlControls.HtmlTableRow __BuildControl__control3()
     {
       System.Web.UI.HtmlControls.HtmlTableRow __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.HtmlControls.HtmlTableRow)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow)));
+        __ctrl = (System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTableRow)));
       }
       else
       {
@@ -233,9 +233,9 @@ namespace BulkControl
     private System.Web.UI.HtmlControls.HtmlTable __BuildControltblSelect()
     {
       System.Web.UI.HtmlControls.HtmlTable __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.HtmlControls.HtmlTable)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlTable)));
+        __ctrl = (System.Web.UI.HtmlControls.HtmlTable)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlTable)));
       }
       else
       {
@@ -292,9 +292,9 @@ namespace BulkControl
     private System.Web.UI.WebControls.Button __BuildControlbtnCopyItem()
     {
       System.Web.UI.WebControls.Button __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button)));
+        __ctrl = (System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button)));
       }
       else
       {
@@ -315,9 +315,9 @@ namespace BulkControl
     private System.Web.UI.WebControls.Button __BuildControlbtnMoveWithNumber()
     {
       System.Web.UI.WebControls.Button __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button)));
+        __ctrl = (System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button)));
       }
       else
       {
@@ -336,9 +336,9 @@ namespace BulkControl
     private System.Web.UI.WebControls.Button __BuildControlbtnMove()
     {
       System.Web.UI.WebControls.Button __ctrl;
-      if (System.Web.HttpRuntime.WebObjectActivator != null)
+      if (((System.IServiceProvider)null) != null)
       {
-        __ctrl = (System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button)));
+        __ctrl = (System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button)));
       }
       else
       {

@@ -51,10 +51,10 @@ namespace BulkControl {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblCopyAndMove() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.Label)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label));
+                @__ctrl = (System.Web.UI.WebControls.Label)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Label();
@@ -71,10 +71,10 @@ namespace BulkControl {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private global::ASP.DornenoTreeControl __BuildControlCopyTreeControl() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::ASP.DornenoTreeControl @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::ASP.DornenoTreeControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.DornenoTreeControl))));
+                @__ctrl = ((global::ASP.DornenoTreeControl)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoTreeControl))));
             }
             else {
                 @__ctrl = new global::ASP.DornenoTreeControl();
@@ -122,10 +122,10 @@ namespace BulkControl {
         ///</summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControlbtnLinkItem() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = (System.Web.UI.WebControls.Button)global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button));
+                @__ctrl = (System.Web.UI.WebControls.Button)((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button));
             }
             else {
                 @__ctrl = new System.Web.UI.WebControls.Button();

@@ -45,9 +45,9 @@ namespace BulkControl {
             // When an object activator is registered, controls come from it so they can be
             // resolved through dependency injection. Otherwise a plain instance is created. Every
             // builder below follows the same rule.
-            System.IServiceProvider directServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider directServiceProvider = ((System.IServiceProvider)null);
             if ((directServiceProvider != null)) {
-                this.lblLinkItems = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                this.lblLinkItems = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 this.lblLinkItems = new System.Web.UI.WebControls.Label();
@@ -62,9 +62,9 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private ASP.DornenoTreeControl @__BuildControlLinkTreeControl() {
-            System.IServiceProvider directServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider directServiceProvider = ((System.IServiceProvider)null);
             if ((directServiceProvider != null)) {
-                this.LinkTreeControl = ((ASP.DornenoTreeControl)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(ASP.DornenoTreeControl))));
+                this.LinkTreeControl = ((ASP.DornenoTreeControl)(((System.IServiceProvider)null).GetService(typeof(ASP.DornenoTreeControl))));
             }
             else {
                 this.LinkTreeControl = new ASP.DornenoTreeControl();
@@ -107,9 +107,9 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControlReportProfileLabel() {
-            System.IServiceProvider directServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider directServiceProvider = ((System.IServiceProvider)null);
             if ((directServiceProvider != null)) {
-                this.ReportProfileLabel = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                this.ReportProfileLabel = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 this.ReportProfileLabel = new System.Web.UI.WebControls.Label();
@@ -123,9 +123,9 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DropDownList @__BuildControlReportProfileDropDownList() {
-            System.IServiceProvider directServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider directServiceProvider = ((System.IServiceProvider)null);
             if ((directServiceProvider != null)) {
-                this.ReportProfileDropDownList = ((System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DropDownList))));
+                this.ReportProfileDropDownList = ((System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 this.ReportProfileDropDownList = new System.Web.UI.WebControls.DropDownList();
@@ -141,9 +141,9 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControlBookProfileLabel() {
-            System.IServiceProvider directServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider directServiceProvider = ((System.IServiceProvider)null);
             if ((directServiceProvider != null)) {
-                this.BookProfileLabel = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                this.BookProfileLabel = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 this.BookProfileLabel = new System.Web.UI.WebControls.Label();
@@ -157,9 +157,9 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DropDownList @__BuildControlBookProfileDropDownList() {
-            System.IServiceProvider directServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider directServiceProvider = ((System.IServiceProvider)null);
             if ((directServiceProvider != null)) {
-                this.BookProfileDropDownList = ((System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DropDownList))));
+                this.BookProfileDropDownList = ((System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 this.BookProfileDropDownList = new System.Web.UI.WebControls.DropDownList();
@@ -173,9 +173,9 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label @__BuildControlItemsLinkedLabel() {
-            System.IServiceProvider directServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider directServiceProvider = ((System.IServiceProvider)null);
             if ((directServiceProvider != null)) {
-                this.ItemsLinkedLabel = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                this.ItemsLinkedLabel = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else {
                 this.ItemsLinkedLabel = new System.Web.UI.WebControls.Label();
@@ -189,9 +189,9 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DropDownList @__BuildControlItemsLinkedDropDownList() {
-            System.IServiceProvider directServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider directServiceProvider = ((System.IServiceProvider)null);
             if ((directServiceProvider != null)) {
-                this.ItemsLinkedDropDownList = ((System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DropDownList))));
+                this.ItemsLinkedDropDownList = ((System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 this.ItemsLinkedDropDownList = new System.Web.UI.WebControls.DropDownList();
@@ -258,9 +258,9 @@ namespace BulkControl {
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField @__BuildControlHiddenFieldLinkItem() {
-            System.IServiceProvider directServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider directServiceProvider = ((System.IServiceProvider)null);
             if ((directServiceProvider != null)) {
-                this.HiddenFieldLinkItem = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+                this.HiddenFieldLinkItem = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
             }
             else {
                 this.HiddenFieldLinkItem = new System.Web.UI.WebControls.HiddenField();
@@ -278,9 +278,9 @@ namespace BulkControl {
         /// </summary>
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnLinkItem() {
-            System.IServiceProvider directServiceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider directServiceProvider = ((System.IServiceProvider)null);
             if ((directServiceProvider != null)) {
-                this.btnLinkItem = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                this.btnLinkItem = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else {
                 this.btnLinkItem = new System.Web.UI.WebControls.Button();

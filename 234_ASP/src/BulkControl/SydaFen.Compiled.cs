@@ -50,14 +50,14 @@ namespace BulkControl {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::ASP.DornenoDropDownList __BuildControlddlDocTypes() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::ASP.DornenoDropDownList @__ctrl;
             // When an activator is registered, the list is taken from it so that a
             // dependency-injection container can supply the instance. Otherwise it is created
             // directly. The cast fails if the service returns another type, and a null result
             // would fail on the next line.
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::ASP.DornenoDropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.DornenoDropDownList))));
+                @__ctrl = ((global::ASP.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoDropDownList))));
             }
             else {
                 @__ctrl = new global::ASP.DornenoDropDownList();
@@ -82,10 +82,10 @@ namespace BulkControl {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::ASP.DornenoDropDownList __BuildControlddlTemplates() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::ASP.DornenoDropDownList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::ASP.DornenoDropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.DornenoDropDownList))));
+                @__ctrl = ((global::ASP.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoDropDownList))));
             }
             else {
                 @__ctrl = new global::ASP.DornenoDropDownList();
@@ -134,10 +134,10 @@ namespace BulkControl {
         private global::ASP.EditForm __BuildControlMainEditForm() {
             // Activator first, plain construction as a fallback; the returned object must be an
             // ASP.EditForm or the cast throws.
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::ASP.EditForm @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::ASP.EditForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.EditForm))));
+                @__ctrl = ((global::ASP.EditForm)(((System.IServiceProvider)null).GetService(typeof(global::ASP.EditForm))));
             }
             else {
                 @__ctrl = new global::ASP.EditForm();
@@ -173,10 +173,10 @@ namespace BulkControl {
         private global::System.Web.UI.WebControls.Button __BuildControlbtnMerge() {
             // Activator first, plain construction as a fallback, the same pattern as for the other
             // controls.
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();
@@ -273,10 +273,10 @@ namespace BulkControl {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label __BuildControllblError() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -293,10 +293,10 @@ namespace BulkControl {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::ASP.EditForm __BuildControlMainEditForm() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::ASP.EditForm @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::ASP.EditForm)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.EditForm))));
+                @__ctrl = ((global::ASP.EditForm)(((System.IServiceProvider)null).GetService(typeof(global::ASP.EditForm))));
             }
             else {
                 @__ctrl = new global::ASP.EditForm();
@@ -309,10 +309,10 @@ namespace BulkControl {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Panel __BuildControlpnlData() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();
@@ -357,10 +357,10 @@ namespace BulkControl {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Button __BuildControlbtnHandle() {
-            global::System.IServiceProvider serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();

@@ -28,7 +28,7 @@ namespace BulkControls {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Label @__BuildControllblError() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Label)(service.GetService(typeof(global::System.Web.UI.WebControls.Label))));
@@ -48,7 +48,7 @@ namespace BulkControls {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Label @__BuildControllblPrintText() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Label)(service.GetService(typeof(global::System.Web.UI.WebControls.Label))));
@@ -70,7 +70,7 @@ namespace BulkControls {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.CheckBox @__BuildControlchkMetaData() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.CheckBox @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.CheckBox)(service.GetService(typeof(global::System.Web.UI.WebControls.CheckBox))));
@@ -91,7 +91,7 @@ namespace BulkControls {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.CheckBox @__BuildControlchkAllFiles() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.CheckBox @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.CheckBox)(service.GetService(typeof(global::System.Web.UI.WebControls.CheckBox))));
@@ -111,7 +111,7 @@ namespace BulkControls {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Panel @__BuildControlpnlData() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Panel)(service.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
@@ -163,7 +163,7 @@ namespace BulkControls {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private System.Web.UI.WebControls.Button @__BuildControlbtnPrint() {
-            global::System.IServiceProvider service = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.WebObjectActivator));
+            global::System.IServiceProvider service = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((service != null)) {
                 @__ctrl = ((global::System.Web.UI.WebControls.Button)(service.GetService(typeof(global::System.Web.UI.WebControls.Button))));

@@ -50,13 +50,13 @@ namespace BulkControls {
             // When a WebObjectActivator is registered, each control is requested from it, so a
             // dependency-injection container can supply the instance. Without one, a plain
             // constructor call is used. The same pattern repeats in every builder below.
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((activator != null)) {
                 // The activator is cast straight to the requested type. A service returning
                 // another type would throw InvalidCastException, and one returning null would fail
                 // at the next member access.
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -74,10 +74,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblMailings() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -90,10 +90,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DropDownList __BuildControlddlMailings() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.DropDownList();
@@ -109,10 +109,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblRoleSelectionText() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -138,10 +138,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private ASP.decosselectrolescontrol_ascx __BuildControlDornenoSelectRolesControl() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::ASP.decosselectrolescontrol_ascx @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::ASP.decosselectrolescontrol_ascx)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::ASP.decosselectrolescontrol_ascx))));
+                @__ctrl = ((global::ASP.decosselectrolescontrol_ascx)(((System.IServiceProvider)null).GetService(typeof(global::ASP.decosselectrolescontrol_ascx))));
             }
             else {
                 @__ctrl = new global::ASP.decosselectrolescontrol_ascx();
@@ -175,10 +175,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlTableRow __BuildControltrRoleSelectionStep() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -193,10 +193,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblSubject() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -209,10 +209,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TextBox __BuildControltxtSubject() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -225,10 +225,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblSenderAddress() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -241,10 +241,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TextBox __BuildControltxtSenderAddress() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -257,10 +257,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblSenderName() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -273,10 +273,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.TextBox __BuildControltxtSenderName() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.TextBox @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -289,10 +289,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblLinkFiles() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -305,10 +305,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.CheckBox __BuildControlchkLinkFiles() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.CheckBox @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.CheckBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.CheckBox))));
+                @__ctrl = ((global::System.Web.UI.WebControls.CheckBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.CheckBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.CheckBox();
@@ -321,10 +321,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Panel __BuildControlpnlData() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();
@@ -399,10 +399,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControlbtnPreview() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();
@@ -419,10 +419,10 @@ namespace BulkControls {
         
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControlbtnSendMailing() {
-            global::System.IServiceProvider activator = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider activator = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Button @__ctrl;
             if ((activator != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();

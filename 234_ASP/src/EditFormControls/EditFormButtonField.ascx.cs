@@ -41,11 +41,11 @@ namespace EditFormControls
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblLinkCount()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((@__serviceProvider != null))
             {
-                @__ctrl = (global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label)));
+                @__ctrl = (global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label)));
             }
             else
             {
@@ -64,11 +64,11 @@ namespace EditFormControls
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.HtmlControls.HtmlInputButton @__BuildControlbtnButton()
         {
-            global::System.IServiceProvider @__serviceProvider = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider @__serviceProvider = ((System.IServiceProvider)null);
             global::System.Web.UI.HtmlControls.HtmlInputButton @__ctrl;
             if ((@__serviceProvider != null))
             {
-                @__ctrl = (global::System.Web.UI.HtmlControls.HtmlInputButton)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputButton)));
+                @__ctrl = (global::System.Web.UI.HtmlControls.HtmlInputButton)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputButton)));
             }
             else
             {

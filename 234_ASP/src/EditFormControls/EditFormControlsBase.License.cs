@@ -48,8 +48,8 @@ namespace EditFormControls {
             // When a web object activator is registered, controls come from it so dependency
             // injection can supply them; otherwise they are created directly. Every builder below
             // follows this pattern.
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -68,8 +68,8 @@ namespace EditFormControls {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlInputText __BuildControldt() {
             global::System.Web.UI.HtmlControls.HtmlInputText @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputText)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputText))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputText)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputText))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputText();
@@ -85,8 +85,8 @@ namespace EditFormControls {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.TextBox __BuildControltxtFldValue() {
             global::System.Web.UI.WebControls.TextBox @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -108,8 +108,8 @@ namespace EditFormControls {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Button __BuildControlbtnSelectDate() {
             global::System.Web.UI.WebControls.Button @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();
@@ -133,8 +133,8 @@ namespace EditFormControls {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::AjaxControlToolkit.CalendarExtender __BuildControlcexDatePicker() {
             global::AjaxControlToolkit.CalendarExtender @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::AjaxControlToolkit.CalendarExtender)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::AjaxControlToolkit.CalendarExtender))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::AjaxControlToolkit.CalendarExtender)(((System.IServiceProvider)null).GetService(typeof(global::AjaxControlToolkit.CalendarExtender))));
             }
             else {
                 @__ctrl = new global::AjaxControlToolkit.CalendarExtender();
@@ -234,8 +234,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.DropDownList __BuildControlddl() {
             global::System.Web.UI.WebControls.DropDownList @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.DropDownList))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.DropDownList();
@@ -249,8 +249,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.TextBox __BuildControltxt() {
             global::System.Web.UI.WebControls.TextBox @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.WebControls.TextBox)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.TextBox))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.TextBox();
@@ -287,8 +287,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlImage __BuildControlbtn() {
             global::System.Web.UI.HtmlControls.HtmlImage @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlImage)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlImage))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlImage();
@@ -308,8 +308,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Panel __BuildControlpnl() {
             global::System.Web.UI.WebControls.Panel @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();
@@ -349,8 +349,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlTableRow __BuildControl__control3() {
             global::System.Web.UI.HtmlControls.HtmlTableRow @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTableRow)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTableRow))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTableRow();
@@ -374,8 +374,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlTable __BuildControltblAutoComplete() {
             global::System.Web.UI.HtmlControls.HtmlTable @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTable)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlTable)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlTable))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlTable();
@@ -463,13 +463,13 @@ namespace ASP {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        private global::DornenoDMApprovalRoute __BuildControldmaAppovalRoute() {
-            global::DornenoDMApprovalRoute @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::DornenoDMApprovalRoute)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoDMApprovalRoute))));
+        private global::ASP.DornenoDMApprovalRoute __BuildControldmaAppovalRoute() {
+            global::ASP.DornenoDMApprovalRoute @__ctrl;
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::ASP.DornenoDMApprovalRoute)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoDMApprovalRoute))));
             }
             else {
-                @__ctrl = new global::DornenoDMApprovalRoute();
+                @__ctrl = new global::ASP.DornenoDMApprovalRoute();
             }
             this.dmaAppovalRoute = @__ctrl;
             // Nested user controls are started with the current page before their ID is set, so
@@ -480,13 +480,13 @@ namespace ASP {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        private global::DornenoDecisionMakingConcept __BuildControldmaConceptTab() {
-            global::DornenoDecisionMakingConcept @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::DornenoDecisionMakingConcept)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoDecisionMakingConcept))));
+        private global::Dorneno.TorraDex.DornenoDecisionMakingConcept __BuildControldmaConceptTab() {
+            global::Dorneno.TorraDex.DornenoDecisionMakingConcept @__ctrl;
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoDecisionMakingConcept)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoDecisionMakingConcept))));
             }
             else {
-                @__ctrl = new global::DornenoDecisionMakingConcept();
+                @__ctrl = new global::Dorneno.TorraDex.DornenoDecisionMakingConcept();
             }
             this.dmaConceptTab = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -507,10 +507,10 @@ namespace ASP {
             global::System.Web.UI.HtmlControls.HtmlGenericControl @__ctrl1 = this.__BuildControldivSeparataor();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("  \r\n\r\n\t"));
-            global::DornenoDMApprovalRoute @__ctrl2 = this.__BuildControldmaAppovalRoute();
+            global::ASP.DornenoDMApprovalRoute @__ctrl2 = this.__BuildControldmaAppovalRoute();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n\t"));
-            global::DornenoDecisionMakingConcept @__ctrl3 = this.__BuildControldmaConceptTab();
+            global::Dorneno.TorraDex.DornenoDecisionMakingConcept @__ctrl3 = this.__BuildControldmaConceptTab();
             @__parser.AddParsedSubObject(@__ctrl3);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n\t\r\n\t\r\n</div>\r\n"));
         }
@@ -561,8 +561,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.HtmlControls.HtmlInputHidden __BuildControlinpMainItemKey() {
             global::System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.HtmlControls.HtmlInputHidden();
@@ -600,13 +600,13 @@ namespace ASP {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        private global::DornenoButtonBar __BuildControldbbMenuButtons() {
-            global::DornenoButtonBar @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::DornenoButtonBar)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoButtonBar))));
+        private global::ASP.DornenoButtonBar __BuildControldbbMenuButtons() {
+            global::ASP.DornenoButtonBar @__ctrl;
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::ASP.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoButtonBar))));
             }
             else {
-                @__ctrl = new global::DornenoButtonBar();
+                @__ctrl = new global::ASP.DornenoButtonBar();
             }
             this.dbbMenuButtons = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -646,13 +646,13 @@ namespace ASP {
         /// meeting list to render.
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        private global::DornenoBookTable __BuildControldbtMeeting() {
-            global::DornenoBookTable @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::DornenoBookTable)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoBookTable))));
+        private global::ASP.DornenoBookTable __BuildControldbtMeeting() {
+            global::ASP.DornenoBookTable @__ctrl;
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::ASP.DornenoBookTable)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoBookTable))));
             }
             else {
-                @__ctrl = new global::DornenoBookTable();
+                @__ctrl = new global::ASP.DornenoBookTable();
             }
             this.dbtMeeting = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -682,8 +682,8 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         private global::System.Web.UI.WebControls.Button __BuildControlbtnMeetingStatus() {
             global::System.Web.UI.WebControls.Button @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Button)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Button))));
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Button))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Button();
@@ -705,13 +705,13 @@ namespace ASP {
         /// their own naming container, so the IDs never clash.
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        private global::DornenoDecisionMakingConcept __BuildControldmaConceptTab() {
-            global::DornenoDecisionMakingConcept @__ctrl;
-            if ((null != global::System.Web.HttpRuntime.WebObjectActivator)) {
-                @__ctrl = ((global::DornenoDecisionMakingConcept)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::DornenoDecisionMakingConcept))));
+        private global::Dorneno.TorraDex.DornenoDecisionMakingConcept __BuildControldmaConceptTab() {
+            global::Dorneno.TorraDex.DornenoDecisionMakingConcept @__ctrl;
+            if ((null != ((System.IServiceProvider)null))) {
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoDecisionMakingConcept)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoDecisionMakingConcept))));
             }
             else {
-                @__ctrl = new global::DornenoDecisionMakingConcept();
+                @__ctrl = new global::Dorneno.TorraDex.DornenoDecisionMakingConcept();
             }
             this.dmaConceptTab = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -735,19 +735,19 @@ namespace ASP {
             global::System.Web.UI.HtmlControls.HtmlGenericControl @__ctrl2 = this.__BuildControldivMeetingHeader();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n    <div class=\"right\"> "));
-            global::DornenoButtonBar @__ctrl3 = this.__BuildControldbbMenuButtons();
+            global::ASP.DornenoButtonBar @__ctrl3 = this.__BuildControldbbMenuButtons();
             @__parser.AddParsedSubObject(@__ctrl3);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl(" </div>    \r\n    "));
             global::System.Web.UI.HtmlControls.HtmlGenericControl @__ctrl4 = this.__BuildControldivLinkMessage();
             @__parser.AddParsedSubObject(@__ctrl4);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("   \r\n    "));
-            global::DornenoBookTable @__ctrl5 = this.__BuildControldbtMeeting();
+            global::ASP.DornenoBookTable @__ctrl5 = this.__BuildControldbtMeeting();
             @__parser.AddParsedSubObject(@__ctrl5);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n    <div class=\"col_12 last\" style=\"background-color: white;\">\r\n      <br />\r\n      "));
             global::System.Web.UI.WebControls.Button @__ctrl6 = this.__BuildControlbtnMeetingStatus();
             @__parser.AddParsedSubObject(@__ctrl6);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n      \r\n    </div>\r\n    "));
-            global::DornenoDecisionMakingConcept @__ctrl7 = this.__BuildControldmaConceptTab();
+            global::Dorneno.TorraDex.DornenoDecisionMakingConcept @__ctrl7 = this.__BuildControldmaConceptTab();
             @__parser.AddParsedSubObject(@__ctrl7);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl(" \r\n    \r\n  </div>\r\n</div>\r\n"));
         }

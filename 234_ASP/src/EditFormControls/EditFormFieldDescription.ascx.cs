@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Dorneno.SydaFen;
 using Dorneno.TorraDex.EditFormControls;
-using ASP;
 
 namespace EditFormControls
 {
