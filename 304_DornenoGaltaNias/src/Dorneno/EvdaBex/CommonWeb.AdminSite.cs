@@ -15,8 +15,10 @@ namespace Dorneno.EvdaBex
 			return GetDornenoApp(context);
 		}
 
-		/// <summary>The user's sign-in is kept for another session (the user variable SESSIONID names another session than
-		/// this one, or than the one given).</summary>
+		/// <summary>The user's sign-in is kept for another session: the user variable SESSIONID, which the sign-in sets to its
+		/// encrypted session id followed by the client's address, browser and time (319's CommonShared), begins with another
+		/// session id than this request's (the first 32 characters of its D5SessionId cookie, as 012's Common reads it), or
+		/// than the one given.</summary>
 		public static bool IsDuplicateSession(App app, string sSessionId)
 		{
 			if (app == null || app.User == null || String.IsNullOrEmpty(app.User.UserName))
@@ -24,10 +26,11 @@ namespace Dorneno.EvdaBex
 			if (sSessionId == null)
 			{
 				HttpContext ctx = HttpContext.Current;
-				sSessionId = ctx == null || ctx.Session == null ? String.Empty : ctx.Session.SessionID;
+				HttpCookie cookie = ctx == null ? null : ctx.Request.Cookies["D5SessionId"];
+				sSessionId = cookie == null || cookie.Value.Length <= 32 ? String.Empty : cookie.Value.Substring(0, 32);
 			}
 			string sKept = app.User.GetUserVar(app.User.UserName, SessionIdUserVar, String.Empty);
-			return sKept.Length > 0 && sSessionId.Length > 0 && sKept != sSessionId;
+			return sKept.Length > 0 && sSessionId.Length > 0 && !sKept.StartsWith(sSessionId, StringComparison.Ordinal);
 		}
 
 		/// <summary>Drops the kept number of pending steps of an action book (SetActionBookCount), so it is counted again.</summary>
