@@ -23,7 +23,12 @@ namespace Dorneno.TorraDex
             HiddenPanel = 0x40,
             ShowEditFieldInHiddenPanel = 0x40 | 0x2,
             // the MideTec site's (011) search page (a guess: the range)
-            TR = ShowRange
+            TR = ShowRange,
+            // the layouts the sites' compiled controls (234) name (guesses: the range with the edit field; previous and
+            // next only; the item count with previous and next)
+            Both = ShowRange | ShowEditField,
+            Compact = ShowPreviousNext,
+            Livewire = ShowItemCountWithPreviousNext
         }
 
         public delegate void PageNumberChangedEvent(object sender, int iNewPage);

@@ -10,7 +10,7 @@ using MideTec;
 public class FullText : MideTec.FullText, System.Web.SessionState.IRequiresSessionState
 {
 	protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)Context.Profile; } }
-	protected global_asax ApplicationInstance { get { return (global_asax)Context.ApplicationInstance; } }
+	protected ASP.global_asax ApplicationInstance { get { return (ASP.global_asax)Context.ApplicationInstance; } }
 
 	/// <summary>
 	/// Starts by closing the HTML comment opened in BuildHead, so the two markers must stay paired
@@ -141,7 +141,7 @@ public class FullText : MideTec.FullText, System.Web.SessionState.IRequiresSessi
 		// The script sizes the element with id FullTextPanel, so this id must not change.
 		formParser.AddParsedSubObject(new LiteralControl(" \r\n  <div id=\"FullTextPanel\" style=\"margin-left:10px\">\r\n  \r\n  </div>\r\n  <table cellpadding='0' cellspacing='0' border='0' width='100%'><tr><td class=\"ButtonBar\" align=\"right\">"));
 
-		DornenoButtonBar buttonBar = new DornenoButtonBar();
+		ASP.DornenoButtonBar buttonBar = new ASP.DornenoButtonBar();
 		dbb = buttonBar;
 		buttonBar.InitializeAsUserControl(Page);
 		// The resize script looks up "dbb_pnlButtonBar", which depends on this ID being "dbb";

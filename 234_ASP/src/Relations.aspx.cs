@@ -14,7 +14,7 @@ public class Relations: Dorneno.SydaFen.Relations, System.Web.SessionState.IRequ
 {
 
 	protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile) Context.Profile; } }
-  protected global_asax ApplicationInstance { get { return (global_asax) Context.ApplicationInstance; } }
+  protected ASP.global_asax ApplicationInstance { get { return (ASP.global_asax) Context.ApplicationInstance; } }
 
 	protected override void FrameworkInitialize()
 	{

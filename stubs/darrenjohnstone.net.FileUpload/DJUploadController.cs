@@ -60,6 +60,10 @@ namespace darrenjohnstone.net.FileUpload
     {
         private UploadStatus m_Status;
 
+        /// <summary>The upload's progress bar and cancel button, which the page's script shows; kept as set.</summary>
+        public bool ShowProgressBar { get; set; }
+        public bool ShowCancelButton { get; set; }
+
         public IFileProcessor DefaultFileProcessor
         {
             get { return ViewState["DefaultFileProcessor"] as IFileProcessor; }

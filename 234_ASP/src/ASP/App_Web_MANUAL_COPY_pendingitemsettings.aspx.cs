@@ -814,14 +814,14 @@ namespace ASP {
         #region Control effText
 
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        private global::EditFormControls.EditFormTextFieldValue @__BuildControleffText() {
+        private global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue @__BuildControleffText() {
             System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
-            global::EditFormControls.EditFormTextFieldValue @__ctrl;
+            global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::EditFormControls.EditFormTextFieldValue)(((System.IServiceProvider)null).GetService(typeof(global::EditFormControls.EditFormTextFieldValue))));
+                @__ctrl = ((global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue))));
             }
             else {
-                @__ctrl = new global::EditFormControls.EditFormTextFieldValue();
+                @__ctrl = new global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue();
             }
             this.effText = @__ctrl;
 
@@ -886,7 +886,7 @@ namespace ASP {
 
             #line hidden
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n      </div>\r\n      <div class=\"col_8 ForwardItemReasonTBDiv\"> \r\n        "));
-            global::EditFormControls.EditFormTextFieldValue @__ctrl5 = this.@__BuildControleffText();
+            global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue @__ctrl5 = this.@__BuildControleffText();
 
             #line default
 
@@ -1041,14 +1041,14 @@ namespace ASP {
         #region Control eftxtFeedback
 
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        private global::EditFormControls.EditFormTextFieldValue @__BuildControleftxtFeedback() {
+        private global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue @__BuildControleftxtFeedback() {
             System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
-            global::EditFormControls.EditFormTextFieldValue @__ctrl;
+            global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::EditFormControls.EditFormTextFieldValue)(((System.IServiceProvider)null).GetService(typeof(global::EditFormControls.EditFormTextFieldValue))));
+                @__ctrl = ((global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue))));
             }
             else {
-                @__ctrl = new global::EditFormControls.EditFormTextFieldValue();
+                @__ctrl = new global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue();
             }
             this.eftxtFeedback = @__ctrl;
 
@@ -1213,7 +1213,7 @@ namespace ASP {
 
             #line hidden
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("  \r\n         <div style=\"margin-left:25px;\">\r\n         "));
-            global::EditFormControls.EditFormTextFieldValue @__ctrl3 = this.@__BuildControleftxtFeedback();
+            global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue @__ctrl3 = this.@__BuildControleftxtFeedback();
 
             #line default
 

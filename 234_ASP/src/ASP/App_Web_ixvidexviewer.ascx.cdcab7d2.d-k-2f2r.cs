@@ -404,14 +404,14 @@ namespace ASP {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::Dorneno.TorraDex.EditFormControls.DornenoDropDownList @__BuildControlddlAttachments() {
+        private global::ASP.DornenoDropDownList @__BuildControlddlAttachments() {
             global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(global::System.Web.HttpRuntime.@WebObjectActivator));
-            global::Dorneno.TorraDex.EditFormControls.DornenoDropDownList @__ctrl;
+            global::ASP.DornenoDropDownList @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.EditFormControls.DornenoDropDownList)(global::System.Web.HttpRuntime.@WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.EditFormControls.DornenoDropDownList))));
+                @__ctrl = ((global::ASP.DornenoDropDownList)(global::System.Web.HttpRuntime.@WebObjectActivator.GetService(typeof(global::ASP.DornenoDropDownList))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.EditFormControls.DornenoDropDownList();
+                @__ctrl = new global::ASP.DornenoDropDownList();
             }
             this.@ddlAttachments = @__ctrl;
             // The drop-down is a user-control type, so it gets the page reference through
@@ -462,7 +462,7 @@ namespace ASP {
             @__ctrl.@ID = "divAttachments";
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.@AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n          <table><tr><td> "));
-            global::Dorneno.TorraDex.EditFormControls.DornenoDropDownList @__ctrl1 = this.@__BuildControlddlAttachments();
+            global::ASP.DornenoDropDownList @__ctrl1 = this.@__BuildControlddlAttachments();
             @__parser.@AddParsedSubObject(@__ctrl1);
             // The non-breaking space keeps the Open link off the edge of the drop-down.
             @__parser.@AddParsedSubObject(new global::System.Web.UI.LiteralControl("</td>\r\n          <td>&nbsp;"));

@@ -1,4 +1,5 @@
 namespace ASP {
+    using DateRangeSelector = global::Dorneno.TorraDex.DateRangeSelector;
   using System;
   using System.Diagnostics;
   using System.Web;

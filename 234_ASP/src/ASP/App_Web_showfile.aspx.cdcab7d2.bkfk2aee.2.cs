@@ -115,14 +115,14 @@ namespace ASP {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::DornenoShowFile __BuildControlctlShowFile() {
-            global::DornenoShowFile @__ctrl;
+        private global::Dorneno.TorraDex.DornenoShowFile __BuildControlctlShowFile() {
+            global::Dorneno.TorraDex.DornenoShowFile @__ctrl;
             @__ctrl = this.ctlShowFile;
             if ((((System.IServiceProvider)null) != null)) {
-                @__ctrl = ((global::DornenoShowFile)(((System.IServiceProvider)null).GetService(typeof(global::DornenoShowFile))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoShowFile)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoShowFile))));
             }
             else {
-                @__ctrl = new global::DornenoShowFile();
+                @__ctrl = new global::Dorneno.TorraDex.DornenoShowFile();
             }
             this.ctlShowFile = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -148,7 +148,7 @@ namespace ASP {
                     "sEventInitShowFile();\r\n      var prm = Sys.WebForms.PageRequestManager.getInsta" +
                     "nce();\r\n      prm.add_pageLoaded(pageLoadedHandler);\r\n      //<<DDWE/5872-Tomas" +
                     "\r\n    </script>\r\n  <!-- <<DDWE/5872-Tomas -->\r\n  "));
-            global::DornenoShowFile __ctrl2 = this.__BuildControlctlShowFile();
+            global::Dorneno.TorraDex.DornenoShowFile __ctrl2 = this.__BuildControlctlShowFile();
             @__parser.AddParsedSubObject(__ctrl2);
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n"));
         }

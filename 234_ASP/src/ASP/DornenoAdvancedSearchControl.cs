@@ -142,14 +142,14 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]
-        private global::Dorneno.TorraDex.DornenoDropDownList @__BuildControlddlSearchCondition() {
+        private global::ASP.DornenoDropDownList @__BuildControlddlSearchCondition() {
             global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
-            global::Dorneno.TorraDex.DornenoDropDownList @__ctrl;
+            global::ASP.DornenoDropDownList @__ctrl;
             if ((@__service != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoDropDownList)(@__service.GetService(typeof(global::Dorneno.TorraDex.DornenoDropDownList))));
+                @__ctrl = ((global::ASP.DornenoDropDownList)(@__service.GetService(typeof(global::ASP.DornenoDropDownList))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoDropDownList();
+                @__ctrl = new global::ASP.DornenoDropDownList();
             }
             this.@ddlSearchCondition = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -372,7 +372,7 @@ namespace ASP {
             global::System.Web.UI.WebControls.Label lblSearchKeyword = this.@__BuildControllblSearchKeyword();
             @__parser.AddParsedSubObject(lblSearchKeyword);
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n      </td>\r\n      <td class=\"FullTextLabels\" style=\"text-align: left;padding-left:34px;padding-bottom:5px;\"> \r\n        "));
-            global::Dorneno.TorraDex.DornenoDropDownList ddlSearchCondition = this.@__BuildControlddlSearchCondition();
+            global::ASP.DornenoDropDownList ddlSearchCondition = this.@__BuildControlddlSearchCondition();
             @__parser.AddParsedSubObject(ddlSearchCondition);
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n      </td>\r\n    </tr>\r\n    <tr id=\"trSearchTypes\">\r\n      <td class=\"FullTextLabels\">\r\n        "));
             global::System.Web.UI.WebControls.Label lblSearchItemTypes = this.@__BuildControllblSearchItemTypes();

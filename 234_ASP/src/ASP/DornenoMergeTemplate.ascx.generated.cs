@@ -76,13 +76,13 @@ namespace ASP {
         /// If you need to customize the instantiation code of this control you can place the instantiation code in <see cref="FrameworkInitialize"/>.
         /// </remarks>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::Dorneno.TorraDex.DornenoDropDownList __BuildControlddlTemplates() {
-            global::Dorneno.TorraDex.DornenoDropDownList @__ctrl;
+        private global::ASP.DornenoDropDownList __BuildControlddlTemplates() {
+            global::ASP.DornenoDropDownList @__ctrl;
             if ((((System.IServiceProvider)null) != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoDropDownList))));
+                @__ctrl = ((global::ASP.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoDropDownList))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.DornenoDropDownList();
+                @__ctrl = new global::ASP.DornenoDropDownList();
             }
             // The field is set before InitializeAsUserControl, so the code-behind sees the
             // drop-down while its tree is built.
@@ -138,7 +138,7 @@ namespace ASP {
             global::System.Web.UI.HtmlControls.HtmlGenericControl __ctrl1 = this.__BuildControllblLabel();
             @__parser.AddParsedSubObject(__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n\t\t\t</td>\r\n\t\t\t<td>\r\n\t\t\t\t"));
-            global::Dorneno.TorraDex.DornenoDropDownList __ctrl2 = this.__BuildControlddlTemplates();
+            global::ASP.DornenoDropDownList __ctrl2 = this.__BuildControlddlTemplates();
             @__parser.AddParsedSubObject(__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n\t\t\t</td>\r\n\t\t\t<td>\r\n\t\t\t\t"));
             global::Dorneno.TorraDex.DornenoButtonBar __ctrl3 = this.__BuildControldbbExecute();

@@ -6,9 +6,6 @@ namespace ASP {
     ///DornenoPendingItemStatusBar 的类
     ///</summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("App_Pages_Dorneno_DornenoPendingItemStatusBar_ascx", "0.0.0.0")]
-    [global::System.Web.UI.VirtualPathAttribute("~/DornenoPendingItemStatusBar.ascx")]
-    [global::System.Web.UI.FileLevelControlBuilderAttribute(typeof(global::System.Web.UI.CodeFileBaseClassBuilder))]
-    [global::System.Web.UI.FileLevelControlBuilderAttribute(typeof(global::System.Web.UI.UserControlFileLevelControlBuilder))]
     [global::System.Web.UI.ControlBuilderAttribute(typeof(global::System.Web.UI.UserControlControlBuilder))]
     public class DornenoPendingItemStatusBar : global::Dorneno.TorraDex.DornenoPendingItemStatusBar {
         

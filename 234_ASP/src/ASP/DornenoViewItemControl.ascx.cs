@@ -11,7 +11,7 @@ namespace ASP
   /// Lays out the view-item control: a hidden settings pane with a folder tree, a button bar, item
   /// details, message labels and a paged item table.
   /// </summary>
-  public class decosparts_decosviewitemcontrol_ascx : DornenoViewItemControl
+  public class decosparts_decosviewitemcontrol_ascx : global::Dorneno.SydaFen.DornenoViewItemControl
   {
     #region "Constructor"
 

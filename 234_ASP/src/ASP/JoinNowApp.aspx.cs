@@ -236,17 +236,17 @@ namespace ASP
     }
 
     [System.Diagnostics.DebuggerNonUserCode()]
-    private global::DornenoShowFile @__BuildControlctlOpenFile()
+    private global::Dorneno.TorraDex.DornenoShowFile @__BuildControlctlOpenFile()
     {
       global::System.IServiceProvider serviceProvider = ((global::System.IServiceProvider)(((System.IServiceProvider)null)));
-      global::DornenoShowFile @__ctrl;
+      global::Dorneno.TorraDex.DornenoShowFile @__ctrl;
       if ((serviceProvider != null))
       {
-        @__ctrl = ((global::DornenoShowFile)(((System.IServiceProvider)null).GetService(typeof(global::DornenoShowFile))));
+        @__ctrl = ((global::Dorneno.TorraDex.DornenoShowFile)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoShowFile))));
       }
       else
       {
-        @__ctrl = new global::DornenoShowFile();
+        @__ctrl = new global::Dorneno.TorraDex.DornenoShowFile();
       }
       this.@ctlOpenFile = @__ctrl;
       @__ctrl.InitializeAsUserControl(this.Page);
@@ -273,7 +273,7 @@ namespace ASP
       @__ctrl.Title = "OpenFile";
       global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n            "));
-      global::DornenoShowFile @__ctrl1 = this.@__BuildControlctlOpenFile();
+      global::Dorneno.TorraDex.DornenoShowFile @__ctrl1 = this.@__BuildControlctlOpenFile();
       @__parser.AddParsedSubObject(@__ctrl1);
       @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n          "));
       return @__ctrl;

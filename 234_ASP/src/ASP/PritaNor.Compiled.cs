@@ -64,16 +64,16 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]
-        private Dorneno.TorraDex.EditFormControls.DornenoDropDownList @__BuildControlddlBulkAction() {
-            Dorneno.TorraDex.EditFormControls.DornenoDropDownList @__ctrl;
+        private global::ASP.DornenoDropDownList @__BuildControlddlBulkAction() {
+            global::ASP.DornenoDropDownList @__ctrl;
             // When a WebObjectActivator is registered, it creates the control so dependencies can
             // be injected. Otherwise the control is created directly. The same rule applies in
             // every builder below.
             if ((((System.IServiceProvider)null) != null)) {
-                @__ctrl = ((Dorneno.TorraDex.EditFormControls.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.EditFormControls.DornenoDropDownList))));
+                @__ctrl = ((global::ASP.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoDropDownList))));
             }
             else {
-                @__ctrl = new Dorneno.TorraDex.EditFormControls.DornenoDropDownList();
+                @__ctrl = new global::ASP.DornenoDropDownList();
             }
             this.ddlBulkAction = @__ctrl;
             // InitializeAsUserControl has to run before the control joins the tree, so its own
@@ -109,7 +109,7 @@ namespace ASP {
             System.Web.UI.HtmlControls.HtmlGenericControl @__ctrl1 = this.@__BuildControllblLabel();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t\t</td>\r\n\t\t\t<td>\r\n\t\t\t\t"));
-            Dorneno.TorraDex.EditFormControls.DornenoDropDownList @__ctrl2 = this.@__BuildControlddlBulkAction();
+            global::ASP.DornenoDropDownList @__ctrl2 = this.@__BuildControlddlBulkAction();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\t\t\t\t\r\n\t\t\t</td>\r\n\t\t\t<td>\r\n\t\t\t\t"));
             Dorneno.TorraDex.DornenoButtonBar @__ctrl3 = this.@__BuildControldbbBulkExecute();

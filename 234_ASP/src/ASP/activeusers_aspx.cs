@@ -25,7 +25,6 @@ namespace ASP {
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    [System.Web.UI.PageParserFilterAttribute(typeof(global::System.Web.UI.MvcHandlerEnabledPageParserFilter))]
     public class activeusers_aspx : Dorneno.SydaFen.ActiveUsers, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;

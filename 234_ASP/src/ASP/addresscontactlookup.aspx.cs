@@ -21,7 +21,6 @@ namespace ASP {
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [System.Web.Compilation.FileLevelControlBuilderAttribute(typeof(global::System.Web.Compilation.PageControlBuilder))]
     public class addresscontactlookup_aspx : MideTec.AddressContactLookUp, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         static bool __initialized = false;

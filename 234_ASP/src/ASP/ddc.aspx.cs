@@ -1,3 +1,4 @@
+extern alias QuanoBex;
 #pragma warning disable 1591
 
 namespace ASP
@@ -1325,7 +1326,7 @@ namespace ASP
     /// <summary>
     /// mfa
     /// </summary>
-    public class mfa_aspx : global::QuanoBex.MFA, global::System.Web.SessionState.IRequiresSessionState, global::System.Web.IHttpHandler {
+    public class mfa_aspx : QuanoBex::QuanoBex.MFA, global::System.Web.SessionState.IRequiresSessionState, global::System.Web.IHttpHandler {
         
         /// <summary>
         /// DefaultProfile Convenience control.

@@ -20,7 +20,6 @@ namespace ASP
     using System.Web.Compilation;
     using System.Web.Configuration;
     using System.Web.Handlers;
-    using System.Web.HtmlControls;
     using System.Web.Profile;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -176,17 +175,17 @@ namespace ASP
         /// System.Web.UI.Control を返します。
         /// </returns>
         [DebuggerNonUserCode()]
-        private Dorneno.SydaFen.DornenoSubTitle __BuildControlwpDornenoSubTitle()
+        private global::ASP.DornenoSubTitle __BuildControlwpDornenoSubTitle()
         {
             System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
-            Dorneno.SydaFen.DornenoSubTitle __ctrl;
+            global::ASP.DornenoSubTitle __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((Dorneno.SydaFen.DornenoSubTitle)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.DornenoSubTitle))));
+                __ctrl = ((global::ASP.DornenoSubTitle)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoSubTitle))));
             }
             else
             {
-                __ctrl = new Dorneno.SydaFen.DornenoSubTitle();
+                __ctrl = new global::ASP.DornenoSubTitle();
             }
             this.wpDornenoSubTitle = __ctrl;
             // A user control created in code must be initialized against the page before its
@@ -224,17 +223,17 @@ namespace ASP
         /// System.Web.UI.Control を返します。
         /// </returns>
         [DebuggerNonUserCode()]
-        private Dorneno.SydaFen.DornenoPendingItemSummary __BuildControlwpDornenoPendingItemSummary()
+        private global::Dorneno.TorraDex.DornenoPendingItemSummary __BuildControlwpDornenoPendingItemSummary()
         {
             System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
-            Dorneno.SydaFen.DornenoPendingItemSummary __ctrl;
+            global::Dorneno.TorraDex.DornenoPendingItemSummary __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((Dorneno.SydaFen.DornenoPendingItemSummary)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.DornenoPendingItemSummary))));
+                __ctrl = ((global::Dorneno.TorraDex.DornenoPendingItemSummary)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoPendingItemSummary))));
             }
             else
             {
-                __ctrl = new Dorneno.SydaFen.DornenoPendingItemSummary();
+                __ctrl = new global::Dorneno.TorraDex.DornenoPendingItemSummary();
             }
             this.wpDornenoPendingItemSummary = __ctrl;
             __ctrl.InitializeAsUserControl(this.Page);
@@ -1298,13 +1297,13 @@ namespace ASP
             Dorneno.TorraDex.DornenoScriptManager __ctrl1 = this.__BuildControlsmDecisionMakingDetail();
             __parser.AddParsedSubObject(__ctrl1);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\r\n\r\n"));
-            Dorneno.SydaFen.DornenoSubTitle __ctrl2 = this.__BuildControlwpDornenoSubTitle();
+            global::ASP.DornenoSubTitle __ctrl2 = this.__BuildControlwpDornenoSubTitle();
             __parser.AddParsedSubObject(__ctrl2);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl(" \r\n"));
             System.Web.UI.HtmlControls.HtmlGenericControl __ctrl3 = this.__BuildControldivSubTitleMargin();
             __parser.AddParsedSubObject(__ctrl3);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n"));
-            Dorneno.SydaFen.DornenoPendingItemSummary __ctrl4 = this.__BuildControlwpDornenoPendingItemSummary();
+            global::Dorneno.TorraDex.DornenoPendingItemSummary __ctrl4 = this.__BuildControlwpDornenoPendingItemSummary();
             __parser.AddParsedSubObject(__ctrl4);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n<div class=\"row summarystatusseparator\"></div>\r\n"));
             System.Web.UI.WebControls.HiddenField __ctrl5 = this.__BuildControlhdnCurStepIdx();

@@ -2,7 +2,6 @@ namespace ASP {
     using System;
     using System.Web;
     using System.Web.Caching;
-    using System.Web.DynamicData.ModelProviders;
     using System.Web.Profile;
     using System.Web.Security;
     using System.Web.SessionState;

@@ -66,14 +66,14 @@ namespace ASP {
         ///BuildControlddlUserOrRole 方法。
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList @__BuildControlddlUserOrRole() {
+        private global::ASP.DornenoDropDownList @__BuildControlddlUserOrRole() {
             global::System.IServiceProvider service = ((System.IServiceProvider)null);
-            global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList @__ctrl;
+            global::ASP.DornenoDropDownList @__ctrl;
             if ((service != null)) {
-                @__ctrl = ((global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList))));
+                @__ctrl = ((global::ASP.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoDropDownList))));
             }
             else {
-                @__ctrl = new global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList();
+                @__ctrl = new global::ASP.DornenoDropDownList();
             }
             this.ddlUserOrRole = @__ctrl;
             // The drop-down is a custom control, so it is initialized as a user control against
@@ -110,7 +110,7 @@ namespace ASP {
                     __parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl(@"
     "));
 
-            global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList @__ctrl2 = this.@__BuildControlddlUserOrRole();
+            global::ASP.DornenoDropDownList @__ctrl2 = this.@__BuildControlddlUserOrRole();
             __parser.AddParsedSubObject(@__ctrl2);
 
             __parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl(@"

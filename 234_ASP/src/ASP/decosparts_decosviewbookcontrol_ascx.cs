@@ -9,7 +9,7 @@ namespace ASP {
     ///~/DornenoParts/DornenoViewBookControl.ascx
     ///自動產生的
     ///</remarks>
-    public class decosparts_decosviewbookcontrol_ascx : global::DornenoViewBookControl {
+    public class decosparts_decosviewbookcontrol_ascx : global::Dorneno.SydaFen.DornenoViewBookControl {
         
         /// <summary>
         /// 旗標，表示 decosparts_decosviewbookcontrol_ascx 是否已初始化。

@@ -195,13 +195,13 @@ namespace ASP {
         /// <remarks>
         /// Auto-generated method.
         /// </remarks>
-        private Dorneno.SydaFen.DornenoMergeTemplate __BuildControldmtTemplates() {
-            Dorneno.SydaFen.DornenoMergeTemplate @__ctrl;
+        private global::ASP.DornenoMergeTemplate __BuildControldmtTemplates() {
+            global::ASP.DornenoMergeTemplate @__ctrl;
             if ((((System.IServiceProvider)null) != null)) {
-                @__ctrl = ((Dorneno.SydaFen.DornenoMergeTemplate)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.DornenoMergeTemplate))));
+                @__ctrl = ((global::ASP.DornenoMergeTemplate)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoMergeTemplate))));
             }
             else {
-                @__ctrl = new Dorneno.SydaFen.DornenoMergeTemplate();
+                @__ctrl = new global::ASP.DornenoMergeTemplate();
             }
             this.dmtTemplates = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -224,7 +224,7 @@ namespace ASP {
             ((System.Web.UI.IAttributeAccessor)(@__ctrl)).SetAttribute("style", "padding-left:20px;vertical-align:middle;");
             System.Web.UI.IParserAccessor __parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl(" \r\n\t\t\t\t\t"));
-            Dorneno.SydaFen.DornenoMergeTemplate __ctrl1 = this.__BuildControldmtTemplates();
+            global::ASP.DornenoMergeTemplate __ctrl1 = this.__BuildControldmtTemplates();
             __parser.AddParsedSubObject(__ctrl1);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t\t\t"));
             return @__ctrl;
@@ -236,13 +236,13 @@ namespace ASP {
         /// <remarks>
         /// Auto-generated method.
         /// </remarks>
-        private Dorneno.SydaFen.DornenoButtonBar __BuildControldbbReportButtonsR() {
-            Dorneno.SydaFen.DornenoButtonBar @__ctrl;
+        private global::ASP.DornenoButtonBar __BuildControldbbReportButtonsR() {
+            global::ASP.DornenoButtonBar @__ctrl;
             if ((((System.IServiceProvider)null) != null)) {
-                @__ctrl = ((Dorneno.SydaFen.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.DornenoButtonBar))));
+                @__ctrl = ((global::ASP.DornenoButtonBar)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoButtonBar))));
             }
             else {
-                @__ctrl = new Dorneno.SydaFen.DornenoButtonBar();
+                @__ctrl = new global::ASP.DornenoButtonBar();
             }
             this.dbbReportButtonsR = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -267,7 +267,7 @@ namespace ASP {
             ((System.Web.UI.IAttributeAccessor)(@__ctrl)).SetAttribute("style", "padding-left:4px;vertical-align:middle;");
             System.Web.UI.IParserAccessor __parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl(" \r\n\t\t\t\t\t"));
-            Dorneno.SydaFen.DornenoButtonBar __ctrl1 = this.__BuildControldbbReportButtonsR();
+            global::ASP.DornenoButtonBar __ctrl1 = this.__BuildControldbbReportButtonsR();
             __parser.AddParsedSubObject(__ctrl1);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t\t\t"));
             return @__ctrl;

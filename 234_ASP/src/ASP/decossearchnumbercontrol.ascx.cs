@@ -27,7 +27,7 @@ namespace ASP {
     /// Code-behind for the search-by-number part: a caption, a query box and an execute link laid
     /// out in one table row.
     /// </summary>
-    public class decosparts_decossearchnumbercontrol_ascx : Dorneno.SydaFen.DornenoSearchNumberControl {
+    public class decosparts_decossearchnumbercontrol_ascx : global::DornenoSearchNumberControl {
         
         private static bool @__initialized;
         

@@ -59,13 +59,13 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]
-        private Dorneno.SydaFen.GaltaNiaHistoryControl @__BuildControlhist() {
-            Dorneno.SydaFen.GaltaNiaHistoryControl @__ctrl;
+        private global::ASP.GaltaNiaHistoryControl @__BuildControlhist() {
+            global::ASP.GaltaNiaHistoryControl @__ctrl;
             if ((((System.IServiceProvider)null) != null)) {
-                @__ctrl = ((Dorneno.SydaFen.GaltaNiaHistoryControl)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.GaltaNiaHistoryControl))));
+                @__ctrl = ((global::ASP.GaltaNiaHistoryControl)(((System.IServiceProvider)null).GetService(typeof(global::ASP.GaltaNiaHistoryControl))));
             }
             else {
-                @__ctrl = new Dorneno.SydaFen.GaltaNiaHistoryControl();
+                @__ctrl = new global::ASP.GaltaNiaHistoryControl();
             }
             this.hist = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -87,7 +87,7 @@ namespace ASP {
             ((System.Web.UI.IAttributeAccessor)(@__ctrl)).SetAttribute("style", "width: 100%;");
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n      "));
-            Dorneno.SydaFen.GaltaNiaHistoryControl @__ctrl1 = this.@__BuildControlhist();
+            global::ASP.GaltaNiaHistoryControl @__ctrl1 = this.@__BuildControlhist();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n    "));
             return @__ctrl;

@@ -6,9 +6,6 @@ namespace ASP {
     ///loginmaster_master 的类
     ///</summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("App_Pages_Dorneno_LoginMaster_master", "0.0.0.0")]
-    [global::System.Web.UI.VirtualPathAttribute("~/LoginMaster.Master")]
-    [global::System.Web.UI.FileLevelControlBuilderAttribute(typeof(global::System.Web.UI.CodeFileBaseClassBuilder))]
-    [global::System.Web.UI.FileLevelControlBuilderAttribute(typeof(global::System.Web.UI.MasterPageFileLevelControlBuilder))]
     [global::System.Web.UI.ControlBuilderAttribute(typeof(global::System.Web.UI.MasterPageControlBuilder))]
     public class loginmaster_master : global::Dorneno.TorraDex.LoginMaster {
         

@@ -24,7 +24,6 @@ namespace ASP {
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    [System.Web.UI.PageParserFilterAttribute(typeof(global::System.Web.UI.MvcHandlerEnabledPageParserFilter))]
     public class managenotifications_aspx : Dorneno.SydaFen.ManageNotifications, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;

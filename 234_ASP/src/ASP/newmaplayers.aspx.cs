@@ -230,13 +230,13 @@ namespace ASP {
         /// <remarks>
         /// Auto-generated method.
         /// </remarks>
-        private Dorneno.SydaFen.NewMapLayersControl __BuildControlNewMapLayersCtl() {
-            Dorneno.SydaFen.NewMapLayersControl @__ctrl;
+        private global::ASP.NewMapLayersControl __BuildControlNewMapLayersCtl() {
+            global::ASP.NewMapLayersControl @__ctrl;
             if ((((System.IServiceProvider)null) != null)) {
-                @__ctrl = ((Dorneno.SydaFen.NewMapLayersControl)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.NewMapLayersControl))));
+                @__ctrl = ((global::ASP.NewMapLayersControl)(((System.IServiceProvider)null).GetService(typeof(global::ASP.NewMapLayersControl))));
             }
             else {
-                @__ctrl = new Dorneno.SydaFen.NewMapLayersControl();
+                @__ctrl = new global::ASP.NewMapLayersControl();
             }
             this.NewMapLayersCtl = @__ctrl;
             // InitializeAsUserControl must run before the ID is set and before the control joins
@@ -252,13 +252,13 @@ namespace ASP {
         /// <remarks>
         /// Auto-generated method.
         /// </remarks>
-        private Dorneno.SydaFen.MapView __BuildControlMapPreview() {
-            Dorneno.SydaFen.MapView @__ctrl;
+        private global::ASP.MapView __BuildControlMapPreview() {
+            global::ASP.MapView @__ctrl;
             if ((((System.IServiceProvider)null) != null)) {
-                @__ctrl = ((Dorneno.SydaFen.MapView)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.MapView))));
+                @__ctrl = ((global::ASP.MapView)(((System.IServiceProvider)null).GetService(typeof(global::ASP.MapView))));
             }
             else {
-                @__ctrl = new Dorneno.SydaFen.MapView();
+                @__ctrl = new global::ASP.MapView();
             }
             this.MapPreview = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -303,14 +303,14 @@ namespace ASP {
             "));
             // The form control is added before the preview, so it also goes through the page
             // lifecycle before the preview.
-            Dorneno.SydaFen.NewMapLayersControl __ctrl2 = this.__BuildControlNewMapLayersCtl();
+            global::ASP.NewMapLayersControl __ctrl2 = this.__BuildControlNewMapLayersCtl();
             __parser.AddParsedSubObject(__ctrl2);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl(@"
           </div>
         </td>
         <td valign=""top"" width=""50%"">
           "));
-            Dorneno.SydaFen.MapView __ctrl3 = this.__BuildControlMapPreview();
+            global::ASP.MapView __ctrl3 = this.__BuildControlMapPreview();
             __parser.AddParsedSubObject(__ctrl3);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl(@"
         </td>

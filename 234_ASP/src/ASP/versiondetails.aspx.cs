@@ -126,14 +126,14 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::VersionDetailsControl @__BuildControlVersionDetls() {
+        private global::Dorneno.TorraDex.VersionDetailsControl @__BuildControlVersionDetls() {
             global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
-            global::VersionDetailsControl @__ctrl;
+            global::Dorneno.TorraDex.VersionDetailsControl @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::VersionDetailsControl)(((System.IServiceProvider)null).GetService(typeof(global::VersionDetailsControl))));
+                @__ctrl = ((global::Dorneno.TorraDex.VersionDetailsControl)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.VersionDetailsControl))));
             }
             else {
-                @__ctrl = new global::VersionDetailsControl();
+                @__ctrl = new global::Dorneno.TorraDex.VersionDetailsControl();
             }
             this.VersionDetls = @__ctrl;
             // The details control is bound to the page before it is added, so it can load its own
@@ -155,7 +155,7 @@ namespace ASP {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl1 = this.@__BuildControlsmVersionDetails();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n"));
-            global::VersionDetailsControl @__ctrl2 = this.@__BuildControlVersionDetls();
+            global::Dorneno.TorraDex.VersionDetailsControl @__ctrl2 = this.@__BuildControlVersionDetls();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n"));
         }

@@ -134,14 +134,14 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCode()]
-        private global::ASP.VersionManagementControl @__BuildControlVersionMgmt() {
+        private global::Dorneno.TorraDex.VersionManagementControl @__BuildControlVersionMgmt() {
             global::System.IServiceProvider @__service = ((System.IServiceProvider)null);
-            global::ASP.VersionManagementControl @__ctrl;
+            global::Dorneno.TorraDex.VersionManagementControl @__ctrl;
             if ((@__service != null)) {
-                @__ctrl = ((global::ASP.VersionManagementControl)(@__service.GetService(typeof(global::ASP.VersionManagementControl))));
+                @__ctrl = ((global::Dorneno.TorraDex.VersionManagementControl)(@__service.GetService(typeof(global::Dorneno.TorraDex.VersionManagementControl))));
             }
             else {
-                @__ctrl = new global::ASP.VersionManagementControl();
+                @__ctrl = new global::Dorneno.TorraDex.VersionManagementControl();
             }
             this.@VersionMgmt = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
@@ -160,7 +160,7 @@ namespace ASP {
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n  "));
             // Created after the script manager, because AJAX controls need a ScriptManager that
             // already sits earlier on the page.
-            global::ASP.VersionManagementControl VersionMgmt = this.@__BuildControlVersionMgmt();
+            global::Dorneno.TorraDex.VersionManagementControl VersionMgmt = this.@__BuildControlVersionMgmt();
             @__parser.AddParsedSubObject(VersionMgmt);
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n"));
         }

@@ -25,7 +25,7 @@ namespace ASP
     /// from the Warning base class. IRequiresSessionState makes ASP.NET load session state with
     /// read and write access for each request to this page.
     /// </summary>
-    public class warning_aspx : Dorneno.SydaFen.Warning, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
+    public class warning_aspx : global::Decos.SydaFen.Warning, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
 
         /// <summary>
         /// Static, so the dependency list is computed once per AppDomain and shared by every

@@ -1,4 +1,5 @@
 namespace ASP {
+    using ObleRixSchemaControl = global::Dorneno.TorraDex.ObleRixSchemaControl;
     using System;
     using System.Web;
     using System.Web.Caching;

@@ -428,7 +428,6 @@ namespace ASP {
     using System.Diagnostics;
     using System.Web;
     using System.Web.Caching;
-    using System.Web.DataBinding;
     using System.Web.Profile;
     using System.Web.Security;
     using System.Web.SessionState;

@@ -20,7 +20,7 @@ namespace EditFormControls
     }
 
     protected new System.Web.Profile.DefaultProfile Profile => (System.Web.Profile.DefaultProfile)Context.Profile;
-    protected new global_asax ApplicationInstance => (global_asax)Context.ApplicationInstance;
+    protected new ASP.global_asax ApplicationInstance => (ASP.global_asax)Context.ApplicationInstance;
 
     protected override void FrameworkInitialize()
     {

@@ -1,0 +1,12 @@
+<%@ Page Language="C#" Inherits="Dorneno.SydaFen.FullTextVisual" %>
+<%-- The plainest markup of the page Dorneno.SydaFen.FullTextVisual (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
+<!DOCTYPE html>
+<html>
+<head runat="server"></head>
+<body>
+<form id="form1" runat="server">
+<asp:Panel ID="pnlVisualControl" runat="server" />
+<asp:LinkButton ID="LinkButton1" runat="server" />
+</form>
+</body>
+</html>

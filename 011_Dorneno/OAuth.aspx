@@ -1,0 +1,11 @@
+<%@ Page Language="C#" Inherits="Dorneno.SydaFen.OAuth" %>
+<%-- The plainest markup of the page Dorneno.SydaFen.OAuth (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
+<!DOCTYPE html>
+<html>
+<head runat="server"></head>
+<body>
+<form id="form1" runat="server">
+<asp:Label ID="lblMsg" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" Inherits="Dorneno.SydaFen.ViewFileThumbView" %>
+<%-- The plainest markup of the page Dorneno.SydaFen.ViewFileThumbView (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
+<!DOCTYPE html>
+<html>
+<head runat="server"></head>
+<body>
+<form id="form1" runat="server">
+</form>
+</body>
+</html>

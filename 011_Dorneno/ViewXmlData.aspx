@@ -1,0 +1,10 @@
+<%@ Page Language="C#" Inherits="Dorneno.SydaFen.ViewXmlData" %>
+<%-- The plainest markup of the page Dorneno.SydaFen.ViewXmlData (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
+<!DOCTYPE html>
+<html>
+<head runat="server"></head>
+<body>
+<form runat="server">
+</form>
+</body>
+</html>
