@@ -1,5 +1,6 @@
 public partial class DornenoFulltextSearchControl
 {
+    protected global::System.Web.UI.WebControls.Label lblQuery;
     protected global::System.Web.UI.WebControls.TextBox txtQuery;
 
     protected global::System.Web.UI.WebControls.HyperLink hlExecute;

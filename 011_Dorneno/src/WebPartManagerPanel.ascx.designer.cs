@@ -1,5 +1,7 @@
 public partial class WebPartManagerPanel
 {
+    protected global::System.Web.UI.WebControls.WebParts.PropertyGridEditorPart PropertyGridEditorPart1;
+    protected global::Dorneno.SydaFen.DornenoCatalogPart DornenoCatalogPart1;
     protected global::System.Web.UI.WebControls.HiddenField hdnLastChangedWebPart;
 
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl divAddWebPart;

@@ -85,7 +85,9 @@ namespace Dorneno.TorraDex
             // the MideTec site's (011) lists: its own back office list is the default one; the pending items with thumbnails and a related-items list (no file numbers them)
             BACKOFFICE = Default,
             ListWithThumbnails = 3,
-            DisplayRelatedItemsList = 4
+            DisplayRelatedItemsList = 4,
+            // the JoinNow item list's (234) compact list (no file numbers it)
+            Compact = 5
         }
 
         private enum FolderTabDisplayType

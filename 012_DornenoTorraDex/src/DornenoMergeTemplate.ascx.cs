@@ -14,7 +14,7 @@ namespace Dorneno.TorraDex
   /// </summary>
   public partial class DornenoMergeTemplate : System.Web.UI.UserControl
   {
-    protected Label lblLabel;
+    protected System.Web.UI.HtmlControls.HtmlGenericControl lblLabel;
     protected Dorneno.DornenoDropDownList ddlTemplates;
     protected DornenoButtonBar dbbExecute;
 
@@ -38,7 +38,7 @@ namespace Dorneno.TorraDex
     {
       if (!Page.IsPostBack)
         FillTemplates();
-      lblLabel.Text = MergeLabelText;
+      lblLabel.InnerText = MergeLabelText;
       dbbExecute.ClearButtons();
       string sClientClick = string.IsNullOrEmpty(ExecuteButtonClientClick) ? null
         : string.Format("javascript:{0}(document.getElementById('{1}').value);return false;", ExecuteButtonClientClick, ddlTemplates.ClientID);

@@ -60,7 +60,11 @@ namespace Dorneno.TorraDex
 			/// <summary>
 			/// SubTitle layout for Decision Making Document
 			/// </summary>
-			DecisionMakingDocument = 2
+			DecisionMakingDocument = 2,
+			/// <summary>
+			/// Standard SubTitle on a page that gives no return address (the decision-making details page, 234; no file numbers it)
+			/// </summary>
+			WithoutReturnUrl = 3
         };
 
         private SubTitleType m_eLayoutType = SubTitleType.Default;
@@ -171,6 +175,7 @@ namespace Dorneno.TorraDex
                 switch (LayoutType)
                 {
                     case SubTitleType.Default:
+                    case SubTitleType.WithoutReturnUrl:
                         LoadWheelMenu();
                         // The settings icon is only shown when the wheel ended up with at least
                         // one option.

@@ -14,7 +14,6 @@ using Dorneno.EvdaBex;
 
 namespace Dorneno.TorraDex
 {
-    public delegate void SelectedDornenoBookChangedEventHandler(object sender, string sItemKey);
 
     public partial class DornenoTreeControl : System.Web.UI.UserControl
     {
@@ -24,7 +23,7 @@ namespace Dorneno.TorraDex
         private bool m_bTreeBuilt = false;
 
         /// <summary>Raised on a postback when the user selects a book; gives the book's key.</summary>
-        public event SelectedDornenoBookChangedEventHandler SelectedDornenoBookChanged;
+        public event SelectedDornenoBookChangedEvent SelectedDornenoBookChanged;
 
         private App DornenoApp
         {
@@ -54,15 +53,19 @@ namespace Dorneno.TorraDex
                 if (s.Length == 0)
                 {
                     string[] asTypes = SplitTypes(BookTypes);
-                    s = asTypes.Length > 0 ? asTypes[0] : string.Empty;
+                    s = DefaultCategory.Length > 0 ? DefaultCategory : asTypes.Length > 0 ? asTypes[0] : string.Empty;
                 }
                 return s;
             }
             set { ViewState["ActiveCategory"] = value ?? string.Empty; m_bTreeBuilt = false; }
         }
 
-        /// <summary>The book types that have a category button: those of BookTypes.</summary>
-        public string CategoryButtonKeys { get { return string.Join("|", SplitTypes(BookTypes)); } }
+        /// <summary>The book types that have a category button: those set, else those of BookTypes.</summary>
+        public string CategoryButtonKeys
+        {
+            get { string s = VS("CategoryButtonKeys"); return s.Length > 0 ? s : string.Join("|", SplitTypes(BookTypes)); }
+            set { ViewState["CategoryButtonKeys"] = value ?? string.Empty; }
+        }
 
         public string SelectedItemKey { get { return VS("SelectedItemKey"); } set { ViewState["SelectedItemKey"] = value ?? string.Empty; } }
 
@@ -137,7 +140,11 @@ namespace Dorneno.TorraDex
         /// <summary>The script block the control's markup writes: the selection script's function for this tree.</summary>
         public string ClientScriptBlock
         {
-            get { return "var " + ClientID + "_ClientScript = " + DornenoGlobal.JSEncodeQuoted(ClientScript) + ";"; }
+            get
+            {
+                return "var " + ClientID + "_ClientScript = " + DornenoGlobal.JSEncodeQuoted(ClientScript) + ";" +
+                    "var " + ClientID + "_OnNodePopulated = " + DornenoGlobal.JSEncodeQuoted(OnNodePopulated) + ";";
+            }
         }
 
         /// <summary>The quoted URL of an image of the site's theme.</summary>
@@ -248,7 +255,9 @@ namespace Dorneno.TorraDex
         private void BuildTree()
         {
             tvwBooks.Nodes.Clear();
-            tvwBooks.ShowCheckBoxes = m_bShowCheckBoxes ? TreeNodeTypes.All : TreeNodeTypes.None;
+            tvwBooks.ShowCheckBoxes = m_bShowCheckBoxes ? (TreeNodeTypes)ShowCheckBoxes : TreeNodeTypes.None;
+            if (CheckboxChangeEventHandler.Length > 0)
+                tvwBooks.Attributes["onclick"] = CheckboxChangeEventHandler + "(event)";
             foreach (DataRow dr in RootBooks().Rows)
                 tvwBooks.Nodes.Add(CreateNode(dr));
             m_bTreeBuilt = true;
@@ -312,7 +321,9 @@ namespace Dorneno.TorraDex
             TreeNode tn = new TreeNode(HttpUtility.HtmlEncode(sName), sKey);
             tn.PopulateOnDemand = ShowHierarchicalSubBooks;
             tn.ShowCheckBox = m_bShowCheckBoxes && rights.MayView;
-            if (!rights.MayView || !HasNeededRights(rights))
+            if (NodeIcons)
+                tn.ImageUrl = "~/App_Themes/Dorneno/Images/" + sType.ToLowerInvariant() + ".gif";
+            if (!rights.MayView || !HasNeededRights(rights) || IsDisallowedType("CONTAINER") || IsDisallowedType(sType))
                 tn.SelectAction = TreeNodeSelectAction.Expand;
             else if (NoPostbackOnSelect && ClientScript.Length > 0)
                 tn.NavigateUrl = "javascript:" + ClientScript.Replace("%1", DornenoGlobal.JSEncodeQuoted(sKey)).Replace("%2", DornenoGlobal.JSEncodeQuoted(sType)).Replace("%3", DornenoGlobal.JSEncodeQuoted(sName));

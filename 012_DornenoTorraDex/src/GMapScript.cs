@@ -34,7 +34,9 @@ namespace Dorneno.TorraDex
       FullTextSearchFrame = 0,
       OverviewResultWindow,
       // the map web service's (011) style for links from other sites (no file numbers it)
-      ExternalLinks = 2
+      ExternalLinks = 2,
+      // the map page's (234, DornenoGMap.aspx) name of the overview result window
+      Overview = OverviewResultWindow
     };
     public GMapStyle MapStyle
     {

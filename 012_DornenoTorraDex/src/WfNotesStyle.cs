@@ -10,5 +10,7 @@ namespace Dorneno.TorraDex
         AddNote = 3,
         // The decision-making details page's (011) activity pane; no file numbers it.
         StatusDropDown = 4,
+        // The add-note page's (234) list of notes; no file numbers it.
+        List = 5,
     }
 }

@@ -9,7 +9,9 @@ namespace Quill.NET
     {
         NotSet, HtmlEditor, Memo, DecisionMaking,
         // other names: the page's full HTML editor; the decision-making chapter editor with its own save
-        Full = HtmlEditor, FullToolbarWithCustomSaveButton = DecisionMaking
+        Full = HtmlEditor, FullToolbarWithCustomSaveButton = DecisionMaking,
+        // the editor test page's (234, Quill.aspx) serif editor, shown as the page's full HTML editor
+        SerifFont = HtmlEditor
     }
 
     public enum ToolbarLocation

@@ -10,12 +10,25 @@ using System.Web.UI.WebControls;
 namespace CKEditor.NET
 {
     /// <summary>A rich text field; here a multi-line text box holding the HTML.</summary>
+    /// <summary>The editor's look; the stand-in shows every style as a plain text area.</summary>
+    public enum CkEditorStyle
+    {
+        Classic
+    }
+
     public class CKEditorControl : TextBox
     {
         public CKEditorControl()
         {
             TextMode = TextBoxMode.MultiLine;
         }
+
+        /// <summary>The control as its markup names it (the tag is not kept).</summary>
+        public CKEditorControl(string sTagName) : this()
+        {
+        }
+
+        public CkEditorStyle EditorStyle { get; set; }
     }
 
     public static class CK5

@@ -91,7 +91,7 @@ namespace ASP {
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private void @__BuildControlContent1(global::System.Web.UI.Control @__ctrl) {
-            global::DornenoSearchAddressControl DornenoSearchAddressControl1;
+            global::ASP.DornenoSearchAddressControl DornenoSearchAddressControl1;
             DornenoSearchAddressControl1 = this.@__BuildControlDornenoSearchAddressControl1();
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
 
@@ -100,9 +100,9 @@ namespace ASP {
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::DornenoSearchAddressControl @__BuildControlDornenoSearchAddressControl1() {
-            global::DornenoSearchAddressControl @__ctrl;
-            @__ctrl = ((System.IServiceProvider)null) != null ? (global::DornenoSearchAddressControl)((System.IServiceProvider)null).GetService(typeof(global::DornenoSearchAddressControl)) : new global::DornenoSearchAddressControl();
+        private global::ASP.DornenoSearchAddressControl @__BuildControlDornenoSearchAddressControl1() {
+            global::ASP.DornenoSearchAddressControl @__ctrl;
+            @__ctrl = ((System.IServiceProvider)null) != null ? (global::ASP.DornenoSearchAddressControl)((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoSearchAddressControl)) : new global::ASP.DornenoSearchAddressControl();
             this.DornenoSearchAddressControl1 = @__ctrl;
             // Binds the user control to the page before its ID is set and it is added to the tree.
             @__ctrl.InitializeAsUserControl(this.Page);

@@ -84,7 +84,7 @@ namespace ASP {
             __ctrl.NodeIcons = true;
             __ctrl.NoPostbackOnSelect = true;
             ((System.Web.UI.Control)(__ctrl)).EnableViewState = false;
-            __ctrl.ShowCheckBoxes = ((short)(7));
+            __ctrl.ShowCheckBoxes = ((global::Dorneno.TorraDex.TreeControlCheckboxes)(7));
             return __ctrl;
         }
         

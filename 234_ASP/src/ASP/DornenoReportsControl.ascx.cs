@@ -94,7 +94,7 @@ namespace ASP
       // Passed on to the tree as the rights a user needs; its meaning is up to the tree control.
       tree.RightsNeeded = "R";
       // Passed as a number; what 4 selects is defined by the tree control.
-      tree.ShowCheckBoxes = 4;
+      tree.ShowCheckBoxes = (global::Dorneno.TorraDex.TreeControlCheckboxes)4;
       // Checking or selecting a node does not post back; the choice is passed on through the
       // hidden fields.
       tree.NoPostbackOnSelect = true;

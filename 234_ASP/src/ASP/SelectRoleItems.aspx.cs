@@ -125,7 +125,7 @@ namespace ASP
             @__ctrl.TemplateControl = this;
             // The attribute type is set to hidden so that only the field's value, not the field
             // itself, shows on the page.
-            @__ctrl.Attributes.SetAttribute("type", "hidden");
+            @__ctrl.Attributes.Add("type", "hidden");
             @__ctrl.ID = "inpSelectedKeys";
             // The value starts empty on each build. After a postback it is restored from the
             // posted form or from view state, and its contents are what setSelectedAddressContacts
@@ -622,7 +622,7 @@ namespace ASP
             @__ctrl.GroupName = "rdbSelectType";
             // Each radio button carries a client OnClick that switches which dropdown is visible.
             // The function names here must match those written in __Render__control1.
-            @__ctrl.Attributes.SetAttribute("OnClick", "HideDropdowns()");
+            @__ctrl.Attributes.Add("OnClick", "HideDropdowns()");
             return @__ctrl;
         }
 
@@ -644,7 +644,7 @@ namespace ASP
             @__ctrl.ID = "SpecificCaseReport";
             @__ctrl.Text = "";
             @__ctrl.GroupName = "rdbSelectType";
-            @__ctrl.Attributes.SetAttribute("OnClick", "ShowDropSpecific()");
+            @__ctrl.Attributes.Add("OnClick", "ShowDropSpecific()");
             return @__ctrl;
         }
 
@@ -689,7 +689,7 @@ namespace ASP
             @__ctrl.ID = "DepartmentReport";
             @__ctrl.Text = "";
             @__ctrl.GroupName = "rdbSelectType";
-            @__ctrl.Attributes.SetAttribute("OnClick", "ShowDropDepartment()");
+            @__ctrl.Attributes.Add("OnClick", "ShowDropDepartment()");
             return @__ctrl;
         }
 

@@ -150,13 +150,13 @@ namespace ASP {
         /// <remarks>
         /// Auto-generated method.
         /// </remarks>
-        private Dorneno.SydaFen.PritaNor __BuildControldbaBulkAction() {
-            Dorneno.SydaFen.PritaNor @__ctrl;
+        private global::ASP.PritaNor __BuildControldbaBulkAction() {
+            global::ASP.PritaNor @__ctrl;
             if ((((System.IServiceProvider)null) != null)) {
-                @__ctrl = ((Dorneno.SydaFen.PritaNor)(((System.IServiceProvider)null).GetService(typeof(Dorneno.SydaFen.PritaNor))));
+                @__ctrl = ((global::ASP.PritaNor)(((System.IServiceProvider)null).GetService(typeof(global::ASP.PritaNor))));
             }
             else {
-                @__ctrl = new Dorneno.SydaFen.PritaNor();
+                @__ctrl = new global::ASP.PritaNor();
             }
             this.dbaBulkAction = @__ctrl;
             // The bulk action control is bound to the page before it gets its ID and before it
@@ -183,7 +183,7 @@ namespace ASP {
             ((System.Web.UI.IAttributeAccessor)(@__ctrl)).SetAttribute("style", "padding-left:20px;vertical-align:middle;");
             System.Web.UI.IParserAccessor __parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl(" \r\n\t\t\t\t\t"));
-            Dorneno.SydaFen.PritaNor __ctrl1 = this.__BuildControldbaBulkAction();
+            global::ASP.PritaNor __ctrl1 = this.__BuildControldbaBulkAction();
             __parser.AddParsedSubObject(__ctrl1);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t\t\t"));
             return @__ctrl;

@@ -69,7 +69,7 @@ namespace BulkControl {
             else {
                 this.LinkTreeControl = new ASP.DornenoTreeControl();
             }
-            ASP.DornenoTreeControl @__ctrl = this.LinkTreeControl;
+            ASP.DornenoTreeControl @__ctrl = (ASP.DornenoTreeControl)this.LinkTreeControl;
             @__ctrl.InitializeAsUserControl(this.Page);
             @__ctrl.ID = "LinkTreeControl";
             // Nodes of type CONTAINER cannot be picked, so setBookKey is called only for registers

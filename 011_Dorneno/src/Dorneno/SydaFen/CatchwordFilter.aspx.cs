@@ -11,7 +11,7 @@ namespace Dorneno.SydaFen
 public class CatchwordFilter : DornenoBasePage
 {
 	protected DornenoScriptManager smAdvancedFilter;
-	protected SelectCatchword sc;
+	protected Dorneno.TorraDex.SelectCatchword sc;
 
 	/// <summary>
 	/// The master page is set before base.OnPreInit, the latest point ASP.NET allows.

@@ -2,6 +2,7 @@ namespace Dorneno.SydaFen
 {
   public partial class DornenoSendEmail
   {
+    protected global::System.Web.UI.WebControls.Label lblMail_EmailFrom_Value;
     protected global::System.Web.UI.WebControls.HiddenField hfSelectedFiles;
     protected global::System.Web.UI.WebControls.HiddenField hfSelectedChangedFileNames;
     protected global::System.Web.UI.WebControls.HiddenField hfDataOption;

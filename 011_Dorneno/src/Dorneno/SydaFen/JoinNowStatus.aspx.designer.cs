@@ -3,6 +3,10 @@ namespace Dorneno.SydaFen
 {
     public partial class JoinNowStatus
     {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Button btnClearSession;
+        protected global::System.Web.UI.WebControls.Button btnRefresh;
+        protected global::System.Web.UI.WebControls.Button btnSetJoinNowModeandType;
         protected global::System.Web.UI.WebControls.Label lblIsJoinNow;
 
         protected global::System.Web.UI.WebControls.Label lblCurrentUser;

@@ -2,6 +2,8 @@ namespace Dorneno.SydaFen
 {
     public partial class LoggedOut
     {
+        protected global::System.Web.UI.WebControls.DropDownList ddlDDEnvironments;
+        protected global::System.Web.UI.HtmlControls.HtmlForm loginForm;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl title;
 
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl branding;

@@ -2,6 +2,8 @@ namespace Dorneno.SydaFen
 {
     public partial class PendingItemSettings
     {
+        protected global::AjaxControlToolkit.CalendarExtender cexExtendUntilDatePicker;
+        protected global::System.Web.UI.WebControls.Button btnExtendUntilDate;
         protected global::Dorneno.TorraDex.DornenoScriptManager smPendingItemSettings;
         protected global::System.Web.UI.WebControls.HiddenField hfAllowExtendUntil;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divHelpText;
