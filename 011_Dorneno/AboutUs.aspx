@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form runat="server">
+<asp:ScriptManager runat="server" />
 <asp:Label ID="lblVersion" runat="server" />
 <asp:Label ID="lblVersionClient" runat="server" />
 <asp:Label ID="lblCopyright" runat="server" />

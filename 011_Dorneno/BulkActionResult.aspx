@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form id="form1" runat="server">
+<asp:ScriptManager runat="server" />
 <div id="LabelHeader" runat="server"></div>
 <div id="lblBulkResult" runat="server"></div>
 <asp:Button ID="btnRefreshOverview" runat="server" />

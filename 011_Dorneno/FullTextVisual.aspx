@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form id="form1" runat="server">
+<asp:ScriptManager runat="server" />
 <asp:Panel ID="pnlVisualControl" runat="server" />
 <asp:LinkButton ID="LinkButton1" runat="server" />
 </form>

@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form runat="server">
+<asp:ScriptManager runat="server" />
 <div id="divSelAttachments" runat="server"></div>
 <table><tr id="trSaveSeparately" runat="server"></tr></table>
 <asp:CheckBox ID="chkSaveSeparately" runat="server" />

@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form runat="server">
+<asp:ScriptManager runat="server" />
 <div id="message" runat="server"></div>
 </form>
 </body>

@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form id="form1" runat="server">
+<asp:ScriptManager runat="server" />
 <asp:Label ID="lblMsg" runat="server" />
 </form>
 </body>

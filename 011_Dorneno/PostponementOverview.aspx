@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form runat="server">
+<asp:ScriptManager runat="server" />
 <table id="tblPostponement" runat="server"></table>
 <asp:Label ID="lblStartDate" runat="server" />
 <asp:Label ID="lblActivity" runat="server" />

@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form runat="server">
+<asp:ScriptManager runat="server" />
 <asp:Image ID="ImageQRCode" runat="server" />
 </form>
 </body>

@@ -6,6 +6,7 @@
 <head runat="server"></head>
 <body>
 <form runat="server">
+<asp:ScriptManager runat="server" />
 <uc:DornenoSearchResults ID="dsr" runat="server" />
 </form>
 </body>

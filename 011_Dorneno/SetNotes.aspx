@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form runat="server">
+<asp:ScriptManager runat="server" />
 <textarea id="txtNotes" runat="server"></textarea>
 <asp:Button ID="btnSaveNotes" runat="server" />
 </form>

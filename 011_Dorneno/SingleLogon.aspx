@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form id="loginform" runat="server">
+<asp:ScriptManager runat="server" />
 <input type="hidden" id="UID" runat="server" />
 <input type="hidden" id="AUTO" runat="server" />
 <input type="hidden" id="AutoLogin" runat="server" />

@@ -6,6 +6,7 @@
 <head id="wfDetailsHeader" runat="server"></head>
 <body>
 <form runat="server">
+<asp:ScriptManager runat="server" />
 <uc:WfDetailsForm ID="WfDetailsControl" runat="server" />
 </form>
 </body>

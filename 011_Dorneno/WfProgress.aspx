@@ -6,6 +6,7 @@
 <head id="wfProgressHeader" runat="server"><title id="lblTitle" runat="server"></title></head>
 <body>
 <form runat="server">
+<asp:ScriptManager runat="server" />
 <asp1:WfTitle ID="WfTitleControl" runat="server" />
 <asp1:WfTreeLayout ID="WfTreeLayoutControl" runat="server" />
 </form>

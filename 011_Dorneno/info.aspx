@@ -5,6 +5,7 @@
 <head runat="server"></head>
 <body>
 <form runat="server">
+<asp:ScriptManager runat="server" />
 <asp:Label ID="lblConfigDllVersion" runat="server" />
 <asp:Label ID="lblDataConnCurrentDatabaseVersion" runat="server" />
 <asp:Label ID="lblDataConnDbType" runat="server" />

@@ -41,6 +41,7 @@ namespace SydaFen.RestApi
 		/// API has its Audittrail controller) are each kept.</summary>
 		public static void MapControllerRoutes(HttpConfiguration config)
 		{
+			config.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(IsLoadableControllerType));
 			config.Services.Replace(typeof(IHttpControllerSelector), new PartsControllerSelector(config));
 			var constraintResolver = new DefaultInlineConstraintResolver();
 			constraintResolver.ConstraintMap["apiVersion"] = typeof(ApiVersionRouteConstraint);
@@ -68,6 +69,22 @@ namespace SydaFen.RestApi
 		}
 
 		/// <summary>The static Register(HttpConfiguration) of each web part's WebApiConfig in the application's bin folder.</summary>
+		/// <summary>A controller, as Web API finds them, of the types that load here: under Mono a site's compiled page whose
+		/// code-behind declares a control the runtime's System.Web lacks is listed by its assembly and fails only when asked for
+		/// its base class.</summary>
+		private static bool IsLoadableControllerType(Type t)
+		{
+			try
+			{
+				return t != null && t.IsClass && t.IsVisible && !t.IsAbstract && typeof(IHttpController).IsAssignableFrom(t)
+					&& t.Name.Length > DefaultHttpControllerSelector.ControllerSuffix.Length && t.Name.EndsWith(DefaultHttpControllerSelector.ControllerSuffix, StringComparison.OrdinalIgnoreCase);
+			}
+			catch (TypeLoadException)
+			{
+				return false;
+			}
+		}
+
 		/// <summary>An assembly's types that load here (a site's pages may name controls the runtime's System.Web lacks).</summary>
 		private static IEnumerable<Type> LoadableTypes(Assembly assembly)
 		{

@@ -173,12 +173,19 @@ namespace Microsoft.AspNet.SignalR.Hubs
                 Type[] types;
                 try { types = assembly.GetTypes(); }
                 catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-                foreach (var type in types.Where(t => typeof(Hub).IsAssignableFrom(t) && !t.IsAbstract && t.IsPublic))
+                foreach (var type in types.Where(IsHubType))
                 {
                     hubs[NameOf(type)] = type;
                 }
             }
             return hubs;
+        }
+
+        /// <summary>A hub class that loads here (under Mono a type whose base class names a type the runtime lacks fails when asked).</summary>
+        static bool IsHubType(Type t)
+        {
+            try { return typeof(Hub).IsAssignableFrom(t) && !t.IsAbstract && t.IsPublic; }
+            catch (TypeLoadException) { return false; }
         }
 
         /// <summary>Creates the hub for one call from a connection, runs the call and disposes the hub.</summary>
