@@ -1,0 +1,12 @@
+<%@ Page Language="C#" Inherits="List" %>
+<%-- The plainest markup of the page List (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
+<!DOCTYPE html>
+<html>
+<head runat="server"></head>
+<body>
+<form runat="server">
+<asp:ScriptManager runat="server" />
+<asp:ScriptManagerProxy ID="ScriptProxy1" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,11 @@
+<%@ Page Language="C#" Inherits="StreamFile" %>
+<%-- The plainest markup of the page StreamFile (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
+<!DOCTYPE html>
+<html>
+<head runat="server"></head>
+<body>
+<form runat="server">
+<asp:ScriptManager runat="server" />
+</form>
+</body>
+</html>

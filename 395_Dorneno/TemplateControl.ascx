@@ -1,0 +1,5 @@
+<%@ Control Language="C#" Inherits="TemplateControl" %>
+<%@ Register TagPrefix="uc" TagName="TabControl" Src="~/TabControl.ascx" %>
+<%-- The plainest markup of the control TemplateControl (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
+<uc:TabControl ID="Tab1" runat="server" />
+<uc:TabControl ID="SubTabActionCodes" runat="server" />

@@ -1,0 +1,4 @@
+<%@ Control Language="C#" Inherits="UserProfileControl" %>
+<%@ Register TagPrefix="uc" TagName="TabControl" Src="~/TabControl.ascx" %>
+<%-- The plainest markup of the control UserProfileControl (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
+<uc:TabControl ID="Tab1" runat="server" />
