@@ -53,6 +53,33 @@ namespace QuanoBex.Tests
 			m_sCookie = site.SignInWithToken(out m_sToken);
 		}
 
+		/// <summary>The management screens are served from their markup beside the TorraDex controls' compiled classes (a
+		/// precompiled site). Signed in, the start page (Default.aspx: the welcome page in the frame of the menu) is sent where the
+		/// menu's code sends it when it cannot read the menu (the embedded AppMenu.xml is in no file); a user's detail screen
+		/// shows the user control with its tabs, and without a user it sends to the list of users.</summary>
+		[Fact]
+		public void TheStartPageAndAUsersDetailScreenAnswer()
+		{
+			System.Func<string, System.Net.Http.HttpResponseMessage> get = sPath => m_Site.Send(() =>
+			{
+				var message = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, m_Site.Url + sPath);
+				message.Headers.Add("Cookie", m_sCookie);
+				return message;
+			});
+			var start = get("Default.aspx");
+			Assert.Equal(System.Net.HttpStatusCode.Found, start.StatusCode);
+			Assert.Equal("/Error.aspx?id=NOAPPMENU", start.Headers.Location.OriginalString);
+			var detail = get("Users.aspx?ITEM_KEY=U1");
+			string sDetail = detail.Content.ReadAsStringAsync().Result;
+			Assert.True(detail.IsSuccessStatusCode, sDetail);
+			Assert.Contains("id=\"User1_chkAccountDisabled\"", sDetail);
+			Assert.Contains("id=\"User1_Tab1_aTab0\"", sDetail);
+			var none = get("Users.aspx");
+			Assert.Equal(System.Net.HttpStatusCode.Found, none.StatusCode);
+			Assert.Equal("/List.aspx?type=USERS", none.Headers.Location.OriginalString);
+			Assert.True(get("List.aspx?type=USERS").IsSuccessStatusCode);
+		}
+
 		private JToken Call(string sService, string sMethod, object args)
 		{
 			return m_Site.CallScript(sService, sMethod, m_sCookie, args);
