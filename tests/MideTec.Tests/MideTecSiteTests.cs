@@ -219,6 +219,41 @@ namespace MideTec.Tests
 			Assert.StartsWith("/OidcLogout.ashx?r=" + (int)LoginResult.InvalidUsername + "&u=", answer.Headers.Location.OriginalString);
 		}
 
+		/// <summary>The site's screens are their compiled classes (234, served as a precompiled site): signed in, the start page
+		/// sends the user on to the start page of the user's settings (Main.aspx, which Mono cannot load: it declares an
+		/// HtmlIframe and web parts), and a document's detail shows the TorraDex edit form with the document's data; an unknown
+		/// document answers as the page's code does.</summary>
+		[Fact]
+		public void ASignedInUserOpensTheStartPageAndADocumentsDetail()
+		{
+			// The cookies are kept as a browser keeps them (the site's session among them).
+			var cookies = Cookies(OidcSignIn("jdoe"));
+			Func<string, HttpResponseMessage> get = sPath =>
+			{
+				var answer = m_Site.Send(() =>
+				{
+					var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sPath);
+					message.Headers.Add("Cookie", string.Join("; ", cookies.Select(c => c.Key + "=" + c.Value)));
+					return message;
+				});
+				if (answer.Headers.Contains("Set-Cookie"))
+					foreach (var c in Cookies(answer))
+						cookies[c.Key] = c.Value;
+				return answer;
+			};
+			var start = get("Default.aspx");
+			Assert.Equal(HttpStatusCode.Found, start.StatusCode);
+			Assert.StartsWith("/Main.aspx?", start.Headers.Location.OriginalString);
+			var detail = get("item.aspx?I=" + m_Site.DocumentKey);
+			string sDetail = detail.Content.ReadAsStringAsync().Result;
+			Assert.True(detail.IsSuccessStatusCode, sDetail);
+			// The edit form's field of the document's subject, with the subject the database holds.
+			Assert.Contains("value=\"" + m_Site.Query("SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'") + "\"", sDetail);
+			Assert.Contains("_t_e_subject1", sDetail);
+			// A document the engine does not know: the edit form says so.
+			Assert.Contains("ITEM_NOT_FOUND", get("item.aspx?I=00000000000000000000000000000000").Content.ReadAsStringAsync().Result);
+		}
+
 		/// <summary>A signed-in user's markers on a scan page are kept and given back (ScanServices.asmx, as the scan viewer
 		/// calls it); an empty scan key gives none, and so does a caller not signed in.</summary>
 		[Fact]
