@@ -11,8 +11,8 @@ using Xunit;
 
 namespace QuanoBex.Tests
 {
-	/// <summary>The macro tester (EvalMacro) and the Teams sync setup download (TeamSyncZip): their pages have no markup
-	/// here, so each screen's job is run as its code-behind runs it, on the engine opened on its settings.</summary>
+	/// <summary>The macro tester (EvalMacro) and the Teams sync setup download (TeamSyncZip): each screen's job is run as its
+	/// code-behind runs it, on the engine opened on its settings.</summary>
 	public class QuanoBexScreensTests : IDisposable
 	{
 		private const string Database = "z1_quanobex_screens";
