@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -34,6 +35,8 @@ namespace Integrations.Admin.Tests
                 File.Copy(file, Path.Combine(Root, "bin", Path.GetFileName(file)));
             File.Copy(Path.Combine(part, "Web.config"), Path.Combine(Root, "Web.config"));
             File.Copy(Path.Combine(part, "Global.asax"), Path.Combine(Root, "Global.asax"));
+            foreach (var screen in Directory.GetFiles(part, "*.aspx").Concat(Directory.GetFiles(part, "*.master")))
+                File.Copy(screen, Path.Combine(Root, Path.GetFileName(screen)));
 
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xsp4Host.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
@@ -144,6 +147,17 @@ namespace Integrations.Admin.Tests
 
             var otherKey = _site.Send(() => Get("/api/configuration", Token("another-secret-key-of-at-least-32-bytes", "connect-system-1")));
             Assert.Equal(HttpStatusCode.Unauthorized, otherKey.StatusCode);
+        }
+
+        /// <summary>The site's screens are served from their markup: the page for a signed-in user who is no administrator
+        /// says so.</summary>
+        [Fact]
+        public void TheNotAuthorizedPageSaysWhy()
+        {
+            var response = _site.Send(() => new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1:" + AdminWebSite.Port + "/NotAuthorizedError.aspx"));
+            var body = response.Content.ReadAsStringAsync().Result;
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Contains("only available for users with administrative rights", body);
         }
 
         static HttpRequestMessage Get(string path, string token)

@@ -1,0 +1,11 @@
+<%@ Page Language="C#" Inherits="Dorneno.Integration.Admin.Web.NotAuthenticatedError" %>
+<%-- The plainest markup of the page Dorneno.Integration.Admin.Web.NotAuthenticatedError (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
+<!DOCTYPE html>
+<html>
+<head runat="server"></head>
+<body>
+<form runat="server">
+<asp:Label ID="lblMessage" runat="server" />
+</form>
+</body>
+</html>
