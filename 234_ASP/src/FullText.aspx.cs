@@ -4,13 +4,13 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 using MideTec;
 
 public class FullText : MideTec.FullText, System.Web.SessionState.IRequiresSessionState
 {
 	protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)Context.Profile; } }
-	protected global_asax ApplicationInstance { get { return (global_asax)Context.ApplicationInstance; } }
+	protected ASP.global_asax ApplicationInstance { get { return (ASP.global_asax)Context.ApplicationInstance; } }
 
 	/// <summary>
 	/// Starts by closing the HTML comment opened in BuildHead, so the two markers must stay paired
@@ -79,7 +79,7 @@ public class FullText : MideTec.FullText, System.Web.SessionState.IRequiresSessi
 		page.AddParsedSubObject(new LiteralControl("\r\n<body id=\"fulltextbody\" onload=\"bodyOnLoad()\">\r\n  "));
 		page.AddParsedSubObject(BuildTreeMenuForm());
 		page.AddParsedSubObject(new LiteralControl("\r\n</body>\r\n</html>\r\n"));
-		ValidateRequestMode = ValidateRequestMode.Disabled;
+		typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
 	}
 
 	private HtmlHead BuildHead()
@@ -141,7 +141,7 @@ public class FullText : MideTec.FullText, System.Web.SessionState.IRequiresSessi
 		// The script sizes the element with id FullTextPanel, so this id must not change.
 		formParser.AddParsedSubObject(new LiteralControl(" \r\n  <div id=\"FullTextPanel\" style=\"margin-left:10px\">\r\n  \r\n  </div>\r\n  <table cellpadding='0' cellspacing='0' border='0' width='100%'><tr><td class=\"ButtonBar\" align=\"right\">"));
 
-		DornenoButtonBar buttonBar = new DornenoButtonBar();
+		ASP.DornenoButtonBar buttonBar = new ASP.DornenoButtonBar();
 		dbb = buttonBar;
 		buttonBar.InitializeAsUserControl(Page);
 		// The resize script looks up "dbb_pnlButtonBar", which depends on this ID being "dbb";

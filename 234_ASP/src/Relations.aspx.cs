@@ -5,7 +5,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Dorneno.TorraDex;
-using Dorneno.TorraDex.Common;
+using static Dorneno.TorraDex.Common;
 
 /// <summary>
 /// Related-items page: a form holding a script manager and the related list control, built in code.
@@ -14,7 +14,7 @@ public class Relations: Dorneno.SydaFen.Relations, System.Web.SessionState.IRequ
 {
 
 	protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile) Context.Profile; } }
-  protected global_asax ApplicationInstance { get { return (global_asax) Context.ApplicationInstance; } }
+  protected ASP.global_asax ApplicationInstance { get { return (ASP.global_asax) Context.ApplicationInstance; } }
 
 	protected override void FrameworkInitialize()
 	{

@@ -89,11 +89,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private Dorneno.TorraDex.DornenoScriptManager __BuildControlsmSelectRoles()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
             }
             else
             {
@@ -111,11 +111,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.HtmlControls.HtmlInputHidden __BuildControlinpSelectedKeys()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.HtmlControls.HtmlInputHidden @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
+                @__ctrl = ((System.Web.UI.HtmlControls.HtmlInputHidden)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.HtmlControls.HtmlInputHidden))));
             }
             else
             {
@@ -125,7 +125,7 @@ namespace ASP
             @__ctrl.TemplateControl = this;
             // The attribute type is set to hidden so that only the field's value, not the field
             // itself, shows on the page.
-            @__ctrl.Attributes.SetAttribute("type", "hidden");
+            @__ctrl.Attributes.Add("type", "hidden");
             @__ctrl.ID = "inpSelectedKeys";
             // The value starts empty on each build. After a postback it is restored from the
             // posted form or from view state, and its contents are what setSelectedAddressContacts
@@ -138,11 +138,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblSelectedRoles()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -159,11 +159,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblSelectedAddress()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -180,11 +180,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControllblSelectedContacts()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -201,11 +201,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.CheckBoxList __BuildControlcblRole()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.CheckBoxList @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
+                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
             }
             else
             {
@@ -226,11 +226,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.CheckBoxList __BuildControlcblAddress()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.CheckBoxList @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
+                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
             }
             else
             {
@@ -249,11 +249,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.CheckBoxList __BuildControlcblContact()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.CheckBoxList @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
+                @__ctrl = ((System.Web.UI.WebControls.CheckBoxList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.CheckBoxList))));
             }
             else
             {
@@ -353,11 +353,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.UpdatePanel __BuildControlupSelectRoles()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.UpdatePanel @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.UpdatePanel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.UpdatePanel))));
+                @__ctrl = ((System.Web.UI.UpdatePanel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.UpdatePanel))));
             }
             else
             {
@@ -376,11 +376,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControlbtnOk()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Button @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                @__ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else
             {
@@ -536,13 +536,10 @@ namespace ASP
     using Dorneno.TorraDex;
     using Dorneno.EvdaBex;
     using System.Web.UI.WebControls.Expressions;
-    using FileUploadLibrary;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
     using System.Web.UI.WebControls.Adapters;
     using System.Web.UI.Adapters;
-    using Dorneno.DornenoObjectBAG;
-    using Dorneno.EvdaBex.DSWS;
 
 
     /// <summary>
@@ -586,11 +583,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControlrdbLabel()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.Label @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                @__ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -605,11 +602,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.RadioButton __BuildControlAllCasesReport()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RadioButton))));
             }
             else
             {
@@ -625,18 +622,18 @@ namespace ASP
             @__ctrl.GroupName = "rdbSelectType";
             // Each radio button carries a client OnClick that switches which dropdown is visible.
             // The function names here must match those written in __Render__control1.
-            @__ctrl.Attributes.SetAttribute("OnClick", "HideDropdowns()");
+            @__ctrl.Attributes.Add("OnClick", "HideDropdowns()");
             return @__ctrl;
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.RadioButton __BuildControlSpecificCaseReport()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RadioButton))));
             }
             else
             {
@@ -647,18 +644,18 @@ namespace ASP
             @__ctrl.ID = "SpecificCaseReport";
             @__ctrl.Text = "";
             @__ctrl.GroupName = "rdbSelectType";
-            @__ctrl.Attributes.SetAttribute("OnClick", "ShowDropSpecific()");
+            @__ctrl.Attributes.Add("OnClick", "ShowDropSpecific()");
             return @__ctrl;
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DropDownList __BuildControlCaseTypeDropdown()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DropDownList))));
             }
             else
             {
@@ -677,11 +674,11 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.RadioButton __BuildControlDepartmentReport()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.RadioButton @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.RadioButton))));
+                @__ctrl = ((System.Web.UI.WebControls.RadioButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.RadioButton))));
             }
             else
             {
@@ -692,18 +689,18 @@ namespace ASP
             @__ctrl.ID = "DepartmentReport";
             @__ctrl.Text = "";
             @__ctrl.GroupName = "rdbSelectType";
-            @__ctrl.Attributes.SetAttribute("OnClick", "ShowDropDepartment()");
+            @__ctrl.Attributes.Add("OnClick", "ShowDropDepartment()");
             return @__ctrl;
         }
 
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DropDownList __BuildControlDepartmentDropdown()
         {
-            System.IServiceProvider serviceProvider = System.Web.HttpRuntime.WebObjectActivator;
+            System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             System.Web.UI.WebControls.DropDownList @__ctrl;
             if ((serviceProvider != null))
             {
-                @__ctrl = ((System.Web.UI.WebControls.DropDownList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DropDownList))));
+                @__ctrl = ((System.Web.UI.WebControls.DropDownList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DropDownList))));
             }
             else
             {

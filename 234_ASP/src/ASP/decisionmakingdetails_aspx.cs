@@ -1,12 +1,11 @@
 namespace ASP
 {
-    using Dorneno.BAG.EDIService;
+    using static Dorneno.BAG.EDIService;
     using EvdaBex;
     using Dorneno.SydaFen;
     using Dorneno.TorraDex;
-    using Dorneno.TorraDex.Common;
+    using static Dorneno.TorraDex.Common;
     using Dorneno.TorraDex.EditFormControls;
-    using DornenoGeoBAG;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using System;
@@ -21,7 +20,6 @@ namespace ASP
     using System.Web.Compilation;
     using System.Web.Configuration;
     using System.Web.Handlers;
-    using System.Web.HtmlControls;
     using System.Web.Profile;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -30,7 +28,6 @@ namespace ASP
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using CKEditor.NET;
-    using DornenoObjectBAG;
 	using AjaxControlToolkit;
 
     /// <summary>
@@ -142,14 +139,14 @@ namespace ASP
         [DebuggerNonUserCode()]
         private Dorneno.TorraDex.DornenoScriptManager __BuildControlsmDecisionMakingDetail()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             Dorneno.TorraDex.DornenoScriptManager __ctrl;
             // When a WebObjectActivator is registered, controls are taken from it, so it can
             // supply instances. Without one, they are created directly with new. The same pattern
             // repeats in each builder below.
             if ((__serviceProvider != null))
             {
-                __ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
+                __ctrl = ((Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoScriptManager))));
             }
             else
             {
@@ -178,17 +175,17 @@ namespace ASP
         /// System.Web.UI.Control を返します。
         /// </returns>
         [DebuggerNonUserCode()]
-        private Dorneno.SydaFen.DornenoSubTitle __BuildControlwpDornenoSubTitle()
+        private global::ASP.DornenoSubTitle __BuildControlwpDornenoSubTitle()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
-            Dorneno.SydaFen.DornenoSubTitle __ctrl;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
+            global::ASP.DornenoSubTitle __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((Dorneno.SydaFen.DornenoSubTitle)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.SydaFen.DornenoSubTitle))));
+                __ctrl = ((global::ASP.DornenoSubTitle)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoSubTitle))));
             }
             else
             {
-                __ctrl = new Dorneno.SydaFen.DornenoSubTitle();
+                __ctrl = new global::ASP.DornenoSubTitle();
             }
             this.wpDornenoSubTitle = __ctrl;
             // A user control created in code must be initialized against the page before its
@@ -226,17 +223,17 @@ namespace ASP
         /// System.Web.UI.Control を返します。
         /// </returns>
         [DebuggerNonUserCode()]
-        private Dorneno.SydaFen.DornenoPendingItemSummary __BuildControlwpDornenoPendingItemSummary()
+        private global::Dorneno.TorraDex.DornenoPendingItemSummary __BuildControlwpDornenoPendingItemSummary()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
-            Dorneno.SydaFen.DornenoPendingItemSummary __ctrl;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
+            global::Dorneno.TorraDex.DornenoPendingItemSummary __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((Dorneno.SydaFen.DornenoPendingItemSummary)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(Dorneno.SydaFen.DornenoPendingItemSummary))));
+                __ctrl = ((global::Dorneno.TorraDex.DornenoPendingItemSummary)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoPendingItemSummary))));
             }
             else
             {
-                __ctrl = new Dorneno.SydaFen.DornenoPendingItemSummary();
+                __ctrl = new global::Dorneno.TorraDex.DornenoPendingItemSummary();
             }
             this.wpDornenoPendingItemSummary = __ctrl;
             __ctrl.InitializeAsUserControl(this.Page);
@@ -254,11 +251,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField __BuildControlhdnCurStepIdx()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.HiddenField __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+                __ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
             }
             else
             {
@@ -279,11 +276,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.HiddenField __BuildControlhdnPendingItemKey()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.HiddenField __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.HiddenField)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.HiddenField))));
+                __ctrl = ((System.Web.UI.WebControls.HiddenField)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.HiddenField))));
             }
             else
             {
@@ -304,11 +301,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControlbtnPostback()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Button __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                __ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else
             {
@@ -334,11 +331,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.PlaceHolder __BuildControl__control7()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.PlaceHolder __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
+                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
             }
             else
             {
@@ -352,11 +349,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.PlaceHolder __BuildControl__control8()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.PlaceHolder __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
+                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
             }
             else
             {
@@ -401,11 +398,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Button __BuildControl__control13()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Button __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Button)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Button))));
+                __ctrl = ((System.Web.UI.WebControls.Button)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Button))));
             }
             else
             {
@@ -454,11 +451,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.PlaceHolder __BuildControl__control14()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.PlaceHolder __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
+                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
             }
             else
             {
@@ -472,11 +469,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.PlaceHolder __BuildControl__control15()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.PlaceHolder __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
+                __ctrl = ((System.Web.UI.WebControls.PlaceHolder)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.PlaceHolder))));
             }
             else
             {
@@ -525,11 +522,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.LinkButton __BuildControl__control23()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.LinkButton __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.LinkButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LinkButton))));
+                __ctrl = ((System.Web.UI.WebControls.LinkButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LinkButton))));
             }
             else
             {
@@ -566,11 +563,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control25()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -622,11 +619,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image __BuildControl__control26()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Image __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                __ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else
             {
@@ -687,11 +684,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.LinkButton __BuildControl__control32()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.LinkButton __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.LinkButton)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.LinkButton))));
+                __ctrl = ((System.Web.UI.WebControls.LinkButton)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.LinkButton))));
             }
             else
             {
@@ -726,11 +723,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Label __BuildControl__control34()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Label __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Label)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Label))));
+                __ctrl = ((System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Label))));
             }
             else
             {
@@ -782,11 +779,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Image __BuildControl__control35()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Image __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Image)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Image))));
+                __ctrl = ((System.Web.UI.WebControls.Image)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Image))));
             }
             else
             {
@@ -841,11 +838,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.DataList __BuildControl__control17()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.DataList __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.DataList)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.DataList))));
+                __ctrl = ((System.Web.UI.WebControls.DataList)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.DataList))));
             }
             else
             {
@@ -896,11 +893,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private DornenoDecisionMakingConcept __BuildControlwpConceptTab()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             DornenoDecisionMakingConcept __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((DornenoDecisionMakingConcept)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingConcept))));
+                __ctrl = ((DornenoDecisionMakingConcept)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingConcept))));
             }
             else
             {
@@ -918,11 +915,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.WizardStep __BuildControlwzsConcept()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.WizardStep __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.WizardStep)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.WizardStep))));
+                __ctrl = ((System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.WizardStep))));
             }
             else
             {
@@ -941,11 +938,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private DornenoDecisionMakingApproval __BuildControlwpApprovalTab()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             DornenoDecisionMakingApproval __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((DornenoDecisionMakingApproval)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingApproval))));
+                __ctrl = ((DornenoDecisionMakingApproval)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingApproval))));
             }
             else
             {
@@ -961,11 +958,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.WizardStep __BuildControlwzsApprove()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.WizardStep __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.WizardStep)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.WizardStep))));
+                __ctrl = ((System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.WizardStep))));
             }
             else
             {
@@ -984,11 +981,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private DornenoDecisionMakingMeeting __BuildControlwpMeetingTab()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             DornenoDecisionMakingMeeting __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((DornenoDecisionMakingMeeting)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingMeeting))));
+                __ctrl = ((DornenoDecisionMakingMeeting)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingMeeting))));
             }
             else
             {
@@ -1004,11 +1001,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.WizardStep __BuildControlwzsCollect()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.WizardStep __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.WizardStep)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.WizardStep))));
+                __ctrl = ((System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.WizardStep))));
             }
             else
             {
@@ -1027,11 +1024,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private DornenoDecisionMakingProcess __BuildControlwpProcessTab()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             DornenoDecisionMakingProcess __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((DornenoDecisionMakingProcess)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingProcess))));
+                __ctrl = ((DornenoDecisionMakingProcess)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingProcess))));
             }
             else
             {
@@ -1047,11 +1044,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.WizardStep __BuildControlwzsProcess()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.WizardStep __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.WizardStep)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.WizardStep))));
+                __ctrl = ((System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.WizardStep))));
             }
             else
             {
@@ -1074,11 +1071,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private DornenoDecisionMakingConcept __BuildControlwpDecisionTab()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             DornenoDecisionMakingConcept __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((DornenoDecisionMakingConcept)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(DornenoDecisionMakingConcept))));
+                __ctrl = ((DornenoDecisionMakingConcept)(((System.IServiceProvider)null).GetService(typeof(DornenoDecisionMakingConcept))));
             }
             else
             {
@@ -1094,11 +1091,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.WizardStep __BuildControlwzsDecision()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.WizardStep __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.WizardStep)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.WizardStep))));
+                __ctrl = ((System.Web.UI.WebControls.WizardStep)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.WizardStep))));
             }
             else
             {
@@ -1140,11 +1137,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.WebControls.Wizard __BuildControlwz()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.WebControls.Wizard __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.WebControls.Wizard)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.WebControls.Wizard))));
+                __ctrl = ((System.Web.UI.WebControls.Wizard)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.WebControls.Wizard))));
             }
             else
             {
@@ -1197,17 +1194,17 @@ namespace ASP
         /// System.Web.UI.Control を返します。
         /// </returns>
         [DebuggerNonUserCode()]
-        private global::WfItemNotes __BuildControlwpIcActivityPane()
+        private global::ASP.WfItemNotes __BuildControlwpIcActivityPane()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
-            global::WfItemNotes __ctrl;
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
+            global::ASP.WfItemNotes __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((global::WfItemNotes)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::WfItemNotes))));
+                __ctrl = ((global::ASP.WfItemNotes)(((System.IServiceProvider)null).GetService(typeof(global::ASP.WfItemNotes))));
             }
             else
             {
-                __ctrl = new global::WfItemNotes();
+                __ctrl = new global::ASP.WfItemNotes();
             }
             // The notes pane keeps its default visibility, unlike the step controls, so it always
             // renders inside the panel.
@@ -1242,7 +1239,7 @@ namespace ASP
             System.Web.UI.HtmlControls.HtmlGenericControl __ctrl3 = this.__BuildControlspanCommentsHeader();
             __parser.AddParsedSubObject(__ctrl3);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</div>\t\r\n\t\t  "));
-            global::WfItemNotes __ctrl4 = this.__BuildControlwpIcActivityPane();
+            global::ASP.WfItemNotes __ctrl4 = this.__BuildControlwpIcActivityPane();
             __parser.AddParsedSubObject(__ctrl4);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t</div>\r\n\r\n  "));
         }
@@ -1256,11 +1253,11 @@ namespace ASP
         [DebuggerNonUserCode()]
         private System.Web.UI.UpdatePanel __BuildControlupDMD()
         {
-            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(System.Web.HttpRuntime.WebObjectActivator));
+            System.IServiceProvider __serviceProvider = ((System.IServiceProvider)(((System.IServiceProvider)null)));
             System.Web.UI.UpdatePanel __ctrl;
             if ((__serviceProvider != null))
             {
-                __ctrl = ((System.Web.UI.UpdatePanel)(System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(System.Web.UI.UpdatePanel))));
+                __ctrl = ((System.Web.UI.UpdatePanel)(((System.IServiceProvider)null).GetService(typeof(System.Web.UI.UpdatePanel))));
             }
             else
             {
@@ -1300,13 +1297,13 @@ namespace ASP
             Dorneno.TorraDex.DornenoScriptManager __ctrl1 = this.__BuildControlsmDecisionMakingDetail();
             __parser.AddParsedSubObject(__ctrl1);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\r\n\r\n"));
-            Dorneno.SydaFen.DornenoSubTitle __ctrl2 = this.__BuildControlwpDornenoSubTitle();
+            global::ASP.DornenoSubTitle __ctrl2 = this.__BuildControlwpDornenoSubTitle();
             __parser.AddParsedSubObject(__ctrl2);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl(" \r\n"));
             System.Web.UI.HtmlControls.HtmlGenericControl __ctrl3 = this.__BuildControldivSubTitleMargin();
             __parser.AddParsedSubObject(__ctrl3);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n"));
-            Dorneno.SydaFen.DornenoPendingItemSummary __ctrl4 = this.__BuildControlwpDornenoPendingItemSummary();
+            global::Dorneno.TorraDex.DornenoPendingItemSummary __ctrl4 = this.__BuildControlwpDornenoPendingItemSummary();
             __parser.AddParsedSubObject(__ctrl4);
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n<div class=\"row summarystatusseparator\"></div>\r\n"));
             System.Web.UI.WebControls.HiddenField __ctrl5 = this.__BuildControlhdnCurStepIdx();
@@ -1366,7 +1363,7 @@ namespace ASP
             this.AddWrappedFileDependencies(decisionmakingdetails_aspx.__fileDependencies);
             // Request validation is turned off for this page, so posted values that contain markup
             // are not rejected by ASP.NET before page code sees them.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
 
         /// <summary>

@@ -42,13 +42,13 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Label @__BuildControllblUserOrRole() {
-            // When HttpRuntime.WebObjectActivator is set, the control is resolved from it;
+            // When ((System.IServiceProvider)null) is set, the control is resolved from it;
             // otherwise it is created with new. The same pattern appears in every builder below
             // that checks the activator.
-            global::System.IServiceProvider service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Label @__ctrl;
             if ((service != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Label)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Label))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Label)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Label))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Label();
@@ -66,14 +66,14 @@ namespace ASP {
         ///BuildControlddlUserOrRole 方法。
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList @__BuildControlddlUserOrRole() {
-            global::System.IServiceProvider service = global::System.Web.HttpRuntime.WebObjectActivator;
-            global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList @__ctrl;
+        private global::ASP.DornenoDropDownList @__BuildControlddlUserOrRole() {
+            global::System.IServiceProvider service = ((System.IServiceProvider)null);
+            global::ASP.DornenoDropDownList @__ctrl;
             if ((service != null)) {
-                @__ctrl = ((global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList))));
+                @__ctrl = ((global::ASP.DornenoDropDownList)(((System.IServiceProvider)null).GetService(typeof(global::ASP.DornenoDropDownList))));
             }
             else {
-                @__ctrl = new global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList();
+                @__ctrl = new global::ASP.DornenoDropDownList();
             }
             this.ddlUserOrRole = @__ctrl;
             // The drop-down is a custom control, so it is initialized as a user control against
@@ -110,7 +110,7 @@ namespace ASP {
                     __parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl(@"
     "));
 
-            global::Dorneno.SydaFen.DornenoControls.DornenoDropDownList @__ctrl2 = this.@__BuildControlddlUserOrRole();
+            global::ASP.DornenoDropDownList @__ctrl2 = this.@__BuildControlddlUserOrRole();
             __parser.AddParsedSubObject(@__ctrl2);
 
             __parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl(@"
@@ -159,10 +159,10 @@ namespace ASP {
         ///</summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::System.Web.UI.WebControls.Panel @__BuildControlpnlGraph() {
-            global::System.IServiceProvider service = global::System.Web.HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider service = ((System.IServiceProvider)null);
             global::System.Web.UI.WebControls.Panel @__ctrl;
             if ((service != null)) {
-                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::System.Web.UI.WebControls.Panel))));
+                @__ctrl = ((global::System.Web.UI.WebControls.Panel)(((System.IServiceProvider)null).GetService(typeof(global::System.Web.UI.WebControls.Panel))));
             }
             else {
                 @__ctrl = new global::System.Web.UI.WebControls.Panel();

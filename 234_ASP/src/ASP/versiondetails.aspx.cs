@@ -1,5 +1,4 @@
 namespace ASP {
-    using DWS.Services;
     using System;
     using System.Web;
     using System.Web.Security;
@@ -101,10 +100,10 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private global::Dorneno.TorraDex.DornenoScriptManager @__BuildControlsmVersionDetails() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
+                @__ctrl = ((global::Dorneno.TorraDex.DornenoScriptManager)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.DornenoScriptManager))));
             }
             else {
                 @__ctrl = new global::Dorneno.TorraDex.DornenoScriptManager();
@@ -127,14 +126,14 @@ namespace ASP {
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::VersionDetailsControl @__BuildControlVersionDetls() {
-            global::System.IServiceProvider serviceProvider = HttpRuntime.WebObjectActivator;
-            global::VersionDetailsControl @__ctrl;
+        private global::Dorneno.TorraDex.VersionDetailsControl @__BuildControlVersionDetls() {
+            global::System.IServiceProvider serviceProvider = ((System.IServiceProvider)null);
+            global::Dorneno.TorraDex.VersionDetailsControl @__ctrl;
             if ((serviceProvider != null)) {
-                @__ctrl = ((global::VersionDetailsControl)(global::System.Web.HttpRuntime.WebObjectActivator.GetService(typeof(global::VersionDetailsControl))));
+                @__ctrl = ((global::Dorneno.TorraDex.VersionDetailsControl)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.VersionDetailsControl))));
             }
             else {
-                @__ctrl = new global::VersionDetailsControl();
+                @__ctrl = new global::Dorneno.TorraDex.VersionDetailsControl();
             }
             this.VersionDetls = @__ctrl;
             // The details control is bound to the page before it is added, so it can load its own
@@ -156,7 +155,7 @@ namespace ASP {
             global::Dorneno.TorraDex.DornenoScriptManager @__ctrl1 = this.@__BuildControlsmVersionDetails();
             @__parser.AddParsedSubObject(@__ctrl1);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n"));
-            global::VersionDetailsControl @__ctrl2 = this.@__BuildControlVersionDetls();
+            global::Dorneno.TorraDex.VersionDetailsControl @__ctrl2 = this.@__BuildControlVersionDetls();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n"));
         }
@@ -185,7 +184,7 @@ namespace ASP {
             this.AddWrappedFileDependencies(versiondetails_aspx.@__fileDependencies);
             // Request validation is switched off, so edited field values that contain markup are
             // accepted.
-            this.ValidateRequestMode = System.Web.UI.ValidateRequestMode.Disabled;
+            typeof(System.Web.UI.Control).GetProperty("ValidateRequestMode")?.SetValue(this, 1, null);
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

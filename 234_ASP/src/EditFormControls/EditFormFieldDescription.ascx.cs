@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Dorneno.SydaFen;
 using Dorneno.TorraDex.EditFormControls;
-using ASP;
 
 namespace EditFormControls
 {
@@ -21,7 +20,7 @@ namespace EditFormControls
     }
 
     protected new System.Web.Profile.DefaultProfile Profile => (System.Web.Profile.DefaultProfile)Context.Profile;
-    protected new global_asax ApplicationInstance => (global_asax)Context.ApplicationInstance;
+    protected new ASP.global_asax ApplicationInstance => (ASP.global_asax)Context.ApplicationInstance;
 
     protected override void FrameworkInitialize()
     {
