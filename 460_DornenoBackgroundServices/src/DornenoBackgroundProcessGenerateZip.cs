@@ -277,7 +277,7 @@ namespace Dorneno.BackgroundServices
                     string sXmlResult = string.Format("<ZipFileName>{0}</ZipFileName>", Path.GetFileName(Output));
                     sXmlResult += string.Format("<ZippedFiles>{0}</ZippedFiles>", string.Join(ORIGINAL_FILENAME_NODE_SEPARATOR, zipFileNameItems.ToArray()));
                     // The audit is written only after the zip has reached Output.
-                    m_App.AuditRecord("ITEM", GetParameterFromXml("MainItemKey"), App.AuditType.UPDATEZIPFILE, sXmlResult, Db.Index.NULL, sXmlResult, true);
+                    m_App.AuditRecord("ITEM", GetParameterFromXml("MainItemKey"), App.AuditType.UPDATEZIPFILE, sXmlResult, Dorneno.DornenoApp.Db.Index.NULL, sXmlResult, true);
 
                     return true; //no error
                 }

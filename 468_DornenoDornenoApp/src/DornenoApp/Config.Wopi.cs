@@ -34,9 +34,7 @@ namespace Dorneno.DornenoApp
 		{
 			get
 			{
-				string sUserAgent = HttpContext.Current == null ? null : HttpContext.Current.Request.UserAgent;
-				return sUserAgent != null && sUserAgent.IndexOf("AppleWebKit", StringComparison.OrdinalIgnoreCase) >= 0 &&
-					(sUserAgent.IndexOf("iPad", StringComparison.OrdinalIgnoreCase) >= 0 || sUserAgent.IndexOf("iPhone", StringComparison.OrdinalIgnoreCase) >= 0);
+				return DetectMobileWebKit(HttpContext.Current == null ? null : HttpContext.Current.Request.UserAgent);
 			}
 		}
 	}

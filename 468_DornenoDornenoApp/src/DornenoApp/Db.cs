@@ -195,6 +195,7 @@ namespace Dorneno.DornenoApp.Db
 		none = NONE,
 		UNKNOWN = NONE,
 		idx_none = NONE,
+		Zero = NONE,
 		idx_itemtype_act_parentkey,
 		idx_parent_child_reltype,
 		idx_child_parent_reltype,

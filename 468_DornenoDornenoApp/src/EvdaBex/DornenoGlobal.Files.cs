@@ -36,6 +36,14 @@ namespace Dorneno.EvdaBex
 			}
 		}
 
+		/// <summary>The version file job (460's BACKGROUNDSERVICE_VERSIONFILEGENERATION): the file's version as the
+		/// version store keeps it, a copy of the file as it stands (SendCallToCreateVersionFile). No PDF renderer is
+		/// served, so the web-friendly and all-pages options change nothing. True when it was written.</summary>
+		public static bool CreateVersionFile(string sSourceFile, string sVersionFile, bool bConvertToWebFriendlyPdf, bool bAllPages)
+		{
+			return SendCallToCreateVersionFile(sSourceFile, sVersionFile, false, false, null);
+		}
+
 		/// <summary>Hands the conversion of an item's files to PDF (a file, a document's files, or a |-list of items) to the
 		/// background service, as a PdfConversionRequest for its job BACKGROUNDSERVICE_CONVERTPDF (460, on 401), with a
 		/// background request the job marks processed or failed. Empty when the job is handed on; when the service does not

@@ -1,0 +1,24 @@
+// The settings that 460's jobs read and no file declared, written from their calls; each is the setting of its name
+// in capitals (unset: off, or empty).
+using System;
+using Dorneno.EvdaBex;
+
+namespace Dorneno.DornenoApp
+{
+	public partial class Config
+	{
+		/// <summary>The machine that runs the background service (LantaLia), when it is not the web server's: its jobs
+		/// then write their output to the common path.</summary>
+		public string RunOnLantaLia { get { return S("RUNONLANTALIA"); } }
+		public bool UseDDCForZipDownload { get { return B("USEDDCFORZIPDOWNLOAD"); } }
+		/// <summary>A file changed in a collaboration session becomes a new file of its document rather than a new version.</summary>
+		public bool StoreChangedFileAsNewFile { get { return B("STORECHANGEDFILEASNEWFILE"); } }
+
+		/// <summary>True when the user agent is an iPad's or iPhone's (mobile WebKit).</summary>
+		public static bool DetectMobileWebKit(string sUserAgent)
+		{
+			return sUserAgent != null && sUserAgent.IndexOf("AppleWebKit", StringComparison.OrdinalIgnoreCase) >= 0 &&
+				(sUserAgent.IndexOf("iPad", StringComparison.OrdinalIgnoreCase) >= 0 || sUserAgent.IndexOf("iPhone", StringComparison.OrdinalIgnoreCase) >= 0);
+		}
+	}
+}
