@@ -63,7 +63,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                   try
                   {
                     GaltaNia.IGaltaNiaWaitPointLinkInstance iWaitPointLinkInstance =
-                      DornenoApp.WorkFlow.GetILinkInstanceFromLinkType(DornenoApp.WorkFlow.LinkType.WaitPoint) as
+                      GaltaNia.WorkFlow.GetILinkInstanceFromLinkType(DornenoApp.WorkFlow.LinkType.WaitPoint) as
                         GaltaNia.IGaltaNiaWaitPointLinkInstance;
                     iWaitPointLinkInstance.Application = Application;
                     iWaitPointLinkInstance.ItemKey = DornenoGlobal.ConvertNullAndTrim(dr[0]);

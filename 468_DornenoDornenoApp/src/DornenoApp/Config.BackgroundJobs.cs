@@ -13,6 +13,8 @@ namespace Dorneno.DornenoApp
 		public bool UseDDCForZipDownload { get { return B("USEDDCFORZIPDOWNLOAD"); } }
 		/// <summary>A file changed in a collaboration session becomes a new file of its document rather than a new version.</summary>
 		public bool StoreChangedFileAsNewFile { get { return B("STORECHANGEDFILEASNEWFILE"); } }
+		/// <summary>The case type sync also listens for the catalogue's publications between its rounds.</summary>
+		public bool ZtcEnableSubscription { get { return B("ZTCENABLESUBSCRIPTION"); } }
 
 		/// <summary>True when the user agent is an iPad's or iPhone's (mobile WebKit).</summary>
 		public static bool DetectMobileWebKit(string sUserAgent)

@@ -235,10 +235,12 @@ namespace Dorneno.GaltaNia
 	{
 	}
 
-	public interface IGaltaNiaWaitPointLinkInstance : IGaltaNia
+	public interface IGaltaNiaWaitPointLinkInstance : IGaltaNiaWFLinkInstance
 	{
 		/// <summary>Whether what the step waits for has come.</summary>
 		bool WaitCompleted();
+		/// <summary>Whether the step's workflow instance is no longer linked to its item.</summary>
+		bool IsUnlinked { get; }
 	}
 
 	/// <summary>Implemented by OGaltaNia.</summary>
