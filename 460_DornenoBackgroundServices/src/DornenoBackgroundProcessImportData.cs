@@ -5,6 +5,7 @@ using System.IO;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.EvdaBex;
+using GaltaNiaGeneral = Dorneno.GaltaNias.OGaltaNia;
 
 
 namespace Dorneno.BackgroundServices
