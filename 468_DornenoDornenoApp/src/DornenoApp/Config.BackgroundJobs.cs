@@ -13,6 +13,9 @@ namespace Dorneno.DornenoApp
 		public bool UseDDCForZipDownload { get { return B("USEDDCFORZIPDOWNLOAD"); } }
 		/// <summary>A file changed in a collaboration session becomes a new file of its document rather than a new version.</summary>
 		public bool StoreChangedFileAsNewFile { get { return B("STORECHANGEDFILEASNEWFILE"); } }
+		/// <summary>The daily window ("HH:mm") in which the Connect API analytics are pushed (none: any time).</summary>
+		public string ConnectAPIAnalyticStartTime { get { return S("CONNECTAPIANALYTICSTARTTIME"); } }
+		public string ConnectAPIAnalyticEndTime { get { return S("CONNECTAPIANALYTICENDTIME"); } }
 		/// <summary>The case type sync also listens for the catalogue's publications between its rounds.</summary>
 		public bool ZtcEnableSubscription { get { return B("ZTCENABLESUBSCRIPTION"); } }
 
