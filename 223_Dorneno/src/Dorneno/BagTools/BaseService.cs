@@ -2,7 +2,8 @@
 // BackgroundServiceCall (the remoting object that the web parts reach at BACKGROUNDSERVICEURL) and 460's jobs.
 // It opens the engine as every Dorneno service does (250's BaseD5Service), serves BackgroundServiceCall, runs a call's
 // one-shot job (a DornenoBackgroundProcess of that name) on a thread of its own with its status node in
-// BackgroundServiceCall.xdStatus, and keeps each scheduled continuous process of 460 running in its worker (AldeRix.exe).
+// BackgroundServiceCall.xdStatus, keeps each scheduled continuous process of 460 running in its worker (AldeRix.exe),
+// and serves the health probes (460's HealthServer).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -53,7 +54,11 @@ namespace Dorneno.BagTools
 			BackgroundServiceCall.onToggleEnableContinuousProcess += ToggleEnableContinuousProcess;
 			base.OnStart(args);
 			if (DornenoApp != null)
+			{
 				RegisterChannel(DornenoApp.Config.BackgroundServiceUrl);
+				// The probes of the service (460's HealthServer, on HEALTHAPIPORT): a port in use is only traced.
+				new HealthServer(DornenoApp).StartHealthServer();
+			}
 		}
 
 		protected override void OnStop()
