@@ -1,0 +1,185 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Threading;
+using System.Xml;
+using Dorneno.BackgroundServices;
+using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
+using Microsoft.Win32;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace BackgroundServices.Tests
+{
+	/// <summary>The jobs of 460 that came into the build later, run by the background service (223, LantaLia.exe) as
+	/// the web client calls it (one-shot) and in its worker (continuous).</summary>
+	public class LantaLiaJobsTests : IDisposable
+	{
+		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+		private const string Database = "i40_lantalia_jobs_tests";
+		private const string SettingsKey = @"SOFTWARE\WOW6432Node\Dorneno\Settings";
+		private const int HealthPort = 44613;
+		private readonly string m_sIni = Path.Combine(Path.GetTempPath(), "i40_lantalia_jobs_QuanoBex.ini");
+		private readonly string m_sCommon = Path.Combine(Path.GetTempPath(), "i40_lantalia_jobs_common");
+		private readonly object m_oPreviousIniPath;
+
+		public LantaLiaJobsTests()
+		{
+			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
+			if (Directory.Exists(m_sCommon))
+				Directory.Delete(m_sCommon, true);
+			var csb = new MySqlConnectionStringBuilder(Server);
+			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
+				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
+				"\nCOMMONPATH=" + m_sCommon + "\nBACKGROUNDSERVICEURL=tcp://127.0.0.1:44612/BackgroundServiceCall\n");
+			using (var key = Registry.LocalMachine.CreateSubKey(SettingsKey))
+			{
+				m_oPreviousIniPath = key.GetValue("AdminIniPath");
+				key.SetValue("AdminIniPath", m_sIni);
+			}
+		}
+
+		public void Dispose()
+		{
+			using (var key = Registry.LocalMachine.CreateSubKey(SettingsKey))
+			{
+				if (m_oPreviousIniPath == null)
+					key.DeleteValue("AdminIniPath", false);
+				else
+					key.SetValue("AdminIniPath", m_oPreviousIniPath);
+			}
+			Exec("DROP DATABASE IF EXISTS " + Database);
+			File.Delete(m_sIni);
+			if (Directory.Exists(m_sCommon))
+				Directory.Delete(m_sCommon, true);
+		}
+
+		private static object Exec(string sSql)
+		{
+			using (var conn = new MySqlConnection(Server))
+			{
+				conn.Open();
+				return new MySqlCommand(sSql, conn).ExecuteScalar();
+			}
+		}
+
+		/// <summary>Starts the service (its health probes on their own port), which runs the continuous processes that
+		/// SCHEDULEDCONTINUOUSPROCESSES names.</summary>
+		private void StartService(string sScheduled, Action<Process, App> test)
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.Config.ScheduledContinuousProcesses = sScheduled;
+			string sBin = AppDomain.CurrentDomain.BaseDirectory, sExe = Path.Combine(sBin, "LantaLia.exe");
+			bool bMono = Type.GetType("Mono.Runtime") != null;
+			var start = new ProcessStartInfo(bMono ? "mono" : sExe, bMono ? "\"" + sExe + "\"" : "") { UseShellExecute = false, WorkingDirectory = sBin, RedirectStandardInput = true };
+			start.EnvironmentVariables["HEALTHAPIPORT"] = HealthPort.ToString();
+			using (Process p = Process.Start(start))
+			{
+				try
+				{
+					test(p, app);
+				}
+				finally
+				{
+					p.StandardInput.WriteLine("kill");
+					if (!p.WaitForExit(40000))
+						p.Kill();
+					app.Dispose();
+				}
+			}
+		}
+
+		[Fact]
+		public void TheServiceRunsTheCalledPrintRightsJobAndReportsItsFile()
+		{
+			StartService("NONE", (p, app) =>
+			{
+				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, ITEM_CREATED, ITEM_TIMESTAMP, SUBJECT1, TEXT7) VALUES " +
+					"('U1', 'USRINFO', 'USERMENU', '20260101000000', '20260101000000', 'John', 'JOHN'), " +
+					"('B1', 'CONTAINER', NULL, '20260101000000', '20260101000000', 'Permits', NULL), " +
+					"('B2', 'CONTAINER', NULL, '20260101000000', '20260101000000', 'Archive', NULL)");
+				Exec("INSERT INTO " + Database + ".ITEMPROFILE_USER (ITEMPROFILE_USER_KEY, ITEM_KEY, ITEMRIGHT_KEY, USER_KEY) VALUES " +
+					"('R1', 'B1', '0CAD', 'JOHN'), ('R2', 'B1', '0N', 'MARY'), ('R3', 'B2', '0V', 'JOHN')");
+				var channel = new TcpChannel();
+				IBackgroundServiceCall service = null;
+				for (int i = 0; i < 60 && service == null && !p.HasExited; i++)
+				{
+					Thread.Sleep(500);
+					service = DornenoGlobal.GetBackgroundServiceObject(channel, out bool bRegistered, app);
+				}
+				try
+				{
+					Assert.NotNull(service);
+					// As 395's PrintRightsFormService and BackgroundService hand it on: books|users|for whom|grouped by|stylesheet.
+					service.SendCall("PRINTRIGHTS", string.Empty, "B1|U1|USER|BOOK|", "ADMIN");
+					XmlElement xeProcess = null;
+					for (int i = 0; i < 60 && (xeProcess == null || xeProcess.GetAttribute("done") != "TRUE"); i++)
+					{
+						Thread.Sleep(500);
+						var xd = new XmlDocument();
+						xd.LoadXml(service.GetStatus("ADMIN"));
+						xeProcess = xd.DocumentElement.FirstChild as XmlElement;
+					}
+					Assert.NotNull(xeProcess);
+					Assert.Equal("BACKGROUNDSERVICE_PRINTRIGHTS", xeProcess.GetAttribute("name"));
+					Assert.Equal("OPENURLBYSTREAM", xeProcess.GetAttribute("outputaction"));
+					// The chosen user's rights on the chosen book only.
+					var xdReport = new XmlDocument();
+					xdReport.Load(xeProcess.GetAttribute("output"));
+					XmlNodeList xnl = xdReport.SelectNodes("/PRINTRIGHTS/RIGHT");
+					Assert.Equal(1, xnl.Count);
+					Assert.Equal("Permits", ((XmlElement)xnl[0]).GetAttribute("BOOK"));
+					Assert.Equal("JOHN", ((XmlElement)xnl[0]).GetAttribute("FOR"));
+					Assert.Equal("0CAD", ((XmlElement)xnl[0]).GetAttribute("RIGHTS"));
+				}
+				finally
+				{
+					if (Array.IndexOf(ChannelServices.RegisteredChannels, channel) >= 0)
+						ChannelServices.UnregisterChannel(channel);
+				}
+			});
+		}
+
+		[Fact]
+		public void TheServicesWaitLinkMonitorCompletesADueWaitAndClosesTheWaitOfAnUnlinkedWorkflow()
+		{
+			StartService("WAITLINKMONITOR", (p, app) =>
+			{
+				// A step's URL is its item's key, which the object model takes only at full length (32).
+				string sPast = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"), sFuture = DateTime.Now.AddDays(5).ToString("yyyy-MM-dd HH:mm:ss");
+				string sDoc = "D1".PadRight(32, '0');
+				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEM_CREATED, ITEM_TIMESTAMP, NUM1, IT_PARENT_KEY, URL, PROCESSED, DATE3) VALUES " +
+					"('" + sDoc + "', 'DOCUMENT', '20260101000000', '20260101000000', NULL, NULL, NULL, NULL, NULL), " +
+					"('WL', 'WORKFLOWLINK', '20260101000000', '20260101000000', 4, NULL, NULL, NULL, NULL), " +
+					"('WF1', 'WORKFLOWINSTANCE', '20260101000000', '20260101000000', NULL, NULL, '" + sDoc + "', 'N', NULL), " +
+					"('WF2', 'WORKFLOWINSTANCE', '20260101000000', '20260101000000', NULL, NULL, '" + sDoc + "', 'N', NULL), " +
+					"('W1', 'WORKFLOWLINKINSTANCE', '20260101000000', '20260101000000', 4, 'WL', '" + sDoc + "', 'N', '" + sPast + "'), " +
+					"('W2', 'WORKFLOWLINKINSTANCE', '20260101000000', '20260101000000', 4, 'WL', '" + sDoc + "', 'N', '" + sFuture + "'), " +
+					"('W3', 'WORKFLOWLINKINSTANCE', '20260101000000', '20260101000000', 4, 'WL', '" + sDoc + "', 'N', '" + sPast + "')");
+				Exec("INSERT INTO " + Database + ".ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY) VALUES " +
+					"('R1', '" + sDoc + "', 'DOCUMENT', 'WF1', 'WORKFLOWINSTANCE', 'DOCUMENTWF'), " +
+					"('R2', 'WF1', 'WORKFLOWINSTANCE', 'W1', 'WORKFLOWLINKINSTANCE', 'WFINSTANCELINK'), " +
+					"('R3', 'WF1', 'WORKFLOWINSTANCE', 'W2', 'WORKFLOWLINKINSTANCE', 'WFINSTANCELINK'), " +
+					"('R4', 'WF2', 'WORKFLOWINSTANCE', 'W3', 'WORKFLOWLINKINSTANCE', 'WFINSTANCELINK')");
+				Func<string, string> field = sSql => Convert.ToString(Exec(sSql));
+				for (int i = 0; i < 180 && field("SELECT PROCESSED FROM " + Database + ".ITEM WHERE ITEM_KEY = 'W3'") != "J" && !p.HasExited; i++)
+					Thread.Sleep(500);
+				for (int i = 0; i < 20 && field("SELECT MARK FROM " + Database + ".ITEM WHERE ITEM_KEY = 'W1'") != "Afgehandeld"; i++)
+					Thread.Sleep(500);
+				// The wait whose due date has passed is done, the one still to come waits, the unlinked workflow's is closed.
+				Assert.Equal("Afgehandeld", field("SELECT MARK FROM " + Database + ".ITEM WHERE ITEM_KEY = 'W1'"));
+				Assert.Equal(string.Empty, field("SELECT MARK FROM " + Database + ".ITEM WHERE ITEM_KEY = 'W2'"));
+				Assert.Equal("J", field("SELECT PROCESSED FROM " + Database + ".ITEM WHERE ITEM_KEY = 'W3'"));
+
+				// The service's health probes answer on HEALTHAPIPORT.
+				using (var client = new WebClient())
+					Assert.Equal("true", client.DownloadString("http://localhost:" + HealthPort + "/Health/IsAlive"));
+			});
+		}
+	}
+}
