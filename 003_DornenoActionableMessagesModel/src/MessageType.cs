@@ -13,6 +13,10 @@ namespace Dorneno.ActionableMessages.Model
         ChecklistDorritia = 3,
         DecisionDorritia = 4,
         HandleDorritia = 5,
-        HtmlOfActionableMessages = 6
+        HtmlOfActionableMessages = 6,
+        // The names the engine's replies job (460) gives the engine's (Dorritia) kinds.
+        Handle = HandleDorritia,
+        Decision = DecisionDorritia,
+        Properties = ChecklistDorritia
     }
 }

@@ -16,6 +16,17 @@ namespace Dorneno.DornenoApp
 		/// <summary>The daily window ("HH:mm") in which the Connect API analytics are pushed (none: any time).</summary>
 		public string ConnectAPIAnalyticStartTime { get { return S("CONNECTAPIANALYTICSTARTTIME"); } }
 		public string ConnectAPIAnalyticEndTime { get { return S("CONNECTAPIANALYTICENDTIME"); } }
+		/// <summary>Replies to actionable messages (mails whose buttons handle a workflow step) are fetched from the
+		/// actionable messages service (its test environment with ACTIONABLEMESSAGESTESTENVIRONMENTENABLED).</summary>
+		public bool ActionableMessagesEnabled { get { return B("ACTIONABLEMESSAGESENABLED"); } }
+		public bool ActionableMessagesTestEnvironmentEnabled { get { return B("ACTIONABLEMESSAGESTESTENVIRONMENTENABLED"); } }
+		/// <summary>This installation's id at the actionable messages service: a GUID, followed by "-" and the licensed
+		/// company's name when there is one.</summary>
+		public string UniqueInstanceId { get { return S("UNIQUEINSTANCEID"); } }
+		/// <summary>A remark made while handling a step is also written into the step's field that its action code names
+		/// (the action item's field ACTIONCODEFIELDFORWORKFLOWACTIVITYREMARK).</summary>
+		public bool SaveRemarksInWorkflowActivityField { get { return B("SAVEREMARKSINWORKFLOWACTIVITYFIELD"); } }
+		public string ActionCodeFieldForWorkflowActivityRemark { get { return S("ACTIONCODEFIELDFORWORKFLOWACTIVITYREMARK"); } }
 		/// <summary>The case type sync also listens for the catalogue's publications between its rounds.</summary>
 		public bool ZtcEnableSubscription { get { return B("ZTCENABLESUBSCRIPTION"); } }
 
