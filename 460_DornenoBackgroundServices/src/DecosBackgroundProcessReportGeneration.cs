@@ -25,7 +25,7 @@ namespace Dorneno.BackgroundServices
                 SetStartTime();
 
                 m_App = this.CreateDornenoApp(this.GetName());
-                SetDecosAppParameters();
+                SetDornenoAppParameters();
                 string[] arrParameters = null;
                 WriteToProfiler("Parameters: " + Parameters, "Work");
 

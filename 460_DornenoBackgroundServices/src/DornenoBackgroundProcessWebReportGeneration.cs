@@ -4,6 +4,7 @@ using Dorneno.EvdaBex;
 using Dorneno.DornenoApp;
 using Dorneno.GaltaNia;
 using Dorneno.DornenoRpt;
+using GaltaNiaManagementReportQuery = Dorneno.GaltaNias.OGaltaNiaManagementReportQuery;
 
 namespace Dorneno.BackgroundServices
 {

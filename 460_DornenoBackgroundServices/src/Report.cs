@@ -1062,7 +1062,8 @@ namespace Dorneno.BackgroundServices
       ByDate,
       ByInterval,
       BySchedule,
-      None
+      None,
+      ByLayout
     }
   }
 }

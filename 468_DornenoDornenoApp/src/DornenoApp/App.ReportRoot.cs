@@ -21,5 +21,22 @@ namespace Dorneno.DornenoApp
 			Directory.CreateDirectory(sRoot);
 			return sRoot;
 		}
+
+		/// <summary>Deletes the files of that extension in the folder (only those whose name starts with sKey when
+		/// bOnlyKey) that are older than iDays days; the report jobs clean a user's old overviews so. The age is in
+		/// days (a guess: no file names the unit).</summary>
+		public void CleanUpDir(string sDir, string sExtension, bool bOnlyKey, string sKey, int iDays)
+		{
+			if (String.IsNullOrEmpty(sDir) || !Directory.Exists(sDir))
+				return;
+			DateTime dtBefore = DateTime.Now.AddDays(-iDays);
+			foreach (string sFile in Directory.GetFiles(sDir, "*" + sExtension))
+			{
+				if (bOnlyKey && !Path.GetFileName(sFile).StartsWith(sKey ?? String.Empty, StringComparison.OrdinalIgnoreCase))
+					continue;
+				if (File.GetLastWriteTime(sFile) < dtBefore)
+					File.Delete(sFile);
+			}
+		}
 	}
 }

@@ -119,8 +119,14 @@ namespace Dorneno.DornenoRpt
 			return xd;
 		}
 
-		/// <summary>Where the report's output file is written.</summary>
-		public string OutputFileName { get; set; }
+		/// <summary>Where the report's output file is written; unless set, &lt;key&gt;-&lt;yyyyMMddHHmmss&gt;.html in the user's folder
+		/// under the report root (where the report jobs look for it).</summary>
+		public string OutputFileName
+		{
+			get { return m_sOutputFileName ?? (m_App.User == null ? null : m_sOutputFileName = DornenoGlobal.AssemblePath(DornenoGlobal.AssemblePath(m_App.Config.ReportRoot, m_App.User.UserName), Key + "-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".html")); }
+			set { m_sOutputFileName = value; }
+		}
+		private string m_sOutputFileName;
 
 		/// <summary>The output file of a mail merge: MailMerge-&lt;report key&gt;-&lt;timestamp&gt;.txt in the temp folder.</summary>
 		public string OutputFileNameForMailMerge(string sTimestamp)
@@ -238,7 +244,25 @@ namespace Dorneno.DornenoRpt
 			CAF_LAYOUT = 7,
 			PASSTHROUGH_LAYOUT = 8,
 			PeriodicOverview = 9,
-			ManagementReport = 10
+			ManagementReport = 10,
+			/// <summary>The kinds the background service's report jobs (460) name; no file numbers them. Default is the
+			/// report's own layout (as DORNENO_LAYOUT, which a missing REPORTTYPE gives).</summary>
+			Default = DORNENO_LAYOUT,
+			HtmlOverview = 20,
+			Mailmerge = 21,
+			MailMergeDocument = Mailmerge,
+			DisposalList = 22,
+			AccessExport = 23,
+			EmailNotification = 24,
+			ManagementHtmlOverview = 25,
+			MobileLabelPreview = 26,
+			BarcodeReport = 27,
+			PersonalReport = 28,
+			WorkSheetReport = 29,
+			EmailDocument = 30,
+			Publication_Overview = 31,
+			Publication_Frame = 32,
+			Publication_Static = 33
 		}
 
 		/// <summary>The form of the output; the worksheet report (301) asks for the data itself (rpOutput_DCO).</summary>
