@@ -24,18 +24,18 @@ namespace BackgroundServices.Tests
 		private const string SettingsKey = @"SOFTWARE\WOW6432Node\Dorneno\Settings";
 		private const int HealthPort = 44613;
 		private readonly string m_sIni = Path.Combine(Path.GetTempPath(), "i40_lantalia_jobs_QuanoBex.ini");
-		private readonly string m_sCommon = Path.Combine(Path.GetTempPath(), "i40_lantalia_jobs_common");
+		private readonly string m_sReports = Path.Combine(Path.GetTempPath(), "i40_lantalia_jobs_reports");
 		private readonly object m_oPreviousIniPath;
 
 		public LantaLiaJobsTests()
 		{
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
-			if (Directory.Exists(m_sCommon))
-				Directory.Delete(m_sCommon, true);
+			if (Directory.Exists(m_sReports))
+				Directory.Delete(m_sReports, true);
 			var csb = new MySqlConnectionStringBuilder(Server);
 			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
 				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
-				"\nCOMMONPATH=" + m_sCommon + "\nBACKGROUNDSERVICEURL=tcp://127.0.0.1:44612/BackgroundServiceCall\n");
+				"\nREPORTROOT=" + m_sReports + "\nBACKGROUNDSERVICEURL=tcp://127.0.0.1:44612/BackgroundServiceCall\n");
 			using (var key = Registry.LocalMachine.CreateSubKey(SettingsKey))
 			{
 				m_oPreviousIniPath = key.GetValue("AdminIniPath");
@@ -54,8 +54,8 @@ namespace BackgroundServices.Tests
 			}
 			Exec("DROP DATABASE IF EXISTS " + Database);
 			File.Delete(m_sIni);
-			if (Directory.Exists(m_sCommon))
-				Directory.Delete(m_sCommon, true);
+			if (Directory.Exists(m_sReports))
+				Directory.Delete(m_sReports, true);
 		}
 
 		private static object Exec(string sSql)
@@ -95,19 +95,20 @@ namespace BackgroundServices.Tests
 		}
 
 		[Fact]
-		public void TheServiceRunsTheCalledPrintRightsJobAndReportsItsFile()
+		public void TheServiceRunsTheCalledWebReportAndReportsItsOverview()
 		{
 			StartService("NONE", (p, app) =>
 			{
-				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, ITEM_CREATED, ITEM_TIMESTAMP, SUBJECT1, TEXT7) VALUES " +
-					"('U1', 'USRINFO', 'USERMENU', '20260101000000', '20260101000000', 'John', 'JOHN'), " +
-					"('B1', 'CONTAINER', NULL, '20260101000000', '20260101000000', 'Permits', NULL), " +
-					"('B2', 'CONTAINER', NULL, '20260101000000', '20260101000000', 'Archive', NULL)");
-				Exec("INSERT INTO " + Database + ".ITEMPROFILE_USER (ITEMPROFILE_USER_KEY, ITEM_KEY, ITEMRIGHT_KEY, USER_KEY) VALUES " +
-					"('R1', 'B1', '0CAD', 'JOHN'), ('R2', 'B1', '0N', 'MARY'), ('R3', 'B2', '0V', 'JOHN')");
+				// An HTML overview (layout 20) of the folders, showing their subject.
+				const string sReport = "<DornenoReport ItemType=\"FOLDER\"><Layout LayoutType=\"20\"/><Queries><Query ItemType=\"FOLDER\" Level=\"1\" Show=\"1\"><Fields>" +
+					"<Field Name=\"SUBJECT1\" Show=\"1\"/><Field Name=\"TEXT1\" Show=\"0\"/></Fields></Query></Queries></DornenoReport>";
+				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1, TEXT1, MEMO, ITEM_CREATED, ITEM_TIMESTAMP) VALUES " +
+					"('RPT1', 'REPORT', 'ROOT', 'Cases', NULL, '" + sReport + "', '20260101000000', '20260101000000'), " +
+					"('F1', 'FOLDER', 'B1', 'Permit Main St', 'hidden', NULL, '20260101000000', '20260101000000'), " +
+					"('D1', 'DOCUMENT', 'B2', 'Letter', NULL, NULL, '20260101000000', '20260101000000')");
 				var channel = new TcpChannel();
 				IBackgroundServiceCall service = null;
-				for (int i = 0; i < 60 && service == null && !p.HasExited; i++)
+				for (int i = 0; i < 120 && service == null && !p.HasExited; i++)
 				{
 					Thread.Sleep(500);
 					service = DornenoGlobal.GetBackgroundServiceObject(channel, out bool bRegistered, app);
@@ -115,8 +116,7 @@ namespace BackgroundServices.Tests
 				try
 				{
 					Assert.NotNull(service);
-					// As 395's PrintRightsFormService and BackgroundService hand it on: books|users|for whom|grouped by|stylesheet.
-					service.SendCall("PRINTRIGHTS", string.Empty, "B1|U1|USER|BOOK|", "ADMIN");
+					service.SendCall("WEB_GENERATE_REPORT", string.Empty, "<PARAMETERS><PARAMETER KEY=\"REPORTKEY\" VALUE=\"RPT1\"/><PARAMETER KEY=\"REPORTTYPE\" VALUE=\"20\"/></PARAMETERS>", "ADMIN");
 					XmlElement xeProcess = null;
 					for (int i = 0; i < 60 && (xeProcess == null || xeProcess.GetAttribute("done") != "TRUE"); i++)
 					{
@@ -126,16 +126,15 @@ namespace BackgroundServices.Tests
 						xeProcess = xd.DocumentElement.FirstChild as XmlElement;
 					}
 					Assert.NotNull(xeProcess);
-					Assert.Equal("BACKGROUNDSERVICE_PRINTRIGHTS", xeProcess.GetAttribute("name"));
+					Assert.Equal("TRUE", xeProcess.GetAttribute("done"));
 					Assert.Equal("OPENURLBYSTREAM", xeProcess.GetAttribute("outputaction"));
-					// The chosen user's rights on the chosen book only.
-					var xdReport = new XmlDocument();
-					xdReport.Load(xeProcess.GetAttribute("output"));
-					XmlNodeList xnl = xdReport.SelectNodes("/PRINTRIGHTS/RIGHT");
-					Assert.Equal(1, xnl.Count);
-					Assert.Equal("Permits", ((XmlElement)xnl[0]).GetAttribute("BOOK"));
-					Assert.Equal("JOHN", ((XmlElement)xnl[0]).GetAttribute("FOR"));
-					Assert.Equal("0CAD", ((XmlElement)xnl[0]).GetAttribute("RIGHTS"));
+					// The overview is in the user's folder of the report root, as the client opens it.
+					string sOutput = xeProcess.GetAttribute("output");
+					Assert.StartsWith("REPORTROOT|ADMIN/RPT1-", sOutput);
+					string sHtml = File.ReadAllText(Path.Combine(m_sReports, sOutput.Substring("REPORTROOT|".Length)));
+					Assert.Contains("Permit Main St", sHtml);
+					Assert.DoesNotContain("hidden", sHtml);
+					Assert.DoesNotContain("Letter", sHtml);
 				}
 				finally
 				{
