@@ -57,6 +57,24 @@ namespace Dorneno.MiraTix
         /// 0 or less keeps the page's own), with the header above and the footer below the page in
         /// bands of their own when they are not empty.
         /// </summary>
+        /// <summary>As ScansToPNG into a file, the PNG given in the stream (the image processing service's call).</summary>
+        public static bool ScansToPNG(string sScanFile, ref MemoryStream msOutput, string sHeader, string sFooter, int iTargetWidth, int iTargetHeight, InterpolationMode interpolationMode)
+        {
+            string sOut = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            try
+            {
+                if (!ScansToPNG(sScanFile, sOut, sHeader, sFooter, iTargetWidth, iTargetHeight, interpolationMode))
+                    return false;
+                msOutput = new MemoryStream(File.ReadAllBytes(sOut));
+                return true;
+            }
+            finally
+            {
+                if (File.Exists(sOut))
+                    File.Delete(sOut);
+            }
+        }
+
         public static bool ScansToPNG(string sScanFile, string sOutFile, string sHeader, string sFooter, int iTargetWidth, int iTargetHeight, InterpolationMode interpolationMode)
         {
             try

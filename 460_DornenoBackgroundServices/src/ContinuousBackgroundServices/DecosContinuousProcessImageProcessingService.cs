@@ -69,7 +69,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             }
           }
 
-          ImageProcessingServiceCall.GlobalDecosApp = Application;
+          ImageProcessingServiceCall.GlobalDornenoApp = Application;
           RemotingConfiguration.RegisterWellKnownServiceType(typeof(ImageProcessingServiceCall), "ImageProcessingServiceCall", WellKnownObjectMode.SingleCall);
 
           Trace.WriteLine("Decos Continuous Image Processing Service listening on port " + iTCPPort.ToString());

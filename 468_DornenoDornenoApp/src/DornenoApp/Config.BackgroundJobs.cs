@@ -40,6 +40,10 @@ namespace Dorneno.DornenoApp
 		public string ManagementOverviewGenerationTime { get { return S("MANAGEMENTOVERVIEWGENERATIONTIME"); } }
 		/// <summary>An overview is exported as CSV rather than as a workbook.</summary>
 		public bool ExportOverviewAsCSV { get { return B("EXPORTOVERVIEWASCSV"); } }
+		/// <summary>The image processing service (460) is served by the background service, at ImageProcessingServiceCall on
+		/// the TCP port IMAGEPROCESSINGSERVICETCPCHANNEL (9000 when unset).</summary>
+		public bool ImageProcessingServiceEnabled { get { return B("IMAGEPROCESSINGSERVICEENABLED"); } }
+		public int ImageProcessingServiceTcpChannel { get { return S("IMAGEPROCESSINGSERVICETCPCHANNEL").ConvertNullToInt32(); } }
 		/// <summary>The case type sync also listens for the catalogue's publications between its rounds.</summary>
 		public bool ZtcEnableSubscription { get { return B("ZTCENABLESUBSCRIPTION"); } }
 

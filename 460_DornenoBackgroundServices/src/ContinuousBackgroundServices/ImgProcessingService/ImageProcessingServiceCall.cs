@@ -64,7 +64,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.ImgProcessingS
             try
             {
                 Trace.WriteLine("Call received ConvertToPNG :" + sItemKey + " Widhth:" + iTargetWidth.ToString() + " Height: " + iTargetHeight.ToString());
-                ret = GetDornenoApp(sUserName).Item.ConvertToPNG(sItemKey, iTargetWidth, iTargetHeight);
+                ret = new ImageProcessingServiceClient(GetDornenoApp(sUserName)).ConvertToPNG(sItemKey, iTargetWidth, iTargetHeight);
             }
             catch (Exception ex) { Trace.WriteLine(ex); }
             return ret;
@@ -83,7 +83,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.ImgProcessingS
             try
             {
                 Trace.WriteLine("Call received CreatePngThumbnailStream - File :" + sFile + " Page Number:" + iPageNumber.ToString());
-                return GlobalDornenoApp.Item.CreatePngThumbnailStream(sFile, size, iPageNumber);
+                return new ImageProcessingServiceClient(GlobalDornenoApp).CreatePngThumbnailStream(sFile, size, iPageNumber);
             }
             catch (Exception ex) { Trace.WriteLine(ex); }
             return null;
@@ -102,7 +102,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.ImgProcessingS
         {
             // No try/catch here, so exceptions from the global app propagate to the remote caller.
             Trace.WriteLine("Call received CreatePngThumbnailStream to save file stream to a PNG");
-            return GlobalDornenoApp.Item.CreatePngThumbnailStream(strInput, sExtension, size, iPageNumber);
+            return new ImageProcessingServiceClient(GlobalDornenoApp).CreatePngThumbnailStream(strInput, sExtension, size, iPageNumber);
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.ImgProcessingS
         {
             Trace.WriteLine("Call received ScansToPNG - File :" + sSourceFilePath + " Page Number:" + sPageNumber);
             // Always uses the global app and lets exceptions propagate.
-            return GlobalDornenoApp.Item.ScansToPNG(sSourceFilePath, ref msOutput, sItemName, sPageNumber, iWidth, iHeight);
+            return ImageTransform.ScansToPNG(sSourceFilePath, ref msOutput, sItemName, sPageNumber, iWidth, iHeight, GlobalDornenoApp.Config.FileviewerInterpolationMode);
         }
 
         /// <inheritdoc />
@@ -195,7 +195,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.ImgProcessingS
             {
                 Trace.WriteLine(string.Format("Call received: ScanPageToImage({0})", sSourceFilePath));
                 // Returns null when the conversion throws.
-                return ImageTransform.ScanPageToImage(sSourceFilePath, iWidth, iHeight, GlobalDornenoApp.Config.FileviewerInterpolationMode);
+                return new ImageProcessingServiceClient(GlobalDornenoApp).ScanPageToImage(sSourceFilePath, iWidth, iHeight);
             }
             catch (Exception ex) { Trace.WriteLine(ex); }
             return null;
@@ -230,7 +230,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.ImgProcessingS
             Trace.WriteLine(string.Format("Call received: ConvertToSVG({0},{1},{2})", sItemKey, iPageNumber, bUnlinkedFile));
             // Not wrapped in try/catch, so a failure in the per-user app lookup or the conversion
             // propagates.
-            return DornenoSvgDocument.ConvertToSVG(GetDornenoApp(sUserName), sItemKey, bUnlinkedFile, iPageNumber, bReturnMaxPageLimitExceedError);
+            return new ImageProcessingServiceClient(GetDornenoApp(sUserName)).ConvertToSVG(sItemKey, iPageNumber, bUnlinkedFile, bReturnMaxPageLimitExceedError);
         }
         /// <summary>
         /// Returns a tile of the dynamically generated deepzoom file.
