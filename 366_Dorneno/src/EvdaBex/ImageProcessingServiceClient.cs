@@ -1,6 +1,6 @@
 // The client of the image processing service, as the file viewers (319's CommonShared.GetPageCount) call it: declared in no
-// file. The service is the background service's own (460's ImageProcessingServiceCall, served by .NET remoting), whose host is
-// left out of 460's build; the client does the service's work in this process, on the same engine code the service runs.
+// file. The service is the background service's own (460's ImageProcessingServiceCall, served by .NET remoting when
+// IMAGEPROCESSINGSERVICEENABLED); the client does the service's work in this process, on the same engine code the service runs.
 using System;
 using Dorneno.DornenoApp;
 
