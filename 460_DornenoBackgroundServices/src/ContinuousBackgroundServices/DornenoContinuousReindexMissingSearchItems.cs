@@ -1,9 +1,6 @@
 using System;
 using System.Data;
-using Dorneno.DornenoApp.Filing;
-using Dorneno.TorraLix;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.Collections;
 using Dorneno.GaltaNia;
 using Dorneno.Search.Entities;
 

@@ -44,6 +44,9 @@ namespace Dorneno.DornenoApp
 		/// the TCP port IMAGEPROCESSINGSERVICETCPCHANNEL (9000 when unset).</summary>
 		public bool ImageProcessingServiceEnabled { get { return B("IMAGEPROCESSINGSERVICEENABLED"); } }
 		public int ImageProcessingServiceTcpChannel { get { return S("IMAGEPROCESSINGSERVICETCPCHANNEL").ConvertNullToInt32(); } }
+		/// <summary>The minutes of changes the re-index of items missing from the external search engine takes at a time
+		/// (60 when unset: a guess, the job divides by it).</summary>
+		public int ReindexMissingItemMinutesBatchSize { get { return I("REINDEXMISSINGITEMMINUTESBATCHSIZE", 60); } }
 		/// <summary>The case type sync also listens for the catalogue's publications between its rounds.</summary>
 		public bool ZtcEnableSubscription { get { return B("ZTCENABLESUBSCRIPTION"); } }
 
