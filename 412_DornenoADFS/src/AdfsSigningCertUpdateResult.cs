@@ -29,5 +29,8 @@ namespace Dorneno.ADFS
         /// </summary>
         CouldNotRetrieveMetadata,
         UnexpectedError,
+        // The names the background service's directory sync (460) gives the same outcomes.
+        SigningCertUpdated = Updated,
+        SigningCertAlreadyUp2date = Unchanged,
     }
 }

@@ -2,10 +2,7 @@ using System;
 using System.Threading;
 using Dorneno.ADFS;
 using Dorneno.DornenoApp;
-using Dorneno.DornenoCollab.Constants;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.Collaboration;
-using Dorneno.EvdaBex.Serialization;
 using System.Diagnostics;   //Trace
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
