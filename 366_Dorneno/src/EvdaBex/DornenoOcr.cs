@@ -36,9 +36,13 @@ namespace Dorneno.EvdaBex
 			return OcrPdf(sFile, 0, 0, 0, 0);
 		}
 
+		/// <summary>The error of the last reading (0: none; 1: an image, which no engine here reads).</summary>
+		public int iOcrError { get; private set; }
+
 		/// <summary>The text of the PDF's pages, page by page. The region is not applied: the PDF parser here gives the text without its position.</summary>
 		public string OcrPdf(string sFile, double dLeft, double dTop, double dWidth, double dHeight)
 		{
+			iOcrError = 0;
 			var sb = new StringBuilder();
 			int iPages;
 			PdfReader pr = new PdfReader(sFile);
@@ -70,6 +74,7 @@ namespace Dorneno.EvdaBex
 		/// <summary>No OCR engine for images is served here: an image page yields no text.</summary>
 		public string OcrTiff(string sFile, double dLeft, double dTop, double dWidth, double dHeight)
 		{
+			iOcrError = 1;
 			return string.Empty;
 		}
 

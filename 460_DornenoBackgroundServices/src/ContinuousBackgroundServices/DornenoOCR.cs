@@ -1,10 +1,9 @@
 using Dorneno.DornenoApp.Db;
-using Dorneno.DornenoApp.Profiler;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
-using Dorneno.DornenoFtp;
 using Dorneno.GaltaNia;
-using Dorneno.NortaLia;
+using GaltaNiaScan = Dorneno.GaltaNias.OGaltaNiaScan;
+using Dorneno.MiraTix;
 using System;
 using System.Collections;
 using System.Collections.Generic;

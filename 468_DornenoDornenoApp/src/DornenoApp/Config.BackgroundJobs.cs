@@ -47,6 +47,20 @@ namespace Dorneno.DornenoApp
 		/// <summary>The minutes of changes the re-index of items missing from the external search engine takes at a time
 		/// (60 when unset: a guess, the job divides by it).</summary>
 		public int ReindexMissingItemMinutesBatchSize { get { return I("REINDEXMISSINGITEMMINUTESBATCHSIZE", 60); } }
+		/// <summary>The OCR job's daily window ("HH:mm"; on weekend days OCRWEEKENDSTART/END when set), its round in minutes
+		/// (60 when unset: a guess), whether several background services may run it at once, whether it reads every scan
+		/// again (else those without text), skips scans that failed before (BOL10), a condition of its own on the scans
+		/// (SQL, given as it is), and the text a scan that could not be read gets.</summary>
+		public string OcrStartTime { get { return S("OCRSTARTTIME"); } }
+		public string OcrEndTime { get { return S("OCRENDTIME"); } }
+		public string OcrWeekendStart { get { return S("OCRWEEKENDSTART"); } }
+		public string OcrWeekendEnd { get { return S("OCRWEEKENDEND"); } }
+		public int OcrInterval { get { return I("OCRINTERVAL", 60); } }
+		public bool AllowOcrByMultipleBackgroundServices { get { return B("ALLOWOCRBYMULTIPLEBACKGROUNDSERVICES"); } }
+		public bool OcrReindexAll { get { return B("OCRREINDEXALL"); } }
+		public bool OcrAlwaysSkipFailedScans { get { return B("OCRALWAYSSKIPFAILEDSCANS"); } }
+		public string OcrCustomCondition { get { return S("OCRCUSTOMCONDITION"); } }
+		public string OcrFailMsg { get { return S("OCRFAILMSG"); } }
 		/// <summary>The case type sync also listens for the catalogue's publications between its rounds.</summary>
 		public bool ZtcEnableSubscription { get { return B("ZTCENABLESUBSCRIPTION"); } }
 

@@ -232,6 +232,8 @@ namespace Dorneno.DornenoApp.Db
 		// the names the case type synchronisation (414) gives them
 		XPK_ITEM,
 		XPK_ITEMPROFILE_USER,
+		// The OCR job's hint on ITEM (type and profile).
+		XIE_4ITEM,
 		FirstRow = First
 	}
 

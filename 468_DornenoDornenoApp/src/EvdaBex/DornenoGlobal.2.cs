@@ -252,6 +252,18 @@ namespace Dorneno.EvdaBex
 			return tsStart <= tsEnd ? tsNow >= tsStart && tsNow < tsEnd : tsNow >= tsStart || tsNow < tsEnd;
 		}
 
+		/// <summary>As above, with the times of day of the two dates.</summary>
+		public static bool IsBetweenTimes(DateTime dtStart, DateTime dtEnd)
+		{
+			return IsBetweenTimes(dtStart.ToString("HH:mm", CultureInfo.InvariantCulture), dtEnd.ToString("HH:mm", CultureInfo.InvariantCulture));
+		}
+
+		/// <summary>Monday to Friday (the engine's day counting knows no holidays).</summary>
+		public static bool IsWorkday(DateTime dt)
+		{
+			return dt.DayOfWeek != DayOfWeek.Saturday && dt.DayOfWeek != DayOfWeek.Sunday;
+		}
+
 		public static string IsoDateTime(DateTime dt, bool bUseTime)
 		{
 			return bUseTime ? dt.IsoDateTime() : dt.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
