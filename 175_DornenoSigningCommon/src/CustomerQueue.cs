@@ -7,7 +7,7 @@ using Microsoft.Azure.Storage.Queue;
 
 namespace Dorneno.Signing.Common
 {
-    public enum CustomerQueueType { Signed }
+    public enum CustomerQueueType { Signed, Input = Signed }
 
     public class CustomerQueue : IDisposable
     {

@@ -11,6 +11,7 @@ namespace Dorneno.BackgroundServices
     using Dorneno.GaltaNia;
 
     using DFPPDF;
+    using Signing = Dorneno.DornenoApp.Signing;
 
     /// <summary>
     /// This class is the implementation of a DornenoBackgroundProcess for a SigningRequest

@@ -6,6 +6,11 @@ namespace Dorneno.SigningService.Client
 {
 	public class Document
 	{
+		public Guid Id { get; set; }
+		public string Name { get; set; }
+		/// <summary>The service's key of the document's audit log (a PDF); null when it keeps none.</summary>
+		public Guid? AuditLogBlobStorageKey { get; set; }
+
 		/// <summary>When the document was signed; null while it is not.</summary>
 		public DateTimeOffset? Signed { get; set; }
 	}

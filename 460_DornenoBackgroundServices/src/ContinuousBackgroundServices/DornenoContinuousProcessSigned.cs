@@ -513,7 +513,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                             }
                             // This runs when the transaction has an ExternalId, even if the item
                             // key or AdditionalData is missing.
-                            DornenoApp.Signing.UpdateCompletionField(dibOriginalFile, true, diTransactionItem);
+                            SetDocumentCompletionField(dibOriginalFile, diTransactionItem);
                         }
                     }
                 }

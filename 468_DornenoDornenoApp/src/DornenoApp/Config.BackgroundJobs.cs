@@ -61,6 +61,12 @@ namespace Dorneno.DornenoApp
 		public bool OcrAlwaysSkipFailedScans { get { return B("OCRALWAYSSKIPFAILEDSCANS"); } }
 		public string OcrCustomCondition { get { return S("OCRCUSTOMCONDITION"); } }
 		public string OcrFailMsg { get { return S("OCRFAILMSG"); } }
+		/// <summary>The signing service's customer, the queue its signed documents come in on (its id and name prefix), and
+		/// the document field that a completed signing sets (none when unset).</summary>
+		public string SigningServiceCustomerId { get { return S("SIGNINGSERVICECUSTOMERID"); } }
+		public string SigningServiceQueueId { get { return S("SIGNINGSERVICEQUEUEID"); } }
+		public string SigningServiceQueuePrefix { get { return S("SIGNINGSERVICEQUEUEPREFIX"); } }
+		public string SigningServiceCompletionField { get { string s = S("SIGNINGSERVICECOMPLETIONFIELD"); return s.Length == 0 ? null : s; } }
 		/// <summary>The case type sync also listens for the catalogue's publications between its rounds.</summary>
 		public bool ZtcEnableSubscription { get { return B("ZTCENABLESUBSCRIPTION"); } }
 

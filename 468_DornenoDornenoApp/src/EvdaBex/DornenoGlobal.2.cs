@@ -108,6 +108,12 @@ namespace Dorneno.EvdaBex
 			return DateTime.MinValue;
 		}
 
+		/// <summary>Whether the text is an engine timestamp (yyyyMMddHHmmss, at least the date).</summary>
+		public static bool IsTimestamp(string sTimestamp)
+		{
+			return TimestampToDate(sTimestamp) != DateTime.MinValue;
+		}
+
 		/// <summary>Whether a text is base64: a multiple of four characters of the base64 alphabet, padded with at most two '='.</summary>
 		public static bool IsBase64String(string s)
 		{

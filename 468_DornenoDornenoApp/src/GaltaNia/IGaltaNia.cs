@@ -608,7 +608,8 @@ namespace Dorneno.GaltaNia
 		bool CreateFileFromTemplate(string sTemplateKey, out string sTemplateFilePath, out string sDataSource);
 		bool CreateFileFromTemplate(string sTemplateKey, out string sTemplateFilePath, out string sDataSource, out string sExternalUrl);
 		string GetTemplateDataSourcePath(string sParentItemKey, Dorneno.GaltaNia.IGaltaNiaTemplate diTemplate);
-		bool UpdateAfterSign(string sSigner, string sSignerFullName, DateTime dtSignedDate, DateTime dtExpiryDate);
+		/// <summary>The signing service's signatures have no expiry (it is not written while the service is on).</summary>
+		bool UpdateAfterSign(string sSigner, string sSignerFullName, DateTime dtSignedDate, DateTime dtExpiryDate = default(DateTime));
 		string GetNewFileNameForItem(string sExtension);
 		bool UnlinkScans(string[][] sScanKeysAndOutputFiles);
 		bool UnlinkFile(string sOutputFile, bool bNodeDrop);
