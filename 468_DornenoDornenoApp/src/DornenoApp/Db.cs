@@ -195,6 +195,7 @@ namespace Dorneno.DornenoApp.Db
 		none = NONE,
 		UNKNOWN = NONE,
 		idx_none = NONE,
+		Zero = NONE,
 		idx_itemtype_act_parentkey,
 		idx_parent_child_reltype,
 		idx_child_parent_reltype,
@@ -231,6 +232,8 @@ namespace Dorneno.DornenoApp.Db
 		// the names the case type synchronisation (414) gives them
 		XPK_ITEM,
 		XPK_ITEMPROFILE_USER,
+		// The OCR job's hint on ITEM (type and profile).
+		XIE_4ITEM,
 		FirstRow = First
 	}
 

@@ -108,6 +108,12 @@ namespace Dorneno.EvdaBex
 			return DateTime.MinValue;
 		}
 
+		/// <summary>Whether the text is an engine timestamp (yyyyMMddHHmmss, at least the date).</summary>
+		public static bool IsTimestamp(string sTimestamp)
+		{
+			return TimestampToDate(sTimestamp) != DateTime.MinValue;
+		}
+
 		/// <summary>Whether a text is base64: a multiple of four characters of the base64 alphabet, padded with at most two '='.</summary>
 		public static bool IsBase64String(string s)
 		{
@@ -250,6 +256,18 @@ namespace Dorneno.EvdaBex
 				return true;
 			TimeSpan tsNow = DateTime.Now.TimeOfDay;
 			return tsStart <= tsEnd ? tsNow >= tsStart && tsNow < tsEnd : tsNow >= tsStart || tsNow < tsEnd;
+		}
+
+		/// <summary>As above, with the times of day of the two dates.</summary>
+		public static bool IsBetweenTimes(DateTime dtStart, DateTime dtEnd)
+		{
+			return IsBetweenTimes(dtStart.ToString("HH:mm", CultureInfo.InvariantCulture), dtEnd.ToString("HH:mm", CultureInfo.InvariantCulture));
+		}
+
+		/// <summary>Monday to Friday (the engine's day counting knows no holidays).</summary>
+		public static bool IsWorkday(DateTime dt)
+		{
+			return dt.DayOfWeek != DayOfWeek.Saturday && dt.DayOfWeek != DayOfWeek.Sunday;
 		}
 
 		public static string IsoDateTime(DateTime dt, bool bUseTime)

@@ -235,10 +235,12 @@ namespace Dorneno.GaltaNia
 	{
 	}
 
-	public interface IGaltaNiaWaitPointLinkInstance : IGaltaNia
+	public interface IGaltaNiaWaitPointLinkInstance : IGaltaNiaWFLinkInstance
 	{
 		/// <summary>Whether what the step waits for has come.</summary>
 		bool WaitCompleted();
+		/// <summary>Whether the step's workflow instance is no longer linked to its item.</summary>
+		bool IsUnlinked { get; }
 	}
 
 	/// <summary>Implemented by OGaltaNia.</summary>
@@ -606,7 +608,8 @@ namespace Dorneno.GaltaNia
 		bool CreateFileFromTemplate(string sTemplateKey, out string sTemplateFilePath, out string sDataSource);
 		bool CreateFileFromTemplate(string sTemplateKey, out string sTemplateFilePath, out string sDataSource, out string sExternalUrl);
 		string GetTemplateDataSourcePath(string sParentItemKey, Dorneno.GaltaNia.IGaltaNiaTemplate diTemplate);
-		bool UpdateAfterSign(string sSigner, string sSignerFullName, DateTime dtSignedDate, DateTime dtExpiryDate);
+		/// <summary>The signing service's signatures have no expiry (it is not written while the service is on).</summary>
+		bool UpdateAfterSign(string sSigner, string sSignerFullName, DateTime dtSignedDate, DateTime dtExpiryDate = default(DateTime));
 		string GetNewFileNameForItem(string sExtension);
 		bool UnlinkScans(string[][] sScanKeysAndOutputFiles);
 		bool UnlinkFile(string sOutputFile, bool bNodeDrop);
