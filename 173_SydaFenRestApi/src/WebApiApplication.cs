@@ -41,10 +41,26 @@ namespace SydaFen.RestApi
 		/// API has its Audittrail controller) are each kept.</summary>
 		public static void MapControllerRoutes(HttpConfiguration config)
 		{
+			config.Services.Replace(typeof(IHttpControllerTypeResolver), new DefaultHttpControllerTypeResolver(IsControllerType));
 			config.Services.Replace(typeof(IHttpControllerSelector), new PartsControllerSelector(config));
 			var constraintResolver = new DefaultInlineConstraintResolver();
 			constraintResolver.ConstraintMap["apiVersion"] = typeof(ApiVersionRouteConstraint);
 			config.MapHttpAttributeRoutes(constraintResolver);
+		}
+
+		/// <summary>Web API's own test of a controller type, where a type of the bin that does not load here (a site's page naming a
+		/// control that the runtime's System.Web lacks) is no controller instead of failing the application's start.</summary>
+		private static bool IsControllerType(Type t)
+		{
+			try
+			{
+				return t != null && t.IsClass && t.IsVisible && !t.IsAbstract && typeof(IHttpController).IsAssignableFrom(t)
+					&& t.Name.EndsWith(DefaultHttpControllerSelector.ControllerSuffix, StringComparison.OrdinalIgnoreCase);
+			}
+			catch (TypeLoadException)
+			{
+				return false;
+			}
 		}
 
 		/// <summary>Web API's controller selector keeps one controller a name; the attribute routes are mapped from every controller,
