@@ -18,7 +18,8 @@ namespace VelviVia.Tests
         private const string Database = "h_v23_connect_service";
         private const string SettingsKey = @"SOFTWARE\WOW6432Node\Dorneno\Settings";
         private readonly string m_sDir = Path.Combine(Path.GetTempPath(), "h_v23_connect_" + Guid.NewGuid().ToString("N"));
-        private readonly string m_sBin = Path.GetDirectoryName(new Uri(typeof(ConnectServiceTests).Assembly.CodeBase).LocalPath);
+        // The host's own build output, as the README starts it (its worker and the engine's data connection beside it).
+        private readonly string m_sBin = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(ConnectServiceTests).Assembly.CodeBase).LocalPath), "..", "..", "..", "..", "251_VelviViaWCFService", "bin", "Debug"));
         private string Config => Path.Combine(m_sBin, "VelviVia.WCF.Service.exe.config");
 
         public ConnectServiceTests()
