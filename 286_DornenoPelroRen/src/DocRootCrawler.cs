@@ -797,10 +797,11 @@ namespace Dorneno.PelroRen
 					string sItemTimestampCondition = "ITEM_TIMESTAMP" + (dtLastCrawl != DateTime.MinValue ? " >= " + m_App.DataConn.SqlEncode(DornenoGlobal.TimestampString(dtLastCrawl)) : " IS NOT NULL");
 					string sNotIndexedCondition = LastWriteTimeField + " IS NULL AND " + MemoIsNullOrEmptyCondition();
 					string sSubject1 = arrQualifiers[0].Trim('\\').ToUpper();
-					// SUBJECT1 may be stored with or without a leading backslash, so both forms
-					// are matched. For "A\B" this gives IN ('A\B', '\A\B\'). An empty subject
-					// matches the root "\" only.
-					string sSubject1Condition = sSubject1.Length == 0 ? "=" + m_App.DataConn.SqlEncode(@"\") : " IN (" + m_App.DataConn.SqlEncode(sSubject1) + "," + m_App.DataConn.SqlEncode(@"\" + (sSubject1 + @"\").TrimStart('\\')) + ")"; 
+					// SUBJECT1 may be stored with or without leading and trailing directory separators (as the blob
+					// stores it: "\A\B\" on Windows, "/A\B/" under Mono), so both forms are matched. An empty
+					// subject matches the root only.
+					string sSeparator = Path.DirectorySeparatorChar.ToString();
+					string sSubject1Condition = sSubject1.Length == 0 ? "=" + m_App.DataConn.SqlEncode(sSeparator) : " IN (" + m_App.DataConn.SqlEncode(sSubject1) + "," + m_App.DataConn.SqlEncode(sSeparator + (sSubject1 + sSeparator).TrimStart('\\')) + ")"; 
 					string sSql = "SELECT " + LAST_ITEM_FILED + "FROM ITEM WHERE ITEMTYPE_KEY='" + ObjectTypeKey.BLOB + "' AND (BOL1 IS NULL OR BOL1='0') AND SUBJECT2 IS NOT NULL AND SUBJECT1" + sSubject1Condition + " AND ITEM_DELETED IS NULL AND ";
 					Index idxHint = IdxData1Exists ? Index.DATA1 : Index.FOLDER; // DATA1 = SUBJECT1, ITEM_TIMESTAMP ipv DATA2 = SUBJECT1, DATE8
 					StringBuilder sbSql = new StringBuilder(m_App.DataConn.AddIndexHint(sSql + sItemTimestampCondition, idxHint));
@@ -961,13 +962,12 @@ namespace Dorneno.PelroRen
 				{
 					return;
 				}
-				sFile = sFile.ToUpper();
-				// Temporary merge files are never indexed.
-				if (sFile.IndexOf("~$MERGE") >= 0) // Is created while merging, exclude these!
+				// Temporary merge files are never indexed. The file is read by its own name (a file system may tell case).
+				if (sFile.ToUpper().IndexOf("~$MERGE") >= 0) // Is created while merging, exclude these!
 				{
 					return;
 				}
-				string sFileItemKey = sBlobItemKey.Length == 0 ? m_App.Item.GetItemKeyFromFile(sFile) : sBlobItemKey;
+				string sFileItemKey = sBlobItemKey.Length == 0 ? m_App.Item.GetItemKeyFromFile(sFile.ToUpper()) : sBlobItemKey;
 				if(sFileItemKey.Length > 0) /* item exists in the Database */
 				{
 					DateTime dtFile = DornenoFSO.GetLastWriteTime(sFile); // TIJDEN KUNNEN TERUGGESPEELD WORDEN! BIJV. met ROBOCOPY /COPYALL

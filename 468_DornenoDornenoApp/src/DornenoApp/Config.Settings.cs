@@ -44,7 +44,8 @@ namespace Dorneno.DornenoApp
 		public bool AnswerBookUseRights { get { return B("ANSWERBOOKUSERIGHTS"); } }
 		public bool CreateThumbnailsWhileIndexing { get { return B("CREATETHUMBNAILSWHILEINDEXING"); } }
 		/// <summary>The data indexer's pause between its runs, in minutes.</summary>
-		public int DataIndexerInterval { get { return S("DATAINDEXERINTERVAL").ConvertNullToInt32(); } }
+		/// <summary>Minutes between the data indexer's rounds; an hour when unset (unset, it crawled again at once).</summary>
+		public int DataIndexerInterval { get { return S("DATAINDEXERINTERVAL").Length == 0 ? 60 : S("DATAINDEXERINTERVAL").ConvertNullToInt32(); } }
 		public bool DataIndexerUseSchedule { get { return B("DATAINDEXERUSESCHEDULE"); } }
 		/// <summary>When the data indexer may run ("HH:mm"), with DataIndexerUseSchedule.</summary>
 		public string DataIndexerScheduledStartTime { get { return S("DATAINDEXERSCHEDULEDSTARTTIME"); } }
@@ -112,7 +113,8 @@ namespace Dorneno.DornenoApp
 		public string KCSSystemCode { get { return S("KCSSYSTEMCODE"); } }
 		public bool KeepExtractedScanPages { get { return B("KEEPEXTRACTEDSCANPAGES"); } }
 		public string Languages { get { return S("LANGUAGES"); } }
-		public string LastWriteTimeField { get { return S("LASTWRITETIMEFIELD"); } }
+		/// <summary>The item field that keeps an indexed file's last write time: DATE8 when unset, as the data indexer expects.</summary>
+		public string LastWriteTimeField { get { return S("LASTWRITETIMEFIELD").Length == 0 ? "DATE8" : S("LASTWRITETIMEFIELD"); } }
 		public bool LibraryEnabled { get { return B("LIBRARYENABLED"); } }
 		public bool LinkFolderToHandledFolder { get { return B("LINKFOLDERTOHANDLEDFOLDER"); } }
 		public bool LogActivitiesIndexRequests { get { return B("LOGACTIVITIESINDEXREQUESTS"); } }
