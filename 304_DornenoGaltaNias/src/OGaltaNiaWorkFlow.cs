@@ -81,8 +81,18 @@ namespace Dorneno.GaltaNias
 			return sKey.Length > 0 ? new OGaltaNiaWorkFlow(sKey, app) : null;
 		}
 
-		/// <summary>The item type the workflow is run for (the manual workflow takes that of the item it is started for).</summary>
-		public string WorkflowType { get; set; }
+		/// <summary>The item type the workflow is run for (the manual workflow takes that of the item it is started for); a workflow
+		/// read by its key is that of its book, &lt;type&gt;WORKFLOWS.</summary>
+		public string WorkflowType
+		{
+			get
+			{
+				string sBook = ItemDataRow == null ? string.Empty : DornenoGlobal.ConvertNullAndTrim(ItemDataRow["IT_PARENT_KEY"]);
+				return m_sWorkflowType ?? (sBook.EndsWith("WORKFLOWS", StringComparison.OrdinalIgnoreCase) ? sBook.Substring(0, sBook.Length - "WORKFLOWS".Length) : null);
+			}
+			set { m_sWorkflowType = value; }
+		}
+		private string m_sWorkflowType;
 
 		/// <summary>The user may start the workflow when the user may see it.</summary>
 		public bool HasWorkflowRights
@@ -380,7 +390,7 @@ namespace Dorneno.GaltaNias
 		{
 			DateTime dtStart = DornenoGlobal.ConvertNullToDate(ItemDataRow["DATE1"]);
 			if (dtStart == DateTime.MinValue)
-				dtStart = DornenoGlobal.TimestampToDate(DornenoGlobal.ConvertNullAndTrim(ItemDataRow["ITEM_CREATED"]));
+				dtStart = DornenoGlobal.ConvertNullToDate(ItemDataRow["ITEM_CREATED"]);
 			string sDelayField = Application.Config.WorkflowDelayField;
 			if (dtStart == DateTime.MinValue || string.IsNullOrEmpty(sDelayField) || !ItemDataRow.Table.Columns.Contains(sDelayField))
 				return;

@@ -164,6 +164,23 @@ namespace Zgw.Tests
 		}
 
 		[Fact]
+		public async Task AWorkflowReadByItsKeyIsLinkedToAFolder()
+		{
+			// A folders' workflow (its book FOLDERWORKFLOWS) and a folder in a book of folders.
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('FOLDERWORKFLOWS', 'CONTAINER', 'ROOT'), ('CASESBOOK', 'CONTAINER', 'ROOT')");
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('WFPERMIT', 'WORKFLOW', 'FOLDERWORKFLOWS', 'Permit'), ('CASE1', 'FOLDER', 'CASESBOOK', 'A case')");
+			var config = HostConfiguration();
+			string token = await SignIn(config, Secret);
+
+			var request = new HttpRequestMessage(HttpMethod.Post, BaseUrl + "api/v1/workflows/WFPERMIT") { Content = new StringContent("\"CASE1\"", System.Text.Encoding.UTF8, "application/json") };
+			request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+			HttpResponseMessage response = await Send(config, request);
+			Assert.True(response.StatusCode == HttpStatusCode.Created, await response.Content.ReadAsStringAsync());
+			// The folder now has an instance of the workflow.
+			Assert.Equal("WFPERMIT", m_App.DataConn.SqlFirstString("SELECT I.IT_PARENT_KEY FROM ITEMREL R, ITEM I WHERE R.PARENT_KEY = 'CASE1' AND R.CHILD_TYPE = 'WORKFLOWINSTANCE' AND I.ITEM_KEY = R.CHILD_KEY"));
+		}
+
+		[Fact]
 		public async Task WithoutAValidTokenARequestIsRefused()
 		{
 			var config = HostConfiguration();
