@@ -147,5 +147,33 @@ namespace Ztc.Tests
 			Assert.Equal("Source item not found in Dorneno using source item key: NOSUCHCASE", (string)answer.Element(ns + "UpdateStatusAndSendNotificationResult"));
 			app.Dispose();
 		}
+
+		/// <summary>The result computer action: the result is found in the case type that the case's book keeps (its metadata item),
+		/// and the case takes the case type's last status and is closed.</summary>
+		[Fact]
+		public void ProcessResultClosesTheCaseWithTheResultOfItsCaseType()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			Guid resultId = Guid.NewGuid();
+			string sCaseType = "<CaseType Id=\"" + Guid.NewGuid() + "\" VersionId=\"" + Guid.NewGuid() + "\" Description=\"Vergunning\"><Statusses>" +
+				"<Status Id=\"" + Guid.NewGuid() + "\" Description=\"Ontvangen\" /><Status Id=\"" + Guid.NewGuid() + "\" Description=\"Afgehandeld\" /></Statusses>" +
+				"<Results><Result Id=\"" + Guid.NewGuid() + "\" Description=\"Geweigerd\" /><Result Id=\"" + resultId + "\" Description=\"Verleend\" /></Results></CaseType>";
+			// The case type's book, its metadata item keeping the case type as the case type synchronisation keeps it, and a case.
+			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY) VALUES ('VERGUNNING', 'CONTAINER', 'FOLDER', 'ROOT')");
+			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('VERGUNNINGDATA', 'BOOKDATA', 'VERGUNNING')");
+			app.DataConn.SqlExec("INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY) VALUES ('VERGUNNINGREL', 'VERGUNNING', 'CONTAINER', 'VERGUNNINGDATA', 'BOOKDATA', 'CONTBOOKDATA')");
+			app.Item.SetMemoDataInXml("VERGUNNINGDATA", Item.MemoNode.NodeXmlData, sCaseType);
+			app.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TITLE) VALUES ('CASE0000000000000000000000000002', 'FOLDER', 'VERGUNNING', 'Ontvangen')");
+			app.DataConn.SqlExec("INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY, PRIMARY_REL) VALUES ('CASE2REL', 'VERGUNNING', 'CONTAINER', 'CASE0000000000000000000000000002', 'FOLDER', 'FOLDER', 'Y')");
+			StartSite();
+
+			XNamespace ns = Ns;
+			XElement answer = Call("ProcessResult", ("sSourceItemKey", "CASE0000000000000000000000000002"), ("sResultId", resultId.ToString()),
+				("sResultTableItemKey", ""), ("sOutgoingCaseDocumentBookKey", ""), ("sComputerActionLinkInstanceKey", ""));
+			Assert.Equal("true", (string)answer.Element(ns + "ProcessResultResult"));
+			Assert.Equal("Afgehandeld|J", app.DataConn.SqlFirstString("SELECT CONCAT(TITLE, '|', PROCESSED) FROM ITEM WHERE ITEM_KEY = 'CASE0000000000000000000000000002'"));
+			app.Dispose();
+		}
 	}
 }

@@ -211,13 +211,18 @@ namespace Dorneno.EvdaBex.Ztc
 			return dia == null ? null : FindCaseType(dia.MainItem, iDepth + 1);
 		}
 
-		/// <summary>The case-type XML of the case's book (its metadata item); empty when it has none.</summary>
+		/// <summary>The case-type XML of the case's book (its metadata item, which keeps the CaseType itself) under the xmldata root, as
+		/// its callers read it and as a workflow step carries it; empty when it has none.</summary>
 		public static string GetCaseTypeXmlFromFolder(IGaltaNiaFolder diFolder)
 		{
 			if (diFolder == null || diFolder.Container == null || diFolder.Container.MetaDataItem == null)
 				return string.Empty;
 			string sXml = diFolder.Container.MetaDataItem.XmlData;
-			return CaseType.FromXml(sXml) != null ? sXml : string.Empty;
+			if (CaseType.FromXml(sXml) == null)
+				return string.Empty;
+			XmlDocument xd = new XmlDocument();
+			xd.LoadXml(sXml);
+			return "<xmldata>" + xd.DocumentElement.OuterXml + "</xmldata>";
 		}
 
 		/// <summary>The case type's XML (xmldata with CaseType) that a ZTC workflow step carries in its memo; empty when
