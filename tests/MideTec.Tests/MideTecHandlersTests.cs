@@ -192,7 +192,7 @@ namespace MideTec.Tests
 			Assert.DoesNotContain("FILENAME=", Get("ddcstream.axd?B=" + m_Site.BlobKey + "&DDCAction=OPEN", false).Content.ReadAsStringAsync().Result);
 		}
 
-		/// <summary>A book's RSS feed (LETTERSBOOK.rss) lists its documents for the user; the feed is kept in the site's cache
+		/// <summary>A book's RSS feed (LETTERSBOOK.rss) lists its documents for the user, published when they were made; the feed is kept in the site's cache
 		/// until ClearCache.ashx (local requests) removes it, after which a changed subject shows.</summary>
 		[Fact]
 		public void RssFeedListsABooksDocumentsUntilItsCacheIsCleared()
@@ -201,6 +201,8 @@ namespace MideTec.Tests
 			string sRss = Get(sFeed).Content.ReadAsStringAsync().Result;
 			Assert.StartsWith("<rss version=\"2.0\"><channel><title>Letters</title>", sRss);
 			Assert.Contains("<guid isPermaLink=\"false\">" + m_Site.DocumentKey + "</guid>", sRss);
+			// Published when it was made (ITEM_CREATED, which the object model writes on its first commit).
+			Assert.Contains("<pubDate>" + DateTime.UtcNow.ToString("ddd, dd MMM yyyy", System.Globalization.CultureInfo.InvariantCulture), sRss);
 			m_Site.Query("UPDATE ITEM SET SUBJECT1 = 'Cached reply' WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'");
 			Assert.DoesNotContain("Cached reply", Get(sFeed).Content.ReadAsStringAsync().Result);
 			Get("ClearCache.ashx?k=" + Dorneno.EvdaBex.DornenoGlobal.DornenoCrc32("LETTERSBOOK.rssJDOE"));

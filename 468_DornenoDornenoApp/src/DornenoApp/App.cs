@@ -268,12 +268,12 @@ namespace Dorneno.DornenoApp
 			return LoadString(sKey);
 		}
 
-		/// <summary>The kind of an ITEM column, from its name: DATE* and the deletion time ITEM_DELETED, NUM*, BOL*, MEMO*,
+		/// <summary>The kind of an ITEM column, from its name: DATE*, the deletion time ITEM_DELETED and the creation time ITEM_CREATED, NUM*, BOL*, MEMO*,
 		/// else text.</summary>
 		public static FieldType ItemFieldType(string sColumnName)
 		{
 			string s = (sColumnName ?? String.Empty).Trim().ToUpperInvariant();
-			if (s.StartsWith("DATE") || s == "ITEM_DELETED")
+			if (s.StartsWith("DATE") || s == "ITEM_DELETED" || s == "ITEM_CREATED")
 				return FieldType.DATE;
 			if (s.StartsWith("NUM"))
 				return FieldType.NUMERIC;
