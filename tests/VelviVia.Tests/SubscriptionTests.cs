@@ -171,8 +171,8 @@ namespace VelviVia.Tests
             };
             Assert.True(subscription.Insert());
             Assert.True(subscription.Update());
+            // The engine started the event plug-in beside it when it opened (CONNECTENABLED); the program names itself.
             m_App.AppId = "J1TEST";
-            new VelviVia.Events.EventPlugin().Init(m_App);
 
             Entity inserted = VelviVia.Entities.Library.AppEntity.GetAppEntityFromEntity(m_App,
                 new Document { CollectionIdentifier = "J1EVDOCS", Identifier = "EV-2", Subject = "Permit for a shed" }, new ConnectSystem(m_App) { SystemCode = "I6SYS" }).Insert();
@@ -180,7 +180,7 @@ namespace VelviVia.Tests
             using (var conn = new MySqlConnection(Server + ";database=" + Database))
             {
                 conn.Open();
-                var cmd = new MySqlCommand("SELECT EVENTTYPE_KEY, APPLICATION_KEY, ITEMTYPE_KEY, EVENT_DATA FROM ITEMEVENT WHERE ITEM_KEY = @k", conn);
+                var cmd = new MySqlCommand("SELECT EVENTTYPE_KEY, APPLICATION_KEY, ITEMTYPE_KEY, EVENT_DATA FROM ITEMEVENT WHERE ITEM_KEY = @k ORDER BY EVENT_SEQ", conn);
                 cmd.Parameters.AddWithValue("@k", inserted.DornenoUniqueID);
                 var rows = new List<string>();
                 using (var reader = cmd.ExecuteReader())
@@ -189,6 +189,8 @@ namespace VelviVia.Tests
                 // The item type, then each field with its old and new value.
                 Assert.Contains(rows, r => r.StartsWith("New|J1TEST|DOCUMENT|DOCUMENT\u0002ITEM_KEY\u0003\u0003" + inserted.DornenoUniqueID));
                 Assert.Contains(rows, r => r.StartsWith("Update|J1TEST|DOCUMENT|DOCUMENT\u0002") && r.Contains("\u0002SUBJECT1\u0003\u0003Permit for a shed"));
+                // Once each, the New first: the order in which they are delivered (EVENT_SEQ).
+                Assert.Equal(new[] { "New", "Update" }, System.Linq.Enumerable.Select(rows, r => r.Substring(0, r.IndexOf('|'))));
             }
         }
 
@@ -212,23 +214,12 @@ namespace VelviVia.Tests
                 Assert.True(subscription.Insert());
                 Assert.True(subscription.Update());
 
-                // A document of the collection, and its event as the event plug-in (325) registers it.
+                // A document of the collection inserted through Connect: its New and its Update, as the event plug-in (325) that
+                // the engine started registers them.
                 var system = new ConnectSystem(m_App) { SystemCode = "I6SYS" };
                 Entity inserted = VelviVia.Entities.Library.AppEntity.GetAppEntityFromEntity(m_App,
                     new Document { CollectionIdentifier = "I6EVDOCS", Identifier = "EV-1", Subject = "Permit for a fence" }, system).Insert();
                 Assert.NotNull(inserted);
-                var published = new VelviVia.Events.ItemEvent(m_App)
-                {
-                    Type = VelviVia.Events.ItemEvent.EventType.New,
-                    ItemKey = inserted.DornenoUniqueID,
-                    ItemType = "DOCUMENT",
-                    SourceApplication = "I6TEST",
-                    UserName = "I6TEST",
-                    EventTimeStamp = Dorneno.EvdaBex.DornenoGlobal.TimestampString(),
-                    // The item type, then each field with its old and new value.
-                    EventData = "DOCUMENT\u0002SUBJECT1\u0003\u0003Permit for a fence\u0002TEXT1\u0003\u0003EV-1"
-                };
-                Assert.True(published.Insert());
 
                 // The worker (515), started from its folder as the host 251 starts it, forwards the database's events.
                 string sWorkerBin = Path.GetFullPath(Path.Combine(m_sBin, "..", "..", "..", "..", "515_VelviVia", "bin", "Debug"));
@@ -256,12 +247,15 @@ namespace VelviVia.Tests
                     p.BeginErrorReadLine();
                     try
                     {
-                        for (var until = DateTime.Now.AddSeconds(60); DateTime.Now < until && subscriber.Events.Count == 0; Thread.Sleep(250)) { }
+                        for (var until = DateTime.Now.AddSeconds(60); DateTime.Now < until && subscriber.Events.Count < 2; Thread.Sleep(250)) { }
                         lock (subscriber.Events)
                         {
-                            Assert.True(subscriber.Events.Count == 1, output.ToString());
+                            // The New, then its Update (in the order the events were registered).
+                            Assert.True(subscriber.Events.Count == 2, output.ToString());
                             Assert.Equal("New", subscriber.Events[0].EventType);
-                            var doc = Assert.IsType<Document>(subscriber.Events[0].Entity);
+                            Assert.Equal("Update", subscriber.Events[1].EventType);
+                            Assert.Equal(inserted.DornenoUniqueID, Assert.IsType<Document>(subscriber.Events[0].Entity).DornenoUniqueID);
+                            var doc = Assert.IsType<Document>(subscriber.Events[1].Entity);
                             Assert.Equal("EV-1", doc.Identifier);
                             Assert.Equal("Permit for a fence", doc.Subject);
                         }

@@ -161,6 +161,10 @@ namespace Dorneno.DornenoApp
 			if (m_dcDataConn == null)
 				throw new InvalidOperationException("No data connection (IElsaRio) found beside the program");
 			m_dcDataConn.InitDb(this, sConnect, sUid, sPwd);
+			// Connect's event plug-in (325) beside the program registers the application's item events while Connect is on.
+			Type tEventPlugin = m_cfgConfig.ConnectEnabled ? Type.GetType("VelviVia.Events.EventPlugin, VelviVia.Events", false) : null;
+			if (tEventPlugin != null)
+				tEventPlugin.GetMethod("Init").Invoke(Activator.CreateInstance(tEventPlugin), new object[] { this });
 		}
 
 		/// <summary>The QuanoBex.ini named in the registry (AdminIniPath, else QuanoBex.exe's folder); null when none exists.</summary>
