@@ -86,7 +86,9 @@ namespace Dorneno.Join.Management.Controllers
         /// Returns per-user rights for one container, or null when there are no rows or an error
         /// occurs.
         /// </summary>
-        [System.Web.Http.HttpGet()]
+        // Reached by its action segment only (adminapi/AdminEntities/{id} is GetEntities, which the default route would otherwise
+        // not tell from the rights of the same signature).
+        [System.Web.Http.HttpGet(), System.Web.Http.Route("adminapi/AdminEntities/{id}/UserRights")]
         public List<Rights> UserRights(string id)
         {
             string sParentId = id;           
@@ -108,7 +110,7 @@ namespace Dorneno.Join.Management.Controllers
             }
         }
 
-        [System.Web.Http.HttpGet()]
+        [System.Web.Http.HttpGet(), System.Web.Http.Route("adminapi/AdminEntities/{id}/UserGroupRights")]
         public List<Rights> UserGroupRights(string id)
         {
             string sParentId = id;

@@ -202,6 +202,29 @@ namespace JoinManagement.Tests
 		}
 
 		/// <summary>
+		/// The user groups are the profiles, by key and name; a book type's entities are its books, and a book's
+		/// rights per user group answer on their own path.
+		/// </summary>
+		[Fact]
+		public void TheUserGroupsAndABookTypesEntitiesAreListed()
+		{
+			HttpResponseMessage response = m_Site.Get("adminapi/AdminUserGroups", true);
+			string sBody = response.Content.ReadAsStringAsync().Result;
+			Assert.True(response.IsSuccessStatusCode, sBody);
+			var groups = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(sBody);
+			Assert.Contains(groups, g => (string)g["Id"] == "P_CLERKS" && (string)g["Name"] == "Clerks");
+
+			response = m_Site.Get("adminapi/AdminEntities/DOCUMENT", true);
+			sBody = response.Content.ReadAsStringAsync().Result;
+			Assert.True(response.IsSuccessStatusCode, sBody);
+			var entities = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(sBody);
+			Assert.Contains(entities, e => (string)e["Id"] == "LETTERSBOOK" && (string)e["Name"] == "Letters");
+
+			response = m_Site.Get("adminapi/AdminEntities/LETTERSBOOK/UserGroupRights", true);
+			Assert.True(response.IsSuccessStatusCode, response.Content.ReadAsStringAsync().Result);
+		}
+
+		/// <summary>
 		/// A profile's privileges are those all its users hold (read from their user items); saving the list with one
 		/// more right gives it to every user of the profile.
 		/// </summary>

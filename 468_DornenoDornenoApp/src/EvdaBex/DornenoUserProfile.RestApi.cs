@@ -22,6 +22,7 @@ namespace Dorneno.EvdaBex
 			{
 				dt = new DataTable("USERPROFILE");
 				dt.Columns.Add("USERPROFILE_KEY");
+				dt.Columns.Add("ITEM_KEY");
 				dt.Columns.Add("PROFILE_NAME");
 			}
 			else
@@ -30,7 +31,6 @@ namespace Dorneno.EvdaBex
 				Application.DataConn.SqlQuery(GetAllUserProfilesQuery(keys).Append(" ORDER BY U.PROFILE_NAME").ToString(), ds, "USERPROFILE");
 				dt = ds.Tables[0];
 			}
-			dt.Columns["USERPROFILE_KEY"].ColumnName = "ITEM_KEY";
 			return dt;
 		}
 	}

@@ -34,10 +34,11 @@ namespace Dorneno.EvdaBex
 		public string ProfileName { get; set; }
 
 		/// <summary>The query of the profiles list (the profiles table as U, its WHERE begun), without the default
-		/// profile; with keys given, only those profiles.</summary>
+		/// profile; with keys given, only those profiles. The key is also given as ITEM_KEY, the key of a list's row that
+		/// the callers read.</summary>
 		public StringBuilder GetAllUserProfilesQuery(IEnumerable<string> profileKeys)
 		{
-			StringBuilder sb = new StringBuilder("SELECT U.USERPROFILE_KEY, U.PROFILE_NAME FROM USERPROFILE U WHERE U.USERPROFILE_KEY <> '" + PROFILE1 + "'");
+			StringBuilder sb = new StringBuilder("SELECT U.USERPROFILE_KEY, U.USERPROFILE_KEY AS ITEM_KEY, U.PROFILE_NAME FROM USERPROFILE U WHERE U.USERPROFILE_KEY <> '" + PROFILE1 + "'");
 			if (profileKeys != null && profileKeys.Any())
 				sb.Append(" AND ").Append(DornenoGlobal.GetFilterQueryFromKeyBatch(profileKeys, Application.DataConn.DbType, true, "U.USERPROFILE_KEY"));
 			return sb;
