@@ -58,6 +58,9 @@ namespace VelviVia.WCF
 			if (oConnectWebApp.Config.AllowBasicAuthConnect)
 			{
 				serviceHost = new ServiceHost(typeof(BasicHttpEntityService), baseAddresses);
+				// The service's fault handler ([FaultErrorHandler] on the class), which Mono's service host does not take from the class.
+				if (serviceHost.Description.Behaviors.Find<FaultErrorHandlerAttribute>() == null)
+					serviceHost.Description.Behaviors.Add(new FaultErrorHandlerAttribute());
 
 				/*
 				 * Namespace is a must to be explicitly set, because the SOAP header name

@@ -37,6 +37,15 @@ namespace VelviVia.WCF
                     var messageFault = faultEx.CreateMessageFault();
                     fault = System.ServiceModel.Channels.Message.CreateMessage(version, messageFault, faultEx.Action);
                 }
+                else if (error is FaultException)
+                {
+                    // A refusal (Common.ThrowException) goes out with its text, as WCF on .NET sends a FaultException; Mono's
+                    // dispatcher answers one with its generic internal error. Its code (five digits) is no XML name, which a
+                    // SOAP fault code must be: it is sent as the sender's fault.
+                    FaultException faultEx = (FaultException)error;
+                    var messageFault = MessageFault.CreateFault(FaultCode.CreateSenderFaultCode(null), faultEx.Reason);
+                    fault = System.ServiceModel.Channels.Message.CreateMessage(version, messageFault, faultEx.Action);
+                }
                 else
                 {
                     FaultException<System.Exception> newEx = new FaultException<System.Exception>(error, error.Message, FaultCode.CreateSenderFaultCode(null));

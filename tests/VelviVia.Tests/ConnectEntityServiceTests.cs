@@ -107,9 +107,9 @@ namespace VelviVia.Tests
                 var collections = service.GetCollectionIdentifiers("Citizen", sToken);
                 Assert.Equal(new[] { "G23CITIZENS" }, collections.Rows.Cast<System.Data.DataRow>().Select(r => r["MARK"].ToString()).ToArray());
 
-                // A wrong password and a made-up token are refused.
-                Assert.ThrowsAny<FaultException>(() => service.GetToken("G23SYS", "wrong"));
-                Assert.ThrowsAny<FaultException>(() => service.GetCollectionIdentifiers("Citizen", "bm90IGEgdG9rZW4="));
+                // A wrong password and a made-up token are refused, with the refusal's text.
+                Assert.Equal("Wrong system credentials.", Assert.ThrowsAny<FaultException>(() => service.GetToken("G23SYS", "wrong")).Message);
+                Assert.Equal("Wrong system credentials.", Assert.ThrowsAny<FaultException>(() => service.GetCollectionIdentifiers("Citizen", "bm90IGEgdG9rZW4=")).Message);
             }
             finally
             {
