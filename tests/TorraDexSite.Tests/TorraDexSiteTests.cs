@@ -317,6 +317,23 @@ namespace TorraDexSite.Tests
 			}
 		}
 
+		/// <summary>A browser signed in as the link's user opens the stored file (no Office application to hand it on to) over WebDAV.</summary>
+		[Fact]
+		public void ASignedInBrowserOpensTheFileOverWebDav()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			string sLink = WebDavLink();
+			var get = m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Get, sLink);
+				message.Headers.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64; rv:128.0) Gecko/20100101 Firefox/128.0");
+				message.Headers.Add("Cookie", sCookie);
+				return message;
+			});
+			Assert.Equal(HttpStatusCode.OK, get.StatusCode);
+			Assert.False(string.IsNullOrEmpty(get.Content.ReadAsStringAsync().Result));
+		}
+
 		/// <summary>A link whose token's check sum does not match the blob and user is refused.</summary>
 		[Fact]
 		public void WebDavRefusesAWrongToken()
