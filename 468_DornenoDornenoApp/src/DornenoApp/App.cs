@@ -161,6 +161,10 @@ namespace Dorneno.DornenoApp
 			if (m_dcDataConn == null)
 				throw new InvalidOperationException("No data connection (IElsaRio) found beside the program");
 			m_dcDataConn.InitDb(this, sConnect, sUid, sPwd);
+			// Connect's event plug-in (325) beside the program registers the application's item events while Connect is on.
+			Type tEventPlugin = m_cfgConfig.ConnectEnabled ? Type.GetType("VelviVia.Events.EventPlugin, VelviVia.Events", false) : null;
+			if (tEventPlugin != null)
+				tEventPlugin.GetMethod("Init").Invoke(Activator.CreateInstance(tEventPlugin), new object[] { this });
 		}
 
 		/// <summary>The QuanoBex.ini named in the registry (AdminIniPath, else QuanoBex.exe's folder); null when none exists.</summary>
@@ -268,12 +272,12 @@ namespace Dorneno.DornenoApp
 			return LoadString(sKey);
 		}
 
-		/// <summary>The kind of an ITEM column, from its name: DATE* and the deletion time ITEM_DELETED, NUM*, BOL*, MEMO*,
+		/// <summary>The kind of an ITEM column, from its name: DATE*, the deletion time ITEM_DELETED and the creation time ITEM_CREATED, NUM*, BOL*, MEMO*,
 		/// else text.</summary>
 		public static FieldType ItemFieldType(string sColumnName)
 		{
 			string s = (sColumnName ?? String.Empty).Trim().ToUpperInvariant();
-			if (s.StartsWith("DATE") || s == "ITEM_DELETED")
+			if (s.StartsWith("DATE") || s == "ITEM_DELETED" || s == "ITEM_CREATED")
 				return FieldType.DATE;
 			if (s.StartsWith("NUM"))
 				return FieldType.NUMERIC;
