@@ -37,7 +37,8 @@ namespace Dorneno.WebDAV.Server
 
                 bool isFailed = this is Server && ((Server)this).ValidationFailed;
 
-                if (!isFailed && System.Web.HttpContext.Current.Response.IsRequestBeingRedirected)
+                // Mono's Response.Redirect clears IsRequestBeingRedirected when it returns; the redirect location stays set.
+                if (!isFailed && (System.Web.HttpContext.Current.Response.IsRequestBeingRedirected || System.Web.HttpContext.Current.Response.RedirectLocation != null))
                 {
                     // Request is being redirected, and already executed. Cannot do it again.
                     return;

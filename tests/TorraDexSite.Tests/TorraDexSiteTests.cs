@@ -321,21 +321,36 @@ namespace TorraDexSite.Tests
 			}
 		}
 
-		/// <summary>A browser signed in as the link's user opens the stored file (no Office application to hand it on to) over WebDAV.</summary>
+		/// <summary>
+		/// A browser signed in as the link's user is handed on from the WebDAV link of an Office document to its application (the
+		/// Office URI scheme with the link); the link of another file is refused to the browser.
+		/// </summary>
 		[Fact]
 		public void ASignedInBrowserOpensTheFileOverWebDav()
 		{
 			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
-			string sLink = WebDavLink();
-			var get = m_Site.Send(() =>
+			string sDocLink;
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				string sUpload = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".docx");
+				File.WriteAllText(sUpload, "Letter");
+				var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+				blob.Application = app;
+				Assert.True(blob.NewItem("LETTERSBOOK", "BLOB", "", sUpload));
+				File.Delete(sUpload);
+				sDocLink = m_Site.Url + CommonWebDAV.CreateWebDAVUrl(blob, "letter.docx", null);
+			}
+			Func<string, HttpResponseMessage> browse = sLink => m_Site.Send(() =>
 			{
 				var message = new HttpRequestMessage(HttpMethod.Get, sLink);
 				message.Headers.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64; rv:128.0) Gecko/20100101 Firefox/128.0");
 				message.Headers.Add("Cookie", sCookie);
 				return message;
 			});
-			Assert.Equal(HttpStatusCode.OK, get.StatusCode);
-			Assert.False(string.IsNullOrEmpty(get.Content.ReadAsStringAsync().Result));
+			var office = browse(sDocLink);
+			Assert.Equal(HttpStatusCode.Found, office.StatusCode);
+			Assert.StartsWith("ms-word:ofe|u|", office.Headers.Location.OriginalString);
+			Assert.Equal(HttpStatusCode.Forbidden, browse(WebDavLink()).StatusCode);
 		}
 
 		/// <summary>A link whose token's check sum does not match the blob and user is refused.</summary>

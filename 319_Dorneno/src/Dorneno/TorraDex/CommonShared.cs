@@ -1020,8 +1020,6 @@ namespace Dorneno.TorraDex
 							}
 							return true;
 						}
-						// No Office application to hand the file on to: the link's signed-in user reads it in the browser.
-						return true;
 					}
 				}
 				else
