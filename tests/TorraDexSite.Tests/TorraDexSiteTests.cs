@@ -285,7 +285,7 @@ namespace TorraDexSite.Tests
 			using (App app = m_Site.OpenApp("JDOE"))
 			{
 				var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB");
-				return m_Site.Url + CommonWebDAV.CreateWebDAVUrl(blob, "offer.txt", null);
+				return CommonWebDAV.CreateWebDAVUrl(blob, "offer.txt", null);
 			}
 		}
 
@@ -329,7 +329,7 @@ namespace TorraDexSite.Tests
 		public void ASignedInBrowserOpensTheFileOverWebDav()
 		{
 			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
-			string sDocLink;
+			string sDocLink, sDocKey;
 			using (App app = m_Site.OpenApp("JDOE"))
 			{
 				string sUpload = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".docx");
@@ -338,7 +338,8 @@ namespace TorraDexSite.Tests
 				blob.Application = app;
 				Assert.True(blob.NewItem("LETTERSBOOK", "BLOB", "", sUpload));
 				File.Delete(sUpload);
-				sDocLink = m_Site.Url + CommonWebDAV.CreateWebDAVUrl(blob, "letter.docx", null);
+				sDocKey = blob.ItemKey;
+				sDocLink = CommonWebDAV.CreateWebDAVUrl(blob, "letter.docx", null);
 			}
 			Func<string, HttpResponseMessage> browse = sLink => m_Site.Send(() =>
 			{
@@ -349,7 +350,7 @@ namespace TorraDexSite.Tests
 			});
 			var office = browse(sDocLink);
 			Assert.Equal(HttpStatusCode.Found, office.StatusCode);
-			Assert.StartsWith("ms-word:ofe|u|", office.Headers.Location.OriginalString);
+			Assert.StartsWith("ms-word:ofe|u|" + m_Site.Url + "Dav/" + sDocKey + "/", office.Headers.Location.OriginalString);
 			Assert.Equal(HttpStatusCode.Forbidden, browse(WebDavLink()).StatusCode);
 		}
 

@@ -7,11 +7,11 @@ namespace Dorneno.EvdaBex
 {
 	public static partial class CommonWebDAV
 	{
-		/// <summary>The site-relative WebDAV address of the item's file for the application's user: Dav/{key}/{token}/{file name},
+		/// <summary>The WebDAV address of the item's file on the site (ASPXSITE) for the application's user: Dav/{key}/{token}/{file name},
 		/// as CreateWebDAVUrl gives it for a blob.</summary>
 		public static string CreateWebDAVUrl(App app, string sItemKey, string sFileName, string sQuery)
 		{
-			string sUrl = "Dav/" + sItemKey + "/" + CalculateBlobToken(sItemKey, app.User.UserName, true, false, true) + "/" +
+			string sUrl = DornenoGlobal.AssembleURL(app.Config.AspxSite, "Dav/") + sItemKey + "/" + CalculateBlobToken(sItemKey, app.User.UserName, true, false, true) + "/" +
 				Uri.EscapeDataString(sFileName ?? string.Empty);
 			return string.IsNullOrEmpty(sQuery) ? sUrl : sUrl + "?" + sQuery;
 		}

@@ -97,11 +97,12 @@ namespace Dorneno.EvdaBex
 				sUser = access.Item1;
 		}
 
-		/// <summary>The site-relative WebDAV address of a blob: Dav/{blob}/{token}/{file name}, as CommonShared.VerifyWebDAVUrl reads it.</summary>
+		/// <summary>The WebDAV address of a blob on the site (ASPXSITE): Dav/{blob}/{token}/{file name}, as CommonShared.VerifyWebDAVUrl reads it;
+		/// full, as an office application is handed it (CommonShared.VerifyBlobToken puts the Office URI scheme before it).</summary>
 		public static string CreateWebDAVUrl(IGaltaNiaBlob blob, string sFileName, string sQuery)
 		{
 			string sUser = blob.Application.User.UserName;
-			string sUrl = "Dav/" + blob.ItemKey + "/" + CalculateBlobToken(blob.ItemKey, sUser, true, false, true) + "/" +
+			string sUrl = DornenoGlobal.AssembleURL(blob.Application.Config.AspxSite, "Dav/") + blob.ItemKey + "/" + CalculateBlobToken(blob.ItemKey, sUser, true, false, true) + "/" +
 				Uri.EscapeDataString(sFileName ?? blob.GetFileName());
 			return string.IsNullOrEmpty(sQuery) ? sUrl : sUrl + "?" + sQuery;
 		}
@@ -112,7 +113,7 @@ namespace Dorneno.EvdaBex
 			string sBaseUrl = blob.Application.Config.BaseUrl;
 			if (string.IsNullOrEmpty(sBaseUrl) || string.IsNullOrEmpty(sFileName)) return string.Empty;
 			method = OpenFileMethod.FileUsingWebDAV;
-			return sBaseUrl.TrimEnd('/') + "/" + CreateWebDAVUrl(blob, sFileName, bReadOnly ? "ro=1" : null);
+			return CreateWebDAVUrl(blob, sFileName, bReadOnly ? "ro=1" : null);
 		}
 	}
 }
