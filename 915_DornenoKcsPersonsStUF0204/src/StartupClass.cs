@@ -22,10 +22,10 @@ namespace Dorneno.Kcs.Persons.StUF0204
 
         public void Start()
         {
-            // Each subscription request is sent before the next one.
+            // Each subscription request is sent before the next one. ProcessBaseInfomationRequest
+            // has no publisher that a route names: its handler takes it when it is sent here.
             _bus.Subscribe<SearchPersonRequest>().Wait();
             _bus.Subscribe<FetchPersonDetailRequest>().Wait();
-            _bus.Subscribe<ProcessBaseInfomationRequest>().Wait();
             _bus.Subscribe<CreateOrUpdatePersonRequest>().Wait();
             _bus.Subscribe<SearchRelatedPersonToNative>().Wait();
             _bus.DeferLocal(TimeSpan.FromSeconds(RebusConfigSettings.StartUpDeferTime), new HealthCheckRequest());
