@@ -41,7 +41,7 @@ namespace Integrations.StUFZKN.Tests
             var exe = Path.Combine(bin, "Dorneno.Integrations.StUFZKN.ReceptionHandler.exe");
             File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace("http://127.0.0.1:9183/config/", prefix));
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
-                + "<add key=\"ServiceBusWorkers\" value=\"1\" /></Settings>"
+                + "<add key=\"ServiceBusWorkers\" value=\"1\" /><add key=\"ReceiverOrganization\" value=\"GEM\" /><add key=\"ReceiverApplication\" value=\"BACKEND\" /></Settings>"
                 + "<ArrayOfVendor><Vendor><Id>1</Id><Application>APPA</Application><Organization>GEM</Organization></Vendor></ArrayOfVendor></root>";
             _configuration = new CloudConfigurationService.ConfigurationService(prefix);
             _configuration.Settings[InstanceId] = settings;
@@ -110,6 +110,28 @@ namespace Integrations.StUFZKN.Tests
 
             Assert.Equal(question.CorrelationId, answer.CorrelationId);
             Assert.Equal("StUF0002", answer.ExceptionDetails.Code);
+        }
+
+        // A business refusal of the handler's own (059's StUFZKNBusinessException) carries its code's text.
+        [Fact]
+        public async Task ACaseQuestionWithoutSortOrderIsAnsweredWithItsCodesText()
+        {
+            var question = new ZAKLV01Request
+            {
+                CorrelationId = Guid.NewGuid().ToString(),
+                stuurgegevens = new StuurgegevensLv01
+                {
+                    zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "APPA" },
+                    ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" },
+                },
+                gelijk = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = "Z-2026-10" } },
+                parameters = new ParametersVraag()
+            };
+
+            var answer = await Send(ReceptionHandlerProgram.SyncQueue, question);
+
+            Assert.Equal("BE220101", answer.ExceptionDetails.Code);
+            Assert.Contains("The search parameters are missing or not valid.", answer.ExceptionDetails.Message);
         }
 
         // Sends as the reception service does (JSON with type names) and waits for the handler's answer.
