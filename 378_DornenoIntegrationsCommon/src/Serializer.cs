@@ -123,11 +123,13 @@ namespace Dorneno.Integrations.Common
                 throw new ArgumentNullException("serializationStream");
             }
 
-            XmlSerializer serializer = Cache.GetCache<XmlSerializer>(serializationSubject.GetType().ToString());
+            // A serializer made with a root override or default namespace is cached apart from the plain one.
+            string key = serializationSubject.GetType() + "|" + overrides?[serializationSubject.GetType()]?.XmlRoot?.Namespace + "|" + defaultNamespace;
+            XmlSerializer serializer = Cache.GetCache<XmlSerializer>(key);
             if(serializer == null)
             {                
                 serializer = new XmlSerializer(serializationSubject.GetType(), overrides, null, null, defaultNamespace ); 
-                Cache.SetCache(serializationSubject.GetType().ToString(), serializer);
+                Cache.SetCache(key, serializer);
             }
 
             serializer.Serialize(serializationStream, serializationSubject);

@@ -239,6 +239,7 @@ namespace Integrations.StUFLVO.Tests
             Assert.NotNull(link);
             Assert.Contains("vrgDi01KoppelZaakAanAanvraag", link);
             Assert.Contains("Z-OLO-1001", link);
+            Assert.Contains("xmlns=\"http://www.egem.nl/StUF/sector/lvo/0312\"", link);
 
             // A later status change of the same case is reported with the old and new status.
             await _program.Send(new CaseChangedRequest { OldCase = Case("OLO-1001", "Ontvangen"), NewCase = Case("OLO-1001", "In behandeling"), ChangeType = EventType.Update });
