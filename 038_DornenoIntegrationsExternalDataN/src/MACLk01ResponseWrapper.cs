@@ -11,6 +11,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
     public class MACLk01ResponseWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/StUF0301", Name = "Bv03Bericht", Order = 0)]
+        [System.Xml.Serialization.XmlElement(ElementName = "Bv03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public Bv03Bericht response;
 
         /// <summary>

@@ -15,6 +15,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         /// StUF BG 0204 schema exactly.
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/bg/0204", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/bg/0204")]
         public kennisgevingsBericht kennisgevingsBericht;
 
         public KennisgevingsBerichtWrapper()
@@ -31,6 +32,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
     public class BevestigingsBerichtWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/StUF0204", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/StUF0204")]
         public bevestigingsBericht bevestigingsBericht;
 
         public BevestigingsBerichtWrapper()
@@ -51,6 +53,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         /// from the type name foutBericht.
         /// </summary>
         [MessageBodyMember(Name = "fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0204", Order = 0)]
+        [System.Xml.Serialization.XmlElement(ElementName = "fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0204")]
         public foutBericht fo02Bericht;
 
         public FaultResponseWrapper()
@@ -72,6 +75,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         /// element expected by 0310 clients.
         /// </summary>
         [MessageBodyMember(Name = "Bv03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Order = 0)]
+        [System.Xml.Serialization.XmlElement(ElementName = "Bv03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public Bv03Bericht response;
 
         public NPSLk01ResponseWrapper()
@@ -92,6 +96,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         /// it and npsLk01 stays null.
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/bg/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/bg/0310")]
         public NPSLk01 npsLk01;
 
         public NPSLk01RequestWrapper()
@@ -112,6 +117,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         /// used when faults are thrown.
         /// </summary>
         [MessageBodyMember(Name = "Fo03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Order = 0)]
+        [System.Xml.Serialization.XmlElement(ElementName = "Fo03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public Fo03Bericht faultResponse;
 
         public FaultResponseWrapper310()
@@ -129,6 +135,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
     public class VESLk01RequestWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/bg/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/bg/0310")]
         public VESLk01 vesLk01;
 
         public VESLk01RequestWrapper()
@@ -149,6 +156,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         /// gets the same acknowledgement.
         /// </summary>
         [MessageBodyMember(Name = "Bv03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Order = 0)]
+        [System.Xml.Serialization.XmlElement(ElementName = "Bv03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public Bv03Bericht response;
 
         public VESLk01ResponseWrapper()
@@ -165,6 +173,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
     public class MACLk01RequestWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/bg/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/bg/0310")]
         public MACLk01 macLk01;
 
         public MACLk01RequestWrapper()

@@ -28,6 +28,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
     public partial class ZAKLk01RequestWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
         public ZAKLk01 zakLk01;
 
         public ZAKLk01RequestWrapper() { }
@@ -39,6 +40,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
     public partial class EDCLk01RequestWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
         public EDCLk01 edcLk01;
 
         public EDCLk01RequestWrapper() { }
@@ -50,6 +52,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
     public partial class Bv01RequestWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/StUF0301", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public Bv01Bericht Bv01Bericht;
 
         public Bv01RequestWrapper() { }
@@ -61,6 +64,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
     public partial class Fo01RequestWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/StUF0301", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public Fo01Bericht Fo01Bericht;
 
         public Fo01RequestWrapper() { }
@@ -72,6 +76,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
     public partial class Bv03Response
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/StUF0301", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public Bv03Bericht Bv03Bericht;
 
         public Bv03Response() { }

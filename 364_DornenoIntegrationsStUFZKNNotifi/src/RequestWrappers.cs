@@ -21,6 +21,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
         /// binding.
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
         public STTLk01 sttLk01;
 
         /// <summary>
@@ -49,6 +50,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
     public class voegZaakdocumentToe_Lk01Request
     {
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public VoegZaakdocumentToeEDCLk01 voegZaakdocumentToe_EdcLk01;
 
         public voegZaakdocumentToe_Lk01Request()
@@ -65,6 +67,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
     public class maakZaakdocument_Lk01Request
     {
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public MaakZaakdocumentEDCLk01 maakZaakdocument_EdcLk01;
 
         public maakZaakdocument_Lk01Request()
@@ -81,6 +84,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
     public class actualiseerZaakstatus_Lk01Request
     {
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public ActualiseerZaakstatusZAKLk01 actualiseerZaakstatus_ZakLk01;
 
         public actualiseerZaakstatus_Lk01Request()
@@ -97,6 +101,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
     public class creeerZaak_Lk01Request
     {
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public CreeerZaakZAKLk01 creeerZaak_ZakLk01;
 
         public creeerZaak_Lk01Request()
@@ -114,6 +119,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
     public class updateZaak_Lk01Request
     {
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public UpdateZaakZAKLk01 updateZaak_ZakLk01;
 
         public updateZaak_Lk01Request()
@@ -130,6 +136,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
     public class updateBesluit_BslLk01Request
     {
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public UpdateBesluitBSLLk01 updateBesluit_BslLk01;
 
         public updateBesluit_BslLk01Request()
@@ -150,6 +157,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
     public class voegBesluitToe_Di01Request
     {
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public Di01_VoegBesluitToe voegBesluitToe_Di01;
 
         public voegBesluitToe_Di01Request()
@@ -166,6 +174,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceAsync
     public class overdragenZaak_Du01Request
     {
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public Du01_overdragenZaak overdragenZaak_Du01;
 
         public overdragenZaak_Du01Request() { }

@@ -53,6 +53,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
         public StUF.ZKN.v0310.BeantwoordVraag.zakLv01 zakLv01;
 
         /// <summary>
@@ -85,6 +86,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
         public StUF.ZKN.v0310.BeantwoordVraag.edcLv01 edcLv01;
 
         /// <summary>
@@ -158,6 +160,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// The gemfZakdocumentLezen_EdcLv01 message.
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefZaakdocumentLezenEDCLv01 geefZaakdocumentLezen_EdcLv01;
 
         /// <summary>
@@ -190,6 +193,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// The gemfZaakstatus_ZakLv01 message.
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefZaakStatusZAKLv01 geefZaakstatus_ZakLv01;
 
         /// <summary>
@@ -222,6 +226,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// The geefZaakdetails_ZakLv01 message.
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefZaakDetailsZAKLv01 geefZaakdetails_ZakLv01;
 
         /// <summary>
@@ -254,6 +259,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// The geefLijstZaakdocumenten_ZakLv01 message.
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefLijstZaakDocumentenZAKLv01 geefLijstZaakdocumenten_ZakLv01;
 
         /// <summary>
@@ -286,6 +292,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// The geefLijstBesluiten_ZakLv01 message.
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefLijstBesluitenZAKLv01 geefLijstBesluiten_ZakLv01;
 
         /// <summary>
@@ -319,6 +326,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// The geefBesluitdeatails_BslLv01 message.
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefBesluitdetailsBSLLv01 geefBesluitdetails_BslLv01;
 
         /// <summary>
@@ -356,6 +364,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
         public StUF.ZKN.v0310.BeantwoordVraag.zakLa01 zakLa01;
 
         XmlSerializerNamespaces xsn = new XmlSerializerNamespaces();
@@ -410,6 +419,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
         public StUF.ZKN.v0310.BeantwoordVraag.edcLa01 edcLa01;
 
         XmlSerializerNamespaces xsn = new XmlSerializerNamespaces();
@@ -467,6 +477,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// Also needs to be fill with namaspaces and names according to WSDL.
         /// </summary>
         [MessageBodyMember(Name = "Fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Order = 0)]
+        [System.Xml.Serialization.XmlElement(ElementName = "Fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public Dorneno.Integrations.StUF.Fo02Bericht fo02Bericht;
 
         /// <summary>
@@ -499,6 +510,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefZaakdocumentLezenEDCLa01 geefZaakdocumentLezen_EdcLa01;
 
         /// <summary>
@@ -531,6 +543,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefZaakStatusZAKLa01 geefZaakstatus_ZakLa01;
 
         /// <summary>
@@ -563,6 +576,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefZaakDetailsZAKLa01 geefZaakdetails_ZakLa01;
 
         /// <summary>
@@ -595,6 +609,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefLijstZaakDocumentenZAKLa01 geefLijstZaakdocumenten_ZakLa01;
 
         /// <summary>
@@ -628,6 +643,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefLijstBesluitenZAKLa01 geefLijstBesluiten_ZakLa01;
 
         /// <summary>
@@ -661,6 +677,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// MessageBodyMember identifies the message body. If @class is used, the body is a serialized instance of that class (T; where T is the message contract type, or the message contract type is T and T has a XmlRootAttribute (or in other words, is an XmlSerializer reflected class), the first parameter of the operation (or both if it is an XmlSerializer reflected class and @class is used) is wrapped into |br|EVEN IF NOT SPECIFIED |br| <i> In our did not work on the GemeentenSolutionTest so this might need a double check.</i>
         /// </summary>
         [MessageBodyMember(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.stufstandaarden.nl/koppelvlak/zds0120")]
         public GeefBesluitdetailsBSLLa01 geefBesluitdetails_BslLa01;
 
         /// <summary>

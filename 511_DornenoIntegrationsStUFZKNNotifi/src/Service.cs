@@ -52,6 +52,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
     public class ZAKLk02RequestWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
         public ZAKLk02 zakLk02;
 
         public ZAKLk02RequestWrapper()
@@ -68,6 +69,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
     public class EDCLk02RequestWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
         public EDCLk02 edcLk02;
 
         public EDCLk02RequestWrapper()
@@ -88,6 +90,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
     public class STTLk02RequestWrapper
     {
         [MessageBodyMember(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
         public STTLk02 sttLk02;
 
         public STTLk02RequestWrapper()

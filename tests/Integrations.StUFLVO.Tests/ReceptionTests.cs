@@ -203,5 +203,26 @@ namespace Integrations.StUFLVO.Tests
             Assert.NotNull(answer.Bv03Bericht);
             Assert.Equal("REF-3001", answer.Bv03Bericht.stuurgegevens.crossRefnummer);
         }
+
+        // The portal writes the body element in the lvo 0312 namespace, as the standard has it.
+        [Fact]
+        public void A_permit_application_whose_body_is_in_its_StUF_namespace_is_acknowledged()
+        {
+            var envelope = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>"
+                + "<lvo:omvDi01AanbiedenAanvraag xmlns:lvo=\"http://www.egem.nl/StUF/sector/lvo/0312\" xmlns:StUF=\"http://www.egem.nl/StUF/StUF0301\">"
+                + "<lvo:stuurgegevens><StUF:berichtcode>Di01</StUF:berichtcode><StUF:referentienummer>REF-3002</StUF:referentienummer></lvo:stuurgegevens>"
+                + "<lvo:update><lvo:object><lvo:aanvraagGegevens><lvo:aanvraagnummer>3002</lvo:aanvraagnummer></lvo:aanvraagGegevens></lvo:object></lvo:update>"
+                + "</lvo:omvDi01AanbiedenAanvraag></s:Body></s:Envelope>";
+            using (var client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
+                client.Headers["SOAPAction"] = "\"omvDi01AanbiedenAanvraag\"";
+
+                var answer = client.UploadString(_service.Url, envelope);
+
+                Assert.Contains("Bv03Bericht", answer);
+                Assert.Contains("REF-3002", answer);
+            }
+        }
     }
 }

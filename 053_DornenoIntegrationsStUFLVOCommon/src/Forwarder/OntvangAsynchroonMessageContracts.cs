@@ -92,6 +92,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01AanvragenAanvulling vrgDi01AanvragenAanvulling { get; set; }
     }
 
@@ -109,6 +110,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01OpvragenAanvraag vrgDi01OpvragenAanvraag { get; set; }
     }
 
@@ -126,6 +128,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01WijzigStatus vrgDi01WijzigStatus { get; set; }
     }
 
@@ -143,6 +146,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01WijzigBevoegdGezag vrgDi01WijzigBevoegdGezag { get; set; }
     }
 
@@ -160,6 +164,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01WijzigProcedure vrgDi01WijzigProcedure { get; set; }
     }
 
@@ -177,6 +182,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01AanvragenAdvies vrgDi01AanvragenAdvies { get; set; }
     }
 
@@ -194,6 +200,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01KoppelZaakAanAanvraag vrgDi01KoppelZaakAanAanvraag { get; set; }
     }
 
@@ -211,6 +218,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01OpvragenOrganisatieGegevens vrgDi01OpvragenOrganisatieGegevens { get; set; }
     }
 
@@ -228,6 +236,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01AanhoudenBeslissing vrgDi01AanhoudenBeslissing { get; set; }
     }
 
@@ -245,6 +254,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMember(Name = "Bv03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Order = 0)]
+        [System.Xml.Serialization.XmlElement(ElementName = "Bv03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public Bv03Bericht Bv03Bericht { get; set; }
     }
 
@@ -262,6 +272,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Forwarder
         }
 
         [System.ServiceModel.MessageBodyMember(Name = "Fo03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Order = 0)]
+        [System.Xml.Serialization.XmlElement(ElementName = "Fo03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public object Fo02Bericht { get; set; }
     }
 }

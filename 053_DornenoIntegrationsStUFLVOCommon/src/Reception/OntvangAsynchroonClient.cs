@@ -85,6 +85,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception {
         }
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312", Order=0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag.omvDi01AanbiedenAanvraag omvDi01AanbiedenAanvraag {
             get {
                 return this.request;
@@ -108,6 +109,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception {
         }
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312", Order=0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag.wwvDi01AanbiedenAanvraag wwvDi01AanbiedenAanvraag {
             get {
                 return this.request;
@@ -131,6 +133,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception {
         }
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312", Order=0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag.omvDu01LeverenAanvraag omvDu01LeverenAanvraag {
             get {
                 return this.request;
@@ -154,6 +157,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception {
         }
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.egem.nl/StUF/sector/lvo/0312", Order=0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public Dorneno.Integrations.StUF.LVO.v0312.BevoegdGezag.wwvDu01LeverenAanvraag wwvDu01LeverenAanvraag {
             get {
                 return this.request;

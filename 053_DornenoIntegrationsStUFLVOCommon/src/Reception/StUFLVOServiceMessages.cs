@@ -44,6 +44,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception
         /// property renames the SOAP body element and breaks the contract with the portal.
         /// </summary>
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01AanvragenVooroverleg vrgDi01AanvragenVooroverleg
         {
             get { return this.request; }
@@ -75,6 +76,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception
         /// needs a distinct Order to keep the element sequence stable.
         /// </summary>
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01AanvragenAdvies vrgDi01AanvragenAdvies
         {
             get { return this.request; }
@@ -101,6 +103,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01IndienenAanvulling vrgDi01IndienenAanvulling
         {
             get { return this.request; }
@@ -128,6 +131,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01VoegAdviesToe vrgDi01VoegAdviesToe
         {
             get { return this.request; }
@@ -154,6 +158,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01IntrekkenAanvraag vrgDi01IntrekkenAanvraag
         {
             get { return this.request; }
@@ -181,6 +186,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01VerwijderenAanvraag vrgDi01VerwijderenAanvraag
         {
             get { return this.request; }
@@ -208,6 +214,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception
         }
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312", Order = 0)]
+        [System.Xml.Serialization.XmlElement(Namespace = "http://www.egem.nl/StUF/sector/lvo/0312")]
         public vrgDi01WijzigGemachtigde vrgDi01WijzigGemachtigde
         {
             get { return this.request; }
@@ -438,6 +445,7 @@ namespace Dorneno.Integrations.StUFLVO.Common.Reception
         /// the other acknowledgement wrappers.
         /// </summary>
         [MessageBodyMember(Name = "Bv03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Order = 0)]
+        [System.Xml.Serialization.XmlElement(ElementName = "Bv03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public Bv03Bericht Bv03Bericht = null;
 
         public vrgDi01IntrekkenAanvraagResponseWrapper()
