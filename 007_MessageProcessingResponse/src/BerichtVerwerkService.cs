@@ -21,7 +21,7 @@ namespace MessageProcessingResponse
         /// Every failure is logged and swallowed, so the caller never sees a fault; feedback
         /// already sent for earlier messages stays sent.
         /// </summary>
-        public async Task BerichtVerwerkResponse(BerichtVerwerkResponseWrapper response)
+        public void BerichtVerwerkResponse(BerichtVerwerkResponseWrapper response)
         {
             try
             {
@@ -60,7 +60,7 @@ namespace MessageProcessingResponse
 
                     // Messages are sent one at a time; a failed send stops the loop and skips the
                     // rest.
-                    await ServiceBus.Send(request);
+                    ServiceBus.Send(request).GetAwaiter().GetResult();
                 }
 
                 return;

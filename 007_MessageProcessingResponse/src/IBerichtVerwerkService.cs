@@ -13,7 +13,7 @@ namespace MessageProcessingResponse
         /// Action "*" routes every incoming SOAP action to this single operation.
         /// </summary>
         [OperationContract(Action = "*")]
-        Task BerichtVerwerkResponse(BerichtVerwerkResponseWrapper response);
+        void BerichtVerwerkResponse(BerichtVerwerkResponseWrapper response);
     }
 
     /// <summary>

@@ -78,7 +78,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         /// <remarks>
         /// Asynchronous Service.
         /// </remarks>
-        public async Task<BevestigingsBerichtWrapper> ontvangKennisgeving(KennisgevingsBerichtWrapper kennisgevingsBericht)
+        public BevestigingsBerichtWrapper ontvangKennisgeving(KennisgevingsBerichtWrapper kennisgevingsBericht)
         {
             BevestigingsBerichtWrapper response = new BevestigingsBerichtWrapper();
 
@@ -143,7 +143,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
                 notificationMessage.DistributedTracingData = Agent.GetCurrentDistributedTracingData();
 
                 // Send notification message to service bus.
-                await ServiceBus.Send(notificationMessage);
+                ServiceBus.Send(notificationMessage).GetAwaiter().GetResult();
             }
             catch (EdpBusinessException businessException)
             {

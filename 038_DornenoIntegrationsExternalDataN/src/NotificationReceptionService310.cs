@@ -42,7 +42,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         /// faults. A null npsLk01 in the wrapper throws NullReferenceException, and the catch-all
         /// handler then throws again while reading stuurgegevens.
         /// </summary>
-        public async Task<NPSLk01ResponseWrapper> npsLk01(NPSLk01RequestWrapper npsLk01RequestWrapper)
+        public NPSLk01ResponseWrapper npsLk01(NPSLk01RequestWrapper npsLk01RequestWrapper)
         {
             Logger.Debug("npsLk01:Start");
             var notificationResponse = new NPSLk01ResponseWrapper();
@@ -67,7 +67,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
                 requestMessage.NpsLk01 = npsLk01RequestWrapper.npsLk01;
                 requestMessage.DistributedTracingData = Agent.GetCurrentDistributedTracingData();
                 // The acknowledgement is returned only after the bus has accepted the message.
-                await ServiceBus.Send(requestMessage);
+                ServiceBus.Send(requestMessage).GetAwaiter().GetResult();
             }
             catch (EdpBusinessException edpBusinessException)
             {
@@ -99,7 +99,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         /// Same flow as npsLk01, for vesLk01 notifications. The correlation id here is a fresh
         /// Guid, not CommonUtility.GetCorrelationId.
         /// </summary>
-        public async Task<VESLk01ResponseWrapper> vesLk01(VESLk01RequestWrapper vesLk01RequestWrapper)
+        public VESLk01ResponseWrapper vesLk01(VESLk01RequestWrapper vesLk01RequestWrapper)
         {
             Logger.Debug("npsLk01:Start");
             var notificationResponse = new VESLk01ResponseWrapper();
@@ -120,7 +120,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
                 requestMessage.VesLk01 = vesLk01RequestWrapper.vesLk01;
 
                 requestMessage.DistributedTracingData = Agent.GetCurrentDistributedTracingData();
-                await ServiceBus.Send(requestMessage);
+                ServiceBus.Send(requestMessage).GetAwaiter().GetResult();
             }
             catch (EdpBusinessException edpBusinessException)
             {
@@ -147,7 +147,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         /// Same flow for macLk01 notifications. No distributed tracing data is attached to this
         /// message.
         /// </summary>
-        public async Task<MACLk01ResponseWrapper> macLk01(MACLk01RequestWrapper macLk01RequestWrapper)
+        public MACLk01ResponseWrapper macLk01(MACLk01RequestWrapper macLk01RequestWrapper)
         {
             Logger.Debug("macLk01:Starts");
 
@@ -168,7 +168,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
                 ValidateMessage(requestMessage);
                 notificationResponse.response = CreateBv03Bericht(macLk01RequestWrapper.macLk01.stuurgegevens);
                 requestMessage.MacLk01 = macLk01RequestWrapper.macLk01;
-                await ServiceBus.Send(requestMessage);
+                ServiceBus.Send(requestMessage).GetAwaiter().GetResult();
             }
             catch (EdpBusinessException edpBusinessException)
             {

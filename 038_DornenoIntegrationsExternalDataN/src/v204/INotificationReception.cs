@@ -17,6 +17,6 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService.v204
         [XmlSerializerFormat(SupportFaults = true)]
         [FaultContract(typeof(FaultResponseWrapper), Name="FaultResponse", Action="http://www.egem.nl/StUF/StUF0204/foutBericht", Namespace="http://www.egem.nl/StUF/StUF0204")]
         [OperationContract(Action="http://www.egem.nl/StUF/sector/bg/0204/ontvangKennisgeving", ReplyAction="http://www.egem.nl/StUF/StUF0204/bevestigingsBericht")]
-        System.Threading.Tasks.Task<BevestigingsBerichtWrapper> ontvangKennisgeving(KennisgevingsBerichtWrapper kennisgevingsBericht);
+        BevestigingsBerichtWrapper ontvangKennisgeving(KennisgevingsBerichtWrapper kennisgevingsBericht);
     }
 }

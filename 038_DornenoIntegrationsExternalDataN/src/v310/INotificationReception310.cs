@@ -18,17 +18,17 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService.v310
         [XmlSerializerFormat(SupportFaults = true)]
         [FaultContract(typeof(FaultResponseWrapper310), Name="FaultResponse", Action="http://www.egem.nl/StUF/StUF0301/Fo03Bericht", Namespace="http://www.egem.nl/StUF/StUF0301")]
         [OperationContract(Action="http://www.egem.nl/StUF/sector/bg/0310/npsLk01", ReplyAction="http://www.egem.nl/StUF/StUF0301/Bv03Bericht")]
-        System.Threading.Tasks.Task<NPSLk01ResponseWrapper> npsLk01(NPSLk01RequestWrapper npsLk01RequestWrapper);
+        NPSLk01ResponseWrapper npsLk01(NPSLk01RequestWrapper npsLk01RequestWrapper);
 
         [XmlSerializerFormat(SupportFaults = true)]
         [FaultContract(typeof(FaultResponseWrapper310), Name="FaultResponse", Action="http://www.egem.nl/StUF/StUF0301/Fo03Bericht", Namespace="http://www.egem.nl/StUF/StUF0301")]
         [OperationContract(Action="http://www.egem.nl/StUF/sector/bg/0310/vesLk01", ReplyAction="http://www.egem.nl/StUF/StUF0301/Bv03Bericht")]
-        System.Threading.Tasks.Task<VESLk01ResponseWrapper> vesLk01(VESLk01RequestWrapper vesLk01RequestWrapper);
+        VESLk01ResponseWrapper vesLk01(VESLk01RequestWrapper vesLk01RequestWrapper);
 
         [XmlSerializerFormat(SupportFaults = true)]
         [FaultContract(typeof(FaultResponseWrapper310), Name="FaultResponse", Action="http://www.egem.nl/StUF/StUF0301/Fo03Bericht", Namespace="http://www.egem.nl/StUF/StUF0301")]
         [OperationContract(Action="http://www.egem.nl/StUF/sector/bg/0310/macLk01", ReplyAction="http://www.egem.nl/StUF/StUF0301/Bv03Bericht")]
-        System.Threading.Tasks.Task<MACLk01ResponseWrapper> macLk01(MACLk01RequestWrapper macLk01RequestWrapper);
+        MACLk01ResponseWrapper macLk01(MACLk01RequestWrapper macLk01RequestWrapper);
 
 
     }
