@@ -201,7 +201,9 @@ namespace Dorneno.Integrations.VelviVia
                 {
                     // Carries the current distributed tracing data so the server side can join the
                     // same trace. The header name and namespace must match what the service reads.
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    // Without tracing data it is empty (each call alike): Mono's message security
+                    // fails to verify the signature of a nil header.
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -258,7 +260,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -293,7 +295,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -324,7 +326,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -361,7 +363,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -391,7 +393,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -421,7 +423,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -450,7 +452,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -480,7 +482,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -510,7 +512,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -539,7 +541,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -570,7 +572,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -600,7 +602,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -630,7 +632,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -659,7 +661,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -688,7 +690,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -724,7 +726,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -761,7 +763,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -791,7 +793,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -820,7 +822,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -857,7 +859,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -890,7 +892,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -919,7 +921,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -948,7 +950,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -990,7 +992,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1027,7 +1029,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1057,7 +1059,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1087,7 +1089,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1116,7 +1118,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1145,7 +1147,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1174,7 +1176,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1207,7 +1209,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1237,7 +1239,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1266,7 +1268,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1295,7 +1297,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1329,7 +1331,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1358,7 +1360,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1387,7 +1389,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1416,7 +1418,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1445,7 +1447,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1474,7 +1476,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1507,7 +1509,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1536,7 +1538,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1568,7 +1570,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1613,7 +1615,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1645,7 +1647,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1674,7 +1676,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1703,7 +1705,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1732,7 +1734,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1761,7 +1763,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1795,7 +1797,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1824,7 +1826,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1861,7 +1863,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1891,7 +1893,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1927,7 +1929,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1961,7 +1963,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1995,7 +1997,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2030,7 +2032,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2065,7 +2067,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2100,7 +2102,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2135,7 +2137,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2169,7 +2171,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2203,7 +2205,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2237,7 +2239,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2271,7 +2273,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
                     
@@ -2308,7 +2310,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2345,7 +2347,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2374,7 +2376,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2408,7 +2410,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2437,7 +2439,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2466,7 +2468,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2495,7 +2497,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2525,7 +2527,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2555,7 +2557,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2584,7 +2586,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2613,7 +2615,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2642,7 +2644,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2671,7 +2673,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2700,7 +2702,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2729,7 +2731,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2759,7 +2761,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2788,7 +2790,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2818,7 +2820,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2847,7 +2849,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2876,7 +2878,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2905,7 +2907,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2934,7 +2936,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2963,7 +2965,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3002,7 +3004,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3046,7 +3048,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3079,7 +3081,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3108,7 +3110,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3137,7 +3139,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3166,7 +3168,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3195,7 +3197,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3224,7 +3226,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3253,7 +3255,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3282,7 +3284,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3311,7 +3313,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3340,7 +3342,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3369,7 +3371,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3398,7 +3400,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3427,7 +3429,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3474,7 +3476,7 @@ namespace Dorneno.Integrations.VelviVia
                     client = (IClientChannel)channel;
                     using (new OperationContextScope(client))
                     {
-                        MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                        MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                         var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                         OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3588,6 +3590,8 @@ namespace Dorneno.Integrations.VelviVia
                         // Without HTTPS the message itself is secured. The endpoint identity must
                         // match the certificate embedded in this assembly.
                         binding.Security.Mode = SecurityMode.Message;
+                        // Under Mono each message carries the credentials, as 209 takes them there: Mono's WCF keeps no security session.
+                        binding.Security.Message.EstablishSecurityContext = System.Type.GetType("Mono.Runtime") == null;
                         var certificate = GetConnectCertificate();
 
                         // If the embedded certificate is missing, GetConnectCertificate returns

@@ -83,6 +83,8 @@ namespace Dorneno.BB.Common
             else
             {
                 binding.Security.Mode = SecurityMode.Message;
+                // Under Mono each message carries the credentials, as 209 takes them there: Mono's WCF keeps no security session.
+                binding.Security.Message.EstablishSecurityContext = System.Type.GetType("Mono.Runtime") == null;
             }
 
             Logger.Debug("End : CreateWsBinding()");
