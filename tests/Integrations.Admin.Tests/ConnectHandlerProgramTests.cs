@@ -3,81 +3,16 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.ServiceModel;
 using System.Threading.Tasks;
-using Dorneno.DornenoApp;
-using Dorneno.EvdaBex;
-using Dorneno.GaltaNia;
 using Dorneno.Integrations.Base.Dtos;
 using Dorneno.Integrations.Base.Messages;
 using Dorneno.Integrations.Connect.Messages;
 using NServiceBus;
-using VelviVia.Mapping;
-using VelviVia.Tests;
-using VelviVia.WCF;
+using Integrations.Tests;
 using Xunit;
 
 namespace Integrations.Admin.Tests
 {
-    /// <summary>
-    /// Connect as the worker hosts it: the WS entity service (209, message security) on an engine
-    /// database whose Connect system keeps its cases in a book, on a free port of this machine.
-    /// </summary>
-    public sealed class ConnectEntityServiceHost : IDisposable
-    {
-        public const string SystemCode = "I37SYS";
-        public const string Password = "secret";
-        public const string CasesCollection = "Zaken";
-        const string Database = "i37_integrations_connect";
-        readonly string _engineFolder = Path.Combine(Path.GetTempPath(), Database + "_" + Guid.NewGuid().ToString("N"));
-        readonly ServiceHost _service;
-
-        public string Url { get; }
-        public string CasesBook { get; }
-
-        public ConnectEntityServiceHost()
-        {
-            var app = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
-            var system = ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, "I37CITIZENS");
-            var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
-            ((IGaltaNia)book).Application = app;
-            Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), CasesCollection, "ZAKEN"));
-            CasesBook = ((IGaltaNia)book).ItemKey;
-            ConnectEntityServiceTests.Exec("USE " + Database + ";" +
-                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CASE', 'VelviVia.Entities.Case', 'VelviVia.Entities');" +
-                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37CASEDEF', '" + system.SystemKey + "', 'CASE', 'DOCUMENT', '" + CasesBook + "', '" + CasesCollection + "', 'IT_SEQUENCE', '" + CasesCollection + "', '0');" +
-                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('I37CASEFM1', 'I37CASEDEF', 'SUBJECT1', 'Description', '0', '0')");
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/connect/webservices/EntityService.svc";
-            listener.Stop();
-            Common.SetConnectAppObject(app);
-            _service = (ServiceHost)new EntityServiceFactory().CreateServiceHost(null, new[] { new Uri(Url) });
-            _service.Open();
-            // Mono's service host leaves an ambient transaction on the thread that opened it.
-            System.Transactions.Transaction.Current = null;
-        }
-
-        /// <summary>The number of items in the cases' book.</summary>
-        public int Cases()
-        {
-            using (var connection = new MySql.Data.MySqlClient.MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + Database))
-            {
-                connection.Open();
-                var command = new MySql.Data.MySqlClient.MySqlCommand("SELECT COUNT(*) FROM ITEM WHERE IT_PARENT_KEY = @book", connection);
-                command.Parameters.AddWithValue("@book", CasesBook);
-                return Convert.ToInt32(command.ExecuteScalar());
-            }
-        }
-
-        public void Dispose()
-        {
-            _service.Abort();
-            ConnectEntityServiceTests.Exec("DROP DATABASE IF EXISTS " + Database);
-            try { Directory.Delete(_engineFolder, true); } catch (IOException) { }
-        }
-    }
-
     /// <summary>
     /// The Connect handler (024) installed as a product folder (ConnectHandler/bin, its settings file
     /// and product metadata beside it), its settings at the cloud configuration stand-in, started as
@@ -91,7 +26,7 @@ namespace Integrations.Admin.Tests
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "i37-ch-" + Guid.NewGuid().ToString("N"));
         public string Storage => Path.Combine(Root, "nsb");
-        public ConnectEntityServiceHost Connect { get; } = new ConnectEntityServiceHost();
+        public ConnectEntityServiceHost Connect { get; } = new ConnectEntityServiceHost("i37_integrations_connect");
 
         public ConnectHandlerProgram()
         {

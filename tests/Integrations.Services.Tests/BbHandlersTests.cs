@@ -28,6 +28,7 @@ namespace Integrations.Services.Tests
         public string Queues => Path.Combine(Root, "queues");
         public string Log => Path.Combine(Root, "BerichtenBox", "bin", "Logs", "BerichtenBoxProcessor.log");
         public CloudConfigurationService.ConfigurationService Configuration { get; }
+        public Integrations.Tests.ConnectEntityServiceHost Connect { get; } = new Integrations.Tests.ConnectEntityServiceHost("i37_integrations_bb");
 
         public BbHandlerProgram()
         {
@@ -43,9 +44,12 @@ namespace Integrations.Services.Tests
             File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9183/config/", configPrefix));
             Configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
-                + "<add key=\"ConnectUrl\" value=\"http://127.0.0.1:" + FreePort() + "/connect/EntityService.svc\" />"
-                + "<add key=\"SystemId\" value=\"system\" /><add key=\"SystemPassword\" value=\"secret\" />"
-                + "<add key=\"CitizenCollection\" value=\"CITIZENS\" /></Settings></root>";
+                + "<add key=\"ConnectUrl\" value=\"" + Connect.Url + "\" />"
+                + "<add key=\"SystemId\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.SystemCode + "\" /><add key=\"SystemPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" />"
+                + "<add key=\"CitizenCollection\" value=\"CITIZENS\" />"
+                // The BerichtenBox's services: the handler makes their clients at its start, the feedback calls neither.
+                + "<add key=\"BBValidationServiceUrl\" value=\"http://127.0.0.1:" + FreePort() + "/bb/validatie\" /><add key=\"BBServiceUrl\" value=\"http://127.0.0.1:" + FreePort() + "/bb/berichten\" />"
+                + "</Settings></root>";
             Configuration.Settings[InstanceId.ToUpperInvariant()] = settings;
             File.WriteAllText(Path.Combine(product, "BB_Settings.xml"), settings);
             File.WriteAllText(Path.Combine(product, "BerichtenBox.ixml"), "<Product><Version>1.0.0</Version></Product>");
@@ -127,6 +131,7 @@ namespace Integrations.Services.Tests
             {
             }
             Configuration.Dispose();
+            Connect.Dispose();
             for (int attempt = 0; attempt < 5 && Directory.Exists(Root); attempt++)
             {
                 try
@@ -151,22 +156,26 @@ namespace Integrations.Services.Tests
         }
 
         [Fact]
-        public async Task The_handler_program_takes_a_feedback_request_from_its_queue_and_opens_its_Connect_channel()
+        public async Task The_handler_program_takes_a_feedback_request_from_its_queue_and_reads_the_document_through_Connect()
         {
             Assert.True(Directory.Exists(Path.Combine(_program.Queues, BbHandlerProgram.InputQueue)));
+            _program.Connect.AddDocument("DOC4711");
             await _program.Send(new UpdateFeedbackRequest { CorelationId = Guid.NewGuid().ToString(), DocumentIdentifier = "DOC4711", ResponseMessage = "OK" });
 
-            // The handler builds the Connect channel for the document; the Connect server's
-            // certificate (for message security over http) is not in the first commit, so the
-            // channel stops there and the handler logs it.
+            // The handler reads the document by its identifier through Connect's WS entity service
+            // (message security): no fault or channel error. Writing the feedback back needs the
+            // document's collection, which the entity service gives no document asked by identifier
+            // alone, so the library refuses the update (its business exception).
             var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(60) && !_program.ReadLog().Contains("UpdateFeedbackRequestHandler"))
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && !_program.ReadLog().Contains("ERROR Dorneno.BB.Handlers.Processor"))
             {
                 await Task.Delay(300);
             }
             var log = _program.ReadLog();
-            Assert.Contains("Dorneno.BB.Handlers.UpdateFeedbackRequestHandler", log);
-            Assert.Contains("Dorneno.BB.Common.ServiceChannelFactory", log);
+            Assert.Contains("ERROR Dorneno.BB.Library.ServiceLibrary", log);
+            Assert.DoesNotContain("FaultException", log);
+            Assert.DoesNotContain("CommunicationException", log);
+            Assert.DoesNotContain("SecurityException", log);
             Assert.Empty(Directory.GetFiles(Path.Combine(_program.Queues, BbHandlerProgram.InputQueue)));
             Assert.Empty(Directory.GetFiles(Path.Combine(_program.Queues, "Dorneno.Integrations.BB.InputErrorQueue")));
         }

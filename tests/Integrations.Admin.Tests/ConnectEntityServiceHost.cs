@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
+using Dorneno.GaltaNia;
+using VelviVia.Mapping;
+using VelviVia.Tests;
+using VelviVia.WCF;
+using Xunit;
+
+namespace Integrations.Tests
+{
+    /// <summary>
+    /// Connect as the worker hosts it: the WS entity service (209, message security) on an engine
+    /// database whose Connect system keeps its cases in a book, on a free port of this machine.
+    /// </summary>
+    public sealed class ConnectEntityServiceHost : IDisposable
+    {
+        public const string SystemCode = "I37SYS";
+        public const string Password = "secret";
+        public const string CasesCollection = "Zaken";
+        public const string DocumentsCollection = "Documenten";
+        readonly string Database;
+        readonly string _engineFolder;
+        readonly App _engine;
+        readonly string _documentsBook;
+        readonly ServiceHost _service;
+
+        public string Url { get; }
+        public string CasesBook { get; }
+
+        public ConnectEntityServiceHost(string database)
+        {
+            Database = database;
+            _engineFolder = Path.Combine(Path.GetTempPath(), Database + "_" + Guid.NewGuid().ToString("N"));
+            var app = _engine = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
+            var system = ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, "I37CITIZENS");
+            var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+            ((IGaltaNia)book).Application = app;
+            Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), CasesCollection, "ZAKEN"));
+            CasesBook = ((IGaltaNia)book).ItemKey;
+            ConnectEntityServiceTests.Exec("USE " + Database + ";" +
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CASE', 'VelviVia.Entities.Case', 'VelviVia.Entities');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37CASEDEF', '" + system.SystemKey + "', 'CASE', 'DOCUMENT', '" + CasesBook + "', '" + CasesCollection + "', 'IT_SEQUENCE', '" + CasesCollection + "', '0');" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('I37CASEFM1', 'I37CASEDEF', 'SUBJECT1', 'Description', '0', '0')");
+            // The system's default documents (a definition without a collection name, as a document asked by
+            // identifier alone is looked up), identified by TEXT1; the BerichtenBox feedback in TEXT2.
+            var documents = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+            ((IGaltaNia)documents).Application = app;
+            Assert.True(documents.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), DocumentsCollection, "DOCUMENTEN"));
+            _documentsBook = ((IGaltaNia)documents).ItemKey;
+            ConnectEntityServiceTests.Exec("USE " + Database + ";" +
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37DOCDEF', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + _documentsBook + "', NULL, 'TEXT1', '" + DocumentsCollection + "', '0');" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES ('I37DOCFM1', 'I37DOCDEF', 'TEXT2', 'Feedback', '1', '0', 'String');");
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/connect/webservices/EntityService.svc";
+            listener.Stop();
+            Common.SetConnectAppObject(app);
+            _service = (ServiceHost)new EntityServiceFactory().CreateServiceHost(null, new[] { new Uri(Url) });
+            _service.Open();
+            // Mono's service host leaves an ambient transaction on the thread that opened it.
+            System.Transactions.Transaction.Current = null;
+        }
+
+        /// <summary>A document of the documents' collection with the given identifier, made through the engine.</summary>
+        public void AddDocument(string identifier)
+        {
+            var document = GaltaNia.GetIGaltaNiaFromType("DOCUMENT");
+            document.Application = _engine;
+            Assert.True(document.NewItem(_documentsBook, "DOCUMENT"));
+            document.ItemDataRow["TEXT1"] = identifier;
+            document.Commit();
+        }
+
+        /// <summary>A field of the document of the documents' collection with the given identifier.</summary>
+        public string DocumentField(string identifier, string field)
+        {
+            using (var connection = new MySql.Data.MySqlClient.MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + Database))
+            {
+                connection.Open();
+                var command = new MySql.Data.MySqlClient.MySqlCommand("SELECT " + field + " FROM ITEM WHERE IT_PARENT_KEY = @book AND TEXT1 = @identifier", connection);
+                command.Parameters.AddWithValue("@book", _documentsBook);
+                command.Parameters.AddWithValue("@identifier", identifier);
+                return Convert.ToString(command.ExecuteScalar());
+            }
+        }
+
+        /// <summary>The number of items in the cases' book.</summary>
+        public int Cases()
+        {
+            using (var connection = new MySql.Data.MySqlClient.MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + Database))
+            {
+                connection.Open();
+                var command = new MySql.Data.MySqlClient.MySqlCommand("SELECT COUNT(*) FROM ITEM WHERE IT_PARENT_KEY = @book", connection);
+                command.Parameters.AddWithValue("@book", CasesBook);
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
+        }
+
+        public void Dispose()
+        {
+            _service.Abort();
+            ConnectEntityServiceTests.Exec("DROP DATABASE IF EXISTS " + Database);
+            try { Directory.Delete(_engineFolder, true); } catch (IOException) { }
+        }
+    }
+}
