@@ -105,6 +105,14 @@ namespace Dorneno.Integrations.VelviVia
             lock (_lock)
             {
                 Logger.Debug("Initializing factory object");
+                // Mono disposes the service certificate's token when a channel closes, which empties the
+                // certificate of the factory's address: such a factory is built again with a fresh one.
+                var identity = _factory?.Endpoint.Address.Identity as X509CertificateEndpointIdentity;
+                if (identity != null && identity.Certificates.Count > 0 && identity.Certificates[0].Handle == IntPtr.Zero)
+                {
+                    _factory = null;
+                    InitEntityService();
+                }
                 // The factory is built once from the endpoint and credentials of the current
                 // entityServiceClient. It is then reused for every call until it faults.
                 if (_factory == null)
@@ -138,6 +146,14 @@ namespace Dorneno.Integrations.VelviVia
                     _factory.Credentials.UserName.Password = entityServiceClient.ClientCredentials.UserName.Password;
                 }
                 Logger.Debug("Initialised factory object");
+                // Mono's WS binding always carries a transaction flow element, whose factory leaves an ambient
+                // transaction on the thread that opens it (never completed: every later query of the thread joined it).
+                if (_factory.State == CommunicationState.Created)
+                {
+                    var ambientTransaction = System.Transactions.Transaction.Current;
+                    _factory.Open();
+                    System.Transactions.Transaction.Current = ambientTransaction;
+                }
 
                 return _factory;
             }
