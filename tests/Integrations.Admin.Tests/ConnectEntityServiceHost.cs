@@ -23,10 +23,12 @@ namespace Integrations.Tests
         public const string Password = "secret";
         public const string CasesCollection = "Zaken";
         public const string DocumentsCollection = "Documenten";
+        public const string CitizensCollection = "Burgers";
         readonly string Database;
         readonly string _engineFolder;
         readonly App _engine;
         readonly string _documentsBook;
+        readonly string _citizensBook;
         readonly ServiceHost _service;
 
         public string Url { get; }
@@ -37,7 +39,7 @@ namespace Integrations.Tests
             Database = database;
             _engineFolder = Path.Combine(Path.GetTempPath(), Database + "_" + Guid.NewGuid().ToString("N"));
             var app = _engine = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
-            var system = ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, "I37CITIZENS");
+            var system = ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, CitizensCollection);
             var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
             ((IGaltaNia)book).Application = app;
             Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), CasesCollection, "ZAKEN"));
@@ -46,6 +48,15 @@ namespace Integrations.Tests
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CASE', 'VelviVia.Entities.Case', 'VelviVia.Entities');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37CASEDEF', '" + system.SystemKey + "', 'CASE', 'DOCUMENT', '" + CasesBook + "', '" + CasesCollection + "', 'IT_SEQUENCE', '" + CasesCollection + "', '0');" +
                 "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('I37CASEFM1', 'I37CASEDEF', 'SUBJECT1', 'Description', '0', '0')");
+            // The system's citizens (AddSystem's collection) in a book, identified by their BSN in TEXT1.
+            var citizens = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+            ((IGaltaNia)citizens).Application = app;
+            Assert.True(citizens.NewItem("CONTAINER", "ADDRESS", DornenoGlobal.DornenoGetUID(), CitizensCollection));
+            _citizensBook = ((IGaltaNia)citizens).ItemKey;
+            ConnectEntityServiceTests.Exec("USE " + Database + ";" +
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CITIZEN', 'VelviVia.Entities.Government.Citizen', 'VelviVia.Entities');" +
+                "UPDATE ENTITYDEFINITION SET ITEM_KEY = '" + _citizensBook + "', UNIQUE_FIELD = 'TEXT1' WHERE MARK = '" + CitizensCollection + "';" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) SELECT 'I37CITFM1', ENTITYDEFINITION_KEY, 'FIRSTNAME', 'FirstName', '0', '0' FROM ENTITYDEFINITION WHERE MARK = '" + CitizensCollection + "'");
             // The system's default documents (a definition without a collection name, as a document asked by
             // identifier alone is looked up), identified by TEXT1; the BerichtenBox feedback in TEXT2.
             var documents = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
@@ -75,6 +86,30 @@ namespace Integrations.Tests
             Assert.True(document.NewItem(_documentsBook, "DOCUMENT"));
             document.ItemDataRow["TEXT1"] = identifier;
             document.Commit();
+        }
+
+        /// <summary>A citizen of the citizens' collection with the given BSN and first name, made through the engine.</summary>
+        public void AddCitizen(string bsn, string firstName)
+        {
+            var citizen = GaltaNia.GetIGaltaNiaFromType("ADDRESS");
+            citizen.Application = _engine;
+            Assert.True(citizen.NewItem(_citizensBook, "ADDRESS"));
+            citizen.ItemDataRow["TEXT1"] = bsn;
+            citizen.ItemDataRow["FIRSTNAME"] = firstName;
+            citizen.Commit();
+        }
+
+        /// <summary>The first name of the citizen of the citizens' collection with the given BSN.</summary>
+        public string CitizenFirstName(string bsn)
+        {
+            using (var connection = new MySql.Data.MySqlClient.MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + Database))
+            {
+                connection.Open();
+                var command = new MySql.Data.MySqlClient.MySqlCommand("SELECT FIRSTNAME FROM ITEM WHERE IT_PARENT_KEY = @book AND TEXT1 = @bsn", connection);
+                command.Parameters.AddWithValue("@book", _citizensBook);
+                command.Parameters.AddWithValue("@bsn", bsn);
+                return Convert.ToString(command.ExecuteScalar());
+            }
         }
 
         /// <summary>A field of the document of the documents' collection with the given identifier.</summary>
