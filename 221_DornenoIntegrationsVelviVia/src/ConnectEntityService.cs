@@ -105,12 +105,17 @@ namespace Dorneno.Integrations.VelviVia
             lock (_lock)
             {
                 Logger.Debug("Initializing factory object");
-                // Mono disposes the service certificate's token when a channel closes, which empties the
-                // certificate of the factory's address: such a factory is built again with a fresh one.
-                var identity = _factory?.Endpoint.Address.Identity as X509CertificateEndpointIdentity;
-                if (identity != null && identity.Certificates.Count > 0 && identity.Certificates[0].Handle == IntPtr.Zero)
+                // Under Mono a factory serves one call: Mono disposes a factory's inner (transaction flow)
+                // channel factory with the channel it made, and the service certificate's token when the
+                // channel ends, which empties the certificate of the client's address (the factory's); the
+                // client is then built again with a fresh one.
+                if (System.Type.GetType("Mono.Runtime") != null)
                 {
                     _factory = null;
+                }
+                var identity = entityServiceClient?.Endpoint.Address.Identity as X509CertificateEndpointIdentity;
+                if (identity != null && identity.Certificates.Count > 0 && identity.Certificates[0].Handle == IntPtr.Zero)
+                {
                     InitEntityService();
                 }
                 // The factory is built once from the endpoint and credentials of the current
