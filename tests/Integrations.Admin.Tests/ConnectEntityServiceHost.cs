@@ -24,11 +24,14 @@ namespace Integrations.Tests
         public const string CasesCollection = "Zaken";
         public const string DocumentsCollection = "Documenten";
         public const string CitizensCollection = "Burgers";
+        public const string UnknownCitizensCollection = "OnbekendeBurgers";
+        public const string CaseTypesCollection = "Zaaktypen";
         readonly string Database;
         readonly string _engineFolder;
         readonly App _engine;
         readonly string _documentsBook;
         readonly string _citizensBook;
+        readonly string _caseTypesBook;
         readonly ServiceHost _service;
 
         public string Url { get; }
@@ -57,6 +60,24 @@ namespace Integrations.Tests
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CITIZEN', 'VelviVia.Entities.Government.Citizen', 'VelviVia.Entities');" +
                 "UPDATE ENTITYDEFINITION SET ITEM_KEY = '" + _citizensBook + "', UNIQUE_FIELD = 'TEXT1' WHERE MARK = '" + CitizensCollection + "';" +
                 "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) SELECT 'I37CITFM1', ENTITYDEFINITION_KEY, 'FIRSTNAME', 'FirstName', '0', '0' FROM ENTITYDEFINITION WHERE MARK = '" + CitizensCollection + "'");
+            // The citizens without a BSN, numbered by the system.
+            var unknownCitizens = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+            ((IGaltaNia)unknownCitizens).Application = app;
+            Assert.True(unknownCitizens.NewItem("CONTAINER", "ADDRESS", DornenoGlobal.DornenoGetUID(), UnknownCitizensCollection));
+            ConnectEntityServiceTests.Exec("USE " + Database + ";" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37UCITDEF', '" + system.SystemKey + "', 'CITIZEN', 'ADDRESS', '" + ((IGaltaNia)unknownCitizens).ItemKey + "', '" + UnknownCitizensCollection + "', 'IT_SEQUENCE', '" + UnknownCitizensCollection + "', '0');" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('I37UCITFM1', 'I37UCITDEF', 'SURNAME', 'LastName', '0', '0')");
+            // The system's case types in a book, identified by their code in TEXT1, with the systems that may
+            // start (Initiators) or follow (Subscribers) their cases.
+            var caseTypes = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+            ((IGaltaNia)caseTypes).Application = app;
+            Assert.True(caseTypes.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), CaseTypesCollection, "ZAAKTYPEN"));
+            _caseTypesBook = ((IGaltaNia)caseTypes).ItemKey;
+            ConnectEntityServiceTests.Exec("USE " + Database + ";" +
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CASETYPE', 'VelviVia.Entities.CaseType', 'VelviVia.Entities');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37ZTDEF', '" + system.SystemKey + "', 'CASETYPE', 'DOCUMENT', '" + _caseTypesBook + "', '" + CaseTypesCollection + "', 'TEXT1', '" + CaseTypesCollection + "', '0');" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES " +
+                "('I37ZTFM1', 'I37ZTDEF', 'SUBJECT1', 'Description', '0', '0', NULL), ('I37ZTFM2', 'I37ZTDEF', 'TEXT2', 'Initiators', '1', '0', 'String'), ('I37ZTFM3', 'I37ZTDEF', 'TEXT3', 'Subscribers', '1', '0', 'String')");
             // The system's default documents (a definition without a collection name, as a document asked by
             // identifier alone is looked up), identified by TEXT1; the BerichtenBox feedback in TEXT2.
             var documents = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
@@ -86,6 +107,18 @@ namespace Integrations.Tests
             Assert.True(document.NewItem(_documentsBook, "DOCUMENT"));
             document.ItemDataRow["TEXT1"] = identifier;
             document.Commit();
+        }
+
+        /// <summary>A case type of the case types' collection, the systems that may start its cases named.</summary>
+        public void AddCaseType(string code, string description, string initiators)
+        {
+            var caseType = GaltaNia.GetIGaltaNiaFromType("DOCUMENT");
+            caseType.Application = _engine;
+            Assert.True(caseType.NewItem(_caseTypesBook, "DOCUMENT"));
+            caseType.ItemDataRow["TEXT1"] = code;
+            caseType.ItemDataRow["SUBJECT1"] = description;
+            caseType.ItemDataRow["TEXT2"] = initiators;
+            caseType.Commit();
         }
 
         /// <summary>A citizen of the citizens' collection with the given BSN and first name, made through the engine.</summary>
@@ -125,13 +158,13 @@ namespace Integrations.Tests
             }
         }
 
-        /// <summary>The number of items in the cases' book.</summary>
+        /// <summary>The number of cases (items not deleted) in the cases' book.</summary>
         public int Cases()
         {
             using (var connection = new MySql.Data.MySqlClient.MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + Database))
             {
                 connection.Open();
-                var command = new MySql.Data.MySqlClient.MySqlCommand("SELECT COUNT(*) FROM ITEM WHERE IT_PARENT_KEY = @book", connection);
+                var command = new MySql.Data.MySqlClient.MySqlCommand("SELECT COUNT(*) FROM ITEM WHERE IT_PARENT_KEY = @book AND ITEM_DELETED IS NULL", connection);
                 command.Parameters.AddWithValue("@book", CasesBook);
                 return Convert.ToInt32(command.ExecuteScalar());
             }

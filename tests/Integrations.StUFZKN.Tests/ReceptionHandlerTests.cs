@@ -26,8 +26,14 @@ namespace Integrations.StUFZKN.Tests
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "g20-zkn-" + Guid.NewGuid().ToString("N"));
         public string Queues => Path.Combine(Root, "queues");
+        public string Log => Path.Combine(Root, "ReceptionHandler", "bin", "Logs", "ReceptionHandler.log");
 
-        public ReceptionHandlerProgram()
+        public ReceptionHandlerProgram() : this(string.Empty)
+        {
+        }
+
+        /// <summary>The program with settings of its own beside the vendors' and receiver's (the Connect client's).</summary>
+        internal ReceptionHandlerProgram(string settingsXml)
         {
             var product = Path.Combine(Root, "ReceptionHandler");
             var bin = Path.Combine(product, "bin");
@@ -41,7 +47,7 @@ namespace Integrations.StUFZKN.Tests
             var exe = Path.Combine(bin, "Dorneno.Integrations.StUFZKN.ReceptionHandler.exe");
             File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace("http://127.0.0.1:9183/config/", prefix));
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
-                + "<add key=\"ServiceBusWorkers\" value=\"1\" /><add key=\"ReceiverOrganization\" value=\"GEM\" /><add key=\"ReceiverApplication\" value=\"BACKEND\" /></Settings>"
+                + "<add key=\"ServiceBusWorkers\" value=\"1\" /><add key=\"ReceiverOrganization\" value=\"GEM\" /><add key=\"ReceiverApplication\" value=\"BACKEND\" />" + settingsXml + "</Settings>"
                 + "<ArrayOfVendor><Vendor><Id>1</Id><Application>APPA</Application><Organization>GEM</Organization></Vendor></ArrayOfVendor></root>";
             _configuration = new CloudConfigurationService.ConfigurationService(prefix);
             _configuration.Settings[InstanceId] = settings;

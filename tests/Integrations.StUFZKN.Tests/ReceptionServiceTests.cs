@@ -201,6 +201,81 @@ namespace Integrations.StUFZKN.Tests
         }
     }
 
+    /// <summary>
+    /// The reception service with the reception handler program (060) behind it, its Connect client
+    /// pointed at Connect's WS entity service (209) on an engine database with a case type ZT1 that
+    /// the vendor APPA may start.
+    /// </summary>
+    public sealed class ConnectedReceptionSite : ReceptionServiceSite
+    {
+        static ReceptionHandlerProgram handler;
+        static Integrations.Tests.ConnectEntityServiceHost connect;
+
+        public Integrations.Tests.ConnectEntityServiceHost Connect => connect;
+        public ReceptionHandlerProgram Handler => handler;
+
+        public ConnectedReceptionSite() : base((handler = new ReceptionHandlerProgram(Settings(connect = new Integrations.Tests.ConnectEntityServiceHost("i37_stufzkn_connect")))).Queues, 43212)
+        {
+        }
+
+        static string Settings(Integrations.Tests.ConnectEntityServiceHost connect)
+        {
+            connect.AddCaseType("ZT1", "Vergunning", "APPA");
+            return "<add key=\"ConnectUrl\" value=\"" + connect.Url + "\" />"
+                + "<add key=\"ConnectSystemIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.SystemCode + "\" />"
+                + "<add key=\"ConnectPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" />"
+                + "<add key=\"CaseCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CasesCollection + "\" />"
+                + "<add key=\"CaseTypeCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CaseTypesCollection + "\" />"
+                + "<add key=\"CitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CitizensCollection + "\" />"
+                + "<add key=\"UnknownCitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.UnknownCitizensCollection + "\" />";
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            connect.Dispose();
+            handler.Dispose();
+        }
+    }
+
+    [Collection("StUF-ZKN programs")]
+    public class ConnectedReceptionTests : IClassFixture<ConnectedReceptionSite>
+    {
+        readonly ConnectedReceptionSite _site;
+
+        public ConnectedReceptionTests(ConnectedReceptionSite site)
+        {
+            _site = site;
+        }
+
+        // A case system's new case (zakLk01) goes through 311 to the reception handler (060), which
+        // creates it in the engine through Connect.
+        [Fact]
+        public void ANewCaseFromACaseSystemIsCreatedInTheEngineThroughConnect()
+        {
+            var answer = ReceptionServiceTests.PostLk01(_site, "APPA", "Z-2026-31");
+
+            Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv03, answer.Bv03Bericht.stuurgegevens.berichtcode);
+            var watch = Stopwatch.StartNew();
+            string log = string.Empty;
+            while (!log.Contains("Case is inserted/updated with Identifier") && !log.Contains("BusinessExceptionMessage") && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                System.Threading.Thread.Sleep(500);
+                using (var reader = new StreamReader(new FileStream(_site.Handler.Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    log = reader.ReadToEnd();
+                }
+            }
+            Assert.Contains("Case is inserted/updated with Identifier", log);
+            // The service's write is committed once its operation has ended, after its answer.
+            while (_site.Connect.Cases() == 0 && watch.Elapsed < TimeSpan.FromSeconds(70))
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+            Assert.Equal(1, _site.Connect.Cases());
+        }
+    }
+
     /// <summary>The synchronous notification contract as a case system calls it.</summary>
     [ServiceContract(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
     public interface IVerwerkSynchroneKennisgevingClient
@@ -266,7 +341,13 @@ namespace Integrations.StUFZKN.Tests
 
         Bv03Response PostLk01(string sender, string caseNumber, string path = "OntvangAsynchroon.svc")
         {
-            var factory = new ChannelFactory<IOntvangAsynchroon>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + path));
+            return PostLk01(_site, sender, caseNumber, path);
+        }
+
+        /// <summary>A new case (zakLk01) as a case system sends it, with its initiator by BSN.</summary>
+        public static Bv03Response PostLk01(ReceptionServiceSite site, string sender, string caseNumber, string path = "OntvangAsynchroon.svc")
+        {
+            var factory = new ChannelFactory<IOntvangAsynchroon>(new BasicHttpBinding(), new EndpointAddress(site.BaseUrl + path));
             try
             {
                 var initiator = new NPSNININGbasis { Items = new object[] { new BSNe { Value = "123456782" } } };
