@@ -105,6 +105,19 @@ namespace Dorneno.Integrations.VelviVia
             lock (_lock)
             {
                 Logger.Debug("Initializing factory object");
+                // Under Mono a factory serves one call: Mono disposes a factory's inner (transaction flow)
+                // channel factory with the channel it made, and the service certificate's token when the
+                // channel ends, which empties the certificate of the client's address (the factory's); the
+                // client is then built again with a fresh one.
+                if (System.Type.GetType("Mono.Runtime") != null)
+                {
+                    _factory = null;
+                }
+                var identity = entityServiceClient?.Endpoint.Address.Identity as X509CertificateEndpointIdentity;
+                if (identity != null && identity.Certificates.Count > 0 && identity.Certificates[0].Handle == IntPtr.Zero)
+                {
+                    InitEntityService();
+                }
                 // The factory is built once from the endpoint and credentials of the current
                 // entityServiceClient. It is then reused for every call until it faults.
                 if (_factory == null)
@@ -138,6 +151,14 @@ namespace Dorneno.Integrations.VelviVia
                     _factory.Credentials.UserName.Password = entityServiceClient.ClientCredentials.UserName.Password;
                 }
                 Logger.Debug("Initialised factory object");
+                // Mono's WS binding always carries a transaction flow element, whose factory leaves an ambient
+                // transaction on the thread that opens it (never completed: every later query of the thread joined it).
+                if (_factory.State == CommunicationState.Created)
+                {
+                    var ambientTransaction = System.Transactions.Transaction.Current;
+                    _factory.Open();
+                    System.Transactions.Transaction.Current = ambientTransaction;
+                }
 
                 return _factory;
             }
@@ -201,7 +222,9 @@ namespace Dorneno.Integrations.VelviVia
                 {
                     // Carries the current distributed tracing data so the server side can join the
                     // same trace. The header name and namespace must match what the service reads.
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    // Without tracing data it is empty (each call alike): Mono's message security
+                    // fails to verify the signature of a nil header.
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -258,7 +281,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -293,7 +316,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -324,7 +347,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -361,7 +384,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -391,7 +414,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -421,7 +444,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -450,7 +473,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -480,7 +503,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -510,7 +533,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -539,7 +562,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -570,7 +593,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -600,7 +623,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -630,7 +653,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -659,7 +682,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -688,7 +711,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -724,7 +747,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -761,7 +784,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -791,7 +814,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -820,7 +843,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -857,7 +880,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -890,7 +913,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -919,7 +942,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -948,7 +971,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -990,7 +1013,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1027,7 +1050,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1057,7 +1080,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1087,7 +1110,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1116,7 +1139,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1145,7 +1168,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1174,7 +1197,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1207,7 +1230,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1237,7 +1260,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1266,7 +1289,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1295,7 +1318,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1329,7 +1352,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1358,7 +1381,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1387,7 +1410,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1416,7 +1439,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1445,7 +1468,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1474,7 +1497,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1507,7 +1530,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1536,7 +1559,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1568,7 +1591,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1613,7 +1636,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1645,7 +1668,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1674,7 +1697,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1703,7 +1726,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1732,7 +1755,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1761,7 +1784,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1795,7 +1818,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1824,7 +1847,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1861,7 +1884,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1891,7 +1914,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1927,7 +1950,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1961,7 +1984,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -1995,7 +2018,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2030,7 +2053,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2065,7 +2088,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2100,7 +2123,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2135,7 +2158,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2169,7 +2192,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2203,7 +2226,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2237,7 +2260,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2271,7 +2294,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
                     
@@ -2308,7 +2331,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2345,7 +2368,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2374,7 +2397,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2408,7 +2431,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2437,7 +2460,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2466,7 +2489,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2495,7 +2518,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2525,7 +2548,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2555,7 +2578,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2584,7 +2607,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2613,7 +2636,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2642,7 +2665,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2671,7 +2694,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2700,7 +2723,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2729,7 +2752,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2759,7 +2782,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2788,7 +2811,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2818,7 +2841,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2847,7 +2870,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2876,7 +2899,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2905,7 +2928,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2934,7 +2957,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -2963,7 +2986,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3002,7 +3025,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3046,7 +3069,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3079,7 +3102,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3108,7 +3131,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3137,7 +3160,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3166,7 +3189,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3195,7 +3218,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3224,7 +3247,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3253,7 +3276,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3282,7 +3305,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3311,7 +3334,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3340,7 +3363,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3369,7 +3392,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3398,7 +3421,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3427,7 +3450,7 @@ namespace Dorneno.Integrations.VelviVia
             {
                 using (new OperationContextScope(client))
                 {
-                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                    MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                     var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                     OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3474,7 +3497,7 @@ namespace Dorneno.Integrations.VelviVia
                     client = (IClientChannel)channel;
                     using (new OperationContextScope(client))
                     {
-                        MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData());
+                        MessageHeader<string> apmHeader = new MessageHeader<string>(Agent.GetCurrentDistributedTracingData() ?? string.Empty);
                         var untypedApmHeader = apmHeader.GetUntypedHeader(VelviViaConstants.OPERATION_CONTEXT_HEADER_NAME, VelviViaConstants.OPERATION_CONTEXT_HEADER_XMLNS);
                         OperationContext.Current.OutgoingMessageHeaders.Add(untypedApmHeader);
 
@@ -3588,6 +3611,8 @@ namespace Dorneno.Integrations.VelviVia
                         // Without HTTPS the message itself is secured. The endpoint identity must
                         // match the certificate embedded in this assembly.
                         binding.Security.Mode = SecurityMode.Message;
+                        // Under Mono each message carries the credentials, as 209 takes them there: Mono's WCF keeps no security session.
+                        binding.Security.Message.EstablishSecurityContext = System.Type.GetType("Mono.Runtime") == null;
                         var certificate = GetConnectCertificate();
 
                         // If the embedded certificate is missing, GetConnectCertificate returns
