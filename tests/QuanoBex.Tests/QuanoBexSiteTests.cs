@@ -56,9 +56,9 @@ namespace QuanoBex.Tests
 		}
 
 		/// <summary>The management screens are served from their markup beside the TorraDex controls' compiled classes (a
-		/// precompiled site). Signed in, the start page (Default.aspx: the welcome page in the frame of the menu) is sent where the
-		/// menu's code sends it when it cannot read the menu (the embedded AppMenu.xml is in no file); a user's detail screen
-		/// shows the user control with its tabs, and without a user it sends to the list of users.</summary>
+		/// precompiled site). Signed in, the start page (Default.aspx: the welcome page in the frame of the menu) shows the menu
+		/// and its entries lead to their pages; a user's detail screen shows the user control with its tabs, and without a user
+		/// it sends to the list of users.</summary>
 		[Fact]
 		public void TheStartPageAndAUsersDetailScreenAnswer()
 		{
@@ -69,8 +69,13 @@ namespace QuanoBex.Tests
 				return message;
 			});
 			var start = get("Default.aspx");
-			Assert.Equal(System.Net.HttpStatusCode.Found, start.StatusCode);
-			Assert.Equal("/Error.aspx?id=NOAPPMENU", start.Headers.Location.OriginalString);
+			string sStart = start.Content.ReadAsStringAsync().Result;
+			Assert.True(start.IsSuccessStatusCode, sStart);
+			// The menu (AppMenu.xml) as an expired licence leaves it: the welcome entry and, under the application's management,
+			// the options (where a licence is entered), which answer; the users' management is not offered.
+			Assert.Contains("navigateURL(&#39;Options.aspx&#39;)", sStart);
+			Assert.DoesNotContain("Users.aspx", sStart);
+			Assert.True(get("Options.aspx").IsSuccessStatusCode);
 			var detail = get("Users.aspx?ITEM_KEY=U1");
 			string sDetail = detail.Content.ReadAsStringAsync().Result;
 			Assert.True(detail.IsSuccessStatusCode, sDetail);
