@@ -230,7 +230,7 @@ namespace MideTec.Tests
 		/// <summary>The site's screens are their compiled classes (234, served as a precompiled site): signed in, the start page
 		/// sends the user on to the start page of the user's settings (Main.aspx, which Mono cannot load: it declares an
 		/// HtmlIframe and web parts), and a document's detail shows the TorraDex edit form with the document's data; an unknown
-		/// document answers as the page's code does.</summary>
+		/// document answers as the page's code does; the pending items answer.</summary>
 		[Fact]
 		public void ASignedInUserOpensTheStartPageAndADocumentsDetail()
 		{
@@ -260,6 +260,11 @@ namespace MideTec.Tests
 			Assert.Contains("_t_e_subject1", sDetail);
 			// A document the engine does not know: the edit form says so.
 			Assert.Contains("ITEM_NOT_FOUND", get("item.aspx?I=00000000000000000000000000000000").Content.ReadAsStringAsync().Result);
+			// The pending items, whose user image reads the site's global resources (App_GlobalResources).
+			var pending = get("PendingItems.aspx");
+			string sPending = pending.Content.ReadAsStringAsync().Result;
+			Assert.True(pending.IsSuccessStatusCode, sPending);
+			Assert.Contains("id=\"divPendingItem\"", sPending);
 		}
 
 		/// <summary>A signed-in user's markers on a scan page are kept and given back (ScanServices.asmx, as the scan viewer
