@@ -373,6 +373,32 @@ namespace TorraDexSite.Tests
 		}
 
 		/// <summary>
+		/// The site serves its screens as the MideTec site does (234's compiled screens, one site of 011's pages on 012's
+		/// controls): signed in, the page the sign-in sends to (default.aspx, forms authentication's default) sends the user on
+		/// to the start page of the user's settings, and a document's detail shows its edit form.
+		/// </summary>
+		[Fact]
+		public void ASignedInUserOpensTheStartPageAndADocumentsDetail()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, HttpResponseMessage> get = sPath => m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sPath);
+				message.Headers.Add("Cookie", sCookie);
+				return message;
+			});
+			var start = get("default.aspx");
+			Assert.Equal(HttpStatusCode.Found, start.StatusCode);
+			Assert.StartsWith("/Main.aspx?", start.Headers.Location.OriginalString);
+			var detail = get("item.aspx?I=" + m_Site.DocumentKey);
+			string sDetail = detail.Content.ReadAsStringAsync().Result;
+			Assert.True(detail.IsSuccessStatusCode, sDetail);
+			// The edit form of the document, with its key and book from the database.
+			Assert.Contains("id=\"MainEditForm_inpMainItemKey\" type=\"hidden\" value=\"" + m_Site.DocumentKey + "\"", sDetail);
+			Assert.Contains("id=\"MainEditForm_inpMainParentKey\" type=\"hidden\" value=\"LETTERSBOOK\"", sDetail);
+		}
+
+		/// <summary>
 		/// The auto-complete service lists a book's documents when its drop-down opens (no text typed, no limit), and nothing
 		/// with a limit and no text typed, or when the field names no context.
 		/// </summary>
