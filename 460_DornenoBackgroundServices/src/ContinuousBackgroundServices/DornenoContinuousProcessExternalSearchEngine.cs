@@ -6,10 +6,8 @@ using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
 using Dorneno.BackgroundServices.ContinuousBackgroundServices.Search;
 using Dorneno.EvdaBex;
-using Dorneno.EvdaBex.Serialization;
 using MiniBuss;
 using System.Diagnostics;   //Trace
-using Dorneno.EvdaBex.Text;
 using System.Net.Http;
 using Dorneno.DornenoApp;
 using System.Web.Http;

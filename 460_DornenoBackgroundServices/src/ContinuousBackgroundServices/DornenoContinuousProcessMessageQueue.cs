@@ -6,7 +6,6 @@ using Dorneno.DornenoApp;
 using System.Diagnostics;   // Trace
 using Dorneno.EvdaBex;
 using System.Collections;
-using Dorneno.EvdaBex.Serialization;
 
 namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 {

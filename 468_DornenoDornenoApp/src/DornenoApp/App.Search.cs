@@ -36,7 +36,7 @@ namespace Dorneno.DornenoApp
 
 	/// <summary>Deleted items still in the search index: each is removed from the index once it has stayed deleted for
 	/// SEARCHPOSTPONEINDEXDELETIONMINUTES (checked whenever a key is added); an undeleted item leaves the list.</summary>
-	public class DeletedItemKeys
+	public partial class DeletedItemKeys
 	{
 		private readonly App m_App;
 		private readonly Dictionary<string, DateTime> m_Keys = new Dictionary<string, DateTime>();
@@ -48,10 +48,16 @@ namespace Dorneno.DornenoApp
 
 		public void Add(string sItemKey)
 		{
+			lock (m_Keys)
+				m_Keys[sItemKey] = DateTime.Now;
+			RemoveDueFromIndex();
+		}
+
+		private void RemoveDueFromIndex()
+		{
 			List<string> due;
 			lock (m_Keys)
 			{
-				m_Keys[sItemKey] = DateTime.Now;
 				DateTime dtDue = DateTime.Now.AddMinutes(-m_App.Config.SearchPostponeIndexDeletionMinutes);
 				due = m_Keys.Where(kv => kv.Value <= dtDue).Select(kv => kv.Key).ToList();
 				foreach (string s in due)

@@ -48,7 +48,8 @@ namespace Dorneno.DornenoApp
 		public bool UseOracleDataClient { get { return B("USEORACLEDATACLIENT"); } }
 		public bool AlwaysWriteGlobalConfigVar { get { return m_bAlwaysWriteGlobalConfigVar ?? B("ALWAYSWRITEGLOBALCONFIGVAR"); } set { m_bAlwaysWriteGlobalConfigVar = value; } }
 		private bool? m_bAlwaysWriteGlobalConfigVar;
-		public bool ThrowErrorOnTimeOut { get { return B("THROWERRORONTIMEOUT"); } }
+		public bool ThrowErrorOnTimeOut { get { return m_bThrowErrorOnTimeOut ?? B("THROWERRORONTIMEOUT"); } set { m_bThrowErrorOnTimeOut = value; } }
+		private bool? m_bThrowErrorOnTimeOut;
 		public bool IsProfiling { get { return m_bIsProfiling ?? B("ISPROFILING"); } set { m_bIsProfiling = value; } }
 		private bool? m_bIsProfiling;
 		public bool ExternalSearchEngineConfigured { get { return S("EXTERNALSEARCHENGINEURL").Length > 0; } }

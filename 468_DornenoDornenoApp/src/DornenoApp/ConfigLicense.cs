@@ -59,9 +59,10 @@ namespace Dorneno.DornenoApp
 		{
 		}
 
-		/// <summary>Drops a licence set and not stored: there is none.</summary>
-		public void ResetChanges(bool bReload)
+		/// <summary>Drops a licence set and not stored: there is none; true once done.</summary>
+		public bool ResetChanges(bool bReload)
 		{
+			return true;
 		}
 	}
 

@@ -142,10 +142,11 @@ namespace Dorneno.EvdaBex.Apm
 
 		public Transaction(string sName, string sType) : this(sName, sType, null) { }
 
-		public Transaction(string sName, string sType, Elastic.Apm.Api.DistributedTracingData dtd)
+		/// <summary>sDistributedTracingData: the caller's trace context as serialized text (null: none).</summary>
+		public Transaction(string sName, string sType, string sDistributedTracingData)
 		{
 			if (Elastic.Apm.Agent.IsConfigured)
-				m_tr = Elastic.Apm.Agent.Tracer.StartTransaction(sName, sType, dtd);
+				m_tr = Elastic.Apm.Agent.Tracer.StartTransaction(sName, sType, String.IsNullOrEmpty(sDistributedTracingData) ? null : Elastic.Apm.Api.DistributedTracingData.TryDeserializeFromString(sDistributedTracingData));
 		}
 
 		/// <summary>The agent's transaction; null when the agent is not configured.</summary>

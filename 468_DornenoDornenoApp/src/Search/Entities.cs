@@ -216,6 +216,9 @@ namespace Dorneno.Search.Entities
 		public string ContainerKey { get; set; }
 		/// <summary>The item a workflow step belongs to (the step's URL), whose index record the step is kept with.</summary>
 		public string MainItemKey { get; set; }
+		/// <summary>The item's ITEM_TIMESTAMP when its indexing failed and it was queued to be tried again, and how often.</summary>
+		public string RetryItemTimestamp { get; set; }
+		public int RetryCount { get; set; }
 	}
 }
 

@@ -4,7 +4,6 @@ using MiniBuss;
 using Dorneno.DornenoApp;
 
 using Dorneno.EvdaBex;
-using EvdaBex.Logging;
 using Dorneno.Search;
 using Dorneno.Search.Interfaces;
 using System.Diagnostics;

@@ -7,7 +7,6 @@ using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
 using Dorneno.Search;
 using Dorneno.Search.Interfaces;
-using EvdaBex.Logging;
 using System.Diagnostics;
 using Dorneno.Search.Entities;
 
