@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Text;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
@@ -9,8 +11,12 @@ using System.Xml;
 using Dorneno.BackgroundServices;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
+using Dorneno.GaltaNia;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.Transport.FileSystem;
 using Xunit;
 
 namespace BackgroundServices.Tests
@@ -25,6 +31,7 @@ namespace BackgroundServices.Tests
 		private const int HealthPort = 44613;
 		private readonly string m_sIni = Path.Combine(Path.GetTempPath(), "i40_lantalia_jobs_QuanoBex.ini");
 		private readonly string m_sReports = Path.Combine(Path.GetTempPath(), "i40_lantalia_jobs_reports");
+		private readonly string m_sQueues = Path.Combine(Path.GetTempPath(), "i40_lantalia_jobs_queues");
 		private readonly object m_oPreviousIniPath;
 
 		public LantaLiaJobsTests()
@@ -32,6 +39,8 @@ namespace BackgroundServices.Tests
 			Exec("DROP DATABASE IF EXISTS " + Database + "; CREATE DATABASE " + Database);
 			if (Directory.Exists(m_sReports))
 				Directory.Delete(m_sReports, true);
+			if (Directory.Exists(m_sQueues))
+				Directory.Delete(m_sQueues, true);
 			var csb = new MySqlConnectionStringBuilder(Server);
 			File.WriteAllText(m_sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database +
 				";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
@@ -56,6 +65,8 @@ namespace BackgroundServices.Tests
 			File.Delete(m_sIni);
 			if (Directory.Exists(m_sReports))
 				Directory.Delete(m_sReports, true);
+			if (Directory.Exists(m_sQueues))
+				Directory.Delete(m_sQueues, true);
 		}
 
 		private static object Exec(string sSql)
@@ -78,6 +89,7 @@ namespace BackgroundServices.Tests
 			bool bMono = Type.GetType("Mono.Runtime") != null;
 			var start = new ProcessStartInfo(bMono ? "mono" : sExe, bMono ? "\"" + sExe + "\"" : "") { UseShellExecute = false, WorkingDirectory = sBin, RedirectStandardInput = true };
 			start.EnvironmentVariables["HEALTHAPIPORT"] = HealthPort.ToString();
+			start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = m_sQueues;
 			using (Process p = Process.Start(start))
 			{
 				try
@@ -179,6 +191,80 @@ namespace BackgroundServices.Tests
 				using (var client = new WebClient())
 					Assert.Equal("true", client.DownloadString("http://localhost:" + HealthPort + "/Health/IsAlive"));
 			});
+		}
+
+		[Fact]
+		public void TheServicesExternalSearchEngineProcessIndexesAnItemSentToItsQueue()
+		{
+			// The search engine's server (Elasticsearch, on this machine) is the test: it takes every request and keeps it.
+			var requests = new List<string>();
+			var listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:44614/");
+			listener.Start();
+			listener.BeginGetContext(AnswerSearchEngine, Tuple.Create(listener, requests));
+			File.AppendAllText(m_sIni, "USEEXTERNALSEARCHENGINE=1\nEXTERNALSEARCHENGINEURL=http://127.0.0.1:44614/\nELASTICINDEXNAME=i40jobs\n" +
+				"MESSAGEQUEUINGENABLED=1\nEXTERNALSEARCHENGINESERVICETCPCHANNEL=44615\n");
+			try
+			{
+				StartService("EXTSEARCHENGINE", (p, app) =>
+				{
+					app.User = new DornenoUser(app, "ADMIN");
+					var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+					book.Application = app;
+					Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+					IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+					doc.ItemDataRow["SUBJECT1"] = "Quarterly harbour report";
+					doc.Commit();
+
+					// The index request, sent to the index queue (once the service's worker has made it) as the engine's sender does.
+					for (int i = 0; i < 240 && !Directory.Exists(Path.Combine(m_sQueues, "JOINzdIdx-v1.0")) && !p.HasExited; i++)
+						Thread.Sleep(500);
+					using (var activator = new BuiltinHandlerActivator())
+					{
+						var bus = Configure.With(activator).Transport(t => t.UseFileSystemAsOneWayClient(m_sQueues)).Start();
+						bus.Advanced.Routing.Send("JOINzdIdx-v1.0", new IndexingQueueObject { ItemKey = doc.ItemKey, ItemType = "DOCUMENT", UserName = "ADMIN" }).Wait();
+					}
+					// The engine indexes the document (its key and text in lower case) in the server's index.
+					Func<bool> indexed = () => { lock (requests) return requests.Exists(r => r.StartsWith("PUT /i40jobs/_doc/" + doc.ItemKey.ToLowerInvariant()) && r.Contains("quarterly harbour report")); };
+					for (int i = 0; i < 240 && !indexed() && !p.HasExited; i++)
+						Thread.Sleep(500);
+					Assert.True(indexed());
+				});
+			}
+			finally
+			{
+				listener.Close();
+			}
+		}
+
+		private static void AnswerSearchEngine(IAsyncResult ar)
+		{
+			var state = (Tuple<HttpListener, List<string>>)ar.AsyncState;
+			HttpListenerContext ctx;
+			try
+			{
+				ctx = state.Item1.EndGetContext(ar);
+				state.Item1.BeginGetContext(AnswerSearchEngine, state);
+			}
+			catch (Exception)
+			{
+				return;
+			}
+			string sBody = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+			lock (state.Item2)
+				state.Item2.Add(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " " + sBody);
+			string[] asPath = ctx.Request.Url.AbsolutePath.Trim('/').Split('/');
+			string sAnswer = asPath[0].Length == 0 ? "{\"version\":{\"number\":\"7.17.5\"}}"
+				: asPath.Length == 2 && ctx.Request.HttpMethod == "GET" ? "{\"" + asPath[0] + "\":{\"settings\":{\"index\":{}},\"mappings\":{}}}"
+				: asPath.Length > 1 && asPath[1] == "_search" ? "{\"took\":1,\"hits\":{\"total\":{\"value\":0},\"hits\":[]}}"
+				: asPath.Length > 2 ? "{\"_index\":\"" + asPath[0] + "\",\"_id\":\"" + asPath[2] + "\",\"result\":\"updated\"}"
+				: "{\"acknowledged\":true,\"errors\":false,\"items\":[]}";
+			ctx.Response.ContentType = "application/json";
+			ctx.Response.Headers["X-elastic-product"] = "Elasticsearch";
+			byte[] ab = Encoding.UTF8.GetBytes(sAnswer);
+			if (ctx.Request.HttpMethod != "HEAD")
+				ctx.Response.OutputStream.Write(ab, 0, ab.Length);
+			ctx.Response.Close();
 		}
 	}
 }
