@@ -14,8 +14,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 	using Dorneno.BAG;
 	using Dorneno.DornenoApp;
 	using Dorneno.BAG.Common;
+	using Config = Dorneno.BAG.Common.Config;
+	using Db = Dorneno.DornenoApp.Db;
 	using Dorneno.EvdaBex;
-	using Dorneno.DornenoPlugin;
 
 	using global::BAG.Client;
 

@@ -16,6 +16,16 @@ namespace Dorneno.DornenoApp
 		/// <summary>The item field that keeps when the BAG2 service last changed a BAG object item.</summary>
 		public string BAG2LastUpdatedDateField { get { return S("BAG2LASTUPDATEDDATEFIELD"); } }
 		public bool GeoBagLicensed { get { return License.CheckLicense() && B("GEOBAGLICENSED"); } }
+		/// <summary>BAG object items not changed for this many days (BAG2SYNCPERIODDAYS, 1 when unset) are synchronised again.</summary>
+		public int BAG2SyncPeriodDays { get { int i = DornenoGlobal.ConvertNullToInt32(S("BAG2SYNCPERIODDAYS")); return i > 0 ? i : 1; } }
+		/// <summary>When the geo service last completed the BAG2 sync (global variable BAG2SYNCLASTRUN, a UTC timestamp).</summary>
+		public string BAG2SyncLastRunTimestampUTC
+		{
+			get { return GetGlobalVar("BAG2SYNCLASTRUN"); }
+			set { SetGlobalVar("BAG2SYNCLASTRUN", value); }
+		}
+		/// <summary>The address of the map service's geocoder (GMAPGEOCODEURL; unset: Google's).</summary>
+		public string GMapGeocodeUrl { get { string s = S("GMAPGEOCODEURL"); return s.Length > 0 ? s : "https://maps.googleapis.com/maps/api/geocode/json"; } }
 
 		/// <summary>
 		/// True while the GEOBAG table is being filled: the global variable GEOBAGUPDATEINPROGRESS holds the run's start
@@ -40,6 +50,16 @@ namespace Dorneno.DornenoApp
 					return a.GetManifestResourceStream(sResource);
 			}
 			return null;
+		}
+	}
+
+	public partial class App
+	{
+		/// <summary>Records a link (a component working on the engine) and its version, as the information page lists them:
+		/// the global variable LINKVERSION&lt;link&gt; holds "description|version".</summary>
+		public void WriteLinkVersion(string sLink, string sDescription, System.Reflection.Assembly assembly)
+		{
+			Config.SetGlobalVar("LINKVERSION" + sLink, sDescription + "|" + assembly.GetName().Version);
 		}
 	}
 }
