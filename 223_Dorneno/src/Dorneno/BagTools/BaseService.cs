@@ -134,6 +134,8 @@ namespace Dorneno.BagTools
 					{
 						if (!dcbp.HasStarted)
 							dcbp.Initialize();
+						if (!dcbp.CanAddService)
+							continue;
 						var th = new Thread(dcbp.Start) { IsBackground = true, Name = dcbp.GetName() };
 						dcbp.ProcessThread = th;
 						th.Start();
