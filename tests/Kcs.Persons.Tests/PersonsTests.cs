@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using Rebus.Routing.TypeBased;
 using Dorneno.Kcs.Persons.Messages;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -99,6 +101,24 @@ namespace Kcs.Areas.Tests
             var found = await _programs.Web.Search("", list => true);
 
             Assert.Empty(found);
+        }
+
+        [Fact]
+        public async Task ASearchOfAnUnknownSessionIsRefused()
+        {
+            var refused = new TaskCompletionSource<TokenFailedResponse>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var answered = false;
+            using (var hub = _programs.StartHub("kcs.persons.tests", r => r.Map<FullTextSearchPersonRequest>(PersonsPrograms.Coordinator), h =>
+            {
+                h.Handle<TokenFailedResponse>(m => { refused.TrySetResult(m); return Task.CompletedTask; });
+                h.Handle<SearchPersonResponse>(m => { answered = true; return Task.CompletedTask; });
+            }))
+            {
+                await hub.Bus.Send(new FullTextSearchPersonRequest { Query = "Jansen", SessionId = "made-up", UICulture = "nl-NL" });
+
+                Assert.Same(refused.Task, await Task.WhenAny(refused.Task, Task.Delay(TimeSpan.FromSeconds(60))));
+                Assert.False(answered);
+            }
         }
     }
 }
