@@ -101,6 +101,29 @@ namespace Kcs.Areas.Tests
             }
         }
 
+        /// <summary>
+        /// Calls a method of the hub as the browser does and waits for the named callback's first
+        /// argument.
+        /// </summary>
+        public async Task<JToken> Invoke(string callback, string method, params object[] args)
+        {
+            var connection = new HubConnection(Url, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" });
+            var hub = connection.CreateHubProxy("KcsHub");
+            var answered = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+            hub.On<JToken>(callback, answer => answered.TrySetResult(answer));
+            await connection.Start(new LongPollingTransport());
+            try
+            {
+                await hub.Invoke(method, args);
+                Assert.Same(answered.Task, await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                return answered.Task.Result;
+            }
+            finally
+            {
+                connection.Stop();
+            }
+        }
+
         public void Dispose()
         {
             if (!_host.HasExited)
