@@ -52,7 +52,7 @@ namespace Kcs.Areas.Tests
         static readonly string[] Databases = { "kcstest_arn_" + Suffix, "kcstest_arc_" + Suffix, "kcstest_ark_" + Suffix };
         static readonly Dictionary<string, string> SharedEnvironment = new Dictionary<string, string>();
         static readonly List<string> EntityPrivileges = new List<string>();
-        /// <summary>Further privileges of the test user, and further OData answers by entity set (the path's last segment).</summary>
+        /// <summary>Further privileges of the test user (ahead of the view privileges), and further OData answers by entity set (the path's last segment).</summary>
         protected static readonly List<EntityPrivilegeDto> MorePrivileges = new List<EntityPrivilegeDto>();
         protected static readonly Dictionary<string, string> ODataAnswers = new Dictionary<string, string>();
         static HttpListener _odata;
@@ -294,13 +294,14 @@ namespace Kcs.Areas.Tests
                 var privileges = new PrivilegeDataDto();
                 lock (EntityPrivileges)
                 {
+                    // The further privileges first: the authorization reads an entity's first entry.
+                    privileges.EntityPrivileges.AddRange(MorePrivileges);
                     foreach (var entity in EntityPrivileges)
                     {
                         var entityPrivilege = new EntityPrivilegeDto { EntityFqdn = entity };
                         entityPrivilege.privilegeItems.Add(new PrivilegeSetItemDto { Allow = true, Privilege = new PrivilegeDto { OperationType = Dorneno.Kcs.Core.Global.OperationType.View } });
                         privileges.EntityPrivileges.Add(entityPrivilege);
                     }
-                    privileges.EntityPrivileges.AddRange(MorePrivileges);
                 }
                 var userId = context.Request.QueryString["$filter"].Split('\'')[1];
                 body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = JsonConvert.SerializeObject(privileges) } });

@@ -6,6 +6,8 @@ using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Core.Global;
 using System.Threading.Tasks;
 using MySql.Data.MySqlClient;
+using Dorneno.Kcs.Organizations.Messages;
+using Rebus.Routing.TypeBased;
 using Xunit;
 
 namespace Kcs.Areas.Tests
@@ -48,6 +50,13 @@ namespace Kcs.Areas.Tests
             var kvk = new Dorneno.Kcs.Organizations.Kvk.DefaultConfigurationSettings().GetSettingsList();
             kvk.First(s => s.Name == "APIURL").Value = Cryptographer.Encrypt(_kvk.ApiUrl);
             kvk.First(s => s.Name == "APIKEY").Value = Cryptographer.Encrypt(KvkRegister.ApiKey);
+            // The test user may view and delete organizations.
+            var organization = new Dorneno.Kcs.Users.Dtos.EntityPrivilegeDto { EntityFqdn = "Dorneno.Kcs.Organizations.Entities.Organization" };
+            foreach (var operation in new[] { OperationType.View, OperationType.Delete })
+            {
+                organization.privilegeItems.Add(new Dorneno.Kcs.Users.Dtos.PrivilegeSetItemDto { Allow = true, Privilege = new Dorneno.Kcs.Users.Dtos.PrivilegeDto { OperationType = operation } });
+            }
+            lock (MorePrivileges) MorePrivileges.Add(organization);
             return new Dorneno.Kcs.Organizations.Cdr.DefaultConfigurationSettings().GetSettingsList().Concat(kvk);
         }
 
@@ -63,15 +72,31 @@ namespace Kcs.Areas.Tests
             _kvk.Dispose();
         }
 
-        public void AddOrganization(string name, string emailAddress)
+        public string AddOrganization(string name, string emailAddress)
         {
+            var id = Guid.NewGuid().ToString("N");
             using (var connection = new MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + CdrDatabase))
             {
                 connection.Open();
                 var insert = new MySqlCommand("INSERT INTO Organization (OrganizationId, Name, EmailAddress, IsMerged) VALUES (@id, @name, @email, 0)", connection);
-                insert.Parameters.AddWithValue("@id", Guid.NewGuid().ToString("N"));
+                insert.Parameters.AddWithValue("@id", id);
                 insert.Parameters.AddWithValue("@name", name);
                 insert.Parameters.AddWithValue("@email", emailAddress);
+                insert.ExecuteNonQuery();
+            }
+            return id;
+        }
+
+        public void AddAddress(string organizationId, string streetName)
+        {
+            using (var connection = new MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + CdrDatabase))
+            {
+                connection.Open();
+                var insert = new MySqlCommand("INSERT INTO Address (AddressId, StreetName, HouseNumber) VALUES (@address, @street, 1); INSERT INTO OrganizationAddress (OrganizationAddressId, OrganizationId, AddressId) VALUES (@id, @organization, @address)", connection);
+                insert.Parameters.AddWithValue("@address", Guid.NewGuid().ToString("N"));
+                insert.Parameters.AddWithValue("@id", Guid.NewGuid().ToString("N"));
+                insert.Parameters.AddWithValue("@organization", organizationId);
+                insert.Parameters.AddWithValue("@street", streetName);
                 insert.ExecuteNonQuery();
             }
         }
@@ -116,6 +141,42 @@ namespace Kcs.Areas.Tests
             var found = await _programs.Web.Search("", list => true);
 
             Assert.Empty(found);
+        }
+
+        [Fact]
+        public async Task DetailOfTheHubGetsTheCdrsOrganization()
+        {
+            var id = _programs.AddOrganization("Detail bakery", "detail@example.org");
+
+            var detail = await _programs.Web.Invoke("organizationDetailResponse", "FetchDetail", new { Id = id, ObjectSource = "Dorneno.Kcs.Organizations.Cdr" });
+
+            Assert.Equal(new[] { "Detail bakery", "detail@example.org" }, new[] { (string)detail["Name"], (string)detail["EmailAddress"] });
+        }
+
+        [Fact]
+        public async Task DeleteOfTheHubRemovesTheCdrsOrganization()
+        {
+            var id = _programs.AddOrganization("Closed bakery", "closed@example.org");
+            _programs.AddAddress(id, "Kerkstraat");
+
+            var deleted = await _programs.Web.Invoke("deleteOrganizationResponse", "Delete", new { Id = id, ObjectSource = "Dorneno.Kcs.Organizations.Cdr" });
+
+            Assert.Equal((int)Dorneno.Kcs.Core.Messages.ActionResult.Success, (int)deleted["Result"]);
+            Assert.Empty(_programs.Column(_programs.CdrDatabase, "select Name from Organization where OrganizationId = @id", id));
+            Assert.Empty(_programs.Column(_programs.CdrDatabase, "select AddressId from OrganizationAddress where OrganizationId = @id", id));
+        }
+
+        [Fact]
+        public async Task ASearchOfAnUnknownSessionIsRefused()
+        {
+            var refused = new TaskCompletionSource<Dorneno.Kcs.Core.Messages.TokenFailedResponse>(TaskCreationOptions.RunContinuationsAsynchronously);
+            using (var hub = _programs.StartHub("kcs.organizations.tests", r => r.Map<FullTextSearchOrganizationRequest>(OrganizationsPrograms.Coordinator),
+                h => h.Handle<Dorneno.Kcs.Core.Messages.TokenFailedResponse>(m => { refused.TrySetResult(m); return Task.CompletedTask; })))
+            {
+                await hub.Bus.Send(new FullTextSearchOrganizationRequest { Query = "Bakkerij", SessionId = "made-up", UICulture = "nl-NL" });
+
+                Assert.Same(refused.Task, await Task.WhenAny(refused.Task, Task.Delay(TimeSpan.FromSeconds(60))));
+            }
         }
     }
 }
