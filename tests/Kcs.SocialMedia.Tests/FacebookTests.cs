@@ -46,6 +46,8 @@ namespace Kcs.SocialMedia.Tests
         public string CdrDatabase => "kcstest_smc_" + _suffix;
 
         public string WebUrl { get; }
+        public const string SessionId = "s-1";
+        readonly System.Net.HttpListener _odata = new System.Net.HttpListener();
         public TwitterApiStandIn Twitter { get; } = new TwitterApiStandIn();
         public WhatsAppApiStandIn WhatsApp { get; } = new WhatsAppApiStandIn();
         public const string WhatsAppNumber = "31201234567";
@@ -88,6 +90,18 @@ namespace Kcs.SocialMedia.Tests
             }
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + NativeDatabase, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + CdrDatabase, "Dorneno.Kcs.Databases.Cdr.dll", TextWriter.Null);
+            // The web API's OData service, where the Coordinator's session check finds the agent's session.
+            {
+                var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                probe.Start();
+                var odata = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/odata/";
+                probe.Stop();
+                _odata.Prefixes.Add(odata);
+                _odata.Start();
+                _odata.BeginGetContext(AnswerOData, null);
+                Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')");
+                Execute(Server + ";database=" + NativeDatabase, "INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', '" + odata + "', 0, 0)");
+            }
 
             // The handler settings as the configuration manager imports them, with the page the
             // connector answers for.
@@ -206,7 +220,7 @@ namespace Kcs.SocialMedia.Tests
         /// </summary>
         public async Task<JToken> SearchThroughTheHub(SocialMediaType type, string text, SocialMediaSearchType searchType = SocialMediaSearchType.New)
         {
-            using (var connection = new HubConnection(WebUrl, new Dictionary<string, string> { ["SessionId"] = Guid.NewGuid().ToString("N"), ["UICulture"] = "nl-NL" }))
+            using (var connection = new HubConnection(WebUrl, new Dictionary<string, string> { ["SessionId"] = SessionId, ["UICulture"] = "nl-NL" }))
             {
                 var hub = connection.CreateHubProxy("KcsHub");
                 var found = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
@@ -228,8 +242,36 @@ namespace Kcs.SocialMedia.Tests
             }
         }
 
+        /// <summary>Answers the agent's session (of user u-1); any other request is not found.</summary>
+        void AnswerOData(IAsyncResult result)
+        {
+            System.Net.HttpListenerContext context;
+            try
+            {
+                context = _odata.EndGetContext(result);
+                _odata.BeginGetContext(AnswerOData, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            if (context.Request.Url.AbsolutePath.EndsWith("/SessionTokens"))
+            {
+                var known = (context.Request.QueryString["$filter"] ?? "").Contains("'" + SessionId + "'");
+                var bytes = System.Text.Encoding.UTF8.GetBytes(known ? JsonConvert.SerializeObject(new[] { new { Id = SessionId, UserId = "u-1", LogOnName = "agent", Expires = DateTime.UtcNow.AddHours(1) } }) : "[]");
+                context.Response.ContentType = "application/json";
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            }
+            else
+            {
+                context.Response.StatusCode = 404;
+            }
+            context.Response.Close();
+        }
+
         public void Dispose()
         {
+            _odata.Close();
             foreach (var program in _programs.Where(p => !p.HasExited))
             {
                 program.StandardInput.WriteLine();
@@ -385,6 +427,22 @@ namespace Kcs.SocialMedia.Tests
                 var stored = cdr.Session.CreateQuery("select h from " + typeof(SocialMediaContactHistory).FullName + " h where h.SocialMediaContactId = :Id").SetParameter("Id", handling.SocialMediaMessageDto.Id).List<SocialMediaContactHistory>();
                 Assert.Contains(stored, h => h.Message == answer);
             }
+        }
+
+        [Fact]
+        public async Task AReplyOfAnUnknownSessionIsRefusedAndNotPosted()
+        {
+            var text = "Is the market on today? " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var post = await PostAndFind(text);
+            var postId = (string)post["Id"];
+            var answer = "Not today. " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var reply = new SocialMediaReplyMessageDto { Message = answer, ParentMessageId = postId, Type = SocialMediaType.Facebook, DateTime = DateTime.Now };
+
+            var refused = await _programs.Ask<Dorneno.Kcs.Core.Messages.TokenFailedResponse>(new ReplyMessageRequest(reply, null, SocialMediaType.Facebook) { UserId = "u-1", LogOnName = "agent", SessionId = "made-up" }, r => true);
+
+            Assert.Equal(typeof(Dorneno.Kcs.Core.ITOps.AuthenticationHandler).FullName, refused.Handler);
+            dynamic comments = new FacebookClient(SocialMediaPrograms.PageToken).Get("/" + postId.Split('|')[1] + "/comments");
+            Assert.DoesNotContain(((IEnumerable<object>)comments.data).Cast<dynamic>(), c => (string)c.message == answer);
         }
     }
 }
