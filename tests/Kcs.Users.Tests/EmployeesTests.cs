@@ -21,7 +21,10 @@ namespace Kcs.Users.Tests
         public EmployeesPrograms()
         {
             Start("Dorneno.Kcs.Employees.Coordinator.exe", CoordinatorQueue);
+            Start("Dorneno.Kcs.Employees.Native.exe", NativeQueue);
         }
+
+        public const string NativeQueue = "dorneno.kcs.employees.native";
     }
 
     /// <summary>
@@ -63,6 +66,30 @@ namespace Kcs.Users.Tests
             Assert.Equal(new[] { "Doe", "Roe" }, _programs.Column(_programs.CacheDatabase, "select Surname from Employee where DepartmentId = @id order by Surname", department.Id));
             Assert.Equal(new[] { "Publiekszaken" }, _programs.Column(_programs.CacheDatabase, "select Name from Department where DepartmentId = @id", department.Id));
             Assert.Empty(_programs.Column(_programs.CacheDatabase, "select EmployeeId from Employee where EmployeeId = @id", employees[2].Id));
+        }
+
+        /// <summary>
+        /// An employee's status as the employees web part sends it is kept in the cache database,
+        /// and a later one changes it.
+        /// </summary>
+        [Fact]
+        public async Task AnEmployeesStatusIsKeptAndChanged()
+        {
+            var employeeId = Guid.NewGuid().ToString("N");
+            using (var hub = _programs.StartHub("dorneno.kcs.employees.teststatus", h => { }, r => r.Map<UpdateEmployeeStatusRequest>(EmployeesPrograms.NativeQueue)))
+            {
+                foreach (var status in new[] { FreeBusyStatus.Free, FreeBusyStatus.Away })
+                {
+                    await hub.Bus.Send(new UpdateEmployeeStatusRequest
+                    {
+                        EmployeeStatus = new EmployeeStatusDto { EmployeeId = employeeId, EmployeeEmail = "jane.doe@kcs.test", CurrentStatus = status, Channels = new List<string> { "phone" }, LoggedInTime = DateTime.Now },
+                        SessionId = SessionTokenManager.StaticSystemSessionId,
+                    });
+                    _programs.WaitFor(() => _programs.Column(_programs.CacheDatabase, "select CurrentStatus from EmployeeStatus where EmployeeId = @id", employeeId).SequenceEqual(new[] { ((int)status).ToString() }));
+                }
+            }
+
+            Assert.Equal(new[] { ((int)FreeBusyStatus.Away).ToString() }, _programs.Column(_programs.CacheDatabase, "select CurrentStatus from EmployeeStatus where EmployeeId = @id", employeeId));
         }
 
         /// <summary>
