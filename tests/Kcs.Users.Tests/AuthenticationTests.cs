@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.AspNet.SignalR.Client.Transports;
@@ -43,6 +44,8 @@ namespace Kcs.Users.Tests
             });
             Start("Dorneno.Kcs.Users.Authentication.Coordinator.exe", CoordinatorQueue);
             Start("Dorneno.Kcs.Users.Authentication.Ldap.exe", LdapQueue);
+            // The users Coordinator, which changes a user's password.
+            Start("Dorneno.Kcs.Users.Coordinator.exe", "dorneno.kcs.users.coordinator");
             WaitFor(() => Subscribed(LdapQueue));
             // The users web part under the ASP.NET host, on the hub queue the Coordinator answers to.
             int webPort = FreePort();
@@ -124,6 +127,30 @@ namespace Kcs.Users.Tests
 
                 Assert.Equal(AuthenticationPrograms.UserId, (string)session["UserId"]);
                 Assert.Equal(new[] { AuthenticationPrograms.UserId }, _programs.Column(_programs.CacheDatabase, "select UserId from SessionToken where SessionTokenId = @id", (string)session["Id"]));
+            }
+            finally
+            {
+                connection.Stop();
+            }
+        }
+
+        [Fact]
+        public async Task ProfileChangeThroughTheWebPartStoresTheNewPassword()
+        {
+            var userId = Guid.NewGuid().ToString("N");
+            _programs.NativeSql("INSERT INTO Users (UserId, LogOnName, LogOnPassword) VALUES (@id, 'jprofile', @password)", "@id", userId, "@password", Cryptographer.Encrypt("Old-pass1!"));
+            var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["UICulture"] = "nl-NL" });
+            var hub = connection.CreateHubProxy("KcsHub");
+            var answered = new TaskCompletionSource<JToken>();
+            hub.On<JToken>("profileResponse", response => answered.TrySetResult(response));
+            try
+            {
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("UpdateProfile", new UpdateProfileRequest { CurrentPassword = "Old-pass1!", NewPassword = "New-pass2!", LoggedInUserId = userId });
+                var response = await Programs.WithTimeout(answered.Task);
+
+                Assert.Equal((int)ProfileResult.SUCCESS, (int)response["Result"]);
+                Assert.Equal(new[] { "New-pass2!" }, _programs.Column(_programs.NativeDatabase, "select LogOnPassword from Users where UserId = @id", userId).Select(Cryptographer.Decrypt));
             }
             finally
             {

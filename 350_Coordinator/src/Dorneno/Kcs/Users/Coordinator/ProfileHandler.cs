@@ -30,10 +30,8 @@ namespace Dorneno.Kcs.Users.Coordinator
 
         public async Task Handle(UpdateProfileRequest requestMessage)
         {
-            await Task.Run(() =>
-            {
-                new System.Threading.Thread(Profile).Start(requestMessage);
-            });
+            // Run while the message is handled: the answer reads the request's message context.
+            await Task.Run(() => Profile(requestMessage));
         }
 
         private void Profile(object message)
