@@ -40,6 +40,8 @@ namespace Dorneno.Kcs.Cases.StUF
             BuildSearchDto buildHelper = new BuildSearchDto();
 
             // Add all search parameter which handler support with its respective compare type.
+            // Contains is listed under its other name Like too, the name the validator and the
+            // Coordinator's ordinary search use.
 
             //id
             buildHelper.AddStringField
@@ -49,7 +51,8 @@ namespace Dorneno.Kcs.Cases.StUF
                 {
                         StringCompareType.EqualsTo,
                         StringCompareType.NotEqualsTo,
-                        StringCompareType.Contains
+                        StringCompareType.Contains,
+                        StringCompareType.Like
                 }
              );
 
@@ -76,7 +79,8 @@ namespace Dorneno.Kcs.Cases.StUF
                 {
                         StringCompareType.EqualsTo,
                         StringCompareType.NotEqualsTo,
-                        StringCompareType.Contains
+                        StringCompareType.Contains,
+                        StringCompareType.Like
                 }
             );
 
@@ -88,7 +92,8 @@ namespace Dorneno.Kcs.Cases.StUF
                 {
                         StringCompareType.EqualsTo,
                         StringCompareType.NotEqualsTo,
-                        StringCompareType.Contains
+                        StringCompareType.Contains,
+                        StringCompareType.Like
                 }
              );
 

@@ -117,6 +117,18 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task TheOrdinarySearchOnACaseNumberGetsTheCaseOfTheCaseSystem()
+        {
+            var key = "ZKS" + new Random().Next(100000, 999999);
+            _programs.Register.AddCase(key, "Kapvergunning", "Omgevingsvergunning", new DateTime(2026, 11, 4), bsn: "123456782", achternaam: "Jansen");
+
+            var response = await _programs.Ask<SearchCaseResponse>(HubQueueName.CASE, CasesStUFPrograms.Coordinator, new FullTextSearchCaseRequest { Query = key },
+                r => r.Handler.StartsWith("Dorneno.Kcs.Cases.StUF"));
+
+            Assert.Equal(key, Assert.Single(response.CaseDtoList).Id);
+        }
+
+        [Fact]
         public async Task ACreatedCaseGetsItsNumberFromTheCaseSystemAndIsKeptThere()
         {
             var description = "Aanvraag parkeervergunning " + Guid.NewGuid().ToString("N").Substring(0, 6);
