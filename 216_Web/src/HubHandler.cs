@@ -19,7 +19,8 @@ public class HubHandler : IHandleMessages<SearchStarted>,
     IHandleMessages<IncomingChatRequest>,
     IHandleMessages<ReplyIncomingChatResponse>,
     IHandleMessages<SendNotificationMessageRequest>,
-    IHandleMessages<DownloadChatResponse>
+    IHandleMessages<DownloadChatResponse>,
+    IHandleMessages<ChatBusinessExceptionMessage>
 {
     private ILog _logger;
 	public HubHandler()
@@ -147,5 +148,13 @@ public class HubHandler : IHandleMessages<SearchStarted>,
         _logger.Debug("DownloadChatResponse Received");
 
         await HubHelper.GetClient<KcsHub>().Clients.All.downloadChatResponse(message);
+    }
+
+    public async Task Handle(ChatBusinessExceptionMessage message)
+    {
+        if (message != null && message.ExceptionDetails != null)
+        {
+            await HubHelper.GetClient<KcsHub>().chatBusinessExceptionReceived(message.ExceptionDetails);
+        }
     }
 }

@@ -176,15 +176,17 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
-        public async Task ThemesHubSearchFindsTheThemeByAWordOfItsTitle()
+        public async Task ThemesHubSearchFindsTheThemeByAWordOfItsTitleAndFetchesItsDetail()
         {
             var word = "Waste" + Guid.NewGuid().ToString("N");
             var theme = new ThemeDto { Title = "Collection of " + word, Description = "<p>Collection</p>", Keywords = new List<string> { "waste" }, CreatedBy = AreaPrograms.UserId, Settings = new List<ThemeSettingDto>() };
             var id = await _programs.Store(ThemesPrograms.Queue, new CreateOrUpdateThemeRequest(theme), "select ThemeId from Theme where Title = @id", theme.Title);
 
             var found = await AreasWebPrograms.Invoke(_programs.ThemesUrl, "searchResultFound", "Search", word, "m-themes", false);
+            var detail = await AreasWebPrograms.Invoke(_programs.ThemesUrl, "themeDetailResponse", "FetchDetail", new ThemeDto { Id = id });
 
             Assert.Equal(id, (string)Assert.Single(found)["Id"]);
+            Assert.Equal(theme.Title, (string)detail["Title"]);
         }
 
         [Fact]
@@ -200,6 +202,17 @@ namespace Kcs.Areas.Tests
 
             var stored = _programs.Column(_programs.CdrDatabase, "select ChatHistoryId from ChatHistory where Message = @id", text);
             Assert.Equal((string)answer["ChatDto"]["ChatHistoryList"][0]["Id"], Assert.Single(stored));
+        }
+
+        [Fact]
+        public async Task ChatHubShowsTheStoresMistakeToTheBrowser()
+        {
+            // A message without its text: the store cannot keep it.
+            var chat = new ChatDto { Id = Guid.NewGuid().ToString("N"), UserConnectionId = AreaPrograms.SessionId, State = ChatState.Connected };
+
+            var mistake = await AreasWebPrograms.Invoke(_programs.ChatUrl, "chatBusinessExceptionReceived", "SendMessage", chat);
+
+            Assert.Equal("System.ArgumentOutOfRangeException", (string)mistake["InnerExceptionType"]);
         }
     }
 }
