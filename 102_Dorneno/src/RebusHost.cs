@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Castle.Windsor;
 using Castle.Windsor.Installer;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Handlers;
 using Castle.MicroKernel.Registration;
 using System.Reflection;
@@ -102,6 +103,7 @@ public class RebusHost
                                 o.RetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
                             })                                
                             .Logging(l => l.Log4Net())                                
+                            .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                             .Routing(r => r.TypeBasedRoutingFromAppConfig())
                             .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
                             {

@@ -6,6 +6,7 @@ using Castle.Windsor;
 using log4net;
 using Rebus.Activation;
 using Rebus.Config;
+using Rebus.Serialization.Json;
 using Rebus.Compression;
 using Rebus.Handlers;
 using Rebus.Handlers.Reordering;
@@ -113,6 +114,7 @@ public class RebusHost
                         o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
                     })
                     .Logging(l => l.Log4Net())
+                    .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                     .Routing(r => r.TypeBasedRoutingFromAppConfig())
 
                     .Sagas(s => s.StoreInNDb())
