@@ -59,7 +59,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
                     {
                         // The deferred request has IsFromScheduler false, so it runs one pass and
                         // does not schedule another; only scheduler requests keep the chain going.
-                        await _bus.DeferLocal(Common.GetScheduleTime(), new SendTicketReminderRequest());
+                        await _bus.DeferLocal(Common.GetScheduleTime(), new SendTicketReminderRequest() { SessionId = requestMessage.SessionId });
                     }
                     // Nothing to keep: the start-up request's saga has no id to be stored under.
                     MarkAsComplete();
@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.Tickets.Cdr
 
                 if (requestMessage.IsFromScheduler)
                 {
-                    await _bus.DeferLocal(Common.GetScheduleTime(), new SendTicketReminderRequest() { IsFromScheduler = true });
+                    await _bus.DeferLocal(Common.GetScheduleTime(), new SendTicketReminderRequest() { IsFromScheduler = true, SessionId = requestMessage.SessionId });
                 }
             }
             catch (Exception ex)

@@ -18,8 +18,9 @@ namespace Dorneno.Kcs.Tickets.Cdr
         public void Start()
         {      
             // The delay lets the bus and the configuration settle before the first reminder
-            // schedule is set up. The deferred message is not awaited.
-            _bus.DeferLocal(TimeSpan.FromSeconds(RebusConfigSettings.StartUpDeferTime), new SendTicketReminderRequest() { CalledFromStartup = true });
+            // schedule is set up. The deferred message is not awaited; it carries the system
+            // session, as the session check asks of every message.
+            _bus.DeferLocal(TimeSpan.FromSeconds(RebusConfigSettings.StartUpDeferTime), new SendTicketReminderRequest() { CalledFromStartup = true, SessionId = SessionTokenManager.StaticSystemSessionId });
         }
     }
 }
