@@ -220,5 +220,43 @@ namespace Kcs.SystemComponents.Web.Tests
                 Assert.Equal("Parking rules", (string)favourite["EntityTitle"]);
             }
         }
+
+        [Fact]
+        public async Task AUserSettingChangedThroughTheHubIsStoredAndChangedAgain()
+        {
+            var key = "theme" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = SystemComponentsWebPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                await connection.Start(new LongPollingTransport());
+
+                foreach (var value in new[] { "dark", "light" })
+                {
+                    await hub.Invoke("UpdateUserSetting", new Dorneno.Kcs.Users.Dtos.UserSettingsDto { Key = key, Value = value, UserId = SystemComponentsWebPrograms.UserId });
+                    var watch = Stopwatch.StartNew();
+                    while (!_programs.Column("Native", "select SettingValue from UserSettings where SettingKey = @p", key).SequenceEqual(new[] { value }))
+                    {
+                        if (watch.Elapsed > TimeSpan.FromSeconds(60)) throw new TimeoutException("The setting " + value + " was not stored within a minute");
+                        await Task.Delay(300);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public async Task ARequestOfAnUnknownSessionIsToldToTheBrowser()
+        {
+            var failed = new TaskCompletionSource<bool>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = "made-up", ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On("getTokenFailedResponse", () => failed.TrySetResult(true));
+                await connection.Start(new LongPollingTransport());
+
+                await hub.Invoke("SearchFavourite");
+
+                Assert.Same(failed.Task, await Task.WhenAny(failed.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+            }
+        }
     }
 }

@@ -76,13 +76,10 @@ namespace Dorneno.Kcs.SystemComponents.Web
         /// </summary>
         /// <param name="message"></param>
         /// <returns></returns>
-        public Task Handle(TokenFailedResponse message)
+        public async Task Handle(TokenFailedResponse message)
         {
-            // Completing without forwarding acknowledges the message on the bus. Keeping the
-            // handler stops Rebus from treating this message type as unhandled, which it would
-            // otherwise retry and then move to the error queue. The null result carries no
-            // meaning; only completion matters.
-            return Task.FromResult<object>(null);
+            // Only the fact of the failure reaches the client; the message content is not forwarded.
+            await HubHelper.GetClient<KcsHub>().getTokenFailedResponse();
         }
 
         /// <summary>
