@@ -35,7 +35,7 @@ public class KcsHub : Hub
         }
     }
 
-    public void FetchDetail(BaseDto partialDto)
+    public void FetchDetail(Dorneno.Kcs.Products.Dtos.ProductDto partialDto)
     {
         using (var request = new FetchProductDetailRequest())
         {

@@ -139,6 +139,11 @@ namespace Kcs.Products.Web.Tests
                     + string.Concat(found.Select(p => "<entry><id>" + p.Key + "</id><title>" + SecurityElement.Escape(p.Value) + "</title><link href=\"" + _catalogueUrl + "p/" + p.Key + "\"/></entry>"))
                     + "</feed>";
             }
+            else if (context.Request.Url.AbsolutePath.StartsWith("/product"))
+            {
+                // A product's detail: the products related to it.
+                body = "<product><gerelateerdeproducten>" + string.Concat(Products.Keys.Where(k => k != context.Request.QueryString["objectid"]).Select(k => "<id>" + k + "</id>")) + "</gerelateerdeproducten></product>";
+            }
             else
             {
                 context.Response.StatusCode = 404;
@@ -244,7 +249,7 @@ namespace Kcs.Products.Web.Tests
         }
 
         [Fact]
-        public async Task AdvancedSearchOfTheHubAnswersTheClientWithTheCatalogueProduct()
+        public async Task AdvancedSearchOfTheHubAnswersTheClientWithTheCatalogueProductAndItsDetail()
         {
             var word = "passport" + Guid.NewGuid().ToString("N").Substring(0, 8);
             _programs.Products["gx-1"] = "Apply for a " + word;
@@ -265,6 +270,13 @@ namespace Kcs.Products.Web.Tests
                 var product = Assert.Single(found.Task.Result);
                 Assert.Equal("gx-1", (string)product["Id"]);
                 Assert.Equal("Apply for a " + word, (string)product["Name"]);
+
+                var detailed = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JToken>("productDetailResponse", detail => detailed.TrySetResult(detail));
+                await hub.Invoke("FetchDetail", product);
+                Assert.True(await Task.WhenAny(detailed.Task, Task.Delay(TimeSpan.FromSeconds(60))) == detailed.Task, "No product detail reached the client");
+                Assert.Equal(new[] { "gx-1", "False" }, new[] { (string)detailed.Task.Result["Id"], (string)detailed.Task.Result["Partial"] });
+                Assert.Contains("gx-2", detailed.Task.Result["RelatedEntityList"].Select(r => (string)r["EntityId"]));
             }
         }
     }
