@@ -6,12 +6,10 @@ using Castle.Windsor;
 using Castle.Windsor.Installer;
 using Dorneno.Kcs.Configuration;
 using Dorneno.Kcs.Core.Global;
-using Dorneno.Kcs.Core.ITOps;
 using log4net;
 using Rebus.Compression;
 using Rebus.Config;
 using Rebus.Handlers;
-using Rebus.Handlers.Reordering;
 using Rebus.Messages;
 using Rebus.NHibernate;
 using Rebus.Persistence.InMem;
@@ -68,11 +66,9 @@ namespace Dorneno.Kcs.Reports.Native
         {
             public void Install(IWindsorContainer container, IConfigurationStore store)
             {
+                // No session check: the component's own scheduled messages (StartupClass, the
+                // handlers' deferrals) carry no session, and no handler reads the session's user.
                 container.Register(Classes.FromAssembly(Assembly.GetExecutingAssembly())
-                    .BasedOn<IHandleMessages>()
-                    .WithServiceAllInterfaces()
-                    .LifestyleTransient());
-                container.Register(Classes.FromAssembly(typeof(AuthenticationHandler).Assembly)
                     .BasedOn<IHandleMessages>()
                     .WithServiceAllInterfaces()
                     .LifestyleTransient());
@@ -89,7 +85,6 @@ namespace Dorneno.Kcs.Reports.Native
                     var configurer = Configure.With(new CastleWindsorContainerAdapter(container))
                         .Options(o =>
                         {
-                            o.SpecifyOrderOfHandlers().First<AuthenticationHandler>();
                             o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
                             o.RetryStrategy("error", RebusConfigSettings.RetryAttempts);
