@@ -45,13 +45,17 @@ namespace Kcs.Web.Tests
             {
                 await hub.Create(subject, person);
             }
-            using (var client = new WebClient())
+            // Asked three times: each request of the web API to the Cdr's RSS service is answered.
+            for (int i = 0; i < 3; i++)
             {
-                // The basic authentication as the web API's BasicAuth reads it.
-                client.Headers["AuthToken"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("kcs:<password>"));
-                var feed = XDocument.Parse(await client.DownloadStringTaskAsync(_programs.ApiUrl + "ContactHistory?objectType=Person&objectId=" + person));
+                using (var client = new WebClient())
+                {
+                    // The basic authentication as the web API's BasicAuth reads it.
+                    client.Headers["AuthToken"] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("kcs:<password>"));
+                    var feed = XDocument.Parse(await client.DownloadStringTaskAsync(_programs.ApiUrl + "ContactHistory?objectType=Person&objectId=" + person));
 
-                Assert.Equal(subject, (string)Assert.Single(feed.Descendants("item")).Element("title"));
+                    Assert.Equal(subject, (string)Assert.Single(feed.Descendants("item")).Element("title"));
+                }
             }
         }
 

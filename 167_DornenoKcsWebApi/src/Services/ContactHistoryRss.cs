@@ -48,6 +48,8 @@ namespace Dorneno.Kcs.Web.Api.Services
                 
                 using (Stream reqStream = req.GetRequestStream())
                     reqStream.Write(bytes, 0, bytes.Length);
+                // The answer is closed, so that the connection is free for the next request.
+                req.GetResponse().Close();
 
                 FileService filesservice = new FileService();
                 DownloadTicket downloadTicket = null;
