@@ -7,6 +7,7 @@ using Dorneno.Kcs.Baskets.Dtos;
 using Dorneno.Kcs.Baskets.Messages;
 using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Core.Global;
+using Rebus.Routing.TypeBased;
 using Xunit;
 
 namespace Kcs.Areas.Tests
@@ -69,6 +70,38 @@ namespace Kcs.Areas.Tests
             var response = await _programs.Ask<ScanBasketResponse>(HubQueueName.BASKET, BasketsPrograms.Native, request);
 
             Assert.Equal(new[] { "scan-1.png", BasketsPrograms.ScanFolder, request.MessageId }, new[] { response.FileName, response.FilePath, response.MessageId });
+        }
+
+        [Fact]
+        public async Task AScanThatFailsTellsTheHubTheMistake()
+        {
+            // Without its scan folder the store cannot scan.
+            var away = BasketsPrograms.ScanFolder + "-away";
+            Directory.Move(BasketsPrograms.ScanFolder, away);
+            try
+            {
+                var request = new ScanBasketRequest { MessageId = Guid.NewGuid().ToString(), SessionId = AreaPrograms.SessionId, UICulture = "nl-NL", Setting = new ScanBasketSettingDto { Name = "Scanner 1", Format = "png" } };
+                var mistake = new TaskCompletionSource<BasketBusinessExceptionMessage>();
+                var scanned = new TaskCompletionSource<ScanBasketResponse>();
+                // The store answers the mistake, then the scan without a file.
+                using (var hub = _programs.StartHub(HubQueueName.BASKET, r => r.Map<ScanBasketRequest>(BasketsPrograms.Native), h =>
+                {
+                    h.Handle<BasketBusinessExceptionMessage>(m => { mistake.TrySetResult(m); return Task.CompletedTask; });
+                    h.Handle<ScanBasketResponse>(m => { scanned.TrySetResult(m); return Task.CompletedTask; });
+                }))
+                {
+                    await hub.Bus.Send(request);
+                    var both = Task.WhenAll(mistake.Task, scanned.Task);
+                    Assert.Same(both, await Task.WhenAny(both, Task.Delay(TimeSpan.FromSeconds(60))));
+                }
+
+                Assert.Equal("System.IO.DirectoryNotFoundException", mistake.Task.Result.ExceptionDetails.InnerExceptionType);
+                Assert.Equal("", scanned.Task.Result.FileName);
+            }
+            finally
+            {
+                Directory.Move(away, BasketsPrograms.ScanFolder);
+            }
         }
     }
 }
