@@ -194,7 +194,9 @@ namespace Kcs.Areas.Tests
         /// </summary>
         public async Task<T> Ask<T>(string hubQueue, string queue, Dorneno.Kcs.Core.Messages.Message request, Func<T, bool> match = null) where T : class
         {
-            var answered = new TaskCompletionSource<T>();
+            // The test goes on off the bus's worker, which then finishes the message before the bus stops
+            // (else the answer stays in the queue and reaches the next request's bus).
+            var answered = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
             request.SessionId = SessionId;
             request.UserId = UserId;
             request.UICulture = "nl-NL";
