@@ -18,13 +18,44 @@ namespace Kcs.Users.Tests
     {
         public const string CoordinatorQueue = "dorneno.kcs.employees.coordinator";
 
+        public const string LdapQueue = "dorneno.kcs.employees.ldap";
+        readonly LdapDirectory _directory;
+
         public EmployeesPrograms()
         {
             Start("Dorneno.Kcs.Employees.Coordinator.exe", CoordinatorQueue);
             Start("Dorneno.Kcs.Employees.Native.exe", NativeQueue);
+            // The LDAP connector (102) on a directory of one employee, with its settings for it.
+            _directory = new LdapDirectory("dn: uid=pvisser,ou=people," + LdapDirectory.BaseDn + "\nobjectClass: inetOrgPerson\nuid: pvisser\ncn: Piet Visser\n" +
+                "givenName: Piet\nsn: Visser\nmail: piet.visser@kcs.test\nemployeeNumber: " + LdapEmployeeId + "\n");
+            var settings = new Dorneno.Kcs.Employees.Ldap.DefaultConfigurationSettings().GetSettingsList().GroupBy(v => v.Name).Select(g => g.First()).ToList();
+            // Under the name that the connector's HandlerSettings reads them by.
+            settings.ForEach(v => v.NamespaceFqdn = "Dorneno.Prinolor.Employees.Ldap");
+            ImportEncryptedSettings(settings, new Dictionary<string, string>
+            {
+                ["LDAPSERVERNAME"] = "ldap://127.0.0.1:" + _directory.Port,
+                ["LDAPQUERYROOT"] = "ou=people," + LdapDirectory.BaseDn,
+                ["LDAPCACHEALLQUERY"] = "(objectClass=inetOrgPerson)",
+                ["LDAPOBJECTUNIQUEID"] = "employeeNumber",
+                ["LDAPOBJECTUSERNAME"] = "uid",
+            });
+            Start("Dorneno.Kcs.Employees.Ldap.exe", LdapQueue);
         }
 
         public const string NativeQueue = "dorneno.kcs.employees.native";
+        public const string LdapEmployeeId = "e1d2a3p4e5m6p7l8o9y0e0000000000a";
+
+        public override void Dispose()
+        {
+            try
+            {
+                base.Dispose();
+            }
+            finally
+            {
+                _directory.Dispose();
+            }
+        }
     }
 
     /// <summary>
@@ -66,6 +97,22 @@ namespace Kcs.Users.Tests
             Assert.Equal(new[] { "Doe", "Roe" }, _programs.Column(_programs.CacheDatabase, "select Surname from Employee where DepartmentId = @id order by Surname", department.Id));
             Assert.Equal(new[] { "Publiekszaken" }, _programs.Column(_programs.CacheDatabase, "select Name from Department where DepartmentId = @id", department.Id));
             Assert.Empty(_programs.Column(_programs.CacheDatabase, "select EmployeeId from Employee where EmployeeId = @id", employees[2].Id));
+        }
+
+        /// <summary>
+        /// The LDAP connector reads the directory's employee and sends it to the Coordinator,
+        /// which caches it with its name.
+        /// </summary>
+        [Fact]
+        public async Task TheLdapConnectorsEmployeeIsCachedWithItsName()
+        {
+            using (var hub = _programs.StartHub("dorneno.kcs.employees.testldap", h => { }, r => r.Map<CacheEmployeeRequest>(EmployeesPrograms.LdapQueue)))
+            {
+                await hub.Bus.Send(new CacheEmployeeRequest { SessionId = SessionTokenManager.StaticSystemSessionId });
+                _programs.WaitFor(() => _programs.Column(_programs.CacheDatabase, "select Surname from Employee where EmployeeId = @id", EmployeesPrograms.LdapEmployeeId).Count > 0);
+            }
+
+            Assert.Equal(new[] { "Piet|Visser|piet.visser@kcs.test" }, _programs.Column(_programs.CacheDatabase, "select concat_ws('|', FirstName, Surname, EmailAddress) from Employee where EmployeeId = @id", EmployeesPrograms.LdapEmployeeId));
         }
 
         /// <summary>
