@@ -52,7 +52,7 @@ namespace Kcs.Areas.Tests
         static readonly string[] Databases = { "kcstest_arn_" + Suffix, "kcstest_arc_" + Suffix, "kcstest_ark_" + Suffix };
         static readonly Dictionary<string, string> SharedEnvironment = new Dictionary<string, string>();
         static readonly List<string> EntityPrivileges = new List<string>();
-        /// <summary>Further privileges of the test user, and further OData answers by entity set (the path's last segment).</summary>
+        /// <summary>Further privileges of the test user (ahead of the view privileges), and further OData answers by entity set (the path's last segment).</summary>
         protected static readonly List<EntityPrivilegeDto> MorePrivileges = new List<EntityPrivilegeDto>();
         protected static readonly Dictionary<string, string> ODataAnswers = new Dictionary<string, string>();
         static HttpListener _odata;
@@ -194,7 +194,9 @@ namespace Kcs.Areas.Tests
         /// </summary>
         public async Task<T> Ask<T>(string hubQueue, string queue, Dorneno.Kcs.Core.Messages.Message request, Func<T, bool> match = null) where T : class
         {
-            var answered = new TaskCompletionSource<T>();
+            // The test goes on off the bus's worker, which then finishes the message before the bus stops
+            // (else the answer stays in the queue and reaches the next request's bus).
+            var answered = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
             request.SessionId = SessionId;
             request.UserId = UserId;
             request.UICulture = "nl-NL";
@@ -294,13 +296,14 @@ namespace Kcs.Areas.Tests
                 var privileges = new PrivilegeDataDto();
                 lock (EntityPrivileges)
                 {
+                    // The further privileges first: the authorization reads an entity's first entry.
+                    privileges.EntityPrivileges.AddRange(MorePrivileges);
                     foreach (var entity in EntityPrivileges)
                     {
                         var entityPrivilege = new EntityPrivilegeDto { EntityFqdn = entity };
                         entityPrivilege.privilegeItems.Add(new PrivilegeSetItemDto { Allow = true, Privilege = new PrivilegeDto { OperationType = Dorneno.Kcs.Core.Global.OperationType.View } });
                         privileges.EntityPrivileges.Add(entityPrivilege);
                     }
-                    privileges.EntityPrivileges.AddRange(MorePrivileges);
                 }
                 var userId = context.Request.QueryString["$filter"].Split('\'')[1];
                 body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = JsonConvert.SerializeObject(privileges) } });
