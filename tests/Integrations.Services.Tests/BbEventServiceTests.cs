@@ -18,7 +18,7 @@ namespace Integrations.Services.Tests
     /// Global.asax, .svc and bin, the settings file and product metadata beside them), served by
     /// xsp4 with its settings at the cloud configuration stand-in and its queues in a folder of its own.
     /// </summary>
-    public sealed class BbEventService : IDisposable
+    public class BbEventService : IDisposable
     {
         public const string InstanceId = "9a8b7c6d-0000-4000-8000-000000000002";
         public const string HandlerQueue = "Dorneno.Integrations.BB.InputQueue";
@@ -29,10 +29,14 @@ namespace Integrations.Services.Tests
         public string Url { get; }
         public CloudConfigurationService.ConfigurationService Configuration { get; }
 
-        public BbEventService()
+        public BbEventService() : this("006_DornenoBBServices", "BerichtenBox", "EventHandlingService.svc")
         {
-            var part = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "006_DornenoBBServices"));
-            var site = Path.Combine(Root, "BerichtenBox");
+        }
+
+        protected BbEventService(string partFolder, string productFolder, string service)
+        {
+            var part = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", partFolder));
+            var site = Path.Combine(Root, productFolder);
             Directory.CreateDirectory(Path.Combine(site, "bin"));
             foreach (var file in Directory.GetFiles(Path.Combine(part, "bin")))
             {
@@ -41,7 +45,7 @@ namespace Integrations.Services.Tests
             var configPrefix = "http://127.0.0.1:" + FreePort() + "/config/";
             File.WriteAllText(Path.Combine(site, "Web.config"), File.ReadAllText(Path.Combine(part, "Web.config")).Replace("http://127.0.0.1:9183/config/", configPrefix));
             File.Copy(Path.Combine(part, "Global.asax"), Path.Combine(site, "Global.asax"));
-            File.Copy(Path.Combine(part, "EventHandlingService.svc"), Path.Combine(site, "EventHandlingService.svc"));
+            File.Copy(Path.Combine(part, service), Path.Combine(site, service));
             Configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
                 + "<add key=\"SystemId\" value=\"system\" /><add key=\"SystemPassword\" value=\"secret\" /></Settings></root>";
@@ -50,7 +54,7 @@ namespace Integrations.Services.Tests
             File.WriteAllText(Path.Combine(site, "BerichtenBox.ixml"), "<Product><Version>1.0.0</Version></Product>");
 
             var port = FreePort();
-            Url = "http://127.0.0.1:" + port + "/EventHandlingService.svc";
+            Url = "http://127.0.0.1:" + port + "/" + service;
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xsp4Host.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
             var arguments = "--root \"" + site + "\" --port " + port;
@@ -167,6 +171,63 @@ namespace Integrations.Services.Tests
             var messages = _service.HandlerMessages();
             Assert.Single(messages, m => m.Contains("DOC-NEW"));
             Assert.DoesNotContain(messages, m => m.Contains("DOC-SENT"));
+        }
+    }
+}
+
+namespace Integrations.Services.Tests
+{
+    /// <summary>BB's processing response service (007), installed and served as the event service is.</summary>
+    public sealed class BbResponseService : BbEventService
+    {
+        public BbResponseService() : base("007_MessageProcessingResponse", "BerichtVerwerk", "BerichtVerwerkService.svc")
+        {
+        }
+    }
+
+    public class BbResponseServiceTests : IClassFixture<BbResponseService>
+    {
+        readonly BbResponseService _service;
+
+        public BbResponseServiceTests(BbResponseService service)
+        {
+            _service = service;
+        }
+
+        // The BerichtenBox posts its processing response under its own action; each message's
+        // result goes to the BB handler queue as the feedback of its document.
+        [Fact]
+        public void A_processing_response_is_posted_and_its_feedback_handed_to_the_BB_handler()
+        {
+            var envelope = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>"
+                + "<BerichtVerwerkResponse xmlns=\"http://schemas.rdw.nl/GEB/BerichtVerwerkService/Types/2009/01\">"
+                + "<BatchInformatie><BatchID>B1</BatchID></BatchInformatie>"
+                + "<Berichten><Bericht><BerichtID>ab-12-cd</BerichtID><VerwerkingsCode>OK</VerwerkingsCode></Bericht></Berichten>"
+                + "</BerichtVerwerkResponse></s:Body></s:Envelope>";
+            var watch = Stopwatch.StartNew();
+            while (true)
+            {
+                try
+                {
+                    using (var client = new WebClient())
+                    {
+                        client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
+                        client.Headers["SOAPAction"] = "\"BerichtVerwerkResponse\"";
+                        client.UploadString(_service.Url, envelope);
+                    }
+                    break;
+                }
+                catch (WebException ex) when (ex.Response == null && watch.Elapsed < TimeSpan.FromSeconds(90))
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+
+            while (watch.Elapsed < TimeSpan.FromSeconds(120) && !_service.HandlerMessages().Any(m => m.Contains("AB12CD")))
+            {
+                System.Threading.Thread.Sleep(300);
+            }
+            Assert.Contains(_service.HandlerMessages(), m => m.Contains("AB12CD") && m.Contains("OK"));
         }
     }
 }
