@@ -1,12 +1,11 @@
 // Part of the Rebus.NHibernate stand-in: the subscriptions that the database would hold, in one
-// JSON file that every process on this machine shares. Each read and each change holds the file
-// open alone, so processes that subscribe at the same time neither lose nor mangle each other's
-// subscriptions.
+// JSON file that every process on this machine shares. Each read and each change holds a lock
+// that Mono honours between processes and writes a new file that replaces the old one whole, so
+// processes that subscribe at the same time neither lose nor mangle each other's subscriptions.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -62,32 +61,46 @@ namespace Rebus.NHibernate
             return Task.CompletedTask;
         }
 
+        // One change at a time in this process; across processes, a lock on a byte of a file
+        // beside the subscriptions (a record lock, which Mono takes with fcntl and so honours
+        // between processes, where it does not enforce FileShare.None).
+        static readonly object InProcess = new object();
+
         void Use(Func<Dictionary<string, HashSet<string>>, bool> change)
         {
-            for (var attempt = 0; ; attempt++)
+            lock (InProcess)
+            using (var guard = new FileStream(_path + ".lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite | FileShare.Delete))
             {
-                FileStream file;
+                for (var attempt = 0; ; attempt++)
+                {
+                    try
+                    {
+                        guard.Lock(0, 1);
+                        break;
+                    }
+                    catch (IOException) when (attempt < 3000)
+                    {
+                        Thread.Sleep(10);
+                    }
+                }
                 try
                 {
-                    file = new FileStream(_path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
-                }
-                catch (IOException) when (attempt < 1000)
-                {
-                    Thread.Sleep(10);
-                    continue;
-                }
-                using (file)
-                {
-                    var text = new StreamReader(file, Encoding.UTF8).ReadToEnd();
+                    var text = File.Exists(_path) ? File.ReadAllText(_path) : "";
                     var subscriptions = JsonConvert.DeserializeObject<Dictionary<string, HashSet<string>>>(text)
                         ?? new Dictionary<string, HashSet<string>>();
                     if (!change(subscriptions)) return;
-                    var bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(subscriptions, Formatting.Indented));
-                    file.SetLength(0);
-                    file.Position = 0;
-                    file.Write(bytes, 0, bytes.Length);
+                    // The new content goes to a file of its own that then replaces the old one whole.
+                    var written = _path + "." + Guid.NewGuid().ToString("N") + ".tmp";
+                    File.WriteAllText(written, JsonConvert.SerializeObject(subscriptions, Formatting.Indented));
+                    if (File.Exists(_path))
+                        File.Replace(written, _path, null);
+                    else
+                        File.Move(written, _path);
                 }
-                return;
+                finally
+                {
+                    guard.Unlock(0, 1);
+                }
             }
         }
     }

@@ -103,7 +103,7 @@ namespace Kcs.Areas.Tests
             return new Newtonsoft.Json.Linq.JObject { ["data"] = new Newtonsoft.Json.Linq.JArray(found.Skip((page - 1) * 10).Take(10)) };
         }
 
-        static string Read(string path)
+        internal static string Read(string path)
         {
             try
             {
@@ -154,6 +154,27 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(new[] { "101", "103" }, response.ItemDtoList.Select(i => i.Id));
             Assert.Equal("Parking permits for residents", response.ItemDtoList[0].Title);
+        }
+
+        [Fact]
+        public async Task TheConnectorsStartedAtOnceKeepEachOfTheirSubscriptions()
+        {
+            var expected = new[]
+            {
+                (typeof(SearchNewsRequest), NewsPrograms.RssQueue), (typeof(GetNewsMessagesRequest), NewsPrograms.RssQueue),
+                (typeof(SearchNewsRequest), NewsPrograms.WordPressQueue), (typeof(FetchNewsDetailRequest), NewsPrograms.WordPressQueue), (typeof(SearchRelatedNewsToNative), NewsPrograms.WordPressQueue),
+            };
+            var path = Path.Combine(_programs.Folder, "subscriptions.json");
+            var subscriptions = new Dictionary<string, string[]>();
+            bool Kept() => expected.All(e => subscriptions.TryGetValue(e.Item1.FullName + ", " + e.Item1.Assembly.GetName().Name, out var subscribers) && subscribers.Contains(e.Item2));
+            var watch = Stopwatch.StartNew();
+            while (!Kept() && watch.Elapsed < TimeSpan.FromSeconds(30))
+            {
+                await Task.Delay(200);
+                subscriptions = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, string[]>>(NewsPrograms.Read(path)) ?? new Dictionary<string, string[]>();
+            }
+
+            Assert.True(Kept(), NewsPrograms.Read(path));
         }
     }
 }
