@@ -1,6 +1,7 @@
 // Stand-in for ASP.NET Web API OData v3 (System.Web.Http.OData), which is not served here: the query
 // options $filter, $orderby, $skip and $top of the request are applied to the IQueryable an action returns,
-// so that a LINQ provider (Entity Framework) runs them on the database.
+// so that a LINQ provider (Entity Framework) runs them on the database; a $select answers each row with
+// the selected properties only, under the names the request selects them by.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -26,6 +27,10 @@ namespace System.Web.Http.OData
             try
             {
                 content.Value = Apply(queryable, options);
+                if (options.TryGetValue("$select", out var select) && !string.IsNullOrWhiteSpace(select))
+                {
+                    content.Value = Select((IQueryable)content.Value, select);
+                }
             }
             catch (ODataException e)
             {
@@ -77,6 +82,27 @@ namespace System.Web.Http.OData
                 expression = Expression.Call(typeof(Queryable), "Take", new[] { type }, expression, Expression.Constant(Count("$top", top)));
             }
             return query.Provider.CreateQuery(expression);
+        }
+
+        /// <summary>The rows of the query, each as its selected properties by the names in $select.</summary>
+        public static List<Dictionary<string, object>> Select(IQueryable query, string select)
+        {
+            var properties = new List<KeyValuePair<string, PropertyInfo>>();
+            foreach (var name in select.Split(',').Select(n => n.Trim()).Where(n => n.Length > 0))
+            {
+                var property = query.ElementType.GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
+                if (property == null)
+                {
+                    throw new ODataException("No property " + name + " on " + query.ElementType.Name);
+                }
+                properties.Add(new KeyValuePair<string, PropertyInfo>(name, property));
+            }
+            var rows = new List<Dictionary<string, object>>();
+            foreach (var item in query)
+            {
+                rows.Add(properties.ToDictionary(p => p.Key, p => p.Value.GetValue(item)));
+            }
+            return rows;
         }
 
         static int Count(string option, string value)

@@ -139,6 +139,20 @@ namespace Kcs.SystemComponents.Tests
             }
         }
 
+        public void InsertTaskMailbox(string id, string name, string emailAddress, string handlers)
+        {
+            using (var connection = new MySqlConnection(Server + ";database=" + NativeDatabase))
+            {
+                connection.Open();
+                var insert = new MySqlCommand("INSERT INTO TaskMailbox (TaskMailboxId, Name, EmailAddress, Handlers, IsActive) VALUES (@id, @name, @email, @handlers, 1)", connection);
+                insert.Parameters.AddWithValue("@id", id);
+                insert.Parameters.AddWithValue("@name", name);
+                insert.Parameters.AddWithValue("@email", emailAddress);
+                insert.Parameters.AddWithValue("@handlers", handlers);
+                insert.ExecuteNonQuery();
+            }
+        }
+
         public void InsertSession(string id, string userId, string logOnName, DateTime expires)
         {
             using (var connection = new MySqlConnection(Server + ";database=" + CacheDatabase))
@@ -397,6 +411,34 @@ namespace Kcs.SystemComponents.Tests
                 var sessions = JsonConvert.DeserializeObject<SessionToken[]>(answer.TrimStart('?', '(').TrimEnd(')', ';'));
                 Assert.Equal(new[] { "bert" }, sessions.Select(t => t.LogOnName));
                 Assert.Equal(user, sessions[0].UserId);
+            }
+        }
+
+        [Fact]
+        public void AnApplicationSettingIsReadThroughTheODataAsItsSelectedName()
+        {
+            _programs.InsertSetting("a0000000000000000000000000000003", "KcsApplicationUrl", "http://127.0.0.1/kcs/");
+
+            using (var settings = new Dorneno.Kcs.Configuration.ApplicationSettings())
+            {
+                Assert.Equal("http://127.0.0.1/kcs/", settings.GetApplicationSetting("KcsApplicationUrl"));
+            }
+        }
+
+        [Fact]
+        public void TheODataServesTheTaskMailboxesAndAnswersAtItsRoot()
+        {
+            _programs.InsertTaskMailbox("t0000000000000000000000000000001", "Permits (north)", "permits@example.org", "u1;u2");
+            using (var client = new WebClient())
+            {
+                // As the tasks and tickets stores read it: JSONP, under the models' JSON names.
+                var answer = client.DownloadString(_programs.ODataUrl + "TaskMailboxes?callback=?");
+                var mailbox = Assert.Single(JsonConvert.DeserializeObject<Newtonsoft.Json.Linq.JArray>(answer.TrimStart('?', '(').TrimEnd(')', ';')));
+                Assert.Equal("permits@example.org", (string)mailbox["EmailAddress"]);
+                Assert.True((bool)mailbox["IsActive"]);
+
+                var root = Newtonsoft.Json.Linq.JObject.Parse(client.DownloadString(_programs.ODataUrl));
+                Assert.Contains("TaskMailboxes", root["value"].Select(set => (string)set["name"]));
             }
         }
 

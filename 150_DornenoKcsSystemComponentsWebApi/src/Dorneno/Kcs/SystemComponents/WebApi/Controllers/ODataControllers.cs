@@ -47,4 +47,7 @@ namespace Dorneno.Kcs.SystemComponents.WebApi.Controllers
     public class UsersSettingsController : EntitySetController<UserSettingsContext, UserSettings> { }
     public class PopularItemsController : EntitySetController<EntityDetailLogContext, MainEntityLog> { }
     public class EntityDetailLogController : EntitySetController<EntityDetailLogContext, EntityDetailLog> { }
+    public class TaskMailboxesController : EntitySetController<TaskMailboxContext, TaskMailbox> { }
+    public class EmployeeStatusController : EntitySetController<EmployeeStatusContext, EmployeeStatus> { }
+    public class ContactHistoryController : EntitySetController<ContactHistoryContext, ContactHistory> { }
 }
