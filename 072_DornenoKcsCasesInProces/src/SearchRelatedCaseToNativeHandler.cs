@@ -118,7 +118,7 @@ namespace Dorneno.Kcs.Cases.InProces
                     searchRelatedResponse.DtoList = item;
                     searchRelatedResponse.UserId = requestMessage.UserId;
                     searchRelatedResponse.UICulture = requestMessage.UICulture;
-                    searchRelatedResponse.ResponseEntityType = EntityFqdn.DORNENO_KCS_CASES_DTOS_CASEENTITYDTO;
+                    searchRelatedResponse.ResponseEntityType = EntityFqdn.Case;
 
                     await AldevikBus.Send(Bus, requestMessage.ReturnAddress, searchRelatedResponse);
                 }

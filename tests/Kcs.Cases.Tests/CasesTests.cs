@@ -136,6 +136,29 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task ARelatedCaseSearchOfTheHubGetsTheLinkedCaseOfInProces()
+        {
+            var key = "ZK" + new Random().Next(100000, 999999);
+            _programs.InProcesServer.Add(key, "Scheve stoeptegel", "Melding openbare ruimte", "K. de Boer");
+            var main = new JObject { ["ObjectId"] = "p1", ["ObjectType"] = "Dorneno.Kcs.Persons.Entities.Person", ["ObjectSource"] = "Dorneno.Kcs.Persons.Cdr" };
+            var linked = new JArray { new JObject { ["ObjectId"] = key, ["ObjectType"] = "Dorneno.Kcs.Cases.Dtos.CaseEntityDto", ["ObjectSource"] = "Dorneno.Kcs.Cases.InProces" } };
+
+            using (var connection = new HubConnection(_programs.Web.Url, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                var found = new TaskCompletionSource<JArray>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JArray, string>("relatedCaseResultFound", (list, messageId) => found.TrySetResult(list));
+                await connection.Start(new LongPollingTransport());
+                // As the browser asks: the case linked to the person, through the Coordinator.
+                await hub.Invoke("SearchRelatedRequest", main.ToString(), linked.ToString(), Guid.NewGuid().ToString());
+
+                Assert.Same(found.Task, await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                var case1 = Assert.Single(await found.Task);
+                Assert.Equal(new[] { key, "Scheve stoeptegel" }, new[] { (string)case1["Id"], (string)case1["Description"] });
+            }
+        }
+
+        [Fact]
         public async Task ACaseNumberThatInProcesDoesNotKnowIsAnsweredWithNoCases()
         {
             var found = await _programs.Search("ZK0000000");
