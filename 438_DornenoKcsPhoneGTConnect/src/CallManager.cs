@@ -639,7 +639,8 @@ namespace Dorneno.Kcs.Phone.GTConnect
                 {
                     ExtensionDto extension = new ExtensionDto
                     {
-                        Id = extensionToRegister.Id
+                        Id = extensionToRegister.Id,
+                        ObjectSource = extensionToRegister.ObjectSource
                     };
                     //Need to remove duplicate extension ids
                     RemoveDuplicateExtension(extension.Id);
