@@ -111,6 +111,7 @@ namespace Dorneno.Kcs.Products.PHPKB
                             o.RetryStrategy(errorQueueName: "error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);
                         })
                         .Logging(l => l.Log4Net())
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Routing(r => r.TypeBasedRoutingFromAppConfig())
                         .Events(e =>
                         {

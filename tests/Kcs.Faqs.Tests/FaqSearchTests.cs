@@ -45,6 +45,7 @@ namespace Kcs.Faqs.Tests
         public readonly ConcurrentDictionary<string, string> Typo3Products = new ConcurrentDictionary<string, string>();
         public readonly ConcurrentDictionary<string, string> Typo3Related = new ConcurrentDictionary<string, string>();
         public readonly ConcurrentDictionary<string, string> Catalogue = new ConcurrentDictionary<string, string>();
+        public readonly ConcurrentDictionary<string, string> Phpkb = new ConcurrentDictionary<string, string>();
         public const string EmbraceApiKey = "embrace-test-key";
         public string BaseUrl { get; }
 
@@ -144,6 +145,13 @@ namespace Kcs.Faqs.Tests
                         + SecurityElement.Escape(SecurityElement.Escape(p.Value)) + "&lt;/p&gt;</overheidproduct:productHTML></overheidproduct:body></overheidproduct:scproduct></record>"))
                     + "</records></searchRetrieveResponse>";
             }
+            else if (context.Request.Url.AbsolutePath == "/phpkb/include/ajax-hub.php" && context.Request.QueryString["usefor"] == "livesearch")
+            {
+                // The knowledge base's live search: a list of the articles whose title holds the keywords.
+                var keywords = (context.Request.QueryString["keywords"] ?? "").ToLowerInvariant();
+                body = "<ul>" + string.Concat(Phpkb.Where(a => keywords.Length > 0 && a.Value.ToLowerInvariant().Contains(keywords)).Select(a =>
+                    "<li><a href=\"" + BaseUrl + "phpkb/article.php?id=" + a.Key + "\"><span>" + SecurityElement.Escape(a.Value) + "</span></a></li>")) + "</ul>";
+            }
             else
             {
                 context.Response.StatusCode = 404;
@@ -242,7 +250,12 @@ namespace Kcs.Faqs.Tests
             catalogue.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
             catalogue.First(s => s.Name == "OPENSEARCHURL").Value = KnowledgeBases.BaseUrl + "sc/search?keyword=%QUERY%";
             catalogue.First(s => s.Name == "XMLURL").Value = KnowledgeBases.BaseUrl + "sc/search?productID=%ID%";
-            var settings = typo3.Concat(embrace).Concat(sduVind).Concat(simSite).Concat(gxPublic).Concat(typo3Products).Concat(catalogue).ToList();
+            var phpkb = new Dorneno.Kcs.Products.PHPKB.DefaultConfigurationSettings().GetSettingsList();
+            phpkb.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
+            phpkb.First(s => s.Name == "BASEURL").Value = KnowledgeBases.BaseUrl + "phpkb";
+            phpkb.First(s => s.Name == "USERNAME").Value = "kcs";
+            phpkb.First(s => s.Name == "PASSWORD").Value = "kcs";
+            var settings = typo3.Concat(embrace).Concat(sduVind).Concat(simSite).Concat(gxPublic).Concat(typo3Products).Concat(catalogue).Concat(phpkb).ToList();
             foreach (var setting in settings.Where(s => s.IsEncrypted && !string.IsNullOrEmpty(s.Value)))
             {
                 // Stored encrypted, as the configuration manager's import does.
@@ -267,11 +280,12 @@ namespace Kcs.Faqs.Tests
             Start("Dorneno.Kcs.Faqs.SimSite.exe", environment);
             Start("Dorneno.Kcs.Products.Coordinator.exe", environment);
             Start("Dorneno.Kcs.Products.GXPublic.exe", environment);
+            Start("Dorneno.Kcs.Products.PHPKB.exe", environment);
             // The connectors are ready once their subscriptions to the searches are stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.sduvind") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.simsite") && ReadShared(subscriptions).Contains("dorneno.kcs.products.gxpublic")))
+                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.sduvind") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.simsite") && ReadShared(subscriptions).Contains("dorneno.kcs.products.gxpublic") && ReadShared(subscriptions).Contains("dorneno.kcs.products.phpkb")))
             {
                 System.Threading.Thread.Sleep(200);
             }
@@ -544,6 +558,28 @@ namespace Kcs.Faqs.Tests
             Assert.Equal("gx-1", product.Id);
             Assert.Equal("Apply for a " + word, product.Name);
             Assert.True(product.Partial);
+        }
+
+        [Fact]
+        public async Task PhpkbSearchFindsTheKnowledgeBaseArticlesByTheirKeywords()
+        {
+            var word = "parking" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            _programs.KnowledgeBases.Phpkb["41"] = "Permit for " + word;
+            _programs.KnowledgeBases.Phpkb["42"] = "Opening hours";
+            var answered = new TaskCompletionSource<Dorneno.Kcs.Products.Messages.SearchProductResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<Dorneno.Kcs.Products.Messages.SearchProductResponse>(r =>
+            {
+                // An earlier test's search may still be answered on the hub's queue: the answer to this search names its word.
+                if (r.Handler == "Dorneno.Kcs.Products.PHPKB.SearchProductHandler" && r.ProductDtoList.Any(p => p.Name.Contains(word))) answered.TrySetResult(r);
+                return Task.CompletedTask;
+            }), HubQueueName.PRODUCT))
+            {
+                await hub.Bus.Publish(new Dorneno.Kcs.Products.Messages.SearchProductRequest { MessageId = "m-phpkb", UICulture = "nl-NL", SearchDto = NameSearch(word) });
+                Assert.True(await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(30))) == answered.Task, "No PHPKB answer");
+            }
+
+            var product = Assert.Single(answered.Task.Result.ProductDtoList);
+            Assert.Equal(new[] { "41", "Permit for " + word }, new[] { product.Id, product.Name });
         }
 
         [Fact]
