@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.AspNet.SignalR.Client.Transports;
 using Newtonsoft.Json.Linq;
@@ -129,6 +131,58 @@ namespace Kcs.Users.Tests
             {
                 connection.Stop();
             }
+        }
+
+        [Fact]
+        public async Task AOneTimeCodeVerifiedThroughTheWebPartKeepsItsAddressOnTheSession()
+        {
+            var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["UICulture"] = "nl-NL" });
+            var hub = connection.CreateHubProxy("KcsHub");
+            var session = new TaskCompletionSource<JToken>();
+            var sent = new TaskCompletionSource<JToken>();
+            var verified = new TaskCompletionSource<JToken>();
+            hub.On<JToken, JToken>("searchResultFound", (response, token) => session.TrySetResult(token));
+            hub.On<JToken>("sendOtpResponse", r => sent.TrySetResult(r));
+            hub.On<JToken>("verifyOtpResponse", r => verified.TrySetResult(r));
+            try
+            {
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("Search", AuthenticationPrograms.UserDn, StringFunctions.EncryptOrDecryptUsingXOR(AuthenticationPrograms.Password), false, false, ApplicationName.JoinKlantContact, null);
+                var sessionId = (string)(await Programs.WithTimeout(session.Task))["Id"];
+                // The Coordinator checks the session at the web api's OData service.
+                _programs.ODataAnswers["SessionTokens"] = query => query.Contains("'" + sessionId + "'")
+                    ? "[{\"Id\":\"" + sessionId + "\",\"UserId\":\"" + AuthenticationPrograms.UserId + "\",\"LogOnName\":\"jdoe\",\"Expires\":\"" + DateTime.Now.AddHours(1).ToString("s") + "\"}]" : "[]";
+                // The e-mail Coordinator's queue, where the code goes out by mail.
+                Directory.CreateDirectory(Path.Combine(_programs.Folder, ComponentQueueName.EMAIL_COORDINATOR));
+                await hub.Invoke("SendOtp", "jane.doe@dorneno.com", sessionId, AuthenticationPrograms.UserId);
+                await Programs.WithTimeout(sent.Task);
+                // The code goes out by mail: the e-mail Coordinator's queue holds the request.
+                string otp = null;
+                _programs.WaitFor(() => (otp = SentCode()) != null);
+                Assert.NotNull(otp);
+                await hub.Invoke("VerifyOtp", "jane.doe@dorneno.com", otp, sessionId, AuthenticationPrograms.UserId);
+                Assert.Equal((int)ActionResult.Success, (int)(await Programs.WithTimeout(verified.Task))["Result"]);
+
+                // The session is updated after the answer is sent.
+                _programs.WaitFor(() => _programs.Column(_programs.CacheDatabase, "select EmailAddress from SessionToken where SessionTokenId = @id", sessionId).Contains("jane.doe@dorneno.com"));
+                Assert.Equal(new[] { "jane.doe@dorneno.com" }, _programs.Column(_programs.CacheDatabase, "select EmailAddress from SessionToken where SessionTokenId = @id", sessionId));
+            }
+            finally
+            {
+                connection.Stop();
+            }
+        }
+
+        string SentCode()
+        {
+            var queue = Path.Combine(_programs.Folder, ComponentQueueName.EMAIL_COORDINATOR);
+            foreach (var file in Directory.Exists(queue) ? Directory.GetFiles(queue) : new string[0])
+            {
+                var body = Encoding.UTF8.GetString(Convert.FromBase64String((string)JObject.Parse(File.ReadAllText(file))["Body"]));
+                var code = Regex.Match(body, "Validatie code (\\d{4})");
+                if (code.Success) return code.Groups[1].Value;
+            }
+            return null;
         }
 
         [Fact]
