@@ -15,10 +15,10 @@ namespace Dorneno.Kcs.Core.Global
         Inbox,
         Automatic = AutoReply,
         OutgoingAutomatic = AutoReply,
-        Sent = Send,
         REPLY = Reply,
         FORWARD = Forward,
         NORMAL = Send,
-        INBOUND = Inbox
+        INBOUND = Inbox,
+        Sent = Inbox + 1
     }
 }
