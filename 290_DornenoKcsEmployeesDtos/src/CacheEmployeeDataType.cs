@@ -11,12 +11,14 @@ namespace Dorneno.Kcs.Employees.Dtos
         Picture,
         Skills = Skill,
         PictureData = Picture,
-        Adfs,
-        CompleteCache,
-        Delta,
-        Email,
         LyncPhoneNumbersAndNotes,
         LyncPicture,
-        Native,
+        // The connectors that send whole employee records (ADFS, Embrace, SimSearch, BraneRa,
+        // Plek, Delve, Atimo) name the full update, None, by these names.
+        Adfs = None,
+        CompleteCache = None,
+        Delta = None,
+        Email = None,
+        Native = None,
     }
 }

@@ -65,6 +65,30 @@ namespace Kcs.Users.Tests
             Assert.Empty(_programs.Column(_programs.CacheDatabase, "select EmployeeId from Employee where EmployeeId = @id", employees[2].Id));
         }
 
+        [Fact]
+        public async Task AnEmployeesSkillsAsEmbraceSendsThemAreKept()
+        {
+            var employee = new EmployeeDto
+            {
+                Id = Guid.NewGuid().ToString("N"), FirstName = "Ann", Surname = "Skilled", EmailAddress = "ann.skilled@kcs.test",
+                Skills = new List<SkillDto> { new SkillDto { Name = "Parkeervergunningen" } },
+            };
+            using (var connector = _programs.StartHub("dorneno.kcs.employees.testconnector", h => { }, r => r.MapAssemblyOf<CacheEmployeeResponse>(EmployeesPrograms.CoordinatorQueue)))
+            {
+                // The Embrace connector sends the whole records, with the skills it read, under this name.
+                await connector.Bus.Send(new CacheEmployeeResponse
+                {
+                    Employees = new List<EmployeeDto> { employee },
+                    CacheEmployeeDataType = CacheEmployeeDataType.CompleteCache,
+                    SessionId = SessionTokenManager.StaticSystemSessionId,
+                });
+                _programs.WaitFor(() => _programs.Column(_programs.CacheDatabase, "select EmployeeId from Employee where EmployeeId = @id", employee.Id).Any());
+            }
+
+            var skills = JsonConvert.DeserializeObject<SkillDto[]>(_programs.Column(_programs.CacheDatabase, "select SkillsJson from Employee where EmployeeId = @id", employee.Id).Single());
+            Assert.Equal(new[] { "Parkeervergunningen" }, skills.Select(k => k.Name));
+        }
+
         /// <summary>
         /// The web hub's SearchRelatedRequest: the Coordinator reads the named employees from the
         /// web api (answered here from the cache database) and replies with those it finds; an
