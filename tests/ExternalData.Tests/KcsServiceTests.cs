@@ -71,5 +71,38 @@ namespace ExternalData.Tests
                 factory.Abort();
             }
         }
+
+        [Fact]
+        public void TheConnectEdiServiceAnswersAtTheCitizenAndCompanyAddresses()
+        {
+            var connect = service.Url.Replace("KcsService.svc", "ConnectService.svc/");
+            var citizen = new ChannelFactory<VelviVia.EDI.Interface.IEDIClient>(new BasicHttpBinding(), connect + "Citizen");
+            var company = new ChannelFactory<VelviVia.EDI.Interface.IEDIClient>(new BasicHttpBinding(), connect + "Company");
+            try
+            {
+                var watch = Stopwatch.StartNew();
+                string introduction = null;
+                while (introduction == null)
+                {
+                    try
+                    {
+                        introduction = citizen.CreateChannel().GetIntroductionText("nl");
+                    }
+                    catch (CommunicationException e) when (!(e is FaultException) && watch.Elapsed < TimeSpan.FromSeconds(60))
+                    {
+                        // The host is still starting.
+                        System.Threading.Thread.Sleep(500);
+                    }
+                }
+
+                Assert.Equal("Zoek burgers in de basisregistratie personen.", introduction);
+                Assert.StartsWith("TRADEREGISTRATIONNUMBER,", company.CreateChannel().GetSearchableProperties());
+            }
+            finally
+            {
+                citizen.Abort();
+                company.Abort();
+            }
+        }
     }
 }
