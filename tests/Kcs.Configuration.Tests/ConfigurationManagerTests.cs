@@ -281,6 +281,53 @@ namespace Kcs.Configuration.Tests
         }
 
         [Fact]
+        public void ReportSyncToolExportsTheViewedProductsFromTheCacheDatabase()
+        {
+            var builder = new MySqlConnectionStringBuilder(ImportedNativeDatabase.Server);
+            var suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
+            var databases = new Dictionary<string, string> { ["Cache"] = "kcstest_cmk_" + suffix, ["Report"] = "kcstest_cmr_" + suffix };
+            try
+            {
+                foreach (var database in databases)
+                {
+                    _db.Scalar("CREATE DATABASE " + database.Value);
+                    Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", ImportedNativeDatabase.Server + ";database=" + database.Value, "Dorneno.Kcs.Databases." + database.Key + ".dll", TextWriter.Null);
+                    Environment.SetEnvironmentVariable("ALDEVIK_Database" + database.Key, database.Value);
+                    Environment.SetEnvironmentVariable("ALDEVIK_Database" + database.Key + "User", builder.UserID);
+                    Environment.SetEnvironmentVariable("ALDEVIK_Database" + database.Key + "Password", builder.Password);
+                }
+                // A product view as the system components log it in the Cache database.
+                _db.Scalar("INSERT INTO " + databases["Cache"] + ".EntityDetailLog (EntityDetailLogId, ObjectId, ObjectSource, ObjectData) VALUES ('d1', 'p1', @p0, @p1)",
+                    "Dorneno.Kcs.Products.GXPublic", "<ProductDto><StringRepresentation>Parking permit</StringRepresentation></ProductDto>");
+                _db.Scalar("INSERT INTO " + databases["Cache"] + ".MainEntityLog (MainEntityLogId, EntityDetailLogId, ObjectId, ObjectSource, UserId, OnDateTime) VALUES ('m1', 'd1', 'p1', @p0, 'u1', @p1)",
+                    "Dorneno.Kcs.Products.GXPublic", new DateTime(2026, 12, 1, 10, 0, 0));
+
+                using (var form = new frmReportConvertTool())
+                {
+                    form.Show();
+                    Find<DateTimePicker>(form, "dtpFromDate").Value = new DateTime(2026, 12, 1);
+                    Find<DateTimePicker>(form, "dtpToDate").Value = new DateTime(2026, 12, 1);
+                    var tables = Find<CheckedListBox>(form, "clstTableList");
+                    for (int i = 0; i < tables.Items.Count; i++)
+                    {
+                        tables.SetItemChecked(i, tables.Items[i].ToString() == "Product");
+                    }
+                    Find<Button>(form, "btnExport").PerformClick();
+                    form.Close();
+                }
+
+                Assert.Equal("Parking permit", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_Product WHERE ProductId = 'p1'"));
+            }
+            finally
+            {
+                foreach (var database in databases.Values)
+                {
+                    _db.Scalar("DROP DATABASE IF EXISTS " + database);
+                }
+            }
+        }
+
+        [Fact]
         public void XsltParserTransformsTheXml()
         {
             using (var form = new frmXsltParser())
