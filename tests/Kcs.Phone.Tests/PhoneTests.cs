@@ -33,6 +33,7 @@ namespace Kcs.Phone.Tests
         public const string CoordinatorQueue = "dorneno.kcs.phone.coordinator";
         public const string BasicQueue = "dorneno.kcs.phone.basic";
         public const string UnexusQueue = "dorneno.kcs.phone.unexus";
+        public const string GTConnectQueue = "dorneno.kcs.phone.gtconnect";
         public const string AvayaQueue = "dorneno.kcs.phone.avayaaes";
         public const string CiscoQueue = "dorneno.kcs.phone.cisco";
         public const string CstaQueue = "dorneno.kcs.phone.csta";
@@ -70,6 +71,13 @@ namespace Kcs.Phone.Tests
 
         /// <summary>The Unexus connector's webhook, where the exchange reports the extensions' calls.</summary>
         public int UnexusWebhookPort { get; } = FreePort();
+
+        /// <summary>The GT Connect connector's webhook, where GT Connect reports the extensions' calls.</summary>
+        public int GTConnectWebhookPort { get; } = FreePort();
+        readonly HttpListener _gtConnectApi = new HttpListener();
+
+        /// <summary>The extensions the GT Connect connector has logged on at GT Connect.</summary>
+        public System.Collections.Concurrent.ConcurrentQueue<string> GTConnectLogons { get; } = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
         /// <summary>The extensions the Unexus connector has logged in at the exchange.</summary>
         public System.Collections.Concurrent.ConcurrentQueue<string> UnexusLogins { get; } = new System.Collections.Concurrent.ConcurrentQueue<string>();
@@ -117,6 +125,19 @@ namespace Kcs.Phone.Tests
             unexus.First(v => v.Name == "WEBHOOKURL").Value = "http://127.0.0.1:" + UnexusWebhookPort + "/api/phone/webhook";
             foreach (var setting in unexus.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value);
             foreach (var setting in unexus) settings.Add(setting);
+            // The GT Connect connector: GT Connect's web API is the listener below, its webhook on a free port.
+            int gtConnectApiPort = FreePort();
+            var gtConnect = new Dorneno.Kcs.Phone.GTConnect.DefaultConfigurationSettings().GetSettingsList();
+            gtConnect.First(v => v.Name == "HANDLERENABLED").Value = "TRUE";
+            gtConnect.First(v => v.Name == "APIURL").Value = "http://127.0.0.1:" + gtConnectApiPort;
+            gtConnect.First(v => v.Name == "WEBHOOKPORTNUMBER").Value = GTConnectWebhookPort.ToString();
+            gtConnect.First(v => v.Name == "WEBHOOKURL").Value = "http://127.0.0.1:" + GTConnectWebhookPort + "/api/phone/webhook";
+            gtConnect.First(v => v.Name == "ALLOWEDEXTENSIONS").Value = "401";
+            foreach (var setting in gtConnect.Where(v => v.IsEncrypted)) setting.Value = Cryptographer.Encrypt(setting.Value ?? "");
+            foreach (var setting in gtConnect) settings.Add(setting);
+            _gtConnectApi.Prefixes.Add("http://127.0.0.1:" + gtConnectApiPort + "/restsdk/");
+            _gtConnectApi.Start();
+            _gtConnectApi.BeginGetContext(AnswerGTConnect, null);
             // The Avaya AES connector: its AES (DMCC) link is the listener below.
             _aes.Start();
             _aes.BeginAcceptTcpClient(AnswerAes, null);
@@ -190,6 +211,7 @@ namespace Kcs.Phone.Tests
             installed["ALDEVIK_EnvironmentType"] = null;
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Basic.exe"), "", installed);
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Unexus.exe"), "", installed);
+            Start(Path.Combine(bin, "Dorneno.Kcs.Phone.GTConnect.exe"), "", installed);
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.AvayaAES.exe"), "", installed);
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Cisco.exe"), "", installed);
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Csta.exe"), "", installed);
@@ -206,7 +228,7 @@ namespace Kcs.Phone.Tests
 
         bool Ready()
         {
-            if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue, AvayaQueue, CiscoQueue, CstaQueue, MitelQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))) || _aesLink == null || _pbxLink == null) return false;
+            if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue, GTConnectQueue, AvayaQueue, CiscoQueue, CstaQueue, MitelQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))) || _aesLink == null || _pbxLink == null) return false;
             try
             {
                 using (var client = new TcpClient())
@@ -216,6 +238,10 @@ namespace Kcs.Phone.Tests
                 using (var client = new TcpClient())
                 {
                     client.Connect(IPAddress.Loopback, UnexusWebhookPort);
+                }
+                using (var client = new TcpClient())
+                {
+                    client.Connect(IPAddress.Loopback, GTConnectWebhookPort);
                 }
                 using (var web = new WebClient())
                 {
@@ -295,6 +321,31 @@ namespace Kcs.Phone.Tests
                 body = Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new SessionToken { Id = SessionId, UserId = "agent", LogOnName = "agent", Expires = DateTime.UtcNow.AddHours(1) } });
             }
             var bytes = System.Text.Encoding.UTF8.GetBytes(body);
+            context.Response.ContentType = "application/json";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        /// <summary>GT Connect's web API as its connector calls it: the application is registered, every extension logs on and is listened to.</summary>
+        void AnswerGTConnect(IAsyncResult result)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = _gtConnectApi.EndGetContext(result);
+                _gtConnectApi.BeginGetContext(AnswerGTConnect, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            string request;
+            using (var reader = new StreamReader(context.Request.InputStream)) request = reader.ReadToEnd();
+            if (context.Request.Url.AbsolutePath.EndsWith("/telephony/logon"))
+            {
+                GTConnectLogons.Enqueue((string)Newtonsoft.Json.Linq.JObject.Parse(request)["extension"]);
+            }
+            var bytes = System.Text.Encoding.UTF8.GetBytes("{\"errorCode\":\"NO_ERROR\",\"errorDetails\":\"\",\"sessionToken\":\"gt-session\"}");
             context.Response.ContentType = "application/json";
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
@@ -519,6 +570,7 @@ namespace Kcs.Phone.Tests
             }
             _odata.Close();
             _unexusApi.Close();
+            _gtConnectApi.Close();
             _aes.Stop();
             _finesse.Close();
             _notifications.Stop();
@@ -643,6 +695,35 @@ namespace Kcs.Phone.Tests
                 var ends = await exchange.PostAsync("webhook", new StringContent("{\"ExtensionCallStatuses\":[{\"Extension\":\"301\",\"User\":\"301\",\"NumberOfCalls\":1,\"CurrentActive\":0,\"Status1\":\"Released\",\"CTICallID1\":7,\"Cli1\":\"0612345679\"}]}", System.Text.Encoding.UTF8, "application/json"));
                 Assert.Equal(HttpStatusCode.OK, ends.StatusCode);
                 await WithTimeout(endCall.Task);
+            }
+        }
+
+        [Fact]
+        public async Task ACallGTConnectReportsReachesTheAgentsBrowser()
+        {
+            var newCall = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            using (var gtConnect = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + _programs.GTConnectWebhookPort + "/api/phone/") })
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("newCallEvent", e => { if ((string)e["CallDto"]["Id"] == "401") newCall.TrySetResult(e); });
+                await connection.Start(new LongPollingTransport());
+
+                await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "401" });
+                var watch = Stopwatch.StartNew();
+                while (!_programs.GTConnectLogons.Contains("401"))
+                {
+                    if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The GT Connect connector did not log the extension on");
+                    await Task.Delay(200);
+                }
+                // The connector monitors the extension once its listening is answered.
+                await Task.Delay(1000);
+
+                var rings = await gtConnect.PostAsync("webhook", new StringContent("{\"type\":0,\"data\":{\"type\":\"DELIVERED_EVENT\",\"data\":{\"resource\":\"401\",\"uniqueCallId\":\"gt-1\",\"fromParty\":{\"device\":\"0612345670\"},\"toParty\":{\"device\":\"401\"}}}}", System.Text.Encoding.UTF8, "application/json"));
+                Assert.Equal(HttpStatusCode.OK, rings.StatusCode);
+                var call = (await WithTimeout(newCall.Task))["CallDto"].ToObject<CallDto>();
+                Assert.Equal(CallStatusEnum.Ringing, call.Status);
+                Assert.Equal(PhoneNumberParser.ParseNumber("0612345670"), call.CallerId.RawCallerId);
             }
         }
 
