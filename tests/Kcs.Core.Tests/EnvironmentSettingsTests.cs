@@ -64,7 +64,7 @@ namespace Kcs.Core.Tests
         {
             Sql("DROP DATABASE IF EXISTS kcs_core_cache_tests",
                 "CREATE DATABASE kcs_core_cache_tests",
-                "CREATE TABLE kcs_core_cache_tests.SessionToken (SessionTokenId VARCHAR(255) NOT NULL PRIMARY KEY, Expires DATETIME NULL, UserId VARCHAR(255) NULL, LogOnName VARCHAR(255) NULL)");
+                "CREATE TABLE kcs_core_cache_tests.SessionToken (SessionTokenId VARCHAR(255) NOT NULL PRIMARY KEY, Expires DATETIME NULL, UserId VARCHAR(255) NULL, LogOnName VARCHAR(255) NULL, EmailAddress VARCHAR(100) NULL)");
             SetDatabaseVariables("kcs_core_cache_tests", "Cache");
             EnvironmentVariablesManager.CacheConnectionString = null;
             var token = new SessionToken { Id = "token-1", Expires = new DateTime(2030, 1, 1), UserId = "user-1", LogOnName = "jansen" };
