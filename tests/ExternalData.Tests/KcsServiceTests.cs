@@ -104,5 +104,41 @@ namespace ExternalData.Tests
                 company.Abort();
             }
         }
+
+        [Fact]
+        public void TheConnectEdiServiceAnswersACitizenByBsnAndACompanyByKvkNumberFromTheRegister()
+        {
+            var connect = service.Url.Replace("KcsService.svc", "ConnectService.svc/");
+            var citizen = new ChannelFactory<VelviVia.EDI.Interface.IEDIClient>(new BasicHttpBinding { MaxReceivedMessageSize = 1 << 20 }, connect + "Citizen");
+            var company = new ChannelFactory<VelviVia.EDI.Interface.IEDIClient>(new BasicHttpBinding { MaxReceivedMessageSize = 1 << 20 }, connect + "Company");
+            try
+            {
+                var watch = Stopwatch.StartNew();
+                VelviVia.Entities.Entity person = null;
+                while (person == null)
+                {
+                    try
+                    {
+                        person = citizen.CreateChannel().GetEntity("123456782", "kcs");
+                    }
+                    catch (CommunicationException e) when (!(e is FaultException) && watch.Elapsed < TimeSpan.FromSeconds(60))
+                    {
+                        // The host is still starting.
+                        System.Threading.Thread.Sleep(500);
+                    }
+                }
+                var kvk = new VelviVia.EDI.Interface.Filter();
+                kvk.Add(new VelviVia.EDI.Interface.FilterCondition { PropertyName = "TRADEREGISTRATIONNUMBER", Operator = "=", PropertyValue = "12345678" });
+                var companies = company.CreateChannel().Query("COMPANY", kvk, null, false, "kcs");
+
+                Assert.Equal("Bakker", Assert.IsType<VelviVia.Entities.Government.Citizen>(person).LastName);
+                Assert.Equal(new[] { "000011112222", "000011113333" }, companies.Cast<VelviVia.Entities.Government.CompanyNHR>().Select(c => c.ChamberOfCommerceSubNumber).OrderBy(n => n));
+            }
+            finally
+            {
+                citizen.Abort();
+                company.Abort();
+            }
+        }
     }
 }
