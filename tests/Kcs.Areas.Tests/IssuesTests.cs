@@ -69,15 +69,30 @@ namespace Kcs.Areas.Tests
         [Fact]
         public async Task HubSearchFindsTheFixiIssuesByTextAndByReportersEmail()
         {
-            _programs.Fixi.Add(new ServiceRequest { ServiceName = "Lighting", Description = "Lantaarnpaal brandt niet", Address = "Kerkstraat 12", Email = "anna@example.org", RequestedDateTime = new DateTime(2026, 3, 2, 9, 30, 0) });
+            var lamp = new ServiceRequest { ServiceName = "Lighting", Description = "Lantaarnpaal brandt niet", Address = "Kerkstraat 12", Email = "anna@example.org", RequestedDateTime = new DateTime(2026, 3, 2, 9, 30, 0) };
+            _programs.Fixi.Add(lamp);
             _programs.Fixi.Add(new ServiceRequest { ServiceName = "Waste", Description = "Afval naast de container", Address = "Dorpsplein 1", Email = "piet@example.org", RequestedDateTime = new DateTime(2026, 3, 4, 14, 0, 0) });
 
             var byText = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "IssueHub", "searchResultFound", "Search", null, "lantaarnpaal", "m-issues-1", false, null);
             var byEmail = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "IssueHub", "searchResultFound", "Search", null, "piet@example.org", "m-issues-2", false, null);
 
             var issue = Assert.Single(byText);
-            Assert.Equal(new[] { "1", "Kerkstraat 12", "Dorneno.Kcs.Issues.Fixi" }, new[] { (string)issue["Id"], (string)issue["Address"], (string)issue["ObjectSource"] });
+            Assert.Equal(new[] { lamp.ServiceRequestId, "Kerkstraat 12", "Dorneno.Kcs.Issues.Fixi" }, new[] { (string)issue["Id"], (string)issue["Address"], (string)issue["ObjectSource"] });
             Assert.Equal("Afval naast de container", (string)Assert.Single(byEmail)["Description"]);
+        }
+
+        [Fact]
+        public async Task HubDetailAndRelatedSearchAreAnsweredFromTheFixiIssues()
+        {
+            var bench = new ServiceRequest { ServiceName = "Furniture", Description = "Bankje kapot", Address = "Parklaan 3", Email = "kees@example.org", RequestedDateTime = new DateTime(2026, 3, 5, 8, 0, 0) };
+            _programs.Fixi.Add(bench);
+
+            var detail = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "IssueHub", "fetchIssueDetailResponse", "FetchDetail", null, "kees@example.org");
+            var related = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "IssueHub", "relatedIssueResultFound", "SearchRelatedRequest", null, null, "{}",
+                "[{\"ObjectId\":\"" + bench.ServiceRequestId + "\",\"ObjectSource\":\"Dorneno.Kcs.Issues.Fixi\"}]", "m-issues-3");
+
+            Assert.Equal(new[] { bench.ServiceRequestId, "Bankje kapot", "False" }, new[] { (string)detail["Id"], (string)detail["Description"], (string)detail["Partial"] });
+            Assert.Equal("Parklaan 3", (string)Assert.Single(related)["Address"]);
         }
     }
 }
