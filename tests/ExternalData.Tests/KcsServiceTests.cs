@@ -114,12 +114,13 @@ namespace ExternalData.Tests
             try
             {
                 var watch = Stopwatch.StartNew();
-                VelviVia.Entities.Entity person = null;
-                while (person == null)
+                VelviVia.Entities.Entity person;
+                while (true)
                 {
                     try
                     {
                         person = citizen.CreateChannel().GetEntity("123456782", "kcs");
+                        break;
                     }
                     catch (CommunicationException e) when (!(e is FaultException) && watch.Elapsed < TimeSpan.FromSeconds(60))
                     {
