@@ -408,7 +408,8 @@ namespace TorraDexSite.Tests
 		/// <summary>
 		/// The site serves its screens as the MideTec site does (234's compiled screens, one site of 011's pages on 012's
 		/// controls): signed in, the page the sign-in sends to (default.aspx, forms authentication's default) sends the user on
-		/// to the start page of the user's settings, and a document's detail shows its edit form.
+		/// to the start page of the user's settings, and a document's detail shows its edit form with the document's data; an
+		/// unknown document answers as the edit form's code does.
 		/// </summary>
 		[Fact]
 		public void ASignedInUserOpensTheStartPageAndADocumentsDetail()
@@ -429,6 +430,11 @@ namespace TorraDexSite.Tests
 			// The edit form of the document, with its key and book from the database.
 			Assert.Contains("id=\"MainEditForm_inpMainItemKey\" type=\"hidden\" value=\"" + m_Site.DocumentKey + "\"", sDetail);
 			Assert.Contains("id=\"MainEditForm_inpMainParentKey\" type=\"hidden\" value=\"LETTERSBOOK\"", sDetail);
+			// Its fields (EditFormGrid.ascx and the field controls, markup at the site's root): the subject the database holds.
+			Assert.Contains("value=\"" + m_Site.Query("SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'") + "\"", sDetail);
+			Assert.Contains("_t_e_subject1", sDetail);
+			// A document the engine does not know: the edit form says so.
+			Assert.Contains("ITEM_NOT_FOUND", get("item.aspx?I=00000000000000000000000000000000").Content.ReadAsStringAsync().Result);
 		}
 
 		/// <summary>
