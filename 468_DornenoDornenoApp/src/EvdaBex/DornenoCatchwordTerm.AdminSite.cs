@@ -18,6 +18,7 @@ namespace Dorneno.EvdaBex
 		public bool GroupNodes
 		{
 			get { return IsGrouped(m_sKey); }
+			set { SetGrouped(m_sKey, value); }
 		}
 
 		/// <summary>The number of terms directly below the term.</summary>

@@ -1,5 +1,5 @@
 // What the background services (460) and the thesaurus page (395) call on the thesaurus, which no file declares.
-// Reindex (the thesaurus re-index and catchword import jobs): each live term's level and path descriptions are counted again from its path (CTW_PATH, the keys
+// Reindex (the thesaurus re-index and catchword import jobs; the import's only for the terms of its thesaurus): each live term's level and path descriptions are counted again from its path (CTW_PATH, the keys
 // from the root down to the term). The descriptions along the path are joined by '|', as the keys are (no file gives
 // the separator of CTW_PATH_DESC). Progress goes to Item.OnProgressChanged, which the jobs listen to.
 // DeleteMultipleCatchwords (the delete job, the thesaurus page): the terms, given as a '|' or ',' list (no file gives
@@ -16,7 +16,14 @@ namespace Dorneno.EvdaBex
 		/// <summary>Sets CTW_LEVEL and CTW_PATH_DESC of every live term from its CTW_PATH; a term with no path gets its own key.</summary>
 		public void Reindex()
 		{
-			DataTable dt = m_App.ParamQuery("CATCHWORD", "SELECT ITEM_KEY, CTW_DESC, CTW_PATH FROM CATCHWORD WHERE 1 = 1" + LIVE);
+			Reindex((string)null);
+		}
+
+		/// <summary>As Reindex(), for the thesaurus (root term key) given only; for all terms when none is given.</summary>
+		public void Reindex(string sRootKey)
+		{
+			DataTable dt = string.IsNullOrEmpty(sRootKey) ? m_App.ParamQuery("CATCHWORD", "SELECT ITEM_KEY, CTW_DESC, CTW_PATH FROM CATCHWORD WHERE 1 = 1" + LIVE)
+				: m_App.ParamQuery("CATCHWORD", "SELECT ITEM_KEY, CTW_DESC, CTW_PATH FROM CATCHWORD WHERE (ITEM_KEY = {0} OR CTW_PATH LIKE {1})" + LIVE, sRootKey, PathOf(sRootKey) + "|%");
 			Dictionary<string, string> descriptions = dt.Rows.Cast<DataRow>().ToDictionary(dr => DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]),
 				dr => DornenoGlobal.ConvertNullAndTrim(dr["CTW_DESC"]), StringComparer.OrdinalIgnoreCase);
 			int iDone = 0;

@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Threading;
+using System.Xml;
+using Dorneno.BackgroundServices;
+using Dorneno.EvdaBex;
+using Xunit;
+
+namespace BackgroundServices.Tests
+{
+	public partial class LantaLiaJobsTests
+	{
+		[Fact]
+		public void TheServiceRunsTheCatchwordImportPendingItemsReindexAndAuditTrail()
+		{
+			StartService("NONE", (p, app) =>
+			{
+				// A VNG thesaurus file: Schools below Buildings, School buildings a non-preferred term for Schools.
+				Directory.CreateDirectory(m_sReports);
+				string sThesaurus = Path.Combine(m_sReports, "thesaurus.txt");
+				File.WriteAllText(sThesaurus, "Buildings\nSchools\n  BT Buildings\n  UF School buildings\n  SN Places of learning\n");
+				// An activity "Check" on a folder, handled by JDOE, linked to nothing yet; its action has no type yet.
+				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1, TEXT7, TEXT8, ITEM_CREATED, ITEM_TIMESTAMP) VALUES " +
+					"('U1', 'USRINFO', 'USERMENU', NULL, 'JDOE', NULL, '20260101000000', '20260101000000'), " +
+					"('ACT1', 'ACTION', 'FOLDERACTION', 'Check', NULL, NULL, '20260101000000', '20260101000000'), " +
+					"('F1', 'FOLDER', 'B1', 'Permit Main St', NULL, NULL, '20260101000000', '20260101000000'), " +
+					"('A1', 'ACTIVITY', 'F1', 'Check the permit', 'Check', 'JDOE', '20260101000000', '20260101000000')");
+				// Two audit rows, one of JDOE.
+				Exec("INSERT INTO " + Database + ".DORNENO_AUDIT (AUDIT_KEY, AUDIT_DATE, USER_KEY, AUDIT_TYPE, TABLE_NAME, KEY_REF, AUDIT_DETAILS_MEMO) VALUES " +
+					"('AU1', NOW(), 'JDOE', 'AUDIT_MODIFY', 'ITEM', 'F1', 'changed'), ('AU2', NOW(), 'ADMIN', 'AUDIT_DELETE', 'ITEM', 'F2', 'deleted')");
+
+				var channel = new TcpChannel();
+				IBackgroundServiceCall service = null;
+				for (int i = 0; i < 120 && service == null && !p.HasExited; i++)
+				{
+					Thread.Sleep(500);
+					service = DornenoGlobal.GetBackgroundServiceObject(channel, out bool bRegistered, app);
+				}
+				try
+				{
+					Assert.NotNull(service);
+					service.SendCall("IMPORTCATCHWORD", string.Empty, "<PARAMETERS><IMPORT CTWNAME=\"Subjects\" CHOOSE_FILE=\"1\" GROUP_NODES=\"0\" IMPORT_RELATION=\"1\" IMP_VNG_LIST=\"1\"" +
+						" IMP_TAB_SEP_LIST=\"0\" ACTION=\"NEW\" ROOT_ITEM_KEY=\"TH1\" FILE_PATH=\"" + sThesaurus + "\"/></PARAMETERS>", "ADMIN");
+					service.SendCall("PENDINGITEMS", string.Empty, string.Empty, "ADMIN");
+					service.SendCall("AUDITTRAIL", string.Empty, "<DORNENO_AUDIT_TRAIL SOURCE=\"REPORT\" USERS=\"JDOE\" OUTPUT=\"FILE\"/>|" + Path.Combine(m_sReports, "AuditTrail.XML") +
+						"|" + Path.Combine(m_sReports, "AuditTrail.XSL"), "ADMIN");
+					XmlElement[] aProcesses = new XmlElement[0];
+					for (int i = 0; i < 120 && (aProcesses.Length < 3 || aProcesses.Any(x => x.GetAttribute("done") != "TRUE")); i++)
+					{
+						Thread.Sleep(500);
+						var xd = new XmlDocument();
+						xd.LoadXml(service.GetStatus("ADMIN"));
+						aProcesses = xd.DocumentElement.ChildNodes.OfType<XmlElement>().ToArray();
+					}
+					Assert.Equal(3, aProcesses.Count(x => x.GetAttribute("done") == "TRUE"));
+
+					// The thesaurus TH1 with its two terms, the scope note and the non-preferred term's relation.
+					Assert.Equal("Subjects;Subjects|Buildings;Subjects|School buildings;Subjects|Buildings|Schools", Exec("SELECT GROUP_CONCAT(CTW_PATH_DESC ORDER BY CTW_LEVEL, CTW_PATH_DESC SEPARATOR ';') FROM " + Database + ".CATCHWORD"));
+					Assert.Equal("Places of learning", Exec("SELECT CTW_SCOPE_NOTE FROM " + Database + ".CATCHWORD WHERE CTW_DESC = 'Schools'"));
+					Assert.Equal("School buildings>Schools", Exec("SELECT CONCAT(F.CTW_DESC, '>', T.CTW_DESC) FROM " + Database + ".CATCHWORDREL R JOIN " + Database + ".CATCHWORD F ON F.ITEM_KEY = R.CTW_KEY JOIN " +
+						Database + ".CATCHWORD T ON T.ITEM_KEY = R.CTW_REL_KEY WHERE R.CTW_RELTYPE = 'USE'"));
+
+					// The action has its type; the activity its action, handler, the handler's active book and the folder's reference.
+					Assert.Equal("FOLDER", Exec("SELECT ITEMTYPE_KEY2 FROM " + Database + ".ITEM WHERE ITEM_KEY = 'ACT1'"));
+					Assert.Equal("AB_ACTIVE_JDOE:BACTIVITY,ACT1:ACTIONACT,U1:USERACT", Exec("SELECT GROUP_CONCAT(CONCAT(PARENT_KEY, ':', RELTYPE_KEY) ORDER BY PARENT_KEY) FROM " + Database +
+						".ITEMREL WHERE CHILD_KEY = 'A1' AND ITEMREL_DELETED IS NULL"));
+					Assert.NotEqual(string.Empty, Convert.ToString(Exec("SELECT TEXT9 FROM " + Database + ".ITEM WHERE ITEM_KEY = 'A1'")));
+
+					// The audit report holds JDOE's row only.
+					XmlElement xeAudit = aProcesses.Single(x => x.GetAttribute("name") == "BACKGROUNDSERVICE_AUDITTRAIL");
+					Assert.Equal("OPENURLBYSTREAM", xeAudit.GetAttribute("outputaction"));
+					string sReport = File.ReadAllText(xeAudit.GetAttribute("output"));
+					Assert.Contains("KEY=\"F1\"", sReport);
+					Assert.DoesNotContain("KEY=\"F2\"", sReport);
+				}
+				finally
+				{
+					if (Array.IndexOf(ChannelServices.RegisteredChannels, channel) >= 0)
+						ChannelServices.UnregisterChannel(channel);
+				}
+			});
+		}
+	}
+}
