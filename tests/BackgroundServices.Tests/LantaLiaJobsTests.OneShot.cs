@@ -14,7 +14,7 @@ namespace BackgroundServices.Tests
 	public partial class LantaLiaJobsTests
 	{
 		[Fact]
-		public void TheServiceRunsTheCatchwordImportPendingItemsReindexAndAuditTrail()
+		public void TheServiceRunsTheCatchwordImportPendingItemsReindexAuditTrailAndAdvancedSearch()
 		{
 			StartService("NONE", (p, app) =>
 			{
@@ -27,7 +27,12 @@ namespace BackgroundServices.Tests
 					"('U1', 'USRINFO', 'USERMENU', NULL, 'JDOE', NULL, '20260101000000', '20260101000000'), " +
 					"('ACT1', 'ACTION', 'FOLDERACTION', 'Check', NULL, NULL, '20260101000000', '20260101000000'), " +
 					"('F1', 'FOLDER', 'B1', 'Permit Main St', NULL, NULL, '20260101000000', '20260101000000'), " +
-					"('A1', 'ACTIVITY', 'F1', 'Check the permit', 'Check', 'JDOE', '20260101000000', '20260101000000')");
+					"('A1', 'ACTIVITY', 'F1', 'Check the permit', 'Check', 'JDOE', '20260101000000', '20260101000000'), " +
+					"('F2', 'FOLDER', 'B1', 'Permit Elm St', NULL, NULL, '20260101000000', '20260101000000'), " +
+					"('F3', 'FOLDER', 'B2', 'Permit Main St', NULL, NULL, '20260101000000', '20260101000000')");
+				// The book of folders B1 to search in.
+				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, SUBJECT1, ITEM_CREATED, ITEM_TIMESTAMP) VALUES " +
+					"('B1', 'CONTAINER', 'FOLDER', 'ROOT', 'Permits', '20260101000000', '20260101000000')");
 				// Two audit rows, one of JDOE.
 				Exec("INSERT INTO " + Database + ".DORNENO_AUDIT (AUDIT_KEY, AUDIT_DATE, USER_KEY, AUDIT_TYPE, TABLE_NAME, KEY_REF, AUDIT_DETAILS_MEMO) VALUES " +
 					"('AU1', NOW(), 'JDOE', 'AUDIT_MODIFY', 'ITEM', 'F1', 'changed'), ('AU2', NOW(), 'ADMIN', 'AUDIT_DELETE', 'ITEM', 'F2', 'deleted')");
@@ -47,15 +52,16 @@ namespace BackgroundServices.Tests
 					service.SendCall("PENDINGITEMS", string.Empty, string.Empty, "ADMIN");
 					service.SendCall("AUDITTRAIL", string.Empty, "<DORNENO_AUDIT_TRAIL SOURCE=\"REPORT\" USERS=\"JDOE\" OUTPUT=\"FILE\"/>|" + Path.Combine(m_sReports, "AuditTrail.XML") +
 						"|" + Path.Combine(m_sReports, "AuditTrail.XSL"), "ADMIN");
+					service.SendCall("WEB_ADVANCEDSEARCH", string.Empty, "<SEARCH BOOK_KEY=\"B1\"><FILTER TYPE=\"MAINBOOKFILTER\"><FIELD NAME=\"SUBJECT1\">*Main*</FIELD></FILTER></SEARCH>", "ADMIN");
 					XmlElement[] aProcesses = new XmlElement[0];
-					for (int i = 0; i < 120 && (aProcesses.Length < 3 || aProcesses.Any(x => x.GetAttribute("done") != "TRUE")); i++)
+					for (int i = 0; i < 120 && (aProcesses.Length < 4 || aProcesses.Any(x => x.GetAttribute("done") != "TRUE")); i++)
 					{
 						Thread.Sleep(500);
 						var xd = new XmlDocument();
 						xd.LoadXml(service.GetStatus("ADMIN"));
 						aProcesses = xd.DocumentElement.ChildNodes.OfType<XmlElement>().ToArray();
 					}
-					Assert.Equal(3, aProcesses.Count(x => x.GetAttribute("done") == "TRUE"));
+					Assert.Equal(4, aProcesses.Count(x => x.GetAttribute("done") == "TRUE"));
 
 					// The thesaurus TH1 with its two terms, the scope note and the non-preferred term's relation.
 					Assert.Equal("Subjects;Subjects|Buildings;Subjects|School buildings;Subjects|Buildings|Schools", Exec("SELECT GROUP_CONCAT(CTW_PATH_DESC ORDER BY CTW_LEVEL, CTW_PATH_DESC SEPARATOR ';') FROM " + Database + ".CATCHWORD"));
@@ -75,6 +81,10 @@ namespace BackgroundServices.Tests
 					string sReport = File.ReadAllText(xeAudit.GetAttribute("output"));
 					Assert.Contains("KEY=\"F1\"", sReport);
 					Assert.DoesNotContain("KEY=\"F2\"", sReport);
+
+					// The advanced search finds the folder of the book whose subject holds "Main" (not the one in another book).
+					Assert.Equal("RESULTXML", aProcesses.Single(x => x.GetAttribute("name") == "WEB_ADVANCEDSEARCH").GetAttribute("outputaction"));
+					Assert.Equal("F1", app.Config.GetGlobalMemo("ADMIN_ADVANCEDSEARCH"));
 				}
 				finally
 				{

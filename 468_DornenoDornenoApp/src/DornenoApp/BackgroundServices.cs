@@ -203,6 +203,12 @@ namespace Dorneno.DornenoApp
 		{
 			return "BackgroundStatus.aspx?I=" + Uri.EscapeDataString(sItemKey);
 		}
+
+		/// <summary>The status page of a job on the item (the advanced search on a book).</summary>
+		public string GetStatusFileHTMLURL(Dorneno.GaltaNia.IGaltaNia diItem)
+		{
+			return GetStatusFileHTMLURL(diItem.ItemKey);
+		}
 	}
 }
 

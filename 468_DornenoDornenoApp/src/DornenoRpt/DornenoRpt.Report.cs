@@ -145,8 +145,10 @@ namespace Dorneno.DornenoRpt
 			var xd = new XmlDocument();
 			xd.AppendChild(xd.CreateElement("DornenoResult"));
 			var lKeys = new List<string>();
+			var values = new List<object> { Query.ItemType };
 			if (Query.ItemType.Length > 0)
-				foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = {0} AND ITEM_DELETED IS NULL" + m_App.Item.ItemArchivedCond(Query.ItemType) + " ORDER BY ITEM_KEY", Query.ItemType).Rows)
+				foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = {0} AND ITEM_DELETED IS NULL" + m_App.Item.ItemArchivedCond(Query.ItemType)
+					+ Query.ConditionSql(values) + " ORDER BY ITEM_KEY", values.ToArray()).Rows)
 					lKeys.Add(dr[0].ConvertNullAndTrim());
 			AddKeys(xd, xd.DocumentElement, Query, lKeys);
 			return xd;
@@ -342,7 +344,7 @@ namespace Dorneno.DornenoRpt
 
 	/// <summary>A field a query shows: the attributes of its `Field` node (kept as read and written back), the ones the
 	/// management site's overview form (395) sets by name.</summary>
-	public class DornenoRptField : Dictionary<string, string>
+	public partial class DornenoRptField : Dictionary<string, string>
 	{
 		private string Get(string sName)
 		{
@@ -391,6 +393,7 @@ namespace Dorneno.DornenoRpt
 			m_App = app;
 			m_Rpt = rpt;
 			Owner = this;
+			Queries = new DornenoRptQueries(this);
 		}
 
 		private bool m_bAllowFirstLevelAtRootLevel;
@@ -401,7 +404,7 @@ namespace Dorneno.DornenoRpt
 			return m_bAllowFirstLevelAtRootLevel;
 		}
 
-		public List<DornenoRptQuery> Queries { get; } = new List<DornenoRptQuery>();
+		public DornenoRptQueries Queries { get; private set; }
 
 		/// <summary>The document type details given (none: empty details); the report adds nothing to them here.</summary>
 		public DocumentTypeDetails GetFullDocumentTypeDetails(DocumentTypeDetails details)
@@ -419,6 +422,7 @@ namespace Dorneno.DornenoRpt
 			ItemType = Attr(xnReport, "ItemType");
 			m_bAllowFirstLevelAtRootLevel = Attr(xnReport, "AllowFirstLevelAtRootLevel") == "1";
 			ReadAttributes(xnReport);
+			Fields.FromXml(xnReport.SelectSingleNode("Fields"));
 			foreach (XmlNode xn in xnReport.SelectNodes("descendant-or-self::Query"))
 			{
 				var q = new DornenoRptQuery
@@ -450,6 +454,7 @@ namespace Dorneno.DornenoRpt
 			((XmlElement)xnParent).SetAttribute("ItemType", ItemType);
 			((XmlElement)xnParent).SetAttribute("AllowFirstLevelAtRootLevel", m_bAllowFirstLevelAtRootLevel ? "1" : "0");
 			WriteAttributes((XmlElement)xnParent);
+			xnParent.AppendChild(FieldsToXml(xd, Fields));
 			XmlElement xeQueries = xd.CreateElement("Queries");
 			foreach (DornenoRptQuery q in Queries)
 			{
@@ -458,18 +463,23 @@ namespace Dorneno.DornenoRpt
 				xeQuery.SetAttribute("Level", q.Level.ToString());
 				xeQuery.SetAttribute("Show", q.Show.ToString());
 				q.WriteAttributes(xeQuery);
-				XmlElement xeFields = xd.CreateElement("Fields");
-				foreach (Dictionary<string, string> field in q.Fields)
-				{
-					XmlElement xeField = xd.CreateElement("Field");
-					foreach (KeyValuePair<string, string> kv in field)
-						xeField.SetAttribute(kv.Key, kv.Value);
-					xeFields.AppendChild(xeField);
-				}
-				xeQuery.AppendChild(xeFields);
+				xeQuery.AppendChild(FieldsToXml(xd, q.Fields));
 				xeQueries.AppendChild(xeQuery);
 			}
 			xnParent.AppendChild(xeQueries);
+		}
+
+		private static XmlElement FieldsToXml(XmlDocument xd, DornenoRptFields fields)
+		{
+			XmlElement xeFields = xd.CreateElement("Fields");
+			foreach (Dictionary<string, string> field in fields)
+			{
+				XmlElement xeField = xd.CreateElement("Field");
+				foreach (KeyValuePair<string, string> kv in field)
+					xeField.SetAttribute(kv.Key, kv.Value);
+				xeFields.AppendChild(xeField);
+			}
+			return xeFields;
 		}
 
 		/// <summary>The items of a `LEVEL` node of GenerateKeysWithProgress with their shown fields and, nested, the

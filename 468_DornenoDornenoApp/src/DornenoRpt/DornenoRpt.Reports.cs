@@ -80,6 +80,9 @@ namespace Dorneno.DornenoRpt
 			if (!NewReportItem(RptReportType.Personal, sCaption, layoutType, String.Empty))
 				return String.Empty;
 			Query.ItemKeys.Clear();
+			// The report lists the book's items: those of the type the book holds.
+			if (Query.ItemType.Length == 0)
+				Query.ItemType = sBookType ?? String.Empty;
 			Query.ItemKey = sBookKey ?? String.Empty;
 			if (Query.ItemKey.Length > 0)
 				Query.ItemKeys.Add(Query.ItemKey);
@@ -282,9 +285,15 @@ namespace Dorneno.DornenoRpt
 		public System.Drawing.Font HeaderFont { get { return Font.FromAttribute(GetValue("HeaderFont")); } set { SetValue("HeaderFont", Font.ToAttribute(value)); } }
 		public System.Drawing.Font BodyFont { get { return Font.FromAttribute(GetValue("BodyFont")); } set { SetValue("BodyFont", Font.ToAttribute(value)); } }
 
-		/// <summary>The query one level up: the query list for a level-1 query; null for the query list.</summary>
+		/// <summary>The query one level up: the query list for a level-1 query; null for the query list. Set, the query
+		/// is one level below the query given, among its report's queries.</summary>
 		public DornenoRptQuery Parent
 		{
+			set
+			{
+				Owner = value == null ? null : value.Owner;
+				Level = value == null ? 0 : value.Level + 1;
+			}
 			get
 			{
 				if (Owner == null || Owner == this)
