@@ -265,5 +265,11 @@ namespace Anonymizer.Client
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "14.0.7.0 (NJsonSchema v11.0.0.0 (Newtonsoft.Json v13.0.0.0))")]
     public class Tenant
     {
+        [Newtonsoft.Json.JsonPropertyAttribute("id", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = NullValueHandling.Ignore)]
+        public System.Guid Id { get; set; }
+
+        /// <summary>The tenant's queue, where the service posts a message for each document it has anonymized.</summary>
+        [Newtonsoft.Json.JsonPropertyAttribute("queueId", Required = Newtonsoft.Json.Required.DisallowNull, NullValueHandling = NullValueHandling.Ignore)]
+        public System.Guid QueueId { get; set; }
     }
 }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
 using System.Threading;
 
 namespace Dorneno.BackgroundServices

@@ -66,7 +66,7 @@ namespace Dorneno.SigningService.Client
 	/// <summary>The engine's item keys (32 hexadecimal digits in capitals) as the service's ids, and back.</summary>
 	public static class Conversion
 	{
-		public static Guid ToGuid(string sValue)
+		public static Guid ToGuid(this string sValue)
 		{
 			Guid g;
 			return Guid.TryParse(sValue, out g) ? g : Guid.Empty;

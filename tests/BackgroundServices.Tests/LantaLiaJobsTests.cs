@@ -23,7 +23,7 @@ namespace BackgroundServices.Tests
 {
 	/// <summary>The jobs of 460 that came into the build later, run by the background service (223, LantaLia.exe) as
 	/// the web client calls it (one-shot) and in its worker (continuous).</summary>
-	public class LantaLiaJobsTests : IDisposable
+	public partial class LantaLiaJobsTests : IDisposable
 	{
 		private static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
 		private const string Database = "i40_lantalia_jobs_tests";

@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Security;
+using System.Threading;
+using Dorneno.BackgroundServices;
+using Dorneno.DornenoApp;
+using Dorneno.EvdaBex;
+using Dorneno.GaltaNia;
+using Xunit;
+
+namespace BackgroundServices.Tests
+{
+	/// <summary>The jobs of 460 that work through an outside service (the anonymizer), which a stand-in plays on this
+	/// machine: the one-shot job sends, the continuous one takes the service's answer from its queue.</summary>
+	public partial class LantaLiaJobsTests
+	{
+		[Fact]
+		public void TheServiceSendsAFileToTheAnonymizerAndKeepsItsAnonymizedCopy()
+		{
+			const string sAnonymizer = "http://127.0.0.1:18510/anonymizer/";
+			string sDocRoot = Path.Combine(m_sReports, "docs");
+			Directory.CreateDirectory(sDocRoot);
+			File.AppendAllText(m_sIni, "DOCROOT=" + sDocRoot + "\nANONYMIZERENABLED=1\nANONYMIZERCUSTOMERID=" + Guid.NewGuid() + "\nANONYMIZERINSTALLATIONNAME=i40\n");
+			Environment.SetEnvironmentVariable("ANONYMIZER_SERVICE_URL", sAnonymizer);
+			try
+			{
+				using (new AnonymizerService.AnonymizerServer(sAnonymizer))
+					StartService("ANONYMIZATIONSYNC", (p, app) =>
+					{
+						app.User = new DornenoUser(app, "ADMIN");
+						var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+						book.Application = app;
+						Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERSBOOK", "Letters", "LETTERS"));
+						IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+						doc.Commit();
+						string sUpload = Path.Combine(sDocRoot, "objection.pdf");
+						File.WriteAllText(sUpload, "%PDF-1.4 objection of J. Jansen");
+						var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+						blob.Application = app;
+						Assert.True(blob.NewItem(doc.ItemKey, "BLOB", "", sUpload));
+
+						var channel = new TcpChannel();
+						IBackgroundServiceCall service = null;
+						for (int i = 0; i < 120 && service == null && !p.HasExited; i++)
+						{
+							Thread.Sleep(500);
+							service = DornenoGlobal.GetBackgroundServiceObject(channel, out bool bRegistered, app);
+						}
+						try
+						{
+							Assert.NotNull(service);
+							string sFiles = "{\"ItemKey\":\"" + ((IGaltaNia)blob).ItemKey + "\",\"FileName\":\"objection.pdf\"}";
+							service.SendCall("Anonymization", string.Empty, "<PARAMETERS><PARAMETER KEY=\"MainItemKey\" VALUE=\"" + doc.ItemKey + "\"/>" +
+								"<PARAMETER KEY=\"Remarks\" VALUE=\"names\"/><PARAMETER KEY=\"FILES\" VALUE=\"" + SecurityElement.Escape(sFiles) + "\"/></PARAMETERS>", "ADMIN");
+							// The sync keeps the anonymizer's copy beside the file's PDF, where the object model shows it from.
+							string sAnonymized = Path.Combine(sDocRoot, "LETTERS", "PDF", "objection-anonymized.pdf");
+							for (int i = 0; i < 240 && !File.Exists(sAnonymized) && !p.HasExited; i++)
+								Thread.Sleep(500);
+							Assert.True(File.Exists(sAnonymized));
+							Thread.Sleep(500);
+							Assert.Equal("%PDF-1.4 objection of J. Jansen", File.ReadAllText(sAnonymized));
+						}
+						finally
+						{
+							if (Array.IndexOf(ChannelServices.RegisteredChannels, channel) >= 0)
+								ChannelServices.UnregisterChannel(channel);
+						}
+					});
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("ANONYMIZER_SERVICE_URL", null);
+			}
+		}
+	}
+}
