@@ -11,6 +11,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
     using System.Threading.Tasks;
     using Newtonsoft.Json;
     using Dorneno.DornenoApp;
+    using Dorneno.EvdaBex;
     using Dorneno.SigningService.Client;
 
     public class DornenoContinuousBackgroundProcessMSTeamsAppSync : DornenoContinuousBackgroundProcess

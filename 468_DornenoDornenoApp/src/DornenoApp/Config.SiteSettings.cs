@@ -33,6 +33,8 @@ namespace Dorneno.DornenoApp
 		{
 			/// <summary>The book that holds the items shared with Teams (MSTEAMSTEAMBOOKKEY).</summary>
 			public string TeamBookKey { get; internal set; }
+			/// <summary>The field of a case in that book that names its team (MSTEAMSTEAMNAMEFIELD).</summary>
+			public string TeamNameField { get; internal set; }
 		}
 
 		/// <summary>The weak-password check of the sign-in.</summary>
@@ -97,7 +99,7 @@ namespace Dorneno.DornenoApp
 
 		public MsTeamConfiguration MsTeamConfig
 		{
-			get { return new MsTeamConfiguration { TeamBookKey = S("MSTEAMSTEAMBOOKKEY") }; }
+			get { return new MsTeamConfiguration { TeamBookKey = S("MSTEAMSTEAMBOOKKEY"), TeamNameField = S("MSTEAMSTEAMNAMEFIELD") }; }
 		}
 
 		public PasswordCheckerConfiguration PasswordChecker
