@@ -408,8 +408,8 @@ namespace TorraDexSite.Tests
 		/// <summary>
 		/// The site serves its screens as the MideTec site does (234's compiled screens, one site of 011's pages on 012's
 		/// controls): signed in, the page the sign-in sends to (default.aspx, forms authentication's default) sends the user on
-		/// to the start page of the user's settings, and a document's detail shows its edit form with the document's data; an
-		/// unknown document answers as the edit form's code does.
+		/// to the start page of the user's settings, a document's detail shows its edit form with the document's data (an
+		/// unknown document answers as the edit form's code does), and the main page's list frame lists the book.
 		/// </summary>
 		[Fact]
 		public void ASignedInUserOpensTheStartPageAndADocumentsDetail()
@@ -435,6 +435,8 @@ namespace TorraDexSite.Tests
 			Assert.Contains("_t_e_subject1", sDetail);
 			// A document the engine does not know: the edit form says so.
 			Assert.Contains("ITEM_NOT_FOUND", get("item.aspx?I=00000000000000000000000000000000").Content.ReadAsStringAsync().Result);
+			// The main page's list frame: the book's list, with the document's row.
+			Assert.Contains("id=\"dbtList_R_" + m_Site.DocumentKey + "\"", get("ListBody.aspx?PARENTKEY=LETTERSBOOK").Content.ReadAsStringAsync().Result);
 		}
 
 		/// <summary>
