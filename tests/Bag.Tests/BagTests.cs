@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -13,6 +14,7 @@ using BAG.Client;
 using Dorneno.BAG;
 using Dorneno.DornenoApp;
 using Dorneno.EvdaBex;
+using VelviVia.EDI.Interface;
 using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using Xunit;
@@ -278,6 +280,57 @@ namespace Bag.Tests
 				Assert.InRange(bo.LocationLatitude, 52.0, 52.2);
 
 				Assert.Null(edi.QueryByPostcodeHouseNumber("1234AB99", null));
+			}
+		}
+
+		/// <summary>The BAG EDI service (EDIService.svc) served by xsp4 from 439's own folder as built, on the engine that
+		/// the registry's QuanoBex.ini names (a registry of the test's own), answers Connect's question for an address from
+		/// the BAG2 service.</summary>
+		[Fact]
+		public void TheServedEDIServiceAnswersAnAddressFromTheBAG2Service()
+		{
+			m_lstAddresses.Add(Address(344010000000012, "Voorbeeldstraat", 12, "1234AB", 136000, 455800));
+			File.AppendAllText(m_sIni, "BAG2ENABLED=1\n");
+			using (var app = new App(m_sIni, null))
+				app.DataConn.UpgradeDbVersion();
+			string sRegistry = Path.Combine(m_sDotRoot, "registry"), sKey = Path.Combine(sRegistry, "LocalMachine", "software", "wow6432node", "dorneno", "settings");
+			Directory.CreateDirectory(sKey);
+			File.WriteAllText(Path.Combine(sKey, "values.xml"), "<values><value name=\"AdminIniPath\" type=\"string\">" + System.Security.SecurityElement.Escape(m_sIni) + "</value></values>");
+			string sPart = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "439_DornenoBAG"));
+			string sExe = Path.GetFullPath(Path.Combine(sPart, "..", "stubs", "xsp4", "bin", "Debug", "Xsp4Host.exe"));
+			var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + sExe + "\" --root \"" + sPart + "\" --port " + (Port + 1))
+				{ UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = sPart };
+			start.EnvironmentVariables["MONO_REGISTRY_PATH"] = sRegistry;
+			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			using (var host = System.Diagnostics.Process.Start(start))
+			{
+				host.OutputDataReceived += (s, e) => { };
+				host.BeginOutputReadLine();
+				ChannelFactory<IEDIClient> factory = null;
+				try
+				{
+					// Asked until the host has started (a channel that failed takes its factory with it under Mono).
+					IEDIClient client = null;
+					VelviVia.Entities.Entity entity = null;
+					for (var until = DateTime.Now.AddSeconds(90); entity == null && DateTime.Now < until && !host.HasExited; )
+					{
+						factory = new ChannelFactory<IEDIClient>(new BasicHttpBinding(), "http://127.0.0.1:" + (Port + 1) + "/EDIService.svc");
+						client = factory.CreateChannel();
+						try { entity = client.GetEntity("1234AB12", null); }
+						catch (CommunicationException) { factory.Abort(); Thread.Sleep(500); }
+					}
+					var bo = Assert.IsType<VelviVia.Entities.Government.BAGObject>(entity);
+					Assert.Equal("0344010000000012", bo.Identification);
+					Assert.Equal("Voorbeeldstraat 12", bo.MailAddress);
+					Assert.Null(client.GetEntity("9999ZZ1", null));
+				}
+				finally
+				{
+					factory?.Abort();
+					host.StandardInput.WriteLine();
+					if (!host.WaitForExit(10000))
+						host.Kill();
+				}
 			}
 		}
 	}
