@@ -149,7 +149,7 @@ namespace BackgroundServices.Tests
 		{
 			using (var app = new App(m_sIni, null))
 				app.DataConn.UpgradeDbVersion();
-			string sUserDir = Path.Combine(m_sRoot, "scans", "ADMIN"), sTiff = Path.Combine(sUserDir, "fax.tif"), sPdf = Path.Combine(sUserDir, "scan.pdf");
+			string sUserDir = Path.Combine(m_sRoot, "scans", "ADMIN"), sTiff = Path.Combine(sUserDir, "fax.tif"), sPdf = Path.Combine(sUserDir, "SCAN.PDF");
 			string sJpg = Path.Combine(m_sRoot, "page.jpg");
 			using (var bmp = new Bitmap(400, 300))
 			{
@@ -172,6 +172,9 @@ namespace BackgroundServices.Tests
 				doc.Add(iTextSharp.text.Image.GetInstance(sJpg));
 				doc.NewPage();
 				doc.Add(iTextSharp.text.pdf.codec.TiffImage.GetTiffImage(new iTextSharp.text.pdf.RandomAccessFileOrArray(sTiff), 1));
+				// A page of text only (no image) is no blank page either.
+				doc.NewPage();
+				doc.Add(new iTextSharp.text.Paragraph("Dear sir, we received your letter."));
 				doc.Close();
 			}
 
@@ -181,14 +184,14 @@ namespace BackgroundServices.Tests
 			Assert.False(File.Exists(sPdf));
 			string[] asPages = ObriRo.BarcodeFile.GetPages(sDsi1, 0);
 			string[] asPdfPages = ObriRo.BarcodeFile.GetPages(sDsi2, 0);
-			if (asPages.Length == 2)
+			if (asPages.Length == 3)
 			{
 				string[] a = asPages; asPages = asPdfPages; asPdfPages = a;
 			}
 			string sTiffPage = Assert.Single(asPages);
 			using (var page = new Bitmap(sTiffPage))
 				Assert.Equal(400, page.Width);
-			Assert.Equal(2, asPdfPages.Length);
+			Assert.Equal(3, asPdfPages.Length);
 			foreach (string sPage in asPdfPages)
 				using (var pdf = new Dorneno.MiraTix.DornenoPDFFile(sPage))
 					Assert.Equal(1, pdf.Pages);

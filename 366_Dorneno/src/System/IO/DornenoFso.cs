@@ -116,10 +116,12 @@ namespace System.IO
 			return GetFiles(sDirectory, "*");
 		}
 
-		/// <summary>The files of the folder that match the pattern; none when the folder does not exist.</summary>
+		/// <summary>The files of the folder that match the pattern, in any case as on Windows (a scanner's SCAN1.PDF for
+		/// *.??f); none when the folder does not exist.</summary>
 		public static string[] GetFiles(string sDirectory, string sPattern)
 		{
-			return DirectoryExists(sDirectory) ? Directory.GetFiles(sDirectory, sPattern) : new string[0];
+			var regex = new Text.RegularExpressions.Regex("^" + Text.RegularExpressions.Regex.Escape(sPattern).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", Text.RegularExpressions.RegexOptions.IgnoreCase);
+			return DirectoryExists(sDirectory) ? Array.FindAll(Directory.GetFiles(sDirectory), f => regex.IsMatch(Path.GetFileName(f))) : new string[0];
 		}
 
 		/// <summary>The folders in the folder, with those below them when bRecursive.</summary>
