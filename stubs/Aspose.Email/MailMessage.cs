@@ -30,6 +30,15 @@ namespace Aspose.Email
         /// <summary>No mail format is parsed here: the HTML body is empty.</summary>
         public string HtmlBody => string.Empty;
 
+        /// <summary>Likewise the text body, subject and sender are empty, no recipients or attachments are read, and the
+        /// date is not known (MinValue).</summary>
+        public string Body => string.Empty;
+        public string Subject => string.Empty;
+        public DateTime Date => DateTime.MinValue;
+        public MailAddress From => new MailAddress();
+        public MailAddressCollection To { get; } = new MailAddressCollection();
+        public AttachmentCollection Attachments { get; } = new AttachmentCollection();
+
         public void Dispose()
         {
         }
@@ -43,5 +52,24 @@ namespace Aspose.Email
         {
             File.WriteAllBytes(filePath, _content);
         }
+    }
+
+    public class MailAddress
+    {
+        public string DisplayName { get; set; } = string.Empty;
+        public string Address { get; set; } = string.Empty;
+    }
+
+    public class MailAddressCollection : System.Collections.Generic.List<MailAddress>
+    {
+    }
+
+    public class Attachment
+    {
+        public string Name { get; set; } = string.Empty;
+    }
+
+    public class AttachmentCollection : System.Collections.Generic.List<Attachment>
+    {
     }
 }

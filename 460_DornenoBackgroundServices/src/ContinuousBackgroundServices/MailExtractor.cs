@@ -11,6 +11,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
    using Dorneno.EvdaBex;
    using Dorneno.GaltaNia;
    using Newtonsoft.Json.Linq;
+   using GaltaNia = Dorneno.GaltaNia;
 
    /// <summary>
    /// Background service that writes recently stored mails, with their document and case details,
@@ -773,7 +774,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
                      foreach(DataRow drTableSetup in dsTableData.Tables[0].Rows)
                      {
-                        IGaltaNiaTable dtTable = new GaltaNia.GaltaNiaTable(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(drTableSetup["ITEM_KEY"]), this.App);
+                        IGaltaNiaTable dtTable = new Dorneno.GaltaNias.OGaltaNiaTable(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(drTableSetup["ITEM_KEY"]), this.App);
                         if(dtTable != null)
                         {
                            // A per-table try, so one failing table does not stop the export of the
