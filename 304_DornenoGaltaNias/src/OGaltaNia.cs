@@ -585,7 +585,9 @@ namespace Dorneno.GaltaNias
                         m_sXmlData = Application.Item.GetMemoDataFromXml(ItemKey, Dorneno.DornenoApp.Item.MemoNode.NodeXmlData, Timestamp);
                         try
                         {
-                            if (DisplayContext["XmlData"] != null && m_sXmlData.Length > 0)
+                            // Only a value wrapped in its <xmldata ...> root is unwrapped, as above; the engine
+                            // (468) keeps an item's XML data unwrapped, its schema and stylesheet beside it.
+                            if (DisplayContext["XmlData"] != null && m_sXmlData.StartsWith("<xmldata "))
                             {
                                 // The template and stylesheet attributes are read from the root
                                 // before the root is dropped. The schema and stylesheet names are

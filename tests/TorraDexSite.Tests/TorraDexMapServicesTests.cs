@@ -10,12 +10,14 @@ namespace TorraDexSite.Tests
 {
 	/// <summary>
 	/// The TorraDex site with a BAG object (a COBJECT in the BAG book, located in Utrecht) linked as parent to the
-	/// site's document, as the BAG service links an address to an item.
+	/// site's document, as the BAG service links an address to an item. The BAG book is the EDI book of Connect's BAG
+	/// objects, and the site asks the BAG2 service, which the test serves on 127.0.0.1:Bag2Port.
 	/// </summary>
 	public class TorraDexMapSite : TorraDexSite
 	{
 		public string ObjectKey { get; private set; }
 		public const int X = 136000, Y = 455800;
+		public const int Bag2Port = 44922;
 
 		public TorraDexMapSite() : base("012_DornenoTorraDex", 44920, "bb3_torradex_map")
 		{
@@ -36,6 +38,14 @@ namespace TorraDexSite.Tests
 			Assert.True(GeoCommon.ToLongLat(adblPoint, EPSG.RD));
 			Assert.Equal(ObjectKey, DornenoGMap.SetLocationFromPoint(app, ObjectKey, "COBJECT", adblPoint[0], adblPoint[1]));
 			app.DataConn.SqlExec("INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE) VALUES ('R1', '" + ObjectKey + "', 'COBJECT', '" + DocumentKey + "', 'DOCUMENT')");
+			app.DataConn.SqlExec("INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, DESCRIPTION, FIXED) VALUES ('BAGDEF', 'BAGOBJECT', 'COBJECT', 'BAGBOOK', 'BAG', 'BAG objects', '0')");
+			app.DataConn.SqlExec("INSERT INTO EDISUBSCRIPTION (EDISUBSCRIPTION_KEY, ENTITYDEFINITION_KEY, DESCRIPTION, ASSEMBLY, CLASSNAME) VALUES ('BAGEDI', 'BAGDEF', 'BAG', 'Dorneno.BAG.EDI', 'Dorneno.BAG.EDIService')");
+		}
+
+		protected override void Configure(System.Xml.Linq.XElement appSettings)
+		{
+			foreach (var setting in new[] { ("BAG2ENABLED", "1"), ("BAG2LASTUPDATEDDATEFIELD", "DATE5"), ("BAG2Url", "http://127.0.0.1:" + Bag2Port + "/bag2/") })
+				appSettings.Add(new System.Xml.Linq.XElement("add", new System.Xml.Linq.XAttribute("key", setting.Item1), new System.Xml.Linq.XAttribute("value", setting.Item2)));
 		}
 	}
 
@@ -92,6 +102,52 @@ namespace TorraDexSite.Tests
 			Assert.Contains("SetNewSelectList('e_ValueField','|SUBJECT1'", sProfiles);
 			Assert.Contains(".value = '=2* NUM1';", change("e_ValueField", "NUM1", "=2*"));
 			Assert.Equal(string.Empty, change("e_ItemProfile", "", ""));
+		}
+
+		/// <summary>
+		/// A BAG object kept in the EDI book is found through the object manager's BAG object plug-in (516, in the site's bin):
+		/// its data, refreshed from the BAG2 service into the item, answer a link by its BAG id when the service no longer
+		/// knows it.
+		/// </summary>
+		[Fact]
+		public void BagServicesLinkAStoredBagObjectFoundThroughTheObjectManager()
+		{
+			bool bKnown = true;
+			using (var bag2 = new System.Net.HttpListener())
+			{
+				bag2.Prefixes.Add("http://127.0.0.1:" + TorraDexMapSite.Bag2Port + "/bag2/");
+				bag2.Start();
+				new System.Threading.Thread(() =>
+				{
+					var utrecht = new BAG.Client.Woonplaats { Id = 3295, Name = "Utrecht", Gemeente = new BAG.Client.Gemeente { Code = 344, Name = "Utrecht" } };
+					string sAnswer = Newtonsoft.Json.JsonConvert.SerializeObject(new BAG.Client.AdresseerbaarObject
+					{
+						Id = 344010000000012, ObjectType = BAG.Client.AddresseerbaarObjectType.Verblijfsobject, Status = BAG.Client.ObjectStatus.VerblijfsobjectInGebruik,
+						Location = new BAG.Client.BAGPoint { X = TorraDexMapSite.X, Y = TorraDexMapSite.Y },
+						MainNummeraanduiding = new BAG.Client.Nummeraanduiding { Id = 344200000000012, HouseNumber = 12, PostalCode = "1234AB",
+							OpenbareRuimte = new BAG.Client.OpenbareRuimte { Id = 344300000000001, Name = "Voorbeeldstraat", Woonplaats = utrecht } },
+					});
+					while (bag2.IsListening)
+					{
+						System.Net.HttpListenerContext ctx;
+						try { ctx = bag2.GetContext(); }
+						catch (Exception) { return; }
+						bool bAnswer = bKnown && ctx.Request.Url.AbsolutePath == "/bag2/adresseerbareobjecten/344010000000012";
+						ctx.Response.StatusCode = bAnswer ? 200 : 404;
+						byte[] ab = System.Text.Encoding.UTF8.GetBytes(bAnswer ? sAnswer : "{}");
+						ctx.Response.ContentType = "application/json";
+						ctx.Response.OutputStream.Write(ab, 0, ab.Length);
+						ctx.Response.Close();
+					}
+				}) { IsBackground = true }.Start();
+
+				string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+				Assert.NotEqual(string.Empty, (string)m_Site.CallScript("BAGServices", "RefreshObjectData", sCookie, new { sItemKey = m_Site.ObjectKey }));
+				bKnown = false;
+				string[] asLinked = ((string)m_Site.CallScript("BAGServices", "LinkBAGObjectById", sCookie,
+					new { sItemKey = m_Site.DocumentKey, sItemType = "DOCUMENT", sBAGId = "0344010000000012V" })).Split('|');
+				Assert.Equal(new[] { "OK", m_Site.ObjectKey }, asLinked.Take(2));
+			}
 		}
 	}
 }
