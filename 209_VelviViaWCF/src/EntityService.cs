@@ -177,9 +177,23 @@ namespace VelviVia.WCF
                 oAppEntity.OrderBy = filter.OrderBy;
             }
             Entity[] aResult = oRelEntity != null
-                ? oAppEntity.GetLinkedEntities(oRelEntity, sCollectionIdentifier, enumRelType, iStart, iEnd)
-                : oAppEntity.GetLinkedEntities(sRelEntity, sCollectionIdentifier, enumRelType, iStart, iEnd);
+                ? oAppEntity.GetLinkedEntities(oRelEntity, sCollectionIdentifier, EngineRelationType(enumRelType), iStart, iEnd)
+                : oAppEntity.GetLinkedEntities(sRelEntity, sCollectionIdentifier, EngineRelationType(enumRelType), iStart, iEnd);
             return aResult ?? new Entity[0];
+        }
+
+        /// <summary>The engine's kind of link (492) for the contract's: a plain link, an equivalent, and the folder
+        /// hierarchy seen from the main folder (its sub folders) or from the sub folder (its main folders).</summary>
+        private static EntityRelationType EngineRelationType(EntityRelationType enumRelType)
+        {
+            switch (enumRelType)
+            {
+                case EntityRelationType.Default: return EntityRelationType.Simple;
+                case EntityRelationType.Equivalent: return EntityRelationType.Equal;
+                case EntityRelationType.SubFolder: return EntityRelationType.Hierarchical;
+                case EntityRelationType.MainFolder: return EntityRelationType.AllCaseTypesReverse;
+                default: return enumRelType;
+            }
         }
 
         private AppFile OpenFile(File oFile, Entity oParent = null)
@@ -310,8 +324,8 @@ namespace VelviVia.WCF
         public bool UnlinkEntity(Entity ent1, Entity ent2) { return Open(ent1).UnLinkEntity(ent2); }
         public bool LinkEntities(Entity ent, Entity[] entities) { AppEntity oAppEntity = Open(ent); return (entities ?? new Entity[0]).Select(e => oAppEntity.LinkEntity(e)).ToList().All(b => b); }
         public bool UnlinkEntities(Entity ent, Entity[] entities) { AppEntity oAppEntity = Open(ent); return (entities ?? new Entity[0]).Select(e => oAppEntity.UnLinkEntity(e)).ToList().All(b => b); }
-        public bool LinkEntityWithRelationType(Entity oEntity1, Entity oEntity2, EntityRelationType enumEntityRelType) { return Open(oEntity1).LinkEntity(oEntity2, enumEntityRelType, string.Empty, null); }
-        public bool UnlinkEntityWithRelationType(Entity oEntity1, Entity oEntity2, EntityRelationType enumEntityRelType) { return Open(oEntity1).UnLinkEntity(oEntity2, enumEntityRelType, string.Empty, null); }
+        public bool LinkEntityWithRelationType(Entity oEntity1, Entity oEntity2, EntityRelationType enumEntityRelType) { return Open(oEntity1).LinkEntity(oEntity2, EngineRelationType(enumEntityRelType), string.Empty, null); }
+        public bool UnlinkEntityWithRelationType(Entity oEntity1, Entity oEntity2, EntityRelationType enumEntityRelType) { return Open(oEntity1).UnLinkEntity(oEntity2, EngineRelationType(enumEntityRelType), string.Empty, null); }
         public bool LinkEntityWithRole(Entity ent1, Entity ent2, EntityRelationType enumEntityRelation, Role oRole) { return Open(ent1).LinkEntity(ent2, enumEntityRelation, string.Empty, oRole); }
         public bool UnlinkRole(Entity ent1, Entity ent2, EntityRelationType enumEntityRelation, Role oRole) { return Open(ent1).UnLinkEntity(ent2, enumEntityRelation, string.Empty, oRole); }
 

@@ -29,7 +29,8 @@ namespace VelviVia.Entities
         Up = 20,
         Down = 21,
         Equal = 22,
-        RELATED = 23,
+        // The case's case types are listed as simply linked items (AppCase); the value is Simple's.
+        RELATED = Simple,
         CaseTypeOnly = 24,
         RelatedCaseTypeOnly = 25,
         DependentCaseTypeOnly = 26,

@@ -22,11 +22,14 @@ namespace Integrations.Tests
         public const string SystemCode = "I37SYS";
         public const string Password = "secret";
         public const string CasesCollection = "Zaken";
+        /// <summary>The same cases, identified by the number the engine gives them (IT_SEQUENCE), as a case reserved empty is.</summary>
+        public const string NumberedCasesCollection = "Zaaknummers";
         public const string DocumentsCollection = "Documenten";
         public const string CitizensCollection = "Burgers";
         public const string UnknownCitizensCollection = "OnbekendeBurgers";
         public const string CaseTypesCollection = "Zaaktypen";
         readonly string Database;
+        readonly string _systemCode;
         readonly string _engineFolder;
         readonly App _engine;
         readonly string _documentsBook;
@@ -37,20 +40,27 @@ namespace Integrations.Tests
         public string Url { get; }
         public string CasesBook { get; }
 
-        public ConnectEntityServiceHost(string database)
+        /// <summary>A second host in the process takes a system code of its own: the service keeps the engine of a system
+        /// (and its entity definitions) for a while by its code.</summary>
+        public ConnectEntityServiceHost(string database, string systemCode = SystemCode)
         {
             Database = database;
+            _systemCode = systemCode;
             _engineFolder = Path.Combine(Path.GetTempPath(), Database + "_" + Guid.NewGuid().ToString("N"));
             var app = _engine = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
-            var system = ConnectEntityServiceTests.AddSystem(app, Database, SystemCode, Password, CitizensCollection);
+            var system = ConnectEntityServiceTests.AddSystem(app, Database, _systemCode, Password, CitizensCollection);
             var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
             ((IGaltaNia)book).Application = app;
-            Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), CasesCollection, "ZAKEN"));
+            Assert.True(book.NewItem("CONTAINER", "FOLDER", DornenoGlobal.DornenoGetUID(), CasesCollection, "ZAKEN"));
             CasesBook = ((IGaltaNia)book).ItemKey;
             ConnectEntityServiceTests.Exec("USE " + Database + ";" +
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CASE', 'VelviVia.Entities.Case', 'VelviVia.Entities');" +
-                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37CASEDEF', '" + system.SystemKey + "', 'CASE', 'DOCUMENT', '" + CasesBook + "', '" + CasesCollection + "', 'IT_SEQUENCE', '" + CasesCollection + "', '0');" +
-                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('I37CASEFM1', 'I37CASEDEF', 'SUBJECT1', 'Description', '0', '0')");
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37CASEDEF', '" + system.SystemKey + "', 'CASE', 'FOLDER', '" + CasesBook + "', '" + CasesCollection + "', 'TEXT1', '" + CasesCollection + "', '0');" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('I37CASEFM1', 'I37CASEDEF', 'SUBJECT1', 'Description', '0', '0')," +
+                // The case's case type: a link to the case types' collection (its definition), cases and case types folders.
+                " ('I37CASEFM2', 'I37CASEDEF', 'I37ZTDEF', 'CaseType', '0', '0');" +
+                "INSERT INTO RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('FOLDERFOLD', 'FOLDER', 'FOLDER');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37ZNRDEF', '" + system.SystemKey + "', 'CASE', 'FOLDER', '" + CasesBook + "', '" + NumberedCasesCollection + "', 'IT_SEQUENCE', '" + NumberedCasesCollection + "', '0')");
             // The system's citizens (AddSystem's collection) in a book, identified by their BSN in TEXT1.
             var citizens = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
             ((IGaltaNia)citizens).Application = app;
@@ -71,11 +81,11 @@ namespace Integrations.Tests
             // start (Initiators) or follow (Subscribers) their cases.
             var caseTypes = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
             ((IGaltaNia)caseTypes).Application = app;
-            Assert.True(caseTypes.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), CaseTypesCollection, "ZAAKTYPEN"));
+            Assert.True(caseTypes.NewItem("CONTAINER", "FOLDER", DornenoGlobal.DornenoGetUID(), CaseTypesCollection, "ZAAKTYPEN"));
             _caseTypesBook = ((IGaltaNia)caseTypes).ItemKey;
             ConnectEntityServiceTests.Exec("USE " + Database + ";" +
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CASETYPE', 'VelviVia.Entities.CaseType', 'VelviVia.Entities');" +
-                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37ZTDEF', '" + system.SystemKey + "', 'CASETYPE', 'DOCUMENT', '" + _caseTypesBook + "', '" + CaseTypesCollection + "', 'TEXT1', '" + CaseTypesCollection + "', '0');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37ZTDEF', '" + system.SystemKey + "', 'CASETYPE', 'FOLDER', '" + _caseTypesBook + "', '" + CaseTypesCollection + "', 'TEXT1', '" + CaseTypesCollection + "', '0');" +
                 "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES " +
                 "('I37ZTFM1', 'I37ZTDEF', 'SUBJECT1', 'Description', '0', '0', NULL), ('I37ZTFM2', 'I37ZTDEF', 'TEXT2', 'Initiators', '1', '0', 'String'), ('I37ZTFM3', 'I37ZTDEF', 'TEXT3', 'Subscribers', '1', '0', 'String')");
             // The system's default documents (a definition without a collection name, as a document asked by
@@ -109,16 +119,25 @@ namespace Integrations.Tests
             document.Commit();
         }
 
-        /// <summary>A case type of the case types' collection, the systems that may start its cases named.</summary>
-        public void AddCaseType(string code, string description, string initiators)
+        /// <summary>A case type of the case types' collection, the systems that may start (and follow) its cases named.</summary>
+        public void AddCaseType(string code, string description, string initiators, string subscribers = null)
         {
-            var caseType = GaltaNia.GetIGaltaNiaFromType("DOCUMENT");
+            var caseType = GaltaNia.GetIGaltaNiaFromType("FOLDER");
             caseType.Application = _engine;
-            Assert.True(caseType.NewItem(_caseTypesBook, "DOCUMENT"));
+            Assert.True(caseType.NewItem(_caseTypesBook, "FOLDER"));
             caseType.ItemDataRow["TEXT1"] = code;
             caseType.ItemDataRow["SUBJECT1"] = description;
             caseType.ItemDataRow["TEXT2"] = initiators;
+            caseType.ItemDataRow["TEXT3"] = subscribers;
             caseType.Commit();
+        }
+
+        /// <summary>A case of the cases' collection of the given case type, made through the entity service as the system.</summary>
+        public void AddCase(string identifier, string description, string caseTypeCode)
+        {
+            var service = new EntityService(_systemCode);
+            var caseType = service.GetCaseType(caseTypeCode, CaseTypesCollection);
+            Assert.NotNull(service.Insert(new VelviVia.Entities.Case { Identifier = identifier, CollectionIdentifier = CasesCollection, Description = description, CaseType = caseType }));
         }
 
         /// <summary>A citizen of the citizens' collection with the given BSN and first name, made through the engine.</summary>

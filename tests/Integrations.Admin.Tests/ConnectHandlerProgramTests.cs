@@ -47,7 +47,7 @@ namespace Integrations.Admin.Tests
                 + "<add key=\"ConnectUrl\" value=\"" + Connect.Url + "\" />"
                 + "<add key=\"ConnectSystemIdentifier\" value=\"" + ConnectEntityServiceHost.SystemCode + "\" />"
                 + "<add key=\"ConnectPassword\" value=\"" + ConnectEntityServiceHost.Password + "\" />"
-                + "<add key=\"CaseCollectionIdentifier\" value=\"" + ConnectEntityServiceHost.CasesCollection + "\" />"
+                + "<add key=\"CaseCollectionIdentifier\" value=\"" + ConnectEntityServiceHost.NumberedCasesCollection + "\" />"
                 + "</Settings></root>";
             _configuration = new CloudConfigurationService.ConfigurationService(prefix);
             _configuration.Settings[InstanceId] = settings;

@@ -46,9 +46,10 @@ namespace Integrations.StUFZKN.Tests
             var prefix = "http://127.0.0.1:" + port + "/config/";
             var exe = Path.Combine(bin, "Dorneno.Integrations.StUFZKN.ReceptionHandler.exe");
             File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace("http://127.0.0.1:9183/config/", prefix));
+            // The vendor APPA is answered with the identifiers of Connect (UseMarkAsCaseId), the case numbers it sent.
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
                 + "<add key=\"ServiceBusWorkers\" value=\"1\" /><add key=\"ReceiverOrganization\" value=\"GEM\" /><add key=\"ReceiverApplication\" value=\"BACKEND\" />" + settingsXml + "</Settings>"
-                + "<ArrayOfVendor><Vendor><Id>1</Id><Application>APPA</Application><Organization>GEM</Organization></Vendor></ArrayOfVendor></root>";
+                + "<ArrayOfVendor><Vendor><Id>1</Id><Application>APPA</Application><Organization>GEM</Organization><UseMarkAsCaseId>true</UseMarkAsCaseId></Vendor></ArrayOfVendor></root>";
             _configuration = new CloudConfigurationService.ConfigurationService(prefix);
             _configuration.Settings[InstanceId] = settings;
             File.WriteAllText(Path.Combine(product, "ReceptionHandler_Settings.xml"), settings);

@@ -216,7 +216,24 @@ namespace Integrations.StUFZKN.Tests
 
         public ConnectedReceptionSite() : base((handler = new ReceptionHandlerProgram(Settings(connect = new Integrations.Tests.ConnectEntityServiceHost("i37_stufzkn_connect")))).Queues, 43212)
         {
+            Acknowledgement = ReceptionServiceTests.PostLk01(this, "APPA", CaseNumber);
+            // 060 creates the case, or refuses it (logged); the service's write is committed once its operation
+            // has ended, after its answer.
+            var watch = Stopwatch.StartNew();
+            string log = string.Empty;
+            while ((!log.Contains("Case is inserted/updated with Identifier") || connect.Cases() == 0) && !log.Contains("BusinessExceptionMessage") && watch.Elapsed < TimeSpan.FromSeconds(70))
+            {
+                System.Threading.Thread.Sleep(500);
+                using (var reader = new StreamReader(new FileStream(handler.Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    log = reader.ReadToEnd();
+                }
+            }
         }
+
+        /// <summary>The case a case system sent (zakLk01) at the start, and the service's answer.</summary>
+        public const string CaseNumber = "Z-2026-31";
+        public Bv03Response Acknowledgement { get; }
 
         static string Settings(Integrations.Tests.ConnectEntityServiceHost connect)
         {
@@ -253,26 +270,33 @@ namespace Integrations.StUFZKN.Tests
         [Fact]
         public void ANewCaseFromACaseSystemIsCreatedInTheEngineThroughConnect()
         {
-            var answer = ReceptionServiceTests.PostLk01(_site, "APPA", "Z-2026-31");
-
-            Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv03, answer.Bv03Bericht.stuurgegevens.berichtcode);
-            var watch = Stopwatch.StartNew();
-            string log = string.Empty;
-            while (!log.Contains("Case is inserted/updated with Identifier") && !log.Contains("BusinessExceptionMessage") && watch.Elapsed < TimeSpan.FromSeconds(60))
-            {
-                System.Threading.Thread.Sleep(500);
-                using (var reader = new StreamReader(new FileStream(_site.Handler.Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                {
-                    log = reader.ReadToEnd();
-                }
-            }
-            Assert.Contains("Case is inserted/updated with Identifier", log);
-            // The service's write is committed once its operation has ended, after its answer.
-            while (_site.Connect.Cases() == 0 && watch.Elapsed < TimeSpan.FromSeconds(70))
-            {
-                System.Threading.Thread.Sleep(200);
-            }
+            Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv03, _site.Acknowledgement.Bv03Bericht.stuurgegevens.berichtcode);
             Assert.Equal(1, _site.Connect.Cases());
+        }
+
+        // A case system's question (zakLv01) on that case goes through 311 to 060, which answers it from Connect.
+        [Fact]
+        public void AQuestionOnTheCaseCreatedThroughConnectIsAnsweredWithTheCase()
+        {
+            var factory = new ChannelFactory<Dorneno.Integrations.StUFZKN.QuestionHandlingService.IBeantwoordVraag>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "BeantwoordVraag.svc"));
+            try
+            {
+                var question = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01
+                {
+                    stuurgegevens = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.ZAKStuurgegevensLv01 { referentienummer = "REF-Q31", zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "APPA" }, ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" } },
+                    parameters = new ParametersVraag { sortering = "0" },
+                    gelijk = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = ConnectedReceptionSite.CaseNumber } },
+                    scope = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01Scope { @object = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee(), omschrijving = new Omschrijvinge() } },
+                };
+
+                var answer = factory.CreateChannel().zakLv01(new Dorneno.Integrations.StUFZKN.QuestionHandlingService.ZAKLv01RequestWrapper(question));
+
+                Assert.Equal(ConnectedReceptionSite.CaseNumber, Assert.Single(answer.zakLa01.antwoord).identificatie.Value);
+            }
+            finally
+            {
+                factory.Abort();
+            }
         }
     }
 

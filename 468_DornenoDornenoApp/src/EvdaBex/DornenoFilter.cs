@@ -87,9 +87,10 @@ namespace Dorneno.EvdaBex
 			get { return m_App.Config.ExternalSearchEngineConfigured; }
 		}
 
+		/// <summary>The filtered fields; null without any.</summary>
 		public string[] FilterFields
 		{
-			get { return m_lstFilters.Select(kv => kv.Key).ToArray(); }
+			get { return m_lstFilters.Count == 0 ? null : m_lstFilters.Select(kv => kv.Key).ToArray(); }
 		}
 
 		public string[] FilterValues
