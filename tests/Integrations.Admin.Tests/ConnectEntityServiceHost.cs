@@ -58,8 +58,8 @@ namespace Integrations.Tests
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37CASEDEF', '" + system.SystemKey + "', 'CASE', 'FOLDER', '" + CasesBook + "', '" + CasesCollection + "', 'TEXT1', '" + CasesCollection + "', '0');" +
                 "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('I37CASEFM1', 'I37CASEDEF', 'SUBJECT1', 'Description', '0', '0')," +
                 // The case's case type: a link to the case types' collection (its definition), cases and case types folders.
-                " ('I37CASEFM2', 'I37CASEDEF', 'I37ZTDEF', 'CaseType', '0', '0');" +
-                "INSERT INTO RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('FOLDERFOLD', 'FOLDER', 'FOLDER');" +
+                " ('I37CASEFM2', 'I37CASEDEF', 'I37ZTDEF', 'CaseType', '0', '0'), ('I37CASEFM3', 'I37CASEDEF', 'DATE1', 'StartDate', '0', '0');" +
+                "INSERT INTO RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('FOLDERFOLD', 'FOLDER', 'FOLDER'), ('ADDRESSFOLD', 'ADDRESS', 'FOLDER');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37ZNRDEF', '" + system.SystemKey + "', 'CASE', 'FOLDER', '" + CasesBook + "', '" + NumberedCasesCollection + "', 'IT_SEQUENCE', '" + NumberedCasesCollection + "', '0')");
             // The system's citizens (AddSystem's collection) in a book, identified by their BSN in TEXT1.
             var citizens = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
@@ -88,16 +88,18 @@ namespace Integrations.Tests
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37ZTDEF', '" + system.SystemKey + "', 'CASETYPE', 'FOLDER', '" + _caseTypesBook + "', '" + CaseTypesCollection + "', 'TEXT1', '" + CaseTypesCollection + "', '0');" +
                 "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES " +
                 "('I37ZTFM1', 'I37ZTDEF', 'SUBJECT1', 'Description', '0', '0', NULL), ('I37ZTFM2', 'I37ZTDEF', 'TEXT2', 'Initiators', '1', '0', 'String'), ('I37ZTFM3', 'I37ZTDEF', 'TEXT3', 'Subscribers', '1', '0', 'String')");
-            // The system's default documents (a definition without a collection name, as a document asked by
-            // identifier alone is looked up), identified by TEXT1; the BerichtenBox feedback in TEXT2.
+            // The system's documents, identified by TEXT1, the BerichtenBox feedback in TEXT2: the collection, and the
+            // system's default documents (a definition without a collection name, as a document asked by identifier
+            // alone is looked up) in the same book.
             var documents = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
             ((IGaltaNia)documents).Application = app;
             Assert.True(documents.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), DocumentsCollection, "DOCUMENTEN"));
             _documentsBook = ((IGaltaNia)documents).ItemKey;
             ConnectEntityServiceTests.Exec("USE " + Database + ";" +
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities');" +
-                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37DOCDEF', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + _documentsBook + "', NULL, 'TEXT1', '" + DocumentsCollection + "', '0');" +
-                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES ('I37DOCFM1', 'I37DOCDEF', 'TEXT2', 'Feedback', '1', '0', 'String');");
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37DOCDEF', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + _documentsBook + "', '" + DocumentsCollection + "', 'TEXT1', '" + DocumentsCollection + "', '0'), " +
+                "('I37DOCDFL', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + _documentsBook + "', NULL, 'TEXT1', '" + DocumentsCollection + "', '0');" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES ('I37DOCFM1', 'I37DOCDEF', 'TEXT2', 'Feedback', '1', '0', 'String'), ('I37DOCFM2', 'I37DOCDFL', 'TEXT2', 'Feedback', '1', '0', 'String');");
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/connect/webservices/EntityService.svc";
@@ -132,12 +134,14 @@ namespace Integrations.Tests
             caseType.Commit();
         }
 
-        /// <summary>A case of the cases' collection of the given case type, made through the entity service as the system.</summary>
-        public void AddCase(string identifier, string description, string caseTypeCode)
+        /// <summary>A case of the cases' collection of the given case type, linked to the citizen of the citizens'
+        /// collection with that BSN, made through the entity service as the system.</summary>
+        public void AddCase(string identifier, string description, string caseTypeCode, string citizenBsn)
         {
             var service = new EntityService(_systemCode);
             var caseType = service.GetCaseType(caseTypeCode, CaseTypesCollection);
-            Assert.NotNull(service.Insert(new VelviVia.Entities.Case { Identifier = identifier, CollectionIdentifier = CasesCollection, Description = description, CaseType = caseType }));
+            var added = service.Insert(new VelviVia.Entities.Case { Identifier = identifier, CollectionIdentifier = CasesCollection, Description = description, StartDate = DateTime.Today, CaseType = caseType });
+            Assert.True(service.LinkEntity(added, service.GetCitizen(citizenBsn, CitizensCollection)));
         }
 
         /// <summary>A citizen of the citizens' collection with the given BSN and first name, made through the engine.</summary>

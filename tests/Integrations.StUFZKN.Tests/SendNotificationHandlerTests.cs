@@ -21,7 +21,7 @@ namespace Integrations.StUFZKN.Tests
     /// <summary>
     /// The send notification handler (316) installed as a product folder, with its settings from the cloud
     /// configuration stand-in (one back-office case system, the stand-in of stubs/StUFZKN.Register) and the
-    /// integration database of 059's schema, running on the MSMQ stand-in.
+    /// integration database of 059's schema, running on the MSMQ stand-in; its Connect is 209 hosted on an engine database.
     /// </summary>
     public sealed class SendNotificationHandlerProgram : IDisposable
     {
@@ -36,6 +36,8 @@ namespace Integrations.StUFZKN.Tests
         public ZknRegister CaseSystem { get; }
         public string Database { get; }
         public string EventHandlerUrl { get; private set; }
+        public Integrations.Tests.ConnectEntityServiceHost Connect { get; } = new Integrations.Tests.ConnectEntityServiceHost("i37_stufzkn_send", SystemCode);
+        public const string SystemCode = "I37SND";
 
         public SendNotificationHandlerProgram()
         {
@@ -52,7 +54,12 @@ namespace Integrations.StUFZKN.Tests
             File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace("http://127.0.0.1:9183/config/", prefix));
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
                 + "<add key=\"ServiceBusWorkers\" value=\"1\" /><add key=\"SendCaseNotificationTimerInterval\" value=\"200\" />"
-                + "<add key=\"SenderOrganizationBackOffice\" value=\"0363\" /><add key=\"SenderApplicationBackOffice\" value=\"KCS\" /></Settings>"
+                + "<add key=\"SenderOrganizationBackOffice\" value=\"0363\" /><add key=\"SenderApplicationBackOffice\" value=\"KCS\" />"
+                + "<add key=\"ConnectUrl\" value=\"" + Connect.Url + "\" /><add key=\"ConnectSystemIdentifier\" value=\"" + SystemCode + "\" />"
+                + "<add key=\"ConnectPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" /><add key=\"CaseCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CasesCollection + "\" />"
+                + "<add key=\"CaseTypeCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CaseTypesCollection + "\" />"
+                + "<add key=\"ListDocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" /><add key=\"DecisionCollectionIdentifier\" value=\"Besluiten\" /><add key=\"NoStatus\" value=\"true\" />"
+                + "<add key=\"CitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CitizensCollection + "\" /></Settings>"
                 + "<ArrayOfVendor><Vendor><Id>ZSA</Id><Application>ZSA</Application><Organization>0363</Organization>"
                 + "<OrganizationType>BackOffice</OrganizationType><Async>true</Async><StUFVersion>0310</StUFVersion>"
                 + "<SubscriberEndPoint>" + CaseSystem.Url + "</SubscriberEndPoint><UseMarkAsCaseId>true</UseMarkAsCaseId>"
@@ -165,6 +172,7 @@ namespace Integrations.StUFZKN.Tests
             }
             _configuration.Dispose();
             CaseSystem.Dispose();
+            Connect.Dispose();
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
     }
@@ -212,6 +220,35 @@ namespace Integrations.StUFZKN.Tests
             }
             Assert.NotNull(kept);
             Assert.Equal("V", (string)kept.Attribute(ZknRegister.StUF + "verwerkingssoort"));
+        }
+
+        /// <summary>
+        /// Connect reports a case's update to 186; the handler (316) loads the case from Connect (209 on an engine
+        /// database) and sends it to the case system that follows its case type, which had not been sent it yet.
+        /// </summary>
+        [Fact]
+        public async Task AnUpdatedCaseIsLoadedFromConnectAndSentToTheCaseSystem()
+        {
+            _program.Connect.AddCaseType("MG", "Melding", "ZSA", "ZSA");
+            _program.Connect.AddCitizen("123456782", "Jan");
+            _program.Connect.AddCase("ZK2026-000078", "Melding geluidsoverlast", "MG", "123456782");
+            var caseType = new CaseType { Identifier = "MG", ExtendedProperties = new List<ExtendedPropertyValue> { new ExtendedPropertyStringValue { Name = "Subscribers", Value = "ZSA" } } };
+            var updated = new Case { Identifier = "ZK2026-000078", ExternalId = "ZK2026-000078", Description = "Melding geluidsoverlast", DateCreated = new DateTime(2026, 12, 1), CaseType = caseType };
+            var old = new Case { Identifier = "ZK2026-000078", ExternalId = "ZK2026-000078", Description = "Melding", DateCreated = new DateTime(2026, 12, 1), CaseType = caseType };
+
+            var factory = new ChannelFactory<IEventHandler>(new BasicHttpBinding(), new EndpointAddress(_program.EventHandlerUrl));
+            Assert.True(factory.CreateChannel().HandleEvent(new ItemEventData { EventType = "Update", Entity = updated, OldEntity = old }));
+            factory.Close();
+
+            XElement kept = null;
+            var waited = Stopwatch.StartNew();
+            while (kept == null && waited.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(250);
+                kept = _program.CaseSystem.Cases.FirstOrDefault(c => (string)c.Element(ZknRegister.ZKN + "identificatie") == "ZK2026-000078");
+            }
+            Assert.NotNull(kept);
+            Assert.Equal("Melding geluidsoverlast", (string)kept.Element(ZknRegister.ZKN + "omschrijving"));
         }
     }
 }
