@@ -105,7 +105,15 @@ namespace VelviVia.WCF
             oEntity.CollectionIdentifier = sCollectionIdentifier;
             AppEntity oAppEntity = Open(oEntity);
             // One that is not in the book comes from the book's EDI subscription, where it has one.
-            return (oAppEntity.Retrieve() ?? oAppEntity.RetrieveEDIEntity(sIdentifier)) as T;
+            T oResult = (oAppEntity.Retrieve() ?? oAppEntity.RetrieveEDIEntity(sIdentifier)) as T;
+            // Asked by identifier alone (the default definition, which names no collection), it takes the collection of
+            // its item's own definition, as the entity (AppEntity.CollectionIdentifier) reads it for an entity without one.
+            if (oResult != null && string.IsNullOrEmpty(sCollectionIdentifier) && string.IsNullOrEmpty(oResult.CollectionIdentifier))
+            {
+                oResult.CollectionIdentifier = null;
+                Open(oResult);
+            }
+            return oResult;
         }
 
         private T[] GetMany<T>(string[] saIdentifiers, string[] saCollectionIdentifiers) where T : Entity, new()

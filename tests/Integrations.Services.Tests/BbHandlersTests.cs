@@ -156,28 +156,22 @@ namespace Integrations.Services.Tests
         }
 
         [Fact]
-        public async Task The_handler_program_takes_a_feedback_request_from_its_queue_and_reads_the_document_through_Connect()
+        public async Task The_handler_program_takes_a_feedback_request_from_its_queue_and_writes_it_on_the_document_through_Connect()
         {
             Assert.True(Directory.Exists(Path.Combine(_program.Queues, BbHandlerProgram.InputQueue)));
             _program.Connect.AddDocument("DOC4711");
             await _program.Send(new UpdateFeedbackRequest { CorelationId = Guid.NewGuid().ToString(), DocumentIdentifier = "DOC4711", ResponseMessage = "OK" });
 
             // The handler reads the document by its identifier through Connect's WS entity service
-            // (message security): no fault or channel error. Writing the feedback back needs the
-            // document's collection, which the entity service gives no document asked by identifier
-            // alone, so the library refuses the update (its business exception).
+            // (message security), which gives it its collection, and writes the feedback on it.
             var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(60) && !_program.ReadLog().Contains("ERROR Dorneno.BB.Handlers.Processor"))
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && _program.Connect.DocumentField("DOC4711", "TEXT2").Length == 0 && !_program.ReadLog().Contains("ERROR Dorneno.BB.Handlers.Processor"))
             {
                 await Task.Delay(300);
             }
-            var log = _program.ReadLog();
-            Assert.Contains("ERROR Dorneno.BB.Library.ServiceLibrary", log);
-            Assert.DoesNotContain("FaultException", log);
-            Assert.DoesNotContain("CommunicationException", log);
-            Assert.DoesNotContain("SecurityException", log);
+            Assert.DoesNotContain("ERROR", _program.ReadLog());
+            Assert.Contains("OK", _program.Connect.DocumentField("DOC4711", "TEXT2"));
             Assert.Empty(Directory.GetFiles(Path.Combine(_program.Queues, BbHandlerProgram.InputQueue)));
-            Assert.Empty(Directory.GetFiles(Path.Combine(_program.Queues, "Dorneno.Integrations.BB.InputErrorQueue")));
         }
     }
 }
