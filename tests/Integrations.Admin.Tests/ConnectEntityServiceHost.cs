@@ -99,7 +99,10 @@ namespace Integrations.Tests
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37DOCDEF', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + _documentsBook + "', '" + DocumentsCollection + "', 'TEXT1', '" + DocumentsCollection + "', '0'), " +
                 "('I37DOCDFL', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + _documentsBook + "', NULL, 'TEXT1', '" + DocumentsCollection + "', '0');" +
-                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES ('I37DOCFM1', 'I37DOCDEF', 'TEXT2', 'Feedback', '1', '0', 'String'), ('I37DOCFM2', 'I37DOCDFL', 'TEXT2', 'Feedback', '1', '0', 'String');");
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES ('I37DOCFM1', 'I37DOCDEF', 'TEXT2', 'Feedback', '1', '0', 'String'), ('I37DOCFM2', 'I37DOCDFL', 'TEXT2', 'Feedback', '1', '0', 'String');" +
+                // The documents' files, asked by their key.
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('FILE', 'VelviVia.Entities.File', 'VelviVia.Entities');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37FILEDEF', '" + system.SystemKey + "', 'FILE', 'BLOB', NULL, NULL, 'ITEM_KEY', 'Bestanden', '0');");
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/connect/webservices/EntityService.svc";
@@ -119,6 +122,36 @@ namespace Integrations.Tests
             Assert.True(document.NewItem(_documentsBook, "DOCUMENT"));
             document.ItemDataRow["TEXT1"] = identifier;
             document.Commit();
+        }
+
+        /// <summary>A file of the document of the documents' collection with the given identifier, made through the
+        /// engine (under DOCROOT); its key, which Connect's files are asked by.</summary>
+        public string AddFile(string documentIdentifier, string fileName, string text)
+        {
+            var path = Path.Combine(_engineFolder, fileName);
+            File.WriteAllText(path, text);
+            var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+            ((IGaltaNia)blob).Application = _engine;
+            Assert.True(blob.NewItem(DocumentField(documentIdentifier, "ITEM_KEY"), "BLOB", "", path));
+            return ((IGaltaNia)blob).ItemKey;
+        }
+
+        /// <summary>The text of the file with the given key, as the engine keeps it.</summary>
+        public string FileText(string key)
+        {
+            return File.ReadAllText(((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(key, _engine)).GetFileName());
+        }
+
+        /// <summary>A field of the file with the given key.</summary>
+        public string FileField(string key, string field)
+        {
+            using (var connection = new MySql.Data.MySqlClient.MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + Database))
+            {
+                connection.Open();
+                var command = new MySql.Data.MySqlClient.MySqlCommand("SELECT " + field + " FROM ITEM WHERE ITEM_KEY = @key", connection);
+                command.Parameters.AddWithValue("@key", key);
+                return Convert.ToString(command.ExecuteScalar());
+            }
         }
 
         /// <summary>A case type of the case types' collection, the systems that may start (and follow) its cases named.</summary>

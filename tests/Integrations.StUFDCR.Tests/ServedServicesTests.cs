@@ -24,7 +24,7 @@ namespace Integrations.StUFDCR.Tests
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "s21-dcr-" + Guid.NewGuid().ToString("N"));
         public string Url { get; }
 
-        public ServedPart(string partFolder, string service)
+        public ServedPart(string partFolder, string service, string settingsXml = "")
         {
             var bin = AppDomain.CurrentDomain.BaseDirectory;
             var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", partFolder));
@@ -43,7 +43,7 @@ namespace Integrations.StUFDCR.Tests
             File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9180/config/", configPrefix));
             _configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
-                + "<add key=\"MaxWaitPeriod\" value=\"20000\" /><add key=\"WaitInterval\" value=\"100\" /></Settings></root>";
+                + "<add key=\"MaxWaitPeriod\" value=\"20000\" /><add key=\"WaitInterval\" value=\"100\" />" + settingsXml + "</Settings></root>";
             _configuration.Settings[InstanceId.ToUpperInvariant()] = settings;
             File.WriteAllText(Path.Combine(product, "StUFDCR_Settings.xml"), settings);
             File.WriteAllText(Path.Combine(product, "StUFDCR.ixml"), "<Product><Version>1.0.0</Version></Product>");
@@ -117,6 +117,61 @@ namespace Integrations.StUFDCR.Tests
         public ServedPart Part { get; } = new ServedPart("051_DornenoIntegrationsStUFDCRDocume", "DcV-Service.svc");
 
         public void Dispose() => Part.Dispose();
+    }
+
+    /// <summary>The reception service (051) served with its Connect: 209 hosted on an engine database.</summary>
+    public sealed class ConnectedReception : IDisposable
+    {
+        public Integrations.Tests.ConnectEntityServiceHost Connect { get; } = new Integrations.Tests.ConnectEntityServiceHost("i37_stufdcr_connect");
+        public ServedPart Part { get; }
+
+        public ConnectedReception()
+        {
+            Part = new ServedPart("051_DornenoIntegrationsStUFDCRDocume", "DcV-Service.svc",
+                "<add key=\"ConnectUrl\" value=\"" + Connect.Url + "\" /><add key=\"ConnectSystemIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.SystemCode + "\" />"
+                + "<add key=\"ConnectPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" />");
+        }
+
+        public void Dispose()
+        {
+            Part.Dispose();
+            Connect.Dispose();
+        }
+    }
+
+    public class ConnectedReceptionTests : IClassFixture<ConnectedReception>
+    {
+        readonly ConnectedReception _served;
+
+        public ConnectedReceptionTests(ConnectedReception served)
+        {
+            _served = served;
+        }
+
+        // The document creation application delivers a finished document for the job of a Connect file;
+        // 051 stores it on that file through Connect (in the background, after its Bv03).
+        [Fact]
+        public void A_delivered_result_is_stored_on_its_Connect_file()
+        {
+            _served.Connect.AddDocument("DOC-3002");
+            var file = _served.Connect.AddFile("DOC-3002", "brief.txt", "concept");
+            var channel = new ChannelFactory<IOntvangResultaat>(new BasicHttpBinding(), new EndpointAddress(_served.Part.Url)).CreateChannel();
+            var request = new OntvangDocumentcreatieResultaatDi01Request(new VerstrekDocumentcreatieResultaatDi01
+            {
+                Stuurgegevens = new Stuurgegevens { Berichtcode = Berichtcode.Di01, Referentienummer = "REF-3002", Zender = new Systeem { Applicatie = "DCA" } },
+                Parameters = new Parameters { Jobidentificatie = file, CreatieJobStatus = CreatieJobStatus.klaar },
+                Document = new Document { Inhoud = new BinaireInhoud { Bestandsnaam = "brief.txt", Value = System.Text.Encoding.ASCII.GetBytes("definitief") } },
+            });
+
+            Assert.Equal(Berichtcode.Bv03, channel.OntvangDocumentcreatieResultaatDi01(request).Bv03Bericht.Stuurgegevens.Berichtcode);
+            var watch = Stopwatch.StartNew();
+            while (_served.Connect.FileText(file) != "definitief" && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                System.Threading.Thread.Sleep(300);
+            }
+            Assert.Equal("definitief", _served.Connect.FileText(file));
+            Assert.Equal("2", _served.Connect.FileField(file, "NUM1"));
+        }
     }
 
     public sealed class ServedFileGenerator : IDisposable

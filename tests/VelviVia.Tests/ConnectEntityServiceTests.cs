@@ -50,7 +50,7 @@ namespace VelviVia.Tests
             string sIni = Path.Combine(sDir, "QuanoBex.ini");
             File.WriteAllText(sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + sDatabase +
                 ";USER=" + csb.UserID + ";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") +
-                "\nCONNECTENABLED=1\nALLOWBASICAUTHCONNECT=1\n");
+                "\nCONNECTENABLED=1\nALLOWBASICAUTHCONNECT=1\nDOCROOT=" + Path.Combine(sDir, "docs") + "\nCONNECTMERGESTATUSFIELD=NUM1\nCONNECTMERGEDESCRIPTIONFIELD=TEXT9\n");
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(sDir, "registry"));
             using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\WOW6432Node\Dorneno\Settings"))
                 key.SetValue("AdminIniPath", sIni);
