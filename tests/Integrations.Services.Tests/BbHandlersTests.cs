@@ -165,7 +165,8 @@ namespace Integrations.Services.Tests
             // The handler reads the document by its identifier through Connect's WS entity service
             // (message security), which gives it its collection, and writes the feedback on it.
             var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(60) && _program.Connect.DocumentField("DOC4711", "TEXT2").Length == 0 && !_program.ReadLog().Contains("ERROR Dorneno.BB.Handlers.Processor"))
+            // The message leaves the queue once its handler has ended, shortly after the field is written.
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && (_program.Connect.DocumentField("DOC4711", "TEXT2").Length == 0 || Directory.GetFiles(Path.Combine(_program.Queues, BbHandlerProgram.InputQueue)).Length > 0) && !_program.ReadLog().Contains("ERROR Dorneno.BB.Handlers.Processor"))
             {
                 await Task.Delay(300);
             }
