@@ -6,6 +6,7 @@ using Rebus.Config;
 using Rebus.Logging;
 using Rebus.Retry.Simple;
 using Rebus.Routing.TypeBased;
+using Rebus.Serialization.Json;
 using Rebus.Transport;
 using System;
 using System.Collections.Generic;
@@ -51,6 +52,7 @@ namespace StUFBG.Messaging
                             // are used in all four buses.
                             b.RetryStrategy(eventReceptionServiceErrorQueue, 5, false, Int32.MaxValue, 10, 10);
                         })
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Transport(t => ConfigureTransport(t, eventReceptionServiceQueue))                        
                         .Routing(r => r.TypeBased().MapAssemblyOf<Dorneno.Integrations.ExternalData.Messages.NotificationMessage>(eventReceptionHandlerQueue))
                         .Start();
@@ -80,6 +82,7 @@ namespace StUFBG.Messaging
                             // the service's error queue.
                             b.RetryStrategy(eventReceptionHandlerErrorQueue, 5, false, Int32.MaxValue, 10, 10);
                         })
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Transport(t => ConfigureTransport(t, eventReceptionHandlerQueue))
                         .Start();
             if(bus == null)
@@ -105,6 +108,7 @@ namespace StUFBG.Messaging
                         {
                             b.RetryStrategy(notificationServiceErrorQueue, 5, false, Int32.MaxValue, 10, 10);
                         })
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Transport(t => ConfigureTransport(t, notificationServicerQueue))
                         .Routing(r => r.TypeBased().MapAssemblyOf<Dorneno.Integrations.ExternalData.Messages.NotificationMessage>(notificationHandlerQueue))
                         .Start();
@@ -130,6 +134,7 @@ namespace StUFBG.Messaging
                         {
                             b.RetryStrategy(notificationHandlerErrorQueue, 5, false, Int32.MaxValue, 10, 10);
                         })
+                        .Serialization(s => s.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                         .Transport(t => ConfigureTransport(t, notificationHandlerQueue))
                         .Start();
             if (bus == null)

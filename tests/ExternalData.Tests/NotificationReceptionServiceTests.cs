@@ -19,6 +19,7 @@ namespace ExternalData.Tests
         public const string ProcessorQueue = "Dorneno.Integrations.StUFBG.ProcessNotificationQueue";
         readonly Process _host;
         readonly CloudConfigurationService.ConfigurationService _configuration;
+        readonly string _prefix;
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "i37-nrs-" + Guid.NewGuid().ToString("N"));
         public string Queues => Path.Combine(Root, "queues");
@@ -33,7 +34,7 @@ namespace ExternalData.Tests
             {
                 File.Copy(file, Path.Combine(site, "bin", Path.GetFileName(file)));
             }
-            var prefix = "http://127.0.0.1:" + FreePort() + "/config/";
+            var prefix = _prefix = "http://127.0.0.1:" + FreePort() + "/config/";
             File.WriteAllText(Path.Combine(site, "Web.config"), File.ReadAllText(Path.Combine(part, "Web.config")).Replace("http://127.0.0.1:9183/config/", prefix));
             foreach (var file in new[] { "Global.asax", "NotificationReceptionService.svc", "NotificationReceptionService310.svc" })
             {
@@ -95,6 +96,45 @@ namespace ExternalData.Tests
             }
         }
 
+        /// <summary>
+        /// The processor (040) installed as ProcessNotificationHandler/bin beside this site, with the given
+        /// settings at the cloud configuration stand-in, started as its README says on this site's queues;
+        /// returned once it runs.
+        /// </summary>
+        public Process StartProcessor(string settings)
+        {
+            const string instanceId = "3C9A5E10-7B2D-4F60-9A1E-040000000001";
+            var part = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "040_DornenoIntegrationsExternalDataP", "bin", "Debug"));
+            var product = Path.Combine(Root, "ProcessNotificationHandler");
+            var bin = Path.Combine(product, "bin");
+            Directory.CreateDirectory(bin);
+            foreach (var file in Directory.GetFiles(part))
+            {
+                File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+            }
+            var exe = Path.Combine(bin, "Dorneno.Integrations.ExternalData.ProcessNotifications.exe");
+            File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace("http://127.0.0.1:9183/config/", _prefix));
+            settings = "<root><Info><add key=\"InstanceId\" value=\"" + instanceId + "\" /></Info><Settings>" + settings + "</Settings></root>";
+            _configuration.Settings[instanceId] = settings;
+            File.WriteAllText(Path.Combine(product, "ProcessNotificationHandler_Settings.xml"), settings);
+            File.WriteAllText(Path.Combine(product, "ProcessNotificationHandler.ixml"), "<Product><Version>1.0.0</Version></Product>");
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = bin,
+            };
+            start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = Queues;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            var processor = Process.Start(start);
+            var running = new System.Threading.ManualResetEventSlim();
+            processor.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains("is now running")) running.Set(); };
+            processor.BeginOutputReadLine();
+            running.Wait(TimeSpan.FromSeconds(90));
+            return processor;
+        }
+
         /// <summary>The bodies of the messages waiting in the processor's queue.</summary>
         public string[] ProcessorMessages()
         {
@@ -130,22 +170,52 @@ namespace ExternalData.Tests
             _site = site;
         }
 
-        // The body in the BG 0310 namespace, as the standard and the register's broker write it.
+        // The body in the BG 0310 namespace, as the standard and the register's broker write it; the
+        // processor (040) then takes it from its queue and changes the citizen's first names in the
+        // engine through Connect's WS entity service (209).
         [Fact]
-        public void A_person_notification_is_acknowledged_and_handed_to_the_processor()
+        public void A_person_notification_is_acknowledged_and_handed_to_the_processor_which_changes_the_citizen()
         {
-            var answer = _site.Post("http://www.egem.nl/StUF/sector/bg/0310/npsLk01",
-                "<BG:npsLk01 xmlns:BG=\"http://www.egem.nl/StUF/sector/bg/0310\" xmlns:StUF=\"http://www.egem.nl/StUF/StUF0301\">"
-                + "<BG:stuurgegevens><StUF:berichtcode>Lk01</StUF:berichtcode><StUF:referentienummer>REF-NPS-1</StUF:referentienummer><StUF:entiteittype>NPS</StUF:entiteittype></BG:stuurgegevens>"
-                + "<BG:parameters><StUF:mutatiesoort>W</StUF:mutatiesoort><StUF:indicatorOvername>V</StUF:indicatorOvername></BG:parameters>"
-                + "<BG:object StUF:entiteittype=\"NPS\" StUF:verwerkingssoort=\"W\"><BG:inp.bsn>123456782</BG:inp.bsn><BG:voornamen>Johannes</BG:voornamen></BG:object>"
-                + "</BG:npsLk01>");
+            using (var connect = new Integrations.Tests.ConnectEntityServiceHost("i37_externaldata_connect"))
+            {
+                connect.AddCitizen("123456782", "Jan");
+                var answer = _site.Post("http://www.egem.nl/StUF/sector/bg/0310/npsLk01",
+                    "<BG:npsLk01 xmlns:BG=\"http://www.egem.nl/StUF/sector/bg/0310\" xmlns:StUF=\"http://www.egem.nl/StUF/StUF0301\">"
+                    + "<BG:stuurgegevens><StUF:berichtcode>Lk01</StUF:berichtcode><StUF:referentienummer>REF-NPS-1</StUF:referentienummer><StUF:entiteittype>NPS</StUF:entiteittype></BG:stuurgegevens>"
+                    + "<BG:parameters><StUF:mutatiesoort>W</StUF:mutatiesoort><StUF:indicatorOvername>V</StUF:indicatorOvername></BG:parameters>"
+                    + "<BG:object StUF:entiteittype=\"NPS\" StUF:verwerkingssoort=\"W\"><BG:inp.bsn>123456782</BG:inp.bsn><BG:voornamen>Johannes</BG:voornamen></BG:object>"
+                    + "</BG:npsLk01>");
 
-            Assert.Contains("Bv03Bericht", answer);
-            var handedOn = Assert.Single(_site.ProcessorMessages());
-            Assert.Contains("\"NpsLk01\"", handedOn);
-            Assert.Contains("REF-NPS-1", handedOn);
-            Assert.Contains("123456782", handedOn);
+                Assert.Contains("Bv03Bericht", answer);
+                var handedOn = Assert.Single(_site.ProcessorMessages());
+                Assert.Contains("\"NpsLk01\"", handedOn);
+                Assert.Contains("REF-NPS-1", handedOn);
+                Assert.Contains("123456782", handedOn);
+                Assert.Contains("\"MutationType\":\"W\"", handedOn);
+
+                var processor = _site.StartProcessor(
+                    "<add key=\"CitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CitizensCollection + "\" />"
+                    + "<add key=\"ConnectUrl\" value=\"" + connect.Url + "\" />"
+                    + "<add key=\"ConnectSystemIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.SystemCode + "\" />"
+                    + "<add key=\"ConnectPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" />");
+                try
+                {
+                    var watch = Stopwatch.StartNew();
+                    while (connect.CitizenFirstName("123456782") != "Johannes" && watch.Elapsed < TimeSpan.FromSeconds(60) && !processor.HasExited)
+                    {
+                        System.Threading.Thread.Sleep(200);
+                    }
+                    Assert.Equal("Johannes", connect.CitizenFirstName("123456782"));
+                }
+                finally
+                {
+                    if (!processor.HasExited)
+                    {
+                        processor.Kill();
+                        processor.WaitForExit(10000);
+                    }
+                }
+            }
         }
     }
 }

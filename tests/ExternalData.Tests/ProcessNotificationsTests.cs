@@ -65,59 +65,5 @@ namespace ExternalData.Tests
             Assert.Equal("C1", citizen.DornenoUniqueID);
             Assert.Equal("Johannes", citizen.FirstName);
         }
-
-        // The processor's Connect client built from its settings (221) on Connect's WS entity
-        // service (209, message security), hosted on an engine database whose citizens are in a book.
-        [Fact]
-        public void A0310PersonChangeNotificationUpdatesTheCitizenInTheEngineThroughConnect()
-        {
-            using (var connect = new Integrations.Tests.ConnectEntityServiceHost("i37_externaldata_connect"))
-            {
-                connect.AddCitizen("123456782", "Jan");
-                var configuration = new Mock<IConfigurationSettingManager>();
-                configuration.Setup(c => c.GetStringValue("CitizenCollectionIdentifier")).Returns(Integrations.Tests.ConnectEntityServiceHost.CitizensCollection);
-                configuration.Setup(c => c.GetStringValue("ConnectUrl", It.IsAny<string>())).Returns(connect.Url);
-                configuration.Setup(c => c.GetStringValue("ConnectSystemIdentifier", It.IsAny<string>())).Returns(Integrations.Tests.ConnectEntityServiceHost.SystemCode);
-                configuration.Setup(c => c.GetStringValue("ConnectPassword", It.IsAny<string>())).Returns(Integrations.Tests.ConnectEntityServiceHost.Password);
-                var configurationBefore = Settings.ConfigurationSettingManager;
-                Settings.ConfigurationSettingManager = configuration.Object;
-                ConnectEntityService.EntityService = null;
-                var notification = new NPSLK01Request
-                {
-                    CorrelationId = "n-2",
-                    HeaderInfo = new HeaderInfoDto { MutationType = "W" },
-                    NpsLk01 = new NPSLk01
-                    {
-                        @object = new[]
-                        {
-                            new NPSkennisgeving
-                            {
-                                sleutelOntvangend = "K1",
-                                Items = new object[] { new BSNe { Value = "123456782" } },
-                                voornamen = new Voornamene { Value = "Johannes" },
-                            },
-                        },
-                    },
-                };
-
-                try
-                {
-                    new ProcessNotificationMessageHandler(null).Handle(notification).GetAwaiter().GetResult();
-                }
-                finally
-                {
-                    Settings.ConfigurationSettingManager = configurationBefore;
-                    ConnectEntityService.EntityService = null;
-                }
-
-                // The service's write is committed once its operation has ended, after its answer.
-                var watch = System.Diagnostics.Stopwatch.StartNew();
-                while (connect.CitizenFirstName("123456782") != "Johannes" && watch.Elapsed < System.TimeSpan.FromSeconds(10))
-                {
-                    System.Threading.Thread.Sleep(200);
-                }
-                Assert.Equal("Johannes", connect.CitizenFirstName("123456782"));
-            }
-        }
     }
 }

@@ -7552,6 +7552,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         private Mutatiesoort mutatiesoortField;
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
         public Mutatiesoort mutatiesoort {
             get {
                 return this.mutatiesoortField;
@@ -7562,6 +7563,7 @@ namespace Dorneno.Integrations.StUF.BG.v0310 {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.egem.nl/StUF/StUF0301")]
         public IndicatorOvername indicatorOvername {
             get {
                 return this.indicatorOvernameField;
