@@ -1,7 +1,11 @@
 using Dorneno.Integrations.Common.Caching;
 using log4net;
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Xml.Serialization;
 
@@ -61,11 +65,12 @@ namespace Dorneno.Integrations.Common
             try
             {
                 // Cache check.
-                XmlSerializer ser = Cache.GetCache<XmlSerializer>(type.ToString());
+                string key = type + "|" + defaultNamespace;
+                XmlSerializer ser = Cache.GetCache<XmlSerializer>(key);
                 if(ser == null)
                 {
                     ser = new XmlSerializer(type, defaultNamespace ?? string.Empty);
-                    Cache.SetCache(type.ToString(), ser);
+                    Cache.SetCache(key, ser);
                 }
 
                 using (Stream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(xml)))
@@ -123,8 +128,8 @@ namespace Dorneno.Integrations.Common
                 throw new ArgumentNullException("serializationStream");
             }
 
-            // A serializer made with a root override or default namespace is cached apart from the plain one.
-            string key = serializationSubject.GetType() + "|" + overrides?[serializationSubject.GetType()]?.XmlRoot?.Namespace + "|" + defaultNamespace;
+            // A serializer is cached by all that shapes it: the type, the default namespace and what the overrides say.
+            string key = serializationSubject.GetType() + "|" + defaultNamespace + "|" + OverridesKey(overrides, serializationSubject.GetType(), new HashSet<Type>());
             XmlSerializer serializer = Cache.GetCache<XmlSerializer>(key);
             if(serializer == null)
             {                
@@ -133,6 +138,57 @@ namespace Dorneno.Integrations.Common
             }
 
             serializer.Serialize(serializationStream, serializationSubject);
+        }
+
+        // What the overrides say of the type, of its members and of the types they hold.
+        private static string OverridesKey(XmlAttributeOverrides overrides, Type type, HashSet<Type> seen)
+        {
+            if (overrides == null || type == null || !seen.Add(type))
+            {
+                return string.Empty;
+            }
+
+            var key = new StringBuilder();
+            void Add(string member, XmlAttributes attributes)
+            {
+                if (attributes != null)
+                {
+                    key.Append('|').Append(type).Append('.').Append(member).Append(Describe(attributes));
+                }
+            }
+
+            Add(string.Empty, overrides[type]);
+            foreach (var member in type.GetMembers(BindingFlags.Public | BindingFlags.Instance).Where(m => m is FieldInfo || m is PropertyInfo))
+            {
+                var memberType = (member as FieldInfo)?.FieldType ?? ((PropertyInfo)member).PropertyType;
+                var held = member.GetCustomAttributes(true).OfType<XmlElementAttribute>().Select(a => a.Type)
+                    .Concat(member.GetCustomAttributes(true).OfType<XmlArrayItemAttribute>().Select(a => a.Type))
+                    .Concat(memberType.IsArray ? new[] { memberType.GetElementType() } : memberType.GetGenericArguments().Concat(new[] { memberType }));
+                Add(member.Name, overrides[type, member.Name]);
+                foreach (var heldType in held)
+                {
+                    key.Append(OverridesKey(overrides, heldType, seen));
+                }
+            }
+
+            return key.ToString();
+        }
+
+        // The attributes' settings as text: an attribute by its properties, a list item by item.
+        private static string Describe(object value)
+        {
+            if (value == null || value is string || value is Type || value is ValueType)
+            {
+                return Convert.ToString(value);
+            }
+
+            if (value is IEnumerable list)
+            {
+                return "[" + string.Join(",", list.Cast<object>().Select(Describe)) + "]";
+            }
+
+            return "{" + string.Join(",", value.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0 && p.Name != "TypeId")
+                .Select(p => p.Name + "=" + Describe(p.GetValue(value, null)))) + "}";
         }
         #endregion
     }

@@ -104,6 +104,29 @@ namespace Integrations.Tests
             Assert.Matches("^op_1-[0-9a-f]{32}\\.xml$", name);
         }
 
+        // 378's Serializer caches its serializers: each call is still written with the overrides, and read
+        // with the default namespace, it is given, not with those of an earlier call for the same type.
+        [Fact]
+        public void SerializerWritesAndReadsEachCallAsItAsks()
+        {
+            Func<string, System.Xml.Serialization.XmlAttributeOverrides> named = name =>
+            {
+                var overrides = new System.Xml.Serialization.XmlAttributeOverrides();
+                overrides.Add(typeof(Note), "Text", new System.Xml.Serialization.XmlAttributes { XmlElements = { new System.Xml.Serialization.XmlElementAttribute(name) } });
+                return overrides;
+            };
+
+            Assert.Contains("<First>x</First>", Dorneno.Integrations.Common.Serializer.Serialize(new Note { Text = "x" }, named("First")));
+            Assert.Contains("<Second>x</Second>", Dorneno.Integrations.Common.Serializer.Serialize(new Note { Text = "x" }, named("Second")));
+            Assert.Equal("a", Dorneno.Integrations.Common.Serializer.Deserialize<Note>("<Note xmlns=\"urn:a\"><Text>a</Text></Note>", "urn:a")?.Text);
+            Assert.Equal("b", Dorneno.Integrations.Common.Serializer.Deserialize<Note>("<Note xmlns=\"urn:b\"><Text>b</Text></Note>", "urn:b")?.Text);
+        }
+
+        public class Note
+        {
+            public string Text { get; set; }
+        }
+
         [Fact]
         public void FileSystemWatcherRaisesFilesThatAreAlreadyThereOnStart()
         {
