@@ -302,11 +302,11 @@ namespace Kcs.Configuration.Tests
         }
 
         [Fact]
-        public void ReportSyncToolExportsTheViewedProductsFromTheCacheDatabase()
+        public void ReportSyncToolExportsTheViewedProductsAndTheLoggedCasesAndFaqs()
         {
             var builder = new MySqlConnectionStringBuilder(ImportedNativeDatabase.Server);
             var suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
-            var databases = new Dictionary<string, string> { ["Cache"] = "kcstest_cmk_" + suffix, ["Report"] = "kcstest_cmr_" + suffix };
+            var databases = new Dictionary<string, string> { ["Cache"] = "kcstest_cmk_" + suffix, ["Cdr"] = "kcstest_cmc_" + suffix, ["Report"] = "kcstest_cmr_" + suffix };
             try
             {
                 foreach (var database in databases)
@@ -322,6 +322,9 @@ namespace Kcs.Configuration.Tests
                     "Dorneno.Kcs.Products.GXPublic", "<ProductDto><StringRepresentation>Parking permit</StringRepresentation></ProductDto>");
                 _db.Scalar("INSERT INTO " + databases["Cache"] + ".MainEntityLog (MainEntityLogId, EntityDetailLogId, ObjectId, ObjectSource, UserId, OnDateTime) VALUES ('m1', 'd1', 'p1', @p0, 'u1', @p1)",
                     "Dorneno.Kcs.Products.GXPublic", new DateTime(2026, 12, 1, 10, 0, 0));
+                // A case creation and an FAQ view as the components' LogMessageHandlers keep them in the Cdr database.
+                _db.Scalar("INSERT INTO " + databases["Cdr"] + ".MessageLog (MessageLogId, Name, UserId, OnDateTime, Content) VALUES ('l1', 'Dorneno.Kcs.Cases.Messages.CreateCaseRequest', 'u1', @p0, 'Leaking roof'),"
+                    + " ('l2', 'Dorneno.Kcs.Faqs.Messages.FetchFaqDetailRequest', 'u1', @p0, 'Opening hours')", new DateTime(2026, 12, 1, 11, 0, 0));
 
                 using (var form = new frmReportConvertTool())
                 {
@@ -331,13 +334,15 @@ namespace Kcs.Configuration.Tests
                     var tables = Find<CheckedListBox>(form, "clstTableList");
                     for (int i = 0; i < tables.Items.Count; i++)
                     {
-                        tables.SetItemChecked(i, tables.Items[i].ToString() == "Product");
+                        tables.SetItemChecked(i, new[] { "Product", "Case", "Faq" }.Contains(tables.Items[i].ToString()));
                     }
                     Find<Button>(form, "btnExport").PerformClick();
                     form.Close();
                 }
 
                 Assert.Equal("Parking permit", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_Product WHERE ProductId = 'p1'"));
+                Assert.Equal("Leaking roof", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_CaseEntity WHERE CreatedById = 'u1'"));
+                Assert.Equal("Opening hours", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_Faq WHERE UserId = 'u1'"));
             }
             finally
             {
