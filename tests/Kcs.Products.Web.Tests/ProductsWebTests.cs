@@ -30,12 +30,13 @@ namespace Kcs.Products.Web.Tests
     /// </summary>
     public sealed class ProductsWebPrograms : IDisposable
     {
-        static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        internal static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly List<Process> _programs = new List<Process>();
         readonly HttpListener _catalogue = new HttpListener();
         public readonly ConcurrentDictionary<string, string> Products = new ConcurrentDictionary<string, string>();
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-products-web-tests-" + Guid.NewGuid().ToString("N"));
         public string NativeDatabase { get; } = "kcstest_pwn_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        public string CdrDatabase { get; } = "kcstest_pwc_" + Guid.NewGuid().ToString("N").Substring(0, 12);
         public string WebUrl { get; }
         readonly string _catalogueUrl;
 
@@ -60,6 +61,9 @@ namespace Kcs.Products.Web.Tests
                 ["ALDEVIK_DatabaseNative"] = NativeDatabase,
                 ["ALDEVIK_DatabaseNativeUser"] = builder.UserID,
                 ["ALDEVIK_DatabaseNativePassword"] = builder.Password,
+                ["ALDEVIK_DatabaseCdr"] = CdrDatabase,
+                ["ALDEVIK_DatabaseCdrUser"] = builder.UserID,
+                ["ALDEVIK_DatabaseCdrPassword"] = builder.Password,
                 ["MONO_IOMAP"] = "all",
             };
             foreach (var pair in environment)
@@ -68,6 +72,8 @@ namespace Kcs.Products.Web.Tests
             }
             Execute("CREATE DATABASE " + NativeDatabase);
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + NativeDatabase, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
+            Execute("CREATE DATABASE " + CdrDatabase);
+            Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + CdrDatabase, "Dorneno.Kcs.Databases.Cdr.dll", TextWriter.Null);
             var gxPublic = new Dorneno.Kcs.Products.GXPublic.DefaultConfigurationSettings().GetSettingsList();
             gxPublic.First(s => s.Name == "HANDLERENABLED").Value = "TRUE";
             gxPublic.First(s => s.Name == "OPENSEARCHURL").Value = _catalogueUrl + "search?query=%QUERY%";
@@ -127,6 +133,12 @@ namespace Kcs.Products.Web.Tests
                 var id = (context.Request.QueryString["$filter"] ?? "").Split('\'').Skip(1).FirstOrDefault();
                 body = Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new { Id = id, UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0", LogOnName = "tester", Expires = DateTime.UtcNow.AddHours(1) } });
             }
+            else if (context.Request.Url.AbsolutePath.EndsWith("/ApplicationSettings") && (context.Request.QueryString["$filter"] ?? "").Contains("AuditSettings"))
+            {
+                // The audit settings: product searches are logged with their criteria.
+                var audit = "<AuditConfiguration><Domain Name=\"" + StringFunctions.ToString(EntityFqdn.Products) + "\"><Action Type=\"" + (int)MessageActionType.Query + "\" LogMessage=\"true\" LogContent=\"true\" /></Domain></AuditConfiguration>";
+                body = Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new { SETTINGVALUE = audit } });
+            }
             else if (context.Request.Url.AbsolutePath.StartsWith("/odata/"))
             {
                 body = "[]";
@@ -163,6 +175,7 @@ namespace Kcs.Products.Web.Tests
             }
             _catalogue.Close();
             Execute("DROP DATABASE IF EXISTS " + NativeDatabase);
+            Execute("DROP DATABASE IF EXISTS " + CdrDatabase);
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
 
@@ -277,6 +290,16 @@ namespace Kcs.Products.Web.Tests
                 Assert.True(await Task.WhenAny(detailed.Task, Task.Delay(TimeSpan.FromSeconds(60))) == detailed.Task, "No product detail reached the client");
                 Assert.Equal(new[] { "gx-1", "False" }, new[] { (string)detailed.Task.Result["Id"], (string)detailed.Task.Result["Partial"] });
                 Assert.Contains("gx-2", detailed.Task.Result["RelatedEntityList"].Select(r => (string)r["EntityId"]));
+            }
+            // The Coordinator's LogMessageHandler kept the audited search, with its criteria, in the Cdr.
+            using (var connection = new MySqlConnection(ProductsWebPrograms.Server + ";database=" + _programs.CdrDatabase))
+            {
+                connection.Open();
+                var command = new MySqlCommand("SELECT CONCAT(Name, ' ', UserId, ' ', Content) FROM MessageLog WHERE Content LIKE @word", connection);
+                command.Parameters.AddWithValue("@word", "%" + word + "%");
+                var watch = Stopwatch.StartNew();
+                while (command.ExecuteScalar() == null && watch.Elapsed < TimeSpan.FromSeconds(10)) await Task.Delay(200);
+                Assert.Equal("Dorneno.Kcs.Products.Messages.SearchProductRequest 0f1e2d3c4b5a69788796a5b4c3d2e1f0 " + word, command.ExecuteScalar());
             }
         }
     }
