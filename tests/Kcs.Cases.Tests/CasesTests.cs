@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
+using Dorneno.Kcs.Core.Messages;
+using Dorneno.Kcs.Documents.Messages;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.AspNet.SignalR.Client.Transports;
 using Newtonsoft.Json.Linq;
@@ -21,6 +23,7 @@ namespace Kcs.Areas.Tests
     {
         public const string Coordinator = "dorneno.kcs.cases.coordinator";
         public const string InProces = "dorneno.kcs.cases.inproces";
+        public const string VelviVia = "dorneno.kcs.cases.velvivia";
         static InProcesServer _inProces;
 
         public InProcesServer InProcesServer => _inProces;
@@ -28,7 +31,7 @@ namespace Kcs.Areas.Tests
         public WebPart Web { get; }
 
         public CasesPrograms()
-            : base(new[] { ("Dorneno.Kcs.Cases.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Cases.InProces.exe", InProces) }, Settings())
+            : base(new[] { ("Dorneno.Kcs.Cases.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Cases.InProces.exe", InProces), ("Dorneno.Kcs.Cases.VelviVia.exe", VelviVia) }, Settings())
         {
             // The connector answers the Coordinator's searches once its subscription is stored.
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
@@ -155,6 +158,39 @@ namespace Kcs.Areas.Tests
                 Assert.Same(found.Task, await Task.WhenAny(found.Task, Task.Delay(TimeSpan.FromSeconds(120))));
                 var case1 = Assert.Single(await found.Task);
                 Assert.Equal(new[] { key, "Scheve stoeptegel" }, new[] { (string)case1["Id"], (string)case1["Description"] });
+            }
+        }
+
+        /// <summary>
+        /// A mail linked to a case found through the hub: the hub sends the link to the VelviVia
+        /// case source (334), whose saga has the documents VelviVia component (its queue played
+        /// here) file the mail into the case, and answers the hub with the filing's result.
+        /// </summary>
+        [Fact]
+        public async Task ALinkOfTheHubFilesTheMailIntoTheFoundCaseThroughTheVelviViaCaseSaga()
+        {
+            var key = "ZK" + new Random().Next(100000, 999999);
+            _programs.InProcesServer.Add(key, "Bezwaar parkeerboete", "Bezwaar", "M. de Vries");
+            var found = Assert.Single(await _programs.Search(key));
+            var filed = new TaskCompletionSource<AddDocumentAsEmailRequest>(TaskCreationOptions.RunContinuationsAsynchronously);
+
+            using (_programs.StartHub("dorneno.kcs.documents.velvivia", r => { }, h => h.Handle<AddDocumentAsEmailRequest>(async (bus, request) =>
+            {
+                filed.TrySetResult(request);
+                await bus.Reply(new AddDocumentAsEmailResponse(ActionResult.Success, "D-" + request.EmailId) { UniqueId = request.UniqueId, ArchivedEmailId = "archived-" + request.EmailId });
+            })))
+            using (var connection = new HubConnection(_programs.Web.Url, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                var linked = new TaskCompletionSource<JObject>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JObject>("linkToCaseResponseReceived", response => linked.TrySetResult(response));
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("LinkToCase", found, new JObject { ["ObjectId"] = "mail-7", ["ObjectType"] = "Email" }.ToString(), null);
+
+                Assert.Same(linked.Task, await Task.WhenAny(linked.Task, Task.Delay(TimeSpan.FromSeconds(60))));
+                Assert.Equal(new[] { key, "mail-7" }, new[] { filed.Task.Result.Document.CaseId, filed.Task.Result.EmailId });
+                Assert.Equal(ActionResult.Success, linked.Task.Result["Result"].ToObject<ActionResult>());
+                Assert.Equal("archived-mail-7", (string)linked.Task.Result["ArchivedEmailId"]);
             }
         }
 
