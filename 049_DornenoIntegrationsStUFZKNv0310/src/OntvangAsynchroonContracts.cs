@@ -8,10 +8,12 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310
     public interface IOntvangAsynchroon
     {
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/zakLk01", ReplyAction = "*")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.Fo03Bericht), Name = "Fo03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Action = "http://www.egem.nl/StUF/StUF0301/Fo03Bericht")]
         [XmlSerializerFormat(SupportFaults = true)]
         Bv03Response zakLk01(ZAKLk01RequestWrapper request);
 
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/edcLk01", ReplyAction = "*")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.Fo03Bericht), Name = "Fo03Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Action = "http://www.egem.nl/StUF/StUF0301/Fo03Bericht")]
         [XmlSerializerFormat(SupportFaults = true)]
         Bv03Response edcLk01(EDCLk01RequestWrapper request);
 

@@ -463,7 +463,7 @@ namespace VelviVia.WCF
         public FileMessage UploadFile(FileMessage oFM)
         {
             oFM.Uploaded = OpenFile(oFM.FileEntity).UploadFile(oFM.FileData);
-            oFM.FileData = null;
+            oFM.FileData = new MemoryStream();
             return oFM;
         }
 

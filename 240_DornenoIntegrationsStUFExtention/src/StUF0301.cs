@@ -400,6 +400,9 @@ namespace Dorneno.Integrations.StUF {
         Lk02,
 
         /// <remarks/>
+        Lv01,
+
+        /// <remarks/>
         [System.Xml.Serialization.XmlEnumAttribute("Du02")]
         Bericht07,
 

@@ -27,7 +27,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// <returns>a ZAKLA01ResponseWrapper.</returns>
         /// <remarks> Action tag from WSDL using SoapUI.</remarks>
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/zakLv01", ReplyAction = "http://www.egem.nl/StUF/StUF0301/zakLa01")]
-        [FaultContract(typeof(FaultResponseWrapper), Name = "FaultResponse", Namespace = "http://www.egem.nl/StUF/StUF0301", Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht")]
+        [FaultContract(typeof(Fo02Bericht), Name = "Fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht")]
         [XmlSerializerFormat(SupportFaults = true)]
         ZAKLA01ResponseWrapper zakLv01(ZAKLv01RequestWrapper zakLv011);
 
@@ -38,7 +38,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandlingService
         /// <returns>a EDCLA01ResponseWrapper.</returns>
         /// <remarks> Action tag from WSDL using SoapUI.</remarks>
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/edcLv01", ReplyAction = "http://www.egem.nl/StUF/StUF0301/edcLa01")]
-        [FaultContract(typeof(FaultResponseWrapper), Name = "FaultResponse", Namespace = "http://www.egem.nl/StUF/StUF0301", Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht")]
+        [FaultContract(typeof(Fo02Bericht), Name = "Fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301", Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht")]
         [XmlSerializerFormat(SupportFaults = true)]
         EDCLA01ResponseWrapper edcLv01(EDCLV01RequestWrapper edcLv011);
     }

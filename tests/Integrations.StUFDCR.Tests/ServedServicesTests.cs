@@ -119,21 +119,32 @@ namespace Integrations.StUFDCR.Tests
         public void Dispose() => Part.Dispose();
     }
 
-    /// <summary>The reception service (051) served with its Connect: 209 hosted on an engine database.</summary>
+    /// <summary>The reception service (051) and the file generator (500) served with their Connect: 209 hosted on an
+    /// engine database; the file generator's document creation application is the stand-in.</summary>
     public sealed class ConnectedReception : IDisposable
     {
         public Integrations.Tests.ConnectEntityServiceHost Connect { get; } = new Integrations.Tests.ConnectEntityServiceHost("i37_stufdcr_connect");
+        public global::StUFDCR.DocumentCreation.DocumentCreationService Application { get; }
         public ServedPart Part { get; }
+        public ServedPart FileGenerator { get; }
 
         public ConnectedReception()
         {
-            Part = new ServedPart("051_DornenoIntegrationsStUFDCRDocume", "DcV-Service.svc",
-                "<add key=\"ConnectUrl\" value=\"" + Connect.Url + "\" /><add key=\"ConnectSystemIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.SystemCode + "\" />"
-                + "<add key=\"ConnectPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" />");
+            var connect = "<add key=\"ConnectUrl\" value=\"" + Connect.Url + "\" /><add key=\"ConnectSystemIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.SystemCode + "\" />"
+                + "<add key=\"ConnectPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" />";
+            Part = new ServedPart("051_DornenoIntegrationsStUFDCRDocume", "DcV-Service.svc", connect);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var prefix = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/dca/";
+            listener.Stop();
+            Application = new global::StUFDCR.DocumentCreation.DocumentCreationService(prefix);
+            FileGenerator = new ServedPart("500_DornenoIntegrationsStUFDCRFileGe", "FileGeneratorService.svc", connect + "<add key=\"DCAServiceURL\" value=\"" + prefix + "OntvangSynchroon\" />");
         }
 
         public void Dispose()
         {
+            FileGenerator.Dispose();
+            Application.Dispose();
             Part.Dispose();
             Connect.Dispose();
         }
@@ -171,6 +182,22 @@ namespace Integrations.StUFDCR.Tests
             }
             Assert.Equal("definitief", _served.Connect.FileText(file));
             Assert.Equal("2", _served.Connect.FileField(file, "NUM1"));
+        }
+
+        // Connect asks the served file generator (500) for the document of its file: the application merges it at once,
+        // and 500 stores it on the file through Connect and answers that it is done.
+        [Fact]
+        public void A_generation_merged_at_once_is_stored_on_its_Connect_file_and_answered_done()
+        {
+            _served.Connect.AddDocument("DOC-3003");
+            var file = _served.Connect.AddFile("DOC-3003", "besluit.txt", "concept");
+            _served.Application.Templates["Besluit"] = "Besluit aan {NAME}";
+            var channel = new ChannelFactory<IFileGenerator>(new BasicHttpBinding(), new EndpointAddress(_served.FileGenerator.Url)).CreateChannel();
+
+            var result = channel.StartFileGeneration(file, "Besluit", DocumentCreation.MergeData("Besluit", "DOC-3003"));
+
+            Assert.True(result.FileGenerationType != FileGenerationType.Error, result.Result);
+            Assert.Equal("Besluit aan J. de Vries", _served.Connect.FileText(file));
         }
     }
 

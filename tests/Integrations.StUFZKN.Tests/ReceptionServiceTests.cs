@@ -216,12 +216,20 @@ namespace Integrations.StUFZKN.Tests
 
         public ConnectedReceptionSite() : base((handler = new ReceptionHandlerProgram(Settings(connect = new Integrations.Tests.ConnectEntityServiceHost("i37_stufzkn_connect")))).Queues, 43212)
         {
+            // Two cases, one after the other, through the same 060.
             Acknowledgement = ReceptionServiceTests.PostLk01(this, "APPA", CaseNumber);
-            // 060 creates the case, or refuses it (logged); the service's write is committed once its operation
-            // has ended, after its answer.
+            WaitForCases(1);
+            SecondAcknowledgement = ReceptionServiceTests.PostLk01(this, "APPA", SecondCaseNumber);
+            WaitForCases(2);
+        }
+
+        // 060 creates the case, or refuses it (logged); the service's write is committed once its operation
+        // has ended, after its answer.
+        void WaitForCases(int count)
+        {
             var watch = Stopwatch.StartNew();
             string log = string.Empty;
-            while ((!log.Contains("Case is inserted/updated with Identifier") || connect.Cases() == 0) && !log.Contains("BusinessExceptionMessage") && watch.Elapsed < TimeSpan.FromSeconds(70))
+            while ((log.Split(new[] { "Case is inserted/updated with Identifier" }, StringSplitOptions.None).Length <= count || connect.Cases() < count) && !log.Contains("BusinessExceptionMessage") && watch.Elapsed < TimeSpan.FromSeconds(70))
             {
                 System.Threading.Thread.Sleep(500);
                 using (var reader = new StreamReader(new FileStream(handler.Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
@@ -231,9 +239,11 @@ namespace Integrations.StUFZKN.Tests
             }
         }
 
-        /// <summary>The case a case system sent (zakLk01) at the start, and the service's answer.</summary>
+        /// <summary>The cases a case system sent (zakLk01) at the start, and the service's answers.</summary>
         public const string CaseNumber = "Z-2026-31";
+        public const string SecondCaseNumber = "Z-2026-32";
         public Bv03Response Acknowledgement { get; }
+        public Bv03Response SecondAcknowledgement { get; }
 
         static string Settings(Integrations.Tests.ConnectEntityServiceHost connect)
         {
@@ -265,33 +275,38 @@ namespace Integrations.StUFZKN.Tests
             _site = site;
         }
 
-        // A case system's new case (zakLk01) goes through 311 to the reception handler (060), which
-        // creates it in the engine through Connect.
+        // A case system's new cases (zakLk01) go through 311 to the reception handler (060), which
+        // creates them in the engine through Connect.
         [Fact]
         public void ANewCaseFromACaseSystemIsCreatedInTheEngineThroughConnect()
         {
             Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv03, _site.Acknowledgement.Bv03Bericht.stuurgegevens.berichtcode);
-            Assert.Equal(1, _site.Connect.Cases());
+            Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv03, _site.SecondAcknowledgement.Bv03Bericht.stuurgegevens.berichtcode);
+            Assert.Equal(2, _site.Connect.Cases());
         }
 
-        // A case system's question (zakLv01) on that case goes through 311 to 060, which answers it from Connect.
+        // A case system's question (zakLv01, berichtcode Lv01 as the standard writes it) on each case goes
+        // through 311 to 060, which answers it from Connect.
         [Fact]
         public void AQuestionOnTheCaseCreatedThroughConnectIsAnsweredWithTheCase()
         {
             var factory = new ChannelFactory<Dorneno.Integrations.StUFZKN.QuestionHandlingService.IBeantwoordVraag>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "BeantwoordVraag.svc"));
             try
             {
-                var question = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01
+                foreach (var caseNumber in new[] { ConnectedReceptionSite.CaseNumber, ConnectedReceptionSite.SecondCaseNumber })
                 {
-                    stuurgegevens = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.ZAKStuurgegevensLv01 { referentienummer = "REF-Q31", zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "APPA" }, ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" } },
-                    parameters = new ParametersVraag { sortering = "0" },
-                    gelijk = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = ConnectedReceptionSite.CaseNumber } },
-                    scope = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01Scope { @object = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee(), omschrijving = new Omschrijvinge() } },
-                };
+                    var question = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01
+                    {
+                        stuurgegevens = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.ZAKStuurgegevensLv01 { berichtcode = Dorneno.Integrations.StUF.Berichtcode.Lv01, referentienummer = "REF-Q" + caseNumber, zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "APPA" }, ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" } },
+                        parameters = new ParametersVraag { sortering = "0" },
+                        gelijk = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = caseNumber } },
+                        scope = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01Scope { @object = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee(), omschrijving = new Omschrijvinge() } },
+                    };
 
-                var answer = factory.CreateChannel().zakLv01(new Dorneno.Integrations.StUFZKN.QuestionHandlingService.ZAKLv01RequestWrapper(question));
+                    var answer = factory.CreateChannel().zakLv01(new Dorneno.Integrations.StUFZKN.QuestionHandlingService.ZAKLv01RequestWrapper(question));
 
-                Assert.Equal(ConnectedReceptionSite.CaseNumber, Assert.Single(answer.zakLa01.antwoord).identificatie.Value);
+                    Assert.Equal(caseNumber, Assert.Single(answer.zakLa01.antwoord).identificatie.Value);
+                }
             }
             finally
             {
@@ -348,7 +363,7 @@ namespace Integrations.StUFZKN.Tests
             Assert.True(_site.HandedOn.TryTake(out var handedOn, TimeSpan.FromSeconds(20)));
             Assert.Equal("Z-2026-11", handedOn.@object[0].identificatie.Value);
 
-            Assert.ThrowsAny<FaultException>(() => PostLk01("ONBEKEND", "Z-2026-12"));
+            Assert.NotEmpty(Assert.Throws<FaultException<Dorneno.Integrations.StUF.Fo03Bericht>>(() => PostLk01("ONBEKEND", "Z-2026-12")).Detail.body.omschrijving);
             Assert.False(_site.HandedOn.TryTake(out _, TimeSpan.FromSeconds(2)));
         }
 
@@ -435,7 +450,7 @@ namespace Integrations.StUFZKN.Tests
         }
 
         // The question goes through the reception handler's validation (237), which refuses a
-        // sender that is not a registered vendor; the refusal comes back at once as a fault.
+        // question without its sort order; the refusal comes back at once as a Fo02 fault with its code's text.
         [Fact]
         public void ACaseQuestionIsHandedToTheReceptionHandlerAndItsRefusalAnswered()
         {
@@ -444,14 +459,15 @@ namespace Integrations.StUFZKN.Tests
             {
                 var question = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01
                 {
-                    stuurgegevens = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.ZAKStuurgegevensLv01 { referentienummer = "REF-Q1", zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "ONBEKEND" } },
+                    stuurgegevens = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.ZAKStuurgegevensLv01 { berichtcode = Dorneno.Integrations.StUF.Berichtcode.Lv01, referentienummer = "REF-Q1", zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "APPA" }, ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" } },
                     parameters = new ParametersVraag(),
                     gelijk = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = "Z-2026-9" } },
                     scope = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.zakLv01Scope { @object = new ZAKbasis { entiteittype = "ZAK" } },
                 };
                 var watch = Stopwatch.StartNew();
 
-                Assert.ThrowsAny<FaultException>(() => factory.CreateChannel().zakLv01(new Dorneno.Integrations.StUFZKN.QuestionHandlingService.ZAKLv01RequestWrapper(question)));
+                var fault = Assert.Throws<FaultException<Dorneno.Integrations.StUF.Fo02Bericht>>(() => factory.CreateChannel().zakLv01(new Dorneno.Integrations.StUFZKN.QuestionHandlingService.ZAKLv01RequestWrapper(question)));
+                Assert.Contains("The search parameters are missing or not valid.", fault.Detail.body.omschrijving);
                 Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15));
             }
             finally
