@@ -34,12 +34,12 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandlingServiceSync
         /// Bv02 acknowledgement or a Fo02 fault.
         /// </summary>
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/zakLk02", ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
-        [FaultContract(typeof(FaultResponseWrapper), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "FaultResponse", Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        [FaultContract(typeof(Fo02Bericht), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "Fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         ZAKLk02ResponseWrapper zakLk02(ZAKLk02RequestWrapper zakLk02);
 
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/edcLk02", ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
-        [FaultContract(typeof(FaultResponseWrapper), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "FaultResponse", Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        [FaultContract(typeof(Fo02Bericht), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "Fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         EDCLk02ResponseWrapper edcLk02(EDCLk02RequestWrapper edcLk02);
     }

@@ -320,6 +320,7 @@ namespace Integrations.StUFZKN.Tests
     public interface IVerwerkSynchroneKennisgevingClient
     {
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/zakLk02", ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.Fo02Bericht), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "Fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         ZAKLk02ResponseWrapper zakLk02(ZAKLk02RequestWrapper zakLk02);
     }
@@ -342,15 +343,14 @@ namespace Integrations.StUFZKN.Tests
             Assert.Equal(new[] { "Z-2026-7", "ID-Z-2026-7" }, answer.Bv02Bericht.melding);
         }
 
-        // The refusal comes back at once as a fault, not after the wait for an answer (20 s here).
-        // Mono's WCF sends the service's Fo02 fault, whose detail type the contract does not
-        // declare, as an internal-error fault without its detail.
+        // The refusal comes back at once as a Fo02 fault with the handler's text, not after the wait
+        // for an answer (20 s here).
         [Fact]
         public void ANotificationTheHandlerRefusesIsAnsweredWithAFault()
         {
             var watch = Stopwatch.StartNew();
 
-            Assert.ThrowsAny<FaultException>(() => Post("Z-1"));
+            Assert.Equal("refused", Assert.Throws<FaultException<Dorneno.Integrations.StUF.Fo02Bericht>>(() => Post("Z-1")).Detail.body.omschrijving);
             Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15));
         }
 
