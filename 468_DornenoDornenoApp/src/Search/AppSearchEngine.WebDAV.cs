@@ -12,8 +12,8 @@ namespace Dorneno.DornenoApp
 		private static readonly string[] s_asTextColumns = { "SUBJECT1", "SUBJECT2", "TEXT1", "TEXT2", "TEXT3", "TEXT4", "TEXT5", "TEXT6", "TEXT7", "TEXT8", "TEXT9", "MEMO" };
 
 		/// <summary>The items (table ITEM: ITEM_KEY, ITEMTYPE_KEY) of the comma-separated item types whose subject, texts or
-		/// memo hold the query: every word ("AND"), any word ("OR") or the whole query ("EXACT"). Deleted items only
-		/// with bIncludeDeleted.</summary>
+		/// memo hold the query: every word ("AND"), any word ("OR") or the whole query ("EXACT"); "ALL" is every type.
+		/// Deleted items only with bIncludeDeleted.</summary>
 		public DataSet Query(string sQuery, string sFormula, string sItemTypes, bool bIncludeDeleted)
 		{
 			string sText = (sQuery ?? string.Empty).Trim();
@@ -37,7 +37,7 @@ namespace Dorneno.DornenoApp
 			}
 			string sSql = "SELECT ITEM_KEY, ITEMTYPE_KEY FROM ITEM WHERE ("
 				+ string.Join(string.Equals(sFormula, "OR", StringComparison.OrdinalIgnoreCase) ? " OR " : " AND ", lstWordFilters) + ")";
-			if (asTypes.Length > 0)
+			if (asTypes.Length > 0 && !asTypes.Contains("ALL"))
 			{
 				List<string> lstTypeParams = new List<string>();
 				foreach (string sType in asTypes)

@@ -98,12 +98,13 @@ namespace Dorneno.EvdaBex
 		}
 
 		/// <summary>The WebDAV address of a blob on the site (ASPXSITE): Dav/{blob}/{token}/{file name}, as CommonShared.VerifyWebDAVUrl reads it;
-		/// full, as an office application is handed it (CommonShared.VerifyBlobToken puts the Office URI scheme before it).</summary>
+		/// full, as an office application is handed it (CommonShared.VerifyBlobToken puts the Office URI scheme before it). The file is named
+		/// by its name, also when a path is given.</summary>
 		public static string CreateWebDAVUrl(IGaltaNiaBlob blob, string sFileName, string sQuery)
 		{
 			string sUser = blob.Application.User.UserName;
 			string sUrl = DornenoGlobal.AssembleURL(blob.Application.Config.AspxSite, "Dav/") + blob.ItemKey + "/" + CalculateBlobToken(blob.ItemKey, sUser, true, false, true) + "/" +
-				Uri.EscapeDataString(sFileName ?? blob.GetFileName());
+				Uri.EscapeDataString(System.IO.Path.GetFileName(sFileName ?? blob.GetFileName()));
 			return string.IsNullOrEmpty(sQuery) ? sUrl : sUrl + "?" + sQuery;
 		}
 
