@@ -41,7 +41,6 @@ namespace Zgw.Tests
 			HttpContext.Current = new HttpContext(new HttpRequest("", BaseUrl, ""), new HttpResponse(TextWriter.Null));
 
 			// The client application "portal": a Connect system with its API client secret, and its user.
-			m_App.DataConn.SqlExec("ALTER TABLE CONNECTSYSTEMS ADD APICLIENT_SECRET VARCHAR(64)");
 			m_App.DataConn.SqlExec("INSERT INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE, APICLIENT_SECRET) VALUES ('PORTALSYSTEM', 'PORTAL', '" + Secret + "')");
 			string kcv = string.Empty;
 			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY) VALUES ('PORTALUSER', 'USRINFO')");

@@ -186,12 +186,11 @@ namespace Zgw.Tests
 
 		internal const string Secret = "a-secret-of-thirty-two-characters!";
 
-		/// <summary>The application "zaaksysteem" (a Connect system with its API client secret, in the column that the server's start
-		/// adds) with its user, and the cases book (the case type catalogue's root book).</summary>
+		/// <summary>The application "zaaksysteem" (a Connect system with its API client secret, a column of 297's schema) with its
+		/// user, and the cases book (the case type catalogue's root book).</summary>
 		internal static void AddApplication(App m_App)
 		{
-			// The application (a Connect system with its API client secret, the column that the server's start adds) and its user.
-			m_App.DataConn.SqlExec("ALTER TABLE CONNECTSYSTEMS ADD APICLIENT_SECRET VARCHAR(64)");
+			// The application (a Connect system with its API client secret) and its user.
 			m_App.DataConn.SqlExec("INSERT INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE, APICLIENT_SECRET) VALUES ('ZAAKSYSTEEMSYSTEM', 'ZAAKSYSTEEM', '" + Secret + "')");
 			string kcv = string.Empty;
 			string encryptedKey = Dorneno.EvdaBex.DornenoGlobal.DornenoEncrypt("ZAAKSYSTEEMUSER", ref kcv);
