@@ -28,13 +28,51 @@ namespace Dorneno.DornenoApp
 			get { return IniFile != null; }
 		}
 
-		/// <summary>A setting's text: the application's settings first, then its ini section.</summary>
+		/// <summary>A setting's text: the application's settings first, then its ini section, then the global variable of its name
+		/// (where the settings imported through the management site are kept for every server).</summary>
 		public string S(string sKey)
 		{
 			string s = AppSettings == null ? null : AppSettings[sKey];
 			if (s == null && IniFile != null)
 				s = IniFile.IniReadValue(sKey);
+			if (String.IsNullOrEmpty(s) && sKey != null)
+				GlobalConfigVars().TryGetValue(sKey, out s);
 			return s ?? String.Empty;
+		}
+
+		private System.Collections.Generic.Dictionary<string, string> m_dictGlobalConfigVars;
+		private DateTime m_dtGlobalConfigVarsRead;
+		private bool m_bReadingGlobalConfigVars;
+
+		/// <summary>The global variables (read at most once a minute, and again after one is set), for the settings; none while the
+		/// database is not open or while they are read.</summary>
+		private System.Collections.Generic.Dictionary<string, string> GlobalConfigVars()
+		{
+			var dict = m_dictGlobalConfigVars;
+			if (dict != null && DateTime.UtcNow - m_dtGlobalConfigVarsRead < TimeSpan.FromMinutes(1))
+				return dict;
+			dict = new System.Collections.Generic.Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+			if (m_bReadingGlobalConfigVars || m_App.DataConn == null || m_App.DataConn.Connection == null)
+				return dict;
+			m_bReadingGlobalConfigVars = true;
+			try
+			{
+				DataSet ds = new DataSet();
+				m_App.DataConn.SqlQuery("SELECT SESSION_VARIABLE, SESSION_VALUE FROM GLOBAL_VAR", ds, "GLOBAL_VAR");
+				if (ds.Tables.Count > 0)
+					foreach (DataRow dr in ds.Tables[0].Rows)
+						dict[dr[0].ConvertNullAndTrim()] = dr[1].ConvertNullAndTrim();
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine(ex);
+			}
+			finally
+			{
+				m_bReadingGlobalConfigVars = false;
+			}
+			m_dtGlobalConfigVarsRead = DateTime.UtcNow;
+			return m_dictGlobalConfigVars = dict;
 		}
 
 		private bool B(string sKey)
@@ -100,6 +138,7 @@ namespace Dorneno.DornenoApp
 
 		public bool SetGlobalVar(string sName, string sValue)
 		{
+			m_dictGlobalConfigVars = null;
 			m_App.DataConn.SqlExec(Command("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = @p0", sName));
 			return m_App.DataConn.SqlExec(Command("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES (@p0, @p1)", sName, sValue)) > 0;
 		}
