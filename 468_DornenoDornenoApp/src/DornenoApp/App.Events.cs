@@ -67,10 +67,13 @@ namespace Dorneno.DornenoApp
 			get { return String.IsNullOrEmpty(User.UserName) ? AppId : User.UserName; }
 		}
 
-		/// <summary>A new, empty item of the type given, from the GaltaNia plug-in.</summary>
+		/// <summary>A new, empty item of the type given, from the GaltaNia plug-in, on this application.</summary>
 		public IGaltaNia GetItemOfType(string sItemType)
 		{
-			return GaltaNia.GaltaNia.GetIGaltaNiaFromType(sItemType);
+			IGaltaNia item = GaltaNia.GaltaNia.GetIGaltaNiaFromType(sItemType);
+			if (item != null)
+				item.Application = this;
+			return item;
 		}
 	}
 }
