@@ -157,7 +157,8 @@ namespace MideTec.Tests
 			Assert.Equal("Final offer", m_Site.Query("SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'"));
 		}
 
-		/// <summary>The server service tells a DornenoDirect user and a stored file's extension; a user name left empty is no such user.</summary>
+		/// <summary>The server service tells a DornenoDirect user and a stored file's extension, and a setting imported through the
+		/// management site; a user name left empty is no such user.</summary>
 		[Fact]
 		public void ServerServiceAnswersForUsersAndBooks()
 		{
@@ -165,6 +166,18 @@ namespace MideTec.Tests
 			Assert.True((bool)Call("IsDornenoDirectUser", "", ("sUser", "JDOE")));
 			Assert.False((bool)Call("IsDornenoDirectUser", "", ("sUser", "")));
 			Assert.Equal("txt", ((string)Call("GetExtension", "JDOE", ("sItemKey", m_Site.BlobKey))).TrimStart('.').ToLowerInvariant());
+			// A setting imported through the management site's configuration editor (which writes the global variables) is the
+			// site's setting: the scan's blank page complexity, 50 while unset.
+			Assert.Equal(50, (int)Call("GetBlankPageComplexity", "JDOE"));
+			string sSettings = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+			System.IO.File.WriteAllText(sSettings, "<Settings section=\"QuanoBex\"><Setting name=\"ScanBlankPageComplexity\">12</Setting></Settings>");
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				app.Config.AlwaysWriteGlobalConfigVar = true;
+				Assert.Equal("IMPORT_SUCCESS", ConfigImportExport.ImportSettings(app.Config, sSettings));
+			}
+			System.IO.File.Delete(sSettings);
+			Assert.Equal(12, (int)Call("GetBlankPageComplexity", "JDOE"));
 		}
 
 		/// <summary>A workflow step's computer action (DefaultComputerActions.asmx, as the workflow designer's web calls name it)

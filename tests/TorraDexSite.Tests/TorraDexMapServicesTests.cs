@@ -107,7 +107,7 @@ namespace TorraDexSite.Tests
 		/// <summary>
 		/// A BAG object kept in the EDI book is found through the object manager's BAG object plug-in (516, in the site's bin):
 		/// its data, refreshed from the BAG2 service into the item, answer a link by its BAG id when the service no longer
-		/// knows it.
+		/// knows it. A BAG object not yet kept is kept in the EDI book as a new item and linked.
 		/// </summary>
 		[Fact]
 		public void BagServicesLinkAStoredBagObjectFoundThroughTheObjectManager()
@@ -120,11 +120,11 @@ namespace TorraDexSite.Tests
 				new System.Threading.Thread(() =>
 				{
 					var utrecht = new BAG.Client.Woonplaats { Id = 3295, Name = "Utrecht", Gemeente = new BAG.Client.Gemeente { Code = 344, Name = "Utrecht" } };
-					string sAnswer = Newtonsoft.Json.JsonConvert.SerializeObject(new BAG.Client.AdresseerbaarObject
+					Func<int, string> answer = iNumber => Newtonsoft.Json.JsonConvert.SerializeObject(new BAG.Client.AdresseerbaarObject
 					{
-						Id = 344010000000012, ObjectType = BAG.Client.AddresseerbaarObjectType.Verblijfsobject, Status = BAG.Client.ObjectStatus.VerblijfsobjectInGebruik,
-						Location = new BAG.Client.BAGPoint { X = TorraDexMapSite.X, Y = TorraDexMapSite.Y },
-						MainNummeraanduiding = new BAG.Client.Nummeraanduiding { Id = 344200000000012, HouseNumber = 12, PostalCode = "1234AB",
+						Id = 344010000000000 + iNumber, ObjectType = BAG.Client.AddresseerbaarObjectType.Verblijfsobject, Status = BAG.Client.ObjectStatus.VerblijfsobjectInGebruik,
+						Location = new BAG.Client.BAGPoint { X = TorraDexMapSite.X + (iNumber - 12) * 5000, Y = TorraDexMapSite.Y },
+						MainNummeraanduiding = new BAG.Client.Nummeraanduiding { Id = 344200000000000 + iNumber, HouseNumber = iNumber, PostalCode = "1234AB",
 							OpenbareRuimte = new BAG.Client.OpenbareRuimte { Id = 344300000000001, Name = "Voorbeeldstraat", Woonplaats = utrecht } },
 					});
 					while (bag2.IsListening)
@@ -132,9 +132,11 @@ namespace TorraDexSite.Tests
 						System.Net.HttpListenerContext ctx;
 						try { ctx = bag2.GetContext(); }
 						catch (Exception) { return; }
-						bool bAnswer = bKnown && ctx.Request.Url.AbsolutePath == "/bag2/adresseerbareobjecten/344010000000012";
-						ctx.Response.StatusCode = bAnswer ? 200 : 404;
-						byte[] ab = System.Text.Encoding.UTF8.GetBytes(bAnswer ? sAnswer : "{}");
+						string sPath = ctx.Request.Url.AbsolutePath;
+						string sAnswer = bKnown && sPath == "/bag2/adresseerbareobjecten/344010000000012" ? answer(12)
+							: sPath == "/bag2/adresseerbareobjecten/344010000000014" ? answer(14) : null;
+						ctx.Response.StatusCode = sAnswer != null ? 200 : 404;
+						byte[] ab = System.Text.Encoding.UTF8.GetBytes(sAnswer ?? "{}");
 						ctx.Response.ContentType = "application/json";
 						ctx.Response.OutputStream.Write(ab, 0, ab.Length);
 						ctx.Response.Close();
@@ -147,6 +149,20 @@ namespace TorraDexSite.Tests
 				string[] asLinked = ((string)m_Site.CallScript("BAGServices", "LinkBAGObjectById", sCookie,
 					new { sItemKey = m_Site.DocumentKey, sItemType = "DOCUMENT", sBAGId = "0344010000000012V" })).Split('|');
 				Assert.Equal(new[] { "OK", m_Site.ObjectKey }, asLinked.Take(2));
+
+				string sPermit;
+				using (App app = m_Site.OpenApp("JDOE"))
+				{
+					IGaltaNia permit = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+					permit.ItemDataRow["SUBJECT1"] = "Permit";
+					permit.Commit();
+					sPermit = permit.ItemKey;
+				}
+				asLinked = ((string)m_Site.CallScript("BAGServices", "LinkBAGObjectById", sCookie,
+					new { sItemKey = sPermit, sItemType = "DOCUMENT", sBAGId = "0344010000000014V" })).Split('|');
+				Assert.Equal("OK", asLinked[0]);
+				Assert.Equal("BAGBOOK", m_Site.Query("SELECT IT_PARENT_KEY FROM ITEM WHERE ITEM_KEY = '" + asLinked[1] + "'"));
+				Assert.Equal("1", m_Site.Query("SELECT COUNT(*) FROM ITEMREL WHERE PARENT_KEY = '" + asLinked[1] + "' AND CHILD_KEY = '" + sPermit + "'"));
 			}
 		}
 	}

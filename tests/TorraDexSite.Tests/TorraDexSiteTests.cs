@@ -323,13 +323,13 @@ namespace TorraDexSite.Tests
 
 		/// <summary>
 		/// A browser signed in as the link's user is handed on from the WebDAV link of an Office document to its application (the
-		/// Office URI scheme with the link); the link of another file is refused to the browser.
+		/// Office URI scheme with the link, ending in the file's name); the link of another file is refused to the browser.
 		/// </summary>
 		[Fact]
 		public void ASignedInBrowserOpensTheFileOverWebDav()
 		{
 			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
-			string sDocLink, sDocKey;
+			string sDocLink, sDocKey, sStored;
 			using (App app = m_Site.OpenApp("JDOE"))
 			{
 				string sUpload = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".docx");
@@ -340,6 +340,7 @@ namespace TorraDexSite.Tests
 				File.Delete(sUpload);
 				sDocKey = blob.ItemKey;
 				sDocLink = CommonWebDAV.CreateWebDAVUrl(blob, "letter.docx", null);
+				sStored = Path.GetFileName(blob.GetFileName());
 			}
 			Func<string, HttpResponseMessage> browse = sLink => m_Site.Send(() =>
 			{
@@ -351,6 +352,8 @@ namespace TorraDexSite.Tests
 			var office = browse(sDocLink);
 			Assert.Equal(HttpStatusCode.Found, office.StatusCode);
 			Assert.StartsWith("ms-word:ofe|u|" + m_Site.Url + "Dav/" + sDocKey + "/", office.Headers.Location.OriginalString);
+			// The link names the file by its name, not its path on the server.
+			Assert.EndsWith("/" + Uri.EscapeDataString(sStored), office.Headers.Location.OriginalString);
 			Assert.Equal(HttpStatusCode.Forbidden, browse(WebDavLink()).StatusCode);
 		}
 
@@ -409,7 +412,8 @@ namespace TorraDexSite.Tests
 		/// The site serves its screens as the MideTec site does (234's compiled screens, one site of 011's pages on 012's
 		/// controls): signed in, the page the sign-in sends to (default.aspx, forms authentication's default) sends the user on
 		/// to the start page of the user's settings, a document's detail shows its edit form with the document's data (an
-		/// unknown document answers as the edit form's code does), and the main page's list frame lists the book.
+		/// unknown document answers as the edit form's code does), the main page's list frame lists the book, and the screens
+		/// opened from others (merge order, file link, visualisation options) answer.
 		/// </summary>
 		[Fact]
 		public void ASignedInUserOpensTheStartPageAndADocumentsDetail()
@@ -437,6 +441,58 @@ namespace TorraDexSite.Tests
 			Assert.Contains("ITEM_NOT_FOUND", get("item.aspx?I=00000000000000000000000000000000").Content.ReadAsStringAsync().Result);
 			// The main page's list frame: the book's list, with the document's row.
 			Assert.Contains("id=\"dbtList_R_" + m_Site.DocumentKey + "\"", get("ListBody.aspx?PARENTKEY=LETTERSBOOK").Content.ReadAsStringAsync().Result);
+			// The screens opened from inside others, with their resources: the edit form's merge order of the document's files, a
+			// document list's file link and the search results' visualisation options.
+			Func<string, string> open = sPath =>
+			{
+				var answer = get(sPath);
+				string sAnswer = answer.Content.ReadAsStringAsync().Result;
+				Assert.True(answer.StatusCode == HttpStatusCode.OK, sPath + ": " + sAnswer);
+				return sAnswer;
+			};
+			Assert.Contains("value=\"Save\"", open("SortItems.aspx?I=" + m_Site.DocumentKey + "&SELTAB=BLOB&O=ITEMREL.SEQUENCE+DESC%2C+I.ITEM_KEY"));
+			Assert.Contains("Cancel", open("LinkFile.aspx?SourceItem=" + m_Site.DocumentKey + "&SourceItemType=DOCUMENT&SourceItemParentKey=LETTERSBOOK&LinkFileFromDocumentTab=true"));
+			Assert.Contains("Tag cloud", open("VisualizationPage.aspx"));
+		}
+
+		/// <summary>
+		/// The site's full-text search (SearchResults.aspx?Query=, as the search box sends it) finds the documents whose texts hold
+		/// the word, of every type, and lists them on the results page it sends to; a word in no document lists none.
+		/// </summary>
+		[Fact]
+		public void ASignedInUsersFullTextSearchListsTheMatchingDocuments()
+		{
+			string[] asKeys;
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "REPORTSBOOK", "Reports", "REPORTS"));
+				asKeys = new[] { "Quarterly figures", "Plan for the quarterly meeting" }.Select(sSubject =>
+				{
+					IGaltaNia doc = app.Item.CreateItem("REPORTSBOOK", "DOCUMENT");
+					doc.ItemDataRow["SUBJECT1"] = sSubject;
+					doc.Commit();
+					return doc.ItemKey;
+				}).ToArray();
+			}
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, string, HttpResponseMessage> get = (sPath, sCookies) => m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sPath);
+				message.Headers.Add("Cookie", sCookies);
+				return message;
+			});
+			var found = get("SearchResults.aspx?Query=quarterly", sCookie);
+			Assert.Equal(HttpStatusCode.Found, found.StatusCode);
+			// The results are kept in the session the answer starts.
+			string sSession = found.Headers.TryGetValues("Set-Cookie", out var cookies) ? string.Join("; ", cookies.Select(c => c.Split(';')[0])) : string.Empty;
+			string sResults = get(found.Headers.Location.OriginalString.TrimStart('/'), sCookie + "; " + sSession).Content.ReadAsStringAsync().Result;
+			foreach (string sKey in asKeys)
+				Assert.Contains(sKey, sResults);
+			var none = get("SearchResults.aspx?Query=zebra", sCookie);
+			Assert.Equal(HttpStatusCode.OK, none.StatusCode);
+			Assert.DoesNotContain(asKeys[0], none.Content.ReadAsStringAsync().Result);
 		}
 
 		/// <summary>
