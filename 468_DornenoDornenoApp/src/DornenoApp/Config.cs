@@ -42,19 +42,19 @@ namespace Dorneno.DornenoApp
 
 		private System.Collections.Generic.Dictionary<string, string> m_dictGlobalConfigVars;
 		private DateTime m_dtGlobalConfigVarsRead;
-		private bool m_bReadingGlobalConfigVars;
+		[ThreadStatic]
+		private static bool s_bReadingGlobalConfigVars;
 
-		/// <summary>The global variables (read at most once a minute, and again after one is set), for the settings; none while the
-		/// database is not open or while they are read.</summary>
+		/// <summary>The global variables (read at most once a minute, and again after one is set), for the settings; those read
+		/// before while the database is not open or while they are read.</summary>
 		private System.Collections.Generic.Dictionary<string, string> GlobalConfigVars()
 		{
 			var dict = m_dictGlobalConfigVars;
-			if (dict != null && DateTime.UtcNow - m_dtGlobalConfigVarsRead < TimeSpan.FromMinutes(1))
-				return dict;
+			if ((dict != null && DateTime.UtcNow - m_dtGlobalConfigVarsRead < TimeSpan.FromMinutes(1))
+				|| s_bReadingGlobalConfigVars || m_App.DataConn == null || m_App.DataConn.Connection == null)
+				return dict ?? new System.Collections.Generic.Dictionary<string, string>();
 			dict = new System.Collections.Generic.Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-			if (m_bReadingGlobalConfigVars || m_App.DataConn == null || m_App.DataConn.Connection == null)
-				return dict;
-			m_bReadingGlobalConfigVars = true;
+			s_bReadingGlobalConfigVars = true;
 			try
 			{
 				DataSet ds = new DataSet();
@@ -69,7 +69,7 @@ namespace Dorneno.DornenoApp
 			}
 			finally
 			{
-				m_bReadingGlobalConfigVars = false;
+				s_bReadingGlobalConfigVars = false;
 			}
 			m_dtGlobalConfigVarsRead = DateTime.UtcNow;
 			return m_dictGlobalConfigVars = dict;
