@@ -1,6 +1,7 @@
 // The application's settings, which the first commit uses and declares nowhere: written from the
 // members its callers use. A setting is the key of that name in the application's QuanoBex.ini
-// section; global variables and memos are the GLOBAL_VAR and GLOBALMEMO rows of the database.
+// section, else the global variable of that name; global variables and memos are the GLOBAL_VAR and
+// GLOBALMEMO rows of the database.
 using System;
 using System.Collections.Specialized;
 using System.Data;
