@@ -22,14 +22,14 @@ namespace Dorneno.Scanning
 		{
 			try
 			{
-				CreateJob(sOutputDirectory, sFaxName, sjm, bc, true);
-				return true;
+				return CreateJob(sOutputDirectory, sFaxName, sjm, bc, true) != null;
 			}
 			catch (Exception e) { System.Diagnostics.Trace.Write(e); }
 			return false;
 		}
 
-		/// <summary>Works on a temporary copy; with bMoveSource the source is backed up and deleted once the batch is written.</summary>
+		/// <summary>Works on a temporary copy; with bMoveSource the source is backed up and deleted once the batch is written.
+		/// An empty file or one that is no PDF (no pages) is not taken: null, and the source stays.</summary>
 		internal ScanJob CreateJob(string sOutputDirectory, string sFaxName, ScanJobMonitor sjm, BarcodeConfig bc, bool bMoveSource)
 		{
 			string sTempFile = sjm.GetTempFileName(".pdf");
@@ -39,11 +39,17 @@ namespace Dorneno.Scanning
 				DornenoFso.DeleteFile(sTempFile);
 				return null;
 			}
+			DornenoPDFFile pdf = new DornenoPDFFile(sTempFile);
+			if (pdf.Pages < 1)
+			{
+				pdf.Dispose();
+				DornenoFso.DeleteFile(sTempFile);
+				return null;
+			}
 			ScanJob sj = sjm.CreateScanJob(m_sFileName);
 			sj.OutputDirectory = sOutputDirectory;
 			sj.FaxName = sFaxName;
 			sj.BarcodeWatcherConfig = bc;
-			DornenoPDFFile pdf = new DornenoPDFFile(sTempFile);
 			sj.PdfFile = pdf;
 			for (int iPage = 1; iPage <= pdf.Pages; iPage++)
 			{
