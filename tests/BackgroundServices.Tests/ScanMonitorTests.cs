@@ -16,7 +16,7 @@ using Xunit;
 
 namespace BackgroundServices.Tests
 {
-	/// <summary>The scan monitor (460's ScanMonitor, on 437's ScanJobMonitor) run by AldeRix.exe as the services run it: a
+	/// <summary>The scan monitor (460's ScanMonitor, on 437's ScanJobMonitor) run by AldeRix.exe and by the service: a
 	/// scan dropped in a user's scan source folder becomes a scan batch (.DSI with its page files) in that folder, which
 	/// 222's BarcodeFile files as a new document of a book.</summary>
 	public class ScanMonitorTests : IDisposable
@@ -71,14 +71,19 @@ namespace BackgroundServices.Tests
 			}
 		}
 
-		/// <summary>Runs the scan monitor as the services do until each batch given has its pages written.</summary>
-		private static void RunScanMonitor(params string[] asDsi)
+		/// <summary>Runs the scan monitor until each batch given has its pages written: in the worker (AldeRix.exe), or, with
+		/// bService, in the service (LantaLia.exe, started as the README says), which runs it in its 32-bit worker (AldeRix32.exe).</summary>
+		private void RunScanMonitor(bool bService, params string[] asDsi)
 		{
-			string sBin = AppDomain.CurrentDomain.BaseDirectory, sExe = Path.Combine(sBin, "AldeRix.exe");
+			if (bService)
+				using (var app = new App(m_sIni, null))
+					app.Config.ScheduledContinuousProcesses = "SCANMONITOR";
+			string sBin = AppDomain.CurrentDomain.BaseDirectory, sExe = Path.Combine(sBin, bService ? "LantaLia.exe" : "AldeRix.exe");
 			bool bMono = Type.GetType("Mono.Runtime") != null;
-			var start = new ProcessStartInfo(bMono ? "mono" : sExe, (bMono ? "\"" + sExe + "\" " : "") + "Dorneno.BackgroundServices.ContinuousBackgroundServices.ScanMonitor")
+			var start = new ProcessStartInfo(bMono ? "mono" : sExe, (bMono ? "\"" + sExe + "\" " : "") + (bService ? "" : "Dorneno.BackgroundServices.ContinuousBackgroundServices.ScanMonitor"))
 				{ UseShellExecute = false, WorkingDirectory = sBin, RedirectStandardInput = true };
 			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			start.EnvironmentVariables["HEALTHAPIPORT"] = "44616";
 			using (Process p = Process.Start(start))
 			{
 				try
@@ -91,7 +96,8 @@ namespace BackgroundServices.Tests
 					if (!p.HasExited)
 					{
 						p.StandardInput.WriteLine("kill");
-						p.WaitForExit(5000);
+						// The service first stops its worker.
+						p.WaitForExit(bService ? 40000 : 5000);
 						if (!p.HasExited)
 							p.Kill();
 					}
@@ -122,7 +128,7 @@ namespace BackgroundServices.Tests
 			}
 
 			string sDsi = Path.Combine(sUserDir, "1.DSI");
-			RunScanMonitor(sDsi);
+			RunScanMonitor(false, sDsi);
 			Assert.False(File.Exists(sScan));
 			Assert.Contains("Pages=1", File.ReadAllText(sDsi));
 			string[] asPages = ObriRo.BarcodeFile.GetPages(sDsi, 0);
@@ -178,10 +184,17 @@ namespace BackgroundServices.Tests
 				doc.Close();
 			}
 
+			// A file that is no PDF is refused and stays in the folder (the oldest, so it is tried first).
+			string sBroken = Path.Combine(sUserDir, "broken.pdf");
+			File.WriteAllText(sBroken, "This is no PDF.");
+			File.SetLastWriteTime(sBroken, DateTime.Now.AddMinutes(-1));
+
 			string sDsi1 = Path.Combine(sUserDir, "1.DSI"), sDsi2 = Path.Combine(sUserDir, "2.DSI");
-			RunScanMonitor(sDsi1, sDsi2);
+			RunScanMonitor(true, sDsi1, sDsi2);
 			Assert.False(File.Exists(sTiff));
 			Assert.False(File.Exists(sPdf));
+			Assert.True(File.Exists(sBroken));
+			Assert.False(File.Exists(Path.Combine(sUserDir, "3.DSI")));
 			string[] asPages = ObriRo.BarcodeFile.GetPages(sDsi1, 0);
 			string[] asPdfPages = ObriRo.BarcodeFile.GetPages(sDsi2, 0);
 			if (asPages.Length == 3)
