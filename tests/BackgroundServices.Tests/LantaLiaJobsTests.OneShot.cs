@@ -30,9 +30,13 @@ namespace BackgroundServices.Tests
 					"('A1', 'ACTIVITY', 'F1', 'Check the permit', 'Check', 'JDOE', '20260101000000', '20260101000000'), " +
 					"('F2', 'FOLDER', 'B1', 'Permit Elm St', NULL, NULL, '20260101000000', '20260101000000'), " +
 					"('F3', 'FOLDER', 'B2', 'Permit Main St', NULL, NULL, '20260101000000', '20260101000000')");
-				// The book of folders B1 to search in.
-				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, SUBJECT1, ITEM_CREATED, ITEM_TIMESTAMP) VALUES " +
-					"('B1', 'CONTAINER', 'FOLDER', 'ROOT', 'Permits', '20260101000000', '20260101000000')");
+				// The book of folders B1 to search in; F1's linked activity is handled by JDOE, F2's by another.
+				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, SUBJECT1, TEXT8, ITEM_CREATED, ITEM_TIMESTAMP) VALUES " +
+					"('B1', 'CONTAINER', 'FOLDER', 'ROOT', 'Permits', NULL, '20260101000000', '20260101000000'), " +
+					"('A2', 'ACTIVITY', 'F1', 'Advise', NULL, 'JDOE', '20260101000000', '20260101000000'), ('A3', 'ACTIVITY', 'F2', 'Advise', NULL, 'MSMITH', '20260101000000', '20260101000000')");
+				Exec("INSERT INTO " + Database + ".RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('FOLDERACTIVITY', 'FOLDER', 'ACTIVITY')");
+				Exec("INSERT INTO " + Database + ".ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY) VALUES " +
+					"('RA2', 'F1', 'FOLDER', 'A2', 'ACTIVITY', 'FOLDERACTIVITY'), ('RA3', 'F2', 'FOLDER', 'A3', 'ACTIVITY', 'FOLDERACTIVITY')");
 				// Two audit rows, one of JDOE.
 				Exec("INSERT INTO " + Database + ".DORNENO_AUDIT (AUDIT_KEY, AUDIT_DATE, USER_KEY, AUDIT_TYPE, TABLE_NAME, KEY_REF, AUDIT_DETAILS_MEMO) VALUES " +
 					"('AU1', NOW(), 'JDOE', 'AUDIT_MODIFY', 'ITEM', 'F1', 'changed'), ('AU2', NOW(), 'ADMIN', 'AUDIT_DELETE', 'ITEM', 'F2', 'deleted')");
@@ -52,7 +56,8 @@ namespace BackgroundServices.Tests
 					service.SendCall("PENDINGITEMS", string.Empty, string.Empty, "ADMIN");
 					service.SendCall("AUDITTRAIL", string.Empty, "<DORNENO_AUDIT_TRAIL SOURCE=\"REPORT\" USERS=\"JDOE\" OUTPUT=\"FILE\"/>|" + Path.Combine(m_sReports, "AuditTrail.XML") +
 						"|" + Path.Combine(m_sReports, "AuditTrail.XSL"), "ADMIN");
-					service.SendCall("WEB_ADVANCEDSEARCH", string.Empty, "<SEARCH BOOK_KEY=\"B1\"><FILTER TYPE=\"MAINBOOKFILTER\"><FIELD NAME=\"SUBJECT1\">*Main*</FIELD></FILTER></SEARCH>", "ADMIN");
+					service.SendCall("WEB_ADVANCEDSEARCH", string.Empty, "<SEARCH BOOK_KEY=\"B1\"><FILTER TYPE=\"MAINBOOKFILTER\"><FIELD NAME=\"SUBJECT1\">Permit*</FIELD></FILTER>" +
+						"<FILTER TYPE=\"ACTIVITY\"><FIELD NAME=\"TEXT8\">JDOE</FIELD></FILTER></SEARCH>", "ADMIN");
 					XmlElement[] aProcesses = new XmlElement[0];
 					for (int i = 0; i < 120 && (aProcesses.Length < 4 || aProcesses.Any(x => x.GetAttribute("done") != "TRUE")); i++)
 					{
@@ -82,7 +87,7 @@ namespace BackgroundServices.Tests
 					Assert.Contains("KEY=\"F1\"", sReport);
 					Assert.DoesNotContain("KEY=\"F2\"", sReport);
 
-					// The advanced search finds the folder of the book whose subject holds "Main" (not the one in another book).
+					// The advanced search finds the folder of the book whose linked activity JDOE handles (not F2, nor F3 in another book).
 					Assert.Equal("RESULTXML", aProcesses.Single(x => x.GetAttribute("name") == "WEB_ADVANCEDSEARCH").GetAttribute("outputaction"));
 					Assert.Equal("F1", app.Config.GetGlobalMemo("ADMIN_ADVANCEDSEARCH"));
 				}
