@@ -111,13 +111,13 @@ namespace BackgroundServices.Tests
 		{
 			StartService("NONE", (p, app) =>
 			{
-				// An HTML overview (layout 20) of the folders, showing their subject.
+				// An HTML overview (layout 20) of the folders, showing the fields its query shows: subject and applicant.
 				const string sReport = "<DornenoReport ItemType=\"FOLDER\"><Layout LayoutType=\"20\"/><Queries><Query ItemType=\"FOLDER\" Level=\"1\" Show=\"1\"><Fields>" +
-					"<Field Name=\"SUBJECT1\" Show=\"1\"/><Field Name=\"TEXT1\" Show=\"0\"/></Fields></Query></Queries></DornenoReport>";
-				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1, TEXT1, MEMO, ITEM_CREATED, ITEM_TIMESTAMP) VALUES " +
-					"('RPT1', 'REPORT', 'ROOT', 'Cases', NULL, '" + sReport + "', '20260101000000', '20260101000000'), " +
-					"('F1', 'FOLDER', 'B1', 'Permit Main St', 'hidden', NULL, '20260101000000', '20260101000000'), " +
-					"('D1', 'DOCUMENT', 'B2', 'Letter', NULL, NULL, '20260101000000', '20260101000000')");
+					"<Field Name=\"SUBJECT1\" Show=\"1\"/><Field Name=\"TEXT1\" Show=\"0\"/><Field Name=\"TEXT2\" Show=\"1\"/></Fields></Query></Queries></DornenoReport>";
+				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1, TEXT1, TEXT2, MEMO, ITEM_CREATED, ITEM_TIMESTAMP) VALUES " +
+					"('RPT1', 'REPORT', 'ROOT', 'Cases', NULL, NULL, '" + sReport + "', '20260101000000', '20260101000000'), " +
+					"('F1', 'FOLDER', 'B1', 'Permit Main St', 'hidden', 'J. Jansen', NULL, '20260101000000', '20260101000000'), " +
+					"('D1', 'DOCUMENT', 'B2', 'Letter', NULL, NULL, NULL, '20260101000000', '20260101000000')");
 				var channel = new TcpChannel();
 				IBackgroundServiceCall service = null;
 				for (int i = 0; i < 120 && service == null && !p.HasExited; i++)
@@ -145,6 +145,7 @@ namespace BackgroundServices.Tests
 					Assert.StartsWith("REPORTROOT|ADMIN/RPT1-", sOutput);
 					string sHtml = File.ReadAllText(Path.Combine(m_sReports, sOutput.Substring("REPORTROOT|".Length)));
 					Assert.Contains("Permit Main St", sHtml);
+					Assert.Contains("J. Jansen", sHtml);
 					Assert.DoesNotContain("hidden", sHtml);
 					Assert.DoesNotContain("Letter", sHtml);
 				}

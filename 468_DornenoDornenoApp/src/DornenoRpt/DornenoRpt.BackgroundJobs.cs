@@ -49,7 +49,8 @@ namespace Dorneno.DornenoRpt
 		/// <summary>The shown fields of the first-level query (SUBJECT1 when it shows none), in display order.</summary>
 		private List<DornenoRptField> ShownFields()
 		{
-			List<DornenoRptField> fields = Query.Fields.Where(f => f.Show != 0 && f.Name.Length > 0).OrderBy(f => f.DisplayOrder).ToList();
+			DornenoRptQuery q = Query.Queries.Find(x => x.Level == 1) ?? Query;
+			List<DornenoRptField> fields = q.Fields.Where(f => f.Show != 0 && f.Name.Length > 0).OrderBy(f => f.DisplayOrder).ToList();
 			if (fields.Count == 0)
 				fields.Add(new DornenoRptField { Name = "SUBJECT1" });
 			return fields;
