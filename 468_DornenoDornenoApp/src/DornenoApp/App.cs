@@ -165,6 +165,10 @@ namespace Dorneno.DornenoApp
 			Type tEventPlugin = m_cfgConfig.ConnectEnabled ? Type.GetType("VelviVia.Events.EventPlugin, VelviVia.Events", false) : null;
 			if (tEventPlugin != null)
 				tEventPlugin.GetMethod("Init").Invoke(Activator.CreateInstance(tEventPlugin), new object[] { this });
+			// The ZGW event plug-in (471) beside the program keeps the item events of the books synchronised with the case type catalogue.
+			Type tZgwEventPlugin = Type.GetType("Dorneno.Zgw.Events.EventPlugin, Dorneno.Zgw.Events", false);
+			if (tZgwEventPlugin != null)
+				tZgwEventPlugin.GetMethod("Init").Invoke(Activator.CreateInstance(tZgwEventPlugin), new object[] { this });
 		}
 
 		/// <summary>The QuanoBex.ini named in the registry (AdminIniPath, else QuanoBex.exe's folder); null when none exists.</summary>
