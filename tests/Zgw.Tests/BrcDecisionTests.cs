@@ -76,7 +76,8 @@ namespace Zgw.Tests
 			folder.ItemDataRow["SUBJECT1"] = "Dakkapel";
 			folder.Commit();
 			other.Commit();
-			Assert.Equal("1", m_App.DataConn.SqlFirstString("SELECT COUNT(*) FROM ITEMEVENT WHERE APPLICATION_KEY = 'ZGWEVENT' AND ITEM_KEY = '" + folder.ItemKey + "'"));
+			// Its first commit inserts the row (NEW), then writes its other fields (UPDATE).
+			Assert.Equal("New,Update", m_App.DataConn.SqlFirstString("SELECT GROUP_CONCAT(EVENTTYPE_KEY ORDER BY EVENT_SEQ) FROM ITEMEVENT WHERE APPLICATION_KEY = 'ZGWEVENT' AND ITEM_KEY = '" + folder.ItemKey + "'"));
 			Assert.Equal("0", m_App.DataConn.SqlFirstString("SELECT COUNT(*) FROM ITEMEVENT WHERE ITEM_KEY = '" + other.ItemKey + "'"));
 		}
 
