@@ -106,7 +106,7 @@ namespace Dorneno.BackgroundServices
         /// <param name="sITParentKey">The item parent key to import in.</param>
         /// <param name="cDelim">The delimiter for CSV import, can be a character of any ASCII-code in the range 0..127.</param>
         /// <param name="sSourceFilePath">The file path of the file to import.</param>
-        /// <param name="sBookType">The type of the file: CSV or TXT.</param>
+        /// <param name="sBookType">The item type of the book, which the items imported take (the TYPE of the XML made from the file).</param>
         /// <param name="bValidateItems">Set to true when the import file contains validation field information.</param>
         /// <returns>The number of imported items in the XML file.</returns>
         private int ImportFile(string sITParentKey, char cDelim, string sSourceFilePath, string sBookType,

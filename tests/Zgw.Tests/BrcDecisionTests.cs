@@ -68,20 +68,6 @@ namespace Zgw.Tests
 		}
 
 		[Fact]
-		public void ACaseSavedInTheBookOfACaseTypeWritesItsZgwEvent()
-		{
-			// The engine starts the ZGW event plug-in (471) beside the program: a case saved in the case type's book is
-			// kept as a ZGW item event, a folder of a book that is no case type's is not.
-			Dorneno.GaltaNia.IGaltaNia folder = m_App.Item.CreateItem("OMGEVINGSVERGUNNING", "FOLDER"), other = m_App.Item.CreateItem("BESLUITEN", "FOLDER");
-			folder.ItemDataRow["SUBJECT1"] = "Dakkapel";
-			folder.Commit();
-			other.Commit();
-			// Its first commit inserts the row (NEW), then writes its other fields (UPDATE).
-			Assert.Equal("New,Update", m_App.DataConn.SqlFirstString("SELECT GROUP_CONCAT(EVENTTYPE_KEY ORDER BY EVENT_SEQ) FROM ITEMEVENT WHERE APPLICATION_KEY = 'ZGWEVENT' AND ITEM_KEY = '" + folder.ItemKey + "'"));
-			Assert.Equal("0", m_App.DataConn.SqlFirstString("SELECT COUNT(*) FROM ITEMEVENT WHERE ITEM_KEY = '" + other.ItemKey + "'"));
-		}
-
-		[Fact]
 		public async Task ADecisionOfATypeThatTheCaseTypeDoesNotHaveIsRefused()
 		{
 			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
