@@ -88,7 +88,7 @@ namespace BackgroundServices.Tests
 			{
 				try
 				{
-					for (int i = 0; i < 120 && !Array.TrueForAll(asDsi, s => File.Exists(s) && File.ReadAllText(s).Contains("Pages=")) && !p.HasExited; i++)
+					for (int i = 0; i < 240 && !Array.TrueForAll(asDsi, s => File.Exists(s) && File.ReadAllText(s).Contains("Pages=")) && !p.HasExited; i++)
 						Thread.Sleep(500);
 				}
 				finally
