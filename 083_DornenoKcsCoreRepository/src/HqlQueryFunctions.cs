@@ -38,6 +38,7 @@ namespace Dorneno.Kcs.Core.Repository
                     op = "<>";
                     break;
                 case "Like":
+                case "CONTAINS_AND":
                     op = "like '%{0}%'";
                     break;
                 case "NotLike":
@@ -84,6 +85,7 @@ namespace Dorneno.Kcs.Core.Repository
                         break;
                     case "Like":
                     case "Contains":
+                    case "CONTAINS_AND":
                         op = "like '%" + value.Trim() + "%'";
                         break;
                     case "NotLike":

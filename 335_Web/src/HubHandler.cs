@@ -11,6 +11,7 @@ using Dorneno.Kcs.Baskets.Web;
 public class HubHandler :
 	Rebus.Handlers.IHandleMessages<PrintBasketResponse>,
 	Rebus.Handlers.IHandleMessages<EmailBasketResponse>,
+	Rebus.Handlers.IHandleMessages<BasketBusinessExceptionMessage>,
 	Rebus.Handlers.IHandleMessages<SearchScannerResponse>,
 	Rebus.Handlers.IHandleMessages<ScanBasketResponse>,
 	Rebus.Handlers.IHandleMessages<TokenFailedResponse>

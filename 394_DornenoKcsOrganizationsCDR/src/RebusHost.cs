@@ -68,6 +68,10 @@ using Rebus.Serialization.Json;
                 container.Register(Classes.FromAssembly(Assembly.GetExecutingAssembly())
                     .BasedOn<IHandleMessages>()
                     .WithService.AllInterfaces().LifestyleTransient());
+                // With the handlers of the assembly holding AuthenticationHandler, which runs first.
+                container.Register(Classes.FromAssembly(typeof(Dorneno.Kcs.Core.ITOps.AuthenticationHandler).Assembly)
+                    .BasedOn<IHandleMessages>()
+                    .WithService.AllInterfaces().LifestyleTransient());
             }
         }
 
@@ -92,6 +96,7 @@ using Rebus.Serialization.Json;
 					 var configuration = Configure.With(new CastleWindsorContainerAdapter(container))
 						.Options(o => 
 						{
+							o.SpecifyOrderOfHandlers().First<Dorneno.Kcs.Core.ITOps.AuthenticationHandler>();
 							o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
                             o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
