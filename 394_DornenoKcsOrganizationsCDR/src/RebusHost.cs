@@ -9,6 +9,7 @@ using Rebus.Activation;
 using Rebus.Bus;
 using Rebus.Config;
 using Rebus.Handlers;
+using Rebus.Handlers.Reordering;
 using Rebus.Messages;
 using Rebus.Topic;
 using Dorneno.Kcs.Core.Global;
