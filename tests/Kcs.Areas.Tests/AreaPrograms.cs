@@ -43,6 +43,9 @@ namespace Kcs.Areas.Tests
     {
         public const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
         public const string SessionId = "a1b2c3d4e5f60718293a4b5c6d7e8f90";
+        /// <summary>Another user's session: that user has the view privileges only.</summary>
+        public const string ViewerId = "5e5e5e5e5e5e5e5e5e5e5e5e5e5e5e5e";
+        public const string ViewerSessionId = "b2c3d4e5f60718293a4b5c6d7e8f90a1";
         public const string DepartmentId = "d1e2p3a4r5t6m7e8n9t0000000000001";
         public const string UserEmail = "tester@example.org";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
@@ -291,13 +294,16 @@ namespace Kcs.Areas.Tests
                 return;
             }
             string body = "[]";
-            if (context.Request.Url.AbsolutePath.EndsWith("/UserPrivilegeData"))
+            var filtered = (context.Request.QueryString["$filter"] ?? "").Split('\'');
+            var id = filtered.Length > 1 ? filtered[1] : null;
+            // Privileges per user: the test user's, the viewer's; none for another id.
+            if (context.Request.Url.AbsolutePath.EndsWith("/UserPrivilegeData") && (id == UserId || id == ViewerId))
             {
                 var privileges = new PrivilegeDataDto();
                 lock (EntityPrivileges)
                 {
                     // The further privileges first: the authorization reads an entity's first entry.
-                    privileges.EntityPrivileges.AddRange(MorePrivileges);
+                    if (id == UserId) privileges.EntityPrivileges.AddRange(MorePrivileges);
                     foreach (var entity in EntityPrivileges)
                     {
                         var entityPrivilege = new EntityPrivilegeDto { EntityFqdn = entity };
@@ -305,13 +311,12 @@ namespace Kcs.Areas.Tests
                         privileges.EntityPrivileges.Add(entityPrivilege);
                     }
                 }
-                var userId = context.Request.QueryString["$filter"].Split('\'')[1];
-                body = JsonConvert.SerializeObject(new[] { new { Id = userId, PrivilegeData = JsonConvert.SerializeObject(privileges) } });
+                body = JsonConvert.SerializeObject(new[] { new { Id = id, PrivilegeData = JsonConvert.SerializeObject(privileges) } });
             }
-            else if (context.Request.Url.AbsolutePath.EndsWith("/SessionTokens") && context.Request.QueryString["$filter"].Split('\'')[1] == SessionId)
+            else if (context.Request.Url.AbsolutePath.EndsWith("/SessionTokens") && (id == SessionId || id == ViewerSessionId))
             {
-                // The session that 497's AuthenticationHandler looks up for every message.
-                body = JsonConvert.SerializeObject(new[] { new { Id = SessionId, UserId = UserId, LogOnName = "tester", Expires = DateTime.UtcNow.AddHours(1) } });
+                // The sessions that 497's AuthenticationHandler looks up for every message.
+                body = JsonConvert.SerializeObject(new[] { new { Id = id, UserId = id == SessionId ? UserId : ViewerId, LogOnName = id == SessionId ? "tester" : "viewer", Expires = DateTime.UtcNow.AddHours(1) } });
             }
             else if (context.Request.Url.AbsolutePath.EndsWith("/Employees"))
             {

@@ -333,5 +333,28 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(id, (string)Assert.Single(found["TaskDtoList"])["Id"]);
         }
+
+        [Fact]
+        public async Task TasksHubSearchBoxFindsTheTaskWhoseContactAndQuestionHoldTheWord()
+        {
+            // The Coordinator makes the box's word a criterion on the contact and on the question,
+            // which the Cdr combines with "and".
+            var word = "Lantern" + Guid.NewGuid().ToString("N");
+            var task = TasksTests.NewTask("Call about the " + word);
+            task.ContactPerson = "Mr " + word;
+            var questionOnly = TasksTests.NewTask("Only the question holds " + word);
+            var ids = new List<string>();
+            foreach (var t in new[] { task, questionOnly })
+            {
+                ids.Add(Assert.Single(await _programs.SendAndWait(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = t, UniqueId = Guid.NewGuid().ToString("N") },
+                    _programs.CdrDatabase, "select TaskId from Task where CustomerQuestion = @id", t.CustomerQuestion)));
+            }
+
+            var found = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "SearchTaskResponse", "Search", null, word, "m-tasks-box", null);
+            var none = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "SearchTaskResponse", "Search", null, "Nothing" + Guid.NewGuid().ToString("N"), "m-tasks-none", null);
+
+            Assert.Equal(ids[0], (string)Assert.Single(found["TaskDtoList"])["Id"]);
+            Assert.Empty(none["TaskDtoList"]);
+        }
     }
 }

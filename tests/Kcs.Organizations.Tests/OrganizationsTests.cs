@@ -157,13 +157,25 @@ namespace Kcs.Areas.Tests
         public async Task DeleteOfTheHubRemovesTheCdrsOrganization()
         {
             var id = _programs.AddOrganization("Closed bakery", "closed@example.org");
-            _programs.AddAddress(id, "Kerkstraat");
+            _programs.AddAddress(id, "Kerkstraat " + id);
 
             var deleted = await _programs.Web.Invoke("deleteOrganizationResponse", "Delete", new { Id = id, ObjectSource = "Dorneno.Kcs.Organizations.Cdr" });
 
             Assert.Equal((int)Dorneno.Kcs.Core.Messages.ActionResult.Success, (int)deleted["Result"]);
             Assert.Empty(_programs.Column(_programs.CdrDatabase, "select Name from Organization where OrganizationId = @id", id));
             Assert.Empty(_programs.Column(_programs.CdrDatabase, "select AddressId from OrganizationAddress where OrganizationId = @id", id));
+            Assert.Empty(_programs.Column(_programs.CdrDatabase, "select AddressId from Address where StreetName = @id", "Kerkstraat " + id));
+        }
+
+        [Fact]
+        public async Task DeleteOfTheHubIsDeniedToAUserWithoutTheDeletePrivilege()
+        {
+            var id = _programs.AddOrganization("Open bakery", "open@example.org");
+
+            var denied = await _programs.Web.InvokeAs(AreaPrograms.ViewerSessionId, "deleteOrganizationResponse", "Delete", new { Id = id, ObjectSource = "Dorneno.Kcs.Organizations.Cdr" });
+
+            Assert.Equal((int)Dorneno.Kcs.Core.Messages.ActionResult.Denied, (int)denied["Result"]);
+            Assert.Equal(new[] { "Open bakery" }, _programs.Column(_programs.CdrDatabase, "select Name from Organization where OrganizationId = @id", id));
         }
 
         [Fact]

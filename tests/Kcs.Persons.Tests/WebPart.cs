@@ -105,9 +105,14 @@ namespace Kcs.Areas.Tests
         /// Calls a method of the hub as the browser does and waits for the named callback's first
         /// argument.
         /// </summary>
-        public async Task<JToken> Invoke(string callback, string method, params object[] args)
+        public Task<JToken> Invoke(string callback, string method, params object[] args) => InvokeAs(AreaPrograms.SessionId, callback, method, args);
+
+        /// <summary>
+        /// As above, in the given session.
+        /// </summary>
+        public async Task<JToken> InvokeAs(string sessionId, string callback, string method, params object[] args)
         {
-            var connection = new HubConnection(Url, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" });
+            var connection = new HubConnection(Url, new Dictionary<string, string> { ["SessionId"] = sessionId, ["UICulture"] = "nl-NL" });
             var hub = connection.CreateHubProxy("KcsHub");
             var answered = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
             hub.On<JToken>(callback, answer => answered.TrySetResult(answer));

@@ -14,7 +14,8 @@ namespace Kcs.Areas.Tests
 {
     /// <summary>
     /// The baskets store (070) from its own exe, its scan folder a folder of the test and its
-    /// simulator mode on: a scanner (WIA) is a device, which this machine has not.
+    /// simulator mode on: a scanner (WIA) is a device, which this machine has not; and the baskets
+    /// web part (335), to whose hub queue the store answers.
     /// </summary>
     public sealed class BasketsPrograms : AreaPrograms
     {
@@ -24,7 +25,10 @@ namespace Kcs.Areas.Tests
         public BasketsPrograms()
             : base(new[] { ("Dorneno.Kcs.Baskets.Native.exe", Native) }, Settings())
         {
+            Web = new WebPart("335_Web", NativeDatabase);
         }
+
+        public WebPart Web { get; }
 
         static IEnumerable<ConfigurationVariableDto> Settings()
         {
@@ -41,14 +45,15 @@ namespace Kcs.Areas.Tests
 
         public override void Dispose()
         {
+            Web.Dispose();
             base.Dispose();
             try { Directory.Delete(ScanFolder, true); } catch (IOException) { }
         }
     }
 
     /// <summary>
-    /// A basket scan sent from the baskets hub queue, as the baskets web part sends it: the store
-    /// scans into its scan folder and answers the hub with the scanned file.
+    /// A basket scan sent by the baskets web part's hub as a browser calls it over SignalR: the
+    /// store scans into its scan folder and the web part pushes its answer to the caller.
     /// </summary>
     [Collection("Areas")]
     public class BasketsTests : IClassFixture<BasketsPrograms>
@@ -65,11 +70,11 @@ namespace Kcs.Areas.Tests
         public async Task AScanIsAnsweredWithTheScannedFileOfTheScanFolder()
         {
             File.WriteAllText(Path.Combine(BasketsPrograms.ScanFolder, "scan-1.png"), "image");
-            var request = new ScanBasketRequest { MessageId = Guid.NewGuid().ToString(), Setting = new ScanBasketSettingDto { Name = "Scanner 1", Format = "png", Resolution = 300, Width = 2480, Height = 3508 } };
+            var setting = new ScanBasketSettingDto { Name = "Scanner 1", Format = "png", Resolution = 300, Width = 2480, Height = 3508 };
 
-            var response = await _programs.Ask<ScanBasketResponse>(HubQueueName.BASKET, BasketsPrograms.Native, request);
+            var response = await _programs.Web.Invoke("scanBasketResponse", "ScanBasket", setting);
 
-            Assert.Equal(new[] { "scan-1.png", BasketsPrograms.ScanFolder, request.MessageId }, new[] { response.FileName, response.FilePath, response.MessageId });
+            Assert.Equal(new[] { "scan-1.png", BasketsPrograms.ScanFolder }, new[] { (string)response["FileName"], (string)response["FilePath"] });
         }
 
         [Fact]
@@ -80,23 +85,9 @@ namespace Kcs.Areas.Tests
             Directory.Move(BasketsPrograms.ScanFolder, away);
             try
             {
-                var request = new ScanBasketRequest { MessageId = Guid.NewGuid().ToString(), SessionId = AreaPrograms.SessionId, UICulture = "nl-NL", Setting = new ScanBasketSettingDto { Name = "Scanner 1", Format = "png" } };
-                var mistake = new TaskCompletionSource<BasketBusinessExceptionMessage>();
-                var scanned = new TaskCompletionSource<ScanBasketResponse>();
-                // The store answers the mistake, then the scan without a file.
-                using (var hub = _programs.StartHub(HubQueueName.BASKET, r => r.Map<ScanBasketRequest>(BasketsPrograms.Native), h =>
-                {
-                    h.Handle<BasketBusinessExceptionMessage>(m => { mistake.TrySetResult(m); return Task.CompletedTask; });
-                    h.Handle<ScanBasketResponse>(m => { scanned.TrySetResult(m); return Task.CompletedTask; });
-                }))
-                {
-                    await hub.Bus.Send(request);
-                    var both = Task.WhenAll(mistake.Task, scanned.Task);
-                    Assert.Same(both, await Task.WhenAny(both, Task.Delay(TimeSpan.FromSeconds(60))));
-                }
+                var mistake = await _programs.Web.Invoke("basketBusinessExceptionReceived", "ScanBasket", new ScanBasketSettingDto { Name = "Scanner 1", Format = "png" });
 
-                Assert.Equal("System.IO.DirectoryNotFoundException", mistake.Task.Result.ExceptionDetails.InnerExceptionType);
-                Assert.Equal("", scanned.Task.Result.FileName);
+                Assert.Equal("System.IO.DirectoryNotFoundException", (string)mistake["InnerExceptionType"]);
             }
             finally
             {
