@@ -7,6 +7,9 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Tasks.Dtos;
 using Dorneno.Kcs.Tasks.Messages;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using TaskStatus = Dorneno.Kcs.Tasks.Dtos.TaskStatus;
 
@@ -350,11 +353,30 @@ namespace Kcs.Areas.Tests
                     _programs.CdrDatabase, "select TaskId from Task where CustomerQuestion = @id", t.CustomerQuestion)));
             }
 
-            var found = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "SearchTaskResponse", "Search", null, word, "m-tasks-box", null);
-            var none = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "SearchTaskResponse", "Search", null, "Nothing" + Guid.NewGuid().ToString("N"), "m-tasks-none", null);
+            Assert.Equal(new[] { ids[0] }, await SearchBox(word));
+            Assert.Empty(await SearchBox("Nothing" + Guid.NewGuid().ToString("N")));
+        }
 
-            Assert.Equal(ids[0], (string)Assert.Single(found["TaskDtoList"])["Id"]);
-            Assert.Empty(none["TaskDtoList"]);
+        /// <summary>
+        /// The search box's word as the browser sends it: the tasks that the hub pushes until the
+        /// search's status has no active handler left; a business exception fails the search.
+        /// </summary>
+        async Task<List<string>> SearchBox(string word)
+        {
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                var found = new List<string>();
+                var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JToken>("SearchTaskResponse", r => { lock (found) found.AddRange(r["TaskDtoList"].Select(t => (string)t["Id"])); });
+                hub.On<JToken>("SearchStatusUpdated", u => { if (!u["SearchStatus"]["ActiveHandlers"].Any()) done.TrySetResult(true); });
+                hub.On<JToken>("businessExceptionReceived", e => done.TrySetException(new InvalidOperationException(e.ToString())));
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("Search", word, Guid.NewGuid().ToString("N"), null);
+                Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                await done.Task;
+                lock (found) return found.ToList();
+            }
         }
     }
 }
