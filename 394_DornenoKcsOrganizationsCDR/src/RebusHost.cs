@@ -9,6 +9,7 @@ using Rebus.Activation;
 using Rebus.Bus;
 using Rebus.Config;
 using Rebus.Handlers;
+using Rebus.Handlers.Reordering;
 using Rebus.Messages;
 using Rebus.Topic;
 using Dorneno.Kcs.Core.Global;
@@ -68,6 +69,10 @@ using Rebus.Serialization.Json;
                 container.Register(Classes.FromAssembly(Assembly.GetExecutingAssembly())
                     .BasedOn<IHandleMessages>()
                     .WithService.AllInterfaces().LifestyleTransient());
+                // With the handlers of the assembly holding AuthenticationHandler, which runs first.
+                container.Register(Classes.FromAssembly(typeof(Dorneno.Kcs.Core.ITOps.AuthenticationHandler).Assembly)
+                    .BasedOn<IHandleMessages>()
+                    .WithService.AllInterfaces().LifestyleTransient());
             }
         }
 
@@ -92,6 +97,7 @@ using Rebus.Serialization.Json;
 					 var configuration = Configure.With(new CastleWindsorContainerAdapter(container))
 						.Options(o => 
 						{
+							o.SpecifyOrderOfHandlers().First<Dorneno.Kcs.Core.ITOps.AuthenticationHandler>();
 							o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                             o.SetMaxParallelism(RebusConfigSettings.Workers);
                             o.RetryStrategy("error", maxDeliveryAttempts: RebusConfigSettings.RetryAttempts, secondLevelRetriesEnabled: false);
