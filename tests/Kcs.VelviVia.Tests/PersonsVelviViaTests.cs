@@ -21,6 +21,7 @@ using VelviVia.Tests;
 using VelviVia.WCF;
 using Xunit;
 using Citizen = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.Citizen;
+using Case = Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.Case;
 
 namespace Kcs.Areas.Tests
 {
@@ -38,8 +39,10 @@ namespace Kcs.Areas.Tests
         public const string Password = "secret";
         public const string DocumentsConnector = "dorneno.kcs.documents.velvivia";
         public const string DocumentsCollection = "Documenten";
+        public const string NewDocumentsCollection = "Post";
         public const string TasksConnector = "dorneno.kcs.tasks.velvivia";
         public const string TicketsCdr = "dorneno.kcs.tickets.cdr";
+        public const string CasesConnector = "dorneno.kcs.cases.velvivia";
         public const string CasesCollection = "Zaken";
         public const string TicketTypeId = "5a1b2c3d4e5f60718293a4b5c6d7e8f9";
         const string Database = "g23_kcs_persons";
@@ -47,13 +50,13 @@ namespace Kcs.Areas.Tests
         readonly string _engineFolder = Path.Combine(Path.GetTempPath(), Database + "_" + Guid.NewGuid().ToString("N"));
         readonly ServiceHost _service;
         readonly InProcessConnector _connector;
-        readonly InProcessConnector _documents;
         readonly InProcessConnector _tasks;
         readonly App _engine;
         static string _documentsBook;
 
         public PersonsVelviViaPrograms()
-            : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Tickets.Cdr.exe", TicketsCdr) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
+            : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Tickets.Cdr.exe", TicketsCdr),
+                ("Dorneno.Kcs.Documents.VelviVia.exe", DocumentsConnector), ("Dorneno.Kcs.Cases.VelviVia.exe", CasesConnector) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
         {
             var app = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
             // The books' files under the engine's folder, for the engine and the service's applications.
@@ -80,14 +83,6 @@ namespace Kcs.Areas.Tests
                 handlers => handlers.Register((bus, context) => new SearchPersonHandler(bus)),
                 routes => routes.MapAssemblyOf<SearchPersonRequest>(Coordinator));
             new StartupClass(_connector.Activator.Bus).Start();
-            // The documents connector (527) on the same service: its search and file handlers as its start registers them.
-            _documents = new InProcessConnector(DocumentsConnector,
-                handlers =>
-                {
-                    handlers.Register((bus, context) => new Dorneno.Kcs.Documents.VelviVia.SearchDocumentHandler(bus));
-                    handlers.Register((bus, context) => new Dorneno.Kcs.Documents.VelviVia.FileDocumentDownloadHandler(bus));
-                },
-                routes => routes.MapAssemblyOf<Dorneno.Kcs.Documents.Messages.SearchDocumentRequest>("dorneno.kcs.documents.coordinator"));
             // The tasks connector (459) on the same service: its search handler as its start registers it.
             _tasks = new InProcessConnector(TasksConnector,
                 handlers => handlers.Register((bus, context) => new Dorneno.Kcs.Tasks.VelviVia.SearchTaskHandler(bus)),
@@ -156,9 +151,20 @@ namespace Kcs.Areas.Tests
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSDOCDEF', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + ((IGaltaNia)book).ItemKey + "', '" + DocumentsCollection + "', 'TEXT1', '" + DocumentsCollection + "', '0');" +
                 "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('KCSDOCFM1', 'KCSDOCDEF', 'SUBJECT1', 'Subject', '0', '0');" +
+                // The new documents (527's NEWDOCUMENTCOLLECTIONIDENTIFIER) in a book of their own, numbered by the system.
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSPOSTDEF', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + NewBook(app, NewDocumentsCollection) + "', '" + NewDocumentsCollection + "', 'IT_SEQUENCE', '" + NewDocumentsCollection + "', '0');" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('KCSPOSTFM1', 'KCSPOSTDEF', 'SUBJECT1', 'Subject', '0', '0');" +
                 // The documents' files.
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('FILE', 'VelviVia.Entities.File', 'VelviVia.Entities');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSFILEDEF', '" + system.SystemKey + "', 'FILE', 'BLOB', NULL, NULL, 'IT_SEQUENCE', 'Bestanden', '0')");
+        }
+
+        static string NewBook(App app, string name)
+        {
+            var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+            ((IGaltaNia)book).Application = app;
+            Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), name, name.ToUpperInvariant()));
+            return ((IGaltaNia)book).ItemKey;
         }
 
         /// <summary>The cases' collection in a book of its own, numbered by the system; the case's ticket number (an integer extended property) in NUM1.</summary>
@@ -169,6 +175,8 @@ namespace Kcs.Areas.Tests
             Assert.True(book.NewItem("CONTAINER", "DOCUMENT", DornenoGlobal.DornenoGetUID(), CasesCollection, "ZAKEN"));
             ConnectEntityServiceTests.Exec("USE " + Database + ";" +
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CASE', 'VelviVia.Entities.Case', 'VelviVia.Entities');" +
+                // The relation of a case's item and its documents' items.
+                "INSERT INTO RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('DOCUMENTDOC', 'DOCUMENT', 'DOCUMENT');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSCASEDEF', '" + system.SystemKey + "', 'CASE', 'DOCUMENT', '" + ((IGaltaNia)book).ItemKey + "', '" + CasesCollection + "', 'IT_SEQUENCE', '" + CasesCollection + "', '0');" +
                 "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES ('KCSCASEFM1', 'KCSCASEDEF', 'NUM1', 'KCRS case number', '1', '0', 'Integer')");
         }
@@ -196,6 +204,7 @@ namespace Kcs.Areas.Tests
         {
             var settings = new DefaultConfigurationSettings().GetSettingsList()
                 .Concat(new Dorneno.Kcs.Documents.VelviVia.DefaultConfigurationSettings().GetSettingsList())
+                .Concat(new Dorneno.Kcs.Cases.VelviVia.DefaultConfigurationSettings().GetSettingsList())
                 .Concat(new Dorneno.Kcs.Tasks.VelviVia.DefaultConfigurationSettings().GetSettingsList())
                 .Concat(new Dorneno.Kcs.Tickets.Cdr.DefaultConfigurationSettings().GetSettingsList()).ToList();
             // The Tickets Cdr: one ticket type with a list field, and its sync to the cases' collection of the service, for tickets whose "Soort" is a complaint.
@@ -217,6 +226,8 @@ namespace Kcs.Areas.Tests
                 if (setting.Name == "ENABLEHTTPSOFFLOADING") setting.Value = "TRUE";
                 if (setting.Name == "PERSONCOLLECTIONIDENTIFIERS") setting.Value = Collection;
                 if (setting.Name == "DOCUMENTCOLLECTIONIDENTIFIERS") setting.Value = DocumentsCollection;
+                if (setting.Name == "NEWDOCUMENTCOLLECTIONIDENTIFIER") setting.Value = NewDocumentsCollection;
+                if (setting.Name == "CASECOLLECTIONIDETIFIERS") setting.Value = CasesCollection;
                 // Documents only: no case-document collections.
                 if (setting.Name == "DOCUMENTMETHOD") setting.Value = "0";
                 // Encrypted as the configuration manager imports them.
@@ -228,7 +239,6 @@ namespace Kcs.Areas.Tests
         void IDisposable.Dispose()
         {
             _connector.Dispose();
-            _documents.Dispose();
             _tasks.Dispose();
             Dispose();
             _service.Abort();
@@ -406,6 +416,38 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal("brief.txt", response.OriginalFileName);
             Assert.Equal("Geachte heer Jansen", File.ReadAllText(response.LocalFileName));
+        }
+
+        /// <summary>
+        /// A mail linked to a case of Connect, as the cases hub sends the link: 334's saga (from its
+        /// exe) has 527's (from its exe) fetch the mail from the email component (its queue played
+        /// here), add it as a document with the mail's file to Connect, linked to the case, and
+        /// answers the hub; the case's documents in Connect then hold it.
+        /// </summary>
+        [Fact]
+        public async Task AMailLinkedToACaseIsFiledIntoTheCaseInConnect()
+        {
+            var zaak = _programs.Channel().Insert(new Case { CollectionIdentifier = PersonsVelviViaPrograms.CasesCollection });
+            var deleted = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
+            using (_programs.StartHub("dorneno.kcs.email.coordinator", r => { }, h =>
+            {
+                h.Handle<Dorneno.Kcs.Email.Messages.FetchEmailAsFileRequest>(async (bus, request) =>
+                {
+                    // As Receive answers: the mail saved as an .eml file behind a download ticket.
+                    var ticket = DownloadTicket.CreateFromByteArray(System.Text.Encoding.UTF8.GetBytes("Subject: Bezwaar WOZ\r\n\r\nGeachte heer"), request.SessionId, "mail.eml");
+                    await bus.Advanced.Routing.Send(PersonsVelviViaPrograms.DocumentsConnector, new Dorneno.Kcs.Email.Messages.FetchEmailAsFileResponse { DownloadTicketId = ticket.TicketId, Subject = "Bezwaar WOZ", EndDate = DateTime.Now, UniqueId = request.UniqueId, SessionId = request.SessionId, UserId = request.UserId, MessageId = request.MessageId });
+                });
+                h.Handle<Dorneno.Kcs.Email.Messages.DeleteEmailRequest>(request => { deleted.TrySetResult(request.EntityId); return Task.CompletedTask; });
+            }))
+            {
+                var response = await _programs.Ask<Dorneno.Kcs.Cases.Messages.LinkToCaseResponse>(HubQueueName.CASE, PersonsVelviViaPrograms.CasesConnector, new Dorneno.Kcs.Cases.Messages.LinkToCaseRequest(
+                    new Dorneno.Kcs.Cases.Dtos.CaseEntityDto { Id = zaak.GetUniqueId(), ObjectSource = "Dorneno.Kcs.Cases.VelviVia" }, new Dorneno.Kcs.Cases.Dtos.CaseObjectDto { ObjectId = "mail-7", ObjectType = "Email" }));
+
+                Assert.Equal(ActionResult.Success, response.Result);
+                Assert.Equal("mail-7", await deleted.Task);
+            }
+            var document = Assert.Single(_programs.Channel().GetLinkedEntities(zaak, "Document", PersonsVelviViaPrograms.NewDocumentsCollection));
+            Assert.Equal("Bezwaar WOZ", ((Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.Document)document).Subject);
         }
 
         [Fact]

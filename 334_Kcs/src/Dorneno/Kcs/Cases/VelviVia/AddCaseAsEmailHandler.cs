@@ -208,6 +208,8 @@ namespace Dorneno.Kcs.Cases.VelviVia
                   LogOnName = request.LogOnName,
                   FromHandler = "Dorneno.Kcs.Cases.VelviVia",
                   EmailId = emailId,
+                  // The case as a related entity, as the create path hands it on: a plain document keeps no case id.
+                  RelatedEntities = new List<BaseDto> { new BaseDto { Id = caseId, ObjectSource = request.CaseDto?.ObjectSource } },
                   Document = new DocumentDto()
                       {
                           CaseId = caseId,
