@@ -45,7 +45,7 @@ namespace Kcs.Areas.Tests
         public const string CasesConnector = "dorneno.kcs.cases.velvivia";
         public const string CasesCollection = "Zaken";
         public const string TicketTypeId = "5a1b2c3d4e5f60718293a4b5c6d7e8f9";
-        const string Database = "g23_kcs_persons";
+        public const string Database = "g23_kcs_persons";
         const string Url = "http://127.0.0.1:44600/connect/webservices/EntityService.svc";
         readonly string _engineFolder = Path.Combine(Path.GetTempPath(), Database + "_" + Guid.NewGuid().ToString("N"));
         readonly ServiceHost _service;
@@ -448,6 +448,11 @@ namespace Kcs.Areas.Tests
             }
             var document = Assert.Single(_programs.Channel().GetLinkedEntities(zaak, "Document", PersonsVelviViaPrograms.NewDocumentsCollection));
             Assert.Equal("Bezwaar WOZ", ((Dorneno.Kcs.SupportClasses.VelviVia.VelviViaService.Document)document).Subject);
+            // The mail's file under the document (the engine's BLOB item), fetched through 527 as any file of a document.
+            var file = Assert.Single(_programs.Column(PersonsVelviViaPrograms.Database, "SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'BLOB' AND IT_PARENT_KEY = @id", document.DornenoUniqueID));
+            var download = await _programs.Ask<Dorneno.Kcs.Documents.Messages.FileDocumentDownloadResponse>(HubQueueName.DOCUMENT, PersonsVelviViaPrograms.DocumentsConnector,
+                new Dorneno.Kcs.Documents.Messages.FileDocumentDownloadRequest(file, "Bezwaar WOZ.eml") { FileDocument = new FileDocumentDto { ObjectSource = "Dorneno.Kcs.Documents.VelviVia" }, ReturnAddress = HubQueueName.DOCUMENT, LogOnName = "tester" });
+            Assert.Equal("Subject: Bezwaar WOZ\r\n\r\nGeachte heer", File.ReadAllText(download.LocalFileName));
         }
 
         [Fact]
