@@ -71,14 +71,16 @@ namespace Rebus.NHibernate
             lock (InProcess)
             using (var guard = new FileStream(_path + ".lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite | FileShare.Delete))
             {
-                for (var attempt = 0; ; attempt++)
+                // Waits as long as another process holds it: many processes starting at once on a
+                // loaded machine may hold it in turn for longer than any fixed time.
+                while (true)
                 {
                     try
                     {
                         guard.Lock(0, 1);
                         break;
                     }
-                    catch (IOException) when (attempt < 3000)
+                    catch (IOException)
                     {
                         Thread.Sleep(10);
                     }
