@@ -250,7 +250,11 @@ namespace Kcs.Configuration.Tests
                 var grid = form.Controls.OfType<DataGridView>().Single();
                 grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
                 Application.DoEvents();
-                form.Rows.Single(u => u.LogOnName == "editor").FirstName = "Eddie";
+                // Out of the new row again, onto the row then edited: the grid keeps an empty row.
+                var editor = form.Rows.Single(u => u.LogOnName == "editor");
+                grid.CurrentCell = grid.Rows[form.Rows.IndexOf(editor)].Cells[1];
+                Application.DoEvents();
+                editor.FirstName = "Eddie";
                 form.SaveRows();
                 form.Close();
             }

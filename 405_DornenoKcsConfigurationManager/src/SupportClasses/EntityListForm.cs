@@ -98,13 +98,16 @@ namespace Dorneno.Kcs.Configuration.Manager
         }
 
         /// <summary>
-        /// Saves every row shown (new rows are inserted), but not the grid's row for a new entry,
-        /// whose pending item the list holds while that row is current.
+        /// Saves every row shown that holds a value in one of its columns (new rows are inserted),
+        /// but no empty row: neither the grid's row for a new entry, whose pending item the list
+        /// holds while that row is current, nor one the grid kept after the user left that row.
         /// </summary>
         public void SaveRows()
         {
             this.dgvData.EndEdit();
-            var rows = _rows.Where((row, index) => index != this.dgvData.NewRowIndex).ToList();
+            T blank = Activator.CreateInstance<T>();
+            var properties = _columns.Select(column => typeof(T).GetProperty(column)).ToList();
+            var rows = _rows.Where(row => properties.Any(property => !Equals(property.GetValue(row), property.GetValue(blank)))).ToList();
             PersistenceManager.Save<T>(rows);
             this.lblStatus.Text = rows.Count + " rows saved";
         }
