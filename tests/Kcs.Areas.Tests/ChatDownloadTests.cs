@@ -34,13 +34,11 @@ namespace Kcs.Areas.Tests
             };
             start.EnvironmentVariables["ALDEVIK_Folder"] = Folder;
             _program = Process.Start(start);
-            _program.OutputDataReceived += (s, e) => { };
+            // Ready once the host says it has started (listening), or its output ends.
+            var started = new System.Threading.ManualResetEventSlim();
+            _program.OutputDataReceived += (s, e) => { if (e.Data == null || e.Data.Contains("Application started")) started.Set(); };
             _program.BeginOutputReadLine();
-            var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(60) && !_program.HasExited && Status(Url + "File?ticketId=none") != HttpStatusCode.NotFound)
-            {
-                System.Threading.Thread.Sleep(300);
-            }
+            started.Wait(TimeSpan.FromMinutes(5));
         }
 
         public static HttpStatusCode? Status(string url)
