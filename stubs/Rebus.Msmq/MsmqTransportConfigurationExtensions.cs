@@ -4,8 +4,13 @@
 // That transport claims a message file by opening it with FileShare.Delete, which Mono does not
 // enforce within a process: with more than one message in flight, a file still being handled is
 // read and delivered again. So a process that receives here handles one message at a time.
+// A send makes its destination queue when no process has made it yet, as an MSMQ queue stays
+// once installed: a component that starts before its Coordinator loses no subscription.
 using System;
 using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using Rebus.Messages;
 using Rebus.Transport;
 using Rebus.Transport.FileSystem;
 
@@ -25,6 +30,7 @@ namespace Rebus.Config
         public static void UseMsmq(this StandardConfigurer<ITransport> configurer, string inputQueueName)
         {
             configurer.UseFileSystem(QueueFolder, inputQueueName);
+            configurer.Decorate(c => new InstalledQueues(c.Get<ITransport>()));
             configurer.OtherService<Options>().Decorate(c =>
             {
                 var options = c.Get<Options>();
@@ -36,6 +42,38 @@ namespace Rebus.Config
         public static void UseMsmqAsOneWayClient(this StandardConfigurer<ITransport> configurer)
         {
             configurer.UseFileSystemAsOneWayClient(QueueFolder);
+            configurer.Decorate(c => new InstalledQueues(c.Get<ITransport>()));
+        }
+
+        class InstalledQueues : ITransport
+        {
+            readonly ITransport _transport;
+
+            public InstalledQueues(ITransport transport)
+            {
+                _transport = transport;
+            }
+
+            public string Address
+            {
+                get { return _transport.Address; }
+            }
+
+            public void CreateQueue(string address)
+            {
+                _transport.CreateQueue(address);
+            }
+
+            public Task Send(string destinationAddress, TransportMessage message, ITransactionContext context)
+            {
+                _transport.CreateQueue(destinationAddress);
+                return _transport.Send(destinationAddress, message, context);
+            }
+
+            public Task<TransportMessage> Receive(ITransactionContext context, CancellationToken cancellationToken)
+            {
+                return _transport.Receive(context, cancellationToken);
+            }
         }
     }
 }
