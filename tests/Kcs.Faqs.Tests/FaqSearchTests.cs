@@ -281,23 +281,24 @@ namespace Kcs.Faqs.Tests
             Start("Dorneno.Kcs.Products.Coordinator.exe", environment);
             Start("Dorneno.Kcs.Products.GXPublic.exe", environment);
             Start("Dorneno.Kcs.Products.PHPKB.exe", environment);
-            // The connectors are ready once their subscriptions to the searches are stored.
+            // The connectors are ready once their subscriptions are stored: each subscribes to a
+            // search, a detail and a related search (without waiting for them, one after another).
             var subscriptions = Path.Combine(Folder, "subscriptions.json");
             var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(File.Exists(subscriptions) && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.typo3") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.embrace") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.sduvind") && ReadShared(subscriptions).Contains("dorneno.kcs.faqs.simsite") && ReadShared(subscriptions).Contains("dorneno.kcs.products.gxpublic") && ReadShared(subscriptions).Contains("dorneno.kcs.products.phpkb")))
+            while (watch.Elapsed < TimeSpan.FromMinutes(5) && _programs.All(p => !p.HasExited)
+                && !new[] { "dorneno.kcs.faqs.typo3", "dorneno.kcs.faqs.embrace", "dorneno.kcs.faqs.sduvind", "dorneno.kcs.faqs.simsite", "dorneno.kcs.products.gxpublic", "dorneno.kcs.products.phpkb" }
+                    .All(queue => Topics(subscriptions).Count(t => t.Value.Contains(queue)) == 3))
             {
                 System.Threading.Thread.Sleep(200);
             }
             // Typo3 and Samenwerkende Catalogi with a Products Coordinator of their own, on a queue
-            // folder of their own (beside them on one folder, GXPublic's subscriptions went missing
-            // from the shared file, cause not found): ready once each request they take is stored.
+            // folder of their own: ready once each request they take is stored.
             var catalogueHost = environment.ToDictionary(p => p.Key, p => p.Key == "REBUS_MSMQ_FOLDER" ? CatalogueFolder : p.Value);
             Start("Dorneno.Kcs.Products.Coordinator.exe", catalogueHost);
             Start("Dorneno.Kcs.Products.Typo3.exe", catalogueHost);
             Start("Dorneno.Kcs.Products.SamenwerkendeCatalogi.exe", catalogueHost);
             subscriptions = Path.Combine(CatalogueFolder, "subscriptions.json");
-            while (watch.Elapsed < TimeSpan.FromSeconds(150) && _programs.All(p => !p.HasExited)
+            while (watch.Elapsed < TimeSpan.FromMinutes(5) && _programs.All(p => !p.HasExited)
                 && !(Subscribed(subscriptions, "FetchProductDetailRequest", "dorneno.kcs.products.typo3") && Subscribed(subscriptions, "SearchProductRequest", "dorneno.kcs.products.samenwerkendecatalogi")
                     && Subscribed(subscriptions, "FetchProductDetailRequest", "dorneno.kcs.products.samenwerkendecatalogi")))
             {
@@ -366,8 +367,12 @@ namespace Kcs.Faqs.Tests
 
         static bool Subscribed(string path, string request, string queue)
         {
-            var topics = JsonConvert.DeserializeObject<Dictionary<string, string[]>>(ReadShared(path)) ?? new Dictionary<string, string[]>();
-            return topics.Any(t => t.Key.StartsWith("Dorneno.Kcs.Products.Messages." + request + ",") && t.Value.Contains(queue));
+            return Topics(path).Any(t => t.Key.StartsWith("Dorneno.Kcs.Products.Messages." + request + ",") && t.Value.Contains(queue));
+        }
+
+        static Dictionary<string, string[]> Topics(string path)
+        {
+            return JsonConvert.DeserializeObject<Dictionary<string, string[]>>(ReadShared(path)) ?? new Dictionary<string, string[]>();
         }
 
         static string ReadShared(string path)

@@ -218,9 +218,10 @@ namespace Kcs.Phone.Tests
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Mitel.exe"), "", installed);
             var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
             Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "279_DornenoKcsPhoneWeb") + "\" --port " + new Uri(WebUrl).Port, environment);
-            // Ready once the connector's web endpoint and the web part answer.
+            // Ready once the connectors' web endpoints and the web part answer and each connector's
+            // subscriptions (as many as its start makes) are stored.
             var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited) && !Ready())
+            while (watch.Elapsed < TimeSpan.FromMinutes(5) && _programs.All(p => !p.HasExited) && !Ready())
             {
                 System.Threading.Thread.Sleep(300);
             }
@@ -229,6 +230,9 @@ namespace Kcs.Phone.Tests
         bool Ready()
         {
             if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue, GTConnectQueue, AvayaQueue, CiscoQueue, CstaQueue, MitelQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))) || _aesLink == null || _pbxLink == null) return false;
+            var topics = Topics();
+            var subscribed = new Dictionary<string, int> { [BasicQueue] = 4, [UnexusQueue] = 11, [GTConnectQueue] = 11, [AvayaQueue] = 12, [CiscoQueue] = 6, [CstaQueue] = 11, [MitelQueue] = 2 };
+            if (!subscribed.All(q => topics.Properties().Count(t => t.Value.Values<string>().Contains(q.Key)) == q.Value)) return false;
             try
             {
                 using (var client = new TcpClient())
@@ -252,6 +256,22 @@ namespace Kcs.Phone.Tests
             catch (Exception e) when (e is SocketException || e is WebException)
             {
                 return false;
+            }
+        }
+
+        /// <summary>The subscriptions the Coordinator has stored, by topic.</summary>
+        JObject Topics()
+        {
+            try
+            {
+                using (var reader = new StreamReader(new FileStream(Path.Combine(Folder, "subscriptions.json"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                {
+                    return JObject.Parse(reader.ReadToEnd());
+                }
+            }
+            catch (IOException)
+            {
+                return new JObject();
             }
         }
 
