@@ -336,10 +336,14 @@ namespace Kcs.Faqs.Tests
 
         public void Dispose()
         {
-            foreach (var program in _programs.Where(p => !p.HasExited))
+            // All are asked to stop at once, then given the same 10 s together (most do not end by
+            // themselves and are killed).
+            var running = _programs.Where(p => !p.HasExited).ToList();
+            running.ForEach(program => program.StandardInput.WriteLine());
+            var stopping = Stopwatch.StartNew();
+            foreach (var program in running)
             {
-                program.StandardInput.WriteLine();
-                if (!program.WaitForExit(10000)) program.Kill();
+                if (!program.WaitForExit((int)Math.Max(0, 10000 - stopping.ElapsedMilliseconds))) program.Kill();
             }
             KnowledgeBases.Dispose();
             Execute(Server, "DROP DATABASE IF EXISTS " + NativeDatabase);

@@ -583,10 +583,14 @@ namespace Kcs.Phone.Tests
 
         public void Dispose()
         {
-            foreach (var program in _programs.Where(p => !p.HasExited))
+            // All are asked to stop at once, then given the same 5 s together (most do not end by
+            // themselves and are killed).
+            var running = _programs.Where(p => !p.HasExited).ToList();
+            running.ForEach(program => program.StandardInput.WriteLine());
+            var stopping = Stopwatch.StartNew();
+            foreach (var program in running)
             {
-                program.StandardInput.WriteLine();
-                if (!program.WaitForExit(5000)) program.Kill();
+                if (!program.WaitForExit((int)Math.Max(0, 5000 - stopping.ElapsedMilliseconds))) program.Kill();
             }
             _odata.Close();
             _unexusApi.Close();
@@ -659,13 +663,15 @@ namespace Kcs.Phone.Tests
             using (var exchange = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + _programs.Port + "/api/phone/") })
             {
                 var hub = connection.CreateHubProxy("KcsHub");
-                hub.On<JToken>("registerPeerResponse", r => registered.TrySetResult(r));
+                // Every subscribed connector answers; one that does not take the extension (GT Connect
+                // allows only its ALLOWEDEXTENSIONS) with Success false.
+                hub.On<JToken>("registerPeerResponse", r => { if ((bool)r["Success"]) registered.TrySetResult(r); });
                 hub.On<JToken>("newCallEvent", e => newCall.TrySetResult(e));
                 hub.On<JToken>("endCallEvent", e => endCall.TrySetResult(e));
                 await connection.Start(new LongPollingTransport());
 
                 await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "201" });
-                Assert.True((bool)(await WithTimeout(registered.Task))["Success"]);
+                await WithTimeout(registered.Task);
 
                 var rings = await exchange.GetAsync("Communicativ?number=0612345678&extension=201&action=1");
                 Assert.Equal(HttpStatusCode.OK, rings.StatusCode);
@@ -756,14 +762,16 @@ namespace Kcs.Phone.Tests
             using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
             {
                 var hub = connection.CreateHubProxy("KcsHub");
-                hub.On<JToken>("registerPeerResponse", r => registered.TrySetResult(r));
+                // Every subscribed connector answers; one that does not take the extension (GT Connect
+                // allows only its ALLOWEDEXTENSIONS) with Success false.
+                hub.On<JToken>("registerPeerResponse", r => { if ((bool)r["Success"]) registered.TrySetResult(r); });
                 hub.On<JToken>("newCallEvent", e => { if ((string)e["CallDto"]["Id"] == "401") newCall.TrySetResult(e); });
                 hub.On<JToken>("endCallEvent", e => { if ((string)e["CallDto"]["Id"] == "401") endCall.TrySetResult(e); });
                 await connection.Start(new LongPollingTransport());
 
                 // The connector starts a monitor on the extension's device at the AES.
                 await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "401" });
-                Assert.True((bool)(await WithTimeout(registered.Task))["Success"]);
+                await WithTimeout(registered.Task);
                 string monitor;
                 var watch = Stopwatch.StartNew();
                 while (!_programs.AvayaMonitors.TryGetValue("401:S1::0", out monitor))
