@@ -218,9 +218,10 @@ namespace Kcs.Phone.Tests
             Start(Path.Combine(bin, "Dorneno.Kcs.Phone.Mitel.exe"), "", installed);
             var parts = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", ".."));
             Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "279_DornenoKcsPhoneWeb") + "\" --port " + new Uri(WebUrl).Port, environment);
-            // Ready once the connector's web endpoint and the web part answer.
+            // Ready once the connectors' web endpoints and the web part answer and each connector's
+            // subscriptions (as many as its start makes) are stored.
             var watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited) && !Ready())
+            while (watch.Elapsed < TimeSpan.FromMinutes(5) && _programs.All(p => !p.HasExited) && !Ready())
             {
                 System.Threading.Thread.Sleep(300);
             }
@@ -229,6 +230,9 @@ namespace Kcs.Phone.Tests
         bool Ready()
         {
             if (!new[] { CoordinatorQueue, BasicQueue, UnexusQueue, GTConnectQueue, AvayaQueue, CiscoQueue, CstaQueue, MitelQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))) || _aesLink == null || _pbxLink == null) return false;
+            var topics = Topics();
+            var subscribed = new Dictionary<string, int> { [BasicQueue] = 4, [UnexusQueue] = 11, [GTConnectQueue] = 11, [AvayaQueue] = 12, [CiscoQueue] = 6, [CstaQueue] = 11, [MitelQueue] = 2 };
+            if (!subscribed.All(q => topics.Properties().Count(t => t.Value.Values<string>().Contains(q.Key)) == q.Value)) return false;
             try
             {
                 using (var client = new TcpClient())
@@ -252,6 +256,22 @@ namespace Kcs.Phone.Tests
             catch (Exception e) when (e is SocketException || e is WebException)
             {
                 return false;
+            }
+        }
+
+        /// <summary>The subscriptions the Coordinator has stored, by topic.</summary>
+        JObject Topics()
+        {
+            try
+            {
+                using (var reader = new StreamReader(new FileStream(Path.Combine(Folder, "subscriptions.json"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                {
+                    return JObject.Parse(reader.ReadToEnd());
+                }
+            }
+            catch (IOException)
+            {
+                return new JObject();
             }
         }
 
@@ -563,10 +583,14 @@ namespace Kcs.Phone.Tests
 
         public void Dispose()
         {
-            foreach (var program in _programs.Where(p => !p.HasExited))
+            // All are asked to stop at once, then given the same 5 s together (most do not end by
+            // themselves and are killed).
+            var running = _programs.Where(p => !p.HasExited).ToList();
+            running.ForEach(program => program.StandardInput.WriteLine());
+            var stopping = Stopwatch.StartNew();
+            foreach (var program in running)
             {
-                program.StandardInput.WriteLine();
-                if (!program.WaitForExit(5000)) program.Kill();
+                if (!program.WaitForExit((int)Math.Max(0, 5000 - stopping.ElapsedMilliseconds))) program.Kill();
             }
             _odata.Close();
             _unexusApi.Close();
@@ -639,13 +663,15 @@ namespace Kcs.Phone.Tests
             using (var exchange = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + _programs.Port + "/api/phone/") })
             {
                 var hub = connection.CreateHubProxy("KcsHub");
-                hub.On<JToken>("registerPeerResponse", r => registered.TrySetResult(r));
+                // Every subscribed connector answers; one that does not take the extension (GT Connect
+                // allows only its ALLOWEDEXTENSIONS) with Success false.
+                hub.On<JToken>("registerPeerResponse", r => { if ((bool)r["Success"]) registered.TrySetResult(r); });
                 hub.On<JToken>("newCallEvent", e => newCall.TrySetResult(e));
                 hub.On<JToken>("endCallEvent", e => endCall.TrySetResult(e));
                 await connection.Start(new LongPollingTransport());
 
                 await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "201" });
-                Assert.True((bool)(await WithTimeout(registered.Task))["Success"]);
+                await WithTimeout(registered.Task);
 
                 var rings = await exchange.GetAsync("Communicativ?number=0612345678&extension=201&action=1");
                 Assert.Equal(HttpStatusCode.OK, rings.StatusCode);
@@ -736,14 +762,16 @@ namespace Kcs.Phone.Tests
             using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = PhonePrograms.SessionId, ["UICulture"] = "nl-NL" }))
             {
                 var hub = connection.CreateHubProxy("KcsHub");
-                hub.On<JToken>("registerPeerResponse", r => registered.TrySetResult(r));
+                // Every subscribed connector answers; one that does not take the extension (GT Connect
+                // allows only its ALLOWEDEXTENSIONS) with Success false.
+                hub.On<JToken>("registerPeerResponse", r => { if ((bool)r["Success"]) registered.TrySetResult(r); });
                 hub.On<JToken>("newCallEvent", e => { if ((string)e["CallDto"]["Id"] == "401") newCall.TrySetResult(e); });
                 hub.On<JToken>("endCallEvent", e => { if ((string)e["CallDto"]["Id"] == "401") endCall.TrySetResult(e); });
                 await connection.Start(new LongPollingTransport());
 
                 // The connector starts a monitor on the extension's device at the AES.
                 await hub.Invoke("RegisterPeerRequest", new ExtensionDto { Id = "401" });
-                Assert.True((bool)(await WithTimeout(registered.Task))["Success"]);
+                await WithTimeout(registered.Task);
                 string monitor;
                 var watch = Stopwatch.StartNew();
                 while (!_programs.AvayaMonitors.TryGetValue("401:S1::0", out monitor))
