@@ -305,13 +305,14 @@ namespace Kcs.Email.Tests
 
             var handedOn = new TaskCompletionSource<HandleTaskRelatedEmailRequest>();
             using (var tasks = _programs.StartHub(ComponentQueueName.TASKS_CDR, r => r.Map<CheckEmailTaskRequest>(EmailPrograms.ScheduleQueue),
-                h => h.Handle<HandleTaskRelatedEmailRequest>(m => { handedOn.TrySetResult(m); return Task.CompletedTask; })))
+                // The queue also keeps what the Schedule's own runs handed on before: the reply's request is the one with its text.
+                h => h.Handle<HandleTaskRelatedEmailRequest>(m => { if (m.TaskRelatedEmailContentList?.Any(c => c.EmailBodyContent == "Please call me after five.") == true) handedOn.TrySetResult(m); return Task.CompletedTask; })))
             {
                 // The run that the timer defers to the Schedule's own queue.
                 await tasks.Bus.Send(new CheckEmailTaskRequest());
                 Assert.True(await Task.WhenAny(handedOn.Task, Task.Delay(TimeSpan.FromSeconds(60))) == handedOn.Task, "no task reply was handed on");
             }
-            var content = handedOn.Task.Result.TaskRelatedEmailContentList.Single();
+            var content = handedOn.Task.Result.TaskRelatedEmailContentList.Single(c => c.EmailBodyContent == "Please call me after five.");
             Assert.Equal("4711", content.ReferenceNumber);
             Assert.Equal("Please call me after five.", content.EmailBodyContent);
             Assert.False(string.IsNullOrEmpty(content.EmailUniqueId));
@@ -333,7 +334,8 @@ namespace Kcs.Email.Tests
 
             var counted = new TaskCompletionSource<Dorneno.Kcs.Reports.Messages.LogReportDataRequest>();
             using (var reports = _programs.StartHub(ComponentQueueName.REPORTS_TRIGGER_LISTENER, r => r.Map<CheckEmailCountRequest>(EmailPrograms.ScheduleQueue),
-                h => h.Handle<Dorneno.Kcs.Reports.Messages.LogReportDataRequest>(m => { counted.TrySetResult(m); return Task.CompletedTask; })))
+                // The queue also keeps the report data of the mails handled before: the count is the one wanted.
+                h => h.Handle<Dorneno.Kcs.Reports.Messages.LogReportDataRequest>(m => { if (m.EntityDto is Dorneno.Kcs.Reports.Dtos.EmailCountDto) counted.TrySetResult(m); return Task.CompletedTask; })))
             {
                 // The daily run that the timer defers to the Schedule's own queue.
                 await reports.Bus.Send(new CheckEmailCountRequest());
