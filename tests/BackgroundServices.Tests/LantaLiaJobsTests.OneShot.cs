@@ -34,9 +34,15 @@ namespace BackgroundServices.Tests
 				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, SUBJECT1, TEXT8, ITEM_CREATED, ITEM_TIMESTAMP) VALUES " +
 					"('B1', 'CONTAINER', 'FOLDER', 'ROOT', 'Permits', NULL, '20260101000000', '20260101000000'), " +
 					"('A2', 'ACTIVITY', 'F1', 'Advise', NULL, 'JDOE', '20260101000000', '20260101000000'), ('A3', 'ACTIVITY', 'F2', 'Advise', NULL, 'MSMITH', '20260101000000', '20260101000000')");
-				Exec("INSERT INTO " + Database + ".RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('FOLDERACTIVITY', 'FOLDER', 'ACTIVITY')");
+				// F1's workflow has a step handled by JDOE, F2's one handled by MSMITH.
+				Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, TEXT3, ITEM_CREATED, ITEM_TIMESTAMP) VALUES ('WF1', 'WORKFLOWINSTANCE', NULL, '20260101000000', '20260101000000'), " +
+					"('WF2', 'WORKFLOWINSTANCE', NULL, '20260101000000', '20260101000000'), ('S1', 'WORKFLOWLINKINSTANCE', 'JDOE', '20260101000000', '20260101000000'), " +
+					"('S2', 'WORKFLOWLINKINSTANCE', 'MSMITH', '20260101000000', '20260101000000')");
+				Exec("INSERT INTO " + Database + ".RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('FOLDERACTIVITY', 'FOLDER', 'ACTIVITY'), ('FOLDERWF', 'FOLDER', 'WORKFLOWINSTANCE')");
 				Exec("INSERT INTO " + Database + ".ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY) VALUES " +
-					"('RA2', 'F1', 'FOLDER', 'A2', 'ACTIVITY', 'FOLDERACTIVITY'), ('RA3', 'F2', 'FOLDER', 'A3', 'ACTIVITY', 'FOLDERACTIVITY')");
+					"('RA2', 'F1', 'FOLDER', 'A2', 'ACTIVITY', 'FOLDERACTIVITY'), ('RA3', 'F2', 'FOLDER', 'A3', 'ACTIVITY', 'FOLDERACTIVITY'), " +
+					"('RW1', 'F1', 'FOLDER', 'WF1', 'WORKFLOWINSTANCE', 'FOLDERWF'), ('RW2', 'F2', 'FOLDER', 'WF2', 'WORKFLOWINSTANCE', 'FOLDERWF'), " +
+					"('RS1', 'WF1', 'WORKFLOWINSTANCE', 'S1', 'WORKFLOWLINKINSTANCE', 'WFINSTANCELINK'), ('RS2', 'WF2', 'WORKFLOWINSTANCE', 'S2', 'WORKFLOWLINKINSTANCE', 'WFINSTANCELINK')");
 				// Two audit rows, one of JDOE.
 				Exec("INSERT INTO " + Database + ".DORNENO_AUDIT (AUDIT_KEY, AUDIT_DATE, USER_KEY, AUDIT_TYPE, TABLE_NAME, KEY_REF, AUDIT_DETAILS_MEMO) VALUES " +
 					"('AU1', NOW(), 'JDOE', 'AUDIT_MODIFY', 'ITEM', 'F1', 'changed'), ('AU2', NOW(), 'ADMIN', 'AUDIT_DELETE', 'ITEM', 'F2', 'deleted')");
@@ -90,6 +96,25 @@ namespace BackgroundServices.Tests
 					// The advanced search finds the folder of the book whose linked activity JDOE handles (not F2, nor F3 in another book).
 					Assert.Equal("RESULTXML", aProcesses.Single(x => x.GetAttribute("name") == "WEB_ADVANCEDSEARCH").GetAttribute("outputaction"));
 					Assert.Equal("F1", app.Config.GetGlobalMemo("ADMIN_ADVANCEDSEARCH"));
+
+					// Started as 011's WebSvcProcessAdvancedFilter starts it, a search by a workflow step's handler (the filter
+					// 012 sends) finds F2, whose step MSMITH handles, and nothing for a handler no step has.
+					foreach (string sHandler in new[] { "MSMITH", "NOBODY" })
+					{
+						service.SendRemoveProcessCall(aProcesses.Single(x => x.GetAttribute("name") == "WEB_ADVANCEDSEARCH").GetAttribute("id"));
+						service.SendCall("ADVANCEDSEARCH", string.Empty, DornenoGlobal.AddStandardParameters("<ADVANCEDSEARCH BOOK_KEY='B1'><FILTER TYPE='WORKFLOWLINKINSTANCE' >" +
+							"<FIELD NAME='TEXT3' >" + sHandler + "</FIELD></FILTER></ADVANCEDSEARCH>", app, null), "ADMIN");
+						aProcesses = new XmlElement[0];
+						for (int i = 0; i < 60 && !aProcesses.Any(x => x.GetAttribute("name") == "WEB_ADVANCEDSEARCH" && x.GetAttribute("done") == "TRUE"); i++)
+						{
+							Thread.Sleep(500);
+							var xd = new XmlDocument();
+							xd.LoadXml(service.GetStatus("ADMIN"));
+							aProcesses = xd.DocumentElement.ChildNodes.OfType<XmlElement>().ToArray();
+						}
+						Assert.Equal(sHandler == "MSMITH" ? "RESULTXML" : "NORESULTXML", aProcesses.Single(x => x.GetAttribute("name") == "WEB_ADVANCEDSEARCH").GetAttribute("outputaction"));
+					}
+					Assert.Equal("F2", app.Config.GetGlobalMemo("ADMIN_ADVANCEDSEARCH"));
 				}
 				finally
 				{

@@ -3,9 +3,10 @@
 // the list's queries). The report lists the live items of its type in its books (ItemKeys, by IT_PARENT_KEY; with
 // IncludeChildBookKeys also in the books below them) whose fields meet the query list's conditions; a query below the
 // list of the same item type adds its conditions to the items, one of another type asks for a linked item (ITEMREL) of
-// its type that meets them. No file gives the syntax of a condition (QueryCond1); read here as: alternatives joined by
-// OR, each "IS NULL", "IS NOT NULL", or a value after =, <>, <, <=, >, >= or LIKE; a bare value is equal, or LIKE when
-// it holds * (any text). Values may be quoted; fields that are no ITEM column are left out.
+// its type that meets them and, the same way, those of each query below it. No file gives the syntax of a condition
+// (QueryCond1); read here as: alternatives joined by OR, each "IS NULL", "IS NOT NULL", or a value after =, <>, <, <=,
+// >, >= or LIKE; a bare value is equal, or LIKE when it holds * (any text). Values may be quoted; fields that are no
+// ITEM column are left out.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -144,6 +145,17 @@ namespace Dorneno.DornenoRpt
 				int iType = values.Count;
 				values.Add(q.ItemType);
 				string sLinked = q.FieldConditionSql(m_App, "C.", values);
+				foreach (DornenoRptQuery q2 in q.ChildQueries())
+				{
+					int iType2 = values.Count;
+					values.Add(q2.ItemType);
+					string sLinked2 = q2.FieldConditionSql(m_App, "C2.", values);
+					if (sLinked2.Length > 0)
+						sLinked += (sLinked.Length > 0 ? " AND " : string.Empty) + "EXISTS (SELECT 1 FROM ITEMREL R2 JOIN ITEM C2 ON C2.ITEM_KEY = R2.CHILD_KEY WHERE R2.PARENT_KEY = C.ITEM_KEY"
+							+ " AND R2.ITEMREL_DELETED IS NULL AND C2.ITEM_DELETED IS NULL AND C2.ITEMTYPE_KEY = {" + iType2 + "} AND " + sLinked2 + ")";
+					else
+						values.RemoveAt(iType2);
+				}
 				if (sLinked.Length > 0)
 					sSql += " AND EXISTS (SELECT 1 FROM ITEMREL R JOIN ITEM C ON C.ITEM_KEY = R.CHILD_KEY WHERE R.PARENT_KEY = ITEM.ITEM_KEY AND R.ITEMREL_DELETED IS NULL"
 						+ " AND C.ITEM_DELETED IS NULL AND C.ITEMTYPE_KEY = {" + iType + "} AND " + sLinked + ")";

@@ -393,7 +393,8 @@ namespace Dorneno.DornenoRpt
 
 		/// <summary>The report's level-1 query becomes the query list's own: its item type, profile and book, with the
 		/// list's fields; beside it a hidden level-1 query of each item type linked to the list's (RELTYPE), where the
-		/// advanced search puts its conditions on a linked item.</summary>
+		/// advanced search puts its conditions on a linked item, with below a workflow's (WORKFLOWINSTANCE) a hidden
+		/// level-2 query of its steps (WORKFLOWLINKINSTANCE), where it puts those on a step.</summary>
 		public void UpdateQueries()
 		{
 			Queries.Clear();
@@ -404,7 +405,11 @@ namespace Dorneno.DornenoRpt
 			Queries.Add(q);
 			foreach (string sType in m_App.Item.GetValidRelItemTypes(ItemType).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
 				if (FindQuery(sType) == null)
+				{
 					Queries.Add(new DornenoRptQuery(m_App) { ItemType = sType, Level = 1, Show = (int)DornenoRptQueryShow.Hidden, Owner = this, Rpt = m_Rpt });
+					if (String.Equals(sType, "WORKFLOWINSTANCE", StringComparison.OrdinalIgnoreCase))
+						Queries.Add(new DornenoRptQuery(m_App) { ItemType = "WORKFLOWLINKINSTANCE", Level = 2, Show = (int)DornenoRptQueryShow.Hidden, Owner = this, Rpt = m_Rpt });
+				}
 		}
 
 		/// <summary>Sorts on the fields named (separated by ","; "DESC" after a name sorts it descending), in that order.</summary>
