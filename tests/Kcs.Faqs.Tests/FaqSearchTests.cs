@@ -152,6 +152,14 @@ namespace Kcs.Faqs.Tests
                 body = "<ul>" + string.Concat(Phpkb.Where(a => keywords.Length > 0 && a.Value.ToLowerInvariant().Contains(keywords)).Select(a =>
                     "<li><a href=\"" + BaseUrl + "phpkb/article.php?id=" + a.Key + "\"><span>" + SecurityElement.Escape(a.Value) + "</span></a></li>")) + "</ul>";
             }
+            else if (context.Request.Url.AbsolutePath == "/odata/ApplicationSettings")
+            {
+                // The web API's OData service: FAQ views audited with their content, a FAQ kept as its question.
+                var key = context.Request.QueryString["$filter"] ?? "";
+                var value = key.Contains("AuditSettings") ? "<AuditConfiguration><Domain Name=\"" + StringFunctions.ToString(EntityFqdn.Faqs) + "\"><Action Type=\"" + (int)MessageActionType.Query + "\" LogMessage=\"true\" LogContent=\"true\" /></Domain></AuditConfiguration>"
+                    : key.Contains("ObjectDtoGrammarList") ? "<ObjectDtoGrammarList><Grammar Key=\"QuestionAnswerDto_AuditLog\" Value=\"{ChannelQuestionAnswers[0].Question}\" /></ObjectDtoGrammarList>" : null;
+                body = JsonConvert.SerializeObject(value == null ? new object[0] : new[] { new { SETTINGVALUE = value } });
+            }
             else
             {
                 context.Response.StatusCode = 404;
@@ -177,12 +185,13 @@ namespace Kcs.Faqs.Tests
     public sealed class FaqPrograms : IDisposable
     {
         public const string CoordinatorQueue = "dorneno.kcs.faqs.coordinator";
-        static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
+        internal static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly List<Process> _programs = new List<Process>();
         public KnowledgeBases KnowledgeBases { get; } = new KnowledgeBases();
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-faq-tests-" + Guid.NewGuid().ToString("N"));
         public string CatalogueFolder => Path.Combine(Folder, "catalogue");
         public string NativeDatabase { get; } = "kcstest_faq_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        public string CdrDatabase { get; } = "kcstest_faqc_" + Guid.NewGuid().ToString("N").Substring(0, 12);
         public string SduVindWord { get; } = "boat" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         public FaqPrograms()
@@ -198,6 +207,9 @@ namespace Kcs.Faqs.Tests
                 ["ALDEVIK_DatabaseNative"] = NativeDatabase,
                 ["ALDEVIK_DatabaseNativeUser"] = builder.UserID,
                 ["ALDEVIK_DatabaseNativePassword"] = builder.Password,
+                ["ALDEVIK_DatabaseCdr"] = CdrDatabase,
+                ["ALDEVIK_DatabaseCdrUser"] = builder.UserID,
+                ["ALDEVIK_DatabaseCdrPassword"] = builder.Password,
             };
             foreach (var pair in environment)
             {
@@ -205,6 +217,10 @@ namespace Kcs.Faqs.Tests
             }
             Execute(Server, "CREATE DATABASE " + NativeDatabase);
             Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + NativeDatabase, "Dorneno.Kcs.Databases.Native.dll", TextWriter.Null);
+            Execute(Server, "CREATE DATABASE " + CdrDatabase);
+            Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + CdrDatabase, "Dorneno.Kcs.Databases.Cdr.dll", TextWriter.Null);
+            Execute(Server, "INSERT INTO " + NativeDatabase + ".ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')");
+            Execute(Server, "INSERT INTO " + NativeDatabase + ".ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @p0, 0, 0)", KnowledgeBases.BaseUrl + "odata/");
 
             // The handler settings, as the configuration manager imports them at setup, with each
             // knowledge base's address pointing at this machine.
@@ -347,6 +363,7 @@ namespace Kcs.Faqs.Tests
             }
             KnowledgeBases.Dispose();
             Execute(Server, "DROP DATABASE IF EXISTS " + NativeDatabase);
+            Execute(Server, "DROP DATABASE IF EXISTS " + CdrDatabase);
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
 
@@ -395,12 +412,14 @@ namespace Kcs.Faqs.Tests
             }
         }
 
-        static void Execute(string connectionString, string sql)
+        internal static object Execute(string connectionString, string sql, object p0 = null)
         {
             using (var connection = new MySqlConnection(connectionString))
             {
                 connection.Open();
-                new MySqlCommand(sql, connection).ExecuteNonQuery();
+                var command = new MySqlCommand(sql, connection);
+                command.Parameters.AddWithValue("@p0", p0);
+                return command.ExecuteScalar();
             }
         }
     }
@@ -521,6 +540,25 @@ namespace Kcs.Faqs.Tests
             Assert.Equal("s-1", faq.Id);
             Assert.Equal(_programs.KnowledgeBases.SimSite["s-1"], faq.ChannelQuestionAnswers[0].Question);
             Assert.Equal("Answer to " + _programs.KnowledgeBases.SimSite["s-1"], faq.ChannelQuestionAnswers[0].Answers[0].Description);
+        }
+
+        [Fact]
+        public async Task TwoFaqViewsSentToTheCoordinatorAreKeptInTheCdrMessageLog()
+        {
+            var question = "When is the " + Guid.NewGuid().ToString("N").Substring(0, 8) + " office open?";
+            using (var hub = _programs.StartHub(h => { }))
+            {
+                for (int view = 0; view < 2; view++)
+                {
+                    // As the hub sends a FAQ's detail request, with the FAQ as the search found it.
+                    await hub.Bus.Send(new FetchFaqDetailRequest { PartialDto = new Dorneno.Kcs.Faqs.Dtos.QuestionAnswerDto { Id = "t-9", ObjectSource = "Dorneno.Kcs.Faqs.Typo3", ChannelQuestionAnswers = { new Dorneno.Kcs.Faqs.Dtos.ChannelQuestionAnswerDto { Question = question } } }, Handler = "Dorneno.Kcs.Faqs.Typo3", SessionId = "s-" + view, UICulture = "nl-NL" });
+                }
+            }
+            // The Coordinator's LogMessageHandler keeps each audited view, with the FAQ, in the Cdr.
+            var count = "SELECT COUNT(*) FROM " + _programs.CdrDatabase + ".MessageLog WHERE Name = 'Dorneno.Kcs.Faqs.Messages.FetchFaqDetailRequest' AND Content = @p0";
+            var watch = Stopwatch.StartNew();
+            while (Convert.ToInt32(FaqPrograms.Execute(FaqPrograms.Server, count, question)) < 2 && watch.Elapsed < TimeSpan.FromSeconds(20)) await Task.Delay(200);
+            Assert.Equal(2, Convert.ToInt32(FaqPrograms.Execute(FaqPrograms.Server, count, question)));
         }
     }
 
