@@ -399,8 +399,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                 WriteLog("INFO", "Searching Product...");
                 Application.DoEvents();
-                // The entity logs are kept in the Cache database.
-                IQuery query = new PersistenceManager().CachePersistenceManager().Session.CreateQuery(
+                IQuery query = CdrPersistenceManager.Session.CreateQuery(
                     @"select m from Dorneno.Kcs.SystemComponents.Entities.MainEntityLog m
 						where m.OnDateTime between :StartDate and :EndDate and m.ObjectSource like '%Products%'");
                 query.SetParameter("StartDate", startDate);

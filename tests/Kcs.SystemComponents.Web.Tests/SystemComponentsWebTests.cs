@@ -244,6 +244,39 @@ namespace Kcs.SystemComponents.Web.Tests
         }
 
         [Fact]
+        public async Task AProductViewedTwiceIsLoggedInTheCdrAndAnsweredByTheMostSelectedSearch()
+        {
+            var id = Guid.NewGuid().ToString("N");
+            var answered = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = SystemComponentsWebPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>("searchMostSelectedResponse", r => { if (r["MostSelectedDtoList"].Any(d => (string)d["Id"] == id)) answered.TrySetResult(r); });
+                await connection.Start(new LongPollingTransport());
+
+                // The browser logs a view with the product as the products web part gave it: JSON without type names.
+                var product = new JObject { ["Id"] = id, ["Name"] = "Parking permit", ["StringRepresentation"] = "Parking permit", ["ObjectSource"] = "Dorneno.Kcs.Products.GXPublic" };
+                var view = new JObject { ["ObjectType"] = StringFunctions.ToString(EntityFqdn.Product), ["ObjectId"] = id, ["ObjectSource"] = product["ObjectSource"], ["UserId"] = SystemComponentsWebPrograms.UserId, ["OnDateTime"] = DateTime.Now,
+                    ["EntityDetailLog"] = new JObject { ["ObjectId"] = id, ["ObjectSource"] = product["ObjectSource"], ["UserId"] = SystemComponentsWebPrograms.UserId, ["ObjectItem"] = product } };
+                for (int viewed = 1; viewed <= 2; viewed++)
+                {
+                    await hub.Invoke("LogMainEntity", view.ToString());
+                    var watch = Stopwatch.StartNew();
+                    while (_programs.Column("Cdr", "select MainEntityLogId from MainEntityLog where ObjectId = @p", id).Count < viewed)
+                    {
+                        if (watch.Elapsed > TimeSpan.FromSeconds(60)) throw new TimeoutException("View " + viewed + " was not logged within a minute");
+                        await Task.Delay(300);
+                    }
+                }
+                await hub.Invoke("SearchMostSelected", MostSelectedType.ByMe, SystemComponentsWebPrograms.UserId);
+
+                Assert.Same(answered.Task, await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(60))));
+                var mostSelected = (await answered.Task)["MostSelectedDtoList"].Single(d => (string)d["Id"] == id);
+                Assert.Equal(new[] { "Parking permit", "2" }, new[] { (string)mostSelected["StringRepresentation"], (string)mostSelected["Hits"] });
+            }
+        }
+
+        [Fact]
         public async Task ARequestOfAnUnknownSessionIsToldToTheBrowser()
         {
             var failed = new TaskCompletionSource<bool>();

@@ -47,6 +47,12 @@ namespace Dorneno.Kcs.SystemComponents.Web
         {
           TypeNameHandling = TypeNameHandling.None
         });
+        // The browser's JSON names no types: a viewed product is kept as the ProductDto that the
+        // most-selected search and the report sync read, not as a BaseDto.
+        if (request.MainEntityLog != null && request.MainEntityLog.EntityDetailLog != null && request.MainEntityLog.ObjectType.ToEntityFqdn() == EntityFqdn.Product)
+        {
+          request.MainEntityLog.EntityDetailLog.ObjectItem = Newtonsoft.Json.Linq.JObject.Parse(mainEntityLogDtoString)["EntityDetailLog"]["ObjectItem"]?.ToObject<Products.Dtos.ProductDto>();
+        }
 
         if (request.MainEntityLog != null)
         {
