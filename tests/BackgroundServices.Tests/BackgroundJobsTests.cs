@@ -193,7 +193,6 @@ namespace BackgroundServices.Tests
 		public void TheScanReindexRelinksTheFilesAndNumbersTheScanGroupsOfADocument()
 		{
 			// Three scanned files of a document, their parent key lost and their scan groups 5, 5 and 9.
-			Exec("INSERT INTO " + Database + ".RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('DOCUMENTTIFF', 'DOCUMENT', 'BLOB')");
 			Exec("INSERT INTO " + Database + ".ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEM_CREATED, ITEM_TIMESTAMP, BOL1, NUM3) VALUES " +
 				"('D1', 'DOCUMENT', '20260101000000', '20260101000000', NULL, NULL), ('B1', 'BLOB', '20260101000000', '20260101000000', 1, 5), " +
 				"('B2', 'BLOB', '20260101000000', '20260101000000', 1, 5), ('B3', 'BLOB', '20260101000000', '20260101000000', 1, 9)");

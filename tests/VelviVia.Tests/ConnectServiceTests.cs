@@ -40,8 +40,8 @@ namespace VelviVia.Tests
             using (var conn = new MySqlConnection(Server + ";database=" + Database))
             {
                 conn.Open();
-                var cmd = new MySqlCommand("INSERT INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities');" +
-                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('H38DOCDEF', @s, 'DOCUMENT', 'DOCUMENT', @b, 'H38DOCS', 'TEXT1', 'Permits', '0');" +
+                var cmd = new MySqlCommand("INSERT INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities'), ('FILE', 'VelviVia.Entities.File', 'VelviVia.Entities');" +
+                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('H38DOCDEF', @s, 'DOCUMENT', 'DOCUMENT', @b, 'H38DOCS', 'TEXT1', 'Permits', '0'), ('H38FILEDEF', @s, 'FILE', 'BLOB', NULL, NULL, 'ITEM_KEY', 'Files', '0');" +
                     "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('H38FM1', 'H38DOCDEF', 'SUBJECT1', 'Subject', '0', '0')", conn);
                 cmd.Parameters.AddWithValue("@s", system.SystemKey);
                 cmd.Parameters.AddWithValue("@b", ((Dorneno.GaltaNia.IGaltaNia)book).ItemKey);
@@ -75,7 +75,7 @@ namespace VelviVia.Tests
         }
 
         [Fact]
-        public void The_started_host_answers_a_Connect_insert_and_read_through_its_worker()
+        public void The_started_host_answers_a_Connect_insert_and_read_and_lists_a_documents_files_through_its_worker()
         {
             var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(m_sBin, "VelviVia.WCF.Service.exe") + "\"")
             {
@@ -121,6 +121,20 @@ namespace VelviVia.Tests
                     var read = service.GetDocument("P-38", "H38DOCS", sToken);
                     Assert.Equal("Permit for a barn", read.Subject);
                     Assert.Equal(inserted.DornenoUniqueID, read.DornenoUniqueID);
+
+                    // The document's files: one stored by the engine, one inserted and uploaded through Connect; none for a document without one.
+                    string sPath = Path.Combine(m_sDir, "drawing.txt");
+                    File.WriteAllText(sPath, "a drawing");
+                    var blob = (Dorneno.GaltaNia.IGaltaNiaBlob)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("BLOB");
+                    ((Dorneno.GaltaNia.IGaltaNia)blob).Application = new App(Path.Combine(m_sDir, "QuanoBex.ini"), null);
+                    Assert.True(blob.NewItem(inserted.DornenoUniqueID, "BLOB", "", sPath));
+                    var file = service.InsertFile(new VelviVia.Entities.File { CollectionIdentifier = "P-38", ParentCollectionIdentifier = "H38DOCS", ParentEntityType = "DOCUMENT", FileName = "letter.txt" }, sToken);
+                    service.UploadFilePart(System.Text.Encoding.UTF8.GetBytes("a letter"), file, null, true, sToken);
+                    var bare = service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "H38DOCS", Identifier = "P-39", Subject = "Permit for a shed" }, sToken);
+                    Assert.Equal(new[] { "drawing.txt", "letter.txt" }, service.GetLinkedEntities(read, "FILE", "P-38", sToken).Cast<VelviVia.Entities.File>().Select(f => f.FileName).OrderBy(n => n));
+                    Assert.Equal(new[] { "drawing.txt", "letter.txt" }, service.GetLinkedFiles(read, "H38DOCS", sToken).Single().Value.Select(f => f.FileName).OrderBy(n => n));
+                    Assert.Empty(service.GetLinkedEntities(bare, "FILE", "P-39", sToken) ?? new VelviVia.Entities.Entity[0]);
+                    Assert.Empty(service.GetLinkedFiles(bare, "H38DOCS", sToken).Single().Value);
                 }
                 finally
                 {
