@@ -34,11 +34,14 @@ namespace Kcs.Areas.Tests
             };
             start.EnvironmentVariables["ALDEVIK_Folder"] = Folder;
             _program = Process.Start(start);
-            // Ready once the host says it has started (listening), or its output ends.
-            var started = new System.Threading.ManualResetEventSlim();
-            _program.OutputDataReceived += (s, e) => { if (e.Data == null || e.Data.Contains("Application started")) started.Set(); };
+            _program.OutputDataReceived += (s, e) => { };
             _program.BeginOutputReadLine();
-            started.Wait(TimeSpan.FromMinutes(5));
+            // Ready once the host answers (on a loaded machine it may take minutes to start).
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromMinutes(5) && !_program.HasExited && Status(Url) == null)
+            {
+                System.Threading.Thread.Sleep(300);
+            }
         }
 
         public static HttpStatusCode? Status(string url)
