@@ -192,8 +192,8 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
             File[] result = null; ;
             try
             {
-                // An empty collection identifier is passed for files, unlike the other lookups.
-                var entities = this.connectEntityService.GetLinkedEntities(dcCaseDocument, "FILE", string.Empty);
+                // The document's own identifier is passed as the collection of its files.
+                var entities = this.connectEntityService.GetLinkedEntities(dcCaseDocument, "FILE", dcCaseDocument.Identifier);
                 // Returns null when the service returns null, and an empty array when nothing
                 // linked is a File.
                 if (entities != null)

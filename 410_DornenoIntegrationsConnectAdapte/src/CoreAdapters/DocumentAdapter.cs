@@ -308,8 +308,8 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
 
         /// <summary>
         /// Returns null when the service returns null, and an empty array when links exist but none
-        /// is a File. An empty collection identifier is passed, so files are looked up without a
-        /// collection restriction.
+        /// is a File. The document's own identifier is passed as the collection, as a file's
+        /// collection is its document.
         /// </summary>
         public File[] FindFileByDocument(Document dcDocument)
         {
@@ -317,7 +317,7 @@ namespace Dorneno.Integrations.ConnectAdapter.CoreAdapters
             File[] dcFile = null;
             try
             {
-                var linkEntities = this.connectEntityService.GetLinkedEntities(dcDocument, "File".ToUpperInvariant(), string.Empty);
+                var linkEntities = this.connectEntityService.GetLinkedEntities(dcDocument, "File".ToUpperInvariant(), dcDocument.Identifier);
 
                 if (linkEntities != null)
                 {
