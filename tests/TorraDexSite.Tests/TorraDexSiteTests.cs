@@ -456,6 +456,40 @@ namespace TorraDexSite.Tests
 		}
 
 		/// <summary>
+		/// The merge order (SortItems.aspx, as the edit form's button opens it on the addresses tab) lists the document's two
+		/// addressees by their links' order, saves the order posted as its script posts it (the links' extension items), and
+		/// lists nothing for an unknown item.
+		/// </summary>
+		[Fact]
+		public void TheMergeOrderListsAndSavesTheAddresseesOrder()
+		{
+			m_Site.Query("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SURNAME) VALUES ('SA1', 'ADDRESS', 'ADDRESSBOOK', 'Adams'), ('SA2', 'ADDRESS', 'ADDRESSBOOK', 'Baker');" +
+				" INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, SEQUENCE) VALUES ('SR1', 'SA1', 'ADDRESS', '" + m_Site.DocumentKey + "', 'DOCUMENT', 1), ('SR2', 'SA2', 'ADDRESS', '" + m_Site.DocumentKey + "', 'DOCUMENT', 2);" +
+				" INSERT INTO ITEMPROFILE (ITEMPROFILE_KEY, PROFILE_NAME, ITEMTYPE_KEY) VALUES ('PADDR', 'Addressees', 'ADDRESS'); UPDATE ITEMPROFILE SET ADDRESS_PROFILE = 'PADDR' WHERE ITEMPROFILE_KEY = 'PLETTER';" +
+				" INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_LIST) VALUES ('FA1', 'PADDR', 'SURNAME', 40, 1);" +
+				" INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('ITEMRELEXTENSIONEXIST', '1')");
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			string sPath = "SortItems.aspx?I=" + m_Site.DocumentKey + "&SELTAB=ADDRESS&O=ITEMREL.SEQUENCE+DESC%2C+I.ITEM_KEY";
+			Func<string, HttpContent, string> send = (sPage, content) => m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(content == null ? HttpMethod.Get : HttpMethod.Post, m_Site.Url + sPage) { Content = content };
+				message.Headers.Add("Cookie", sCookie);
+				return message;
+			}).Content.ReadAsStringAsync().Result;
+			Func<string, string[]> rows = sPage => System.Text.RegularExpressions.Regex.Matches(sPage, "<tr id=\"ctl00_MainContent_(\\w+)\"")
+				.Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value).ToArray();
+			string sList = send(sPath, null);
+			Assert.Equal(new[] { "SR2", "SR1" }, rows(sList));
+			Assert.Contains("Adams", sList);
+			var fields = System.Text.RegularExpressions.Regex.Matches(sList, "<input[^>]*type=\"hidden\"[^>]*name=\"(__\\w*)\"[^>]*value=\"([^\"]*)\"")
+				.Cast<System.Text.RegularExpressions.Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+			fields["xml"] = "<root><itemrel key=\"SR1\" sequence=\"1\" /><itemrel key=\"SR2\" sequence=\"2\" /></root>";
+			send(sPath, new FormUrlEncodedContent(fields));
+			Assert.Equal(new[] { "SR1", "SR2" }, rows(send(sPath, null)));
+			Assert.Empty(rows(send("SortItems.aspx?I=00000000000000000000000000000000&SELTAB=ADDRESS&O=ITEMREL.SEQUENCE", null)));
+		}
+
+		/// <summary>
 		/// The site's full-text search (SearchResults.aspx?Query=, as the search box sends it) finds the documents whose texts hold
 		/// the word, of every type, and lists them on the results page it sends to; a word in no document lists none.
 		/// </summary>
