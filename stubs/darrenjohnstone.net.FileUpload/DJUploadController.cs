@@ -53,12 +53,13 @@ namespace darrenjohnstone.net.FileUpload
     }
 
     /// <summary>
-    /// The page's upload: the processor set on the page is kept in the view state, so that the postback that carries
-    /// the files hands them to it.
+    /// The page's upload: the processor set on the page is kept in the control state (kept also where the page turns
+    /// view state off), so that the postback that carries the files hands them to it.
     /// </summary>
     public class DJUploadController : Control
     {
         private UploadStatus m_Status;
+        private IFileProcessor m_Processor;
 
         /// <summary>The upload's progress bar and cancel button, which the page's script shows; kept as set.</summary>
         public bool ShowProgressBar { get; set; }
@@ -66,8 +67,24 @@ namespace darrenjohnstone.net.FileUpload
 
         public IFileProcessor DefaultFileProcessor
         {
-            get { return ViewState["DefaultFileProcessor"] as IFileProcessor; }
-            set { ViewState["DefaultFileProcessor"] = value; }
+            get { return m_Processor; }
+            set { m_Processor = value; }
+        }
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            Page.RegisterRequiresControlState(this);
+        }
+
+        protected override object SaveControlState()
+        {
+            return m_Processor;
+        }
+
+        protected override void LoadControlState(object savedState)
+        {
+            m_Processor = savedState as IFileProcessor;
         }
 
         /// <summary>The files posted with this request, stored by the processor; null when the request posts none.</summary>

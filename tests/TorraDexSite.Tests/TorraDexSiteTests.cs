@@ -490,6 +490,54 @@ namespace TorraDexSite.Tests
 		}
 
 		/// <summary>
+		/// A file posted through LinkFile.aspx (its upload button's postback, the page's hidden fields sent back) is stored on
+		/// the document and reads back; a post without a file stores nothing.
+		/// </summary>
+		[Fact]
+		public void AFileUploadedThroughLinkFileIsStoredOnTheDocument()
+		{
+			string sDocKey;
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "MINUTESBOOK", "Minutes", "MINUTES"));
+				IGaltaNia doc = app.Item.CreateItem("MINUTESBOOK", "DOCUMENT");
+				doc.Commit();
+				sDocKey = doc.ItemKey;
+			}
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			string sPath = m_Site.Url + "LinkFile.aspx?SourceItem=" + sDocKey + "&SourceItemType=DOCUMENT&SourceItemParentKey=MINUTESBOOK&LinkFileFromDocumentTab=true";
+			Action<string> upload = sFile =>
+			{
+				string sPage = m_Site.Send(() =>
+				{
+					var message = new HttpRequestMessage(HttpMethod.Get, sPath);
+					message.Headers.Add("Cookie", sCookie);
+					return message;
+				}).Content.ReadAsStringAsync().Result;
+				m_Site.Send(() =>
+				{
+					var form = new MultipartFormDataContent();
+					foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(sPage, "<input[^>]*type=\"hidden\"[^>]*name=\"(__\\w*)\"[^>]*value=\"([^\"]*)\""))
+						form.Add(new StringContent(m.Groups[1].Value == "__EVENTTARGET" ? "btnUpload" : WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+					form.Add(new StringContent(sFile ?? ""), "fuFileUpload", sFile == null ? "\"\"" : "minutes.txt");
+					var message = new HttpRequestMessage(HttpMethod.Post, sPath) { Content = form };
+					message.Headers.Add("Cookie", sCookie);
+					return message;
+				});
+			};
+			Func<string> files = () => m_Site.Query("SELECT GROUP_CONCAT(CHILD_KEY) FROM ITEMREL WHERE PARENT_KEY = '" + sDocKey + "' AND CHILD_TYPE = 'BLOB'");
+			upload("Minutes of the meeting");
+			string sBlobKey = files();
+			Assert.NotEmpty(sBlobKey);
+			using (App app = m_Site.OpenApp("JDOE"))
+				Assert.Equal("Minutes of the meeting", File.ReadAllText(((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(sBlobKey, app, "BLOB")).FileName));
+			upload(null);
+			Assert.Equal(sBlobKey, files());
+		}
+
+		/// <summary>
 		/// The site's full-text search (SearchResults.aspx?Query=, as the search box sends it) finds the documents whose texts hold
 		/// the word, of every type, and lists them on the results page it sends to; a word in no document lists none.
 		/// </summary>

@@ -155,9 +155,11 @@ namespace Dorneno.EvdaBex
 			File.Copy(sSource, sTarget, bOverwrite);
 		}
 
-		/// <summary>Moves the file, replacing a file at the target.</summary>
+		/// <summary>Moves the file, replacing a file at the target; a file moved onto itself stays.</summary>
 		public static void MoveFile(string sSource, string sTarget)
 		{
+			if (Path.GetFullPath(sSource) == Path.GetFullPath(sTarget))
+				return;
 			DeleteFile(sTarget);
 			File.Move(sSource, sTarget);
 		}
