@@ -1,4 +1,5 @@
 <%@ Page Language="C#" Inherits="Book" %>
+<%@ Register TagPrefix="uc" TagName="BookControl" Src="~/BookControl.ascx" %>
 <%-- The plainest markup of the page Book (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
 <!DOCTYPE html>
 <html>
@@ -6,6 +7,7 @@
 <body>
 <form runat="server">
 <asp:ScriptManager runat="server" />
+<uc:BookControl ID="Book1" runat="server" />
 </form>
 </body>
 </html>

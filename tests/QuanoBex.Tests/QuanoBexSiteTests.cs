@@ -58,7 +58,8 @@ namespace QuanoBex.Tests
 		/// <summary>The management screens are served from their markup beside the TorraDex controls' compiled classes (a
 		/// precompiled site). Signed in, the start page (Default.aspx: the welcome page in the frame of the menu) shows the menu
 		/// and its entries lead to their pages; a user's detail screen shows the user control with its tabs, and without a user
-		/// it sends to the list of users; so does the books' page (Book.aspx, which the books menu opens) for a book.</summary>
+		/// it sends to the list of users; so does the books' page (Book.aspx, which the books menu opens), which shows a book's
+		/// control with its tabs.</summary>
 		[Fact]
 		public void TheStartPageAndAUsersDetailScreenAnswer()
 		{
@@ -87,7 +88,10 @@ namespace QuanoBex.Tests
 			Assert.True(get("List.aspx?type=USERS").IsSuccessStatusCode);
 			// The books' page, at the address the books menu gives (Book.aspx?proftype=<type>): a book's screen, else its list.
 			var book = get("Book.aspx?ITEM_KEY=LETTERSBOOK");
-			Assert.True(book.IsSuccessStatusCode, book.Content.ReadAsStringAsync().Result);
+			string sBook = book.Content.ReadAsStringAsync().Result;
+			Assert.True(book.IsSuccessStatusCode, sBook);
+			// The book control (BookControl.ascx) with its tabs.
+			Assert.Contains("id=\"Book1_Tab1_aTab0\"", sBook);
 			var books = get("Book.aspx?proftype=DOCUMENT");
 			Assert.Equal(System.Net.HttpStatusCode.Found, books.StatusCode);
 			Assert.Equal("/List.aspx?type=BOOK|DOCUMENT", books.Headers.Location.OriginalString);
