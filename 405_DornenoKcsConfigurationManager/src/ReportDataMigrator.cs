@@ -416,7 +416,9 @@ namespace Dorneno.Kcs.Configuration.Manager
                     WriteStatus(max, value, string.Format("Inserting Product... {0}/{1}", value, max));
                     foreach (MainEntityLog item in results)
                     {
-                        // The product name is read from the XML snapshot of the logged object.
+                        // The product name is read from the XML snapshot of the logged object:
+                        // its StringRepresentation, else its Name (a product as the products web
+                        // part gives it carries only its Name).
                         // Entries with no snapshot, or with no name or only whitespace, are
                         // skipped but still counted in the progress. The final "Inserted" count
                         // includes them.
@@ -426,7 +428,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                             // Malformed XML throws here. The catch below then ends the whole
                             // product export, not just this entry.
                             xmlDocument.LoadXml(item.EntityDetailLog.ObjectData);
-                            XmlNode node = xmlDocument.SelectSingleNode("//ProductDto/StringRepresentation");
+                            XmlNode node = xmlDocument.SelectSingleNode("//ProductDto/StringRepresentation") ?? xmlDocument.SelectSingleNode("//ProductDto/Name");
                             string productName = string.Empty;
                             if (node != null && !string.IsNullOrWhiteSpace(node.InnerText))
                             {

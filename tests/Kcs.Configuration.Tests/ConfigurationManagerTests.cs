@@ -321,9 +321,9 @@ namespace Kcs.Configuration.Tests
                     Environment.SetEnvironmentVariable("ALDEVIK_Database" + database.Key + "User", builder.UserID);
                     Environment.SetEnvironmentVariable("ALDEVIK_Database" + database.Key + "Password", builder.Password);
                 }
-                // A product view as the system components log it in the Cdr database.
+                // A product view as the system components log it in the Cdr database, the product as the products web part gives it.
                 _db.Scalar("INSERT INTO " + databases["Cdr"] + ".EntityDetailLog (EntityDetailLogId, ObjectId, ObjectSource, ObjectData) VALUES ('d1', 'p1', @p0, @p1)",
-                    "Dorneno.Kcs.Products.GXPublic", "<ProductDto><StringRepresentation>Parking permit</StringRepresentation></ProductDto>");
+                    "Dorneno.Kcs.Products.GXPublic", "<ProductDto><Name>Parking permit</Name></ProductDto>");
                 _db.Scalar("INSERT INTO " + databases["Cdr"] + ".MainEntityLog (MainEntityLogId, EntityDetailLogId, ObjectId, ObjectSource, UserId, OnDateTime) VALUES ('m1', 'd1', 'p1', @p0, 'u1', @p1)",
                     "Dorneno.Kcs.Products.GXPublic", new DateTime(2026, 12, 1, 10, 0, 0));
                 // A case creation and an FAQ view as the components' LogMessageHandlers keep them in the Cdr database.

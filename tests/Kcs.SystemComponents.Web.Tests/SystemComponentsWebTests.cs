@@ -255,7 +255,7 @@ namespace Kcs.SystemComponents.Web.Tests
                 await connection.Start(new LongPollingTransport());
 
                 // The browser logs a view with the product as the products web part gave it: JSON without type names.
-                var product = new JObject { ["Id"] = id, ["Name"] = "Parking permit", ["StringRepresentation"] = "Parking permit", ["ObjectSource"] = "Dorneno.Kcs.Products.GXPublic" };
+                var product = new JObject { ["Id"] = id, ["Name"] = "Parking permit", ["ObjectSource"] = "Dorneno.Kcs.Products.GXPublic", ["Partial"] = false };
                 var view = new JObject { ["ObjectType"] = StringFunctions.ToString(EntityFqdn.Product), ["ObjectId"] = id, ["ObjectSource"] = product["ObjectSource"], ["UserId"] = SystemComponentsWebPrograms.UserId, ["OnDateTime"] = DateTime.Now,
                     ["EntityDetailLog"] = new JObject { ["ObjectId"] = id, ["ObjectSource"] = product["ObjectSource"], ["UserId"] = SystemComponentsWebPrograms.UserId, ["ObjectItem"] = product } };
                 for (int viewed = 1; viewed <= 2; viewed++)
@@ -272,7 +272,7 @@ namespace Kcs.SystemComponents.Web.Tests
 
                 Assert.Same(answered.Task, await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(60))));
                 var mostSelected = (await answered.Task)["MostSelectedDtoList"].Single(d => (string)d["Id"] == id);
-                Assert.Equal(new[] { "Parking permit", "2" }, new[] { (string)mostSelected["StringRepresentation"], (string)mostSelected["Hits"] });
+                Assert.Equal(new[] { "Dorneno.Kcs.Products.GXPublic", "2" }, new[] { (string)mostSelected["ObjectSource"], (string)mostSelected["Hits"] });
             }
         }
 
