@@ -55,7 +55,7 @@ namespace Kcs.Areas.Tests
         static readonly string[] Databases = { "kcstest_arn_" + Suffix, "kcstest_arc_" + Suffix, "kcstest_ark_" + Suffix };
         static readonly Dictionary<string, string> SharedEnvironment = new Dictionary<string, string>();
         static readonly List<string> EntityPrivileges = new List<string>();
-        /// <summary>Further privileges of the test user (ahead of the view privileges), and further OData answers by entity set (the path's last segment).</summary>
+        /// <summary>Further privileges of the test user (ahead of the view privileges), and further OData answers by entity set (the path's last segment), or by entity set and the filter's first value ("ApplicationSettings/&lt;key&gt;"), which is taken first.</summary>
         protected static readonly List<EntityPrivilegeDto> MorePrivileges = new List<EntityPrivilegeDto>();
         protected static readonly Dictionary<string, string> ODataAnswers = new Dictionary<string, string>();
         static HttpListener _odata;
@@ -329,7 +329,7 @@ namespace Kcs.Areas.Tests
             }
             else
             {
-                lock (EntityPrivileges) ODataAnswers.TryGetValue(context.Request.Url.Segments.Last(), out body);
+                lock (EntityPrivileges) if (!ODataAnswers.TryGetValue(context.Request.Url.Segments.Last() + "/" + id, out body)) ODataAnswers.TryGetValue(context.Request.Url.Segments.Last(), out body);
                 body = body ?? "[]";
             }
             var bytes = Encoding.UTF8.GetBytes(body);

@@ -8,7 +8,13 @@ using Dorneno.Kcs.Configuration.Dtos;
 using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.Messages;
+using Rebus.NHibernate;
+using Rebus.Pipeline;
 using Rebus.Routing.TypeBased;
+using Rebus.Serialization.Json;
 using Dorneno.Kcs.Persons.Dtos;
 using Dorneno.Kcs.Persons.Messages;
 using ExternalData.Tests;
@@ -38,6 +44,9 @@ namespace Kcs.Areas.Tests
             {
                 System.Threading.Thread.Sleep(200);
             }
+            // The application setting that names the external data kept of a person: the e-mail address.
+            ODataAnswers["ApplicationSettings/ExternalDataProperties"] = Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new { SETTINGVALUE =
+                "<ExternalDataPropertyList><ExternalEntity ContentType=\"Dorneno.Kcs.Persons.Entities.Person\"><Property PropertyFqdn=\"Dorneno.Kcs.Persons.Dtos.PersonDto.EmailAddress\" /></ExternalEntity></ExternalDataPropertyList>" } });
         }
 
         public GbavStandIn Gbav => _gbav;
@@ -91,12 +100,17 @@ namespace Kcs.Areas.Tests
         /// <summary>
         /// Sends a search on the BSN from the persons hub queue to the Coordinator and gathers the
         /// persons answered until the Coordinator reports no searcher still active (the connector
-        /// answers a search that finds nobody with no response).
+        /// answers a search that finds nobody with no response). Only the answers to this search
+        /// count, told by its correlation id as the web part tells them: an earlier fixture's
+        /// connector may complete its search after that fixture's Coordinator stopped, and this
+        /// fixture's Coordinator then sends that search's last status to the hub queue.
         /// </summary>
         async Task<List<PersonDto>> SearchOnBsn(string bsn)
         {
             var found = new List<PersonDto>();
             var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var search = Guid.NewGuid().ToString();
+            bool Ours() => MessageContext.Current.Headers[Headers.CorrelationId] == search;
             var request = new SearchPersonRequest
             {
                 LogOnName = "tester",
@@ -107,11 +121,11 @@ namespace Kcs.Areas.Tests
             };
             using (var hub = _programs.StartHub(HubQueueName.PERSON, r => r.Map<SearchPersonRequest>(PersonsKey2GBAVPrograms.Coordinator), h =>
             {
-                h.Handle<SearchPersonResponse>(m => { lock (found) found.AddRange(m.PersonDtoList ?? new List<PersonDto>()); return Task.CompletedTask; });
-                h.Handle<SearchStatusUpdated>(m => { if (m.SearchStatus.ActiveHandlers.Count == 0) done.TrySetResult(true); return Task.CompletedTask; });
+                h.Handle<SearchPersonResponse>(m => { if (Ours()) lock (found) found.AddRange(m.PersonDtoList ?? new List<PersonDto>()); return Task.CompletedTask; });
+                h.Handle<SearchStatusUpdated>(m => { if (Ours() && m.SearchStatus.ActiveHandlers.Count == 0) done.TrySetResult(true); return Task.CompletedTask; });
             }))
             {
-                await hub.Bus.Send(request);
+                await hub.Bus.Send(request, new Dictionary<string, string> { [Headers.CorrelationId] = search });
                 Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(120))));
                 await Task.Delay(500);
                 lock (found) return found.ToList();
@@ -130,6 +144,44 @@ namespace Kcs.Areas.Tests
             var person = Assert.Single(found);
             Assert.Equal(new[] { "Bakker", "Dorneno.Kcs.Persons.Key2GBAV" }, new[] { person.Details.FormalName.Surname, person.ObjectSource });
             Assert.Empty(unknown);
+        }
+
+        /// <summary>
+        /// Base information published as a publisher on the shared subscriptions does: the
+        /// connector subscribed to it at its start, and stores the person's external data.
+        /// </summary>
+        [Fact]
+        public async Task PublishedBaseInformationIsStoredAsExternalData()
+        {
+            var subscriptions = Path.Combine(_programs.Folder, "subscriptions.json");
+            const string topic = "Dorneno.Kcs.Core.Messages.ProcessBaseInfomationRequest, Dorneno.Kcs.Core.Messages";
+            List<string> Subscribers() => Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, List<string>>>(File.ReadAllText(subscriptions)).TryGetValue(topic, out var queues) ? queues : new List<string>();
+            var watch = Stopwatch.StartNew();
+            while (!Subscribers().Contains(PersonsKey2GBAVPrograms.Key2GBAV) && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(200);
+            }
+            Assert.Contains(PersonsKey2GBAVPrograms.Key2GBAV, Subscribers());
+
+            var person = new PersonDto { Id = Guid.NewGuid().ToString("N"), ObjectSource = "Dorneno.Kcs.Persons.Key2GBAV", EmailAddress = "anna.bakker@example.org" };
+            using (var publisher = new BuiltinHandlerActivator())
+            {
+                Configure.With(publisher)
+                    .Serialization(z => z.UseNewtonsoftJson(new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
+                    .Transport(t => t.UseMsmqAsOneWayClient())
+                    .Subscriptions(z => z.StoreInNDb())
+                    .Start();
+                await publisher.Bus.Publish(new ProcessBaseInfomationRequest { BaseList = new List<BaseDto> { person } });
+            }
+
+            List<string> stored;
+            watch.Restart();
+            while ((stored = _programs.Column(_programs.CdrDatabase, "select concat(e.ObjectContentType, '|', p.PropertyValue) from ExternalEntityData e join ExternalPropertyData p on p.ExternalEntityId = e.ExternalEntityId where e.ObjectId = @id", person.Id)).Count == 0
+                && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(200);
+            }
+            Assert.Equal(new[] { "Dorneno.Kcs.Persons.Entities.Person|anna.bakker@example.org" }, stored);
         }
     }
 }
