@@ -140,7 +140,12 @@ namespace VelviVia.WCF
                 if (oCondition == null || string.IsNullOrEmpty(oCondition.PropertyName))
                     continue;
                 // A space between: a word operator (Like) joined to its value is no operator to the engine's filter.
-                string sValue = (string.IsNullOrEmpty(oCondition.Operator) ? "=" : oCondition.Operator.Trim()) + " " + (oCondition.PropertyValue ?? string.Empty);
+                string sOperator = string.IsNullOrEmpty(oCondition.Operator) ? "=" : oCondition.Operator.Trim();
+                string sPropertyValue = oCondition.PropertyValue ?? string.Empty;
+                // Like on a plain value (no % or *) finds it anywhere in the field: the KCS connectors send their Contains so.
+                if (string.Compare(sOperator, "Like", true) == 0 && sPropertyValue.IndexOfAny(new[] { '%', '*' }) < 0)
+                    sPropertyValue = "%" + sPropertyValue + "%";
+                string sValue = sOperator + " " + sPropertyValue;
                 string sPrevious;
                 dctFilters[oCondition.PropertyName] = dctFilters.TryGetValue(oCondition.PropertyName, out sPrevious) ? sPrevious + " AND " + sValue : sValue;
             }

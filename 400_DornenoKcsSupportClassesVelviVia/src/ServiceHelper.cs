@@ -55,9 +55,10 @@ namespace Dorneno.Kcs.SupportClasses.VelviVia
             {
                 switch ((StringCompareType)value)
                 {
+                    case StringCompareType.Like:
                     case StringCompareType.Contains:
                         {
-                            // Contains maps to the service's Like operator. The value itself is
+                            // Like and Contains map to the service's Like operator. The value itself is
                             // not wrapped in wildcards here.
                             operatorValue = "Like";
                         }

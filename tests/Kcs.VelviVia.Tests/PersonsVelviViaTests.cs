@@ -44,6 +44,7 @@ namespace Kcs.Areas.Tests
         public const string TicketsCdr = "dorneno.kcs.tickets.cdr";
         public const string CasesConnector = "dorneno.kcs.cases.velvivia";
         public const string CasesCollection = "Zaken";
+        public const string CasesCoordinator = "dorneno.kcs.cases.coordinator";
         public const string TicketTypeId = "5a1b2c3d4e5f60718293a4b5c6d7e8f9";
         public const string Database = "g23_kcs_persons";
         const string Url = "http://127.0.0.1:44600/connect/webservices/EntityService.svc";
@@ -56,7 +57,7 @@ namespace Kcs.Areas.Tests
 
         public PersonsVelviViaPrograms()
             : base(new[] { ("Dorneno.Kcs.Persons.Coordinator.exe", Coordinator), ("Dorneno.Kcs.Tickets.Cdr.exe", TicketsCdr),
-                ("Dorneno.Kcs.Documents.VelviVia.exe", DocumentsConnector), ("Dorneno.Kcs.Cases.VelviVia.exe", CasesConnector) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
+                ("Dorneno.Kcs.Documents.VelviVia.exe", DocumentsConnector), ("Dorneno.Kcs.Cases.VelviVia.exe", CasesConnector), ("Dorneno.Kcs.Cases.Coordinator.exe", CasesCoordinator) }, Settings(), "Dorneno.Kcs.Persons.Entities.Person")
         {
             var app = ConnectEntityServiceTests.CreateEngine(Database, _engineFolder);
             // The books' files under the engine's folder, for the engine and the service's applications.
@@ -167,7 +168,7 @@ namespace Kcs.Areas.Tests
             return ((IGaltaNia)book).ItemKey;
         }
 
-        /// <summary>The cases' collection in a book of its own, numbered by the system; the case's ticket number (an integer extended property) in NUM1.</summary>
+        /// <summary>The cases' collection in a book of its own, numbered by the system; the case's ticket number (an integer extended property) in NUM1, its description and petitioner's name (which 334 searches by a word) in SUBJECT1 and TEXT2.</summary>
         static void AddCasesBook(App app, ConnectSystem system)
         {
             var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
@@ -178,7 +179,8 @@ namespace Kcs.Areas.Tests
                 // The relation of a case's item and its documents' items.
                 "INSERT INTO RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('DOCUMENTDOC', 'DOCUMENT', 'DOCUMENT');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('KCSCASEDEF', '" + system.SystemKey + "', 'CASE', 'DOCUMENT', '" + ((IGaltaNia)book).ItemKey + "', '" + CasesCollection + "', 'IT_SEQUENCE', '" + CasesCollection + "', '0');" +
-                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES ('KCSCASEFM1', 'KCSCASEDEF', 'NUM1', 'KCRS case number', '1', '0', 'Integer')");
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES ('KCSCASEFM1', 'KCSCASEDEF', 'NUM1', 'KCRS case number', '1', '0', 'Integer')," +
+                " ('KCSCASEFM2', 'KCSCASEDEF', 'SUBJECT1', 'Description', '0', '0', NULL), ('KCSCASEFM3', 'KCSCASEDEF', 'TEXT2', 'PetitionerName', '0', '0', NULL)");
         }
 
         /// <summary>The collection's entity definition given a book, its entity type, identifier and field mappings.</summary>
@@ -303,6 +305,31 @@ namespace Kcs.Areas.Tests
             {
                 h.Handle<Dorneno.Kcs.Documents.Messages.SearchDocumentResponse>(m => { lock (found) found.AddRange(m.DocumentDtoList ?? new List<Dorneno.Kcs.Documents.Dtos.DocumentDto>()); return Task.CompletedTask; });
                 h.Handle<SearchCompleted>(m => { done.TrySetResult(true); return Task.CompletedTask; });
+            }))
+            {
+                await hub.Bus.Send(request);
+                Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                await Task.Delay(1000);
+                lock (found) return found.ToList();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The cases search box's query as the cases hub sends it, to the cases Coordinator, whose
+    /// saga publishes it to the case sources; the cases gathered until no searcher is active.
+    /// </summary>
+    public static class CasesVelviViaSearch
+    {
+        public static async Task<List<Dorneno.Kcs.Cases.Dtos.CaseEntityDto>> SearchCases(this PersonsVelviViaPrograms programs, string query)
+        {
+            var found = new List<Dorneno.Kcs.Cases.Dtos.CaseEntityDto>();
+            var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var request = new Dorneno.Kcs.Cases.Messages.FullTextSearchCaseRequest { Query = query, SessionId = AreaPrograms.SessionId, UICulture = "nl-NL" };
+            using (var hub = programs.StartHub(HubQueueName.CASE, r => r.Map<Dorneno.Kcs.Cases.Messages.FullTextSearchCaseRequest>(PersonsVelviViaPrograms.CasesCoordinator), h =>
+            {
+                h.Handle<Dorneno.Kcs.Cases.Messages.SearchCaseResponse>(m => { lock (found) found.AddRange(m.CaseDtoList ?? new List<Dorneno.Kcs.Cases.Dtos.CaseEntityDto>()); return Task.CompletedTask; });
+                h.Handle<SearchStatusUpdated>(m => { if (m.SearchStatus.ActiveHandlers.Count == 0) done.TrySetResult(true); return Task.CompletedTask; });
             }))
             {
                 await hub.Bus.Send(request);
@@ -453,6 +480,17 @@ namespace Kcs.Areas.Tests
             var download = await _programs.Ask<Dorneno.Kcs.Documents.Messages.FileDocumentDownloadResponse>(HubQueueName.DOCUMENT, PersonsVelviViaPrograms.DocumentsConnector,
                 new Dorneno.Kcs.Documents.Messages.FileDocumentDownloadRequest(file, "Bezwaar WOZ.eml") { FileDocument = new FileDocumentDto { ObjectSource = "Dorneno.Kcs.Documents.VelviVia" }, ReturnAddress = HubQueueName.DOCUMENT, LogOnName = "tester" });
             Assert.Equal("Subject: Bezwaar WOZ\r\n\r\nGeachte heer", File.ReadAllText(download.LocalFileName));
+        }
+
+        [Fact]
+        public async Task AWordOfTheCasesSearchBoxFindsTheCaseOfConnectThatHoldsIt()
+        {
+            var service = _programs.Channel();
+            var zaak = service.Insert(new Case { CollectionIdentifier = PersonsVelviViaPrograms.CasesCollection, Description = "Lekkage dak Dorpsstraat" });
+            service.Insert(new Case { CollectionIdentifier = PersonsVelviViaPrograms.CasesCollection, Description = "Kapotte lantaarnpaal" });
+
+            Assert.Equal(new[] { zaak.GetUniqueId() }, (await _programs.SearchCases("dak")).Select(c => c.Id));
+            Assert.Empty(await _programs.SearchCases("fietspad"));
         }
 
         [Fact]
