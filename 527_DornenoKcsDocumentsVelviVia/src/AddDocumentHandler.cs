@@ -61,6 +61,8 @@ namespace Dorneno.Kcs.Documents.VelviVia
                 {
                     var businessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<DocumentBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(Bus, HubQueueName.DOCUMENT, businessExceptionMessage);
+                    // The request is answered too, without a document, as a failed add.
+                    await SendResponseMessage(null, message);
                 }
             }
         }

@@ -449,7 +449,8 @@ namespace Kcs.Areas.Tests
         /// A mail linked to a case of Connect, as the cases hub sends the link: 334's saga (from its
         /// exe) has 527's (from its exe) fetch the mail from the email component (its queue played
         /// here), add it as a document with the mail's file to Connect, linked to the case, and
-        /// answers the hub; the case's documents in Connect then hold it.
+        /// answers the hub; the case's documents in Connect then hold it. A link to a case that
+        /// Connect does not know is answered Failed.
         /// </summary>
         [Fact]
         public async Task AMailLinkedToACaseIsFiledIntoTheCaseInConnect()
@@ -467,9 +468,13 @@ namespace Kcs.Areas.Tests
                 h.Handle<Dorneno.Kcs.Email.Messages.DeleteEmailRequest>(request => { deleted.TrySetResult(request.EntityId); return Task.CompletedTask; });
             }))
             {
+                // A case that Connect does not know: the add fails, and the link is answered so (the mail stays).
+                var unknown = await _programs.Ask<Dorneno.Kcs.Cases.Messages.LinkToCaseResponse>(HubQueueName.CASE, PersonsVelviViaPrograms.CasesConnector, new Dorneno.Kcs.Cases.Messages.LinkToCaseRequest(
+                    new Dorneno.Kcs.Cases.Dtos.CaseEntityDto { Id = PersonsVelviViaPrograms.CasesCollection + "|999999", ObjectSource = "Dorneno.Kcs.Cases.VelviVia" }, new Dorneno.Kcs.Cases.Dtos.CaseObjectDto { ObjectId = "mail-6", ObjectType = "Email" }));
                 var response = await _programs.Ask<Dorneno.Kcs.Cases.Messages.LinkToCaseResponse>(HubQueueName.CASE, PersonsVelviViaPrograms.CasesConnector, new Dorneno.Kcs.Cases.Messages.LinkToCaseRequest(
                     new Dorneno.Kcs.Cases.Dtos.CaseEntityDto { Id = zaak.GetUniqueId(), ObjectSource = "Dorneno.Kcs.Cases.VelviVia" }, new Dorneno.Kcs.Cases.Dtos.CaseObjectDto { ObjectId = "mail-7", ObjectType = "Email" }));
 
+                Assert.Equal(ActionResult.Failed, unknown.Result);
                 Assert.Equal(ActionResult.Success, response.Result);
                 Assert.Equal("mail-7", await deleted.Task);
             }
