@@ -241,7 +241,7 @@ namespace Dorneno.Integrations.StUFZKN.SendNotificationHandler
                 // SkipApplicationCode is passed as the ApplicationCode filter value as written.
                 // Its meaning is defined by the repository.
                 filterDto.Filters.Add("ApplicationCode", "SkipApplicationCode");
-                LinkedObjectEnum documentQueryOption = LinkedObjectEnum.Metadata;
+                LinkedObjectEnum documentQueryOption = LinkedObjectEnum.Metadata | LinkedObjectEnum.Case;
                 System.Collections.Generic.List<DocumentDto> documents = new ConnectRepository(ConfigurationSettingManager).DocumentQueryRequest(filterDto, documentQueryOption);
                 SendNotification(documents);
                 DbUtility.RemoveDocumentLock(filterValue);

@@ -46,6 +46,12 @@ namespace StUFZKN.Register
             get { lock (cases) return cases.ToList(); }
         }
 
+        /// <summary>The document objects kept so far (ZKN:object, entiteittype EDC).</summary>
+        public List<XElement> Documents
+        {
+            get { lock (documents) return documents.ToList(); }
+        }
+
         /// <summary>Keeps a case with its initiator, a person (by BSN) or an organisation (by KvK number).</summary>
         public void AddCase(string identificatie, string omschrijving, string zaaktype, DateTime registratiedatum, string bsn = null, string kvk = null, string achternaam = null)
         {

@@ -25,6 +25,7 @@ namespace Integrations.Tests
         /// <summary>The same cases, identified by the number the engine gives them (IT_SEQUENCE), as a case reserved empty is.</summary>
         public const string NumberedCasesCollection = "Zaaknummers";
         public const string DocumentsCollection = "Documenten";
+        public const string CaseDocumentsCollection = "Zaakdocumenten";
         public const string CitizensCollection = "Burgers";
         public const string UnknownCitizensCollection = "OnbekendeBurgers";
         public const string CaseTypesCollection = "Zaaktypen";
@@ -59,7 +60,7 @@ namespace Integrations.Tests
                 "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('I37CASEFM1', 'I37CASEDEF', 'SUBJECT1', 'Description', '0', '0')," +
                 // The case's case type: a link to the case types' collection (its definition), cases and case types folders.
                 " ('I37CASEFM2', 'I37CASEDEF', 'I37ZTDEF', 'CaseType', '0', '0'), ('I37CASEFM3', 'I37CASEDEF', 'DATE1', 'StartDate', '0', '0');" +
-                "INSERT INTO RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('FOLDERFOLD', 'FOLDER', 'FOLDER'), ('ADDRESSFOLD', 'ADDRESS', 'FOLDER');" +
+                "INSERT INTO RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('FOLDERFOLD', 'FOLDER', 'FOLDER'), ('ADDRESSFOLD', 'ADDRESS', 'FOLDER'), ('FOLDERDOC1', 'FOLDER', 'DOCUMENT');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37ZNRDEF', '" + system.SystemKey + "', 'CASE', 'FOLDER', '" + CasesBook + "', '" + NumberedCasesCollection + "', 'IT_SEQUENCE', '" + NumberedCasesCollection + "', '0')");
             // The system's citizens (AddSystem's collection) in a book, identified by their BSN in TEXT1.
             var citizens = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
@@ -100,6 +101,10 @@ namespace Integrations.Tests
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37DOCDEF', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + _documentsBook + "', '" + DocumentsCollection + "', 'TEXT1', '" + DocumentsCollection + "', '0'), " +
                 "('I37DOCDFL', '" + system.SystemKey + "', 'DOCUMENT', 'DOCUMENT', '" + _documentsBook + "', NULL, 'TEXT1', '" + DocumentsCollection + "', '0');" +
                 "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED, VALUETYPE) VALUES ('I37DOCFM1', 'I37DOCDEF', 'TEXT2', 'Feedback', '1', '0', 'String'), ('I37DOCFM2', 'I37DOCDFL', 'TEXT2', 'Feedback', '1', '0', 'String');" +
+                // The case documents, in the same book, identified by TEXT1 too, each of a case of the cases' collection.
+                "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('CASEDOCUMENT', 'VelviVia.Entities.CaseDocument', 'VelviVia.Entities');" +
+                "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37CDOCDEF', '" + system.SystemKey + "', 'CASEDOCUMENT', 'DOCUMENT', '" + _documentsBook + "', '" + CaseDocumentsCollection + "', 'TEXT1', '" + CaseDocumentsCollection + "', '0');" +
+                "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('I37CDOCFM1', 'I37CDOCDEF', 'I37CASEDEF', 'Case', '0', '0');" +
                 // The documents' files, asked by their key.
                 "INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('FILE', 'VelviVia.Entities.File', 'VelviVia.Entities');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37FILEDEF', '" + system.SystemKey + "', 'FILE', 'BLOB', NULL, NULL, 'ITEM_KEY', 'Bestanden', '0');");
@@ -124,15 +129,35 @@ namespace Integrations.Tests
             document.Commit();
         }
 
+        /// <summary>A case document of the case documents' collection with the given identifier, linked to the case of the
+        /// cases' collection with the given identifier, made through the entity service as the system.</summary>
+        public void AddCaseDocument(string identifier, string caseIdentifier)
+        {
+            var service = new EntityService(_systemCode);
+            Assert.NotNull(service.Insert(new VelviVia.Entities.CaseDocument { Identifier = identifier, CollectionIdentifier = CaseDocumentsCollection, Case = service.GetCase(caseIdentifier, CasesCollection) }));
+        }
+
         /// <summary>A file of the document of the documents' collection with the given identifier, made through the
-        /// engine (under DOCROOT); its key, which Connect's files are asked by.</summary>
-        public string AddFile(string documentIdentifier, string fileName, string text)
+        /// engine (under DOCROOT), with the external id given (which Connect reads from ITEMTYPE_KEY2); its key, which
+        /// Connect's files are asked by.</summary>
+        public string AddFile(string documentIdentifier, string fileName, string text, string externalId = null)
         {
             var path = Path.Combine(_engineFolder, fileName);
             File.WriteAllText(path, text);
             var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
             ((IGaltaNia)blob).Application = _engine;
             Assert.True(blob.NewItem(DocumentField(documentIdentifier, "ITEM_KEY"), "BLOB", "", path));
+            if (externalId != null)
+            {
+                using (var connection = new MySql.Data.MySqlClient.MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + Database))
+                {
+                    connection.Open();
+                    var command = new MySql.Data.MySqlClient.MySqlCommand("UPDATE ITEM SET ITEMTYPE_KEY2 = @id WHERE ITEM_KEY = @key", connection);
+                    command.Parameters.AddWithValue("@id", externalId);
+                    command.Parameters.AddWithValue("@key", ((IGaltaNia)blob).ItemKey);
+                    command.ExecuteNonQuery();
+                }
+            }
             return ((IGaltaNia)blob).ItemKey;
         }
 

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using StUFZKN.Register;
 using Case = VelviVia.Entities.Case;
+using CaseDocument = VelviVia.Entities.CaseDocument;
 using CaseType = VelviVia.Entities.CaseType;
 using ExtendedPropertyValue = VelviVia.Entities.ExtendedPropertyValue;
 using ExtendedPropertyStringValue = VelviVia.Entities.ExtendedPropertyStringValue;
@@ -53,12 +54,13 @@ namespace Integrations.StUFZKN.Tests
             var exe = Path.Combine(bin, "Dorneno.Integrations.StUFZKN.SendNotificationHandler.exe");
             File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace("http://127.0.0.1:9183/config/", prefix));
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
-                + "<add key=\"ServiceBusWorkers\" value=\"1\" /><add key=\"SendCaseNotificationTimerInterval\" value=\"200\" />"
+                + "<add key=\"ServiceBusWorkers\" value=\"1\" /><add key=\"SendCaseNotificationTimerInterval\" value=\"200\" /><add key=\"SendDocumentNotificationTimerInterval\" value=\"200\" />"
                 + "<add key=\"SenderOrganizationBackOffice\" value=\"0363\" /><add key=\"SenderApplicationBackOffice\" value=\"KCS\" />"
                 + "<add key=\"ConnectUrl\" value=\"" + Connect.Url + "\" /><add key=\"ConnectSystemIdentifier\" value=\"" + SystemCode + "\" />"
                 + "<add key=\"ConnectPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" /><add key=\"CaseCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CasesCollection + "\" />"
                 + "<add key=\"CaseTypeCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CaseTypesCollection + "\" />"
                 + "<add key=\"ListDocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" /><add key=\"DecisionCollectionIdentifier\" value=\"Besluiten\" /><add key=\"NoStatus\" value=\"true\" />"
+                + "<add key=\"EnableCaseDocument\" value=\"true\" /><add key=\"DocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CaseDocumentsCollection + "\" />"
                 + "<add key=\"CitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CitizensCollection + "\" /></Settings>"
                 + "<ArrayOfVendor><Vendor><Id>ZSA</Id><Application>ZSA</Application><Organization>0363</Organization>"
                 + "<OrganizationType>BackOffice</OrganizationType><Async>true</Async><StUFVersion>0310</StUFVersion>"
@@ -249,6 +251,41 @@ namespace Integrations.StUFZKN.Tests
             }
             Assert.NotNull(kept);
             Assert.Equal("Melding geluidsoverlast", (string)kept.Element(ZknRegister.ZKN + "omschrijving"));
+        }
+
+        /// <summary>
+        /// Connect reports a case document's link to its case to 186; the handler (316) loads the case document, its file
+        /// and its case from Connect and sends the file, as a document of the case, to the case system that follows the case type.
+        /// </summary>
+        [Fact]
+        public async Task ALinkedCaseDocumentIsSentToTheCaseSystemWithItsFile()
+        {
+            _program.Connect.AddCaseType("AV", "Aanvraag", "ZSA", "ZSA");
+            _program.Connect.AddCitizen("123456790", "Piet");
+            _program.Connect.AddCase("ZK2026-000079", "Aanvraag vergunning", "AV", "123456790");
+            _program.Connect.AddCaseDocument("DOC-79", "ZK2026-000079");
+            var file = _program.Connect.AddFile("DOC-79", "aanvraag.txt", "Aanvraag", "FILE-79");
+            var caseType = new CaseType { Identifier = "AV", ExtendedProperties = new List<ExtendedPropertyValue> { new ExtendedPropertyStringValue { Name = "Subscribers", Value = "ZSA" } } };
+            var document = new CaseDocument
+            {
+                Identifier = "DOC-79", ExternalId = "DOC-79", CollectionIdentifier = Integrations.Tests.ConnectEntityServiceHost.CaseDocumentsCollection, DateCreated = new DateTime(2026, 12, 1),
+                Case = new Case { Identifier = "ZK2026-000079", ExternalId = "ZK2026-000079", DateCreated = new DateTime(2026, 12, 1), CaseType = caseType }
+            };
+
+            var factory = new ChannelFactory<IEventHandler>(new BasicHttpBinding(), new EndpointAddress(_program.EventHandlerUrl));
+            Assert.True(factory.CreateChannel().HandleEvent(new ItemEventData { EventType = "Link", Entity = document }));
+            factory.Close();
+
+            XElement kept = null;
+            var waited = Stopwatch.StartNew();
+            while (kept == null && waited.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(250);
+                kept = _program.CaseSystem.Documents.FirstOrDefault(d => (string)d.Element(ZknRegister.ZKN + "identificatie") == "FILE-79");
+            }
+            Assert.NotNull(kept);
+            Assert.Equal(file, (string)kept.Attribute(ZknRegister.StUF + "sleutelVerzendend"));
+            Assert.Equal("ZK2026-000079", (string)kept.Element(ZknRegister.ZKN + "isRelevantVoor").Element(ZknRegister.ZKN + "gerelateerde").Element(ZknRegister.ZKN + "identificatie"));
         }
     }
 }
