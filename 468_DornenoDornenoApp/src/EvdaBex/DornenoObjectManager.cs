@@ -48,7 +48,11 @@ namespace Dorneno.EvdaBex
 				object obj = FromFactories(tInterface, new object[] { tInterface.Name });
 				if (obj == null)
 				{
-					Type t = tDefault ?? Implementers(tInterface).FirstOrDefault();
+					Type t;
+					// One scan of the types at a time, as for the factories: the object model looks a plug-in up from
+					// several index tasks at once, and Mono's type loader crashes (SIGSEGV) on concurrent scans.
+					lock (m_objLock)
+						t = tDefault ?? Implementers(tInterface).FirstOrDefault();
 					if (t == null)
 						return null;
 					obj = Activator.CreateInstance(t, true);
