@@ -75,6 +75,8 @@ namespace Integrations.StUFDCR.Tests
                 _reception = new ServiceHost(typeof(DcV_Service), new Uri(url));
                 _reception.AddServiceEndpoint(typeof(IOntvangResultaat), new BasicHttpBinding(), "");
                 _reception.Open();
+                // Mono's service host leaves on this (pool) thread an ambient transaction that its Close completes: Connect's database fails on it.
+                System.Transactions.Transaction.Current = null;
                 Application.ResultUrl = url;
             }
             return Application.ResultUrl;
