@@ -1,6 +1,8 @@
 namespace VelviVia.Events.Interface
 {
+    // The link and unlink events Connect's forwarder sends; Mono's WCF does not hand the contract's ServiceKnownType on to the serializer.
     [System.Runtime.Serialization.DataContract]
+    [System.Runtime.Serialization.KnownType(typeof(LinkUnlinkItemEventData))]
     public class ItemEventData
     {
         [System.Runtime.Serialization.DataMember]

@@ -272,8 +272,9 @@ namespace Integrations.StUFZKN.Tests
                 Case = new Case { Identifier = "ZK2026-000079", ExternalId = "ZK2026-000079", DateCreated = new DateTime(2026, 12, 1), CaseType = caseType }
             };
 
+            // As Connect's forwarder (336) sends a link to a subscriber of the case documents: a LinkUnlinkItemEventData, the linked case with it.
             var factory = new ChannelFactory<IEventHandler>(new BasicHttpBinding(), new EndpointAddress(_program.EventHandlerUrl));
-            Assert.True(factory.CreateChannel().HandleEvent(new ItemEventData { EventType = "Link", Entity = document }));
+            Assert.True(factory.CreateChannel().HandleEvent(new LinkUnlinkItemEventData { EventType = "Link", Entity = document, LinkedEntity = document.Case }));
             factory.Close();
 
             XElement kept = null;
