@@ -42,54 +42,6 @@ namespace Dorneno.Kcs.Core.Serialization
             {
                 switch (contentType.ToUpperInvariant())
                 {
-                    case "DORNENO.KCS.EMPLOYEES.ENTITIES.EMPLOYEE":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(EmployeeDto)) as BaseDto;
-                        }
-                        break;
-
-                    case "DORNENO.KCS.PERSONS.ENTITIES.PERSON":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(PersonDto)) as BaseDto;
-                        }
-                        break;
-
-                    case "DORNENO.KCS.ORGANIZATIONS.ENTITIES.ORGANIZATION":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(OrganizationDto)) as BaseDto;
-                        }
-                        break;
-
-                    case "DORNENO.KCS.DOCUMENTS.ENTITIES.DOCUMENT":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(DocumentDto)) as BaseDto;
-                        }
-                        break;
-
-                    case "DORNENO.KCS.CASES.ENTITIES.CASEENTITY":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(CaseEntityDto)) as BaseDto;
-                        }
-                        break;
-
-                    case "DORNENO.KCS.FAQS.ENTITIES.QUESTIONANSWER":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(QuestionAnswerDto)) as BaseDto;
-                        }
-                        break;
-
-                    case "DORNENO.KCS.PRODUCTS.ENTITIES.PRODUCT":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(ProductDto)) as BaseDto;
-                        }
-                        break;
-
-                    case "DORNENO.KCS.LOCATIONS.ENTITIES.ADDRESSABLEOBJECTMARK":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(AddressableObjectMarkDto)) as BaseDto;
-                        }
-                        break;
-
                     // Task content always yields null, because GetDeserializedTaskObject returns
                     // null without reading the data.
                     case "DORNENO.KCS.TASKS.ENTITIES.TASK":
@@ -98,11 +50,6 @@ namespace Dorneno.Kcs.Core.Serialization
                         }
                         break;
 
-                    case "DORNENO.KCS.EMAIL.ENTITIES.EMAILHEADER":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(EmailHeaderDto)) as BaseDto;
-                        }
-                        break;
                     // Email content is tried first as EmailDto. The header type is read only when
                     // the first result is null, which happens when the cast to BaseDto fails; a
                     // root element that fits neither type makes the serializer throw before the
@@ -116,45 +63,48 @@ namespace Dorneno.Kcs.Core.Serialization
                             }
                         }
                         break;
-
-                    case "DORNENO.KCS.CASETYPES.ENTITIES.CASETYPE":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(CaseTypeDto)) as BaseDto;
-                        }
-                        break;
-
-                    case "DORNENO.KCS.DOCUMENTS.ENTITIES.FILEDOCUMENT":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(FileDocumentDto)) as BaseDto;
-                        }
-                        break;
                     // Contact moment content always yields null, for the same reason as tasks.
                     case "DORNENO.KCS.CONTACTHISTORY.ENTITIES.CONTACTMOMENT":
                         {
                             result = GetDeserializedContactHistoryObject(serializeData);
                         }
                         break;
-                    case "DORNENO.KCS.NOTES.ENTITIES.NOTEENTITY":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(NoteEntityDto)) as BaseDto;
-                        }
-                        break;
-                    case "DORNENO.KCS.THEMES.ENTITIES.THEME":
-                        {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(ThemeDto)) as BaseDto;
-                        }
-                        break;
-                    // Unknown content types are still read, as a plain BaseDto, so an unlisted
-                    // name gives an object rather than null.
                     default:
                         {
-                            result = ObjectSerializer.DeserializeObject(serializeData, typeof(BaseDto)) as BaseDto;
+                            result = ObjectSerializer.DeserializeObject(serializeData, DtoType(contentType)) as BaseDto;
                         }
                         break;
                 }
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// The DTO type that reads (and that writes) the XML of a content type; the match ignores
+        /// case. Unknown content types (tasks and contact moments too) are a plain BaseDto, so an
+        /// unlisted name gives an object rather than null.
+        /// </summary>
+        public static Type DtoType(string contentType)
+        {
+            switch ((contentType ?? "").ToUpperInvariant())
+            {
+                case "DORNENO.KCS.EMPLOYEES.ENTITIES.EMPLOYEE": return typeof(EmployeeDto);
+                case "DORNENO.KCS.PERSONS.ENTITIES.PERSON": return typeof(PersonDto);
+                case "DORNENO.KCS.ORGANIZATIONS.ENTITIES.ORGANIZATION": return typeof(OrganizationDto);
+                case "DORNENO.KCS.DOCUMENTS.ENTITIES.DOCUMENT": return typeof(DocumentDto);
+                case "DORNENO.KCS.CASES.ENTITIES.CASEENTITY": return typeof(CaseEntityDto);
+                case "DORNENO.KCS.FAQS.ENTITIES.QUESTIONANSWER": return typeof(QuestionAnswerDto);
+                case "DORNENO.KCS.PRODUCTS.ENTITIES.PRODUCT": return typeof(ProductDto);
+                case "DORNENO.KCS.LOCATIONS.ENTITIES.ADDRESSABLEOBJECTMARK": return typeof(AddressableObjectMarkDto);
+                case "DORNENO.KCS.EMAIL.ENTITIES.EMAILHEADER": return typeof(EmailHeaderDto);
+                case "DORNENO.KCS.EMAIL.ENTITIES.EMAIL": return typeof(EmailDto);
+                case "DORNENO.KCS.CASETYPES.ENTITIES.CASETYPE": return typeof(CaseTypeDto);
+                case "DORNENO.KCS.DOCUMENTS.ENTITIES.FILEDOCUMENT": return typeof(FileDocumentDto);
+                case "DORNENO.KCS.NOTES.ENTITIES.NOTEENTITY": return typeof(NoteEntityDto);
+                case "DORNENO.KCS.THEMES.ENTITIES.THEME": return typeof(ThemeDto);
+                default: return typeof(BaseDto);
+            }
         }
 
         private static BaseDto GetDeserializedTaskObject(string serializeData)

@@ -244,35 +244,54 @@ namespace Kcs.SystemComponents.Web.Tests
         }
 
         [Fact]
-        public async Task AProductViewedTwiceIsLoggedInTheCdrAndAnsweredByTheMostSelectedSearch()
+        public async Task ProductsAFaqAndAThemeViewedAreLoggedInTheCdrAndAnsweredByTheMostSelectedSearch()
         {
-            var id = Guid.NewGuid().ToString("N");
+            string product = Guid.NewGuid().ToString("N"), other = Guid.NewGuid().ToString("N"), faq = Guid.NewGuid().ToString("N"), theme = Guid.NewGuid().ToString("N");
             var answered = new TaskCompletionSource<JToken>();
+            var logged = new List<Dorneno.Kcs.Core.Messages.ActionResult>();
             using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = SystemComponentsWebPrograms.SessionId, ["UICulture"] = "nl-NL" }))
             {
                 var hub = connection.CreateHubProxy("KcsHub");
-                hub.On<JToken>("searchMostSelectedResponse", r => { if (r["MostSelectedDtoList"].Any(d => (string)d["Id"] == id)) answered.TrySetResult(r); });
+                hub.On<JToken>("searchMostSelectedResponse", r => { if (new[] { product, other, faq, theme }.All(id => r["MostSelectedDtoList"].Any(d => (string)d["Id"] == id))) answered.TrySetResult(r); });
+                hub.On<JToken>("logMainEntityResponse", r => { lock (logged) logged.Add(r["Result"].ToObject<Dorneno.Kcs.Core.Messages.ActionResult>()); });
                 await connection.Start(new LongPollingTransport());
 
-                // The browser logs a view with the product as the products web part gave it: JSON without type names.
-                var product = new JObject { ["Id"] = id, ["Name"] = "Parking permit", ["ObjectSource"] = "Dorneno.Kcs.Products.GXPublic", ["Partial"] = false };
-                var view = new JObject { ["ObjectType"] = StringFunctions.ToString(EntityFqdn.Product), ["ObjectId"] = id, ["ObjectSource"] = product["ObjectSource"], ["UserId"] = SystemComponentsWebPrograms.UserId, ["OnDateTime"] = DateTime.Now,
-                    ["EntityDetailLog"] = new JObject { ["ObjectId"] = id, ["ObjectSource"] = product["ObjectSource"], ["UserId"] = SystemComponentsWebPrograms.UserId, ["ObjectItem"] = product } };
-                for (int viewed = 1; viewed <= 2; viewed++)
+                // The browser logs a view with the object as its web part gave it: JSON without type names.
+                var views = new[]
                 {
+                    (EntityFqdn.Product, "ProductDto", new JObject { ["Id"] = product, ["Name"] = "Parking permit", ["ObjectSource"] = "Dorneno.Kcs.Products.GXPublic", ["Partial"] = false }),
+                    (EntityFqdn.Product, "ProductDto", new JObject { ["Id"] = product, ["Name"] = "Parking permit", ["ObjectSource"] = "Dorneno.Kcs.Products.GXPublic", ["Partial"] = false }),
+                    (EntityFqdn.Product, "ProductDto", new JObject { ["Id"] = other, ["Name"] = "Passport", ["ObjectSource"] = "Dorneno.Kcs.Products.GXPublic" }),
+                    (EntityFqdn.QuestionAnswer, "QuestionAnswerDto", new JObject { ["Id"] = faq, ["StringRepresentation"] = "When is waste collected?", ["ObjectSource"] = "Dorneno.Kcs.Faqs.Cdr", ["ChannelQuestionAnswers"] = new JArray(new JObject { ["Question"] = "When is waste collected?" }) }),
+                    (EntityFqdn.Theme, "ThemeDto", new JObject { ["Id"] = theme, ["Title"] = "Moving house", ["StringRepresentation"] = "Moving house", ["ObjectSource"] = "Dorneno.Kcs.Themes.Cdr" }),
+                };
+                for (int viewed = 0; viewed < views.Length; viewed++)
+                {
+                    var (type, dto, item) = views[viewed];
+                    var view = new JObject { ["ObjectType"] = StringFunctions.ToString(type), ["ObjectId"] = item["Id"], ["ObjectSource"] = item["ObjectSource"], ["UserId"] = SystemComponentsWebPrograms.UserId, ["OnDateTime"] = DateTime.Now,
+                        ["EntityDetailLog"] = new JObject { ["ObjectId"] = item["Id"], ["ObjectSource"] = item["ObjectSource"], ["UserId"] = SystemComponentsWebPrograms.UserId, ["ObjectItem"] = item } };
                     await hub.Invoke("LogMainEntity", view.ToString());
                     var watch = Stopwatch.StartNew();
-                    while (_programs.Column("Cdr", "select MainEntityLogId from MainEntityLog where ObjectId = @p", id).Count < viewed)
+                    while (_programs.Column("Cdr", "select MainEntityLogId from MainEntityLog where ObjectId = @p", (string)item["Id"]).Count < (viewed == 1 ? 2 : 1))
                     {
                         if (watch.Elapsed > TimeSpan.FromSeconds(60)) throw new TimeoutException("View " + viewed + " was not logged within a minute");
                         await Task.Delay(300);
                     }
+                    // Kept as its own DTO, not as a BaseDto.
+                    Assert.Contains("<" + dto + " ", Assert.Single(_programs.Column("Cdr", "select ObjectData from EntityDetailLog where ObjectId = @p", (string)item["Id"])));
                 }
                 await hub.Invoke("SearchMostSelected", MostSelectedType.ByMe, SystemComponentsWebPrograms.UserId);
 
                 Assert.Same(answered.Task, await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(60))));
-                var mostSelected = (await answered.Task)["MostSelectedDtoList"].Single(d => (string)d["Id"] == id);
-                Assert.Equal(new[] { "Dorneno.Kcs.Products.GXPublic", "2" }, new[] { (string)mostSelected["ObjectSource"], (string)mostSelected["Hits"] });
+                var mostSelected = (await answered.Task)["MostSelectedDtoList"].ToDictionary(d => (string)d["Id"]);
+                Assert.Equal(new[] { "2", "1", "1", "1" }, new[] { product, other, faq, theme }.Select(id => (string)mostSelected[id]["Hits"]));
+                Assert.Equal(new[] { "Dorneno.Kcs.Products.GXPublic", "Dorneno.Kcs.Faqs.Cdr", "Moving house" }, new[] { (string)mostSelected[product]["ObjectSource"], (string)mostSelected[faq]["ObjectSource"], (string)mostSelected[theme]["StringRepresentation"] });
+
+                // A view with no object is answered Failed.
+                await hub.Invoke("LogMainEntity", new JObject { ["ObjectType"] = StringFunctions.ToString(EntityFqdn.Product), ["ObjectId"] = other, ["UserId"] = SystemComponentsWebPrograms.UserId, ["EntityDetailLog"] = new JObject { ["ObjectId"] = other } }.ToString());
+                var waited = Stopwatch.StartNew();
+                while (!logged.Contains(Dorneno.Kcs.Core.Messages.ActionResult.Failed) && waited.Elapsed < TimeSpan.FromSeconds(60)) await Task.Delay(300);
+                Assert.Equal(1, logged.Count(r => r == Dorneno.Kcs.Core.Messages.ActionResult.Failed));
             }
         }
 

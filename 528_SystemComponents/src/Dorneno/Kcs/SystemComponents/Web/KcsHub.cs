@@ -43,15 +43,17 @@ namespace Dorneno.Kcs.SystemComponents.Web
     {
       using (var request = new LogMainEntityRequest { SessionId = Context.QueryString["SessionId"], UICulture = Context.QueryString["UICulture"] })
       {
-        request.MainEntityLog = JsonConvert.DeserializeObject<MainEntityLogDto>(mainEntityLogDtoString, new JsonSerializerSettings
+        var json = Newtonsoft.Json.Linq.JObject.Parse(mainEntityLogDtoString);
+        request.MainEntityLog = json.ToObject<MainEntityLogDto>(JsonSerializer.Create(new JsonSerializerSettings
         {
           TypeNameHandling = TypeNameHandling.None
-        });
-        // The browser's JSON names no types: a viewed product is kept as the ProductDto that the
-        // most-selected search and the report sync read, not as a BaseDto.
-        if (request.MainEntityLog != null && request.MainEntityLog.EntityDetailLog != null && request.MainEntityLog.ObjectType.ToEntityFqdn() == EntityFqdn.Product)
+        }));
+        // The browser's JSON names no types: the viewed object is kept as the DTO of its ObjectType
+        // (the one 470 reads it back as in the most-selected search and the Cache), not as a BaseDto.
+        var objectItem = json["EntityDetailLog"]?["ObjectItem"];
+        if (request.MainEntityLog?.EntityDetailLog != null && objectItem != null && objectItem.Type == Newtonsoft.Json.Linq.JTokenType.Object)
         {
-          request.MainEntityLog.EntityDetailLog.ObjectItem = Newtonsoft.Json.Linq.JObject.Parse(mainEntityLogDtoString)["EntityDetailLog"]["ObjectItem"]?.ToObject<Products.Dtos.ProductDto>();
+          request.MainEntityLog.EntityDetailLog.ObjectItem = (BaseDto)objectItem.ToObject(Core.Serialization.DeSerialize.DtoType(request.MainEntityLog.ObjectType));
         }
 
         if (request.MainEntityLog != null)
