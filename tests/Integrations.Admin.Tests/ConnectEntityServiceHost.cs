@@ -60,7 +60,6 @@ namespace Integrations.Tests
                 "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('I37CASEFM1', 'I37CASEDEF', 'SUBJECT1', 'Description', '0', '0')," +
                 // The case's case type: a link to the case types' collection (its definition), cases and case types folders.
                 " ('I37CASEFM2', 'I37CASEDEF', 'I37ZTDEF', 'CaseType', '0', '0'), ('I37CASEFM3', 'I37CASEDEF', 'DATE1', 'StartDate', '0', '0');" +
-                "INSERT INTO RELTYPE (RELTYPE_KEY, PARENT_TYPE, CHILD_TYPE) VALUES ('FOLDERFOLD', 'FOLDER', 'FOLDER'), ('ADDRESSFOLD', 'ADDRESS', 'FOLDER'), ('FOLDERDOC1', 'FOLDER', 'DOCUMENT');" +
                 "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('I37ZNRDEF', '" + system.SystemKey + "', 'CASE', 'FOLDER', '" + CasesBook + "', '" + NumberedCasesCollection + "', 'IT_SEQUENCE', '" + NumberedCasesCollection + "', '0')");
             // The system's citizens (AddSystem's collection) in a book, identified by their BSN in TEXT1.
             var citizens = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
@@ -130,11 +129,12 @@ namespace Integrations.Tests
         }
 
         /// <summary>A case document of the case documents' collection with the given identifier, linked to the case of the
-        /// cases' collection with the given identifier, made through the entity service as the system.</summary>
+        /// cases' collection with the given identifier (under 297's FOLDERDOC1), made through the entity service as the system.</summary>
         public void AddCaseDocument(string identifier, string caseIdentifier)
         {
             var service = new EntityService(_systemCode);
             Assert.NotNull(service.Insert(new VelviVia.Entities.CaseDocument { Identifier = identifier, CollectionIdentifier = CaseDocumentsCollection, Case = service.GetCase(caseIdentifier, CasesCollection) }));
+            Assert.Equal(caseIdentifier, service.GetCaseDocument(identifier, CaseDocumentsCollection).Case?.Identifier);
         }
 
         /// <summary>A file of the document of the documents' collection with the given identifier, made through the
@@ -193,13 +193,14 @@ namespace Integrations.Tests
         }
 
         /// <summary>A case of the cases' collection of the given case type, linked to the citizen of the citizens'
-        /// collection with that BSN, made through the entity service as the system.</summary>
+        /// collection with that BSN (under 297's FOLDERFOLD and ADDRESSFOLD), made through the entity service as the system.</summary>
         public void AddCase(string identifier, string description, string caseTypeCode, string citizenBsn)
         {
             var service = new EntityService(_systemCode);
             var caseType = service.GetCaseType(caseTypeCode, CaseTypesCollection);
             var added = service.Insert(new VelviVia.Entities.Case { Identifier = identifier, CollectionIdentifier = CasesCollection, Description = description, StartDate = DateTime.Today, CaseType = caseType });
             Assert.True(service.LinkEntity(added, service.GetCitizen(citizenBsn, CitizensCollection)));
+            Assert.Equal(caseTypeCode, service.GetCase(identifier, CasesCollection).CaseType?.Identifier);
         }
 
         /// <summary>A citizen of the citizens' collection with the given BSN and first name, made through the engine.</summary>
