@@ -6,6 +6,7 @@ using log4net;
 using Rebus.Compression;
 using Rebus.Config;
 using Rebus.Handlers;
+using Rebus.Handlers.Reordering;
 using Rebus.NHibernate;
 using Rebus.Persistence.InMem;
 using Rebus.Retry.Simple;
@@ -50,6 +51,11 @@ public class RebusHost
                 .BasedOn(typeof(IHandleMessages))
                 .WithService.AllInterfaces()
                 .LifestyleTransient());
+            // With the handlers of the assembly holding AuthenticationHandler, which runs first.
+            container.Register(Classes.FromAssembly(typeof(Dorneno.Kcs.Core.ITOps.AuthenticationHandler).Assembly)
+                .BasedOn(typeof(IHandleMessages))
+                .WithService.AllInterfaces()
+                .LifestyleTransient());
         }
     }
 
@@ -63,6 +69,7 @@ public class RebusHost
                 var configurer = Configure.With(new CastleWindsorContainerAdapter(container))
                     .Options(o =>
                     {
+                        o.SpecifyOrderOfHandlers().First<Dorneno.Kcs.Core.ITOps.AuthenticationHandler>();
                         o.SetNumberOfWorkers(RebusConfigSettings.Workers);
                         o.SetMaxParallelism(RebusConfigSettings.Workers);
                         o.RetryStrategy(maxDeliveryAttempts: RebusConfigSettings.RetryAttempts);

@@ -160,6 +160,12 @@ namespace Kcs.Faqs.Tests
                     : key.Contains("ObjectDtoGrammarList") ? "<ObjectDtoGrammarList><Grammar Key=\"QuestionAnswerDto_AuditLog\" Value=\"{ChannelQuestionAnswers[0].Question}\" /></ObjectDtoGrammarList>" : null;
                 body = JsonConvert.SerializeObject(value == null ? new object[0] : new[] { new { SETTINGVALUE = value } });
             }
+            else if (context.Request.Url.AbsolutePath == "/odata/SessionTokens")
+            {
+                // The signed-in user's session, which 497's AuthenticationHandler looks up for every message; none for another id.
+                body = JsonConvert.SerializeObject((context.Request.QueryString["$filter"] ?? "").Contains("'" + FaqPrograms.SessionId + "'")
+                    ? new object[] { new { Id = FaqPrograms.SessionId, UserId = FaqPrograms.UserId, LogOnName = "tester", Expires = DateTime.UtcNow.AddHours(1) } } : new object[0]);
+            }
             else
             {
                 context.Response.StatusCode = 404;
@@ -185,6 +191,7 @@ namespace Kcs.Faqs.Tests
     public sealed class FaqPrograms : IDisposable
     {
         public const string CoordinatorQueue = "dorneno.kcs.faqs.coordinator";
+        public const string SessionId = "c1d2e3f4a5b60718293a4b5c6d7e8f90", UserId = "7a6b5c4d3e2f10efdecdbcab9a897867";
         internal static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly List<Process> _programs = new List<Process>();
         public KnowledgeBases KnowledgeBases { get; } = new KnowledgeBases();
@@ -467,7 +474,7 @@ namespace Kcs.Faqs.Tests
                 return Task.CompletedTask;
             })))
             {
-                await hub.Bus.Send(new FullTextSearchFaqRequest { Query = word, MessageId = "m-faq", UICulture = "nl-NL" });
+                await hub.Bus.Send(new FullTextSearchFaqRequest { Query = word, MessageId = "m-faq", SessionId = FaqPrograms.SessionId, UICulture = "nl-NL" });
                 if (await Task.WhenAny(both.Task, Task.Delay(TimeSpan.FromSeconds(60))) != both.Task)
                 {
                     throw new TimeoutException("Answers arrived only from " + string.Join(", ", responses.Keys));
@@ -501,7 +508,7 @@ namespace Kcs.Faqs.Tests
                 // The feed is parsed just after it is served: ask again until the answer holds it.
                 for (int attempt = 0; attempt < 20 && !answered.Task.IsCompleted; attempt++)
                 {
-                    await hub.Bus.Send(new FullTextSearchFaqRequest { Query = _programs.SduVindWord, MessageId = "m-sdu-" + attempt, UICulture = "nl-NL" });
+                    await hub.Bus.Send(new FullTextSearchFaqRequest { Query = _programs.SduVindWord, MessageId = "m-sdu-" + attempt, SessionId = FaqPrograms.SessionId, UICulture = "nl-NL" });
                     await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(3)));
                 }
             }
@@ -543,22 +550,24 @@ namespace Kcs.Faqs.Tests
         }
 
         [Fact]
-        public async Task TwoFaqViewsSentToTheCoordinatorAreKeptInTheCdrMessageLog()
+        public async Task FaqViewsSentToTheCoordinatorAreKeptInTheCdrMessageLogWithTheirUser()
         {
-            var question = "When is the " + Guid.NewGuid().ToString("N").Substring(0, 8) + " office open?";
-            using (var hub = _programs.StartHub(h => { }))
+            var questions = new[] { "When is the " + Guid.NewGuid().ToString("N").Substring(0, 8) + " office open?", "Where is the " + Guid.NewGuid().ToString("N").Substring(0, 8) + " office?" };
+            var refused = new TaskCompletionSource<Dorneno.Kcs.Core.Messages.TokenFailedResponse>();
+            using (var hub = _programs.StartHub(h => h.Handle<Dorneno.Kcs.Core.Messages.TokenFailedResponse>(m => { refused.TrySetResult(m); return Task.CompletedTask; })))
             {
-                for (int view = 0; view < 2; view++)
+                // As the hub sends a FAQ's detail request in the signed-in user's session, with the FAQ as the search found it:
+                // the first FAQ twice, the second once, and once more in a session nobody signed in to.
+                foreach (var view in new[] { Tuple.Create(0, FaqPrograms.SessionId), Tuple.Create(0, FaqPrograms.SessionId), Tuple.Create(1, FaqPrograms.SessionId), Tuple.Create(1, "made-up") })
                 {
-                    // As the hub sends a FAQ's detail request, with the FAQ as the search found it.
-                    await hub.Bus.Send(new FetchFaqDetailRequest { PartialDto = new Dorneno.Kcs.Faqs.Dtos.QuestionAnswerDto { Id = "t-9", ObjectSource = "Dorneno.Kcs.Faqs.Typo3", ChannelQuestionAnswers = { new Dorneno.Kcs.Faqs.Dtos.ChannelQuestionAnswerDto { Question = question } } }, Handler = "Dorneno.Kcs.Faqs.Typo3", SessionId = "s-" + view, UICulture = "nl-NL" });
+                    await hub.Bus.Send(new FetchFaqDetailRequest { PartialDto = new Dorneno.Kcs.Faqs.Dtos.QuestionAnswerDto { Id = "t-9" + view.Item1, ObjectSource = "Dorneno.Kcs.Faqs.Typo3", ChannelQuestionAnswers = { new Dorneno.Kcs.Faqs.Dtos.ChannelQuestionAnswerDto { Question = questions[view.Item1] } } }, Handler = "Dorneno.Kcs.Faqs.Typo3", SessionId = view.Item2, UICulture = "nl-NL" });
                 }
+                Assert.Same(refused.Task, await Task.WhenAny(refused.Task, Task.Delay(TimeSpan.FromSeconds(30))));
             }
-            // The Coordinator's LogMessageHandler keeps each audited view, with the FAQ, in the Cdr.
-            var count = "SELECT COUNT(*) FROM " + _programs.CdrDatabase + ".MessageLog WHERE Name = 'Dorneno.Kcs.Faqs.Messages.FetchFaqDetailRequest' AND Content = @p0";
-            var watch = Stopwatch.StartNew();
-            while (Convert.ToInt32(FaqPrograms.Execute(FaqPrograms.Server, count, question)) < 2 && watch.Elapsed < TimeSpan.FromSeconds(20)) await Task.Delay(200);
-            Assert.Equal(2, Convert.ToInt32(FaqPrograms.Execute(FaqPrograms.Server, count, question)));
+            // The refusal came after the views (one at a time): the Coordinator's LogMessageHandler has kept each audited view
+            // in the Cdr, with the FAQ and the session's user, and not the refused one.
+            var kept = "SELECT GROUP_CONCAT(IFNULL(UserId, 'none')) FROM " + _programs.CdrDatabase + ".MessageLog WHERE Name = 'Dorneno.Kcs.Faqs.Messages.FetchFaqDetailRequest' AND Content = @p0";
+            Assert.Equal(new[] { FaqPrograms.UserId + "," + FaqPrograms.UserId, FaqPrograms.UserId }, questions.Select(q => (string)FaqPrograms.Execute(FaqPrograms.Server, kept, q)));
         }
     }
 
