@@ -564,10 +564,13 @@ namespace Kcs.Faqs.Tests
                 }
                 Assert.Same(refused.Task, await Task.WhenAny(refused.Task, Task.Delay(TimeSpan.FromSeconds(30))));
             }
-            // The refusal came after the views (one at a time): the Coordinator's LogMessageHandler has kept each audited view
-            // in the Cdr, with the FAQ and the session's user, and not the refused one.
+            // The Coordinator's LogMessageHandler keeps each audited view in the Cdr, with the FAQ and the session's user, and
+            // not the refused one (the queue takes the messages of one second in any order: wait for the rows).
             var kept = "SELECT GROUP_CONCAT(IFNULL(UserId, 'none')) FROM " + _programs.CdrDatabase + ".MessageLog WHERE Name = 'Dorneno.Kcs.Faqs.Messages.FetchFaqDetailRequest' AND Content = @p0";
-            Assert.Equal(new[] { FaqPrograms.UserId + "," + FaqPrograms.UserId, FaqPrograms.UserId }, questions.Select(q => (string)FaqPrograms.Execute(FaqPrograms.Server, kept, q)));
+            var expected = new[] { FaqPrograms.UserId + "," + FaqPrograms.UserId, FaqPrograms.UserId };
+            var watch = Stopwatch.StartNew();
+            while (!expected.SequenceEqual(questions.Select(q => FaqPrograms.Execute(FaqPrograms.Server, kept, q) as string)) && watch.Elapsed < TimeSpan.FromSeconds(20)) await Task.Delay(200);
+            Assert.Equal(expected, questions.Select(q => FaqPrograms.Execute(FaqPrograms.Server, kept, q) as string));
         }
     }
 
