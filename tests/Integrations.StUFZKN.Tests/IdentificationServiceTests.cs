@@ -30,18 +30,18 @@ namespace Integrations.StUFZKN.Tests
         [Fact]
         public void TheIdentificationServiceIssuesACaseAndADocumentIdentifier()
         {
-            var factory = new ChannelFactory<IVrijeBerichten>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "VrijeBerichten.svc"));
+            // Asked through 049's SOAP client, as 186 asks (229's IdentificationProvider).
+            var service = new Dorneno.Integrations.StUF.ZDS.v0100.VrijeBerichten(_site.BaseUrl + "VrijeBerichten.svc");
             try
             {
-                var service = factory.CreateChannel();
-                var caseAnswer = service.genereerZaakIdentificatie_Di02(new GenereerZaakIdentificatieDi02RequestWrapper(new Dorneno.Integrations.StUF.ZDS.v0100.genereerZaakIdentificatie_Di02
+                var caseAnswer = service.genereerZaakIdentificatie_Di02(new Dorneno.Integrations.StUF.ZDS.v0100.genereerZaakIdentificatie_Di02
                 {
                     stuurgegevens = new Di02Stuurgegevensgzi { berichtcode = Berichtcode.Di02, zender = Sender(), ontvanger = Receiver(), referentienummer = "REF-I1", functie = "genereerZaakidentificatie" }
-                })).genereerZaakIdentificatie_Du02;
-                var documentAnswer = service.genereerDocumentIdentificatie_Di02(new GenereerDocumentIdentificatieDi02RequestWrapper(new Dorneno.Integrations.StUF.ZDS.v0100.genereerDocumentIdentificatie_Di02
+                });
+                var documentAnswer = service.genereerDocumentIdentificatie_Di02(new Dorneno.Integrations.StUF.ZDS.v0100.genereerDocumentIdentificatie_Di02
                 {
                     stuurgegevens = new Di02Stuurgegevensgdi { berichtcode = Berichtcode.Di02, zender = Sender(), ontvanger = Receiver(), referentienummer = "REF-I2", functie = "genereerDocumentidentificatie" }
-                })).genereerDocumentIdentificatie_Du02;
+                });
 
                 var caseId = caseAnswer.zaak.identificatie.Value;
                 var documentId = documentAnswer.document.identificatie.Value;
@@ -54,7 +54,7 @@ namespace Integrations.StUFZKN.Tests
             }
             finally
             {
-                factory.Abort();
+                service.Dispose();
             }
         }
 

@@ -81,14 +81,14 @@ namespace Dorneno.Integrations.StUF.ZDS.v0100
 
         [SoapDocumentMethod("http://www.egem.nl/StUF/sector/zkn/0310/genereerZaakIdentificatie_Di02", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("genereerZaakIdentificatie_Du02", Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
-        public genereerZaakIdentificatie_Du02 genereerZaakIdentificatie_Di02([XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")] genereerZaakIdentificatie_Di02 genereerZaakIdentificatie_Di021)
+        public genereerZaakIdentificatie_Du02 genereerZaakIdentificatie_Di02([XmlElement("genereerZaakIdentificatie_Di02", Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")] genereerZaakIdentificatie_Di02 genereerZaakIdentificatie_Di021)
         {
             return (genereerZaakIdentificatie_Du02)this.Invoke("genereerZaakIdentificatie_Di02", new object[] { genereerZaakIdentificatie_Di021 })[0];
         }
 
         [SoapDocumentMethod("http://www.egem.nl/StUF/sector/zkn/0310/genereerDocumentIdentificatie_Di02", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
         [return: XmlElement("genereerDocumentIdentificatie_Du02", Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")]
-        public genereerDocumentIdentificatie_Du02 genereerDocumentIdentificatie_Di02([XmlElement(Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")] genereerDocumentIdentificatie_Di02 genereerDocumentIdentificatie_Di021)
+        public genereerDocumentIdentificatie_Du02 genereerDocumentIdentificatie_Di02([XmlElement("genereerDocumentIdentificatie_Di02", Namespace = "http://www.egem.nl/StUF/sector/zkn/0310")] genereerDocumentIdentificatie_Di02 genereerDocumentIdentificatie_Di021)
         {
             return (genereerDocumentIdentificatie_Du02)this.Invoke("genereerDocumentIdentificatie_Di02", new object[] { genereerDocumentIdentificatie_Di021 })[0];
         }
