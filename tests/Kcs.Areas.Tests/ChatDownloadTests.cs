@@ -14,6 +14,7 @@ namespace Kcs.Areas.Tests
     public sealed class ChatPagePrograms : IDisposable
     {
         readonly Process _program;
+        readonly System.Text.StringBuilder _output = new System.Text.StringBuilder();
 
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-chatpage-tests-" + Guid.NewGuid().ToString("N"));
         public string Url { get; }
@@ -30,17 +31,29 @@ namespace Kcs.Areas.Tests
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
+                RedirectStandardError = true,
                 WorkingDirectory = Path.GetDirectoryName(dll),
             };
             start.EnvironmentVariables["ALDEVIK_Folder"] = Folder;
+            // The host watches its settings files through an inotify instance unless it polls; when the user's 128
+            // are all held (each Mono web host holds 10, other runs' hosts too), the host stops at its start.
+            start.EnvironmentVariables["DOTNET_USE_POLLING_FILE_WATCHER"] = "1";
             _program = Process.Start(start);
-            _program.OutputDataReceived += (s, e) => { };
+            DataReceivedEventHandler keep = (s, e) => { lock (_output) _output.AppendLine(e.Data); };
+            _program.OutputDataReceived += keep;
+            _program.ErrorDataReceived += keep;
             _program.BeginOutputReadLine();
+            _program.BeginErrorReadLine();
             // Ready once the host answers (on a loaded machine it may take minutes to start).
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromMinutes(5) && !_program.HasExited && Status(Url) == null)
             {
                 System.Threading.Thread.Sleep(300);
+            }
+            if (_program.HasExited)
+            {
+                _program.WaitForExit();
+                throw new InvalidOperationException("The chat page's program stopped (exit code " + _program.ExitCode + "): " + _output);
             }
         }
 
