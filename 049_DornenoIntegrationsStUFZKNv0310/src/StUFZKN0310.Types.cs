@@ -533,7 +533,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="EDC-Lk01", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
     public partial class EDCLk01 {
     }
 
@@ -2357,7 +2357,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="ZAK-Lk01", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
     public partial class ZAKLk01 {
     }
 

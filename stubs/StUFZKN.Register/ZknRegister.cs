@@ -1,12 +1,18 @@
-// Stand-in for a case system's StUF-ZKN 0310 / ZDS services (the zaak- en documentservices of a municipal case system), which is not served here: keeps the cases and documents it is sent (zakLk01, edcLk01) or given, issues case identifications (genereerZaakIdentificatie_Di02) and answers zakLv01 and edcLv01 questions from what it keeps.
+// Stand-in for a case system's StUF-ZKN 0310 / ZDS services (the zaak- en documentservices of a municipal case system) or JOINSamen's message distribution, which are not served here: keeps the cases and documents it is sent (zakLk01, edcLk01, also as MTOM over https) or given, issues case identifications (genereerZaakIdentificatie_Di02) and answers zakLv01 and edcLv01 questions from what it keeps.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
+using System.Xml;
 using System.Xml.Linq;
 
 namespace StUFZKN.Register
@@ -22,12 +28,14 @@ namespace StUFZKN.Register
         public static readonly XNamespace StUF = "http://www.egem.nl/StUF/StUF0301";
         public static readonly XNamespace ZKN = "http://www.egem.nl/StUF/sector/zkn/0310";
         public static readonly XNamespace BG = "http://www.egem.nl/StUF/sector/bg/0310";
+        public static readonly XNamespace Xop = "http://www.w3.org/2004/08/xop/include";
 
         private readonly List<XElement> cases = new List<XElement>();
         private readonly List<XElement> documents = new List<XElement>();
         private readonly HttpListener listener = new HttpListener();
         private readonly Thread worker;
         private int lastNumber;
+        private TcpListener tls;
 
         public ZknRegister(int port)
         {
@@ -36,6 +44,57 @@ namespace StUFZKN.Register
             listener.Start();
             worker = new Thread(Serve) { IsBackground = true };
             worker.Start();
+        }
+
+        /// <summary>Answers on https://127.0.0.1:port/ with the certificate (as JOINSamen is reached): TLS is taken off in front of a plain listener.</summary>
+        public ZknRegister(int port, X509Certificate2 certificate) : this(FreePort())
+        {
+            var plain = new Uri(Url).Port;
+            Url = "https://127.0.0.1:" + port + "/";
+            tls = new TcpListener(IPAddress.Loopback, port);
+            tls.Start();
+            new Thread(() => Front(certificate, plain)) { IsBackground = true }.Start();
+        }
+
+        private static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        private void Front(X509Certificate2 certificate, int plain)
+        {
+            for (;;)
+            {
+                TcpClient client;
+                try
+                {
+                    client = tls.AcceptTcpClient();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                Task.Run(() =>
+                {
+                    try
+                    {
+                        using (client)
+                        using (var secure = new SslStream(client.GetStream()))
+                        using (var inner = new TcpClient("127.0.0.1", plain))
+                        {
+                            secure.AuthenticateAsServer(certificate);
+                            Task.WaitAny(secure.CopyToAsync(inner.GetStream()), inner.GetStream().CopyToAsync(secure));
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                });
+            }
         }
 
         public string Url { get; }
@@ -111,11 +170,7 @@ namespace StUFZKN.Register
             XElement answer;
             try
             {
-                XElement message;
-                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                {
-                    message = XDocument.Parse(reader.ReadToEnd()).Descendants(Soap + "Body").Elements().First();
-                }
+                XElement message = Read(context.Request).Descendants(Soap + "Body").Elements().First();
                 answer = Handle(message);
                 if (answer == null)
                 {
@@ -134,6 +189,54 @@ namespace StUFZKN.Register
             context.Response.ContentType = "text/xml; charset=utf-8";
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
+        }
+
+        /// <summary>
+        /// The SOAP envelope, from a plain post or from the root part of an MTOM post (multipart/related), its
+        /// xop:Include elements given the content of the parts they name. The StUF prefixes (ZKN, StUF, BG) are
+        /// known to the reader: JOINSamen's client names its message element ZKN:zakLk01 / ZKN:edcLk01 without declaring the prefix.
+        /// </summary>
+        private static XDocument Read(HttpListenerRequest request)
+        {
+            byte[] body;
+            using (var buffer = new MemoryStream())
+            {
+                request.InputStream.CopyTo(buffer);
+                body = buffer.ToArray();
+            }
+            var parts = new Dictionary<string, byte[]>();
+            var boundary = Regex.Match(request.ContentType ?? "", "boundary=\"?([^\";]+)");
+            if (request.ContentType != null && request.ContentType.StartsWith("multipart/", StringComparison.OrdinalIgnoreCase) && boundary.Success)
+            {
+                var latin = Encoding.GetEncoding(28591);
+                foreach (var part in latin.GetString(body).Split(new[] { "--" + boundary.Groups[1].Value }, StringSplitOptions.None).Skip(1))
+                {
+                    var split = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
+                    if (split < 0)
+                    {
+                        continue;
+                    }
+                    var id = Regex.Match(part.Substring(0, split), "Content-ID:\\s*<([^>]*)>", RegexOptions.IgnoreCase).Groups[1].Value;
+                    var content = part.Substring(split + 4);
+                    parts[id] = latin.GetBytes(content.EndsWith("\r\n", StringComparison.Ordinal) ? content.Substring(0, content.Length - 2) : content);
+                }
+                var start = Regex.Match(request.ContentType, "start=\"?<([^>]*)>").Groups[1].Value;
+                body = parts.TryGetValue(start, out var root) ? root : parts.Values.First();
+            }
+            var names = new XmlNamespaceManager(new NameTable());
+            names.AddNamespace("ZKN", ZKN.NamespaceName);
+            names.AddNamespace("StUF", StUF.NamespaceName);
+            names.AddNamespace("BG", BG.NamespaceName);
+            XDocument message;
+            using (var reader = XmlReader.Create(new StreamReader(new MemoryStream(body), Encoding.UTF8), null, new XmlParserContext(null, names, null, XmlSpace.None)))
+            {
+                message = XDocument.Load(reader);
+            }
+            foreach (var include in message.Descendants(Xop + "Include").ToList())
+            {
+                include.ReplaceWith(parts.TryGetValue(((string)include.Attribute("href") ?? "").Replace("cid:", ""), out var data) ? Convert.ToBase64String(data) : "");
+            }
+            return message;
         }
 
         private XElement Handle(XElement message)
@@ -247,6 +350,7 @@ namespace StUFZKN.Register
         public void Dispose()
         {
             listener.Close();
+            tls?.Stop();
         }
     }
 }

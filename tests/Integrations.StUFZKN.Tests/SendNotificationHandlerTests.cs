@@ -23,6 +23,8 @@ namespace Integrations.StUFZKN.Tests
     /// The send notification handler (316) installed as a product folder, with its settings from the cloud
     /// configuration stand-in (one back-office case system, the stand-in of stubs/StUFZKN.Register) and the
     /// integration database of 059's schema, running on the MSMQ stand-in; its Connect is 209 hosted on an engine database.
+    /// JOINSamen's message distribution is another such stand-in, reached over https with a certificate made here by openssl
+    /// (its thumbprint expected, trusted in the program's own certificate store) as the environment's StUF_JSVendor_* settings name it.
     /// </summary>
     public sealed class SendNotificationHandlerProgram : IDisposable
     {
@@ -35,6 +37,7 @@ namespace Integrations.StUFZKN.Tests
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "stufzkn-send-" + Guid.NewGuid().ToString("N"));
         public string Queues => Path.Combine(Root, "queues");
         public ZknRegister CaseSystem { get; }
+        public ZknRegister JOINSamen { get; }
         public string Database { get; }
         public string EventHandlerUrl { get; private set; }
         public Integrations.Tests.ConnectEntityServiceHost Connect { get; } = new Integrations.Tests.ConnectEntityServiceHost("i37_stufzkn_send", SystemCode);
@@ -43,6 +46,14 @@ namespace Integrations.StUFZKN.Tests
         public SendNotificationHandlerProgram()
         {
             CaseSystem = new ZknRegister(int.Parse(Environment.GetEnvironmentVariable("STUFZKN_SEND_TEST_PORT") ?? "44340"));
+            var trust = Path.Combine(Root, "config", ".mono", "new-certs", "Trust");
+            Directory.CreateDirectory(trust);
+            var pfx = Path.Combine(Root, "joinsamen.pfx");
+            OpenSsl("req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -days 2 -subj /CN=127.0.0.1 -addext subjectAltName=IP:127.0.0.1 -addext basicConstraints=critical,CA:TRUE");
+            OpenSsl("pkcs12 -export -out \"" + pfx + "\" -inkey key.pem -in cert.pem -passout pass: -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
+            File.Copy(Path.Combine(Root, "cert.pem"), Path.Combine(trust, OpenSsl("x509 -in cert.pem -noout -hash").Trim() + ".0"));
+            var certificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(pfx, "");
+            JOINSamen = new ZknRegister(int.Parse(Environment.GetEnvironmentVariable("STUFZKN_SEND_JOINSAMEN_TEST_PORT") ?? "44344"), certificate);
             var product = Path.Combine(Root, "SendNotificationHandler");
             var bin = Path.Combine(product, "bin");
             Directory.CreateDirectory(bin);
@@ -87,6 +98,12 @@ namespace Integrations.StUFZKN.Tests
             start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = Queues;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["StUF_DBConnectionString"] = "Data Source=StUFZKN.s3db";
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(Root, "config");
+            start.EnvironmentVariables["StUF_JSVendor_SubscriberEndPoint"] = JOINSamen.Url;
+            start.EnvironmentVariables["StUF_JSVendor_CertLocation"] = pfx;
+            start.EnvironmentVariables["StUF_JSVendor_ClientCert"] = certificate.Thumbprint;
+            start.EnvironmentVariables["StUF_JSVendor_ServerCert"] = certificate.Thumbprint;
+            start.EnvironmentVariables["StUF_JSVendor_JoinEnv"] = "JOINTEST";
             _program = Process.Start(start);
             _program.OutputDataReceived += (s, e) => { };
             _program.BeginOutputReadLine();
@@ -150,6 +167,17 @@ namespace Integrations.StUFZKN.Tests
             }
         }
 
+        string OpenSsl(string arguments)
+        {
+            var start = new ProcessStartInfo("openssl", arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = Root };
+            using (var openssl = Process.Start(start))
+            {
+                var output = openssl.StandardOutput.ReadToEnd();
+                openssl.WaitForExit();
+                return output;
+            }
+        }
+
         public void Execute(string sql)
         {
             using (var connection = new SQLiteConnection("Data Source=" + Database))
@@ -174,6 +202,7 @@ namespace Integrations.StUFZKN.Tests
             }
             _configuration.Dispose();
             CaseSystem.Dispose();
+            JOINSamen.Dispose();
             Connect.Dispose();
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
@@ -287,6 +316,47 @@ namespace Integrations.StUFZKN.Tests
             Assert.NotNull(kept);
             Assert.Equal(file, (string)kept.Attribute(ZknRegister.StUF + "sleutelVerzendend"));
             Assert.Equal("ZK2026-000079", (string)kept.Element(ZknRegister.ZKN + "isRelevantVoor").Element(ZknRegister.ZKN + "gerelateerde").Element(ZknRegister.ZKN + "identificatie"));
+        }
+
+        /// <summary>
+        /// A case whose case type JOINSamen follows reaches JOINSamen's message distribution (049's client: https, MTOM) and the
+        /// case system; a document of it without a file, linked to it, is sent only to JOINSamen (316 sends a back-office case
+        /// system the file only).
+        /// </summary>
+        [Fact]
+        public async Task ACaseDocumentWithoutAFileIsSentOnlyToJOINSamen()
+        {
+            _program.Connect.AddCaseType("BZ", "Bezwaar", "ZSA", "ZSA,JOINSamen");
+            _program.Connect.AddCitizen("123456791", "Klaas");
+            _program.Connect.AddCase("ZK2026-000081", "Bezwaar tegen besluit", "BZ", "123456791");
+            _program.Connect.AddCaseDocument("DOC-81", "ZK2026-000081");
+            var caseType = new CaseType { Identifier = "BZ", ExtendedProperties = new List<ExtendedPropertyValue> { new ExtendedPropertyStringValue { Name = "Subscribers", Value = "ZSA,JOINSamen" } } };
+            var updated = new Case { Identifier = "ZK2026-000081", ExternalId = "ZK2026-000081", Description = "Bezwaar tegen besluit", DateCreated = new DateTime(2026, 12, 1), CaseType = caseType };
+            var document = new CaseDocument { Identifier = "DOC-81", ExternalId = "DOC-81", CollectionIdentifier = Integrations.Tests.ConnectEntityServiceHost.CaseDocumentsCollection, DateCreated = new DateTime(2026, 12, 1), Case = updated };
+
+            var factory = new ChannelFactory<IEventHandler>(new BasicHttpBinding(), new EndpointAddress(_program.EventHandlerUrl));
+            Assert.True(factory.CreateChannel().HandleEvent(new ItemEventData { EventType = "Update", Entity = updated, OldEntity = new Case { Identifier = "ZK2026-000081", ExternalId = "ZK2026-000081", Description = "Bezwaar", DateCreated = new DateTime(2026, 12, 1), CaseType = caseType } }));
+            var waited = Stopwatch.StartNew();
+            while (!_program.CaseSystem.Cases.Any(c => (string)c.Element(ZknRegister.ZKN + "identificatie") == "ZK2026-000081") && waited.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(250);
+            }
+            Assert.Contains(_program.JOINSamen.Cases, c => (string)c.Element(ZknRegister.ZKN + "identificatie") == "ZK2026-000081");
+            Assert.Contains(_program.CaseSystem.Cases, c => (string)c.Element(ZknRegister.ZKN + "identificatie") == "ZK2026-000081");
+
+            // 316 records a case sent under its external id, which this Connect keeps none of (186 gives one): recorded here by its identifier, which 316 reads too.
+            _program.Execute("insert into CaseStatus (SystemId, CaseId, InstanceId) values ('JOINSamen', 'ZK2026-000081', '" + SendNotificationHandlerProgram.InstanceId + "')");
+            Assert.True(factory.CreateChannel().HandleEvent(new LinkUnlinkItemEventData { EventType = "Link", Entity = document, LinkedEntity = updated }));
+            factory.Close();
+            Func<XElement, bool> ofTheCase = d => (string)d.Element(ZknRegister.ZKN + "isRelevantVoor")?.Element(ZknRegister.ZKN + "gerelateerde")?.Element(ZknRegister.ZKN + "identificatie") == "ZK2026-000081";
+            waited.Restart();
+            while (!_program.JOINSamen.Documents.Any(ofTheCase) && waited.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(250);
+            }
+            await Task.Delay(1000);
+            Assert.Contains(_program.JOINSamen.Documents, d => ofTheCase(d));
+            Assert.DoesNotContain(_program.CaseSystem.Documents, d => ofTheCase(d));
         }
     }
 }
