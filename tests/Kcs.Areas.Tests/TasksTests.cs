@@ -359,7 +359,8 @@ namespace Kcs.Areas.Tests
 
         /// <summary>
         /// The search box's word as the browser sends it: the tasks that the hub pushes until the
-        /// search's status has no active handler left; a business exception fails the search.
+        /// search's status has no active handler left, and a task arrived or ten seconds more have
+        /// passed; a business exception fails the search.
         /// </summary>
         async Task<List<string>> SearchBox(string word)
         {
@@ -375,6 +376,14 @@ namespace Kcs.Areas.Tests
                 await hub.Invoke("Search", word, Guid.NewGuid().ToString("N"), null);
                 Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(120))));
                 await done.Task;
+                // The Cdr sends its tasks to the hub and its status to the Coordinator, which relays
+                // it: the file queue orders the messages of one second by a random name, so the
+                // last status can come first and tasks are awaited a while longer.
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (watch.Elapsed < TimeSpan.FromSeconds(10) && found.Count == 0)
+                {
+                    await Task.Delay(200);
+                }
                 lock (found) return found.ToList();
             }
         }
