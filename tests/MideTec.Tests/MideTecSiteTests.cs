@@ -47,6 +47,8 @@ namespace MideTec.Tests
 		protected override void Prepare(App app)
 		{
 			app.DataConn.SqlExec("UPDATE ITEM SET NUM5 = 4 WHERE ITEM_KEY = 'U1'");
+			// The server service's jobs (MideTecServerServiceTests): a second field of the letters' profile.
+			app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_FORM) VALUES ('F2', 'PLETTER', 'TEXT2', 40, 1)");
 			// A scan page of the document's file, as the engine links one (EditFormService.LinkScan).
 			using (var client = new EditFormServiceClient(app))
 				ScanKey = client.LinkScan(BlobKey).Split('|')[1];
@@ -75,7 +77,7 @@ namespace MideTec.Tests
 	}
 
 	[Collection(MideTecSite.Collection)]
-	public class MideTecSiteTests
+	public partial class MideTecSiteTests
 	{
 		private static readonly XNamespace Ns = "http://www.dorneno.example/decosdirect/server";
 		private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";

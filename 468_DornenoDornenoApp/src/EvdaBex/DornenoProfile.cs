@@ -105,27 +105,39 @@ namespace Dorneno.EvdaBex
 			get { return m_ptType == ProfileType.List || m_ptType == ProfileType.ListForm; }
 		}
 
-		/// <summary>A table with a column for each field (its values' kind), empty of rows.</summary>
+		/// <summary>The profile's ITEMFIELD rows (a row per field, in the fields' order), in a DataSet; a profile not read
+		/// yet is read first.</summary>
 		public DataTable ProfileDataTable
 		{
 			get
 			{
-				DataTable dt = new DataTable(ProfileKey);
-				foreach (DornenoField df in m_lstFields)
-					if (df.Field.Length > 0 && !dt.Columns.Contains(df.Field))
-						dt.Columns.Add(df.Field, df.FieldType == App.FieldType.NUMERIC ? typeof(double) : df.FieldType == App.FieldType.DATE ? typeof(DateTime) : typeof(string));
-				return dt;
+				if (m_dtFields == null)
+					Load();
+				if (m_dtFields.DataSet == null)
+					new DataSet().Tables.Add(m_dtFields);
+				return m_dtFields;
+			}
+		}
+
+		/// <summary>The fields; a profile not read yet is read first.</summary>
+		private List<DornenoField> Fields
+		{
+			get
+			{
+				if (m_dtFields == null && ProfileKey.Length > 0)
+					Load();
+				return m_lstFields;
 			}
 		}
 
 		public int Count
 		{
-			get { return m_lstFields.Count; }
+			get { return Fields.Count; }
 		}
 
 		public DornenoField this[int iIndex]
 		{
-			get { return m_lstFields[iIndex]; }
+			get { return Fields[iIndex]; }
 		}
 
 		/// <summary>The field of that column (bByFieldName), or of that column or caption; null when there is none.</summary>
@@ -142,7 +154,7 @@ namespace Dorneno.EvdaBex
 
 		public IEnumerator GetEnumerator()
 		{
-			return m_lstFields.ToList().GetEnumerator();
+			return Fields.ToList().GetEnumerator();
 		}
 
 		public bool Contains(string sField)
@@ -153,14 +165,12 @@ namespace Dorneno.EvdaBex
 		public int IndexOf(string sField)
 		{
 			string s = (sField ?? string.Empty).Trim();
-			return m_lstFields.FindIndex(f => string.Compare(f.Field, s, true) == 0);
+			return Fields.FindIndex(f => string.Compare(f.Field, s, true) == 0);
 		}
 
 		/// <summary>The field of that column; a profile not read yet is read first.</summary>
 		public DornenoField FindField(string sField)
 		{
-			if (m_dtFields == null && ProfileKey.Length > 0)
-				Load();
 			int i = IndexOf(sField);
 			return i >= 0 ? m_lstFields[i] : null;
 		}
