@@ -31,8 +31,10 @@ namespace VelviVia.WCF
                 //  project some other Exception type to FaultException, other than the service can't know
                 if (string.Compare(error.GetType().Name, "BussinessException", true) == 0)
                 {
+                    // Its code (five digits) is no XML name, which a SOAP fault code must be (Mono wrote no reply at all):
+                    // it is sent as the sender's fault, with its text.
                     BussinessException ex = error as BussinessException;
-                    FaultCode code = new FaultCode(ex.Code);
+                    FaultCode code = FaultCode.CreateSenderFaultCode(null);
                     FaultException faultEx = new System.ServiceModel.FaultException(new FaultReason((ex as System.Exception).Message), code);
                     var messageFault = faultEx.CreateMessageFault();
                     fault = System.ServiceModel.Channels.Message.CreateMessage(version, messageFault, faultEx.Action);

@@ -118,6 +118,50 @@ namespace VelviVia.Tests
         }
 
         [Fact]
+        public void A_refused_insert_link_and_download_are_answered_with_their_refusals_text()
+        {
+            // A book of documents and one of citizens (the latter the system's citizens' collection), and the files.
+            var app = new App(Path.Combine(m_sDir, "QuanoBex.ini"), null);
+            var books = new[] { "DOCUMENT", "ADDRESS" }.Select(type =>
+            {
+                var book = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+                ((Dorneno.GaltaNia.IGaltaNia)book).Application = app;
+                Assert.True(book.NewItem("CONTAINER", type, Dorneno.EvdaBex.DornenoGlobal.DornenoGetUID(), type));
+                return ((Dorneno.GaltaNia.IGaltaNia)book).ItemKey;
+            }).ToArray();
+            using (var conn = new MySqlConnection(Server + ";database=" + Database))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand("INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities'), ('CITIZEN', 'VelviVia.Entities.Government.Citizen', 'VelviVia.Entities'), ('FILE', 'VelviVia.Entities.File', 'VelviVia.Entities');" +
+                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) SELECT 'G69DOCDEF', SYSTEM_KEY, 'DOCUMENT', 'DOCUMENT', @d, 'G69DOCS', 'TEXT1', 'Permits', '0' FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = 'G23SYS';" +
+                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) SELECT 'G69FILEDEF', SYSTEM_KEY, 'FILE', 'BLOB', NULL, 'ITEM_KEY', 'Files', '0' FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = 'G23SYS';" +
+                    "UPDATE ENTITYDEFINITION SET ITEM_KEY = @c, UNIQUE_FIELD = 'TEXT1' WHERE MARK = 'G23CITIZENS'", conn);
+                cmd.Parameters.AddWithValue("@d", books[0]);
+                cmd.Parameters.AddWithValue("@c", books[1]);
+                cmd.ExecuteNonQuery();
+            }
+
+            IBasicHttpEntityService service = m_Factory.CreateChannel();
+            try
+            {
+                string sToken = service.GetToken("G23SYS", "secret");
+                var doc = service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69DOCS", Identifier = "P-69" }, sToken);
+                var citizen = service.Insert(new VelviVia.Entities.Government.Citizen { CollectionIdentifier = "G23CITIZENS", Identifier = "123456782" }, sToken);
+                Assert.True(service.LinkEntity(doc, citizen, sToken));
+                var file = service.InsertFile(new VelviVia.Entities.File { CollectionIdentifier = "P-69", ParentCollectionIdentifier = "G69DOCS", ParentEntityType = "DOCUMENT", FileName = "permit.txt" }, sToken);
+                service.UploadFilePart(System.Text.Encoding.UTF8.GetBytes("a permit"), file, null, true, sToken);
+
+                Assert.Equal("The item already exists.", Assert.ThrowsAny<FaultException>(() => service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69DOCS", Identifier = "P-69" }, sToken)).Message);
+                Assert.Equal("The entities are already linked.", Assert.ThrowsAny<FaultException>(() => service.LinkEntity(doc, citizen, sToken)).Message);
+                Assert.Equal("The file does not exist.", Assert.ThrowsAny<FaultException>(() => service.DownloadFileVersionByEntity(file, new VelviVia.Entities.FileVersion { VersionNumber = 9 }, sToken)).Message);
+            }
+            finally
+            {
+                ((ICommunicationObject)service).Abort();
+            }
+        }
+
+        [Fact]
         public void A_document_written_through_the_service_is_read_back_from_its_book()
         {
             string sBook;
