@@ -183,7 +183,7 @@ namespace VelviVia.WCF
             if (oAppEntity.Retrieve() == null)
                 return new Entity[0];
             int iStart = filter == null ? 0 : Math.Max(filter.StartRecord, 0);
-            int iEnd = filter == null ? 0 : filter.EndRecord;
+            int iEnd = filter == null ? 0 : Math.Max(filter.EndRecord, 0);
             if (filter != null)
             {
                 oAppEntity.SetFilter(ToFilters(filter), iStart, MaxRecords(filter), sCollectionIdentifier, oRelEntity != null ? oRelEntity.GetType().Name : sRelEntity);

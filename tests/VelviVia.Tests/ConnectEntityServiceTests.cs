@@ -5,6 +5,8 @@ using System.ServiceModel;
 using Dorneno.DornenoApp;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
+using Entity = VelviVia.Entities.Entity;
+using EntityRelationType = VelviVia.Entities.EntityRelationType;
 using VelviVia.Mapping;
 using VelviVia.WCF;
 using Xunit;
@@ -117,10 +119,10 @@ namespace VelviVia.Tests
             }
         }
 
-        [Fact]
-        public void A_refused_insert_link_and_download_are_answered_with_their_refusals_text()
+        /// <summary>The system's documents (G69DOCS, by TEXT1) and citizens (its own collection, by TEXT1, first name
+        /// FIRSTNAME) each in a book of its own, and the files.</summary>
+        private void AddDocumentsAndCitizens()
         {
-            // A book of documents and one of citizens (the latter the system's citizens' collection), and the files.
             var app = new App(Path.Combine(m_sDir, "QuanoBex.ini"), null);
             var books = new[] { "DOCUMENT", "ADDRESS" }.Select(type =>
             {
@@ -135,12 +137,18 @@ namespace VelviVia.Tests
                 var cmd = new MySqlCommand("INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities'), ('CITIZEN', 'VelviVia.Entities.Government.Citizen', 'VelviVia.Entities'), ('FILE', 'VelviVia.Entities.File', 'VelviVia.Entities');" +
                     "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) SELECT 'G69DOCDEF', SYSTEM_KEY, 'DOCUMENT', 'DOCUMENT', @d, 'G69DOCS', 'TEXT1', 'Permits', '0' FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = 'G23SYS';" +
                     "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) SELECT 'G69FILEDEF', SYSTEM_KEY, 'FILE', 'BLOB', NULL, 'ITEM_KEY', 'Files', '0' FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = 'G23SYS';" +
-                    "UPDATE ENTITYDEFINITION SET ITEM_KEY = @c, UNIQUE_FIELD = 'TEXT1' WHERE MARK = 'G23CITIZENS'", conn);
+                    "UPDATE ENTITYDEFINITION SET ITEM_KEY = @c, UNIQUE_FIELD = 'TEXT1' WHERE MARK = 'G23CITIZENS';" +
+                    "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) SELECT 'G69CITFM1', ENTITYDEFINITION_KEY, 'FIRSTNAME', 'FirstName', '0', '0' FROM ENTITYDEFINITION WHERE MARK = 'G23CITIZENS'", conn);
                 cmd.Parameters.AddWithValue("@d", books[0]);
                 cmd.Parameters.AddWithValue("@c", books[1]);
                 cmd.ExecuteNonQuery();
             }
+        }
 
+        [Fact]
+        public void A_refused_insert_link_and_download_are_answered_with_their_refusals_text()
+        {
+            AddDocumentsAndCitizens();
             IBasicHttpEntityService service = m_Factory.CreateChannel();
             try
             {
@@ -154,6 +162,43 @@ namespace VelviVia.Tests
                 Assert.Equal("The item already exists.", Assert.ThrowsAny<FaultException>(() => service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69DOCS", Identifier = "P-69" }, sToken)).Message);
                 Assert.Equal("The entities are already linked.", Assert.ThrowsAny<FaultException>(() => service.LinkEntity(doc, citizen, sToken)).Message);
                 Assert.Equal("The file does not exist.", Assert.ThrowsAny<FaultException>(() => service.DownloadFileVersionByEntity(file, new VelviVia.Entities.FileVersion { VersionNumber = 9 }, sToken)).Message);
+            }
+            finally
+            {
+                ((ICommunicationObject)service).Abort();
+            }
+        }
+
+        [Fact]
+        public void The_linked_lists_with_a_filter_and_no_record_window_answer_the_matching_entities()
+        {
+            AddDocumentsAndCitizens();
+            IBasicHttpEntityService service = m_Factory.CreateChannel();
+            try
+            {
+                string sToken = service.GetToken("G23SYS", "secret");
+                var doc = service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69DOCS", Identifier = "P-70" }, sToken);
+                foreach (var name in new[] { "Bas", "Bert" })
+                    Assert.True(service.LinkEntity(doc, service.Insert(new VelviVia.Entities.Government.Citizen { CollectionIdentifier = "G23CITIZENS", Identifier = name, FirstName = name }, sToken), sToken));
+                Func<string, VelviVia.Filters.Filter> filter = value =>
+                {
+                    var f = new VelviVia.Filters.Filter();
+                    f.Add(new VelviVia.Filters.FilterCondition { PropertyName = "FirstName", Operator = "Like", PropertyValue = value });
+                    return f;
+                };
+                var citizen = new VelviVia.Entities.Government.Citizen();
+                Func<string, Entity[]>[] lists =
+                {
+                    value => service.GetLinkedEntities(doc, "CITIZEN", "G23CITIZENS", filter(value), sToken),
+                    value => service.GetLinkedEntities(doc, citizen, "G23CITIZENS", filter(value), sToken),
+                    value => service.GetLinkedEntitiesWithRelationType(doc, "CITIZEN", "G23CITIZENS", EntityRelationType.Default, filter(value), sToken),
+                    value => service.GetLinkedEntitiesWithRelationType(doc, citizen, "G23CITIZENS", EntityRelationType.Default, filter(value), sToken),
+                };
+                foreach (var list in lists)
+                {
+                    Assert.Equal(new[] { "Bas", "Bert" }, list("B%").Select(e => e.Identifier).OrderBy(i => i));
+                    Assert.Empty(list("Z%") ?? new Entity[0]);
+                }
             }
             finally
             {
