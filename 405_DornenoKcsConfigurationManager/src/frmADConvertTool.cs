@@ -482,7 +482,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                     ListViewItem itemRow = lstResult.Items.Add(string.Format("Updating {0}-Table: {1}", database.ToUpperInvariant(), selectedtable.TableName.ToUpperInvariant()));
 
                     // Tables with no rows are skipped before any mapping row is read.
-                    if (dbManager.ExecuteSelectQuery(string.Format(SELECT_QUERY, selectedtable.TableName.ToUpperInvariant())) <= 0)
+                    if (dbManager.ExecuteSelectQuery(string.Format(SELECT_QUERY, selectedtable.TableName)) <= 0)
                     {
                         itemRow.SubItems.Add("No record found");
                         itemRow.SubItems.Add(affectedRowSuccessNo.ToString());
@@ -541,7 +541,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                                 // ignores case, while the new ID is written as it stands. Quotes
                                 // at either end are trimmed first and inner quotes doubled to keep
                                 // the literal closed.
-                                string query = string.Format(UPDATE_QUERY, selectedtable.TableName.ToUpperInvariant(), column.ToUpperInvariant(), mappedToId.Replace("'", "''"), column.ToUpperInvariant(), mappedOnId.ToUpperInvariant().Replace("'", "''"));
+                                string query = string.Format(UPDATE_QUERY, selectedtable.TableName, column.ToUpperInvariant(), mappedToId.Replace("'", "''"), column.ToUpperInvariant(), mappedOnId.ToUpperInvariant().Replace("'", "''"));
 
                                 // Only -1 counts as failure, so a statement that matched no rows
                                 // still lands in the success log.
@@ -909,11 +909,11 @@ namespace Dorneno.Kcs.Configuration.Manager
                 // PhoneLog
                 cdrTables.Add(new DbTableInfo("PhoneLog", new List<string> { "SourceEmployeeId", "TargetEmployeeId" }));
                 
-                // SocialMedia
-                cdrTables.Add(new DbTableInfo("SocialMedia", new List<string> { "HandlerId" }));
+                // SocialMediaContact
+                cdrTables.Add(new DbTableInfo("SocialMediaContact", new List<string> { "HandlerId" }));
 
-                // SocialMediaHistory
-                cdrTables.Add(new DbTableInfo("SocialMediaHistory", new List<string> { "UserId" }));
+                // SocialMediaContactHistory
+                cdrTables.Add(new DbTableInfo("SocialMediaContactHistory", new List<string> { "UserId" }));
 
                 // SocialMediaLink
                 cdrTables.Add(new DbTableInfo("SocialMediaLink", new List<string> { "CreatedBy" }));

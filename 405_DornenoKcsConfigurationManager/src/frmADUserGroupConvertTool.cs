@@ -364,7 +364,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                     ListViewItem item = lstResult.Items.Add(string.Format("Updating {0}-Table: {1}", database.ToUpperInvariant(), dbTableInfo.TableName.ToUpperInvariant()));
 
-                    var rows = dbManager.ExecuteSelectQuery(string.Format(SELECT_QUERY, dbTableInfo.TableName.ToUpperInvariant()));
+                    var rows = dbManager.ExecuteSelectQuery(string.Format(SELECT_QUERY, dbTableInfo.TableName));
                     // Tables with no rows are reported and skipped without running any update.
                     if (rows <= 0)
                     {
@@ -402,7 +402,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                                 foreach (string column in dbTableInfo.Columns)
                                 {
-                                    var query = string.Format(UPDATE_QUERY, dbTableInfo.TableName.ToUpperInvariant(), column.ToUpperInvariant(), newIdValue, column.ToUpperInvariant(), oldIdValue.ToUpperInvariant());
+                                    var query = string.Format(UPDATE_QUERY, dbTableInfo.TableName, column.ToUpperInvariant(), newIdValue, column.ToUpperInvariant(), oldIdValue.ToUpperInvariant());
                                     var result = dbManager.ExecuteQuery(query);
                                     // An ExecuteQuery result of -1 counts as failure. Any other
                                     // value counts as success, including 0 rows affected.

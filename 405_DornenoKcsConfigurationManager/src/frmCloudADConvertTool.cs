@@ -340,7 +340,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                 // A count of zero or less marks the table "No record found" and moves on without
                 // any update.
-                if (dbManager.ExecuteSelectQuery(string.Format(SELECT_QUERY, table.TableName.ToUpperInvariant(), EscapeSqlValue(txbKcsInstanceId.Text.Trim().ToUpperInvariant()))) <= 0)
+                if (dbManager.ExecuteSelectQuery(string.Format(SELECT_QUERY, table.TableName, EscapeSqlValue(txbKcsInstanceId.Text.Trim().ToUpperInvariant()))) <= 0)
                 {
                     item.SubItems.Add("No record found");
                     item.SubItems.Add(executeCount.ToString());
@@ -381,11 +381,11 @@ namespace Dorneno.Kcs.Configuration.Manager
                             // case; the single-value form upper-cases it to match UPPER(column).
                             if(table.HasMultipleValues)
                             {
-                                updateQuery = string.Format(UPDATE_QUERY_MULTIPLE_VALUE, table.TableName.ToUpperInvariant(), column.ToUpperInvariant(), replaceWith, column.ToUpperInvariant(), namebetreplaced, EscapeSqlValue(txbKcsInstanceId.Text.Trim().ToUpperInvariant()));
+                                updateQuery = string.Format(UPDATE_QUERY_MULTIPLE_VALUE, table.TableName, column.ToUpperInvariant(), replaceWith, column.ToUpperInvariant(), namebetreplaced, EscapeSqlValue(txbKcsInstanceId.Text.Trim().ToUpperInvariant()));
                             }
                             else
                             {
-                                updateQuery = string.Format(UPDATE_QUERY, table.TableName.ToUpperInvariant(), column.ToUpperInvariant(), replaceWith, column.ToUpperInvariant(), namebetreplaced.ToUpperInvariant(), EscapeSqlValue(txbKcsInstanceId.Text.Trim().ToUpperInvariant()));
+                                updateQuery = string.Format(UPDATE_QUERY, table.TableName, column.ToUpperInvariant(), replaceWith, column.ToUpperInvariant(), namebetreplaced.ToUpperInvariant(), EscapeSqlValue(txbKcsInstanceId.Text.Trim().ToUpperInvariant()));
                             }
 
                             int result = dbManager.ExecuteQuery(updateQuery);

@@ -270,7 +270,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                     int index = 1;
                     int successRecord = 0;
                     var item = lstResult.Items.Add(string.Format("Updating {0}-Table: {1}", database.ToUpperInvariant(), table.TableName.ToUpperInvariant()));
-                    var checkQueryRes = dbManager.ExecuteSelectQuery(string.Format(SELECT_QUERY, table.TableName.ToUpperInvariant(), txbKcsInstanceId.Text.Trim().ToUpperInvariant().Replace("'", "''")));
+                    var checkQueryRes = dbManager.ExecuteSelectQuery(string.Format(SELECT_QUERY, table.TableName, txbKcsInstanceId.Text.Trim().ToUpperInvariant().Replace("'", "''")));
                     if (checkQueryRes <= 0)
                     {
                         item.SubItems.Add("No record found");
@@ -295,7 +295,7 @@ namespace Dorneno.Kcs.Configuration.Manager
 
                             foreach (var column in table.Columns)
                             {
-                                updateQuery = string.Format(UPDATE_QUERY, table.TableName.ToUpperInvariant(), column.ToUpperInvariant(), newVal.Replace("'", "''"), column.ToUpperInvariant(), oldVal.ToUpperInvariant().Replace("'", "''"), txbKcsInstanceId.Text.Trim().ToUpperInvariant().Replace("'", "''"));
+                                updateQuery = string.Format(UPDATE_QUERY, table.TableName, column.ToUpperInvariant(), newVal.Replace("'", "''"), column.ToUpperInvariant(), oldVal.ToUpperInvariant().Replace("'", "''"), txbKcsInstanceId.Text.Trim().ToUpperInvariant().Replace("'", "''"));
                                 var updateResult = dbManager.ExecuteQuery(updateQuery);
                                 WriteLog("Query", updateQuery, updateResult != -1);
                             }

@@ -42,7 +42,19 @@ namespace Kcs.Configuration.Tests
             {
                 ExitCodes[type] = RunManager("Import", "MySql", ConnectionString, type, AppDomain.CurrentDomain.BaseDirectory);
             }
+            // The other three databases, which the tool screens use (the settings are read once a process).
+            foreach (string kind in new[] { "Cdr", "Cache", "Report" })
+            {
+                Databases[kind] = Database + "_" + kind.ToLowerInvariant();
+                Query(Server, "CREATE DATABASE " + Databases[kind]);
+                Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", Server + ";database=" + Databases[kind], "Dorneno.Kcs.Databases." + kind + ".dll", TextWriter.Null);
+                Environment.SetEnvironmentVariable("ALDEVIK_Database" + kind, Databases[kind]);
+                Environment.SetEnvironmentVariable("ALDEVIK_Database" + kind + "User", builder.UserID);
+                Environment.SetEnvironmentVariable("ALDEVIK_Database" + kind + "Password", builder.Password);
+            }
         }
+
+        public Dictionary<string, string> Databases { get; } = new Dictionary<string, string>();
 
         /// <summary>
         /// Runs the program as the startup tool and the installer do: every argument quoted.
@@ -90,7 +102,10 @@ namespace Kcs.Configuration.Tests
 
         public void Dispose()
         {
-            Query(Server, "DROP DATABASE " + Database);
+            foreach (string database in Databases.Values.Concat(new[] { Database }))
+            {
+                Query(Server, "DROP DATABASE " + database);
+            }
         }
     }
 
@@ -308,53 +323,33 @@ namespace Kcs.Configuration.Tests
         [Fact]
         public void ReportSyncToolExportsTheViewedProductsAndTheLoggedCasesAndFaqs()
         {
-            var builder = new MySqlConnectionStringBuilder(ImportedNativeDatabase.Server);
-            var suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
-            var databases = new Dictionary<string, string> { ["Cache"] = "kcstest_cmk_" + suffix, ["Cdr"] = "kcstest_cmc_" + suffix, ["Report"] = "kcstest_cmr_" + suffix };
-            try
-            {
-                foreach (var database in databases)
-                {
-                    _db.Scalar("CREATE DATABASE " + database.Value);
-                    Dorneno.Kcs.Databases.MigratorApp.Program.Run("MySql", ImportedNativeDatabase.Server + ";database=" + database.Value, "Dorneno.Kcs.Databases." + database.Key + ".dll", TextWriter.Null);
-                    Environment.SetEnvironmentVariable("ALDEVIK_Database" + database.Key, database.Value);
-                    Environment.SetEnvironmentVariable("ALDEVIK_Database" + database.Key + "User", builder.UserID);
-                    Environment.SetEnvironmentVariable("ALDEVIK_Database" + database.Key + "Password", builder.Password);
-                }
-                // A product view as the system components log it in the Cdr database, the product as the products web part gives it.
-                _db.Scalar("INSERT INTO " + databases["Cdr"] + ".EntityDetailLog (EntityDetailLogId, ObjectId, ObjectSource, ObjectData) VALUES ('d1', 'p1', @p0, @p1)",
-                    "Dorneno.Kcs.Products.GXPublic", "<ProductDto><Name>Parking permit</Name></ProductDto>");
-                _db.Scalar("INSERT INTO " + databases["Cdr"] + ".MainEntityLog (MainEntityLogId, EntityDetailLogId, ObjectId, ObjectSource, UserId, OnDateTime) VALUES ('m1', 'd1', 'p1', @p0, 'u1', @p1)",
-                    "Dorneno.Kcs.Products.GXPublic", new DateTime(2026, 12, 1, 10, 0, 0));
-                // A case creation and an FAQ view as the components' LogMessageHandlers keep them in the Cdr database.
-                _db.Scalar("INSERT INTO " + databases["Cdr"] + ".MessageLog (MessageLogId, Name, UserId, OnDateTime, Content) VALUES ('l1', 'Dorneno.Kcs.Cases.Messages.CreateCaseRequest', 'u1', @p0, 'Leaking roof'),"
-                    + " ('l2', 'Dorneno.Kcs.Faqs.Messages.FetchFaqDetailRequest', 'u1', @p0, 'Opening hours')", new DateTime(2026, 12, 1, 11, 0, 0));
+            var databases = _db.Databases;
+            // A product view as the system components log it in the Cdr database, the product as the products web part gives it.
+            _db.Scalar("INSERT INTO " + databases["Cdr"] + ".EntityDetailLog (EntityDetailLogId, ObjectId, ObjectSource, ObjectData) VALUES ('d1', 'p1', @p0, @p1)",
+                "Dorneno.Kcs.Products.GXPublic", "<ProductDto><Name>Parking permit</Name></ProductDto>");
+            _db.Scalar("INSERT INTO " + databases["Cdr"] + ".MainEntityLog (MainEntityLogId, EntityDetailLogId, ObjectId, ObjectSource, UserId, OnDateTime) VALUES ('m1', 'd1', 'p1', @p0, 'u1', @p1)",
+                "Dorneno.Kcs.Products.GXPublic", new DateTime(2026, 12, 1, 10, 0, 0));
+            // A case creation and an FAQ view as the components' LogMessageHandlers keep them in the Cdr database.
+            _db.Scalar("INSERT INTO " + databases["Cdr"] + ".MessageLog (MessageLogId, Name, UserId, OnDateTime, Content) VALUES ('l1', 'Dorneno.Kcs.Cases.Messages.CreateCaseRequest', 'u1', @p0, 'Leaking roof'),"
+                + " ('l2', 'Dorneno.Kcs.Faqs.Messages.FetchFaqDetailRequest', 'u1', @p0, 'Opening hours')", new DateTime(2026, 12, 1, 11, 0, 0));
 
-                using (var form = new frmReportConvertTool())
-                {
-                    form.Show();
-                    Find<DateTimePicker>(form, "dtpFromDate").Value = new DateTime(2026, 12, 1);
-                    Find<DateTimePicker>(form, "dtpToDate").Value = new DateTime(2026, 12, 1);
-                    var tables = Find<CheckedListBox>(form, "clstTableList");
-                    for (int i = 0; i < tables.Items.Count; i++)
-                    {
-                        tables.SetItemChecked(i, new[] { "Product", "Case", "Faq" }.Contains(tables.Items[i].ToString()));
-                    }
-                    Find<Button>(form, "btnExport").PerformClick();
-                    form.Close();
-                }
-
-                Assert.Equal("Parking permit", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_Product WHERE ProductId = 'p1'"));
-                Assert.Equal("Leaking roof", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_CaseEntity WHERE CreatedById = 'u1'"));
-                Assert.Equal("Opening hours", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_Faq WHERE UserId = 'u1'"));
-            }
-            finally
+            using (var form = new frmReportConvertTool())
             {
-                foreach (var database in databases.Values)
+                form.Show();
+                Find<DateTimePicker>(form, "dtpFromDate").Value = new DateTime(2026, 12, 1);
+                Find<DateTimePicker>(form, "dtpToDate").Value = new DateTime(2026, 12, 1);
+                var tables = Find<CheckedListBox>(form, "clstTableList");
+                for (int i = 0; i < tables.Items.Count; i++)
                 {
-                    _db.Scalar("DROP DATABASE IF EXISTS " + database);
+                    tables.SetItemChecked(i, new[] { "Product", "Case", "Faq" }.Contains(tables.Items[i].ToString()));
                 }
+                Find<Button>(form, "btnExport").PerformClick();
+                form.Close();
             }
+
+            Assert.Equal("Parking permit", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_Product WHERE ProductId = 'p1'"));
+            Assert.Equal("Leaking roof", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_CaseEntity WHERE CreatedById = 'u1'"));
+            Assert.Equal("Opening hours", _db.Scalar("SELECT Detail FROM " + databases["Report"] + ".Report_Faq WHERE UserId = 'u1'"));
         }
 
         [Fact]
@@ -369,6 +364,79 @@ namespace Kcs.Configuration.Tests
                 Assert.Equal("HANDLERENABLED=TRUE", Find<TextBox>(form, "txtResult").Text);
                 form.Close();
             }
+        }
+
+        /// <summary>
+        /// Answers every message box the screens show with Yes (an OK box closes), as the user
+        /// would, and keeps their captions.
+        /// </summary>
+        sealed class MessageBoxAnswers : IDisposable
+        {
+            readonly Timer _timer = new Timer { Interval = 100 };
+
+            public List<string> Captions { get; } = new List<string>();
+
+            public MessageBoxAnswers()
+            {
+                _timer.Tick += (sender, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                    {
+                        Captions.Add(box.Text);
+                        box.DialogResult = DialogResult.Yes;
+                    }
+                };
+                _timer.Start();
+            }
+
+            public void Dispose()
+            {
+                _timer.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Runs an AD conversion wizard on a CSV of old and new ids: the file, the mapping columns,
+        /// the connections from the settings and every table, confirmed.
+        /// </summary>
+        static void Convert(Form form, string csv)
+        {
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, csv);
+            using (new MessageBoxAnswers())
+            {
+                form.Show();
+                Find<TextBox>(form, "txtImportFile").Text = file;
+                form.GetType().GetMethod("ReadCSV").Invoke(form, new object[] { file });
+                Find<ComboBox>(form, "cbxOldColumn").SelectedItem = "OldId";
+                Find<ComboBox>(form, "cbxNewColumn").SelectedItem = "NewId";
+                Find<Button>(form, "btnNext").PerformClick();
+                Find<ComboBox>(form, "cbxDatabaseType").SelectedIndex = 1;
+                Find<RadioButton>(form, "rbtAuto").Checked = true;
+                Find<Button>(form, "btnNext").PerformClick();
+                Find<Button>(form, "btnNext").PerformClick();
+                Assert.Equal("Conversion is completed successfully!", Find<Label>(form, "lblStepInfo").Text);
+                form.Close();
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void AdConversionToolsConvertTheIdsOfTheCsvInEveryTable()
+        {
+            string cdr = _db.Databases["Cdr"];
+            _db.Scalar("INSERT INTO LogOnHistory (LogOnHistoryId, UserId, LogOnDateTime) VALUES ('h1', 'olduser1', NOW()), ('h2', 'OldUser2', NOW()), ('h3', 'otheruser', NOW())");
+            _db.Scalar("INSERT INTO " + cdr + ".ContactHandler (ContactHandlerId, UserId) VALUES ('ch0', 'olduser1')");
+            _db.Scalar("INSERT INTO " + cdr + ".ContactMoment (ContactMomentId, ContactType, ContactSource, ContactHandlerId, LastChangedDate, CreatedById) VALUES ('cm1', 0, 0, 'ch0', NOW(), 'olduser2'), ('cm2', 0, 0, 'ch0', NOW(), 'otheruser')");
+            _db.Scalar("INSERT INTO UserGroup (UserGroupId, Name) VALUES ('oldgroup1', 'a'), ('oldgroup2', 'b'), ('othergroup', 'c')");
+
+            Convert(new frmADConvertTool(), "OldId;NewId\nolduser1;newuser1\nolduser2;newuser2\n");
+            Convert(new frmADUserGroupConvertTool(), "OldId;NewId\noldgroup1;newgroup1\noldgroup2;newgroup2\n");
+
+            Assert.Equal("newuser1,newuser2,otheruser", _db.Scalar("SELECT GROUP_CONCAT(UserId ORDER BY LogOnHistoryId) FROM LogOnHistory WHERE LogOnHistoryId LIKE 'h_'"));
+            Assert.Equal("newuser1", _db.Scalar("SELECT UserId FROM " + cdr + ".ContactHandler WHERE ContactHandlerId = 'ch0'"));
+            Assert.Equal("newuser2,otheruser", _db.Scalar("SELECT GROUP_CONCAT(CreatedById ORDER BY ContactMomentId) FROM " + cdr + ".ContactMoment WHERE ContactMomentId LIKE 'cm_'"));
+            Assert.Equal("newgroup1,newgroup2,othergroup", _db.Scalar("SELECT GROUP_CONCAT(UserGroupId ORDER BY Name) FROM UserGroup WHERE Name IN ('a', 'b', 'c')"));
         }
     }
 }
