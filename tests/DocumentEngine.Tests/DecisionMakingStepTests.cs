@@ -78,5 +78,19 @@ namespace DocumentEngine.Tests
 			m_App.User = new DornenoUser(m_App, "jdoe");
 			Assert.False(((IDecisionMakingWFLinkInstance)GaltaNia.GetIGaltaNiaFromKey("L1", m_App)).AllowedToEdit(out sMessage, "Accorderen"));
 		}
+
+		[Fact]
+		public void ADocumentsApprovalRouteIsFoundAndUnlinkedAsThePendingItemSettingsDo()
+		{
+			m_App.User = new DornenoUser(m_App, "jdoe");
+			Exec("USE " + Database + "; INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('AR1', 'APPROVALROUTE', 'APPROVALROUTES')");
+			IGaltaNia diDocument = GaltaNia.GetIGaltaNiaFromKey("D1", m_App);
+			// 304 links the route as the document's child; 011's PendingItemSettings reads it by the relation type alone and unlinks it.
+			diDocument.LinkItemByKey("AR1", "APPROVALROUTEINSTANCE", false);
+			string[] asRoutes = diDocument.GetRelItemKeys("APPROVALROUTE", "APPROVALROUTEINSTANCE");
+			Assert.Equal(new[] { "AR1" }, asRoutes);
+			diDocument.UnlinkItemByKey(asRoutes[0], "APPROVALROUTEINSTANCE", false);
+			Assert.Empty(diDocument.GetRelItemKeys("APPROVALROUTE", "APPROVALROUTEINSTANCE", true) ?? new string[0]);
+		}
 	}
 }
