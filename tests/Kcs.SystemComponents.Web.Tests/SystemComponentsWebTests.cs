@@ -10,10 +10,16 @@ using Dorneno.Kcs.Configuration.Entities;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.SystemComponents.Dtos;
+using Dorneno.Kcs.SystemComponents.Messages;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.AspNet.SignalR.Client.Transports;
 using MySql.Data.MySqlClient;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Rebus.Activation;
+using Rebus.Config;
+using Rebus.Routing.TypeBased;
+using Rebus.Serialization.Json;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -132,7 +138,21 @@ namespace Kcs.SystemComponents.Web.Tests
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
 
-        void Execute(string database, string sql, params object[] values)
+        /// <summary>Sends a message to the Native component as another component sends it.</summary>
+        public async Task SendToNative(Dorneno.Kcs.Core.Messages.Message message)
+        {
+            using (var sender = new BuiltinHandlerActivator())
+            {
+                Configure.With(sender)
+                    .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
+                    .Transport(t => t.UseMsmqAsOneWayClient())
+                    .Routing(r => r.TypeBased().Map(message.GetType(), NativeQueue))
+                    .Start();
+                await sender.Bus.Send(message);
+            }
+        }
+
+        public void Execute(string database, string sql, params object[] values)
         {
             using (var connection = new MySqlConnection(Server + (database == null ? "" : ";database=" + Database(database))))
             {
@@ -292,6 +312,108 @@ namespace Kcs.SystemComponents.Web.Tests
                 var waited = Stopwatch.StartNew();
                 while (!logged.Contains(Dorneno.Kcs.Core.Messages.ActionResult.Failed) && waited.Elapsed < TimeSpan.FromSeconds(60)) await Task.Delay(300);
                 Assert.Equal(1, logged.Count(r => r == Dorneno.Kcs.Core.Messages.ActionResult.Failed));
+            }
+        }
+
+        [Fact]
+        public async Task AnEntitysHistoryLoggedByItsStoreIsAnsweredThroughTheHub()
+        {
+            string taskId = Guid.NewGuid().ToString("N"), type = "Dorneno.Kcs.Tasks.Entities.CallbackNote", source = "Dorneno.Kcs.Tasks.Cdr";
+            // As the Tasks Cdr logs a task's creation and an update's changed field.
+            await _programs.SendToNative(new LogEntityHistoryRequest { SessionId = SystemComponentsWebPrograms.SessionId, UserId = SystemComponentsWebPrograms.UserId, EntityHistoryItems = new List<EntityHistoryDto>
+            {
+                new EntityHistoryDto { ObjectType = type, ObjectSource = source, ObjectId = taskId, UserId = SystemComponentsWebPrograms.UserId, Action = EntityHistoryAction.EntityCreated, OnDateTime = DateTime.Now.AddMinutes(-1) },
+                new EntityHistoryDto { ObjectType = type, ObjectSource = source, ObjectId = taskId, UserId = SystemComponentsWebPrograms.UserId, Action = EntityHistoryAction.EntityUpdated, FieldName = "Priority", PreviousValue = "2", CurrentValue = "1" },
+            } });
+            var watch = Stopwatch.StartNew();
+            while (_programs.Column("Cdr", "select Id from EntityHistory where ObjectId = @p", taskId).Count < 2)
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(60)) throw new TimeoutException("The history was not kept within a minute");
+                await Task.Delay(300);
+            }
+
+            var history = await Answer("getEntityHistoryResponse", "GetEntityHistory", type, taskId, source, "");
+            Assert.Equal(new[] { "EntityUpdated|Priority|2|1", "EntityCreated|||" }, history.Select(h => (string)h["Action"] + "|" + h["FieldName"] + "|" + h["PreviousValue"] + "|" + h["CurrentValue"]));
+            Assert.Empty(await Answer("getEntityHistoryResponse", "GetEntityHistory", type, Guid.NewGuid().ToString("N"), source, ""));
+        }
+
+        [Fact]
+        public async Task TheAuditLogSearchAnswersTheLoggedMessagesItFinds()
+        {
+            var domain = "Products" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            foreach (var (name, inDomain) in new[] { ("SearchProductRequest", domain), ("FetchProductDetailRequest", domain), ("SearchPersonRequest", "Persons") })
+            {
+                _programs.Execute("Cdr", "INSERT INTO MessageLog (MessageLogId, Name, UserId, OnDateTime, Domain, MessageType, Content) VALUES (@p0, @p1, @p2, @p3, @p4, 0, 'parking')",
+                    Guid.NewGuid().ToString("N"), name, SystemComponentsWebPrograms.UserId, DateTime.Now, inDomain);
+            }
+            JObject Search(string value) => JObject.FromObject(new { StringCriteriaList = new[] { new { Name = "DOMAIN", Value = value, CompareType = 0 } } });
+
+            var found = await Answer("searchAuditLogResponse", "SearchAuditLog", Search(domain));
+            Assert.Equal(new[] { "FetchProductDetailRequest", "SearchProductRequest" }, found.Select(m => (string)m["Name"]).OrderBy(n => n));
+            Assert.Null(await Answer("searchAuditLogResponse", "SearchAuditLog", Search("Nothing" + domain), TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
+        public async Task AnEntitysLinksAreAnsweredThroughTheHub()
+        {
+            string ticket = Guid.NewGuid().ToString("N"), type = "Dorneno.Kcs.Tickets.Dtos.TicketDto";
+            Dorneno.Kcs.Core.Dtos.EntityLinkDetailDto Detail(string id, string source) => new Dorneno.Kcs.Core.Dtos.EntityLinkDetailDto { ObjectId = id, ObjectSource = source, ObjectContentType = type, IsMarked = true,
+                ObjectItem = new Dorneno.Kcs.Core.Dtos.BaseDto { Id = id, ObjectSource = source, StringRepresentation = "Item " + id } };
+            // As a store links an entity to two others.
+            await _programs.SendToNative(new Dorneno.Kcs.Core.Messages.CreateOrUpdateEntityLinkRequest { SessionId = SystemComponentsWebPrograms.SessionId, UserId = SystemComponentsWebPrograms.UserId, FromHandler = "test",
+                EntityLinkDtoList = new[] { "Dorneno.Kcs.Files.Cdr", "Dorneno.Kcs.Notes.Cdr" }.Select(target => new Dorneno.Kcs.Core.Dtos.EntityLinkDto { SourceObject = Detail(ticket, "Dorneno.Kcs.Tickets.Cdr"), TargetObject = Detail(Guid.NewGuid().ToString("N"), target) }).ToList() });
+            var watch = Stopwatch.StartNew();
+            while (_programs.Column("Native", "select l.EntityLinkId from EntityLink l join EntityLinkDetail d on d.EntityLinkDetailId = l.SourceId where d.ObjectId = @p", ticket).Count < 2)
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(60)) throw new TimeoutException("The links were not kept within a minute");
+                await Task.Delay(300);
+            }
+
+            var links = await Answer("getEntityLinkItemsResponse", "GetEntityLinkItems", type, ticket, "Dorneno.Kcs.Tickets.Cdr");
+            Assert.Equal(new[] { "Dorneno.Kcs.Files.Cdr", "Dorneno.Kcs.Notes.Cdr" }, links["EntityLinkList"].Select(l => (string)l["TargetObject"]["ObjectSource"]).OrderBy(t => t));
+            Assert.Empty((await Answer("getEntityLinkItemsResponse", "GetEntityLinkItems", type, Guid.NewGuid().ToString("N"), "Dorneno.Kcs.Tickets.Cdr"))["EntityLinkList"]);
+        }
+
+        [Fact]
+        public async Task TheEmployeesStatisticOfAllChannelsIsAnsweredThroughTheHub()
+        {
+            string department = Guid.NewGuid().ToString("N"), employee = Guid.NewGuid().ToString("N"), handler = Guid.NewGuid().ToString("N");
+            _programs.Execute("Cache", "INSERT INTO Department (DepartmentId, Name) VALUES (@p0, 'Desk')", department);
+            _programs.Execute("Cache", "INSERT INTO Employee (EmployeeId, DepartmentId) VALUES (@p0, @p1)", employee, department);
+            // Two calls the employee handled today.
+            _programs.Execute("Cdr", "INSERT INTO ContactHandler (ContactHandlerId, UserId) VALUES (@p0, @p1)", handler, employee);
+            for (int call = 0; call < 2; call++)
+            {
+                _programs.Execute("Cdr", "INSERT INTO ContactMoment (ContactMomentId, ContactType, ContactSource, ContactHistoryType, StartDate, EndDate, LastChangedDate, CreatedById, ContactHandlerId) VALUES (@p0, 1, 0, 0, @p1, @p1, @p1, @p2, @p3)",
+                    Guid.NewGuid().ToString("N"), DateTime.Now, employee, handler);
+            }
+
+            var statistic = await Answer("fetchEmploeeWiseAllChannelStatisticResponse", "FetchEmploeeWiseAllChannelStatistic", "2", department, "Phone", Guid.NewGuid().ToString("N"));
+            var row = Assert.Single(statistic["EmployeeWiseEntityStatisticsDtos"]);
+            Assert.Equal(employee, (string)row["UserId"]);
+            Assert.Equal(2, (int)row["PhoneStatisticDto"]["Handled"]);
+        }
+
+        /// <summary>Invokes a hub method on a new connection, as the browser does, and waits for the first call of the client method (null if none comes).</summary>
+        async Task<JToken> Answer(string clientMethod, string hubMethod, params object[] arguments) => await Answer(clientMethod, hubMethod, arguments, TimeSpan.FromSeconds(60), true);
+
+        async Task<JToken> Answer(string clientMethod, string hubMethod, JObject argument, TimeSpan wait) => await Answer(clientMethod, hubMethod, new object[] { argument }, wait, false);
+
+        async Task<JToken> Answer(string clientMethod, string hubMethod, object[] arguments, TimeSpan wait, bool required)
+        {
+            var answered = new TaskCompletionSource<JToken>();
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = SystemComponentsWebPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                hub.On<JToken>(clientMethod, r => answered.TrySetResult(r));
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke(hubMethod, arguments);
+                if (await Task.WhenAny(answered.Task, Task.Delay(wait)) != answered.Task)
+                {
+                    Assert.False(required, "No " + clientMethod + " arrived");
+                    return null;
+                }
+                return await answered.Task;
             }
         }
 

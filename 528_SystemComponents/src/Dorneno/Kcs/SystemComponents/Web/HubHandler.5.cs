@@ -101,11 +101,9 @@ namespace Dorneno.Kcs.SystemComponents.Web
         /// </summary>
         /// <param name="message"></param>
         /// <returns></returns>
-        public Task Handle(GetEntityLinksResponse message)
+        public async Task Handle(GetEntityLinksResponse message)
         {
-            // Acknowledged without forwarding. The boolean result is ignored by the bus; returning
-            // a completed task is all that matters here.
-            return Task.FromResult(true);
+            await HubHelper.GetClient<KcsHub>().getEntityLinkItemsResponse(message);
         }
         /// <summary>
         /// Receive handle CreateOrUpdateEntityLinkResponse LogableEntity messages
@@ -115,8 +113,7 @@ namespace Dorneno.Kcs.SystemComponents.Web
         
         public Task Handle(CreateOrUpdateEntityLinkResponse message)
         {
-            // Acknowledged without forwarding, in the same way as GetEntityLinksResponse. The
-            // result value has no effect.
+            // Acknowledged without forwarding. The result value has no effect.
             return Task.FromResult(true);
         }
 
@@ -172,11 +169,9 @@ namespace Dorneno.Kcs.SystemComponents.Web
         /// </summary>
         /// <param name="message"></param>
         /// <returns></returns>
-        public Task Handle(SearchAuditLogResponse message)
+        public async Task Handle(SearchAuditLogResponse message)
         {
-            // Acknowledged without forwarding. The handler must stay while this type is still
-            // routed here, or Rebus will report the message as unhandled.
-            return Task.CompletedTask;
+            await HubHelper.GetClient<KcsHub>().searchAuditLogResponse(message.MessageLogDtoList);
         }
 
         /// <summary>
@@ -184,11 +179,9 @@ namespace Dorneno.Kcs.SystemComponents.Web
         /// </summary>
         /// <param name="message"></param>
         /// <returns></returns>
-        public Task Handle(GetEntityHistoryResponse message)
+        public async Task Handle(GetEntityHistoryResponse message)
         {
-            // Acknowledged without forwarding. The entity history is not pushed to browsers from
-            // this handler.
-            return Task.CompletedTask;
+            await HubHelper.GetClient<KcsHub>().getEntityHistoryResponse(message.History);
         }
 
         /// <summary>
@@ -353,11 +346,9 @@ namespace Dorneno.Kcs.SystemComponents.Web
         /// </summary>
         /// <param name="message">The FetchEmploeeWiseEntityStatistic response message</param>
         /// <returns></returns>
-        public Task Handle(FetchEmploeeWiseEntityStatisticResponse message)
+        public async Task Handle(FetchEmploeeWiseEntityStatisticResponse message)
         {
-            // The employee-wise statistic is acknowledged without forwarding, unlike
-            // FetchEntityStatisticResponse below.
-            return Task.CompletedTask;
+            await HubHelper.GetClient<KcsHub>().fetchEmploeeWiseAllChannelStatisticResponse(message);
         }
         /// <summary>
         /// Handle the FetchEntityStatisticResponse  response
