@@ -935,10 +935,11 @@ namespace Dorneno.GaltaNias
       return GetRelItemKeys(sRelItemType, sRelType, bIsParent, (GetRelItemKeysParameters)null);
     }
 
-    /// <summary>As above, the related items being children when the relation type (RELTYPE) has this item's type as its parent type.</summary>
+    /// <summary>As above, the related items being children when the relation type (RELTYPE) has this item's type as its parent type,
+    /// parents when they are of this item's own type too (a relation of a type to itself).</summary>
     public string[] GetRelItemKeys(string sRelItemType, string sRelType)
     {
-      return GetRelItemKeys(sRelItemType, sRelType, string.Compare(m_App.Item.GetRelTypeParentType(sRelType), ItemType, true) == 0);
+      return GetRelItemKeys(sRelItemType, sRelType, string.Compare(m_App.Item.GetRelTypeParentType(sRelType), ItemType, true) == 0 && string.Compare(sRelItemType, ItemType, true) != 0);
     }
 
     /// <summary>Sets the item from all its related items of the type, the related items being children when the

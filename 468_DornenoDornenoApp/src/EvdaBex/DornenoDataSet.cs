@@ -19,7 +19,7 @@ namespace Dorneno.EvdaBex
 		public const string ColumnItemTimestamp = "ITEM_TIMESTAMP";
 		public const string ColumnItemFullTextId = "ITEM_FULLTEXTID";
 		public const string ColumnItemRights = "ITEMRIGHTS";
-		public const string ColumnParent = "ITEM_PARENT";
+		public const string ColumnParent = "PARENT_KEY";
 		public const string ColumnItParentKey = "IT_PARENT_KEY";
 		public const string ColumnItSequence = "IT_SEQUENCE";
 		public const string ColumnItemProfileKey2 = "ITEMPROFILE_KEY2";
@@ -31,7 +31,7 @@ namespace Dorneno.EvdaBex
 		public const string ColumnItemRelDeleted = "ITEMREL_DELETED";
 		public const string ColumnRelPrimaryRel = "PRIMARY_REL";
 		public const string ColumnRelSequence = "SEQUENCE";
-		public const string ColumnRelType5 = "RELTYPE5";
+		public const string ColumnRelType5 = "RELTYPE_KEY";
 		public const string ColumnSequence = "SEQUENCE";
 		public const string ColumnSEQUENCE = "SEQUENCE";
 		public const string ColumnXItemKey = "ITEM_KEY";

@@ -265,10 +265,10 @@ namespace Dorneno.GaltaNia
 		public string[] GetRelItemKeys(string sRelItemType, string sRelType) { return I.GetRelItemKeys(sRelItemType, sRelType); }
 
 		/// <summary>The keys of the related items of the type (children when the relation type has this item's type as its parent
-		/// type), live links first; unless useSkipDeletedRelations, the deleted links follow. Null when there are none.</summary>
+		/// type, parents when they are of this item's own type too), live links first; unless useSkipDeletedRelations, the deleted links follow. Null when there are none.</summary>
 		public string[] GetRelItemKeys(string sRelItemType, string sRelType, GetRelItemKeysParameters oParameters = null, bool useSkipDeletedRelations = true)
 		{
-			bool bIsParent = string.Compare(Application.Item.GetRelTypeParentType(sRelType), ItemType, true) == 0;
+			bool bIsParent = string.Compare(Application.Item.GetRelTypeParentType(sRelType), ItemType, true) == 0 && string.Compare(sRelItemType, ItemType, true) != 0;
 			string[] asKeys = I.GetRelItemKeys(sRelItemType, sRelType, bIsParent, oParameters);
 			if (useSkipDeletedRelations)
 				return asKeys;
