@@ -158,6 +158,29 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task AnUpdateOfTheTaskAnswersSuccessWithoutABusinessException()
+        {
+            var created = await Create("Update " + Guid.NewGuid().ToString("N"));
+            var task = NewTask("Update");
+            task.Id = created.TaskId;
+            task.Priority = 1;
+            var answered = new TaskCompletionSource<CreateTaskResponse>();
+            var exceptions = new List<BusinessExceptionMessage>();
+            using (var hub = _programs.StartHub(HubQueueName.TASK, r => r.Map<CreateTaskRequest>(TasksPrograms.Queue), h => h
+                .Handle<CreateTaskResponse>(m => { answered.TrySetResult(m); return Task.CompletedTask; })
+                .Handle<BusinessExceptionMessage>(m => { lock (exceptions) exceptions.Add(m); return Task.CompletedTask; })))
+            {
+                await hub.Bus.Send(new CreateTaskRequest { TaskDto = task, UniqueId = Guid.NewGuid().ToString("N"), ReturnAddress = HubQueueName.TASK, SessionId = AreaPrograms.SessionId, UserId = AreaPrograms.UserId, UICulture = "nl-NL" });
+                Assert.Same(answered.Task, await Task.WhenAny(answered.Task, Task.Delay(TimeSpan.FromSeconds(120))));
+                // The history of the update is logged after the answer.
+                await Task.Delay(TimeSpan.FromSeconds(5));
+            }
+
+            Assert.Equal(ActionResult.Success, (await answered.Task).Result);
+            Assert.Empty(exceptions.Select(e => Newtonsoft.Json.JsonConvert.SerializeObject(e.ExceptionDetails)));
+        }
+
+        [Fact]
         public async Task ReminderIsRecordedForTheTasksHandler()
         {
             var created = await Create("Remind " + Guid.NewGuid().ToString("N"));
