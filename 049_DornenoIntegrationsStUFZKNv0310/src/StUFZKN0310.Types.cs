@@ -540,7 +540,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="EDC-Lk02", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
     public partial class EDCLk02 {
     }
 
@@ -2364,7 +2364,7 @@ namespace Dorneno.Integrations.StUF.ZKN.v0310 {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="ZAK-Lk02", Namespace="http://www.egem.nl/StUF/sector/zkn/0310")]
     public partial class ZAKLk02 {
     }
 

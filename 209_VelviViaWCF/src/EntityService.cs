@@ -421,7 +421,7 @@ namespace VelviVia.WCF
         public File GetFile(string sIdentifier)
         {
             File oFile = new File();
-            oFile.DornenoUniqueID = sIdentifier;
+            oFile.Identifier = sIdentifier;
             return OpenFile(oFile).Retrieve() as File;
         }
 

@@ -138,7 +138,8 @@ namespace Integrations.Tests
         }
 
         /// <summary>A file of the document of the documents' collection with the given identifier, made through the
-        /// engine (under DOCROOT), with the external id given (which Connect reads from ITEMTYPE_KEY2); its key, which
+        /// engine (under DOCROOT), with the external id given (which Connect reads from ITEMTYPE_KEY2, or with EXTERNALIDCOLUMNEXISTS
+        /// from IT_EXTID, kept there under RGBZ as 186 gives it); its key, which
         /// Connect's files are asked by.</summary>
         public string AddFile(string documentIdentifier, string fileName, string text, string externalId = null)
         {
@@ -152,7 +153,7 @@ namespace Integrations.Tests
                 using (var connection = new MySql.Data.MySqlClient.MySqlConnection((Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs") + ";database=" + Database))
                 {
                     connection.Open();
-                    var command = new MySql.Data.MySqlClient.MySqlCommand("UPDATE ITEM SET ITEMTYPE_KEY2 = @id WHERE ITEM_KEY = @key", connection);
+                    var command = new MySql.Data.MySqlClient.MySqlCommand("UPDATE ITEM SET ITEMTYPE_KEY2 = @id, IT_EXTID = CONCAT('RGBZ_', @id) WHERE ITEM_KEY = @key", connection);
                     command.Parameters.AddWithValue("@id", externalId);
                     command.Parameters.AddWithValue("@key", ((IGaltaNia)blob).ItemKey);
                     command.ExecuteNonQuery();

@@ -53,6 +53,40 @@ namespace Integrations.StUFZKN.Tests
             Assert.Contains("Aanvraag omgevingsvergunning", caseDto.XmlMessage);
         }
 
+        /// <summary>
+        /// A received zakLk02 is kept as the case's XML under its schema name ZAK-Lk02, by which 061 reads the case's
+        /// handler back when the case is sent on (368's composers, 308's answers).
+        /// </summary>
+        [Fact]
+        public void AReceivedZakLk02KeepsItsHandlerWhenTheCaseIsSentOn()
+        {
+            ConverterFactory.UnderTest = true;
+            var request = new ZAKLK02Request
+            {
+                stuurgegevens = new Stuurgegevens { zender = new Systeem { organisatie = "GEM", applicatie = "APPA", administratie = "ADM1" } },
+                parameters = new ParametersKennisgeving { mutatiesoort = Mutatiesoort.T },
+                @object = new ZAKbasis[]
+                {
+                    new ZAKkennisgeving
+                    {
+                        entiteittype = "ZAK",
+                        identificatie = new ZaakIdentificatiee { Value = "Z-2026-9" },
+                        omschrijving = new Omschrijvinge { Value = "Melding" },
+                        heeftAlsUitvoerende = new[] { new ZAKBTRUTVbasis { gerelateerde = new BTRbasis { Items = new object[] { new MDWbasis { identificatie = new Identificatiee { Value = "MDW7" }, achternaam = new Geslachtsnaame { Value = "Dijk" } } } } } }
+                    }
+                }
+            };
+            var converter = ConverterFactory.CaseConverter(Settings);
+            CaseDto caseDto = converter.ConvertFrom(request);
+
+            var sent = new ZAKbasis();
+            converter.SetCaseHandler<BaseStUF>(sent, caseDto, Verwerkingssoort.T);
+
+            Assert.NotNull(sent.heeftAlsUitvoerende);
+            Assert.Equal("MDW7", ((MDWbasis)sent.heeftAlsUitvoerende[0].gerelateerde.Items[0]).identificatie.Value);
+            Assert.Contains("<ZAK-Lk02", caseDto.XmlMessage);
+        }
+
         [Fact]
         public void AStoredCaseIsAnsweredAsAZakLa01()
         {

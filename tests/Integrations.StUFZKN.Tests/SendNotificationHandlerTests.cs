@@ -45,6 +45,8 @@ namespace Integrations.StUFZKN.Tests
 
         public SendNotificationHandlerProgram()
         {
+            // Connect keeps a file's external id in IT_EXTID (RGBZ_<id>), where 316's download of a file by it finds the file.
+            File.AppendAllText(Dorneno.DornenoApp.App.GetQuanoBexIniPath(), "EXTERNALIDCOLUMNEXISTS=1\n");
             CaseSystem = new ZknRegister(int.Parse(Environment.GetEnvironmentVariable("STUFZKN_SEND_TEST_PORT") ?? "44340"));
             var trust = Path.Combine(Root, "config", ".mono", "new-certs", "Trust");
             Directory.CreateDirectory(trust);
@@ -70,7 +72,7 @@ namespace Integrations.StUFZKN.Tests
                 + "<add key=\"ConnectUrl\" value=\"" + Connect.Url + "\" /><add key=\"ConnectSystemIdentifier\" value=\"" + SystemCode + "\" />"
                 + "<add key=\"ConnectPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" /><add key=\"CaseCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CasesCollection + "\" />"
                 + "<add key=\"CaseTypeCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CaseTypesCollection + "\" />"
-                + "<add key=\"ListDocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" /><add key=\"DecisionCollectionIdentifier\" value=\"Besluiten\" /><add key=\"NoStatus\" value=\"true\" />"
+                + "<add key=\"ListDocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" /><add key=\"DecisionCollectionIdentifier\" value=\"Besluiten\" /><add key=\"NoStatus\" value=\"true\" /><add key=\"TempFilePath\" value=\"" + Path.Combine(Root, "files") + "\" />"
                 + "<add key=\"EnableCaseDocument\" value=\"true\" /><add key=\"DocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CaseDocumentsCollection + "\" />"
                 + "<add key=\"CitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CitizensCollection + "\" /></Settings>"
                 + "<ArrayOfVendor><Vendor><Id>ZSA</Id><Application>ZSA</Application><Organization>0363</Organization>"
@@ -357,6 +359,40 @@ namespace Integrations.StUFZKN.Tests
             await Task.Delay(1000);
             Assert.Contains(_program.JOINSamen.Documents, d => ofTheCase(d));
             Assert.DoesNotContain(_program.CaseSystem.Documents, d => ofTheCase(d));
+        }
+
+        /// <summary>
+        /// A case document with a file, linked to a case that JOINSamen was sent, reaches JOINSamen's message distribution with
+        /// the file's name and content (316 downloads the file from Connect by its external id: 410's FindFile, 209's GetFile)
+        /// and the case system as an edcLk01 of the file.
+        /// </summary>
+        [Fact]
+        public async Task ACaseDocumentWithAFileReachesJOINSamenWithItsContent()
+        {
+            _program.Connect.AddCaseType("VB", "Verzoek", "ZSA", "ZSA,JOINSamen");
+            _program.Connect.AddCitizen("123456792", "Kees");
+            _program.Connect.AddCase("ZK2026-000082", "Verzoek om informatie", "VB", "123456792");
+            _program.Connect.AddCaseDocument("DOC-82", "ZK2026-000082");
+            _program.Connect.AddFile("DOC-82", "verzoek.txt", "Graag de stukken", "FILE-82");
+            _program.Execute("insert into CaseStatus (SystemId, CaseId, InstanceId) values ('JOINSamen', 'ZK2026-000082', '" + SendNotificationHandlerProgram.InstanceId + "')");
+            var caseType = new CaseType { Identifier = "VB", ExtendedProperties = new List<ExtendedPropertyValue> { new ExtendedPropertyStringValue { Name = "Subscribers", Value = "ZSA,JOINSamen" } } };
+            var linked = new Case { Identifier = "ZK2026-000082", ExternalId = "ZK2026-000082", DateCreated = new DateTime(2026, 12, 1), CaseType = caseType };
+            var document = new CaseDocument { Identifier = "DOC-82", ExternalId = "DOC-82", CollectionIdentifier = Integrations.Tests.ConnectEntityServiceHost.CaseDocumentsCollection, DateCreated = new DateTime(2026, 12, 1), Case = linked };
+
+            var factory = new ChannelFactory<IEventHandler>(new BasicHttpBinding(), new EndpointAddress(_program.EventHandlerUrl));
+            Assert.True(factory.CreateChannel().HandleEvent(new LinkUnlinkItemEventData { EventType = "Link", Entity = document, LinkedEntity = linked }));
+            factory.Close();
+            Func<XElement, bool> ofTheCase = d => (string)d.Element(ZknRegister.ZKN + "isRelevantVoor")?.Element(ZknRegister.ZKN + "gerelateerde")?.Element(ZknRegister.ZKN + "identificatie") == "ZK2026-000082";
+            var waited = Stopwatch.StartNew();
+            while (!(_program.JOINSamen.Documents.Any(ofTheCase) && _program.CaseSystem.Documents.Any(ofTheCase)) && waited.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(250);
+            }
+            var content = _program.JOINSamen.Documents.FirstOrDefault(ofTheCase)?.Element(ZknRegister.ZKN + "inhoud");
+            Assert.NotNull(content);
+            Assert.Equal("verzoek.txt", (string)content.Attribute(ZknRegister.StUF + "bestandsnaam"));
+            Assert.Equal("Graag de stukken", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(content.Value)));
+            Assert.Equal("FILE-82", (string)_program.CaseSystem.Documents.First(ofTheCase).Element(ZknRegister.ZKN + "identificatie"));
         }
     }
 }
