@@ -299,6 +299,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
             zakLa01 zakLa01Response = new zakLa01();
             zakLa01Response.stuurgegevens = new ZAKStuurgegevensLa01();
             zakLa01Response.stuurgegevens.entiteittype = "ZAK";
+            zakLa01Response.stuurgegevens.berichtcode = Dorneno.Integrations.StUF.Berichtcode.La01;
             zakLa01Response.parameters = new ParametersAntwoordSynchroon();
             zakLa01Response.parameters.indicatorVervolgvraagSpecified = true;
             zakLa01Response.parameters.indicatorVervolgvraag = false;

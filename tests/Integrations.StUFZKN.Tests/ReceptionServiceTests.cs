@@ -306,6 +306,7 @@ namespace Integrations.StUFZKN.Tests
                     var answer = factory.CreateChannel().zakLv01(new Dorneno.Integrations.StUFZKN.QuestionHandlingService.ZAKLv01RequestWrapper(question));
 
                     Assert.Equal(caseNumber, Assert.Single(answer.zakLa01.antwoord).identificatie.Value);
+                    Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.La01, answer.zakLa01.stuurgegevens.berichtcode);
                 }
             }
             finally
