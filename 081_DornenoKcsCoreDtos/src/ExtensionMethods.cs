@@ -173,6 +173,7 @@ namespace Dorneno.Kcs.Core.Dtos
         private static object GetPropertyValue(object obj, string property)
         {
             FieldInfo fieldInfo = null;
+            PropertyInfo propertyInfo = null;
             object propertyValue = null;
 
             int index = -1;
@@ -189,20 +190,22 @@ namespace Dorneno.Kcs.Core.Dtos
 
             if (obj != null)
             {
-                // Only public instance fields are looked up, not properties, so these DTOs expose
-                // public fields.
+                // A public instance field of the name is read, else a public property of the name
+                // (most DTOs expose public fields, the report API's DTOs properties).
                 fieldInfo = obj.GetType().GetField(fieldData[0]);
+                propertyInfo = fieldInfo == null ? obj.GetType().GetProperty(fieldData[0]) : null;
             }
 
-            if (fieldInfo != null)
+            if (fieldInfo != null || propertyInfo != null)
             {
+                object value = fieldInfo != null ? fieldInfo.GetValue(obj) : propertyInfo.GetValue(obj, null);
                 if (index == -1)
                 {
-                    propertyValue = fieldInfo.GetValue(obj);
+                    propertyValue = value;
                 }
                 else
                 {
-                    var list = (System.Collections.IList)fieldInfo.GetValue(obj);
+                    var list = (System.Collections.IList)value;
                     // An index past the end yields an empty string, not null; a negative index
                     // fails and falls back through the caller.
                     if (list != null && index < list.Count)

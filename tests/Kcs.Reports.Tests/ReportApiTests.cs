@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -21,6 +22,8 @@ namespace Kcs.Reports.Tests
     {
         public const string ClientId = "reporting";
         public const string ClientSecret = "a-client-secret-of-at-least-32-bytes";
+        /// <summary>A second client, which reads tasks and handlers.</summary>
+        public const string ReaderId = "handlers";
         Process _host;
 
         public string Url { get; private set; }
@@ -31,6 +34,8 @@ namespace Kcs.Reports.Tests
             if (_host != null) return;
             databases.Execute("Native", "INSERT INTO ApiUsers (UserId, ClientId, ClientSecret, Claims, CreatedDate, ExpireDate) VALUES ('u1', @id, @secret, 'contacthistory.read', @now, @now)",
                 ("@id", ClientId), ("@secret", ClientSecret), ("@now", DateTime.Now));
+            databases.Execute("Native", "INSERT INTO ApiUsers (UserId, ClientId, ClientSecret, Claims, CreatedDate, ExpireDate) VALUES ('u2', @id, @secret, 'task.read|handler.read', @now, @now)",
+                ("@id", ReaderId), ("@secret", ClientSecret), ("@now", DateTime.Now));
             foreach (var (id, day) in new[] { ("a1", 4), ("a2", 6) })
             {
                 databases.Execute("Report", "INSERT INTO Report_ContactHistory (Id, ContactHistoryId, ContactType, ContactSource, StartDate, EndDate, Question, CreatedById, ForwardedToType, HandledOnBehalfType) " +
@@ -99,18 +104,20 @@ namespace Kcs.Reports.Tests
     public class ReportApiTests : IClassFixture<ReportApiHost>
     {
         readonly ReportApiHost _api;
+        readonly ReportDatabases _databases;
 
         public ReportApiTests(ReportDatabases databases, ReportApiHost api)
         {
             _api = api;
+            _databases = databases;
             _api.Start(databases);
         }
 
-        string Token(string claims)
+        string Token(string claims, string clientId = ReportApiHost.ClientId)
         {
             var request = new HttpRequestMessage(HttpMethod.Post, _api.Url + "api/token")
             {
-                Content = new StringContent("{\"ClientId\":\"" + ReportApiHost.ClientId + "\",\"ClientSecret\":\"" + ReportApiHost.ClientSecret + "\",\"Claims\":\"" + claims + "\"}", Encoding.UTF8, "application/json"),
+                Content = new StringContent("{\"ClientId\":\"" + clientId + "\",\"ClientSecret\":\"" + ReportApiHost.ClientSecret + "\",\"Claims\":\"" + claims + "\"}", Encoding.UTF8, "application/json"),
             };
             var answer = _api.Send(request);
             return answer.IsSuccessStatusCode ? (string)JObject.Parse(answer.Content.ReadAsStringAsync().Result)["Data"] : null;
@@ -133,6 +140,37 @@ namespace Kcs.Reports.Tests
             Assert.Equal(new[] { "a1", "a2" }, new[] { (string)march["Items"][0]["ContactHistoryId"], (string)march["Items"][1]["ContactHistoryId"] });
             var april = JObject.Parse(ContactHistories(token, "StartDate=2024-04-01&EndDate=2024-04-30").Content.ReadAsStringAsync().Result);
             Assert.Equal(0, (int)april["TotalCount"]);
+        }
+
+        /// <summary>A page of a list call with the reader client's token.</summary>
+        JToken Items(string path)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Get, _api.Url + path + "?PageNumber=1&PageSize=10");
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", Token("task.read|handler.read", ReportApiHost.ReaderId));
+            return JObject.Parse(_api.Send(request).Content.ReadAsStringAsync().Result)["Items"];
+        }
+
+        [Fact]
+        public void TheTaskMailboxesAreListed()
+        {
+            _databases.Execute("Native", "INSERT INTO TaskMailbox (TaskMailboxId, Name, EmailAddress, IsActive) VALUES ('m1', 'Balie', 'balie@example.org', 1), ('m2', 'Vergunningen', 'vergunningen@example.org', 1)");
+
+            Assert.Equal(new[] { "Balie", "Vergunningen" }, Items("api/Mailboxes").Select(m => (string)m["Name"]).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void EachEmployeeHasTheFullNameOfItsGrammar()
+        {
+            var employee = Assert.Single(Items("api/Handlers/Employees"));
+            Assert.Equal("Visser, Anna", (string)employee["FullName"]);
+        }
+
+        [Fact]
+        public void TheHandlersRolesAreListed()
+        {
+            _databases.Execute("Cache", "INSERT INTO Role (RoleId, Name, Description) VALUES ('r1', 'Frontoffice', 'Balie'), ('r2', 'Backoffice', NULL)");
+
+            Assert.Equal(new[] { "Backoffice", "Frontoffice" }, Items("api/Handlers/Roles").Select(r => (string)r["Name"]).OrderBy(n => n));
         }
 
         [Fact]

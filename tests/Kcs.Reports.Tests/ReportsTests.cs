@@ -47,6 +47,7 @@ namespace Kcs.Reports.Tests
         public string Native => "kcstest_rpn_" + _suffix;
         public string Cdr => "kcstest_rpc_" + _suffix;
         public string Report => "kcstest_rpr_" + _suffix;
+        public string Cache => "kcstest_rpk_" + _suffix;
 
         public ReportDatabases()
         {
@@ -59,9 +60,9 @@ namespace Kcs.Reports.Tests
                 ["ALDEVIK_Folder"] = Folder,
                 ["ALDEVIK_DatabaseServer"] = builder.Server,
             };
-            foreach (var database in new[] { "Native", "Cdr", "Report" })
+            foreach (var database in new[] { "Native", "Cdr", "Report", "Cache" })
             {
-                var name = database == "Native" ? Native : database == "Cdr" ? Cdr : Report;
+                var name = database == "Native" ? Native : database == "Cdr" ? Cdr : database == "Cache" ? Cache : Report;
                 Environment["ALDEVIK_Database" + database] = name;
                 Environment["ALDEVIK_Database" + database + "User"] = builder.UserID;
                 Environment["ALDEVIK_Database" + database + "Password"] = builder.Password;
@@ -89,7 +90,7 @@ namespace Kcs.Reports.Tests
 
         public void Execute(string database, string sql, params (string, object)[] parameters)
         {
-            var name = database == "Native" ? Native : database == "Cdr" ? Cdr : database == "Report" ? Report : null;
+            var name = database == "Native" ? Native : database == "Cdr" ? Cdr : database == "Report" ? Report : database == "Cache" ? Cache : null;
             Run(name == null ? database : Server + ";database=" + name, sql, parameters);
         }
 
@@ -111,7 +112,7 @@ namespace Kcs.Reports.Tests
 
         public void Dispose()
         {
-            foreach (var database in new[] { Native, Cdr, Report })
+            foreach (var database in new[] { Native, Cdr, Report, Cache })
             {
                 Run(Server, "DROP DATABASE IF EXISTS " + database);
             }
