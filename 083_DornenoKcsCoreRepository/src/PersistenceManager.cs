@@ -405,6 +405,7 @@ namespace Dorneno.Kcs.Core.Repository
             {
                 _cdrManager.Dispose();
             }
+            CloseSession();
             GC.SuppressFinalize(this);
         }
 

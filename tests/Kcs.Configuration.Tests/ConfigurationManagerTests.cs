@@ -438,5 +438,33 @@ namespace Kcs.Configuration.Tests
             Assert.Equal("newuser2,otheruser", _db.Scalar("SELECT GROUP_CONCAT(CreatedById ORDER BY ContactMomentId) FROM " + cdr + ".ContactMoment WHERE ContactMomentId LIKE 'cm_'"));
             Assert.Equal("newgroup1,newgroup2,othergroup", _db.Scalar("SELECT GROUP_CONCAT(UserGroupId ORDER BY Name) FROM UserGroup WHERE Name IN ('a', 'b', 'c')"));
         }
+
+        [Fact]
+        public void DbQueryToolDeletesTheContactMomentsFound()
+        {
+            string cdr = _db.Databases["Cdr"];
+            _db.Scalar("INSERT INTO " + cdr + ".ContactHandler (ContactHandlerId, UserId) VALUES ('ch1', 'u1')");
+            _db.Scalar("INSERT INTO " + cdr + ".ContactObject (ContactObjectId, ObjectId, ObjectType) VALUES ('co1', 'p1', 'Person')");
+            _db.Scalar("INSERT INTO " + cdr + ".ContactMoment (ContactMomentId, ContactType, ContactSource, ContactHandlerId, LastChangedDate, StartDate, EndDate, Subject) VALUES"
+                + " ('q1', 0, 0, 'ch1', @p0, @p0, @p0, 'Parking permit renewal'), ('q2', 0, 0, 'ch1', @p0, @p0, @p0, 'Lost parking permit'), ('q3', 0, 0, 'ch1', @p0, @p0, @p0, 'Waste collection'), ('q4', 0, 0, 'ch1', @p0, @p0, @p0, 'Passport')",
+                new DateTime(2026, 11, 2, 10, 0, 0));
+            _db.Scalar("INSERT INTO " + cdr + ".MomentObjectRelationship (ContactMomentId, ContactObjectId) VALUES ('q1', 'co1'), ('q3', 'co1')");
+
+            using (var answers = new MessageBoxAnswers())
+            using (var form = new frmDBQueryTool())
+            {
+                form.Show();
+                Find<DateTimePicker>(form, "dtpFromDate").Value = new DateTime(2026, 11, 1);
+                Find<DateTimePicker>(form, "dtpToDate").Value = new DateTime(2026, 11, 3);
+                Find<TextBox>(form, "txbQuestion").Text = "permit";
+                Find<Button>(form, "btnSearch").PerformClick();
+                Assert.Equal(2, Find<ListView>(form, "lvContactHistory").Items.Count);
+                Find<CheckBox>(form, "cbxSelectAll").Checked = true;
+                Find<Button>(form, "btnDelete").PerformClick();
+                Assert.Equal(new[] { "Confirmation - Contact History", "Information - Contact History" }, answers.Captions);
+                form.Close();
+            }
+            Assert.Equal("q3,q4", _db.Scalar("SELECT GROUP_CONCAT(ContactMomentId ORDER BY ContactMomentId) FROM " + cdr + ".ContactMoment WHERE ContactMomentId LIKE 'q_'"));
+        }
     }
 }
