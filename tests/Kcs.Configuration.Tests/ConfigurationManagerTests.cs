@@ -466,5 +466,25 @@ namespace Kcs.Configuration.Tests
             }
             Assert.Equal("q3,q4", _db.Scalar("SELECT GROUP_CONCAT(ContactMomentId ORDER BY ContactMomentId) FROM " + cdr + ".ContactMoment WHERE ContactMomentId LIKE 'q_'"));
         }
+
+        [Fact]
+        public void DataCorrectionToolFixesTheBadlyStoredCallers()
+        {
+            string cdr = _db.Databases["Cdr"];
+            _db.Scalar("INSERT INTO " + cdr + ".CallerId (CallerIdId, PhoneNumber, ObjectId, ObjectType) VALUES ('c1', '020 1234563', 'p1', 'Person'), ('c2', '0201234564', 'p2', 'Person'), ('c3', '+31201234565', 'p3', 'Person')");
+
+            using (var answers = new MessageBoxAnswers())
+            using (var form = new frmDataCorrectionTool())
+            {
+                form.Show();
+                Find<ComboBox>(form, "cbxOperation").SelectedIndex = 3;
+                Find<Button>(form, "btnCheckData").PerformClick();
+                Assert.Equal("Failed", Find<ListView>(form, "lvData").Items[0].SubItems[4].Text);
+                Find<Button>(form, "btnFixData").PerformClick();
+                Assert.Equal(new[] { "Data Correction Tool" }, answers.Captions);
+                form.Close();
+            }
+            Assert.Equal("+31201234563,+31201234564,+31201234565", _db.Scalar("SELECT GROUP_CONCAT(PhoneNumber ORDER BY CallerIdId) FROM " + cdr + ".CallerId WHERE CallerIdId LIKE 'c_'"));
+        }
     }
 }

@@ -210,7 +210,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
 
         /// <summary>
         /// The checks offered by the tool. Each Area here must have a case in both CheckData and
-        /// FixData, otherwise the switch falls through and the check reports AllFine while the fix
+        /// FixData, otherwise the switch falls through and the check reports Success while the fix
         /// does nothing.
         /// </summary>
         internal static List<DataCorrectionCheck> DataCorrectionCheckList
@@ -341,7 +341,7 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
         {
             var dataCorrectionCheckResult = new DataCorrectionCheckResult();
             dataCorrectionCheckResult.Area = dataCorrectionCheck.Area;
-            // Starts as an empty dictionary, so an Area with no matching case ends up as AllFine
+            // Starts as an empty dictionary, so an Area with no matching case ends up as Success
             // rather than null.
             dataCorrectionCheckResult.CorrectionDataList = new Dictionary<EntityFqdn, List<BaseEntity>>();
 
@@ -384,10 +384,10 @@ namespace Dorneno.Kcs.Configuration.Manager.SupportClasses
                         break;
                 }
 
-                // Corrected here means "something was found that needs fixing", not that anything
-                // was changed. An empty dictionary means AllFine. Several checks add a key with an
+                // Failed here means "something was found that needs fixing", which the tool offers
+                // to fix. An empty dictionary means Success. Several checks add a key with an
                 // empty list, and that still counts as found, because Any() tests the keys.
-                dataCorrectionCheckResult.Result = dataCorrectionCheckResult.CorrectionDataList.Any() ? DataCorrectionResult.Corrected : DataCorrectionResult.AllFine;
+                dataCorrectionCheckResult.Result = dataCorrectionCheckResult.CorrectionDataList.Any() ? DataCorrectionResult.Failed : DataCorrectionResult.Success;
             }
             catch (Exception e)
             {

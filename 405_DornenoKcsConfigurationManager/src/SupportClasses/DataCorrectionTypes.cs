@@ -39,8 +39,6 @@ namespace Dorneno.Kcs.Configuration.Manager
     /// </summary>
     internal enum DataCorrectionResult
     {
-        AllFine,
-        Corrected,
         Success,
         Failed,
         Error
