@@ -110,7 +110,6 @@ namespace Dorneno.Kcs.Configuration.Manager
                     _cdrTable.Add(new Table() { Name = "Department", Fields = new List<Field>() { new Field() { Name = "DepartmentId", IsPrimaryKey = true, IsIndexed = false } } });
                     _cdrTable.Add(new Table() { Name = "DescriptionDocument", Fields = new List<Field>() { new Field() { Name = "DescriptionDocumentId", IsPrimaryKey = true, IsIndexed = false } } });
                     _cdrTable.Add(new Table() { Name = "EmailBasketAddress", Fields = new List<Field>() { new Field() { Name = "EmailBasketAddressId", IsPrimaryKey = true, IsIndexed = false } } });
-                    _cdrTable.Add(new Table() { Name = "EmailHeaderLog", Fields = new List<Field>() { new Field() { Name = "EmailHeaderLogId", IsPrimaryKey = true, IsIndexed = false } } });
                     // The key name is kept exactly as written, including its letter case. Whether
                     // "EmailLinkid" and "EmailLinkId" match depends on how callers compare names.
                     _cdrTable.Add(new Table() { Name = "EmailLink", Fields = new List<Field>() { new Field() { Name = "EmailLinkid", IsPrimaryKey = true, IsIndexed = false } } });
@@ -125,8 +124,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                     _cdrTable.Add(new Table() { Name = "ExternalEntityData", Fields = new List<Field>() { new Field() { Name = "ExternalEntityId", IsPrimaryKey = true, IsIndexed = false } } });
                     _cdrTable.Add(new Table() { Name = "ExternalPropertyData", Fields = new List<Field>() { new Field() { Name = "ExternalPropertyId", IsPrimaryKey = true, IsIndexed = false } } });
                     // Faq is keyed on a surrogate "Id". FaqId is a separate indexed column, not
-                    // the primary key, and Name is indexed as well. The same split appears in
-                    // Product.
+                    // the primary key, and Name is indexed as well.
                     _cdrTable.Add(new Table() { Name = "Faq", Fields = new List<Field>() { new Field() { Name = "Id", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "FaqId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "Name", IsPrimaryKey = false, IsIndexed = true } } });
                     _cdrTable.Add(new Table() { Name = "Favourite", Fields = new List<Field>() { new Field() { Name = "FavouriteId", IsPrimaryKey = true, IsIndexed = false } } });
                     _cdrTable.Add(new Table() { Name = "FileEntity", Fields = new List<Field>() { new Field() { Name = "FileEntityId", IsPrimaryKey = true, IsIndexed = false } } });
@@ -153,14 +151,11 @@ namespace Dorneno.Kcs.Configuration.Manager
                     // PhoneLog indexes both the source and the target employee columns, each on
                     // its own.
                     _cdrTable.Add(new Table() { Name = "PhoneLog", Fields = new List<Field>() { new Field() { Name = "PhoneLogId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "SourceEmployeeId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "TargetEmployeeId", IsPrimaryKey = false, IsIndexed = true } } });
-                    // Product is keyed on "Id", with ProductId and Name as indexed non-key
-                    // columns, the same shape as Faq.
-                    _cdrTable.Add(new Table() { Name = "Product", Fields = new List<Field>() { new Field() { Name = "Id", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "ProductId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "Name", IsPrimaryKey = false, IsIndexed = true } } });
                     _cdrTable.Add(new Table() { Name = "ProductEForm", Fields = new List<Field>() { new Field() { Name = "ProductEFormId", IsPrimaryKey = true, IsIndexed = false } } });
-                    _cdrTable.Add(new Table() { Name = "SocialMedia", Fields = new List<Field>() { new Field() { Name = "SocialMediaId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "CurrentStatus", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "IsPrivate", IsPrimaryKey = false, IsIndexed = true } } });
-                    // SocialMediaHistory expects four indexed columns besides its key. That is the
+                    _cdrTable.Add(new Table() { Name = "SocialMediaContact", Fields = new List<Field>() { new Field() { Name = "SocialMediaContactId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "CurrentStatus", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "IsPrivate", IsPrimaryKey = false, IsIndexed = true } } });
+                    // SocialMediaContactHistory expects four indexed columns besides its key. That is the
                     // largest set in this list apart from Ticket.
-                    _cdrTable.Add(new Table() { Name = "SocialMediaHistory", Fields = new List<Field>() { new Field() { Name = "SocialMediaHistoryId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "SocialMediaId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "MessageId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "ReplyBy", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "UserId", IsPrimaryKey = false, IsIndexed = true } } });
+                    _cdrTable.Add(new Table() { Name = "SocialMediaContactHistory", Fields = new List<Field>() { new Field() { Name = "SocialMediaContactHistoryId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "SocialMediaContactId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "MessageId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "ReplyBy", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "UserId", IsPrimaryKey = false, IsIndexed = true } } });
                     _cdrTable.Add(new Table() { Name = "SocialMediaLink", Fields = new List<Field>() { new Field() { Name = "SocialMediaLinkId", IsPrimaryKey = true, IsIndexed = false } } });
                     _cdrTable.Add(new Table() { Name = "Task", Fields = new List<Field>() { new Field() { Name = "TaskId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "CurrentStatus", IsPrimaryKey = false, IsIndexed = true } } });
                     // TaskHandler indexes HandlerId and also TaskHistoryId, which links each
@@ -178,7 +173,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                     // entity, state, ticket type and each contact and rep-contact phone, mobile
                     // and email column. In the list as written, State and TicketTypeId each appear
                     // twice.
-                    _cdrTable.Add(new Table() { Name = "Ticket", Fields = new List<Field>() { new Field() { Name = "TicketId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "CustomerName", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "MainEntityId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "State", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "TicketTypeId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "ContactPhoneNumber", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "ContactMobileNumber", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "ContactEmail", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "RepContactEmail", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "RepContactMobileNumber", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "RepContactPhoneNumber", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "State", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "TicketTypeId", IsPrimaryKey = false, IsIndexed = true } } });
+                    _cdrTable.Add(new Table() { Name = "Ticket", Fields = new List<Field>() { new Field() { Name = "TicketId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "CustomerName", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "MainEntityId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "State", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "TicketTypeId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "ContactPhoneNumber", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "ContactMobileNumber", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "ContactEmail", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "RepresentativeContactEmail", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "RepresentativeContactMobileNumber", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "RepresentativeContactPhoneNumber", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "State", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "TicketTypeId", IsPrimaryKey = false, IsIndexed = true } } });
                     _cdrTable.Add(new Table() { Name = "TicketFieldData", Fields = new List<Field>() { new Field() { Name = "TicketFieldDataId", IsPrimaryKey = true, IsIndexed = false } } });
                     _cdrTable.Add(new Table() { Name = "TicketHandler", Fields = new List<Field>() { new Field() { Name = "TicketHandlerId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "HandlerId", IsPrimaryKey = false, IsIndexed = true } } });
                     _cdrTable.Add(new Table() { Name = "TicketHistory", Fields = new List<Field>() { new Field() { Name = "TicketHistoryId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "TicketId", IsPrimaryKey = false, IsIndexed = true } } });
@@ -191,7 +186,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                     // WhatsAppMessage indexes both ParentMessageId and ChatId.
                     _cdrTable.Add(new Table() { Name = "WhatsAppMessage", Fields = new List<Field>() { new Field() { Name = "WhatsAppMessageId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "ParentMessageId", IsPrimaryKey = false, IsIndexed = true }, new Field() { Name = "ChatId", IsPrimaryKey = false, IsIndexed = true } } });
                 }
-                // Holds 63 tables once built, the largest of the four lists.
+                // Holds 61 tables once built, the largest of the four lists.
                 return _cdrTable;
             }
         }
@@ -289,7 +284,7 @@ namespace Dorneno.Kcs.Configuration.Manager
                     _cacheTable.Add(new Table() { Name = "UserSettings", Fields = new List<Field>() { new Field() { Name = "UserSettingsId", IsPrimaryKey = true, IsIndexed = false }, new Field() { Name = "SettingKey", IsPrimaryKey = false, IsIndexed = true } } });
 
                 }
-                // Holds 22 tables once built. Across all four lists there are 132 table entries.
+                // Holds 22 tables once built. Across all four lists there are 130 table entries.
                 return _cacheTable;
             }
         }

@@ -486,5 +486,23 @@ namespace Kcs.Configuration.Tests
             }
             Assert.Equal("+31201234563,+31201234564,+31201234565", _db.Scalar("SELECT GROUP_CONCAT(PhoneNumber ORDER BY CallerIdId) FROM " + cdr + ".CallerId WHERE CallerIdId LIKE 'c_'"));
         }
+
+        [Fact]
+        public void SchemaCorrectionToolComesBackCleanOnTheMigratedSchemaAndRestoresADroppedIndex()
+        {
+            _db.Scalar("DROP INDEX IDX_ContactMoment_EndDate ON " + _db.Databases["Cdr"] + ".ContactMoment");
+            using (new MessageBoxAnswers())
+            using (var form = new frmSchemaCorrectionTool())
+            {
+                form.Show();
+                Find<Button>(form, "btnCheckSchema").PerformClick();
+                Assert.Contains(Find<ListView>(form, "lvSchema").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "CONTACTMOMENT" && i.SubItems[4].Text == "Failed");
+                Find<Button>(form, "btnFixSchema").PerformClick();
+                Find<Button>(form, "btnCheckSchema").PerformClick();
+                Assert.True(Find<Label>(form, "lblStatusSchema").Text == "There is NO invalid schema found", string.Join("\n", Find<ListView>(form, "lvSchema").Items.Cast<ListViewItem>()
+                    .Where(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(c => c.Text == "Failed")).Select(i => i.SubItems[1].Text + "." + i.SubItems[2].Text)));
+                form.Close();
+            }
+        }
     }
 }
