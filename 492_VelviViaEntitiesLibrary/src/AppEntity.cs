@@ -2058,7 +2058,7 @@ namespace VelviVia.Entities.Library
                     }
                     else
                     {
-                        this.Item.UnlinkItemByKey(ent.DornenoUniqueID, sRelType, !bCurrentEntityIsParent, sItemRelExtensionKey);
+                        this.Item.UnlinkItemByKey(oLinkedAppEntity.Item.ItemKey, sRelType, !bCurrentEntityIsParent, sItemRelExtensionKey);
                     }
 
                     // Only the child item is committed, because the relation and copied fields are
@@ -4531,7 +4531,7 @@ namespace VelviVia.Entities.Library
                     }
                     else
                     {
-                        oItem.SetItemFromRel(sRelItemType, sRelType, bCurrentEntityIsParent, iStartRecord, iEndRecord);
+                        oItem.SetItemFromRel(sRelItemType, sRelType, bCurrentEntityIsParent, iStartRecord, iEndRecord, Dorneno.GaltaNia.GaltaNia.ItemIncludeDeletedRecords.IncludeOnlyExisting);
                     }
 
                     bItemsFetched = false;

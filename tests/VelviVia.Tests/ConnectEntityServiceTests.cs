@@ -119,11 +119,13 @@ namespace VelviVia.Tests
             }
         }
 
-        /// <summary>The system's documents (G69DOCS, by TEXT1) and citizens (its own collection, by TEXT1, first name
-        /// FIRSTNAME) each in a book of its own, and the files.</summary>
-        private void AddDocumentsAndCitizens()
+        /// <summary>A system of its own (the service keeps a system's definitions for a while by its code) with documents
+        /// (<system>DOCS, by TEXT1) and citizens (<system>CITIZENS, by TEXT1, first name FIRSTNAME) each in a book of its own, and the
+        /// files; its token.</summary>
+        private string AddDocumentsAndCitizens(IBasicHttpEntityService service, string sSystem)
         {
             var app = new App(Path.Combine(m_sDir, "QuanoBex.ini"), null);
+            AddSystem(app, Database, sSystem, "secret", sSystem + "CITIZENS");
             var books = new[] { "DOCUMENT", "ADDRESS" }.Select(type =>
             {
                 var book = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("CONTAINER");
@@ -135,31 +137,32 @@ namespace VelviVia.Tests
             {
                 conn.Open();
                 var cmd = new MySqlCommand("INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities'), ('CITIZEN', 'VelviVia.Entities.Government.Citizen', 'VelviVia.Entities'), ('FILE', 'VelviVia.Entities.File', 'VelviVia.Entities');" +
-                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) SELECT 'G69DOCDEF', SYSTEM_KEY, 'DOCUMENT', 'DOCUMENT', @d, 'G69DOCS', 'TEXT1', 'Permits', '0' FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = 'G23SYS';" +
-                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) SELECT 'G69FILEDEF', SYSTEM_KEY, 'FILE', 'BLOB', NULL, 'ITEM_KEY', 'Files', '0' FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = 'G23SYS';" +
-                    "UPDATE ENTITYDEFINITION SET ITEM_KEY = @c, UNIQUE_FIELD = 'TEXT1' WHERE MARK = 'G23CITIZENS';" +
-                    "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) SELECT 'G69CITFM1', ENTITYDEFINITION_KEY, 'FIRSTNAME', 'FirstName', '0', '0' FROM ENTITYDEFINITION WHERE MARK = 'G23CITIZENS'", conn);
+                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) SELECT CONCAT(@s, 'DOC'), SYSTEM_KEY, 'DOCUMENT', 'DOCUMENT', @d, CONCAT(@s, 'DOCS'), 'TEXT1', 'Permits', '0' FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = @s;" +
+                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) SELECT CONCAT(@s, 'FILE'), SYSTEM_KEY, 'FILE', 'BLOB', NULL, 'ITEM_KEY', 'Files', '0' FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = @s;" +
+                    "UPDATE ENTITYDEFINITION SET ITEM_KEY = @c, UNIQUE_FIELD = 'TEXT1' WHERE MARK = CONCAT(@s, 'CITIZENS');" +
+                    "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) SELECT CONCAT(@s, 'CITFM'), ENTITYDEFINITION_KEY, 'FIRSTNAME', 'FirstName', '0', '0' FROM ENTITYDEFINITION WHERE MARK = CONCAT(@s, 'CITIZENS')", conn);
                 cmd.Parameters.AddWithValue("@d", books[0]);
                 cmd.Parameters.AddWithValue("@c", books[1]);
+                cmd.Parameters.AddWithValue("@s", sSystem);
                 cmd.ExecuteNonQuery();
             }
+            return service.GetToken(sSystem, "secret");
         }
 
         [Fact]
         public void A_refused_insert_link_and_download_are_answered_with_their_refusals_text()
         {
-            AddDocumentsAndCitizens();
             IBasicHttpEntityService service = m_Factory.CreateChannel();
             try
             {
-                string sToken = service.GetToken("G23SYS", "secret");
-                var doc = service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69DOCS", Identifier = "P-69" }, sToken);
-                var citizen = service.Insert(new VelviVia.Entities.Government.Citizen { CollectionIdentifier = "G23CITIZENS", Identifier = "123456782" }, sToken);
+                string sToken = AddDocumentsAndCitizens(service, "G69A");
+                var doc = service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69ADOCS", Identifier = "P-69" }, sToken);
+                var citizen = service.Insert(new VelviVia.Entities.Government.Citizen { CollectionIdentifier = "G69ACITIZENS", Identifier = "123456782" }, sToken);
                 Assert.True(service.LinkEntity(doc, citizen, sToken));
-                var file = service.InsertFile(new VelviVia.Entities.File { CollectionIdentifier = "P-69", ParentCollectionIdentifier = "G69DOCS", ParentEntityType = "DOCUMENT", FileName = "permit.txt" }, sToken);
+                var file = service.InsertFile(new VelviVia.Entities.File { CollectionIdentifier = "P-69", ParentCollectionIdentifier = "G69ADOCS", ParentEntityType = "DOCUMENT", FileName = "permit.txt" }, sToken);
                 service.UploadFilePart(System.Text.Encoding.UTF8.GetBytes("a permit"), file, null, true, sToken);
 
-                Assert.Equal("The item already exists.", Assert.ThrowsAny<FaultException>(() => service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69DOCS", Identifier = "P-69" }, sToken)).Message);
+                Assert.Equal("The item already exists.", Assert.ThrowsAny<FaultException>(() => service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69ADOCS", Identifier = "P-69" }, sToken)).Message);
                 Assert.Equal("The entities are already linked.", Assert.ThrowsAny<FaultException>(() => service.LinkEntity(doc, citizen, sToken)).Message);
                 Assert.Equal("The file does not exist.", Assert.ThrowsAny<FaultException>(() => service.DownloadFileVersionByEntity(file, new VelviVia.Entities.FileVersion { VersionNumber = 9 }, sToken)).Message);
             }
@@ -172,14 +175,13 @@ namespace VelviVia.Tests
         [Fact]
         public void The_linked_lists_with_a_filter_and_no_record_window_answer_the_matching_entities()
         {
-            AddDocumentsAndCitizens();
             IBasicHttpEntityService service = m_Factory.CreateChannel();
             try
             {
-                string sToken = service.GetToken("G23SYS", "secret");
-                var doc = service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69DOCS", Identifier = "P-70" }, sToken);
+                string sToken = AddDocumentsAndCitizens(service, "G69B");
+                var doc = service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69BDOCS", Identifier = "P-70" }, sToken);
                 foreach (var name in new[] { "Bas", "Bert" })
-                    Assert.True(service.LinkEntity(doc, service.Insert(new VelviVia.Entities.Government.Citizen { CollectionIdentifier = "G23CITIZENS", Identifier = name, FirstName = name }, sToken), sToken));
+                    Assert.True(service.LinkEntity(doc, service.Insert(new VelviVia.Entities.Government.Citizen { CollectionIdentifier = "G69BCITIZENS", Identifier = name, FirstName = name }, sToken), sToken));
                 Func<string, VelviVia.Filters.Filter> filter = value =>
                 {
                     var f = new VelviVia.Filters.Filter();
@@ -189,16 +191,37 @@ namespace VelviVia.Tests
                 var citizen = new VelviVia.Entities.Government.Citizen();
                 Func<string, Entity[]>[] lists =
                 {
-                    value => service.GetLinkedEntities(doc, "CITIZEN", "G23CITIZENS", filter(value), sToken),
-                    value => service.GetLinkedEntities(doc, citizen, "G23CITIZENS", filter(value), sToken),
-                    value => service.GetLinkedEntitiesWithRelationType(doc, "CITIZEN", "G23CITIZENS", EntityRelationType.Default, filter(value), sToken),
-                    value => service.GetLinkedEntitiesWithRelationType(doc, citizen, "G23CITIZENS", EntityRelationType.Default, filter(value), sToken),
+                    value => service.GetLinkedEntities(doc, "CITIZEN", "G69BCITIZENS", filter(value), sToken),
+                    value => service.GetLinkedEntities(doc, citizen, "G69BCITIZENS", filter(value), sToken),
+                    value => service.GetLinkedEntitiesWithRelationType(doc, "CITIZEN", "G69BCITIZENS", EntityRelationType.Default, filter(value), sToken),
+                    value => service.GetLinkedEntitiesWithRelationType(doc, citizen, "G69BCITIZENS", EntityRelationType.Default, filter(value), sToken),
                 };
                 foreach (var list in lists)
                 {
                     Assert.Equal(new[] { "Bas", "Bert" }, list("B%").Select(e => e.Identifier).OrderBy(i => i));
                     Assert.Empty(list("Z%") ?? new Entity[0]);
                 }
+            }
+            finally
+            {
+                ((ICommunicationObject)service).Abort();
+            }
+        }
+
+        [Fact]
+        public void Entities_given_by_identifier_are_unlinked()
+        {
+            IBasicHttpEntityService service = m_Factory.CreateChannel();
+            try
+            {
+                string sToken = AddDocumentsAndCitizens(service, "G69C");
+                var doc = service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69CDOCS", Identifier = "P-71" }, sToken);
+                foreach (var name in new[] { "Bas", "Bert" })
+                    Assert.True(service.LinkEntity(doc, service.Insert(new VelviVia.Entities.Government.Citizen { CollectionIdentifier = "G69CCITIZENS", Identifier = name }, sToken), sToken));
+                Assert.Equal(2, service.GetLinkedEntities(doc, "CITIZEN", "G69CCITIZENS", sToken).Length);
+
+                Assert.True(service.UnlinkEntities(doc, new Entity[] { new VelviVia.Entities.Government.Citizen { CollectionIdentifier = "G69CCITIZENS", Identifier = "Bas" }, new VelviVia.Entities.Government.Citizen { CollectionIdentifier = "G69CCITIZENS", Identifier = "Bert" } }, sToken));
+                Assert.Empty(service.GetLinkedEntities(doc, "CITIZEN", "G69CCITIZENS", sToken) ?? new Entity[0]);
             }
             finally
             {
