@@ -2,6 +2,7 @@ namespace Dorneno.Integration.Admin.Repositories
 {
     using Dorneno.Integrations.Admin.Models;
     using Dorneno.Integrations.Models;
+    using System.ComponentModel.DataAnnotations.Schema;
     using System.Data.Common;
     using System.Data.Entity;
     using System.Data.Entity.ModelConfiguration.Conventions;
@@ -42,8 +43,10 @@ namespace Dorneno.Integration.Admin.Repositories
             modelBuilder.Entity<MessageLog>().Map(m => m.MapInheritedProperties()).HasOptional<MessageLogDetail>(x => x.Detail).WithRequired(x => x.MessageLog);
             modelBuilder.Entity<MessageLogDetail>().Map(m => m.MapInheritedProperties()); // Need to provide this for table per view''s inheritance mapping
             modelBuilder.Entity<MessageContent>().Map(m => m.MapInheritedProperties()); // Need to provide this for table per view''s inheritance mapping
-            modelBuilder.Entity<MessageLogRel>().Map(m => m.MapInheritedProperties()); // Need to provide this for table per view''s inheritance mapping
-            modelBuilder.Entity<ItemCleanUp>().Map(m => m.MapInheritedProperties()); // Need to provide this for table per view''s inheritance mapping
+            // The relations and clean-up items are added without an Id: the database numbers them
+            // (mapped this way, their Id was written as 0, and a second row was refused).
+            modelBuilder.Entity<MessageLogRel>().Map(m => m.MapInheritedProperties()).Property(x => x.Id).HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity); // Need to provide this for table per view''s inheritance mapping
+            modelBuilder.Entity<ItemCleanUp>().Map(m => m.MapInheritedProperties()).Property(x => x.Id).HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity); // Need to provide this for table per view''s inheritance mapping
             modelBuilder.Entity<Module>().Map(m => m.MapInheritedProperties()); // Need to provide this for table per view''s inheritance mapping
             #endregion
         }

@@ -58,3 +58,44 @@ CREATE TABLE IF NOT EXISTS Module (
     IsServer INTEGER,
     MessageLogPath TEXT
 );
+-- The progress of the admin's jobs and their audit, the products offered for installation, the
+-- message contents and the parent/child relations of message sessions, and the citizens and
+-- companies listed for a clean-up (014's IntegrationEntities; the entities in 586 and 484).
+CREATE TABLE IF NOT EXISTS Progress (
+    ID TEXT PRIMARY KEY,
+    ProcessId TEXT,
+    ProgressPercentage INTEGER,
+    Message TEXT,
+    timestamp TEXT,
+    Status TEXT,
+    Remark TEXT
+);
+CREATE TABLE IF NOT EXISTS IntegrationAudit (
+    ProcessId TEXT PRIMARY KEY,
+    Action TEXT,
+    Status TEXT,
+    Timestamp TEXT,
+    Remark TEXT
+);
+CREATE TABLE IF NOT EXISTS Product (
+    ProductID TEXT PRIMARY KEY,
+    Name TEXT,
+    FTPPath TEXT
+);
+CREATE TABLE IF NOT EXISTS MessageContent (
+    Id INTEGER PRIMARY KEY AUTOINCREMENT
+);
+CREATE TABLE IF NOT EXISTS MessageLogRel (
+    Id INTEGER PRIMARY KEY AUTOINCREMENT,
+    ParentSessionID TEXT,
+    ChildSessionID TEXT
+);
+CREATE TABLE IF NOT EXISTS ItemCleanUp (
+    Id INTEGER PRIMARY KEY AUTOINCREMENT,
+    "Key" TEXT,
+    DornenoUniqueId TEXT,
+    Identifier TEXT,
+    Name TEXT,
+    Status TEXT,
+    EntityType INTEGER
+);

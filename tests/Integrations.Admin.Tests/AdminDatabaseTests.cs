@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Dorneno.Integrations.Admin.Background;
 using Dorneno.Integrations.Admin.Services;
 using Dorneno.Integrations.Common.Extensions;
@@ -91,6 +92,21 @@ namespace Integrations.Admin.Tests
 
             Assert.Equal("creeerZaak_ZakLk01", _database.Execute("SELECT StUFMessageType FROM MessageLogDetail WHERE MessageLogId = 21"));
             Assert.Equal("21", _database.Execute("SELECT SessionValue FROM GlobalVar WHERE sessionVariable = 'BG_LAST_PROCESSED_MESSAGE_SEQUENCE'"));
+        }
+
+        /// <summary>Two citizens listed for a clean-up are both kept under the listing's key, as the clean-up actions read them back.</summary>
+        [Fact]
+        public void CitizensListedForACleanUpAreBothKept()
+        {
+            var key = Guid.NewGuid().ToString("N") + "_citizen";
+            using (var context = new ServiceContext())
+            {
+                var service = new ItemCleanupService(context);
+                service.AddEntitiesToItemCleanUp(new[] { "Jansen", "De Vries" }.Select((name, i) => new ItemCleanUp
+                    { Key = key, DornenoUniqueId = "c" + i, Identifier = "99999999" + i, Name = name, Status = "Orphan", EntityType = Dorneno.Integrations.Admin.Dtos.EntityType.Citizen }).ToList());
+
+                Assert.Equal(new[] { "De Vries", "Jansen" }, service.GetEntitiesFromItemCleanup(key, Dorneno.Integrations.Admin.Dtos.EntityType.Citizen).Select(c => c.Name).OrderBy(n => n));
+            }
         }
 
         /// <summary>A background task, created as the service discovers it.</summary>
