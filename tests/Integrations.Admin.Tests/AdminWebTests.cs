@@ -161,27 +161,28 @@ namespace Integrations.Admin.Tests
         }
 
         /// <summary>
-        /// A job's progress (with its audit's status), the products, and a message's child are read
+        /// A job's progress (with the status of the audit its token started), the products, and a message's child are read
         /// from their tables of the schema, and the progress is deleted.
         /// </summary>
         [Fact]
         public void ProgressProductsAndMessageRelationsAreAnsweredFromTheirTables()
         {
             var token = SignIn();
-            _site.Database.Execute("INSERT INTO Progress (ID, ProcessId, ProgressPercentage, Message, timestamp) VALUES ('p1', 'job-1', 40, 'Listing', '202401011200000000')");
-            _site.Database.Execute("INSERT INTO IntegrationAudit (ProcessId, Action, Status, Timestamp) VALUES ('job-1', 'Install', 'InProgress', '202401011200000000')");
+            // The page asks a token for an install, which starts the job's audit.
+            var job = (string)Newtonsoft.Json.Linq.JToken.Parse(_site.Send(() => Get("/api/integration/token/Install", token)).Content.ReadAsStringAsync().Result);
+            _site.Database.Execute("INSERT INTO Progress (ID, ProcessId, ProgressPercentage, Message, timestamp) VALUES ('p1', @p0, 40, 'Listing', '202401011200000000')", job);
             _site.Database.Execute("INSERT INTO Product (ProductID, Name, FTPPath) VALUES ('DSO', 'DSO service', '/dso'), ('CH', 'Connect handler', '/ch')");
             _site.Database.Execute("INSERT INTO MessageLog (SessionId, Status) VALUES ('parent-1', @p0)", (int)Dorneno.Integrations.Models.MessageStatus.ChildCreated);
             _site.Database.Execute("INSERT INTO MessageLogRel (ParentSessionID, ChildSessionID) VALUES ('parent-1', 'child-1')");
 
-            var progress = Newtonsoft.Json.Linq.JObject.Parse(_site.Send(() => Get("/api/progress/job-1", token)).Content.ReadAsStringAsync().Result);
-            Assert.Equal(new[] { "40", "InProgress" }, new[] { (string)progress["ProgressPercentage"], (string)progress["Status"] });
+            var progress = Newtonsoft.Json.Linq.JObject.Parse(_site.Send(() => Get("/api/progress/" + job, token)).Content.ReadAsStringAsync().Result);
+            Assert.Equal(new[] { "40", "NotStarted" }, new[] { (string)progress["ProgressPercentage"], (string)progress["Status"] });
             var products = Newtonsoft.Json.Linq.JArray.Parse(_site.Send(() => Get("/api/integration/products", token)).Content.ReadAsStringAsync().Result);
             Assert.Equal(new[] { "Connect handler", "DSO service" }, products.Select(p => (string)p["Name"]).OrderBy(n => n));
             Assert.Equal("\"PARENT|child-1\"", _site.Send(() => Get("/api/message/GetParentChildMessageType/parent-1", token)).Content.ReadAsStringAsync().Result);
-            var deleted = _site.Send(() => { var request = Get("/api/cleanup/delete/progress/job-1", token); request.Method = HttpMethod.Post; return request; });
+            var deleted = _site.Send(() => { var request = Get("/api/cleanup/delete/progress/" + job, token); request.Method = HttpMethod.Post; return request; });
             Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);
-            Assert.Equal(0L, _site.Database.Execute("SELECT count(*) FROM Progress WHERE ProcessId = 'job-1'"));
+            Assert.Equal(0L, _site.Database.Execute("SELECT count(*) FROM Progress WHERE ProcessId = @p0", job));
         }
 
         /// <summary>Makes this machine a whitelisted caller of the Connect system and returns its bearer token.</summary>
