@@ -43,6 +43,7 @@ namespace Dorneno.Integrations.StUFZKN.QuestionHandler
             try
             {
                 FilterDto filter = new();
+                filter.Filters = new System.Collections.Specialized.NameValueCollection();
                 LinkedObjectEnum linkedObjectEnum = LinkedObjectEnum.None;
 
                 var fileExternalId = request.gelijk.identificatie.Value;

@@ -248,6 +248,8 @@ namespace Integrations.StUFZKN.Tests
         static string Settings(Integrations.Tests.ConnectEntityServiceHost connect)
         {
             connect.AddCaseType("ZT1", "Vergunning", "APPA");
+            // Connect keeps a file's external id in IT_EXTID (RGBZ_<id>), where a document question on it finds the file.
+            File.AppendAllText(Dorneno.DornenoApp.App.GetQuanoBexIniPath(), "EXTERNALIDCOLUMNEXISTS=1\n");
             return "<add key=\"ConnectUrl\" value=\"" + connect.Url + "\" />"
                 + "<add key=\"ConnectSystemIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.SystemCode + "\" />"
                 + "<add key=\"ConnectPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" />"
@@ -307,6 +309,37 @@ namespace Integrations.StUFZKN.Tests
 
                     Assert.Equal(caseNumber, Assert.Single(answer.zakLa01.antwoord).identificatie.Value);
                     Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.La01, answer.zakLa01.stuurgegevens.berichtcode);
+                }
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+
+        // A case system's document question (edcLv01) on the file of a document of each case goes through 311
+        // to 060, which answers it from Connect with the document.
+        [Fact]
+        public void ADocumentQuestionOnAFileIsAnsweredWithItsDocument()
+        {
+            var factory = new ChannelFactory<Dorneno.Integrations.StUFZKN.QuestionHandlingService.IBeantwoordVraag>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "BeantwoordVraag.svc"));
+            try
+            {
+                foreach (var caseNumber in new[] { ConnectedReceptionSite.CaseNumber, ConnectedReceptionSite.SecondCaseNumber })
+                {
+                    _site.Connect.AddCaseDocument("D" + caseNumber, caseNumber);
+                    _site.Connect.AddFile("D" + caseNumber, "brief.txt", "Brief", "F" + caseNumber);
+                    var question = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.edcLv01
+                    {
+                        stuurgegevens = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.EDCStuurgegevensLv01 { berichtcode = Dorneno.Integrations.StUF.Berichtcode.Lv01, referentienummer = "REF-D" + caseNumber, zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "APPA" }, ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" } },
+                        parameters = new ParametersVraag { sortering = "0" },
+                        gelijk = new EDCbasis { entiteittype = "EDC", identificatie = new DocumentIdentificatiee { Value = "F" + caseNumber } },
+                        scope = new Dorneno.Integrations.StUF.ZKN.v0310.BeantwoordVraag.edcLv01Scope { @object = new EDCbasis { entiteittype = "EDC", identificatie = new DocumentIdentificatiee() } },
+                    };
+
+                    var answer = factory.CreateChannel().edcLv01(new Dorneno.Integrations.StUFZKN.QuestionHandlingService.EDCLV01RequestWrapper(question));
+
+                    Assert.Equal("F" + caseNumber, Assert.Single(answer.edcLa01.antwoord).identificatie.Value);
                 }
             }
             finally
