@@ -46,12 +46,12 @@ namespace Dorneno.Zgw.Zrc.Services
                 throw new BadRequestException("Organization connect entity mapping not configured");
             }
 
-            if (betrokkeneType == BetrokkeneType.natuurlijkPersoon)
+            if (betrokkeneType == BetrokkeneType.NatuurlijkPersoon)
             {
                 Rootaddressbookkey = GetBookKeyFromEntityCollectionId(App, zgOUEntityMappings.KnownCitizenED,
                                                                       "CITIZEN", clientId, out relItemType);
             }
-            else if (betrokkeneType == BetrokkeneType.nietNatuurlijkPersoon || betrokkeneType == BetrokkeneType.vestiging)
+            else if (betrokkeneType == BetrokkeneType.NietNatuurlijkPersoon || betrokkeneType == BetrokkeneType.Vestiging)
             {
                 Rootaddressbookkey = GetBookKeyFromEntityCollectionId(App, zgOUEntityMappings.KnownCompanyED,
                                                                       "COMPANYNHR", clientId, out relItemType);
@@ -68,12 +68,12 @@ namespace Dorneno.Zgw.Zrc.Services
             // or companies is searched next.
             if (Addresses == null || Addresses.Count == 0)
             {
-                if (betrokkeneType == BetrokkeneType.natuurlijkPersoon)
+                if (betrokkeneType == BetrokkeneType.NatuurlijkPersoon)
                 {
                     Rootaddressbookkey = GetBookKeyFromEntityCollectionId(App, App.Config.ZgwUnknownCitizenBookED,
                                                                           "CITIZEN", clientId, out relItemType);
                 }
-                else if (betrokkeneType == BetrokkeneType.nietNatuurlijkPersoon || betrokkeneType == BetrokkeneType.vestiging)
+                else if (betrokkeneType == BetrokkeneType.NietNatuurlijkPersoon || betrokkeneType == BetrokkeneType.Vestiging)
                 {
                     Rootaddressbookkey = GetBookKeyFromEntityCollectionId(App, App.Config.ZgwUnknownCompanyBookED,
                                                                           "COMPANYNHR", clientId, out relItemType);
@@ -114,7 +114,7 @@ namespace Dorneno.Zgw.Zrc.Services
 
             switch (betrokkeneType)
             {
-                case BetrokkeneType.natuurlijkPersoon:
+                case BetrokkeneType.NatuurlijkPersoon:
                     // Identification types other than these add no filter, so the search then runs
                     // over the whole book but still stops after one row.
                     if (identificatieType == "inpBsn")
@@ -130,7 +130,7 @@ namespace Dorneno.Zgw.Zrc.Services
                         AddFilterFieldWithValue(App, galtaNiaContainer, "inpA_nummer", identificatie);
                     }
                     break;
-                case BetrokkeneType.nietNatuurlijkPersoon:
+                case BetrokkeneType.NietNatuurlijkPersoon:
                     // The compared type is "innNnpid" while the mapped field is "innNnpId"; the
                     // two spellings differ.
                     if (identificatieType == "innNnpid")
@@ -142,7 +142,7 @@ namespace Dorneno.Zgw.Zrc.Services
                         AddFilterFieldWithValue(App, galtaNiaContainer, "annIdentificatie", identificatie);
                     }
                     break;
-                case BetrokkeneType.vestiging:
+                case BetrokkeneType.Vestiging:
                     AddFilterFieldWithValue(App, galtaNiaContainer, "vestigingsNummer", identificatie);
                     break;
             }

@@ -446,6 +446,7 @@ namespace Dorneno.Zgw.Zrc.Interfaces
     }
 
     /// <summary>Een rol van een betrokkene bij een zaak.</summary>
+    [JsonConverter(typeof(RolConverter))]
     public class Rol
     {
         [JsonProperty("url", NullValueHandling = NullValueHandling.Ignore)]
@@ -1023,6 +1024,7 @@ namespace Dorneno.Zgw.Zrc.Interfaces
 
     /// <summary>BetrokkeneType</summary>
     [JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))]
+    [System.ComponentModel.TypeConverter(typeof(ApiNameEnumConverter))]
     public enum BetrokkeneType
     {
         [EnumMember(Value = @"natuurlijk_persoon")]
@@ -1039,13 +1041,6 @@ namespace Dorneno.Zgw.Zrc.Interfaces
 
         [EnumMember(Value = @"medewerker")]
         Medewerker = 4,
-
-        natuurlijkPersoon = NatuurlijkPersoon,
-        nietNatuurlijkPersoon = NietNatuurlijkPersoon,
-        vestiging = Vestiging,
-        NATUURLIJKE_PERSOON = NatuurlijkPersoon,
-        NIET_NATUURLIJK_PERSOON = NietNatuurlijkPersoon,
-        VESTIGING = Vestiging,
     }
 
     /// <summary>Rol__betrokkeneType</summary>

@@ -92,7 +92,7 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
 
             //Since the list service in unique on type basis hence we check the behaviour type here so as to handle incorrect details passed to
             //search the correct data. This api does not perform maximum authorization checks since it is expected that the role type resources can be accessed without authorization restrictions
-            if (betrokkeneType == BetrokkeneType.NATUURLIJKE_PERSOON)
+            if (betrokkeneType == BetrokkeneType.NatuurlijkPersoon)
             {
                 searchValues = new Natuurlijk_persoon();
                 (searchValues as Natuurlijk_persoon).BetrokkeneIdentificatie = new RolNatuurlijkPersoon();
@@ -100,13 +100,13 @@ namespace Dorneno.Zgw.Zrc.Web.Controllers
                 (searchValues as Natuurlijk_persoon).BetrokkeneIdentificatie.AnpIdentificatie = betrokkeneIdentificatie__natuurlijkPersoon__anpIdentificatie;
                 (searchValues as Natuurlijk_persoon).BetrokkeneIdentificatie.InpA_nummer = betrokkeneIdentificatie__natuurlijkPersoon__inpA_nummer;
             }
-            else if (betrokkeneType == BetrokkeneType.VESTIGING)
+            else if (betrokkeneType == BetrokkeneType.Vestiging)
             {
                 searchValues = new Vestiging();
                 (searchValues as Vestiging).BetrokkeneIdentificatie = new RolVestiging();
                 (searchValues as Vestiging).BetrokkeneIdentificatie.VestigingsNummer = betrokkeneIdentificatie__vestiging__vestigingsNummer;
             }
-            else if (betrokkeneType == BetrokkeneType.NIET_NATUURLIJK_PERSOON)
+            else if (betrokkeneType == BetrokkeneType.NietNatuurlijkPersoon)
             {
                 searchValues = new Niet_natuurlijk_persoon();
                 (searchValues as Niet_natuurlijk_persoon).BetrokkeneIdentificatie = new RolNietNatuurlijkPersoon();

@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web.Http;
+using Dorneno.EvdaBex.Ztc;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Zgw.Tests
+{
+	/// <summary>The ZRC, DRC and BRC actions an application calls, behind the licence as the licensed start sets the APIs up:
+	/// roles, decision documents, values read back as they were written, filters and file parts.</summary>
+	public class ZgwActionTests : CatalogueTestBase
+	{
+		private static readonly string DocRoot = Path.Combine(Path.GetTempPath(), "i65_zgw_actions_docs");
+		/// <summary>The documents' type, as the catalogue knows it.</summary>
+		private readonly Guid m_DocumentType = Guid.NewGuid();
+
+		public ZgwActionTests() : base("i65_zgw_actions", "ZTCROOTEXCLUSIVEDOCUMENTBOOKKEY=ZGWDOCUMENTS\nTEMPPATH=" + Path.GetTempPath() + "\nDOCROOT=" + DocRoot +
+			"\nUSINGFILEPARTSFIELD=BOL3\nZGWUNKNOWNCITIZENBOOKED=CITIZENS\nZGWZAAKOBJECTBOOKKEY=ZAAKOBJECTEN\nZGWALLOWEDFILEPARTUPLOADMAXSIZEINBYTES=8\nZGWDEFAULTPAGESIZE=100\n")
+		{
+			Directory.CreateDirectory(DocRoot);
+			InformatieObjectTypen[m_DocumentType] = "openbaar";
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, TEXT2) VALUES ('ZGWDOCUMENTS', 'CONTAINER', 'DOCUMENT', 'ROOT', 'ZGW')");
+		}
+
+		public override void Dispose()
+		{
+			base.Dispose();
+			Directory.Delete(DocRoot, true);
+		}
+
+		/// <summary>Sends the request (a body as JSON) and answers its JSON, after checking its status.</summary>
+		private async Task<JToken> Call(HttpClient client, HttpMethod method, string url, JObject body, HttpStatusCode expected = HttpStatusCode.OK)
+		{
+			HttpRequestMessage request = WebPartsTests.Request(method, url.StartsWith(WebPartsTests.BaseUrl) ? url.Substring(WebPartsTests.BaseUrl.Length) : url);
+			if (body != null)
+			{
+				request.Content = new StringContent(body.ToString());
+				request.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
+			}
+			HttpResponseMessage response = await Send(client, request);
+			string text = await response.Content.ReadAsStringAsync();
+			Assert.True(response.StatusCode == expected, response.StatusCode + " " + text);
+			return text.Length == 0 ? null : JsonConvert.DeserializeObject<JToken>(text, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
+		}
+
+		/// <summary>A case of a case type with a decision type and the documents' type (as the case type sync keeps it, as in
+		/// BrcDecisionTests); its URL.</summary>
+		private string AddTypedCase(out string decisionType)
+		{
+			Guid version = Guid.NewGuid(), type = Guid.NewGuid();
+			string xml = "<CaseType Id=\"" + Guid.NewGuid() + "\" VersionId=\"" + version + "\" Description=\"Omgevingsvergunning\"><CaseTypeDecisions><CaseTypeDecision>" +
+				"<Decision Id=\"" + type + "\" DecisionBookKey=\"BESLUITEN\" Description=\"Vergunning\" /></CaseTypeDecision></CaseTypeDecisions><CaseTypeDocuments><CaseTypeDocument>" +
+				"<Document Id=\"" + m_DocumentType + "\" DocumentKey=\"AANVRAGEN\" Description=\"Aanvraag\" /></CaseTypeDocument></CaseTypeDocuments></CaseType>";
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, TEXT2, NUM1) VALUES ('AANVRAGEN', 'CONTAINER', 'DOCUMENT', 'ROOT', 'AANVR', " +
+				(int)Dorneno.DornenoApp.App.BookProperty.ExclusiveDocumentBook + ")");
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY) VALUES ('VERGUNNINGEN', 'CONTAINER', 'FOLDER', 'CASES')");
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('VERGUNNINGENDATA', 'BOOKDATA', 'VERGUNNINGEN')");
+			m_App.DataConn.SqlExec("INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY) VALUES ('VERGUNNINGENREL', 'VERGUNNINGEN', 'CONTAINER', 'VERGUNNINGENDATA', 'BOOKDATA', 'CONTBOOKDATA')");
+			m_App.Item.SetMemoDataInXml("VERGUNNINGENDATA", Dorneno.DornenoApp.Item.MemoNode.NodeXmlData, xml);
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, TEXT1, ITEMPROFILE_KEY2) VALUES ('BESLUITEN', 'CONTAINER', 'CDECISION', 'ROOT', 'Vergunning', 'DECISIONDEF')");
+			ZtcCommon.InsertZtcXmlIntoGlobalMemo(m_App, version, xml);
+			decisionType = ZtcUrl + "v1.0/besluittypen/" + type;
+			return AddCase("VERGUNNINGEN");
+		}
+
+		private async Task<string> CreateDecision(HttpClient client, string caseUrl, string decisionType, JObject values = null)
+		{
+			var besluit = new JObject { ["besluittype"] = decisionType, ["zaak"] = caseUrl, ["datum"] = "2026-12-01", ["ingangsdatum"] = "2026-12-02" };
+			besluit.Merge(values);
+			return (string)(await Call(client, HttpMethod.Post, "brcapi/v1/besluiten", besluit, HttpStatusCode.Created))["url"];
+		}
+
+		/// <summary>A document stored through the DRC, its type known to the catalogue; its URL.</summary>
+		private async Task<string> CreateDocument(HttpClient client, JObject values = null)
+		{
+			var document = new JObject { ["bronorganisatie"] = "123456782", ["creatiedatum"] = "2026-12-01", ["titel"] = "Aanvraag", ["auteur"] = "J. Jansen", ["taal"] = "nld",
+				["vertrouwelijkheidaanduiding"] = "openbaar", ["bestandsnaam"] = "aanvraag.txt", ["inhoud"] = Convert.ToBase64String(Encoding.UTF8.GetBytes("De aanvraag.")),
+				["informatieobjecttype"] = ZtcUrl + "v1.0/informatieobjecttypen/" + m_DocumentType };
+			document.Merge(values);
+			return (string)(await Call(client, HttpMethod.Post, "drcapi/v1/enkelvoudiginformatieobjecten", document, HttpStatusCode.Created))["url"];
+		}
+
+		/// <summary>A case in the cases book; its URL.</summary>
+		private string AddCase(string parentKey = "CASES")
+		{
+			Guid caseId = Guid.NewGuid();
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('" + caseId.ToString("N").ToUpperInvariant() + "', 'FOLDER', '" + parentKey + "')");
+			return WebPartsTests.BaseUrl + "zrcapi/v1.0/zaken/" + caseId;
+		}
+
+		[Fact]
+		public async Task TwoRolesOfACaseArePostedAndListedByTypeAndBsn()
+		{
+			// The citizens' book (its profile maps inpBsn), which the application's Connect system knows as CITIZENS, named by the ZGW mapping.
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, ITEMPROFILE_KEY2) VALUES ('CITIZENBOOK', 'CONTAINER', 'ADDRESS', 'ROOT', 'CITIZENDEF')");
+			m_App.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, SHOW_IN_FORM, SHOW_IN_LIST, FIELDMAP) VALUES ('CITIZENDEFBSN', 'CITIZENDEF', 'TEXT5', 1, 1, 'inpBsn')");
+			m_App.DataConn.SqlExec("INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, ITEM_KEY, ITEMTYPE_KEY, MARK, SYSTEM_KEY, ENTITYTYPE_KEY) VALUES ('CITIZENS', 'CITIZENBOOK', 'ADDRESS', 'CITIZENS', 'ZAAKSYSTEEMSYSTEM', 'CITIZEN')");
+			m_App.DataConn.SqlExec("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('ZGWOUENTITYMAPPINGS', '1'), ('ZGWOUENTITYMAPPING_1_KNOWNCITIZENED', 'CITIZENS')");
+			string caseUrl = AddCase();
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				foreach (string bsn in new[] { "111222333", "444555666" })
+				{
+					var rol = new JObject { ["zaak"] = caseUrl, ["roltype"] = ZtcUrl + "v1.0/roltypen/" + Guid.NewGuid(), ["betrokkeneType"] = "natuurlijk_persoon",
+						["roltoelichting"] = "", ["betrokkeneIdentificatie"] = new JObject { ["inpBsn"] = bsn } };
+					JToken created = await Call(client, HttpMethod.Post, "zrcapi/v1/rollen", rol, HttpStatusCode.Created);
+					Assert.Equal(bsn, (string)created["betrokkeneIdentificatie"]["inpBsn"]);
+				}
+
+				string list = "zrcapi/v1/rollen?betrokkeneType=natuurlijk_persoon&zaak=" + Uri.EscapeDataString(caseUrl);
+				Assert.Equal(2, (int)(await Call(client, HttpMethod.Get, list, null))["count"]);
+				JToken one = await Call(client, HttpMethod.Get, list + "&betrokkeneIdentificatie__natuurlijkPersoon__inpBsn=444555666", null);
+				Assert.Equal("444555666", (string)one["results"].Single()["betrokkeneIdentificatie"]["inpBsn"]);
+				Assert.Empty((await Call(client, HttpMethod.Get, list + "&betrokkeneIdentificatie__natuurlijkPersoon__inpBsn=999999999", null))["results"]);
+			}
+		}
+	}
+}
