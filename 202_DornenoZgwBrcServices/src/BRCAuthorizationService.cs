@@ -86,7 +86,7 @@ namespace Dorneno.Zgw.Brc.Services
 
         public void AuthorizeBesluitInformatieObjectCreateAsync(Uri besluitUrl)
         {
-            Guid uuid = Utility.GetUuidFromUrl(zgwUriDict["brcRootUri"], besluitUrl, "/besluit/");
+            Guid uuid = Utility.GetUuidFromUrl(zgwUriDict["brcRootUri"], besluitUrl, "/besluiten/");
 
             ClaimsAuthorizationModel authModel = GetAuthModelForBesluitUsingUniqueIdentifier(uuid);
 
@@ -113,7 +113,7 @@ namespace Dorneno.Zgw.Brc.Services
 
         public void AuthorizeBesluitInformatieObjectListAsync(Uri besluitUrl)
         {
-            Guid uuid = Utility.GetUuidFromUrl(zgwUriDict["brcRootUri"], besluitUrl, "/besluit/");
+            Guid uuid = Utility.GetUuidFromUrl(zgwUriDict["brcRootUri"], besluitUrl, "/besluiten/");
 
             ClaimsAuthorizationModel authModel = GetAuthModelForBesluitUsingUniqueIdentifier(uuid);
 

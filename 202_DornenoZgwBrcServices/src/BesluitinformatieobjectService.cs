@@ -37,7 +37,7 @@ namespace Dorneno.Zgw.Brc.Services
             string besluitKey = string.Empty;
             if (besluit != null)
             {
-                Guid uuid = Utility.GetUuidFromUrl(zgwUriDict["brcRootUri"], besluit, "/besluit/");
+                Guid uuid = Utility.GetUuidFromUrl(zgwUriDict["brcRootUri"], besluit, "/besluiten/");
                 besluitKey = uuid.ToItemKey();
             }
 
@@ -57,7 +57,7 @@ namespace Dorneno.Zgw.Brc.Services
                 IGaltaNiaDocument galtaNiaDocument = GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaBlob.ParentItem, App, "DOCUMENT") as IGaltaNiaDocument;
 
                 // Only if informatieObjecteKey is valid linked with passed besluit.
-                string[] linkedBesluitKeys = galtaNiaDocument.GetRelItemKeys("CDECISION", relType, false, $"PARENT_KEY = '{besluitKey}'");
+                string[] linkedBesluitKeys = galtaNiaDocument.GetRelItemKeys("CDECISION", relType, true, $"CHILD_KEY = '{besluitKey}'");
 
                 if (linkedBesluitKeys?.Any() == true)
                 {
@@ -84,7 +84,7 @@ namespace Dorneno.Zgw.Brc.Services
         public async Task<BesluitInformatieObject> CreateAsync(BesluitInformatieObject body)
         {
             // Get decision key.
-            string decisionKey = Utility.GetUuidFromUrl(this.zgwUriDict["brcRootUri"], body.Besluit, "/besluit/").ToItemKey();
+            string decisionKey = Utility.GetUuidFromUrl(this.zgwUriDict["brcRootUri"], body.Besluit, "/besluiten/").ToItemKey();
 
             // Get informatie object
             Guid informatieObjectId = Utility.GetUuidFromUrl(this.zgwUriDict["drcRootUri"], body.Informatieobject, "/enkelvoudiginformatieobjecten/");

@@ -34,7 +34,7 @@ namespace Dorneno.Zgw.Brc.Mappers
             var iInformatieObjectGuid = new Guid(galtaNiaBlob.ItemKey);
 
             res.Url = Utility.BuildEntityUrl(uriDict["brcRootUri"], iInformatieObjectGuid, "besluitinformatieobjecten");
-            res.Besluit = Utility.BuildEntityUrl(uriDict["brcRootUri"], new Guid(decisionKey), "besluit");
+            res.Besluit = Utility.BuildEntityUrl(uriDict["brcRootUri"], new Guid(decisionKey), "besluiten");
             // The informatieobject link points at the document register root, not the decision
             // register root.
             res.Informatieobject = Utility.BuildEntityUrl(uriDict["drcRootUri"], iInformatieObjectGuid, "enkelvoudiginformatieobjecten");

@@ -122,5 +122,27 @@ namespace Zgw.Tests
 				Assert.Empty((await Call(client, HttpMethod.Get, list + "&betrokkeneIdentificatie__natuurlijkPersoon__inpBsn=999999999", null))["results"]);
 			}
 		}
+
+		[Fact]
+		public async Task TwoDecisionDocumentsAreLinkedAndListedByDecisionAndDocument()
+		{
+			string caseUrl = AddTypedCase(out string decisionType);
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				string decision = await CreateDecision(client, caseUrl, decisionType);
+				string[] documents = { await CreateDocument(client), await CreateDocument(client) };
+				foreach (string document in documents)
+				{
+					JToken link = await Call(client, HttpMethod.Post, "brcapi/v1/besluitinformatieobjecten", new JObject { ["besluit"] = decision, ["informatieobject"] = document });
+					Assert.Equal(decision, (string)link["besluit"]);
+				}
+
+				string list = "brcapi/v1/besluitinformatieobjecten?besluit=" + Uri.EscapeDataString(decision);
+				Assert.Equal(documents.OrderBy(d => d), (await Call(client, HttpMethod.Get, list, null)).Select(l => (string)l["informatieobject"]).OrderBy(d => d));
+				JToken byDocument = await Call(client, HttpMethod.Get, list + "&informatieobject=" + Uri.EscapeDataString(documents[1]), null);
+				Assert.Equal(documents[1], (string)byDocument.Single()["informatieobject"]);
+			}
+		}
 	}
 }
