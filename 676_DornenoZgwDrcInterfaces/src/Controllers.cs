@@ -15,7 +15,7 @@ namespace Dorneno.Zgw.Drc.Interfaces
 
     public interface IBestandsdeelController
     {
-        Task<BestandsDeel> UpdateAsync(Guid uuid, ContentType content_Type);
+        Task<BestandsDeel> UpdateAsync(Guid uuid, string content_Type);
     }
 
     public interface IEnkelvoudiginformatieobjectController

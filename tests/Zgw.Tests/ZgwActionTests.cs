@@ -144,5 +144,34 @@ namespace Zgw.Tests
 				Assert.Equal(documents[1], (string)byDocument.Single()["informatieobject"]);
 			}
 		}
+
+		[Fact]
+		public async Task AFileInTwoPartsIsUploadedAndDownloadedWhole()
+		{
+			byte[] content = Encoding.UTF8.GetBytes("De aanvraag.");
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				// Without its content and with its size the document is locked, its file in parts of at most 8 bytes (ZGWALLOWEDFILEPARTUPLOADMAXSIZEINBYTES).
+				var document = new JObject { ["bronorganisatie"] = "123456782", ["creatiedatum"] = "2026-12-01", ["titel"] = "Aanvraag", ["auteur"] = "J. Jansen", ["taal"] = "nld",
+					["vertrouwelijkheidaanduiding"] = "openbaar", ["bestandsnaam"] = "aanvraag.txt", ["bestandsomvang"] = content.Length, ["informatieobjecttype"] = ZtcUrl + "v1.0/informatieobjecttypen/" + m_DocumentType };
+				JToken created = await Call(client, HttpMethod.Post, "drcapi/v1/enkelvoudiginformatieobjecten", document, HttpStatusCode.Created);
+				int offset = 0;
+				foreach (JToken part in created["bestandsdelen"].OrderBy(p => (int)p["volgnummer"]))
+				{
+					int size = (int)part["omvang"];
+					var form = new MultipartFormDataContent { { new StringContent((string)created["lock"]), "lock" }, { new ByteArrayContent(content, offset, size), "inhoud", "deel" } };
+					HttpRequestMessage request = WebPartsTests.Request(HttpMethod.Put, ((string)part["url"]).Substring(WebPartsTests.BaseUrl.Length));
+					request.Content = form;
+					HttpResponseMessage response = await Send(client, request);
+					Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + await response.Content.ReadAsStringAsync());
+					offset += size;
+				}
+				Assert.Equal(content.Length, offset);
+
+				HttpResponseMessage download = await Send(client, WebPartsTests.Request(HttpMethod.Get, ((string)created["url"]).Substring(WebPartsTests.BaseUrl.Length) + "/download"));
+				Assert.Equal("De aanvraag.", await download.Content.ReadAsStringAsync());
+			}
+		}
 	}
 }

@@ -74,7 +74,7 @@ namespace Dorneno.Zgw.Drc.Web.Controllers
         [HttpPut]
         [Route("drcapi/v{api-version:apiVersion}/bestandsdelen/{uuid}")]
         [Dorneno.Zgw.Audit.Filters.SkipAuditFilter]
-        public async Task<BestandsDeel> UpdateAsync(Guid uuid, [FromHeader(Name = "Content-Type")] ContentType content_Type)
+        public async Task<BestandsDeel> UpdateAsync(Guid uuid, [FromHeader(Name = "Content-Type")] string content_Type)
         {
             if (!Request.Content.IsMimeMultipartContent()) throw new HttpResponseException(HttpStatusCode.UnsupportedMediaType);
 
