@@ -173,5 +173,23 @@ namespace Zgw.Tests
 				Assert.Equal("De aanvraag.", await download.Content.ReadAsStringAsync());
 			}
 		}
+
+		[Fact]
+		public async Task ACaseIsFoundByItsStartdatum()
+		{
+			// The cases book's profile maps startdatum to a date field.
+			m_App.DataConn.SqlExec("UPDATE ITEM SET ITEMPROFILE_KEY2 = 'CASEDEF' WHERE ITEM_KEY = 'CASES'");
+			m_App.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, SHOW_IN_FORM, SHOW_IN_LIST, FIELDMAP) VALUES ('CASEDEFDATE1', 'CASEDEF', 'DATE1', 1, 1, 'startdatum')");
+			string early = AddCase(), late = AddCase();
+			m_App.DataConn.SqlExec("UPDATE ITEM SET DATE1 = '2026-01-05' WHERE ITEM_KEY = '" + new Guid(early.Substring(early.LastIndexOf('/') + 1)).ToString("N").ToUpperInvariant() + "'");
+			m_App.DataConn.SqlExec("UPDATE ITEM SET DATE1 = '2026-02-09' WHERE ITEM_KEY = '" + new Guid(late.Substring(late.LastIndexOf('/') + 1)).ToString("N").ToUpperInvariant() + "'");
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				Assert.Equal(early, (string)(await Call(client, HttpMethod.Get, "zrcapi/v1/zaken?startdatum=2026-01-05", null))["results"].Single()["url"]);
+				Assert.Equal(late, (string)(await Call(client, HttpMethod.Get, "zrcapi/v1/zaken?startdatum__gt=2026-01-05", null))["results"].Single()["url"]);
+				Assert.Empty((await Call(client, HttpMethod.Get, "zrcapi/v1/zaken?startdatum=2026-01-06", null))["results"]);
+			}
+		}
 	}
 }

@@ -292,8 +292,8 @@ namespace Dorneno.EvdaBex
 			return IsQuoted(s) ? s.Substring(1, s.Length - 2).Replace("''", "'") : s;
 		}
 
-		/// <summary>The value as SQL for the field: a quoted value as it is, a number for a numeric field, else a text
-		/// (* made %, for a pattern).</summary>
+		/// <summary>The value as SQL for the field: a quoted value as it is, a number for a numeric field, a date for a date
+		/// field (written in the current culture or in Dutch, as the ZGW filters write it), else a text (* made %, for a pattern).</summary>
 		private string Literal(string sField, string sValue, bool bPattern)
 		{
 			if (IsQuoted(sValue))
@@ -304,6 +304,10 @@ namespace Dorneno.EvdaBex
 				double.TryParse(sValue, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
 				return d.ToString(CultureInfo.InvariantCulture);
 			return m_App.DataConn.SqlEncode(bPattern ? sValue.Replace('*', '%') : sValue);
+			DateTime dt;
+			if (!bPattern && App.ItemFieldType(sColumn) == App.FieldType.DATE && (DateTime.TryParse(sValue, CultureInfo.CurrentCulture, DateTimeStyles.None, out dt) ||
+				DateTime.TryParse(sValue, DornenoGlobal.GetCultureInfoFromLanguage("NL"), DateTimeStyles.None, out dt)))
+				return m_App.DataConn.DateToSql(dt, dt.TimeOfDay != TimeSpan.Zero);
 		}
 
 		/// <summary>The terms of a value with the word (OR, AND) that joins each to the one before; outside quotes
