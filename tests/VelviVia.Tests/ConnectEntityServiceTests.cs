@@ -230,6 +230,38 @@ namespace VelviVia.Tests
         }
 
         [Fact]
+        public void The_roles_of_linked_citizens_are_read_with_their_names()
+        {
+            IBasicHttpEntityService service = m_Factory.CreateChannel();
+            try
+            {
+                string sToken = AddDocumentsAndCitizens(service, "G69D");
+                // A role is kept on the link's extension.
+                File.AppendAllText(Path.Combine(m_sDir, "QuanoBex.ini"), "ITEMRELEXTENSIONEXIST=1\n");
+                var app = new App(Path.Combine(m_sDir, "QuanoBex.ini"), null);
+                foreach (var name in new[] { "Aanvrager", "Gemachtigde" })
+                {
+                    var role = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("ROLE");
+                    role.Application = app;
+                    Assert.True(role.NewItem("ROLE", "ROLE"));
+                    role.ItemDataRow["SUBJECT1"] = name;
+                    role.Commit();
+                }
+                var doc = service.Insert(new VelviVia.Entities.Document { CollectionIdentifier = "G69DDOCS", Identifier = "P-72" }, sToken);
+                var citizens = new[] { "Bas", "Bert" }.Select(name => service.Insert(new VelviVia.Entities.Government.Citizen { CollectionIdentifier = "G69DCITIZENS", Identifier = name }, sToken)).ToArray();
+                Assert.True(service.LinkEntityWithRole(doc, citizens[0], EntityRelationType.Simple, new VelviVia.Entities.Role { Name = "Aanvrager" }, sToken));
+                Assert.True(service.LinkEntityWithRole(doc, citizens[1], EntityRelationType.Simple, new VelviVia.Entities.Role { Name = "Gemachtigde" }, sToken));
+
+                Assert.Equal("Aanvrager", service.GetRole(doc, citizens[0], sToken).Name);
+                Assert.Equal("Gemachtigde", service.GetRole(doc, citizens[1], sToken).Name);
+            }
+            finally
+            {
+                ((ICommunicationObject)service).Abort();
+            }
+        }
+
+        [Fact]
         public void A_document_written_through_the_service_is_read_back_from_its_book()
         {
             string sBook;
