@@ -303,11 +303,11 @@ namespace Dorneno.EvdaBex
 			if (!bPattern && (sColumn.StartsWith("NUM") || sColumn.StartsWith("BOL") || sColumn.EndsWith("SEQUENCE")) &&
 				double.TryParse(sValue, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
 				return d.ToString(CultureInfo.InvariantCulture);
-			return m_App.DataConn.SqlEncode(bPattern ? sValue.Replace('*', '%') : sValue);
 			DateTime dt;
 			if (!bPattern && App.ItemFieldType(sColumn) == App.FieldType.DATE && (DateTime.TryParse(sValue, CultureInfo.CurrentCulture, DateTimeStyles.None, out dt) ||
 				DateTime.TryParse(sValue, DornenoGlobal.GetCultureInfoFromLanguage("NL"), DateTimeStyles.None, out dt)))
 				return m_App.DataConn.DateToSql(dt, dt.TimeOfDay != TimeSpan.Zero);
+			return m_App.DataConn.SqlEncode(bPattern ? sValue.Replace('*', '%') : sValue);
 		}
 
 		/// <summary>The terms of a value with the word (OR, AND) that joins each to the one before; outside quotes
