@@ -1017,14 +1017,6 @@ namespace Dorneno.Zgw.Zrc.Services
 
                 galtaNiaInterface.Commit();
 
-                var settings = new JsonSerializerSettings
-                {
-                    MissingMemberHandling = MissingMemberHandling.Ignore,
-                    NullValueHandling = NullValueHandling.Ignore
-                };
-                string json = JsonConvert.SerializeObject(body, settings);
-                App.Item.SetItemMemo(galtaNiaInterface.ItemKey, json);
-
                 return await Task.FromResult(ZaakMapper.ToZaak(GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(galtaNiaInterface.ItemKey, App, "FOLDER") as GaltaNia.IGaltaNiaFolder, App, zgwUriDict)).ConfigureAwait(true);
             }
             catch (Exception)
@@ -1070,25 +1062,6 @@ namespace Dorneno.Zgw.Zrc.Services
                 }
                 ZaakMapper.ToGaltaNia(zaakBody, galtaNiaFolder, isPartialUpdate);
                 UpdateRelevanteAndereZaken(zaakBody, galtaNiaFolder, zgwUriDict);
-
-                string jsonInDb = galtaNiaFolder.Memo;
-                if (!string.IsNullOrEmpty(jsonInDb))
-                {
-                    var zaakJson = Utility.DeserializeObject<Zaak>(jsonInDb, false, true);
-                    if (zaakJson != null)
-                    {
-                        // Merges the new values into the stored JSON object. The partial-update
-                        // flag is passed on, so PATCH and PUT can merge differently.
-                        Utility.DeepCopyPropertiesFrom(zaakJson, zaakBody, isPartialUpdate);
-                        var settings = new JsonSerializerSettings
-                        {
-                            MissingMemberHandling = MissingMemberHandling.Ignore,
-                            NullValueHandling = NullValueHandling.Ignore
-                        };
-                        string json = JsonConvert.SerializeObject(zaakJson, settings);
-                        galtaNiaFolder.Memo = json;
-                    }
-                }
                 galtaNiaFolder.Commit();
                 response = await Task.FromResult(ZaakMapper.ToZaak(galtaNiaFolder, App, zgwUriDict)).ConfigureAwait(true);
             }

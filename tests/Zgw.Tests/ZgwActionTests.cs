@@ -191,5 +191,42 @@ namespace Zgw.Tests
 				Assert.Empty((await Call(client, HttpMethod.Get, "zrcapi/v1/zaken?startdatum=2026-01-06", null))["results"]);
 			}
 		}
+
+		/// <summary>The catalogue's case types, on a listener beside the catalogue's: each as its URL asks (identificatie VERGUNNING, public).</summary>
+		private static HttpListener ServeCaseTypes()
+		{
+			var listener = new HttpListener();
+			listener.Prefixes.Add(ZtcUrl + "v1.0/zaaktypen/");
+			listener.Start();
+			Task.Run(() =>
+			{
+				while (listener.IsListening)
+				{
+					HttpListenerContext ctx;
+					try { ctx = listener.GetContext(); } catch (Exception) { return; }
+					byte[] bytes = Encoding.UTF8.GetBytes("{\"url\":\"" + ctx.Request.Url.GetLeftPart(UriPartial.Path) + "\",\"identificatie\":\"VERGUNNING\",\"vertrouwelijkheidaanduiding\":\"openbaar\"}");
+					ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+					ctx.Response.Close();
+				}
+			});
+			return listener;
+		}
+
+		[Fact]
+		public async Task ACasesToelichtingIsReadBackAsPosted()
+		{
+			// A case type's book under the cases book, marked with the type's id.
+			Guid typeId = Guid.NewGuid();
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, MARK) VALUES ('PERMITS', 'CONTAINER', 'FOLDER', 'CASES', '" + typeId + "')");
+			using (ServeCaseTypes())
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				var zaak = new JObject { ["zaaktype"] = ZtcUrl + "v1.0/zaaktypen/" + typeId, ["toelichting"] = "Een dakkapel aan de achterzijde.",
+					["zaakgeometrie"] = new JObject { ["type"] = "Point", ["coordinates"] = new JArray(5.1, 52.1) } };
+				JToken created = await Call(client, HttpMethod.Post, "zrcapi/v1/zaken", zaak, HttpStatusCode.Created);
+				Assert.Equal("Een dakkapel aan de achterzijde.", (string)created["toelichting"]);
+			}
+		}
 	}
 }

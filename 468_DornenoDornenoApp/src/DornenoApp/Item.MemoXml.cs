@@ -27,9 +27,10 @@ namespace Dorneno.DornenoApp
 			}
 		}
 
+		/// <summary>The item's readable memo (its info in an XML memo), as the object model reads an item's Memo.</summary>
 		public string GetItemMemo(string sItemKey, string sTimestamp)
 		{
-			return GetItemMemo(sItemKey);
+			return GetMemoText(GetItemMemo(sItemKey));
 		}
 
 		public bool SetItemMemo(string sItemKey, string sMemo, bool bUpdateIndex, IGaltaNia item)
