@@ -274,8 +274,7 @@ namespace VelviVia.Tests
                 Assert.True(book.NewItem("CONTAINER", "DOCUMENT", Dorneno.EvdaBex.DornenoGlobal.DornenoGetUID(), "Permits"));
                 sBook = ((Dorneno.GaltaNia.IGaltaNia)book).ItemKey;
                 string sSystemKey = new MySqlCommand("SELECT SYSTEM_KEY FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = 'G23SYS'", conn).ExecuteScalar().ToString();
-                var cmd = new MySqlCommand("INSERT INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities');" +
-                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('G23DOCDEF', @s, 'DOCUMENT', 'DOCUMENT', @b, 'G23DOCS', 'TEXT1', 'Permits', '0');" +
+                var cmd = new MySqlCommand("INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('G23DOCDEF', @s, 'DOCUMENT', 'DOCUMENT', @b, 'G23DOCS', 'TEXT1', 'Permits', '0');" +
                     "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('G23FM1', 'G23DOCDEF', 'SUBJECT1', 'Subject', '0', '0')", conn);
                 cmd.Parameters.AddWithValue("@s", sSystemKey);
                 cmd.Parameters.AddWithValue("@b", sBook);

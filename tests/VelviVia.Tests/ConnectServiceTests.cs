@@ -40,8 +40,7 @@ namespace VelviVia.Tests
             using (var conn = new MySqlConnection(Server + ";database=" + Database))
             {
                 conn.Open();
-                var cmd = new MySqlCommand("INSERT INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('DOCUMENT', 'VelviVia.Entities.Document', 'VelviVia.Entities'), ('FILE', 'VelviVia.Entities.File', 'VelviVia.Entities');" +
-                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('H38DOCDEF', @s, 'DOCUMENT', 'DOCUMENT', @b, 'H38DOCS', 'TEXT1', 'Permits', '0'), ('H38FILEDEF', @s, 'FILE', 'BLOB', NULL, NULL, 'ITEM_KEY', 'Files', '0');" +
+                var cmd = new MySqlCommand("INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) VALUES ('H38DOCDEF', @s, 'DOCUMENT', 'DOCUMENT', @b, 'H38DOCS', 'TEXT1', 'Permits', '0'), ('H38FILEDEF', @s, 'FILE', 'BLOB', NULL, NULL, 'ITEM_KEY', 'Files', '0');" +
                     "INSERT INTO FIELDMAPPINGS (FIELDMAPPING_KEY, ENTITYDEFINITION_KEY, ITEMFIELD, PROPERTY, ISEXTENDED, FIXED) VALUES ('H38FM1', 'H38DOCDEF', 'SUBJECT1', 'Subject', '0', '0')", conn);
                 cmd.Parameters.AddWithValue("@s", system.SystemKey);
                 cmd.Parameters.AddWithValue("@b", ((Dorneno.GaltaNia.IGaltaNia)book).ItemKey);
