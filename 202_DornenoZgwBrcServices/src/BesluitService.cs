@@ -63,7 +63,7 @@ namespace Dorneno.Zgw.Brc.Services
             {
                 if (!string.IsNullOrEmpty(identificatie))
                 {
-                    decisionKeys = decisionKeys.Where(key => string.Compare (key, identificatie)==0).ToList();
+                    decisionKeys = decisionKeys.Where(key => string.Compare(_zgwItemSvc.GetItem(key, "CDECISION").GetStringDornenoFieldValueFromFieldMap("identificatie"), identificatie) == 0).ToList();
                 }
                 response = BesluitMapper.GetResponse(galtaNiaCase.ItemKey, decisionKeys, request, App, zgwUriDict);
             }

@@ -71,7 +71,7 @@ namespace Dorneno.Zgw.Brc.Mappers
             // other dates stay null.
             besluit.Datum = GetDatePropertiesForBesluite(decisionItem, DATUM) ?? DateTimeOffset.MinValue;
 
-            besluit.Toelichting = decisionItem.Memo;
+            besluit.Toelichting = decisionItem.GetStringDornenoFieldValueFromFieldMap(TOELICHTING);
 
             besluit.Ingangsdatum = GetDatePropertiesForBesluite(decisionItem, INGANGSDATUM) ?? DateTimeOffset.MinValue;
             besluit.Vervaldatum = GetDatePropertiesForBesluite(decisionItem, VERVALDATUM);

@@ -228,5 +228,24 @@ namespace Zgw.Tests
 				Assert.Equal("Een dakkapel aan de achterzijde.", (string)created["toelichting"]);
 			}
 		}
+
+		[Fact]
+		public async Task ADecisionsToelichtingIsReadBackAndItIsFoundByItsIdentificatie()
+		{
+			string caseUrl = AddTypedCase(out string decisionType);
+			// The decisions book's profile maps identificatie and toelichting.
+			m_App.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, SHOW_IN_FORM, SHOW_IN_LIST, FIELDMAP) VALUES " +
+				"('DECISIONDEFMARK', 'DECISIONDEF', 'MARK', 1, 1, 'identificatie'), ('DECISIONDEFTEXT6', 'DECISIONDEF', 'TEXT6', 1, 1, 'toelichting')");
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				string decision = await CreateDecision(client, caseUrl, decisionType, new JObject { ["identificatie"] = "B-1", ["toelichting"] = "Verleend met voorschriften." });
+				Assert.Equal("Verleend met voorschriften.", (string)(await Call(client, HttpMethod.Get, decision, null))["toelichting"]);
+
+				string list = "brcapi/v1/besluiten?zaak=" + Uri.EscapeDataString(caseUrl) + "&identificatie=";
+				Assert.Equal(decision, (string)(await Call(client, HttpMethod.Get, list + "B-1", null))["results"].Single()["url"]);
+				Assert.Empty((await Call(client, HttpMethod.Get, list + "B-9", null))["results"]);
+			}
+		}
 	}
 }
