@@ -202,6 +202,9 @@ namespace Dorneno.Zgw.Drc.Services
                 var galtaNia = CreateDocument(body);
 
                 IGaltaNiaBlob newFile = CreateNewFile(fileInfo, tempPath, galtaNia, createEmptyFile);
+                // The posted creation date is the file's, where the read and the update keep it.
+                ((IGaltaNia)newFile).SetItemFieldForFieldMap(body.Creatiedatum, EnkelvoudigInformatieMapper.Creatiedatum, true, true, true);
+                ((IGaltaNia)newFile).Commit();
                 if (createEmptyFile)
                 {
                     Utility.LogZgwActivity("Begin: CreateFileParts", "Creates file parts for new blob");

@@ -106,8 +106,9 @@ namespace Dorneno.Zgw.Drc.Mappers
             // it.
             informatieObject.Url = DornenoGlobal.ConvertNullAndTrim(Utility.BuildEntityUrl(uriDict["drcRootUri"], new Guid(blobItem.ItemKey), "enkelvoudiginformatieobjecten"));
             informatieObject.Identificatie = blobItem.ItemKey;
-            // The explicit cast throws if the creation date field yields null.
-            informatieObject.Creatiedatum = (DateTimeOffset)MappersCommon.GetDateDornenoFieldValueFromFieldMap(blobItem, Creatiedatum);
+            // The creation date is the file's own field, where the create and the update write it; the explicit cast
+            // throws if it is empty.
+            informatieObject.Creatiedatum = (DateTimeOffset)MappersCommon.GetDateDornenoFieldValueFromFieldMap(blobItem, Creatiedatum, true);
             informatieObject.Formaat = DornenoGlobal.GetContentTypeFromExtension(blobItem.FileName);
             // Versie, BeginRegistratie and Bestandsomvang are set here. An unknown explicit
             // version throws BadRequestException and aborts the whole mapping.

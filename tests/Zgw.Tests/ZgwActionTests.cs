@@ -247,5 +247,31 @@ namespace Zgw.Tests
 				Assert.Empty((await Call(client, HttpMethod.Get, list + "B-9", null))["results"]);
 			}
 		}
+
+		[Fact]
+		public async Task ACaseDocumentsBeschrijvingIsReadBackAfterItsPatch()
+		{
+			string caseUrl = AddTypedCase(out string decisionType);
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				var link = new JObject { ["zaak"] = caseUrl, ["informatieobject"] = await CreateDocument(client), ["beschrijving"] = "De aanvraag" };
+				string url = (string)(await Call(client, HttpMethod.Post, "zrcapi/v1/zaakinformatieobjecten", link, HttpStatusCode.Created))["url"];
+				link["beschrijving"] = "De aanvulling";
+				await Call(client, new HttpMethod("PATCH"), url, link);
+				Assert.Equal("De aanvulling", (string)(await Call(client, HttpMethod.Get, url, null))["beschrijving"]);
+			}
+		}
+
+		[Fact]
+		public async Task ADocumentsCreatiedatumIsReadBackAsPosted()
+		{
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				string document = await CreateDocument(client, new JObject { ["creatiedatum"] = "2025-03-14" });
+				Assert.StartsWith("2025-03-14", (string)(await Call(client, HttpMethod.Get, document, null))["creatiedatum"]);
+			}
+		}
 	}
 }
