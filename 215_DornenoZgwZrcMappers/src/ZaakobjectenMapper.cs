@@ -28,8 +28,7 @@ namespace Dorneno.Zgw.Zrc.Mappers
         {
             MappersCommon.SetItemFieldForFieldMap(galtaNia, zaak.ToString(), Zaak, isPartialUpdate);
             MappersCommon.SetItemFieldForFieldMap(galtaNia, zaakDetails.Object?.ToString(), ObjectUri, isPartialUpdate);
-            // The runtime type name is stored, so a subclass of ZaakObject records its own name.
-            MappersCommon.SetItemFieldForFieldMap(galtaNia, zaakDetails.GetType().Name, ObjectType, isPartialUpdate);
+            MappersCommon.SetItemFieldForFieldMap(galtaNia, zaakDetails.ObjectType?.ToString(), ObjectType, isPartialUpdate);
             return galtaNia;
         }
 

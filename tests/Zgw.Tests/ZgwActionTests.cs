@@ -273,5 +273,25 @@ namespace Zgw.Tests
 				Assert.StartsWith("2025-03-14", (string)(await Call(client, HttpMethod.Get, document, null))["creatiedatum"]);
 			}
 		}
+
+		[Fact]
+		public async Task CaseObjectsAreFoundByTheirType()
+		{
+			// The case objects' book (ZGWZAAKOBJECTBOOKKEY in the settings); its profile maps the case, the object and its type.
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, ITEMPROFILE_KEY2) VALUES ('ZAAKOBJECTEN', 'CONTAINER', 'COBJECT', 'ROOT', 'COBJECTDEF')");
+			m_App.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, SHOW_IN_FORM, SHOW_IN_LIST, FIELDMAP) VALUES " +
+				"('COBJECTDEFTEXT1', 'COBJECTDEF', 'TEXT1', 1, 1, 'zaak'), ('COBJECTDEFTEXT2', 'COBJECTDEF', 'TEXT2', 1, 1, 'object'), ('COBJECTDEFTEXT3', 'COBJECTDEF', 'TEXT3', 1, 1, 'objectType')");
+			string caseUrl = AddCase();
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				foreach (string type in new[] { "adres", "pand" })
+					await Call(client, HttpMethod.Post, "zrcapi/v1/zaakobjecten", new JObject { ["zaak"] = caseUrl, ["object"] = "https://bag.example/" + type + "/1", ["objectType"] = type }, HttpStatusCode.Created);
+
+				JToken pand = await Call(client, HttpMethod.Get, "zrcapi/v1/zaakobjecten?objectType=pand", null);
+				Assert.Equal("https://bag.example/pand/1", (string)pand["results"].Single()["object"]);
+				Assert.Empty((await Call(client, HttpMethod.Get, "zrcapi/v1/zaakobjecten?objectType=buurt", null))["results"]);
+			}
+		}
 	}
 }
