@@ -115,6 +115,17 @@ namespace VelviVia.Tests
         }
 
         [Fact]
+        public void An_EDI_subscriptions_shares_are_stored()
+        {
+            var other = new ConnectSystem(m_App) { SystemCode = "I69OTHER", Description = "I69OTHER" };
+            Assert.True(other.Insert());
+            string sKey = Dorneno.EvdaBex.DornenoGlobal.DornenoGetUID();
+            Assert.True(new VelviVia.EDI.Subscription.EDISubscription(m_App, sKey) { Description = "Shared permits", SharedSystemKeys = other.SystemKey }.Insert());
+            // Read back as another process reads it (an engine of its own, whose cache is empty).
+            Assert.Equal(other.SystemKey, new VelviVia.EDI.Subscription.EDISubscription(new App(m_sIni, null), sKey).SharedSystemKeys.Trim('|'));
+        }
+
+        [Fact]
         public void A_stored_EDI_subscription_answers_the_entity_service_from_its_source()
         {
             AddDocumentCollection("I6EDIDEF", "I6EDIDOCS");
