@@ -135,6 +135,11 @@ namespace Dorneno.GaltaNias
 			return NewItem(string.Empty, sTemplateName, string.Empty, string.Empty, string.Empty, true);
 		}
 
+		bool IGaltaNiaTemplate.NewItem(string sTemplateName, string sItemType)
+		{
+			return NewItem(string.Empty, sTemplateName, sItemType, string.Empty, string.Empty, true);
+		}
+
 		/// <summary>The live template of that name (TEXT1); null when there is none.</summary>
 		public static IGaltaNiaTemplate GetItemFromTemplateDescription(string sTemplateName, string sItemType, App app)
 		{

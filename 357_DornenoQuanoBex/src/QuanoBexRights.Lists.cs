@@ -30,7 +30,9 @@ namespace Dorneno.QuanoBex
 
 		/// <summary>One row a user (sListType USER) or user profile with its rights on the item (sParentType ITEM) or item
 		/// profile: ITEMRIGHT_USEPROFILE is 1 where it has no row of its own (a user then takes the profiles' rights, a
-		/// profile the default), the other columns the flags of its rights key. Sorted on sSortField where the table has it.</summary>
+		/// profile the default), the other columns the flags of its rights key; on an item, unless the book handlers are set
+		/// from the user rights, ITEMRIGHT_HANDLE is 1 for a handler of the book (its handlers loaded into the cache, as the
+		/// rights service changes them there). Sorted on sSortField where the table has it.</summary>
 		public DataTable GetUserRightsForPrint(string sParentKey, string sParentType, string sListType, string sAdminContainerKey, string sSortField)
 		{
 			bool bUsers = string.Compare(sListType, "USER", true) == 0;
@@ -39,6 +41,13 @@ namespace Dorneno.QuanoBex
 			DataTable dtRights = m_App.ParamQuery("ITEMPROFILE_USER", "SELECT ITEMRIGHT_KEY, USER_KEY, USERPROFILE_KEY FROM ITEMPROFILE_USER WHERE " + sKeyField + " = {0}", (sParentKey ?? string.Empty).Trim());
 			foreach (string s in new[] { "ITEMRIGHT_USEPROFILE", "ITEMRIGHT_NOACCESS", "ITEMRIGHT_READ", "ITEMRIGHT_CHANGE", "ITEMRIGHT_ADD", "ITEMRIGHT_DELETE" })
 				dt.Columns.Add(s, typeof(int));
+			DornenoBookHandlerRightsCache handlers = null;
+			if (sKeyField == "ITEM_KEY" && !m_App.Config.SetBookHandlersFromUserRights)
+			{
+				m_App.Cache.Rights.CacheAllBookHandlerRights((sParentKey ?? string.Empty).Trim());
+				handlers = m_App.Cache.Rights.BookHandlerRights;
+				dt.Columns.Add("ITEMRIGHT_HANDLE", typeof(int));
+			}
 			foreach (DataRow dr in dt.Rows)
 			{
 				string sKey = DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]);
@@ -53,6 +62,10 @@ namespace Dorneno.QuanoBex
 				dr["ITEMRIGHT_CHANGE"] = sRightKey != null && (iRights & (int)Rights.Edit) != 0 ? 1 : 0;
 				dr["ITEMRIGHT_ADD"] = sRightKey != null && (iRights & (int)Rights.Add) != 0 ? 1 : 0;
 				dr["ITEMRIGHT_DELETE"] = sRightKey != null && (iRights & (int)Rights.Delete) != 0 ? 1 : 0;
+				string sUserItemKey;
+				if (handlers != null)
+					dr["ITEMRIGHT_HANDLE"] = ((bUsers ? (DornenoUser.FindUserByName(m_App, sKey, out sUserItemKey) ? handlers[sUserItemKey] : DornenoRights.HandleRights.None)
+						: handlers[sKey, true]) & DornenoRights.HandleRights.galtaNiaHandlerYes) != 0 ? 1 : 0;
 			}
 			if (!string.IsNullOrEmpty(sSortField) && dt.Columns.Contains(sSortField))
 			{

@@ -7,13 +7,15 @@ namespace Dorneno.QuanoBex
 {
 	public partial class QuanoBexRights
 	{
-		/// <summary>The privilege lists of <see cref="GetRightsForUser"/> as the user (its user item) holds them.</summary>
+		/// <summary>The privilege lists of <see cref="GetRightsForUser"/> as the user (its user item) holds them, the four lists as XML.</summary>
 		public object[] GetUserRightsInfo(string sUserItemKey)
 		{
 			object[] arrRights = GetRightsForUser(true);
 			DataTable dt = m_App.ParamQuery("ITEM", "SELECT * FROM ITEM WHERE ITEM_KEY = {0} AND ITEM_DELETED IS NULL", sUserItemKey ?? string.Empty);
 			if (dt != null && dt.Rows.Count > 0)
 				EvaluateUserRightsFromUsers(dt, arrRights, false, false, true);
+			for (int i = 0; i < 4; i++)
+				arrRights[i] = QuanoBexGlobal.DataTableToXml((DataTable)arrRights[i]);
 			return arrRights;
 		}
 
@@ -25,6 +27,8 @@ namespace Dorneno.QuanoBex
 			DataTable dt = new DornenoUserProfile(sUserProfileKey, m_App).GetUsersLinkedToProfile();
 			if (dt != null)
 				EvaluateUserRightsFromUsers(dt, arrRights, true, bMarkMixed, bAllUsersMustHold);
+			for (int i = 0; i < 4; i++)
+				arrRights[i] = QuanoBexGlobal.DataTableToXml((DataTable)arrRights[i]);
 			return arrRights;
 		}
 

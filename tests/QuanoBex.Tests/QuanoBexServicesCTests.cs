@@ -145,7 +145,7 @@ namespace QuanoBex.Tests
 		private int Files(string sDir)
 		{
 			string sOptions = (string)Call("CleanDirService", "GetCleanDirOptions", new { sToken = m_sToken });
-			return (int)XElement.Parse(sOptions).Elements("ROW").Single(x => (string)x.Element("DIR") == sDir).Element("FILES");
+			return (int)XElement.Parse(sOptions).Element("rows").Elements("row").Single(x => (string)x.Element("DIR") == sDir).Element("FILES");
 		}
 
 		[Fact]

@@ -27,6 +27,8 @@ namespace QuanoBex.Tests
 			WebRoot = System.IO.Path.Combine(sRoot, "web");
 			CommonPath = System.IO.Path.Combine(sRoot, "common");
 			appSettings.Add(new System.Xml.Linq.XElement("add", new System.Xml.Linq.XAttribute("key", "COMMONPATH"), new System.Xml.Linq.XAttribute("value", CommonPath)));
+			// The users' language (the texts of the entity types).
+			appSettings.Add(new System.Xml.Linq.XElement("add", new System.Xml.Linq.XAttribute("key", "DEFAULTLANGUAGE"), new System.Xml.Linq.XAttribute("value", "EN")));
 		}
 
 		/// <summary>Signs in on Login.aspx as the administrator; gives the cookies and the token the services take (GetToken).</summary>

@@ -167,7 +167,7 @@ namespace Dorneno.DornenoApp
 		public bool UseMark { get { return B("USEMARK"); } }
 		public bool UseOidc { get { return B("USEOIDC"); } }
 		public bool UseRightsOnWorkflows { get { return B("USERIGHTSONWORKFLOWS"); } }
-		public string UserSortOrder { get { return S("USERSORTORDER"); } }
+		public string UserSortOrder { get { string s = S("USERSORTORDER"); return s.Length > 0 ? s : "SURNAME"; } }
 		public bool UseSearchToCollectDisposalData { get { return B("USESEARCHTOCOLLECTDISPOSALDATA"); } }
 		public bool UseVersionManagement { get { return B("USEVERSIONMANAGEMENT"); } }
 		public bool UseWorkflow { get { return B("USEWORKFLOW"); } }

@@ -110,7 +110,7 @@ namespace Dorneno.EvdaBex
 			return dtGroups;
 		}
 
-		/// <summary>The term's children of the Level (ITEM_KEY, CTW_DESC), by description.</summary>
+		/// <summary>The term's children of the Level (ITEM_KEY, CTW_DESC, CTW_PATH, CTW_LEVEL), by description.</summary>
 		public DataTable CatchwordDatatable
 		{
 			get { return Children(m_sKey, Level, GroupedNodeChar); }
@@ -183,7 +183,7 @@ namespace Dorneno.EvdaBex
 
 		private DataTable Children(string sKey, int iLevel, string sFirstChar)
 		{
-			string sSql = "SELECT ITEM_KEY, CTW_DESC FROM CATCHWORD WHERE CTW_PATH LIKE {0} AND CTW_LEVEL = {1}" + LIVE;
+			string sSql = "SELECT ITEM_KEY, CTW_DESC, CTW_PATH, CTW_LEVEL FROM CATCHWORD WHERE CTW_PATH LIKE {0} AND CTW_LEVEL = {1}" + LIVE;
 			if (!string.IsNullOrEmpty(sFirstChar))
 				sSql += " AND UPPER(CTW_DESC) LIKE {2}";
 			if (HideNonPreferredTerms)

@@ -132,10 +132,11 @@ namespace Dorneno.EvdaBex
 			return String.IsNullOrEmpty(s) ? s : Char.ToUpperInvariant(s[0]) + s.Substring(1);
 		}
 
-		/// <summary>True in a container (DOTNET_RUNNING_IN_CONTAINER, or /.dockerenv).</summary>
+		/// <summary>True in the product's own container, a Windows image (DOTNET_RUNNING_IN_CONTAINER), whose C:\data
+		/// folders the callers take.</summary>
 		public static bool RunningInContainer()
 		{
-			return String.Compare(Environment.GetEnvironmentVariable("DOTNET_RUNNING_IN_CONTAINER"), "true", true) == 0 || File.Exists("/.dockerenv");
+			return Environment.OSVersion.Platform == PlatformID.Win32NT && String.Compare(Environment.GetEnvironmentVariable("DOTNET_RUNNING_IN_CONTAINER"), "true", true) == 0;
 		}
 
 		/// <summary>A connect string naming an ODBC DSN and nothing else of a driver.</summary>

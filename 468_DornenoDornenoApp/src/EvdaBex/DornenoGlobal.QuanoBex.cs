@@ -139,34 +139,49 @@ namespace Dorneno.EvdaBex
 			return string.Compare(sTokenFromClient, GetAccessToken(sPrimaryKey, sAccessCookie), true) == 0;
 		}
 
-		/// <summary>The table as XML: an element of the table's name holding a ROW per row, each holding an element
-		/// per column that has a value.</summary>
+		/// <summary>The table as XML: an element of the table's name holding its columns (cols, a col per column with its
+		/// name and type) and its rows (rows, a row per row, each holding an element per column).</summary>
 		public static string DataTableToXml(System.Data.DataTable dt)
 		{
 			var sw = new System.IO.StringWriter();
 			using (var xw = System.Xml.XmlWriter.Create(sw, new System.Xml.XmlWriterSettings { OmitXmlDeclaration = true }))
 			{
 				xw.WriteStartElement(string.IsNullOrEmpty(dt.TableName) ? "TABLE" : System.Xml.XmlConvert.EncodeName(dt.TableName));
+				xw.WriteStartElement("cols");
+				foreach (System.Data.DataColumn dc in dt.Columns)
+				{
+					xw.WriteStartElement("col");
+					xw.WriteAttributeString("name", dc.ColumnName);
+					xw.WriteAttributeString("type", dc.DataType.Name);
+					xw.WriteEndElement();
+				}
+				xw.WriteEndElement();
+				xw.WriteStartElement("rows");
 				foreach (System.Data.DataRow dr in dt.Rows)
 				{
-					xw.WriteStartElement("ROW");
+					xw.WriteStartElement("row");
 					foreach (System.Data.DataColumn dc in dt.Columns)
 						DataColumnToXml(dr, dc, xw);
 					xw.WriteEndElement();
 				}
 				xw.WriteEndElement();
+				xw.WriteEndElement();
 			}
 			return sw.ToString();
 		}
 
-		/// <summary>Writes the row's value of the column as an element of the column's name; false (nothing
-		/// written) when the row has no value there.</summary>
+		/// <summary>Writes the row's value of the column as an element of the column's name; false (the element marked
+		/// isnull="1") when the row has no value there.</summary>
 		public static bool DataColumnToXml(System.Data.DataRow drow, System.Data.DataColumn dc, System.Xml.XmlWriter xw)
 		{
 			object o = drow[dc];
-			if (o == null || o == DBNull.Value)
-				return false;
 			xw.WriteStartElement(System.Xml.XmlConvert.EncodeName(dc.ColumnName));
+			if (o == null || o == DBNull.Value)
+			{
+				xw.WriteAttributeString("isnull", "1");
+				xw.WriteEndElement();
+				return false;
+			}
 			if (o is DateTime)
 				xw.WriteString(System.Xml.XmlConvert.ToString((DateTime)o, System.Xml.XmlDateTimeSerializationMode.Unspecified));
 			else

@@ -64,6 +64,8 @@ namespace Dorneno.GaltaNia
 		bool NewItem(string sParentKey, string sTemplateName, string sItemType, string sFileName, string sPath, bool bCommit);
 		/// <summary>A new template of that name without a file, stored at once.</summary>
 		bool NewItem(string sTemplateName);
+		/// <summary>A new template of that name for the item type in DOCUMENTTEMPLATE, without a file, stored at once.</summary>
+		new bool NewItem(string sTemplateName, string sItemType);
 	}
 
 	/// <summary>The kind of a decision step (its NUM1): by how it is taken (no file numbers them), or numbered as the step kinds of LinkType.</summary>

@@ -222,8 +222,6 @@ namespace Dorneno.QuanoBex.WebServices
         [WebMethod]
         public bool SaveCheckSettings(string sToken, string sItemkey, string sXml)
         {
-            // The result is never set to true here, so callers always receive false even when the
-            // settings were written.
             bool bResult = false;  
             try
             {
@@ -238,7 +236,7 @@ namespace Dorneno.QuanoBex.WebServices
                         return bResult;
                     }
 
-                    SaveCheckSettings(xdPackage.ChildNodes[0], sItemkey);
+                    bResult = SaveCheckSettings(xdPackage.ChildNodes[0], sItemkey);
                 }
             }
             catch (Exception ex)

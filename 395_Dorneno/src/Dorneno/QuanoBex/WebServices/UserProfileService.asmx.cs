@@ -154,6 +154,10 @@ namespace Dorneno.QuanoBex.WebServices
                         // Rights are folded in from every linked user.
                         quanoBexRight.EvaluateUserRightsFromUsers(usersLinkedToProfile, objArray, true, true, true);
                     }
+                    for (int i = 0; i < 4; i++)
+                    {
+                        objArray[i] = QuanoBexGlobal.DataTableToXml((DataTable)objArray[i]);
+                    }
                 }
             }
             catch (Exception ex)
