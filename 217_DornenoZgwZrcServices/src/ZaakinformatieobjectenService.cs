@@ -121,8 +121,6 @@ namespace Dorneno.Zgw.Zrc.Services
             Guid infromaitieKey = Utility.GetUuidFromUrl(zgwUriDict["drcRootUri"], body.Informatieobject, "/enkelvoudiginformatieobjecten/");
 
             IGaltaNiaBlob galtaNiaBlob = _zgwItemSvc.GetItem(infromaitieKey, "BLOB") as IGaltaNiaBlob;
-            // The description is written to the blob's TEXT1 here, while UpdateAsync writes it to
-            // the document's SUBJECT1.
             MappersCommon.SetItemFieldForFieldMap(galtaNiaBlob, body.Beschrijving, "TEXT1", false, true);
             galtaNiaBlob.Commit();
 
@@ -152,7 +150,8 @@ namespace Dorneno.Zgw.Zrc.Services
 
             IGaltaNiaBlob galtaNiaBlob = _zgwItemSvc.GetItem(infromaitieKey, "BLOB") as IGaltaNiaBlob;
             IGaltaNiaDocument galtaNiaDocument = _zgwItemSvc.GetItem(galtaNiaBlob.ParentItem, "DOCUMENT", true) as IGaltaNiaDocument;
-            galtaNiaDocument.ItemDataRow["SUBJECT1"] = body.Beschrijving;
+            MappersCommon.SetItemFieldForFieldMap(galtaNiaBlob, body.Beschrijving, "TEXT1", false, true);
+            galtaNiaBlob.Commit();
 
             if(body.Vernietigingsdatum != null)
             {
@@ -185,7 +184,7 @@ namespace Dorneno.Zgw.Zrc.Services
             }
 
             
-            // One Commit writes both the SUBJECT1 change and the date change.
+            // One Commit writes the date change.
             galtaNiaDocument.Commit();
 
             return await Task.FromResult(ZaakinformatieobjectenMapper.GetZaakInformatieObject(galtaNiaBlob, galtaNiaDocument, zaakItemKey, App, zgwUriDict)).ConfigureAwait(true);
