@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
@@ -71,6 +72,71 @@ namespace TorraDexSite.Tests
 				Assert.Equal("Note written on the tablet", File.ReadAllText(((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).FileName));
 
 			Assert.Equal(string.Empty, (string)m_Site.CallScript("TabletServices", "GetToken", null, new { sUnlockCode = "", sClientID = ClientId }));
+		}
+
+		/// <summary>A tablet downloads a stored file by its path with its token: the download starts and its part is the file.</summary>
+		[Fact]
+		public void TabletServiceDownloadsAStoredFile()
+		{
+			string sToken = (string)m_Site.CallScript("TabletServices", "GetToken", null, new { sUnlockCode = DornenoGlobal.DornenoEncrypt("<UNLOCK_CODE>"), sClientID = ClientId });
+			string sFile;
+			using (App app = m_Site.OpenApp("JDOE"))
+				sFile = ((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).FileName;
+			string[] download = ((string)m_Site.CallScript("TabletServices", "StartDownload", null, new { sToken, sPath = sFile, sItemKey = m_Site.BlobKey, sVersion = "" })).Split('|');
+			byte[] content = File.ReadAllBytes(sFile);
+			Assert.Equal(new[] { download[0], content.Length.ToString() }, download);
+			Assert.Equal(content, Convert.FromBase64String((string)m_Site.CallScript("TabletServices", "DownloadFilePart", null, new { sToken, sDownloadPath = download[0], lOffset = 0, iSize = 65536 })));
+		}
+
+		/// <summary>A book's link tabs are listed: a case book's, on the overview of the letters, by the cases' link to their documents.</summary>
+		[Fact]
+		public void BackgroundServiceListsABooksLinkTabs()
+		{
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "FOLDER", "CASESBOOK", "Cases", "CASES"));
+			}
+			// The installation's language (a user signed in to a web service has none of its own).
+			m_Site.Query("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('DEFAULTLANGUAGE', 'EN')");
+			try
+			{
+				string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+				string sProfile = (string)m_Site.CallScript("BackgroundService", "WebSvcReturnBookProfileXml", sCookie, new { sBookKey = "CASESBOOK", sOverviewBookKey = "LETTERSBOOK" });
+				Assert.Contains("|<Items><FOLDERDOC1 IsParent=", sProfile);
+			}
+			finally
+			{
+				m_Site.Query("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = 'DEFAULTLANGUAGE'");
+			}
+		}
+
+		/// <summary>The edit-form service archives items for a user with the archive right; without it an item is refused.</summary>
+		[Fact]
+		public void EditFormServiceArchivesItemsForAUserWithTheArchiveRight()
+		{
+			var docs = new List<string>();
+			using (App app = m_Site.OpenApp("JDOE"))
+				for (int i = 0; i < 3; i++)
+				{
+					IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+					doc.Commit();
+					docs.Add(doc.ItemKey);
+				}
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, string> archive = sKey => (string)m_Site.CallScript("EditFormServices", "WebSvcArchive", sCookie, new { sItemKey = sKey, bArchive = true, bCanArchiveLinkedDocuments = false });
+			Assert.Equal("FAILED", archive(docs[2]));
+			m_Site.Query("UPDATE ITEM SET NUM4 = " + (long)DornenoUser.DornenoActionButtonRights.Archive + " WHERE ITEM_KEY = 'U1'");
+			try
+			{
+				Assert.Equal(new[] { "OK", "OK" }, new[] { archive(docs[0]), archive(docs[1]) });
+			}
+			finally
+			{
+				m_Site.Query("UPDATE ITEM SET NUM4 = NULL WHERE ITEM_KEY = 'U1'");
+			}
+			Assert.Equal(new[] { "1", "1", "" }, docs.Select(k => m_Site.Query("SELECT ARCHIVED FROM ITEM WHERE ITEM_KEY = '" + k + "'")));
 		}
 
 		/// <summary>

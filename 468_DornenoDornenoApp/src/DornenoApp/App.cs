@@ -276,7 +276,7 @@ namespace Dorneno.DornenoApp
 			return LoadString(sKey);
 		}
 
-		/// <summary>The kind of an ITEM column, from its name: DATE*, the deletion time ITEM_DELETED and the creation time ITEM_CREATED, NUM*, BOL*, MEMO*,
+		/// <summary>The kind of an ITEM column, from its name: DATE*, the deletion time ITEM_DELETED and the creation time ITEM_CREATED, NUM*, BOL* and the archive flag ARCHIVED, MEMO*,
 		/// else text.</summary>
 		public static FieldType ItemFieldType(string sColumnName)
 		{
@@ -285,7 +285,7 @@ namespace Dorneno.DornenoApp
 				return FieldType.DATE;
 			if (s.StartsWith("NUM"))
 				return FieldType.NUMERIC;
-			if (s.StartsWith("BOL"))
+			if (s.StartsWith("BOL") || s == "ARCHIVED")
 				return FieldType.BOOL;
 			if (s.StartsWith("MEMO"))
 				return FieldType.MEMO;

@@ -133,16 +133,15 @@ namespace Dorneno.EvdaBex
 			return s;
 		}
 
-		/// <summary>A tablet client's folder exists under the path (its work folder); a password given must be the one kept
-		/// in the folder's .password file.</summary>
+		/// <summary>The path (a tablet's file or folder) exists; a password given must be the one kept in the .password file
+		/// of the client's folder under it.</summary>
 		public static bool DornenoCheckPassword(string sPath, string sPassword, string sClientID)
 		{
-			string sFolder = Path.Combine(sPath, sClientID);
-			if (!Directory.Exists(sFolder))
+			if (!File.Exists(sPath) && !Directory.Exists(sPath))
 				return false;
 			if (String.IsNullOrEmpty(sPassword))
 				return true;
-			string sFile = Path.Combine(sFolder, ".password");
+			string sFile = Path.Combine(sPath, sClientID, ".password");
 			return File.Exists(sFile) && File.ReadAllText(sFile).Trim() == sPassword;
 		}
 	}

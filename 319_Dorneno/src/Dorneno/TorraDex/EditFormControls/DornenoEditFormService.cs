@@ -2500,7 +2500,7 @@ namespace Dorneno.TorraDex.EditFormControls
                 string strRights = string.Empty;
 
                 Dorneno.GaltaNia.CanArchiveStatusCode canArchiveStatus = diItem.CanArchive();
-                if (diItem.CanArchive() == Dorneno.GaltaNia.CanArchiveStatusCode.OK || canArchiveStatus == Dorneno.GaltaNia.CanArchiveStatusCode.AlreadyArchived)
+                if (diItem.CanArchive() == Dorneno.GaltaNia.CanArchiveStatusCode.CAN_ARCHIVE || canArchiveStatus == Dorneno.GaltaNia.CanArchiveStatusCode.AlreadyArchived)
                 {
                     if (bArchive)
                     {
