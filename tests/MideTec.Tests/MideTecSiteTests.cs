@@ -31,6 +31,9 @@ namespace MideTec.Tests
 
 		public OidcProvider Provider { get; private set; }
 		public string ScanKey { get; private set; }
+		public string SecondDocumentKey { get; private set; }
+		public string SecondBlobKey { get; private set; }
+		public string CaseKey { get; private set; }
 		/// <summary>The scan source's root; SCANSOURCE is its %USER% folder.</summary>
 		public readonly string ScanRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "i43-midetec-scans-" + Guid.NewGuid().ToString("N"));
 
@@ -47,8 +50,44 @@ namespace MideTec.Tests
 		protected override void Prepare(App app)
 		{
 			app.DataConn.SqlExec("UPDATE ITEM SET NUM5 = 4 WHERE ITEM_KEY = 'U1'");
-			// The server service's jobs (MideTecServerServiceTests): a second field of the letters' profile.
+			// The server service's jobs (MideTecServerServiceTests): a second field of the letters' profile, a second letter
+			// (TEXT2 tells them apart) with a file, two sub-books of the letters, two addressees of the first letter (ADDRESSDOC1) in
+			// an address book, a case (FOLDERDOC1) holding both letters, a book of a custom item type and a file item without a file.
 			app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_FORM) VALUES ('F2', 'PLETTER', 'TEXT2', 40, 1)");
+			Dorneno.GaltaNia.IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+			doc.ItemDataRow["SUBJECT1"] = "Invoice";
+			doc.ItemDataRow["TEXT2"] = "South";
+			doc.Commit();
+			SecondDocumentKey = doc.ItemKey;
+			app.DataConn.SqlExec("UPDATE ITEM SET TEXT2 = 'North' WHERE ITEM_KEY = '" + DocumentKey + "'");
+			string sUpload = System.IO.Path.Combine(System.IO.Directory.CreateDirectory(ScanRoot).FullName, "reply.txt");
+			System.IO.File.WriteAllText(sUpload, "Reply");
+			var file = (Dorneno.GaltaNia.IGaltaNiaBlob)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("BLOB");
+			file.Application = app;
+			Assert.True(file.NewItem(SecondDocumentKey, "BLOB", "", sUpload));
+			SecondBlobKey = file.ItemKey;
+			foreach (var book in new[] { ("LETTERSBOOK", "DOCUMENT", "DRAFTSBOOK", "Drafts"), ("LETTERSBOOK", "DOCUMENT", "SENTBOOK", "Sent"), ("ROOT", "ADDRESS", "ADDRBOOK", "Addresses"),
+				("ROOT", "FOLDER", "CASESBOOK", "Cases"), ("ROOT", "PERMIT", "PERMITSBOOK", "Permits") })
+			{
+				var container = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				container.Application = app;
+				Assert.True(container.NewItem(book.Item1, book.Item2, book.Item3, book.Item4, book.Item3));
+			}
+			Dorneno.GaltaNia.IGaltaNia folder = app.Item.CreateItem("CASESBOOK", "FOLDER");
+			folder.Commit();
+			string sCase = folder.ItemKey;
+			string[] asAddresses = new[] { "Acme", "Globex" }.Select(sCompany =>
+			{
+				Dorneno.GaltaNia.IGaltaNia address = app.Item.CreateItem("ADDRBOOK", "ADDRESS");
+				address.ItemDataRow["COMPANY"] = sCompany;
+				address.Commit();
+				return address.ItemKey;
+			}).ToArray();
+			app.DataConn.SqlExec("INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY, SEQUENCE) VALUES " +
+				"('H67R1', '" + asAddresses[0] + "', 'ADDRESS', '" + DocumentKey + "', 'DOCUMENT', 'ADDRESSDOC1', 1), ('H67R2', '" + asAddresses[1] + "', 'ADDRESS', '" + DocumentKey + "', 'DOCUMENT', 'ADDRESSDOC1', 2), " +
+				"('H67R3', '" + sCase + "', 'FOLDER', '" + DocumentKey + "', 'DOCUMENT', 'FOLDERDOC1', 1), ('H67R4', '" + sCase + "', 'FOLDER', '" + SecondDocumentKey + "', 'DOCUMENT', 'FOLDERDOC1', 2)");
+			CaseKey = sCase;
+			app.Item.CreateItem(SecondDocumentKey, "BLOB", "H67NOFILE").Commit();
 			// A scan page of the document's file, as the engine links one (EditFormService.LinkScan).
 			using (var client = new EditFormServiceClient(app))
 				ScanKey = client.LinkScan(BlobKey).Split('|')[1];
@@ -62,7 +101,8 @@ namespace MideTec.Tests
 		protected override void Configure(XElement appSettings)
 		{
 			foreach (var setting in new[] { ("USEOIDC", "true"), ("OIDCVALIDCONFIGURATION", "true"), ("OIDC-CLIENTID", ClientId), ("OIDC-CLIENTSECRET", ClientSecret), ("RSSSERVERENABLED", "true"), ("PROXYALLOWEDDOMAINS", "127.0.0.1"),
-				("SCANSOURCE", System.IO.Path.Combine(ScanRoot, "%USER%")), ("CADASTRALLOTSBOOKKEY", "LOTSBOOK"),
+				("SCANSOURCE", System.IO.Path.Combine(ScanRoot, "%USER%")), ("CADASTRALLOTSBOOKKEY", "LOTSBOOK"), ("SCANROOT", ScanRoot),
+				("TEMPPATH", System.IO.Directory.CreateDirectory(System.IO.Path.Combine(ScanRoot, "temp")).FullName),
 				("OIDC-METADATAURL", Provider.Url + ".well-known/openid-configuration") })
 				appSettings.Add(new XElement("add", new XAttribute("key", setting.Item1), new XAttribute("value", setting.Item2)));
 		}

@@ -48,16 +48,20 @@ namespace Dorneno.DornenoApp
 			}
 		}
 
-		/// <summary>Adds a BOOK element (KEY, NAME, TYPE: what it holds) for each book below the root that the user may
-		/// see, sub-books inside their book; no BOOKS element around them.</summary>
+		/// <summary>Adds a BOOK element (ITEM_KEY, TEXT1: its name, CHILD_TYPE: what it holds, HASCHILDREN: 1 when sub-books
+		/// follow, as every style's callers read them) for each book below the root that the user may see, sub-books inside
+		/// their book; no BOOKS element around them.</summary>
 		public void GetBooksAsXML(string sRootKey, string sUserName, string sNeededRights, ref StringBuilder sb, BooksXmlStyle eStyle, bool bUnused)
 		{
 			int iOpen = 0;
-			foreach (BookNode node in BookTree(sRootKey, sUserName, sNeededRights))
+			List<BookNode> lst = BookTree(sRootKey, sUserName, sNeededRights);
+			for (int i = 0; i < lst.Count; i++)
 			{
+				BookNode node = lst[i];
 				for (; iOpen >= node.Level; iOpen--)
 					sb.Append("</BOOK>");
-				sb.AppendFormat("<BOOK KEY=\"{0}\" NAME=\"{1}\" TYPE=\"{2}\">", DornenoGlobal.XmlEncode(node.Key), DornenoGlobal.XmlEncode(node.Name), DornenoGlobal.XmlEncode(node.Type));
+				sb.AppendFormat("<BOOK ITEM_KEY=\"{0}\" TEXT1=\"{1}\" CHILD_TYPE=\"{2}\" HASCHILDREN=\"{3}\">", DornenoGlobal.XmlEncode(node.Key), DornenoGlobal.XmlEncode(node.Name),
+					DornenoGlobal.XmlEncode(node.Type), i + 1 < lst.Count && lst[i + 1].Level > node.Level ? 1 : 0);
 				iOpen = node.Level;
 			}
 			for (; iOpen > 0; iOpen--)
@@ -81,7 +85,9 @@ namespace Dorneno.DornenoApp
 		private void AddBooks(List<BookNode> lst, string sParentKey, int iLevel, DornenoUser user, string sNeededRights, HashSet<string> seen)
 		{
 			DataSet ds = new DataSet();
-			IDbCommand cmd = Command("SELECT ITEM_KEY, TEXT1, ITEMTYPE_KEY2 FROM ITEM WHERE IT_PARENT_KEY = {0} AND ITEMTYPE_KEY = 'CONTAINER' AND ITEM_DELETED IS NULL ORDER BY IT_SEQUENCE, TEXT1", sParentKey);
+			// A root that is no item but a type that books hold (DOCUMENT, ADDRESS, FOLDER) stands for the top books of that type.
+			bool bType = iLevel == 1 && GetItemType(sParentKey).Length == 0 && RootItemTypes.IndexOf("|" + (sParentKey ?? string.Empty).ToUpperInvariant() + "|") >= 0;
+			IDbCommand cmd = Command("SELECT ITEM_KEY, TEXT1, ITEMTYPE_KEY2 FROM ITEM WHERE " + (bType ? "IT_PARENT_KEY = 'ROOT' AND ITEMTYPE_KEY2" : "IT_PARENT_KEY") + " = {0} AND ITEMTYPE_KEY = 'CONTAINER' AND ITEM_DELETED IS NULL ORDER BY IT_SEQUENCE, TEXT1", bType ? sParentKey.ToUpperInvariant() : sParentKey);
 			m_App.DataConn.SqlQuery(cmd, ds, "ITEM");
 			foreach (DataRow dr in ds.Tables["ITEM"].Rows)
 			{
