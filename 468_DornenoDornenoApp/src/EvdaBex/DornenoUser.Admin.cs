@@ -70,14 +70,15 @@ namespace Dorneno.DornenoApp
 		}
 
 		/// <summary>The types that books hold (ITEM_KEY) with the key of their name (STRING_KEY: STR_DOC for documents,
-		/// else STR_&lt;type&gt;), in the order of RootItemTypes.</summary>
+		/// else STR_&lt;type&gt;), in the order of RootItemTypes, as read rows (callers delete those they leave out) of a DataSet.</summary>
 		public DataTable GetRootItemTypesWithStringKeys()
 		{
-			var dt = new DataTable("ITEMTYPE");
+			var dt = new DataSet().Tables.Add("ITEMTYPE");
 			dt.Columns.Add("ITEM_KEY", typeof(string));
 			dt.Columns.Add("STRING_KEY", typeof(string));
 			foreach (string sType in RootItemTypes.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
 				dt.Rows.Add(sType, sType == "DOCUMENT" ? "STR_DOC" : "STR_" + sType);
+			dt.AcceptChanges();
 			return dt;
 		}
 
