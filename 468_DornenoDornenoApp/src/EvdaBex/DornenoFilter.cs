@@ -40,10 +40,11 @@ namespace Dorneno.EvdaBex
 			ItemKeyFilterSQL = NewItemKeyFilterClause = DeletedItemKeyFilterClause = SqlErrorMessage = string.Empty;
 		}
 
-		/// <summary>SQL conditions set as such, added to those of the fields.</summary>
+		/// <summary>The filter's whole condition (GetFilterSQL: the fields' and the global filter's with the SQL set as
+		/// such); set: SQL conditions set as such, added to those of the fields.</summary>
 		public string FilterSql
 		{
-			get { return m_sFilterSql; }
+			get { return GetFilterSQL(); }
 			set { m_sFilterSql = value ?? string.Empty; }
 		}
 
