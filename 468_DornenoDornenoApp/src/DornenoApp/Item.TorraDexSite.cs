@@ -165,9 +165,9 @@ namespace Dorneno.DornenoApp
 		public string ExportItemXml(string sItemKey, string sItemType, bool bIncludeChildren)
 		{
 			DataSet ds = new DataSet("ITEMS");
-			ds.Tables.Add(m_App.ParamQuery("ITEM", "SELECT * FROM ITEM WHERE ITEM_KEY = {0}", sItemKey));
+			ds.Tables.Add(m_App.ParamQuery("ITEM", "SELECT * FROM ITEM WHERE ITEM_KEY = {0}", sItemKey).Copy());
 			if (bIncludeChildren)
-				ds.Tables.Add(m_App.ParamQuery("CHILDREN", "SELECT I.* FROM ITEMREL R, ITEM I WHERE R.PARENT_KEY = {0} AND R.ITEMREL_DELETED IS NULL AND I.ITEM_KEY = R.CHILD_KEY AND I.ITEM_DELETED IS NULL ORDER BY R.SEQUENCE", sItemKey));
+				ds.Tables.Add(m_App.ParamQuery("CHILDREN", "SELECT I.* FROM ITEMREL R, ITEM I WHERE R.PARENT_KEY = {0} AND R.ITEMREL_DELETED IS NULL AND I.ITEM_KEY = R.CHILD_KEY AND I.ITEM_DELETED IS NULL ORDER BY R.SEQUENCE", sItemKey).Copy());
 			string sXml = ds.GetXml();
 			if (String.IsNullOrEmpty(TransformationFile) || !File.Exists(TransformationFile))
 				return sXml;
