@@ -343,7 +343,7 @@ namespace Dorneno.SydaFen
 						oFilterXml.LoadXml(sFilter);
 					if (oFilterXml != null)
 					{
-						GaltaNiaContainer oSelectedItemContainer = new GaltaNiaContainer(sSelectedBookKey, reqApp.LbApp);
+						var oSelectedItemContainer = new Dorneno.GaltaNias.OGaltaNiaContainer(sSelectedBookKey, reqApp.LbApp);
 						oFilter = new DornenoFilter(reqApp.LbApp, (IGaltaNia)oSelectedItemContainer);
 						//add filter values
 						if (oFilterXml.ChildNodes.Count > 0 && oFilter != null)
@@ -977,7 +977,7 @@ namespace Dorneno.SydaFen
 					clsDirectApp reqApp = new clsDirectApp(ClientHeader.UserId, Context);
 					reqApp.ClientApplicationId = ClientHeader.ClientApplicationId;
 
-					noError = !reqApp.EndUpload(sItemKey, sTempFile, bCreateVersion, ClientHeader.UserId);
+					noError = reqApp.EndUpload(sItemKey, sTempFile, bCreateVersion, ClientHeader.UserId);
 					reqApp.TearDown();
 				}
 			}
@@ -999,7 +999,7 @@ namespace Dorneno.SydaFen
 				if (ClientHeader.Authenticated())
 				{
 					clsDirectApp reqApp = new clsDirectApp(ClientHeader.UserId, Context);
-					noError = !reqApp.EndUploadScan(sScanBaseName);
+					noError = reqApp.EndUploadScan(sScanBaseName);
 					reqApp.TearDown();
 				}
 			}

@@ -660,7 +660,7 @@ namespace Decos.TorraDex
 			{
 				using(FileStream fsStream = new FileStream(FilePath, FileMode.Append, FileAccess.Write, FileShare.None))
 				{
-					fsStream.Write(btFile, 0, btFile.Length - 1);
+					fsStream.Write(btFile, 0, btFile.Length);
 				}
 
 				return true;
