@@ -57,14 +57,14 @@ namespace Dorneno.DornenoApp
 			OnProgressChanged?.Invoke(m_iProgress, Status);
 		}
 
-		/// <summary>The ITEM table's columns as a comma list (what an item's row is read with); the key columns when the table can't be read.</summary>
+		/// <summary>The ITEM table's columns as a list joined by ", " (what an item's row is read with; 304 prefixes each after ", "); the key columns when the table can't be read.</summary>
 		public string ItemFields
 		{
 			get
 			{
 				try
 				{
-					return String.Join(",", ItemDataTable.Columns.Cast<System.Data.DataColumn>().Select(dc => dc.ColumnName));
+					return String.Join(", ", ItemDataTable.Columns.Cast<System.Data.DataColumn>().Select(dc => dc.ColumnName));
 				}
 				catch (Exception)
 				{
@@ -83,7 +83,7 @@ namespace Dorneno.DornenoApp
 
 		public bool IsItemField(string sField)
 		{
-			return !String.IsNullOrEmpty(sField) && ItemFields.Split(',').Any(s => String.Compare(s, sField.Trim(), true) == 0);
+			return !String.IsNullOrEmpty(sField) && ItemFields.Split(',').Any(s => String.Compare(s.Trim(), sField.Trim(), true) == 0);
 		}
 
 		/// <summary>The condition, appended to a WHERE clause, for items of the type that exist (not deleted), on the alias given ("" for none).</summary>

@@ -164,10 +164,11 @@ namespace Dorneno.EvdaBex
 			File.Move(sSource, sTarget);
 		}
 
-		/// <summary>The file's length in bytes; 0 when there is no such file.</summary>
+		/// <summary>The file's length in bytes; -1 when there is no such file (as a file item's GetFileSize answers it, which
+		/// 319's SetExtension reads as "no file yet").</summary>
 		public static long FileLength(string sPath)
 		{
-			return FileExists(sPath) ? new FileInfo(sPath).Length : 0;
+			return FileExists(sPath) ? new FileInfo(sPath).Length : -1;
 		}
 
 		public static string[] GetFiles(string sDirectory, string sPattern)

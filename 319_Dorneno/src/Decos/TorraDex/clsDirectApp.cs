@@ -3657,6 +3657,7 @@ namespace Decos.TorraDex
                         String sExt = Path.GetExtension(sSubject2);
                         diD.ItemDataRow["SUBJECT2"] = sSubject2.Substring(0, sSubject2.Length - sExt.Length) + sNewExtension;
                         diD.Commit();
+                        b = true;
                     }
                 }               
             }
@@ -4050,7 +4051,8 @@ namespace Decos.TorraDex
                         Dorneno.GaltaNia.GaltaNia.RelTypeInfo ri = GetItemRelationInfo(diD, sRelatedItemType);
                         diD.DisplayContext["TabItemType"] = sRelatedItemType;
                         diD.OrderBy = "SEQUENCE DESC";
-                        diD.SetItemFromParent(ri.ChildType, ri.RelTypeKey);
+                        bool bParentSide = String.Compare(diD.ItemType, ri.ParentType, true) == 0;
+                        diD.SetItemFromRel(bParentSide ? ri.ChildType : ri.ParentType, ri.RelTypeKey, bParentSide, -1, -1);
                         dsRelated = diD.ItemDataSet;
 
                         //Cache the key of the first related item
