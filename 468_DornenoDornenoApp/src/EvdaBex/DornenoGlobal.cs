@@ -69,13 +69,15 @@ namespace Dorneno.EvdaBex
 			return (int)ConvertNullToInt64(oValue);
 		}
 
-		/// <summary>The value as a number; null, DBNull and text that is no number give 0.</summary>
+		/// <summary>The value as a number (an enum's its number); null, DBNull and text that is no number give 0.</summary>
 		public static long ConvertNullToInt64(this object oValue)
 		{
 			if (oValue == null || oValue is DBNull)
 				return 0;
 			if (oValue is bool)
 				return (bool)oValue ? 1 : 0;
+			if (oValue is Enum)
+				return Convert.ToInt64(oValue);
 			decimal dValue;
 			if (decimal.TryParse(ConvertNullAndTrim(oValue), NumberStyles.Any, CultureInfo.InvariantCulture, out dValue))
 				return (long)dValue;
