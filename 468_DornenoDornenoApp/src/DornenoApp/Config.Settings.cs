@@ -121,7 +121,7 @@ namespace Dorneno.DornenoApp
 		public string LogExtraInformationWhenItemUpdatesWith { get { return S("LOGEXTRAINFORMATIONWHENITEMUPDATESWITH"); } }
 		public bool MakeHandledReadOnly { get { return B("MAKEHANDLEDREADONLY"); } }
 		public int MaxRececntItems { get { return S("MAXRECECNTITEMS").ConvertNullToInt32(); } }
-		public int MaxRelatedDocumentItems { get { return S("MAXRELATEDDOCUMENTITEMS").ConvertNullToInt32(); } }
+		public int MaxRelatedDocumentItems { get { return S("MAXRELATEDDOCUMENTITEMS").Length == 0 ? 500 : S("MAXRELATEDDOCUMENTITEMS").ConvertNullToInt32(); } }
 		public bool MeasureDiskUsage { get { return B("MEASUREDISKUSAGE"); } }
 		public int DailyUsageLimitBandwidthUL { get { return S("DAILYUSAGELIMITBANDWIDTHUL").ConvertNullToInt32(); } }
 		public int DailyUsageLimitDiskSpace { get { return S("DAILYUSAGELIMITDISKSPACE").ConvertNullToInt32(); } }
