@@ -148,6 +148,18 @@ namespace QuanoBex.Tests
 			return (int)XElement.Parse(sOptions).Element("rows").Elements("row").Single(x => (string)x.Element("DIR") == sDir).Element("FILES");
 		}
 
+		/// <summary>A custom function's icon, uploaded into COMMONPATH's custombuttonfiles, is saved: on this host (no container of
+		/// the product's own) the background service's job takes the images on.</summary>
+		[Fact]
+		public void ACustomFunctionsIconIsSaved()
+		{
+			string sKey = (string)Call("CustomFunctionsFormService", "NewCustomFunctions", new { sToken = m_sToken, sCustomFunctionName = "Stamp" });
+			string sIcons = Directory.CreateDirectory(Path.Combine(m_Site.Folders, "common", "custombuttonfiles")).FullName;
+			File.WriteAllBytes(Path.Combine(sIcons, "stamp70.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+			Assert.True((bool)Call("CustomFunctionsFormService", "SaveIconImage", new { sToken = m_sToken, sItemKey = sKey, sFile = "", sFileName = "stamp70.png" }));
+			Assert.False((bool)Call("CustomFunctionsFormService", "SaveIconImage", new { sToken = "", sItemKey = sKey, sFile = "", sFileName = "stamp70.png" }));
+		}
+
 		[Fact]
 		public void TheCleanUpPageCountsTheFilesOfItsFolders()
 		{
