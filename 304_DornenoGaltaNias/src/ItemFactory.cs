@@ -151,7 +151,7 @@ namespace Dorneno.GaltaNias
                     case "CHECK":
                         it = new OGaltaNiaCheck();
                         break;
-                    case "REL_EXTENSION":
+                    case "ITEMREL_EXTENSION":
                     case "RELEXTENSION":
                         it = new OGaltaNiaRelExtension();
                         break;

@@ -139,6 +139,34 @@ namespace TorraDexSite.Tests
 			Assert.Equal(new[] { "1", "1", "" }, docs.Select(k => m_Site.Query("SELECT ARCHIVED FROM ITEM WHERE ITEM_KEY = '" + k + "'")));
 		}
 
+		/// <summary>With link extensions on (ITEMRELEXTENSIONEXIST), the edit-form service keeps a decision attachment's
+		/// confidentiality, a table value's text, as the role of its link's extension.</summary>
+		[Fact]
+		public void EditFormServiceKeepsAFilesConfidentialityOnItsLinksExtension()
+		{
+			string sValueKey;
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				GaltaNia.GetIGaltaNiaFromKey(m_Site.DocumentKey, app).LinkItemByKey(m_Site.BlobKey, "DECISIONATTACHMENT", false);
+				IGaltaNia value = app.Item.CreateItem("TABLEMENU", "TABLECON");
+				value.ItemDataRow["TEXT1"] = "Confidential";
+				value.Commit();
+				sValueKey = value.ItemKey;
+			}
+			m_Site.Query("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('ITEMRELEXTENSIONEXIST', '1')");
+			try
+			{
+				string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+				Assert.Equal("OK", (string)m_Site.CallScript("EditFormServices", "WebSvcChangeFileConfidentiality", sCookie, new { sTableValueItemKey = sValueKey, sFileKey = m_Site.BlobKey, sDocumentItemKey = m_Site.DocumentKey }));
+			}
+			finally
+			{
+				m_Site.Query("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = 'ITEMRELEXTENSIONEXIST'");
+			}
+			Assert.Equal("Confidential", m_Site.Query("SELECT E.SUBJECT1 FROM ITEMREL R JOIN ITEM E ON E.ITEM_KEY = R.ITEMREL_EXTENSION_KEY WHERE R.PARENT_KEY = '" +
+				m_Site.DocumentKey + "' AND R.CHILD_KEY = '" + m_Site.BlobKey + "' AND R.RELTYPE_KEY = 'DECISIONATTACHMENT'"));
+		}
+
 		/// <summary>
 		/// The background service makes a book's personal report (its report query on the book) once and finds it again, and
 		/// describes a book's form fields; it keeps the selected items for a report in the session, not an empty selection.
