@@ -232,6 +232,9 @@ namespace Dorneno.GaltaNias
                             sbSql.Append(DornenoGlobal.ConvertNumToStr(iStartRecord));
                             sbSql.Append(",");
                             sbSql.Append(DornenoGlobal.ConvertNumToStr(iMaxRecords));
+                            // The size of the whole result as TOTALCNT, as on SqlServer and Oracle (MySQL 8, MariaDB 10.2).
+                            if (CountFullDataSetCount && !bDistinctSelect)
+                                sbSql.Replace("SELECT ", "SELECT COUNT(*) OVER() TOTALCNT, ", 0, "SELECT ".Length);
 
                             // Results limited by Sql
                             iStartRecord = -1;

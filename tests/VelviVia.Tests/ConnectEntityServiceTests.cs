@@ -262,6 +262,39 @@ namespace VelviVia.Tests
         }
 
         [Fact]
+        public void Meetings_asked_with_a_window_of_one_are_counted_in_full()
+        {
+            var app = new App(Path.Combine(m_sDir, "QuanoBex.ini"), null);
+            AddSystem(app, Database, "G69E", "secret", "G69ECITIZENS");
+            var book = (Dorneno.GaltaNia.IGaltaNiaContainer)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+            ((Dorneno.GaltaNia.IGaltaNia)book).Application = app;
+            Assert.True(book.NewItem("CONTAINER", "FOLDER", Dorneno.EvdaBex.DornenoGlobal.DornenoGetUID(), "Meetings"));
+            using (var conn = new MySqlConnection(Server + ";database=" + Database))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand("INSERT IGNORE INTO ENTITYTYPE (ENTITYTYPE_KEY, CLASSNAME, ASSEMBLY) VALUES ('MEETING', 'VelviVia.Entities.Meeting', 'VelviVia.Entities');" +
+                    "INSERT INTO ENTITYDEFINITION (ENTITYDEFINITION_KEY, SYSTEM_KEY, ENTITYTYPE_KEY, ITEMTYPE_KEY, ITEM_KEY, MARK, UNIQUE_FIELD, DESCRIPTION, FIXED) SELECT 'G69EMEETDEF', SYSTEM_KEY, 'MEETING', 'FOLDER', @b, 'G69EMEETINGS', 'TEXT1', 'Meetings', '0' FROM CONNECTSYSTEMS WHERE SYSTEM_CODE = 'G69E'", conn);
+                cmd.Parameters.AddWithValue("@b", ((Dorneno.GaltaNia.IGaltaNia)book).ItemKey);
+                cmd.ExecuteNonQuery();
+            }
+            IBasicHttpEntityService service = m_Factory.CreateChannel();
+            try
+            {
+                string sToken = service.GetToken("G69E", "secret");
+                foreach (var identifier in new[] { "M-1", "M-2" })
+                    Assert.NotNull(service.Insert(new VelviVia.Entities.Meeting { CollectionIdentifier = "G69EMEETINGS", Identifier = identifier }, sToken));
+
+                int iCount;
+                Assert.Single(service.GetMeetings("G69EMEETINGS", new VelviVia.Filters.Filter { StartRecord = 0, EndRecord = 1 }, out iCount, sToken));
+                Assert.Equal(2, iCount);
+            }
+            finally
+            {
+                ((ICommunicationObject)service).Abort();
+            }
+        }
+
+        [Fact]
         public void A_document_written_through_the_service_is_read_back_from_its_book()
         {
             string sBook;
