@@ -194,6 +194,18 @@ namespace Kcs.Areas.Tests
             }
         }
 
+        /// <summary>
+        /// The hub's handler roles of a case type reach the VelviVia case source (334), which
+        /// answers them (none here, as no Connect is configured).
+        /// </summary>
+        [Fact]
+        public async Task TheHandlerRolesOfACaseTypeAreAnsweredByTheVelviViaCaseSource()
+        {
+            var answer = await _programs.Web.Invoke("getHandlerRolesResponseReceived", "GetHandlerRoles", "CT-1");
+
+            Assert.Equal("Dorneno.Kcs.Cases.VelviVia.GetHandlerRoles", (string)answer["Handler"]);
+        }
+
         [Fact]
         public async Task ACaseNumberThatInProcesDoesNotKnowIsAnsweredWithNoCases()
         {
