@@ -169,5 +169,14 @@ namespace MideTec.Tests
 			Assert.Equal(sBarcode, m_Site.Query("SELECT BARCODE FROM ITEM WHERE ITEM_KEY = '" + m_Site.DocumentKey + "'"));
 			Assert.Equal(sBarcode, (string)Call("GetBarcode", "JDOE", ("sItemKey", m_Site.BlobKey)));
 		}
+
+		/// <summary>An item type's image is the site's images/b_&lt;type&gt;.png; a type without one has none.</summary>
+		[Fact]
+		public void TheServerServiceAnswersAnItemTypesImage()
+		{
+			string sImage = (string)CallSignedIn("GetItemTypeImageAsBytes", ("sItemType", "DOCUMENT"));
+			Assert.Equal(System.IO.File.ReadAllBytes(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "011_Dorneno", "images", "b_document.png")), Convert.FromBase64String(sImage));
+			Assert.True(string.IsNullOrEmpty((string)Call("GetItemTypeImageAsBytes", "JDOE", ("sItemType", "NOSUCHTYPE"))));
+		}
 	}
 }

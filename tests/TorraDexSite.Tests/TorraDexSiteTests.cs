@@ -96,6 +96,10 @@ namespace TorraDexSite.Tests
 			if (Directory.Exists(Path.Combine(sSite, "WebServices")))
 				foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "WebServices"), "*.asmx"))
 					File.Copy(sFile, Path.Combine(sWeb, "WebServices", Path.GetFileName(sFile)));
+			// The site's art (images/b_<type>.png: 011's server service answers an item type's).
+			if (Directory.Exists(Path.Combine(sSite, "images")))
+				foreach (string sFile in Directory.GetFiles(Path.Combine(sSite, "images")))
+					File.Copy(sFile, Path.Combine(Directory.CreateDirectory(Path.Combine(sWeb, "images")).FullName, Path.GetFileName(sFile)));
 			foreach (string sFile in Directory.GetFiles(sSite).Where(f => !f.EndsWith(".csproj")))
 				File.Copy(sFile, Path.Combine(sWeb, Path.GetFileName(sFile)));
 			// The theme folder Mono compiles the pages' theme from.
