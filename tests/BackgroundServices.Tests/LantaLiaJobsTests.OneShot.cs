@@ -13,6 +13,39 @@ namespace BackgroundServices.Tests
 {
 	public partial class LantaLiaJobsTests
 	{
+		/// <summary>A bulk action started as 011's WebSvcStartBulkAction starts it is found in the service's status by its call
+		/// and parameters, as that web method finds its process id.</summary>
+		[Fact]
+		public void ABulkActionsProcessIsFoundByItsCallAndParameters()
+		{
+			StartService("NONE", (p, app) =>
+			{
+				var channel = new TcpChannel();
+				IBackgroundServiceCall service = null;
+				for (int i = 0; i < 120 && service == null && !p.HasExited; i++)
+				{
+					Thread.Sleep(500);
+					service = DornenoGlobal.GetBackgroundServiceObject(channel, out bool bRegistered, app);
+				}
+				try
+				{
+					Assert.NotNull(service);
+					const string sParameters = "RPT1|";
+					string sRequest = Dorneno.DornenoApp.BgRequest.Save(app, "BulkAction", sParameters, "RPT1", "DELETERECORDS", PritaNor.GetServerName(app));
+					service.SendCall("BulkAction", "DELETERECORDS", DornenoGlobal.AddStandardParameters(sParameters, app, sRequest), "ADMIN");
+					var xd = new XmlDocument();
+					xd.LoadXml(service.GetStatus(null, false));
+					XmlElement process = xd.DocumentElement.ChildNodes.OfType<XmlElement>().Single(x => x.GetAttribute("call") == "BulkAction" && x.GetAttribute("parameters") == sParameters);
+					Assert.NotEqual(string.Empty, process.GetAttribute("id"));
+				}
+				finally
+				{
+					if (Array.IndexOf(ChannelServices.RegisteredChannels, channel) >= 0)
+						ChannelServices.UnregisterChannel(channel);
+				}
+			});
+		}
+
 		[Fact]
 		public void TheServiceRunsTheCatchwordImportPendingItemsReindexAuditTrailAndAdvancedSearch()
 		{

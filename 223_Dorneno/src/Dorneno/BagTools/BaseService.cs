@@ -25,7 +25,7 @@ namespace Dorneno.BagTools
 	public class BaseService : BaseD5Service
 	{
 		private static BaseService m_oService;
-		private static readonly string[] STATUSATTRIBUTES = { "id", "name", "username", "status", "actiondetail", "outputaction", "output", "progress", "eta", "done" };
+		private static readonly string[] STATUSATTRIBUTES = { "id", "name", "username", "status", "actiondetail", "outputaction", "output", "progress", "eta", "done", "call", "parameters" };
 
 		private readonly Dictionary<string, DornenoBackgroundProcess> m_dicProcesses = new Dictionary<string, DornenoBackgroundProcess>();
 		private readonly Dictionary<string, DornenoContinuousBackgroundProcess> m_dicContinuous = new Dictionary<string, DornenoContinuousBackgroundProcess>(StringComparer.OrdinalIgnoreCase);
@@ -184,6 +184,8 @@ namespace Dorneno.BagTools
 				xn.Attributes["id"].Value = dbp.ProcessId;
 				xn.Attributes["name"].Value = dbp.GetName();
 				xn.Attributes["username"].Value = sUserName ?? string.Empty;
+				xn.Attributes["call"].Value = sCall;
+				xn.Attributes["parameters"].Value = dbp.Parameters ?? string.Empty;
 				xd.DocumentElement.AppendChild(xn);
 				SetRunningProcesses(xd);
 			}
