@@ -54,6 +54,16 @@ namespace QuanoBex.Tests
 			Assert.Empty(own("NOPROFILE"));
 		}
 
+		/// <summary>The user form lists the fields of the users' profile (the user item's type), the site's first fields first.</summary>
+		[Fact]
+		public void AUsersPersonalFieldsAreListed()
+		{
+			m_Site.Query("INSERT INTO ITEMPROFILE (ITEMPROFILE_KEY, PROFILE_NAME, ITEMTYPE_KEY) VALUES ('USRINFO', 'Users', 'USRINFO');" +
+				" INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_FORM) VALUES ('FU70A', 'USRINFO', 'EMAIL1', 40, 1), ('FU70B', 'USRINFO', 'FIRSTNAME', 20, 1)");
+			var info = Call("UserFormService", "GetUserPersonalInfo", new { sToken = m_sToken, sUserItemKey = "U1" });
+			Assert.Equal(new[] { "FIRSTNAME", "EMAIL1" }, Rows((string)info[1]).Select(r => (string)r.Element("FIELD")));
+		}
+
 		[Fact]
 		public void ThePrintRightsTakeTheChosenBooksAndItemProfiles()
 		{
