@@ -389,6 +389,38 @@ namespace TorraDexSite.Tests
 			Assert.Equal("FAILED", (string)Call("LockFile", sToken, ("sUserName", "JDOE"), ("sBlobItemKey", "")));
 		}
 
+		/// <summary>The DDC client uploads a file's new content (no backup file: a book without versions) and ends the upload:
+		/// the stored file then holds the bytes sent.</summary>
+		[Fact]
+		public void DdcWebServiceStoresAnUploadWithoutABackupFile()
+		{
+			byte[] content = Enumerable.Range(0, 300).Select(i => (byte)(i * 7)).ToArray();
+			// Sent compressed, as the client sends it.
+			string sSource = Path.GetTempFileName(), sCompressed = Path.GetTempFileName();
+			File.WriteAllBytes(sSource, content);
+			Assert.True(NortaLia.CompressFile(sSource, sCompressed));
+			string sPart = Convert.ToBase64String(File.ReadAllBytes(sCompressed));
+			File.Delete(sSource);
+			File.Delete(sCompressed);
+			m_Site.Query("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('DDCDISABLENONCESECURITY', '1')");
+			try
+			{
+				string sToken = (string)Call("Token", null, ("sUnlockCode", DornenoGlobal.DornenoEncrypt("rkbo1nn")));
+				string sTemp = (string)Call("StartUpload", sToken);
+				Assert.Equal("true", (string)Call("UploadBase64", sToken, ("sTempFile", sTemp), ("sBase64Data", sPart), ("lOffSet", "0")));
+				string sFile;
+				using (App app = m_Site.OpenApp("JDOE"))
+					sFile = ((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).FileName;
+				Assert.Equal("true", (string)Call("StopUploadEx2", sToken, ("sFileOnServer", sFile), ("sTempFile", sTemp), ("sBackupFile", ""), ("sBlobKey", m_Site.BlobKey), ("sUserName", "JDOE")));
+			}
+			finally
+			{
+				m_Site.Query("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = 'DDCDISABLENONCESECURITY'");
+			}
+			using (App app = m_Site.OpenApp("JDOE"))
+				Assert.Equal(content, File.ReadAllBytes(((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).FileName));
+		}
+
 		/// <summary>
 		/// A user signs in on the site's sign-in page, lists the documents of a book through the auto-complete service
 		/// (GetBookContentsList, as the edit form's book fields call it) and saves a field of one through the edit-form

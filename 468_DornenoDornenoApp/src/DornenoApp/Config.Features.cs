@@ -21,7 +21,8 @@ namespace Dorneno.DornenoApp
 		}
 
 		/// <summary>A path as the engine stores it (relative to the document root) made full; true when the full path lies
-		/// inside one of the engine's folders (DOCROOT, DOTROOT, SCANROOT, TEMPPATH).</summary>
+		/// inside one of the engine's folders (DOCROOT, DOTROOT, SCANROOT, TEMPPATH); an empty path stays empty (true), as its
+		/// callers test its length afterwards.</summary>
 		public bool ToFullDornenoPath(ref string sPath, bool bUnused)
 		{
 			return ToFullDornenoPath(ref sPath);
@@ -30,7 +31,7 @@ namespace Dorneno.DornenoApp
 		public bool ToFullDornenoPath(ref string sPath)
 		{
 			if (String.IsNullOrEmpty(sPath))
-				return false;
+				return true;
 			if (!System.IO.Path.IsPathRooted(sPath.Replace('\\', '/')) || sPath.StartsWith("\\") && !sPath.StartsWith("\\\\"))
 			{
 				if (!IsAllowedSubPath(sPath.TrimStart('\\', '/')))
