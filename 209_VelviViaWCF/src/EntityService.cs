@@ -541,7 +541,7 @@ namespace VelviVia.WCF
             return oPart;
         }
 
-        /// <summary>Adds a part to the upload of the token (a new upload without one); the last part stores the file. Answers the upload's token.</summary>
+        /// <summary>Adds a part to the upload of the token (a new upload without one); the last part stores the file. Answers the upload's token, "OK" for the last part.</summary>
         public string UploadFilePart(byte[] baFileData, File oFileEntity, string sPartUploadToken, bool bEndUpload)
         {
             string sPath;
@@ -568,7 +568,7 @@ namespace VelviVia.WCF
                     OpenFile(oFileEntity).UploadFile(fs);
                 global::System.IO.File.Delete(sPath);
             }
-            return sPartUploadToken;
+            return bEndUpload ? "OK" : sPartUploadToken;
         }
         #endregion
     }

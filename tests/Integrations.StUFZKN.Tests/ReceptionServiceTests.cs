@@ -256,7 +256,8 @@ namespace Integrations.StUFZKN.Tests
                 + "<add key=\"CaseCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CasesCollection + "\" />"
                 + "<add key=\"CaseTypeCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CaseTypesCollection + "\" />"
                 + "<add key=\"CitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CitizensCollection + "\" />"
-                + "<add key=\"UnknownCitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.UnknownCitizensCollection + "\" />";
+                + "<add key=\"UnknownCitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.UnknownCitizensCollection + "\" />"
+                + "<add key=\"DocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" />";
         }
 
         public override void Dispose()
@@ -347,6 +348,43 @@ namespace Integrations.StUFZKN.Tests
                 factory.Abort();
             }
         }
+        // A case system's new document of the first case with its file (edcLk02, over the 64 KB a default binding takes) goes
+        // through 311 to 060, which stores it through Connect and uploads the file (410's parts of up to 10 MiB, the last
+        // one answered "OK").
+        [Fact]
+        public void ADocumentWithAFileIsStoredThroughConnect()
+        {
+            var content = new byte[100000];
+            content[content.Length - 1] = 7;
+            var kennisgeving = new EDCLk02
+            {
+                stuurgegevens = new Stuurgegevens { berichtcode = Dorneno.Integrations.StUF.Berichtcode.Lk02, referentienummer = "REF-DOC-LK02", zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "APPA" }, ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" } },
+                parameters = new ParametersKennisgeving { mutatiesoort = Mutatiesoort.T },
+                @object = new[]
+                {
+                    new EDCkennisgeving
+                    {
+                        entiteittype = "EDC",
+                        identificatie = new DocumentIdentificatiee { Value = "DOC-LK02" },
+                        titel = new DocumentTitele { Value = "Tekening" },
+                        inhoud = new BinaireInhoudbasis { bestandsnaam = "tekening.bin", Value = content },
+                        isRelevantVoor = new[] { new EDCZAKbasis { gerelateerde = new ZAKbasis { entiteittype = "ZAK", identificatie = new ZaakIdentificatiee { Value = ConnectedReceptionSite.CaseNumber } } } }
+                    }
+                }
+            };
+            var factory = new ChannelFactory<IVerwerkSynchroneKennisgevingClient>(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new EndpointAddress(_site.BaseUrl + "VerwerkSynchroneKennisgeving.svc"));
+            try
+            {
+                var answer = factory.CreateChannel().edcLk02(new EDCLk02RequestWrapper(kennisgeving));
+
+                Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv02, answer.Bv02Bericht.stuurgegevens.berichtcode);
+                Assert.NotEqual("", _site.Connect.DocumentField("DOC-LK02", "ITEM_KEY"));
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
     }
 
     /// <summary>The synchronous notification contract as a case system calls it.</summary>
@@ -357,6 +395,11 @@ namespace Integrations.StUFZKN.Tests
         [FaultContract(typeof(Dorneno.Integrations.StUF.Fo02Bericht), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "Fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         ZAKLk02ResponseWrapper zakLk02(ZAKLk02RequestWrapper zakLk02);
+
+        [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/edcLk02", ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.Fo02Bericht), Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht", Name = "Fo02Bericht", Namespace = "http://www.egem.nl/StUF/StUF0301")]
+        [XmlSerializerFormat(SupportFaults = true)]
+        EDCLk02ResponseWrapper edcLk02(EDCLk02RequestWrapper edcLk02);
     }
 
     [Collection("StUF-ZKN programs")]
