@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Net;
 using System.Threading.Tasks;
@@ -6,6 +7,8 @@ using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.SocialMedia.Dtos;
 using Dorneno.Kcs.SocialMedia.Entities;
 using Dorneno.Kcs.SocialMedia.Messages;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -72,6 +75,32 @@ namespace Kcs.SocialMedia.Tests
             Assert.Equal(chat, (string)sent["to"][0]["number"]);
             Assert.Equal(SocialMediaPrograms.WhatsAppNumber, (string)sent["from"]);
             Assert.Equal(answer, (string)sent["richContent"]["conversation"][0]["text"]);
+        }
+
+        /// <summary>
+        /// The hub's message count and statistic reach the connectors through the Coordinator,
+        /// and their answers the client.
+        /// </summary>
+        [Fact]
+        public async Task TheHubsMessageCountAndStatisticAreAnsweredByTheConnectors()
+        {
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = SocialMediaPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                var uniqueId = Guid.NewGuid().ToString("N");
+                var count = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                var statistic = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JToken>("fetchSocialMediaMessageCountResponse", r => count.TrySetResult(r));
+                hub.On<JToken>("fetchWhatsAppStatisticResponse", r => { if ((string)r["UniqueId"] == uniqueId) statistic.TrySetResult(r); });
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("FetchSocialMediaMessageCount", "m-count");
+                await hub.Invoke("FetchEntityStatistic", "", "", "", uniqueId);
+
+                Assert.Same(count.Task, await Task.WhenAny(count.Task, Task.Delay(TimeSpan.FromSeconds(60))));
+                Assert.Same(statistic.Task, await Task.WhenAny(statistic.Task, Task.Delay(TimeSpan.FromSeconds(60))));
+                Assert.NotNull(count.Task.Result["MessageCount"]["AllMessageCount"]);
+                Assert.NotNull(statistic.Task.Result["WhatsAppStatisticDto"]["Created"]);
+            }
         }
 
         static bool Stored(string id)
