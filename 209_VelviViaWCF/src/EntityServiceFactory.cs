@@ -101,6 +101,9 @@ namespace VelviVia.WCF
         private static ServiceHost CreateServiceHost(Uri[] baseAddresses, bool bUseHttps, bool bUseHttp, Dorneno.DornenoApp.App app)
         {
             ServiceHost svcHost = new ServiceHost(typeof(EntityService), baseAddresses);
+            // The service's fault handler ([FaultErrorHandler] on the class), which Mono's service host does not take from the class.
+            if (svcHost.Description.Behaviors.Find<FaultErrorHandlerAttribute>() == null)
+                svcHost.Description.Behaviors.Add(new FaultErrorHandlerAttribute());
 
             if (app.Config.ConnectEnableHttpsProxy)
             {
