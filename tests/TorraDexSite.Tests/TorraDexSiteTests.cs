@@ -421,6 +421,17 @@ namespace TorraDexSite.Tests
 				Assert.Equal(content, File.ReadAllBytes(((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).FileName));
 		}
 
+		/// <summary>The edit-form service prints an item as HTML (429's item XML through its default print stylesheet), kept
+		/// as a report page for the report handler; an unknown item is refused.</summary>
+		[Fact]
+		public void EditFormServicePrintsAnItem()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			string sPrint = (string)m_Site.CallScript("EditFormServices", "WebSvcPrintItem", sCookie, new { sItemKey = m_Site.DocumentKey });
+			Assert.Equal("RptContent.ashx?key=print-" + m_Site.DocumentKey + "&type=html", sPrint);
+			Assert.Equal("FAILED", (string)m_Site.CallScript("EditFormServices", "WebSvcPrintItem", sCookie, new { sItemKey = "NOSUCHITEM" }));
+		}
+
 		/// <summary>
 		/// A user signs in on the site's sign-in page, lists the documents of a book through the auto-complete service
 		/// (GetBookContentsList, as the edit form's book fields call it) and saves a field of one through the edit-form
