@@ -25,8 +25,20 @@ namespace MideTec.Tests
 		{
 			Assert.Equal(1, Login(TorraDexSite.Tests.TorraDexSite.Password));
 			Func<XElement, string[]> fields = r => Rows(r).Select(e => (string)e.Element("FIELD")).OrderBy(s => s).ToArray();
-			Assert.Equal(new[] { "SUBJECT1", "TEXT2" }, fields(Call("GetItemProfileByKey", "JDOE", ("sItemProfileKey", "PLETTER"), ("bListView", "false"), ("bFormView", "true"))));
-			Assert.Equal(new[] { "SUBJECT1", "TEXT2" }, fields(Call("GetItemProfile", "JDOE", ("sDocumentBookKey", "LETTERSBOOK"), ("bListView", "false"), ("bFormView", "true"))));
+			Assert.Equal(new[] { "SUBJECT1", "TEXT2", "TEXT3" }, fields(Call("GetItemProfileByKey", "JDOE", ("sItemProfileKey", "PLETTER"), ("bListView", "false"), ("bFormView", "true"))));
+			Assert.Equal(new[] { "SUBJECT1", "TEXT2", "TEXT3" }, fields(Call("GetItemProfile", "JDOE", ("sDocumentBookKey", "LETTERSBOOK"), ("bListView", "false"), ("bFormView", "true"))));
+		}
+
+		/// <summary>The profiles of related items are read with their fields: a letter's addresses' list profile, the contacts' of an
+		/// address book (its COMPANY as CONTACT_COMPANY), and the values a letter's fields take from an addressee (%ADDRESS_COMPANY%).</summary>
+		[Fact]
+		public void TheServerServiceReadsRelatedItemsProfiles()
+		{
+			Func<XElement, string[]> fields = r => Rows(r).Select(e => (string)e.Element("FIELD")).OrderBy(s => s).ToArray();
+			Assert.Equal(new[] { "CITY", "COMPANY" }, fields(CallSignedIn("GetRelatedItemProfile", ("sMainItemKey", m_Site.DocumentKey), ("sRelatedItemType", "ADDRESS"))));
+			Assert.Equal(new[] { "CONTACT_COMPANY", "SURNAME" }, fields(Call("GetAddressContactProfile", "JDOE", ("sAddressKey", "ADDRBOOK"))).Where(s => s != "COMPANY").ToArray());
+			string sAcme = m_Site.Query("SELECT ITEM_KEY FROM ITEM WHERE COMPANY = 'Acme'");
+			Assert.Equal("1|TEXT3=Acme", (string)Call("GetRelItemFieldValues", "JDOE", ("sRelItemTypeKey", "ADDRESS"), ("sRelItemKey", sAcme), ("sDocumentBookKey", "LETTERSBOOK")));
 		}
 
 		/// <summary>Calls the server service signed in as JDOE.</summary>

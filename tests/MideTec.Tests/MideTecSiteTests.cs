@@ -54,6 +54,10 @@ namespace MideTec.Tests
 			// (TEXT2 tells them apart) with a file, two sub-books of the letters, two addressees of the first letter (ADDRESSDOC1) in
 			// an address book, a case (FOLDERDOC1) holding both letters, a book of a custom item type and a file item without a file.
 			app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_FORM) VALUES ('F2', 'PLETTER', 'TEXT2', 40, 1)");
+			// The letters' addressee's company (a field filled from a related address), the addresses' and contacts' list profiles.
+			app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_FORM, DEFAULTVALUE, DEFAULT_IS_MACRO) VALUES ('F3', 'PLETTER', 'TEXT3', 40, 1, '%ADDRESS_COMPANY%', 1)");
+			app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_LIST) VALUES ('FA1', 'ADDRESS', 'COMPANY', 40, 1), ('FA2', 'ADDRESS', 'CITY', 40, 1), " +
+				"('FC1', 'CONTACT', 'SURNAME', 40, 1), ('FC2', 'CONTACT', 'COMPANY', 40, 1)");
 			Dorneno.GaltaNia.IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
 			doc.ItemDataRow["SUBJECT1"] = "Invoice";
 			doc.ItemDataRow["TEXT2"] = "South";

@@ -147,7 +147,7 @@ namespace Dorneno.EvdaBex
 			{
 				DornenoField df = FindField(sField);
 				if (df == null && !bByFieldName)
-					df = m_lstFields.FirstOrDefault(f => string.Compare(f.Description, (sField ?? string.Empty).Trim(), true) == 0);
+					df = Fields.FirstOrDefault(f => string.Compare(f.Description, (sField ?? string.Empty).Trim(), true) == 0);
 				return df;
 			}
 		}
@@ -179,7 +179,7 @@ namespace Dorneno.EvdaBex
 		/// when none is.</summary>
 		public string GetDornenoFieldFromFieldMap(string sFieldMap)
 		{
-			DornenoField df = m_lstFields.FirstOrDefault(f => !string.IsNullOrEmpty(sFieldMap) && string.Equals(f.FieldMap.Trim(), sFieldMap.Trim(), StringComparison.OrdinalIgnoreCase));
+			DornenoField df = Fields.FirstOrDefault(f => !string.IsNullOrEmpty(sFieldMap) && string.Equals(f.FieldMap.Trim(), sFieldMap.Trim(), StringComparison.OrdinalIgnoreCase));
 			return df == null ? null : df.Field;
 		}
 
@@ -211,7 +211,7 @@ namespace Dorneno.EvdaBex
 		public DornenoField GetMacroField(string sMacros)
 		{
 			string[] asMacros = (sMacros ?? string.Empty).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Select(Squeeze).ToArray();
-			return m_lstFields.FirstOrDefault(f => f.DefaultIsMacro && asMacros.Contains(Squeeze(f.DefaultValue)));
+			return Fields.FirstOrDefault(f => f.DefaultIsMacro && asMacros.Contains(Squeeze(f.DefaultValue)));
 		}
 
 		private static string Squeeze(string s)
@@ -234,7 +234,7 @@ namespace Dorneno.EvdaBex
 		/// <summary>Adds the profile's columns of ITEM (prefixed) to a query's field list.</summary>
 		public void AddFieldsToSqlFieldList(DornenoStringList dslFields, string sTablePrefix)
 		{
-			foreach (DornenoField df in m_lstFields)
+			foreach (DornenoField df in Fields)
 				if (df.Field.Length > 0 && df.FieldType != App.FieldType.MEMO)
 					dslFields.AddStringToList((sTablePrefix ?? string.Empty) + df.Field);
 		}
@@ -255,7 +255,7 @@ namespace Dorneno.EvdaBex
 		{
 			Hashtable ht = new Hashtable(StringComparer.OrdinalIgnoreCase);
 			DataRow dr = diItem == null ? null : diItem.ItemDataRow;
-			foreach (DornenoField df in m_lstFields)
+			foreach (DornenoField df in Fields)
 				if (dr != null && dr.Table.Columns.Contains(df.Field))
 					ht[df.Field] = dr[df.Field];
 			return ht;
@@ -286,7 +286,7 @@ namespace Dorneno.EvdaBex
 		{
 			DataRow dr = diItem == null ? null : diItem.ItemDataRow;
 			List<string> lst = new List<string>();
-			foreach (DornenoField df in m_lstFields)
+			foreach (DornenoField df in Fields)
 			{
 				string sField = df.Field;
 				object oValue = htValues != null && htValues.ContainsKey(sField) ? htValues[sField]
@@ -315,7 +315,7 @@ namespace Dorneno.EvdaBex
 		/// (%ADDRESS_COMPANY% fills the field from the address's COMPANY), as pairs in order.</summary>
 		private IEnumerable<KeyValuePair<string, string>> RelatedFields(string sRelItemType)
 		{
-			foreach (DornenoField df in m_lstFields)
+			foreach (DornenoField df in Fields)
 			{
 				if (!df.DefaultIsMacro)
 					continue;
@@ -373,7 +373,7 @@ namespace Dorneno.EvdaBex
 		/// of the level above (DEPENDENT_FIELD); null when the profile has none.</summary>
 		public DataView GetDependentTableLevelInfo()
 		{
-			var levels = m_lstFields.Where(f => f.TableKey.Length > 0 && f.TableLevel > 0).ToList();
+			var levels = Fields.Where(f => f.TableKey.Length > 0 && f.TableLevel > 0).ToList();
 			var multi = levels.GroupBy(f => f.TableKey.ToUpperInvariant()).Where(g => g.Count() > 1).SelectMany(g => g).ToList();
 			if (multi.Count == 0)
 				return null;
