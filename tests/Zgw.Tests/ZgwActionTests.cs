@@ -215,9 +215,10 @@ namespace Zgw.Tests
 		[Fact]
 		public async Task ACasesToelichtingIsReadBackAsPosted()
 		{
-			// A case type's book under the cases book, marked with the type's id.
+			// A case type's book (as the sync keeps it) under the cases book, marked with the type's id.
 			Guid typeId = Guid.NewGuid();
-			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, MARK) VALUES ('PERMITS', 'CONTAINER', 'FOLDER', 'CASES', '" + typeId + "')");
+			AddTypedCase(out string decisionType);
+			m_App.DataConn.SqlExec("UPDATE ITEM SET MARK = '" + typeId + "' WHERE ITEM_KEY = 'VERGUNNINGEN'");
 			using (ServeCaseTypes())
 			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
 			using (var client = new HttpClient(server))
@@ -226,6 +227,11 @@ namespace Zgw.Tests
 					["zaakgeometrie"] = new JObject { ["type"] = "Point", ["coordinates"] = new JArray(5.1, 52.1) } };
 				JToken created = await Call(client, HttpMethod.Post, "zrcapi/v1/zaken", zaak, HttpStatusCode.Created);
 				Assert.Equal("Een dakkapel aan de achterzijde.", (string)created["toelichting"]);
+
+				// A toelichting patched in keeps the geometry that the memo holds beside it.
+				JToken patched = await Call(client, new HttpMethod("PATCH"), (string)created["url"], new JObject { ["toelichting"] = "Een dakkapel aan de voorzijde." });
+				Assert.Equal("Een dakkapel aan de voorzijde.", (string)patched["toelichting"]);
+				Assert.Equal("Point", (string)patched["zaakgeometrie"]["type"]);
 			}
 		}
 

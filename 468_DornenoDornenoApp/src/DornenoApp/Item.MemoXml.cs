@@ -33,9 +33,11 @@ namespace Dorneno.DornenoApp
 			return GetMemoText(GetItemMemo(sItemKey));
 		}
 
+		/// <summary>Sets the item's readable memo, as the object model sets an item's Memo: in an XML memo its info, the
+		/// memo's other data kept.</summary>
 		public bool SetItemMemo(string sItemKey, string sMemo, bool bUpdateIndex, IGaltaNia item)
 		{
-			return SetItemMemo(sItemKey, sMemo);
+			return !IsValidXMLMemo(sMemo) && IsValidXMLMemo(GetItemMemo(sItemKey)) ? SetMemoElements(sItemKey, new[] { "info" }, new[] { sMemo }) : SetItemMemo(sItemKey, sMemo);
 		}
 
 		public bool IsValidXMLMemo(string sMemo)
