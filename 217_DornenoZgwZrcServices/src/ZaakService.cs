@@ -431,12 +431,16 @@ namespace Dorneno.Zgw.Zrc.Services
             string containerKeys = string.Empty;
 
             // Without a zaaktype filter, the search runs from the root case-type container and is
-            // limited to the authorised case types through containerKeys. With a zaaktype, only
-            // that one container key is used.
+            // limited to the authorised case types through containerKeys (for a caller with every
+            // authorization: the root book and every book under it). With a zaaktype, only that one
+            // container key is used.
             if (string.IsNullOrEmpty(zaakZoek.Zaaktype))
             {
                 zaaktype = App.Config.GetGlobalVar("ROOTCASETYPEKEY");
                 containerKeys = GetContainerItemKeys(authorisedCaseTypes);
+                if (authorisedCaseTypes?.Any() != true)
+                    containerKeys = string.Join("|", new[] { zaaktype }.Concat(App.Item.GetPossibleHierachicalBookKeys(zaaktype, string.Empty, zaaktype, "R")
+                        .Replace("'", string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(k => k.Trim())));
             }
             else
             {

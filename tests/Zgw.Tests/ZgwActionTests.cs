@@ -299,5 +299,21 @@ namespace Zgw.Tests
 				Assert.Empty((await Call(client, HttpMethod.Get, "zrcapi/v1/zaakobjecten?objectType=buurt", null))["results"]);
 			}
 		}
+
+		[Fact]
+		public async Task AllCasesAreListedWithoutZaaktype()
+		{
+			// The root case book is hierarchical (as the engine's BookProperties keeps it in NUM1); one case in it, one in each of two case types' books under it.
+			m_App.DataConn.SqlExec("UPDATE ITEM SET NUM1 = " + (int)Dorneno.DornenoApp.App.BookProperty.Hierarchical + " WHERE ITEM_KEY = 'CASES'");
+			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, MARK) VALUES ('PERMITS', 'CONTAINER', 'FOLDER', 'CASES', '" + Guid.NewGuid() + "'), " +
+				"('EXEMPTIONS', 'CONTAINER', 'FOLDER', 'CASES', '" + Guid.NewGuid() + "')");
+			string[] cases = { AddCase(), AddCase("PERMITS"), AddCase("EXEMPTIONS") };
+			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
+			using (var client = new HttpClient(server))
+			{
+				JToken all = await Call(client, HttpMethod.Get, "zrcapi/v1/zaken", null);
+				Assert.Equal(cases.OrderBy(c => c), all["results"].Select(c => (string)c["url"]).OrderBy(c => c));
+			}
+		}
 	}
 }

@@ -113,7 +113,7 @@ namespace Dorneno.DornenoApp
 		}
 
 		/// <summary>The sub-books (CONTAINER items, at any depth) of a hierarchical book, as a list of SQL strings
-		/// ("'A', 'B'") for an IN clause; sCondition (on their ITEM columns) limits them, and a needed right other than
+		/// ("'A','B'", which 304 splits on its commas) for an IN clause; sCondition (on their ITEM columns) limits them, and a needed right other than
 		/// "N" keeps those the user has it on. The book asking and the exclusive item do not change the list.</summary>
 		public string GetPossibleHierachicalBookKeys(string sParentKey, string sCondition, string sItemKey, string sNeededRights)
 		{
@@ -145,7 +145,7 @@ namespace Dorneno.DornenoApp
 					lstKeys.Add(m_App.DataConn.SqlEncode(sKey));
 				}
 			}
-			return string.Join(", ", lstKeys.ToArray());
+			return string.Join(",", lstKeys.ToArray());
 		}
 
 		private bool HasRights(string sBookKey, string sNeededRights)
