@@ -26,7 +26,8 @@ namespace QuanoBex.Tests
 			var csb = new MySql.Data.MySqlClient.MySqlConnectionStringBuilder(Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs");
 			string sIni = Path.Combine(Folders, "QuanoBex.ini"), sRegistry = Path.Combine(Folders, "registry");
 			File.WriteAllText(sIni, "[QuanoBex]\nCONNECT=DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=" + csb.Server + ";DATABASE=" + Database + ";USER=" + csb.UserID +
-				";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") + "\nBACKGROUNDSERVICEURL=" + ServiceUrl + "\n");
+				";PASSWORD=" + csb.Password + ";\nSQLDIRPATH=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "MySql") + "\nBACKGROUNDSERVICEURL=" + ServiceUrl +
+				"\nCOMMONPATH=" + Path.Combine(Folders, "common") + "\nINDEXASPPATH=" + Path.Combine(Folders, "web") + "\n");
 			string sKey = Path.Combine(sRegistry, "LocalMachine", "software", "wow6432node", "dorneno", "settings");
 			Directory.CreateDirectory(sKey);
 			File.WriteAllText(Path.Combine(sKey, "values.xml"), new XElement("values", new XElement("value", new XAttribute("name", "AdminIniPath"), new XAttribute("type", "string"), sIni)).ToString());
@@ -149,7 +150,7 @@ namespace QuanoBex.Tests
 		}
 
 		/// <summary>A custom function's icon, uploaded into COMMONPATH's custombuttonfiles, is saved: on this host (no container of
-		/// the product's own) the background service's job takes the images on.</summary>
+		/// the product's own) the background service's job moves the images into the site's images (INDEXASPPATH).</summary>
 		[Fact]
 		public void ACustomFunctionsIconIsSaved()
 		{
@@ -157,6 +158,9 @@ namespace QuanoBex.Tests
 			string sIcons = Directory.CreateDirectory(Path.Combine(m_Site.Folders, "common", "custombuttonfiles")).FullName;
 			File.WriteAllBytes(Path.Combine(sIcons, "stamp70.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
 			Assert.True((bool)Call("CustomFunctionsFormService", "SaveIconImage", new { sToken = m_sToken, sItemKey = sKey, sFile = "", sFileName = "stamp70.png" }));
+			XElement xeJob = WaitForJob("PROCESS_CUSTOMBUTTON_IMAGES");
+			Assert.True(File.Exists(Path.Combine(m_Site.Folders, "web", "aspxsite", "images", "stamp70.png")));
+			Assert.True((bool)Call("BackgroundService", "RemoveCompletedProcess", new { sToken = m_sToken, sProcessId = (string)xeJob.Attribute("id") }));
 			Assert.False((bool)Call("CustomFunctionsFormService", "SaveIconImage", new { sToken = "", sItemKey = sKey, sFile = "", sFileName = "stamp70.png" }));
 		}
 
