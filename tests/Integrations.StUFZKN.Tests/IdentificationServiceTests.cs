@@ -59,17 +59,19 @@ namespace Integrations.StUFZKN.Tests
         }
 
         // The sender is validated before an identifier is made: an application that is no
-        // registered vendor gets a fault.
+        // registered vendor gets a Fo02 fault with the refusal's code and text.
         [Fact]
         public void AnIdentificationAskedByAnUnknownApplicationIsRefusedWithAFault()
         {
             var factory = new ChannelFactory<IVrijeBerichten>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "VrijeBerichten.svc"));
             try
             {
-                Assert.ThrowsAny<FaultException>(() => factory.CreateChannel().genereerZaakIdentificatie_Di02(new GenereerZaakIdentificatieDi02RequestWrapper(new Dorneno.Integrations.StUF.ZDS.v0100.genereerZaakIdentificatie_Di02
+                var refusal = Assert.Throws<FaultException<Fo02Bericht>>(() => factory.CreateChannel().genereerZaakIdentificatie_Di02(new GenereerZaakIdentificatieDi02RequestWrapper(new Dorneno.Integrations.StUF.ZDS.v0100.genereerZaakIdentificatie_Di02
                 {
                     stuurgegevens = new Di02Stuurgegevensgzi { berichtcode = Berichtcode.Di02, zender = new Systeem { organisatie = "GEM", applicatie = "ONBEKEND" }, ontvanger = Receiver(), referentienummer = "REF-I3" }
                 })));
+                Assert.Equal("StUF013", refusal.Detail.body.code);
+                Assert.Contains("The sender of the message is not known: ONBEKEND", refusal.Detail.body.omschrijving);
             }
             finally
             {

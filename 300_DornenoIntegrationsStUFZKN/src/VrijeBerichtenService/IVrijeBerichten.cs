@@ -16,9 +16,9 @@ namespace Dorneno.Integrations.StUFZKN.VrijeBerichtenService
         /// </summary>
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/genereerDocumentIdentificatie_Di02",
             ReplyAction = "http://www.egem.nl/StUF/sector/zkn/0310/genereerDocumentIdentificatie_Du02")]
-        [FaultContract(typeof(FaultResponseWrapper),
+        [FaultContract(typeof(Dorneno.Integrations.StUF.Fo02Bericht),
             Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht",
-            Name = "FaultResponse",
+            Name = "Fo02Bericht",
             Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         GenereerDocumentIdentificatieDu02ResponseWrapper genereerDocumentIdentificatie_Di02(
@@ -26,13 +26,13 @@ namespace Dorneno.Integrations.StUFZKN.VrijeBerichtenService
 
         /// <summary>
         /// Every operation shares one fault contract, so any failure reaches the caller as a
-        /// StUF0301 Fo02Bericht named FaultResponse.
+        /// StUF0301 Fo02Bericht.
         /// </summary>
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/genereerZaakIdentificatie_Di02",
             ReplyAction = "http://www.egem.nl/StUF/sector/zkn/0310/genereerZaakIdentificatie_Du02")]
-        [FaultContract(typeof(FaultResponseWrapper),
+        [FaultContract(typeof(Dorneno.Integrations.StUF.Fo02Bericht),
             Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht",
-            Name = "FaultResponse",
+            Name = "Fo02Bericht",
             Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         GenereerZaakIdentificatieDu02ResponseWrapper genereerZaakIdentificatie_Di02(
@@ -44,9 +44,9 @@ namespace Dorneno.Integrations.StUFZKN.VrijeBerichtenService
         /// </summary>
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/geefZaakdocumentbewerken_Di02",
             ReplyAction = "http://www.egem.nl/StUF/sector/zkn/0310/geefZaakdocumentbewerken_Du02")]
-        [FaultContract(typeof(FaultResponseWrapper),
+        [FaultContract(typeof(Dorneno.Integrations.StUF.Fo02Bericht),
             Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht",
-            Name = "FaultResponse",
+            Name = "Fo02Bericht",
             Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         GeefZaakdocumentbewerken_Du02ResponseWrapper geefZaakdocumentbewerken_Di02(
@@ -58,9 +58,9 @@ namespace Dorneno.Integrations.StUFZKN.VrijeBerichtenService
         /// </summary>
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/updateZaakdocument_Di02",
             ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
-        [FaultContract(typeof(FaultResponseWrapper),
+        [FaultContract(typeof(Dorneno.Integrations.StUF.Fo02Bericht),
             Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht",
-            Name = "FaultResponse",
+            Name = "Fo02Bericht",
             Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         Bv02Response updateZaakdocument_Di02(
@@ -72,9 +72,9 @@ namespace Dorneno.Integrations.StUFZKN.VrijeBerichtenService
         /// </summary>
         [OperationContract(Action = "http://www.egem.nl/StUF/sector/zkn/0310/cancelCheckout_Di02",
             ReplyAction = "http://www.egem.nl/StUF/StUF0301/Bv02Bericht")]
-        [FaultContract(typeof(FaultResponseWrapper),
+        [FaultContract(typeof(Dorneno.Integrations.StUF.Fo02Bericht),
             Action = "http://www.egem.nl/StUF/StUF0301/Fo02Bericht",
-            Name = "FaultResponse",
+            Name = "Fo02Bericht",
             Namespace = "http://www.egem.nl/StUF/StUF0301")]
         [XmlSerializerFormat(SupportFaults = true)]
         Bv02Response cancelCheckout_Di02(
