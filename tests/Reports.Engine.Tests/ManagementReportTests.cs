@@ -31,6 +31,25 @@ namespace Reports.Engine.Tests
 			}
 		}
 
+		/// <summary>The all-cases report (its layout and texts shipped) is generated for the case type books under the ZTC root
+		/// and counts their cases in the period: two started, one of them processed.</summary>
+		[Fact]
+		public void TheAllCasesReportIsGeneratedForTheCasesOfTheCaseTypeBooks()
+		{
+			using (var db = new EngineDatabase("mgmtoverall", "ZTCROOTBOOKKEY=ZTCROOT"))
+			{
+				db.Sql("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('ZTCROOT', 'CONTAINER', 'ROOT', 'Case types'), ('BOOK1', 'CONTAINER', 'ZTCROOT', 'Permits')");
+				Case(db, "C1", "BOOK1", "2026-11-03", "0", "Intake", null, null);
+				Case(db, "C2", "BOOK1", "2026-11-05", "1", "Closed", "Granted", null);
+
+				var report = new OverallReport(db.App) { StartDate = new DateTime(2026, 11, 1), EndDate = new DateTime(2026, 11, 30), OutputFormat = ReportBase.ManagementReportOutputFormat.Pdf };
+				string sFile = report.Generate("", "", "overall");
+				Assert.True(System.IO.File.Exists(sFile), sFile);
+				var table = Assert.IsType<DataTable>(report.TelerikReport.Items.Find("graphTotalNumberOfCases", true).Single().DataSource);
+				Assert.Equal(new[] { "Processed=1", "Started=2" }, table.Rows.Cast<DataRow>().Select(r => r["Status"] + "=" + r["TotalCases"]).OrderBy(x => x).ToArray());
+			}
+		}
+
 		private static string[] PieFigures(ReportBase report, string sGraph)
 		{
 			var table = Assert.IsType<DataTable>(report.TelerikReport.Items.Find(sGraph, true).Single().DataSource);
