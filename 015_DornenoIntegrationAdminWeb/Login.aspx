@@ -6,7 +6,7 @@
 <body>
 <form runat="server">
 <asp:Label ID="lblMessage" runat="server" />
-<asp:Button ID="btnLogin" runat="server" />
+<asp:Button ID="btnLogin" runat="server" Text="Login" OnClick="btnLogin_Click" />
 </form>
 </body>
 </html>

@@ -160,6 +160,23 @@ namespace Integrations.Admin.Tests
             Assert.Contains("only available for users with administrative rights", body);
         }
 
+        /// <summary>The sign-in page's button, posted as its form posts it, leads to the logout.</summary>
+        [Fact]
+        public void TheLoginButtonLeadsToTheLogout()
+        {
+            var page = _site.Send(() => new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1:" + AdminWebSite.Port + "/Login.aspx")).Content.ReadAsStringAsync().Result;
+            var fields = System.Text.RegularExpressions.Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"").Cast<System.Text.RegularExpressions.Match>()
+                .Select(m => new System.Collections.Generic.KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)))
+                .Concat(new[] { new System.Collections.Generic.KeyValuePair<string, string>("btnLogin", "Login") }).ToList();
+            var handler = new HttpClientHandler { AllowAutoRedirect = false };
+            using (var client = new HttpClient(handler))
+            {
+                var response = client.PostAsync("http://127.0.0.1:" + AdminWebSite.Port + "/Login.aspx", new FormUrlEncodedContent(fields)).Result;
+                Assert.Equal(HttpStatusCode.Found, response.StatusCode);
+                Assert.EndsWith("/Logout.aspx", response.Headers.Location.ToString());
+            }
+        }
+
         /// <summary>
         /// A job's progress (with the status of the audit its token started), the products, and a message's child are read
         /// from their tables of the schema, and the progress is deleted.
