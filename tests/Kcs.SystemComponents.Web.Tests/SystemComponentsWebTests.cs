@@ -10,7 +10,6 @@ using Dorneno.Kcs.Configuration.Entities;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Repository;
 using Dorneno.Kcs.SystemComponents.Dtos;
-using Dorneno.Kcs.SystemComponents.Messages;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.AspNet.SignalR.Client.Transports;
 using MySql.Data.MySqlClient;
@@ -36,6 +35,7 @@ namespace Kcs.SystemComponents.Web.Tests
         public const string UserId = "0f1e2d3c4b5a69788796a5b4c3d2e1f0";
         public const string SessionId = "s1";
         const string NativeQueue = "dorneno.kcs.systemcomponents.native";
+        public const string TasksQueue = "dorneno.kcs.tasks.cdr", TicketsQueue = "dorneno.kcs.tickets.cdr", TicketTypeId = "7e1c0a2b3d4f5a6b7c8d9e0f1a2b3c4d";
         static readonly string Server = Environment.GetEnvironmentVariable("KCS_TEST_MYSQL") ?? "server=127.0.0.1;uid=kcs;pwd=kcs";
         readonly string _suffix = Guid.NewGuid().ToString("N").Substring(0, 12);
         readonly List<Process> _programs = new List<Process>();
@@ -78,7 +78,13 @@ namespace Kcs.SystemComponents.Web.Tests
             using (var persistenceManager = new PersistenceManager())
             using (var native = persistenceManager.NativePersistenceManager())
             {
-                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(new Dorneno.Kcs.SystemComponents.Native.DefaultConfigurationSettings().GetSettingsList()));
+                // With the Tasks and Tickets Cdrs' settings (one ticket type), whose histories the Native keeps.
+                var tickets = new Dorneno.Kcs.Tickets.Cdr.DefaultConfigurationSettings().GetSettingsList();
+                var ticketTypes = new Dorneno.Kcs.Tickets.Dtos.TicketsConfigurationDto();
+                ticketTypes.TicketTypes.Add(new Dorneno.Kcs.Tickets.Dtos.TicketTypeDto { Id = TicketTypeId, Title = "Melding", DefaultState = "nieuw", IsPublished = true });
+                tickets.Single(v => v.Name == "TICKETSCONFIGURATION").Value = JsonConvert.SerializeObject(ticketTypes);
+                native.Save<ConfigurationVariable>(ConfigurationVariable.FromDto(new Dorneno.Kcs.SystemComponents.Native.DefaultConfigurationSettings().GetSettingsList()
+                    .Concat(new Dorneno.Kcs.Tasks.Cdr.DefaultConfigurationSettings().GetSettingsList()).Concat(tickets).ToList()));
             }
             Execute("Native", "INSERT INTO ApplicationSettingsCategory (ApplicationSettingsCategoryId, Category) VALUES ('c0000000000000000000000000000001', 'General')");
             Execute("Native", "INSERT INTO ApplicationSettings (ApplicationSettingId, ApplicationSettingsCategoryId, SettingKey, SettingValue, ValueType, IsEnvironmentDependant) VALUES ('a0000000000000000000000000000001', 'c0000000000000000000000000000001', 'ODataBaseURL', @p0, 0, 0)",
@@ -91,9 +97,11 @@ namespace Kcs.SystemComponents.Web.Tests
             Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "150_DornenoKcsSystemComponentsWebApi") + "\" --port " + odataPort, environment);
             Start(Path.Combine(bin, "Xsp4Host.exe"), "--root \"" + Path.Combine(parts, "528_SystemComponents") + "\" --port " + webPort, environment);
             Start(Path.Combine(bin, "Dorneno.Kcs.SystemComponents.Native.exe"), "", environment);
+            Start(Path.Combine(bin, "Dorneno.Kcs.Tasks.Cdr.exe"), "", environment);
+            Start(Path.Combine(bin, "Dorneno.Kcs.Tickets.Cdr.exe"), "", environment);
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed < TimeSpan.FromSeconds(90) && _programs.All(p => !p.HasExited)
-                && !(Directory.Exists(Path.Combine(Folder, NativeQueue)) && Answers("http://127.0.0.1:" + odataPort + "/odata/SessionTokens") && Answers(WebUrl + "signalr/ping")))
+                && !(new[] { NativeQueue, TasksQueue, TicketsQueue }.All(q => Directory.Exists(Path.Combine(Folder, q))) && Answers("http://127.0.0.1:" + odataPort + "/odata/SessionTokens") && Answers(WebUrl + "signalr/ping")))
             {
                 System.Threading.Thread.Sleep(300);
             }
@@ -138,15 +146,16 @@ namespace Kcs.SystemComponents.Web.Tests
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
 
-        /// <summary>Sends a message to the Native component as another component sends it.</summary>
-        public async Task SendToNative(Dorneno.Kcs.Core.Messages.Message message)
+        /// <summary>Sends a message to a component (the Native component unless named) as another component sends it, with a queue for its answers.</summary>
+        public async Task SendToNative(Dorneno.Kcs.Core.Messages.Message message, string queue = NativeQueue)
         {
             using (var sender = new BuiltinHandlerActivator())
             {
                 Configure.With(sender)
+                    .Options(o => o.SetWorkerShutdownTimeout(TimeSpan.FromSeconds(1)))
                     .Serialization(s => s.UseNewtonsoftJson(new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All }))
-                    .Transport(t => t.UseMsmqAsOneWayClient())
-                    .Routing(r => r.TypeBased().Map(message.GetType(), NativeQueue))
+                    .Transport(t => t.UseMsmq("kcs.scw.tests.answers"))
+                    .Routing(r => r.TypeBased().Map(message.GetType(), queue))
                     .Start();
                 await sender.Bus.Send(message);
             }
@@ -316,25 +325,57 @@ namespace Kcs.SystemComponents.Web.Tests
         }
 
         [Fact]
-        public async Task AnEntitysHistoryLoggedByItsStoreIsAnsweredThroughTheHub()
+        public async Task ATasksAndATicketsHistoryKeptByTheirStoresIsAnsweredThroughTheHub()
         {
-            string taskId = Guid.NewGuid().ToString("N"), type = "Dorneno.Kcs.Tasks.Entities.CallbackNote", source = "Dorneno.Kcs.Tasks.Cdr";
-            // As the Tasks Cdr logs a task's creation and an update's changed field.
-            await _programs.SendToNative(new LogEntityHistoryRequest { SessionId = SystemComponentsWebPrograms.SessionId, UserId = SystemComponentsWebPrograms.UserId, EntityHistoryItems = new List<EntityHistoryDto>
-            {
-                new EntityHistoryDto { ObjectType = type, ObjectSource = source, ObjectId = taskId, UserId = SystemComponentsWebPrograms.UserId, Action = EntityHistoryAction.EntityCreated, OnDateTime = DateTime.Now.AddMinutes(-1) },
-                new EntityHistoryDto { ObjectType = type, ObjectSource = source, ObjectId = taskId, UserId = SystemComponentsWebPrograms.UserId, Action = EntityHistoryAction.EntityUpdated, FieldName = "Priority", PreviousValue = "2", CurrentValue = "1" },
-            } });
+            // A task created and then updated, as the Tasks Coordinator hands the web part's requests to the Cdr.
+            var question = "Call about the permit " + Guid.NewGuid().ToString("N");
+            var task = new Dorneno.Kcs.Tasks.Dtos.CallbackNoteDto { TaskType = Dorneno.Kcs.Tasks.Dtos.TaskType.CallbackNote, CustomerQuestion = question, ContactPerson = "J. Jansen", CurrentStatus = Dorneno.Kcs.Tasks.Dtos.TaskStatus.Unhandled, Priority = 2,
+                RequiredCallbackDate = DateTime.Now.AddDays(1), RelatedEntityList = new List<Dorneno.Kcs.Tasks.Dtos.RelatedEntityDto>(), MeetingRoomList = new List<Dorneno.Kcs.Tasks.Dtos.MeetingRoomDto>(),
+                TaskHistoryList = new List<Dorneno.Kcs.Tasks.Dtos.TaskHistoryDto> { new Dorneno.Kcs.Tasks.Dtos.TaskHistoryDto { Status = Dorneno.Kcs.Tasks.Dtos.TaskStatus.Unhandled, DateRecorded = DateTime.Now, CreatedById = SystemComponentsWebPrograms.UserId,
+                    TaskHandlerList = new List<Dorneno.Kcs.Tasks.Dtos.TaskHandlerDto> { new Dorneno.Kcs.Tasks.Dtos.TaskHandlerDto { HandlerId = SystemComponentsWebPrograms.UserId, HandlerType = Dorneno.Kcs.Tasks.Dtos.TaskHandlerType.Employee } } } } };
+            await _programs.SendToNative(Request(new Dorneno.Kcs.Tasks.Messages.CreateTaskRequest { TaskDto = task, ReturnAddress = "kcs.scw.tests.answers" }), SystemComponentsWebPrograms.TasksQueue);
+            task.Id = await Row("Cdr", "select TaskId from Task where CustomerQuestion = @p", question);
+            task.Priority = 1;
+            await _programs.SendToNative(Request(new Dorneno.Kcs.Tasks.Messages.CreateTaskRequest { TaskDto = task, ReturnAddress = "kcs.scw.tests.answers" }), SystemComponentsWebPrograms.TasksQueue);
+            await Row("Cdr", "select Id from EntityHistory where FieldName = 'Priority' and ObjectId = @p", task.Id);
+            // A ticket created and attempted.
+            var ticket = new Dorneno.Kcs.Tickets.Dtos.TicketDto { Id = Guid.NewGuid().ToString("N"), TicketTypeId = SystemComponentsWebPrograms.TicketTypeId, Description = "Streetlight out " + Guid.NewGuid().ToString("N"), State = "nieuw", CustomerName = "J. Jansen",
+                HandlerList = new List<Dorneno.Kcs.Tickets.Dtos.TicketHandlerDto> { new Dorneno.Kcs.Tickets.Dtos.TicketHandlerDto { Id = Guid.NewGuid().ToString("N"), HandlerId = SystemComponentsWebPrograms.UserId, HandlerType = Dorneno.Kcs.Tickets.Dtos.HandlerType.Employee, IsActive = true } },
+                RelatedEntityList = new List<Dorneno.Kcs.Tickets.Dtos.RelatedEntityDto>(), FieldDataList = new List<Dorneno.Kcs.Tickets.Dtos.TicketFieldDataDto>(), ThirdParties = new List<Dorneno.Kcs.Tickets.Dtos.TicketThirdPartyDto>() };
+            await _programs.SendToNative(Request(new Dorneno.Kcs.Tickets.Messages.CreateOrUpdateTicketRequest { Ticket = ticket, UniqueId = ticket.Id }), SystemComponentsWebPrograms.TicketsQueue);
+            ticket.Id = await Row("Cdr", "select TicketId from Ticket where Description = @p", ticket.Description);
+            await _programs.SendToNative(Request(new Dorneno.Kcs.Tickets.Messages.AttemptTicketRequest { AttemptHistory = new Dorneno.Kcs.Tickets.Dtos.TicketHistoryDto { Id = Guid.NewGuid().ToString("N"), TicketId = ticket.Id,
+                Status = Dorneno.Kcs.Tickets.Dtos.TicketStatus.Attempted, Reason = "No answer", DateRecorded = DateTime.Now, CreatedById = SystemComponentsWebPrograms.UserId } }), SystemComponentsWebPrograms.TicketsQueue);
+            await Row("Cdr", "select Id from EntityHistory where FieldName = 'Reason' and ObjectId = @p", ticket.Id);
+
+            var taskHistory = (await Answer("getEntityHistoryResponse", "GetEntityHistory", "Dorneno.Kcs.Tasks.Entities.CallbackNote", task.Id, "Dorneno.Kcs.Tasks.Cdr", "")).Select(h => (string)h["Action"] + "|" + h["FieldName"] + "|" + h["PreviousValue"] + "|" + h["CurrentValue"]).ToList();
+            Assert.Contains("EntityCreated|||", taskHistory);
+            Assert.Contains(taskHistory, h => h.EndsWith("|Priority|Medium|Low"));
+            var ticketHistory = (await Answer("getEntityHistoryResponse", "GetEntityHistory", "Dorneno.Kcs.Tickets.Entities.Ticket", ticket.Id, "Dorneno.Kcs.Tickets.Cdr", "")).Select(h => (string)h["Action"] + "|" + h["FieldName"] + "|" + h["PreviousValue"] + "|" + h["CurrentValue"]).ToList();
+            Assert.Contains("EntityCreated|||", ticketHistory);
+            Assert.Contains(ticketHistory, h => h.EndsWith("|Reason||No answer"));
+            Assert.Empty(await Answer("getEntityHistoryResponse", "GetEntityHistory", "Dorneno.Kcs.Tickets.Entities.Ticket", Guid.NewGuid().ToString("N"), "Dorneno.Kcs.Tickets.Cdr", ""));
+        }
+
+        static T Request<T>(T request) where T : Dorneno.Kcs.Core.Messages.Message
+        {
+            request.SessionId = SystemComponentsWebPrograms.SessionId;
+            request.UserId = SystemComponentsWebPrograms.UserId;
+            request.UICulture = "nl-NL";
+            return request;
+        }
+
+        /// <summary>The query's first value once it has one (within a minute).</summary>
+        async Task<string> Row(string database, string sql, string parameter)
+        {
             var watch = Stopwatch.StartNew();
-            while (_programs.Column("Cdr", "select Id from EntityHistory where ObjectId = @p", taskId).Count < 2)
+            List<string> values;
+            while (!(values = _programs.Column(database, sql, parameter)).Any())
             {
-                if (watch.Elapsed > TimeSpan.FromSeconds(60)) throw new TimeoutException("The history was not kept within a minute");
+                if (watch.Elapsed > TimeSpan.FromSeconds(60)) throw new TimeoutException("No row within a minute: " + sql);
                 await Task.Delay(300);
             }
-
-            var history = await Answer("getEntityHistoryResponse", "GetEntityHistory", type, taskId, source, "");
-            Assert.Equal(new[] { "EntityUpdated|Priority|2|1", "EntityCreated|||" }, history.Select(h => (string)h["Action"] + "|" + h["FieldName"] + "|" + h["PreviousValue"] + "|" + h["CurrentValue"]));
-            Assert.Empty(await Answer("getEntityHistoryResponse", "GetEntityHistory", type, Guid.NewGuid().ToString("N"), source, ""));
+            return values[0];
         }
 
         [Fact]
