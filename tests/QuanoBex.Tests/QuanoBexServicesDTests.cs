@@ -64,6 +64,23 @@ namespace QuanoBex.Tests
 			Assert.Equal(new[] { "FIRSTNAME", "EMAIL1" }, Rows((string)info[1]).Select(r => (string)r.Element("FIELD")));
 		}
 
+		/// <summary>The template editor (SOAP, signed in with its ticket) lists a profile's merge fields and the templates' own
+		/// profile as DataSets.</summary>
+		[Fact]
+		public void TheTemplateEditorListsAProfilesFields()
+		{
+			m_Site.Query("INSERT INTO ITEMPROFILE (ITEMPROFILE_KEY, PROFILE_NAME, ITEMTYPE_KEY) VALUES ('P71', 'Permits', 'DOCUMENT'), ('BLOB', 'Templates', 'BLOB');" +
+				" INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_FORM) VALUES ('F71A', 'P71', 'SUBJECT1', 40, 1), ('F71B', 'P71', 'TEXT8', 20, 1), ('F71C', 'BLOB', 'TEXT1', 40, 1), ('F71D', 'BLOB', 'TEXT2', 20, 1)");
+			string sTicket = System.Text.RegularExpressions.Regex.Match(m_sCookie, @"\.DORNENOADMIN=([^;]*)").Groups[1].Value;
+			const string sNs = "http://www.dorneno.example/QuanoBex/WebServices";
+			string sToken = m_Site.CallSoap("WebServices/TemplateEditorFormService.asmx", sNs, "GetAuthToken", m_sCookie, null, ("sAuth", sTicket)).Value + "|" + sTicket;
+			System.Func<string, (string, string)[], string[]> fields = (sMethod, args) => m_Site.CallSoap("WebServices/TemplateEditorFormService.asmx", sNs, sMethod, m_sCookie, null,
+				new[] { ("sToken", sToken) }.Concat(args).ToArray()).Descendants("FIELD").Select(x => x.Value).OrderBy(s => s).ToArray();
+			Assert.Equal(new[] { "SUBJECT1", "TEXT8" }, fields("GetFields", new[] { ("sItemType", "DOCUMENT"), ("sProfileKey", "P71") }));
+			Assert.Empty(fields("GetFields", new[] { ("sItemType", "DOCUMENT"), ("sProfileKey", "NOPROFILE") }));
+			Assert.Equal(new[] { "TEXT1", "TEXT2" }, fields("GetTemplateProfile", new (string, string)[0]));
+		}
+
 		[Fact]
 		public void ThePrintRightsTakeTheChosenBooksAndItemProfiles()
 		{
