@@ -50,6 +50,26 @@ namespace Reports.Engine.Tests
 			}
 		}
 
+		/// <summary>The department report (its layout and texts shipped) is generated for a department's cases of the case type
+		/// books: two started, one processed; another department's case is not counted.</summary>
+		[Fact]
+		public void TheDepartmentReportIsGeneratedForTheDepartmentsCases()
+		{
+			using (var db = new EngineDatabase("mgmtdepartment", "ZTCROOTBOOKKEY=ZTCROOT"))
+			{
+				db.Sql("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('ZTCROOT', 'CONTAINER', 'ROOT', 'Case types'), ('BOOK1', 'CONTAINER', 'ZTCROOT', 'Permits')");
+				Case(db, "C1", "BOOK1", "2026-11-03", "0", "Intake", null, null);
+				Case(db, "C2", "BOOK1", "2026-11-05", "1", "Closed", "Granted", null);
+				Case(db, "C3", "BOOK1", "2026-11-06", "0", "Intake", null, null);
+				db.Sql("UPDATE ITEM SET DEPARTMENT = CASE ITEM_KEY WHEN 'C3' THEN 'Taxes' ELSE 'Permits' END WHERE ITEMTYPE_KEY = 'FOLDER'");
+
+				var report = new DepartmentReport(db.App) { StartDate = new DateTime(2026, 11, 1), EndDate = new DateTime(2026, 11, 30), OutputFormat = ReportBase.ManagementReportOutputFormat.Pdf };
+				string sFile = report.Generate("Permits", "Permits", "department");
+				Assert.True(System.IO.File.Exists(sFile), sFile);
+				Assert.Equal(new[] { "2", "1" }, new[] { "txtTotalStarted", "txtTotalProcessed" }.Select(s => ((Telerik.Reporting.TextBox)report.TelerikReport.Items.Find(s, true).Single()).Value));
+			}
+		}
+
 		private static string[] PieFigures(ReportBase report, string sGraph)
 		{
 			var table = Assert.IsType<DataTable>(report.TelerikReport.Items.Find(sGraph, true).Single().DataSource);
