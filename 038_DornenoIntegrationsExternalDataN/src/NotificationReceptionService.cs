@@ -152,7 +152,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
                 throw new FaultException<foutBericht>(
                     CreateFo02Bericht(kennisgevingsBericht.kennisgevingsBericht, businessException),
                     string.Empty,
-                    null,
+                    new FaultCode("Sender"),
                     "http://www.egem.nl/StUF/StUF0204");
             }
             catch (System.Exception exception)

@@ -73,7 +73,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
             {
                 // The fault action must be the StUF Fo03Bericht action so that clients can map the
                 // fault to its detail contract.
-                FaultException<Fo03Bericht> exception = new FaultException<Fo03Bericht>(CreateFo03Bericht(edpBusinessException, npsLk01RequestWrapper.npsLk01.stuurgegevens), string.Empty, null, "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
+                FaultException<Fo03Bericht> exception = new FaultException<Fo03Bericht>(CreateFo03Bericht(edpBusinessException, npsLk01RequestWrapper.npsLk01.stuurgegevens), string.Empty, new FaultCode("Sender"), "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
                 Logger.Error(edpBusinessException);
                 throw exception;
             }
@@ -124,7 +124,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
             }
             catch (EdpBusinessException edpBusinessException)
             {
-                FaultException<Fo03Bericht> exception = new FaultException<Fo03Bericht>(CreateFo03Bericht(edpBusinessException, vesLk01RequestWrapper.vesLk01.stuurgegevens), string.Empty, null, "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
+                FaultException<Fo03Bericht> exception = new FaultException<Fo03Bericht>(CreateFo03Bericht(edpBusinessException, vesLk01RequestWrapper.vesLk01.stuurgegevens), string.Empty, new FaultCode("Sender"), "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
                 Logger.Error(edpBusinessException);
                 throw exception;
             }
@@ -172,7 +172,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
             }
             catch (EdpBusinessException edpBusinessException)
             {
-                FaultException<Fo03Bericht> faultException = new FaultException<Fo03Bericht>(CreateFo03Bericht(edpBusinessException, macLk01RequestWrapper.macLk01.stuurgegevens), string.Empty, null, "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
+                FaultException<Fo03Bericht> faultException = new FaultException<Fo03Bericht>(CreateFo03Bericht(edpBusinessException, macLk01RequestWrapper.macLk01.stuurgegevens), string.Empty, new FaultCode("Sender"), "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
                 Logger.Error(edpBusinessException);
                 throw faultException;
             }
@@ -324,7 +324,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService
         private FaultException CreateUnknownException(StuurgegevensLk01 nPSStuurgegevensLk01)
         {
             EdpBusinessException edpBusinessException = new EdpBusinessException("BE10000");
-            var faultException = new FaultException<Fo03Bericht>(CreateFo03Bericht(edpBusinessException, nPSStuurgegevensLk01), string.Empty, null, "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
+            var faultException = new FaultException<Fo03Bericht>(CreateFo03Bericht(edpBusinessException, nPSStuurgegevensLk01), string.Empty, new FaultCode("Sender"), "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
             return faultException;
         }
 

@@ -170,6 +170,22 @@ namespace ExternalData.Tests
             _site = site;
         }
 
+        // A notification for another receiver is refused with a Fo03 fault that carries the refusal's code and text.
+        [Fact]
+        public void A_notification_for_another_receiver_is_refused_with_the_refusals_text()
+        {
+            var refused = Assert.Throws<WebException>(() => _site.Post("http://www.egem.nl/StUF/sector/bg/0310/npsLk01",
+                "<BG:npsLk01 xmlns:BG=\"http://www.egem.nl/StUF/sector/bg/0310\" xmlns:StUF=\"http://www.egem.nl/StUF/StUF0301\">"
+                + "<BG:stuurgegevens><StUF:berichtcode>Lk01</StUF:berichtcode><StUF:ontvanger><StUF:organisatie>0363</StUF:organisatie><StUF:applicatie>ONBEKEND</StUF:applicatie></StUF:ontvanger><StUF:referentienummer>REF-NPS-2</StUF:referentienummer></BG:stuurgegevens>"
+                + "<BG:parameters><StUF:mutatiesoort>W</StUF:mutatiesoort><StUF:indicatorOvername>V</StUF:indicatorOvername></BG:parameters>"
+                + "<BG:object StUF:entiteittype=\"NPS\" StUF:verwerkingssoort=\"W\"><BG:inp.bsn>123456782</BG:inp.bsn></BG:object>"
+                + "</BG:npsLk01>"));
+            var fault = new System.IO.StreamReader(refused.Response.GetResponseStream()).ReadToEnd();
+            Assert.Contains("Fo03Bericht", fault);
+            Assert.Contains("StUF012", fault);
+            Assert.Contains("Exception BE10009: ", fault);
+        }
+
         // The body in the BG 0310 namespace, as the standard and the register's broker write it; the
         // processor (040) then takes it from its queue and changes the citizen's first names in the
         // engine through Connect's WS entity service (209).

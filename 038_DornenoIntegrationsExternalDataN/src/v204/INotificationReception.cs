@@ -15,7 +15,7 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService.v204
         /// match the declared fault action and namespace.
         /// </summary>
         [XmlSerializerFormat(SupportFaults = true)]
-        [FaultContract(typeof(FaultResponseWrapper), Name="FaultResponse", Action="http://www.egem.nl/StUF/StUF0204/foutBericht", Namespace="http://www.egem.nl/StUF/StUF0204")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.BG.NotificationReceptionServerProxy204.foutBericht), Name="foutBericht", Action="http://www.egem.nl/StUF/StUF0204/foutBericht", Namespace="http://www.egem.nl/StUF/StUF0204")]
         [OperationContract(Action="http://www.egem.nl/StUF/sector/bg/0204/ontvangKennisgeving", ReplyAction="http://www.egem.nl/StUF/StUF0204/bevestigingsBericht")]
         BevestigingsBerichtWrapper ontvangKennisgeving(KennisgevingsBerichtWrapper kennisgevingsBericht);
     }

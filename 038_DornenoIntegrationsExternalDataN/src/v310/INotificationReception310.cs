@@ -16,17 +16,17 @@ namespace Dorneno.Integrations.ExternalData.NotificationReceptionService.v310
         /// on the address.
         /// </summary>
         [XmlSerializerFormat(SupportFaults = true)]
-        [FaultContract(typeof(FaultResponseWrapper310), Name="FaultResponse", Action="http://www.egem.nl/StUF/StUF0301/Fo03Bericht", Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.BG.v0310.Fo03Bericht), Name="Fo03Bericht", Action="http://www.egem.nl/StUF/StUF0301/Fo03Bericht", Namespace="http://www.egem.nl/StUF/StUF0301")]
         [OperationContract(Action="http://www.egem.nl/StUF/sector/bg/0310/npsLk01", ReplyAction="http://www.egem.nl/StUF/StUF0301/Bv03Bericht")]
         NPSLk01ResponseWrapper npsLk01(NPSLk01RequestWrapper npsLk01RequestWrapper);
 
         [XmlSerializerFormat(SupportFaults = true)]
-        [FaultContract(typeof(FaultResponseWrapper310), Name="FaultResponse", Action="http://www.egem.nl/StUF/StUF0301/Fo03Bericht", Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.BG.v0310.Fo03Bericht), Name="Fo03Bericht", Action="http://www.egem.nl/StUF/StUF0301/Fo03Bericht", Namespace="http://www.egem.nl/StUF/StUF0301")]
         [OperationContract(Action="http://www.egem.nl/StUF/sector/bg/0310/vesLk01", ReplyAction="http://www.egem.nl/StUF/StUF0301/Bv03Bericht")]
         VESLk01ResponseWrapper vesLk01(VESLk01RequestWrapper vesLk01RequestWrapper);
 
         [XmlSerializerFormat(SupportFaults = true)]
-        [FaultContract(typeof(FaultResponseWrapper310), Name="FaultResponse", Action="http://www.egem.nl/StUF/StUF0301/Fo03Bericht", Namespace="http://www.egem.nl/StUF/StUF0301")]
+        [FaultContract(typeof(Dorneno.Integrations.StUF.BG.v0310.Fo03Bericht), Name="Fo03Bericht", Action="http://www.egem.nl/StUF/StUF0301/Fo03Bericht", Namespace="http://www.egem.nl/StUF/StUF0301")]
         [OperationContract(Action="http://www.egem.nl/StUF/sector/bg/0310/macLk01", ReplyAction="http://www.egem.nl/StUF/StUF0301/Bv03Bericht")]
         MACLk01ResponseWrapper macLk01(MACLk01RequestWrapper macLk01RequestWrapper);
 
