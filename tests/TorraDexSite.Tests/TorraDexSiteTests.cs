@@ -502,6 +502,23 @@ namespace TorraDexSite.Tests
 			Assert.Contains("Tag cloud", open("VisualizationPage.aspx"));
 		}
 
+		/// <summary>A bulk action's result and the full-text search's criteria render, with the texts they read from the
+		/// site's global resources (234's SydaFen.resx).</summary>
+		[Fact]
+		public void TheBulkResultAndTheSearchCriteriaRender()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, string> open = sPath =>
+			{
+				var answer = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sPath); message.Headers.Add("Cookie", sCookie); return message; });
+				string sAnswer = answer.Content.ReadAsStringAsync().Result;
+				Assert.True(answer.StatusCode == HttpStatusCode.OK, sPath + ": " + sAnswer);
+				return sAnswer;
+			};
+			Assert.Contains("value=\"Refresh overview\"", open("BulkActionResult.aspx"));
+			Assert.Contains("Exact phrase", open("FullTextSearchCriteria.aspx"));
+		}
+
 		/// <summary>
 		/// The merge order (SortItems.aspx, as the edit form's button opens it on the addresses tab) lists the document's two
 		/// addressees by their links' order, saves the order posted as its script posts it (the links' extension items), and
