@@ -37,7 +37,7 @@ namespace Dorneno.Kcs.Documents.VelviVia
             var mergeTemplates = new Dictionary<string, string>();            
             try
             {
-                mergeTemplates = GetMergeTemplates(request);
+                mergeTemplates = GetMergeTemplates(request) ?? mergeTemplates;
 
             }
             catch (Exception ex)

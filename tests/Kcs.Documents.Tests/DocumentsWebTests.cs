@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Core.Dtos;
 using Kcs.Areas.Tests;
@@ -20,12 +21,25 @@ namespace Kcs.Documents.Tests
         readonly DocumentsCorsaPrograms _corsa = new DocumentsCorsaPrograms();
 
         public DocumentsWebPrograms()
-            : base(new (string, string)[0], new Dorneno.Kcs.Configuration.Dtos.ConfigurationVariableDto[0])
+            : base(new[] { ("Dorneno.Kcs.Documents.VelviVia.exe", "dorneno.kcs.documents.velvivia") }, VelviViaSettings())
         {
             WebUrl = StartWeb("090_DornenoKcsDocumentsWeb");
         }
 
         public string WebUrl { get; }
+
+        /// <summary>The VelviVia documents component's default settings, encrypted as imported, Connect's address on this machine.</summary>
+        static IEnumerable<Dorneno.Kcs.Configuration.Dtos.ConfigurationVariableDto> VelviViaSettings()
+        {
+            var settings = new Dorneno.Kcs.Documents.VelviVia.DefaultConfigurationSettings().GetSettingsList();
+            // Connect's address on this machine, where nothing answers.
+            settings.Single(s => s.Name == "CONNECTURL").Value = "http://127.0.0.1:1/connect/webservices/EntityService.svc";
+            foreach (var setting in settings.Where(s => s.IsEncrypted))
+            {
+                setting.Value = Dorneno.Kcs.Core.Global.Cryptographer.Encrypt(setting.Value ?? "");
+            }
+            return settings;
+        }
 
         public DocumentsCorsaPrograms Corsa => _corsa;
 
@@ -46,6 +60,31 @@ namespace Kcs.Documents.Tests
             _programs = programs;
             Assert.True(_programs.Failure == null, _programs.Failure);
             Assert.True(_programs.Corsa.Failure == null, _programs.Corsa.Failure);
+        }
+
+        /// <summary>
+        /// The hub's merge templates and an unknown case type's document types reach the VelviVia
+        /// documents component (527), which answers them (none, as no Connect is configured).
+        /// </summary>
+        [Fact]
+        public async Task DocumentsHubGetsTheMergeTemplatesAndTheDocumentTypesOfACaseType()
+        {
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                var templates = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                var types = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JToken, string>("getMergeTemplatesResponse", (response, messageId) => templates.TrySetResult(response));
+                hub.On<JToken, string>("documentTypesReceived", (list, messageId) => types.TrySetResult(list));
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("GetMergeTemplates", "T-1", "Documenten");
+                await hub.Invoke("GetDocumentTypes", "Zaaktypen|Onbekend");
+
+                Assert.True(await Task.WhenAny(templates.Task, Task.Delay(TimeSpan.FromSeconds(120))) == templates.Task, "no getMergeTemplatesResponse");
+                Assert.True(await Task.WhenAny(types.Task, Task.Delay(TimeSpan.FromSeconds(60))) == types.Task, "no documentTypesReceived");
+                Assert.Equal("Dorneno.Kcs.Documents.VelviVia.GetMergeTemplatesHandler", (string)templates.Task.Result["Handler"]);
+                Assert.Empty(types.Task.Result);
+            }
         }
 
         [Fact]
