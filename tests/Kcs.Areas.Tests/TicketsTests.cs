@@ -278,5 +278,22 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(ticket.Description, (string)shown["Description"]);
         }
+
+        [Fact]
+        public async Task TicketsHubLinksTwoPersonsAndUnlinksOne()
+        {
+            var ticket = TicketsTests.NewTicket("Linked " + Guid.NewGuid().ToString("N"));
+            var id = Assert.Single(await _programs.SendAndWait(HubQueueName.TICKET, TicketsPrograms.Queue, new CreateOrUpdateTicketRequest { Ticket = ticket, UniqueId = ticket.Id },
+                _programs.CdrDatabase, "select TicketId from Ticket where Description = @id", ticket.Description));
+            var source = new SearchRelatedObject { ObjectId = id, ObjectType = "Ticket" };
+            var persons = new[] { Guid.NewGuid().ToString("N"), Guid.NewGuid().ToString("N") }.Select(p => new SearchRelatedObject { ObjectId = p, ObjectType = "Person", ObjectSource = "Native" }).ToList();
+
+            var linked = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "TicketsHub", "linkEntityToTicketResponse", "LinkEntityToTicket", null, source, persons);
+            var unlinked = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "TicketsHub", "unlinkRelatedEntityResponse", "UnlinkRelatedEntity", null, source, persons.Take(1).ToList());
+
+            Assert.Equal((int)ActionResult.Success, (int)linked["Result"]);
+            Assert.Equal((int)ActionResult.Success, (int)unlinked["Result"]);
+            Assert.Equal(new[] { persons[1].ObjectId }, _programs.Column(_programs.CdrDatabase, "select EntityId from TicketRelatedEntity where TicketId = @id", id));
+        }
     }
 }
