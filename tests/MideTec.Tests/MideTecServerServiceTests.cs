@@ -19,7 +19,7 @@ namespace MideTec.Tests
 		}
 
 		/// <summary>A profile's fields are read with the profile, by its key and through a book (which does not load it first):
-		/// the ITEMFIELD rows of the profile, in a DataSet.</summary>
+		/// the ITEMFIELD rows of the profile, in a DataSet; a case book's list adds the folder tabs.</summary>
 		[Fact]
 		public void TheServerServiceReadsAProfilesFields()
 		{
@@ -27,16 +27,18 @@ namespace MideTec.Tests
 			Func<XElement, string[]> fields = r => Rows(r).Select(e => (string)e.Element("FIELD")).OrderBy(s => s).ToArray();
 			Assert.Equal(new[] { "SUBJECT1", "TEXT2", "TEXT3" }, fields(Call("GetItemProfileByKey", "JDOE", ("sItemProfileKey", "PLETTER"), ("bListView", "false"), ("bFormView", "true"))));
 			Assert.Equal(new[] { "SUBJECT1", "TEXT2", "TEXT3" }, fields(Call("GetItemProfile", "JDOE", ("sDocumentBookKey", "LETTERSBOOK"), ("bListView", "false"), ("bFormView", "true"))));
+			// A case book's list: the folder profile's fields and the folder tabs' column.
+			Assert.Equal(new[] { "FOLDERTABS", "SUBJECT1", "TEXT2" }, fields(Call("GetItemProfile", "JDOE", ("sDocumentBookKey", "CASESBOOK"), ("bListView", "true"), ("bFormView", "false"))));
 		}
 
 		/// <summary>The profiles of related items are read with their fields: a letter's addresses' list profile, the contacts' of an
-		/// address book (its COMPANY as CONTACT_COMPANY), and the values a letter's fields take from an addressee (%ADDRESS_COMPANY%).</summary>
+		/// address book (its COMPANY as CONTACT_COMPANY, with the address profile's COMPANY), and the values a letter's fields take from an addressee (%ADDRESS_COMPANY%).</summary>
 		[Fact]
 		public void TheServerServiceReadsRelatedItemsProfiles()
 		{
 			Func<XElement, string[]> fields = r => Rows(r).Select(e => (string)e.Element("FIELD")).OrderBy(s => s).ToArray();
 			Assert.Equal(new[] { "CITY", "COMPANY" }, fields(CallSignedIn("GetRelatedItemProfile", ("sMainItemKey", m_Site.DocumentKey), ("sRelatedItemType", "ADDRESS"))));
-			Assert.Equal(new[] { "CONTACT_COMPANY", "SURNAME" }, fields(Call("GetAddressContactProfile", "JDOE", ("sAddressKey", "ADDRBOOK"))).Where(s => s != "COMPANY").ToArray());
+			Assert.Equal(new[] { "COMPANY", "CONTACT_COMPANY", "SURNAME" }, fields(Call("GetAddressContactProfile", "JDOE", ("sAddressKey", "ADDRBOOK"))));
 			string sAcme = m_Site.Query("SELECT ITEM_KEY FROM ITEM WHERE COMPANY = 'Acme'");
 			Assert.Equal("1|TEXT3=Acme", (string)Call("GetRelItemFieldValues", "JDOE", ("sRelItemTypeKey", "ADDRESS"), ("sRelItemKey", sAcme), ("sDocumentBookKey", "LETTERSBOOK")));
 		}

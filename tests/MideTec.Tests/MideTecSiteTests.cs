@@ -57,7 +57,7 @@ namespace MideTec.Tests
 			// The letters' addressee's company (a field filled from a related address), the addresses' and contacts' list profiles.
 			app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_FORM, DEFAULTVALUE, DEFAULT_IS_MACRO) VALUES ('F3', 'PLETTER', 'TEXT3', 40, 1, '%ADDRESS_COMPANY%', 1)");
 			app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_LIST) VALUES ('FA1', 'ADDRESS', 'COMPANY', 40, 1), ('FA2', 'ADDRESS', 'CITY', 40, 1), " +
-				"('FC1', 'CONTACT', 'SURNAME', 40, 1), ('FC2', 'CONTACT', 'COMPANY', 40, 1)");
+				"('FC1', 'CONTACT', 'SURNAME', 40, 1), ('FC2', 'CONTACT', 'COMPANY', 40, 1), ('FF1', 'FOLDER', 'SUBJECT1', 40, 1), ('FF2', 'FOLDER', 'TEXT2', 40, 1)");
 			Dorneno.GaltaNia.IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
 			doc.ItemDataRow["SUBJECT1"] = "Invoice";
 			doc.ItemDataRow["TEXT2"] = "South";

@@ -76,7 +76,7 @@ namespace Dorneno.EvdaBex
 				return;
 			}
 			string sLanguage = string.IsNullOrEmpty(Language) ? m_App.User.Language : Language;
-			string sSelect = "SELECT F.*, S.DESCRIPTION FROM ITEMFIELD F LEFT JOIN DORNENO_STRING S ON S.STRING_KEY = F.STRING_KEY AND S.LANGUAGE_CODE = {0} AND (S.STRING_TYPE IS NULL OR S.STRING_TYPE = 'SINGULAR')";
+			string sSelect = "SELECT F.*, S.DESCRIPTION, S.DESCRIPTION AS DECOSSTRING FROM ITEMFIELD F LEFT JOIN DORNENO_STRING S ON S.STRING_KEY = F.STRING_KEY AND S.LANGUAGE_CODE = {0} AND (S.STRING_TYPE IS NULL OR S.STRING_TYPE = 'SINGULAR')";
 			if (m_ptType == ProfileType.ItemFields)
 			{
 				string[] asKeys = ProfileKey.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
