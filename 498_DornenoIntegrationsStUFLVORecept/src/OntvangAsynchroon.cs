@@ -862,7 +862,7 @@ namespace Dorneno.Integrations.StUFLVO.ReceptionService
                 var foutBericht = GetFoutbericht(beException);
                 fo03Exception =
                     new FaultException<Fo03Bericht>((CreateFo03Bericht(foutBericht, stuurgegevensDi01AanbiedenAanvraag)), string.Empty,
-                        null, "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
+                        new FaultCode("Sender"), "http://www.egem.nl/StUF/StUF0301/Fo03Bericht");
             }
 
             return fo03Exception;

@@ -21,6 +21,8 @@ namespace Integrations.StUFLVO.Tests
     public sealed class ReceptionService : ServedPart
     {
         public const string ProcessorQueue = "Dorneno.Integrations.StUFLVO.OLOProcessorQueue";
+        /// <summary>The application number the processor refuses.</summary>
+        public const string Refused = "3003";
         static readonly string root = Path.Combine(Path.GetTempPath(), "l21-lvo-" + Guid.NewGuid().ToString("N"));
         static BuiltinHandlerActivator processor;
 
@@ -38,7 +40,9 @@ namespace Integrations.StUFLVO.Tests
             {
                 processor = new BuiltinHandlerActivator();
                 processor.Handle<OmvDi01AanbiedenAanvraagRequest>(async (bus, context, request) =>
-                    await bus.Reply(new StufLvoResponse { CorrelationId = request.CorrelationId }));
+                    await bus.Reply(request.Data.update.@object.aanvraagGegevens.aanvraagnummer.Value == Refused
+                        ? new Dorneno.Integrations.Base.Messages.BusinessExceptionMessage { CorrelationId = request.CorrelationId, ExceptionDetails = new Dorneno.Integrations.Base.Dtos.BusinessExceptionDto { Code = "BE10001", Message = "De aanvraag is al ontvangen" } }
+                        : (object)new StufLvoResponse { CorrelationId = request.CorrelationId }));
                 Configure.With(processor)
                     .Transport(t => t.UseMsmq(ProcessorQueue))
                     .Start();
@@ -202,6 +206,26 @@ namespace Integrations.StUFLVO.Tests
 
             Assert.NotNull(answer.Bv03Bericht);
             Assert.Equal("REF-3001", answer.Bv03Bericht.stuurgegevens.crossRefnummer);
+        }
+
+        // An application the processor refuses is answered with a Fo03 fault that carries the refusal's code and text.
+        [Fact]
+        public void A_refused_permit_application_is_answered_with_the_refusals_text()
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
+                client.Headers["SOAPAction"] = "\"omvDi01AanbiedenAanvraag\"";
+
+                var refused = Assert.Throws<WebException>(() => client.UploadString(_service.Url, "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>"
+                    + "<lvo:omvDi01AanbiedenAanvraag xmlns:lvo=\"http://www.egem.nl/StUF/sector/lvo/0312\" xmlns:StUF=\"http://www.egem.nl/StUF/StUF0301\">"
+                    + "<lvo:stuurgegevens><StUF:berichtcode>Di01</StUF:berichtcode><StUF:referentienummer>REF-" + ReceptionService.Refused + "</StUF:referentienummer></lvo:stuurgegevens>"
+                    + "<lvo:update><lvo:object><lvo:aanvraagGegevens><lvo:aanvraagnummer>" + ReceptionService.Refused + "</lvo:aanvraagnummer></lvo:aanvraagGegevens></lvo:object></lvo:update>"
+                    + "</lvo:omvDi01AanbiedenAanvraag></s:Body></s:Envelope>"));
+                var fault = new StreamReader(refused.Response.GetResponseStream()).ReadToEnd();
+                Assert.Contains("Fo03Bericht", fault);
+                Assert.Contains("De aanvraag is al ontvangen", fault);
+            }
         }
 
         // The portal writes the body element in the lvo 0312 namespace, as the standard has it.
