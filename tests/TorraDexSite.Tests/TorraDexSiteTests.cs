@@ -402,23 +402,39 @@ namespace TorraDexSite.Tests
 			string sPart = Convert.ToBase64String(File.ReadAllBytes(sCompressed));
 			File.Delete(sSource);
 			File.Delete(sCompressed);
+			string sBlobKey;
 			m_Site.Query("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('DDCDISABLENONCESECURITY', '1')");
 			try
 			{
 				string sToken = (string)Call("Token", null, ("sUnlockCode", DornenoGlobal.DornenoEncrypt("rkbo1nn")));
 				string sTemp = (string)Call("StartUpload", sToken);
 				Assert.Equal("true", (string)Call("UploadBase64", sToken, ("sTempFile", sTemp), ("sBase64Data", sPart), ("lOffSet", "0")));
+				// A file of its own (in a book of its own), which the other tests do not read.
 				string sFile;
 				using (App app = m_Site.OpenApp("JDOE"))
-					sFile = ((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).FileName;
-				Assert.Equal("true", (string)Call("StopUploadEx2", sToken, ("sFileOnServer", sFile), ("sTempFile", sTemp), ("sBackupFile", ""), ("sBlobKey", m_Site.BlobKey), ("sUserName", "JDOE")));
+				{
+					var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+					book.Application = app;
+					Assert.True(book.NewItem("ROOT", "DOCUMENT", "UPLOADSBOOK", "Uploads", "UPLOADS"));
+					IGaltaNia doc = app.Item.CreateItem("UPLOADSBOOK", "DOCUMENT");
+					doc.Commit();
+					string sUpload = Path.GetTempFileName();
+					File.WriteAllText(sUpload, "First draft");
+					var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+					blob.Application = app;
+					Assert.True(blob.NewItem(doc.ItemKey, "BLOB", "", sUpload));
+					File.Delete(sUpload);
+					sBlobKey = blob.ItemKey;
+					sFile = blob.FileName;
+				}
+				Assert.Equal("true", (string)Call("StopUploadEx2", sToken, ("sFileOnServer", sFile), ("sTempFile", sTemp), ("sBackupFile", ""), ("sBlobKey", sBlobKey), ("sUserName", "JDOE")));
 			}
 			finally
 			{
 				m_Site.Query("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = 'DDCDISABLENONCESECURITY'");
 			}
 			using (App app = m_Site.OpenApp("JDOE"))
-				Assert.Equal(content, File.ReadAllBytes(((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).FileName));
+				Assert.Equal(content, File.ReadAllBytes(((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(sBlobKey, app, "BLOB")).FileName));
 		}
 
 		/// <summary>The edit-form service prints an item as HTML (429's item XML through its default print stylesheet), kept
@@ -517,6 +533,23 @@ namespace TorraDexSite.Tests
 			};
 			Assert.Contains("value=\"Refresh overview\"", open("BulkActionResult.aspx"));
 			Assert.Contains("Exact phrase", open("FullTextSearchCriteria.aspx"));
+		}
+
+		/// <summary>The OAuth page (011's, with 173's sign-in service) sends a signed-in user back to a Connect system's
+		/// redirect address with a code; an unknown client gets an error.</summary>
+		[Fact]
+		public void TheOAuthPageSendsASignedInUserBackWithACode()
+		{
+			m_Site.Query("INSERT INTO CONNECTSYSTEMS (SYSTEM_KEY, SYSTEM_CODE) VALUES ('K72PORTAL', 'PORTAL72')");
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, string> redirect = sClient =>
+			{
+				var answer = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "OAuth.aspx?client_id=" + sClient + "&redirect_uri=http%3A%2F%2Fportal.example%2Fcb&state=s1"); message.Headers.Add("Cookie", sCookie); return message; });
+				Assert.True(answer.StatusCode == HttpStatusCode.Found, answer.Content.ReadAsStringAsync().Result);
+				return answer.Headers.Location.OriginalString;
+			};
+			Assert.StartsWith("http://portal.example/cb?state=s1&code=", redirect("PORTAL72"));
+			Assert.Equal("http://portal.example/cb?state=s1&error=invalid_client", redirect("NOSUCH"));
 		}
 
 		/// <summary>
