@@ -2,7 +2,8 @@
 // service keeps each mailbox in a folder on this machine (EWS_STANDIN_ROOT, default
 // <temp>/ews-standin, then the host and port of Url), one JSON file per item, so that every
 // process pointed at the same Url sees the same mailboxes. Sending delivers into the recipients'
-// Inbox folders; finding reads the folders back.
+// Inbox folders; finding reads the folders back. A room list is a mailbox whose folder holds
+// rooms.json, its rooms' names and addresses.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -233,15 +234,17 @@ namespace Microsoft.Exchange.WebServices.Data
             // Items are read whole from the store: every property is already loaded.
         }
 
+        /// <summary>The room lists: the mailboxes whose folder holds rooms.json (their rooms, as [{"Name":..,"Address":..}]).</summary>
         public EmailAddressCollection GetRoomLists()
         {
-            // No room lists are kept in this store.
-            return new EmailAddressCollection();
+            var lists = Directory.Exists(Root) ? Directory.GetDirectories(Root).Where(d => File.Exists(Path.Combine(d, "rooms.json"))).Select(Path.GetFileName).ToList() : new List<string>();
+            return new EmailAddressCollection(lists);
         }
 
         public System.Collections.ObjectModel.Collection<EmailAddress> GetRooms(EmailAddress emailAddress)
         {
-            return new System.Collections.ObjectModel.Collection<EmailAddress>();
+            var file = Path.Combine(FolderPath(new FolderId(WellKnownFolderName.Root, new Mailbox(emailAddress.Address))), "rooms.json");
+            return new System.Collections.ObjectModel.Collection<EmailAddress>(File.Exists(file) ? JsonConvert.DeserializeObject<List<EmailAddress>>(File.ReadAllText(file)) : new List<EmailAddress>());
         }
 
         public GetUserAvailabilityResults GetUserAvailability(IEnumerable<AttendeeInfo> attendees, TimeWindow timeWindow, AvailabilityData requestedData, AvailabilityOptions options)
