@@ -144,10 +144,20 @@ namespace TorraDexSite.Tests
 		[Fact]
 		public void EditFormServiceKeepsAFilesConfidentialityOnItsLinksExtension()
 		{
-			string sValueKey;
+			string sValueKey, sDocumentKey, sBlobKey;
 			using (App app = m_Site.OpenApp("JDOE"))
 			{
-				GaltaNia.GetIGaltaNiaFromKey(m_Site.DocumentKey, app).LinkItemByKey(m_Site.BlobKey, "DECISIONATTACHMENT", false);
+				IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+				doc.Commit();
+				sDocumentKey = doc.ItemKey;
+				string sUpload = Path.GetTempFileName();
+				File.WriteAllText(sUpload, "Decision");
+				var blob = (IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromType("BLOB");
+				blob.Application = app;
+				Assert.True(blob.NewItem(sDocumentKey, "BLOB", "", sUpload));
+				sBlobKey = blob.ItemKey;
+				File.Delete(sUpload);
+				doc.LinkItemByKey(sBlobKey, "DECISIONATTACHMENT", false);
 				IGaltaNia value = app.Item.CreateItem("TABLEMENU", "TABLECON");
 				value.ItemDataRow["TEXT1"] = "Confidential";
 				value.Commit();
@@ -157,14 +167,14 @@ namespace TorraDexSite.Tests
 			try
 			{
 				string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
-				Assert.Equal("OK", (string)m_Site.CallScript("EditFormServices", "WebSvcChangeFileConfidentiality", sCookie, new { sTableValueItemKey = sValueKey, sFileKey = m_Site.BlobKey, sDocumentItemKey = m_Site.DocumentKey }));
+				Assert.Equal("OK", (string)m_Site.CallScript("EditFormServices", "WebSvcChangeFileConfidentiality", sCookie, new { sTableValueItemKey = sValueKey, sFileKey = sBlobKey, sDocumentItemKey = sDocumentKey }));
 			}
 			finally
 			{
 				m_Site.Query("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = 'ITEMRELEXTENSIONEXIST'");
 			}
 			Assert.Equal("Confidential", m_Site.Query("SELECT E.SUBJECT1 FROM ITEMREL R JOIN ITEM E ON E.ITEM_KEY = R.ITEMREL_EXTENSION_KEY WHERE R.PARENT_KEY = '" +
-				m_Site.DocumentKey + "' AND R.CHILD_KEY = '" + m_Site.BlobKey + "' AND R.RELTYPE_KEY = 'DECISIONATTACHMENT'"));
+				sDocumentKey + "' AND R.CHILD_KEY = '" + sBlobKey + "' AND R.RELTYPE_KEY = 'DECISIONATTACHMENT'"));
 		}
 
 		/// <summary>
