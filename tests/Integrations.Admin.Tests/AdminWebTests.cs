@@ -27,13 +27,17 @@ namespace Integrations.Admin.Tests
         /// <summary>The site's admin database (SQLite).</summary>
         public AdminDatabase Database { get; } = new AdminDatabase();
 
+        /// <summary>The cloud configuration service and the back office's REST API (its system's basic credentials), on this machine.</summary>
+        public CloudConfigurationService.ConfigurationService Configuration { get; } = new CloudConfigurationService.ConfigurationService("http://127.0.0.1:42107/config/");
+        public DsoServers.JoinRestApi BackOffice { get; } = new DsoServers.JoinRestApi("http://127.0.0.1:42108/", "admin-system", "admin-password");
+
         public AdminWebSite()
         {
             var part = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "015_DornenoIntegrationAdminWeb"));
             Directory.CreateDirectory(Path.Combine(Root, "bin"));
             foreach (var file in Directory.GetFiles(Path.Combine(part, "bin")))
                 File.Copy(file, Path.Combine(Root, "bin", Path.GetFileName(file)));
-            File.Copy(Path.Combine(part, "Web.config"), Path.Combine(Root, "Web.config"));
+            File.WriteAllText(Path.Combine(Root, "Web.config"), File.ReadAllText(Path.Combine(part, "Web.config")).Replace("http://127.0.0.1:9183/config/", "http://127.0.0.1:42107/config/"));
             File.Copy(Path.Combine(part, "Global.asax"), Path.Combine(Root, "Global.asax"));
             foreach (var screen in Directory.GetFiles(part, "*.aspx").Concat(Directory.GetFiles(part, "*.master")))
                 File.Copy(screen, Path.Combine(Root, Path.GetFileName(screen)));
@@ -95,6 +99,8 @@ namespace Integrations.Admin.Tests
             {
             }
             Database.Dispose();
+            Configuration.Dispose();
+            BackOffice.Dispose();
             try
             {
                 Directory.Delete(Root, true);
@@ -200,6 +206,36 @@ namespace Integrations.Admin.Tests
             var deleted = _site.Send(() => { var request = Get("/api/cleanup/delete/progress/" + job, token); request.Method = HttpMethod.Post; return request; });
             Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);
             Assert.Equal(0L, _site.Database.Execute("SELECT count(*) FROM Progress WHERE ProcessId = @p0", job));
+        }
+
+        /// <summary>
+        /// The clean-up lists the citizens of the integration's citizen collection at the back office (all, and all again),
+        /// keeps them, and answers them again from what it kept.
+        /// </summary>
+        [Fact]
+        public void TheCleanUpListsTheBackOfficesCitizensAndAnswersThemFromWhatItKept()
+        {
+            var token = SignIn();
+            var instance = Integration();
+            _site.BackOffice.Add("CITIZENS", "Citizen", new { identifier = "111222333", firstName = "Anna", subscribed = true });
+            _site.BackOffice.Add("CITIZENS", "Citizen", new { identifier = "444555666", firstName = "Bert", subscribed = false });
+            foreach (var list in new[] { "entities", "allEntities", "entities/fromcache" })
+            {
+                var listed = Newtonsoft.Json.Linq.JObject.Parse(_site.Send(() => Get("/api/cleanup/" + list + "/job-1/" + instance + "/Citizen", token)).Content.ReadAsStringAsync().Result);
+                Assert.Equal(new[] { "An**", "Be**" }, listed["Records"].Select(r => (string)r["Name"]).OrderBy(i => i));
+            }
+        }
+
+        /// <summary>Installs an integration whose settings (at the cloud configuration service) name the back office's system and citizen collection.</summary>
+        string Integration()
+        {
+            const string instance = "5E1C0A77-2B4D-4C6E-9F10-42107A0C1EAD";
+            _site.Database.Execute("INSERT OR REPLACE INTO Integration (GUID, IntegrationId, Name, Version, InstanceName, IsDeleted) VALUES (@p0, 'DSO', 'DSO service', '1.0.0', 'dso', 'FALSE')", instance);
+            _site.Database.Execute("INSERT OR REPLACE INTO GlobalVar (sessionVariable, SessionValue) VALUES ('APIUrl', 'http://127.0.0.1:42108')");
+            _site.Configuration.Settings[instance] = "<root><Info><add key=\"InstanceId\" value=\"" + instance + "\" /></Info><Settings>"
+                + "<add key=\"ConnectUrl\" value=\"http://127.0.0.1:42108/\" /><add key=\"ConnectSystemIdentifier\" value=\"admin-system\" />"
+                + "<add key=\"ConnectPassword\" value=\"admin-password\" /><add key=\"CitizenCollectionIdentifier\" value=\"CITIZENS\" /></Settings></root>";
+            return instance;
         }
 
         /// <summary>Makes this machine a whitelisted caller of the Connect system and returns its bearer token.</summary>
