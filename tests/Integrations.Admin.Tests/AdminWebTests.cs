@@ -54,6 +54,7 @@ namespace Integrations.Admin.Tests
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["StUF_DBConnectionString"] = Database.ConnectionString;
+            start.EnvironmentVariables["REBUS_MSMQ_FOLDER"] = Path.Combine(Root, "queues");
             _host = Process.Start(start);
             _host.OutputDataReceived += (s, e) => { };
             _host.BeginOutputReadLine();
@@ -224,6 +225,31 @@ namespace Integrations.Admin.Tests
                 var listed = Newtonsoft.Json.Linq.JObject.Parse(_site.Send(() => Get("/api/cleanup/" + list + "/job-1/" + instance + "/Citizen", token)).Content.ReadAsStringAsync().Result);
                 Assert.Equal(new[] { "An**", "Be**" }, listed["Records"].Select(r => (string)r["Name"]).OrderBy(i => i));
             }
+        }
+
+        /// <summary>
+        /// The citizens listed for a clean-up are subscribed in bulk, and unsubscribed in bulk: a subscription request for
+        /// each on the bus, to the queue of the route of the site's Web.config.
+        /// </summary>
+        [Fact]
+        public void TheListedCitizensAreSubscribedAndUnsubscribedInBulk()
+        {
+            var token = SignIn();
+            var instance = Integration();
+            _site.BackOffice.Add("CITIZENS", "Citizen", new { identifier = "777888999", firstName = "Cora", subscribed = false });
+            _site.BackOffice.Add("CITIZENS", "Citizen", new { identifier = "123123123", firstName = "Dirk", subscribed = true });
+            var listed = Newtonsoft.Json.Linq.JObject.Parse(_site.Send(() => Get("/api/cleanup/entities/job-2/" + instance + "/Citizen", token)).Content.ReadAsStringAsync().Result);
+            Assert.True((int)listed["TotalCount"] >= 2);
+            foreach (var action in new[] { "bulkSubscribe", "bulkUnsubscribe" })
+            {
+                var sent = _site.Send(() => { var request = Get("/api/cleanup/" + action + "?token=job-2&instanceId=" + instance + "&entityType=Citizen&recordType=All", token); request.Method = HttpMethod.Post; return request; });
+                Assert.Equal(HttpStatusCode.OK, sent.StatusCode);
+            }
+            var requests = Directory.GetFiles(Path.Combine(_site.Root, "queues", "dorneno.integrations.stufbg.processeventupdate"))
+                .Select(f => Encoding.UTF8.GetString(Convert.FromBase64String((string)Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(f))["Body"]))).ToList();
+            foreach (var subscribe in new[] { "true", "false" })
+                foreach (var identifier in new[] { "777888999", "123123123" })
+                    Assert.Contains(requests, r => r.Contains(identifier) && r.Replace(" ", "").Contains("\"Subscribe\":" + subscribe));
         }
 
         /// <summary>Installs an integration whose settings (at the cloud configuration service) name the back office's system and citizen collection.</summary>
