@@ -252,6 +252,25 @@ namespace Integrations.Admin.Tests
                     Assert.Contains(requests, r => r.Contains(identifier) && r.Replace(" ", "").Contains("\"Subscribe\":" + subscribe));
         }
 
+        /// <summary>A citizen read by its identifier is subscribed, read again and unsubscribed: one subscription request each on the bus.</summary>
+        [Fact]
+        public void ACitizenReadByItsIdentifierIsSubscribedAndUnsubscribed()
+        {
+            var token = SignIn();
+            var instance = Integration();
+            _site.BackOffice.Add("CITIZENS", "Citizen", new { identifier = "246813579", firstName = "Eva", subscribed = false });
+            foreach (var action in new[] { "subscribe", "unsubscribe" })
+            {
+                var read = Newtonsoft.Json.Linq.JObject.Parse(_site.Send(() => Get("/api/cleanup/entity/job-3/" + instance + "/Citizen/246813579", token)).Content.ReadAsStringAsync().Result);
+                Assert.Equal("Unsubscribed", (string)read["Status"]);
+                var sent = _site.Send(() => { var request = Get("/api/cleanup/" + action + "?token=job-3&instanceId=" + instance + "&entityType=Citizen", token); request.Method = HttpMethod.Post; return request; });
+                Assert.Equal(HttpStatusCode.OK, sent.StatusCode);
+            }
+            var requests = Directory.GetFiles(Path.Combine(_site.Root, "queues", "dorneno.integrations.stufbg.processeventupdate"))
+                .Select(f => Encoding.UTF8.GetString(Convert.FromBase64String((string)Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(f))["Body"]))).Where(r => r.Contains("246813579")).ToList();
+            Assert.Equal(2, requests.Count);
+        }
+
         /// <summary>Installs an integration whose settings (at the cloud configuration service) name the back office's system and citizen collection.</summary>
         string Integration()
         {
