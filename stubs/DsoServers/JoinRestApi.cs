@@ -3,7 +3,8 @@
 // credentials, it keeps the items it is sent (POST items/{parent}/{type}, PUT items/{key}), their
 // file content (POST items/{key}/content, multipart) and links (POST items/{key}/{type}/{rel}/{role}),
 // and answers from them: GET items/{key}, GET items/{key}/{relation}[?filter=field eq 'value'],
-// GET config and GET version.
+// DELETE items/{key}, GET config and GET version. A user signs in (POST auth/token with the code
+// of the authorization) and calls with the bearer token it was given (GET session and the items).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -33,6 +34,7 @@ namespace DsoServers
         readonly string _prefix;
         readonly string _authorization;
         int _next;
+        readonly ConcurrentDictionary<string, bool> _tokens = new ConcurrentDictionary<string, bool>();
 
         /// <summary>The items kept, by key.</summary>
         public ConcurrentDictionary<string, Item> Items { get; } = new ConcurrentDictionary<string, Item>();
@@ -82,7 +84,15 @@ namespace DsoServers
 
         void Handle(HttpListenerContext context)
         {
-            if (context.Request.Headers["Authorization"] != _authorization)
+            if (context.Request.Url.AbsolutePath.EndsWith("/api/v1/auth/token") && context.Request.HttpMethod == "POST")
+            {
+                var issued = Guid.NewGuid().ToString("N");
+                _tokens[issued] = true;
+                Json(context, new { access_token = issued, refresh_token = issued, token_type = "bearer", expires_in = 3600 });
+                return;
+            }
+            var authorization = context.Request.Headers["Authorization"] ?? "";
+            if (authorization != _authorization && !(authorization.StartsWith("Bearer ") && _tokens.ContainsKey(authorization.Substring(7))))
             {
                 DsoPortal.Write(context.Response, 401, null, null);
                 return;
@@ -101,6 +111,11 @@ namespace DsoServers
                 Json(context, new { version = "1.0" });
                 return;
             }
+            if (parts[0] == "session" && method == "GET")
+            {
+                Json(context, new { userItemKey = "user" });
+                return;
+            }
             if (parts[0] == "config" && method == "GET")
             {
                 Json(context, Config.Select(c => new { key = c.Key, value = c.Value }));
@@ -114,7 +129,12 @@ namespace DsoServers
             Items.TryGetValue(parts[1], out var item);
             if (parts.Length == 2)
             {
-                if (item == null)
+                if (item != null && method == "DELETE")
+                {
+                    Items.TryRemove(item.Key, out _);
+                    DsoPortal.Write(context.Response, 200, null, null);
+                }
+                else if (item == null)
                 {
                     DsoPortal.Write(context.Response, 404, null, null);
                 }
@@ -125,7 +145,9 @@ namespace DsoServers
                 }
                 else
                 {
-                    Json(context, View(item));
+                    // The item with its relations: a link for each type of the items under it and linked to it.
+                    var links = Items.Values.Where(i => i.Parent == item.Key).Select(i => i.Type).Concat(item.Links.Select(l => l.Type)).Distinct();
+                    Json(context, new { key = item.Key, fields = item.Fields, links = links.Select(t => new { rel = t, href = _prefix + "api/v1/items/" + item.Key + "/" + t }) });
                 }
                 return;
             }

@@ -271,15 +271,41 @@ namespace Integrations.Admin.Tests
             Assert.Equal(2, requests.Count);
         }
 
-        /// <summary>Installs an integration whose settings (at the cloud configuration service) name the back office's system and citizen collection.</summary>
-        string Integration()
+        /// <summary>
+        /// Signed in at the back office as the site's page signs in (its sign-in page given the authorization's code), the
+        /// clean-up lists two active citizens (a folder not processed), two inactive ones (a processed folder) and two
+        /// orphans (no folder), and deletes the orphans listed at the back office.
+        /// </summary>
+        [Fact]
+        public void ActiveInactiveAndOrphanCitizensAreListedAndTheOrphansDeleted()
         {
-            const string instance = "5E1C0A77-2B4D-4C6E-9F10-42107A0C1EAD";
+            SignIn();
+            var instance = Integration("6F2D1B88-3C5E-4D7F-8A21-42107B0C2EAD", "CLEANUPCITIZENS");
+            var citizens = new[] { "Gijs", "Hans", "Iris", "Joop", "Kees", "Lies" }.Select((name, i) => _site.BackOffice.Add("CLEANUPCITIZENS", "Citizen", new { identifier = "30000000" + i, firstName = name, subscribed = true })).ToList();
+            for (int i = 0; i < 4; i++)
+                _site.BackOffice.Add(citizens[i].Key, "Folder", new { isProcessed = i >= 2 });
+            string cookie;
+            using (var client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, UseCookies = false }))
+                cookie = client.GetAsync("http://127.0.0.1:" + AdminWebSite.Port + "/Login.aspx?code=authorized").Result.Headers.GetValues("Set-Cookie").First(c => c.StartsWith("Token=")).Split(';')[0];
+            Func<string, HttpRequestMessage> signedIn = path => { var request = new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1:" + AdminWebSite.Port + path); request.Headers.Add("Cookie", cookie); return request; };
+            foreach (var list in new[] { new[] { "activeEntities", "Gi**", "Ha**" }, new[] { "inActiveEntities", "Ir**", "Jo**" }, new[] { "orphanEntities", "Ke**", "Li**" } })
+            {
+                var listed = Newtonsoft.Json.Linq.JObject.Parse(_site.Send(() => signedIn("/api/cleanup/" + list[0] + "/job-4/" + instance + "/Citizen")).Content.ReadAsStringAsync().Result);
+                Assert.Equal(list.Skip(1), listed["Records"].Select(r => (string)r["Name"]).OrderBy(n => n));
+            }
+            var deleted = _site.Send(() => { var request = signedIn("/api/cleanup/deleteOrphanEntities/job-4/" + instance + "/Citizen"); request.Method = HttpMethod.Post; return request; });
+            Assert.Equal(HttpStatusCode.OK, deleted.StatusCode);
+            Assert.Equal(citizens.Take(4).Select(c => c.Key), citizens.Where(c => _site.BackOffice.Items.ContainsKey(c.Key)).Select(c => c.Key));
+        }
+
+        /// <summary>Installs an integration whose settings (at the cloud configuration service) name the back office's system and citizen collection.</summary>
+        string Integration(string instance = "5E1C0A77-2B4D-4C6E-9F10-42107A0C1EAD", string collection = "CITIZENS")
+        {
             _site.Database.Execute("INSERT OR REPLACE INTO Integration (GUID, IntegrationId, Name, Version, InstanceName, IsDeleted) VALUES (@p0, 'DSO', 'DSO service', '1.0.0', 'dso', 'FALSE')", instance);
             _site.Database.Execute("INSERT OR REPLACE INTO GlobalVar (sessionVariable, SessionValue) VALUES ('APIUrl', 'http://127.0.0.1:42108')");
             _site.Configuration.Settings[instance] = "<root><Info><add key=\"InstanceId\" value=\"" + instance + "\" /></Info><Settings>"
                 + "<add key=\"ConnectUrl\" value=\"http://127.0.0.1:42108/\" /><add key=\"ConnectSystemIdentifier\" value=\"admin-system\" />"
-                + "<add key=\"ConnectPassword\" value=\"admin-password\" /><add key=\"CitizenCollectionIdentifier\" value=\"CITIZENS\" /></Settings></root>";
+                + "<add key=\"ConnectPassword\" value=\"admin-password\" /><add key=\"CitizenCollectionIdentifier\" value=\"" + collection + "\" /></Settings></root>";
             return instance;
         }
 
