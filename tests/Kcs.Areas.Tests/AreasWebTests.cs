@@ -150,6 +150,52 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task NotesHubFindsEachNoteByAWordOfItsOwnAndFetchesADetail()
+        {
+            var words = new[] { "Gravel", "Hedge", "Pond" }.Select(w => w + Guid.NewGuid().ToString("N").Substring(0, 8)).ToArray();
+            var ids = new List<string>();
+            foreach (var word in words.Take(2))
+            {
+                var note = new NoteEntityDto { Title = "Note " + word, Description = "<p>About the " + word + " at the back</p>", NoteType = NoteType.Personal, StartDateTime = DateTime.Now, EndDateTime = DateTime.Now.AddDays(30) };
+                note.RelatedEntities.Add(new NoteRelatedEntityDto { RelatedEntityId = "E-" + words[0], ContentType = "Dorneno.Kcs.Employees.Entities.Employee", ObjectSource = "Dorneno.Kcs.Employees.Cdr" });
+                ids.Add(await _programs.Store(NotesPrograms.Queue, new AddNoteRequest(note, note.RelatedEntities, null) { UniqueId = Guid.NewGuid().ToString("N") },
+                    "select NoteEntityId from NoteEntity where Title = @id", note.Title));
+            }
+
+            var found = new List<JToken>();
+            foreach (var word in words)
+            {
+                found.Add(await AreasWebPrograms.Invoke(_programs.NotesUrl, "searchResultFound", "Search", word.ToLowerInvariant(), false, "m-" + word));
+            }
+            var detail = await AreasWebPrograms.Invoke(_programs.NotesUrl, "searchResultFound", "FetchDetail", new NoteEntityDto { Id = ids[1], ObjectSource = "Dorneno.Kcs.Notes.Cdr" });
+
+            Assert.Equal(ids[0], (string)Assert.Single(found[0])["Id"]);
+            Assert.Equal(ids[1], (string)Assert.Single(found[1])["Id"]);
+            Assert.Empty(found[2]);
+            Assert.Equal("<p>About the " + words[1] + " at the back</p>", (string)Assert.Single(detail)["Description"]);
+        }
+
+        [Fact]
+        public async Task NotesHubFetchesTheNotificationsOfAnEmployee()
+        {
+            var titles = new List<string>();
+            foreach (var employee in new[] { AreaPrograms.UserId, "other-employee" })
+            {
+                var note = new NoteEntityDto { Title = "Meeting " + Guid.NewGuid().ToString("N"), Description = "<p>Meeting</p>", NoteType = NoteType.InterneMededeling, StartDateTime = DateTime.Now.AddDays(-1), EndDateTime = DateTime.Now.AddDays(30) };
+                var notification = new NotificationMessageDto { NoteEntity = note, Publish = Dorneno.Kcs.Core.Global.PublishTo.Everyone, HandlerId = employee, HandlerType = HandlerType.Employee };
+                await _programs.Store(NotesPrograms.Queue, new AddNoteRequest(note, note.RelatedEntities, notification) { UniqueId = Guid.NewGuid().ToString("N") },
+                    "select m.NotificationMessageId from NotificationMessage m join NoteEntity n on n.NoteEntityId = m.NoteEntityId where n.Title = @id", note.Title);
+                titles.Add(note.Title);
+            }
+
+            var answer = await AreasWebPrograms.Invoke(_programs.NotesUrl, "fetchNotificationResultFound", "FetchNotifications", AreaPrograms.UserId, AreaPrograms.DepartmentId, null, "m-notifications");
+
+            var listed = answer["NotificationMessageDtoList"].Select(n => (string)n["NoteEntity"]["Title"]).ToList();
+            Assert.Contains(titles[0], listed);
+            Assert.DoesNotContain(titles[1], listed);
+        }
+
+        [Fact]
         public async Task LinksHubListsTheRelatedLinks()
         {
             var title = "Permits " + Guid.NewGuid().ToString("N");
@@ -160,6 +206,23 @@ namespace Kcs.Areas.Tests
                 "{}", JsonConvert.SerializeObject(new[] { new SearchRelatedObject { ObjectId = id, ObjectType = "Dorneno.Kcs.Links.Entities.Link" } }), "m-links");
 
             Assert.Equal(title, (string)Assert.Single(found)["Title"]);
+        }
+
+        [Fact]
+        public async Task LinksHubSearchFindsTwoLinksByAWordAndFetchesADetail()
+        {
+            var word = "Parking" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var ids = new List<string>();
+            foreach (var link in new[] { new LinkDto { Title = word + " permits", Url = "http://127.0.0.1/permits" }, new LinkDto { Title = "Zones", Description = "Where " + word + " is paid", Url = "http://127.0.0.1/zones" } })
+            {
+                ids.Add(await _programs.Store(LinksPrograms.Queue, new CreateOrUpdateLinkRequest(link), "select LinkId from Link where Title = @id", link.Title));
+            }
+
+            var found = await AreasWebPrograms.Invoke(_programs.LinksUrl, "searchResultFound", "Search", word.ToLowerInvariant(), "m-links-search", false);
+            var detail = await AreasWebPrograms.Invoke(_programs.LinksUrl, "detailResponse", "FetchDetail", new LinkDto { Id = ids[1] }, null);
+
+            Assert.Equal(ids.OrderBy(i => i), found.Select(l => (string)l["Id"]).OrderBy(i => i));
+            Assert.Equal("Where " + word + " is paid", (string)detail["DetailDto"]["Description"]);
         }
 
         [Fact]
