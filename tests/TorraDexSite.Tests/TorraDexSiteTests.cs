@@ -674,6 +674,34 @@ namespace TorraDexSite.Tests
 			Assert.DoesNotContain(asKeys[0], none.Content.ReadAsStringAsync().Result);
 		}
 
+		/// <summary>The search's visualisations (FullTextVisual.aspx, as the visualisation options open it on a search's
+		/// results) show the date graph and the source books graph of the results kept in the session.</summary>
+		[Fact]
+		public void ASearchsDateAndBookGraphsAreShown()
+		{
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+				doc.ItemDataRow["SUBJECT1"] = "Harbour graphs";
+				doc.Commit();
+			}
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, string, HttpResponseMessage> get = (sPath, sCookies) => m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sPath);
+				message.Headers.Add("Cookie", sCookies);
+				return message;
+			});
+			var found = get("SearchResults.aspx?Query=harbour", sCookie);
+			Assert.Equal(HttpStatusCode.Found, found.StatusCode);
+			sCookie += "; " + string.Join("; ", found.Headers.GetValues("Set-Cookie").Select(c => c.Split(';')[0]));
+			string sKey = found.Headers.Location.OriginalString.Split('=')[1];
+			string sDates = get("FullTextVisual.aspx?VisualType=2&SessionStateKey=" + sKey, sCookie).Content.ReadAsStringAsync().Result;
+			Assert.Contains("DateRangeDateCell", sDates);
+			Assert.Contains(DateTime.Now.Year.ToString(), sDates);
+			Assert.Contains("Letters", get("FullTextVisual.aspx?VisualType=3&SessionStateKey=" + sKey, sCookie).Content.ReadAsStringAsync().Result);
+		}
+
 		/// <summary>
 		/// The auto-complete service lists a book's documents when its drop-down opens (no text typed, no limit), and nothing
 		/// with a limit and no text typed, or when the field names no context.

@@ -35,7 +35,8 @@ namespace Dorneno.DornenoApp
 				ds.Tables.Add(new DataTable("ITEM"));
 				return ds;
 			}
-			string sSql = "SELECT ITEM_KEY, ITEMTYPE_KEY FROM ITEM WHERE ("
+			// The book and dates are read by the TorraDex site's graphs of a search (012's BookRangeCtl, DateRangeCtl).
+			string sSql = "SELECT ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, ITEM_CREATED, ITEM_TIMESTAMP FROM ITEM WHERE ("
 				+ string.Join(string.Equals(sFormula, "OR", StringComparison.OrdinalIgnoreCase) ? " OR " : " AND ", lstWordFilters) + ")";
 			if (asTypes.Length > 0 && !asTypes.Contains("ALL"))
 			{
