@@ -298,6 +298,34 @@ namespace Integrations.Admin.Tests
             Assert.Equal(citizens.Take(4).Select(c => c.Key), citizens.Where(c => _site.BackOffice.Items.ContainsKey(c.Key)).Select(c => c.Key));
         }
 
+        /// <summary>
+        /// A product's versions newer than the installed integration's are read from the package index at the download
+        /// address (FTP_DOWNLOAD_BASEURL, here a listener on this machine serving the product's index.txt), newest first.
+        /// </summary>
+        [Fact]
+        public void TheProductVersionsNewerThanTheInstalledOneAreListed()
+        {
+            var token = SignIn();
+            var instance = Integration();
+            _site.Database.Execute("INSERT OR REPLACE INTO GlobalVar (sessionVariable, SessionValue) VALUES ('FTP_DOWNLOAD_BASEURL', 'http://127.0.0.1:42109/packages')");
+            _site.Database.Execute("INSERT OR REPLACE INTO Product (ProductID, Name, FTPPath) VALUES ('DSOV', 'DSO service', '/dso')");
+            using (var packages = new HttpListener())
+            {
+                packages.Prefixes.Add("http://127.0.0.1:42109/packages/");
+                packages.Start();
+                packages.BeginGetContext(ar =>
+                {
+                    var context = packages.EndGetContext(ar);
+                    var index = context.Request.Url.AbsolutePath == "/packages/dso/index.txt" ? Encoding.UTF8.GetBytes("[{\"Url\":\"http://127.0.0.1:42109/packages/dso/1.1.0.zip\",\"Version\":\"1.1.0\"},{\"Url\":\"u\",\"Version\":\"0.9.0\"},{\"Url\":\"http://127.0.0.1:42109/packages/dso/1.2.0.zip\",\"Version\":\"1.2.0\"}]") : new byte[0];
+                    context.Response.StatusCode = index.Length > 0 ? 200 : 404;
+                    context.Response.OutputStream.Write(index, 0, index.Length);
+                    context.Response.Close();
+                }, null);
+                var versions = Newtonsoft.Json.Linq.JArray.Parse(_site.Send(() => Get("/api/integration/productVersionById/" + instance + "/DSOV", token)).Content.ReadAsStringAsync().Result);
+                Assert.Equal(new[] { "1.2.0", "1.1.0" }, versions.Select(v => (string)v["Version"]));
+            }
+        }
+
         /// <summary>Installs an integration whose settings (at the cloud configuration service) name the back office's system and citizen collection.</summary>
         string Integration(string instance = "5E1C0A77-2B4D-4C6E-9F10-42107A0C1EAD", string collection = "CITIZENS")
         {
