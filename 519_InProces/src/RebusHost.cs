@@ -121,6 +121,7 @@ public class RebusHost
                    }
                    )
                                 .Logging(l => l.Log4Net())
+                                .Serialization(sz => Rebus.Serialization.Json.NewtonsoftJsonConfigurationExtensions.UseNewtonsoftJson(sz, new Newtonsoft.Json.JsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }))
                                 .Routing(r => r.TypeBasedRoutingFromAppConfig())
        .Events(e => e.BeforeMessageSent += (bus, headers, message, context) =>
        {
