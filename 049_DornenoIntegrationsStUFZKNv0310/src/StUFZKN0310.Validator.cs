@@ -190,6 +190,7 @@ namespace Dorneno.Integrations.StUF.ZDS
 
     public partial class Di02Stuurgegevensgzdb : BaseStuurgegevens
     {
+        [XmlElement(Namespace = "http://www.egem.nl/StUF/StUF0301")]
         public string functie { get; set; }
     }
 

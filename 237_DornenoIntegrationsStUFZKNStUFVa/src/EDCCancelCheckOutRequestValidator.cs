@@ -7,7 +7,7 @@ using System;
 namespace Dorneno.Integrations.StUFZKN.StUFValidator
 {
     /// <summary>
-    /// Validates cancelling a document check-out: message code must be Item5, the document needs an
+    /// Validates cancelling a document check-out: message code must be Di02, the document needs an
     /// identifier, and the given checkedOutId must match a current check-out by the sending vendor.
     /// </summary>
     public class EDCCancelCheckOutRequestValidator : RequestValidator<EDCCancelCheckOutRequest>
@@ -28,7 +28,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
         private void ValidateRequestData()
         {
             // Any other berichtcode is reported back with the received code as argument.
-            if (Request.stuurgegevens.berichtcode != Berichtcode.Item5)
+            if (Request.stuurgegevens.berichtcode != Berichtcode.Di02)
             {
                 throw new StUFZKNBusinessException("BE510001", Request.stuurgegevens.berichtcode.ToString());
             }

@@ -26,7 +26,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
         }
         private void ValidateRequestData()
         {
-            if (Request.stuurgegevens.berichtcode != Berichtcode.Item5)
+            if (Request.stuurgegevens.berichtcode != Berichtcode.Di02)
             {
                 throw new StUFZKNBusinessException("BE510001", Request.stuurgegevens.berichtcode.ToString());
             }

@@ -8,7 +8,7 @@ using System;
 namespace Dorneno.Integrations.StUFZKN.StUFValidator
 {
     /// <summary>
-    /// Validates a check-out request: Item5 message code, GeefZaakdocumentbewerken function, a
+    /// Validates a check-out request: Di02 message code, GeefZaakdocumentbewerken function, a
     /// document identifier, and no existing check-out.
     /// </summary>
     public class EDCCheckOutRequestValidator : RequestValidator<EDCCheckOutRequest>
@@ -36,7 +36,7 @@ namespace Dorneno.Integrations.StUFZKN.StUFValidator
         private void ValidateRequestData()
         {
             Logger.Debug("ValidateRequestData:Start");
-            if (request.stuurgegevens.berichtcode != Berichtcode.Item5)
+            if (request.stuurgegevens.berichtcode != Berichtcode.Di02)
             {
                 throw new StUFZKNBusinessException("BE510001", request.stuurgegevens.berichtcode.ToString());
             }

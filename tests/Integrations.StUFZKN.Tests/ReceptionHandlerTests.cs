@@ -67,6 +67,12 @@ namespace Integrations.StUFZKN.Tests
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             // The integration database (SQLite, beside the program): the handlers' process states and message log.
             File.WriteAllBytes(Path.Combine(bin, "StUFZKN.s3db"), new byte[0]);
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(bin, "StUFZKN.s3db")))
+            using (var command = new System.Data.SQLite.SQLiteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StUFZKN.SQLite.sql")), connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
             start.EnvironmentVariables["StUF_DBConnectionString"] = "Data Source=StUFZKN.s3db";
             _program = Process.Start(start);
             _program.OutputDataReceived += (s, e) => { };

@@ -257,7 +257,8 @@ namespace Integrations.StUFZKN.Tests
                 + "<add key=\"CaseTypeCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CaseTypesCollection + "\" />"
                 + "<add key=\"CitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.CitizensCollection + "\" />"
                 + "<add key=\"UnknownCitizenCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.UnknownCitizensCollection + "\" />"
-                + "<add key=\"DocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" />";
+                + "<add key=\"DocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" />"
+                + "<add key=\"ListDocumentCollectionIdentifier\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.DocumentsCollection + "\" />";
         }
 
         public override void Dispose()
@@ -383,6 +384,30 @@ namespace Integrations.StUFZKN.Tests
             finally
             {
                 factory.Abort();
+            }
+        }
+        // A case system checks a document out through 300 (geefZaakdocumentbewerken_Di02, berichtcode Di02
+        // and StUF:functie as the standard writes them), handed to 060, which checks it out in Connect and answers it with
+        // the check-out's id.
+        [Fact]
+        public void ADocumentIsCheckedOutThroughTheFreeMessages()
+        {
+            _site.Connect.AddDocument("DOC-CO1");
+            _site.Connect.AddFile("DOC-CO1", "plan.txt", "Plan", "FILE-CO1");
+            var envelope = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>"
+                + "<ZKN:geefZaakdocumentbewerken_Di02 xmlns:ZKN=\"http://www.egem.nl/StUF/sector/zkn/0310\" xmlns:StUF=\"http://www.egem.nl/StUF/StUF0301\">"
+                + "<ZKN:stuurgegevens><StUF:berichtcode>Di02</StUF:berichtcode><StUF:zender><StUF:organisatie>GEM</StUF:organisatie><StUF:applicatie>APPA</StUF:applicatie></StUF:zender>"
+                + "<StUF:ontvanger><StUF:organisatie>GEM</StUF:organisatie><StUF:applicatie>BACKEND</StUF:applicatie></StUF:ontvanger><StUF:referentienummer>REF-CO1</StUF:referentienummer>"
+                + "<StUF:functie>geefZaakdocumentbewerken</StUF:functie></ZKN:stuurgegevens>"
+                + "<ZKN:edcLv01><ZKN:gelijk StUF:entiteittype=\"EDC\"><ZKN:identificatie>DOC-CO1</ZKN:identificatie></ZKN:gelijk></ZKN:edcLv01>"
+                + "</ZKN:geefZaakdocumentbewerken_Di02></s:Body></s:Envelope>";
+            using (var client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
+                client.Headers["SOAPAction"] = "\"http://www.egem.nl/StUF/sector/zkn/0310/geefZaakdocumentbewerken_Di02\"";
+                var answer = client.UploadString(_site.BaseUrl + "VrijeBerichten.svc", envelope);
+                Assert.Contains("geefZaakdocumentbewerken_Du02", answer);
+                Assert.Matches("<checkedOutId>[0-9a-f-]{36}</checkedOutId>", answer);
             }
         }
     }
