@@ -2,11 +2,7 @@
 <%@ Register TagPrefix="cc1" Namespace="Dorneno.TorraDex" Assembly="Dorneno.TorraDex" %>
 <%@ Register TagPrefix="asp2" Namespace="ASP" Assembly="ASP" %>
 <%-- The plainest markup of the page PersonalSettings (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
-<!DOCTYPE html>
-<html>
-<head runat="server"></head>
-<body>
-<form runat="server">
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <cc1:DornenoScriptManager ID="smUserSettings" runat="server" />
 <asp:Panel ID="pnlTabStrip" runat="server" />
 <div id="ulTabs" runat="server"></div>
@@ -26,6 +22,4 @@
 <asp:Panel ID="pnlDornenoMember" runat="server" />
 <asp2:DornenoMember ID="dornenoMemberControl" runat="server" />
 <asp:HiddenField ID="hdfPersonalSettingWindowMode" runat="server" />
-</form>
-</body>
-</html>
+</asp:Content>

@@ -535,6 +535,34 @@ namespace TorraDexSite.Tests
 			Assert.Contains("Exact phrase", open("FullTextSearchCriteria.aspx"));
 		}
 
+		/// <summary>The pages that take the popup master at run time show their controls in its MainContent: AboutUs its
+		/// version, PersonalSettings the user's settings, and SetNotes saves a scan page's note, posted as its form posts it.</summary>
+		[Fact]
+		public void PagesOnThePopupMasterShowTheirControls()
+		{
+			string sScan;
+			using (App app = m_Site.OpenApp("JDOE"))
+			using (var client = new EditFormServiceClient(app))
+				sScan = client.LinkScan(m_Site.BlobKey).Split('|')[1];
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, HttpContent, string> open = (sPath, content) =>
+			{
+				var answer = m_Site.Send(() => { var message = new HttpRequestMessage(content == null ? HttpMethod.Get : HttpMethod.Post, m_Site.Url + sPath) { Content = content }; message.Headers.Add("Cookie", sCookie); return message; });
+				string sAnswer = answer.Content.ReadAsStringAsync().Result;
+				Assert.True(answer.StatusCode == HttpStatusCode.OK, sPath + ": " + sAnswer);
+				return sAnswer;
+			};
+			Assert.Matches("id=\"[^\"]*MainContent_lblVersion\"", open("AboutUs.aspx", null));
+			Assert.Matches("id=\"[^\"]*MainContent_lblUserName\"", open("PersonalSettings.aspx", null));
+			string sPath = "SetNotes.aspx?SCAN=" + sScan + "&LEFT=10&TOP=20", sPage = open(sPath, null);
+			var fields = System.Text.RegularExpressions.Regex.Matches(sPage, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\"")
+				.Cast<System.Text.RegularExpressions.Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+			fields[System.Text.RegularExpressions.Regex.Match(sPage, "name=\"([^\"]*txtNotes)\"").Groups[1].Value] = "Check the stamp";
+			fields[System.Text.RegularExpressions.Regex.Match(sPage, "name=\"([^\"]*btnSaveNotes)\"").Groups[1].Value] = "Save";
+			open(sPath, new FormUrlEncodedContent(fields));
+			Assert.Equal("Check the stamp", m_Site.Query("SELECT MEMO FROM ITEM WHERE IT_PARENT_KEY = '" + sScan + "' AND ITEMTYPE_KEY = 'STICKYNOTE'"));
+		}
+
 		/// <summary>The OAuth page (011's, with 173's sign-in service) sends a signed-in user back to a Connect system's
 		/// redirect address with a code; an unknown client gets an error.</summary>
 		[Fact]
