@@ -8,6 +8,7 @@ using Dorneno.Kcs.Core.Dtos;
 using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Core.Messages;
 using Dorneno.Kcs.Documents.Messages;
+using InProces;
 using Microsoft.AspNet.SignalR.Client;
 using Microsoft.AspNet.SignalR.Client.Transports;
 using Newtonsoft.Json.Linq;
@@ -47,7 +48,7 @@ namespace Kcs.Areas.Tests
         /// <summary>The connector's default handler settings, its InProces addresses pointed at the stand-in.</summary>
         static IEnumerable<ConfigurationVariableDto> Settings()
         {
-            _inProces = new InProcesServer();
+            _inProces = new InProcesServer(int.Parse(Environment.GetEnvironmentVariable("INPROCES_CASES_TEST_PORT") ?? "42233"));
             var settings = new Dorneno.Kcs.Cases.InProces.DefaultConfigurationSettings().GetSettingsList();
             foreach (var setting in settings.Where(s => s.IsEncrypted))
             {
