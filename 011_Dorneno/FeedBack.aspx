@@ -1,11 +1,5 @@
 <%@ Page Language="C#" Inherits="Dorneno.SydaFen.FeedBack" %>
 <%-- The plainest markup of the page Dorneno.SydaFen.FeedBack (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
-<!DOCTYPE html>
-<html>
-<head runat="server"></head>
-<body>
-<form runat="server">
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <asp:ScriptManager runat="server" />
-</form>
-</body>
-</html>
+</asp:Content>

@@ -1,10 +1,6 @@
 <%@ Page Language="C#" Inherits="Dorneno.SydaFen.JoinNowAddInAttachments" %>
 <%-- The plainest markup of the page Dorneno.SydaFen.JoinNowAddInAttachments (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
-<!DOCTYPE html>
-<html>
-<head runat="server"></head>
-<body>
-<form runat="server">
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <asp:ScriptManager runat="server" />
 <div id="divSelAttachments" runat="server"></div>
 <table><tr id="trSaveSeparately" runat="server"></tr></table>
@@ -16,6 +12,4 @@
 <table id="tblFiles" runat="server"></table>
 <asp:Label ID="lblTotalSize" runat="server" />
 <asp:Button ID="btnOk" runat="server" />
-</form>
-</body>
-</html>
+</asp:Content>

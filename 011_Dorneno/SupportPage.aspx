@@ -1,11 +1,5 @@
 <%@ Page Language="C#" Inherits="Decos.SydaFen.SupportPage" %>
 <%-- The plainest markup of the page Decos.SydaFen.SupportPage (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
-<!DOCTYPE html>
-<html>
-<head runat="server"></head>
-<body>
-<form runat="server">
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <asp:ScriptManager runat="server" />
-</form>
-</body>
-</html>
+</asp:Content>

@@ -2,13 +2,7 @@
 <%@ Register TagPrefix="cc1" Namespace="Dorneno.TorraDex" Assembly="Dorneno.TorraDex" %>
 <%@ Register TagPrefix="asp2" Namespace="ASP" Assembly="ASP" %>
 <%-- The plainest markup of the page Dorneno.SydaFen.UnexpectedError (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
-<!DOCTYPE html>
-<html>
-<head runat="server"></head>
-<body>
-<form runat="server">
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <cc1:DornenoScriptManager ID="ScriptManager1" runat="server" />
 <asp2:DornenoUnexpectedErrorControl ID="errControl" runat="server" />
-</form>
-</body>
-</html>
+</asp:Content>

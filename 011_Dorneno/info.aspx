@@ -1,10 +1,6 @@
 <%@ Page Language="C#" Inherits="Dorneno.SydaFen.info" %>
 <%-- The plainest markup of the page Dorneno.SydaFen.info (no compiled class or markup of it is in any file): the controls its code-behind binds. --%>
-<!DOCTYPE html>
-<html>
-<head runat="server"></head>
-<body>
-<form runat="server">
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <asp:ScriptManager runat="server" />
 <asp:Label ID="lblConfigDllVersion" runat="server" />
 <asp:Label ID="lblDataConnCurrentDatabaseVersion" runat="server" />
@@ -51,6 +47,4 @@
 <asp:Label ID="lblConfigDefaultRightText" runat="server" />
 <asp:Label ID="lblConfigLanguages" runat="server" />
 <asp:PlaceHolder ID="ConnectSystems" runat="server" />
-</form>
-</body>
-</html>
+</asp:Content>

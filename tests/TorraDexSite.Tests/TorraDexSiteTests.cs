@@ -563,6 +563,22 @@ namespace TorraDexSite.Tests
 			Assert.Equal("Check the stamp", m_Site.Query("SELECT MEMO FROM ITEM WHERE IT_PARENT_KEY = '" + sScan + "' AND ITEMTYPE_KEY = 'STICKYNOTE'"));
 		}
 
+		/// <summary>The other pages that take a master at run time (the popup master, or DornenoMaster53 for UnexpectedError and
+		/// DornenoFullTextPage) show their controls in its MainContent.</summary>
+		[Fact]
+		public void OtherPagesOnAMasterShowTheirControls()
+		{
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			foreach (var page in new[] { ("PostponementOverview.aspx", "tblPostponement"), ("JoinNowAddInAttachments.aspx", "btnOk"), ("UnexpectedError.aspx", "errControl_lblUnexpectedError"),
+				("DornenoFullTextPage.aspx?Query=offer", "frSearchResults") })
+			{
+				var answer = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + page.Item1); message.Headers.Add("Cookie", sCookie); return message; });
+				string sAnswer = answer.Content.ReadAsStringAsync().Result;
+				Assert.True(answer.StatusCode == HttpStatusCode.OK, page.Item1 + ": " + sAnswer);
+				Assert.Matches("id=\"[^\"]*MainContent_" + page.Item2 + "\"", sAnswer);
+			}
+		}
+
 		/// <summary>The OAuth page (011's, with 173's sign-in service) sends a signed-in user back to a Connect system's
 		/// redirect address with a code; an unknown client gets an error.</summary>
 		[Fact]
