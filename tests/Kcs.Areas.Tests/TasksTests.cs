@@ -380,6 +380,14 @@ namespace Kcs.Areas.Tests
             Assert.Empty(await SearchBox("Nothing" + Guid.NewGuid().ToString("N")));
         }
 
+        [Fact]
+        public async Task TasksHubSendsTheCallersRecentActivitiesToTheTasksStore()
+        {
+            var completed = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "SearchCompleted", "GetRecentActivities", null, "0201234567", "m-recent", null);
+
+            Assert.Equal("Dorneno.Kcs.Tasks.Cdr.GetRecentActivitiesHandler", (string)completed["Handler"]);
+        }
+
         /// <summary>
         /// The search box's word as the browser sends it: the tasks that the hub pushes until the
         /// search's status has no active handler left, and a task arrived or ten seconds more have
