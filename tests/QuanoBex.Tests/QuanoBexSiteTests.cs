@@ -99,6 +99,21 @@ namespace QuanoBex.Tests
 			Assert.Equal("/List.aspx?type=BOOK|DOCUMENT", books.Headers.Location.OriginalString);
 		}
 
+		/// <summary>LogFile.aspx, which takes the popup master at run time, shows a log's lines in the master's MainContent.</summary>
+		[Fact]
+		public void ALogFilesLinesAreShown()
+		{
+			// The temporary folder is unset, so a log is named from the site's working folder.
+			System.IO.File.WriteAllText(System.IO.Path.Combine(m_Site.WebRoot, "w72-import.log"), "Imported 2 items");
+			var answer = m_Site.Send(() =>
+			{
+				var message = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, m_Site.Url + "LogFile.aspx?LogFile=w72-import.log");
+				message.Headers.Add("Cookie", m_sCookie);
+				return message;
+			});
+			Assert.Contains("<pre>Imported 2 items</pre>", answer.Content.ReadAsStringAsync().Result);
+		}
+
 		private JToken Call(string sService, string sMethod, object args)
 		{
 			return m_Site.CallScript(sService, sMethod, m_sCookie, args);
