@@ -11,59 +11,11 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Tasks.Messages;
 using Kcs.Areas.Tests;
 using Newtonsoft.Json;
+using Qmatic;
 using Xunit;
 
 namespace Kcs.Tasks.Connectors.Tests
 {
-    /// <summary>
-    /// A replacement of Qmatic's public calendar API on 127.0.0.1: keeps the branches and their
-    /// services it is given and answers the branch and service lists from them.
-    /// </summary>
-    public sealed class QmaticCalendar : IDisposable
-    {
-        readonly HttpListener _listener = new HttpListener();
-        readonly Dictionary<string, (string Name, List<string> Services)> _branches = new Dictionary<string, (string, List<string>)>();
-
-        public QmaticCalendar(int port)
-        {
-            Url = "http://127.0.0.1:" + port + "/";
-            _listener.Prefixes.Add(Url);
-            _listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        public string Url { get; }
-
-        public void AddBranch(string publicId, string name, params string[] services)
-        {
-            lock (_branches) _branches[publicId] = (name, services.ToList());
-        }
-
-        void Serve()
-        {
-            while (_listener.IsListening)
-            {
-                HttpListenerContext context;
-                try { context = _listener.GetContext(); } catch (Exception) { return; }
-                var path = context.Request.Url.AbsolutePath.TrimEnd('/').Split('/');
-                object answer;
-                lock (_branches)
-                {
-                    // .../branches or .../branches/{id}/services
-                    answer = path.Last() == "branches"
-                        ? new { branchList = _branches.Select(b => new { publicId = b.Key, name = b.Value.Name }).ToList() }
-                        : (object)new { serviceList = _branches.TryGetValue(path[path.Length - 2], out var b) ? b.Services.Select(s => new { publicId = s, name = s, active = true }).ToList() : null };
-                }
-                var bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(answer));
-                context.Response.ContentType = "application/json";
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
-            }
-        }
-
-        public void Dispose() => _listener.Close();
-    }
-
     /// <summary>The Tasks Coordinator, started first so that its queue is there when the connector subscribes.</summary>
     public sealed class TasksCoordinatorPrograms : AreaPrograms
     {
@@ -163,6 +115,26 @@ namespace Kcs.Tasks.Connectors.Tests
             var response = await _programs.Ask<FetchAppointmentRelatedServicesResponse>(HubQueueName.TASK, QmaticPrograms.Coordinator, new FetchAppointmentRelatedServicesRequest { SelectedLocationPublicId = id });
 
             Assert.Equal(new[] { "paspoort", "rijbewijs" }, response.QmaticServicesList.Select(s => s.PublicId));
+        }
+
+        [Fact]
+        public async Task ABookedTimeIsNoLongerOffered()
+        {
+            var id = "b" + new Random().Next(100000, 999999);
+            _programs.Calendar.AddBranch(id, "Stadhuis", 20, "paspoort");
+            var day = Enumerable.Range(1, 7).Select(d => DateTime.Today.AddDays(d)).First(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday);
+            using (var client = new WebClient())
+            {
+                // Booked as the connector books an appointment.
+                client.Headers.Add(HttpRequestHeader.ContentType, "application/json");
+                client.UploadString(_programs.Calendar.Url + "calendar-backend/public/api/v1/branches/" + id + "/services/paspoort/dates/" + day.ToString("yyyy-MM-dd") + "/times/09:20/book", "{\"customer\":{\"firstName\":\"Jan\",\"externalId\":\"P1\"}}");
+            }
+
+            var response = await _programs.Ask<FetchAvailableDateOrTimeResponse>(HubQueueName.TASK, QmaticPrograms.Qmatic,
+                new FetchAvailableDateOrTimeRequest { ReturnAddress = HubQueueName.TASK, QmaticAvailabilityType = Dorneno.Kcs.Tasks.Dtos.QmaticAvailabilityType.Time, SelectedDate = day.ToString("yyyy-MM-dd"), SelectedLocationPublicId = id, SelectedServicePublicId = "paspoort" });
+
+            Assert.Equal(new[] { "09:00", "09:40", "10:00" }, response.AvailableTimesList.Take(3));
+            Assert.Equal(20, response.AppointmentLength);
         }
     }
 }
