@@ -114,6 +114,21 @@ namespace QuanoBex.Tests
 			Assert.Contains("<pre>Imported 2 items</pre>", answer.Content.ReadAsStringAsync().Result);
 		}
 
+		/// <summary>The item-type script (Resource.aspx?file=stringjs, which the screens load) names the item types of ITEMTYPE.</summary>
+		[Fact]
+		public void TheItemTypeScriptNamesTheItemTypes()
+		{
+			var answer = m_Site.Send(() =>
+			{
+				var message = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, m_Site.Url + "Resource.aspx?file=stringjs");
+				message.Headers.Add("Cookie", m_sCookie);
+				return message;
+			});
+			string sScript = answer.Content.ReadAsStringAsync().Result;
+			Assert.Contains("_hashItemTypes.put('DOCUMENT',", sScript);
+			Assert.Contains("_hashItemTypes.put('FOLDER_SINGULAR',", sScript);
+		}
+
 		private JToken Call(string sService, string sMethod, object args)
 		{
 			return m_Site.CallScript(sService, sMethod, m_sCookie, args);
