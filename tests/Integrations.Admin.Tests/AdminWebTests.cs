@@ -326,6 +326,41 @@ namespace Integrations.Admin.Tests
             }
         }
 
+        /// <summary>
+        /// A failed message of the StUF-LVO forwarder, kept in its message log folder, is reprocessed as the page asks it: sent
+        /// again to the back office's address of the integration's settings.
+        /// </summary>
+        [Fact]
+        public void AFailedForwarderMessageIsReprocessed()
+        {
+            var token = SignIn();
+            const string instance = "7A3E2C99-4D6F-4E80-9B32-42107C0D3EAD";
+            var product = Path.Combine(_site.Root, "StUFLVO");
+            Directory.CreateDirectory(Path.Combine(product, "Messages"));
+            var settings = "<root><Info><add key=\"InstanceId\" value=\"" + instance + "\" /></Info><Settings><add key=\"BackOfficeURL\" value=\"http://127.0.0.1:42109/backoffice/\" /></Settings></root>";
+            File.WriteAllText(Path.Combine(product, "StUFLVO_Settings.xml"), settings);
+            _site.Configuration.Settings[instance] = settings;
+            File.WriteAllText(Path.Combine(product, "Messages", "failed-1.xml"), "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Header /><s:Body><vrgDi01IntrekkenAanvraag xmlns=\"http://www.egem.nl/StUF/sector/lvo/0312\"><stuurgegevens xmlns=\"http://www.egem.nl/StUF/StUF0301\"><referentienummer>r1</referentienummer><tijdstipBericht>2024010112000000</tijdstipBericht></stuurgegevens></vrgDi01IntrekkenAanvraag></s:Body></s:Envelope>");
+            _site.Database.Execute("INSERT OR REPLACE INTO Integration (GUID, IntegrationId, Name, Version, InstanceName, InstallPath, IsDeleted) VALUES (@p0, 'StUFLVO', 'StUF-LVO', '1.0.0', 'lvo', @p1, 'FALSE')", instance, product);
+            _site.Database.Execute("INSERT OR REPLACE INTO Module (ShortName, Name, ProductId, IsServer, MessageLogPath) VALUES ('LVO_FWDR', 'Forwarder', 'StUFLVO', 0, 'Messages')");
+            _site.Database.Execute("INSERT INTO MessageLog (SessionId, ModuleId, TimeStamp, InstanceId, Status, RequestPath) VALUES ('failed-1', 'LVO_FWDR', '202401011200000000', @p0, @p1, 'failed-1.xml')", instance, (int)Dorneno.Integrations.Models.MessageStatus.Failed);
+            using (var backOffice = new HttpListener())
+            {
+                backOffice.Prefixes.Add("http://127.0.0.1:42109/backoffice/");
+                backOffice.Start();
+                var received = backOffice.GetContextAsync();
+                var reprocessed = System.Threading.Tasks.Task.Run(() => _site.Send(() => { var request = Get("/api/bulkreprocessmessage/ReprocessFailureMessage/", token); request.Method = HttpMethod.Post; request.Content = new StringContent("{\"InstanceId\":\"" + instance + "\",\"Token\":\"job-5\",\"FailSessionIds\":[\"failed-1\"]}", Encoding.UTF8, "application/json"); return request; }));
+                Assert.True(received.Wait(TimeSpan.FromSeconds(30)));
+                var context = received.Result;
+                Assert.Contains("vrgDi01IntrekkenAanvraag", new StreamReader(context.Request.InputStream).ReadToEnd());
+                var answer = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><Bv03Bericht xmlns=\"http://www.egem.nl/StUF/StUF0301\" /></s:Body></s:Envelope>");
+                context.Response.ContentType = "text/xml";
+                context.Response.OutputStream.Write(answer, 0, answer.Length);
+                context.Response.Close();
+                Assert.Equal(HttpStatusCode.OK, reprocessed.Result.StatusCode);
+            }
+        }
+
         /// <summary>Installs an integration whose settings (at the cloud configuration service) name the back office's system and citizen collection.</summary>
         string Integration(string instance = "5E1C0A77-2B4D-4C6E-9F10-42107A0C1EAD", string collection = "CITIZENS")
         {
