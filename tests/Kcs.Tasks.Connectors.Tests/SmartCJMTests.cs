@@ -11,68 +11,11 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Tasks.Messages;
 using Kcs.Areas.Tests;
 using Newtonsoft.Json;
+using SmartCJM;
 using Xunit;
 
 namespace Kcs.Tasks.Connectors.Tests
 {
-    /// <summary>
-    /// A replacement of the SmartCJM appointment API on 127.0.0.1: keeps the units (locations) and
-    /// services it is given and lists them to a caller with its API key.
-    /// </summary>
-    public sealed class SmartCJMApi : IDisposable
-    {
-        readonly HttpListener _listener = new HttpListener();
-        readonly List<object> _units = new List<object>();
-        readonly List<object> _services = new List<object>();
-        readonly string _apiKey;
-
-        public SmartCJMApi(int port, string apiKey)
-        {
-            _apiKey = apiKey;
-            Url = "http://127.0.0.1:" + port + "/api";
-            _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            _listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        public string Url { get; }
-
-        public void AddUnit(string uid, string name)
-        {
-            lock (_units) _units.Add(new { uid, name });
-        }
-
-        public void AddService(string uid, string name, int minutes)
-        {
-            lock (_services) _services.Add(new { uid, name, service_amount_min = 1, service_amount_max = 2, service_duration_minutes = minutes });
-        }
-
-        void Serve()
-        {
-            while (_listener.IsListening)
-            {
-                HttpListenerContext context;
-                try { context = _listener.GetContext(); } catch (Exception) { return; }
-                var list = context.Request.Url.AbsolutePath.EndsWith("/unit/list") ? _units : context.Request.Url.AbsolutePath.EndsWith("/service/list") ? _services : null;
-                object answer;
-                if (context.Request.Headers["api_key"] != _apiKey || list == null)
-                {
-                    answer = new { status = "ERROR", items_count = "0" };
-                }
-                else
-                {
-                    lock (list) answer = new { status = "SUCCESS", items_count = list.Count.ToString(), items = list.ToList() };
-                }
-                var bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(answer));
-                context.Response.ContentType = "application/json";
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
-            }
-        }
-
-        public void Dispose() => _listener.Close();
-    }
-
     /// <summary>
     /// The Tasks Coordinator and the SmartCJM connector (374), pointed at the API replacement
     /// (SMARTCJM_TEST_PORT, default 42221).
@@ -168,6 +111,26 @@ namespace Kcs.Tasks.Connectors.Tests
 
             var service = response.ServiceList.Single(s => s.Uid == uid);
             Assert.Equal(("Paspoort aanvragen", 20), (service.Name, service.Duration));
+        }
+
+        [Fact]
+        public async Task APreservedTimeIsNoLongerAvailable()
+        {
+            var uid = "u" + new Random().Next(100000, 999999);
+            _programs.Api.AddUnit(uid, "Servicepunt");
+            _programs.Api.AddService(uid + "s", "Rijbewijs", 30);
+            var day = Enumerable.Range(1, 7).Select(d => DateTime.Today.AddDays(d)).First(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday);
+            using (var client = new WebClient())
+            {
+                // Preserved as the connector preserves a time before booking it.
+                client.Headers.Add("api_key", "cjm-key");
+                client.DownloadString(_programs.Api.Url + "/appointment/preserve?resource=" + uid + "-1&services=" + uid + "s&date_time=" + day.ToString("yyyy-MM-dd") + "%2009:30:00");
+            }
+
+            var response = await _programs.Ask<FetchSmartCJMAvailabilityResponse>(HubQueueName.TASK, SmartCJMPrograms.SmartCJM,
+                new FetchSmartCJMAvailabilityRequest { LocationId = uid, ServiceId = uid + "s", From = day, To = day, Amount = 1 });
+
+            Assert.Equal(new[] { "09:00", "10:00", "10:30" }, response.AppointmentDateDto.Take(3).Select(d => d.AppointmentDate.ToString("HH:mm")));
         }
     }
 }
