@@ -322,6 +322,7 @@ namespace Integrations.Admin.Tests
                     context.Response.Close();
                 }, null);
                 var versions = Newtonsoft.Json.Linq.JArray.Parse(_site.Send(() => Get("/api/integration/productVersionById/" + instance + "/DSOV", token)).Content.ReadAsStringAsync().Result);
+                _site.Database.Execute("DELETE FROM Product WHERE ProductID = 'DSOV'");
                 Assert.Equal(new[] { "1.2.0", "1.1.0" }, versions.Select(v => (string)v["Version"]));
             }
         }
