@@ -564,18 +564,18 @@ namespace TorraDexSite.Tests
 		}
 
 		/// <summary>The other pages that take a master at run time (the popup master, or DornenoMaster53 for UnexpectedError and
-		/// DornenoFullTextPage) show their controls in its MainContent.</summary>
+		/// DornenoFullTextPage) show their controls in its MainContent (PostponementOverview with its local resources' texts).</summary>
 		[Fact]
 		public void OtherPagesOnAMasterShowTheirControls()
 		{
 			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
-			foreach (var page in new[] { ("PostponementOverview.aspx", "tblPostponement"), ("JoinNowAddInAttachments.aspx", "btnOk"), ("UnexpectedError.aspx", "errControl_lblUnexpectedError"),
-				("DornenoFullTextPage.aspx?Query=offer", "frSearchResults") })
+			foreach (var page in new[] { ("PostponementOverview.aspx", "lblStartDate\">Start date<"), ("JoinNowAddInAttachments.aspx", "btnOk\""), ("UnexpectedError.aspx", "errControl_lblUnexpectedError\""),
+				("DornenoFullTextPage.aspx?Query=offer", "frSearchResults\"") })
 			{
 				var answer = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + page.Item1); message.Headers.Add("Cookie", sCookie); return message; });
 				string sAnswer = answer.Content.ReadAsStringAsync().Result;
 				Assert.True(answer.StatusCode == HttpStatusCode.OK, page.Item1 + ": " + sAnswer);
-				Assert.Matches("id=\"[^\"]*MainContent_" + page.Item2 + "\"", sAnswer);
+				Assert.Matches("id=\"[^\"]*MainContent_" + page.Item2, sAnswer);
 			}
 		}
 
