@@ -30,7 +30,10 @@ namespace Kcs.Areas.Tests
             {
                 System.Threading.Thread.Sleep(200);
             }
+            WebUrl = StartWeb("528_SystemComponents");
         }
+
+        public string WebUrl { get; }
 
         // The feed that the Rss reads and the WordPress site's publications API: a stand-in for
         // the news sites, serving the files of Feeds.
@@ -154,6 +157,21 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(new[] { "101", "103" }, response.ItemDtoList.Select(i => i.Id));
             Assert.Equal("Parking permits for residents", response.ItemDtoList[0].Title);
+        }
+
+        [Fact]
+        public async Task The528HubsAdvancedSearchFindsThePublicationsOfEachWord()
+        {
+            var found = new List<string[]>();
+            foreach (var word in new[] { "parking", "nothing" + Guid.NewGuid().ToString("N").Substring(0, 8) })
+            {
+                var search = new Dorneno.Kcs.Core.Dtos.SearchDto { StringCriteriaList = new List<Dorneno.Kcs.Core.Dtos.StringCriteriaDto> { new Dorneno.Kcs.Core.Dtos.StringCriteriaDto { Name = "DORNENO.KCS.NEWS.DTOS.ITEMDTO.TITLE", Value = word, CompareType = Dorneno.Kcs.Core.Dtos.StringCompareType.Contains } } };
+                var answer = await AreasWebPrograms.Invoke(_programs.WebUrl, "searchNewsResponse", "AdvanceNewsSearch", r => ((string)r["Handler"] ?? "").StartsWith("Dorneno.Kcs.News.WordPress", StringComparison.Ordinal), search, "m-news-" + word);
+                found.Add(answer["ItemDtoList"].Select(i => (string)i["Id"]).ToArray());
+            }
+
+            Assert.Equal(new[] { "101", "103" }, found[0]);
+            Assert.Empty(found[1]);
         }
 
         [Fact]

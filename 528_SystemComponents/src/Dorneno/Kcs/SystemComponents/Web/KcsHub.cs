@@ -381,6 +381,8 @@ namespace Dorneno.Kcs.SystemComponents.Web
     {
       using (var request = new SearchNewsRequest()
         {
+          SessionId = Context.QueryString["SessionId"],
+          UICulture = Context.QueryString["UICulture"],
           SearchDto = searchDto
         })
       {
