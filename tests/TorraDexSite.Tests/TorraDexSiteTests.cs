@@ -725,7 +725,11 @@ namespace TorraDexSite.Tests
 		{
 			using (App app = m_Site.OpenApp("JDOE"))
 			{
-				IGaltaNia doc = app.Item.CreateItem("LETTERSBOOK", "DOCUMENT");
+				// In a book of its own, which the other tests do not list.
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "HARBOURBOOK", "Harbours", "HARBOURS"));
+				IGaltaNia doc = app.Item.CreateItem("HARBOURBOOK", "DOCUMENT");
 				doc.ItemDataRow["SUBJECT1"] = "Harbour graphs";
 				doc.Commit();
 			}
@@ -743,7 +747,7 @@ namespace TorraDexSite.Tests
 			string sDates = get("FullTextVisual.aspx?VisualType=2&SessionStateKey=" + sKey, sCookie).Content.ReadAsStringAsync().Result;
 			Assert.Contains("DateRangeDateCell", sDates);
 			Assert.Contains(DateTime.Now.Year.ToString(), sDates);
-			Assert.Contains("Letters", get("FullTextVisual.aspx?VisualType=3&SessionStateKey=" + sKey, sCookie).Content.ReadAsStringAsync().Result);
+			Assert.Contains("Harbours", get("FullTextVisual.aspx?VisualType=3&SessionStateKey=" + sKey, sCookie).Content.ReadAsStringAsync().Result);
 		}
 
 		/// <summary>
