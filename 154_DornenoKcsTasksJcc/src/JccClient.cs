@@ -184,7 +184,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             try
             {
                 // Check if token is required
-                if (String.IsNullOrEmpty(_token) || String.IsNullOrEmpty(HandlerSettings.JccWebApiUrl) ||
+                if (String.IsNullOrEmpty(HandlerSettings.JccWebApiUrl) ||
                     String.IsNullOrEmpty(HandlerSettings.JccWebApiClientId) || String.IsNullOrEmpty(HandlerSettings.JccWebApiClientSecret))
                 {
                     _logger.Error("Token or configuration missing.");
@@ -274,7 +274,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             {
                 // Returns an empty string without logging when the token or configuration is
                 // missing, unlike the other calls.
-                if (String.IsNullOrEmpty(_token) || String.IsNullOrEmpty(HandlerSettings.JccWebApiUrl) ||
+                if (String.IsNullOrEmpty(HandlerSettings.JccWebApiUrl) ||
                     String.IsNullOrEmpty(HandlerSettings.JccWebApiClientId) || String.IsNullOrEmpty(HandlerSettings.JccWebApiClientSecret))
                 {
                     return string.Empty;
@@ -341,7 +341,7 @@ namespace Dorneno.Kcs.Tasks.Jcc
             try
             {
                 // Check if token is required
-                if (String.IsNullOrEmpty(_token) || String.IsNullOrEmpty(HandlerSettings.JccWebApiUrl) ||
+                if (String.IsNullOrEmpty(HandlerSettings.JccWebApiUrl) ||
                     String.IsNullOrEmpty(HandlerSettings.JccWebApiClientId) || String.IsNullOrEmpty(HandlerSettings.JccWebApiClientSecret))
                 {
                     _logger.Error("Token or configuration missing.");
