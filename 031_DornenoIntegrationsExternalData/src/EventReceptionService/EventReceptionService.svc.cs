@@ -148,7 +148,7 @@ namespace Dorneno.Integrations.ExternalData.EventReceptionService
         }
 
         /// <inheritdoc />
-        public async Task<SubscriptionResponse> PersonSubscriptionUpdate(PersonSubscriptionRequest personSubscriptionUpdateRequest)
+        public SubscriptionResponse PersonSubscriptionUpdate(PersonSubscriptionRequest personSubscriptionUpdateRequest)
         {
             try
             {
@@ -161,7 +161,7 @@ namespace Dorneno.Integrations.ExternalData.EventReceptionService
                 personSubscriptionUpdateRequest.DoReply = true;
                 Logger.DebugFormat("PersonSubscriptionUpdate request received for {0}", personSubscriptionUpdateRequest.Identifier);
 
-                await Messaging.ServiceBus.Send(personSubscriptionUpdateRequest);
+                Messaging.ServiceBus.Send(personSubscriptionUpdateRequest).GetAwaiter().GetResult();
 
                 var response = ResponseHandler.WaitForResponse<SubscriptionResponse>(personSubscriptionUpdateRequest.CorrelationId);
 
@@ -191,7 +191,7 @@ namespace Dorneno.Integrations.ExternalData.EventReceptionService
         }
 
         /// <inheritdoc />
-        public async Task<SubscriptionResponse> CompanySubscriptionUpdate(CompanySubscriptionRequest companySubscriptionupdateRequest)
+        public SubscriptionResponse CompanySubscriptionUpdate(CompanySubscriptionRequest companySubscriptionupdateRequest)
         {
             try
             {
@@ -204,7 +204,7 @@ namespace Dorneno.Integrations.ExternalData.EventReceptionService
                 companySubscriptionupdateRequest.DoReply = true;
                 Logger.DebugFormat("CompanySubscriptionRequest request received for {0}", companySubscriptionupdateRequest.Identifier);
 
-                await Messaging.ServiceBus.Send(companySubscriptionupdateRequest);
+                Messaging.ServiceBus.Send(companySubscriptionupdateRequest).GetAwaiter().GetResult();
 
                 var response = ResponseHandler.WaitForResponse<SubscriptionResponse>(companySubscriptionupdateRequest.CorrelationId);
 

@@ -11,9 +11,9 @@ namespace Dorneno.Integrations.ExternalData.EventReceptionService.Interface
     public interface IEventProcessor
     {
         [OperationContract(Action = "personsubscriptionupdate")]
-        Task<SubscriptionResponse> PersonSubscriptionUpdate(PersonSubscriptionRequest personSubscriptionUpdateRequest);
+        SubscriptionResponse PersonSubscriptionUpdate(PersonSubscriptionRequest personSubscriptionUpdateRequest);
 
         [OperationContract(Action = "companysubscriptionupdate")]
-        Task<SubscriptionResponse> CompanySubscriptionUpdate(CompanySubscriptionRequest companySubscriptionupdateRequest);
+        SubscriptionResponse CompanySubscriptionUpdate(CompanySubscriptionRequest companySubscriptionupdateRequest);
     }
 }
