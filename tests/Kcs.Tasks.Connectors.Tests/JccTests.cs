@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
+using System.Diagnostics;
 using System.Net;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Configuration.Dtos;
@@ -9,28 +8,40 @@ using Dorneno.Kcs.Core.Global;
 using Dorneno.Kcs.Tasks.Messages;
 using Jcc;
 using Kcs.Areas.Tests;
+using Microsoft.AspNet.SignalR.Client;
+using Microsoft.AspNet.SignalR.Client.Transports;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Kcs.Tasks.Connectors.Tests
 {
-    /// <summary>The Tasks Coordinator and the JCC connector (154), pointed at the JCC stand-in (JCC_TEST_PORT, default 42234).</summary>
+    /// <summary>
+    /// The JCC connector (154), pointed at the JCC stand-in (JCC_TEST_PORT, default 42234), and the
+    /// tasks web part (156) under the ASP.NET host.
+    /// </summary>
     public sealed class JccPrograms : AreaPrograms, IDisposable
     {
         public const string Jcc = "dorneno.kcs.tasks.jcc";
         static JccApi _api;
-        static TasksCoordinatorPrograms _coordinator;
 
         public JccApi Api => _api;
 
         public JccPrograms()
             : base(new[] { ("Dorneno.Kcs.Tasks.Jcc.exe", Jcc) }, Settings())
         {
+            WebUrl = StartWeb("156_Web");
+        }
+
+        public string WebUrl { get; }
+
+        void IDisposable.Dispose()
+        {
+            Dispose();
+            _api.Dispose();
         }
 
         static IEnumerable<ConfigurationVariableDto> Settings()
         {
-            _coordinator = new TasksCoordinatorPrograms();
             _api = new JccApi(int.Parse(Environment.GetEnvironmentVariable("JCC_TEST_PORT") ?? "42234"), "kcs", "jcc-secret");
             var values = new Dictionary<string, string> { ["HANDLERENABLED"] = "TRUE", ["JCCWEBSERVICEURL"] = _api.Url.TrimEnd('/'), ["JCCWEBAPICLIENTID"] = "kcs", ["JCCWEBAPICLIENTSECRET"] = "jcc-secret" };
             var settings = new Dorneno.Kcs.Tasks.Jcc.DefaultConfigurationSettings().GetSettingsList();
@@ -47,16 +58,8 @@ namespace Kcs.Tasks.Connectors.Tests
             }
             return settings;
         }
-
-        void IDisposable.Dispose()
-        {
-            Dispose();
-            _coordinator.Dispose();
-            _api.Dispose();
-        }
     }
 
-    /// <summary>An appointment made with JCC as the tasks web part asks it: the connector answers JCC's planning page of the session.</summary>
     [Collection("Areas")]
     public class JccTests : IClassFixture<JccPrograms>
     {
@@ -68,6 +71,30 @@ namespace Kcs.Tasks.Connectors.Tests
             Assert.True(_programs.Failure == null, _programs.Failure);
         }
 
+        /// <summary>
+        /// The hub's JCC appointment relation reaches the JCC connector, which keeps it.
+        /// </summary>
+        [Fact]
+        public async Task TheHubSavesAJccAppointmentRelation()
+        {
+            var appointment = "A-" + Guid.NewGuid().ToString("N");
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("UpdateJccAppointmentRelation", new SaveExternalAppointmentRequest { PersonId = "P-1", AppointmentId = appointment, ReferenceId = "R-1", ObjectSource = "Dorneno.Kcs.Persons.Cdr", UserId = AreaPrograms.UserId, OperationMode = RecordOperationMode.New });
+            }
+
+            var watch = Stopwatch.StartNew();
+            List<string> rows;
+            while ((rows = _programs.Column(_programs.CdrDatabase, "select PersonId from ExternalAppointment where ExternalAppointmentId = @id", appointment)).Count == 0 && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                await Task.Delay(200);
+            }
+            Assert.Equal(new[] { "P-1" }, rows);
+        }
+
+        /// <summary>An appointment made with JCC as the tasks web part asks it: the connector answers JCC's planning page of the session.</summary>
         [Fact]
         public async Task AnAppointmentIsPlannedOnJccsPage()
         {
