@@ -51,9 +51,8 @@ namespace Dorneno.Kcs.Chat.Cdr
         #region Public Methods
 
         /// <summary>
-        /// Any exception on the way to the ticket is logged and answered with a null ticket. In
-        /// that case SendResponseMessage reads TicketId from null and throws again, and nothing
-        /// catches that second exception here.
+        /// Any exception on the way to the ticket is logged and answered with a null ticket: the
+        /// response then carries no TicketId.
         /// </summary>
         public async Task Handle(DownloadChatRequest requestMessage)
         {
@@ -142,11 +141,9 @@ namespace Dorneno.Kcs.Chat.Cdr
         /// <returns></returns>
         private async Task SendResponseMessage(DownloadTicket downloadTicket, DownloadChatRequest requestMessage)
         {
-            // Reads downloadTicket.TicketId directly, so a null ticket throws here before anything
-            // is sent.
             var responseMessage = new DownloadChatResponse
             {
-                TicketId = downloadTicket.TicketId,
+                TicketId = downloadTicket?.TicketId,
                 Handler = GetType().FullName,
                 MessageId = MessageContext.Current.Headers["rbs2-corr-id"],
                 SessionId = requestMessage.SessionId,

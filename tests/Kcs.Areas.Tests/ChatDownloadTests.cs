@@ -107,4 +107,39 @@ namespace Kcs.Areas.Tests
             Assert.Equal(HttpStatusCode.NotFound, ChatPagePrograms.Status(_programs.Url + "File?ticketId=" + Guid.NewGuid().ToString("N") + "&sessionId=s1"));
         }
     }
+
+    public sealed class ChatStorePrograms : AreaPrograms
+    {
+        public ChatStorePrograms()
+            : base(new[] { ("Dorneno.Kcs.Chat.Cdr.exe", "dorneno.kcs.chat.cdr") }, new Dorneno.Kcs.Chat.Cdr.DefaultConfigurationSettings().GetSettingsList())
+        {
+        }
+    }
+
+    /// <summary>
+    /// The chat store's download of a chat, as the chat hub sends it.
+    /// </summary>
+    [Collection("Areas")]
+    public class ChatStoreDownloadTests : IClassFixture<ChatStorePrograms>
+    {
+        readonly ChatStorePrograms _programs;
+
+        public ChatStoreDownloadTests(ChatStorePrograms programs)
+        {
+            _programs = programs;
+            Assert.True(_programs.Failure == null, _programs.Failure);
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task AChatDownloadRefusedAtTheConvertersLicenceIsAnsweredWithoutATicket()
+        {
+            var chat = new Dorneno.Kcs.Chat.Dtos.ChatDto { Id = Guid.NewGuid().ToString("N") };
+
+            // The converter's stand-in refuses every licence, so no PDF is made.
+            var answer = await _programs.Ask<Dorneno.Kcs.Chat.Messages.DownloadChatResponse>(Dorneno.Kcs.Core.Global.HubQueueName.CHAT, "dorneno.kcs.chat.cdr",
+                new Dorneno.Kcs.Chat.Messages.DownloadChatRequest { ChatDto = chat });
+
+            Assert.Null(answer.TicketId);
+        }
+    }
 }
