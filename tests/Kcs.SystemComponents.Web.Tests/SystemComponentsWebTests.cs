@@ -435,6 +435,20 @@ namespace Kcs.SystemComponents.Web.Tests
             Assert.Equal(2, (int)row["PhoneStatisticDto"]["Handled"]);
         }
 
+        [Fact]
+        public async Task AContextMenuItemsTwoActionsAreAnsweredThroughTheHub()
+        {
+            string menu = Guid.NewGuid().ToString("N"), call = "call " + menu, mail = "mailto:" + menu + "@example.org";
+            _programs.Execute("Native", "INSERT INTO CustomContextMenuContent (CustomContextMenuContentId, StringId, EntityId, ViewType, ActForSelected) VALUES (@p0, @p1, @p2, 1, 0)", menu, menu, Guid.NewGuid().ToString("N"));
+            _programs.Execute("Native", "INSERT INTO CustomContextMenuAction (CustomContextMenuActionId, CustomContextMenuContentId, ActionType, ActionValue) VALUES (@p0, @p1, 1, @p2), (@p3, @p1, 2, @p4)",
+                Guid.NewGuid().ToString("N"), menu, call, Guid.NewGuid().ToString("N"), mail);
+
+            var answer = await Answer("handleGetCustomContextMenuItemResponse", "GetCustomContextMenuItems");
+
+            var item = Assert.Single(answer["CustomContextMenuContentList"], c => (string)c["Id"] == menu);
+            Assert.Equal(new[] { call, mail }, item["ActionList"].Select(a => (string)a["ActionValue"]).OrderBy(v => v.Length));
+        }
+
         /// <summary>Invokes a hub method on a new connection, as the browser does, and waits for the first call of the client method (null if none comes).</summary>
         async Task<JToken> Answer(string clientMethod, string hubMethod, params object[] arguments) => await Answer(clientMethod, hubMethod, arguments, TimeSpan.FromSeconds(60), true);
 
