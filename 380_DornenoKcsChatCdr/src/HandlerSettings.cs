@@ -69,6 +69,20 @@ namespace Dorneno.Kcs.Chat.Cdr
             }
         }
 
+        internal static string OfflineMessage
+        {
+            get
+            {
+                var type = string.Empty;
+                try
+                {
+                    type = AppSettings["CHATOFFLINEMESSAGE"];
+                }
+                catch { }
+                return type;
+            }
+        }
+
         internal static string EmailAccountForOfflineMessage
         {
             get

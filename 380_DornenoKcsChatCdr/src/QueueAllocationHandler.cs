@@ -205,7 +205,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                 var deferMessage = TimeSpan.FromSeconds(HandlerSettings.QueueAllocationTimeInSeconds);
                 // Scheduled even after a failure. A pass that throws before reaching this point
                 // still reschedules, because of the separate try.
-                await Bus.DeferLocal(deferMessage, new QueueAllocationRequest());
+                await Bus.DeferLocal(deferMessage, new QueueAllocationRequest { SessionId = requestMessage.SessionId });
             }
             catch (Exception ex)
             {

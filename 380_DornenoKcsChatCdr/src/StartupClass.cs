@@ -21,9 +21,9 @@ namespace Dorneno.Kcs.Chat.Cdr
         public void Start()
         {
             // The request is deferred to this endpoint by the configured startup delay, in
-            // seconds.
+            // seconds, with the system session that the authentication handler lets through.
             _bus.DeferLocal(TimeSpan.FromSeconds(RebusConfigSettings.StartUpDeferTime),
-                new QueueAllocationRequest());
+                new QueueAllocationRequest { SessionId = SessionTokenManager.StaticSystemSessionId });
         }
     }
 }

@@ -66,6 +66,7 @@ namespace Kcs.Areas.Tests
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "kcs-areas-tests-" + Suffix);
         public string NativeDatabase => Databases[0];
         public string CdrDatabase => Databases[1];
+        public string CacheDatabase => Databases[2];
 
         /// <param name="components">exe name and queue of each component</param>
         /// <param name="settings">the components' default handler settings</param>
