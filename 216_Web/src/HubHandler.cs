@@ -31,19 +31,19 @@ public class HubHandler : IHandleMessages<SearchStarted>,
     public async Task Handle(SearchStarted message)
     {
         _logger.Debug( "SearchStarted Received");
-        await HubHelper.GetClient<KcsHub>().Clients.All.searchStartedNotification(message);
+        await HubHelper.GetClient<KcsHub>().searchStartedNotification(message);
     }
 
     public async Task Handle(SearchCompleted message)
     {
         _logger.Debug("SearchCompleted Received");
-        await HubHelper.GetClient<KcsHub>().Clients.All.searchCompletedNotification(message);
+        await HubHelper.GetClient<KcsHub>().searchCompletedNotification(message);
     }
 
     public async Task Handle(SearchRelatedResponse message)
     {
         _logger.Debug("SearchRelatedResponse Received");
-        await HubHelper.GetClient<KcsHub>().Clients.All.relatedChatResultFound(message);
+        await HubHelper.GetClient<KcsHub>().relatedChatResultFound(message);
     }
 
     public async Task Handle(SendMessageResponse message)
@@ -80,13 +80,13 @@ public class HubHandler : IHandleMessages<SearchStarted>,
     public async Task Handle(CheckAvailabilityResponse message)
     {
         _logger.Debug("CheckAvailabilityResponse Received");
-        await HubHelper.GetClient<KcsHub>().Clients.All.checkAvailabilityResponse(message);
+        await HubHelper.GetClient<KcsHub>().checkAvailabilityResponse(message);
     }
 
     public async Task Handle(RegisterUserResponse message)
     {
         _logger.Debug("RegisterUserResponse Received");
-        await HubHelper.GetClient<KcsHub>().Clients.All.registerUserResponse(message);
+        await HubHelper.GetClient<KcsHub>().registerUserResponse(message);
     }
 
     public async Task Handle(IncomingChatRequest message)
@@ -116,7 +116,7 @@ public class HubHandler : IHandleMessages<SearchStarted>,
     {
         _logger.Debug("ReplyIncomingChatResponse Received");
 
-        await HubHelper.GetClient<KcsHub>().Clients.All.replyIncomingChatResponse(message);
+        await HubHelper.GetClient<KcsHub>().replyIncomingChatResponse(message);
     }
 
     public async Task Handle(SendNotificationMessageRequest message)
@@ -147,7 +147,7 @@ public class HubHandler : IHandleMessages<SearchStarted>,
     {
         _logger.Debug("DownloadChatResponse Received");
 
-        await HubHelper.GetClient<KcsHub>().Clients.All.downloadChatResponse(message);
+        await HubHelper.GetClient<KcsHub>().downloadChatResponse(message);
     }
 
     public async Task Handle(ChatBusinessExceptionMessage message)

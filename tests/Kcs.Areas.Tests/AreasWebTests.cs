@@ -284,7 +284,7 @@ namespace Kcs.Areas.Tests
             using (var connection = new HubConnection(_programs.ChatUrl, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" }))
             {
                 var hub = connection.CreateHubProxy("KcsHub");
-                var answers = new[] { "sendNotificationMessage", "incomingChatRequest" }
+                var answers = new[] { "sendNotificationMessage", "incomingChatRequest", "checkAvailabilityResponse", "registerUserResponse", "replyIncomingChatResponse" }
                     .ToDictionary(c => c, c => new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously));
                 foreach (var answer in answers)
                 {
@@ -294,22 +294,24 @@ namespace Kcs.Areas.Tests
                 await connection.Start(new LongPollingTransport());
                 var queued = "select UserName from ChatMessageQueue where UserConnectionId = @id";
 
-                // The hub's answers without members (checkAvailabilityResponse, registerUserResponse,
-                // replyIncomingChatResponse) reach HubHandler, whose push fails (issue 66).
                 // No employee takes chats: the page is told the chat is offline.
                 await hub.Invoke("CheckAvailability", true);
                 Assert.Equal(ChatMessageType.Offline, (await answered("sendNotificationMessage"))["ChatDto"]["ChatHistoryList"][0]["MessageType"].ToObject<ChatMessageType>());
 
                 // An employee of the chat channel, signed in with the hub's session.
                 _programs.Column(_programs.CacheDatabase, "INSERT INTO EmployeeStatus (EmployeeStatusId, EmployeeId, CurrentStatus, StatusChangeTime, Channels, ChannelChangeTime, LoggedInTime, SessionId) VALUES (UUID(), 'chat-employee', 0, NOW(), '12', NOW(), NOW(), @id)", AreaPrograms.SessionId);
+                await hub.Invoke("CheckAvailability", false);
+                await answered("checkAvailabilityResponse");
 
                 var visitor = new ChatDto { UserConnectionId = "visitor-" + Guid.NewGuid().ToString("N"), UserName = "Visitor " + Guid.NewGuid().ToString("N") };
                 await hub.Invoke("RegisterUser", visitor);
+                await answered("registerUserResponse");
                 var incoming = (await answered("incomingChatRequest"))["ChatDto"];
                 Assert.Equal(visitor.UserName, (string)incoming["UserName"]);
                 Assert.Equal("chat-employee", (string)incoming["HandlerId"]);
 
                 await hub.Invoke("ReplyIncomingChat", new ChatDto { UserConnectionId = visitor.UserConnectionId, HandlerId = "chat-employee", State = ChatState.Accepted });
+                await answered("replyIncomingChatResponse");
                 Assert.Empty(_programs.ColumnOnceEqual(_programs.CacheDatabase, queued, visitor.UserConnectionId));
 
                 // Another visitor leaves before an employee answers.
