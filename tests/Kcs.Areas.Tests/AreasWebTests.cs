@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Dorneno.Kcs.Chat.Dtos;
 using Dorneno.Kcs.Core.Dtos;
+using ActionResult = Dorneno.Kcs.Core.Messages.ActionResult;
 using Dorneno.Kcs.Files.Dtos;
 using Dorneno.Kcs.Files.Messages;
 using Dorneno.Kcs.Links.Dtos;
@@ -223,6 +224,22 @@ namespace Kcs.Areas.Tests
 
             Assert.Equal(ids.OrderBy(i => i), found.Select(l => (string)l["Id"]).OrderBy(i => i));
             Assert.Equal("Where " + word + " is paid", (string)detail["DetailDto"]["Description"]);
+        }
+
+        [Fact]
+        public async Task LinksHubDeletesTwoLinksAndAnswersAnUnknownOneFailed()
+        {
+            var title = "Deleted " + Guid.NewGuid().ToString("N");
+            foreach (var url in new[] { "http://127.0.0.1/a", "http://127.0.0.1/b" })
+            {
+                var id = await _programs.Store(LinksPrograms.Queue, new CreateOrUpdateLinkRequest(new LinkDto { Title = title, Url = url }), "select LinkId from Link where Url = @id and Title = '" + title + "'", url);
+                var deleted = await AreasWebPrograms.Invoke(_programs.LinksUrl, "deleteLinkResponse", "DeleteLink", JsonConvert.SerializeObject(new DeleteLinkRequest(new LinkDto { Id = id })));
+                Assert.Equal(ActionResult.Success, deleted["Result"].ToObject<ActionResult>());
+            }
+            var unknown = await AreasWebPrograms.Invoke(_programs.LinksUrl, "deleteLinkResponse", "DeleteLink", JsonConvert.SerializeObject(new DeleteLinkRequest(new LinkDto { Id = Guid.NewGuid().ToString() })));
+
+            Assert.Empty(_programs.ColumnOnceEqual(_programs.CdrDatabase, "select LinkId from Link where Title = @id", title));
+            Assert.Equal(ActionResult.Failure, unknown["Result"].ToObject<ActionResult>());
         }
 
         [Fact]
