@@ -449,15 +449,36 @@ namespace Kcs.SystemComponents.Web.Tests
             Assert.Equal(new[] { call, mail }, item["ActionList"].Select(a => (string)a["ActionValue"]).OrderBy(v => v.Length));
         }
 
+        [Fact]
+        public async Task TwoEntitiesAreLockedAndASecondUserIsWarnedOfTheLockHeld()
+        {
+            string task = Guid.NewGuid().ToString("N"), ticket = Guid.NewGuid().ToString("N"), other = Guid.NewGuid().ToString("N"), otherSession = "s-" + other;
+            _programs.Execute("Cache", "INSERT INTO SessionToken (SessionTokenId, Expires, UserId, LogOnName) VALUES (@p0, @p1, @p2, 'other')", otherSession, DateTime.UtcNow.AddHours(12), other);
+            JObject Lock(string id, string type, string by) => JObject.FromObject(new { EntityLockDto = new { EntityId = id, EntityType = type, LockedBy = by, LockedOn = DateTime.Now }, IsLocked = true });
+
+            foreach (var (id, type) in new[] { (task, "Task"), (ticket, "Ticket") })
+            {
+                var locked = await Answer("lockEntityResponse", "LockEntity", new object[] { Lock(id, type, SystemComponentsWebPrograms.UserId) }, TimeSpan.FromSeconds(60), true);
+                Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Success, locked["Result"].ToObject<Dorneno.Kcs.Core.Messages.ActionResult>());
+            }
+            Assert.Equal(2, _programs.Column("Cdr", "select EntityId from EntityLock where LockedBy = @p", SystemComponentsWebPrograms.UserId).Count(id => id == task || id == ticket));
+            // The other user opens the task: warned that it was locked, the lock is now the other user's.
+            var warned = await Answer("lockEntityResponse", "LockEntity", new object[] { Lock(task, "Task", other) }, TimeSpan.FromSeconds(60), true, otherSession);
+
+            Assert.Equal(Dorneno.Kcs.Core.Messages.ActionResult.Warning, warned["Result"].ToObject<Dorneno.Kcs.Core.Messages.ActionResult>());
+            Assert.Equal(new[] { task, other }, new[] { (string)warned["EntityLockDto"]["EntityId"], (string)warned["EntityLockDto"]["LockedBy"] });
+            Assert.Equal(new[] { other }, _programs.Column("Cdr", "select LockedBy from EntityLock where EntityId = @p", task));
+        }
+
         /// <summary>Invokes a hub method on a new connection, as the browser does, and waits for the first call of the client method (null if none comes).</summary>
         async Task<JToken> Answer(string clientMethod, string hubMethod, params object[] arguments) => await Answer(clientMethod, hubMethod, arguments, TimeSpan.FromSeconds(60), true);
 
         async Task<JToken> Answer(string clientMethod, string hubMethod, JObject argument, TimeSpan wait) => await Answer(clientMethod, hubMethod, new object[] { argument }, wait, false);
 
-        async Task<JToken> Answer(string clientMethod, string hubMethod, object[] arguments, TimeSpan wait, bool required)
+        async Task<JToken> Answer(string clientMethod, string hubMethod, object[] arguments, TimeSpan wait, bool required, string session = SystemComponentsWebPrograms.SessionId)
         {
             var answered = new TaskCompletionSource<JToken>();
-            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = SystemComponentsWebPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = session, ["UICulture"] = "nl-NL" }))
             {
                 var hub = connection.CreateHubProxy("KcsHub");
                 hub.On<JToken>(clientMethod, r => answered.TrySetResult(r));
