@@ -303,8 +303,9 @@ namespace Zgw.Tests
 		[Fact]
 		public async Task AllCasesAreListedWithoutZaaktype()
 		{
-			// The root case book is hierarchical (as the engine's BookProperties keeps it in NUM1); one case in it, one in each of two case types' books under it.
-			m_App.DataConn.SqlExec("UPDATE ITEM SET NUM1 = " + (int)Dorneno.DornenoApp.App.BookProperty.Hierarchical + " WHERE ITEM_KEY = 'CASES'");
+			// The root case book as the case type sync (414's CreateCaseTypeRootBook) makes it: NUM1 43, hierarchical (32) among its flags;
+			// one case in it, one in each of two case types' books under it.
+			m_App.DataConn.SqlExec("UPDATE ITEM SET NUM1 = 43 WHERE ITEM_KEY = 'CASES'");
 			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, MARK) VALUES ('PERMITS', 'CONTAINER', 'FOLDER', 'CASES', '" + Guid.NewGuid() + "'), " +
 				"('EXEMPTIONS', 'CONTAINER', 'FOLDER', 'CASES', '" + Guid.NewGuid() + "')");
 			string[] cases = { AddCase(), AddCase("PERMITS"), AddCase("EXEMPTIONS") };

@@ -316,9 +316,11 @@ namespace Dorneno.DornenoApp
 			HIDDEN,
 			HIERARCHIC,
 			Hidden,
-			Hierarchical,
-			HierarchicalBook,
-			HierarchicalBookData,
+			/// <summary>A hierarchical book: bit 32 of NUM1, as 395's book admin writes NUM1_HIERARCHICAL_BOOK and 414 makes the
+			/// root case book (43); the members around it keep their values.</summary>
+			Hierarchical = 32,
+			HierarchicalBook = Hierarchical,
+			HierarchicalBookData = 24,
 			HierarchicalBookRoot,
 			HierarchicalBookType,
 			HierarchicalBookUserRole,
