@@ -573,11 +573,9 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandler
             // check-in or cancel to release the record.
             response.CheckOutId = Guid.NewGuid().ToString();
             var vendor = ConfigurationSettingManager.GetVendorByApplication(edcChekcOutRequest.stuurgegevens.zender.applicatie);
-            var fileExternalId = document.FileList?.FirstOrDefault()?.ExternalId;
-            var externalId = fileExternalId != null? fileExternalId : document.ExternalId;
-            // The check-out is recorded against the first file's external id when the document has
-            // files, otherwise against the document's own id; check-in and cancel must derive the
-            // id the same way or the record will not be found.
+            // The check-out is recorded under the identifier the request named, which the check-in and
+            // cancel validators look up and their responses remove.
+            var externalId = edcChekcOutRequest.edcLv01.gelijk.identificatie.Value;
             logger.Debug(string.Format("ExternalId:'{0}' SystemId:'{1}' CheckOutId:'{2}'", externalId, vendor?.Id, response.CheckOutId));
             // The record is written before the reply is sent, so a failure here sends an error
             // notice instead of a reply and no check-out id reaches the caller. vendor is
@@ -603,10 +601,9 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandler
 
             var vendor = ConfigurationSettingManager.GetVendorByApplication(edcCheckInRequest.stuurgegevens.zender.applicatie);
             
-            var fileExternalId = document.FileList?.FirstOrDefault()?.ExternalId;
-            var externalId = fileExternalId != null ? fileExternalId : document.ExternalId;
+            var externalId = edcCheckInRequest.edcLk02.@object.Last(x => x != null).identificatie.Value;
             logger.Debug(string.Format("ExternalId:'{0}' SystemId:'{1}' CheckedOutId:'{2}'", externalId, vendor.Id, edcCheckInRequest.parameters?.checkedOutId));
-            // Removes the record keyed by the same file-or-document id, vendor id and checkedOutId
+            // Removes the record keyed by the same document identifier, vendor id and checkedOutId
             // that the check-out stored; a missing checkedOutId is passed on as null.
             DbUtility.RemoveDocumentCheckedOut(externalId, vendor.Id, edcCheckInRequest.parameters?.checkedOutId);
             
@@ -627,8 +624,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandler
             response.CorrelationId = edcCancelCheckOutRequest.CorrelationId;
 
             var vendor = ConfigurationSettingManager.GetVendorByApplication(edcCancelCheckOutRequest.stuurgegevens.zender.applicatie);
-            var fileExternalId = document.FileList?.FirstOrDefault()?.ExternalId;
-            var externalId = fileExternalId != null ? fileExternalId : document.ExternalId;
+            var externalId = edcCancelCheckOutRequest.document.identificatie.Value;
             logger.Debug(string.Format("ExternalId:'{0}' SystemId:'{1}' CheckOutId:'{2}'", externalId, vendor?.Id, edcCancelCheckOutRequest.parameters.checkedOutId));
             // Unlike check-in, parameters is dereferenced directly here, so a cancel message
             // without parameters throws and is reported through SendException.

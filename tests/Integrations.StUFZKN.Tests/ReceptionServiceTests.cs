@@ -394,12 +394,17 @@ namespace Integrations.StUFZKN.Tests
         {
             _site.Connect.AddDocument("DOC-CO1");
             _site.Connect.AddFile("DOC-CO1", "plan.txt", "Plan", "FILE-CO1");
+            Assert.Matches("[0-9a-f-]{36}", CheckOut("DOC-CO1"));
+        }
+
+        string CheckOut(string identificatie)
+        {
             var envelope = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>"
                 + "<ZKN:geefZaakdocumentbewerken_Di02 xmlns:ZKN=\"http://www.egem.nl/StUF/sector/zkn/0310\" xmlns:StUF=\"http://www.egem.nl/StUF/StUF0301\">"
                 + "<ZKN:stuurgegevens><StUF:berichtcode>Di02</StUF:berichtcode><StUF:zender><StUF:organisatie>GEM</StUF:organisatie><StUF:applicatie>APPA</StUF:applicatie></StUF:zender>"
                 + "<StUF:ontvanger><StUF:organisatie>GEM</StUF:organisatie><StUF:applicatie>BACKEND</StUF:applicatie></StUF:ontvanger><StUF:referentienummer>REF-CO1</StUF:referentienummer>"
                 + "<StUF:functie>geefZaakdocumentbewerken</StUF:functie></ZKN:stuurgegevens>"
-                + "<ZKN:edcLv01><ZKN:gelijk StUF:entiteittype=\"EDC\"><ZKN:identificatie>DOC-CO1</ZKN:identificatie></ZKN:gelijk></ZKN:edcLv01>"
+                + "<ZKN:edcLv01><ZKN:gelijk StUF:entiteittype=\"EDC\"><ZKN:identificatie>" + identificatie + "</ZKN:identificatie></ZKN:gelijk></ZKN:edcLv01>"
                 + "</ZKN:geefZaakdocumentbewerken_Di02></s:Body></s:Envelope>";
             using (var client = new WebClient())
             {
@@ -407,8 +412,48 @@ namespace Integrations.StUFZKN.Tests
                 client.Headers["SOAPAction"] = "\"http://www.egem.nl/StUF/sector/zkn/0310/geefZaakdocumentbewerken_Di02\"";
                 var answer = client.UploadString(_site.BaseUrl + "VrijeBerichten.svc", envelope);
                 Assert.Contains("geefZaakdocumentbewerken_Du02", answer);
-                Assert.Matches("<checkedOutId>[0-9a-f-]{36}</checkedOutId>", answer);
+                return System.Text.RegularExpressions.Regex.Match(answer, "<checkedOutId>([^<]*)</checkedOutId>").Groups[1].Value;
             }
+        }
+
+        // Two case documents checked out through 300 as above; the first is checked in with a new file (updateZaakdocument_Di02),
+        // the check-out of the second cancelled (cancelCheckout_Di02), each with its checkedOutId: both answered Bv02, and
+        // both can be checked out again.
+        [Fact]
+        public void ACaseDocumentIsCheckedInAndAnothersCheckOutCancelledThroughTheFreeMessages()
+        {
+            foreach (var name in new[] { "DOC-CI1", "DOC-CC1" })
+            {
+                _site.Connect.AddCaseDocument(name, ConnectedReceptionSite.CaseNumber);
+                _site.Connect.AddFile(name, name + ".txt", "Plan", "F" + name);
+            }
+            var checkedIn = CheckOut("DOC-CI1");
+            var cancelled = CheckOut("DOC-CC1");
+            Func<string, Dorneno.Integrations.StUF.ZDS.Di02Stuurgegevensuzd> stuurgegevens = reference => new Dorneno.Integrations.StUF.ZDS.Di02Stuurgegevensuzd { berichtcode = Dorneno.Integrations.StUF.Berichtcode.Di02, referentienummer = reference, zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "APPA" }, ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" } };
+            var factory = new ChannelFactory<Dorneno.Integrations.StUFZKN.VrijeBerichtenService.IVrijeBerichten>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "VrijeBerichten.svc"));
+            try
+            {
+                var checkIn = new Dorneno.Integrations.StUF.ZDS.v0100.updateZaakdocument_Di02
+                {
+                    stuurgegevens = stuurgegevens("REF-CI1"),
+                    parameters = new Dorneno.Integrations.StUF.ZDS.BaseParameterszsdms { checkedOutId = checkedIn },
+                    edcLk02 = new Dorneno.Integrations.StUF.ZDS.KennisgevingEDC { @object = new[] { new Dorneno.Integrations.StUF.ZDS.EDCkennisgevinguzd { entiteittype = "EDC", identificatie = new DocumentIdentificatiee { Value = "DOC-CI1" }, inhoud = new BinaireInhoudbasis { bestandsnaam = "DOC-CI1.txt", Value = System.Text.Encoding.UTF8.GetBytes("Plan, signed") } } } },
+                };
+                Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv02, factory.CreateChannel().updateZaakdocument_Di02(new Dorneno.Integrations.StUFZKN.VrijeBerichtenService.UpdateZaakdocument_Di02RequestWrapper(checkIn)).Bv02Bericht.stuurgegevens.berichtcode);
+                var cancel = new Dorneno.Integrations.StUF.ZDS.v0100.cancelCheckout_Di02
+                {
+                    stuurgegevens = new Dorneno.Integrations.StUF.ZDS.Di02Stuurgegevenscc { berichtcode = Dorneno.Integrations.StUF.Berichtcode.Di02, referentienummer = "REF-CC1", zender = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "APPA" }, ontvanger = new Dorneno.Integrations.StUF.Systeem { organisatie = "GEM", applicatie = "BACKEND" } },
+                    parameters = new Dorneno.Integrations.StUF.ZDS.BaseParameterszsdms { checkedOutId = cancelled },
+                    document = new Dorneno.Integrations.StUF.ZDS.EDCcce { entiteittype = "EDC", identificatie = new DocumentIdentificatiee { Value = "DOC-CC1" } },
+                };
+                Assert.Equal(Dorneno.Integrations.StUF.Berichtcode.Bv02, factory.CreateChannel().cancelCheckout_Di02(new Dorneno.Integrations.StUFZKN.VrijeBerichtenService.CancelCheckout_Di02RequestWrapper(cancel)).Bv02Bericht.stuurgegevens.berichtcode);
+            }
+            finally
+            {
+                factory.Abort();
+            }
+            Assert.NotEqual(checkedIn, CheckOut("DOC-CI1"));
+            Assert.NotEqual(cancelled, CheckOut("DOC-CC1"));
         }
     }
 
