@@ -161,6 +161,27 @@ namespace Kcs.Users.Tests
         }
 
         [Fact]
+        public async Task ARoleSearchThroughTheWebPartIsAnsweredWithoutTheRoleLicenceAsNoRoles()
+        {
+            var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["UICulture"] = "nl-NL" });
+            var hub = connection.CreateHubProxy("KcsHub");
+            var answered = new TaskCompletionSource<JToken>();
+            hub.On<JToken>("searchRoleResponse", response => answered.TrySetResult(response));
+            try
+            {
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("SearchRole", AuthenticationPrograms.UserId);
+                var response = await Programs.WithTimeout(answered.Task);
+
+                Assert.Empty(response["RoleDtoList"]);
+            }
+            finally
+            {
+                connection.Stop();
+            }
+        }
+
+        [Fact]
         public async Task AOneTimeCodeVerifiedThroughTheWebPartKeepsItsAddressOnTheSession()
         {
             var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["UICulture"] = "nl-NL" });

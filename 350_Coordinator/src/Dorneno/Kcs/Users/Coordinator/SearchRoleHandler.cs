@@ -38,15 +38,13 @@ namespace Dorneno.Kcs.Users.Coordinator
 
         public async Task Handle(SearchRoleRequest requestMessage)
         {
-            // The work runs on its own thread with the request as its argument, so Handle returns
-            // without waiting for the queries or the reply.
-            Thread thread = new Thread(SearchRole);
-            thread.Start(requestMessage);
+            // The work runs while the message is handled, so its reply can read the message context.
+            await Task.Run(() => SearchRole(requestMessage));
         }
 
         private void SearchRole(object message)
         {
-            // Thread.Start passes the request as object, so it is cast back here.
+            // The request comes as object, so it is cast back here.
             SearchRoleRequest requestMessage = message as SearchRoleRequest;
                 try
                 {
