@@ -400,7 +400,7 @@ namespace Dorneno.Workflow.Designer
         app.Item.ShowHierarchicalSubBooks = bShowHierarchicalSubBooks;
         // Each line is expected as "indent|key|type|name"; lines with fewer than four parts, such
         // as a trailing empty line, are ignored.
-        string[] rows = oSb.ToString().Split(new char[] { '\n' });
+        string[] rows = oSb.ToString().Split(new char[] { '\r', '\n' });
 
         ObservableCollection<DropDownItem> itemColl = new ObservableCollection<DropDownItem>();
 

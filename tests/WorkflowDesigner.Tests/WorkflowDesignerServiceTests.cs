@@ -210,6 +210,17 @@ namespace WorkflowDesigner.Tests
 			Assert.Equal("Building permits", WorkflowDesignerSite.Scalar("SELECT SUBJECT1 FROM ITEM WHERE ITEM_KEY = 'WF1'"));
 		}
 
+		/// <summary>The book list of a book type (BOOKS|type|DD, as the designer's book field asks it after its book type) holds the
+		/// type's books, each sub-book below its book.</summary>
+		[Fact]
+		public void TheDesignersBookListHoldsTheBooks()
+		{
+			WorkflowDesignerSite.Scalar("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, TEXT1) VALUES ('BK1', 'CONTAINER', 'DOCUMENT', 'ROOT', 'Letters'), ('BK2', 'CONTAINER', 'DOCUMENT', 'BK1', 'Forms')");
+			var books = SignedIn().GetListDataTable(string.Empty, "BOOKS|DOCUMENT|DD", string.Empty);
+			Assert.Equal(new[] { "BK1", "BK2" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(books, b => (string)b.ValueMember)));
+			Assert.Equal("Forms", books[1].DisplayMember.Trim((char)160));
+		}
+
 		/// <summary>A caller who has not signed in is refused, and what he sends is not saved.</summary>
 		[Fact]
 		public void ACallerWhoHasNotSignedInIsRefused()

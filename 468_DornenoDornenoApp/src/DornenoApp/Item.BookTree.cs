@@ -1,4 +1,4 @@
-// The tree of books below a book, as the object model (304) reads it (lines "level|key|name", or BOOK elements), the
+// The tree of books below a book, as the object model (304) reads it (lines "level|key|type|name", or BOOK elements), the
 // names of the cached book texts (a name with "-" and the root it depends on, see AppCache.CacheDepends), and the
 // resets that keep those texts current when an item moves into a user's action book or a role's books change.
 using System;
@@ -35,7 +35,7 @@ namespace Dorneno.DornenoApp
 			ShowSudentFolder
 		}
 
-		/// <summary>Adds a line "level|key|name" (separated by CR) for each book below the root that the user may see,
+		/// <summary>Adds a line "level|key|type|name" (separated by CR) for each book below the root that the user may see,
 		/// depth first in their sequence; sNeededRights (letters: R view, A add, W or E edit, D delete) limits them to the
 		/// books on which the user holds those rights.</summary>
 		public void GetBooksAsText(string sRootKey, string sUserName, string sNeededRights, bool bUnused, ref StringBuilder sb)
@@ -44,7 +44,7 @@ namespace Dorneno.DornenoApp
 			{
 				if (sb.Length > 0)
 					sb.Append(SpecialChar.CR_CHAR);
-				sb.Append(node.Level).Append(SpecialChar.PIP_CHAR).Append(node.Key).Append(SpecialChar.PIP_CHAR).Append(node.Name);
+				sb.Append(node.Level).Append(SpecialChar.PIP_CHAR).Append(node.Key).Append(SpecialChar.PIP_CHAR).Append(node.Type).Append(SpecialChar.PIP_CHAR).Append(node.Name);
 			}
 		}
 
