@@ -381,11 +381,18 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
-        public async Task TasksHubSendsTheCallersRecentActivitiesToTheTasksStore()
+        public async Task TasksHubPushesTheCallersOpenTasksAsRecentActivities()
         {
-            var completed = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "SearchCompleted", "GetRecentActivities", null, "0201234567", "m-recent", null);
+            // The hub's Core GetRecentActivities reaches the Tasks Cdr (151), whose page of the caller's open tasks the hub pushes.
+            var number = "06" + new Random().Next(10000000, 99999999);
+            var task = TasksTests.NewTask("Recent " + Guid.NewGuid().ToString("N"));
+            task.ContactPhoneNumber = number;
+            var id = Assert.Single(await _programs.SendAndWait(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = Guid.NewGuid().ToString("N") },
+                _programs.CdrDatabase, "select TaskId from Task where CustomerQuestion = @id", task.CustomerQuestion));
 
-            Assert.Equal("Dorneno.Kcs.Tasks.Cdr.GetRecentActivitiesHandler", (string)completed["Handler"]);
+            var recent = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "SearchRelatedResponse", "GetRecentActivities", null, number, "m-recent", null);
+
+            Assert.Equal(id, (string)Assert.Single(recent["DtoList"])["Id"]);
         }
 
         /// <summary>
