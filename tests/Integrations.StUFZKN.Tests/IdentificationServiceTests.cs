@@ -58,6 +58,25 @@ namespace Integrations.StUFZKN.Tests
             }
         }
 
+        // The same through the ZDS 0120 contract (its zds0120 actions), at its own address VrijeBerichten0120.svc.
+        [Fact]
+        public void TheZds0120ContractIssuesACaseIdentifier()
+        {
+            var factory = new ChannelFactory<IVrijeBerichten_0120>(new BasicHttpBinding(), new EndpointAddress(_site.BaseUrl + "VrijeBerichten0120.svc"));
+            try
+            {
+                var answer = factory.CreateChannel().genereerZaakIdentificatie_Di02(new Dorneno.Integrations.StUFZKN.IdentificationService.genereerZaakIdentificatie_Di02Request(new Dorneno.Integrations.StUF.ZDS.v0120.genereerZaakIdentificatie_Di02
+                {
+                    stuurgegevens = new Di02Stuurgegevensgzi { berichtcode = Berichtcode.Di02, zender = Sender(), ontvanger = Receiver(), referentienummer = "REF-I4", functie = "genereerZaakidentificatie" }
+                }));
+                Assert.StartsWith("0363", answer.genereerZaakIdentificatie_Du02.zaak.identificatie.Value);
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+
         // The sender is validated before an identifier is made: an application that is no
         // registered vendor gets a Fo02 fault with the refusal's code and text.
         [Fact]

@@ -50,7 +50,7 @@ namespace Integrations.StUFZKN.Tests
             var part = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "311_DornenoIntegrationStUFZKNRecepti"));
             var product = Path.Combine(Root, "ReceptionService");
             Directory.CreateDirectory(Path.Combine(product, "bin"));
-            foreach (var file in new[] { "Web.config", "Global.asax", "VerwerkSynchroneKennisgeving.svc", "BeantwoordVraag.svc", "OntvangAsynchroon.svc", "VrijeBerichten.svc" })
+            foreach (var file in new[] { "Web.config", "Global.asax", "VerwerkSynchroneKennisgeving.svc", "BeantwoordVraag.svc", "OntvangAsynchroon.svc", "VrijeBerichten.svc", "VrijeBerichten0120.svc" })
             {
                 File.Copy(Path.Combine(part, file), Path.Combine(product, file));
             }
