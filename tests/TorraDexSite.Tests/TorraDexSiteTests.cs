@@ -750,6 +750,32 @@ namespace TorraDexSite.Tests
 			Assert.Contains("Harbours", get("FullTextVisual.aspx?VisualType=3&SessionStateKey=" + sKey, sCookie).Content.ReadAsStringAsync().Result);
 		}
 
+		/// <summary>The new manual activity popup (NewManualActivity.aspx?I=, the activity the action made) shows its form: the
+		/// activity's fields of its profile, its notes with the user's picture, the save button.</summary>
+		[Fact]
+		public void TheNewManualActivityPopupShowsItsForm()
+		{
+			string sLink;
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				app.DataConn.SqlExec("INSERT INTO ITEMPROFILE (ITEMPROFILE_KEY, PROFILE_NAME, ITEMTYPE_KEY) VALUES ('WORKFLOWLINKINSTANCE', 'Activities', 'WORKFLOWLINKINSTANCE')");
+				app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_FORM) VALUES ('FW1', 'WORKFLOWLINKINSTANCE', 'SUBJECT1', 40, 1)");
+				var workflow = (IGaltaNiaWorkFlow)GaltaNia.GetIGaltaNiaFromType("WORKFLOW");
+				workflow.Application = app;
+				IGaltaNia step = workflow.AddManualWorkflow(m_Site.DocumentKey, true).AddManualActivity();
+				step.ItemDataRow["SUBJECT1"] = "Check the signature";
+				step.Commit();
+				sLink = step.ItemKey;
+			}
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			var answer = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "NewManualActivity.aspx?I=" + sLink); message.Headers.Add("Cookie", sCookie); return message; });
+			string sPage = answer.Content.ReadAsStringAsync().Result;
+			Assert.True(answer.StatusCode == HttpStatusCode.OK, sPage);
+			Assert.Matches("id=\"[^\"]*MainContent_wpManualWorkflowItemGrid_ROW_SUBJECT1\"", sPage);
+			Assert.Contains("value=\"Check the signature\"", sPage);
+			Assert.Matches("id=\"[^\"]*MainContent_btnSaveItem\"", sPage);
+		}
+
 		/// <summary>
 		/// The auto-complete service lists a book's documents when its drop-down opens (no text typed, no limit), and nothing
 		/// with a limit and no text typed, or when the field names no context.

@@ -52,7 +52,7 @@ namespace ASP {
                 @__ctrl = ((Dorneno.TorraDex.DornenoUserImage)(((System.IServiceProvider)null).GetService(typeof(Dorneno.TorraDex.DornenoUserImage))));
             }
             else {
-                @__ctrl = new Dorneno.TorraDex.DornenoUserImage();
+                @__ctrl = new global::ASP.DornenoUserImage();
             }
             this.dui = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
