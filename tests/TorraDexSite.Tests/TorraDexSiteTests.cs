@@ -776,6 +776,25 @@ namespace TorraDexSite.Tests
 			Assert.Matches("id=\"[^\"]*MainContent_btnSaveItem\"", sPage);
 		}
 
+		/// <summary>The support page shows an administrator the helpdesk form (SupportURL) with the user's name.</summary>
+		[Fact]
+		public void TheSupportPageShowsAnAdministratorTheHelpdeskForm()
+		{
+			m_Site.Query("UPDATE ITEM SET BOL1 = 1 WHERE ITEM_KEY = 'U1'");
+			try
+			{
+				string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+				var answer = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "SupportPage.aspx"); message.Headers.Add("Cookie", sCookie); return message; });
+				string sPage = answer.Content.ReadAsStringAsync().Result;
+				Assert.True(answer.StatusCode == HttpStatusCode.OK, sPage);
+				Assert.Matches("<iframe[^>]*src=\"[^\"]*widgets/feedback_widget/new\\?[^\"]*helpdesk_ticket\\[name\\]=Doe", sPage);
+			}
+			finally
+			{
+				m_Site.Query("UPDATE ITEM SET BOL1 = NULL WHERE ITEM_KEY = 'U1'");
+			}
+		}
+
 		/// <summary>
 		/// The auto-complete service lists a book's documents when its drop-down opens (no text typed, no limit), and nothing
 		/// with a limit and no text typed, or when the field names no context.
