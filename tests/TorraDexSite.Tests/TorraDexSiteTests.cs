@@ -795,6 +795,29 @@ namespace TorraDexSite.Tests
 			}
 		}
 
+		/// <summary>The search's tag cloud (FullTextVisual.aspx?VisualType=1 on a search's results) shows the words of the
+		/// documents found (their fields' texts), with their counts.</summary>
+		[Fact]
+		public void ASearchsTagCloudShowsItsWords()
+		{
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "BEACONBOOK", "Beacons", "BEACONS"));
+				IGaltaNia doc = app.Item.CreateItem("BEACONBOOK", "DOCUMENT");
+				doc.ItemDataRow["SUBJECT1"] = "Lighthouse keeper";
+				doc.Commit();
+			}
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, HttpResponseMessage> get = sPath => m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sPath); message.Headers.Add("Cookie", sCookie); return message; });
+			var found = get("SearchResults.aspx?Query=lighthouse");
+			Assert.Equal(HttpStatusCode.Found, found.StatusCode);
+			sCookie += "; " + string.Join("; ", found.Headers.GetValues("Set-Cookie").Select(c => c.Split(';')[0]));
+			string sCloud = get("FullTextVisual.aspx?VisualType=1&SessionStateKey=" + found.Headers.Location.OriginalString.Split('=')[1]).Content.ReadAsStringAsync().Result;
+			Assert.Contains("title=\"1 search result\">Lighthouse keeper</a>", sCloud);
+		}
+
 		/// <summary>
 		/// The auto-complete service lists a book's documents when its drop-down opens (no text typed, no limit), and nothing
 		/// with a limit and no text typed, or when the field names no context.
