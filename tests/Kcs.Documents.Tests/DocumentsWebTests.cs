@@ -87,6 +87,28 @@ namespace Kcs.Documents.Tests
             }
         }
 
+        /// <summary>
+        /// The hub's entity statistic reaches the VelviVia documents component (527), which counts
+        /// the unprocessed letters of Connect (none, as nothing answers at its address).
+        /// </summary>
+        [Fact]
+        public async Task DocumentsHubsStatisticIsAnsweredByTheVelviViaDocuments()
+        {
+            var uniqueId = Guid.NewGuid().ToString("N");
+            using (var connection = new HubConnection(_programs.WebUrl, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                var statistic = new TaskCompletionSource<JToken>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JToken>("fetchEntityStatisticResponse", response => statistic.TrySetResult(response));
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("FetchEntityStatistic", "", "", "", uniqueId);
+
+                Assert.True(await Task.WhenAny(statistic.Task, Task.Delay(TimeSpan.FromSeconds(120))) == statistic.Task, "no fetchEntityStatisticResponse");
+                Assert.Equal(new[] { "Dorneno.Kcs.Documents.VelviVia.FetchEntityStatisticHandler", uniqueId }, new[] { (string)statistic.Task.Result["Handler"], (string)statistic.Task.Result["UniqueId"] });
+                Assert.Equal(new[] { 0, 0 }, new[] { (int)statistic.Task.Result["LetterStatisticDto"]["Created"], (int)statistic.Task.Result["LetterStatisticDto"]["Opened"] });
+            }
+        }
+
         [Fact]
         public async Task DocumentsHubListsTheFileOfADocument()
         {
