@@ -776,9 +776,9 @@ namespace TorraDexSite.Tests
 			Assert.Matches("id=\"[^\"]*MainContent_btnSaveItem\"", sPage);
 		}
 
-		/// <summary>The support page shows an administrator the helpdesk form (SupportURL) with the user's name.</summary>
+		/// <summary>The support page shows an administrator the helpdesk form (SupportURL) with the user's name; the feedback page, while its option is on, its form (FeedBackURL).</summary>
 		[Fact]
-		public void TheSupportPageShowsAnAdministratorTheHelpdeskForm()
+		public void TheSupportAndFeedbackPagesShowTheHelpdeskForm()
 		{
 			m_Site.Query("UPDATE ITEM SET BOL1 = 1 WHERE ITEM_KEY = 'U1'");
 			try
@@ -788,9 +788,15 @@ namespace TorraDexSite.Tests
 				string sPage = answer.Content.ReadAsStringAsync().Result;
 				Assert.True(answer.StatusCode == HttpStatusCode.OK, sPage);
 				Assert.Matches("<iframe[^>]*src=\"[^\"]*widgets/feedback_widget/new\\?[^\"]*helpdesk_ticket\\[name\\]=Doe", sPage);
+				// The feedback popup, while its option is on, shows its form the same way.
+				m_Site.Query("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('SHOWFEEDBACKOPTION', '1')");
+				answer = m_Site.Send(() => { var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "FeedBack.aspx"); message.Headers.Add("Cookie", sCookie); return message; });
+				sPage = answer.Content.ReadAsStringAsync().Result;
+				Assert.Matches("<iframe[^>]*src=\"[^\"]*widgets/feedback_widget/new\\?[^\"]*helpdesk_ticket\\[subject\\]=Feedback", sPage);
 			}
 			finally
 			{
+				m_Site.Query("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = 'SHOWFEEDBACKOPTION'");
 				m_Site.Query("UPDATE ITEM SET BOL1 = NULL WHERE ITEM_KEY = 'U1'");
 			}
 		}
