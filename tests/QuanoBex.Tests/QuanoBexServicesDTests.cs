@@ -126,6 +126,24 @@ namespace QuanoBex.Tests
 			Assert.Equal("0", handle(sOther));
 		}
 
+		/// <summary>A profile made a handler on the book's rights list (kept for the next calls), committed and listed again.</summary>
+		[Fact]
+		public void AProfilesHandlerRightOnABookIsChangedAndReadBack()
+		{
+			string sHandler = (string)Call("UserProfileService", "NewUserProfile", new { sToken = m_sToken });
+			string sNew = (string)Call("UserProfileService", "NewUserProfile", new { sToken = m_sToken });
+			m_Site.Query("INSERT INTO BOOKHANDLER (BOOKHANDLER_KEY, BOOK_KEY, HANDLERPROFILE_KEY) VALUES ('BH71', 'LETTERSBOOK', '" + sHandler + "')");
+			System.Func<string> handle = () => (string)Rows((string)Call("ListDataService", "GetData", new { sToken = m_sToken, sListType = "RIGHTS|LETTERSBOOK|ITEM|USERPROFILE",
+				sAdminContainer = "", sFilter = "", sSortColumn = "", sSortDirection = "", sChangesToBePreserved = "" })[1]).Single(r => (string)r.Element("ITEM_KEY") == sNew).Element("ITEMRIGHT_HANDLE");
+			Assert.Equal("0", handle());
+			var changed = Call("RightsDataService", "UpdateUserProfileHandlerRights", new { sToken = m_sToken, sBookKey = "LETTERSBOOK", sUserProfileKey = sNew, bValue = true });
+			Assert.True((bool)changed[0]);
+			Assert.Equal("1", (string)Rows((string)changed[1]).Single(r => (string)r.Element("USERPROFILE_KEY") == sNew).Element("HANDLER"));
+			Assert.True((bool)Call("RightsDataService", "CommitRights", new { sToken = m_sToken, sXml = "<RIGHTS><RIGHT><RIGHTS_PARENT_TYPE>ITEM</RIGHTS_PARENT_TYPE><RIGHTS_PARENT_KEY>LETTERSBOOK</RIGHTS_PARENT_KEY>" +
+				"<RIGHTS_CHILD_TYPE>USERPROFILE</RIGHTS_CHILD_TYPE><RIGHTS_DATA><ITEM><ITEM_KEY>" + sNew + "</ITEM_KEY><ITEMRIGHT_USEPROFILE>1</ITEMRIGHT_USEPROFILE></ITEM></RIGHTS_DATA></RIGHT></RIGHTS>" }));
+			Assert.Equal("1", handle());
+		}
+
 		[Fact]
 		public void ANewTemplateIsATemplateFileUnderTheTemplates()
 		{
