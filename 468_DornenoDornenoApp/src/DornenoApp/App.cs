@@ -490,12 +490,12 @@ namespace Dorneno.DornenoApp
 
 	/// <summary>The application's caches: values kept until cleared. In a web request the in-memory cache is the user's, kept
 	/// between requests as the site keeps a user's application (012's ClearGlobalFilter clears a user's cached variables
-	/// through that user's application); elsewhere the application's own.</summary>
+	/// through that user's application); elsewhere, or before a user is named, the application's own.</summary>
 	public partial class AppCache
 	{
 		private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, Hashtable> s_dicUserCaches = new System.Collections.Concurrent.ConcurrentDictionary<string, Hashtable>(StringComparer.OrdinalIgnoreCase);
 		private readonly Hashtable m_htInMemoryCache = Hashtable.Synchronized(new Hashtable());
-		public Hashtable InMemoryCache => System.Web.HttpContext.Current == null ? m_htInMemoryCache : s_dicUserCaches.GetOrAdd(m_App.User.UserName, s => Hashtable.Synchronized(new Hashtable()));
+		public Hashtable InMemoryCache => System.Web.HttpContext.Current == null || m_App.User.UserName == null ? m_htInMemoryCache : s_dicUserCaches.GetOrAdd(m_App.User.UserName, s => Hashtable.Synchronized(new Hashtable()));
 		public System.Collections.Concurrent.ConcurrentDictionary<string, string> StaticCache { get; } = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
 
 		/// <summary>Values kept until they expire (absolute or sliding, as inserted): the ASP.NET cache of the process.</summary>
