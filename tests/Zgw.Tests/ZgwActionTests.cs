@@ -309,6 +309,9 @@ namespace Zgw.Tests
 			m_App.DataConn.SqlExec("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2, IT_PARENT_KEY, MARK) VALUES ('PERMITS', 'CONTAINER', 'FOLDER', 'CASES', '" + Guid.NewGuid() + "'), " +
 				"('EXEMPTIONS', 'CONTAINER', 'FOLDER', 'CASES', '" + Guid.NewGuid() + "')");
 			string[] cases = { AddCase(), AddCase("PERMITS"), AddCase("EXEMPTIONS") };
+			// The books were changed behind the application's back: it drops what it cached of them (in a web request the
+			// client's cache, kept between requests and so between these tests).
+			m_App.Cache.InMemoryCache.Clear();
 			using (var server = new HttpServer(WebPartsTests.LicensedConfiguration()))
 			using (var client = new HttpClient(server))
 			{
