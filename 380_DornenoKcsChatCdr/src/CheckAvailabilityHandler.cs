@@ -44,9 +44,7 @@ namespace Dorneno.Kcs.Chat.Cdr
                     using (IPersistenceManager cachePersistenceManager = persistenceManager.CachePersistenceManager())
                     {
                         // The employees of the chat channel, as the queue allocation reads them.
-                        employees = cachePersistenceManager.Session.CreateQuery("select t from Dorneno.Kcs.Employees.Entities.EmployeeStatus t where t.Channels LIKE '%12%' AND t.LoggedOutTime IS NULL AND t.StatusChangeTime > :StatusChangeTime")
-                            .SetParameter("StatusChangeTime", DateTime.Now.AddHours(-1))
-                            .List<EmployeeStatus>();
+                        employees = new QueueAllocationHandler(_bus).GetAllEmployeesOfChatChannel(cachePersistenceManager);
                     }
                 }
 

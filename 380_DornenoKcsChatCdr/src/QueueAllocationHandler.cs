@@ -349,7 +349,7 @@ namespace Dorneno.Kcs.Chat.Cdr
         /// Get all employee list who are currently handling chat channel
         /// </summary>
         /// <param name="cachePersistenceManager"></param>
-        private List<EmployeeStatus> GetAllEmployeesOfChatChannel(IPersistenceManager cachePersistenceManager)
+        internal List<EmployeeStatus> GetAllEmployeesOfChatChannel(IPersistenceManager cachePersistenceManager)
         {
             _logger.Debug(">> GetAllEmployeesOfChatChannel");
             var employeeStatusList = new List<EmployeeStatus>();
