@@ -395,6 +395,27 @@ namespace Kcs.Areas.Tests
             Assert.Equal(id, (string)Assert.Single(recent["DtoList"])["Id"]);
         }
 
+        [Fact]
+        public async Task TasksHubFetchesEachTasksDetailAndNoneForAnUnknownId()
+        {
+            // Core's FetchDetailRequest goes through the Coordinator (397), which publishes it to the Cdr.
+            foreach (var question in new[] { "Detail " + Guid.NewGuid().ToString("N"), "Detail " + Guid.NewGuid().ToString("N") })
+            {
+                var task = TasksTests.NewTask(question);
+                var id = Assert.Single(await _programs.SendAndWait(HubQueueName.TASK, TasksPrograms.Queue, new CreateTaskRequest { TaskDto = task, UniqueId = Guid.NewGuid().ToString("N") },
+                    _programs.CdrDatabase, "select TaskId from Task where CustomerQuestion = @id", question));
+
+                var detail = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "FetchDetailResponse", "FetchDetail", null, new CallbackNoteDto { Id = id }, null);
+
+                Assert.Equal(id, (string)detail["DetailDto"]["Id"]);
+                Assert.Equal(question, (string)detail["DetailDto"]["CustomerQuestion"]);
+            }
+            var unknown = await AreasWebPrograms.InvokeHub(_programs.WebUrl, "KcsHub", "FetchDetailResponse", "FetchDetail", null, new CallbackNoteDto { Id = Guid.NewGuid().ToString("N") }, null);
+
+            Assert.True(unknown["DetailDto"] == null || unknown["DetailDto"].Type == JTokenType.Null, unknown.ToString());
+            Assert.Equal(ActionResult.ItemNotFound, unknown["Result"].ToObject<ActionResult>());
+        }
+
         /// <summary>
         /// The search box's word as the browser sends it: the tasks that the hub pushes until the
         /// search's status has no active handler left, and a task arrived or ten seconds more have
