@@ -71,13 +71,13 @@ namespace Dorneno.GaltaNias
 			}
 		}
 
-		/// <summary>The postponements of the instance's steps: when each began and ended, the step's action (TEXT7); no
-		/// file keeps a reason, so REASON is empty.</summary>
+		/// <summary>The postponements of the instance's steps: when each began and ended, the step's action (TEXT7) and the
+		/// reason given (REASON).</summary>
 		public DataSet PostponementOverviewDataSet
 		{
 			get
 			{
-				DataTable dt = Application.ParamQuery("POSTPONEMENT", "SELECT P.STARTDATE, I.TEXT7 AS ACTIVITY, P.ENDDATE, '' AS REASON FROM POSTPONEMENT P JOIN ITEM I ON I.ITEM_KEY = P.WFLINKINSTANCE_KEY" +
+				DataTable dt = Application.ParamQuery("POSTPONEMENT", "SELECT P.STARTDATE, I.TEXT7 AS ACTIVITY, P.ENDDATE, P.REASON FROM POSTPONEMENT P JOIN ITEM I ON I.ITEM_KEY = P.WFLINKINSTANCE_KEY" +
 					" WHERE I.IT_PARENT_KEY = {0} AND I.ITEM_DELETED IS NULL ORDER BY P.STARTDATE", ItemKey);
 				DataSet ds = dt.DataSet ?? new DataSet();
 				if (dt.DataSet == null)

@@ -227,5 +227,29 @@ namespace MideTec.Tests
 			Assert.Equal("First draft", Get("BlobHandler.ashx/none/" + m_Site.BlobKey + ".txt").Content.ReadAsStringAsync().Result);
 			Assert.DoesNotContain("First draft", Get("BlobHandler.ashx/none/" + m_Site.BlobKey + ".txt", false).Content.ReadAsStringAsync().Result);
 		}
+
+		/// <summary>The postponement overview (PostponementOverview.aspx?WFInstanceKey=) lists a workflow's postponed steps, each with
+		/// its own reason.</summary>
+		[Fact]
+		public void ThePostponementOverviewShowsEachPostponementsReason()
+		{
+			string sInstance;
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				var workflow = (IGaltaNiaWorkFlow)GaltaNia.GetIGaltaNiaFromType("WORKFLOW");
+				workflow.Application = app;
+				IGaltaNiaWFInstance instance = workflow.AddManualWorkflow(m_Site.DocumentKey, true);
+				foreach (string sReason in new[] { "Waiting for the permit", "Owner abroad" })
+				{
+					IGaltaNia step = instance.AddManualActivity();
+					step.Commit();
+					app.WorkFlow.PostponeActivity((IGaltaNiaWFLinkInstance)step, sReason, DateTime.Today.AddDays(7), false, false);
+				}
+				sInstance = instance.ItemKey;
+			}
+			string sPage = Get("PostponementOverview.aspx?WFInstanceKey=" + sInstance).Content.ReadAsStringAsync().Result;
+			Assert.Contains(">Waiting for the permit<", sPage);
+			Assert.Contains(">Owner abroad<", sPage);
+		}
 	}
 }

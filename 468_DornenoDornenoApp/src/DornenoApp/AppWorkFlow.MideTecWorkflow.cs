@@ -86,20 +86,12 @@ namespace Dorneno.DornenoApp.WorkFlow
 			diNew.Commit();
 		}
 
-		/// <summary>Postpones the step's main item: a POSTPONEMENT row from today (the reason in its REASON column, added
-		/// to the table when missing), with its expected end, whether it resumes by itself and whether the due dates stay.</summary>
+		/// <summary>Postpones the step's main item: a POSTPONEMENT row from today (the reason in its REASON column), with its
+		/// expected end, whether it resumes by itself and whether the due dates stay.</summary>
 		public void PostponeActivity(IGaltaNiaWFLinkInstance diLink, string sReason, DateTime dtExpectedEndDate, bool bAutoResume, bool bDoNotUpdateDueDate)
 		{
 			if (diLink == null || !diLink.Exists)
 				return;
-			try
-			{
-				m_App.DataConn.SqlExec("ALTER TABLE POSTPONEMENT ADD REASON VARCHAR(2000)");
-			}
-			catch (Exception)
-			{
-				// the column is there already
-			}
 			m_App.DataConn.SqlExec(m_App.ParamCommand("DELETE FROM POSTPONEMENT WHERE WFLINKINSTANCE_KEY = {0}", diLink.ItemKey));
 			m_App.DataConn.SqlExec(m_App.ParamCommand("INSERT INTO POSTPONEMENT (WFLINKINSTANCE_KEY, ITEM_KEY, STARTDATE, EXPECTED_ENDDATE, DONOTUPDATEDUEDATE, AUTORESUME, REASON)" +
 				" VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6})", diLink.ItemKey, diLink.MainItemKey, DateTime.Now,
