@@ -112,6 +112,39 @@ namespace TorraDexSite.Tests
 			}
 		}
 
+		/// <summary>A language chosen on the site (the background service's WebSvcLanguageChange) is the user's: the next request's
+		/// answers are in it (a book's field captions), and so are they after signing in again; EN, then NL.</summary>
+		[Fact]
+		public void ALanguageChosenOnTheSiteIsKeptForTheUser()
+		{
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "MEMOSBOOK", "Memos", "MEMOS"));
+				app.DataConn.SqlExec("INSERT INTO ITEMPROFILE (ITEMPROFILE_KEY, PROFILE_NAME, ITEMTYPE_KEY) VALUES ('PMEMO', 'Memos', 'DOCUMENT')");
+				app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, STRING_KEY, USED_LEN, SHOW_IN_FORM) VALUES ('FM1', 'PMEMO', 'SUBJECT1', 'S_MEMOSUBJ', 40, 1)");
+				app.DataConn.SqlExec("INSERT INTO DORNENO_STRING (STRING_KEY, LANGUAGE_CODE, STRING_TYPE, DESCRIPTION) VALUES ('S_MEMOSUBJ', 'EN', 'SINGULAR', 'Subject'), ('S_MEMOSUBJ', 'NL', 'SINGULAR', 'Onderwerp')");
+				((IGaltaNia)book).ItemDataRow["ITEMPROFILE_KEY2"] = "PMEMO";
+				((IGaltaNia)book).Commit();
+			}
+			var memos = new { sBookKey = "MEMOSBOOK", sOverviewBookKey = "MEMOSBOOK" };
+			try
+			{
+				foreach (var choice in new[] { ("EN", "<SUBJECT1>Subject<"), ("NL", "<SUBJECT1>Onderwerp<") })
+				{
+					string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+					Assert.Equal(choice.Item1, (string)m_Site.CallScript("BackgroundService", "WebSvcLanguageChange", sCookie, new { sNewLanguage = choice.Item1.ToLower() }));
+					Assert.Contains(choice.Item2, (string)m_Site.CallScript("BackgroundService", "WebSvcReturnBookProfileXml", sCookie, memos));
+					Assert.Contains(choice.Item2, (string)m_Site.CallScript("BackgroundService", "WebSvcReturnBookProfileXml", m_Site.SignIn("JDOE", TorraDexSite.Password), memos));
+				}
+			}
+			finally
+			{
+				m_Site.Query("DELETE FROM USER_VAR WHERE SESSION_VARIABLE = 'LANGUAGE'");
+			}
+		}
+
 		/// <summary>The edit-form service archives items for a user with the archive right; without it an item is refused.</summary>
 		[Fact]
 		public void EditFormServiceArchivesItemsForAUserWithTheArchiveRight()

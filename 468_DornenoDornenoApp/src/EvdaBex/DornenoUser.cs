@@ -28,11 +28,22 @@ namespace Dorneno.EvdaBex
 
 		public string UserName { get; private set; }
 
-		/// <summary>The user's language; the application's default language until one is set.</summary>
+		/// <summary>The user's language: the user variable LANGUAGE (read once), where a language set is kept for the user's
+		/// next requests; the application's default language until one is set.</summary>
 		public string Language
 		{
-			get { return string.IsNullOrEmpty(m_sLanguage) && m_App != null ? m_App.Config.DefaultLanguage : m_sLanguage ?? string.Empty; }
-			set { m_sLanguage = value; }
+			get
+			{
+				if (m_sLanguage == null && m_App != null && UserName.Length > 0)
+					m_sLanguage = GetUserVar("LANGUAGE");
+				return string.IsNullOrEmpty(m_sLanguage) && m_App != null ? m_App.Config.DefaultLanguage : m_sLanguage ?? string.Empty;
+			}
+			set
+			{
+				if (m_App != null && UserName.Length > 0 && string.Compare(Language, value, true) != 0)
+					SetUserVar("LANGUAGE", value);
+				m_sLanguage = value;
+			}
 		}
 
 		public string GetLanguage()
