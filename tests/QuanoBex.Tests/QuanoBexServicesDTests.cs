@@ -199,8 +199,28 @@ namespace QuanoBex.Tests
 			m_Site.Query("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY) VALUES ('CHK70', 'CHECK', 'CHECKLISTS')");
 			Assert.True((bool)Call("ChecklistFormService", "SaveCheckSettings", new { sToken = m_sToken, sItemkey = "CHK70",
 				sXml = "<SETTINGS><SETTING><CHKID>chkOptional</CHKID><VALUE>1</VALUE></SETTING></SETTINGS>" }));
-			Assert.Equal("1", m_Site.Query("SELECT BOL1 FROM ITEM WHERE ITEM_KEY = 'CHK70'"));
+			// Optional is BOL2, as GetCheckSettings reads it back (BOL1 is the automatic check).
+			Assert.Equal("0|1", m_Site.Query("SELECT CONCAT(COALESCE(BOL1, 0), '|', BOL2) FROM ITEM WHERE ITEM_KEY = 'CHK70'"));
+			Assert.Equal("1", (string)Rows((string)Call("ChecklistFormService", "GetCheckSettings", new { sToken = m_sToken, sItemkey = "CHK70" })).Single().Element("CHKOPTIONAL"));
 			Assert.False((bool)Call("ChecklistFormService", "SaveCheckSettings", new { sToken = m_sToken, sItemkey = "CHK70", sXml = "" }));
+		}
+
+		/// <summary>Two checks saved as the checklist page saves them (SaveChecklist) are listed on their checklist (357's CHECKS list)
+		/// with their texts in the page's language, one optional, the other automatic.</summary>
+		[Fact]
+		public void ChecksSavedOnAChecklistAreListedWithTheirTexts()
+		{
+			string sList = (string)Call("ChecklistFormService", "NewChecklist", new { sToken = m_sToken });
+			const string sRow = "<ROW><ITEM_KEY/><RowState>1</RowState><IT_SEQUENCE>0</IT_SEQUENCE><TEXT1>{0}</TEXT1><BOL1>{1}</BOL1><CHECKSETTINGS><chkOptional>{2}</chkOptional></CHECKSETTINGS></ROW>";
+			Assert.True((bool)Call("ChecklistFormService", "SaveChecklist", new { sToken = m_sToken, sItemkey = sList, sXml = "<CHECKLIST><CHECKS Language=\"EN\">" +
+				string.Format(sRow, "Is the form signed?", 0, 1) + string.Format(sRow, "Is the fee paid?", 1, 0) + "</CHECKS></CHECKLIST>" }));
+			System.Func<string, XElement[]> list = sLanguage => Rows((string)Call("ListDataService", "GetData", new { sToken = m_sToken, sListType = "CHECKS|" + sList + "|" + sLanguage,
+				sAdminContainer = "", sFilter = "", sSortColumn = "", sSortDirection = "", sChangesToBePreserved = "" })[1]);
+			var rows = list("EN");
+			Assert.Equal(new[] { "Is the form signed?|0", "Is the fee paid?|1" }, rows.Select(r => (string)r.Element("TEXT1") + "|" + (string)r.Element("BOL1")));
+			Assert.Equal(new[] { "1", "0" }, rows.Select(r => (string)Rows((string)Call("ChecklistFormService", "GetCheckSettings", new { sToken = m_sToken,
+				sItemkey = (string)r.Element("ITEM_KEY") })).Single().Element("CHKOPTIONAL")));
+			Assert.Empty(list("NL"));
 		}
 	}
 }

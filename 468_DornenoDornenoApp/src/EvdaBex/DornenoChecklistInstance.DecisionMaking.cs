@@ -1,5 +1,5 @@
 // The members of a step's checklist that the TorraDex site's checklist grid (012) reads and no file declared, written
-// from its callers. A check's flags are read from its CHECK item as OGaltaNiaCheck keeps them (BOL1 optional, BOL3 empty
+// from its callers. A check's flags are read from its CHECK item as 395's checklist page reads them (BOL2 optional, BOL3 empty
 // until answered); its macro (the field an automatic check tests) is taken from the item's TEXT2 (a guess: no file names
 // the field).
 using System.Data;
@@ -35,7 +35,7 @@ namespace Dorneno.EvdaBex
 					m_bRead = true;
 					if (ItemKey.Length > 0)
 					{
-						DataTable dt = m_cli.Application.ParamQuery("ITEM", "SELECT BOL1, BOL3, TEXT2 FROM ITEM WHERE ITEM_KEY = {0}", ItemKey);
+						DataTable dt = m_cli.Application.ParamQuery("ITEM", "SELECT BOL2, BOL3, TEXT2 FROM ITEM WHERE ITEM_KEY = {0}", ItemKey);
 						m_drCheck = dt.Rows.Count > 0 ? dt.Rows[0] : null;
 					}
 				}
@@ -44,7 +44,7 @@ namespace Dorneno.EvdaBex
 		}
 
 		public string StringKey { get { return ItemKey; } }
-		public bool IsOptional { get { return CheckRow != null && DornenoGlobal.ConvertNullToBool(CheckRow["BOL1"]); } }
+		public bool IsOptional { get { return CheckRow != null && DornenoGlobal.ConvertNullToBool(CheckRow["BOL2"]); } }
 		public bool IsDefaultEmpty { get { return CheckRow != null && DornenoGlobal.ConvertNullToBool(CheckRow["BOL3"]); } }
 		public bool CheckEmpty { get { return IsDefaultEmpty && !Checked; } }
 		public string Macro { get { return CheckRow == null ? string.Empty : DornenoGlobal.ConvertNullAndTrim(CheckRow["TEXT2"]); } }

@@ -1,7 +1,8 @@
 // The checklist of a decision step (a WORKFLOWLINKINSTANCE whose kind is a checklist decision), as the Connect task
 // entity (492) and the decision forms read and answer it. Its checks come from the checklist of the workflow link
 // the step was made from (WFLINKORIGINAL, then WFLINKCHECKLIST, then its CHECK items by CHECKLISTCHECK; a name in
-// SUBJECT1, a description in TEXT1, an automatic check flagged BOL2, as OGaltaNiaCheck keeps it); the step keeps its answers as XML in its MEMO
+// SUBJECT1, a description in TEXT1; a check's question its STRING_KEY's DORNENO_STRING text in the user's language, an automatic
+// check flagged BOL1, as 357's check list reads them); the step keeps its answers as XML in its MEMO
 // (<CHECKLIST NAME DESCRIPTION><CHECK KEY QUESTION AUTOMATIC CHECKED/>...). Its outcome is the text of table value
 // CHECKLISTOUTCOME01 when every check holds, else CHECKLISTOUTCOME02. The first commit holds no rule by which an
 // automatic check is computed: an automatic check keeps the answer it has.
@@ -84,13 +85,14 @@ namespace Dorneno.EvdaBex
 				xeList.SetAttribute("NAME", DornenoGlobal.ConvertNullAndTrim(dtList.Rows[0]["SUBJECT1"]));
 				xeList.SetAttribute("DESCRIPTION", DornenoGlobal.ConvertNullAndTrim(dtList.Rows[0]["TEXT1"]));
 			}
-			foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT I.ITEM_KEY, I.SUBJECT1, I.BOL2 FROM ITEMREL R, ITEM I WHERE R.PARENT_KEY = {0} AND R.RELTYPE_KEY = 'CHECKLISTCHECK'" +
+			string sLanguage = m_App.User == null ? m_App.Config.DefaultLanguage : m_App.User.Language;
+			foreach (DataRow dr in m_App.ParamQuery("ITEM", "SELECT I.ITEM_KEY, I.STRING_KEY, I.BOL1 FROM ITEMREL R, ITEM I WHERE R.PARENT_KEY = {0} AND R.RELTYPE_KEY = 'CHECKLISTCHECK'" +
 				" AND R.ITEMREL_DELETED IS NULL AND I.ITEM_KEY = R.CHILD_KEY AND I.ITEM_DELETED IS NULL ORDER BY R.SEQUENCE", sListKey).Rows)
 			{
 				XmlElement xe = m_xd.CreateElement("CHECK");
 				xe.SetAttribute("KEY", DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]));
-				xe.SetAttribute("QUESTION", DornenoGlobal.ConvertNullAndTrim(dr["SUBJECT1"]));
-				xe.SetAttribute("AUTOMATIC", DornenoGlobal.ConvertNullToBool(dr["BOL2"]) ? "1" : "0");
+				xe.SetAttribute("QUESTION", m_App.FindDornenoString(DornenoGlobal.ConvertNullAndTrim(dr["STRING_KEY"]), sLanguage, "SINGULAR"));
+				xe.SetAttribute("AUTOMATIC", DornenoGlobal.ConvertNullToBool(dr["BOL1"]) ? "1" : "0");
 				xe.SetAttribute("CHECKED", "0");
 				xeList.AppendChild(xe);
 			}

@@ -211,7 +211,7 @@ namespace Dorneno.GaltaNia
 		bool IsAutomatic { get; set; }
 		bool IsDefaultEmpty { get; set; }
 		bool AnswerDoesNotAffectOutcome { get; set; }
-		/// <summary>The check's description (SUBJECT1) as it reads in that language.</summary>
+		/// <summary>The check's description as it reads in that language (the SINGULAR DORNENO_STRING of its STRING_KEY).</summary>
 		void SetDescription(string sDescription, string sLanguage);
 	}
 
