@@ -296,6 +296,62 @@ namespace Kcs.Areas.Tests
         }
 
         [Fact]
+        public async Task ChatHubsRelatedSearchPushesThePersonsKeptChatsBetweenItsStartAndEnd()
+        {
+            // Each person's e-mail address is linked to the person (EmailLink), by which the Chat Cdr finds a chat's customer.
+            var person = Guid.NewGuid().ToString("N");
+            var withoutChats = Guid.NewGuid().ToString("N");
+            foreach (var id in new[] { person, withoutChats })
+            {
+                _programs.Column(_programs.CdrDatabase, "INSERT INTO EmailLink (EmailLinkId, SourceId, TargetType, TargetId) VALUES (REPLACE(UUID(), '-', ''), CONCAT(@id, '@example.org'), 'Dorneno.Kcs.Persons.Entities.Person', @id)", id);
+            }
+            var chatIds = new List<string>();
+            foreach (var text in new[] { "Hello", "Goodbye" })
+            {
+                // The employee ends a chat with a visitor who gave the person's address: the Chat Cdr keeps it.
+                var chat = new ChatDto { Id = Guid.NewGuid().ToString("N"), HandlerConnectionId = AreaPrograms.SessionId, State = ChatState.Ended, StartDate = DateTime.Now, UserName = "Visitor", UserEmailAddress = person.ToUpperInvariant() + "@example.org" };
+                chat.ChatHistoryList.Add(new ChatHistoryDto { ChatId = chat.Id, Message = text + " " + chat.Id, UserName = "Employee", ReplyBy = ChatReplyBy.Handler });
+                await AreasWebPrograms.Invoke(_programs.ChatUrl, "sendMessageResponse", "SendMessage", chat);
+                Assert.Equal(new[] { chat.Id }, _programs.ColumnOnceEqual(_programs.CdrDatabase, "select ChatId from Chat where ChatId = @id", chat.Id, chat.Id));
+                chatIds.Add(chat.Id);
+            }
+
+            Assert.Equal(chatIds.OrderBy(i => i), (await RelatedChats(person)).OrderBy(i => i));
+            Assert.Empty(await RelatedChats(withoutChats));
+        }
+
+        /// <summary>
+        /// The chats that the hub pushes for a person's related search, once its start and its end
+        /// have been pushed (the file queue may hand on the chats after the end: they are awaited
+        /// five seconds more).
+        /// </summary>
+        async Task<List<string>> RelatedChats(string person)
+        {
+            using (var connection = new HubConnection(_programs.ChatUrl, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" }))
+            {
+                var hub = connection.CreateHubProxy("KcsHub");
+                var found = new List<string>();
+                var started = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+                var completed = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+                hub.On<JToken>("searchStartedNotification", m => started.TrySetResult(true));
+                hub.On<JToken>("relatedChatResultFound", r => { lock (found) found.AddRange(r["DtoList"].Select(c => (string)c["Id"])); });
+                hub.On<JToken>("searchCompletedNotification", m => completed.TrySetResult(true));
+                hub.On<JToken>("chatBusinessExceptionReceived", e => completed.TrySetException(new InvalidOperationException(e.ToString())));
+                await connection.Start(new LongPollingTransport());
+                await hub.Invoke("SearchRelatedRequest", JsonConvert.SerializeObject(new SearchRelatedObject { ObjectId = person, ObjectType = "Dorneno.Kcs.Persons.Entities.Person" }), "[]", "m-chats");
+                var both = Task.WhenAll(started.Task, completed.Task);
+                Assert.Same(both, await Task.WhenAny(both, Task.Delay(TimeSpan.FromSeconds(120))));
+                await both;
+                var watch = Stopwatch.StartNew();
+                while (watch.Elapsed < TimeSpan.FromSeconds(5) && found.Count == 0)
+                {
+                    await Task.Delay(200);
+                }
+                lock (found) return found.ToList();
+            }
+        }
+
+        [Fact]
         public async Task ChatHubRegistersAVisitorWhomTheAvailableEmployeeAcceptsAndUnregistersAnother()
         {
             using (var connection = new HubConnection(_programs.ChatUrl, new Dictionary<string, string> { ["SessionId"] = AreaPrograms.SessionId, ["UICulture"] = "nl-NL" }))
