@@ -32,6 +32,8 @@ namespace TorraDexSite.Tests
 		private readonly string m_sIni;
 
 		public string Url { get; }
+		/// <summary>The engine's settings (QuanoBex.ini) as the site's are.</summary>
+		public string Ini => m_sIni;
 		public string BlobKey { get; }
 		public string DocumentKey { get; }
 		public const string Password = "Secret-42";
@@ -879,6 +881,64 @@ namespace TorraDexSite.Tests
 			var report = get("rptcontent.axd?key=report&type=html");
 			Assert.Equal(HttpStatusCode.Redirect, report.StatusCode);
 			Assert.Contains("Login.aspx", report.Headers.Location.ToString());
+		}
+
+		/// <summary>Two bulk actions started one after the other (WebSvcStartBulkAction, on the background service 223 at the site's
+		/// BACKGROUNDSERVICEURL) each answer their own process id, while the first is still listed.</summary>
+		[Fact]
+		public void TwoBulkActionsEachAnswerTheirOwnProcessId()
+		{
+			// Two reports that list nothing, so that the jobs change nothing.
+			using (App app = m_Site.OpenApp("JDOE"))
+				foreach (string sKey in new[] { "BULKABOOK", "BULKBBOOK" })
+				{
+					var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+					book.Application = app;
+					Assert.True(book.NewItem("ROOT", "DOCUMENT", sKey, sKey, sKey));
+				}
+			// The service (LantaLia.exe) opens the engine from the QuanoBex.ini that its registry's AdminIniPath names.
+			string sDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "t3-lantalia-" + Guid.NewGuid().ToString("N"))).FullName;
+			string sIni = Path.Combine(sDir, "QuanoBex.ini"), sKeyDir = Path.Combine(sDir, "registry", "LocalMachine", "software", "wow6432node", "dorneno", "settings");
+			File.WriteAllText(sIni, File.ReadAllText(m_Site.Ini) + "BACKGROUNDSERVICEURL=tcp://127.0.0.1:" + (m_Site.Port + 1) + "/BackgroundServiceCall\n");
+			Directory.CreateDirectory(sKeyDir);
+			File.WriteAllText(Path.Combine(sKeyDir, "values.xml"), new XElement("values", new XElement("value", new XAttribute("name", "AdminIniPath"), new XAttribute("type", "string"), sIni)).ToString());
+			m_Site.Query("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('SCHEDULEDCONTINUOUSPROCESSES', 'NONE')");
+			string sBin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "223_Dorneno", "bin", "Debug"));
+			var start = new ProcessStartInfo("mono", "\"" + Path.Combine(sBin, "LantaLia.exe") + "\"") { UseShellExecute = false, WorkingDirectory = sBin, RedirectStandardInput = true };
+			start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(sDir, "registry");
+			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			using (Process service = Process.Start(start))
+				try
+				{
+					for (int i = 0; i < 120 && !service.HasExited && !Listening(m_Site.Port + 1); i++)
+						System.Threading.Thread.Sleep(500);
+					string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+					Func<string, string> bulk = sKey => (string)m_Site.CallScript("BackgroundService", "WebSvcStartBulkAction", sCookie, new { sBulkAction = "DELETERECORDS", sItemKey = sKey, sParameters = sKey + "|" });
+					Assert.Equal("BULKABOOK-JDOE", bulk("BULKABOOK"));
+					Assert.Equal("BULKBBOOK-JDOE", bulk("BULKBBOOK"));
+				}
+				finally
+				{
+					// Stopped as its console is: "kill" on its input.
+					service.StandardInput.WriteLine("kill");
+					if (!service.WaitForExit(30000))
+						service.Kill();
+					m_Site.Query("DELETE FROM GLOBAL_VAR WHERE SESSION_VARIABLE = 'SCHEDULEDCONTINUOUSPROCESSES'");
+					Directory.Delete(sDir, true);
+				}
+		}
+
+		private static bool Listening(int iPort)
+		{
+			try
+			{
+				using (new System.Net.Sockets.TcpClient("127.0.0.1", iPort))
+					return true;
+			}
+			catch (System.Net.Sockets.SocketException)
+			{
+				return false;
+			}
 		}
 
 		/// <summary>Calls a DDC web method over SOAP 1.1 with the client's token header; gives the method's result.</summary>

@@ -2,7 +2,7 @@
 // BackgroundServiceCall (the remoting object that the web parts reach at BACKGROUNDSERVICEURL) and 460's jobs.
 // It opens the engine as every Dorneno service does (250's BaseD5Service), serves BackgroundServiceCall, runs a call's
 // one-shot job (a DornenoBackgroundProcess of that name) on a thread of its own with its status node in
-// BackgroundServiceCall.xdStatus (a job waiting for the running one of its kind), keeps each scheduled continuous process of 460 running in its worker (AldeRix.exe),
+// BackgroundServiceCall.xdStatus (the newest job first, as 011's bulk action reads it; a job waiting for the running one of its kind), keeps each scheduled continuous process of 460 running in its worker (AldeRix.exe),
 // and serves the health probes (460's HealthServer).
 using System;
 using System.Collections.Generic;
@@ -186,7 +186,7 @@ namespace Dorneno.BagTools
 				xn.Attributes["username"].Value = sUserName ?? string.Empty;
 				xn.Attributes["call"].Value = sCall;
 				xn.Attributes["parameters"].Value = dbp.Parameters ?? string.Empty;
-				xd.DocumentElement.AppendChild(xn);
+				xd.DocumentElement.PrependChild(xn);
 				SetRunningProcesses(xd);
 			}
 			dbp.StatusNode = xn;
