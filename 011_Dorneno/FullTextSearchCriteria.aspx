@@ -19,7 +19,7 @@
 <asp:Label ID="lblNoResults" runat="server" />
 <asp:Button ID="btnCatchWordSearch" runat="server" />
 <asp:HiddenField ID="hdCatchWordClick" runat="server" />
-<asp:Button ID="btnSearch" runat="server" />
+<asp:Button ID="btnSearch" runat="server" OnClick="btnSearch_Click" />
 <asp:Panel ID="pnlSearchHistory" runat="server" />
 </form>
 </body>

@@ -941,6 +941,58 @@ namespace TorraDexSite.Tests
 			}
 		}
 
+		/// <summary>The full-text page (DornenoFullTextPage.aspx) opens its frames; Search in its criteria frame lists in its result
+		/// frame the documents holding the word (two of three), and none for a word that no document holds.</summary>
+		[Fact]
+		public void TheFullTextPagesSearchListsTheDocumentsInItsResultFrame()
+		{
+			string[] asKeys;
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "WALRUSBOOK", "Walruses", "WALRUSES"));
+				asKeys = new[] { "Walrus census", "Feeding the walrus", "Seal census" }.Select(sSubject =>
+				{
+					IGaltaNia doc = app.Item.CreateItem("WALRUSBOOK", "DOCUMENT");
+					doc.ItemDataRow["SUBJECT1"] = sSubject;
+					doc.Commit();
+					return doc.ItemKey;
+				}).ToArray();
+			}
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, HttpContent, string> open = (sPath, content) =>
+			{
+				var answer = m_Site.Send(() => { var message = new HttpRequestMessage(content == null ? HttpMethod.Get : HttpMethod.Post, m_Site.Url + sPath) { Content = content }; message.Headers.Add("Cookie", sCookie); return message; });
+				// The session that the answer starts, where the search keeps its results.
+				if (answer.Headers.TryGetValues("Set-Cookie", out var cookies))
+					sCookie += "; " + string.Join("; ", cookies.Select(c => c.Split(';')[0]));
+				string sAnswer = answer.Content.ReadAsStringAsync().Result;
+				Assert.True(answer.StatusCode == HttpStatusCode.OK, sPath + ": " + sAnswer);
+				return sAnswer;
+			};
+			Func<string, string> search = sWord =>
+			{
+				string sPage = open("DornenoFullTextPage.aspx", null);
+				Func<string, string> frame = sName => WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(sPage, "<iframe[^>]*id=\"[^\"]*" + sName + "\"[^>]*src=\"([^\"]*)\"|<iframe[^>]*src=\"([^\"]*)\"[^>]*id=\"[^\"]*" + sName + "\"").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value);
+				string sCriteria = frame("frSearchCriteria"), sResults = frame("frSearchResults");
+				string sForm = open(sCriteria, null);
+				var fields = System.Text.RegularExpressions.Regex.Matches(sForm, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\"")
+					.Cast<System.Text.RegularExpressions.Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+				fields[System.Text.RegularExpressions.Regex.Match(sForm, "<input[^>]*name=\"([^\"]*)\"[^>]*type=\"text\"|<input[^>]*type=\"text\"[^>]*name=\"([^\"]*)\"").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value] = sWord;
+				fields["btnSearch"] = "Search";
+				open(sCriteria, new FormUrlEncodedContent(fields));
+				return open(sResults, null);
+			};
+			string sFound = search("walrus");
+			Assert.Contains(asKeys[0], sFound);
+			Assert.Contains(asKeys[1], sFound);
+			Assert.DoesNotContain(asKeys[2], sFound);
+			string sNone = search("narwhal");
+			Assert.DoesNotContain(asKeys[0], sNone);
+			Assert.DoesNotContain(asKeys[1], sNone);
+		}
+
 		/// <summary>Calls a DDC web method over SOAP 1.1 with the client's token header; gives the method's result.</summary>
 		private XElement Call(string sMethod, string sToken, params (string Name, string Value)[] args)
 		{
