@@ -228,24 +228,43 @@ namespace MideTec.Tests
 			Assert.DoesNotContain("First draft", Get("BlobHandler.ashx/none/" + m_Site.BlobKey + ".txt", false).Content.ReadAsStringAsync().Result);
 		}
 
-		/// <summary>The postponement overview (PostponementOverview.aspx?WFInstanceKey=) lists a workflow's postponed steps, each with
-		/// its own reason.</summary>
+		/// <summary>Two steps of a workflow are postponed on their pending item settings (PendingItemSettings.aspx, POSTPONE), each with
+		/// its reason; the postponement overview (PostponementOverview.aspx?WFInstanceKey=) lists both, each with its own reason.</summary>
 		[Fact]
 		public void ThePostponementOverviewShowsEachPostponementsReason()
 		{
 			string sInstance;
+			var steps = new System.Collections.Generic.List<string>();
 			using (App app = m_Site.OpenApp("JDOE"))
 			{
+				// The steps' handler field (TEXT3), which the settings page edits for a forward.
+				app.DataConn.SqlExec("INSERT INTO ITEMPROFILE (ITEMPROFILE_KEY, PROFILE_NAME, ITEMTYPE_KEY) VALUES ('WORKFLOWLINKINSTANCE', 'Activities', 'WORKFLOWLINKINSTANCE')");
+				app.DataConn.SqlExec("INSERT INTO ITEMFIELD (ITEMFIELD_KEY, ITEMPROFILE_KEY, FIELD, USED_LEN, SHOW_IN_FORM) VALUES ('FW3', 'WORKFLOWLINKINSTANCE', 'TEXT3', 49, 1)");
 				var workflow = (IGaltaNiaWorkFlow)GaltaNia.GetIGaltaNiaFromType("WORKFLOW");
 				workflow.Application = app;
 				IGaltaNiaWFInstance instance = workflow.AddManualWorkflow(m_Site.DocumentKey, true);
-				foreach (string sReason in new[] { "Waiting for the permit", "Owner abroad" })
+				for (int i = 0; i < 2; i++)
 				{
 					IGaltaNia step = instance.AddManualActivity();
+					step.ItemDataRow["TEXT3"] = "JDOE";
 					step.Commit();
-					app.WorkFlow.PostponeActivity((IGaltaNiaWFLinkInstance)step, sReason, DateTime.Today.AddDays(7), false, false);
+					steps.Add(step.ItemKey);
 				}
 				sInstance = instance.ItemKey;
+			}
+			foreach (var postponement in new[] { (steps[0], "Waiting for the permit"), (steps[1], "Owner abroad") })
+			{
+				string sPath = "PendingItemSettings.aspx?WFLinkInstanceKey=" + postponement.Item1 + "&PendingItemSetting=POSTPONE";
+				var fields = System.Text.RegularExpressions.Regex.Matches(Get(sPath).Content.ReadAsStringAsync().Result, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\"")
+					.Cast<System.Text.RegularExpressions.Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+				fields["ctl00$MainContent$txtReason"] = postponement.Item2;
+				fields["ctl00$MainContent$btnSave"] = "Save";
+				m_Site.Send(() =>
+				{
+					var message = new HttpRequestMessage(HttpMethod.Post, m_Site.Url + sPath) { Content = new FormUrlEncodedContent(fields) };
+					message.Headers.Add("Cookie", Cookie);
+					return message;
+				});
 			}
 			string sPage = Get("PostponementOverview.aspx?WFInstanceKey=" + sInstance).Content.ReadAsStringAsync().Result;
 			Assert.Contains(">Waiting for the permit<", sPage);

@@ -821,7 +821,7 @@ namespace ASP {
                 @__ctrl = ((global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue();
+                @__ctrl = (global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue)this.LoadControl("~/EditFormTextFieldValue.ascx");
             }
             this.effText = @__ctrl;
 
@@ -1048,7 +1048,7 @@ namespace ASP {
                 @__ctrl = ((global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue)(((System.IServiceProvider)null).GetService(typeof(global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue))));
             }
             else {
-                @__ctrl = new global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue();
+                @__ctrl = (global::Dorneno.TorraDex.EditFormControls.EditFormTextFieldValue)this.LoadControl("~/EditFormTextFieldValue.ascx");
             }
             this.eftxtFeedback = @__ctrl;
 
