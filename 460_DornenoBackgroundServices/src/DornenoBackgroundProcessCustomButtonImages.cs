@@ -26,8 +26,8 @@ namespace Dorneno.BackgroundServices
                 m_App.User.LoadUserData(User);
                 StatusText = "PROCESS CUSTOM BUTTON IMAGES";
 
-                string sCustomButtonFilesOrgPath = m_App.Config.CommonPath + "\\custombuttonfiles";
-                string sCustomButtonFilesCopyPath = System.IO.Path.Combine(m_App.Config.IndexAspPath, "aspxsite\\images");
+                string sCustomButtonFilesOrgPath = System.IO.Path.Combine(m_App.Config.CommonPath, "custombuttonfiles");
+                string sCustomButtonFilesCopyPath = System.IO.Path.Combine(m_App.Config.IndexAspPath, "aspxsite", "images");
 
                 Console.WriteLine("Copying custom button files.");
 
@@ -37,9 +37,8 @@ namespace Dorneno.BackgroundServices
                 }
                 foreach (string sourceFilePath in DornenoFSO.GetFiles(sCustomButtonFilesOrgPath))
                 {
-                    // The mapping works by lower-cased string replacement, so target file names
-                    // come out in lower case.
-                    string targetPath = sourceFilePath.ToLower().Replace(sCustomButtonFilesOrgPath.ToLower(), sCustomButtonFilesCopyPath.ToLower());
+                    // The file keeps its name (the icon's name the site asks for), on a file system that tells case too.
+                    string targetPath = System.IO.Path.Combine(sCustomButtonFilesCopyPath, System.IO.Path.GetFileName(sourceFilePath));
                     if (!DornenoFSO.FileExists(targetPath))
                     {
                         Console.WriteLine(string.Format("Copying file: {0}", targetPath));

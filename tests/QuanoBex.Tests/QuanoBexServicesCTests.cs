@@ -35,7 +35,8 @@ namespace QuanoBex.Tests
 			string sBin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "223_Dorneno", "bin", "Debug"));
 			var start = new ProcessStartInfo("mono", "\"" + Path.Combine(sBin, "LantaLia.exe") + "\"") { UseShellExecute = false, WorkingDirectory = sBin, RedirectStandardInput = true };
 			start.EnvironmentVariables["MONO_REGISTRY_PATH"] = sRegistry;
-			start.EnvironmentVariables["MONO_IOMAP"] = "all";
+			// Without MONO_IOMAP (which CI sets for every process): the jobs join their paths with the platform's separator.
+			start.EnvironmentVariables.Remove("MONO_IOMAP");
 			m_Service = Process.Start(start);
 			for (int i = 0; i < 120 && !m_Service.HasExited && !Listening(); i++)
 				Thread.Sleep(500);
@@ -156,12 +157,13 @@ namespace QuanoBex.Tests
 		{
 			string sKey = (string)Call("CustomFunctionsFormService", "NewCustomFunctions", new { sToken = m_sToken, sCustomFunctionName = "Stamp" });
 			string sIcons = Directory.CreateDirectory(Path.Combine(m_Site.Folders, "common", "custombuttonfiles")).FullName;
-			File.WriteAllBytes(Path.Combine(sIcons, "stamp70.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
-			Assert.True((bool)Call("CustomFunctionsFormService", "SaveIconImage", new { sToken = m_sToken, sItemKey = sKey, sFile = "", sFileName = "stamp70.png" }));
+			File.WriteAllBytes(Path.Combine(sIcons, "Stamp70.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+			Assert.True((bool)Call("CustomFunctionsFormService", "SaveIconImage", new { sToken = m_sToken, sItemKey = sKey, sFile = "", sFileName = "Stamp70.png" }));
 			XElement xeJob = WaitForJob("PROCESS_CUSTOMBUTTON_IMAGES");
-			Assert.True(File.Exists(Path.Combine(m_Site.Folders, "web", "aspxsite", "images", "stamp70.png")));
+			// With its own name (as the site asks for it).
+			Assert.Equal("Stamp70.png", Path.GetFileName(Directory.GetFiles(Path.Combine(m_Site.Folders, "web", "aspxsite", "images")).Single()));
 			Assert.True((bool)Call("BackgroundService", "RemoveCompletedProcess", new { sToken = m_sToken, sProcessId = (string)xeJob.Attribute("id") }));
-			Assert.False((bool)Call("CustomFunctionsFormService", "SaveIconImage", new { sToken = "", sItemKey = sKey, sFile = "", sFileName = "stamp70.png" }));
+			Assert.False((bool)Call("CustomFunctionsFormService", "SaveIconImage", new { sToken = "", sItemKey = sKey, sFile = "", sFileName = "Stamp70.png" }));
 		}
 
 		[Fact]
