@@ -478,7 +478,7 @@ namespace TorraDexSite.Tests
 		/// controls): signed in, the page the sign-in sends to (default.aspx, forms authentication's default) sends the user on
 		/// to the start page of the user's settings, a document's detail shows its edit form with the document's data (an
 		/// unknown document answers as the edit form's code does), the main page's list frame lists the book, and the screens
-		/// opened from others (merge order, file link, visualisation options) answer.
+		/// opened from others (merge order, file link) answer.
 		/// </summary>
 		[Fact]
 		public void ASignedInUserOpensTheStartPageAndADocumentsDetail()
@@ -506,8 +506,8 @@ namespace TorraDexSite.Tests
 			Assert.Contains("ITEM_NOT_FOUND", get("item.aspx?I=00000000000000000000000000000000").Content.ReadAsStringAsync().Result);
 			// The main page's list frame: the book's list, with the document's row.
 			Assert.Contains("id=\"dbtList_R_" + m_Site.DocumentKey + "\"", get("ListBody.aspx?PARENTKEY=LETTERSBOOK").Content.ReadAsStringAsync().Result);
-			// The screens opened from inside others, with their resources: the edit form's merge order of the document's files, a
-			// document list's file link and the search results' visualisation options.
+			// The screens opened from inside others, with their resources: the edit form's merge order of the document's files and a
+			// document list's file link.
 			Func<string, string> open = sPath =>
 			{
 				var answer = get(sPath);
@@ -517,7 +517,6 @@ namespace TorraDexSite.Tests
 			};
 			Assert.Contains("value=\"Save\"", open("SortItems.aspx?I=" + m_Site.DocumentKey + "&SELTAB=BLOB&O=ITEMREL.SEQUENCE+DESC%2C+I.ITEM_KEY"));
 			Assert.Contains("Cancel", open("LinkFile.aspx?SourceItem=" + m_Site.DocumentKey + "&SourceItemType=DOCUMENT&SourceItemParentKey=LETTERSBOOK&LinkFileFromDocumentTab=true"));
-			Assert.Contains("Tag cloud", open("VisualizationPage.aspx"));
 		}
 
 		/// <summary>A bulk action's result and the full-text search's criteria render, with the texts they read from the
@@ -941,8 +940,8 @@ namespace TorraDexSite.Tests
 			}
 		}
 
-		/// <summary>The full-text page (DornenoFullTextPage.aspx) opens its frames; Search in its criteria frame lists in its result
-		/// frame the documents holding the word (two of three), and none for a word that no document holds.</summary>
+		/// <summary>The full-text page (DornenoFullTextPage.aspx) opens its frames (its visualisation frame the options page); Search in its
+		/// criteria frame lists in its result frame the documents holding the word (two of three), and none for a word that no document holds.</summary>
 		[Fact]
 		public void TheFullTextPagesSearchListsTheDocumentsInItsResultFrame()
 		{
@@ -971,11 +970,13 @@ namespace TorraDexSite.Tests
 				Assert.True(answer.StatusCode == HttpStatusCode.OK, sPath + ": " + sAnswer);
 				return sAnswer;
 			};
+			string sVisualizations = null;
 			Func<string, string> search = sWord =>
 			{
 				string sPage = open("DornenoFullTextPage.aspx", null);
 				Func<string, string> frame = sName => WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(sPage, "<iframe[^>]*id=\"[^\"]*" + sName + "\"[^>]*src=\"([^\"]*)\"|<iframe[^>]*src=\"([^\"]*)\"[^>]*id=\"[^\"]*" + sName + "\"").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value);
 				string sCriteria = frame("frSearchCriteria"), sResults = frame("frSearchResults");
+				sVisualizations = frame("frVisualizations");
 				string sForm = open(sCriteria, null);
 				var fields = System.Text.RegularExpressions.Regex.Matches(sForm, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\"")
 					.Cast<System.Text.RegularExpressions.Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
@@ -988,6 +989,7 @@ namespace TorraDexSite.Tests
 			Assert.Contains(asKeys[0], sFound);
 			Assert.Contains(asKeys[1], sFound);
 			Assert.DoesNotContain(asKeys[2], sFound);
+			Assert.Contains("Tag cloud", open(sVisualizations, null));
 			string sNone = search("narwhal");
 			Assert.DoesNotContain(asKeys[0], sNone);
 			Assert.DoesNotContain(asKeys[1], sNone);
