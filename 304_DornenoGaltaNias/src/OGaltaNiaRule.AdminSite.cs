@@ -1,12 +1,17 @@
 namespace Dorneno.GaltaNias
 {
-	// The rule's name as the management site's validation sets (395) set it: its TEXT1, the field the form sends it in (one
-	// name for every language).
+	// The rule's name as the management site's validation sets (395) set it, in the form's language.
 	public partial class OGaltaNiaRule
 	{
+		/// <summary>The rule's text in that language: the SINGULAR DORNENO_STRING of its STRING_KEY (a new key when it has none).</summary>
 		public void SetDescription(string sDescription, string sLanguage)
 		{
-			ItemDataRow["TEXT1"] = sDescription ?? string.Empty;
+			string sKey = StringKey;
+			if (sKey.Length == 0)
+				StringKey = sKey = Dorneno.EvdaBex.DornenoGlobal.DornenoGetUID();
+			var ds = new Dorneno.EvdaBex.DornenoString(Application, sKey);
+			if (!ds.SetValue("SINGULAR", sDescription, sLanguage, false))
+				ds.NewDornenoString(sKey, "SINGULAR", sDescription, sLanguage);
 		}
 	}
 }

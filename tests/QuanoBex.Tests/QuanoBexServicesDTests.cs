@@ -222,5 +222,62 @@ namespace QuanoBex.Tests
 				sItemkey = (string)r.Element("ITEM_KEY") })).Single().Element("CHKOPTIONAL")));
 			Assert.Empty(list("NL"));
 		}
+
+		/// <summary>The checks saved on a checklist (SaveChecklist) that a workflow link names (WFLINKCHECKLIST, as the designer's
+		/// checklist link stores it) are the checklist of a step made from that link (WFLINKORIGINAL), as the checklist grid reads
+		/// it, with their questions; a step of a link without a checklist has none.</summary>
+		[Fact]
+		public void AStepListsTheChecksOfItsLinksChecklist()
+		{
+			string sList = (string)Call("ChecklistFormService", "NewChecklist", new { sToken = m_sToken });
+			const string sRow = "<ROW><ITEM_KEY/><RowState>1</RowState><IT_SEQUENCE>0</IT_SEQUENCE><TEXT1>{0}</TEXT1><BOL1>0</BOL1></ROW>";
+			Assert.True((bool)Call("ChecklistFormService", "SaveChecklist", new { sToken = m_sToken, sItemkey = sList, sXml = "<CHECKLIST><CHECKS Language=\"EN\">" +
+				string.Format(sRow, "Is the form signed?") + string.Format(sRow, "Is the fee paid?") + "</CHECKS></CHECKLIST>" }));
+			m_Site.Query("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, ITEMTYPE_KEY2) VALUES ('WL83A', 'WORKFLOWLINK', 'CHECKLIST'), ('WL83B', 'WORKFLOWLINK', NULL)," +
+				" ('LI83A', 'WORKFLOWLINKINSTANCE', 'CHECKLIST'), ('LI83B', 'WORKFLOWLINKINSTANCE', NULL); INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE, RELTYPE_KEY)" +
+				" VALUES ('R83A', 'WL83A', 'WORKFLOWLINK', 'LI83A', 'WORKFLOWLINKINSTANCE', 'WFLINKORIGINAL'), ('R83B', 'WL83B', 'WORKFLOWLINK', 'LI83B', 'WORKFLOWLINKINSTANCE', 'WFLINKORIGINAL')");
+			using (var app = m_Site.OpenApp("JDOE"))
+			{
+				// The site's language (its Web.config's DEFAULTLANGUAGE), in which the step's checks are asked.
+				app.Config.AppSettings["DEFAULTLANGUAGE"] = "EN";
+				Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey("WL83A", app).LinkItemByKey(sList, "WFLINKCHECKLIST", false);
+				System.Func<string, string[]> questions = sStep => ((Dorneno.GaltaNia.IGaltaNiaDecisionLinkInstance)Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sStep, app))
+					.ChecklistInstance.Cast<Dorneno.EvdaBex.IDornenoCheckInstance>().Select(c => c.Question).ToArray();
+				Assert.Equal(new[] { "Is the form signed?", "Is the fee paid?" }, questions("LI83A"));
+				Assert.Empty(questions("LI83B"));
+			}
+		}
+
+		/// <summary>Saves two rules on a new validation set as the validation-set page saves them (SaveValidationSetData); the set's key.</summary>
+		private string ValidationSetWithTwoRules()
+		{
+			string sSet = (string)Call("ValidationSetFormService", "NewValidationSet", new { sToken = m_sToken, sValidationSetType = "DOCUMENT", sValidationSetName = "Letter rules" });
+			const string sRow = "<ROW><ITEM_KEY/><RowState>1</RowState><IT_SEQUENCE>0</IT_SEQUENCE><TEXT1>{0}</TEXT1><CONDITION composite=\"AND\"><ROW><NAME>SUBJECT1</NAME><OPERATOR>IS NULL</OPERATOR></ROW></CONDITION></ROW>";
+			Assert.True((bool)Call("ValidationSetFormService", "SaveValidationSetData", new { sToken = m_sToken, sItemKey = sSet, sXML = "<VALIDATIONSET><RULES Language=\"EN\">" +
+				string.Format(sRow, "Subject is filled") + string.Format(sRow, "Date is set") + "</RULES></VALIDATIONSET>" }));
+			return sSet;
+		}
+
+		/// <summary>Two rules saved on a validation set are listed on it (357's RULES list) with their texts in the page's language.</summary>
+		[Fact]
+		public void RulesSavedOnAValidationSetAreListedWithTheirTexts()
+		{
+			string sSet = ValidationSetWithTwoRules();
+			System.Func<string, string[]> list = sLanguage => Rows((string)Call("ListDataService", "GetData", new { sToken = m_sToken, sListType = "RULES|" + sSet + "|" + sLanguage,
+				sAdminContainer = "", sFilter = "", sSortColumn = "", sSortDirection = "", sChangesToBePreserved = "" })[1]).Select(r => (string)r.Element("TEXT1")).ToArray();
+			Assert.Equal(new[] { "Subject is filled", "Date is set" }, list("EN"));
+			Assert.Empty(list("NL"));
+		}
+
+		/// <summary>Deleting a validation set (DeleteValidationSet) deletes its rules, which it finds by their VRULE links.</summary>
+		[Fact]
+		public void ADeletedValidationSetDeletesItsRules()
+		{
+			string sSet = ValidationSetWithTwoRules();
+			string sLiveRules = "SELECT COUNT(*) FROM ITEM WHERE IT_PARENT_KEY = '" + sSet + "' AND ITEMTYPE_KEY = 'RULE' AND ITEM_DELETED IS NULL";
+			Assert.Equal("2", m_Site.Query(sLiveRules));
+			Assert.True((bool)Call("ValidationSetFormService", "DeleteValidationSet", new { sToken = m_sToken, sValidationSetKey = sSet }));
+			Assert.Equal("0", m_Site.Query(sLiveRules));
+		}
 	}
 }
