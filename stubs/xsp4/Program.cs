@@ -229,6 +229,8 @@ namespace Xsp4Host
             }
         }
 
-        public override void CloseConnection() => _context.Response.Abort();
+        // System.Web closes the connection after a static file's final flush and on an error it answers itself (no EndOfRequest follows):
+        // what was flushed is sent then, as xsp had it on the wire; a later EndOfRequest finds the answer closed.
+        public override void CloseConnection() => EndOfRequest();
     }
 }

@@ -184,12 +184,15 @@ namespace MideTec.Tests
 			Assert.Equal(sBarcode, (string)Call("GetBarcode", "JDOE", ("sItemKey", m_Site.BlobKey)));
 		}
 
-		/// <summary>An item type's image is the site's images/b_&lt;type&gt;.png; a type without one has none.</summary>
+		/// <summary>An item type's image is the site's images/b_&lt;type&gt;.png, which the site also serves as a page asks for it;
+		/// a type without one has none.</summary>
 		[Fact]
 		public void TheServerServiceAnswersAnItemTypesImage()
 		{
 			string sImage = (string)CallSignedIn("GetItemTypeImageAsBytes", ("sItemType", "DOCUMENT"));
-			Assert.Equal(System.IO.File.ReadAllBytes(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "011_Dorneno", "images", "b_document.png")), Convert.FromBase64String(sImage));
+			byte[] picture = System.IO.File.ReadAllBytes(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "011_Dorneno", "images", "b_document.png"));
+			Assert.Equal(picture, Convert.FromBase64String(sImage));
+			Assert.Equal(picture, m_Site.Send(() => new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, m_Site.Url + "images/b_document.png")).Content.ReadAsByteArrayAsync().Result);
 			Assert.True(string.IsNullOrEmpty((string)Call("GetItemTypeImageAsBytes", "JDOE", ("sItemType", "NOSUCHTYPE"))));
 		}
 	}
