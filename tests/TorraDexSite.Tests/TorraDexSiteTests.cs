@@ -887,9 +887,57 @@ namespace TorraDexSite.Tests
 		[Fact]
 		public void TwoBulkActionsEachAnswerTheirOwnProcessId()
 		{
-			// Two reports that list nothing, so that the jobs change nothing.
+			WithBackgroundService(new[] { "BULKABOOK", "BULKBBOOK" }, sCookie =>
+			{
+				Assert.Equal("BULKABOOK-JDOE", StartBulkAction(sCookie, "BULKABOOK"));
+				Assert.Equal("BULKBBOOK-JDOE", StartBulkAction(sCookie, "BULKBBOOK"));
+			});
+		}
+
+		/// <summary>The progress window of each of two bulk actions (DornenoProgressWindow.aspx?I=&lt;key&gt;) polls an address that
+		/// answers its own job's status file, up to its end state; an unknown key's answers no status.</summary>
+		[Fact]
+		public void TheProgressWindowShowsEachBulkActionsOwnStatus()
+		{
+			WithBackgroundService(new[] { "BULKCBOOK", "BULKDBOOK" }, sCookie =>
+			{
+				// The status address as the window's script gets it, asked relative to the window as the script asks it.
+				Func<string, string> status = sKey =>
+				{
+					string sPage = m_Site.Send(() => new HttpRequestMessage(HttpMethod.Get, m_Site.Url + "DornenoProgressWindow.aspx?I=" + sKey) { Headers = { { "Cookie", sCookie } } }).Content.ReadAsStringAsync().Result;
+					string sUrl = System.Text.RegularExpressions.Regex.Match(sPage, "new ProgressBar\\('([^']*)'").Groups[1].Value;
+					var answer = m_Site.Send(() => new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sUrl) { Headers = { { "Cookie", sCookie } } });
+					Assert.True(answer.StatusCode == HttpStatusCode.OK, sUrl + ": " + answer.StatusCode);
+					return answer.Content.ReadAsStringAsync().Result;
+				};
+				foreach (string sKey in new[] { "BULKCBOOK", "BULKDBOOK" })
+					Assert.Equal(sKey + "-JDOE", StartBulkAction(sCookie, sKey));
+				foreach (string sKey in new[] { "BULKCBOOK", "BULKDBOOK" })
+				{
+					string sStatus = status(sKey);
+					for (int i = 0; i < 60 && !sStatus.Contains("STATUSPERCENTAGE=100|"); i++)
+					{
+						System.Threading.Thread.Sleep(500);
+						sStatus = status(sKey);
+					}
+					Assert.StartsWith("STATUSMESSAGE=BULK_ACTION_DELETERECORDS|STATUSPERCENTAGE=100|CLOSEME=1|ACTIONTYPE=DELETERECORDS|", sStatus);
+					Assert.Contains("|ITEMKEY=" + sKey + "|", sStatus);
+				}
+				Assert.Equal(string.Empty, status("NOSUCHBOOK"));
+			});
+		}
+
+		private string StartBulkAction(string sCookie, string sKey)
+		{
+			return (string)m_Site.CallScript("BackgroundService", "WebSvcStartBulkAction", sCookie, new { sBulkAction = "DELETERECORDS", sItemKey = sKey, sParameters = sKey + "|" });
+		}
+
+		/// <summary>Runs the background service (LantaLia.exe) on the site's engine settings and temporary folder while JDOE, signed in,
+		/// starts bulk actions (DELETERECORDS) on the books given, made here as reports that list nothing, so that the jobs change nothing.</summary>
+		private void WithBackgroundService(string[] asBooks, Action<string> signedIn)
+		{
 			using (App app = m_Site.OpenApp("JDOE"))
-				foreach (string sKey in new[] { "BULKABOOK", "BULKBBOOK" })
+				foreach (string sKey in asBooks)
 				{
 					var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
 					book.Application = app;
@@ -898,7 +946,8 @@ namespace TorraDexSite.Tests
 			// The service (LantaLia.exe) opens the engine from the QuanoBex.ini that its registry's AdminIniPath names.
 			string sDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "t3-lantalia-" + Guid.NewGuid().ToString("N"))).FullName;
 			string sIni = Path.Combine(sDir, "QuanoBex.ini"), sKeyDir = Path.Combine(sDir, "registry", "LocalMachine", "software", "wow6432node", "dorneno", "settings");
-			File.WriteAllText(sIni, File.ReadAllText(m_Site.Ini) + "BACKGROUNDSERVICEURL=tcp://127.0.0.1:" + (m_Site.Port + 1) + "/BackgroundServiceCall\n");
+			File.WriteAllText(sIni, File.ReadAllText(m_Site.Ini) + "BACKGROUNDSERVICEURL=tcp://127.0.0.1:" + (m_Site.Port + 1) + "/BackgroundServiceCall\n" +
+				"TEMPPATH=" + Path.Combine(Path.GetDirectoryName(m_Site.Ini), "temp") + "\n");
 			Directory.CreateDirectory(sKeyDir);
 			File.WriteAllText(Path.Combine(sKeyDir, "values.xml"), new XElement("values", new XElement("value", new XAttribute("name", "AdminIniPath"), new XAttribute("type", "string"), sIni)).ToString());
 			m_Site.Query("INSERT INTO GLOBAL_VAR (SESSION_VARIABLE, SESSION_VALUE) VALUES ('SCHEDULEDCONTINUOUSPROCESSES', 'NONE')");
@@ -911,10 +960,7 @@ namespace TorraDexSite.Tests
 				{
 					for (int i = 0; i < 120 && !service.HasExited && !Listening(m_Site.Port + 1); i++)
 						System.Threading.Thread.Sleep(500);
-					string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
-					Func<string, string> bulk = sKey => (string)m_Site.CallScript("BackgroundService", "WebSvcStartBulkAction", sCookie, new { sBulkAction = "DELETERECORDS", sItemKey = sKey, sParameters = sKey + "|" });
-					Assert.Equal("BULKABOOK-JDOE", bulk("BULKABOOK"));
-					Assert.Equal("BULKBBOOK-JDOE", bulk("BULKBBOOK"));
+					signedIn(m_Site.SignIn("JDOE", TorraDexSite.Password));
 				}
 				finally
 				{

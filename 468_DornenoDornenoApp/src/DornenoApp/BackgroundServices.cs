@@ -198,10 +198,11 @@ namespace Dorneno.DornenoApp
 		{
 		}
 
-		/// <summary>The page on which the web client follows that progress.</summary>
+		/// <summary>The address at which the web client follows that progress: the sites' progress status handler answers the
+		/// status file's text (relative, as the progress window at the site's root polls it).</summary>
 		public string GetStatusFileHTMLURL(string sItemKey)
 		{
-			return "BackgroundStatus.aspx?I=" + Uri.EscapeDataString(sItemKey);
+			return "DornenoProgressWindowStatus.ashx?TYPE=STATUSFILE&I=" + Uri.EscapeDataString(sItemKey);
 		}
 
 		/// <summary>The status page of a job on the item (the advanced search on a book).</summary>

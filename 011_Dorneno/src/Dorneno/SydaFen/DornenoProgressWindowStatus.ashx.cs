@@ -27,6 +27,10 @@ namespace Dorneno.SydaFen
 					{
 						ReturnExternalFileGenerationStatus( context ) ;
 					}
+					else if ( sRequestType.ToUpper() == "STATUSFILE" )
+					{
+						ReturnStatusFile( context ) ;
+					}
 					else
 					{
 						bHasError = true ;
@@ -114,6 +118,24 @@ namespace Dorneno.SydaFen
 			catch ( System.Exception ex )
 			{
 				Trace.WriteLine( ex ) ;
+			}
+		}
+
+		/// <summary>
+		/// The status file of a background job on the item I (Item.GetStatusFilePath), as the job writes it
+		/// (STATUSMESSAGE=...|STATUSPERCENTAGE=...|...), for a signed-in user; nothing while there is none.
+		/// </summary>
+		private void ReturnStatusFile( HttpContext context )
+		{
+			Dorneno.DornenoApp.App app = Dorneno.TorraDex.Common.DornenoApp ;
+			string sItemKey = context.Request.QueryString["I"] ;
+			CommonWeb.DontCache( context.Response ) ;
+			if ( context.User.Identity.IsAuthenticated && app.Config.IsAllowedSubPath( sItemKey ) )
+			{
+				string sStatusFile = app.Item.GetStatusFilePath( sItemKey ) ;
+				if ( System.IO.File.Exists( sStatusFile ) )
+					using ( var vReader = new System.IO.StreamReader( new System.IO.FileStream( sStatusFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite ) ) )
+						context.Response.Write( vReader.ReadToEnd() ) ;
 			}
 		}
 
