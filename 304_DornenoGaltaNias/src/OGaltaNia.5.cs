@@ -891,6 +891,17 @@ namespace Dorneno.GaltaNias
 			return m_DornenoString;
 		}
 
+		/// <summary>Keeps the item's Dorneno string of that type in that language (a new STRING_KEY when the item has none).</summary>
+		protected void SetDornenoString(string sLanguage, string sStringType, string sValue)
+		{
+			string sKey = StringKey;
+			if (sKey.Length == 0)
+				StringKey = sKey = DornenoGlobal.DornenoGetUID();
+			var ds = new Dorneno.EvdaBex.DornenoString(Application, sKey);
+			if (!ds.SetValue(sStringType, sValue, sLanguage, false))
+				ds.NewDornenoString(sKey, sStringType, sValue, sLanguage);
+		}
+
 		public String SqlFieldList(DornenoProfile.ProfileType ptProfileType, String sTablePrefix)
 		{
 			return SqlFieldList(ptProfileType, sTablePrefix, ItemType);

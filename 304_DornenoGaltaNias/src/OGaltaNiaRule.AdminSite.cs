@@ -6,12 +6,7 @@ namespace Dorneno.GaltaNias
 		/// <summary>The rule's text in that language: the SINGULAR DORNENO_STRING of its STRING_KEY (a new key when it has none).</summary>
 		public void SetDescription(string sDescription, string sLanguage)
 		{
-			string sKey = StringKey;
-			if (sKey.Length == 0)
-				StringKey = sKey = Dorneno.EvdaBex.DornenoGlobal.DornenoGetUID();
-			var ds = new Dorneno.EvdaBex.DornenoString(Application, sKey);
-			if (!ds.SetValue("SINGULAR", sDescription, sLanguage, false))
-				ds.NewDornenoString(sKey, "SINGULAR", sDescription, sLanguage);
+			SetDornenoString(sLanguage, "SINGULAR", sDescription);
 		}
 	}
 }
