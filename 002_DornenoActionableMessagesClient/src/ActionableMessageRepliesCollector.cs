@@ -50,6 +50,10 @@ namespace Dorneno.ActionableMessages.Client
             {
                 throw ex;
             }
+            finally
+            {
+                client.Dispose();
+            }
         }
 
         public virtual bool SetProcessed(List<Guid> replyIdList, bool actionableMessagesTestEnvironmentEnabled)
@@ -70,12 +74,19 @@ namespace Dorneno.ActionableMessages.Client
                 // Blocks on the PUT with .Result, so a failure arrives wrapped in an
                 // AggregateException, not as HttpRequestException.
                 var response = client.PutAsync("/api/replies", htmlContent).Result;
-                response.EnsureSuccessStatusCode();
+                using (response)
+                {
+                    response.EnsureSuccessStatusCode();
+                }
                 return true;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                client.Dispose();
             }
         }
     }
