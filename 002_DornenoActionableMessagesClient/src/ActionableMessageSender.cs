@@ -53,6 +53,7 @@ namespace Dorneno.ActionableMessages.Client
         public virtual async Task<bool> Send(ActionableMessage actionableMessage, bool actionableMessagesTestEnvironmentEnabled)
         {
             var client = new HttpClient();
+            HttpResponseMessage response = null;
             try
             {
                 var environmentHelper = new EnvironmentHelper();
@@ -65,7 +66,7 @@ namespace Dorneno.ActionableMessages.Client
 
                 // Blocks on the POST with .Result inside an async method, so the thread waits and
                 // a failure arrives wrapped in AggregateException.
-                var response = client.PostAsync("/api/actionablemessages/", apiContent).Result;
+                response = client.PostAsync("/api/actionablemessages/", apiContent).Result;
 
                 response.EnsureSuccessStatusCode();
 
@@ -76,6 +77,12 @@ namespace Dorneno.ActionableMessages.Client
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                if (response != null)
+                    response.Dispose();
+                client.Dispose();
             }
         }
     }
