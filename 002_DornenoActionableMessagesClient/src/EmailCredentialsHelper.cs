@@ -35,13 +35,19 @@ namespace Dorneno.ActionableMessages.Client
 
                 // Blocks on the PUT; a non-success status throws, so this method never returns
                 // false.
-                var response = client.PutAsync("/api/emailCredentials", htmlContent).Result;
-                response.EnsureSuccessStatusCode();
-                return true;
+                using (var response = client.PutAsync("/api/emailCredentials", htmlContent).Result)
+                {
+                    response.EnsureSuccessStatusCode();
+                    return true;
+                }
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                client.Dispose();
             }
         }
     }
