@@ -42,10 +42,8 @@ namespace Dorneno.ActionableMessages.Model
 
         public MessageType MessageType { get; set; }
 
-        [ForeignKey("FK_ActionableMessage")]
         public Guid ActionableMessageId { get; set; }
 
-        [ForeignKey("FK_InstanceId")]
         public Guid InstanceId { get; set; }
 
         /// <summary>
