@@ -427,7 +427,7 @@ namespace Dorneno.ADFS.Forms
 		private Uri GetJoinServerAdfsLogoutUri()
 		{
 			if (JoinServerUrl != null)
-				return new Uri( this.GetJoinServerAspxURL().TrimEnd( new char[] { '/' } ) + "//AdfsLogout.ashx" );
+				return new Uri( this.GetJoinServerAspxURL().TrimEnd( new char[] { '/' } ) + AdfsLoginForm.JoinServerAdfsLogoutPage );
 			else
 				return null;
 		}
