@@ -14,10 +14,18 @@ namespace Dorneno.BB.BerichtenEntity
         {
             get
             {
-                // Reads the dynamic member; if BBAccount was never set the binder throws, and a
-                // non-bool value fails conversion.
+                // Reads the dynamic member; if BBAccount was never set, or holds a non-bool value,
+                // the stored field value is kept.
                 if (BbExtendedProperties != null)
-                    hasBbAccount = BbExtendedProperties.BBAccount;
+                {
+                    try
+                    {
+                        hasBbAccount = BbExtendedProperties.BBAccount;
+                    }
+                    catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
+                    {
+                    }
+                }
                 return hasBbAccount;
             }
             set
