@@ -18,7 +18,7 @@ namespace MessageProcessingResponse
 
         private static readonly ILog Logger = log4net.LogManager.GetLogger(typeof(BerichtVerwerkService));
         /// <summary>
-        /// Every failure is logged and swallowed, so the caller never sees a fault; feedback
+        /// Every failure is logged and rethrown, so the caller sees the fault; feedback
         /// already sent for earlier messages stays sent.
         /// </summary>
         public void BerichtVerwerkResponse(BerichtVerwerkResponseWrapper response)
@@ -28,7 +28,7 @@ namespace MessageProcessingResponse
                 Logger.Debug("BerichtVerwerkService.MessageProcessingResponse Start");
 
                 // Berichten itself is not checked here, so a null list surfaces as a
-                // NullReferenceException and is only logged.
+                // NullReferenceException and is logged and rethrown.
                 if (response == null || response.BerichtVerwerkResponse == null || response.BerichtVerwerkResponse.BatchInformatie == null)
                 {
                     throw new ArgumentNullException("response");
@@ -68,6 +68,7 @@ namespace MessageProcessingResponse
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                throw;
             }
         }
 
