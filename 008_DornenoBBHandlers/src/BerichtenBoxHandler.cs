@@ -8,8 +8,8 @@ using System.Threading.Tasks;
 namespace Dorneno.BB.Handlers
 {
     /// <summary>
-    /// Rebus handler for document messages; every failure is caught and logged here, so the message
-    /// is never retried or moved to an error queue by Rebus.
+    /// Rebus handler for document messages; every failure is logged here and rethrown, so Rebus can
+    /// retry the message or move it to an error queue.
     /// </summary>
     public class BerichtenBoxHandler : IHandleMessages<BBMessage>
     {
@@ -35,6 +35,7 @@ namespace Dorneno.BB.Handlers
             catch (Exception ex)
             {
                 logger.Error(ex);
+                throw;
             }
             logger.Debug($"Handle(BBMessage): End");
             // Returns a completed task because all work above runs synchronously.
