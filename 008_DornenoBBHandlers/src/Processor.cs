@@ -129,8 +129,8 @@ namespace Dorneno.BB.Handlers
         }
 
         /// <summary>
-        /// Copies the response text onto the document's Feedback; errors are only logged, never
-        /// thrown to the caller.
+        /// Copies the response text onto the document's Feedback; errors are logged and rethrown,
+        /// so the bus can retry the message.
         /// </summary>
         public void Process(UpdateFeedbackRequest bbResponseMessage)
         {
@@ -157,6 +157,7 @@ namespace Dorneno.BB.Handlers
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                throw;
             }
             Logger.Debug("Process(HandleBBResponseMessage): End");
         }
@@ -187,8 +188,11 @@ namespace Dorneno.BB.Handlers
                         results |= Results.NonBbCitizenLinkFailed;
                     }
 
-                    // Unlinks from the original even when linking to the duplicate failed.
-                    library.UnlinkFromDocument(NonBBCitizens, bbDocument);
+                    // Unlinks from the original only when linking to the duplicate succeeded.
+                    if (results.HasFlag(Results.NonBbCitizenLinked))
+                    {
+                        library.UnlinkFromDocument(NonBBCitizens, bbDocument);
+                    }
 
                     if (library.CopyFilesToDuplicateDocument(bbDocument, duplicateBbDocument))
                     {
@@ -334,13 +338,13 @@ namespace Dorneno.BB.Handlers
                 catch (Exception ex)
                 {
                     Logger.Error(ex);
+                    throw;
                 }
             }
         }
 
         /// <summary>
-        /// If the account lookup throws, both lists stay unchanged, so Process sees no subscribed
-        /// citizens.
+        /// If the account lookup throws, the error is logged and passed on to the caller.
         /// </summary>
         private void CheckAndAssignBbAccount(List<BbCitizen> allCitizens, List<BbCitizen> bbSubscribedCitizens, ref List<BbCitizen> bbNonSubscribedCitizens)
         {
@@ -352,6 +356,7 @@ namespace Dorneno.BB.Handlers
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                throw;
             }
             if (bbCitizens != null)
             {
