@@ -10,7 +10,7 @@ namespace Dorneno.BB.Handlers
 {
     /// <summary>
     /// Rebus handler that writes response text back as document feedback; all errors are logged and
-    /// swallowed, so the message is never retried.
+    /// rethrown, so the bus can retry the message.
     /// </summary>
     public class UpdateFeedbackRequestHandler : IHandleMessages<UpdateFeedbackRequest>
     {
@@ -41,6 +41,7 @@ namespace Dorneno.BB.Handlers
             catch (Exception ex)
             {
                 logger.Error(ex);
+                throw;
             }
             logger.Debug($"Handle(UpdateFeedbackRequest): End");
             return Task.FromResult(0);
