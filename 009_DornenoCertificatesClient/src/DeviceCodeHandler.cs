@@ -53,6 +53,7 @@ namespace Dorneno.Certificates.Client
         protected virtual async Task<AuthenticationResult> GetTokenAsync(CancellationToken cancellationToken)
         {
             var deviceCode = await Context.AcquireDeviceCodeAsync(AadSettings.TargetResource, AadSettings.ClientId).ConfigureAwait(false);
+            Console.WriteLine(deviceCode.Message);
             return await Context.AcquireTokenByDeviceCodeAsync(deviceCode).ConfigureAwait(false);
         }
     }
