@@ -47,9 +47,9 @@ namespace Dorneno.Collaboration.FileMgmt.Client
         {
             FileUploadResponse fileUploadResponse = new FileUploadResponse();
             var response = await base.GetAsync(PrepareUrlString(streamingEndpointPath, getChunkSize));
-            // If parsing fails, TryParse sets fileChunkSize to 0, and the division below then
-            // throws DivideByZeroException. The value is also kept for later calls.
-            long.TryParse(response, out fileChunkSize);
+            // If parsing fails or the value is not positive, the current chunk size is used.
+            // The value is also kept for later calls.
+            if (long.TryParse(response, out long parsedChunkSize) && parsedChunkSize > 0) fileChunkSize = parsedChunkSize;
             using (FileStream fsSource = new FileStream(request.FilePath,
               FileMode.Open, FileAccess.Read))
             {
@@ -98,8 +98,8 @@ namespace Dorneno.Collaboration.FileMgmt.Client
             if (fileVersionResponse == null) throw new Exception(string.Format("Couldn't find any version for File ID:{0}", fileId));
             using (FileStream fsSource = File.Create(filePath))
             {
-                // An int counter, so it cannot go past 2 GiB.
-                int totalBytesReceived = 0;
+                // A long counter, so it can go past 2 GiB.
+                long totalBytesReceived = 0;
                 while (totalBytesReceived < fileVersionResponse.Size)
                 {
                     var fileBytes = await base.GetFileAsync(PrepareUrlString(streamingEndpointPath, string.Format(getCotentChuckEndpointPath,
