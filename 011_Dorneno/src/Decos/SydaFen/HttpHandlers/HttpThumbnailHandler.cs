@@ -56,7 +56,7 @@ namespace Decos.SydaFen.HttpHandlers
                     return;
 
                 context.Response.Clear();
-                context.Response.ContentType = "image/octet-stream";
+                context.Response.ContentType = "image/jpeg";
                 context.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + sFilename + "\"");
                 context.Response.Flush();
                 context.Response.OutputStream.Write(btData, 0, btData.Length);
