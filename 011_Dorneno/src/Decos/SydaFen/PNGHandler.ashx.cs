@@ -129,7 +129,7 @@ namespace Decos.SydaFen
 
 						// Viewing rights are checked before conversion; a denied request returns
 						// without a body.
-						if (!oDecosScanItem.Rights.MayView)
+						if (oDecosScanItem == null || !oDecosScanItem.Rights.MayView)
 						{
 							return;
 						}
