@@ -44,9 +44,13 @@ namespace Decos.SydaFen
             }
             catch (Exception ex)
             {
-                // Errors are only traced; headers may already be set, so the client can receive an
-                // empty XML attachment.
+                // Errors are traced and the buffered response is replaced with a 500 status.
                 Trace.WriteLine(ex);
+                context.Response.ClearHeaders();
+                context.Response.ClearContent();
+                context.Response.StatusCode = 500;
+                context.Response.ContentType = "text/plain";
+                context.Response.Write("Template Editor manifest could not be generated.");
             }
         }
 
