@@ -5,6 +5,7 @@ using System;
 using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Web;
 
 namespace Dorneno.DeepZoom
@@ -68,6 +69,7 @@ namespace Dorneno.DeepZoom
                     return;
                 }
 
+                context.Response.Cache.SetCacheability(HttpCacheability.Private);
                 context.Response.ContentType = "image/jpeg";
                 context.Response.WriteFile(response);
                 context.Response.Flush();
@@ -75,9 +77,14 @@ namespace Dorneno.DeepZoom
             catch (Exception e)
             {
                 Trace.Write(e);
+                if (!(e is ThreadAbortException))
+                {
+                    context.Response.StatusCode = 500;
+                    context.Response.Cache.SetCacheability(HttpCacheability.NoCache);
+                }
             }
 
-            context.Response.Cache.SetCacheability(HttpCacheability.Public);
+            context.Response.Cache.SetCacheability(HttpCacheability.Private);
         }
 
         #endregion IHttpHandler Members
