@@ -14,7 +14,7 @@ namespace Dorneno.ManagementReports.Viewer
 
             string downloadLocation = HttpContext.Current.Request.QueryString["downloadLocation"];
             
-            if (!string.IsNullOrEmpty(downloadLocation)) 
+            if (!string.IsNullOrEmpty(downloadLocation) && IsAllowedLocation(downloadLocation)) 
             {
                     string[] arrValues = Regex.Split(downloadLocation, @"\\");
                     string sFileName = String.Empty;
@@ -42,6 +42,12 @@ namespace Dorneno.ManagementReports.Viewer
                 response.Redirect("~/ManagementReport.aspx", true);
             }
         }
+
+      private static bool IsAllowedLocation(string location)
+      {
+          // Only a file inside one of the engine's folders (DOCROOT, DOTROOT, SCANROOT, TEMPPATH) is sent.
+          return Dorneno.EvdaBex.CommonWeb.DornenoApp.Config.ToFullDornenoPath(ref location, false);
+      }
 
       public bool IsReusable
       {
