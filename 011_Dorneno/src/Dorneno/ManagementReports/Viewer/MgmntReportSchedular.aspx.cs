@@ -209,19 +209,22 @@ namespace Dorneno.ManagementReports.Viewer
             LblRecurrence.Text = DornenoApp.LoadString("FREQUENCY");
             lblSubject.Text =  DornenoApp.LoadString("SENDHTMLMAIL_SUBJECT");
             
-            // The default subject is set on every load, postbacks included, and replaces both a
-            // typed subject and the one SetSavedSettings restored during Init.
-            if (m_iReportType == 0)
+            // The default subject is set on the first load only, so a postback keeps the subject
+            // the user typed.
+            if (!IsPostBack && string.IsNullOrEmpty(txtBoxSubject.Text))
             {
-                txtBoxSubject.Text = DornenoApp.LoadString("OVERALLRPT");
-            }
-            else if (m_iReportType == 1)
-            {
-                txtBoxSubject.Text = DornenoApp.LoadString("SPECIFICRPT") + " " + m_sSelectedCaseTypeName.ToLower();
-            }
-            else if (m_iReportType == 2)
-            {
-                txtBoxSubject.Text = DornenoApp.LoadString("DEPARTMENTRPT") + " " + m_sSelectedDepartmentName;
+                if (m_iReportType == 0)
+                {
+                    txtBoxSubject.Text = DornenoApp.LoadString("OVERALLRPT");
+                }
+                else if (m_iReportType == 1)
+                {
+                    txtBoxSubject.Text = DornenoApp.LoadString("SPECIFICRPT") + " " + m_sSelectedCaseTypeName.ToLower();
+                }
+                else if (m_iReportType == 2)
+                {
+                    txtBoxSubject.Text = DornenoApp.LoadString("DEPARTMENTRPT") + " " + m_sSelectedDepartmentName;
+                }
             }
                 
             
@@ -324,9 +327,8 @@ namespace Dorneno.ManagementReports.Viewer
                 xmldoc.LoadXml(m_ReportItem.Memo);
 
                 txtBoxRecipients.Text = xmldoc.DocumentElement.Attributes["Recipients"].Value;
-                // The subject box is filled from the EmailText attribute, while the save path
-                // stores the standard text as DefaultText.
-                txtBoxSubject.Text = xmldoc.DocumentElement.Attributes["EmailText"].Value;
+                // The save path stores the standard text (DefaultText) as the EmailText attribute.
+                txtBoxStandardText.Text = xmldoc.DocumentElement.Attributes["EmailText"].Value;
                 String xmlRecurType = xmldoc.DocumentElement.Attributes["RecurType"].Value;
 
                 if (!string.IsNullOrEmpty(xmlRecurType))
@@ -357,11 +359,9 @@ namespace Dorneno.ManagementReports.Viewer
                         case "WEEKLY":
                             RdbWeekly.Checked = true;
                             txtBoxWeekly.Text = xmldoc.DocumentElement.Attributes["WeekInterval"].Value;
-                            // The saved number is turned into a localised day name and assigned as
-                            // SelectedValue. The dropdown values are numbers (for example Monday
-                            // is (1)+1 = "2"), so this assignment only matches if a name equals a
-                            // value.
-                            DropdownWeekly.SelectedValue = ReturnDayFromNumber(DornenoGlobal.ConvertNullToInt32(xmldoc.DocumentElement.Attributes["Days"].Value));
+                            // The saved number is assigned as SelectedValue. The dropdown values
+                            // are numbers (for example Monday is (1)+1 = "2").
+                            DropdownWeekly.SelectedValue = DornenoGlobal.ConvertNullToInt32(xmldoc.DocumentElement.Attributes["Days"].Value).ToString();
                             divWeekly.Style.Add("display", "block");
                             divDaily.Style.Add("display", "none");
                             divMonthly.Style.Add("display", "none");
@@ -370,15 +370,14 @@ namespace Dorneno.ManagementReports.Viewer
                         case "MONTHLY":
                             string xmlDayOrWeek = xmldoc.DocumentElement.Attributes["DayOrWeek"].Value;
                             // Any value other than "DAY", including an empty one, restores the
-                            // "the <week> <day>" form. The save path never writes DayOrWeek for
-                            // that form, so this branch is what it falls back to.
+                            // "the <week> <day>" form. The save path writes an empty DayOrWeek for
+                            // that form.
                             if (string.IsNullOrEmpty(xmlDayOrWeek) || !xmlDayOrWeek.ToUpper().Equals("DAY"))
                             {
-                                // The stored day of week is placed in the week dropdown and the
-                                // week number in the day dropdown, which is the reverse of how
-                                // GetXmlRecurrenceInfo reads them.
-                                DropdownWeek.SelectedValue = ReturnDayFromNumber(DornenoGlobal.ConvertNullToInt32(xmldoc.DocumentElement.Attributes["DayOfWeek"].Value));
-                                DropdownDay.SelectedValue = ReturnWeekFromNumber(DornenoGlobal.ConvertNullToInt32(xmldoc.DocumentElement.Attributes["WeekNumber"].Value));
+                                // The stored week number is placed in the week dropdown and the
+                                // day of week in the day dropdown, as GetXmlRecurrenceInfo reads them.
+                                DropdownWeek.SelectedValue = DornenoGlobal.ConvertNullToInt32(xmldoc.DocumentElement.Attributes["WeekNumber"].Value).ToString();
+                                DropdownDay.SelectedValue = DornenoGlobal.ConvertNullToInt32(xmldoc.DocumentElement.Attributes["DayOfWeek"].Value).ToString();
                                 txtBoxMonth2.Text = xmldoc.DocumentElement.Attributes["MonthInterval"].Value;
                                 RdbThe.Checked = true;
                             }
@@ -397,8 +396,8 @@ namespace Dorneno.ManagementReports.Viewer
                             break;
                         case "QUARTERLY":
                             txtBoxQuarter.Text = xmldoc.DocumentElement.Attributes["MonthInterval"].Value;
-                            DropdownQuarter2.SelectedValue = ReturnDayFromNumber(DornenoGlobal.ConvertNullToInt32(xmldoc.DocumentElement.Attributes["DayOfWeek"].Value));
-                            DropdownQuarter.SelectedValue = ReturnWeekFromNumber(DornenoGlobal.ConvertNullToInt32(xmldoc.DocumentElement.Attributes["WeekNumber"].Value));
+                            DropdownQuarter2.SelectedValue = DornenoGlobal.ConvertNullToInt32(xmldoc.DocumentElement.Attributes["DayOfWeek"].Value).ToString();
+                            DropdownQuarter.SelectedValue = DornenoGlobal.ConvertNullToInt32(xmldoc.DocumentElement.Attributes["WeekNumber"].Value).ToString();
                             divQuarter.Style.Add("display", "block");
                             RdbQuarter.Checked = true;
                             divQuarter.Style.Add("display", "block");
@@ -508,8 +507,7 @@ namespace Dorneno.ManagementReports.Viewer
 
             bool saveToPopup = false;
 
-            // This fills m_EmailInfo from the controls before validation. It throws a
-            // FormatException when "every N days" is chosen with a non-numeric day count.
+            // This fills m_EmailInfo from the controls before validation.
             GetXmlRecurrenceInfo();
 
 
@@ -620,19 +618,21 @@ namespace Dorneno.ManagementReports.Viewer
 
         public string GetXmlRecurrenceInfo()
         {
+            if (m_EmailInfo == null)
+                return string.Empty;
             m_EmailInfo.Recipients = GetRecipients();
             m_EmailInfo.SendTime = GetSendTime(); //01-08-2014 changed input
             m_EmailInfo.DefaultText = GetStandardText(); //01-08-2014 changed input
             
             if (RdbDaily.Checked)
             {
-                // Only the flags of the selected daily option are set. m_EmailInfo keeps the other
-                // fields it had before, for example EveryWeekDay stays true from an earlier loaded
-                // value.
+                // The selected daily option sets its own fields, and choosing a day interval
+                // clears EveryWeekDay.
                 m_EmailInfo.RecurType = "DAILY";
                 if (RdbEvery.Checked)
                 {
-                    m_EmailInfo.DayInterval = Int32.Parse(txtBoxDaily.Text);
+                    m_EmailInfo.DayInterval = DornenoGlobal.ConvertNullToInt32(txtBoxDaily.Text);
+                    m_EmailInfo.EveryWeekDay = false;
                 }
                 else if (RdbEveryWeekDay.Checked)
                 {
@@ -649,9 +649,8 @@ namespace Dorneno.ManagementReports.Viewer
             else if (RdbMonthly.Checked)
             {
                 m_EmailInfo.RecurType = "MONTHLY";
-                // Only the "DAY" form writes DayOrWeek. The other form relies on any value other
-                // than "DAY" being read back as the "the" form, and m_EmailInfo may still hold an
-                // earlier "DAY".
+                // The "DAY" form writes "DAY" to DayOrWeek and the other form clears it, so any
+                // value other than "DAY" is read back as the "the" form.
                 if (RdbDay.Checked)
                 {
 
@@ -662,6 +661,7 @@ namespace Dorneno.ManagementReports.Viewer
                 else if (RdbThe.Checked)
                 {
 
+                    m_EmailInfo.DayOrWeek = string.Empty;
                     m_EmailInfo.MonthInterval = DornenoGlobal.ConvertNullToInt32(txtBoxMonth2.Text);
                     m_EmailInfo.DayofWeek = DornenoGlobal.ConvertNullToInt32(DropdownDay.SelectedValue);
                     m_EmailInfo.WeekNumber = DornenoGlobal.ConvertNullToInt32(DropdownWeek.SelectedValue);
