@@ -47,7 +47,9 @@ namespace Dorneno.RssLib
                     bIncludeLimitedFields = string.Compare(sLimited, "0") != 0;
                 }
 
-                string xmlContent = context.Cache[GetCacheKey(sFileName, sUserId)] as string;
+                // A feed without the limited fields is kept under a key of its own; the full feed keeps the key of its
+                // file and user.
+                string xmlContent = context.Cache[GetCacheKey(sFileName, sUserId + (bIncludeLimitedFields ? string.Empty : "|Limited=0"))] as string;
 
                 if (xmlContent == null)
                 {
@@ -64,7 +66,7 @@ namespace Dorneno.RssLib
                         cacheTimeoutInMinutes = DornenoGlobal.ConvertStrToNum(cacheTimeoutInMinutesStr);
 
                     context.Cache.Insert(
-                        GetCacheKey(sFileName, sUserId), xmlContent, null,
+                        GetCacheKey(sFileName, sUserId + (bIncludeLimitedFields ? string.Empty : "|Limited=0")), xmlContent, null,
                         DateTime.UtcNow.AddMinutes(cacheTimeoutInMinutes),
                         System.Web.Caching.Cache.NoSlidingExpiration);
                 }
@@ -75,6 +77,8 @@ namespace Dorneno.RssLib
             }
             catch (Exception exp)
             {
+                context.Response.StatusCode = 500;
+                context.Response.ContentType = "text/plain";
                 context.Response.Write(exp.Message);
             }
         }
@@ -428,12 +432,14 @@ namespace Dorneno.RssLib
                 {
                     IGaltaNiaFolder idif = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, Dorneno.TorraDex.Common.DornenoApp, sItemTypeKey) as IGaltaNiaFolder;
 
-                    ArrayList aRelatedDocuments = idif.GetRelatedDocumentItems();
+                    ArrayList aRelatedDocuments = idif.Rights.MayView ? idif.GetRelatedDocumentItems() : null;
                     if (aRelatedDocuments != null && aRelatedDocuments.Count > 0)
                     {
                         for (int j = 0; j < aRelatedDocuments.Count; j++)
                         {
                             IGaltaNia idiRelatedItem = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(((GaltaNia.GaltaNia.RelatedDocument)aRelatedDocuments[j]).ItemKey, Dorneno.TorraDex.Common.DornenoApp, "DOCUMENT");
+                            if (!idiRelatedItem.Rights.MayView)
+                                continue;
                             RssItem riRelatedItem = CreateRssObjectFromItem(idiRelatedItem.ItemDataRow, idiRelatedItem, idiRelatedItem.FormFields, dg);
                             m_aItems.Add(riRelatedItem);
                         }
@@ -490,7 +496,7 @@ namespace Dorneno.RssLib
             {
                 for (int i = 0; i < dp.Count; i++)
                 {
-                    if (true == IncludeField(itemProfile.FormFields[i]))
+                    if (true == IncludeField(dp[i]))
                     {
                         string sColName = DornenoGlobal.TranslateItemField(dp[i].Field);
                         
