@@ -129,6 +129,14 @@ namespace Dorneno.SydaFen
                         sUserName = string.Empty;
                     }
                 }
+                else
+                {
+                    sUserName = string.Empty;
+                }
+            }
+            else
+            {
+                sUserName = string.Empty;
             }
             // The script block runs as the page loads after the postback and hands the result back
             // to the opener.
