@@ -54,7 +54,7 @@ public class BlobItem : DornenoBasePage
 		{
 			IGaltaNiaBlob galtaNia = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sBlobKey, DornenoApp, "BLOB") as IGaltaNiaBlob;
 
-			if (galtaNia.Rights.MayView)
+			if (galtaNia != null && galtaNia.Rights.MayView)
 			{
 				// Firefox and Mozilla get no close button, only a message.
 				if (CommonShared.BrowserTypeStartsWith("firefox|mozilla"))
