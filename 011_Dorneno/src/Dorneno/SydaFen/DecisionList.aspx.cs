@@ -307,9 +307,9 @@ namespace Dorneno.SydaFen
 										// sequence, subject and monitor key.
 										m_dicDecisionList.Add(sDecision, decisions);
 									}
-									else if (Array.FindIndex(notMeetingdecisions, (string t) => t.IndexOf(DornenoGlobal.ConvertNullAndTrim(diDoc.ItemDataRow["TEXT4"]), StringComparison.InvariantCultureIgnoreCase) > -1) > -1)
+									else if (!string.IsNullOrEmpty(DornenoGlobal.ConvertNullAndTrim(diDoc.ItemDataRow["TEXT4"])) && Array.FindIndex(notMeetingdecisions, (string t) => t.IndexOf(DornenoGlobal.ConvertNullAndTrim(diDoc.ItemDataRow["TEXT4"]), StringComparison.InvariantCultureIgnoreCase) > -1) > -1)
 									{
-										m_dicDecisionList.Add(sDecision + diDoc.ItemKey, decisions);
+										m_dicDecisionList.Add(sDecision.Substring(0, sDecision.LastIndexOf('|') + 1) + diDoc.ItemKey, decisions);
 										m_scPostponedDecision.Add(diDoc.ItemKey);
 									}
 								}
