@@ -253,18 +253,21 @@ namespace Dorneno.SydaFen
                     string fullPath = DornenoApp.WorkFlow.CreateProposalPdf(PendingItem.MainItemKey);
                     if (File.Exists(fullPath))
                     {
-                        WebClient webclient = new WebClient();
                         HttpResponse response = Page.Response;
-                        response.Clear();
-                        response.ClearContent();
-                        response.ClearHeaders();
-                        response.Buffer = true;
-                        response.AddHeader("Content-Disposition", "attachment;filename=\"" + Path.GetFileName(fullPath) + "\"");
-                        byte[] data = webclient.DownloadData(fullPath);
-                        response.BinaryWrite(data);
+                        using (WebClient webclient = new WebClient())
+                        {
+                            response.Clear();
+                            response.ClearContent();
+                            response.ClearHeaders();
+                            response.Buffer = true;
+                            response.AddHeader("Content-Disposition", "attachment;filename=\"" + Path.GetFileName(fullPath) + "\"");
+                            byte[] data = webclient.DownloadData(fullPath);
+                            response.BinaryWrite(data);
+                        }
                         // The generated PDF is a temporary file, so it is deleted once its bytes
                         // are in the buffered response.
                         File.Delete(fullPath);
+                        response.End();
                     }
                 }
             }
