@@ -63,20 +63,21 @@ public class DornenoCatalogPart : CatalogPart
 
     private WebPartDescriptionCollection DornenoParts()
     {
-		// Both cache entries are keyed by UI culture and must be present together, because
+		// Both cache entries are keyed by UI culture and view-client status and must be present together, because
 		// GetWebPart looks a part up by the description object that was cached with it.
-		if (System.Web.HttpRuntime.Cache["DornenoPartsDescriptions_" + Page.UICulture] != null && System.Web.HttpRuntime.Cache["DornenoParts_" + Page.UICulture] != null)
+		string sKey = Page.UICulture + (TorraDex.Common.DornenoApp.User.IsViewclient() ? "_viewclient" : string.Empty);
+		if (System.Web.HttpRuntime.Cache["DornenoPartsDescriptions_" + sKey] != null && System.Web.HttpRuntime.Cache["DornenoParts_" + sKey] != null)
 		{	
-			m_htWebparts = (Hashtable)System.Web.HttpRuntime.Cache["DornenoParts_" + Page.UICulture];
-			return (WebPartDescriptionCollection)System.Web.HttpRuntime.Cache["DornenoPartsDescriptions_" + Page.UICulture];
+			m_htWebparts = (Hashtable)System.Web.HttpRuntime.Cache["DornenoParts_" + sKey];
+			return (WebPartDescriptionCollection)System.Web.HttpRuntime.Cache["DornenoPartsDescriptions_" + sKey];
 		} 
         else
         {	
 			// The table and the list are cached as a pair built in the same LoadParts call.
 			WebPartDescriptionCollection wcColl = LoadParts();
 
-			System.Web.HttpRuntime.Cache["DornenoPartsDescriptions_" + Page.UICulture] = wcColl;
-			System.Web.HttpRuntime.Cache["DornenoParts_" + Page.UICulture] = m_htWebparts;
+			System.Web.HttpRuntime.Cache["DornenoPartsDescriptions_" + sKey] = wcColl;
+			System.Web.HttpRuntime.Cache["DornenoParts_" + sKey] = m_htWebparts;
 			return wcColl;
 		}
     }
@@ -104,7 +105,7 @@ public class DornenoCatalogPart : CatalogPart
     /// </summary>
     private WebPartDescriptionCollection LoadParts()
     {
-        m_htWebparts.Clear();
+        m_htWebparts = new Hashtable();
 
         List<WebPartDescription> alDornenoZaak = new List<WebPartDescription>();
 
