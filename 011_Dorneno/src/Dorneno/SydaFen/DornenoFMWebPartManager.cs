@@ -23,13 +23,16 @@ public class DornenoFMWebPartManager : WebPartManager
         try
         {
             // The flag is raised only around SetPersonalizationDirty so the provider can treat
-            // this save as a reset of the default layout; it is lowered again on the normal path
-            // only.
+            // this save as a reset of the default layout; it is lowered again whether or not the
+            // save succeeds.
             DornenoPersonalizationProvider.ResettingPersonalization = true;
             SetPersonalizationDirty ();
-            DornenoPersonalizationProvider.ResettingPersonalization = false;
         }
         catch ( Exception ex ) { Trace.Write ( ex ) ; }
+        finally
+        {
+            DornenoPersonalizationProvider.ResettingPersonalization = false;
+        }
     }
 
     protected override bool CheckRenderClientScript ()
