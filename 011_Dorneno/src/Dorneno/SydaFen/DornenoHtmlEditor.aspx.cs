@@ -79,10 +79,9 @@ namespace Dorneno.SydaFen
 		{
 			try
 			{
-				SaveTemplateContent();
-				// The popup close script is registered even when saving failed, because
-				// SaveTemplateContent swallows its own exceptions.
-				TorraDex.CommonShared.RegisterClosePopupStartupScript(this.Page);
+				// The popup close script is registered only when saving succeeded.
+				if (SaveTemplateContent())
+					TorraDex.CommonShared.RegisterClosePopupStartupScript(this.Page);
 			}
 			catch (Exception oEx)
 			{
@@ -90,16 +89,17 @@ namespace Dorneno.SydaFen
 			}
 		}
 
-		private void SaveTemplateContent()
+		private bool SaveTemplateContent()
 		{
 			try
 			{
 				string sContent = EmailEditor1.HTMLEditorWindow.HTMLValue;
-				m_diTemplate.SaveTemplateContent(sContent);
+				return m_diTemplate.SaveTemplateContent(sContent);
 			}
 			catch (Exception oEx)
 			{
 				Trace.WriteLine(oEx);
+				return false;
 			}
 		}
 
