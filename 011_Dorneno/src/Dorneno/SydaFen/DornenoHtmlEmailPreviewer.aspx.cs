@@ -177,7 +177,7 @@ namespace Dorneno.SydaFen
 						{
 							String sSrc = oAttrib.Value;
 
-							if (sSrc.IndexOf("cid:") >= 0)
+							if (sSrc.IndexOf("cid:", StringComparison.OrdinalIgnoreCase) >= 0)
 							{
 								String sCID = sSrc.ToUpper().Replace("CID:", string.Empty);
 
