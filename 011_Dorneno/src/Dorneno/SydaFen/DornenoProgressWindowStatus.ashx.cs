@@ -89,8 +89,15 @@ namespace Dorneno.SydaFen
 
 								if ( eFileGenStatus == FileGenerationStatusValue.Completed )
 								{
-									string sDocCopyURL = DornenoDC.GetDDCFileName( ((Dorneno.GaltaNia.IGaltaNia)vGaltaNiaBlob).ItemKey, "OPEN");
-									context.Response.Write( string.Format( "STATUSPERCENTAGE=100|STATUSMESSAGE={0}|CLOSEME=1|OUTPUTACTION=OPENURLWITHDDC|OUTPUTURL={1}", sDescription, sDocCopyURL) ) ;
+									if ( vGaltaNiaBlob == null )
+									{
+										context.Response.Write( string.Format( "STATUSPERCENTAGE=100|STATUSMESSAGE={0}|CLOSEME=1|", sDescription ) ) ;
+									}
+									else
+									{
+										string sDocCopyURL = DornenoDC.GetDDCFileName( ((Dorneno.GaltaNia.IGaltaNia)vGaltaNiaBlob).ItemKey, "OPEN");
+										context.Response.Write( string.Format( "STATUSPERCENTAGE=100|STATUSMESSAGE={0}|CLOSEME=1|OUTPUTACTION=OPENURLWITHDDC|OUTPUTURL={1}", sDescription, sDocCopyURL) ) ;
+									}
 								}
 								else if ( eFileGenStatus == FileGenerationStatusValue.InProgress )
 								{
@@ -107,7 +114,7 @@ namespace Dorneno.SydaFen
 								else if ( eFileGenStatus == FileGenerationStatusValue.UnknownRequestID || 
 										  eFileGenStatus == FileGenerationStatusValue.UnknownTemplate )
 								{
-									Trace.Write( "Merge generation for file : " + ((Dorneno.GaltaNia.IGaltaNia)vGaltaNiaBlob).ItemKey + " is " + eFileGenStatus.ToString() );
+									Trace.Write( "Merge generation for file : " + sFileBlobKey + " is " + eFileGenStatus.ToString() );
 									context.Response.Write( string.Format( "STATUSPERCENTAGE=100|STATUSMESSAGE={0}|CLOSEME=1|", vDornenoStatus.Description ) ) ;
 								}
 							}
@@ -118,6 +125,7 @@ namespace Dorneno.SydaFen
 			catch ( System.Exception ex )
 			{
 				Trace.WriteLine( ex ) ;
+				throw ;
 			}
 		}
 
