@@ -452,10 +452,10 @@ namespace Dorneno.SydaFen
 
         // The index order of these options must match the cases in GetIncludeFieldType, which maps
         // index 1 to the few-fields option and index 3 to the hyperlink option.
+        ddlMail_Data_Value.Items.Add(DropDownItem("lstDataDontSend", "Mail_FileOrData_Dontsend", null)); //Don't send
         ddlMail_Data_Value.Items.Add(DropDownItem("lstSeqDec", "Mail_Data_SeqDesc", null)); //Include Sequence Number and Description. 
         ddlMail_Data_Value.Items.Add(DropDownItem("lstAllData", "Mail_Data_All", null)); //Include All fields.
         ddlMail_Data_Value.Items.Add(DropDownItem("lstDataHyperlink", "Mail_Data_Hyperlink", null)); //Include Hyperlink
-        ddlMail_Data_Value.Items.Add(DropDownItem("lstDataDontSend", "Mail_FileOrData_Dontsend", null)); //Don't send
 
         SetEditorLanguage();
       }
@@ -521,7 +521,7 @@ namespace Dorneno.SydaFen
         IGaltaNiaContainer iContainer = CurrentItemContainer;
         //To Refresh the reg-info and the email subject text (if reg-info is not empty)
         m_sRegInfo = CurrentItem.GetEmailSubject();
-        litMail_RegInfo.Text =  litMail_RegInfo.Text.Replace("%1", "[" + m_sRegInfo + "]");
+        litMail_RegInfo.Text =  litMail_RegInfo.Text.Replace("%1", "[" + DornenoGlobal.HtmlEncode(m_sRegInfo) + "]");
         //To fill the subject
         txtMail_Subject_Value.Text = m_sRegInfo;
 
