@@ -135,6 +135,8 @@ namespace Dorneno.SydaFen
             
             if (lblNoBookSelected.Visible)
 			{
+				// The resolved text is not kept in view state, so each render starts from the original text.
+				lblNoBookSelected.EnableViewState = false;
 				lblNoBookSelected.Text = ResolveWebPartEditVerbLink(Dorneno.EvdaBex.DornenoGlobal.HtmlEncode(lblNoBookSelected.Text));
 			}
 
@@ -319,6 +321,7 @@ namespace Dorneno.SydaFen
         /// </summary>
         private void UpdateMetadata()
         {
+            lblItemDeleted.Visible = false;
             if (divMetaData.Visible)
             {
                 // Rebuilt from scratch on each load, so a previous record's rows never remain.
