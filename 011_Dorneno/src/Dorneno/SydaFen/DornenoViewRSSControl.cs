@@ -273,6 +273,7 @@ namespace Dorneno.SydaFen
                 {
                     // Saving reloads the control so the new feed shows on this request.
                     Common.DornenoApp.User.SetUserVar(this.UserVarKey, sUrl);
+                    m_rdRssData = null;
                     LoadControl();
                 }
             }
