@@ -68,6 +68,7 @@ namespace Dorneno.SydaFen
             {
                 // The text is HTML-encoded before the edit-verb link is resolved, so only the link
                 // markup inserted by that call reaches the page unencoded.
+                this.lblNoReport.EnableViewState = false;
                 this.lblNoReport.Text = this.ResolveWebPartEditVerbLink(DornenoGlobal.HtmlEncode(this.lblNoReport.Text));
             }
         }
