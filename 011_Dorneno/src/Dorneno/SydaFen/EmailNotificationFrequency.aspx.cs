@@ -81,6 +81,7 @@ namespace Dorneno.SydaFen
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
+                throw;
             }
         }
 
