@@ -721,6 +721,10 @@ namespace Dorneno.SydaFen
             catch (Exception e)
             {
                 System.Diagnostics.Trace.WriteLine(e);
+                m_sClientScript = GetSearchResultsClientScript(false, false);
+                AddClientScript();
+                lblNoResults.Text = (string)GetGlobalResourceObject("SydaFen", "NoResultsLabel");
+                trNoResults.Visible = true;
             }
         }
         /// <summary>
