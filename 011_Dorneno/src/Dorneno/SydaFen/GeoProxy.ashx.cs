@@ -190,7 +190,7 @@ namespace Dorneno.SydaFen
                 context.Response.ClearHeaders();
 
                 foreach (string sHeader in hwsr.Headers)
-                  if (string.Compare(sHeader, "Transfer-Encoding", true) != 0)
+                  if (string.Compare(sHeader, "Transfer-Encoding", true) != 0 && string.Compare(sHeader, "Content-Length", true) != 0)
                     context.Response.AppendHeader(sHeader, hwsr.Headers[sHeader]);
               }
 
