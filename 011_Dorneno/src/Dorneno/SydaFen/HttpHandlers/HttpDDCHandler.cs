@@ -437,7 +437,7 @@ namespace Dorneno.SydaFen.HttpHandlers
             catch (System.Web.HttpException e)
             {
                 System.Diagnostics.Trace.WriteLine(e);
-                if ((e.ErrorCode > 400) && (e.ErrorCode < 500))
+                if ((e.GetHttpCode() >= 400) && (e.GetHttpCode() < 500))
                     throw;
             }
             catch (Exception e)
@@ -517,7 +517,7 @@ namespace Dorneno.SydaFen.HttpHandlers
             {
                 foreach (KeyValuePair<long, string> kv in dicTimings)
                 {
-                    sb.AppendFormat("\r\n{0,6}: {1}", kv.Key / TimeSpan.TicksPerMillisecond, kv.Value);
+                    sb.AppendFormat("\r\n{0,6}: {1}", kv.Key * 1000 / System.Diagnostics.Stopwatch.Frequency, kv.Value);
                 }
             }
             catch (Exception e)
