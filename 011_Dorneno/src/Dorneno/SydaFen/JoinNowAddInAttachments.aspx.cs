@@ -267,7 +267,7 @@ namespace Dorneno.SydaFen
                     CheckBox nAttachment = new CheckBox();
                     nAttachment.ID = "chkAtt_" + sFileKey;
                     nAttachment.Checked = attachment.Selected;
-                    nAttachment.Text = " " + attachment.ChangedName;
+                    nAttachment.Text = " " + System.Web.HttpUtility.HtmlEncode(attachment.ChangedName);
                     nAttachment.ToolTip = attachment.ChangedName;
                     nAttachment.CssClass = "chkAddInAtt";
 
