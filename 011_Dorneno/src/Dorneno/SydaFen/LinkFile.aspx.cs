@@ -143,7 +143,7 @@ namespace Dorneno.SydaFen
                     if (sEventTarget != null && sEventTarget.IndexOf("CANCEL") == -1)
                     {
                         string sMessage = string.Empty;
-                        bStoredFile = true;
+                        bStoredFile = false;
 
                         btnUpload.Visible = false;
                         fuFileUpload.Visible = false;
@@ -248,6 +248,8 @@ namespace Dorneno.SydaFen
 			catch (Exception ex)
 			{
 				Trace.Write(ex);
+				bStoredFile = false;
+				SetOnCancel();
 			}
 			return bStoredFile;
 		}
