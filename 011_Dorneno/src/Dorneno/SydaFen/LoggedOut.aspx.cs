@@ -33,7 +33,7 @@ namespace Dorneno.SydaFen
             // because it will delete the APP_ERROR_MESSAGE from the session (see DornenoApp.DornenoApp).
 
             // To make sure that after Forms authentication cookies are deleted the browser won't use a cached version of the resources:
-            Response.AddHeader("Clear-Site-Data", "cache");
+            Response.AddHeader("Clear-Site-Data", "\"cache\"");
 
             NeedsAuthentication = false;
 
