@@ -49,10 +49,12 @@ namespace Dorneno.SydaFen
         Common.SetWaplMasterPage(this, typeof(Dorneno.TorraDex.JoinNowLoginMaster));
         Common.IncludeJSFile(this.Page, "aspx.login.js");
       }
-
-      Common.SetWaplMasterPage(this, typeof(Dorneno.TorraDex.EnJoinLoginMaster));
-      Common.IncludeJSFile(this.Page, "jquery-3.7.1.js");
-      Common.IncludeJSFile(this.Page, "aspx.enjoinlogin.js");
+      else
+      {
+        Common.SetWaplMasterPage(this, typeof(Dorneno.TorraDex.EnJoinLoginMaster));
+        Common.IncludeJSFile(this.Page, "jquery-3.7.1.js");
+        Common.IncludeJSFile(this.Page, "aspx.enjoinlogin.js");
+      }
       base.OnPreInit(e);
     }
 
@@ -333,7 +335,7 @@ namespace Dorneno.SydaFen
         // Friday     = 5
         // Saturday   = 6
         // Sunday     = 0.
-        int iDaysUntilSunday = 7-(int)DateTime.Now.DayOfWeek;
+        int iDaysUntilSunday = 7-(int)DateTime.UtcNow.DayOfWeek;
         return DateTime.UtcNow.AddDays(iDaysUntilSunday).Date.AddHours(23).AddMinutes(59).AddSeconds(59);
       }
     }
@@ -409,7 +411,7 @@ namespace Dorneno.SydaFen
           }
           else if (provider.LoginResult == LoginResult.InvalidAndAcceptPolicy)
           {
-            LoginForm.DestinationPageUrl = "DornenoAcceptPolicy.aspx?ReturnUrl=" + Common.GetLoginRedirectUrl(LoginForm.UserName);
+            LoginForm.DestinationPageUrl = "DornenoAcceptPolicy.aspx?ReturnUrl=" + HttpUtility.UrlEncode(Common.GetLoginRedirectUrl(LoginForm.UserName));
           }
           else if (provider.LoginResult == LoginResult.PasswordExpired)
           {
@@ -456,6 +458,7 @@ namespace Dorneno.SydaFen
       }
       catch (Exception ex)
       {
+        e.Authenticated = false;
         System.Diagnostics.Trace.WriteLine(ex);
       }
     }
