@@ -11,7 +11,7 @@ namespace Dorneno.SydaFen
         protected override void OnPreInit(EventArgs e)
         {
             // Asks the browser to drop cached pages for this site before the logout page renders.
-            Response.AddHeader("Clear-Site-Data", "cache");
+            Response.AddHeader("Clear-Site-Data", "\"cache\"");
             Common.SetWaplMasterPage(this, typeof(TorraDex.DornenoMaster));
             // The page must be reachable without a login so that an expired session can still open
             // it.
