@@ -46,7 +46,7 @@ namespace Dorneno.SydaFen
             {
                 if (m_iUnSubscribedNotificationTypes < 0 && !string.IsNullOrEmpty(UserName))
                 {
-                    string sqlQuery = "SELECT UNSUBSCRIBEDNOTIFICATIONTYPE FROM UNSUBSCRIBEDNOTIFICATIONS WHERE " + DornenoApp.DataConn.UpperWhenNeeded("USERNAME") + " = " + DornenoApp.DataConn.SqlEncode(DornenoApp.User.UserName) + " AND " + DornenoApp.DataConn.UpperWhenNeeded("UNSUBSCRIBEDUSERS") + " = " + DornenoApp.DataConn.SqlEncode(UserName);
+                    string sqlQuery = "SELECT UNSUBSCRIBEDNOTIFICATIONTYPE FROM UNSUBSCRIBEDNOTIFICATIONS WHERE " + DornenoApp.DataConn.UpperWhenNeeded("USERNAME") + " = " + DornenoApp.DataConn.SqlEncode(DornenoApp.User.UserName.ToUpper()) + " AND " + DornenoApp.DataConn.UpperWhenNeeded("UNSUBSCRIBEDUSERS") + " = " + DornenoApp.DataConn.SqlEncode(UserName);
                     m_iUnSubscribedNotificationTypes = DornenoApp.DataConn.SqlFirstNum(sqlQuery);
                     if (m_iUnSubscribedNotificationTypes < 0)
                     {
