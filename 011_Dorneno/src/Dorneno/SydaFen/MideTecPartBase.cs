@@ -263,8 +263,8 @@ public class MideTecPartBase : UserControl, IWebPart
             {
                 m_sTitle = DefaultTitle;
             }
-            // The stored value is sanitized HTML, so it is decoded for display here.
-            return HttpUtility.HtmlDecode(m_sTitle);
+            // The stored value is sanitized HTML and is returned as stored.
+            return m_sTitle;
 
         }
         set
@@ -284,7 +284,7 @@ public class MideTecPartBase : UserControl, IWebPart
             String sDefaultTitle = GetLocalResource ( "DefaultTitle" );
 
             // Keep track of default titles
-            try { if ( !DefaultTitleCollection.Contains ( sDefaultTitle ) ) DefaultTitleCollection.Add ( sDefaultTitle ) ; } catch { }
+            try { StringCollection sc = DefaultTitleCollection ; lock ( sc.SyncRoot ) { if ( !sc.Contains ( sDefaultTitle ) ) sc.Add ( sDefaultTitle ) ; } } catch { }
 
             // Return default title
             return sDefaultTitle;
@@ -304,7 +304,7 @@ public class MideTecPartBase : UserControl, IWebPart
             }
 
             // Compare with known default values -> if not found, assume its customized
-            try { return DefaultTitleCollection.IndexOf ( m_sTitle ) < 0 ; } catch { }
+            try { StringCollection sc = DefaultTitleCollection ; lock ( sc.SyncRoot ) { return sc.IndexOf ( m_sTitle ) < 0 ; } } catch { }
 
             return false;
         }
