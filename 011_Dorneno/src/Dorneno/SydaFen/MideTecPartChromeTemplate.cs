@@ -169,10 +169,10 @@ public class MideTecPartChromeTemplate : WebPartChrome
         result = System.Text.RegularExpressions.Regex.Replace ( result , @"<#\s*WebPartIndex\s*#>" , _webPartCount.ToString ( ) , System.Text.RegularExpressions.RegexOptions.IgnoreCase ) ;
 
         // Icon
-        result = System.Text.RegularExpressions.Regex.Replace ( result , @"<#\s*WebPartIcon\s*#>" , RenderTitleIcon ( webPart ) , System.Text.RegularExpressions.RegexOptions.IgnoreCase ) ;
+        result = System.Text.RegularExpressions.Regex.Replace ( result , @"<#\s*WebPartIcon\s*#>" , RenderTitleIcon ( webPart ).Replace ( "$" , "$$" ) , System.Text.RegularExpressions.RegexOptions.IgnoreCase ) ;
 
         // Title
-        result = System.Text.RegularExpressions.Regex.Replace ( result , @"<#\s*WebPartTitle\s*#>" , RenderTitleText ( webPart ) , System.Text.RegularExpressions.RegexOptions.IgnoreCase ) ;
+        result = System.Text.RegularExpressions.Regex.Replace ( result , @"<#\s*WebPartTitle\s*#>" , RenderTitleText ( webPart ).Replace ( "$" , "$$" ) , System.Text.RegularExpressions.RegexOptions.IgnoreCase ) ;
 
         // Verbs
         result = System.Text.RegularExpressions.Regex.Replace ( result , @"<#\s*WebPartVerbs\s*#>" , RenderVerbs ( webPart ) , System.Text.RegularExpressions.RegexOptions.IgnoreCase ) ;
@@ -325,10 +325,10 @@ public class MideTecPartChromeTemplate : WebPartChrome
                 {
                     _templates.Add ( templateFilePath , GetTemplateFromFile ( templateFilePath ) ) ;
                 }
-            }
 
-            // The read happens outside the lock, after the entry is known to exist.
-            return _templates [ templateFilePath ] ;
+                // The read happens inside the lock, after the entry is known to exist.
+                return _templates [ templateFilePath ] ;
+            }
         }
         else
         {
@@ -479,14 +479,14 @@ public class MideTecPartChromeTemplate : WebPartChrome
               string message = TorraDex.Common.DornenoApp.LoadString ( "WEBPARTREMOVE_ERROR_MESSAGE" );
               if ( index > 0 )
               {
-                  sRenderedVerbs = sRenderedVerbs.Substring(0,index) + "alert('" + message + "');return false;" + sRenderedVerbs.Substring(index);
+                  sRenderedVerbs = sRenderedVerbs.Substring(0,index) + "alert('" + HttpUtility.JavaScriptStringEncode ( message ) + "');return false;" + sRenderedVerbs.Substring(index);
               }
           }
           else if ( sRenderedVerbs.IndexOf("!confirm(__wpmDeleteWarning)) { return false; };") > 0)
           {
-            // Assumes the part is a GenericWebPart whose child has a template control; other parts
-            // would throw here.
-            string strCategory = Path.GetFileNameWithoutExtension(((GenericWebPart)webPart).ChildControl.TemplateControl.AppRelativeVirtualPath) + " - " + webPart.Title;
+            // Uses the child control of a GenericWebPart, or the part itself otherwise, to find the
+            // template control.
+            string strCategory = Path.GetFileNameWithoutExtension(((webPart is GenericWebPart) ? ((GenericWebPart)webPart).ChildControl : webPart).TemplateControl.AppRelativeVirtualPath) + " - " + webPart.Title;
             sRenderedVerbs = sRenderedVerbs.Replace("!confirm(__wpmDeleteWarning)) { return false; };","!confirm(__wpmDeleteWarning)) { return false; };" + TorraDex.Common.DornenoApp.Config.GetTrackEventScript("WebPartDelete" , DornenoGlobal.JSEncodeQuoted(strCategory))); 
 
           }
