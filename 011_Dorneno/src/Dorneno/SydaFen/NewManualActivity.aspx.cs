@@ -133,6 +133,7 @@ namespace Dorneno.SydaFen
             catch (System.Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
+                throw;
             }
         }
     }
