@@ -31,8 +31,8 @@ namespace Dorneno.SydaFen
                     if (error == AuthRequestErrors.NoError)
                     {
                         string golToken = authService.GetAuthorizationCode(Page.User.Identity.Name, client_id, host);
-                        redirectUri = redirectUri + "&code=" + Convert.ToBase64String(
-                            Encoding.GetEncoding(1252).GetBytes(golToken));
+                        redirectUri = redirectUri + "&code=" + HttpUtility.UrlEncode(Convert.ToBase64String(
+                            Encoding.GetEncoding(1252).GetBytes(golToken)));
                     }
                     else
                     {
