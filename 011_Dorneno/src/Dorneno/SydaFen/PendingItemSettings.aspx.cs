@@ -999,7 +999,7 @@ namespace Dorneno.SydaFen
                     {
                         string sErrorMsg;
                         this.DornenoApp.WorkFlow.AssignActivity(WFLinkInstance, tbRemarks.Text, sNewTarget, out sErrorMsg);
-                        if (!string.IsNullOrEmpty(sErrorMsg))
+                        if (string.IsNullOrEmpty(sErrorMsg))
                         {
                             if (DornenoApp.User.ShowPendingTaskInFrameMode)
                             {
