@@ -141,7 +141,7 @@ namespace Dorneno.SydaFen
                     divInnerText.InnerText = sInnerText;
                     divInnerText.Attributes.Add(
                         "title",
-                        Dorneno.EvdaBex.DornenoGlobal.HtmlAttributeEncode(sInnerText));
+                        sInnerText);
                     // Pipes wrap both sides so only a whole field name matches, e.g. "|ENDDATE|"
                     // matches but "|DATE|" does not.
                     if (@"|ACTIVITY|ENDDATE|".IndexOf(@"|" + sField + @"|") >= 0)
