@@ -19,7 +19,8 @@ namespace Dorneno.SydaFen
 	{
 		protected override void OnPreInit(EventArgs e)
 		{
-			this.NeedsAuthentication = false;
+			// Anonymous only for the server's own warm-up requests.
+			this.NeedsAuthentication = !Request.IsLocal;
 			Page.EnableViewState = false;
 			base.OnPreInit(e);
 		}
