@@ -126,7 +126,18 @@ namespace Dorneno.SydaFen
                     }
                 }
             }
-            catch (Exception e) { System.Diagnostics.Trace.Write(e); }
+            catch (Exception e)
+            {
+                System.Diagnostics.Trace.Write(e);
+                var we = e as WebException;
+                var er = (we != null) ? we.Response as HttpWebResponse : null;
+                hr.Clear();
+                hr.StatusCode = (er != null) ? (int)er.StatusCode : (int)HttpStatusCode.BadGateway;
+                if (er != null)
+                {
+                    er.Close();
+                }
+            }
         }
     }
 }
