@@ -383,6 +383,7 @@ namespace Dorneno.SydaFen
             try
             {
                 SearchQuery = txtSearchQuery.Text;
+                PageNumber = 1;
 
                 if (!string.IsNullOrEmpty(SearchQuery))
                 {
@@ -812,7 +813,7 @@ namespace Dorneno.SydaFen
             try
             {
                 txtSearchQuery.Attributes.Add("placeholder", this.DornenoApp.LoadString("MENU_DECOSFULLTEXTSEARCH"));
-                btnSearch.Text = DornenoGlobal.HtmlEncode(this.DornenoApp.LoadString("MENU_DECOSFULLTEXTSEARCH"));
+                btnSearch.Text = this.DornenoApp.LoadString("MENU_DECOSFULLTEXTSEARCH");
 
                 if (this.DornenoApp.Config.UseExternalSearchEngine)
                 {
@@ -867,11 +868,13 @@ namespace Dorneno.SydaFen
                         // If the local search engine is used then cache the search result in the Session,
                         // so that paging reuses the results of the same query instead of retrieving
                         // them again from the full-text index.
-                        if (startRowIndex == 0 || Session[RESULTSESSIONKEY] == null)
+                        string sCacheQuery = itemType + "|" + sSearchQuery;
+                        if (startRowIndex == 0 || Session[RESULTSESSIONKEY] == null || !string.Equals(Session[RESULTSESSIONKEY + "Query"] as string, sCacheQuery))
                         {
                             fts.Query(sSearchQuery, "AND", itemType, false, GetBookKeysArray(itemType),startRowIndex,maximumRows);
                             Session.Remove(RESULTSESSIONKEY);
                             Session.Add(RESULTSESSIONKEY, fts.Results);
+                            Session[RESULTSESSIONKEY + "Query"] = sCacheQuery;
                         }
                         else if (HttpContext.Current.Session != null && Session[RESULTSESSIONKEY] != null)
                         {
@@ -944,7 +947,7 @@ namespace Dorneno.SydaFen
                 PageLastRecordNumber = (PageFirstRecordNumber - 1) + PageSize;
 
                 hdnSearchResultsPageCount.Value = DornenoGlobal.ConvertNullAndTrim(PageCount);
-                hdnSearchResultsPageNumber.Value = DornenoGlobal.ConvertNullAndTrim(dpcBottom.PageNumber);
+                hdnSearchResultsPageNumber.Value = DornenoGlobal.ConvertNullAndTrim(PageNumber);
             }
             catch(Exception ex)
             {
