@@ -355,6 +355,7 @@ namespace Dorneno.SydaFen
 							string sItemProfileKey = oSelectedItemContainer.ItemProfileKey;
 							var itemProfile = new DornenoProfile(reqApp.LbApp, sItemProfileKey);
 							var hasInputmask = itemProfile.ProfileDataTable.Columns.Contains("INPUTMASK");
+							sFilter = string.Empty;
 
 							foreach (XmlNode oNode in oNodeCol)
 							{
