@@ -48,7 +48,7 @@ namespace Dorneno.SydaFen
                         string sEncryptedToken = Common.ParseQueryString(sDornenoToken, "Token");
                         if (sEncryptedToken.Length >= 32)
                         {
-                            if (UseAdfs && !DornenoApp.Config.Adfs.AllowLoginFallback)
+                            if (UseAdfs)
                             {
                                 sUrl = $"{sUrl}?{sDornenoToken}";
                             }
@@ -112,8 +112,10 @@ namespace Dorneno.SydaFen
                     TryLogin(Request.LogonUserIdentity.Name);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // Traced only: the login form stays the way in when single logon fails.
+                System.Diagnostics.Trace.WriteLine(ex);
             }
         }
 
