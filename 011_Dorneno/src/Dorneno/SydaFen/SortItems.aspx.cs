@@ -46,7 +46,7 @@ namespace Dorneno.SydaFen
 
             sItemKey = Request.QueryString.Get("I");
             sSelTab = Request.QueryString.Get("SELTAB");
-            sOrderBy = Request.QueryString.Get("O").Replace("ITEMREL.", "R.");
+            sOrderBy = (Request.QueryString.Get("O") ?? "").Replace("ITEMREL.", "R.");
             if (!(string.IsNullOrEmpty(sItemKey)))
             {
                 //Determine item type (in case not set in URL)
@@ -103,6 +103,7 @@ namespace Dorneno.SydaFen
                                     catch (Exception ex)
                                     {
                                         System.Diagnostics.Trace.WriteLine(ex);
+                                        throw;
                                     }
                                 }
                             }
