@@ -684,6 +684,7 @@ namespace Dorneno.SydaFen
                 catch (Exception exc)
                 {
                     SetAlert(exc.Message);
+                    Signing.ClearSigningInfo(this.CurrentItem);
                 }
             }
             catch (Exception ex)
@@ -702,7 +703,7 @@ namespace Dorneno.SydaFen
         {
             // Startup scripts with the same type and key are registered only once, so only the
             // first alert in a request is shown.
-            this.Page.ClientScript.RegisterStartupScript(GetType(),"LastError", string.Format("setTimeout(alert({0}),100);", DornenoGlobal.JSEncodeQuoted(sMessage)), true);
+            this.Page.ClientScript.RegisterStartupScript(GetType(),"LastError", string.Format("setTimeout(function(){{alert({0});}},100);", DornenoGlobal.JSEncodeQuoted(sMessage)), true);
         }
 
         private void AddClientScript()
