@@ -59,9 +59,9 @@ namespace Dorneno.SydaFen {
 				}
 			}
 			catch (Exception ex) {
-				// Any failure is traced and nothing further is written, so the response may be
-				// empty or partial.
+				// Any failure is traced and reported to the client with an error status.
 				System.Diagnostics.Trace.WriteLine(ex);
+				Response.StatusCode = 500;
 			}
 		}
 
