@@ -277,7 +277,7 @@ namespace Dorneno.SydaFen
                     MainEditForm.RelType = sRelType;
             
                 sRelItemKey = Sanitizer.GetSafeHtmlFragment(Request.QueryString["RELITEMKEY"]);
-                if (!string.IsNullOrEmpty(sActiveTab))
+                if (!string.IsNullOrEmpty(sRelItemKey))
                     MainEditForm.RelItemKey = sRelItemKey;
             }
 
