@@ -498,7 +498,7 @@ namespace Dorneno.SydaFen
                             + "viewer.addEventListener('open', DeepZoomImageOpenSucceeded);\r\n"
                             + "viewer.addEventListener('error', DeepZoomImageOpenFailed);\r\n"
                             + "viewer.openImage('{0}', '{1}', {2}, {3});";
-                    jsDeepZoomSeadragon = string.Format(jsDeepZoomSeadragon, sSeeAdragonKey, Server.UrlEncode(sTempFile), iWidth.ToString(), iHeight.ToString());
+                    jsDeepZoomSeadragon = string.Format(jsDeepZoomSeadragon, DornenoGlobal.JSEncode(sSeeAdragonKey), Server.UrlEncode(sTempFile), iWidth.ToString(), iHeight.ToString());
                     Page.ClientScript.RegisterStartupScript(GetType(), "loadjsdeepzoom", jsDeepZoomSeadragon, true);
                 }
             }
