@@ -1363,6 +1363,7 @@ namespace Dorneno.TorraDex.EditFormControls
 			catch (Exception e)
 			{
 				Trace.Write(e);
+				throw;
 			}
 		}
 
