@@ -775,16 +775,16 @@ namespace Dorneno.TorraDex.WebServices
                 if (hasLocationKeys)
                   locationKeys.Add(DornenoGlobal.ConvertNullAndTrim(row["LOCATION_KEY"]));
 
+                string row_item_key = DornenoGlobal.ConvertNullAndTrim(row["ITEM_KEY"]);
+                if (row_item_key == lastItemKey)
+                {
+                  rowCount--;
+                  continue;
+                }
+                lastItemKey = row_item_key;
+
                 if (itemCount < MAXMAPITEMSLISTROWS)
                 {
-                  string row_item_key = DornenoGlobal.ConvertNullAndTrim(row["ITEM_KEY"]);
-                  if (row_item_key == lastItemKey)
-                  {
-                    rowCount--;
-                    continue;
-                  }
-                  lastItemKey = row_item_key;
-                  
                   if (string.Compare(row_item_key, sMLocKey, true) == 0 || AppendDisplayCells(sb, app, row_item_key, sItemType, (bookName + " ")))
                     ++itemCount;
                 }
@@ -795,7 +795,7 @@ namespace Dorneno.TorraDex.WebServices
                 
                 if (itemCount < rowCount)
                 {
-                  sb.AppendFormat("<tr class='olDornenoMore'><td colspan='2'>{0}</td></tr>", HttpUtility.HtmlEncode(string.Format(app.LoadString("MAP_MORE_ITEMS", sLangCode), rows.Count - itemCount)));
+                  sb.AppendFormat("<tr class='olDornenoMore'><td colspan='2'>{0}</td></tr>", HttpUtility.HtmlEncode(string.Format(app.LoadString("MAP_MORE_ITEMS", sLangCode), rowCount - itemCount)));
                 }
               }
               
