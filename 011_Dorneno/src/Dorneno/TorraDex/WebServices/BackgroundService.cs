@@ -177,13 +177,13 @@ namespace Dorneno.TorraDex.WebServices
 					foreach(XmlNode processNode in xmlDoc.ChildNodes[0].ChildNodes)
 					{
 						sValue = (DornenoGlobal.ConvertNullAndTrim(DornenoGlobal.GetXmlAttribute(processNode, "call")));
-						if ((string.IsNullOrEmpty(sValue))||(string.Compare(sCall, sValue)!=0)) break;
+						if ((string.IsNullOrEmpty(sValue))||(string.Compare(sCall, sValue)!=0)) continue;
 
 						sValue = (DornenoGlobal.ConvertNullAndTrim(DornenoGlobal.GetXmlAttribute(processNode, "parameters")));
-						if ((string.IsNullOrEmpty(sValue))||(string.Compare(sParameters, sValue)!=0)) break;
+						if ((string.IsNullOrEmpty(sValue))||(string.Compare(sParameters, sValue)!=0)) continue;
 
 						sValue = (DornenoGlobal.ConvertNullAndTrim(DornenoGlobal.GetXmlAttribute(processNode, "username")));
-						if ((string.IsNullOrEmpty(sValue)) || (string.Compare(this.DornenoApplication.User.UserName, sValue) != 0)) break;
+						if ((string.IsNullOrEmpty(sValue)) || (string.Compare(this.DornenoApplication.User.UserName, sValue) != 0)) continue;
 
 						sValue = (DornenoGlobal.ConvertNullAndTrim(DornenoGlobal.GetXmlAttribute(processNode, "id")));
 						if (!string.IsNullOrEmpty(sValue))
