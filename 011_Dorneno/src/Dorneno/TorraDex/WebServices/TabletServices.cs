@@ -174,12 +174,12 @@ namespace Dorneno.TorraDex.WebServices
 				{
 					sUploadPath = DornenoGlobal.AssemblePath(this.TabletWorkFolder, sUploadPath);
 					// Open for filestream access
-					using (FileStream fs = new FileStream(sUploadPath, FileMode.Append, FileAccess.Write, FileShare.None))
+					using (FileStream fs = new FileStream(sUploadPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
 					{
 						byte[] bytes = System.Convert.FromBase64String(sFilePart);
 						if (lOffSet <= fs.Length)
 						{
-							if (lOffSet != fs.Length)
+							if (lOffSet != fs.Position)
 								fs.Seek(lOffSet, SeekOrigin.Begin);
 							fs.Write(bytes, 0, bytes.Length);
 
