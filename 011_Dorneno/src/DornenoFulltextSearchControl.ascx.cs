@@ -75,7 +75,7 @@ public partial class DornenoFulltextSearchControl : MideTecPartBase
 		inpPowerSearchState.Value = "1"; //onthoud dat de expert search was geactiveerd
 		string jsFunction = "showpopup('DornenoFullTextPage.aspx', '_blank', 1, 1, 'scrollbars=1,scrolling=auto',true);";
 		// Registered only once per page even if the search is clicked twice in one request.
-		if (!this.Page.ClientScript.IsClientScriptBlockRegistered("OpenFullTextPage"))
+		if (!this.Page.ClientScript.IsStartupScriptRegistered(this.Page.GetType(), "OpenFullTextPage"))
 		{
 			this.Page.ClientScript.RegisterStartupScript(this.Page.GetType(), "OpenFullTextPage", jsFunction, true);
 		}
