@@ -141,6 +141,10 @@ public partial class DornenoInputControl : MideTecPartBase
 			if ((sVisibleControl.Length > 0) && (string.Compare(sVisibleControl, pnl.ID, true) != 0))
 			{ //er is een ander paneel geopend --> hide it
 				SetVisiblePanel();
+				SetVisibleImage(pnlAddress, imgAddress);
+				SetVisibleImage(pnlContact, imgContact);
+				SetVisibleImage(pnlDocument, imgDocument);
+				SetVisibleImage(pnlFolder, imgFolder);
 			}
 		}
 		else
