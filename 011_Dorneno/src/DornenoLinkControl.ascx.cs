@@ -178,8 +178,9 @@ public partial class DornenoLinkControl : MideTecPartBase
 				divPanel.Controls.Add(sl);
 			}
 		}
-		catch
+		catch (Exception ex)
 		{
+			System.Diagnostics.Trace.TraceError("DornenoLinkControl: link '" + sLinkType + "' could not be shown: " + ex);
 		}
 	}
 
