@@ -221,13 +221,13 @@ public class DornenoMenuControl : MideTecPartBase
     {
 
         /// <summary>
-        /// These caches are static, so they are shared by all requests. CheckUser rebuilds them
+        /// These caches are static per thread, so they are shared by requests served on the same thread. CheckUser rebuilds them
         /// when the user name or language differs from the last caller's.
         /// </summary>
-        private static StringCollection m_scMenuCategories = null;
-        private static ArrayList m_values = null;
-        private static string m_sUser = string.Empty;
-        private static string m_sLanguage = string.Empty;
+        [ThreadStatic] private static StringCollection m_scMenuCategories = null;
+        [ThreadStatic] private static ArrayList m_values = null;
+        [ThreadStatic] private static string m_sUser = string.Empty;
+        [ThreadStatic] private static string m_sLanguage = string.Empty;
         private const string sMenuCatKeys = "ROOT|BEHEERMENU|EMAIL|FAVORITES|ONDERHOUDMENU|AB_ROOT|RAPPORTAGEMENU";
 
         #region TypeConverter implementation
@@ -321,6 +321,7 @@ public class DornenoMenuControl : MideTecPartBase
                         }
                         catch
                         {
+                            m_scMenuCategories.Add(MenuCatValues[i].ToString());
                         }
                     }
                 }
