@@ -97,8 +97,8 @@ public class DornenoReportsControl : MideTecPartBase
     {
         string sReportKeys = GetSelectedKeys(sReportType);
         hdnSelected.Value = sReportKeys;
-        // Split always returns at least one element, so an empty selection still counts as 1.
-        int iCount = sReportKeys.Split('|').Length;
+        // Split always returns at least one element, so an empty selection is counted as 0 here.
+        int iCount = sReportKeys.Length == 0 ? 0 : sReportKeys.Split('|').Length;
         string sCountString = m_App.LoadString(string.Concat("WPRPT_COUNT", sReportType));
         spnCountSelected.Attributes["decostext"] = sCountString;
         // The count resource has the form "singular|plural with %1". With 3 keys the plural text
