@@ -151,13 +151,6 @@ public partial class Main : DornenoBasePage
 			if (nvcQuery.Count > 0)
 			{
 				var sb = new StringBuilder();
-				foreach (var key in nvcQuery.AllKeys)
-				{
-					// The query string is built before the checks below so that PARENTKEY values
-					// set there are not part of it; those only affect which page is chosen.
-					sb.Append((sb.Length == 0 ? '?' : '&'));
-					sb.Append(HttpUtility.UrlEncode(key) + "=" + HttpUtility.UrlEncode(nvcQuery[key]));
-				}
                 if (string.Compare(strURL, "item.aspx", true) == 0)
                 {
                     //bijzondere gevallen behandelen die '.../ITEM.ASPX?I=xxx' afdwingen maar in werkelijkheid een 'BOOK.ASPX?PARENTKEY=xxx' moeten hebben of een 'DECOSPENDINGITEM.ASPX?I=xxx'		
@@ -187,6 +180,13 @@ public partial class Main : DornenoBasePage
                         }
                     }
                 }
+				foreach (var key in nvcQuery.AllKeys)
+				{
+					// The query string is built after the checks above so that PARENTKEY values
+					// set there are part of it.
+					sb.Append((sb.Length == 0 ? '?' : '&'));
+					sb.Append(HttpUtility.UrlEncode(key) + "=" + HttpUtility.UrlEncode(nvcQuery[key]));
+				}
                 strURL += sb;
             }
             // A request with a query stores the target in the session and redirects to a bare
@@ -239,8 +239,9 @@ public partial class Main : DornenoBasePage
         }
         catch (Exception ex)
         {
-            // Any failure is only traced, leaving the frame without a src.
+            // Any failure is traced and then passed on.
             System.Diagnostics.Trace.Write(ex);
+            throw;
         }
     }
 
