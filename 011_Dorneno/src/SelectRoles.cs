@@ -345,14 +345,14 @@ public class SelectRoles : DornenoBasePage
         {
             foreach (ListItem li in cblAddress.Items)
             {
-                if (li.Value.IndexOf(liRole.Value) > 0)
+                if (String.Equals(li.Value.Substring(li.Value.IndexOf("|") + 1), liRole.Value))
                 {
                     li.Selected = liRole.Selected;
                 }
             }
             foreach (ListItem li in cblContact.Items)
             {
-                if (li.Value.IndexOf(liRole.Value) > 0)
+                if (String.Equals(li.Value.Substring(li.Value.IndexOf("|") + 1), liRole.Value))
                 {
                     li.Selected = liRole.Selected;
                 }
