@@ -129,8 +129,8 @@ public class ShowFile : DornenoBasePage
         int iMaxEmailSize = MaxEmailSize;
 
         //we handle ANONYMIZE like DOWNLOAD, but set a different max size
-        if (String.Compare(m_sAction, "ANONYMIZE", true) == 0 && DornenoApp.Config.AnonymizerMaxAllowedFileSizeInMB * 1024 != iMaxEmailSize)
-            iMaxEmailSize = DornenoApp.Config.AnonymizerMaxAllowedFileSizeInMB * 1024;
+        if (String.Compare(m_sAction, "ANONYMIZE", true) == 0 && DornenoApp.Config.AnonymizerMaxAllowedFileSizeInMB * 1024 * 1024 != iMaxEmailSize)
+            iMaxEmailSize = DornenoApp.Config.AnonymizerMaxAllowedFileSizeInMB * 1024 * 1024;
 
         string sScript = String.Format("m_iMaxEmailSize={0};m_sMaxEmailSizeMessage={1};m_sUserLanguage={2};m_iMaxAnonymizeRequestFiles={3};m_sFileDownloadMaxSizeMsg={4};m_iMaxFileDownloadSize={5};",
             iMaxEmailSize,
