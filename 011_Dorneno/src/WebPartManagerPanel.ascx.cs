@@ -117,7 +117,8 @@ public partial class WebPartManagerPanel : UserControl
     {
         // The catalog lasts one request; any later postback falls back to edit mode, so the
         // catalog layer closes after a part is added.
-        if (IsPostBack && MideTecPartManager.DisplayMode == WebPartManager.CatalogDisplayMode)
+        if (IsPostBack && MideTecPartManager.DisplayMode == WebPartManager.CatalogDisplayMode
+            && Request.Params["__EVENTTARGET"] != "ctl00$MainContent$btnAddParts")
         {
             MideTecPartManager.DisplayMode = WebPartManager.EditDisplayMode;
         }
@@ -391,7 +392,7 @@ public partial class WebPartManagerPanel : UserControl
 
                 // Expected form: the root holds zone elements with an ID attribute, and each zone
                 // holds part elements with a URL attribute plus optional property attributes.
-                XmlNode xnzWps = xmlDoc.ChildNodes[0]; //is Document node
+                XmlNode xnzWps = xmlDoc.DocumentElement; //is root element
                 if (xnzWps != null && xnzWps.HasChildNodes)
                 {
                     foreach (XmlNode xnWps in xnzWps.ChildNodes)
