@@ -40,6 +40,7 @@ namespace Dorneno.TorraDex
             {
                 // Any failure leaves Results null, and no end time is recorded.
                 Results = null;
+                throw;
             }
         }
 
