@@ -827,10 +827,9 @@ namespace Dorneno.TorraDex
                                     }
 
                                 }
-                                // If the link has no WorkflowLink but is assigned to a role, the
-                                // next line dereferences a null WorkflowLink; the outer catch then
-                                // turns that into a null result.
-                                if (linkInstance.AssignedToUserRole || (linkInstance.WorkflowLink != null && linkInstance.WorkflowLink.ForwardType == ForwardType.ForwardManual))
+                                // A link without a WorkflowLink sets no forward type here, even
+                                // when it is assigned to a role.
+                                if (linkInstance.WorkflowLink != null && (linkInstance.AssignedToUserRole || linkInstance.WorkflowLink.ForwardType == ForwardType.ForwardManual))
                                 {
                                     tableContainer.DisplayContext["FORWARDTYPE"] = linkInstance.WorkflowLink.ForwardType;
                                 }
