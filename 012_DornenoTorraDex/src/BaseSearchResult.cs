@@ -68,8 +68,8 @@ namespace Dorneno.TorraDex
 				{
 					m_iPageSize = 1;
 				}
-				// Recomputes the last page with the new size, but only while m_iResults is still
-				// negative; after the first count the cached values are kept.
+				// Recomputes the count and the last page with the new size.
+				m_iResults = -1;
 				CountResults();  // make sure the paging variables are updated
 			} 
 		}
@@ -229,6 +229,12 @@ namespace Dorneno.TorraDex
 							// items without a title are not displayed
 							m_dsResults.Tables[0].Rows.RemoveAt(i);
 							i--;
+							if (iMaxRows > m_dsResults.Tables[0].Rows.Count)
+							{
+								iMaxRows = m_dsResults.Tables[0].Rows.Count;
+							}
+							m_iResults = -1;
+							CountResults();
 						}
 						else
 						{
@@ -257,9 +263,8 @@ namespace Dorneno.TorraDex
 							{
 								sAbstract = sAbstract.Substring(0, AbstractSize) + " ...";
 							}
-							// The abstract is HTML-encoded here because it is shown as page text;
-							// this requires a current HttpContext.
-							resultRow["ABSTRACT"] = System.Web.HttpContext.Current.Server.HtmlEncode(sAbstract);
+							// The abstract is HTML-encoded here because it is shown as page text.
+							resultRow["ABSTRACT"] = System.Web.HttpUtility.HtmlEncode(sAbstract);
 
 							resultSet.Tables[0].Rows.Add(resultRow);
 						}
@@ -556,7 +561,7 @@ namespace Dorneno.TorraDex
 						Common.AddXMLAttribute(SEARCHMODE, Common.SearchMode.CatchwordSearch.ToString().ToUpper(), oXmlDoc, oCatchwordSearchNode);
 					
 						XmlNode oQueryTextNode = oXmlDoc.CreateElement(QUERYTEXT);
-						oQueryTextNode.InnerText = DornenoGlobal.XmlEncode(sQueryText);
+						oQueryTextNode.InnerText = sQueryText;
 						oCatchwordSearchNode.AppendChild(oQueryTextNode);
 
 						XmlNode oIncludeNarrowerTermsNode = oXmlDoc.CreateElement(INCLUDENARROWERTERMS);
