@@ -145,7 +145,7 @@ namespace Dorneno.TorraDex
             for	(int ii= slBookRanges2.Count -1; ii >=	0; ii--)
             {
                 // The split separates the padded count in [0] from the key in [1].
-                string[] arrValues = slBookRanges2[ii].ToString().Split('-');
+                string[] arrValues = slBookRanges2[ii].ToString().Split(new char[] { '-' }, 2);
                 if (arrValues != null)
                 {
                     if (arrValues.Length > 1)
