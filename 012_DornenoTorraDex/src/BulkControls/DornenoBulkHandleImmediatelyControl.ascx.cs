@@ -106,6 +106,7 @@ namespace Dorneno.TorraDex.BulkControls
 									this.lblResult.Text = m_sResultAction + " * :";
 									// The list is rebuilt on every load, including postbacks.
 									ddlResult.AutoPostBack = true;
+									string sSelectedResult = ddlResult.SelectedValue;
 									ddlResult.Items.Clear();
 									// A single outcome is listed alone with no prompt, so it is
 									// selected by default.
@@ -125,6 +126,15 @@ namespace Dorneno.TorraDex.BulkControls
 									if (!IsPostBack)
 									{
 										this.ddlResult.SelectedIndex = 0;
+									}
+									else
+									{
+										ListItem liSelected = ddlResult.Items.FindByValue(sSelectedResult);
+										if (liSelected != null)
+										{
+											ddlResult.ClearSelection();
+											liSelected.Selected = true;
+										}
 									}
 								}
 							}
