@@ -106,6 +106,7 @@ namespace Dorneno.TorraDex.BulkControls
         /// </summary>
         private void LoadTemplates()
         {
+            string sPostedTemplate = this.ddlTemplates.SelectedValue;
             this.ddlTemplates.Items.Clear();
             this.ddlTemplates.Items.Add(this.DornenoApp.LoadString("BULK_ACTION_SELECTDOCTYPEFIRST"));
 
@@ -145,8 +146,9 @@ namespace Dorneno.TorraDex.BulkControls
                                     this.ddlTemplates.Items.Add(new ListItem(sText, sKey));
 
                                     // The remembered template is restored only on the first load;
-                                    // on postback, view state keeps the user's current choice.
-                                    if (!Page.IsPostBack && string.Compare(sKey, sSelectedTemplate, true) == 0)
+                                    // on postback, the user's posted choice is selected again.
+                                    if ((!Page.IsPostBack && string.Compare(sKey, sSelectedTemplate, true) == 0)
+                                        || (Page.IsPostBack && string.Compare(sKey, sPostedTemplate, true) == 0))
                                     {
                                         this.ddlTemplates.SelectedIndex = this.ddlTemplates.Items.Count - 1;
                                     }
@@ -183,6 +185,7 @@ namespace Dorneno.TorraDex.BulkControls
         private void LoadDocumentTypes()
         {
             this.ddlDocTypes.AutoPostBack = true;
+            string sPostedDocType = this.ddlDocTypes.SelectedValue;
             this.ddlDocTypes.Items.Clear();
             this.ddlDocTypes.Items.Add(this.DornenoApp.LoadString("BULK_ACTION_NODOCTYPES"));
 
@@ -211,6 +214,11 @@ namespace Dorneno.TorraDex.BulkControls
                         // pass the list is still being filled, so it may resolve to null and then
                         // keep re-parsing on later reads.
                         if (this.SelectedDocumentType != null && string.Compare(this.SelectedDocumentType.Name, det.Name, true) == 0)
+                        {
+                            this.ddlDocTypes.SelectedIndex = this.ddlDocTypes.Items.Count - 1;
+                        }
+
+                        if (this.IsPostBack && string.CompareOrdinal(det.ToJson(), sPostedDocType) == 0)
                         {
                             this.ddlDocTypes.SelectedIndex = this.ddlDocTypes.Items.Count - 1;
                         }
