@@ -123,7 +123,7 @@ namespace Dorneno.TorraDex.BulkControls
 
             // This comparison is case sensitive, unlike the one above, so an item type of "report"
             // in lower case still gets the user's name filled in.
-            if (String.Compare(m_di.ItemType, "REPORT") != 0)
+            if (!Page.IsPostBack && String.Compare(m_di.ItemType, "REPORT") != 0)
             {
                 txtSenderName.Text = Common.DornenoApp.User.FullName;
             }
@@ -136,7 +136,10 @@ namespace Dorneno.TorraDex.BulkControls
             {
                 sNoSendFilesByDefault = Common.DornenoApp.Config.GetGlobalVar("NOSENDFILESBYDEF", "0");
             }
-            chkLinkFiles.Checked = (String.Compare(sNoSendFilesByDefault, "1") == 0);
+            if (!Page.IsPostBack)
+            {
+                chkLinkFiles.Checked = (String.Compare(sNoSendFilesByDefault, "1") == 0);
+            }
 
             // The client handler copies the chosen option's text into the subject and its id into
             // the sender address.
@@ -155,6 +158,10 @@ namespace Dorneno.TorraDex.BulkControls
             string sEmail1 = string.Empty;
 
             ListItem oListItem;
+            // The list is built again on each load, as view state keeps no option ids (the sender
+            // addresses); on postback the chosen mailing stays selected.
+            string sSelectedMailing = ddlMailings.SelectedValue;
+            ddlMailings.Items.Clear();
             // Rows lacking a key or a subject are skipped.
             foreach (DataRow drMailing in m_dsMailings.Tables[0].Rows)
             {
@@ -173,13 +180,17 @@ namespace Dorneno.TorraDex.BulkControls
 
                     // Only the first accepted mailing fills the subject and sender fields, so they
                     // match the initial choice.
-                    if (ddlMailings.Items.Count == 1)
+                    if (ddlMailings.Items.Count == 1 && !Page.IsPostBack)
                     {
-                        ddlMailings.SelectedIndex = 1;
+                        ddlMailings.SelectedIndex = 0;
                         txtSubject.Text = sSubject;
                         txtSenderAddress.Text = sEmail1;
                     }
                 }
+            }
+            if (Page.IsPostBack && ddlMailings.Items.FindByValue(sSelectedMailing) != null)
+            {
+                ddlMailings.SelectedValue = sSelectedMailing;
             }
         }
 
