@@ -140,12 +140,12 @@ namespace Dorneno.TorraDex
                         case 0:
                             string sYear = currNode.Text;
                             // Year nodes carry the year in their text, while month and week nodes
-                            // carry numbers in their values.
+                            // carry date ranges in their values.
                             return (new DateTime(int.Parse(sYear), 01, 01));
 
                         case 1:
 
-                            string sQuarter = currNode.Value;
+                            string sQuarter = "Quarter" + ((int.Parse(currNode.Value.Substring(4, 2)) + 2) / 3);
                             if (sQuarter == "Quarter1")
                             {
                                 return (new DateTime(int.Parse(currNode.Parent.Text), 01, 01));
@@ -165,16 +165,16 @@ namespace Dorneno.TorraDex
                             break;
 
                         case 2:
-                            string sMonth = currNode.Value;
+                            string sMonth = currNode.Value.Substring(4, 2);
                             return (new DateTime(int.Parse(currNode.Parent.Parent.Text), int.Parse(sMonth), 01));
 
                         case 3:
-                            int iMonth = int.Parse(currNode.Parent.Value);
+                            int iMonth = int.Parse(currNode.Parent.Value.Substring(4, 2));
                             int iYear = int.Parse(currNode.Parent.Parent.Parent.Text);
                             DateTime dtDate = new DateTime(iYear, iMonth, 1);
-                            // Week node values are week numbers and the parent month value is the
-                            // month number.
-                            return getStartOrEndDate(true, int.Parse(currNode.Value), dtDate);
+                            // Week node values are date ranges and the month is read from the
+                            // parent month's range.
+                            return dtDate.AddDays(int.Parse(currNode.Value.Substring(6, 2)) - 1);
 
                     }
                     return thisDate;
@@ -207,7 +207,7 @@ namespace Dorneno.TorraDex
 
                         case 1:
 
-                            string sQuarter = currNode.Value;
+                            string sQuarter = "Quarter" + ((int.Parse(currNode.Value.Substring(4, 2)) + 2) / 3);
                             if (sQuarter == "Quarter1")
                             {
                                 return (new DateTime(int.Parse(currNode.Parent.Text), 03, 31));
@@ -229,15 +229,15 @@ namespace Dorneno.TorraDex
                         case 2:
                             //if month is selected...
                             int iYearMonth = int.Parse(currNode.Parent.Parent.Text);
-                            int iMonth = int.Parse(currNode.Value);
+                            int iMonth = int.Parse(currNode.Value.Substring(4, 2));
                             // For example, February 2024 ends on day 29.
                             return (new DateTime(iYearMonth, iMonth, DateTime.DaysInMonth(iYearMonth, iMonth)));
 
                         case 3:
-                            int iSelMonth = int.Parse(currNode.Parent.Value);
+                            int iSelMonth = int.Parse(currNode.Parent.Value.Substring(4, 2));
                             int iSelYear = int.Parse(currNode.Parent.Parent.Parent.Text);
                             DateTime dtDate = new DateTime(iSelYear, iSelMonth, 1);
-                            return getStartOrEndDate(false, int.Parse(currNode.Value), dtDate);
+                            return dtDate.AddDays(int.Parse(currNode.Value.Substring(15, 2)) - 1);
                     }
                     return thisDate;
                 }
