@@ -1019,7 +1019,7 @@ namespace Dorneno.TorraDex
         if (Dorneno.DornenoApp.Config.IsMobileWebKit && !HasMetaHeader(page, "apple-mobile-web-app-capable"))
         {
           // enable full screen apps on iOS
-          bool bIconAdded = true;
+          bool bIconAdded = false;
           bIconAdded = AddLinkImg(page, "apple-touch-icon", "57x57", "images/ipad/join-iphone-icon.png", null) | bIconAdded;
           bIconAdded = AddLinkImg(page, "apple-touch-icon-precomposed", "72x72", "images/ipad/join-ipad-icon.png", null) | bIconAdded;
           bIconAdded = AddLinkImg(page, "apple-touch-icon-precomposed", "114x114", "images/ipad/join-iphone4-icon.png", null) | bIconAdded;
@@ -1366,11 +1366,11 @@ namespace Dorneno.TorraDex
           {
             if (Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(saArray[i]).Length > 0)
             {
-              sConcatApprovals += bUseSQLEncode ? DornenoApp.DataConn.SqlEncode(saArray[i]) : saArray[i];
-
               // The separator is always followed by a space.
-              if (i < saArray.Length - 1)
+              if (sConcatApprovals.Length > 0)
                 sConcatApprovals += cSeparator + " ";
+
+              sConcatApprovals += bUseSQLEncode ? DornenoApp.DataConn.SqlEncode(saArray[i]) : saArray[i];
             }
           }
         }
@@ -1732,10 +1732,14 @@ namespace Dorneno.TorraDex
 
         if (app.Config.DailyUsageLimitBandwidthUL > 0)
         {
-          // A bandwidth limit replaces the request length outright, even when it is larger; a
+          // A bandwidth limit only replaces the request length when it is tighter; a
           // limit of 1000 with 300 used leaves 700.
-          iMaxFileSize = app.Config.DailyUsageLimitBandwidthUL - app.DailyUsage.BandwidthUpload;
-          status = Dorneno.EvdaBex.DailyUsageStatus.BandwidthUploadLimit;
+          int iFreeBandwidthUL = app.Config.DailyUsageLimitBandwidthUL - app.DailyUsage.BandwidthUpload;
+          if (iFreeBandwidthUL < iMaxFileSize)
+          {
+            iMaxFileSize = iFreeBandwidthUL;
+            status = Dorneno.EvdaBex.DailyUsageStatus.BandwidthUploadLimit;
+          }
         }
 
         if (app.Config.DailyUsageLimitDiskSpace > 0)
