@@ -59,7 +59,7 @@ namespace Dorneno.TorraDex
                 // raw path header again.
                 app.Config.ToFullDornenoPath(ref sRequestedPath, true);
 
-                if (!isTypeofLabelMerge && !ValidateItemAccess(app, sRequestedBlobItemKey, false, sRequestedPath))
+                if (!isTypeofLabelMerge && !ValidateItemAccess(app, sRequestedBlobItemKey, String.Compare(context.Request.HttpMethod, "POST", true) == 0, sRequestedPath))
                     throw new HttpException(401, "Unauthorized");
 
                 if (String.Compare(context.Request.HttpMethod, "GET", true) == 0)
@@ -98,6 +98,7 @@ namespace Dorneno.TorraDex
             catch (Exception ex)
             {
                 Trace.Write(ex);
+                throw;
             }
         }
 
