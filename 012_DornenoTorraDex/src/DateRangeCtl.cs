@@ -115,6 +115,7 @@ namespace Dorneno.TorraDex
                         m_iDateRangeType = DateRangeType.Month;
                         break;
                     case 6:
+                    case 8:
                         m_iDateRangeType = DateRangeType.Day;
                         break;
                     default:
@@ -443,6 +444,7 @@ namespace Dorneno.TorraDex
                                 }
                             }
                         }
+                    }
 
                         // Year view only: more than MAXYEARRANGES years collapses to a window
                         // around the busiest year, and the years cut off on either side fold into
@@ -505,7 +507,6 @@ namespace Dorneno.TorraDex
                                 m_iMaxDateRangeValue = iMoreValue;
                             }
                         }
-                    }
                 }
             }
             catch (Exception exException)
@@ -681,7 +682,7 @@ namespace Dorneno.TorraDex
             {
                 if (key != "d0" && key != "d1" && key != "dt" && key != "From")
                 {
-                    sHRef += "&" + key + "=" + Page.Request.QueryString[key];
+                    sHRef += "&" + HttpUtility.UrlEncode(key) + "=" + HttpUtility.UrlEncode(Page.Request.QueryString[key]);
                 }
             }
 
@@ -738,6 +739,7 @@ namespace Dorneno.TorraDex
                     if (dsCopy != null && dsCopy.Tables.Count > 0 && dsCopy.Tables[0].Rows.Count > 0)
                     {
                         m_iDateType = (DateType)cmbDateType.SelectedIndex;
+                        int iExcluded = 0;
                         // Looping backwards keeps the indexes valid when rows are removed.
                         for (int i = dsCopy.Tables[0].Rows.Count - 1; i >= 0; i--)
                         {
@@ -777,6 +779,7 @@ namespace Dorneno.TorraDex
                                     if (dsCopy.Tables[0].Columns.Contains("EXCLUDE"))
                                     {
                                         dsCopy.Tables[0].Rows[i]["EXCLUDE"] = "1";
+                                        iExcluded++;
                                     }
                                     else
                                     {
@@ -791,7 +794,7 @@ namespace Dorneno.TorraDex
                         }
                         // When the filter would leave an empty set, the current result and bounds
                         // stay as they are.
-                        if (dsCopy != null && dsCopy.Tables.Count > 0 && dsCopy.Tables[0].Rows.Count > 0)
+                        if (dsCopy != null && dsCopy.Tables.Count > 0 && dsCopy.Tables[0].Rows.Count > iExcluded)
                         {
                             StoreCurrentResultInNewSession(dsCopy);
 
