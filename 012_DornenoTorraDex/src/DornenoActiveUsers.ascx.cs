@@ -342,7 +342,7 @@ namespace Dorneno.TorraDex
                     HtmlGenericControl divUserName = new HtmlGenericControl("div");
                     divUserName.Attributes.Add("class", "activeusername");
                     Label lblUserName = new Label();
-                    lblUserName.ToolTip = DornenoGlobal.HtmlAttributeEncode(DornenoGlobal.ConvertNullAndTrim(dr["FULLNAME"]));
+                    lblUserName.ToolTip = DornenoGlobal.ConvertNullAndTrim(dr["FULLNAME"]);
                     lblUserName.Text = DornenoGlobal.HtmlEncode(lblUserName.ToolTip);
                     divUserName.Controls.Add(lblUserName);
                     AddUserTableRow(htWrapUser, 24, "", divUserName, null, "top", string.Empty);
@@ -434,6 +434,10 @@ namespace Dorneno.TorraDex
                     htc.Controls.Add(htWrapUser);
                     htr.Cells.Add(htc);
                 }
+                else
+                {
+                    iDataRow++;
+                }
             }
             catch
             {
@@ -501,9 +505,9 @@ namespace Dorneno.TorraDex
         {
             get
             {
-                // The key is built from the filter settings, so controls with different filters
-                // keep separate cached lists.
-                return "ActiveUsers_" + FilterFields + "_" + FilterConditions;
+                // The key is built from the filter settings and application id, so controls with
+                // different filters or applications keep separate cached lists.
+                return "ActiveUsers_" + FilterFields + "_" + FilterConditions + "_" + ApplicationId;
             }
         }
 
