@@ -369,8 +369,8 @@ namespace Dorneno.TorraDex
                 string[] arItemTypes = sItemTypes.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string sItemType in arItemTypes)
                 {
-                    // This is a substring test on RootItemTypes, not an exact match on an entry.
-                    if (Common.DornenoApp.Item.RootItemTypes.IndexOf(sItemType) >= 0)
+                    // Each entry is matched as a whole pipe-delimited entry of RootItemTypes.
+                    if (('|' + Common.DornenoApp.Item.RootItemTypes + '|').IndexOf('|' + sItemType + '|') >= 0)
                     {
                         bValid = true;
                         break;
