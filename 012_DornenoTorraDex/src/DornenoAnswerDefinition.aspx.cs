@@ -618,7 +618,7 @@ namespace Dorneno.TorraDex
                 bool bMayUseForAnswers = false;
                 foreach (XmlNode xnChildBook in xnBook.ChildNodes)
                 {
-                    if (xnChildBook.Attributes["RIGHTS"] != null && xnChildBook.Attributes["RIGHTS"].Value.ToUpper().IndexOf(sReqRights) > 0)
+                    if (xnChildBook.Attributes["RIGHTS"] != null && xnChildBook.Attributes["RIGHTS"].Value.ToUpper().IndexOf(sReqRights) >= 0)
                     {
                         bMayUseForAnswers = true;
                         break;
