@@ -371,7 +371,7 @@ namespace Dorneno.TorraDex
           else if (!string.IsNullOrEmpty(DornenoApp.User.PersonalEmail)) bShow2Fa = false;
           if (bShow2Fa)
           {
-            Response.Redirect(DornenoApp.MultiFactorAuth.MFAUrl(User.Identity.Name.ToUpper()) + "&MidetecUrl=" + Request.Url.PathAndQuery);
+            Response.Redirect(DornenoApp.MultiFactorAuth.MFAUrl(User.Identity.Name.ToUpper()) + "&MidetecUrl=" + HttpUtility.UrlEncode(Request.Url.PathAndQuery));
           }
         }
       }
@@ -786,7 +786,7 @@ namespace Dorneno.TorraDex
       if (url.IndexOf(authnReqUrl) < 0)
       {
         //sake of symmetry maintain state, not sure if used.
-        Response.Redirect(authnReqUrl + "&state=" + url);
+        Response.Redirect(authnReqUrl + "&state=" + HttpUtility.UrlEncode(url));
         HttpContext.Current.ApplicationInstance.CompleteRequest();
       }
 
