@@ -963,9 +963,8 @@ namespace Dorneno.TorraDex
                                     // In case of descending sort, field name will end with '_DESC':
                                     if (sColumnName.EndsWith("_DESC"))
                                     {
-                                        // Replace removes every "_DESC" in the name, not only the
-                                        // one at the end.
-                                        sColumnName = sColumnName.Replace("_DESC", string.Empty);
+                                        // Only the "_DESC" at the end of the name is removed.
+                                        sColumnName = sColumnName.Substring(0, sColumnName.Length - "_DESC".Length);
                                         SortColumn = sColumnName;
                                         SortDescending = true;
                                     }
