@@ -199,7 +199,7 @@ namespace Dorneno.TorraDex {
                     else if (!value && dpcBottom != null && ! dpcBottom.Visible && DisplayMode != ListDisplayMode.JoinNow)
                     {
                         dpcBottom.Visible = true;
-                        dpcTop.Visible = true;
+                        dpcTop.Visible = false;
                     }
                 }
             }
@@ -408,7 +408,7 @@ namespace Dorneno.TorraDex {
                             if (!m_bJoinNowBookAccessible && !m_bContainsAccessibleSubBooks) {
                                 LoadNoItemsMessage("JOINNOWNORIGHTSFOROPENSAVE");
                             }
-                        } else if (ShowDataAfterFilter && m_dic.Filter.FilterSql.Length == 0 && (m_dic.Filter.SqlErrorMsgId == DornenoFilter.SqlErrorMsgIds.stNone)) {
+                        } else if (ShowDataAfterFilter && m_dic != null && m_dic.Filter.FilterSql.Length == 0 && (m_dic.Filter.SqlErrorMsgId == DornenoFilter.SqlErrorMsgIds.stNone)) {
                             LoadNoItemsMessage("STRICT_FILTER_CONDITION_MESSAGE");
                         } else if (m_dic != null && String.Compare(m_dic.ItemProfileKey, "WORKFLOWINSTANCE") == 0 && m_dic.DisableWFOnInvisibleItem) {
                             LoadNoItemsMessage("STARTWORKFLOW_ONINVISIBLEITEMS_ERROR");
@@ -691,10 +691,9 @@ namespace Dorneno.TorraDex {
                             sb.Append("      var sCheckboxIndex = checkbox.id.lastIndexOf('CHK_');\r\n");
                             sb.Append("      if (sCheckboxIndex != -1){\r\n");
                             sb.Append("        var sChkItemKey = checkbox.id.substr(sCheckboxIndex + 4);\r\n");
-                            // The duplicate check is a substring test on the '|'-joined list, so a
-                            // key that is contained in an already stored key is treated as present
-                            // and is not appended again.
-                            sb.Append("        if (sValue.indexOf(sChkItemKey) == -1){\r\n");
+                            // The duplicate check compares whole entries of the '|'-joined list, so
+                            // a key is appended only when it is not stored yet.
+                            sb.Append("        if (('|' + sValue + '|').indexOf('|' + sChkItemKey + '|') == -1){\r\n");
                             sb.Append("          hidUnchecked.value = sValue + '|' + sChkItemKey;\r\n");
                             sb.Append("          \r\n");
                             sb.Append("        }\r\n");
@@ -775,7 +774,7 @@ namespace Dorneno.TorraDex {
                 if (m_sSortColumn.Length == 0) {
                     // For relation lists the sort is stored under the parent item; otherwise it is
                     // stored under the first '|' part of the menu key.
-                    if ( (m_dic != null)  &&  (ItemRelType.Length > 0) ) {
+                    if ( (m_dic != null)  &&  (ItemRelType.Length > 0) && (m_dic.ParentItem.Length > 0) ) {
                         m_sSortColumn = AppStatus.GetSortColumn(m_dic.ParentItem, RelTypePrefix);
                     }
                     else {
@@ -789,8 +788,8 @@ namespace Dorneno.TorraDex {
 
                 if (m_dic != null)
                 {
-                    // A relation list whose parent is empty falls back to the menu key, which the
-                    // getter does not do, so the stored and loaded keys can differ.
+                    // A relation list whose parent is empty falls back to the menu key, as the
+                    // getter does.
                     if (ItemRelType.Length > 0 && m_dic.ParentItem.Length > 0) {
                         AppStatus.SetSortColumn(m_dic.ParentItem, RelTypePrefix, m_sSortColumn);
                     }
@@ -809,9 +808,8 @@ namespace Dorneno.TorraDex {
         }
 
         public bool SortDescending {
-            // IndexOf(" DESC") > 0 checks anywhere in the sort string, not only the first column,
-            // so a later column sorted descending also returns true.
-            get { return (SortColumn.IndexOf(" DESC") > 0); }
+            // Only the first sort column is checked for " DESC".
+            get { return (FirstSortColumn.IndexOf(" DESC") > 0); }
             set {
                 // Only the first column is toggled: for example "NAME DESC,DATE" with false
                 // becomes "NAME,DATE"; the rest is kept as is.
