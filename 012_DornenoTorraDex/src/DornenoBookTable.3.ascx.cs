@@ -389,7 +389,8 @@ namespace Dorneno.TorraDex
                                 {
                                     // In link-screen mode the folder tab cell is placed before the
                                     // third visible data column.
-                                    if (j == 2 && this.ShowFolderTabs == FolderTabDisplayType.ShowFolderTabInLinkScreen)
+                                    if (j == 2 && this.ShowFolderTabs == FolderTabDisplayType.ShowFolderTabInLinkScreen
+                                        && string.Compare(ListFields[iCol].Field, ACTIVITYDUEDAYS) != 0 && ListFields[iCol].ShowInList)
                                         row.Cells.Add(GetFolderTabsCell(dr, sRowId));
                                     // The ACTIVITYDUEDAYS field is left out of the loop because it
                                     // gets its own cell further down when ShowActivityDueTermDays
