@@ -86,7 +86,7 @@ namespace Dorneno.TorraDex {
                     else
                     {
                         //This should be an equal query
-                        m_dic.Filter.FilterSql = "ITEM_KEY = " + sBranchItemKeys;
+                        m_dic.Filter.FilterSql = "ITEM_KEY = " + (sBranchItemKeys.Length > 0 ? sBranchItemKeys : m_App.DataConn.SqlEncode(string.Empty));
                     }
                 } else { 
                     if (OnlyDocumentWithScans) {
