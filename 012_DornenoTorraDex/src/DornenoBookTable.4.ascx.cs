@@ -246,7 +246,7 @@ namespace Dorneno.TorraDex {
                     // On action lists outside the link screen and not on AB_ books, an hourglass
                     // can follow the checkbox. For activities it shows when the activity is open
                     // and BOL1 is set.
-                    if ("|ACTIVITY|WORKFLOWINSTANCE|".IndexOf("|" + ItemType + "|") >= 0 && !ShowInLinkScreen && !MenuKey.StartsWith("AB_")) {
+                    if ("|ACTIVITY|WORKFLOWINSTANCE|WORKFLOWLINKINSTANCE|".IndexOf("|" + ItemType + "|") >= 0 && !ShowInLinkScreen && !MenuKey.StartsWith("AB_")) {
                         htcCheckbox.Align = "left";
                         htcCheckbox.VAlign = "middle";
                         htcCheckbox.Style[HtmlTextWriterStyle.TextAlign] = "left";
@@ -420,25 +420,26 @@ namespace Dorneno.TorraDex {
             if (ShowHierarchicalBookDropDown && dr != null && dr.Table.Columns.Contains("IT_PARENT_KEY"))
             {
                 string sCurrentRowParentKey = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(dr["IT_PARENT_KEY"]);
-                // The titles are cached per parent key, so consecutive rows with the same parent
-                // skip the lookups. This only helps when rows arrive grouped by parent.
+                // The book title is cached per parent key, so consecutive rows with the same parent
+                // skip the lookup. This only helps when rows arrive grouped by parent.
                 if (string.Compare(sCurrentRowParentKey, m_sRowItParentKey) != 0)
                 {
                     m_sRowItParentKey = sCurrentRowParentKey;
                     m_sRowBookTitle = string.IsNullOrEmpty(sCurrentRowParentKey) ? string.Empty : m_App.Item.BookName(sCurrentRowParentKey);
+                }
 
-                    if (m_dhbFolderDropDowns != null)
+                // The folder title depends on the row's item, so it is looked up for each folder cell.
+                if (m_dhbFolderDropDowns != null && sCellId.StartsWith("HFP_"))
+                {
+                    m_sRowFolderBookTitle = string.Empty;
+                    if (!string.IsNullOrEmpty(m_sRowItParentKey))
                     {
-                        m_sRowFolderBookTitle = string.Empty;
-                        if (!string.IsNullOrEmpty(m_sRowItParentKey))
+                        // The folder title is the name of the book that holds the folder this
+                        // item is linked to by a FOLDERDOC1 relation.
+                        string sJoinBookKey = m_App.Item.GetRelParentKey(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]), "FOLDER", "FOLDERDOC1");
+                        if (!string.IsNullOrEmpty(sJoinBookKey))
                         {
-                            // The folder title is the name of the book that holds the folder this
-                            // item is linked to by a FOLDERDOC1 relation.
-                            string sJoinBookKey = m_App.Item.GetRelParentKey(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]), "FOLDER", "FOLDERDOC1");
-                            if (!string.IsNullOrEmpty(sJoinBookKey))
-                            {
-                                m_sRowFolderBookTitle = m_App.Item.BookName(m_App.Item.GetItemParent(sJoinBookKey));
-                            }
+                            m_sRowFolderBookTitle = m_App.Item.BookName(m_App.Item.GetItemParent(sJoinBookKey));
                         }
                     }
                 }
@@ -844,8 +845,8 @@ namespace Dorneno.TorraDex {
             HtmlGenericControl hgcOption = new HtmlGenericControl( "OPTION" );
             hgcOption.InnerText = sText;
             hgcOption.Attributes.Add( "VALUE", sValue );
-            // The tooltip repeats the option text, encoded for use inside an attribute.
-            hgcOption.Attributes.Add( "title", DornenoGlobal.HtmlAttributeEncode(sText) );
+            // The tooltip repeats the option text; it is encoded when the attribute is rendered.
+            hgcOption.Attributes.Add( "title", sText );
             return hgcOption;
         }
     }
