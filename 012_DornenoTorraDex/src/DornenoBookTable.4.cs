@@ -385,7 +385,7 @@ namespace Dorneno.TorraDex
 									UpdateTableFilter(htHead);
 								}
 							}
-							if (NonScrollingHeader)
+							if (NonScrollingHeader && divTableContainerRows != null)
 							{
 								divTableContainerRows.Controls.Add(htHead);
 								if (ShowBottomWhiteSpace)
