@@ -57,15 +57,20 @@ namespace Dorneno.TorraDex
 									m_sFolderDropDownSelectedBook = sSelectedFolderDD;
 									hdnUpdateExclusiveDocBookDropDown.Value = "true";
 
-									// The result of the cast is used without a null check. If the
-									// key does not resolve to a container, the exception ends in
-									// the catch below, and the filter bar is left without the
-									// hierarchy cell.
+									// If the key does not resolve to a container, the parent
+									// folder book is used instead.
 									Dorneno.GaltaNia.IGaltaNiaContainer book = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(sSelectedFolderDD, m_App, null) as Dorneno.GaltaNia.IGaltaNiaContainer;
 									
-									m_dhbFolderDropDowns.Book = book;
-									// HierarchyPath: the keys of the objects AFTER the root book of the selection path.
-									m_dhbFolderDropDowns.HierarchyPath = Book.ExclusiveParentFolderBook.ItemKey + "|" + book.ItemKey;
+									if( book != null )
+									{
+										m_dhbFolderDropDowns.Book = book;
+										// HierarchyPath: the keys of the objects AFTER the root book of the selection path.
+										m_dhbFolderDropDowns.HierarchyPath = Book.ExclusiveParentFolderBook.ItemKey + "|" + book.ItemKey;
+									}
+									else
+									{
+										m_dhbFolderDropDowns.Book = Book.ExclusiveParentFolderBook;
+									}
 								}
 								else
 								{
@@ -657,9 +662,9 @@ namespace Dorneno.TorraDex
 				{
 					string sID = ((System.Web.UI.HtmlControls.HtmlTableRow)c).ID;
 					// Item rows have IDs of the form "R_<itemkey>". The filter row "R_FILTER" is
-					// skipped, and the key is returned with the prefix removed. A row without an
-					// ID would throw here and end in the catch, which returns null.
-					if( sID.StartsWith("R_") && (string.Compare(sID, "R_FILTER") != 0))
+					// skipped, and the key is returned with the prefix removed. Rows without an
+					// ID are skipped.
+					if( (sID != null) && sID.StartsWith("R_") && (string.Compare(sID, "R_FILTER") != 0))
 						return sID.Substring(2);
 				}
 			}
