@@ -398,7 +398,7 @@ namespace Dorneno.TorraDex
 						stitle = this.GetFormattedActItemReference(stitle, Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(dr["ITEM_KEY"]));
 						// Replacing the whole string with itself as the search term sets
 						// sInnerHtml to stitle.
-						sInnerHtml = sInnerHtml.Replace(sInnerHtml, stitle);
+						sInnerHtml = string.IsNullOrEmpty(sInnerHtml) ? stitle : sInnerHtml.Replace(sInnerHtml, stitle);
 					}
 				}
 			}			
