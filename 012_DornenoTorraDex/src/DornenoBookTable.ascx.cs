@@ -345,9 +345,8 @@ namespace Dorneno.TorraDex
                             for (int iField = 0; iField < this.m_ListFields.Count; iField++)
                             {
                                 // In a standard-route list, only the fields in this list stay
-                                // visible. The check is a substring test with no pipes added
-                                // around the field name.
-                                if (sLibraryFields.IndexOf(this.m_ListFields[iField].Field) == -1)
+                                // visible. The field name is matched with pipes around it.
+                                if (sLibraryFields.IndexOf("|" + this.m_ListFields[iField].Field + "|") == -1)
                                 {
                                     this.m_ListFields[iField].Hide();
                                 }
@@ -620,10 +619,16 @@ namespace Dorneno.TorraDex
                 }
 
                 int index = this.FilterFields.IndexOf(sFilterField);
-                // When the field is already filtered, its value is replaced in place, and no
-                // caches or page numbers are invalidated.
+                // When the field is already filtered, its value is replaced in place, and the
+                // caches and page number are invalidated only when the value changes.
                 if (index >= 0)
                 {
+                    if (bInvalidate && string.Compare(Convert.ToString(this.FilterConditions[index]), sFilterValue) != 0)
+                    {
+                        InvalidateFavorite();
+                        InvalidateCharFilter();
+                        InvalidatePageNumber();
+                    }
                     this.FilterConditions[index] = sFilterValue;
                 }
                 else
@@ -772,6 +777,10 @@ namespace Dorneno.TorraDex
                         {
                             sOrderField = sOrderField.Split(' ')[0];
                             sOPerator = "> ";
+                        }
+                        else if (sOrderField.EndsWith(" ASC", StringComparison.InvariantCultureIgnoreCase))
+                        {
+                            sOrderField = sOrderField.Split(' ')[0];
                         }
 
                         string sOrderValue = DornenoGlobal.ConvertNullAndTrim(dicSelectedItem.ItemDataRow[sOrderField]);
