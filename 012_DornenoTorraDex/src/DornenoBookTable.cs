@@ -454,12 +454,12 @@ namespace Dorneno.TorraDex
                         int start = (m_iPageNumber - 1) * MaxRows;
                         // A page that starts at or past the end of the full count is pulled back
                         // to the last page. With 45 rows and MaxRows = 20, a request for page 4
-                        // (start 60) becomes 45 / 20 + 1 = 3. A negative full count skips this
+                        // (start 60) becomes (45 - 1) / 20 + 1 = 3. A negative full count skips this
                         // clamp.
                         if (m_iPageNumber > 1 && m_dic.FullDataSetCount >= 0 && start >= m_dic.FullDataSetCount)
                         {
                             ////view last page
-                            m_iPageNumber = m_dic.FullDataSetCount / MaxRows + 1;
+                            m_iPageNumber = (m_dic.FullDataSetCount - 1) / MaxRows + 1;
                         }
                         SetBookItemDataSet((m_iPageNumber - 1) * MaxRows, MaxRows);
                         this.m_dsData = m_dic.ItemDataSet;
