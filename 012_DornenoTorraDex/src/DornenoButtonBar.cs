@@ -491,8 +491,8 @@ namespace Dorneno.TorraDex
 				if (MaxDefaultButtons >= 0 && !string.IsNullOrEmpty(OnBeforeClientClick))
 				{
 					string sNewTarget = OnBeforeClientClick.Replace("javascript:", string.Empty);
-					sNewTarget = "if (typeof " + OnBeforeClientClick + " != 'undefined')\r\n";
-					sNewTarget += "  " + OnBeforeClientClick + "('" + mi.Value + "', this);\r\n";
+					sNewTarget = "if (typeof " + sNewTarget + " != 'undefined')\r\n"
+						+ "  " + sNewTarget + "('" + mi.Value + "', this);\r\n";
 
 					// Remove 'javascript' from sTarget and add it at the front of the string
 					sTarget = sTarget.Replace("javascript:", string.Empty);
@@ -720,8 +720,8 @@ namespace Dorneno.TorraDex
 				{
 					// Reconstruct the Target so that HighlightButtonbarButton is called before the client click is executed
 					string sNewTarget = OnBeforeClientClick.Replace("javascript:", string.Empty);
-					sNewTarget = "if (typeof " + OnBeforeClientClick + " != 'undefined')\r\n";
-					sNewTarget += "  " + OnBeforeClientClick + "('" + mi.Value + "', this);\r\n";
+					sNewTarget = "if (typeof " + sNewTarget + " != 'undefined')\r\n"
+						+ "  " + sNewTarget + "('" + mi.Value + "', this);\r\n";
 
 					// Remove 'javascript' from sTarget and add it at the front of the string
 					sTarget = sTarget.Replace("javascript:", string.Empty);
@@ -760,14 +760,14 @@ namespace Dorneno.TorraDex
 				// Tablets show the text under the icon, so the tooltip is set only on desktop.
 				if ((s.ToolTip.Length == 0) && !app.User.CanViewTabletUI)
 				{
-					s.ToolTip = Dorneno.EvdaBex.DornenoGlobal.HtmlAttributeEncode(mi.Text);
+					s.ToolTip = mi.Text;
 				}
 
 				if (i != null)
 				{
 					if (t != null)
 					{
-						t.ToolTip = Dorneno.EvdaBex.DornenoGlobal.HtmlAttributeEncode(s.ToolTip);
+						t.ToolTip = s.ToolTip;
 						t.Controls.Add(i);
 
 						if (app.User.CanViewTabletUI && !bSeparator)
@@ -1195,9 +1195,10 @@ namespace Dorneno.TorraDex
 							return true;
 						}
 					}
-					else
+					else if ((ButtonBar[iMenu] is DornenoButtonProperties) && (((DornenoButtonProperties)ButtonBar[iMenu]).ButtonObject is MenuItem) && (string.Compare(((MenuItem)((DornenoButtonProperties)ButtonBar[iMenu]).ButtonObject).Value, sButtonId, true) == 0))
 					{
 						ButtonBar.Remove(ButtonBar[iMenu]);
+						return true;
 					}
 				}
 			}
@@ -1294,7 +1295,7 @@ namespace Dorneno.TorraDex
 			}
 			set
 			{
-				m_bAllowAccessKeys = false;
+				m_bAllowAccessKeys = value;
 			}
 		}
 
