@@ -93,7 +93,7 @@ namespace Dorneno.TorraDex
                     OnSearchClick(this, string.Empty);
                 }
             }
-            catch (Exception exp) { Trace.WriteLine(exp); }
+            catch (Exception exp) { Trace.WriteLine(exp); throw; }
         }
 
         public bool ResetBookTree
