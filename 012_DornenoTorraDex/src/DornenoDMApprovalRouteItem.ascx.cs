@@ -147,7 +147,7 @@ namespace Dorneno.TorraDex
                 LoadUserImage();                
 
                 //When the ApprovelItem and the item is handled, it will always be a realoded page. No need to reload everything because the Accordate/Intrekking will trigger a page-refresh and this item is out of scope then                 
-                if ((ScriptManager.GetCurrent(Page).IsInAsyncPostBack == false || "|ACCORDEREN|VERGADEREN|".IndexOf(DornenoGlobal.ConvertNullAndTrim(CurrentUserPendingItem.MainItem.ItemDataRow["TEXT5"]).ToUpper() , StringComparison.InvariantCultureIgnoreCase) < 0) || rdApprovalDecision.Items.Count == 0 )
+                if ((ScriptManager.GetCurrent(Page).IsInAsyncPostBack == false || CurrentUserPendingItem == null || "|ACCORDEREN|VERGADEREN|".IndexOf(DornenoGlobal.ConvertNullAndTrim(CurrentUserPendingItem.MainItem.ItemDataRow["TEXT5"]).ToUpper() , StringComparison.InvariantCultureIgnoreCase) < 0) || rdApprovalDecision.Items.Count == 0 )
                 {
                     btnHandleApprovalItem.Text = m_App.LoadString("EDITFORMBUTTON_SAVE");
                     hdnPendingItemKey.Value = PendingItemKey;
@@ -181,14 +181,19 @@ namespace Dorneno.TorraDex
                                 if (sDecision.Length > 0)
                                 {
                                     //Fix for the existing functionality: With multiple selection possible for the bordapproval roles the updated value is the VALUES comma seperated instead of the options comma seperated 
+                                    System.Web.UI.WebControls.ListItem liDecision = null;
                                     if (DornenoGlobal.IsNumeric(sDecision))
                                     {
                                         int iBoardDecisionOptionItemKey = DornenoGlobal.ConvertNullToInt32(sDecision);
-                                        rdApprovalDecision.Items.FindByValue(iBoardDecisionOptionItemKey.ToString()).Selected = true;
+                                        liDecision = rdApprovalDecision.Items.FindByValue(iBoardDecisionOptionItemKey.ToString());
                                     }
                                     else
                                     {
-                                        rdApprovalDecision.Items.FindByText(sDecision).Selected = true;
+                                        liDecision = rdApprovalDecision.Items.FindByText(sDecision);
+                                    }
+                                    if (liDecision != null)
+                                    {
+                                        liDecision.Selected = true;
                                     }
                                 }
 
@@ -232,7 +237,7 @@ namespace Dorneno.TorraDex
             btnHandleApprovalItem.Visible = bShowHandleButton;
             if (bShowHandleButton == true)
             {                
-                btnHandleApprovalItem.OnClientClick = "return HandleApprovalRouteItem(this, event, '" + rdApprovalDecision.ClientID + "', '" + m_App.LoadString("VALIDATIONDECISIONMANDATORY") + "','" + m_App.LoadString("BUSY") + "');";                
+                btnHandleApprovalItem.OnClientClick = "return HandleApprovalRouteItem(this, event, '" + rdApprovalDecision.ClientID + "', " + DornenoGlobal.JSEncodeQuoted(m_App.LoadString("VALIDATIONDECISIONMANDATORY")) + "," + DornenoGlobal.JSEncodeQuoted(m_App.LoadString("BUSY")) + ");";                
             }
             return bShowHandleButton;
         }
@@ -248,9 +253,9 @@ namespace Dorneno.TorraDex
 
             lblUserName.Text = DornenoGlobal.HtmlEncode(sUser);
             
-            // PendingItem is dereferenced without a null check. Layouts other than the three
-            // listed leave the image settings untouched.
-            switch (PendingItem.DecisionMakingLinkInstanceType)
+            // A missing PendingItem, or a layout other than the three listed, leaves the image
+            // settings untouched.
+            switch (PendingItem != null ? PendingItem.DecisionMakingLinkInstanceType : (DecisionMakingLinkType)(-1))
             {
                 case DecisionMakingLinkType.BoardApproval:
                     {
