@@ -523,7 +523,7 @@ namespace Dorneno.TorraDex
             HiddenField hdnField = new HiddenField();
             hdnField.ID = "hdnField_allChapters";
             // Pipe-separated chapter keys for client script; a null array yields an empty string.
-            hdnField.Value = string.Join("|", sChapterKeys);
+            hdnField.Value = sChapterKeys == null ? string.Empty : string.Join("|", sChapterKeys);
             divBtnCenter.Controls.Add(hdnField);
 
             //add notificationpanel           
