@@ -141,9 +141,9 @@ namespace Dorneno.TorraDex
 
                 Label olbl = new Label();
                 olbl.ID = sId;
-                // Both text and tooltip are encoded, because Label renders its Text unencoded.
+                // The text is encoded, because Label renders its Text unencoded; the tooltip is encoded when rendered.
                 olbl.Text = DornenoGlobal.HtmlEncode(sText);
-                olbl.ToolTip = DornenoGlobal.HtmlAttributeEncode(sText);
+                olbl.ToolTip = sText;
                 if(!string.IsNullOrEmpty(sCssClass))
                 {
                    olbl.CssClass = sCssClass;
