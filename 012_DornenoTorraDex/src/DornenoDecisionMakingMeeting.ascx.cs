@@ -46,8 +46,8 @@ namespace Dorneno.TorraDex
         public bool ReadOnlyConcept { get; set; }
 
         /// <summary>
-        /// Workflow step being handled. When it is null, InitializeMeetingTableControl throws while
-        /// reading linked meetings, the exception is traced, and setup stops there.
+        /// Workflow step being handled. When it is null, InitializeMeetingTableControl treats it as
+        /// having no linked meetings and adds no buttons.
         /// </summary>
         public IGaltaNiaWFLinkInstance PendingItem
         {
@@ -88,9 +88,9 @@ namespace Dorneno.TorraDex
                 dbtMeeting.GaltaNiaUrl = CommonShared.DornenoApp.Config.ItemPageFullUrl + "%1";
                 dbbMenuButtons.InvertedBehaviour = true;
 
-                // Linked meeting keys are read before the null check below, so a null PendingItem
-                // ends up in the catch block.
-                string[] linkedMeetingItemKeys = PendingItem.MainItem.GetRelItemKeys("MEETING", false, GaltaNia.GaltaNia.ItemRelIncludeRecords.Visible);
+                // Linked meeting keys are read only when there is a PendingItem; otherwise none are
+                // linked.
+                string[] linkedMeetingItemKeys = PendingItem != null ? PendingItem.MainItem.GetRelItemKeys("MEETING", false, GaltaNia.GaltaNia.ItemRelIncludeRecords.Visible) : null;
                 
                 if (PendingItem != null && PendingItem.IsActive == true)
                 {                    
@@ -173,7 +173,7 @@ namespace Dorneno.TorraDex
 
                 btnMeetingStatus.Visible = true;
                 btnMeetingStatus.Text = strButtonText;
-                btnMeetingStatus.ToolTip = EvdaBex.DornenoGlobal.HtmlAttributeEncode(strToolTip);
+                btnMeetingStatus.ToolTip = strToolTip;
                 btnMeetingStatus.CssClass = strButtonCssClass;
                 btnMeetingStatus.UseSubmitBehavior = doPostBack;
             }
