@@ -90,9 +90,9 @@ namespace Dorneno.TorraDex
                     else
                         LastException = LastError;
 
-                    if (sender != null && sender is HttpApplication)
+                    if (sender != null && (sender is HttpApplication || sender is Page))
                     {
-                        HttpApplication httpApp = sender as HttpApplication;
+                        HttpApplication httpApp = HttpContext.Current.ApplicationInstance;
 
                         string sUrl = httpApp.Context.Request.RawUrl;
                         int index = sUrl.ToLower().IndexOf("/aspx/");
