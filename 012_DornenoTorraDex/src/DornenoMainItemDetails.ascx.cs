@@ -45,10 +45,14 @@ namespace Dorneno.TorraDex
               // otherwise the decision label when ITEMTYPE_KEY2 is CDECISION (case-insensitive).
               if (oBook.MetaDataContainerItem != null && oBook.MetaDataContainerItem.IsHierarchicalBook) {
                 IGaltaNiaContainer oItem = new GaltaNiaContainer(oBook.MetaDataContainerItem.HierarchicalRootBookKey, Item.Application);
+                string sText4 = string.Empty;
                 if (oItem.ItemDataRow.Table.Columns.Contains("TEXT4")) {
-                  m_sHeaderText = DornenoGlobal.ConvertNullAndTrim(oItem.ItemDataRow["TEXT4"]);
+                  sText4 = DornenoGlobal.ConvertNullAndTrim(oItem.ItemDataRow["TEXT4"]);
                 }
-                if (m_sHeaderText.Length == 0 && oItem.ItemDataRow.Table.Columns.Contains("ITEMTYPE_KEY2") &&
+                if (sText4.Length > 0) {
+                  m_sHeaderText = sText4;
+                }
+                else if (oItem.ItemDataRow.Table.Columns.Contains("ITEMTYPE_KEY2") &&
                     string.Compare(DornenoGlobal.ConvertNullAndTrim(oItem.ItemDataRow["ITEMTYPE_KEY2"]), "CDECISION", true) == 0) {
                   m_sHeaderText = Item.Application.LoadString("DECISION_TYPE");
                 }
@@ -149,7 +153,7 @@ namespace Dorneno.TorraDex
 
               Image hlBooleanImage = new Image();
               hlBooleanImage.AlternateText = sMetadataValue;
-              hlBooleanImage.ToolTip = DornenoGlobal.HtmlAttributeEncode(sMetadataValue);
+              hlBooleanImage.ToolTip = sMetadataValue;
               string sImage = "images/bit_off.png";
               if(DornenoGlobal.ConvertNullToBool(sMetadataValue))
                 sImage = "images/bit_on.png";
