@@ -140,11 +140,10 @@ namespace Dorneno.TorraDex
 
                     String sClickCode = "ValidateClick(this, event, 'PendingItems.aspx', true);";
                     // In frame mode the pending items link opens the active root of the user in
-                    // Main.aspx. The PARENTKEY part of this URL contains spaces around the "="
-                    // sign.
+                    // Main.aspx.
                     if (app.User.ShowPendingTaskInFrameMode)
                     {
-                        sClickCode = "ValidateClick(this, event, 'Main.aspx?MENUCAT=AB_ROOT&PARENTKEY = AB_ACTIVE_" + app.User.UserKey18 + "&FASTMENU=1', true);";
+                        sClickCode = "ValidateClick(this, event, 'Main.aspx?MENUCAT=AB_ROOT&PARENTKEY=AB_ACTIVE_" + app.User.UserKey18 + "&FASTMENU=1', true);";
                     }
                     else if( mnuPendingItems.Visible ) // Note: it is false for external users
                     {
