@@ -55,6 +55,8 @@ namespace Dorneno.TorraDex
     /// </summary>
     protected void Page_PreRender(object sender, EventArgs e) {
       ShowConfiguredLanguageButtons();
+      foreach (string sLanguage in "NL|EN|DE|FR".Split('|'))
+        SetLanguageButton(sLanguage, false);
       SetLanguageButton(((DornenoBasePage)Page).Language, true);
     }
 
