@@ -67,6 +67,9 @@ namespace Dorneno.TorraDex
         /// done once per request, even when called from Page_Load and again by the parent.
         /// </summary>
         private int m_iPagePostbackResult = -1; //-1=not evaluated, 0=not raised, 1=handled
+        // Controls that ShowPageNumbers added, taken out again when it runs a second time in
+        // the same request (Page_Load and PreRender), so no ID is added twice.
+        private System.Collections.Generic.List<Control> m_lstPageControls = new System.Collections.Generic.List<Control>();
 
         //source App for TextFormats
         private Dorneno.DornenoApp.App m_App = null;
@@ -278,7 +281,7 @@ namespace Dorneno.TorraDex
                 // A postback that changed no page and has only one page still needs its page
                 // numbers built here, since the single-page case is otherwise left to PreRender
                 // alone.
-                if (m_iPagePostbackResult <= 0 && PageNumber == 1 && PageNumber == PageCount)
+                if (m_iPagePostbackResult <= 0 && m_iPageCount > 0 && PageNumber == 1 && PageNumber == PageCount)
                 {
                     ShowPageNumbers();
                 }
@@ -449,6 +452,7 @@ namespace Dorneno.TorraDex
                 imgNext.Visible = false;
                 imgPrev.Visible = false;
                 pnlPagination.Controls.Add(lbItemCount);
+                m_lstPageControls.Add(lbItemCount);
                 // %1 becomes the panel id, so the posted target is <ClientID>_pnlNextButton or
                 // _pnlPreviousButton; its name holds "Next" or "Prev", which ProcessPagePostback
                 // matches.
@@ -503,6 +507,8 @@ namespace Dorneno.TorraDex
                 pnlPrevPagination.Controls.Add(prevPaginationButton);
                 pnlPagination.Controls.Add(pnlPrevPagination);
                 pnlPagination.Controls.Add(pnlNextPagination);
+                m_lstPageControls.Add(pnlPrevPagination);
+                m_lstPageControls.Add(pnlNextPagination);
             }
             catch
             {
@@ -522,6 +528,10 @@ namespace Dorneno.TorraDex
             try
             {
                 Dorneno.DornenoApp.App app = App;
+
+                foreach (Control ctlAdded in m_lstPageControls)
+                    pnlPagination.Controls.Remove(ctlAdded);
+                m_lstPageControls.Clear();
 
                 pnlPagination.Wrap = false;
                 bool bCustomPagination = ((Layout & DornenoPaginationControl.PaginationLayout.ShowPreviousNext)
@@ -569,6 +579,7 @@ namespace Dorneno.TorraDex
                             Common.AddStyle(pageButton, Common.Styles.SearchPage);
                         }
                         pnlPagination.Controls.AddAt(ictlPos + i - iStartPage + 1, pageButton);
+                        m_lstPageControls.Add(pageButton);
                     }
                 }
                 else
@@ -709,6 +720,8 @@ namespace Dorneno.TorraDex
                 //Added disabled image
                 if (!bEnabled)
                     ib.ImageUrl = ib.ImageUrl.Replace(".gif", "_disabled.gif");
+                else
+                    ib.ImageUrl = ib.ImageUrl.Replace("_disabled.gif", ".gif");
             }
         }
 
