@@ -310,6 +310,12 @@ namespace Dorneno.TorraDex
                         {
                             StatusList.Add(m_sCurrentStatus);
                         }
+
+                        // No status known
+                        if (string.IsNullOrEmpty(m_sCurrentStatus))
+                        {
+                            m_iCurrentStatusIndex = -1;
+                        }
                     }
                     else if (this.StatusDefinedByZtc)
                     {
