@@ -151,16 +151,16 @@ namespace Dorneno.TorraDex
                             List<string> lstForceHideFields = new List<string>();
                             this.LoadFieldExceptions(dgDornenoProfile, this.PendingItem.MainItem, ref lstForceDisplayFields, ref lstForceHideFields);
                             int iCnt = 0;
-                            for (int i = 0; ((i < dgDornenoProfile.Count) && (iCnt < 6)); i++)
+                            for (int i = 0; ((i < dgDornenoProfile.Count || lstForceDisplayFields.Count > 0) && (iCnt < 6)); i++)
                             {
-                                DornenoField df1 = dgDornenoProfile[i];
-                                if (!lstForceHideFields.Contains(df1.Field))
+                                DornenoField df1 = i < dgDornenoProfile.Count ? dgDornenoProfile[i] : null;
+                                if (df1 == null || !lstForceHideFields.Contains(df1.Field))
                                 {
                                     // The last places are kept for forced display fields. With two
                                     // forced fields, positions 4 and 5 take them; i is stepped
                                     // back so the profile field passed over is looked at again
                                     // next loop.
-                                    if (iCnt >= 6 - lstForceDisplayFields.Count)
+                                    if (iCnt >= 6 - lstForceDisplayFields.Count || df1 == null)
                                     {
                                         // the remaining places are reserved for the forced display fields
                                         // => the status, progress and date fields are always displayed
@@ -170,13 +170,13 @@ namespace Dorneno.TorraDex
                                     }
                                     // Forced fields met early in profile order are skipped here,
                                     // since they will be placed in the reserved slots.
-                                    while ((iCnt < 6 - lstForceDisplayFields.Count) && lstForceDisplayFields.Contains(df1.Field))
+                                    while (df1 != null && (iCnt < 6 - lstForceDisplayFields.Count) && lstForceDisplayFields.Contains(df1.Field))
                                     {
                                         // a forced display field is shown in the reserved places, so skip it here
                                         i++;
-                                        df1 = dgDornenoProfile[i];
+                                        df1 = i < dgDornenoProfile.Count ? dgDornenoProfile[i] : null;
                                     }
-                                    if (df1 != null && df1.ShowInForm)
+                                    if (df1 != null && df1.ShowInForm && !lstForceHideFields.Contains(df1.Field))
                                     {
                                         // The SEQUENCE field gets the label ID key IT_SEQUENCE;
                                         // other fields use their own name.
@@ -346,7 +346,7 @@ namespace Dorneno.TorraDex
                 oLabel.ID = sId;
                 // The text is HTML-encoded here, so callers pass raw text.
                 oLabel.Text = DornenoGlobal.HtmlEncode(sText);
-                oLabel.ToolTip = DornenoGlobal.HtmlAttributeEncode(sText);
+                oLabel.ToolTip = sText;
                 if (!string.IsNullOrEmpty(sCssClass))
                 {
                     oLabel.CssClass = sCssClass;
@@ -408,7 +408,7 @@ namespace Dorneno.TorraDex
                 //---------create button
                 Button btnSetting = new Button();
                 // The label is lower-cased and then its first letter capitalised.
-                btnSetting.Text = DornenoGlobal.HtmlEncode(DornenoGlobal.FirstUpper(sSettingName.ToLower()));
+                btnSetting.Text = DornenoGlobal.FirstUpper(sSettingName.ToLower());
                 btnSetting.ID = sId;
                 btnSetting.CssClass = "menubutton";
                 btnSetting.OnClientClick = sOnClientClick;
