@@ -31,7 +31,7 @@ namespace Dorneno.TorraDex
         /// <summary>
         /// image uploaded files allowed
         /// </summary>
-        const string AllowedContentTypes = "|image/jpeg|image/pjpeg|image/x-png|image/bmp|";
+        const string AllowedContentTypes = "|image/jpeg|image/pjpeg|image/png|image/x-png|image/bmp|";
 
         /// <summary>
         /// Gets or sets the user name.
