@@ -344,7 +344,7 @@ namespace Dorneno.TorraDex
             foreach (string strColumnNameValue in strColumns)
             {
               // defines the content of the column.
-              strColumnName = DornenoGlobal.ConvertNullAndTrim(("ITEM_KEY"));
+              strColumnName = DornenoGlobal.ConvertNullAndTrim(row["ITEM_KEY"]);
               //updating the table cells.
               if ((string.Compare(strColumnNameValue, "PHONE1") == 0))
               {
@@ -366,13 +366,13 @@ namespace Dorneno.TorraDex
         //define number of columns for phone search
         if (Type == "NUMBER")
         {
-          // The colspan matches the parent columns: 2 for "NUMBER" (company, phone) and 5
-          // otherwise. For "ALL" this is one less than its six columns.
+          // The colspan matches the parent columns: 2 for "NUMBER" (company, phone) and 6
+          // otherwise, the six columns of "ALL".
           htmlCell.Attributes.Add("colspan", "2");
         }
         else
         {
-          htmlCell.Attributes.Add("colspan", "5");
+          htmlCell.Attributes.Add("colspan", "6");
         }
 
         if (iTotalRows >= 1)
@@ -414,7 +414,7 @@ namespace Dorneno.TorraDex
         htmlLink.Attributes.Add("class", "decosbooktablecelllink");
         htmlLink.Attributes.Add("onclick", "javascript:onItemClick(" + DornenoGlobal.JSEncodeQuoted(sItemKey) + ")");
         htmlLink.Attributes.Add("style", "width:auto;Text-Decoration:none;cursor:pointer;font-size:10pt;");
-        htmlLink.Attributes.Add("title", DornenoGlobal.HtmlAttributeEncode(strData));
+        htmlLink.Attributes.Add("title", strData);
         htmlLink.InnerHtml = DornenoGlobal.HtmlEncode(strData);
         htcDataCell.Controls.Add(htmlLink);
       }
