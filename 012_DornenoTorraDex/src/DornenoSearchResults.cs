@@ -304,6 +304,7 @@ namespace Dorneno.TorraDex
 							else
 								sItemType = app.Item.GetItemType(sItemKey);
 
+							sItem = string.Empty;
 							IGaltaNia galtaNia = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, app, sItemType);
 							if (galtaNia != null)
 							{
@@ -511,6 +512,7 @@ namespace Dorneno.TorraDex
 					htmlImage.Attributes.Add("class", "img_thumbnail");
 
 					aLink = this.CreateAnchorLink(app, sHref, string.Empty, string.Empty, string.Empty, string.Empty);
+					aLink.Controls.Add(htmlImage);
 					cellThumbnail = new HtmlTableCell ();
 					cellThumbnail.RowSpan = 2;
 					cellThumbnail.Controls.Add(aLink);
