@@ -24,6 +24,7 @@ namespace Dorneno.TorraDex
 
         private string m_sAction = string.Empty;
         private int m_iFiles = -1;
+        private int m_iTotalFiles = -1;
         private DornenoApp.App m_App = Common.DornenoApp;
         private string m_sDMD_ItemKey = string.Empty;
         public string MaxFileSizeMessage = string.Empty;
@@ -165,6 +166,7 @@ namespace Dorneno.TorraDex
         public void LoadFileData(int iWidth = 0, int iHeight = 0)
         {
             pnlData.Controls.Clear();
+            m_iTotalFiles = -1;
 
             DataSet dsBlobItems;
             GaltaNiaDocument diDocument;
@@ -346,6 +348,21 @@ namespace Dorneno.TorraDex
                             // The count is reset so that it holds only the files of the related
                             // documents.
                             m_iFiles = 0;
+                            // The total is taken before any checkbox is built, so the JoinNow
+                            // default selection sees every listed file.
+                            m_iTotalFiles = 0;
+                            DataSet[] adsBlobItems = new DataSet[list.Count];
+                            for (int i = 0; i < list.Count; i++)
+                            {
+                                GaltaNiaDocument.RelatedDocument rdCount = (GaltaNiaDocument.RelatedDocument)list[i];
+                                rdCount.DocumentItem.DisplayContext["NeededRight"] = Dorneno.EvdaBex.DornenoRights.Rights.dRread;
+                                rdCount.DocumentItem.DisplayContext["SKIPMERGEPENDINGFILE"] = m_bShowCheckbox;
+                                adsBlobItems[i] = GetBlobItemsDataset(htmlTable, rdCount.DocumentItem, false);
+                                if (adsBlobItems[i] != null && adsBlobItems[i].Tables != null && adsBlobItems[i].Tables.Count > 0 && adsBlobItems[i].Tables[0].Rows != null)
+                                {
+                                    m_iTotalFiles += adsBlobItems[i].Tables[0].Rows.Count;
+                                }
+                            }
                             AddFileSelectionCheckBox(htmlTable, m_App);
 
                             for (int i = 0; i < list.Count; i++)
@@ -356,7 +373,7 @@ namespace Dorneno.TorraDex
                                 rd.DocumentItem.DisplayContext["SKIPMERGEPENDINGFILE"] = m_bShowCheckbox;
                                 if (string.Compare(diItem.ItemType, "REPORT") != 0)
                                     AddDocumentItemRows(htmlTable, rd);
-                                dsBlobItems = GetBlobItemsDataset(htmlTable, rd.DocumentItem, false);
+                                dsBlobItems = adsBlobItems[i];
                                 if (dsBlobItems != null && dsBlobItems.Tables != null && dsBlobItems.Tables.Count > 0)
                                 {
                                     if (dsBlobItems.Tables[0].Rows != null && dsBlobItems.Tables[0].Rows.Count > 0)
@@ -705,7 +722,7 @@ namespace Dorneno.TorraDex
                 lbHeaderExp.Text = GetDocumentDescription(rd);
                 // The non-breaking spaces from GetDocumentDescription are turned back into spaces
                 // for the tooltip.
-                lbHeaderExp.ToolTip = Dorneno.EvdaBex.DornenoGlobal.HtmlAttributeEncode(lbHeaderExp.Text.Replace("&nbsp;&nbsp;", " "));
+                lbHeaderExp.ToolTip = HttpUtility.HtmlDecode(lbHeaderExp.Text.Replace("&nbsp;&nbsp;", " "));
                 lbHeaderExp.OnClientClick = "return ToggleShowFileItemMetaData(this, 'lbHeaderExp_')";
                 htmlTableCell.Controls.Add(lbHeaderExp);
                 SetDescriptionCellWidth(table, htmlTableCell);
@@ -843,9 +860,9 @@ namespace Dorneno.TorraDex
                         else
                         {
                             // This takes the extension from the last dot, upper-cased, so
-                            // "a.b.pdf" yields ".PDF". A name with no dot makes Substring(-1)
-                            // throw.
-                            string fileExtension = Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(sFileName.ToUpper().Substring(sFileName.LastIndexOf(".")));
+                            // "a.b.pdf" yields ".PDF". A name with no dot gives an empty
+                            // extension.
+                            string fileExtension = (sFileName.LastIndexOf(".") >= 0) ? Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(sFileName.ToUpper().Substring(sFileName.LastIndexOf("."))) : string.Empty;
                             // This is a substring search on the extension list, so a short
                             // extension can match inside a longer entry.
                             bAdd = (Dorneno.EvdaBex.DornenoGlobal.GetSignExtensionList().IndexOf(fileExtension) >= 0);
@@ -861,11 +878,11 @@ namespace Dorneno.TorraDex
                         {
                             // IndexOf on the piped list is case-insensitive, but an empty action
                             // matches as well, since every string contains the empty string.
+                            m_bFileExists = true;
                             if ("|DOWNLOAD|ANONYMIZE|COPYMAINCASEDOCUMENTS|SENDDIGITAL|".IndexOf(m_sAction, StringComparison.InvariantCultureIgnoreCase) > -1)
                             {
-                                // Existence is refreshed only for these actions; for other actions
-                                // the field keeps whatever value the previous row left, starting
-                                // from true.
+                                // Existence is checked only for these actions; for other actions
+                                // each row starts from true.
                                 m_bFileExists = diBlob.FileExists;
                             }
                             var bIsProposalPDF = string.Compare(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(diBlob.ItemDataRow["ITEMTYPE_KEY2"]), "PROPOSALPDF") == 0;
@@ -874,8 +891,7 @@ namespace Dorneno.TorraDex
                             if (MaxFileSize > 0 && m_bFileExists && diBlob.GetFileSize() > MaxFileSize)
                             {
                                 bFileSizeLimit = true;
-                                // This also carries over to the next blob unless that blob's
-                                // action refreshes the flag, so the order of the rows matters.
+                                // This holds until the next blob sets the flag again.
                                 m_bFileExists = false;
                             }
 
@@ -1092,7 +1108,7 @@ namespace Dorneno.TorraDex
 
                 htmlInputText.Attributes.Add("fileinfo", sfileInfo);
                 lblFile.Attributes.Add("fileinfo", sfileInfo);
-                lblFile.Attributes.Add("title", Dorneno.EvdaBex.DornenoGlobal.HtmlAttributeEncode(titleText));
+                lblFile.Attributes.Add("title", titleText);
                 // Labels can be clicked to edit except when printing or in the decision-making
                 // layout.
                 if (string.Compare(m_sAction, "PRINT", true) != 0 &&
@@ -1195,7 +1211,7 @@ namespace Dorneno.TorraDex
                 if (m_bJoinNowOpen)
                 {
                     // In JoinNow, a lone file starts checked.
-                    hClientSideCkBox.Checked = (m_iFiles > 1) ? false : true;
+                    hClientSideCkBox.Checked = (Math.Max(m_iFiles, m_iTotalFiles) > 1) ? false : true;
                 }
                 else
                 {
@@ -1225,9 +1241,8 @@ namespace Dorneno.TorraDex
                     }
                 }
                 // m_bFileExists is a field rather than a local, so this reflects the last blob
-                // checked in AddBlobRows. It stays false once a file is missing or too large,
-                // unless a later blob in the same request sets it again on one of the listed
-                // actions.
+                // checked in AddBlobRows. Each blob there sets it again, so a missing or too
+                // large file affects only its own row.
                 if (!m_bFileExists)
                 {
                     hClientSideCkBox.Checked = false;
