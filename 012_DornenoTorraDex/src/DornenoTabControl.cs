@@ -113,7 +113,7 @@ namespace Dorneno.TorraDex
 						// The script checks that SetEditFormPrefix exists before calling it, in
 						// case the edit form script did not load.
 						ScriptManager.RegisterStartupScript(this as Control, GetType(), "EditFormPrefix",
-							"if (SetEditFormPrefix)\r\n" +
+							"if (typeof SetEditFormPrefix === 'function')\r\n" +
 							"SetEditFormPrefix('" + wpWorkflowItemGrid.ClientID + "');\r\n", true);
 					}
 				}
