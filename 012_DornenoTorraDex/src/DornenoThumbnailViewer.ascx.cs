@@ -804,10 +804,14 @@ namespace Dorneno.TorraDex
                                                 ddlConfidentiality.Items.Remove(ddlConfidentiality.Items.FindByText("Openbaar"));
                                                 ddlConfidentiality.Items.Remove(ddlConfidentiality.Items.FindByText("Intern vertrouwelijk"));
                                             }
-                                            // The stored role must match an option's text still in
-                                            // the list. If it was removed above, FindByText
-                                            // returns null and this throws.
-                                            ddlConfidentiality.Items.FindByText(diBlob.RelExtension.Role).Selected = true;
+                                            // The stored role is selected when its option is still
+                                            // in the list. If it was removed above, no option is
+                                            // preselected.
+                                            ListItem liRole = ddlConfidentiality.Items.FindByText(diBlob.RelExtension.Role);
+                                            if (liRole != null)
+                                            {
+                                                liRole.Selected = true;
+                                            }
                                             ddlConfidentiality.Visible = true;
                                             ddlConfidentiality.Attributes.Add("onchange", "UpdateFileConfidentiality('" + ddlConfidentiality.ClientID + "','" + diBlob.ItemKey + "','" + MainItem.ItemKey + "'); return false;");
                                         }
@@ -830,7 +834,7 @@ namespace Dorneno.TorraDex
             {
                 imgDelete.Visible = true;
                 imgDelete.ToolTip = m_App.LoadString("EDITFORMBUTTON_UNLINK");
-                imgDelete.Attributes.Add("onclick", "UnlinkFile('" + MainItem.ItemKey + "','" + sBlobItemKey + "','" + sCtrlId + "', '" + m_App.LoadString("DECISIONMAKING_UNLINKFILE_MESSAGE") + "'); return false;");
+                imgDelete.Attributes.Add("onclick", "UnlinkFile('" + MainItem.ItemKey + "','" + sBlobItemKey + "','" + sCtrlId + "', " + DornenoGlobal.JSEncodeQuoted(m_App.LoadString("DECISIONMAKING_UNLINKFILE_MESSAGE")) + "); return false;");
             }
         }
 
@@ -901,7 +905,7 @@ namespace Dorneno.TorraDex
                     sTitle += " - " + sDescription;
                 }
 
-                lblFileName.Attributes.Add("title", DornenoGlobal.HtmlAttributeEncode(sTitle));
+                lblFileName.Attributes.Add("title", sTitle);
 
                 if (lblFileDesc == null)
                 {
@@ -911,7 +915,7 @@ namespace Dorneno.TorraDex
                 {
                     lblFileName.Text = DornenoGlobal.HtmlEncode(sBlobFileName);
                     lblFileDesc.Text = DornenoGlobal.HtmlEncode(sDescription);
-                    lblFileDesc.Attributes.Add("title", DornenoGlobal.HtmlAttributeEncode(sTitle));
+                    lblFileDesc.Attributes.Add("title", sTitle);
                 }
 
                 sFileName = sBlobFileName;
