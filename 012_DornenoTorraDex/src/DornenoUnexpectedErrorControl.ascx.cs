@@ -38,9 +38,9 @@ namespace Dorneno.TorraDex
 			if (LastException!=null)
 			{
 				lblPublicInfo.Text = DornenoGlobal.HtmlEncode( LastException.Message);
-				// The line breaks become br tags before encoding, so the encoded output shows them
-				// as literal text rather than breaks.
-				lblPrivateInfo.Text = DornenoGlobal.HtmlEncode( LastException.Source + "\r\n" + LastException.StackTrace.Replace("\r\n","<br/>\r\n"));
+				// The line breaks become br tags after encoding, so the output shows them
+				// as breaks rather than literal text.
+				lblPrivateInfo.Text = DornenoGlobal.HtmlEncode( LastException.Source + "\r\n" + LastException.StackTrace).Replace("\r\n","<br/>\r\n");
 			}
            
     }
