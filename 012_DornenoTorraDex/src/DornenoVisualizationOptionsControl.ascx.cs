@@ -179,7 +179,7 @@ namespace Dorneno.TorraDex
 				CheckBox chkOption = new CheckBox();
 				chkOption.Text = sName;
 				chkOption.ID = sControlID;
-				chkOption.ToolTip = DornenoGlobal.HtmlAttributeEncode( sDescription);
+				chkOption.ToolTip = sDescription;
 				// The saved user variable decides the checkbox state; a missing variable falls
 				// back to "0".
 				chkOption.Checked = GetCheckedState(sControlID);
@@ -222,7 +222,7 @@ namespace Dorneno.TorraDex
 					if(objXmlConfig!=null && objXmlConfig.ChildNodes.Count>0)
 					{
 						string sDescription, sFilename, sName, sID;
-						foreach(XmlNode xn in objXmlConfig.ChildNodes[0].ChildNodes)
+						foreach(XmlNode xn in objXmlConfig.DocumentElement.ChildNodes)
 						{
 							sFilename = FileName(xn);
 							sDescription = Description(xn);
