@@ -1064,7 +1064,7 @@ namespace Dorneno.TorraDex
                             {
                                 if (string.Compare(sRelType, dtp.RelType, true) == 0)
                                 {
-                                    if (bRelTypeIsParent == dtp.IsParent || sRelType.IndexOf('|') < 0)
+                                    if (bRelTypeIsParent == dtp.IsParent || GetRelType(dbtTabList.TabPanel).IndexOf('|') < 0)
                                     {
                                         iCount = dtp.RelItemCount;
                                         break;
@@ -1502,7 +1502,7 @@ namespace Dorneno.TorraDex
                 HtmlGenericControl hgcNotesCount = new HtmlGenericControl("span");
                 hgcNotesCount.ID = sSeparatorId + "_count";
                 hgcNotesCount.Attributes["class"] = "wfnotescount";
-                hgcNotesCount.Style[HtmlTextWriterStyle.Display] = "nono";
+                hgcNotesCount.Style[HtmlTextWriterStyle.Display] = "none";
 
                 hgc.Controls.Add(hgcNotesCount);
             }
