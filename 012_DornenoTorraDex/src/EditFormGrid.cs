@@ -657,6 +657,7 @@ namespace Dorneno.TorraDex
 
                                         //Add Drop file control below the thumb container.
                                         if (CommonShared.IsFileDragAndDropAllowed(m_di.ItemKey, DornenoGlobal.ConvertNullAndTrim(Item.DisplayContext["WindowName"]))
+                                            && string.Compare(DornenoGlobal.ConvertNullAndTrim(Request.QueryString["DMDocument"]), "1") != 0
                                             && cellThumbs != null)
                                         {
                                             AddDropFileControl(cellThumbs);
@@ -1319,7 +1320,7 @@ namespace Dorneno.TorraDex
                     {
                         var lblElement = new HtmlGenericControl("label");
                         lblElement.ID = "HBDDL_d_" + ItemContainer.HierarchyFieldDescription;
-                        lblElement.InnerText = System.Web.HttpUtility.HtmlEncode(ItemContainer.HierarchyFieldDescription);
+                        lblElement.InnerText = ItemContainer.HierarchyFieldDescription;
                         tdLbl.Controls.Add(lblElement);
 
                         if (ItemContainer.HierarchicalRootBookKey.Length > 0)
@@ -1718,7 +1719,7 @@ namespace Dorneno.TorraDex
                     }
                     relLink.Attributes["onclick"] = sOnClickHandler;
                     relLink.Attributes["class"] = "editformviewfolderslink";
-                    relLink.InnerText = DornenoGlobal.HtmlEncode(linkText);
+                    relLink.InnerText = linkText;
                     divRelLinks.Controls.Add(relLink);
                     AddMessageDiv(ht, divRelLinks);
                 }
@@ -2329,7 +2330,7 @@ namespace Dorneno.TorraDex
                                     imgWarning = new Image();
                                     imgWarning.CssClass = "panel-image";
                                     imgWarning.ImageUrl = "images/editform/btn_calendar.gif";
-                                    imgWarning.ToolTip = imgWarning.AlternateText = DornenoGlobal.HtmlAttributeEncode(arrHandlerDetails[2]);
+                                    imgWarning.ToolTip = imgWarning.AlternateText = arrHandlerDetails.Length > 2 ? DornenoGlobal.HtmlAttributeEncode(arrHandlerDetails[2]) : string.Empty;
                                     panelBlock.Controls.Add(imgWarning);
                                     td.Controls.Add(panelBlock);
                                 }
