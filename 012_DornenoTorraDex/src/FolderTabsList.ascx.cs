@@ -436,11 +436,11 @@ namespace Dorneno.TorraDex
                     // the parent control (page, user control...
                     string sPartID = this.ClientID.Replace(ClientIDSeparator, IdSeparator);
 
-                    // The IndexOf check needs a value greater than zero, so a name that starts
-                    // with the control name does not match. If several keys match, the last one
-                    // wins.
+                    // The name must end with a separator followed by the control name, so a name
+                    // that starts with the control name does not match. If several keys match,
+                    // the last one wins.
                     if (sFormName.Replace(ClientIDSeparator, IdSeparator).Contains(sPartID) &&
-                        sFormName.IndexOf(sControlName) > 0)
+                        sFormName.EndsWith(IdSeparator + sControlName, StringComparison.Ordinal))
                     {
                         sSelection = DornenoGlobal.ConvertNullAndTrim(Request.Form[sFormName]);
                     }
