@@ -91,7 +91,8 @@ namespace Dorneno.TorraDex
                     if (sBlobKey.Length > 0)
                     {
                         m_diBlob = Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sBlobKey, DornenoApp, "BLOB") as IGaltaNiaBlob;
-                        ((IGaltaNia)m_diBlob).DisplayContext["FileViewer"] = true;
+                        if (m_diBlob != null)
+                            ((IGaltaNia)m_diBlob).DisplayContext["FileViewer"] = true;
                     }
                 }
                 return m_diBlob;
