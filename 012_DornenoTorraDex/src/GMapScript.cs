@@ -326,11 +326,15 @@ namespace Dorneno.TorraDex
 
     #region helpers
     /// <summary>
-    /// These statics are shared by every caller in the process. They hold the result of the most
-    /// recent ListItemProfiles call, whatever its item type.
+    /// These statics are kept per thread. They hold the result of the most recent
+    /// ListItemProfiles call on the current thread, whatever its item type.
     /// </summary>
-    private static int m_iFirstNonFixedProfileIdx = -1;
-    private static string m_sFirstNonFixedProfileKey = string.Empty;
+    [ThreadStatic]
+    private static int m_iFirstNonFixedProfileIdx;
+    [ThreadStatic]
+    private static string m_sFirstNonFixedProfileKey;
+    [ThreadStatic]
+    private static bool m_bProfilesListed;
     internal List<DornenoGMapPoint> GetGMapPointsFromSession
     {
       get { List<DornenoGMapPoint> oGMapPoints = null; if (m_HttpContext.Session != null) { if (m_HttpContext.Session[SessionStateKey + "_GMAP_POINTS"] != null) oGMapPoints = (List<DornenoGMapPoint>)m_HttpContext.Session[SessionStateKey + "_GMAP_POINTS"]; } return oGMapPoints; }
@@ -363,6 +367,7 @@ namespace Dorneno.TorraDex
       // empty.
       m_iFirstNonFixedProfileIdx = -1;
       m_sFirstNonFixedProfileKey = string.Empty;
+      m_bProfilesListed = true;
       if (!string.IsNullOrEmpty(sItemType) && DornenoGlobal.ItemTypeIndex(sItemType) >= 0)
       {
         // FIXED DESC puts fixed profiles first, so FirstNonFixedProfileIdx is a row index in this
@@ -399,11 +404,11 @@ namespace Dorneno.TorraDex
     }
     public static int FirstNonFixedProfileIdx
     {
-      get { return m_iFirstNonFixedProfileIdx; }
+      get { return m_bProfilesListed ? m_iFirstNonFixedProfileIdx : -1; }
     }
     public static string FirstNonFixedProfileKey
     {
-      get { return m_sFirstNonFixedProfileKey; }
+      get { return m_sFirstNonFixedProfileKey ?? string.Empty; }
     }
     public static string ListItemFields(string sItemProfile, string sUserLang)
     {
