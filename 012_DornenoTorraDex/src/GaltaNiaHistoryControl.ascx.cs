@@ -271,7 +271,7 @@ namespace Dorneno.TorraDex
                             {
                                 sMessage = sMessage + " (" + EvdaBex.DornenoGlobal.HtmlEncode(sAppId) + ")";
                             }
-                            lit.Text = EvdaBex.DornenoGlobal.HtmlEncode(sMessage);
+                            lit.Text = sMessage;
 
                             string sSingleValue = sAuditChanges.Split('\u0001')[0];
                             string[] arrNameValPair = GetFieldValuePair(sSingleValue);
@@ -322,7 +322,7 @@ namespace Dorneno.TorraDex
                             }
 
                             // File is relinked to folder. hence add file reltype audit
-                            if (m_dicRelItems.ContainsKey(sKeyRef))
+                            if (null != m_dicRelItems && m_dicRelItems.ContainsKey(sKeyRef))
                             {
                                 string sItemKeyToDel = m_dicRelItems[sKeyRef];
                                 string sItemTypeToDel = m_di.Application.Item.GetItemType(sItemKeyToDel);
@@ -345,7 +345,7 @@ namespace Dorneno.TorraDex
                         case "ADD_ITEMREL":
                         case "DELETE_ITEMREL":
                          
-                            if (m_dicRelItems.ContainsKey(sKeyRef))
+                            if (null != m_dicRelItems && m_dicRelItems.ContainsKey(sKeyRef))
                             {
                                 string sItemKeyAddDel = m_dicRelItems[sKeyRef];
                                 string sItemTypeAddDel = m_di.Application.Item.GetItemType(sItemKeyAddDel);
@@ -393,7 +393,7 @@ namespace Dorneno.TorraDex
                                                     sFieldName = EvdaBex.DornenoGlobal.HtmlEncode(m_di.FormFields.MemoField.Description);
                                                     if (fieldValPair.Length != 0)
                                                     {
-                                                        results[1] += "...";
+                                                        sFieldValue += "...";
                                                     }
 
                                                     // This code block will handle the case when the Memo field changed for the dmDocument chapters
@@ -432,7 +432,7 @@ namespace Dorneno.TorraDex
                                                         (parentContainer.IsDirectingPartner == true || parentContainer.IsContractingPartner == true))
                                                     {
                                                         sFieldName = EvdaBex.DornenoGlobal.HtmlEncode(Common.DornenoApp.LoadString("EDITFORM_INITIATEDBY_LABELTEXT"));
-                                                        sFieldValue = parentContainer.GetPartnerCustomerName(results[1].Trim());
+                                                        sFieldValue = EvdaBex.DornenoGlobal.HtmlEncode(parentContainer.GetPartnerCustomerName(results[1].Trim()));
                                                     }
                                                 }
                                                 else
@@ -963,7 +963,12 @@ namespace Dorneno.TorraDex
 
                             string sPreviousAuditData = Common.DornenoApp.Audit.GetPreviousAuditDataFolderTab(sKeyRef, sAuditChanges);
 
-                            string sPreviousTabValue = sPreviousAuditData.Substring(sPreviousAuditData.IndexOf(sFieldValue) + sFieldValue.Length).Split('\u0001')[0].Trim();
+                            string sPreviousTabValue = string.Empty;
+                            int iPrevPos = string.IsNullOrEmpty(sPreviousAuditData) ? -1 : sPreviousAuditData.IndexOf(sFieldValue);
+                            if (iPrevPos >= 0)
+                            {
+                                sPreviousTabValue = sPreviousAuditData.Substring(iPrevPos + sFieldValue.Length).Split('\u0001')[0].Trim();
+                            }
 
                             //Duplicate Tab name only would be captured as modified
                             if (!string.IsNullOrEmpty(sPreviousTabValue) && !string.IsNullOrEmpty(sPreviousAuditData))
