@@ -245,6 +245,7 @@ namespace Dorneno.TorraDex
 
             ListItem lItem;
             int iIndex = 0;
+            ddlProfileTypes.Items.Clear();
             for (int iCnt = 0; iCnt < sItemList.Length; iCnt++)
             {
                 sSingular = Common.DornenoApp.GetDornenoStringFromTable("ITEMTYPE", sItemList[iCnt], "SINGULAR");
@@ -314,11 +315,11 @@ namespace Dorneno.TorraDex
 
                 string sField = string.Empty;
                 dpItemProfile.Load(true);
+                // The list is cleared before any fields are added, so on a postback no older
+                // entries remain.
+                lbFields.Items.Clear();
                 if (dpItemProfile.Count > 0)
                 {
-                    // The list is cleared only when the profile has fields, so on a postback older
-                    // entries can remain.
-                    lbFields.Items.Clear();
                     for (int iCnt = 0; iCnt < dpItemProfile.Count; iCnt++)
                     {
                         DornenoField dField = dpItemProfile[iCnt];
