@@ -95,7 +95,10 @@ namespace Dorneno.TorraDex
         else if (m_htSettings.ContainsKey("BOOKNAME"))
         {
           result = Common.DornenoApp.Item.GetBookKeyFromName(m_htSettings["BOOKNAME"].ToString(), ItemType);
-          m_htSettings.Add("BOOKKEY", result);
+          lock (m_htSettings.SyncRoot)
+          {
+            m_htSettings["BOOKKEY"] = result;
+          }
           InsertSettingsIntoCache();
         }
         return result;
@@ -119,7 +122,10 @@ namespace Dorneno.TorraDex
           if (m_htSettings.ContainsKey("BOOKNAME"))
             return m_htSettings["BOOKNAME"].ToString();
           string sBookName = Common.DornenoApp.Item.QueryField("TEXT1", Key);
-          m_htSettings.Add("BOOKNAME", sBookName);
+          lock (m_htSettings.SyncRoot)
+          {
+            m_htSettings["BOOKNAME"] = sBookName;
+          }
           InsertSettingsIntoCache();
           return sBookName;
         }
@@ -457,6 +463,7 @@ namespace Dorneno.TorraDex
                 digNewDocument.Memo = sComments;
               //Commit to database
               digNewDocument.Commit();
+              m_sLastCheckedItemKey = "";
               //Update availability in catalog
               digItemToReserve.RecalcAndCommitMathMacros();
               //Send email
@@ -561,9 +568,25 @@ namespace Dorneno.TorraDex
             Common.DornenoApp.Item.ItemRelExists(sUserItemKey, sReservationItemKey, "ADDRESS", "DOCUMENT"))
         {
           //Delete reservation item
+          string sReservedItem = GetReservedItem(sReservationItemKey);
           GaltaNiaDocument digReservationItem = new GaltaNiaDocument(sReservationItemKey);
           digReservationItem.Application = Common.DornenoApp;
           digReservationItem.DeleteItem();
+          m_sLastCheckedItemKey = "";
+          //Update availability in catalog
+          if (sReservedItem.Length > 0)
+          {
+            GaltaNiaGeneral digReservedItem = new GaltaNiaGeneral(sReservedItem);
+            digReservedItem.Application = Common.DornenoApp;
+            digReservedItem.RecalcAndCommitMathMacros();
+          }
+          try
+          {
+            Common.CacheReset(ReservationBook.Key);
+          }
+          catch
+          {
+          }
           return true;
         }
       }
