@@ -25,8 +25,8 @@ namespace Dorneno.TorraDex
         private static int m_iLivenessFailedCount = 0;
         private static int m_iReadinessFailedCount = 0;
         /// <summary>
-        /// These two flags are instance fields on a reusable handler, so they are overwritten by
-        /// each request.
+        /// These two flags are instance fields on a handler that is not reused, so each request
+        /// sets its own.
         /// </summary>
         private bool m_bReadinessCheck = false;
         private static DateTime m_dtLastCheck = DateTime.MinValue;
@@ -35,6 +35,7 @@ namespace Dorneno.TorraDex
         /// One administrator app object is built lazily and shared by all health requests.
         /// </summary>
         private static App m_App = null;
+        private static readonly object m_oAppLock = new object();
         private static bool m_bItemCheck = false;
         private bool m_bFromAdmin = false;
         /// <summary>
@@ -46,19 +47,23 @@ namespace Dorneno.TorraDex
         {
             get
             {
-                if (m_App == null)
+                lock (m_oAppLock)
                 {
-                    m_App = DornenoGlobal.GetWebAppObject(HttpContext.Current, "HEALTHSEARCH", "ADMINISTRATOR");
-                    m_App.User = new DornenoUser(m_App, "ADMINISTRATOR");
+                    if (m_App == null)
+                    {
+                        var oApp = DornenoGlobal.GetWebAppObject(HttpContext.Current, "HEALTHSEARCH", "ADMINISTRATOR");
+                        oApp.User = new DornenoUser(oApp, "ADMINISTRATOR");
+                        m_App = oApp;
+                    }
+                    return m_App;
                 }
-                return m_App;
             }
         }
         public bool IsReusable
         {
             get
             {
-                return true;
+                return false;
             }
         }
 
