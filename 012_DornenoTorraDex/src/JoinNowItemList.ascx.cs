@@ -230,15 +230,15 @@ namespace Dorneno.TorraDex
                     dbtJoinItems.OnRowClick = "SaveFileToJoinNow(%1, %2,this);";
             }                        
 
-            // diParentItem is dereferenced here without a null check, so an empty or unresolved
-            // key throws on the first load. The auto address load skips SetBookTableProperties for
+            // An empty or unresolved key leaves diParentItem null, and then neither branch runs.
+            // The auto address load skips SetBookTableProperties for
             // that request.
-            if (!IsPostBack && diParentItem.Application.User.MailClassifierEnabled && oNewItemData != null && oNewItemData.AddressCount == -1)
+            if (!IsPostBack && diParentItem != null && diParentItem.Application.User.MailClassifierEnabled && oNewItemData != null && oNewItemData.AddressCount == -1)
             {
                 // The 300 ms delay lets the page finish loading before the address window opens.
                 this.Page.ClientScript.RegisterClientScriptBlock(this.Page.GetType(), "LoadAddressWindow", "setTimeout(function(){ console.log('Auto loading address selection'); CreateNewJoinNowItem(" + JsonConvert.SerializeObject(oNewItemData) + "); }, 300);", true);
             }
-            else
+            else if (diParentItem != null)
             {
                 SetBookTableProperties(diParentItem);
             }
