@@ -506,11 +506,18 @@ namespace Dorneno.TorraDex
               iFDLen = (int)oText1Field.UsedLen;
               bFDEna = oText1Field.ShowInForm;
             }
-            // Add on an existing key may fail when requests run concurrently. The catch below then
-            // keeps the values already read.
-            m_App.Cache.InMemoryCache.Add(sFDMandCacheKey, bFDMand);
-            m_App.Cache.InMemoryCache.Add(sFDLenCacheKey, iFDLen);
-            m_App.Cache.InMemoryCache.Add(sFDEnabledCacheKey, bFDEna);
+            // Add on an existing key may fail when requests run concurrently. The values already
+            // read are then kept and the page setup below still runs.
+            try
+            {
+              m_App.Cache.InMemoryCache.Add(sFDMandCacheKey, bFDMand);
+              m_App.Cache.InMemoryCache.Add(sFDLenCacheKey, iFDLen);
+              m_App.Cache.InMemoryCache.Add(sFDEnabledCacheKey, bFDEna);
+            }
+            catch (System.Exception exAdd)
+            {
+              System.Diagnostics.Trace.Write(exAdd);
+            }
           }
         }
         // Booleans are lowercased so the script reads true and false.
@@ -1070,7 +1077,7 @@ namespace Dorneno.TorraDex
           string sSessionKey = bIsNewItem ? "JoinNowNewItemKey" : "JoinNowCurrentBookKey";
           string sMenuitem = DornenoGlobal.ConvertNullAndTrim(e.Context.Session[sSessionKey]);
 
-          string sEventArgumentData = this.Request.Params["__EVENTARGUMENT"];
+          string sEventArgumentData = e.Context.Request.Params["__EVENTARGUMENT"];
           JoinNowStepChangedArgs oStepData = null;
           // The posted event argument is parsed as step data only in the SelectFile step. Other
           // steps never deserialize it.
@@ -1088,7 +1095,7 @@ namespace Dorneno.TorraDex
           if (sMenuitem.Length > 0)
           {
             string steptext = DornenoGlobal.ConvertNullAndTrim(e.Context.Session["CurrentStep"]);
-            m_bNewCaseDocument = NewCaseDocumentIsShown(e.Context.Session);
+            bool bNewCaseDocument = NewCaseDocumentIsShown(e.Context.Session);
             #region Formatting finalnode before finding breadcrumb tree path, by defalt folder type has to be sent to finalnode url
             SiteMapNode oFolderNode = null;
             SiteMapNode oLinkedNode = null;
@@ -1118,7 +1125,7 @@ namespace Dorneno.TorraDex
             {
               JoinNowStepChangedArgs oData = new JoinNowStepChangedArgs();
               oData.MetricId = "BREADCRUMB";
-              if (m_bNewCaseDocument == true)
+              if (bNewCaseDocument == true)
               {
                 oData.PreviousStep = JoinNowStep.BookList;
               }
@@ -1163,7 +1170,7 @@ namespace Dorneno.TorraDex
                     }
                     oData.BookKey = itemKey;
                     oData.NewStep = JoinNowStep.BookList;
-                    finalnode = FormatUrl(bIsNewItem, JoinNowGlobal.GetJoinNowStepChangeJSON(oData), m_bNewCaseDocument);
+                    finalnode = FormatUrl(bIsNewItem, JoinNowGlobal.GetJoinNowStepChangeJSON(oData), bNewCaseDocument);
                   }
                   #endregion
                   #region folderType
@@ -1184,7 +1191,7 @@ namespace Dorneno.TorraDex
                       }
                       oData.BookKey = sItemKey;
                       oData.NewStep = JoinNowStep.ItemList;
-                      finalnode = FormatUrl(bIsNewItem, JoinNowGlobal.GetJoinNowStepChangeJSON(oData), m_bNewCaseDocument);
+                      finalnode = FormatUrl(bIsNewItem, JoinNowGlobal.GetJoinNowStepChangeJSON(oData), bNewCaseDocument);
                       nodeTextFromJoinNowConfig = ((IGaltaNiaContainer)item).Title;
                     }
                     #region UseFolderItem
@@ -1236,7 +1243,7 @@ namespace Dorneno.TorraDex
                           // bExceededMaxFileCount is set on the step data so that the SelectFile
                           // branch at line 1048 can later take the tree path of sParentKey.
                           oData.bExceededMaxFileCount = true;
-                          oLinkedNode.Url = FormatUrl(bIsNewItem, JoinNowGlobal.GetJoinNowStepChangeJSON(oData), m_bNewCaseDocument);
+                          oLinkedNode.Url = FormatUrl(bIsNewItem, JoinNowGlobal.GetJoinNowStepChangeJSON(oData), bNewCaseDocument);
                         }
                       }
                     }
