@@ -103,9 +103,8 @@ namespace Dorneno.TorraDex
             // method is called again.
             if (btnFinish != null && !Page.ClientScript.IsStartupScriptRegistered("EnableFinishWizard"))
             {
-                // Unlike the step assignment above, NewItemData is dereferenced here without a
-                // null check.
-                string sSaveChangeButtonText = DornenoGlobal.ConvertNullAndTrim(oJoinNowStepArgs.NewItemData.SaveButtonText);
+                // As with the step assignment above, NewItemData may be null here.
+                string sSaveChangeButtonText = DornenoGlobal.ConvertNullAndTrim(oJoinNowStepArgs.NewItemData != null ? oJoinNowStepArgs.NewItemData.SaveButtonText : null);
                 string sSaveButtonTitle = string.Empty;
                 // Case-insensitive match: a button reading the "next" text gets the next-step
                 // tooltip, and any other text gets the save tooltip.
@@ -127,7 +126,7 @@ namespace Dorneno.TorraDex
                 string trackEventClassifier = string.Empty;
                 // Tracking fires only for documents created by the mail classifier with fewer than
                 // two addresses; the 100 ms timeout lets the page finish its own startup first.
-                if (oJoinNowStepArgs.NewItemData.CreatedByMailClassifier && oJoinNowStepArgs.NewItemData.AddressCount < 2 && string.Compare(oJoinNowStepArgs.NewItemData.ItemType, "DOCUMENT", true) == 0)
+                if (oJoinNowStepArgs.NewItemData != null && oJoinNowStepArgs.NewItemData.CreatedByMailClassifier && oJoinNowStepArgs.NewItemData.AddressCount < 2 && string.Compare(oJoinNowStepArgs.NewItemData.ItemType, "DOCUMENT", true) == 0)
                 {
                     // A non-empty case root book key selects the case-specific event name.
                     string docCreated = oApp.Config.ZtcRootBookKey.Length > 0 ? "CaseDocumentCreated" : "DocumentCreated";
