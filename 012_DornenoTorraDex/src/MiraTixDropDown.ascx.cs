@@ -98,7 +98,7 @@ namespace Dorneno.TorraDex
 				btnDownArrowText.Visible = ShowButtonFace && CommonShared.DornenoApp.User.CanViewTabletUI;
 				if (!btnDownArrowText.Visible)
 				{
-					lbDropDown.ToolTip = DornenoGlobal.HtmlAttributeEncode(ToolTip);
+					lbDropDown.ToolTip = ToolTip;
 				}
 			}
 			catch
