@@ -126,8 +126,10 @@ namespace Dorneno.TorraDex
             if (!string.IsNullOrEmpty(sType))
             {
                 DecisionMakingLinkType type = DecisionMakingLinkType.None;
-                // Any parsable name, including None, yields true.
-                bResult = Enum.TryParse<DecisionMakingLinkType>(sType, true, out type);
+                // Only a defined member name other than None yields true.
+                bResult = Enum.TryParse<DecisionMakingLinkType>(sType, true, out type)
+                    && type != DecisionMakingLinkType.None
+                    && Enum.GetNames(typeof(DecisionMakingLinkType)).Contains(sType.Trim(), StringComparer.OrdinalIgnoreCase);
             }
 
             return bResult;
