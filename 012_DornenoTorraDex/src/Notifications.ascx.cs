@@ -55,14 +55,14 @@ namespace Dorneno.TorraDex
             imgNotifWait.Visible = false;
             if(Mode == ShowNotificationMode.List)
             {
-                notifications = _IDN.GetRecentNotifications(m_App.User.UserName);
+                notifications = _IDN.GetRecentNotifications(this.UserName);
                 divNotificationList.Style.Add(HtmlTextWriterStyle.OverflowY, "auto");
                 divNotificationList.Style.Add(HtmlTextWriterStyle.Height, (m_App.User.CanViewTabletUI ? "400px" : "500px"));
             }
             else
             {
                 divBottom.Visible = false;
-                notifications = _IDN.GetAllNotifications(m_App.User.UserName);
+                notifications = _IDN.GetAllNotifications(this.UserName);
             }
             
             if (notifications != null && notifications.Tables.Count > 0 && notifications.Tables[0].Rows != null)
