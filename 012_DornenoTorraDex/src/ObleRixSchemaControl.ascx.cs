@@ -45,6 +45,7 @@ namespace Dorneno.TorraDex
         private string m_sXPathLabelCssClass = string.Empty;
         private string m_sConditionLabelCssClass = string.Empty;
         private string m_sXPathQueryLabelCssClass = string.Empty;
+        private System.Collections.Generic.List<XmlSchemaType> m_lstTypesInPath = new System.Collections.Generic.List<XmlSchemaType>();
 
 
 
@@ -385,15 +386,21 @@ namespace Dorneno.TorraDex
                     // restored from view state are kept and the schema file is not read again.
                     if (tvSchema.Nodes.Count == 0)
                     {
-                        // The schema is read from a temporary copy of the file. The copy is not
-                        // deleted when reading throws.
+                        // The schema is read from a temporary copy of the file. The copy is
+                        // deleted even when reading throws.
                         string sTempFile = System.IO.Path.GetTempFileName();
-                        DornenoFSO.CopyFile(XmlSchemaFileName, sTempFile);
-                        using (StreamReader sr = new StreamReader(sTempFile))
+                        try
                         {
-                            XmlSchema = System.Xml.Schema.XmlSchema.Read(sr, new ValidationEventHandler(this.SchemaValidationHandler));
+                            DornenoFSO.CopyFile(XmlSchemaFileName, sTempFile);
+                            using (StreamReader sr = new StreamReader(sTempFile))
+                            {
+                                XmlSchema = System.Xml.Schema.XmlSchema.Read(sr, new ValidationEventHandler(this.SchemaValidationHandler));
+                            }
                         }
-                        DornenoFSO.DeleteFile(sTempFile);
+                        finally
+                        {
+                            DornenoFSO.DeleteFile(sTempFile);
+                        }
                         if (XmlSchema != null)
                         {
                             BuildTreeFromSchema(XmlSchema);
@@ -413,7 +420,7 @@ namespace Dorneno.TorraDex
             lblXPathText.Text = DornenoGlobal.HtmlEncode(XPathLabelText);
             lblXPathQueryText.Text = DornenoGlobal.HtmlEncode(XPathQueryLabelText);
             btnOK.Text = OKButtonText;
-            btnAdd.Style.Add("tooltip", AddButtonText);
+            btnAdd.Attributes["title"] = AddButtonText;
             // The operator list is cleared and refilled on every request, so it never holds
             // duplicates.
             ddlSign.Items.Clear();
@@ -477,7 +484,7 @@ namespace Dorneno.TorraDex
                 // as an attribute.
                 if (sPath.IndexOf("%1") > 0)
                 {
-                    sXPathQuery = sPath.Replace("%1", " " + sSign + " " + "'" + sCondition + "'");
+                    sXPathQuery = sPath.Replace("%1", " " + sSign + " " + QuoteXPathLiteral(sCondition));
                 }
                 else
                 {
@@ -488,13 +495,26 @@ namespace Dorneno.TorraDex
                     {
                         // The element's trimmed text is compared, e.g. "/order/total" with "=" and
                         // "10" gives "/order/total[normalize-space(string()) = '10']". The value
-                        // is wrapped in single quotes as entered.
-                        sXPathQuery = sPath + "[normalize-space(string()) " + sSign + " '" + sCondition + "']";
+                        // is written as an XPath string literal.
+                        sXPathQuery = sPath + "[normalize-space(string()) " + sSign + " " + QuoteXPathLiteral(sCondition) + "]";
                     }
                 }
             }
             catch { }
             return sXPathQuery;
+        }
+
+        private static string QuoteXPathLiteral(string sValue)
+        {
+            if (sValue.IndexOf('\'') < 0)
+            {
+                return "'" + sValue + "'";
+            }
+            if (sValue.IndexOf('"') < 0)
+            {
+                return "\"" + sValue + "\"";
+            }
+            return "concat('" + sValue.Replace("'", "', \"'\", '") + "')";
         }
         #endregion
 
@@ -559,9 +579,17 @@ namespace Dorneno.TorraDex
 
                 tnParent.ChildNodes.Add(tnElement);
                 XmlSchemaType xst = xse.ElementSchemaType;
-                if (xst != null)
+                if (xst != null && !m_lstTypesInPath.Contains(xst))
                 {
-                    AddSchemaSubTree(xst as XmlSchemaComplexType, tnElement);
+                    m_lstTypesInPath.Add(xst);
+                    try
+                    {
+                        AddSchemaSubTree(xst as XmlSchemaComplexType, tnElement);
+                    }
+                    finally
+                    {
+                        m_lstTypesInPath.Remove(xst);
+                    }
                 }
             }
         }
