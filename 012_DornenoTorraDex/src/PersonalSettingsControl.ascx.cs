@@ -185,7 +185,7 @@ namespace Dorneno.TorraDex
 
 				// This row can only be used when DDC cannot be detected and is not forced on, the
 				// same condition the save path checks.
-				this.trMacHasDDC.Visible = Common.CannotDetectDdc && !app.Config.AlwaysHasDDC;
+				this.trMacHasDDC.Visible = !m_bJoinNow && Common.CannotDetectDdc && !app.Config.AlwaysHasDDC;
 
 				// Hide the following checkboxes for mobile webkit devices
 				if (Dorneno.DornenoApp.Config.IsMobileWebKit)
@@ -531,7 +531,9 @@ namespace Dorneno.TorraDex
 						m_App.Cache.CacheReset("ROOT", m_App.User.UserName);
 					}
 
-					m_App.User.CurrentPageSelectionMode = (DornenoUser.PageSelectionMode)DornenoGlobal.ConvertNullToInt32(this.Request.Params[this.ddlPageSelection.ClientID.Replace("_", "$")]);
+					string sPageSelection = this.Request.Params[this.ddlPageSelection.ClientID.Replace("_", "$")];
+					if (!string.IsNullOrEmpty(sPageSelection))
+						m_App.User.CurrentPageSelectionMode = (DornenoUser.PageSelectionMode)DornenoGlobal.ConvertNullToInt32(sPageSelection);
 					if (!Dorneno.DornenoApp.Config.IsMobileWebKit)
 					{
 						m_App.User.SetUserVar("USEDECOSEMLVIEWER", (string.Compare(this.Request.Params[this.chkDornenoEMLViewer.ClientID.Replace("_", "$")], "on") == 0) ? "1" : "0");
@@ -565,7 +567,8 @@ namespace Dorneno.TorraDex
 
 				} // like current options are not available for JoinNow...
 
-				m_App.User.SetUserVar("SHOWNEXTACTION", (string.Compare(this.Request.Params[this.chkShowNextAction.ClientID.Replace("_", "$")], "on") == 0) ? "1" : "0");
+				if (!m_bJoinNow)
+					m_App.User.SetUserVar("SHOWNEXTACTION", (string.Compare(this.Request.Params[this.chkShowNextAction.ClientID.Replace("_", "$")], "on") == 0) ? "1" : "0");
 
 				var language = DornenoGlobal.RemoveScript(DornenoGlobal.ConvertNullAndTrim(this.Request.Params[this.hfLanguage.ClientID.Replace("_", "$")]), false);
 				// Only the first two characters are kept, so a longer posted value is cut down to
@@ -590,7 +593,8 @@ namespace Dorneno.TorraDex
 
 				if (m_bJoinNow)
 				{
-					m_App.User.MailClassifierEnabled = DornenoGlobal.ConvertNullToBool(Request.Params[chkMailClassifierEnabled.ClientID.Replace("_", "$")]);
+					if (m_App.Config.JOINNowClassifierEnabled)
+						m_App.User.MailClassifierEnabled = DornenoGlobal.ConvertNullToBool(Request.Params[chkMailClassifierEnabled.ClientID.Replace("_", "$")]);
 
 					if (m_bJoinNowDesktopClient)
 					{
@@ -643,7 +647,9 @@ namespace Dorneno.TorraDex
 					if (sOption.Length > 0)
 						this.ddlAlwaysOpen.Items.Add(new ListItem(DornenoGlobal.FirstUpper(sOption.ToLower()), i.ToString()));
 				}
-				this.ddlAlwaysOpen.SelectedValue = DornenoGlobal.ConvertNullAndTrim((int)m_App.User.StartupMode);
+				ListItem liStartup = this.ddlAlwaysOpen.Items.FindByValue(DornenoGlobal.ConvertNullAndTrim((int)m_App.User.StartupMode));
+				if (liStartup != null)
+					this.ddlAlwaysOpen.SelectedValue = liStartup.Value;
 			}
 		}
 
