@@ -43,6 +43,12 @@ namespace Dorneno.TorraDex
                         {
                             sExtension = sExtension.Substring(0, iQmarkPos);
                         }
+                        if (sExtension.IndexOfAny(new char[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar, Path.VolumeSeparatorChar }) >= 0 || sExtension.Contains(".."))
+                        {
+                            System.Diagnostics.Trace.WriteLine("Invalid report content path requested");
+                            ReturnHttpError(context, 404, "Not found");
+                            return;
+                        }
                         bool useUserVar = string.Compare(sExtension, "txt", true) == 0;
 
                         if (useUserVar)
