@@ -369,7 +369,12 @@ namespace Dorneno.TorraDex
                             if (sAttr != null && sAttr.Value.IndexOf("://") < 0)
                             {
                                 string sSrc = sAttr.Value;
-                                if (sSrc.StartsWith("/"))
+                                if (sSrc.StartsWith("//"))
+                                {
+                                    sAttr.Value = new Uri(m_sRssUrl).Scheme + ":" + sSrc;
+                                    bModified = true;
+                                }
+                                else if (sSrc.StartsWith("/"))
                                 {
                                     Uri rssUri = new Uri(m_sRssUrl);
                                     sAttr.Value = rssUri.Scheme + "://" + rssUri.Host + sSrc;
@@ -965,7 +970,7 @@ namespace Dorneno.TorraDex
                         dtInterval = DateTime.Now.AddDays(-1 * (this.LastPubDate + 1));
                     }
 
-                    for (int i = m_dsRssDataset.Tables["item"].Rows.Count - 1; i > 0; i--)
+                    for (int i = m_dsRssDataset.Tables["item"].Rows.Count - 1; i >= 0; i--)
                     {
                         if (m_dsRssDataset.Tables["item"].Columns.Contains("pubDate") && !m_dsRssDataset.Tables["item"].Rows[i].IsNull("pubDate"))
                         {
