@@ -40,7 +40,7 @@ namespace Dorneno.TorraDex
 
                     if (this.Page.IsPostBack)
                     {
-                        string sTarget = HttpContext.Current.Request.Params["__EVENTTARGET"];
+                        string sTarget = HttpContext.Current.Request.Params["__EVENTTARGET"] ?? string.Empty;
                         // The sort buttons are registered with IDs SORT_ASC and SORT_DESC, so a
                         // postback from either carries a target ending in that ID; the choice is
                         // saved as a user variable before it is read back below.
