@@ -51,12 +51,14 @@ namespace Dorneno.TorraDex
                 tvCatchword.ExpandImageUrl = "images/ipad/tvexpand.png";
                 tvCatchword.CollapseImageUrl = "images/ipad/tvcollapse.png";
             }
-
-            /*
-             * E20121217.1 LWG-EBD - Default symbols should be arrowheads
-             */
-            tvCatchword.ExpandImageUrl = "images/HandlerUI/right-arrow.png";
-            tvCatchword.CollapseImageUrl = "images/HandlerUI/down-arrow.png";
+            else
+            {
+                /*
+                 * E20121217.1 LWG-EBD - Default symbols should be arrowheads
+                 */
+                tvCatchword.ExpandImageUrl = "images/HandlerUI/right-arrow.png";
+                tvCatchword.CollapseImageUrl = "images/HandlerUI/down-arrow.png";
+            }
 
         }
 
@@ -685,8 +687,10 @@ namespace Dorneno.TorraDex
                 if (oSession != null)
                 {
                     string sSession = oSession.ToString();
-                    /*  replace all instances of sSessionValue with '' */
-                    sSession = sSession.Replace(sSessionValue, "");
+                    /*  remove all entries equal to sSessionValue */
+                    List<string> aValues = new List<string>(sSession.Split('|'));
+                    aValues.RemoveAll(s => s == sSessionValue || s.Length == 0);
+                    sSession = string.Join("|", aValues.ToArray());
                     sSession = sSession.Replace("||", "|");
                     if (sSession.StartsWith("|"))
                         sSession = sSession.Substring(1);
