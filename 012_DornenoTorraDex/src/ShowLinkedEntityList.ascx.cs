@@ -50,10 +50,7 @@ namespace Dorneno.TorraDex
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
-            {
-                BindRepeaterList();
-            }
+            BindRepeaterList();
         }
 
         /// <summary>
