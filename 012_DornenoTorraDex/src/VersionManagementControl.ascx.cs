@@ -74,6 +74,10 @@ namespace Dorneno.TorraDex
             switch (vmaVersionAction)
             {
                 case VersionMgmtActions.RollbackFileVersion:
+                    if (!m_dib.Rights.MayEdit)
+                    {
+                        throw new HttpException(403, "Unauthorized access to file.");
+                    }
                     string strSelectedVersionNumber = DornenoGlobal.ConvertNullAndTrim(this.inpSelectedVersionNumber.Value);
                     if (m_App.Config.DatabaseFileStorageEnabled)
                     {
