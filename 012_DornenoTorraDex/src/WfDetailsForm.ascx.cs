@@ -494,9 +494,12 @@ namespace Dorneno.TorraDex
 					}
 				}
 			}
-			// Reached only when no end node was found with a known start, so an open run is
-			// measured up to the current time.
-			dtMax = DateTime.Now;
+			// Reached when no end node was found with a known start; a run without an end date
+			// is measured up to the current time.
+			if (DateTime.Compare(dtMax, DateTime.MinValue) == 0)
+			{
+				dtMax = DateTime.Now;
+			}
 		}
 
 		#endregion
