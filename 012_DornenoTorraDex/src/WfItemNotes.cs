@@ -77,7 +77,7 @@ namespace Dorneno.TorraDex
                 lblUserName.Text = DornenoGlobal.HtmlEncode(sUserFullName);
                 lblDateTime.Text = DornenoGlobal.HtmlEncode(string.Format(" [{0}]", new DornenoDate(Note.Date).ToString(m_App.User.Language, true)));
 
-                string script = "m_bEditFormChanged = true; this.style.backgroundcolor = '#F3F6F7'";
+                string script = "m_bEditFormChanged = true; this.style.backgroundColor = '#F3F6F7'";
 
                 tbwme.WatermarkText = m_App.LoadString("WORKFLOWCOMMENTS_ADD_COMMENT");
 
@@ -194,11 +194,11 @@ namespace Dorneno.TorraDex
                         // the control is not read-only. All other notes are shown as encoded text.
                         if (Note.NoteType != Dorneno.GaltaNia.Note.enNoteType.ntNormal && String.Compare(Note.UserName, m_App.User.UserName, true) == 0 && !ReadOnly)
                         {
-                            // The height uses the textbox text as it stands before the note text
-                            // is assigned below. Above 20 lines the padding drops from 20 to 10
+                            // The height uses the line count of the note text that is assigned
+                            // below. Above 20 lines the padding drops from 20 to 10
                             // px. For example, 3 lines give 3*19+20 = 77 px and 25 lines give
                             // 25*19+10 = 485 px. Empty text still counts as 1 line, giving 39 px.
-                            int lineCount = this.txtAddNote.Text.Split('\n').Length;
+                            int lineCount = (Note.Text ?? string.Empty).Split('\n').Length;
 
                             if (lineCount > 20)
                             {
