@@ -101,6 +101,7 @@ namespace Dorneno.Integration.Admin.Repositories
             }
             catch (Exception)
             {
+                throw;
                 
             }
             // Returns the instance that was passed in, not the tracked copy that received its
