@@ -10,8 +10,6 @@ namespace Dorneno.Integration.Admin.Web.App_Start
             bundles.Add(new Bundle("~/bundles/angular-app")
                 .IncludeDirectory(
                     "~/AngularApp/dist/angular-app", "*.js", false)
-                .IncludeDirectory(
-                    "~/AngularApp/dist/angular-app", "*.js.map", false)
             );
 
             bundles.Add(new StyleBundle("~/Content/AngularApp")
