@@ -12,7 +12,6 @@ namespace Dorneno.ActionableMessages.Model
         [Key]
         public Guid Id { get; set; }
 
-        [ForeignKey("FK_Instance")]
         public Guid InstanceId { get; set; }
 
         /// <summary>
