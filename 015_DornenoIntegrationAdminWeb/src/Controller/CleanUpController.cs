@@ -710,17 +710,16 @@ namespace Dorneno.Integration.Admin.Web.Controller
                 estimatedTimeLeft = TimeSpan.FromTicks(recordsLeft * averageTicksToProcessRecords);
             }
 
-            // TimeRunning and TimeLeft are rebuilt from hours, minutes and seconds only, which
-            // drops milliseconds and also drops whole days, so a job that has run 25 hours reports
-            // 1 hour.
+            // TimeRunning and TimeLeft are rebuilt from days, hours, minutes and seconds, which
+            // drops milliseconds only.
             var progress = new CleanUpProgressEventArgs()
             {
                 ActionType = args.ActionType,
                 RecordsProcessed = args.RecordsProcessed,
                 TotalRecords = args.TotalRecords,
                 FailedRecords = args.FailedRecords,
-                TimeRunning = new TimeSpan(timeRunning.Hours, timeRunning.Minutes, timeRunning.Seconds),
-                TimeLeft = new TimeSpan(estimatedTimeLeft.Hours, estimatedTimeLeft.Minutes, estimatedTimeLeft.Seconds),
+                TimeRunning = new TimeSpan(timeRunning.Days, timeRunning.Hours, timeRunning.Minutes, timeRunning.Seconds),
+                TimeLeft = new TimeSpan(estimatedTimeLeft.Days, estimatedTimeLeft.Hours, estimatedTimeLeft.Minutes, estimatedTimeLeft.Seconds),
                 Message = args.Message,
                 Status = args.Status,
                 ErrorOccurred = args.ErrorOccurred,
