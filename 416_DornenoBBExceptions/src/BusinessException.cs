@@ -46,14 +46,21 @@ namespace Dorneno.BB.Exceptions
 
         /// <summary>
         /// The resource lookup uses the current UI culture; an unknown code yields just the prefix
-        /// and code, since GetString returns null.
+        /// and code, since GetString returns null, and so do texts that are not embedded.
         /// </summary>
         public override string Message
         {
             get
             {
-                return "Dorneno.BB.Exceptions.BusinessException " + exceptionId + ": " + 
-                    BusinessExceptions.ResourceManager.GetString(exceptionId);
+                string text = null;
+                try
+                {
+                    text = BusinessExceptions.ResourceManager.GetString(exceptionId);
+                }
+                catch (System.Resources.MissingManifestResourceException)
+                {
+                }
+                return "Dorneno.BB.Exceptions.BusinessException " + exceptionId + ": " + text;
             }
         }
 
