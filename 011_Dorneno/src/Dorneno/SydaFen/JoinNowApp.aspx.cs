@@ -149,7 +149,7 @@ namespace Dorneno.SydaFen
                     }
                     if (DornenoGlobal.ConvertNullToBool(Session["ResetSaveButton"]))
                     {
-                        ScriptManager.RegisterStartupScript(this.Page, GetType(), "EnableFinishWizard", "EnableFinishWizardButton('" + this.Page.Master.FindControl("btnSave").ClientID.ToString() + "', '" + oApp.LoadString("JOINNOWSAVETODECOS") + "','" + oApp.LoadString("JOINNOWTITLE_SAVE") + "');EnableDisableFinishWizardButton(false);", true);
+                        ScriptManager.RegisterStartupScript(this.Page, GetType(), "EnableFinishWizard", "EnableFinishWizardButton('" + this.Page.Master.FindControl("btnSave").ClientID.ToString() + "', " + DornenoGlobal.JSEncodeQuoted(oApp.LoadString("JOINNOWSAVETODECOS")) + "," + DornenoGlobal.JSEncodeQuoted(oApp.LoadString("JOINNOWTITLE_SAVE")) + ");EnableDisableFinishWizardButton(false);", true);
                         Session.Remove("ResetSaveButton");
                     }
 
