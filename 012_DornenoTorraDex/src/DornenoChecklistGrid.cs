@@ -68,7 +68,7 @@ namespace Dorneno.TorraDex
           Button btnHandle = new Button();
           btnHandle.Text = sStatus;
           btnHandle.ID = "btnStatus";
-          btnHandle.ToolTip = DornenoGlobal.HtmlAttributeEncode(sTooltip);
+          btnHandle.ToolTip = sTooltip;
           btnHandle.CssClass = sCssClass;
           btnHandle.Visible = bEnabled;
           btnHandle.OnClientClick = sOnClientClick;

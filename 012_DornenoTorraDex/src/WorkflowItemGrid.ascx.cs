@@ -168,7 +168,7 @@ namespace Dorneno.TorraDex {
 				bool bVisible = true;
 				Common.GetHandleButtonProperties(WorkflowLinkInstance, out sText, out sCssClass, out sGetStatusValueDate, out buseSubmitBehavior, out bVisible, out string sToolTip);
 				btnHandleButton.Text = sText;
-				btnHandleButton.ToolTip = DornenoGlobal.HtmlAttributeEncode(sToolTip);
+				btnHandleButton.ToolTip = sToolTip;
 				btnHandleButton.CssClass = sCssClass;
 				btnHandleButton.Visible = bVisible;
 				btnHandleButton.OnClientClick = sGetStatusValueDate;

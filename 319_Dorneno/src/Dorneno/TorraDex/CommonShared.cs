@@ -1376,7 +1376,7 @@ namespace Dorneno.TorraDex
 							}
 						}
 						sAccessKeyText += sAccessKey.ToLower() + "]";
-						wc.ToolTip = DornenoGlobal.HtmlAttributeEncode(sAccessKeyText.Trim());
+						wc.ToolTip = sAccessKeyText.Trim();
 					}
 				}
 			}
