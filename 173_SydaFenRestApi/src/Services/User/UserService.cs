@@ -13,10 +13,10 @@ namespace SydaFen.RestApi.Services.User
     public class UserService : BaseApiService, IUserService
     {
         /// <summary>
-        /// Each type is wrapped in pipes so the lookup matches a whole type, e.g. "|image/png|" is
+        /// Each type is wrapped in pipes so the lookup matches a whole type, e.g. "|image/gif|" is
         /// not found while "|image/jpeg|" is.
         /// </summary>
-        private const string AllowedContentTypes = "|image/jpeg|image/pjpeg|image/x-png|image/bmp|";
+        private const string AllowedContentTypes = "|image/jpeg|image/pjpeg|image/png|image/x-png|image/bmp|";
 
 
 
