@@ -107,13 +107,15 @@ namespace Dorneno.EvdaBex
                 if (oWFLinkInstance != null && oWFLinkInstance.ItemDataRow != null)
                 {
                     string sError = string.Empty;
+                    bool bAssigned = false;
 
                     if (oWFLinkInstance.ActionHandlerType == WFActionHandlerType.UserRole && oWFLinkInstance.AssignedToUserRole)
                     {
                         Application.WorkFlow.AssignActivity(oWFLinkInstance, sRemark, sNewHandler, out sError);
+                        bAssigned = string.IsNullOrEmpty(sError);
                     }
 
-                    if (!string.IsNullOrEmpty(sError))
+                    if (bAssigned)
                         Succeeded++;
                     else
                         Failed++;
