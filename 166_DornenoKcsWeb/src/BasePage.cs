@@ -135,7 +135,7 @@ namespace Dorneno.Kcs.Web
                         {
                             // save the requested URL in the state
                             string state = Request.RawUrl;
-                            Response.Redirect(Dorneno.OidcClient.Client.Instance.GetAuthnReqUrl() + "&state=" + state);
+                            Response.Redirect(Dorneno.OidcClient.Client.Instance.GetAuthnReqUrl() + "&state=" + HttpUtility.UrlEncode(state));
                             HttpContext.Current.ApplicationInstance.CompleteRequest();
                         }
 

@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Web.ManagementConsole
                         else if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.Oidc) //Oidc Authentication
                         {
                             string url = Request.RawUrl;
-                            Response.Redirect(Client.Instance.GetAuthnReqUrl() + "&state=" + url);
+                            Response.Redirect(Client.Instance.GetAuthnReqUrl() + "&state=" + HttpUtility.UrlEncode(url));
                             HttpContext.Current.ApplicationInstance.CompleteRequest();
                         }
                         else if (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.Saml2) //Saml2 Authentication

@@ -106,7 +106,7 @@ namespace Dorneno.QuanoBex
                 }
 
                 if (directToAuth)
-                    Response.Redirect(DornenoApp.MultiFactorAuth.MFAUrl(User.Identity.Name.ToUpper()) + "&MidetecUrl=" + Request.Url.PathAndQuery);
+                    Response.Redirect(DornenoApp.MultiFactorAuth.MFAUrl(User.Identity.Name.ToUpper()) + "&MidetecUrl=" + HttpUtility.UrlEncode(Request.Url.PathAndQuery));
             }
 
 
@@ -210,8 +210,8 @@ namespace Dorneno.QuanoBex
                             _rurl = Request.RawUrl;
                         }
 
-                        // The raw URL goes in the state parameter unencoded.
-                        string authURL = Client.Instance.GetAuthnReqUrl() + "&state=" + _rurl;
+                        // The return URL goes in the state parameter, URL-encoded.
+                        string authURL = Client.Instance.GetAuthnReqUrl() + "&state=" + HttpUtility.UrlEncode(_rurl);
                         Response.Redirect(authURL);
 
                         HttpContext.Current.ApplicationInstance.CompleteRequest();
