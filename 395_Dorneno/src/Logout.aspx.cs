@@ -19,7 +19,7 @@ public partial class Logout : AdminBasePage
 	protected override void OnPreInit(EventArgs e)
 	{
 		//Per Browser cache legen
-		Response.AddHeader("Clear-Site-Data", "cache");
+		Response.AddHeader("Clear-Site-Data", "\"cache\"");
 		NeedsAuthentication = false;
 	}
 

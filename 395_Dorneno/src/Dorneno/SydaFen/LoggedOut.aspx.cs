@@ -19,7 +19,7 @@ namespace Dorneno.SydaFen
         {
             // Asks the browser to clear its cached responses for the site once the user is signed
             // out.
-            Response.AddHeader("Clear-Site-Data", "cache");
+            Response.AddHeader("Clear-Site-Data", "\"cache\"");
 
             // Must be false before base.OnPreInit, or the base page would force sign-in on the
             // signed-out page itself.
