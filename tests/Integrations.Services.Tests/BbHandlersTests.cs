@@ -18,20 +18,28 @@ namespace Integrations.Services.Tests
     /// metadata beside it), its settings at the cloud configuration stand-in and its queues in a
     /// folder of its own.
     /// </summary>
-    public sealed class BbHandlerProgram : IDisposable
+    public class BbHandlerProgram : IDisposable
     {
         public const string InstanceId = "9a8b7c6d-0000-4000-8000-000000000001";
         public const string InputQueue = "Dorneno.Integrations.BB.InputQueue";
+        public const string InputErrorQueue = "Dorneno.Integrations.BB.InputErrorQueue";
         readonly Process _program;
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "i22-bb-" + Guid.NewGuid().ToString("N"));
         public string Queues => Path.Combine(Root, "queues");
         public string Log => Path.Combine(Root, "BerichtenBox", "bin", "Logs", "BerichtenBoxProcessor.log");
         public CloudConfigurationService.ConfigurationService Configuration { get; }
-        public Integrations.Tests.ConnectEntityServiceHost Connect { get; } = new Integrations.Tests.ConnectEntityServiceHost("i37_integrations_bb");
+        public Integrations.Tests.ConnectEntityServiceHost Connect { get; }
 
-        public BbHandlerProgram()
+        public BbHandlerProgram() : this(true)
         {
+        }
+
+        /// <summary>Without Connect, the program's Connect address is a port where nothing listens.</summary>
+        protected BbHandlerProgram(bool connect)
+        {
+            Connect = connect ? new Integrations.Tests.ConnectEntityServiceHost("i37_integrations_bb") : null;
+            var connectUrl = connect ? Connect.Url : "http://127.0.0.1:" + FreePort() + "/connect/webservices/EntityService.svc";
             var product = Path.Combine(Root, "BerichtenBox");
             var bin = Path.Combine(product, "bin");
             Directory.CreateDirectory(bin);
@@ -44,7 +52,7 @@ namespace Integrations.Services.Tests
             File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:9183/config/", configPrefix));
             Configuration = new CloudConfigurationService.ConfigurationService(configPrefix);
             var settings = "<root><Info><add key=\"InstanceId\" value=\"" + InstanceId + "\" /></Info><Settings>"
-                + "<add key=\"ConnectUrl\" value=\"" + Connect.Url + "\" />"
+                + "<add key=\"ConnectUrl\" value=\"" + connectUrl + "\" />"
                 + "<add key=\"SystemId\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.SystemCode + "\" /><add key=\"SystemPassword\" value=\"" + Integrations.Tests.ConnectEntityServiceHost.Password + "\" />"
                 + "<add key=\"CitizenCollection\" value=\"CITIZENS\" />"
                 // The BerichtenBox's services: the handler makes their clients at its start, the feedback calls neither.
@@ -131,7 +139,7 @@ namespace Integrations.Services.Tests
             {
             }
             Configuration.Dispose();
-            Connect.Dispose();
+            Connect?.Dispose();
             for (int attempt = 0; attempt < 5 && Directory.Exists(Root); attempt++)
             {
                 try
@@ -172,6 +180,41 @@ namespace Integrations.Services.Tests
             }
             Assert.DoesNotContain("ERROR", _program.ReadLog());
             Assert.Contains("OK", _program.Connect.DocumentField("DOC4711", "TEXT2"));
+            Assert.Empty(Directory.GetFiles(Path.Combine(_program.Queues, BbHandlerProgram.InputQueue)));
+        }
+    }
+
+    /// <summary>The handler program with Connect out of reach.</summary>
+    public sealed class BbHandlerProgramWithoutConnect : BbHandlerProgram
+    {
+        public BbHandlerProgramWithoutConnect() : base(false)
+        {
+        }
+    }
+
+    public class BbHandlersWithoutConnectTests : IClassFixture<BbHandlerProgramWithoutConnect>
+    {
+        readonly BbHandlerProgramWithoutConnect _program;
+
+        public BbHandlersWithoutConnectTests(BbHandlerProgramWithoutConnect program)
+        {
+            _program = program;
+        }
+
+        // A feedback request that fails is retried and then kept in the error queue, not taken and lost.
+        [Fact]
+        public async Task A_feedback_request_that_cannot_reach_Connect_is_kept_in_the_error_queue()
+        {
+            Assert.True(Directory.Exists(Path.Combine(_program.Queues, BbHandlerProgram.InputQueue)));
+            await _program.Send(new UpdateFeedbackRequest { CorelationId = Guid.NewGuid().ToString(), DocumentIdentifier = "DOC4712", ResponseMessage = "OK" });
+
+            var errorQueue = Path.Combine(_program.Queues, BbHandlerProgram.InputErrorQueue);
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(60) && !(Directory.Exists(errorQueue) && Directory.GetFiles(errorQueue).Length > 0))
+            {
+                await Task.Delay(300);
+            }
+            Assert.True(Directory.Exists(errorQueue) && Directory.GetFiles(errorQueue).Length == 1);
             Assert.Empty(Directory.GetFiles(Path.Combine(_program.Queues, BbHandlerProgram.InputQueue)));
         }
     }

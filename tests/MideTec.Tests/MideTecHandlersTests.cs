@@ -228,6 +228,29 @@ namespace MideTec.Tests
 			Assert.DoesNotContain("First draft", Get("BlobHandler.ashx/none/" + m_Site.BlobKey + ".txt", false).Content.ReadAsStringAsync().Result);
 		}
 
+		/// <summary>A weekly schedule kept on a user's management report (as the schedule dialog saves it: the standard text as
+		/// EmailText, the day as Days) shows again when the dialog (MgmntReportSchedular.aspx) is opened: its standard text and
+		/// its day.</summary>
+		[Fact]
+		public void AReportsSavedWeeklyScheduleShowsAgain()
+		{
+			const string sPath = "MgmntReportSchedular.aspx?RPTTYPE=0";
+			// The first opening makes the user's report of the overall kind.
+			Get(sPath);
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				string sKey = app.DataConn.SqlFirstString("SELECT ITEM_KEY FROM ITEM WHERE ITEMTYPE_KEY = 'REPORT' AND MARK = 'JDOE' AND NUM1 = 0 AND ITEM_DELETED IS NULL");
+				Assert.True(app.Item.SetItemMemo(sKey, "<ManagementReport Recipients=\"jdoe@example.com\" EmailText=\"Weekly figures\" RecurType=\"WEEKLY\" " +
+					"WeekInterval=\"1\" DayInterval=\"0\" MonthInterval=\"0\" DayNumber=\"0\" WeekNumber=\"0\" DayOfWeek=\"0\" EveryWeekDay=\"0\" Days=\"4\" DayOrWeek=\"\" SendTime=\"9:00\" />"));
+			}
+			var answer = Get(sPath);
+			string sPage = answer.Content.ReadAsStringAsync().Result;
+			Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+			Assert.Contains("Weekly figures</textarea>", sPage);
+			// Wednesday, the day kept ((int)DayOfWeek.Wednesday + 1; the lists of days start at Monday).
+			Assert.Matches("<option selected=\"selected\" value=\"4\">", sPage);
+		}
+
 		/// <summary>Two steps of a workflow are postponed on their pending item settings (PendingItemSettings.aspx, POSTPONE), each with
 		/// its reason; the postponement overview (PostponementOverview.aspx?WFInstanceKey=) lists both, each with its own reason.</summary>
 		[Fact]

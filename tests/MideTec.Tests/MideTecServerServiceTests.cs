@@ -97,6 +97,10 @@ namespace MideTec.Tests
 			var list = CallSignedIn("GetFilteredListItems", ("sFields", "A.ITEM_KEY"), ("sFilter", "<FILTER><FILTERSQL>A.IT_PARENT_KEY = 'LETTERSBOOK' AND A.ITEMTYPE_KEY = 'DOCUMENT'</FILTERSQL>" +
 				"<FILTERXML FIELDNAME=\"TEXT2\" FILTERVALUE=\"North\"/></FILTER>"), ("sProcessName", ""), ("bIsSaveForm", "false"), ("sTablePrefix", "A"), ("sSelectedBookKey", "LETTERSBOOK"));
 			Assert.Equal(new[] { m_Site.DocumentKey }, Column(list, "ITEM_KEY"));
+			// A filter of a field alone (no SQL part) likewise.
+			list = Call("GetFilteredListItems", "JDOE", ("sFields", "A.ITEM_KEY"), ("sFilter", "<FILTER><FILTERXML FIELDNAME=\"TEXT2\" FILTERVALUE=\"North\"/></FILTER>"),
+				("sProcessName", ""), ("bIsSaveForm", "false"), ("sTablePrefix", "A"), ("sSelectedBookKey", "LETTERSBOOK"));
+			Assert.Equal(new[] { m_Site.DocumentKey }, Column(list, "ITEM_KEY"));
 		}
 
 		/// <summary>A hierarchical book's list with a field's filter holds only the matching letter.</summary>

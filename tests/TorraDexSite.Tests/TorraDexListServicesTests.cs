@@ -67,6 +67,8 @@ namespace TorraDexSite.Tests
 			File.Delete(sSource);
 			File.Delete(sCompressed);
 			Assert.True((bool)m_Site.CallScript("TabletServices", "UploadFilePart", null, new { sToken, sUploadPath = sUpload, sFilePart = sPart, lOffSet = 0 }));
+			// The part sent again (a retry after a timeout) is written over itself.
+			Assert.True((bool)m_Site.CallScript("TabletServices", "UploadFilePart", null, new { sToken, sUploadPath = sUpload, sFilePart = sPart, lOffSet = 0 }));
 			Assert.True((bool)m_Site.CallScript("TabletServices", "EndUpload", null, new { sToken, sItemKey = m_Site.BlobKey, sUploadPath = sUpload }));
 			using (App app = m_Site.OpenApp("JDOE"))
 				Assert.Equal("Note written on the tablet", File.ReadAllText(((IGaltaNiaBlob)GaltaNia.GetIGaltaNiaFromKey(m_Site.BlobKey, app, "BLOB")).FileName));

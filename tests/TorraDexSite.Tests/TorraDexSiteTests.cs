@@ -564,6 +564,32 @@ namespace TorraDexSite.Tests
 			Assert.Equal("Check the stamp", m_Site.Query("SELECT MEMO FROM ITEM WHERE IT_PARENT_KEY = '" + sScan + "' AND ITEMTYPE_KEY = 'STICKYNOTE'"));
 		}
 
+		/// <summary>A folder's tab list (FolderTabs.aspx) deletes only the tab whose box is checked, also where another tab's
+		/// key begins with that tab's key.</summary>
+		[Fact]
+		public void TheFolderTabsListDeletesOnlyTheCheckedTab()
+		{
+			m_Site.Query("INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, SUBJECT1) VALUES ('FT1', 'FOLDER', 'LETTERSBOOK', 'Tabbed');" +
+				" INSERT INTO ITEM (ITEM_KEY, ITEMTYPE_KEY, IT_PARENT_KEY, TEXT1) VALUES ('FTAB1', 'TABS', 'FT1', 'Alpha'), ('FTAB12', 'TABS', 'FT1', 'Beta');" +
+				" INSERT INTO ITEMREL (ITEMREL_KEY, PARENT_KEY, PARENT_TYPE, CHILD_KEY, CHILD_TYPE) VALUES ('FTR1', 'FT1', 'FOLDER', 'FTAB1', 'TABS'), ('FTR12', 'FT1', 'FOLDER', 'FTAB12', 'TABS')");
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<HttpContent, string> open = content =>
+			{
+				var answer = m_Site.Send(() => { var message = new HttpRequestMessage(content == null ? HttpMethod.Get : HttpMethod.Post, m_Site.Url + "FolderTabs.aspx?I=FT1") { Content = content }; message.Headers.Add("Cookie", sCookie); return message; });
+				string sAnswer = answer.Content.ReadAsStringAsync().Result;
+				Assert.True(answer.StatusCode == HttpStatusCode.OK, sAnswer);
+				return sAnswer;
+			};
+			string sPage = open(null);
+			var fields = System.Text.RegularExpressions.Regex.Matches(sPage, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\"")
+				.Cast<System.Text.RegularExpressions.Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+			fields[System.Text.RegularExpressions.Regex.Match(sPage, "name=\"([^\"]*\\$CHK_FTAB12)\"").Groups[1].Value] = "on";
+			fields[System.Text.RegularExpressions.Regex.Match(sPage, "name=\"([^\"]*btnDelete)\"").Groups[1].Value] = "Delete";
+			open(new FormUrlEncodedContent(fields));
+			Assert.Equal("0", m_Site.Query("SELECT COUNT(*) FROM ITEM WHERE ITEM_KEY = 'FTAB12' AND ITEM_DELETED IS NULL"));
+			Assert.Equal("1", m_Site.Query("SELECT COUNT(*) FROM ITEM WHERE ITEM_KEY = 'FTAB1' AND ITEM_DELETED IS NULL"));
+		}
+
 		/// <summary>The other pages that take a master at run time (the popup master, or DornenoMaster53 for UnexpectedError and
 		/// DornenoFullTextPage) show their controls in its MainContent (PostponementOverview with its local resources' texts).</summary>
 		[Fact]
@@ -628,6 +654,8 @@ namespace TorraDexSite.Tests
 			fields["xml"] = "<root><itemrel key=\"SR1\" sequence=\"1\" /><itemrel key=\"SR2\" sequence=\"2\" /></root>";
 			send(sPath, new FormUrlEncodedContent(fields));
 			Assert.Equal(new[] { "SR1", "SR2" }, rows(send(sPath, null)));
+			// Without a sort order (O) the addressees are listed too.
+			Assert.Equal(new[] { "SR1", "SR2" }, rows(send("SortItems.aspx?I=" + m_Site.DocumentKey + "&SELTAB=ADDRESS", null)).OrderBy(k => k));
 			Assert.Empty(rows(send("SortItems.aspx?I=00000000000000000000000000000000&SELTAB=ADDRESS&O=ITEMREL.SEQUENCE", null)));
 		}
 
@@ -719,6 +747,44 @@ namespace TorraDexSite.Tests
 			Assert.DoesNotContain(asKeys[0], none.Content.ReadAsStringAsync().Result);
 		}
 
+		/// <summary>With the user's setting to show thumbnails in full-text results on, each result of
+		/// SearchResults.aspx shows its thumbnail (a document without a file: the not-available one).</summary>
+		[Fact]
+		public void AFullTextResultShowsItsThumbnailWhenTheUserAsksForIt()
+		{
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "PIERBOOK", "Piers", "PIERS"));
+				IGaltaNia doc = app.Item.CreateItem("PIERBOOK", "DOCUMENT");
+				doc.ItemDataRow["SUBJECT1"] = "Pier thumbnails";
+				doc.Commit();
+				app.User.ShowThumbnailInFulltextResult = true;
+			}
+			try
+			{
+				string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+				Func<string, string, HttpResponseMessage> get = (sPath, sCookies) => m_Site.Send(() =>
+				{
+					var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sPath);
+					message.Headers.Add("Cookie", sCookies);
+					return message;
+				});
+				var found = get("SearchResults.aspx?Query=pier", sCookie);
+				Assert.Equal(HttpStatusCode.Found, found.StatusCode);
+				string sSession = string.Join("; ", found.Headers.GetValues("Set-Cookie").Select(c => c.Split(';')[0]));
+				string sResults = get(found.Headers.Location.OriginalString.TrimStart('/'), sCookie + "; " + sSession).Content.ReadAsStringAsync().Result;
+				Assert.Contains("Pier thumbnails", sResults);
+				Assert.Contains("Thumbnail.aspx?B=NOTAVAILABLE", sResults);
+			}
+			finally
+			{
+				using (App app = m_Site.OpenApp("JDOE"))
+					app.User.ShowThumbnailInFulltextResult = false;
+			}
+		}
+
 		/// <summary>The search's visualisations (FullTextVisual.aspx, as the visualisation options open it on a search's
 		/// results) show the date graph and the source books graph of the results kept in the session.</summary>
 		[Fact]
@@ -749,6 +815,38 @@ namespace TorraDexSite.Tests
 			Assert.Contains("DateRangeDateCell", sDates);
 			Assert.Contains(DateTime.Now.Year.ToString(), sDates);
 			Assert.Contains("Harbours", get("FullTextVisual.aspx?VisualType=3&SessionStateKey=" + sKey, sCookie).Content.ReadAsStringAsync().Result);
+		}
+
+		/// <summary>The source books graph names a book whose key holds a hyphen (the graph keeps its entries as
+		/// "count-key"), and the date graph of a one-day range (d0/d1 of eight digits, as a day bar sets them) shows that
+		/// day as a plain day row, not the years.</summary>
+		[Fact]
+		public void ASearchsGraphsShowAHyphenatedBookAndADay()
+		{
+			using (App app = m_Site.OpenApp("JDOE"))
+			{
+				var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+				book.Application = app;
+				Assert.True(book.NewItem("ROOT", "DOCUMENT", "JETTY-BOOK", "Jetties", "JETTIES"));
+				IGaltaNia doc = app.Item.CreateItem("JETTY-BOOK", "DOCUMENT");
+				doc.ItemDataRow["SUBJECT1"] = "Jetty graphs";
+				doc.Commit();
+			}
+			string sCookie = m_Site.SignIn("JDOE", TorraDexSite.Password);
+			Func<string, string, HttpResponseMessage> get = (sPath, sCookies) => m_Site.Send(() =>
+			{
+				var message = new HttpRequestMessage(HttpMethod.Get, m_Site.Url + sPath);
+				message.Headers.Add("Cookie", sCookies);
+				return message;
+			});
+			var found = get("SearchResults.aspx?Query=jetty", sCookie);
+			Assert.Equal(HttpStatusCode.Found, found.StatusCode);
+			sCookie += "; " + string.Join("; ", found.Headers.GetValues("Set-Cookie").Select(c => c.Split(';')[0]));
+			string sKey = found.Headers.Location.OriginalString.Split('=')[1];
+			Assert.Contains("Jetties", get("FullTextVisual.aspx?VisualType=3&SessionStateKey=" + sKey, sCookie).Content.ReadAsStringAsync().Result);
+			string sDay = get("FullTextVisual.aspx?VisualType=2&SessionStateKey=" + sKey + "&d0=" + DateTime.Now.ToString("yyyyMMdd") + "&d1=" + DateTime.Now.AddDays(1).ToString("yyyyMMdd"), sCookie)
+				.Content.ReadAsStringAsync().Result;
+			Assert.Matches("DateRangeDateCell\"[^>]*>[^<\\s]", sDay);
 		}
 
 		/// <summary>The new manual activity popup (NewManualActivity.aspx?I=, the activity the action made) shows its form: the
