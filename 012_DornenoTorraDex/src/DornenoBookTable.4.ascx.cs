@@ -811,7 +811,7 @@ namespace Dorneno.TorraDex {
         /// becomes its own double-quoted piece, e.g. a'b"c gives concat('a',"'",'b"c'). Null is
         /// treated as an empty value.
         /// </summary>
-        private static string XPathLiteral( string sValue ) {
+        internal static string XPathLiteral( string sValue ) {
             if( sValue == null ) {
                 sValue = string.Empty;
             }

@@ -484,7 +484,7 @@ namespace Dorneno.TorraDex
                 // as an attribute.
                 if (sPath.IndexOf("%1") > 0)
                 {
-                    sXPathQuery = sPath.Replace("%1", " " + sSign + " " + QuoteXPathLiteral(sCondition));
+                    sXPathQuery = sPath.Replace("%1", " " + sSign + " " + DornenoBookTable.XPathLiteral(sCondition));
                 }
                 else
                 {
@@ -496,25 +496,12 @@ namespace Dorneno.TorraDex
                         // The element's trimmed text is compared, e.g. "/order/total" with "=" and
                         // "10" gives "/order/total[normalize-space(string()) = '10']". The value
                         // is written as an XPath string literal.
-                        sXPathQuery = sPath + "[normalize-space(string()) " + sSign + " " + QuoteXPathLiteral(sCondition) + "]";
+                        sXPathQuery = sPath + "[normalize-space(string()) " + sSign + " " + DornenoBookTable.XPathLiteral(sCondition) + "]";
                     }
                 }
             }
             catch { }
             return sXPathQuery;
-        }
-
-        private static string QuoteXPathLiteral(string sValue)
-        {
-            if (sValue.IndexOf('\'') < 0)
-            {
-                return "'" + sValue + "'";
-            }
-            if (sValue.IndexOf('"') < 0)
-            {
-                return "\"" + sValue + "\"";
-            }
-            return "concat('" + sValue.Replace("'", "', \"'\", '") + "')";
         }
         #endregion
 
