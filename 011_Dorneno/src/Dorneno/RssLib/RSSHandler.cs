@@ -49,7 +49,8 @@ namespace Dorneno.RssLib
 
                 // A feed without the limited fields is kept under a key of its own; the full feed keeps the key of its
                 // file and user.
-                string xmlContent = context.Cache[GetCacheKey(sFileName, sUserId + (bIncludeLimitedFields ? string.Empty : "|Limited=0"))] as string;
+                string sCacheKey = GetCacheKey(sFileName, sUserId + (bIncludeLimitedFields ? string.Empty : "|Limited=0"));
+                string xmlContent = context.Cache[sCacheKey] as string;
 
                 if (xmlContent == null)
                 {
@@ -66,7 +67,7 @@ namespace Dorneno.RssLib
                         cacheTimeoutInMinutes = DornenoGlobal.ConvertStrToNum(cacheTimeoutInMinutesStr);
 
                     context.Cache.Insert(
-                        GetCacheKey(sFileName, sUserId + (bIncludeLimitedFields ? string.Empty : "|Limited=0")), xmlContent, null,
+                        sCacheKey, xmlContent, null,
                         DateTime.UtcNow.AddMinutes(cacheTimeoutInMinutes),
                         System.Web.Caching.Cache.NoSlidingExpiration);
                 }
