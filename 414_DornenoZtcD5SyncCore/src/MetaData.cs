@@ -68,9 +68,13 @@ namespace Dorneno.Ztc.D5SyncCore
                     // name, or a new one made.
                     if (string.IsNullOrEmpty(sMetaDataProfileKey))
                     {
-                        // This returns an empty string if the profile step threw. The book is then
-                        // created with that empty key.
+                        // This returns an empty string if the profile step threw. Nothing is then
+                        // created.
                         sMetaDataProfileKey = CreateOrRestoreMetaDataProfile(sContainerProfileKey, dtMappingXml, sProfileName);
+                        if (string.IsNullOrEmpty(sMetaDataProfileKey))
+                        {
+                            return;
+                        }
                     }
 
                     // The commit must come before the mapping update, because the metadata item
@@ -360,6 +364,7 @@ namespace Dorneno.Ztc.D5SyncCore
                                 string sAttributeOfExternalApplication = sCaseAttribute.Remove(sCaseAttribute.Length - 1);
                                 if (this.m_xnlExternalApplicationList != null && this.m_xnlExternalApplicationList.Count > 0)
                                 {
+                                    bool bApplicationAdded = false;
                                     foreach (XmlNode itemNode in this.m_xnlExternalApplicationList)
                                     {
                                         // Read external applications whose scope is set to Casetype in Casetype Admin UI or Read external applications whose scope is not set  for backward compatibility
@@ -381,15 +386,15 @@ namespace Dorneno.Ztc.D5SyncCore
                                                 // Each application code gets a trailing comma, taken
                                                 // from the first child node. The comma is trimmed
                                                 // once all applications have been added.
-                                                sCaseAttributeValue = sCaseAttributeValue + strScopeValue + DornenoGlobal.GetAttributeValueFromNode(xndExternalApplications[0], "ApplicationCode", string.Empty) + ",";
+                                                sCaseAttributeValue = strScopeValue + sCaseAttributeValue + (string.IsNullOrEmpty(sCaseAttributeValue) || sCaseAttributeValue.EndsWith(",") ? string.Empty : ",") + DornenoGlobal.GetAttributeValueFromNode(xndExternalApplications[0], "ApplicationCode", string.Empty) + ",";
+                                                bApplicationAdded = true;
                                             }
                                         }
                                     }
 
-                                    // This removes the last character of any non-empty value. When
-                                    // no application was added, that is the last character of the
-                                    // original attribute value.
-                                    if (!string.IsNullOrEmpty(sCaseAttributeValue))
+                                    // This removes the trailing comma left after the last added
+                                    // application.
+                                    if (bApplicationAdded && !string.IsNullOrEmpty(sCaseAttributeValue))
                                     {
                                         sCaseAttributeValue = sCaseAttributeValue.Remove(sCaseAttributeValue.Length - 1);
                                     }
@@ -407,15 +412,15 @@ namespace Dorneno.Ztc.D5SyncCore
                                         }
                                     }
 
-                                    // Without applications, JOINSamen is prepended with no comma,
-                                    // and only when it is not already there.
+                                    // Without applications, JOINSamen is prepended, with a comma when
+                                    // a value follows, and only when it is not already there.
                                     if (this.m_xnlCasetypePartnerList != null && this.m_xnlCasetypePartnerList.Count > 0 && "|Initiators|Subscribers|".IndexOf("|" + sCaseAttribute + "|") >= 0)
                                     {
                                         // Automatically add Same only if it is not set manually
                                         // Check Starting text with call setting
-                                        sCaseAttributeValue = ((string.IsNullOrEmpty(sCaseAttributeValue)
-                                            || !sCaseAttributeValue.StartsWith("JOINSamen", StringComparison.OrdinalIgnoreCase))
-                                            ? "JOINSamen" : string.Empty) + sCaseAttributeValue;
+                                        sCaseAttributeValue = string.IsNullOrEmpty(sCaseAttributeValue)
+                                            ? "JOINSamen"
+                                            : (sCaseAttributeValue.StartsWith("JOINSamen", StringComparison.OrdinalIgnoreCase) ? string.Empty : "JOINSamen,") + sCaseAttributeValue;
                                     }
                                 }
                             }
