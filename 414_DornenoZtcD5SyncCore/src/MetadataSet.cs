@@ -40,8 +40,17 @@ namespace Dorneno.Ztc.D5SyncCore
                         CasesProfile casesProfile = new CasesProfile(this.m_App);
                         foreach (XmlNode xnMetadataSet in xnlMetadataList)
                         {
-                            // Added for Defect #12337 as in Manager we need to display metadataset o place name
-                            casesProfile.UpdateMetadataSets(xnMetadataSet, "DecisionMaking");
+                            // A set that fails is traced; the later sets are still updated and
+                            // the deletions still marked.
+                            try
+                            {
+                                // Added for Defect #12337 as in Manager we need to display metadataset o place name
+                                casesProfile.UpdateMetadataSets(xnMetadataSet, "DecisionMaking");
+                            }
+                            catch (Exception ex)
+                            {
+                                Trace.WriteLine(ex);
+                            }
                         }
 
                         // Deletion of items
