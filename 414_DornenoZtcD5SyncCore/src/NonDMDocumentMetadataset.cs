@@ -40,7 +40,16 @@ namespace Dorneno.Ztc.D5SyncCore
                         CasesProfile casesProfile = new CasesProfile(this.m_App);
                         foreach (XmlNode xnMetadataSet in xnlMetadataList)
                         {
-                            casesProfile.UpdateDocumentMetadatasets(xnMetadataSet);
+                            // A set that fails is traced; the later sets are still updated and
+                            // the deletions still marked.
+                            try
+                            {
+                                casesProfile.UpdateDocumentMetadatasets(xnMetadataSet);
+                            }
+                            catch (Exception ex)
+                            {
+                                Trace.WriteLine(ex);
+                            }
                         }
 
                         // Deletion of items
