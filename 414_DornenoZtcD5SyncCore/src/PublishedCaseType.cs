@@ -444,7 +444,7 @@ namespace Dorneno.Ztc.D5SyncCore
                         IGaltaNiaContainer primaryContainerData = (Dorneno.GaltaNia.GaltaNia
                             .GetIGaltaNiaFromKey(sHierarchicalSubBookKey, m_App,
                             "CONTAINER") as IGaltaNiaContainer);
-                        System.Diagnostics.Trace.WriteLine("CaseType " + primaryContainerData.Title + " deactivation started");
+                        System.Diagnostics.Trace.WriteLine("CaseType " + primaryContainerData?.Title + " deactivation started");
                         if (primaryContainerData != null && primaryContainerData.Exists) //Deactivate CaseType Book only when subbook is exist
                         {
 
@@ -609,7 +609,7 @@ namespace Dorneno.Ztc.D5SyncCore
                 {
                     // AccessRole, HandlingRole and PropertyTable subtrees are not walked, so
                     // changes inside them alone never trigger a sync.
-                    if ("|AccessRole|HandlingRole|PropertyTable".IndexOf(xnChild.Name) < 0 && !AllChildNodesAreStillValid(xnChild, dtCaseTypeLastUpdateDate))
+                    if ("|AccessRole|HandlingRole|PropertyTable|".IndexOf("|" + xnChild.Name + "|") < 0 && !AllChildNodesAreStillValid(xnChild, dtCaseTypeLastUpdateDate))
                     {
                         return false; // No need to process further
                     }
@@ -640,7 +640,7 @@ namespace Dorneno.Ztc.D5SyncCore
                     dtDeletedDate = Global.ToDateTimeLocal(sDeletedDate);
                     // Deleted before the last sync means the deletion was already seen then.
                     // Example: last sync on day 10 and DeletedOn on day 8 gives false.
-                    if (dtCaseTypeLastUpdateDate > dtDeletedDate)
+                    if (dtCaseTypeLastUpdateDate.ToLocalTime() > dtDeletedDate)
                     {
                         bAllChildEntityAreValid = false;
                     }
@@ -651,7 +651,7 @@ namespace Dorneno.Ztc.D5SyncCore
                     DateTime dtValidFromUntil = Global.ToDateTimeLocal(sValidFromUntil);
                     // Only calendar days are compared. Example: last sync at 09:00 on day 10 and
                     // ValidUntil of day 10 at 23:00 still counts as expired.
-                    if (dtCaseTypeLastUpdateDate.Date >= dtValidFromUntil.Date)
+                    if (dtCaseTypeLastUpdateDate.ToLocalTime().Date >= dtValidFromUntil.Date)
                     {
                         bAllChildEntityAreValid = false;
                     }
