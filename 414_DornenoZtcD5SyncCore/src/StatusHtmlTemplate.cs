@@ -78,7 +78,7 @@ namespace Dorneno.Ztc.D5SyncCore
 				Assembly currentAssembly = (typeof (Global)).Assembly;
 				string sResourceNodeName = string.Concat(currentAssembly.GetName().Name, ".HtmlEMailingTemplates.", m_app.User.Language.ToLower(), ".",
 					sHtmlTemplateGlobalVarKey, ".html");
-				Stream stream = currentAssembly.GetManifestResourceStream(sResourceNodeName);
+				using (Stream stream = currentAssembly.GetManifestResourceStream(sResourceNodeName))
 				if (stream != null)
 				{
 					byte[] aByte = new byte[stream.Length];
