@@ -88,7 +88,7 @@ namespace Dorneno.Ztc.D5SyncCore.WorkflowEntities
                             {
                                 initialResultLink = checklistReviewLink;
                             }
-                            if (multipleResultCount)
+                            if (multipleResultCount && resultDecisionOutcome != null)
                             {
                                 wfGeneral.Connections.Add(new LinkConnection() { FromConnection = new ConnectionPoint(resultDecisionOutcome), ToConnection = new ConnectionPoint(checklistReviewLink) });
                             }
