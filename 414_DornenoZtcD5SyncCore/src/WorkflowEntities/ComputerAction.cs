@@ -11,7 +11,7 @@ namespace Dorneno.Ztc.D5SyncCore.WorkflowEntities
     /// </summary>
     public class ComputerAction : WorkflowLink
     {
-        private const string LINE_FEED_HEX_VALUE = "&#xA;&#xD;";
+        private const string LINE_FEED_HEX_VALUE = "&#xD;&#xA;";
 
         public string Description { get; set; }
 
