@@ -3,6 +3,7 @@ using Dorneno.DornenoApp.WorkFlow;
 using Dorneno.GaltaNia;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using System.Text;
 using System.Xml;
@@ -81,7 +82,7 @@ namespace Dorneno.Ztc.D5SyncCore.WorkflowEntities
             // node passed in. Every HandlingRole carrying a DeletedOn attribute is matched.
             XmlNodeList statussesWithUserRole = xmlNode.SelectNodes("//HandlingRole[@DeletedOn]");
 
-            foreach (XmlNode handlingRoleNode in statussesWithUserRole)
+            foreach (XmlNode handlingRoleNode in statussesWithUserRole.Cast<XmlNode>().ToList())
             {
                 try
                 {
@@ -636,6 +637,7 @@ namespace Dorneno.Ztc.D5SyncCore.WorkflowEntities
             catch (Exception e)
             {
                 System.Diagnostics.Trace.WriteLine(e);
+                throw;
             }
         }
 
