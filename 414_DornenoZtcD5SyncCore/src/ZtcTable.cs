@@ -147,10 +147,10 @@ namespace Dorneno.Ztc.D5SyncCore
 
                         diDecisionStatus.Commit();
                         MappingField.AddorUpdateRootCaseAttribute(sMappingFieldName, diDecisionStatus.ItemKey);
+                        sD5TableKey = diDecisionStatus.ItemKey;
                     }
 
-                    // sD5TableKey holds the existing key only when the table already existed;
-                    // after creation it is still empty.
+                    // sD5TableKey holds the existing key, or the new key after creation.
                     AdminContainer.AddD5ItemToAdminContainer("TABLEMENU", sD5TableKey, "ITEM", m_App);
                 }
             }
@@ -442,9 +442,22 @@ namespace Dorneno.Ztc.D5SyncCore
                         var sPipeSepDateValues = DornenoGlobal.GetAttributeValue(ref xnOriginal, "ValidUntil") + "|" + DornenoGlobal.GetAttributeValue(ref xnOriginal, "ValidFrom");
                         var bIsDeleted = !string.IsNullOrWhiteSpace(DornenoGlobal.GetAttributeValue(ref xnOriginal, "DeletedOn", string.Empty));
                         
-                        // The deleted check is made with the raw RetentionTerm in months. Stored
-                        // rows hold years or RETENTION_TERM, so this usually does not match a
-                        // stored level-3 row.
+                        // Months become whole years rounded up, e.g. 18 months is 1.5 and
+                        // becomes 2, 12 is 1. Zero, negative or non-numeric terms become
+                        // RETENTION_TERM.
+                        var ipRetentionTerm = DornenoGlobal.ConvertNullToInt32(sRetentionTerm);
+                        if (ipRetentionTerm > 0)
+                        {
+                            double dRetentionTerm = ipRetentionTerm / 12.0;
+                            sRetentionTerm = DornenoGlobal.ConvertNullAndTrim(Math.Ceiling(dRetentionTerm));
+                        }
+                        else
+                        {
+                            sRetentionTerm = RETENTION_TERM;
+                        }
+
+                        // The deleted check uses the converted term, as stored level-3 rows hold
+                        // years or RETENTION_TERM.
                         if(bIsDeleted && TableValueExistsInResultTable(sTableKey, sDescription, sRetentionType, sRetentionTerm, sSelectionListValue, sPipeSepDateValues))
                         {
                             return false;
@@ -452,19 +465,6 @@ namespace Dorneno.Ztc.D5SyncCore
 
                         if(!bIsDeleted)
                         {
-                            // Months become whole years rounded up, e.g. 18 months is 1.5 and
-                            // becomes 2, 12 is 1. Zero, negative or non-numeric terms become
-                            // RETENTION_TERM.
-                            var ipRetentionTerm = DornenoGlobal.ConvertNullToInt32(sRetentionTerm);
-                            if (ipRetentionTerm > 0)
-                            {
-                                double dRetentionTerm = ipRetentionTerm / 12.0;
-                                sRetentionTerm = DornenoGlobal.ConvertNullAndTrim(Math.Ceiling(dRetentionTerm));
-                            }
-                            else
-                            {
-                                sRetentionTerm = RETENTION_TERM;
-                            }
                             if(!TableValueExistsInResultTable(sTableKey, sDescription, sRetentionType, sRetentionTerm, sSelectionListValue, sPipeSepDateValues))
                             {
                                 return false;
@@ -603,8 +603,7 @@ namespace Dorneno.Ztc.D5SyncCore
                         {
                             sD5TableKey = MappingField.GetCasetypeTableItemKey(sCaseTypeVersionId, "resulttable");
                             // sCommitedTableKey still holds the old table key after the copy, so
-                            // the default check and AdminContainer below refer to the old table,
-                            // not the copy.
+                            // the default check below refers to the old table, not the copy.
                             diCasetypeResultTable = CreateTableCopy(sD5TableKey, sTableName, bDisableDefaultResultTableValue, xnlCasetypeResults);
                         }
 
@@ -620,7 +619,7 @@ namespace Dorneno.Ztc.D5SyncCore
                         
                         MappingField.AddCasetypeTable(sCaseTypeVersionId, "resulttable", diCasetypeResultTable.ItemKey);
 
-                        AdminContainer.AddD5ItemToAdminContainer("TABLEMENU", sCommitedTableKey, "ITEM", m_App);
+                        AdminContainer.AddD5ItemToAdminContainer("TABLEMENU", diCasetypeResultTable.ItemKey, "ITEM", m_App);
 
                         if (diCasetypeResultTable != null)
                         {
@@ -983,7 +982,7 @@ namespace Dorneno.Ztc.D5SyncCore
                     {
                         diTable = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sD5TableKey, m_App, "TABLE") as IGaltaNiaTable;
 
-                        if (string.Compare(sZtcTableName.Trim(), DornenoGlobal.ConvertNullAndTrim(diTable.SubLevels[0])) == 1)
+                        if (string.Compare(sZtcTableName.Trim(), DornenoGlobal.ConvertNullAndTrim(diTable.SubLevels[0])) != 0)
                         {
                             diTable.SubLevels[0] = sZtcTableName;
                             diTable.UpdateSubItem(sZtcTableName, 0);
@@ -1276,11 +1275,10 @@ namespace Dorneno.Ztc.D5SyncCore
                         System.Diagnostics.Trace.WriteLine("Set table value disabled is completed for table value count " + countEnabled + " and TEXT1 LIKE " + sFilterValues);
                     }
 
-                    // Values with DATE1 or DATE2 unset are never re-enabled here, and a value
-                    // whose range starts today stays disabled until tomorrow.
+                    // Values with DATE1 or DATE2 unset are never re-enabled here.
                     sQuery = "UPDATE ITEM SET BOL1 = '0' WHERE IT_PARENT_KEY IN ( SELECT ITEM_KEY FROM ITEM WHERE IT_PARENT_KEY = 'TABLEMENU' %TABLENAMECONDITION% AND ITEM_DELETED IS NULL) AND ITEMTYPE_KEY = 'TABLECON' AND ITEM_DELETED IS NULL AND BOL1 = '1' AND DATE1 IS NOT NULL AND DATE2 IS NOT NULL";
-                    sQuery += " AND DATE1 < " + DateCondition;
-                    sQuery += " AND DATE2 > " + DateCondition;
+                    sQuery += " AND DATE1 <= " + DateCondition;
+                    sQuery += " AND DATE2 >= " + DateCondition;
 
                     int countDisaabled = SetTableValueEnableDisable(sFilterValues, sQuery);
                     if (countDisaabled > 0)
@@ -1301,7 +1299,7 @@ namespace Dorneno.Ztc.D5SyncCore
             {
                 if (!string.IsNullOrEmpty(sPipeSepFilterValues) && !string.IsNullOrEmpty(sQuery))
                 {
-                    var filterTableNames = sPipeSepFilterValues.Split('|');
+                    var filterTableNames = sPipeSepFilterValues.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                     var query = sQuery;
                     if (!string.IsNullOrEmpty(sPipeSepFilterValues.Replace("|", "")) && filterTableNames.Length > 0)
                     {
@@ -1309,9 +1307,8 @@ namespace Dorneno.Ztc.D5SyncCore
                         var filterConditionValues = string.Empty;
                         foreach (var tableName in filterTableNames)
                         {
-                            // Empty filter parts add no LIKE term but still add an " OR ", so
-                            // "a||b" produces a doubled OR that makes the SQL invalid and is
-                            // caught.
+                            // Empty filter parts are dropped by the split, so each OR joins two
+                            // LIKE terms.
                             filterConditionValues += string.IsNullOrEmpty(tableName) ? "" : (" TEXT1 LIKE " + m_App.DataConn.SqlEncode("%" + tableName + "%"));
                             filterConditionValues += (iLength > 1) ? " OR " : "";
                             iLength = iLength - 1;
@@ -1392,10 +1389,11 @@ namespace Dorneno.Ztc.D5SyncCore
                 {
                     bool exsitingValueIsDisabled = false;
 
-                    // Existence is checked among enabled values only, since bIncludeDisabled is
-                    // false. A disabled duplicate therefore looks absent, and a new row is added
-                    // beside it.
-                    if (!TableValueExists(sParentKey, iTableLevel, pipeSepArrArgs, bIsMultiLevelTable, false, false, out exsitingValueIsDisabled))
+                    // Existence is checked among enabled and disabled values, so an existing
+                    // disabled row has its state synced rather than being duplicated.
+                    string sExistingValueKey;
+                    bool bValueExists = TableValueExists(sParentKey, iTableLevel, pipeSepArrArgs, bIsMultiLevelTable, false, true, out exsitingValueIsDisabled, out sExistingValueKey);
+                    if (!bValueExists)
                     {
                         // Disabled values are skipped unless bAddDisabledValue is set. Result
                         // tables pass true, so their disabled rows are still stored with BOL1 =
@@ -1468,10 +1466,13 @@ namespace Dorneno.Ztc.D5SyncCore
                     }
 
                     // The dates are written to diTableValue even when the value already existed.
-                    // In that case diTableValue is the fresh, unsaved TABLECON created at the top
-                    // and never NewItem'd, not the existing row.
+                    // In that case diTableValue is first loaded as the existing row.
                     if (!string.IsNullOrEmpty(sValidFrom + sValidUntil))
                     {
+                        if (bValueExists)
+                        {
+                            diTableValue = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sExistingValueKey, m_App);
+                        }
                         if (!string.IsNullOrEmpty(sValidFrom))
                         {
                             diTableValue.ItemDataRow[VALIDFROMFIELD] = sValidFrom;
@@ -1658,13 +1659,15 @@ namespace Dorneno.Ztc.D5SyncCore
         private bool TableValueExists(string sParentKey, int iTableLevel, string[] saTableValue, bool bIsMultiLevelTable, bool bCheckThirdLevel, bool bIncludeDisabled = false)
         {
             bool bExistingValueIsDisabled;
-            return TableValueExists(sParentKey, iTableLevel, saTableValue, bIsMultiLevelTable, bCheckThirdLevel, bIncludeDisabled, out bExistingValueIsDisabled);
+            string sExistingValueKey;
+            return TableValueExists(sParentKey, iTableLevel, saTableValue, bIsMultiLevelTable, bCheckThirdLevel, bIncludeDisabled, out bExistingValueIsDisabled, out sExistingValueKey);
         }
 
-        private bool TableValueExists(string sParentKey, int iTableLevel, string[] saTableValue, bool bIsMultiLevelTable, bool bCheckThirdLevel, bool bIncludeDisabled, out bool bExistingValueIsDisabled)
+        private bool TableValueExists(string sParentKey, int iTableLevel, string[] saTableValue, bool bIsMultiLevelTable, bool bCheckThirdLevel, bool bIncludeDisabled, out bool bExistingValueIsDisabled, out string sExistingValueKey)
         {
             bool bTableValueExists = false;
             bExistingValueIsDisabled = false;
+            sExistingValueKey = string.Empty;
             try
             {
                 var sQuery = "SELECT ITEM_KEY, BOL1 FROM ITEM WHERE IT_PARENT_KEY=" + m_App.DataConn.SqlEncode(sParentKey) + " AND ITEMTYPE_KEY='TABLECON'";
@@ -1712,7 +1715,8 @@ namespace Dorneno.Ztc.D5SyncCore
 
                 // ITEM_KEY is trimmed before the empty check, so a whitespace-only key counts as
                 // not found.
-                bTableValueExists = !string.IsNullOrEmpty(DornenoGlobal.ConvertNullAndTrim(dwTableRow[0]));
+                sExistingValueKey = DornenoGlobal.ConvertNullAndTrim(dwTableRow[0]);
+                bTableValueExists = !string.IsNullOrEmpty(sExistingValueKey);
             }
             catch (Exception ex)
             {
