@@ -101,7 +101,7 @@ namespace Dorneno.Ztc.D5SyncCore
                             }
                             catch (Exception e)
                             {
-                                Trace.WriteLine("Error in clsTemplates foreach.LoadTemplates() for template " + DornenoGlobal.ConvertNullAndTrim(xAC["Name"].Value), "WARNING");
+                                Trace.WriteLine("Error in clsTemplates foreach.LoadTemplates() for template " + (xAC != null && xAC["Name"] != null ? DornenoGlobal.ConvertNullAndTrim(xAC["Name"].Value) : string.Empty), "WARNING");
                                 Trace.WriteLine(e);
                             }
                         }
