@@ -297,16 +297,16 @@ namespace Dorneno.Ztc.ComputerActions
             if (xnResult == null)
             {
                 // First try to find result based on result id 
-                xnResult = SelectNodeById(xnCaseType, "Results/Result", sResultId);
+                xnResult = xnCaseType == null ? null : SelectNodeById(xnCaseType, "Results/Result", sResultId);
             }
 
             // The last status always comes from the case type, unless the web fallback below
             // replaces it together with the result.
-            xnLastStatus = xnCaseType.SelectSingleNode("Statusses/Status[last()]");
+            xnLastStatus = xnCaseType == null ? null : xnCaseType.SelectSingleNode("Statusses/Status[last()]");
 
             // Casetype has exactly one result. Apparently we are dealing with a case created with an older version of the casetype, where valueid is different from the casetype
             // xml valueid (zki-203885)
-            if (xnResult == null)
+            if (xnResult == null && xnCaseType != null)
             {
                 XmlNodeList xnlAllResults = xnCaseType.SelectNodes("Results/Result");
                 if (xnlAllResults != null && xnlAllResults.Count == 1)
@@ -1063,14 +1063,14 @@ namespace Dorneno.Ztc.ComputerActions
                 if (dsRoles != null)
                 {
                     String sInitiatorRole = this.DornenoApp.Config.GetGlobalConfigVar("ZtcStatusNotificationRoleName", "Initiator");
-                    // The filter is set on DefaultView, but the count and the value below are read
-                    // from the unfiltered table, so row 0 of all roles is used.
+                    // The filter is set on DefaultView, and the count and the value below are read
+                    // from the filtered view.
                     dsRoles.Tables["Roles"].DefaultView.RowFilter = "DISPLAYMEMBER=" + DornenoApp.DataConn.SqlEncode(sInitiatorRole);
 
                     // Match with case link roles
-                    if (dsRoles.Tables.Count > 0 && dsRoles.Tables["Roles"].DefaultView.Table.Rows.Count > 0)
+                    if (dsRoles.Tables.Count > 0 && dsRoles.Tables["Roles"].DefaultView.Count > 0)
                     {
-                        sInitiatorRoleKey = DornenoGlobal.ConvertNullAndTrim(dsRoles.Tables["Roles"].DefaultView.Table.Rows[0]["VALUEMEMBER"]);
+                        sInitiatorRoleKey = DornenoGlobal.ConvertNullAndTrim(dsRoles.Tables["Roles"].DefaultView[0]["VALUEMEMBER"]);
                     }
                 }
             }
@@ -1096,7 +1096,8 @@ namespace Dorneno.Ztc.ComputerActions
                     //no cached value was found : get the results
                     Trace.WriteLine("Fetching result " + sResultId);
                     ZtcServiceClient zsZtcService = GetZtcService();
-
+                    try
+                    {
                     String sResultXml = GetResultXml(sResultId, zsZtcService);
                     XmlNode rCaseTypeResultNode = GetFirstXmlNode(sResultXml);
 
@@ -1119,6 +1120,11 @@ namespace Dorneno.Ztc.ComputerActions
                             HttpRuntime.Cache[sCacheKey] = oResultAndLastStatus; // Do not cache only statusid but complete status
                             Trace.WriteLine("Succesfully fetched result and last status");
                         }
+                    }
+                    }
+                    finally
+                    {
+                        CloseZtcService(zsZtcService);
                     }
                 }
 
@@ -1231,6 +1237,8 @@ namespace Dorneno.Ztc.ComputerActions
                     // as unknown.
                     if (zsZtcService != null)
                     {
+                        try
+                        {
                         // Fetch from web service
                         String sStatusXml = GetStatusXml(sStatusId, zsZtcService);
                         xnStatus = GetFirstXmlNode(sStatusXml);
@@ -1238,6 +1246,11 @@ namespace Dorneno.Ztc.ComputerActions
                         {
                             Trace.WriteLine("Succesfully fetched status from ztc-catalog.example web services");
                             HttpRuntime.Cache[sCacheKey] = xnStatus; // Do not cache only statusid but complete status
+                        }
+                        }
+                        finally
+                        {
+                            CloseZtcService(zsZtcService);
                         }
                     }
                 }
@@ -1296,6 +1309,29 @@ namespace Dorneno.Ztc.ComputerActions
             }
 
             return null;
+        }
+
+        private static void CloseZtcService(ZtcServiceClient zsClient)
+        {
+            if (zsClient == null)
+            {
+                return;
+            }
+            try
+            {
+                if (zsClient.State == CommunicationState.Faulted)
+                {
+                    zsClient.Abort();
+                }
+                else
+                {
+                    zsClient.Close();
+                }
+            }
+            catch (Exception)
+            {
+                zsClient.Abort();
+            }
         }
 
         #endregion
