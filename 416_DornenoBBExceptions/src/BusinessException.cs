@@ -8,11 +8,21 @@ namespace Dorneno.BB.Exceptions
     public class BusinessException : Exception
     {
         /// <summary>
-        /// Nothing is read back from the serialization info, so a deserialized instance has an
-        /// empty code and null data.
+        /// The code and data are read back from the serialization info.
         /// </summary>
         protected BusinessException(SerializationInfo serializationInfo, StreamingContext context)
-            : base(){}
+            : base(serializationInfo, context)
+        {
+            this.exceptionId = serializationInfo.GetString("ExceptionId") ?? "";
+            this.data = (IDictionary)serializationInfo.GetValue("BusinessData", typeof(IDictionary));
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("ExceptionId", exceptionId);
+            info.AddValue("BusinessData", data, typeof(IDictionary));
+        }
 
         public BusinessException() : base(){}
 
@@ -28,7 +38,7 @@ namespace Dorneno.BB.Exceptions
         }
 
         /// <summary>
-        /// Only this constructor sets data; all others leave Data returning null.
+        /// Only this constructor sets data; all others leave Data returning the base dictionary.
         /// </summary>
         public BusinessException(string exceptionId, IDictionary data) : base()
         {
@@ -40,7 +50,7 @@ namespace Dorneno.BB.Exceptions
         {
             get
             {
-                return data;
+                return data ?? base.Data;
             }
         }
 
