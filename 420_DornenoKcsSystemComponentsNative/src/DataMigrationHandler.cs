@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                                     .Replace("%ID%", links[i].Id)
                                     .Replace("%TITLE%", HtmlParser.ToHtmlEncodedText(links[i].Title))
                                     .Replace("%LINK%", HtmlParser.ToHtmlEncodedText(links[i].Url))
-                                    .Replace("%DATE%", links[i].LastChangedDate.Value.ToString("MM/dd/yyyy HH:mm:ss"))
+                                    .Replace("%DATE%", links[i].LastChangedDate.HasValue ? links[i].LastChangedDate.Value.ToString("MM/dd/yyyy HH:mm:ss") : string.Empty)
                                     .Replace("%ORDER%", (i + 1).ToString());
                             }
                         }
@@ -122,6 +122,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch(Exception e)
             {
                 _logger.Error(e);
+                throw;
             }
 
             return xml;
@@ -153,7 +154,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                                 xml += " <LINKS ID=\"%ID%\" ENTITY=\"Themepage\" TITLE=\"%TITLE%\" LINK=\"\" NUMBER=\"\" DATE=\"%DATE%\" SOURCE=\"Dorneno.Kcs.Themes.Cdr\" ORDER=\"%ORDER%\" />"
                                     .Replace("%ID%", themes[i].Id)
                                     .Replace("%TITLE%", HtmlParser.ToHtmlEncodedText(themes[i].Title))
-                                    .Replace("%DATE%", themes[i].LastChangedDate.Value.ToString("MM/dd/yyyy HH:mm:ss"))
+                                    .Replace("%DATE%", themes[i].LastChangedDate.HasValue ? themes[i].LastChangedDate.Value.ToString("MM/dd/yyyy HH:mm:ss") : string.Empty)
                                     .Replace("%ORDER%", (i + 1).ToString());
                             }
                         }
@@ -163,6 +164,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (Exception e)
             {
                 _logger.Error(e);
+                throw;
             }
 
             return xml;
