@@ -71,9 +71,9 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (Exception e)
             {
                 _logger.Error(e);
+                entityLinkDtoList = new List<EntityLinkDto>();
             }
-            // On an exception the list built so far is returned without filtering, including any
-            // file or link entries.
+            // On an exception an empty list is returned.
             return entityLinkDtoList;
         }
 
@@ -147,8 +147,9 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     {
                         var file = fileList.FirstOrDefault(x => x.Id == entity.TargetObject.ObjectId);
                         // The creator always sees the item, and an item with no group restriction
-                        // is open to all. A link whose target file is not found gives null here
-                        // and throws, ending the whole listing.
+                        // is open to all. A link whose target file is not found is skipped.
+                        if (file == null)
+                            continue;
                         if (file.CreatedById == userId || string.IsNullOrEmpty(file.ManageLocalGroupPrivilege))
                         {
                             filteredFileEntityList.Add(entity);
@@ -180,6 +181,8 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     foreach (var entity in linkEntityList)
                     {
                         var link = linkList.FirstOrDefault(x => x.Id == entity.TargetObject.ObjectId);
+                        if (link == null)
+                            continue;
                         if (link.CreatedById == userId || string.IsNullOrEmpty(link.ManageLocalGroupPrivilege))
                         {
                             filteredLinkEntityList.Add(entity);
@@ -199,11 +202,12 @@ namespace Dorneno.Kcs.SystemComponents.Native
         private bool HasLocalGroupRights(List<string> localGroupList, string manageLocalGroupPrivilege)
         {
             bool hasRights = false;
+            var privilegeIds = manageLocalGroupPrivilege.Split(',', ';', '|').Select(x => x.Trim()).ToList();
             foreach (var localGroup in localGroupList)
             {
-                // This is a substring test on the stored privilege text, not a match on whole ids.
-                // For example group "1" matches a privilege text "12,30".
-                if (manageLocalGroupPrivilege.Contains(localGroup))
+                // This matches whole, trimmed ids in the privilege text, split at ',', ';' and '|'.
+                // For example group "1" does not match a privilege text "12,30".
+                if (privilegeIds.Contains(localGroup.Trim()))
                 {
                     hasRights = true;
                     break;
@@ -225,8 +229,8 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 if (localUserGroupIds.Any())
                 {
                     isLocalGroupsConfigured = true;
-                    // Entries are not trimmed, so "1, 2" yields " 2" and the spaces take part in
-                    // the substring test.
+                    // Entries are not trimmed here, so "1, 2" yields " 2"; the privilege check
+                    // trims them.
                     result = localUserGroupIds.Split(',').ToList();
                 }
             }
