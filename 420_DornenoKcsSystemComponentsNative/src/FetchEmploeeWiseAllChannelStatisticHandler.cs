@@ -67,7 +67,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 // FilterBy "4" means the employees were picked by role, so only contact moments
                 // recorded under that same role are kept. Other filter values keep every moment
                 // created by a picked employee, whatever its role.
-                if (request.FilterBy.ToLowerInvariant() == "4")
+                if (request.FilterBy?.ToLowerInvariant() == "4")
                 {
                     contactHistoryList = contactHistoryList.Where(x => employeeIdList.Contains(x.CreatedById) && x.RoleId == request.FilterOption).ToList();
                 }
@@ -83,9 +83,10 @@ namespace Dorneno.Kcs.SystemComponents.Native
             }
             catch (Exception ex)
             {
-                // Any failure is logged and swallowed, so no response is sent and the message is
-                // not retried by the bus. The requester only sees that no answer arrives.
+                // Any failure is logged and rethrown, so the bus can retry the message or move it
+                // to its error queue.
                 _logger.Error(ex); 
+                throw;
             }
         }
 
@@ -111,12 +112,10 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     query.SetTimeout(-1);
                     fetchedEntity = query.List<Dorneno.Kcs.Tasks.Entities.Task>().Distinct().ToList();
 
-                    // The check looks only at the first task's history. If that task has none, no
-                    // open callback notes are counted for anyone, even when later tasks have
-                    // history.
-                    if (fetchedEntity.Any() && fetchedEntity[0].TaskHistoryList != null && fetchedEntity[0].TaskHistoryList.Any())
+                    // Only tasks that have at least one history entry are considered.
+                    if (fetchedEntity.Any(x => x.TaskHistoryList != null && x.TaskHistoryList.Any()))
                     {
-                        fetchedEntity = fetchedEntity.Where(x => x.TaskHistoryList.Any()).ToList();
+                        fetchedEntity = fetchedEntity.Where(x => x.TaskHistoryList != null && x.TaskHistoryList.Any()).ToList();
 
                         foreach (var userId in userIds)
                         {
