@@ -197,11 +197,11 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     IQuery query = cdrPersistenceManager.Session.CreateQuery("select t from Dorneno.Kcs.Tasks.Entities.Task t left join fetch t.TaskHistoryList history left join fetch history.TaskHandlerList handler where (t.class = 1 and t.CurrentStatus = 1)");
                     query.SetTimeout(-1);
                     List<Task> notes = query.List<Task>().Distinct().ToList();
-                    // The filter only runs when the first note has history loaded. Notes without
-                    // history are then dropped, because Last() below needs at least one entry.
-                    if (notes.Any() && notes[0].TaskHistoryList != null && notes[0].TaskHistoryList.Any())
+                    // Notes without history are dropped, because Last() below needs at least one
+                    // entry.
+                    if (notes.Any())
                     {
-                        notes = notes.Where(x => x.TaskHistoryList.Any()).ToList();
+                        notes = notes.Where(x => x.TaskHistoryList != null && x.TaskHistoryList.Any()).ToList();
                         if (employeeIdList != null && employeeIdList.Any())
                         {
                             // Only the handlers on the most recent history entry decide whether a
@@ -472,13 +472,13 @@ namespace Dorneno.Kcs.SystemComponents.Native
                     foreach (var list in handledList)
                     {
                         TimeSpan timespan;
-                        // For e-mail and the social channels, the span is ReceivedDate minus
-                        // EndDate when a received date exists, and otherwise EndDate minus
+                        // For e-mail and the social channels, the span is EndDate minus
+                        // ReceivedDate when a received date exists, and otherwise EndDate minus
                         // StartDate. Other channels always use EndDate minus StartDate. A null
                         // EndDate or StartDate throws here, and the whole result then becomes "-".
                         if (contactType == ContactTypeOption.Email || contactType == ContactTypeOption.Facebook || contactType == ContactTypeOption.Twitter || contactType == ContactTypeOption.WhatsApp)
                         {
-                            timespan = list.ReceivedDate == null ? list.EndDate.Value - list.StartDate.Value : list.ReceivedDate.Value - list.EndDate.Value;
+                            timespan = list.ReceivedDate == null ? list.EndDate.Value - list.StartDate.Value : list.EndDate.Value - list.ReceivedDate.Value;
                         }
                         else
                         {
