@@ -64,12 +64,12 @@ namespace Dorneno.Kcs.SystemComponents.Native
 					}
 				}
 
-				SendGetEntityLinksResponse(entityLinkDtoList, entityLinkDetailDtoList, requestMessage);
+				await SendGetEntityLinksResponse(entityLinkDtoList, entityLinkDetailDtoList, requestMessage);
 			}
 			catch (Exception exception)
 			{
 				_logger.Error(exception);
-				SendGetEntityLinksResponse(entityLinkDtoList, entityLinkDetailDtoList, requestMessage);
+				await SendGetEntityLinksResponse(entityLinkDtoList, entityLinkDetailDtoList, requestMessage);
 			}
 		}
 
