@@ -85,7 +85,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
 				}
 			}
 
-			SendGetSourceLocationsResponse(list, requestMessage);
+			await SendGetSourceLocationsResponse(list, requestMessage);
 		}
 
 		/// <summary>
