@@ -89,7 +89,11 @@ namespace Dorneno.Kcs.SystemComponents.Native
 
                 try
                 {
-                    int.TryParse(AppSettings["SAGADATACLEANUPINTERVAL"], out cleanupInterval);
+                    int parsedInterval;
+                    if (int.TryParse(AppSettings["SAGADATACLEANUPINTERVAL"], out parsedInterval))
+                    {
+                        cleanupInterval = parsedInterval;
+                    }
                 }
                 catch
                 {
