@@ -43,6 +43,8 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 if (message.MergeTemplateData != null && !string.IsNullOrEmpty(message.LetterTemplateId))
                 {
                     var letterContentBody = GetLetterTemplate(message.LetterTemplateId);
+                    if (string.IsNullOrEmpty(letterContentBody))
+                        throw new InvalidOperationException(string.Format("Letter template '{0}' was not found or is empty.", message.LetterTemplateId));
                     
                     _logger.Error(string.Format("MergeLetterTemplateRequest: Body={0}", letterContentBody));
 
@@ -128,11 +130,19 @@ namespace Dorneno.Kcs.SystemComponents.Native
             // A new GUID per call keeps concurrent requests from overwriting each other's input
             // file.
             var tempFilename = Path.Combine(StringFunctions.GetApplicationTempFolderPath(), $"{Guid.NewGuid().ToString()}.html");
-            File.WriteAllText(tempFilename, templateBody, Encoding.UTF8);
-            convert.InputFileName = tempFilename;
+            try
+            {
+                File.WriteAllText(tempFilename, templateBody, Encoding.UTF8);
+                convert.InputFileName = tempFilename;
 
-            var convertDocument = new ConvertDocument();
-            return convertDocument.ConvertToDownloadTicket(convert, null);
+                var convertDocument = new ConvertDocument();
+                return convertDocument.ConvertToDownloadTicket(convert, null);
+            }
+            finally
+            {
+                if (File.Exists(tempFilename))
+                    File.Delete(tempFilename);
+            }
         }
     }
 }
