@@ -147,10 +147,10 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exits with code 0 even on failure, and only the exception message is logged, not
-                // the stack trace.
-                Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exits with a non-zero code on failure, and the full exception, including the
+                // stack trace, is logged.
+                Environment.Exit(1);
             }
         }
     }
