@@ -20,9 +20,9 @@ namespace Dorneno.Kcs.SystemComponents.Native
         }
 
         /// <summary>
-        /// Steps run in this order on a worker thread. Each step catches and logs its own errors,
-        /// so a failure in one step does not stop the rest, and the six deletes do not form one
-        /// transaction.
+        /// Steps run in this order on a worker thread. Each step logs and rethrows its own errors,
+        /// so a failure stops the remaining steps and the message is handed back to the bus for
+        /// retry; the six deletes do not form one transaction.
         /// </summary>
         public async System.Threading.Tasks.Task Handle(RemovePopularItemRequest message)
         {
@@ -43,6 +43,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (System.Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
@@ -78,6 +79,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (System.Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
@@ -111,6 +113,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (System.Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
@@ -145,6 +148,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (System.Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
@@ -177,6 +181,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (System.Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
@@ -210,6 +215,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (System.Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
@@ -243,6 +249,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (System.Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
