@@ -160,11 +160,11 @@ namespace Dorneno.Kcs.SystemComponents.Native
                                     // Values are upper-cased to match the upper() applied to the
                                     // column in the query, which makes the comparison
                                     // case-insensitive.
-                                    searchQuery.SetParameter<string>("Domain", stringCriteria.Value.ToUpper());
+                                    searchQuery.SetParameter<string>("Domain", HqlQueryFunctions.GetOperator(stringCriteria.CompareType.ToString()).Contains("'%{0}%'") ? "%" + stringCriteria.Value.ToUpper() + "%" : stringCriteria.Value.ToUpper());
                                     break;
 
                                 case "CONTENT":
-                                    searchQuery.SetParameter<string>("Content", stringCriteria.Value.ToUpper());
+                                    searchQuery.SetParameter<string>("Content", HqlQueryFunctions.GetOperator(stringCriteria.CompareType.ToString()).Contains("'%{0}%'") ? "%" + stringCriteria.Value.ToUpper() + "%" : stringCriteria.Value.ToUpper());
                                     break;
 
                                 case "EMPLOYEE":
@@ -322,7 +322,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
 
                     // Single quotes are doubled for the OData string literal before URI escaping,
                     // so a name containing a quote cannot end the literal early.
-                    var filterValue = Uri.EscapeDataString((criteriaValue ?? string.Empty).Replace("'", "''"));
+                    var filterValue = Uri.EscapeDataString((criteriaValue ?? string.Empty).ToUpperInvariant().Replace("'", "''"));
                     path = path + "substringof('" + filterValue + "', toupper(FIRSTNAME)) or substringof('" + filterValue + "', toupper(SURNAME)) ";
 
                     var employeeResult = client.DownloadString(path + "&callback=?");
