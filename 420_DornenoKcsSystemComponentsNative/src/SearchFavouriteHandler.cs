@@ -74,8 +74,8 @@ namespace Dorneno.Kcs.SystemComponents.Native
         /// <param name="message"></param>
         public async Task Handle(SearchFavouriteRequest message)
         {
-            // Any exception, including a failed send, is logged and swallowed, so the requester
-            // then gets no response.
+            // Any exception, including a failed send, is logged and rethrown, so the bus can retry
+            // the message.
             try
             {
                 _logger.Debug("Started: SearchFavouriteRequest");
@@ -86,6 +86,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
