@@ -87,6 +87,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                throw;
             }
         }
 
