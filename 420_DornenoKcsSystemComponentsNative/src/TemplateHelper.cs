@@ -52,9 +52,9 @@ namespace Dorneno.Kcs.SystemComponents.Native
                 if (personDto.Details.FormalName != null)
                 {
                     variables.Add("Surname", personDto.Details.FormalName.Surname);
-                    // This assumes FirstNames has at least one entry, and only the first name is
+                    // FirstName is null when FirstNames is empty, and only the first name is
                     // offered to templates.
-                    variables.Add("FirstName", personDto.Details.FormalName.FirstNames[0]);
+                    variables.Add("FirstName", personDto.Details.FormalName.FirstNames.FirstOrDefault());
                     variables.Add("Prefix", personDto.Details.FormalName.Prefix);
                     variables.Add("Gender", personDto.Details.FormalName.GenderText);
                 }
