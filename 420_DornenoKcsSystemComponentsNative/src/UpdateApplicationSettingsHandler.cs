@@ -47,7 +47,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             try
             {
                 // The settings save runs inside the initializer, so a failure there skips both the
-                // reply and the cloud sync and is only logged.
+                // reply and the cloud sync and is logged and rethrown.
                 var response = new UpdateApplicationSettingResponse
                 {
                     Handler = this.GetType().FullName,
@@ -68,6 +68,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (Exception exception)
             {
                 _logger.Error(exception);
+                throw;
             }
         }
 
