@@ -45,6 +45,7 @@ namespace Dorneno.Kcs.SystemComponents.Native
             catch (Exception e)
             {
                 _logger.Error(e);
+                throw;
             }
         }
 
