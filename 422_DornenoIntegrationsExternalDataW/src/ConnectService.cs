@@ -75,7 +75,7 @@ namespace Dorneno.Integrations.ExternalData.Wcf
         /// <summary>
         /// Language used
         /// </summary>
-        private static string language;
+        private string language;
 
         /// <summary>
         /// Setting
