@@ -88,7 +88,7 @@ namespace Dorneno.Kcs.Availability.PCTime
             catch (MessageQueueException mqe)
             {
                 _logger.Error(mqe);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
             catch (Exception ex)
             {
@@ -115,7 +115,7 @@ namespace Dorneno.Kcs.Availability.PCTime
             catch (MessageQueueException mqe)
             {
                 _logger.Error(mqe);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
             catch (Exception ex)
             {
