@@ -28,7 +28,7 @@ namespace Dorneno.Kcs.Availability.PCTime
         /// loop below relies on that order.
         /// </summary>
         private const string PRESENCEQUERY = "SELECT TR.FROMDATETIME, TR.TILLDATETIME, TR.UNITDESCRIPTION, AB.DESCRIPTION, AB.ABSENCEID, E.EMAIL FROM @TRANSACTIONS TR, @ABSENCES AB, EMPLOYEES E WHERE AB.ABSENCEID=TR.ABSENCEID AND TR.EMPID=E.EMPID AND UPPER(E.EMAIL) IN ($EMAILADDRESSLIST) " +
-                                                "AND TR.FROMDATETIME >= TO_DATE('@STARTDATE', 'DD-MM-YYYY') AND TR.FROMDATETIME <= TO_DATE('@STARTDATEPLUSONE', 'DD-MM-YYYY') ORDER BY TR.TILLDATETIME DESC";
+                                                "AND TR.FROMDATETIME >= TO_DATE('@STARTDATE', 'DD-MM-YYYY') AND TR.FROMDATETIME < TO_DATE('@STARTDATEPLUSONE', 'DD-MM-YYYY') ORDER BY TR.TILLDATETIME DESC";
 
         public PCTimeHelper()
         {
@@ -84,6 +84,8 @@ namespace Dorneno.Kcs.Availability.PCTime
 
                 // Create command for executing query
                 OdbcCommand odbcCommand = new OdbcCommand(query);
+                try
+                {
 
                 var index = 0;
                 foreach (var item in employeeEmailList)
@@ -173,8 +175,12 @@ namespace Dorneno.Kcs.Availability.PCTime
                         _logger.Debug("Not a single row found from data table");
                 }
 
-                // Free memory taken by the command
-                odbcCommand.Dispose();
+                }
+                finally
+                {
+                    // Free memory taken by the command
+                    odbcCommand.Dispose();
+                }
 
             }
             else
