@@ -44,8 +44,7 @@ namespace Dorneno.Kcs.Availability.PCTime
         /// <param name="requestMessage"></param>
         public async Task Handle(SearchEmployeePresenceRequest requestMessage)
         {
-            // Any failure is logged and swallowed, and in that case no response is sent to the
-            // requester.
+            // Any failure is logged and rethrown, so the bus handles retries and error queueing.
             try
             {
                 List<EmployeeAvailabilityDto> employeeAvailabilityDtoList = new List<EmployeeAvailabilityDto>();
@@ -63,6 +62,7 @@ namespace Dorneno.Kcs.Availability.PCTime
             catch (Exception exception)
             {
                _logger.Error(exception);
+               throw;
             }
         }
 
