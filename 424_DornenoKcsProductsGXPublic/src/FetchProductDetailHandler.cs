@@ -95,7 +95,7 @@ namespace Dorneno.Kcs.Products.GXPublic
                         }
                     }
                 }
-                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest);
+                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest).GetAwaiter().GetResult();
             }
         }
 
