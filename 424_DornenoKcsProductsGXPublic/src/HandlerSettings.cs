@@ -39,16 +39,16 @@ namespace Dorneno.Kcs.Products.GXPublic
         }
 
         /// <summary>
-        /// Does nothing if settings were never loaded. The old level is read first, so this call
-        /// itself triggers a load; that load only happens when settings are already present.
+        /// Does nothing if settings were never loaded. The old level is read only after that check,
+        /// so this call never triggers a first load; a reload only happens when settings are present.
         /// </summary>
         public static void RefreshAppSettings()
         {
-            LoggingLevel exLevel = LoggingLevel;
             if (_settings == null)
             {
                 return;
             }
+            LoggingLevel exLevel = LoggingLevel;
             _settings = null;
             FillSettings();
             LoggingLevel newLevel = LoggingLevel;
