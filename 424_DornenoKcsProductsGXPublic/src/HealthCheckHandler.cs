@@ -48,14 +48,24 @@ namespace Dorneno.Kcs.Products.GXPublic
         {
             try
             {
-                if (HandlerSettings.EnabledHealthCheck)
+                try
                 {
-                    CheckInternetConnection(message.UICulture);                    
-                    CheckConfigurationSetting(message.UICulture);                    
+                    if (HandlerSettings.EnabledHealthCheck)
+                    {
+                        CheckInternetConnection(message.UICulture);                    
+                        HealthCheckResultDto configurationResult = CheckConfigurationSetting(message.UICulture);
+                        if (configurationResult.CheckResult == HealthCheckResultType.Unknown)
+                        {
+                            _logger.Warn(configurationResult.ResultDescription);
+                        }
+                    }
                 }
-                // The next request is deferred even when checks are disabled, so the cycle keeps
-                // running. If a check throws before this line the chain ends, but both checks
-                // catch their own errors.
+                catch (Exception exception)
+                {
+                    _logger.Error(exception);
+                }
+                // The next request is deferred even when checks are disabled or the enabled
+                // setting cannot be read, so the cycle keeps running.
                 await _bus.DeferLocal(TimeSpan.FromMinutes(HandlerSettings.HealthCheckDeferTimeInMinutes), new HealthCheckRequest(), null);
             }
             catch (Exception exception)
