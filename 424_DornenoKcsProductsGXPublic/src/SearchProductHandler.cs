@@ -50,9 +50,9 @@ namespace Dorneno.Kcs.Products.GXPublic
                 {
                     if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, GetType().Namespace))
                     {
-                        // Not awaited, so the handler goes on while this send is still running and
-                        // a failure in it never reaches the catch below.
-                        SendAlternateSearchResponse(message);
+                        // Awaited, so the handler waits until this send is done. A send failure
+                        // is logged by AldevikBus and does not reach the catch below.
+                        await SendAlternateSearchResponse(message);
                         isSearchEnabled = false;
                     }
                 }
@@ -63,11 +63,11 @@ namespace Dorneno.Kcs.Products.GXPublic
                      string.IsNullOrEmpty(HandlerSettings.SourceLocation) ||  
                      string.Compare(message.SourceLocation, HandlerSettings.SourceLocation, StringComparison.OrdinalIgnoreCase) == 0))
                 {
-                    // Started, result and completed messages are not awaited, so they are sent in
-                    // no guaranteed order and their send errors are not caught here.
-                    SendSearchStartedResponse(message);
+                    // Started, result and completed messages are awaited, so they are sent in
+                    // order before the handler returns.
+                    await SendSearchStartedResponse(message);
                     SearchProduct(message);
-                    SendSearchCompletedResponse(message);
+                    await SendSearchCompletedResponse(message);
                 }
             }
             catch (Exception ex)
@@ -81,8 +81,8 @@ namespace Dorneno.Kcs.Products.GXPublic
                     await AldevikBus.Send(_bus, HubQueueName.PRODUCT, responseMessage);
                     // After an error an empty result is still sent so the receiver gets a result
                     // message for the request.
-                    SendSearchProductResponse(new List<ProductDto>(), message);
-                    SendSearchCompletedResponse(message);
+                    await SendSearchProductResponse(new List<ProductDto>(), message);
+                    await SendSearchCompletedResponse(message);
                 }
             }
         }       
@@ -156,7 +156,7 @@ namespace Dorneno.Kcs.Products.GXPublic
             SendResponseInChunks(productDtoList, requestMessage);
             // Spell check runs with the query even when nothing matched; the query is empty when
             // no criterion was given.
-            SendSpellCheckResponse(requestMessage, query);
+            SendSpellCheckResponse(requestMessage, query).GetAwaiter().GetResult();
         }
 
         private async Task SendSpellCheckResponse(SearchProductRequest requestMessage, string query)
@@ -197,12 +197,12 @@ namespace Dorneno.Kcs.Products.GXPublic
                     = productDtoList.Split<ProductDto>(HandlerSettings.ResultPerResponse);
                 foreach (List<ProductDto> searchResult in productListChunks)
                 {
-                    SendSearchProductResponse(searchResult, message);
+                    SendSearchProductResponse(searchResult, message).GetAwaiter().GetResult();
                 }
             }
             else
             {
-                SendSearchProductResponse(productDtoList, message);
+                SendSearchProductResponse(productDtoList, message).GetAwaiter().GetResult();
             }
         }
 
