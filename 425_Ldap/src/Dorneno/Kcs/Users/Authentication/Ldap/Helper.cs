@@ -104,6 +104,11 @@ namespace Dorneno.Kcs.Users.Authentication.Ldap
                     else
                     {
                         _logger.Debug("Authenticating user through LDAP without Single sign on mode");
+                        if (string.IsNullOrEmpty(logOnPassword))
+                        {
+                            _logger.Debug("Password not supplied");
+                            return false;
+                        }
                         if (!string.IsNullOrEmpty(logOnName))
                         {
                             dirEntry.Username = logOnName;
@@ -116,7 +121,7 @@ namespace Dorneno.Kcs.Users.Authentication.Ldap
                         try
                         {
                             UserDto user = GetUser(logOnName, HandlerSettings.AppSettings, dirSearcher);
-                            if (user != null)
+                            if (user != null && !String.IsNullOrEmpty(user.Id))
                             {
                                 userid = user.Id;
                                 isValidUser = true;
