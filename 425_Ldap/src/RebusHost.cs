@@ -97,8 +97,8 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                _logger.Error("RebusInstaller.Install: " + e.Message);
-                Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                Environment.Exit(1);
             }
 
         }
