@@ -74,12 +74,13 @@ namespace Dorneno.Kcs.Persons.VelviVia
     {
       try
       {
-        // An Add is handled only when the settings allow adds. An Update is handled only when its
-        // ObjectSource contains "VELVIVIA", compared in upper case. Any other message is dropped
-        // without a reply.
+        // An Add is handled only when the settings allow adds. An Update is handled only when it
+        // carries a person id and its ObjectSource contains "VELVIVIA", compared in upper case.
+        // Any other message is dropped without a reply.
         if ((HandlerSettings.CanPerformAddOperation && requestMessage.Mode == RecordOperationMode.New)
           //if this is a Update message, it is from the handler, and the source is VelviVia
             || ((requestMessage.Mode == RecordOperationMode.Edit)
+              && !string.IsNullOrEmpty(requestMessage.PersonDto.Id)
               && requestMessage.PersonDto.ObjectSource.ToUpperInvariant().Contains("VELVIVIA")))
         {
           // The rights check asks for Create on Add and Update otherwise, always against the
@@ -483,7 +484,10 @@ namespace Dorneno.Kcs.Persons.VelviVia
           }
           if (source.Details != null)
           {
-            target.DateOfBirth = Convert.ToDateTime(source.Details.DateOfBirth);
+            if (source.Details.DateOfBirth != null)
+            {
+              target.DateOfBirth = Convert.ToDateTime(source.Details.DateOfBirth);
+            }
 
             if (source.Details.FormalName != null)
             {
@@ -575,8 +579,10 @@ namespace Dorneno.Kcs.Persons.VelviVia
                                                                     HandlerSettings.ConnectUrl,
                                                                     HandlerSettings.EnableHttpsOffloading,
                                                                     HandlerSettings.ConnectViaUrl);
-      // The connection opened here is closed at the end of this method on every normal return.
+      // The connection opened here is closed at the end of this method, also when an exception is thrown.
       velviViaServiceConnection.InitConnection();
+      try
+      {
       if (velviViaServiceConnection.VelviViaClient != null && requestMessage.PersonDto != null)
       {
         if (requestMessage.PersonDto.Details != null && requestMessage.PersonDto.Details.FormalName != null)
@@ -602,7 +608,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
           {
             personDto.ObjectSource = this.GetType().Namespace;
 
-            SendCreateOrUpdatePersonResponse(personDto, result, requestMessage);
+            SendCreateOrUpdatePersonResponse(personDto, result, requestMessage).GetAwaiter().GetResult();
 
           }
         }
@@ -668,16 +674,19 @@ namespace Dorneno.Kcs.Persons.VelviVia
 
           // An update always answers the sender. On failure the reply carries a null dto and the
           // Failed result.
-          SendCreateOrUpdatePersonResponse(personDto, result, requestMessage);
+          SendCreateOrUpdatePersonResponse(personDto, result, requestMessage).GetAwaiter().GetResult();
         }
       }
       else
       {
         _logger.Error("Failed to initialize VelviVia Connection!!!");
       }
-
-      velviViaServiceConnection.CloseConnection();
-      velviViaServiceConnection = null;
+      }
+      finally
+      {
+        velviViaServiceConnection.CloseConnection();
+        velviViaServiceConnection = null;
+      }
     }
 
     private async Task SendCreateOrUpdatePersonResponse(PersonDto personDto, ActionResult result,
