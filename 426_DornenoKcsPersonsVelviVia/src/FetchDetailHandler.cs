@@ -89,6 +89,8 @@ namespace Dorneno.Kcs.Persons.VelviVia
                     {
                         var velviViaService = new ConnectServiceConnection(fetchPersonDetailRequest.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, VelviViaClient, null, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
                         velviViaService.InitConnection();
+                        try
+                        {
 
                         // A null client after InitConnection is treated as a failed connection.
                         if (velviViaService.VelviViaClient != null)
@@ -142,7 +144,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                                     // Removes the fields this user may not see, as listed for this
                                     // namespace, before the person leaves the handler.
                                     PersonDto privatePersonDto =  Entities.Person.ToPrivateDto(personList[0], privateFields);
-                                    this.SendFetchPersonDetailResponse(privatePersonDto, fetchPersonDetailRequest);
+                                    this.SendFetchPersonDetailResponse(privatePersonDto, fetchPersonDetailRequest).GetAwaiter().GetResult();
                                 }
                             }
                         }
@@ -150,10 +152,14 @@ namespace Dorneno.Kcs.Persons.VelviVia
                         {
                             _logger.Error("Failed to initialize VelviVia Connection!!!");
                         }
+                        }
+                        finally
+                        {
                         // Closed on both paths of the client check, including after a failed
                         // initialization.
                         velviViaService.CloseConnection();
                         velviViaService = null;
+                        }
                     }
                 }
                 else
