@@ -24,7 +24,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             get
             {
                 // The settings are loaded lazily on first access and cached until
-                // RefreshAppSettings clears them.
+                // RefreshAppSettings reloads them.
                 if (_settings == null)
                 {
                     FillSettings();
@@ -54,7 +54,6 @@ namespace Dorneno.Kcs.Persons.VelviVia
             {
                 return;
             }
-            _settings = null;
             FillSettings();
             XmlFunctions.ChangeLoggingLevel(previousLoggingLevel, LoggingLevel, "logging.config", "");
         }
@@ -257,16 +256,16 @@ namespace Dorneno.Kcs.Persons.VelviVia
         /// <value>
         ///   <c>true</c> [can perform add operation]; otherwise, <c>false</c>.
         /// </value>
-        /// <exception cref="BusinessException">CE15061</exception>
         internal static bool CanPerformAddOperation
         {
             get
             {
                 bool value;
+                string rawValue;
 
                 // A missing or non-boolean value means this handler does not perform add
                 // operations.
-                if (!bool.TryParse(AppSettings["IAMRESPONSIBLEFORADDOPERATION"], out value))
+                if (!AppSettings.TryGetValue("IAMRESPONSIBLEFORADDOPERATION", out rawValue) || !bool.TryParse(rawValue, out value))
                     value = false;
 
                 return value;
