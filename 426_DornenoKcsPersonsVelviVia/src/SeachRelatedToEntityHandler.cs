@@ -102,6 +102,8 @@ namespace Dorneno.Kcs.Persons.VelviVia
 
             ConnectServiceConnection velviViaServiceConnection = new ConnectServiceConnection(message.LogOnName, HandlerSettings.ConnectPassword, HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, VelviViaClient, null, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
             velviViaServiceConnection.InitConnection();
+            try
+            {
             if (velviViaServiceConnection.VelviViaClient != null)
             {
                 // Case and document objects are looked up as case entities, and the lookup flags
@@ -132,10 +134,14 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 _logger.Error("Failed to initialize VelviVia Connection!!!");
             }
 
-            // Closed on every path that returns normally, including a failed initialization; an
-            // exception thrown during the lookup skips this call.
-            velviViaServiceConnection.CloseConnection();
-            velviViaServiceConnection = null;
+            }
+            finally
+            {
+                // Closed on every path, including a failed initialization and an
+                // exception thrown during the lookup.
+                velviViaServiceConnection.CloseConnection();
+                velviViaServiceConnection = null;
+            }
 
             // An empty result sends no response message, only the started and completed notices.
             if (personDtoList != null && personDtoList.Count > 0)
