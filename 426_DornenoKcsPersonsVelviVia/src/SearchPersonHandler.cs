@@ -87,7 +87,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 }
                 else if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, GetType().Namespace))
                 {
-                    SendAlternateSearchResponse(message);
+                    await SendAlternateSearchResponse(message);
                     performSearch = false;
                 }
 
@@ -95,9 +95,9 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 {
                     // The start notification goes out first and the completion notification last,
                     // so the caller can tell when the result chunks in between are finished.
-                    SendSearchStartedNotification(message);
+                    await SendSearchStartedNotification(message);
                     SearchPerson(message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception ex)
@@ -109,8 +109,8 @@ namespace Dorneno.Kcs.Persons.VelviVia
                     var busExceptionMessage = ExceptionTransmitter.GetMessageUsingException<PersonBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(Bus, HubQueueName.PERSON, busExceptionMessage);
 
-                    SendSearchPersonResponse(new System.Collections.Generic.List<PersonDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchPersonResponse(new System.Collections.Generic.List<PersonDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -151,7 +151,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
             // the search run, so the caller can get both a warning and results.
             if (searchValidationResultDto.Result != SearchValidationResult.Success)
             {
-                SendSearchValidationResponseMessage(searchValidationResultDto, searchPersonRequest);
+                SendSearchValidationResponseMessage(searchValidationResultDto, searchPersonRequest).GetAwaiter().GetResult();
             }
 
             var privateFieldList = AuthorizationManager.GetPrivateFieldList(EntityFqdn.Person, searchPersonRequest.UserId, GetType().Namespace);
@@ -170,7 +170,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                         SearchedPrivateFields = searchPersonRequest.SearchDto.SearchCriteriaFields
                     };
 
-                    SendSearchPrivateFieldValidationResponse(searchPrivateFieldValidationDto, searchPersonRequest);
+                    SendSearchPrivateFieldValidationResponse(searchPrivateFieldValidationDto, searchPersonRequest).GetAwaiter().GetResult();
                     return;
                 }
             }
@@ -206,6 +206,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                                 // Contact persons are flagged as representatives and appended
                                 // after the persons, so one response list carries both kinds.
                                 contactPersonDtoList.ForEach(contactPerson => contactPerson.IsRepresentative = true);
+                                personDtoList = personDtoList ?? new List<PersonDto>();
                                 personDtoList.AddRange(contactPersonDtoList);
                             }
                         }
@@ -266,7 +267,7 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 // persons become three responses of 20, 20 and 5.
                 foreach (List<PersonDto> partialList in personDtoList.Split(HandlerSettings.ResultPerResponse))
                 {
-                    SendSearchPersonResponse(partialList, message);
+                    SendSearchPersonResponse(partialList, message).GetAwaiter().GetResult();
                 }
             }
         }
