@@ -83,6 +83,8 @@ namespace Dorneno.Kcs.Persons.VelviVia
             // The connection is opened under the requesting user's logon name.
             ConnectServiceConnection connectServiceHelper = new ConnectServiceConnection(message.LogOnName, HandlerSettings.ConnectPassword,
                      HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, this.VelviViaClient, null, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
+            try
+            {
             connectServiceHelper.InitConnection();
             
             if (connectServiceHelper.VelviViaClient != null)
@@ -99,9 +101,13 @@ namespace Dorneno.Kcs.Persons.VelviVia
             {
                 _logger.Error("Failed to initialize VelviVia Connection!!!");
             }
-            // Closed on both the success and failure paths of initialisation, but not when an
+            }
+            finally
+            {
+            // Closed on both the success and failure paths of initialisation, and also when an
             // exception is thrown.
             connectServiceHelper.CloseConnection();
+            }
             connectServiceHelper = null;
 
             if (personDtoList != null && personDtoList.Count > 0)
