@@ -102,6 +102,8 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 {
                     ConnectServiceConnection connectServiceHelper = new ConnectServiceConnection(message.LogOnName, HandlerSettings.ConnectPassword,
                             HandlerSettings.ConnectSystemCode, HandlerSettings.ConnectUrl, this.VelviViaClient, null, HandlerSettings.EnableHttpsOffloading, HandlerSettings.ConnectViaUrl);
+                    try
+                    {
                     connectServiceHelper.InitConnection();
                     if (connectServiceHelper.VelviViaClient != null)
                     {
@@ -149,10 +151,14 @@ namespace Dorneno.Kcs.Persons.VelviVia
                     {
                         _logger.Error("Failed to initialize VelviVia Connection!!!");
                     }
-                    // Runs whether or not the client was created, so the connection is always
-                    // closed unless an exception is thrown first.
-                    connectServiceHelper.CloseConnection();
-                    connectServiceHelper = null;
+                    }
+                    finally
+                    {
+                        // Runs whether or not the client was created, so the connection is always
+                        // closed, even when an exception is thrown.
+                        connectServiceHelper.CloseConnection();
+                        connectServiceHelper = null;
+                    }
                 }
             }
         }
