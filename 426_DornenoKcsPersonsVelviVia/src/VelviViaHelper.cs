@@ -473,7 +473,10 @@ namespace Dorneno.Kcs.Persons.VelviVia
                 if (personDto.Details != null)
                 {
                     // Date of birth
-                    citizen.DateOfBirth = Convert.ToDateTime(personDto.Details.DateOfBirth);
+                    if (personDto.Details.DateOfBirth != null)
+                    {
+                        citizen.DateOfBirth = Convert.ToDateTime(personDto.Details.DateOfBirth);
+                    }
 
                     // Formal name
                     if (personDto.Details.FormalName != null)
@@ -524,12 +527,17 @@ namespace Dorneno.Kcs.Persons.VelviVia
                     // Nationality
                     if (personDto.AdministeredPersonDto.Nationality != null)
                     {
-                        // The nationality is appended as a string extended property named
-                        // "Nationality", the same name that ToPersonDto reads.
-                        extendStringValue = new VelviViaService.ExtendedPropertyStringValue();
+                        // The nationality is stored as a string extended property named
+                        // "Nationality", the same name that ToPersonDto reads. An existing entry is
+                        // updated; otherwise a new one is appended.
+                        extendStringValue = citizen.ExtendedProperties.OfType<VelviViaService.ExtendedPropertyStringValue>().FirstOrDefault(p => p.Name == "Nationality");
+                        if (extendStringValue == null)
+                        {
+                            extendStringValue = new VelviViaService.ExtendedPropertyStringValue();
+                            extendStringValue.Name = "Nationality";
+                            citizen.ExtendedProperties.Add(extendStringValue);
+                        }
                         extendStringValue.Value = personDto.AdministeredPersonDto.Nationality.CountryId;
-                        extendStringValue.Name = "Nationality";
-                        citizen.ExtendedProperties.Add(extendStringValue);
                     }
                 }
             }
