@@ -198,10 +198,10 @@ public class RebusHost
             }
             catch (Exception e)
             {
-                _logger.Error("RebusInstaller.Install: " + e.Message);
-                // A bus that fails to configure stops the process with exit code 0, after only the
-                // exception message has been logged.
-                Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                // A bus that fails to configure stops the process with a non-zero exit code, after
+                // the exception has been logged.
+                Environment.Exit(1);
             }
         }
     }
