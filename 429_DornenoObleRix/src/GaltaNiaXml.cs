@@ -426,6 +426,11 @@ namespace Dorneno.ObleRix
                 bSuccessfullValidation = true;
             }
             catch (Exception ex) { Trace.WriteLine(ex); }
+            finally
+            {
+                if (srSource != null)
+                    srSource.Close();
+            }
             sLogFile = sLogFilePath;
             return bSuccessfullValidation;
         }
@@ -449,7 +454,10 @@ namespace Dorneno.ObleRix
             XslTransform xslt = new XslTransform();
             int[] iResult = new int[sXmlFiles.Length];
 
-            xslt.Load(new XmlTextReader(this.m_sTransformationFile), null, Assembly.GetExecutingAssembly().Evidence);
+            using (XmlTextReader xtrTransformation = new XmlTextReader(this.m_sTransformationFile))
+            {
+                xslt.Load(xtrTransformation, null, Assembly.GetExecutingAssembly().Evidence);
+            }
 
             for (int i = 0; i < sXmlFiles.Length; i++)
                 iResult[i] = ImportFile(sXmlFiles[i], arglist, xslt);
@@ -1107,8 +1115,8 @@ namespace Dorneno.ObleRix
                             //extract All the relevant info
                             try
                             {
-                                string sParentLookup = xnLookup.Attributes.GetNamedItem("PARENTKEY").Value;
-                                string sLookupField = xnLookup.Attributes.GetNamedItem("LOOKUPFIELD").Value;
+                                string sParentLookup = DornenoGlobal.GetAttributeValueFromNode(xnLookup, "PARENTKEY", string.Empty);
+                                string sLookupField = DornenoGlobal.GetAttributeValueFromNode(xnLookup, "LOOKUPFIELD", string.Empty);
                                 string sValueField = xnLookup.Attributes.GetNamedItem("VALUEFIELD").Value;
                                 string sLookupValue = xnLookup.Attributes.GetNamedItem("LOOKUPVALUE").Value;
 
@@ -1184,8 +1192,9 @@ namespace Dorneno.ObleRix
                                         break;
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                Trace.WriteLine(ex);
                             }
                         }
                         else if (String.Compare(xn.Name.ToUpper(), "ITEMPROFILENAME", true) == 0 && String.Compare(sItemType, "CONTAINER") == 0)
@@ -1596,7 +1605,7 @@ namespace Dorneno.ObleRix
                                         }
                                         catch (Exception ex)
                                         {
-                                            Trace.WriteLine(@"Additional error when writing to the event log: {0}", ex.Message);
+                                            Trace.WriteLine(String.Format(@"Additional error when writing to the event log: {0}", ex.Message));
                                         }
                                     }
                                     else
@@ -2139,7 +2148,7 @@ namespace Dorneno.ObleRix
             return "<!ELEMENT ITEMS (ITEM*)>\r\n" +
                 "<!ELEMENT ITEM (ITEMS*,MARK?,SUBJECT1?,SUBJECT2?,DOCUMENT_DATE?,RECEIVED_DATE?,PROCESSED?,COMPANY?,MAILADDRESS?,ZIPCODE?,CITY?,COUNTRY?,PHONE1?,PHONE2?,PHONE3?,FAX1?,FAX2?,URL?,SALUTATION?,INITIALS?,SURNAME?,FIRSTNAME?,PREFIX?,TITLE?,FUNCTION?,DEPARTMENT?,SEX?,EMAIL1?,EMAIL2?,EMAIL3?,TEXT1?,TEXT2?,TEXT3?,TEXT4?,TEXT5?,TEXT6?,TEXT7?,TEXT8?,TEXT9?,DATE1?,DATE2?,DATE3?,DATE4?,DATE5?,DATE6?,DATE7?,DATE8?,NUM1?,NUM2?,NUM3?,NUM4?,NUM5?,NUM6?,BOL1?,BOL2?,BOL3?,BOL4?,BOL5?,BOL6?,BOL7?,BOL8?,BOL9?,BOL10?,ITEM_TIMESTAMP?,MEMO?,ITEM_CREATED?,ITEM_CREATED_BY?,ITEM_APPLIES_TO?,BARCODE?)>\r\n" +
                 "<!ATTLIST ITEMS TYPE (DOCUMENT|ADDRESS|FOLDER|CONTACT|TABLECON|BLOB) #REQUIRED>\r\n" +
-                "<!ATLIST ITEMS PARENTKEY CDATA #IMPLIED>\r\n";
+                "<!ATTLIST ITEMS PARENTKEY CDATA #IMPLIED>\r\n";
         }
 
         #region Export
@@ -2164,6 +2173,8 @@ namespace Dorneno.ObleRix
         {
             if (String.Compare(m_Item.ItemKey, sItemKey) != 0)
                 m_Item.ItemKey = sItemKey;
+
+            HDItemRels.Clear();
 
             XmlDocument xdDoc = new XmlDocument();
             XmlNode xnItem;
