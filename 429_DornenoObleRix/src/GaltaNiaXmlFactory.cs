@@ -18,7 +18,7 @@ namespace Dorneno.ObleRix
 			{
 				// The cast throws InvalidCastException unless this argument implements
 				// IGaltaNia.
-				galtaNiaXml.Init((Dorneno.GaltaNia.IGaltaNia)oInitArgs[1]);
+				galtaNiaXml.Init((Dorneno.GaltaNia.IGaltaNia)oInitArgs[0]);
 			}
 			return galtaNiaXml;
 		}
