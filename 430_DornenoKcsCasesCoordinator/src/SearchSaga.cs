@@ -149,7 +149,10 @@ public class SearchSaga : Saga<SearchSagaData>,
                     // Each space-separated term becomes its own LIKE criterion. Consecutive spaces
                     // produce empty terms, and these are added as empty values too. Example:
                     // "water  damage" gives three criteria: "water", "" and "damage".
+                    // The other criteria are kept around them, in their order.
+                    newStringCriteriaDtos.AddRange(searchDto.StringCriteriaList.TakeWhile(c => !ReferenceEquals(c, stringCriteriaDto)));
                     newStringCriteriaDtos.AddRange(terms.Select(t => new StringCriteriaDto { CompareType = StringCompareType.Like, Name = "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.DESCRIPTION", Value = t }));
+                    newStringCriteriaDtos.AddRange(searchDto.StringCriteriaList.SkipWhile(c => !ReferenceEquals(c, stringCriteriaDto)).Skip(1));
                     break;
                 }
             }
@@ -159,8 +162,8 @@ public class SearchSaga : Saga<SearchSagaData>,
                 return searchDto;
             }
 
-            // This replaces the whole criteria list, so criteria on other properties that came
-            // with the request are dropped once a description is split.
+            // This replaces the whole criteria list; criteria on other properties that came
+            // with the request were copied into the new list in their order, so they are kept.
             searchDto.StringCriteriaList = newStringCriteriaDtos;
         }
 
@@ -225,9 +228,9 @@ public class SearchSaga : Saga<SearchSagaData>,
 
     private void FinishSearch(bool completed)
     {
-        // This call is not awaited, so sending the status update is not guaranteed to finish
-        // before the saga is marked complete and saved.
-        UpdateSearchStatus();
+        // The status update is waited for, so it is sent before the saga is marked complete
+        // and saved.
+        UpdateSearchStatus().GetAwaiter().GetResult();
         if (completed)
         {
             this.MarkAsComplete();
