@@ -37,19 +37,26 @@ namespace Dorneno.Kcs.Faqs.Ixperion
         }
 
         /// <summary>
-        /// Each request schedules the next one, which keeps the timer going. An exception before
-        /// DeferLocal is only logged, so no new request is scheduled and the periodic checks stop.
+        /// Each request schedules the next one, which keeps the timer going. An exception in the
+        /// checks is logged and the next request is still scheduled.
         /// </summary>
         public async Task Handle(HealthCheckRequest message)
         {
             try
             {
-                if (HandlerSettings.EnabledHealthCheck)
+                try
                 {
-                    // The result DTOs from both checks are discarded. Their outcome is only
-                    // visible through the error logging inside each check.
-                    CheckInternetConnection(message.UICulture);
-                    CheckConfigurationSetting(message.UICulture);
+                    if (HandlerSettings.EnabledHealthCheck)
+                    {
+                        // The result DTOs from both checks are discarded. Their outcome is only
+                        // visible through the error logging inside each check.
+                        CheckInternetConnection(message.UICulture);
+                        CheckConfigurationSetting(message.UICulture);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex);
                 }
                 // Deferred even when the checks are disabled, so turning them on later in the
                 // settings takes effect without a new start message.
@@ -115,6 +122,7 @@ namespace Dorneno.Kcs.Faqs.Ixperion
                 else
                 {
                     resultDto.ResultDescription = exceptionWrapper.MessageText + " [" + Environment.NewLine + emptyTypes + "]";
+                    _logger.Error(resultDto.ResultDescription);
                 }
             }
             catch (Exception ex)
