@@ -88,9 +88,9 @@ namespace Dorneno.Kcs.Faqs.Ixperion
                                 XmlNodeList entries = document.SelectNodes("atom:feed/atom:entry", nsm);
                             
                                 // SelectNodes returns an empty list rather than null when nothing
-                                // matches. An empty page leaves counter unchanged and requests the
-                                // next start index.
-                                if (entries == null)
+                                // matches. An empty page ends the paging, as counter could not
+                                // advance.
+                                if (entries == null || entries.Count == 0)
                                 {
                                     _logger.Warn("No entries found in response");
                                     break;
@@ -104,6 +104,12 @@ namespace Dorneno.Kcs.Faqs.Ixperion
                                         qaDto.Query = query;
                                         result.Add(qaDto);
                                     }
+                                }
+
+                                if (numberOfResults <= 0)
+                                {
+                                    _logger.Warn("itemsPerPage node is not positive. Cannot request further pages");
+                                    break;
                                 }
 
                                 url = HandlerSettings.OpenSearchUrl;
@@ -283,9 +289,12 @@ namespace Dorneno.Kcs.Faqs.Ixperion
             // the text up to the next "&" or the end.
             dto.Id = originalId;
 
-            // If "?id=" is absent, startOfId is -1 and the Substring starts at index 3 of the
-            // link.
+            // If "?id=" is absent, the link itself is kept as the id.
             int startOfId = dto.Id.IndexOf("?id=", StringComparison.OrdinalIgnoreCase);
+            if (startOfId == -1)
+            {
+                return;
+            }
             int endOfId = dto.Id.IndexOf("&", startOfId + 4, StringComparison.OrdinalIgnoreCase);
             if (endOfId == -1)
             {
