@@ -50,9 +50,8 @@ namespace Dorneno.Kcs.StartupTool
                     var zoneResponse = wc.DownloadString(TRUEDNSAPIZONESURL.Replace("domain_name", DOMAINNAME));
                     var zonesObject = JObject.Parse(zoneResponse);
                     // Indexing [0] on an empty "data" array throws rather than returning null, so
-                    // an empty zone list ends the run with an exception instead of the failure
-                    // message.
-                    if (zonesObject != null && zonesObject.Property("data") != null && zonesObject["data"][0] != null && zonesObject["data"][0]["id"] != null && !string.IsNullOrEmpty(zonesObject["data"][0]["id"].ToString()))
+                    // "data" must be a non-empty array before its first entry is read.
+                    if (zonesObject != null && zonesObject.Property("data") != null && zonesObject["data"].Type == JTokenType.Array && zonesObject["data"].HasValues && zonesObject["data"][0] != null && zonesObject["data"][0]["id"] != null && !string.IsNullOrEmpty(zonesObject["data"][0]["id"].ToString()))
                     {
                         Console.WriteLine("Successfully received zone id: " + zonesObject["data"][0]["id"].ToString() + " for domain: hostedapps.example");
                         //create DNS entries.
