@@ -139,8 +139,8 @@ namespace Dorneno.Kcs.StartupTool
             {
                 if (args.Length == 0)
                 {
-                    // A lookup failure also yields null here, which sends every step down the
-                    // first-install path.
+                    // A lookup failure throws here, so no step runs on a guessed first-install
+                    // record.
                     applicationInfo = IsAldevikVersionInstalled();
 
                     if(applicationInfo == null)
@@ -326,10 +326,11 @@ namespace Dorneno.Kcs.StartupTool
                 // second limit cannot cut a hung migrator short.
                 while (!process.HasExited)
                 {
-                    // Standard output is read to the end before standard error, so a child that
-                    // fills the error pipe first can stall both sides.
+                    // Standard error is read in the background while standard output is read, so
+                    // neither pipe can fill up and stall the child.
+                    var errorTask = process.StandardError.ReadToEndAsync();
                     String outputText = process.StandardOutput.ReadToEnd();
-                    String errorText = process.StandardError.ReadToEnd();
+                    String errorText = errorTask.Result;
                     if (outputText.Length > 0)
                     {
                         Logger.Debug(outputText);
@@ -348,13 +349,19 @@ namespace Dorneno.Kcs.StartupTool
                         break;
                     }
                 }
+                var exitCode = process.HasExited ? process.ExitCode : 0;
+                process.Close();
+                if (exitCode != 0)
+                {
+                    throw new Exception("Migrator failed with exit code " + exitCode);
+                }
             }
             else
             {
                 Logger.Debug("File " + inputFile + "not found.");
             }
-            // Logged both when the migrator ran and when it was not found; the child's exit code
-            // is never read, so a failed migration is not reported as an error here.
+            // Logged both when the migrator ran and when it was not found; a nonzero exit code
+            // of the child is thrown above instead.
             Logger.Debug("Migrator has exited");
         }
 
@@ -456,8 +463,9 @@ namespace Dorneno.Kcs.StartupTool
             var startTime = DateTime.Now;
             while (!process.HasExited)
             {
+                var errorTask = process.StandardError.ReadToEndAsync();
                 String outputText = process.StandardOutput.ReadToEnd();
-                String errorText = process.StandardError.ReadToEnd();
+                String errorText = errorTask.Result;
                 if (outputText.Length > 0)
                 {
                     Logger.Debug(outputText);
@@ -475,7 +483,12 @@ namespace Dorneno.Kcs.StartupTool
                 }
             }
             Logger.Debug("Config has exited");
+            var exitCode = process.HasExited ? process.ExitCode : 0;
             process.Close();
+            if (exitCode != 0)
+            {
+                throw new Exception("Config application for [" + type + "] failed with exit code " + exitCode);
+            }
         }
         /// <summary>
         /// Writes the accumulated XmlSettings document to a temporary file and passes that path to
@@ -488,8 +501,8 @@ namespace Dorneno.Kcs.StartupTool
             args[0] = "UpdateConfiguration";
             args[1] = "SqlServer";
             args[2] = EnvironmentVariablesManager.NativeConnectionString;
-            // GetTempFileName creates a new empty file on each call, and nothing here deletes it
-            // afterwards.
+            // GetTempFileName creates a new empty file on each call; it is deleted once the
+            // configuration manager has exited.
             var path = Path.GetTempFileName();
             args[3] = path;
             // XmlDocument.ToString returns the type name, not the XML, so this line does not log
@@ -511,8 +524,9 @@ namespace Dorneno.Kcs.StartupTool
             var startTime = DateTime.Now;
             while (!process.HasExited)
             {
+                var errorTask = process.StandardError.ReadToEndAsync();
                 String outputText = process.StandardOutput.ReadToEnd();
-                String errorText = process.StandardError.ReadToEnd();
+                String errorText = errorTask.Result;
                 if (outputText.Length > 0)
                 {
                     Logger.Debug(outputText);
@@ -532,7 +546,16 @@ namespace Dorneno.Kcs.StartupTool
                 }
             }
             Logger.Debug("Config has exited");
+            var exitCode = process.HasExited ? process.ExitCode : 0;
+            if (process.HasExited)
+            {
+                System.IO.File.Delete(path);
+            }
             process.Close();
+            if (exitCode != 0)
+            {
+                throw new Exception("Config application for [UpdateConfiguration] failed with exit code " + exitCode);
+            }
         }
 
         /// <summary>
@@ -968,8 +991,9 @@ namespace Dorneno.Kcs.StartupTool
 
         /// <summary>
         /// Returns the ApplicationInfo row for this assembly's version, or null if the table does
-        /// not exist yet, no row matches, or the lookup fails. In each null case Main starts a new
-        /// record with all steps pending.
+        /// not exist yet, the database cannot tell (no INFORMATION_SCHEMA) or no row matches; a
+        /// failed lookup is rethrown. In each null case Main
+        /// starts a new record with all steps pending.
         /// </summary>
         public static ApplicationInfo IsAldevikVersionInstalled()
         {
@@ -984,9 +1008,20 @@ namespace Dorneno.Kcs.StartupTool
                         using (pm.Session.BeginTransaction())
                         {
                             // Checking INFORMATION_SCHEMA first keeps a first install, where the
-                            // table does not exist yet, from failing the query.
-                            var iQueryTableExists = pm.Session.CreateSQLQuery("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'APPLICATIONINFO'");
-                            var tableInfo = iQueryTableExists.List<object>();
+                            // table does not exist yet in this database, from failing the query.
+                            var iQueryTableExists = pm.Session.CreateSQLQuery("SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'APPLICATIONINFO' AND (TABLE_SCHEMA = :Database OR TABLE_CATALOG = :Database)");
+                            iQueryTableExists.SetParameter("Database", pm.Session.Connection.Database);
+                            IList<object> tableInfo = null;
+                            try
+                            {
+                                tableInfo = iQueryTableExists.List<object>();
+                            }
+                            catch (Exception ex)
+                            {
+                                // A database without INFORMATION_SCHEMA (Oracle) cannot tell; as
+                                // before, the steps then run as on a first install.
+                                Logger.Error(ex);
+                            }
                             if(tableInfo != null && tableInfo.Count > 0)
                             {
                                 var iQuery = pm.Session.CreateQuery("SELECT a FROM Dorneno.Kcs.Configuration.Entities.ApplicationInfo a WHERE upper(a.AldevikVersion) = :Version");
@@ -1018,6 +1053,7 @@ namespace Dorneno.Kcs.StartupTool
                 Logger.Error("Error under IsAldevikVersionInstalled");
                 Logger.Error(ex);
                 Console.WriteLine("Error under IsAldevikVersionInstalled: " + ex.Message + ex.StackTrace);
+                throw;
             }
             Logger.Debug("[End] IsAldevikVersionInstalled");
             return app;
