@@ -20,9 +20,9 @@ namespace Dorneno.Zgw.Common
         /// <returns>Formated Api version</returns>
         public static string GetFormatedRequestedApiVersion(this HttpRequestMessage httpRequestMessage, string minorVersion = "0")
         {
-            // GetRequestedApiVersion can return null when no version is resolved, and this line
-            // would then throw.
-            ApiVersion currentRequestApiVersion = httpRequestMessage.GetRequestedApiVersion();
+            // GetRequestedApiVersion can return null when no version is resolved; the default
+            // version 1.0 (the versioning library's default, which no site changes) is used then.
+            ApiVersion currentRequestApiVersion = httpRequestMessage.GetRequestedApiVersion() ?? new ApiVersion(1, 0);
 
             // When the request carries only a major version, the caller's minorVersion is used,
             // e.g. "v1" with the default gives "1.0".
