@@ -50,7 +50,7 @@ namespace Dorneno.Zgw.Common
                 urlString = urlString.Substring(index + keyword.Length);
 
                 // Check if the extracted substring is null or contains additional segments after the GUID.
-                if (string.IsNullOrEmpty(urlString) || urlString.IndexOf('/', 2) != -1)
+                if (string.IsNullOrEmpty(urlString) || urlString.Length < 2 || urlString.IndexOf('/', 2) != -1)
                 {
                     return Guid.Empty;
                 }
@@ -278,7 +278,7 @@ namespace Dorneno.Zgw.Common
                                 fromProperty.PropertyType.Equals(typeof(string)) ||
                                 fromProperty.PropertyType.Equals(typeof(Uri)) ||
                                 fromProperty.PropertyType.Equals(typeof(object)) ||
-                                fromProperty.PropertyType.Equals(typeof(List<string>)) || fromProperty.PropertyType.IsClass)
+                                fromProperty.PropertyType.Equals(typeof(List<string>)) || typeof(System.Collections.IEnumerable).IsAssignableFrom(fromProperty.PropertyType))
                             {
                                 // Skip default values
                                 if (isPartialUpdate)
@@ -328,6 +328,7 @@ namespace Dorneno.Zgw.Common
                                         // The nested type needs a public parameterless
                                         // constructor; otherwise Activator throws.
                                         toValue = Activator.CreateInstance(toProperty.PropertyType);
+                                        toProperty.SetValue(self, toValue);
                                     }
                                     // Recursively copy properties from child class
                                     DeepCopyPropertiesFrom(toValue, fromValue, isPartialUpdate);
@@ -344,6 +345,7 @@ namespace Dorneno.Zgw.Common
                                         if (toValue == null)
                                         {
                                             toValue = Activator.CreateInstance(toProperty.PropertyType);
+                                            toProperty.SetValue(self, toValue);
                                         }
                                         DeepCopyPropertiesFrom(toValue, fromValue, isPartialUpdate);
                                     }
