@@ -147,9 +147,10 @@ namespace Dorneno.Zgw.Common
 
                         case AuditTrailBron.Zrc:
                             // Matching is by substring, so the order of these checks matters: a
-                            // Resource containing both "zaak" and "zaakobject" hits the first
+                            // Resource containing "zaakobject" is kept out of the first
                             // branch.
-                            if (auditTrail.Resource.IndexOf(ZrcResourceType.zaak.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                            if (auditTrail.Resource.IndexOf(ZrcResourceType.zaak.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1
+                                && auditTrail.Resource.IndexOf(ZrcResourceType.zaakobject.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) == -1)
                             {
                                 // Both links use the same UUID, so the sub-resource URL is built
                                 // from the audit UUID and not from a separate parent id.
@@ -173,7 +174,8 @@ namespace Dorneno.Zgw.Common
                             break;
 
                         case AuditTrailBron.Drc:
-                            if (auditTrail.Resource.IndexOf(DrcResourceType.Document.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                            if (auditTrail.Resource.IndexOf(DrcResourceType.Document.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1
+                                && auditTrail.Resource.IndexOf(DrcResourceType.Objectdocument.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) == -1)
                             {
                                 auditTrail.HoofdObject = auditTrail.ResourceUrl = Utility.BuildEntityUrl(uriDict[Constants.DrcRootUri], uuid, Constants.Enkelvoudiginformatieobjecten);
                             }
@@ -185,7 +187,8 @@ namespace Dorneno.Zgw.Common
                             break;
 
                         case AuditTrailBron.Brc:
-                            if (auditTrail.Resource.IndexOf(BrcResourceType.Besluit.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1)
+                            if (auditTrail.Resource.IndexOf(BrcResourceType.Besluit.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) != -1
+                                && auditTrail.Resource.IndexOf(BrcResourceType.Besluitinformatieobject.ToString(), 0, StringComparison.InvariantCultureIgnoreCase) == -1)
                             {
                                 auditTrail.HoofdObject = auditTrail.ResourceUrl = Utility.BuildEntityUrl(uriDict[Constants.BrcRootUri], uuid, Constants.Besluiten);
                             }
