@@ -10,10 +10,13 @@ namespace Dorneno.Integrations.Base.Dtos
     [DataContract]
     public class JOINSamen : Vendor
     {
+        [DataMember]
         public string ClientCertificateThumbprint { get; set; }
 
+        [DataMember]
         public string ServerCertificateThumbprint { get; set; }
 
+        [DataMember]
         public string JOINEnvironment { get; set; }
 
         /// <summary>
