@@ -230,7 +230,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandler
                     documentRequest.DbUtility = DbUtility;
                     documents = documentRequest.ProcessDocumentRequestAsync(edclk01Request);
                     status = documents != null && documents.Count > 0 ? MessageStatus.Success : MessageStatus.Failed;    
-                    UpdateDocumentProcessStatus(documents, edclk01Request);
+                    UpdateDocumentProcessStatus(documents, edclk01Request, edclk01Request.CMDRequest);
                     logger.Debug("Handle EDCLK01Request : Ends");
                 }
                 catch (Exception exception)
@@ -899,7 +899,7 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandler
                     var document = documents.FirstOrDefault();
                     // The entity id is the first file's external id when the document has files,
                     // otherwise the document's own id.
-                    entityId = document.FileList.Any() ? document.FileList.FirstOrDefault().ExternalId : document.ExternalId;
+                    entityId = document.FileList?.FirstOrDefault()?.ExternalId ?? document.ExternalId;
                     var bv01BerichtResponse = CreateSuccessResponse(edclk01Request.stuurgegevens, "EDC");
                     JOINSamenSoapClient.Bv01(bv01BerichtResponse);
 
@@ -914,10 +914,11 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandler
                 }
                 logger.Info("Sending confirmation(BV01/Fo01) to CMD completed.");
             }
-            catch (Exception)
+            catch (Exception exception)
             {
                 logger.ErrorFormat("Error while sending response to CMD for CaseId: {0}", 
                     edclk01Request?.@object?.FirstOrDefault()?.identificatie?.Value?.ToString());
+                logger.Error(exception, exception);
             }
             finally
             {
