@@ -100,10 +100,10 @@ namespace Dorneno.Integrations.StUFZKN.NotificationHandler
             {
                 foreach (var document in lastBSLEdcbasis)
                 {
-                    // Matching is by identification value only; a new-state entry with a null
-                    // related document would throw here.
+                    // Matching is by identification value only; new-state entries without a
+                    // related document are skipped.
                     if (!bslKennisgeving.isVastgelegdIn
-                    .Any(d => d.gerelateerde.identificatie.Value == document.identificatie.Value))
+                    .Any(d => d.gerelateerde != null && d.gerelateerde.identificatie.Value == document.identificatie.Value))
                     {
                         lastDocs.Add(document);
                     }
