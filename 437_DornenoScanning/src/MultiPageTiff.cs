@@ -22,11 +22,12 @@ namespace Dorneno.Scanning
         }
         internal bool AddToJobMonitor(string sOutputDirectory, string sFaxName, ScanJobMonitor sjm, BarcodeConfig bc)
         {
+            string sTempFile = null;
             try
             {
                 // The job is built from a temporary copy, so the source can be backed up and
                 // deleted before its pages are read.
-                string sTempFile = sjm.GetTempFileName(".tmp");
+                sTempFile = sjm.GetTempFileName(".tmp");
                 DornenoFso.CopyFile(m_sFileName, sTempFile, true);
                 // An empty copy skips backup, deletion and job creation, yet the method still
                 // returns true and the source file is left in place.
@@ -48,7 +49,15 @@ namespace Dorneno.Scanning
                 DornenoFso.DeleteFile(sTempFile);
                 return true;
             }
-            catch (Exception e) { System.Diagnostics.Trace.Write(e); }
+            catch (Exception e)
+            {
+                System.Diagnostics.Trace.Write(e);
+                if (sTempFile != null)
+                {
+                    try { DornenoFso.DeleteFile(sTempFile); }
+                    catch (Exception eDelete) { System.Diagnostics.Trace.Write(eDelete); }
+                }
+            }
             return false;
         }
         internal static bool ProcessAllPages(ScanJob sj, string sTiffFile)
