@@ -67,8 +67,8 @@ namespace Dorneno.Scanning
       {
          get
          {
-            // The page list is built once and cached, so pages added or removed later do not show
-            // up through this instance.
+            // The page list is built once and cached; AddPage clears it, but pages removed later do
+            // not show up through this instance.
             if (m_saPages == null)
             {
                string[] saFiles = DornenoFso.GetFiles(BatchFolder, BatchNumber + ".*");
@@ -125,14 +125,15 @@ namespace Dorneno.Scanning
             string sPageToRemove = BatchFolder + "\\" + BatchNumber + "." + sPageNumber;
             if (DornenoFso.FileExists(sPageToRemove))
             {
-               // The count is written before the page file is deleted. PageCount returns its
-               // cached value here, so calling this twice on one instance writes the same count
-               // both times.
-               DornenoFso.WriteIniFile(m_sFileName, "INFO", "Pages", (PageCount - 1).ToString());
+               // The count is written before the page file is deleted, and the cached count is
+               // updated with it.
+               int iNewCount = PageCount - 1;
+               DornenoFso.WriteIniFile(m_sFileName, "INFO", "Pages", iNewCount.ToString());
+               m_iPageCount = iNewCount;
                DornenoFso.DeleteFile(sPageToRemove);
-               // The index file is deleted when the count read before the write was 1, meaning the
-               // last page was just removed.
-               if (PageCount - 1 == 0) DornenoFso.DeleteFile(m_sFileName);
+               // The index file is deleted when the new count is 0, meaning the last page was just
+               // removed.
+               if (iNewCount == 0) DornenoFso.DeleteFile(m_sFileName);
                return true;
             }
          }
@@ -158,6 +159,7 @@ namespace Dorneno.Scanning
                iPageNr++;
                string sNewName = BatchFolder + "\\" + ScanJob.GetScanPageFileName(BatchNumber, iPageNr);
                DornenoFso.CopyFile(sTiffFileName, sNewName, true);
+               m_saPages = null;
                AddPageToDsi(iPageNr);
                return true;
             }
@@ -171,9 +173,10 @@ namespace Dorneno.Scanning
       {
          try
          {
-            // Writes the cached count plus one but does not update the cache, so a second call on
-            // the same instance writes the same value again.
-            DornenoFso.WriteIniFile(m_sFileName, "INFO", "Pages", (PageCount + 1).ToString());
+            // Writes the cached count plus one and updates the cache to match.
+            int iNewCount = PageCount + 1;
+            DornenoFso.WriteIniFile(m_sFileName, "INFO", "Pages", iNewCount.ToString());
+            m_iPageCount = iNewCount;
             // SPLIT keys are zero-padded to three digits, so page 7 becomes "007" and page 1234
             // stays "1234".
             string s3NrsPage = iPage.ToString("000");
