@@ -315,8 +315,10 @@ namespace Dorneno.Scanning
 											}
 											if (bDispose) { bpg.Dispose(); }
 										}
-										catch
+										catch (Exception ex)
 										{
+											Trace.Write(ex);
+											m_iIsEmptyPage = 0;
 										}
 
 										// One non-empty image is enough, so the remaining images
