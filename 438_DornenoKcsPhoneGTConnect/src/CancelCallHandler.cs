@@ -47,9 +47,9 @@ namespace Dorneno.Kcs.Phone.GTConnect
             }
             catch (Exception ex)
             {
-                // Exceptions are swallowed after logging, so a failed cancel is not retried by the
-                // bus and the requester gets no reply.
+                // Exceptions are logged and rethrown, so a failed cancel is retried by the bus.
                 _logger.Error(ex);
+                throw;
             }
         }
 
