@@ -125,14 +125,14 @@ namespace Dorneno.Kcs.Phone.GTConnect
             settingsList.Add(configVariable5);
 
             ConfigurationVariableDto configVariable6 = new ConfigurationVariableDto();
-            // Typed as Password but not marked encrypted.
+            // Typed as Password and stored encrypted.
             configVariable6.Name = "PASSWORD";
             configVariable6.Value = "";
             configVariable6.NamespaceFqdn = this.GetType().Namespace;
             configVariable6.HelpContextKey = "HELP_PASSWORD_CONFIGURATION";
             configVariable6.ValueType = ConfigurationValueType.Password;
             configVariable6.LastChangedDate = DateTime.Now;
-            configVariable6.IsEncrypted = false;
+            configVariable6.IsEncrypted = true;
             configVariable6.IsSettingVisible = true;
             configVariable6.IsAdvanced = true;
             configVariable6.NameKey = "HANDLERSETTINGNAME_PASSWORD";
