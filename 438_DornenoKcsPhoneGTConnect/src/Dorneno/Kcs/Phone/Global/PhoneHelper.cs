@@ -282,7 +282,7 @@ namespace Dorneno.Kcs.Phone.Global
             // GetLogOnUserBySessionId.
             using (var webClient = new KcsWebClient())
             {
-                string requestUrl = $"{ApplicationSettings.EnvironmentVariable.ODataBaseURL}SessionTokens?$filter=ID%20eq%20%27{sessionTokenId}%27&callback=?";
+                string requestUrl = $"{ApplicationSettings.EnvironmentVariable.ODataBaseURL}SessionTokens?$filter=ID%20eq%20%27{Uri.EscapeDataString((sessionTokenId ?? string.Empty).Replace("'", "''"))}%27&callback=?";
                 var data = webClient.DownloadString(requestUrl);
 
                 if (!string.IsNullOrEmpty(data))
