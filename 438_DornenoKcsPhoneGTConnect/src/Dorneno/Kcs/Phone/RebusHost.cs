@@ -173,10 +173,10 @@ public class RebusHost
             }
             catch (Exception exc)
             {
-                _logger.Error("RebusInstaller.Install: " + exc.Message);
-                // Exits with code 0 even though the bus failed to start, so a supervisor that
-                // checks exit codes sees a normal stop.
-                System.Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + exc.Message, exc);
+                // Exits with a non-zero code because the bus failed to start, so a supervisor that
+                // checks exit codes sees a failed stop.
+                System.Environment.Exit(1);
             }
 
         }
@@ -206,17 +206,17 @@ namespace Dorneno.Kcs.Phone
             switch (requestMessage)
             {
                 case TransferCallRequest transferCallRequest:
-                    // The returned task is not awaited, so the caller continues before the send
-                    // completes, and any send failure is not raised here.
-                    CreateAndSendTransferMessage(bus, transferCallRequest, CallTransferedFromEmpId, CallTransferedToEmpId);
+                    // The send runs on the thread pool and is waited for, so any send failure is
+                    // raised here.
+                    Task.Run(() => CreateAndSendTransferMessage(bus, transferCallRequest, CallTransferedFromEmpId, CallTransferedToEmpId)).GetAwaiter().GetResult();
                     break;
 
                 case HangupCallRequest hangupCallRequest:
-                    CreateAndSendHangupMessage(bus, hangupCallRequest.CallDto);
+                    Task.Run(() => CreateAndSendHangupMessage(bus, hangupCallRequest.CallDto)).GetAwaiter().GetResult();
                     break;
 
                 case EndCallEvent endCallEvent:
-                    CreateAndSendHangupMessage(bus, endCallEvent.CallDto);
+                    Task.Run(() => CreateAndSendHangupMessage(bus, endCallEvent.CallDto)).GetAwaiter().GetResult();
                     break;
             }
         }
