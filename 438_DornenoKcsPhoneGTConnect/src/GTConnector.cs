@@ -145,7 +145,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                         };
                         var json = JsonConvert.SerializeObject(command);
                         String URL = HandlerSettings.ApiUrl + "/restsdk/webapi/telephony/answer";
-                        GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, "").Result);
+                        GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, SessionToken).Result);
                         _logger.DebugFormat("ErrorCode: {0} ErrorDetail: {1}", results.errorCode, results.errorDetails);
                     }
                 }
@@ -327,8 +327,16 @@ namespace Dorneno.Kcs.Phone.GTConnect
                             };
                             var json = JsonConvert.SerializeObject(command);
                             String URL = HandlerSettings.ApiUrl + "/restsdk/webapi/telephony/dial";
-                            GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, "").Result);
-                            _logger.DebugFormat("ErrorCode: {0} ErrorDetail: {1}", results.errorCode, results.errorDetails);
+                            try
+                            {
+                                GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, SessionToken).Result);
+                                _logger.DebugFormat("ErrorCode: {0} ErrorDetail: {1}", results.errorCode, results.errorDetails);
+                            }
+                            catch
+                            {
+                                CallManager.Calls.Remove(existingCallDto);
+                                throw;
+                            }
      
                             //we already add the new call in, event will modify the call
                         }
@@ -368,7 +376,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                         };
                         var json = JsonConvert.SerializeObject(command);
                         String URL = HandlerSettings.ApiUrl + "/restsdk/webapi/telephony/hold";
-                        GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, "").Result);
+                        GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, SessionToken).Result);
                         _logger.DebugFormat("ErrorCode: {0} ErrorDetail: {1}", results.errorCode, results.errorDetails);
                     }
                 }
@@ -417,7 +425,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                 };
                 var json = JsonConvert.SerializeObject(command);
                 String URL = HandlerSettings.ApiUrl + "/restsdk/webapi/v2/telephony/logon";
-                GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, "").Result);
+                GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, SessionToken).Result);
                 _logger.DebugFormat("ErrorCode: {0} ErrorDetail: {1}", results.errorCode, results.errorDetails);
 
                 //start listen for events
@@ -427,7 +435,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                 };
                 json = JsonConvert.SerializeObject(listenCommand);
                 URL = HandlerSettings.ApiUrl + "/restsdk/webapi/telephony/startlistenforevents";
-                results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, "").Result);
+                results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, SessionToken).Result);
                 _logger.DebugFormat("ErrorCode: {0} ErrorDetail: {1}", results.errorCode, results.errorDetails);
             }
             catch (Exception ex)
@@ -459,7 +467,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                         };
                         var json = JsonConvert.SerializeObject(command);
                         String URL = HandlerSettings.ApiUrl + "/restsdk/webapi/telephony/retrieve";
-                        GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, "").Result);
+                        GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, SessionToken).Result);
                         _logger.DebugFormat("ErrorCode: {0} ErrorDetail: {1}", results.errorCode, results.errorDetails);
                     }
                 }
@@ -489,7 +497,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                         };
                         var json = JsonConvert.SerializeObject(listenCommand);
                         String URL = HandlerSettings.ApiUrl + "/restsdk/webapi/telephony/stoplistenforevents";
-                        GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, "").Result);
+                        GTBaseResponse results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, SessionToken).Result);
                         _logger.DebugFormat("ErrorCode: {0} ErrorDetail: {1}", results.errorCode, results.errorDetails);
 
                         GTLogoffCommand command = new GTLogoffCommand()
@@ -498,7 +506,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                         };
                         json = JsonConvert.SerializeObject(command);
                         URL = HandlerSettings.ApiUrl + "/restsdk/webapi/v2/telephony/logoff";
-                        results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, "").Result);
+                        results = (GTBaseResponse)JsonConvert.DeserializeObject<GTBaseResponse>(this.PostRequest(URL, json, SessionToken).Result);
                         _logger.DebugFormat("ErrorCode: {0} ErrorDetail: {1}", results.errorCode, results.errorDetails);
                     }
                 }
@@ -552,7 +560,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                     if (callDto.SecondaryCallReference != null)
                     {
                         GTEventDetail evt = callDto.SecondaryCallReference as GTEventDetail;
-                        if (callDto.SecondaryCallReference == null)
+                        if (evt == null)
                         {
                             _logger.ErrorFormat("TerminateCall: Failed to convert secondary call reference");
                         }
@@ -560,7 +568,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                     else
                     {
                         GTEventDetail evt = callDto.CurrentCallReference as GTEventDetail;
-                        if (callDto.CurrentCallReference == null)
+                        if (evt == null)
                         {
                             _logger.ErrorFormat("TerminateCall: Failed to convert current call reference");
                         }
