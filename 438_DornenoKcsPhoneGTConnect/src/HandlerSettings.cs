@@ -13,16 +13,27 @@ namespace Dorneno.Kcs.Phone.GTConnect
     {
         private static IDictionary<string, string> _settings;
 
+        private static readonly object SettingsLock = new object();
+
         internal static IDictionary<string, string> AppSettings
         {
             get
             {
-                if (_settings == null)
+                var settings = _settings;
+                if (settings == null)
                 {
-                    FillSettings();
+                    lock (SettingsLock)
+                    {
+                        if (_settings == null)
+                        {
+                            FillSettings();
+                        }
+
+                        settings = _settings;
+                    }
                 }
 
-                return _settings;
+                return settings;
             }
         }
 
@@ -46,8 +57,11 @@ namespace Dorneno.Kcs.Phone.GTConnect
                 return;
             }
 
-            _settings = null;
-            FillSettings();
+            lock (SettingsLock)
+            {
+                _settings = null;
+                FillSettings();
+            }
 
             XmlFunctions.ChangeLoggingLevel(origLogLevel, LoggingLevel, "logging.config", "");
         }
