@@ -26,8 +26,8 @@ namespace Dorneno.Kcs.Phone.GTConnect
         }
 
         /// <summary>
-        /// Success is set before ResumeCall runs, but the reply is sent only if ResumeCall returns.
-        /// Any exception is logged and no reply goes out.
+        /// Success is cleared if ResumeCall throws, and the reply is sent either way.
+        /// Any other exception is logged and no reply goes out.
         /// </summary>
         public async Task Handle(UnholdCallRequest message)
         {
@@ -41,10 +41,18 @@ namespace Dorneno.Kcs.Phone.GTConnect
                 responseMessage.CallDto = message.CallDto;
                 responseMessage.Success = true;
 
-                var actionMessage = responseMessage.InstantiateFrom(message);
-
                 // Perform any action specific for this request message
-                CallManager.GTConnector.ResumeCall(message.SessionId);
+                try
+                {
+                    CallManager.GTConnector.ResumeCall(message.SessionId);
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex);
+                    responseMessage.Success = false;
+                }
+
+                var actionMessage = responseMessage.InstantiateFrom(message);
 
                 await Bus.Advanced.Routing.Send(message.ReturnAddress, actionMessage);
             }
