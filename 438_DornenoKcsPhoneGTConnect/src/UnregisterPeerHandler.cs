@@ -37,7 +37,7 @@ namespace Dorneno.Kcs.Phone.GTConnect
                 responseMessage.MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"];
                 responseMessage.UniqueId = message.UniqueId;
                 // Success reports what UnregisterPeer returned. If it throws, the exception is
-                // logged and no reply is sent.
+                // logged and a reply with Success set to false is sent.
                 responseMessage.Success = callManager.UnregisterPeer(message.Extension, message.SessionId);
 
                 var actionMessage = responseMessage.InstantiateFrom(message);
@@ -46,6 +46,18 @@ namespace Dorneno.Kcs.Phone.GTConnect
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                try
+                {
+                    var failureMessage = new UnregisterPeerResponse();
+                    failureMessage.MessageId = Rebus.Pipeline.MessageContext.Current.Headers["rbs2-corr-id"];
+                    failureMessage.UniqueId = message.UniqueId;
+                    failureMessage.Success = false;
+                    await Bus.Advanced.Routing.Send(message.ReturnAddress, failureMessage.InstantiateFrom(message));
+                }
+                catch (Exception sendEx)
+                {
+                    _logger.Error(sendEx);
+                }
             }
         }
     }
