@@ -368,7 +368,7 @@ namespace Dorneno.BAG
                 // Resolve aliases: in this case convert to a BAGObject
                 BAGObject bo = this.EntityFromBAGXml(xd);
                 // now check exact ID
-                if (string.Compare(bo.Identifier, sItemId, true) == 0 || (sExactID != null && bo.ExternalId.EndsWith(sExactID)))
+                if (string.Compare(bo.Identifier, sItemId, true) == 0 || (sExactID != null && (bo.ExternalId.EndsWith(sExactID) || string.Compare(bo.Identification, sExactID, true) == 0)))
                 {
                   return bo;// Found it!!!
                 }
@@ -554,10 +554,9 @@ namespace Dorneno.BAG
               Trace.WriteLine(string.Format("Found BAG object ID={0} \tExternalID={1} \t{2} \t{3} \t{4} \t{5} \t{6} \t{7}", 
                 bo.Identifier, bo.ExternalId, bo.MailAddress, bo.Zipcode, bo.HouseNumber, bo.HouseLetter, bo.HouseNumberAddition, bo.City));
             }
-            else
+            else if (bo != null)
             {
-              // This also runs when bo is null, and then it throws. The catch below ends the loop,
-              // so later documents are not processed.
+              // This does not run when bo is null, so later documents are still processed.
               Trace.WriteLine (string.Format ("BAG object does not match filter: {0} \t{1} \t{2} \t{3} \t{4} \t{5}", bo.MailAddress, bo.Zipcode, bo.HouseNumber, bo.HouseLetter, bo.HouseNumberAddition, bo.City));
             }
           }
