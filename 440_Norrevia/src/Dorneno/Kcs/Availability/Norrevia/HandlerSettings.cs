@@ -13,6 +13,8 @@ namespace Dorneno.Kcs.Availability.Norrevia
         //  static, dictionary of settings. One for all instances
         private static IDictionary<string, string> _settings;
 
+        private static readonly object _settingsLock = new object();
+
         /// <summary>
         /// Get the global Settings dictionary. If this is valid (not null)
         /// return the value else repopulate the dictionary
@@ -23,12 +25,15 @@ namespace Dorneno.Kcs.Availability.Norrevia
             // RefreshAppSettings replaces them.
             get
             {
-                if (_settings == null)
+                lock (_settingsLock)
                 {
-                    FillSettings();
-                }
+                    if (_settings == null)
+                    {
+                        FillSettings();
+                    }
 
-                return _settings;
+                    return _settings;
+                }
             }
         }
 
@@ -47,14 +52,16 @@ namespace Dorneno.Kcs.Availability.Norrevia
         /// </summary>
         public static void RefreshAppSettings()
         {
-            // Reading the old level also loads the settings if they were not yet loaded. In that
-            // case the reload below compares the freshly loaded level with itself.
-            LoggingLevel oldLoggingLevel = LoggingLevel;
-
             if (_settings != null)
             {
-                _settings = null;
-                FillSettings();
+                // The old level is read only when settings were loaded, so a refresh before the
+                // first read loads nothing.
+                LoggingLevel oldLoggingLevel = LoggingLevel;
+                lock (_settingsLock)
+                {
+                    _settings = null;
+                    FillSettings();
+                }
                 // After a reload, the log configuration file is rewritten only through this call,
                 // which moves it from the previous level to the new one.
                 XmlFunctions.ChangeLoggingLevel(oldLoggingLevel, LoggingLevel, "logging.config", string.Empty);
@@ -67,9 +74,11 @@ namespace Dorneno.Kcs.Availability.Norrevia
             get
             {
                 bool isHandlerEnabled;
+                string handlerEnabled;
 
                 // A missing value or a non-boolean one leaves the handler enabled.
-                if (!bool.TryParse(AppSettings["HANDLERENABLED"], out isHandlerEnabled))
+                AppSettings.TryGetValue("HANDLERENABLED", out handlerEnabled);
+                if (!bool.TryParse(handlerEnabled, out isHandlerEnabled))
                 {
                     isHandlerEnabled = true;
                 }
