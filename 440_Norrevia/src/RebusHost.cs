@@ -163,9 +163,9 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                // Only the message text is logged before the process ends with exit code 0.
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                Environment.Exit(0);
+                // The exception is logged before the process ends with a failure exit code.
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                Environment.Exit(1);
             }
         }
 
