@@ -28,7 +28,11 @@ namespace Dorneno.Oracle.Regfix
             {
                 encode = Encoding.UTF8;
             }
-            else if (buffer[0] == 0xfe && buffer[1] == 0xff || buffer[0] == 0xff && buffer[1] == 0xfe)
+            else if (buffer[0] == 0xfe && buffer[1] == 0xff)
+            {
+                encode = Encoding.BigEndianUnicode;
+            }
+            else if (buffer[0] == 0xff && buffer[1] == 0xfe)
             {
                 encode = Encoding.Unicode;
             }
