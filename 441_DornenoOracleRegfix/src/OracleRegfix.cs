@@ -378,7 +378,7 @@ namespace Dorneno.Oracle.Regfix
                 return null;
             }
             // When several folders exist, a folder with an exact alias match wins. Otherwise the
-            // oldest folder with any alias wins, since the loop keeps the last hit. With no
+            // newest folder with any alias wins, since the loop keeps the first hit. With no
             // aliases anywhere, the newest folder is used.
             if (lsTNSAdminDirectories.Count > 1)
             {
@@ -399,7 +399,7 @@ namespace Dorneno.Oracle.Regfix
             {
                 if (TnsNamesHasAliases(sDirectory, out bool bExactMatch))
                 {
-                    sAnyTnsNamesMatch = sDirectory;
+                    sAnyTnsNamesMatch = bExactMatch ? sDirectory : (sAnyTnsNamesMatch ?? sDirectory);
                     if (bExactMatch)
                     {
                         break;
@@ -444,7 +444,7 @@ namespace Dorneno.Oracle.Regfix
         }
 
         /// <summary>
-        /// Falls back to the user scope, then the process scope. The machine scope is never read.
+        /// Falls back to the user scope, then the machine scope.
         /// </summary>
         private static string GetEnvironmentVariable(string sVariable)
         {
@@ -455,7 +455,7 @@ namespace Dorneno.Oracle.Regfix
             }
             if (sValue == null)
             {
-                sValue = Environment.GetEnvironmentVariable(sVariable, EnvironmentVariableTarget.Process);
+                sValue = Environment.GetEnvironmentVariable(sVariable, EnvironmentVariableTarget.Machine);
             }
             return sValue;
         }
@@ -533,16 +533,19 @@ namespace Dorneno.Oracle.Regfix
         {
             try
             {
-                // setx /M writes the machine environment. The process is started without waiting
-                // for it to finish, and its exit code is never checked.
+                // setx /M writes the machine environment. The process is waited for, but its exit
+                // code is never checked.
                 ProcessStartInfo psi = new ProcessStartInfo("setx.exe", string.Format(@"/M {0} ""{1}""", sName, sValue));
                 psi.UseShellExecute = false;
                 psi.CreateNoWindow = true;
 
                 Console.WriteLine(psi.FileName + " " + psi.Arguments);
-                Process p = new Process();
-                p.StartInfo = psi;
-                p.Start();
+                using (Process p = new Process())
+                {
+                    p.StartInfo = psi;
+                    p.Start();
+                    p.WaitForExit();
+                }
             }
             catch (Exception e)
             {
