@@ -341,9 +341,9 @@ namespace VelviVia.Mapping
             {
                 if (!string.IsNullOrEmpty(sUrl))
                 {
-                    // This uses the field rather than AllowedURLs, so a value not yet loaded from
-                    // the database is not merged with.
-                    if (string.IsNullOrEmpty(m_sAllowedURLs))
+                    // This reads AllowedURLs first, so a value not yet loaded from the database
+                    // is loaded and merged with.
+                    if (string.IsNullOrEmpty(AllowedURLs))
                     {
                         m_sAllowedURLs = sUrl;
                     }
@@ -551,6 +551,7 @@ namespace VelviVia.Mapping
                     // A new system always starts with the password "CHANGE_ME", whatever Password
                     // held before; the encrypted value and its KCV are what get stored.
                     m_sPassword = DornenoGlobal.DornenoEncrypt("CHANGE_ME", ref m_sPasswordKCV);
+                    m_sPrevPassword = m_sPassword;
 
                     string sSqlInsert = string.Empty;
 
@@ -613,15 +614,15 @@ namespace VelviVia.Mapping
                 {
                     string sSqlUpdate = @"UPDATE CONNECTSYSTEMS SET SYSTEM_CODE = " + Application.DataConn.SqlEncode(SystemCode) + @", ";
 
-                    // The password is only re-encrypted and written when it differs from the value
-                    // last read, ignoring case; m_sPrevPassword is only set when the getter loads
-                    // from the database, so an object never read from the database always writes
-                    // its password.
-                    if (String.Compare(Password, m_sPrevPassword, true) != 0)
+                    // The password is only encrypted and written when it differs from the value
+                    // last read or stored; m_sPrevPassword is set when the getter loads from the
+                    // database or after a store, so an object never read from or written to the
+                    // database always writes its password.
+                    if (String.Compare(Password, m_sPrevPassword, false) != 0)
                     {
-                        m_sPassword = DornenoGlobal.DornenoEncrypt(m_sPassword, ref m_sPasswordKCV);
+                        string sEncryptedPassword = DornenoGlobal.DornenoEncrypt(m_sPassword, ref m_sPasswordKCV);
 
-                        sSqlUpdate += @"SYSTEM_PWD = " + Application.DataConn.SqlEncode(Password) + @", ";
+                        sSqlUpdate += @"SYSTEM_PWD = " + Application.DataConn.SqlEncode(sEncryptedPassword) + @", ";
                         sSqlUpdate += @"SYSTEM_PWDKCV = " + Application.DataConn.SqlEncode(PasswordKCV) + @", ";
                     }
                     sSqlUpdate += @"SYSTEM_ALLOWIMPERSONATION = " + Application.DataConn.SqlEncode(AllowSystemImpersonation) + @", ";
@@ -650,6 +651,7 @@ namespace VelviVia.Mapping
                     // update, so later reads see the new row.
                     if(bRetVal)
                     {
+                        m_sPrevPassword = Password;
                         string sKeyCode = @"SYSTEM_CODE|" + SystemCode;
                         string sKeyKey = @"SYSTEM_KEY|" + SystemKey;
                         if(Application.Cache.InMemoryCache.Contains(sKeyCode))
