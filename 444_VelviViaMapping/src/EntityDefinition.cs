@@ -327,11 +327,11 @@ namespace VelviVia.Mapping
                         m_bMetaDataBook = false;
                     }
                 }
-                // Throws InvalidOperationException when DornenoBookKey is empty and nothing has
-                // set m_bMetaDataBook, because the lookup above is skipped and the nullable stays
+                // Returns false when DornenoBookKey is empty and nothing has set
+                // m_bMetaDataBook, because the lookup above is skipped and the nullable stays
                 // unset. Once a value is worked out it is kept, even if DornenoBookKey changes
                 // later.
-                return m_bMetaDataBook.Value;
+                return m_bMetaDataBook.GetValueOrDefault();
             }
         }
         
@@ -1107,6 +1107,7 @@ namespace VelviVia.Mapping
                 // The old key is saved first. The new key, book and item type are cleared so that
                 // Insert creates a new row without breaking the book-key uniqueness check.
                 sEntityDefinitionKey = EntityDefinitionKey;
+                List<FieldMapping> lstFieldMappings = FieldMappings;
                 EntityDefinitionKey = string.Empty;
                 DornenoBookKey = string.Empty;
                 GaltaNiaType = string.Empty;
@@ -1127,12 +1128,11 @@ namespace VelviVia.Mapping
                 MappingDefinitionID = MappingDefinitionID + "-" + strArgument + "(" + iCount.ToString() + ")";
 
                 bResult = Insert(false);
-                // This step relies on m_lstFieldMappings still holding the source definition's
-                // mappings, already loaded, even though the key has changed. If the list was never
-                // loaded, it is loaded now under the new key and comes back empty.
-                if (bResult && FieldMappings != null && FieldMappings.Count > 0)
+                // This step uses the source definition's mappings, loaded before the key was
+                // cleared.
+                if (bResult && lstFieldMappings != null && lstFieldMappings.Count > 0)
                 {
-                    foreach (FieldMapping fm in FieldMappings)
+                    foreach (FieldMapping fm in lstFieldMappings)
                     {
                         try
                         {
@@ -1276,8 +1276,8 @@ namespace VelviVia.Mapping
             {
                 Trace.WriteLine(ex);
             }
-            // Throws instead of returning null when the query produced no tables.
-            return (ds == null || ds.Tables[0] == null ? null : ds.Tables[0]);
+            // Returns null when the query produced no tables.
+            return (ds == null || ds.Tables.Count == 0 ? null : ds.Tables[0]);
         }
 
         public string GetEntityDefinitionKey(string sBookKey)
@@ -1424,14 +1424,21 @@ namespace VelviVia.Mapping
                 {
                     string sItemKey = Application.DataConn.SqlFirstString("SELECT ITEM_KEY FROM ENTITYDEFINITION WHERE ENTITYDEFINITION_KEY=" +
                     Application.DataConn.SqlEncode(EntityDefinitionKey));
-                    Delete(true);
                     if (!string.IsNullOrEmpty(sItemKey))
                     {
                         DornenoBookKey = sItemKey;
                     }
+                    if (!ValidateEntityDefinition())
+                    {
+                        return;
+                    }
+                    Delete(true);
                 }
 
-                Insert(false);
+                if (!Insert(false))
+                {
+                    return;
+                }
 
                 // Assumes the first child element is FieldMappings, which ToXML always writes.
                 foreach (XmlNode xnFM in xn.ChildNodes[0].ChildNodes)
@@ -1534,8 +1541,7 @@ namespace VelviVia.Mapping
                 string sSql = string.Empty;
 
                 // ITEM_KEY on TASK rows holds other definition keys, so these are collected to
-                // fetch the referenced definitions. If none are found, the "{0}" placeholder is
-                // left in the query.
+                // fetch the referenced definitions. If none are found, the query is not run.
                 sSql = "SELECT ITEM_KEY,ENTITYDEFINITION_KEY FROM ENTITYDEFINITION WHERE ENTITYDEFINITION_KEY IN ({0})";
 
                 DataTable dt = GetEntityDefinitionsByEntityTypeForSystem(this.ConnectSystem.SystemKey, "TASK");
@@ -1553,13 +1559,13 @@ namespace VelviVia.Mapping
                     if (sEntityDefinitionKeys.Length > 0)
                     {
                         sSql = string.Format(sSql, sEntityDefinitionKeys);
-                    }
 
-                    DataSet ds = new DataSet();
-                    m_App.DataConn.SqlQuery(sSql, ds, "ENTITYDEFINITION");
-                    if (ds != null && ds.Tables.Count > 0)
-                    {
-                        oResult = ds.Tables[0];
+                        DataSet ds = new DataSet();
+                        m_App.DataConn.SqlQuery(sSql, ds, "ENTITYDEFINITION");
+                        if (ds != null && ds.Tables.Count > 0)
+                        {
+                            oResult = ds.Tables[0];
+                        }
                     }
                 }
             }
