@@ -71,9 +71,10 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
             int ldapPort = Convert.ToInt32(HandlerSettings.NovellPort, CultureInfo.InvariantCulture);
 
             userId = ParseUserName(userId);
+            KcsLdapConnection kcsLdapConnection = null;
             try
             {
-                var kcsLdapConnection = new KcsLdapConnection();
+                kcsLdapConnection = new KcsLdapConnection();
                 _logger.Debug("Connecting to:" + ldapHost);
                 kcsLdapConnection.Connect(ldapHost, ldapPort);
 
@@ -103,7 +104,6 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
                 {
                     isValidUser = false;
                 }
-                kcsLdapConnection.Disconnect();
             }
             catch (LdapException ex)
             {
@@ -114,6 +114,13 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
             {
                 _logger.Debug("Error:" + ex.Message);
                 isValidUser = false;
+            }
+            finally
+            {
+                if (kcsLdapConnection != null)
+                {
+                    kcsLdapConnection.Disconnect();
+                }
             }
             return isValidUser;
         }
