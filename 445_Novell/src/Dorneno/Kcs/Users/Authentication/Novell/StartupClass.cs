@@ -13,7 +13,7 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
         }
         public void Start()
         {
-            _bus.Subscribe<AuthenticationRequest>();
+            _bus.Subscribe<AuthenticationRequest>().GetAwaiter().GetResult();
         }
     }
 }
