@@ -44,6 +44,9 @@ namespace Dorneno{
         [DllImport("user32.dll", EntryPoint = "GetWindowModuleFileName", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern UInt32 GetWindowModuleFileName(IntPtr hwnd, StringBuilder lpszFileName, UInt32 cchFileNameMax);
 
+        [DllImport("user32.dll", EntryPoint = "GetWindowThreadProcessId", SetLastError = true)]
+        private static extern UInt32 GetWindowThreadProcessId(IntPtr hWnd, out UInt32 lpdwProcessId);
+
         #endregion
 
         #region Implement GUID
@@ -272,7 +275,7 @@ namespace Dorneno{
                         byte[] prefix = new byte[4];
                         fsOut.Write(prefix, 0, 4);
                         fsOut.Write(prefix, 0, 4);
-                        int iCompressedFileSize = 4;
+                        int iCompressedFileSize = 8;
 
                         // compress unless larger than the limit
                         long limit = (long)DisableCompression << 20; // filesize limit after which to stop compression
@@ -389,7 +392,7 @@ namespace Dorneno{
                 } catch(Exception exc){
                 Trace.Write(exc);
             }
-            return true;
+            return false;
         }
 
 
@@ -1252,7 +1255,7 @@ namespace Dorneno{
         /// <param name="iHwnd">The MainWindowHandle for the process in question</param>
         /// <date>07-July-2006</date>
         /// <returns>"somename.exe"</returns>
-        /// <remarks>Uses the Windows API GetWindowModuleFileName unless the handle is the main window of the current process.</remarks>
+        /// <remarks>Resolves the owning process of the window; falls back to the Windows API GetWindowModuleFileName for windows of the current process.</remarks>
         public static string GetHwndProcessName(int iHwnd){
             IntPtr ip = Process.GetCurrentProcess().MainWindowHandle;
             if (ip != IntPtr.Zero){
@@ -1268,6 +1271,17 @@ namespace Dorneno{
             if (iHwnd > 0){
 
                 IntPtr p = new IntPtr(iHwnd);
+
+                UInt32 uPid;
+                if (GetWindowThreadProcessId(p, out uPid) != 0 && uPid != (UInt32)Process.GetCurrentProcess().Id){
+                    try{
+                        using (Process proc = Process.GetProcessById((int)uPid)){
+                            return proc.MainModule.ModuleName;
+                            }
+                        } catch(Exception exc){
+                        Trace.WriteLine(exc);
+                        }
+                    }
 
                 UInt32 iResult = GetWindowModuleFileName(p, sb, wMaxFileName);
 
