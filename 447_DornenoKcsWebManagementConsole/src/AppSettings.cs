@@ -97,8 +97,9 @@ namespace Dorneno.Kcs.Web.ManagementConsole
                     result = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                _logger.Error("Session token validation failed.", ex);
             }
 
             return result;
