@@ -28,7 +28,7 @@ namespace Dorneno.Kcs.Web.ManagementConsole
                 {
                     if (Request.QueryString["appsettingkey"].ToLowerInvariant() == "enableadfs" && EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.Adfs)
                     {
-                        result = "true|" + Response.Cookies.Get("AdfsUser").Value;
+                        result = "true|" + Request.Cookies.Get("AdfsUser")?.Value;
                     }
                     else if (Request.QueryString["appsettingkey"].ToLowerInvariant() == "enableoidc" && EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.Oidc)
                     {
