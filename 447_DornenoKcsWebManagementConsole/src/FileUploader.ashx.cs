@@ -23,7 +23,20 @@ namespace Dorneno.Kcs.Web.ManagementConsole
             ".ts",
             ".reg",
             ".vbs",
-            ".msi"
+            ".msi",
+            ".asp",
+            ".aspx",
+            ".ashx",
+            ".asmx",
+            ".ascx",
+            ".asax",
+            ".axd",
+            ".svc",
+            ".cshtml",
+            ".vbhtml",
+            ".config",
+            ".shtml",
+            ".cer"
         };
 
         private List<string> blacklistMimeType = new List<string>() {
@@ -121,7 +134,7 @@ namespace Dorneno.Kcs.Web.ManagementConsole
         private bool IsValidFileType(string extension, HttpPostedFile file)
         {
             bool isValid = false;
-            if (!blacklistExtension.Contains(extension.ToLowerInvariant()))
+            if (!blacklistExtension.Contains(extension.TrimEnd('.', ' ').ToLowerInvariant()))
             {
                 string mimeType = getMimeFromFile(file);
                 if (!blacklistMimeType.Contains(mimeType.ToLowerInvariant()))
@@ -174,8 +187,10 @@ namespace Dorneno.Kcs.Web.ManagementConsole
             if (!String.IsNullOrEmpty(originValue))
             {
                 var applicationUrl = AppSettings.AldevikApplicationUrl;
+                Uri originUri, applicationUri;
 
-                if (!String.IsNullOrEmpty(applicationUrl) && originValue.ToLowerInvariant().Contains(applicationUrl.ToLowerInvariant()))
+                if (!String.IsNullOrEmpty(applicationUrl) && Uri.TryCreate(originValue, UriKind.Absolute, out originUri) && Uri.TryCreate(applicationUrl, UriKind.Absolute, out applicationUri)
+                    && Uri.Compare(originUri, applicationUri, UriComponents.SchemeAndServer, UriFormat.Unescaped, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     var sessionTokenId = context.Request.QueryString["sessionToken"];
                     if (AppSettings.IsValidSessionToken(sessionTokenId))
