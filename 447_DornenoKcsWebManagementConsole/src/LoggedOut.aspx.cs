@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.Web.ManagementConsole
                                 config.SignOut(LoginResult.NoLoginCertificates);
                             }
 
-                            HttpContext.Current.Response.Cookies.Remove("AdfsUser");
+                            HttpContext.Current.Response.Cookies.Add(new HttpCookie("AdfsUser") { Expires = DateTime.Now.AddDays(-1d) });
                             break;
 
                         case ALDEVIKAuthenticationMode.Oidc:
