@@ -56,7 +56,7 @@ namespace Dorneno.Kcs.Databases.Cdr
                 bool isfullLogEnabled = false;
                 // The config file name comes from the namespace of the calling method's type, so
                 // whichever frame sits one level up decides which file is read.
-                string dynamicConfigFile = new StackTrace().GetFrame(1).GetMethod().DeclaringType.Namespace + ".dll.config";
+                string dynamicConfigFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), new StackTrace().GetFrame(1).GetMethod().DeclaringType.Namespace + ".dll.config");
                 var fileMap = new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = dynamicConfigFile };
                 var configuration = System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(fileMap, System.Configuration.ConfigurationUserLevel.None);
                 var ele = configuration.AppSettings.Settings["EnabledFullLog"];
