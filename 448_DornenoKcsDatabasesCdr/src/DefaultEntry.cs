@@ -15,8 +15,16 @@ namespace Dorneno.Kcs.Databases.Cdr
 
         public override void Up()
         {
-            // Any failure, including rows that already exist, is swallowed, so running Up again
-            // does not stop the migration run.
+            // Rows that already exist are skipped, so running Up again does not stop the
+            // migration run. Any other failure is rolled back and rethrown.
+            using (var reader = Database.Select("DepartmentId", "Department"))
+            {
+                while (reader.Read())
+                {
+                    if (string.Equals(reader.GetString(0), "6007529E1EA99840B5B410485BC635D0", System.StringComparison.OrdinalIgnoreCase))
+                        return;
+                }
+            }
             try
             {
                 Database.BeginTransaction();
@@ -31,13 +39,13 @@ namespace Dorneno.Kcs.Databases.Cdr
                 Database["MySql"].Insert("Employee", EmployeeColumns, new string[] { "ac47b52f48d749168362245833f47307", null, "ac47b52f48d749168362245833f47307", "6007529E1EA99840B5B410485BC635D0", null });
                 Database["Oracle"].Insert("Department", DepartmentColumns, new string[] { "6007529E1EA99840B5B410485BC635D0", "KCS Admin", "ac47b52f48d749168362245833f47307" });
                 Database["Oracle"].Insert("Employee", EmployeeColumns, new string[] { "ac47b52f48d749168362245833f47307", null, "ac47b52f48d749168362245833f47307", "6007529E1EA99840B5B410485BC635D0", null });
-                // Commit is never reached when an insert throws. The catch block does not roll
-                // back.
+                // Commit is never reached when an insert throws. The catch block rolls back.
                 Database.Commit();
             }
             catch
             {
-                // Records already exist
+                Database.Rollback();
+                throw;
             }
         }
 
