@@ -45,9 +45,15 @@ namespace Dorneno.Kcs.Databases.Logger
         public void WriteLine(string message, params object[] args)
         {
             StreamWriter sw = new StreamWriter(logFilePath, true);
-            // The message is treated as a format string, so braces in it must match args.
-            sw.WriteLine(message, args);
-            sw.Close();
+            try
+            {
+                // The message is treated as a format string, so braces in it must match args.
+                sw.WriteLine(message, args);
+            }
+            finally
+            {
+                sw.Close();
+            }
         }
     } 
 }
