@@ -24,12 +24,12 @@ namespace Dorneno.Kcs.Databases.Cdr.History
 
             ScriptExecuter.Try(() =>
             {
-                Database["MySql"].ChangeColumn("EntityHistory", new Column("ObjectId", DbType.String, 800));
+                Database["MySql"].ChangeColumn("EntityHistory", new Column("ObjectId", DbType.String, 800, ColumnProperty.NotNull));
             });
 
             ScriptExecuter.Try(() =>
             {
-                Database["SqlServer"].ChangeColumn("EntityHistory", new Column("ObjectId", DbType.String, 800));
+                Database["SqlServer"].ChangeColumn("EntityHistory", new Column("ObjectId", DbType.String, 800, ColumnProperty.NotNull));
             });
 
             ScriptExecuter.Try(() =>
