@@ -16,9 +16,15 @@ namespace Dorneno.Kcs.Databases.Cdr
 
         public override void Up()
         {
+            // Before the Task table is created (20160101000000), as on a new database, there is
+            // nothing to update.
+            if (!Database.TableExists("Task"))
+            {
+                return;
+            }
             try
             {
-                // A failure is swallowed silently, and the transaction is then never committed.
+                // A failure rolls back the transaction and is passed on to the caller.
                 Database.BeginTransaction();
                 Database["SqlServer"].Update("Task", new string[] { "CreateTaskAction" }, new string[] { "0" });
                 Database["MySql"].Update("Task", new string[] { "CreateTaskAction" }, new string[] { "0" });
@@ -27,7 +33,8 @@ namespace Dorneno.Kcs.Databases.Cdr
             }
             catch
             {
-
+                Database.Rollback();
+                throw;
             }
         }
         #endregion
