@@ -20,8 +20,8 @@ namespace Dorneno.Kcs.Databases.Cdr
         {
             try
             {
-                // An exception anywhere is swallowed by the empty catch, so a failure leaves no
-                // log entry.
+                // An exception anywhere is rethrown by the catch, so a failure is reported
+                // to the migration runner.
                 Database.BeginTransaction();
                 Database["SqlServer"].Update("NoteEntity", new string[] { "NoteType" }, new string[] { "0" });
                 Database["MySql"].Update("NoteEntity", new string[] { "NoteType" }, new string[] { "0" });
@@ -30,7 +30,7 @@ namespace Dorneno.Kcs.Databases.Cdr
             }
             catch
             {
-
+                throw;
             }
         }
         #endregion
