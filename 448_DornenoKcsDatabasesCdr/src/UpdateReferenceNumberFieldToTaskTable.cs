@@ -21,6 +21,12 @@ namespace Dorneno.Kcs.Databases.Cdr
 
         public override void Up()
         {
+            // Before the Task table is created (20160101000000), as on a new database, there is
+            // nothing to number.
+            if (!Database.TableExists("Task"))
+            {
+                return;
+            }
             try
             {
                 DataSet dsTask = null;
@@ -55,6 +61,8 @@ namespace Dorneno.Kcs.Databases.Cdr
             {
                 Database.Logger = CdrDBLogger.NewCdrDBLogger;
                 Database.Logger.Exception(ex.Message, ex);
+                Database.Rollback();
+                throw;
             }
         }
         #endregion
