@@ -20,6 +20,12 @@ namespace Dorneno.Kcs.Databases.Cdr
 
         public override void Up()
         {
+            // Before the Task table is created (20160101000000), as on a new database, there is
+            // nothing to update.
+            if (!Database.TableExists("Task"))
+            {
+                return;
+            }
             IDataReader dreader = null;
             try
             {                    
@@ -65,7 +71,10 @@ namespace Dorneno.Kcs.Databases.Cdr
                 Database.Commit();
             }
             catch
-            { }
+            {
+                Database.Rollback();
+                throw;
+            }
             
         }
 
