@@ -204,9 +204,9 @@ namespace Dorneno.Kcs.SupportClasses.Phone
                     {
                         var query = dm.Session.CreateQuery("select cid from Dorneno.Kcs.Phone.Entities.CallerId cid where upper(cid.ObjectId)=:ObjectId");
                         query.SetTimeout(-1);
-                        // Unlike DeleteCallerId, the parameter is not upper-cased, so a targetId
-                        // with lower-case letters matches no row.
-                        query.SetParameter("ObjectId", targetId);
+                        // As in DeleteCallerId, the parameter is upper-cased to match the
+                        // upper-cased column.
+                        query.SetParameter("ObjectId", targetId.ToUpperInvariant());
 
                         IList<CallerId> callers = query.List<CallerId>();
                         if (callers != null && callers.Any())
