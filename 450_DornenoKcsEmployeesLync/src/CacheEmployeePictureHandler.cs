@@ -179,13 +179,13 @@ namespace Dorneno.Kcs.Employees.Lync
 
         private void SendResponseMessage(List<EmployeeDto> employeeList)
         {
-            // The send is not awaited, so a failed send is not caught here and batches may be sent
-            // out of order.
+            // The send is completed before returning, so batches go out in order; AldevikBus logs
+            // a failed send.
             AldevikBus.Send(Bus, new CacheEmployeeResponse
             {
                 Employees = employeeList,
                 CacheEmployeeDataType = CacheEmployeeDataType.LyncPicture,
-            });
+            }).GetAwaiter().GetResult();
         }
 
         private string GetEmployeePictureDownloadTicketId(string userName, string photoUri, EmployeeDto employee)
