@@ -42,7 +42,7 @@ namespace Dorneno.Kcs.Employees.Lync
         /// </summary>
         public static void RefreshAppSettings()
         {
-            // Read before the cache is cleared so the old level can be compared with the new one.
+            // Read before the reload so the old level can be compared with the new one.
             var oldLogLevel = LoggingLevel;
 
             if (_settings == null)
@@ -50,7 +50,6 @@ namespace Dorneno.Kcs.Employees.Lync
                 return;
             }
 
-            _settings = null;
             FillSettings();
 
             XmlFunctions.ChangeLoggingLevel(oldLogLevel, LoggingLevel, "logging.config", "");
