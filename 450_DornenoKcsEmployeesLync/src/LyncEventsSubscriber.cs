@@ -54,8 +54,8 @@ namespace Dorneno.Kcs.Employees.Lync
             }
         }
         /// <summary>
-        /// Set runs in finally so Init's wait always ends. The endpoint can still end up not
-        /// established after an error.
+        /// Set runs in finally so Init's wait always ends. After an error the endpoint is cleared
+        /// so the next access tries again.
         /// </summary>
         private static void EndEndpointEstablish(IAsyncResult ar)
         {
@@ -70,6 +70,7 @@ namespace Dorneno.Kcs.Employees.Lync
             catch (Exception ex)
             {
                 Console.WriteLine(@"Exception While Establishing EndPoint is as follows " + ex);
+                _userEndPoint = null;
             }
             finally
             {
@@ -89,6 +90,7 @@ namespace Dorneno.Kcs.Employees.Lync
             catch (Exception ex)
             {
                 Console.WriteLine("Exception:" + ex.Message);
+                _platform = null;
             }
             finally
             {
@@ -96,8 +98,8 @@ namespace Dorneno.Kcs.Employees.Lync
             }
         }
         /// <summary>
-        /// Blocking call. The platform is created once per process, but a new endpoint is created
-        /// on every call.
+        /// Blocking call. The platform is created once per process, or again after a failed
+        /// startup, but a new endpoint is created on every call.
         /// </summary>
         private static void Init(string userUri, string serverFqdn, string username, string userpassword, string userdomain)
         {
