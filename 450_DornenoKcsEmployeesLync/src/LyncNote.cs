@@ -75,6 +75,19 @@ namespace Dorneno.Kcs.Employees.Lync
                     _platformStartupCompleted.WaitOne();
                 }
 
+                if (_userEndPoint != null)
+                {
+                    var oldEndpoint = _userEndPoint;
+                    try
+                    {
+                        oldEndpoint.EndTerminate(oldEndpoint.BeginTerminate(null, null));
+                    }
+                    catch (Exception ex)
+                    {
+                        logger.Debug("Exception " + ex);
+                    }
+                }
+
                 var settings = new UserEndpointSettings(userUri, serverFqdn);
                 var networkCredential = new NetworkCredential(username, userpassword, userdomain);
                 settings.Credential = networkCredential;
@@ -118,6 +131,7 @@ namespace Dorneno.Kcs.Employees.Lync
             catch (Exception ex)
             {
                 logger.Debug("Exception " + ex);
+                _platform = null;
             }
             finally
             {
@@ -143,7 +157,7 @@ namespace Dorneno.Kcs.Employees.Lync
                     // Asks only for the "note" category. ReceiveNotificationEvent fills
                     // _currentNote, which is read after the wait.
                     UserEndpoint.PresenceServices.BeginPresenceQuery(new[] { user }, new[] { "note" },
-                                                                     ReceiveNotificationEvent, EndPresenceQuery, null);
+                                                                     ReceiveNotificationEvent, EndPresenceQuery, UserEndpoint);
                     _presenceReceived.WaitOne();
                 }
                 logger.Debug("Done with fetching note...");
@@ -191,7 +205,19 @@ namespace Dorneno.Kcs.Employees.Lync
         private void EndPresenceQuery(IAsyncResult ar)
         {
             logger.Debug("End of Presence Query");
-            _presenceReceived.Set();
+            try
+            {
+                var endpoint = ar.AsyncState as UserEndpoint;
+                endpoint.PresenceServices.EndPresenceQuery(ar);
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex);
+            }
+            finally
+            {
+                _presenceReceived.Set();
+            }
         }
         /// <summary>
         /// Re-initialises when the endpoint is not established. Any exception yields false.
