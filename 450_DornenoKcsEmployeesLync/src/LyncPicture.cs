@@ -94,7 +94,8 @@ namespace Dorneno.Kcs.Employees.Lync
             }
             catch (Exception ex)
             {
-                _logger.Debug("Exception While Establishing EndPoint is as follows " + ex);
+                _logger.Error("Exception While Establishing EndPoint is as follows " + ex);
+                _userEndPoint = null;
             }
             finally
             {
@@ -111,7 +112,8 @@ namespace Dorneno.Kcs.Employees.Lync
             }
             catch (Exception ex)
             {
-                _logger.Debug("Exception " + ex);
+                _logger.Error("Exception " + ex);
+                _platform = null;
             }
             finally
             {
@@ -173,7 +175,18 @@ namespace Dorneno.Kcs.Employees.Lync
         private void EndPresenceQuery(IAsyncResult ar)
         {
             _logger.Debug("End of Presence Query");
-            _presenceReceived.Set();
+            try
+            {
+                _userEndPoint.PresenceServices.EndPresenceQuery(ar);
+            }
+            catch (Exception ex)
+            {
+                _logger.Error("Exception While Querying Presence is as follows " + ex);
+            }
+            finally
+            {
+                _presenceReceived.Set();
+            }
         }
     }
 }
