@@ -141,10 +141,10 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exits with code 0 even though installation failed, so a supervisor reading the
-                // exit code sees a normal stop.
-                Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exits with a non-zero code when installation fails, so a supervisor reading the
+                // exit code sees a failed stop.
+                Environment.Exit(1);
                 return;
             }
         }
