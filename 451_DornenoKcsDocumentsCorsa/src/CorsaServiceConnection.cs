@@ -16,6 +16,7 @@ namespace Dorneno.Kcs.Documents.Corsa
         /// </summary>
         private static readonly Lazy<CorsaServiceConnection> instance = new Lazy<CorsaServiceConnection>(() => new CorsaServiceConnection());
         private CORSA72WSSoapClient client;
+        private readonly object clientLock = new object();
         private ILog logger = LogManager.GetLogger(typeof(CorsaServiceConnection));
 
         private CorsaServiceConnection()
@@ -36,25 +37,28 @@ namespace Dorneno.Kcs.Documents.Corsa
         {
             get
             {
-                // The client is built once and then reused; the certificate is attached only at
-                // creation, so a certificate change after that does not reach an existing client.
-                if (client == null)
+                lock (clientLock)
                 {
-                    client = new CORSA72WSSoapClient("CORSA72WSSoap", HandlerSettings.ApiUrl);
-                    System.Security.Cryptography.X509Certificates.X509Certificate2 clientCert = HandlerSettings.GetClientCertificate();
-                    if (clientCert != null)
+                    // The client is built once and then reused; the certificate is attached only at
+                    // creation, so a certificate change after that does not reach an existing client.
+                    if (client == null)
                     {
-                        logger.Debug("Client certificate added before making connection.");
-                        client.ClientCredentials.ClientCertificate.Certificate = clientCert;
+                        client = new CORSA72WSSoapClient("CORSA72WSSoap", HandlerSettings.ApiUrl);
+                        System.Security.Cryptography.X509Certificates.X509Certificate2 clientCert = HandlerSettings.GetClientCertificate();
+                        if (clientCert != null)
+                        {
+                            logger.Debug("Client certificate added before making connection.");
+                            client.ClientCredentials.ClientCertificate.Certificate = clientCert;
+                        }
                     }
+                    // Each access checks the session and reconnects when it has dropped, so callers
+                    // always get a client that has at least attempted a connection.
+                    if (!client.Connected())
+                    {
+                        InitConnection();
+                    }
+                    return client;
                 }
-                // Each access checks the session and reconnects when it has dropped, so callers
-                // always get a client that has at least attempted a connection.
-                if (!client.Connected())
-                {
-                    InitConnection();
-                }
-                return client;
             }
         }
 
