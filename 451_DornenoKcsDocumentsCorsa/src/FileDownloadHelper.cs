@@ -25,12 +25,13 @@ namespace Dorneno.Kcs.Documents.Corsa
         {
             _logger.Debug($"Downloading File with ID:{FileDocumentId}");
             byte[] downloadedBytes = null;
+            HttpClientHandler handler = null;
             try
             {
                 // The cookie container captures the session cookie set by the Connect response, so
                 // the second request can reuse it.
                 var cookies = new CookieContainer();
-                HttpClientHandler handler = new HttpClientHandler();
+                handler = new HttpClientHandler();
                 handler.CookieContainer = cookies;
                 
                 // A null certificate is allowed; the request is then sent without client
@@ -54,6 +55,7 @@ namespace Dorneno.Kcs.Documents.Corsa
                 // as an empty session id.
                 var clientResponse = client.SendAsync(requestMessage).Result;
                 var statusCode = clientResponse.StatusCode;
+                clientResponse.Dispose();
 
                 string sessionid = "";
                 Uri apiUri = new Uri(HandlerSettings.ApiUrl);
@@ -78,8 +80,10 @@ namespace Dorneno.Kcs.Documents.Corsa
                 // response parsing below expects the 1.2 namespace.
                 requestContent = new StringContent("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<soap12:Envelope xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\">\n  <soap12:Body>\n    <GetFileVersion xmlns=\"http://bct.nl\">\n      <ObjectType>S</ObjectType>\n      <ObjectID>" + SecurityElement.Escape(FileDocumentId) + "</ObjectID>\n      <FileType>ftNative</FileType>\n      <FileVersion>0</FileVersion>\n    </GetFileVersion>\n  </soap12:Body>\n</soap12:Envelope>", Encoding.UTF8, "text/xml");
                 requestMessage.Content = requestContent;
-                var clientResponseTask = client.SendAsync(requestMessage).Result.Content.ReadAsStringAsync();
+                var fileResponse = client.SendAsync(requestMessage).Result;
+                var clientResponseTask = fileResponse.Content.ReadAsStringAsync();
                 var responseContent = clientResponseTask.Result;
+                fileResponse.Dispose();
 
                 if (!string.IsNullOrWhiteSpace(responseContent))
                 {
@@ -126,6 +130,10 @@ namespace Dorneno.Kcs.Documents.Corsa
             catch (Exception ex)
             {
                 _logger.Error(ex);
+            }
+            finally
+            {
+                handler?.Dispose();
             }
             return downloadedBytes;
 
