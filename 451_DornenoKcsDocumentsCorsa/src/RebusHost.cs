@@ -144,10 +144,10 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error(String.Format("RebusInstaller.Install: {0}", ex.Message));
-                // Exits with code 0 even after a failure, so the exit code alone does not show
-                // that the bus failed to start.
-                Environment.Exit(0);
+                _logger.Error(String.Format("RebusInstaller.Install: {0}", ex.Message), ex);
+                // Exits with a non-zero code after a failure, so the exit code shows that the bus
+                // failed to start.
+                Environment.Exit(1);
             }
         }
     }
