@@ -83,7 +83,7 @@ namespace Dorneno.Kcs.Core.Web
             if (!allowExecute)
             {
                 throw new HttpResponseException(
-                    new HttpResponseMessage(HttpStatusCode.RequestEntityTooLarge));
+                    new HttpResponseMessage((HttpStatusCode)429));
             }
         }
 
@@ -167,9 +167,10 @@ namespace Dorneno.Kcs.Core.Web
         public override void OnActionExecuting(
                                System.Web.Http.Controllers.HttpActionContext actionContext)
         {
-            var origin = actionContext.Request.Headers.GetValues("origin").First();
+            IEnumerable<string> originValues;
+            var origin = actionContext.Request.Headers.TryGetValues("origin", out originValues) ? originValues.FirstOrDefault() : null;
             var applicationUrl = HubHelper.GetApplicationUrl();
-            if (!string.IsNullOrEmpty(applicationUrl) && origin.ToLowerInvariant().Contains(applicationUrl.ToLowerInvariant()))
+            if (!string.IsNullOrEmpty(applicationUrl) && !string.IsNullOrEmpty(origin) && IsSameOrigin(origin, applicationUrl))
             {
                 var sessionToken = System.Web.HttpUtility.ParseQueryString(actionContext.Request.RequestUri.Query).Get("SessionId");
                 if (String.IsNullOrWhiteSpace(sessionToken) || !HubHelper.IsValidSessionToken(sessionToken))
@@ -183,6 +184,14 @@ namespace Dorneno.Kcs.Core.Web
                 throw new HttpResponseException(
                                     new HttpResponseMessage(HttpStatusCode.Unauthorized));
             }
+        }
+
+        private static bool IsSameOrigin(string origin, string applicationUrl)
+        {
+            Uri originUri, appUri;
+            return Uri.TryCreate(origin, UriKind.Absolute, out originUri)
+                && Uri.TryCreate(applicationUrl, UriKind.Absolute, out appUri)
+                && Uri.Compare(originUri, appUri, UriComponents.SchemeAndServer, UriFormat.Unescaped, StringComparison.OrdinalIgnoreCase) == 0;
         }
     }
 
@@ -393,7 +402,10 @@ namespace Dorneno.Kcs.Core.Web
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                _log.Error("Failed to build CORS options.", ex);
+            }
 
             return corsOption;
         }
