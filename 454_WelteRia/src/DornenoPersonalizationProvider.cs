@@ -120,7 +120,7 @@ namespace WelteRia
                 // scheme here to make legacy personalization migration easier for new installations.
                 userName = UserIdentity.NormalizeJoinLoginName(userName);
 
-                int iAffectedRows = DornenoApp.DataConn.SqlExec(string.Format("DELETE FROM GLOBALMEMO WHERE {0}={1}", DornenoApp.DataConn.UpperWhenNeeded("SESSION_VARIABLE"), DornenoApp.DataConn.SqlEncode(BuildId(path, userName))));
+                int iAffectedRows = DornenoApp.DataConn.SqlExec(string.Format("DELETE FROM GLOBALMEMO WHERE {0}={1}", DornenoApp.DataConn.UpperWhenNeeded("SESSION_VARIABLE"), DornenoApp.DataConn.SqlEncode(BuildId(path, userName, true))));
                 Trace.WriteLine("ResetPersonalizationBlob(" + path + ", " + userName + ") Affected records: " + iAffectedRows.ToString());
             }
             catch (Exception ex)
@@ -144,7 +144,8 @@ namespace WelteRia
             // ADFS (and MideTec) prior to Dorneno Online 5.3 didn't use UserRelationType.Login to determine roles externally, so
             // in Dorneno Web they stored personalization with usernames from UserIdentity.NormalizeJoinLoginName. So use the same
             // scheme here to make legacy personalization migration easier for new installations.
-            userName = UserIdentity.NormalizeJoinLoginName(userName);
+            // A null name (shared scope) stays null, so the shared key is used.
+            userName = userName == null ? null : UserIdentity.NormalizeJoinLoginName(userName);
 
             string sKey = BuildId(path, userName, true);
             DornenoApp.Config.SetGlobalMemo(sKey, Convert.ToBase64String(dataBlob), false);
@@ -177,7 +178,7 @@ namespace WelteRia
         }
         private string BuildId(string path, string userName, bool bEnforceCaseForUserName)
         {
-            if (bEnforceCaseForUserName)
+            if (bEnforceCaseForUserName && userName != null)
             {
                 userName = userName.ToLower();
             }
