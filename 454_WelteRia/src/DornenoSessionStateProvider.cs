@@ -281,8 +281,8 @@ namespace WelteRia
             }
             catch (Exception err)
             {
-                // A failed serialization leaves blobObject null; the row is still written and
-                // released.
+                // A failed serialization leaves blobObject null; the row is still released and
+                // its stored items are kept.
                 System.Diagnostics.Trace.Write(err);
             }
 
@@ -330,16 +330,18 @@ namespace WelteRia
 
             // An UPDATE always runs. An INSERT is skipped when its text equals the last statement
             // this instance issued.
+            int nRows = -1;
             if (m_sSetSql != sSql || !newItem)
             {
-                DornenoApplication.DataConn.SqlExec(sSql);
+                nRows = DornenoApplication.DataConn.SqlExec(sSql);
             }
 
             // SESSIONITEMS is written by a separate call keyed on SESSIONID and APPLICATIONNAME,
             // so the row must exist first. Recording the expiry literal lets a ResetItemTimeout in
             // the same minute write nothing. All of this is skipped when the statement text
-            // repeats the previous one.
-            if (m_sSetSql != sSql)
+            // repeats the previous one, when the statement matched no row or when serialization
+            // failed.
+            if (m_sSetSql != sSql && nRows != 0 && blobObject != null)
             {
                 m_sSetSql = sSql;
                 DornenoApplication.DataConn.UpdateBlobColumn("SESSIONDATA", "SESSIONID,APPLICATIONNAME",
@@ -502,6 +504,7 @@ namespace WelteRia
                 bool bFound = false;
                 bool bExpired = false;
                 int timeout = 0;
+                bool bLockTaken = false;
 
                 try
                 {
@@ -524,11 +527,14 @@ namespace WelteRia
                         if (DornenoApplication.DataConn.SqlExec(sSql) == 0)
                             locked = true;
                         else
+                        {
                             locked = false;
+                            bLockTaken = true;
+                        }
                     }
 
                     // get session
-                    string sSql2 = string.Format(@"SELECT EXPIRES, SESSIONITEMS, LOCKID, LOCKDATE, FLAGS, TIMEOUT 
+                    string sSql2 = string.Format(@"SELECT EXPIRES, SESSIONITEMS, LOCKID, LOCKDATE, FLAGS, TIMEOUT, LOCKED 
                   FROM SESSIONDATA 
                   WHERE SESSIONID = {0} AND APPLICATIONNAME = {1}",
                     DornenoApplication.DataConn.SqlEncode(sessionId),
@@ -537,6 +543,8 @@ namespace WelteRia
                     DataRow dr = DornenoApplication.DataConn.SqlFirstRow(sSql2);
                     if (dr != null)
                     {
+                        if (!lockRecord)
+                            locked = DornenoGlobal.ConvertNullToInt32(dr["LOCKED"]) != 0;
                         // An expired row is reported as missing and deleted below, whatever its
                         // lock state.
                         if (DornenoGlobal.ConvertNullToDate(dr["Expires"]) < DateTime.Now)
@@ -609,6 +617,13 @@ namespace WelteRia
                 catch (Exception err)
                 {
                     System.Diagnostics.Trace.WriteLine(err);
+                    if (bLockTaken)
+                    {
+                        string sSql5 = string.Format(@"UPDATE SESSIONDATA SET LOCKED = 0 WHERE SESSIONID = {0} AND APPLICATIONNAME = {1}",
+                            DornenoApplication.DataConn.SqlEncode(sessionId),
+                            DornenoApplication.DataConn.SqlEncode(m_applicationName));
+                        DornenoApplication.DataConn.SqlExec(sSql5);
+                    }
                 }
             }
 
