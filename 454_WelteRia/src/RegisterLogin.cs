@@ -101,7 +101,7 @@ namespace WelteRia
             if (bInCooldown == false)
             {
                 // save login time only until IP cooldown has timed out
-                SetLoginTime(sUserName, dtNow);
+                SetLoginTime(NormalizeUserName(sUserName), dtNow);
                 SetLoginTime(sClientIP, dtNow);
             }
 
