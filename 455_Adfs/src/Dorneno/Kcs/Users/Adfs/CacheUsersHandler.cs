@@ -375,8 +375,8 @@ namespace Dorneno.Kcs.Users.Adfs
                 // Blocks the handler's worker thread for the delay before each send, including the
                 // first, so total time grows with the number of batches.
                 System.Threading.Thread.Sleep(requestDelayTime);
-                // The send is not awaited, so send failures are not seen here.
-                _bus.Send(userResponse);
+                // The send is waited on, so send failures surface to the caller.
+                _bus.Send(userResponse).GetAwaiter().GetResult();
             }
         }
     }
