@@ -214,7 +214,7 @@ namespace Dorneno.Kcs.Users.Adfs
                 Value = "",
                 NamespaceFqdn = GetType().Namespace,
                 HelpContextKey = helpContextKeyLogonNameFormat,
-                ValueType = ConfigurationValueType.DateTime,
+                ValueType = ConfigurationValueType.String,
                 LastChangedDate = DateTime.Now,
                 IsEncrypted = false,
                 IsSettingVisible = true,
