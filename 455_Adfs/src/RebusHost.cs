@@ -166,9 +166,9 @@ public class RebusHost
             catch (Exception ex)
             {
                 RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exit code 0 is reported even on failure, and the message is logged without its
+                // A non-zero exit code is reported on failure, and the message is logged without its
                 // stack trace.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }
