@@ -25,7 +25,11 @@ namespace Dorneno.IxviDex
 			get 
 			{ 
 				if(m_sFilename.Length ==0 || !m_bFileExists) 
-					GetEmlFile();
+				{
+					string sTempFile = GetEmlFile();
+					if (m_bDeleteFile)
+						TryDelete(sTempFile);
+				}
 				return m_sFilename;
 			}
 		}
@@ -187,6 +191,9 @@ namespace Dorneno.IxviDex
 			{	
 				string sFile = GetEmlFile();
 				byte[] bEmlData = GetDataFromFile(sFile);
+				//yank the temp file
+				if (m_bDeleteFile)
+					TryDelete(sFile);
 				return bEmlData;
 			}
 			catch(Exception ex)
@@ -331,6 +338,10 @@ namespace Dorneno.IxviDex
 
 						//return this message
 						oNew = oMimeMessage;
+
+						//the outer msg is no longer needed
+						if (msg is MsgMessage && !Object.ReferenceEquals(msg, oNew))
+							((MsgMessage) msg).CloseMsg();
 					}
 				}
 
@@ -380,7 +391,7 @@ namespace Dorneno.IxviDex
                                 if (sSrc.ToLower().StartsWith("cid:"))
                                 {
                                     //replace with: ShowAttachment.aspx?DOCNr=4567&CID=
-                                    string sCid = sSrc.Replace("cid:", "");
+                                    string sCid = sSrc.Substring(4);
                                     // In data URI mode an image with no matching attachment keeps
                                     // its cid: src unchanged.
                                     if (bInlineImageAsDataURI && lstAttachments != null)
