@@ -338,13 +338,12 @@ namespace Dorneno.IxviDex.Mapi
 			{
 				mMessage = new MailMessage( sSubject, sBody, sTo, sCC, sBcc, sAttachments, sReplyTo);
 
-				// The results of sign-on and Send are not checked; true only means no exception
-				// was thrown.
-				session.SingOn();
-				session.Send(mMessage);
+				// True only when both sign-on and Send succeed.
+				bool bSignedOn = session.SingOn();
+				bool bSent = session.Send(mMessage);
 				session.SingOff();
 
-				return true;
+				return bSignedOn && bSent;
 			}
 
 			catch (Exception x) 
