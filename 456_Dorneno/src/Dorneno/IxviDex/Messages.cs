@@ -65,10 +65,9 @@ namespace Dorneno.IxviDex
 						bInAddress = false;
 						break;
 					case "\\":
-						// A backslash as the last character makes Substring throw, because i+1 is
-						// past the end. An escaped quote adds a literal quote to the name; any
-						// other backslash is dropped.
-						if(sHeaderLine.Substring(i+1,1)=="\"")
+						// A backslash as the last character is dropped. An escaped quote adds a
+						// literal quote to the name; any other backslash is dropped.
+						if(i+1 < sHeaderLine.Length && sHeaderLine.Substring(i+1,1)=="\"")
 						{
 							i++;
 							Name += "\"";
@@ -77,11 +76,12 @@ namespace Dorneno.IxviDex
 					default:
 						if(bInAddress)
 							EmailAddress += sChar;
-						else
+						else if(sChar != "\"")
 							Name += sChar;
 						break;
 				}
 			}
+			Name = Name.Trim();
 		}
 	}
 
@@ -296,6 +296,7 @@ namespace Dorneno.IxviDex
 			}
 
 			Server			= sServer;
+			ServerType		= stServer;
 			User			= sUser;
 			Password		= sPassword;
 		}
@@ -349,9 +350,10 @@ namespace Dorneno.IxviDex
 		public Message FetchNextMessage()
 		{
 			// Walks the UID list loaded by FetchMessagesIMAP, one message per call, and returns
-			// null at the end. If FetchMessagesIMAP has not been run, m_ifiMessages is null.
+			// null at the end. A message whose fetch throws is skipped. If FetchMessagesIMAP has
+			// not been run, m_ifiMessages is null.
 			m_iMsgNo++;
-			if(m_iMsgNo < m_ifiMessages.Length)
+			while(m_iMsgNo < m_ifiMessages.Length)
 			{
 				try
 				{
@@ -374,7 +376,10 @@ namespace Dorneno.IxviDex
 				catch(Exception ex)
 				{
 					Trace.WriteLine(ex);
+					m_iMsgNo++;
+					continue;
 				}
+				break;
 			}
             return null;
 		}
@@ -454,7 +459,7 @@ namespace Dorneno.IxviDex
 			if(Core.TraceSuccessMessages)
 				System.Diagnostics.Trace.WriteLine("Fetching messages from : " + iLastUID);
 			// An end of -1 is passed as the upper bound of the UID range.
-			m_ifiMessages	= m_clt.FetchMessages(iLastUID, -1,true, true, false);
+			m_ifiMessages	= m_clt.FetchMessages(LastUID > 0 ? iLastUID + 1 : iLastUID, -1,true, true, false);
 
             if (Core.TraceSuccessMessages)
 				System.Diagnostics.Trace.WriteLine(m_ifiMessages.Length.ToString() + " mails fetched!");
@@ -521,9 +526,9 @@ namespace Dorneno.IxviDex
 		{
 			get
 			{ 
-				// m_sMessageID has no initial value, so reading this before any value is set
-				// throws. An empty ID falls back to the MD5 of the UID.
-				if(m_sMessageID.Length > 0)
+				// m_sMessageID has no initial value. A missing or empty ID falls back to the
+				// MD5 of the UID.
+				if(!String.IsNullOrEmpty(m_sMessageID))
 					return m_sMessageID;
                 return Encryption.MD5(UID.ToString());
 			}
