@@ -139,6 +139,7 @@ namespace Dorneno.IxviDex {
           }
           if (client != null) {
             Trace.WriteLine("Receiving e-mail messages for " + ea.Address);
+            try {
             string[] folders = client.GetFolders();
             if (folders != null) {
               for (int iCounter = 0; iCounter < folders.Length; iCounter++) {
@@ -148,6 +149,7 @@ namespace Dorneno.IxviDex {
                 if (ea.FetchFolder(folders[iCounter])) {
                   int iLastUID = ea.GetLastUID(folders[iCounter]);
                   int iOldLastUID = -1;
+                  alUIDDeleteList.Clear();
                   Trace.WriteLine("Fetching e-mail from folder " + ea.Address + "/" + folders[iCounter] + ", cached last UID:" + iLastUID);
                   int iNewLastUID = client.FetchMessages(folders[iCounter], iLastUID, m_App.Config.ExchangeOnlineMaxMessageAgeInDays);
                   if (iNewLastUID != -1) {
@@ -242,8 +244,9 @@ namespace Dorneno.IxviDex {
                               }
                               if (bSkip) {
                                 Trace.WriteLine("Not registered: " + ea.Address + "/" + msg.MessageID + ", UID: " + msg.UID.ToString());
+                              } else if (!RegisterMessageData(msg, di, ea, folders[iCounter])) {
+                                Trace.WriteLine("Not registered: " + ea.Address + "/" + msg.MessageID + ", UID: " + msg.UID.ToString());
                               } else {
-                                RegisterMessageData(msg, di, ea, folders[iCounter]);
                                 OGaltaNiaDocument diCopy = null;
                                 if (bCopy) diCopy = SaveMessageCopy(di, ea);
                                 SaveMessageBodyAndAttachments(ea, di, b, msg, diCopy);
@@ -280,8 +283,8 @@ namespace Dorneno.IxviDex {
                       }
                       if (ea.DeleteEmails) {
                         Trace.WriteLine("Deleting mails..");
-                        // The list collects UIDs across all folders of this address and is never
-                        // cleared, so later folders resend UIDs already added for earlier ones.
+                        // The list is cleared at the start of each folder, so it only holds UIDs
+                        // of this folder.
                         // Messages sent to the file share are listed even when DeleteEmails is
                         // off.
                         client.DeleteMessages((int[])alUIDDeleteList.ToArray(typeof(int))); // delete messages which can be removed;
@@ -308,6 +311,10 @@ namespace Dorneno.IxviDex {
               Trace.WriteLine("Done receiving e-mail messages for " + ea.Address);
             } else {
               Trace.WriteLine("No folders available for " + ea.Address + " (probably authentication problem)");
+            }
+            } catch {
+              client.EndConnection();
+              throw;
             }
             client.EndConnection();
           }
@@ -424,9 +431,8 @@ namespace Dorneno.IxviDex {
         try {
           if (msg.HtmlMessage.Length > 0) {
             string file = EvtaDorFile.GetTempFileName(di.Application.Config.TempPath);
-            // The HTML body is written as Windows-1252, so characters outside that code page do
-            // not survive in the stored .htm file.
-            using (StreamWriter sw = new StreamWriter(file, false, Encoding.GetEncoding(1252))) {
+            // The HTML body is written as UTF-8, so all characters survive in the stored .htm file.
+            using (StreamWriter sw = new StreamWriter(file, false, Encoding.UTF8)) {
               sw.Write(msg.HtmlMessage);
             }
             // Extension checks are lifted only for storing the .htm body and restored right after;
@@ -600,6 +606,7 @@ namespace Dorneno.IxviDex {
             IGaltaNia di = GaltaNia.GetIGaltaNiaFromType(diCon.ItemType2);
             di.Application = this.m_App;
             if (di != null && di.NewItem(sKey, diCon.ItemType2)) {
+              di.Commit();
               IGaltaNiaBlob blob = GaltaNia.GetIGaltaNiaFromType("BLOB") as IGaltaNiaBlob;
               blob.Application = this.m_App;
               blob.NewItem(di.ItemKey, "BLOB", string.Empty, sFile);
@@ -610,6 +617,7 @@ namespace Dorneno.IxviDex {
               DornenoGlobal.SetCustomProperty(blob.FileName, "BLOB_ITEM_KEY", blob.ItemKey);
               // update parent item of content control doc before it is copied to the content library
               blob.UpdateParentItemFromContentControl(blob.FileName);
+              blob.Commit();
               Trace.WriteLine("Attached content control document is registered");
               b = true;
             }
