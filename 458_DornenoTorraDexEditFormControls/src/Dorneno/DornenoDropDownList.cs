@@ -505,12 +505,11 @@ namespace Dorneno
         public int SelectedIndex
         {
             get { return ddl.SelectedIndex; }
-            // Setting the index clears the cached value so SelectedValue reads it from the list
-            // again.
+            // Setting the index caches the list's new value so SelectedValue returns it.
             set 
             { 
                 ddl.SelectedIndex = value;
-                m_sSelectedValue = null;
+                m_sSelectedValue = ddl.SelectedValue;
                 UpdateAndroidControlsFromDdl();
             }
         }
@@ -575,6 +574,8 @@ namespace Dorneno
         public void ClearSelection()
         {
             ddl.ClearSelection();
+            m_sSelectedValue = ddl.SelectedValue;
+            UpdateAndroidControlsFromDdl();
         }
 
         /// <summary>
