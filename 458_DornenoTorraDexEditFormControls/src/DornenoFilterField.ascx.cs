@@ -323,7 +323,7 @@ namespace Dorneno.TorraDex.EditFormControls
             }
 
             if (isExternalNonSearchable == false)
-                this.txtFilter.Attributes.Add("onkeypress", "return submitFilter(event,'" + sContentIsExternal + "'," + DornenoGlobal.JSEncodeQuoted(this.Request.Url.AbsoluteUri) + ");");
+                this.txtFilter.Attributes.Add("onkeypress", "return submitFilter(event," + DornenoGlobal.JSEncodeQuoted(sContentIsExternal) + "," + DornenoGlobal.JSEncodeQuoted(this.Request.Url.AbsoluteUri) + ");");
             else
                 this.txtFilter.Enabled = false;
         }
