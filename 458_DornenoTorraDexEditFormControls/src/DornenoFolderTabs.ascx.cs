@@ -210,7 +210,7 @@ namespace Dorneno.TorraDex.EditFormControls
 
                 if (dsCurrentFolderTabs != null && dsCurrentFolderTabs.Tables.Count > 0)
                 {
-                    if (SkipDefaultOptionInFolderTabDropDown)
+                    if (SkipDefaultOptionInFolderTabDropDown && dsCurrentFolderTabs.Tables[0].Rows.Count > 0)
                     {
                         // This drops the first data row, which is taken to be the default option,
                         // before the rows are listed.
