@@ -43,6 +43,7 @@ namespace Dorneno.TorraDex.EditFormControls {
             // PreRender builds the drop-downs. Handlers must be attached before this point or they
             // will not be called.
             this.ProcessPagePostBack();
+            base.OnLoad(e);
         }
 
         /// <summary>
