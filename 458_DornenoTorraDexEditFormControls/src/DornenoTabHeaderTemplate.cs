@@ -81,10 +81,9 @@ namespace Dorneno.TorraDex.EditFormControls
                     AddTabPanelControlsToTab(m_dtp);
                 }
 
-                // This checks the shared application's user, while the caption itself checks the
-                // item's application user, so the two can differ when the item belongs to another
-                // application.
-                if (CommonShared.DornenoApp.User.CanViewTabletUI)
+                // This checks the same application user as the caption, so the click handler
+                // matches the tablet markup.
+                if (m_App.User.CanViewTabletUI)
                 {
                     m_pnlCaption.Attributes.Add("onclick", "return onHoverMenuSubTabPanelClick(event," + DornenoGlobal.JSEncodeQuoted(m_pnlCaption.ClientID) + ");");
                 }
@@ -251,13 +250,13 @@ namespace Dorneno.TorraDex.EditFormControls
                 // When a relation links an item to its own type and is not duplicated, the
                 // direction is appended as "|1" for parent or "|0" for child so the two tabs get
                 // distinct IDs. The child side is captioned with the "SOURCE" text.
-                if (string.Compare(tp.RelItemType, m_di.ItemType, true) == 0 &&
+                if (m_di != null && string.Compare(tp.RelItemType, m_di.ItemType, true) == 0 &&
                     !DornenoGlobal.ItemRelShouldBeDuplicated(tp.RelType))
                 {
                     lb.ID += "|" + ((tp.IsParent ? "1" : "0"));
                 }
 
-                if (string.Compare(tp.RelItemType, m_di.ItemType, true) == 0 &&
+                if (m_di != null && string.Compare(tp.RelItemType, m_di.ItemType, true) == 0 &&
                     !DornenoGlobal.ItemRelShouldBeDuplicated(tp.RelType) &&
                     !tp.IsParent)
                 {
@@ -266,7 +265,7 @@ namespace Dorneno.TorraDex.EditFormControls
 
                 // Notes count toward the memo tab even when it has no related items.
                 bool bHasNotes = (string.Compare(tp.RelItemType, "MEMO", true) == 0 &&
-                                    (tp.RelItemCount > 0 || m_di.ItemNotes.Count > 0));
+                                    (tp.RelItemCount > 0 || (m_di != null && m_di.ItemNotes.Count > 0)));
 
                 string sCss = tp.RelItemCount > 0 || bHasNotes ? "subtabpanel" : "subtabpanelWithoutLink";
 
@@ -289,7 +288,7 @@ namespace Dorneno.TorraDex.EditFormControls
                 string sTabDescr = string.Empty;
                 // For an email item, the document-mail relation is captioned as a document copy.
                 if (string.Compare(sRelType, "DOCUMENTMAIL", true) == 0 &&
-                    m_di.IsEmailItem)
+                    m_di != null && m_di.IsEmailItem)
                 {
                     sRelType = "DOCCOPY";
                 }
@@ -303,17 +302,17 @@ namespace Dorneno.TorraDex.EditFormControls
 
                     if (sTabDescr.Length == 0)
                     {
-                        sTabDescr = m_di.Application.GetDornenoStringFromTable("ITEMTYPE", tp.RelItemType, "PLURAL").ToUpper();
+                        sTabDescr = m_App.GetDornenoStringFromTable("ITEMTYPE", tp.RelItemType, "PLURAL").ToUpper();
                     }
 
                     if (bShowRelType)
                     {
-                        sTabDescr += " (" + DornenoGlobal.FirstUpper(m_di.Application.GetDornenoStringFromTable("RELTYPE", sRelType, sRelTypeSuffix)) + ")";
+                        sTabDescr += " (" + DornenoGlobal.FirstUpper(m_App.GetDornenoStringFromTable("RELTYPE", sRelType, sRelTypeSuffix)) + ")";
                     }
                 }
                 else
                 {
-                    sTabDescr = m_di.Application.GetDornenoStringFromTable("RELTYPE", sRelType, sRelTypeSuffix).ToUpper();
+                    sTabDescr = m_App.GetDornenoStringFromTable("RELTYPE", sRelType, sRelTypeSuffix).ToUpper();
                 }
 
                 // When no caption text is found, the tab's own caption is used.
