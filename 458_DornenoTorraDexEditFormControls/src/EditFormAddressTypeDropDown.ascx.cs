@@ -53,8 +53,8 @@ namespace Dorneno.TorraDex.EditFormControls
 		//********************************************************************************************************
 		protected void Page_Load(System.Object sender, System.EventArgs e)
 		{
-			// Rebuilds the items on every load, so postbacks can repeat the fixed entries unless
-			// view state is disabled.
+			// Rebuilds the items on every load; the list is cleared first so items restored from
+			// view state are not repeated.
 			this.chkDefaultAddressType.Text = m_App.LoadString("USEDEFAULT");
 			this.chkDefaultAddressType.Enabled = this.ContactItem.Rights.MayEdit;
 			LoadAddressTypes();
@@ -78,6 +78,7 @@ namespace Dorneno.TorraDex.EditFormControls
 		{
 			try
 			{
+				cmbAddressTypes.Items.Clear();
 				 // **** ADDEDD ON 03-05-2012 TO HANDLE INDEXCHANGE EVENT WHICH CHECKS USERS 
 				cmbAddressTypes.Attributes.Add("onChange", "OnAddressTypeIndexChange(" +
 							DornenoGlobal.JSEncodeQuoted(cmbAddressTypes.ClientID) + ");");
@@ -125,12 +126,12 @@ namespace Dorneno.TorraDex.EditFormControls
 		{
 			try
 			{
-				cmbAddressTypes.SelectedValue = m_App.User.DefaultAddressType;
 				// Checked only when the user default matches the contact's default key, compared
 				// case-insensitively.
 				chkDefaultAddressType.Checked = string.Compare(m_App.User.DefaultAddressType, this.ContactItem.DefaultAddressTypeKey, true) == 0;
                 // *** USED TO VALIDATE IF THE DEFAULT ADDRESSTYPE VALUE IS CHANGED ***
                 this.lblDefaultAddressTypeValue.Text = DornenoGlobal.HtmlEncode((this.chkDefaultAddressType.Checked ? "1" : "0"));
+				cmbAddressTypes.SelectedValue = m_App.User.DefaultAddressType;
 			}
 			catch (System.Exception eException)
 			{
