@@ -60,11 +60,15 @@ namespace Dorneno.TorraDex.EditFormControls
             InitEditFormField();
 
             string sDummy;
-            // A checkbox posts only when checked, so presence of the key means true; absence keeps
-            // the prior state.
+            // A checkbox posts only when checked, so presence of the key means true; absence means
+            // false.
             if (HasPostBackFieldValue(chkValue.ClientID, out sDummy))
             {
                 chkValue.Checked = true;
+            }
+            else
+            {
+                chkValue.Checked = false;
             }
             
             if (string.Compare(Properties.ProfileField.Field, "PROCESSED", true) == 0)
