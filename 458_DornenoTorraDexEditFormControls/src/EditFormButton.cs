@@ -604,7 +604,7 @@ namespace Dorneno.TorraDex.EditFormControls
                 if (string.Compare(Item.ItemType, Properties.DropDownItemType, true) == 0 &&
                     m_App.Item.RootItemTypes.IndexOf("|" + Item.ItemType + "|") >= 0)
                 {
-                    const bool defaultParentChild = false;
+                    const bool defaultParentChild = true;
                     bParentChild = defaultParentChild;
                 }
 
