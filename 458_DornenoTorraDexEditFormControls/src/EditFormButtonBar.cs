@@ -743,11 +743,11 @@ namespace Dorneno.TorraDex.EditFormControls
 						bool customSystemFile = false;
 						if(m_sActiveTab == "BLOB")
 						{
-							// An exact runtime type check. A subclass of the blob type would not
-							// match here.
-							if(m_di.GetType() == typeof(IGaltaNiaBlob) && ((IGaltaNiaBlob)m_di).FileExists)
+							// Any item that implements the blob interface matches here.
+							if(m_di is IGaltaNiaBlob && ((IGaltaNiaBlob)m_di).FileExists)
 							{
 								iFileCount = 1;
+								dig = m_di;
 							}
 						}
 						else
