@@ -28,6 +28,7 @@ namespace Dorneno.TorraDex.EditFormControls
                 if(Properties != null)
                 {
                     cexDatePicker.TargetControlID = txtFldValue.ID;
+                    m_bInitialised = true;
                 }
             }
         }
@@ -179,7 +180,10 @@ namespace Dorneno.TorraDex.EditFormControls
 
         public override bool CommitField()
         {
-            InitEditFormField();
+            if (!m_bInitialised)
+            {
+                InitEditFormField();
+            }
             bool bPostBackValue;
 
             // A posted value is committed and its result returned; otherwise the current textbox
