@@ -130,7 +130,7 @@ namespace Dorneno.TorraDex.EditFormControls
 							ProfileField.TableKey = "ROLE";
 						}
 						this.DropDownItemType = sItemType;
-						if (!string.IsNullOrEmpty(sDDItemParentFieldName))
+						if (!string.IsNullOrEmpty(sDDItemParentFieldName) && Item != null)
 						{
 							this.DropDownParentKey = Item.GetLinkedItemKeyFromFieldValue(sDDItemParentFieldName);
 						}
