@@ -105,10 +105,12 @@ namespace Dorneno.TorraDex.EditFormControls
                         }
                         //set the current book in the dropdownlist
                         string curItemKey = DornenoGlobal.ConvertNullAndTrim(Item.ItemDataRow["URL"]);
-                        // If the stored URL value is not among the items, setting SelectedValue
-                        // throws; the exception is caught in AddInitiatedBySelectorDropdown and
-                        // the dropdown is never added.
-                        this.m_dibDropDown.SelectedValue = curItemKey;
+                        // A stored URL value that is not among the items is not selected, and
+                        // the dropdown is still added.
+                        if (this.m_dibDropDown.Items.FindByValue(curItemKey) != null)
+                        {
+                            this.m_dibDropDown.SelectedValue = curItemKey;
+                        }
                         this.Controls.Add(this.m_dibDropDown);
                     }
                 }
@@ -195,9 +197,12 @@ namespace Dorneno.TorraDex.EditFormControls
                         m_dibDropDown.Items.Add(new ListItem(Organization, ChainPartnerOrganization));
                         //set the current book in the dropdownlist
                         string CurrentItemKey = DornenoGlobal.ConvertNullAndTrim(Item.ItemDataRow["URL"]);
-                        // A stored value matching neither choice throws here and leaves the field
-                        // without a dropdown.
-                        this.m_dibDropDown.SelectedValue = CurrentItemKey;
+                        // A stored value matching neither choice is not selected, and the
+                        // dropdown is still added.
+                        if (this.m_dibDropDown.Items.FindByValue(CurrentItemKey) != null)
+                        {
+                            this.m_dibDropDown.SelectedValue = CurrentItemKey;
+                        }
                         this.Controls.Add(m_dibDropDown);
                     }
                 }
