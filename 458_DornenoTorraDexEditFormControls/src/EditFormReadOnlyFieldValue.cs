@@ -199,7 +199,7 @@ namespace Dorneno.TorraDex.EditFormControls
 								m_App.User.CurrentFramesetMode.ToString()) + ")");
 						}
 					}
-					if (!sHref.StartsWith("javascript:"))
+					if (!hl.NavigateUrl.StartsWith("javascript:") && hl.NavigateUrl != "#")
 					{
 						hl.Target = "_blank";
 					}
