@@ -179,8 +179,8 @@ namespace Dorneno.TorraDex.EditFormControls
             this.btnDelete.Style.Add(HtmlTextWriterStyle.VerticalAlign, "middle");
 
             // Sending eventdata to DornenoEventNotification event
-            string EKFieldInput = string.Format("DornenoEventSend(null, 'fileviewer_scantree', 'ScanBrowsed', {{blobkey: '{0}', scankey: '{1}'}});", this.Item.ItemKey,
-            this.hidCurrentScanKey.Value);
+            string EKFieldInput = string.Format("DornenoEventSend(null, 'fileviewer_scantree', 'ScanBrowsed', {{blobkey: {0}, scankey: {1}}});", DornenoGlobal.JSEncodeQuoted(this.Item.ItemKey),
+            DornenoGlobal.JSEncodeQuoted(this.hidCurrentScanKey.Value));
             ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "UpdateScanviewer", EKFieldInput, true);
         }
 
