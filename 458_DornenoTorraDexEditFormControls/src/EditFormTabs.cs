@@ -62,6 +62,8 @@ namespace Dorneno.TorraDex.EditFormControls
             // Tabs are cleared first so that calling this again rebuilds the form instead of
             // appending to it.
             m_TabContainer.Tabs.Clear();
+            m_Tabs = null;
+            m_sTabOrder = "|";
             if (m_di != null)
             {
                 AddFirstTab();
