@@ -20,6 +20,7 @@ namespace Dorneno.TorraDex.EditFormControls
 	public partial class EditFormTextFieldValue : EditFormField
 	{
 		private bool m_bDropdownAdded;
+		private string m_sBlobFileName;
 
 		protected override void InitEditFormField()
 		{
@@ -68,7 +69,7 @@ namespace Dorneno.TorraDex.EditFormControls
 			}
 			else
 			{
-				m_sOriginalFieldValue = FormatFieldValue();
+				m_sOriginalFieldValue = m_sBlobFileName ?? FormatFieldValue();
 			}
 
 			// orgval keeps the value as loaded so client script can tell whether the user changed
@@ -100,8 +101,8 @@ namespace Dorneno.TorraDex.EditFormControls
 		{
 			// Page_Load and ShowTableValueDescription may have set txtFldValue.Text to a
 			// description; it is reset here to the stored value. For a BLOB with a non-scan PDF,
-			// AddDropDown replaced m_sOriginalFieldValue with the file name, so that name is
-			// shown.
+			// Page_Load took the file name that AddDropDown kept as m_sOriginalFieldValue, so that
+			// name is shown.
 			txtFldValue.Text = m_sOriginalFieldValue;
 			txtFldValue.ToolTip = DornenoGlobal.HtmlAttributeEncode(Properties.ProfileField.ToolTipText);
 			lblFldValue.Text = DornenoGlobal.HtmlEncode(m_sOriginalFieldValue);
@@ -245,9 +246,9 @@ namespace Dorneno.TorraDex.EditFormControls
 							ace.OnClientHidden = "EditFormOnAutoCompleteHidden";
 							ace.OnClientPopulating = "EditFormOnAutoCompletePopulating";
 							ace.OnClientPopulated = "EditFormOnAutoCompletePopulated";
+							oTargetPanel.Controls.Add(ace);
 						}
 
-						oTargetPanel.Controls.Add(ace);
 						Controls.Add(oTargetPanel);
 						// Browser autofill would open its own list over the autocomplete popup.
 						txtFldValue.Attributes.Add("autocomplete", "off"); // Otherwise Edge & Chrome will jump in!
@@ -293,7 +294,7 @@ namespace Dorneno.TorraDex.EditFormControls
 								}
 								if (iBlob.HasPDF && !iBlob.IsScan)
 								{
-									m_sOriginalFieldValue = System.IO.Path.GetFileName(iBlob.FileName);
+									m_sBlobFileName = System.IO.Path.GetFileName(iBlob.FileName);
 								}
 								if (iBlob.DCRMergePending)
 								{
@@ -633,7 +634,7 @@ namespace Dorneno.TorraDex.EditFormControls
 								// text stays in the tooltip.
 								if (sTableValue.Length > 35)
 								{
-									lblSuffix.ToolTip = DornenoGlobal.HtmlAttributeEncode(sTableValue);
+									lblSuffix.ToolTip = sTableValue;
 									sTableValue = sTableValue.Substring(0, 35) + "...";
 								}
 								lblSuffix.Text = DornenoGlobal.HtmlEncode(sTableValue);
