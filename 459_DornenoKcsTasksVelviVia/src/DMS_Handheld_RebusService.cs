@@ -162,9 +162,9 @@ public class RebusHost
             }
             catch (Exception exc)
             {
-                _logger.Error("RebusInstaller.Install: " + exc.Message);
-                // Exits with code 0 even on failure, so a supervisor sees a normal shutdown.
-                Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + exc.Message, exc);
+                // Exits with a non-zero code on failure, so a supervisor sees an abnormal shutdown.
+                Environment.Exit(1);
             }
         }
     }
