@@ -105,7 +105,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
         Value = @"KCS",
         NamespaceFqdn = GetType().Namespace,
         HelpContextKey = "HELP_TASKHANDLERSVELVIVIA_CONFIGURATION",
-        ValueType = ConfigurationValueType.Number,
+        ValueType = ConfigurationValueType.String,
         LastChangedDate = DateTime.Now,
         IsEncrypted = false,
         IsSettingVisible = true,
