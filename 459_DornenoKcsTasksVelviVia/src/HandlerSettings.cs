@@ -39,12 +39,10 @@ namespace Dorneno.Kcs.Tasks.VelviVia
         /// </summary>
         public static void RefreshAppSettings()
         {
-          LoggingLevel prevLoggingLevel = LoggingLevel;
-
           //Refresh the configuration settings
           if (_settings != null)
           {
-            _settings = null;
+            LoggingLevel prevLoggingLevel = LoggingLevel;
             FillSettings();  //Creates a new dictionary again from the database.
 
             //Change the logging level
