@@ -51,16 +51,16 @@ namespace Dorneno.Kcs.Tasks.VelviVia
         /// <param name="message">search task request message</param>
         public async Task Handle(SearchTaskRequest message)
         {
-            // The send calls in this block are not awaited, so their failures do not reach this
-            // catch and the sends may finish after Handle returns.
+            // The send calls in this block are awaited, so they are sent in order before Handle
+            // returns. A send failure is logged by AldevikBus and does not reach this catch.
             try
             {
                 // Sets a shared culture, which affects anything else that reads it at the same
                 // time.
                 Dorneno.Kcs.Core.Resources.Resources.CultureLanguageId = message.UICulture;
-               SendSearchStartedNotification(message);
-                SearchTask(message);
-                SendSearchCompletedNotification(message);
+                await SendSearchStartedNotification(message);
+                await SearchTask(message);
+                await SendSearchCompletedNotification(message);
             }
             catch (Exception exception)
             {
@@ -74,13 +74,13 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                     var taskDtoList = new List<TaskDto>();
                     // An empty response is sent so the requester gets a result message even when
                     // the search fails.
-                    SendSearchTaskResponse(taskDtoList, message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchTaskResponse(taskDtoList, message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
 
-        private void SearchTask(SearchTaskRequest searchTaskRequest)
+        private async Task SearchTask(SearchTaskRequest searchTaskRequest)
         {
             var taskDtoList = new List<TaskDto>();
             Dorneno.Kcs.Core.Resources.Resources.CultureLanguageId = searchTaskRequest.UICulture;
@@ -109,7 +109,7 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                             tempTaskDtoList.Add(taskDto);
                             if (tempTaskDtoList.Count == HandlerSettings.ResultPerResponse)
                             {
-                                SendSearchTaskResponse(tempTaskDtoList, searchTaskRequest);
+                                await SendSearchTaskResponse(tempTaskDtoList, searchTaskRequest);
                                 // Starts a new list instead of clearing the old one, because the
                                 // message just built still holds a reference to it.
                                 tempTaskDtoList = new List<TaskDto>();
@@ -117,12 +117,12 @@ namespace Dorneno.Kcs.Tasks.VelviVia
                         }
                         if (tempTaskDtoList.Count > 0)
                         {
-                            SendSearchTaskResponse(tempTaskDtoList, searchTaskRequest);
+                            await SendSearchTaskResponse(tempTaskDtoList, searchTaskRequest);
                         }
                     }
                     else
                     {
-                        SendSearchTaskResponse(taskDtoList, searchTaskRequest);
+                        await SendSearchTaskResponse(taskDtoList, searchTaskRequest);
                     }
                 }
             }
