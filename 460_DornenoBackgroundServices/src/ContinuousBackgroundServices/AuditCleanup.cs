@@ -193,6 +193,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 }
             }
 
+            // No allowed type: a valid condition that matches no rows.
+            if (!bOk)
+            {
+                return " IN (NULL)";
+            }
+
             if (aAuditTypes.Length > 1)
             {
                 sb.Append(')');
