@@ -169,7 +169,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + e.Message);
                 // Exit code 0 reports success even though the bus did not start; only the log
                 // shows the failure.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

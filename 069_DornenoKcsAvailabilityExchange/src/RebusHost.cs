@@ -166,7 +166,7 @@ public class RebusHost
                 // Any failure while building or starting the bus ends the process, so it never
                 // runs without a bus.
                 _logger.Error("RebusInstaller.Install: " + e.Message);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

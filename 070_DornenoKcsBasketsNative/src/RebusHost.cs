@@ -126,7 +126,7 @@ public class Program
             catch (Exception ex)
             {
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -181,7 +181,7 @@ Classes.FromAssembly(Assembly.GetExecutingAssembly())
             catch (Exception ex)
             {
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

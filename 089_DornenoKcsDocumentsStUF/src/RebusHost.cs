@@ -194,7 +194,7 @@ namespace Dorneno.Kcs.Documents.StUF
                     // Only the message is logged; the stack trace is lost.
                     _logger.Error("RebusInstaller.Install: " + ex.Message);
                     // Exit code 0 is returned even though startup failed.
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
             }
         }

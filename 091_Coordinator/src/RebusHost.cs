@@ -167,7 +167,7 @@ public class RebusHost
                 RebusHost._logger.Error("RebusInstaller.Install: " + e.Message);
                 // A failed bus setup ends the process with exit code 0, so the exit code alone
                 // does not show the failure; only the log does.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

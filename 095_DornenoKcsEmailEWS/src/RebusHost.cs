@@ -210,7 +210,7 @@ public class RebusHost
             {
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Exit code 0 is used even on a failed setup, so a supervisor sees a normal exit.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
 
         }

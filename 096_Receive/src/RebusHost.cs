@@ -176,7 +176,7 @@ public class RebusHost
                 // The error is logged using its message text only. The process then exits with
                 // code 0, so a failed bus setup does not show up as a failing exit code.
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

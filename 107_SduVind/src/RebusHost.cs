@@ -149,7 +149,7 @@ public class RebusHost
             {
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Without a bus the service cannot work, so the process exits.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

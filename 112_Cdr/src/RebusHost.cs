@@ -142,7 +142,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Any configuration failure ends the process with exit code 0; only the message
                 // text, not the stack trace, is logged.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -180,7 +180,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // The process exits with code 0 even on failure, so a supervisor watching the exit
                 // code cannot tell a failed start from a normal stop.
-                Environment.Exit(0);
+                Environment.Exit(1);
 
             }
         }

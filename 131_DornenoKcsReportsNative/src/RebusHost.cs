@@ -125,7 +125,7 @@ namespace Dorneno.Kcs.Reports.Native
                 catch (Exception ex)
                 {
                     _logger.Error("RebusInstaller.Install: " + ex.Message);
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
             }
         }

@@ -147,7 +147,7 @@ public class RebusHost
                 RebusHost._logger.Error($"RebusInstaller.Install: " + ex.Message);
                 // Exits with code 0 even on failure, so a supervisor reading the exit code sees a
                 // normal stop.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -114,7 +114,7 @@ namespace RebusHost
                 catch (Exception ex)
                 {
                     _logger.Error("RebusInstaller.Install: " + ex.Message);
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
             }
         }

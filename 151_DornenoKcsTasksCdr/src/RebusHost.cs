@@ -160,7 +160,7 @@ public class RebusHost
             _logger.Error("RebusInstaller.Install: " + ex.Message);
             // A failed bus setup ends the process with exit code 0, and only the exception message
             // is logged.
-            Environment.Exit(0);
+            Environment.Exit(1);
          }
       }
    }

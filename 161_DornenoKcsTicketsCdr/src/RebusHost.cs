@@ -200,7 +200,7 @@ public class RebusHost
             {
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Exit code 0 reports success even though the bus never started.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

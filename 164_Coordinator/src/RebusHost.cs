@@ -164,7 +164,7 @@ public class RebusHost
             catch (Exception e)
             {
                 _logger.Error("RebusInstaller.Install: " + e.Message);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
 

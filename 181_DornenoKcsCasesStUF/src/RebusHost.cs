@@ -160,7 +160,7 @@ public class RebusHost
                 // though setup failed.
                 _logger.Error("RebusInstaller.Install: " + e.Message);
                 //Exit application.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -166,7 +166,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Any startup failure ends the process with exit code 0, after logging only the
                 // exception message.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -167,7 +167,7 @@ public class RebusHost
                 // Only the message text is logged here, not the stack trace.
                 _logger.Error("RebusInstaller.Install: " + e.Message);
                 // Exit code 0 is used even on failure, so a process supervisor sees a normal exit.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -154,7 +154,7 @@ public class RebusHost
 			{
 				// Any failure to configure the bus ends the process with exit code 0.
 				RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message);
-				Environment.Exit(0);
+				Environment.Exit(1);
 			}
 		}
 	}

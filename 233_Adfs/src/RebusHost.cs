@@ -160,7 +160,7 @@ public class RebusHost
                     _logger.Error("RebusInstaller.Install: " + e.Message);
                     // Exits with code 0 even on failure, so a supervisor sees a normal exit; only
                     // the message is logged, not the stack trace.
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
             }
         }

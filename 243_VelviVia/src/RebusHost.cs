@@ -197,7 +197,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + e.Message);
                 // Exit code 0 is returned even on failure, and only the message is logged, without
                 // the stack trace.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -142,7 +142,7 @@ public class RebusHost
             catch (Exception ex)
             {
                 RebusHost._logger.Error((object)("RebusInstaller.Install: " + ex.Message));
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
 

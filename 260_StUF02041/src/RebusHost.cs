@@ -167,7 +167,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + e.Message);
                 // The process exits with code 0 when bus setup fails, after logging the message
                 // only.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -160,7 +160,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Exit code 0 ends the process at once when bus setup fails, so the error reaches
                 // only the log and the process reports success to whatever launched it.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -136,7 +136,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Exits with code 0 even on failure, so a supervisor sees a normal exit; only the
                 // message, not the stack trace, is logged.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -113,7 +113,7 @@ namespace Dorneno.Kcs.Reports.TriggerListener
                 catch (Exception ex)
                 {
                     _logger.Error("RebusInstaller.Install: " + ex.Message);
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
             }
         }

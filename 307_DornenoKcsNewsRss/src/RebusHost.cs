@@ -184,7 +184,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + e.Message);
                 // Exits with code 0 after logging, so a failed bus start ends the process before
                 // any startup job runs.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

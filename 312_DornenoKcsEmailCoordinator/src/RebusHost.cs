@@ -194,7 +194,7 @@ namespace Dorneno.Kcs.Email.Coordinator
                     // Any setup failure ends the process with exit code 0 and logs only the
                     // message text.
                     _logger.Error("RebusInstaller.Install: " +ex.Message);
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
 
             }

@@ -156,7 +156,7 @@ public class RebusHost {
             _logger.Error("RebusInstaller.Install: " + ex.Message);
             // Any configuration failure ends the process with exit code 0, so a process supervisor
             // sees it as a normal exit.
-            Environment.Exit(0);
+            Environment.Exit(1);
          }
       }
    }

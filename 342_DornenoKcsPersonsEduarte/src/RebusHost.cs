@@ -172,7 +172,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Exits with code 0 even on failure, so the exit code alone does not show that
                 // startup failed.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -128,7 +128,7 @@ public class RebusHost
             catch (Exception ex)
             {
                 RebusHost._logger.Error("RebusInstaller.Install: " + ex.Message);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

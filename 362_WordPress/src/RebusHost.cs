@@ -152,7 +152,7 @@ public class RebusHost
             {
                 // Only the exception message is logged, then the process ends.
                 _logger.Error("RebusInstaller.Install: " + exception.Message);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

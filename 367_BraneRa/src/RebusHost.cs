@@ -155,7 +155,7 @@ public class RebusHost
             {
                 // Exit code 0 is returned even though the bus failed to start.
                 RebusHost._logger.Error("RebusInstaller.Install: " + e.Message);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

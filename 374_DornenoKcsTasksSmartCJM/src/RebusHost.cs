@@ -151,7 +151,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + Ex.Message);
                 // Any failure while configuring or starting the bus ends the process with exit
                 // code 0.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -200,7 +200,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Exit code 0 is returned even though bus setup failed, and only the exception
                 // message is logged, without its stack trace.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
 
         }

@@ -176,7 +176,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + exception.Message);
                 //Stop the exe.
                 //You should check if your windows service is in a restart loop!
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
 
         }

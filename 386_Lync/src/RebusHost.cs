@@ -162,7 +162,7 @@ public class RebusHost
                 // Only the message text is logged, not the stack trace, and the process exits with
                 // code 0 even though the bus did not start.
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -156,7 +156,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + err.Message);
                 // Exits with code 0 even though the bus failed to start, so the exit code does not
                 // signal the failure.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

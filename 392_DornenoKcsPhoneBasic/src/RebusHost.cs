@@ -119,7 +119,7 @@ namespace Dorneno.Kcs.Phone.Basic
                     // Exiting with code 0 reports success even though the bus did not start.
                     _logger.Error($"RebusInstaller.Install: {ex.Message}");
                     // Calling Application exit, assuming that this is not a windows service application
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
             }
         }

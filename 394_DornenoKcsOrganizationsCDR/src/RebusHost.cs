@@ -155,7 +155,7 @@ using Rebus.Serialization.Json;
 			   catch (Exception ex)
 			   {
 					_logger.Error("RebusInstaller.Install: " + ex.Message);
-					Environment.Exit(0); 
+					Environment.Exit(1); 
 			   }
 
             }

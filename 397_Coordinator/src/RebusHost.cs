@@ -164,7 +164,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + exception.Message);
                 // A bus that fails to start ends the process with exit code 0 after only the
                 // message is logged.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

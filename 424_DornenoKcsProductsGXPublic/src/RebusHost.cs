@@ -113,8 +113,8 @@ namespace RebusHost
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error("RebusInstaller.Install: " + ex.Message);
-                    Environment.Exit(0);
+                    _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                    Environment.Exit(1);
                 }
             }
         }

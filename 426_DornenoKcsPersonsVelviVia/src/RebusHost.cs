@@ -118,8 +118,8 @@ public class Program
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                Environment.Exit(0);
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                Environment.Exit(1);
             }
         }
     }

@@ -146,7 +146,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 {
                     _logger.Error("RebusInstaller.Install: " + ex.Message);
                     // Exits with code 0 even though startup failed.
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
             }
         }

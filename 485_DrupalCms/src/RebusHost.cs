@@ -168,7 +168,7 @@ public class RebusHost
             {
                 _logger.Error("RebusInstaller.Install: " + exception.Message);
                 // A failed bus setup ends the process with exit code 0 after the error is logged.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

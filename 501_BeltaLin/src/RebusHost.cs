@@ -152,7 +152,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // A bus setup failure exits with code 0 and logs only the message, without the
                 // stack trace.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -167,7 +167,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + e.Message);
                 // Exit code 0 reports success even when bus setup fails; only the log shows the
                 // failure.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -112,7 +112,7 @@ public class RebusHost
             catch (Exception ex)
             {
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

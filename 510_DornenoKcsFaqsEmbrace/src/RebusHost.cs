@@ -165,7 +165,7 @@ namespace Dorneno.Kcs.Faqs.Embrace
                     _logger.Error("RebusInstaller.Install: " + e.Message);
                     // A failure to start the bus ends the process with exit code 0, after only the
                     // exception message is logged.
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
             }
         }

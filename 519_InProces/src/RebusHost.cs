@@ -166,7 +166,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Exit code 0 is used even when bus configuration fails, so the failure shows only
                 // in the log.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

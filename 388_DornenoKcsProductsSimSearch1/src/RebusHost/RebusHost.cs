@@ -158,7 +158,7 @@ namespace RebusHost
                 {
                     _logger.Error("RebusInstaller.Install: " + ex.Message);
                     // Exits with code 0 even on failure, so a supervisor sees a normal shutdown.
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
 
             }

@@ -170,7 +170,7 @@ public class RebusHost
                 _logger.Error("RebusInstaller.Install: " + ex.Message);
                 // Exits with code 0 even on a failed bus start, so a caller checking the exit code
                 // sees success.
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
     }

@@ -75,8 +75,9 @@ namespace Dorneno.Kcs.Availability.Norrevia
             catch(MessageQueueException mqException)
             {
                 _logger.Error(mqException);
-                // A queue failure ends the process without deferring the next run.
-                Environment.Exit(0);
+                // A queue failure ends the process with a failure exit code, without deferring the
+                // next run.
+                Environment.Exit(1);
             }
             catch (Exception ex)
             {

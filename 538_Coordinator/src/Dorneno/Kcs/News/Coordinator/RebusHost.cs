@@ -232,7 +232,7 @@ namespace Dorneno.Kcs.News.Coordinator
                     // Only the message is logged; the stack trace is dropped.
                     _logger.Error("RebusInstaller.Install: " + exception.Message);
                     // Exits with code 0 even on failure, so a supervisor sees a normal exit.
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
             }
         }
