@@ -58,7 +58,7 @@ namespace Dorneno.Kcs.Databases.Native
                 bool isFullLog = false;
                 // Frame 1 is the caller of this getter, so the config file name comes from the
                 // calling type's namespace plus ".dll.config", not from this assembly's name.
-                string executingMigrationDLL = new StackTrace().GetFrame(1).GetMethod().DeclaringType.Namespace+".dll.config";
+                string executingMigrationDLL = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), new StackTrace().GetFrame(1).GetMethod().DeclaringType.Namespace+".dll.config");
                 ExeConfigurationFileMap fileMap = new ExeConfigurationFileMap()
                 {
                     ExeConfigFilename = executingMigrationDLL

@@ -41,9 +41,9 @@ namespace Dorneno.Kcs.Databases.Report
             {
                 bool enabledFullLog = false;
                 // GetFrame(1) is the NewReportDBLogger getter, whose namespace gives
-                // "Dorneno.Kcs.Databases.Report.dll.config". The path is relative to the current
-                // directory, and calling this from elsewhere changes which file is read.
-                string filePath = new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().DeclaringType.Namespace + ".dll.config";
+                // "Dorneno.Kcs.Databases.Report.dll.config", beside the assembly; calling this from
+                // elsewhere changes which file is read.
+                string filePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().DeclaringType.Namespace + ".dll.config");
                 KeyValueConfigurationElement settings = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = filePath }, ConfigurationUserLevel.None).AppSettings.Settings["EnabledFullLog"];
                 if (settings!=null)
                 {

@@ -57,7 +57,7 @@ namespace Dorneno.Kcs.Databases.Cache
                 // The config file name is built from the namespace of the caller's declaring type
                 // with ".dll.config" added, which makes it depend on which method reads this
                 // property.
-                var map = new ExeConfigurationFileMap() { ExeConfigFilename = new StackTrace().GetFrame(1).GetMethod().DeclaringType.Namespace + ".dll.config" };
+                var map = new ExeConfigurationFileMap() { ExeConfigFilename = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), new StackTrace().GetFrame(1).GetMethod().DeclaringType.Namespace + ".dll.config") };
                 Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
                 KeyValueConfigurationElement enabledFullLog = config.AppSettings.Settings["EnabledFullLog"];
 
