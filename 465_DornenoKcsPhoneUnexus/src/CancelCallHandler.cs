@@ -58,9 +58,9 @@ namespace Dorneno.Kcs.Phone.Unexus
             }
             catch (Exception ex)
             {
-                // Exceptions are logged, not rethrown, so Rebus treats the message as handled and
-                // will not redeliver it.
+                // Exceptions are logged and rethrown, so a failed cancel is retried by the bus.
                 this._logger.Error(ex);
+                throw;
             }
         }
     }

@@ -56,9 +56,9 @@ namespace Dorneno.Kcs.Phone.Mitel
             }
             catch (Exception ex)
             {
-                // Errors are logged and not rethrown, so the bus sees the message as handled and
-                // does not retry it.
+                // Errors are logged and rethrown, so a failed cancel is retried by the bus.
                 _logger.Error(ex);
+                throw;
             }
             _logger.Debug("<<CancelCallRequest");
         }
