@@ -251,7 +251,7 @@ namespace Dorneno.Kcs.Phone.Global
             using (KcsWebClient webClient = new KcsWebClient())
             {
                 var url = String.Format("{0}SessionTokens?$filter=ID%20eq%20%27{1}%27&callback=?",
-                                        ApplicationSettings.EnvironmentVariable.ODataBaseURL, sessionTokenId);
+                                        ApplicationSettings.EnvironmentVariable.ODataBaseURL, Uri.EscapeDataString((sessionTokenId ?? string.Empty).Replace("'", "''")));
 
                 var jsonData = webClient.DownloadString(url);
 
