@@ -34,6 +34,7 @@ namespace Dorneno.Kcs.Web
         protected override void OnPreInit(EventArgs e)
         {
             SetFormsAuthenticationRequireSSL();
+            base.OnPreInit(e);
         }
 
         protected override void OnInit(EventArgs e)

@@ -31,7 +31,7 @@ namespace Dorneno.Kcs.Web
                     if ((Request.QueryString["appsettingkey"].ToLowerInvariant() == "enableadfs") &&
                         (EnvironmentVariablesManager.ALDEVIKAuthenticationMode == ALDEVIKAuthenticationMode.Adfs))
                     {
-                        appSettingsValue = "true|" + Response.Cookies.Get("AdfsUser").Value;
+                        appSettingsValue = "true|" + Request.Cookies.Get("AdfsUser")?.Value;
                     }
                     // If Oidc is enabled, Oidc username email address will be passed.
                     else if ((Request.QueryString["appsettingkey"].ToLowerInvariant() == "enableoidc") &&

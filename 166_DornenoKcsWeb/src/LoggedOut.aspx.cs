@@ -28,8 +28,8 @@ namespace Dorneno.Kcs.Web
                             {
                                 ac.SignOut((LoginResult)(-1)); // unknown login result
                             }
-                            // ADFS cookie will be cleared during manual session expiry.
-                            HttpContext.Current.Response.Cookies.Remove("AdfsUser");
+                            // The ADFS user cookie is expired on the client.
+                            HttpContext.Current.Response.Cookies.Add(new HttpCookie("AdfsUser") { Expires = DateTime.Now.AddDays(-1d) });
 
                             break;
 
