@@ -96,8 +96,10 @@ namespace Dorneno.Kcs.Web.Api.Helper
             if (!String.IsNullOrEmpty(origin))
             {
                 string applicationUrl = AppSettings.GetApplicationUrl();
-                // Substring match of Origin against the configured URL, not an exact comparison.
-                if (!String.IsNullOrEmpty(applicationUrl) && origin.ToLowerInvariant().Contains(applicationUrl.ToLowerInvariant()))
+                // Origin must have the scheme, host and port of the configured URL.
+                Uri originUri, applicationUri;
+                if (!String.IsNullOrEmpty(applicationUrl) && Uri.TryCreate(origin, UriKind.Absolute, out originUri) && Uri.TryCreate(applicationUrl, UriKind.Absolute, out applicationUri)
+                    && Uri.Compare(originUri, applicationUri, UriComponents.SchemeAndServer, UriFormat.Unescaped, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     string sessionId = context.Request.QueryString["sessionId"];
                     if (AppSettings.IsValidSessionToken(sessionId))
