@@ -75,7 +75,7 @@ namespace Dorneno.Kcs.Files.Cdr
                     {
                         foreach (var localGroupId in userLocalGroups)
                         {
-                            if (file.ManageLocalGroupPrivilege.Contains(localGroupId))
+                            if (file.ManageLocalGroupPrivilege.Split(',', ';', '|').Select(x => x.Trim()).Contains(localGroupId.Trim()))
                             {
                                 filteredFileList.Add(file);
                                 break;
