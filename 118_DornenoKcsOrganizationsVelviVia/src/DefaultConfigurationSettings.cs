@@ -114,12 +114,12 @@ namespace Dorneno.Kcs.Organizations.VelviVia
 
             item = new ConfigurationVariableDto();
             item.Name = "CONNECTSYSTEMCODE";
-            // Stored as text but typed Numeric; HandlerSettings.ConnectSystemCode returns the raw
-            // string without parsing it.
+            // Stored as text; HandlerSettings.ConnectSystemCode returns the raw string without
+            // parsing it.
             item.Value = "KCS";
             item.NamespaceFqdn = this.GetType().Namespace;
             item.HelpContextKey = "HELP_ORGANIZATIONHANDLERSVELVIVIA_CONFIGURATION";
-            item.ValueType = ConfigurationValueType.Number;
+            item.ValueType = ConfigurationValueType.String;
             item.LastChangedDate = DateTime.Now;
             item.IsEncrypted = false;
             item.IsSettingVisible = true;
