@@ -23,22 +23,22 @@ namespace Dorneno.Kcs.Persons.VelviVia
         public void Start()
         {
             // Search Person Handler
-            _bus.Subscribe<SearchPersonRequest>();
+            _bus.Subscribe<SearchPersonRequest>().GetAwaiter().GetResult();
 
             // Fetch Person Details Handler
-            _bus.Subscribe<FetchPersonDetailRequest>();
+            _bus.Subscribe<FetchPersonDetailRequest>().GetAwaiter().GetResult();
 
             // Create Person Handler
-            _bus.Subscribe<CreateOrUpdatePersonRequest>();
+            _bus.Subscribe<CreateOrUpdatePersonRequest>().GetAwaiter().GetResult();
 
             // Search Related Person To Entity Handler
-            _bus.Subscribe<SearchRelatedPersonToEntity>();
+            _bus.Subscribe<SearchRelatedPersonToEntity>().GetAwaiter().GetResult();
 
             // Search Person To Native Handler
-            _bus.Subscribe<SearchRelatedPersonToNative>();
+            _bus.Subscribe<SearchRelatedPersonToNative>().GetAwaiter().GetResult();
 
             // Search Related Representative Handler
-            _bus.Subscribe<SearchRelatedRepresentativeRequest>();
+            _bus.Subscribe<SearchRelatedRepresentativeRequest>().GetAwaiter().GetResult();
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Dorneno.Kcs.Users.Authentication.Ldap
         {
             // Registers interest in AuthenticationRequest messages, which this endpoint then
             // receives.
-            _bus.Subscribe<AuthenticationRequest>(); 
+            _bus.Subscribe<AuthenticationRequest>().GetAwaiter().GetResult();
         }
     }
 }
