@@ -41,7 +41,6 @@ namespace Dorneno.Kcs.Users.Adfs
             // replace.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(nOldLogLevel, LoggingLevel, "logging.config", "");
             }

@@ -31,7 +31,6 @@ namespace Dorneno.Kcs.Users.Authentication.Ldap
             var oldLogLevel = LoggingLevel;
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 Core.Global.XmlFunctions.ChangeLoggingLevel(oldLogLevel, LoggingLevel, "logging.config", "");
             }

@@ -34,7 +34,6 @@ namespace Dorneno.Kcs.Users.Authentication.Novell
                 return;
             }
 
-            _settings = null;
             FillSettings();
 
             XmlFunctions.ChangeLoggingLevel(current, LoggingLevel, "logging.config", "");
