@@ -184,7 +184,9 @@ namespace Dorneno.EvdaBex
 				fs.Read(buffer, 0, 3);
 			if (buffer[0] == 0xef && buffer[1] == 0xbb && buffer[2] == 0xbf)
 				return Encoding.UTF8;
-			if ((buffer[0] == 0xfe && buffer[1] == 0xff) || (buffer[0] == 0xff && buffer[1] == 0xfe))
+			if (buffer[0] == 0xfe && buffer[1] == 0xff)
+				return Encoding.BigEndianUnicode;
+			if (buffer[0] == 0xff && buffer[1] == 0xfe)
 				return Encoding.Unicode;
 			return Encoding.GetEncoding(1252);
 		}
