@@ -35,6 +35,7 @@ namespace Dorneno.Kcs.Web.ManagementConsole
         protected override void OnPreInit(EventArgs e)
         {
             SetFormsAuthenticationRequireSSL();
+            base.OnPreInit(e);
         }
 
         protected override void OnInit(EventArgs e)
