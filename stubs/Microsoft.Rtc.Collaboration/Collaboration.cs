@@ -150,6 +150,16 @@ namespace Microsoft.Rtc.Collaboration
         {
             AsyncOperation.End(result);
         }
+
+        public IAsyncResult BeginTerminate(AsyncCallback userCallback, object state)
+        {
+            return AsyncOperation.Begin(() => State = LocalEndpointState.Idle, userCallback, state);
+        }
+
+        public void EndTerminate(IAsyncResult result)
+        {
+            AsyncOperation.End(result);
+        }
     }
 
     public class UserEndpoint : LocalEndpoint
