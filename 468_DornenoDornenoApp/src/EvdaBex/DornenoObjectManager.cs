@@ -80,7 +80,7 @@ namespace Dorneno.EvdaBex
 			foreach (IDornenoObjectFactory f in Factories().OrderBy(f => String.Equals(f.GetType().Name, sFactoryName, StringComparison.OrdinalIgnoreCase) ? 0 : 1))
 			{
 				object obj;
-				// A factory that cannot make an object from these arguments (429's reads an item as the second) gives none.
+				// A factory that cannot make an object from these arguments (429's reads an item as the first) gives none.
 				try { obj = f.CreateObject(aoArgs); }
 				catch (Exception e) { Trace.Write(e); continue; }
 				if (obj != null && tInterface.IsInstanceOfType(obj))
