@@ -74,5 +74,22 @@ namespace DocumentEngine.Tests
 			var toBook = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromKey("TOBOOK", app, "CONTAINER");
 			Assert.Single(toBook.GetRelItemKeys("DOCUMENT", "", true, "I.SUBJECT1 = 'Exported letter'"));
 		}
+
+		[Fact]
+		public void AnItemExportedTwiceKeepsItsRelationsInBothExports()
+		{
+			var app = new App(m_sIni, null);
+			app.DataConn.UpgradeDbVersion();
+			app.User = new DornenoUser(app, "ADMIN");
+			var book = (IGaltaNiaContainer)GaltaNia.GetIGaltaNiaFromType("CONTAINER");
+			book.Application = app;
+			Assert.True(book.NewItem("ROOT", "DOCUMENT", "LETTERS", "LETTERS", "LETTERS"));
+			IGaltaNia doc = app.Item.CreateItem("LETTERS", "DOCUMENT");
+			doc.Commit();
+
+			int iRels = new XmlDocument { InnerXml = doc.Xml.Export() }.SelectNodes("//ITEMREL").Count;
+			Assert.True(iRels > 0);
+			Assert.Equal(iRels, new XmlDocument { InnerXml = doc.Xml.Export() }.SelectNodes("//ITEMREL").Count);
+		}
 	}
 }

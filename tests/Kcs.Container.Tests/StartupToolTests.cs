@@ -20,7 +20,8 @@ namespace Kcs.Container.Tests
         /// Configurations/Database.Migrator and the configuration manager under Configurations: it
         /// migrates the four, imports the defaults through the configuration manager (from the
         /// built Users CloudSync component folder, which holds the settings and privilege
-        /// assemblies) and saves how far it came; a second run repeats no step.
+        /// assemblies) and saves how far it came; a second run repeats no step. A run before them
+        /// whose Report migration fails leaves the migration to be done again.
         /// </summary>
         [Fact]
         public void FullRunMigratesTheFourDatabasesImportsTheDefaultsAndSavesItsProgress()
@@ -62,6 +63,17 @@ namespace Kcs.Container.Tests
             string settings = "SELECT CONCAT(COUNT(*), ' ', MAX(LastChangedDate)) FROM ConfigurationVariable";
             try
             {
+                // A run whose Report migration fails (its migrations are missing) does not count the databases as migrated.
+                string report = Path.Combine(migrator, "Dorneno.Kcs.Databases.Report.dll");
+                File.Move(report, report + ".off");
+                using (Process tool = Process.Start(start))
+                {
+                    string output = tool.StandardOutput.ReadToEnd();
+                    Assert.True(tool.WaitForExit(300000), output);
+                }
+                Assert.Equal(new[] { "False" }, Column(native, "SELECT IsDatabasesMigrated FROM APPLICATIONINFO"));
+                File.Move(report + ".off", report);
+
                 using (Process tool = Process.Start(start))
                 {
                     string output = tool.StandardOutput.ReadToEnd();

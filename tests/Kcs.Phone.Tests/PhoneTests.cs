@@ -79,6 +79,9 @@ namespace Kcs.Phone.Tests
         /// <summary>The extensions the GT Connect connector has logged on at GT Connect.</summary>
         public System.Collections.Concurrent.ConcurrentQueue<string> GTConnectLogons { get; } = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
+        /// <summary>The Authorization headers of the GT Connect connector's log-ons.</summary>
+        public System.Collections.Concurrent.ConcurrentQueue<string> GTConnectLogonTokens { get; } = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
         /// <summary>The extensions the Unexus connector has logged in at the exchange.</summary>
         public System.Collections.Concurrent.ConcurrentQueue<string> UnexusLogins { get; } = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
@@ -363,6 +366,7 @@ namespace Kcs.Phone.Tests
             using (var reader = new StreamReader(context.Request.InputStream)) request = reader.ReadToEnd();
             if (context.Request.Url.AbsolutePath.EndsWith("/telephony/logon"))
             {
+                GTConnectLogonTokens.Enqueue(context.Request.Headers["Authorization"]);
                 GTConnectLogons.Enqueue((string)Newtonsoft.Json.Linq.JObject.Parse(request)["extension"]);
             }
             var bytes = System.Text.Encoding.UTF8.GetBytes("{\"errorCode\":\"NO_ERROR\",\"errorDetails\":\"\",\"sessionToken\":\"gt-session\"}");
@@ -742,6 +746,8 @@ namespace Kcs.Phone.Tests
                     if (watch.Elapsed > TimeSpan.FromSeconds(120)) throw new TimeoutException("The GT Connect connector did not log the extension on");
                     await Task.Delay(200);
                 }
+                // The log-on carries the session token that the application's registration returned.
+                Assert.Contains("gt-session", _programs.GTConnectLogonTokens);
                 // The connector monitors the extension once its listening is answered.
                 await Task.Delay(1000);
 

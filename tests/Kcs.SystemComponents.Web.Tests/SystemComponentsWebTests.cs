@@ -387,10 +387,12 @@ namespace Kcs.SystemComponents.Web.Tests
                 _programs.Execute("Cdr", "INSERT INTO MessageLog (MessageLogId, Name, UserId, OnDateTime, Domain, MessageType, Content) VALUES (@p0, @p1, @p2, @p3, @p4, 0, 'parking')",
                     Guid.NewGuid().ToString("N"), name, SystemComponentsWebPrograms.UserId, DateTime.Now, inDomain);
             }
-            JObject Search(string value) => JObject.FromObject(new { StringCriteriaList = new[] { new { Name = "DOMAIN", Value = value, CompareType = 0 } } });
+            JObject Search(string value, int compareType = 0) => JObject.FromObject(new { StringCriteriaList = new[] { new { Name = "DOMAIN", Value = value, CompareType = compareType } } });
 
             var found = await Answer("searchAuditLogResponse", "SearchAuditLog", Search(domain));
             Assert.Equal(new[] { "FetchProductDetailRequest", "SearchProductRequest" }, found.Select(m => (string)m["Name"]).OrderBy(n => n));
+            // A Like search finds the domain by a part of it.
+            Assert.Equal(2, (await Answer("searchAuditLogResponse", "SearchAuditLog", Search(domain.Substring(3).ToLowerInvariant(), 1))).Count());
             Assert.Null(await Answer("searchAuditLogResponse", "SearchAuditLog", Search("Nothing" + domain), TimeSpan.FromSeconds(10)));
         }
 

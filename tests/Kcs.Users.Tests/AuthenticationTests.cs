@@ -239,6 +239,20 @@ namespace Kcs.Users.Tests
             Assert.Null(await LogOn("wrong-" + AuthenticationPrograms.Password, true));
         }
 
+        /// <summary>The LDAP part asked straight, as the Coordinator publishes a log-on with the password decoded.</summary>
+        [Fact]
+        public async Task EmptyPasswordIsRefusedByTheLdapPart()
+        {
+            var answered = new TaskCompletionSource<AuthenticationResponse>();
+            using (var hub = _programs.StartHub(HubQueueName.USER + "-" + Guid.NewGuid().ToString("N"),
+                h => h.Handle<AuthenticationResponse>(r => { answered.TrySetResult(r); return Task.CompletedTask; }),
+                r => r.MapAssemblyOf<AuthenticationRequest>(AuthenticationPrograms.LdapQueue)))
+            {
+                await hub.Bus.Send(new AuthenticationRequest(AuthenticationPrograms.UserDn, "") { MessageId = "m-logon", UICulture = "nl-NL" });
+                Assert.Equal(AuthenticationResult.Failed, (await Programs.WithTimeout(answered.Task)).Result);
+            }
+        }
+
         /// <summary>
         /// The answer; when refusal is expected, null once the search has ended and no answer
         /// followed within a few seconds.

@@ -66,12 +66,15 @@ namespace Kcs.Areas.Tests
         /// search sends it, and gathers the cases answered until the Coordinator reports no
         /// searcher still active.
         /// </summary>
-        public async Task<List<CaseEntityDto>> Search(string descriptionStart)
+        public Task<List<CaseEntityDto>> Search(string descriptionStart) =>
+            Search(new StringCriteriaDto { Name = "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.DESCRIPTION", CompareType = StringCompareType.StartsWith, Value = descriptionStart });
+
+        public async Task<List<CaseEntityDto>> Search(params StringCriteriaDto[] criteria)
         {
             var found = new List<CaseEntityDto>();
             var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
             var request = new SearchCaseRequest { SearchDto = new SearchDto(), SessionId = SessionId, UserId = UserId, UICulture = "nl-NL" };
-            request.SearchDto.StringCriteriaList.Add(new StringCriteriaDto { Name = "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.DESCRIPTION", CompareType = StringCompareType.StartsWith, Value = descriptionStart });
+            request.SearchDto.StringCriteriaList.AddRange(criteria);
             using (var hub = StartHub(HubQueueName.CASE, r => r.Map<SearchCaseRequest>(Coordinator), h =>
             {
                 h.Handle<SearchCaseResponse>(m => { lock (found) found.AddRange(m.CaseDtoList ?? new List<CaseEntityDto>()); return Task.CompletedTask; });
@@ -112,6 +115,20 @@ namespace Kcs.Areas.Tests
             var found = await _programs.Search("Lekkage");
 
             Assert.Equal(new[] { "Lekkage dak Dorpsstraat", "Lekkage kelder Kerkweg" }, found.Select(c => c.Description).OrderBy(d => d));
+        }
+
+        [Fact]
+        public async Task ADescriptionOfSeveralWordsKeepsTheOtherCriteriaOfTheSearch()
+        {
+            var service = _programs.Service.Channel();
+            service.Insert(new Case { CollectionIdentifier = CasesVelviViaPrograms.Collection, Identifier = "Z-201", Description = "Wateroverlast tuin Molenweg", Status = "Open" });
+            service.Insert(new Case { CollectionIdentifier = CasesVelviViaPrograms.Collection, Identifier = "Z-202", Description = "Wateroverlast tuin Beukenlaan", Status = "Open" });
+
+            var found = await _programs.Search(
+                new StringCriteriaDto { Name = "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.ID", CompareType = StringCompareType.StartsWith, Value = "Z-201" },
+                new StringCriteriaDto { Name = "DORNENO.KCS.CASES.DTOS.CASEENTITYDTO.DESCRIPTION", CompareType = StringCompareType.Like, Value = "Wateroverlast% %tuin%" });
+
+            Assert.Equal(new[] { "Wateroverlast tuin Molenweg" }, found.Select(c => c.Description));
         }
 
         [Fact]

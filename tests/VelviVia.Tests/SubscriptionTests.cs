@@ -126,6 +126,22 @@ namespace VelviVia.Tests
         }
 
         [Fact]
+        public void A_systems_password_survives_repeated_saves_and_a_change_of_case()
+        {
+            var system = new ConnectSystem(m_App) { SystemCode = "I69TWICE", Description = "I69TWICE" };
+            Assert.True(system.Insert());
+            Assert.True(system.Update());
+            Assert.Equal("CHANGE_ME", new ConnectSystem(new App(m_sIni, null), system.SystemKey).Password);
+            system.Password = "secret";
+            Assert.True(system.Update());
+            Assert.True(system.Update());
+            Assert.Equal("secret", new ConnectSystem(new App(m_sIni, null), system.SystemKey).Password);
+            system.Password = "Secret";
+            Assert.True(system.Update());
+            Assert.Equal("Secret", new ConnectSystem(new App(m_sIni, null), system.SystemKey).Password);
+        }
+
+        [Fact]
         public void A_stored_EDI_subscription_answers_the_entity_service_from_its_source()
         {
             AddDocumentCollection("I6EDIDEF", "I6EDIDOCS");
