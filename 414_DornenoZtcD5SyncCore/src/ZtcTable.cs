@@ -1309,7 +1309,7 @@ namespace Dorneno.Ztc.D5SyncCore
                         {
                             // Empty filter parts are dropped by the split, so each OR joins two
                             // LIKE terms.
-                            filterConditionValues += string.IsNullOrEmpty(tableName) ? "" : (" TEXT1 LIKE " + m_App.DataConn.SqlEncode("%" + tableName + "%"));
+                            filterConditionValues += " TEXT1 LIKE " + m_App.DataConn.SqlEncode("%" + tableName + "%");
                             filterConditionValues += (iLength > 1) ? " OR " : "";
                             iLength = iLength - 1;
                         }
