@@ -131,6 +131,17 @@ namespace Dorneno.Kcs.SystemComponents.Native
         }
 
         /// <summary>
+        /// The value bound for a Domain or Content criterion, upper-cased to match the upper()
+        /// applied to the column. BuildSearchQuery strips the "'%{0}%'" placeholder from the
+        /// operator, so its wildcards are put around the value here.
+        /// </summary>
+        private static string ParameterValue(StringCriteriaDto stringCriteria)
+        {
+            string value = stringCriteria.Value.ToUpper();
+            return HqlQueryFunctions.GetOperator(stringCriteria.CompareType.ToString()).Contains("'%{0}%'") ? "%" + value + "%" : value;
+        }
+
+        /// <summary>
         /// Sets the search query parameter.
         /// </summary>
         /// <param name="searchQuery">
@@ -160,11 +171,11 @@ namespace Dorneno.Kcs.SystemComponents.Native
                                     // Values are upper-cased to match the upper() applied to the
                                     // column in the query, which makes the comparison
                                     // case-insensitive.
-                                    searchQuery.SetParameter<string>("Domain", HqlQueryFunctions.GetOperator(stringCriteria.CompareType.ToString()).Contains("'%{0}%'") ? "%" + stringCriteria.Value.ToUpper() + "%" : stringCriteria.Value.ToUpper());
+                                    searchQuery.SetParameter<string>("Domain", ParameterValue(stringCriteria));
                                     break;
 
                                 case "CONTENT":
-                                    searchQuery.SetParameter<string>("Content", HqlQueryFunctions.GetOperator(stringCriteria.CompareType.ToString()).Contains("'%{0}%'") ? "%" + stringCriteria.Value.ToUpper() + "%" : stringCriteria.Value.ToUpper());
+                                    searchQuery.SetParameter<string>("Content", ParameterValue(stringCriteria));
                                     break;
 
                                 case "EMPLOYEE":
