@@ -143,6 +143,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
                 if (barcodeKey != null)
                 {
+                    try
+                    {
                     // A Start value of 4 marks the old service as already migrated. Settings are
                     // copied only on the run that disables it, so they are imported once.
                     if (DornenoGlobal.ConvertNullToInt32(barcodeKey.GetValue("Start")) != 4)//4 -- disabled, 3 -- manual
@@ -171,6 +173,11 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     else
                     {
                         Trace.WriteLine("Dorneno barcode service for this instance is already migrated.");
+                    }
+                    }
+                    finally
+                    {
+                        barcodeKey.Close();
                     }
                 }
 
@@ -311,13 +318,20 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
                     if (xdoc != null)
                     {
-                        XmlNode publisherPolicyNode = xdoc.SelectSingleNode("/configuration/runtime/assemblyBinding/publisherPolicy");
+                        XmlNode publisherPolicyNode = xdoc.SelectSingleNode("/configuration/runtime/*[local-name()='assemblyBinding']/*[local-name()='publisherPolicy']");
+                        XmlNode assemblyBindingNode = xdoc.SelectSingleNode("/configuration/runtime/*[local-name()='assemblyBinding']");
+
+                        // Without one, publisherPolicy is added to the existing assemblyBinding, in its namespace.
+                        if (publisherPolicyNode == null && assemblyBindingNode != null)
+                        {
+                            publisherPolicyNode = assemblyBindingNode.AppendChild(xdoc.CreateElement("publisherPolicy", assemblyBindingNode.NamespaceURI));
+                        }
 
                         if (publisherPolicyNode != null)
                         {
                             // An existing publisherPolicy node is switched to apply="no" in place,
                             // and no new elements are built.
-                            publisherPolicyNode.Attributes["apply"].Value = "no";
+                            ((XmlElement)publisherPolicyNode).SetAttribute("apply", "no");
                             bCreateElements = false;
                         }
                     }
@@ -325,6 +339,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex);
+                    return;
                 }
             }
             else
@@ -363,7 +378,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     }
                     else
                     {
-                        elPublisherPolicy = minusOneNode.OwnerDocument.CreateElement(sVals);
+                        // The runtime reads assemblyBinding only in its own namespace.
+                        elPublisherPolicy = minusOneNode.OwnerDocument.CreateElement(sVals, sVals == "runtime" ? string.Empty : "urn:schemas-microsoft-com:asm.v1");
                         minusOneNode.AppendChild(elPublisherPolicy);
                         minusOneNode = elPublisherPolicy;
                     }
@@ -402,13 +418,14 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     sServiceName = sServiceName + " [" + sInstance.ToString() + "]";
                 }
 
-                ServiceController sc = new ServiceController(sServiceName, sMachineName);
-
-                if (sc.Status != ServiceControllerStatus.Stopped)
+                using (ServiceController sc = new ServiceController(sServiceName, sMachineName))
                 {
-                    sc.Stop();
-                    // This has no timeout and blocks until the old service reports Stopped.
-                    sc.WaitForStatus(ServiceControllerStatus.Stopped);
+                    if (sc.Status != ServiceControllerStatus.Stopped)
+                    {
+                        sc.Stop();
+                        // This has no timeout and blocks until the old service reports Stopped.
+                        sc.WaitForStatus(ServiceControllerStatus.Stopped);
+                    }
                 }
 
                 bRes = true;
