@@ -244,7 +244,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                                 && !(obItem is IGaltaNiaCheck)
                                 && !(obItem is IGaltaNiaChecklist))
                             {
-                                obItem.DestroyItem();
+                                if (obItem.DestroyItem())
+                                    m_iTotalDeleted++;
                             }
                         }
                     }
