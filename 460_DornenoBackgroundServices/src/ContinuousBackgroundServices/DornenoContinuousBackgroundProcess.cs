@@ -252,6 +252,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                             Thread.Sleep(5000);      // all of them must stay around for similar time making it first-come-first-serve, rather than lowest-id
                     }
 
+                    m_sng = null;
                     return true;
                 }
             }
@@ -854,7 +855,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 // Writing the status also refreshes the singleton while work is in progress.
                 if (IsSingletonTask && Singleton != null)
                     Singleton.Update();
-                return false;
+                return true;
             }
             catch (Exception e)
             {
@@ -1117,7 +1118,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     // Refresh is needed because Process caches WorkingSet64 from the previous
                     // read.
                     this.m_pcBackgroundWorker.Refresh();
-                    iMemorySize = Convert.ToInt32(this.m_pcBackgroundWorker.WorkingSet64);
+                    iMemorySize = Convert.ToInt32(Math.Min(this.m_pcBackgroundWorker.WorkingSet64, (long)int.MaxValue));
                 }
             }
             catch (Exception e)
