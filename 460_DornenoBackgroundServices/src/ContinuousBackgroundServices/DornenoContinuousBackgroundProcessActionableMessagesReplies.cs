@@ -19,8 +19,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
     public class DornenoContinuousBackgroundProcessActionableMessagesReplies : DornenoContinuousBackgroundProcess
     {
         /// <summary>
-        /// Static, so it blocks overlapping runs across all instances; it is never set back to
-        /// false, so after the first run Work always returns early.
+        /// Static, so it blocks overlapping runs across all instances; it is set back to false
+        /// when a run ends.
         /// </summary>
         private static bool m_bInstanceRunning = false;
         private DateTime m_dtSessionStart = DateTime.MinValue;
@@ -89,10 +89,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     ProcessActionableMessageReplies(aReplies);
                 }
                 Trace.WriteLine("Next run: " + NextRun.ToString());
+                m_bInstanceRunning = false;
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                m_bInstanceRunning = false;
             }
         }
 
@@ -148,9 +150,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                         {
                             case MessageType.Handle:
                                 ProcessHandleAction(diWf, r);
-                                // Marked as finalized even when the handler only logged an error
-                                // or found the activity already completed, so the reply is not
-                                // fetched again.
+                                // Marked as finalized even when the handler found the activity
+                                // already completed, so the reply is not fetched again.
                                 lstFinilizedReplyIds.Add(r.Id);
                                 break;
                             case MessageType.Decision:
@@ -206,6 +207,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
         }
 
@@ -236,6 +238,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
         }
 
@@ -280,6 +283,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
         }
 
