@@ -196,7 +196,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     QueueForRetryAsync(retryMessage);
                 }
 
-                Task.Delay(5000, m_cancellationTokenSource.Token);
+                m_cancellationTokenSource.Token.WaitHandle.WaitOne(5000);
             }
         }
 
