@@ -129,10 +129,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             {
                 if (DornenoGlobal.ConvertNullToBool(DornenoGlobal.GetValueFromXmlString("EveryWeekDay", sMemo)))
                 {
-                    // Every weekday: the day after Saturday would be Sunday, so Saturday jumps 3
-                    // days to Monday. For example, Fri 09:00 becomes Sat 09:00, which then becomes
-                    // Tue 09:00.
-                    if (dtNextGenerationDate.DayOfWeek != DayOfWeek.Saturday)
+                    // Every weekday: the day after Friday would be Saturday, so Friday jumps 3
+                    // days to Monday. For example, Fri 09:00 becomes Mon 09:00.
+                    if (dtNextGenerationDate.DayOfWeek != DayOfWeek.Friday)
                     {
                         dtNextGenerationDate = dtNextGenerationDate.AddDays(1);
                     }
@@ -212,7 +211,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             string sTitle = null;
             string sTitleKeys = null;
 
-            // HOURS is not handled below, so for it the start stays at DateTime.MinValue and the
+            // A recurrence type not handled below keeps the start at DateTime.MinValue and the
             // report covers all history up to DATE1.
             DateTime dtComparableDateTime = DateTime.MinValue;
 
@@ -235,6 +234,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 sTitleKeys = DornenoGlobal.ConvertNullAndTrim(drRow["TEXT4"]);
             }
             
+
+            if (sRecType == "HOURS")
+            {
+                int iHourInt = Math.Max(1, DornenoGlobal.ConvertNullToInt32(DornenoGlobal.GetValueFromXmlString("HourInterval", sMemo)));
+                dtComparableDateTime = m_dtMinimumDateTime.AddHours(0 - iHourInt);
+            }
 
             if (sRecType == "DAILY")
             {
