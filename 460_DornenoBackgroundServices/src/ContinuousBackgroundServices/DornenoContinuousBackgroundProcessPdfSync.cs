@@ -98,11 +98,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                             string sItemKey = aFileName[0];
 
                             IGaltaNiaDocument oItemKey = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sItemKey, this.Application, "DOCUMENT") as IGaltaNiaDocument;
-                            oItemKey.ItemKey = sItemKey;
+                            if (oItemKey != null)
+                                oItemKey.ItemKey = sItemKey;
                             string Filter = "I.BOL2=1 AND I.ITEM_DELETED IS NULL";
                             // Only the first linked tiff blob with BOL2 set and not deleted is
                             // synced.
-                            string[] aItemKeys = oItemKey.GetRelItemKeys("BLOB", "DOCUMENTTIFF", true, Filter);
+                            string[] aItemKeys = (oItemKey == null) ? null : oItemKey.GetRelItemKeys("BLOB", "DOCUMENTTIFF", true, Filter);
                             if ((aItemKeys != null) && (aItemKeys.Length > 0))
                             {
                                 IGaltaNiaBlob oItemBlob = (GaltaNia.GaltaNia.GetIGaltaNiaFromKey(aItemKeys[0], this.Application, "BLOB") as IGaltaNiaBlob);
