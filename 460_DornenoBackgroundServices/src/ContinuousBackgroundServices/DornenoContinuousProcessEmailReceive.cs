@@ -15,6 +15,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 	public class DornenoContinuousProcessEmailReceive : DornenoContinuousBackgroundProcess
     {
 
+        private volatile bool m_stopRequested;
+
         #region IDornenoBackgroundTask Members
 
         public override void Initialize()
@@ -42,6 +44,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
         public override void Work()
         {
+            m_stopRequested = false;
             try
             {
                 if (Application.Config.OutboxDirectoryExists)
@@ -78,7 +81,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
                 // totalProcessedInterval counts minutes: the whole minutes of processing time plus
                 // the sleep period of each round.
-                while (totalProcessedInterval <= Interval)
+                while (totalProcessedInterval <= Interval && !m_stopRequested)
                 {
                     if (tmpApp != null && tmpApp.DataConn.ValidConnection())
                     {
@@ -104,9 +107,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                             }
 
                             DateTime finishedProcessing = DateTime.Now;
-                            // TimeSpan.Minutes drops seconds and hours, so a round shorter than a
+                            // Whole minutes only; seconds are dropped, so a round shorter than a
                             // minute adds 0 here.
-                            totalProcessedInterval += (finishedProcessing - startProcessing).Minutes;
+                            totalProcessedInterval += (int)(finishedProcessing - startProcessing).TotalMinutes;
                         }
                         catch (Exception e)
                         {
@@ -127,7 +130,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                         tmpApp.Email.RecvPeriod = 1;
 
                     // Sleeps in one-second steps, e.g. RecvPeriod 5 gives 300 sleeps.
-                    for (int i = 0; i < tmpApp.Email.RecvPeriod * 60; i++)
+                    for (int i = 0; i < tmpApp.Email.RecvPeriod * 60 && !m_stopRequested; i++)
                     {
                         Thread.Sleep(tsOneSecond);
                     }
@@ -145,6 +148,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
         public override void OnServiceStop()
         {
             Trace.WriteLine(string.Format("Stopping email receving process at {0}", DateTime.Now));
+            m_stopRequested = true;
             base.OnServiceStop();
             Trace.WriteLine(string.Format("Stopped email receving process at {0}", DateTime.Now));
         }
