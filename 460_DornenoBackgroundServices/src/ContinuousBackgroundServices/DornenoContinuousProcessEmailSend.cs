@@ -17,6 +17,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 	public class DornenoContinuousProcessEmailSend : DornenoContinuousBackgroundProcess
     {
 
+        private volatile bool m_stopRequested;
+
         #region IDornenoBackgroundTask Members
 
         public override void Initialize()
@@ -39,6 +41,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
         public override void Work()
         {
+            m_stopRequested = false;
             try
             {
                 if (Application.Config.OutboxDirectoryExists)
@@ -68,7 +71,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 sender.InstallStationary();
 
                 Trace.WriteLine("Email send loop started");
-                while (totalProcessedInterval <= Interval)
+                while (totalProcessedInterval <= Interval && !m_stopRequested)
                 {
 
                     // do connection check, and create connection if necessary, every cycle
@@ -96,7 +99,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 							DateTime finishedProcessing = DateTime.Now;
                             // Adds whole minutes only; rounds under a minute count as 0 towards
                             // the interval.
-                            totalProcessedInterval += (finishedProcessing - startProcessing).Minutes;
+                            totalProcessedInterval += (int)(finishedProcessing - startProcessing).TotalMinutes;
                         }
                         catch (Exception e)
                         {
@@ -117,7 +120,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     }
 
                     int sleepPeriod = dornenoApp.Email.SendPeriod * 60;
-                    for (int i = 0; i < sleepPeriod; i++) 
+                    for (int i = 0; i < sleepPeriod && !m_stopRequested; i++) 
                     {
                         Thread.Sleep(tsOneSecond);
                     }
@@ -137,6 +140,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
         public override void OnServiceStop()
         {
             Trace.WriteLine(string.Format("Stopping email sending process at {0}", DateTime.Now));
+            m_stopRequested = true;
             base.OnServiceStop();
             Trace.WriteLine(string.Format("Stopped email sending process at {0}", DateTime.Now));
         }
