@@ -26,6 +26,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
     private TcpChannel m_tcpChannel = null;
     private bool m_bChannelRegistered = false;
     private DornenoBusReIndexReceiver m_DornenoReIndexingReceiver = null;
+    private HttpSelfHostServer m_searchApiServer = null;
 
     public override void Initialize()
     {
@@ -80,6 +81,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
           m_sbReindexReceiver.Stop();
           m_sbReindexReceiver = null;
           Trace.WriteLine("ExternalSearchEngineService: DornenoBusReIndexReceiver stopped...");
+        }
+
+        if (m_searchApiServer != null)
+        {
+          m_searchApiServer.CloseAsync().Wait();
+          m_searchApiServer = null;
         }
       }
       catch (Exception e)
@@ -199,6 +206,16 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
           new DornenoBusReIndexSender(Application, "JOINzdReIdx-v1.0").SetMessageQueueRights();//Re-indexing queue must be java-compatible
           string msmqName = Application.Config.GetMSMQServerName(App.Config.RunOnBackgroundServiceExternalSearch);
 
+          if (m_sb != null)
+          {
+            m_sb.Stop();
+            m_sb = null;
+          }
+          if (m_sbReindexReceiver != null)
+          {
+            m_sbReindexReceiver.Stop();
+            m_sbReindexReceiver = null;
+          }
           DornenoBusIndexReceiver dornenoBusIndexReceiver = new DornenoBusIndexReceiver(Application, "JOINzdIdx-v1.0");
           m_sb = dornenoBusIndexReceiver.StartReceiveBus(msmqName);
           dornenoBusIndexReceiver.AddSearchAnalyzerToTextFields();
@@ -265,6 +282,11 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
           return;
         }
 
+        if (m_searchApiServer != null)
+        {
+          return;
+        }
+
         SearchController.AdminSection = AdminSection;
         var config = new HttpSelfHostConfiguration($"http://localhost:{DornenoGlobal.SearchApiPort}");
         config.Formatters.JsonFormatter.SerializerSettings = new Newtonsoft.Json.JsonSerializerSettings();
@@ -276,6 +298,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
         var server = new HttpSelfHostServer(config);
         server.OpenAsync().Wait();
+        m_searchApiServer = server;
 
         Trace.WriteLine("Search api started....");
       }
