@@ -431,6 +431,11 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                         // The new blob's key comes from the DocumentId, which is how
                         // FindProcessedBlob finds it when the message repeats.
                         dibSigned = CreateSeparateFile(dibOriginalFile, sTempPdfPath, sPdfFileName, SigningService.Client.Conversion.ToItemKey(message.DocumentId));
+                        if (dibSigned == null)
+                        {
+                            Trace.WriteLine(string.Format("Failed to create signed PDF blob (document ID {0}) for blob {1}", message.DocumentId, dibOriginalFile.ItemKey), "WARNING");
+                            return false;
+                        }
                         dibOriginalFile.LinkSignedPdf(dibSigned, true);
                     }
                 }
@@ -523,6 +528,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             catch (Exception exc)
             {
                 Trace.Write(exc);
+                await QueueForRetryAsync(message, exc, token);
             }
             finally
             {
@@ -585,14 +591,22 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 string sUserLogin;
                 if (wfl.HandleAfterSigning && EvdaBex.DornenoUser.FindUserByItemKey(wfl.Application, additionalData.UserItemKey, out sUserLogin))
                 {
-                    // The application user is replaced on the shared Application object, so later
-                    // work in this run acts as that user.
+                    // The application user is replaced on the shared Application object while the
+                    // activity is handled, and the previous user is restored afterwards.
+                    var previousUser = wfl.Application.User;
                     wfl.Application.User = new EvdaBex.DornenoUser(wfl.Application, sUserLogin); // user may use another user signing in, we should handle as the user who started the workflow
-                    // Handle GR and GI
-                    if (EditFormService.HandleActivity(wfl))
+                    try
                     {
-                        wfl.AddNote(wfl.Application.LoadString("HANDLED_AFTER_SIGNING"), Note.enNoteType.nType_General);
-                        wfl.CommitMemo();
+                        // Handle GR and GI
+                        if (EditFormService.HandleActivity(wfl))
+                        {
+                            wfl.AddNote(wfl.Application.LoadString("HANDLED_AFTER_SIGNING"), Note.enNoteType.nType_General);
+                            wfl.CommitMemo();
+                        }
+                    }
+                    finally
+                    {
+                        wfl.Application.User = previousUser;
                     }
                 }
             }
@@ -667,8 +681,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 dibCreated = dib;
                 dibCreated.ItemDataRow["BOL8"] = "1"; // Standard link
             }
-            // Null is returned when NewItem fails. The audit log path checks for it, but the
-            // signed PDF path goes on to use the result in LinkSignedPdf.
+            // Null is returned when NewItem fails. The audit log path and the signed PDF path
+            // both check for it.
             return dibCreated;                
         }
     }
