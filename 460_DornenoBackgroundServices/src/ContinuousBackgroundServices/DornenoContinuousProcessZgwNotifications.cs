@@ -226,9 +226,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     m_sdProcessData.Add("VELVIVIA_EVENTSPROCESSED", m_iProcessedEvents.ToString());
 
                     m_sdProcessData.Add("VELVIVIA_EVENTSFAILED", m_iFailedEvents.ToString());
-                    // Skipped events are not subtracted, so this figure includes duplicates that
-                    // were skipped.
-                    m_sdProcessData.Add("VELVIVIA_EVENTSREMAINING", (m_iTotalEvents - (m_iProcessedEvents + m_iFailedEvents)).ToString());
+                    // Skipped events are subtracted too, since they are deleted like the others.
+                    m_sdProcessData.Add("VELVIVIA_EVENTSREMAINING", (m_iTotalEvents - (m_iProcessedEvents + m_iFailedEvents + m_iSkippedEvents)).ToString());
 
                     return m_sdProcessData;
                 }
@@ -467,7 +466,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 Actie = (oItemEvent.Type == ItemEvent.EventType.New) ? CREATEEVENT : oItemEvent.Type.ToString(),// NRC is expecting 'Create' and not 'Add' as action at this moment! 
                 Resource = this.ChannelNameFromEventItemType(oItemEvent.ItemType),
                 ResourceUrl = String.Compare(oItemEvent.ItemType, "FOLDER", true) == 0 ? Utility.BuildEntityUrl(zrcBaseUrl, new Guid(oItemEvent.ItemKey), "zaken") : Utility.BuildEntityUrl(drcBaseUrl, new Guid(oItemEvent.ItemKey), "enkelvoudiginformatieobjecten"),
-                Aanmaakdatum = DornenoGlobal.TimestampToDateUTC(oItemEvent.EventTimeStamp).AddDays(-1)
+                Aanmaakdatum = DornenoGlobal.TimestampToDateUTC(oItemEvent.EventTimeStamp)
             };
 
             // set HoofdObject if not already set
@@ -531,12 +530,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     if (sEventData.Contains(sDornenoStatusFieldName + "\u0003"))
                     {
                         sChanneltype = "status";
-                        sResourceURL = oMessage.ResourceUrl.ToString().Replace("\\zaken\\", "\\statussen");
+                        sResourceURL = oMessage.ResourceUrl.ToString().Replace("/zaken/", "/statussen/");
                     }
                     else if (sEventData.Contains(sDornenoResultFieldName + "\u0003"))
                     {
                         sChanneltype = "resultaat";
-                        sResourceURL = oMessage.ResourceUrl.ToString().Replace("\\zaken\\", "\\resultaten");
+                        sResourceURL = oMessage.ResourceUrl.ToString().Replace("/zaken/", "/resultaten/");
                     }
 
                     if(!string.IsNullOrEmpty(sChanneltype))
