@@ -202,13 +202,22 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
                     oCmd.Connection.TryOpen();
 
-                    // A timeout of 0 is left as it is. Any other value is raised to 600 seconds.
-                    if (oCmd.CommandTimeout != 0)
+                    try
                     {
-                        oCmd.CommandTimeout = 600;
-                    }
+                        // A timeout of 0 is left as it is. Any other value is raised to 600 seconds.
+                        if (oCmd.CommandTimeout != 0)
+                        {
+                            oCmd.CommandTimeout = 600;
+                        }
 
-                    return oCmd.ExecuteReader(CommandBehavior.CloseConnection);
+                        return oCmd.ExecuteReader(CommandBehavior.CloseConnection);
+                    }
+                    catch
+                    {
+                        oCmd.Connection.Close();
+                        oCmd.Dispose();
+                        throw;
+                    }
                 }
 
             }
