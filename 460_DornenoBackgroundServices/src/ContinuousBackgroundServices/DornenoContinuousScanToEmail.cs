@@ -272,6 +272,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 System.Diagnostics.Trace.WriteLine(ex);
                 if (bDummyInsert)
                 {
+                    if (!bResult && EmailScanMainItem != null)
+                    {
+                        EmailScanMainItem.DeleteItem();
+                    }
                     EmailScanMainItem = null;
                 }
             }
