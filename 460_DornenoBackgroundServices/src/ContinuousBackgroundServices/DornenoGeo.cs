@@ -685,6 +685,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 			catch(Exception e)
 			{
 				Trace.Write(e);
+				// During the initial scan, step back so the caller's advance and the next start
+				// land on the range whose query failed, and it is scanned again.
+				if(!m_bFullScanComplete && m_iItemKeyRange > 1)
+					m_iItemKeyRange -= 2;
 			}
 			finally
 			{
@@ -1016,9 +1020,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 					string sUpdateItemTimestamp = ", ITEM_TIMESTAMP=" + Application.DataConn.SqlEncode(DornenoGlobal.TimestampString());
 
 					BAGSyncQueryResult syncResult = null;
+					List<BAGSyncQuery> lSyncBatch = GetSyncBatch();
 					using (global::BAG.Client.Client bagClient = new global::BAG.Client.Client())
 					{
-						syncResult = AsyncHelper.RunSync<BAGSyncQueryResult>(() => bagClient.FindUpdatedAsync(GetSyncBatch()));
+						syncResult = AsyncHelper.RunSync<BAGSyncQueryResult>(() => bagClient.FindUpdatedAsync(lSyncBatch));
 					}
 
 					BAGSyncItem qryItem;
@@ -1029,9 +1034,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 						{
 							if (m_BAGSyncQueries.TryGetValue(iBAGObjectId, out qryItem))
 							{
-								// Each answered id is removed from the queue, so the loop makes
-								// progress. Ids that get no answer at all stay queued and are sent
-								// again.
+								// Each answered id is removed from the queue; ids that get no answer
+								// at all leave it after the batch (below).
 								m_BAGSyncQueries.Remove(iBAGObjectId);
 								Trace.WriteLine(string.Format("BAG object with ID {0} does not exist in the BAGLV", iBAGObjectId));
 								// Marking the profile key as 'bag:NOTFOUND' takes the item out of
@@ -1086,6 +1090,11 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 							}
 						}
 					}
+
+					// Ids the reply left unanswered leave the queue; they are collected again
+					// when their key range is synchronized next.
+					foreach (BAGSyncQuery syncQuery in lSyncBatch)
+						m_BAGSyncQueries.Remove(syncQuery.Id);
 				}
 			}
 		}
