@@ -321,8 +321,11 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                         {
                             // Stores 4095 so the next session's first iteration wraps to 0 and
                             // begins a fresh pass.
-                            this.m_iIteration = DornenoOCR.MAXKEYRANGE;
-                            this.WriteLastIteration(4095);
+                            if (!this.SharedDornenoOnlineService)
+                            {
+                                this.m_iIteration = DornenoOCR.MAXKEYRANGE;
+                                this.WriteLastIteration(4095);
+                            }
                             Thread.Sleep(10000);
                         }
                     }
@@ -798,6 +801,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                                 WriteToProfiler("Starting OCR " + diScan.ItemKey + " from file " + sInFile, MethodBase.GetCurrentMethod().Name);
 
                                 // Allow PDF OCR. When the PDF file gets OCRed, it gets a tif extension, so change the extension back to PDF
+                                DornenoOcr oResultEngine = this.m_dOcrEngine;
                                 if (DornenoGlobal.IsPDF(sInFile))
                                 {
                                     string sPDF = sInFile.ToLower().Replace(".tif", ".pdf");
@@ -806,9 +810,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                                     DornenoFso.MoveFile(sInFile, sPDF);
 
                                     DornenoOcr oOCREngine = new DornenoOcr(this.Application);
+                                    oResultEngine = oOCREngine;
                                     sInFile = sPDF;
-                                    // PDFs go through a new engine instance, yet the error check
-                                    // below reads the shared engine's error code.
+                                    // PDFs go through a new engine instance, whose error code is
+                                    // checked below.
                                     sOCRResult = oOCREngine.OcrPdf(sInFile);
                                 }
                                 else
@@ -817,17 +822,19 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                                     sOCRResult = this.m_dOcrEngine.OcrTiff(sInFile);
                                 }
 
-                                if (this.m_dOcrEngine.iOcrError == 0 && sOCRResult.Length > 0)
+                                if (oResultEngine.iOcrError == 0 && sOCRResult.Length > 0)
                                 {
                                     this.m_iSucceededScans++;
                                     Trace.WriteLine(sItemKey + " is successfully processed: " + Substr(sOCRResult, 15));
                                 }
                                 else
                                 {
-                                    Trace.WriteLine("OCR failed on file " + sInFile + " (OCR error " + this.m_dOcrEngine.iOcrError.ToString() + ", itemkey " + sItemKey + ")");
+                                    Trace.WriteLine("OCR failed on file " + sInFile + " (OCR error " + oResultEngine.iOcrError.ToString() + ", itemkey " + sItemKey + ")");
                                     m_iFailedScans++;
                                     bOCRError = true;
                                 }
+                                if (oResultEngine != this.m_dOcrEngine)
+                                    oResultEngine.Terminate();
                             }
                             else
                             {
@@ -839,8 +846,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                     else if (sOCRResult.Length == 0)
                     {
                         // Extract failed
+                        if (!bOCRError)
+                            m_iFailedScans++;
                         bOCRError = true;
-                        m_iFailedScans++;
                         sOCRResult = this.Application.Config.OcrFailMsg;
                         Trace.WriteLine(sItemKey + " could not be extracted from " + sDestinationPath + " at start pos " + iFilePos.ToString());
                     }
