@@ -164,12 +164,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.ImgProcessingS
             //create cache key for image processing app per user
             var sCacheKey = "DornenoImgApp" + sUserName;
 
-            // Contains followed by Get can race with expiry: if the entry expires in between, Get
-            // yields null and the caller fails on the null app.
-            if (MemoryCache.Default.Contains(sCacheKey))
+            // A single Get is used, so an entry that has expired yields null and a new app is built.
+            App oCached = MemoryCache.Default.Get(sCacheKey) as App;
+            if (oCached != null)
             {
                 //return cached object (EvdaBex)
-                return MemoryCache.Default.Get(sCacheKey) as App;
+                return oCached;
             }
             // Two concurrent first calls for the same user can each build an app; Add keeps only
             // the first and returns false for the second, while both callers use their own
