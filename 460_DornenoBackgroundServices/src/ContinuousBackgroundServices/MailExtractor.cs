@@ -39,6 +39,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
       private int m_iTotalMailsExtracted = 0;
       private int m_iTotalItemsProcessed = 0;
       private int m_iTotalExtractionFilesCreated = 0;
+      private bool m_bMailExtractionFailed = false;
 
       public override void Initialize()
       {
@@ -63,6 +64,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
       public override void Work()
       {
+         bool bOwnsGuard = false;
          try
          {
             // The check and the set are separate statements, so this guard relies on Work calls
@@ -74,6 +76,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             }
 
             m_bInstanceRunning = true;
+            bOwnsGuard = true;
 
            
             // Captured before extraction starts and stored as the new extraction date afterwards.
@@ -90,9 +93,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                   this.m_dsTargetDataSet = this.BuildTargetDataSet();
                   this.ExtractMailData();
                   this.StatusText = "Mail extraction completed";
-                  // Only reached when ExtractMailData returns, but that method swallows its own
-                  // exceptions. A failed extraction therefore still moves the date forward.
-                  this.LastMailExtractionDate = this.m_dtSessionStart;
+                  // ExtractMailData swallows its own exceptions and records a failure instead.
+                  // A failed extraction keeps the date, so the mails are selected again.
+                  if (!this.m_bMailExtractionFailed)
+                  {
+                     this.LastMailExtractionDate = this.m_dtSessionStart;
+                  }
 
                   this.StatusText = "Table extraction started";
                   this.ExtractTableData();
@@ -124,7 +130,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
          {
             // Cleared in finally so an exception cannot leave the static guard set and block all
             // future runs.
-            m_bInstanceRunning = false;
+            if (bOwnsGuard)
+            {
+               m_bInstanceRunning = false;
+            }
          }
       }
 
@@ -244,6 +253,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
       {
          try
          {
+            this.m_bMailExtractionFailed = false;
             if (!this.m_bShouldStop)
             {
                this.StatusText = "Email data extraction started";
@@ -266,6 +276,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                   // Nothing is written in that case.
                   if (dr == null)
                   {
+                     this.m_bMailExtractionFailed = true;
                      return;
                   }
 
@@ -278,21 +289,26 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                      // A blob whose own ITEMPROFILE_KEY2 is empty is still skipped when its
                      // container's parent is one of the excluded books. The SQL filter lets empty
                      // profile keys through, so this second check catches those.
-                     bool bExcludedSubBook = biBlob != null && biBlob.ItemDataRow != null && string.IsNullOrEmpty(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(biBlob.ItemDataRow["ITEMPROFILE_KEY2"])) && App.Config.MailClassificationExcludedBookKeys.Contains(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(biBlob.Container.ItemDataRow["IT_PARENT_KEY"]));
+                     bool bExcludedSubBook = biBlob != null && biBlob.ItemDataRow != null && string.IsNullOrEmpty(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(biBlob.ItemDataRow["ITEMPROFILE_KEY2"])) && this.IsExcludedBookKey(Dorneno.EvdaBex.DornenoGlobal.ConvertNullAndTrim(biBlob.Container.ItemDataRow["IT_PARENT_KEY"]));
                      if (biBlob != null && biBlob.ItemDataRow != null && !bExcludedSubBook)
                      {
                         DataRow drTarget = m_dsTargetDataSet.Tables[0].NewRow();
+                        int iProcessedBefore = m_iTotalItemsProcessed;
                         this.ProcessMLDataFromItem(biBlob, sParentKey, drTarget);
-                        m_dsTargetDataSet.Tables[0].Rows.Add(drTarget);
-                        // The counter used here is incremented inside ProcessMLDataFromItem. Files
-                        // are cut whenever the sum lands on a multiple of BATCHSIZE (1000), and
-                        // the number is put into the file name.
-                        if ((m_iTotalItemsProcessed + 1) % BATCHSIZE == 0)
+                        // The counter is incremented inside ProcessMLDataFromItem only when the
+                        // item was processed completely, so incomplete rows are not added.
+                        if (m_iTotalItemsProcessed > iProcessedBefore)
                         {
-                           this.WriteDataSetToDisk(m_iTotalItemsProcessed + 1);
-                           // Rows already written are removed so the next file holds only the new
-                           // batch.
-                           m_dsTargetDataSet.Tables[0].Rows.Clear();
+                           m_dsTargetDataSet.Tables[0].Rows.Add(drTarget);
+                           // Files are cut whenever the batch holds BATCHSIZE (1000) rows, and
+                           // the number of items processed so far is put into the file name.
+                           if (m_dsTargetDataSet.Tables[0].Rows.Count >= BATCHSIZE)
+                           {
+                              this.WriteDataSetToDisk(m_iTotalItemsProcessed);
+                              // Rows already written are removed so the next file holds only the new
+                              // batch.
+                              m_dsTargetDataSet.Tables[0].Rows.Clear();
+                           }
                         }
                      }
                   }
@@ -305,6 +321,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
          }
          catch (Exception ex)
          {
+            this.m_bMailExtractionFailed = true;
             Trace.WriteLine(ex);
          }
       }
@@ -376,6 +393,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
          }
          catch (Exception ex)
          {
+            this.m_bMailExtractionFailed = true;
             Trace.WriteLine(ex);
          }
       }
@@ -661,6 +679,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             Trace.WriteLine(ex);
          }
          return bResult;
+      }
+
+      private bool IsExcludedBookKey(string sBookKey)
+      {
+         // Matches whole keys of the '|' separated list only.
+         return !string.IsNullOrEmpty(sBookKey) && ("|" + App.Config.MailClassificationExcludedBookKeys + "|").Contains("|" + sBookKey + "|");
       }
 
       private bool IsInTimeRange(DateTime dtOffset, DateTime dtCurrentTime)
