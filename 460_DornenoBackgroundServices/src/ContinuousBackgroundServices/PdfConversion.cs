@@ -56,15 +56,17 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
         {
             try
             {
-                // The flag is only cleared on success; after an exception it stays true, and
-                // OnServiceStop then waits its full 10 seconds.
+                // The flag is cleared when the batch ends, whether it succeeded or threw.
                 m_bWorking = true;
                 m_pdfConvertor.FetchUnProccessedBlobs();
-                m_bWorking = false;
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+            }
+            finally
+            {
+                m_bWorking = false;
             }
         }
 
