@@ -15,9 +15,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
         private bool m_bShouldStop = false;
         /// <summary>
         /// Static, so it is shared by all instances. It makes a pass skip while another pass is
-        /// still running, but the check and the set are not atomic.
+        /// still running. The check and the set are done under m_objRunLock.
         /// </summary>
         private static bool m_bInstanceRunning = false;
+        private static readonly object m_objRunLock = new object();
 
         public override void Initialize()
         {
@@ -44,12 +45,18 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             bool bStarted = false;
             try
             {
-                if (!m_bInstanceRunning)
+                lock (m_objRunLock)
                 {
-                    m_bInstanceRunning = true;
-                    // bStarted makes sure only the pass that took the flag clears it. A skipped
-                    // pass must not release the lock of the pass that is running.
-                    bStarted = true;
+                    if (!m_bInstanceRunning)
+                    {
+                        m_bInstanceRunning = true;
+                        // bStarted makes sure only the pass that took the flag clears it. A skipped
+                        // pass must not release the lock of the pass that is running.
+                        bStarted = true;
+                    }
+                }
+                if (bStarted)
+                {
 
                     if (this.Application.DataConn.ValidConnection())
                     {
@@ -94,7 +101,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             {
                 if (bStarted)
                 {
-                    m_bInstanceRunning = false;
+                    lock (m_objRunLock)
+                    {
+                        m_bInstanceRunning = false;
+                    }
                 }
             }
         }
