@@ -105,6 +105,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 				if (DateTime.Now.AddMinutes(this.Interval) < dtNextGenAt)
 				{
 					WriteToProfiler("No reports need to be executed in this iteration, exit process", "Work");
+					foreach (Report r in qReports) r.Dispose();
 					return;
 				}
 
@@ -118,10 +119,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 
 				if (m_bServiceIsStopping)
 				{
+					foreach (Report r in qReports) r.Dispose();
 					return;
 				}
 
-				DateTime dtNextGen = DateTime.MinValue;
 				try 
 				{ 
 					// The loop runs once per report queued before it started, and each pass takes
@@ -149,12 +150,11 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 										state.Stop();
 										return;
 									}
-									// dtNextGen is declared outside the lambda, so it is shared by
-									// all the parallel passes. It is read right after being
-									// assigned here, and is only used for the comparison and the
-									// profiler message.
-									dtNextGen = report.NextGen;
-									if (dtNextGen < DateTime.Now)
+									// Each pass keeps its own copy of the date. It is read right
+									// after being assigned here, and is only used for the
+									// comparison and the profiler message.
+									DateTime dtPassNextGen = report.NextGen;
+									if (dtPassNextGen < DateTime.Now)
 									{
 										// only execute if the time is right
 										Trace.WriteLine("Generating report " + report.ToString());
@@ -167,19 +167,19 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 										if (bSuccess)
 										{
 											// track overviews counts by type
-											m_iNumGeneratedOverviews++;
+											System.Threading.Interlocked.Increment(ref m_iNumGeneratedOverviews);
 											switch (report.ReportType)
 											{
 												case DornenoRpt.DornenoRptLayout.DornenoLayoutType.Publication_Overview:
 												case DornenoRpt.DornenoRptLayout.DornenoLayoutType.Publication_Frame:
 												case DornenoRpt.DornenoRptLayout.DornenoLayoutType.Publication_Static:
-													m_iNumPublicationOverviews++;
+													System.Threading.Interlocked.Increment(ref m_iNumPublicationOverviews);
 													break;
 												case DornenoRpt.DornenoRptLayout.DornenoLayoutType.EmailDocument:
-													m_iNumEmailOverviews++;
+													System.Threading.Interlocked.Increment(ref m_iNumEmailOverviews);
 													break;
 												case DornenoRpt.DornenoRptLayout.DornenoLayoutType.ManagementReport:
-													m_iNumMgmtOverviews++;
+													System.Threading.Interlocked.Increment(ref m_iNumMgmtOverviews);
 													break;
 												default:
 													break;
@@ -187,9 +187,12 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 										}
 
 										TimeSpan nextTiming = dtEnd - dtStart;
-										if (nextTiming > m_tsTimePerOverviewMax)
-											m_tsTimePerOverviewMax = nextTiming;
-										m_tsTotalExecutionTime = m_tsTotalExecutionTime + nextTiming;
+										lock (qReports)
+										{
+											if (nextTiming > m_tsTimePerOverviewMax)
+												m_tsTimePerOverviewMax = nextTiming;
+											m_tsTotalExecutionTime = m_tsTotalExecutionTime + nextTiming;
+										}
 
 										// get the next generation date after execution
 										DateTime dtNextGenDate = DateTime.MaxValue;
@@ -224,7 +227,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 									else
 									{
 										// the report wasn't due yet
-										WriteToProfiler("Next gen for report " + report.ToString() + ": " + dtNextGen.ToString(), "Work");
+										WriteToProfiler("Next gen for report " + report.ToString() + ": " + dtPassNextGen.ToString(), "Work");
 									}
 								}
 							} 
@@ -241,6 +244,8 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
 				{ 
 					Trace.WriteLine(ex); 
 				}
+				// Reports left in the queue when the loop stopped early are disposed too.
+				foreach (Report r in qReports) r.Dispose();
 				WriteToProfiler("Processed the last item", "Work");
 			}
 			catch (Exception ex)
