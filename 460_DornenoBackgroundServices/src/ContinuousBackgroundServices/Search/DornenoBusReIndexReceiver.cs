@@ -61,11 +61,11 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
             
             m_sbReceiveBus.RegisterMessageHandler<ReIndexingQueueObject>(irqo => ProcessReIndexTasks(irqo));
 
-            m_sbReceiveBus.Start();
-            m_iCanUseBus = 1;
             ReIndexingInProcess = false;
             //Reset ProcessedBooks
             ProcessedBooks = new List<string>();
+            m_sbReceiveBus.Start();
+            m_iCanUseBus = 1;
             return m_sbReceiveBus;
         }
 
@@ -109,6 +109,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
             }
             catch (Exception e)
             {
+                ReIndexingInProcess = false;
                 Trace.WriteLine(e);
             }
         }
