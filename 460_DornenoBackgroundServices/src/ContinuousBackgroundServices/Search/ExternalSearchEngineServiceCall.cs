@@ -36,6 +36,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
         private static readonly ConcurrentQueue<IndexItemObject> RetryAddOrUpdateItems = new ConcurrentQueue<IndexItemObject>();
 
         private static IExternalSearchEngine m_searchEngine = null;
+        private static readonly object m_searchEngineLock = new object();
         private Hashtable m_htCallContext;
 
         internal void SetCallContext(Hashtable htCallContext)
@@ -93,7 +94,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
                         ContainerKey = indexEntity.ContainerKey,
                     };
 
-                    SearchEngine.AddOrUpdateItem(retryEntity);
+                    lock (m_searchEngineLock)
+                    {
+                        SearchEngine.AddOrUpdateItem(retryEntity);
+                    }
                 }
                 }
                 else
@@ -112,7 +116,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
                         MainItemKey = indexEntity.MainItemKey,
                     };
 
-                    SearchEngine.AddOrUpdateItem(retryEntity);
+                    lock (m_searchEngineLock)
+                    {
+                        SearchEngine.AddOrUpdateItem(retryEntity);
+                    }
                 }
             }
             }
@@ -175,7 +182,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
 
                                 try
                                 {
-                                    m_searchEngine.AddOrUpdateItem(entity);
+                                    lock (m_searchEngineLock)
+                                    {
+                                        m_searchEngine.AddOrUpdateItem(entity);
+                                    }
                                 }
                                 catch (Exception ex)
                                 {
@@ -219,7 +229,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
                                                            MainItemKey = indexEntity.MainItemKey,
                                                        };
 
-                SearchEngine.DeleteItem(deleteItemEntity);
+                lock (m_searchEngineLock)
+                {
+                    SearchEngine.DeleteItem(deleteItemEntity);
+                }
             }
             catch (Exception e)
             {
@@ -235,7 +248,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
             {
                 using (new Transaction("TextSearch", "query", GetApmDistributedContext()))
                 {
-                    searchResult = SearchEngine.TextSearch(textSearchRequest);
+                    lock (m_searchEngineLock)
+                    {
+                        searchResult = SearchEngine.TextSearch(textSearchRequest);
+                    }
                 }
             }
             catch (Exception e)
@@ -249,20 +265,22 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
         {
             BookSearchResult searchResult = null;
 
-            DornenoApp.Config.ThrowErrorOnTimeOut = bookSearchRequest.ThrowErrorOnTimeOut;
-
             try
             {
                 using (new Transaction("BookSearch", "query", GetApmDistributedContext()))
                 {
-                    searchResult = SearchEngine.BookSearch(bookSearchRequest);
+                    lock (m_searchEngineLock)
+                    {
+                        DornenoApp.Config.ThrowErrorOnTimeOut = bookSearchRequest.ThrowErrorOnTimeOut;
+                        searchResult = SearchEngine.BookSearch(bookSearchRequest);
+                    }
                 }
             }
             catch (Exception e)
             {
                 Trace.WriteLine(e);
 
-                if (DornenoApp.Config.ThrowErrorOnTimeOut)
+                if (bookSearchRequest.ThrowErrorOnTimeOut)
                 {
                     throw;
                 }
@@ -299,7 +317,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
             SuggestionResult searchResult = null;
             try
             {
-                searchResult = SearchEngine.SuggestTermsFor(srRequest);
+                lock (m_searchEngineLock)
+                {
+                    searchResult = SearchEngine.SuggestTermsFor(srRequest);
+                }
             }
             catch (Exception e)
             {
@@ -313,7 +334,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
             SuggestSimilarResult searchResult = null;
             try
             {
-                searchResult = SearchEngine.SuggestSimilar(ssRequest);
+                lock (m_searchEngineLock)
+                {
+                    searchResult = SearchEngine.SuggestSimilar(ssRequest);
+                }
             }
             catch (Exception e)
             {
@@ -348,7 +372,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
                 SearchPhrase = Guid.NewGuid().ToString("N").ToLower(),
                     Take = 1
             };
-            searchResult = SearchEngine.TextSearch(sr);
+            lock (m_searchEngineLock)
+            {
+                searchResult = SearchEngine.TextSearch(sr);
+            }
             }
             catch (Exception e)
             {
@@ -562,8 +589,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
                     ExternalSearchEngineServiceCall.AdminSection = AdminSection;
                     ExternalSearchEngineServiceCall.RemoveExpiringJOINUsers();
                 }
-                m_searchService.SetCallContext(GetRequestContextHeaders());
-                return m_searchService;
+                var searchService = new ExternalSearchEngineServiceCall();
+                searchService.SetCallContext(GetRequestContextHeaders());
+                return searchService;
             }
         }
 
@@ -608,6 +636,10 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices.Search
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                if (bookSearchRequest != null && bookSearchRequest.ThrowErrorOnTimeOut)
+                {
+                    throw;
+                }
             }
             return null;
         }
