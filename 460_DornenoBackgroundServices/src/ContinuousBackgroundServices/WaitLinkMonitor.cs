@@ -40,11 +40,13 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
     /// "waitlink point: checks metadata and conditions and sets instance to processed and removes the link from the workflow"
     public override void Work()
     {
+      bool bStartedHere = false;
       try
       {
         if(!m_bInstanceRunning)
         {
           m_bInstanceRunning = true;
+          bStartedHere = true;
 
           if(Application.DataConn.ValidConnection())
           {
@@ -117,7 +119,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
       }
       finally
       {
-        m_bInstanceRunning = false;
+        if(bStartedHere) m_bInstanceRunning = false;
       }
     }
 
