@@ -150,8 +150,7 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
                 }
 
                 caseTypeSync = new CaseTypeSync(app, false);
-                // When aborting, caseTypeSync stays set, so the finally block leaves
-                // SyncServiceProcessing true.
+                // When aborting, the finally block still clears SyncServiceProcessing.
                 if (caseTypeSync.CaseTypeSyncShouldAbort) return;
                 Guid[] csPublisedCaseTypeIds = caseTypeSync.GetPublisedCaseTypesAsync();
                 if (csPublisedCaseTypeIds != null && csPublisedCaseTypeIds.Length > 0)
@@ -182,9 +181,9 @@ namespace Dorneno.BackgroundServices.ContinuousBackgroundServices
             {
                 m_bIsInternalProcessInProgress = false;
                 GC.Collect();
-                // Stays true after an abort. If the exception came before caseTypeSync was
-                // assigned, caseTypeSync is null here and this line throws when a client exists.
-                if (m_ztcSubscriptionClient != null && caseTypeSync.CaseTypeSyncShouldAbort == false) m_ztcSubscriptionClient.SyncServiceProcessing = false;
+                // Cleared on every exit, including an abort or an exception before caseTypeSync
+                // was assigned.
+                if (m_ztcSubscriptionClient != null) m_ztcSubscriptionClient.SyncServiceProcessing = false;
             }
         }
 
