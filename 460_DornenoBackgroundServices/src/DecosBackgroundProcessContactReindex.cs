@@ -34,8 +34,8 @@ namespace Dorneno.BackgroundServices
 				StatusPercentage = 0;
 				ReindexContacts();
 
-				// The flag is set even when ReindexContacts swallowed an exception, because that
-				// method catches and traces its own errors.
+				// The flag is set only when ReindexContacts completes; that method traces its own
+				// errors and passes them on.
 				m_App.Config.ReindexContact = true;
 
 				StatusPercentage = 100;
@@ -45,6 +45,8 @@ namespace Dorneno.BackgroundServices
 			catch (Exception e)
 			{
 				Trace.WriteLine(e);
+				Done = true;
+				StatusText = e.Message;
 				m_App.Config.ReindexContact = false;
 			}
 		}
@@ -99,6 +101,7 @@ namespace Dorneno.BackgroundServices
 							//New file, initialize
 							sPreviousFileKey = oContact.ParentItem;
 							bFirstContactPerFile = true;
+							sTokenTextOnItemFile = string.Empty;
 							// The parent is read from the contact item, so it reflects any
 							// reparenting done for an earlier contact of the same file.
 							sTokenOnItemFile = m_App.DataConn.SqlFirstString("SELECT PARENT_KEY FROM ITEMREL" +
@@ -211,6 +214,7 @@ namespace Dorneno.BackgroundServices
 			catch (Exception e)
 			{
 				Trace.WriteLine(e);
+				throw;
 			}
 		}
 
