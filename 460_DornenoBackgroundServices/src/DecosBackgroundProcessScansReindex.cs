@@ -118,6 +118,8 @@ namespace Dorneno.BackgroundServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                this.Done = true;
+                this.StatusText = ex.Message;
             }
         }
 
