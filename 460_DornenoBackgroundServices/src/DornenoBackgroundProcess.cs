@@ -582,7 +582,7 @@ namespace Dorneno.BackgroundServices
 		{
 			DornenoOnlineCustomer = DornenoApp.ConfigDornenoOnline.GetDornenoOnlineCustomerFromMideTecSite(MideTecSite);
 			App app = CreateDornenoAppInternal(sProcessName, this.MideTecSite, this.DornenoOnlineCustomer, bContinuousProcess);
-			if (!bContinuousProcess && !String.IsNullOrEmpty(this.User))
+			if (app != null && !bContinuousProcess && !String.IsNullOrEmpty(this.User))
 				app.User.LoadUserData(this.User);
 			return (app);
 		}
