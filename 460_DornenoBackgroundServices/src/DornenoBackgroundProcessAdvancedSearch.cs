@@ -284,6 +284,7 @@ namespace Dorneno.BackgroundServices
             catch (Exception e)
             {
                 Trace.WriteLine(e);
+                throw;
             }
         }
 
