@@ -48,8 +48,13 @@ namespace Dorneno.BackgroundServices
 
                     request.Remarks = sRemarks;
 
-                    // May be null if FILES could not be parsed.
+                    // Null if FILES could not be parsed, empty if it is missing.
                     request.Files = GetFilesToAnonymize();
+                    if (request.Files == null || request.Files.Count == 0)
+                    {
+                        Trace.WriteLine("Anonymization not started for [" + sItemkey + "]: the file list could not be read.");
+                        return;
+                    }
 
                     var sdc = new DFPPDF.DornenoFilePrinter();
                     // MSG and EML mail files are converted as well, not only regular documents.
@@ -105,7 +110,8 @@ namespace Dorneno.BackgroundServices
                 foreach (string sJson in sFilesXml.Split(new char[] { '|' }))
                 {
                     var file = JsonConvert.DeserializeObject<AnonymizationFile>(sJson);
-                    files.Add(file);
+                    // An empty segment (a missing FILES) gives no file.
+                    if (file != null) files.Add(file);
                 }
 
                 return files;
