@@ -86,7 +86,7 @@ namespace Dorneno.BackgroundServices
                         else
                         {
                             string[] sArrParam = m_sReportName.Split('|');
-                            Output = sArrParam[1];
+                            Output = sArrParam.Length > 1 ? sArrParam[1] : m_sReportName;
                             OutputAction = "INFORMMSG";
                             StatusPercentage = 100;
                         }
@@ -105,6 +105,11 @@ namespace Dorneno.BackgroundServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                OutputAction = "INFORMMSG";
+                Output = ex.Message;
+                StatusPercentage = 100;
+                Done = true;
+                StatusText = "DONE";
             }
         }
 
