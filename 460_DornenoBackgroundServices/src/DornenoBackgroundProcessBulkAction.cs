@@ -77,7 +77,7 @@ namespace Dorneno.BackgroundServices
                             }
                             Output = "DornenoDc.ddc?DDCACTION=SIGNBATCH&BSK=" + sBSK;
                             Output += "&DataSource=" + ((IPritaNorSignRecords)BulkAction).ReportKey;
-                            Output += "&DigitalSignFile=" + ((IPritaNorSignRecords)BulkAction).DigitalSignFile.path;
+                            Output += "&DigitalSignFile=" + DornenoGlobal.UrlEncode(((IPritaNorSignRecords)BulkAction).DigitalSignFile.path);
                             Output += "&AccessToken=" + GetAccessToken(sBSK + ((IPritaNorSignRecords)BulkAction).ReportKey);
                             Output += "&tick=" + DateTime.Now.Ticks.ToString();
                             break;
