@@ -412,25 +412,25 @@ namespace Dorneno.BackgroundServices
                             bool bIsContainerParent = true;
                             // The link direction depends on which relation type exists. The code
                             // tries the container as parent of the audit document first, then the
-                            // reverse. The flag passed to LinkItemByKey records which direction
-                            // was found.
-                            var relInfo = containerItem.GetRelTypeInfo(oDocument.ItemKey, containerItem.ItemType);
+                            // reverse. The flag passed to LinkItemByKey says whether the document
+                            // is the parent, the direction that was found.
+                            var relInfo = containerItem.GetRelTypeInfo(containerItem.ItemKey, oDocument.ItemType);
                             if (string.IsNullOrEmpty(relInfo.RelTypeKey))
                             {
                                 bIsContainerParent = false;
-                                relInfo = containerItem.GetRelTypeInfo(containerItem.ItemKey, oDocument.ItemType);
+                                relInfo = containerItem.GetRelTypeInfo(oDocument.ItemKey, containerItem.ItemType);
                             }
                             Trace.WriteLine($"Audit document records with key { oDocument.ItemKey } will be linked with item having key as { containerItem.ItemKey } with relation key as { relInfo.RelTypeKey }");
-                            containerItem.LinkItemByKey(oDocument.ItemKey, relInfo.RelTypeKey, bIsContainerParent);
+                            containerItem.LinkItemByKey(oDocument.ItemKey, relInfo.RelTypeKey, !bIsContainerParent);
                         }
 
                         Trace.WriteLine($"New audit blob item creation status: {boRelationAdded}", "INFORMATION");
 
                         DornenoFSO.DeleteFile(oFileTargetPath);
-                        string sAuditMessage = string.Format($"SessionId={oSessionEndedResponse.EndedSession.Id.ToString()}" +
+                        string sAuditMessage = $"SessionId={oSessionEndedResponse.EndedSession.Id.ToString()}" +
                                                              $"|SessionName={oSessionEndedResponse.EndedSession.Name}" +
                                                              $"|SessionType={"endsessionpdf"}" +
-                                                             $"|PDF={newBlob.ItemKey}");
+                                                             $"|PDF={newBlob.ItemKey}";
                         AuditCollaborationEvents(new AuditParameters()
                         {
                             ContainerKey = oSessionEndedResponse.EndedSession.Container.Key,
@@ -638,7 +638,8 @@ namespace Dorneno.BackgroundServices
                 Collaboration.SessionId = DornenoGlobal.ConvertNullAndTrim(confirmedSessionResponse.ConfirmedSession.Id).Replace("-", string.Empty);
                 Collaboration.SessionName = confirmedSessionResponse.ConfirmedSession.Name;
                 Collaboration.StartTime = confirmedSessionResponse.ConfirmedSession.CreatedAt.Value.DateTime;
-                Collaboration.DueDate = confirmedSessionResponse.ConfirmedSession.DueDate.Value.DateTime;
+                if (confirmedSessionResponse.ConfirmedSession.DueDate.HasValue)
+                    Collaboration.DueDate = confirmedSessionResponse.ConfirmedSession.DueDate.Value.DateTime;
                 var contributor = confirmedSessionResponse.ConfirmedSession.Contributions.Where(c => c.ContributorType == ContributorType.Initiator).FirstOrDefault();
                 // This must run before the upload step. The lock check there skips privileges
                 // whose ContributorId equals this initiator id.
@@ -689,7 +690,7 @@ namespace Dorneno.BackgroundServices
                         }
                         // A response counts as a successful upload only when it carries a creation
                         // time.
-                        if (fileUploadResponse != null && fileUploadResponse.CreatedAt.Value.DateTime > DateTime.MinValue)
+                        if (fileUploadResponse != null && fileUploadResponse.CreatedAt.HasValue && fileUploadResponse.CreatedAt.Value.DateTime > DateTime.MinValue)
                         {
                             // lock file where another contributor than the initiator may edit it
                             var privilege = confirmedSessionResponse.ConfirmedSession.FilePrivileges.Where(filePrivilege => (filePrivilege.ContributorId != m_gInitiatorId
