@@ -188,7 +188,8 @@ namespace Dorneno.BackgroundServices
                     {
 
                         string[] parts = sLine.Split('|');
-                        DornenoGlobal.ConvertNullToInt32(parts[0]);
+                        int iPercentage = DornenoGlobal.ConvertNullToInt32(parts[0]);
+                        StatusPercentage = iPercentageStart + (iPercentageEnd - iPercentageStart) * iPercentage / 100;
 
                     }
 
