@@ -193,7 +193,12 @@ namespace Dorneno.BackgroundServices
                         {
                             // The file key is resolved to an item first, and that item's key is
                             // then loaded as a BLOB.
-                            IGaltaNiaBlob blob = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(GaltaNia.GaltaNia.GetIGaltaNiaFromKey(fileInformation.FileKey, m_App).ItemKey, m_App, "BLOB") as IGaltaNiaBlob;
+                            IGaltaNia fileItem = GaltaNia.GaltaNia.GetIGaltaNiaFromKey(fileInformation.FileKey, m_App);
+                            IGaltaNiaBlob blob = fileItem == null ? null : GaltaNia.GaltaNia.GetIGaltaNiaFromKey(fileItem.ItemKey, m_App, "BLOB") as IGaltaNiaBlob;
+                            if (blob == null)
+                            {
+                                continue;
+                            }
 
                             // A symbolic blob is replaced by its target so the real file content
                             // is zipped.
