@@ -98,6 +98,8 @@ namespace Dorneno.BackgroundServices
 
                 Trace.WriteLine(ex);
 
+                StatusText = ex.Message;
+                Done = true;
             }
         }
 
@@ -129,6 +131,7 @@ namespace Dorneno.BackgroundServices
 
                 Trace.WriteLine(ex);
 
+                throw;
             }
         }
 
