@@ -91,6 +91,10 @@ namespace Dorneno.BackgroundServices
 
                 Trace.WriteLine(ex);
 
+                StatusPercentage = 100;
+                Done = true;
+                StatusText = "IMPORTFAILED";
+
             }
         }
 
@@ -165,7 +169,7 @@ namespace Dorneno.BackgroundServices
             {
 
                 StatusPercentage = Convert.ToInt32(iPercentage);
-                if (iRecordsDone == 100)
+                if (iPercentage == 100)
                 {
                     StatusText = "BACKGROUNDSERVICE_IMPORTDATA_COMPLETED";
                 }
