@@ -31,8 +31,10 @@ namespace Dorneno.BackgroundServices
                 m_App.User.LoadUserData(User);
 
                 // InitiateParameters returns an empty string on bad dates or an unknown report
-                // type. The status file path below then depends on an empty path.
+                // type. No report was generated then, so no status is written.
                 string sOutput = InitiateParameters();
+                if (string.IsNullOrEmpty(sOutput))
+                    return;
                 string sOutputBase = sOutput;
 
                 // Set the output and action
@@ -51,10 +53,10 @@ namespace Dorneno.BackgroundServices
 
                     case "Pdf":
                         OutputAction = "DOWNLOADREPORTPDF";
-                        // The short path is used only in the Pdf URL, and it is not URL-encoded
+                        // The short path is used only in the Pdf URL, and it is URL-encoded
                         // there.
                         m_App.Config.ToShortDornenoPath(ref sOutput, false);
-                        Output = "DownloadPDF.ashx?downloadLocation=" + sOutput;
+                        Output = "DownloadPDF.ashx?downloadLocation=" + DornenoGlobal.UrlEncode(sOutput);
                         break;
                 }
 
