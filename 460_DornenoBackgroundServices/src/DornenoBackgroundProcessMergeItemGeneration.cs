@@ -178,6 +178,7 @@ namespace Dorneno.BackgroundServices
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
+                Done = true;
             }
         }
 
@@ -276,7 +277,7 @@ namespace Dorneno.BackgroundServices
         {
             DornenoBackgroundProcess.WriteToProfiler("Status Changed: " + DornenoGlobal.ConvertNullAndTrim(iProgress + 1) + " " + sStatus, "OnCreateReportProgressChanged");
 
-            StatusPercentage = iProgress + 1;
+            StatusPercentage = Math.Min(iProgress + 1, 100);
             StatusText = sStatus;
 
             if (String.Compare("MATCHING_COMPLETED", sStatus, true) == 0)
