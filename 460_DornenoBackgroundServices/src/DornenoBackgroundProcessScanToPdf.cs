@@ -97,6 +97,9 @@ namespace Dorneno.BackgroundServices
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
+                StatusMessage = DornenoGlobal.JSEscape(ex.Message);
+                StatusText = ex.Message;
+                StatusAdditionalInfo = "ERROR=1"; //indicates that an error occured
             }
 
             this.StatusPercentage = 100;
