@@ -72,6 +72,7 @@ namespace Dorneno.BackgroundServices
 			catch(Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex);
+				this.Done = true;
 			}
 		}
 
@@ -114,6 +115,7 @@ namespace Dorneno.BackgroundServices
 			catch(Exception ex)
 			{
 				System.Diagnostics.Trace.Write(ex);
+				throw;
 			}
 
 			return;		
