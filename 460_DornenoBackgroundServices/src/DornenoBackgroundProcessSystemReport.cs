@@ -43,6 +43,8 @@ namespace Dorneno.BackgroundServices
 			catch(Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex);
+				this.StatusText = ex.Message;
+				this.Done = true;
 			}
 		}
 
