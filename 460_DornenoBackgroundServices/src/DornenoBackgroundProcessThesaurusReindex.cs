@@ -42,6 +42,7 @@ namespace Dorneno.BackgroundServices
 			catch(Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex);
+				this.Done = true;
 			}
 		}
 
