@@ -43,6 +43,9 @@ namespace Dorneno.BackgroundServices
 			catch(Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex);
+				this.StatusText = "UPGRADE FAILED";
+				this.StatusPercentage = 100;
+				this.Done = true;
 			}
 		}
 
