@@ -47,6 +47,8 @@ namespace Dorneno.BackgroundServices
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                Done = true;
+                StatusText = "FAILED";
             }
         }
 
@@ -65,7 +67,7 @@ namespace Dorneno.BackgroundServices
         {
             int iCommandTimeout = -1;
             int iCreateDropIndexFaild = 0;
-            bool bOrgSetting = false;
+            bool bOrgSetting = m_App.Config.IsProfiling;
             try
             {
                 string sVerifyIndexScript = m_App.DataConn.VerifyIndexes();
@@ -114,6 +116,8 @@ namespace Dorneno.BackgroundServices
             m_App.Config.IsProfiling = true;
 
             // every script will now be added to a batch
+            try
+            {
             foreach (string szQuery in sVerifyIndexScript.Split("\n".ToCharArray()))
             {
                 //check at start of statement execution how many previous errors there were
@@ -134,8 +138,12 @@ namespace Dorneno.BackgroundServices
                 }
             }
 
-            // Not restored if SqlExec throws; the caller then records -1.
-            m_App.Config.DisableSqlParameterParsing = bDisableSqlParameterParsing;
+            }
+            finally
+            {
+                // Restored even if SqlExec throws; the caller then records -1.
+                m_App.Config.DisableSqlParameterParsing = bDisableSqlParameterParsing;
+            }
 
             return iCreateDropIndexFaild;
         }
