@@ -52,6 +52,8 @@ namespace Dorneno.BackgroundServices
 			catch(Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex);
+				this.StatusText = ex.Message;
+				return;
 			}
 			finally
 			{
