@@ -73,7 +73,14 @@ namespace Dorneno.BackgroundServices
                     // Published before Work() because the batch-complete handler reads
                     // m_BarcodeFile while the monitor runs.
                     this.m_BarcodeFile = barcodeFile;
-                    scanJobMonitor.Work();
+                    try
+                    {
+                        scanJobMonitor.Work();
+                    }
+                    catch (Exception ex)
+                    {
+                        Trace.WriteLine(ex);
+                    }
                 }
 
                 if (scanJobMonitor != null)
@@ -157,7 +164,7 @@ namespace Dorneno.BackgroundServices
         }
 
         /// <summary>
-        /// Returns null if m_App is null or the setup throws early. The out values stay null until
+        /// Returns null if m_App is null or any setup step throws. The out values stay null until
         /// they are created, so the caller must null-check all three.
         /// </summary>
         internal ScanJobMonitor ConfigureScanJobMonitor(out BarcodeFile barcodeFile, out PerfStats perfStats)
@@ -239,6 +246,18 @@ namespace Dorneno.BackgroundServices
             catch (Exception ex)
             {
                 Trace.Write(ex);
+
+                if (_scanJobMonitor != null)
+                {
+                    _scanJobMonitor.Dispose();
+                    _scanJobMonitor = null;
+                }
+
+                if (perfStats != null)
+                {
+                    perfStats.Dispose();
+                    perfStats = null;
+                }
             }
 
             return _scanJobMonitor;
