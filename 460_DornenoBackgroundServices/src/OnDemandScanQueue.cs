@@ -25,14 +25,14 @@ namespace Dorneno.BackgroundServices
         static bool m_bIdle = true;
 
         /// <summary>
-        /// The short sleep lets the worker clear m_bIdle before the caller waits. The wait gives up
+        /// The caller waits until the queue is empty and the worker is idle. The wait gives up
         /// after 60 seconds whether or not processing has finished.
         /// </summary>
         static public void RequestOnDemandScanProcess(App app)
         {
             m_cqOnDemand.Enqueue(app);
             Thread.Sleep(10);
-            SpinWait.SpinUntil(() => m_bIdle, 60000);
+            SpinWait.SpinUntil(() => m_cqOnDemand.IsEmpty && Volatile.Read(ref m_bIdle), 60000);
         }
 
         static public void Terminate()
@@ -53,6 +53,7 @@ namespace Dorneno.BackgroundServices
         {
             while (true)
             {
+                Volatile.Write(ref m_bIdle, false);
                 if (m_cqOnDemand.TryDequeue(out App app) == true)
                 {
                     try
