@@ -140,6 +140,9 @@ namespace Dorneno.BackgroundServices
         if ((!bOnlyGenerateOnValidInterval) || (DornenoRptObject.HasValidInterval()))
         {
           m_App.SetFormatLanguage(DornenoRptObject.Layout.Language);
+          bool bGenerated = false;
+          try
+          {
           if (bUseDDocRptGen)
           {
             GenerateWithDDocRptGen();
@@ -148,14 +151,17 @@ namespace Dorneno.BackgroundServices
           {
             GenerateReport();
           }
+          bGenerated = true;
+          }
+          catch (Exception ex) { Trace.WriteLine(ex); }
 
           // Only interval-driven runs advance the stored generation date, so a manual run does not
           // shift the schedule.
-          if (bOnlyGenerateOnValidInterval == true)
+          if (bGenerated && bOnlyGenerateOnValidInterval == true)
           {
             DornenoRptObject.UpdateGenerationDate();
           }
-          bRetVal = true;
+          bRetVal = bGenerated;
         }
         else
         {
@@ -227,6 +233,7 @@ namespace Dorneno.BackgroundServices
       // The watcher is started before the process so that early writes to the status file are not
       // missed. Events are switched off before disposal so that no callback arrives after the
       // wait.
+      using (pProcess)
       using (FileSystemWatcher fsWatcher = WatchStatusFile(sStatusFile))
       {
         pProcess.Start();
@@ -246,7 +253,7 @@ namespace Dorneno.BackgroundServices
       DornenoBackgroundProcess.WriteToProfiler("Parent Output Action: " + Parent.OutputAction, "GenerateWithDDocRptGen");
       DornenoBackgroundProcess.WriteToProfiler("Parent Output: " + Parent.Output, "GenerateWithDDocRptGen");
       }
-      catch (Exception e) { Trace.WriteLine(e); }
+      catch (Exception e) { Trace.WriteLine(e); throw; }
     }
 
     /// <summary>
@@ -489,7 +496,7 @@ namespace Dorneno.BackgroundServices
           CreateReport(m_drReport);
       }
       }
-      catch (Exception e) { Trace.WriteLine(e); }
+      catch (Exception e) { Trace.WriteLine(e); throw; }
     }
 
     public override string ToString()
@@ -566,7 +573,7 @@ namespace Dorneno.BackgroundServices
         DornenoBackgroundProcess.WriteToProfiler("Parent Output Action: " + Parent.OutputAction, "CreateReport");
         DornenoBackgroundProcess.WriteToProfiler("Parent Output: " + Parent.Output, "CreateReport");
       }
-      catch (Exception e) { Trace.WriteLine(e); }
+      catch (Exception e) { Trace.WriteLine(e); throw; }
     }
 
     /// <summary>
