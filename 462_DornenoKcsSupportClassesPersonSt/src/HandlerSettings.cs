@@ -153,14 +153,13 @@ namespace Dorneno.Kcs.SupportClasses.PersonStUF
         }
 
         /// <summary>
-        /// Falls back to "50" when the key is missing, which matches the search-limit default
-        /// rather than a URL.
+        /// Falls back to an empty string when the key is missing.
         /// </summary>
         internal string StUFQuestionUrl
         {
             get
             {
-                string url = "50";
+                string url = string.Empty;
 
                 if (_settings.ContainsKey("STUFQUESTIONURL"))
                 {
