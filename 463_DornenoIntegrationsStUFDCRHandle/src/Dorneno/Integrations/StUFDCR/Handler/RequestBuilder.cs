@@ -107,7 +107,7 @@ namespace Dorneno.Integrations.StUFDCR.Handler
             messageToSend.stuurgegevens.ontvanger.administratie = "Administratie zender";
             messageToSend.stuurgegevens.referentienummer = Guid.NewGuid().ToString();
             messageToSend.stuurgegevens.tijdstipBericht = DateTime.Now.ToString("yyyyMMddHHmmssff", CultureInfo.InvariantCulture);
-            messageToSend.stuurgegevens.functie = "StartenDocumentcreatie";
+            messageToSend.stuurgegevens.functie = "HervattenDocumentcreatie";
 
             messageToSend.parameters = new DcrProcesResumeParameters();            
             messageToSend.parameters.jobidentificatie = message.JobId;
