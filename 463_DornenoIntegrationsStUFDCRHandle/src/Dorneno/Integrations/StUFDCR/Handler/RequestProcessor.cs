@@ -147,9 +147,9 @@ namespace Dorneno.Integrations.StUFDCR.Handler
             DCREntities.File file = ConnectEntityService.GetFile(message.JobId);
             if (file != null)
             {
-                // Status must not be null. Case is ignored, so "klaar" gives 2 and "Url" gives 1,
-                // and any other status gives 0.
-                switch (message.Status.ToUpperInvariant())
+                // A null Status counts as any other status. Case is ignored, so "klaar" gives 2 and
+                // "Url" gives 1, and any other status gives 0.
+                switch ((message.Status ?? string.Empty).ToUpperInvariant())
                 {
                     case KLAAR:
                         file.MergeCompleted = 2;
