@@ -12,8 +12,8 @@ namespace Dorneno.Kcs.Phone.Unexus
 		private static readonly ILog _logger = LogManager.GetLogger(typeof(ApiSelfHost));
 
 		/// <summary>
-		/// Blocks the calling thread until a line is read from the console, keeping the webhook
-		/// open until then.
+		/// Blocks the calling thread until a line is read from the console (inside a container,
+		/// indefinitely), keeping the webhook open until then.
 		/// </summary>
 		public static void Start()
 		{
@@ -38,7 +38,10 @@ namespace Dorneno.Kcs.Phone.Unexus
 					// Startup errors, such as the port being taken, are caught below and only
 					// logged.
 					server.OpenAsync().Wait();
-					Console.ReadLine();
+					if (EnvironmentVariablesManager.IsContainerEnvironment == true)
+						System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+					else
+						Console.ReadLine();
 				}
 			}
 			catch (Exception ex)
