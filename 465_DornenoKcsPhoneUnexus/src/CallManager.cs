@@ -148,7 +148,7 @@ namespace Dorneno.Kcs.Phone.Unexus
                 string callerId = PhoneNumberParser.ParseNumber(uxEvent.Cli1);
                 // Register stores extension ids in lower case and every lookup below uses ==, so
                 // the dialer's user name must be lowered the same way or no extension would match.
-                uxEvent.User = uxEvent.User.ToLowerInvariant();
+                uxEvent.User = uxEvent.User != null ? uxEvent.User.ToLowerInvariant() : null;
                 string extensionId = uxEvent.User; 
                 if (!string.IsNullOrEmpty(extensionId))
                 {
@@ -225,7 +225,7 @@ namespace Dorneno.Kcs.Phone.Unexus
             _logger.Debug("[START]: Processing call established event");
             if (uxEvent != null)
             {
-                uxEvent.User = uxEvent.User.ToLowerInvariant();
+                uxEvent.User = uxEvent.User != null ? uxEvent.User.ToLowerInvariant() : null;
                 var extensionDto = MonitoredExtensions.Values.FirstOrDefault(ext => ext.Id == uxEvent.User);
                 if (extensionDto != null)
                 {
@@ -356,7 +356,7 @@ namespace Dorneno.Kcs.Phone.Unexus
             _logger.Debug("[START]: Processing call transferred event");
             if (uxEvent != null)
             {
-                uxEvent.User = uxEvent.User.ToLowerInvariant();
+                uxEvent.User = uxEvent.User != null ? uxEvent.User.ToLowerInvariant() : null;
                 var extensionDto = MonitoredExtensions.Values.FirstOrDefault(ext => ext.Id == uxEvent.User);
                 if (extensionDto != null)
                 {
@@ -420,7 +420,7 @@ namespace Dorneno.Kcs.Phone.Unexus
             _logger.Debug("[START]: Processing call hangup event");
             if (uxEvent != null)
             {
-                uxEvent.User = uxEvent.User.ToLowerInvariant();
+                uxEvent.User = uxEvent.User != null ? uxEvent.User.ToLowerInvariant() : null;
                 _logger.DebugFormat("hanging to extension id:{0}", uxEvent.User);
                 var extensionDto = MonitoredExtensions.Values.FirstOrDefault(ext => ext.Id == uxEvent.User);
                 if (extensionDto != null && !string.IsNullOrEmpty(extensionDto.Id))
@@ -529,7 +529,7 @@ namespace Dorneno.Kcs.Phone.Unexus
             _logger.Debug("[START]: Processing call held event");
             if (uxEvent != null)
             {
-                uxEvent.User = uxEvent.User.ToLowerInvariant();                
+                uxEvent.User = uxEvent.User != null ? uxEvent.User.ToLowerInvariant() : null;                
                 var extensionDto = MonitoredExtensions.Values.FirstOrDefault(ext => ext.Id == uxEvent.User);
                 if (extensionDto != null && !string.IsNullOrEmpty(extensionDto.Id))
                 {
@@ -565,7 +565,7 @@ namespace Dorneno.Kcs.Phone.Unexus
             _logger.Debug("[START]: Processing call failed event");
             if (uxEvent != null)
             {
-                uxEvent.User = uxEvent.User.ToLowerInvariant();
+                uxEvent.User = uxEvent.User != null ? uxEvent.User.ToLowerInvariant() : null;
                 var extensionDto = MonitoredExtensions.Values.FirstOrDefault(ext => ext.Id == uxEvent.User);
                 if (extensionDto != null && !string.IsNullOrEmpty(extensionDto.Id))
                 {
