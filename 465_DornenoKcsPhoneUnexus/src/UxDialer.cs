@@ -461,7 +461,7 @@ namespace Dorneno.Kcs.Phone.Unexus
                 RestrictCLI = true
             });
 
-            string fullUrl = HandlerSettings.ApiUrl + string.Format(APIPath.CIT_CONSULT, callDto.Id);
+            string fullUrl = HandlerSettings.ApiUrl + string.Format(transferImmediately ? APIPath.CIT_BLINDTRANSFER : APIPath.CIT_CONSULT, callDto.Id);
             _logger.DebugFormat("consulation request: {0} Url {1}", reqBody, fullUrl);
             PostRequest(fullUrl, reqBody, sessionId).Wait();
         }
