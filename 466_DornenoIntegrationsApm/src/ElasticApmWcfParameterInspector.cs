@@ -39,7 +39,7 @@ namespace Dorneno.Integrations.Apm
             foreach (ChannelDispatcher dispatcher in serviceHostBase.ChannelDispatchers)
             {
                 // Also registered as an error handler because AfterCall does not run when an
-                // operation throws, and HandleError must end the transaction instead.
+                // operation throws, and ProvideFault must end the transaction instead.
                 dispatcher.ErrorHandlers.Add(inspector);
                 foreach (var endpoint in dispatcher.Endpoints)
                 {
@@ -160,7 +160,7 @@ namespace Dorneno.Integrations.Apm
                     };
                 }
 
-                // Ends the transaction on the success path; HandleError ends it on the failure
+                // Ends the transaction on the success path; ProvideFault ends it on the failure
                 // path.
                 transaction.End();
 
@@ -191,6 +191,22 @@ namespace Dorneno.Integrations.Apm
 
         public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
         {
+            // Runs on the request's thread before the reply, so the stored transaction is still
+            // reachable here; HandleError may run later on another thread.
+            try
+            {
+                var transaction = CallContext.GetData(TRANSACTION_KEY) as ITransaction;
+                if (transaction != null)
+                {
+                    transaction.CaptureException(error);
+                    transaction.End();
+                    CallContext.FreeNamedDataSlot(TRANSACTION_KEY);
+                }
+            }
+            catch (Exception x)
+            {
+                Trace.WriteLine(x);
+            }
         }
 
         /// <summary>
