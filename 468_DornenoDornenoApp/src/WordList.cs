@@ -355,6 +355,8 @@ namespace Dorneno.DornenoApp
 						if((m_sXml == null) || (value == null) || (string.Compare(m_sXml, value) != 0)) {
 							m_sXml = value;
 							m_bChanged = true;
+							m_dvList = null;
+							m_alSortedValues = null;
 						}
 					}
 				}
@@ -642,6 +644,7 @@ namespace Dorneno.DornenoApp
 							m_dvList.Dispose();
 							m_dvList = null;
 						}
+						m_alSortedValues = null;
 						// Captures Name before attributes are stripped. The output re-adds Name,
 						// Language and LanguageCode.
 						m_sXml = CleanXml(sRawText, out m_sName);
@@ -951,14 +954,17 @@ namespace Dorneno.DornenoApp
 					ZipEntry theEntry;
 					while(((theEntry = zis.GetNextEntry()) != null))
 					{
-						// Sized from the entry header. A single Read call fills it, and each file
-						// is created from its name only, so folders inside the zip are flattened.
-						byte[] buffer		= new byte[theEntry.Size];
+						// Folder entries are skipped. Each file is read in chunks until the entry
+						// ends, and is created from its name only, so folders inside the zip are flattened.
+						if(theEntry.IsDirectory)
+							continue;
+						byte[] buffer		= new byte[4096];
 
 						using(FileStream streamWriter = File.Create(Path.Combine(sDirectory, Path.GetFileName(theEntry.Name))))
 						{
-							zis.Read(buffer, 0, buffer.Length);
-							streamWriter.Write(buffer, 0, buffer.Length);
+							int iRead;
+							while((iRead = zis.Read(buffer, 0, buffer.Length)) > 0)
+								streamWriter.Write(buffer, 0, iRead);
 							streamWriter.Close();
 						}
 					}
@@ -982,22 +988,23 @@ namespace Dorneno.DornenoApp
 					Directory.CreateDirectory(sDirectory);
 				}
 
-				ZipOutputStream zipStream = new ZipOutputStream(File.Create(sZipFile));
-				zipStream.SetLevel(9); // 9 = Compress most, 0 = compress least
-				int index = 0;
-				for(int i = 0; i < m_aLanguages.Length; i++) {
-					// Switching the language loads that slot, so m_aLangList[i] is filled before
-					// Write. The indices match because both come from m_aLanguages.
-					this.Language = m_aLanguages[i];
-					m_aLangList[i].Write(sDirectory);
-					ZipAddFile(zipStream, Path.Combine(sDirectory, m_aLangList[i].FileName), ref index);
-				}
-				// The stylesheet is added only if it already exists in the target folder.
-				// ZipAddFile skips missing files.
-				ZipAddFile(zipStream, Path.Combine(sDirectory, XSLNAME), ref index);
+				using(ZipOutputStream zipStream = new ZipOutputStream(File.Create(sZipFile))) {
+					zipStream.SetLevel(9); // 9 = Compress most, 0 = compress least
+					int index = 0;
+					for(int i = 0; i < m_aLanguages.Length; i++) {
+						// Switching the language loads that slot, so m_aLangList[i] is filled before
+						// Write. The indices match because both come from m_aLanguages.
+						this.Language = m_aLanguages[i];
+						m_aLangList[i].Write(sDirectory);
+						ZipAddFile(zipStream, Path.Combine(sDirectory, m_aLangList[i].FileName), ref index);
+					}
+					// The stylesheet is added only if it already exists in the target folder.
+					// ZipAddFile skips missing files.
+					ZipAddFile(zipStream, Path.Combine(sDirectory, XSLNAME), ref index);
 
-				zipStream.Finish();
-				zipStream.Close();
+					zipStream.Finish();
+					zipStream.Close();
+				}
 
 				// Restores the caller's language. After an exception it stays on the last language
 				// tried.
@@ -1094,10 +1101,11 @@ namespace Dorneno.DornenoApp
 							string sXmlText;
 							if(m_aLangList[i] != null) {
 								// Only changed lists are pushed, and only when a handler is
-								// attached. The Save result is not checked.
+								// attached, and only after a successful save.
 								if(m_aLangList[i].Changed && (SaveToDatabase != null)) {
-									m_aLangList[i].Save(out sXmlText);
-									SaveToDatabase(m_aLangList[i].Key, m_aLangList[i].LanguageCode, sXmlText);
+									if(m_aLangList[i].Save(out sXmlText)) {
+										SaveToDatabase(m_aLangList[i].Key, m_aLangList[i].LanguageCode, sXmlText);
+									}
 								}
 							}
 
@@ -1277,14 +1285,15 @@ namespace Dorneno.DornenoApp
 		{
 			try {
 				StreamWriter streamWriter = new StreamWriter(sFile, bAppend, Encoding);
-				// A failure during Write still returns true. Only failing to open the file returns
-				// false.
+				// A failure during Write closes the file and returns false.
 				try {
 					streamWriter.Write(sText);
 					streamWriter.Close();
 				}
 				catch(Exception e) {
 					Trace.Write(e);
+					streamWriter.Dispose();
+					return false;
 				}
 				return true;
 			}
