@@ -193,9 +193,12 @@ namespace Dorneno.WOPI.Converter
                 m_sNewFileName = sTmpFile;       // fail-safe
 
                 // If an .rtf of the same name already exists, the rename cannot take place. The
-                // lock written above is left in place when this return is taken.
+                // lock written above is removed before this return is taken.
                 if (File.Exists(sRtfFile))      // just for safety
+                {
+                    RemoveLockFile();
                     return Result.Failed;
+                }
 
                 // The source is renamed to .rtf so the DOC output can take the original path.
                 // After a successful commit the .rtf copy is deleted.
@@ -204,9 +207,19 @@ namespace Dorneno.WOPI.Converter
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
 
-                Document doc = new Document(sRtfFile);
-                DocSaveOptions saveOptions = new DocSaveOptions();
-                doc.Save(sTmpFile, saveOptions);
+                try
+                {
+                    Document doc = new Document(sRtfFile);
+                    DocSaveOptions saveOptions = new DocSaveOptions();
+                    doc.Save(sTmpFile, saveOptions);
+                }
+                catch
+                {
+                    if (File.Exists(sTmpFile))
+                        File.Delete(sTmpFile);
+                    File.Move(sRtfFile, sTmpFile);
+                    throw;
+                }
 
                 Result result = CommitConversionResult(sTmpFile);
                 if (result == Result.Succeeded && File.Exists(sRtfFile))
