@@ -22,7 +22,7 @@ namespace Dorneno.Kcs.Core.Serialization
     public static class ObjectSerializer
     {
         /// <summary>
-        /// Shared by all callers and grown without locking or any limit. Only one entry is added
+        /// Shared by all callers, guarded by a lock and grown without any limit. Only one entry is added
         /// for each new type and extra-type combination, since each XmlSerializer built with extra
         /// types loads a new generated assembly that is not unloaded.
         /// </summary>
@@ -31,13 +31,14 @@ namespace Dorneno.Kcs.Core.Serialization
         /// <summary>
         /// Returns the first cached entry that fits, in insertion order. With no extra types asked
         /// for, any entry for the type fits, even one built with extra types. With extra types
-        /// asked for, an entry whose own ExtraTypes is null or empty also fits, so a serializer
-        /// built without the extras can be returned.
+        /// asked for, only an entry whose own ExtraTypes contains each of them fits.
         /// </summary>
         private static XmlSerializer GetSerializer(Type t, List<Type> extraTypes = null)
         {
             XmlSerializer result;
 
+            lock (serializers)
+            {
             foreach (CachedSerializer cs in serializers)
             {
                 if (cs.MainType == t)
@@ -52,7 +53,7 @@ namespace Dorneno.Kcs.Core.Serialization
                         bool extraTypesMatched = true;
                         foreach (Type extraType in extraTypes)
                         {
-                            if (cs.ExtraTypes != null && cs.ExtraTypes.Count > 0 && !cs.ExtraTypes.Contains(extraType))
+                            if (cs.ExtraTypes == null || !cs.ExtraTypes.Contains(extraType))
                             {
                                 extraTypesMatched = false;
                                 break;
@@ -89,6 +90,7 @@ namespace Dorneno.Kcs.Core.Serialization
             };
 
             serializers.Add(css);
+            }
 
             return result;
         }
