@@ -180,6 +180,7 @@ namespace Dorneno.Zgw.Events
             IGaltaNiaContainer oParent =
               GaltaNia.GaltaNia.GetIGaltaNiaFromExpiringCache(sParentKey,
                 this.DornenoApp, "CONTAINER") as IGaltaNiaContainer;
+            bool bFromIntegration = false;
             switch (sItemType.ToUpper())
             {
               case "FOLDER":
@@ -210,15 +211,15 @@ namespace Dorneno.Zgw.Events
                   //result of the ZGW integration module executed
                   if (!bZtcSynced)
                   {
-                    bZtcSynced = this.CreatedFromZgwIntegration(
+                    bFromIntegration = bZtcSynced = this.CreatedFromZgwIntegration(
                       sItemKey, saEventData);
                   }
                   break;
                 }
             }
-            // The result is cached even when false. The expiry is sliding, so each read within 30
+            // The parent result is cached even when false. The expiry is sliding, so each read within 30
             // minutes keeps the entry alive.
-            this.DornenoApp.Cache.ExpiringCache.Insert(sCacheKey, bZtcSynced, null,
+            this.DornenoApp.Cache.ExpiringCache.Insert(sCacheKey, bZtcSynced && !bFromIntegration, null,
               Cache.NoAbsoluteExpiration, new TimeSpan(0, 30, 0));
           }
           else
@@ -338,7 +339,7 @@ namespace Dorneno.Zgw.Events
         }
 
         // The data is split on the \x02 separator. The second part holds the changed fields.
-        string[] saValues = sEventData.Split('\x02');
+        string[] saValues = sEventData.Split(new char[] { '\x02' }, 2);
         if (saValues == null || saValues.Length == 0)
         {
           return bResult;
