@@ -426,6 +426,7 @@ namespace Dorneno.Zgw.Events
             ItemEventKey = sItemEventKey,
             EventTypeKey = this.Type.ToString(),
             ApplicationKey = this.SourceApplication,
+            UserName = this.UserName,
             ItemTypeKey = this.ItemType,
             ItemKey = this.ItemKey,
             EventTimeStamp = this.EventTimeStamp,

@@ -19,6 +19,7 @@ namespace Dorneno.DornenoApp
 		public string ItemEventKey { get; set; }
 		public string EventTypeKey { get; set; }
 		public string ApplicationKey { get; set; }
+		public string UserName { get; set; }
 		public string ItemTypeKey { get; set; }
 		public string ItemKey { get; set; }
 		public string EventTimeStamp { get; set; }
@@ -35,7 +36,7 @@ namespace Dorneno.DornenoApp
 
 	public partial class App
 	{
-		/// <summary>Inserts the event as a row of ITEMEVENT, under the user of the application; true when a row
+		/// <summary>Inserts the event as a row of ITEMEVENT, under its user name or else the user of the application; true when a row
 		/// was written.</summary>
 		public bool InsertItemEvent(InsertItemEventContext ctx)
 		{
@@ -45,7 +46,7 @@ namespace Dorneno.DornenoApp
 			IDbCommand cmd = app.DataConn.Connection.CreateCommand();
 			cmd.CommandText = "INSERT INTO ITEMEVENT (ITEMEVENT_KEY, EVENTTYPE_KEY, APPLICATION_KEY, USER_NAME, ITEMTYPE_KEY, ITEM_KEY, EVENT_TIMESTAMP, EVENT_DATA)"
 				+ " VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)";
-			object[] aoValues = { ctx.ItemEventKey, ctx.EventTypeKey, ctx.ApplicationKey, app.UserNameOrAppId, ctx.ItemTypeKey, ctx.ItemKey, ctx.EventTimeStamp, ctx.EventData };
+			object[] aoValues = { ctx.ItemEventKey, ctx.EventTypeKey, ctx.ApplicationKey, ctx.UserName ?? app.UserNameOrAppId, ctx.ItemTypeKey, ctx.ItemKey, ctx.EventTimeStamp, ctx.EventData };
 			for (int i = 0; i < aoValues.Length; i++)
 			{
 				IDbDataParameter par = cmd.CreateParameter();
