@@ -84,9 +84,9 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
                     }
                     faqDetailPartialDto.Query = query;
                 }
-                // The returned task is not awaited, so a send failure here does not reach Handle's
+                // The returned task is waited on, so a send failure here reaches Handle's
                 // catch block.
-                SendFetchFaqDetailResponse(faqDetailPartialDto, fetchFaqDetailRequest);
+                SendFetchFaqDetailResponse(faqDetailPartialDto, fetchFaqDetailRequest).GetAwaiter().GetResult();
             }
         }
 
