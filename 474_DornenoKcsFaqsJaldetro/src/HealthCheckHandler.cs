@@ -29,10 +29,17 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
             {
                 // The checks run only when enabled. Their result DTOs are discarded, so outcomes
                 // appear only in the log.
-                if (HandlerSettings.EnabledHealthCheck == true)
-                { 
-                    CheckInternetConnection(message.UICulture);
-                    CheckConfigurationSetting(message.UICulture);
+                try
+                {
+                    if (HandlerSettings.EnabledHealthCheck == true)
+                    { 
+                        CheckInternetConnection(message.UICulture);
+                        CheckConfigurationSetting(message.UICulture);
+                    }
+                }
+                catch (Exception exception)
+                {
+                    _logger.Error(exception);
                 }
                 // Reschedules itself every time, whether checks ran or not, and keeps a periodic
                 // loop alive. If this defer throws, the loop stops.
