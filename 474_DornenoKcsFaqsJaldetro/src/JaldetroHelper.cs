@@ -100,7 +100,7 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
                     // Only an exact, case-sensitive "Vraag" match counts, unlike the
                     // case-insensitive match in GetFaqDetailFromPartial. Results without a
                     // question are dropped.
-                    if (prop.PropertyName == "Vraag")
+                    if (prop.PropertyName == "Vraag" && prop.Value != null)
                     {
                         questionAnswerDto.ChannelQuestionAnswers[0].Question = prop.Value.ToString();
                     }
@@ -143,9 +143,8 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
 
                             if (prop.Value != null) { _logger.Debug("prop.Value " + prop.Value.ToString()); }
 
-                            // Assumes Value is non-null when the name matches and throws
-                            // otherwise.
-                            if (string.Compare(prop.PropertyName, "Vraag", true) == 0)
+                            // A question whose Value is null is skipped.
+                            if (string.Compare(prop.PropertyName, "Vraag", true) == 0 && prop.Value != null)
                             {
                                 partialDto.ChannelQuestionAnswers[0].Question = prop.Value.ToString();
                             }
@@ -198,8 +197,12 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
         {
             Init();
 
-            // Throws if the entity is missing, since no null check precedes the Id access.
+            // Returns null if the entity is missing.
             var entityTO = ServiceSingleton.GetEntity(faqId);
+            if (entityTO == null)
+            {
+                return null;
+            }
             var questionAnswerDto = new QuestionAnswerDto();
             questionAnswerDto.Id = entityTO.Id.ToString();
             questionAnswerDto.Partial = true;
@@ -209,7 +212,7 @@ namespace Dorneno.Kcs.Faqs.Jaldetro
             questionAnswerDto.ChannelQuestionAnswers[0].Question = string.Empty;
             foreach (var prop in entityTO.PropertyValues)
             {
-                if (prop.PropertyName == "Vraag")
+                if (prop.PropertyName == "Vraag" && prop.Value != null)
                 {
                     questionAnswerDto.ChannelQuestionAnswers[0].Question = prop.Value.ToString();
                 }
