@@ -49,7 +49,7 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
             var nextOpenSearchUrl = new ConfigurationVariableDto()
             {
                 Name = "NEXTOPENSEARCHURL",
-                Value = "https://secure.municipality.example/kcs-join/zoeken_41685/&onlycollection=KCS%20Join?trefwoord=%q%&geavanceerd=0&searchgsa=1&current=2",
+                Value = "https://secure.municipality.example/kcs-join/zoeken_41685/?onlycollection=KCS%20Join&trefwoord=%q%&geavanceerd=0&searchgsa=1&current=2",
                 NamespaceFqdn = objectSource,
                 HelpContextKey = "HELP_PRODUCTSIMSEARCH_NEXTOPENSEARCHURL_CONFIGURATION",
                 ValueType = ConfigurationValueType.Text,
