@@ -103,7 +103,7 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
                     }
                 }
                 SimSearchHelper.LogMessage(productDto);
-                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest);
+                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest).GetAwaiter().GetResult();
             }
         }
 
