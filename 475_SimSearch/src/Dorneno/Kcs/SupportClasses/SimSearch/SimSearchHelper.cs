@@ -103,8 +103,8 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
 
         /// <summary>
         /// Keeps requesting pages until one yields no products, with {page} set to 2, 3, 4 and so
-        /// on. The loop ends only when a page parses to zero references, including a failed
-        /// download, which gives empty HTML.
+        /// on. The loop ends when a page parses to zero references, including a failed
+        /// download, which gives empty HTML, or when a page adds no new Ids.
         /// </summary>
         public List<ProductDto> SearchProductByQueryWithDummyId(string query)
         {
@@ -118,6 +118,7 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
             while (hasMoreProducts)
             {
                 var urlWithPage = _settings.NextOpenSearchUrl.Replace("{page}", (pageNumber + 1).ToString());
+                int knownIdCount = productList.Select(x => x.Id).Distinct().Count();
 
                 hasMoreProducts = searchAndAddProducts(productList, query, urlWithPage);
 
@@ -126,6 +127,9 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
                     .GroupBy(x => x.Id)
                     .Select(y => y.First())
                     .ToList();
+
+                if (productList.Count == knownIdCount)
+                    hasMoreProducts = false;
 
                 pageNumber++;
             }
