@@ -111,7 +111,7 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
         {
             ArticleReference articleRef = new ArticleReference();
             var refLink = resultLiElement.Descendants("a").FirstOrDefault();
-            if (refLink == null)
+            if (refLink == null || refLink.Attributes["href"] == null)
                 return null;
             articleRef.Title = refLink.InnerText;
             articleRef.Url = refLink.Attributes["href"].Value;
@@ -133,7 +133,10 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
             if (!IsDummyIdFeatureEnabled)
                 return href.Split('_').Last().ExtractDigits();
 
-            return href.Split('/')[href.Split('/').Count() - 2];
+            string[] hrefParts = href.Split('/');
+            if (hrefParts.Length < 2)
+                return null;
+            return hrefParts[hrefParts.Length - 2];
         }
 
         public Article ParseArticle(string html)
@@ -245,7 +248,7 @@ namespace Dorneno.Kcs.SupportClasses.SimSearch
                     articleSection.Content += ExtractContentBetweenNodes(sectionStart, sectionEnd);
                     // The internal flag is matched on the id of the node where extraction starts,
                     // which may be the title's next sibling.
-                    articleSection.IsInternal = InternalContentElementIds.Contains(sectionStart.Id);
+                    articleSection.IsInternal = sectionStart != null && InternalContentElementIds.Contains(sectionStart.Id);
                 }
             }
             else //no explicit sections found, put the whole content between mainContentStart and MainContentEnd in 1 Standard-titled section.
