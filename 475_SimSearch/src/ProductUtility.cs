@@ -231,9 +231,9 @@ public static class ProductUtility
     /// <returns>Xml content without namespace declarations.</returns>
     public static string RemoveNamespaces(string entryXml)
     {
-        // The optional prefix group matches one word character only, so "xmlns:a" is removed but
-        // "xmlns:ab" is not.
-        var notSoughtPattern = "\\s+xmlns\\s*(:\\w)?\\s*=\\s*\\\"(?<url>[^\\\"]*)\\\"";
+        // The optional prefix group matches one or more word characters, so "xmlns:a" and
+        // "xmlns:ab" are both removed.
+        var notSoughtPattern = "\\s+xmlns\\s*(:\\w+)?\\s*=\\s*\\\"(?<url>[^\\\"]*)\\\"";
         foreach (Match m in Regex.Matches(entryXml, notSoughtPattern))
         {
             entryXml = entryXml.Replace(m.ToString(), "");
