@@ -169,7 +169,7 @@ namespace Dorneno.Workflow.Designer
                               "<WEBCALL_TYPE>1</WEBCALL_TYPE>" +
                               "<WEBCALL_URL>" + Url.XmlEncode() + "</WEBCALL_URL>" +
                               "<WEBCALL_METHODNAME>null</WEBCALL_METHODNAME>" +
-                              "<WEBCALL_PARAMETERS>" + WebParams + "</WEBCALL_PARAMETERS>" +
+                              "<WEBCALL_PARAMETERS>" + WebParams.XmlEncode() + "</WEBCALL_PARAMETERS>" +
                               "<BOOK_TEXT></BOOK_TEXT>" +
                               "<ITEM_PROFILE_KEY>undefined</ITEM_PROFILE_KEY>" +
                               "<IS_MACRO>false</IS_MACRO>" +
@@ -181,7 +181,7 @@ namespace Dorneno.Workflow.Designer
                         ret = ret +
                               "<WEBCALL_TYPE>2</WEBCALL_TYPE>" +
                               "<WEBCALL_URL>" + Url.XmlEncode() + "</WEBCALL_URL>" +
-                              "<WEBCALL_PARAMETERS>" + WebParams + "</WEBCALL_PARAMETERS>";
+                              "<WEBCALL_PARAMETERS>" + WebParams.XmlEncode() + "</WEBCALL_PARAMETERS>";
                         break;
                     case ComputerActionCallMethods.StandardAction:
                         break;
@@ -531,7 +531,7 @@ namespace Dorneno.Workflow.Designer
         }
 
         /// <summary>
-        /// Read back from BOOK_TEXT and written into it unencoded.
+        /// Read back from BOOK_TEXT and written into it XML-encoded.
         /// </summary>
         [DataMember]
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -640,7 +640,7 @@ namespace Dorneno.Workflow.Designer
                       (CreateNewItem ? BookKey + "\r\n" +  TemplateItemKey : TemplateItemKey) +
                       (Role.Length >0 ? "\r\n" + Role: string.Empty ) + 
                       "</WEBCALL_PARAMETERS>" +
-                      "<BOOK_TEXT>" + BookName + "</BOOK_TEXT>" +
+                      "<BOOK_TEXT>" + BookName.XmlEncode() + "</BOOK_TEXT>" +
                       "<ITEM_PROFILE_KEY>undefined</ITEM_PROFILE_KEY>" +
                       "<IS_MACRO>false</IS_MACRO>" +
                       "<FIELD_TYPE>undefined</FIELD_TYPE>";                      
