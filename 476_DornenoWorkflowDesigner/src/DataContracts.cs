@@ -77,8 +77,8 @@ namespace Dorneno.Workflow.Designer
           // The "BOOKS|" and "EXCLUSIVEDOCBOOKS|" prefixes are stripped so that the
           // "ONDERHOUDMENU" comparison below sees the bare key. A null parent key throws here and
           // yields an empty list.
-          sParentKey = sParentKey.Replace("BOOKS|", string.Empty);
           sParentKey = sParentKey.Replace("EXCLUSIVEDOCBOOKS|", string.Empty);
+          sParentKey = sParentKey.Replace("BOOKS|", string.Empty);
           oRet = new ObservableCollection<CustomTreeViewItem>();
           foreach (DataRow dr in dtItem.Rows)
           {
@@ -392,12 +392,18 @@ namespace Dorneno.Workflow.Designer
         }
 
         // GetBooksAsText is run with hierarchical sub books switched on, then the setting is put
-        // back. If the call throws, the restore is skipped and the flag stays true.
+        // back, also when the call throws.
         bool bShowHierarchicalSubBooks = app.Item.ShowHierarchicalSubBooks;
-        app.Item.ShowHierarchicalSubBooks = true;
         StringBuilder oSb = new StringBuilder();
-        app.Item.GetBooksAsText(sBookKey, string.Empty, "R", false, ref oSb);
-        app.Item.ShowHierarchicalSubBooks = bShowHierarchicalSubBooks;
+        try
+        {
+          app.Item.ShowHierarchicalSubBooks = true;
+          app.Item.GetBooksAsText(sBookKey, string.Empty, "R", false, ref oSb);
+        }
+        finally
+        {
+          app.Item.ShowHierarchicalSubBooks = bShowHierarchicalSubBooks;
+        }
         // Each line is expected as "indent|key|type|name"; lines with fewer than four parts, such
         // as a trailing empty line, are ignored.
         string[] rows = oSb.ToString().Split(new char[] { '\r', '\n' });
