@@ -114,7 +114,7 @@ namespace Dorneno.Workflow.Designer
               XmlElement xeReq = FindChildElement(xeRequest, xeDef.LocalName);
               if (xeReq != null)
               {
-                if (xeReordered.OwnerDocument.ImportNode(xeReq, false) is XmlElement xeReo)
+                if (xeReordered.OwnerDocument.ImportNode(xeReq, !xeDef.HasChildNodes) is XmlElement xeReo)
                 {
                   xeReordered.AppendChild(xeReo);
                   if (xeReq.HasChildNodes && xeReq.FirstChild is XmlText)
@@ -205,6 +205,7 @@ namespace Dorneno.Workflow.Designer
           // that closing tags produce into "</d4p1:".
           sbRequestBody.Replace("<", "<d4p1:");
           sbRequestBody.Replace("<d4p1:/", "</d4p1:");
+          sbRequestBody.Replace("d4p1:d4p1:", "d4p1:");
 
           sRequestXml = sRequestXml.Substring(0, iBodyNodeEndPos) + sbRequestBody.ToString() + sRequestXml.Substring(iWFLinkNodeEndPos);
         }
@@ -406,11 +407,12 @@ namespace Dorneno.Workflow.Designer
 
             DataContractSerializer serWFLink = new DataContractSerializer(typeof(WorkflowLink));
 
-            // The link's own element name is replaced by WorkflowLink wherever it appears in the
-            // span, including the closing tag and any text containing it.
+            // The link's own element name is replaced by WorkflowLink in its start tag and its
+            // closing tag only.
             StringBuilder sbRequestBody = new StringBuilder(sRequestXml, iLinkNodePos, iEndLinknodePos - iLinkNodePos, iEndLinknodePos);
 
-            sbRequestBody.Replace(sWFLinkNodeName, "d4p1:WorkflowLink");
+            sbRequestBody.Replace(sWFLinkNodeName, "d4p1:WorkflowLink", 1, sWFLinkNodeName.Length);
+            sbRequestBody.Replace(sWFLinkNodeName, "d4p1:WorkflowLink", sbRequestBody.Length - sEndLinkTag.Length, sEndLinkTag.Length);
 
             XmlDocument xDoc = new XmlDocument();
             xDoc.LoadXml(sbRequestBody.ToString());
