@@ -56,6 +56,7 @@ namespace Dorneno.Workflow.Designer.WCF
         public WFDesignerService(App app)
         {
             SetRequestContext();
+            this.m_App = app;
             IsUserAuthorized(app);
         }
 
@@ -151,8 +152,12 @@ namespace Dorneno.Workflow.Designer.WCF
                 // so already-authenticated callers also get false.
                 if (!string.IsNullOrEmpty(sToken) && !HttpContext.Current.User.Identity.IsAuthenticated)
                 {
-                    DornenoGlobal.SetFormsAuthenticationCookie(FormsAuthentication.Decrypt(sToken).Name);
-                    bRet = true;
+                    FormsAuthenticationTicket oTicket = FormsAuthentication.Decrypt(sToken);
+                    if (!oTicket.Expired)
+                    {
+                        DornenoGlobal.SetFormsAuthenticationCookie(oTicket.Name);
+                        bRet = true;
+                    }
                 }
             }
             catch (Exception err)
@@ -1047,8 +1052,14 @@ namespace Dorneno.Workflow.Designer.WCF
                 if (this.DornenoApplication.Config.ErrorLogging)
                 {
                     System.Diagnostics.TraceListener oCln = new ObleRixTraceListener("WFDesigner.Client." + ClientLog.HostName.ToUpper(), this.DornenoApplication.Config.TempPath);
-                    oCln.WriteLine(ClientLog.Exception + Environment.NewLine + ClientLog.StackTrace);
-                    oCln.Dispose();
+                    try
+                    {
+                        oCln.WriteLine(ClientLog.Exception + Environment.NewLine + ClientLog.StackTrace);
+                    }
+                    finally
+                    {
+                        oCln.Dispose();
+                    }
                 }
             }
             catch (Exception err)
