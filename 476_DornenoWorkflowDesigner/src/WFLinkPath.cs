@@ -98,8 +98,8 @@ namespace Dorneno.Workflow.Designer
     public bool Commit()
     {
       #region Initialization
-      // Commit always returns false, so callers cannot rely on the result to detect success;
-      // failures are only written to the trace.
+      // Commit returns true once the link has been made; failures return false and are only
+      // written to the trace.
       Boolean bCommit = false;
       WorkflowLink wlSource=null;
       WorkflowLink wlTarget = null; 
@@ -253,6 +253,7 @@ namespace Dorneno.Workflow.Designer
           // idiWFLink can be null here when no decision item was resolved; the exception is caught
           // and only traced.
           idiWFLink.LinkItemByKey(sKey, sRelType, false);
+          bCommit = true;
         }
       }
       catch (Exception ex)
@@ -306,15 +307,21 @@ namespace Dorneno.Workflow.Designer
         try
         {
           WorkflowLink wlTarget=null;
+          WorkflowLink wlSource = null;
           //Determine the target
           if (Target == null && !String.IsNullOrEmpty(TargetLinkKey))
             wlTarget = WorkflowLink.GetWorkflowLinkFromKey(TargetLinkKey, false) as WorkflowLink;
           else if (Target != null)
             wlTarget = Target;
-          // Source must be set here; a null Source throws and is only traced.
-          if (Source.IsDecision)
+          //Determine the source
+          if (Source == null && !String.IsNullOrEmpty(SourceLinkKey))
+            wlSource = WorkflowLink.GetWorkflowLinkFromKey(SourceLinkKey, false) as WorkflowLink;
+          else
+            wlSource = Source;
+          // A source that cannot be resolved throws and is only traced.
+          if (wlSource.IsDecision)
           {
-            String sDecisionKey = GetDecisionKey(((WorkflowLink)wlTarget).LinkItem.ItemKey, ((WorkflowLink)Source).LinkItem.ItemKey);
+            String sDecisionKey = GetDecisionKey(((WorkflowLink)wlTarget).LinkItem.ItemKey, ((WorkflowLink)wlSource).LinkItem.ItemKey);
             if (sDecisionKey.Length > 0)
             {
               //Get the decision out!..
@@ -323,11 +330,11 @@ namespace Dorneno.Workflow.Designer
               {
                 XmlDocument xdMemo = new XmlDocument();
                 xdMemo.LoadXml(sDecisionMemo);
-                if (Source.LinkType == LinkTypes.ManualDecision || Source.LinkType == LinkTypes.ChecklistDecision || Source.LinkType == LinkTypes.SubWorkflowDecision)
+                if (wlSource.LinkType == LinkTypes.ManualDecision || wlSource.LinkType == LinkTypes.ChecklistDecision || wlSource.LinkType == LinkTypes.SubWorkflowDecision)
                 {
                   sFriendlyOutcome = DornenoGlobal.GetXmlNodeValue(xdMemo, "//decision//actionResult//is");
                 }
-                else if (Source.LinkType == LinkTypes.AutomaticDecision)
+                else if (wlSource.LinkType == LinkTypes.AutomaticDecision)
                 {
                   sFriendlyOutcome = DornenoGlobal.GetXmlNodeValue(xdMemo, "//decision//friendly");
                   if (sFriendlyOutcome.Length > 0)
