@@ -70,7 +70,7 @@ namespace Dorneno.Workflow.Designer
         Hours = 0;
         Days = 0;
         //Get a full hour
-        double dHours = Math.Floor(dTime / 0.04);
+        double dHours = (double)Math.Floor((decimal)dTime / 0.04m);
         //Calculate the hours and days..
         Hours = Convert.ToInt32(dHours % 24); ;
         Days = Convert.ToInt32((dHours - Hours) / 24);
