@@ -10,6 +10,7 @@ using Dorneno.Workflow.Designer.Interfaces;
 
 using System.Runtime.Serialization;
 using System.Collections.ObjectModel;
+using System.Collections.Generic;
 using System.Diagnostics;
 using GaltaNiaWFLink = Dorneno.GaltaNias.OGaltaNiaWFLink;
 
@@ -197,7 +198,7 @@ namespace Dorneno.Workflow.Designer
                                             if (index > -1)
                                             {
                                                 strfriendly[i] = tmpValue.Substring(0, index);
-                                                tmpValue = tmpValue.Replace(tmpValue.Substring(0, index + FRIENDLYSTRINGSEP.Length), String.Empty);        
+                                                tmpValue = tmpValue.Substring(index + FRIENDLYSTRINGSEP.Length);        
                                                 index = tmpValue.IndexOf(FRIENDLYSTRINGSEP);
                                             }
                                             else
@@ -217,7 +218,7 @@ namespace Dorneno.Workflow.Designer
                                             // strSQL[i] lines up with strfriendly[i]. This relies
                                             // on both texts having been written in the same
                                             // condition order by CommitDecisions.
-                                            strSQL = sSQLData.Replace(" AND ", "|").Replace(" OR ", "|").Split('|');
+                                            strSQL = SplitSqlConditions(sSQLData);
                                         }
                                         for (int i = 0; i < strfriendly.Length; i++)
                                         {
@@ -230,6 +231,8 @@ namespace Dorneno.Workflow.Designer
                                                 words = strfriendly[i].Replace("||","|").Split('|');
 
                                                 String sOperator = strSQL[i];
+                                                int iQuote = sOperator.IndexOf('\'');
+                                                if (iQuote > 0) sOperator = sOperator.Substring(0, iQuote);
 
                                                 // IsAlike stays the operator when none of the
                                                 // patterns below match.
@@ -474,6 +477,16 @@ namespace Dorneno.Workflow.Designer
                             }
                         }
 
+                        // Points the condition at the item it is written into, so the in-memory
+                        // keys match the stored items.
+                        pCondition.Itemkey = diDecision.ItemKey;
+
+                        DornenoGlobal.AddStringToList(ref sSql, " " + pCondition.ToSql(), " " + sComposite);
+                        // The friendly text joins conditions with FRIENDLYSTRINGSEP followed by
+                        // the composite word. LoadDecisions splits on that separator and reads the
+                        // word back as words[0].
+                        DornenoGlobal.AddStringToList(ref sFriendly, " " + pCondition.ToFriendly(), " " + FRIENDLYSTRINGSEP + " " + sComposite);
+
                         switch (pCondition.Composite)
                         {
                             case CompositeOperator.None:
@@ -484,16 +497,6 @@ namespace Dorneno.Workflow.Designer
                                 sComposite = pCondition.Composite.ToString().ToUpper();
                                 break;
                         }
-
-                        // Points the condition at the item it is written into, so the in-memory
-                        // keys match the stored items.
-                        pCondition.Itemkey = diDecision.ItemKey;
-
-                        DornenoGlobal.AddStringToList(ref sSql, " " + pCondition.ToSql(), " " + sComposite);
-                        // The friendly text joins conditions with FRIENDLYSTRINGSEP followed by
-                        // the composite word. LoadDecisions splits on that separator and reads the
-                        // word back as words[0].
-                        DornenoGlobal.AddStringToList(ref sFriendly, " " + pCondition.ToFriendly(), " " + FRIENDLYSTRINGSEP + " " + sComposite);
                     
                     }
 
@@ -535,6 +538,35 @@ namespace Dorneno.Workflow.Designer
                 diDecision.Memo = "<decision><sql>" + sSql.XmlEncode() + "</sql><friendly>" + sFriendly.XmlEncode() + "</friendly></decision>";
                 diDecision.Commit();
             }
+        }
+
+        private static String[] SplitSqlConditions(String sSQLData)
+        {
+            List<String> parts = new List<String>();
+            String[] seps = new String[] { " AND ", " OR " };
+            bool bInQuote = false;
+            int start = 0;
+            for (int i = 0; i < sSQLData.Length; i++)
+            {
+                if (sSQLData[i] == '\'')
+                {
+                    bInQuote = !bInQuote;
+                    continue;
+                }
+                if (bInQuote) continue;
+                foreach (String sep in seps)
+                {
+                    if (String.CompareOrdinal(sSQLData, i, sep, 0, sep.Length) == 0)
+                    {
+                        parts.Add(sSQLData.Substring(start, i - start));
+                        start = i + sep.Length;
+                        i = start - 1;
+                        break;
+                    }
+                }
+            }
+            parts.Add(sSQLData.Substring(start));
+            return parts.ToArray();
         }
     }
 
@@ -672,7 +704,7 @@ namespace Dorneno.Workflow.Designer
                     {
                         sValue = Value;                        
                     }
-                    sSql = FieldName + " " + sOperator + " " + sValue;
+                    sSql = FieldName + " " + sOperator + (Operator == OperatorTypes.IsEmpty || Operator == OperatorTypes.IsNotEmpty ? String.Empty : " " + sValue);
                 }
             }
             catch (Exception ex)
