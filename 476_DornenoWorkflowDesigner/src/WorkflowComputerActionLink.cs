@@ -356,8 +356,9 @@ namespace Dorneno.Workflow.Designer
                     }
                 }
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                Trace.WriteLine(ex);
             }            
         }
     }
