@@ -384,13 +384,15 @@ namespace Dorneno.Workflow.Designer
                         }
                     }
                     WFLink = GetWorkflowLinkFromType(eLinkType, bForDisplay);
-                    WFLink.LinkItem = diWFLink;
                     if (WFLink != null)
+                    {
+                        WFLink.LinkItem = diWFLink;
                         WFLink.Load();
+                    }
                     // For display, GridMetaData is swapped for one shared empty collection on this
                     // object and nested objects, so the editor metadata is not serialized to the
                     // client.
-                    if (bForDisplay)
+                    if (bForDisplay && WFLink != null)
                     {
                         ClearGridMetaData(WFLink, 0);
                     }
