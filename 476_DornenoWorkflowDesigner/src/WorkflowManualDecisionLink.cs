@@ -104,15 +104,15 @@ namespace Dorneno.Workflow.Designer
         /// <returns>True, if successful, false if not</returns>
         public override bool Commit()
         {
-            // Starts as true, so a failed base commit still returns true; only an exception yields
-            // false.
+            // Starts as true; a failed base commit or an exception yields false.
             bool bSucceeded = true;
 
             try
             {
                 // Passing false to the base commit is followed by a separate commit of the link
                 // record here.
-                if (base.Commit(false) == true)
+                bSucceeded = base.Commit(false);
+                if (bSucceeded == true)
                 {
                     if (this.LinkItem != null && this.LinkItem.Exists == true)
                     {
