@@ -84,24 +84,28 @@ namespace Dorneno.Workflow.Designer
             public override Message ReadMessage(ArraySegment<byte> buffer, BufferManager bufferManager, string contentType)
             {
                 var ms = new MemoryStream();
-                for (var i = 0; i < buffer.Count; i++)
+                lock (SkippedBytes)
                 {
-                    var b = buffer.Array[buffer.Offset + i];
-                    // Bytes 0x09 through 0x7F pass straight through. Bytes 0x00 through 0x08 are
-                    // dropped, and bytes 0x80 and above are held back.
-                    if (b >= 0x09 && b <= 0x7f)
+                    for (var i = 0; i < buffer.Count; i++)
                     {
-                        // Held-back bytes are flushed before the next passing byte so their
-                        // position is kept. For example, 'a' C3 A9 'b' is written back as 'a' C3
-                        // A9 'b'.
-                        WriteSkippedValidUtf8Bytes(ms);
-                        ms.WriteByte(b);
+                        var b = buffer.Array[buffer.Offset + i];
+                        // Bytes 0x09 through 0x7F pass straight through. Bytes 0x00 through 0x08 are
+                        // dropped, and bytes 0x80 and above are held back.
+                        if (b >= 0x09 && b <= 0x7f)
+                        {
+                            // Held-back bytes are flushed before the next passing byte so their
+                            // position is kept. For example, 'a' C3 A9 'b' is written back as 'a' C3
+                            // A9 'b'.
+                            WriteSkippedValidUtf8Bytes(ms);
+                            ms.WriteByte(b);
+                        }
+                        else
+                        {
+                            // Bug fix for HfD-3877
+                            KeepPossiblyValidUtf8SkippedByte(b, contentType);
+                        }
                     }
-                    else
-                    {
-                        // Bug fix for HfD-3877
-                        KeepPossiblyValidUtf8SkippedByte(b, contentType);
-                    }
+                    WriteSkippedValidUtf8Bytes(ms);
                 }
                 // Writes are only sequential, so Position equals the cleaned length.
                 var count = (int)ms.Position;
@@ -147,7 +151,7 @@ namespace Dorneno.Workflow.Designer
                         try
                         {
                             var bytesToReinsert = skippedBytes.ToArray();
-                            var s = Encoding.UTF8.GetString(bytesToReinsert);
+                            var s = new UTF8Encoding(false, true).GetString(bytesToReinsert);
                             bResult = true;
                             foreach (var byteToReinsert in bytesToReinsert)
                             {
