@@ -13,19 +13,21 @@ namespace Dorneno.Kcs.Employees.Plek
         private static IDictionary<string, string> _settings;
 
         /// <summary>
-        /// Not synchronized: concurrent first reads may call FillSettings more than once, with the
+        /// Not synchronized: concurrent first reads may load the settings more than once, with the
         /// last result kept.
         /// </summary>
         internal static IDictionary<string, string> AppSettings
         {
             get
             {
-                if (_settings == null)
+                IDictionary<string, string> settings = _settings;
+                if (settings == null)
                 {
-                    FillSettings();
+                    settings = ConfigurationSettings.GetSettingsForHandler("Dorneno.Kcs.Employees.Plek");
+                    _settings = settings;
                 }
 
-                return _settings;
+                return settings;
             }
         }
 
