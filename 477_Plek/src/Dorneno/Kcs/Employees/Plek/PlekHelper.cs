@@ -93,6 +93,10 @@ namespace Dorneno.Kcs.Employees.Plek
             catch (Exception ex)
             {
                 _logger.Error(ex);
+                if (_client != null && _client.IsConnected)
+                {
+                    _client.Disconnect();
+                }
             }
         }
 
@@ -334,8 +338,8 @@ namespace Dorneno.Kcs.Employees.Plek
         }
 
         /// <summary>
-        /// Returns the generated cache file name, or an empty string when there is no photo or any
-        /// step fails.
+        /// Returns the generated cache file name, or an empty string when there is no photo or
+        /// decoding or saving it fails.
         /// </summary>
         private string GetPictureData(string profilePicBase64, string email)
         {
@@ -354,11 +358,18 @@ namespace Dorneno.Kcs.Employees.Plek
                     }
                 }
 
-                // Runs even when the base64 is empty; the conversion inside ShareFileToFTP then
-                // produces an empty file.
-                if(_client != null && _client.IsConnected)
+                // Runs only when there is a photo; upload errors are logged and keep the saved
+                // picture.
+                if(!string.IsNullOrEmpty(profilePicBase64) && _client != null && _client.IsConnected)
                 {
-                    ShareFileToFTP(profilePicBase64, email);
+                    try
+                    {
+                        ShareFileToFTP(profilePicBase64, email);
+                    }
+                    catch (Exception uploadEx)
+                    {
+                        _logger.Error(uploadEx);
+                    }
                 }
             }
             catch (Exception ex)
