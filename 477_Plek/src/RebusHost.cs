@@ -144,10 +144,10 @@ public class RebusHost
             }
             catch (Exception ex)
             {
-                _logger.Error("RebusInstaller.Install: " + ex.Message);
-                // Exits with code 0 after any setup failure, so the exit code alone does not show
+                _logger.Error("RebusInstaller.Install: " + ex.Message, ex);
+                // Exits with a non-zero code after any setup failure, so the exit code shows
                 // that the bus never started.
-                System.Environment.Exit(0);
+                System.Environment.Exit(1);
             }
         }
     }
