@@ -53,11 +53,8 @@ namespace Dorneno.Kcs.SupportClasses.Email
                 client.Host = hostName;
                 client.Port = port;
 
-                if (enableSsl)
-                {
-                    client.Username = userName;
-                    client.Password = password;
-                }
+                client.Username = userName;
+                client.Password = password;
 
                 logger.Debug("KcsImapClient connecting");
                 isConnected = false;
@@ -82,15 +79,16 @@ namespace Dorneno.Kcs.SupportClasses.Email
             var work = new ConnectNeedsTimeoutDelegate(ConnectNeedsTimeout);
             var result = work.BeginInvoke(hostName, port, userName, password, enableSsl, secondsToWait, null, new object());
 
-            if (!result.AsyncWaitHandle.WaitOne(5000, false))
+            if (!result.AsyncWaitHandle.WaitOne(secondsToWait * 1000, false))
             { 
                 returnValue = false;
                 Disconnect();
+                work.EndInvoke(result);
+                isConnected = false;
             }
             else
             {
-                returnValue = true;
-                work.EndInvoke(result);
+                returnValue = work.EndInvoke(result);
             }
 
             return returnValue;
@@ -143,7 +141,7 @@ namespace Dorneno.Kcs.SupportClasses.Email
             {
                 SelectMailbox(folderName);
 
-                if(client != null && client.CurrentFolder != null && !string.IsNullOrEmpty(client.CurrentFolder.Name) && client.ExistFolder(client.CurrentFolder.Name))
+                if(client != null && client.CurrentFolder != null && !string.IsNullOrEmpty(client.CurrentFolder.Name) && client.ExistFolder(folderName))
                 {
                     returnValue = true;
                 }
@@ -164,6 +162,7 @@ namespace Dorneno.Kcs.SupportClasses.Email
             catch (Exception e)
             {
                 logger.Error(e);
+                retValue = null;
             }
 
             return retValue;
@@ -171,12 +170,13 @@ namespace Dorneno.Kcs.SupportClasses.Email
 
         public bool DeleteEmailPermanently(string emailUniqueId)
         {
-            bool returnValue = true;
+            bool returnValue = false;
             try
             {
                 if (isConnected)
                 {
                     client.DeleteMessage(emailUniqueId);
+                    returnValue = true;
                 }
             }
             catch (Exception e)
@@ -190,7 +190,7 @@ namespace Dorneno.Kcs.SupportClasses.Email
 
         public bool ArchiveEmail(string emailUniqueId, string archiveFolder)
         {
-            bool returnValue = true;
+            bool returnValue = false;
             try
             {
                 if (isConnected && client.ExistFolder(archiveFolder))
@@ -198,6 +198,7 @@ namespace Dorneno.Kcs.SupportClasses.Email
                     client.CopyMessage(emailUniqueId, archiveFolder);
 
                     client.DeleteMessage(emailUniqueId);
+                    returnValue = true;
                 }
             }
             catch (Exception e)
