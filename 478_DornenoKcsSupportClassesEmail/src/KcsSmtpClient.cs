@@ -36,7 +36,7 @@ namespace Dorneno.Kcs.SupportClasses.Email
                 client.UseDefaultCredentials = useDefaultCredential;
             }
 
-            client.DeliveryMethod = SmtpDeliveryMethod.Network;
+            client.DeliveryMethod = smtpDelivery;
             client.EnableSsl = enableSsl;
             client.Send(mailMessage);
         }
@@ -73,6 +73,7 @@ namespace Dorneno.Kcs.SupportClasses.Email
 
             temp.DeliveryMethod = smtpDelivery;
             temp.EnableSsl = enableSsl;
+            temp.Dispose();
 
             return temp != null;
         }
