@@ -102,8 +102,9 @@ namespace Dorneno.Kcs.Employees.Native
             {
                 try
                 {
-                    using (var pm = new PersistenceManager())
+                    using (var ownedPm = _persistenceManager == null ? new PersistenceManager() : null)
                     {
+                        var pm = ownedPm ?? _persistenceManager;
                         using (var pmSession = pm.CachePersistenceManager())
                         {
                             // Only the first matching row is used if several exist for the
@@ -135,9 +136,8 @@ namespace Dorneno.Kcs.Employees.Native
                     Logger.Error(ex);
                 }
             }
-            // Task.Run receives a lambda that discards the returned send task, so this await
-            // completes without waiting for the send and its failures are not seen here.
-            await Task.Run(() => { SendEmployeeStatusResponse(employeeStatusDto, message); });
+            // The send is awaited so the handler completes after sending and its failures are seen here.
+            await SendEmployeeStatusResponse(employeeStatusDto, message);
         }
 
         /// <summary>
@@ -170,9 +170,9 @@ namespace Dorneno.Kcs.Employees.Native
         /// </summary>
         public void Dispose()
         {
-            if (PersistenceManager != null)
+            if (_persistenceManager != null)
             {
-                PersistenceManager.Dispose();
+                _persistenceManager.Dispose();
             }
             GC.SuppressFinalize(this);
         }
