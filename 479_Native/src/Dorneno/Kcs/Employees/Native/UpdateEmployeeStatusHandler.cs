@@ -106,16 +106,17 @@ namespace Dorneno.Kcs.Employees.Native
 
             try
             {
-                using (IPersistenceManager persistenceManager = new PersistenceManager())
+                using (var ownedPm = _persistenceManager == null ? new PersistenceManager() : null)
                 {
+                    IPersistenceManager persistenceManager = ownedPm ?? _persistenceManager;
                     using (IPersistenceManager cachePersistenceManager = persistenceManager.CachePersistenceManager())
                     {
                         using (ITransaction transaction = cachePersistenceManager.Session.BeginTransaction())
                         {
                             // The lookup opens its own session, so the entity found is not
                             // attached to cachePersistenceManager.Session; SaveOrUpdate below
-                            // attaches it. A lookup failure is logged and returns null, which
-                            // makes this path treat the employee as new.
+                            // attaches it. A lookup failure is logged and rethrown, so the
+                            // employee is not treated as new.
                             EmployeeStatus employeeStatus = GetEmployeeStatusByEmployeeId(message.EmployeeStatus.EmployeeId);
 
                             // Built before the null check so the same converted entity serves both
@@ -236,10 +237,10 @@ namespace Dorneno.Kcs.Employees.Native
             catch (Exception value)
             {
                 Logger.Error(value);
+                throw;
             }
 
-            // Logged on every path after the null check, including when the save failed and the
-            // error was swallowed above.
+            // Logged only when the update completed without an error.
             Logger.Debug("Employee status saved in database");
             return;
         }
@@ -300,6 +301,7 @@ namespace Dorneno.Kcs.Employees.Native
             {
 
                 Logger.Error(ex);
+                throw;
 
             }
             return employee;
@@ -310,11 +312,9 @@ namespace Dorneno.Kcs.Employees.Native
         /// </summary>
         public void Dispose()
         {
-            // With no injected manager, the check and the Dispose call each operate on a
-            // separately created instance.
-            if (this.PersistenceManager != null)
+            if (_persistenceManager != null)
             {
-                this.PersistenceManager.Dispose();
+                _persistenceManager.Dispose();
             }
 
             GC.SuppressFinalize(this);
