@@ -138,10 +138,10 @@ public class RebusHandlerWithPipeline
             }
             catch (Exception e)
             {
-                // Any startup failure is logged and the process exits with code 0, so the exit
-                // code does not signal the error.
-                _logger.Error("RebusInstaller.Install: " + e.Message);
-                Environment.Exit(0);
+                // Any startup failure is logged and the process exits with a non-zero code, so the
+                // exit code signals the error.
+                _logger.Error("RebusInstaller.Install: " + e.Message, e);
+                Environment.Exit(1);
             }
         }
     }
