@@ -36,8 +36,8 @@ namespace Dorneno.Kcs.Faqs.Typo3
         {
             try
             {
-                // FetchFaq is synchronous and does not await the send. A failed send therefore
-                // never reaches this catch block.
+                // FetchFaq is synchronous and waits for the send. A failed send therefore
+                // reaches this catch block.
                 FetchFaq(message);
             }
             catch (Exception ex)
@@ -79,11 +79,13 @@ namespace Dorneno.Kcs.Faqs.Typo3
                             typo3Dto.ChannelQuestionAnswers[0].Answers[i].Description = HtmlParser.ConvertRelativeToAboluteLinks(typo3Dto.ChannelQuestionAnswers[0].Answers[i].Description, HandlerSettings.BaseUrl);
                         }
 
-                        typo3Dto.Query = localQuery;
                     }
 
+                    if (typo3Dto != null)
+                        typo3Dto.Query = localQuery;
+
                     // A reply is sent even when the detail lookup returns null.
-                    SendFetchFaqDetailResponse(typo3Dto, fetchFaqDetailRequest);
+                    SendFetchFaqDetailResponse(typo3Dto, fetchFaqDetailRequest).GetAwaiter().GetResult();
                 }
             }
         }
