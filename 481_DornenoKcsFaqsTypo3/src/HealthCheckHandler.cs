@@ -50,13 +50,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                     CheckConfigurationSetting(message.UICulture);
                 }
                 // Each handled request schedules the next one, which keeps the check running
-                // periodically; if anything above throws, this line is skipped and the cycle stops
-                // until a new request arrives.
+                // periodically; if anything above throws, the exception is passed on so the bus
+                // delivers the request again.
                 await _bus.DeferLocal(TimeSpan.FromMinutes(HandlerSettings.HealthCheckDeferTimeInMinutes), new HealthCheckRequest());
             }
             catch (Exception exception)
             {
                 _logger.Error(exception);
+                throw;
             }
         }
 
@@ -110,8 +111,8 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 {
                     return string.IsNullOrEmpty(keyValue.Value);
                 }).Aggregate(string.Empty, (current, keyValue) => current + keyValue.Key + ";");
-                // With no empty values the check succeeds; otherwise the result stays Unknown and
-                // only the description lists the keys.
+                // With no empty values the check succeeds; otherwise the check fails and the
+                // description lists the keys.
                 if (string.IsNullOrEmpty(result))
                 {
                     healthCheckResultDto.CheckResult = HealthCheckResultType.Passed;
@@ -119,6 +120,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 else
                 {
                     healthCheckResultDto.ResultDescription = exception.MessageText + " [" + Environment.NewLine + result + "]";
+                    healthCheckResultDto.CheckResult = HealthCheckResultType.Failed;
                 }
             }
             catch (Exception e)
