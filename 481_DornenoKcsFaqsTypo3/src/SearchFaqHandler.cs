@@ -86,20 +86,19 @@ namespace Dorneno.Kcs.Faqs.Typo3
                     // running the search.
                     if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, GetType().Namespace))
                     {
-                        // This call is not awaited, so the send runs on without the handler
-                        // waiting for it, and a failure in it does not reach the catch below.
-                        SendAlternateSearchResponse(message);
+                        // The handler waits for this send, so a failure in it reaches the catch below.
+                        await SendAlternateSearchResponse(message);
                         sendResponseMessage = false;
                     }
                 }
 
                 if (sendResponseMessage)
                 {
-                    // These send methods are not awaited, so started, results and completed
-                    // notifications are not guaranteed to go out in this order.
-                    SendSearchStartedNotification(message);
-                    SearchFaq(message);
-                    SendSearchCompletedNotification(message);
+                    // These send methods are awaited, so started, results and completed
+                    // notifications go out in this order.
+                    await SendSearchStartedNotification(message);
+                    await SearchFaq(message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception exception)
@@ -111,8 +110,8 @@ namespace Dorneno.Kcs.Faqs.Typo3
                     // a completed notification, so the caller still gets a closing message.
                     BusinessExceptionMessage tempMessageBus = ExceptionTransmitter.GetMessageUsingException<FaqBusinessExceptionMessage>(message, exception);
                     await AldevikBus.Send(_bus, HubQueueName.FAQ, tempMessageBus);
-                    SendSearchFaqResponse(new List<QuestionAnswerDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchFaqResponse(new List<QuestionAnswerDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -146,7 +145,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
         /// Search Faq for requested search query.
         /// </summary>
         /// <param name="searchFaqRequest">Search Faq request message.</param>
-        private void SearchFaq(SearchFaqRequest searchFaqRequest)
+        private async Task SearchFaq(SearchFaqRequest searchFaqRequest)
         {
             // A request addressed to a different handler is ignored; an empty handler name means
             // the request is for every handler.
@@ -180,8 +179,8 @@ namespace Dorneno.Kcs.Faqs.Typo3
                     FaqUtility.SetScore(faqDtoList, query);
                 }
             }
-            SendResponseInChunks(faqDtoList, searchFaqRequest);
-            SendSpellCheckResponse(searchFaqRequest, query);
+            await SendResponseInChunks(faqDtoList, searchFaqRequest);
+            await SendSpellCheckResponse(searchFaqRequest, query);
         }
 
         /// <summary>
@@ -215,7 +214,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
         /// </summary>
         /// <param name="faqDtoList">List of Faq.</param>
         /// <param name="message">Search Faq Request Message.</param>
-        private void SendResponseInChunks(List<QuestionAnswerDto> faqDtoList, Message message)
+        private async Task SendResponseInChunks(List<QuestionAnswerDto> faqDtoList, Message message)
         {
             if (faqDtoList != null && faqDtoList.Count > 0)
             {
@@ -223,14 +222,14 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 // and 5.
                 foreach (var list in faqDtoList.Split(HandlerSettings.ResultPerResponse))
                 {
-                    SendSearchFaqResponse(list, message);
+                    await SendSearchFaqResponse(list, message);
                 }
             }
             else
             {
                 // An empty or null list is still sent once so the caller always gets at least one
                 // result response.
-                SendSearchFaqResponse(faqDtoList, message);
+                await SendSearchFaqResponse(faqDtoList, message);
             }
         }
 
