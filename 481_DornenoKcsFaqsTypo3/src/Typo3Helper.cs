@@ -44,8 +44,8 @@ namespace Dorneno.Kcs.Faqs.Typo3
             var questionAnswerCollection = new List<QuestionAnswerDto>();
             totalRecords = 0;
             var openSearchUrl = HandlerSettings.OpenSearchUrl;
-            // The query is inserted into the URL exactly as given, with no URL encoding.
-            openSearchUrl = openSearchUrl.Replace("%QUERY%", query);
+            // The query is URL encoded before it is inserted into the URL.
+            openSearchUrl = openSearchUrl.Replace("%QUERY%", WebUtility.UrlEncode(query));
             // A client is created only when none was injected, and it is then kept for later
             // calls.
             if (_webClient == null)
@@ -143,7 +143,7 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 var xmlResult = _webClient.DownloadString(faqDetailByIdUrl);
                 _logger.Debug($"FAQ details XML: {xmlResult}");
                 // Cleanup the text, changing the invalid characters
-                xmlResult = xmlResult.Replace("€", "&#8364;").Replace("&", "&amp;");
+                xmlResult = xmlResult.Replace("&", "&amp;").Replace("€", "&#8364;");
                 var xmldoc = new XmlDocument();
                 xmldoc.LoadXml(xmlResult);
                 var result = xmldoc.SelectSingleNode("//frequentlyAskedQuestion");
@@ -201,9 +201,9 @@ namespace Dorneno.Kcs.Faqs.Typo3
                 IgnoreCertification();
                 var faqDetailByIdUrl = HandlerSettings.XmlUrl.Replace("%ID%", faqId);
 
-                // Unlike the other two downloads, this response is parsed without the ampersand
-                // and euro cleanup.
+                // Like the other two downloads, bare ampersands are escaped before parsing.
                 var xmlResult = _webClient.DownloadString(faqDetailByIdUrl);
+                xmlResult = xmlResult.Replace("&", "&amp;");
                 var xmldoc = new XmlDocument();
                 xmldoc.LoadXml(xmlResult);
                 var result2 = new QuestionAnswerDto
