@@ -53,9 +53,9 @@ namespace Dorneno.Kcs.Products.RedKiwi
         {
             try
             {
-                // FetchProduct is synchronous, so anything it throws before its first await is
+                // FetchProduct is awaited, so anything it throws, including a failed reply send, is
                 // caught below.
-                FetchProduct(message);
+                await FetchProduct(message);
             }
             catch (Exception exception)
             {
@@ -71,7 +71,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
         #endregion
 
         #region Non Public Methods
-        private void FetchProduct(FetchProductDetailRequest fetchProductDetailRequest)
+        private async Task FetchProduct(FetchProductDetailRequest fetchProductDetailRequest)
         {
             ProductDto productDto = fetchProductDetailRequest.PartialDto as ProductDto;
 
@@ -92,7 +92,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
                         productDto.Descriptions[i].Description = HtmlParser.ConvertRelativeToAboluteLinks(productDto.Descriptions[i].Description, HandlerSettings.BaseUrl);
                     }
                 }
-                SendFetchProductDetailResponse(productDto, fetchProductDetailRequest);
+                await SendFetchProductDetailResponse(productDto, fetchProductDetailRequest);
             }
         }
 
