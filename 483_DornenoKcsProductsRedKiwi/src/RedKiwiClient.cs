@@ -35,8 +35,8 @@ namespace Dorneno.Kcs.Products.RedKiwi
                     client.NetworkAuthentication(HandlerSettings.UserName, HandlerSettings.Password);
                 }
               
-                // The query is substituted raw into the URL template, without encoding.
-                var r = HandlerSettings.OpenSearchUrl.Replace("%QUERY%", query);
+                // The query is URL-encoded and substituted into the URL template.
+                var r = HandlerSettings.OpenSearchUrl.Replace("%QUERY%", Uri.EscapeDataString(query ?? string.Empty));
                 // Only adds TLS 1.2 and 1.3 to the process-wide protocol flags; it does not change
                 // certificate checks.
                 if (r.StartsWith("https", StringComparison.OrdinalIgnoreCase))
@@ -97,9 +97,9 @@ namespace Dorneno.Kcs.Products.RedKiwi
                     _logger.Debug("Received response");
 
                     XmlDocument xd = new XmlDocument();
-                    // Turns "&nbsp" into a space before parsing, because the XML parser rejects
+                    // Turns "&nbsp;" and "&nbsp" into a space before parsing, because the XML parser rejects
                     // that HTML entity; the cleaned text also feeds both transforms.
-                    productDetails = productDetails.Replace("&nbsp", " ");
+                    productDetails = productDetails.Replace("&nbsp;", " ").Replace("&nbsp", " ");
                     xd.LoadXml(productDetails);
                     SetProductDetails(xd, partialDto);
 
@@ -134,7 +134,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
                                         var descriptionDoc = new DescriptionDocumentDto()
                                         {
                                             Description = "<html><body>" + WebUtility.HtmlDecode(description) + "</body></html>",
-                                            Title = desriptionNode.Attributes != null ? desriptionNode.Attributes["Title"].Value : "Beschrijving"
+                                            Title = desriptionNode.Attributes != null && desriptionNode.Attributes["Title"] != null ? desriptionNode.Attributes["Title"].Value : "Beschrijving"
                                         };
 
                                         partialDto.Descriptions.Add(descriptionDoc);
@@ -167,7 +167,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
                                         var descriptionDoc = new DescriptionDocumentDto()
                                         {
                                             Description = "<html><body>" + description + "</body></html>",
-                                            Title = desriptionNode.Attributes != null ? desriptionNode.Attributes["Title"].Value : string.Empty,
+                                            Title = desriptionNode.Attributes != null && desriptionNode.Attributes["Title"] != null ? desriptionNode.Attributes["Title"].Value : string.Empty,
                                             IsInternal = true
                                         };
 
