@@ -52,9 +52,9 @@ namespace Dorneno.Kcs.Products.RedKiwi
                 {
                     if (Utility.IsAlternateSearchEnabled(message.AlternateSearchType, message.Handler, GetType().Namespace))
                     {
-                        // Not awaited, so the handler carries on before this send completes and
-                        // any fault in it is not caught below.
-                        SendAlternateSearchResponse(message);
+                        // Awaited, so the handler waits for this send to complete and any fault in
+                        // it is caught below.
+                        await SendAlternateSearchResponse(message);
                         sendRequest = false;
                     }
                 }
@@ -64,11 +64,11 @@ namespace Dorneno.Kcs.Products.RedKiwi
                 // must match ignoring case.
                 if (sendRequest && (string.IsNullOrEmpty(message.SourceLocation) || string.IsNullOrEmpty(HandlerSettings.SourceLocation) || string.Compare(message.SourceLocation, HandlerSettings.SourceLocation, StringComparison.OrdinalIgnoreCase) == 0))
                 {
-                    // The start and finish notices are not awaited, so their order relative to the
-                    // result messages is not enforced here.
-                    SendSearchStartedNotification(message);
-                    SearchProduct(message);
-                    SendSearchCompletedNotification(message);
+                    // The start and finish notices are awaited, so they go out before and after the
+                    // result messages.
+                    await SendSearchStartedNotification(message);
+                    await SearchProduct(message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
             catch (Exception ex)
@@ -79,11 +79,11 @@ namespace Dorneno.Kcs.Products.RedKiwi
 
                 if (this.Bus != null)
                 {
-                    // The exception message is the only send in this block that is awaited.
+                    // Every send in this block is awaited, in order.
                     var businessExceptionMessage = ExceptionTransmitter.GetMessageUsingException<ProductBusinessExceptionMessage>(message, ex);
                     await AldevikBus.Send(_bus, HubQueueName.PRODUCT, businessExceptionMessage);
-                    SendSearchProductResponse(new List<ProductDto>(), message);
-                    SendSearchCompletedNotification(message);
+                    await SendSearchProductResponse(new List<ProductDto>(), message);
+                    await SendSearchCompletedNotification(message);
                 }
             }
         }
@@ -112,7 +112,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
             await AldevikBus.Send(this.Bus, HubQueueName.PRODUCT, response);
         }
 
-        private void SearchProduct(SearchProductRequest searchProductRequest)
+        private async Task SearchProduct(SearchProductRequest searchProductRequest)
         {
             // A request aimed at another handler is ignored; an empty Handler means any handler
             // may answer.
@@ -148,10 +148,9 @@ namespace Dorneno.Kcs.Products.RedKiwi
                 }
             }
 
-            // Neither send is awaited; the spell check may finish before or after the result
-            // batches.
-            SendResponseInChunks(productDtoList, searchProductRequest);
-            SendSpellCheckResponse(searchProductRequest, query);
+            // Both sends are awaited; the spell check goes out after the result batches.
+            await SendResponseInChunks(productDtoList, searchProductRequest);
+            await SendSpellCheckResponse(searchProductRequest, query);
         }
 
         private async Task SendSpellCheckResponse(SearchProductRequest requestMessage, string query)
@@ -176,7 +175,7 @@ namespace Dorneno.Kcs.Products.RedKiwi
             }
         }
 
-        private void SendResponseInChunks(List<ProductDto> productDtoList, Message message)
+        private async Task SendResponseInChunks(List<ProductDto> productDtoList, Message message)
         {
             // A non-empty list is cut into batches of ResultPerResponse items; an empty or null
             // list still yields exactly one response, so the receiver always gets at least one.
@@ -184,12 +183,12 @@ namespace Dorneno.Kcs.Products.RedKiwi
             {
                 foreach (List<ProductDto> chunck in productDtoList.Split(HandlerSettings.ResultPerResponse))
                 {
-                    SendSearchProductResponse(chunck, message);
+                    await SendSearchProductResponse(chunck, message);
                 }
             }
             else
             {
-                SendSearchProductResponse(productDtoList, message);
+                await SendSearchProductResponse(productDtoList, message);
             }
         }
 
