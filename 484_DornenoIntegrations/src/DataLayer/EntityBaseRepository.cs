@@ -32,7 +32,7 @@ namespace Dorneno.Integrations.DataLayer
         }
 
         /// <summary>
-        /// Exceptions are swallowed, so the entity is returned whether or not it was saved.
+        /// A failed save passes its exception on to the caller.
         /// </summary>
         public TEntity Add(TEntity entity)
         {
@@ -45,7 +45,7 @@ namespace Dorneno.Integrations.DataLayer
             }
             catch (Exception)
             {
-
+                throw;
             }
             
             return entity;
@@ -88,7 +88,7 @@ namespace Dorneno.Integrations.DataLayer
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return entity;
@@ -132,19 +132,19 @@ namespace Dorneno.Integrations.DataLayer
         }
 
         /// <summary>
-        /// async void: callers cannot await this or see its errors, and SaveChanges may run after
-        /// the call returns.
+        /// Runs synchronously: SaveChanges completes before the call returns and errors reach the
+        /// caller.
         /// </summary>
-        public async void AddRange(IList<TEntity> entities)
+        public void AddRange(IList<TEntity> entities)
         {
             try
             {
-                await this.EntityDbSet.AddRangeAsync(entities);
+                this.EntityDbSet.AddRange(entities);
                 this.DbContext.SaveChanges();
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
     }
