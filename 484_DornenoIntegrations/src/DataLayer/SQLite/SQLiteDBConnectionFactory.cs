@@ -19,16 +19,19 @@ namespace Dorneno.Integrations.DataLayer.SQLite
             // Slashes are normalized first, so "a/b.db" and "a\b.db" share one cached connection.
             connectionString = connectionString.Replace("/", "\\");
             SQLiteDbConnection dbConnection;
-            // The check and the Add are not done under a lock.
-            if (connections.ContainsKey(connectionString))
+            // The check and the Add are done under a lock.
+            lock (connections)
             {
-                dbConnection = connections[connectionString];
-            }
-            else
-            {
-                Logger.DebugFormat("Creating new connection with '{0}'", connectionString);
-                dbConnection = new SQLiteDbConnection(connectionString);
-                connections.Add(connectionString, dbConnection);
+                if (connections.ContainsKey(connectionString))
+                {
+                    dbConnection = connections[connectionString];
+                }
+                else
+                {
+                    Logger.DebugFormat("Creating new connection with '{0}'", connectionString);
+                    dbConnection = new SQLiteDbConnection(connectionString);
+                    connections.Add(connectionString, dbConnection);
+                }
             }
             
             return dbConnection;
