@@ -12,7 +12,7 @@ namespace Dorneno.Integrations.DataLayer.SQLite
     public class SQLiteDbCommand
     {
         /// <summary>
-        /// Static, so non-queries are serialized across all connections and callers in the process.
+        /// Static, so non-queries and selects are serialized across all connections and callers in the process.
         /// </summary>
         private static object thisLock = new Object();
 
@@ -62,21 +62,26 @@ namespace Dorneno.Integrations.DataLayer.SQLite
         }
 
         /// <summary>
-        /// No lock here, so reads may run at the same time as a write on the same connection.
+        /// Takes the same lock as non-queries, so reads never run at the same time as a write.
         /// </summary>
         public static DataTable ExecuteSelectQuery(String query, SQLiteConnection connection, params SQLiteParameter[] parameters)
         {
             DataTable recievedTable = new DataTable();
-            if (query != null)
+            lock (thisLock)
             {
-                // The adapter is not disposed; the connection belongs to the caller and is left
-                // open.
-                SQLiteDataAdapter da = new SQLiteDataAdapter(query, connection);
-                if (parameters != null)
+                if (query != null)
                 {
-                    da.SelectCommand.Parameters.AddRange(parameters);
+                    // The adapter is disposed; the connection belongs to the caller and is left
+                    // open.
+                    using (SQLiteDataAdapter da = new SQLiteDataAdapter(query, connection))
+                    {
+                        if (parameters != null)
+                        {
+                            da.SelectCommand.Parameters.AddRange(parameters);
+                        }
+                        da.Fill(recievedTable);
+                    }
                 }
-                da.Fill(recievedTable);
             }
 
             return recievedTable;
