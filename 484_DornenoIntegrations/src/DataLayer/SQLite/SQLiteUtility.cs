@@ -402,10 +402,9 @@ namespace Dorneno.Integrations.DataLayer.SQLite
             bool caseProcessed = false;
             try
             {
-                // "hh" is the 12-hour clock with no AM/PM, and "m" gives one digit for minutes
-                // below ten, so 14:05:09 and 02:05:09 are both stored as "...02509". The values do
-                // not sort by time.
-                string timestmp = DateTime.Now.ToString("yyyyMMddhhmss");
+                // "HH" is the 24-hour clock and "mm" always gives two digits for minutes, so the
+                // values sort by time.
+                string timestmp = DateTime.Now.ToString("yyyyMMddHHmmss");
                 var ans = SQLiteDbCommand.ExecuteNonQuery(@"insert into ProcessedCases (OLONumber,TimeStamp) values(@caseId,@timeStamp);", this.connection.Connection, Parameter("@caseId", caseId), Parameter("@timeStamp", timestmp));
                 if (ans > 0)
                 { 
