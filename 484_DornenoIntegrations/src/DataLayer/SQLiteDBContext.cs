@@ -91,11 +91,15 @@ namespace Dorneno.Integrations.DataLayer
             Logger.Debug("Begin: ExecuteSelectQuery");
             DataTable recievedTable = new DataTable();
             // A null query returns an empty table with no columns rather than throwing.
-            if (query != null)
+            // Takes the shared lock, so a read never runs during a write on the connection.
+            lock (thisLock)
             {
-                using (SQLiteDataAdapter da = new SQLiteDataAdapter(query, conn))
+                if (query != null)
                 {
-                    da.Fill(recievedTable);
+                    using (SQLiteDataAdapter da = new SQLiteDataAdapter(query, conn))
+                    {
+                        da.Fill(recievedTable);
+                    }
                 }
             }
 
@@ -110,21 +114,24 @@ namespace Dorneno.Integrations.DataLayer
         /// <returns>one row, one column scalar value</returns>
         public object ExecuteScalar(string query)
         {
-            // Unlike ExecuteNonQuery, this path takes no lock.
+            // Like ExecuteNonQuery, this path takes the shared lock.
             object value = null;
             
             // A statement with no rows gives null; a database NULL comes back as DBNull.Value.
-            using (var transaction = conn.BeginTransaction())
+            lock (thisLock)
             {
-                if (query != null)
+                using (var transaction = conn.BeginTransaction())
                 {
-                    using (var cmd = new SQLiteCommand(conn))
+                    if (query != null)
                     {
-                        cmd.CommandText = query;
-                        value = cmd.ExecuteScalar();
+                        using (var cmd = new SQLiteCommand(conn))
+                        {
+                            cmd.CommandText = query;
+                            value = cmd.ExecuteScalar();
+                        }
                     }
+                    transaction.Commit();
                 }
-                transaction.Commit();
             }
 
             return value;
