@@ -42,7 +42,6 @@ namespace Dorneno.Kcs.Products.DrupalCms
             // fresh anyway.
             if (_settings != null)
             {
-                _settings = null;
                 FillSettings();
                 XmlFunctions.ChangeLoggingLevel(oldLogLevel, LoggingLevel, "logging.config", "");
             }
