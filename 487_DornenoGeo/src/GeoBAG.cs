@@ -79,9 +79,9 @@ namespace Dorneno.Geo
 					// Only the last two characters are read. "1234AB" and "1234 AB" therefore
 					// encode the same, and any characters between them are ignored.
 					string sLetters = sPostcode.Substring(sPostcode.Length - 2, 2).ToUpper();
-					// This is an ordinal compare against "AA".."ZZ". Lower case is already
-					// upper-cased here, and pairs such as "A1" fall outside the range.
-					if (string.Compare(sLetters, "AA") >= 0 && string.Compare(sLetters, "ZZ") <= 0)
+					// Both characters must be letters 'A'..'Z'. Lower case is already
+					// upper-cased here, and pairs such as "A1" or "B1" are rejected.
+					if (sLetters[0] >= 'A' && sLetters[0] <= 'Z' && sLetters[1] >= 'A' && sLetters[1] <= 'Z')
 					{
 						// The first letter is the low base-26 digit. For example, "AB" gives 0 +
 						// 26*1 = 26.
@@ -412,11 +412,11 @@ namespace Dorneno.Geo
 			{
 				if (lEncodedPostcodeHuisnummer > 0 && lEncodedPostcodeHuisnummer <= MAX_5BYTES)
 				{
-					// Output layout is 5 bytes of postcode/number followed by the first 15 bytes
-					// of the Guid. abOutput must therefore hold at least 20 bytes.
+					// Output layout is 5 bytes of postcode/number followed by all 16 bytes
+					// of the Guid. abOutput must therefore hold at least 21 bytes.
 					byte[] abData = gData.ToByteArray();
 					int iInputIndex = PutBytes(lEncodedPostcodeHuisnummer, ref abOutput, 0, 5);
-					Array.Copy(abData, 0, abOutput, iInputIndex, 15);
+					Array.Copy(abData, 0, abOutput, iInputIndex, 16);
 					return true;
 				}
 			}
