@@ -120,6 +120,10 @@ namespace Dorneno.Geo
                     iIndex += iCoordinatesInTuple;
                 }
             }
+            if (adblCoordinates != null && iIndex < adblCoordinates.Length)
+            {
+                Array.Resize(ref adblCoordinates, iIndex);
+            }
             return adblCoordinates;
         }
 
@@ -673,7 +677,7 @@ namespace Dorneno.Geo
             {
                 if (ii > 0)
                 {
-                    sbCoordinates.Append((ii & 1) == 0 ? ',' : ' ');
+                    sbCoordinates.Append((ii & 1) == 0 ? ' ' : ',');
                 }
                 sbCoordinates.Append(Math.Round(adblOutline[ii], iPrecision).ToString(CultureInfo.InvariantCulture));
             }
@@ -695,10 +699,10 @@ namespace Dorneno.Geo
             {
                 if (ConvertTuple(iCS, sGeometry.Substring(iIndexTupleStart, iIndexTupleEnd - iIndexTupleStart), adblWGS84BBox, aiTuple))
                 {
-                    sbConverted.Append(iConvertedTuples == 0 ? "<L>" : ",");
                     if (aiPrev == null)
                     {
                         aiPrev = (int[])aiTuple.Clone();
+                        sbConverted.Append("<L>");
                         sbConverted.AppendFormat("{0} {1}", ToBase36(aiTuple[0]), ToBase36(aiTuple[1]));
                         iConvertedTuples++;
                     }
@@ -714,6 +718,7 @@ namespace Dorneno.Geo
                         }
                         if (aiTuple[0] != 0 || aiTuple[1] != 0)
                         {
+                            sbConverted.Append(',');
                             sbConverted.AppendFormat("{0} {1}", ToBase36(aiTuple[0]), ToBase36(aiTuple[1]));
                             iConvertedTuples++;
                         }
