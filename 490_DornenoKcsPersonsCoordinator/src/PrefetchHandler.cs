@@ -72,14 +72,14 @@ namespace Dorneno.Kcs.Persons.Coordinator
                             }
                             break;
                         case "DORNENO.KCS.PERSONS.DTOS.PERSONDTO.EMAILADDRESS":
-                            // The caller-id search uses the trimmed value, but the external
-                            // fallback below passes the value untrimmed.
+                            // The caller-id search and the external fallback below both use the
+                            // trimmed value.
                             var emailEntity = LinkEmailManager.GetEntity(request.SearchValue.Trim(), StringFunctions.ToString(EntityFqdn.Person));
                             if(emailEntity == null)
                             {
                                 using (var dataManager = new ExternalEntityDataManager())
                                 {
-                                    var extEntity = dataManager.GetExternalEntityByProperty("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.EMAILADDRESS", request.SearchValue, StringFunctions.ToString(EntityFqdn.Person));
+                                    var extEntity = dataManager.GetExternalEntityByProperty("DORNENO.KCS.PERSONS.DTOS.PERSONDTO.EMAILADDRESS", request.SearchValue.Trim(), StringFunctions.ToString(EntityFqdn.Person));
                                     dto = ToPrefetchDto(extEntity);
                                 }
                             }
