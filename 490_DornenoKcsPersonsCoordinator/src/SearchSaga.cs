@@ -112,9 +112,8 @@ namespace Dorneno.Kcs.Persons.Coordinator
     }
     private void FinishSearch(bool completed)
     {
-      // The status update is sent without awaiting, so MarkAsComplete may run before the send
-      // finishes.
-      UpdateSearchStatus();
+      // The status update is sent and waited for before MarkAsComplete runs.
+      UpdateSearchStatus().GetAwaiter().GetResult();
 
       // The saga stays alive until every handler has completed, so late results can still be
       // forwarded.
