@@ -43,9 +43,11 @@ namespace Dorneno.Integrations.Common
             };
 
             // Frame 1 is whatever method called this one. When this is reached through
-            // TransmitException, that frame is TransmitException, so Source becomes this class's
-            // name rather than the handler's.
-            Type t = (new StackTrace()).GetFrame(1).GetMethod().DeclaringType;
+            // TransmitException, frames of this class are skipped so Source names the handler.
+            StackTrace st = new StackTrace();
+            int i = 1;
+            while (i < st.FrameCount - 1 && st.GetFrame(i).GetMethod().DeclaringType == typeof(ExceptionTransmitter)) i++;
+            Type t = st.GetFrame(i).GetMethod().DeclaringType;
             // DeclaringType can be null, for example for global methods; Source then keeps its
             // default.
             if (t != null)
