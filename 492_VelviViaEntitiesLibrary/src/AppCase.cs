@@ -183,6 +183,7 @@ namespace VelviVia.Entities.Library
 			catch(Exception e)
 			{
 				System.Diagnostics.Trace.WriteLine(e);
+				throw;
 			}
 		}
 
@@ -238,7 +239,7 @@ namespace VelviVia.Entities.Library
                     allowAddDocument = true;
                 else
                 {
-                    if (DateTime.Now <= date2)
+                    if (DateTime.Today <= date2)
                         allowAddDocument=true;
                 }
             }
@@ -297,7 +298,14 @@ namespace VelviVia.Entities.Library
 		                    if (oCheckInOutStatus == App.CheckInOutStatus.AlreadyCheckedOutByCurrentUser ||
                                 oCheckInOutStatus ==App.CheckInOutStatus.AlreadyCheckedOut_Mine)
 		                    {
-		                        oIGaltaNiaDocument.UpdateCheckInOutStatus(false);
+		                        try
+		                        {
+		                            oIGaltaNiaDocument.UpdateCheckInOutStatus(false);
+		                        }
+		                        catch (Exception oDocEx)
+		                        {
+		                            System.Diagnostics.Trace.WriteLine(oDocEx);
+		                        }
 		                    }
 		                }
 		            }
