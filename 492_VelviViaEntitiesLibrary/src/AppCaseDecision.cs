@@ -436,9 +436,10 @@ namespace VelviVia.Entities.Library
                     if (CaseDecisionEntity != null && CaseDecisionEntity.Case != null)
                     {
                         // The sub-books are searched under the Case's parent container, not under
-                        // the configured container. The call is not null-checked, so a missing
-                        // Case item is only traced.
-                        string sCaseParentKey = global::Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(CaseDecisionEntity.Case.DornenoUniqueID, Application).ParentItem;
+                        // the configured container. A missing Case item falls back to the root
+                        // decision book.
+                        var oCaseItem = global::Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(CaseDecisionEntity.Case.DornenoUniqueID, Application);
+                        string sCaseParentKey = oCaseItem != null ? oCaseItem.ParentItem : null;
                         if (sCaseParentKey != null && sCaseParentKey.Length > 0)
                         {
                             IGaltaNiaContainer diRootFolder = global::Dorneno.GaltaNia.GaltaNia.GetIGaltaNiaFromKey(sCaseParentKey, this.Application, "CONTAINER") as IGaltaNiaContainer;
@@ -539,6 +540,7 @@ namespace VelviVia.Entities.Library
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                bValid = false;
             }
             return bValid;
         }
