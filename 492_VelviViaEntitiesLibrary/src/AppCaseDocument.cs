@@ -611,6 +611,7 @@ namespace VelviVia.Entities.Library
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                bValid = false;
             }
             return bValid;
         }
