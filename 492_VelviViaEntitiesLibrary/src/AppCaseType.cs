@@ -90,7 +90,7 @@ namespace VelviVia.Entities.Library
                         // or none, it is false.
                         CaseTypeEntity.HandlerRoleSpecified = m_Zi.CaseType.CaseTypeStatusses.Statusses.Length > 1
                                                               && !String.IsNullOrEmpty(
-                                                                 m_Zi.CaseType.CaseTypeStatusses.Statusses[1]
+                                                                 m_Zi.CaseType.CaseTypeStatusses.Statusses.OrderBy(s => s.Sequence).ElementAt(1)
                                                                      .HandlingRoleId);
                     }
                 }
