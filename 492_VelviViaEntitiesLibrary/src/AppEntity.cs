@@ -1618,6 +1618,8 @@ namespace VelviVia.Entities.Library
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                this.Delete();
+                throw;
             }
 
             return this.Entity;
@@ -1628,8 +1630,8 @@ namespace VelviVia.Entities.Library
         /// </summary>
         public virtual VelviVia.Entities.Entity Update()
         {
-            string sItemKey = DornenoGlobal.ConvertNullAndTrim(Item.ItemKey);
-            WriteMessage("Update", "Updating item entity with ItemKey " + sItemKey + " received", Item.ItemType, "Info");
+            string sItemKey = DornenoGlobal.ConvertNullAndTrim(Item?.ItemKey);
+            WriteMessage("Update", "Updating item entity with ItemKey " + sItemKey + " received", Item?.ItemType, "Info");
 
             try
             {
@@ -1708,6 +1710,7 @@ namespace VelviVia.Entities.Library
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
 
             return this.Entity;
@@ -1893,8 +1896,8 @@ namespace VelviVia.Entities.Library
         /// <returns>True when success, False if not</returns>
         public bool Delete()
         {
-            var sItemKey = DornenoGlobal.ConvertNullAndTrim(this.Item.ItemKey);
-            this.WriteMessage("Delete", "Delete item entity with ItemKey " + sItemKey + " reecieved", this.Item.ItemType, "Info");
+            var sItemKey = DornenoGlobal.ConvertNullAndTrim(this.Item?.ItemKey);
+            this.WriteMessage("Delete", "Delete item entity with ItemKey " + sItemKey + " reecieved", this.Item?.ItemType, "Info");
 
             var bRet = false;
             try
@@ -3371,6 +3374,10 @@ namespace VelviVia.Entities.Library
                     }
                 }
             }
+            catch (BussinessException bex)
+            {
+                throw bex;
+            }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
@@ -3522,15 +3529,21 @@ namespace VelviVia.Entities.Library
             {
                 if (!string.IsNullOrEmpty(sOrderBy))
                 {
-                    // Names are upper-cased and split on commas. A part containing " DESC" sorts
-                    // descending. Any "DESC" inside the name is removed before the lookup.
+                    // Names are upper-cased and split on commas. A part ending in " DESC" sorts
+                    // descending, and that suffix is removed before the lookup.
                     string[] asOrderBy = sOrderBy.ToUpper().Split(',');
                     VelviVia.Mapping.EntityDefinition oMapping = this.Mapping;
                     foreach (string sOrder in asOrderBy)
                     {
                         if (!string.IsNullOrEmpty(sOrder.Trim()))
                         {
-                            string sPropertyName = sOrder.Replace("DESC", "").Trim();
+                            string sPropertyName = sOrder.Trim();
+                            bool bDescending = sPropertyName.EndsWith(" DESC");
+                            if (bDescending)
+                            {
+                                sPropertyName = sPropertyName.Substring(0, sPropertyName.Length - 5).Trim();
+                            }
+
                             FieldMapping oFieldMapping = oMapping.FindFieldMapping(sPropertyName, false);
                             string sDornenoField;
                             if (oFieldMapping != null)
@@ -3544,7 +3557,7 @@ namespace VelviVia.Entities.Library
 
                             if (!string.IsNullOrEmpty(sDornenoField))
                             {
-                                if (sOrder.Contains(" DESC"))
+                                if (bDescending)
                                 {
                                     sDornenoField += " DESC";
                                 }
@@ -4451,7 +4464,7 @@ namespace VelviVia.Entities.Library
                     AddEntityByKey(lstLinkedEntity, sMetadataCaseTypeKey, oRelEntity.GetType(), sCollectionIdentifier);
                     return lstLinkedEntity.ToArray(); // If the case is in a metadata book the case type has no rel type, so only the case type of the metadata book is returned.
                 }
-                else if (oRelEntity is Case && this.Entity is CaseType && oDic.MetaDataItem != null)
+                else if (oRelEntity is Case && this.Entity is CaseType && oDic != null && oDic.MetaDataItem != null)
                 {
                     oDic = GetMetaDataContainerFromCaseType((CaseType)this.Entity);
                     oItem = oDic;
