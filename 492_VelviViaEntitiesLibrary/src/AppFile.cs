@@ -111,8 +111,7 @@ namespace VelviVia.Entities.Library
             {
                 // Creates the BLOB under the parent's unique ID only when no item exists yet. The
                 // new IT_SEQUENCE becomes the entity identifier before the mapped fields are
-                // written and committed. Any error is traced and the unchanged entity is returned,
-                // so callers cannot tell a failed insert from a skipped one.
+                // written and committed. Any error is traced and passed on to the caller.
                 Entity.DornenoUniqueID = Entity.Identifier;
                 if (Item != null && !Item.Exists && ParentEntity != null)
                 {
@@ -133,6 +132,7 @@ namespace VelviVia.Entities.Library
             catch (Exception ex)
             {
                 Trace.Write(ex);
+                throw;
             }
             return Entity;
         }
@@ -399,7 +399,7 @@ namespace VelviVia.Entities.Library
                         // folder. If extraction fails, the stored path is returned as it is.
                         if (sLocalPath.IndexOf(".dz-") > -1)
                         {
-                            sTempPath = DornenoGlobal.AssemblePath(m_Item.Application.Config.ConnectTempPath, Path.GetFileName(Path.GetTempFileName()));
+                            sTempPath = DornenoGlobal.AssemblePath(m_Item.Application.Config.ConnectTempPath, Path.GetFileName(Path.GetRandomFileName()));
                             if (DornenoGlobal.ExtractFile(sLocalPath, sTempPath))
                             {
                                 sLocalPath = sTempPath;
@@ -412,9 +412,9 @@ namespace VelviVia.Entities.Library
                 {
                     bIsTemporaryPath = true;
                     string sFileName = Path.GetFileName(oFileItem.GetFileName());
-                    // The temp name comes from the stored file name alone, so two downloads of
-                    // files with the same name write to the same path.
-                    sLocalPath = Path.Combine(m_Item.Application.Config.ConnectTempPath, sFileName);
+                    // The temp name combines a unique ID with the stored file name, so each
+                    // download writes to its own path.
+                    sLocalPath = Path.Combine(m_Item.Application.Config.ConnectTempPath, DornenoGlobal.DornenoGetUID() + "_" + sFileName);
                     if (oFileItem.IsScan)
                     {
                         oFileItem.DatabaseScan.WritePDFToDisk(sLocalPath);
@@ -422,12 +422,17 @@ namespace VelviVia.Entities.Library
                     else
                     {
                         int iMinorVersionNumber = 0;
-                        // The minor version is taken from the first entry of the version list,
-                        // whatever major version is requested.
-                        if (FileEntity.FileVersions != null)
-                            iMinorVersionNumber = FileEntity.FileVersions[0].MinorFileVersionNumber;
                         if (iVersionNo == 0) //vanuit webservice is het versienummer 0, deze wordt naar de major versionnummer gelegd
                             iVersionNo = oFileItem.DatabaseBlob.CurrentFileVersion.Major;
+                        // The minor version is taken from the version list entry of the requested
+                        // major version.
+                        if (FileEntity.FileVersions != null)
+                            foreach (FileVersion oVersion in FileEntity.FileVersions)
+                                if (oVersion.VersionNumber == iVersionNo)
+                                {
+                                    iMinorVersionNumber = oVersion.MinorFileVersionNumber;
+                                    break;
+                                }
                         IDbFileStorageFileVersion dbFileVersion = oFileItem.DatabaseBlob.GetFileVersion(iVersionNo, iMinorVersionNumber);
                         if (dbFileVersion != null)
                         {
