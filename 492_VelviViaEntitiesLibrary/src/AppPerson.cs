@@ -41,6 +41,7 @@ namespace VelviVia.Entities.Library
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
             return Entity;
         }
