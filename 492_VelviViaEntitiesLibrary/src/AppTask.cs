@@ -50,10 +50,9 @@ namespace VelviVia.Entities.Library
                     else if (!String.IsNullOrEmpty(Entity.Identifier) && (TaskEntity.MainEntity != null))
                     {
                         DataTable dtTask = Application.WorkFlow.GetWorkflowLinkInstanceFromItem(TaskEntity.MainEntity.DornenoUniqueID, TaskEntity.Identifier);
-                        if (dtTask != null)
+                        if (dtTask != null && dtTask.Rows.Count > 0)
                         {
-                            // Only the first row is read, and an empty table is not guarded
-                            // against; the resulting exception is not caught here.
+                            // Only the first row is read; an empty table leaves the key empty.
                             sItemKey = DornenoGlobal.ConvertNullAndTrim(dtTask.Rows[0]["ITEM_KEY"]);
                         }
                     }
@@ -155,6 +154,10 @@ namespace VelviVia.Entities.Library
                             // together with the parent record to find this activity again.
                             Entity.Identifier = DornenoGlobal.ConvertNullAndTrim(m_Item.ItemDataRow["IT_SEQUENCE"]);
                         }
+                        else
+                        {
+                            throw new BussinessException(BussinessExceptionType.TaskHasNoMainEntity, Application.User.Language);
+                        }
                     }
                 }
                 else
@@ -165,16 +168,17 @@ namespace VelviVia.Entities.Library
             catch (BussinessException ex)
             {
                 // When a business rule fails, whatever was created is removed before the exception
-                // is rethrown. Any other exception is only traced, and the entity is still
-                // returned.
+                // is rethrown. Any other exception is traced, cleaned up and rethrown as well.
                 Delete();
                 throw ex;
             }
             catch (Exception ex)
             {
                 // If oWorkflow was null, m_Item is still the unsaved placeholder, so any failure
-                // from there on ends up here and is only traced.
+                // from there on ends up here.
                 System.Diagnostics.Trace.Write(ex);
+                Delete();
+                throw;
             }
             return Entity;
         }
@@ -274,9 +278,10 @@ namespace VelviVia.Entities.Library
             }
             catch (Exception ex)
             {
-                // Exceptions other than business ones are only traced, and base.Update still runs
-                // afterwards.
+                // Exceptions other than business ones are traced and rethrown, so base.Update
+                // does not run.
                 System.Diagnostics.Trace.Write(ex);
+                throw;
             }
             return base.Update();
         }
