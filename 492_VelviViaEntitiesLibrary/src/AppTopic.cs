@@ -51,6 +51,7 @@ namespace VelviVia.Entities.Library
 		{
 			Entity oEntity = base.Retrieve(bAllowDeleted);
 			this.Entity = oEntity;
+			TopicEntity = null;
 
 			if (this.Entity != null)
 			{
