@@ -24,6 +24,19 @@ namespace Dorneno.Kcs.Core.Exceptions
 
 		protected BusinessException(SerializationInfo serializationInfo, StreamingContext context) : base(serializationInfo, context)
 		{
+			this.exceptionId = serializationInfo.GetString("BusinessException.ExceptionId");
+			this.affectedElement = serializationInfo.GetString("BusinessException.AffectedElement");
+			this.exceptionType = (ExceptionType)serializationInfo.GetValue("BusinessException.ExceptionType", typeof(ExceptionType));
+			this.data = (IDictionary)serializationInfo.GetValue("BusinessException.Data", typeof(IDictionary));
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("BusinessException.ExceptionId", exceptionId);
+			info.AddValue("BusinessException.AffectedElement", affectedElement);
+			info.AddValue("BusinessException.ExceptionType", exceptionType, typeof(ExceptionType));
+			info.AddValue("BusinessException.Data", data, typeof(IDictionary));
 		}
 
 		public BusinessException() : base("")
@@ -46,14 +59,14 @@ namespace Dorneno.Kcs.Core.Exceptions
 		}
 
 		/// <summary>
-		/// This holds only the dictionary given to the constructor. The other constructors leave it
-		/// null.
+		/// This holds the dictionary given to the constructor. The other constructors fall back to
+		/// the base dictionary.
 		/// </summary>
 		public override IDictionary Data
 		{
 			get
 			{
-				return data;
+				return data ?? base.Data;
 			}
 		}
 
@@ -233,7 +246,7 @@ namespace Dorneno.Kcs.Core.Exceptions
 			message.Append(ex.Message);
 
 			// If ex is an Ado Exception, provide extra details
-			if (ex is ADOException)
+			if (ex is ADOException && !(ex is GenericADOException))
 			{
 				message.Append("\r\n== Ado Exception Details =====\r\n");
 
