@@ -59,9 +59,9 @@ namespace Dorneno.Kcs.Core.Exceptions
                 // compose help text for exception
                 StackTrace st = new StackTrace();
                 // Frame 1 is the direct caller of this method; when it is reached through
-                // TransmitException, that frame is TransmitException, so the handler namespace is
-                // read from ExceptionTransmitter itself.
-                string nameS = st.GetFrame(1).GetMethod().DeclaringType.Namespace;
+                // TransmitException, that frame is TransmitException, so the frame above it is used.
+                int callerFrame = st.GetFrame(1).GetMethod().DeclaringType == typeof(ExceptionTransmitter) ? 2 : 1;
+                string nameS = st.GetFrame(callerFrame).GetMethod().DeclaringType.Namespace;
                 string settingName = string.Empty;
                 if (!string.IsNullOrEmpty(nameS))
                 {
@@ -82,7 +82,7 @@ namespace Dorneno.Kcs.Core.Exceptions
 
                 // Uses the same frame as the namespace above, so Source names the calling type,
                 // not the thrower of the exception.
-                exceptionMessage.Source = st.GetFrame(1).GetMethod().DeclaringType.FullName;
+                exceptionMessage.Source = st.GetFrame(callerFrame).GetMethod().DeclaringType.FullName;
             }
             catch (Exception e)
             {
