@@ -38,9 +38,14 @@ namespace Dorneno.Integrations.StUFLVO.ReceptionService
 
         /// <summary>
         /// Static, so every handler instance shares one list; each access is locked on the list
-        /// itself, and replies that no caller claims stay in it.
+        /// itself, and replies that no caller claims are dropped once older than the wait period.
         /// </summary>
         static IList<BaseMessage> responses = new List<BaseMessage>();
+
+        /// <summary>
+        /// Arrival time of each reply in the list; guarded by the lock on the list.
+        /// </summary>
+        static Dictionary<BaseMessage, DateTime> received = new Dictionary<BaseMessage, DateTime>();
 
         #endregion
 
@@ -60,7 +65,24 @@ namespace Dorneno.Integrations.StUFLVO.ReceptionService
 
             lock (responses)
             {
-                responses.Add(message);
+                DateTime now = DateTime.Now;
+                double maxAge = (double)this.MaxWaitPeriod + this.WaitInterval;
+
+                foreach (BaseMessage stale in responses.Where(
+                    o => received.ContainsKey(o) && now.Subtract(received[o]).TotalMilliseconds > maxAge).ToList())
+                {
+                    responses.Remove(stale);
+                    if (!responses.Contains(stale))
+                    {
+                        received.Remove(stale);
+                    }
+                }
+
+                if (message is StufLvoResponse || message is BusinessExceptionMessage)
+                {
+                    responses.Add(message);
+                    received[message] = now;
+                }
             }
         }
         /// <summary>
@@ -89,7 +111,7 @@ namespace Dorneno.Integrations.StUFLVO.ReceptionService
                     lock (responses)
                     {
                         // Only StufLvoResponse and BusinessExceptionMessage count as replies;
-                        // other messages with the same correlation id are left in the list, and
+                        // other messages are not kept in the list, and
                         // with duplicates the earliest added is taken.
                         notificationResponse = responses.Where(
                             o => o.CorrelationId == id &&
@@ -113,6 +135,10 @@ namespace Dorneno.Integrations.StUFLVO.ReceptionService
                                 // match by equality, so each reply is handed to at most one
                                 // waiter.
                                 responses.Remove(notificationResponse);
+                                if (!responses.Contains(notificationResponse))
+                                {
+                                    received.Remove(notificationResponse);
+                                }
                             }
                         }
 
