@@ -57,8 +57,8 @@ namespace Dorneno.Integrations.StUFLVO.ReceptionService
         }
 
         /// <summary>
-        /// Static, so it is shared by all calls and instances. Only the log line that follows the
-        /// assignment reads it.
+        /// Static, so it is shared by all calls and instances. It holds the last mapped code; the
+        /// fault and log line use a per-call copy.
         /// </summary>
         private static string StUFCode { get; set; }
 
@@ -974,17 +974,18 @@ namespace Dorneno.Integrations.StUFLVO.ReceptionService
         /// </summary>
         private static Foutbericht GetFoutbericht(BusinessExceptionMessage beException)
         {
-            // The static property is written here and read in the log line below.
-            StUFCode = StUfLvoBusinessException.GetStUfCode(beException.ExceptionDetails.Code);
+            // The code is kept per call; the static property only receives a copy.
+            var stUfCode = StUfLvoBusinessException.GetStUfCode(beException.ExceptionDetails.Code);
+            StUFCode = stUfCode;
             var foutbericht = new Foutbericht
             {
                 omschrijving = beException.ExceptionDetails.Message,
-                code = StUFCode,
+                code = stUfCode,
                 plek = Foutplek.server,
                 detailsXML = new FoutdetailsXML()
             };
 
-            logger.ErrorFormat("Sending exception. Code:{0} , Message: {1}", StUFCode, beException.ExceptionDetails.Message);
+            logger.ErrorFormat("Sending exception. Code:{0} , Message: {1}", stUfCode, beException.ExceptionDetails.Message);
 
             return foutbericht;
         }
