@@ -39,8 +39,8 @@ namespace Dorneno.Integrations.StUFDCR.FileGeneratorService
                 if (file != null)
                 {
                     // Matching ignores case. Any status not listed, including an unknown one,
-                    // counts as in progress. A null description throws here and is reported as
-                    // Aborted by the catch below.
+                    // counts as in progress. A null description throws here and is handled by
+                    // the catch below.
                     switch (file.MergeStatusDescription.ToUpperInvariant())
                     {
                         case "GEANNULEERD":
@@ -71,12 +71,13 @@ namespace Dorneno.Integrations.StUFDCR.FileGeneratorService
                     fileGenerationStatus.Description = FileGenerationStatusValue.InProgress.ToString();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure during lookup is reported as Aborted, and the exception is not
-                // logged.
-                fileGenerationStatus.FileGenerationStatus = FileGenerationStatusValue.Aborted;
-                fileGenerationStatus.Description = FileGenerationStatusValue.Aborted.ToString();
+                // A failed lookup does not show that the job stopped, so it is logged and
+                // reported as in progress, like a file that is not found yet.
+                logger.Error(ex);
+                fileGenerationStatus.FileGenerationStatus = FileGenerationStatusValue.InProgress;
+                fileGenerationStatus.Description = FileGenerationStatusValue.InProgress.ToString();
             }
 
             return fileGenerationStatus;
