@@ -40,7 +40,6 @@ namespace Dorneno.Kcs.Employees.BeltaLin
                 return;
             }
 
-            _settings = null;
             FillSettings();
         }
 
