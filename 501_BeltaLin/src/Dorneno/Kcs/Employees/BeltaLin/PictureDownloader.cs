@@ -31,9 +31,9 @@ namespace Dorneno.Kcs.Employees.BeltaLin
                     downloadUrlString = HandlerSettings.EmployeePictureUrl;
                     if (!string.IsNullOrEmpty(downloadUrlString))
                     {
-                        // The invariant culture keeps the formatting of the logon name the same on
-                        // any machine locale.
-                        downloadUrlString = string.Format(CultureInfo.InvariantCulture, downloadUrlString, employee.LogOnUserName);
+                        // Only the {0} placeholder is filled with the logon name here; any named
+                        // placeholder is left in the URL as it is.
+                        downloadUrlString = downloadUrlString.Replace("{0}", employee.LogOnUserName);
                         // The query string is cut off before logging, so query values such as the
                         // token are kept out of the logs.
                         Logger.DebugFormat("Picture Url - {0}", WithoutQuery(downloadUrlString));
